@@ -1,0 +1,983 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Resources;
+using System.Windows.Forms;
+using brinoria;
+using brinoria.db;
+using brinoria.interficies;
+using brinoria.objetos;
+using brinoria.objetos.UserControls;
+
+namespace gardenix.sociedad.Visual.UserControls
+{
+  public partial class AbreviadoYPyme : UserControl
+  {
+    /// <summary>
+    /// Amount boxes accept ±999,999,999.00 (the sign bit is in the last int) and start at zero.
+    /// </summary>
+    private void InitializeComponent()
+    {
+      this.ewtabcontrol1 = new ewtabcontrol();
+      this.tpBalanceSituacion = new TabPage();
+      this.ewPanelTitulo2 = new ewPanelTitulo();
+      this.ewlabel22 = new ewlabel();
+      this.txtImp00175 = new ewnumericupdown();
+      this.txtImp01002 = new ewnumericupdown();
+      this.txt01002 = new ewtextbox();
+      this.ewlabel24 = new ewlabel();
+      this.txtImp00152 = new ewnumericupdown();
+      this.ewlabel25 = new ewlabel();
+      this.txt00152 = new ewtextbox();
+      this.txtImp00242 = new ewnumericupdown();
+      this.ewlabel23 = new ewlabel();
+      this.txt00242 = new ewtextbox();
+      this.ewlabel20 = new ewlabel();
+      this.txtImp01001 = new ewnumericupdown();
+      this.txtImp00169 = new ewnumericupdown();
+      this.txt01001 = new ewtextbox();
+      this.txt00175 = new ewtextbox();
+      this.txt00169 = new ewtextbox();
+      this.ewlabel26 = new ewlabel();
+      this.txtImp00151 = new ewnumericupdown();
+      this.ewlabel27 = new ewlabel();
+      this.txt00151 = new ewtextbox();
+      this.txtImp00241 = new ewnumericupdown();
+      this.ewlabel21 = new ewlabel();
+      this.txt00241 = new ewtextbox();
+      this.ewParent7 = new ewlabel();
+      this.txtImp00193 = new ewnumericupdown();
+      this.txtImp00168 = new ewnumericupdown();
+      this.txt00193 = new ewtextbox();
+      this.txt00168 = new ewtextbox();
+      this.ewlabel28 = new ewlabel();
+      this.txtImp00150 = new ewnumericupdown();
+      this.ewParent8 = new ewlabel();
+      this.txt00150 = new ewtextbox();
+      this.ewlabel30 = new ewlabel();
+      this.ewParent3 = new ewlabel();
+      this.ewlabel31 = new ewlabel();
+      this.ewlabel16 = new ewlabel();
+      this.ewlabel32 = new ewlabel();
+      this.txtImp00167 = new ewnumericupdown();
+      this.ewlabel33 = new ewlabel();
+      this.txt00167 = new ewtextbox();
+      this.txtImp00240 = new ewnumericupdown();
+      this.txtImp00133 = new ewnumericupdown();
+      this.txt00240 = new ewtextbox();
+      this.txt00133 = new ewtextbox();
+      this.txtImp00191 = new ewnumericupdown();
+      this.ewlabel17 = new ewlabel();
+      this.txt00191 = new ewtextbox();
+      this.ewlabel14 = new ewlabel();
+      this.ewParent4 = new ewlabel();
+      this.txtImp00161 = new ewnumericupdown();
+      this.txt00161 = new ewtextbox();
+      this.txtImp00127 = new ewnumericupdown();
+      this.txt00127 = new ewtextbox();
+      this.ewlabel15 = new ewlabel();
+      this.ewParent6 = new ewlabel();
+      this.txtImp00160 = new ewnumericupdown();
+      this.txt00160 = new ewtextbox();
+      this.txtImp00126 = new ewnumericupdown();
+      this.txt00126 = new ewtextbox();
+      this.ewParent2 = new ewlabel();
+      this.ewlabel10 = new ewlabel();
+      this.txtImp00110 = new ewnumericupdown();
+      this.txt00110 = new ewtextbox();
+      this.txtImp00125 = new ewnumericupdown();
+      this.txt00125 = new ewtextbox();
+      this.ewlabel11 = new ewlabel();
+      this.ewlabel8 = new ewlabel();
+      this.txtImp00106 = new ewnumericupdown();
+      this.txt00106 = new ewtextbox();
+      this.txtImp00119 = new ewnumericupdown();
+      this.txt00119 = new ewtextbox();
+      this.ewlabel9 = new ewlabel();
+      this.ewParent5 = new ewlabel();
+      this.ewlabel4 = new ewlabel();
+      this.ewlabel5 = new ewlabel();
+      this.ewlabel3 = new ewlabel();
+      this.ewlabel2 = new ewlabel();
+      this.txtImp00102 = new ewnumericupdown();
+      this.txt00102 = new ewtextbox();
+      this.txtImp00118 = new ewnumericupdown();
+      this.txt00118 = new ewtextbox();
+      this.ewParent1 = new ewlabel();
+      this.ewPanelTitulo1 = new ewPanelTitulo();
+      this.tpPerdidasYGanancias1 = new TabPage();
+      this.ewlabel18 = new ewlabel();
+      this.txtImp00709 = new ewnumericupdown();
+      this.txt00709 = new ewtextbox();
+      this.ewlabel13 = new ewlabel();
+      this.txtImp00283 = new ewnumericupdown();
+      this.txt00283 = new ewtextbox();
+      this.ewlabel12 = new ewlabel();
+      this.txtImp00282 = new ewnumericupdown();
+      this.txt00282 = new ewtextbox();
+      this.ewlabel29 = new ewlabel();
+      this.txtImp00281 = new ewnumericupdown();
+      this.txt00281 = new ewtextbox();
+      this.ewParent279 = new ewlabel();
+      this.txtImp00279 = new ewnumericupdown();
+      this.txt00279 = new ewtextbox();
+      this.ewlabel1 = new ewlabel();
+      this.txtImp00254 = new ewnumericupdown();
+      this.txt00254 = new ewtextbox();
+      this.ewlabel6 = new ewlabel();
+      this.txtImp00253 = new ewnumericupdown();
+      this.txt00253 = new ewtextbox();
+      this.ewParent280 = new ewlabel();
+      this.txtImp00280 = new ewnumericupdown();
+      this.txt00280 = new ewtextbox();
+      this.txtImp00269 = new ewnumericupdown();
+      this.txt00269 = new ewtextbox();
+      this.ewParent15 = new ewlabel();
+      this.txtImp00268 = new ewnumericupdown();
+      this.txt00268 = new ewtextbox();
+      this.ewlabel39 = new ewlabel();
+      this.txtImp00267 = new ewnumericupdown();
+      this.txt00267 = new ewtextbox();
+      this.ewlabel41 = new ewlabel();
+      this.txtImp00266 = new ewnumericupdown();
+      this.txt00266 = new ewtextbox();
+      this.ewParent14 = new ewlabel();
+      this.txtImp00265 = new ewnumericupdown();
+      this.txt00265 = new ewtextbox();
+      this.ewlabel45 = new ewlabel();
+      this.txtImp00264 = new ewnumericupdown();
+      this.txt00264 = new ewtextbox();
+      this.ewParent13 = new ewlabel();
+      this.ewlabel48 = new ewlabel();
+      this.txtImp00278 = new ewnumericupdown();
+      this.txt00278 = new ewtextbox();
+      this.txtImp00263 = new ewnumericupdown();
+      this.txt00263 = new ewtextbox();
+      this.ewParent12 = new ewlabel();
+      this.ewlabel50 = new ewlabel();
+      this.txtImp00277 = new ewnumericupdown();
+      this.txt00277 = new ewtextbox();
+      this.txtImp00763 = new ewnumericupdown();
+      this.txt00763 = new ewtextbox();
+      this.ewlabel51 = new ewlabel();
+      this.ewlabel52 = new ewlabel();
+      this.txtImp00276 = new ewnumericupdown();
+      this.txt00276 = new ewtextbox();
+      this.txtImp00762 = new ewnumericupdown();
+      this.txt00762 = new ewtextbox();
+      this.ewlabel53 = new ewlabel();
+      this.ewlabel54 = new ewlabel();
+      this.txtImp00275 = new ewnumericupdown();
+      this.txt00275 = new ewtextbox();
+      this.txtImp00262 = new ewnumericupdown();
+      this.txt00262 = new ewtextbox();
+      this.ewParent11 = new ewlabel();
+      this.ewlabel56 = new ewlabel();
+      this.txtImp00274 = new ewnumericupdown();
+      this.txt00274 = new ewtextbox();
+      this.txtImp00761 = new ewnumericupdown();
+      this.txt00761 = new ewtextbox();
+      this.ewlabel57 = new ewlabel();
+      this.ewlabel58 = new ewlabel();
+      this.txtImp00273 = new ewnumericupdown();
+      this.txt00273 = new ewtextbox();
+      this.txtImp00760 = new ewnumericupdown();
+      this.txt00760 = new ewtextbox();
+      this.ewlabel59 = new ewlabel();
+      this.ewlabel60 = new ewlabel();
+      this.txtImp00271 = new ewnumericupdown();
+      this.txt00271 = new ewtextbox();
+      this.txtImp00261 = new ewnumericupdown();
+      this.txt00261 = new ewtextbox();
+      this.ewParent10 = new ewlabel();
+      this.ewParent16 = new ewlabel();
+      this.ewlabel63 = new ewlabel();
+      this.ewlabel64 = new ewlabel();
+      this.ewlabel65 = new ewlabel();
+      this.ewlabel66 = new ewlabel();
+      this.txtImp00270 = new ewnumericupdown();
+      this.txt00270 = new ewtextbox();
+      this.txtImp00260 = new ewnumericupdown();
+      this.txt00260 = new ewtextbox();
+      this.ewParent9 = new ewlabel();
+      this.tpPerdidasYGananciasII = new TabPage();
+      this.ewlabel68 = new ewlabel();
+      this.ewlabel70 = new ewlabel();
+      this.txtImp00323 = new ewnumericupdown();
+      this.txt00323 = new ewtextbox();
+      this.ewlabel72 = new ewlabel();
+      this.txtImp00322 = new ewnumericupdown();
+      this.txt00322 = new ewtextbox();
+      this.ewlabel74 = new ewlabel();
+      this.txtImp00321 = new ewnumericupdown();
+      this.txt00321 = new ewtextbox();
+      this.ewParent28 = new ewlabel();
+      this.txtImp00320 = new ewnumericupdown();
+      this.txt00320 = new ewtextbox();
+      this.ewlabel78 = new ewlabel();
+      this.txtImp00319 = new ewnumericupdown();
+      this.txt00319 = new ewtextbox();
+      this.ewlabel80 = new ewlabel();
+      this.txtImp00318 = new ewnumericupdown();
+      this.txt00318 = new ewtextbox();
+      this.txtImp00317 = new ewnumericupdown();
+      this.txt00317 = new ewtextbox();
+      this.ewlabel83 = new ewlabel();
+      this.txtImp00316 = new ewnumericupdown();
+      this.txt00316 = new ewtextbox();
+      this.ewlabel85 = new ewlabel();
+      this.txtImp00315 = new ewnumericupdown();
+      this.txt00315 = new ewtextbox();
+      this.ewParent27 = new ewlabel();
+      this.txtImp00314 = new ewnumericupdown();
+      this.txt00314 = new ewtextbox();
+      this.ewParent26 = new ewlabel();
+      this.txtImp00313 = new ewnumericupdown();
+      this.txt00313 = new ewtextbox();
+      this.txtImp00308 = new ewnumericupdown();
+      this.txt00308 = new ewtextbox();
+      this.ewlabel69 = new ewlabel();
+      this.txtImp00307 = new ewnumericupdown();
+      this.txt00307 = new ewtextbox();
+      this.ewlabel71 = new ewlabel();
+      this.txtImp00306 = new ewnumericupdown();
+      this.txt00306 = new ewtextbox();
+      this.ewParent25 = new ewlabel();
+      this.txtImp00305 = new ewnumericupdown();
+      this.txt00305 = new ewtextbox();
+      this.ewlabel75 = new ewlabel();
+      this.txtImp00304 = new ewnumericupdown();
+      this.txt00304 = new ewtextbox();
+      this.ewParent24 = new ewlabel();
+      this.txtImp00303 = new ewnumericupdown();
+      this.txt00303 = new ewtextbox();
+      this.ewlabel79 = new ewlabel();
+      this.txtImp00302 = new ewnumericupdown();
+      this.txt00302 = new ewtextbox();
+      this.ewlabel81 = new ewlabel();
+      this.txtImp00301 = new ewnumericupdown();
+      this.txt00301 = new ewtextbox();
+      this.ewParent23 = new ewlabel();
+      this.txtImp00300 = new ewnumericupdown();
+      this.txt00300 = new ewtextbox();
+      this.ewlabel84 = new ewlabel();
+      this.txtImp00299 = new ewnumericupdown();
+      this.txt00299 = new ewtextbox();
+      this.ewlabel86 = new ewlabel();
+      this.txtImp00298 = new ewnumericupdown();
+      this.txt00298 = new ewtextbox();
+      this.ewParent22 = new ewlabel();
+      this.txtImp00297 = new ewnumericupdown();
+      this.txt00297 = new ewtextbox();
+      this.ewParent21 = new ewlabel();
+      this.ewParent20 = new ewlabel();
+      this.txtImp00710 = new ewnumericupdown();
+      this.txt00710 = new ewtextbox();
+      this.ewlabel35 = new ewlabel();
+      this.txtImp00293 = new ewnumericupdown();
+      this.txt00293 = new ewtextbox();
+      this.ewlabel36 = new ewlabel();
+      this.txtImp00292 = new ewnumericupdown();
+      this.txt00292 = new ewtextbox();
+      this.ewParent19 = new ewlabel();
+      this.txtImp00291 = new ewnumericupdown();
+      this.txt00291 = new ewtextbox();
+      this.ewlabel40 = new ewlabel();
+      this.txtImp00290 = new ewnumericupdown();
+      this.txt00290 = new ewtextbox();
+      this.ewlabel42 = new ewlabel();
+      this.txtImp00289 = new ewnumericupdown();
+      this.txt00289 = new ewtextbox();
+      this.ewParent18 = new ewlabel();
+      this.txtImp00288 = new ewnumericupdown();
+      this.txt00288 = new ewtextbox();
+      this.ewParent17 = new ewlabel();
+      this.txtImp00287 = new ewnumericupdown();
+      this.txt00287 = new ewtextbox();
+      this.ewlabel90 = new ewlabel();
+      this.ewlabel91 = new ewlabel();
+      this.ewlabel92 = new ewlabel();
+      this.ewlabel93 = new ewlabel();
+      this.ewtabcontrol1.SuspendLayout();
+      this.tpBalanceSituacion.SuspendLayout();
+      this.ewPanelTitulo2.SuspendLayout();
+      ((ISupportInitialize) this.txtImp00175).BeginInit();
+      ((ISupportInitialize) this.txtImp01002).BeginInit();
+      ((ISupportInitialize) this.txtImp00152).BeginInit();
+      ((ISupportInitialize) this.txtImp00242).BeginInit();
+      ((ISupportInitialize) this.txtImp01001).BeginInit();
+      ((ISupportInitialize) this.txtImp00169).BeginInit();
+      ((ISupportInitialize) this.txtImp00151).BeginInit();
+      ((ISupportInitialize) this.txtImp00241).BeginInit();
+      ((ISupportInitialize) this.txtImp00193).BeginInit();
+      ((ISupportInitialize) this.txtImp00168).BeginInit();
+      ((ISupportInitialize) this.txtImp00150).BeginInit();
+      ((ISupportInitialize) this.txtImp00167).BeginInit();
+      ((ISupportInitialize) this.txtImp00240).BeginInit();
+      ((ISupportInitialize) this.txtImp00133).BeginInit();
+      ((ISupportInitialize) this.txtImp00191).BeginInit();
+      ((ISupportInitialize) this.txtImp00161).BeginInit();
+      ((ISupportInitialize) this.txtImp00127).BeginInit();
+      ((ISupportInitialize) this.txtImp00160).BeginInit();
+      ((ISupportInitialize) this.txtImp00126).BeginInit();
+      ((ISupportInitialize) this.txtImp00110).BeginInit();
+      ((ISupportInitialize) this.txtImp00125).BeginInit();
+      ((ISupportInitialize) this.txtImp00106).BeginInit();
+      ((ISupportInitialize) this.txtImp00119).BeginInit();
+      ((ISupportInitialize) this.txtImp00102).BeginInit();
+      ((ISupportInitialize) this.txtImp00118).BeginInit();
+      this.ewPanelTitulo1.SuspendLayout();
+      this.tpPerdidasYGanancias1.SuspendLayout();
+      ((ISupportInitialize) this.txtImp00709).BeginInit();
+      ((ISupportInitialize) this.txtImp00283).BeginInit();
+      ((ISupportInitialize) this.txtImp00282).BeginInit();
+      ((ISupportInitialize) this.txtImp00281).BeginInit();
+      ((ISupportInitialize) this.txtImp00279).BeginInit();
+      ((ISupportInitialize) this.txtImp00254).BeginInit();
+      ((ISupportInitialize) this.txtImp00253).BeginInit();
+      ((ISupportInitialize) this.txtImp00280).BeginInit();
+      ((ISupportInitialize) this.txtImp00269).BeginInit();
+      ((ISupportInitialize) this.txtImp00268).BeginInit();
+      ((ISupportInitialize) this.txtImp00267).BeginInit();
+      ((ISupportInitialize) this.txtImp00266).BeginInit();
+      ((ISupportInitialize) this.txtImp00265).BeginInit();
+      ((ISupportInitialize) this.txtImp00264).BeginInit();
+      ((ISupportInitialize) this.txtImp00278).BeginInit();
+      ((ISupportInitialize) this.txtImp00263).BeginInit();
+      ((ISupportInitialize) this.txtImp00277).BeginInit();
+      ((ISupportInitialize) this.txtImp00763).BeginInit();
+      ((ISupportInitialize) this.txtImp00276).BeginInit();
+      ((ISupportInitialize) this.txtImp00762).BeginInit();
+      ((ISupportInitialize) this.txtImp00275).BeginInit();
+      ((ISupportInitialize) this.txtImp00262).BeginInit();
+      ((ISupportInitialize) this.txtImp00274).BeginInit();
+      ((ISupportInitialize) this.txtImp00761).BeginInit();
+      ((ISupportInitialize) this.txtImp00273).BeginInit();
+      ((ISupportInitialize) this.txtImp00760).BeginInit();
+      ((ISupportInitialize) this.txtImp00271).BeginInit();
+      ((ISupportInitialize) this.txtImp00261).BeginInit();
+      ((ISupportInitialize) this.txtImp00270).BeginInit();
+      ((ISupportInitialize) this.txtImp00260).BeginInit();
+      this.tpPerdidasYGananciasII.SuspendLayout();
+      ((ISupportInitialize) this.txtImp00323).BeginInit();
+      ((ISupportInitialize) this.txtImp00322).BeginInit();
+      ((ISupportInitialize) this.txtImp00321).BeginInit();
+      ((ISupportInitialize) this.txtImp00320).BeginInit();
+      ((ISupportInitialize) this.txtImp00319).BeginInit();
+      ((ISupportInitialize) this.txtImp00318).BeginInit();
+      ((ISupportInitialize) this.txtImp00317).BeginInit();
+      ((ISupportInitialize) this.txtImp00316).BeginInit();
+      ((ISupportInitialize) this.txtImp00315).BeginInit();
+      ((ISupportInitialize) this.txtImp00314).BeginInit();
+      ((ISupportInitialize) this.txtImp00313).BeginInit();
+      ((ISupportInitialize) this.txtImp00308).BeginInit();
+      ((ISupportInitialize) this.txtImp00307).BeginInit();
+      ((ISupportInitialize) this.txtImp00306).BeginInit();
+      ((ISupportInitialize) this.txtImp00305).BeginInit();
+      ((ISupportInitialize) this.txtImp00304).BeginInit();
+      ((ISupportInitialize) this.txtImp00303).BeginInit();
+      ((ISupportInitialize) this.txtImp00302).BeginInit();
+      ((ISupportInitialize) this.txtImp00301).BeginInit();
+      ((ISupportInitialize) this.txtImp00300).BeginInit();
+      ((ISupportInitialize) this.txtImp00299).BeginInit();
+      ((ISupportInitialize) this.txtImp00298).BeginInit();
+      ((ISupportInitialize) this.txtImp00297).BeginInit();
+      ((ISupportInitialize) this.txtImp00710).BeginInit();
+      ((ISupportInitialize) this.txtImp00293).BeginInit();
+      ((ISupportInitialize) this.txtImp00292).BeginInit();
+      ((ISupportInitialize) this.txtImp00291).BeginInit();
+      ((ISupportInitialize) this.txtImp00290).BeginInit();
+      ((ISupportInitialize) this.txtImp00289).BeginInit();
+      ((ISupportInitialize) this.txtImp00288).BeginInit();
+      ((ISupportInitialize) this.txtImp00287).BeginInit();
+      this.SuspendLayout();
+      this.ewtabcontrol1._NavegacionTeclasEspeciales = false;
+      this.ewtabcontrol1._PropiedadesDeEstilos._ColorUnderlineEntering = Color.FromArgb(88, 192, 163);
+      this.ewtabcontrol1._PropiedadesDeEstilos._ColorUnderlineSelected = Color.FromArgb(0, 130, 0);
+      this.ewtabcontrol1.Controls.Add((Control) this.tpBalanceSituacion);
+      this.ewtabcontrol1.Controls.Add((Control) this.tpPerdidasYGanancias1);
+      this.ewtabcontrol1.Controls.Add((Control) this.tpPerdidasYGananciasII);
+      this.ewtabcontrol1.Dock = DockStyle.Fill;
+      this.ewtabcontrol1.Font = new Font("Segoe UI", 9.5f);
+      this.ewtabcontrol1.Location = new Point(0, 0);
+      this.ewtabcontrol1.Name = "ewtabcontrol1";
+      this.ewtabcontrol1.SelectedIndex = 0;
+      this.ewtabcontrol1.Size = new Size(1153, 598);
+      this.ewtabcontrol1.TabIndex = 5;
+      this.tpBalanceSituacion.BackColor = SystemColors.Control;
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewPanelTitulo2);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel22);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00175);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp01002);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt01002);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel24);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00152);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel25);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00152);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00242);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel23);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00242);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel20);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp01001);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00169);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt01001);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00175);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00169);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel26);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00151);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel27);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00151);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00241);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel21);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00241);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewParent7);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00193);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00168);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00193);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00168);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel28);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00150);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewParent8);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00150);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel30);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewParent3);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel31);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel16);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel32);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00167);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel33);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00167);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00240);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00133);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00240);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00133);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00191);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel17);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00191);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel14);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewParent4);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00161);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00161);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00127);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00127);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel15);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewParent6);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00160);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00160);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00126);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00126);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewParent2);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel10);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00110);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00110);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00125);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00125);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel11);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel8);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00106);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00106);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00119);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00119);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel9);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewParent5);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel4);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel5);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel3);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewlabel2);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00102);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00102);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txtImp00118);
+      this.tpBalanceSituacion.Controls.Add((Control) this.txt00118);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewParent1);
+      this.tpBalanceSituacion.Controls.Add((Control) this.ewPanelTitulo1);
+      this.tpBalanceSituacion.Location = new Point(4, 25);
+      this.tpBalanceSituacion.Name = "tpBalanceSituacion";
+      this.tpBalanceSituacion.Padding = new Padding(3);
+      this.tpBalanceSituacion.Size = new Size(1145, 569);
+      this.tpBalanceSituacion.TabIndex = 0;
+      this.tpBalanceSituacion.Text = "Balance de situación";
+      this.ewPanelTitulo2._Panel.Location = new Point(0, 0);
+      this.ewPanelTitulo2._Panel.Name = "_Panel";
+      this.ewPanelTitulo2._Panel.Size = new Size(200, 100);
+      this.ewPanelTitulo2._Panel.TabIndex = 1;
+      this.ewPanelTitulo2._Titulo = "Pasivo";
+      this.ewPanelTitulo2.AllowDrop = true;
+      this.ewPanelTitulo2.BackColor = SystemColors.Control;
+      this.ewPanelTitulo2.Font = new Font("Arial", 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0);
+      this.ewPanelTitulo2.Location = new Point(16, 363);
+      this.ewPanelTitulo2.Margin = new Padding(0);
+      this.ewPanelTitulo2.Name = "ewPanelTitulo2";
+      this.ewPanelTitulo2.Size = new Size(1062, 27);
+      this.ewPanelTitulo2.TabIndex = 594;
+      this.ewlabel22._Localizacion = LocalizacionOpcion.Si;
+      this.ewlabel22.AutoSize = true;
+      this.ewlabel22.Font = new Font("Segoe UI", 9.5f);
+      this.ewlabel22.Location = new Point(638, 325);
+      this.ewlabel22.Name = "ewlabel22";
+      this.ewlabel22.Size = new Size(44, 17);
+      this.ewlabel22.TabIndex = 611;
+      this.ewlabel22.Text = "Resto:";
+      this.txtImp00175._DescripcionError = "";
+      this.txtImp00175._DescripcionOpcional = (string) null;
+      this.txtImp00175._EditMode = false;
+      this.txtImp00175._ErrorValidation = false;
+      this.txtImp00175._EsOpcionalConfigUser = false;
+      this.txtImp00175._PermitirConfigUser = true;
+      this.txtImp00175._PropiedadesDeEstilos._AplicaEstiloBordesFoco = false;
+      this.txtImp00175._PropiedadesDeEstilos._ColorBorderError = Color.FromArgb(199, 56, 79);
+      this.txtImp00175._PropiedadesDeEstilos._ColorBorderFocus = Color.FromArgb(byte.MaxValue, 181, 0);
+      this.txtImp00175._ReadOnly = false;
+      this.txtImp00175._SelectOnEntry = false;
+      this.txtImp00175._Tooltip = "";
+      this.txtImp00175._UsuarioPermiteConfigUser = false;
+      this.txtImp00175.DecimalPlaces = 2;
+      this.txtImp00175.Font = new Font("Segoe UI", 9.5f);
+      this.txtImp00175.Location = new Point(936, 325);
+      this.txtImp00175.Maximum = new Decimal(new int[4]
+      {
+        999999999,
+        0,
+        0,
+        0
+      });
+      this.txtImp00175.Minimum = new Decimal(new int[4]
+      {
+        999999999,
+        0,
+        0,
+        int.MinValue
+      });
+      this.txtImp00175.Name = "txtImp00175";
+      this.txtImp00175.Size = new Size(118, 24);
+      this.txtImp00175.TabIndex = 18;
+      this.txtImp00175.TextAlign = HorizontalAlignment.Right;
+      this.txtImp00175.ThousandsSeparator = true;
+      this.txtImp00175.Value = new Decimal(new int[4]);
+      this.txtImp00175.Enter += new EventHandler(this.numericupdown_Enter);
+      this.txtImp01002._DescripcionError = "";
+      this.txtImp01002._DescripcionOpcional = (string) null;
+      this.txtImp01002._EditMode = false;
+      this.txtImp01002._ErrorValidation = false;
+      this.txtImp01002._EsOpcionalConfigUser = false;
+      this.txtImp01002._PermitirConfigUser = true;
+      this.txtImp01002._PropiedadesDeEstilos._AplicaEstiloBordesFoco = false;
+      this.txtImp01002._PropiedadesDeEstilos._ColorBorderError = Color.FromArgb(199, 56, 79);
+      this.txtImp01002._PropiedadesDeEstilos._ColorBorderFocus = Color.FromArgb(byte.MaxValue, 181, 0);
+      this.txtImp01002._ReadOnly = false;
+      this.txtImp01002._SelectOnEntry = false;
+      this.txtImp01002._Tooltip = "";
+      this.txtImp01002._UsuarioPermiteConfigUser = false;
+      this.txtImp01002.DecimalPlaces = 2;
+      this.txtImp01002.Font = new Font("Segoe UI", 9.5f);
+      this.txtImp01002.Location = new Point(485, 517);
+      this.txtImp01002.Maximum = new Decimal(new int[4]
+      {
+        999999999,
+        0,
+        0,
+        0
+      });
+      this.txtImp01002.Minimum = new Decimal(new int[4]
+      {
+        999999999,
+        0,
+        0,
+        int.MinValue
+      });
+      this.txtImp01002.Name = "txtImp01002";
+      this.txtImp01002.Size = new Size(118, 24);
+      this.txtImp01002.TabIndex = 22;
+      this.txtImp01002.TextAlign = HorizontalAlignment.Right;
+      this.txtImp01002.ThousandsSeparator = true;
+      this.txtImp01002.Value = new Decimal(new int[4]);
+      this.txtImp01002.Enter += new EventHandler(this.numericupdown_Enter);
+      this.txt01002._CanChangeStyle = false;
+      this.txt01002._DescripcionError = "";
+      this.txt01002._DescripcionOpcional = (string) null;
+      this.txt01002._EditMode = false;
+      this.txt01002._ErrorValidation = false;
+      this.txt01002._EsOpcionalConfigUser = false;
+      this.txt01002._NoMostrarTecladoTactil = false;
+      this.txt01002._PasswordChar = char.MinValue;
+      this.txt01002._PermitirConfigUser = true;
+      this.txt01002._PropiedadesDeEstilos._ColorBorderError = Color.FromArgb(199, 56, 79);
+      this.txt01002._PropiedadesDeEstilos._ColorBorderFocus = Color.FromArgb(0, 130, 0);
+      this.txt01002._SoloNumeros = false;
+      this.txt01002._Tactil_Teclat_Numeric = false;
+      this.txt01002._Tooltip = "";
+      this.txt01002._UsuarioPermiteConfigUser = false;
+      this.txt01002.Enabled = false;
+      this.txt01002.Font = new Font("Segoe UI", 9.5f);
+      this.txt01002.Location = new Point(420, 517);
+      this.txt01002.Name = "txt01002";
+      this.txt01002.ReadOnly = true;
+      this.txt01002.Size = new Size(57, 24);
+      this.txt01002.TabIndex = 559;
+      this.txt01002.Text = "01002";
+      this.ewlabel24._Localizacion = LocalizacionOpcion.Si;
+      this.ewlabel24.AutoSize = true;
+      this.ewlabel24.Font = new Font("Segoe UI", 9.5f);
+      this.ewlabel24.Location = new Point(50, 523);
+      this.ewlabel24.Name = "ewlabel24";
+      this.ewlabel24.Size = new Size(143, 17);
+      this.ewlabel24.TabIndex = 599;
+      this.ewlabel24.Text = "Reservas de nivelación:";
+      this.txtImp00152._DescripcionError = "";
+      this.txtImp00152._DescripcionOpcional = (string) null;
+      this.txtImp00152._EditMode = false;
+      this.txtImp00152._ErrorValidation = false;
+      this.txtImp00152._EsOpcionalConfigUser = false;
+      this.txtImp00152._PermitirConfigUser = true;
+      this.txtImp00152._PropiedadesDeEstilos._AplicaEstiloBordesFoco = false;
+      this.txtImp00152._PropiedadesDeEstilos._ColorBorderError = Color.FromArgb(199, 56, 79);
+      this.txtImp00152._PropiedadesDeEstilos._ColorBorderFocus = Color.FromArgb(byte.MaxValue, 181, 0);
+      this.txtImp00152._ReadOnly = false;
+      this.txtImp00152._SelectOnEntry = false;
+      this.txtImp00152._Tooltip = "";
+      this.txtImp00152._UsuarioPermiteConfigUser = false;
+      this.txtImp00152.DecimalPlaces = 2;
+      this.txtImp00152.Font = new Font("Segoe UI", 9.5f);
+      this.txtImp00152.Location = new Point(485, 322);
+      this.txtImp00152.Maximum = new Decimal(new int[4]
+      {
+        999999999,
+        0,
+        0,
+        0
+      });
+      this.txtImp00152.Minimum = new Decimal(new int[4]
+      {
+        999999999,
+        0,
+        0,
+        int.MinValue
+      });
+      this.txtImp00152.Name = "txtImp00152";
+      this.txtImp00152.Size = new Size(118, 24);
+      this.txtImp00152.TabIndex = 9;
+      this.txtImp00152.TextAlign = HorizontalAlignment.Right;
+      this.txtImp00152.ThousandsSeparator = true;
+      this.txtImp00152.Value = new Decimal(new int[4]);
+      this.txtImp00152.Enter += new EventHandler(this.numericupdown_Enter);
+      this.ewlabel25._Localizacion = LocalizacionOpcion.Si;
+      this.ewlabel25.AutoSize = true;
+      this.ewlabel25.Font = new Font("Segoe UI", 9.5f);
+      this.ewlabel25.Location = new Point(643, 493);
+      this.ewlabel25.Name = "ewlabel25";
+      this.ewlabel25.Size = new Size(167, 17);
+      this.ewlabel25.TabIndex = 616;
+      this.ewlabel25.Text = "Proveedores a corto plazo:";
+      this.txt00152._CanChangeStyle = false;
+      this.txt00152._DescripcionError = "";
+      this.txt00152._DescripcionOpcional = (string) null;
+      this.txt00152._EditMode = false;
+      this.txt00152._ErrorValidation = false;
+      this.txt00152._EsOpcionalConfigUser = false;
+      this.txt00152._NoMostrarTecladoTactil = false;
+      this.txt00152._PasswordChar = char.MinValue;
+      this.txt00152._PermitirConfigUser = true;
+      this.txt00152._PropiedadesDeEstilos._ColorBorderError = Color.FromArgb(199, 56, 79);
+      this.txt00152._PropiedadesDeEstilos._ColorBorderFocus = Color.FromArgb(0, 130, 0);
+      this.txt00152._SoloNumeros = false;
+      this.txt00152._Tactil_Teclat_Numeric = false;
+      this.txt00152._Tooltip = "";
+      this.txt00152._UsuarioPermiteConfigUser = false;
+      this.txt00152.Enabled = false;
+      this.txt00152.Font = new Font("Segoe UI", 9.5f);
+      this.txt00152.Location = new Point(420, 322);
+      this.txt00152.Name = "txt00152";
+      this.txt00152.ReadOnly = true;
+      this.txt00152.Size = new Size(57, 24);
+      this.txt00152.TabIndex = 551;
+      this.txt00152.Text = "00152";
+      this.txtImp00242._DescripcionError = "";
+      this.txtImp00242._DescripcionOpcional = (string) null;
+      this.txtImp00242._EditMode = false;
+      this.txtImp00242._ErrorValidation = false;
+      this.txtImp00242._EsOpcionalConfigUser = false;
+      this.txtImp00242._PermitirConfigUser = true;
+      this.txtImp00242._PropiedadesDeEstilos._AplicaEstiloBordesFoco = false;
+      this.txtImp00242._PropiedadesDeEstilos._ColorBorderError = Color.FromArgb(199, 56, 79);
+      this.txtImp00242._PropiedadesDeEstilos._ColorBorderFocus = Color.FromArgb(byte.MaxValue, 181, 0);
+      this.txtImp00242._ReadOnly = false;
+      this.txtImp00242._SelectOnEntry = false;
+      this.txtImp00242._Tooltip = "";
+      this.txtImp00242._UsuarioPermiteConfigUser = false;
+      this.txtImp00242.DecimalPlaces = 2;
+      this.txtImp00242.Font = new Font("Segoe UI", 9.5f);
+      this.txtImp00242.Location = new Point(936, 490);
+      this.txtImp00242.Maximum = new Decimal(new int[4]
+      {
+        999999999,
+        0,
+        0,
+        0
+      });
+      this.txtImp00242.Minimum = new Decimal(new int[4]
+      {
+        999999999,
+        0,
+        0,
+        int.MinValue
+      });
+      this.txtImp00242.Name = "txtImp00242";
+      this.txtImp00242.Size = new Size(118, 24);
+      this.txtImp00242.TabIndex = 25;
+      this.txtImp00242.TextAlign = HorizontalAlignment.Right;
+      this.txtImp00242.ThousandsSeparator = true;
+      this.txtImp00242.Value = new Decimal(new int[4]);
+      this.txtImp00242.Enter += new EventHandler(this.numericupdown_Enter);
+      this.ewlabel23._Localizacion = LocalizacionOpcion.Si;
+      this.ewlabel23.AutoSize = true;
+      this.ewlabel23.Font = new Font("Segoe UI", 9.5f);
+      this.ewlabel23.Location = new Point(49, 325);
+      this.ewlabel23.Name = "ewlabel23";
+      this.ewlabel23.Size = new Size(342, 17);
+      this.ewlabel23.TabIndex = 593;
+      this.ewlabel23.Text = "Clientes por ventas y prestaciones de serv. a corto plazo:";
+      this.txt00242._CanChangeStyle = false;
+      this.txt00242._DescripcionError = "";
+      this.txt00242._DescripcionOpcional = (string) null;
+      this.txt00242._EditMode = false;
+      this.txt00242._ErrorValidation = false;
+      this.txt00242._EsOpcionalConfigUser = false;
+      this.txt00242._NoMostrarTecladoTactil = false;
+      this.txt00242._PasswordChar = char.MinValue;
+      this.txt00242._PermitirConfigUser = true;
+      this.txt00242._PropiedadesDeEstilos._ColorBorderError = Color.FromArgb(199, 56, 79);
+      this.txt00242._PropiedadesDeEstilos._ColorBorderFocus = Color.FromArgb(0, 130, 0);
+      this.txt00242._SoloNumeros = false;
+      this.txt00242._Tactil_Teclat_Numeric = false;
+      this.txt00242._Tooltip = "";
+      this.txt00242._UsuarioPermiteConfigUser = false;
+      this.txt00242.Enabled = false;
+      this.txt00242.Font = new Font("Segoe UI", 9.5f);
+      this.txt00242.Location = new Point(870, 490);
+      this.txt00242.Name = "txt00242";
+      this.txt00242.ReadOnly = true;
+      this.txt00242.Size = new Size(57, 24);
+      this.txt00242.TabIndex = 583;
+      this.txt00242.Text = "00242";
+      this.ewlabel20._Localizacion = LocalizacionOpcion.Si;
+      this.ewlabel20.AutoSize = true;
+      this.ewlabel20.Font = new Font("Segoe UI", 9.5f);
+      this.ewlabel20.Location = new Point(637, 295);
+      this.ewlabel20.Name = "ewlabel20";
+      this.ewlabel20.Size = new Size(173, 17);
+      this.ewlabel20.TabIndex = 610;
+      this.ewlabel20.Text = "Instrumentos de patrimonio:";
+      this.txtImp01001._DescripcionError = "";
+      this.txtImp01001._DescripcionOpcional = (string) null;
+      this.txtImp01001._EditMode = false;
+      this.txtImp01001._ErrorValidation = false;
+      this.txtImp01001._EsOpcionalConfigUser = false;
+      this.txtImp01001._PermitirConfigUser = true;
+      this.txtImp01001._PropiedadesDeEstilos._AplicaEstiloBordesFoco = false;
+      this.txtImp01001._PropiedadesDeEstilos._ColorBorderError = Color.FromArgb(199, 56, 79);
+      this.txtImp01001._PropiedadesDeEstilos._ColorBorderFocus = Color.FromArgb(byte.MaxValue, 181, 0);
+      this.txtImp01001._ReadOnly = false;
+      this.txtImp01001._SelectOnEntry = false;
+      this.txtImp01001._Tooltip = "";
+      this.txtImp01001._UsuarioPermiteConfigUser = false;
+      this.txtImp01001.DecimalPlaces = 2;
+      this.txtImp01001.Font = new Font("Segoe UI", 9.5f);
+      this.txtImp01001.Location = new Point(485, 487);
+      this.txtImp01001.Maximum = new Decimal(new int[4]
+      {
+        999999999,
+        0,
+        0,
+        0
+      });
+      this.txtImp01001.Minimum = new Decimal(new int[4]
+      {
+        999999999,
+        0,
+        0,
+        int.MinValue
+      });
+      this.txtImp01001.Name = "txtImp01001";
+      this.txtImp01001.Size = new Size(118, 24);
+      this.txtImp01001.TabIndex = 21;
+      this.txtImp01001.TextAlign = HorizontalAlignment.Right;
+      this.txtImp01001.ThousandsSeparator = true;
+      this.txtImp01001.Value = new Decimal(new int[4]);
+      this.txtImp01001.Enter += new EventHandler(this.numericupdown_Enter);
+      this.txtImp00169._DescripcionError = "";
+      this.txtImp00169._DescripcionOpcional = (string) null;
+      this.txtImp00169._EditMode = false;
+      this.txtImp00169._ErrorValidation = false;
+      this.txtImp00169._EsOpcionalConfigUser = false;
+      this.txtImp00169._PermitirConfigUser = true;
+      this.txtImp00169._PropiedadesDeEstilos._AplicaEstiloBordesFoco = false;
+      this.txtImp00169._PropiedadesDeEstilos._ColorBorderError = Color.FromArgb(199, 56, 79);
+      this.txtImp00169._PropiedadesDeEstilos._ColorBorderFocus = Color.FromArgb(byte.MaxValue, 181, 0);
+      this.txtImp00169._ReadOnly = false;
+      this.txtImp00169._SelectOnEntry = false;
+      this.txtImp00169._Tooltip = "";
+      this.txtImp00169._UsuarioPermiteConfigUser = false;
+      this.txtImp00169.DecimalPlaces = 2;
+      this.txtImp00169.Font = new Font("Segoe UI", 9.5f);
+      this.txtImp00169.Location = new Point(936, 295);
+      this.txtImp00169.Maximum = new Decimal(new int[4]
+      {
+        999999999,
+        0,
+        0,
+        0
+      });
+      this.txtImp00169.Minimum = new Decimal(new int[4]
+      {
+        999999999,
+        0,
+        0,
+        int.MinValue
+      });
+      this.txtImp00169.Name = "txtImp00169";
+      this.txtImp00169.Size = new Size(118, 24);
+      this.txtImp00169.TabIndex = 17;
+      this.txtImp00169.TextAlign = HorizontalAlignment.Right;
+      this.txtImp00169.ThousandsSeparator = true;
+      this.txtImp00169.Value = new Decimal(new int[4]);
+      this.txtImp00169.Enter += new EventHandler(this.numericupdown_Enter);
+      this.txt01001._CanChangeStyle = false;
+      this.txt01001._DescripcionError = "";
+      this.txt01001._DescripcionOpcional = (string) null;
+      this.txt01001._EditMode = false;
+      this.txt01001._ErrorValidation = false;
+      this.txt01001._EsOpcionalConfigUser = false;
+      this.txt01001._NoMostrarTecladoTactil = false;
+      this.txt01001._PasswordChar = char.MinValue;
+      this.txt01001._PermitirConfigUser = true;
+      this.txt01001._PropiedadesDeEstilos._ColorBorderError = Color.FromArgb(199, 56, 79);
+      this.txt01001._PropiedadesDeEstilos._ColorBorderFocus = Color.FromArgb(0, 130, 0);
+      this.txt01001._SoloNumeros = false;
+      this.txt01001._Tactil_Teclat_Numeric = false;
+      this.txt01001._Tooltip = "";
+      this.txt01001._UsuarioPermiteConfigUser = false;
+      this.txt01001.Enabled = false;
+      this.txt01001.Font = new Font("Segoe UI", 9.5f);
+      this.txt01001.Location = new Point(419, 487);
+      this.txt01001.Name = "txt01001";
+      this.txt01001.ReadOnly = true;
+      this.txt01001.Size = new Size(57, 24);
+      this.txt01001.TabIndex = 557;
+      this.txt01001.Text = "01001";
+      this.txt00175._CanChangeStyle = false;
+      this.txt00175._DescripcionError = "";
+      this.txt00175._DescripcionOpcional = (string) null;
+      this.txt00175._EditMode = false;
+      this.txt00175._ErrorValidation = false;
+      this.txt00175._EsOpcionalConfigUser = false;
+      this.txt00175._NoMostrarTecladoTactil = false;
+      this.txt00175._PasswordChar = char.MinValue;
+      this.txt00175._PermitirConfigUser = true;
+      this.txt00175._PropiedadesDeEstilos._ColorBorderError = Color.FromArgb(199, 56, 79);
+      this.txt00175._PropiedadesDeEstilos._ColorBorderFocus = Color.FromArgb(0, 130, 0);
+      this.txt00175._SoloNumeros = false;
+      this.txt00175._Tactil_Teclat_Numeric = false;
+      this.txt00175._Tooltip = "";
+      this.txt00175._UsuarioPermiteConfigUser = false;
+      this.txt00175.Enabled = false;
+      this.txt00175.Font = new Font("Segoe UI", 9.5f);
+      this.txt00175.Location = new Point(870, 325);
+      this.txt00175.Name = "txt00175";
+      this.txt00175.ReadOnly = true;
+      this.txt00175.Size = new Size(57, 24);
+      this.txt00175.TabIndex = 575;
+      this.txt00175.Text = "00175";
+      this.txt00169._CanChangeStyle = false;
+      this.txt00169._DescripcionError = "";
+      this.txt00169._DescripcionOpcional = (string) null;
+      this.txt00169._EditMode = false;
+      this.txt00169._ErrorValidation = false;
+      this.txt00169._EsOpcionalConfigUser = false;
+      this.txt00169._NoMostrarTecladoTactil = false;
+      this.txt00169._PasswordChar = char.MinValue;
+      this.txt00169._PermitirConfigUser = true;
+      this.txt00169._PropiedadesDeEstilos._ColorBorderError = Color.FromArgb(199, 56, 79);
+      this.txt00169._PropiedadesDeEstilos._ColorBorderFocus = Color.FromArgb(0, 130, 0);
+      this.txt00169._SoloNumeros = false;
+      this.txt00169._Tactil_Teclat_Numeric = false;
+      this.txt00169._Tooltip = "";
+      this.txt00169._UsuarioPermiteConfigUser = false;
+      this.txt00169.Enabled = false;
+      this.txt00169.Font = new Font("Segoe UI", 9.5f);
+      this.txt00169.Location = new Point(870, 295);
+      this.txt00169.Name = "txt00169";
+      this.txt00169.ReadOnly = true;
+      this.txt00169.Size = new Size(57, 24);
+      this.txt00169.TabIndex = 575;
+      this.txt00169.Text = "00169";
+      this.ewlabel26._Localizacion = LocalizacionOpcion.Si;
+      this.ewlabel26.AutoSize = true;
+      this.ewlabel26.Font = new Font("Segoe UI", 9.5f);
+      this.ewlabel26.Location = new Point(49, 493);
+      this.ewlabel26.Name = "ewlabel26";
+      this.ewlabel26.Size = new Size(164, 17);
+      this.ewlabel26.TabIndex = 598;
+      this.ewlabel26.Text = "Reservas de capitalización:";
+      this.txtImp00151._DescripcionError = "";
+      this.txtImp00151._DescripcionOpcional = (string) null;
+      this.txtImp00151._EditMode = false;
+      this.txtImp00151._ErrorValidation = false;
+      this.txtImp00151._EsOpcionalConfigUser = false;
+      this.txtImp00151._PermitirConfigUser = true;
+      this.txtImp00151._PropiedadesDeEstilos._AplicaEstiloBordesFoco = false;
+      this.txtImp00151._PropiedadesDeEstilos._ColorBorderError = Color.FromArgb(199, 56, 79);
+      this.txtImp00151._PropiedadesDeEstilos._ColorBorderFocus = Color.FromArgb(byte.MaxValue, 181, 0);
+      this.txtImp00151._ReadOnly = false;
+      this.txtImp00151._SelectOnEntry = false;
+      this.txtImp00151._Tooltip = "";
+      this.txtImp00151._UsuarioPermiteConfigUser = false;
+      this.txtImp00151.DecimalPlaces = 2;
+      this.txtImp00151.Font = new Font("Segoe UI", 9.5f);
+      this.txtImp00151.Location = new Point(485, 292);
+      this.txtImp00151.Maximum = new Decimal(new int[4]
+      {
+        999999999,
+        0,
+        0,
+        0
+      });
+      this.txtImp00151.Minimum = new Decimal(new int[4]
+      {
+        999999999,
+        0,
+        0,
+        int.MinValue
+      });
+      this.txtImp00151.Name = "txtImp00151";
+      this.txtImp00151.Size = new Size(118, 24);
+      this.txtImp00151.TabIndex = 8;
+      this.txtImp00151.TextAlign = HorizontalAlignment.Right;
+      this.txtImp00151.ThousandsSeparator = true;
+      this.txtImp00151.Value = new Decimal(new int[4]);
+      this.txtImp00151.Enter += new EventHandler(this.numericupdown_Enter);
+      this.ewlabel27._Localizacion = LocalizacionOpcion.Si;
+      this.ewlabel27.AutoSize = true;
+      this.ewlabel27.Font = new Font("Segoe UI", 9.5f);
+      this.ewlabel27.Location = new Point(643, 463);
+      this.ewlabel27.Name = "ewlabel27";
+      this.ewlabel27.Size = new Size(167, 17);
+      this.ewlabel27.TabIndex = 615;
+      this.ewlabel27.Text = "Proveedores a largo plazo:";
+      this.txt00151._CanChangeStyle = false;
+      this.txt00151._DescripcionError = "";
+      this.txt00151._DescripcionOpcional = (string) null;
+      this.txt00151._EditMode = false;
+      this.txt00151._ErrorValidation = false;
+      this.txt00151._EsOpcionalConfigUser = false;
+      this.txt00151._NoMostrarTecladoTactil = false;
+      this.txt00151._PasswordChar = char.MinValue;
+      this.txt00151._PermitirConfigUser = true;
+      this.txt00151._PropiedadesDeEstilos._ColorBorderError = Color.FromArgb(199, 56, 79);
+      this.InitializeComponentPart2();
+      this.InitializeComponentPart3();
+      this.InitializeComponentPart4();
+      this.InitializeComponentPart5();
+      this.InitializeComponentPart6();
+      this.InitializeComponentPart7();
+    }
+  }
+}

@@ -1,0 +1,44 @@
+namespace CallaBex.SII.Interfaces.Entities.BienesInversion.Alta.Respuesta
+{
+    using System.Xml.Serialization;
+    using System.Runtime.InteropServices;
+    using CallaBex.SII.Interfaces.Entities.Suministro;
+    using Interfaces.Enum;
+    using Entities.Respuesta;
+
+    /// <summary>
+    /// Response to an investment-goods Alta: an overall state, per-line results, the CSV and the
+    /// presentation data.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IRespuestaAltaBienesInversion
+    {
+        [ComVisible(false)]
+        bool RespuestaLineaInstantiated { get; set; }
+
+        /// <summary>
+        /// Serialized as RespuestaLinea elements; the same list type serves the Baja response.
+        /// </summary>
+        [XmlElement("RespuestaLinea")]
+        IRespuestaBienInversionList RespuestaLinea { get; set; }
+
+        string CSV { get; set; }
+
+        [ComVisible(false)]
+        bool DatosPresentacionInstantiated { get; set; }
+        IDatosPresentacion DatosPresentacion { get; set; }
+        /// <summary>
+        /// Overall state of the send; each record's outcome is in RespuestaLinea.
+        /// </summary>
+        EstadoEnvioType EstadoEnvio { get; set; }
+        [ComVisible(false)]
+        bool CabeceraInstantiated { get; set; }
+        /// <summary>
+        /// <para>Cabecera de envío de la Suministro de Factura Emitidas.</para>
+        /// <para>Puede modificarse desde fuera el RefExterna</para>
+        /// <para>El resto de la cabecera no se debe recargar desde fuera.</para>
+        /// </summary>
+        ICabeceraSii Cabecera { get; set; }
+    }
+}

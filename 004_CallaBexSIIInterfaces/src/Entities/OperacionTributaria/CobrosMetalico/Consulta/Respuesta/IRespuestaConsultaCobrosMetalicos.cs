@@ -1,0 +1,53 @@
+namespace CallaBex.SII.Interfaces.Entities.OperacionTributaria.CobrosMetalico.Consulta.Respuesta
+{
+    using System.Xml.Serialization;
+    using System.Runtime.InteropServices;
+    using CallaBex.SII.Interfaces.Entities.Consulta;
+    using CallaBex.SII.Interfaces.Entities.Respuesta;
+    using CallaBex.SII.Interfaces.Enum;
+
+    /// <summary>
+    /// An interface for the body of a consultation response for cash collection operations.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IRespuestaConsultaCobrosMetalicos
+    {
+        /// <summary>
+        /// Indicates whether RegistroRespuestaConsulta has been initialized.
+        /// </summary>
+        [ComVisible(false)]
+        bool RegistroRespuestaConsultaInstantiated { get; set; }
+        /// <summary>
+        /// The query response rows.
+        /// </summary>
+        [XmlElement("RegistroRespuestaConsultaLRCobrosMetalico")]
+        IRespuestaConsultaCobrosMetalicoList RegistroRespuestaConsulta { get; set; }
+        /// <summary>
+        /// Indicates whether PeriodoImpositivo has been initialized.
+        /// </summary>
+        [ComVisible(false)]
+        bool PeriodoImpositivoInstantiated { get; set; }
+        /// <summary>
+        /// Fiscal period of the consulted operation.
+        /// </summary>
+        IRespuestaConsultaPeriodoImpositivo PeriodoImpositivo { get; set; }
+        /// <summary>
+        /// Indicates if consultation results are continued on another query.
+        /// </summary>
+        IndicadorPaginacionType IndicadorPaginacion { get; set; }
+        /// <summary>
+        /// Indicates whether the query found any results.
+        /// </summary>
+        ResultadoConsultaType ResultadoConsulta { get; set; }
+        /// <summary>
+        /// Indicates whether Cabecera has been initialized.
+        /// </summary>
+        [ComVisible(false)]
+        bool CabeceraInstantiated { get; set; }
+        /// <summary>
+        /// Invoice header.
+        /// </summary>
+        ICabeceraConsultaSii Cabecera { get; set; }
+    }
+}

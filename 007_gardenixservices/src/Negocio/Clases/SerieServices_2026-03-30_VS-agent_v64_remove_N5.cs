@@ -1,0 +1,56 @@
+using System;
+using System.Linq;
+using brinoria.db;
+using brinoria.interficies;
+
+namespace gardenix.services.Negocio.Clases
+{
+    public partial class SerieServices : brinoria.serie.Serie
+    {
+        /// <summary>
+        /// Copies the serial _Serie from a service delivery note line into a stock regularization
+        /// line, emitting the stock movement, the serial history and the REGUSER rows as one SQL
+        /// batch.
+        /// </summary>
+        public bool _Traspasar_Serie_AAlbarán(global::ServiceMateriales.Linia fromLinea, global::velnetor.StockAlbRegulari.ArticuloStockAlbRegulari toLinea = null)
+        {
+            string script = string.Empty;
+
+            var serieDoc = new brinoria.serie.SerieDocStockRegulari(_Serie, toLinea);
+            if (toLinea != null) _oDocLin = toLinea;
+
+            // toLinea is dereferenced here even though it defaults to null. Zero units takes the
+            // positive branch.
+            if (toLinea._Unidades >= 0)
+            {
+                script += serieDoc.ObtenerQueryCompras_public(brinoria.serie.eOperacionesCompras.Regularizacio_Positiva);
+                script += ObtenerQueryHisserie(brinoria.serie.eOperacionesHisserie.vRegularizacionAlbaranP, 0, "", "", false);
+            }
+            else
+            {
+                script += serieDoc.ObtenerQueryCompras_public(brinoria.serie.eOperacionesCompras.Regularizacio_Negativa);
+                script += ObtenerQueryHisserie(brinoria.serie.eOperacionesHisserie.vRegularizacionAlbaranN, 0, "", "", false);
+            }
+
+            // Every SERSER row that matches this serial, note number and letter is copied. The
+            // regularization number is right-aligned in ten characters.
+            script += string.Concat(
+                "INSERT INTO ", DB.SQLDatabase("GESTION", "REGUSER"), "  (EMPRESA, ALBARAN,ARTICULO,LINEA,SERIE,NUMERO) Select EMPRESA,"
+                , DB.SQLString(_oDocLin._Numero.ToString().TrimEnd().PadLeft(10)), ", "
+                , "ARTICULO,"
+                , DB.SQLString(_oDocLin._Linea), ", "
+                , "SERIE,NUMERO"
+                , " FROM ", DB.SQLDatabase("SERVICES", "SERSER"), " SER "
+                , "WHERE "
+                , " SER.SERIE = ", DB.SQLString((object)_Serie)
+                , " AND "
+                , " SER.ALBARAN = ", DB.SQLString((object)fromLinea._Numero)
+                , " AND "
+                , " SER.LETRA = ", DB.SQLString((object)fromLinea._Letra)
+                );
+
+            // The script is run only once, after all three parts have been appended.
+            return DB.SQLExec(script);
+        }
+    }
+}

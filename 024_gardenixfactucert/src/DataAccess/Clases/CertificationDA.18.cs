@@ -1,0 +1,10 @@
+using gardenix.factucert.DataAccess.Interfaz;
+using brinoria.ewbase.DataAccess;
+
+namespace gardenix.factucert.DataAccess.Clases
+{
+
+    public partial class CertificationDA : BaseDA, ICertificationDA
+    {
+    }
+}

@@ -1,0 +1,69 @@
+#region
+
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using gardenix.factucert.Archivos;
+using gardenix.factucert.Comun;
+using gardenix.factucert.Negocio.Actions;
+using gardenix.factucert.Negocio.Clases;
+using gardenix.factucert.Negocio.Enums;
+using gardenix.factucert.Negocio.Facturacion.Entidad;
+using gardenix.factucert.Negocio.Facturacion.VERIFACTU.Enums;
+using gardenix.factucert.Negocio.Funciones;
+using gardenix.factucert.Negocio.Servicios.ServiciosAEAT;
+using gardenix.factucert.Negocio.Servicios.VERIFACTU;
+using CallaBex.Batuz.Interfaces;
+using CallaBex.Verifactu.Core.Entidad;
+using CallaBex.Verifactu.Core.Enums;
+using static gardenix.factucert.Negocio.OperacionExterna.Operacion;
+using gardenix.factucert.Negocio.Servicios.OperacionesExternas;
+using Formulario = gardenix.factucert.Comun.Formulario;
+
+#endregion
+
+namespace gardenix.factucert.Negocio.Documentos
+{
+	public partial class ExtensionAlbaranVenta : ExtensionBaseAlbaran
+	{
+		public bool _IsTicketCERTIFICADO()
+		{
+			return _oDatosAdicionales != null && !string.IsNullOrWhiteSpace(_Documento._Numero) &&
+				   _oDatosAdicionales._TipoCert == TipoDocCrearFactura.Certificada;
+		}
+
+		/// <summary>
+		/// Sent means certified with status 2 or higher.
+		/// </summary>
+		public bool _IsTicketCERTIFICADOEnviado()
+		{
+			return _oDatosAdicionales != null && !string.IsNullOrWhiteSpace(_Documento._Numero) &&
+				   _oDatosAdicionales._TipoCert == TipoDocCrearFactura.Certificada && _oDatosAdicionales._Estado >= 2;
+		}
+
+		/// <summary>
+		/// Under VeriFactu, a ticket whose series holds no certified invoice is reset to
+		/// uncertified and saved. Always returns true, including when VeriFactu is off or the
+		/// series is already certified.
+		/// </summary>
+		public bool _RevisarTicketVeriFactu()
+		{
+			bool resultado = true;
+
+			if (!_VeriFactu) return true;
+
+            if (FACTUCERT.SerieCertificadaFacturaAnteriorAlta(_Documento._Letra, _Documento._Fecha))
+                return true;
+
+            // Unlike the two checks above, this path never tests _oDatosAdicionales for null, so
+            // it must already be loaded here.
+            _oDatosAdicionales._Territorio = 4;
+            _oDatosAdicionales._TipoCert = TipoDocCrearFactura.NoCertificada;
+            // Status goes back to 0, so _IsTicketCERTIFICADOEnviado (which needs status 2 or
+            // higher) is false afterwards.
+            _oDatosAdicionales._Estado = 0;
+            _oDatosAdicionales._Save();
+
+            return resultado;
+        }
+	}
+}

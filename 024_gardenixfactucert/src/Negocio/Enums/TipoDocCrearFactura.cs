@@ -1,0 +1,11 @@
+namespace gardenix.factucert.Negocio.Enums
+{
+    //Se usa para filtrs
+    public enum TipoDocCrearFactura: int
+    {
+        Todos,
+        Certificada,
+        NoCertificada,
+        Ambas
+    }
+}

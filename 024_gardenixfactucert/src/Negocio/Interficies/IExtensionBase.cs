@@ -1,0 +1,16 @@
+using gardenix.factucert.Negocio.Clases;
+using sage.sq0;
+
+namespace gardenix.factucert.Negocio.Interficies
+{
+    /// <summary>
+    /// Extensions expose their error text, extra data and draft state through this interface.
+    /// </summary>
+    public interface IExtensionBase
+    {
+        string _MensajeError { get; }
+        DatosAdicionalesBase _DatosAdicionales { get; }
+        bool _EsBorrador { get; }
+        bool _IsFacturaCERTIFICADA();
+    }
+}

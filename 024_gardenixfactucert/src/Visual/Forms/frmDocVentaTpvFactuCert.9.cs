@@ -1,0 +1,6 @@
+namespace gardenix.factucert.Visual.Forms
+{
+    public partial class frmDocVentaTpvFactuCert : frmBaseFactuCert
+    {
+    }
+}

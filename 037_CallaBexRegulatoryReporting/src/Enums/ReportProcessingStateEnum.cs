@@ -1,0 +1,15 @@
+namespace CallaBex.RegulatoryReporting.Enums
+{
+    /// <summary>
+    /// Stages of one report submission, in the order they are passed.
+    /// </summary>
+    public enum ReportProcessingStateEnum
+    {
+        None,
+        Preparing,
+        Uploading,
+        Processing,
+        Receiving,
+        Completed
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+
+namespace gardenix.offline.DataAccess.Dto
+{
+    /// <summary>
+    /// A warehouse assigned to a branch, plus a display name the stored row does not have.
+    /// </summary>
+    public class SucuralmDto
+    {
+        public int LINIA { get; set; }
+        public string SUCURSAL { get; set; }
+        public string ALMACEN { get; set; }
+        public bool VISTA { get; set; }
+        public string GUID_ID { get; set; }
+        public DateTime CREATED { get; set; }
+        public DateTime MODIFIED { get; set; }
+
+        /// <summary>
+        /// Display name only; no matching column exists in the stored row.
+        /// </summary>
+        public string _NOMBRE { get; set; }
+    }
+}

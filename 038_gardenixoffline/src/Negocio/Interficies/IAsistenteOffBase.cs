@@ -1,0 +1,21 @@
+#region USING
+
+using brinoria.clases;
+
+#endregion USING
+
+namespace gardenix.offline.Negocio.Interficies
+{
+    /// <summary>
+    /// Progress shown by the setup wizard steps.
+    /// </summary>
+    internal interface IAsistenteOffBase
+    {
+        string _TextStepDetalle { get; set; }
+        string _TextStepProgreso { get; set; }
+        /// <summary>
+        /// Progress percentage shown on screen.
+        /// </summary>
+        decimal _PorcenProgreso { get; set; }
+    }
+}

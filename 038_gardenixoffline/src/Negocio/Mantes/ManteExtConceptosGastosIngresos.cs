@@ -1,0 +1,78 @@
+using gardenix.offline.DataAccess;
+using brinoria.contabilidad;
+using brinoria.ewbase;
+using brinoria.interficies;
+using System.Collections.Generic;
+
+namespace gardenix.offline.Negocio.Mantes
+{
+    /// <summary>
+    /// Offline-sync extension of income and expense concepts; control entries are keyed by exercise
+    /// and code.
+    /// </summary>
+    public class ManteExtConceptosGastosIngresos : ManteExtGenerico
+    {
+        private ConceptoGastosIngresos oConceptoIngresoGasto;
+
+        #region PROPIEDADES
+        private readonly string tablaExtendida = "CTRL_CONGA";
+        private readonly int idTabrel = 290;
+
+        #endregion
+
+        #region CONSTRUCTORES
+        public ManteExtConceptosGastosIngresos(IMante _mantePrincipal, IManteExtGenericoDA manteExtGenericoDA) : this(manteExtGenericoDA)
+        {
+            _Mante = _mantePrincipal;
+        }
+
+        public ManteExtConceptosGastosIngresos(IManteExtGenericoDA manteExtGenericoDA) : base(manteExtGenericoDA)
+        {
+        }
+        #endregion
+
+        #region METODOS
+
+        public override bool _Load()
+        {
+            bool bLoad = base._Load();
+            if (bLoad && _eBeforeAfter == TipoExecute.Execute_Run_After)
+            {
+                Dictionary<string, string> identificador = new Dictionary<string, string>() { { "ejercicio", _manteExtGenericoDA.SQLString(cEjercicio) }, { "codigo", _manteExtGenericoDA.SQLString(_Mante._Codigo) } };
+                SoloLecturaOffline(new List<string>() { _manteExtGenericoDA.SQLString(idTabrel) }, tablaExtendida, identificador);
+            }
+            return bLoad;
+        }
+        public override bool _Delete()
+        {
+            bool bDelete = true;
+            if (_Mante._Estado != ewMante._EstadosMantenimiento.Nuevo && _Mante._Estado != ewMante._EstadosMantenimiento.Copiar)
+            {
+                if (oConceptoIngresoGasto == null)
+                {
+                    oConceptoIngresoGasto = (ConceptoGastosIngresos)_Mante;
+                }
+                // Base delete runs first; its result is returned only when the code is set.
+                bDelete = base._Delete();
+                if (!string.IsNullOrEmpty(oConceptoIngresoGasto._Codigo))
+                {
+                    if (_eBeforeAfter == TipoExecute.Execute_Run_Before && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    {
+                        // A delete is queued for the maintenance group only if this code has a
+                        // control entry for the exercise.
+                        if (_offlineConfig.RevisarTablaControlManten(tablaExtendida, oConceptoIngresoGasto._Codigo, cEjercicio, "", ""))
+                        {
+                            _offlineConfig.InsertDeleteNet("MANTENIMIENTOS", oConceptoIngresoGasto._DataBase, oConceptoIngresoGasto._Tabla, 1, cEjercicio, " where codigo = " + _manteExtGenericoDA.SQLString(oConceptoIngresoGasto._Codigo));
+
+                        }
+                        // The control entry is cleared whether or not a delete was queued.
+                        _offlineConfig.DeleteTablaControlManten(tablaExtendida, oConceptoIngresoGasto._Codigo, "codigo", cEjercicio);
+                    }
+                    return bDelete;
+                }
+            }
+            return true;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,98 @@
+using CallaBex.SII.Domain.Services;
+using CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias;
+using CallaBex.SII.Interfaces.WsProxy;
+using System.Xml;
+using System.Web.Services.Protocols;
+using System.Security.Cryptography.X509Certificates;
+using System.Net;
+using CallaBex.SII.Domain.Exceptions;
+
+namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.WsProxy
+{
+  /// <summary>
+  /// Wraps the intra-community operations siiService client. Requests arrive as object and are cast
+  /// to the generated types.
+  /// </summary>
+  public class IntracomunitariasWsProxy : siiService, IIntracomunitariasWsProxy
+  {
+    #region private fields
+
+    /// <summary>
+    /// Overwritten on each outgoing message.
+    /// </summary>
+    private XmlWriterHistoricFiles _writer;
+
+    #endregion
+
+    #region Constructors
+    /// <summary>
+    /// Constructor por defecto con todos los datos necesarios para la ejecución de los distintos métodos del servicio
+    /// </summary>
+    public IntracomunitariasWsProxy()
+    {
+
+    }
+
+    #endregion
+
+    #region Public Properties
+
+    /// <summary>
+    /// Path del fichero de log. Solo se generará cuando la propiedad UseHistoric esté a TRUE
+    /// </summary>
+    public string PathHistoric { get; set; }
+
+    /// <summary>
+    /// Indica si se usa o no el modo histórico
+    /// </summary>
+    public bool UseHistoric { get; set; }
+
+    /// <summary>
+    /// Key used to look up this service's endpoint in configuration.
+    /// </summary>
+    public string NameEndpointKey => "EndpointSuministroOpIntracomunitarias";
+
+    #endregion
+
+    /// <summary>
+    /// Throws InvalidCastException unless the argument is a
+    /// SuministroLRDetOperacionIntracomunitaria.
+    /// </summary>
+    public object SuministroLRDetOperacionIntracomunitaria(object suministroLRDetOperacionIntracomunitaria)
+    {
+      return base.SuministroLRDetOperacionIntracomunitaria((SuministroLRDetOperacionIntracomunitaria) suministroLRDetOperacionIntracomunitaria);
+    }
+
+    /// <summary>
+    /// The argument must be a BajaLRDetOperacionIntracomunitaria or the cast throws.
+    /// </summary>
+    public object AnulacionLRDetOperacionIntracomunitaria(object bajaLRDetOperacionIntracomunitaria)
+    {
+      return base.AnulacionLRDetOperacionIntracomunitaria((BajaLRDetOperacionIntracomunitaria) bajaLRDetOperacionIntracomunitaria);
+    }
+
+    /// <summary>
+    /// The argument must be an LRConsultaDetOperIntracomunitariasType or the cast throws.
+    /// </summary>
+    public object ConsultaLRDetOperacionIntracomunitaria(object consultaLRDetOperIntracomunitarias)
+    {
+      return base.ConsultaLRDetOperacionIntracomunitaria((LRConsultaDetOperIntracomunitariasType) consultaLRDetOperIntracomunitarias);
+    }
+
+    /// <summary>
+    /// Called per request. History is written only when UseHistoric is true, with the settings
+    /// current at this call.
+    /// </summary>
+    protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
+    {
+      _writer = new XmlWriterHistoricFiles(message.Url, base.GetWriterForMessage(message, bufferSize), UseHistoric,
+        PathHistoric);
+      return _writer;
+    }
+    /// <summary>
+    /// Routes the IsiiService members to the inherited certificates and proxy.
+    /// </summary>
+    X509CertificateCollection IsiiService.ClientCertificates => ClientCertificates;
+    IWebProxy IsiiService.Proxy { get => Proxy; set => Proxy = value; }
+  }
+}

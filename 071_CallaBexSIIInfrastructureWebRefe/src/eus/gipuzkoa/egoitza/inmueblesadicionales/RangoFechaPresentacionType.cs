@@ -1,0 +1,41 @@
+using System;
+using System.CodeDom.Compiler;
+
+namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.inmueblesadicionales
+{
+	[Serializable]
+	[GeneratedCode("System.Xml", "4.7.2612.0")]
+	[System.Diagnostics.DebuggerStepThrough]
+	[System.ComponentModel.DesignerCategory("code")]
+	[System.Xml.Serialization.XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+	public class RangoFechaPresentacionType
+	{
+		private string desdeField;
+
+		private string hastaField;
+
+		public string Desde
+		{
+			get
+			{
+				return desdeField;
+			}
+			set
+			{
+				desdeField = value;
+			}
+		}
+
+		public string Hasta
+		{
+			get
+			{
+				return hastaField;
+			}
+			set
+			{
+				hastaField = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using gardenix.gaped.Negocio.Clases;
+using gardenix.gaped.Negocio.Interficies;
+using brinoria.docsven;
+using brinoria.docsven.Docsven;
+using brinoria.interficies;
+
+namespace gardenix.gaped.Negocio.Estados
+{
+  /// <summary>
+  /// Line state RE: stock reserved. It adds no behaviour of its own beyond the code and name.
+  /// </summary>
+  public class StockReservado : EstadoDeLinea
+  {
+    public StockReservado() : base("RE", "Stock reservado") { }
+    public StockReservado(Mantes.estados estado) : base(estado) { }
+  }
+}

@@ -1,0 +1,47 @@
+using brinoria.interficies;
+using brinoria.objetos.UserControls;
+
+using gardenix.portalcli.Properties;
+
+namespace gardenix.portalcli.Visual.UserControls
+{
+    /// <summary>
+    /// Stamp with the sello_ContabilizadaExportada image, hidden until Visible is set.
+    /// </summary>
+    public class SelloContabilizadaExportada : ewSello, IObjetoDocumento
+    {
+        private object _oDocumento;
+        public object _Documento
+        {
+            get { return _oDocumento; }
+            set { _oDocumento = value; }
+        }
+
+        public SelloContabilizadaExportada()
+        {
+            ConstructorPrivado();
+        }
+
+        /// <summary>
+        /// The document is stored after the shared setup, which does not depend on it.
+        /// </summary>
+        public SelloContabilizadaExportada(object toDocumento)
+        {
+            ConstructorPrivado();
+            _oDocumento = toDocumento;
+        }
+
+        /// <summary>
+        /// En este constructor será el momento en que se añadan al control las variables que sena comunes a todos el tipo de sellos.
+        /// </summary>
+        private void ConstructorPrivado()
+        {
+            // The Name is fixed for every instance, and the size is 200x200.
+            Name = "SelloContabilizadaExportada";
+            Size = new System.Drawing.Size(200, 200);
+            _TipoSello = ewSello.enumTipoSellos.ImagenPersonalizada;
+            _Imagen = Resources.sello_ContabilizadaExportada;
+            Visible = false;
+        }
+    }
+}

@@ -1,0 +1,245 @@
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+// 
+// Auto-generated code.
+//
+
+namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatributaria.www.factrecibidas {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplica" +
+        "ciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    public class FacturaRespuestaInformadaProveedorType : FacturaRespuestaEType {
+        
+        private DatosInmuebleType[] datosInmuebleField;
+        
+        private DetalleArticulo25Type[] datosArticulo25Field;
+        
+        private string importeTransmisionInmueblesSujetoAIGICField;
+        
+        private EmitidaPorTercerosType emitidaPorTercerosODestinatarioField;
+
+        private bool emitidaPorTercerosODestinatarioFieldSpecified;
+
+        private EmitidaPorTercerosType facturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGasField;
+       
+        private bool facturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGasFieldSpecified;
+
+        private VariosDestinatariosType variosDestinatariosField;
+        
+        private bool variosDestinatariosFieldSpecified;
+
+        private CuponType cuponField;
+        
+        private bool cuponFieldSpecified;
+
+        private CompletaSinDestinatarioType facturaSinIdentifDestinatarioAritculo61dField;
+
+        private bool facturaSinIdentifDestinatarioAritculo61dFieldSpecified;
+        
+        private FacturaRespuestaInformadaProveedorTypeTipoDesglose tipoDesgloseField;
+        
+        private FacturaARType cobrosField;
+        
+        [System.Xml.Serialization.XmlArrayItemAttribute("DetalleInmueble", IsNullable=false)]
+        public DatosInmuebleType[] DatosInmueble {
+            get {
+                return this.datosInmuebleField;
+            }
+            set {
+                this.datosInmuebleField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlArrayItemAttribute("DetalleArticulo25", IsNullable=false)]
+        public DetalleArticulo25Type[] DatosArticulo25 {
+            get {
+                return this.datosArticulo25Field;
+            }
+            set {
+                this.datosArticulo25Field = value;
+            }
+        }
+        
+        public string ImporteTransmisionInmueblesSujetoAIGIC {
+            get {
+                return this.importeTransmisionInmueblesSujetoAIGICField;
+            }
+            set {
+                this.importeTransmisionInmueblesSujetoAIGICField = value;
+            }
+        }
+        
+        public EmitidaPorTercerosType EmitidaPorTercerosODestinatario {
+            get {
+                return this.emitidaPorTercerosODestinatarioField;
+            }
+            set {
+                this.emitidaPorTercerosODestinatarioField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool EmitidaPorTercerosODestinatarioSpecified {
+            get {
+                return this.emitidaPorTercerosODestinatarioFieldSpecified;
+            }
+            set {
+                this.emitidaPorTercerosODestinatarioFieldSpecified = value;
+            }
+        }
+        
+        public EmitidaPorTercerosType FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGas {
+            get {
+                return this.facturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGasField;
+            }
+            set {
+                this.facturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGasField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGasSpecified {
+            get {
+                return this.facturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGasFieldSpecified;
+            }
+            set {
+                this.facturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGasFieldSpecified = value;
+            }
+        }
+        
+        public VariosDestinatariosType VariosDestinatarios {
+            get {
+                return this.variosDestinatariosField;
+            }
+            set {
+                this.variosDestinatariosField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool VariosDestinatariosSpecified {
+            get {
+                return this.variosDestinatariosFieldSpecified;
+            }
+            set {
+                this.variosDestinatariosFieldSpecified = value;
+            }
+        }
+        
+        public CuponType Cupon {
+            get {
+                return this.cuponField;
+            }
+            set {
+                this.cuponField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool CuponSpecified {
+            get {
+                return this.cuponFieldSpecified;
+            }
+            set {
+                this.cuponFieldSpecified = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("FacturaSinIdentifDestinatarioAritculo6.1.d")]
+        public CompletaSinDestinatarioType FacturaSinIdentifDestinatarioAritculo61d {
+            get {
+                return this.facturaSinIdentifDestinatarioAritculo61dField;
+            }
+            set {
+                this.facturaSinIdentifDestinatarioAritculo61dField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool FacturaSinIdentifDestinatarioAritculo61dSpecified {
+            get {
+                return this.facturaSinIdentifDestinatarioAritculo61dFieldSpecified;
+            }
+            set {
+                this.facturaSinIdentifDestinatarioAritculo61dFieldSpecified = value;
+            }
+        }
+        
+        public FacturaRespuestaInformadaProveedorTypeTipoDesglose TipoDesglose {
+            get {
+                return this.tipoDesgloseField;
+            }
+            set {
+                this.tipoDesgloseField = value;
+            }
+        }
+        
+        public FacturaARType Cobros {
+            get {
+                return this.cobrosField;
+            }
+            set {
+                this.cobrosField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplica" +
+        "ciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public class IDDocumentoArt25Type {
+        
+        private TipoDocumArt25Type tipoDocumArt25Field;
+        
+        private bool tipoDocumArt25FieldSpecified;
+
+        private string numeroProtocoloField;
+
+        private string apellidosNombreNotarioField;
+        
+        public TipoDocumArt25Type TipoDocumArt25 {
+            get {
+                return this.tipoDocumArt25Field;
+            }
+            set {
+                this.tipoDocumArt25Field = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TipoDocumArt25Specified {
+            get {
+                return this.tipoDocumArt25FieldSpecified;
+            }
+            set {
+                this.tipoDocumArt25FieldSpecified = value;
+            }
+        }
+        
+        public string NumeroProtocolo {
+            get {
+                return this.numeroProtocoloField;
+            }
+            set {
+                this.numeroProtocoloField = value;
+            }
+        }
+        
+        public string ApellidosNombreNotario {
+            get {
+                return this.apellidosNombreNotarioField;
+            }
+            set {
+                this.apellidosNombreNotarioField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,142 @@
+namespace Sage.DorneNo.Connector.OnPremise.TextPersonalization
+{
+    /// <summary>
+    /// Keys for the wizard's localised strings, grouped by wizard page.
+    /// </summary>
+    public enum TextStringIDs
+    {
+        /// <summary>
+        /// Values are implicit and positional; add new keys at the end so stored or mapped indexes
+        /// stay valid.
+        /// </summary>
+        WIZARD_TITLE,
+        WIZARD_TITLE_BANNER,
+
+        WELCOME_HEADER,
+        WELCOME_DESCRIPTION,
+        WELCOME_TITLE,
+        /// <summary>
+        /// The _RTF suffix marks text meant for rich text display.
+        /// </summary>
+        WELCOME_TEXT_RTF,
+        WELCOME_TEXT_RTF_URL,
+        INFO_TEXT_FEET_1_RTF,
+        INFO_TEXT_FEET_2,
+
+        URL_TERMS_AND_CONDITIONS,
+        HELP_LINK,
+        GUIDE_LINK,
+        URL_GUIDE_LINK,
+
+        GENERIC_MESSAGE_TITLE,
+        ALREADY_IN_USE_ALERT_TEXT,
+        CONDITIONS_CHECK_ALERT_TEXT,
+        MANDATORY_FIELDS_ALERT_TEXT,
+
+        INFO_HEADER,
+        INFO_DESCRIPTION,
+        INFO_TITLE,
+        INFO_TEXT_RTF,
+        DATA_INFO_TAXNUMBER,
+        DATA_INFO_NAME,
+        DATA_INFO_LINE,
+        DATA_INFO_POSTCODE,
+        DATA_INFO_CITY,
+        DATA_INFO_COUNTY,
+        DATA_INFO_COUNTRY,
+        DATA_INFO_TELEPHONE,
+        DATA_INFO_MOBILE,
+        DATA_INFO_EMAIL,
+        DATA_INFO_WEBSITE,
+        DATA_INFO_REGISTRATIONNUMBER,
+        DATA_INFO_REGISTEREDLOCATION,
+        DATA_INFO_REGISTEREDCOUNTRY,
+
+        DATA_INFO_ADDRESS_HEADER,
+        DATA_INFO_CONTACT_HEADER,
+        DATA_INFO_REGISTRATION_HEADER,
+
+        SAGE_ID_ACCOUNT_TITLE,
+        SAGE_ID_INTRO_TEXT_RTF,
+        SAGE_ID_LABEL_TEXT,
+        SAGE_ID_ACCOUNT_HEADER,
+        SAGE_ID_ACCOUNT_DESCRIPTION,
+
+        CONNECTION_TITLE,
+        CONNECTION_INTRO_TEXT_RTF,
+        CONNECTION_BUTTON_TEXT,
+        CONTINUE_BUTTON_TEXT,
+        CONNECTION_STARTED,
+        CONNECTION_STEP_1,
+        CONNECTION_STEP_2,
+        CONNECTION_STEP_3,
+        CONNECTION_STEP_4,
+        CONNECTION_STEP_5,
+        /// <summary>
+        /// Variants of the connection steps used for the expenses flow.
+        /// </summary>
+        CONNECTION_STEP_FINDITY_1,
+        CONNECTION_STEP_FINDITY_2,
+        CONNECTION_STEP_FINDITY_3,
+        CONNECTION_COMPLETED,
+        CONNECTION_FAILED,
+        CONNECTION_HEADER,
+        CONNECTION_DESCRIPTION,
+
+
+        SAGE_ID_LOGIN_BUTTON,
+        SAGE_ID_CONNECTED_TEXT_RTF,
+        SAGE_ID_LOGIN_REQUIRED_ALERT_TEXT,
+        SAGE_ID_LOGIN_ERROR_TEXT,
+
+        CONNECTED_BRIDGE_REQUIRED_ALERT_TEXT,
+        NO_INTERNET_CONNECTION_ERROR_TEXT,
+        NO_DORNENO_CONNECTION_ERROR_TEXT,
+
+        BUTTON_OPEN_URL_SXP_SERVICE_WEB,
+
+        WIZARD_CLOSING_MESSAGE,
+        SAGEID_EXPIRED_WARNING_MESSAGE,
+        SAGEID_WINDOW_TITLE,
+
+        WARNING_SKIP_SERVICE_STATUS_CHECK,
+
+        EXPENSES_CREDENTIALS_TITLE,
+        EXPENSES_CREDENTIALS_CONNECTING_BUSINESS,
+        EXPENSES_CREDENTIALS_BUSINESS_NAME_LABEL,
+        EXPENSES_CREDENTIALS_CLIENT_ID_LABEL,
+        EXPENSES_CREDENTIALS_CLIENT_SECRET_LABEL,
+        EXPENSES_CREDENTIALS_CONTINUE_RTF,
+        EXPENSES_CREDENTIALS_ERROR,
+        EXPENSES_CREDENTIALS_WRONG_INPUT,
+
+
+        USER_MANAGEMENT_TITLE,
+        USER_MANAGEMENT_INTRO_TEXT_RTF,
+        USER_MANAGEMENT_EXPLANATION_TEXT_RTF,
+        USER_MANAGEMENT_HEADER,
+        USER_MANAGEMENT_DESCRIPTION,
+        USER_MANAGEMENT_GRID_SEL_COLUMN_HEADER,
+        USER_MANAGEMENT_GRID_USERNAME_COLUMN_HEADER,
+        USER_MANAGEMENT_GRID_SAGEID_COLUMN_HEADER,
+        USER_MANAGEMENT_GRID_USERTYPE_COLUMN_HEADER,
+        USER_MANAGEMENT_MANDATORY_FIELDS_ALERT_TEXT,
+        USER_MANAGEMENT_WRONG_EMAIL_TEXT,
+        USER_MANAGEMENT_NO_USERS_SELECTED_ALERT_TEXT,
+
+        LOG_FILE_NOT_FOUND,
+        LOG_FILE_ERROR_READING,
+        LOG_FILE_VIEWER_TITLE,
+        LOG_FILE_VIEWER_OK_BUTTON,
+
+        WIZARD_PREV_BUTTON_TEXT,
+        WIZARD_NEXT_BUTTON_TEXT,
+        WIZARD_CANCEL_BUTTON_TEXT,
+        WIZARD_FINISH_BUTTON_TEXT,
+
+        /// <summary>
+        /// Shown when the service rejects a connection made by a user without admin rights.
+        /// </summary>
+        CONNECTION_FAILED_NON_ADMIN_USER,
+    }
+}

@@ -1,0 +1,128 @@
+using AutoMapper;
+using CallaBex.Batuz.Entities.ComModel._240.Common;
+using CallaBex.Batuz.Entities.ComModel._240.Invoice;
+using CallaBex.Batuz.Entities.XSDGenerated._240.Invoice.V1_0_0;
+using CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice;
+using CallaBex.Batuz.Tools;
+using System;
+
+namespace CallaBex.Batuz.Entities.Mapping._240.Invoice.V1_0_0
+{
+    /// <summary>
+    /// Converts an intra-community consignment-sales record into the model 240 request document.
+    /// MsgError keeps the last failure text and is not cleared by a later successful call.
+    /// </summary>
+    public static class DeterminadasOpIntracomunitarias_VentasBienesEnConsignaAutomapper
+    {
+        #region Variables
+
+        static string _msgError;
+        public static string MsgError { get { return _msgError; } }
+
+        #endregion
+        #region Methods
+
+        public static LROEPJ240VentasBienesEnConsignaAltaModifPeticion EntitiesAutoMapping(IDeterminadasOpIntracomunitarias_VentasBienesEnConsignaCom comEntity)
+        {
+            LROEPJ240VentasBienesEnConsignaAltaModifPeticion retVal = null;
+
+            try
+            {
+                // A null entity or a failed setup both give null. On a failed setup the reason is
+                // in MsgError with code 2001.
+                if ((comEntity != null) && InitializeAutomapper())
+                {
+                    // The mapping is set up again on every call, because the static Mapper is
+                    // shared with the other 240 converters and each one resets it.
+                    retVal = Mapper.Map<IDeterminadasOpIntracomunitarias_VentasBienesEnConsignaCom, LROEPJ240VentasBienesEnConsignaAltaModifPeticion>(comEntity);
+                    // The model number is set after mapping, so it never depends on the source
+                    // record.
+                    retVal.Cabecera.Modelo = Modelo240Enum.Item240;
+                }
+            }
+            catch (Exception ex)
+            {
+                // Keeps the text from 11 characters after "Property:". If that marker is missing,
+                // IndexOf gives -1 and the text starts at index 10.
+                _msgError = "2002 | Exception: " + ex.Message
+                    .Substring(ex.Message.IndexOf("Property:") + 11);
+            }
+
+            return retVal;
+        }
+
+        static bool InitializeAutomapper()
+        {
+            bool retVal = false;
+
+            try
+            {
+                // Reset clears whatever mapping another converter left in the shared static
+                // Mapper, so Initialize can run again.
+                Mapper.Reset();
+
+                // The declared-party map sends its Item through IDOtroCom_Map, so that an
+                // IDOtroCom becomes the generated IDOtroType.
+                Mapper.Initialize(cfg =>
+                {
+                    // Entidad DECLARADO INTRACOMUNITARIO -------------------------------------------
+                    //--------------------------------------------------------------------------------
+                    cfg.CreateMap<IDeclaradoIntracomunitarioCom, DeclaradoIntracomunitarioType>()
+                        .MaxDepth(32)
+                        .ForMember(dest => dest.Item, act => { act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)); });
+
+                    // Entidad MODELOS 240 ----------------------------------------------------------
+                    //--------------------------------------------------------------------------------
+                    cfg.CreateMap<IDeterminadasOpIntracomunitarias_VentasBienesEnConsignaCom, LROEPJ240VentasBienesEnConsignaAltaModifPeticion>()
+                        .MaxDepth(32);
+
+                    // This is set inside the configuration callback, so it is true only when the
+                    // callback finished without throwing.
+                    retVal = true;
+                });
+            }
+            catch (Exception ex)
+            {
+                _msgError = "2001 | Exception: " + ex.Message;
+            }
+
+            return retVal;
+        }
+        #endregion
+        #region Helpers
+
+        /// <summary>
+        /// Returns an IDOtroType built from an IDOtroCom, and returns any other value unchanged.
+        /// The type check is exact, so a subclass of IDOtroCom is passed through as it is.
+        /// </summary>
+        static object IDOtroCom_Map(object value)
+        {
+            object retVal = value;
+
+            try
+            {
+                // A null value throws here. The failure is traced and rethrown as a plain
+                // Exception, and it reaches the caller's 2002 handler.
+                if (value.GetType() == typeof(IDOtroCom))
+                {
+                    retVal = new IDOtroType()
+                    {
+                        CodigoPais = ((IDOtroCom)value).CodigoPais,
+                        CodigoPaisSpecified = ((IDOtroCom)value).CodigoPaisSpecified,
+                        IDType = ((IDOtroCom)value).IDType,
+                        ID = ((IDOtroCom)value).ID
+                    };
+                }
+            }
+            catch (Exception ex)
+            {
+                string stMsg = "Error al mapear un objeto string o IDOtro. " + ex.Message;
+                TraceUtils.TraceError(stMsg);
+                throw new Exception(stMsg);
+            }
+
+            return retVal;
+        }
+        #endregion
+    }
+}

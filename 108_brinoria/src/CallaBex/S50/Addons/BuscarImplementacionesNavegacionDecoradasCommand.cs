@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using System.Linq;
+using brinoria.interficies;
+using brinoria.objetos;
+using brinoria.objetos.Widgets;
+
+namespace CallaBex.S50.Addons
+{
+    /// <summary>
+    /// Wraps the navigation object with every addon that implements IWidgetsNavigateClassDecorator,
+    /// selected by type rather than by name.
+    /// </summary>
+    internal class BuscarImplementacionesNavegacionDecoradasCommand: Command
+    {
+        public BuscarImplementacionesNavegacionDecoradasCommand(IAddonsManager addons) : base(addons) {
+            Name = "BuscarImplementacionesNavegacionDecoradas";
+        }
+
+        IWidgetsNavigateClass negocioNavegacion;
+
+        protected override void CommandModulo(IModulo modulo, params object[] parameters)
+        {
+            IWidgetsNavigateClass negocio = parameters[0] as IWidgetsNavigateClass;
+            // The decorated result is only assigned to a local variable, so the caller receives
+            // the object saved in Condition.
+            negocio = ((IWidgetsNavigateClassDecorator)modulo).New(negocio);
+        }
+        protected override ExpectedParameters GetExpectedParameters()
+        {
+            return new ExpectedParameters(typeof(IWidgetsNavigateClass));
+        }
+        protected override List<KeyValuePair<string, object>> GetAddons()
+        {
+            return oAddons.GetAddons().Where(a => a.Value is IWidgetsNavigateClassDecorator).ToList();
+        }
+        protected override bool Condition(KeyValuePair<string, object> addon)
+        {
+            return addon.Value is IWidgetsNavigateClassDecorator ? true : false;
+        }
+        protected override bool Condition(params object[] parameters)
+        {
+            // Saved before the base check so that Return gives back the original object even when
+            // execution is refused.
+            negocioNavegacion = parameters[0] as IWidgetsNavigateClass;
+            return base.Condition(parameters);
+        }
+        protected override object Return(params object[] parameters)
+        {
+            return negocioNavegacion;
+        }
+    }
+}

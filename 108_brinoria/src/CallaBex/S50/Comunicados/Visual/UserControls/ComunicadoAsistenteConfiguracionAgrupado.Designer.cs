@@ -1,0 +1,239 @@
+namespace CallaBex.S50.Comunicados.Visual.UserControls
+{
+    partial class ComunicadoAsistenteConfiguracionAgrupado
+    {
+        /// <summary> 
+        /// Variable del diseñador requerida.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Limpiar los recursos que se estén usando.
+        /// </summary>
+        /// <param name="disposing">true si los recursos administrados se deben eliminar; false en caso contrario.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Código generado por el Diseñador de componentes
+
+        /// <summary> 
+        /// Método necesario para admitir el Diseñador. No se puede modificar
+        /// el contenido del método con el editor de código.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.Windows.Forms.DataGridViewCellStyle ewGridColumns_DefaultCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
+            this.ewLabelTitulo = new brinoria.objetos.ewlabel();
+            this.ewtablelayoutpanel1 = new brinoria.objetos.ewtablelayoutpanel();
+            this.ewpanel1 = new brinoria.objetos.ewpanel();
+            this.btInfo1 = new brinoria.botones.UserControls.btInfo();
+            this.ewlabel2 = new brinoria.objetos.ewlabel();
+            this.ewlabel1 = new brinoria.objetos.ewlabel();
+            this.ewpanel2 = new brinoria.objetos.ewpanel();
+            this.ewGridColumns = new brinoria.objetos.ewgrid();
+            this.ewPanelTitulo1 = new brinoria.objetos.UserControls.ewPanelTitulo();
+            this.ewpanel3 = new brinoria.objetos.ewpanel();
+            this.ewtablelayoutpanel1.SuspendLayout();
+            this.ewpanel1.SuspendLayout();
+            this.ewpanel2.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.ewGridColumns)).BeginInit();
+            this.ewPanelTitulo1.SuspendLayout();
+            this.ewpanel3.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // ewLabelTitulo
+            // 
+            this.ewLabelTitulo._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
+            this.ewLabelTitulo.Font = new System.Drawing.Font("Segoe UI", 9.5F);
+            this.ewLabelTitulo.Location = new System.Drawing.Point(0, 0);
+            this.ewLabelTitulo.Name = "ewLabelTitulo";
+            this.ewLabelTitulo.Size = new System.Drawing.Size(100, 23);
+            this.ewLabelTitulo.TabIndex = 0;
+            // 
+            // ewtablelayoutpanel1
+            // 
+            this.ewtablelayoutpanel1.ColumnCount = 1;
+            this.ewtablelayoutpanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.ewtablelayoutpanel1.Controls.Add(this.ewpanel1, 0, 1);
+            this.ewtablelayoutpanel1.Controls.Add(this.ewpanel2, 0, 2);
+            this.ewtablelayoutpanel1.Controls.Add(this.ewPanelTitulo1, 0, 0);
+            this.ewtablelayoutpanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ewtablelayoutpanel1.Font = new System.Drawing.Font("Segoe UI", 9.5F);
+            this.ewtablelayoutpanel1.Location = new System.Drawing.Point(0, 0);
+            this.ewtablelayoutpanel1.Margin = new System.Windows.Forms.Padding(0);
+            this.ewtablelayoutpanel1.Name = "ewtablelayoutpanel1";
+            this.ewtablelayoutpanel1.RowCount = 3;
+            this.ewtablelayoutpanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 26F));
+            this.ewtablelayoutpanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.ewtablelayoutpanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.ewtablelayoutpanel1.Size = new System.Drawing.Size(617, 373);
+            this.ewtablelayoutpanel1.TabIndex = 0;
+            // 
+            // ewpanel1
+            // 
+            this.ewpanel1.AutoSize = true;
+            this.ewpanel1.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.ewpanel1.Controls.Add(this.btInfo1);
+            this.ewpanel1.Controls.Add(this.ewlabel2);
+            this.ewpanel1.Controls.Add(this.ewlabel1);
+            this.ewpanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ewpanel1.Font = new System.Drawing.Font("Segoe UI", 9.5F);
+            this.ewpanel1.Location = new System.Drawing.Point(0, 26);
+            this.ewpanel1.Margin = new System.Windows.Forms.Padding(0);
+            this.ewpanel1.Name = "ewpanel1";
+            this.ewpanel1.Size = new System.Drawing.Size(617, 84);
+            this.ewpanel1.TabIndex = 0;
+            // 
+            // btInfo1
+            // 
+            this.btInfo1._NavegadorExterno = false;
+            this.btInfo1._UrlMasInformacion = null;
+            this.btInfo1._UrlWeb = null;
+            this.btInfo1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btInfo1.Location = new System.Drawing.Point(584, 59);
+            this.btInfo1.Margin = new System.Windows.Forms.Padding(0);
+            this.btInfo1.Name = "btInfo1";
+            this.btInfo1.Size = new System.Drawing.Size(27, 27);
+            this.btInfo1.TabIndex = 2;
+            // 
+            // ewlabel2
+            // 
+            this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
+            this.ewlabel2.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.ewlabel2.Font = new System.Drawing.Font("Segoe UI", 9.5F);
+            this.ewlabel2.Location = new System.Drawing.Point(12, 45);
+            this.ewlabel2.Name = "ewlabel2";
+            this.ewlabel2.Size = new System.Drawing.Size(567, 39);
+            this.ewlabel2.TabIndex = 1;
+            this.ewlabel2.Text = "Podrá totalizar las columnas, sumar su valor, presentar su máximo o mínimo, su me" +
+    "dia, contar los registros o concaternar sus valores.\r\n";
+            this.ewlabel2.UseMnemonic = false;
+            // 
+            // ewlabel1
+            // 
+            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
+            this.ewlabel1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.ewlabel1.Font = new System.Drawing.Font("Segoe UI", 9.5F);
+            this.ewlabel1.Location = new System.Drawing.Point(10, 4);
+            this.ewlabel1.Name = "ewlabel1";
+            this.ewlabel1.Size = new System.Drawing.Size(600, 41);
+            this.ewlabel1.TabIndex = 0;
+            this.ewlabel1.Text = "Seleccione las acciones que desee realizar sobre las columnas del listado selecci" +
+    "onadas. Estas acciones se verán reflejadas en el cuerpo de la plantilla para faci" +
+    "litar su creación.\r\n";
+            this.ewlabel1.UseMnemonic = false;
+            // 
+            // ewpanel2
+            // 
+            this.ewpanel2.Controls.Add(this.ewGridColumns);
+            this.ewpanel2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ewpanel2.Font = new System.Drawing.Font("Segoe UI", 9.5F);
+            this.ewpanel2.Location = new System.Drawing.Point(0, 110);
+            this.ewpanel2.Margin = new System.Windows.Forms.Padding(0);
+            this.ewpanel2.Name = "ewpanel2";
+            this.ewpanel2.Padding = new System.Windows.Forms.Padding(10);
+            this.ewpanel2.Size = new System.Drawing.Size(617, 263);
+            this.ewpanel2.TabIndex = 1;
+            // 
+            // ewGridColumns
+            // 
+            this.ewGridColumns._BackgroundColor = System.Drawing.SystemColors.Window;
+            this.ewGridColumns._DescripcionError = "No es posible guardar configuraciones por usuario en los grids.";
+            this.ewGridColumns._DescripcionOpcional = null;
+            this.ewGridColumns._EditMode = false;
+            this.ewGridColumns._EsOpcionalConfigUser = false;
+            this.ewGridColumns._PermitirConfigUser = false;
+            this.ewGridColumns._UsuarioPermiteConfigUser = false;
+            this.ewGridColumns.BackgroundColor = System.Drawing.SystemColors.Window;
+            this.ewGridColumns.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            ewGridColumns_DefaultCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            ewGridColumns_DefaultCellStyle3.BackColor = System.Drawing.SystemColors.Window;
+            ewGridColumns_DefaultCellStyle3.Font = new System.Drawing.Font("Segoe UI", 8.25F);
+            ewGridColumns_DefaultCellStyle3.ForeColor = System.Drawing.SystemColors.WindowText;
+            ewGridColumns_DefaultCellStyle3.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            ewGridColumns_DefaultCellStyle3.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            ewGridColumns_DefaultCellStyle3.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
+            this.ewGridColumns.DefaultCellStyle = ewGridColumns_DefaultCellStyle3;
+            this.ewGridColumns.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ewGridColumns.EnableHeadersVisualStyles = false;
+            this.ewGridColumns.Font = new System.Drawing.Font("Segoe UI", 9.5F);
+            this.ewGridColumns.Location = new System.Drawing.Point(10, 10);
+            this.ewGridColumns.Margin = new System.Windows.Forms.Padding(0);
+            this.ewGridColumns.Name = "ewGridColumns";
+            this.ewGridColumns.RowHeadersVisible = false;
+            this.ewGridColumns.Size = new System.Drawing.Size(597, 243);
+            this.ewGridColumns.TabIndex = 0;
+            // 
+            // ewPanelTitulo1
+            // 
+            this.ewPanelTitulo1._Panel.AllowDrop = true;
+            this.ewPanelTitulo1._Panel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ewPanelTitulo1._Panel.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.ewPanelTitulo1._Panel.Location = new System.Drawing.Point(0, 0);
+            this.ewPanelTitulo1._Panel.Margin = new System.Windows.Forms.Padding(4);
+            this.ewPanelTitulo1._Panel.Name = "_Panel";
+            this.ewPanelTitulo1._Panel.Size = new System.Drawing.Size(617, 26);
+            this.ewPanelTitulo1._Panel.TabIndex = 1;
+            this.ewPanelTitulo1._Titulo = "Acciones sobre las columnas seleccionadas del listado";
+            this.ewPanelTitulo1.AllowDrop = true;
+            this.ewPanelTitulo1.BackColor = System.Drawing.SystemColors.Control;
+            this.ewPanelTitulo1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ewPanelTitulo1.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.ewPanelTitulo1.Location = new System.Drawing.Point(0, 0);
+            this.ewPanelTitulo1.Margin = new System.Windows.Forms.Padding(0);
+            this.ewPanelTitulo1.Name = "ewPanelTitulo1";
+            this.ewPanelTitulo1.Size = new System.Drawing.Size(617, 26);
+            this.ewPanelTitulo1.TabIndex = 2;
+            this.ewPanelTitulo1.TabStop = false;
+            // 
+            // ewpanel3
+            // 
+            this.ewpanel3.Controls.Add(this.ewtablelayoutpanel1);
+            this.ewpanel3.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ewpanel3.Font = new System.Drawing.Font("Segoe UI", 9.5F);
+            this.ewpanel3.Location = new System.Drawing.Point(0, 0);
+            this.ewpanel3.Margin = new System.Windows.Forms.Padding(0);
+            this.ewpanel3.Name = "ewpanel3";
+            this.ewpanel3.Size = new System.Drawing.Size(617, 373);
+            this.ewpanel3.TabIndex = 1;
+            // 
+            // ComunicadoAsistenteConfiguracionAgrupado
+            // 
+            this.BackColor = System.Drawing.Color.White;
+            this.Controls.Add(this.ewpanel3);
+            this.Font = new System.Drawing.Font("Segoe UI", 9.5F);
+            this.Name = "ComunicadoAsistenteConfiguracionAgrupado";
+            this.Size = new System.Drawing.Size(617, 373);
+            this.ewtablelayoutpanel1.ResumeLayout(false);
+            this.ewtablelayoutpanel1.PerformLayout();
+            this.ewpanel1.ResumeLayout(false);
+            this.ewpanel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.ewGridColumns)).EndInit();
+            this.ewPanelTitulo1.ResumeLayout(false);
+            this.ewpanel3.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private brinoria.objetos.ewlabel ewLabelTitulo;
+        private brinoria.objetos.ewtablelayoutpanel ewtablelayoutpanel1;
+        private brinoria.objetos.ewpanel ewpanel1;
+        private brinoria.objetos.ewpanel ewpanel2;
+        private brinoria.objetos.ewgrid ewGridColumns;
+        private brinoria.objetos.UserControls.ewPanelTitulo ewPanelTitulo1;
+        private brinoria.objetos.ewlabel ewlabel1;
+        private brinoria.objetos.ewpanel ewpanel3;
+        private brinoria.objetos.ewlabel ewlabel2;
+        private brinoria.botones.UserControls.btInfo btInfo1;
+    }
+}

@@ -1,0 +1,13 @@
+using brinoria.db;
+using brinoria.ewbase.DataAccess;
+using brinoria.interficies;
+using brinoria.reports;
+using brinoria.structuras;
+using brinoria.@global;
+
+namespace CallaBex.S50.Fabricacion.DataAccess
+{
+    public class TransformacionDA : BaseDA, ITransformacionDA
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace brinoria.DiagnosticoAutomatico;
+
+public interface IProcessBarPruebaDiagnostica
+{
+	event OnTestProcessChange _OnTestProcessChange;
+}

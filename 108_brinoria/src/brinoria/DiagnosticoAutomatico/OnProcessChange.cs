@@ -1,0 +1,3 @@
+namespace brinoria.DiagnosticoAutomatico;
+
+public delegate void OnProcessChange(int tnCont, string tcText);

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace brinoria.articulo;
+
+public interface IArticuloTallasColorProvider
+{
+	IEnumerable<string> ObtenerTallasArticulo();
+
+	IEnumerable<string> ObtenerColoresArticulo();
+}

@@ -1,0 +1,6 @@
+namespace brinoria.articulo;
+
+public interface IReferenciaValidator
+{
+	bool ValidarReferencia(string referencia, string proveedor);
+}

@@ -1,0 +1,7 @@
+namespace brinoria.botones.Clases;
+
+public enum TipoContacto
+{
+	User,
+	Telephone
+}

@@ -1,0 +1,34 @@
+using System.Windows.Forms;
+
+namespace brinoria.botones
+{
+public partial class btPropuestasProveedor
+{
+    /// <summary> 
+    /// Required designer variable.
+    /// </summary>
+    private System.ComponentModel.IContainer components = null;
+
+    /// <summary> 
+    /// Clean up any resources being used.
+    /// </summary>
+    /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && (components != null))
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    /// <summary> 
+    /// Required method for Designer support.
+    /// </summary>
+    private void InitializeComponent()
+    {
+        this.SuspendLayout();
+        this.ResumeLayout(false);
+    }
+}
+}

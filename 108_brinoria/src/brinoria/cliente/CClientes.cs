@@ -1,0 +1,2 @@
+namespace brinoria.cliente {
+}

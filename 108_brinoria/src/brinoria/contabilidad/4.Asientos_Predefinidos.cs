@@ -1,0 +1,84 @@
+using System;
+using System.Web;
+using brinoria.@base;
+using brinoria.docscompra;
+using brinoria.modulos;
+using brinoria.@global;
+using S50_Utilities;
+using System.Windows.Forms;
+using brinoria.validacion.Form;
+using sage.net.ew;
+using System.Xml.Serialization;
+using brinoria.importacion;
+using System.Text.RegularExpressions;
+using brinoria.interficies;
+using SQLDataOperations;
+using e_connect;
+using sage.om;
+using brinoria.actividades;
+using brinoria.clases.security.auditoria;
+using brinoria.enumerations;
+using brinoria.validacion;
+using CallaBex.Controls;
+using brinoria.db;
+using brinoria.docsventa;
+using brinoria.utilidades;
+using brinoria.inmovilizados;
+using brinoria.presupuestos;
+using brinoria.analisis;
+using brinoria.tesoreria;
+
+namespace brinoria.contabilidad
+{
+    /// <summary>
+    /// A literal replacement rule applied to a text. It can require the whole text to match, and it
+    /// can compare with or without case.
+    /// </summary>
+    public class ReemplazoLiteral
+    {
+        public string _LiteralOrigen { get; set; } = "";
+        public string _LiteralSustituto { get; set; } = "";
+        public bool _CaseSensitive { get; set; }
+        public bool _CoincidenciaExacta { get; set; }
+
+        public ReemplazoLiteral()
+        {
+
+        }
+        public ReemplazoLiteral(string tcLiteral, string tcReemplazarPor, bool tlCaseSensitive = false, bool tlExactMatch = false)
+        {
+            this._LiteralOrigen = tcLiteral;
+            this._LiteralSustituto = tcReemplazarPor;
+            this._CaseSensitive = tlCaseSensitive;
+            this._CoincidenciaExacta = tlExactMatch;
+        }
+        /// <summary>
+        /// The source literal is passed to Regex.Replace as a pattern, so regex metacharacters in
+        /// it act as pattern syntax, not as plain text. A null text or literal throws.
+        /// </summary>
+        public void _Reemplazar(ref string tcTexto)
+        {
+            // Exact mode compares only after trailing spaces are trimmed, so "ABC  " matches
+            // "ABC". The replacement then runs over the untrimmed text.
+            if (_CoincidenciaExacta)
+            {
+                if (String.Compare(tcTexto.TrimEnd(), this._LiteralOrigen.TrimEnd(),
+                     !_CaseSensitive, System.Globalization.CultureInfo.CurrentCulture) == 0)
+                {
+                    tcTexto = System.Text.RegularExpressions.Regex.Replace(tcTexto,
+                        this._LiteralOrigen,
+                        this._LiteralSustituto,
+                        this._CaseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase);
+                }
+            }
+            else if(tcTexto.IndexOf(this._LiteralOrigen, 
+                        this._CaseSensitive ? StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase)>=0)
+            {
+                tcTexto = System.Text.RegularExpressions.Regex.Replace(tcTexto,
+                        this._LiteralOrigen,
+                        this._LiteralSustituto,
+                        this._CaseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase);
+            }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace brinoria.contabilidad;
+
+/// <summary>
+/// Member order maps to grid columns, so inserting one shifts those after it.
+/// </summary>
+public enum CamposAsientosLinea
+{
+	Cuenta,
+	Definicion,
+	Debe,
+	DebeDiv,
+	Haber,
+	HaberDiv,
+	Punteo,
+	PlanContable1,
+	PlanContable2,
+	ContrapartidaAsiento,
+	Observacion,
+	Referencia,
+	IVACuenta,
+	IVANOSujetoCuenta,
+	RetencionCuenta
+}

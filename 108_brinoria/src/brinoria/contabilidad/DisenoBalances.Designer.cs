@@ -1,0 +1,6 @@
+namespace brinoria.contabilidad
+{
+    public partial class DisenoBalances
+    {
+    }
+}

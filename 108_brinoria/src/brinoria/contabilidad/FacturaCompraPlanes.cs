@@ -1,0 +1,20 @@
+using brinoria.db;
+using brinoria.interficies;
+
+namespace brinoria.contabilidad
+{
+    public class FacturaCompraPlanes : FacturaPlanes
+    {
+        public FacturaCompraPlanes(string tcEmpresa, string tcFactura, string tcCuenta)
+            : base(tcEmpresa, tcFactura, tcCuenta)
+        {
+            _lEsFacturaVenta = false;
+            // The flag must be set before crearEstructura runs, and the key values are written
+            // only after it.
+            crearEstructura();
+            _Claves._Empresa._Valor = tcEmpresa;
+            _Claves._Factura._Valor = tcFactura;
+            _Claves._Cuenta._Valor = tcCuenta;
+        }
+    }
+}

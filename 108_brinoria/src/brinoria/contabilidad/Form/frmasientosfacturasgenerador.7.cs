@@ -1,0 +1,46 @@
+#region Usings
+
+using System;
+using System.Windows.Forms;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using brinoria.db;
+using brinoria.contabilidad.Entities;
+using brinoria.contabilidad.BusinessRules;
+using brinoria.ewbase;
+using brinoria.formGeneral.Entities;
+using brinoria.formGeneral.BusinessRules;
+using brinoria.contabilidad.ServiceRules;
+
+#endregion
+
+namespace brinoria.contabilidad.Form
+{
+    /// <summary> Generador de asientos para facturas </summary>
+    public partial class frmAsientosFacturasGenerador : brinoria.formul.Forms.FormDialog
+    {
+        #region Variables globales de formulario
+
+        #region Valores Asociados al Formulario
+
+        /// <summary>
+        /// Enum de estados editables que soporta el formulario
+        /// </summary>
+        protected enum EstadosEdicion
+        {
+            Inicial,
+            InicialFactura,
+            /// <summary>
+            /// These two stages differ only in whether counter-entries are included, as their names
+            /// state.
+            /// </summary>
+            TodoSinContraPartidas,
+            TodoConContraPartidas,
+            Todo
+        }
+
+        #endregion
+
+        #endregion
+    }
+}

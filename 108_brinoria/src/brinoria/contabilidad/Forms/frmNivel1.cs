@@ -1,0 +1,190 @@
+using brinoria.objetos;
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace brinoria.contabilidad.Forms
+{
+    /// <summary>
+    /// Maintenance screen for first-level accounts: adds a free-text description tab and a menu
+    /// option that opens the accounting statistics for the current record.
+    /// </summary>
+    public class frmNivel1 : brinoria.formul.Forms.FormMante
+    {
+        private IContainer components;
+        private ewtextbox txtDescripcion;
+        private ewlabel ewDescripcion;
+
+        public frmNivel1()
+        {
+            InitializeComponent();
+            _Pantalla = "NIVEL1";
+        }
+
+        protected override void _PrepararMenu(ewcontextmenustrip toMenuStrip)
+        {
+            base._PrepararMenu(toMenuStrip);
+            toMenuStrip.Items.Add("Presentar estadística contable");
+            // Items.Add returns the new item, so the last index addresses it; naming it lets it be
+            // found again by "btEstCuenta".
+            toMenuStrip.Items[toMenuStrip.Items.Count - 1].Name = "btEstCuenta";
+            toMenuStrip.Items[toMenuStrip.Items.Count - 1].Click += btEstCuenta_Click;
+        }
+
+        protected override void _Binding()
+        {
+            base._Binding();
+            // _Binding can run more than once; on later runs the existing binding is refreshed
+            // instead of being added again, which would fail on a second "Text" binding.
+            if (txtDescripcion.DataBindings["Text"] != null)
+                txtDescripcion.DataBindings[0].ReadValue();
+
+            else
+                txtDescripcion.DataBindings.Add("Text", _ewMante, "_Descripcion", true);
+        }
+
+        protected override void _BloquearControles()
+        {
+            base._BloquearControles();
+            // The description follows the name box's read-only state, so both lock and unlock
+            // together.
+            txtDescripcion.ReadOnly = ewtextboxNombre.ReadOnly;
+        }
+
+        private void btEstCuenta_Click(object sender, EventArgs e)
+        {
+            // Without a selected code there is no level to report on, so the user is warned and
+            // the dialog is not opened.
+            if (string.IsNullOrWhiteSpace(this._ewMante._Codigo))
+            {
+                _MessageBox("Debe estar situado en la ficha de un nivel 1 concreto para activar esta opción.", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.None);
+                return;
+            }
+            using (frmListEstCuentaContables frm = new frmListEstCuentaContables())
+            {
+                // The code is trimmed before it is passed as the level filter.
+                frm._CuentaNivel = this._ewMante._Codigo.Trim();
+                frm._DescripCuenta = this._ewMante._Nombre;
+                frm._ShowDialog();
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.txtDescripcion = new ewtextbox();
+            this.ewDescripcion = new ewlabel();
+            this.ewtcCodigoNombre.SuspendLayout();
+            this.tabPageCodigoNombre.SuspendLayout();
+            this.ewtcPaginas.SuspendLayout();
+            this.tpGeneral.SuspendLayout();
+            this._oToolStripContainer.SuspendLayout();
+            this.ewPanelTituloLineaDetalles.SuspendLayout();
+            ((ISupportInitialize)(this._oErrorProvider)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // _btBrowser
+            // 
+            this._btBrowser._PropiedadesDeEstilos._AplicarEstilos = false;
+            this._btBrowser.FlatAppearance.BorderSize = 0;
+            // 
+            // ewtcCodigoNombre
+            // 
+            this.ewtcCodigoNombre.Size = new Size(593, 120);
+            // 
+            // tabPageCodigoNombre
+            // 
+            this.tabPageCodigoNombre.Padding = new Padding(3, 3, 3, 0);
+            this.tabPageCodigoNombre.Size = new Size(585, 91);
+            // 
+            // ewtcPaginas
+            // 
+            this.ewtcPaginas.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.ewtcPaginas.Dock = DockStyle.None;
+            this.ewtcPaginas.MinimumSize = new Size(561, 135);
+            this.ewtcPaginas.Size = new Size(593, 231);
+            // 
+            // tpGeneral
+            // 
+            this.tpGeneral.Controls.Add(this.ewDescripcion);
+            this.tpGeneral.Controls.Add(this.txtDescripcion);
+            this.tpGeneral.Size = new Size(585, 202);
+            this.tpGeneral.Text = "Descripción";
+            // 
+            // _oToolStripContainer
+            // 
+            this._oToolStripContainer.ContentPanel.Size = new Size(593, 403);
+            this._oToolStripContainer.Size = new Size(593, 428);
+            this._oToolStripContainer.TopToolStripPanelVisible = true;
+            // 
+            // ewPanelTituloLineaDetalles
+            // 
+            this.ewPanelTituloLineaDetalles._Panel.Size = new Size(579, 22);
+            this.ewPanelTituloLineaDetalles.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+            this.ewPanelTituloLineaDetalles.Dock = DockStyle.Bottom;
+            this.ewPanelTituloLineaDetalles.Location = new Point(3, 69);
+            this.ewPanelTituloLineaDetalles.Size = new Size(579, 22);
+            // 
+            // ewLinea1
+            // 
+            this.ewLinea1.Size = new Size(0, 1);
+            // 
+            // txtDescripcion
+            // 
+            this.txtDescripcion._CanChangeStyle = false;
+            this.txtDescripcion._NoMostrarTecladoTactil = false;
+            this.txtDescripcion._PasswordChar = '\0';
+            this.txtDescripcion._SoloNumeros = false;
+            this.txtDescripcion._Tactil_Teclat_Numeric = false;
+            this.txtDescripcion.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.txtDescripcion.Font = new Font("Segoe UI", 9.5F);
+            this.txtDescripcion.Location = new Point(37, 23);
+            this.txtDescripcion.Multiline = true;
+            this.txtDescripcion.Name = "txtDescripcion";
+            this.txtDescripcion.ScrollBars = ScrollBars.Both;
+            this.txtDescripcion.Size = new Size(520, 171);
+            this.txtDescripcion.TabIndex = 3;
+            // 
+            // ewDescripcion
+            // 
+            this.ewDescripcion.AutoSize = true;
+            this.ewDescripcion.Font = new Font("Segoe UI", 9.5F);
+            this.ewDescripcion.Location = new Point(37, 3);
+            this.ewDescripcion.Name = "ewDescripcion";
+            this.ewDescripcion.Size = new Size(79, 17);
+            this.ewDescripcion.TabIndex = 4;
+            this.ewDescripcion.Text = "Descripción:";
+            // 
+            // frmNivel1
+            // 
+            this._TituloCabecera = "Nivel 1";
+            this._TituloMenu = "Nivel 1";
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(593, 461);
+            this.Name = "frmNivel1";
+            this.Text = "Nivel 1";
+            this.Controls.SetChildIndex(this._oToolStripContainer, 0);
+            this.ewtcCodigoNombre.ResumeLayout(false);
+            this.tabPageCodigoNombre.ResumeLayout(false);
+            this.tabPageCodigoNombre.PerformLayout();
+            this.ewtcPaginas.ResumeLayout(false);
+            this.tpGeneral.ResumeLayout(false);
+            this.tpGeneral.PerformLayout();
+            this._oToolStripContainer.ResumeLayout(false);
+            this._oToolStripContainer.PerformLayout();
+            this.ewPanelTituloLineaDetalles.ResumeLayout(false);
+            ((ISupportInitialize)(this._oErrorProvider)).EndInit();
+            this.ResumeLayout(false);
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.Data;
+using brinoria.listados.Clases;
+
+namespace brinoria.contabilidad
+{
+    public class GraficaAgingClientes : Aging
+    {
+        public override DataTable _DataTable()
+        {
+            // Remove before Add, because Dictionary.Add throws on an existing key. This forces
+            // option 0 on every call.
+            this._Opciones.Remove("nClientesProveedor");
+            this._Opciones.Add("nClientesProveedor", 0);
+
+            // Totals are turned off before the base query runs, for the chart data.
+            this._Totalizar = false;
+
+            DataTable resultado = base._DataTable();
+            _PrepararDataTableGrafica(resultado);
+
+            return resultado;
+        }
+
+        /// <summary>
+        /// Columns are taken from the current _Resultados, so this must be read after results have
+        /// been built.
+        /// </summary>
+        public override List<string> _ReportColumns
+        {
+            get
+            {
+                List<string> ReportColumns = new List<string>();
+                foreach (DataColumn col in this._Resultados.Columns)
+                {
+                    ReportColumns.Add(col.ColumnName);
+                }
+                return ReportColumns;
+            }
+        }
+
+        /// <summary>
+        /// Forces the same option value before base validation, so validation sees the client
+        /// setting.
+        /// </summary>
+        public override bool _Valid()
+        {
+            this._Opciones.Remove("nClientesProveedor");
+            this._Opciones.Add("nClientesProveedor", 0);
+            return base._Valid();
+        }
+
+        public override string _ReportFileGrafica => "list_graficas_aging.report";
+       
+    }
+}

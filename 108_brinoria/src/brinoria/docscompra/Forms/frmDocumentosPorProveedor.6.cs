@@ -1,0 +1,60 @@
+#define USARDOCSSERIE
+#define FAC24042006331FV9CNS
+
+using System;
+using System.Windows.Forms;
+using System.Collections.Generic;
+using Microsoft.VisualBasic;
+using ADODB;
+using brinoria.cadenas;
+using brinoria.visualrv;
+using brinoria.formul.Classes;
+using brinoria.reports.Classes;
+using E = brinoria.explorar.Classes.Exploradores;
+using VB = Microsoft.VisualBasic.Compatibility.VB6;
+using System.Web.Script.Serialization;
+using System.Net.Http;
+using CallaBex.S50.Update.HelperApi.ServiceCall;
+using CallaBex.S50.Update.HelperApi.Models;
+using CallaBex.S50.Update.ErrorApi;
+using System.Net.Http.Headers;
+using CallaBexLibrary.BusinessGenericDocumentsReports.Models;
+using CallaBex.SII.Interfaces;
+using CallaBexLibrary.CommonFunctionalities.Interfaces;
+using CallaBexLibrary.BusinessGenericDocumentsReports.Interfaces;
+using CallaBexLibrary.CommonFunctionalities.Models;
+using brinoria.formul.Controls;
+
+namespace brinoria.docscompra.Forms
+{
+	public partial class frmDocumentosPorProveedor : FormSalirProveedorArticulo
+	{
+		/// <summary>
+		/// Asks the origin document whether it can be copied into the existing destination
+		/// document. Returns true when the transfer may go ahead; otherwise the user is shown the
+		/// reason and false is returned.
+		/// </summary>
+		private bool ValidarCompatibilidadOrigenDestino(object documentoOrigen, object documentoDestino)
+		{
+			Dictionary<string, object> resultado = new Dictionary<string, object>();
+			string mensajeError = "";
+
+			// Late-bound call, so a mismatch in the method's name or signature only fails at run
+			// time. The result must hold an "ok" key, and a "mensajeerror" key when it is false.
+			resultado = ((dynamic)documentoOrigen)._Traspaso_DocDestino_Existente_Compatible(documentoDestino);
+
+			var esCorrecto = Convert.ToBoolean(resultado["ok"]);
+
+			// The user is notified only on refusal; nothing is shown when the documents are
+			// compatible.
+			if (!esCorrecto)
+			{
+				mensajeError = Convert.ToString(resultado["mensajeerror"]);
+
+				NotificarAlUsuario(mensajeError);
+			}
+
+			return esCorrecto;
+		}
+	}
+}

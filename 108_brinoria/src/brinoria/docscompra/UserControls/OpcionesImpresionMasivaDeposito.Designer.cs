@@ -1,0 +1,87 @@
+namespace brinoria.docscompra.UserControls
+{
+    partial class OpcionesImpresionMasivaDeposito
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+        private brinoria.objetos.ewpanel ewpanel1;
+        private brinoria.objetos.ewcheckbox chNoTraspasados;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.ewpanel1 = new brinoria.objetos.ewpanel();
+            this.chNoTraspasados = new brinoria.objetos.ewcheckbox();
+            this.ewpanel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // ewpanel1
+            // 
+            this.ewpanel1.AutoSize = true;
+            this.ewpanel1.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.ewpanel1.Controls.Add(this.chNoTraspasados);
+            this.ewpanel1.Font = new System.Drawing.Font("Segoe UI", 9.5F);
+            this.ewpanel1.Location = new System.Drawing.Point(0, 0);
+            this.ewpanel1.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.ewpanel1.Name = "ewpanel1";
+            this.ewpanel1.Size = new System.Drawing.Size(160, 29);
+            this.ewpanel1.TabIndex = 0;
+            // 
+            // chNoTraspasados
+            // 
+            this.chNoTraspasados._GuardarEnSettings = false;
+            this.chNoTraspasados._OpcionConfiguracion = "";
+            this.chNoTraspasados._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))));
+            this.chNoTraspasados._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))));
+            this.chNoTraspasados.AutoSize = true;
+            this.chNoTraspasados.Font = new System.Drawing.Font("Segoe UI", 9.5F);
+            this.chNoTraspasados.Location = new System.Drawing.Point(9, 4);
+            this.chNoTraspasados.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.chNoTraspasados.Name = "chNoTraspasados";
+            this.chNoTraspasados.Size = new System.Drawing.Size(148, 21);
+            this.chNoTraspasados.TabIndex = 16;
+            this.chNoTraspasados.Text = "Solo no traspasados";
+            this.chNoTraspasados.UseVisualStyleBackColor = true;
+            // 
+            // OpcionesImpresionMasivaDeposito
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 17F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoSize = true;
+            this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.Controls.Add(this.ewpanel1);
+            this.Font = new System.Drawing.Font("Segoe UI", 9.5F);
+            this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.Name = "OpcionesImpresionMasivaDeposito";
+            this.Size = new System.Drawing.Size(163, 33);
+            this.Load += new System.EventHandler(this.OpcionesImpresionMasivaPresupuesto_Load);
+            this.ewpanel1.ResumeLayout(false);
+            this.ewpanel1.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,9 @@
+namespace brinoria.docscompra
+{
+    public enum eBorrarDocumento
+    {
+        Nada,
+        Linia,
+        Todo
+    }
+}

@@ -1,0 +1,8 @@
+using brinoria.interficies;
+
+namespace brinoria.docscompra
+{
+  public partial class ewPortesCompra: IPortes
+   {
+    }
+}

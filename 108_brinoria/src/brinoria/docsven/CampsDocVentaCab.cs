@@ -1,0 +1,42 @@
+namespace brinoria.docsven
+{
+    /// <summary>
+    /// Header fields of a sales document. Implicit values from 0 mean that reordering members
+    /// changes what each number stands for.
+    /// </summary>
+    public enum CampsDocVentaCab
+    {
+        Fecha,
+        Almacen,
+        Vendedor,
+        Operario,
+        FormaPago,
+        Divisa,
+        IvaInc,
+        Factura,
+        Cambio,
+        Comms,
+        Env_cli,
+        ImpDivisa,
+        Litros,
+        Peso,
+        Obra,
+        Observacio,
+        Ruta,
+        CliFinal,
+        Importe,
+        Stock_Coef,
+        Cliente,
+        TotalUnidades,
+        TotalImporteIva,
+        Exportar,
+        EntregaPedido,
+        ReccAlbaran,
+        MandatoAlbaran,
+        Facturable,
+        Tarifa,
+        TraspasadoEjercicio,
+        ClientePotencial,
+        Canal,
+    }
+}

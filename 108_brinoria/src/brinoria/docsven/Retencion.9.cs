@@ -1,0 +1,12 @@
+using System;
+using System.Windows.Forms;
+
+namespace brinoria.docsven
+{
+    /// <summary>
+    /// Clase Retención.
+    /// </summary>
+    public partial class Retencion : IDisposable
+    {
+    }
+}

@@ -1,0 +1,60 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+using brinoria.facturacion;
+using brinoria.formul.Forms;
+using brinoria.interficies.DA;
+using brinoria.interficies.DTO;
+using brinoria.interficies;
+using brinoria.empresa;
+using brinoria.db;
+
+namespace brinoria.docsven
+{
+    public partial class frmImpAlb : FormPrintDialog
+	{
+		/// <summary>
+		/// Each value equals the member of the same name in InternalCargaTipoFormulario, so a cast
+		/// between the two enums keeps the meaning.
+		/// </summary>
+		public enum CargaTipoFormulario
+		{
+			SegunDocumento,
+			FacturaVentaTPV = 6,
+			/// <summary>
+			/// Takes 7 implicitly, following FacturaVentaTPV = 6.
+			/// </summary>
+			AlbaranVentaTPV,
+			TicketVentaTPV = 9,
+		}
+
+		private enum InternalCargaTipoFormulario
+		{
+			SegunDocumento,
+			ImpresionAlbaran,
+			ImpresionFactura,
+			ContabilizacionFactura = 4,
+			FacturaVentaTPV = 6,
+			AlbaranVentaTPV,
+			TicketVentaTPV = 9
+		}
+
+		private enum TipoAccion
+		{
+			/// <summary>
+			/// The Description text names the action, and Nada has an empty one.
+			/// </summary>
+			[Description("")]
+			Nada,
+			[Description("Imprimir")]
+			Imprimir,
+			[Description("Previa")]
+			Previa,
+			[Description("Exportar")]
+			Exportar,
+			[Description("Email")]
+			Email
+		}
+
+		public delegate void _DoConfigurarFRA_Before_Handler();
+    }
+}

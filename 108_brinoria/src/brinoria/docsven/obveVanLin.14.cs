@@ -1,0 +1,60 @@
+using brinoria.articles;
+using brinoria.clients;
+using brinoria.customer_experience;
+using brinoria.db;
+using brinoria.descuento;
+using brinoria.descuentoliniadoc;
+using brinoria.diarios;
+using brinoria.exp;
+using brinoria.f240;
+using brinoria.formas_pago;
+using brinoria.inf;
+using brinoria.interficies;
+using brinoria.precios;
+using brinoria.intrastat;
+using brinoria.ped;
+using brinoria.proveedores;
+using brinoria.recargoequiv;
+using brinoria.rectos;
+using brinoria.sepa;
+using brinoria.S50.AppMirrorSystem.Web.Pendo;
+using brinoria.tarifas;
+using brinoria.tpv;
+using brinoria.utils;
+using brinoria.z;
+using System.Windows.Forms;
+using static brinoria.docsven.Docsven;
+
+namespace brinoria.docsven
+{
+    public partial class Docsven
+    {
+        public partial class obveVanLin : IDocVentaLin
+        {
+            /// <summary>
+            /// Validates a size value by delegating to the extension hook; the hook decides
+            /// acceptance and may fill the message text. Returns false when rejected.
+            /// </summary>
+            private bool _ValorCorrectoTalla(string value)
+            {
+                string lsMsg = "";
+                bool llOk = Gestion_Delegada_Ext.ExtensionesVentasExt.__Gestion_Delegada_Ext_Talla_Before_Check(this, CampsDocVentaLin.Talla, value, ref lsMsg);
+                // The warning is shown only when the document is linked to a form, so unattended
+                // processing gets the result without a dialog.
+                if (!llOk && _oDocVentaRef._LinkForm == true)
+                    _oDocVentaRef._MessageBox(lsMsg, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                return llOk;
+            }
+
+            /// <summary>
+            /// Empty by default; derived classes override it to review units per size and colour.
+            /// </summary>
+            protected virtual void _Revisar_Unidades_Asignadas_Tallas_Colores(bool tlPrimera)
+            {
+                return;
+            }
+
+
+        }
+    }
+}

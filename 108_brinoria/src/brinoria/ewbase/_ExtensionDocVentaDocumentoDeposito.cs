@@ -1,0 +1,9 @@
+namespace brinoria.ewbase
+{
+    /// <summary>
+    /// Deposit extension; adds nothing to the base document extension.
+    /// </summary>
+    public class _ExtensionDocVentaDocumentoDeposito : _ExtensionDocVentaDocumento
+    {
+    }
+}

@@ -1,0 +1,20 @@
+namespace brinoria.formul.Clases
+{
+    #region Enumerables
+
+    public enum MessageBoxString
+    {
+
+        Todos,
+
+        NoHayDocumento,
+
+        NoHayLineasDocumento,
+
+        NoHayClienteDocumento,
+
+        SoloLectura
+    }
+
+    #endregion
+}

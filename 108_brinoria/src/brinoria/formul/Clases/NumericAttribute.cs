@@ -1,0 +1,12 @@
+namespace brinoria.formul.Clases
+{
+	/// <summary>
+	/// Marker attribute with no members; only its presence on a member carries meaning.
+	/// </summary>
+	public class NumericAttribute : System.Attribute
+	{
+		public NumericAttribute()
+		{
+		}
+	}
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Windows.Forms;
+using brinoria.objetos;
+using brinoria.ewbase;
+using brinoria.formul.Forms.LayoutContainers;
+using brinoria.docsven;
+using brinoria.docscom;
+using brinoria.docventatpv;
+using brinoria.interficies;
+using brinoria.conector.actualizar;
+using brinoria.reports;
+using brinoria.nsServices.Clases;
+using brinoria.enums;
+using System.Linq.Expressions;
+using System.Data.SqlClient;
+using brinoria.orm;
+using brinoria.formul.Forms;
+using brinoria.formul.Controls.Segment;
+using brinoria.objetos.docscom;
+
+namespace brinoria.formul.Forms
+{
+    public partial class frmTraspaso : FormDialog, IProgresoObserver<ProgresoProceso>
+    {
+        #region Metodos
+        /// <summary>
+        /// Applies only to point-of-sale tickets when the keep-active-register option is unchecked;
+        /// an empty, null or blank document number is skipped.
+        /// </summary>
+        private void AplicarCajaActiva(string tcNumDocDestino)
+        {
+            // Si es un TPV y no tenemos la opción de caja activa check
+            if (!string.IsNullOrWhiteSpace(tcNumDocDestino) && _TipoDocDestino == eTipoDocumento.TPV && !chOpCajaActiva.Checked)
+            {
+                using (obveVanTPV loTPV = new obveVanTPV())
+                {
+                    // The number is read by position: a series in the first two characters
+                    // (trimmed) and a 10-character number from offset 3, so any string shorter
+                    // than 13 characters throws.
+                    if (loTPV._Existe(_oDocumento._Empresa, tcNumDocDestino.Substring(3, 10), tcNumDocDestino.Substring(0, 2).Trim()))
+                    {
+                        loTPV._Load(_oDocumento._Empresa, tcNumDocDestino.Substring(3, 10), tcNumDocDestino.Substring(0, 2).Trim());
+                        //Guardamos el documento de venta TPV con la caja vacía
+                        loTPV._Cabecera._Caja = "";
+                        // Saves only when the ticket exists; otherwise nothing changes.
+                        loTPV._Save();
+                    }
+                }
+            }
+        }
+        #endregion
+    }
+}

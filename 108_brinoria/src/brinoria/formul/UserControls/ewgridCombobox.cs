@@ -1,0 +1,11 @@
+namespace brinoria.formul.UserControls
+{
+    using brinoria.objetos.UserControls.Mantegrid;
+    using brinoria.objetos;
+    using System.Windows.Forms;
+
+    //Extender ewCombobox
+    public class ewgridCombobox : ewcombobox
+    {
+    }
+}

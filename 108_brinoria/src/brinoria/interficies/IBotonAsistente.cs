@@ -1,0 +1,13 @@
+namespace brinoria.interficies
+{
+    /// <summary>
+    /// Contrato para los asistentes tipo Boton.
+    /// </summary>
+    public interface IBotonAsistente: IAsistenteCodigoCreado
+    {
+        /// <summary>
+        /// Descripción del boton que se dibujara para ejecutar el asistente.
+        /// </summary>
+        string _DescripcionBoton { get; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace brinoria.interficies
+{
+    /// <summary>
+    /// Switch for Google Analytics tracking.
+    /// </summary>
+    public interface IGoogleAnalitics
+    {
+        bool _GoogleAnalytics { get; set; }
+    }
+}

@@ -1,0 +1,34 @@
+#define TRACE
+
+using System.Windows.Forms;
+using brinoria.oForms;
+using brinoria.nForms;
+using brinoria.oControles;
+
+using brinoria.tablas;
+using brinoria.oParametros;
+using brinoria.lote.Interface;
+using brinoria.lote.Recursos;
+
+
+using brinoria.db;
+
+using brinoria.lote.Clases.Compras;
+using Sage.ConnectedServicesHub.Control.WinForm;
+
+namespace brinoria.lote.Clases
+{
+    public partial class LoteDocCompraDeposito : Lote, brinoria.interficies.IComprasExtendidas, ILinVenDetOperable
+    {
+        protected override decimal _Get_Peso_Linea()
+        {
+            // Checking pending units avoids dividing by zero; e.g. weight 100, units 10, served 6
+            // gives 100 / 4 = 25.
+            if (_oDocLin._Servidas != 0 && (_oDocLin._Unidades - _oDocLin._Servidas) != 0)
+                return _oDocLin._Peso / (_oDocLin._Unidades - _oDocLin._Servidas);
+
+            // Used when nothing is served or all units are served.
+            return _oDocLin._Peso;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using brinoria.dao;
+using brinoria.db;
+using brinoria.instances;
+using brinoria.interficies;
+using brinoria.inv;
+
+namespace brinoria.lote.Clases
+{
+    public partial class LoteDocStockInventario : Lote, IStockExt, ILinVenDetOperable
+    {
+        /// <summary>
+        /// Stock control is off for these inventory lines whenever the batch regularisation
+        /// no-movement setting is set.
+        /// </summary>
+        public override bool _Desactivar_Control_Stock()
+        {
+            return _oLotesConfig._SinMov_Ltregul;
+        }
+    }
+}

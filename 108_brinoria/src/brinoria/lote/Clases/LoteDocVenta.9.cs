@@ -1,0 +1,8 @@
+using brinoria.interficies;
+
+namespace brinoria.lote.Clases
+{
+    public partial class LoteDocVenta : Lote, IVentasExtendidas, ILinVenDetOperable, IAddons
+    {
+    }
+}

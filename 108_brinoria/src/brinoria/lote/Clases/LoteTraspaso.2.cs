@@ -1,0 +1,50 @@
+using Sage.Reporting.Model.VectorControls;
+using brinoria.db;
+using brinoria.lote.Modelo;
+using brinoria.maestros;
+using brinoria.maestros.Clases;
+using brinoria.maestros.Modelo;
+using sage.s50.Core.EW.Core.BL;
+using sage.serie.venta;
+using System;
+using System.Windows.Forms;
+
+namespace brinoria.lote.Clases
+{
+    public partial class LoteTraspaso
+    {
+        /// <summary>
+        /// Writes one row per lot assigned to the current document line, taking document, item,
+        /// line, size and colour from _oDocLin and the warehouse from _Almacen. Subclasses override
+        /// it to target another table.
+        /// </summary>
+        protected virtual void _InsertLinDocStockLotes(LinVenDetLotes toDetCodigo)
+        {
+            string sql = string.Empty;
+            // The target table is resolved in the company database named for the current EW
+            // database. Units are formatted with 2 decimals. FECHA2 is stamped with DateTime.Now
+            // at insert time, not with the document date.
+            sql = "INSERT INTO " + DB.SQLDatabase(DB.calleVanompanyName(brinoria.globales.Globales.GetDataBaseEW()), DB.SQLtpfLtPed) +
+            "  (EMPRESA,LETRA,NUMERO,FECHA,ARTICULO,LINIA,LOTE,UNIDADES,ALMACEN,CADUCIDAD,UBICA,FECHA2,PESO,TALLA,COLOR,ASI) " +
+            "VALUES (" + DB.SQLString(_oDocLin._Empresa) + ", " +
+                        DB.SQLString(_oDocLin._Letra) + ", " +
+                        DB.SQLString(_oDocLin._Numero) + ", " +
+                        DB.SQLString(_oDocLin._Fecha) + ", " +
+                        DB.SQLString(_oDocLin._Articulo) + ", " +
+                        DB.SQLString(_oDocLin._LineaReal) + ", " +
+                        DB.SQLString(toDetCodigo._Codigo) + ", " +
+                        DB.SQLString(toDetCodigo._Unidades, 2) + ", " +
+                        DB.SQLString(_Almacen) + ", " +
+                        DB.SQLString(toDetCodigo._Caducidad) + ", " +
+                        DB.SQLString(toDetCodigo._Ubicacion) + ", " +
+                        DB.SQLString(DateTime.Now) + ", " +
+                        DB.SQLString(toDetCodigo._Peso) + ", " +
+                        DB.SQLString(_oDocLin._Talla) + ", " +
+                        DB.SQLString(_oDocLin._Color) + ", " +
+                        DB.SQLString(toDetCodigo._Asi) + ") ";
+            // Each call inserts a new row with no prior existence check, so calling twice for the
+            // same lot stores it twice.
+            DB.SQLExec(sql);
+        }
+    }
+}

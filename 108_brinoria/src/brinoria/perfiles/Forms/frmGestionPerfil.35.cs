@@ -1,0 +1,138 @@
+using brinoria.articulos;
+using brinoria.cargobeneficio;
+using brinoria.comunes.controles.EW_Controles;
+using brinoria.cuentas;
+using brinoria.dbentidad;
+using brinoria.documentosCentrales;
+using brinoria.exentradatos;
+using brinoria.factoextensiones;
+using brinoria.formul;
+using brinoria.fuentesdatos;
+using brinoria.mvc;
+using brinoria.proyectos;
+using brinoria.recursos;
+using brinoria.tarifatecnica;
+using brinoria.utilidades;
+using brinoria.vendedores;
+using brinoria.vstrib;
+using brinoria.@base;
+using brinoria.comunes.controles;
+using brinoria.comunes.controles.eZ_Controles;
+using brinoria.comunes.funciones;
+using brinoria.comunes.funciones.EZ_Funciones;
+using brinoria.dbdata;
+using brinoria.dbextensiones;
+using brinoria.esignatures;
+using brinoria.fam;
+using brinoria.formatos;
+using brinoria.funciones;
+using brinoria.@global;
+using brinoria.images;
+using brinoria.impresion;
+using brinoria.insercion;
+using brinoria.lotcadenasteleco;
+using brinoria.perfiles.Forms;
+using brinoria.pop.beans;
+using brinoria.protocolos;
+using brinoria.reports;
+using brinoria.servicios;
+using brinoria.transportes;
+using brinoria.updates;
+using brinoria.winh;
+using brinoria.xml50;
+using CallaBex.Controls;
+using CallaBex.ERP.Interface;
+using CallaBex.S50.Validations.Common.Entities;
+using CallaBex.S50.Validations.Framework.Services;
+using Sage.S50.ConnectedServicesHub.Control.Winform;
+using Sage.S50.ConnectedServicesHub.Interface;
+using Sage.S50.ConnectedServicesHub.Interface.Entities;
+using Sage.S50.Common;
+using Sage.S50.DriveManagement.Interfaces.Entities;
+using Sage.S50.Interfaces;
+using Sage.S50.Interfaces.Control;
+using Sage.S50.Interfaces.Factories;
+using Sage.S50.Reporting.Common.Entities;
+using Sage.S50.Service.Documents.Desmaterialization.Net.BusinessModel.Send;
+using Sage.SageNetwork.Connector.OnPremise;
+using Sage.SageNetwork.MirrorApplication.ErrorHandler;
+using Sage.SageNetwork.Onboarding.Interfaces.Entities;
+using Sage.SageNetwork.Onboarding.Interfaces.Services;
+using Sage.SageNetwork.S50.Integrations.SEPA.Interface.Entities;
+using Sage.SageNetwork.S50.Integrations.SEPA.Interface.Factories;
+using Sage.SageNetwork.S50.Integrations.SEPA.Interface.Services;
+using Sage.SageOne.MirrorPendo.ApplicationServicePendo;
+using Sage.SageOne.MirrorPendo.ApplicationServicesFactoryPendo;
+using Sage.SageOne.MirrorPendo.Exceptions;
+using Sage.SageOne.OneDriveManagement;
+using System.Net.Mime;
+using System.Runtime.Serialization.Json;
+using System.Windows.Forms;
+
+namespace brinoria.perfiles.Forms
+{
+    public partial class frmGestionPerfil : FormBase
+    {
+        public object _Documento { get; set; }
+
+        /// <summary>
+        /// Checks that a line can be added: a document number must be shown, plus a customer code
+        /// on sales documents or a supplier code on any other type. Returns false only when an
+        /// error was shown; tcTipo is not read here.
+        /// </summary>
+        private bool Documento_Valido(string tcTipo, object toControlGridArtDoc)
+        {
+            string lcError = string.Empty;
+            bool llResultado = true;
+            dynamic gdArtDoc = null;
+
+            // With no grid passed, the grid is looked up from the form; if none is found, no
+            // checks run and the method returns true.
+            if (toControlGridArtDoc == null)
+                gdArtDoc = Devolver_Control_GridArtDoc();
+            else
+                gdArtDoc = toControlGridArtDoc;
+
+            if (gdArtDoc != null)
+            {
+                // The number is checked first, so a document without a number reports only that
+                // error, even when the customer or supplier is also empty.
+                if (string.IsNullOrWhiteSpace(gdArtDoc._Documento._Numero))
+                {
+                    lcError = "Para añadir una línea debe haber un número de documento en pantalla.";
+                    // Focus moves to the number field only for this error; a missing customer or
+                    // supplier leaves focus where it was.
+                    _Pasar_Foco_Numero();
+                }
+                else
+                {
+                    // Any type other than Ventas is treated as a purchase and must have a supplier
+                    // code.
+                    if (gdArtDoc._Documento._TipoDocumentoGeneral == eTipoDocumentoGeneral.Ventas)
+                    {
+                        if (string.IsNullOrWhiteSpace(gdArtDoc._Documento._Cabecera._Cliente))
+                            lcError = "Para añadir una línea debe haber código de cliente.";
+                    }
+                    else
+                    {
+                        if (string.IsNullOrWhiteSpace(gdArtDoc._Documento._Cabecera._Proveedor))
+                            lcError = "Para añadir una línea debe haber código de proveedor.";
+                    }
+                }
+
+                // A non-empty message is the only failure signal, so every branch that rejects the
+                // line must set lcError.
+                if (!string.IsNullOrWhiteSpace(lcError))
+                {
+                    llResultado = false;
+                    // The message is shown through the document's own _MessageBox with a single OK
+                    // button.
+                    gdArtDoc._Documento._MessageBox(lcError, MessageBoxButtons.OK, MessageBoxIcon.Error,
+                        MessageBoxDefaultButton.Button1, System.Windows.Forms.DialogResult.OK);
+                }
+            }
+
+            return llResultado;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Data;
+using System.Linq.Expressions;
+using brinoria.interficies;
+using brinoria.db;
+using brinoria.db.generadorfrases.Linq;
+using brinoria.exportar;
+using brinoria.formul;
+using brinoria.objetos.DataAccess;
+using brinoria.objetos.DataAccess.Interfaz;
+using brinoria.objetos.Negocio;
+using brinoria.serie;
+using brinoria.utilidades;
+
+namespace brinoria.serie.DataAccess.Interfaces
+{
+    public interface IDatosSeleccionMultipleDA : IBaseDA
+    {
+		/// <summary>
+		/// filtroDatosPreseleccionados applies only when existePreseleccion is true.
+		/// </summary>
+		DataTable ObtenerDatos(Boolean existePreseleccion, String filtroDatos, String filtroDatosPreseleccionados);
+    }
+}

@@ -1,0 +1,8 @@
+using brinoria.formul.Forms;
+
+namespace brinoria.serie.Forms
+{
+    public partial class frmGesSerie : FormDialog
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows.Forms;
+using brinoria.docsven;
+using brinoria.interficies;
+using brinoria.objetos.colecciones;
+using brinoria.docventatpv;
+using brinoria.correcciones;
+using brinoria.documentospda;
+
+namespace brinoria.tpv
+{
+    /// <summary>
+    /// Permite realizar el cobro de documentos pendientes abiertos por el operario de la caja donde estamos. (Cobro de caja).
+    /// </summary>
+    public partial class btCobrosCaja : objetos.ewbutton, IObjetoDocumento
+    {
+    }
+}

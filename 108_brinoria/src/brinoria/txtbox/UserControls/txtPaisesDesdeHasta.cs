@@ -1,0 +1,67 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace brinoria.txtbox.UserControls
+{
+    public class txtPaisesDesdeHasta : txtFiltroBase
+    {
+        private IContainer components;
+
+        /// <summary>
+        /// inicializa el filtro Desde-Hasta
+        /// </summary>
+        public txtPaisesDesdeHasta()
+        {
+            // The parameterless constructor runs the full setup. The tlEditando constructor leaves
+            // it to the base.
+            _Init();
+        }
+
+        /// <summary>
+        /// inicializa el filtro Desde-Hasta
+        /// </summary>
+        /// <param name="tlEditando"></param>
+        public txtPaisesDesdeHasta(bool tlEditando = false) : base(tlEditando)
+        {
+        }
+
+        /// <summary>
+        /// Preparar las propiedades
+        /// </summary> 
+        public override void _Init()
+        {
+            base._Init();
+            InitializeComponent();
+            _Parametrizacion_Demorada();
+        }
+
+
+        /// <summary>
+        /// Inicializar los filtros
+        /// </summary>
+        public override void _InitFiltrosDesdeHasta()
+        {
+            // Both ends of the range use the country picker.
+            _oFiltroDesde = new txtPaises();
+            _oFiltroHasta = new txtPaises();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new Container();
+            this.AutoScaleMode = AutoScaleMode.Font;
+            _TituloFiltro = "Pais";
+            _VariableFiltro = "Pais";
+        }
+    }
+}

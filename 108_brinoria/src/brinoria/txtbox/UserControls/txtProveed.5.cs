@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+
+namespace brinoria.txtbox.UserControls
+{
+    public partial class txtProveed : ewtxtcodlabel, brinoria.interficies.IObjetoDocumento
+    {
+    }
+}

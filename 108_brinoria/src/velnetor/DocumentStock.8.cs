@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.Linq;
+using brinoria.common;
+using brinoria.dbatool;
+using brinoria.dbatool.Columnas;
+using brinoria.dbatool.Tablas;
+using brinoria.cache;
+using brinoria.db;
+using brinoria.ewbase;
+using brinoria.framework;
+using brinoria.interficies;
+using brinoria.orm;
+using brinoria.desktopv;
+using brinoria.controles;
+using Newtonsoft.Json;
+using brinoria.platform;
+namespace velnetor
+{
+	public partial class DocumentStock<_TipoDocumentLinea> : ewMante, IDocumentoBase, IMante, IDocumentoImprimible, ISageReportsFilterProvider, ISageReportsDataProvider, IDocument<_TipoDocumentLinea>, IGestionDocumental, IProgresoObservable<ProgresoProceso>, IProgresoObserver<ProgresoProceso> where _TipoDocumentLinea : IDocStockLinea
+	{
+		public void OnCompleted()
+		{
+			// Forwards completion to every subscriber, then flags that progress must be
+			// recalculated before the next run.
+			_lisObservadores.ForEach(loEle => loEle.OnCompleted());
+			_RecalcularProgreso = true;
+		}
+
+		public void OnError(Exception error)
+		{
+			// Errors are only traced while a debugger is attached; messages carrying
+			// RETURN-MSG-XML are skipped, and nothing reaches subscribers.
+			if (Debugger.IsAttached)
+			{
+				if (!error.Message.Contains("RETURN-MSG-XML"))
+				{
+					Trace.WriteLine(error.Message);
+				}
+			}
+		}
+
+		void IProgresoObserver<ProgresoProceso>.OnNext(ProgresoProceso loProgreso)
+		{
+			// Progress from an inner process is turned into an alert using its resource locator,
+			// weight and comment.
+			_AddAlertRecurso(loProgreso.RecursoLocalizadorSemantico, loProgreso.PesoOperacion, loProgreso.ComentarioRecurso);
+		}
+
+		public void OnStart()
+		{
+			_lisObservadores.ForEach(loEle => loEle.OnStart());
+		}
+
+		bool _RecalcularProgreso = false;
+
+		private List<IProgresoObserver<ProgresoProceso>> _lisObservadores = new List<IProgresoObserver<ProgresoProceso>>();
+		public IDisposable Subscribe(IProgresoObserver<ProgresoProceso> toObservador)
+		{
+			// A subscriber is stored once; subscribing again replaces the entry in place, so it is
+			// never notified twice.
+			if (!_lisObservadores.Contains(toObservador))
+			{
+				_lisObservadores.Add(toObservador);
+			}
+			else
+			{
+				int lnIndex = _lisObservadores.IndexOf(toObservador);
+				_lisObservadores[lnIndex] = toObservador;
+			}
+			// Returns the list cast to IDisposable, which is null unless the list type implements
+			// it.
+			return _lisObservadores as IDisposable;
+		}
+	}
+}
