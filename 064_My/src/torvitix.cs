@@ -59,7 +59,7 @@ public class torvitix
         try
         {
             // Validaciones
-            if (Valor == null | Valor.GetType() == typeof(DBNull))
+            if (Valor == null || Valor.GetType() == typeof(DBNull))
             {
                 ret = true;
             }

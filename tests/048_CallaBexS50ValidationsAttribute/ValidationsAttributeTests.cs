@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using CallaBex.S50.ValidationsAttribute;
+using Xunit;
+using Compare = CallaBex.S50.ValidationsAttribute.CompareAttribute;
+
+namespace Tests.CallaBexS50ValidationsAttribute
+{
+    public class ValidationsAttributeTests
+    {
+        class Documento
+        {
+            [NotEqual(0, ErrorMessage = "sin serie")]
+            public int Serie { get; set; }
+            public DateTime Desde { get; set; }
+            [Compare(Compare.OperatorType.GreatherOrEqualThan, nameof(Desde), ErrorMessage = "hasta < desde")]
+            public DateTime Hasta { get; set; }
+            [EmailFormat("email")]
+            public string Email { get; set; }
+        }
+
+        static List<string> Errores(Documento d)
+        {
+            var results = new List<ValidationResult>();
+            Validator.TryValidateObject(d, new ValidationContext(d), results, true);
+            return results.ConvertAll(r => r.ErrorMessage);
+        }
+
+        [Fact]
+        public void AValidDocumentPasses()
+        {
+            var d = new Documento { Serie = 1, Desde = new DateTime(2026, 1, 1), Hasta = new DateTime(2026, 2, 1), Email = "a@b.es;c@d.es" };
+            Assert.Empty(Errores(d));
+        }
+
+        [Fact]
+        public void EachRuleReportsItsOwnMessage()
+        {
+            var d = new Documento { Serie = 0, Desde = new DateTime(2026, 2, 1), Hasta = new DateTime(2026, 1, 1), Email = "a@b.es;" };
+            Assert.Equal(new[] { "sin serie", "hasta < desde", "email" }, Errores(d).ToArray());
+        }
+    }
+}
