@@ -1,7 +1,6 @@
 #region
 
 using CallaBex.SII.Interfaces.Entities;
-using CallaBex.SII.Interfaces.Entities.Exeptions;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasEmitidas.Alta;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasEmitidas.Baja;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasRecibidas.Alta;

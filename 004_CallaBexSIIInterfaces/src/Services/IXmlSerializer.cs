@@ -1,7 +1,6 @@
 #region
 
 using CallaBex.SII.Interfaces.Entities;
-using CallaBex.SII.Interfaces.Entities.Exeptions;
 using System;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;

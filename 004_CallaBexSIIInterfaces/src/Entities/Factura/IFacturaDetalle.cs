@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
-using CallaBex.SII.Interfaces.Common;
 using CallaBex.SII.Interfaces.Enum;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasEmitidas;
 

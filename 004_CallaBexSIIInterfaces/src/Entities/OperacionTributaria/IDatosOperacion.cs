@@ -19,7 +19,7 @@ namespace CallaBex.SII.Interfaces.Entities.OperacionTributaria
             get;
             set;
         }
-        CallaBex.SII.Interfaces.Entities.PersonaFisicaJuridica.IPersonaFisicaJuridica Contraparte
+        CallaBex.SII.Interfaces.Entities.IPersonaFisicaJuridica Contraparte
         {
             get;
             set;
@@ -43,7 +43,7 @@ namespace CallaBex.SII.Interfaces.Entities.OperacionTributaria
             get;
             set;
         }
-        CallaBex.SII.Interfaces.Entities.PersonaFisicaJuridica.IPersonaFisicaJuridica EntidadSucedida
+        CallaBex.SII.Interfaces.Entities.IPersonaFisicaJuridica EntidadSucedida
         {
             get;
             set;

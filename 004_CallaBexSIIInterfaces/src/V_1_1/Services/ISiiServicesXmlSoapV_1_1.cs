@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using System.Xml;
-using CallaBex.SII.Interfaces.Enums;
 using CallaBex.SII.Interfaces.Services;
 using CallaBex.SII.Interfaces.Entities.Factura;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasEmitidas.Alta;

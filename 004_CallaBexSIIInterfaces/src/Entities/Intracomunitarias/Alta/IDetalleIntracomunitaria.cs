@@ -88,7 +88,7 @@ namespace CallaBex.SII.Interfaces.Entities.Intracomunitarias.Alta
             get;
             set;
         }
-        CallaBex.SII.Interfaces.Entities.PersonaFisicaJuridica.IPersonaFisicaJuridica EntidadSucedida
+        CallaBex.SII.Interfaces.Entities.IPersonaFisicaJuridica EntidadSucedida
         {
             get;
             set;

@@ -3,7 +3,6 @@ namespace CallaBex.SII.Interfaces.Entities.Intracomunitarias.Alta
     using System.Xml.Serialization;
     using CallaBex.SII.Interfaces.Entities.Factura;
     using CallaBex.SII.Interfaces.Entities.OperacionTributaria;
-    using CallaBex.SII.Interfaces.Entities.PersonaFisicaJuridica;
     using System.Runtime.InteropServices;
 
     #region  Interface
@@ -39,7 +38,7 @@ namespace CallaBex.SII.Interfaces.Entities.Intracomunitarias.Alta
             get;
             set;
         }
-        CallaBex.SII.Interfaces.Entities.PersonaFisicaJuridica.IPersonaFisicaJuridica Contraparte
+        CallaBex.SII.Interfaces.Entities.IPersonaFisicaJuridica Contraparte
         {
             get;
             set;
@@ -67,10 +66,9 @@ namespace CallaBex.SII.Interfaces.Entities.Intracomunitarias.Alta
             set;
         }
         /// <summary>
-        /// Uses the IPeriodoImpositivo declared in the Alta namespace. The query filter uses a
-        /// different type with the same simple name.
+        /// Uses the shared Entities.IPeriodoImpositivo, which the query filter also uses.
         /// </summary>
-        CallaBex.SII.Interfaces.Entities.Intracomunitarias.Alta.IPeriodoImpositivo PeriodoImpositivo
+        CallaBex.SII.Interfaces.Entities.IPeriodoImpositivo PeriodoImpositivo
         {
             get;
             set;

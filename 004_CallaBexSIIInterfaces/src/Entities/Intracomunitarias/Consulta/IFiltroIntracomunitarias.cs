@@ -39,7 +39,7 @@ namespace CallaBex.SII.Interfaces.Entities.Intracomunitarias.Consulta
         /// <summary>
         /// An optional range of presentation dates used to narrow the query.
         /// </summary>
-        CallaBex.SII.Interfaces.Entities.Intracomunitarias.Consulta.IRangoFechaPresentacionType FechaPresentacion
+        CallaBex.SII.Interfaces.Entities.IRangoFechaPresentacionType FechaPresentacion
         {
             get;
             set;
@@ -87,10 +87,9 @@ namespace CallaBex.SII.Interfaces.Entities.Intracomunitarias.Consulta
             set;
         }
         /// <summary>
-        /// Uses the IPeriodoImpositivo from the Consulta namespace, which is separate from the Alta
-        /// type with the same name.
+        /// Uses the shared Entities.IPeriodoImpositivo, the same type as the Alta record.
         /// </summary>
-        CallaBex.SII.Interfaces.Entities.Intracomunitarias.Consulta.IPeriodoImpositivo PeriodoImpositivo
+        CallaBex.SII.Interfaces.Entities.IPeriodoImpositivo PeriodoImpositivo
         {
             get;
             set;

@@ -54,10 +54,10 @@ namespace CallaBex.SII.Interfaces.Entities.Intracomunitarias.Alta.Respuesta
             set;
         }
         /// <summary>
-        /// Comes from the Alta.Respuesta namespace. The Baja response and the query response reuse
+        /// The shared Entities type. The Baja response and the query response reuse
         /// this same type.
         /// </summary>
-        CallaBex.SII.Interfaces.Entities.Intracomunitarias.Alta.Respuesta.IDatosPresentacion DatosPresentacion
+        CallaBex.SII.Interfaces.Entities.IDatosPresentacion DatosPresentacion
         {
             get;
             set;

@@ -52,9 +52,9 @@ namespace CallaBex.SII.Interfaces.Entities.Intracomunitarias.Baja.Respuesta
             set;
         }
         /// <summary>
-        /// Reuses the presentation data type from the Alta response namespace.
+        /// Reuses the shared Entities presentation data type.
         /// </summary>
-        CallaBex.SII.Interfaces.Entities.Intracomunitarias.Alta.Respuesta.IDatosPresentacion DatosPresentacion
+        CallaBex.SII.Interfaces.Entities.IDatosPresentacion DatosPresentacion
         {
             get;
             set;

@@ -3,7 +3,6 @@ namespace CallaBex.SII.Interfaces.Entities.Intracomunitarias.Consulta.Respuesta
     using System.Xml.Serialization;
     using CallaBex.SII.Interfaces.Entities.Intracomunitarias.Alta;
     using CallaBex.SII.Interfaces.Entities.OperacionTributaria;
-    using CallaBex.SII.Interfaces.Entities.PersonaFisicaJuridica;
     using System.Runtime.InteropServices;
 
     #region  Interface
@@ -22,7 +21,7 @@ namespace CallaBex.SII.Interfaces.Entities.Intracomunitarias.Consulta.Respuesta
             get;
             set;
         }
-        CallaBex.SII.Interfaces.Entities.PersonaFisicaJuridica.IPersonaFisicaJuridica Contraparte
+        CallaBex.SII.Interfaces.Entities.IPersonaFisicaJuridica Contraparte
         {
             get;
             set;

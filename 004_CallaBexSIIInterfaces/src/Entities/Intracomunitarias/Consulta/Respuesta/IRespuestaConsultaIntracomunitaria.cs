@@ -50,9 +50,9 @@ namespace CallaBex.SII.Interfaces.Entities.Intracomunitarias.Consulta.Respuesta
             set;
         }
         /// <summary>
-        /// Presentation data of the stored record, using the Alta response type.
+        /// Presentation data of the stored record, using the shared Entities type.
         /// </summary>
-        CallaBex.SII.Interfaces.Entities.Intracomunitarias.Alta.Respuesta.IDatosPresentacion DatosPresentacion
+        CallaBex.SII.Interfaces.Entities.IDatosPresentacion DatosPresentacion
         {
             get;
             set;

@@ -2,7 +2,6 @@ namespace CallaBex.SII.Interfaces.Entities.OperacionTributaria.AgenciasViaje.Alt
 {
     using System.Xml.Serialization;
     using CallaBex.SII.Interfaces.Entities.OperacionTributaria;
-    using CallaBex.SII.Interfaces.Entities.PersonaFisicaJuridica;
     using System.Runtime.InteropServices;
 
     #region  Interface
@@ -26,7 +25,7 @@ namespace CallaBex.SII.Interfaces.Entities.OperacionTributaria.AgenciasViaje.Alt
         /// <summary>
         /// The counterpart of this travel agency operation.
         /// </summary>
-        CallaBex.SII.Interfaces.Entities.PersonaFisicaJuridica.IPersonaFisicaJuridica Contraparte
+        CallaBex.SII.Interfaces.Entities.IPersonaFisicaJuridica Contraparte
         {
             get;
             set;
@@ -47,9 +46,9 @@ namespace CallaBex.SII.Interfaces.Entities.OperacionTributaria.AgenciasViaje.Alt
             set;
         }
         /// <summary>
-        /// Uses the IPeriodoImpositivo from AgenciasViaje.Alta, which the query filter also reuses.
+        /// Uses the shared Entities.IPeriodoImpositivo, which the query filter also reuses.
         /// </summary>
-        CallaBex.SII.Interfaces.Entities.OperacionTributaria.AgenciasViaje.Alta.IPeriodoImpositivo PeriodoImpositivo
+        CallaBex.SII.Interfaces.Entities.IPeriodoImpositivo PeriodoImpositivo
         {
             get;
             set;
@@ -61,7 +60,7 @@ namespace CallaBex.SII.Interfaces.Entities.OperacionTributaria.AgenciasViaje.Alt
             get;
             set;
         }
-        CallaBex.SII.Interfaces.Entities.PersonaFisicaJuridica.IPersonaFisicaJuridica EntidadSucedida
+        CallaBex.SII.Interfaces.Entities.IPersonaFisicaJuridica EntidadSucedida
         {
             get;
             set;

@@ -5,7 +5,6 @@ namespace CallaBex.SII.Interfaces.Entities.OperacionTributaria.AgenciasViaje.Con
     using System;
     using System.Xml.Serialization;
     using CallaBex.SII.Interfaces.Entities.OperacionTributaria;
-    using CallaBex.SII.Interfaces.Entities.PersonaFisicaJuridica;
     using CallaBex.SII.Interfaces.Enum;
     using System.Runtime.InteropServices;
 
@@ -27,9 +26,9 @@ namespace CallaBex.SII.Interfaces.Entities.OperacionTributaria.AgenciasViaje.Con
             set;
         }
         /// <summary>
-        /// Reuses the period type from the Alta namespace.
+        /// Reuses the shared Entities period type, as the Alta record does.
         /// </summary>
-        CallaBex.SII.Interfaces.Entities.OperacionTributaria.AgenciasViaje.Alta.IPeriodoImpositivo PeriodoImpositivo
+        CallaBex.SII.Interfaces.Entities.IPeriodoImpositivo PeriodoImpositivo
         {
             get;
             set;
@@ -40,7 +39,7 @@ namespace CallaBex.SII.Interfaces.Entities.OperacionTributaria.AgenciasViaje.Con
             get;
             set;
         }
-        CallaBex.SII.Interfaces.Entities.PersonaFisicaJuridica.IPersonaFisicaJuridica Contraparte
+        CallaBex.SII.Interfaces.Entities.IPersonaFisicaJuridica Contraparte
         {
             get;
             set;
@@ -52,7 +51,7 @@ namespace CallaBex.SII.Interfaces.Entities.OperacionTributaria.AgenciasViaje.Con
             get;
             set;
         }
-        CallaBex.SII.Interfaces.Entities.OperacionTributaria.AgenciasViaje.Consulta.IRangoFechaPresentacionType FechaPresentacion
+        CallaBex.SII.Interfaces.Entities.IRangoFechaPresentacionType FechaPresentacion
         {
             get;
             set;
@@ -86,7 +85,7 @@ namespace CallaBex.SII.Interfaces.Entities.OperacionTributaria.AgenciasViaje.Con
         /// For these queries the paging key is a counterpart, not an invoice ID as it is for
         /// intra-community queries.
         /// </summary>
-        CallaBex.SII.Interfaces.Entities.PersonaFisicaJuridica.IPersonaFisicaJuridica ClavePaginacion
+        CallaBex.SII.Interfaces.Entities.IPersonaFisicaJuridica ClavePaginacion
         {
             get;
             set;

@@ -50,9 +50,9 @@ namespace CallaBex.SII.Interfaces.Entities.OperacionTributaria.AgenciasViaje.Alt
             set;
         }
         /// <summary>
-        /// Uses the OperacionTributaria presentation type, not the one from Intracomunitarias.
+        /// Uses the shared Entities presentation type, as Intracomunitarias does.
         /// </summary>
-        CallaBex.SII.Interfaces.Entities.OperacionTributaria.IDatosPresentacion DatosPresentacion
+        CallaBex.SII.Interfaces.Entities.IDatosPresentacion DatosPresentacion
         {
             get;
             set;

@@ -51,7 +51,7 @@ namespace CallaBex.SII.Interfaces.Entities.OperacionTributaria.AgenciasViaje.Baj
         /// <summary>
         /// Same presentation type as the travel agency submission response.
         /// </summary>
-        CallaBex.SII.Interfaces.Entities.OperacionTributaria.IDatosPresentacion DatosPresentacion
+        CallaBex.SII.Interfaces.Entities.IDatosPresentacion DatosPresentacion
         {
             get;
             set;

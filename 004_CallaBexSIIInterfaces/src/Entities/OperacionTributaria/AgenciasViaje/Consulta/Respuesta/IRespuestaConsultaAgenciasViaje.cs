@@ -36,7 +36,7 @@ namespace CallaBex.SII.Interfaces.Entities.OperacionTributaria.AgenciasViaje.Con
             get;
             set;
         }
-        CallaBex.SII.Interfaces.Entities.OperacionTributaria.IDatosPresentacion DatosPresentacion
+        CallaBex.SII.Interfaces.Entities.IDatosPresentacion DatosPresentacion
         {
             get;
             set;

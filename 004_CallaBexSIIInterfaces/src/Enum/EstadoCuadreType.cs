@@ -1,0 +1,38 @@
+namespace CallaBex.SII.Interfaces.Enum
+{
+    #pragma warning disable 1591
+
+    using System;
+    using System.Xml.Serialization;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// State of the match between the invoice and the counterpart's record.
+    /// </summary>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/" +
+        "aeat/ssii/fact/ws/SuministroInformacion.xsd")]
+    [ComVisible(true)]
+    public enum EstadoCuadreType {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1")]
+        Item1,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("2")]
+        Item2,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("3")]
+        Item3,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("4")]
+        Item4,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("5")]
+        Item5,
+    }
+}

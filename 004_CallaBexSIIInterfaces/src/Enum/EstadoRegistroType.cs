@@ -1,0 +1,27 @@
+namespace CallaBex.SII.Interfaces.Enum
+{
+    #pragma warning disable 1591
+
+    using System;
+    using System.Xml.Serialization;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Status of one record in the reply to a submission.
+    /// </summary>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/" +
+        "aeat/ssii/fact/ws/SuministroInformacion.xsd")]
+    [ComVisible(true)]
+    public enum EstadoRegistroType {
+        
+        /// <remarks/>
+        Correcto,
+        
+        /// <remarks/>
+        AceptadoConErrores,
+        
+        /// <remarks/>
+        Incorrecto,
+    }
+}

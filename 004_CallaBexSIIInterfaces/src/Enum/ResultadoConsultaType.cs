@@ -1,0 +1,24 @@
+namespace CallaBex.SII.Interfaces.Enum
+{
+    #pragma warning disable 1591
+
+    using System;
+    using System.Xml.Serialization;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Whether a query found records.
+    /// </summary>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/" +
+        "aeat/ssii/fact/ws/SuministroInformacion.xsd")]
+    [ComVisible(true)]
+    public enum ResultadoConsultaType {
+        
+        /// <remarks/>
+        ConDatos,
+        
+        /// <remarks/>
+        SinDatos,
+    }
+}

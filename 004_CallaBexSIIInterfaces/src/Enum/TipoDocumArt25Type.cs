@@ -1,0 +1,30 @@
+namespace CallaBex.SII.Interfaces.Enum
+{
+    #pragma warning disable 1591
+
+    using System;
+    using System.Xml.Serialization;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Kind of document of article 25.
+    /// </summary>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/" +
+        "aeat/ssii/fact/ws/SuministroInformacion.xsd")]
+    [ComVisible(true)]
+    public enum TipoDocumArt25Type {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1")]
+        Item1,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("2")]
+        Item2,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("3")]
+        Item3,
+    }
+}
