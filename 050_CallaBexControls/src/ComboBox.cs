@@ -38,7 +38,7 @@ namespace CallaBex.Controls
           this.DoubleBuffered = true;
           // Only a non-editable list is fully user-painted; editable combos keep the native edit
           // box.
-          if (this.DropDownStyle == ComboBoxStyle.DropDownList)
+          if (this.DropDownStyle == System.Windows.Forms.ComboBoxStyle.DropDownList)
           {
             this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
             this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);

@@ -99,7 +99,7 @@ namespace CallaBex.Controls
 					messageToast.PanelIconBackColor = this.PanelIconBackColorSuccess;
 					messageToast.PanelIconImage = this.PanelIconImageSuccess;
           break;
-        case MessageToastStyles.Info:
+        case MessageToastStyles.Information:
           color = this.BorderColorInfo;
           messageToast.BackColor = this.BackColorInfo;
           messageToast.ForeColor = this.ForeColorInfo;

@@ -208,7 +208,6 @@ namespace Sage.Zip
                 // Errors only reflects the last operation.
                 Errors.Clear();
 
-                ZipFile.KeysRequiredEventHandler keysRequired = KeysRequired;
                 FastZip.ConfirmOverwriteDelegate confirmOverwrite = ConfirmOverwrite;
                 FastZipEvents events = new FastZipEvents();
 
@@ -238,11 +237,8 @@ namespace Sage.Zip
                 // Zip64 is off, so entries must fit the classic 32-bit size and offset fields.
                 fastZip.UseZip64 = UseZip64.Off;
                 fastZip.CreateEmptyDirectories = _createEmptyDirectories;
-                // Without a handler no password dialog is shown, and only Password is used.
-                if (!_promptPassword) 
-                {
-                    keysRequired = null;
-                }
+                // FastZip takes no KeysRequired handler: extraction shows no password dialog and
+                // uses Password alone.
 
                 try
                 {
@@ -253,9 +249,7 @@ namespace Sage.Zip
                         confirmOverwrite, 
                         fileFilter, 
                         directoryFilter,
-                        _restoreDateTimeOnExtract,
-                        keysRequired,
-                        _progressForm);
+                        _restoreDateTimeOnExtract);
 
                     // Cancellation is checked only after ExtractZip returns. It is turned into an
                     // exception so the caller can tell it from a normal finish.
@@ -646,7 +640,7 @@ namespace Sage.Zip
             if (frmPassword.ShowDialog() == DialogResult.OK)
             {
                 // The typed password is turned into classic PKZIP keys.
-                byte[] KEYS = ICSharpCode.SharpZipLib.Encryption.PkzipClassic.GenerateKeys(ZipConstants.ConvertToArray(frmPassword.Password));
+                byte[] KEYS = ICSharpCode.SharpZipLib.Encryption.PkzipClassic.GenerateKeys(ZipStrings.ConvertToArray(frmPassword.Password));
                 e.Key = KEYS;
             }
         }
@@ -656,11 +650,11 @@ namespace Sage.Zip
         /// name chosen in the dialog, then skips the entry. Any exception, including a failed copy,
         /// also skips it.
         /// </summary>
-        private bool ConfirmOverwrite(ZipEntry entry, string fileName)
+        private bool ConfirmOverwrite(string fileName)
         {
             try
             {
-                FormOverwrite frmOverwrite = new FormOverwrite(entry, fileName);
+                FormOverwrite frmOverwrite = new FormOverwrite(fileName);
                 frmOverwrite.ShowDialog();
 
                 if (frmOverwrite.Action == FormOverwrite.Actions.Replace)

@@ -1,0 +1,9 @@
+namespace CallaBex.Controls
+{
+  /// <summary>
+  /// Marks the skinnable form.
+  /// </summary>
+  public interface IForm
+  {
+  }
+}

@@ -1,0 +1,7 @@
+namespace CallaBex.ERP.Utils.Interface
+{
+    public interface IOsVersion
+    {
+        OsVersionEnum GetWindowsOSVersion();
+    }
+}

@@ -1,0 +1,20 @@
+namespace CallaBex.ERP.Utils.Interface
+{
+    /// <summary>
+    /// Windows versions told apart by CallaBex.ERP.Utils.OsVersion.
+    /// </summary>
+    public enum OsVersionEnum
+    {
+        Unknown,
+        Window95,
+        Window98,
+        WindowsME,
+        WindowsNT40,
+        Windows2000,
+        WindowsXP,
+        WindowsServer2003,
+        WindowsVista,
+        WindowsSeven,
+        WindowsEight
+    }
+}

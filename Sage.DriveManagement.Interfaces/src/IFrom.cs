@@ -1,0 +1,9 @@
+namespace Sage.DriveManagement.Interfaces
+{
+    /// <summary>
+    /// Sender or owner of an item.
+    /// </summary>
+    public interface IFrom
+    {
+    }
+}
