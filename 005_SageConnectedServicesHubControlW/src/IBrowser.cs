@@ -32,7 +32,7 @@ namespace Sage.ConnectedServicesHub.Control.WinForm
         /// <summary>
         /// Control to Host in this User Control.
         /// </summary>
-        Control BrowserControl { get; }
+        System.Windows.Forms.Control BrowserControl { get; }
 
         /// <summary>
         /// When Browser is navigating to a different another URL.
