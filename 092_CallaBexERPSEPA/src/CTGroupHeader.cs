@@ -1,4 +1,3 @@
-using CallaBex.ERP.SEPA.Interface;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;

@@ -19,7 +19,7 @@ namespace CallaBex.ERP.SEPA
     internal class CreditTransferVersion7
     {
         //declaration
-        private Document _Document;
+        private Credit.Tansfer.Transaction.InformationV03.Document _Document;
 
         /// <summary>
         /// Source data for the whole file. Every FillTo method below reads from it or from the
@@ -79,7 +79,7 @@ namespace CallaBex.ERP.SEPA
 
                 // A new Document is built on every call, so a second Process call never reuses
                 // nodes from a previous run or from Load.
-                this._Document = new Document();
+                this._Document = new Credit.Tansfer.Transaction.InformationV03.Document();
                 // The document tree is filled before the text/XML branch. Both output paths
                 // therefore pay for building it, and any mapping exception aborts either path.
                 this._Document.CstmrCdtTrfInitn = FillToCustomerCreditTransferInitiationV03(this._Document.CstmrCdtTrfInitn);
@@ -167,13 +167,13 @@ namespace CallaBex.ERP.SEPA
             try
             {
                 Logging.Info(new StringBuilder(Properties.Resources.LogStartFunction).Append("Load").ToString(),"SEPA");
-                XmlSerializer _Serializer = new XmlSerializer(typeof(Document));
+                XmlSerializer _Serializer = new XmlSerializer(typeof(Credit.Tansfer.Transaction.InformationV03.Document));
                 // FileMode.Open requires an existing file and throws if there is none. The catch
                 // turns that into a false result.
                 _File = new FileStream(_UriFile, FileMode.Open);
                 // The file is decoded as UTF-8 to match what Process writes.
                 _XmlReader = new StreamReader(_File,new UTF8Encoding());
-                _Document = (Document)_Serializer.Deserialize(_XmlReader);
+                _Document = (Credit.Tansfer.Transaction.InformationV03.Document)_Serializer.Deserialize(_XmlReader);
                     
                 return true;
             }
@@ -2725,7 +2725,7 @@ namespace CallaBex.ERP.SEPA
                         // as the empty string.
                         if (_Reference.Length > 0 && (_Reference.Length < 2 || _Reference.Substring(0,2).ToUpper()!="RF"))
                         {
-                            _Reference = Credit.Tansfer.Transaction.InformationV03.CreditorReference.GetCreditorReference(_Reference);
+                            _Reference = CreditorReference.GetCreditorReference(_Reference);
                         }
                     }
                     _Result.Ref = _Reference;
@@ -2936,12 +2936,12 @@ namespace CallaBex.ERP.SEPA
         /// Birth data. A null source or an empty one returns null, so the DtAndPlcOfBirth element
         /// is omitted.
         /// </summary>
-        private DateAndPlaceOfBirth FillToDateAndPlaceOfBirth(IDateAndPlaceOfBirth _DateAndPlaceOfBirth)
+        private Credit.Tansfer.Transaction.InformationV03.DateAndPlaceOfBirth FillToDateAndPlaceOfBirth(IDateAndPlaceOfBirth _DateAndPlaceOfBirth)
         {
             if (_DateAndPlaceOfBirth == null || _DateAndPlaceOfBirth.IsNullDateAndPlaceOfBirth())
                 return null;
 
-            return new DateAndPlaceOfBirth() { BirthDt = _DateAndPlaceOfBirth.BirthDate, PrvcOfBirth = _DateAndPlaceOfBirth.ProvinceOfBirth, CityOfBirth = _DateAndPlaceOfBirth.CityOfBirth, CtryOfBirth = _DateAndPlaceOfBirth.CountryOfBirth };
+            return new Credit.Tansfer.Transaction.InformationV03.DateAndPlaceOfBirth() { BirthDt = _DateAndPlaceOfBirth.BirthDate, PrvcOfBirth = _DateAndPlaceOfBirth.ProvinceOfBirth, CityOfBirth = _DateAndPlaceOfBirth.CityOfBirth, CtryOfBirth = _DateAndPlaceOfBirth.CountryOfBirth };
         }
     }
 }

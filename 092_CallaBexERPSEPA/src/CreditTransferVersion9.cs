@@ -18,7 +18,7 @@ namespace CallaBex.ERP.SEPA
     [System.Runtime.InteropServices.ComVisible(false)]
     internal class CreditTransferVersion9
     {
-        Document _Document;
+        Credit.Tansfer.Transaction.InformationV09.Document _Document;
         ICTGroupHeader _Header;
         string _UriFile;
         bool _IsTxt;
@@ -53,7 +53,7 @@ namespace CallaBex.ERP.SEPA
             try
             {
                 Logging.Info(new StringBuilder(Resources.LogStartFunction).Append("Process").ToString(), "SEPA");
-                _Document = new Document();
+                _Document = new Credit.Tansfer.Transaction.InformationV09.Document();
                 _Document.CstmrCdtTrfInitn = FillToCustomerCreditTransferInitiationV09(_Document.CstmrCdtTrfInitn);
 
                 ReFormatNodesV9 oR09 = new ReFormatNodesV9();
@@ -135,12 +135,12 @@ namespace CallaBex.ERP.SEPA
             {
                 Logging.Info(new StringBuilder(Resources.LogStartFunction).Append("Load").ToString(), "SEPA");
 
-                XmlSerializer oSerializer = new XmlSerializer(typeof(Document));
+                XmlSerializer oSerializer = new XmlSerializer(typeof(Credit.Tansfer.Transaction.InformationV09.Document));
                 // FileMode.Open throws when the file does not exist, and the catch below turns
                 // that into false.
                 fileStream = new FileStream(_UriFile, FileMode.Open);
                 textReader = new StreamReader(fileStream, new UTF8Encoding());
-                _Document = (Document)oSerializer.Deserialize(textReader);
+                _Document = (Credit.Tansfer.Transaction.InformationV09.Document)oSerializer.Deserialize(textReader);
                 return true;
             }
             catch (Exception ex)

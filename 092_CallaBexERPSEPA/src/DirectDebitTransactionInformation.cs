@@ -1,4 +1,3 @@
-using CallaBex.ERP.SEPA.Interface;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;

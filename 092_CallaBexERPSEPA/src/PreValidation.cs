@@ -1,5 +1,4 @@
 using System;
-using CallaBex.ERP.SEPA.Validations;
 
 namespace CallaBex.ERP.SEPA
 {

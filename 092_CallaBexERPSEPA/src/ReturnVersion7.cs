@@ -11,7 +11,7 @@ namespace CallaBex.ERP.SEPA
 	[ComVisible(false)]
 	internal class ReturnVersion7
 	{
-		private Document _Document;
+		private Transaction.Information.Status.Document _Document;
 
 		private string _UriXML;
 
@@ -28,14 +28,14 @@ namespace CallaBex.ERP.SEPA
 				Logging.Info(new StringBuilder(Resources.LogStartFunction).Append("Process").ToString(), "SEPA");
 				// The serializer is built for the root Document type. The XML root element must
 				// match that type's mapping, or Deserialize throws.
-				XmlSerializer xmlSerializer = new XmlSerializer(typeof(Document));
+				XmlSerializer xmlSerializer = new XmlSerializer(typeof(Transaction.Information.Status.Document));
 				// The file is opened for reading with an explicit UTF8Encoding. Any byte order
 				// mark in the file is still honoured by StreamReader. FileMode.Open throws if the
 				// path does not exist.
 				textReader = new StreamReader(new FileStream(_UriXML, FileMode.Open), new UTF8Encoding());
 				// The result is stored in the field as well as used locally, so the last parsed
 				// document stays reachable from this instance.
-				_Document = (Document)xmlSerializer.Deserialize(textReader);
+				_Document = (Transaction.Information.Status.Document)xmlSerializer.Deserialize(textReader);
 				if (_Document != null)
 				{
 					IReturnHeader result = FillFromDocument(_Document);
@@ -66,7 +66,7 @@ namespace CallaBex.ERP.SEPA
 			}
 		}
 
-		private IReturnHeader FillFromDocument(Document _Document)
+		private IReturnHeader FillFromDocument(Transaction.Information.Status.Document _Document)
 		{
 			try
 			{
@@ -373,7 +373,7 @@ namespace CallaBex.ERP.SEPA
 			}
 		}
 
-		private IStatusReasonInformation FillFromDateAndPlaceOfBirth(IStatusReasonInformation _StatusReasonInformation, DateAndPlaceOfBirth _DateAndPlaceOfBirth)
+		private IStatusReasonInformation FillFromDateAndPlaceOfBirth(IStatusReasonInformation _StatusReasonInformation, Transaction.Information.Status.DateAndPlaceOfBirth _DateAndPlaceOfBirth)
 		{
 			try
 			{

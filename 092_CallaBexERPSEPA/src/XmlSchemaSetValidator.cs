@@ -32,9 +32,9 @@ namespace CallaBex.ERP.SEPA
                 Stream _StreamXSD;
                 /*Searching for current assembly name*/
                 Type _T = null;
-                // Finds this class's own Type by GUID to get its namespace, which prefixes the
-                // embedded resource name. If no type matches, no schema is added.
-                foreach (Type _t in _Assembly.GetTypes()) { if (_t.GUID.Equals(this.GetType().GUID)) { _T = _t; break; } }
+                // Finds this class's own Type to get its namespace, which prefixes the embedded
+                // resource name. If no type matches, no schema is added.
+                foreach (Type _t in _Assembly.GetTypes()) { if (_t == this.GetType()) { _T = _t; break; } }
                 if (_T != null)
                 {
                     // For example, a namespace "N" and a file "a.xsd" give the resource name
