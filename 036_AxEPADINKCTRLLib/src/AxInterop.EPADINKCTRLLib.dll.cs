@@ -29,7 +29,7 @@ namespace AxEPADINKCTRLLib
 		[Browsable(false)]
 		[DispId(6)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public virtual State Light
+		public virtual EPADINKCTRLLib.State Light
 		{
 			set
 			{

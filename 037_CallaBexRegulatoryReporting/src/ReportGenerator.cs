@@ -216,7 +216,7 @@ namespace CallaBex.RegulatoryReporting
                 // rejected.
                 Logger.WriteLine("");
                 Logger.WriteLine("ContextRequest JSON:");
-                Logger.WriteLine(_transformDataRequest.ToJsonString(indented: true));
+                Logger.WriteLine(_transformDataRequest.ToJsonString());
                 Logger.WriteLine("");
 
                 UrlLinkInfo linkInfo = await SrrcClient.TransformDataAsync(_executionInfo, _transformDataRequest);

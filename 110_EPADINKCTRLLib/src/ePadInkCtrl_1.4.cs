@@ -507,6 +507,11 @@ namespace EPADINKCTRLLib
         void Clear([In] int Layer, [In] int Color);
         //
         // Summary:
+        //     Sets the pad's light state.
+        [DispId(6)]
+        State Light { [param: In] set; }
+        //
+        // Summary:
         //     Sets event rectangles.
         // Parameters:
         //   LeftX:
@@ -543,6 +548,11 @@ namespace EPADINKCTRLLib
         void GetImage([MarshalAs(UnmanagedType.BStr), In] string bstrPath, [In] int Width, [In] int Height);
         //
         // Summary:
+        //     Width of the ink pen.
+        [DispId(9)]
+        short PenWidth { get; [param: In] set; }
+        //
+        // Summary:
         //     Clears event rectangles.
         [DispId(11)]
         void ClearEventRects();
@@ -567,14 +577,41 @@ namespace EPADINKCTRLLib
         //
         [DispId(12)]
         int CreateScreen([In, ComAliasName("EPADINKCTRLLib.ScreenType")] ScreenType stype, [In, ComAliasName("EPADINKCTRLLib.ButtonType")] ButtonType btype, [MarshalAs(UnmanagedType.BStr), In] string disptext, [In, ComAliasName("EPADINKCTRLLib.FontSize")] FontSize fsize, [In] int ScreenID);
+        //
+        // Summary:
+        //     Vertical alignment of screen text.
+        [DispId(13)]
+        _TextAlignment TextAlignment { [param: In] set; }
+        //
+        // Summary:
+        //     Font of screen text.
+        [DispId(14)]
+        FontNameS FontName { get; [param: In] set; }
+        //
+        // Summary:
+        //     Shows (1) or hides (0) the close button.
+        [DispId(15)]
+        int ShowCloseButton { [param: In] set; }
 
+    }
+
+    // Summary:
+    //     Adds and removes handlers for the _IPadEvents events; _IPadEvents_EventProvider
+    //     serves it for the COM object.
+    [ComEventInterface(typeof(_IPadEvents), typeof(_IPadEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _IPadEvents_Event
+    {
+        void add_OnHandleData(_IPadEvents_OnHandleDataEventHandler h);
+        void remove_OnHandleData(_IPadEvents_OnHandleDataEventHandler h);
+        void add_OnPenMove(_IPadEvents_OnPenMoveEventHandler h);
+        void remove_OnPenMove(_IPadEvents_OnPenMoveEventHandler h);
     }
 
     // Summary:
     //     Represents the class that provides access to Pen methods, properties, events.
     [Guid("153F3497-03A4-4DAB-B2BB-FAB40DB66FFC")]
     [CoClass(typeof(PadClass))]
-    [ComSourceInterfaces("EPADINKCTRLLib._IPadEvents\0\0")]
     public interface Pad : IPad
     {
     }
@@ -612,6 +649,9 @@ namespace EPADINKCTRLLib
         [DispId(5)]
         public virtual extern void Clear([In] int Layer, [In] int Color);
 
+        [DispId(6)]
+        public virtual extern State Light { [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(7)]
         public virtual extern void SetEventRect([In] int LeftX, [In] int TopY, [In] int RightX, [In] int BottomY, [In] int EventID, [In] int ScreenIndex);
@@ -619,6 +659,9 @@ namespace EPADINKCTRLLib
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(8)]
         public virtual extern void GetImage([MarshalAs(UnmanagedType.BStr), In] string bstrPath, [In] int Width, [In] int Height);
+
+        [DispId(9)]
+        public virtual extern short PenWidth { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(11)]
@@ -631,6 +674,28 @@ namespace EPADINKCTRLLib
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(12)]
         public virtual extern int CreateScreen([In, ComAliasName("EPADINKCTRLLib.ScreenType")] ScreenType stype, [In, ComAliasName("EPADINKCTRLLib.ButtonType")] ButtonType btype, [MarshalAs(UnmanagedType.BStr), In] string disptext, [In, ComAliasName("EPADINKCTRLLib.FontSize")] FontSize fsize, [In] int ScreenID);
+
+        [DispId(13)]
+        public virtual extern _TextAlignment TextAlignment { [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+
+        [DispId(14)]
+        public virtual extern FontNameS FontName { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+
+        [DispId(15)]
+        public virtual extern int ShowCloseButton { [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+
+        // The _IPadEvents_Event members; the runtime hands them to _IPadEvents_EventProvider.
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_OnHandleData(_IPadEvents_OnHandleDataEventHandler h);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_OnHandleData(_IPadEvents_OnHandleDataEventHandler h);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_OnPenMove(_IPadEvents_OnPenMoveEventHandler h);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_OnPenMove(_IPadEvents_OnPenMoveEventHandler h);
     }
 
     #endregion

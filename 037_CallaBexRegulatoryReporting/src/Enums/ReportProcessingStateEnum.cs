@@ -5,7 +5,7 @@ namespace CallaBex.RegulatoryReporting.Enums
     /// </summary>
     public enum ReportProcessingStateEnum
     {
-        None,
+        NotGenerated,
         Preparing,
         Uploading,
         Processing,
