@@ -21,13 +21,6 @@ namespace velnetor
 {
 	public partial class DocumentStock<_TipoDocumentLinea> : ewMante, IDocumentoBase, IMante, IDocumentoImprimible, ISageReportsFilterProvider, ISageReportsDataProvider, IDocument<_TipoDocumentLinea>, IGestionDocumental, IProgresoObservable<ProgresoProceso>, IProgresoObserver<ProgresoProceso> where _TipoDocumentLinea : IDocStockLinea
 	{
-		public void OnCompleted()
-		{
-			// Forwards completion to every subscriber, then flags that progress must be
-			// recalculated before the next run.
-			_lisObservadores.ForEach(loEle => loEle.OnCompleted());
-			_RecalcularProgreso = true;
-		}
 
 		public void OnError(Exception error)
 		{
@@ -49,14 +42,7 @@ namespace velnetor
 			_AddAlertRecurso(loProgreso.RecursoLocalizadorSemantico, loProgreso.PesoOperacion, loProgreso.ComentarioRecurso);
 		}
 
-		public void OnStart()
-		{
-			_lisObservadores.ForEach(loEle => loEle.OnStart());
-		}
-
 		bool _RecalcularProgreso = false;
-
-		private List<IProgresoObserver<ProgresoProceso>> _lisObservadores = new List<IProgresoObserver<ProgresoProceso>>();
 		public IDisposable Subscribe(IProgresoObserver<ProgresoProceso> toObservador)
 		{
 			// A subscriber is stored once; subscribing again replaces the entry in place, so it is

@@ -22,7 +22,7 @@ using CallaBex.FaceB2B.Interfaces;
 
 namespace velnetor
 {
-	public class DocumentStock<_TipoDocumentLinea> : brinoria.ewbase.ewMante,
+	public partial class DocumentStock<_TipoDocumentLinea> : brinoria.ewbase.ewMante,
 	brinoria.interficies.IDocumentoBase,
 	IMante,
 	IDocumentoImprimible,
@@ -439,20 +439,6 @@ namespace velnetor
 		}
 
 		protected System.Collections.Generic.List<IProgresoObserver<ProgresoProceso>> _lisObservadores = new System.Collections.Generic.List<IProgresoObserver<ProgresoProceso>>();
-		public System.IDisposable Subscribe(IProgresoObserver<ProgresoProceso> toObservador)
-		{
-			// Subscribing the same observer twice keeps a single entry, so it is notified once.
-			if (!_lisObservadores.Contains(toObservador))
-			{
-				_lisObservadores.Add(toObservador);
-			}
-			else
-			{
-				_lisObservadores[_lisObservadores.IndexOf(toObservador)] = toObservador;
-			}
-			// List<T> does not implement IDisposable, so this returns null.
-			return _lisObservadores as System.IDisposable;
-		}
 		public void UnSubscribe(IProgresoObserver<ProgresoProceso> toObservador)
 		{
 			if (_lisObservadores.Contains(toObservador))
@@ -467,10 +453,6 @@ namespace velnetor
 		public void OnCompleted()
 		{
 			_lisObservadores.ForEach(delegate(IProgresoObserver<ProgresoProceso> o) { o.OnCompleted(); });
-		}
-		public void OnError(Exception error)
-		{
-			_lisObservadores.ForEach(delegate(IProgresoObserver<ProgresoProceso> o) { o.OnError(error); });
 		}
 		public void OnNext(ProgresoProceso value)
 		{

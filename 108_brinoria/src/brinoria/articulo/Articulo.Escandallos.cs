@@ -19,7 +19,7 @@ namespace brinoria.articulo
 
   public partial class Articulo : ewMante, IArticulo
   {
-    public partial class Escandallos : ewManteTRel<Escandallo, Clave>
+    public partial class Escandallos : ewManteTRel<Escandallos.Escandallo, Escandallos.Clave>
     {
       /// <summary>Crea el grid en el que se muestran los componentes del artículo</summary>
       void CrearEstructura()

@@ -15,22 +15,6 @@ namespace brinoria.articulo
             public partial class Referencia : LinTRelBase
             {
                 private Articulo.Referencias loParent;
-                private readonly bool TrabajaConCajas;
-                private readonly bool TrabajaConPeso;
-
-                /// <summary>
-                /// Referencia de color y talla: /ID_Articulo/_Color/_Talla
-                /// </summary>
-                public string _Articulo
-                {
-                    get;
-                    set;
-                }
-
-                /// <summary>
-                /// Articulo de la linea
-                /// </summary>
-                public override object _Parent { get; set; }
 
                 /// <summary>
                 /// Calcular coste de una referencia (nueva o ya existente) aplicando la P.Compra y %descuentos recibida, enviado gastos asociado a esta.

@@ -173,8 +173,6 @@ namespace brinoria.articulo
                 private DateTime _dCom_fecha;
 
                 private DateTime _dCom_ini;
-
-                private Referencias loParent;
                 #endregion
 
                 /// <summary>
@@ -240,7 +238,6 @@ namespace brinoria.articulo
                 //Key valiables
                 private decimal _cCoste;
                 private decimal _dCambio;
-                private string _cArticulo;
                 private decimal _dCosteEuro;
             }
 

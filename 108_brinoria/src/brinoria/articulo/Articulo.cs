@@ -24,8 +24,6 @@ namespace brinoria.articulo
     public partial class Articulo : ewMante, IArticulo, IGestionTipoIVA, IDisposable
     {
         private ListCamposAdicionales _oListCamposAdicionales;
-        public string _Talla;
-        public string _Color;
         private ArtLot _oArtLot;
         protected internal bool _lClonandoObjeto;
         private IGestionTipoIVA _oTipoIVACuentaRel;

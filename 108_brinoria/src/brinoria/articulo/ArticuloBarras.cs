@@ -12,7 +12,7 @@ namespace brinoria.articulo
         /// <summary>
         /// Classe que gestiona les barres dels articles.      
         /// </summary>
-        public partial class Barras : ewManteTRel<Barra, Clave>
+        public partial class Barras : ewManteTRel<Barras.Barra, Barras.Clave>
         {
             /// <summary>
             /// Variable que emmagatzema la descripció de les unitats per a 'unitat de les barres.

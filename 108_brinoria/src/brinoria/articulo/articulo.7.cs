@@ -17,33 +17,6 @@ namespace brinoria.articulo
   {
     public string _Talla = string.Empty;
     public string _Color = string.Empty;
-    private Dictionary<string, object> _dictBarras;
-    public StockArt _Stock = new StockArt();
-
-    private string _cMascPrecioVen;
-    
-    private bool _lPeso = false;//escalado
-
-    public override string _Codigo
-    {
-      get
-      {
-        return base._Codigo;
-      }
-
-      set
-      {
-        base._Codigo = value;
-      }
-    }
-
-    public bool _Baja { get; set; }
-    
-    public decimal _Peso //ESCALADO
-    { get; set; }
-    public int _Tipo { get; set; }
-    
-    public bool _Con_TallasyColores { get; set; }
 
     public string _Buscar_Articulo(ref decimal tnUnidades, ref decimal tnPeso, ref decimal tnUniCaja, ref bool tlEsCodigoBarras, ref string tcNombreArticulo,IDocumentLinea toLinea, String tcCodigoCandidato = "")
     {

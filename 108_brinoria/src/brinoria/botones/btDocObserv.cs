@@ -13,11 +13,7 @@ namespace brinoria.botones
         //
         private dynamic _oDocumento;
         public dynamic _Documento { get => _oDocumento; set => _oDocumento = value; }
-
-        public delegate void _Click_Before_Handler(btDocObserv sender);
         public event _Click_Before_Handler _Click_Before;
-
-        public delegate void _Click_After_Handler(btDocObserv sender);
         public event _Click_After_Handler _Click_After;
 
         //

@@ -42,7 +42,7 @@ namespace brinoria.cliente
         #region ------------------------ Subclases ------------------------
 
         #region ---------- Giros ----------
-        public partial class Giros : ewManteTRel<Giro, Clave>
+        public partial class Giros : ewManteTRel<Giros.Giro, Giros.Clave>
         {
             private void CrearEstructura()
             {
@@ -644,7 +644,7 @@ namespace brinoria.cliente
         #endregion  
      
         #region ---------- Direcciones ----------
-        public partial class Direcciones : ewManteTRel<Direccion, Clave>    
+        public partial class Direcciones : ewManteTRel<Direcciones.Direccion, Direcciones.Clave>    
         {
             /// <summary>
             /// This flag is read once per instance from the global variable. A non-boolean value

@@ -29,8 +29,6 @@ namespace brinoria.cliente
 
         #region "     ------------- " + "[ PROPIEDADES & ATRIBUTOS ]" + " ------------- "
 
-        public bool _Cobrada { get; }
-
         #endregion
 
 

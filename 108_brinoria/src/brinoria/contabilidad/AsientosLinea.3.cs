@@ -76,8 +76,6 @@ namespace brinoria.contabilidad
         #region Variables privadas
 
         #region Entrada datos
-
-        private bool _llTrabajaSuplidos;
         private string _cGuid_Id;
 
         #endregion

@@ -257,7 +257,6 @@ namespace brinoria.contabilidad
                 return _oAsiento != null ? _oAsiento._Guid : "";
             }
         }
-        string _cGuid_Id;
         public string _Guid_Id
         {
             get

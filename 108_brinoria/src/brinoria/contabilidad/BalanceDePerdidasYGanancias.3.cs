@@ -13,7 +13,7 @@ namespace brinoria.contabilidad
     /// dtBalancePerdidasYGanancias. Rows whose "bold" flag is true are subtotal or result lines,
     /// and they are kept out of the running totals so amounts are not counted twice.
     /// </summary>
-    public class BalanceDePerdidasYGanancias : listados.Clases.Listados
+    public partial class BalanceDePerdidasYGanancias : listados.Clases.Listados
     {
         /// <summary>
         /// Reads the report options, loads balances for the leaf level and for every other selected

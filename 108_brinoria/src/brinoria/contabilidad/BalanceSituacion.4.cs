@@ -9,15 +9,6 @@ namespace brinoria.contabilidad
 {
     public partial class BalanceSituacion : brinoria.listados.Clases.Listados
     {
-        private enum TipoAgrupacion
-        {            
-            Nivel_1 = 1,
-            Nivel_2 = 2,
-            Codigo_analitico = 3,
-            Sin_agrupar = 4,
-            ERROR = -1
-        }
-
         public override System.Collections.Generic.List<string> _ReportColumns
         {
             get

@@ -7,7 +7,7 @@ using brinoria.listados.Clases;
 
 namespace brinoria.contabilidad
 {
-    public class BalanceSituacion : brinoria.listados.Clases.Listados
+    public partial class BalanceSituacion : brinoria.listados.Clases.Listados
     {
         #region Varables locales
 
@@ -17,20 +17,7 @@ namespace brinoria.contabilidad
         private bool bAlbaranesventaspen = false;
         private bool bAjusteprovisionalg = false;
 
-        private System.Data.DataTable curSituaCom;
-        private System.Data.DataTable curSituaVen;
-        private System.Data.DataTable curSituNivel;
-        private System.Data.DataTable curNivel3;
-        private System.Data.DataTable curNivel;
-        private System.Data.DataTable curCierre89;
-        private System.Data.DataTable curExist;
-
-        protected int numDigitosNivel3;
-        protected int numDigitosNivel4;
-        protected int numDigitosCuenta;
-
         private bool _usarFiltroSecundarias = false;
-        private string _cWhere;
 
         #endregion
 

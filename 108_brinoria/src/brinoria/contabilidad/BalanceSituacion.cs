@@ -612,16 +612,6 @@ namespace brinoria.contabilidad
 
     private bool bExistencias;
 
-    private bool bIncluirasientodeap;
-
-    private bool bIncluirasientodeci;
-
-    private bool bAlbaranescompraspe;
-
-    private bool bAlbaranesventaspen;
-
-    private bool bAjusteprovisionalg;
-
     private bool bSubtotalesporgrupo;
 
     private string sFechaIni;
@@ -681,8 +671,6 @@ namespace brinoria.contabilidad
     protected BalanceSituacion.ActivoPasivo activopasivo;
 
     protected int numDigitosDeTrabajo;
-
-    private bool _usarFiltroSecundarias;
 
     private string _cWhere;
 

@@ -7,7 +7,7 @@ using Microsoft.VisualBasic;
 using brinoria.v3f;
 namespace brinoria.contabilidad
 {
-    public class CONTABILIDAD
+    public partial class CONTABILIDAD
     {
         #region FUNCIONES_SERIE_PAGARES
         /// <summary>

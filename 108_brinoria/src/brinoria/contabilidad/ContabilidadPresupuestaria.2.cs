@@ -14,7 +14,7 @@ namespace brinoria.contabilidad
     {
         #region Hijos
 
-        public partial class ContabilidadPresupuestariaPlanes : ewManteTRel<ContabilidadPresupuestariaPlan, ContabilidadPresupuestariaPlanes.Clave>
+        public partial class ContabilidadPresupuestariaPlanes : ewManteTRel<ContabilidadPresupuestariaPlanes.ContabilidadPresupuestariaPlan, ContabilidadPresupuestariaPlanes.Clave>
         {
             private ewMascara _oMascaraTPC = new ewMascara(Diccionarios.KeyDiccionarioMascara.wc_tpc);
             private ewMascara _oMascaraImporte = new ewMascara(Diccionarios.KeyDiccionarioMascara.wc_grantotal);

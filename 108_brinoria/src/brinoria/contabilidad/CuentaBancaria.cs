@@ -25,7 +25,7 @@ namespace brinoria.contabilidad
     /// Clase asociada a la tabla BANCOS.
     /// Mantenimiento cuentas bancarias.
     /// </summary>
-    public class CuentaBancaria : ewMante, IDatosContacto
+    public partial class CuentaBancaria : ewMante, IDatosContacto
     {
         /// <summary>
         /// Public backing field for _VeDeCuentas; writing either one changes the same state.

@@ -23,7 +23,5 @@ namespace brinoria.contabilidad
       SolicitudLegalizacion = 0,
       CertificadoFirmas = 1
     }
-
-    public delegate void _Error_Message_Linea_After_Handler(string tcMissatge);
   }
 }

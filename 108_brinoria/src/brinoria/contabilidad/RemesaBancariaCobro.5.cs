@@ -23,7 +23,7 @@ namespace brinoria.contabilidad
 
         #region RemesaBancariaDetallePagares
         [Serializable]
-        public partial class RemesaBancariaDetallePagares : ewManteTRel<Linea, Clave>
+        public partial class RemesaBancariaDetallePagares : ewManteTRel<RemesaBancariaDetallePagares.Linea, RemesaBancariaDetallePagares.Clave>
         {
             #region Atributos
             protected ewMascara mascaraGranTotal;
@@ -47,7 +47,7 @@ namespace brinoria.contabilidad
         #endregion
 
         #region RemesaBancariaDetallePreviCl
-        public partial class RemesaBancariaDetallePreviCl : ewManteTRel<Linea, Clave>
+        public partial class RemesaBancariaDetallePreviCl : ewManteTRel<RemesaBancariaDetallePreviCl.Linea, RemesaBancariaDetallePreviCl.Clave>
         {
             public partial class Linea : ILinTRel, IRemesaBancariaLineaPrevision, IRemesaBancariaLinea
             {

@@ -23,13 +23,6 @@ namespace brinoria.docscompra
             #region Declaraciones
             protected dynamic _oDocumentoRef = null;
             private bool _lTraspasando = false;  //Evitar que al traspasar no haga comprobaciones y actualizaciones
-            public virtual decimal _Cajas
-            {
-                get;
-                set;
-            }
-            public string _Doc_Num { get; set; }
-            public decimal _Servidas { get; set; }
             #endregion
 
             private bool _InfraccionDeUnidadesServidas(decimal nuevoValor) 

@@ -130,7 +130,6 @@ namespace brinoria.docscompra
                 }
             }
             #region "registros y campos locales (privados)"
-            protected internal ewCampo _ewCampoFecha = new ewCampo();
             protected internal ewCampo _ewCampoAlmacen = new ewCampo();
             protected internal ewCampo _ewCampoOperario = new ewCampo();
             protected internal Operario _oOper = new Operario();

@@ -92,9 +92,6 @@ namespace brinoria.docscompra
             protected internal bool _llPregActTar = Convert.ToBoolean(EW_GLOBAL._GetVariable("WL_ACTREFL"));
             protected internal bool _llActualizaReferencia = true;
             protected internal bool _llLineasCliente = Convert.ToBoolean(EW_GLOBAL._GetVariable("WL_LINCOCL"));
-            protected internal string _cTablaCab = string.Empty;
-            protected internal string _cTablaDatos = string.Empty;
-            protected internal string _cCampoNumero = string.Empty;
             protected string _cSql = string.Empty;
             // Longitudes Campos
             protected internal int _nLongNomArt = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_nombrearticulo);

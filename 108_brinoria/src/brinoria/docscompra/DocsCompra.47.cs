@@ -22,47 +22,9 @@ namespace brinoria.docscompra
             where _TipoDocCompraPie : IDocCompraPie {
 
             #region Variables locales / propiedades
-            public ListCamposAdicionales _ListCamposAdicionales { get; set; }
-
-            protected internal DataRow _drCabeceraPieCopia;
-            protected internal DataTable _dtCopiaCabeceraPie;
-            protected internal DataTable _dtLineaCopia;
-
-            protected internal Proveedor _oProveedor;
-
-            protected internal eTipoActualizacionDocumento _eInsertUpdateCabecera;
-
-            /// <summary>
-            /// Almacena el datarow compra, desde la propiedad _Cabecera
-            /// </summary>
-            public _TipoDocCompraCab _Cabecera { get; set; }
-            // Propiedades de cabecera y piediaria
-            /// <summary>
-            /// Almacena el datarow pie compra, desde la propiedad _Pie
-            /// </summary>
-            public _TipoDocCompraPie _Pie { get; set; }
-
-            public bool _EnUso { get; set; }
-            public bool _LinkForm {
-                get {
-                    return ew._LinkForm;
-                }
-            }
             #endregion
 
-            public virtual eTipoDocumento _TipoDocumento {
-                get {
-                    return eTipoDocumento.Generico;
-                }
-            }
-
             #region Divisas
-
-            public Divisa _oDivisa { get; set; }
-            public eTipoCambio _TipoCambio { get; set; }
-
-            //Indica un valor de tipo de cambio
-            public string _Mensaje_Info_Cambio { get; set; }
 
             #endregion 
 

@@ -15,11 +15,6 @@ namespace brinoria.docscompra
     {
         public partial class ewDocCompraCab : IDocCompraCab, ISageReportsFilterProvider, INotifyPropertyChanged, IGetPropiedades
         {
-            /// <summary>
-            /// Set from outside to decide whether a date change should also ask to review the
-            /// exchange rate.
-            /// </summary>
-            public bool _ActualizarCambioFecha { get; set; }
             #region EVENTOS
 
             public event PropertyChangedEventHandler PropertyChanged;

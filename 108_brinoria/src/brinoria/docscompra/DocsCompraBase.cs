@@ -31,11 +31,6 @@ namespace brinoria.docscompra
             where _TipoDocCompraLin : IDocCompraLin
             where _TipoDocCompraPie : IDocCompraPie
         {
-            //variables de la herencia para saber qué campo clave pasar y sobre que tabla buscar
-            /// <summary>
-            /// Utilidad Divisa
-            /// </summary>
-            protected internal bool _llDivisa = false;
             /// <summary>
             /// Nombre de la tabla de cabecera
             /// </summary>
@@ -48,45 +43,6 @@ namespace brinoria.docscompra
             /// Nombre del campo numero de la tabla de empresa
             /// </summary>
             protected internal string _cCampoNumero = String.Empty;
-            /// <summary>
-            /// Asigna o devuelve el código de la empresa
-            /// </summary>
-            public string _Empresa { get; set; } = String.Empty;
-            /// <summary>
-            /// Asigna o devuelve el numero del documento de compra
-            /// </summary>
-            public virtual string _Numero { get; set; }
-            /// <summary>
-            /// Cabecera del documento
-            /// </summary>
-            public _TipoDocCompraCab _Cabecera { get; set; }
-            /// <summary>
-            /// Colección con las lineas del documento
-            /// </summary>
-            public BindingList<_TipoDocCompraLin> _Lineas { get; set; }
-            /// <summary>
-            /// Indica si un documento de compra tiene linkado algún formulario
-            /// </summary>
-            public bool _LinkForm => _InformeForm != null;
-            /// <summary>
-            /// Devuelve el mensaje en caso de error al grabar
-            /// </summary>
-            public string _Mensaje_Error { get; set; } = String.Empty;
-            /// <summary>
-            /// Devuelve el tipo de documento
-            /// </summary>
-            public virtual eTipoDocumento _TipoDocumento
-            {
-                get
-                {
-                    return eTipoDocumento.Ninguno;
-                }
-            }
-            /// <summary>
-            /// Devuelve la cuenta bancaria configurada en los utilidades de divisa para el documento actual
-            /// </summary>
-            /// <returns></returns>
-            public string _Divisa { get; set; }
 
             /// <summary>
             /// Esta funcion la creo para insertar nuevas lineas sin que el binding list marca todos los elementos por encima de la insertada como nuevos. en la func original 

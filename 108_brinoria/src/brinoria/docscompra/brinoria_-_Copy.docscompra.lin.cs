@@ -18,11 +18,6 @@ namespace brinoria.docscompra
             protected internal int _nLinea;
             protected internal bool _llActuaRef;
             protected internal bool _llTraspActuaRef;
-            /// <summary>
-            /// Typed dynamic, so members such as _Cabecera are resolved at run time and a missing
-            /// member fails only when read.
-            /// </summary>
-            protected dynamic _oDocumentoRef;
             protected internal brinoria.articulo.Articulo _oArti;
             protected internal int _nTipoPrec;
             protected internal int _nDoc;
@@ -35,7 +30,6 @@ namespace brinoria.docscompra
             protected internal DateTime? _dCreated;
             protected internal DateTime? _dModified;
             public bool _Abonando;
-            private bool _lTraspasando;
             private object _oTraspasar_Extensiones;
             /// <summary>
             /// Holds prices by size and colour keys; starts empty for every line.

@@ -11,8 +11,6 @@ namespace brinoria.docscompra
     public partial class clsRetencionCompras : IDisposable
     {
         private dynamic _oDocRef;
-        private string _cAny;
-        private Dictionary<string, DataTable> _DicRetReperFact;
 
         /// <summary>
         /// Obtiene un datatable con el listado de las retenciones que ha sufrido el repercutido de una factura

@@ -99,7 +99,6 @@ namespace brinoria.docscompra
         decimal _nImporteRetencion = 0.0M;
         decimal _nRetencionPorcen = 0.0M;
         String _cRetencionTipo = "";
-        dynamic _oDocRef; //Documento que hace la referencia
 
         public clsRetencionCompras()
         {

@@ -20,16 +20,6 @@ namespace brinoria.docscompra
     /// </summary>
     public partial class ewDocCompraCabALBARAN : ewDocCompraCab, IMarcaFacturable
     {
-        /// <summary>
-        /// Lista de Giros
-        /// </summary>
-        protected internal virtual BindingList<int> _blGiros { get; set; }
-
-        /// <summary>
-        /// Porcentaje de Reparto para Precios de línea
-        /// </summary>
-        /// <value>Porcentaje de reparto.</value>
-        protected internal virtual BindingList<LineaGiro> _blGirosPrc { get; set; }
 
         /// <summary>
         /// Fills both instalment lists from the table passed in, or, when none is given, from the

@@ -17,7 +17,7 @@ using CallaBex.GFI.Shared;
 
 namespace brinoria.docscompra
 {
-    public class ewDocCompraCabALBARAN : DocsCompra.ewDocCompraCab, IMarcaFacturable
+    public partial class ewDocCompraCabALBARAN : DocsCompra.ewDocCompraCab, IMarcaFacturable
     {
         /// <summary>
         /// Returns true when the delivery note must not be changed; false means it may be edited.

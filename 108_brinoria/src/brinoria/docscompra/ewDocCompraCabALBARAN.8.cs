@@ -13,8 +13,6 @@ namespace brinoria.docscompra
 {
 	public partial class ewDocCompraCabALBARAN : ewDocCompraCab, IMarcaFacturable
 	{
-
-		protected internal ewSelloTraspasado _loSelloTraspasado;
 		protected internal override void _Mostrar_Sellos()
 		{
 			base._Mostrar_Sellos();

@@ -25,15 +25,7 @@ namespace brinoria.docscompra
     {
         // Variables privadas
         private int _nOrden;
-        protected internal System.Nullable<DateTime> _dFechaFac;
-        protected internal System.Nullable<DateTime> _dFecha_Asi;
-
-        protected bool _lFacturaDirecta;
-
-        public bool _Portes_Inc_pp;
-        public bool _Portes_Iva_Inc;
         private int _nFacturaCEE;
-        private System.Nullable<DateTime> _dFechaFacturaCEE;
         private BindingList<int> lsGiros = new BindingList<int>();
         private BindingList<LineaGiro> lsGirosPrc = new BindingList<LineaGiro>();
 

@@ -7,10 +7,6 @@ namespace brinoria.docscompra {
         protected internal brinoria.objetos.UserControls.ewSelloContabilizada _loSelloContabilizada;
         protected internal brinoria.objetos.UserControls.ewSelloAutoFactura _loSelloAutoFactura;
 
-        protected internal System.Nullable<System.DateTime> _dFechaFac;          /** Fecha del Documento en formato DateTiem **/
-        protected internal string _cAsi;             /** Asiento Contable del Documento **/
-        protected bool _lFacturaDirecta;
-
         #endregion //Fin Declaracion de las variables 'protected'
         #region Funcion Load
         public override bool _Load(DataRow tdrCab) {

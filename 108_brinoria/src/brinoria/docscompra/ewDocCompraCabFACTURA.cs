@@ -35,13 +35,6 @@ namespace brinoria.docscompra
 {
    public partial class ewDocCompraCabFACTURA : ewDocCompraCabALBARAN
    {
-      /// <summary>
-      /// Stamp controls shown on the invoice form: one marks the invoice as booked, the other as a
-      /// self-invoice.
-      /// </summary>
-      protected internal objetos.UserControls.ewSelloContabilizada _loSelloContabilizada;
-      protected internal objetos.UserControls.ewSelloAutoFactura _loSelloAutoFactura;
-      int _nOrden;
 
       /// <summary>
       /// Nullable dates: no value means the invoice or posting date has not been set yet.
@@ -52,7 +45,6 @@ namespace brinoria.docscompra
       /// Posting entry reference, paired with the posting date above.
       /// </summary>
       protected internal string _cAsi;
-      protected bool _lFacturaDirecta;
 
       /// <summary>
       /// Freight flags: whether freight is included in prompt-payment discount and whether its tax
@@ -60,7 +52,6 @@ namespace brinoria.docscompra
       /// </summary>
       public bool _Portes_Inc_pp;
       public bool _Portes_Iva_Inc;
-      int _nFacturaCEE;
       System.Nullable<System.DateTime> _dFechaFacturaCEE;
 
    }

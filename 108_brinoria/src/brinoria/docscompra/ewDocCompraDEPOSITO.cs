@@ -11,7 +11,7 @@ using brinoria.docscompra.Forms;
 
 namespace brinoria.docscompra
 {
-	public class ewDocCompraDEPOSITO : ewDocCompra<ewDocCompraCabDEPOSITO,ewDocCompraLinDEPOSITO,ewDocCompraPieDEPOSITO>
+	public partial class ewDocCompraDEPOSITO : ewDocCompra<ewDocCompraCabDEPOSITO,ewDocCompraLinDEPOSITO,ewDocCompraPieDEPOSITO>
 	{
 		public    bool _Solo_Lectura_disabled = false;
 		protected internal string _lcTerminal = Convert.ToString(EW_GLOBAL._GetVariable("wc_terminal"));

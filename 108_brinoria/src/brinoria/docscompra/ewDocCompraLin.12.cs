@@ -36,36 +36,9 @@ namespace brinoria.docscompra
         {
             #region Campos Privados
 
-            protected object _oDocumentoRef;
-            /// <summary>
-            /// Prices and discounts cached by size and colour, keyed by "precio", "dto1" and
-            /// "dto2".
-            /// </summary>
-            protected internal Dictionary<string, object> _lisPreciosTalCol;
-
-            protected internal ewCampo _ewCampoArticulo, _cTalla, _cColor, _nUnidades, _nDto1,
-                _nDto2, _nDto3, _nDto4, _nDto5, _nDto6, _nImporte;
-            protected internal Update_Stocks _oUpdatestock;
-            protected internal ewCampo _nServidas;
-
             #endregion
 
             #region Propiedades Públicas
-            /// <summary>
-            /// Gets Numero de albarán / factura . 
-            /// </summary>
-            public virtual string _Numero { get; set; }
-
-            /// <summary>
-            /// Gets Código de almacén.  
-            /// </summary>
-            public string _Almacen { get; }
-
-
-            /// <summary>
-            /// Get Fecha del documento. 
-            /// </summary>
-            public DateTime _Fecha { get; }
 
             private decimal Descuento_Lineal(decimal tnImporte,
                 decimal tnDto1 = 0, decimal tnDto2 = 0,
@@ -75,38 +48,6 @@ namespace brinoria.docscompra
                 => EW_PRECIOS._Descuento_Lineal(tnImporte
                 , tnDto1, tnDto2, tnDto3_Imp, tnDto4, tnDto5,
                 tnDto6, tnDto7, tlEsDivisa ? ((dynamic)_oDocumentoRef)._Cabecera._oDivisa : EW_GLOBAL._Moneda);
-
-            /// <summary>
-            /// Captura el código de artículo, y si está definido, los códigos de escandalloso y de promoción.
-            /// </summary>
-            public virtual string _Articulo { get; set; }
-
-            public Articulo _oArticulo { get; set; }
-
-            /// <summary>
-            /// Captura el código de talla del crucigrama.
-            /// </summary>
-            public virtual string _Talla { get; set; }
-
-            /// <summary>
-            /// Captura el código de color del crucigrama.
-            /// </summary>
-            public virtual string _Color { get; set; }
-
-            /// <summary>
-            /// Captura el número de unidades.
-            /// </summary>
-            public virtual decimal _Unidades { get; set; }
-
-            /// <summary>
-            /// Captura Escandalloso.
-            /// </summary>
-            public string _Escandal { get; set; }
-
-            /// <summary>
-            /// Captura las unidades servidas.
-            /// </summary>
-            public decimal _Servidas { get; set; }
 
 
             #endregion Propiedades Públicas

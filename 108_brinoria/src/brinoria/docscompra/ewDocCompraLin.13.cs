@@ -9,9 +9,6 @@ namespace brinoria.docscompra
 
 		public partial class ewDocCompraLin : brinoria.interficies.IDocCompraLin, brinoria.interficies.IDocumentLinea, brinoria.interficies.IDocumentoLineaExtensiones, brinoria.interficies.ILineaOrdenable
 		{
-			protected dynamic _oDocumentoRef;
-			public virtual int _Linea { get; set; }
-			public string _Escandal { get; set; }
 			private bool MoverLineas(int rowIndexDestino, bool tlValidar = true)
 			{
 				// llato is false only when the destination is the last row, which LineaDestino and

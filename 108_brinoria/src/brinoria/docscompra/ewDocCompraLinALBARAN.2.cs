@@ -3,50 +3,13 @@ using System.Data;
 
 namespace brinoria.docscompra
 {
-    public class ewDocCompraLinALBARAN : DocsCompra.ewDocCompraLin, brinoria.interficies.IDocCompraLin, brinoria.interficies.IDocumentLinea
+    public partial class ewDocCompraLinALBARAN : DocsCompra.ewDocCompraLin, brinoria.interficies.IDocCompraLin, brinoria.interficies.IDocumentLinea
     {
         #region Propiedades
-
-        public string _Pedido { get; set; }
-
-        public DateTime _Garantia { get; set; }
-
-        public bool _Lote { get; set; }
-
-        public decimal _Rappel { get; set; }
-
-        public string _AlbaranVenta { get; set; }
 
         #endregion Propiedades
 
         #region _Sobreescritura_Virtuales
-
-        public override string _Articulo
-        {
-            get { return base._Articulo; }
-            set
-            {
-                base._Articulo = value;
-            }
-        }
-
-        public override string _Talla
-        {
-            get { return base._Talla; }
-            set
-            {
-                base._Talla = value;
-            }
-        }
-
-        public override string _Color
-        {
-            get { return base._Color; }
-            set
-            {
-                base._Color = value;
-            }
-        }
 
         public override decimal _Unidades
         {
@@ -86,8 +49,6 @@ namespace brinoria.docscompra
         }
 
         #endregion
-
-        protected internal bool _lTraspasarLinea;
 
         public bool _TraspasarLinea
         {

@@ -3,7 +3,7 @@ using System.Data;
 
 namespace brinoria.docscompra
 {
-    public class ewDocCompraLinALBARAN :
+    public partial class ewDocCompraLinALBARAN :
         DocsCompra.ewDocCompraLin,
         brinoria.interficies.IDocCompraLin,
         brinoria.interficies.IDocumentLinea

@@ -8,7 +8,6 @@ namespace brinoria.docscompra
 {
 	public partial class ewDocCompraLinALBARAN : global::DocsCompra.ewDocCompraLin, brinoria.interficies.IDocCompraLin, brinoria.interficies.IDocumentLinea
 	{
-		public string _AlbaranVenta { get; set; }
 
 		protected override bool _Existe_Linea_Documento()
 		{

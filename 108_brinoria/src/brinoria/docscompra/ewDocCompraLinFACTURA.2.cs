@@ -16,7 +16,7 @@ using brinoria.docscompra;
 
 namespace brinoria.docscompra
 {
-    public class ewDocCompraLinFACTURA : ewDocCompraLinALBARAN
+    public partial class ewDocCompraLinFACTURA : ewDocCompraLinALBARAN
     { public override bool _Delete(bool tlCapsalera = true, bool tlUltimo = false, bool tlForzar = false)
         { _oDocumentoRef._Mensaje_Error = "";
 

@@ -11,7 +11,7 @@ namespace brinoria.docscompra
 	/// <summary>
 	/// Clase base para gestionar las líneas de facturas de proveedor
 	/// </summary>
-	public class ewDocCompraLinFACTURA : ewDocCompraLinALBARAN
+	public partial class ewDocCompraLinFACTURA : ewDocCompraLinALBARAN
 	{
 
 		/// <summary>

@@ -6,7 +6,7 @@ namespace brinoria.docscompra
   /// <summary>
   /// Linea de una factura de proveedor
   /// </summary>
-  public class ewDocCompraLinFACTURA : ewDocCompraLinALBARAN
+  public partial class ewDocCompraLinFACTURA : ewDocCompraLinALBARAN
   {
     private bool _lLineaVirtual = false;
 

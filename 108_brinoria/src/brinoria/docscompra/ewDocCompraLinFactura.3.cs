@@ -5,16 +5,10 @@ namespace brinoria.docscompra
     /// <summary>
     /// Gestión de una línea de documento de compra de tipo Factura.
     /// </summary>
-    public class ewDocCompraLinFACTURA : ewDocCompraLinALBARAN
+    public partial class ewDocCompraLinFACTURA : ewDocCompraLinALBARAN
     {
 
         #region ***CAMPOS
-
-        public override string _Numero
-        {
-            get;
-            set;
-        }
 
         #endregion
 

@@ -47,30 +47,9 @@ namespace brinoria.docscompra
         #region Enumeradores
 
         #region eEstadoPrevision
-        public enum eEstadoPrevision
-        {
-            /// <summary>
-            ///Normal, sin prevision de pago sustituto, el pago general tiene que coincidir con el de la Forma de pago, el importe del documento esta vivo
-            /// </summary>
-            Normal = 0,
-            /// <summary>
-            /// Sustituto, tiene prevision de pago sustituyo. Se puede establecer una fecha de pago general que no tiene por que coincidir con la forma de pago. El Importe no esta vivo
-            /// </summary>
-            PrevisionSustituidaPorPagares = 1,
-            /// <summary>
-            /// Abierto, el pago General tiene que coincidir entre los pagares y el pago general de la prevision 
-            /// </summary>
-            PrevisionAbierta = 2
-        }
         #endregion eEstadoPrevision
 
         #region  eDocumentoPrevision
-        public enum eDocumentoPrevision
-        {
-            Desconocido = 0,
-            Factura = 1,
-            Gasto = 2,
-        }
         #endregion eDocumentoPrevision
         #endregion
 

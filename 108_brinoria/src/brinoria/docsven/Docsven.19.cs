@@ -68,11 +68,6 @@ namespace brinoria.docsven
             private decimal _nTotalImporteIva;
             private decimal _nTotalUnidades;
             protected internal bool _lTraspasadoEjercicio;
-            /// <summary>
-            /// Kept as object and read through dynamic, so any document type exposing _oForm can
-            /// serve as the reference.
-            /// </summary>
-            protected object _oDocVentaRef;
             protected internal int _nCalculoDivisaSegunBase;
             protected internal DateTime? _dCreated;
             protected internal DateTime? _dModified;

@@ -305,31 +305,14 @@ namespace brinoria.docsven
             #region Constructores
             //DLL DOCSVEN INICIO ----------------------------------------------------------------------------------------------------------------->
             #region EVENTOS
-            public delegate void _Event_Refrescar_Form_Handler();
             public event _Event_Refrescar_Form_Handler _Event_Refrescar_Form;
-
-            public delegate void _Event_Metode_Finalitzat_Handler();
             public event _Event_Metode_Finalitzat_Handler _Event_Metode_Finalitzat;
-
-            public delegate void _Event_Camps_Change_Handler();
             public event _Event_Camps_Change_Handler _Event_Camps_Change;
-
-            public delegate void _Event_Camps_Cab_Change_Handler();
             public event _Event_Camps_Cab_Change_Handler _Event_Camps_Cab_Change;
-
-            public delegate void _Event_Camps_Cab_Change_Before_Handler();
             public event _Event_Camps_Cab_Change_Before_Handler _Event_Camps_Cab_Change_Before;
-
-            public delegate void _Event_Camps_Cab_Change_After_Handler();
             public event _Event_Camps_Cab_Change_After_Handler _Event_Camps_Cab_Change_After;
-
-            public delegate void _Event_Camps_Lin_Change_Handler();
             public event _Event_Camps_Lin_Change_Handler _Event_Camps_Lin_Change;
-
-            public delegate void _Event_Camps_Pie_Change_Handler();
             public event _Event_Camps_Pie_Change_Handler _Event_Camps_Pie_Change;
-
-            public delegate void _Event_Camps_Lin_Focus_Change_Handler();
             public event _Event_Camps_Lin_Focus_Change_Handler _Event_Camps_Lin_Focus_Change;
 
             #endregion EVENTOS

@@ -5,7 +5,6 @@ namespace brinoria.docsven
         public partial class obveVanCab : IDocVentaCab, brinoria.interficies.ISageReportsFilterProvider, System.ComponentModel.INotifyPropertyChanged, brinoria.interficies.IGetPropiedades
         {
             protected dynamic _oDocVentaRef;
-            protected internal brinoria.ewbase.ewCampo _ewCampoAlmacen;
             public virtual string _Almacen
             {
                 get

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace brinoria.docsven
 {
-    public class frmImpAlb : brinoria.formul.Forms.FormPrintDialog
+    public partial class frmImpAlb : brinoria.formul.Forms.FormPrintDialog
     {
         /// <summary>
         /// Adjusts the dialog for the print type: 0 delivery note, 1 ticket, 2 invoice. Any other

@@ -25,35 +25,14 @@ namespace brinoria.docsven
         {
             public partial class LineaPlantilla : ILinTRel, IDocumentLinea
             {
-                private LineasPlantilla loParent;
 
                 #region "filtros"
-                public string _Empresa { get { return _Codigo; } }
                 #endregion
 
-                public bool _CalcularPrecio { get; set; }
-
-                public string _Articulo { get; set; }
-
-                public string _Talla { get; set; }
-                public string _Color { get; set; }
-
-                internal bool _llAmDefCom;
-
-                internal brinoria.articulo.Articulo _oArticulo;
-
                 #region "Precios"
-                public decimal _Precio { get; set; }
-
-                public decimal _PrecioIVA { get; set; }
-
-                public decimal _PrecioDivisa { get; set; }
-
-                public decimal _PrecioDivisaIVA { get; set; }
                 #endregion
 
                 #region "Escandallo"
-                public string _Escandallo { get; set; }
                 #endregion
 
                 #region "Precios"

@@ -13,7 +13,7 @@ namespace brinoria.docsven
 		/// <summary>
 		/// Líneas TRel de plantilla de venta
 		/// </summary>
-		public partial class LineasPlantilla : ewManteTRel<LineaPlantilla, Clave>
+		public partial class LineasPlantilla : ewManteTRel<LineasPlantilla.LineaPlantilla, LineasPlantilla.Clave>
 		{
 			/// <summary>
 			/// Linea Plantilla de Venta

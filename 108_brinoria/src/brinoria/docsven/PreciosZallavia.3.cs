@@ -19,7 +19,7 @@ namespace brinoria.docsven
     /// time, currency, tariff and quantity, keeps the cheapest, and returns its data as a one-row
     /// gift table (or one row per size and colour).
     /// </summary>
-    internal class PreciosZallavia : IPrecios
+    internal partial class PreciosZallavia : IPrecios
     {
 
         /// <summary>

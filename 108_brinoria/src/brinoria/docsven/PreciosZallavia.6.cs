@@ -22,8 +22,6 @@ namespace brinoria.docsven
     internal partial class PreciosZallavia : IPrecios
     {
 
-        private Boolean _lMostrarMensajes;
-
 
         /// <summary>
         /// Looks up discounts agreed with the customer for a brand at three levels, in this order:

@@ -14,7 +14,6 @@ namespace brinoria.docsven
 {
     internal partial class PreciosZallavia : brinoria.interficies.IPrecios
     {
-        private bool _lMostrarMensajes;
 
         #region privats
 

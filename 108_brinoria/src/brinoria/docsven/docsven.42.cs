@@ -15,12 +15,9 @@ namespace brinoria.docsven
         {
             #region Propiedades
             #region Propiedades de la línea
-            public virtual int _Linea { get; set; }
             #endregion
 
             #region Campos de bbdd
-            protected dynamic _oDocVentaRef; //Referencia al documento de venta padre
-            protected internal ewCampo _nPrecioIva;
             public decimal _PrecioIva
             {
                 // A null stored value is replaced by zero on read, so the getter never returns

@@ -26,23 +26,6 @@ namespace brinoria.docsven
         {
             #region Propiedades y campos protegidos
 
-            protected dynamic _oDocVentaRef;
-
-            /// <summary>
-            /// A snapshot of the line as last saved by _InsertUpdateLinea. Null means the line has
-            /// not been saved yet.
-            /// </summary>
-            protected internal DataRow _drLineaCopia;
-
-            protected internal bool _lGuardarCamposDistintos;
-
-            protected internal Update_Stocks _oUpdatestock;
-
-            /// <summary>
-            /// Set by _InsertUpdateLinea to Insert, Update or Nothing, according to _drLineaCopia.
-            /// </summary>
-            protected internal eTipoActualizacionDocumento _eInsertUpdate;
-
             public dynamic DocVenta
             {
                 get
@@ -50,50 +33,6 @@ namespace brinoria.docsven
                     return this._oDocVentaRef;
                 }
             }
-
-            public virtual string _Empresa { get; set; }
-            public virtual string _Numero { get; set; }
-            public virtual string _Letra { get; set; }
-
-            public virtual string _Articulo { get; set; }
-            public virtual Articulo _oArticulo { get; set; }
-
-            public virtual decimal _Cajas { get; set; }
-            public virtual decimal _Unidades { get; set; }
-
-            // Campo fundamental que comprueba el tipo de documento: _Doc
-            //		1=Pedido
-            //		2=Deposito
-            //		3=Presupuesto
-            //		4=Albaran de compra (docsprv)
-            //      7=Servicio
-            public int _Doc { get; set; }
-
-            /// <summary>
-            /// The line number inside the source document, used when the search for the source is
-            /// filtered by line.
-            /// </summary>
-            public int _Doc_Lin { get; set; }
-
-            /// <summary>
-            /// Variable publica que almacena la referencia del documento base que se pasa al Borrador
-            /// </summary>
-            public string _Doc_Num { get; set; }
-
-            /// <summary>
-            /// Variable publica que almacena la referencia del Proveedor
-            /// </summary>
-            public string _Proveedor { get; set; }
-
-            public virtual bool _LinkForm
-            {
-                get
-                {
-                    return this._oDocVentaRef._LinkForm;
-                }
-            }
-
-            public System.DateTime _Modified { get; set; }
 
             #endregion
 

@@ -47,7 +47,7 @@ using System.Windows.Forms;
 
 namespace brinoria.docsven
 {
-	public class frmImpAlb : FormPrintDialog
+	public partial class frmImpAlb : FormPrintDialog
 	{
 		private bool _Facturar(bool llRectificativa, bool llPresentaPrevis, bool llContabilizarCobro, bool llVencimOperacion, bool llContabilizarFactura, bool llConta, bool llRecti)
 		{

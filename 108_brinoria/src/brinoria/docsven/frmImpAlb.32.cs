@@ -54,7 +54,5 @@ namespace brinoria.docsven
 			[Description("Email")]
 			Email
 		}
-
-		public delegate void _DoConfigurarFRA_Before_Handler();
     }
 }

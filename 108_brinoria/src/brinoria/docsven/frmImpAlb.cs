@@ -151,22 +151,6 @@ namespace brinoria.docsven
         private DocPrintVentaFRA _oDocPrintFra;
 
         #region Enums y Variables utilizadas en la Carga del Tipo
-        enum CargaTipoFormulario
-        {
-            AlbaranVentaTPV,
-            FacturaVentaTPV,
-            TicketVentaTPV
-        }
-
-        enum InternalCargaTipoFormulario
-        {
-            /// <summary>
-            /// These values are explicit, so they may be stored or compared as integers.
-            /// Renumbering would change that meaning.
-            /// </summary>
-            Albaran = 1,
-            Factura = 2
-        }
 
         private CargaTipoFormulario _oCargaTipo;
 

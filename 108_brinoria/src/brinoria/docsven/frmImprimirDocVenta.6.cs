@@ -6,11 +6,6 @@ namespace brinoria.docsven;
 /// Formulario de impresión de Documentos de Venta. Y Cobros y Pagos
 /// </summary>
 public partial class frmImprimirDocVenta : brinoria.formul.Forms.FormPrintDialog {
-    private object _oDocumento; //It is a generic type to work with brinoria.ventas.DocumentoVenta or brinoria.ventas.CobroPago objects
-    private ew.txtbox.UserControls.txtImpresora txtImpresora1;
-    private ewbase.UserControls.PrintTemplateSelector printTemplateSelector;
-    private brinoria.formul.UserControls.OpcionesImpresionMasivaAcciones ewImpresionMasivaMail;
-    private bool _lSage50 = false;
 
     /// <summary>
     /// Carga en memoria parâmetros de formato de impresión del último usuario que lo ha usado.

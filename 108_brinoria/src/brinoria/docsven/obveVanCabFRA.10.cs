@@ -6,20 +6,8 @@ using System.Data;
 
 namespace brinoria.docsven
 {
-    public class obveVanCabFRA : docventatpv.obveVanCabTPV
+    public partial class obveVanCabFRA : docventatpv.obveVanCabTPV
     {
-        protected internal DateTime? _dFechaFac;
-        protected internal ewSelloContabilizada _loSelloContabilizada;
-        protected bool _lFacturaDirecta;
-        protected internal string _cSIIFraMod;
-        public DateTime? _FechaFac
-        {
-            get => _dFechaFac;
-            set { _dFechaFac = value; }
-        }
-        public override bool _Aparcado { get; set; }
-        public override bool _Reservar { get; set; }
-        public bool _FacturaDirecta => _lFacturaDirecta;
         public string _SIIFraMod
         {
             get => _cSIIFraMod;

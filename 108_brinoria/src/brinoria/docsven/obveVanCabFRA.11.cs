@@ -11,12 +11,11 @@ using brinoria.egemail;
 
 namespace brinoria.docsven
 {
-    public class obveVanCabFRA : brinoria.docventatpv.obveVanCabTPV
+    public partial class obveVanCabFRA : brinoria.docventatpv.obveVanCabTPV
     {
 
 
         protected internal brinoria.objetos.UserControls.ewSelloContabilizada _loSelloContabilizada;
-        protected bool _lFacturaDirecta;
 
 
 

@@ -9,11 +9,6 @@ namespace brinoria.docsven {
     public partial class obveVanCabFRA : brinoria.docventatpv.obveVanCabTPV
     {
         /// <summary>
-        /// List of document payment schedules 
-        /// This override is necessary because  '_lsGiroPrc' is unnacessible for derived class
-        /// </summary>
-        protected override BindingList<LineaGiro> _lsGirosPrc { get; set; }
-        /// <summary>
         /// Alias over the overridden _lsGirosPrc with no backing field of its own, so reads and
         /// writes through either name always hit the same list.
         /// </summary>

@@ -133,18 +133,6 @@ namespace brinoria.docsven
             }
         }
 
-        public string _SIIFraMod
-        {
-            get { return _cSIIFraMod; }
-            set
-            {
-                _cSIIFraMod = value;
-                // The amended-invoice reference is mirrored into the document's extra invoice
-                // data, so both places always hold the same value.
-                _oDocVentaRef._DatosGenerales._DatosAdicionalesFactura._SIIFraMod = value;
-            }
-        }
-
         public IContabilidadDA ContabilidadDA
         {
             get

@@ -24,7 +24,6 @@ namespace brinoria.docsven
 		/// </summary>
 		protected internal System.Nullable<System.DateTime> _dFechaFac = null;
         protected internal string _cSIIFraMod = "";
-        protected internal ewSelloContabilizada _loSelloContabilizada = null;
 		/// <summary>
 		/// Starts empty rather than null, so callers can enumerate it before any bill of exchange
 		/// is added.

@@ -19,14 +19,10 @@ namespace brinoria.docsven
     /// <summary>
     /// Implementación del DEPÓSITO de VENTA
     /// </summary>
-    public class obveVanDEPOSITO : Docsven.obveVan<obveVanCabDEPOSITO, obveVanLinDEPOSITO, obveVanPieDEPOSITO>,
+    public partial class obveVanDEPOSITO : Docsven.obveVan<obveVanCabDEPOSITO, obveVanLinDEPOSITO, obveVanPieDEPOSITO>,
            IDocumentoImprimible, ISageReportsFilterProvider, ISageReportsDataProvider, IDocumentoImprimibleVFP
     {
         #region IDocumentoImprimible
-        /// <summary>
-        /// Objeto para imprimir el documento. Representa la implementación del interfaz IDocPrint.
-        /// </summary>
-        public override IDocPrint _DocPrint { get; set; }
         #endregion
 
         /// <summary>

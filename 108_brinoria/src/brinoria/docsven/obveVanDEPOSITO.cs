@@ -33,7 +33,7 @@ using brinoria.ewbase.ConvertidorObjectos;
 
 namespace brinoria.docsven
 {
-    public class obveVanDEPOSITO : Docsven.obveVan<obveVanCabDEPOSITO, obveVanLinDEPOSITO, obveVanPieDEPOSITO>, brinoria.interficies.IDocumentoImprimible, brinoria.interficies.ISageReportsFilterProvider, brinoria.interficies.ISageReportsDataProvider, brinoria.interficies.IDocumentoImprimibleVFP
+    public partial class obveVanDEPOSITO : Docsven.obveVan<obveVanCabDEPOSITO, obveVanLinDEPOSITO, obveVanPieDEPOSITO>, brinoria.interficies.IDocumentoImprimible, brinoria.interficies.ISageReportsFilterProvider, brinoria.interficies.ISageReportsDataProvider, brinoria.interficies.IDocumentoImprimibleVFP
     {
         protected internal string _lcTerminal = Convert.ToString(_GetVariable("wc_terminal"));
         public obveVanDEPOSITO() { _cFormAcceso = "DEPOVEN"; _FormDocumentoBaseType = typeof(frmDocVentaDeposito); }

@@ -31,7 +31,6 @@ namespace brinoria.docsven
 {
     public partial class obveVanFRA : Docsven.obveVan<obveVanCabFRA, obveVanLinFRA, obveVanPieFRA>, IDocumentoImprimible, ISageReportsFilterProvider, ISageReportsDataProvider, IDocumentoImprimibleVFP, IDocumentoMarcas, IGridPlanesAnaliticos
     {
-        protected internal bool _ll_SerFact = false;
 
         /// <summary>
         /// Reads every delivery note and line billed on one invoice, with optional point-of-sale

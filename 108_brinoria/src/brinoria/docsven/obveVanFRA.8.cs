@@ -25,58 +25,13 @@ using brinoria.docventatpv;
 
 namespace brinoria.docsven
 {
-    public class obveVanFRA : Docsven.obveVan<obveVanCabFRA, obveVanLinFRA, obveVanPieFRA>, IDocumentoImprimible, ISageReportsFilterProvider, ISageReportsDataProvider, IDocumentoImprimibleVFP, IDocumentoMarcas, IGridPlanesAnaliticos
+    public partial class obveVanFRA : Docsven.obveVan<obveVanCabFRA, obveVanLinFRA, obveVanPieFRA>, IDocumentoImprimible, ISageReportsFilterProvider, ISageReportsDataProvider, IDocumentoImprimibleVFP, IDocumentoMarcas, IGridPlanesAnaliticos
     {
         #region Variables protegidas
-        protected internal bool _llRepeticionFactura;
-		protected internal AsientosFacturasVentaGenerador _oGeneradorFactura;
-        protected internal bool _ll_FactSer, _ll_SerFact;
-		protected internal Dictionary<string, obveVanTPV> _dicAlbaranes;
-		protected internal List<string> lstAlbaranesActualiza;
         #endregion
 
         #region Variables privadas
-        private Dictionary<string, object> _RepefacCondiRetencion;
-        private string _cFacturaGenerada;
         #endregion
-
-        public override brinoria.interficies.IDocPrint _DocPrint
-        {
-            get;
-            set;
-        }
-
-        public override string _Numero
-        {
-            get;
-            set;
-        }
-
-        public override string _Letra
-        {
-            get;
-            set;
-        }
-
-        /// <summary>
-        /// Lista de vencimientos
-        /// </summary>
-        public BindingList<PrevisionCobro> _Vencimientos
-        {
-            get
-            {
-                return this._ewPrevisionCobroData._DataSource;
-            }
-        }
-
-        /// <summary>
-        /// Contabilizacion del cobro
-        /// </summary>
-        public bool _ContabilizarCobro
-        {
-            get;
-            set;
-        }
 
         #region Eventos y metodos públicos
 

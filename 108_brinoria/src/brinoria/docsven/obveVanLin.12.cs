@@ -16,28 +16,6 @@ namespace brinoria.docsven
 
          #region Miembros
 
-         protected dynamic              _oDocVentaRef     ;
-
-         public virtual Articulo        _oArticulo        {get; set;}
-         public virtual decimal         _Unidades         {get; set;}
-         public virtual string          _Talla            {get; set;}
-         public virtual string          _Color            {get; set;}
-
-         public virtual bool            _LinkForm
-         {
-            get
-            {
-
-               return _oDocVentaRef._LinkForm;
-            }
-         }
-
-         protected internal ewCampo     _ewCampoArticulo;
-         protected internal ewCampo     _nUnidades;
-         protected internal ewCampo     _cTalla;
-         protected internal ewCampo     _cColor;
-         protected internal ewCampo     _nPrecio;
-
          #endregion Miembros
 
          #region Eventos

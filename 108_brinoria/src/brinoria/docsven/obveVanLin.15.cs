@@ -16,20 +16,6 @@ namespace brinoria.docsven
         /// </summary>
         public partial class obveVanLin : IDocVentaLin
         {
-            /// <summary>
-            /// Almacena el documento.
-            /// </summary>
-            protected dynamic _oDocVentaRef;
-
-            /// <summary>
-            /// Número de línea
-            /// </summary>
-            public virtual int _Linea { get; set; }
-
-            /// <summary>
-            /// Cuenta de RegCon de la línea
-            /// </summary>
-            public string _Escandal { get; set; }
 
             /// <summary>
             /// Borra los articulos de oferta relacionados con la linea actual.

@@ -13,11 +13,6 @@ namespace brinoria.docsven
     {
         public partial class obveVanLin : IDocVentaLin
         {
-            protected dynamic _oDocVentaRef;
-            public bool _Traspasando { get; set; }
-
-
-            public virtual bool _LinkForm => false;
 
             /// <summary>
             /// Acts only for a linked form, outside a transfer in progress, on an order or quote

@@ -21,44 +21,8 @@ namespace brinoria.docsven
       /// </summary>
       public partial class obveVanLin : IDocVentaLin, IDocumentLinea, IDocumentoLineaExtensiones, ILineaOrdenable
       {
-         protected dynamic _oDocVentaRef;
          private Boolean _lCalcularPrecio = false;
          protected internal DataRow _drLineaCopia = null;
-         protected internal ewCampo _nImporte;
-         protected internal ewCampo _nImporteIva;
-         protected internal ewCampo _nImporteDivisa;
-         protected internal ewCampo _nImporteDivisaIva;
-         protected internal ewCampo _nCosteExtendido;
-
-         /// <summary>
-         /// Propiedad que permite el acceso al campo Almacen.
-         /// </summary>
-         public virtual String     _Almacen { get { return _oDocVentaRef._Cabecera._Almacen; } }
-         /// <summary>
-         /// Propiedad que permite el acceso al campo Fecha.
-         /// </summary>
-         public virtual DateTime   _Fecha    { get ; set ; }
-         /// <summary>
-         /// Propiedad que permite el acceso al campo Articulo.
-         /// </summary>
-         public virtual string   _Articulo { get; set; }
-         /// <summary>
-         /// Propiedad que permite el acceso al campo Articulo.
-         /// </summary>
-         public virtual Articulo _oArticulo { get; set; }
-         /// <summary>
-         /// Propiedad que permite el acceso al campo Unidades.
-         /// </summary>
-         public virtual decimal   _Unidades  { get ; set ; }
-         /// <summary>
-         /// Propiedad que permite el acceso al campo Coste.
-         /// </summary>
-         public decimal _Coste { get; set; } = 0M;
-         /// <summary>
-         /// Propiedad que permite el acceso al campo LinkForm.
-         /// Tiene en cuenta el modo de acceso al formulario de origen: código, comunicación o llamada desde validaciones/desencadenadores
-         /// </summary>
-         public virtual Boolean _LinkForm { get { return _oDocVentaRef._LinkForm; } }
          /// <summary>
          /// Propiedad para el recálculo de los campos Coste de cada línea de documento.
          /// </summary>

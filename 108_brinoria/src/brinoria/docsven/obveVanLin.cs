@@ -73,16 +73,10 @@ namespace brinoria.docsven
             protected internal int _nDoc_Lin;
             protected internal bool _lControlBorradoInterno;
             private bool _bBarrasPeso;
-            private bool _lCalcularPrecio;
             protected internal bool _lLoteNavidad;
             protected internal bool _lUsaSeries;
             protected internal bool _lVentaLot;
             protected internal int _nUnidadesConSerie;
-            /// <summary>
-            /// A DataRow reference, so whatever owns the row's table can change the data seen
-            /// through this field.
-            /// </summary>
-            protected internal DataRow _drLineaCopia;
             protected bool _lSuplido;
             /// <summary>
             /// Kept separate from _lUsaLotes so the forced setting and the plain setting can be
@@ -114,13 +108,6 @@ namespace brinoria.docsven
             private object _oTraspasar_Extensiones;
 
             #region - IDocVentaLin -
-
-            /// <summary>
-            /// Propiedad de <b>IDocVentaLin</b>.<para> </para>
-            /// Devuelve la referencia a su cabecera de documento, guardada en la <b>implementación</b>.
-            /// <para>Docsven.obveVanLin.</para>
-            /// </summary>
-            public object DocVenta { get { return _oDocVentaRef; } }
 
             /// <summary>
             /// <b>IDocVentaLin</b> filtros extra para consultas sobre líneas en el gesdoc.

@@ -24,7 +24,7 @@ using brinoria.ventob2b;
 
 namespace brinoria.docsven
 {
-	public class obveVanLinFRA : obveVanLinTPV
+	public partial class obveVanLinFRA : obveVanLinTPV
 	{
 		public override bool _Delete(bool tlCapsalera = true, bool tlUltimo = false, bool tlForzar = false)
 		{

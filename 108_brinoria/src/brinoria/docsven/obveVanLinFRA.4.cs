@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace brinoria.docsven
     {
-    public class obveVanLinFRA : brinoria.docventatpv.obveVanLinTPV
+    public partial class obveVanLinFRA : brinoria.docventatpv.obveVanLinTPV
         {
 
         /// <summary>

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace brinoria.docsven
 {
-	public class obveVanLinFRA : obveVanLinTPV
+	public partial class obveVanLinFRA : obveVanLinTPV
 	{
 		public override bool _LineaMover(int rowIndexDestino)
 		{

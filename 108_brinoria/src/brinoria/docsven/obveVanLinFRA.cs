@@ -5,7 +5,7 @@ using brinoria.ewbase;
 namespace brinoria.docsven
 {
 
-    public class obveVanLinFRA : brinoria.docventatpv.obveVanLinTPV
+    public partial class obveVanLinFRA : brinoria.docventatpv.obveVanLinTPV
     {
 
         public obveVanLinFRA()

@@ -15,7 +15,7 @@ namespace brinoria.docsven
     /// <summary>
     /// Clase con las propiedades y los métodos de un presupuesto de venta
     /// </summary>
-    public class obveVanPRESUP : Docsven.obveVan<obveVanCabPRESUP, obveVanLinPRESUP, obveVanPiePRESUP>, IDocumentoImprimible, ISageReportsFilterProvider, ISageReportsDataProvider, IDocumentoImprimibleVFP, IDocumentoMarcas
+    public partial class obveVanPRESUP : Docsven.obveVan<obveVanCabPRESUP, obveVanLinPRESUP, obveVanPiePRESUP>, IDocumentoImprimible, ISageReportsFilterProvider, ISageReportsDataProvider, IDocumentoImprimibleVFP, IDocumentoMarcas
     {
         #region variables
         protected internal string _lcTerminal = Convert.ToString(EW_GLOBAL._GetVariable("wc_terminal"));

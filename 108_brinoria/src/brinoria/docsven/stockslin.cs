@@ -35,7 +35,6 @@ namespace brinoria.docsven
             protected internal ewPortesVenta _oPortes;
 			protected internal decimal _nTotalPuntoVerde;
 			protected bool _lRecequiv;
-			protected internal Cliente.TipoRetencion _nRetencionModo;
 			protected internal ewCampo _nDtoPP = new ewCampo();
 			protected internal ewCampo _nRecFinan = new ewCampo();
 			/// <summary>

@@ -38,9 +38,6 @@ namespace brinoria.docventatpv
     public partial class obveVanCabTPV : obveVanCab, brinoria.interficies.IMarcaFacturable
     {
         #region Variables Protegidas y Públicas
-        protected internal BindingList<int> _blGiros { get; set; }
-
-        protected internal BindingList<brinoria.ewbase.Clases.LineaGiro> _blGirosPrc { get; set; }
         #endregion
         #region Métodos de Carga de Datos
 

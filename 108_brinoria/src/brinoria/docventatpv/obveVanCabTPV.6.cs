@@ -40,8 +40,6 @@ namespace brinoria.docventatpv
 {
     public partial class obveVanCabTPV : brinoria.docsven.Docsven.obveVanCab, IMarcaFacturable
     {
-        public override String _Factura { get; set; }
-        protected internal ewSelloCobrado _loSelloCobrado;
         internal void Evaluar_SelloCobrado()
         {
             if (_oDocVentaRef._LinkForm)

@@ -8,7 +8,7 @@ using brinoria.docsinventario;
 
 namespace brinoria.docventatpv
 {
-	public class obveVanLinTPV : obveVanLin
+	public partial class obveVanLinTPV : obveVanLin
 	{	// lineas de documentos de venta TPV
 		public override bool _Delete(bool tlCapsalera = true, bool tlUltimo = false, bool tlForzar = false)
 		{

@@ -8,16 +8,8 @@ namespace brinoria.docventatpv
     public partial class obveVanLinTPV : brinoria.docsven.Docsven.obveVanLin
 #pragma warning restore SA1201 // Elements should appear in the correct order
     {
-        public new string _Vendedor { get; set;  }
-
-        /// <summary>
-        /// True while this line is running an automatic warehouse transfer.
-        /// </summary>
-        protected bool _lOperaciones_Traspaso_Automatico_Almacenes_enCurso;
 
         public new brinoria.docsven.eTipoDocumento _TipoDocumento { get { return this._oDocVentaRef._TipoDocumento; } }
-
-        public override string _Articulo { get; set; }
 
         public override void _Calcular_Comision(string tcVendedor = "", bool tlComiPersonalizada = false, decimal tnPorcenComision = 0)
         {
@@ -89,10 +81,6 @@ namespace brinoria.docventatpv
             }
 
         }
-
-        protected internal string _cEjeAlbOri;
-        protected internal string _cLetAlbOri;
-        protected internal string _cNumAlbOri;
 
         /// <summary>
         /// Da valor a los campos que relacionan la factura de rectificación con el albarán origen

@@ -136,11 +136,6 @@ namespace brinoria.docventatpv
             set { _lConsumo = value; }
         }
 
-        public eTipoDocumento _TipoDocumento
-        {
-            get { return _oDocVentaRef._TipoDocumento; }
-        }
-
         private bool TengoDisplay()
         {
             return ((Terminal)EW_GLOBAL._Terminal)._Display != null;

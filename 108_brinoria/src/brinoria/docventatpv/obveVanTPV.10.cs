@@ -34,7 +34,6 @@ namespace brinoria.docventatpv
 {
     public partial class obveVanTPV : obveVan<obveVanCabTPV, obveVanLinTPV, obveVanPieTPV>, IDocumentoImprimible, ISageReportsFilterProvider, ISageReportsDataProvider, IDocumentoImprimibleVFP, IMarcaImpreso, IDocumentoMarcas
     {
-        protected internal object _oForm { get; set; }
 
         private bool EsArticuloDolar(IDocVentaLin toLinea)
         {

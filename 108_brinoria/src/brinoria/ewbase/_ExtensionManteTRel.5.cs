@@ -14,18 +14,6 @@ namespace brinoria.ewbase
         where _ClaveTRel : IClaves
     {
 
-        private ewManteTRel<_LinTRel, _ClaveTRel> manteTRelBase;
-        public object ManteTRelPrincipal
-        {
-            get; set;
-
-        }
-
-        public string _Tabla { get; set; }
-        public string _DataBase { get; set; }
-
-        public string _Condicion { get; set; }
-
         /// <summary>
         /// Lists only updatable fields of the principal editor that belong to this extension's
         /// database and table.

@@ -34,8 +34,6 @@ namespace brinoria.ewbase
 
         #region PROPIEDADES
 
-        private string _cTituloMantenimiento;
-
         #endregion
 
 		#region FUNCIONES PUBLIC

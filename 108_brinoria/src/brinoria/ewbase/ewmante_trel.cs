@@ -203,28 +203,16 @@ namespace brinoria.ewbase
         /// Resultado del traspaso al siguiente ejercicio
         /// </summary>
         public enumerations.ResultadoTraspasoSiguienteEjercicio _ResultadoTraspasoSiguienteEjercicio { get; private set; } = enumerations.ResultadoTraspasoSiguienteEjercicio.NoTraspasado;
-        //
-        public delegate Boolean Delegar_Load(string tcTagPassword, Boolean tlConsulta);
 
         public event Delegar_Load _onLoad;
 
-        public delegate bool Delegar_Save();
-
         public event Delegar_Save _onSave;
-
-        public delegate bool Delegar_Delete();
 
         public event Delegar_Delete _onDelete;
 
-        public delegate bool Delegar_DeleteItem();
-
         public event Delegar_DeleteItem _onDeleteItem;
 
-        public delegate bool Delegar_SaveItem();
-
         public event Delegar_SaveItem _onSaveItem;
-
-        public delegate Boolean Delegar_LoadItems();
 
         public event Delegar_LoadItems _onLoadItems;
 

@@ -21,7 +21,6 @@ using brinoria.ewbase.Clases;
 
 namespace brinoria.formul
 {
-    [ToolboxBitmap(typeof(System.Windows.Forms.Form))]
 	public partial class FormBase : System.Windows.Forms.Form , brinoria.interficies.IFormBase
     {
 

@@ -21,7 +21,6 @@ using CallaBex.S50.Addons;
 
 namespace brinoria.formul
 {
-    [ToolboxBitmap(typeof(Form))]
     public partial class FormBase : Form, brinoria.interficies.IFormBase
     {
         #region Metodes

@@ -23,7 +23,6 @@ using System.Security;
 
 namespace brinoria.functions
 {
-    [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
     public partial class SageBankFeeds
     {
 

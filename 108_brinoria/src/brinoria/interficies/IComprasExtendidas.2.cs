@@ -7,7 +7,7 @@ namespace brinoria.interficies
     /// <summary>
     /// Purchase line extensions for showing, validating, updating and deleting lines.
     /// </summary>
-    public interface IComprasExtendidas
+    public partial interface IComprasExtendidas
     {
         /// <summary>
         /// Se puede obtener el mensaje de error que se asigna en la compilación

@@ -3,7 +3,7 @@ namespace brinoria.interficies
     /// <summary>
     /// Interfície per docuemnts de compra extesos
     /// </summary>
-    public interface IComprasExtendidas
+    public partial interface IComprasExtendidas
     {
         /// <summary>
         /// Actualitzar els stocks

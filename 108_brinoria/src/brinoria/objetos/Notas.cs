@@ -13,7 +13,7 @@ using System.Xml.Serialization;
 namespace brinoria.objetos
 {
     [TypeConverter(typeof(PropertyTypeConverterDesktop))]
-    public class Notas : UserControlIWidgetTitulo, IElemento, IElementoContorno, IElementoBackColor, IElementoTitulo, IElementoMovable
+    public partial class Notas : UserControlIWidgetTitulo, IElemento, IElementoContorno, IElementoBackColor, IElementoTitulo, IElementoMovable
     {
         private const string _TextPlaceHolder = "Guarde sus notas aquí ...";
         Color _oColorLetra = Color.Black;

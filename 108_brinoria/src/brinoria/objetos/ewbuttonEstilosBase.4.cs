@@ -11,10 +11,9 @@ using CallaBex.Controls;
 
 namespace brinoria.objetos
 {
-  public class ewbuttonEstilosBase : EstilosBase
+  public partial class ewbuttonEstilosBase : EstilosBase
   {
     #region "Propiedades Genericas de Estilo"
-    private float _nDefaultDistanciaDegradado;
 
     #region "APIS"
     [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
@@ -31,41 +30,6 @@ namespace brinoria.objetos
     [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
     private static extern bool DeleteObject(IntPtr hObject);
     #endregion "APIS"
-
-    private int _nDefaultRadioRedondeo;
-    private float _nDefaultAngulodegradado;
-    private EstilosBase._EstilosDeBorde _eDefaultEstiloDeBorde;
-    private EstilosBase._EstilosDeBotones _eDefaultEstiloDeBoton;
-    private Color _oDefaultColorFondoClaro;
-    private Color _oDefaultColorFondoOscuro;
-    private Color _oDefaultColorBorde;
-    private Color _oDefaultColorResalte;
-    private Color _oDefaultColorFondoClaroMouseMove;
-    private Color _oDefaultColorFondoOscuroMouseMove;
-    private Color _oDefaultColorFondoClaroMouseDown;
-    private Color _oDefaultColorFondoOscuroMouseDown;
-    private Color _oDefaultColorTransparenteImagen;
-
-    private Color _oDefaultColorDisabled;
-    private Color _oDefaultColorFuenteDisabled;
-
-    public int _RadioRedondeo { get; set; }
-    public float _AnguloDegradado { get; set; }
-    public float _DistanciaDegradado { get; set; }
-    public EstilosBase._EstilosDeBorde _EstiloDeBorde { get; set; }
-    public EstilosBase._EstilosDeBotones _EstiloDeBoton { get; set; }
-    public Color _ColorFondoClaro { get; set; }
-    public Color _ColorFondoOscuro { get; set; }
-    public Color _ColorBorde { get; set; }
-    public Color _ColorResalte { get; set; }
-    public Color _ColorFondoClaroMouseMove { get; set; }
-    public Color _ColorFondoOscuroMouseMove { get; set; }
-    public Color _ColorFondoClaroMouseDown { get; set; }
-    public Color _ColorFondoOscuroMouseDown { get; set; }
-    public Color _ColorTransparenteImagen { get; set; }
-
-    public Color _ColorDisabled { get; set; }
-    public Color _ColorFuenteDisabled { get; set; }
 
     #endregion "Propiedades Genericas de Estilo"
 

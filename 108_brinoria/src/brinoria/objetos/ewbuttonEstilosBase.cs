@@ -12,21 +12,6 @@ namespace brinoria.objetos
     {
 
         /// <summary>
-        /// GDI region for a rounded rectangle; the returned handle is owned by the caller and must
-        /// be released with DeleteObject once it is no longer needed.
-        /// </summary>
-        [DllImport("Gdi32.dll")]
-        private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect,
-    int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
-
-        /// <summary>
-        /// Releases GDI handles such as the region from CreateRoundRectRgn; skipping this leaks a
-        /// GDI object on each call.
-        /// </summary>
-        [DllImport("gdi32.dll")]
-        private static extern bool DeleteObject(IntPtr hObject);
-
-        /// <summary>
         /// Keyboard cue setting and the label for check and radio controls are held per style
         /// instance.
         /// </summary>

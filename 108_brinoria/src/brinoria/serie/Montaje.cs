@@ -3,7 +3,7 @@ using System.Data;
 
 namespace brinoria.serie
 {
-    public class Montaje : ew.serie.Serie
+    public partial class Montaje : ew.serie.Serie
     {
         /// <summary>
         /// Cached across all instances once computed; stays null until the first read, so the
@@ -42,13 +42,6 @@ namespace brinoria.serie
 
         #endregion
         #region "Constructores"
-        /// <summary>
-        /// Constructor base modelo sin argumentos
-        /// </summary>
-        public Montaje()
-        {
-            _Init();
-        }
         /// <summary>
         /// Constructor con código de montaje y línea de documento
         /// </summary>

@@ -18,19 +18,7 @@ namespace brinoria.serie
     public partial class Serie : ewMante, IOperacionesExtendidas, IArticulosExtendidos
     {
         #region Atributos
-
-        protected internal Object _oDocLin;
         #endregion
-
-
-        /// <summary>
-        /// Par√°metro para informar de las serie 
-        /// </summary>        
-        public String _Serie
-        {
-            get;
-            set;
-        }
      
 
         /// <summary>

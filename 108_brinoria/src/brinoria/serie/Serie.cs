@@ -38,16 +38,11 @@ namespace brinoria.serie
                 _cSerie = value;  // Pasamos el valor de la serie al código de la tabla
             }
         }
-        public string _Articulo { get => _cArticulo; }
 
         private string _cSerie = string.Empty;
         protected string _cArticulo = string.Empty;
         internal DateTime? _Garantia;
         internal decimal? _CosteParaAlta { get; set; }
-
-        // Esta propiedad guarda una referencia a la línea que administra la Serie/Montaje
-        // De esta forma la serie/montaje puede tomar atributos de la línea en cuestión
-        protected internal object _oDocLin;
         public object _Lineas { get => _oDocLin; set => _oDocLin = value; }
 
         // Determina si la serie es una serie o un montaje

@@ -36,7 +36,6 @@ namespace brinoria.tpv
     {
 
         private dynamic _oDocumento = null;
-        public dynamic _Documento { get; set; }
 
         /// <summary>
         /// Opens a fresh document only for delivery notes and invoices, and only when the

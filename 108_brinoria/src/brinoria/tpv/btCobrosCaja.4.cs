@@ -6,7 +6,6 @@ namespace brinoria.tpv
   public partial class btCobrosCaja : brinoria.objetos.ewbutton, IObjetoDocumento
   {
     #region IObjetoDocumento
-    private dynamic _oDocumento;
     #endregion
   
 

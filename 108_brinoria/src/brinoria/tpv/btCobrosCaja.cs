@@ -7,7 +7,6 @@ namespace brinoria.tpv
 {
     public partial class btCobrosCaja : ewbutton,IObjetoDocumento
     {
-        private object _oDocumento;
         /// <summary>
         /// Implements IObjetoDocumento, so the caller assigns the document.
         /// </summary>

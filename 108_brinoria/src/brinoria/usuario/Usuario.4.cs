@@ -23,10 +23,6 @@ namespace brinoria.usuario
     {
         #region MultiGrupo
 
-        private Dictionary<string, bool> _dicUsuarioSXPAdmin;
-        private Dictionary<string, DataTable> _dicUsuarioSXPEnviado;
-        private HashSet<string> _hashUsuarioMsgMostrado;
-
         private bool MostraSeleccionarEmpresasParaCopia(interficies.IAccesoMultigrupo datosAcceso, out IEnumerable<interficies.IAccesoMultigrupo> datosGrupos)
         {
             var dataTable = ObtenerEmpresasEnGruposConAcceso(datosAcceso.CodigoUsuario);

@@ -10,16 +10,10 @@ namespace CallaBex.S50.Addons
     /// Base for add-on commands: validates parameters, then runs CommandModulo on each loaded
     /// module with begin and end events, until Exit says to stop.
     /// </summary>
-    public abstract class Command : ICommand
+    public abstract partial class Command : ICommand
     {
-        protected readonly IAddonsManager oAddons;
 
         protected string Name { get; set; }
-
-        internal Command(IAddonsManager addons)
-        {
-            oAddons = addons;
-        }
 
         /// <summary>
         /// Binding event
@@ -98,17 +92,6 @@ namespace CallaBex.S50.Addons
             return Return(parameters);
         }
 
-        protected virtual bool Condition(KeyValuePair<string, object> addon)
-        {
-            return true;
-        }
-
-        protected virtual bool Condition(params object[] parameters)
-        {
-
-            return oAddons.HasAddonsLoaded();
-        }
-
         protected virtual object? Return(params object[] parameters)
         {
             return null;
@@ -129,15 +112,11 @@ namespace CallaBex.S50.Addons
             return validateParameters.Validate();
         }
 
-        protected abstract void CommandModulo(IModulo modulo, params object[] parameters);
-
         protected virtual void OnError(CommandErrorEventArgs e)
         {
             if (OnErrorValidation != null)
                 OnErrorValidation(this, e);
         }
-
-        protected abstract ExpectedParameters GetExpectedParameters();
 
         /// <summary>
         /// The default never stops early, so every module is visited.
@@ -145,14 +124,6 @@ namespace CallaBex.S50.Addons
         protected virtual bool Exit()
         {
             return false; // por defecto no existe, los demás se sobrescriben
-        }
-
-        /// <summary>
-        /// Copied into a list before the loop starts.
-        /// </summary>
-        protected virtual List<KeyValuePair<string, object>> GetAddons()
-        {
-            return oAddons.GetAddons().ToList();
         }
 
         public delegate void ActionAddonsEventHandler(object sender, CommandEventArgs e);

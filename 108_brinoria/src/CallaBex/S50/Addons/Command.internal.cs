@@ -66,11 +66,6 @@ namespace CallaBex.S50.Addons
 		{
 			_NotApplyTPrefix = true;
 		}
-		
-		protected virtual object Return(params object[] parameters)
-		{
-			return null;
-		}
 
 		public event EventHandler OnCommandStart;
 		public event EventHandler OnCommandEnd;

@@ -39,25 +39,6 @@ namespace CallaBex.S50.Modelos
 {
     public partial class ModeloFiscal : CallaBex.S50.Modelos.Interficies.IModeloFiscal, IDisposable
     {
-        protected internal DateTime _dFechaIni;
-        protected internal DateTime _dFechaFin;
-        protected internal System.Windows.Forms.Timer _oTimerModelo;
-        protected internal bool _lAnual;
-        protected internal bool _lEjercicio_Partido;
-        protected internal bool _lResumenAnual;
-        protected internal bool _lLinkForm;
-       protected internal bool _lLetrasAjusteREBU { get; }
-        private int _nPeriodo;
-        public string _Titulo { get; }
-        public string _Ejercicio { get; set; }
-        protected internal string _cEjercicio;
-        protected internal List<IRegistroFiscal> _lstDetalleRegistrosFiscales;
-        protected string _cCuentaPrtrganiac;
-        protected string _cCuentaPrtrganii;
-        protected string _cCuentaPrtrgapiac;
-        protected string _cCuentaPrtrgapii;
-        private DataTable _dtPeriodos;
-        protected string[] _cEjercicios;
 
         /// <summary>
         /// Se cargan líneas con IVA y tipo NOSUJETO

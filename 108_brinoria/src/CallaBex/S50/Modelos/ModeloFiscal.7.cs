@@ -466,32 +466,5 @@ namespace CallaBex.S50.Modelos
             // filtering first with EsCuentaLiquidacion.
             AsientosLiquidacionesAssets(myrow);
         }
-
-
-        /// <summary>
-        /// [_ModeloFiscal] <br>Manejador de eventos para el fichero de certificado.</br>
-        /// </summary>
-        /// <param name="tcFileCertificate"></param>
-        public delegate void _FileCertificate_Handler(string tcFileCertificate);
-
-        /// <summary>
-        /// [_ModeloFiscal] <br>Manejador de eventos para la descarga de ficheros.</br>
-        /// </summary>
-        /// <param name="tcFilePath"></param>
-        /// <param name="tnFileDownload"></param>
-        /// <param name="tnTotalFiles"></param>
-        /// <returns></returns>
-        public delegate bool _FileDownloaded_Handler(string tcFilePath, int tnFileDownload, int tnTotalFiles);
-
-        /// <summary>
-        /// [_ModeloFiscal] <br>Manejador de eventos para refrescar el histórico.</br>
-        /// </summary>
-        public delegate void _HistoricoRefresh_Handler();
-
-        /// <summary>
-        /// [_ModeloFiscal] <br>Manejador de eventos para el estado del modelo.</br>
-        /// </summary>
-        /// <param name="toComplianceActions"></param>
-        public delegate void _StateModelo_Handler(brinoria.contabilidad.eComplianceStates toComplianceActions);
     }
 }

@@ -84,7 +84,6 @@ namespace brinoria.botones.Clases
             get { return _oDocLinea; }
             set { _oDocLinea = value; }
         }
-		public delegate void _btGraficas_Show_Before_Handler(object sender, ref FormListado toForm, ref bool tlOk);
 		public event _btGraficas_Show_Before_Handler _Evento_ShowGrafica_before;
 		protected void OnShowGrafica_before(ref FormListado toForm, ref bool tlOk) { if (_Evento_ShowGrafica_before != null) _Evento_ShowGrafica_before(this, ref toForm, ref tlOk); }
 

@@ -7,23 +7,6 @@ namespace brinoria.botones.UserControls
     public partial class btLetrasTactiles : UserControl
     {
         #region "Variables"
-
-        private enum enumShiftControlAlt
-        {
-            Lower,
-            Upper,
-            Ctrl,
-            CtrlUpper,
-            AltGr
-        }
-
-        private enum enumSpecialChars
-        {
-            Empty,
-            Encapsulado,
-            Accent,
-            Admiracion
-        }
         private enumShiftControlAlt ShiftControlAlt;
         private enumSpecialChars SpecialChars;
         /// <summary>

@@ -594,13 +594,6 @@ namespace brinoria.cliente.Clases
         // Flag: Has Dispose already been called?
         bool disposed = false;
 
-        // Public implementation of Dispose pattern callable by consumers. 
-        public void Dispose()
-        {
-            Dispose(true);
-            GC.SuppressFinalize(this);
-        }
-
         // Protected implementation of Dispose pattern. 
         protected virtual void Dispose(bool disposing)
         {

@@ -11,8 +11,6 @@ namespace brinoria.cliente.Clases
 {
     public partial class clsLimiteCredito : IDisposable
     {
-        // Variable para determinar si el objeto ha sido eliminado
-        private bool disposed;
 
         // Clases
         private Empresa _oEmpresa;

@@ -19,10 +19,6 @@ namespace brinoria.contabilidad.Form
         /// </summary>
         private LegalizacionLibros Legalizacionlibros => (LegalizacionLibros)mPrimario;
 
-        public frmLegalizacionLibros(): this(new LegalizacionLibrosDA())
-        {
-        }
-
         /// <summary>
         /// The data access object is injectable so that the form can be built over a substitute in
         /// tests. The parameterless constructor supplies the real one.

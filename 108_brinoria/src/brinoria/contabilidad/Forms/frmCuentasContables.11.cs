@@ -33,7 +33,6 @@ namespace brinoria.contabilidad.Forms
 {
     public partial class frmCuentasContables : FormMante
     {
-        private bool _lRecc;
 
         private void TxtFormaPago__Codigo_Cambiado()
         {

@@ -6,12 +6,7 @@ namespace brinoria.contabilidad.UserControls
 	{
 		private System.ComponentModel.IContainer components = null;
 
-		public brinoria.objetos.ewtabcontrol ewtcAsiento;
-
 		private bool _lIGIC = false;
-		private TipoOperacionEmitidasSII _oTipoOperacionEmitidasSII;
-
-		private brinoria.interficies.IAsientosValidacionesOperaciones _oAsientosValidacionesOperaciones;
 
 		public System.Data.DataTable _ObtenerCausasExencionSII(eTipoOperacionEmitidasSII toTipoOper)
 		{

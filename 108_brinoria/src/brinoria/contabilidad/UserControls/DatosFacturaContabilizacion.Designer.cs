@@ -28,19 +28,6 @@ namespace brinoria.contabilidad.UserControls
 {
     public partial class DatosFacturaContabilizacion : UserControl
     {
-        private bool _lIGIC;
-        private bool _lControlCreado;
-        private bool _lBindingFinalizado;
-        private TipoOperacionEmitidasSII _oTipoOperacionEmitidasSII;
-        private IAsientosValidacionesOperaciones _oAsientosValidacionesOperaciones;
-
-        /// <summary>
-        /// Control que contiene este control de contabilizacion
-        /// </summary>
-        private object _oDocumento;
-        public IDatosAdicionalesFactura _DatosAdicionalesFactura { get; set; }
-        protected internal Empresa loEmp;
-        private IDatosAdicionalesFactura _oDatosAdicionalesFactura;
         #region Private + Protected Functions
         /// <summary>
         /// Obtiene el tipo de Cliente a partir del Control o del Cliente asociado al control de documento
@@ -294,24 +281,6 @@ namespace brinoria.contabilidad.UserControls
         #endregion
 
         #region Public Objects
-
-        private TabPage tpExenta;
-        private TabPage tpReferencias;
-        private TabPage tpSustitucionSimplificada;
-        private TabPage tpDevengo;
-        private TabPage tpViajeros;
-        private TabPage tpTickets;
-        private TabPage tpSimplificada;
-        private TabPage tpCAC;
-        private DatosFacturaContabilizacionReferCat datosFacturaContabilizacionReferCat;
-        private DatosFacturaContabilizacionExenta datosFacturaContabilizacionExenta;
-        private DatosFacturaContabilizacionDevengo datosFacturaContabilizacionSustitucionSimplificada;
-        private DatosFacturaContabilizacionRegimenViajeros datosFacturaContabilizacionRegimenViajeros;
-        private DatosOperacionSugetaIEEGestionadoCAC datosOperacionSugetaIEEGestionadoCAC;
-        private DatosFacturaContabilizacionResumenTickets datosFacturaContabilizacionResumenTickets;
-        private DatosFacturaContabilizacionSimplificada datosFacturaContabilizacionSimplificada;
-        private DatosFacturaContabilizacionDevengo datosFacturaContabilizacionPendienteDevengo;
-        public ewtabcontrol ewtcAsiento;
         #endregion
     }
 }

@@ -9,7 +9,6 @@ namespace brinoria.contabilidad.UserControls
     {
         private System.Collections.Generic.Dictionary<string, int> _dictTiposIVA_IGIC = new System.Collections.Generic.Dictionary<string, int>();
         private bool _lAcogidoRECM;
-        private bool _lIGIC;
         private bool _lControlCreado;
         private bool _lBindingFinalizado;
         private TipoOperacionEmitidasSII _oTipoOperacionEmitidasSII;
@@ -343,8 +342,6 @@ namespace brinoria.contabilidad.UserControls
         }
         #endregion
         #endregion
-
-        private System.ComponentModel.IContainer components;
         public brinoria.objetos.ewtabcontrol ewtcAsiento;
         public System.Windows.Forms.TabPage tpGeneral;
         private System.Windows.Forms.TabPage tpExenta;

@@ -89,7 +89,6 @@ namespace brinoria.contabilidad.UserControls
         #endregion
 
         #region CONTROLES
-        private System.ComponentModel.IContainer components;
         private brinoria.objetos.ewpanel ewpanelRazon;
         private brinoria.objetos.ewlabel ewlabelRazon;
         private brinoria.objetos.UserControls.ewPanelTitulo ewPanelTituloFacturaE;

@@ -21,33 +21,8 @@ namespace brinoria.contabilidad.UserControls
     {
 
         #region Variables
-        //Variables para el importe de la factura
-        private decimal _nBaseImponible;
-        private decimal _nCuotaIva;
-
-        //Asignacion del objeto que se asigna
-        private dynamic _oDocumento;
-
-        //Asignacion mediante factura, en panel de IVA podemos pasarle la factura
-        private obveVanFRA _oFactura;
-
-        private IAsientos _oAsientoBind;
 
         #endregion
-
-        /// <summary>
-        /// Factura asociada
-        /// </summary>
-        public obveVanFRA _Factura
-        {
-            get {
-                return _oFactura;
-            }
-            set {
-                _oFactura = value;
-            }
-            
-        }
 
 
 

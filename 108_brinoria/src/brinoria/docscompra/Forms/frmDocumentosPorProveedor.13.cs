@@ -21,9 +21,6 @@ namespace brinoria.docscompra.Forms
 {  
     public partial class frmDocumentosPorProveedor: FormSalirProveedorArticulo
     {
-        protected frmDocumentosPorProveedor(Listados toList) : base(toList)
-        {
-        }
 
         /// <summary>
         /// Refrescamiento de datos de listados: Cargar Opciones

@@ -29,8 +29,6 @@ namespace brinoria.docscompra.Forms
     public partial class frmDocumentosPorProveedor : FormSalirProveedorArticulo
     {
 
-        public dynamic _DocumentoOrigen;
-
         /// <summary>
         /// Marks every selected line for a full transfer, then lets the batch and serial-number
         /// extensions adjust the quantity. Any line that would move only partly is undone and

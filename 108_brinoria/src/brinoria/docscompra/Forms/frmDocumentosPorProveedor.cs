@@ -726,16 +726,6 @@ namespace brinoria.docscompra.Forms
       return toLis._Execute();
     }
 
-    protected virtual brinoria.listados.Clases.Listados _Refrescar_Datos_Cargar_Opciones_Listado(brinoria.listados.Clases.Listados toList = null)
-    {
-      if (toList == null)
-      {
-        toList = GetListadosInstance();
-      }
-      
-      return toList;
-    }
-
     #endregion
     #region Refrescar detalle
     protected internal void _Refrescar_Detalle()
@@ -843,16 +833,6 @@ namespace brinoria.docscompra.Forms
     }
     #endregion
     #region Para cargar las opciones de cada formulario.
-
-    protected virtual brinoria.listados.Clases.Listados _Refrescar_Detalle_Cargar_Opciones_Listado(brinoria.listados.Clases.Listados toList = null)
-    {
-      if (toList == null)
-      {
-        toList = GetListadosInstance(false);
-      }
-      
-      return toList;
-    }
 
     #endregion
     #endregion

@@ -8,7 +8,6 @@ namespace brinoria.docscompra.Forms
 {
 	public partial class frmFacturaCompraCalculoVencimientos : brinoria.formul.Forms.FormDialog
 	{
-		public dynamic _Documento { get; set; }
 
 		private void ewFechaFactura_ValueChanged(object sender, EventArgs e)
 		{

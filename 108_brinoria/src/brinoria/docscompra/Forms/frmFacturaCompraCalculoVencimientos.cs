@@ -29,8 +29,6 @@ namespace brinoria.docscompra.Forms
         private ewDocCompraALBARAN _oDocumentoVirtual;               // Variable que contiene todo lo necesario para la contabilización en el asiento.
         private bool _lProrrataRegEspAplicar = false; 
         private bool _lProrrataRegEspOperNoDeducible = false;
-        
-        public String _Numero { get; set; }
         public object _Documento
         {
             get { return _oDocumento; }

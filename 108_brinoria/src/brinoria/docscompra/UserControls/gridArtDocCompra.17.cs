@@ -12,7 +12,6 @@ using brinoria.@global;
 
 namespace brinoria.docscompra.UserControls
 {
-    [ToolboxBitmap(typeof(DataGridView))]
     public partial class gridArtDocCompra : Mantegrid, IObjetoDocumento, IObjetoRefresh
     {
 

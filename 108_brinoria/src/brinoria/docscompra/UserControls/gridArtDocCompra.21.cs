@@ -14,7 +14,6 @@ using Sage.Plugin.AppMirror.Pendo;
 
 namespace brinoria.docscompra.UserControls
 {
-    [ToolboxBitmap(typeof(System.Windows.Forms.DataGridView))]
     public partial class gridArtDocCompra : brinoria.objetos.UserControls.Mantegrid, IObjetoDocumento, IObjetoRefresh
     {
         /// <summary>

@@ -11,7 +11,6 @@ namespace brinoria.docscompra.UserControls
     [ToolboxBitmap(typeof(DataGridView))]
     public partial class gridArtDocCompra : brinoria.objetos.UserControls.Mantegrid, ew.interficies.IObjetoDocumento, ew.interficies.IObjetoRefresh
     {
-        public delegate void _RowPrePaintColors_Handler(object sender, DataGridViewCellPaintingEventArgs e, ewDocColumna _XCol);
         public event _RowPrePaintColors_Handler _RowPrePaintColors = null;
 
         private Dictionary<string, brinoria.objetos.ewEstiloLineaVenta> _oLineasCompra;

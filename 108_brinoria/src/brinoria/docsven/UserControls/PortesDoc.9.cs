@@ -8,7 +8,6 @@ namespace brinoria.docsven.UserControls
     public partial class PortesDoc : UserControl, IObjetoDocumento
     {
         #region Variables privadas
-        private brinoria.objetos.ewtextbox ewTxtFactura;
         #endregion
 
         /// <summary>

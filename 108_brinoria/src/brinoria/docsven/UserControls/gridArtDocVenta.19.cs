@@ -10,7 +10,6 @@ using brinoria.articulo;
 
 namespace brinoria.docsven.UserControls
 {
-    [ToolboxBitmap(typeof(DataGridView))]
     public partial class gridArtDocVenta : brinoria.objetos.UserControls.Mantegrid , ew.interficies.IObjetoDocumento, ew.interficies.IObjetoRefresh
     {
 

@@ -12,7 +12,6 @@ namespace brinoria.docsven.UserControls
 {
     public partial class gridArtDocVenta : brinoria.objetos.UserControls.Mantegrid, IObjetoDocumento, IObjetoRefresh
     {
-        public dynamic _Documento { get; set; }
 
         /// <summary>
         /// Unknown column names are ignored by this and the other column setters.

@@ -139,9 +139,6 @@ namespace brinoria.docsven.UserControls
                     break;
             }
         }
-
-
-        private int _nAlto_Filas;
         public int _Alto_Filas
         {
             get { return _nAlto_Filas; }
@@ -153,21 +150,6 @@ namespace brinoria.docsven.UserControls
                 _Grid.RowTemplate.Height = _nAlto_Filas;
             }
         }
-
-        private btBrowArticulo _btBrowArticulo;
-        private btBrowser _btBrowTalla;
-        private btBrowser _btBrowColor;
-        private btBrowser _btBrowVendedor;
-        private btBrowser _btBrowAgrupacion;
-
-        private btManteArticulos _btManteArticulo;
-        private btMante _btManteTalla;
-        private btMante _btManteColor;
-        private btMante _btManteVendedor;
-        private btMante _btManteAgrupacion;
-        private BtSeriesLotes _btManteSeriesLotes;
-
-        private bool _bAutoResizeColumns;
         /// <summary>
         /// Determina si las columnas se redimensionaran al cambiarse el tamaño del grid
         /// </summary>
@@ -177,8 +159,6 @@ namespace brinoria.docsven.UserControls
             set { _bAutoResizeColumns = value; }
             get { return _bAutoResizeColumns; }
         }
-
-        private bool _bMostrar_Precios;
 
         public bool _Mostrar_Precios
         {
@@ -205,8 +185,6 @@ namespace brinoria.docsven.UserControls
             get { return _bMostrar_Precios; }
         }
 
-        private bool _bMostrar_Importes;
-
         public bool _Mostrar_Importes
         {
             set
@@ -229,8 +207,6 @@ namespace brinoria.docsven.UserControls
             }
             get { return _bMostrar_Importes; }
         }
-
-        private bool _bMostrar_PuntoVerde;
         public bool _Mostrar_PuntoVerde
         {
             set
@@ -240,8 +216,6 @@ namespace brinoria.docsven.UserControls
             }
             get { return _bMostrar_PuntoVerde; }
         }
-
-        private bool _bMostrar_Dto1;
         public bool _Mostrar_Dto1
         {
             set
@@ -251,8 +225,6 @@ namespace brinoria.docsven.UserControls
             }
             get { return _bMostrar_Dto1; }
         }
-
-        private bool _bMostrar_Dto2;
         public bool _Mostrar_Dto2
         {
             set
@@ -262,8 +234,6 @@ namespace brinoria.docsven.UserControls
             }
             get { return _bMostrar_Dto2; }
         }
-
-        private bool _bMostrar_Dto3;
         public bool _Mostrar_Dto3
         {
             set
@@ -273,8 +243,6 @@ namespace brinoria.docsven.UserControls
             }
             get { return _bMostrar_Dto3; }
         }
-
-        private bool _bMostrar_Dto4;
         public bool _Mostrar_Dto4
         {
             set
@@ -284,8 +252,6 @@ namespace brinoria.docsven.UserControls
             }
             get { return _bMostrar_Dto4; }
         }
-
-        private bool _bMostrar_Dto5;
         public bool _Mostrar_Dto5
         {
             set
@@ -295,8 +261,6 @@ namespace brinoria.docsven.UserControls
             }
             get { return _bMostrar_Dto5; }
         }
-
-        private bool _bMostrar_Dto6;
         public bool _Mostrar_Dto6
         {
             set
@@ -307,8 +271,6 @@ namespace brinoria.docsven.UserControls
             get { return _bMostrar_Dto6; }
         }
 
-        private bool _bMostrar_Servidas;
-
         public bool _Mostrar_Servidas
         {
             set
@@ -318,8 +280,6 @@ namespace brinoria.docsven.UserControls
             }
             get { return _bMostrar_Servidas; }
         }
-
-        private bool _lMostrar_Cajaserv;
 
         public bool _Mostrar_Cajaser
         {
@@ -339,7 +299,6 @@ namespace brinoria.docsven.UserControls
         private bool _GridMultidivisa => _Documento!=null && ((dynamic)_Documento)._Multidivisa;
 
         #region Aplicar colores grid
-        private bool _lAplicarEstilos;
         [Category("Varios_Apariencia")]
         [DefaultValue(true)]
         [Description("Aplicar estilos visuales al control.")]

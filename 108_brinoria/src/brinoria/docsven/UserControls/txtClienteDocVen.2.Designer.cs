@@ -2,7 +2,6 @@ namespace brinoria.docsven.UserControls
 {
     partial class txtClienteDocVen
     {
-        private System.ComponentModel.IContainer components;
 
         #region Código generado por el Diseñador de componentes
 
@@ -443,10 +442,8 @@ namespace brinoria.docsven.UserControls
     #endregion
 
     private objetos.ewlabel ewlabelCodigo;
-    private txtbox.UserControls.txtFuturoCliente txtFuturoCliente1;
     private System.Windows.Forms.Label lblCliente;
     private System.Windows.Forms.Label lblOfertas;
-    private txtbox.UserControls.txtCliente txtCliente1;
     private objetos.ewlabel ewlabelNombre;
     private objetos.ewtextbox ewtextboxNombre;
     private objetos.ewtextbox ewtextboxDireccion;
@@ -461,9 +458,7 @@ namespace brinoria.docsven.UserControls
     private objetos.ewlabel ewlabelTelefono;
     private objetos.ewtextbox ewtextboxCIF;
     private objetos.ewlabel ewlabelCIF;
-    botones.btDireccionesCliente btDirecciones1;
     private objetos.ewbutton btObservaciones;
     private objetos.ewlabel ewlabelEmail;
-    private txtbox.UserControls.txtEmail txtEmail1;
     }
 }

@@ -76,27 +76,8 @@ namespace brinoria.docsven.UserControls
         #region CONTROLES
 
         private System.ComponentModel.IContainer components;
-        private ewlabel ewlabelCodigo;
-        private ewlabel ewlabelNombre;
-        private ewtextbox ewtextboxDireccion;
-        private ewlabel ewlabelDireccion;
-        private ewtextbox ewtextboxCPostal;
-        private ewlabel ewlabelCPostal;
-        private ewtextbox ewtextboxPoblacion;
-        private ewlabel ewlabelPoblacion;
-        private ewtextbox ewtextboxProvincia;
-        private ewlabel ewlabelProvincia;
-        private ewtextbox ewtextboxTelefono;
-        private ewlabel ewlabelTelefono;
-        private ewtextbox ewtextboxCIF;
-        private ewlabel ewlabelCIF;
         private brinoria.botones.btDireccionesCliente btDirecciones1;
         private brinoria.txtbox.UserControls.txtCliente txtCliente1;
-        private Label lblCliente;
-        private Label lblOfertas;
-        private ewtextbox ewtextboxNombre;
-        private ewbutton btObservaciones;
-        private ewlabel ewlabelEmail;
         private brinoria.txtbox.UserControls.txtEmail txtEmail1;
         private brinoria.txtbox.UserControls.txtFuturoCliente txtFuturoCliente1;
 

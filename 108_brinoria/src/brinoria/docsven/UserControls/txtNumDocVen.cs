@@ -212,16 +212,10 @@ namespace brinoria.docsven.UserControls
         }
 
         #region Evento y delegado Nuevo_Doc_After
-        public delegate void _Nuevo_Doc_After_Handler(object txtNumDocVen);
         public event _Nuevo_Doc_After_Handler _Nuevo_Doc_After;
         #endregion
 
         #region Evento y delegado onLetraCambiadoBefore
-        /// <summary>
-        /// Handlers can use the ref flags to suppress the change question or to cancel the series
-        /// change.
-        /// </summary>
-        public delegate void _onLetraCambiadoBeforeHandler(ref bool llMostrarPreguntaLetraCambiada, ref bool llCancelar);
         public event _onLetraCambiadoBeforeHandler _onLetraCambiadoBefore;
         #endregion
     }

@@ -86,14 +86,5 @@ namespace brinoria.docventatpv.Forms
 
             return bindingSource;
         }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

@@ -42,8 +42,6 @@ namespace brinoria.docventatpv.Forms
         private bool _configurandoControles;
         private bool _recargaDatosRequerida;
 
-        public object _DocumentoOrigen;
-
         private bool _cargandoCabeceras;
         private bool _UsarDivisa;
         private bool _marcandoDesdeDetalle;
@@ -54,47 +52,6 @@ namespace brinoria.docventatpv.Forms
         private bool _canalTraspasado;
         private bool _traspasarObservaciones;
         private ControladorStockCaptura _oControladorStock;
-
-        private System.ComponentModel.IContainer components;
-        protected ewcheckbox chkComentarios;
-        protected ewradiobutton rbTipoDoc3;
-        protected ewradiobutton rbTipoDoc2;
-        protected ewradiobutton rbTipoDoc1;
-        protected ewradiobutton rbTipoDocAlbFact;
-        private ewgrid ewgridDetalle;
-        private ewlabel ewlabel4;
-        protected ewlabel lbTipoDoc;
-        protected Panel panelTipoDoc;
-        protected Panel panelReservas;
-        protected ewradiobutton rbReservas3;
-        protected ewradiobutton rbReservas1;
-        private ewradiobutton rbReservas2;
-        protected ewlabel lbReservas;
-        private ewlabel lbDocumentos;
-        private ewlabel lbDetalle;
-        private SplitContainer scDatos;
-        private ToolTip toolTipEW;
-        private ewbutton btNavegar;
-        protected ewbutton btListar;
-        protected Panel panelTrasp;
-        protected ewradiobutton rbTrasp3;
-        protected ewradiobutton rbTrasp1;
-        protected ewradiobutton rbTrasp2;
-        protected ewlabel lbTrasp;
-        protected ewlabel lbCancel;
-        protected Panel panelCancel;
-        protected ewradiobutton rbCancel3;
-        protected ewradiobutton rbCancel1;
-        protected ewradiobutton rbCancel2;
-        private ewtextbox txtImporte;
-        protected btListados btVerAlbaran;
-        private ewpanel panelComentarios;
-        private ewlabel lblSimboloDivisa;
-        private ewpanel PanelCapturaParaTraspaso;
-        protected ewbutton btCapturarParaTraspaso;
-        private ewpanel PanelCapturaParaTraspasoInfo;
-        private ewlabel lblDetalleRequisitosCaptura;
-        private ewpicturebox ewImgInfoLineasSeleccionables;
 
         private readonly string ERROR_FUTURO_CLIENTE = "No se permite traspasar desde documentos de clientes potenciales. " + Environment.NewLine + Environment.NewLine + "Esta operación se puede realizar desde el documento con el botón traspasar.";
         private readonly string ERROR_SOLO_LECTURA = "No se permite traspasar líneas a un documento de sólo lectura.";

@@ -18,7 +18,6 @@ using brinoria.print;
 
 namespace brinoria.formul.Forms
 {
-    [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
     public partial class Browser : FormDialog, brinoria.interficies.IBrowserAddons
     {
         // Ejecuta la consulta en la capa de datos.

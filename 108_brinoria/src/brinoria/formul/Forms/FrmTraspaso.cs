@@ -362,8 +362,6 @@ namespace brinoria.formul.Forms
 
 		int _nIndexColPesoTraspaso;
 
-		int _nIndexColImporteTraspaso;
-
 		#endregion
 
 		#region NUEVA ESTRUCTURA

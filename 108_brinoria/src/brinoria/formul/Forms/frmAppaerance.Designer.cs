@@ -2,10 +2,6 @@ namespace brinoria.formul.Forms
 {
     partial class frmAppaerance
     {
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components;
 
 
         #region Código generado por el Diseñador de Windows Forms

@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 
 namespace brinoria.formul.UserControls
 {
-    [ExcludeFromCodeCoverage]
     public partial class BrowserUserControl : UserControl, brinoria.interficies.IBrowserUIExtended, brinoria.interficies.IBrowserUI, brinoria.interficies.IBrowserAddons, brinoria.interficies.IBrowserColumnsAddons
     {
         /// <summary>

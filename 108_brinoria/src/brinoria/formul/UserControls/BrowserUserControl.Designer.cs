@@ -1,6 +1,5 @@
 namespace brinoria.formul.UserControls
 {
-    [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
     public partial class BrowserUserControl : System.Windows.Forms.UserControl, brinoria.interficies.IBrowserUIExtended, brinoria.interficies.IBrowserUI, brinoria.interficies.IBrowserAddons, brinoria.interficies.IBrowserColumnsAddons
     {
         #region Código generado por el diseñador de componentes
@@ -1338,7 +1337,6 @@ namespace brinoria.formul.UserControls
 
         #region Controles obligatorios
         private brinoria.objetos.ewLine ewLineBottom;
-        private ewbuttonResetCabeceraBrowser ewbuttonLocalizar;
         private System.Windows.Forms.PictureBox pictureIconoVerdeGris;
         #endregion
     }

@@ -829,7 +829,6 @@ namespace brinoria.formul.UserControls
         protected internal ewbuttonResetCabeceraBrowser ewbuttonResetCabecera;
         private ewlabel ewlabel2;
         private ewlabel ewlabelMostrando;
-        private ewLine ewLineBottom;
         private ewLine ewLineSplit;
         private ewtabcontrol ewTabControlExtensiones;
         protected internal ewtextbox ewtextboxGenericSearch;
@@ -871,7 +870,6 @@ namespace brinoria.formul.UserControls
         private ewpanel ewpanel1;
         private ewcheckbox ewcheckboxNumeroFiltro;
         private ewcheckbox ewcheckboxGuardarColBusqueda;
-        private PictureBox pictureIconoVerdeGris;
         protected internal ewbuttonResetCabeceraBrowser ewbuttonLocalizar;
     }
 }

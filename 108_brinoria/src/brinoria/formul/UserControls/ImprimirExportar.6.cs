@@ -36,8 +36,5 @@ namespace brinoria.formul.UserControls
         /// </summary>
         public delegate void _Click_Imprimir_Option_Before(ref bool tlOk);
         public delegate void _Click_Exportar_Option_Before(ref bool tlOk);
-        public delegate void _Click_Filter_Option();
-        public delegate void Click_Refresh();
-        public delegate void _OnShowHidePanel();
     }
 }

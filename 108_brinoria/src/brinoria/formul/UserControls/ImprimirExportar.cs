@@ -754,19 +754,9 @@ namespace brinoria.formul.UserControls
 
         #region Imprimir
 
-        /// <summary>
-        /// Raised before printing. vnModo carries the print mode chosen by the caller.
-        /// </summary>
-        public delegate void _Click_Imprimir_Option_Before(object to_Sender, int vnModo);
-
         #endregion
 
         #region Exportar
-
-        /// <summary>
-        /// Returns a bool so that handlers can report whether the export may go ahead.
-        /// </summary>
-        public delegate bool _Click_Exportar_Option_Before();
 
 
         #endregion

@@ -6,12 +6,6 @@ using System.Globalization;
 
 namespace brinoria.formul.UserControls
 {
-    public enum TipoPeriodicidad
-    {
-        Diariamente,
-        Semanalmente,
-        Mensualmente
-    }
 
     public enum TipoPeriodicidadMensual
     {

@@ -12,9 +12,6 @@ namespace brinoria.listados.Clases
 {
     public partial class Listados : IListados, IProgresoObservable<ProgresoProceso>, ICloneable, IObserver<ValoresEstablecidos>, IDisposable
     {
-
-        // Fichero de sobrecargas de datos
-        public DataTable _RefDtGoogleMaps;
 		
 
         /// <summary>

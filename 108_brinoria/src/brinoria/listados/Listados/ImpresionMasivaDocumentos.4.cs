@@ -15,7 +15,7 @@ using brinoria.docsven.Clases;
 
 namespace brinoria.listados.Listados
 {
-	public abstract class ImpresionMasivaDocumentos : brinoria.listados.Clases.Listados
+	public abstract partial class ImpresionMasivaDocumentos : brinoria.listados.Clases.Listados
 	{       
 		/// <summary>
         /// Imprimir documentos

@@ -16,11 +16,8 @@ using brinoria.referencias.cliente.Clases;
 
 namespace brinoria.lote.Clases
 {
-	public class Lote : brinoria.ewbase.ewMante, brinoria.interficies.IOperacionesExtendidas, brinoria.interficies.IArticulosExtendidos
+	public partial class Lote : brinoria.ewbase.ewMante, brinoria.interficies.IOperacionesExtendidas, brinoria.interficies.IArticulosExtendidos
 	{
-		internal DataTable _oDataTable;
-		public string _FiltroFechaInicial;
-		public string _FiltroFechaFinal;
 
 		// Inventario de Lotes_2020-07-28
 		public DataTable _Inventa_Lotes_Ltalbve_Multiejer(string tcWhere, string tcEjercicio, Boolean incluirOrigenDeposito = false)

@@ -16,7 +16,7 @@ namespace brinoria.lote.Clases
     /// <summary>
     /// Clase Base Lote
     /// </summary>
-    public class Lote : ewMante, IOperacionesExtendidas, IArticulosExtendidos
+    public partial class Lote : ewMante, IOperacionesExtendidas, IArticulosExtendidos
     {
 
         public int _Linia { get; set; } = 0;

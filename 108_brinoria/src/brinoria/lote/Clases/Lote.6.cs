@@ -10,7 +10,6 @@ namespace brinoria.lote.Clases
 {
     public partial class Lote : brinoria.ewbase.ewMante, IOperacionesExtendidas, IArticulosExtendidos
     {
-        internal LotesConfig _oLotesConfig;
 
         /// <summary>
         /// Empty by default, so no lock check runs unless a subclass overrides it.

@@ -17,11 +17,6 @@ namespace brinoria.lote.Clases
         public String _Color { get; set; } = String.Empty;
         public String _Ubicacion { get; set; } = String.Empty;
         public String _Asi { get; set; } = String.Empty;
-
-        public Int32 _Linia { get; set; }
-        public Decimal _Unidades { get; set; }
-        public Decimal _Peso { get; set; }
-        public Nullable<DateTime> _Caducidad { get; set; }
         public Decimal _Coste { get; set; }
 
         protected internal Nullable<DateTime> _dOldCreated = null;

@@ -6,7 +6,7 @@ namespace brinoria.lote.Clases {
     /// <summary>
     /// Manejan los lotes cuando se indica un articulo que usa lotes en un documento de entrada a almacen.
     /// </summary>
-    public class LoteDocCompraDeposito : Lote, IComprasExtendidas, ILinVenDetOperable {
+    public partial class LoteDocCompraDeposito : Lote, IComprasExtendidas, ILinVenDetOperable {
         #region CONSTRUCTORS
 
         public LoteDocCompraDeposito() {

@@ -7,7 +7,7 @@ namespace brinoria.lote.Clases
     /// Batches for a manufacturing document line, read from the LTDPROD table of the LOTES
     /// database.
     /// </summary>
-    public class LoteDocProduccion : Lote, IFabricacionExtendidas
+    public partial class LoteDocProduccion : Lote, IFabricacionExtendidas
     {
         //Constructor vacio para cuando se crea por el Dispose, para poder llamarlo.
         public LoteDocProduccion() { }

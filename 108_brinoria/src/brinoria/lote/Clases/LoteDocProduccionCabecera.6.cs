@@ -10,7 +10,7 @@ using CallaBex.S50.Fabricacion;
 
 namespace brinoria.lote.Clases
 {
-    public class LoteDocProduccionCabecera : Lote, brinoria.interficies.IFabricacionExtendidas
+    public partial class LoteDocProduccionCabecera : Lote, brinoria.interficies.IFabricacionExtendidas
     {
         public bool _Delete(brinoria.interficies.IDocLineaFabricacion toLinea)
         {

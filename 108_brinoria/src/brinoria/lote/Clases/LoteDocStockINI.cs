@@ -7,7 +7,7 @@ namespace brinoria.lote.Clases
     /// <summary>
     /// Batches on opening-stock inventory lines, treated as incoming stock.
     /// </summary>
-    public class LoteDocStockINI: Lote, IStockExt, ILinVenDetOperable
+    public partial class LoteDocStockINI: Lote, IStockExt, ILinVenDetOperable
     {
         public LoteDocStockINI()
         {

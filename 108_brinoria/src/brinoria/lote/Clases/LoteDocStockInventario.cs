@@ -6,7 +6,7 @@ namespace brinoria.lote.Clases
 /// Batch handler for stock inventory documents; it is treated as an incoming, inventory and stock
 /// document.
 /// </summary>
-public class LoteDocStockInventario : Lote, IStockExt, ILinVenDetOperable
+public partial class LoteDocStockInventario : Lote, IStockExt, ILinVenDetOperable
 {
     #region Constructor
 

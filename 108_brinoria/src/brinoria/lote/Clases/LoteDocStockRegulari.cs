@@ -3,7 +3,7 @@ using brinoria.interficies;
 
 namespace brinoria.lote.Clases
 {
-    public class LoteDocStockRegulari : Lote, IStockExt, ILinVenDetOperable
+    public partial class LoteDocStockRegulari : Lote, IStockExt, ILinVenDetOperable
     {
         public LoteDocStockRegulari()
         {

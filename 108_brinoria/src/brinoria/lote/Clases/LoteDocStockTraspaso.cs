@@ -1,6 +1,6 @@
 namespace brinoria.lote.Clases
 {
-    public class LoteDocStockTraspaso : Lote, brinoria.interficies.IStockExt, ILinVenDetOperable
+    public partial class LoteDocStockTraspaso : Lote, brinoria.interficies.IStockExt, ILinVenDetOperable
     {
         public LoteDocStockTraspaso()
             : base()

@@ -18,7 +18,7 @@ namespace brinoria.lote.Clases
     /// Sales-document batch handling: keeps batch records in step with header changes and works out
     /// a line's cost from the batches it uses.
     /// </summary>
-    public class LoteDocVenta : Lote, IVentasExtendidas, ILinVenDetOperable, IAddons
+    public partial class LoteDocVenta : Lote, IVentasExtendidas, ILinVenDetOperable, IAddons
     {
         #region Métodos Públicos para el Control de Lotes
 

@@ -11,7 +11,7 @@ using CallaBex.S50.ValidationsAttribute;
 
 namespace brinoria.lote.Clases
 {
-    public class LoteDocVenta : brinoria.lote.Clases.Lote, IVentasExtendidas, ILinVenDetOperable, IAddons
+    public partial class LoteDocVenta : brinoria.lote.Clases.Lote, IVentasExtendidas, ILinVenDetOperable, IAddons
     {
         public LoteDocVenta() : base() 
         {

@@ -16,7 +16,7 @@ using System.Security.Policy;
 
 namespace brinoria.lote.Clases
 {
-    public class LoteDocVentaDeposito : Lote, brinoria.interficies.IVentasExtendidas, ILinVenDetOperable
+    public partial class LoteDocVentaDeposito : Lote, brinoria.interficies.IVentasExtendidas, ILinVenDetOperable
     {
         public LoteDocVentaDeposito() { _lDocEntrada = false; }
 

@@ -15,7 +15,7 @@ namespace brinoria.lote.Clases
     /// query, the per-batch execution, the saving of selections and the final value through the
     /// abstract TraspasoLotes_ members.
     /// </summary>
-    public abstract class LoteTraspaso : Lote, brinoria.interficies.ITraspasosExtendidos
+    public abstract partial class LoteTraspaso : Lote, brinoria.interficies.ITraspasosExtendidos
     {
         /// <summary>
         /// By default no batches are offered. Subclasses override this to return the chosen

@@ -1,6 +1,6 @@
 namespace brinoria.lote.Clases
 {
-    public class LoteTraspasoAlbCompra: LoteTraspaso
+    public partial class LoteTraspasoAlbCompra: LoteTraspaso
     {
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace brinoria.lote.Clases
     /// Traspaso desde Deposito a Compra. Solo consume de Lotes con ALMACEN del deposito
     /// intermedio.
     /// </summary>
-    public class LoteTraspasoDepCompra : LoteTraspaso
+    public partial class LoteTraspasoDepCompra : LoteTraspaso
     {
         /// <summary>
         /// Overrides the stock query so that only lots in the intermediate warehouse (_Almacen) for

@@ -7,7 +7,7 @@ namespace brinoria.lote.Clases
     /// Lot handling for purchase deposit documents: each lot detail of a document line is written
     /// to the LTPEDCO table of the LOTES database.
     /// </summary>
-    public class LoteTraspasoDepCompra
+    public partial class LoteTraspasoDepCompra
     : LoteTraspaso
     {
 

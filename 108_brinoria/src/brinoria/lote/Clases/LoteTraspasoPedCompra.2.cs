@@ -12,7 +12,7 @@ namespace brinoria.lote.Clases
     /// Transfer-cost lot lookup for stock transfers that originate from a purchase delivery note or
     /// deposit line, reading the lot rows recorded against that line.
     /// </summary>
-    public class LoteTraspasoPedCompra : LoteTraspaso
+    public partial class LoteTraspasoPedCompra : LoteTraspaso
     {
         /// <summary>
         /// lcConsulta is spliced straight after "ARTICULO,LOTE", so it must be empty or start with

@@ -27,7 +27,7 @@ namespace brinoria.lote.Clases
     /// Batch stock lookup used when moving a purchase order line, for the line's item, size and
     /// colour in the current warehouse.
     /// </summary>
-    public class LoteTraspasoPedCompra : LoteTraspaso
+    public partial class LoteTraspasoPedCompra : LoteTraspaso
     {
         /// <summary>
         /// Fills tdtStockLote with one row per stock batch, plus zeroed assignment, selection and

@@ -13,7 +13,7 @@ namespace brinoria.lote.Clases
     /// Batch handling for a purchase order line whose batch rows live in the LTPEDCO table of the
     /// LOTES database; counts as incoming stock.
     /// </summary>
-    public class LoteTraspasoPedCompra : LoteTraspaso
+    public partial class LoteTraspasoPedCompra : LoteTraspaso
     {
 
         protected override void TraspasoLotes_Ejecutar(IDocumentLinea toLineaOrigen, IDocumentLinea toLineaDestino, oLotesDepositoTraspaso toLoteTraspaso)

@@ -3,7 +3,7 @@ using brinoria.db;
 
 namespace brinoria.lote.Clases
 {
-    public class LoteTraspasoPedVenta : LoteTraspaso
+    public partial class LoteTraspasoPedVenta : LoteTraspaso
     {
         /// <summary>
         /// Fills tdtStockLote with the stock batches of the line's article, size and colour in

@@ -21,7 +21,7 @@ namespace brinoria.lote.Clases
 	/// Lot lookup used when a sales quote line is transferred; it only overrides how the available
 	/// lot stock is queried.
 	/// </summary>
-	public class LoteTraspasoPresuVenta : LoteTraspaso
+	public partial class LoteTraspasoPresuVenta : LoteTraspaso
 	{
 		/// <summary>
 		/// Fills tdtStockLote with the lots held in the line's warehouse for its item, size and

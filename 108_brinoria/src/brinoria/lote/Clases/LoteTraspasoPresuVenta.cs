@@ -9,7 +9,7 @@ using brinoria.docventatpv;
 
 namespace brinoria.lote.Clases
 {
-    public class LoteTraspasoPresuVenta : LoteTraspaso
+    public partial class LoteTraspasoPresuVenta : LoteTraspaso
     {
         #region Implementar metodos abstractos traspaso lotes
 

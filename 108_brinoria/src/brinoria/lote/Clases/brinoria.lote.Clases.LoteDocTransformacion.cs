@@ -6,7 +6,7 @@ using brinoria.view;
 
 namespace brinoria.lote.Clases;
 
-public class LoteDocTransformacion : Lote, IFabricacionExtendidas
+public partial class LoteDocTransformacion : Lote, IFabricacionExtendidas
 {
 	public LoteDocTransformacion()
 	{

@@ -7,10 +7,9 @@ using System.Web;
 
 namespace brinoria.lote.Forms
 {
-    public class frmAsignacionLotes : brinoria.formul.Forms.FormSatelite
+    public partial class frmAsignacionLotes : brinoria.formul.Forms.FormSatelite
     {
         private brinoria.docventatpv.LinVenDet<brinoria.lote.Clases.LinVenDetLotes> _oLinVenDetLotes;
-        private brinoria.@global.LotesConfig _oLotesConfig;
         private void GrabarLotes_Regulariza(brinoria.lote.Clases.LinVenDetLotes loItem)
         {
             decimal ldUnidadesGenerar = 0m;

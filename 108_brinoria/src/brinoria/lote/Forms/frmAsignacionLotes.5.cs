@@ -6,7 +6,6 @@ namespace brinoria.lote.Forms
 {
     public partial class frmAsignacionLotes : FormSatelite
     {
-        public LinVenDet<LinVenDetLotes> _LinVenDetLotes { get; set; }
 
         private string _Obtener_Definicion_Documento()
         {

@@ -25,11 +25,6 @@ namespace brinoria.lote.Forms
     public partial class frmAsignacionLotes : FormSatelite
     {
         #region Variables
-
-        /// <summary>
-        /// Objeto con la línea de detalle donde se añadirá el código/lote
-        /// </summary>
-        private LinVenDet<LinVenDetLotes> _oLinVenDetLotes;
         /// <summary>
         /// Variable para obtener los datos globales del archivo de configuración para la definición de códigos/lotes
         /// </summary>

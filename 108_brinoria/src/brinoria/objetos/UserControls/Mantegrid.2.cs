@@ -16,50 +16,21 @@ namespace brinoria.objetos.UserControls
     {
         #region Event
         /// <summary>
-        /// Delegado para lanzar el evento _DataSource_Row_New_Event
-        /// </summary>
-        /// <param name="sender"></param>
-        public delegate void _DataSource_Row_New_Event_Handler(Mantegrid sender);
-        /// <summary>
         /// Define el evento del userControl Mantegrid para la inserción de una fila en el origen de datos asociado
         /// </summary>
         public event _DataSource_Row_New_Event_Handler _DataSource_Row_New_Event;
-
-        /// <summary>
-        /// Delegado para lanzar los eventos _DataSource_Row_Delete_Event
-        /// </summary>
-        /// <param name="tnId"></param>
-        public delegate void _DataSource_Row_Delete_Event_Handler(Mantegrid sender, object tnId);
         /// <summary>
         /// Define el evento del userControl Mantegrid para el borrado de una fila en el origen de datos asociado
         /// </summary>
         public event _DataSource_Row_Delete_Event_Handler _DataSource_Row_Delete_Event;
-
-        /// <summary>
-        /// Delegado para lanzar el evento _Row_Delete_Before
-        /// </summary>
-        /// <param name="tlLanzarBorrar"></param>
-        public delegate void _Row_Delete_Before_Handler(Mantegrid sender, ref bool tlLanzarBorrar);
         /// <summary>
         /// Define los eventos del userControl Mantegrid para el borrado de una fila y antes de que se efectue el borrado
         /// </summary>
         public event _Row_Delete_Before_Handler _Row_Delete_Before;
-
-        /// <summary>
-        /// Delegado para lanzar el evento _Row_Delete_After
-        /// </summary>
-        /// <param name="tlLanzarBorrar">Opcional, por defecto true</param>
-        public delegate void _Row_Delete_After_Handler(Mantegrid sender, bool tlLanzarBorrar = true);
         /// <summary>
         /// Define los eventos del userControl Mantegrid para el borrado de una fila y después del borrado
         /// </summary>
         public event _Row_Delete_After_Handler _Row_Delete_After;
-
-        /// <summary>
-        /// Delegado para lanzar el evento _Row_New_Before
-        /// </summary>
-        /// <param name="tlLanzarInsertar"></param>
-        public delegate void _Row_New_Before_Handler(Mantegrid sender, ref bool tlLanzarInsertar);
         /// <summary>
         /// Define el evento del userControl Mantegrid para la inserción de una fila y antes de que se efectue la inserción
         /// </summary>
@@ -84,103 +55,46 @@ namespace brinoria.objetos.UserControls
         /// Define el evento del userControl Mantegrid para la validación de una fila
         /// </summary>
         public event _Row_Ok_Handler _Row_Ok;
-
-        /// <summary>
-        /// Delegado para lanzar el evento _RowChange
-        /// </summary>
-        public delegate void _RowChange_Handler(Mantegrid sender, int tnIndex);
         /// <summary>
         /// Define el evento RowChange del userControl Mantegrid
         /// </summary>
         public event _RowChange_Handler _RowChange;
-
-        /// <summary>
-        /// Delegado para lanzar el evento _BeforeColChange
-        /// </summary>
-        public delegate void _BeforeColChange_Handler(Mantegrid sender, int tnIndex, ref bool tlCancel);
         /// <summary>
         /// Define el evento _BeforeColChange del userControl Mantegrid
         /// </summary>
         public event _BeforeColChange_Handler _BeforeColChange;
-
-        /// <summary>
-        /// Delegado para lanzar el evento _ColChange
-        /// </summary>
-        public delegate void _ColChange_Handler(Mantegrid sender, int tnIndex, ref bool tlCancel);
         /// <summary>
         /// Define el evento _ColChange del userControl Mantegrid
         /// </summary>
         public event _ColChange_Handler _ColChange;
-
-        /// <summary>
-        /// Delegado para lanzar el evento _Resize
-        /// </summary>
-        public delegate void _Resize_Handler(Mantegrid sender);
         /// <summary>
         /// Define el evento _Resize del userControl Mantegrid
         /// </summary>
         public event _Resize_Handler _Resize;
-
-        /// <summary>
-        /// Delegado para lanzar el evento _CellClick
-        /// </summary>
-        public delegate void _CellClick_Handler(Mantegrid sender, int tnRow, int tnCol);
         /// <summary>
         /// Define el evento _CellClick del userControl Mantegrid
         /// </summary>
         public event _CellClick_Handler _CellClick;
-
-        /// <summary>
-        /// Delegado para lanzar el evento _KeyDown
-        /// </summary>
-        public delegate void _KeyDown_Handler(Mantegrid sender, int tnKey);
         /// <summary>
         /// Define el evento _KeyDown del userControl Mantegrid
         /// </summary>
         public event _KeyDown_Handler _KeyDown;
-
-        /// <summary>
-        /// Delegado para lanzar el evento _KeyPress
-        /// </summary>
-        public delegate void _KeyPress_Handler(Mantegrid sender, int tnKey);
         /// <summary>
         /// Define el evento _KeyPress del userControl Mantegrid
         /// </summary>
         public event _KeyPress_Handler _KeyPress;
-
-        /// <summary>
-        /// Delegado para lanzar el evento _CellFormatting
-        /// </summary>
-        public delegate void _CellFormatting_Handler(Mantegrid sender, int tnIndex, string tcColumn, object oValue, System.Windows.Forms.DataGridViewCellStyle oStyle, string oValueType, string oFormatted);
         /// <summary>
         /// Define el evento _CellFormatting del userControl Mantegrid
         /// </summary>
         public event _CellFormatting_Handler _CellFormatting;
-
-        /// <summary>
-        /// Delegado para lanzar el evento _RowPrePaint
-        /// </summary>
-        /// <param name="tnIndex">fila</param>
-        public delegate void _RowPrePaint_Handler(Mantegrid sender, int tnIndex);
         /// <summary>
         /// Define el evento _RowPrePaint del userControl Mantegrid
         /// </summary>
         public event _RowPrePaint_Handler _RowPrePaint;
-
-        /// <summary>
-        /// Delegado para lanzar el evento _CellValidating
-        /// </summary>
-        /// <param name="tnIndex">fila</param>
-        public delegate void _CellValidating_Handler(Mantegrid sender, int tnIndex, string tcColumn, ref string oFormatted, ref bool tlCancel);
         /// <summary>
         /// Define el evento _CellValidating del userControl Mantegrid
         /// </summary>
         public event _CellValidating_Handler _CellValidating;
-        /// <summary>
-        /// Delegado para lanzar el evento _F4_BeforeClick
-        /// </summary>
-        /// <param name="btBrowser"></param>
-        public delegate void _F4_BeforeClick_Handler(Mantegrid sender, ref btBrowser btBrowser);
         /// <summary>
         /// Define el evento _F4_BeforeClick del userControl Mantegrid
         /// </summary>
@@ -225,10 +139,6 @@ namespace brinoria.objetos.UserControls
             Lanzar_Evento_F4AfterClick(tlAceptar, ref this.btBrowserCol);
         }
         /// <summary>
-        /// Delegado para lanzar el evento _F4_AfterClick
-        /// </summary>
-        public delegate void _F4_AfterClick_Handler(Mantegrid sender, bool tlAceptar, ref btBrowser btBrowser);
-        /// <summary>
         /// Define el evento _F4_AfterClick del userControl Mantegrid
         /// </summary>
         public event _F4_AfterClick_Handler _F4_AfterClick;
@@ -244,12 +154,6 @@ namespace brinoria.objetos.UserControls
             // instance the caller holds.
             _F4_AfterClick?.Invoke(this, tlAceptar, ref toBrowser);
         }
-
-
-        /// <summary>
-        /// Delegado para lanzar el evento _F5_BeforeClick
-        /// </summary>
-        public delegate void _F5_BeforeClick_Handler(Mantegrid sender, ref btMante toMante);
         /// <summary>
         /// Define el evento _F5_BeforeClick del userControl Mantegrid
         /// </summary>

@@ -12,11 +12,6 @@ using brinoria.functions;
 
 namespace brinoria.objetos.UserControls
 {
-    /// <summary>
-    /// UserControl para mantenimiento de los _Grid Desasociado de base de datos
-    /// </summary>
-    [System.Drawing.ToolboxBitmapAttribute(typeof(System.Windows.Forms.DataGridView))]
-    [ExcludeFromCodeCoverage]
     public partial class Mantegrid : UserControl
     {
         #region Constructores

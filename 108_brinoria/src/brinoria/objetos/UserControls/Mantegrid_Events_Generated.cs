@@ -41,11 +41,9 @@ namespace brinoria.objetos.UserControls
         public delegate void _RowPrePaint_Handler(object sender, DataGridViewRowPrePaintEventArgs e);
         public delegate void _Row_Delete_After_Handler(DataGridViewRow trRowDelete);
         public delegate void _Row_Delete_Before_Handler(DataGridViewRow tdgvRowDelete, ref bool tlOk);
-        public delegate void _Row_New_After_Handler(DataGridViewRow tdgvRowLastInsert, bool tlInsert);
         /// <summary>
         /// The default for tlInsert applies only when a call through this delegate type omits it.
         /// </summary>
         public delegate void _Row_New_Before_Handler(ref bool tlOk, bool tlInsert = false);
-        public delegate void _Row_Ok_Handler(DataGridViewRow tdgvRowLastInsert, ref bool tlOk);
     }
 }

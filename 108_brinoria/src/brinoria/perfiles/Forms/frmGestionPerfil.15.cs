@@ -25,8 +25,6 @@ namespace brinoria.perfiles.Forms
 	public partial class frmGestionPerfil : FormBase
 	{
 		public bool _Display { get; set; }
-
-        public bool _lGestion;
 		public int _Codigo;
 		//-- Funcionalidad de revisión de perfiles.
 		//-- Tras validar los cambios, guarda el perfil con el mismo nombre y muestra el perfil guardado para comprobar que el perfil guardado está correcto.
@@ -57,8 +55,6 @@ namespace brinoria.perfiles.Forms
 
 		string _cXml_Perfil;
 		string _cEstado;
-
-		DataTable _dtPerfil;
 		DataTable _dtPerfil_C;
 
 		clsElementos _clsElemento;

@@ -73,7 +73,6 @@ namespace brinoria.perfiles.Forms
 {
     public partial class frmGestionPerfil : FormBase
     {
-        public object _Documento { get; set; }
 
         /// <summary>
         /// Checks that a line can be added: a document number must be shown, plus a customer code

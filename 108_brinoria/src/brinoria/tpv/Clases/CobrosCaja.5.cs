@@ -37,8 +37,6 @@ namespace brinoria.tpv.Clases
     public partial class CobrosCaja : MovCaja , IDocumentoImprimible, ISageReportsFilterProvider, ISageReportsDataProvider
     {
 
-        private ewMascara loMascaraImport;
-
         /// <summary>
         /// Returns whether the payment may be recorded; tlTotal comes back true only when the
         /// document ends up treated as fully collected. Branch order matters: zero entry first,

@@ -13,11 +13,6 @@ namespace brinoria.tpv.Forms
 {
     public partial class frmArqueo : brinoria.formul.Forms.FormSalir
     {
-        public bool _Listados = false;
-
-        public decimal _ImporteRetirado { set; get; }
-        public decimal _ImporteTecleado { set; get; }
-        public dynamic _Arqueo { set; get; }
 
         /// <summary>
         /// Fields are filled and locked before the worker starts; RunWorkerAsync throws if the

@@ -37,18 +37,5 @@ namespace brinoria.tpv.Forms
                 throw new System.Exception("Se intenta añadir un objeto que no cumple la interfaz IUserControlArqueo");
             }
         }
-
-        /// <summary>
-        /// Limpiar los recursos que se estén usando.
-        /// </summary>
-        /// <param name="disposing">true si los recursos administrados se deben eliminar; false en caso contrario, false.</param>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

@@ -257,7 +257,6 @@ namespace brinoria.tpv.Forms
         private brinoria.objetos.txtImporte txtImporteTecleado;
         private brinoria.objetos.txtImporte txtImporteReposicion;
         private brinoria.objetos.ewgrid gridCierreCaja;
-        private System.ComponentModel.BackgroundWorker backgroundWorker;
         private brinoria.objetos.ewImagen ewImagen;
         private brinoria.txtbox.UserControls.txtCajasTpv txtCaja;
         private brinoria.objetos.ewtablelayoutpanel ewtblPrincipal;

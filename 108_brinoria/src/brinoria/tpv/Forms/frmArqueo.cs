@@ -28,22 +28,12 @@ namespace brinoria.tpv.Forms
         private ConexionSincro _oConexionSincro = null;
         public bool _Listados = false;
         public bool _LoadArqueoOnLoad = false;
-
-        private System.ComponentModel.IContainer components;
-        private ewdatetime txtFecha;
-        private ewbutton btArqueoCaja;
         private ewlabel lblRepCaja;
         private ewlabel lblImpRetirado;
         private ewlabel lblImpTecleado;
-        private txtImporte txtImporteRetirado;
-        private txtImporte txtImporteTecleado;
-        private txtImporte txtImporteReposicion;
-        private ewgrid gridCierreCaja;
         private ewlabel lblFecha;
         private ewlabel lblCaja;
         private System.ComponentModel.BackgroundWorker backgroundWorker;
-        private ewImagen ewImagen;
-        private txtCajasTpv txtCaja;
         private ewAvisoAparcado ewAvisoAparcado;
         private DataGridViewTextBoxColumn cIni;
         private DataGridViewTextBoxColumn cDesc;
@@ -53,13 +43,9 @@ namespace brinoria.tpv.Forms
         private ewdatetime txtFechaFin;
         private ewlabel lblFechaFin;
         private txtCajasTpv txtCajaFin;
-        private ewtablelayoutpanel ewtblPrincipal;
         private ewpanel ewPanelInferior;
-        private ewbutton btObservaciones;
         private brinoria.objetos.btImprimir btImprimir;
         private ewbutton btIVATickets;
-        private ewbutton btCalcular;
-        private ewcombobox ewCmbTipoArqueo;
         private ewlabel lblCajaFin;
         private ewlabel ewlblTipoArqueo;
         private ewcheckbox ewchkTodas;

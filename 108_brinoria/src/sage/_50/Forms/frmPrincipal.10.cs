@@ -443,8 +443,6 @@ namespace sage._50.Forms
 
     #region Delegados
 
-    public delegate void CargaCompleta(object sender, EventArgs e);
-
     #endregion Delegados
 
     #region Enumerados

@@ -27,40 +27,11 @@ namespace sage._50.Forms
     public partial class frmPrincipal : FormBase
     {
         #region Variables
-
-        private Task TaskUpdate;
-        private int LoadingImages;
-        private IContainer components = null;
-        private ewtablelayoutpanel ewtlPrincipal;
-
-        private ewpanel ewpanelTitulo;
-        private ewpanel ewpanelContenedorWidgets;
-        private ewpicturebox ewpbBackGround;
         private System.Windows.Forms.Timer timerConnect;
-        private ewpanel LoadingPanel;
-        private LogoGif ewLogoGif;
-        private ewpanel ewpanelMenu;
-        private ewlabel ewlabelNotificaciones;
-        private ewtablelayoutpanel ewtablelayoutpanelLogoMenu;
-        private talnoVanBrowser ewUrlWebBrowser;
-        private ewImagen ewImagenSage50;
-        private ewpanel ewpanelModulosMenu50;
-        private ewpanel ewpanelLinea;
-        private SelectorModuloMenu50 ewSelectorModuloMenu50ModuloMenu50;
-        private ewmenustrip ewmenuTitulo;
-        private ToolStripMenuItem salirMenuItem;
-        private ToolStripMenuItem menuAyuda;
-        private ToolStripMenuItem menuNotificaciones;
-        private ToolStripMenuItem menuSoporte;
-        private ToolStripMenuItem usuarioMenuItem;
-        private ToolStripMenuItem comprarMenuItem;
-        private ToolStripMenuItem ComprarAhora;
-        private ToolStripMenuItem llamarMenuItem;
-        private SelectorModuloMenu50 miniToolStrip;
 
 
 
-        private class FormularioDesktopSerialize
+        private partial class FormularioDesktopSerialize
         {
             private int _topDesign;
             private int _bottomDesign;
@@ -76,11 +47,6 @@ namespace sage._50.Forms
         }
 
         #region Imagen carga
-        private string _cNameProd;
-
-        private Bitmap LoadingImage;
-
-        private Dictionary<int, Bitmap> _BluredImages;
         #endregion
         #endregion
 

@@ -164,7 +164,6 @@ namespace sage._50.Forms
         private brinoria.objetos.ewpanel ewpanelTitulo;
         private brinoria.objetos.ewpanel ewpanelContenedorWidgets;
         private brinoria.objetos.ewpicturebox ewpbBackGround;
-        private Timer timerConnect;
         private brinoria.objetos.ewpanel LoadingPanel;
         private brinoria.objetos.UserControls.LogoGif ewLogoGif;
         private brinoria.objetos.ewpanel ewpanelMenu;

@@ -12,7 +12,7 @@ using System.Linq;
 
 namespace Brinoria.contabilidad.DataAccess.Clases
 {
-    public class LegalizacionLibrosDA : DocumentoBaseDA, ILegalizacionLibrosDA
+    public partial class LegalizacionLibrosDA : DocumentoBaseDA, ILegalizacionLibrosDA
     {
         public bool _Comprobar_Existe_Documento(string tcDatabase, string tcTabla, string tcEmpresa, string tcEjercicio)
         {

@@ -15,7 +15,7 @@ namespace Brinoria.contabilidad.DataAccess.Clases
     /// Data access for the books legalisation request, keyed by company and number. It also fetches
     /// the data set used to build the outgoing submission.
     /// </summary>
-    public class LegalizacionLibrosDA : brinoria.ewbase.clases.DocumentoBaseDA, Interfaz.ILegalizacionLibrosDA
+    public partial class LegalizacionLibrosDA : brinoria.ewbase.clases.DocumentoBaseDA, Interfaz.ILegalizacionLibrosDA
     {
         private string _cLegalizacion = "";
 

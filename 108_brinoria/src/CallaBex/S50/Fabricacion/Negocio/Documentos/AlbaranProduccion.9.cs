@@ -428,8 +428,6 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 					_nPeso._Update();
 				}
 			}
-
-			public delegate void _Error_Validar_AlbaranProduccionDetalle_Handler(string tcErrorMessage);
 		}
 
 		public delegate bool _DisplayMessageAlmacenLinea(string message, string title);

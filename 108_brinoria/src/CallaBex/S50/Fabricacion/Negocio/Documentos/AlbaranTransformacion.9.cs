@@ -32,7 +32,6 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 
         public partial class AlbaranTransformacionDetalle : ewManteTRel<AlbaranTransformacionDetalle.Linia, AlbaranTransformacionDetalle.Clave>
         {
-            public delegate void _Error_Validar_AlbaranTransformacionDetalle_Handler(string tcErrorMessage);
 
             #region Members
 

@@ -6,11 +6,8 @@ using CallaBex.S50.Fabricacion.Negocio;
 
 namespace CallaBex.S50.Fabricacion.Negocio.Listados
 {
-    public class GenerarProducciones : brinoria.listados.Clases.Listados
+    public partial class GenerarProducciones : brinoria.listados.Clases.Listados
     {
-        DataTable ldtReferPro;
-        DataTable ldtResult;
-        DataTable ldtCosteDev;
 
         /// <summary>
         /// Merges returned units into the stock and order rows and sorts by item. The result

@@ -10,31 +10,8 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
     /// que ofrece funcionalidad para el tratamiento
     /// de albaranes de transformación
     /// </summary>
-    public class frmAlbaranTransformacion : brinoria.formul.FormBaseDocumento
+    public partial class frmAlbaranTransformacion : brinoria.formul.FormBaseDocumento
     {
-        /// <summary>
-        /// instancia del albaran de transformacion.
-        /// </summary>
-        public AlbaranTransformacion albaranTransformacion;
-        
-        /// <summary>
-        /// Estampilla de albaran acabado.
-        /// </summary>
-        protected internal ewSelloAcabada _loSelloAcabada;
-
-        /// <summary>
-        /// Estampilla del albaran traspasado.
-        /// </summary>
-        protected internal ewSelloTraspasado _loSelloTraspasado;
-
-        /// <summary>
-        /// Boton que abre el editor de observaciones del documento.
-        /// </summary>
-        public ewbutton btObserva;
-        /// <summary>
-        /// Boton que abre o da por acabado el documento.
-        /// </summary>
-        public ewbutton btAbrirCerrar;
 
         /// <summary>
         /// refresca algunos botones y estampillas

@@ -1,6 +1,0 @@
-namespace brinoria.contabilidad
-{
-    public partial class DisenoBalances
-    {
-    }
-}

@@ -1,8 +1,0 @@
-using brinoria.formul.Forms;
-
-namespace brinoria.docventatpv.Forms
-{
-	public partial class frmDocumentosPorCliente : FormSalirClienteArticulo
-	{
-	}
-}

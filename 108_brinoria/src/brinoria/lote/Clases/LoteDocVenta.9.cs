@@ -1,8 +1,0 @@
-using brinoria.interficies;
-
-namespace brinoria.lote.Clases
-{
-    public partial class LoteDocVenta : Lote, IVentasExtendidas, ILinVenDetOperable, IAddons
-    {
-    }
-}

@@ -1,8 +1,0 @@
-using brinoria.formul.Forms;
-
-namespace brinoria.serie.Forms
-{
-    public partial class frmGesSerie : FormDialog
-    {
-    }
-}
