@@ -976,8 +976,7 @@ namespace CallaBex.ERP.SignXAdES
             {
                 if (!string.IsNullOrEmpty(certificateFileName))
                 {
-                    certificate= new X509Certificate2();
-                    certificate.Import(certificateFileName, certificatePassword, X509KeyStorageFlags.PersistKeySet);
+                    certificate= new X509Certificate2(certificateFileName, certificatePassword, X509KeyStorageFlags.PersistKeySet);
                 }
                 if (certificate== null)
                 {

@@ -33,8 +33,7 @@ namespace CallaBex.Repository.EventHandler.Services {
 
                 (parameters as Params).Items.Insert(0, _parentObject);
 
-                // The type test is on the wrapper, but the call goes to its ParentObject.
-                if (_parentObject is INotifiyEvent)
+                if (_parentObject.ParentObject is INotifiyEvent)
                     (_parentObject.ParentObject as INotifiyEvent).EventRaised(name, parameters);
                 else
                     ReflectionHelper.InvokeMethod(_parentObject.ParentObject, _parentObject.ParentMethodName, new object[] { name, parameters });
