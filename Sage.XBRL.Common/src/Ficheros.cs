@@ -1,0 +1,23 @@
+namespace Sage.XBRL
+{
+	using System.Collections.Generic;
+	using Sage.XBRL.Enums;
+
+	/// <summary>
+	/// Un fichero adjunto al depósito (memoria, informe de gestión, auditoría...).
+	/// </summary>
+	public class Fichero
+	{
+		public string FullPath { get; set; }
+
+		public TiposFichero Tipo { get; set; }
+	}
+
+	public class Ficheros : List<Fichero>
+	{
+		public void Add(string fullPath, int tipoFichero)
+		{
+			Add(new Fichero { FullPath = fullPath, Tipo = (TiposFichero)tipoFichero });
+		}
+	}
+}
