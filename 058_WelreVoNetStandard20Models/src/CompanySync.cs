@@ -2,7 +2,6 @@ using System;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using Newtonsoft.Json.Linq;
-using WelreVo.NetStandard20.Settings;
 
 namespace WelreVo.NetStandard20.Models
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Serialization;
-using WelreVo.NetStandard20.Settings;
 using System.Diagnostics.CodeAnalysis;
 using WelreVo.NetStandard20.Interfaces;
 

@@ -39,7 +39,7 @@ namespace WelreVo.NetStandard20
         /// <summary>
         /// Callback for error in query or retrieve sync calls.
         /// </summary>
-        public event Action<EldeVia<Error>> OnErrorOccured;
+        public event Action<SageApiErroredModel<Error>> OnErrorOccured;
 
         /// <summary>
         /// Callback for time Stamp update on client for whenever it receives data

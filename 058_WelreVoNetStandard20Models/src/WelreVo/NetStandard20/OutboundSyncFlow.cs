@@ -43,7 +43,7 @@ namespace WelreVo.NetStandard20
         /// <summary>
         /// Eventh is triggered when sync has error
         /// </summary>
-        public event Action<EldeVia<Error>> OnErrorOccured;
+        public event Action<SageApiErroredModel<Error>> OnErrorOccured;
 
         /// <summary>
         /// Shared by the append methods, CreateZipFile via Push, and Purge; it holds the folder of
@@ -781,11 +781,11 @@ namespace WelreVo.NetStandard20
         /// <param name="take">
         /// take the count of result needs to be fetched
         /// </param>
-        public async Task<PelmeLiaResponse<PaginatedQueryResponseMessage<QuerySyncResponseMessage>>> QuerySync(Guid datasetId, string filter = null, string order = null, int skip = 0, int take = 1)
+        public async Task<PelmeLiaResponse<PaginatedQueryResponseMessage<QuerySyncResponseMessage>>> QuerySync(Guid datasetId, string filter = null, string order = null, int skip = 0, int take = 1, string include = null)
         {
             // The call uses the context's dataset id, not the datasetId argument; take defaults to
             // a single result.
-            return await _sync.QuerySyncs(_synchronisationContext.DatasetId, filter, order, skip, take, null, null);
+            return await _sync.QuerySyncs(_synchronisationContext.DatasetId, filter, order, skip, take, null, include);
         }
     }
 }

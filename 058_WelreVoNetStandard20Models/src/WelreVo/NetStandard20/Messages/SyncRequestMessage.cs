@@ -1,0 +1,49 @@
+using System;
+using WelreVo.NetStandard20.Models;
+
+namespace WelreVo.NetStandard20.Messages
+{
+    /// <summary>
+    /// Request that creates an empty sync task of a package type.
+    /// </summary>
+    public class SyncRequestMessage
+    {
+        public SyncRequestData Data { get; set; }
+    }
+
+    public class SyncRequestData
+    {
+        public string Type { get; set; }
+        public SyncRequestDataAttributes Attributes { get; set; }
+    }
+
+    public class SyncRequestDataAttributes
+    {
+        public string PackageType { get; set; }
+    }
+
+    /// <summary>
+    /// Request that tells the network the sync task's attachment is uploaded.
+    /// </summary>
+    public class UpdateSyncRequestModel
+    {
+        public UpdateSyncData Data { get; set; }
+    }
+
+    public class UpdateSyncData
+    {
+        public Guid Id { get; set; }
+        public string Type { get; set; }
+        public UpdateSyncRelationships Relationships { get; set; }
+    }
+
+    public class UpdateSyncRelationships
+    {
+        public UpdateSyncAttachment Attachment { get; set; }
+    }
+
+    public class UpdateSyncAttachment
+    {
+        public SyncBaseModel Data { get; set; }
+    }
+}
