@@ -486,7 +486,7 @@ namespace brinoria.db
             DataTable loTemp;
 
             // La generacion de nuevo grupo no necesita restaurar los indices ni los valores por defecto
-            if (_TipoOperativaCreacionGrupoEjer != TipoOperativaCreacion.NuevoEjercicio) return true;
+            if (_TipoOperativaCreacionGrupoEjer != TipoOperativaCreacion.PorTablas) return true;
           
             if (_Log)   {  Guardar_Mensaje("Revisando índices y valores por defecto de la base de datos " + tcDbNombreNuevo);    }
 

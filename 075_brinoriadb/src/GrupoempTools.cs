@@ -387,7 +387,7 @@ namespace brinoria.db
 
             // The backup-and-restore branch copies the source fiscal year. The other branch builds
             // empty databases and creates their tables.
-            if (_TipoOperativaCreacionGrupoEjer == TipoOperativaCreacion.BackupYRestore)
+            if (_TipoOperativaCreacionGrupoEjer == TipoOperativaCreacion.PorCopiaRestauracionBd)
             {
                 //Creamos los backup de las bases de datos
                 if (!CrearEjercicio_BackupBd())
@@ -506,7 +506,7 @@ namespace brinoria.db
 
             // Both branches must leave the new databases with their tables in place before
             // CrearGrupo_AjustarDatosBds adjusts their data.
-            if (_TipoOperativaCreacionGrupoEjer == TipoOperativaCreacion.BackupYRestore)
+            if (_TipoOperativaCreacionGrupoEjer == TipoOperativaCreacion.PorCopiaRestauracionBd)
             {
                 //Creamos los backup de las bases de datos
                 if (!CrearGrupo_BackupsBds())

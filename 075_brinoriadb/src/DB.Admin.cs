@@ -1,0 +1,481 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+
+namespace brinoria.db
+{
+    /// <summary>
+    /// Administración de bases de datos: crear, borrar, copias de seguridad, índices y valores por
+    /// defecto, nombres nuevos de bases de datos de grupo, longitudes de campos clave.
+    /// </summary>
+    public static partial class DB
+    {
+        #region Bases de datos
+        /// <summary>Versión del servidor, tal como la da SERVERPROPERTY('ProductVersion').</summary>
+        public static string VersionSQLServer
+        {
+            get { return string.IsNullOrEmpty(Conexion) ? _VersionMotor : _ValorSQL("SELECT CONVERT(varchar(128), SERVERPROPERTY('ProductVersion'))").Trim(); }
+        }
+
+        public static bool _DBCreate(string tcNombreBd)
+        {
+            return SQLExec("CREATE DATABASE [" + _Ident(tcNombreBd) + "]");
+        }
+
+        /// <summary>Cierra las conexiones a la base de datos y la borra, con la conexión dada.</summary>
+        public static bool _DBRemove(SqlConnection toConexion, string tcNombreBd)
+        {
+            string lcBd = _Ident(tcNombreBd);
+            try
+            {
+                using (toConexion)
+                {
+                    _SQLOpen(toConexion, 0);
+                    using (SqlCommand loCmd = new SqlCommand("USE master; IF DB_ID(@bd) IS NOT NULL BEGIN ALTER DATABASE [" + lcBd + "] SET SINGLE_USER WITH ROLLBACK IMMEDIATE; DROP DATABASE [" + lcBd + "]; END", toConexion))
+                    {
+                        loCmd.CommandTimeout = 1800;
+                        loCmd.Parameters.AddWithValue("@bd", lcBd);
+                        loCmd.ExecuteNonQuery();
+                    }
+                }
+                _dicCacheDbSchema.Clear();
+                return true;
+            }
+            catch (Exception loEx)
+            {
+                Registrar_Error(loEx);
+                return false;
+            }
+        }
+
+        /// <summary>Copia de seguridad completa de la base de datos en tcCarpeta\bd.bak (en el servidor).</summary>
+        public static bool _DbBackup(string tcNombreBd, string tcCarpeta)
+        {
+            string lcBd = _Ident(tcNombreBd);
+            List<QueryParams> laParams = new List<QueryParams> { new QueryParams("@fichero", Path.Combine(tcCarpeta ?? "", lcBd + ".bak"), SqlDbType.NVarChar) };
+            return SQLExecParams("BACKUP DATABASE [" + lcBd + "] TO DISK = @fichero WITH INIT, FORMAT", laParams);
+        }
+
+        /// <summary>
+        /// Restaura la copia tcCarpeta\tcNombreBak.bak como tcNombreNuevo, con los ficheros en
+        /// tcRutaDatos (o la carpeta de datos del servidor), y se la da a tcPropietario.
+        /// </summary>
+        public static bool _DbRestore(string tcNombreBak, string tcNombreNuevo, string tcCarpeta, string tcPropietario, string tcRutaDatos = "")
+        {
+            return _Restaurar(Path.Combine(tcCarpeta ?? "", _Ident(tcNombreBak) + ".bak"), tcNombreNuevo, tcPropietario, tcRutaDatos);
+        }
+
+        /// <summary>Restaura el fichero de copia tcFichero como tcNombreBd y se la da a tcPropietario.</summary>
+        public static bool _DbRestore(string tcNombreBd, string tcFichero, string tcPropietario)
+        {
+            return _Restaurar(tcFichero, tcNombreBd, tcPropietario, "");
+        }
+
+        private static bool _Restaurar(string tcFichero, string tcNombreNuevo, string tcPropietario, string tcRutaDatos)
+        {
+            string lcBd = _Ident(tcNombreNuevo);
+            string lcRuta = string.IsNullOrWhiteSpace(tcRutaDatos) ? _RutaDatosServidor() : tcRutaDatos.Trim();
+            List<QueryParams> laParams = new List<QueryParams> { new QueryParams("@fichero", tcFichero, SqlDbType.NVarChar) };
+            DataTable ldtFicheros = new DataTable();
+            if (!SQLExecParams("RESTORE FILELISTONLY FROM DISK = @fichero", ref ldtFicheros, laParams))
+                return false;
+
+            string lcMove = "";
+            int lnOrden = 0;
+            foreach (DataRow loFichero in ldtFicheros.Rows)
+            {
+                string lcLogico = Convert.ToString(loFichero["LogicalName"]);
+                string lcExt = Convert.ToString(loFichero["Type"]).Trim() == "L" ? "_log.ldf" : (lnOrden++ == 0 ? ".mdf" : "_" + lnOrden + ".ndf");
+                string lcPar = "@f" + laParams.Count;
+                laParams.Add(new QueryParams(lcPar, Path.Combine(lcRuta, lcBd + lcExt), SqlDbType.NVarChar));
+                lcMove += ", MOVE " + SQLString(lcLogico) + " TO " + lcPar;
+            }
+            if (!SQLExecParams("RESTORE DATABASE [" + lcBd + "] FROM DISK = @fichero WITH REPLACE, RECOVERY" + lcMove, laParams))
+                return false;
+            if (!string.IsNullOrWhiteSpace(tcPropietario))
+                SQLExec("ALTER AUTHORIZATION ON DATABASE::[" + lcBd + "] TO [" + _Ident(tcPropietario) + "]");
+            _dicCacheDbSchema.Clear();
+            return true;
+        }
+
+        /// <summary>Carpeta de copias de seguridad del servidor.</summary>
+        public static string _SQLRutaBackup()
+        {
+            string lcRuta = _ValorSQL("SELECT CONVERT(nvarchar(512), SERVERPROPERTY('InstanceDefaultBackupPath'))").Trim();
+            return lcRuta.Length > 0 ? lcRuta : _RutaDatosServidor();
+        }
+
+        private static string _RutaDatosServidor()
+        {
+            string lcRuta = _ValorSQL("SELECT CONVERT(nvarchar(512), SERVERPROPERTY('InstanceDefaultDataPath'))").Trim();
+            if (lcRuta.Length == 0)
+            {
+                string lcFichero = _ValorSQL("SELECT TOP 1 physical_name FROM master.sys.master_files WHERE database_id = DB_ID('master') AND type = 0").Trim();
+                lcRuta = lcFichero.Length > 0 ? Path.GetDirectoryName(lcFichero.Replace('\\', Path.DirectorySeparatorChar)) : "";
+            }
+            return lcRuta;
+        }
+
+        /// <summary>Lee en _RutaBaseDatos el fichero de datos de la base de datos de COMUNES.</summary>
+        public static bool DbRutaBaseDatos()
+        {
+            List<QueryParams> laParams = new List<QueryParams> { new QueryParams("@bd", (DbComunes ?? "").Trim(), SqlDbType.NVarChar) };
+            DataTable ldt = new DataTable();
+            if (!SQLExecParams("SELECT TOP 1 physical_name FROM master.sys.master_files WHERE database_id = DB_ID(@bd) AND type = 0", ref ldt, laParams) || ldt.Rows.Count == 0)
+                return false;
+            _RutaBaseDatos = Convert.ToString(ldt.Rows[0][0]).Trim();
+            return true;
+        }
+
+        /// <summary>Crea la base de datos y ejecuta en ella el script (lotes separados por GO).</summary>
+        public static bool CreateBdDesdeScript(string tcNombreBd, string tcScript)
+        {
+            if (!_SQLExisteBBDD(tcNombreBd) && !_DBCreate(tcNombreBd))
+                return false;
+            foreach (string lcLote in Regex.Split(tcScript ?? "", @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
+            {
+                if (string.IsNullOrWhiteSpace(lcLote))
+                    continue;
+                if (!SQLExec("USE [" + _Ident(tcNombreBd) + "]; " + lcLote))
+                    return false;
+            }
+            _dicCacheDbSchema.Clear();
+            return true;
+        }
+
+        /// <summary>True si las dos bases de datos tienen las mismas tablas y columnas con los mismos tipos.</summary>
+        public static bool CompararBds(string tcBd1, string tcBd2)
+        {
+            DataTable ldt1 = _Estructura(tcBd1), ldt2 = _Estructura(tcBd2);
+            if (ldt1 == null || ldt2 == null)
+                return false;
+            return DBfunctions.SQLCompareRowsDatatable(ldt1, ldt2);
+        }
+
+        private static DataTable _Estructura(string tcBd)
+        {
+            DataTable ldt = new DataTable();
+            if (!SQLExec("SELECT UPPER(TABLE_NAME) AS tabla, UPPER(COLUMN_NAME) AS columna, DATA_TYPE AS tipo, " +
+                         "ISNULL(CHARACTER_MAXIMUM_LENGTH, 0) AS longitud, ISNULL(NUMERIC_PRECISION, 0) AS precision, ISNULL(NUMERIC_SCALE, 0) AS escala " +
+                         "FROM [" + _Ident(tcBd) + "].INFORMATION_SCHEMA.COLUMNS ORDER BY UPPER(TABLE_NAME), UPPER(COLUMN_NAME)", ref ldt))
+                return null;
+            return ldt;
+        }
+
+        private static string _Ident(string tcNombre)
+        {
+            return (tcNombre ?? "").Trim().Trim('[', ']').Replace("]", "]]");
+        }
+        #endregion
+
+        #region Índices y valores por defecto
+        /// <summary>
+        /// Índices de todas las tablas de la base de datos (nombre real): tabla, indice,
+        /// indice_primario, indice_tipo_id (1 agrupado, 2 no agrupado), indice_orden, columna.
+        /// </summary>
+        public static bool _DbIndicesCampos(string tcNombreBd, ref DataTable tdtIndices)
+        {
+            string lcBd = "[" + _Ident(tcNombreBd) + "]";
+            return SQLExec("SELECT t.name AS tabla, i.name AS indice, i.is_primary_key AS indice_primario, i.type AS indice_tipo_id, " +
+                           "ic.key_ordinal AS indice_orden, c.name AS columna " +
+                           "FROM " + lcBd + ".sys.indexes i " +
+                           "INNER JOIN " + lcBd + ".sys.tables t ON t.object_id = i.object_id " +
+                           "INNER JOIN " + lcBd + ".sys.index_columns ic ON ic.object_id = i.object_id AND ic.index_id = i.index_id " +
+                           "INNER JOIN " + lcBd + ".sys.columns c ON c.object_id = ic.object_id AND c.column_id = ic.column_id " +
+                           "WHERE i.name IS NOT NULL AND ic.key_ordinal > 0 ORDER BY t.name, i.name, ic.key_ordinal", ref tdtIndices);
+        }
+
+        /// <summary>Valores por defecto de la base de datos: tabla, campo, constr_nombre, constr_defin.</summary>
+        public static bool _DbValoresDefectoCampos(string tcNombreBd, ref DataTable tdtValores)
+        {
+            string lcBd = "[" + _Ident(tcNombreBd) + "]";
+            return SQLExec("SELECT t.name AS tabla, c.name AS campo, d.name AS constr_nombre, d.definition AS constr_defin " +
+                           "FROM " + lcBd + ".sys.default_constraints d " +
+                           "INNER JOIN " + lcBd + ".sys.tables t ON t.object_id = d.parent_object_id " +
+                           "INNER JOIN " + lcBd + ".sys.columns c ON c.object_id = d.parent_object_id AND c.column_id = d.parent_column_id " +
+                           "ORDER BY t.name, c.name", ref tdtValores);
+        }
+
+        /// <summary>
+        /// Crea en tcBdDestino los índices (clave primaria incluida) y valores por defecto que tiene
+        /// tcBdOrigen en las tablas que existen en las dos y aún no los tienen en destino.
+        /// </summary>
+        public static bool Restore_Indices_ValoresDefecto(string tcBdOrigen, string tcBdDestino)
+        {
+            DataTable ldtIndices = new DataTable(), ldtValores = new DataTable(), ldtIndDest = new DataTable(), ldtValDest = new DataTable();
+            if (!_DbIndicesCampos(tcBdOrigen, ref ldtIndices) || !_DbValoresDefectoCampos(tcBdOrigen, ref ldtValores)
+                || !_DbIndicesCampos(tcBdDestino, ref ldtIndDest) || !_DbValoresDefectoCampos(tcBdDestino, ref ldtValDest))
+                return false;
+            HashSet<string> laTablasDestino = new HashSet<string>(SQLDatabaseTablesReal(tcBdDestino), StringComparer.OrdinalIgnoreCase);
+            HashSet<string> laIndDest = new HashSet<string>(ldtIndDest.AsEnumerable().Select(r => Convert.ToString(r["tabla"]) + "|" + Convert.ToString(r["indice"])), StringComparer.OrdinalIgnoreCase);
+            HashSet<string> laValDest = new HashSet<string>(ldtValDest.AsEnumerable().Select(r => Convert.ToString(r["tabla"]) + "|" + Convert.ToString(r["campo"])), StringComparer.OrdinalIgnoreCase);
+            string lcDestino = "[" + _Ident(tcBdDestino) + "].[dbo].";
+            bool llOk = true;
+
+            foreach (var loIndice in ldtIndices.AsEnumerable().GroupBy(r => new { Tabla = Convert.ToString(r["tabla"]), Indice = Convert.ToString(r["indice"]) }))
+            {
+                if (!laTablasDestino.Contains(loIndice.Key.Tabla) || laIndDest.Contains(loIndice.Key.Tabla + "|" + loIndice.Key.Indice))
+                    continue;
+                DataRow loPrimera = loIndice.First();
+                string lcColumnas = string.Join(", ", loIndice.OrderBy(r => Convert.ToInt32(r["indice_orden"])).Select(r => "[" + _Ident(Convert.ToString(r["columna"])) + "] ASC"));
+                string lcTipo = Convert.ToInt32(loPrimera["indice_tipo_id"]) == 1 ? "CLUSTERED" : "NONCLUSTERED";
+                string lcTabla = lcDestino + "[" + _Ident(loIndice.Key.Tabla) + "]";
+                string lcSql = Convert.ToBoolean(loPrimera["indice_primario"])
+                    ? "ALTER TABLE " + lcTabla + " ADD CONSTRAINT [" + _Ident(loIndice.Key.Indice) + "] PRIMARY KEY " + lcTipo + " (" + lcColumnas + ")"
+                    : "CREATE " + lcTipo + " INDEX [" + _Ident(loIndice.Key.Indice) + "] ON " + lcTabla + " (" + lcColumnas + ")";
+                llOk = SQLExec(lcSql) && llOk;
+            }
+
+            foreach (DataRow loValor in ldtValores.Rows)
+            {
+                string lcTabla = Convert.ToString(loValor["tabla"]);
+                string lcCampo = Convert.ToString(loValor["campo"]);
+                if (!laTablasDestino.Contains(lcTabla) || laValDest.Contains(lcTabla + "|" + lcCampo))
+                    continue;
+                llOk = SQLExec("ALTER TABLE " + lcDestino + "[" + _Ident(lcTabla) + "] ADD CONSTRAINT [" + _Ident(Convert.ToString(loValor["constr_nombre"])) +
+                               "] DEFAULT " + Convert.ToString(loValor["constr_defin"]) + " FOR [" + _Ident(lcCampo) + "]") && llOk;
+            }
+            return llOk;
+        }
+
+        private static List<string> SQLDatabaseTablesReal(string tcNombreBd)
+        {
+            DataTable ldt = new DataTable();
+            SQLExec("SELECT TABLE_NAME FROM [" + _Ident(tcNombreBd) + "].INFORMATION_SCHEMA.TABLES WHERE TABLE_TYPE = 'BASE TABLE'", ref ldt);
+            return ldt.AsEnumerable().Select(r => Convert.ToString(r[0]).Trim()).ToList();
+        }
+        #endregion
+
+        #region Grupos de empresas
+        /// <summary>
+        /// Primer nombre libre tcPrefijo + número de (tnLongitud - prefijo) cifras ("COMU0002") que no
+        /// es base de datos del servidor ni código de ZALLAVIASYS!GRUPOSEMP.
+        /// </summary>
+        public static string _Obtener_NuevaDb_Comunes(string tcPrefijo, int tnLongitud)
+        {
+            int lnCifras = tnLongitud - tcPrefijo.Length;
+            if (lnCifras <= 0)
+                return "";
+            DataTable ldtGrupos = new DataTable();
+            SQLExec("SELECT codigo FROM [ZALLAVIASYS].dbo.gruposemp", ref ldtGrupos);
+            HashSet<string> laGrupos = new HashSet<string>(ldtGrupos.AsEnumerable().Select(r => Convert.ToString(r[0]).Trim()), StringComparer.OrdinalIgnoreCase);
+            int lnMax = (int)Math.Pow(10, lnCifras) - 1;
+            for (int i = 1; i <= lnMax; i++)
+            {
+                string lcCodigo = i.ToString().PadLeft(lnCifras, '0');
+                if (!laGrupos.Contains(lcCodigo) && !_SQLExisteBBDD(tcPrefijo + lcCodigo))
+                    return tcPrefijo + lcCodigo;
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Primer nombre libre para la base de datos de gestión del ejercicio: el año seguido de
+        /// sufijo numérico hasta tnLongitud caracteres ("202401"), que no exista en el servidor ni en
+        /// la columna name de tdtExistentes.
+        /// </summary>
+        public static string _Obtener_NuevaDb_Gestion(string tcEjercicio, int tnLongitud, DataTable tdtExistentes)
+        {
+            string lcAny = (tcEjercicio ?? "").Trim();
+            int lnCifras = tnLongitud - lcAny.Length;
+            if (lnCifras <= 0)
+                return "";
+            HashSet<string> laUsados = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            if (tdtExistentes != null && tdtExistentes.Columns.Contains("name"))
+                foreach (DataRow loFila in tdtExistentes.Rows)
+                    laUsados.Add(Convert.ToString(loFila["name"]).Trim());
+            int lnMax = (int)Math.Pow(10, lnCifras) - 1;
+            for (int i = 1; i <= lnMax; i++)
+            {
+                string lcNombre = lcAny + i.ToString().PadLeft(lnCifras, '0');
+                if (!laUsados.Contains(lcNombre) && !_SQLExisteBBDD(lcNombre))
+                    return lcNombre;
+            }
+            return "";
+        }
+
+        /// <summary>Escribe ZALLAVIASYS!GRUPOSEMP en el fichero XML dado.</summary>
+        public static bool _GrupoEmpresa_Table2Xml(string tcFichero)
+        {
+            DataTable ldt = new DataTable("gruposemp");
+            if (!SQLExec("SELECT * FROM [ZALLAVIASYS].dbo.gruposemp ORDER BY codigo", ref ldt))
+                return false;
+            try
+            {
+                ldt.TableName = "gruposemp";
+                ldt.WriteXml(tcFichero, XmlWriteMode.WriteSchema);
+                return true;
+            }
+            catch (Exception loEx)
+            {
+                Registrar_Error(loEx);
+                return false;
+            }
+        }
+
+        /// <summary>Bases de datos de cada grupo (código "0001"): COMUNES, ejercicios con el predeterminado y módulos.</summary>
+        public static List<InfoGrupo> _ObtenerInfoGrupos(List<string> tlsGrupos)
+        {
+            List<InfoGrupo> loGrupos = new List<InfoGrupo>();
+            foreach (string lcCodigo in tlsGrupos ?? new List<string>())
+            {
+                string lcGrupo = (lcCodigo ?? "").Trim();
+                if (lcGrupo.Length == 0)
+                    continue;
+                InfoGrupo loInfo = new InfoGrupo { Grupo = lcGrupo, Comunes = lcGrupo.StartsWith("COMU", StringComparison.OrdinalIgnoreCase) ? lcGrupo : "COMU" + lcGrupo };
+                DataTable ldtEjer = new DataTable();
+                if (!SQLExec("SELECT [any], conexion, predet FROM " + SQLDatabaseReal(loInfo.Comunes, "ejercici") + " ORDER BY [any]", ref ldtEjer))
+                    continue;
+                foreach (DataRow loFila in ldtEjer.Rows)
+                {
+                    string lcAny = Convert.ToString(loFila["any"]).Trim();
+                    loInfo.Ejercicios[lcAny] = Convert.ToString(loFila["conexion"]).Trim();
+                    if (!(loFila["predet"] is DBNull) && Convert.ToBoolean(loFila["predet"]))
+                        loInfo.EjercicioPredet = lcAny;
+                }
+                if (loInfo.EjercicioPredet.Length == 0 && loInfo.Ejercicios.Count > 0)
+                    loInfo.EjercicioPredet = loInfo.Ejercicios.Keys.Max();
+                DataTable ldtMod = new DataTable();
+                if (SQLExec("SELECT nombre, nom_conex FROM " + SQLDatabaseReal(loInfo.Comunes, "modulos") + " WHERE nom_conex != ''", ref ldtMod))
+                    foreach (DataRow loFila in ldtMod.Rows)
+                        loInfo.Modulos[Convert.ToString(loFila["nombre"]).Trim().ToUpper()] = Convert.ToString(loFila["nom_conex"]).Trim();
+                loGrupos.Add(loInfo);
+            }
+            return loGrupos;
+        }
+        #endregion
+
+        #region Longitud de campos clave
+        /// <summary>Campos principales de COMUNES!CONFIG (los que forman cada clave ampliable).</summary>
+        private static DataTable _CamposConfig(string tcClave)
+        {
+            DataTable ldt = new DataTable();
+            string lcSql = "SELECT CLAVE, DB, FICHERO, NOMBRE, MINLONG, MAXLONG, DEFECTO, IZQDER FROM " + SQLDatabase("COMUNES", "CONFIG") +
+                           " WHERE UPPER(DB) != 'VISTAS' AND RIGHT(LTRIM(RTRIM(DB)), 2) != '_V' AND LEFT(LTRIM(RTRIM(FICHERO)), 2) != 'V_'";
+            if (tcClave != null)
+                lcSql += " AND UPPER(CLAVE) = " + SQLString(tcClave.Trim().ToUpper());
+            else
+                lcSql += " AND PRINCIPAL = " + SQLTrue();
+            SQLExec(lcSql + " ORDER BY CLAVE", ref ldt);
+            return ldt;
+        }
+
+        /// <summary>Claves cuyo campo principal es más largo que su longitud mínima, con su longitud actual.</summary>
+        public static bool _ObtenerCamposAmpliados(ref Dictionary<string, int> tdicCampos)
+        {
+            tdicCampos = tdicCampos ?? new Dictionary<string, int>();
+            DataTable ldt = _CamposConfig(null);
+            foreach (DataRow loFila in ldt.Rows)
+            {
+                string lcClave = Convert.ToString(loFila["CLAVE"]).Trim();
+                int lnActual = SQLAnchuraCampo(Convert.ToString(loFila["DB"]).Trim(), Convert.ToString(loFila["FICHERO"]).Trim(), Convert.ToString(loFila["NOMBRE"]).Trim());
+                if (lnActual > Convert.ToInt32(loFila["MINLONG"]) && !tdicCampos.ContainsKey(lcClave))
+                    tdicCampos.Add(lcClave, lnActual);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Cambia a tnLongitud la longitud de todos los campos de la clave (según COMUNES!CONFIG).
+        /// Con relleno, los valores se alargan insertando el carácter de relleno en la posición
+        /// tnRellenoPos (desde la izquierda si tnRellenoLado es 1, desde la derecha si no). Un campo
+        /// que ya tiene la longitud se deja salvo con tlForzar.
+        /// </summary>
+        public static bool _CambiarLongitudCampo(string tcClave, int tnLongitud, string tcRelleno, int tnRellenoPos, int tnRellenoLado, bool tlForzar = false)
+        {
+            DataTable ldt = _CamposConfig(tcClave);
+            if (ldt.Rows.Count == 0)
+            {
+                Error_Message = "No se ha encontrado la clave " + tcClave + " en la configuración de campos.";
+                return false;
+            }
+            foreach (DataRow loFila in ldt.Rows)
+            {
+                string lcAlias = Convert.ToString(loFila["DB"]).Trim(), lcTabla = Convert.ToString(loFila["FICHERO"]).Trim(), lcCampo = Convert.ToString(loFila["NOMBRE"]).Trim();
+                if (!SQLExisteTabla(lcTabla, lcAlias) || !SQLExisteCampo(lcAlias, lcTabla, lcCampo))
+                    continue;
+                int lnActual = SQLAnchuraCampo(lcAlias, lcTabla, lcCampo);
+                if (lnActual == tnLongitud && !tlForzar)
+                    continue;
+                if (!_CambiarLongitud(lcAlias, lcTabla, lcCampo, lnActual, tnLongitud, tcRelleno, tnRellenoPos, tnRellenoLado))
+                    return false;
+            }
+            return true;
+        }
+
+        private static bool _CambiarLongitud(string tcAlias, string tcTabla, string tcCampo, int tnActual, int tnNueva, string tcRelleno, int tnPos, int tnLado)
+        {
+            string lcTabla = SQLDatabase(tcAlias, tcTabla);
+            string lcCampo = "[" + _Ident(tcCampo) + "]";
+            string lcTipo = SQLTipoCampoExtended(tcAlias, tcTabla, tcCampo).StartsWith("varchar") ? "varchar" : "char";
+            bool llNulos = Convert.ToString(_TablesInformationSchema(tcAlias, tcTabla)._Campo(tcCampo)["IS_NULLABLE"]).Trim() == "YES";
+            DataTable ldtInd = new DataTable();
+            string lcBd = _NombreReal(_PrefijoAlias(tcAlias));
+            _DbIndicesCampos(lcBd, ref ldtInd);
+            List<DataRow> laIndices = ldtInd.AsEnumerable().Where(r => string.Equals(Convert.ToString(r["tabla"]), tcTabla, StringComparison.OrdinalIgnoreCase)).ToList();
+            List<string> laIndicesCampo = laIndices.Where(r => string.Equals(Convert.ToString(r["columna"]), tcCampo, StringComparison.OrdinalIgnoreCase))
+                                                   .Select(r => Convert.ToString(r["indice"])).Distinct().ToList();
+            string lcBdTabla = "[" + _Ident(lcBd) + "].[dbo].[" + _Ident(tcTabla) + "]";
+
+            foreach (string lcIndice in laIndicesCampo)
+            {
+                bool llPk = laIndices.Any(r => Convert.ToString(r["indice"]) == lcIndice && Convert.ToBoolean(r["indice_primario"]));
+                if (!SQLExec(llPk ? "ALTER TABLE " + lcBdTabla + " DROP CONSTRAINT [" + _Ident(lcIndice) + "]" : "DROP INDEX [" + _Ident(lcIndice) + "] ON " + lcBdTabla))
+                    return false;
+            }
+
+            bool llOk = SQLExec("ALTER TABLE " + lcTabla + " ALTER COLUMN " + lcCampo + " " + lcTipo + "(" + tnNueva + ")" + (llNulos ? " NULL" : " NOT NULL"));
+            if (llOk && !string.IsNullOrEmpty(tcRelleno) && tnNueva > tnActual)
+            {
+                string lcRelleno = "REPLICATE(" + SQLString(tcRelleno.Substring(0, 1)) + ", " + tnNueva + " - LEN(RTRIM(" + lcCampo + ")))";
+                string lcPos = Math.Max(tnPos, 0).ToString();
+                string lcValor = tnLado == 1
+                    ? "STUFF(RTRIM(" + lcCampo + "), " + lcPos + " + 1, 0, " + lcRelleno + ")"
+                    : "STUFF(RTRIM(" + lcCampo + "), LEN(RTRIM(" + lcCampo + ")) - " + lcPos + " + 1, 0, " + lcRelleno + ")";
+                llOk = SQLExec("UPDATE " + lcTabla + " SET " + lcCampo + " = " + lcValor + " WHERE LEN(RTRIM(" + lcCampo + ")) > " + lcPos);
+            }
+
+            foreach (string lcIndice in laIndicesCampo)
+            {
+                List<DataRow> laCols = laIndices.Where(r => Convert.ToString(r["indice"]) == lcIndice).OrderBy(r => Convert.ToInt32(r["indice_orden"])).ToList();
+                string lcCols = string.Join(", ", laCols.Select(r => "[" + _Ident(Convert.ToString(r["columna"])) + "] ASC"));
+                string lcClase = Convert.ToInt32(laCols[0]["indice_tipo_id"]) == 1 ? "CLUSTERED" : "NONCLUSTERED";
+                llOk = SQLExec(Convert.ToBoolean(laCols[0]["indice_primario"])
+                    ? "ALTER TABLE " + lcBdTabla + " ADD CONSTRAINT [" + _Ident(lcIndice) + "] PRIMARY KEY " + lcClase + " (" + lcCols + ")"
+                    : "CREATE " + lcClase + " INDEX [" + _Ident(lcIndice) + "] ON " + lcBdTabla + " (" + lcCols + ")") && llOk;
+            }
+            _DeleteSchema(tcAlias, tcTabla);
+            return llOk;
+        }
+
+        /// <summary>Deja en la base de datos del módulo tcAlias las longitudes ampliadas que tiene el grupo.</summary>
+        public static bool EstructuraLongitudCampos(string tcAlias)
+        {
+            Dictionary<string, int> ldicAmpliados = new Dictionary<string, int>();
+            if (!_ObtenerCamposAmpliados(ref ldicAmpliados))
+                return false;
+            bool llOk = true;
+            foreach (KeyValuePair<string, int> loClave in ldicAmpliados)
+            {
+                foreach (DataRow loFila in _CamposConfig(loClave.Key).Rows)
+                {
+                    if (!string.Equals(Convert.ToString(loFila["DB"]).Trim(), tcAlias.Trim(), StringComparison.OrdinalIgnoreCase))
+                        continue;
+                    string lcTabla = Convert.ToString(loFila["FICHERO"]).Trim(), lcCampo = Convert.ToString(loFila["NOMBRE"]).Trim();
+                    if (!SQLExisteTabla(lcTabla, tcAlias) || !SQLExisteCampo(tcAlias, lcTabla, lcCampo))
+                        continue;
+                    int lnActual = SQLAnchuraCampo(tcAlias, lcTabla, lcCampo);
+                    if (lnActual < loClave.Value)
+                        llOk = _CambiarLongitud(tcAlias, lcTabla, lcCampo, lnActual, loClave.Value, Convert.ToString(loFila["DEFECTO"]).Trim(), 0,
+                                                Convert.ToString(loFila["IZQDER"]).Trim().ToUpper() == "D" ? 2 : 1) && llOk;
+                }
+            }
+            return llOk;
+        }
+        #endregion
+    }
+}
