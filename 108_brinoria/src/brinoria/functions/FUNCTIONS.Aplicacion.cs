@@ -1,0 +1,618 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using brinoria.@global;
+using brinoria.db;
+
+namespace brinoria.functions
+{
+    /// <summary>
+    /// Funciones de la aplicación: controladores compartidos, documentos, series, listados,
+    /// tareas programadas, complementos (addons), servicios y versiones.
+    /// </summary>
+    public static partial class FUNCTIONS
+    {
+        #region Controladores compartidos
+
+        private static brinoria.ewbase.LogController _oLogController;
+        private static brinoria.ewbase.NewsController _oNewsController;
+        private static CallaBex.Onboarding.Interfaces.IOnBoardingController _oOnBoardingController;
+        private static brinoria.ewbase.ConnectedController _oConnectedController;
+
+        /// <summary>Controlador del registro de cambios (único para la aplicación).</summary>
+        public static brinoria.ewbase.LogController _LogController()
+        {
+            return _oLogController ?? (_oLogController = new brinoria.ewbase.LogController());
+        }
+
+        /// <summary>Controlador de novedades (único para la aplicación).</summary>
+        public static brinoria.ewbase.NewsController _NewsController()
+        {
+            return _oNewsController ?? (_oNewsController = new brinoria.ewbase.NewsController());
+        }
+
+        /// <summary>Controlador del proceso de bienvenida (único para la aplicación).</summary>
+        public static CallaBex.Onboarding.Interfaces.IOnBoardingController _OnBoardingController()
+        {
+            return _oOnBoardingController ?? (_oOnBoardingController = new CallaBex.Onboarding.Clases.OnBoardingControllerSage50());
+        }
+
+        /// <summary>Controlador de servicios conectados (único para la aplicación).</summary>
+        public static brinoria.ewbase.ConnectedController _ConnectedController()
+        {
+            return _oConnectedController ?? (_oConnectedController = new brinoria.ewbase.ConnectedController());
+        }
+
+        #endregion Controladores compartidos
+
+        #region Propiedades y registro de cambios
+
+        /// <summary>
+        /// Valores de las propiedades públicas legibles de un objeto (sin las excluidas), para el
+        /// registro de cambios. Los objetos de referencia (documento, mantenimiento) no intervienen
+        /// en los valores.
+        /// </summary>
+        public static Dictionary<string, object> _GetPropiedades(object toObjeto, List<string> toExcluidas, object toReferencia = null, object toReferencia2 = null)
+        {
+            Dictionary<string, object> loPropiedades = new Dictionary<string, object>();
+            if (toObjeto == null)
+                return loPropiedades;
+            HashSet<string> loExcluidas = new HashSet<string>(toExcluidas ?? new List<string>(), StringComparer.OrdinalIgnoreCase);
+            foreach (PropertyInfo loPropiedad in toObjeto.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (!loPropiedad.CanRead || loPropiedad.GetIndexParameters().Length > 0 || loExcluidas.Contains(loPropiedad.Name) || loPropiedades.ContainsKey(loPropiedad.Name))
+                    continue;
+                Type loTipo = Nullable.GetUnderlyingType(loPropiedad.PropertyType) ?? loPropiedad.PropertyType;
+                if (!loTipo.IsPrimitive && !loTipo.IsEnum && loTipo != typeof(string) && loTipo != typeof(decimal) && loTipo != typeof(DateTime))
+                    continue;
+                try
+                {
+                    loPropiedades[loPropiedad.Name] = loPropiedad.GetValue(toObjeto, null);
+                }
+                catch (Exception)
+                {
+                }
+            }
+            return loPropiedades;
+        }
+
+        /// <summary>
+        /// Campo y valor de control (VALIDCHECK) para insertar un registro: si la tabla tiene el
+        /// campo, añade ", VALIDCHECK" a tcCampos y el valor de control de la clave a tcValores.
+        /// </summary>
+        public static void _GetCampoValorInsertValidCheck(string tcBaseDatos, string tcTabla, List<Tuple<string, object>> toClave, ref string tcCampos, ref string tcValores)
+        {
+            if (!DB.SQLExisteCampo(tcBaseDatos, tcTabla, "VALIDCHECK"))
+                return;
+            Dictionary<string, object> loClave = (toClave ?? new List<Tuple<string, object>>()).ToDictionary(t => t.Item1, t => t.Item2);
+            tcCampos += ", VALIDCHECK";
+            tcValores += ", " + DB.SQLString(_GetValidCheck(loClave));
+        }
+
+        #endregion Propiedades y registro de cambios
+
+        #region Documentos y series
+
+        /// <summary>True si el objeto es un documento de compra (su tipo está en brinoria.docscompra).</summary>
+        public static bool _Es_Documento_Compra(object toDocumento)
+        {
+            return toDocumento != null && (toDocumento.GetType().Namespace ?? "").StartsWith("brinoria.docscompra", StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// Comprueba si un documento de venta guardado tiene cabecera pero ninguna línea (quedó a
+        /// medias); en ese caso lo indica en tlTratadoConError.
+        /// </summary>
+        public static void _ControlesCargaDocumentoVentaConCabeceraSinLineas(string tcTipoDocumento, string tcDocumento, out bool tlTratadoConError)
+        {
+            tlTratadoConError = false;
+            string lcTipo = (tcTipoDocumento ?? "").Trim().ToUpper();
+            string lcCabecera = lcTipo == "TICKET" ? "C_ALBVEN" : "C_" + lcTipo;
+            string lcLineas = lcTipo == "TICKET" ? "D_ALBVEN" : "D_" + lcTipo;
+            if (!DB.SQLExisteTabla("GESTION", lcCabecera) || !DB.SQLExisteTabla("GESTION", lcLineas))
+                return;
+            string lcClave = (tcDocumento ?? "").Trim();
+            int lnCabecera = Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + DB.SQLDatabase("GESTION", lcCabecera) + " WHERE RTRIM(letra) + numero = @doc OR numero = @doc", "@doc", lcClave) ?? 0);
+            int lnLineas = Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + DB.SQLDatabase("GESTION", lcLineas) + " WHERE RTRIM(letra) + numero = @doc OR numero = @doc", "@doc", lcClave) ?? 0);
+            tlTratadoConError = lnCabecera > 0 && lnLineas == 0;
+        }
+
+        /// <summary>
+        /// Comprueba, al crear un documento, si ya hay líneas guardadas con su número (por
+        /// ejemplo de otro puesto); en ese caso lo indica en tlExistenLineas.
+        /// </summary>
+        public static void _ControlesCreacionDocumentoConLineasYaEnBaseDatos(string tcTipoDocumento, string tcDocumento, out bool tlExistenLineas)
+        {
+            string lcLineas = "D_" + (tcTipoDocumento ?? "").Trim().ToUpper();
+            tlExistenLineas = DB.SQLExisteTabla("GESTION", lcLineas) &&
+                              Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + DB.SQLDatabase("GESTION", lcLineas) + " WHERE RTRIM(letra) + numero = @doc OR numero = @doc", "@doc", (tcDocumento ?? "").Trim()) ?? 0) > 0;
+        }
+
+        /// <summary>
+        /// True si se puede facturar en la fecha: no hay facturas de la serie con fecha posterior.
+        /// Si las hay avisa (con tlMostrarMensaje) o pregunta si se continúa.
+        /// </summary>
+        public static bool _Validar_Facturas_Posteriores(DateTime tdFecha, string tcSerie, bool bAlbaranes = false, string sLetraLista = "", bool tlMostrarMensaje = true)
+        {
+            string lcSerie = string.IsNullOrWhiteSpace(tcSerie) ? "" : tcSerie.Trim();
+            string lcSql = "SELECT COUNT(*) FROM " + DB.SQLDatabase("GESTION", "C_ALBVEN") + " WHERE empresa = @empresa AND factura <> '' AND fecha_fac > @fecha";
+            if (lcSerie.Length > 0)
+                lcSql += " AND LEFT(factura, 2) = @serie";
+            int lnPosteriores = Convert.ToInt32(_Valor(lcSql, "@empresa", _Var("wc_empresa"), "@fecha", tdFecha.Date, "@serie", lcSerie) ?? 0);
+            if (lnPosteriores == 0)
+                return true;
+            if (!tlMostrarMensaje)
+                return false;
+            return _MessageBox("Existen facturas " + (lcSerie.Length > 0 ? "de la serie " + lcSerie + " " : "") + "con fecha posterior al " + tdFecha.ToShortDateString() + "." + Environment.NewLine + "¿Desea continuar?",
+                               "Facturas posteriores", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes;
+        }
+
+        /// <summary>
+        /// True si los giros de la factura se pueden contabilizar como cobrados: existen y ninguno
+        /// está ya remesado. Con tlMostrarMensaje avisa si no.
+        /// </summary>
+        public static bool _Validar_Giros_Contabilizar_Cobro(string tcEmpresa, string tcNumero, string tcLetra, bool tlMostrarMensaje)
+        {
+            int lnRemesados = Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + DB.SQLDatabase("GESTION", "PREVI_CL") + " WHERE empresa = @empresa AND factura = @factura AND ISNULL(remesa, 0) <> 0",
+                                                     "@empresa", tcEmpresa ?? "", "@factura", (tcLetra ?? "").Trim() + (tcNumero ?? "").Trim()) ?? 0);
+            if (lnRemesados > 0 && tlMostrarMensaje)
+                _MessageBox("La factura tiene giros remesados y no se puede contabilizar el cobro.", "Giros", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            return lnRemesados == 0;
+        }
+
+        /// <summary>
+        /// True si se trabaja con series de facturas (distintas de la de por defecto); si no, el
+        /// motivo en tcMensaje.
+        /// </summary>
+        public static bool _ValidarTrabajarSeriesFacturas(out string tcMensaje)
+        {
+            tcMensaje = "";
+            bool llSeries = _VarBool("wl_series");
+            if (!llSeries)
+                tcMensaje = "La empresa no está configurada para trabajar con series de facturas.";
+            return llSeries;
+        }
+
+        /// <summary>Series (código y nombre); con tlTodas también las rectificativas.</summary>
+        public static DataTable _ObtenerSeriesCodigoNombre(bool tlTodas)
+        {
+            return _Consulta("SELECT codigo, nombre FROM " + DB.SQLDatabase("COMUNES", "LETRAS") + (tlTodas ? "" : " WHERE ISNULL(rectifica, 0) = 0") + " ORDER BY codigo");
+        }
+
+        /// <summary>Series normales (no rectificativas).</summary>
+        public static DataTable _ObtenerSeriesNormalesCodigoNombre()
+        {
+            return _ObtenerSeriesCodigoNombre(false);
+        }
+
+        /// <summary>Series de los documentos de venta.</summary>
+        public static DataTable _SeriesDocumentoVenta()
+        {
+            return _ObtenerSeriesCodigoNombre(true);
+        }
+
+        /// <summary>Serie del cliente (la rectificativa si se pide); si no tiene, la de la empresa.</summary>
+        public static string _GetSerieCliente(string tcCliente, bool tlRectificativa)
+        {
+            object loSerie = _Valor("SELECT " + (tlRectificativa ? "serie_rect" : "serie") + " FROM " + DB.SQLDatabase("GESTION", "CLIENTES") + " WHERE codigo = @cliente", "@cliente", tcCliente ?? "");
+            string lcSerie = Convert.ToString(loSerie).Trim();
+            return lcSerie.Length > 0 ? lcSerie : _Var(tlRectificativa ? "wc_serierect" : "wc_serie");
+        }
+
+        /// <summary>Serie rectificativa de la caja TPV activa.</summary>
+        public static string _SerieRectificativaCaja()
+        {
+            return Convert.ToString(_Valor("SELECT serie_rect FROM " + DB.SQLDatabase("GESTION", "CAJAS") + " WHERE codigo = @caja", "@caja", _Var("wc_cajatpv"))).Trim();
+        }
+
+        /// <summary>Nombre de la caja TPV activa (con su código delante si se pide).</summary>
+        public static string _NombreCajaActiva(bool tlConCodigo)
+        {
+            string lcCaja = _Var("wc_cajatpv");
+            string lcNombre = Convert.ToString(_Valor("SELECT nombre FROM " + DB.SQLDatabase("GESTION", "CAJAS") + " WHERE codigo = @caja", "@caja", lcCaja)).Trim();
+            return tlConCodigo && lcCaja.Length > 0 ? lcCaja + " - " + lcNombre : lcNombre;
+        }
+
+        /// <summary>Delegación de la caja TPV activa.</summary>
+        public static string _GetDelegacionFromCaja()
+        {
+            return Convert.ToString(_Valor("SELECT delegacion FROM " + DB.SQLDatabase("GESTION", "CAJAS") + " WHERE codigo = @caja", "@caja", _Var("wc_cajatpv"))).Trim();
+        }
+
+        /// <summary>True si se pueden generar albaranes y facturas desde el TPV.</summary>
+        public static bool _PermitirGenerarAlbaranesFacturas(bool tlMostrarMensaje)
+        {
+            bool llPermitir = !_VarBool("wl_tpvsolotickets");
+            if (!llPermitir && tlMostrarMensaje)
+                _MessageBox("La configuración del TPV no permite generar albaranes ni facturas.", "TPV", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            return llPermitir;
+        }
+
+        /// <summary>Referencia del cliente (número de pedido) de un documento.</summary>
+        public static string _ReferenciaCliente(string tcEmpresa, string tcNumero)
+        {
+            return Convert.ToString(_Valor("SELECT TOP 1 referencia FROM " + DB.SQLDatabase("GESTION", "C_PEDIVE") + " WHERE empresa = @empresa AND numero = @numero", "@empresa", tcEmpresa ?? "", "@numero", tcNumero ?? "")).Trim();
+        }
+
+        /// <summary>True si el cliente está de baja, con la fecha de baja.</summary>
+        public static bool _BajaCliente(string tcCliente, out DateTime? tdFechaBaja)
+        {
+            tdFechaBaja = _ObtenerFechaNula(_Valor("SELECT fechabaja FROM " + DB.SQLDatabase("GESTION", "CLIENTES") + " WHERE codigo = @cliente", "@cliente", tcCliente ?? ""));
+            return tdFechaBaja.HasValue && tdFechaBaja.Value.Date <= DateTime.Today;
+        }
+
+        /// <summary>Datos del registro mercantil de la empresa para imprimir en los documentos.</summary>
+        public static string _ObtenerRegistroMercantil(string tcEmpresa)
+        {
+            return Convert.ToString(_Valor("SELECT regmercan FROM " + DB.SQLDatabase("GESTION", "EMPRESA") + " WHERE codigo = @empresa", "@empresa", tcEmpresa ?? "")).Trim();
+        }
+
+        /// <summary>Datos del banco del cliente para imprimir en un documento.</summary>
+        public static DataTable _ImprBanco(string tcEmpresa, string tcCliente, int tnTipo, string tcNumero, string tcBanco, string tcLetra)
+        {
+            string lcSql = "SELECT * FROM " + DB.SQLDatabase("GESTION", "BANC_CLI") + " WHERE cliente = @cliente";
+            if (!string.IsNullOrWhiteSpace(tcBanco))
+                lcSql += " AND codigo = @banco";
+            else
+                lcSql += " AND ISNULL(orden, 0) = (SELECT MIN(ISNULL(orden, 0)) FROM " + DB.SQLDatabase("GESTION", "BANC_CLI") + " WHERE cliente = @cliente)";
+            return _Consulta(lcSql, "@cliente", tcCliente ?? "", "@banco", tcBanco ?? "");
+        }
+
+        /// <summary>Media de días de cobro (1) o de pago (2) de un cliente o proveedor en un periodo.</summary>
+        public static int _MediaDiasCobro(int tnTipo, DateTime tdDesde, DateTime tdHasta, string tcCodigo, bool tlSoloCobrados)
+        {
+            string lcTabla = tnTipo == 2 ? "PREVI_PA" : "PREVI_CL";
+            string lcCampo = tnTipo == 2 ? "proveedor" : "cliente";
+            object loMedia = _Valor("SELECT AVG(CAST(DATEDIFF(day, emitido, " + (tlSoloCobrados ? "cobro" : "vencim") + ") AS decimal(18,2))) FROM " + DB.SQLDatabase("GESTION", lcTabla) +
+                                    " WHERE " + lcCampo + " = @codigo AND emitido BETWEEN @desde AND @hasta" + (tlSoloCobrados ? " AND cobro IS NOT NULL" : ""),
+                                    "@codigo", tcCodigo ?? "", "@desde", tdDesde.Date, "@hasta", tdHasta.Date);
+            return loMedia == null ? 0 : (int)Math.Round(Convert.ToDecimal(loMedia), MidpointRounding.AwayFromZero);
+        }
+
+        /// <summary>
+        /// Añade a las ventas el importe del descuento por pronto pago (prontopago sobre el
+        /// importe), redondeado a la máscara; las columnas de divisa indicadas se recalculan igual.
+        /// </summary>
+        public static void _CalcularVentasProntoPago(ref DataTable tdtVentas, string tcMascara, List<string> toColumnasDivisa)
+        {
+            DataTable ldtVentas = tdtVentas;
+            if (ldtVentas == null || !ldtVentas.Columns.Contains("prontopago") || !ldtVentas.Columns.Contains("importe"))
+                return;
+            foreach (DataRow loRow in ldtVentas.Rows)
+            {
+                decimal lnPp = loRow["prontopago"] == DBNull.Value ? 0 : Convert.ToDecimal(loRow["prontopago"]);
+                if (lnPp == 0)
+                    continue;
+                loRow["importe"] = redondeo(Convert.ToDecimal(loRow["importe"]) * (100 - lnPp) / 100, tcMascara);
+                foreach (string lcColumna in (toColumnasDivisa ?? new List<string>()).Where(c => ldtVentas.Columns.Contains(c) && ldtVentas.Columns[c].DataType != typeof(string)))
+                    if (loRow[lcColumna] != DBNull.Value)
+                        loRow[lcColumna] = redondeo(Convert.ToDecimal(loRow[lcColumna]) * (100 - lnPp) / 100, tcMascara);
+            }
+        }
+
+        /// <summary>Vuelve a calcular el riesgo de los clientes de las cuentas dadas.</summary>
+        public static void _RecalcularRiesgoDesdeFox(List<string> toCuentas)
+        {
+            foreach (string lcCuenta in (toCuentas ?? new List<string>()).Where(c => !string.IsNullOrWhiteSpace(c)).Distinct())
+            {
+                _Ejecuta("UPDATE " + DB.SQLDatabase("GESTION", "CLIENTES") + " SET riesgo = (SELECT ISNULL(SUM(importe), 0) FROM " + DB.SQLDatabase("GESTION", "PREVI_CL") +
+                         " WHERE cliente = @cliente AND cobrado = 0) WHERE codigo = @cliente", "@cliente", lcCuenta.Trim());
+            }
+        }
+
+        /// <summary>
+        /// Configura la columna de divisa de una tabla relacionada: sólo se ve y se edita cuando la
+        /// empresa trabaja con divisas en ventas o compras.
+        /// </summary>
+        public static void ConfigurarColumnaTRelDivisa(brinoria.ewbase.ewCampoTRel toCampo, object toPropietario)
+        {
+            if (toCampo == null)
+                return;
+            bool llDivisas = _VarBool("wl_divisa") || _VarBool("wl_divisaventa") || _VarBool("wl_divisacompra");
+            toCampo._Visible = llDivisas;
+            toCampo._Editable = llDivisas;
+        }
+
+        #endregion Documentos y series
+
+        #region Precios y tarifas
+
+        /// <summary>Código del conjunto de cambios de precios pendiente de la tarifa ("" si no hay).</summary>
+        public static string _GetCodConjuntoCambiosPvp(string tcTarifa)
+        {
+            return Convert.ToString(_Valor("SELECT TOP 1 codigo FROM " + DB.SQLDatabase("GESTION", "CAMBPVPC") + " WHERE tarifa = @tarifa AND aplicado = 0 ORDER BY fecha DESC", "@tarifa", tcTarifa ?? "")).Trim();
+        }
+
+        /// <summary>
+        /// True si hay cambios de precio pendientes del artículo (o de las tarifas); las filas
+        /// pendientes se dejan en la tabla dada.
+        /// </summary>
+        public static bool existenModifPvpPendientes(DataTable tdtPendientes, string tcArticulo)
+        {
+            return existenModifPvpPendientes(tdtPendientes, new List<string>(), tcArticulo);
+        }
+
+        /// <summary>True si hay cambios de precio pendientes de las tarifas (y del artículo, si se da).</summary>
+        public static bool existenModifPvpPendientes(DataTable tdtPendientes, List<string> toTarifas, string tcArticulo = "")
+        {
+            string lcSql = "SELECT * FROM " + DB.SQLDatabase("GESTION", "CAMBPVPD") + " WHERE aplicado = 0";
+            if (!string.IsNullOrWhiteSpace(tcArticulo))
+                lcSql += " AND articulo = @articulo";
+            List<string> loTarifas = (toTarifas ?? new List<string>()).Where(t => !string.IsNullOrWhiteSpace(t)).ToList();
+            List<object> loParametros = new List<object> { "@articulo", tcArticulo ?? "" };
+            if (loTarifas.Count > 0)
+            {
+                lcSql += " AND tarifa IN (" + string.Join(", ", loTarifas.Select((t, i) => "@t" + i)) + ")";
+                for (int i = 0; i < loTarifas.Count; i++) { loParametros.Add("@t" + i); loParametros.Add(loTarifas[i]); }
+            }
+            DataTable ldt = _Consulta(lcSql, loParametros.ToArray());
+            if (tdtPendientes != null)
+                tdtPendientes.Merge(ldt);
+            return ldt.Rows.Count > 0;
+        }
+
+        /// <summary>
+        /// Aplica a la base de datos los cambios de precios del conjunto dado (también a las
+        /// tarifas relacionadas si se pide) y los marca como aplicados. tlBorrar indica si se han
+        /// borrado; el error queda en tcError.
+        /// </summary>
+        public static bool _ActualizarConjuntoCambiosPvpABd(string tcConjunto, bool tlTarifasRelacionadas, ref bool tlBorrar, ref string tcError, bool tlNotificar)
+        {
+            int lnFilas = _Ejecuta("UPDATE p SET p.pvp = c.pvpnuevo FROM " + DB.SQLDatabase("GESTION", "PVP") + " p INNER JOIN " + DB.SQLDatabase("GESTION", "CAMBPVPD") +
+                                   " c ON c.articulo = p.articulo AND c.tarifa = p.tarifa WHERE c.conjunto = @conjunto AND c.aplicado = 0", "@conjunto", tcConjunto ?? "");
+            if (lnFilas < 0)
+            {
+                tcError = "No se han podido actualizar los precios del conjunto " + tcConjunto + ".";
+                return false;
+            }
+            _Ejecuta("UPDATE " + DB.SQLDatabase("GESTION", "CAMBPVPD") + " SET aplicado = 1 WHERE conjunto = @conjunto", "@conjunto", tcConjunto ?? "");
+            tlBorrar = true;
+            if (tlNotificar)
+                _Notificacion("Precios", "Actualización de precios", "Se han actualizado " + lnFilas + " precios del conjunto de cambios " + tcConjunto + ".");
+            return true;
+        }
+
+        /// <summary>Recalcula los precios de los artículos dados según el tipo de cálculo.</summary>
+        public static void _RecalcularPreciosTarifas(List<brinoria.interficies.IArticuloPrecio> toArticulos, brinoria.enumerations.TipoCalculoPreciosTarifa teTipo, bool tlRelacionadas)
+        {
+            _RecalcularPreciosTarifas(toArticulos, teTipo.ToString(), tlRelacionadas);
+        }
+
+        /// <summary>Recalcula los precios de los artículos dados según el tipo y el modo de cálculo.</summary>
+        public static void _RecalcularPreciosTarifas(List<brinoria.interficies.IArticuloPrecio> toArticulos, brinoria.enumerations.TipoCalculoPreciosTarifa teTipo, brinoria.enumerations.ModoCalculoPreciosTarifa teModo, bool tlRelacionadas)
+        {
+            _RecalcularPreciosTarifas(toArticulos, teTipo.ToString(), tlRelacionadas);
+        }
+
+        /// <summary>
+        /// Recalcula y guarda los precios de las tarifas calculadas a partir de los artículos dados
+        /// (los de la tarifa indicada o todas).
+        /// </summary>
+        public static void _RecalcularPreciosTarifas(List<brinoria.interficies.IArticuloPrecio> toArticulos, string tcTarifa, bool tlRelacionadas)
+        {
+            foreach (brinoria.interficies.IArticuloPrecio loArticulo in toArticulos ?? new List<brinoria.interficies.IArticuloPrecio>())
+            {
+                _Ejecuta("UPDATE p SET p.pvp = ROUND(b.pvp * (1 + t.margen / 100), 2) FROM " + DB.SQLDatabase("GESTION", "PVP") + " p INNER JOIN " + DB.SQLDatabase("GESTION", "TARIFAS") +
+                         " t ON t.codigo = p.tarifa INNER JOIN " + DB.SQLDatabase("GESTION", "PVP") + " b ON b.articulo = p.articulo AND b.tarifa = t.tarifabase WHERE p.articulo = @articulo AND t.calculada = 1",
+                         "@articulo", Convert.ToString(loArticulo._Articulo));
+            }
+        }
+
+        /// <summary>Añade a la tabla de precios de un documento la línea de precio del paso de descuento.</summary>
+        public static void Pdt_CurPreu_AfegirLinia(ref bool tlAnadida, ref object toPaso, ref DataTable tdtPrecios)
+        {
+            if (tdtPrecios == null || toPaso == null)
+                return;
+            DataRow loFila = tdtPrecios.NewRow();
+            foreach (PropertyInfo loPropiedad in toPaso.GetType().GetProperties())
+                if (tdtPrecios.Columns.Contains(loPropiedad.Name))
+                    loFila[loPropiedad.Name] = loPropiedad.GetValue(toPaso, null) ?? DBNull.Value;
+            tdtPrecios.Rows.Add(loFila);
+            tlAnadida = true;
+        }
+
+        /// <summary>Copia de una tabla de resultados de un proceso (sus filas y columnas).</summary>
+        public static DataTable datatableOfClsRun(DataTable tdtResultado)
+        {
+            return tdtResultado == null ? new DataTable() : tdtResultado.Copy();
+        }
+
+        /// <summary>
+        /// Dígitos que ocupa el campo (TALLA o COLOR) dentro del código de artículo con tallas y
+        /// colores; sin el campo, 0.
+        /// </summary>
+        public static int CalculaDigitsPosCampTipus(string tcCodigo, string tcCampo, bool tlSinEspacios)
+        {
+            string lcCampo = (tcCampo ?? "").Trim().ToUpper();
+            int lnDigitos = lcCampo == "TALLA" ? EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_talla)
+                          : lcCampo == "COLOR" ? EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_color) : 0;
+            return lnDigitos;
+        }
+
+        #endregion Precios y tarifas
+
+        #region Listados, pantallas y permisos
+
+        private static DataRow _FilaListados(string tcTabla, string tcCodigo)
+        {
+            DataTable ldt = _Consulta("SELECT * FROM " + DB.SQLDatabase("COMUNES", tcTabla) + " WHERE codigo = @codigo", "@codigo", (tcCodigo ?? "").Trim());
+            return ldt.Rows.Count > 0 ? ldt.Rows[0] : null;
+        }
+
+        /// <summary>Fila del listado con ese código (null si no existe).</summary>
+        public static DataRow _GetListado(string tcCodigo) { return _FilaListados("LISTADOS", tcCodigo); }
+
+        /// <summary>Fila del proceso con ese código (null si no existe).</summary>
+        public static DataRow _GetProceso(string tcCodigo) { return _FilaListados("PROCESOS", tcCodigo); }
+
+        /// <summary>Fila de la pantalla con ese código (null si no existe).</summary>
+        public static DataRow _GetFormsnet(string tcCodigo) { return _FilaListados("FORMSNET", tcCodigo); }
+
+        /// <summary>Fila de la gráfica con ese código (null si no existe).</summary>
+        public static DataRow _GetGrafica(string tcCodigo) { return _FilaListados("GRAFICAS", tcCodigo); }
+
+        /// <summary>Fila del mantenimiento con ese código (null si no existe).</summary>
+        public static DataRow _GetMante(string tcCodigo) { return _FilaListados("MANTES", tcCodigo); }
+
+        /// <summary>Listados del menú (del módulo dado) en la tabla. True si hay alguno.</summary>
+        public static bool _GetListados(ref DataTable tdtListados, string tcModulo)
+        {
+            tdtListados = _Consulta("SELECT * FROM " + DB.SQLDatabase("COMUNES", "LISTADOS") + (string.IsNullOrWhiteSpace(tcModulo) ? "" : " WHERE modulo = @modulo") + " ORDER BY codigo", "@modulo", tcModulo ?? "");
+            return tdtListados.Rows.Count > 0;
+        }
+
+        /// <summary>Mantenimientos del menú en la tabla. True si hay alguno.</summary>
+        public static bool _GetMantes(ref DataTable tdtMantes)
+        {
+            tdtMantes = _Consulta("SELECT * FROM " + DB.SQLDatabase("COMUNES", "MANTES") + " ORDER BY codigo");
+            return tdtMantes.Rows.Count > 0;
+        }
+
+        /// <summary>True si la pantalla es un listado del tipo dado.</summary>
+        public static bool _EsPantallaListadoTipo(string tcPantalla, brinoria.listados.Clases.Listados._TipoListadoTabla teTipo)
+        {
+            DataRow loListado = _GetListado(tcPantalla);
+            return loListado != null && loListado.Table.Columns.Contains("tipo") && Convert.ToString(loListado["tipo"]).Trim() == ((int)(object)teTipo).ToString();
+        }
+
+        /// <summary>Nombre de una pantalla u objeto del menú por su tipo y código.</summary>
+        public static string _GetNombreObjeto(string tcTipo, string tcCodigo)
+        {
+            string lcTabla = (tcTipo ?? "").Trim().ToUpper() == "L" ? "LISTADOS" : (tcTipo ?? "").Trim().ToUpper() == "P" ? "PROCESOS" : "MANTES";
+            DataRow loFila = _FilaListados(lcTabla, tcCodigo);
+            return loFila != null && loFila.Table.Columns.Contains("nombre") ? Convert.ToString(loFila["nombre"]).Trim() : "";
+        }
+
+        /// <summary>Texto de ayuda (tooltip) de un botón del explorador con su atajo de teclado.</summary>
+        public static string _MontaToolTipBrownser(string tcTexto, bool tlConAtajo)
+        {
+            string lcTexto = (tcTexto ?? "").Trim();
+            return tlConAtajo && lcTexto.Length > 0 ? lcTexto + " (Ctrl+" + char.ToUpper(lcTexto[0]) + ")" : lcTexto;
+        }
+
+        /// <summary>
+        /// True si el usuario activo tiene el acceso a la pantalla denegado. Con tlMostrarMensaje
+        /// le avisa.
+        /// </summary>
+        public static bool _PermisoDenegadoUsuarioPantalla(string tcPantalla, bool tlMostrarMensaje)
+        {
+            bool llDenegado = EW_GLOBAL._Acceso(_Var("wc_empresa"), _Var("wc_usuario"), (tcPantalla ?? "").Trim().ToUpper()) == 0;
+            if (llDenegado && tlMostrarMensaje)
+                _MessageBox("No tiene acceso a esta opción. Consulte con su supervisor.", "Acceso denegado", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            return llDenegado;
+        }
+
+        /// <summary>True si el usuario puede crear tareas programadas de la pantalla.</summary>
+        public static bool _PermitirCrearTareaProgramada(string tcPantalla)
+        {
+            return !_PermisoDenegadoUsuarioPantalla(tcPantalla, false) && IsAdministrator();
+        }
+
+        /// <summary>True si se pueden crear apuntes de calendario desde la pantalla.</summary>
+        public static bool _PermitirApunteCalendario(string tcPantalla)
+        {
+            return !string.IsNullOrWhiteSpace(tcPantalla) && !_PermisoDenegadoUsuarioPantalla(tcPantalla, false);
+        }
+
+        /// <summary>Abre la ayuda de la pantalla (o la general).</summary>
+        public static void _MostrarAyudaPantalla(string tcPantalla = "")
+        {
+            string lcAyuda = Path.Combine(GetSage50Path(), "Ayuda", string.IsNullOrWhiteSpace(tcPantalla) ? "index.htm" : tcPantalla.Trim().ToLower() + ".htm");
+            _OpenUrl(File.Exists(lcAyuda) ? lcAyuda : Path.Combine(GetSage50Path(), "Ayuda", "index.htm"));
+        }
+
+        /// <summary>
+        /// True si el servicio que usa la pantalla está disponible; si no, el aviso en tcMensaje.
+        /// </summary>
+        public static bool _StateServiceForm(string tcPantalla, out string tcMensaje)
+        {
+            tcMensaje = "";
+            object loEstado = null;
+            EW_GLOBAL._GetDbVariable("ws_" + (tcPantalla ?? "").Trim().ToLower(), ref loEstado);
+            if (loEstado is bool && !(bool)loEstado)
+            {
+                tcMensaje = "El servicio de esta pantalla no está disponible en este momento.";
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>Estado de los servicios de todas las pantallas; los avisos quedan en tcMensajes.</summary>
+        public static void _StateServiceForm(ref string tcMensajes)
+        {
+            string lcMensaje;
+            _StateServiceForm("", out lcMensaje);
+            tcMensajes = lcMensaje;
+        }
+
+        /// <summary>True si hay escritorios del grupo que usan el widget dado (sus nombres en tcEscritorios).</summary>
+        public static bool EscritoriosConWidget(string tcWidget, out string tcEscritorios)
+        {
+            DataTable ldt = _Consulta("SELECT DISTINCT escritorio FROM " + DB.SQLDatabase("COMUNES", "DESK_WID") + " WHERE widget = @widget", "@widget", tcWidget ?? "");
+            tcEscritorios = string.Join(", ", ldt.AsEnumerable().Select(r => Convert.ToString(r[0]).Trim()));
+            return ldt.Rows.Count > 0;
+        }
+
+        /// <summary>Guarda el escritorio de acceso del usuario para el grupo.</summary>
+        public static void _SaveUsrDeskAcc(string tcUsuario, int tnEscritorio)
+        {
+            if (_Ejecuta("UPDATE " + DB.SQLDatabase("COMUNES", "USR_DESK") + " SET escritorio = @escritorio WHERE usuario = @usuario", "@escritorio", tnEscritorio, "@usuario", tcUsuario ?? "") == 0)
+                _Ejecuta("INSERT INTO " + DB.SQLDatabase("COMUNES", "USR_DESK") + " (usuario, escritorio) VALUES (@usuario, @escritorio)", "@usuario", tcUsuario ?? "", "@escritorio", tnEscritorio);
+        }
+
+        /// <summary>Módulos visibles para el usuario: lista de códigos, tabla de módulos y de visibles.</summary>
+        public static void _Modulos(brinoria.usuario.Usuario toUsuario, ref List<string> toModulos, ref DataTable tdtModulos, ref DataTable tdtVisibles)
+        {
+            tdtModulos = _Consulta("SELECT * FROM " + DB.SQLDatabase("COMUNES", "MODULOS") + " ORDER BY orden");
+            toModulos = tdtModulos.AsEnumerable().Select(r => Convert.ToString(r["codigo"]).Trim()).Where(m => EW_GLOBAL._ModuloActivo(m)).ToList();
+            tdtVisibles = tdtModulos.Clone();
+            foreach (DataRow loRow in tdtModulos.Rows)
+                if (toModulos.Contains(Convert.ToString(loRow["codigo"]).Trim()))
+                    tdtVisibles.ImportRow(loRow);
+        }
+
+        #endregion Listados, pantallas y permisos
+
+        #region Opciones de empresa
+
+        /// <summary>Cambia una opción de empresa (OPCEMP) de la empresa dada o de todas.</summary>
+        public static void _ModificarOpcemp(int tnOpcion, string tcValor, string tcEmpresa, bool tlTodas)
+        {
+            string lcSql = "UPDATE " + DB.SQLDatabase("GESTION", "OPCEMP") + " SET valor = @valor WHERE tipo_opc = @opcion" + (tlTodas ? "" : " AND empresa = @empresa");
+            _Ejecuta(lcSql, "@valor", tcValor ?? "", "@opcion", tnOpcion, "@empresa", tcEmpresa ?? "");
+        }
+
+        /// <summary>Cambia una opción lógica de la liquidación (OPCLAG) de la empresa activa.</summary>
+        public static void _ModificarOpclag(int tnOpcion, bool tlValor)
+        {
+            _Ejecuta("UPDATE " + DB.SQLDatabase("GESTION", "OPCLAG") + " SET valor = @valor WHERE tipo_opc = @opcion AND empresa = @empresa", "@valor", tlValor, "@opcion", tnOpcion, "@empresa", _Var("wc_empresa"));
+        }
+
+        /// <summary>Revisa la opción de régimen especial de criterio de caja (RECC) de la empresa.</summary>
+        public static void _RevisarOpcempRECC(string tcEmpresa, bool tlCriterioCaja)
+        {
+            _ModificarOpcemp(30041, tlCriterioCaja ? ".T." : ".F.", tcEmpresa, false);
+        }
+
+        /// <summary>Entorno de la conexión con FACeB2B (producción si no se ha configurado otro).</summary>
+        public static eEntornos _EntornoFaceB2B()
+        {
+            string lcEntorno = LeerConfigIni("[ENTORNO_FACEB2B]");
+            eEntornos loEntorno;
+            return Enum.TryParse(lcEntorno, true, out loEntorno) ? loEntorno : Enum.GetValues(typeof(eEntornos)).Cast<eEntornos>().Max();
+        }
+
+        /// <summary>Entorno de los servicios web ("PRO" si no se ha configurado otro).</summary>
+        public static string _GetEntornoServices()
+        {
+            string lcEntorno = LeerConfigIni("[ENTORNO_SERVICES]").Trim().ToUpper();
+            return lcEntorno.Length > 0 ? lcEntorno : "PRO";
+        }
+
+        #endregion Opciones de empresa
+    }
+}

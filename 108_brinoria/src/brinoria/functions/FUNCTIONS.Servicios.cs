@@ -1,0 +1,744 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using brinoria.@global;
+using brinoria.db;
+using brinoria.ewbase;
+
+namespace brinoria.functions
+{
+    /// <summary>
+    /// Servicios de la aplicación: tareas programadas de Windows, complementos, gestión
+    /// documental, actualizaciones, servicios en la nube, correo y cambios de empresa, ejercicio
+    /// y grupo.
+    /// </summary>
+    public static partial class FUNCTIONS
+    {
+        #region Condiciones y evaluación
+
+        /// <summary>
+        /// Evalúa una parte de una condición del menú: un número es una condición con ese
+        /// identificador; otro texto es una variable global lógica (con "!" delante, negada). Si no
+        /// se puede evaluar se devuelve el resultado anterior.
+        /// </summary>
+        public static bool _EvaluarCondicionFinal(string tcCondicion, bool tlAnterior, string tcId = "")
+        {
+            string lcCondicion = (tcCondicion ?? "").Trim();
+            bool llNegar = lcCondicion.StartsWith("!");
+            if (llNegar)
+                lcCondicion = lcCondicion.Substring(1).Trim();
+            if (lcCondicion.Length == 0)
+                return tlAnterior;
+
+            bool llValor;
+            if (lcCondicion.All(char.IsDigit))
+                llValor = new brinoria.functions.DataAccess.Clases.FunctionsDA().EvaluarCondicion(lcCondicion);
+            else
+            {
+                object loValor = EW_GLOBAL._GetVariable(lcCondicion);
+                if (loValor == null)
+                    return tlAnterior;
+                if (!bool.TryParse(Convert.ToString(loValor), out llValor))
+                    llValor = Convert.ToString(loValor).Trim() == ".T." || Convert.ToString(loValor).Trim() == "1";
+            }
+            return llNegar ? !llValor : llValor;
+        }
+
+        #endregion Condiciones y evaluación
+
+        #region Versión de evaluación y licencia
+
+        /// <summary>
+        /// True si la licencia es de evaluación y la tabla ya tiene el máximo de registros
+        /// permitido (contando las combinaciones distintas de los campos dados, si se indican).
+        /// Con tlMostrarMensaje avisa al usuario.
+        /// </summary>
+        public static bool _Es_Version_Evaluacion(string tcTabla, int tnMaximo = 50, bool tlMostrarMensaje = true, string tcCampos = "")
+        {
+            if (!LICENCIAS._EsLicenciaParaEvaluacion || string.IsNullOrWhiteSpace(tcTabla))
+                return false;
+            string lcContar = string.IsNullOrWhiteSpace(tcCampos) ? "COUNT(*)" : "COUNT(DISTINCT " + string.Join(" + ", tcCampos.Split(',').Select(c => "CAST(" + c.Trim() + " AS varchar(50))")) + ")";
+            int lnRegistros = Convert.ToInt32(_Valor("SELECT " + lcContar + " FROM " + DB.SQLDatabase("GESTION", tcTabla.Trim())) ?? 0);
+            bool llLimite = lnRegistros >= tnMaximo;
+            if (llLimite && tlMostrarMensaje)
+                _MessageBox(_Mensaje_Evaluacion, "Versión de evaluación", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            return llLimite;
+        }
+
+        /// <summary>True si el usuario activo entra con su cuenta en la nube (Cloud Id).</summary>
+        public static bool CloudIdActivo()
+        {
+            return brinoria.usuario.Usuario._This != null && brinoria.usuario.Usuario._This.CloudIdActivo();
+        }
+
+        /// <summary>Fecha de la última actualización de la aplicación registrada para Cloud Id (fecha mínima si no hay).</summary>
+        public static DateTime _GetUpdateSage50DateForCloudId()
+        {
+            object loFecha = null;
+            EW_GLOBAL._GetDbVariable("wd_updatecloudid", ref loFecha);
+            return _ObtenerFechaNula(loFecha) ?? DateTime.MinValue;
+        }
+
+        #endregion Versión de evaluación y licencia
+
+        #region Tareas programadas de Windows
+
+        private static string _Schtasks(string tcArgumentos, out int tnSalida)
+        {
+            ProcessStartInfo loInicio = new ProcessStartInfo("schtasks.exe", tcArgumentos)
+            {
+                UseShellExecute = false,
+                CreateNoWindow = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            };
+            try
+            {
+                using (Process loProceso = Process.Start(loInicio))
+                {
+                    string lcSalida = loProceso.StandardOutput.ReadToEnd();
+                    loProceso.WaitForExit();
+                    tnSalida = loProceso.ExitCode;
+                    return lcSalida;
+                }
+            }
+            catch (Exception ex)
+            {
+                brinoria.db.DB.Registrar_Error(ex);
+                tnSalida = -1;
+                return "";
+            }
+        }
+
+        /// <summary>True si existe la tarea programada de Windows.</summary>
+        public static bool _ExisteTarea(string tcTarea)
+        {
+            int lnSalida;
+            _Schtasks("/Query /TN \"" + tcTarea + "\"", out lnSalida);
+            return lnSalida == 0;
+        }
+
+        /// <summary>Borra la tarea programada de Windows. True si ya no existe.</summary>
+        public static bool _BorrarTarea(string tcTarea)
+        {
+            int lnSalida;
+            if (_ExisteTarea(tcTarea))
+                _Schtasks("/Delete /TN \"" + tcTarea + "\" /F", out lnSalida);
+            return !_ExisteTarea(tcTarea);
+        }
+
+        /// <summary>Borra las tareas programadas cuyo nombre cumple la expresión regular.</summary>
+        public static bool _BorrarTareasRegex(string tcPatron)
+        {
+            int lnSalida;
+            string lcLista = _Schtasks("/Query /FO CSV /NH", out lnSalida);
+            bool llOk = true;
+            foreach (string lcLinea in lcLista.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string lcTarea = lcLinea.Split(',')[0].Trim('"').TrimStart('\\');
+                if (Regex.IsMatch(lcTarea, tcPatron ?? ""))
+                    llOk &= _BorrarTarea(lcTarea);
+            }
+            return llOk;
+        }
+
+        /// <summary>
+        /// Crea (o reemplaza) una tarea programada de Windows que ejecuta el programa con sus
+        /// argumentos: semanal en los días marcados (lunes a domingo) a la hora y minuto dados, o
+        /// diaria si no se marca ninguno. True si se ha creado.
+        /// </summary>
+        public static bool _CrearTarea(string tcTarea, string tcPrograma, string tcArgumentos, List<int> toHoras, List<int> toMinutos, List<bool> toDias, string tcUsuario, string tcPassword, bool tlMaximosPrivilegios, bool tlReemplazar, int tnMinutosRepeticion)
+        {
+            if (tlReemplazar)
+                _BorrarTarea(tcTarea);
+            string[] laDias = { "MON", "TUE", "WED", "THU", "FRI", "SAT", "SUN" };
+            List<string> loDias = (toDias ?? new List<bool>()).Select((d, i) => d && i < 7 ? laDias[i] : null).Where(d => d != null).ToList();
+            int lnHora = toHoras != null && toHoras.Count > 0 ? toHoras[0] : 0;
+            int lnMinuto = toMinutos != null && toMinutos.Count > 0 ? toMinutos[0] : 0;
+            string lcArgs = "/Create /TN \"" + tcTarea + "\" /TR \"\\\"" + tcPrograma + "\\\" " + (tcArgumentos ?? "").Replace("\"", "\\\"") + "\"" +
+                            (loDias.Count > 0 ? " /SC WEEKLY /D " + string.Join(",", loDias) : " /SC DAILY") +
+                            " /ST " + lnHora.ToString("00") + ":" + lnMinuto.ToString("00") +
+                            (tnMinutosRepeticion > 0 ? " /RI " + tnMinutosRepeticion : "") +
+                            (tlMaximosPrivilegios ? " /RL HIGHEST" : "") +
+                            (string.IsNullOrWhiteSpace(tcUsuario) ? "" : " /RU \"" + tcUsuario + "\"" + (string.IsNullOrEmpty(tcPassword) ? "" : " /RP \"" + tcPassword + "\"")) + " /F";
+            int lnSalida;
+            _Schtasks(lcArgs, out lnSalida);
+            return lnSalida == 0;
+        }
+
+        #endregion Tareas programadas de Windows
+
+        #region Complementos (addons)
+
+        /// <summary>True si el complemento (plugin) está activo.</summary>
+        public static bool _PluginActivo()
+        {
+            return EW_GLOBAL._ModuloActivo("PLUGIN");
+        }
+
+        /// <summary>True si el complemento virtual está instalado y visible.</summary>
+        public static bool _AddonVirtualVisible(string tcAddon)
+        {
+            return !string.IsNullOrWhiteSpace(tcAddon) && EW_GLOBAL._ModuloActivo(tcAddon.Trim().ToUpper());
+        }
+
+        /// <summary>True si el módulo de integración está activo (con aviso si no y se pide).</summary>
+        public static bool _IntegracionModuloActiva(string tcModulo, bool tlMostrarMensaje)
+        {
+            bool llActivo = EW_GLOBAL._ModuloActivo((tcModulo ?? "").Trim().ToUpper());
+            if (!llActivo && tlMostrarMensaje)
+                _MessageBox("El módulo " + tcModulo + " no está activo.", "Módulo", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            return llActivo;
+        }
+
+        /// <summary>
+        /// Estado de activación de un complemento con varias bases de datos: true en tlActivado si
+        /// el artículo de la licencia del complemento está contratado.
+        /// </summary>
+        public static void _EstadoActivacionAddonMultiple(string tcAddon, string tcArticulo, ref bool tlActivado)
+        {
+            tlActivado = LICENCIAS._Modulos != null && !string.IsNullOrWhiteSpace(tcArticulo) && LICENCIAS._Modulos.ContainsKey(tcArticulo.Trim());
+        }
+
+        /// <summary>Marca el complemento como activado para el artículo de licencia dado.</summary>
+        public static void _ActivarAddon(string tcNombre, string tcAddon, string tcArticulo)
+        {
+            bool llActivado = false;
+            _EstadoActivacionAddonMultiple(tcAddon, tcArticulo, ref llActivado);
+            if (!llActivado)
+            {
+                _MessageBox("El complemento " + tcNombre + " no está incluido en su licencia.", "Complementos", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            EW_GLOBAL._SaveDbVariable("wl_addon_" + (tcAddon ?? "").Trim().ToLower(), true, "L");
+        }
+
+        /// <summary>Dirección de contratación de un complemento (artículo como parámetro).</summary>
+        public static string _URLAddonsContratar(string tcUrl, string tcArticulo)
+        {
+            string lcUrl = (tcUrl ?? "").Trim();
+            if (lcUrl.Length == 0)
+                return "";
+            return lcUrl + (lcUrl.Contains("?") ? "&" : "?") + "articulo=" + Uri.EscapeDataString((tcArticulo ?? "").Trim());
+        }
+
+        /// <summary>Actualiza los listados instalados (lo hace <see cref="sage._50.SetupInstalListados"/>).</summary>
+        public static string _ActualizarListados()
+        {
+            return new sage._50.SetupInstalListados()._ActualizarListados();
+        }
+
+        /// <summary>Actualiza los complementos instalados (lo hace <see cref="sage._50.SetupInstalAddons"/>).</summary>
+        public static string _ActualizarAddons()
+        {
+            return new sage._50.SetupInstalAddons()._ActualizarAddons();
+        }
+
+        /// <summary>True si la funcionalidad de la red de empresas está activa.</summary>
+        public static bool FeatureSageNetworkActiva()
+        {
+            bool llActiva = _VarBool("wl_featuresagenetwork");
+            EW_GLOBAL.ValorEnClave_VarGlob("wl_featuresagenetwork", llActiva);
+            return llActiva;
+        }
+
+        /// <summary>True si la funcionalidad de gastos está activa.</summary>
+        public static bool FeatureSageExpensesActiva()
+        {
+            bool llActiva = _VarBool("wl_featuresageexpenses");
+            EW_GLOBAL.ValorEnClave_VarGlob("wl_featuresageexpenses", llActiva);
+            return llActiva;
+        }
+
+        /// <summary>True si la instalación está conectada con los servicios en la nube.</summary>
+        public static bool InstalacionConectadaSXP()
+        {
+            object loValor = null;
+            EW_GLOBAL._GetDbVariable("wl_conectadosxp", ref loValor);
+            return loValor is bool && (bool)loValor;
+        }
+
+        /// <summary>Activa el registro de la conexión con los servicios en la nube.</summary>
+        public static void ActivarLogSXP()
+        {
+            EW_GLOBAL.ValorEnClave_VarGlob("wl_logsxp", LeerConfigIni("[LOG_SXP]").Trim().ToUpper() == "SI");
+        }
+
+        /// <summary>Cambia el gestor de los servicios en la nube de la empresa (lo hace SXPUsuarioBU).</summary>
+        public static void CambiarGestorServiciosCloud(string tcEmpresa)
+        {
+            new CallaBex.S50.TalteTix.Negocio.SXPUsuarioBU().CambiarGestorServiciosCloud(tcEmpresa);
+        }
+
+        #endregion Complementos (addons)
+
+        #region Gestión documental
+
+        private static void _GestionDocumental(object toDocumento, string tcMetodo)
+        {
+            if (toDocumento == null || !EW_GLOBAL._ModuloActivo("GESTDOC"))
+                return;
+            Type loTipo = _GetType("gardenix.gestdoc.Negocio.Clases.DocumentosGestDoc", false);
+            System.Reflection.MethodInfo loMetodo = loTipo?.GetMethod(tcMetodo);
+            if (loMetodo == null)
+                return;
+            loMetodo.Invoke(loMetodo.IsStatic ? null : Activator.CreateInstance(loTipo), new[] { toDocumento });
+        }
+
+        /// <summary>Muestra los documentos de gestión documental del registro (si el módulo está activo).</summary>
+        public static void _DocumentosGestionDocumental(object toDocumento)
+        {
+            _GestionDocumental(toDocumento, "_DocumentosGestionDocumental");
+        }
+
+        /// <summary>Borra los documentos de gestión documental del registro borrado.</summary>
+        public static void _DeleteGestionDocumental(object toDocumento)
+        {
+            _GestionDocumental(toDocumento, "_DeleteGestionDocumental");
+        }
+
+        /// <summary>Habilita la gestión documental del registro en su formulario.</summary>
+        public static void _EnabledGestionDocumental(object toDocumento)
+        {
+            _GestionDocumental(toDocumento, "_EnabledGestionDocumental");
+        }
+
+        #endregion Gestión documental
+
+        #region Actualizaciones y versiones
+
+        /// <summary>Estado de la última actualización de la aplicación.</summary>
+        public static EW_GLOBAL.EstadoActualizacion _Sage50Actualizado()
+        {
+            object loEstado = null;
+            EW_GLOBAL._GetDbVariable("wn_estadoactualizacion", ref loEstado);
+            int lnEstado;
+            return int.TryParse(Convert.ToString(loEstado), out lnEstado) && Enum.IsDefined(typeof(EW_GLOBAL.EstadoActualizacion), lnEstado)
+                ? (EW_GLOBAL.EstadoActualizacion)lnEstado : EW_GLOBAL.EstadoActualizacion.SinEstado;
+        }
+
+        /// <summary>Deja el estado de actualización sin estado.</summary>
+        public static void _Reiniciar_Sage50Actualizado()
+        {
+            EW_GLOBAL._SaveDbVariable("wn_estadoactualizacion", ((int)EW_GLOBAL.EstadoActualizacion.SinEstado).ToString(), "N");
+        }
+
+        /// <summary>True si hay una actualización en curso del tipo dado.</summary>
+        public static bool _Ejecutando_Actualizacion(string tcTipo)
+        {
+            return Process.GetProcessesByName(string.IsNullOrWhiteSpace(tcTipo) ? "sage.50.update" : tcTipo.Trim()).Length > 0 ||
+                   _Sage50Actualizado() == EW_GLOBAL.EstadoActualizacion.EnProceso;
+        }
+
+        /// <summary>Versión disponible para actualizar publicada por los servicios web.</summary>
+        public static string _VersionActualizarSage50WebService()
+        {
+            Dictionary<string, object> loInfo = _VersionActualizarSage50WebServiceInfo();
+            object loVersion;
+            return loInfo.TryGetValue("version", out loVersion) ? Convert.ToString(loVersion) : "";
+        }
+
+        /// <summary>Información de la versión disponible para actualizar (versión, fecha...).</summary>
+        public static Dictionary<string, object> _VersionActualizarSage50WebServiceInfo()
+        {
+            string lcRespuesta = _GetConfig("version");
+            string lcError;
+            Dictionary<string, object> loInfo = string.IsNullOrWhiteSpace(lcRespuesta) ? null : _DeserialiceJSON<Dictionary<string, object>>(lcRespuesta, out lcError);
+            return loInfo ?? new Dictionary<string, object>();
+        }
+
+        /// <summary>Datos de un servicio web de la aplicación deserializados al tipo dado.</summary>
+        public static T _WebServicesS50Load<T>(string tcServicio, out string tcError)
+        {
+            tcError = "";
+            string lcRespuesta = Realizar_Peticion_Web(_UrlServicios() + (tcServicio ?? "").TrimStart('/'), ref tcError, true);
+            if (!string.IsNullOrEmpty(tcError))
+                return default(T);
+            return _DeserialiceJSON<T>(lcRespuesta, out tcError);
+        }
+
+        /// <summary>Versión de los modelos fiscales instalados.</summary>
+        public static string _VersionModelosFiscalsVFP()
+        {
+            string lcError;
+            return _GetFileVersion(ResolveAssembly("CallaBex.S50.Modelos"), out lcError);
+        }
+
+        /// <summary>Sabor (edición) de la aplicación instalada.</summary>
+        public static string _ObtenerSabor()
+        {
+            return Convert.ToString(EW_GLOBAL._SaborCallevan);
+        }
+
+        /// <summary>
+        /// Comprueba que el motor de base de datos tenga al menos la versión dada; si no, avisa (y
+        /// cierra la aplicación si se pide).
+        /// </summary>
+        public static void EvaluarRequisitosMotorBaseDeDatos(string tcVersionMinima, int tnDiasAviso, bool tlCerrar)
+        {
+            string lcVersion = Convert.ToString(_Valor("SELECT SERVERPROPERTY('ProductVersion')"));
+            if (string.IsNullOrWhiteSpace(lcVersion) || _ConvertVersionToNumber(lcVersion) >= _ConvertVersionToNumber(tcVersionMinima))
+                return;
+            _MessageBox("La versión del motor de base de datos (" + lcVersion + ") es inferior a la mínima requerida (" + tcVersionMinima + ").", "Requisitos", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            if (tlCerrar)
+                _CerrarAplicacion();
+        }
+
+        /// <summary>Ejecuta el diagnóstico de la normativa antifraude (pantalla del diagnosticador).</summary>
+        public static void DiagnosticadorLeyAntifraude()
+        {
+            _Ejecutar_Formulario("brinoria.ewbase.Forms.frmLeyAntifraude", null, true, true);
+        }
+
+        /// <summary>Abre una pantalla de la empresa dada por su clase o código de menú.</summary>
+        public static void _Ejecutar_Empresa(string tcEmpresa, string tcPantalla)
+        {
+            if (!string.IsNullOrWhiteSpace(tcEmpresa) && tcEmpresa.Trim() != _Var("wc_empresa"))
+                EW_GLOBAL._SetVariable("wc_empresa", tcEmpresa.Trim());
+            if (_Ejecutar_Formulario(tcPantalla, null, false, false) == 0)
+            {
+                DataRow loMante = _GetMante(tcPantalla) ?? _GetListado(tcPantalla);
+                if (loMante != null && loMante.Table.Columns.Contains("clase"))
+                    _Ejecutar_Formulario(Convert.ToString(loMante["clase"]).Trim(), null, false, true);
+            }
+        }
+
+        /// <summary>True si se puede usar el control web moderno; si no y se pide, avisa.</summary>
+        public static bool _CanUseWebView(bool tlMostrarMensaje)
+        {
+            bool llOk = Type.GetType("Microsoft.Web.WebView2.WinForms.WebView2, Microsoft.Web.WebView2.WinForms", false) != null || !string.IsNullOrEmpty(ResolveAssembly("Microsoft.Web.WebView2.WinForms"));
+            if (!llOk && tlMostrarMensaje)
+                _MessageBox("No está disponible el componente de navegación web (WebView2).", "Navegador", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            return llOk;
+        }
+
+        /// <summary>Mensaje publicado para mostrar en el panel de avisos. True si se ha obtenido.</summary>
+        public static bool _MensajeWebView(ref string tcMensaje)
+        {
+            tcMensaje = _GetConfig("mensaje");
+            return !string.IsNullOrWhiteSpace(tcMensaje);
+        }
+
+        #endregion Actualizaciones y versiones
+
+        #region Uso, encuestas y avisos
+
+        /// <summary>Registra el uso de una pantalla (para estadísticas de uso).</summary>
+        public static void _EnviarDatosUsoPantalla(string tcPantalla, string tcTipo, string tcDatos)
+        {
+            _Ejecuta("INSERT INTO " + DB.SQLDatabase("COMUNES", "USO_PANT") + " (pantalla, tipo, datos, usuario, fecha) VALUES (@pantalla, @tipo, @datos, @usuario, @fecha)",
+                     "@pantalla", tcPantalla ?? "", "@tipo", tcTipo ?? "", "@datos", tcDatos ?? "", "@usuario", _Var("wc_usuario"), "@fecha", DateTime.Now);
+        }
+
+        /// <summary>Identificador del usuario para las encuestas del proceso de bienvenida.</summary>
+        public static string _UsuarioEncuestasOnBoarding()
+        {
+            return _Md5(_Codigo_Licencia() + "|" + _Var("wc_usuario")).ToUpper();
+        }
+
+        /// <summary>Muestra la encuesta de satisfacción si el proceso de bienvenida la tiene pendiente.</summary>
+        public static void _ShowNPSOnboarding()
+        {
+            if (LeerConfigIni("[ENCUESTAS]").Trim().ToUpper() == "SI")
+                _Ejecutar_Formulario("brinoria.formul.Forms.frmNPS", null, true, false);
+        }
+
+        /// <summary>Avisa de los equipos conectados que no cumplen los requisitos de la aplicación.</summary>
+        public static void _ShowOrdenadoresNoCompatibles()
+        {
+            string lcMensaje;
+            if (!_RequisitosVersionSO(out lcMensaje, PlatformID.Win32NT, 6, 1))
+                _MessageBox(lcMensaje, "Equipos no compatibles", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        /// <summary>Añade una notificación si la copia de seguridad programada no está activada.</summary>
+        public static void _ComprobarNotificacionCopiaProgramada()
+        {
+            if (!_ExisteTarea("Sage50_CopiaSeguridad_" + _Grupo_Actual()))
+                _NotificacionOnBoarding("Cfg. Copias programadas", "Copias de seguridad no activadas", "No tiene programada ninguna copia de seguridad automática del grupo " + _Grupo_Actual() + ".", "", "brinoria.objetos", "Notificador", "warning", false);
+        }
+
+        /// <summary>Vacía la tabla de registros en uso del puesto (al salir o reiniciar).</summary>
+        public static void _Vaciar_Tabla_En_Uso()
+        {
+            _Ejecuta("DELETE FROM " + DB.SQLDatabase("COMUNES", "EN_USO") + " WHERE terminal = @terminal", "@terminal", Convert.ToString(EW_GLOBAL._Terminal));
+        }
+
+        /// <summary>Vacía la caché de facturas del usuario activo.</summary>
+        public static void ClearCacheFacturas9()
+        {
+            EW_GLOBAL._DeleteVariable("wo_cachefacturas9");
+        }
+
+        /// <summary>Conecta la instalación a los servicios en la nube tras crear la empresa.</summary>
+        public static void PlusToSage50()
+        {
+            EW_GLOBAL._SaveDbVariable("wl_conectadosxp", true, "L");
+        }
+
+        #endregion Uso, encuestas y avisos
+
+        #region Comunicados y correo
+
+        /// <summary>Estilos CSS del editor de comunicados (fichero de la instalación).</summary>
+        public static string _GetStylesCKEditor()
+        {
+            return _ReadFile(Path.Combine(GetSage50Path(), "CKEditor", "contents.css"));
+        }
+
+        /// <summary>Plantillas de comunicados (código y nombre).</summary>
+        public static DataTable _ObtenerDtPlantillasComunicados()
+        {
+            return _Consulta("SELECT codigo, nombre FROM " + DB.SQLDatabase("GESTION", "PLTCOMU") + " ORDER BY codigo");
+        }
+
+        /// <summary>Fila de la plantilla de comunicados (null si no existe).</summary>
+        public static DataRow _ObtenerRegPlantillaComunicado(string tcCodigo)
+        {
+            DataTable ldt = _Consulta("SELECT * FROM " + DB.SQLDatabase("GESTION", "PLTCOMU") + " WHERE codigo = @codigo", "@codigo", tcCodigo ?? "");
+            return ldt.Rows.Count > 0 ? ldt.Rows[0] : null;
+        }
+
+        /// <summary>Cargos de contacto no estándar de clientes (0), futuros clientes (1) o proveedores (2).</summary>
+        public static List<string> _GetCargosNoStandar(int tnTipo)
+        {
+            string lcTabla = tnTipo == 2 ? "CONT_PRO" : tnTipo == 1 ? "CONT_FCL" : "CONT_CLI";
+            DataTable ldt = _Consulta("SELECT DISTINCT cargo FROM " + DB.SQLDatabase("GESTION", lcTabla) + " WHERE ISNULL(cargo, '') <> ''");
+            return ldt.AsEnumerable().Select(r => Convert.ToString(r[0]).Trim()).ToList();
+        }
+
+        /// <summary>Clientes o proveedores con los comunicados bloqueados (por email 0 o por correo 1).</summary>
+        public static DataTable _GetCliProBloqComu(int tnTipoDestinatarios, int tnTipoEnvio)
+        {
+            string lcTabla = tnTipoDestinatarios == 2 ? "PROVEED" : "CLIENTES";
+            return _Consulta("SELECT codigo FROM " + DB.SQLDatabase("GESTION", lcTabla) + " WHERE " + (tnTipoEnvio == 0 ? "bloqemail" : "bloqcorreo") + " = 1");
+        }
+
+        /// <summary>Guarda el registro de un envío de correo (lo hace FunctionsDA).</summary>
+        public static void GuardarLogEnvioEmail(string tcUsuario, string tcEmailOrigen, string tcEmailDestino, string tcMensaje, string tcEmpresa, string tcCliente = "", string tcProveedor = "", string tcResumen = "", List<string> toFicherosAdjuntos = null, string tcTipo = "")
+        {
+            new brinoria.functions.DataAccess.Clases.FunctionsDA().GuardarLogEnvioEmail(tcUsuario, tcEmailOrigen, tcEmailDestino, tcMensaje, tcEmpresa, tcCliente, tcProveedor, tcResumen, toFicherosAdjuntos, tcTipo);
+        }
+
+        /// <summary>
+        /// Envía un correo directamente por SMTP con la configuración dada y guarda el registro del
+        /// envío. El error queda en tcError.
+        /// </summary>
+        public static bool _Send_Direct_Email(List<string> toDestinos, string tcAsunto, string tcCuerpo, ref string tcError, brinoria.usuario.DataAccess.IUsuarioDA toUsuarioDA, brinoria.functions.DataAccess.Interfaces.IFunctionsDA toFunctionsDA,
+                                              List<string> toAdjuntos, string tcCliente, string tcProveedor, string tcResumen, List<string> toCopias, Dictionary<string, object> toConfig, string tcUsuario, List<string> toCopiasOcultas)
+        {
+            try
+            {
+                Func<string, string> loCfg = k => toConfig != null && toConfig.ContainsKey(k) ? Convert.ToString(toConfig[k]) : "";
+                using (System.Net.Mail.MailMessage loMensaje = new System.Net.Mail.MailMessage())
+                using (System.Net.Mail.SmtpClient loSmtp = new System.Net.Mail.SmtpClient(loCfg("servidor")))
+                {
+                    loMensaje.From = new System.Net.Mail.MailAddress(loCfg("email"));
+                    foreach (string lcDestino in toDestinos ?? new List<string>()) loMensaje.To.Add(lcDestino);
+                    foreach (string lcCopia in toCopias ?? new List<string>()) loMensaje.CC.Add(lcCopia);
+                    foreach (string lcOculta in toCopiasOcultas ?? new List<string>()) loMensaje.Bcc.Add(lcOculta);
+                    foreach (string lcAdjunto in (toAdjuntos ?? new List<string>()).Where(File.Exists)) loMensaje.Attachments.Add(new System.Net.Mail.Attachment(lcAdjunto));
+                    loMensaje.Subject = tcAsunto ?? "";
+                    loMensaje.Body = tcCuerpo ?? "";
+                    loMensaje.IsBodyHtml = true;
+                    int lnPuerto;
+                    if (int.TryParse(loCfg("puerto"), out lnPuerto)) loSmtp.Port = lnPuerto;
+                    loSmtp.EnableSsl = loCfg("ssl").Trim().ToLower() == "true";
+                    if (loCfg("usuario").Length > 0)
+                        loSmtp.Credentials = new System.Net.NetworkCredential(loCfg("usuario"), loCfg("password"));
+                    loSmtp.Send(loMensaje);
+                }
+                (toFunctionsDA ?? new brinoria.functions.DataAccess.Clases.FunctionsDA()).GuardarLogEnvioEmail(tcUsuario, loCfg("email"), string.Join(";", toDestinos ?? new List<string>()), tcAsunto, _Var("wc_empresa"), tcCliente, tcProveedor, tcResumen, toAdjuntos);
+                return true;
+            }
+            catch (System.Net.Mail.SmtpException ex)
+            {
+                tcError = _CheckSmtpException(null, ex);
+                return false;
+            }
+            catch (Exception ex)
+            {
+                tcError = ex.Message;
+                return false;
+            }
+        }
+
+        /// <summary>Envía por correo el informe exportado (con el cliente de correo del equipo).</summary>
+        public static void _SendEmail(brinoria.ewbase.Clases.ReportTPV toReport, string tcFichero, string tcEmail = "", string tcAsunto = "", string tcCuerpo = "", bool tlEnviar = true)
+        {
+            if (!tlEnviar || string.IsNullOrWhiteSpace(tcFichero))
+                return;
+            string lcMailTo = "mailto:" + Uri.EscapeDataString(tcEmail ?? "") + "?subject=" + Uri.EscapeDataString(string.IsNullOrWhiteSpace(tcAsunto) ? Path.GetFileName(tcFichero) : tcAsunto) +
+                              "&body=" + Uri.EscapeDataString((tcCuerpo ?? "") + Environment.NewLine + tcFichero);
+            _OpenUrl(lcMailTo);
+        }
+
+        #endregion Comunicados y correo
+
+        #region Datos generales
+
+        /// <summary>Territorios del suministro inmediato de información (código y nombre).</summary>
+        public static DataTable _GetTerritoriosSII()
+        {
+            DataTable ldt = new DataTable();
+            ldt.Columns.Add("codigo", typeof(int));
+            ldt.Columns.Add("nombre", typeof(string));
+            ldt.Rows.Add(1, "AEAT");
+            ldt.Rows.Add(2, "Álava");
+            ldt.Rows.Add(3, "Guipúzcoa");
+            ldt.Rows.Add(4, "Vizcaya");
+            ldt.Rows.Add(5, "Navarra");
+            ldt.Rows.Add(6, "Canarias");
+            return ldt;
+        }
+
+        /// <summary>Nombre de la provincia por su código (dos dígitos).</summary>
+        public static string _GetProvinciaFromCodigoProvincia(string tcCodigo)
+        {
+            return Convert.ToString(_Valor("SELECT nombre FROM " + DB.SQLDatabase("COMUNES", "PROVINCI") + " WHERE codigo = @codigo", "@codigo", (tcCodigo ?? "").Trim().PadLeft(2, '0'))).Trim();
+        }
+
+        /// <summary>Código del país (tabla de países) por su código ISO de dos letras.</summary>
+        public static string _Pais_Letra_To_Codigo(string tcLetras)
+        {
+            return Convert.ToString(_Valor("SELECT codigo FROM " + DB.SQLDatabase("COMUNES", "PAISES") + " WHERE letra = @letra", "@letra", (tcLetras ?? "").Trim().ToUpper())).Trim();
+        }
+
+        /// <summary>Coordenadas, provincia y municipio de una dirección (lo hace OpenStreetMap).</summary>
+        public static bool _GetCoordenadas(string tcBusqueda, out string tcLongitud, out string tcLatitud, out string tcProvincia, out string tcMunicipioCP, out string tcError)
+        {
+            return new OpenStreetMap().GetCoordenadas(tcBusqueda, out tcLongitud, out tcLatitud, out tcProvincia, out tcMunicipioCP, out tcError);
+        }
+
+        /// <summary>Abre una factura electrónica con el visor del equipo. True si existe.</summary>
+        public static bool VisualizarFacturaElectronica(string tcFichero)
+        {
+            if (!File.Exists(tcFichero))
+                return false;
+            _OpenUrl(tcFichero);
+            return true;
+        }
+
+        /// <summary>
+        /// Firma (huella) del certificado de la AEAT instalado cuyo titular es el NIF dado, buscando
+        /// en el almacén del usuario ("" si no hay).
+        /// </summary>
+        public static string _ObtenerFirmaCertificadosAEAT(string tcNif, string tcNombre)
+        {
+            using (System.Security.Cryptography.X509Certificates.X509Store loAlmacen = new System.Security.Cryptography.X509Certificates.X509Store(System.Security.Cryptography.X509Certificates.StoreName.My, System.Security.Cryptography.X509Certificates.StoreLocation.CurrentUser))
+            {
+                string lcNif = NormalizarCaracteresNif(tcNif).ToUpper();
+                System.Security.Cryptography.X509Certificates.X509Certificate2 loCertificado = _GetCertificatesList(loAlmacen)
+                    .FirstOrDefault(c => (lcNif.Length > 0 && c.Subject.ToUpper().Contains(lcNif)) || (!string.IsNullOrWhiteSpace(tcNombre) && c.Subject.ToUpper().Contains(tcNombre.Trim().ToUpper())));
+                return loCertificado == null ? "" : loCertificado.Thumbprint;
+            }
+        }
+
+        #endregion Datos generales
+
+        #region Cambios de empresa, ejercicio y grupo
+
+        /// <summary>Asistente de configuración de una empresa nueva.</summary>
+        public static void _AsistenteEmpresa(brinoria.empresa.Empresa toEmpresa)
+        {
+            _Ejecutar_Formulario("brinoria.ewbase.Forms.frmAsistenteEmpresa", toEmpresa == null ? null : new[] { Convert.ToString(toEmpresa._Codigo) }, true, false);
+        }
+
+        /// <summary>
+        /// Cambia la contraseña del usuario de la base de datos por la dada (tlGuardar la guarda
+        /// también en la configuración). True si se ha cambiado.
+        /// </summary>
+        public static bool _CambiarPasswordSql(string tcPassword, bool tlGuardar = true)
+        {
+            if (string.IsNullOrWhiteSpace(tcPassword))
+                return false;
+            string lcLogin = Convert.ToString(_Valor("SELECT SUSER_SNAME()"));
+            if (string.IsNullOrWhiteSpace(lcLogin))
+                return false;
+            bool llOk = _Ejecuta("ALTER LOGIN [" + lcLogin.Replace("]", "]]") + "] WITH PASSWORD = '" + tcPassword.Replace("'", "''") + "'") >= 0;
+            if (llOk && tlGuardar)
+                _GuardarConfigIni("[PASSWORD_SQL]", _Encripta(tcPassword.PadRight(15), "<ENCRYPTION_KEY>"));
+            return llOk;
+        }
+
+        /// <summary>Elige otra empresa de trabajo.</summary>
+        public static void CambioEmpresa()
+        {
+            DataTable ldt = _Consulta("SELECT codigo, nombre FROM " + DB.SQLDatabase("GESTION", "EMPRESA") + " ORDER BY codigo");
+            string lcEmpresa = _Elegir("Cambiar de empresa", ldt, _Var("wc_empresa"));
+            if (!string.IsNullOrEmpty(lcEmpresa) && lcEmpresa != _Var("wc_empresa"))
+            {
+                EW_GLOBAL._SetVariable("wc_empresa", lcEmpresa);
+                _GuardarConfigIni("[EMPRESA]", lcEmpresa);
+                brinoria.functions.Clases.DiccionariosLoader.DiccionariosLoader.CargarDiccionarios(lcEmpresa);
+                PostProcesosCambioGrupoEmpresaEjercicio();
+            }
+        }
+
+        /// <summary>Elige otro ejercicio de trabajo.</summary>
+        public static void CambioEjercicio()
+        {
+            DataTable ldt = _Consulta("SELECT [any] AS codigo, [any] AS nombre FROM " + DB.SQLDatabase("COMUNES", "EJERCICI") + " ORDER BY [any] DESC");
+            string lcEjercicio = _Elegir("Cambiar de ejercicio", ldt, _Var("wc_any"));
+            if (!string.IsNullOrEmpty(lcEjercicio) && lcEjercicio != _Var("wc_any"))
+            {
+                CambiarEjercicio(_Var("wc_any"), lcEjercicio);
+                PostProcesosCambioGrupoEmpresaEjercicio();
+            }
+        }
+
+        /// <summary>
+        /// Elige otro grupo de empresas. Con tlInicio (al iniciar sesión) sólo se pregunta si hay
+        /// más de un grupo.
+        /// </summary>
+        public static void CambioGrupoEmpresa(bool tlInicio = false)
+        {
+            DataTable ldt = _Consulta("SELECT codigo, nombre FROM " + DB.SQLDatabase("ZALLAVIASYS", "GRUPOSEMP") + " ORDER BY codigo");
+            if (tlInicio && ldt.Rows.Count <= 1)
+                return;
+            string lcGrupo = _Elegir("Cambiar de grupo de empresas", ldt, _Grupo_Actual());
+            if (!string.IsNullOrEmpty(lcGrupo) && lcGrupo != _Grupo_Actual())
+            {
+                _GuardarConfigIni("[GRUPO_ACTUAL]", lcGrupo);
+                _GuardarConfigIni("[COMUNES]", "COMU" + lcGrupo);
+                EW_GLOBAL._SetVariable("wc_grupo", lcGrupo);
+                PostProcesosCambioGrupoEmpresaEjercicio();
+            }
+        }
+
+        /// <summary>Tras cambiar de grupo, empresa o ejercicio: recarga diccionarios y avisa a los complementos.</summary>
+        public static void PostProcesosCambioGrupoEmpresaEjercicio()
+        {
+            brinoria.functions.Clases.DiccionariosLoader.DiccionariosLoader.ReCargarDiccionarios();
+            EW_GLOBAL._Moneda = _InicializarMoneda();
+            ClearCacheFacturas9();
+        }
+
+        /// <summary>Lista para elegir un código (devuelve "" si se cancela).</summary>
+        private static string _Elegir(string tcTitulo, DataTable tdtOpciones, string tcActual)
+        {
+            using (Form loForm = new Form { Text = tcTitulo, StartPosition = FormStartPosition.CenterParent, Width = 420, Height = 360, FormBorderStyle = FormBorderStyle.FixedDialog, MinimizeBox = false, MaximizeBox = false })
+            using (ListBox loLista = new ListBox { Dock = DockStyle.Fill })
+            using (Button loAceptar = new Button { Text = "Aceptar", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK })
+            {
+                foreach (DataRow loRow in tdtOpciones.Rows)
+                    loLista.Items.Add(Convert.ToString(loRow["codigo"]).Trim() + " - " + Convert.ToString(loRow["nombre"]).Trim());
+                loLista.SelectedIndex = tdtOpciones.AsEnumerable().ToList().FindIndex(r => Convert.ToString(r["codigo"]).Trim() == tcActual);
+                loLista.DoubleClick += (s, e) => loForm.DialogResult = DialogResult.OK;
+                loForm.Controls.Add(loLista);
+                loForm.Controls.Add(loAceptar);
+                loForm.AcceptButton = loAceptar;
+                if (loForm.ShowDialog() != DialogResult.OK || loLista.SelectedIndex < 0)
+                    return "";
+                return Convert.ToString(tdtOpciones.Rows[loLista.SelectedIndex]["codigo"]).Trim();
+            }
+        }
+
+        #endregion Cambios de empresa, ejercicio y grupo
+    }
+}

@@ -1,0 +1,978 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography.X509Certificates;
+using System.Security.Principal;
+using System.Text;
+using brinoria.@global;
+
+namespace brinoria.functions
+{
+    /// <summary>
+    /// Ficheros y carpetas, red y servicios web, procesos, impresoras y carga de librerías.
+    /// </summary>
+    public static partial class FUNCTIONS
+    {
+        #region Rutas de la aplicación
+
+        /// <summary>
+        /// Carpeta de instalación de la aplicación (la del ejecutable), acabada en barra.
+        /// </summary>
+        public static string GetSage50Path()
+        {
+            return _AddBS(AppDomain.CurrentDomain.BaseDirectory);
+        }
+
+        /// <summary>
+        /// Carpeta de librerías de la aplicación: "librerias" dentro de la carpeta de inicio, o la
+        /// propia carpeta del ejecutable cuando ya se está ejecutando desde ella.
+        /// </summary>
+        public static string GetSage50PathLibrerias()
+        {
+            string lcBase = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
+            if (string.Equals(Path.GetFileName(lcBase), "librerias", StringComparison.OrdinalIgnoreCase))
+                return _AddBS(lcBase);
+
+            return _AddBS(Path.Combine(lcBase, "librerias"));
+        }
+
+        /// <summary>
+        /// Versión del ejecutable principal de la aplicación.
+        /// </summary>
+        public static string GetSage50Version()
+        {
+            Assembly loAssembly = Assembly.GetEntryAssembly() ?? typeof(FUNCTIONS).Assembly;
+            return loAssembly.GetName().Version.ToString();
+        }
+
+        #endregion Rutas de la aplicación
+
+        #region Ficheros y carpetas
+
+        /// <summary>Ruta acabada en barra invertida (vacío queda vacío).</summary>
+        public static string _AddBS(string tcRuta)
+        {
+            if (string.IsNullOrEmpty(tcRuta))
+                return tcRuta ?? "";
+            string lcRuta = tcRuta.TrimEnd();
+            return lcRuta.EndsWith("\\") || lcRuta.EndsWith("/") ? lcRuta : lcRuta + "\\";
+        }
+
+        /// <summary>
+        /// Crea la carpeta indicada, o una carpeta temporal nueva si no se indica, y devuelve su ruta.
+        /// </summary>
+        public static string _CrearCarpetaTemp(string tcRuta = "")
+        {
+            string lcRuta = string.IsNullOrWhiteSpace(tcRuta) ? Path.Combine(Path.GetTempPath(), "S50_" + Guid.NewGuid().ToString("N")) : tcRuta;
+            Directory.CreateDirectory(lcRuta);
+            return lcRuta;
+        }
+
+        /// <summary>Borra una carpeta (con su contenido si se pide). True si ya no existe.</summary>
+        public static bool _EliminarCarpeta(string tcRuta, bool tlRecursivo = true)
+        {
+            try
+            {
+                if (Directory.Exists(tcRuta))
+                    Directory.Delete(tcRuta, tlRecursivo);
+                return !Directory.Exists(tcRuta);
+            }
+            catch (Exception ex)
+            {
+                brinoria.db.DB.Registrar_Error(ex);
+                return false;
+            }
+        }
+
+        /// <summary>Borra un fichero (aunque sea de sólo lectura). True si ya no existe.</summary>
+        public static bool _EliminarFichero(string tcFichero)
+        {
+            try
+            {
+                if (File.Exists(tcFichero))
+                {
+                    File.SetAttributes(tcFichero, FileAttributes.Normal);
+                    File.Delete(tcFichero);
+                }
+                return !File.Exists(tcFichero);
+            }
+            catch (Exception ex)
+            {
+                brinoria.db.DB.Registrar_Error(ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// True si el fichero existe. Con segundos de espera lo sigue buscando hasta ese tiempo
+        /// (por ejemplo, un PDF que otro proceso está generando).
+        /// </summary>
+        public static bool _Existe_Fichero(string tcFichero, int tnSegundos = 0)
+        {
+            if (string.IsNullOrWhiteSpace(tcFichero))
+                return false;
+            DateTime ldLimite = DateTime.Now.AddSeconds(Math.Max(0, tnSegundos));
+            while (!File.Exists(tcFichero))
+            {
+                if (DateTime.Now >= ldLimite)
+                    return false;
+                System.Threading.Thread.Sleep(250);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Copia un fichero creando la carpeta de destino; con tlSobrescribir reemplaza el que haya
+        /// (aunque sea de sólo lectura). El error queda en tcError.
+        /// </summary>
+        public static bool _CopyFile(string tcOrigen, string tcDestino, bool tlSobrescribir, out string tcError)
+        {
+            tcError = "";
+            try
+            {
+                string lcCarpeta = Path.GetDirectoryName(tcDestino);
+                if (!string.IsNullOrEmpty(lcCarpeta))
+                    Directory.CreateDirectory(lcCarpeta);
+                if (tlSobrescribir && File.Exists(tcDestino))
+                    File.SetAttributes(tcDestino, FileAttributes.Normal);
+                File.Copy(tcOrigen, tcDestino, tlSobrescribir);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                tcError = ex.Message;
+                return false;
+            }
+        }
+
+        /// <summary>Copia una carpeta (con sus subcarpetas si se pide), sobrescribiendo ficheros.</summary>
+        public static void DirectoryCopy(string tcOrigen, string tcDestino, bool tlSubcarpetas)
+        {
+            DirectoryInfo loOrigen = new DirectoryInfo(tcOrigen);
+            if (!loOrigen.Exists)
+                throw new DirectoryNotFoundException("No existe la carpeta de origen: " + tcOrigen);
+            Directory.CreateDirectory(tcDestino);
+            foreach (FileInfo loFichero in loOrigen.GetFiles())
+                loFichero.CopyTo(Path.Combine(tcDestino, loFichero.Name), true);
+            if (tlSubcarpetas)
+                foreach (DirectoryInfo loCarpeta in loOrigen.GetDirectories())
+                    DirectoryCopy(loCarpeta.FullName, Path.Combine(tcDestino, loCarpeta.Name), true);
+        }
+
+        /// <summary>Contenido de un fichero de texto ("" si no existe o no se puede leer).</summary>
+        public static string _ReadFile(string tcFichero)
+        {
+            try
+            {
+                return File.Exists(tcFichero) ? File.ReadAllText(tcFichero, _GetEncodingFile(tcFichero)) : "";
+            }
+            catch (Exception ex)
+            {
+                brinoria.db.DB.Registrar_Error(ex);
+                return "";
+            }
+        }
+
+        /// <summary>Escribe un texto en un fichero (lo crea o lo reemplaza).</summary>
+        public static void _StrToFile(string tcTexto, string tcFichero)
+        {
+            string lcCarpeta = Path.GetDirectoryName(tcFichero);
+            if (!string.IsNullOrEmpty(lcCarpeta))
+                Directory.CreateDirectory(lcCarpeta);
+            File.WriteAllText(tcFichero, tcTexto ?? "", Encoding.UTF8);
+        }
+
+        /// <summary>
+        /// Codificación de un fichero de texto según su marca inicial (UTF-8, UTF-16, UTF-32); sin
+        /// marca, UTF-8 si su contenido es UTF-8 válido y si no la de Windows occidental (1252).
+        /// </summary>
+        public static Encoding _GetEncodingFile(string tcFichero)
+        {
+            byte[] laBytes = File.ReadAllBytes(tcFichero);
+            if (laBytes.Length >= 3 && laBytes[0] == 0xEF && laBytes[1] == 0xBB && laBytes[2] == 0xBF) return Encoding.UTF8;
+            if (laBytes.Length >= 4 && laBytes[0] == 0xFF && laBytes[1] == 0xFE && laBytes[2] == 0 && laBytes[3] == 0) return Encoding.UTF32;
+            if (laBytes.Length >= 2 && laBytes[0] == 0xFF && laBytes[1] == 0xFE) return Encoding.Unicode;
+            if (laBytes.Length >= 2 && laBytes[0] == 0xFE && laBytes[1] == 0xFF) return Encoding.BigEndianUnicode;
+            try
+            {
+                new UTF8Encoding(false, true).GetString(laBytes);
+                return new UTF8Encoding(false);
+            }
+            catch (DecoderFallbackException)
+            {
+                return Encoding.GetEncoding(1252);
+            }
+        }
+
+        /// <summary>Versión de fichero de una librería o ejecutable ("" y el error si no se puede leer).</summary>
+        public static string _GetFileVersion(string tcFichero, out string tcError)
+        {
+            tcError = "";
+            try
+            {
+                if (!File.Exists(tcFichero))
+                {
+                    tcError = "No existe el fichero " + tcFichero;
+                    return "";
+                }
+                return FileVersionInfo.GetVersionInfo(tcFichero).FileVersion ?? "";
+            }
+            catch (Exception ex)
+            {
+                tcError = ex.Message;
+                return "";
+            }
+        }
+
+        /// <summary>True si el fichero está abierto por otro proceso.</summary>
+        public static bool IsFileLocked(FileInfo toFichero)
+        {
+            try
+            {
+                using (toFichero.Open(FileMode.Open, FileAccess.Read, FileShare.None))
+                    return false;
+            }
+            catch (IOException)
+            {
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Parte un fichero en el número de trozos dado (nombre.001, nombre.002...) junto al
+        /// original y devuelve sus rutas.
+        /// </summary>
+        public static void SplitFile(string tcFichero, int tnTrozos, out List<string> toFicheros)
+        {
+            toFicheros = new List<string>();
+            long lnLongitud = new FileInfo(tcFichero).Length;
+            int lnTrozos = Math.Max(1, tnTrozos);
+            long lnTamano = (lnLongitud + lnTrozos - 1) / lnTrozos;
+            byte[] laBuffer = new byte[81920];
+            using (FileStream loOrigen = File.OpenRead(tcFichero))
+            {
+                for (int i = 1; i <= lnTrozos && loOrigen.Position < lnLongitud; i++)
+                {
+                    string lcTrozo = tcFichero + "." + i.ToString("000");
+                    using (FileStream loDestino = File.Create(lcTrozo))
+                    {
+                        long lnPendiente = lnTamano;
+                        int lnLeidos;
+                        while (lnPendiente > 0 && (lnLeidos = loOrigen.Read(laBuffer, 0, (int)Math.Min(laBuffer.Length, lnPendiente))) > 0)
+                        {
+                            loDestino.Write(laBuffer, 0, lnLeidos);
+                            lnPendiente -= lnLeidos;
+                        }
+                    }
+                    toFicheros.Add(lcTrozo);
+                }
+            }
+        }
+
+        /// <summary>True si el fichero tiene extensión de imagen.</summary>
+        public static bool _Es_Imagen(string tcFichero)
+        {
+            string lcExtension = Path.GetExtension(tcFichero ?? "").ToLower();
+            return _ObtenerTiposImagenes().Split(';').Any(t => t.TrimStart('*') == lcExtension && lcExtension.Length > 0);
+        }
+
+        /// <summary>Filtro de extensiones de imagen admitidas ("*.bmp;*.jpg;...").</summary>
+        public static string _ObtenerTiposImagenes()
+        {
+            return "*.bmp;*.jpg;*.jpeg;*.gif;*.png;*.tif;*.tiff;*.ico";
+        }
+
+        /// <summary>
+        /// Ruta completa de una imagen de la empresa: una ruta absoluta se deja; un nombre suelto va
+        /// a la carpeta de imágenes del servidor (o de la instalación si tlServidor es false).
+        /// </summary>
+        public static string _GetDefaultFullPathFilenameImage(string tcImagen, bool tlServidor)
+        {
+            if (string.IsNullOrWhiteSpace(tcImagen) || Path.IsPathRooted(tcImagen))
+                return tcImagen ?? "";
+            string lcBase = tlServidor ? _Var("wc_iniservidor") : GetSage50Path();
+            return Path.Combine(_AddBS(lcBase), "Imagenes", tcImagen.Trim());
+        }
+
+        /// <summary>Carpeta por defecto para guardar documentos exportados (Mis documentos).</summary>
+        public static string _GetDefaultDestinationPath()
+        {
+            return Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+        }
+
+        /// <summary>Carpeta donde se guardan las facturas electrónicas de la empresa activa.</summary>
+        public static string _Consultar_Ruta_Factura_Electronica(bool tlCrear)
+        {
+            string lcRuta = Path.Combine(_AddBS(_Var("wc_iniservidor")), "FacturaE", _Grupo_Actual(), _Var("wc_empresa"));
+            if (tlCrear && !Directory.Exists(lcRuta))
+                Directory.CreateDirectory(lcRuta);
+            return Directory.Exists(lcRuta) ? lcRuta : "";
+        }
+
+        /// <summary>Abre un documento de Word con el texto dado (un fichero .rtf temporal).</summary>
+        public static void ExportarTextoAWord(string tcTexto)
+        {
+            string lcFichero = Path.Combine(Path.GetTempPath(), "S50_" + Guid.NewGuid().ToString("N") + ".rtf");
+            using (System.Windows.Forms.RichTextBox loRtf = new System.Windows.Forms.RichTextBox())
+            {
+                loRtf.Text = tcTexto ?? "";
+                loRtf.SaveFile(lcFichero);
+            }
+            _OpenUrl(lcFichero);
+        }
+
+        #endregion Ficheros y carpetas
+
+        #region Red y servicios web
+
+        /// <summary>True si el equipo tiene alguna conexión de red activa.</summary>
+        public static bool InternetOk()
+        {
+            return NetworkInterface.GetIsNetworkAvailable();
+        }
+
+        /// <summary>Activa TLS 1.2 (y 1.1) para las conexiones seguras.</summary>
+        public static void EstablecerProtocoloTLS()
+        {
+            ServicePointManager.SecurityProtocol |= (SecurityProtocolType)3072 | (SecurityProtocolType)768;
+        }
+
+        /// <summary>
+        /// Dirección de los servicios web de la aplicación: la etiqueta [SERVICES] del config.ini
+        /// o, si no está, la de por defecto.
+        /// </summary>
+        private static string _UrlServicios()
+        {
+            string lcUrl = LeerConfigIni("[SERVICES]");
+            if (string.IsNullOrWhiteSpace(lcUrl))
+                lcUrl = "https://services.example/WS/";
+            return lcUrl.EndsWith("/") ? lcUrl : lcUrl + "/";
+        }
+
+        /// <summary>Valor de configuración publicado por los servicios web de la aplicación.</summary>
+        public static string _GetConfig(string tcId)
+        {
+            string lcError = "";
+            return Realizar_Peticion_Web(_UrlServicios() + "configVar/" + Uri.EscapeDataString(tcId ?? "") + "/?entorno=PRO", ref lcError);
+        }
+
+        /// <summary>Configuración de descargas (FTP o almacenamiento) del índice dado.</summary>
+        public static string _GetConfigFTP(string tcIndice)
+        {
+            return _GetConfig(tcIndice);
+        }
+
+        /// <summary>
+        /// Petición GET; devuelve la respuesta o "" con el error en tcError. Con tlJson pide JSON.
+        /// </summary>
+        public static string Realizar_Peticion_Web(string tcUrl, ref string tcError, bool tlJson = false)
+        {
+            tcError = "";
+            if (!InternetOk())
+            {
+                tcError = "No hay conexión a internet.";
+                return "";
+            }
+            try
+            {
+                EstablecerProtocoloTLS();
+                using (WebClient loCliente = new WebClient { Encoding = Encoding.UTF8 })
+                {
+                    if (tlJson)
+                        loCliente.Headers[HttpRequestHeader.Accept] = "application/json";
+                    return loCliente.DownloadString(tcUrl);
+                }
+            }
+            catch (Exception ex)
+            {
+                tcError = ex.Message;
+                return "";
+            }
+        }
+
+        /// <summary>
+        /// Envía un POST (JSON por defecto) y deja la respuesta en tcRespuesta y el error en
+        /// tcError. True si el servidor respondió bien.
+        /// </summary>
+        public static bool _WebServicePost(string tcUrl, string tcDatos, out string tcRespuesta, out string tcError, bool tlJson = true)
+        {
+            tcRespuesta = "";
+            tcError = "";
+            if (!InternetOk())
+            {
+                tcError = "No hay conexión a internet.";
+                return false;
+            }
+            try
+            {
+                EstablecerProtocoloTLS();
+                using (WebClient loCliente = new WebClient { Encoding = Encoding.UTF8 })
+                {
+                    loCliente.Headers[HttpRequestHeader.ContentType] = tlJson ? "application/json" : "application/x-www-form-urlencoded";
+                    tcRespuesta = loCliente.UploadString(tcUrl, "POST", tcDatos ?? "");
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                tcError = ex.Message;
+                return false;
+            }
+        }
+
+        /// <summary>POST que deja la respuesta en tcRespuesta (el error se descarta).</summary>
+        public static bool _WebServicePost(string tcUrl, string tcDatos, out string tcRespuesta, bool tlJson)
+        {
+            string lcError;
+            return _WebServicePost(tcUrl, tcDatos, out tcRespuesta, out lcError, tlJson);
+        }
+
+        /// <summary>POST en JSON que devuelve la respuesta ("" si falla, con el error en tcError).</summary>
+        public static string _WebServicePost(string tcUrl, string tcDatos, out string tcError)
+        {
+            string lcRespuesta;
+            _WebServicePost(tcUrl, tcDatos, out lcRespuesta, out tcError, true);
+            return lcRespuesta;
+        }
+
+        /// <summary>Abre una dirección web o un fichero con el programa asociado.</summary>
+        public static void _OpenUrl(string tcUrl)
+        {
+            if (string.IsNullOrWhiteSpace(tcUrl))
+                return;
+            try
+            {
+                Process.Start(new ProcessStartInfo(tcUrl.Trim()) { UseShellExecute = true });
+            }
+            catch (Exception ex)
+            {
+                brinoria.db.DB.Registrar_Error(ex);
+            }
+        }
+
+        /// <summary>Abre el perfil de Twitter (usuario o dirección).</summary>
+        public static void _ShowTwitter(string tcUsuario)
+        {
+            string lcUsuario = (tcUsuario ?? "").Trim();
+            if (lcUsuario.Length > 0)
+                _OpenUrl(_Es_URL(lcUsuario) ? lcUsuario : "https://twitter.com/" + lcUsuario.TrimStart('@'));
+        }
+
+        /// <summary>Abre la página de Facebook (usuario o dirección).</summary>
+        public static void _ShowFacebook(string tcUsuario)
+        {
+            string lcUsuario = (tcUsuario ?? "").Trim();
+            if (lcUsuario.Length > 0)
+                _OpenUrl(_Es_URL(lcUsuario) ? lcUsuario : "https://www.facebook.com/" + lcUsuario);
+        }
+
+        /// <summary>
+        /// Texto para el usuario de un error de envío de correo, según el estado que devolvió el
+        /// servidor.
+        /// </summary>
+        public static string _CheckSmtpException(System.Net.Mail.SmtpClient toCliente, System.Net.Mail.SmtpException toError)
+        {
+            if (toError == null)
+                return "";
+            string lcServidor = toCliente == null ? "" : toCliente.Host + ":" + toCliente.Port;
+            switch (toError.StatusCode)
+            {
+                case System.Net.Mail.SmtpStatusCode.MustIssueStartTlsFirst:
+                    return "El servidor de correo " + lcServidor + " requiere una conexión segura (SSL/TLS).";
+                case System.Net.Mail.SmtpStatusCode.MailboxUnavailable:
+                case System.Net.Mail.SmtpStatusCode.MailboxNameNotAllowed:
+                    return "La dirección de correo no es válida o el buzón no está disponible.";
+                case System.Net.Mail.SmtpStatusCode.ClientNotPermitted:
+                    return "El usuario o la contraseña del correo no son correctos.";
+                case System.Net.Mail.SmtpStatusCode.ServiceNotAvailable:
+                    return "El servidor de correo " + lcServidor + " no está disponible.";
+                default:
+                    return "Error al enviar el correo (" + toError.StatusCode + "): " + toError.Message;
+            }
+        }
+
+        /// <summary>Certificados válidos (con clave privada) del almacén dado.</summary>
+        public static List<X509Certificate2> _GetCertificatesList(X509Store toAlmacen)
+        {
+            List<X509Certificate2> loLista = new List<X509Certificate2>();
+            if (toAlmacen == null)
+                return loLista;
+            bool llAbierto = false;
+            try
+            {
+                toAlmacen.Open(OpenFlags.ReadOnly | OpenFlags.OpenExistingOnly);
+                llAbierto = true;
+                foreach (X509Certificate2 loCertificado in toAlmacen.Certificates)
+                {
+                    if (loCertificado.HasPrivateKey && loCertificado.NotAfter >= DateTime.Now && loCertificado.NotBefore <= DateTime.Now)
+                        loLista.Add(loCertificado);
+                }
+            }
+            finally
+            {
+                if (llAbierto)
+                    toAlmacen.Close();
+            }
+            return loLista;
+        }
+
+        #endregion Red y servicios web
+
+        #region Sistema
+
+        /// <summary>True si el proceso se ejecuta como administrador.</summary>
+        public static bool IsAdministrator()
+        {
+            try
+            {
+                return new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(WindowsBuiltInRole.Administrator);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>Versión del sistema operativo en texto.</summary>
+        public static string _GetOSVersion()
+        {
+            return Environment.OSVersion.VersionString + (Environment.Is64BitOperatingSystem ? " (64 bits)" : " (32 bits)");
+        }
+
+        /// <summary>
+        /// True si el sistema operativo es de la plataforma dada y de esa versión (mayor.menor) o
+        /// posterior; si no, el motivo en tcMensaje.
+        /// </summary>
+        public static bool _RequisitosVersionSO(out string tcMensaje, PlatformID toPlataforma, int tnMayor, int tnMenor)
+        {
+            tcMensaje = "";
+            OperatingSystem loSo = Environment.OSVersion;
+            if (loSo.Platform != toPlataforma || loSo.Version < new Version(tnMayor, tnMenor))
+            {
+                tcMensaje = "El sistema operativo (" + loSo.VersionString + ") no cumple los requisitos mínimos (" + toPlataforma + " " + tnMayor + "." + tnMenor + ").";
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>True si el proceso se ejecuta dentro de un ejecutor de pruebas unitarias.</summary>
+        public static bool _EjecutandoTestosUnitarios()
+        {
+            return AppDomain.CurrentDomain.GetAssemblies().Any(a =>
+            {
+                string lcNombre = a.GetName().Name.ToLower();
+                return lcNombre.StartsWith("xunit") || lcNombre.StartsWith("nunit") || lcNombre.StartsWith("microsoft.visualstudio.testplatform");
+            });
+        }
+
+        /// <summary>Número de serie del equipo (placa base o, si no se puede leer, nombre de equipo).</summary>
+        public static string _GetTerminalSerialNumber()
+        {
+            try
+            {
+                using (System.Management.ManagementObjectSearcher loBuscador = new System.Management.ManagementObjectSearcher("SELECT SerialNumber FROM Win32_BaseBoard"))
+                {
+                    foreach (System.Management.ManagementObject loObjeto in loBuscador.Get())
+                    {
+                        string lcSerie = Convert.ToString(loObjeto["SerialNumber"]).Trim();
+                        if (lcSerie.Length > 0)
+                            return lcSerie;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return Environment.MachineName;
+        }
+
+        /// <summary>
+        /// True si el programa está instalado (registro de desinstalación de 64 o 32 bits según
+        /// tl64Bits), con su editor y versión.
+        /// </summary>
+        public static bool _GetProgramInstalledFolder(bool tl64Bits, string tcPrograma, ref string tcEditor, ref string tcVersion)
+        {
+            try
+            {
+                using (Microsoft.Win32.RegistryKey loBase = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, tl64Bits ? Microsoft.Win32.RegistryView.Registry64 : Microsoft.Win32.RegistryView.Registry32))
+                using (Microsoft.Win32.RegistryKey loClave = loBase.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall"))
+                {
+                    if (loClave == null)
+                        return false;
+                    foreach (string lcSub in loClave.GetSubKeyNames())
+                    {
+                        using (Microsoft.Win32.RegistryKey loPrograma = loClave.OpenSubKey(lcSub))
+                        {
+                            string lcNombre = Convert.ToString(loPrograma?.GetValue("DisplayName"));
+                            if (!string.IsNullOrEmpty(lcNombre) && lcNombre.IndexOf(tcPrograma ?? "", StringComparison.OrdinalIgnoreCase) >= 0)
+                            {
+                                tcEditor = Convert.ToString(loPrograma.GetValue("Publisher"));
+                                tcVersion = Convert.ToString(loPrograma.GetValue("DisplayVersion"));
+                                return true;
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                brinoria.db.DB.Registrar_Error(ex);
+            }
+            return false;
+        }
+
+        /// <summary>Reproduce un fichero de sonido WAV.</summary>
+        public static void PlaySound(string tcFichero)
+        {
+            if (!File.Exists(tcFichero))
+                return;
+            try
+            {
+                using (System.Media.SoundPlayer loSonido = new System.Media.SoundPlayer(tcFichero))
+                    loSonido.Play();
+            }
+            catch (Exception ex)
+            {
+                brinoria.db.DB.Registrar_Error(ex);
+            }
+        }
+
+        /// <summary>Ejecuta un programa con sus argumentos (en la carpeta dada, si se indica).</summary>
+        public static void _Ejecutar_Aplicacion(string tcPrograma, string tcArgumentos, string tcCarpeta = "")
+        {
+            ProcessStartInfo loInicio = new ProcessStartInfo(tcPrograma, tcArgumentos ?? "") { UseShellExecute = true };
+            if (!string.IsNullOrWhiteSpace(tcCarpeta))
+                loInicio.WorkingDirectory = tcCarpeta;
+            Process.Start(loInicio);
+        }
+
+        /// <summary>Cierra la aplicación.</summary>
+        public static void _CerrarAplicacion()
+        {
+            System.Windows.Forms.Application.Exit();
+        }
+
+        /// <summary>Reinicia la aplicación.</summary>
+        public static void _ReiniciarAplicacion()
+        {
+            System.Windows.Forms.Application.Restart();
+        }
+
+        #endregion Sistema
+
+        #region Impresoras
+
+        /// <summary>Controlador de la impresora indicada ("" si no existe).</summary>
+        public static string _GetPrinterDriver(string tcImpresora)
+        {
+            try
+            {
+                using (System.Management.ManagementObjectSearcher loBuscador = new System.Management.ManagementObjectSearcher("SELECT Name, DriverName FROM Win32_Printer"))
+                {
+                    foreach (System.Management.ManagementObject loImpresora in loBuscador.Get())
+                    {
+                        if (string.Equals(Convert.ToString(loImpresora["Name"]), tcImpresora, StringComparison.OrdinalIgnoreCase))
+                            return Convert.ToString(loImpresora["DriverName"]);
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return PrinterSettings.InstalledPrinters.Cast<string>().Contains(tcImpresora ?? "") ? tcImpresora : "";
+        }
+
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+        private class DOCINFOW
+        {
+            [MarshalAs(UnmanagedType.LPWStr)] public string pDocName;
+            [MarshalAs(UnmanagedType.LPWStr)] public string pOutputFile;
+            [MarshalAs(UnmanagedType.LPWStr)] public string pDataType;
+        }
+
+        [DllImport("winspool.drv", EntryPoint = "OpenPrinterW", SetLastError = true, CharSet = CharSet.Unicode)]
+        private static extern bool OpenPrinter(string src, out IntPtr hPrinter, IntPtr pd);
+        [DllImport("winspool.drv", SetLastError = true)]
+        private static extern bool ClosePrinter(IntPtr hPrinter);
+        [DllImport("winspool.drv", EntryPoint = "StartDocPrinterW", SetLastError = true, CharSet = CharSet.Unicode)]
+        private static extern bool StartDocPrinter(IntPtr hPrinter, int level, [In] DOCINFOW di);
+        [DllImport("winspool.drv", SetLastError = true)]
+        private static extern bool EndDocPrinter(IntPtr hPrinter);
+        [DllImport("winspool.drv", SetLastError = true)]
+        private static extern bool StartPagePrinter(IntPtr hPrinter);
+        [DllImport("winspool.drv", SetLastError = true)]
+        private static extern bool EndPagePrinter(IntPtr hPrinter);
+        [DllImport("winspool.drv", SetLastError = true)]
+        private static extern bool WritePrinter(IntPtr hPrinter, byte[] pBytes, int dwCount, out int dwWritten);
+
+        /// <summary>
+        /// Envía texto sin formato (códigos de control incluidos) a una impresora, por ejemplo la
+        /// de tickets. True si se ha enviado; el error queda en tcError.
+        /// </summary>
+        public static bool SendStringToPrinter(string tcImpresora, string tcTexto, ref string tcError)
+        {
+            tcError = "";
+            IntPtr lhImpresora;
+            if (!OpenPrinter(tcImpresora, out lhImpresora, IntPtr.Zero))
+            {
+                tcError = "No se puede abrir la impresora " + tcImpresora + ".";
+                return false;
+            }
+            try
+            {
+                byte[] laBytes = Encoding.GetEncoding(850).GetBytes(tcTexto ?? "");
+                int lnEscritos;
+                bool llOk = StartDocPrinter(lhImpresora, 1, new DOCINFOW { pDocName = "Sage 50", pDataType = "RAW" }) &&
+                            StartPagePrinter(lhImpresora) &&
+                            WritePrinter(lhImpresora, laBytes, laBytes.Length, out lnEscritos);
+                EndPagePrinter(lhImpresora);
+                EndDocPrinter(lhImpresora);
+                if (!llOk)
+                    tcError = "Error al enviar los datos a la impresora " + tcImpresora + ".";
+                return llOk;
+            }
+            finally
+            {
+                ClosePrinter(lhImpresora);
+            }
+        }
+
+        #endregion Impresoras
+
+        #region Librerías y reflexión
+
+        /// <summary>
+        /// Tipo por su nombre completo, buscándolo en la librería dada (carpeta de librerías) o en
+        /// las cargadas. Con tbImprimirMensages avisa si no se encuentra.
+        /// </summary>
+        public static Type _GetType(string tcNombre, bool tbImprimirMensages = true, string tcLibreria = "")
+        {
+            if (string.IsNullOrWhiteSpace(tcNombre))
+                return null;
+            Type loTipo = null;
+            if (!string.IsNullOrWhiteSpace(tcLibreria))
+            {
+                Assembly loLibreria = _LoadAssembly(tcLibreria);
+                loTipo = loLibreria?.GetType(tcNombre, false, true);
+            }
+            if (loTipo == null)
+                loTipo = Type.GetType(tcNombre, false, true);
+            if (loTipo == null)
+            {
+                foreach (Assembly loAssembly in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    loTipo = loAssembly.GetType(tcNombre, false, true);
+                    if (loTipo != null)
+                        break;
+                }
+            }
+            if (loTipo == null && tbImprimirMensages)
+                _MessageBox("No se ha encontrado la clase " + tcNombre + ".", "Clase no encontrada", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            return loTipo;
+        }
+
+        /// <summary>
+        /// Carga una librería por su nombre (con o sin .dll) o ruta: primero las ya cargadas, luego
+        /// la carpeta de librerías y la del ejecutable.
+        /// </summary>
+        public static Assembly _LoadAssembly(string tcLibreria)
+        {
+            if (string.IsNullOrWhiteSpace(tcLibreria))
+                return null;
+            string lcNombre = Path.GetFileNameWithoutExtension(tcLibreria.Trim());
+            Assembly loCargada = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => string.Equals(a.GetName().Name, lcNombre, StringComparison.OrdinalIgnoreCase));
+            if (loCargada != null)
+                return loCargada;
+            string lcRuta = ResolveAssembly(tcLibreria);
+            return string.IsNullOrEmpty(lcRuta) ? null : Assembly.LoadFrom(lcRuta);
+        }
+
+        /// <summary>
+        /// Ruta del fichero de una librería: la dada si existe, si no en la carpeta de librerías o
+        /// en la del ejecutable ("" si no se encuentra).
+        /// </summary>
+        public static string ResolveAssembly(string tcLibreria)
+        {
+            if (string.IsNullOrWhiteSpace(tcLibreria))
+                return "";
+            string lcFichero = tcLibreria.Trim();
+            if (File.Exists(lcFichero))
+                return Path.GetFullPath(lcFichero);
+            string lcNombre = Path.GetFileName(lcFichero);
+            if (!lcNombre.EndsWith(".dll", StringComparison.OrdinalIgnoreCase) && !lcNombre.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))
+                lcNombre += ".dll";
+            foreach (string lcCarpeta in new[] { GetSage50PathLibrerias(), GetSage50Path() })
+            {
+                string lcRuta = Path.Combine(lcCarpeta, lcNombre);
+                if (File.Exists(lcRuta))
+                    return lcRuta;
+            }
+            return "";
+        }
+
+        /// <summary>Nombre y versión de una librería ("nombre (versión)").</summary>
+        public static string GetDllNameInfo(string tcLibreria)
+        {
+            Assembly loLibreria = _LoadAssembly(tcLibreria);
+            return loLibreria == null ? "" : loLibreria.GetName().Name + " (" + loLibreria.GetName().Version + ")";
+        }
+
+        /// <summary>
+        /// Carga la librería de un complemento para ejecutarla (las de tipo Addon se cargan desde
+        /// bytes, para no dejar el fichero bloqueado y poder actualizarlo).
+        /// </summary>
+        public static Assembly _CreateAssemblyDomain(string tcLibreria, brinoria.enumerations.AssemblyType teTipo)
+        {
+            string lcRuta = ResolveAssembly(tcLibreria);
+            if (string.IsNullOrEmpty(lcRuta))
+                return null;
+            return teTipo.ToString().IndexOf("addon", StringComparison.OrdinalIgnoreCase) >= 0 ? Assembly.Load(File.ReadAllBytes(lcRuta)) : Assembly.LoadFrom(lcRuta);
+        }
+
+        /// <summary>Librerías a las que hace referencia una librería, y si están disponibles.</summary>
+        public static List<Tuple<string, bool>> _LibreriaReferencias(string tcLibreria)
+        {
+            List<Tuple<string, bool>> loLista = new List<Tuple<string, bool>>();
+            string lcRuta = ResolveAssembly(tcLibreria);
+            if (string.IsNullOrEmpty(lcRuta))
+                return loLista;
+            foreach (AssemblyName loReferencia in Assembly.ReflectionOnlyLoadFrom(lcRuta).GetReferencedAssemblies())
+            {
+                bool llDisponible = !string.IsNullOrEmpty(ResolveAssembly(loReferencia.Name));
+                if (!llDisponible)
+                {
+                    try { Assembly.ReflectionOnlyLoad(loReferencia.FullName); llDisponible = true; }
+                    catch (Exception) { llDisponible = false; }
+                }
+                loLista.Add(Tuple.Create(loReferencia.Name, llDisponible));
+            }
+            return loLista;
+        }
+
+        /// <summary>True si la librería está firmada con la clave pública dada (en hexadecimal).</summary>
+        public static bool _LibreriaFirmada(string tcLibreria, string tcClavePublica)
+        {
+            string lcRuta = ResolveAssembly(tcLibreria);
+            if (string.IsNullOrEmpty(lcRuta))
+                return false;
+            byte[] laToken = AssemblyName.GetAssemblyName(lcRuta).GetPublicKeyToken();
+            if (laToken == null || laToken.Length == 0)
+                return false;
+            string lcToken = string.Concat(laToken.Select(b => b.ToString("x2")));
+            return string.IsNullOrWhiteSpace(tcClavePublica) || string.Equals(lcToken, tcClavePublica.Trim(), StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// Llama a un método estático de una clase de una librería con parámetros separados por
+        /// ";" y devuelve su resultado en texto. Otras librerías la llaman por reflexión.
+        /// </summary>
+        public static string _EjecutarMetodo(string tcLibreria, string tcClase, string tcMetodo, string tcParametros)
+        {
+            Type loTipo = _GetType(tcClase, false, tcLibreria);
+            MethodInfo loMetodo = loTipo?.GetMethod(tcMetodo, BindingFlags.Public | BindingFlags.Static | BindingFlags.IgnoreCase);
+            if (loMetodo == null)
+                return "";
+            object loResultado = loMetodo.Invoke(null, _ArgumentosMetodo(loMetodo, tcParametros));
+            return Convert.ToString(loResultado);
+        }
+
+        /// <summary>
+        /// Crea un objeto de una clase de una librería y llama a uno de sus métodos con parámetros
+        /// separados por ";"; devuelve su resultado en texto. Con tcPropiedad devuelve esa propiedad
+        /// del resultado.
+        /// </summary>
+        public static string _EjecutarMetodoNoEstatico(string tcLibreria, string tcClase, string tcMetodo, string tcParametros, string tcPropiedad = "")
+        {
+            Type loTipo = _GetType(tcClase, false, tcLibreria);
+            if (loTipo == null)
+                return "";
+            object loObjeto = Activator.CreateInstance(loTipo);
+            MethodInfo loMetodo = loTipo.GetMethod(tcMetodo, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+            if (loMetodo == null)
+                return "";
+            object loResultado = loMetodo.Invoke(loObjeto, _ArgumentosMetodo(loMetodo, tcParametros));
+            if (!string.IsNullOrWhiteSpace(tcPropiedad) && loResultado != null)
+                loResultado = loResultado.GetType().GetProperty(tcPropiedad)?.GetValue(loResultado, null);
+            return Convert.ToString(loResultado);
+        }
+
+        private static object[] _ArgumentosMetodo(MethodInfo toMetodo, string tcParametros)
+        {
+            ParameterInfo[] laParametros = toMetodo.GetParameters();
+            string[] laValores = string.IsNullOrEmpty(tcParametros) ? new string[0] : tcParametros.Split(';');
+            object[] laArgumentos = new object[laParametros.Length];
+            for (int i = 0; i < laParametros.Length; i++)
+            {
+                if (i < laValores.Length)
+                    laArgumentos[i] = Convert.ChangeType(laValores[i], laParametros[i].ParameterType, System.Globalization.CultureInfo.InvariantCulture);
+                else
+                    laArgumentos[i] = laParametros[i].HasDefaultValue ? laParametros[i].DefaultValue : null;
+            }
+            return laArgumentos;
+        }
+
+        /// <summary>
+        /// Ejecuta un método público (sin parámetros) de la clase "libreria.Clase.Metodo" indicada:
+        /// estático si lo es, o de un objeto nuevo.
+        /// </summary>
+        public static void _Ejecutar_Metodo(string tcLibreria, string tcClaseMetodo)
+        {
+            int lnPunto = (tcClaseMetodo ?? "").LastIndexOf('.');
+            if (lnPunto <= 0)
+                return;
+            Type loTipo = _GetType(tcClaseMetodo.Substring(0, lnPunto), false, tcLibreria);
+            MethodInfo loMetodo = loTipo?.GetMethod(tcClaseMetodo.Substring(lnPunto + 1), BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance | BindingFlags.IgnoreCase, null, Type.EmptyTypes, null);
+            if (loMetodo == null)
+                return;
+            loMetodo.Invoke(loMetodo.IsStatic ? null : Activator.CreateInstance(loTipo), null);
+        }
+
+        /// <summary>
+        /// Abre un formulario por el nombre de su clase con los argumentos de texto dados (si tiene
+        /// un constructor así). Modal si se pide. Devuelve 1 si se ha abierto, 0 si no.
+        /// </summary>
+        public static int _Ejecutar_Formulario(string tcClase, string[] taArgumentos, bool tlModal, bool tlMostrarMensaje)
+        {
+            Type loTipo = _GetType(tcClase, tlMostrarMensaje);
+            if (loTipo == null || !typeof(System.Windows.Forms.Form).IsAssignableFrom(loTipo))
+                return 0;
+            object[] laArgumentos = taArgumentos == null || taArgumentos.Length == 0 ? null : taArgumentos.Cast<object>().ToArray();
+            System.Windows.Forms.Form loForm;
+            try
+            {
+                loForm = (System.Windows.Forms.Form)(laArgumentos == null ? Activator.CreateInstance(loTipo) : Activator.CreateInstance(loTipo, laArgumentos));
+            }
+            catch (MissingMethodException)
+            {
+                loForm = (System.Windows.Forms.Form)Activator.CreateInstance(loTipo);
+            }
+            if (tlModal)
+                loForm.ShowDialog();
+            else
+                loForm.Show();
+            return 1;
+        }
+
+        /// <summary>
+        /// Crea un objeto de la clase indicada (un formulario se muestra). True si se ha podido.
+        /// </summary>
+        public static bool _Ejecutar_Clase(string tcClase, bool tlMostrarMensaje = true)
+        {
+            Type loTipo = _GetType(tcClase, tlMostrarMensaje);
+            if (loTipo == null)
+                return false;
+            object loObjeto = Activator.CreateInstance(loTipo);
+            (loObjeto as System.Windows.Forms.Form)?.Show();
+            return true;
+        }
+
+        #endregion Librerías y reflexión
+    }
+}
