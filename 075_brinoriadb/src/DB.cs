@@ -86,7 +86,7 @@ namespace brinoria.db
         public enum Modo_Registro
         {
             none, Normal, Registro_Error, EnFicheroLocal, Debug, Ambos, App, AppErrorLog, Aviso, Consola, Continuar,
-            DbLog, File, Ficheros_Log, GrabacionAutomatica, OnLogSeguimientoYBBDD, Propagate, RECUPERAR_O_CREAR, SIEMPRE, mrEW
+            DbLog, File, Ficheros_Log, GrabacionAutomatica, OnLogSeguimientoYBBDD, Propagate, RECUPERAR_O_CREAR, SIEMPRE, mrEW, local
         }
 
         public enum Modo_Analisis
