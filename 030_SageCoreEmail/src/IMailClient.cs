@@ -42,13 +42,13 @@ namespace Sage.Core.Email
         /// Recipient lists use MailAddressList, which has Add, Clear and Count, instead of
         /// System.Net.Mail collections.
         /// </summary>
-        Model.MailAddressList To { get; set; }
+        MailAddressList To { get; set; }
 
-        Model.MailAddressList Cc { get; set; }
+        MailAddressList Cc { get; set; }
 
-        Model.MailAddressList Bcc { get; set; }
+        MailAddressList Bcc { get; set; }
 
-        Model.MailAddressList ReplyTo { get; set; }
+        MailAddressList ReplyTo { get; set; }
 
         /// <summary>
         /// The sender is a single address string, unlike the recipient lists.

@@ -721,7 +721,7 @@ namespace Sage.Core.Email
 
                     case EmailType.Outlook:
                     case EmailType.Gmail:
-                    case EmailType.Microsoft365:
+                    case EmailType.OAuthGeneric:
                         SendOAuth();
                         break;
                 }

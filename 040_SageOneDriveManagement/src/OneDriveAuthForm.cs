@@ -5,7 +5,7 @@ using System.Text;
 using System.Linq;
 using System.Net.Http;
 using System.Windows.Forms;
-using RestSharp.Extensions.MonoHttp;
+using System.Web;
 using Newtonsoft.Json.Linq;
 using System.ComponentModel;
 using Microsoft.Web.WebView2.Core;

@@ -5,7 +5,7 @@ using Sage.DriveManagement.Interfaces;
 using Sage.DriveManagement.JsonConverters;
 using Sage.DriveManagement;
 using System.Collections.Generic;
-using RestSharp.Extensions.MonoHttp;
+using System.Web;
 using Newtonsoft.Json.Linq;
 using System.Linq;
 using System.Net;

@@ -1,5 +1,4 @@
 using Sage.DriveManagement.Interfaces;
-using Sage.O365Auth.Classes.Config;
 using Sage.O365Auth.FormLogin;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -1,0 +1,9 @@
+namespace Sage.DriveManagement.Interfaces
+{
+    /// <summary>
+    /// The file handler of an IDrive (IDrive.DriveFile).
+    /// </summary>
+    public interface IDriveFile
+    {
+    }
+}

@@ -1,0 +1,43 @@
+namespace Sage.DriveManagement.Interfaces
+{
+    /// <summary>
+    /// The COM-facing manager of a cloud drive: sign-in state and operations by folder path and
+    /// name.
+    /// </summary>
+    public interface IManagement
+    {
+        string ClientId { get; set; }
+
+        string RefreshToken { get; set; }
+
+        bool Login(string userEmail = "");
+
+        object NewFolder(string folderName, string folderDescription = "");
+
+        bool UploadFile(string folderId, string filePath, string fileName = "");
+
+        object GetFolderId(string folderPath);
+
+        object GetFileId(string folderId, string fileName);
+
+        string GetFileLink(string folderName, string fileName);
+
+        int ExistsFileNameInFolder(string fileName, string folderName);
+
+        void OpenDocument(string folderName, string fileTitle);
+
+        bool DownloadFile(string FolderName, string FileName, string DestinationPath);
+
+        IContent GetStructure(string ParentFolder);
+
+        bool DeleteFile(object item);
+
+        bool DeleteFolder(object item);
+
+        bool RenameFolder(object item, string NewFolderName);
+
+        bool RenameFile(object item, string NewFileName);
+
+        bool DeleteCookies(string CookieToDelete);
+    }
+}
