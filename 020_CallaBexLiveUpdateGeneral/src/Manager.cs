@@ -3,6 +3,8 @@ using System.IO;
 using System.Diagnostics;
 using CallaBex.AutoUpdateClient.Enums;
 using CallaBex.LiveUpdate.General;
+using Notifications = CallaBex.AutoUpdateClient.Enums.Notifications;
+using Configuration = CallaBex.AutoUpdateClient.Enums.Configuration;
 
 namespace CallaBex.LiveUpdate.General
 {

@@ -18,32 +18,32 @@ namespace CallaBex.AutoUpdateClient.SettingConfiguration
         /// <summary>
         /// Modo de actualización para el buscar actualizaciones
         /// </summary>
-        private const UpdateModes UPDATE_MODE_FOR_CHECK_UPDATES = UpdateModes.Manually;
+        private const UpdateModes UPDATE_MODE_FOR_CHECK_UPDATES = UpdateModes.Manual;
 
         /// <summary>
         /// Modo de actualización para el descargar actualizaciones 
         /// </summary>
-        private const UpdateModes UPDATE_MODE_FOR_DOWNLOAD_UPDATES = UpdateModes.Manually;
+        private const UpdateModes UPDATE_MODE_FOR_DOWNLOAD_UPDATES = UpdateModes.Manual;
 
         /// <summary>
         /// Modo de actualización para el instalar actualizaciones
         /// </summary>
-        private const UpdateModes UPDATE_MODE_FOR_INSTALL_UPDATES = UpdateModes.Manually;
+        private const UpdateModes UPDATE_MODE_FOR_INSTALL_UPDATES = UpdateModes.Manual;
 
         /// <summary>
         /// Hora del dia para el buscar actualización
         /// </summary>
-        private const AtTimeOfDay AT_TIME_OF_DAY_FOR_CHECK_UPDATES = AtTimeOfDay.Every2Hours;
+        private const AtTimeOfDay AT_TIME_OF_DAY_FOR_CHECK_UPDATES = AtTimeOfDay.At_02_Oclock;
 
         /// <summary>
         /// Hora del dia para el descargar actualizacoin
         /// </summary>
-        private const AtTimeOfDay AT_TIME_OF_DAY_FOR_DOWNLOAD_UPDATES = AtTimeOfDay.Every3Hours;
+        private const AtTimeOfDay AT_TIME_OF_DAY_FOR_DOWNLOAD_UPDATES = AtTimeOfDay.At_03_Oclock;
 
         /// <summary>
         /// Hora del dia pàra el instalar actualización
         /// </summary>
-        private const AtTimeOfDay AT_TIME_OF_DAY_FOR_INSTALL_UPDATES = AtTimeOfDay.Every4Hours;
+        private const AtTimeOfDay AT_TIME_OF_DAY_FOR_INSTALL_UPDATES = AtTimeOfDay.At_04_Oclock;
 
         /// <summary>
         /// Aviso previo antes de la actualización

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 
 using CallaBex.AutoUpdateClient.Enums;
+using CallaBex.LiveUpdate.InstallationHelper;
 
 
 namespace TestLiveUpdate

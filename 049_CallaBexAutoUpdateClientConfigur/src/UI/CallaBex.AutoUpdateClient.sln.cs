@@ -412,9 +412,9 @@ namespace CallaBex.AutoUpdateClient.Configuration.UI
                         var updateModeForCheckUpdates = UpdateModes.Manual;
                         var updateModeForDownloadUpdates = UpdateModes.Manual;
                         var updateModeForInstallUpdates = UpdateModes.Manual;
-                        var atTimeOfDayForCheckUpdates = AtTimeOfDay.At14hours;
-                        var atTimeOfDayForDownloadUpdates = AtTimeOfDay.At18hours;
-                        var atTimeOfDayForInstallUpdates = AtTimeOfDay.At22hours;
+                        var atTimeOfDayForCheckUpdates = AtTimeOfDay.At_14_Oclock;
+                        var atTimeOfDayForDownloadUpdates = AtTimeOfDay.At_18_Oclock;
+                        var atTimeOfDayForInstallUpdates = AtTimeOfDay.At_22_Oclock;
                         var userWarning = true;
 
                         var netPathName = System.Reflection.Assembly.GetExecutingAssembly().Location;
@@ -518,19 +518,19 @@ namespace CallaBex.AutoUpdateClient.Configuration.UI
                             {
                                 updateModeForInstallUpdates = (UpdateModes)Enum.Parse(typeof(UpdateModes), elementUpdateModeForInstallUpdatesList[0].InnerText);
                             }
-                            atTimeOfDayForCheckUpdates = AtTimeOfDay.At14hours;
+                            atTimeOfDayForCheckUpdates = AtTimeOfDay.At_14_Oclock;
                             var elementAtTimeOfDayForCheckUpdatesList = node.GetElementsByTagName("AtTimeOfDayForCheckUpdates");
                             if (elementAtTimeOfDayForCheckUpdatesList != null && elementAtTimeOfDayForCheckUpdatesList.Count == 1)
                             {
                                 atTimeOfDayForCheckUpdates = (AtTimeOfDay)Enum.Parse(typeof(AtTimeOfDay), elementAtTimeOfDayForCheckUpdatesList[0].InnerText);
                             }
-                            atTimeOfDayForDownloadUpdates = AtTimeOfDay.At18hours;
+                            atTimeOfDayForDownloadUpdates = AtTimeOfDay.At_18_Oclock;
                             var elementAtTimeOfDayForDownloadUpdatesList = node.GetElementsByTagName("AtTimeOfDayForDownloadUpdates");
                             if (elementAtTimeOfDayForDownloadUpdatesList != null && elementAtTimeOfDayForDownloadUpdatesList.Count == 1)
                             {
                                 atTimeOfDayForDownloadUpdates = (AtTimeOfDay)Enum.Parse(typeof(AtTimeOfDay), elementAtTimeOfDayForDownloadUpdatesList[0].InnerText);
                             }
-                            atTimeOfDayForInstallUpdates = AtTimeOfDay.At22hours;
+                            atTimeOfDayForInstallUpdates = AtTimeOfDay.At_22_Oclock;
                             var elementAtTimeOfDayForInstallUpdatesList = node.GetElementsByTagName("AtTimeOfDayForInstallUpdates");
                             if (elementAtTimeOfDayForInstallUpdatesList != null && elementAtTimeOfDayForInstallUpdatesList.Count == 1)
                             {

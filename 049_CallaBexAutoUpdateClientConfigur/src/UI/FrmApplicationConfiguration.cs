@@ -479,7 +479,7 @@ namespace CallaBex.AutoUpdateClient.Configuration.UI
         /// </summary>
         private void cboUpdateModeForCheckUpdates_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cboUpdateModeForCheckUpdates.SelectedIndex == (int)UpdateModes.Automatico)
+            if (cboUpdateModeForCheckUpdates.SelectedIndex == (int)UpdateModes.Automatic)
             {
                 cboAtTimeOfDayForCheckUpdates.Enabled = true;
                 cboUpdateModeForDownloadUpdates.Enabled = true;
@@ -500,7 +500,7 @@ namespace CallaBex.AutoUpdateClient.Configuration.UI
         /// </summary>
         private void cboUpdateModeForDownloadUpdates_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cboUpdateModeForDownloadUpdates.SelectedIndex == (int)UpdateModes.Automatico)
+            if (cboUpdateModeForDownloadUpdates.SelectedIndex == (int)UpdateModes.Automatic)
             {
                 cboAtTimeOfDayForDownloadUpdates.Enabled = true;
                 cboUpdateModeForInstallUpdates.Enabled = true;
@@ -519,7 +519,7 @@ namespace CallaBex.AutoUpdateClient.Configuration.UI
         /// </summary>
         private void cboUpdateModeForInstallUpdates_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cboUpdateModeForInstallUpdates.SelectedIndex == (int)UpdateModes.Automatico)
+            if (cboUpdateModeForInstallUpdates.SelectedIndex == (int)UpdateModes.Automatic)
             {
                 cboAtTimeOfDayForInstallUpdates.Enabled = true;
             }

@@ -166,7 +166,7 @@ namespace CallaBex.AutoUpdateClient.Configuration.UI
                 // associates with it.
                 Process processVideoHelp = new Process();
                 processVideoHelp.StartInfo.UseShellExecute = true;
-                processVideoHelp.StartInfo.FileName = HelpManager.GetUrlVideoHelp(MachineType.None);
+                processVideoHelp.StartInfo.FileName = HelpManager.GetUrlVideoHelp((int)MachineType.None);
                 processVideoHelp.Start();
             }
             catch { }

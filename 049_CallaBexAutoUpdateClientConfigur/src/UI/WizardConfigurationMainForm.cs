@@ -390,21 +390,21 @@ namespace CallaBex.AutoUpdateClient.Configuration.UI
 
 						// Defaults when the tag is missing: check at Hour14, download at Hour18,
 						// install at Hour22.
-						atTimeOfDayForCheckUpdates = Enums.AtTimeOfDay.Hour14;
+						atTimeOfDayForCheckUpdates = Enums.AtTimeOfDay.At_14_Oclock;
 						XmlNodeList nodeItemAtTimeOfDayForCheckUpdates = nodeItem.GetElementsByTagName("AtTimeOfDayForCheckUpdates");
 						if ( nodeItemAtTimeOfDayForCheckUpdates != null && nodeItemAtTimeOfDayForCheckUpdates.Count == 1 )
 						{
 							atTimeOfDayForCheckUpdates = (Enums.AtTimeOfDay)Enum.Parse(typeof(Enums.AtTimeOfDay), nodeItemAtTimeOfDayForCheckUpdates[0].InnerText);
 						}
 
-						atTimeOfDayForDownloadUpdates = Enums.AtTimeOfDay.Hour18;
+						atTimeOfDayForDownloadUpdates = Enums.AtTimeOfDay.At_18_Oclock;
 						XmlNodeList nodeItemAtTimeOfDayForDownloadUpdates = nodeItem.GetElementsByTagName("AtTimeOfDayForDownloadUpdates");
 						if ( nodeItemAtTimeOfDayForDownloadUpdates != null && nodeItemAtTimeOfDayForDownloadUpdates.Count == 1 )
 						{
 							atTimeOfDayForDownloadUpdates = (Enums.AtTimeOfDay)Enum.Parse(typeof(Enums.AtTimeOfDay), nodeItemAtTimeOfDayForDownloadUpdates[0].InnerText);
 						}
 
-						atTimeOfDayForInstallUpdates = Enums.AtTimeOfDay.Hour22;
+						atTimeOfDayForInstallUpdates = Enums.AtTimeOfDay.At_22_Oclock;
 						XmlNodeList nodeItemAtTimeOfDayForInstallUpdates = nodeItem.GetElementsByTagName("AtTimeOfDayForInstallUpdates");
 						if ( nodeItemAtTimeOfDayForInstallUpdates != null && nodeItemAtTimeOfDayForInstallUpdates.Count == 1 )
 						{

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using Sage.Registry;
+using Reflection = CallaBex.Repository.EventHandler.Helpers.ReflectionHelper;
 
 
 namespace CallaBex.LiveUpdate.Plugin.Installation

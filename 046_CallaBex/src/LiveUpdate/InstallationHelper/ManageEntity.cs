@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using CallaBex.AutoUpdateClient;
 using CallaBex.AutoUpdateClient.Configuration;
 using CallaBex.AutoUpdateClient.ConnectionService;
-using CallaBex.AutoUpdateClient.BusinessEntities;
 using CallaBex.AutoUpdateClient.Enums;
 using CallaBex.AutoUpdateClient.Enums.Configuration;
 using CallaBex.AutoUpdateClient.Remoting;

@@ -48,7 +48,7 @@ namespace CallaBex.LiveUpdate.InstallationHelper
                             // The definition path is mapped from a fixed drive to a network drive
                             // relative to this executable's location. Entries whose file does not
                             // exist are left out of the text.
-                            string definitionFile = MappedDriveResolver.FixedDriveToNetworkDrive(fields[2], loc);
+                            string definitionFile = MappedDriveResolver.FixedDriveToNetworkDrive(fields[3], loc);
                             if (File.Exists(definitionFile))
                             {
                                 // An empty field 1 means no friendly name was sent, so the name is
