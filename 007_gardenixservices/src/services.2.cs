@@ -7,6 +7,7 @@ using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.db;
 using brinoria.formul;
+using brinoria.nortatro;
 namespace gardenix.services
 {
     /// <summary>

@@ -32,9 +32,11 @@ using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.txtbox.UserControls;
 using CallaBex.S50.NuevoEjercicio.Clases;
-using CallaBex.S50.NuevoEjercicio.Config;
+using static CallaBex.S50.NuevoEjercicio.Config;
 using CallaBex.S50.NuevoEjercicio.Interficies;
 using CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0;
+using brinoria.nortatro;
+using sage._50.UserControls;
 
 namespace gardenix.factucert
 {
@@ -1405,7 +1407,7 @@ namespace gardenix.factucert
                     ValidateEnviosPendientes("Empresa");
                     Cerrar_CertificationControlEventosAutomaticos();
 
-                    ICertificationDA certificationDA = DependencyInjection.DependencyInjector.Instance.Retrieve<ICertificationDA>();
+                    ICertificationDA certificationDA = brinoria.@global.DependencyInjection.DependencyInjector.Instance.Retrieve<ICertificationDA>();
 
                     certificationDA.SetIncidencia(false, Incidencia.Envio);
                     certificationDA.SetIncidencia(false, Incidencia.Respuesta);
@@ -1470,7 +1472,7 @@ namespace gardenix.factucert
         {
             if (tcExecute == TipoExecute.Before)
             {
-                ICertificationDA certificationDA = DependencyInjection.DependencyInjector.Instance.Retrieve<ICertificationDA>();
+                ICertificationDA certificationDA = brinoria.@global.DependencyInjection.DependencyInjector.Instance.Retrieve<ICertificationDA>();
                 certificationDA.SetIncidencia(false, Incidencia.Envio);
                 certificationDA.SetIncidencia(false, Incidencia.Respuesta);
 

@@ -1,5 +1,4 @@
 using System;
-using Sage.Reporting.Engine.Model;
 
 namespace brinoria.reports
 {

@@ -1,7 +1,3 @@
-using Sage.Reporting.Engine.Model;
-using Sage.Designer.Controls;
-using Sage.Designer.Utility;
-using Sage.Designer.Model;
 using System.Drawing.Printing;
 using System.Drawing;
 

@@ -13,7 +13,7 @@ namespace brinoria.reports
     public class FormHandler : System.Windows.Forms.Form
     {
         private Form.FormInfo _loFormInfo;
-        private ButtonTittle.IActiveMenu menu;
+        private brinoria.formul.ButtonTittle.IActiveMenu menu;
         private ContextMenuStrip contextMenuStripPantalla;
         private System.ComponentModel.IContainer components;
         private ToolStripMenuItem nombreFormularioToolStripMenuItem;
@@ -58,7 +58,7 @@ namespace brinoria.reports
 
                 buttonMenu.Click += new EventHandler(buttonMenu_Click);
 
-                menu.Items.Add((ButtonTittle.IActiveItem)buttonMenu);
+                menu.Items.Add((brinoria.formul.ButtonTittle.IActiveItem)buttonMenu);
 
                 //Comenzamos a ocultar el menu
                 buttonMenu.Visible = false;

@@ -10,6 +10,7 @@ using Sage.Reporting.Model;
 using System.Reflection;
 
 using DevComponents.DotNetBar;
+using static brinoria.reports.BaseGeneratorElementAlign;
 
 namespace brinoria.reports {
 	/// <summary>

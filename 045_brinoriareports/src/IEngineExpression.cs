@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Text.RegularExpressions;
-using Sage.Reporting.Engine.Model;
-using Sage.Reporting.Engine.Design;
 using System.Windows.Forms;
 
 namespace brinoria.reports {

@@ -10,7 +10,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using DevComponents.DotNetBar;
 using IO = System.IO;
 using CFG = System.Configuration;
 using System.Reflection;
@@ -18,15 +17,6 @@ using System.Resources;
 using System.Security.Cryptography;
 using System.Security.AccessControl;
 
-using Parent = Sage.Configuration;
-using Sage.Reporting.Engine.Integration;
-using Sage.Reporting.Engine.Model;
-using Sage.Query.Engine;
-using DEX = Sage.Query.Engine.Model.DataExporter;
-using Sage.Reporting.Model;
-using Sage.Xml;
-using Sage.Reporting.Engine.Exceptions;
-using Sage.Reporting.Engine.UserInterface.EventArgs;
 
 namespace brinoria.reports
 {

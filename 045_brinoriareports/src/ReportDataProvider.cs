@@ -14,6 +14,7 @@ using Sage.Reporting.Engine.Model;
 using System;
 using System.Windows.Forms;
 using Sage.Xml.Serialization;
+using static brinoria.reports.BaseGeneratorElementAlign;
 
 namespace brinoria.reports
 {

@@ -2,8 +2,6 @@ namespace brinoria.reports
 {
 	using System.IO;
 
-	using Sage.Reporting.Engine;
-	using Sage.Reporting.Model.Shared;
 
 	/// <summary>
 	/// Label reports kept in one subfolder per label type; an empty type uses the label root

@@ -2,8 +2,6 @@ namespace brinoria.reports
 {
 	using System.IO;
 
-	using Sage.Reporting.Engine;
-	using Sage.Reporting.Model.Shared;
 
 	/*
 	* Report que tiene que estar en una carpeta para una impresora en concreto.

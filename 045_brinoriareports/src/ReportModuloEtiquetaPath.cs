@@ -3,10 +3,6 @@ namespace brinoria.reports
 	using System;
 	using System.IO;
 
-	using Sage.Designer.Models;
-	using Sage.Designer.Services;
-	using Sage.Reporting.Engine;
-	using Sage.Reporting.Model.Shared;
 
 	/// <summary>
 	/// Resolves report folders for a label type inside a module, trying the label folders first and

@@ -3,8 +3,6 @@ namespace brinoria.reports
 	using System;
 	using System.IO;
 
-	using Sage.Reporting.Engine;
-	using Sage.Reporting.Model.Shared;
 
 	/*
 	* Report que tiene que estar en el modulo <Modulo>

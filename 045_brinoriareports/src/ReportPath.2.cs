@@ -2,6 +2,7 @@ using System;
 using System.IO;
 
 using brinoria.reports.Properties;
+using CallaBex.Onboarding.Properties;
 
 namespace brinoria.reports{
 

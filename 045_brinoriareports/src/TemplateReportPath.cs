@@ -3,6 +3,7 @@ using System.Linq;
 using System.IO;
 
 using brinoria.reports.Properties;
+using CallaBex.Onboarding.Properties;
 
 namespace brinoria.reports {
 	/// <summary>

@@ -49,7 +49,7 @@ namespace gardenix.trazabilidad
   /// <summary>
   ///  Clase heredadas solo en el caso de que necesitemos extender base
   /// </summary>
-  public class trazabilidad : brinoria.ewbase.Modulo, IModuloTrazabilidad
+  public class trazabilidad : brinoria.nortatro.Modulo, IModuloTrazabilidad
   {
     #region -- Variables
 

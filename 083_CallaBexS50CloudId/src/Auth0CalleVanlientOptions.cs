@@ -1,5 +1,4 @@
 using Auth0.OidcClient;
-using IdentityModel.OidcClient.Browser;
 using System;
 namespace CallaBex.S50.CloudId
 {

@@ -7,7 +7,6 @@ using System.Net;
 using System.Web;
 using System.Web.Script.Serialization;
 using static brinoria.db.DB;
-using static brinoria.functions.Clases.Criptografia;
 using static brinoria.@global.EW_GLOBAL;
 
 

@@ -8,7 +8,6 @@ using brinoria.functions;
 using static brinoria.functions.FUNCTIONS;
 
 using brinoria.ewbase;
-using static brinoria.ewbase.GESTION_TABLAS;
 
 using static brinoria.db.DB;
 

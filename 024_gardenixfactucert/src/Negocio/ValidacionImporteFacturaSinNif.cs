@@ -39,7 +39,7 @@ namespace gardenix.factucert.Negocio
         {
             bool lReturn = true;
             string cMensajeError = ""; 
-            ew.enumerations.TipoMensaje toTipoMensaje = ew.enumerations.TipoMensaje.Error; ;
+            brinoria.enumerations.TipoMensaje toTipoMensaje = brinoria.enumerations.TipoMensaje.Error; ;
 
             // With no borrador value nothing is checked: the result stays true and no result is
             // built here.

@@ -26,7 +26,7 @@ namespace gardenix.factucert.Negocio
             else
             {
                 string cMensajeError = "";
-                ew.enumerations.TipoMensaje toTipoMensaje = ew.enumerations.TipoMensaje.Error; ;
+                brinoria.enumerations.TipoMensaje toTipoMensaje = brinoria.enumerations.TipoMensaje.Error; ;
 
                 // A ticket is checked only when the customer is missing or has no NIF and
                 // cash-sale data exists with no CIF.

@@ -1,8 +1,6 @@
 using brinoria.enumerations;
 using brinoria.functions;
 using brinoria.global;
-using brinoria.server.common;
-using brinoria.server.enumerations;
 using System;
 
 namespace gardenix.factucert.Procesos

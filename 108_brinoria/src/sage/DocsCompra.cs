@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using brinoria.docscompra;
 
 namespace sage
 {
@@ -9,7 +10,7 @@ namespace sage
         {
             public partial class DocsCompra
             {
-                public partial class ewDocCompraCab : interficies.IDocCompraCab, interficies.ISageReportsFilterProvider, INotifyPropertyChanged, interficies.IGetPropiedades
+                public partial class ewDocCompraCab : brinoria.interficies.IDocCompraCab, brinoria.interficies.ISageReportsFilterProvider, INotifyPropertyChanged, brinoria.interficies.IGetPropiedades
 
                 {
                     public virtual string _Obra
@@ -20,7 +21,7 @@ namespace sage
                         }
                         set
                         {
-                            ewbase.ewCampo _CampVal = new ewbase.ewCampo(_cObra.Trim(), value.Trim());
+                            brinoria.ewbase.ewCampo _CampVal = new brinoria.ewbase.ewCampo(_cObra.Trim(), value.Trim());
 
                             if (_CampVal._Changed() && !_oDocumentoRef._Dispara_Event_Cab_Before(CampsDocCompraCab.Obra, _CampVal)) return;
 
@@ -30,12 +31,12 @@ namespace sage
                         }
                     }
 
-                    public cliente.Obra _oObra
+                    public brinoria.cliente.Obra _oObra
                     {
                         get
                         {
                             //Si la clase no existe creamos una,  (Obra desde Connexio).
-                            if (_oObr == null && _oDocumentoRef != null && _oDocumentoRef._llObra) _oObr = new cliente.Obra();
+                            if (_oObr == null && _oDocumentoRef != null && _oDocumentoRef._llObra) _oObr = new brinoria.cliente.Obra();
                             return _oObr;
                         }
                         set

@@ -9,6 +9,7 @@ using brinoria.serie;
 using brinoria.lote.Clases;
 using System.IO;
 using brinoria.listados;
+using brinoria.listados.Clases;
 
 namespace velnetor
 {
@@ -139,7 +140,7 @@ namespace velnetor
                     { "ctxtAlmacen", _Almacen }
                 };
 
-                var lo = new Listados.CuentaCorriente { _Filtros = loFiltros, _Opciones = loOpcion };
+                var lo = new brinoria.listados.Listados.CuentaCorriente { _Filtros = loFiltros, _Opciones = loOpcion };
 
                 ldtNew = lo._Execute();
 
@@ -347,7 +348,7 @@ namespace velnetor
 
         private DataTable obtenerMovimientosSeries(brinoria.interficies.IDocStockLinea toLin, DataRow itemSeries) {
 
-            var loSerieStockHist = new Listados.SeriesHistoricoMovimientos();
+            var loSerieStockHist = new brinoria.listados.Listados.SeriesHistoricoMovimientos();
 
             DataTable ldt = new DataTable();
 
@@ -601,7 +602,7 @@ namespace velnetor
                 DescripNotifica = DescripNotifica + "Pulse botón acción para ver la lista de artículos no actualizados." + Environment.NewLine + Environment.NewLine;
                 DescripNotifica += "El stock de dichos artículos quedará regularizado en el inventario.";
 
-                var lNotifica = new functions.Notificacion
+                var lNotifica = new brinoria.functions.Notificacion
                 {
                     _Categoria = "Actualización de stock inicial",
                     _Nombre = "No se han actualizado todos los artículos",
@@ -627,7 +628,7 @@ namespace velnetor
                 DescripNotifica = DescripNotifica + "Pulse botón Acción para ver la lista de artículos no actualizados." + Environment.NewLine + Environment.NewLine;
                 DescripNotifica += "El stock de dichos artículos quedará regularizado en el inventario.";
 
-                var lNotifica = new functions.Notificacion
+                var lNotifica = new brinoria.functions.Notificacion
                 {
                     _Categoria = "Actualización de stock inicial",
                     _Nombre = "No se han actualizado todos los artículos",

@@ -168,7 +168,7 @@ namespace velnetor
 
 
 
-                var nLongNombre = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_nombrearticulo);
+                var nLongNombre = EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_nombrearticulo);
                 var nDesglose = 0;
 
                 DataTable oDTEscArt = new DataTable();

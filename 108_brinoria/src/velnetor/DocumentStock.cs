@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using CallaBex.ERP.SEPA;
-using CallaBex.ERP.SEPA.Interface;
 
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
@@ -11,12 +10,7 @@ using brinoria.db;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.functions;
-using brinoria.ccv.Interfaces;
-using brinoria.ccv;
-using brinoria.comunes;
 using System.Xml.Linq;
-using brinoria.comuns.S50Connect;
-using CallaBex.FaceB2B.Interfaces;
 
 
 

@@ -5,7 +5,6 @@ using System;
 using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.@global;
-using brinoria.formu;
 
 
 namespace  velnetor
@@ -61,7 +60,7 @@ namespace  velnetor
                     Articulo._Validar_Dato_Clave = "CODIGO";
                     Articulo._Validar_Dato_Tabla = "articulo";
                     Articulo._Visible = true;
-                    Articulo._Browser = new botones.btBrowser();
+                    Articulo._Browser = new brinoria.botones.btBrowser();
                     Articulo._Browser._Campos = "Codigo,Nombre";
                     Articulo._Browser._Campo_Predet = "Nombre";
                     Articulo._Browser._Clave = "CODIGO";
@@ -72,7 +71,7 @@ namespace  velnetor
                     // Appended with +=, so the search lists only articles with BAJA = 0 on top of
                     // any condition the browser already had.
                     Articulo._Browser._Condicion += " BAJA = 0 ";
-                    Articulo._Mante = new botones.btMante();
+                    Articulo._Mante = new brinoria.botones.btMante();
                     Articulo._Mante._NombreManteNet = "ARTICULO";
                     return Articulo;
                 }
@@ -136,7 +135,7 @@ namespace  velnetor
                     ActTalla._Validar_Dato_Clave = "";
                     ActTalla._Validar_Dato_Tabla = "";
                     ActTalla._Visible = true;
-                    ActTalla._Browser = new botones.btBrowser();
+                    ActTalla._Browser = new brinoria.botones.btBrowser();
                     ActTalla._Browser._Campo_Predet = "CODIGO";
                     ActTalla._Browser._Campos = "CODIGO,NOMBRE";
                     ActTalla._Browser._Clave = "CODIGO";
@@ -147,7 +146,7 @@ namespace  velnetor
                     ActTalla._Browser._Tabla = "TALLAS";
                     ActTalla._Browser._Titulo = "Listado de tallas";
                     ActTalla._Browser._Titulos_Campos = "Código, Nombre";
-                    ActTalla._Mante = new botones.btMante();
+                    ActTalla._Mante = new brinoria.botones.btMante();
                     ActTalla._Mante._NombreManteNet = "TALLAS";
                     return ActTalla;
                 }
@@ -180,7 +179,7 @@ namespace  velnetor
                     ActColor._Validar_Dato_Clave = "";
                     ActColor._Validar_Dato_Tabla = "";
                     ActColor._Visible = true;
-                    ActColor._Browser = new botones.btBrowser();
+                    ActColor._Browser = new brinoria.botones.btBrowser();
                     ActColor._Browser._Campo_Predet = "CODIGO";
                     ActColor._Browser._Campos = "CODIGO,NOMBRE";
                     ActColor._Browser._Clave = "CODIGO";
@@ -189,7 +188,7 @@ namespace  velnetor
                     ActColor._Browser._Tabla = "COLORES";
                     ActColor._Browser._Titulo = "Listado de colores";
                     ActColor._Browser._Titulos_Campos = "Código, Nombre";
-                    ActColor._Mante = new botones.btMante();
+                    ActColor._Mante = new brinoria.botones.btMante();
                     ActColor._Mante._NombreManteNet = "COLORES";
                     return ActColor;
                 }
@@ -513,9 +512,9 @@ namespace  velnetor
 
         private void InicializarPropiedades()
         {
-            _MascaraUnidades._Mascara_VFP = Convert.ToString(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_unidades));
-            _MascaraPrecio._Mascara_VFP = Convert.ToString(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_precioven));
-            _MascaraPeso._Mascara_VFP = Convert.ToString(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_mascarapeso));
+            _MascaraUnidades._Mascara_VFP = Convert.ToString(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_unidades));
+            _MascaraPrecio._Mascara_VFP = Convert.ToString(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_precioven));
+            _MascaraPeso._Mascara_VFP = Convert.ToString(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_mascarapeso));
 
             _Peso = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_peso"));
             _Color = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_color"));
@@ -530,13 +529,13 @@ namespace  velnetor
             _Obras = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_obra"));
             _EmpresaNormal = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_normal"));
 
-            _LenColor = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_color);
-            _LenTalla = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_talla);
+            _LenColor = EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_color);
+            _LenTalla = EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_talla);
             // The Int16 conversion throws OverflowException if the configured length ever exceeds
             // 32767.
-            _LenArticulo = Convert.ToInt16(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_articulo));
-            _LenBarras = Convert.ToInt16(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_barras));
-            _LenDefinicion = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_nombrearticulo);
+            _LenArticulo = Convert.ToInt16(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_articulo));
+            _LenBarras = Convert.ToInt16(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_barras));
+            _LenDefinicion = EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_nombrearticulo);
 
             // In a construction company with boxes enabled, the label is fixed as "Nº Agrup." and
             // the configured text is ignored; otherwise it falls back to "Cajas" when the variable

@@ -3,13 +3,8 @@ using brinoria.ewbase;
 using brinoria.botones;
 using brinoria.articulo;
 using brinoria.@global;
-using brinoria.FormularioGenerico;
-using brinoria.reportpreview; 
 
-using brinoria.articulosBarras;
-using brinoria.ResBus;
 using brinoria;
-using brinoria.dataset;
 
 namespace velnetor
 {

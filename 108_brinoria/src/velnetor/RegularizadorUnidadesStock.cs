@@ -64,8 +64,8 @@ namespace velnetor
             // Regularising needs an item with a code whose maintenance is being edited or entered
             // as new.
             return _parent != null && !string.IsNullOrWhiteSpace(_parent._Codigo) &&
-                (_parent._Estado == ewbase.ewMante._EstadosMantenimiento.EditandoRegistro ||
-                _parent._Estado == ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo);
+                (_parent._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro ||
+                _parent._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo);
         }
 
         public Articulo GetArticulo()

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.ComponentModel;
 using brinoria.db;
-using brinoria.Properties;
 using System.Collections.Generic;
 
 namespace velnetor

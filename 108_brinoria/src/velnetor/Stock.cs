@@ -1,8 +1,6 @@
 using brinoria;
-using brinoria.controls;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;
-using velnetor.DTO;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -488,7 +488,7 @@ namespace velnetor
                 if (!string.IsNullOrWhiteSpace(lcCajaTPV))
                 {
 
-                    var caja = new tpv.CajaVenta(lcCajaTPV);
+                    var caja = new brinoria.tpv.CajaVenta(lcCajaTPV);
                     _Operario = Convert.ToString(caja._Campo("operario"));
                 }
 

@@ -1,9 +1,5 @@
 using brinoria.enumerations;
 using brinoria.ewbase;
-using brinoria.exceptions;
-using brinoria.ewfunciones;
-using brinoria.ewreg;
-using brinoria.form;
 using System.Collections.Generic;
 
 namespace velnetor

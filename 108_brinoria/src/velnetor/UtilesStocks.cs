@@ -1,11 +1,4 @@
 using System;
-using brinoria.dbatool;
-using brinoria.dbatool.Columnas;
-using brinoria.dbatool.Tablas;
-using brinoria.framework;
-using brinoria.controles;
-using brinoria.desktopv;
-using brinoria.cache;
 using brinoria.ewbase;
 using brinoria.usuario;
 namespace velnetor

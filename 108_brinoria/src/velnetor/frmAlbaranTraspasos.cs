@@ -19,7 +19,7 @@ namespace velnetor
         #region Constructores y Eventos
 
         public brinoria.ewbase.ewMante _ewMante;
-        private velnetor.Forms.FormDocumentStock.FuncsDocsStock DocStokConfig;
+        private velnetor.FuncsDocsStock DocStokConfig;
 
         private System.ComponentModel.IContainer components = null;
         private brinoria.objetos.ewlabel ewlabelNumero;

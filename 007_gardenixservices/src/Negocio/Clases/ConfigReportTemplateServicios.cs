@@ -7,7 +7,6 @@ using brinoria.ewbase;
 using brinoria.db;
 using brinoria.interficies;
 using brinoria.ewbase.Clases;
-using brinoria.window_form.Extension;
 using brinoria.@global;
 
 using CallaBex.S50.Addons;

@@ -6,7 +6,7 @@ using brinoria.cliente;
 using brinoria.ewbase.Clases;
 using brinoria.interficies;
 using brinoria.reports;
-using brinoria.ewbase.DocumentoBase;
+using static brinoria.ewbase.DocumentoBase;
 using brinoria.global;
 using brinoria.db;
 using gardenix.services.Negocio.Mantes;

@@ -1,6 +1,6 @@
 using gardenix.services.Negocio.Clases;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using System.Data;
 
 namespace gardenix.services.Negocio.Clases

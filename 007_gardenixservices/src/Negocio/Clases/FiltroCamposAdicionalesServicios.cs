@@ -1,6 +1,5 @@
 namespace gardenix.services.Negocio.Clases
 {
-	using brinoria.cargarconfiguracion;
 	using brinoria.db;
 	using brinoria.ewbase;
 	using brinoria.interficies;

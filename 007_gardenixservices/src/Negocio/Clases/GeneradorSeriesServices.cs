@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using brinoria.interficies;
 using brinoria.serie;
-using brinoria.ewbase.DocumentoBase;
 namespace gardenix.services.Negocio.Clases
 {
     /// <summary>

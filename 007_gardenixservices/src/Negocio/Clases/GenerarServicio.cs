@@ -9,7 +9,6 @@ using gardenix.services.Visual.Forms;
 using brinoria.docsven;
 using brinoria.@global;
 using brinoria.ewbase;
-using brinoria.exceptions;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.serie;

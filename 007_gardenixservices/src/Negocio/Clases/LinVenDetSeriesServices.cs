@@ -5,8 +5,6 @@ using System.Data;
 using brinoria.serie;
 using brinoria.docventatpv;
 using brinoria.interficies;
-using brinoria.serie.Detalles;
-using brinoria.serie.Configuracion;
 
 
 namespace gardenix.services.Negocio.Clases {

@@ -16,9 +16,9 @@ namespace gardenix.services.Negocio.Clases
             // no line is attached, and any other line type makes the cast throw.
             string clave = "";
             if (_Lineas != null) {
-                clave += ((Negocio.ServiceMateriales.Linia)_Lineas)._Ejercicio;
-                clave += ((Negocio.ServiceMateriales.Linia)_Lineas)._Empresa;
-                clave += ((Negocio.ServiceMateriales.Linia)_Lineas)._Numero;
+                clave += ((gardenix.services.Negocio.Clases.ServiceMateriales.Linia)_Lineas)._Ejercicio;
+                clave += ((gardenix.services.Negocio.Clases.ServiceMateriales.Linia)_Lineas)._Empresa;
+                clave += ((gardenix.services.Negocio.Clases.ServiceMateriales.Linia)_Lineas)._Numero;
             }
 
             return clave;

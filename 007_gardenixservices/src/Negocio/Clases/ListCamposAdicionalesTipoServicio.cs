@@ -6,9 +6,6 @@ using System.Text;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
-using brinoria.ewbase.Debug;
-using brinoria.web.internet;
-using brinoria.web.negocio;
 
 namespace gardenix.services.Negocio.Clases
 {

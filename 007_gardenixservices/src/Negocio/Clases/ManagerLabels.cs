@@ -9,7 +9,6 @@ using brinoria.db;
 using gardenix.services.Negocio.Documentos;
 using brinoria.interficies;
 using brinoria.ewbase;
-using brinoria.variables;
 using static brinoria.formul.FormBase;
 
 namespace gardenix.services.Negocio.Clases

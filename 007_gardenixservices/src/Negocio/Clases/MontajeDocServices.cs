@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.db;
 using brinoria.serie;

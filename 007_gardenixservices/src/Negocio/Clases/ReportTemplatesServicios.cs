@@ -1,5 +1,4 @@
 using brinoria.ewbase;
-using brinoria.global.Clases;
 using brinoria.interficies;
 using brinoria.db;
 using brinoria.listados.Clases;

@@ -3,7 +3,7 @@ using gardenix.services.Visual.UserControls;
 using brinoria.db;
 using brinoria.displayShortcut;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.enumerations;
 using brinoria.ewbase;

@@ -1,9 +1,7 @@
 using brinoria.db;
 using brinoria.serie;
-using brinoria.utilidades;
 using System;
-using brinoria.config;
-using gardenix.services.Negocio.Documentos.Services;
+using static gardenix.services.Negocio.Documentos.Services;
 
 namespace gardenix.services.Negocio.Clases
 {

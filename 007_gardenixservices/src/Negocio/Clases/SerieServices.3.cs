@@ -3,20 +3,8 @@ using System.Windows;
 using brinoria;
 using brinoria.db;
 
-using brinoria.SAGE;
-using brinoria.cuentas;
-using brinoria.articulos;
-using brinoria.tipos;
-using brinoria.formaspago;
-using brinoria.documentos.venta;
-using brinoria.documentos.docventa.dao;
-using brinoria.documentos.docventa;
 using brinoria.serie;
-using brinoria.AccesoDatos;
 using brinoria.docventatpv;
-using brinoria.docventa;
-using sage.TGe_Comunes.Enumerados;
-using sage.TGe_Comunes.Dtos;
 using System.Data.SqlClient;
 
 namespace gardenix.services.Negocio.Clases

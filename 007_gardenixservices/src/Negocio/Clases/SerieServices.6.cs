@@ -1,8 +1,6 @@
 using System;
 using System.Data.SqlClient;
 
-using brinoria.metadato;
-using brinoria.base_;
 using brinoria.serie;
 using brinoria.db;
 

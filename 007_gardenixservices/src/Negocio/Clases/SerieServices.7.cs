@@ -1,15 +1,5 @@
-using gardenix.services.Integracion;
-using brinoria.compo;
-using brinoria.config;
-using brinoria.config.values;
-using brinoria.cuenta.consultas;
-using brinoria.gen.consultas;
 using brinoria.db;
-using brinoria.resource;
 using brinoria.serie;
-using brinoria.tipo;
-using brinoria.tipos;
-using brinoria.db.tableDefs;
 using System;
 using System.Windows.Forms;
 

@@ -1,5 +1,3 @@
-using brinoria.referenciasextendidas;
-using sage.general.serie;
 using System;
 
 
@@ -8,21 +6,10 @@ using System;
 using System.Data.SqlClient;
 
 using brinoria;
-using sage.general;
 
 
-using brinoria.infext;
 using brinoria.serie;
-using brinoria.lotes;
 
-using brinoria.config;
-using brinoria.cuadroingles.Herencia.Aplicacion;
-using brinoria.servicios;
-using brinoria.serv;
-using brinoria.cuadroingles.Herencia.Datos;
-using brinoria.cuadroingles.Herencia;
-using brinoria.gescom.Aplicacion;
-using sage.msjerr;
 
 namespace gardenix.services.Negocio.Clases
 {

@@ -2,16 +2,10 @@ using System;
 
 
 using brinoria.serie;
-using brinoria.tvad;
-using brinoria.registro;
 using brinoria.db;
-using brinoria.directiva;
-using brinoria.e_varios;
 using brinoria.@global;
 
 using System.Windows.Forms;
-using gardenix.services.UI;
-using brinoria.errores;
 using gardenix.services.Negocio.Documentos;
 
 namespace gardenix.services.Negocio.Clases

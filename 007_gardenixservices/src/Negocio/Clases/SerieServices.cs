@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using brinoria.serie;
 using brinoria.empresa;
 using brinoria.ewbase;
-using brinoria.utils;
-using brinoria.combos;
 using brinoria.db;
-using brinoria.Configuracion;
 using brinoria.formul;
 using brinoria.interficies;
 

@@ -1,6 +1,6 @@
 using brinoria.articulo;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.perfiles.Forms;
 using brinoria.docsven.Forms;
 using brinoria.ewbase;

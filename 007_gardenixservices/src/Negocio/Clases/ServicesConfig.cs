@@ -3,10 +3,11 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using static CallaBex.S50.NuevoEjercicio.GrupoEmpConfig;
 
 namespace gardenix.services.Negocio.Clases
 {
-    public class ServicesConfig : ew.ewbase.ConfigModulo
+    public class ServicesConfig : brinoria.ewbase.ConfigModulo
     {
         /// <summary>
         /// Stored as an integer in PRECIOALB. The numbers are persisted, so they must not change.
@@ -274,7 +275,7 @@ namespace gardenix.services.Negocio.Clases
 
             if (true)
             {
-                var var_ewgridContadores = ew.objetos.ExtensionesControles.__FindControlRecursive(usercontrolTabManteBase, "ewgridContadores");
+                var var_ewgridContadores = brinoria.objetos.ExtensionesControles.__FindControlRecursive(usercontrolTabManteBase, "ewgridContadores");
 
                 if (var_ewgridContadores != null && var_ewgridContadores is DataGridView)
                 {
@@ -282,12 +283,12 @@ namespace gardenix.services.Negocio.Clases
                     ewgridContadores.AutoGenerateColumns = false;
                     ewgridContadores.Columns.Clear();
 
-                    var column = new ew.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn();
+                    var column = new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn();
 
 
 
 
-                    column = new ew.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn();
+                    column = new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn();
                     // This column has no bound property, so its cells are not filled through data
                     // binding.
                     column.DataPropertyName = "";
@@ -302,7 +303,7 @@ namespace gardenix.services.Negocio.Clases
 
                     // The counter column is bound to "Numero" and accepts whole numbers from 0 up;
                     // the decimal places are set to 0 and the step to 1.
-                    var var_column = new ew.objetos.UserControls.Mantegrid.DataGridViewNumericUpDownColumn();
+                    var var_column = new brinoria.objetos.UserControls.Mantegrid.DataGridViewNumericUpDownColumn();
                     var_column.DataPropertyName = "Numero";
                     var_column.HeaderText = "Servicio";
                     var_column.Name = "Contador";
@@ -349,7 +350,7 @@ namespace gardenix.services.Negocio.Clases
                 // created only on this first load.
                 if (var.Rows.Count == 0)
                 {
-                    ew.db.DB.SQLExec(string.Format
+                    brinoria.db.DB.SQLExec(string.Format
                         (
                             "INSERT INTO {0} " +
                             "( EMPRESA, TIPO_IVA, EDEFECTO, ECIERRE, ANULAR, COSTE_TEC, COSTE_MAT, LETRA, TIPOREG, COLPREMAT," +
@@ -357,14 +358,14 @@ namespace gardenix.services.Negocio.Clases
                             "VALUES ({1}, '', '', '', {2}, {3}, {3}, '', '', {3}," +
                             " {4}, {5}, {6}, '', {2}, 1)",
 
-                            ew.db.DB.SQLDatabase(_DataBase, _Tabla),
-                            ew.db.DB.SQLString(_cEmpresa),
-                            ew.db.DB.SQLFalse(),
-                            ew.db.DB.SQLTrue(),
+                            brinoria.db.DB.SQLDatabase(_DataBase, _Tabla),
+                            brinoria.db.DB.SQLString(_cEmpresa),
+                            brinoria.db.DB.SQLFalse(),
+                            brinoria.db.DB.SQLTrue(),
 
-                            ew.db.DB.SQLString( SERVICES._ExpresionNotificacionEmailCliente),
-                            ew.db.DB.SQLString( SERVICES._ExpresionNotificacionEmailTecnico),
-                            ew.db.DB.SQLString( SERVICES._ExpresionNotificacionEmailTecnicoDestino)
+                            brinoria.db.DB.SQLString( SERVICES._ExpresionNotificacionEmailCliente),
+                            brinoria.db.DB.SQLString( SERVICES._ExpresionNotificacionEmailTecnico),
+                            brinoria.db.DB.SQLString( SERVICES._ExpresionNotificacionEmailTecnicoDestino)
                         ));
 
                     // The table is read again so that the row just inserted becomes the one the
@@ -403,16 +404,16 @@ namespace gardenix.services.Negocio.Clases
 
             if (Contadores == null)
             {
-                Contadores = new ew.db._Vista(_DataBase, "Contador", null);
+                Contadores = new brinoria.db._Vista(_DataBase, "Contador", null);
             }
 
             // The filter compares the first two characters of the key with the whole company code,
             // so only counters whose key starts with this company code are loaded.
-            Contadores._WherePersonalizado = " Where Left(clave, 2) = " + ew.db.DB.SQLString(var_SectionNumero);
+            Contadores._WherePersonalizado = " Where Left(clave, 2) = " + brinoria.db.DB.SQLString(var_SectionNumero);
             Contadores._Requery();
 
             LetrasDataTable = new DataTable();
-            ew.db.DB.SQLExec(string.Format("Select codigo, nombre From {0}", ew.db.DB.SQLDatabase("comunes", "letras")), ref LetrasDataTable);
+            brinoria.db.DB.SQLExec(string.Format("Select codigo, nombre From {0}", brinoria.db.DB.SQLDatabase("comunes", "letras")), ref LetrasDataTable);
 
 
 
@@ -474,7 +475,7 @@ namespace gardenix.services.Negocio.Clases
         private DataTable _GetData(string tcEmpresa)
         {
             DataTable  dt = new DataTable();
-            ew.db.DB.SQLExec(string.Format("SELECT * FROM {0} WHERE EMPRESA = {1} ", ew.db.DB.SQLDatabase(_DataBase, _Tabla), ew.db.DB.SQLString(tcEmpresa)), ref dt);
+            brinoria.db.DB.SQLExec(string.Format("SELECT * FROM {0} WHERE EMPRESA = {1} ", brinoria.db.DB.SQLDatabase(_DataBase, _Tabla), brinoria.db.DB.SQLString(tcEmpresa)), ref dt);
             return dt;
         }
 
@@ -488,9 +489,9 @@ namespace gardenix.services.Negocio.Clases
 
             // Company data is removed only in the After phase, once the base delete has run. The
             // counters, templates and cached row are cleared only if the SQL delete succeeds.
-            if (_eBeforeAfter == ew.interficies.TipoExecute.After)
+            if (_eBeforeAfter == brinoria.interficies.TipoExecute.After)
             {
-                if (var = ew.db.DB.SQLExec(string.Format("DELETE FROM {0} WHERE EMPRESA = {1} ", ew.db.DB.SQLDatabase(_DataBase, _Tabla), ew.db.DB.SQLString(_cEmpresa))))
+                if (var = brinoria.db.DB.SQLExec(string.Format("DELETE FROM {0} WHERE EMPRESA = {1} ", brinoria.db.DB.SQLDatabase(_DataBase, _Tabla), brinoria.db.DB.SQLString(_cEmpresa))))
                 {
                     // Sends the pending counter changes of the view to the database.
                     Contadores._TableUpdate();
@@ -510,11 +511,11 @@ namespace gardenix.services.Negocio.Clases
 
             // The row is written in the After phase, with the values held in the in-memory row
             // that the properties edit.
-            if (_eBeforeAfter == ew.interficies.TipoExecute.After)
+            if (_eBeforeAfter == brinoria.interficies.TipoExecute.After)
             {
                 _cEmpresa = _Mante == null ? Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_empresa")) : _Mante._Codigo;
 
-                ew.db.DB.SQLExec(string.Format
+                brinoria.db.DB.SQLExec(string.Format
                         (
                             "UPDATE {0} SET TIPO_IVA = {2}, EDEFECTO = {3}, ECIERRE = {4}, ANULAR = {5}, " +
                             "COSTE_TEC = {6}, COSTE_MAT = {7}, LETRA = {8}, COLPREMAT = {9}, " +
@@ -522,26 +523,26 @@ namespace gardenix.services.Negocio.Clases
                             "TIPOREG = {16}, DOCDEFEC = {17}, NOINCNOFAC = {18} " +
                             " WHERE EMPRESA = {1} ",
 
-                            ew.db.DB.SQLDatabase(_DataBase, _Tabla),
-                            ew.db.DB.SQLString(_cEmpresa),
-                            ew.db.DB.SQLString(_TipoIva),
-                            ew.db.DB.SQLString(_EstadoDefecto),
-                            ew.db.DB.SQLString(_EstadoCierre),
-                            _PermitirAnularServiciosTabla ? ew.db.DB.SQLTrue() : ew.db.DB.SQLFalse(),
-                            _PermitirModificarCosteTecnicoTabla ? ew.db.DB.SQLTrue() : ew.db.DB.SQLFalse(),
-                            _PermitirModificarCosteMaterialTabla ? ew.db.DB.SQLTrue() : ew.db.DB.SQLFalse(),
-                            ew.db.DB.SQLString(_LetraDefecto),
-                            ew.db.DB.SQLString(_ColumnaPrecioMaterialTabla),
+                            brinoria.db.DB.SQLDatabase(_DataBase, _Tabla),
+                            brinoria.db.DB.SQLString(_cEmpresa),
+                            brinoria.db.DB.SQLString(_TipoIva),
+                            brinoria.db.DB.SQLString(_EstadoDefecto),
+                            brinoria.db.DB.SQLString(_EstadoCierre),
+                            _PermitirAnularServiciosTabla ? brinoria.db.DB.SQLTrue() : brinoria.db.DB.SQLFalse(),
+                            _PermitirModificarCosteTecnicoTabla ? brinoria.db.DB.SQLTrue() : brinoria.db.DB.SQLFalse(),
+                            _PermitirModificarCosteMaterialTabla ? brinoria.db.DB.SQLTrue() : brinoria.db.DB.SQLFalse(),
+                            brinoria.db.DB.SQLString(_LetraDefecto),
+                            brinoria.db.DB.SQLString(_ColumnaPrecioMaterialTabla),
 
-                            ew.db.DB.SQLString(_TextoEmailCliente),
-                            ew.db.DB.SQLString(_TextoEmailTecnico),
-                            ew.db.DB.SQLString(_TextoEmailTecnicoDestino),
-                            ew.db.DB.SQLString(_TextoAdicionalServicio),
-                            ew.db.DB.SQLString(_VerMensajeCliente),
-                            ew.db.DB.SQLString(_PrecioAlb),
-                            ew.db.DB.SQLString(_TipoRegularizacion),
-                            ew.db.DB.SQLString(_VerDocumentoDefecto),
-                            ew.db.DB.SQLString(_NoIncluirInformacionCostesNoFacturables)
+                            brinoria.db.DB.SQLString(_TextoEmailCliente),
+                            brinoria.db.DB.SQLString(_TextoEmailTecnico),
+                            brinoria.db.DB.SQLString(_TextoEmailTecnicoDestino),
+                            brinoria.db.DB.SQLString(_TextoAdicionalServicio),
+                            brinoria.db.DB.SQLString(_VerMensajeCliente),
+                            brinoria.db.DB.SQLString(_PrecioAlb),
+                            brinoria.db.DB.SQLString(_TipoRegularizacion),
+                            brinoria.db.DB.SQLString(_VerDocumentoDefecto),
+                            brinoria.db.DB.SQLString(_NoIncluirInformacionCostesNoFacturables)
                         ));
 
                 _ReportTemplates._Save();

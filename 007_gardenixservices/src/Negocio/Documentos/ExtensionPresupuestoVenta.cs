@@ -5,33 +5,18 @@ using System.Windows.Forms;
 using System.Dynamic;
 
 using brinoria.ewbase;
-using brinoria.eWForms.Inputbox;
 using brinoria.formul;
 
 using brinoria.interficies;
-using brinoria.formatos;
 using brinoria.db;
-using brinoria.framework;
-using brinoria.librerias.Cadenas;
 using brinoria.@global;
 
-using brinoria.reports.v2.Ficheros._XML;
-using brinoria.reports.v2.Imprimir;
-using brinoria.reports.v2.Propiedades;
-using brinoria.reports.v2.Vistas;
 
 using brinoria.objetos.UserControls;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
 
-using brinoria.Models.Tablas;
-using brinoria.Models.Vistas;
 
-using brinoria.comprobantes.BDSqlServer.BDSqlServer;
-using brinoria.comprobantes.BDSqlServer.BDHistoricos;
 
-using brinoria.comprobantes.GestionFicheros.GestionFicheros;
-using brinoria.comprobantes.Comun;
 
 namespace gardenix.services.Negocio.Documentos
 {

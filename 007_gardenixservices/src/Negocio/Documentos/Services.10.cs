@@ -1,8 +1,6 @@
 using brinoria.db;
-using brinoria.documentodatoscliente;
 using brinoria.ewbase;
 using brinoria.usuario;
-using brinoria.variables;
 using brinoria.@global;
 using System;
 using System.Collections.Generic;
@@ -11,13 +9,9 @@ using System.Linq;
 using System.Windows;
 using brinoria.interficies;
 
-using gardenix.services.Negocio.Tablas;
 using gardenix.services.Negocio.Mantes;
 using System.Windows.Controls;
-using brinoria.constantes;
-using gardenix.services.Negocio.Clases.ServiceMateriales;
 using brinoria.reports;
-using brinoria.prefijo;
 using brinoria.serie;
 
 

@@ -2,26 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using brinoria.ewbase;
-using sage.files.database;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria;
 using brinoria.docsven;
-using sage.files.database.sage;
 using System.Windows.Forms;
 using brinoria.interficies;
 using gardenix.services.Negocio.Clases;
-using gardenix.services.Datos.Conexion;
-using sage._50.dominio.limites;
-using sage._50.dominio.servicios.ventas;
-using sage._50.dominio.instaladores;
-using sage._50.dominio.ventas;
-using sage._50.dominio.presupuestos;
-using sage._50.dominio.ventas.tpv;
-using sage._50.dominio.ventas.documentos;
-using sage._50.dominio.nucleo;
-using sage._50.dominio.interficies;
-using Ow = brinoria.Ow;
 using gardenix.services.Negocio.Documentos;
 
 
@@ -36,7 +23,7 @@ namespace gardenix.services.Negocio.Documentos
         /// </summary>
         public void _Generar_Lineas_Campo_Memo(string memo, dynamic toDocumento, ref Int32 lnRec)
         {
-            int len = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.ewDocVta_Linea_Memo);
+            int len = EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.ewDocVta_Linea_Memo);
             dynamic eDV;
             if (toDocumento is obveVanPRESUP)
                 eDV = new obveVanLinPresup_Services(toDocumento);

@@ -1,19 +1,13 @@
 using System;
 using brinoria.@global;
-using brinoria.documento;
 using brinoria.articulo;
-using brinoria.codbarras;
-using gardenix.services.Especifico;
 using System.Windows.Forms;
 using System.IO.Ports;
 using brinoria.docsven;
 using brinoria.reports;
 using System.Net.Sockets;
-using brinoria.ewmessages;
 using Microsoft.CSharp;
 using gardenix.services.Negocio.Clases;
-using brinoria.docscom;
-using brinoria.SLA;
 namespace gardenix.services.Negocio.Documentos
 {
     public partial class Services:brinoria.ewbase.DocumentoBase, brinoria.interficies.IDocumentoDatosCliente, brinoria.interficies.IGestionDocumental

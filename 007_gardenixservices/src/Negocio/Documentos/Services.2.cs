@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using brinoria._class;
-using brinoria.@base;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.ewbase;
@@ -14,8 +12,6 @@ using brinoria.@global;
 using brinoria.images.Properties;
 using brinoria.interficies;
 using brinoria.objetos.UserControls;
-using sage.stdafx;
-using brinoria.notificacion;
 
 namespace gardenix.services.Negocio.Documentos
 {

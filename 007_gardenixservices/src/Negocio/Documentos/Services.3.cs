@@ -5,9 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using brinoria.cliente;
-using brinoria.contactoCliente;
-using brinoria.DatosRelacionados.Models.Services;
-using brinoria.gestiondocumental.bbdd;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.db;
@@ -16,13 +13,10 @@ using brinoria.articulo;
 using brinoria.@global;
 
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.ewbase;
 using gardenix.services.Negocio.Clases;
-using gardenix.services.FastReport.PrintFunctions;
-using gardenix.services.Dao.DataAccess.redis.json;
-using brinoria.@interface.clase;
 
 #endregion using
 

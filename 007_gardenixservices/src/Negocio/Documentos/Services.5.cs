@@ -12,7 +12,6 @@ using scg = System.Collections.Generic;
 using brinoria.ewbase;
 using brinoria.botones.UserControls;
 using brinoria.db;
-using brinoria.docsven.Docsven;
 using brinoria.functions;
 using brinoria.objetos.UserControls;
 using brinoria.global;
@@ -28,6 +27,7 @@ using brinoria.cliente;
 using brinoria.docsven.Forms;
 using brinoria.perfiles.Forms;
 using brinoria.docsven.Mantes;
+using gardenix.services.Negocio.Clases;
 
 namespace gardenix.services.Negocio.Documentos
 {

@@ -7,15 +7,9 @@ using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.db;
-using brinoria.permissions;
-using brinoria.utiles;
-using brinoria.controles;
-using brinoria.calculos;
 
 using gardenix.services.Negocio.Clases;
-using gardenix.services.Formularios.Forms;
 using brinoria.docsven.Forms;
-using brinoria.staticdata.AdicionalesClasses;
 
 namespace gardenix.services.Negocio.Documentos
 {

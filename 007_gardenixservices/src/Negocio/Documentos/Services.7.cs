@@ -2,7 +2,7 @@ using System;
 using brinoria.cliente;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.interficies;

@@ -2,21 +2,15 @@ using System;
 using System.Windows.Forms;
 using brinoria.db;
 using brinoria.functions;
-using brinoria.functions.Generico;
 using brinoria.objetos;
-using brinoria.largetext;
-using brinoria.ewDataGridView;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.docsven;
 using brinoria.interficies;
-using brinoria.docsven.Generico;
 using brinoria.cliente;
-using brinoria.comercial;
 using brinoria.reports;
 using brinoria.tpv;
-using funciones_DB = brinoria.utilidadesDB.UTILIDADESDB;
-using funciones_Datos = brinoria.helpers.UTILIDADES_DATOS;
+using static brinoria.docsven.Docsven;
 
 namespace gardenix.services.Negocio.Documentos {
     public partial class Services : DocumentoBase, IDocumentoDatosCliente, IGestionDocumental {

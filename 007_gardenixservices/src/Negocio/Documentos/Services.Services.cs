@@ -1,12 +1,8 @@
 using brinoria.db;
 using brinoria.enumerations;
 using brinoria.ewbase;
-using brinoria.exceptions;
 using brinoria.objetos.UserControls;
 using brinoria.tpv;
-using brinoria.utilidades;
-using brinoria.utilidades.Dialog;
-using brinoria.utilidades.Utils;
 using brinoria.interficies;
 using System;
 using System.Linq;

@@ -1,18 +1,10 @@
-using brinoria.Contabilizaciones;
 using brinoria.cliente;
 using brinoria.docsven;
 using brinoria.docventatpv;
 using brinoria.ewbase;
 using brinoria.functions;
-using brinoria.functions.Comunicacion;
-using brinoria.functions.Facturacion_electronica;
-using brinoria.functions.Xml_Docs;
-using brinoria.gestion_documental;
 using brinoria.interficies;
-using brinoria.Paginas.CRM;
-using brinoria.report;
 using brinoria.reports;
-using brinoria.traspaso;
 using System;
 using System.Windows.Forms;
 

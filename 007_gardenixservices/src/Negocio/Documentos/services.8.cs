@@ -3,25 +3,13 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using gardenix.services.Negocio;
 using gardenix.services.Negocio.Clases;
-using gardenix.services.Negocio.DataSetServicesBaseTableAdapters;
 using brinoria;
-using brinoria.classes;
 using brinoria.ewbase;
-using brinoria.docsven.Docsven;
 using brinoria.functions;
-using brinoria.gestiondocumental;
 using brinoria.interficies;
-using brinoria.lib.Load;
-using brinoria.lib.Logger;
-using brinoria.nogami;
-using brinoria.poputil;
-using brinoria.structures;
-using brinoria.variables;
-using brinoria.docscom.Docscom;
 using brinoria.docsven;
 using brinoria.docventatpv;
 using static gardenix.services.Negocio.Clases.ServiceMateriales;
-using brinoria.tablas;
 using System.Collections.Generic;
 
 namespace gardenix.services.Negocio.Documentos

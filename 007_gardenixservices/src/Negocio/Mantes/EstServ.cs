@@ -4,13 +4,10 @@ using System.Data;
 using System.Linq;
 using gardenix.services.DataAccess.Clases;
 using gardenix.services.DataAccess.Interfaz;
-using brinoria.cadenas;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.ewbase._coleccions;
 using brinoria.ewbase.Attributes;
 using brinoria.interficies;
-using brinoria.objetos.controles;
 using brinoria.reports;
 using System.Collections.Generic;
 

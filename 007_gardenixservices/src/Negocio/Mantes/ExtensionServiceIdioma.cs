@@ -1,7 +1,6 @@
 using gardenix.services.Negocio.Clases;
 using brinoria.cliente;
 using brinoria.db;
-using brinoria.formativas;
 using System.Threading.Tasks;
 
 namespace gardenix.services.Negocio.Mantes

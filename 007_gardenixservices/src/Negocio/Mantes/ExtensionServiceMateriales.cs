@@ -7,14 +7,7 @@ using gardenix.services.Negocio.Clases;
 using gardenix.services.Visual.UserControls;
 using brinoria.db;
 using System.Data;
-using brinoria.Plugin;
-using brinoria.iconos;
-using brinoria.cadenas;
-using brinoria.objetos.controles;
 using System.Windows.Forms;
-using brinoria.ewbase._coleccions;
-using gardenix.services.Negocio.Clases.Filtros;
-using brinoria.AsistenteHelp;
 using brinoria.global;
 
 namespace gardenix.services.Negocio.Mantes

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.ComponentModel;
-using brinoria.cadenas;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.ewbase.Attributes;

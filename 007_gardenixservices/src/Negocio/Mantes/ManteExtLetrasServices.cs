@@ -1,9 +1,7 @@
 using gardenix.services.Negocio.Clases;
-using gardenix.services.Negocio.SQL.SQLServices;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.interficies;
-using brinoria.util;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -1,13 +1,6 @@
-using gardenix.services.Modelo.Models;
-using gardenix.services.Negocio.Granjas;
-using gardenix.services.Negocio.SQL.SQLServices;
-using gardenix.services.Vistas.Mantes;
-using gardenix.services.Vistas.Ventanas;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.interficies;
-using brinoria.util;
-using brinoria.wform.Ventanas.Selector;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,15 +1,11 @@
 using brinoria.ewbase;
 using System;
-using sage.env.brinoria.extensions;
 using brinoria.interficies;
 using System.Windows.Forms;
 using brinoria.db;
 using System.Data;
-using brinoria.cadenas;
 using System.Collections.Generic;
 using System.Linq;
-using brinoria.objetos.controles;
-using brinoria.ewbase._coleccions;
 
 namespace gardenix.services.Negocio.Mantes
 {

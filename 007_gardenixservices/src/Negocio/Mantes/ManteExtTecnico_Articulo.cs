@@ -1,10 +1,6 @@
 using brinoria.db;
-using brinoria.formativas;
 using brinoria.formul.Forms;
-using brinoria.forms.Forms;
-using brinoria.ima_multimedia;
 using brinoria.interficies;
-using brinoria.mail;
 using brinoria.reports;
 using System;
 using System.Collections.Generic;

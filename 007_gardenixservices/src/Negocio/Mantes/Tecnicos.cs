@@ -11,7 +11,6 @@ using brinoria.ewbase.Attributes;
 using brinoria.botones;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.tpvcontroladores;
 using gardenix.services.Visual.Forms;
 
 namespace gardenix.services.Negocio.Mantes

@@ -1,7 +1,6 @@
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.ewbase.Attributes;
-using brinoria.ewbase.Classes;
 using brinoria.functions;
 using brinoria.interficies;
 using System;

@@ -1,31 +1,14 @@
 #region IMPORTS
 using System.Windows.Forms;
-using gardenix.services.Datos.Documentos;
-using gardenix.services.Datos.Servicios;
 using gardenix.services.Negocio.Documentos;
-using gardenix.services.Negocio.Documentos.ListadoAbonos;
-using gardenix.services.Negocio.Documentos.ListadoAlquileres;
-using gardenix.services.Negocio.Servicios;
-using sage.cfg.Configuration;
 using brinoria;
 using brinoria.cliente;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsuminventatpv;
 using brinoria.docventatpv;
-using brinoria.formul.DataFilters;
-using brinoria.formul.DataSources;
-using brinoria.formul.enumerations;
 using brinoria.formul.Forms;
-using brinoria.formul.Responses;
-using brinoria.formul.Results;
 using brinoria.@global;
-using brinoria.module;
 using brinoria.reports;
-using brinoria.serve;
-using brinoria.stock;
-using brinoria.sugrupmg.SgArbol;
-using brinoria.version;
 using EW_DLL_FORMS = brinoria.formul.Forms;
 #endregion
 

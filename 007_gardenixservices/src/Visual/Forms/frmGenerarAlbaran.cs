@@ -1,4 +1,3 @@
-using gardenix.services.Negocio.Documentos.Extensions;
 using System;
 using System.Data;
 using System.Linq;
@@ -16,10 +15,6 @@ using brinoria.global;
 using System.Windows;
 using System.Data.Common;
 using gardenix.services.Negocio.Documentos;
-using gardenix.services.Shared;
-using gardenix.services.Negocio.ParametrosServices.Servicios;
-using gardenix.services.Negocio.ParametrosServices;
-using gardenix.services.Negocio.ParametrosServices.Servicios.Configs;
 
 namespace gardenix.services.Visual.Forms
 {

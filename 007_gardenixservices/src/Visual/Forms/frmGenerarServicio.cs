@@ -1,9 +1,7 @@
-using gardenix.services.Negocio.Clases.GenerarServicio;
-using brinoria.appayudas;
+using static gardenix.services.Negocio.Clases.GenerarServicio;
 using brinoria.formul.Forms;
 using brinoria.objetos;
 using brinoria.txtbox.UserControls;
-using brinoria.wrapSage50App;
 using System;
 using System.Windows.Forms;
 

@@ -17,7 +17,6 @@ namespace gardenix.services.Visual.Forms
     using brinoria.formul.Forms;
     using brinoria.interficies;
     using brinoria.objetos;
-    using brinoria.objetos.UserControls.Mantegrid;
     using brinoria.serie;
     using brinoria.serie.Forms;
     using brinoria.txtbox;

@@ -1,13 +1,9 @@
 using System;
 using System.Windows.Forms;
-using brinoria.graficos;
-using brinoria.apedir.UserControls;
 using gardenix.services.Negocio.Documentos;
 using brinoria.formul;
-using brinoria.apedir;
-using brinoria.localizaciones;
 using EW_GLOBAL = brinoria.global.EW_GLOBAL;
-using brinoria.Reports;
+using brinoria.reports;
 using brinoria.docsven;
 using brinoria.ewbase;
 using brinoria.db;

@@ -1,25 +1,14 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using sage.CA.SDK;
 using brinoria;
 using brinoria.functions;
-using brinoria.busqueda;
 using brinoria.db;
-using sage.DB;
-using sage.UI;
 using brinoria.objetos;
-using brinoria.archivos;
-using brinoria.delegados;
-using brinoria.delegados.Comerciales;
-using brinoria.db.Clases.Comerciales.Documentos;
-using brinoria.GeneradorInformes;
-using brinoria.UserControls;
 using brinoria.formul;
 using gardenix.services.Negocio.Documentos;
 using gardenix.services.Negocio.Mantes;
 using gardenix.services.Visual.UserControls;
-using brinoria.ewbase.delegados;
 
 namespace gardenix.services.Visual.Forms
 {

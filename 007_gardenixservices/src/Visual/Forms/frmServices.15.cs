@@ -2,8 +2,6 @@ using gardenix.services.Negocio.Documentos;
 using brinoria.docsven;
 using brinoria.docventatpv;
 using brinoria.functions;
-using brinoria.lanzatpv;
-using brinoria.ventas;
 using System;
 using System.Windows.Forms;
 using Services = gardenix.services.Negocio.Documentos.Services;

@@ -1,5 +1,3 @@
-using sage.attributos;
-using brinoria.classes;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.objetos;

@@ -1,28 +1,12 @@
-using brinoria.consultas;
-using brinoria.document;
-using brinoria.enums;
-using brinoria.excepciones;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.report;
-using brinoria.types;
-using brinoria.types.inspector;
-using brinoria.windows;
-using brinoria.functions.dialog;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using brinoria.sagecrm;
-using brinoria.report.formats;
-using brinoria.report.controllers.fortune;
-using brinoria.report.args;
-using brinoria.concurrent;
-using brinoria.objetos.jbprogressbar;
 using brinoria.interficies;
 using gardenix.services.Negocio.Documentos;
-using gardenix.services.Negocio.DataInterchange.BD.CUIDATOS;
 
 namespace gardenix.services.Visual.Forms
 {

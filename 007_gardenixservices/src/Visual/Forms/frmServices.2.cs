@@ -2,11 +2,9 @@ using System.Windows.Forms;
 using gardenix.services.Negocio.Documentos;
 using gardenix.services.Visual.UserControls;
 using brinoria.botones;
-using brinoria.comun;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.formul;
-using brinoria.libcontsql;
 using brinoria.objetos.UserControls;
 
 namespace gardenix.services.Visual.Forms

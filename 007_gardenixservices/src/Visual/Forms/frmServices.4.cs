@@ -1,6 +1,5 @@
 using System;
 using brinoria.objetos;
-using brinoria.colectores;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using gardenix.services.Negocio.Documentos;

@@ -1,12 +1,6 @@
 using System.Windows.Forms;
 using gardenix.services.Negocio.Documentos;
-using brinoria.dft;
-using brinoria.dft.Codigo;
 using brinoria.formul;
-using brinoria.libVentas;
-using brinoria.datos;
-using brinoria.str;
-using brinoria.contafin;
 
 namespace gardenix.services.Visual.Forms
 {

@@ -1,35 +1,12 @@
 using System;
 using System.Windows.Forms;
 using brinoria.formul;
-using brinoria.clases;
-using brinoria.formul.devoperativa;
 using brinoria.docsven;
-using brinoria.msg;
-using brinoria.lib;
-using brinoria.comunes;
 using System.ComponentModel.DataAnnotations;
-using brinoria.repdet.preview;
 using brinoria.ewbase;
-using brinoria.io;
-using brinoria.io.archivos;
 
-using gardenix.services.clases;
-using brinoria.datos;
-using brinoria.datos.sqlserver;
-using brinoria.clases._chk;
-using brinoria.datos.cnx;
-using brinoria.datos.SqlServer;
-using brinoria.txtbox.helper;
-using brinoria.gemail;
-using brinoria.ficha360.services.clases;
-using brinoria.clases.gemail;
-using brinoria.formul.conts;
-using gardenix.services.Visual.Reports;
-using brinoria.ficha360.services.datos.SqlServer;
-using brinoria.ficha360.services.Visual.UserControls;
 using brinoria.txtbox.UserControls;
 using gardenix.services.Visual.UserControls;
-using brinoria.views.items;
 
 namespace gardenix.services.Visual.Forms {
     public partial class frmServices : FormBaseDocumento {

@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using gardenix.services.Negocio.Mantenimiento.Entidades;
-using gardenix.services.Negocio.Mantenimientos;
-using brinoria.services;
 using brinoria.txtbox.UserControls;
 using brinoria.objetos;
 using gardenix.services.Negocio.Documentos;

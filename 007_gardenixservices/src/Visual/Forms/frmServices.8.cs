@@ -3,10 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using gardenix.services.Negocio.Documentos;
-using brinoria.cierres;
-using brinoria.clases;
 using brinoria.db;
-using brinoria.enumeradores;
 using brinoria.objetos;
 
 namespace gardenix.services.Visual.Forms

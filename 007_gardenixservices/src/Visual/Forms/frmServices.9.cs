@@ -1,10 +1,7 @@
-using brinoria.controles;
 using brinoria.formul;
-using brinoria.objetos.servicios;
 using brinoria.objetos.UserControls;
 using System.Windows.Forms;
 using brinoria.functions;
-using brinoria.objetos.sage;
 
 
 

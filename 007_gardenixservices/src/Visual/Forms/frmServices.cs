@@ -4,16 +4,12 @@ using gardenix.services.Negocio.Documentos;
 
 using brinoria;
 using brinoria.articulo;
-using brinoria.pedcom;
-using brinoria.varios;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.cliente;
 using System.Data.SqlClient;
 using brinoria.ewbase;
 using brinoria.objetos;
-using brinoria.pedven;
-using brinoria.preValorar;
 using gardenix.services.Negocio.Mantes;
 using brinoria.formul;
 using gardenix.services.Visual.UserControls;

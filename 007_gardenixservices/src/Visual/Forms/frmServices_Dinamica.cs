@@ -2,31 +2,15 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Sage;
-using Sage.BusinessObjects.Sale;
-using Sage.BusinessObjects;
 using brinoria.formul;
-using brinoria.docsgrl;
-using brinoria.classes;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.docsven;
-using brinoria.enums;
 using brinoria.reports;
-using brinoria.funcs;
 using System.Linq;
-using ew.sage.docs;
-using brinoria.formul.frms;
-using brinoria.errLog;
 /* codigo editable */
 using gardenix.services.Negocio.Clases;
 using gardenix.services.Visual.Forms;
-using gardenix.services.Negocio.Clases.ServiceAlbaranes;
-using gardenix.services.Visual.Reports;
-using gardenix.services.Negocio.Clases.ServiceFotografias;
-using gardenix.services.Negocio.Clases.ServiceMateriales;
-using gardenix.services.Negocio.Clases.ServiceFirmas;
-using gardenix.services.Negocio.Clases.ServiceCalidades;
-using gardenix.services.Negocio.Clases.Google;
 /* codigo editable */
 
 namespace gardenix.services.Visual.Forms {

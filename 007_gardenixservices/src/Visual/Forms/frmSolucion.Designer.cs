@@ -3,28 +3,11 @@ using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
-using brinoria.ayudas;
-using brinoria.contadores;
-using brinoria.dts;
-using brinoria.clases;
-using brinoria.comun;
-using brinoria.data;
-using brinoria.datosbase;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.excepciones;
 using brinoria.formul.Forms;
 using brinoria.objetos;
-using brinoria.seguridad;
-using brinoria.t_mantenimiento;
-using brinoria.util;
-using brinoria.vistas;
-using _50 = sage.om.erp;
-using brinoria.atributos;
 using brinoria.interficies;
-using brinoria.servidor.relaciones;
-using brinoria.tablas;
-using brinoria.formul.Propiedades;
 using brinoria.reports;
 
 namespace gardenix.services.Visual.Forms

@@ -1,15 +1,9 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using brinoria.controlsAEW;
-using brinoria.controlsAEW.cabecerasLineasDetalles;
-using brinoria.db.dbManagerVisual;
 using brinoria.formul.Forms;
-using brinoria.formul.util.Action;
 using brinoria.ewbase;
 using brinoria.objetos;
-using brinoria.bindingAEW;
-using service.addons.sage.Views;
 
 namespace gardenix.services.Visual.Forms
 {

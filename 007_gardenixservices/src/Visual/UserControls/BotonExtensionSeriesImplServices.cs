@@ -1,13 +1,11 @@
 using gardenix.services.Negocio.Clases;
 using System;
 using System.Linq;
-using gardenix.services.Negocio.CamposMagicos_Enumerados;
 using gardenix.services.Negocio.Documentos;
 using brinoria.serie.UserControls;
 using brinoria.enumerations;
 using static brinoria.ewbase.ewMante;
 using brinoria.serie;
-using brinoria.existencias;
 using System.Dynamic;
 using brinoria.@global;
 

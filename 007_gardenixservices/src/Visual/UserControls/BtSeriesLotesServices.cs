@@ -2,12 +2,10 @@ using System.Windows.Forms;
 
 using brinoria.ewbase;
 using brinoria.botones;
-using brinoria.compraventa;
 using brinoria.enumerations;
 using brinoria.formul;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.puestopop;
 
 namespace gardenix.services.Visual.UserControls
 {

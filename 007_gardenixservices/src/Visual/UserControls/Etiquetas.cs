@@ -1,4 +1,3 @@
-using brinoria.db.funciones;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;

@@ -1,18 +1,12 @@
 using System;
 using System.Windows.Forms;
-using brinoria.controles;
 using brinoria.botones;
-using brinoria.data;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.ewbase;
-using brinoria.sql.ewsql_manager;
 using brinoria.objetos;
-using brinoria.forparam;
 using brinoria.interficies;
-using brinoria.varios;
 using System.Data.SqlClient;
-using brinoria.cuadros;
 
 namespace gardenix.services.Visual.UserControls
 {

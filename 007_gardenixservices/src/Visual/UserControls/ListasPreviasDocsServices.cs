@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
-using brinoria.controles;
 using brinoria.formul;
 using brinoria.objetos;
 using brinoria.botones;
-using brinoria.varios;
 using brinoria.functions;
 
 namespace gardenix.services.Visual.UserControls

@@ -1,16 +1,11 @@
 using System.Windows.Forms;
 using brinoria.ewbase;
-using brinoria.generales;
 using brinoria.functions;
-using brinoria.sql.ewsql_manager;
 using brinoria.reports;
-using brinoria.papeles;
 using brinoria.docsven;
 using brinoria.botones;
 using brinoria.ewbase.UserControls;
-using brinoria.cuadros;
 using brinoria.interficies;
-using brinoria.varios;
 
 
 namespace gardenix.services.Visual.UserControls

@@ -1,14 +1,12 @@
 using gardenix.services.Negocio.Clases;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.ewbase.Entities;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.images.Properties;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.txtbox.DataSources;
 using brinoria.txtbox.UserControls;
 using System;
 using System.Collections.Generic;
@@ -16,7 +14,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using static brinoria.ewbase.UserControls.txtReportSelector;
 
 namespace gardenix.services.Visual.UserControls
 {

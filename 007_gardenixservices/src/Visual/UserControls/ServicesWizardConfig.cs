@@ -4,20 +4,14 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using gardenix.services.Negocio.DTS;
-using gardenix.services.Visual.Formularios;
 using brinoria.botones;
-using brinoria.controles;
-using brinoria.cuadros;
 using brinoria.docsven;
 using brinoria.ewbase;
-using brinoria.forparam;
 using brinoria.formul;
 using brinoria.functions;
-using brinoria.generales;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.ventana;
 
 
 namespace gardenix.services.Visual.UserControls

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using brinoria.varios;
 using brinoria.objetos;
 
 namespace gardenix.services.Visual.UserControls

@@ -3,17 +3,13 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 
-using brinoria.controles;
-using brinoria.data;
 using brinoria.formul;
 using brinoria.functions;
-using brinoria.generales;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.sql.ewsql_manager;
 using brinoria.ewbase;
-using brinoria.varios;
 using gardenix.services.Negocio.Clases;
+using brinoria.objetos.UserControls;
 
 
 namespace gardenix.services.Visual.UserControls

@@ -1,9 +1,6 @@
 using brinoria.@global;
-using brinoria.naveproyecto;
-using brinoria.txtbox.BLL;
 using brinoria.txtbox.Clases;
 using brinoria.txtbox.UserControls;
-using brinoria.visual;
 using System.Windows.Forms;
 
 namespace gardenix.services.Visual.UserControls

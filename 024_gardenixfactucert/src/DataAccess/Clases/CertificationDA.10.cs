@@ -1,10 +1,5 @@
-using gardenix.factucert.Business.Entidades;
-using gardenix.factucert.Common.Entidades;
 using brinoria.ewbase.DataAccess;
-using gardenix.factucert.DataAccess.ConversorEntidad.Clases;
-using gardenix.factucert.DataAccess.ConversorEntidad.Interfaz;
 using gardenix.factucert.DataAccess.Interfaz;
-using brinoria.ewbase.DataAccess.Base.Clases;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -7,13 +7,13 @@ using gardenix.factucert.DataAccess.Interfaz;
 using gardenix.factucert.Negocio.Clases;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
 using brinoria.ewbase.DataAccess;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.interficies;
 using System.Data.SqlClient;
 using brinoria.docventatpv;
+using gardenix.fendezo.Negocio.Clases;
 
 namespace gardenix.factucert.DataAccess.Clases
 {

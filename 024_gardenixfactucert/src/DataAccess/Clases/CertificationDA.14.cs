@@ -3,17 +3,14 @@ using gardenix.factucert.Negocio.Clases;
 using brinoria.@global;
 using brinoria.ewbase.DataAccess;
 using brinoria.docscompra;
-using brinoria.docscompra.DocsCompra;
 using brinoria.db;
-using brinoria.docs;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.repositorio;
-using brinoria.tablas;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics.CodeAnalysis;
+using gardenix.fendezo.Negocio.Clases;
 
 namespace gardenix.factucert.DataAccess.Clases
 {

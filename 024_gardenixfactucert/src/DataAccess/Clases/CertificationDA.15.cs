@@ -14,6 +14,7 @@ using brinoria.interficies;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.DataAccess.Interfaz;
 using System.IO;
+using gardenix.fendezo.Negocio.Clases;
 
 namespace gardenix.factucert.DataAccess.Clases
 {

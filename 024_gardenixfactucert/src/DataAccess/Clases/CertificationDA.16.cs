@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using gardenix.factucert.DataAccess.Dto;
 using gardenix.factucert.DataAccess.Interfaz;
-using gardenix.factucert.Extension;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
 using brinoria.functions;

@@ -6,7 +6,6 @@ using gardenix.factucert.DataAccess.Dto;
 using gardenix.factucert.DataAccess.Interfaz;
 using gardenix.factucert.Negocio.Clases;
 using brinoria.ewbase.DataAccess;
-using brinoria.excepcion;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;

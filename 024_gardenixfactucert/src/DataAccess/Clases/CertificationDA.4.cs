@@ -1,34 +1,13 @@
 using gardenix.factucert;
 using gardenix.factucert.DataAccess.Dto;
 
-using brinoria.db.DbProvider.run;
-using brinoria.db.Tablas;
 using brinoria.ewbase.DataAccess;
 using brinoria.functions;
-using brinoria.functions.EW470;
-using brinoria.functions.EW480;
-using brinoria.functions.EW710;
-using brinoria.functions.EW720;
-using brinoria.functions.EW800;
-using brinoria.functions.EW900;
-using brinoria.functions.EW950;
-using brinoria.functions.EW960;
-using brinoria.functions.EW960.services;
-using brinoria.functions.GESTION;
-using brinoria.functions.PANTALLAS;
-using brinoria.functions.PUBLICO;
 using brinoria.global;
 using brinoria.interficies;
-using brinoria.mensajes.Interficies;
 using brinoria.tools;
 
-using brinoria.ui.Interficies;
 
-using brinoria.ui.Wrappers;
-using brinoria.ui.Wrappers.global;
-using brinoria.zoom.Interficies;
-using callaBex.Verifactu.Interfaces;
-using brinoria.functions.EW290;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -8,11 +8,6 @@ using brinoria.interficies;
 using brinoria.functions;
 using System.Diagnostics.CodeAnalysis;
 using gardenix.factucert.DataAccess.Interfaz;
-using brinoria.ewbase.BusinessLogic;
-using brinoria.verifactuapi.BusinessLogic.Clases;
-using CallaBex.Batuz.Interfaces240;
-using brinoria.ewbase.intregistros;
-using brinoria.entidadbase.BusinessLogic.Interfaces;
 
 namespace gardenix.factucert.DataAccess.Clases
 {

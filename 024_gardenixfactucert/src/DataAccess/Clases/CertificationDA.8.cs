@@ -1,6 +1,3 @@
-using gardenix.factucert.Common;
-using gardenix.factucert.Common.Clases;
-using gardenix.factucert.DataAccess.Clases.Entidades.Oficiales;
 using gardenix.factucert.DataAccess.Interfaz;
 using brinoria.@global;
 using brinoria.ewbase.DataAccess;

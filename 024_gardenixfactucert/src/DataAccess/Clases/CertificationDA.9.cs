@@ -4,19 +4,13 @@ using System.Diagnostics.CodeAnalysis;
 using brinoria.ewbase.DataAccess;
 using System.Data;
 using brinoria.@global;
-using brinoria.ewbase.BLL;
 using brinoria.interficies;
 using gardenix.factucert.DataAccess.Interfaz;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using brinoria.escritorio;
 using brinoria.contabilidad;
 using System.Xml.Serialization;
-using brinoria.ewbase.CustomAttributes;
 using System.Xml.XPath;
-using gardenix.factucert.CrossCutting.Utilidades;
-using static brinoria.ewbase.DataAccess.DBGestionProvider;
-using brinoria.ewbase.Constants;
 using System.Security.Cryptography.X509Certificates;
 
 namespace gardenix.factucert.DataAccess.Clases

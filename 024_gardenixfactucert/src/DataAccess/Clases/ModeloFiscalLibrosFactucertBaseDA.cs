@@ -1,17 +1,12 @@
-using CallaBex.CSA.IVA.Negocio.Clases;
 using System.Data;
 
 using gardenix.factucert;
 using gardenix.factucert.DataAccess.Interfaz;
 using brinoria.db;
 using brinoria.ewbase.DataAccess;
-using brinoria.ewbase.Negocio;
 using brinoria.ewbase.DataAccess.Clases;
 using brinoria.interficies;
-using brinoria.sqlcomponents;
-using brinoria.UtilidadesComunes;
 using brinoria.images;
-using brinoria.sysfx.user;
 
 namespace gardenix.factucert.DataAccess.Clases
 {

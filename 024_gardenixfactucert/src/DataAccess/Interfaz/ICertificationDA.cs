@@ -2,23 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 
-using CallaBex.S50.Interfaces;
-using CallaBex.S50.NuevoEjercicio.Interficies;
-using CallaBex.S50.S50Objetos.Enums;
 using brinoria.docscompra;
 using brinoria.docsven;
 using brinoria.docventatpv;
 using brinoria.interficies;
-using brinoria.interficies.Negocio;
-using brinoria.sqlcomponents;
-using brinoria.sysfx.CodigosExito;
-using brinoria.sysfx.Util;
-using brinoria.sysfx.user;
 
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
 using gardenix.factucert.DataAccess.Dto;
-using gardenix.factucert.Negocio.Utiles;
+using gardenix.fendezo.Negocio.Clases;
 
 namespace gardenix.factucert.DataAccess.Interfaz
 {

@@ -1,4 +1,3 @@
-using gardenix.factucert.Negocio.Clases.Mensajes;
 using brinoria.db;
 using System;
 using System.Data;

@@ -1,11 +1,7 @@
 using CallaBex.TicketBAI.Entities;
 using CallaBex.TicketBAI.Entities.ComModel.Common.V1_0;
-using CallaBex.TicketBAI.Entities.Definitions;
-using CallaBex.TicketBAI.Interfaces;
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Negocio.Entidades;
 using gardenix.factucert.Negocio.Interficies;
-using brinoria.@base.log;
 using brinoria.empresa;
 using System;
 using System.Security.Policy;

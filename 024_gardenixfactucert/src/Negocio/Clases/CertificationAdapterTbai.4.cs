@@ -1,8 +1,6 @@
 using System;
-using Interface = CallaBex.TicketBAI.Interfaces;
 using System.Windows.Forms;
 using gardenix.factucert.Negocio.Interficies;
-using Unity;
 using Newtonsoft.Json;
 
 

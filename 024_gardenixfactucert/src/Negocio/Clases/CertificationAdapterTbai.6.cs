@@ -19,7 +19,6 @@ using brinoria.db.codes;
 using brinoria.db.queries;
 using brinoria.docsven;
 using brinoria.docsven.Config;
-using brinoria.docsven.Docsven;
 using brinoria.docsven.Ventas;
 using brinoria.docventatpv;
 using brinoria.empresa;
@@ -37,7 +36,6 @@ using CallaBex.TicketBAI.Interfaces.Entities.ComModel;
 using CallaBex.TicketBAI.Interfaces.Entities.ComModel.Invoice.V1_0;
 using CallaBex.TicketBAI.Interfaces.Entities.Model.Response;
 
-using ISerieDoc = brinoria.tbai.Datos.ISerieDoc;
 
 using StringBuilder = System.Text.StringBuilder;
 

@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using gardenix.fendezo.Negocio.Clases;
 
 namespace gardenix.factucert.Negocio.Clases
 {

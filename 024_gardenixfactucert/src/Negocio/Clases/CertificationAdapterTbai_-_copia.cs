@@ -1,12 +1,9 @@
 namespace gardenix.factucert.Negocio.Clases
 {
-    using CallaBex.Batuz.Interfaces.BatuzComponents.oSQL.Table;
-    using CallaBex.Batuz.Interfaces.BatuzComponents.Reports;
     using brinoria.articulo;
     using brinoria.ewbase;
     using brinoria.contabilidad;
     using brinoria.db;
-    using brinoria.docsven.Docsven;
     using brinoria.docventatpv;
     using brinoria.empresa;
     using brinoria.@global;
@@ -14,8 +11,6 @@ namespace gardenix.factucert.Negocio.Clases
     using CallaBex.TicketBAI;
     using CallaBex.TicketBAI.Entities.ComModel.Common.V1_0;
     using CallaBex.TicketBAI.Entities.ComModel.Invoice.V1_0;
-    using CallaBex.TicketBAI.Interfaces.Entities.ComModel.Invoice.V1_0;
-    using CallaBex.TicketBAI.Interfaces.Entities.ComModel.Common.V1_0;
     using gardenix.factucert.Negocio.Interficies;
     using System;
     using System.Data;
@@ -25,8 +20,6 @@ namespace gardenix.factucert.Negocio.Clases
     using System.Windows;
     using gardenix.factucert.DataAccess.Dto;
     using CallaBex.TicketBAI.Entities.ComModel.Invoice.V1_0;
-    using CallaBex.TicketBAI.Interfaces.Entities.ComModel.Invoice.V1_0;
-    using CallaBex.TicketBAI.Interfaces.Entities.SimplerModel.Invoice.V1_2;
     using CallaBex.TicketBAI.Entities.ComModel.Invoice.V1_0;
 
     /// <summary>

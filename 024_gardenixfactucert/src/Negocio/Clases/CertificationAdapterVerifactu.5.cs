@@ -29,7 +29,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using EnumCodigoIVA = CallaBex.Verifactu.Entities.ComModel.V1_0.DetalleCom.CodigoIVAEnum;
 
 using static gardenix.factucert.DataAccess.DetalleFactuVen;
 using CallaBex.Verifactu.Entities.ComModel.V1_0;

@@ -32,6 +32,7 @@ using static gardenix.factucert.FECHAR.view.guiFECHARRESULTADOBASE;
 using static gardenix.factucert.FECHAR.view.guiFECHARRESULTADOIRPF;
 
 using static gardenix.factucert.Negocio.CertUri;
+using gardenix.fendezo.Negocio.Clases;
 
 namespace gardenix.factucert.Negocio.Clases
 {

@@ -20,6 +20,7 @@ using brinoria.@global;
 using System;
 using System.IO;
 using Unity;
+using gardenix.fendezo.Negocio.Clases;
 
 namespace gardenix.factucert.Negocio.Clases
 {

@@ -6,7 +6,6 @@ using CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0;
 using brinoria.contabilidad;
 using brinoria.docscompra;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.@global;
 using brinoria.functions;
@@ -23,6 +22,8 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
+using gardenix.fendezo.Negocio.Clases;
+using static gardenix.factucert.Negocio.Clases.ExportadorFactuCertXML;
 
 namespace gardenix.factucert.Negocio.Clases
 {

@@ -1,7 +1,6 @@
 using System;
 using brinoria.@global;
 using gardenix.factucert.Negocio.Interficies;
-using gardenix.factucert.Global;
 using brinoria.db;
 
 namespace gardenix.factucert.Negocio.Clases

@@ -4,16 +4,15 @@ using brinoria.@global;
 
 using gardenix.factucert.Negocio;
 using gardenix.factucert.Negocio.Enums;
-using CallaBex.Verifactu.Models.Interfaces.V2.Request;
 using gardenix.factucert.DataAccess.Dto;
 using System.Security.Policy;
 using Newtonsoft.Json;
 using System.Xml.Serialization;
 using System.Xml;
-using CallaBex.Verifactu.Models;
 using brinoria.db;
 using brinoria.empresa;
 using brinoria.ewbase;
+using gardenix.fendezo.Negocio.Clases;
 
 namespace gardenix.factucert.Negocio.Clases
 {

@@ -2,6 +2,7 @@ using brinoria.contabilidad;
 using brinoria.docscompra;
 using brinoria.docventatpv;
 using gardenix.factucert.Negocio.Interficies;
+using gardenix.fendezo.Negocio.Clases;
 
 namespace gardenix.factucert.Negocio.Clases
 {

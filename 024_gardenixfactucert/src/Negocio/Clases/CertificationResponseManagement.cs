@@ -7,7 +7,6 @@ using brinoria.@global;
 
 using gardenix.factucert.Negocio;
 using gardenix.factucert.Negocio.Enums;
-using CallaBex.Verifactu.Models.Interfaces.V2.Request;
 using gardenix.factucert.DataAccess.Dto;
 using brinoria.objetos;
 using brinoria.db;

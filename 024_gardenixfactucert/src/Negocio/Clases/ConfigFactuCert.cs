@@ -6,7 +6,6 @@ using gardenix.factucert.Negocio.Enums;
 using gardenix.factucert.Negocio.Mantes;
 using gardenix.factucert.Visual.UserControls;
 using brinoria.db;
-using brinoria.docsven.Docsven;
 using brinoria.empresa;
 using brinoria.enumerations;
 using brinoria.ewbase;

@@ -1,9 +1,6 @@
-using CallaBex.Batuz.Interfaces;
 using CallaBex.TicketBAI;
-using CallaBex.Verifactu.Interfaces;
 using brinoria.images;
 using brinoria.@global;
-using brinoria.strings;
 using System;
 
 namespace gardenix.factucert.Negocio.Clases

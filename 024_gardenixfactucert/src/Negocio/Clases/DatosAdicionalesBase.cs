@@ -10,7 +10,6 @@ using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.DataAccess.Interfaz;
 using gardenix.factucert.DataAccess.Dto;
 using brinoria.@global.DependencyInjection;
-using gardenix.factucert.Negocio.Helpers;
 
 namespace gardenix.factucert.Negocio.Clases
 {

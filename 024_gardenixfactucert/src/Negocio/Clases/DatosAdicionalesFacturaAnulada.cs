@@ -1,8 +1,6 @@
-using brinoria.cc.baseDatos;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.fwk;
 using brinoria.global;
 using brinoria.interficies;
 using brinoria.objetos.Widgets;

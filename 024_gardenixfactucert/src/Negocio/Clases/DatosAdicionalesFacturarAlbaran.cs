@@ -3,15 +3,12 @@ using brinoria.docsven;
 using System;
 using System.Data;
 using brinoria.functions;
-using FACTUCERT = gardenix.factucert.FactuCertAddon;
+using FACTUCERT = gardenix.factucert.FACTUCERT;
 using brinoria.empresa;
 using brinoria.global;
-using CallaBex.Verifactu.Common;
 using System.Diagnostics.CodeAnalysis;
-using gardenix.factucert.DataAccess.Factories;
 using gardenix.factucert.DataAccess.Dto;
 using gardenix.factucert.DataAccess.Interfaz;
-using Sage.DataAccess.Library.Verifactu140;
 
 namespace gardenix.factucert.Negocio.Clases
 {

@@ -332,7 +332,7 @@ namespace gardenix.factucert.Negocio.Clases
                     _Ejercicio = _EjerRect = Convert.ToInt32(EW_GLOBAL._GetVariable("wc_any"));
                 }
 
-                private ewMascara _oMascara = new ewMascara(Diccionarios.KeyDiccionarioMascara.DIAGLOB);
+                private ewMascara _oMascara = new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.DIAGLOB);
                 public object _Parent
                 {
                     set { loParent = (VariosTicketsOrigen)value; }
@@ -434,9 +434,9 @@ namespace gardenix.factucert.Negocio.Clases
                 loCampoTicket._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.Fill;
 
                 _AddCampoTRel("_Fecha", "FECHA", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Fecha", gridColumnsTypes.gridDate, null, 5, null);
-                _AddCampoTRel("_BaseIva", "BASE_IVA", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Base IVA", gridColumnsTypes.tMascara, new ewMascara(Diccionarios.KeyDiccionarioMascara.Importes), 4, null);
-                _AddCampoTRel("_Iva", "IVA", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Cuota IVA", gridColumnsTypes.tMascara, new ewMascara(Diccionarios.KeyDiccionarioMascara.Importes), 4, null);
-                _AddCampoTRel("_Recargo", "RECARGO", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Recargo IVA", gridColumnsTypes.tMascara, new ewMascara(Diccionarios.KeyDiccionarioMascara.Importes), 4, null);
+                _AddCampoTRel("_BaseIva", "BASE_IVA", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Base IVA", gridColumnsTypes.tMascara, new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.Importes), 4, null);
+                _AddCampoTRel("_Iva", "IVA", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Cuota IVA", gridColumnsTypes.tMascara, new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.Importes), 4, null);
+                _AddCampoTRel("_Recargo", "RECARGO", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Recargo IVA", gridColumnsTypes.tMascara, new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.Importes), 4, null);
             }
 
             private void Evento_ErrorAlValidarValor(string tcErrorMessage)

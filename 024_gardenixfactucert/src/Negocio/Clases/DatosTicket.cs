@@ -2,7 +2,6 @@ namespace gardenix.factucert.Negocio.Clases
 {
     using System;
     using System.Data;
-    using Api.Models;
 
     /// <summary>
     /// Holds a ticket's extra certification data in FCTICKETS, keyed by empresa, ejercicio, numero

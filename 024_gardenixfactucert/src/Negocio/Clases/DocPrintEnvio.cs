@@ -1,6 +1,4 @@
-using brinoria.database.dbms;
-using brinoria.ewbase.DocumentoBase;
-using brinoria.ewbase.OrdenProduccion;
+using static brinoria.ewbase.DocumentoBase;
 using brinoria.functions;
 using brinoria.images.Properties;
 using brinoria.interficies;

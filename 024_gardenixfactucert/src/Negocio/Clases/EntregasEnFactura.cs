@@ -1,11 +1,7 @@
-using gardenix.factucert.Negocio.Exceptions;
 using brinoria.articulo;
-using brinoria.comun;
 using brinoria.contabilidad;
-using brinoria.ewbase.EntregasFactura;
 using brinoria.functions;
 using brinoria.global;
-using brinoria.objetosnegocio;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;

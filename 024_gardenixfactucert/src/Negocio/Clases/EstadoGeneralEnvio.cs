@@ -1,4 +1,3 @@
-using brinoria.scripts;
 using System.Diagnostics.CodeAnalysis;
 using System.Data;
 

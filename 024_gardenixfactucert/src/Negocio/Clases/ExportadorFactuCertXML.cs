@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using gardenix.factucert.Clases.BD;
-using gardenix.factucert.Clases.Negocio.Clases.Propiedades;
 using gardenix.factucert.Negocio;
 using gardenix.factucert.Negocio.Clases;
 using brinoria.db;

@@ -1,5 +1,5 @@
 using sage._50;
-using sage._50.CambioAnchuraCampos;
+using static sage._50.CambioAnchuraCampos;
 using brinoria.@global;
 using System;
 using System.Linq;

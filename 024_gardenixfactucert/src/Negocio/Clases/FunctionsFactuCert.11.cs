@@ -5,25 +5,15 @@ using System.Data;
 using System.Security.Cryptography;
 using brinoria.@global;
 using brinoria.db;
-using brinoria.e50;
-using CallaBex.Verifactu.Interfaces;
 using brinoria.functions;
 using brinoria.enumerations;
-using brinoria.pos;
 using System.CodeDom;
-using brinoria.bateria;
-using brinoria.ModulosAddOn;
 using System.Web;
-using brinoria.Messages;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
 using gardenix.factucert.Negocio.Enums;
-using brinoria.agronet;
 using CallaBex.Verifactu;
-using CallaBex.Verifactu.ErrorManagement;
 using System.Security.Cryptography.X509Certificates;
-using Verifactu.Negocio.Clases;
-using CallaBex.Verifactu.Interfaces.Common;
 
 
 

@@ -1,6 +1,4 @@
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.Negocio.Mapeo;
-using gardenix.factucert.Negocio.Metodos;
 using System;
 using System.Data;
 using System.Diagnostics.CodeAnalysis;
@@ -8,27 +6,11 @@ using brinoria.@global;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.enumerations;
-using brinoria.Dataloading.Models;
-using brinoria.Bridge_Sage;
-using Sage.Reporting;
-using Sage.Reporting.Services;
-using gardenix.factucert.Dominio;
 using brinoria.images;
-using CallaBex.ERP.SignXAdES.Interface.API;
 using System.Security.Cryptography.X509Certificates;
-using SSIIWSFACE2;
 using System.Windows.Forms;
-using CallaBex.SII.CertificacionAEAT.Facade;
-using CallaBex.SII.CertificacionAEAT.UI.Views;
-using brinoria.data;
-using CallaBex.TicketBai;
-using es.sagedata.tbai.singleClient.v1_2;
-using CallaBex.AEAT_BLF.Bridge_Sage;
-using CallaBex.TicketBAI.Interfaces.Facades;
 using System.Net.Mime;
 using Newtonsoft.Json;
-using Unity;
-using CallaBex.Verifactu.Interfaces.Enums;
 
 namespace gardenix.factucert.Negocio.Clases
 {

@@ -10,13 +10,13 @@ using gardenix.factucert.Negocio.Interficies;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.enumerations;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.interficies;
+using brinoria.nortatro;
 
 namespace gardenix.factucert.Negocio.Clases
 {

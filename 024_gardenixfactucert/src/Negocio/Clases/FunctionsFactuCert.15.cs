@@ -7,7 +7,6 @@ using brinoria.blob;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.empresa;
 using brinoria.excel;

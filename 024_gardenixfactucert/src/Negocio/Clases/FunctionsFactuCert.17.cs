@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using gardenix.factucert.DataAccess.Clases;
-using gardenix.factucert.Negocio.Clases.FicherosClaves;
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.Negocio.Firma;
 using gardenix.factucert.Negocio.Interficies;
-using SageAddon.Utilitis;
 
 namespace gardenix.factucert.Negocio.Clases
 {

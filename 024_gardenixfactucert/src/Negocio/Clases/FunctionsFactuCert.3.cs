@@ -7,7 +7,6 @@ using System.Xml.Linq;
 using System.Web.Script.Serialization;
 using DB = brinoria.db.DB;
 using Functions = brinoria.functions.FUNCTIONS;
-using Extensions = brinoria.extensions.Extensions;
 using gardenix.factucert.Negocio.Enums;
 
 namespace gardenix.factucert.Negocio.Clases

@@ -7,7 +7,7 @@ using gardenix.factucert.Negocio.Enums;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.@global;
 using brinoria.functions;
@@ -18,6 +18,7 @@ using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using gardenix.fendezo.Negocio.Clases;
 #endregion
 
 namespace gardenix.factucert.Negocio.Clases {

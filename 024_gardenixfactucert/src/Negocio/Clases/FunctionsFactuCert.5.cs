@@ -3,24 +3,15 @@ using System.Data;
 using System.Windows;
 using System.Xml.Serialization;
 using CallaBex.Batuz;
-using CallaBex.Batuz.Interfaces;
-using CallaBex.ERP.SignXAdES.Interface;
 using CallaBex.Verifactu;
-using CallaBex.Verifactu.Interfaces;
 using CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0;
-using CallaBex.Verifactu.Interfaces.Entities.V1_0;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.docsven;
 using brinoria.docventatpv;
 using brinoria.contabilidad;
-using gardenix.factucert.Funciones;
-using gardenix.factucert.Negocio.Certificacion;
-using gardenix.factucert.Negocio.Datos.Dao;
 using gardenix.factucert.Negocio.Enums;
 using gardenix.factucert.Negocio.Interficies;
-using gardenix.factucert.TBAI.Clases;
-using gardenix.factucert.TBAI.Enums;
 
 namespace gardenix.factucert.Negocio.Clases
 {

@@ -5,7 +5,6 @@ namespace gardenix.factucert.Negocio.Clases
     using brinoria.contabilidad;
     using brinoria.docaccmodels;
     using brinoria.docsven;
-    using brinoria.docsven.Docsven;
     using brinoria.docventatpv;
     using brinoria.documentogasto;
     using brinoria.emisorwiz;

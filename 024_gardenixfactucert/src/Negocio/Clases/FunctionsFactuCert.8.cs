@@ -1,8 +1,5 @@
 using CallaBex.Verifactu;
-using CallaBex.Verifactu.Models;
-using CallaBex.TicketBAI.Models;
 using System.Windows.Forms;
-using brinoria.negocio.Documentos;
 using brinoria.interficies;
 using brinoria.objetos.UserControls;
 

@@ -1,12 +1,6 @@
 using brinoria.interficies;
 using System.Xml.Schema;
-using brinoria.dataClasses;
-using CallaBex.Verifactu.Interfaces.VerifactuMetadata;
-using brinoria.interfaces.Reportes;
-using brinoria.datos;
-using brinoria.datos.LegacyPlugins;
 using System.Windows.Forms;
-using brinoria.util;
 using brinoria.formul;
 using brinoria.objetos.UserControls;
 

@@ -1,11 +1,9 @@
 using gardenix.factucert.DataAccess.Clases;
 using gardenix.factucert.DataAccess.Dto;
 using gardenix.factucert.DataAccess.Interfaz;
-using brinoria.@extern;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.empresa;
-using sage.iit.ew;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -17,6 +15,7 @@ using System.Windows.Forms;
 using CallaBex.Verifactu.Entities.ComModel.V1_0;
 using CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0;
 using System.Globalization;
+using gardenix.fendezo.Negocio.Clases;
 
 namespace gardenix.factucert.Negocio.Clases
 {
@@ -25,7 +24,7 @@ namespace gardenix.factucert.Negocio.Clases
 
         #region Miembros importados
 
-        private static ICertificationDA DataAccess = DependencyInjection.DependencyInjector.Instance.Retrieve<CertificationDA>();
+        private static ICertificationDA DataAccess = brinoria.@global.DependencyInjection.DependencyInjector.Instance.Retrieve<CertificationDA>();
 
         #endregion Miembros importados
 

@@ -1,6 +1,5 @@
 using brinoria.@global;
 using brinoria.db;
-using brinoria.strings;
 using System;
 using System.Collections.Generic;
 using System.Data;

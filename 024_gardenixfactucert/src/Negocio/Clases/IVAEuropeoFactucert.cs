@@ -7,7 +7,7 @@ using System.Linq;
 using brinoria.objetos;
 using brinoria.interficies;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using gardenix.factucert.Visual.Forms;
 using brinoria.contabilidad;
 using brinoria.txtbox.UserControls;

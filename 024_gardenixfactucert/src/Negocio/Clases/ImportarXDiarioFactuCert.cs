@@ -1,8 +1,6 @@
 using gardenix.factucert.DataAccess.Clases;
 using gardenix.factucert.DataAccess.Interfaz;
 using gardenix.factucert.Negocio.Enums;
-using brinoria.@base;
-using brinoria.comunes;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.enumerations;
@@ -23,7 +21,6 @@ using System.Text.RegularExpressions;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using System.Xml;
-using static gardenix.factucert.Negocio.Clases.FACTUCERT;
 
 namespace gardenix.factucert.Negocio.Clases
 {

@@ -2,7 +2,7 @@ using System;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.formul.Forms;
-using brinoria.objetos.Menu50;
+using static brinoria.objetos.Menu50;
 using System.Windows.Forms;
 using System.Drawing;
 

@@ -1,6 +1,5 @@
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.objetos.Menu50;
 using System;
 using System.Windows.Forms;
 using System.Drawing;

@@ -1,4 +1,3 @@
-using brinoria.objetos.Menu50;
 using brinoria.objetos.Widgets;
 using System;
 using System.Drawing;

@@ -1,4 +1,4 @@
-using brinoria.objetos.Menu50;
+using static brinoria.objetos.Menu50;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

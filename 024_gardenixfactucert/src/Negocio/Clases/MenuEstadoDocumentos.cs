@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.botones;
 using brinoria.botones.Clases;
-using brinoria.objetos.Menu50;
+using static brinoria.objetos.Menu50;
 
 namespace gardenix.factucert.Negocio.Clases
 {

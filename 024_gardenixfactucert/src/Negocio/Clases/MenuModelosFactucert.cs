@@ -4,7 +4,7 @@ using gardenix.factucert.Negocio.ModelosFiscalLibros._240;
 using brinoria.@global;
 using brinoria.botones;
 using brinoria.functions;
-using brinoria.objetos.Menu50;
+using static brinoria.objetos.Menu50;
 using CallaBex.S50.Modelos.Forms;
 using System;
 using System.Diagnostics.CodeAnalysis;

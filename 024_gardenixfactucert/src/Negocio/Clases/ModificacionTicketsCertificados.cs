@@ -4,16 +4,16 @@ using gardenix.factucert.Negocio.Documentos;
 using gardenix.factucert.Negocio.Enums;
 using brinoria.contabilidad;
 using brinoria.db;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.functions;
-using brinoria.userfields;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
+using gardenix.fendezo.Negocio.Clases;
 
 namespace gardenix.factucert.Negocio.Clases
 {

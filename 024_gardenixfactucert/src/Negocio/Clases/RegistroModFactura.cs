@@ -14,6 +14,7 @@ using System.Data;
 using System.Linq;
 using static brinoria.functions.FUNCTIONS;
 using static brinoria.@global.EW_GLOBAL;
+using gardenix.fendezo.Negocio.Clases;
 namespace gardenix.factucert.Negocio.Clases
 {
     public class RegistroModFactura

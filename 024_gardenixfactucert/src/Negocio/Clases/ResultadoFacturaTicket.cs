@@ -3,7 +3,6 @@ namespace gardenix.factucert.Negocio.Clases
 #region "Imports"
     using System;
 
-    using gardenix.factucert.Entorno.Auxiliares;
 #endregion
 #region "Definición de la clase 'ResultadoFacturaTicket'"
     /// <summary>

@@ -1,4 +1,3 @@
-using brinoria.UtilidadesComunes;
 using System;
 
 namespace gardenix.factucert.Negocio.Clases

@@ -6,7 +6,6 @@ using brinoria.docsven;
 using brinoria.functions;
 using brinoria.interficies;
 using gardenix.factucert.Visual.Forms;
-using CallaBex.TicketBAI.Interfaces;
 using System;
 using System.Data;
 using System.Linq;

@@ -1,5 +1,5 @@
 using brinoria.interficies;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docsven;
 using brinoria.docventatpv;
 

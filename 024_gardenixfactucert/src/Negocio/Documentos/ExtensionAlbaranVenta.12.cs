@@ -1,32 +1,10 @@
 using System;
 using System.Linq;
 using System.Text;
-using CallaBex.ERP.SignXAdES.Interface;
-using CallaBex.Verifactu.Interfaces;
-using CallaBex.Verifactu.Services;
-using brinoria.data;
 using brinoria.db;
-using brinoria.dbase;
-using brinoria.documentos;
-using brinoria.documentos.impresion;
-using brinoria.erp;
-using brinoria.errores;
-using brinoria.globalext;
 using brinoria.images;
-using brinoria.operaciones;
-using brinoria.sistema;
 using CallaBex.Verifactu;
-using brinoria.globalext.forms;
-using Sage.Reporting.Model.Templates.Documentos;
-using CallaBex.Verifactu.Entity;
-using brinoria.documentos.exceptions;
-using CallaBex.Verifactu.Services.DTO;
-using brinoria.files;
 using brinoria.@global;
-using brinoria.documentos.@object;
-using brinoria.documentos.impresion.factories;
-using brinoria.documentos.impresion.services;
-using Sage.Reporting.Model;
 
 namespace gardenix.factucert.Negocio.Documentos
 {

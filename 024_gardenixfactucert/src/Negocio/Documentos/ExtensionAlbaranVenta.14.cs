@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Data;
-using CallaBex.Batuz.Interfaces;
 using brinoria.db;
 using brinoria.@global;
 using Newtonsoft.Json;

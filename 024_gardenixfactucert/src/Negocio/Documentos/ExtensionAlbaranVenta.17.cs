@@ -1,4 +1,3 @@
-using brinoria.documentosventa;
 using brinoria.docsven;
 using System.Windows.Forms;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.Negocio.Personalizaciones;
 
 namespace gardenix.factucert.Negocio.Documentos
 {

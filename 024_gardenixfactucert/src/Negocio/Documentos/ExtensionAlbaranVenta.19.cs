@@ -1,21 +1,7 @@
 using Newtonsoft.Json;
-using gardenix.factucert.Formularios;
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Negocio.DAL;
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.Resource.Textos;
-using gardenix.factucert.Servicios.Consultas;
-using gardenix.factucert.Servicios.Facturar;
-using gardenix.factucert.Servicios.Integraciones.Clases;
-using gardenix.factucert.Servicios.Integraciones.Interfaces;
-using gardenix.factucert.Servicios.Serializacion;
-using gardenix.factucert.Servicios.XSD.facturae;
-using brinoria.docsven.Docsven;
 using brinoria.docventatpv;
-using brinoria.files;
-using brinoria.impresora.FormatosVarios.Clases;
-using brinoria.impresora.FormatosVarios.Clases.Datos;
-using brinoria.impresora.FormatosVarios.Clases.Estructura;
 
 namespace gardenix.factucert.Negocio.Documentos
 {

@@ -2,15 +2,11 @@ using System;
 using System.Data;
 using Newtonsoft.Json;
 
-using Unity;
 
-using CallaBex.Batuz.Interfaces;
-using CallaBex.Verifactu.Interfaces;
 
 
 using gardenix.factucert.Visual;
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Dal.Factucert.EF.Repositories;
 
 using gardenix.factucert.Negocio.Enums;
 using gardenix.factucert.Visual.UserControls;

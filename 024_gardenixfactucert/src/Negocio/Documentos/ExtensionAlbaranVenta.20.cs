@@ -1,9 +1,6 @@
 using gardenix.factucert.Negocio.Clases;
 using System.Diagnostics.CodeAnalysis;
-using brinoria.acceso;
 using brinoria.interficies;
-using sage.dis;
-using sage.equ.integration;
 
 namespace gardenix.factucert.Negocio.Documentos
 {

@@ -8,6 +8,7 @@ using brinoria.docsven;
 using brinoria.docventatpv;
 using brinoria.interficies;
 using _ExtensionDocVentaDocumento = brinoria.ewbase._ExtensionDocVentaDocumento;
+using gardenix.fendezo.Negocio.Clases;
 
 namespace gardenix.factucert.Negocio.Documentos
 {

@@ -1,21 +1,8 @@
 using System;
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Negocio.Documentos.Clases;
 using gardenix.factucert.Negocio.Interficies;
-using sage.consultas;
-using brinoria.clientesdb;
 using brinoria.db;
-using brinoria.defDocuVenta;
-using brinoria.docalbven;
-using brinoria.docsven.Docsven;
 using brinoria.docventatpv;
-using brinoria.proveedoresdb;
-using brinoria.ventanasahijadas.vTareas;
-using sage.knight.sim;
-using sage.lib;
-using sage.lib.docsven;
-using sage.runtimedotnet;
-using brinoria.globaltpv.documentos.docalbven;
 
 namespace gardenix.factucert.Negocio.Documentos
 {

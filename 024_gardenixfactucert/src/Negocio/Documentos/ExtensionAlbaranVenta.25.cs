@@ -1,10 +1,7 @@
 using System;
 using System.Data.SqlClient;
-using CallaBex.TicketBAI.Common.Input;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.utils;
-using gardenix.factucert.Interface.TBAI;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
 

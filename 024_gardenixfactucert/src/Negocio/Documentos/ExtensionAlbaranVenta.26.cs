@@ -1,12 +1,5 @@
-using RT;
-using gardenix.factucert.Negocio.Adicionales;
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Negocio.Crear_Documentos.AlbaranVentas;
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.Negocio.Utilidades;
-using CallaBex.Batuz.Interfaces.Model;
-using CallaBex.Batuz.Interfaces.Settings.Service;
-using CallaBex.Core.Log2;
 using System.Windows.Forms;
 
 namespace gardenix.factucert.Negocio.Documentos

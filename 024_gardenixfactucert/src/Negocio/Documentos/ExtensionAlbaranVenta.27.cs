@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Configuracion;
-using gardenix.factucert.Util;
 
 namespace gardenix.factucert.Negocio.Documentos
 {

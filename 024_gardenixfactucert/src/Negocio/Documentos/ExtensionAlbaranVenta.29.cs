@@ -2,22 +2,8 @@
 
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using gardenix.factucert.Archivos;
-using gardenix.factucert.Comun;
-using gardenix.factucert.Negocio.Actions;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.Negocio.Facturacion.Entidad;
-using gardenix.factucert.Negocio.Facturacion.VERIFACTU.Enums;
-using gardenix.factucert.Negocio.Funciones;
-using gardenix.factucert.Negocio.Servicios.ServiciosAEAT;
-using gardenix.factucert.Negocio.Servicios.VERIFACTU;
-using CallaBex.Batuz.Interfaces;
-using CallaBex.Verifactu.Core.Entidad;
-using CallaBex.Verifactu.Core.Enums;
-using static gardenix.factucert.Negocio.OperacionExterna.Operacion;
-using gardenix.factucert.Negocio.Servicios.OperacionesExternas;
-using Formulario = gardenix.factucert.Comun.Formulario;
 
 #endregion
 

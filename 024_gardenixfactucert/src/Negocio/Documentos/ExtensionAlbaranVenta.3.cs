@@ -2,10 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Collections.Generic;
-using Batuz.UnityUtil.SagePlugin.Docventa;
-using brinoria.docsven.Docsven;
 using brinoria.docventatpv;
-using CallaBex.TicketBAI.Interfaces;
 using brinoria.functions;
 
 

@@ -2,16 +2,14 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 
-using CallaBex.Batuz.Interfaces;
 
 using brinoria.images;
 using brinoria.db;
-using brinoria.diccdtos;
 using brinoria.reports;
 
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.Negocio.DatosAdicionales;
 using gardenix.factucert.Negocio.Clases;
+using gardenix.fendezo.Negocio.Clases;
 
 namespace gardenix.factucert.Negocio.Documentos
 {

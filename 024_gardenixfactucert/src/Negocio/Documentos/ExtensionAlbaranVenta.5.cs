@@ -1,48 +1,14 @@
 using brinoria.db;
 using brinoria.docventatpv;
 using System;
-using brinoria.file;
-using brinoria.docventatpv.DocsVenTpv;
-using sage.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using brinoria.admtablas.Admtablas;
-using brinoria.gestcomercial.Pedidos;
-using brinoria.gestcomercial.Albaranes;
-using sage.Collections;
-using brinoria.docventatpv.Ventas;
-using brinoria.docventatpv.DocsVenTpv.Recoger;
-using global::CallaBex.TicketBAI.Interfaces;
 using global::CallaBex.TicketBAI;
-using brinoria.gestcomercial.Clientes;
-using ProductoServicio = brinoria.gestcomercial.Mantenimiento.ProductoServicio;
-using brinoria.med.CodigoBarras;
-using brinoria.gestcomercial.Mantenimiento;
-using brinoria.gestcomercial;
-using brinoria.docventatpv.REIB;
-using brinoria.docventatpv.CondicionesVenta;
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.Negocio.Interfaces;
-using gardenix.factucert.Negocio.Reglas;
-using gardenix.factucert.Negocio.Excepciones;
-using gardenix.factucert.Negocio.Modelos;
 using Newtonsoft.Json;
-using CallaBex.Verifactu.Nucleo;
-using CallaBex.Verifactu.Nucleo.Standalone.Xml;
-using CallaBex.Verifactu.Nucleo.Modelos;
-using CallaBex.Verifactu.Nucleo.Modelos.Enums;
-using CallaBex.Verifactu.Nucleo.Modelos.RegistroAlta;
-using CallaBex.Verifactu.Nucleo.Standalone;
 using System.IO.Compression;
-using static gardenix.factucert.Negocio.Enums.Enumerados;
-using brinoria.l3conf3;
-using gardenix.factucert.Lib.Utilidades;
-using gardenix.factucert.Lib;
 using CallaBex.ERP.SignXAdES;
 using System.Xml.Serialization;
-using brinoria.bas;
-using gardenix.factucert.Datos;
-using OperacionVerifactu = CallaBex.Verifactu.Nucleo.Modelos.Enums.OperacionVerifactu;
 namespace gardenix.factucert.Negocio.Documentos
 {
     /// <summary>

@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
 using brinoria.db;
-using brinoria.reports.Uprid;
-using gardenix.factucert.Clases;
 using gardenix.factucert.Negocio.Enums;
 using System;
 using System.Data;

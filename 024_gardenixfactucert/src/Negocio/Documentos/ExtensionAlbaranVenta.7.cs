@@ -3,26 +3,12 @@ using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
 
-using CallaBex.Batuz.Interfaces;
-using CallaBex.ERP.SignXAdES.Interface;
 
-using gardenix.factucert.Negocio.Util;
 using gardenix.factucert.Negocio.Documentos;
-using gardenix.factucert.Negocio.Repository;
-using gardenix.factucert.Negocio.PanelAEAT;
-using gardenix.factucert.Negocio.FicheroRegistroFacturacion.v004;
-using gardenix.factucert.Negocio.FicheroSubsanacion.v004;
 using gardenix.factucert.Negocio;
-using gardenix.factucert.Negocio.Interfaces;
 
-using brinoria.addons;
 using brinoria.db;
-using brinoria.dll;
-using brinoria.factory;
-using brinoria.forms;
 using brinoria.@global;
-using brinoria.iu;
-using brinoria.tabladatos;
 
 namespace gardenix.factucert.Negocio.Documentos
 {

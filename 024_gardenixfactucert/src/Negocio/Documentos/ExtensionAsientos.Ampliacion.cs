@@ -28,6 +28,7 @@ using System.Data;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows.Forms;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace gardenix.factucert.Negocio.Documentos
 {

@@ -14,6 +14,7 @@ using brinoria.objetos;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
 using gardenix.factucert.Negocio.Interficies;
+using gardenix.fendezo.Negocio.Clases;
 
 namespace gardenix.factucert.Negocio.Documentos
 {
@@ -36,13 +37,13 @@ namespace gardenix.factucert.Negocio.Documentos
 			}
 		}
 
-		protected ew.contabilidad.AsientosFacturasVentaGenerador _oAsientosFacturasVentaGenerador
+		protected brinoria.contabilidad.AsientosFacturasVentaGenerador _oAsientosFacturasVentaGenerador
 		{
 			get
 			{
 				if (this._Documento != null)
 				{
-					return (ew.contabilidad.AsientosFacturasVentaGenerador)this._Documento;
+					return (brinoria.contabilidad.AsientosFacturasVentaGenerador)this._Documento;
 				}
 
 				return null;
@@ -637,7 +638,7 @@ namespace gardenix.factucert.Negocio.Documentos
 			if (tlstValidaciones.Count > 0)
 			{
 				// Si hay errores individuales mostrarlos.
-				List<IValidacionFacturaCertificada> lstErrores = tlstValidaciones.Where(r => r._Result._Tipo == ew.enumerations.TipoMensaje.error).ToList();
+				List<IValidacionFacturaCertificada> lstErrores = tlstValidaciones.Where(r => r._Result._Tipo == brinoria.enumerations.TipoMensaje.error).ToList();
 
 				if (lstErrores.Count != 0)
 				{
@@ -647,7 +648,7 @@ namespace gardenix.factucert.Negocio.Documentos
 				else
 				{
 					// Mostrar las alertas si hay.
-					List<IValidacionFacturaCertificada> lstAdAlertas = tlstValidaciones.Where(r => r._Result._Tipo == ew.enumerations.TipoMensaje.advertencia).ToList();
+					List<IValidacionFacturaCertificada> lstAdAlertas = tlstValidaciones.Where(r => r._Result._Tipo == brinoria.enumerations.TipoMensaje.advertencia).ToList();
 					if (lstAdAlertas.Count > 0)
 					{
 						// Without a linked form, warnings are accepted silently. The calling form
@@ -683,9 +684,9 @@ namespace gardenix.factucert.Negocio.Documentos
 						// During a batch process or a configurable report nobody is asked. The
 						// answer stays Yes, and the warnings are saved in _AvisosFacturas so they
 						// can be shown at the end.
-						if (!FACTUCERT._EjecutandoProceso && !((ew.contabilidad.AsientosFacturasGenerador)this._oAsientosFacturasVentaGenerador)._EjecucionInformeConfigurable)
+						if (!FACTUCERT._EjecutandoProceso && !((brinoria.contabilidad.AsientosFacturasGenerador)this._oAsientosFacturasVentaGenerador)._EjecucionInformeConfigurable)
 						{
-							lResultado = ew.functions.FUNCTIONS._MessageBox(String.Format("{2}{0}{0}{1}{0}{0}¿Desea continuar con la certificación?", Environment.NewLine, cMensAdvert, pcMensaje), "Facturación certificada", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, null);
+							lResultado = brinoria.functions.FUNCTIONS._MessageBox(String.Format("{2}{0}{0}{1}{0}{0}¿Desea continuar con la certificación?", Environment.NewLine, cMensAdvert, pcMensaje), "Facturación certificada", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, null);
 						}
 						else
 						{
@@ -722,7 +723,7 @@ namespace gardenix.factucert.Negocio.Documentos
 			// Guardamos los mensajes que obtenemos
 			string lcMensaje = string.Empty;
 
-			List<IValidacionFacturaCertificada> lstErrores = tlstValidaciones.Where(r => r._Result._Tipo == ew.enumerations.TipoMensaje.error).ToList();
+			List<IValidacionFacturaCertificada> lstErrores = tlstValidaciones.Where(r => r._Result._Tipo == brinoria.enumerations.TipoMensaje.error).ToList();
 			if (lstErrores.Count != 0)
 			{
 				// Cadena de errores simple, sin cabecera.
@@ -766,8 +767,8 @@ namespace gardenix.factucert.Negocio.Documentos
 				// Sólo se utiliza con fines de control.
 				int lnContador = 0;
 
-				ew.enumerations.eTipoContadorDocumentos lenTipoDocumento =
-					ew.enumerations.eTipoContadorDocumentos.Factura;
+				brinoria.enumerations.eTipoContadorDocumentos lenTipoDocumento =
+					brinoria.enumerations.eTipoContadorDocumentos.Factura;
 				try
 				{
 					// With series numbering the number is split into a 2-character series and an
@@ -782,13 +783,13 @@ namespace gardenix.factucert.Negocio.Documentos
 						lcFactura = this._Documento._Factura;
 					}
 
-					lenTipoDocumento = ew.enumerations.eTipoContadorDocumentos.Factura;
+					lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.Factura;
 					if (llUtilizarSeriesFacturas && llUtilizarRelSeriesDoc)
 					{
 						// Ticket utilizado sólo en la versión con series.
 						if (lcFactura.Substring(lcFactura.Length - 1, 1).ToString() == "T")
 						{
-							lenTipoDocumento = ew.enumerations.eTipoContadorDocumentos.TiqueteVenta;
+							lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.TiqueteVenta;
 						}
 					}
 					else
@@ -797,18 +798,18 @@ namespace gardenix.factucert.Negocio.Documentos
 						// de la factura normal.
 						if (lcFactura.Trim().Substring(0, 1) == "R")
 						{
-							lenTipoDocumento = ew.enumerations.eTipoContadorDocumentos.FacturaRectificativaVenta;
+							lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.FacturaRectificativaVenta;
 						}
 						else if (lcFactura.Trim().Substring(0, 1) == "T")
 						{
-							lenTipoDocumento = ew.enumerations.eTipoContadorDocumentos.TiqueteVenta;
+							lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.TiqueteVenta;
 						}
 					}
 
 					// Counter values are read before and after the rollback only for ordinary
 					// invoices, and only to log whether the rollback worked. Failures while
 					// reading are ignored on purpose.
-					if (lenTipoDocumento == ew.enumerations.eTipoContadorDocumentos.Factura)
+					if (lenTipoDocumento == brinoria.enumerations.eTipoContadorDocumentos.Factura)
 					{
 						// Obtener el nº de contador.
 						DataTable ltbDatos = new DataTable();
@@ -847,7 +848,7 @@ namespace gardenix.factucert.Negocio.Documentos
 				// Retrocede los contadores de numeración de facturas.
 				CONTABILIDAD._Resta_Numero_Factura_Venta(this._cEmpresa, this._Documento._Factura);
 
-				if (lenTipoDocumento == ew.enumerations.eTipoContadorDocumentos.Factura)
+				if (lenTipoDocumento == brinoria.enumerations.eTipoContadorDocumentos.Factura)
 				{
 					try
 					{
@@ -969,7 +970,7 @@ namespace gardenix.factucert.Negocio.Documentos
 			{
 				if (this._Documento._LinkForm || this._Documento._LinkFormGenerador)
 				{
-					ew.functions.FUNCTIONS._MessageBox("No se han podido actualizar los datos " +
+					brinoria.functions.FUNCTIONS._MessageBox("No se han podido actualizar los datos " +
 						"de la factura no certificada nº " + this._Documento._Factura + " en la " +
 						"tabla FACTUCERT!FCFACTUVEN.", "Facturación no certificada",
 						MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, null);
@@ -1050,12 +1051,12 @@ namespace gardenix.factucert.Negocio.Documentos
 			// at the document's exchange rate.
 			if (!string.IsNullOrWhiteSpace(loDocumentoDivisa._Divisa) && loDocumentoDivisa._Divisa != ew.global.EW_GLOBAL._Moneda._Codigo)
 			{
-				lADAlbaran._Base = ew.ewbase.Divisa._Convertir_Importe_Moneda(this._Documento._TotalBaseAntesPP, loDocumentoDivisa._Divisa, ew.global.EW_GLOBAL._Moneda._Codigo, loDocumentoDivisa._Cambio);
-				lADAlbaran._TotalDocumento = ew.ewbase.Divisa._Convertir_Importe_Moneda(this._Documento._TotalFacturaAsiento, loDocumentoDivisa._Divisa, ew.global.EW_GLOBAL._Moneda._Codigo, loDocumentoDivisa._Cambio);
+				lADAlbaran._Base = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(this._Documento._TotalBaseAntesPP, loDocumentoDivisa._Divisa, ew.global.EW_GLOBAL._Moneda._Codigo, loDocumentoDivisa._Cambio);
+				lADAlbaran._TotalDocumento = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(this._Documento._TotalFacturaAsiento, loDocumentoDivisa._Divisa, ew.global.EW_GLOBAL._Moneda._Codigo, loDocumentoDivisa._Cambio);
 			}
 			else
 			{
-				lADAlbaran._Base = ew.functions.FUNCTIONS._Round(this._Documento._TotalBaseAntesPP, loDocumentoDivisa._oDivisa._Decimales);
+				lADAlbaran._Base = brinoria.functions.FUNCTIONS._Round(this._Documento._TotalBaseAntesPP, loDocumentoDivisa._oDivisa._Decimales);
 				lADAlbaran._TotalDocumento = this._Documento._TotalFacturaAsiento;
 			}
 
@@ -1073,7 +1074,7 @@ namespace gardenix.factucert.Negocio.Documentos
 			{
 				if (this._Documento._LinkForm || this._Documento._LinkFormGenerador)
 				{
-					ew.functions.FUNCTIONS._MessageBox("No se han podido actualizar los datos de la factura certificada nº " + this._Documento._Factura + " en la tabla FACTUCERT!FCFACTUVEN.", "Facturación certificada", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, null);
+					brinoria.functions.FUNCTIONS._MessageBox("No se han podido actualizar los datos de la factura certificada nº " + this._Documento._Factura + " en la tabla FACTUCERT!FCFACTUVEN.", "Facturación certificada", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, null);
 				}
 			}
 			else
@@ -1120,7 +1121,7 @@ namespace gardenix.factucert.Negocio.Documentos
 			{
 				if (this._Documento._LinkForm || this._Documento._LinkFormGenerador)
 				{
-					ew.functions.FUNCTIONS._MessageBox("No se han podido actualizar los datos de " +
+					brinoria.functions.FUNCTIONS._MessageBox("No se han podido actualizar los datos de " +
 						"la factura borrador nº " + this._Borrador + " en la tabla " +
 						"FACTUCERT!FCFACTUVEN.", "Facturación certificada", MessageBoxButtons.OK,
 						MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, null);
@@ -1241,11 +1242,11 @@ namespace gardenix.factucert.Negocio.Documentos
 					{
 						string lcObservacio = "Facturación de tickets generada desde una prueba de diagnóstico.";
 
-						ew.db.DB.SQLExec(" update " + ew.db.DB.SQLDatabase("gestion", "c_albven") + " set " +
-							" observacio = " + ew.db.DB.SQLString(lcObservacio) + ", " +
-							" modified = " + ew.db.DB.SQLString(DateTime.Now) + "  where " +
-							" empresa = " + ew.db.DB.SQLString(this._cEmpresa) +
-							" and factura = " + ew.db.DB.SQLString(this._Documento._Factura));
+						brinoria.db.DB.SQLExec(" update " + brinoria.db.DB.SQLDatabase("gestion", "c_albven") + " set " +
+							" observacio = " + brinoria.db.DB.SQLString(lcObservacio) + ", " +
+							" modified = " + brinoria.db.DB.SQLString(DateTime.Now) + "  where " +
+							" empresa = " + brinoria.db.DB.SQLString(this._cEmpresa) +
+							" and factura = " + brinoria.db.DB.SQLString(this._Documento._Factura));
 					}
 				}
 			}

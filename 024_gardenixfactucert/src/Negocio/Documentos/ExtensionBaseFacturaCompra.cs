@@ -1,14 +1,5 @@
-using brinoria.clases;
-using brinoria.config;
-using brinoria.controles;
-using brinoria.controles.grids;
-using brinoria.controles.helpers;
 using brinoria.db;
-using brinoria.events._ctrSelecEmpresa;
-using brinoria.events._ctrSelecGuarDoc;
-using brinoria.events._TabsROUSGuarDes;
 using brinoria.@global;
-using brinoria.mensajes;
 using System.Windows.Forms;
 
 namespace gardenix.factucert.Negocio.Documentos

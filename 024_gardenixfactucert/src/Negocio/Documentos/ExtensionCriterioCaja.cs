@@ -1,15 +1,6 @@
-using brinoria.clases;
-using brinoria.config;
-using brinoria.controles;
-using brinoria.controles.grids;
-using brinoria.controles.helpers;
 using brinoria.db;
-using brinoria.events._ctrSelecEmpresa;
-using brinoria.events._ctrSelecGuarDoc;
-using brinoria.events._TabsROUSGuarDes;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.mensajes;
 using System;
 using System.Data;
 using System.Windows.Forms;

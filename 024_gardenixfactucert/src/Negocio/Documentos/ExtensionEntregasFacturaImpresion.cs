@@ -1,6 +1,5 @@
 using CallaBex.TicketBAI;
 using gardenix.factucert.Negocio.Clases;
-using brinoria.docsven.Docsven;
 using brinoria.docsven;
 using brinoria.ewbase;
 

@@ -6,10 +6,11 @@ using brinoria.docsven;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.docscompra.Proveedor;
+using static brinoria.docscompra.Proveedor;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
 using gardenix.factucert.DataAccess.Clases;
+using gardenix.fendezo.Negocio.Clases;
 
 namespace gardenix.factucert.Negocio.Documentos
 {

@@ -1,18 +1,12 @@
 using System;
 using System.Collections.Generic;
-using brinoria.dll;
 using brinoria.db;
-using brinoria.ewutils;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using brinoria.interficies;
-using brinoria.cli;
-using brinoria.art;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
 using brinoria.ewbase;
-using brinoria.ewpv;
-using brinoria.ewtpv;
 using brinoria.docventatpv;
 
 namespace gardenix.factucert.Negocio.Documentos

@@ -4,11 +4,7 @@ namespace gardenix.factucert.Negocio.Documentos
     using brinoria.interficies;
     using brinoria.reports;
     using System.Collections.Generic;
-    using AddOns.sageGlobalShared;
-    using AddOns.sageGlobalShared.FileUtilities;
-    using AddOns.sageGlobalShared.SQLUtilities;
-    using AddOns.sageGlobalShared.AdaptaUtilidades;
-    using FACTUCERT = addons.factucert.FACTUCERT;
+    using FACTUCERT = gardenix.factucert.FACTUCERT;
     using System.Windows.Forms;
 
     /// <summary>

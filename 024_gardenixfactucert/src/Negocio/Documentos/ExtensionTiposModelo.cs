@@ -8,11 +8,8 @@ namespace gardenix.factucert.Negocio.Documentos
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using AddOns.sageGlobalShared;
-    using addons.factucert;
-    using FACTUCERT = addons.factucert.FACTUCERT;
-    using addons.factucert.Clases;
-    using addons.factucert.Negocio.Clases;
+    using FACTUCERT = gardenix.factucert.FACTUCERT;
+    using gardenix.factucert.Negocio.Clases;
 
     /// <summary>
     /// Adjusts the descriptions of tax-return operation types to the certification settings of the

@@ -1,6 +1,5 @@
 using System.CodeDom;
 using System.ComponentModel;
-using sage.sq0;
 
 namespace gardenix.factucert.Negocio.Enums
 {

@@ -5,6 +5,7 @@ using brinoria.contabilidad;
 using brinoria.docscompra;
 using brinoria.docventatpv;
 using brinoria.interficies;
+using gardenix.fendezo.Negocio.Clases;
 
 
 namespace gardenix.factucert.Negocio.Interficies

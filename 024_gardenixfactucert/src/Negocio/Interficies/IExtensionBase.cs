@@ -1,5 +1,4 @@
 using gardenix.factucert.Negocio.Clases;
-using sage.sq0;
 
 namespace gardenix.factucert.Negocio.Interficies
 {

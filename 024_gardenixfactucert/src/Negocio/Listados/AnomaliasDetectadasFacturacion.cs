@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using brinoria.constantes;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.docventatpv;
@@ -16,7 +15,6 @@ using brinoria.listados.Clases;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Visual.Forms;
 using gardenix.factucert.Visual.UserControls;
-using brinoria.db.types;
 
 namespace gardenix.factucert.Negocio.Listados
 {

@@ -61,7 +61,7 @@ namespace gardenix.factucert.Negocio.Listados
 
             this._dicDefEntidades = new Dictionary<string, IDefEntidad>
             {
-                {"cliente", new ew.listados.Clases.DefEntidad { _DB = "GESTION", _Tabla = "CLIENTES", _Campo = "CODIGO", _Relacion = "", _Empresa = false } }
+                {"cliente", new brinoria.listados.Clases.DefEntidad { _DB = "GESTION", _Tabla = "CLIENTES", _Campo = "CODIGO", _Relacion = "", _Empresa = false } }
             };
 
 

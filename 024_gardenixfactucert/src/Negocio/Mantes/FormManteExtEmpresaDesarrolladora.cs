@@ -1,6 +1,5 @@
 using gardenix.factucert.DataAccess;
 using System.Windows.Forms;
-using brinoria.config;
 using brinoria.functions;
 using brinoria.db;
 using brinoria.@global;

@@ -5,16 +5,12 @@ using System.Data;
 using System.ComponentModel.DataAnnotations;
 
 using gardenix.factucert.Negocio.Clases;
-using brinoria.config;
 using brinoria.db;
-using brinoria.empresa.Classes;
 using brinoria.ewbase;
 using brinoria.ewbase.Attributes;
-using brinoria.find.Classes;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.claveContraseña;
 using brinoria.formul.Clases;
 using System.Windows.Forms;
 

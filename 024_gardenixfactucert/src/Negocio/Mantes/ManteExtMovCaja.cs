@@ -12,10 +12,6 @@ using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Documentos;
 using gardenix.factucert.Negocio.Interficies;
 using gardenix.factucert.Visual.UserControls;
-using CallaBex.Verifactu.Interfaces;
-using CallaBex.Verifactu.Interfaces.Modulos;
-using CallaBex.Verifactu.Interfaces.Modulos.Interficies;
-using CallaBex.Batuz.Interfaces;
 using ew = brinoria;
 
 

@@ -22,6 +22,8 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using CallaBex.S50.Modelos.Clases;
+using brinoria.objetos.UserControls;
 
 
 namespace gardenix.factucert.Negocio.Mantes

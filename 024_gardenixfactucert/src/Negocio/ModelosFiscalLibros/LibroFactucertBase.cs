@@ -17,6 +17,7 @@ using CallaBex.Batuz.Interfaces.Entities;
 using gardenix.factucert.Negocio.Enums;
 using ComModel240 = CallaBex.Batuz.Interfaces240.Entities.ComModel.Common;
 using ComEntities240 = CallaBex.Batuz.Entities.ComModel._240.Common;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace gardenix.factucert.Negocio.ModelosFiscalLibros
 {
@@ -741,15 +742,15 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
         }
 
         // accesos a los métodos protegidos de estado
-        protected internal void _DatosBorrarEstadoFactucer(CallaBex.S50.Modelos.Interficies.IRespuestaFactura toResp, ref StringBuilder tcEstado)
+        protected internal void _DatosBorrarEstadoFactucer(CallaBex.SII.Interfaces.Entities.Respuesta.IRespuestaFactura toResp, ref StringBuilder tcEstado)
         {
             _DatosBorrarEstado(toResp, ref tcEstado);
         }
-        protected internal void _DatosActualizarAdicionalesFactucer(CallaBex.S50.Modelos.Interficies.IRespuestaFactura toResp, ref StringBuilder tcEstado)
+        protected internal void _DatosActualizarAdicionalesFactucer(CallaBex.SII.Interfaces.Entities.Respuesta.IRespuestaFactura toResp, ref StringBuilder tcEstado)
         {
             _DatosActualizarAdicionales(toResp, ref tcEstado);
         }
-        protected internal void _DatosActualizarEstadoFactucer(CallaBex.S50.Modelos.Interficies.IRespuestaFactura toResp, ref StringBuilder tcEstado)
+        protected internal void _DatosActualizarEstadoFactucer(CallaBex.SII.Interfaces.Entities.Respuesta.IRespuestaFactura toResp, ref StringBuilder tcEstado)
         {
             _DatosActualizarEstado(toResp, ref tcEstado);
         }

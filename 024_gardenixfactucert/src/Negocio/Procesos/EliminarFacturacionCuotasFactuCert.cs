@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using brinoria.listados.Clases;
 using brinoria.interficies;
-using brinoria.listados.Enums;
 using brinoria.listados.Procesos;
 using brinoria.ewbase;
 using System.Data;
-using brinoria.exceptions;
-using brinoria.ewbase.enums;
 using gardenix.factucert.Negocio.Clases;
 
 

@@ -1,11 +1,5 @@
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.View;
-using brinoria.articu.Clases;
-using brinoria.busqueda.Browsers;
-using brinoria.clientes.Clases;
-using brinoria.clientes.View;
-using brinoria.configuracion.Clases;
 using brinoria.functions;
 using brinoria.txtbox.UserControls;
 using System;
@@ -15,7 +9,6 @@ using System.Data;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows.Forms;
-using w = brinoria.wizard;
 
 namespace gardenix.factucert.Negocio.Procesos
 {

@@ -1,7 +1,6 @@
 using gardenix.factucert.Negocio.Clases;
 using brinoria.@global;
 using brinoria.listados.Clases;
-using brinoria.socpublic;
 using System;
 using System.Collections.Generic;
 using brinoria.functions;

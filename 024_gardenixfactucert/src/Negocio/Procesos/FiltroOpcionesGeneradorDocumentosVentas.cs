@@ -5,19 +5,14 @@ using System.Linq;
 using System.Windows.Forms;
 
 using gardenix.factucert.Negocio;
-using gardenix.factucert.Negocio.Data;
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.Negocio.Model;
 
-using brinoria.colecciones;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.ewbase;
-using brinoria.ewbase.dbaccess;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.listados.Clases;
-using brinoria.listados.Functions;
 using brinoria.listados.Procesos;
 using brinoria.objetos;
 

@@ -1,15 +1,9 @@
 using gardenix.factucert.Negocio.Clases;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
 using brinoria.@global;
 using brinoria.listados.Clases;
 using brinoria.listados.Procesos;
-using brinoria.utilidades;
-using brinoria.videodgt;
-using sage.objetos;
-using sage_objetos;
-using callaBex.Verifactu.Interfaces;
 using System.Collections.Generic;
 using brinoria.functions;
 using System.Windows.Forms;

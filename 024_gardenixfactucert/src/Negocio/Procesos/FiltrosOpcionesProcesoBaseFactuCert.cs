@@ -15,7 +15,7 @@ namespace gardenix.factucert.Negocio.Procesos
     /// Base for the certified-invoicing option filters: reads values from the option controls by
     /// key and turns date checks into error messages collected in a shared list.
     /// </summary>
-    public class FiltrosOpcionesProcesoBaseFactuCert : ew.listados.Clases.FiltrosOpcionesProcesoBase
+    public class FiltrosOpcionesProcesoBaseFactuCert : brinoria.listados.Clases.FiltrosOpcionesProcesoBase
     {
         protected virtual string MensajeErrorFacturaPosterior
         {

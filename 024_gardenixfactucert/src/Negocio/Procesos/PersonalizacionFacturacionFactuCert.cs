@@ -19,17 +19,17 @@ namespace gardenix.factucert.Negocio.Procesos
         /// <summary>
         /// Built once and cached, so the combo stays the same instance across reads.
         /// </summary>
-        public override List<ew.interficies.IEwOpcion> _Opciones
+        public override List<brinoria.interficies.IEwOpcion> _Opciones
         {
             get
             {
                 if (_oOpciones == null)
                 {
-                    _oOpciones = new List<ew.interficies.IEwOpcion>();
+                    _oOpciones = new List<brinoria.interficies.IEwOpcion>();
                     _oOpciones.Add(new ewlabel
                     {
                         Text = "Crear factura:",
-                        _Localizacion = ew.interficies.LocalizacionOpcion.EnDatosBusqueda
+                        _Localizacion = brinoria.interficies.LocalizacionOpcion.EnDatosBusqueda
                     });
                     // The combo goes right after its label so both appear together in the
                     // search-data area.
@@ -45,7 +45,7 @@ namespace gardenix.factucert.Negocio.Procesos
         /// allows it. _GetTipoDocCrearFactura relies on this order to map the selected index back
         /// to the enum.
         /// </summary>
-        private ew.interficies.IEwOpcion _CreateComboTipoFacturas()
+        private brinoria.interficies.IEwOpcion _CreateComboTipoFacturas()
         {
             var loComboTipoDocCrearFactura = new ewcombobox();
             foreach (TipoDocCrearFactura loValor in Enum.GetValues(typeof(TipoDocCrearFactura)))
@@ -55,17 +55,17 @@ namespace gardenix.factucert.Negocio.Procesos
                     case TipoDocCrearFactura.NoCertificada:
                         if (FACTUCERT._FactuCertConfig._No_cert)
                         {
-                            loComboTipoDocCrearFactura.Items.Add(ew.functions.FUNCTIONS._GetEnumDescription(loValor));
+                            loComboTipoDocCrearFactura.Items.Add(brinoria.functions.FUNCTIONS._GetEnumDescription(loValor));
                         }
                         break;
                     case TipoDocCrearFactura.Borrador:
                     case TipoDocCrearFactura.Certificada:
-                        loComboTipoDocCrearFactura.Items.Add(ew.functions.FUNCTIONS._GetEnumDescription(loValor));
+                        loComboTipoDocCrearFactura.Items.Add(brinoria.functions.FUNCTIONS._GetEnumDescription(loValor));
                         break;
                 }
             }
 
-            loComboTipoDocCrearFactura._Localizacion = ew.interficies.LocalizacionOpcion.EnDatosBusqueda;
+            loComboTipoDocCrearFactura._Localizacion = brinoria.interficies.LocalizacionOpcion.EnDatosBusqueda;
             loComboTipoDocCrearFactura.DropDownStyle = ComboBoxStyle.DropDownList;
             // This name is the key that _Aceptar uses to find the combo in the option controls.
             loComboTipoDocCrearFactura.Name = "ewtipofacturacrear";
@@ -78,7 +78,7 @@ namespace gardenix.factucert.Negocio.Procesos
         /// toFacturasConError, so on return toFacturas holds only successful ones. Null lists are
         /// replaced by empty ones.
         /// </summary>
-        public static void _Facturar(ref List<ew.docsven.obveVanFRA> toFacturas, ref List<ew.docsven.obveVanFRA> toFacturasConError, object toSender, ref List<ew.interficies.IProgresoObserver<ew.ewbase.ProgresoProceso>> lisObservadores, bool tlVencimientosFechaOpe = false)
+        public static void _Facturar(ref List<brinoria.docsven.obveVanFRA> toFacturas, ref List<brinoria.docsven.obveVanFRA> toFacturasConError, object toSender, ref List<brinoria.interficies.IProgresoObserver<brinoria.ewbase.ProgresoProceso>> lisObservadores, bool tlVencimientosFechaOpe = false)
         {
             var lnProgres = 0;
             var lnPasos = 0;
@@ -88,12 +88,12 @@ namespace gardenix.factucert.Negocio.Procesos
 
             if (toFacturas == null)
             {
-                toFacturas = new List<ew.docsven.obveVanFRA>();
+                toFacturas = new List<brinoria.docsven.obveVanFRA>();
             }
 
             if (toFacturasConError == null)
             {
-                toFacturasConError = new List<ew.docsven.obveVanFRA>();
+                toFacturasConError = new List<brinoria.docsven.obveVanFRA>();
             }
 
             foreach (var loFra in toFacturas)
@@ -103,7 +103,7 @@ namespace gardenix.factucert.Negocio.Procesos
                 // not build up.
                 lnProgres = Convert.ToInt32(lnPasos * lnPasoPorcentaje);
                 lisObservadores.ForEach(loEle =>
-                        loEle.OnNext(new ew.ewbase.ProgresoProceso(toSender, "", lnProgres, ""))
+                        loEle.OnNext(new brinoria.ewbase.ProgresoProceso(toSender, "", lnProgres, ""))
                     );
                 if (!loFra._Facturar(tlVencimientosFechaOpe))
                 {
@@ -121,7 +121,7 @@ namespace gardenix.factucert.Negocio.Procesos
         }
     }
 
-    public class FacturacionBase : ew.listados.Procesos.FacturacionBase
+    public class FacturacionBase : brinoria.listados.Procesos.FacturacionBase
     {
         /// <summary>
         /// Returns the customer's default sales series from the certified-invoicing customer table.
@@ -133,8 +133,8 @@ namespace gardenix.factucert.Negocio.Procesos
             var lcSerie = string.Empty;
             var loResul = new System.Data.DataTable();
 
-            if (ew.db.DB.SQLExec($"SELECT letdefvenc,letdefrenc FROM {ew.db.DB.SQLDatabase("FACTUCERT", "FCCLIENTES")} " +
-                              $"WHERE cliente = {ew.db.DB.SQLString(tcCliente)}", ref loResul, 0))
+            if (brinoria.db.DB.SQLExec($"SELECT letdefvenc,letdefrenc FROM {brinoria.db.DB.SQLDatabase("FACTUCERT", "FCCLIENTES")} " +
+                              $"WHERE cliente = {brinoria.db.DB.SQLString(tcCliente)}", ref loResul, 0))
             {
                 if (loResul != null && loResul.Rows.Count > 0)
                 {
@@ -142,7 +142,7 @@ namespace gardenix.factucert.Negocio.Procesos
                 }
             }
 
-            ew.functions.FUNCTIONS._DisposeDatatable(ref loResul);
+            brinoria.functions.FUNCTIONS._DisposeDatatable(ref loResul);
             return lcSerie;
         }
     }
@@ -165,7 +165,7 @@ namespace gardenix.factucert.Negocio.Procesos
             string lcTmp;
             var lcErrorMessage = new List<string>();
             var ldFechaFra = DateTime.MinValue;
-            var loGrpErrores = new List<ew.ewbase.Mensaje>();
+            var loGrpErrores = new List<brinoria.ewbase.Mensaje>();
             var lcSerie = string.Empty;
             var loTipoDocCrearFactura = TipoDocCrearFactura.NoCertificada;
 

@@ -1,6 +1,5 @@
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.View;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.interficies;
@@ -9,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
-using w = brinoria.wizard;
 
 
 namespace gardenix.factucert.Negocio.Procesos

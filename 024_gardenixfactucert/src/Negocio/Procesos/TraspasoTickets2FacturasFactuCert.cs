@@ -4,11 +4,6 @@ using gardenix.factucert.Negocio.Procesos;
 using gardenix.factucert.Negocio.Clases;
 using System.Data;
 using Microsoft.CSharp.RuntimeBinder;
-using gardenix.factucert.Negocio.Reports.Documentos;
-using gardenix.factucert.Negocio.Reports.Otros;
-using gardenix.factucert.Negocio.Reports.Documentos.Clases;
-using gardenix.factucert.Negocio.Reports;
-using gardenix.factucert.Negocio.Clases.Printer;
 
 
 namespace gardenix.factucert.Negocio.Procesos

@@ -1,7 +1,6 @@
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Procesos;
 using brinoria.enumerations;
-using brinoria.funciones;
 using System;
 using System.Data;
 using brinoria.db;

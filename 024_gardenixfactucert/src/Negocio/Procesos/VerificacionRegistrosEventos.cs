@@ -17,6 +17,7 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
+using brinoria.functions.Clases;
 
 namespace gardenix.factucert.Negocio.Procesos
 {
@@ -267,7 +268,7 @@ namespace gardenix.factucert.Negocio.Procesos
     {
       try
       {
-        ewMascara loMascara = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.Factura));
+        ewMascara loMascara = new ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.Factura));
 
         EncadenamientoEvento ldatosEncadenado = JsonConvert.DeserializeObject<EncadenamientoEvento>(row["encadena"].ToString().TrimEnd());
 

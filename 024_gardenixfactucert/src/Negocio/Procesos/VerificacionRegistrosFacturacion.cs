@@ -21,6 +21,7 @@ using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
 using brinoria.interficies;
 using UserControls = brinoria.txtbox.UserControls;
+using brinoria.functions.Clases;
 
 namespace gardenix.factucert.Negocio.Procesos
 {
@@ -54,13 +55,13 @@ namespace gardenix.factucert.Negocio.Procesos
 
             DataTable ldtResult = new DataTable();
 
-            lcFiltroFe = _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.fecha,
-                                            string.Empty, "cast(fechareg as date)", Listados._Operador_Condicional.Setencia_WHERE_AND);
+            lcFiltroFe = _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.fecha,
+                                            string.Empty, "cast(fechareg as date)", brinoria.listados.Clases.Listados._Operador_Condicional.Setencia_WHERE_AND);
 
-            lcFiltroTerm = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Desde_Hasta, string.Empty, "terminal",
-                                    Listados._Operador_Condicional.Setencia_WHERE_AND, false);
+            lcFiltroTerm = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Desde_Hasta, string.Empty, "terminal",
+                                    brinoria.listados.Clases.Listados._Operador_Condicional.Setencia_WHERE_AND, false);
 
-            lcFiltroTipoRe = _Filtro_Decimal(_Filtros, "TipoDocuCert", string.Empty, "tiporeg", Listados._Operador_Condicional.Setencia_WHERE_AND);
+            lcFiltroTipoRe = _Filtro_Decimal(_Filtros, "TipoDocuCert", string.Empty, "tiporeg", brinoria.listados.Clases.Listados._Operador_Condicional.Setencia_WHERE_AND);
 
             lcSQL = lcSQL + @" SELECT guid_id, id_fc, numero, LETRA, totaldoc, CREATED, CIF_EMP, SERIENUMFI, FECHAEXPED, CAST(ENCADENA as varchar(8000)) as ENCADENA, TIPOFACTUR, IMPORTETOT, TIPOREG, CAST(HUELLA as varchar(8000)) as HUELLA, cuotatotal, fechareg, xml_ce, CAST(firma as varchar(8000)) as firma  FROM " +
                             DB.SQLDatabase(FACTUCERT._NombreAddOn, "ESTVERICER") +
@@ -409,7 +410,7 @@ namespace gardenix.factucert.Negocio.Procesos
         {
             try
             {
-                ewMascara ewMcaraDecimalSistema = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.Decimal_NETsistema));
+                ewMascara ewMcaraDecimalSistema = new ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.Decimal_NETsistema));
 
                 string cadena = string.Empty;
                 Encadenamiento encadenamiento = JsonConvert.DeserializeObject<Encadenamiento>(row["encadena"].ToString().TrimEnd());
@@ -1003,12 +1004,12 @@ namespace gardenix.factucert.Negocio.Procesos
                     {
                         if (tlTicket)
                         {
-                            lcSQL = lcSQL + _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Etiqueta, string.Empty, "letra + SUBSTRING(numero,3,10)",
-                                                    Listados._Operador_Condicional.Setencia_WHERE_AND, false);
+                            lcSQL = lcSQL + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Etiqueta, string.Empty, "letra + SUBSTRING(numero,3,10)",
+                                                    brinoria.listados.Clases.Listados._Operador_Condicional.Setencia_WHERE_AND, false);
                         }
                         else
                         {
-                            lcSQL = lcSQL + _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Etiqueta, string.Empty, "numero", Listados._Operador_Condicional.Setencia_WHERE_AND, false);
+                            lcSQL = lcSQL + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Etiqueta, string.Empty, "numero", brinoria.listados.Clases.Listados._Operador_Condicional.Setencia_WHERE_AND, false);
                         }
                     }
                 }
@@ -1081,12 +1082,12 @@ namespace gardenix.factucert.Negocio.Procesos
                 // both kinds of document.
                 if (tlTicket)
                 {
-                    lcSQL = lcSQL + _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Etiqueta, string.Empty, "letra + SUBSTRING(numero,3,10)",
-                        Listados._Operador_Condicional.Setencia_WHERE_AND, false);
+                    lcSQL = lcSQL + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Etiqueta, string.Empty, "letra + SUBSTRING(numero,3,10)",
+                        brinoria.listados.Clases.Listados._Operador_Condicional.Setencia_WHERE_AND, false);
                 }
                 else
                 {
-                    lcSQL = lcSQL + _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Etiqueta, string.Empty, "numero", Listados._Operador_Condicional.Setencia_WHERE_AND, false);
+                    lcSQL = lcSQL + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Etiqueta, string.Empty, "numero", brinoria.listados.Clases.Listados._Operador_Condicional.Setencia_WHERE_AND, false);
                 }
 
             }

@@ -9,17 +9,12 @@ using brinoria.ewbase;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using FACTUCERT = gardenix.factucert.Negocio.Global.EW_GLOBAL;
-using gardenix.factucert.Negocio.Database;
+using FACTUCERT = gardenix.factucert.FACTUCERT;
 using gardenix.factucert.Negocio.Documentos;
-using gardenix.factucert.Negocio.Actions.Certificacion;
 using gardenix.factucert.Visual.UserControls;
 using brinoria.contabilidad.UserControls;
 using System.Linq;
-using brinoria.frmdocumentosventas;
-using brinoria.frmdocumentoscompras;
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Negocio.S50.D_Modelos_Registros;
 using CallaBex.S50.Modelos.Clases;
 using brinoria.@global;
 

@@ -1,11 +1,8 @@
-using static FACTUCERT;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Documentos;
-using brinoria.canvas;
 using brinoria.contabilidad;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.edit;
 using System;
 using System.Windows.Forms;
 using brinoria.functions;

@@ -1,10 +1,7 @@
-using static FACTUCERT;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Documentos;
-using brinoria.canvas;
 using brinoria.contabilidad;
 using brinoria.interficies;
-using brinoria.objetos.edit;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -3,6 +3,7 @@ using brinoria.functions;
 using brinoria.objetos;
 using System;
 using System.Windows.Forms;
+using CallaBex.S50.Modelos;
 
 namespace gardenix.factucert.Visual.Forms
 {

@@ -2,7 +2,6 @@ using brinoria.contabilidad;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
-using Unity;
 using System;
 using System.Data.SqlClient;
 using System.Timers;

@@ -1,5 +1,3 @@
-using CallaBex.Verifactu.Interfaces;
-using brinoria.asientos;
 using brinoria.contabilidad;
 using brinoria.ewbase;
 using brinoria.functions;

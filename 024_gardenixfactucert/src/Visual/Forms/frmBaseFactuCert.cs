@@ -1,4 +1,3 @@
-using brinoria.forms;
 using brinoria.formul;
 using brinoria.interficies;
 using brinoria.objetos;

@@ -1,5 +1,4 @@
 using brinoria.cliente.Forms;
-using brinoria.controles.Forms;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.txtbox.UserControls;

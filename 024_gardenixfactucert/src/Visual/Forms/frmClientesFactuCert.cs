@@ -1,15 +1,10 @@
 using gardenix.factucert.Negocio;
 using brinoria.botones;
-using brinoria.busqueda;
-using brinoria.busqueda.Interfaces;
-using brinoria.Docsven;
 using brinoria.docsven;
-using brinoria.funvar;
+using brinoria.docsven;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.mante.Interfaces;
 using brinoria.objetos;
-using brinoria.pegasus;
 using brinoria.formul.Forms;
 using System;
 using System.Windows.Forms;

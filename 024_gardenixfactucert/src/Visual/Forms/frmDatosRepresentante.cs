@@ -1,6 +1,5 @@
 using gardenix.factucert.Negocio.Clases;
 using brinoria.formul.Forms;
-using brinoria.parametros;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

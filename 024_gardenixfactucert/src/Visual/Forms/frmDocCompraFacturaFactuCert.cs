@@ -12,34 +12,34 @@ namespace gardenix.factucert.Visual.Forms
     /// </summary>
     public class frmDocCompraFacturaFactuCert : frmBaseFactuCert
     {
-        private ew.docscompra.Forms.frmDocCompraFactura _oFormFact;
+        private brinoria.docscompra.Forms.frmDocCompraFactura _oFormFact;
         private string _Modelo = FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._Modelo;
 
-        public frmDocCompraFacturaFactuCert(ew.interficies.IFormBase toFormBase) : base(toFormBase) 
+        public frmDocCompraFacturaFactuCert(brinoria.interficies.IFormBase toFormBase) : base(toFormBase) 
         {
             // Only for territory 3; elsewhere no handler is attached and messages pass through
             // unchanged.
             if (FACTUCERT._FactuCertConfig._Territorio == 3)
             {
-                _oFormFact = (ew.docscompra.Forms.frmDocCompraFactura)toFormBase;
-                ((ew.formul.FormBase)toFormBase).onMessageBoxBefore += new ew.formul.FormBase.onMessageBoxBefore_Handler(frmDocCompraFactura_onMessageBoxBefore);
+                _oFormFact = (brinoria.docscompra.Forms.frmDocCompraFactura)toFormBase;
+                ((brinoria.formul.FormBase)toFormBase).onMessageBoxBefore += new brinoria.formul.FormBase.onMessageBoxBefore_Handler(frmDocCompraFactura_onMessageBoxBefore);
             }
         }
         public override void _Init()
         {
             
         }
-        private void frmDocCompraFactura_onMessageBoxBefore(ref ew.formul.MessageBoxParam toParam)
+        private void frmDocCompraFactura_onMessageBoxBefore(ref brinoria.formul.MessageBoxParam toParam)
         {
-            ew.docscompra.ewDocCompraFACTURA loDoc;
+            brinoria.docscompra.ewDocCompraFACTURA loDoc;
             string lcMensaje = string.Empty;
             // The rewritten text is built first, but it replaces the message only when the
             // document's add-on extension shows the invoice was sent in the model.
             if (this.CambiarMensaje(toParam, ref lcMensaje))
             {
-                if (this._oFormFact._Documento is ew.docscompra.ewDocCompraFACTURA)
+                if (this._oFormFact._Documento is brinoria.docscompra.ewDocCompraFACTURA)
                 {
-                    loDoc = (ew.docscompra.ewDocCompraFACTURA)this._oFormFact._Documento;
+                    loDoc = (brinoria.docscompra.ewDocCompraFACTURA)this._oFormFact._Documento;
                     if (loDoc._Addons.ContainsKey(FACTUCERT._NombreAddOn))
                     {
                         if (loDoc._Addons[FACTUCERT._NombreAddOn] is ExtensionFacturaCompra)
@@ -55,19 +55,19 @@ namespace gardenix.factucert.Visual.Forms
             }
             
         }
-        private bool CambiarMensaje(ew.formul.MessageBoxParam toParam, ref string tcMensaje)
+        private bool CambiarMensaje(brinoria.formul.MessageBoxParam toParam, ref string tcMensaje)
         {
             tcMensaje = string.Empty;
             // With SII enabled, the existing SII warning is kept and only its "SII." ending is
             // extended to mention model 240.
-            if (ew.@global.EW_GLOBAL._Empresa._SII && Regex.IsMatch(toParam._Mensaje, @"La factura .* está enviada a la AEAT, .*"))
+            if (brinoria.@global.EW_GLOBAL._Empresa._SII && Regex.IsMatch(toParam._Mensaje, @"La factura .* está enviada a la AEAT, .*"))
             {
                 tcMensaje = toParam._Mensaje.Replace("SII.", "SII y también en el modelo 240.");
                 return true;
             }
             // Without SII, the model reminder is put before the original message, which is kept
             // after a blank line.
-            if (!ew.@global.EW_GLOBAL._Empresa._SII && (Regex.IsMatch(toParam._Mensaje, @"RECUERDE: Se borrará el asiento de compra y.*" ) || Regex.IsMatch(toParam._Mensaje, @"Se eliminará el asiento, el*")))
+            if (!brinoria.@global.EW_GLOBAL._Empresa._SII && (Regex.IsMatch(toParam._Mensaje, @"RECUERDE: Se borrará el asiento de compra y.*" ) || Regex.IsMatch(toParam._Mensaje, @"Se eliminará el asiento, el*")))
             {
                 tcMensaje = "Esta factura se ha enviado en el modelo " + _Modelo + ", si la elimina recuerde informar de la baja pertinente desde la pantalla del modelo " + _Modelo + ". " + Environment.NewLine + Environment.NewLine + toParam._Mensaje;
                 return true;

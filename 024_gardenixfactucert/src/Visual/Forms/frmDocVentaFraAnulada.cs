@@ -11,6 +11,7 @@ using brinoria.objetos;
 using brinoria.perfiles;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Visual.UserControls;
+using CallaBex.S50.Modelos.Clases;
 
 namespace gardenix.factucert.Visual.Forms
 {

@@ -3,21 +3,16 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using gardenix.factucert.Visual.Clases;
 using gardenix.factucert.Visual.UserControls;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.objetos;
 using brinoria.perfiles.Forms;
 
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Negocio.Validators;
-using brinoria.license;
 using gardenix.factucert.Negocio.Documentos;
 using brinoria.global;
-using gardenix.factucert.Negocio.Visual.Enums;
 
 namespace gardenix.factucert.Visual.Forms
 {

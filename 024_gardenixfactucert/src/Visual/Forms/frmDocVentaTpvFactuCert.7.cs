@@ -1,9 +1,7 @@
-using brinoria.types;
 using System.Windows.Forms;
 using brinoria.reports;
 using gardenix.factucert.Visual;
 using brinoria.functions;
-using brinoria.mov;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Documentos;
 using gardenix.factucert.Negocio.Interficies;

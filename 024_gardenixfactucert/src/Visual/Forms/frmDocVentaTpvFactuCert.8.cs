@@ -1,11 +1,6 @@
 using gardenix.factucert;
-using gardenix.factucert.Extension;
-using gardenix.factucert.Visual.Controles;
-using brinoria.docsven.Docsven;
 using brinoria.docsven;
-using brinoria.docsven.Helps;
 using brinoria.docventatpv;
-using brinoria.facturae.Extension;
 using brinoria.@global;
 using brinoria.perfiles.Forms;
 using System;

@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using gardenix.services.Visual.UserControls;
 
 namespace gardenix.factucert.Visual.Forms
 {
@@ -25,7 +26,7 @@ namespace gardenix.factucert.Visual.Forms
         private btFacturarAlbaranVenta _obtFacturarAlbaranVenta;
         private ewDateDoc _oewDateDoc;
         private txtFechaFactura _otxtFechaFactura;
-        private ew.perfiles.Forms.frmDocVentaTpv _oFrmDocVentaTpv;
+        private brinoria.perfiles.Forms.frmDocVentaTpv _oFrmDocVentaTpv;
 
         private bool _lCobrando;
         private int _nEntregas;
@@ -39,13 +40,13 @@ namespace gardenix.factucert.Visual.Forms
         public frmDocVentaTpvFactuCert(IFormBase toFormBase)
             : base(toFormBase)
         {
-            _oFrmDocVentaTpv = toFormBase as ew.perfiles.Forms.frmDocVentaTpv;
+            _oFrmDocVentaTpv = toFormBase as brinoria.perfiles.Forms.frmDocVentaTpv;
 
             // Delivery-note forms get neither the certification options nor the series check.
             if (!(toFormBase is ew.docsven.Forms.frmDocVentaAlbaran))
             {
                 string text = "Datos certificación " +
-                    (toFormBase is ew.docsven.Forms.frmDocVentaFra ? "factura" : "factura/ticket");
+                    (toFormBase is brinoria.docsven.Forms.frmDocVentaFra ? "factura" : "factura/ticket");
 
                 // The separator is added only for forms that are not new.
                 if (_oFrmDocVentaTpv._TipoFormulario != _TiposFormulario.Nuevo)
@@ -64,7 +65,7 @@ namespace gardenix.factucert.Visual.Forms
                 // hook the invoice-number box and the others hook the document-number box.
                 if (!FACTUCERT._FactuCertConfig._No_cert)
                 {
-                    if (toFormBase is ew.docsven.Forms.frmDocVentaFra)
+                    if (toFormBase is brinoria.docsven.Forms.frmDocVentaFra)
                     {
                         _FindControl<txtFacturaDoc>()._onLetraCambiadoBefore += LoControl__onLetraCambiadoBefore;
                     }
@@ -77,7 +78,7 @@ namespace gardenix.factucert.Visual.Forms
 
             // The SQL hook is not attached for invoice forms, so the B-series date narrowing only
             // affects the other document forms.
-            if (!(toFormBase is ew.docsven.Forms.frmDocVentaFra))
+            if (!(toFormBase is brinoria.docsven.Forms.frmDocVentaFra))
             {
                 DB._SQLEXEC_After += DB__SQLEXEC_After;
             }
@@ -190,7 +191,7 @@ namespace gardenix.factucert.Visual.Forms
                 // Series are not checked while a document is being loaded. On non-invoice forms,
                 // documents with _Tipo_Doc 2 are also exempt.
                 if (!_oFrmDocVentaTpv._Documento._DescarregantDocument && 
-                    (((_oForm as ew.docsven.Forms.frmDocVentaFra) != null)
+                    (((_oForm as brinoria.docsven.Forms.frmDocVentaFra) != null)
                         || _oFrmDocVentaTpv._Documento._Cabecera._Tipo_Doc != 2))
                 {
                     if (FACTUCERT.SerieNoCertificada(tcValorCandidato))

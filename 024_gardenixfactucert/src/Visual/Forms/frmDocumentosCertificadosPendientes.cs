@@ -1,10 +1,7 @@
-using gardenix.factucert.Negocio.Classes;
-using gardenix.factucert.Negocio.Clases.Certification;
 using gardenix.factucert.Visual.Forms;
 using gardenix.factucert.Visual.UserControls;
 using brinoria.botones;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.formul;
 using brinoria.formul.Forms;
@@ -20,7 +17,6 @@ using System.Threading;
 using System.Windows.Forms;
 using gardenix.factucert.Visual.UserControls;
 using gardenix.factucert.Negocio.Clases;
-using brinoria.img;
 using static gardenix.factucert.Negocio.Clases.CertificationControler;
 
 namespace gardenix.factucert.Visual.Forms

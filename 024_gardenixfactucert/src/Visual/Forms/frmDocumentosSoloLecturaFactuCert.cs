@@ -3,29 +3,14 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Reflection;
 using CallaBex.Verifactu;
-using gardenix.factucert.Comun;
-using gardenix.factucert.Comun.Sage.x3;
-using gardenix.factucert.Comun.Verifactu;
-using gardenix.factucert.Comun.Verifactu.Api;
-using gardenix.factucert.Comun.Verifactu.Models;
 using brinoria.reports;
 using CallaBex.TicketBAI;
-using gardenix.factucert.Comun.Verifactu.Log;
 using Newtonsoft.Json;
-using CallaBex.ERP.Conn;
-using CallaBex.ERP.SignXAdES.Interface;
 using gardenix.factucert.Visual.Forms;
 using System.Data.SqlClient;
 using System.Runtime.Remoting;
 using System.Security.Cryptography.X509Certificates;
-using CallaBex.TicketBAI.Properties;
-using CallaBex.Verifactu.Interfaces.Models.SII;
-using CallaBex.Verifactu.Interfaces.Validation;
 using gardenix.factucert.Visual;
-using CallaBex.TicketBAI.Interfaces.Models.SII;
-using CallaBex.TicketBAI.Interfaces.Models.TicketBai;
-using CallaBex.Verifactu.Interfaces;
-using CallaBex.Verifactu.Interfaces;
 
 namespace gardenix.factucert.Visual.Forms
 {

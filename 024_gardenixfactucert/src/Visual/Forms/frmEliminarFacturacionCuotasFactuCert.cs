@@ -1,4 +1,3 @@
-using brinoria.busin.Fres;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;

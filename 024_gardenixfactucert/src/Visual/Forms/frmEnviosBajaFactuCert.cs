@@ -1,7 +1,6 @@
 using brinoria.formul.Forms;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
 using System.Collections.Generic;
 using System;
 using System.ComponentModel;

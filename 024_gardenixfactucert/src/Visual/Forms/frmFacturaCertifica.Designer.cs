@@ -1,6 +1,5 @@
 namespace gardenix.factucert.Visual.Forms
 {
-    using global::gardenix.factucert.Diseño.Forms;
     using global::gardenix.factucert.Visual.UserControls;
     using global::brinoria.formul.Forms;
     using global::brinoria.objetos;

@@ -8,9 +8,7 @@ using brinoria.docsven;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.ventas;
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Diseño.Forms;
 
 namespace gardenix.factucert.Visual.Forms
 {

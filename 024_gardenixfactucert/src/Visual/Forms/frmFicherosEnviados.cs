@@ -7,7 +7,6 @@ using brinoria.functions;
 using brinoria.images.Properties;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
 using CallaBex.S50.Modelos.Forms;
 
 namespace gardenix.factucert.Visual.Forms

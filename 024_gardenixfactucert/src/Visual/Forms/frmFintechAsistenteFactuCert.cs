@@ -29,7 +29,7 @@ namespace gardenix.factucert.Visual.Forms
 
             // A series that needs no certification leaves the wizard open; only series needing
             // certification with an uncertified document reach the hiding steps below.
-            if (gardenix.factucert.Negocio.Clases.FACTUCERT.SerieNoCertificada(sLetraSerie))
+            if (gardenix.factucert.FACTUCERT.SerieNoCertificada(sLetraSerie))
                 return;
 
             if (FacturaCertificada())

@@ -4,6 +4,7 @@ using brinoria.interficies;
 using brinoria.objetos;
 using System;
 using System.Windows.Forms;
+using brinoria.formul;
 
 namespace gardenix.factucert.Visual.Forms
 {

@@ -4,7 +4,6 @@ using brinoria.formul.Forms;
 using brinoria.libreriaPrincipal.Utilidades;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.utilidades;
 using System;
 using System.Collections.Generic;

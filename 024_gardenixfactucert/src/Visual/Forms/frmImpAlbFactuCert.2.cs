@@ -1,5 +1,4 @@
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.Negocio.Sistema;
 using System;
 
 namespace gardenix.factucert.Visual.Forms

@@ -7,7 +7,6 @@ using brinoria.objetos;
 using gardenix.factucert.Negocio;
 using gardenix.factucert.Visual.UserControls;
 using gardenix.factucert.Negocio.Clases;
-using sage.addon;
 using System.Windows.Forms;
 using brinoria.botones;
 using brinoria.docsven;

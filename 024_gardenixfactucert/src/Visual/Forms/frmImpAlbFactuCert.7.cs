@@ -2,18 +2,8 @@ using System;
 using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.txtbox.UserControls;
-using brinoria.utilidades.Utilidades;
-using brinoria.utils.Utils;
-using sage.trabajo240.accessDataBase.AccessDB;
-using sage.usuarios.codigo.CRINHEREDA;
-using sage.Utilidades.SOMserializacion;
 using gardenix.factucert.Visual.UserControls;
-using sage.DSVentasPdas.Meta;
-using sage.@base.ecomercio.@base.SQL;
-using sage.DSVentasPdas.Ventas;
-using gardenix.factucert.DB;
 using Newtonsoft.Json;
-using sage.Seguridad.Utilidades.Validador;
 
 namespace gardenix.factucert.Visual.Forms
 {

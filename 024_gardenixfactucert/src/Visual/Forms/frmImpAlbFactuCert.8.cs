@@ -10,7 +10,6 @@ using gardenix.factucert.Rest.VeriFactu;
 using brinoria.contabilidad;
 using brinoria.docventatpv;
 using brinoria.interficies;
-using brinoria.docsven.Docsven;
 using gardenix.factucert.Visual.UserControls;
 using CallaBex.Verifactu.Interfaces.Fichero;
 using gardenix.factucert.Negocio.Clases;

@@ -10,7 +10,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Recursos;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.interficies;
 using gardenix.factucert.Visual.UserControls;
 using brinoria.decimales;

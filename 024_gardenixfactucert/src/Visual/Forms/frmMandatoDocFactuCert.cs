@@ -1,7 +1,6 @@
 using System;
 using brinoria.interficies;
 using brinoria.formul.Forms;
-using brinoria.docven;
 
 namespace gardenix.factucert.Visual.Forms
 {

@@ -1,8 +1,4 @@
-using gardenix.definiciones;
-using gardenix.factucert.Load;
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Visual.Forms.Impresion;
-using brinoria.iva;
 using brinoria.objetos;
 using System;
 using System.ComponentModel;

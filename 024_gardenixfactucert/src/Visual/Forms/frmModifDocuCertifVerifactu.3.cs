@@ -1,5 +1,5 @@
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Negocio.Clases.ConfigFactuCert;
+using static gardenix.factucert.Negocio.Clases.ConfigFactuCert;
 using gardenix.factucert.Negocio.Documentos;
 using gardenix.factucert.Negocio.Enums;
 using gardenix.factucert.Negocio.Helpers;

@@ -1,34 +1,22 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using automatismoDB;
 using brinoria.comboitem; using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.functions;
-using brinoria.mgflex;
 using brinoria.objetos;
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Comun.Constantes;
 using gardenix.factucert.Visual.Forms;
-using brinoria.datos;
 using brinoria.formul;
-using brinoria.herramientas.Extensions;
 using brinoria.cliente;
-using gardenix.factucert.Negocio.Objetos;
-using gardenix.factucert.Negocio.AuxActualizarErroresAAFactCodigos;
-using gardenix.factucert.Negocio.AuxIntegracion;
-using gardenix.factucert.Negocio.AuxComunicacionAAFact;
 using gardenix.factucert.Negocio.Interficies;
-using brinoria.proveedor;
 using CallaBex.Verifactu;
-using CallaBex.Verifactu.Objetos;
-using CallaBex.Verifactu.XML;
 using System.Linq;
 using brinoria.contabilidad.UserControls;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using CallaBex.Verifactu.Funcion;
+using brinoria.formul.Forms;
 
 namespace gardenix.factucert.Visual.Forms
 {

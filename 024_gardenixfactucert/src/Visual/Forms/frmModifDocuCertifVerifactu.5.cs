@@ -4,19 +4,14 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using brinoria.basedatos;
 using brinoria.cliente;
 using brinoria.contabilidad;
-using brinoria.entidades.Controles;
 using brinoria.formul.Forms;
 using brinoria.functions;
-using brinoria.globalconstant;
 using brinoria.@global;
 using brinoria.reports;
 using gardenix.factucert.Negocio.Clases;
-using brinoria.ewbase.basew;
 using brinoria.db;
-using callabex.verifactu.clases;
 using ew = brinoria.ewbase.ewMante;
 namespace gardenix.factucert.Visual.Forms
 {

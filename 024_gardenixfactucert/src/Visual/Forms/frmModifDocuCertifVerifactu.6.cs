@@ -1,17 +1,9 @@
 using System;
 using System.Collections.Generic;
-using CallaBex.Batuz.Interfaces;
 using CallaBex.Verifactu;
-using CallaBex.Verifactu.Objetos;
-using gardenix.factucert.Business.Facts;
-using sage.contabilidad;
-using sage.contabilidad.ekon;
-using brinoria.clases;
 using brinoria.db;
-using brinoria.Extensions;
 using brinoria.formul.Forms;
 using brinoria.interficies;
-using static brinoria.interficies.InterfaceMantenimiento;
 
 namespace gardenix.factucert.Visual.Forms
 {

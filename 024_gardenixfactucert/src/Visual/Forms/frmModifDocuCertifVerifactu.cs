@@ -1,5 +1,5 @@
 using brinoria.contabilidad;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +11,6 @@ using brinoria.objetos.UserControls;
 using System.ComponentModel;
 using brinoria.contabilidad.UserControls;
 using brinoria.docsven;
-using brinoria.frmcampvolunt;
 using brinoria.interficies;
 
 namespace gardenix.factucert.Visual.Forms {

@@ -3,29 +3,11 @@ using System.Windows.Forms;
 
 using brinoria;
 using brinoria.db;
-using brinoria.fin;
-using brinoria.krn.sf.Annotations;
-using brinoria.simbol;
-using brinoria.visual.formularis;
 
-using gardenix.factucert.ControladoresBatuz;
-using gardenix.factucert.ControladoresBatuz.VentasNET;
-using gardenix.factucert.DTOs;
-using gardenix.factucert.DTOs.Huellas;
-using gardenix.factucert.Extensiones.BBDD;
-using gardenix.factucert.Extensiones.GestorCorreo;
 using gardenix.factucert.Negocio;
-using gardenix.factucert.Negocio.Entities;
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.Negocio.ExtensionesDTOs;
-using gardenix.factucert.Negocio.hl.Facturae;
-using gardenix.factucert.Negocio.Visual;
-using gardenix.factucert.Visual.Reporting;
-using gardenix.factucert.visual.formularis.factuCert;
-using CallaBex.Verifactu.Interfaces.Helpers;
 using brinoria.docsven;
 using gardenix.factucert.Negocio.Documentos;
-using brinoria.visual.wrappersforms;
 
 namespace gardenix.factucert.Visual.Forms
 {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace gardenix.factucert.Visual.Forms
 {
-    public partial class frmOpcionesEmpresaFacturacion : ew.formul.FormBase
+    public partial class frmOpcionesEmpresaFacturacion : brinoria.formul.FormBase
     {
         /// <summary>
         /// The result property starts as Cancelar, so closing the window any other way than the
@@ -14,7 +14,7 @@ namespace gardenix.factucert.Visual.Forms
         {
             InitializeComponent();
 
-            this.IconMensaje.Image = ew.images.Properties.Resources.message_question_64;
+            this.IconMensaje.Image = brinoria.images.Properties.Resources.message_question_64;
             this._MenuOpcionesBoton = false;
 
             if (this.DesignMode == false)

@@ -1,5 +1,4 @@
 using brinoria.cliente.Forms;
-using brinoria.controles.Forms;
 using brinoria.interficies;
 using System.Windows.Forms;
 

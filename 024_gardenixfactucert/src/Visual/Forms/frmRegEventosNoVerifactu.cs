@@ -5,7 +5,6 @@ using brinoria.@global;
 using brinoria.functions;
 using brinoria.objetos;
 using brinoria.reports;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.txtbox.UserControls;
 using System;
 using System.ComponentModel;

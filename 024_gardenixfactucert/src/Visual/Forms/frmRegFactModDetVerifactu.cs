@@ -6,7 +6,6 @@ using brinoria.@global;
 using brinoria.objetos;
 using brinoria.objetos.Extensions;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.functions;
 using CallaBex.S50.Modelos.Clases;
 using System;

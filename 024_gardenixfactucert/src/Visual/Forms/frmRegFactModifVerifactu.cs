@@ -10,7 +10,6 @@ using System.Windows.Forms;
 
 using brinoria.db;
 using brinoria.ewbase.DataAccess;
-using brinoria.objetos.UserControls.Mantegrid;
 using gardenix.factucert.Negocio.Clases;
 namespace gardenix.factucert.Visual.Forms
 {

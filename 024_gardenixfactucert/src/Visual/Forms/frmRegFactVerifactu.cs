@@ -1,14 +1,9 @@
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Negocio.Entidades;
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.Negocio.Factories;
-using gardenix.factucert.Negocio.HACEB;
-using gardenix.factucert.Negocio.Interfaz;
 using gardenix.factucert.Visual.UserControls;
 using brinoria.@global;
 using brinoria.contabilidad.Clases;
 using brinoria.functions;
-using brinoria.verifactu.Clases;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -17,11 +12,12 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using static brinoria.reports.Report;
 
 namespace gardenix.factucert.Visual.Forms
 {
     [ExcludeFromCodeCoverage]
-    public class frmRegFactVerifactu : ew.formul.Forms.FormSalir
+    public class frmRegFactVerifactu : brinoria.formul.Forms.FormSalir
     {
         /// <summary>
         /// These colours come from the legend swatches, so changing a swatch in the designer
@@ -47,7 +43,7 @@ namespace gardenix.factucert.Visual.Forms
         /// </summary>
         private enum EstadoAdministracion { [System.ComponentModel.Description("Pendiente")] Pendiente = 0, [System.ComponentModel.Description("Aceptada")] Aceptada = 1, [System.ComponentModel.Description("Aceptada con errores")] AceptadaConErrores = 2, [System.ComponentModel.Description("Rechazada")] Rechazada = 3 };
 
-        private ew.ewbase.ewMascara _oMascaraImporte = new ew.ewbase.ewMascara(ew.@global.Diccionarios.KeyDiccionarioMascara.MascaraImportes);
+        private brinoria.ewbase.ewMascara _oMascaraImporte = new brinoria.ewbase.ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.MascaraImportes);
 
         // Variables globales
         private string _lcAny = Convert.ToString(EW_GLOBAL._GetVariable("wc_any"));
@@ -144,10 +140,10 @@ namespace gardenix.factucert.Visual.Forms
 
             // Iconos
             btDocAceptar1.Visible = false;
-            btRefrescar.Image = ew.images.Properties.Resources.refresh;
+            btRefrescar.Image = brinoria.images.Properties.Resources.refresh;
             btRefrescar.ImageAlign = ContentAlignment.MiddleLeft;
 
-            btImprimir.Image = ew.images.Properties.Resources.doc_print;
+            btImprimir.Image = brinoria.images.Properties.Resources.doc_print;
             btImprimir.ImageAlign = ContentAlignment.MiddleLeft;
 
             dtFechaDesde.Value = this._dPeriodoIni;
@@ -163,7 +159,7 @@ namespace gardenix.factucert.Visual.Forms
             string cIniServidor = EW_GLOBAL._GetVariable("wc_IniServidor").ToString().Trim();
             cIniServidor = Path.Combine(cIniServidor, "MODULOS");
             cIniServidor = Path.Combine(cIniServidor, FACTUCERT._NombreAddOn);
-            cIniServidor = Path.Combine(cIniServidor, ew.ewbase.GrupoEmpresa._CodigoGrupoActual().ToString().Trim());
+            cIniServidor = Path.Combine(cIniServidor, brinoria.ewbase.GrupoEmpresa._CodigoGrupoActual().ToString().Trim());
             cIniServidor = Path.Combine(cIniServidor, EW_GLOBAL._GetVariable("wc_empresa").ToString().Trim());
             cIniServidor = Path.Combine(cIniServidor, EW_GLOBAL._GetVariable("wc_any").ToString().Trim());
             _cRutaRaizFicherosXml = cIniServidor;
@@ -792,7 +788,7 @@ namespace gardenix.factucert.Visual.Forms
             {
                 obtenerDatos();
             }
-            btRefrescar.Image = ew.images.Properties.Resources.refresh;
+            btRefrescar.Image = brinoria.images.Properties.Resources.refresh;
             btRefrescar.ImageAlign = ContentAlignment.MiddleLeft;
 
             // The buttons are aligned against btVerAsiento once the layout is final, because
@@ -800,7 +796,7 @@ namespace gardenix.factucert.Visual.Forms
             btImprimir.Top = btVerAsiento.Top;
             btImprimir.Left = ewgridDatos.Left;
             btImprimir.Height = btVerAsiento.Height;
-            btImprimir.Image = ew.images.Properties.Resources.doc_print;
+            btImprimir.Image = brinoria.images.Properties.Resources.doc_print;
 
             btSalir1.Top = btVerAsiento.Top;
             btSalir1.Height = btVerAsiento.Height;
@@ -1469,7 +1465,7 @@ namespace gardenix.factucert.Visual.Forms
             // filter. Clearing the printed table later in OnClosing does not touch the grid's
             // source.
             btImprimir._DataTable = tdtRegistros.DefaultView.ToTable();
-            btImprimir._TipoReport = ew.reports.Report.TipoReport.Sage;
+            btImprimir._TipoReport = brinoria.reports.Report.TipoReport.Sage;
             btImprimir._Modulo = "FACTUCERT";
         }
 

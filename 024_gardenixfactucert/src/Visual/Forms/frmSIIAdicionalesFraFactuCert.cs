@@ -45,7 +45,7 @@ namespace gardenix.factucert.Visual.Forms
 
         private bool _lSalidaConAceptar = false;
 
-        public frmSIIAdicionalesFraFactuCert(ew.interficies.IFormBase _toFormBase)
+        public frmSIIAdicionalesFraFactuCert(brinoria.interficies.IFormBase _toFormBase)
             : base(_toFormBase)
         {
             _ofrmSIIAdicionalesFra = ((frmSIIAdicionalesFra)_toFormBase);
@@ -282,7 +282,7 @@ namespace gardenix.factucert.Visual.Forms
             _txtGeneralTipoTercero.Visible = false;
 
             _btInfo = new ewbutton();
-            _btInfo.Image = ew.images.Properties.Resources.info_16;
+            _btInfo.Image = brinoria.images.Properties.Resources.info_16;
             _btInfo.Margin = new Padding(0);
             _btInfo.Size = new System.Drawing.Size(26, 26);
             loUsrCtrcon.tpGeneral.Controls.Add(_btInfo);

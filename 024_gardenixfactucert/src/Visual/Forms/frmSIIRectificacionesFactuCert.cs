@@ -9,7 +9,6 @@ using brinoria.db;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.txtbox;
-using brinoria.vars;
 
 namespace gardenix.factucert.Visual.Forms
 {
@@ -37,7 +36,7 @@ namespace gardenix.factucert.Visual.Forms
             // Handlers are detached after base.Dispose(), so the control references must still be
             // valid at that point; each is checked for null since only one branch of _Init hooks
             // them.
-            if (_oAceptar is brinoria.botones.btDocAceptar) _oAceptar.OnClickInvalidate -= new ew.objetos.ewbutton.OnClickInvalidate_Handler(btAceptar_OnClickInvalidate);
+            if (_oAceptar is brinoria.botones.btDocAceptar) _oAceptar.OnClickInvalidate -= new brinoria.objetos.ewbutton.OnClickInvalidate_Handler(btAceptar_OnClickInvalidate);
             if (_oTxtTipo is ewtxt.txtSIIRectificativaTipo)
             {
                 _oTxtTipo._Codigo_Cambiado_Before_Extended -= new ewtxt.UserControls.ewtxtcodlabel.Delegar_Codigo_Cambiado_Before_Extended(_oTxtTipo__Codigo_Cambiado_Before_Extended) ;
@@ -55,7 +54,7 @@ namespace gardenix.factucert.Visual.Forms
         /// <summary>
         /// Runs when the accept button is pressed; setting tlCancel to true cancels the accept.
         /// </summary>
-        private void btAceptar_OnClickInvalidate(ew.objetos.ewbutton toButton, ref bool tlCancel)
+        private void btAceptar_OnClickInvalidate(brinoria.objetos.ewbutton toButton, ref bool tlCancel)
         {
             if (_oForm is Form)
             {
@@ -90,7 +89,7 @@ namespace gardenix.factucert.Visual.Forms
                 if (!_oDatosFacturaRectificativa._OrigenDatosVenta())
                 {
                     _oAceptar = _FindControl("btDocAceptar1") as brinoria.botones.btDocAceptar;
-                    if (_oAceptar is brinoria.botones.btDocAceptar) _oAceptar.OnClickInvalidate += new ew.objetos.ewbutton.OnClickInvalidate_Handler(btAceptar_OnClickInvalidate);
+                    if (_oAceptar is brinoria.botones.btDocAceptar) _oAceptar.OnClickInvalidate += new brinoria.objetos.ewbutton.OnClickInvalidate_Handler(btAceptar_OnClickInvalidate);
                 }
 
                 else

@@ -1,4 +1,3 @@
-using CallaBex.Batuz.Interfaces;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
 using brinoria.botones;

@@ -1,4 +1,3 @@
-using CallaBex.Batuz.Interfaces;
 using brinoria.botones;
 using brinoria.docsven;
 using brinoria.docsven.Forms;

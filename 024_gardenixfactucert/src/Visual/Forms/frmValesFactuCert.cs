@@ -3,19 +3,13 @@ using System.Data;
 using System.Windows.Forms;
 
 using brinoria.db;
-using brinoria.msg;
-using brinoria.log;
-using brinoria.lng;
 using brinoria.tpv;
 using brinoria.docsven;
-using brinoria.docventa;
 using brinoria.docventatpv;
 using brinoria.objetos;
-using brinoria.objdatos;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.formul.Forms;
-using brinoria.me.externs.forms;
 using brinoria.@global;
 
 using gardenix.factucert.Negocio;
@@ -23,20 +17,8 @@ using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Documentos;
 using gardenix.factucert.Negocio.Interficies;
 using gardenix.factucert.Visual.UserControls;
-using brinoria.config.Forms;
 using brinoria.tpv.Forms;
-using brinoria.objetos.Modal;
-using brinoria.negocio.Clases.Enums;
-using brinoria.objetos.DataGridviewEW;
-using brinoria.docventa.Negocio;
-using brinoria.docventa.Forms;
-using brinoria.docsven.Docsven;
-using brinoria.docventatpv.Almacenar;
 using brinoria.docsven.Forms;
-using brinoria.objetos.Commons.Config;
-using brinoria.articulo.Negocio.SP.Propios.Varios;
-using brinoria.cobrospagos.Negocio;
-using brinoria.docsven.ComunesForms.ListadoPedidos.AgrupacionDocumentos;
 
 
 namespace gardenix.factucert.Visual.Forms

@@ -4,8 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.cfg.Properties;
-using brinoria.data;
 
 namespace gardenix.factucert.Visual.UserControls
 {

@@ -1,5 +1,3 @@
-using brinoria.campos;
-using brinoria.comun;
 using brinoria.txtbox.UserControls;
 
 namespace gardenix.factucert.Visual.UserControls

@@ -1,5 +1,3 @@
-using brinoria.campos;
-using brinoria.comun;
 using System;
 using System.Data;
 using System.Linq;

@@ -2,12 +2,10 @@ using brinoria.ewbase.Clases;
 
 using System;
 using brinoria.ewbase;
-using gardenix.factucert.Utilidades;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using brinoria.functions;
-using brinoria.form;
 using brinoria.formul;
 using gardenix.factucert.Negocio.Clases;
 

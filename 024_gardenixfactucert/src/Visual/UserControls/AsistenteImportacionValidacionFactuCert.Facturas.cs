@@ -3,7 +3,6 @@ using brinoria.functions;
 using brinoria.images;
 using brinoria.objetos;
 using brinoria.objetos.Widgets;
-using brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,6 +1,5 @@
 using gardenix.factucert.Negocio.Clases;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

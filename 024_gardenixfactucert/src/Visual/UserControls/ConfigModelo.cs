@@ -5,7 +5,6 @@ using brinoria.functions;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.txtbox.UserControls;
-using sage.Sistema;
 using System;
 using System.Collections.Generic;
 using System.IO;

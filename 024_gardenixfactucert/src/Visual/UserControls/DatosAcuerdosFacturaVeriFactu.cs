@@ -1,7 +1,5 @@
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Negocio.Clases.ConfigFactuCert;
-using brinoria.bitmapadd;
-using brinoria.docs;
+using static gardenix.factucert.Negocio.Clases.ConfigFactuCert;
 using brinoria.docsven;
 using brinoria.docventatpv;
 using brinoria.ewbase;
@@ -9,7 +7,6 @@ using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.suplidos;
 using System;
 using System.Data;
 using System.Windows.Forms;

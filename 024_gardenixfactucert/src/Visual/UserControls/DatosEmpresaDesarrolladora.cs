@@ -12,33 +12,33 @@ namespace gardenix.factucert.Visual.UserControls
     /// certificate, optionally one per company. Fields bind to extensionMante, cast to
     /// ManteExtEmpresaDesarrolladora.
     /// </summary>
-    public class DatosEmpresaDesarrolladora : UserControl, ew.interficies.ITabMante
+    public class DatosEmpresaDesarrolladora : UserControl, brinoria.interficies.ITabMante
     {
-        public ew.ewbase._ExtensionMante extensionMante = null;
+        public brinoria.ewbase._ExtensionMante extensionMante = null;
         protected ManteExtEmpresaDesarrolladora empresaDes = null;
 
         private System.ComponentModel.IContainer components = null;
-        private ew.objetos.ewFlowLayoutPanel ewFlowLayoutPanelGeneral;
-        private ew.objetos.ewpanel ewpanelInformacionDispositivo;
-        private ew.objetos.ewtextbox ewtextBoxModelo;
-        private ew.objetos.ewtextbox ewtextBoxNombreFabricante;
-        private ew.objetos.ewtextbox ewtextBoxNumeroSerie;
-        private ew.objetos.ewlabel ewlabelModelo;
-        private ew.objetos.ewlabel ewlabelNombreFabricante;
-        private ew.objetos.ewlabel ewlabelNumeroSerie;
-        private ew.objetos.UserControls.ewPanelTitulo ewpaneltituloInformacionDispositivo;
-        private ew.objetos.ewbutton ewbuttonGetSerialNumber;
-        private ew.objetos.ewtabcontrol ewtabcontrolDatosEmpresa;
+        private brinoria.objetos.ewFlowLayoutPanel ewFlowLayoutPanelGeneral;
+        private brinoria.objetos.ewpanel ewpanelInformacionDispositivo;
+        private brinoria.objetos.ewtextbox ewtextBoxModelo;
+        private brinoria.objetos.ewtextbox ewtextBoxNombreFabricante;
+        private brinoria.objetos.ewtextbox ewtextBoxNumeroSerie;
+        private brinoria.objetos.ewlabel ewlabelModelo;
+        private brinoria.objetos.ewlabel ewlabelNombreFabricante;
+        private brinoria.objetos.ewlabel ewlabelNumeroSerie;
+        private brinoria.objetos.UserControls.ewPanelTitulo ewpaneltituloInformacionDispositivo;
+        private brinoria.objetos.ewbutton ewbuttonGetSerialNumber;
+        private brinoria.objetos.ewtabcontrol ewtabcontrolDatosEmpresa;
         private System.Windows.Forms.TabPage tabPageGeneral;
         private System.Windows.Forms.TabPage tabPageCertificado;
-        private ew.objetos.ewpanel ewpanelCertificadoDispositivo;
-        private ew.objetos.ewcomboCertificados ewcomboBoxCertificadoDispositivo;
-        private ew.objetos.UserControls.ewPanelTitulo ewpaneltituloCertificadoDispositivo;
-        private ew.objetos.UserControls.ewPanelTitulo ewPanelTituloCertificadosEmpresa;
-        private ew.objetos.ewcheckbox ewcheckboxCertificadoPorEmpresa;
-        private ew.objetos.UserControls.Mantegrid mantegridCertificados;
+        private brinoria.objetos.ewpanel ewpanelCertificadoDispositivo;
+        private brinoria.objetos.ewcomboCertificados ewcomboBoxCertificadoDispositivo;
+        private brinoria.objetos.UserControls.ewPanelTitulo ewpaneltituloCertificadoDispositivo;
+        private brinoria.objetos.UserControls.ewPanelTitulo ewPanelTituloCertificadosEmpresa;
+        private brinoria.objetos.ewcheckbox ewcheckboxCertificadoPorEmpresa;
+        private brinoria.objetos.UserControls.Mantegrid mantegridCertificados;
 
-        public ew.ewbase.ewMante _ewMante { get; set; }
+        public brinoria.ewbase.ewMante _ewMante { get; set; }
 
         #region "Propiedades"
 
@@ -73,7 +73,7 @@ namespace gardenix.factucert.Visual.UserControls
             ConfiguracionInicial();
         }
 
-        public DatosEmpresaDesarrolladora(ew.ewbase._ExtensionMante _extensionMante, ew.ewbase.ewMante toMante)
+        public DatosEmpresaDesarrolladora(brinoria.ewbase._ExtensionMante _extensionMante, brinoria.ewbase.ewMante toMante)
         {
             InitializeComponent();
             this.extensionMante = _extensionMante;
@@ -148,7 +148,7 @@ namespace gardenix.factucert.Visual.UserControls
 
         private void ewtextBoxNumeroSerie_Validating(object sender, CancelEventArgs e)
         {
-            ew.objetos.ewtextbox txtNumeroSerie = (ew.objetos.ewtextbox)sender;
+            brinoria.objetos.ewtextbox txtNumeroSerie = (brinoria.objetos.ewtextbox)sender;
             // A null Tag means there is no earlier value to compare with, so no confirmation is
             // asked.
             if (ewtextBoxNumeroSerie.Tag == null) return;
@@ -398,25 +398,25 @@ namespace gardenix.factucert.Visual.UserControls
 
         private void InitializeComponent()
         {
-            this.ewFlowLayoutPanelGeneral = new ew.objetos.ewFlowLayoutPanel();
-            this.ewpanelInformacionDispositivo = new ew.objetos.ewpanel();
-            this.ewbuttonGetSerialNumber = new ew.objetos.ewbutton();
-            this.ewtextBoxModelo = new ew.objetos.ewtextbox();
-            this.ewtextBoxNombreFabricante = new ew.objetos.ewtextbox();
-            this.ewtextBoxNumeroSerie = new ew.objetos.ewtextbox();
-            this.ewlabelModelo = new ew.objetos.ewlabel();
-            this.ewlabelNombreFabricante = new ew.objetos.ewlabel();
-            this.ewlabelNumeroSerie = new ew.objetos.ewlabel();
-            this.ewpaneltituloInformacionDispositivo = new ew.objetos.UserControls.ewPanelTitulo();
-            this.ewtabcontrolDatosEmpresa = new ew.objetos.ewtabcontrol();
+            this.ewFlowLayoutPanelGeneral = new brinoria.objetos.ewFlowLayoutPanel();
+            this.ewpanelInformacionDispositivo = new brinoria.objetos.ewpanel();
+            this.ewbuttonGetSerialNumber = new brinoria.objetos.ewbutton();
+            this.ewtextBoxModelo = new brinoria.objetos.ewtextbox();
+            this.ewtextBoxNombreFabricante = new brinoria.objetos.ewtextbox();
+            this.ewtextBoxNumeroSerie = new brinoria.objetos.ewtextbox();
+            this.ewlabelModelo = new brinoria.objetos.ewlabel();
+            this.ewlabelNombreFabricante = new brinoria.objetos.ewlabel();
+            this.ewlabelNumeroSerie = new brinoria.objetos.ewlabel();
+            this.ewpaneltituloInformacionDispositivo = new brinoria.objetos.UserControls.ewPanelTitulo();
+            this.ewtabcontrolDatosEmpresa = new brinoria.objetos.ewtabcontrol();
             this.tabPageGeneral = new System.Windows.Forms.TabPage();
             this.tabPageCertificado = new System.Windows.Forms.TabPage();
-            this.ewcheckboxCertificadoPorEmpresa = new ew.objetos.ewcheckbox();
-            this.mantegridCertificados = new ew.objetos.UserControls.Mantegrid();
-            this.ewPanelTituloCertificadosEmpresa = new ew.objetos.UserControls.ewPanelTitulo();
-            this.ewpanelCertificadoDispositivo = new ew.objetos.ewpanel();
-            this.ewcomboBoxCertificadoDispositivo = new ew.objetos.ewcomboCertificados();
-            this.ewpaneltituloCertificadoDispositivo = new ew.objetos.UserControls.ewPanelTitulo();
+            this.ewcheckboxCertificadoPorEmpresa = new brinoria.objetos.ewcheckbox();
+            this.mantegridCertificados = new brinoria.objetos.UserControls.Mantegrid();
+            this.ewPanelTituloCertificadosEmpresa = new brinoria.objetos.UserControls.ewPanelTitulo();
+            this.ewpanelCertificadoDispositivo = new brinoria.objetos.ewpanel();
+            this.ewcomboBoxCertificadoDispositivo = new brinoria.objetos.ewcomboCertificados();
+            this.ewpaneltituloCertificadoDispositivo = new brinoria.objetos.UserControls.ewPanelTitulo();
             this.ewFlowLayoutPanelGeneral.SuspendLayout();
             this.ewpanelInformacionDispositivo.SuspendLayout();
             this.ewpaneltituloInformacionDispositivo.SuspendLayout();
@@ -455,7 +455,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewbuttonGetSerialNumber
             // 
-            this.ewbuttonGetSerialNumber._Localizacion = ew.interficies.LocalizacionOpcion.Si;
+            this.ewbuttonGetSerialNumber._Localizacion = brinoria.interficies.LocalizacionOpcion.Si;
             this.ewbuttonGetSerialNumber._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
             this.ewbuttonGetSerialNumber._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
             this.ewbuttonGetSerialNumber._Tooltip = "Obtiene el número de serie del terminal";
@@ -543,7 +543,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabelModelo
             // 
-            this.ewlabelModelo._Localizacion = ew.interficies.LocalizacionOpcion.Si;
+            this.ewlabelModelo._Localizacion = brinoria.interficies.LocalizacionOpcion.Si;
             this.ewlabelModelo.AutoSize = true;
             this.ewlabelModelo.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelModelo.Location = new System.Drawing.Point(8, 100);
@@ -554,7 +554,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabelNombreFabricante
             // 
-            this.ewlabelNombreFabricante._Localizacion = ew.interficies.LocalizacionOpcion.Si;
+            this.ewlabelNombreFabricante._Localizacion = brinoria.interficies.LocalizacionOpcion.Si;
             this.ewlabelNombreFabricante.AutoSize = true;
             this.ewlabelNombreFabricante.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelNombreFabricante.Location = new System.Drawing.Point(8, 70);
@@ -565,7 +565,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabelNumeroSerie
             // 
-            this.ewlabelNumeroSerie._Localizacion = ew.interficies.LocalizacionOpcion.Si;
+            this.ewlabelNumeroSerie._Localizacion = brinoria.interficies.LocalizacionOpcion.Si;
             this.ewlabelNumeroSerie.AutoSize = true;
             this.ewlabelNumeroSerie.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelNumeroSerie.Location = new System.Drawing.Point(8, 40);
@@ -593,8 +593,8 @@ namespace gardenix.factucert.Visual.UserControls
             // ewtabcontrolDatosEmpresa
             // 
             this.ewtabcontrolDatosEmpresa._NavegacionTeclasEspeciales = false;
-            ((ew.objetos.ewbuttonEstilosBase)(this.ewtabcontrolDatosEmpresa._PropiedadesDeEstilos))._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
-            ((ew.objetos.ewbuttonEstilosBase)(this.ewtabcontrolDatosEmpresa._PropiedadesDeEstilos))._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
+            ((brinoria.objetos.ewbuttonEstilosBase)(this.ewtabcontrolDatosEmpresa._PropiedadesDeEstilos))._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
+            ((brinoria.objetos.ewbuttonEstilosBase)(this.ewtabcontrolDatosEmpresa._PropiedadesDeEstilos))._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
             this.ewtabcontrolDatosEmpresa.Controls.Add(this.tabPageGeneral);
             this.ewtabcontrolDatosEmpresa.Controls.Add(this.tabPageCertificado);
             this.ewtabcontrolDatosEmpresa.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -710,7 +710,7 @@ namespace gardenix.factucert.Visual.UserControls
             this.ewcomboBoxCertificadoDispositivo._EditMode = false;
             this.ewcomboBoxCertificadoDispositivo._ErrorValidation = false;
             this.ewcomboBoxCertificadoDispositivo._EsOpcionalConfigUser = false;
-            this.ewcomboBoxCertificadoDispositivo._Localizacion = ew.interficies.LocalizacionOpcion.Si;
+            this.ewcomboBoxCertificadoDispositivo._Localizacion = brinoria.interficies.LocalizacionOpcion.Si;
             this.ewcomboBoxCertificadoDispositivo._PermitirConfigUser = true;
             this.ewcomboBoxCertificadoDispositivo._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = System.Drawing.SystemColors.Window;
             this.ewcomboBoxCertificadoDispositivo._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = System.Drawing.SystemColors.ControlText;

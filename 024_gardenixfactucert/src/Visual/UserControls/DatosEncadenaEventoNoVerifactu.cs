@@ -1,5 +1,4 @@
 using gardenix.factucert.DataAccess.Dto;
-using gardenix.factucert.Localizacion;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Visual.Forms;
 using brinoria.controles;

@@ -13,7 +13,6 @@ using brinoria.@global;
 using brinoria.functions;
 using brinoria.docsven;
 
-using Unity;
 
 using SimpleUI = brinoria.objetos.UserControls.Mantegrid;
 using static brinoria.functions.FUNCTIONS;
@@ -464,7 +463,7 @@ namespace gardenix.factucert.Visual.UserControls
                 if (string.IsNullOrWhiteSpace(loRegistro._XMLResp))
                     return;
 
-                CallaBex.S50.Modelos.Interficies.IRespuestaFactura loRespuestaFactura = new CallaBex.S50.Modelos.ModelosFiscalLibros.RespuestaFacturaBase()
+                CallaBex.SII.Interfaces.Entities.Respuesta.IRespuestaFactura loRespuestaFactura = new CallaBex.S50.Modelos.ModelosFiscalLibros.RespuestaFacturaBase()
                 {
                     _RutaFichero = RutaXMLRespuesta(loRegistro),
                     _Fichero = loRegistro._XMLResp,

@@ -5,7 +5,6 @@ using brinoria.articulo;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.ComponentModel;
 using System.Data;

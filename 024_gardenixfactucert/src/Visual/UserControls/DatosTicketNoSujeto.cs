@@ -2,7 +2,6 @@ using brinoria.botones.UserControls;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.interficies;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
@@ -18,7 +17,7 @@ namespace gardenix.factucert.Visual.UserControls
     {
         private DatosTicket _oDatosTicket = null;
         private object _oDocumento = null;
-        private string _cDefIva = Convert.ToString(ew.@global.EW_GLOBAL._GetVariable("wc_iva")).Trim();
+        private string _cDefIva = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_iva")).Trim();
         private string _cTituloPagina = "";
         private string _cNombrePagina = "";
         private string _cErrorMessage = "";
@@ -111,7 +110,7 @@ namespace gardenix.factucert.Visual.UserControls
                 {
                     foreach (DataRow item in mtgDesgloseNoSujeto._TiposIva.Rows)
                     {
-                        ew.articulo.TipoIVA loTipoIva = new ew.articulo.TipoIVA();
+                        brinoria.articulo.TipoIVA loTipoIva = new brinoria.articulo.TipoIVA();
                         loTipoIva._Codigo = Convert.ToString(item["codigo"]);
 
                         if (loTipoIva._IVA_Exento)
@@ -303,7 +302,7 @@ namespace gardenix.factucert.Visual.UserControls
         private void AsignarImporte()
         {
             // Shows the document's total of bases using the application's amount mask.
-            this.txtTotal.Text = mtgDesgloseNoSujeto._ImporteBasesDocumento.ToString(new ew.ewbase.ewMascara(Diccionarios.KeyDiccionarioMascara.IMPORTES)._Mascara_Net);
+            this.txtTotal.Text = mtgDesgloseNoSujeto._ImporteBasesDocumento.ToString(new brinoria.ewbase.ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.IMPORTES)._Mascara_Net);
         }
 
         private void _Grid_CurrentCellChanged(object sender, EventArgs e)

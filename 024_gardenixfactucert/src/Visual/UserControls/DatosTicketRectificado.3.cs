@@ -5,12 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 
-using brinoria.settings;
 using gardenix.factucert.Negocio;
-using gardenix.factucert.Enums;
 using gardenix.factucert.Negocio.Clases;
 using brinoria.interficies;
-using brinoria.docs;
 
 
 namespace gardenix.factucert.Visual.UserControls

@@ -1,5 +1,5 @@
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Negocio.Clases.DatosRectificativa;
+using static gardenix.factucert.Negocio.Clases.DatosRectificativa;
 using gardenix.factucert.Negocio.Enums;
 using gardenix.factucert.Negocio.Interficies;
 using brinoria.docventatpv;

@@ -7,8 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using gardenix.factucert.Negocio.Clases;
 using brinoria.botones;
-using brinoria.Clases;
-using brinoria.datos;
 using brinoria.db;
 using brinoria.docventatpv;
 using brinoria.ewbase;
@@ -20,6 +18,7 @@ using brinoria.objetos.UserControls;
 using brinoria.tpv;
 using brinoria.txtbox;
 using static brinoria.@global.Diccionarios;
+using brinoria.@global.Diccionarios;
 
 namespace gardenix.factucert.Visual.UserControls
 {

@@ -6,8 +6,6 @@ using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.Validators;
-using brinoria.procesos.Forms;
 using CallaBex.Verifactu.Entities.ComModel.V1_0;
 using System;
 using System.ComponentModel;

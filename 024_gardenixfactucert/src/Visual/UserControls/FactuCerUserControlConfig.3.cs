@@ -1,16 +1,10 @@
-using CallaBex.Batuz.Asum;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.Negocio.Interfaces;
-using sage.DB;
 using brinoria;
-using brinoria.comunicaciones;
 using brinoria.db;
 using brinoria.empresa;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
-using brinoria.ewbase.Interfaces;
-using brinoria.web.Clases;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;

@@ -316,7 +316,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelFec_Altsis
 			// 
-			this.ewlabelFec_Altsis._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelFec_Altsis._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewlabelFec_Altsis.AutoSize = true;
 			this.ewlabelFec_Altsis.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelFec_Altsis.Location = new Point(5, 147);
@@ -447,7 +447,7 @@ namespace gardenix.factucert.Visual.UserControls
 			this.ewcomboboxTipo_Doc._EditMode = false;
 			this.ewcomboboxTipo_Doc._ErrorValidation = false;
 			this.ewcomboboxTipo_Doc._EsOpcionalConfigUser = false;
-			this.ewcomboboxTipo_Doc._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewcomboboxTipo_Doc._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewcomboboxTipo_Doc._PermitirConfigUser = true;
 			this.ewcomboboxTipo_Doc._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = SystemColors.Window;
 			this.ewcomboboxTipo_Doc._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = SystemColors.ControlText;
@@ -469,7 +469,7 @@ namespace gardenix.factucert.Visual.UserControls
 			this.ewcomboboxTerritorio._EditMode = false;
 			this.ewcomboboxTerritorio._ErrorValidation = false;
 			this.ewcomboboxTerritorio._EsOpcionalConfigUser = false;
-			this.ewcomboboxTerritorio._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewcomboboxTerritorio._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewcomboboxTerritorio._PermitirConfigUser = true;
 			this.ewcomboboxTerritorio._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = SystemColors.Window;
 			this.ewcomboboxTerritorio._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = SystemColors.ControlText;
@@ -492,7 +492,7 @@ namespace gardenix.factucert.Visual.UserControls
 			this.ewcomboboxSistema._EditMode = false;
 			this.ewcomboboxSistema._ErrorValidation = false;
 			this.ewcomboboxSistema._EsOpcionalConfigUser = false;
-			this.ewcomboboxSistema._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewcomboboxSistema._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewcomboboxSistema._PermitirConfigUser = true;
 			this.ewcomboboxSistema._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = SystemColors.Window;
 			this.ewcomboboxSistema._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = SystemColors.ControlText;
@@ -510,7 +510,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelLetra_Nc
 			// 
-			this.ewlabelLetra_Nc._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelLetra_Nc._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewlabelLetra_Nc.AutoSize = true;
 			this.ewlabelLetra_Nc.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelLetra_Nc.Location = new Point(5, 299);
@@ -522,7 +522,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelTipo_Doc
 			// 
-			this.ewlabelTipo_Doc._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelTipo_Doc._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewlabelTipo_Doc.AutoSize = true;
 			this.ewlabelTipo_Doc.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelTipo_Doc.Location = new Point(5, 239);
@@ -534,7 +534,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelFec_Alta
 			// 
-			this.ewlabelFec_Alta._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelFec_Alta._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewlabelFec_Alta.AutoSize = true;
 			this.ewlabelFec_Alta.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelFec_Alta.Location = new Point(5, 63);
@@ -580,7 +580,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelSistema
 			// 
-			this.ewlabelSistema._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelSistema._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewlabelSistema.AutoSize = true;
 			this.ewlabelSistema.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelSistema.Location = new Point(5, 91);
@@ -592,7 +592,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelTerritorio
 			// 
-			this.ewlabelTerritorio._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelTerritorio._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewlabelTerritorio.AutoSize = true;
 			this.ewlabelTerritorio.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelTerritorio.Location = new Point(5, 119);
@@ -660,7 +660,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelSistema_Baja
 			// 
-			this.ewlabelSistema_Baja._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelSistema_Baja._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewlabelSistema_Baja.AutoSize = true;
 			this.ewlabelSistema_Baja.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelSistema_Baja.Location = new Point(5, 208);
@@ -861,7 +861,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelFec_Ini
 			// 
-			this.ewlabelFec_Ini._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelFec_Ini._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewlabelFec_Ini.Anchor = AnchorStyles.Left;
 			this.ewlabelFec_Ini.AutoSize = true;
 			this.ewlabelFec_Ini.Font = new Font("Segoe UI", 9.5F);
@@ -938,7 +938,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelEntornoEnvio
 			// 
-			this.ewlabelEntornoEnvio._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelEntornoEnvio._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewlabelEntornoEnvio.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelEntornoEnvio.Location = new Point(4, 5);
 			this.ewlabelEntornoEnvio.Margin = new Padding(0);
@@ -1022,7 +1022,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelFre_Env
 			// 
-			this.ewlabelFre_Env._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelFre_Env._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewlabelFre_Env.Anchor = AnchorStyles.Left;
 			this.ewlabelFre_Env.AutoSize = true;
 			this.ewlabelFre_Env.Font = new Font("Segoe UI", 9.5F);
@@ -1098,7 +1098,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabel1
 			// 
-			this.ewlabel1._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewlabel1.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabel1.Location = new Point(5, 165);
 			this.ewlabel1.Margin = new Padding(0);
@@ -1190,7 +1190,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelWarning
 			// 
-			this.ewlabelWarning._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelWarning._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewlabelWarning.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelWarning.Location = new Point(53, 4);
 			this.ewlabelWarning.Name = "ewlabelWarning";
@@ -1332,7 +1332,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelSoftwareNIF
 			// 
-			this.ewlabelSoftwareNIF._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelSoftwareNIF._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewlabelSoftwareNIF.AutoSize = true;
 			this.ewlabelSoftwareNIF.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelSoftwareNIF.Location = new Point(451, 84);
@@ -1393,7 +1393,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelSoftwareNumero
 			// 
-			this.ewlabelSoftwareNumero._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelSoftwareNumero._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewlabelSoftwareNumero.AutoSize = true;
 			this.ewlabelSoftwareNumero.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelSoftwareNumero.Location = new Point(7, 204);
@@ -1404,7 +1404,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelSoftwareIdentificacion
 			// 
-			this.ewlabelSoftwareIdentificacion._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelSoftwareIdentificacion._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewlabelSoftwareIdentificacion.AutoSize = true;
 			this.ewlabelSoftwareIdentificacion.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelSoftwareIdentificacion.Location = new Point(7, 174);
@@ -1415,7 +1415,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelSoftwareDatos
 			// 
-			this.ewlabelSoftwareDatos._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelSoftwareDatos._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewlabelSoftwareDatos.AutoSize = true;
 			this.ewlabelSoftwareDatos.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelSoftwareDatos.Location = new Point(7, 41);
@@ -1501,7 +1501,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelSoftwareVersion
 			// 
-			this.ewlabelSoftwareVersion._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelSoftwareVersion._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewlabelSoftwareVersion.AutoSize = true;
 			this.ewlabelSoftwareVersion.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelSoftwareVersion.Location = new Point(7, 144);
@@ -1512,7 +1512,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelSoftwareNombre
 			// 
-			this.ewlabelSoftwareNombre._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelSoftwareNombre._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewlabelSoftwareNombre.AutoSize = true;
 			this.ewlabelSoftwareNombre.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelSoftwareNombre.Location = new Point(7, 114);
@@ -1523,7 +1523,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelSoftwareEmpresa
 			// 
-			this.ewlabelSoftwareEmpresa._Localizacion = ew.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelSoftwareEmpresa._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
 			this.ewlabelSoftwareEmpresa.AutoSize = true;
 			this.ewlabelSoftwareEmpresa.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelSoftwareEmpresa.Location = new Point(7, 84);

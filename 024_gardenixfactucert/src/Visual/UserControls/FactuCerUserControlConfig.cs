@@ -1,7 +1,6 @@
 #pragma warning disable 108,114
 namespace gardenix.factucert.Visual.UserControls
 {
-    using CallaBex.Batuz.Interfaces;
     using System;
     using System.ComponentModel;
     using System.Diagnostics.CodeAnalysis;
@@ -10,39 +9,20 @@ namespace gardenix.factucert.Visual.UserControls
     using System.Windows.Forms;
     using System.Xml.Schema;
     using gardenix.factucert;
-    using gardenix.factucert.Visual.Formularios;
     using gardenix.factucert.Negocio.Clases;
     using gardenix.factucert.Negocio.Enums;
-    using gardenix.factucert.Negocio.Servicios;
-    using gardenix.factucert.Negocio.Tablas;
-    using gardenix.factucert.Negocio.Tablas.Tablas;
-    using brinoria.applib;
-    using brinoria.base_datos;
     using brinoria.botones;
     using brinoria.botones.UserControls;
-    using brinoria.device;
-    using brinoria.statandtexts;
     using brinoria.ewbase;
     using brinoria.ewbase.Clases;
     using brinoria.empresa;
     using brinoria.@global;
-    using brinoria.excepciones;
-    using brinoria.fichero;
     using brinoria.functions;
-    using brinoria.ficheros;
     using brinoria.formul;
     using brinoria.formul.Forms;
-    using brinoria.listas;
     using brinoria.objetos;
     using brinoria.objetos.UserControls;
-    using brinoria.objetos.grid;
-    using brinoria.objetos.typeconverter;
-    using brinoria.preferences;
-    using brinoria.print;
-    using brinoria.strings;
     using CallaBex.Batuz;
-    using CallaBex.Verifactu.Interfaces;
-    using CallaBex.ERP.SignXAdES.Interface;
     using CallaBex.Verifactu;
 
     [ExcludeFromCodeCoverage]

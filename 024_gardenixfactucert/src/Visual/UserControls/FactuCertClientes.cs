@@ -6,15 +6,11 @@ using brinoria.txtbox.UserControls;
 using brinoria.objetos.UserControls;
 using brinoria.objetos;
 using brinoria.functions;
-using brinoria.dialogos;
 using System.Linq;
-using brinoria.config;
 using brinoria.txtbox;
 using brinoria.formul;
-using brinoria.clases;
 using brinoria.ewbase;
 using System.Data;
-using brinoria.database;
 using brinoria.interficies;
 using gardenix.factucert.Negocio.Mantes;
 

@@ -14,11 +14,8 @@ using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.ifrs;
 using brinoria.interficies;
-using brinoria.memoria;
 using brinoria.objetos;
-using brinoria.ver8;
 
 
 namespace gardenix.factucert.Visual.UserControls

@@ -6,7 +6,6 @@ using gardenix.factucert.Visual.Forms;
 using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.perfiles.Forms;
 using brinoria.functions;
 using brinoria.styles;

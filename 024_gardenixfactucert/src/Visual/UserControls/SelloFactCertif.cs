@@ -1,11 +1,9 @@
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.ewSello;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using gardenix.factucert.Negocio.Clases;
 using System.Windows.Forms.VisualStyles;
-using gardenix.factucert.Negocio.Constantes;
 
 namespace gardenix.factucert.Visual.UserControls
 {

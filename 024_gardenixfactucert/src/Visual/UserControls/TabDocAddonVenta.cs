@@ -7,7 +7,6 @@ using brinoria.amortiz;
 using brinoria.db.exceptions;
 using brinoria.debug;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.formul;
 using brinoria.functions;

@@ -8,9 +8,6 @@ using brinoria.ewbase;
 using System.Data;
 using System.Linq;
 using brinoria.docsven;
-using brinoria.tpv.TEF3G.preproc;
-using brinoria.libmapi;
-using brinoria.tpv.tef3g;
 
 namespace gardenix.factucert.Visual.UserControls
 {

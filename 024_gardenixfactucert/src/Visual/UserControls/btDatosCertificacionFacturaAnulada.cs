@@ -4,7 +4,6 @@ using System.Drawing;
 using System.ComponentModel;
 using gardenix.factucert.Visual.Forms;
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Negocio.Objetos;
 
 namespace gardenix.factucert.Visual.UserControls
 {

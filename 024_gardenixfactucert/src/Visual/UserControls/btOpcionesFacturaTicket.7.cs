@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using brinoria.ewbase.Clases;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.articulo;
 using brinoria.ewbase;

@@ -2,7 +2,6 @@ using brinoria.botones;
 using brinoria.botones.Clases;
 using brinoria.db;
 using brinoria.empresa;
-using brinoria.errores;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.functions;

@@ -1,5 +1,4 @@
 using brinoria.empresa;
-using brinoria.errores;
 using brinoria.ewbase;
 using brinoria.interficies;
 using CallaBex.S50.Addons;

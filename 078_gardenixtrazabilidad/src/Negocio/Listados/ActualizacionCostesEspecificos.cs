@@ -18,7 +18,6 @@ using brinoria.txtbox.Clases;
 using brinoria.txtbox.UserControls;
 
 using Label = brinoria.objetos.ewlabel;
-using DateTimePicker = brinoria.objetos.ewdatetimepicker;
 using ComboBox = brinoria.objetos.ewcombobox;
 using CheckBox = brinoria.objetos.ewcheckbox;
 using Drawing = System.Drawing;

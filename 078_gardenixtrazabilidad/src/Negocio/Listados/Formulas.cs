@@ -85,10 +85,10 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
             // Filtros
             string WHERE = string.Empty;
-            WHERE += this._Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Marca, "ARTICULO", "marca");
-            WHERE += this._Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Familia, "ARTICULO", "familia");
-            WHERE += this._Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.SubFamilia, "ARTICULO", "subfamilia");
-            WHERE += this._Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Articulo, "ARTICULO", "codigo");
+            WHERE += this._Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca, "ARTICULO", "marca");
+            WHERE += this._Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia, "ARTICULO", "familia");
+            WHERE += this._Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.SubFamilia, "ARTICULO", "subfamilia");
+            WHERE += this._Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "ARTICULO", "codigo");
 
 
 

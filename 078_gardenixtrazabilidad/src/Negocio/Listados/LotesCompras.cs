@@ -1,5 +1,4 @@
 using brinoria.db;
-using brinoria.factories.Config;
 using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.listados.Clases;
@@ -184,21 +183,21 @@ namespace gardenix.trazabilidad.Negocio.Listados
             int lnOpcion = this._Opcion_Entero("nProveedorArticulo", 0);
 
             //fecha, proveedor, almacen, articulo, familias, subfamilias, marcas, talla, color y lote
-            lcWhere = lcWhere + base._Filtro_Fecha((Dictionary<string, object>)base._Filtros, Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha");
+            lcWhere = lcWhere + base._Filtro_Fecha((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha");
             // Aliases must match the query below: c is the header, d the line, a the item and lt
             // the batch table.
-            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, Listados._Tipo_Filtro_String.Proveedor, "c", "proveedor");
-            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, Listados._Tipo_Filtro_String.Almacen, "c", "almacen");
-            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, Listados._Tipo_Filtro_String.Articulo, "d", "articulo");
-            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, Listados._Tipo_Filtro_String.familia, "a", "familia", Listados._Operador_Condicional.AND, true);
-            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, Listados._Tipo_Filtro_String.subfamilia, "a", "subfamilia", Listados._Operador_Condicional.AND, true);
-            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, Listados._Tipo_Filtro_String.marca, "a", "marca", Listados._Operador_Condicional.AND, true);
-            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, Listados._Tipo_Filtro_String.Talla, "d", "talla");
-            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, Listados._Tipo_Filtro_String.Color, "d", "color");
+            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Proveedor, "c", "proveedor");
+            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen, "c", "almacen");
+            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "d", "articulo");
+            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.familia, "a", "familia", brinoria.listados.Clases.Listados._Operador_Condicional.AND, true);
+            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.subfamilia, "a", "subfamilia", brinoria.listados.Clases.Listados._Operador_Condicional.AND, true);
+            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.marca, "a", "marca", brinoria.listados.Clases.Listados._Operador_Condicional.AND, true);
+            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Talla, "d", "talla");
+            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Color, "d", "color");
             // Filter fragments are appended in order to the WHERE clause after the company
             // condition; the family, subfamily and brand filters take the extra flag set to true,
             // unlike the others.
-            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, Listados._Tipo_Filtro_String.Lote, "lt", "lote");
+            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Lote, "lt", "lote");
 
             // Select si está activa la divisa
             string lcSQLDivisa = this._DivisaConfig.ObtenerFiltroDivisa("divisa", "c");

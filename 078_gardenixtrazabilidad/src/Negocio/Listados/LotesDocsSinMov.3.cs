@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 
-using brinoria.@class;
 using brinoria.db;
 using brinoria.listados.Clases;
 using brinoria.@global;

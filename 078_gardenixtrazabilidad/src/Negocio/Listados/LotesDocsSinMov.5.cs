@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using gardenix.trazabilidad.Properties;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.listados.Clases;

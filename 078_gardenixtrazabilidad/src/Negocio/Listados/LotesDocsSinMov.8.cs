@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace gardenix.trazabilidad.Negocio.Listados
 {
-    public partial class LotesDocsSinMov : ew.listados.Clases.Listados
+    public partial class LotesDocsSinMov : brinoria.listados.Clases.Listados
     {
         public LotesDocsSinMov()
         {

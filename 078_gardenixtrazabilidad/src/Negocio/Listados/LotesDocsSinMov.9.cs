@@ -2,10 +2,8 @@ using System;
 using System.Linq;
 using System.Data;
 using brinoria.db;
-using brinoria.EditTools;
 using brinoria.reports;
 using brinoria.listados;
-using brinoria.H50;
 
 namespace gardenix.trazabilidad.Negocio.Listados
 {

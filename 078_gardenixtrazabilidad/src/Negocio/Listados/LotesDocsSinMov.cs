@@ -21,8 +21,8 @@ namespace gardenix.trazabilidad.Negocio.Listados
             {
                 // The articulo column is linked to the ARTICULO table by CODIGO. The dictionary is
                 // rebuilt on every read of _ReportColumns.
-                _dicDefEntidades = new System.Collections.Generic.Dictionary<string, ew.interficies.IDefEntidad>();
-                _dicDefEntidades.Add("articulo", new ew.listados.Clases.DefEntidad
+                _dicDefEntidades = new System.Collections.Generic.Dictionary<string, brinoria.interficies.IDefEntidad>();
+                _dicDefEntidades.Add("articulo", new brinoria.listados.Clases.DefEntidad
                 {
                     _DB = "GESTION",
                     _Tabla = "ARTICULO",

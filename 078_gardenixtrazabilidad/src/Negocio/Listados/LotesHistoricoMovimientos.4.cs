@@ -1,4 +1,3 @@
-using brinoria.guds;
 using brinoria.listados.Clases;
 using System;
 

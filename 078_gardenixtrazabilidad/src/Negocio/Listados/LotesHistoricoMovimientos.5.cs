@@ -4,8 +4,6 @@ using System.Data;
 
 using brinoria.listados.Clases;
 using brinoria.db;
-using brinoria.tablas;
-using brinoria.tablas.Clases;
 
 namespace gardenix.trazabilidad.Negocio.Listados
 {

@@ -15,7 +15,7 @@ using gardenix.trazabilidad.Ventanas.A___Auxiliares;
 
 namespace gardenix.trazabilidad.Negocio.Listados
 {
-  public partial class LotesHistoricoMovimientos : ew.listados.Clases.Listados
+  public partial class LotesHistoricoMovimientos : brinoria.listados.Clases.Listados
   {
    
     DataSet dsAuxi = new DataSet();

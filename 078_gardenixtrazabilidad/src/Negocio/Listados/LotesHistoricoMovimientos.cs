@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using gardenix.trazabilidad.Recursos;
-using gardenix.trazabilidad.Recursos.Traducciones;
 using brinoria.listados.Clases;
 using brinoria.objetos;
 using brinoria.db;

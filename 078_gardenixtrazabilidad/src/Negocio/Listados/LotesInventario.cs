@@ -1,6 +1,4 @@
-using brinoria.contadores;
 using brinoria.db;
-using brinoria.extensions;
 using brinoria.global;
 using brinoria.listados.Clases;
 using brinoria.lote.Clases;

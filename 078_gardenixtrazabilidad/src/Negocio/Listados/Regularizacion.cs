@@ -1,6 +1,4 @@
 using Microsoft.SqlServer.Server;
-using gardenix.trazabilidad.Event.Args;
-using gardenix.trazabilidad.Funciones;
 using gardenix.trazabilidad.Visual.Forms;
 using brinoria.db;
 using brinoria.functions;
@@ -12,7 +10,6 @@ using brinoria.listados;
 using brinoria.listados.Clases;
 using brinoria.lote.Clases;
 using brinoria.objetos;
-using brinoria.objetos.ewInterficies;
 using brinoria.reports;
 using System;
 using System.Collections.Generic;
@@ -53,7 +50,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
         {
             get
             {
-                _dicDefEntidades = new Dictionary<string, ew.interficies.IDefEntidad>();
+                _dicDefEntidades = new Dictionary<string, brinoria.interficies.IDefEntidad>();
                 _dicDefEntidades.Add("articulo", new DefEntidad() { _DB = "GESTION", _Tabla = "ARTICULO", _Campo = "CODIGO", _Relacion = "", _Empresa = false });
                 return new List<string>()
                 {
@@ -360,7 +357,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             {
                 // Any ticked anomaly box switches to the ConPedidos inventory mode instead of the
                 // fast one.
-                ldtLotes = loLotes._Inventa_Lotes(lcFiltro, ew.lote.Clases.Lote.InventaLotesTipo.ConPedidos);
+                ldtLotes = loLotes._Inventa_Lotes(lcFiltro, brinoria.lote.Clases.Lote.InventaLotesTipo.ConPedidos);
                 if (_lTrabajaConPeso && loChPeso0Unidades.Checked && ldtLotes != null && ldtLotes.Rows.Count > 0)
                 {
                     if (ldtArtPeso != null && ldtArtPeso.Rows.Count > 0)

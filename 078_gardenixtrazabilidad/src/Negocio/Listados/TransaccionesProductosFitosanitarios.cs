@@ -22,7 +22,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
         string lcPeriodo = Convert.ToString(EW_GLOBAL._GetVariable("wc_any"));
         private bool _lAnual;
         private bool _lIncluirAlbaranes;
-        int _nLongCuenta = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.GCODIGO);
+        int _nLongCuenta = EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.GCODIGO);
         DataTable _dtDades;
         bool _lTorbetro = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_torbetro"));
         bool _lPeso = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_Peso"));

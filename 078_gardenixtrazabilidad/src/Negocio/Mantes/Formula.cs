@@ -11,6 +11,7 @@ using System.Data;
 using System.Linq;
 using System.Security.Policy;
 using System.Windows.Forms;
+using brinoria.db;
 
 namespace gardenix.trazabilidad.Negocio.Mantes
 {

@@ -15,7 +15,6 @@ using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.label;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.reports;

@@ -1,9 +1,7 @@
 using gardenix.trazabilidad.Negocio.Clases;
-using brinoria.@catch;
 using brinoria.@global;
 using brinoria.empresa;
 using brinoria.ewbase;
-using brinoria.enums;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.txtbox.UserControls;

@@ -1,16 +1,12 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.@interface;
 using brinoria.interficies;
-using brinoria.dades;
 using brinoria.empresa;
 using brinoria.ewbase;
-using brinoria.dades.datastores;
 using brinoria.objetos;
 using brinoria.db;
 using brinoria.txtbox.UserControls;
-using brinoria.@interface;
 using brinoria.@global;
 
 namespace gardenix.trazabilidad.Visual.UserControls

@@ -1,4 +1,4 @@
-using gardenix.trazabilidad.Negocio.Mantes.Formula;
+using static gardenix.trazabilidad.Negocio.Mantes.Formula;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -11,10 +11,10 @@ namespace gardenix.trazabilidad.Visual.UserControls
 	/// Panel under the formula browser that lists the component lines of the selected formula in a
 	/// read-only grid.
 	/// </summary>
-	public class FormulaBrowserExtension : ew.formul.UserControls.BrowserPropiedadesExtendidas
+	public class FormulaBrowserExtension : brinoria.formul.UserControls.BrowserPropiedadesExtendidas
 	{
-		private ew.objetos.ewgrid gridComponentes;
-		private ew.objetos.ewlabel lblComponente;
+		private brinoria.objetos.ewgrid gridComponentes;
+		private brinoria.objetos.ewlabel lblComponente;
 
 		/// <summary>
 		/// Read from the global company variable when the panel is built. Replaced by the row's
@@ -46,7 +46,7 @@ namespace gardenix.trazabilidad.Visual.UserControls
 
 			// Empresa and Formula stay hidden but remain bound, so each line keeps its company and
 			// formula keys.
-			gridComponentes.Columns.Add(new ew.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn
+			gridComponentes.Columns.Add(new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn
 			{
 				Name = "Empresa",
 				HeaderText = "Empresa",
@@ -58,7 +58,7 @@ namespace gardenix.trazabilidad.Visual.UserControls
 				DataPropertyName = "EMPRESA"
 			});
 
-			gridComponentes.Columns.Add(new ew.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn
+			gridComponentes.Columns.Add(new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn
 			{
 				Name = "Formula",
 				HeaderText = "Fórmula",
@@ -70,7 +70,7 @@ namespace gardenix.trazabilidad.Visual.UserControls
 				DataPropertyName = "FORMULA"
 			});
 
-			gridComponentes.Columns.Add(new ew.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn
+			gridComponentes.Columns.Add(new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn
 			{
 				Name = "Componente",
 				HeaderText = "Componente",
@@ -82,7 +82,7 @@ namespace gardenix.trazabilidad.Visual.UserControls
 				DataPropertyName = "ARTICULO"
 			});
 
-			gridComponentes.Columns.Add(new ew.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn
+			gridComponentes.Columns.Add(new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn
 			{
 				Name = "Nombre",
 				HeaderText = "Nombre",
@@ -95,7 +95,7 @@ namespace gardenix.trazabilidad.Visual.UserControls
 				DataPropertyName = "NOMBRE"
 			});
 
-			gridComponentes.Columns.Add(new ew.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn
+			gridComponentes.Columns.Add(new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn
 			{
 				Name = "Tipo",
 				HeaderText = "Tipo",
@@ -109,10 +109,10 @@ namespace gardenix.trazabilidad.Visual.UserControls
 
 			// Cantidad uses the integer price mask, while last cost and amount use the euro mask.
 			// Both format and range come from the same mask.
-			ew.ewbase.ewMascara mascDecimal = new ew.ewbase.ewMascara(ew.global.Diccionarios.KeyDiccionarioMascara.Precio_Euros);
-			ew.ewbase.ewMascara mascEntero = new ew.ewbase.ewMascara(ew.global.Diccionarios.KeyDiccionarioMascara.Precio_Entero);
+			brinoria.ewbase.ewMascara mascDecimal = new brinoria.ewbase.ewMascara(ew.global.Diccionarios.KeyDiccionarioMascara.Precio_Euros);
+			brinoria.ewbase.ewMascara mascEntero = new brinoria.ewbase.ewMascara(ew.global.Diccionarios.KeyDiccionarioMascara.Precio_Entero);
 
-			gridComponentes.Columns.Add(new ew.objetos.UserControls.Mantegrid.DataGridViewNumericUpDownColumn
+			gridComponentes.Columns.Add(new brinoria.objetos.UserControls.Mantegrid.DataGridViewNumericUpDownColumn
 			{
 				Name = "Cantidad",
 				HeaderText = "Cantidad",
@@ -134,7 +134,7 @@ namespace gardenix.trazabilidad.Visual.UserControls
 				DataPropertyName = "CANTIDAD"
 			});
 
-			gridComponentes.Columns.Add(new ew.objetos.UserControls.Mantegrid.DataGridViewNumericUpDownColumn
+			gridComponentes.Columns.Add(new brinoria.objetos.UserControls.Mantegrid.DataGridViewNumericUpDownColumn
 			{
 				Name = "UltimoCoste",
 				HeaderText = "Último coste",
@@ -156,7 +156,7 @@ namespace gardenix.trazabilidad.Visual.UserControls
 				DataPropertyName = "COST_ULT1"
 			});
 
-			gridComponentes.Columns.Add(new ew.objetos.UserControls.Mantegrid.DataGridViewNumericUpDownColumn
+			gridComponentes.Columns.Add(new brinoria.objetos.UserControls.Mantegrid.DataGridViewNumericUpDownColumn
 			{
 				Name = "Importe",
 				HeaderText = "Importe",
@@ -228,7 +228,7 @@ namespace gardenix.trazabilidad.Visual.UserControls
 			{
 				// Errors are logged and not rethrown, so a failed load leaves the previous
 				// contents on screen.
-				ew.db.DB.Registrar_Error(ex);
+				brinoria.db.DB.Registrar_Error(ex);
 			}
 		}
 
@@ -245,8 +245,8 @@ namespace gardenix.trazabilidad.Visual.UserControls
 		private void InitializeComponent()
 		{
 			DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();
-			gridComponentes = new ew.objetos.ewgrid();
-			lblComponente = new ew.objetos.ewlabel();
+			gridComponentes = new brinoria.objetos.ewgrid();
+			lblComponente = new brinoria.objetos.ewlabel();
 			((System.ComponentModel.ISupportInitialize)gridComponentes).BeginInit();
 			SuspendLayout();
 			gridComponentes._BackgroundColor = SystemColors.Window;

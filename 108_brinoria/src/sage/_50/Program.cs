@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.form;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.netvfp;

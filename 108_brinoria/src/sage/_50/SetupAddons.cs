@@ -31,6 +31,7 @@ using form = brinoria.formul;
 using System.Diagnostics.CodeAnalysis;
 using System.Threading;
 using CallaBex.S50.Addons;
+using brinoria.nortatro;
 
 namespace sage._50
 {
@@ -2188,7 +2189,7 @@ namespace sage._50
         }
         private bool Revisar_Longitud_Campo()
         {
-            if (Convert.ToInt16(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_articulo)) < 10)
+            if (Convert.ToInt16(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_articulo)) < 10)
             {
                 if (!this._lDesatendida && DialogResult.No == FUNCTIONS._MessageBox("Para realizar la instalación del add-on de Series es necesario ampliar la longitud del campo artículo."
                                                        + Environment.NewLine + "¿Desea continuar?"

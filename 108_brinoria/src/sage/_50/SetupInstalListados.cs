@@ -11,7 +11,6 @@ using brinoria.functions;
 using brinoria.db;
 using brinoria.listados;
 using brinoria.listados.Clases;
-using brinoria.asistentes;
 using brinoria.@global;
 
 

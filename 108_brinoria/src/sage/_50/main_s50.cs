@@ -1636,7 +1636,7 @@ namespace sage._50
         private static bool ConnectSqlPass(string tcComunes, bool tlAuthWin, string tcAlias = "zallavia")
         {
             bool lbOK = true;
-            brinoria.ewbase.ConexionSQL loConnSql = new brinoria.ewbase.ConexionSQL();
+            brinoria.nortatro.ConexionSQL loConnSql = new brinoria.nortatro.ConexionSQL();
             loConnSql._cIp = _cIp;
             loConnSql._cUser = _cUser;
             loConnSql._cPassword = _cPassword;

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using brinoria.reports;
-using brinoria.tipos;
 using brinoria.@global;
-using brinoria.imgresources;
 using brinoria.ewbase;
-using brinoria.generador;
 using brinoria.interficies;
 
 namespace velnetor.Clases

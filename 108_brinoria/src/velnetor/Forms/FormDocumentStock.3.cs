@@ -1,11 +1,8 @@
 using brinoria.articulo;
-using brinoria.documentos;
 using brinoria.ewbase;
-using brinoria.ewdatos;
 using brinoria.formul;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.libreria;
 using brinoria.objetos;
 using System;
 using System.Drawing.Printing;

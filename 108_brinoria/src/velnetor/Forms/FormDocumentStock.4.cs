@@ -3,30 +3,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.objetos;
-using brinoria.ewbase.documento.Stock;
 using brinoria.interficies;
-using brinoria.usuarios.Usuario;
 using brinoria.botones;
 using brinoria.botones.Clases;
-using brinoria.ewbase.FicherosExternos;
-using brinoria.ewbase.Traducciones;
 using brinoria.botones.UserControls;
-using brinoria.bd;
-using brinoria.eCommerce.Forms;
-using brinoria.eCommerce.Clases;
 using brinoria.formul;
 using brinoria.formul.Forms;
-using brinoria.documentos.IConect;
 using brinoria.reports;
-using brinoria.reports.model;
-using brinoria.reports.model.types;
-using brinoria.reports.model.BCF;
-using brinoria.reports.model.DB;
-using brinoria.reports.model.Sections;
-using brinoria.codiEmpresa;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.serialization.ewJSON;
-using velnetor.Properties;
 
 namespace velnetor.Forms {
     public partial class FormDocumentStock : brinoria.formul.FormBaseDocumento, brinoria.interficies.IProgresoObserver<brinoria.ewbase.ProgresoProceso> {

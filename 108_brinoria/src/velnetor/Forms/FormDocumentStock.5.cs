@@ -6,7 +6,6 @@ using brinoria.formul;
 using brinoria.ewdb;
 using brinoria.FormulReports;
 using brinoria.interficies;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.pages;
 using brinoria.sql;
 using velnetor;

@@ -15,7 +15,6 @@ using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.objetos.UserControls.Mantegrid.EventArgs;
 
 namespace velnetor.Forms
@@ -51,12 +50,12 @@ namespace velnetor.Forms
                 _Lotes = ((LotesConfig)EW_GLOBAL._GetVariable("wo_lotesconfig"))._ModuloLotes;
 
                 // obtengo los anchos máximos de color y talla, en número de caracteres
-                nAnchoMaximoColor = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_color);
-                nAnchoMaximoTalla = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_talla);
-                nAnchoMaximoArticulo = Convert.ToInt16(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_articulo));
+                nAnchoMaximoColor = EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_color);
+                nAnchoMaximoTalla = EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_talla);
+                nAnchoMaximoArticulo = Convert.ToInt16(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_articulo));
                 // The converted barcode length is discarded; nothing in this method depends on it.
-                Convert.ToInt16(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_barras));
-                nMaximoNombreArticulo = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_nombrearticulo);
+                Convert.ToInt16(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_barras));
+                nMaximoNombreArticulo = EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_nombrearticulo);
 
 
                 btLectura.Image = images.Properties.Resources.doc_lectura_automatica;

@@ -1,9 +1,5 @@
-using Pendo;
 using brinoria.articulo;
-using brinoria.base1;
-using brinoria.documentos;
 using brinoria.ewbase;
-using brinoria.formpendo;
 using brinoria.formul;
 using brinoria.images.Properties;
 using brinoria.interficies;
@@ -12,24 +8,13 @@ using velnetor;
 using brinoria.botones;
 using brinoria.lote.UserControls;
 using brinoria.serie.UserControls;
-using brinoria.Pedidos;
-using brinoria.facturas;
-using brinoria.validaciones;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using static brinoria.SerieCaducidad.Classes.EW_CLASSGLOBAL;
-using brinoria.globals2;
 using System.Drawing;
-using static brinoria.base1.BaseGlobal.EW_CONSTANTS;
 using brinoria.@global;
-using static brinoria.documentos.EW_DATACLASS;
-using brinoria.forms;
-using brinoria.miscelanea;
-using brinoria.MiscGlobal;
-using brinoria.SerieCaducidad.Classes;
 using brinoria.db;
 
 namespace velnetor.Forms

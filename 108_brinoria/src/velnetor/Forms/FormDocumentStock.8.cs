@@ -17,7 +17,6 @@ using brinoria.ivariables;
 using brinoria.log;
 using brinoria.objetos.UserControls.ClassBases;
 using brinoria.objetos.UserControls.DataGridView;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.objetos.UserControls.Taller;
 using brinoria.paises;
 using velnetor.Comun;

@@ -25,7 +25,7 @@ using brinoria.serie.UserControls;
 
 namespace velnetor.Forms
 {    
-    public partial class FormDocumentStock : FormBaseDocumento,brinoria.interficies.IProgresoObserver<ewbase.ProgresoProceso>
+    public partial class FormDocumentStock : FormBaseDocumento,brinoria.interficies.IProgresoObserver<brinoria.ewbase.ProgresoProceso>
     {
         #region globales
         

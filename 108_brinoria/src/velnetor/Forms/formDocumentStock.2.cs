@@ -2,23 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
-using Microsoft.VisualBasic.PowerPacks;
-using brinoria.plus;
-using brinoria.mod;
-using brinoria.cons;
-using brinoria.var;
-using brinoria.pers;
-using brinoria.faci;
 using brinoria.formul;
 using brinoria.botones;
 using brinoria.botones.Clases;
 using brinoria.interficies;
-using brinoria.Vendes.Cobraments;
-using brinoria.CrmGT;
-using brinoria.AccesoIA.Controls;
-using brinoria.Onboarding;
 using brinoria.ewbase;
-using static brinoria.Company.Factura.Exceptions.CloudxExceptions;
 using System.ComponentModel.DataAnnotations;
 
 #pragma warning disable RCS1090, RCS1180, RCS1187

@@ -6,7 +6,6 @@ using brinoria.enumerations;
 using brinoria.@global;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.formul;
 using brinoria.interficies;
 using System.Drawing;

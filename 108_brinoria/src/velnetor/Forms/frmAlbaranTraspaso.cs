@@ -9,7 +9,6 @@ using brinoria.interficies;
 using brinoria.logica;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
 using velnetor.Logica;
 using brinoria.usuario;
 using System;
@@ -120,8 +119,8 @@ namespace velnetor.Forms
             {
                 base.OnLoad(e);
 
-                txtAlmacenOrigen._Codigo_Cambiado_Before_Extended += new txtbox.UserControls.ewtxtcodlabel.Delegar_Codigo_Cambiado_Before_Extended(Evento_CambiandoAlmacen);
-                txtAlmacenDestino._Codigo_Cambiado_Before_Extended += new txtbox.UserControls.ewtxtcodlabel.Delegar_Codigo_Cambiado_Before_Extended(Evento_CambiandoAlmacen);
+                txtAlmacenOrigen._Codigo_Cambiado_Before_Extended += new brinoria.txtbox.UserControls.ewtxtcodlabel.Delegar_Codigo_Cambiado_Before_Extended(Evento_CambiandoAlmacen);
+                txtAlmacenDestino._Codigo_Cambiado_Before_Extended += new brinoria.txtbox.UserControls.ewtxtcodlabel.Delegar_Codigo_Cambiado_Before_Extended(Evento_CambiandoAlmacen);
 
                 mantegridLinies._Grid.CellValidating += new DataGridViewCellValidatingEventHandler(_Grid_CellValidating);
                 mantegridLinies._Grid.CellValueChanged += new DataGridViewCellEventHandler(_Grid_CellValueChanged);
@@ -314,7 +313,7 @@ namespace velnetor.Forms
             // assigned without this subscription.
             if (!(toDocumento is AlbaranTraspaso))
             {
-                _oStockAlbTraspaso._Error_Message_After += new ewbase.ewEntidad._Error_Message_After_Handler(_oStockAlbTraspaso__Error_Message_After);
+                _oStockAlbTraspaso._Error_Message_After += new brinoria.ewbase.ewEntidad._Error_Message_After_Handler(_oStockAlbTraspaso__Error_Message_After);
             }
 
             ewlabelStockPeso.Visible = false;

@@ -1,12 +1,6 @@
-using brinoria.basedatos;
 using brinoria.ewbase;
-using brinoria.errores;
 using brinoria.formul;
-using brinoria.help;
-using brinoria.popup;
-using brinoria.sql;
 using brinoria.images.Properties;
-using velnetor.Records;
 using System.Drawing;
 using System.Windows.Forms;
 

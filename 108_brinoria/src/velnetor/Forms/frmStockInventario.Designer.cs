@@ -319,10 +319,10 @@ namespace velnetor.Forms
 
         #endregion
 
-        private objetos.ewlabel ewlabel1;
-        private txtbox.UserControls.txtAlmacen txtAlmacen;
-        private objetos.ewlabel ewlabel2;
-        private objetos.ewlabel ewlabel3;
-        private objetos.ewtextbox txtDocumento;
+        private brinoria.objetos.ewlabel ewlabel1;
+        private brinoria.txtbox.UserControls.txtAlmacen txtAlmacen;
+        private brinoria.objetos.ewlabel ewlabel2;
+        private brinoria.objetos.ewlabel ewlabel3;
+        private brinoria.objetos.ewtextbox txtDocumento;
     }
 }

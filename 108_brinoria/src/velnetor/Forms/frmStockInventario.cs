@@ -13,12 +13,13 @@ using System.Drawing;
 using brinoria.interficies;
 using brinoria.db;
 using brinoria.enumerations;
-using brinoria.objetos.UserControls.Mantegrid;
+using brinoria.botones.UserControls;
+using brinoria.txtbox.UserControls;
 
 namespace velnetor.Forms
 {
     #pragma warning disable 1591
-    public partial class frmStockInventario : brinoria.formul.FormDocumentStock
+    public partial class frmStockInventario : velnetor.Forms.FormDocumentStock
     {
         private StockInventario _oStockInventario;
 
@@ -414,7 +415,7 @@ namespace velnetor.Forms
                 string lcDocumento = string.Empty;
                 string lcAlmacen = string.Empty;
                 string lcFecha = string.Empty;
-                int lnLenCampo = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_almacen));
+                int lnLenCampo = Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_almacen));
                 // Inputs shorter than 25 characters are ignored. The layout is a 15-character
                 // document, then a warehouse code whose width comes from the configured wn_almacen
                 // length, then the date text as the remainder. For example, with a warehouse

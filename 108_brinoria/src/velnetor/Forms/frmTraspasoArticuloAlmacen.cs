@@ -34,7 +34,7 @@ namespace velnetor.Forms
 
         decimal _nUnidadesLineaAct = 0.0m;
         decimal _nUnidadesLineaAnt = 0.0m;
-        string _cMascara = EW_GLOBAL._GetMascaraNet(Diccionarios.KeyDiccionarioMascara.wc_unidades);
+        string _cMascara = EW_GLOBAL._GetMascaraNet(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_unidades);
 
         decimal _nUnidadesPendientes = 0.0m;
         #endregion
@@ -159,7 +159,7 @@ namespace velnetor.Forms
             // on an empty binding.
             if (ewgridDatos.Columns.Count > 0)
             {
-                ewMascara win32Mask = new ewMascara(Diccionarios.KeyDiccionarioMascara.wc_unidades);
+                ewMascara win32Mask = new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_unidades);
 
                 //Almacen
                 ewgridDatos.Columns["Almacen"].ValueType = typeof(string);

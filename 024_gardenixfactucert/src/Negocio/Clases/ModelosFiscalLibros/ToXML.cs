@@ -16,6 +16,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Xml;
 using static brinoria.db.DB;
+using CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0;
 
 namespace gardenix.factucert.Negocio.Clases.ModelosFiscalLibros
 {

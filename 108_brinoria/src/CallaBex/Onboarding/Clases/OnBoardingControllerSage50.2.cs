@@ -21,6 +21,8 @@ using brinoria.objetos;
 using brinoria.objetos.Widgets;
 using CallaBex.S50.Addons;
 using QueryParams = brinoria.db.DB.QueryParams;
+using brinoria.nortatro.UserControls;
+using static CallaBex.Onboarding.Clases.OnBoardingControllerPrivolia;
 
 namespace CallaBex.Onboarding.Clases
 {

@@ -28,6 +28,7 @@ using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
+using brinoria.nortatro.UserControls;
 
 namespace CallaBex.Onboarding.Clases
 {

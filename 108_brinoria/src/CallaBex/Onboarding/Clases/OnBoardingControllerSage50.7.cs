@@ -8,6 +8,7 @@ using System.Web.Script.Serialization;
 using brinoria.global;
 using System.Windows.Forms;
 using System.Web;
+using static CallaBex.Onboarding.Clases.OnBoardingControllerPrivolia;
 
 namespace CallaBex.Onboarding.Clases
 {

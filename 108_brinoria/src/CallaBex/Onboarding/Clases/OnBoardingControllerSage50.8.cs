@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using brinoria.ewdatasource.Clases;
 using brinoria.db;
 using brinoria.ewbase.Clases;
 using Newtonsoft;
 using System.Web.Script.Serialization;
 using CallaBex.Onboarding.Interfaces;
+using static CallaBex.Onboarding.Clases.OnBoardingControllerPrivolia;
 
 namespace CallaBex.Onboarding.Clases
 {

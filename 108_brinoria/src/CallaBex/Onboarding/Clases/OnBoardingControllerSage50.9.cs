@@ -2,10 +2,7 @@ using System;
 using System.Linq;
 using CallaBex.Onboarding.Interfaces;
 using System.Data;
-using CallaBex.SII.Helpers.Interfaces.Common;
-using Onboarding_Controller.Clases.Nodo;
 using CallaBex.Onboarding.Clases;
-using Onboarding_Controller.Clases.Noticia;
 using ew = brinoria;
 
 namespace CallaBex.Onboarding.Clases

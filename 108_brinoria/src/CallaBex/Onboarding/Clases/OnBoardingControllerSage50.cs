@@ -1,4 +1,3 @@
-using log4net.Util;
 using CallaBex.Onboarding;
 using CallaBex.Onboarding.Interfaces;
 using brinoria.db;
@@ -15,6 +14,7 @@ using System.IO;
 using System.Linq;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
+using static CallaBex.Onboarding.Clases.OnBoardingControllerPrivolia;
 
 namespace CallaBex.Onboarding.Clases
 {

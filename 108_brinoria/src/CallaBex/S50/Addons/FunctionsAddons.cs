@@ -1,13 +1,9 @@
-using brinoria.controles;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.global.datamanager;
 using brinoria.@global;
 using CallaBex.S50.Addons;
 using CallaBex.S50.Addons.Virtual;
-using CallaBex.S50.Controls;
 using brinoria.interficies;
-using brinoria.timeprogress;
 using System;
 using System.Data;
 using System.Linq;

@@ -10,7 +10,6 @@ using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.empresa;
 using brinoria.formul.UserControls;
-using brinoria.formul.UserControls.Browser;
 using brinoria.functions;
 using brinoria.interficies;
 using CallaBex.S50.Comunicados.Negocio.Clases;

@@ -1,11 +1,9 @@
 using CallaBex.S50.AddonsVirtuales.Clases;
-using brinoria.S50;
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.datos;
 using brinoria.db;
 
 namespace CallaBex.S50.AddonsVirtuales

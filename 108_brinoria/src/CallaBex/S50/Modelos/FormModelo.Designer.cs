@@ -1,4 +1,3 @@
-using CallaBex.S50.Modelos.UCInformacion;
 using CallaBex.S50.Modelos.UserControls;
 
 namespace CallaBex.S50.Modelos

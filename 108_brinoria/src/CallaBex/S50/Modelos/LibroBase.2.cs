@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 #endregion
 
 namespace CallaBex.S50.Modelos

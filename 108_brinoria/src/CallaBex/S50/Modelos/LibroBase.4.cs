@@ -31,13 +31,12 @@ using brinoria.functions;
 using brinoria.interficies;
 using brinoria.listados.Clases;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.usuario;
 using brinoria.zgeneral;
 using ServicioFirma.Interfaces;
 using static CallaBex.S50.Modelos.ModelosFiscalLibros.RespuestaFacturaBase;
-using api = brinoria.formul.Forms.api;
 using ILibro = CallaBex.S50.Modelos.Interficies.ILibro;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos
 {

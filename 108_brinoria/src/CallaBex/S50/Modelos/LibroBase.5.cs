@@ -19,6 +19,7 @@ using CallaBex.S50.Modelos.Libros;
 using CallaBex.S50.Modelos.ModelosAEAT;
 using CallaBex.S50.Modelos.ModelosFiscalLibros;
 using CallaBex.S50.ModelosAEAT;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos
 {

@@ -29,6 +29,7 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using static brinoria.contabilidad.SII;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos
 {

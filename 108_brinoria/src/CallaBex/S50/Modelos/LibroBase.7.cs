@@ -1,10 +1,8 @@
 using Newtonsoft.Json;
-using brinoria.access;
 using brinoria.contabilidad;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.naming;
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.Interficies;
 using System;

@@ -6,7 +6,6 @@ using System.Text.RegularExpressions;
 using Microsoft.CSharp.RuntimeBinder;
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.Interficies;
-using brinoria.compl;
 using brinoria.empresa;
 using brinoria.interficies;
 

@@ -18,6 +18,7 @@ using log4net;
 using CallaBex.FaceB2B.Interfaces;
 using CallaBex.S50.Economicos;
 using brinoria.db.querybuilder;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos
 {

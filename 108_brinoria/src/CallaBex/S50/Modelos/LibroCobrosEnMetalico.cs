@@ -24,6 +24,7 @@ using CallaBex.FaceB2B.Interfaces;
 using CallaBex.S50.Economicos;
 using System.Windows.Forms;
 using brinoria.db.querybuilder;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos
 {

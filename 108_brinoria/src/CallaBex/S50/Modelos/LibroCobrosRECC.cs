@@ -16,6 +16,7 @@ using brinoria.functions;
 using brinoria.@global;
 using brinoria.reports;
 using brinoria.usuario;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos
 {

@@ -10,6 +10,7 @@ using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.listados.Clases;
 using brinoria.@global;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos
 {

@@ -18,6 +18,7 @@ namespace CallaBex.S50.Modelos
     using System.Text;
 
     using Interficies;
+    using CallaBex.SII.Interfaces.Entities.Respuesta;
 
     public class LibroPagosRECC : LibroBase
     {

@@ -18,6 +18,8 @@ using System.Data;
 using System.Dynamic;
 using System.Linq;
 using Unity;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
+using brinoria.articulo;
 
 namespace CallaBex.S50.Modelos
 {

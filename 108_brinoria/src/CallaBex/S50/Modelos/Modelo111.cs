@@ -1,7 +1,6 @@
 using brinoria.db;
 using brinoria.functions;
 using brinoria.listados.Clases;
-using CallaBex.S50.Modelos.Base;
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.enumerados;
 using CallaBex.S50.Modelos.Interficies;

@@ -10,7 +10,6 @@ using callabex.ew.@base;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos.Utilidades;
 using CallaBex.S50.Modelos.enumerados;
-using MyFormBase = callabex.ew.@base.FormBase;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,6 +9,7 @@ using brinoria.db;
 using brinoria.empresa;
 using brinoria.functions;
 using CallaBex.S50.Modelos.Interficies;
+using Sage.DriveManagement;
 
 namespace CallaBex.S50.Modelos
 {

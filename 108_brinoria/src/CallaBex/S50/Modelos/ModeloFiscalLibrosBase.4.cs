@@ -6,6 +6,7 @@ using static CallaBex.S50.Modelos.ModelosFiscalLibros;
 using brinoria.db;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos.Clases;
+using CallaBex.S50.Modelos.ModelosFiscalLibros;
 
 namespace CallaBex.S50.Modelos
 {

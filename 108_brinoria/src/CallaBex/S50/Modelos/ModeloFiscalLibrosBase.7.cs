@@ -78,7 +78,7 @@ namespace CallaBex.S50.Modelos
             {
                 // This is the same field length that pads purchase invoice numbers elsewhere, so
                 // refund rows line up with payment rows when sorted or matched.
-                int lnDigitosFactura = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_factcompra));
+                int lnDigitosFactura = Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_factcompra));
 
                 foreach (DataRow ldrRow in ldtDatosCOBROSPAGOSREAGPRECC.Rows)
                 {
@@ -257,7 +257,7 @@ namespace CallaBex.S50.Modelos
 
             FiltrosAdicionales("ih.factura", "ih.cuenta", out string lcFiltrosManuales);
 
-            var lnDigitosFactura = Convert.ToInt16(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_factcompra));
+            var lnDigitosFactura = Convert.ToInt16(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_factcompra));
 
             // Same deletion rule as the output-VAT case, except that the book entry must also
             // match on account, and the padding width comes from the configured purchase-invoice

@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using CallaBex.S50.Modelos.Clases;
+using CallaBex.SII.Domain.Entities.BienesInversion.Consulta;
 
 namespace CallaBex.S50.Modelos
 {

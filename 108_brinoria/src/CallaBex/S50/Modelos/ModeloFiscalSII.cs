@@ -1,4 +1,3 @@
-using brinoria.pantmodelomenu;
 using CallaBex.S50.Modelos.Forms;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos.ModelosFiscalLibros;

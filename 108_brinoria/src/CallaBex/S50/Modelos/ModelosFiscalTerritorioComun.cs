@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using CallaBex.S50.Interface;
 using brinoria.functions;
 
 namespace CallaBex.S50.Modelos

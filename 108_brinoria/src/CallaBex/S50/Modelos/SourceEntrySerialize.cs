@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Sage.DriveManagement;
 
 namespace CallaBex.S50.Modelos
 {

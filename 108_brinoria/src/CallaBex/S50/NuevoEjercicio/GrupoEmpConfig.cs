@@ -9,16 +9,12 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using brinoria.db;
-using sage.t50c;
-using brinoria.formbase;
 using brinoria.objetos;
 using brinoria.interficies;
 using CallaBex.S50.Update;
-using CallaBex.S50.NuevoEjercicio.Properties;
 using static CallaBex.S50.NuevoEjercicio.GrupoEmpConfig.TraspasoDatos;
 using static CallaBex.S50.NuevoEjercicio.GrupoEmpConfig.General;
 using System.Net.NetworkInformation;
-using Microsoft.Win32.TaskScheduler;
 using System.IO;
 using brinoria.usuario;
 using brinoria.functions;
@@ -1178,9 +1174,9 @@ namespace CallaBex.S50.NuevoEjercicio
         /// </summary>
         public GrupoEmpConfig()
         {
-            if (!string.IsNullOrWhiteSpace(brinoria.ewbase.Config._GrupoEmpAct))
+            if (!string.IsNullOrWhiteSpace(CallaBex.S50.NuevoEjercicio.Config._GrupoEmpAct))
             {
-                ConstructorPrivado(new brinoria.ewbase.GrupoEmpresa(brinoria.ewbase.Config._GrupoEmpAct));
+                ConstructorPrivado(new brinoria.ewbase.GrupoEmpresa(CallaBex.S50.NuevoEjercicio.Config._GrupoEmpAct));
             }
         }
 
@@ -1253,7 +1249,7 @@ namespace CallaBex.S50.NuevoEjercicio
 
         public void _GrupoEmp_Save_After()
         {
-            global::brinoria.objetos.Config._ConfigurarMenuEjercicios();
+            CallaBex.S50.NuevoEjercicio.Config._ConfigurarMenuEjercicios();
             if (this.MostrarMensajeConfiguracionCopiada)
             {
                 var lcGrupo = brinoria.ewbase.GrupoEmpresa._CodigoGrupoActual();

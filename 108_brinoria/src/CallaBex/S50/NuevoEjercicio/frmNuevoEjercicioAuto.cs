@@ -4,7 +4,6 @@ using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.formul;
 using brinoria.functions;
-using brinoria.funcionesbase;
 using brinoria.interficies;
 using brinoria.usuario;
 using System;

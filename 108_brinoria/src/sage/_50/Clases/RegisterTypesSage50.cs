@@ -74,7 +74,7 @@ namespace sage._50.Clases
             DependencyInjector.Instance.Register<IDocsAutoFacturaDA, DocsAutoFacturaDA>();
             // Registered by concrete type alone, so consumers resolve Divisa itself rather than
             // through an interface.
-            DependencyInjector.Instance.Register<ew.ewbase.Divisa>();
+            DependencyInjector.Instance.Register<brinoria.ewbase.Divisa>();
 
             // Addon registration is itself resolved through the container, which lets the addon
             // registrar be swapped without touching this list.

@@ -9,7 +9,6 @@ using System.Security.Cryptography.X509Certificates;
 using brinoria.formul.Forms;
 using brinoria.formul.Clases;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.functions;

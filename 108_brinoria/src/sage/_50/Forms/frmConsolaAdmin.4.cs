@@ -10,7 +10,6 @@ using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.txtbox.UserControls;
 using brinoria.wc;
 using System;
@@ -23,6 +22,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
+using Sage.DorneNo.Connector.OnPremise.BizRules.Helpers;
 
 namespace sage._50.Forms
 {

@@ -13,7 +13,6 @@ using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.srvcon;
 using brinoria.usuario;
 using CallaBex.S50.TalteTix.Negocio;

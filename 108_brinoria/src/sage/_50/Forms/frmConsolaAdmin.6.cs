@@ -1,17 +1,7 @@
-using sage._50.Database.Handler;
 using brinoria.formul.Forms;
-using brinoria.objetos.ewControlsPlus.BehaviorExtender.Behaviors;
-using brinoria.objetos.Update;
-using brinoria.v2;
-using sage.styles;
-using brinoria.periodicidad;
 using System;
-using brinoria.strings;
-using brinoria.excel.sql;
 using System.Windows.Forms;
-using brinoria.core21550db.core21550db.Tablas;
 using sage._50.UserControls;
-using callaBex.S50.Update.Model;
 
 namespace sage._50.Forms
 {

@@ -13,7 +13,6 @@ using System.Security.Cryptography;
 using brinoria.perfiles;
 using CallaBex.ERP.SEPA;
 using brinoria.ewbase;
-using brinoria.objetos.ewMenu;
 
 namespace sage._50.Forms
 {

@@ -4,12 +4,9 @@ using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.txtbox;
 using brinoria.txtbox.UserControls;
-using brinoria.validaciones;
 using System;
 using System.Windows.Forms;
 using brinoria.formul.Forms;
-using sage._50.Language;
-using sage._50.codigos;
 using System.IO;
 
 namespace sage._50.Forms

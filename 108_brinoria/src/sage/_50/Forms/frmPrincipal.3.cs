@@ -25,70 +25,28 @@ using brinoria.tpv;
 using brinoria.tpv.Forms;
 using CallaBex.S50.TalteTix.Negocio;
 
-using brinoria.usuario.Utils.Registro;
-using brinoria.usuario.Utils.Sesion;
 using brinoria.ewbase;
-using brinoria.equipo;
 using CallaBex.Controls;
-using CallaBex.Controls.Helpers;
-using CallaBex.Controls.Util.Components.ExportToImage;
 using brinoria.formul.Forms;
 using CallaBex.S50.WebView;
-using brinoria.controls;
 using CallaBex.S50.Addons;
-using CallaBex.Controls.Util.Components.ExportToImage.Interfaces;
 using System.Runtime.InteropServices.WindowsRuntime;
 using System.IO.Compression;
 using CallaBex.Onboarding.Interfaces;
-using CallaBex.PlataformaColaboracion.DialogoOperacion.Servicio;
-using CallaBex.PlataformaColaboracion.DialogoOperacion.Interfaces.Servicio;
 using CallaBex.Onboarding;
-using CallaBex.S50.Helpers;
-using CallaBex.S50.Update.Core.Interfaces;
 
 
 using System.Management;
 
 using Microsoft.Win32;
 
-using brinoria.messages.Legacy;
 
-using brinoria.jdoa.Views.Workers;
 
-using brinoria.southpaw.Enums;
-using brinoria.southpaw.Helpers;
-using brinoria.form.data.AccessLayer.Account;
-using brinoria.southpaw.Database.Queries;
-using CallaBex.S50.WebView.Controladores;
-using brinoria.form.data.AccessLayer.HistoricoNPS;
-using CallaBex.S50.Worker;
-using CallaBex.S50.Infrastructure.CrossCutting.Exceptions;
 using Sage.AppMirror.Pendo;
-using CallaBex.Controls.Util.Components.ExportToImage.Enums;
 using brinoria.enumerations;
-using CallaBex.ERP.SignXAdES.Contracts.Enums;
-using CallaBex.S50.Infrastructure.Domain.Dtos;
-using brinoria.size;
-using CallaBex.Onboarding.Implementations.Services;
-using CallaBex.S50.TalteTix.Negocio.Utils;
 using System.Text.Json;
-using CallaBex.S50.AppTuning;
-using CallaBex.S50.AppTuning.Contracts.DTOs;
-using brinoria.datosProducto;
-using Sage.AppMirror.Pendo.Settings;
-using CallaBex.S50.Widget;
 using System.Collections.Concurrent;
-using CallaBex.S50.WebView.Utils;
-using CallaBex.S50.Infrastructure.Domain.Enums;
-using brinoria.@internal;
-using CallaBex.S50.AI.Services.Core;
-using CallaBex.S50.AI.Services.Presentation.Orchestrator;
-using brinoria.southpaw.Processors.Importers;
-using CallaBex.S50.SageConnector;
-using CallaBex.S50.AppTuning.Worker.Utils;
-using CallaBex.S50.SageConnector.Utils.Xpand.Cifrado;
-using brinoria.@internal.Checkers;
-using brinoria.@internal.Updaters;
+using brinoria.objetos.Widgets;
 
 namespace sage._50.Forms
 {

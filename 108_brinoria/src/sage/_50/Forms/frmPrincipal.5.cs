@@ -10,7 +10,7 @@ using brinoria.usuario;
 
 namespace sage._50.Forms
 {
-    public partial class frmPrincipal : ew.formul.FormBase
+    public partial class frmPrincipal : brinoria.formul.FormBase
     {
         /// <summary>
         /// Reports whether a data update is running, judged by matching notification rows dated
@@ -22,8 +22,8 @@ namespace sage._50.Forms
             var llActualizando = false;
             // The principal common database is preferred, with the current one as the fallback. If
             // neither is set there is nowhere to look, so the answer is "not updating".
-            var lcComunesSage50 = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_ComunesPripal"));
-            if (string.IsNullOrWhiteSpace(lcComunesSage50)) lcComunesSage50 = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_ComunesActual"));
+            var lcComunesSage50 = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_ComunesPripal"));
+            if (string.IsNullOrWhiteSpace(lcComunesSage50)) lcComunesSage50 = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_ComunesActual"));
             if (string.IsNullOrWhiteSpace(lcComunesSage50)) return false;
             // This filter is shared by the delete and the select, so both act on exactly the same
             // set of notifications.
@@ -35,21 +35,21 @@ namespace sage._50.Forms
             {
                 //eliminar TODAS las notificaciones activas
                 var lcDelete =
-                    $@"delete from {ew.db.DB.SQLDatabaseReal(lcComunesSage50, "notifica")} 
+                    $@"delete from {brinoria.db.DB.SQLDatabaseReal(lcComunesSage50, "notifica")} 
                                   {lcSql}";
-                ew.db.DB.SQLExec(lcDelete);
+                brinoria.db.DB.SQLExec(lcDelete);
                 return false;
             }
 
             // Only recent rows count, so a notification left behind by an update that stopped no
             // longer blocks once it is more than 10 minutes old.
-            var lcSelect = $@"select * from {ew.db.DB.SQLDatabaseReal(lcComunesSage50, "notifica")}  
+            var lcSelect = $@"select * from {brinoria.db.DB.SQLDatabaseReal(lcComunesSage50, "notifica")}  
                                   {lcSql} 
                                   and fecha > DATEADD(minute,- 10 ,GETDATE())";
             var dt = new DataTable();
-            ew.db.DB.SQLExec(lcSelect, ref dt);
+            brinoria.db.DB.SQLExec(lcSelect, ref dt);
             llActualizando = dt != null && dt.Rows.Count > 0;
-            ew.functions.FUNCTIONS._DisposeDatatable(dt);
+            brinoria.functions.FUNCTIONS._DisposeDatatable(dt);
             return llActualizando;
         }
 
@@ -66,17 +66,17 @@ namespace sage._50.Forms
             if (!tlRestaurar)
             {
                 //obtener flags si estaba marcado el asistente de carga de listas
-                tlPreviasMante = Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable(lcFlagMante, false));
-                tlPreviasDocu = Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable(lcFlagDocu, false));
+                tlPreviasMante = Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable(lcFlagMante, false));
+                tlPreviasDocu = Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable(lcFlagDocu, false));
 
                 //Desmarcar flags cuando se realice el firstgetfocus
                 if (tlPreviasMante)
                 {
-                    ew.global.EW_GLOBAL.ValorEnClave_VarGlob(lcFlagMante, false);
+                    brinoria.global.EW_GLOBAL.ValorEnClave_VarGlob(lcFlagMante, false);
                 }
                 if (tlPreviasDocu)
                 {
-                    ew.global.EW_GLOBAL.ValorEnClave_VarGlob(lcFlagDocu, false);
+                    brinoria.global.EW_GLOBAL.ValorEnClave_VarGlob(lcFlagDocu, false);
                 }
             }
         }
@@ -87,7 +87,7 @@ namespace sage._50.Forms
         /// </summary>
         void Comprobar_exe_sage50(object sender, EventArgs e)
         {
-            if (!ew.netvfp.NETVFP.IsWindow(new IntPtr(ew.global.EW_GLOBAL._nHandleVfp)))
+            if (!brinoria.netvfp.NETVFP.IsWindow(new IntPtr(brinoria.global.EW_GLOBAL._nHandleVfp)))
             {
                 System.Windows.Forms.Application.ExitThread();
                 System.Windows.Forms.Application.Exit();
@@ -101,7 +101,7 @@ namespace sage._50.Forms
             {
                 // 27 is the Escape key. Escape cancels desktop editing only while in edit mode.
                 if ((int) e.KeyChar == 27)
-                    _AccionControlador(ew.objetos.AccionesControlador.CancelDesktop);
+                    _AccionControlador(brinoria.objetos.AccionesControlador.CancelDesktop);
             }
         }
 
@@ -117,7 +117,7 @@ namespace sage._50.Forms
 
             // Only a WidgetPanel payload is accepted. Any other drag data gives null and is
             // ignored.
-            ew.objetos.WidgetPanel loControl = (ew.objetos.WidgetPanel) e.Data.GetData(typeof(ew.objetos.WidgetPanel));
+            brinoria.objetos.WidgetPanel loControl = (brinoria.objetos.WidgetPanel) e.Data.GetData(typeof(brinoria.objetos.WidgetPanel));
             if (loControl != null)
             {
                 DefElementoDesktop loDefDesktop = new DefElementoDesktop();
@@ -145,7 +145,7 @@ namespace sage._50.Forms
             {
                 if (!this.ExistControlName("PanelWidgets"))
                 {
-                    _oPanelWidgets = new ew.objetos.Widgets.PanelWidgets();
+                    _oPanelWidgets = new brinoria.objetos.Widgets.PanelWidgets();
                     _oPanelWidgets.Name = "PanelWidgets";
                     _oPanelWidgets._Nombre = _oDesktop._Nombre;
                     _oPanelWidgets._ControladorDesktop = _oControladorDesktop;
@@ -271,7 +271,7 @@ namespace sage._50.Forms
                     this.AccesosWidget(toUserElementoDesktop);
                     break;
                 default:
-                    ew.functions.FUNCTIONS._MessageBox("Working in progress. ", "Gestión de diseño del escritorio " + _cNameProd, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                    brinoria.functions.FUNCTIONS._MessageBox("Working in progress. ", "Gestión de diseño del escritorio " + _cNameProd, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                     break;
             }
         }
@@ -283,7 +283,7 @@ namespace sage._50.Forms
             if (loUsrActual._Codigo == loUsrDesktop._Codigo || loUsrActual._Codigo == "SUPERVISOR")
             {
                 System.Windows.Forms.Control loWig = this.GetWidgetUserControl(toUserDesktop);
-                new ew.usuario.Forms.frmAccesoWidget(_oDesktop._Usuario, loWig, _oDesktop._Id)._ShowDialog();
+                new brinoria.usuario.Forms.frmAccesoWidget(_oDesktop._Usuario, loWig, _oDesktop._Id)._ShowDialog();
             }
         }
 
@@ -376,7 +376,7 @@ namespace sage._50.Forms
                 // error is recorded and the method returns null.
                 if (loControl is null)
                     if (MensajesError(e))
-                        ew.functions.FUNCTIONS._MessageBox("Se ha producido un error al cargar el objeto de la clase " + toElementoDesktop._Clase + ". " + System.Environment.NewLine + System.Environment.NewLine + e.ToString(), "Creación de controles", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                        brinoria.functions.FUNCTIONS._MessageBox("Se ha producido un error al cargar el objeto de la clase " + toElementoDesktop._Clase + ". " + System.Environment.NewLine + System.Environment.NewLine + e.ToString(), "Creación de controles", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
             }
 
             // Only in edit mode, a web browser widget is refused when two already exist. Returning
@@ -398,7 +398,7 @@ namespace sage._50.Forms
 
         private bool MensajesError(System.Exception toEx)
         {
-            ew.db.DB.Registrar_Error(toEx);
+            brinoria.db.DB.Registrar_Error(toEx);
             return false;
         }
 
@@ -413,17 +413,17 @@ namespace sage._50.Forms
             {
                 try
                 {
-                    ew.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(ew.formul.FormBase));
-                    ew.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(ew.formul.Forms.FormMante));
-                    ew.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(ew.cliente.Forms.frmClientes));
-                    ew.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(ew.empresa.Forms.frmEmpresa));
-                    ew.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(ew.cliente.UserControls.ClientesPaginaGeneralDatosContacto));
-                    ew.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(ew.docscompra.UserControls.ProveedorPaginaGeneralDatosContacto));
-                    ew.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(ew.articulo.UserControls.ArticulosPaginaGeneralGenerales));
-                    ew.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(ew.empresa.UserControls.EmpresaPaginaGeneralDatosGenerales));
-                    ew.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(ew.docscompra.Forms.frmProveedor));
-                    ew.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(ew.articulo.Forms.frmArticulo));
-                    ew.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(ew.perfiles.Forms.frmGestionPerfil));
+                    brinoria.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(brinoria.formul.FormBase));
+                    brinoria.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(brinoria.formul.Forms.FormMante));
+                    brinoria.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(brinoria.cliente.Forms.frmClientes));
+                    brinoria.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(brinoria.empresa.Forms.frmEmpresa));
+                    brinoria.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(brinoria.cliente.UserControls.ClientesPaginaGeneralDatosContacto));
+                    brinoria.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(brinoria.docscompra.UserControls.ProveedorPaginaGeneralDatosContacto));
+                    brinoria.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(brinoria.articulo.UserControls.ArticulosPaginaGeneralGenerales));
+                    brinoria.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(brinoria.empresa.UserControls.EmpresaPaginaGeneralDatosGenerales));
+                    brinoria.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(brinoria.docscompra.Forms.frmProveedor));
+                    brinoria.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(brinoria.articulo.Forms.frmArticulo));
+                    brinoria.global.EW_GLOBAL._PreCompilarMetodosClaseTipo(typeof(brinoria.perfiles.Forms.frmGestionPerfil));
                 }
                 catch (System.Exception)
                 {
@@ -438,16 +438,16 @@ namespace sage._50.Forms
             // Skipped in the designer, where there is no database or global state.
             if (!this.DesignMode)
             {
-                _oControladorDesktop = new ew.objetos.ControladorDesktop(this);
+                _oControladorDesktop = new brinoria.objetos.ControladorDesktop(this);
                 // The controller is published globally before the desktop is built, so code
                 // reached during loading can find it.
-                ew.global.EW_GLOBAL._SetVariable("wo_ControladorDesktop", _oControladorDesktop);
+                brinoria.global.EW_GLOBAL._SetVariable("wo_ControladorDesktop", _oControladorDesktop);
                 _oDesktop = new Desktop(this);
                 // Without the object catalogue no widget class can be resolved. The method returns
                 // before Resize is hooked and before anything is loaded.
                 if (!_oDesktop._GetObjetos(ref _dtObjetos))
                 {
-                    ew.functions.FUNCTIONS._MessageBox("Se ha producido un error al consultar los diferentes controles del escritorio de " + _cNameProd + ".", "Consulta de objetos del escritorio de " + _cNameProd, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                    brinoria.functions.FUNCTIONS._MessageBox("Se ha producido un error al consultar los diferentes controles del escritorio de " + _cNameProd + ".", "Consulta de objetos del escritorio de " + _cNameProd, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                     return;
                 }
                 this.Resize += frmPrincipal_Resize;
@@ -463,10 +463,10 @@ namespace sage._50.Forms
         /// </summary>
         private void ShowWizard()
         {
-            if (Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_usuario")) != "SUPERVISOR") return;
+            if (Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_usuario")) != "SUPERVISOR") return;
 
             object loValor = false;
-            if (ew.global.EW_GLOBAL._GetDbVariable("ASIS_EMPRESA", ref loValor))
+            if (brinoria.global.EW_GLOBAL._GetDbVariable("ASIS_EMPRESA", ref loValor))
             {
                 if (!Convert.ToBoolean(loValor))
                 {
@@ -474,7 +474,7 @@ namespace sage._50.Forms
                 }
             }
 
-            ew.functions.FUNCTIONS._AsistenteEmpresa(ew.global.EW_GLOBAL._Empresa);
+            brinoria.functions.FUNCTIONS._AsistenteEmpresa(brinoria.global.EW_GLOBAL._Empresa);
        }
 
         /// <summary>
@@ -585,7 +585,7 @@ namespace sage._50.Forms
         {
             get
             {
-                return Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_usuario"));
+                return Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_usuario"));
             }
         }
 
@@ -603,7 +603,7 @@ namespace sage._50.Forms
 
             if (_lEdicion)
             {
-                ew.functions.FUNCTIONS._MessageBox("Para cargar un diseño es necesario guardar primero el diseño actual.", "Cargar diseño del escritorio de " + _cNameProd, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                brinoria.functions.FUNCTIONS._MessageBox("Para cargar un diseño es necesario guardar primero el diseño actual.", "Cargar diseño del escritorio de " + _cNameProd, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                 tlOk = false;
             }
             else
@@ -613,7 +613,7 @@ namespace sage._50.Forms
             }
 
             // On success, the desktop just opened is stored for the current user.
-            if (tlOk) ew.functions.FUNCTIONS._SaveUsrDeskAcc(Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_usuario")), tnId);
+            if (tlOk) brinoria.functions.FUNCTIONS._SaveUsrDeskAcc(Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_usuario")), tnId);
         }
 
 
@@ -646,7 +646,7 @@ namespace sage._50.Forms
             _cFileProgressBar = System.IO.Path.Combine(lcTemp, lcTempTempFicheroId);
             System.IO.File.Create(_cFileProgressBar).Dispose();
 
-            string lcAppStart = System.IO.Path.Combine(VersionNumber.DirectoryFullNameVersion(Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_pathinicio")).Trim()),"CallaBex.S50.ProgressBar.exe");
+            string lcAppStart = System.IO.Path.Combine(VersionNumber.DirectoryFullNameVersion(Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_pathinicio")).Trim()),"CallaBex.S50.ProgressBar.exe");
             // Arguments are pipe-separated: file name, centre X, centre Y, timeout. A form at
             // (100,50) sized 800x600 gives "…|500|350|5000".
             string lcParametros = lcTempTempFicheroId + "|" + Convert.ToString(Location.X + Size.Width / 2) + "|" + Convert.ToString(Location.Y + Size.Height / 2) +"|" + Convert.ToString(tnMilisegundos);

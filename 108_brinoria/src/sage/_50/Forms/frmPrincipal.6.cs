@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 
 using System.Windows.Forms;
-using brinoria.globalwin;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.usuario;
@@ -13,7 +12,6 @@ using brinoria.functions;
 using brinoria.formul;
 using brinoria.interficies;
 using brinoria.objetos.Widgets;
-using brinoria.objetos.Google.Analytics4;
 
 using System.Diagnostics;
 
@@ -24,22 +22,11 @@ using System.Data;
 using System.Drawing;
 using System.Xml.Serialization;
 
-using brinoria.objetos.Sage50;
 using CallaBex.S50.Addons;
-using CallaBex.S50.Addons.Entities.Addons;
 using brinoria.objetos;
 
 using System.Net.Mail;
-using CallaBex.Botas.Engine;
-using CallaBex.Botas.Model;
-using Nustache.Core;
-using CallaBex.Cuentas.Helpers;
-using brinoria.models.Sage50.Lead;
-using CallaBex.Sages50.Facturacion.Helpers;
 using System.IO.Compression;
-using brinoria.objetos.WindowMarketing_Widget;
-using brinoria.objetos.Sage50.ESidoc40;
-using CallaBex.S50.MaintenanceTool;
 
 namespace sage._50.Forms
 {

@@ -2,7 +2,7 @@ using Microsoft.Web.WebView2.Core;
 using Microsoft.Win32;
 using sage.Core48.EmailSystem;
 using sage.Core48.EmailSystem.Constants;
-using callabex.erp.sepa;
+using CallaBex.ERP.SEPA;
 using brinoria.cargaexplicita.syscad;
 using brinoria.db;
 using brinoria.domain.services;

@@ -1,22 +1,12 @@
 using CallaBex.Controls;
 using CallaBex.Onboarding.Clases;
 using CallaBex.Onboarding.Interfaces;
-using CallaBex.Onboarding.UserControls.Desktops;
-using CallaBex.S50.AppMirror.Pendo;
-using CallaBex.SII.Config.Desktops.Widget;
-using CallaBex.SII.Config.Widgets.Toolbar;
 using brinoria.ewbase;
 using brinoria.formul;
-using brinoria.funciones.dp;
-using brinoria.interfaces;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.Desktops;
-using brinoria.objetos.Menu50;
+using static brinoria.objetos.Menu50;
 using brinoria.objetos.Widgets;
-using brinoria.objetos.Widgets.Toolbar;
-using brinoria.objetos.Wizard;
-using brinoria.resources;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -24,7 +14,6 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using static CallaBex.Onboarding.Clases.OnBoardingControllerSage50;
-using static brinoria.objetos.Desktops.DefEscritorio;
 
 namespace sage._50.Forms
 {

@@ -47,7 +47,6 @@ using brinoria.modulocontable.Contabilidad.PlanContable;
 using brinoria.functions.Repository;
 using Log = log4net.ILog;
 using LogManager = log4net.LogManager;
-using LogFactory = brinoria.K3.Authentication.LogFactory;
 using brinoria.tablas.GestionDocumental;
 using sage._50.Managers;
 using CallaBex.S50.Infraestructure;
@@ -405,15 +404,15 @@ namespace sage._50.Forms
             // Runs the connect tick once at once rather than waiting for the timer interval.
             timerConnect_Tick(null, null);
 
-            if (brinoria.main_s50._frmSplash != null)
+            if (sage._50.main_s50._frmSplash != null)
             {
-                brinoria.main_s50._frmSplash.Close();
-                brinoria.main_s50._frmSplash = null;
+                sage._50.main_s50._frmSplash.Close();
+                sage._50.main_s50._frmSplash = null;
             }
 
-            if (!String.IsNullOrWhiteSpace(brinoria.main_s50._ErrorString))
+            if (!String.IsNullOrWhiteSpace(sage._50.main_s50._ErrorString))
             {
-                _MessageBox(brinoria.main_s50._ErrorString, this._cNameProd + " - Incidencia en la validación de inicio", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                _MessageBox(sage._50.main_s50._ErrorString, this._cNameProd + " - Incidencia en la validación de inicio", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 this.Focus();
             }
 

@@ -5,10 +5,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using static brinoria.reports.Report;
 
 namespace sage._50.Forms
 {
-    public partial class frmSelDesktop : ew.formul.Forms.FormDialog
+    public partial class frmSelDesktop : brinoria.formul.Forms.FormDialog
     {
         /// <summary>
         /// Cached module table filled together with _oModulos by FUNCTIONS._Modulos on first use of
@@ -22,16 +23,16 @@ namespace sage._50.Forms
         /// Re-read from the global variable on every access, so it follows any change of the
         /// current user.
         /// </summary>
-        private string _cUsuario => Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_usuario", ""));
+        private string _cUsuario => Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_usuario", ""));
         private ewlabel ewlabelInformacion;
         private ewbutton ewbuttonRestablecer;
-        private ew.objetos.SelectorDesktopAddon selectorDesktopAddon;
-        private ew.objetos.UserControls.ewPanelTitulo ewPanelTitulo;
+        private brinoria.objetos.SelectorDesktopAddon selectorDesktopAddon;
+        private brinoria.objetos.UserControls.ewPanelTitulo ewPanelTitulo;
         List<string> _oModulos = new List<string>();
         DataTable _dtModVisible = new DataTable();
         private ControladorDesktop _oControladorDesktop;
         private bool _lCancel;
-        private string _cNameProducto = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_nameproducto"));
+        private string _cNameProducto = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_nameproducto"));
 
         /// <summary>
         /// Dialog to pick, save or reset the start desktop for the add-on named by the global
@@ -46,7 +47,7 @@ namespace sage._50.Forms
                 _oUsuario = Usuario._This;
                 // Read-only users cannot reset the association, so the Restablecer button is
                 // hidden for them.
-                if (this._NivelAcceso == ew.formul._TiposAccesosPantalla.SoloLectura)
+                if (this._NivelAcceso == brinoria.formul._TiposAccesosPantalla.SoloLectura)
                 {
                     ewbuttonRestablecer.Visible = false;
                 }
@@ -89,7 +90,7 @@ namespace sage._50.Forms
         {
             // A null global keeps the previously held controller, which is then used for the
             // lookup below.
-            ControladorDesktop lo_Controlador = (ControladorDesktop)ew.global.EW_GLOBAL._GetVariable("wo_ControladorDesktop");
+            ControladorDesktop lo_Controlador = (ControladorDesktop)brinoria.global.EW_GLOBAL._GetVariable("wo_ControladorDesktop");
             if (lo_Controlador != null)
             {
                 _oControladorDesktop = lo_Controlador;
@@ -98,7 +99,7 @@ namespace sage._50.Forms
             bool lp_DesktopBase = false;
             Dictionary<string, object> dictValues = new Dictionary<String, Object>
             {
-                { "ADDON",  Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_modulo", "")) },
+                { "ADDON",  Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_modulo", "")) },
             };
             _oControladorDesktop._GetIdDesktopAddon(dictValues, ref ln_id, ref lp_DesktopBase);
 
@@ -132,7 +133,7 @@ namespace sage._50.Forms
         /// </summary>
         private string DescripcionAddon()
         {
-            string lcAddon = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_modulo", ""));
+            string lcAddon = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_modulo", ""));
 
             List<string> lstAddons = (from s in _lstModulos.AsEnumerable<string>()
                                       where s.ToUpper() == lcAddon
@@ -203,7 +204,7 @@ namespace sage._50.Forms
             {
                 return true;
             }
-            string lcAddon = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_modulo", ""));
+            string lcAddon = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_modulo", ""));
 
             // Clearing the selection is treated the same as Reset: the stored association, not the
             // selection, is deleted.
@@ -240,7 +241,7 @@ namespace sage._50.Forms
 
             if (lbValor)
             {
-                ControladorDesktop lo_Controlador = (ControladorDesktop)ew.global.EW_GLOBAL._GetVariable("wo_ControladorDesktop");
+                ControladorDesktop lo_Controlador = (ControladorDesktop)brinoria.global.EW_GLOBAL._GetVariable("wo_ControladorDesktop");
                 if (lo_Controlador != null)
                 {
                     Dictionary<string, object> dictValues = DictValues(tnIdDesktop, tcAddon);
@@ -270,7 +271,7 @@ namespace sage._50.Forms
 
             if (lbValor)
             {
-                ControladorDesktop lo_Controlador = (ControladorDesktop)ew.global.EW_GLOBAL._GetVariable("wo_ControladorDesktop");
+                ControladorDesktop lo_Controlador = (ControladorDesktop)brinoria.global.EW_GLOBAL._GetVariable("wo_ControladorDesktop");
                 if (lo_Controlador != null)
                 {
                     Dictionary<string, object> dictValues = DictValues(tnIdDesktop, tcAddon);

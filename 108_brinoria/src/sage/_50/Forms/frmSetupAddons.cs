@@ -1,18 +1,17 @@
 using sage._50.UserControls;
-using brinoria.events;
-using brinoria.extensions;
 using brinoria.functions;
 using brinoria.objetos;
 using brinoria.usuario;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using static brinoria.reports.Report;
 
 namespace sage._50.Forms
 {
-    public partial class frmSetupAddons : ew.formul.Forms.FormSalir
+    public partial class frmSetupAddons : brinoria.formul.Forms.FormSalir
     {
-        private ew.enumerations.PaginaSeleccionAddons? _ePaginaSeleccionAddons;
+        private brinoria.enumerations.PaginaSeleccionAddons? _ePaginaSeleccionAddons;
 
         private string _cAddon = String.Empty;
         private string _cArticulo = String.Empty;
@@ -40,7 +39,7 @@ namespace sage._50.Forms
             _nSelectedIndex = lnIndex;
         }
 
-        public frmSetupAddons(ew.enumerations.PaginaSeleccionAddons tePaginaSeleccionAddons) : this()
+        public frmSetupAddons(brinoria.enumerations.PaginaSeleccionAddons tePaginaSeleccionAddons) : this()
         {
             _ePaginaSeleccionAddons = tePaginaSeleccionAddons;
         }
@@ -49,7 +48,7 @@ namespace sage._50.Forms
         /// Does not chain to this(): the fields must be set before ConstructorPrivado, which passes
         /// them to oSetupAddons.
         /// </summary>
-        public frmSetupAddons(ew.enumerations.PaginaSeleccionAddons tePaginaSeleccionAddons, string tcAddon, string tcArticulo, bool tlFiltrar = false)
+        public frmSetupAddons(brinoria.enumerations.PaginaSeleccionAddons tePaginaSeleccionAddons, string tcAddon, string tcArticulo, bool tlFiltrar = false)
         {
             _ePaginaSeleccionAddons = tePaginaSeleccionAddons;
             _cAddon = tcAddon;
@@ -216,15 +215,15 @@ namespace sage._50.Forms
         {
             if (oSetupAddons._AddonModificadoTPV)
             {
-                ControladorDesktop lo_Controlador = (ControladorDesktop)ew.global.EW_GLOBAL._GetVariable("wo_ControladorDesktop");
+                ControladorDesktop lo_Controlador = (ControladorDesktop)brinoria.global.EW_GLOBAL._GetVariable("wo_ControladorDesktop");
                 if (lo_Controlador != null)
                 {
-                    bool llCambioTipoSolucion = Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_cambioTipoSolucion", false));
+                    bool llCambioTipoSolucion = Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_cambioTipoSolucion", false));
                     // Simulamos el cambio del tipo de solución para que no aplique el WidgetWeb
-                    ew.global.EW_GLOBAL.ValorEnClave_VarGlob("wl_cambioTipoSolucion", true);
+                    brinoria.global.EW_GLOBAL.ValorEnClave_VarGlob("wl_cambioTipoSolucion", true);
                     lo_Controlador._RefreshWidgets(new Menu50());
                     // Restauramos el valor anterior
-                    ew.global.EW_GLOBAL._SetVariable("wl_cambioTipoSolucion", llCambioTipoSolucion);
+                    brinoria.global.EW_GLOBAL._SetVariable("wl_cambioTipoSolucion", llCambioTipoSolucion);
                 }
                 return;
             }

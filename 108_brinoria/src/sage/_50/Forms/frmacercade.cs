@@ -19,6 +19,7 @@ using System.Linq;
 using System.Net;
 using System.Resources;
 using System.Windows.Forms;
+using brinoria.formul;
 
 namespace sage._50.Forms
 {

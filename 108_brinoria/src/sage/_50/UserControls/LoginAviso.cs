@@ -44,7 +44,7 @@ namespace sage._50.UserControls
                     base._linkLabel1_Text = "Iniciar sesión con usuario sin Cuenta Sage";
                     base._ewPanelDerecho.BackgroundImageLayout = ImageLayout.Stretch;
                     base._ewPanelDerecho.Dock = DockStyle.Fill;
-                    base._ewPanelDerecho.BackgroundImage = ew.images.Properties.Resources.logo_label_aviso2;
+                    base._ewPanelDerecho.BackgroundImage = brinoria.images.Properties.Resources.logo_label_aviso2;
                     base._linkLabel1.LinkColor = Color.FromArgb(0, 114, 25);
                     break;
 
@@ -72,7 +72,7 @@ namespace sage._50.UserControls
                     base._linkLabel1_Text = "Iniciar sesión con usuario y contraseña";
                     base._ewPanelDerecho.BackgroundImageLayout = ImageLayout.Stretch;
                     base._ewPanelDerecho.Dock = DockStyle.Fill;
-                    base._ewPanelDerecho.BackgroundImage = ew.images.Properties.Resources.logo_label_informacion2;
+                    base._ewPanelDerecho.BackgroundImage = brinoria.images.Properties.Resources.logo_label_informacion2;
                     base._linkLabel1.LinkColor = Color.FromArgb(0, 114, 25);
                     break;
             }

@@ -21,7 +21,7 @@ namespace sage._50.UserControls
         /// <summary>
         /// Initialised before the constructor body runs, so the texts below can use it.
         /// </summary>
-        string _cNameProd = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_nameproducto"));
+        string _cNameProd = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_nameproducto"));
             
         public ReiniciarAviso() : base(TipoAviso.Warning)
         {

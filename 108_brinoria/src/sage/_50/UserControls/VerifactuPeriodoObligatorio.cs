@@ -34,7 +34,7 @@ namespace sage._50.UserControls
                 case 1:
                         // Names the settings page to open, followed by the module to show in it.
                         string tpModulos = "tpModulos, FACTUCERT";
-                        ew.functions.FUNCTIONS._Ejecutar_Empresa(Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_empresa")), tpModulos);                               
+                        brinoria.functions.FUNCTIONS._Ejecutar_Empresa(Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_empresa")), tpModulos);                               
                     break;
 
                 case 2:

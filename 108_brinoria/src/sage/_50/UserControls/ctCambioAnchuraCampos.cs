@@ -13,9 +13,9 @@ using System.Linq;
 using System.Windows.Forms;
 using static CambioAnchuraCampos;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.db;
 using CallaBex.S50.Addons;
+using static sage._50.CambioAnchuraCampos;
 
 namespace sage._50.UserControls
 {

@@ -15,6 +15,7 @@ using gardenix.factucert.Negocio.Clases;
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.enumerados;
 using gardenix.factucert.Negocio.ModelosFiscalLibros;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 
 namespace CallaBex.S50.Modelos._140

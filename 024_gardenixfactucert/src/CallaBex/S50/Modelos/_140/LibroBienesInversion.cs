@@ -20,6 +20,7 @@ namespace CallaBex.S50.Modelos._140
     using _240 = CallaBex.S50.Modelos._240;
     using brinoria.@global;
     using gardenix.factucert.Negocio.Enums;
+    using CallaBex.SII.Interfaces.Entities.Respuesta;
 
     public class LibroBienesInversion : _240.LibroBienesInversion
     {
@@ -71,7 +72,7 @@ namespace CallaBex.S50.Modelos._140
 
         protected override void _DefinicionTablasHistorial()
         {
-            _AddTablaHistorial(new _240.LibroTabla() { _BD = "FACTUCERT", _Tabla = "HISANUAL" });
+            _AddTablaHistorial(new CallaBex.S50.Modelos.LibroTabla() { _BD = "FACTUCERT", _Tabla = "HISANUAL" });
         }
 
         protected override void _DefinicionColumnasLibro()

@@ -10,6 +10,7 @@ using CallaBex.Batuz.Interfaces140.Entities.ComModel.Common;
 using CallaBex.Batuz.Interfaces140.Entities.ComModel.Invoice;
 using CallaBex.S50.Modelos.enumerados;
 using CallaBex.S50.Modelos.Interficies;
+using CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0;
 
 namespace CallaBex.S50.Modelos._140
 {

@@ -23,6 +23,8 @@ using brinoria.@global;
 using brinoria.db;
 using brinoria.functions;
 using Unity;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
+using brinoria.usuario;
 
 
 namespace CallaBex.S50.Modelos._140

@@ -14,6 +14,7 @@ using CallaBex.Batuz.Interfaces.Entities;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos.enumerados;
 using gardenix.factucert.Negocio.Clases.ModelosFiscalLibros;
+using CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0;
 
 namespace CallaBex.S50.Modelos._140
 {

@@ -27,6 +27,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using static CallaBex.S50.Modelos.Funciones.Funciones;
+using CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos._140
 {

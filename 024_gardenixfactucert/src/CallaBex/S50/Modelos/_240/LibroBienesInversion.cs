@@ -19,6 +19,7 @@ using brinoria.functions;
 using brinoria.@global;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel.Common;
 using CallaBex.Batuz.Interfaces.Entities;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 
 namespace CallaBex.S50.Modelos._240

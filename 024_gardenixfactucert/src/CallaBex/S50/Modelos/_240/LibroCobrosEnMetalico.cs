@@ -20,6 +20,7 @@ using brinoria.global;
 using brinoria.siempre;
 using brinoria.usuario;
 using brinoria.utilidades;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 namespace CallaBex.S50.Modelos._240
 {
     public class LibroCobrosEnMetalico : CallaBex.S50.Modelos.LibroCobrosEnMetalico

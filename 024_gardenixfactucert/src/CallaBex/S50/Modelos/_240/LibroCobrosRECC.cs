@@ -23,6 +23,7 @@ using brinoria.db;
 using brinoria.usuario;
 using brinoria.form;
 using CallaBex.S50.Modelos.enumerados;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos._240
 {

@@ -18,7 +18,6 @@ using gardenix.factucert.Visual.UserControls;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.functions;
 using brinoria.formul;
@@ -39,6 +38,7 @@ using CallaBex.Batuz.Interfaces.Entities;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel.Annulation;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel.Common;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos._240
 {

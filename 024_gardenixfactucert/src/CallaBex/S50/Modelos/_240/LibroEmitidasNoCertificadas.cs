@@ -26,6 +26,7 @@ using gardenix.factucert.Negocio.Clases.ModelosFiscalLibros;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel.Annulation;
 using CallaBex.Batuz.Entities.ComModel._240.Annulation;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos._240
 {

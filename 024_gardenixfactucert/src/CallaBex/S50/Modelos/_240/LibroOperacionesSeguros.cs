@@ -70,6 +70,7 @@ using gardenix.factucert.Negocio.Clases.ModelosFiscalLibros;
 using gardenix.factucert.Negocio.ModelosFiscalLibros;
 
 using CallaBex.Verifactu.ModelsXsd;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos._240
 {

@@ -17,6 +17,7 @@ using gardenix.factucert.Negocio.Clases.ModelosFiscalLibros;
 using brinoria.db;
 using brinoria.global;
 using System.IO;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 #endregion
 
 namespace CallaBex.S50.Modelos._240

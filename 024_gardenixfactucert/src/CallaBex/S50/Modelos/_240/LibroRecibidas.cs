@@ -21,6 +21,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Text;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos._240
 {

@@ -1,8 +1,9 @@
 using brinoria.contabilidad;
 using brinoria.docsven;
 using brinoria.docventatpv;
-using gardenix.fendezo.Negocio.Enums;
 using System;
+using gardenix.factucert.Negocio.Clases;
+using gardenix.factucert.Negocio.Enums;
 
 namespace gardenix.fendezo.Negocio.Clases
 {

@@ -20,6 +20,7 @@ using brinoria.system.extensiones;
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using gardenix.factucert.Negocio.Clases;
 
 namespace gardenix.fendezo.Negocio.Clases
 {

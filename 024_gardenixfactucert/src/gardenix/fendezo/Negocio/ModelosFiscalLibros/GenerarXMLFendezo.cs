@@ -16,6 +16,7 @@ using CallaBex.S50.Modelos.enumerados;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos.ModelosFiscalLibros;
 using CallaBex.S50.Modelos._140;
+using gardenix.factucert.Negocio.Enums;
 
 namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
 {

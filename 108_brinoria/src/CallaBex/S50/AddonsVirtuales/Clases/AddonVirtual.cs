@@ -2,13 +2,13 @@ namespace CallaBex.S50.AddonsVirtuales.Clases
 {
     using CallaBex.S50.Addons.Virtual;
     using brinoria.db;
-    using brinoria.datos;
     using brinoria.functions;
     using brinoria.@global;
     using brinoria.ewbase;
     using System;
     using System.Data;
     using System.Collections.Generic;
+    using brinoria.nortatro;
 
     /// <summary>
     /// Base for add-ons that have no assembly of their own; their properties describe a row in the

@@ -4,7 +4,6 @@ using System.Data;
 using brinoria.db;
 using brinoria.interficies;
 using brinoria.ewbase.DataAccess;
-using S50.Fabricacion.DataAccess;
 
 namespace CallaBex.S50.Fabricacion.DataAccess
 {

@@ -3,7 +3,6 @@ using System.Data;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.reports;
-using brinoria.proutils;
 using System.Web;
 using CallaBex.ERP.SEPA;
 using static brinoria.db.DB;

@@ -1,3 +1,4 @@
+using CallaBex.S50.MCPLogic.DTO;
 namespace CallaBex.S50.MCPLogic.DataAccess
 {
     /// <summary>

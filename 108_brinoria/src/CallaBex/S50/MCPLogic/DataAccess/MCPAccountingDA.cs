@@ -7,6 +7,7 @@ using brinoria.databasemanager;
 using brinoria.ewbase.DataAccess;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;
+using CallaBex.S50.MCPLogic.DTO;
 
 namespace CallaBex.S50.MCPLogic.DataAccess
 {
@@ -636,7 +637,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
 
                     // Account level from the configured number of account digits
                     int xmlConfiguracionCuentaPlan = Convert.ToInt32(
-                        EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+                        EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
                     List<int> opciones = new List<int> { xmlConfiguracionCuentaPlan };
 
                     // Set options

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using CallaBex.S50.MCPLogic.DTO;
 
 namespace CallaBex.S50.MCPLogic.DataAccess
 {

@@ -10,6 +10,7 @@ using brinoria.ewbase.DataAccess;
 using brinoria.interficies;
 using brinoria.articulo;
 using velnetor;
+using CallaBex.S50.MCPLogic.DTO;
 
 namespace CallaBex.S50.MCPLogic.DataAccess
 {

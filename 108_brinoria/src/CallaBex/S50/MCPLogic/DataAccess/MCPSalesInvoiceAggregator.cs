@@ -3,6 +3,7 @@ using brinoria.global;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using CallaBex.S50.MCPLogic.DTO;
 
 namespace CallaBex.S50.MCPLogic.DataAccess
 {

@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using brinoria.db;
 using brinoria.@global;
+using CallaBex.S50.MCPLogic.DTO;
 
 namespace CallaBex.S50.MCPLogic.DataAccess
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using brinoria.db;
 using brinoria.@global;
+using CallaBex.S50.MCPLogic.DTO;
 
 namespace CallaBex.S50.MCPLogic.DataAccess
 {

@@ -1,4 +1,3 @@
-using CallaBex.S50.Modelos.enumerados;
 using brinoria.contabilidad;
 using System;
 

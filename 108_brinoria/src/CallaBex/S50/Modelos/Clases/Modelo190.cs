@@ -1,14 +1,5 @@
 using brinoria.db;
-using brinoria.debug;
-using brinoria.file;
-using brinoria.file.config;
-using brinoria.file.registro;
-using brinoria.file.registrosalida;
-using brinoria.form;
 using brinoria.@global;
-using brinoria.ini;
-using brinoria.locale;
-using brinoria.classes.registros;
 using CallaBex.S50.Modelos.Interficies;
 using System.Windows.Forms;
 

@@ -1,16 +1,7 @@
 using brinoria.db;
-using brinoria.debug;
-using brinoria.file;
-using brinoria.file.config;
-using brinoria.file.registro;
-using brinoria.file.registrosalida;
-using brinoria.form;
 using brinoria.@global;
-using brinoria.ini;
-using brinoria.locale;
 using CallaBex.S50.Modelos.Interficies;
 using System.Windows.Forms;
-using CallaBex.ERP.Modelo303;
 
 //Modelo 303
 namespace CallaBex.S50.Modelos.Clases

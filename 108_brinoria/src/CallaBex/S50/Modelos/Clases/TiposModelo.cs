@@ -537,7 +537,7 @@ namespace CallaBex.S50.Modelos.Clases
             DataTable loTablaDatos = new DataTable();
             bool llCajaOrProveed, llProrrata;
             string lcTipoIVA = _TipoImpuesto.__GetDescription();
-            ewMascara loMascara = new ewMascara(Convert.ToString(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_tpc)));
+            ewMascara loMascara = new ewMascara(Convert.ToString(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_tpc)));
 
             // The pending-accrual account columns appear when company option 30041 is set or
             // suppliers use the cash criterion; the non-deductible columns appear when prorrata

@@ -1,7 +1,6 @@
 using brinoria.contabilidad;
 using brinoria.enumerations;
 using brinoria.interficies;
-using brinoria.modelos;
 using System;
 using System.Collections.Generic;
 

@@ -22,8 +22,7 @@ using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.BaseDatos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.reports.Report;
+using static brinoria.reports.Report;
 
 namespace CallaBex.S50.Modelos.Forms
 {
@@ -167,7 +166,7 @@ namespace CallaBex.S50.Modelos.Forms
 			{
 				return;
 			}
-			_oMascaraImport = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_total));
+			_oMascaraImport = new ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_total));
 			ewlabelEmpresa.Text = Convert.ToString(EW_GLOBAL._GetVariable("wc_empnombre1"));
 			ewlabelEjercicio.Text = Convert.ToString(EW_GLOBAL._GetVariable("wc_any"));
 			Text = _oModeloFiscalLibros._Nombre.Trim();
@@ -2239,7 +2238,7 @@ namespace CallaBex.S50.Modelos.Forms
 			if(toLibro._Filas.Count > 0){
 				btImprimir1._Report = btImprimir1._Pantalla = toLibro._Titulo.ToUpper().Replace(" ", "_").Replace(".","");
 				loDataTable.TableName = "PRINT_MOD";
-				btImprimir1._TipoReport = TipoReport.FastReport;
+				btImprimir1._TipoReport = brinoria.reports.Report.TipoReport.FastReport;
 				btImprimir1._WorksWithDivisa = false;
 				btImprimir1._DataTable = loDataTable;
 				btImprimir1._UtilizarSageReportsExportacionExcel = false;

@@ -11,9 +11,7 @@ using System.Windows.Forms;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.transactions;
 using brinoria.interficies;
-using brinoria.windows.ServicioWindows;
 
 namespace CallaBex.S50.Modelos.Forms
 {

@@ -13,7 +13,6 @@ using brinoria.enumeradores;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;
 using brinoria.operadora.ope_tablas;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.objetos;
 using brinoria.formul.Forms;
 using brinoria.formul;
@@ -22,6 +21,7 @@ using brinoria.functions;
 using brinoria.images.Properties;
 using brinoria.descriptivos.tab.clases;
 using brinoria.@static;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos.UserControls
 {    

@@ -9,7 +9,6 @@ using brinoria.formul;
 using brinoria.functions;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.Recursos;
 using System;
 using System.ComponentModel;

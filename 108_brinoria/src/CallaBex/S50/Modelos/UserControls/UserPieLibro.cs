@@ -4,7 +4,6 @@ using brinoria.functions;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using brinoria.Recursos;
 using CallaBex.S50.Modelos.Clases;
 using System.Security.Permissions;
 using brinoria.objetos;

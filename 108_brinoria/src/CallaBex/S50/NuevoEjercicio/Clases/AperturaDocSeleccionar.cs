@@ -1,6 +1,6 @@
 using brinoria.interficies;
 using CallaBex.S50.NuevoEjercicio.Interficies;
-using static CallaBex.S50.NuevoEjercicio.Clases.Config;
+using static CallaBex.S50.NuevoEjercicio.Config;
 
 namespace CallaBex.S50.NuevoEjercicio.Clases
 {

@@ -1,10 +1,7 @@
 using static brinoria.listados.Clases.Listados;
-using static CallaBex.S50.NuevoEjercicio.Clases.Config;
 using System;
 using System.Collections.Generic;
 using brinoria.interficies;
-using CallaBex.S50.NuevoEjercicio.Interficies;
-using brinoria.report.Interficies;
 using brinoria.db;
 
 namespace CallaBex.S50.NuevoEjercicio.Clases

@@ -1,5 +1,5 @@
 using CallaBex.S50.NuevoEjercicio.Interficies;
-using brinoria.listados.Clases.Listados;
+using static brinoria.listados.Clases.Listados;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics.CodeAnalysis;

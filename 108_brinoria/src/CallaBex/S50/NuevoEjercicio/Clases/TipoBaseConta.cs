@@ -1,7 +1,7 @@
 using CallaBex.S50.NuevoEjercicio.Interficies;
 using brinoria.db;
 using brinoria.functions;
-using brinoria.listados.Clases.Listados;
+using static brinoria.listados.Clases.Listados;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics.CodeAnalysis;

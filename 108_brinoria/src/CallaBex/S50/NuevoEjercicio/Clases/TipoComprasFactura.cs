@@ -1,4 +1,4 @@
-using Config = CallaBex.S50.NuevoEjercicio.Clases.Config;
+using Config = CallaBex.S50.NuevoEjercicio.Config;
 using DE2A = CallaBex.S50.NuevoEjercicio.Clases;
 using brinoria.listados.Clases;
 using System.Collections.Generic;
@@ -9,9 +9,9 @@ using System.Linq;
 using brinoria.db;
 
 using DB = brinoria.db.DB;
-using static CallaBex.S50.NuevoEjercicio.Clases.Config;
 using System;
 using static brinoria.db.DB;
+using static CallaBex.S50.NuevoEjercicio.Config;
 
 
 //.............................................

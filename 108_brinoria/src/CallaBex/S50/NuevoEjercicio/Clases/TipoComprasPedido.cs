@@ -6,10 +6,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using DB = brinoria.db.DB;
-using Config = CallaBex.S50.NuevoEjercicio.Clases.Config;
+using Config = CallaBex.S50.NuevoEjercicio.Config;
 using DE2A = CallaBex.S50.NuevoEjercicio.Clases;
 using static brinoria.db.DB;
-using static CallaBex.S50.NuevoEjercicio.Clases.Config;
+using static CallaBex.S50.NuevoEjercicio.Config;
 
 
 
@@ -58,13 +58,13 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
             string lcSQLWhereAperturaMas = string.Empty;
             // Only in transfer mode with a destination database is the list limited to orders
             // whose number is not already there.
-            if (Config._Tipo == DE2A.Config.eModo.Traspaso && !string.IsNullOrWhiteSpace(Config._oDatos._BdDestino))
+            if (Config._Tipo == CallaBex.S50.NuevoEjercicio.Config.eModo.Traspaso && !string.IsNullOrWhiteSpace(Config._oDatos._BdDestino))
             {
                 lcSQLAperturaMas = " , max(dest.numero) as _dest_numero_aper ";
 
                 // The left join plus the IS NULL filter below keeps only rows without a match;
                 // dropping either half would list duplicates or nothing.
-                lcSQLinnerAperturaMas = " left join " + DE2A.Config.BaseDatos(Config._oDatos._BdDestino, "C_PEDICO") + " dest ON c.empresa = dest.empresa and c.proveedor = dest.proveedor and c.numero = dest.numero ";
+                lcSQLinnerAperturaMas = " left join " + CallaBex.S50.NuevoEjercicio.Config.BaseDatos(Config._oDatos._BdDestino, "C_PEDICO") + " dest ON c.empresa = dest.empresa and c.proveedor = dest.proveedor and c.numero = dest.numero ";
                 lcSQLWhereAperturaMas = " AND " + _DBIsnull("dest.numero") + " "; // Ser pasan mirando que no exista el número del documento en el ejercicio de destino
             }
 
@@ -73,10 +73,10 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
             Functions._SQLExec(" SELECT c.empresa, c.numero as documento, max(c.fecha) as fecha " +
                                 " , max(c.proveedor) as proveedor, max(pro.nombre) as nombre, max(c.totaldoc) as importe, " +
                                 " max(m.abrev) as abdiv, " + SQLBit(SQLIif("uso.CLAVE is null", "0", "1")) + " as enuso " + lcSQLAperturaMas +
-                                " From " + DE2A.Config.BaseDatos(Config._oDatos._BdOrigen, "C_PEDICO") + " c " +
-                                " inner join " + DE2A.Config.BaseDatos(Config._oDatos._BdOrigen, "D_PEDICO") + " d ON c.empresa = d.empresa and c.numero = d.numero " +
-                                " left join " + DE2A.Config.BaseDatos(Config._oDatos._BdOrigen, "PROVEED") + " pro ON c.proveedor = pro.codigo " +
-                                " left join " + DE2A.Config.BaseDatos(Config._oDatos._BdOrigen, "MONEDA") + " m ON c.divisa = m.codigo " +
+                                " From " + CallaBex.S50.NuevoEjercicio.Config.BaseDatos(Config._oDatos._BdOrigen, "C_PEDICO") + " c " +
+                                " inner join " + CallaBex.S50.NuevoEjercicio.Config.BaseDatos(Config._oDatos._BdOrigen, "D_PEDICO") + " d ON c.empresa = d.empresa and c.numero = d.numero " +
+                                " left join " + CallaBex.S50.NuevoEjercicio.Config.BaseDatos(Config._oDatos._BdOrigen, "PROVEED") + " pro ON c.proveedor = pro.codigo " +
+                                " left join " + CallaBex.S50.NuevoEjercicio.Config.BaseDatos(Config._oDatos._BdOrigen, "MONEDA") + " m ON c.divisa = m.codigo " +
                                 " left join " + SQLDatabase("COMUNES", "EN_USO") + " uso ON uso.TIPO = 'PEDICOM' AND '" + Config._oDatos._EjerOrigen + "' + c.EMPRESA + c.NUMERO = uso.CLAVE " +
                                 " " + lcSQLinnerAperturaMas +
                                 " WHERE  c.empresa != '' and c.numero !=''" +
@@ -134,7 +134,7 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
             // order remains listed for a retry.
             lcCondicion = ObtenerCondicion(toDetalle, _TablaRegistro);
             // Actualizamos los valores de traspejerc
-            tcSqlConsulta = "UPDATE " + DE2A.Config.BaseDatos(Config._oDatos._BdOrigen, _TablaRegistro) +
+            tcSqlConsulta = "UPDATE " + CallaBex.S50.NuevoEjercicio.Config.BaseDatos(Config._oDatos._BdOrigen, _TablaRegistro) +
                             " SET traspasado = " + SQLTrue() + ", traspejer = " + SQLTrue() +
                             " WHERE " + lcCondicion;
 

@@ -6,10 +6,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using DB = brinoria.db.DB;
-using Config = CallaBex.S50.NuevoEjercicio.Clases.Config;
+using Config = CallaBex.S50.NuevoEjercicio.Config;
 using DE2A = CallaBex.S50.NuevoEjercicio.Clases;
 using static brinoria.db.DB;
-using static CallaBex.S50.NuevoEjercicio.Clases.Config;
+using static CallaBex.S50.NuevoEjercicio.Config;
 
 
 

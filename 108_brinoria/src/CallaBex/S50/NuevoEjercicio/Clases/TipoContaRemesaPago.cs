@@ -6,9 +6,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using static CallaBex.S50.NuevoEjercicio.Clases.Config;
 using System.Diagnostics;
 using brinoria.contabilidad;
+using static CallaBex.S50.NuevoEjercicio.Config;
 
 namespace CallaBex.S50.NuevoEjercicio.Clases
 {

@@ -4,7 +4,6 @@ using brinoria.db;
 using brinoria.listados;
 using brinoria.listados.Clases;
 using CallaBex.S50.NuevoEjercicio.Interficies;
-using CallaBex.S50.NuevoEjercicio.Logica;
 using System.Windows.Forms;
 using brinoria.global;
 

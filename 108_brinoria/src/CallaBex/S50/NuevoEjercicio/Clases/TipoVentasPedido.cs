@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using static CallaBex.S50.NuevoEjercicio.Clases.Config;
 
 namespace CallaBex.S50.NuevoEjercicio.Clases
 {

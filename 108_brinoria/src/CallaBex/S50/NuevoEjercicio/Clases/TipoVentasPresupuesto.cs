@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using static CallaBex.S50.NuevoEjercicio.Clases.Config;
 
 namespace CallaBex.S50.NuevoEjercicio.Clases
 {

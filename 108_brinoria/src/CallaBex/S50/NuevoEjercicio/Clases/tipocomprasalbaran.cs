@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Diagnostics;
 using CallaBex.S50.NuevoEjercicio.Interficies;
-using CallaBex.S50.NuevoEjercicio.Clases.Extensiones;
 using brinoria.db;
 using brinoria.listados.Clases;
 

@@ -1,13 +1,10 @@
 using brinoria.ewbase.Clases;
 using brinoria.ewbase.UserControls;
-using brinoria.interficieInformes;
 using brinoria.objetos;
-using brinoria.serviceData;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ew.utilidades;
 
 
 

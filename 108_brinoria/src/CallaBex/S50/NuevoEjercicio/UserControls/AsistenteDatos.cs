@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
 using brinoria.ewbase.Clases;
-using ew.utilidades;
 namespace CallaBex.S50.NuevoEjercicio.UserControls
 {
     public partial class AsistenteDatos : brinoria.ewbase.UserControls.MultiPagesWizard

@@ -21,7 +21,7 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
         /// Format mask for totals, taken once from the global dictionary and applied to every
         /// amount and unit column in the detail grid.
         /// </summary>
-        readonly ewMascara _oMascaraImport = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_total));
+        readonly ewMascara _oMascaraImport = new ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_total));
         /// <summary>
         /// Holds one row per kind of data: clave, addon, nombre, total and sel. "total" is the
         /// number of documents found and "sel" is how many of them are ticked.

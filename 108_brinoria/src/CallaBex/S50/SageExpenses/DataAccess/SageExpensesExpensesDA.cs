@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using CallaBex.Controls;
-using CallaBex.S50.SageExpenses.Environment;
 
 namespace CallaBex.S50.SageExpenses.DataAccess
 {

@@ -15,6 +15,7 @@ using brinoria.ewbase.DataAccess;
 using brinoria.functions.Clases;
 using brinoria.@global;
 using brinoria.interficies;
+using CallaBex.S50.SageNetwork.Negocio;
 
 namespace CallaBex.S50.SageExpenses.DataAccess
 {

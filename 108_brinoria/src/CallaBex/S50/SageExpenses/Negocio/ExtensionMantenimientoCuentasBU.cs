@@ -1,13 +1,8 @@
 using CallaBex.S50.SageExpenses.DataAccess;
-using CallaBex.S50.SageExpenses.DataAccess.Helpers;
 using brinoria.interficies;
 using System;
-using CallaBex.S50.SageExpenses.Api;
-using CallaBex.S50.SageExpenses.DataAccess.SincroDto.Enums;
 using brinoria.ewbase;
 using brinoria.@global;
-using brinoria.formul.Forms.Compras;
-using sage.descriptions.UIGlosarioLocalizaColumnas;
 
 namespace CallaBex.S50.SageExpenses.Negocio
 {

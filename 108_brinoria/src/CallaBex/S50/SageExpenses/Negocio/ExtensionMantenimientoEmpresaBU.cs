@@ -1,11 +1,8 @@
 using brinoria.interficies;
 using CallaBex.S50.SageExpenses.DataAccess;
-using CallaBex.S50.SageExpenses.DataAccess.SincroDto.Enums;
-using sage.descriptions.UIGlosarioLocalizaColumnas;
 using System.Linq;
 using System;
 using brinoria.ewbase;
-using CallaBex.S50.Controls.UI.Message;
 using brinoria.botones.Clases;
 
 namespace CallaBex.S50.SageExpenses.Negocio

@@ -2,19 +2,19 @@ using CallaBex.S50.SageExpenses.Visual;
 using Microsoft;
 using Sage.SageNetwork.Connector.OnPremise.BizRules;
 using Sage.SageNetwork.Connector.OnPremise.BizRules.DTO;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.Models;
 using Sage.SageNetwork.Connector.OnPremise.BizRules.SageSXSLogic;
-using Sage.SageNetwork.Connector.OnPremise.ConnectorFramework;
 using Sage.SageNetwork.Connector.OnPremise.TextPersonalization;
 using Sage.SageNetwork.Connector.OnPremise.UserInterface;
-using Sage.SageNetwork.Connector.OnPremise.UserInterface.ConfigurationUI;
-using Sage.SageNetwork.Connector.OnPremise.UserInterface.FindityOAuth0;
-using Sage.SageNetwork.Connector.OnPremise.UserInterface.SageID;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
+using Sage.DorneNo.Connector.OnPremise.BizRules;
+using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
+using Sage.DorneNo.Connector.OnPremise.BizRules.Models;
+using Sage.DorneNo.Connector.OnPremise.UserInterface;
+using static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 namespace CallaBex.S50.SageExpenses.Negocio
 {
     [ExcludeFromCodeCoverage]

@@ -10,6 +10,8 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using CallaBex.S50.SageNetwork.Negocio;
+using Sage.DorneNo.Connector.OnPremise.BizRules;
 
 namespace CallaBex.S50.SageExpenses.Negocio
 {

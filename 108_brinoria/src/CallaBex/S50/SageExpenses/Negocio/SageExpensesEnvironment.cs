@@ -1,7 +1,7 @@
-using Sage.SageNetwork.Connector.OnPremise.BizRules.SageSXSLogic;
 using brinoria.@global;
 using System;
 using System.Security.Cryptography.X509Certificates;
+using static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 
 namespace CallaBex.S50.SageExpenses.Negocio
 {

@@ -33,7 +33,7 @@ namespace CallaBex.S50.SageExpenses.Negocio
 
 		internal SageExpensesOnboardingBU()
 		{
-			_onboardingDA = DependencyInjection.DependencyInjector.Instance.Retrieve<ISageExpensesOnboardingDA>();
+			_onboardingDA = brinoria.@global.DependencyInjection.DependencyInjector.Instance.Retrieve<ISageExpensesOnboardingDA>();
 		}
 
 		public Dictionary<string, string> InfoEmpresa(string codigoEmpresa)

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using brinoria.usuario;
 using brinoria.@global;
-using sage.usuarios.datos;
-using sage.fcc;
 using brinoria.ewbase;
 using brinoria.ewbase.DataAccess;
 using CallaBex.S50.SageExpenses.Negocio.Clases;

@@ -4,24 +4,14 @@ using brinoria.db;
 using brinoria.formul;
 using brinoria.@global;
 using brinoria.usuario;
-using sage.SageTPV.entidad;
 using WelreVo.NetStandard20.Models;
 using Sage.DriveManagement.Interfaces;
 using CallaBex.S50.AddonsVirtuales;
 using CallaBex.S50.SageExpenses.Negocio.Clases;
-using CallaBex.S50.SageExpenses.Negocio.Interfaces;
 using CallaBex.S50.SageExpenses.DataAccess;
 using CallaBex.S50.TalteTix.Negocio.Clases;
 using CallaBex.S50.TalteTix.DataAccess;
-using Sage.OneDriveManagement.Interfaces;
 using Sage.SageNetwork.Connector.OnPremise.BizRules;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.DTO;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.Exceptions;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.Helpers;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.Models;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.SageSXSLogic;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.SyncClasses;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.Utilities;
 using Sage.SageNetwork.Connector.OnPremise;
 using Sage.SageNetwork.Connector.OnPremise.SyncEntities.Implementations.Export;
 using System;
@@ -34,11 +24,14 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
-using brinoria.admin.peri;
 using CallaBex.S50.SageExpenses.Negocio;
 using System.Collections.Concurrent;
 using System.Net.NetworkInformation;
 using Sage.SageNetwork.Connector.OnPremise.TextPersonalization;
+using CallaBex.S50.SageNetwork.Negocio;
+using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
+using Sage.DorneNo.Connector.OnPremise.BizRules.Helpers;
+using Sage.DorneNo.Connector.OnPremise.BizRules.Models;
 
 namespace CallaBex.S50.SageExpenses.Negocio
 {
@@ -52,7 +45,7 @@ namespace CallaBex.S50.SageExpenses.Negocio
 
         private readonly SageExpensesEnvironment.SageExpensesEnv Entorno;
 
-        private Sage.SageNetwork.Connector.OnPremise.BizRules.SageExpensesLogic _SageExpensesLogic;
+        private Sage.DorneNo.Connector.OnPremise.BizRules.SageExpensesLogic _SageExpensesLogic;
 
         /// <summary>
         /// Read once from the global variable "wc_any" when the instance is built, so a later
@@ -80,7 +73,7 @@ namespace CallaBex.S50.SageExpenses.Negocio
             this.Config = config;
             // The data access object and the environment are resolved once per instance. Every
             // method below uses these same objects.
-            this.DataAcces = DependencyInjection.DependencyInjector.Instance.Retrieve<CallaBex.S50.SageExpenses.DataAccess.ISageExpensesSincroDA>();
+            this.DataAcces = brinoria.@global.DependencyInjection.DependencyInjector.Instance.Retrieve<CallaBex.S50.SageExpenses.DataAccess.ISageExpensesSincroDA>();
             this.Entorno = SageExpensesEnvironment.Instance.CurrentEnv;
         }
 
@@ -113,12 +106,12 @@ namespace CallaBex.S50.SageExpenses.Negocio
             if (cuentas != null && cuentas.Count() > 0)
             {
                 ret = new FindityChartOfAccounts();
-                ret.AccountingNumbers = new List<Sage.SageNetwork.Connector.OnPremise.BizRules.Models.AccountingNumber>();
+                ret.AccountingNumbers = new List<Sage.DorneNo.Connector.OnPremise.BizRules.Models.AccountingNumber>();
                 foreach (var c in cuentas)
                 {
                     // Active is the inverse of the local delete flag, so accounts marked for
                     // deletion are still sent, but as inactive.
-                    ret.AccountingNumbers.Add(new Sage.SageNetwork.Connector.OnPremise.BizRules.Models.AccountingNumber
+                    ret.AccountingNumbers.Add(new Sage.DorneNo.Connector.OnPremise.BizRules.Models.AccountingNumber
                     {
                         Id = c.id,
                         Number = c.number,
@@ -163,10 +156,10 @@ namespace CallaBex.S50.SageExpenses.Negocio
             if (cuentas != null && cuentas.Count() > 0)
             {
                 FindityChartOfAccounts fco = new FindityChartOfAccounts();
-                fco.AccountingNumbers = new List<Sage.SageNetwork.Connector.OnPremise.BizRules.Models.AccountingNumber>();
+                fco.AccountingNumbers = new List<Sage.DorneNo.Connector.OnPremise.BizRules.Models.AccountingNumber>();
                 foreach (var c in cuentas)
                 {
-                    fco.AccountingNumbers.Add(new Sage.SageNetwork.Connector.OnPremise.BizRules.Models.AccountingNumber
+                    fco.AccountingNumbers.Add(new Sage.DorneNo.Connector.OnPremise.BizRules.Models.AccountingNumber
                     {
                         Id = c.id,
                         Number = c.number,
@@ -187,7 +180,7 @@ namespace CallaBex.S50.SageExpenses.Negocio
                 // stored.
                 if (!string.IsNullOrEmpty(adminUser)) { emailFinanciero = adminUser; }
 
-                var findityBizRule = new Sage.SageNetwork.Connector.OnPremise.BizRules.SageExpensesLogic(ssxsEnvironment, emailFinanciero, new SageNetworkConnectorTextPersonalizationExpenses(), "", "", false, true);
+                var findityBizRule = new Sage.DorneNo.Connector.OnPremise.BizRules.SageExpensesLogic(ssxsEnvironment, emailFinanciero, new SageNetworkConnectorTextPersonalizationExpenses(), "", "", false, true);
 
                 var clientSageIdInfo = new ClientSageIdInfoDTO
                 {
@@ -327,7 +320,7 @@ namespace CallaBex.S50.SageExpenses.Negocio
             {
                 var ssxsEnvironment = EnvironmentComponente(Entorno);
 
-                _SageExpensesLogic = new Sage.SageNetwork.Connector.OnPremise.BizRules.SageExpensesLogic(
+                _SageExpensesLogic = new Sage.DorneNo.Connector.OnPremise.BizRules.SageExpensesLogic(
                         ssxsEnvironment,
                         string.Empty,
                        new SageNetworkConnectorTextPersonalizationExpenses(),
@@ -350,7 +343,7 @@ namespace CallaBex.S50.SageExpenses.Negocio
             {
                 var ssxsEnvironment = EnvironmentComponente(Entorno);
 
-                _SageExpensesLogic = new Sage.SageNetwork.Connector.OnPremise.BizRules.SageExpensesLogic(
+                _SageExpensesLogic = new Sage.DorneNo.Connector.OnPremise.BizRules.SageExpensesLogic(
                         ssxsEnvironment,
                         string.Empty,
                        new SageNetworkConnectorTextPersonalizationExpenses(),
@@ -636,12 +629,12 @@ namespace CallaBex.S50.SageExpenses.Negocio
 
         #region Envío de gastos e ingresos pendientes de envío 
 
-        public async Task<bool> GenerateZipAndSend(Sage.SageNetwork.Connector.OnPremise.BizRules.SyncClasses.BulkSync bulkSync, string sincroLogId, bool fullUpload)
+        public async Task<bool> GenerateZipAndSend(Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses.BulkSync bulkSync, string sincroLogId, bool fullUpload)
         {
             return true;
         }
 
-        public async Task<bool> GenerateZipAndSendSpecial(string codigoEmpresa, Sage.SageNetwork.Connector.OnPremise.BizRules.SyncClasses.BulkSync bulkSync, string sincroLogId, bool fullUpload)
+        public async Task<bool> GenerateZipAndSendSpecial(string codigoEmpresa, Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses.BulkSync bulkSync, string sincroLogId, bool fullUpload)
         {
             var resultado = true;
             var empresaSE = new CallaBex.S50.SageExpenses.Negocio.Clases.SageExpensesDatosConfigSincro(codigoEmpresa);
@@ -683,7 +676,7 @@ namespace CallaBex.S50.SageExpenses.Negocio
                 // same rule SincronizarTodo uses.
                 if (!string.IsNullOrEmpty(adminUser)) { userEmail = adminUser; }
 
-                var findityBizRule = new Sage.SageNetwork.Connector.OnPremise.BizRules.SageExpensesLogic(
+                var findityBizRule = new Sage.DorneNo.Connector.OnPremise.BizRules.SageExpensesLogic(
                     ssxsEnvironment,
                     userEmail,
                     new SageNetworkConnectorTextPersonalizationExpenses(),
@@ -766,14 +759,14 @@ namespace CallaBex.S50.SageExpenses.Negocio
         /// Only the internal sandbox and production are mapped. Any other value throws
         /// NotSupportedException, and SincronizarTodo has no catch around this call.
         /// </summary>
-        private Sage.SageNetwork.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment EnvironmentComponente(SageExpensesEnvironment.SageExpensesEnv entornoActual)
+        private Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment EnvironmentComponente(SageExpensesEnvironment.SageExpensesEnv entornoActual)
         {
             switch (entornoActual)
             {
                 case SageExpensesEnvironment.SageExpensesEnv.Sandbox_internal:
-                    return Sage.SageNetwork.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment.Sandbox;
+                    return Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment.Sandbox;
                 case SageExpensesEnvironment.SageExpensesEnv.Production:
-                    return Sage.SageNetwork.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment.Production;
+                    return Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment.Production;
                 default:
                     throw new NotSupportedException(String.Format("SageNetwork environment not supported {0}.", entornoActual));
             }

@@ -6,8 +6,8 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using brinoria.db;
 using Sage.SageNetwork.Connector.OnPremise;
-using Sage.SageNetwork.Connector.OnPremise.BizRules;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.DTO;
+using Sage.DorneNo.Connector.OnPremise.BizRules;
+using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
 
 namespace CallaBex.S50.SageExpenses.Visual
 {

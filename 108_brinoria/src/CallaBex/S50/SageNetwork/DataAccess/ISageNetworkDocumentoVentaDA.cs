@@ -1,3 +1,4 @@
+using CallaBex.S50.SageNetwork.Negocio;
 namespace CallaBex.S50.SageNetwork.DataAccess
 {
     public interface ISageNetworkDocumentoVentaDA

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using brinoria.ewbase.DataAccess;
 using brinoria.interficies;
-using sage.clases;
 
 namespace CallaBex.S50.SageNetwork.DataAccess
 {

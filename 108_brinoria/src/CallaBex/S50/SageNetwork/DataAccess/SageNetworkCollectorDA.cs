@@ -1,8 +1,6 @@
-using brinoria.comd;
 using brinoria.ewbase.DataAccess;
 using System;
 using System.Data;
-using CallaBex.S50.SageNetwork.Negocio.DataAccess;
 using brinoria.interficies;
 
 namespace CallaBex.S50.SageNetwork.DataAccess

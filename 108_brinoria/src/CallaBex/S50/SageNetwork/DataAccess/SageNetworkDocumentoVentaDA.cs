@@ -1,11 +1,11 @@
 using CallaBex.S50.SageNetwork.Interficies;
-using CallaBex.S50.Ventas;
 using brinoria.@global;
 using brinoria.docsven;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using CallaBex.S50.SageNetwork.Negocio;
 
 namespace CallaBex.S50.SageNetwork.DataAccess
 {

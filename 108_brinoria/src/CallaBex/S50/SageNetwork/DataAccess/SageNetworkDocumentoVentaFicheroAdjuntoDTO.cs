@@ -3,11 +3,9 @@ using System.Data;
 using brinoria.docsven;
 using CallaBex.S50.SageNetwork.Interficies;
 using CallaBex.S50.SageNetwork.Negocio;
-using brinoria.PackingList;
 using System.Resources;
 using brinoria.@global;
 using CallaBex.ERP.SEPA;
-using CallaBex.S50.SageNetwork.DataAccess.NetObjects;
 
 namespace CallaBex.S50.SageNetwork.DataAccess
 {

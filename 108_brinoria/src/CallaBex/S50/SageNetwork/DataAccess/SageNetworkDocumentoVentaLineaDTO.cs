@@ -2,12 +2,10 @@ using System;
 using System.Data;
 using System.Resources;
 using brinoria.docsven;
-using brinoria.documents;
 using CallaBex.S50.SageNetwork.Interficies;
 using CallaBex.S50.SageNetwork.Negocio;
 using brinoria.@global;
 using CallaBex.ERP.SEPA;
-using CallaBex.S50.SageNetwork.DataAccess.NetObjects;
 
 namespace CallaBex.S50.SageNetwork.DataAccess
 {

@@ -2,7 +2,6 @@ using CallaBex.S50.SageNetwork.Negocio;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using sage.clases;
 using brinoria.ewbase.DataAccess;
 using brinoria.interficies;
 

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.BusinessObjects;
 using brinoria.ewbase.DataAccess;
 using brinoria.global;
 using brinoria.functions;

@@ -1,8 +1,8 @@
 using CallaBex.S50.SageNetwork.DataAccess;
 using CallaBex.S50.SageNetwork.Negocio;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.SyncClasses;
 using System;
 using System.Collections.Generic;
+using Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses;
 
 namespace CallaBex.S50.SageNetwork.Interficies
 {

@@ -1,5 +1,4 @@
 using System;
-using static CallaBex.SageOnline.Interface.CommonConstants;
 
 namespace CallaBex.S50.SageNetwork.Negocio
 {

@@ -5,7 +5,6 @@ using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.listados.Listados;
-using sage.listados;
 using System;
 using System.Diagnostics;
 using System.Linq;

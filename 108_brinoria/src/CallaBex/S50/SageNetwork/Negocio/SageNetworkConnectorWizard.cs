@@ -1,7 +1,4 @@
 using brinoria.@global;
-using CallaBex.S50.Onboarding;
-using CallaBex.S50.Onboarding.BizRules.DTO;
-using CallaBex.S50.Onboarding.Interfaces;
 using CallaBex.S50.SageNetwork.Interficies;
 using CallaBex.S50.SageNetwork.Visual;
 using CallaBex.S50.TalteTix.Negocio;
@@ -16,6 +13,11 @@ using System.Windows.Forms;
 using System.Threading.Tasks;
 using System.IO;
 using System.Data;
+using CallaBex.S50.SageExpenses.Visual;
+using Sage.DorneNo.Connector.OnPremise.BizRules;
+using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
+using Sage.DorneNo.Connector.OnPremise.UserInterface;
+using static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 
 namespace CallaBex.S50.SageNetwork.Negocio
 {

@@ -3,7 +3,6 @@ using CallaBex.S50.SageNetwork.Interficies;
 using Sage.SageNetwork.Connector.OnPremise.BizRules.SyncClasses;
 using brinoria.cliente;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
 using brinoria.functions;
 using brinoria.@global;
 using System;
@@ -208,8 +207,8 @@ namespace CallaBex.S50.SageNetwork.Negocio {
         /// Opens a data-access object for the current document type and disposes it right after the
         /// lookup; the result may be null when no sync data matches.
         /// </summary>
-        protected CallaBex.S50.SageNetwork.DataAccess.SageNetworkDocumentoVentaDTO getDtoObject() {
-            CallaBex.S50.SageNetwork.DataAccess.SageNetworkDocumentoVentaDTO oReturn = null;
+        protected CallaBex.S50.SageNetwork.Negocio.SageNetworkDocumentoVentaDTO getDtoObject() {
+            CallaBex.S50.SageNetwork.Negocio.SageNetworkDocumentoVentaDTO oReturn = null;
             using (CallaBex.S50.SageNetwork.DataAccess.SageNetworkDocumentoVentaDA da = new CallaBex.S50.SageNetwork.DataAccess.SageNetworkDocumentoVentaDA(this.tipoDocumento)) {
                 oReturn = da.GetDtoObject(this.empresa, this.numero, this.letra, this.erpKeyDoc);
             }
@@ -308,11 +307,11 @@ namespace CallaBex.S50.SageNetwork.Negocio {
         /// The base class builds no payload and returns null; the document-specific subclasses
         /// provide the real implementation.
         /// </summary>
-        protected virtual Sage.SageNetwork.Connector.OnPremise.BizRules.SyncClasses.BulkSync createBulkSyncObjectNormalSend(object toDocumento,
-            List<SageNetworkFicheroAdjuntar> tlstFicherosAdjuntar = null, Sage.SageNetwork.Connector.OnPremise.BizRules.SyncClasses.BulkSync bulkSync = null) {
+        protected virtual Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses.BulkSync createBulkSyncObjectNormalSend(object toDocumento,
+            List<SageNetworkFicheroAdjuntar> tlstFicherosAdjuntar = null, Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses.BulkSync bulkSync = null) {
             return null;
         }
-        protected virtual Sage.SageNetwork.Connector.OnPremise.BizRules.SyncClasses.BulkSync createBulkSyncObjectCancellationSend() {
+        protected virtual Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses.BulkSync createBulkSyncObjectCancellationSend() {
             return null;
         }
 
@@ -326,7 +325,7 @@ namespace CallaBex.S50.SageNetwork.Negocio {
         /// Retorna una copia del objeto de DatosDTO
         /// </summary>
         /// <returns></returns>
-        public CallaBex.S50.SageNetwork.DataAccess.SageNetworkDocumentoVentaDTO _GetObjDatosSincSageNetwork() {
+        public CallaBex.S50.SageNetwork.Negocio.SageNetworkDocumentoVentaDTO _GetObjDatosSincSageNetwork() {
             if (oDatosSincSageNetwork == null) return null;
             return oDatosSincSageNetwork._Clonar();
         }
@@ -450,15 +449,15 @@ namespace CallaBex.S50.SageNetwork.Negocio {
         /// <param name="toDocumento">Documento (Clase Docsven)</param>
         /// <param name="tlstFicherosAdjuntar"></param>
         /// <returns></returns>
-        public virtual Sage.SageNetwork.Connector.OnPremise.BizRules.SyncClasses.BulkSync _CreateBulkSyncObjectNormalSend(object toDocumento,
-            List<SageNetworkFicheroAdjuntar> tlstFicherosAdjuntar = null, Sage.SageNetwork.Connector.OnPremise.BizRules.SyncClasses.BulkSync bulkSync = null) {
+        public virtual Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses.BulkSync _CreateBulkSyncObjectNormalSend(object toDocumento,
+            List<SageNetworkFicheroAdjuntar> tlstFicherosAdjuntar = null, Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses.BulkSync bulkSync = null) {
             return null;
         }
         /// <summary>
         /// Método encargado de generar un  objeto BulkSync para la anulacion de documentos.
         /// </summary>
         /// <returns></returns>
-        public virtual Sage.SageNetwork.Connector.OnPremise.BizRules.SyncClasses.BulkSync _CreateBulkSyncObjectCancellationSend() {
+        public virtual Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses.BulkSync _CreateBulkSyncObjectCancellationSend() {
             return null;
         }
         /// <summary>

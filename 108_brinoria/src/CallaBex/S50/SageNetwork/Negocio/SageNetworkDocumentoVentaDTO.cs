@@ -5,6 +5,7 @@ using System.Data;
 using System.Linq;
 using brinoria.@global;
 using brinoria.docsven;
+using CallaBex.S50.SageNetwork.DataAccess;
 
 namespace CallaBex.S50.SageNetwork.Negocio
 {

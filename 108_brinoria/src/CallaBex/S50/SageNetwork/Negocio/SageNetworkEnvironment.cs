@@ -29,7 +29,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
         public static SageNetworkEnvironment Instance { get { return lazy.Value; } }
 
         /// <summary>Componente que se utilizará de TALTETIX en el entorno actual </summary>
-        public Sage.SageNetwork.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment ComponentCurrentEnv { get; set; }
+        public Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment ComponentCurrentEnv { get; set; }
 
         /// <summary>Client Id disponible </summary>
         public string ClientId { get; private set; } = clientId_pro;
@@ -52,19 +52,19 @@ namespace CallaBex.S50.SageNetwork.Negocio
         /// </summary>
         /// <param name="currentEnv"></param>
         /// <returns></returns>
-        private static Sage.SageNetwork.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment getComponentCurrentEnv(SageNetworkEnvironment.SageNetworkEnv currentEnv)
+        private static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment getComponentCurrentEnv(SageNetworkEnvironment.SageNetworkEnv currentEnv)
         {
-            Sage.SageNetwork.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment env = Sage.SageNetwork.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment.Sandbox_internal;
+            Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment env = Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment.Sandbox_internal;
 
             // Any enum value not listed keeps the initial Sandbox_internal value, so a new
             // environment added to SageNetworkEnv must also be mapped here.
             switch (currentEnv)
             {
                 case SageNetworkEnv.Sandbox_internal:
-                    env = Sage.SageNetwork.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment.Sandbox_internal;
+                    env = Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment.Sandbox_internal;
                     break;
                 case SageNetworkEnv.Production:
-                    env = Sage.SageNetwork.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment.Production;
+                    env = Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment.Production;
                     break;
             }
 

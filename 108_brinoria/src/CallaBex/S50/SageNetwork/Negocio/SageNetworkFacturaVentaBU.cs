@@ -25,6 +25,9 @@ using System.Diagnostics;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses;
+using Sage.DorneNo.Connector.OnPremise.SyncEntities.Implementations.Export;
+using WelreVo.NetStandard20.Models;
 
 namespace CallaBex.S50.SageNetwork.Negocio
 {

@@ -1,5 +1,5 @@
 using brinoria.cliente;
-using brinoria.contabilidad.AgrupacionPrevisionesCobro;
+using static brinoria.contabilidad.AgrupacionPrevisionesCobro;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.@global;

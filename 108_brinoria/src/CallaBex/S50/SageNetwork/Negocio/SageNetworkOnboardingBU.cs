@@ -25,6 +25,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using static brinoria.enumerations.Enumerations_Misc;
 using static brinoria.ewbase.LICENCIAS;
+using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
 
 namespace CallaBex.S50.SageNetwork.Negocio
 {

@@ -3,10 +3,6 @@ using CallaBex.S50.SageNetwork.DataAccess;
 using CallaBex.S50.SageNetwork.Negocio.Clases;
 using CallaBex.S50.TalteTix.DataAccess;
 using CallaBex.S50.TalteTix.Negocio.Clases;
-using CallaBex.S50.TalteTix.Negocio.SageNetworkSXPFunctions;
-using Sage.SageNetwork.Connector.OnPremise.BizRules;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.DTO;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.SyncClasses;
 using Sage.SageNetwork.Connector.OnPremise.SyncEntities.Implementations.Export;
 using brinoria.cliente;
 using brinoria.db;
@@ -21,7 +17,10 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using static Sage.SageNetwork.Connector.OnPremise.BizRules.SageSXSLogic;
+using Sage.DorneNo.Connector.OnPremise.BizRules;
+using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
+using Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses;
+using static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 
 namespace CallaBex.S50.SageNetwork.Negocio
 {

@@ -5,6 +5,7 @@ using Newtonsoft.Json;
 
 using CallaBex.S50.SageNetwork.DataAccess;
 using Sage.SageNetwork.Connector.OnPremise.BizRules;
+using Sage.DorneNo.Connector.OnPremise.BizRules;
 
 
 namespace CallaBex.S50.SageNetwork.Negocio

@@ -11,12 +11,12 @@ using Newtonsoft.Json;
 using CallaBex.S50.SageNetwork.DataAccess;
 using CallaBex.S50.SageNetwork.Negocio.Clases;
 using CallaBex.S50.TalteTix.DataAccess;
-using Sage.SageNetwork.Connector.OnPremise.BizRules;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.SageSXSLogic;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.DTO;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.SyncClasses;
 
-using SageNetworkOnboardingBU;
+using Sage.DorneNo.Connector.OnPremise.BizRules;
+using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
+using Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses;
+using static CallaBex.S50.SageNetwork.Negocio.SageNetworkOnboardingBU;
+using static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 
 
 namespace CallaBex.S50.SageNetwork.Negocio

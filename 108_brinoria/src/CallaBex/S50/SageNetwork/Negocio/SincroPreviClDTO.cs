@@ -1,5 +1,4 @@
 using brinoria.usuario.Clases;
-using sage.ges.pre;
 using System;
 
 namespace CallaBex.S50.SageNetwork.Negocio

@@ -1,8 +1,6 @@
 using CallaBex.Onboarding.Interfaces;
-using CallaBex.Onboarding.Interfaces.DataModels;
 using System;
 using System.Collections.Generic;
-using static CallaBex.SageOnline.Interface.CommonConstants;
 
 namespace CallaBex.S50.SageNetwork.Negocio
 {

@@ -11,7 +11,6 @@ using brinoria.functions;
 using Sage.ConnectedServicesHub.Control.Common;
 using System.Diagnostics;
 using System.Drawing;
-using brinoria.String.Languages;
 
 namespace CallaBex.S50.ServConnected.UserControls
 {

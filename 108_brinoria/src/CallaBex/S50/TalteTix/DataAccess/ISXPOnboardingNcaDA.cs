@@ -1,5 +1,4 @@
 using brinoria.interficies;
-using brinoria.utils;
 using System;
 
 namespace CallaBex.S50.TalteTix.DataAccess

@@ -1,8 +1,5 @@
 using Newtonsoft.Json;
-using CallaBex.S50.SageNetwork.BizRules;
 using CallaBex.S50.SageNetwork.DataAccess;
-using CallaBex.S50.SageNetwork.Entities;
-using CallaBex.S50.TalteTix.BizRules;
 using CallaBex.S50.TalteTix.Negocio.Clases;
 using Sage.SageNetwork.Connector.OnPremise.BizRules.DTO;
 using brinoria.db;

@@ -1,8 +1,5 @@
 using CallaBex.S50.TalteTix.Negocio.Clases;
 using brinoria.ewbase.DataAccess;
-using Sage.SageNetwork.Connector.OnPremise.Solid.Common.DataAccess.DataAccessObjects;
-using Sage.SageNetwork.Connector.OnPremise.Solid.Common.DataAccess.DataAccessObjects.Oba;
-using Sage.SageNetwork.Connector.OnPremise.Solid.Common.DataAccess.DataAccessObjects.Oba.SScripts.Requests;
 using brinoria.ewbase;
 using System;
 using System.Collections.Generic;

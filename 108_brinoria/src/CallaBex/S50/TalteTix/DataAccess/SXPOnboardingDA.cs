@@ -1,7 +1,6 @@
 using CallaBex.S50.SageNetwork.DataAccess;
 using brinoria.ewbase;
 using brinoria.ewbase.DataAccess;
-using brinoria.ewbase.Extensiones;
 using brinoria.interficies;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,7 @@ using brinoria.ewbase.Clases;
 using brinoria.enumerations;
 using brinoria.usuario.interficies;
 using CallaBex.S50.TalteTix.DataAccess;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.DTO;
+using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
 
 namespace CallaBex.S50.TalteTix.Negocio;
 

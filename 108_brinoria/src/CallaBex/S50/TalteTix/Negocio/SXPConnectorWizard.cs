@@ -18,6 +18,10 @@ using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using static CallaBex.S50.SageNetwork.Negocio.SageNetworkOnboardingBU;
+using CallaBex.S50.SageExpenses.Visual;
+using Sage.DorneNo.Connector.OnPremise.BizRules;
+using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
+using static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 
 namespace CallaBex.S50.TalteTix.Negocio
 {

@@ -25,6 +25,9 @@ using brinoria.usuario;
 using brinoria.ewbase;
 using brinoria.enumerations;
 using brinoria.db;
+using Sage.DorneNo.Connector.OnPremise.BizRules;
+using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
+using Sage.DorneNo.Connector.OnPremise.BizRules.Models;
 
 namespace CallaBex.S50.TalteTix.Negocio
 {

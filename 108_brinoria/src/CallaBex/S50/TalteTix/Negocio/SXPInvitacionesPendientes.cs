@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using CallaBex.S50.Permisos;
-using CallaBex.S50.TalteTix.Negocio.Extensions;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.ewbase;
-using CallaBex.S50.Permisos.Interfaces;
 using brinoria.usuario.interficies;
 
 namespace CallaBex.S50.TalteTix.Negocio

@@ -13,6 +13,7 @@ using brinoria.formul;
 using System.Web;
 using brinoria.@global;
 using sage._50;
+using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
 
 namespace CallaBex.S50.TalteTix.Negocio
 {

@@ -1,5 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
-using Sage.SageNetwork.Connector.OnPremise.TextPersonalization;
+using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
 
 namespace CallaBex.S50.TalteTix.Negocio
 {

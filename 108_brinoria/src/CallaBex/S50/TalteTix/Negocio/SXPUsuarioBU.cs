@@ -28,6 +28,10 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Sage.DorneNo.Connector.OnPremise.BizRules;
+using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
+using Sage.DorneNo.Connector.OnPremise.BizRules.Helpers;
+using Sage.DorneNo.Connector.OnPremise.BizRules.Models;
 
 namespace CallaBex.S50.TalteTix.Negocio
 {

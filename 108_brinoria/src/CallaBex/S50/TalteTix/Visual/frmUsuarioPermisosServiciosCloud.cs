@@ -1,6 +1,5 @@
 using brinoria.button;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.usuario.DataAccess;
 using CallaBex.Onboarding.Interfaces;
 using CallaBex.S50.TalteTix.Negocio;

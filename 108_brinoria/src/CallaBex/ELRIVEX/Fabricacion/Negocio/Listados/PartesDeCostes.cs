@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using brinoria.controles;
 using brinoria.@global;
 
 using System.Windows.Forms;

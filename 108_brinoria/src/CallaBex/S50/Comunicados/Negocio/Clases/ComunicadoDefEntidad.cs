@@ -1,6 +1,5 @@
 using brinoria.interficies;
 using brinoria.listados.Clases;
-using brinoria.componentes;
 
 
 

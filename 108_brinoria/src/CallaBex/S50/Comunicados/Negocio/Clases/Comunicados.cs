@@ -1,12 +1,7 @@
-using CallaBex.S50.Comunicados.Negocio.Clases.ListadoExpresiones;
-using CallaBex.S50.Comunicados.Negocio.Clases.TratamientoFicherosExternos;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.templates;
-using brinoria.users;
-using brinoria.xsd;
 using System;
 using System.Collections.Generic;
 using System.Data;

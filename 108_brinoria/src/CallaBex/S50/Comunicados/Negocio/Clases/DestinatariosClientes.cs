@@ -1,16 +1,11 @@
 using CallaBex.S50.Comunicados.Negocio.Clases;
-using brinoria.@base;
 using brinoria.botones;
-using brinoria.controles.textbox;
-using brinoria.comunes.datos;
-using brinoria.comunes.negocio;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.mv.servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;

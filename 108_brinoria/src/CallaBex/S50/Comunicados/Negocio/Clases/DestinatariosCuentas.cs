@@ -164,7 +164,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
             // has been filled from the query.
             _bIsLoading = true;
             DataTable loDt = new DataTable();
-            Int32 liLenCuenta = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+            Int32 liLenCuenta = Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
             String lcCodigo = _ewMantePrincipal._Codigo;
             String lcWhereFiltro = "";
             // The keys must be set before base._Load, which reads them to pick the rows that
@@ -327,7 +327,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
             /// </summary>
             protected override void rellenarRestoCampos()
             {
-                Int32 liLenCuenta = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+                Int32 liLenCuenta = Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
                 String lcCodigoCampo = _Codigo.Trim();
                 //Nos aseguramos que tenemos los ceros necesarios para completar el código de la cuenta
                 lcCodigoCampo = FUNCTIONS._Punto_Por_Ceros(lcCodigoCampo, 0);

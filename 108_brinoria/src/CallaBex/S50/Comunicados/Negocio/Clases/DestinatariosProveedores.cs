@@ -112,7 +112,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
             string lcEmpresa = System.Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
             // liDigitos is the configured length of supplier codes. Only that prefix of dest.clave
             // identifies the supplier in proveed.
-            int liDigitos = System.Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+            int liDigitos = System.Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
             string lcCodigoEntidad = this._ewMantePrincipal._Codigo;
             string lcWhere = "";
             // The WHERE clause has to match the keys set here. A Comunicado filters by company and
@@ -289,7 +289,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
             /// </summary>
             protected override void rellenarRestoCampos()
             {
-                int liDigitos = System.Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+                int liDigitos = System.Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
                 string lcEmpresa = System.Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
                 string lcCodigo = _Codigo.Trim();
                 // The code is expanded with FUNCTIONS._Punto_Por_Ceros before it is cut, so a code

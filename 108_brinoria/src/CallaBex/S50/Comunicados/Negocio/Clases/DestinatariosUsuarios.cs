@@ -1,8 +1,6 @@
 using brinoria.ewbase;
 using brinoria.botones;
 using brinoria.db;
-using brinoria.enumeraciones;
-using brinoria.excepcion;
 using brinoria.functions;
 using brinoria.interficies;
 using System;

@@ -1,8 +1,6 @@
 using brinoria.botones;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.enumeraciones;
-using brinoria.excepcion;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;

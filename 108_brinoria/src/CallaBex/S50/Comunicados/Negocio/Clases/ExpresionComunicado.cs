@@ -1,8 +1,6 @@
-using brinoria.enumeraciones;
 using brinoria.functions;
 using brinoria.interficies;
 using System;
-using brinoria.excepcion;
 using System.Data.SqlTypes;
 
 namespace CallaBex.S50.Comunicados.Negocio.Clases

@@ -9,9 +9,7 @@ using System.Text.RegularExpressions;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.controles.Enums;
 using brinoria.objetos;
-using brinoria.controles;
 using brinoria.ewbase;
 
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using CallaBex.S50.Comunicados.Negocio.Clases;
 using CallaBex.S50.Comunicados.Visual.UserControls;
-using brinoria.classes;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.objetos;

@@ -1,20 +1,10 @@
 using System;
-using brinoria.wcomboClasses;
 using brinoria.@global;
-using brinoria.controls;
-using brinoria.componentes;
 using brinoria.ewbase;
-using brinoria.seguridad;
 using System.Xml.Serialization;
-using brinoria.miscClasses.Files;
 using brinoria.objetos;
 using brinoria.interficies;
-using brinoria.images.Clases;
-using brinoria.ProbarModulosBase;
 using brinoria.functions;
-using brinoria.formul.Interfases;
-using brinoria.envioemail;
-using brinoria.database;
 
 
 namespace CallaBex.S50.Comunicados.Negocio.Clases

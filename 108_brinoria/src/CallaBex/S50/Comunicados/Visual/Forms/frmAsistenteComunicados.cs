@@ -1,4 +1,3 @@
-using brinoria.controlespersonalizados.LinkControls;
 using brinoria.ewbase.Clases;
 using brinoria.ewbase.Forms;
 using brinoria.interficies;

@@ -1,5 +1,4 @@
 using CallaBex.S50.Comunicados.Negocio.Clases;
-using brinoria.ewdiseño.Clases;
 using brinoria.txtbox.UserControls;
 using System;
 using System.ComponentModel;

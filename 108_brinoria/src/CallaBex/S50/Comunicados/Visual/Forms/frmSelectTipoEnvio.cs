@@ -4,10 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using brinoria.formul.Forms;
 using brinoria.functions;
-using brinoria.controls;
-using brinoria.componentes;
 using brinoria.objetos;
-using brinoria.database;
 using brinoria.objetos.UserControls;
 
 namespace CallaBex.S50.Comunicados.Visual.Forms
@@ -18,7 +15,7 @@ namespace CallaBex.S50.Comunicados.Visual.Forms
         /// Stays EMail unless the dialog closes with OK, so a cancelled dialog leaves the caller
         /// with e-mail.
         /// </summary>
-        public ES.S50.Comunicados.Negocio.Clases.TipoEnvioComunicados _TipoEnvio = ES.S50.Comunicados.Negocio.Clases.TipoEnvioComunicados.EMail;
+        public CallaBex.S50.Comunicados.Negocio.Clases.TipoEnvioComunicados _TipoEnvio = CallaBex.S50.Comunicados.Negocio.Clases.TipoEnvioComunicados.EMail;
 
         public frmSelectTipoEnvio()
         {
@@ -27,7 +24,7 @@ namespace CallaBex.S50.Comunicados.Visual.Forms
             toDataTable.Columns.Add("id", typeof(int));
             toDataTable.Columns.Add("nombre", typeof(string));
             // One row per enum value: "id" holds its int value and "nombre" its description.
-            foreach( ES.S50.Comunicados.Negocio.Clases.TipoEnvioComunicados lfc in Enum.GetValues(typeof(ES.S50.Comunicados.Negocio.Clases.TipoEnvioComunicados)))
+            foreach( CallaBex.S50.Comunicados.Negocio.Clases.TipoEnvioComunicados lfc in Enum.GetValues(typeof(CallaBex.S50.Comunicados.Negocio.Clases.TipoEnvioComunicados)))
             {
                 toDataTable.Rows.Add((int)lfc, FUNCTIONS._GetEnumDescription(lfc));
             } 
@@ -36,7 +33,7 @@ namespace CallaBex.S50.Comunicados.Visual.Forms
             this.ewcomboTipoEnvio.DisplayMember = "nombre";
             // Set after ValueMember so the int is matched against the "id" column, preselecting
             // e-mail.
-            this.ewcomboTipoEnvio.SelectedValue = Convert.ToInt32(ES.S50.Comunicados.Negocio.Clases.TipoEnvioComunicados.EMail);
+            this.ewcomboTipoEnvio.SelectedValue = Convert.ToInt32(CallaBex.S50.Comunicados.Negocio.Clases.TipoEnvioComunicados.EMail);
         }
 
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
@@ -44,7 +41,7 @@ namespace CallaBex.S50.Comunicados.Visual.Forms
             base.OnClosing(e);
             // Only OK copies the combo choice; the boxed int unboxes directly to the enum.
             if (DialogResult == DialogResult.OK)
-                _TipoEnvio = (ES.S50.Comunicados.Negocio.Clases.TipoEnvioComunicados)this.ewcomboTipoEnvio.SelectedValue;
+                _TipoEnvio = (CallaBex.S50.Comunicados.Negocio.Clases.TipoEnvioComunicados)this.ewcomboTipoEnvio.SelectedValue;
         }
 
     }

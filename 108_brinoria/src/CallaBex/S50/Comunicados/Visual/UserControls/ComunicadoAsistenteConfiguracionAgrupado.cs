@@ -1,12 +1,12 @@
 using ComunicadoAsistenteConfiguracion;
 using brinoria.ewbase.Clases;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using static CallaBex.S50.Comunicados.Visual.UserControls.ComunicadoAsistenteConfiguracion;
 
 namespace CallaBex.S50.Comunicados.Visual.UserControls
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.util;
 
 namespace CallaBex.S50.Comunicados.Visual.UserControls
 {

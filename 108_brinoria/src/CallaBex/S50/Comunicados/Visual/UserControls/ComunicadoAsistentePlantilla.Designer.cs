@@ -26,7 +26,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
             this.ewCmbTipoEnvio = new brinoria.objetos.ewcombobox();
             this.ewOpcionesEnvioMail = new brinoria.objetos.ewlabel();
             this.ewlabel1 = new brinoria.objetos.ewlabel();
-            this.ewcomboImpresora = new brinoria.ewbase.PrinterSelector();
+            this.ewcomboImpresora = new brinoria.nortatro.PrinterSelector();
             this.ewlblImpresora = new brinoria.objetos.ewlabel();
             this.ewcombobox2 = new brinoria.objetos.ewcombobox();
             this.ewpanel2 = new brinoria.objetos.ewpanel();
@@ -387,7 +387,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
         private brinoria.objetos.ewlabel ewlabel3;
         private brinoria.objetos.ewtextbox ewtxtAsunto;
         private brinoria.objetos.ewlabel ewlblImpresora;
-        private brinoria.ewbase.PrinterSelector ewcomboImpresora;
+        private brinoria.nortatro.PrinterSelector ewcomboImpresora;
         private brinoria.objetos.ewcombobox ewCmbTipoEnvio;
         private brinoria.objetos.ewlabel ewlabel2;
     }

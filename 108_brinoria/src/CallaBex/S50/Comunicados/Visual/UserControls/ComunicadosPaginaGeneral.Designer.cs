@@ -30,7 +30,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
         /// </summary>
         private void InitializeComponent()
         {
-            this.ewcomboImpresora = new brinoria.ewbase.PrinterSelector();
+            this.ewcomboImpresora = new brinoria.nortatro.PrinterSelector();
             this.ewlblTipoEnvio = new brinoria.objetos.ewlabel();
             this.ewcomboTipoEnvio = new brinoria.objetos.ewcombobox();
             this.ewlblOpcEmail = new brinoria.objetos.ewlabel();
@@ -419,7 +419,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
 
         #endregion
 
-        private brinoria.ewbase.PrinterSelector ewcomboImpresora;
+        private brinoria.nortatro.PrinterSelector ewcomboImpresora;
         private brinoria.objetos.ewlabel ewlblTipoEnvio;
         private brinoria.objetos.ewcombobox ewcomboTipoEnvio;
         private brinoria.objetos.ewlabel ewlblOpcEmail;

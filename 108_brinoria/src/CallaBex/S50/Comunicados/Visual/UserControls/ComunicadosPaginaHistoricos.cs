@@ -11,7 +11,6 @@ using CallaBex.Base.Maestros.Interface;
 using CallaBex.Ivas.Negocio.Interface;
 using CallaBex.Ivas.Negocio.ClasesNEG;
 using CallaBex.Presupuestos.Datos.ClasesDB;
-using brinoria.objetos.UserControls.Mantegrid;
 using CallaBex.Interface.Facturas.ClasesBase;
 using CallaBex.ERP.Facturas.Negocio.Interface;
 using CallaBex.ERP.Maestros.Datos.ClasesDB;

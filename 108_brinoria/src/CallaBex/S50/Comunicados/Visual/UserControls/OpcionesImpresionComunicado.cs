@@ -1,5 +1,5 @@
 using brinoria.cliente;
-using brinoria.cliente.DocPrintRecibo;
+using static brinoria.cliente.DocPrintRecibo;
 using brinoria.formul.UserControls;
 using brinoria.objetos;
 using System;

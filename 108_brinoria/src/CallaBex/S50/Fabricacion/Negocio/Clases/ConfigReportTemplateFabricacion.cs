@@ -1,16 +1,12 @@
-using brinoria.@base;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.reports;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using brinoria.form;
-using brinoria.util;
 using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
-using brinoria.db.Interfaces;
 using CallaBex.S50.Fabricacion.Negocio.Documentos;
 
 namespace CallaBex.S50.Fabricacion.Negocio.Clases

@@ -3,14 +3,9 @@ using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Net.Mail;
 using System.Windows.Forms;
-using CallaBex.S50.Fabricacion.Negocio.Documentos.InformeInterno;
-using brinoria.tipoDocumento;
 using brinoria.@global;
-using brinoria.configuracion;
-using brinoria.gridviewhelper;
-using brinoria.utilidades;
 using System.Runtime.CompilerServices;
-using brinoria.ewbase.DocumentoBase;
+using static brinoria.ewbase.DocumentoBase;
 using System.IO.Compression;
 using Sage.Zip;
 

@@ -5,7 +5,7 @@ using brinoria.lote.Clases;
 using CallaBex.S50.Fabricacion.Negocio.Documentos;
 using System.Data;
 using brinoria.@global;
-using brinoria.articulo.ArticulosExtendidos;
+using static brinoria.articulo.ArticulosExtendidos;
 
 namespace CallaBex.S50.Fabricacion.Negocio.Clases
 {

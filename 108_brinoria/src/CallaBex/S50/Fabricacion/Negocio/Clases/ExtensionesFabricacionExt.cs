@@ -1,9 +1,5 @@
 using brinoria.articulo;
-using brinoria.entidades;
 using brinoria.interficies;
-using brinoria.ventana;
-using CallaBex.Nucleo.Libreria.Extensiones;
-using CallaBex.S50.Articulo.Entidades;
 using System.Data;
 
 namespace CallaBex.S50.Fabricacion.Negocio.Clases

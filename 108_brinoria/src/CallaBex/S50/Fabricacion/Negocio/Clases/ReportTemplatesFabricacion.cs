@@ -2,8 +2,6 @@ using brinoria.db;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.reports;
-using brinoria.report;
-using brinoria.report.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -2,7 +2,6 @@ using System;
 using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.interficies;
-using CallaBex.S50.Fabricacion.Negocio.Interfaces;
 using syVar = brinoria.@global.EW_GLOBAL;
 
 namespace CallaBex.S50.Fabricacion.Negocio.Clases

@@ -25,7 +25,6 @@ using brinoria.dataaccess;
 using log4net;
 using brinoria.reports;
 using System.IO;
-using brinoria.ewbase.DocPrint;
 using brinoria.formul.Forms;
 using brinoria.@global.Diccionarios;
 using brinoria.interficies;

@@ -1,27 +1,16 @@
-using sage.cfg;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.interficies;
-using brinoria.net;
 using brinoria.reports;
 using brinoria.usuario;
-using brinoria.util.Clases;
-using brinoria.util.Extensiones;
-using CallaBex.S50.Comun.Utilidades;
-using CallaBex.S50.Comun.IoC;
-using Sage.Gadget;
-using Sage.SGT.Reporting.Framework;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
-using Sage.Compatibility;
 using CallaBex.S50.Fabricacion.DataAccess;
 using CallaBex.S50.Fabricacion.Negocio.Clases;
-using CallaBex.S50.Fabricacion.Negocio.Informes;
-using ParametroDto = CallaBex.S50.Fabricacion.Negocio.Clases.ParametroDto;
 
 
 namespace CallaBex.S50.Fabricacion.Negocio.Documentos

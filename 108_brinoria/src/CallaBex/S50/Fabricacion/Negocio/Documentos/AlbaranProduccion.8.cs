@@ -6,32 +6,13 @@ using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.attivos;
-using sage.Contabilidad.Data;
-using brinoria.data;
-using brinoria.impresion;
 using brinoria.reports;
 using brinoria.articulo;
 using CallaBex.S50.Fabricacion.Negocio.Clases;
-using brinoria.fabricacion;
-using brinoria.ficheros;
-using CallaBex.S50.Fabricacion.Negocio.ExportarCosteaProducto;
 using velnetor;
 using Newtonsoft.Json;
-using CallaBex.S50.Fabricacion.Negocio.Agrupaciones;
-using CallaBex.DocumentManagement;
-using CallaBex.S50.Fabricacion.Negocio.RecepcionFabricacion;
-using brinoria.uidialogs;
 
-using Controller;
-using brinoria.messagemanager;
-using brinoria.comerciales;
 
-using CallaBex.Onboarding.Interfaces.Messages;
-using CallaBex.Onboarding.Interfaces.Clases;
-using brinoria.proveedores.Negocio;
-using CallaBex.DocumentManagement.Interface;
-using CallaBex.DocumentManagement.Interface.Interfaces;
 
 
 

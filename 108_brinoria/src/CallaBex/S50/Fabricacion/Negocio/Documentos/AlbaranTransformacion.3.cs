@@ -347,8 +347,8 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                     {
                         // The masks are rebuilt for every line, but they do not depend on the
                         // line.
-                        ewMascara loMascaraUnidades = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_unidades));
-                        ewMascara loMascaraPeso = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_mascarapeso));
+                        ewMascara loMascaraUnidades = new ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_unidades));
+                        ewMascara loMascaraPeso = new ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_mascarapeso));
                         decimal valorUnidades;
                         bool llDatos = true;
                         lcSql = @" SELECT DISTINCT LOTE, CADUCIDAD, UNIDADES, PESO FROM "
@@ -409,7 +409,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 DataColumnCollection _DataColumnCollection = data.Columns;
                 foreach (DataColumn loColumn in _DataColumnCollection)
                 {
-                    Diccionarios.KeyDiccionarioMascara kdiccionarioMascara;
+                    brinoria.@global.Diccionarios.KeyDiccionarioMascara kdiccionarioMascara;
                     // When a column's "Mascara" property parses as a mask-dictionary key, it is
                     // replaced by the concrete .NET format string that the report engine uses.
                     // Values that do not parse are left unchanged.
@@ -458,7 +458,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                         DataColumnCollection _DataColumnCollection = data.Columns;
                         foreach (DataColumn loColumn in _DataColumnCollection)
                         {
-                            Diccionarios.KeyDiccionarioMascara kdiccionarioMascara;
+                            brinoria.@global.Diccionarios.KeyDiccionarioMascara kdiccionarioMascara;
                             if (loColumn.ExtendedProperties.Contains("Mascara") && !string.IsNullOrEmpty(Convert.ToString(loColumn.ExtendedProperties.Contains("Mascara"))) && Enum.TryParse(loColumn.ExtendedProperties["Mascara"].ToString(), out kdiccionarioMascara))
                             {
                                 brinoria.ewbase.ewMascara lwsMascara = new brinoria.ewbase.ewMascara(kdiccionarioMascara);
@@ -563,7 +563,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                     {
                         try
                         {
-                            Diccionarios.KeyDiccionarioMascara kdiccionarioMascara;
+                            brinoria.@global.Diccionarios.KeyDiccionarioMascara kdiccionarioMascara;
                             // A format string that names a mask-dictionary key is resolved to that
                             // mask. Any other text is used directly as a .NET numeric format.
                             if (Enum.TryParse(tcFormat, out kdiccionarioMascara))

@@ -1,7 +1,6 @@
 using CallaBex.S50.Fabricacion;
 using CallaBex.S50.Fabricacion.DataAccess;
 using CallaBex.S50.Fabricacion.Negocio.Clases;
-using CallaBex.S50.Fabricacion.Negocio.Clases.DefectosyOperacionOpcionalesCosteProduccion;
 using CallaBex.S50.Fabricacion.Visual.Forms;
 using System;
 using System.Collections.Generic;
@@ -10,18 +9,12 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.articulo;
 using brinoria.ewbase;
-using brinoria.id;
-using brinoria.ibasedatos;
 using brinoria.interficies;
 using brinoria.@global;
-using brinoria.libreria;
 using CallaBex.S50.Fabricacion.Negocio.Documentos;
 using CallaBex.S50.Fabricacion.Negocio;
 using static CallaBex.S50.Fabricacion.Negocio.Documentos.AlbaranTransformacion.AlbaranTransformacionDetalle;
 using CallaBex.S50.Fabricacion.Visual.UserControls;
-using CallaBex.S50.Fabricacion.Negocio.DocumentosCostesConsumos.Clases;
-using brinoria.moneda;
-using brinoria.@global.Enums.Fabricacion;
 
 namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 {

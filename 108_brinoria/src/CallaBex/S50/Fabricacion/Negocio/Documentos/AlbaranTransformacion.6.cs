@@ -42,8 +42,8 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 			internal bool _llUtilizarPrevistas = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_uni_previs")); // Utilizar las unidades previstas del artículo 
 			internal bool _llStock = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_stock"));
 			internal bool _llEscProd = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_escan_produc")); //Utilizar escandallo productivo en el albarán de transformación
-			internal int _nLongTalla = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_talla);
-			internal int _nLongColor = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_color);
+			internal int _nLongTalla = EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_talla);
+			internal int _nLongColor = EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_color);
 
 			btBrowser btBrowTallas = new btBrowser();
 			btBrowser btBrowColores = new btBrowser();

@@ -1,16 +1,7 @@
 using brinoria.botones;
 using CallaBex.S50.Fabricacion.Negocio.Clases;
-using CallaBex.S50.Fabricacion.Negocio.EntornoUsuario;
-using CallaBex.S50.Fabricacion.Negocio.EntornoUsuario.FabricacionWeb;
-using CallaBex.S50.Fabricacion.Negocio.Integracion.WaveLabel;
-using CallaBex.S50.Fabricacion.Negocio.Lineas;
-using CallaBex.S50.Fabricacion.Negocio.Maestros;
-using CallaBex.S50.Fabricacion.Negocio.Maestros.LogMovimientos;
-using CallaBex.S50.Fabricacion.Negocio.Trazabilidad;
-using brinoria.globalmante;
 using brinoria.objetos.UserControls;
 using CallaBex.S50.Fabricacion.DataAccess;
-using CallaBex.ERP.S50.Facturacion.Negocio.ERPClasses.Compartidos.Lineas;
 using System;
 
 namespace CallaBex.S50.Fabricacion.Negocio.Documentos

@@ -8,12 +8,8 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos {
     using Microsoft.VisualBasic;
     using brinoria.articulo;
     using brinoria.@global;
-    using brinoria.help;
-    using brinoria.presupuestoslibre;
-    using brinoria.precio;
     using velnetor;
     using brinoria.ewbase;
-    using brinoria.controles;
     using CallaBex.S50.Fabricacion.Negocio.Clases;
     using brinoria.db;
     using Microsoft.VisualBasic.CompilerServices;

@@ -2,25 +2,15 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using brinoria.referencias;
 using brinoria.ewbase;
 using brinoria.articulo;
-using brinoria.clien;
-using brinoria.popup;
 using brinoria.formul;
 using brinoria.formul.Forms;
-using brinoria.@operator;
-using sage.Windows.Forms;
-using brinoria.vendedor;
-using brinoria.form;
 using brinoria.objetos.UserControls;
 using CallaBex.S50.Fabricacion.DataAccess;
-using CallaBex.S50.Fabricacion.Negocio.DataSet;
 using brinoria.@global;
 using CallaBex.S50.Fabricacion.Visual.Forms;
-using brinoria.ewinventario;
 using brinoria.interficies;
-using brinoria.tablas;
 using CallaBex.S50.Fabricacion.Negocio.Clases;
 #endregion
 
@@ -80,8 +70,8 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                             // Padded to the dictionary field length so these values match the
                             // stored fixed-width size and colour keys. The first row keeps the raw
                             // text instead.
-                            string lcTalla = row["talla"].ToString().Trim().PadRight(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_talla));
-                            string lcColor = row["color"].ToString().Trim().PadRight(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_color));
+                            string lcTalla = row["talla"].ToString().Trim().PadRight(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_talla));
+                            string lcColor = row["color"].ToString().Trim().PadRight(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_color));
                             decimal lnUnidades = Convert.ToDecimal(row["unidades"]);
                             // Only the first selected row rewrites this line. Every later row
                             // becomes a new line through _NewItem, so n rows give this line plus

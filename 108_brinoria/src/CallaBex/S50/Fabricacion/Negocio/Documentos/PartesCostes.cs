@@ -24,8 +24,7 @@ using CallaBex.S50.Fabricacion.Negocio.Mantes;
 using CallaBex.S50.Fabricacion.Negocio.Clases;
 using CallaBex.S50.Fabricacion.Visual.Forms;
 using CallaBex.S50.Fabricacion.Visual.UserControls;
-using CallaBex.S50.Fabricacion.Negocio.Basicas;
-using brinoria.ewbase.DocPrint;
+using static brinoria.ewbase.DocPrint;
 
 
 namespace CallaBex.S50.Fabricacion.Negocio.Documentos
@@ -222,11 +221,11 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
         /// Masks are static and are read from the global settings once per process. A mask changed
         /// while the program is running is not picked up.
         /// </summary>
-        private static ewMascara _oMascaraImporte = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_grantotal));
+        private static ewMascara _oMascaraImporte = new ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_grantotal));
 
-        private static ewMascara _oMascaraCoste = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_precioven));
+        private static ewMascara _oMascaraCoste = new ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_precioven));
        
-        private static ewMascara _oMascaraUnidades = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_unidades));
+        private static ewMascara _oMascaraUnidades = new ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_unidades));
         
         /// <summary>
         /// The header has no line of its own; the value is always 0.
@@ -893,7 +892,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
             // Sustituye la clave de máscara de las columnas por su máscara .NET
             foreach (DataColumn dc in dt.Columns)
             {
-                Diccionarios.KeyDiccionarioMascara key;
+                brinoria.@global.Diccionarios.KeyDiccionarioMascara key;
                 // The second test checks the text of Contains(), which is "True" or "False" and
                 // never empty, so in practice only the first test filters.
                 if (dc.ExtendedProperties.Contains("Mascara") && !string.IsNullOrEmpty(Convert.ToString(dc.ExtendedProperties.Contains("Mascara"))))
@@ -991,7 +990,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                     {
                         try
                         {
-                            Diccionarios.KeyDiccionarioMascara key;
+                            brinoria.@global.Diccionarios.KeyDiccionarioMascara key;
                             if (Enum.TryParse(tcFormat, out key))
                             {
                                 ewMascara mascaraAux = new ewMascara(key);

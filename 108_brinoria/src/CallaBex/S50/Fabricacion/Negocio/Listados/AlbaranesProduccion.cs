@@ -1,23 +1,17 @@
 #region Imports
 
-using Backend.Datalogic;
 using CallaBex.S50.ValidationsAttribute;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.listados.Clases;
-using brinoria.messagebox;
 using brinoria.objetos;
-using brinoria.util;
-using brinoria.visor;
-using Sage.Format.Negocio;
 using System;
 using System.Data;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Policy;
 using System.Windows.Forms;
-using Sage.Reporting.Model;
 using System.Diagnostics.Eventing.Reader;
 using System.Reflection.Emit;
 

@@ -6,6 +6,7 @@ using brinoria.listados.Clases;
 using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria;
+using static brinoria.listados.Clases.Listados;
 
 namespace CallaBex.S50.Fabricacion.Negocio.Listados
 {

@@ -245,7 +245,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
                     break;
                 default:
                     string lcErrorMsg = "";
-                    ewMascara ltMascara = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_grantotal));
+                    ewMascara ltMascara = new ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_grantotal));
                     if (!string.IsNullOrEmpty(Convert.ToString(editColum._FormattedValue).Trim()))
                     {
                         // The number is checked against the grand-total mask, and an error is

@@ -1,11 +1,7 @@
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.funciones;
-using brinoria.funciones.Clases;
 using brinoria.listados.Clases;
 using brinoria.objetos;
-using brinoria.Sesion;
-using CallaBex.S50.Fabricacion.Services.Listados;
 using CallaBex.S50.ValidationsAttribute;
 using System;
 using System.Collections.Generic;

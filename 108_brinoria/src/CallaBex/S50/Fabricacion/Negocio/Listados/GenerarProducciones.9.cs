@@ -1,10 +1,8 @@
 using brinoria.db;
-using brinoria.desktop.Forms;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.listados.Clases;
 using brinoria.objetos;
-using brinoria.ui;
 using System;
 using System.Collections.Generic;
 using System.Data;

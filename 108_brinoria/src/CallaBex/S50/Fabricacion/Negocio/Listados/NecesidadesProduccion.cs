@@ -7,6 +7,7 @@ using brinoria.db;
 using brinoria.@global;
 using System.Windows.Forms;
 using velnetor;
+using static brinoria.listados.Clases.Listados;
 
 namespace CallaBex.S50.Fabricacion.Negocio.Listados
 {
@@ -14,7 +15,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
     /// Report of items whose pending sales plus quantity in open production orders exceed current
     /// stock; only shortages are returned.
     /// </summary>
-    public class NecesidadesProduccion : Clases.Listados
+    public class NecesidadesProduccion : brinoria.listados.Clases.Listados
     {
         bool _pwl_ewProduc;
         bool _pwl_Modif_Produc_Stock_Detalle;
@@ -28,7 +29,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
             {
                 return new Dictionary<string, string>()
                 {
-                    {Clases.Listados.Pantalla.Articulo.ToString(),  "&Ver artículo"}
+                    {brinoria.listados.Clases.Listados.Pantalla.Articulo.ToString(),  "&Ver artículo"}
                 };
             }
         }
@@ -239,14 +240,14 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
         
         public override void _Navigate(string tcKeyNavigate, System.Data.DataRow trRowList)
         {
-            if (tcKeyNavigate == Clases.Listados.Pantalla.Articulo.ToString())
+            if (tcKeyNavigate == brinoria.listados.Clases.Listados.Pantalla.Articulo.ToString())
             {
                 string lcCodigoArticulo = "";
                 // The article column is checked first, so navigation from a row without it does
                 // nothing instead of failing.
                 if (trRowList.Table.Columns.Contains("articulo")) lcCodigoArticulo = Convert.ToString(trRowList["articulo"]);
                 if (!string.IsNullOrWhiteSpace(lcCodigoArticulo))
-                    _Navegar(Clases.Listados.Pantalla.Articulo, new List<string> { lcCodigoArticulo }, null);
+                    _Navegar(brinoria.listados.Clases.Listados.Pantalla.Articulo, new List<string> { lcCodigoArticulo }, null);
             }
         }
 

@@ -1,4 +1,4 @@
-using CallaBex.S50.Fabricacion.Negocio.Documentos.PartesCostes;
+using static CallaBex.S50.Fabricacion.Negocio.Documentos.PartesCostes;
 using brinoria.db;
 using brinoria.listados.Clases;
 using System;

@@ -1,14 +1,11 @@
 using System.Data;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.extensiones;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.Busqueda;
 using brinoria.objetos.UserControls;
-using brinoria.tipos;
 using CallaBex.S50.Fabricacion.Negocio.Clases;
 using CallaBex.S50.Fabricacion.Negocio.Documentos;
 using CallaBex.S50.Fabricacion.Visual.Forms;

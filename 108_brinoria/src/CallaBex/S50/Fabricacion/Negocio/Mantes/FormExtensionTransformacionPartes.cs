@@ -3,7 +3,6 @@ using CallaBex.S50.Fabricacion.Visual.Forms;
 using CallaBex.S50.Fabricacion.Negocio.Documentos;
 using CallaBex.S50.Fabricacion.Visual.Forms;
 using CallaBex.S50.Fabricacion.Visual.UserControls;
-using brinoria.common.MDI;
 using brinoria.@global;
 using System;
 using System.Windows.Forms;

@@ -1,24 +1,15 @@
 using System.Windows.Forms;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.zGlobal;
 using brinoria.objetos.UserControls;
-using brinoria.zData;
 using CallaBex.S50.ValidationsAttribute;
 using System.ComponentModel.DataAnnotations;
 using System.Reflection;
-using CallaBex.S50.Fabricacion.Business;
-using CallaBex.S50.Fabricacion.Business.Documents;
-using CallaBex.S50.Fabricacion.Business.Params;
-using CallaBex.S50.Fabricacion.Business.Entitys;
 using System.Data;
 using brinoria.formul;
-using CallaBex.S50.Facturacion.Visual.Helpers;
 using System.ComponentModel;
 using CallaBex.ERP.SEPA;
 using Microsoft.Win32;
-using CallaBex.S50.Fabricacion.Business.Factories.AlbaranProduccion;
-using static CallaBex.S50.Fabricacion.Business.Factories.AlbaranProduccion.AlbaranProduccionFactory;
 
 namespace CallaBex.S50.Fabricacion.Visual.Forms
 {

@@ -1,7 +1,4 @@
 using brinoria.formul;
-using brinoria.log;
-using brinoria.visEventArgs;
-using brinoria.visual;
 
 namespace CallaBex.S50.Fabricacion.Visual.Forms
 {

@@ -1,23 +1,7 @@
 using brinoria.ewbase;
-using brinoria.ewbase.dataobjects;
 using brinoria.formul;
 using brinoria.@global;
-using brinoria.herramientas;
 using brinoria.txtbox;
-using CallaBex.S50.BusinessLogic;
-using CallaBex.S50.BusinessLogic.EW;
-using CallaBex.S50.BusinessLogic.Produccion;
-using CallaBex.S50.Common;
-using CallaBex.S50.Data;
-using CallaBex.S50.General;
-using CallaBex.S50.ProduccionLogic;
-using CallaBex.S50.ProduccionLogic.BusinessLogic;
-using CallaBex.S50.ProduccionLogic.Common;
-using CallaBex.S50.ProduccionLogic.Entities;
-using CallaBex.S50.ProduccionLogic.Entities.Tables;
-using CallaBex.S50.ProduccionLogic.UDT;
-using CallaBex.S50.Validations;
-using CallaBex.S50.Validations.ControlEvents;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 
@@ -36,7 +20,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
         {
             if (tlPorcentaje)
             {
-                ewMascara loMascara = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_tpc));
+                ewMascara loMascara = new ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_tpc));
 
                 // DecimalPlaces, Maximum and Minimum come from the percentage mask and are set
                 // before binding, so the first bound value is shown and limited with that

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using brinoria.@global;
-using brinoria.estructuras.UDT;
 using brinoria.functions;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;

@@ -1,16 +1,8 @@
-using CallaBex.S50.Fabricacion.Object;
-using CallaBex.S50.Fabricacion.Interface;
 using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using brinoria.tools;
-using DataTable = sage.db.DataTable;
-using mrDataGridView = brinoria.mantenimiento.mrDataGridView;
-using brinoria.Nomencla;
-using Sage.CA.SBS.ERP.Sage50.ServiceReferences;
-using brinoria.shared;
-using brinoria.db.utils;
 
 
 namespace CallaBex.S50.Fabricacion.Visual.Forms

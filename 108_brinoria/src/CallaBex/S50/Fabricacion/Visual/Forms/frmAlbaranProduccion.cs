@@ -6,7 +6,6 @@ using brinoria.formul;
 using brinoria.botones.UserControls;
 using brinoria.functions;
 using brinoria.ewbase;
-using brinoria.FormMante;
 namespace CallaBex.S50.Fabricacion.Visual.Forms
 {
     public partial class frmAlbaranProduccion : FormBaseDocumento

@@ -2,33 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using brinoria.api;
 using brinoria.formul;
-using brinoria.datos;
-using brinoria.funciones;
-using brinoria.objetos.contabilidad;
-using brinoria.objetos.comercial;
-using brinoria.configuracion;
 using System.Data.Common;
-using brinoria.libreria.reports.crystal;
-using brinoria.objetos.stock;
-using brinoria.reports.db.crystal;
-using brinoria.forms;
-using CallaBex.S50.Fabricacion.Visual.Nominas;
-using CallaBex.S50.Libreria.Documentos;
-using brinoria.log;
-using log4net;
-using CallaBex.S50.Fabricacion.Visual.Business;
-using CallaBex.S50.Fabricacion.Visual.CalculoPrecios;
-using CallaBex.S50.Fabricacion.Visual.Formularios.Util;
-using CallaBex.S50.Libreria.Documentos.Tablares;
 using CallaBex.ERP.SEPA;
-using brinoria.objetos.tpv;
-using CallaBex.Controls.NavigationControl;
-using CallaBex.S50.Fabricacion.Visual.Codificaciones;
-using brinoria.laboratorio.formulacion;
 using static brinoria.functions.FUNCTIONS;
-using brinoria.objetos.productos;
 
 namespace CallaBex.S50.Fabricacion.Visual.Forms
 {

@@ -1,6 +1,4 @@
-using CallaBex.S50.Fabricacion.Visual.Class;
 using brinoria.formul;
-using brinoria.types;
 using System.Windows.Forms;
 
 namespace CallaBex.S50.Fabricacion.Visual.Forms

@@ -6,14 +6,10 @@ using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.functions;
-using CallaBex.S50.Fabricacion.Negocio.Enum;
-using brinoria.databases;
-using CallaBex.S50.Fabricacion.Negocio.MaestrosBase;
 using CallaBex.S50.Fabricacion.Negocio.Documentos;
 using CallaBex.S50.Fabricacion.Visual.UserControls;
 using brinoria.txtbox.UserControls;
 using brinoria.txtbox;
-using sage.util;
 
 namespace CallaBex.S50.Fabricacion.Visual.Forms
 {
@@ -29,7 +25,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
             {
                 // Decimals and range for the structural cost percentage come from the percentage
                 // mask, so values outside it are rejected by the control.
-                ewMascara mascaraPorcentaje = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_tpc));
+                ewMascara mascaraPorcentaje = new ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_tpc));
                 ewTxtCosteEstructura.ThousandsSeparator = false;
                 ewTxtCosteEstructura.DecimalPlaces = mascaraPorcentaje._Num_Decimales;
                 ewTxtCosteEstructura.Maximum = mascaraPorcentaje._Rango_Max;

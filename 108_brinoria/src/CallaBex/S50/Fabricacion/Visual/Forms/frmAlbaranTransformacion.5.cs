@@ -1,23 +1,17 @@
 using CallaBex.S50.Fabricacion.Negocio.Documentos;
 using CallaBex.S50.Fabricacion.Visual.UserControls;
 using brinoria.articulo;
-using brinoria.camposlibres;
 using brinoria.formul;
 using brinoria.images.Properties;
 using brinoria.objetos;
 using brinoria.txtbox.UserControls;
-using brinoria.utiles;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static CallaBex.S50.Fabricacion.Maestros.Entidades.Articulo;
 using static CallaBex.S50.Fabricacion.Negocio.Documentos.AlbaranTransformacion.AlbaranTransformacionDetalle;
-using CallaBex.S50.Fabricacion.Negocio.Documentos.AlbaranTransformacion;
-using brinoria.datos;
-using brinoria.es.rcoperaciondivision;
-using CallaBex.S50.Fabricacion.Enumerados;
+using brinoria.objetos.UserControls;
 
 namespace CallaBex.S50.Fabricacion.Visual.Forms
 {

@@ -6,14 +6,8 @@ using System.Data;
 using brinoria.formul;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using CallaBex.Framework.BarrasGenerico;
-using CallaBex.Framework.BarrasGenerico.Globales;
-using CallaBex.Framework.BarrasGenerico.Interfaz;
 using CallaBex.S50.Fabricacion;
-using CallaBex.S50.Fabricacion.Tools;
-using CallaBex.S50.Fabricacion.CalculoEquivalencias.CalculoTraspasosLote;
 using System.Data.SqlClient;
-using brinoria.articulo.Log;
 using brinoria.articulo;
 
 namespace CallaBex.S50.Fabricacion.Visual.Forms

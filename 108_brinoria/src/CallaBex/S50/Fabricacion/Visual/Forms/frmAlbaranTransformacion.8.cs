@@ -4,9 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.botones.Clases;
-using brinoria.comandos.Clases;
-using brinoria.db.connectiondb;
-using brinoria.db.queryDB;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.formul.UserControls;
@@ -15,7 +12,7 @@ using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using CallaBex.S50.Fabricacion.Negocio.Clases;
-using CallaBex.S50.Fabricacion.Negocio.Documentos.AlbaranTransformacion;
+using static CallaBex.S50.Fabricacion.Negocio.Documentos.AlbaranTransformacion;
 using CallaBex.S50.Fabricacion.Visual.UserControls;
 using brinoria.@global;
 

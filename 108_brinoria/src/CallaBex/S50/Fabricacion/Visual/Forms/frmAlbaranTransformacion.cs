@@ -7,10 +7,7 @@ using brinoria.@global;
 using brinoria.formul;
 using brinoria.ewbase;
 using CallaBex.S50.Fabricacion.Negocio.Documentos;
-using static CallaBex.S50.Fabricacion.Visual.Forms.frmTransformacion;
 using brinoria.objetos;
-using brinoria.lotes.Fabricacion.Negocio.Elementos;
-using brinoria.lotes.negocio;
 using brinoria.botones.UserControls;
 
 

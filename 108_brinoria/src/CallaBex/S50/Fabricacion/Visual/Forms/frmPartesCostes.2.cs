@@ -1,16 +1,11 @@
-using brinoria.funciones;
-using brinoria.tablas;
 using System;
 using System.Drawing;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using CallaBex.S50.Fabricacion.Negocio.Documentos;
 using CallaBex.S50.Fabricacion.Negocio;
-using CallaBex.S50.Fabricacion.Visual.Forms.Funciones;
-using brinoria.presentacion;
 using brinoria.objetos;
 using brinoria.formul;
-using Sage.Delivery.ConnectionService.Negocio;
 
 namespace CallaBex.S50.Fabricacion.Visual.Forms
 {

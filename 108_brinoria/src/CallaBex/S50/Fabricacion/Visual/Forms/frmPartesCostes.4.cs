@@ -1,10 +1,6 @@
 using brinoria.functions;
-using brinoria.igestion;
-using brinoria.igestion.Visual;
-using brinoria.interfaces;
 using brinoria.objetos;
 using CallaBex.S50.Fabricacion.Negocio.Documentos;
-using CallaBex.S50.Fabricacion.Negocio.Interface;
 using System;
 using System.Windows.Forms;
 

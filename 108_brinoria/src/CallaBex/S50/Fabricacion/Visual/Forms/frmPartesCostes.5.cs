@@ -3,25 +3,13 @@ using System;
 using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.formul;
-using brinoria.controller;
 using brinoria.objetos;
 
 using CallaBex.S50.Fabricacion.Negocio.Documentos;
 using CallaBex.S50.Fabricacion.Negocio.Mantes;
 using brinoria.functions;
 using brinoria.txtbox.UserControls;
-using brinoria.report;
-using brinoria.report.functions;
-using brinoria.dialogos;
-using brinoria.mascara;
-using CallaBex.S50.Fabricacion.Negocio.IA;
-using CallaBex.S50.Fabricacion.Visual.Dialogos;
 
-using brinoria.gridview;
-using CallaBex.S50.Comun.Funciones;
-using CallaBex.S50.Fabricacion.Negocio.Funciones.Documentos;
-using CallaBex.S50.Fabricacion.Negocio.Integracion.Acumular;
-using CallaBex.S50.Fabricacion.Visual.Dialogos.FiltrosProduccionTimer;
 
 
 namespace CallaBex.S50.Fabricacion.Visual.Forms

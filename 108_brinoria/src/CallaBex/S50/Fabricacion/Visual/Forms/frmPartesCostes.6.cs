@@ -16,7 +16,6 @@ using CallaBex.S50.Fabricacion.Datos;
 using brinoria.narsoft;
 using brinoria.ewbase;
 using brinoria.ewbase.UserControls.EwDateRange;
-using brinoria.objetos.UserControls.Mantegrid;
 
 #endregion
 
@@ -45,8 +44,8 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
                 _oDocumento._dtResumenPorTipoOperacion.Columns.Add(NomColsTipoOperaciones.PorcTipoOperacion.ToString(), typeof(decimal)).DefaultValue = 0.0m;
             }
             
-            ewMascara oMasc1 = new ewMascara(Diccionarios.KeyDiccionarioMascara.wc_precioven);
-            ewMascara oMasc2 = new ewMascara(Diccionarios.KeyDiccionarioMascara.wc_tpc);
+            ewMascara oMasc1 = new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_precioven);
+            ewMascara oMasc2 = new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_tpc);
 
             // Clearing first keeps repeated calls from stacking duplicate columns.
             ewgridResumenPorTipoOperacion.Columns.Clear();

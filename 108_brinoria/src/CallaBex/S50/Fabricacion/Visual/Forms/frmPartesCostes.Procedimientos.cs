@@ -3,19 +3,11 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 
 using brinoria.functions;
-using brinoria.clases.Maestros;
-using CallaBex.S50.Fabricacion.Negocio.Modulos;
 using System.Reflection;
 using System.ComponentModel;
-using CallaBex.S50.Utilidades;
-using log4net;
-using CallaBex.S50.Fabricacion.Negocio.Modulos.ModGeneral;
-using CallaBex.Config.S50_.Fabricación.Venta.Modulo;
 using System.Runtime.CompilerServices;
-using Sage.GPConfiguration;
 using CallaBex.S50.Fabricacion.Negocio.Documentos;
 using brinoria.objetos;
-using CallaBex.Logging;
 
 namespace CallaBex.S50.Fabricacion.Visual.Forms
 {

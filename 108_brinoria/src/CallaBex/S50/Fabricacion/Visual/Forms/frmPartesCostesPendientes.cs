@@ -6,7 +6,6 @@ using brinoria.global;
 using brinoria.global.Diccionarios;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

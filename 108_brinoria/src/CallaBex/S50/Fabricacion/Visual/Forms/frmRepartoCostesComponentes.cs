@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using CallaBex.S50.Fabricacion.Negocio.Clases;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.ewbase;
 
 namespace CallaBex.S50.Fabricacion.Visual.Forms

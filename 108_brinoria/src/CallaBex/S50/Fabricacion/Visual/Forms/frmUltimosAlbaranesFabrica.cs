@@ -25,10 +25,10 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
         /// DataTable que alberga los años en los que se encuentra la contabilidad
         /// </summary>
         private DataTable _ldtEjers = new DataTable();
-        private brinoria.ewbase.ewMascara _oMascaraPrecio = new brinoria.ewbase.ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_precioven));
-        private brinoria.ewbase.ewMascara _oMascaraPorcent = new brinoria.ewbase.ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_tpc));
-        private brinoria.ewbase.ewMascara _oMascaraUnidades = new brinoria.ewbase.ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_unidades));
-        private brinoria.ewbase.ewMascara _oMascaraPeso = new brinoria.ewbase.ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_mascarapeso));
+        private brinoria.ewbase.ewMascara _oMascaraPrecio = new brinoria.ewbase.ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_precioven));
+        private brinoria.ewbase.ewMascara _oMascaraPorcent = new brinoria.ewbase.ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_tpc));
+        private brinoria.ewbase.ewMascara _oMascaraUnidades = new brinoria.ewbase.ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_unidades));
+        private brinoria.ewbase.ewMascara _oMascaraPeso = new brinoria.ewbase.ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_mascarapeso));
         private brinoria.ewbase.ewMascara _oMascaraCajas = new brinoria.ewbase.ewMascara("999,999");
         string _cNomColSeleccionar = "sel";
         string MotivoDetalleInvalido = string.Empty;

@@ -3,7 +3,6 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
     using brinoria.docsven;
     using brinoria.formul.Forms;
     using brinoria.objetos;
-    using brinoria.objetos.docsven;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -11,19 +10,11 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
     using System.Drawing;
     using System.Windows.Forms;
     using CallaBex.S50.Fabricacion.Negocio.Documentos;
-    using CallaBex.S50.Fabricacion.Negocio.Tablas;
     using CallaBex.S50.Fabricacion.Negocio.Listados;
     using brinoria.ewbase;
     using brinoria.functions;
-    using brinoria.objetos.browser.clases;
-    using brinoria.basedatos;
     using brinoria.db;
-    using sage.plataforma.settings.clases;
     using brinoria.listados.Clases;
-    using brinoria.objetos.selectorclases;
-    using brinoria.formularis.Clases;
-    using brinoria.docsven.negoci.pedidos_albarans_abonaments_factures;
-    using CallaBex.S50.Fabricacion.Visual.Funciones;
 
     /// <summary>
     /// Descripción breve de `frmUltimosAlbaranesProduccion`.

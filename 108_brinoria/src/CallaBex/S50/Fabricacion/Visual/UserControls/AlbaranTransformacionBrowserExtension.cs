@@ -11,7 +11,6 @@ using brinoria.formul.util;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
 
 namespace CallaBex.S50.Fabricacion.Visual.UserControls
 {

@@ -10,7 +10,6 @@ using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.ewbase.UserControls;
 using brinoria.formul.UserControls;
-using CallaBex.S50.Interface;
 using System.Linq;
 namespace CallaBex.S50.Fabricacion.Visual.UserControls
 {

@@ -1,12 +1,10 @@
 using CallaBex.S50.Fabricacion.Negocio.Clases;
-using brinoria.barra;
 using brinoria.db;
 using brinoria.empresa;
 using brinoria.empresa.Forms;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.global;
-using brinoria.s50comun.Comunes;
 using System;
 using System.Windows.Forms;
 namespace CallaBex.S50.Fabricacion.Visual.UserControls

@@ -1,5 +1,4 @@
 using CallaBex.S50.Fabricacion.Negocio.Clases;
-using brinoria.barra;
 using brinoria.db;
 using brinoria.empresa;
 using brinoria.empresa.Forms;
@@ -8,7 +7,6 @@ using brinoria.formul;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.objetos.UserControls;
-using brinoria.s50comun.Comunes;
 using System;
 using System.ComponentModel;
 using System.Linq;

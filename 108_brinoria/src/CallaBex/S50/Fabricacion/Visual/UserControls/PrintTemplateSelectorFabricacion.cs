@@ -1,7 +1,5 @@
 using CallaBex.S50.Fabricacion.Negocio.Clases;
-using brinoria.@base;
 using brinoria.@global;
-using brinoria.utils;
 
 namespace CallaBex.S50.Fabricacion.Visual.UserControls
 {

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.sistemas;
 using brinoria.formul;
 using brinoria.objetos.UserControls;
 

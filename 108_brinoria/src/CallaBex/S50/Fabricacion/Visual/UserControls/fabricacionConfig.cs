@@ -1,8 +1,5 @@
-using brinoria.@base;
 using brinoria.@global;
 using brinoria.ewbase;
-using brinoria.sistemas;
-using brinoria.lang;
 using System.Windows.Forms;
 using CallaBex.S50.Fabricacion.Negocio.Clases;
 

@@ -4,14 +4,8 @@ using brinoria.ewbase;
 using brinoria.ewbase.DataAccess;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.log;
-using brinoria.projectstools;
-using brinoria.variables;
-using sage.fe;
-using sage.windows;
 using System.Data;
 using System.Windows.Forms;
-using sage.cz.pgeneral;
 using CallaBex.S50.Modelos.DataAccess.Interfaz;
 using CallaBex.S50.Modelos.Clases;
 

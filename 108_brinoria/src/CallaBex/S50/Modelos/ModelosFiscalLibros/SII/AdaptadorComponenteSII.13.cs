@@ -1,11 +1,8 @@
 using System;
 using System.Linq;
-using CallaBex.SII.Interfaces.Entities.Substitution.DefinicionBorradas.Respuesta;
 using CallaBex.SII.Interfaces.Enum;
 using System.Collections.Generic;
-using sage.msg;
 using System.IO;
-using CallaBex.S50.Modelos.SII;
 
 namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 {

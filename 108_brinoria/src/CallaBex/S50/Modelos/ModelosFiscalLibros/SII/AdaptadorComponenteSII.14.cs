@@ -4,6 +4,7 @@ using brinoria.contabilidad;
 using brinoria.functions;
 using System;
 using System.Collections.Generic;
+using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 {

@@ -18,7 +18,7 @@ using CallaBex.S50.Modelos.Resúmenes.Libro_SII_Excel;
 using CallaBex.S50.ValidationsAttribute;
 using CallaBex.SII.ContratoSII;
 using brinoria.contabilidad;
-using Brinoria.DB;
+using brinoria.db;
 using brinoria.Libreria.msggantt50;
 using brinoria.LibreriaEW;
 using System;

@@ -1,42 +1,10 @@
 using System;
 
-using CallaBex.Framework;
-using Sage.DRALALIA.CoreComun.BLL;
-using Sage.DRALALIA.CoreComun.BLL.Empresa.Parametros;
-using Sage.DRALALIA.CorePersistencia.Entidades;
-using Sage.DRALALIA.CorePersistencia;
-using Sage.DRALALIA.Sav3Presentacion;
 using CallaBex.SII.Domain.Entities;
-using Sage.Core.Extensions;
-using Sage.Core.Types;
 using CallaBex.SII.Domain.Entities.Respuesta;
-using CallaBex.SII.Domain.Comunicacion;
-using CallaBex.SII.Domain.Entities.Request;
-using CallaBex.SII.Domain.Entities.Informe;
-using CallaBex.SII.Domain.Interfaces;
-using Sage.DRALALIA.Sav3Negocio.Sage200;
-using CallaBex.SII.Info.AdaptadorServicios.Types;
-using CallaBex.SII.Info.AdaptadorServicios.Mappers;
-using CallaBex.SII.Info.AdaptadorServicios;
-using CallaBex.SII.Domain.Security;
-using CallaBex.S50.ServicioModelos.Contratos.WcfContratos;
-using CallaBex.S50.ServicioModelos.ConsumoWCF;
-using CallaBex.S50.ServicioModelos.Contratos.WcfContratos.Requests;
 using CallaBex.S50.Modelos.Clases;
-using CallaBex.SII.Presentation;
 using System.Windows.Forms;
-using Sage.DRALALIA.Sav3Presentacion.Modelos;
-using Sage.DRALALIA.CoreComun.BLL.Bancos;
-using CallaBex.SII.Domain.Log;
-using CallaBex.S50.ServicioModelos.Contratos.WcfContratos.Requests.RequestCertificados;
-using CallaBex.S50.Controles.pantallas;
-using CallaBex.S50.ServicioModelos.Contratos.WcfContratos.Requests.RequestModelos;
-using Sage.DRALALIA.Sav3Presentacion.TributosYSII.TributosYSII;
-using Sage.Core48.Extensions.DateTimes;
-using Sage.Core.Log;
-using Sage.DRALALIA.Sav3Modelos;
 using CallaBex.S50.Modelos.ModelosFiscalLibros.SII;
-using Sage.DRALALIA.Modelos;
 
 namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 {

@@ -247,7 +247,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 
         private void GenerarEmitidasCabecera(ref IAltaFacturasEmitidas toAltasFE, ILibroFila toDatos)
         {
-            LibrosFiscalLibrosSII.DatosIVABase loDatos = (LibrosFiscalLibrosSII.DatosIVABase)toDatos;           
+            CallaBex.S50.Modelos.DatosIVABase loDatos = (CallaBex.S50.Modelos.DatosIVABase)toDatos;           
             CallaBex.S50.Modelos.Clases.TipoEnvioModelos lnProximoEnvio = loDatos._ProximoEnvio;
             int lnOperacion = loDatos._Operacion;
 
@@ -300,12 +300,12 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
         {
             bool llError, llTercero, llOpPorTerceros;
             string lcClave = "";        
-            LibrosFiscalLibrosSII.DatosIVABase lDatosIVABase = null;       
+            CallaBex.S50.Modelos.DatosIVABase lDatosIVABase = null;       
             int i;
 
             for (i = 0; i < toFilas.Count; i++)
             {
-                lDatosIVABase = (LibrosFiscalLibrosSII.DatosIVABase)toFilas[i];
+                lDatosIVABase = (CallaBex.S50.Modelos.DatosIVABase)toFilas[i];
                 lcClave = lDatosIVABase._ClaveOperacion;
                 llTercero = false;
                 // Operation 38 rows must not carry an operation date; see the check below.
@@ -398,7 +398,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
             }
         }
 
-        private void GenerarEmitidasDetalleIdentificacionFactura(ref IFacturaEmitida toFE, LibrosFiscalLibrosSII.DatosIVABase toFactura, string tcNif, string tcNombre, out string tcFactura)
+        private void GenerarEmitidasDetalleIdentificacionFactura(ref IFacturaEmitida toFE, CallaBex.S50.Modelos.DatosIVABase toFactura, string tcNif, string tcNombre, out string tcFactura)
         {
             DateTime ldFecha = Convert.ToDateTime(toFactura._FechaExpedicion);
             tcFactura = toFactura._NumeroFacturaExpedicion;
@@ -438,7 +438,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
             toFE.IDFactura.IDEmisorFactura.NombreRazon = tcNombre;
         }
 
-        private void GenerarEmitidasDetalleRegistroPrevio(ref IFacturaEmitida toFE, LibrosFiscalLibrosSII.DatosIVABase toFactura)
+        private void GenerarEmitidasDetalleRegistroPrevio(ref IFacturaEmitida toFE, CallaBex.S50.Modelos.DatosIVABase toFactura)
         {
             if (_lVersion11oSuperior)
             {
@@ -450,7 +450,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
             }
         }
 
-        private void GenerarEmitidasDetalleDescipcionOperacion(ref IFacturaEmitida toFE, LibrosFiscalLibrosSII.DatosIVABase toFactura, string tcFactura)
+        private void GenerarEmitidasDetalleDescipcionOperacion(ref IFacturaEmitida toFE, CallaBex.S50.Modelos.DatosIVABase toFactura, string tcFactura)
         {
             string lcDescripcion = toFactura._DescripcionOperacion.Trim();
             // Operation 38 always uses the fixed margin-adjustment text; blank descriptions
@@ -466,7 +466,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
             toFE.FacturaEmitidaDetalle.DescripcionOperacion = lcDescripcion;
         }
 
-        private void GenerarEmitidasDetalleEntidadSucedida(ref IFacturaEmitida toFE, LibrosFiscalLibrosSII.DatosIVABase toFactura)
+        private void GenerarEmitidasDetalleEntidadSucedida(ref IFacturaEmitida toFE, CallaBex.S50.Modelos.DatosIVABase toFactura)
         {
             string lcNif = toFactura._SIINifSuc;
             // The successor entity is sent only from version 1.1 onward and only when its NIF is

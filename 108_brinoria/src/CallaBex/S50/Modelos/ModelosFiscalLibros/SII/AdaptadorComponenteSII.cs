@@ -23,6 +23,7 @@ using brinoria.contabilidad;
 using System.Net.Sockets;
 using System.Configuration.Internal;
 using CallaBex.SII.Utils;
+using CallaBex.SII.Interfaces.Enum;
 
 namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 {

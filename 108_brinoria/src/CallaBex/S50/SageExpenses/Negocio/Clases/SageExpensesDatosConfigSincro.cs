@@ -1,8 +1,4 @@
-using sage.descriptions.PociGlosario;
 using CallaBex.S50.SageExpenses.DataAccess;
-using CallaBex.S50.SageExpenses.DataAccess.Helpers;
-using CallaBex.S50.SageExpenses.DataAccess.SincroDto;
-using CallaBex.S50.SageExpenses.DataAccess.SincroDto.Enums;
 using brinoria.enumerations;
 using System;
 using System.Collections.Generic;

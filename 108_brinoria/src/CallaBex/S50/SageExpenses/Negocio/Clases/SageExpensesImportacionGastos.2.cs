@@ -1,12 +1,8 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using CallaBex.S50.Offline.DataAccess;
 using CallaBex.S50.SageExpenses.DataAccess;
 using CallaBex.S50.TalteTix.DataAccess;
-using Sage.SageNetwork.Connector.OnPremise.AUTH;
 using Sage.SageNetwork.Connector.OnPremise.BizRules;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.DTO;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.Models;
 using Sage.SageNetwork.Connector.OnPremise.TextPersonalization;
 using System;
 using System.Collections.Generic;
@@ -14,6 +10,10 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using CallaBex.S50.SageNetwork.Negocio;
+using Sage.DorneNo.Connector.OnPremise.BizRules;
+using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
+using Sage.DorneNo.Connector.OnPremise.BizRules.Models;
 
 namespace CallaBex.S50.SageExpenses.Negocio.Clases
 {

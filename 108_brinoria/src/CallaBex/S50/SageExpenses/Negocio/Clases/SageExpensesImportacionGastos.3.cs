@@ -1,10 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using CallaBex.S50.Contabilidad;
-using CallaBex.S50.SageExpenses.Common;
 using CallaBex.S50.SageExpenses.DataAccess;
-using CallaBex.S50.SageExpenses.Model;
-using CallaBex.S50.SageExpenses.Negocio.Interfaces;
 using System;
 using System.Data.SqlClient;
 using System.Diagnostics.CodeAnalysis;

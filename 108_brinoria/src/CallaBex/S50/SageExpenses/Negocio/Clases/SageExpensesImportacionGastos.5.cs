@@ -6,10 +6,11 @@ using brinoria.objetos;
 using brinoria.formul.Forms;
 using brinoria.usuario;
 using Sage.SageNetwork.Connector.OnPremise.BizRules;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.DTO;
 using Sage.SageNetwork.Connector.OnPremise.TextPersonalization;
 using CallaBex.S50.SageExpenses.DataAccess;
 using CallaBex.S50.TalteTix.DataAccess;
+using Sage.DorneNo.Connector.OnPremise.BizRules;
+using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
 
 namespace CallaBex.S50.SageExpenses.Negocio.Clases
 {

@@ -35,6 +35,9 @@ using System.Security;
 using System.Diagnostics.CodeAnalysis;
 using CallaBex.S50.SageExpenses.License;
 using Sage.SageNetwork.Connector.OnPremise.BizRules;
+using CallaBex.S50.SageNetwork.Negocio;
+using Sage.DorneNo.Connector.OnPremise.BizRules;
+using static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 
 namespace CallaBex.S50.SageExpenses.Negocio.Clases
 {

@@ -1,6 +1,5 @@
 using brinoria.enumerations;
 using brinoria.listados.Listados;
-using brinoria.listados.Reports;
 using System.Diagnostics.CodeAnalysis;
 
 namespace CallaBex.S50.SageExpenses.Negocio.Listados

@@ -9,14 +9,10 @@ namespace CallaBex.S50.SageExpenses.Visual.UserControls
     using System.Windows.Forms;
     using brinoria.@global;
     using brinoria.ewbase;
-    using brinoria.index;
     using brinoria.objetos;
-    using brinoria.buffer;
     using brinoria.formul;
     using CallaBex.S50.SageExpenses.Negocio;
-    using CallaBex.S50.SageExpenses.Negocio.Interfaces;
     using CallaBex.S50.TalteTix.Negocio;
-    using CallaBex.S50.TalteTix.Common.Ids;
     using CallaBex.S50.SageExpenses.DataAccess;
 
     /// <summary>

@@ -4,7 +4,6 @@ using brinoria.botones.Clases;
 using brinoria.enumerations;
 using brinoria.ewbase;
 using System.Diagnostics.CodeAnalysis;
-using brinoria.listados.Negocio;
 
 namespace CallaBex.S50.SageNetwork.Negocio.Listados
 {

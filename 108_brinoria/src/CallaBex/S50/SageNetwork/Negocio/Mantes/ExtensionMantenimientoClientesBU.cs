@@ -5,21 +5,12 @@ using brinoria.formul.Forms;
 using brinoria.cliente;
 using brinoria.interficies;
 using CallaBex.S50.SageNetwork.DataAccess;
-using CallaBex.S50.SageNetwork.Enumerations;
 using CallaBex.S50.SageNetwork.Visual.UserControls;
 using brinoria.@global;
-using brinoria.taller;
-using brinoria.togoge;
-using brinoria.mvc.obsoletas;
-using brinoria.docsventa;
 using System.Diagnostics;
-using CallaBex.S50.SageNetwork.InversionControl;
-using brinoria.controles.Controles;
 using System.Reflection;
 using System.ComponentModel;
-using CallaBex.S50.SageNetwork.Contabilidad.Negocio;
 using System.Linq;
-using CallaBex.S50.SageNetwork.Negocio.Interfaces;
 
 namespace CallaBex.S50.SageNetwork.Negocio.Mantes
 {

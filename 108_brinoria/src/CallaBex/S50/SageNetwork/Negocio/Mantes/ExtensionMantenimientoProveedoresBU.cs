@@ -7,20 +7,11 @@ using brinoria.docscompra;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.@global;
-using brinoria.togoge;
-using brinoria.mvc.obsoletas;
 using CallaBex.S50.SageNetwork.Visual.UserControls;
-using CallaBex.S50.SageNetwork.Contabilidad.DataAccess;
-using CallaBex.S50.SageNetwork.Visual.Clases;
 using CallaBex.S50.SageNetwork.Visual.Forms;
-using CallaBex.S50.SageNetwork.InversionControl;
 using brinoria.enumerations;
 using brinoria.botones.Clases;
-using CallaBex.S50.SageNetwork.Negocio.Interfaces;
-using brinoria.controles.Controles;
 using brinoria.listados.Listados;
-using brinoria.reports.Forms;
-using CallaBex.S50.SageNetwork.Contabilidad.Negocio;
 
 namespace CallaBex.S50.SageNetwork.Negocio.Mantes
 {

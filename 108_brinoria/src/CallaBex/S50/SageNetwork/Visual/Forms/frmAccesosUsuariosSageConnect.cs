@@ -3,7 +3,6 @@ using CallaBex.S50.TalteTix.Negocio;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.usuario.DataAccess;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using brinoria.valores;
 using brinoria.docsven;
 
 namespace CallaBex.S50.SageNetwork.Visual.UserControls

@@ -1,20 +1,13 @@
 using CallaBex.S50.TalteTix.Negocio;
 using CallaBex.S50.TalteTix.Negocio.Exceptions;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.DTO;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.SageSXSLogic;
 using brinoria.functions;
 using brinoria.ewbase;
-using brinoria.ewbase.Extensiones;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Threading.Tasks;
-using log4net;
-using log4net.Repository.Hierarchy;
 using Newtonsoft.Json.Linq;
-using CallaBex.S50.SageNetwork.Extensions;
-using CallaBex.S50.SageNetwork.Utilidades;
-using CallaBex.S50.TalteTix.Negocio.Parametrizacion;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.Constants;
+using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
+using static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 
 namespace CallaBex.S50.TalteTix.Negocio.Clases
 {
@@ -118,7 +111,7 @@ namespace CallaBex.S50.TalteTix.Negocio.Clases
         /// Creación de un ClientSageIdInfoDTO con los datos SXP necesarios.
         /// </summary>
         [ExcludeFromCodeCoverage]
-        public static ClientSageIdInfoDTO CreateClientSageIdInfo(string userEmail, Sage.SageNetwork.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment entorno, string locale = null)
+        public static ClientSageIdInfoDTO CreateClientSageIdInfo(string userEmail, Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment entorno, string locale = null)
         {
             string clientAppId = entorno.Equals(SageSXSEnvironment.Production) ? SAGE_CLIENT_ID_PRODUCTION : SAGE_CLIENT_ID_PREPRODUCTION;
 
