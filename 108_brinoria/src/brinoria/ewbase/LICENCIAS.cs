@@ -267,6 +267,17 @@ namespace brinoria.ewbase
             return true;
         }
 
+        /// <summary>
+        /// Actualiza el acceso de la licencia tras un cambio (actualización, add-ons, licencia
+        /// nueva): vuelve a leer y comprobar el fichero de licencia del servidor y recarga los
+        /// módulos que habilita. Sin licencia válida devuelve false con _MensajeError y quedan sin
+        /// módulos.
+        /// </summary>
+        public static bool _ActualizarAccesolic()
+        {
+            return _CargarDiccionarioModulos(true);
+        }
+
         private static DateTime? _Fecha(XmlNode toNodo, string tcNodo)
         {
             DateTime ldFecha;

@@ -48,7 +48,7 @@ namespace brinoria.objetos.Widgets
             new docsven.Clases.btFacturaElectronica();
             new docsven.btFacturable();
             new docventatpv.Clases.btDescuentosTotal();
-            new stocks.Stock();
+            new velnetor.Stock();
             new cliente.Clases.GoogleMaps();
             new Serie();
             new contabilidad.txtReferenciaAsiento();

@@ -522,11 +522,11 @@ namespace sage._50.Forms
                     {
                         // The rename is stored right away only for a desktop that already has a
                         // record; an unsaved one gets its name when it is saved.
+                        _oDesktop._Nombre = lcUserDesktop;
                         if (_oDesktop._Id > 0)
                         {
                             _oDesktop._SaveNameDesktop();
                         }
-                        _oDesktop._Nombre = lcUserDesktop;
                         _oPanelWidgets._Nombre = lcUserDesktop;
                     }
                     // The colour change is checked before the assignment, because afterwards both

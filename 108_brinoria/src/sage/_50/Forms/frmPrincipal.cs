@@ -17,8 +17,6 @@ using brinoria.functions;
 using brinoria.interficies;
 using brinoria.menu;
 using brinoria.objetos;
-using brinoria.objetos.Desktop;
-using brinoria.objetos.Desktop.Notificaciones;
 using brinoria.objetos.Widgets;
 using brinoria.tablas;
 using brinoria.tablas.Asistentes;
