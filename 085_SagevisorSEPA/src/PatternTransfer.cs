@@ -94,7 +94,7 @@ namespace Sage.visorSEPA
                 doc.UriXML = _fileNameXMLEdited;
                 // Validates the temp copy, so the result reflects the latest SaveTemporal.
                 doc.Version = GetDocumentVersion(PATTERN_NEW);
-                doc.DocumentType = DocumentTypeEnum.CreditorTransfer;
+                doc.DocumentType = DocumentTypeEnum.CreditTransfer_SEPA;
                 doc.SetDebug(false);
                 doc.LoadFileAndValidate();
                 arrayErrors = doc.GetLoggingArray();

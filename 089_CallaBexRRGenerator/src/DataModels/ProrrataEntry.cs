@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using CallaBex.RegulatoryReporting.Common;
 
 namespace CallaBex.RRGenerator.DataModels
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using CallaBex.RegulatoryReporting.Common;
 
 namespace CallaBex.RRGenerator.DataModels
 {

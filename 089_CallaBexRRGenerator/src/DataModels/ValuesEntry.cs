@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using CallaBex.RegulatoryReporting.Common;
 
 namespace CallaBex.RRGenerator.DataModels
 {
