@@ -1,8 +1,6 @@
-using CallaBex.SII.Interfaces.Types.PagosCobros;
 using CallaBex.SII.Interfaces.Enum;
 using CallaBex.SII.Interfaces.Entities.PagosCobros;
 using CallaBex.SII.Domain.Entities.COM;
-using CallaBex.SII.Domain.Entities.Partials;
 
 namespace CallaBex.SII.Domain.Entities
 {

@@ -1,13 +1,9 @@
 using System.Xml.Serialization;
 using Entities = CallaBex.SII.Interfaces.Entities.Factura;
 using CallaBex.SII.Domain.Entities.Factura;
-using CallaBex.SII.Interfaces.Types;
 using CallaBex.SII.Interfaces.Entities;
 using CallaBex.SII.Interfaces.Enum;
 using CallaBex.SII.Domain.Entities.COM;
-using CallaBex.SII.Domain.Entities.Partials;
-using CallaBex.SII.Domain.Metadata;
-using CallaBex.SII.Domain.Entities.Tools;
 using CallaBex.SII.Domain.Entities.OperacionTributaria.OperacionesSeguro;
 using CallaBex.SII.Domain;
 using CallaBex.SII.Domain.Entities.OperacionTributaria.OperacionesSeguro.Consulta;

@@ -1,12 +1,10 @@
 using Entities = CallaBex.SII.Interfaces.Entities;
 using CallaBex.SII.Domain.Entities.Factura;
-using CallaBex.SII.Interfaces.Types;
 using CallaBex.SII.Interfaces.Entities;
 using CallaBex.SII.Interfaces.Enum;
 using CallaBex.SII.Domain.Entities.Respuesta;
 using CallaBex.SII.Domain.Entities.Suministro;
 using CallaBex.SII.Domain.Entities.COM;
-using CallaBex.SII.Domain.Entities.Partials;
 using System.Xml.Serialization;
 
 namespace CallaBex.SII.Domain.Entities

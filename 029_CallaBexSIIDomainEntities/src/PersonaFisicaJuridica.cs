@@ -1,9 +1,7 @@
 using System.Xml.Serialization;
-using CallaBex.SII.Domain.Metadata;
 using CallaBex.SII.Domain.Entities.Factura;
 using CallaBex.SII.Domain.Entities.COM;
 using CallaBex.SII.Interfaces.Entities;
-using CallaBex.SII.Domain.Entities.Partials;
 
 namespace CallaBex.SII.Domain.Entities
 {

@@ -1,4 +1,3 @@
-using CallaBex.SII.Interfaces.Types;
 using CallaBex.SII.Interfaces.Entities;
 
 namespace CallaBex.SII.Domain.Entities

@@ -1,10 +1,7 @@
 using System.Xml.Serialization;
-using CallaBex.SII.Interfaces.Types;
 using CallaBex.SII.Interfaces.Entities;
 using CallaBex.SII.Interfaces.Enum;
 using CallaBex.SII.Domain.Entities.COM;
-using CallaBex.SII.Domain.Entities.Partials;
-using CallaBex.SII.Domain.Metadata;
 
 namespace CallaBex.SII.Domain.Entities
 {

@@ -1,11 +1,8 @@
 using Entities = CallaBex.SII.Interfaces.Entities;
-using CallaBex.SII.Interfaces.Types;
 using CallaBex.SII.Interfaces.Entities.Factura;
 using CallaBex.SII.Interfaces.Enum;
 using CallaBex.SII.Interfaces.Entities;
 using CallaBex.SII.Domain.Entities.COM;
-using CallaBex.SII.Domain.Entities.Partials;
-using CallaBex.SII.Domain.Metadata;
 using System.Xml.Serialization;
 
 namespace CallaBex.SII.Domain.Entities

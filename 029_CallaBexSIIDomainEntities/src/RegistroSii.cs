@@ -1,11 +1,8 @@
 using System.Xml.Serialization;
 using CallaBex.SII.Domain.Entities.Factura;
 using CallaBex.SII.Domain.Entities.COM;
-using CallaBex.SII.Domain.Entities.Partials;
-using CallaBex.SII.Interfaces.Types;
 using CallaBex.SII.Interfaces.Entities;
 using CallaBex.SII.Interfaces.Enum;
-using CallaBex.SII.Domain.Entities.Presentacion;
 using CallaBex.SII.Domain.Entities.OperacionTributaria;
 
 namespace CallaBex.SII.Domain.Entities

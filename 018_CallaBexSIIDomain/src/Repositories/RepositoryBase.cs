@@ -3,7 +3,7 @@ using System.IO;
 using System.Net;
 using System.Security.Cryptography.X509Certificates;
 using System.Text.RegularExpressions;
-using CallaBex.SII.Domain.Services.Certification;
+using CallaBex.FaceB2B;
 using CallaBex.SII.Interfaces;
 using CallaBex.SII.Interfaces.WsProxy;
 

@@ -1,5 +1,4 @@
 using CallaBex.SII.Domain.Entities.COM;
-using CallaBex.SII.Domain.Entities.Partials;
 using CallaBex.SII.Domain.Entities.Respuesta;
 using CallaBex.SII.Interfaces.Entities;
 using CallaBex.SII.Interfaces.Entities.Respuesta;

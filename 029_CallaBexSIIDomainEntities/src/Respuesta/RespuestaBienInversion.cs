@@ -1,11 +1,9 @@
 using System.Xml.Serialization;
 using CallaBex.SII.Domain.Entities.Factura;
-using CallaBex.SII.Interfaces.Types;
 using CallaBex.SII.Interfaces.Entities;
 using CallaBex.SII.Interfaces.Enum;
 using CallaBex.SII.Domain.Entities.Respuesta;
 using CallaBex.SII.Domain.Entities.COM;
-using CallaBex.SII.Domain.Entities.Partials;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
 using CallaBex.SII.Domain.Entities.OperacionTributaria.OperacionesSeguro;
 using CallaBex.SII.Interfaces.Entities.OperacionTributaria;

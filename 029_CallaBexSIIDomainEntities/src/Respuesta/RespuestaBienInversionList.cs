@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
-using CallaBex.SII.Domain.Metadata;
 using CallaBex.SII.Domain.Entities.COM;
 using CallaBex.SII.Domain.Entities.Respuesta;
 

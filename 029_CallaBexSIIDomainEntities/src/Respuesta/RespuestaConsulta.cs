@@ -1,10 +1,8 @@
 using System.Xml.Serialization;
-using CallaBex.SII.Interfaces.Types;
 using CallaBex.SII.Interfaces.Entities;
 using CallaBex.SII.Interfaces.Enum;
 using CallaBex.SII.Domain.Entities.Respuesta;
 using CallaBex.SII.Domain.Entities.COM;
-using CallaBex.SII.Domain.Entities.Partials;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
 using CallaBex.SII.Domain.Entities.Consulta;
 using CallaBex.SII.Interfaces.Entities.Consulta;

@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using CallaBex.SII.Interfaces.Types;
 using CallaBex.SII.Interfaces.Enum;
 using CallaBex.SII.Domain.Entities.Respuesta;
 using CallaBex.SII.Domain.Entities.COM;

@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using CallaBex.SII.Interfaces.Entities.ValidarNif;
-using CallaBex.SII.Domain.Metadata;
 
 namespace CallaBex.SII.Domain.Entities.ValidarNif
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using CallaBex.SII.Domain.Metadata;
 using CallaBex.SII.Interfaces.Entities.ValidarNif;
 using CallaBex.SII.Domain.Entities.COM;
 

@@ -1,4 +1,3 @@
-using CallaBex.SII.Domain.Metadata;
 using CallaBex.SII.Interfaces.Entities.ValidarNif;
 using CallaBex.SII.Domain.Entities.COM;
 using System.Xml.Serialization;

@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using CallaBex.SII.Interfaces.Entities.ValidarNif;
-using CallaBex.SII.Domain.Metadata;
 using CallaBex.SII.Domain.Entities.COM;
 using CallaBex.SII.Interfaces.Entities;
 

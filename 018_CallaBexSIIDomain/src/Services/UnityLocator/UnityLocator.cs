@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using CallaBex.SII.Domain.Services.UnityLocator.Extensions;
 using CallaBex.SII.Domain.Services.UnityLocator.Interceptors;

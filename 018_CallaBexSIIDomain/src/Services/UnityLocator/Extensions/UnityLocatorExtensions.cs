@@ -1,5 +1,5 @@
 using System;
-using Microsoft.Practices.Unity;
+using Unity;
 using CallaBex.SII.Domain.Services.UnityLocator.Interceptors;
 
 namespace CallaBex.SII.Domain.Services.UnityLocator.Extensions

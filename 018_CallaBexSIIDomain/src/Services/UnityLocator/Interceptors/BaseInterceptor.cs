@@ -1,5 +1,6 @@
 using System;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
 using Microsoft.Practices.Unity.InterceptionExtension;
 
 namespace CallaBex.SII.Domain.Services.UnityLocator.Interceptors

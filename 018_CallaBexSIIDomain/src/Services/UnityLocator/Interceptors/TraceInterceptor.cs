@@ -1,5 +1,6 @@
 using System;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
 using CallaBex.SII.Domain.Services.UnityLocator.Handlers;
 using CallaBex.SII.Interfaces;
 

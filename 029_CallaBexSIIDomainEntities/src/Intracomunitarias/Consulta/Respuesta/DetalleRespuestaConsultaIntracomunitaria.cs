@@ -1,7 +1,6 @@
 namespace CallaBex.SII.Domain.Entities.Intracomunitarias.Consulta.Respuesta
 {
     using COM;
-    using Entities.Consulta.Respuesta;
 
     using Interfaces.Entities.Intracomunitarias.Consulta.Respuesta;
 

@@ -7,7 +7,6 @@ namespace CallaBex.SII.Domain.Entities.OperacionTributaria.AgenciasViaje.Baja
 
     using Interfaces.Entities.OperacionTributaria.AgenciasViaje.Alta;
     using Interfaces.Entities.OperacionTributaria.AgenciasViaje.Baja;
-    using Interfaces.Entities.OperacionTributaria.Cobro;
     using System.Xml.Serialization;
 
     /// <summary>

@@ -3,7 +3,6 @@ namespace CallaBex.SII.Domain.Entities.OperacionTributaria.AgenciasViaje.Baja.Re
     using Entities.COM;
     using Entities.Respuesta;
     using Interfaces.Entities.OperacionTributaria.AgenciasViaje.Baja.Respuesta;
-    using Interfaces.Entities.OperacionTributaria.Cobro.Respuesta;
     using Interfaces.Entities.Respuesta;
     using System.Xml.Serialization;
 

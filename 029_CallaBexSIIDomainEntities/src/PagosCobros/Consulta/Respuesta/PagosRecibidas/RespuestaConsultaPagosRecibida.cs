@@ -18,7 +18,7 @@ namespace CallaBex.SII.Domain.Entities.PagosCobros.Consulta.Respuesta.PagosRecib
             // Only a null left in the container after assignment clears the flag.
             set { _datosPagosField.Instance = value; if (_datosPagosField.Instance == null) DatosPagoInstantiated = false; }
         }
-        private readonly Domain.Entities.COM.ObjectContainer<IDatosPagoCobro, Domain.Entities.PagosCobros.DatosPagoCobro> _datosPagosField = new Domain.Entities.COM.ObjectContainer<IDatosPagoCobro, Domain.Entities.PagosCobros.DatosPagoCobro>();
+        private readonly Domain.Entities.COM.ObjectContainer<IDatosPagoCobro, Domain.Entities.DatosPagoCobro> _datosPagosField = new Domain.Entities.COM.ObjectContainer<IDatosPagoCobro, Domain.Entities.DatosPagoCobro>();
     }
 }
 #pragma warning restore 1591

@@ -1,0 +1,10 @@
+using System.Runtime.InteropServices;
+
+namespace CallaBex.SII.Interfaces.Services.XmlSerializerServices
+{
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    [ComVisible(true)]
+    public interface IXmlFacturasRecibidasSerializerServices : IXmlSerializerServices
+    {
+    }
+}
