@@ -15,10 +15,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 using System.Diagnostics.CodeAnalysis;
-using sssp = CallaBex.Verifactu.Interfaces.Entities.SistemaFacturacion.Sellos;
-using CallaBex.Verifactu.Interfaces.Entities.SistemaFacturacion;
-using CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SistemaFacturacion;
-using CallaBex.Verifactu.Entities.ComModel.V1_0.SistemaFacturacion.Sellos;
+using gardenix.factucert.Negocio.Clases;
 
 namespace CallaBex.Verifactu.Entities
 {

@@ -85,15 +85,15 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                     // it is converted by hand rather than by AutoMapper.
                     cfg.CreateMap<ICabeceraConsultaSfCom, CabeceraConsultaSf>()
                         .MaxDepth(64)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => ObligadoEmision_Map(scr.Item)));
+                        .ForMember(dest => dest.Item, act => act.MapFrom(scr => ObligadoEmision_Map(scr.Item)));
 
                     cfg.CreateMap<IContraparteConsultaCom, ContraparteConsultaType>()
                         .MaxDepth(64)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)));
+                        .ForMember(dest => dest.Item, act => act.MapFrom(scr => IDOtroCom_Map(scr.Item)));
 
                     cfg.CreateMap<IFechaExpedicionConsultaCom, FechaExpedicionConsultaType>()
                         .MaxDepth(64)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => FechaExpedicionConsulta_Map(scr.Item)));
+                        .ForMember(dest => dest.Item, act => act.MapFrom(scr => FechaExpedicionConsulta_Map(scr.Item)));
 
                     cfg.CreateMap<ILRFiltroRegFacturacionCom, LRFiltroRegFacturacionType>()
                         .MaxDepth(64);
@@ -103,7 +103,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
     
                     cfg.CreateMap<ISistemaInformaticoConsultaCom, SistemaInformaticoConsultaType>()
                         .MaxDepth(64)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)));
+                        .ForMember(dest => dest.Item, act => act.MapFrom(scr => IDOtroCom_Map(scr.Item)));
 
                     // Set inside the configuration callback, so the method only returns true when
                     // every map above was created without throwing.

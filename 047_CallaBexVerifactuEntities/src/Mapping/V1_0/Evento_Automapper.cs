@@ -101,17 +101,17 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                     // object. The resolver converts IDOtroCom and passes strings through
                     // unchanged. MaxDepth(64) limits how deep AutoMapper follows nested members.
                     cfg.CreateMap<IPersonaFisicaJuridicaCom, XSDGenerated.EventosSIF.PersonaFisicaJuridicaType>().MaxDepth(64)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)));
+                        .ForMember(dest => dest.Item, act => act.MapFrom(scr => IDOtroCom_Map(scr.Item)));
                     cfg.CreateMap<ISistemaInformaticoCom, XSDGenerated.EventosSIF.SistemaInformaticoType>().MaxDepth(64)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)));
+                        .ForMember(dest => dest.Item, act => act.MapFrom(scr => IDOtroCom_Map(scr.Item)));
                     // The event-specific data is a choice among seven COM types, each converted by
                     // hand in DatosPropiosEvento_Map.
                     cfg.CreateMap<IDatosPropiosEventoCom, XSDGenerated.EventosSIF.DatosPropiosEventoType>().MaxDepth(64)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => DatosPropiosEvento_Map(scr.Item)));
+                        .ForMember(dest => dest.Item, act => act.MapFrom(scr => DatosPropiosEvento_Map(scr.Item)));
                     // The chaining item is either a previous-event reference or some other value,
                     // which is returned as it is.
                     cfg.CreateMap<IEncadenamientoCom, XSDGenerated.EventosSIF.EncadenamientoType>().MaxDepth(64)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => Encadenamiento_Map(scr.Item)));
+                        .ForMember(dest => dest.Item, act => act.MapFrom(scr => Encadenamiento_Map(scr.Item)));
                     #endregion
 
                     // Initialize runs this configuration lambda before it returns. The flag

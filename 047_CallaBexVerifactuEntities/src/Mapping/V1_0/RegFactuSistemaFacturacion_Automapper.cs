@@ -101,21 +101,21 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                             // Item can hold either a plain value or an IDOtroCom; only the
                             // IDOtroCom case is converted, and other values pass through
                             // unchanged.
-                            act.ResolveUsing(scr => IDOtroCom_Map(scr.Item));
+                            act.MapFrom(scr => IDOtroCom_Map(scr.Item));
                         });
                     cfg.CreateMap<Interfaces.Entities.ComModel.V1_0.ISistemaInformaticoCom, Entities.XSDGenerated.V1_0.SistemaInformaticoType>()
                        .MaxDepth(64)
                        .ForMember(dest => dest.Item, act =>
                        {
-                           act.ResolveUsing(scr => IDOtroCom_Map(scr.Item));
+                           act.MapFrom(scr => IDOtroCom_Map(scr.Item));
                        });
                     cfg.CreateMap<Interfaces.Entities.ComModel.V1_0.IRegistroFacturacionAltaCom, Entities.XSDGenerated.V1_0.RegistroFacturacionAltaType>()
                        .MaxDepth(64)
-                       .ForMember(dest => dest.Encadenamiento, act => { act.ResolveUsing<object>(scr => Encadenamiento_Map(scr.Encadenamiento)); })
+                       .ForMember(dest => dest.Encadenamiento, act => { act.MapFrom<object>(scr => Encadenamiento_Map(scr.Encadenamiento)); })
                        .AfterMap<RemoveNullArraysAction>();
                     cfg.CreateMap<Interfaces.Entities.ComModel.V1_0.IRegistroFacturacionAnulacionCom, Entities.XSDGenerated.V1_0.RegistroFacturacionAnulacionType>()
                        .MaxDepth(64)
-                       .ForMember(dest => dest.Encadenamiento, act => { act.ResolveUsing<object>(scr => Encadenamiento_Map(scr.Encadenamiento)); });
+                       .ForMember(dest => dest.Encadenamiento, act => { act.MapFrom<object>(scr => Encadenamiento_Map(scr.Encadenamiento)); });
                     cfg.CreateMap<Interfaces.Entities.ComModel.V1_0.ICabeceraCom, Entities.XSDGenerated.V1_0.CabeceraType>()
                         .MaxDepth(64);
                     cfg.CreateMap<Interfaces.Entities.ComModel.V1_0.IRegistroFacturaCom, Entities.XSDGenerated.V1_0.RegistroFacturaType>()
@@ -125,13 +125,13 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                             // Item may hold a new-invoice record, a cancellation record, or a
                             // wrapper containing either of them; RegistroFactura_Map picks the
                             // target type.
-                            act.ResolveUsing(scr => RegistroFactura_Map(scr.Item));
+                            act.MapFrom(scr => RegistroFactura_Map(scr.Item));
                         });
                     cfg.CreateMap<Interfaces.Entities.ComModel.V1_0.IDetalleCom, Entities.XSDGenerated.V1_0.DetalleType>()
                         .MaxDepth(64)
                         .ForMember(dest => dest.Item, act =>
                         {
-                            act.ResolveUsing(scr => ClaveRegimen_Map(scr.Item));
+                            act.MapFrom(scr => ClaveRegimen_Map(scr.Item));
                         });
                     cfg.CreateMap<Interfaces.Entities.ComModel.V1_0.IRegFactuSistemaFacturacionCom, Entities.XSDGenerated.V1_0.RegFactuSistemaFacturacion>()
                        .MaxDepth(64);

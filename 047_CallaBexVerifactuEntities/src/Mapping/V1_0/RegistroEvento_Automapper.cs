@@ -65,13 +65,13 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                     // converts known model types to their schema counterpart and passes anything
                     // else through unchanged.
                     cfg.CreateMap<Interfaces.Entities.ComModel.V1_0.IPersonaFisicaJuridicaCom, XSDGenerated.V1_0.EventosSIF.PersonaFisicaJuridicaType>().MaxDepth(64)
-                                .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)));
+                                .ForMember(dest => dest.Item, act => act.MapFrom(scr => IDOtroCom_Map(scr.Item)));
                     cfg.CreateMap<Interfaces.Entities.ComModel.V1_0.ISistemaInformaticoCom, XSDGenerated.V1_0.EventosSIF.SistemaInformaticoType>().MaxDepth(64)
-                                .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)));
+                                .ForMember(dest => dest.Item, act => act.MapFrom(scr => IDOtroCom_Map(scr.Item)));
                     cfg.CreateMap<Interfaces.Entities.ComModel.V1_0.IDatosPropiosEventoCom, XSDGenerated.V1_0.EventosSIF.DatosPropiosEventoType>().MaxDepth(64)
-                                .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => DatosPropiosEvento_Map(scr.Item)));                    
+                                .ForMember(dest => dest.Item, act => act.MapFrom(scr => DatosPropiosEvento_Map(scr.Item)));                    
                     cfg.CreateMap<Interfaces.Entities.ComModel.V1_0.IEncadenamientoCom, XSDGenerated.V1_0.EventosSIF.EncadenamientoType>().MaxDepth(64)
-                                .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => Encadenamiento_Map(scr.Item)));
+                                .ForMember(dest => dest.Item, act => act.MapFrom(scr => Encadenamiento_Map(scr.Item)));
                     // Set inside the configuration lambda, so it only becomes true if Initialize
                     // runs the lambda to the end without throwing.
                     retVal = true;

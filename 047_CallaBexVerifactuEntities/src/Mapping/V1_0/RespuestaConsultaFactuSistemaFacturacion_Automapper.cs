@@ -81,7 +81,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
 					// names differ between the two types, EstadoRegistroDuplicado versus
 					// EstadoRegistro.
 					cfg.CreateMap<RespuestaExpedidaType, RespuestaExpedidaCom>().MaxDepth(64)
-						.ForMember(dest => dest.RegistroDuplicado, act => act.ResolveUsing(scr => {
+						.ForMember(dest => dest.RegistroDuplicado, act => act.MapFrom(scr => {
 							return RespuestaConsultaFactuSistemaFacturacion_Automapper.RegistroDuplicado_Map(scr.RegistroDuplicado);
 						}));
 

@@ -80,10 +80,10 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                     // Operacion is ignored, so each line's Operacion keeps whatever default the
                     // COM object starts with.
                     cfg.CreateMap<RespuestaExpedidaType, RespuestaExpedidaCom>().MaxDepth(64)
-						.ForMember(dest => dest.IDFactura, act => act.ResolveUsing(scr => {
+						.ForMember(dest => dest.IDFactura, act => act.MapFrom(scr => {
 							return RespuestaRegFactuSistemaFacturacion_Automapper.IDFactura_Map(scr.IDFactura);
 						}))
-						.ForMember(dest => dest.RegistroDuplicado, act => act.ResolveUsing(scr => {
+						.ForMember(dest => dest.RegistroDuplicado, act => act.MapFrom(scr => {
 							return RespuestaRegFactuSistemaFacturacion_Automapper.RegistroDuplicado_Map(scr.RegistroDuplicado);
 						}))
                         .ForMember(dest => dest.Operacion, act => act.Ignore()); 

@@ -6,7 +6,7 @@ using System.Xml;
 
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using CallaBex.Verifactu.Entities.Process;
+using static CallaBex.Verifactu.Entities.Process;
 using CallaBex.Verifactu.Entities.XSDGenerated.V1_0;
 using CallaBex.Verifactu.Entities.XSDGenerated.V1_0.EventosSIF;
 using CallaBex.Verifactu.Tools;
