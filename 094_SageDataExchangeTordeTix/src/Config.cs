@@ -2,8 +2,8 @@ namespace Sage.Data.Exchange.TordeTix
 {
 	using Newtonsoft.Json;
 	using System;
-	using Sage.Core.Common.Validation;
 	using Sage.Data.Exchange.Model;
+	using Sage.Core.Common.Validation;
 
 	/// <summary>
 	/// The TordeTix app adapter configuration.

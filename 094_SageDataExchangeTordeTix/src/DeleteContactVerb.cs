@@ -11,7 +11,7 @@ namespace Sage.Data.Exchange.TordeTix
         protected override void ApplyVerbWithS50cESBizRule(string S50AppPath, JObject data)
         {
             var esCliente = data["linkType"].Value<string>() == "customer";
-            string LibPath = Path.Combine(S50AppPath, esCliente ? this.fileNameLibreriaClientes : this.fileNameLibreriaProveedor);
+            string LibPath = Path.Combine(S50AppPath, esCliente ? fileNameLibreriaClientes : fileNameLibreriaProveedor);
             var TypeLibreriaContacto = esCliente ? "brinoria.cliente.Cliente" : "brinoria.docscompra.Proveedor";
 
             // Loading and type lookup sit outside the try, so a missing library file or load

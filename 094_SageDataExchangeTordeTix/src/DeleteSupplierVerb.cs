@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using System.IO;
-using Sage.Data.Exchange.Common;
 using Newtonsoft.Json.Linq;
 using Sage.Data.Exchange.Model;
 

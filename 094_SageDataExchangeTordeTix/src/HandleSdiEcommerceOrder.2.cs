@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 
-using Sage.Data.Exchange.Common;
 using Sage.Data.Exchange.Model;
 using Sage.Data.Exchange.Data;
 using Sage.Data.Exchange.Engine;
 using Sage.Data.Exchange.SQL;
-using Sage.Core.Common;
 using Newtonsoft.Json.Linq;
 
 

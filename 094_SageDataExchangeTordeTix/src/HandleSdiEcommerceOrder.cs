@@ -1,17 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Sage.Connector.DataLayer;
-using Sage.Connector.DataLayer.Interfaces;
-using Sage.Connector.Logging;
-using Sage.Data.Exchange.Common;
-using Sage.Data.Exchange.Exceptions;
-using Sage.Data.Exchange.Model.Common;
-using Sage.Data.Exchange.Model.Fields;
-using Sage.Data.Exchange.Model.Schemas;
-using Sage.Data.Exchange.Providers;
 using Sage.Data.Exchange.SQL;
-using Sage.Data.Exchange.SQL.Code;
-using Sage.Data.Exchange.SQL.Schemas;
 using System.Data.SqlClient;
 
 namespace Sage.Data.Exchange.TordeTix

@@ -1,11 +1,9 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Sage.Data.Exchange.Model;
-using Sage.Data.Exchange.TordeTix.Conditions;
 using System;
 using System.Collections.Generic;
 using System.Data.Odbc;
-using Sage.Data.Exchange.TordeTix.Responses.Matches;
 
 namespace Sage.Data.Exchange.TordeTix
 {

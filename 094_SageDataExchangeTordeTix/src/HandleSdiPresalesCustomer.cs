@@ -1,5 +1,4 @@
 using Newtonsoft.Json.Linq;
-using Sage.Data.Exchange.Common;
 using Sage.Data.Exchange.Engine;
 using Sage.Data.Exchange.Model;
 

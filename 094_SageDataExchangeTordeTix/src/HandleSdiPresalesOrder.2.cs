@@ -4,10 +4,7 @@ using System.IO;
 using System.Reflection;
 using Sage.Data.Exchange.Data;
 using Sage.Data.Exchange.Engine;
-using Sage.Data.Exchange.TordeTix.TypeMappers;
 using Sage.Data.Exchange.Model;
-using Sage.Data.Exchange.Common;
-using Sage.Data.Exchange.TordeTix.ETL;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 

@@ -3,7 +3,7 @@ using System;
 
 namespace Sage.Data.Exchange.TordeTix
 {
-    public class HandleSdiPresalesOrder : VerbBase
+    public partial class HandleSdiPresalesOrder : VerbBase
     {
         private decimal CalcularPrecioLineaAjuste(decimal totalSDI, decimal totalPrivolia, decimal porcentajeIvaMinimo, dynamic claseDocumento50)
         {

@@ -3,15 +3,6 @@ using System.IO;
 using System.Data.SqlClient;
 using System.Dynamic;
 using System.Reflection;
-//
-// Apply any name changes specific for the Endpoint
-using ThisEndpoint = Sage.Data.Exchange.TordeTix.TordeTix;
-using ThisEndpointConnection = Sage.Data.Exchange.TordeTix.TordeTix;
-using ThisEndpointConnectionParameters = Sage.Data.Exchange.TordeTix.ConnectionParameters;
-using Sage.Data.Exchange.TordeTix.Entities;
-using InterfaceParameters = Sage.Data.Exchange.TordeTix.HandleModelParameters;
-//
-using Sage.Data.Exchange.Common;
 using Sage.Data.Exchange.Engine;
 using Sage.Data.Exchange.Model;
 using Sage.Data.Exchange.Data;

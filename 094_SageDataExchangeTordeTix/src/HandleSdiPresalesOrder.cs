@@ -1,14 +1,4 @@
 using System.Collections.Concurrent;
-using Sage.Data.Exchange.EventLog;
-using Sage.Data.Exchange.FsCallevan.EventLogs;
-using Sage.Data.Exchange.FsCallevan.Helpers;
-using Sage.Data.Exchange.FsCallevan.Models.Crm;
-using Sage.Data.Exchange.FsCallevan.Models.CustomerOrder;
-using Sage.Data.Exchange.FsCallevan.Models.Sdi;
-using Sage.Data.Exchange.FsCallevan.SqlRepositories;
-using Sage.Data.Exchange.FsCallevan.SqlRepositories.StoredProcedures.Sage50;
-using Sage.Data.Exchange.Model.HandlerResults;
-using Sage.Data.Exchange.Model.Security;
 
 namespace Sage.Data.Exchange.TordeTix
 {

@@ -3,7 +3,6 @@ namespace Sage.Data.Exchange.TordeTix
     using Sage.Data.Exchange.Model;
     using System;
     using System.Collections.Generic;
-    using Sage.Data.Exchange.S50cloud;
     using System.Reflection;
     using System.IO;
     using System.Runtime.CompilerServices;
@@ -13,9 +12,7 @@ namespace Sage.Data.Exchange.TordeTix
     using Sage.Data.Exchange;
     using Microsoft.Win32;
     using System.Security.Cryptography;
-    using Sage.Data.Exchange.SQL.Native;
     using Sage.Data.Exchange.TordeTix;
-    using Sage.Data.Exchange.TordeTix.SearchIdS50;
 
     /// <summary>
     /// Verb to run HandleSdiPresalesOrdersToDelete import

@@ -5,7 +5,6 @@ using System.Reflection;
 using Newtonsoft.Json.Linq;
 using Sage.Data.Exchange.Model;
 using Sage.Data.Exchange.SQL;
-using Sage.Data.Exchange.Common;
 using System.Data.SqlClient;
 
 //CRUD - CREATE

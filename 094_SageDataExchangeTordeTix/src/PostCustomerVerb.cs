@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Sage.Data.Exchange.Common;
 using Sage.Data.Exchange.Model;
 using System.IO;
 using System.Reflection;

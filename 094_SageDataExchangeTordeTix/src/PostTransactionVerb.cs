@@ -2,11 +2,10 @@ namespace Sage.Data.Exchange.TordeTix
 {
     using System;
     using System.Collections.Generic;
-    using Data.Exchange.Model;
+    using Sage.Data.Exchange.Model;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using System.Globalization;
-    using Common;
     using System.IO;
     using System.Linq;
     using System.Reflection;
@@ -80,7 +79,7 @@ namespace Sage.Data.Exchange.TordeTix
         {
             TordeTixDebugWritter.WriteDebugLine("Entrando en QueryTransactionStatusS50.");
             SetVerbDataContext(context);
-            ConnectToSage50();
+            ConnectToPrivolia();
 
             // Set Spanish culture while querying
             var PreviusCulture = System.Threading.Thread.CurrentThread.CurrentCulture; //Save current

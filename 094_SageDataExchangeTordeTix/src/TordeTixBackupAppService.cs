@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using Sage.Data.Exchange.Common.Logging;
 using Sage.Data.Exchange.Model;
 using Sage.Data.Exchange.Engine;
-using Sage.Data.Exchange.Common;
 using System.Collections;
 
 namespace Sage.Data.Exchange.TordeTix

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Sage.Data.Exchange.Model;
-using Sage.Data.Exchange.TordeTix.Datasets;
-using Sage.Data.Exchange.TordeTix.DataSources;
 
 namespace Sage.Data.Exchange.TordeTix
 {

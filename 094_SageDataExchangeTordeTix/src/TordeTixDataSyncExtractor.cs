@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using Sage.Data.Exchange.Model;
 using Sage.Data.Exchange.SQL;
-using Sage.Data.Exchange.TordeTix.Datasets;
 using Sage.Data.Exchange.TordeTix.Queries;
 
 namespace Sage.Data.Exchange.TordeTix

@@ -9,12 +9,9 @@ using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Data.Odbc;
 using System.Configuration;
-using Sage.Data.Exchange.Common;
 using Sage.Data.Exchange.Model;
-using Sage.Data.Exchange.TordeTix.Queries;
 using Sage.Data.Exchange.SQL;
-using Sage.Data.Exchange.SQL.Queries;
-using Sage.Data.Exchange.TordeTix.Datasets;
+using Sage.Data.Exchange.TordeTix.Queries;
 
 
 

@@ -1,4 +1,3 @@
-using Sage.Data.Exchange.Common;
 using Sage.Data.Exchange.Engine;
 using Sage.Data.Exchange.Model;
 using Sage.Data.Exchange.SQL;

@@ -4,7 +4,6 @@ using System.Data.Odbc;
 using System.Dynamic;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
-using Sage.Data.Exchange.Common;
 using Newtonsoft.Json.Linq;
 using Sage.Data.Exchange.Data;
 using Sage.Data.Exchange.Model;
@@ -122,11 +121,5 @@ namespace Sage.Data.Exchange.TordeTix
 
         #endregion
 
-        private static string EscaparValorSql (string valor)
-        {
-            // Doubles single quotes so the value stays inside its SQL string literal; null passes
-            // through as null.
-            return valor == null ? null : valor.Replace("'", "''");
-        }
     }
 }

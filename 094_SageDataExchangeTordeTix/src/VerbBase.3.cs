@@ -1,5 +1,4 @@
 using Newtonsoft.Json.Linq;
-using Sage.Data.Exchange.Common.Nomenclature;
 using Sage.Data.Exchange.Data;
 using Sage.Data.Exchange.Model;
 using Sage.Data.Exchange.SQL;
@@ -145,7 +144,7 @@ namespace Sage.Data.Exchange.TordeTix
             // The new address takes the incoming id as its GUID, so a later sync can find it by
             // that GUID.
             dir._Guid_Id = dirULId;
-            AsignarDatosDireccionRNCliente(this, instanceCliente, dataDireccion, dir, dirPredet, S50AppPath, altaCliente, ref _excepcionYaNotificada, tipoDireccionForced, true);
+            AsignarDatosDireccionRNCliente(instanceCliente, dataDireccion, dir, dirPredet, S50AppPath, altaCliente, ref _excepcionYaNotificada, tipoDireccionForced, true);
         }
     }
 }

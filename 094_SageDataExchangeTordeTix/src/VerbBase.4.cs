@@ -1,12 +1,8 @@
 using Sage.Data.Exchange.Data;
-using Sage.Data.Exchange.Common;
 using Sage.Data.Exchange.Model;
 using System;
-using NLog;
-using Sage.Data.Exchange.TordeTix.Filters;
 using Sage.Data.Exchange.SQL;
 using System.Data.OleDb;
-using Sage.Data.Exchange.ACCPAC.Utils;
 using System.Dynamic;
 using Newtonsoft.Json.Linq;
 

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Security.AccessControl;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Sage.Data.Exchange.Common;
 using Sage.Data.Exchange.Data;
 using Sage.Data.Exchange.Model;
 using Sage.Data.Exchange.SQL;
@@ -299,7 +298,7 @@ namespace Sage.Data.Exchange.TordeTix
         /// Realiza la consulta SQL contra el dataset y devuelve la primera celda encontrada
         /// </summary>
         /// <returns>El valor de la primera columna del primer registro. Cadena vacia si no hay resultados</returns>
-        protected string GetDBQueryValue(string S50AppPath, string query, bool cacheable)
+        protected string GetDBQueryValue(string S50AppPath, string query, bool cacheable = false)
         {
             // Cached results are keyed by the exact query text and kept in a static dictionary, so
             // they are shared by every verb instance and live for the whole process. They are

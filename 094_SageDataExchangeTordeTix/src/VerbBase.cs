@@ -144,7 +144,7 @@ namespace Sage.Data.Exchange.TordeTix
         /// </summary>
         /// <param name="estado"></param>
         /// <param name="errorMessage"></param>
-        protected PendingVerbResult UpdateVerbState(VerbState estado, String errorMessage)
+        protected PendingVerbResult UpdateVerbState(VerbState estado, String errorMessage = null)
         {
             // A null return means success to callers that check it. Bizrule code can call this
             // freely even when it runs outside the Overdrive verb flow.
@@ -214,7 +214,7 @@ namespace Sage.Data.Exchange.TordeTix
         {
             // The derived verb runs only after a successful connection. A failed connection
             // becomes a VerbExecutionException instead of a call into the bizrule.
-            if (ConnectToSage50())
+            if (ConnectToPrivolia())
             {
                 ApplyVerbWithS50cESBizRule(S50AppPath, jsonObject);
             }

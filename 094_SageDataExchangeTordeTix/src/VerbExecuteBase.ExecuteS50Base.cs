@@ -1,6 +1,6 @@
 using Newtonsoft.Json.Linq;
-using Sage.Data.Exchange.Common;
 using Sage.Data.Exchange.Model;
+using Sage.Data.Exchange.Data;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using System.Data;
 using System.IO;
 using Sage.Data.Exchange.Model;
 using Sage.Data.Exchange.Data;
-using Sage.Data.Exchange.Data.Server;
 
 namespace Sage.Data.Exchange.SQL
 {

@@ -1,6 +1,5 @@
 using Sage.Data.Exchange.Data;
 using Sage.Data.Exchange.Model;
-using Sage.Data.Exchange.Data.Server;
 using System.Data.SqlClient;
 
 namespace Sage.Data.Exchange.SQL

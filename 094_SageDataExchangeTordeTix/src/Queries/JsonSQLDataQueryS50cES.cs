@@ -34,7 +34,7 @@ namespace Sage.Data.Exchange.TordeTix.Queries
         [JsonProperty("filterStrings")]
         public string[] FilterStrings { get; set; }
 
-        protected override Sage.Data.Exchange.Model.IDataReader OnRun(Sage.Data.Exchange.SQL.DataContext context, QueryDeltaState stateBefore)
+        protected override Sage.Data.Exchange.Model.IDataReader OnRun(DataContext context, QueryDeltaState stateBefore)
         {
 
             CultureInfo cl = Thread.CurrentThread.CurrentCulture;

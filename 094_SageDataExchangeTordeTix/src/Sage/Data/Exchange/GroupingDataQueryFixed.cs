@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
-using Sage.Core.Common;
-using Sage.Core.Common.Validation;
 using Sage.Data.Exchange.Model;
 using Sage.Data.Exchange.SQL;
 
