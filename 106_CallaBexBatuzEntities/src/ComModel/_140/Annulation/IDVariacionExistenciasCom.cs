@@ -1,7 +1,6 @@
 using System;
 using CallaBex.Batuz.Entities.ComModel._140.Common;
 using CallaBex.Batuz.Interfaces140.Entities.ComModel.Common;
-using CallaBex.Batuz.Entities.Base;
 using CallaBex.Batuz.Interfaces.Entities;
 using System.Runtime.InteropServices;
 using CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using CallaBex.Batuz.Entities.ComModel._140.Models;
 using CallaBex.Batuz.Entities.ComModel._140.Common;
-using CallaBex.Batuz.Entities.ComModel._140.Declaracion;
 using CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0;
 using CallaBex.Batuz.Interfaces140.Entities.ComModel.Common;
 using System.Runtime.InteropServices;

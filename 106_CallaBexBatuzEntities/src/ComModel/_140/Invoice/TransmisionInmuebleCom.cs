@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 
 using CallaBex.Batuz.Interfaces140.Entities.ComModel.Common;
 using CallaBex.Batuz.Interfaces140.Entities.ComModel.Invoice;
-using CallaBex.Batuz.Interfaces140.Entities.ComModel.Invoice.ModelEntity;
 
 namespace CallaBex.Batuz.Entities.ComModel._140.Invoice
 {

@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CallaBex.Batuz.Interfaces140.Entities.Data.Invoice;
 using Remoting = CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice;
 using System.Runtime.InteropServices;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel.Common;
-using CallaBex.Batuz.Interfaces140.Entities.Data.Common;
-using CallaBex.Batuz.Interfaces240.Entities.Data.Common;
-using CallaBex.Batuz.Interfaces140.Entities.Data;
 using CallaBex.Batuz.Interfaces;
 using CallaBex.Batuz.Interfaces140;
 

@@ -1,6 +1,4 @@
-using CallaBex.Batuz.Interfaces140.Entities.Data.Invoice;
 using Remoting=CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice;
-using CallaBex.Batuz.Interfaces140.Entities.Data.Common;
 using System.Runtime.InteropServices;
 
 namespace CallaBex.Batuz.Entities.ComModel._240.Invoice

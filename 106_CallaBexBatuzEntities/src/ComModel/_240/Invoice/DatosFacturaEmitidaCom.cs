@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CallaBex.Batuz.Interfaces140.Entities.Data.Invoice;
 using Remoting = CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice;
-using CallaBex.Batuz.Interfaces140.Entities.Data.Common;
 using System.Runtime.InteropServices;
-using CallaBex.Batuz.Interfaces140.Entities.Data;
 using CallaBex.Batuz.Interfaces;
 using CallaBex.Batuz.Interfaces140;
 

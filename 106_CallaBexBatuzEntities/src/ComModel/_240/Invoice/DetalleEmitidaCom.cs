@@ -1,8 +1,5 @@
-using CallaBex.Batuz.Interfaces140.Entities.Data.Invoice;
 using Remoting = CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice;
-using CallaBex.Batuz.Interfaces140.Entities.Data.Common;
 using System.Runtime.InteropServices;
-using CallaBex.Batuz.Interfaces140.Entities.Data;
 using CallaBex.Batuz.Interfaces;
 using CallaBex.Batuz.Interfaces140;
 

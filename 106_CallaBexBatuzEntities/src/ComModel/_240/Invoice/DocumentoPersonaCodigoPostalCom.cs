@@ -1,9 +1,6 @@
 using System;
-using CallaBex.Batuz.Interfaces140.Entities.Data.Common;
 using Remoting = CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice;
-using CallaBex.Batuz.Interfaces240.Entities.Data;
 using System.Runtime.InteropServices;
-using CallaBex.Batuz.Interfaces140.Entities.Data;
 using CallaBex.Batuz.Interfaces;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel.Common;
 

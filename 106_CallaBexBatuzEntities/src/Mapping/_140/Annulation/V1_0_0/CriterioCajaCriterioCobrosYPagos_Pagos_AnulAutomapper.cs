@@ -5,14 +5,12 @@ using CallaBex.Batuz.Tools;
 
 using CallaBex.Batuz.Entities.ComModel._140.Annulation;
 using CallaBex.Batuz.Entities.ComModel._140.Common;
-using CallaBex.Batuz.Entities.ComModel._140.DatOsUsu;
 
 using CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0;
 using CallaBex.Batuz.Entities.XSDGenerated._140.Common.V1_0_0;
 
 using CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation;
 using CallaBex.Batuz.Interfaces140.Entities.ComModel.Common;
-using CallaBex.Batuz.Interfaces140.Entities.ComModel.DatOsUsu;
 
 namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
 {

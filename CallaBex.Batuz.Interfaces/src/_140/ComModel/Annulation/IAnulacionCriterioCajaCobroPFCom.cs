@@ -1,0 +1,15 @@
+using CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation;
+using System;
+using System.Runtime.InteropServices;
+using System.Xml.Serialization;
+
+// What COM callers and the mappers use of AnulacionCriterioCajaCobroPFCom (CallaBex.Batuz).
+namespace CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation
+{
+    [ComVisible(true)]
+    public interface IAnulacionCriterioCajaCobroPFCom
+    {
+        IIDCriterioCajaCobroPFCom IDCobro { get; set; }
+        void Dispose();
+    }
+}

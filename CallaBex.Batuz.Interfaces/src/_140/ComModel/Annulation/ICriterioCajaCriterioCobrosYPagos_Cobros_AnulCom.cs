@@ -1,0 +1,19 @@
+using CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation;
+using CallaBex.Batuz.Interfaces140.Entities.ComModel.Common;
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+// What COM callers and the mappers use of CriterioCajaCriterioCobrosYPagos_Cobros_AnulCom (CallaBex.Batuz).
+namespace CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation
+{
+    [ComVisible(true)]
+    public interface ICriterioCajaCriterioCobrosYPagos_Cobros_AnulCom
+    {
+        ICabeceraCom Cabecera { get; set; }
+        IAnulacionCriterioCajaCobroPFCom[] Cobros { get; set; }
+        void AddCobros(IAnulacionCriterioCajaCobroPFCom CobrosCom);
+        void Dispose();
+    }
+}

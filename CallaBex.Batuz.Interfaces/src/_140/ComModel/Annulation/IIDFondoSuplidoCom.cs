@@ -1,0 +1,18 @@
+using CallaBex.Batuz.Interfaces.Entities;
+using CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation;
+using CallaBex.Batuz.Interfaces140.Entities.ComModel.Common;
+using System;
+using System.Runtime.InteropServices;
+
+// What COM callers and the mappers use of IDFondoSuplidoCom (CallaBex.Batuz).
+namespace CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation
+{
+    [ComVisible(true)]
+    public interface IIDFondoSuplidoCom
+    {
+        TipoOperacionProvisionSuplidoEnum TipoOperacion { get; set; }
+        string FechaOperacion { get; set; }
+        IDocumentoCom Declarado { get; set; }
+        void Dispose();
+    }
+}

@@ -1,0 +1,19 @@
+using CallaBex.Batuz.Interfaces.Entities;
+using CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation;
+using CallaBex.Batuz.Interfaces140.Entities.ComModel.Common;
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+// What COM callers and the mappers use of Ingresos_Sinfactura_AnulCom (CallaBex.Batuz).
+namespace CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation
+{
+    [ComVisible(true)]
+    public interface IIngresos_Sinfactura_AnulCom
+    {
+        ICabeceraCom Cabecera { get; set; }
+        IAnulacionIngresoSinFacturaCom[] Ingresos { get; set; }
+        void AddIngresos(IAnulacionIngresoSinFacturaCom IngresosCom);
+        void Dispose();
+    }
+}

@@ -1,0 +1,17 @@
+using CallaBex.Batuz.Interfaces.Entities;
+using CallaBex.Batuz.Interfaces140.Entities.ComModel.Common;
+using System;
+using System.Runtime.InteropServices;
+
+// What COM callers and the mappers use of FacturaRectificativaImporteCom (CallaBex.Batuz).
+namespace CallaBex.Batuz.Interfaces140.Entities.ComModel.Common
+{
+    [ComVisible(true)]
+    public interface IFacturaRectificativaImporteCom
+    {
+        ClaveCodigoFacturaRectificativaEnum Codigo { get; set; }
+        ClaveTipoRectificativaEnum Tipo { get; set; }
+        IImporteRectificacionSustitutivaCom ImporteRectificacionSustitutiva { get; set; }
+        void Dispose();
+    }
+}

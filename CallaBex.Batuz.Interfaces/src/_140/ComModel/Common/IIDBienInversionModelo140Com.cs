@@ -1,0 +1,15 @@
+using CallaBex.Batuz.Interfaces.Entities;
+using CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation;
+using CallaBex.Batuz.Interfaces140.Entities.ComModel.Common;
+using System;
+using System.Runtime.InteropServices;
+
+// What COM callers and the mappers use of IDBienInversionModelo140Com (CallaBex.Batuz).
+namespace CallaBex.Batuz.Interfaces140.Entities.ComModel.Common
+{
+    [ComVisible(true)]
+    public interface IIDBienInversionModelo140Com
+    {
+        string ReferenciaBien { get; set; }
+    }
+}

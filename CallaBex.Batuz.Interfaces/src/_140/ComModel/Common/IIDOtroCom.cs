@@ -1,0 +1,17 @@
+using CallaBex.Batuz.Interfaces.Entities;
+using CallaBex.Batuz.Interfaces140.Entities.ComModel.Common;
+using System;
+using System.Runtime.InteropServices;
+
+// What COM callers and the mappers use of IDOtroCom (CallaBex.Batuz).
+namespace CallaBex.Batuz.Interfaces140.Entities.ComModel.Common
+{
+    [ComVisible(true)]
+    public interface IIDOtroCom
+    {
+        CountryEnum CodigoPais { get; set; }
+        bool CodigoPaisSpecified { get; set; }
+        TipoDocumentoIdentificativoEnum IDType { get; set; }
+        string ID { get; set; }
+    }
+}

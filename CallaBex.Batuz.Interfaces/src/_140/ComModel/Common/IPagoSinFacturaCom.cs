@@ -1,0 +1,17 @@
+using CallaBex.Batuz.Interfaces.Entities;
+using CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation;
+using CallaBex.Batuz.Interfaces140.Entities.ComModel.Common;
+using System;
+using System.Runtime.InteropServices;
+
+// What COM callers and the mappers use of PagoSinFacturaCom (CallaBex.Batuz).
+namespace CallaBex.Batuz.Interfaces140.Entities.ComModel.Common
+{
+    [ComVisible(true)]
+    public interface IPagoSinFacturaCom
+    {
+        string FechaOperacion { get; set; }
+        ConceptoEnum Concepto { get; set; }
+        int Linea { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using CallaBex.Batuz.Interfaces140.Entities.ComModel.Invoice;
+using System;
+using System.Runtime.InteropServices;
+
+// What COM callers and the mappers use of AgrupacionBajaCom (CallaBex.Batuz).
+namespace CallaBex.Batuz.Interfaces140.Entities.ComModel.Invoice
+{
+    [ComVisible(true)]
+    public interface IAgrupacionBajaCom
+    {
+        string ReferenciaAgrupacion { get; set; }
+        string FechaOperacion { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using CallaBex.Batuz.Interfaces140.Entities.ComModel.Common;
+using CallaBex.Batuz.Interfaces140.Entities.ComModel.Invoice;
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+// What COM callers and the mappers use of DeterminadasOpIntracomunitarias_TransfPericialesOtrosCom (CallaBex.Batuz).
+namespace CallaBex.Batuz.Interfaces140.Entities.ComModel.Invoice
+{
+    [ComVisible(true)]
+    public interface IDeterminadasOpIntracomunitarias_TransfPericialesOtrosCom
+    {
+        ICabeceraCom Cabecera { get; set; }
+        ITransferenciaPericialOtroPFCom[] TransferenciasPericialesOtros { get; set; }
+        void AddTransferenciasPericialesOtros(ITransferenciaPericialOtroPFCom TransferenciasPericialesOtrosCom);
+        void Dispose();
+    }
+}

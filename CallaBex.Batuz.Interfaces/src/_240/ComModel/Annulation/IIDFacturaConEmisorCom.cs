@@ -1,0 +1,19 @@
+using CallaBex.Batuz.Interfaces240.Entities.ComModel.Annulation;
+using CallaBex.Batuz.Interfaces240.Entities.ComModel.Common;
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+// What COM callers and the mappers use of IDFacturaConEmisorCom (CallaBex.Batuz).
+namespace CallaBex.Batuz.Interfaces240.Entities.ComModel.Annulation
+{
+    [ComVisible(true)]
+    public interface IIDFacturaConEmisorCom
+    {
+        string SerieFactura { get; set; }
+        string NumFactura { get; set; }
+        string FechaExpedicionFactura { get; set; }
+        IDocumentoTypeCom EmisorFacturaRecibida { get; set; }
+        void Dispose();
+    }
+}

@@ -1,0 +1,16 @@
+using CallaBex.Batuz.Interfaces240.Entities.ComModel.Annulation;
+using CallaBex.Batuz.Interfaces240.Entities.ComModel.Common;
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+// What COM callers and the mappers use of IDVentaEnConsignaCom (CallaBex.Batuz).
+namespace CallaBex.Batuz.Interfaces240.Entities.ComModel.Annulation
+{
+    [ComVisible(true)]
+    public interface IIDVentaEnConsignaCom
+    {
+        IIDRegistroDeclaradoCom IdRegistroDeclarado { get; set; }
+        void Dispose();
+    }
+}

@@ -1,0 +1,19 @@
+using CallaBex.Batuz.Interfaces.Entities;
+using CallaBex.Batuz.Interfaces240.Entities.ComModel.Annulation;
+using CallaBex.Batuz.Interfaces240.Entities.ComModel.Common;
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+// What COM callers and the mappers use of OtraInfoTrascTributaria_SubvencionesEntidadesPublicas_AnulCom (CallaBex.Batuz).
+namespace CallaBex.Batuz.Interfaces240.Entities.ComModel.Annulation
+{
+    [ComVisible(true)]
+    public interface IOtraInfoTrascTributaria_SubvencionesEntidadesPublicas_AnulCom
+    {
+        ICabeceraCom Cabecera { get; set; }
+        IAnulacionSubvencionEntidadPublicaCom[] SubvencionesEntidadesPublicas { get; set; }
+        void AddSubvencionesEntidadesPublicas(IAnulacionSubvencionEntidadPublicaCom subvencion);
+        void Dispose();
+    }
+}

@@ -1,0 +1,17 @@
+using CallaBex.Batuz.Interfaces240.Entities.ComModel.Common;
+using System;
+using System.Runtime.InteropServices;
+
+// What COM callers and the mappers use of DocumentoPersonaCom (CallaBex.Batuz).
+namespace CallaBex.Batuz.Interfaces240.Entities.ComModel.Common
+{
+    [ComVisible(true)]
+    public interface IDocumentoPersonaCom
+    {
+        object Item { get; set; }
+        string Item_NIF { get; set; }
+        IIDOtroCom Item_IDOtro { get; set; }
+        string ApellidosNombreRazonSocial { get; set; }
+        void Dispose();
+    }
+}

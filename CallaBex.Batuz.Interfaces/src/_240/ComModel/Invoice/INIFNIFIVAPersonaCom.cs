@@ -1,0 +1,17 @@
+using CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice;
+using System;
+using System.Runtime.InteropServices;
+
+// What COM callers and the mappers use of NIFNIFIVAPersonaCom (CallaBex.Batuz).
+namespace CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice
+{
+    [ComVisible(true)]
+    public interface INIFNIFIVAPersonaCom
+    {
+        object Item { get; set; }
+        string Item_NIF { get; set; }
+        INIFIVATCom Item_IDOtro { get; set; }
+        string ApellidosNombreRazonSocial { get; set; }
+        void Dispose();
+    }
+}
