@@ -358,6 +358,9 @@ namespace brinoria.objetos.Widgets
                 loPrincipal._Redimensionar_Control(e.X, e.Y, (System.Windows.Forms.Panel)sender);
             else
                 loPrincipal._Cursor_En_Esquinas_Control_Seleccionado(e.X, e.Y);
+            // _Redimensionar_Control grows by the offset from the last position, so it follows the
+            // mouse; hovering keeps it current for the first move after the press.
+            loPrincipal._oUltima_Posicion_Mouse = e.Location;
         }
 
         private void _QuitarPanelSeleccion(sage._50.Forms.frmPrincipal toPrincipal)

@@ -49,7 +49,7 @@ namespace sage._50.Forms
       [DefaultValue("Imagen por defecto")]
       [Description("Indica la imagen asociada al escritorio.")]
       [Browsable(true)]
-      [Editor(typeof(ImageEditor), typeof(UITypeEditor))]
+      [Editor(typeof(brinoria.objetos.Widgets.ImageEditor), typeof(UITypeEditor))]
       public virtual string _Imagen
       {
         get { return _cImagen; }
@@ -398,7 +398,7 @@ namespace sage._50.Forms
       [DefaultValue("Imagen por defecto")]
       [Description("Indica la imagen asociada al escritorio.")]
       [Browsable(true)]
-      [Editor(typeof(ImageEditor), typeof(System.Drawing.Design.UITypeEditor))]
+      [Editor(typeof(brinoria.objetos.Widgets.ImageEditor), typeof(System.Drawing.Design.UITypeEditor))]
       public override string _Imagen
       {
         get { return base._Imagen; }
