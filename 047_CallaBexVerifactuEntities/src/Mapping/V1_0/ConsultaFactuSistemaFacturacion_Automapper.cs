@@ -188,9 +188,9 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                 {
                     retApiEObj = new IDOtroType()
                     {
-                        CodigoPais = ((IDOtroCom)value).CodigoPais,
+                        CodigoPais = (CountryType2)((IDOtroCom)value).CodigoPais,
                         CodigoPaisSpecified = ((IDOtroCom)value).CodigoPaisSpecified,
-                        IDType = ((IDOtroCom)value).IDType,
+                        IDType = (PersonaFisicaJuridicaIDTypeType)((IDOtroCom)value).IDType,
                         ID = ((IDOtroCom)value).ID
                     };
                 }

@@ -148,9 +148,9 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                     // CodigoPais only when its Specified flag is true.
                     oObj = new XSDGenerated.EventosSIF.IDOtroType()
                     {
-                        CodigoPais          = ((ComModel.IDOtroCom)value).CodigoPais,
+                        CodigoPais          = (XSDGenerated.EventosSIF.CountryType2)((ComModel.IDOtroCom)value).CodigoPais,
                         CodigoPaisSpecified = ((ComModel.IDOtroCom)value).CodigoPaisSpecified,
-                        IDType              = ((ComModel.IDOtroCom)value).IDType,
+                        IDType              = (XSDGenerated.EventosSIF.PersonaFisicaJuridicaIDTypeType)((ComModel.IDOtroCom)value).IDType,
                         ID                  = ((ComModel.IDOtroCom)value).ID,
                     };
                 }
@@ -188,11 +188,11 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                     // method.
                     oObj = new XSDGenerated.EventosSIF.DeteccionAnomaliasRegEventoType()
                     {
-                        TipoAnomalia        = ((ComModel.DeteccionAnomaliasRegEventoCom)value).TipoAnomalia,
+                        TipoAnomalia        = (XSDGenerated.EventosSIF.TipoAnomaliaType)((ComModel.DeteccionAnomaliasRegEventoCom)value).TipoAnomalia,
                         OtrosDatosAnomalia  = ((ComModel.DeteccionAnomaliasRegEventoCom)value).OtrosDatosAnomalia,
                         RegEventoAnomalo    = new XSDGenerated.EventosSIF.RegEventoType() 
                         {
-                            TipoEvento          = ((ComModel.DeteccionAnomaliasRegEventoCom)value).RegEventoAnomalo.TipoEvento,
+                            TipoEvento          = (XSDGenerated.EventosSIF.TipoEventoType)((ComModel.DeteccionAnomaliasRegEventoCom)value).RegEventoAnomalo.TipoEvento,
                             FechaHoraHusoEvento = ((ComModel.DeteccionAnomaliasRegEventoCom)value).RegEventoAnomalo.FechaHoraHusoEvento,
                             HuellaEvento        = ((ComModel.DeteccionAnomaliasRegEventoCom)value).RegEventoAnomalo.HuellaEvento 
                         },
@@ -206,7 +206,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                     // fields are copied into a new schema object rather than mapped by AutoMapper.
                     oObj = new XSDGenerated.EventosSIF.DeteccionAnomaliasRegFacturacionType()
                     {
-                        TipoAnomalia                = ((ComModel.DeteccionAnomaliasRegFacturacionCom)value).TipoAnomalia,
+                        TipoAnomalia                = (XSDGenerated.EventosSIF.TipoAnomaliaType)((ComModel.DeteccionAnomaliasRegFacturacionCom)value).TipoAnomalia,
                         OtrosDatosAnomalia          = ((ComModel.DeteccionAnomaliasRegFacturacionCom)value).OtrosDatosAnomalia,
                         RegistroFacturacionAnomalo  = new XSDGenerated.EventosSIF.IDFacturaExpedidaType() 
                         {
@@ -228,18 +228,18 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                         FechaHoraHusoFinPeriodoExport       = ((ComModel.ExportacionRegEventoPeriodoCom)value).FechaHoraHusoFinPeriodoExport,
                         RegistroEventoInicialPeriodo        = new XSDGenerated.EventosSIF.RegEventoType() 
                         {
-                            TipoEvento          = ((ComModel.ExportacionRegEventoPeriodoCom)value).RegistroEventoInicialPeriodo.TipoEvento,
+                            TipoEvento          = (XSDGenerated.EventosSIF.TipoEventoType)((ComModel.ExportacionRegEventoPeriodoCom)value).RegistroEventoInicialPeriodo.TipoEvento,
                             FechaHoraHusoEvento = ((ComModel.ExportacionRegEventoPeriodoCom)value).RegistroEventoInicialPeriodo.FechaHoraHusoEvento,
                             HuellaEvento        = ((ComModel.ExportacionRegEventoPeriodoCom)value).RegistroEventoInicialPeriodo.HuellaEvento 
                         },
                         RegistroEventoFinalPeriodo = new XSDGenerated.EventosSIF.RegEventoType() 
                         {
-                            TipoEvento          = ((ComModel.ExportacionRegEventoPeriodoCom)value).RegistroEventoFinalPeriodo.TipoEvento,
+                            TipoEvento          = (XSDGenerated.EventosSIF.TipoEventoType)((ComModel.ExportacionRegEventoPeriodoCom)value).RegistroEventoFinalPeriodo.TipoEvento,
                             FechaHoraHusoEvento = ((ComModel.ExportacionRegEventoPeriodoCom)value).RegistroEventoFinalPeriodo.FechaHoraHusoEvento,
                             HuellaEvento        = ((ComModel.ExportacionRegEventoPeriodoCom)value).RegistroEventoFinalPeriodo.HuellaEvento 
                         },
                         NumeroDeRegEventoExportados         = ((ComModel.ExportacionRegEventoPeriodoCom)value).NumeroDeRegEventoExportados,
-                        RegEventoExportadosDejanDeConservarse= ((ComModel.ExportacionRegEventoPeriodoCom)value).RegEventoExportadosDejanDeConservarse,
+                        RegEventoExportadosDejanDeConservarse= (XSDGenerated.EventosSIF.SiNoType)((ComModel.ExportacionRegEventoPeriodoCom)value).RegEventoExportadosDejanDeConservarse,
                     };
                 }
 
@@ -271,7 +271,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                         SumaCuotaTotalAlta                              = ((ComModel.ExportacionRegFacturacionPeriodoCom)value).SumaCuotaTotalAlta,
                         SumaImporteTotalAlta                            = ((ComModel.ExportacionRegFacturacionPeriodoCom)value).SumaImporteTotalAlta,
                         NumeroDeRegistrosFacturacionAnulacionExportados = ((ComModel.ExportacionRegFacturacionPeriodoCom)value).NumeroDeRegistrosFacturacionAnulacionExportados,
-                        RegistrosFacturacionExportadosDejanDeConservarse= ((ComModel.ExportacionRegFacturacionPeriodoCom)value).RegistrosFacturacionExportadosDejanDeConservarse,
+                        RegistrosFacturacionExportadosDejanDeConservarse= (XSDGenerated.EventosSIF.SiNoType)((ComModel.ExportacionRegFacturacionPeriodoCom)value).RegistrosFacturacionExportadosDejanDeConservarse,
                     };
                 }
 
@@ -282,13 +282,13 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                     // is copied field by field.
                     oObj = new XSDGenerated.EventosSIF.LanzamientoProcesoDeteccionAnomaliasRegEventoType()
                     {
-                        RealizadoProcesoSobreIntegridadHuellasRegEvento     = ((ComModel.LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).RealizadoProcesoSobreIntegridadHuellasRegEvento,
+                        RealizadoProcesoSobreIntegridadHuellasRegEvento     = (XSDGenerated.EventosSIF.SiNoType)((ComModel.LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).RealizadoProcesoSobreIntegridadHuellasRegEvento,
                         NumeroDeRegistrosEventoProcesadosSobreIntegridadHuellas = ((ComModel.LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).NumeroDeRegistrosEventoProcesadosSobreIntegridadHuellas,
-                        RealizadoProcesoSobreIntegridadFirmasRegEvento      = ((ComModel.LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).RealizadoProcesoSobreIntegridadFirmasRegEvento,
+                        RealizadoProcesoSobreIntegridadFirmasRegEvento      = (XSDGenerated.EventosSIF.SiNoType)((ComModel.LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).RealizadoProcesoSobreIntegridadFirmasRegEvento,
                         NumeroDeRegistrosEventoProcesadosSobreIntegridadFirmas      = ((ComModel.LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).NumeroDeRegistrosEventoProcesadosSobreIntegridadFirmas,
-                        RealizadoProcesoSobreTrazabilidadCadenaRegEvento    = ((ComModel.LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).RealizadoProcesoSobreTrazabilidadCadenaRegEvento,
+                        RealizadoProcesoSobreTrazabilidadCadenaRegEvento    = (XSDGenerated.EventosSIF.SiNoType)((ComModel.LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).RealizadoProcesoSobreTrazabilidadCadenaRegEvento,
                         NumeroDeRegistrosEventoProcesadosSobreTrazabilidadCadena    = ((ComModel.LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).NumeroDeRegistrosEventoProcesadosSobreTrazabilidadCadena,
-                        RealizadoProcesoSobreTrazabilidadFechasRegEvento    = ((ComModel.LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).RealizadoProcesoSobreTrazabilidadFechasRegEvento,
+                        RealizadoProcesoSobreTrazabilidadFechasRegEvento    = (XSDGenerated.EventosSIF.SiNoType)((ComModel.LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).RealizadoProcesoSobreTrazabilidadFechasRegEvento,
                         NumeroDeRegistrosEventoProcesadosSobreTrazabilidadFechas    = ((ComModel.LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).NumeroDeRegistrosEventoProcesadosSobreTrazabilidadFechas,
                     };
                 }
@@ -300,13 +300,13 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                     // four flag and count pairs.
                     oObj = new XSDGenerated.EventosSIF.LanzamientoProcesoDeteccionAnomaliasRegFacturacionType()
                     {
-                        RealizadoProcesoSobreIntegridadHuellasRegFacturacion = ((ComModel.LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).RealizadoProcesoSobreIntegridadHuellasRegFacturacion,
+                        RealizadoProcesoSobreIntegridadHuellasRegFacturacion = (XSDGenerated.EventosSIF.SiNoType)((ComModel.LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).RealizadoProcesoSobreIntegridadHuellasRegFacturacion,
                         NumeroDeRegistrosFacturacionProcesadosSobreIntegridadHuellas = ((ComModel.LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).NumeroDeRegistrosFacturacionProcesadosSobreIntegridadHuellas,
-                        RealizadoProcesoSobreIntegridadFirmasRegFacturacion         = ((ComModel.LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).RealizadoProcesoSobreIntegridadFirmasRegFacturacion,
+                        RealizadoProcesoSobreIntegridadFirmasRegFacturacion         = (XSDGenerated.EventosSIF.SiNoType)((ComModel.LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).RealizadoProcesoSobreIntegridadFirmasRegFacturacion,
                         NumeroDeRegistrosFacturacionProcesadosSobreIntegridadFirmas = ((ComModel.LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).NumeroDeRegistrosFacturacionProcesadosSobreIntegridadFirmas,
-                        RealizadoProcesoSobreTrazabilidadCadenaRegFacturacion       = ((ComModel.LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).RealizadoProcesoSobreTrazabilidadCadenaRegFacturacion,
+                        RealizadoProcesoSobreTrazabilidadCadenaRegFacturacion       = (XSDGenerated.EventosSIF.SiNoType)((ComModel.LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).RealizadoProcesoSobreTrazabilidadCadenaRegFacturacion,
                         NumeroDeRegistrosFacturacionProcesadosSobreTrazabilidadCadena   = ((ComModel.LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).NumeroDeRegistrosFacturacionProcesadosSobreTrazabilidadCadena,
-                        RealizadoProcesoSobreTrazabilidadFechasRegFacturacion       = ((ComModel.LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).RealizadoProcesoSobreTrazabilidadFechasRegFacturacion,
+                        RealizadoProcesoSobreTrazabilidadFechasRegFacturacion       = (XSDGenerated.EventosSIF.SiNoType)((ComModel.LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).RealizadoProcesoSobreTrazabilidadFechasRegFacturacion,
                         NumeroDeRegistrosFacturacionProcesadosSobreTrazabilidadFechas   = ((ComModel.LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).NumeroDeRegistrosFacturacionProcesadosSobreTrazabilidadFechas,
                     };
                 }
@@ -368,7 +368,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                             // aborts the whole summary conversion.
                             XSDGenerated.EventosSIF.TipoEventoAgrType o = new XSDGenerated.EventosSIF.TipoEventoAgrType()
                             {
-                                TipoEvento      = tea.TipoEvento,
+                                TipoEvento      = (XSDGenerated.EventosSIF.TipoEventoType)tea.TipoEvento,
                                 NumeroDeEventos = tea.NumeroDeEventos,
                             };
 
@@ -409,7 +409,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                     // timestamp and its hash.
                     oObj = new XSDGenerated.EventosSIF.RegEventoAntType()
                     {
-                        TipoEvento          = ((ComModel.RegEventoAntCom)value).TipoEvento,
+                        TipoEvento          = (XSDGenerated.EventosSIF.TipoEventoType)((ComModel.RegEventoAntCom)value).TipoEvento,
                         FechaHoraHusoGenEvento = ((ComModel.RegEventoAntCom)value).FechaHoraHusoGenEvento,
                         HuellaEvento       = ((ComModel.RegEventoAntCom)value).HuellaEvento,
                     };

@@ -159,9 +159,9 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                 {
                     retVal = new XSDGenerated.V1_0.IDOtroType
                     {
-                        CodigoPais = ((IDOtroCom)value).CodigoPais,
+                        CodigoPais = (CountryType2)((IDOtroCom)value).CodigoPais,
                         CodigoPaisSpecified = ((IDOtroCom)value).CodigoPaisSpecified,
-                        IDType = ((IDOtroCom)value).IDType,
+                        IDType = (PersonaFisicaJuridicaIDTypeType)((IDOtroCom)value).IDType,
                         ID = ((IDOtroCom)value).ID
                     };
                 }

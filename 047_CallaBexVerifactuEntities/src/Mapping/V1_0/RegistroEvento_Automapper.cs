@@ -97,9 +97,9 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                 {
                     retVal = new XSDGenerated.V1_0.EventosSIF.IDOtroType()
                     {
-                        CodigoPais = ((IDOtroCom)value).CodigoPais,
+                        CodigoPais = (XSDGenerated.V1_0.EventosSIF.CountryType2)((IDOtroCom)value).CodigoPais,
                         CodigoPaisSpecified = ((IDOtroCom)value).CodigoPaisSpecified,
-                        IDType = ((IDOtroCom)value).IDType,
+                        IDType = (XSDGenerated.V1_0.EventosSIF.PersonaFisicaJuridicaIDTypeType)((IDOtroCom)value).IDType,
                         ID = ((IDOtroCom)value).ID
                     };
                 }
@@ -133,11 +133,11 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                 {
                     retVal = new XSDGenerated.V1_0.EventosSIF.DeteccionAnomaliasRegEventoType()
                     {
-                        TipoAnomalia = ((DeteccionAnomaliasRegEventoCom)value).TipoAnomalia,
+                        TipoAnomalia = (XSDGenerated.V1_0.EventosSIF.TipoAnomaliaType)((DeteccionAnomaliasRegEventoCom)value).TipoAnomalia,
                         OtrosDatosAnomalia = ((DeteccionAnomaliasRegEventoCom)value).OtrosDatosAnomalia,
                         RegEventoAnomalo = new XSDGenerated.V1_0.EventosSIF.RegEventoType()
                         {
-                            TipoEvento = ((DeteccionAnomaliasRegEventoCom)value).RegEventoAnomalo.TipoEvento,
+                            TipoEvento = (XSDGenerated.V1_0.EventosSIF.TipoEventoType)((DeteccionAnomaliasRegEventoCom)value).RegEventoAnomalo.TipoEvento,
                             FechaHoraHusoEvento = ((DeteccionAnomaliasRegEventoCom)value).RegEventoAnomalo.FechaHoraHusoEvento,
                             HuellaEvento = ((DeteccionAnomaliasRegEventoCom)value).RegEventoAnomalo.HuellaEvento
                         }
@@ -148,7 +148,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                 {
                     retVal = new XSDGenerated.V1_0.EventosSIF.DeteccionAnomaliasRegFacturacionType()
                     {
-                        TipoAnomalia = ((DeteccionAnomaliasRegFacturacionCom)value).TipoAnomalia,
+                        TipoAnomalia = (XSDGenerated.V1_0.EventosSIF.TipoAnomaliaType)((DeteccionAnomaliasRegFacturacionCom)value).TipoAnomalia,
                         OtrosDatosAnomalia = ((DeteccionAnomaliasRegFacturacionCom)value).OtrosDatosAnomalia,
                         RegistroFacturacionAnomalo = new XSDGenerated.V1_0.EventosSIF.IDFacturaExpedidaType()
                         {
@@ -167,18 +167,18 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                         FechaHoraHusoFinPeriodoExport = ((ExportacionRegEventoPeriodoCom)value).FechaHoraHusoFinPeriodoExport,
                         RegistroEventoInicialPeriodo = new XSDGenerated.V1_0.EventosSIF.RegEventoType()
                         {
-                            TipoEvento = ((ExportacionRegEventoPeriodoCom)value).RegistroEventoInicialPeriodo.TipoEvento,
+                            TipoEvento = (XSDGenerated.V1_0.EventosSIF.TipoEventoType)((ExportacionRegEventoPeriodoCom)value).RegistroEventoInicialPeriodo.TipoEvento,
                             FechaHoraHusoEvento = ((ExportacionRegEventoPeriodoCom)value).RegistroEventoInicialPeriodo.FechaHoraHusoEvento,
                             HuellaEvento = ((ExportacionRegEventoPeriodoCom)value).RegistroEventoInicialPeriodo.HuellaEvento
                         },
                         RegistroEventoFinalPeriodo = new XSDGenerated.V1_0.EventosSIF.RegEventoType()
                         {
-                            TipoEvento = ((ExportacionRegEventoPeriodoCom)value).RegistroEventoFinalPeriodo.TipoEvento,
+                            TipoEvento = (XSDGenerated.V1_0.EventosSIF.TipoEventoType)((ExportacionRegEventoPeriodoCom)value).RegistroEventoFinalPeriodo.TipoEvento,
                             FechaHoraHusoEvento = ((ExportacionRegEventoPeriodoCom)value).RegistroEventoFinalPeriodo.FechaHoraHusoEvento,
                             HuellaEvento = ((ExportacionRegEventoPeriodoCom)value).RegistroEventoFinalPeriodo.HuellaEvento
                         },
                         NumeroDeRegEventoExportados = ((ExportacionRegEventoPeriodoCom)value).NumeroDeRegEventoExportados,
-                        RegEventoExportadosDejanDeConservarse = ((ExportacionRegEventoPeriodoCom)value).RegEventoExportadosDejanDeConservarse
+                        RegEventoExportadosDejanDeConservarse = (XSDGenerated.V1_0.EventosSIF.SiNoType)((ExportacionRegEventoPeriodoCom)value).RegEventoExportadosDejanDeConservarse
                     };
                 }
                 // Si el objeto es del tipo: ExportacionRegFacturacionPeriodoCom, creamos un objeto nuevo del tipo: ExportacionRegFacturacionPeriodoType
@@ -207,7 +207,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                         SumaCuotaTotalAlta = ((ExportacionRegFacturacionPeriodoCom)value).SumaCuotaTotalAlta,
                         SumaImporteTotalAlta = ((ExportacionRegFacturacionPeriodoCom)value).SumaImporteTotalAlta,
                         NumeroDeRegistrosFacturacionAnulacionExportados = ((ExportacionRegFacturacionPeriodoCom)value).NumeroDeRegistrosFacturacionAnulacionExportados,
-                        RegistrosFacturacionExportadosDejanDeConservarse = ((ExportacionRegFacturacionPeriodoCom)value).RegistrosFacturacionExportadosDejanDeConservarse
+                        RegistrosFacturacionExportadosDejanDeConservarse = (XSDGenerated.V1_0.EventosSIF.SiNoType)((ExportacionRegFacturacionPeriodoCom)value).RegistrosFacturacionExportadosDejanDeConservarse
                     };
                 }
                 // Si el objeto es del tipo: LanzamientoProcesoDeteccionAnomaliasRegEventoCom, creamos un objeto nuevo del tipo: LanzamientoProcesoDeteccionAnomaliasRegEventoType
@@ -215,13 +215,13 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                 {
                     retVal = new XSDGenerated.V1_0.EventosSIF.LanzamientoProcesoDeteccionAnomaliasRegEventoType()
                     {
-                        RealizadoProcesoSobreIntegridadHuellasRegEvento = ((LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).RealizadoProcesoSobreIntegridadHuellasRegEvento,
+                        RealizadoProcesoSobreIntegridadHuellasRegEvento = (XSDGenerated.V1_0.EventosSIF.SiNoType)((LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).RealizadoProcesoSobreIntegridadHuellasRegEvento,
                         NumeroDeRegistrosEventoProcesadosSobreIntegridadHuellas = ((LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).NumeroDeRegistrosEventoProcesadosSobreIntegridadHuellas,
-                        RealizadoProcesoSobreIntegridadFirmasRegEvento = ((LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).RealizadoProcesoSobreIntegridadFirmasRegEvento,
+                        RealizadoProcesoSobreIntegridadFirmasRegEvento = (XSDGenerated.V1_0.EventosSIF.SiNoType)((LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).RealizadoProcesoSobreIntegridadFirmasRegEvento,
                         NumeroDeRegistrosEventoProcesadosSobreIntegridadFirmas = ((LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).NumeroDeRegistrosEventoProcesadosSobreIntegridadFirmas,
-                        RealizadoProcesoSobreTrazabilidadCadenaRegEvento = ((LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).RealizadoProcesoSobreTrazabilidadCadenaRegEvento,
+                        RealizadoProcesoSobreTrazabilidadCadenaRegEvento = (XSDGenerated.V1_0.EventosSIF.SiNoType)((LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).RealizadoProcesoSobreTrazabilidadCadenaRegEvento,
                         NumeroDeRegistrosEventoProcesadosSobreTrazabilidadCadena = ((LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).NumeroDeRegistrosEventoProcesadosSobreTrazabilidadCadena,
-                        RealizadoProcesoSobreTrazabilidadFechasRegEvento = ((LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).RealizadoProcesoSobreTrazabilidadFechasRegEvento,
+                        RealizadoProcesoSobreTrazabilidadFechasRegEvento = (XSDGenerated.V1_0.EventosSIF.SiNoType)((LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).RealizadoProcesoSobreTrazabilidadFechasRegEvento,
                         NumeroDeRegistrosEventoProcesadosSobreTrazabilidadFechas = ((LanzamientoProcesoDeteccionAnomaliasRegEventoCom)value).NumeroDeRegistrosEventoProcesadosSobreTrazabilidadFechas
                     };
                 }
@@ -230,13 +230,13 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                 {
                     retVal = new XSDGenerated.V1_0.EventosSIF.LanzamientoProcesoDeteccionAnomaliasRegFacturacionType()
                     {
-                        RealizadoProcesoSobreIntegridadHuellasRegFacturacion = ((LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).RealizadoProcesoSobreIntegridadHuellasRegFacturacion,
+                        RealizadoProcesoSobreIntegridadHuellasRegFacturacion = (XSDGenerated.V1_0.EventosSIF.SiNoType)((LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).RealizadoProcesoSobreIntegridadHuellasRegFacturacion,
                         NumeroDeRegistrosFacturacionProcesadosSobreIntegridadHuellas = ((LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).NumeroDeRegistrosFacturacionProcesadosSobreIntegridadHuellas,
-                        RealizadoProcesoSobreIntegridadFirmasRegFacturacion = ((LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).RealizadoProcesoSobreIntegridadFirmasRegFacturacion,
+                        RealizadoProcesoSobreIntegridadFirmasRegFacturacion = (XSDGenerated.V1_0.EventosSIF.SiNoType)((LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).RealizadoProcesoSobreIntegridadFirmasRegFacturacion,
                         NumeroDeRegistrosFacturacionProcesadosSobreIntegridadFirmas = ((LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).NumeroDeRegistrosFacturacionProcesadosSobreIntegridadFirmas,
-                        RealizadoProcesoSobreTrazabilidadCadenaRegFacturacion = ((LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).RealizadoProcesoSobreTrazabilidadCadenaRegFacturacion,
+                        RealizadoProcesoSobreTrazabilidadCadenaRegFacturacion = (XSDGenerated.V1_0.EventosSIF.SiNoType)((LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).RealizadoProcesoSobreTrazabilidadCadenaRegFacturacion,
                         NumeroDeRegistrosFacturacionProcesadosSobreTrazabilidadCadena = ((LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).NumeroDeRegistrosFacturacionProcesadosSobreTrazabilidadCadena,
-                        RealizadoProcesoSobreTrazabilidadFechasRegFacturacion = ((LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).RealizadoProcesoSobreTrazabilidadFechasRegFacturacion,
+                        RealizadoProcesoSobreTrazabilidadFechasRegFacturacion = (XSDGenerated.V1_0.EventosSIF.SiNoType)((LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).RealizadoProcesoSobreTrazabilidadFechasRegFacturacion,
                         NumeroDeRegistrosFacturacionProcesadosSobreTrazabilidadFechas = ((LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom)value).NumeroDeRegistrosFacturacionProcesadosSobreTrazabilidadFechas
                     };
                 }
@@ -290,7 +290,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                         {
                             XSDGenerated.V1_0.EventosSIF.TipoEventoAgrType comTipoEvento = new XSDGenerated.V1_0.EventosSIF.TipoEventoAgrType()
                             {
-                                TipoEvento = tipoEvento.TipoEvento,
+                                TipoEvento = (XSDGenerated.V1_0.EventosSIF.TipoEventoType)tipoEvento.TipoEvento,
                                 NumeroDeEventos = tipoEvento.NumeroDeEventos
                             };
                             listaTipoEventos.Add(comTipoEvento);
@@ -327,7 +327,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                 {
                     retVal = new XSDGenerated.V1_0.EventosSIF.RegEventoAntType()
                     {
-                        TipoEvento = ((RegEventoAntCom)value).TipoEvento,
+                        TipoEvento = (XSDGenerated.V1_0.EventosSIF.TipoEventoType)((RegEventoAntCom)value).TipoEvento,
                         FechaHoraHusoGenEvento = ((RegEventoAntCom)value).FechaHoraHusoGenEvento,
                         HuellaEvento = ((RegEventoAntCom)value).HuellaEvento
                     };

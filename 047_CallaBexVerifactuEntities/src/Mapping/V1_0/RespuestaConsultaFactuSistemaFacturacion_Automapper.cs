@@ -81,7 +81,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
 					// names differ between the two types, EstadoRegistroDuplicado versus
 					// EstadoRegistro.
 					cfg.CreateMap<RespuestaExpedidaType, RespuestaExpedidaCom>().MaxDepth(64)
-						.ForMember(dest => dest.RegistroDuplicado, act => act.MapFrom(scr => {
+						.ForMember(dest => dest.RegistroDuplicado, act => act.MapFrom((scr, dest) => {
 							return RespuestaConsultaFactuSistemaFacturacion_Automapper.RegistroDuplicado_Map(scr.RegistroDuplicado);
 						}));
 
@@ -109,7 +109,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                 // subclass, is passed through unchanged.
                 if (value.GetType() == typeof(RegistroDuplicadoType))
                     retVal = new RegistroDuplicadoCom { IdPeticionRegistroDuplicado = ((RegistroDuplicadoType)value).IdPeticionRegistroDuplicado, 
-                                                        EstadoRegistro = ((RegistroDuplicadoType)value).EstadoRegistroDuplicado,
+                                                        EstadoRegistro = (EstadoRegistroSFEnum)((RegistroDuplicadoType)value).EstadoRegistroDuplicado,
                                                         CodigoErrorRegistro = ((RegistroDuplicadoType)value).CodigoErrorRegistro,
                                                         DescripcionErrorRegistro = ((RegistroDuplicadoType)value).DescripcionErrorRegistro,
                                                         EstadoRegistroSpecified = true };

@@ -80,10 +80,10 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                     // Operacion is ignored, so each line's Operacion keeps whatever default the
                     // COM object starts with.
                     cfg.CreateMap<RespuestaExpedidaType, RespuestaExpedidaCom>().MaxDepth(64)
-						.ForMember(dest => dest.IDFactura, act => act.MapFrom(scr => {
+						.ForMember(dest => dest.IDFactura, act => act.MapFrom((scr, dest) => {
 							return RespuestaRegFactuSistemaFacturacion_Automapper.IDFactura_Map(scr.IDFactura);
 						}))
-						.ForMember(dest => dest.RegistroDuplicado, act => act.MapFrom(scr => {
+						.ForMember(dest => dest.RegistroDuplicado, act => act.MapFrom((scr, dest) => {
 							return RespuestaRegFactuSistemaFacturacion_Automapper.RegistroDuplicado_Map(scr.RegistroDuplicado);
 						}))
                         .ForMember(dest => dest.Operacion, act => act.Ignore()); 
@@ -110,7 +110,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
 			{
 				if (value.GetType() == typeof(RegistroDuplicadoType))
 					retVal = new RegistroDuplicadoCom { IdPeticionRegistroDuplicado = ((RegistroDuplicadoType)value).IdPeticionRegistroDuplicado, 
-                                                        EstadoRegistro = ((RegistroDuplicadoType)value).EstadoRegistroDuplicado,
+                                                        EstadoRegistro = (EstadoRegistroSFEnum)((RegistroDuplicadoType)value).EstadoRegistroDuplicado,
                                                         CodigoErrorRegistro = ((RegistroDuplicadoType)value).CodigoErrorRegistro,
                                                         DescripcionErrorRegistro = ((RegistroDuplicadoType)value).DescripcionErrorRegistro,
                                                         EstadoRegistroSpecified = true };
@@ -188,7 +188,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                     retVal = new CabeceraRemisionRequerimientoCom
                     {
                         RefRequerimiento = ((CabeceraTypeRemisionRequerimiento)value).RefRequerimiento,
-                        FinRequerimiento = ((CabeceraTypeRemisionRequerimiento)value).FinRequerimiento,
+                        FinRequerimiento = (FinRequerimientoEnum)((CabeceraTypeRemisionRequerimiento)value).FinRequerimiento,
                         FinRequerimientoSpecified = ((CabeceraTypeRemisionRequerimiento)value).FinRequerimientoSpecified
                     };
             }
@@ -213,7 +213,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                     retVal = new CabeceraRemisionVoluntariaCom
                     {
                         FechaFinVeriFactu = ((CabeceraTypeRemisionVoluntaria)value).FechaFinVeriFactu,
-                        Incidencia = ((CabeceraTypeRemisionVoluntaria)value).Incidencia,
+                        Incidencia = (IncidenciaEnum)((CabeceraTypeRemisionVoluntaria)value).Incidencia,
                         IncidenciaSpecified = ((CabeceraTypeRemisionVoluntaria)value).IncidenciaSpecified
                     };
             }
@@ -240,9 +240,9 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                 if (value.GetType() == typeof(IDOtroCom))
                     retVal = new IDOtroType
                     {
-                        CodigoPais = ((IDOtroCom) value).CodigoPais,
+                        CodigoPais = (CountryType2)((IDOtroCom) value).CodigoPais,
                         CodigoPaisSpecified = ((IDOtroCom)value).CodigoPaisSpecified,
-                        IDType = ((IDOtroCom) value).IDType, 
+                        IDType = (PersonaFisicaJuridicaIDTypeType)((IDOtroCom) value).IDType, 
                         ID = ((IDOtroCom) value).ID 
                     };
             }

@@ -918,9 +918,7 @@ namespace CallaBex.Verifactu.Entities.XSDGenerated.V1_0
     public partial class RegistroDuplicadoType
     {
         public string IdPeticionRegistroDuplicado { get; set; }
-        public EstadoRegistroSFType EstadoRegistro { get; set; }
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool EstadoRegistroSpecified { get; set; }
+        public EstadoRegistroSFType EstadoRegistroDuplicado { get; set; }
         public string CodigoErrorRegistro { get; set; }
         public string DescripcionErrorRegistro { get; set; }
     }
