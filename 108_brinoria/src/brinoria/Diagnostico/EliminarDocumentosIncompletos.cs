@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.DiagnosticoAutomatico;
-using brinoria.ewbase.Clases.EnUso;
 using brinoria.formul.Forms;
 using brinoria.DiagnosticoAutomatico.Diagnosticos;
 using brinoria.ewbase.Clases;

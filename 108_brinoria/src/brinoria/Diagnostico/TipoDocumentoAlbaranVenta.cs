@@ -1,7 +1,6 @@
 using System;
 using brinoria.@global;
 using brinoria.DiagnosticoAutomatico;
-using brinoria.ewbase.Clases.EnUso;
 using brinoria.formul.Forms;
 using brinoria.DiagnosticoAutomatico.Diagnosticos;
 using brinoria.ewbase.Clases;

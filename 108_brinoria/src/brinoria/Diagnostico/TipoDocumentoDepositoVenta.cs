@@ -1,5 +1,5 @@
 using brinoria.DiagnosticoAutomatico;
-using brinoria.ewbase.Clases.EnUso;
+using static brinoria.ewbase.Clases.EnUso;
 using brinoria.formul.Forms;
 using brinoria.DiagnosticoAutomatico.Diagnosticos;
 using brinoria.ewbase.Clases;

@@ -1,6 +1,6 @@
 using brinoria.db;
 using brinoria.@global;
-using brinoria.ewbase.Clases.EnUso;
+using static brinoria.ewbase.Clases.EnUso;
 using System;
 
 namespace brinoria.Diagnostico

@@ -1,6 +1,5 @@
 using brinoria.db;
 using brinoria.@global;
-using brinoria.ewbase.Clases.EnUso;
 using System;
 using System.Text;
 

@@ -1,7 +1,5 @@
 using brinoria.db;
-using brinoria.equn;
 using brinoria.global;
-using brinoria.library;
 using System;
 using System.Text;
 using System.Windows.Forms;

@@ -3,13 +3,9 @@ using brinoria.db;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.functions.Outlook;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.Olap;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.Validaciones;
-using brinoria.text;
 using log4net;
 using Microsoft.VisualBasic.PowerPacks;
 using System;
@@ -17,6 +13,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.articulo
 {

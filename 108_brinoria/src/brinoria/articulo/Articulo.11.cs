@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using CallaBex.ERP.SEPA.OBJetos;
 
 using brinoria.@global;
 using brinoria.reports;
@@ -17,25 +16,14 @@ using brinoria.functions;
 using brinoria.interficies;
 
 using brinoria.listados;
-using brinoria.formularios;
 using System.Data.Common;
-using brinoria.articulo.CrossMerchandising;
-using CallaBex.SII.Interface;
-using CallaBex.SII.Interface.Dominio.TFSInterfaces.Comunicacion;
 using CallaBex.S50.Update;
 using CallaBex.ERP.SEPA;
-using CallaBex.ERP.SEPA.Interface;
-using CallaBex.ERP.SEPA.Interface.Dominio.TFSInterface;
-using CallaBex.ERP.SEPA.Dominio.TFSClass;
 using Newtonsoft.Json;
-using Sage.Utils;
-using Sage.FaceAB2B;
 using CallaBex.FaceB2B.Interfaces;
-using brinoria.CloudId.Traduccion;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json.Linq;
-using brinoria.ewbase.SISBAR;
-using brinoria.CloudId;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.articulo
 {
@@ -130,7 +118,7 @@ namespace brinoria.articulo
                 }
                 else
                 {
-                    Listados.Tarifas loTarifas = new Listados.Tarifas();
+                    brinoria.listados.Listados.Tarifas loTarifas = new brinoria.listados.Listados.Tarifas();
                     DataTable ldtTarifas = loTarifas._GetTarifas();
                     List<string> monedas = ldtTarifas.AsEnumerable().Select(r => r.Field<string>("moneda")).ToList();
                     Divisa._obtenerMascarasMaximasLista(out mascaraPrecio, out mascaraImporte, monedas);

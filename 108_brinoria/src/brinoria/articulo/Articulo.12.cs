@@ -1,6 +1,5 @@
 using System;
 using brinoria.ewbase;
-using brinoria.mensajes;
 using brinoria.db;
 using System.Data;
 using brinoria.functions;

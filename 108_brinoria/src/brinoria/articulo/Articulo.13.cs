@@ -1,14 +1,8 @@
 using brinoria.ewbase;
-using brinoria.classcolumns;
 using brinoria.db;
-using brinoria.ewop;
-using brinoria.form;
-using brinoria.form.base1;
-using brinoria.form.ewform;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.SecurityS50.Policies;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,7 +11,8 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static brinoria.functions.Exceptions;
+using Diccionarios = brinoria.@global.Diccionarios;
+using brinoria.global.Diccionarios;
 
 namespace brinoria.articulo
 {

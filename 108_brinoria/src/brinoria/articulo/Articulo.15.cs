@@ -5,14 +5,12 @@ using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.botones;
 using brinoria.functions;
-using brinoria.usercontrols;
 using brinoria.@global;
-using brinoria.articulo.BusinessLogic.Interfaz;
-using brinoria.articulo.BusinessLogic.Clases;
 using brinoria.articulo.DataAccess.Interfaz;
 using brinoria.articulo.DataAccess.Clases;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.articulo
 {

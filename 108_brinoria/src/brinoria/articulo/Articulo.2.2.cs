@@ -2,7 +2,6 @@ using brinoria.ewbase;
 using brinoria.interficies;
 using System;
 using System.Linq;
-using brinoria.mensajes;
 using System.Data;
 using brinoria.db;
 using brinoria.@global;

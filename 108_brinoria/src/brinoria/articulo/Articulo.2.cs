@@ -9,8 +9,6 @@ using brinoria.@global;
 using brinoria.@global.Diccionarios;
 using brinoria.interficies;
 using brinoria.lote.Clases;
-using brinoria.lote.Datos;
-using brinoria.lote.Entity;
 using velnetor;
 using brinoria.functions;
 

@@ -4,9 +4,8 @@ using brinoria.interficies;
 using brinoria.functions;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.actividad;
-using brinoria.utility;
 using brinoria.objetos.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.articulo
 {

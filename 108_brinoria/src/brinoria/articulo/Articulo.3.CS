@@ -3,21 +3,16 @@ using System.Collections.Generic;
 using System.Linq;
 using brinoria.functions;
 using brinoria.db;
-using brinoria.obj;
 using System.Data;
 using brinoria.@global;
 using brinoria.ewbase;
 using System.ComponentModel;
-using brinoria.lin_tarifas;
 using brinoria.interficies;
-using Tarifa.Recalcular;
+using static brinoria.articulo.Tarifa.Recalcular;
 using System.Windows.Forms;
-using brinoria.Excepciones;
 using velnetor;
 using IO = System.IO;
 using brinoria.lote.Clases;
-using brinoria.lote.Treglas;
-using brinoria.lote.Series;
 
 namespace brinoria.articulo
 {

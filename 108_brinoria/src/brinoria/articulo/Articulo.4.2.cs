@@ -1,6 +1,5 @@
 using brinoria.ewbase;
 using brinoria.functions;
-using brinoria.mensajes;
 using System.Data;
 using System.Windows.Forms;
 using brinoria.@global;

@@ -1,16 +1,11 @@
 using brinoria.db;
-using brinoria.detalle;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
-using brinoria.ewbase.Ficheros_Atributo;
-using brinoria.ewbase.Interfaces;
-using brinoria.excepcion;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.global.Diccionarios;
 using brinoria.interficies;
 using brinoria.lote.Clases;
-using brinoria.messagebox;
 using brinoria.netvfp;
 using brinoria.reports;
 using CallaBex.ERP.SEPA;

@@ -8,23 +8,14 @@ using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.@global;
 using System.Linq;
-using brinoria.saldos;
 using brinoria.functions;
 using brinoria.ewbase.Clases;
 using brinoria.docsven;
 using brinoria.empresa;
-using brinoria.comunes;
 using velnetor;
-using brinoria.controls;
 using brinoria.formul;
-using brinoria.usercontrol;
 using System.Windows.Forms;
-using CallaBex.ERP.Common.Extensiones;
-using CallaBex.S50.Utilidades;
 using static brinoria.articulo.Articulo;
-using brinoria.serieslotes.SeriesLotes;
-using CallaBex.S50.Utilidades.Conversiones;
-using brinoria.ewbase.ew02;
 
 namespace brinoria.articulo
 {

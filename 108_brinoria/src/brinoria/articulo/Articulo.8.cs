@@ -7,20 +7,15 @@ using brinoria.articulo.Clases;
 using brinoria.articulo.DataAccess.Clases;
 using brinoria.articulo.DataAccess.Interfaz;
 using brinoria.articulo.Forms;
-using brinoria.components.detail;
 using brinoria.db;
 using brinoria.docscompra.Forms;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.@global;
 using brinoria.functions;
-using brinoria.i18n;
 using brinoria.interficies;
-using brinoria.kitArticulo.Clases;
 using brinoria.listados.Clases;
 using brinoria.lote.Clases;
-using brinoria.mensajes;
-using brinoria.Properties;
 using velnetor;
 
 namespace brinoria.articulo

@@ -1,31 +1,18 @@
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.db;
-using brinoria.erros;
 using brinoria.contabilidad;
-using brinoria.gestio;
-using brinoria.obras;
-using brinoria.SageRecursosHumanos_TalentPM;
 
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using brinoria.ewbase.Importador;
-using brinoria.fiscal;
 using brinoria.interficies;
-using brinoria.ewbase.Esquema;
-using brinoria.ewbase.CamposAdicionales;
 using brinoria.articulo.DataAccess.Interfaz;
 using brinoria.@global.DependencyInjection;
 using velnetor;
 using brinoria.articulo.DataAccess.Clases;
-using sage.software.EW.HistoricalFuggler;
-using brinoria.interfaces.HistoricalFuggler;
 using brinoria.@global;
-using brinoria.ewbase.Datos;
-using brinoria.ewbase.Importador.Interfaces;
-using brinoria.ewbase.View;
 using brinoria.listados.Clases;
 
 namespace brinoria.articulo

@@ -1,19 +1,12 @@
+using Diccionarios = brinoria.@global.Diccionarios;
 namespace brinoria.articulo
 {
   using System;
-  using brinoria.articulo.Ayudas;
-  using brinoria.articulo.Mantenimientos;
   using brinoria.botones;
   using brinoria.db;
   using brinoria.ewbase;
-  using brinoria.encriptacion;
-  using brinoria.excepciones;
-  using brinoria.form;
-  using brinoria.funciones;
   using brinoria.@global;
-  using brinoria.imagenes;
   using brinoria.interficies;
-  using brinoria.objetos.ButtonDelegates;
   using brinoria.objetos.UserControls;
   using System.Drawing;
 

@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using System;
 using brinoria.botones;
 using brinoria.db;
-using brinoria.exceptions;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.ewbase;

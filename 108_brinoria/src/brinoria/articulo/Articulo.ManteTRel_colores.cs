@@ -1,7 +1,6 @@
 using brinoria.botones;
 using Newtonsoft.Json;
 using brinoria.ewbase;
-using brinoria.exceptions;
 using brinoria.@global;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using brinoria.botones;
 using brinoria.ewbase;
-using brinoria.exceptions;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.functions;

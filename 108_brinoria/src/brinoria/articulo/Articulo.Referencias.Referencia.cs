@@ -1,15 +1,9 @@
 using System.Diagnostics.CodeAnalysis;
-using brinoria.comun;
 using brinoria.docscompra;
 using brinoria.ewbase;
-using brinoria.ewtipos;
-using brinoria.ewtipos.dbtipos;
-using brinoria.mensajes;
 using brinoria.objetos.UserControls;
 using System;
 using System.Windows.Forms;
-using brinoria.basedatossage;
-using brinoria.webcomun;
 
 namespace brinoria.articulo
 {

@@ -1,12 +1,9 @@
 using brinoria.articulo.DataAccess.Interfaz;
-using brinoria.bases;
 using brinoria.docscompra;
 using brinoria.ewbase;
-using brinoria.ewcontrols;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.reports;
-using brinoria.sqlselect;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,5 +1,4 @@
 using brinoria.articulo.DataAccess.Interfaz;
-using brinoria.articulo.DataAccess.Sql.UltimosCostes;
 using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.interficies;

@@ -3,20 +3,13 @@ using System.Data;
 using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.db;
-using brinoria.escandallo.Clases;
 using brinoria.lote.Clases;
-using brinoria.name.Clases;
 using brinoria.@global;
 using System.Runtime.CompilerServices;
 using brinoria.images;
 using brinoria.interficies;
-using brinoria.Tools.Logic;
 using brinoria.articulo.DataAccess.Interfaz;
-using brinoria.Herramienta;
-using brinoria.update;
-using brinoria.articulo.Clases.Logic;
 using SQL = brinoria.db.DB;
-using brinoria.obras.Clases;
 using brinoria.articulo.Clases;
 
 namespace brinoria.articulo

@@ -1,9 +1,7 @@
 using System;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.erros;
 using brinoria.@global;
-using brinoria.ewbase.View;
 
 namespace brinoria.articulo
 {

@@ -7,8 +7,6 @@ using brinoria.@global;
 using brinoria.@global.DependencyInjection;
 using brinoria.interficies;
 using brinoria.listados.Clases;
-using brinoria.materiales.DataAccess.Clases;
-using brinoria.materiales.DataAccess.Interfaz;
 using velnetor;
 using System;
 using System.Data;

@@ -1,5 +1,3 @@
-using brinoria.materiales.DataAccess.Clases;
-using brinoria.materiales.DataAccess.Interfaz;
 
 namespace brinoria.articulo
 {

@@ -2,7 +2,6 @@ using System;
 using brinoria.contabilidad;
 using brinoria.ewbase;
 using brinoria.db;
-using brinoria.datatable;
 using brinoria.docscompra;
 using brinoria.cliente;
 using brinoria.@global;

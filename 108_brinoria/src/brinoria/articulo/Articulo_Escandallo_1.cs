@@ -8,15 +8,10 @@ namespace brinoria.articulo
     using brinoria.botones;
     using brinoria.db;
     using brinoria.ewbase;
-    using brinoria.form.UserControls.WebUserControl;
     using brinoria.functions;
     using brinoria.interficies;
     using brinoria.objetos.UserControls;
-    using brinoria.report;
-    using Autofactura;
     using brinoria.formul;
-    using brinoria.fv.proceso.espectaculo;
-    using brinoria.fv.proceso.museos;
 
 
     public partial class Articulo : ewMante, IArticulo

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.docscompra;
-using brinoria.integracion;
-using brinoria.@base;
 using log4net;
 using brinoria.@global;
 using brinoria.tpv;

@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.articulo
 {

@@ -9,6 +9,7 @@ using brinoria.formul.Forms;
 using brinoria.objetos;
 using brinoria.interficies;
 using System.Threading;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.articulo
 {

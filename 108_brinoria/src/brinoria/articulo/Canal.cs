@@ -2,8 +2,6 @@ using System;
 
 using brinoria.@global;
 using brinoria.db;
-using brinoria.datatable;
-using brinoria.ewbase.interfaces;
 using brinoria.interficies;
 using brinoria.articulo.DataAccess.Clases;
 using brinoria.articulo.DataAccess.Interfaz;

@@ -1,5 +1,4 @@
 using brinoria.@global;
-using brinoria.controles;
 using brinoria.ewbase;
 using brinoria.articulo.DataAccess.Interfaz;
 using brinoria.articulo.DataAccess.Clases;

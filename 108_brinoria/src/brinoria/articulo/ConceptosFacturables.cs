@@ -1,9 +1,10 @@
 using System;
 using System.Data;
 using brinoria.@global;
-using brinoria.database;
 using brinoria.db;
 using brinoria.functions;
+using brinoria.interficies;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.articulo
 {

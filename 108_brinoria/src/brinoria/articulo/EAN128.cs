@@ -3,6 +3,7 @@ using brinoria.ewbase;
 using brinoria.db; 
 using brinoria.interficies;
 using brinoria.global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.articulo
 {

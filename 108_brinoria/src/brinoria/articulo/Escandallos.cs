@@ -4,10 +4,8 @@ using brinoria.functions;
 using System.Diagnostics.CodeAnalysis;
 using brinoria.reports;
 using System.Windows.Forms;
-using brinoria.controles;
 using System.Data;
 using brinoria.db;
-using brinoria.database;
 using brinoria.articulo.DataAccess.Interfaz;
 using brinoria.articulo.DataAccess.Clases;
 

@@ -9,6 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using static brinoria.articulo.Familia;
 using static brinoria.articulo.Familia.Descuentos;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace brinoria.articulo
@@ -336,7 +337,7 @@ namespace brinoria.articulo
             // Arguments passed to the VFP routine are the family code, two empty strings and
             // false.
             object[] paramList = { _Codigo, "", "", false };
-            ew.netvfp.NETVFP._Ejecutar_Funcion_VFP("CALCULAR_PVP_TCP_MANTE_NET", paramList, false);
+            brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("CALCULAR_PVP_TCP_MANTE_NET", paramList, false);
         }
 
         /// <summary>

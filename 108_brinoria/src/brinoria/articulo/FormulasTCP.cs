@@ -4,16 +4,14 @@ using System;
 using brinoria.reports;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using brinoria.controles;
 using brinoria.functions;
 using brinoria.db;
 using System.Diagnostics.CodeAnalysis;
-using brinoria.interface_ventas;
 using brinoria.ewbase;
-using brinoria.database;
 using System.ComponentModel;
 using brinoria.botones.Clases;
 using brinoria.articulo.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.articulo
 {

@@ -4,7 +4,6 @@ using brinoria.db;
 using brinoria.netvfp;
 using System;
 using brinoria.@global;
-using brinoria.motor;
 using System.Diagnostics.CodeAnalysis;
 using brinoria.articulo.DataAccess.Interfaz;
 using brinoria.articulo.DataAccess.Clases;

@@ -2,7 +2,6 @@ using System;
 using brinoria.ewbase;
 using brinoria.interficies;
 using System.Windows.Forms;
-using pasodats = brinoria.datos;
 
 namespace brinoria.articulo
 {

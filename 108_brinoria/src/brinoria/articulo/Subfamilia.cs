@@ -3,7 +3,6 @@ using brinoria.ewbase;
 using System;
 using System.Data;
 using System.Linq;
-using brinoria.motor;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;

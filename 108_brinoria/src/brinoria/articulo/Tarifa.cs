@@ -10,16 +10,13 @@ using brinoria.db;
 using brinoria.enumerations;
 using brinoria.articulo.Forms;
 using velnetor;
-using brinoria.documentos;
-using brinoria.@base;
 using brinoria.functions;
 using System.Text;
 using brinoria.@global;
 using brinoria.ewbase.Attributes;
-using brinoria.@base.configuracion;
-using brinoria.@base.configuracion.caracteristicas;
 using brinoria.formul.Forms;
 using System.ComponentModel.DataAnnotations;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.articulo
 {

@@ -1,3 +1,4 @@
+using velnetor;
 namespace brinoria.articulo
 {
   using System;
@@ -11,7 +12,6 @@ namespace brinoria.articulo
   using interficies;
   using formul;
   using formul.Forms;
-  using stocks;
 
   public partial class Articulo : ewMante, IArticulo, IGestionTipoIVA
   {

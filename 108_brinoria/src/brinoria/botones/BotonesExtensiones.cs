@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 using brinoria.enumerations;
-using brinoria.iniciolib;
-using sage.util;
 using brinoria.interficies;
-using brinoria.winforms;
 using brinoria.ewbase;
 
 

@@ -1,12 +1,11 @@
 using System;
 
 using brinoria.ewbase;
-using brinoria.ewbase.Interfaces;
 using brinoria.objetos.UserControls;
 using brinoria.enumerations;
 using brinoria.interficies;
-using brinoria.docsven.Docsven;
-using brinoria.docscompra.DocsCompra;
+using static brinoria.docsven.Docsven;
+using static brinoria.docscompra.DocsCompra;
 
 namespace brinoria.botones
 {

@@ -1,11 +1,10 @@
 using System;
 
 using brinoria.ewbase;
-using brinoria.ewbase.Interfaces;
 using brinoria.objetos.UserControls;
 using brinoria.enumerations;
 using brinoria.interficies;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.serie.UserControls;
 using brinoria.lote.UserControls;
 

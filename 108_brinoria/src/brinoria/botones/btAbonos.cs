@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using brinoria.docsven;
 using brinoria.interficies;
 using brinoria.botones;
-using brinoria.lib;
 using brinoria.formul;
 //////Imports y Using
 

@@ -2,17 +2,9 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.libreria;
 using brinoria.objetos;
 using brinoria.interficies;
-using sage.Document;
 using Microsoft.SqlServer.Server;
-using brinoria.Import;
-using brinoria.crm;
-using brinoria.properties;
-using brinoria.eBOX;
-using sage.Document.Expedientes;
-using sage.RecyclerFiles;
 
 namespace brinoria.botones
 {

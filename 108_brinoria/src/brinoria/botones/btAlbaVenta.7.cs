@@ -6,10 +6,7 @@ namespace brinoria.botones
     using Microsoft.VisualBasic;
     using Microsoft.VisualBasic.CompilerServices;
     using brinoria.interficies;
-    using brinoria.constantes;
-    using brinoria.dataher;
     using brinoria.functions;
-    using brinoria.ledwireconnector;
     using brinoria.netvfp;
     using brinoria.objetos;
 

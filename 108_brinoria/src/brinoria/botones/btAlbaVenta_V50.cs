@@ -6,7 +6,7 @@ using brinoria.db;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.@global;
 using brinoria.docsven;
 using brinoria.docventatpv.Forms;

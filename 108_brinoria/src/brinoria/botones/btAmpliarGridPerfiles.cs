@@ -1,13 +1,9 @@
 #region Using Directives
 
 using brinoria.@global;
-using brinoria.bd;
-using brinoria.comun;
 using brinoria.db;
-using brinoria.Funciones;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.validacion;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

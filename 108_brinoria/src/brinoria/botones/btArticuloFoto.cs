@@ -1,9 +1,7 @@
 using System;
 using brinoria.objetos;
 using brinoria.formul.Forms;
-using brinoria.objetos.Botones;
 using brinoria.interficies;
-using brinoria.htmlgenerator;
 using brinoria.@global;
 using brinoria.formul.Clases;
 

@@ -5,6 +5,7 @@ using brinoria.@global;
 using brinoria.interficies;
 using System;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 #endregion Using Directives
 

@@ -5,7 +5,6 @@ using brinoria.docsven;
 using brinoria.netvfp;
 using brinoria.@global;
 using brinoria.db;
-using brinoria.botones.Servicios;
 namespace brinoria.botones
 {
     /// <summary>

@@ -2,13 +2,10 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using brinoria.botones;
-using brinoria.clases;
 using brinoria.db;
 using brinoria.formul.Clases;
 using brinoria.objetos;
-using brinoria.db.tablas;
 using System.Drawing.Drawing2D;
-using brinoria.S50.Utilidades;
 using brinoria.docsven;
 
 namespace brinoria.botones

@@ -1,7 +1,6 @@
 using System;
 using brinoria.@global;
 using brinoria.db;
-using brinoria.forms;
 
 namespace brinoria.botones
 {

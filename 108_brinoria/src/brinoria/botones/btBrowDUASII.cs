@@ -1,6 +1,5 @@
 using System.Data;
 using System.ComponentModel;
-using brinoria.controles;
 using System.Windows.Forms;
 using brinoria.contabilidad;
 using System;

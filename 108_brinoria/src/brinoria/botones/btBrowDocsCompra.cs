@@ -1,17 +1,9 @@
 using System;
 using System.Collections.Generic;
 using brinoria.db;
-using brinoria.seguridad;
-using brinoria.libxml;
-using brinoria.libreria;
 using System.Windows.Forms;
 using brinoria.usuario;
-using brinoria.fileenv;
-using brinoria.eventos;
-using brinoria.parametros;
-using brinoria.idioma;
 using brinoria.botones;
-using brinoria.exception;
 using brinoria.docsven;
 
 namespace brinoria.botones

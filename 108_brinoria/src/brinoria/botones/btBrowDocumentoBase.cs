@@ -1,5 +1,4 @@
 using System;
-using brinoria.forms;
 using brinoria.@global;
 
 namespace brinoria.botones

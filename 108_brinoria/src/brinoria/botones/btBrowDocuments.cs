@@ -8,6 +8,7 @@ using brinoria.images.Properties;
 using brinoria.@global;
 using brinoria.formul;
 using brinoria.formul.Clases;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.botones
 {

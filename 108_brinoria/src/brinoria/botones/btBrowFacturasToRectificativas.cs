@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using brinoria.reports.Reportes;
 using brinoria.ewbase;
 using brinoria.db;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 namespace brinoria.botones;
 
 /// <summary>

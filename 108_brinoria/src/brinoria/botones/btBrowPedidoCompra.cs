@@ -11,10 +11,10 @@ namespace brinoria.botones
         {
 
             // The document type is set before the base call runs.
-            _TipoDocumento = ew.docsven.eTipoDocumento.PedidoCompra;
+            _TipoDocumento = brinoria.docsven.eTipoDocumento.PedidoCompra;
             base._PopulateBrowser();
             _Titulo = "Pedidos de compra";
-            _Tabla = "C_PEDICO as a INNER JOIN " + ew.db.DB.SQLDatabase("proveed") + " as b ON a.PROVEEDOR=b.CODIGO";
+            _Tabla = "C_PEDICO as a INNER JOIN " + brinoria.db.DB.SQLDatabase("proveed") + " as b ON a.PROVEEDOR=b.CODIGO";
             if (llObra) _Tabla += lcTablaObra;
             if (llDivisaCompra) _Tabla += lcTablMoneda;
             

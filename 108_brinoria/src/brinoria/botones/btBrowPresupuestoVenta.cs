@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.docsven;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.botones
 {

@@ -1,6 +1,5 @@
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.myutilidades;
 
 namespace brinoria.botones
 {

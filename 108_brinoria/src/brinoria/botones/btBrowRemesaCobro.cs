@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using brinoria.netvfp;
 using brinoria.@global;
 using brinoria.db;
-using brinoria.botones.Servicios;
 namespace brinoria.botones
 {
     /// <summary>

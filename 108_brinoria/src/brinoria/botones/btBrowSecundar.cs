@@ -3,7 +3,6 @@ using System.Linq;
 using brinoria.functions;
 using brinoria.db;
 using System.ComponentModel;
-using brinoria.forms;
 using brinoria.@global;
 
 namespace brinoria.botones

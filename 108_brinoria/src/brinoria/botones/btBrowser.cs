@@ -1,11 +1,8 @@
-using sage.contab.documentos;
 using brinoria.db;
 using brinoria.formul;
 using brinoria.formul.Clases;
 using brinoria.formul.Forms;
 using brinoria.interficies;
-using brinoria.kontral2;
-using brinoria.LCB;
 using brinoria.netvfp;
 using brinoria.objetos;
 using System;

@@ -2,27 +2,14 @@ using System;
 using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.@base.interficies;
 using brinoria.db;
-using brinoria.config;
 using brinoria.images.Properties;
-using brinoria.@base;
-using brinoria.log.interficies;
 using brinoria.perfiles.Forms;
-using brinoria.nugets.Json;
-using brinoria.plugins;
-using CallaBex.ERP.Config;
-using brinoria.txt;
-using brinoria.@base.tablas.interficies;
-using brinoria.log;
 using Microsoft.VisualBasic;
-using brinoria.botones.Forms;
 using Sage.FileDialog;
 using Microsoft.Win32;
-using brinoria.command;
 using System.Drawing;
 using brinoria.botones;
-using CallaBex.ERP.Imagenes;
 using brinoria.@global;
 
 

@@ -6,12 +6,9 @@ using brinoria.functions;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.netvfp;
-using brinoria.expressions;
-using brinoria.LINQPADQuery;
 using brinoria.db;
 using brinoria.docventatpv;
 using brinoria.@global;
-using CALLABEX.Controls;
 
 namespace brinoria.botones
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.controlador;
 
 namespace brinoria.botones
 {

@@ -2,9 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using brinoria;
-using brinoria.JSONclass;
 using brinoria.functions;
-using brinoria.validaciones;
 
 namespace brinoria.botones
 {

@@ -1,23 +1,11 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using brinoria.conexion;
 using brinoria.docsven;
-using brinoria.docsven.interficies;
-using brinoria.eSage.ModoEjecucion;
-using brinoria.integracion;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.serializa;
-using brinoria.tablas.clases;
-using brinoria.tablas.consultas;
-using brinoria.tablas.entidad;
-using brinoria.tablas.tipos;
 using brinoria.usuario;
 using brinoria.@global;
-using brinoria.documentos;
-using brinoria.mantenimientos;
-using brinoria.debugging;
 
 namespace brinoria.botones
 {

@@ -2,8 +2,6 @@ namespace brinoria.botones
 {
     using Microsoft.CSharp.RuntimeBinder;
     using brinoria.docsven;
-    using brinoria.formularios;
-    using brinoria.formularios.frmBasicos;
     using brinoria.global;
     using brinoria.interficies;
     using brinoria.objetos;

@@ -6,8 +6,6 @@ namespace brinoria.botones
     using brinoria.botones;
     using brinoria.interficies;
     using brinoria.objetos;
-    using brinoria.erp;
-    using brinoria.erp.relaciones;
     using brinoria.docsven;
     using brinoria.@global;
     public class btDocumentoTraspasado : ewbutton, IBotonMenuDoc, IObjetoDocumento, IObjetoRefresh

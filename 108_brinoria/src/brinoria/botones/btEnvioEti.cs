@@ -4,7 +4,6 @@ using brinoria.functions;
 using brinoria.objetos;
 using brinoria.interficies;
 using brinoria.docsven;
-using brinoria.fltCtrls.Filtro;
 using brinoria.cliente;
 using brinoria.netvfp;
 

@@ -1,17 +1,13 @@
 using System;
 using System.Windows.Forms;
-using brinoria.libcs;
 using System.Drawing;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.@global;
 using brinoria.netvfp;
-using brinoria.vfpfunctions;
-using brinoria.archivos;
 using System.Data.OleDb;
 using brinoria.formul.Forms;
 using Ionic.Zip;
-using brinoria.funcionesES.EscrituraPlano;
 namespace brinoria.botones
 {
     /// <summary>

@@ -8,8 +8,6 @@ using brinoria.formul.Forms;
 using brinoria.formul.Clases;
 using brinoria.netvfp;
 using brinoria.functions;
-using sage.sql.Database;
-using brinoria.componentes;
 using brinoria.objetos;
 using brinoria.interficies;
 

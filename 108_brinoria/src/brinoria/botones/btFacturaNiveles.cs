@@ -5,23 +5,13 @@ namespace brinoria.botones
     using System.Drawing;
     using System.Windows.Forms;
     using brinoria.contabilidad.Forms;
-    using brinoria.controles;
-    using brinoria.contproc;
     using brinoria.docsven;
     using brinoria.docscompra;
-    using brinoria.docsconta;
     using brinoria.formul;
     using brinoria.functions;
     using brinoria.@global;
-    using brinoria.groups;
-    using brinoria.Helpers;
     using brinoria.objetos;
     using brinoria.interficies;
-    using brinoria.constantes;
-    using brinoria.systemaux;
-    using brinoria.funcmod;
-    using brinoria.excepciones;
-    using brinoria.panels;
 
     /// <summary>
     /// Toolbar button on sales and purchase invoice screens that opens the cost-accounting level

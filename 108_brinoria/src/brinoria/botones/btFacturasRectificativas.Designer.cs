@@ -7,7 +7,6 @@ namespace brinoria.botones {
     using Microsoft.VisualBasic.CompilerServices;
     using brinoria.functions;
     using brinoria.@global;
-    using brinoria.error;
 
     public partial class btFacturasRectificativas : objetos.ewbutton, interficies.IObjetoDocumento {
         [DebuggerNonUserCode()]

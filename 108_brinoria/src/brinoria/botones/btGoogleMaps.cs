@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using brinoria.formul.Clases.GoogleMapsConfig;
+using static brinoria.formul.Clases.GoogleMapsConfig;
 
 namespace brinoria.botones
 {

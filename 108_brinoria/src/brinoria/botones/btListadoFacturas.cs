@@ -4,7 +4,6 @@ namespace brinoria.botones
 {
     using System;
     using brinoria.botones.Clases;
-    using brinoria.localization;
     using brinoria.netvfp;
 
     public class btListadoFacturas : btListados

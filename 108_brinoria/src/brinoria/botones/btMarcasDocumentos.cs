@@ -4,7 +4,6 @@ using brinoria.functions;
 using brinoria.formul;
 using brinoria.objetos;
 using brinoria.@global;
-using brinoria.@interface;
 using brinoria.interficies;
 using brinoria.formul.Forms;
 

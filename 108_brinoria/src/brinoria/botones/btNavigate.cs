@@ -7,7 +7,6 @@ using brinoria.formul;
 using brinoria.objetos;
 using brinoria.listados.Clases;
 
-using brinoria.@interface;
 using brinoria.botones;
 
 namespace brinoria.botones

@@ -9,7 +9,6 @@ using brinoria.listados.Clases;
 using brinoria.botones;
 using brinoria.@global;
 
-using brinoria.@interface;
 
 namespace brinoria.botones
 {

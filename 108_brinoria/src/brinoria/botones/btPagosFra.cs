@@ -1,4 +1,3 @@
-using brinoria.controles;
 namespace brinoria.botones
 {
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Windows;
 
-using brinoria.funciones;
 
 namespace brinoria.botones
 {

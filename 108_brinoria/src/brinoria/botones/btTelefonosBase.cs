@@ -2,7 +2,6 @@ using System.Drawing;
 
 using brinoria.objetos.UserControls;
 using brinoria.interficies;
-using brinoria.applicationusers;
 
 namespace brinoria.botones
 {

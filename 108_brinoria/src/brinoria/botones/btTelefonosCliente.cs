@@ -2,10 +2,8 @@ using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.empresa;
 using brinoria.interficies;
-using brinoria.SAGEObjects;
 using Microsoft.VisualBasic;
 using brinoria.functions;
-using brinoria.clases;
 
 namespace brinoria.botones
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.empresa;
 using brinoria.interficies;
-using brinoria.SAGEObjects;
 using Microsoft.VisualBasic;
 using System.ComponentModel;
 using brinoria.functions;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using brinoria.interficies;
-using brinoria.enumeradores;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.netvfp;

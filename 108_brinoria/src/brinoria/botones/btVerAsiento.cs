@@ -5,17 +5,6 @@ using brinoria.formul;
 using WinForms = System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.docscompra;
-using brinoria.datos;
-using brinoria.listas;
-using brinoria.cache;
-using brinoria.subli;
-using brinoria.clases;
-using brinoria.bajas;
-using brinoria.pgcontables;
-using brinoria.filtros;
-using brinoria.cobropago;
-using brinoria.flexygen;
-using brinoria.DDAA;
 using brinoria.contabilidad;
 
 

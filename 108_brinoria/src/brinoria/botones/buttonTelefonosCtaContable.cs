@@ -1,8 +1,6 @@
 using brinoria.db;
 using brinoria.docscompra;
 using brinoria.interficies;
-using brinoria.kontral2;
-using brinoria.LCB;
 using brinoria.objetos;
 using System.Drawing;
 using System.Windows.Forms;

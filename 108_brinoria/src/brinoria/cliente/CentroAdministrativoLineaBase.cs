@@ -6,13 +6,8 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
-using brinoria.datos;
 using brinoria.db;
-using brinoria.fdb;
 using brinoria.interficies;
-using brinoria.integra.classes;
-using brinoria.integra.ewb;
-using brinoria.integra.scripting;
 
 namespace brinoria.cliente
 {

@@ -1,5 +1,3 @@
-using CallaBex.Common.Validator;
-using brinoria.classes;
 using brinoria.ewbase.Clases;
 using brinoria.functions;
 using brinoria.ewbase.Clases;

@@ -37,6 +37,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace brinoria.cliente

@@ -11,26 +11,11 @@ using brinoria.db;
 using brinoria.@global;
 using brinoria.objetos.UserControls;
 using brinoria.reports;
-using brinoria.interficies.Conciliacion;
-using brinoria.ComercioElectronico;
 using brinoria.cliente;
 using System.Windows.Forms;
-using sage.net.mensajes;
-using brinoria.ext;
-using brinoria.modelos;
 using Microsoft.Win32;
-using brinoria.LOPD;
-using sage.SecurityUtilities.AccessControl;
-using Sage.FileDialog.Interface;
 using Unity;
-using brinoria.SII;
-using CallaBex.SII.Interfaces.DTOs.Structures;
-using Sage.AppMirror.Pendo.Utils;
-using brinoria.configuration.Bancos;
 using CallaBex.S50.CloudId;
-using CallaBex.FaceB2B.Sdk;
-using sage.interficies.dto;
-using brinoria.facturae;
 
 namespace brinoria.cliente
 {
@@ -324,7 +309,7 @@ namespace brinoria.cliente
 
         #region---------------------Vacaciones------------------------
 
-        public class Vacaciones : ewManteTRel<Vacacion, Clave>
+        public class Vacaciones : ewManteTRel<Vacaciones.Vacacion, Vacaciones.Clave>
         {
             public override string _NombreManteTRel
             {

@@ -7,14 +7,11 @@ using System.Reflection;
 
 using System.Windows.Forms;
 
-using brinoria.classes;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.producto;
-using brinoria.taller;
 using brinoria.tpv;
 
 namespace brinoria.cliente {

@@ -1,29 +1,14 @@
 using brinoria.articulo;
-using brinoria.banco;
 using brinoria.botones;
-using brinoria.comunes;
 using brinoria.contabilidad;
-using brinoria.correo;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.ewCabFactura;
 using brinoria.ewbase;
-using brinoria.facturae;
 using brinoria.formul;
 using brinoria.functions;
-using brinoria.galgar;
 using brinoria.@global;
-using brinoria.grid;
-using brinoria.identificacion;
 using brinoria.interficies;
-using brinoria.internaciona;
-using brinoria.SendTaxDocuments;
 using brinoria.usuario;
-using brinoria.validaciones.attribute;
-using sage.sii;
-using sage.simplicidad.quiosco;
-using sage.simplicidad.quiosco.domain.Helper;
-using sage.simplicidad.quiosco.services.Models;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -31,6 +16,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using static brinoria.cliente.Cliente;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.cliente
 {

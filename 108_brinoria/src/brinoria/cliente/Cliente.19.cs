@@ -6,8 +6,7 @@ using System.Linq;
 using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.docsven;
-using brinoria.docsven.DocPrints;
-using brinoria.usuarios;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace brinoria.cliente

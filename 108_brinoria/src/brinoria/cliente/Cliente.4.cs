@@ -5,24 +5,12 @@ using System.Linq;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
-using brinoria.ewbase.Clases.Southwind;
-using brinoria.ewbase.Manager;
-using brinoria.articulos;
-using brinoria.contactos;
-using brinoria.proveedor;
-using brinoria.documentosgestion;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.obras;
-using brinoria.proyectos;
-using brinoria.rutinas;
 using static brinoria.functions.FUNCTIONS;
-using brinoria.general.Constructor_Condiciones_Pago.Clases;
-using brinoria.excepciones;
 using brinoria.clientes;
-using brinoria.ewbase.Clases.Estructuras;
-using brinoria.ewbase.Controles;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.cliente
 {

@@ -7,16 +7,9 @@ using brinoria.ewbase;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.produccion;
-using brinoria.entradaSalida;
-using brinoria.impresion;
 using brinoria.@global;
-using brinoria.properties;
 using brinoria.contabilidad;
-using brinoria.dataflow;
-using brinoria.controles;
 using System.Windows.Forms;
-using brinoria.presupuestos;
 using System.Xml.Serialization;
 using System.Reflection;
 

@@ -15,6 +15,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Xml;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.cliente
 {

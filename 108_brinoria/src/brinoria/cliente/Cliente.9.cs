@@ -15,8 +15,6 @@ using brinoria.@global;
 using brinoria;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.typos;
-using brinoria.messages;
 using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria.cliente.Clases;

@@ -8,12 +8,7 @@ using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.db;
-using brinoria.lenguaje;
-using brinoria.tiposbasicos;
-using brinoria.interficies.Tiposbasicos;
 using IManteTRel = brinoria.interficies.IManteTRel;
-using brinoria.avisosprog;
-using brinoria.enumerats.ewbase;
 using brinoria.contabilidad;
 
 namespace brinoria.cliente

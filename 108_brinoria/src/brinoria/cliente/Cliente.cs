@@ -1,20 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using brinoria.clases;
-using brinoria.clientes.conexio;
 using brinoria.cliente.Clases;
 using brinoria.ewbase;
 using brinoria.db;
 using brinoria.functions;
 using System.Data;
-using brinoria.cliente.ES;
 using CallaBex.S50.Comunicados.Negocio.Clases;
-using brinoria.cliente.Interfaces;
 using brinoria.enumerations;
 using brinoria.interficies;
 using System.Linq;
-using brinoria.localization;
 
 namespace brinoria.cliente
 {

@@ -1,31 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using brinoria.hardware.impresion_;
-using setVariables = brinoria.cliente.interfaces.variables;
-using getVariables = brinoria.@global.variables;
 using brinoria.interficies;
-using brinoria.cliente.Objects;
 using brinoria.ewbase;
 using brinoria.reports;
 using brinoria.enumerations;
 using brinoria.netvfp;
 using brinoria.@global;
-using EWvariables = brinoria.variables.variables;
-using brinoria.cliente.variables;
 using System.Windows.Forms;
-using brinoria.cliente.controller;
-using brinoria.cliente.io;
 using brinoria.functions;
-using brinoria.data;
-using brinoria.common;
-using brinoria.s50.License.Entitlements;
-using brinoria.cliente.ewbase;
-using brinoria.interfaces;
-using brinoria.cliente.Update;
-using brinoria.cliente.AppMirror;
-using brinoria.cliente.ObjectCreator;
-using brinoria.cliente.estados;
 
 namespace brinoria.cliente
 {

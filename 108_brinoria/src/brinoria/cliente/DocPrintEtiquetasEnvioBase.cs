@@ -1,33 +1,16 @@
 using System;
 using System.IO;
 using System.Linq;
-using brinoria.hardware.impresion_;
-using setVariables = brinoria.cliente.interfaces.variables;
-using getVariables = brinoria.@global.variables;
 using brinoria.interficies;
-using brinoria.cliente.Objects;
 using brinoria.ewbase;
 using brinoria.reports;
 using brinoria.enumerations;
 using brinoria.netvfp;
 using brinoria.@global;
-using EWvariables = brinoria.variables.variables;
-using brinoria.cliente.variables;
 using System.Windows.Forms;
-using brinoria.cliente.controller;
-using brinoria.cliente.io;
 using brinoria.functions;
-using brinoria.data;
-using brinoria.common;
 using brinoria.formul.Forms;
 using Microsoft.VisualBasic;
-using brinoria.s50.License.Entitlements;
-using brinoria.interfaces;
-using brinoria.cliente.AppMirror;
-using brinoria.cliente.ewbase;
-using brinoria.cliente.Update;
-using brinoria.cliente.ObjectCreator;
-using brinoria.cliente.estados;
 using System.Diagnostics;
 
 namespace brinoria.cliente

@@ -8,7 +8,6 @@ using brinoria.interficies;
 using brinoria.functions;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.file;
 using brinoria.reports;
 using brinoria.@global;
 using brinoria.enumerations;

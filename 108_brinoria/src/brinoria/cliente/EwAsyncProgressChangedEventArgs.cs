@@ -1,7 +1,5 @@
 using System.ComponentModel;
-using brinoria.DocsListados;
 using brinoria.enumerations;
-using brinoria.errorHandler;
 
 namespace brinoria.cliente
 {

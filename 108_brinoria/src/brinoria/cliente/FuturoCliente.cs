@@ -10,7 +10,6 @@ using brinoria.@global;
 using brinoria.formul;
 using brinoria.interficies;
 using brinoria.functions;
-using brinoria.integracion;
 using brinoria.empresa;
 using CallaBex.S50.Comunicados.Negocio.Clases;
 

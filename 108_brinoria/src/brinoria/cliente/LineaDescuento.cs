@@ -11,6 +11,7 @@ using brinoria.objetos.UserControls;
 using brinoria.@global;
 using brinoria.botones;
 using brinoria.interficies;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.cliente 
 {

@@ -11,7 +11,7 @@ using brinoria.@global;
 
 namespace brinoria.cliente
 {
-	public partial class PrevisionCobro : ewMante, IDivisaOperable, IDivisaOperableTipoCambio, IDocumentoImprimible, ISageReportsFilterProvider, brinoria.interficies.ISageReportsDataProvider, ew.interficies.IMarcaImpreso, ew.interficies.IPrevisionCobroRECC, ew.interficies.IPrevisionRECC
+	public partial class PrevisionCobro : ewMante, IDivisaOperable, IDivisaOperableTipoCambio, IDocumentoImprimible, ISageReportsFilterProvider, brinoria.interficies.ISageReportsDataProvider, brinoria.interficies.IMarcaImpreso, brinoria.interficies.IPrevisionCobroRECC, brinoria.interficies.IPrevisionRECC
 	{
 		public bool _Contabilizar(Dictionary<string, Tuple<decimal, List<Tuple<decimal, string, string>>>> tdicCobros,
 								DateTime tdFecha, decimal tnCambio, Asientos toAsiento = null)

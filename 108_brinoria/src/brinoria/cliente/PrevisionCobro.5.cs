@@ -6,20 +6,16 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.functions;
-using brinoria.sql;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.contabilidad;
 using brinoria.@global;
 using brinoria.formul;
 using brinoria.formul.Forms;
-using callabex.erp.common.sepaprovider;
 using Newtonsoft.Json;
 using brinoria.cliente.DataAccess;
 using brinoria.cliente.DataAccess.Interfaz;
-using brinoria.ewbase.Interfaces;
 using brinoria.ewbase.Clases;
-using callabex.erp.supportData;
 
 namespace brinoria.cliente
 {

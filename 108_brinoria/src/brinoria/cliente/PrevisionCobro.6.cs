@@ -10,7 +10,7 @@ using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.contabilidad;
-using CallaBex.ELRIVEX.SageNetwork.Negocio;
+using CallaBex.S50.SageNetwork.Negocio;
 
 
 namespace brinoria.cliente

@@ -9,22 +9,11 @@ using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.db;
 using brinoria.functions;
-using brinoria.logs;
-using brinoria.pendiente;
-using brinoria.componentes;
 using brinoria.contabilidad;
-using brinoria.caja;
 using brinoria.empresa;
-using brinoria.riesgos;
-using brinoria.divisa;
-using brinoria.general;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms.DataVisualization.Charting;
-using CallaBex.S50.Common.Extensions;
-using CallaBex.S50.SageNetwork.Entidades.SageHub;
 using CallaBex.S50.SageNetwork.Negocio;
-using CallaBex.S50.Logging;
-using CallaBex.ERP.SEPA.Interface;
 
 namespace brinoria.cliente
 {

@@ -8,7 +8,6 @@ using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.formul;
 using brinoria.contabilidad;
-using brinoria.modelFacturaVentaCompra;
 using System.Collections.Generic;
 using log4net;
 using brinoria.@global;
@@ -18,7 +17,6 @@ using System.Linq;
 using brinoria.docsven.Forms;
 using brinoria.docsven.Clases;
 using brinoria.docsven;
-using brinoria.@interface.Logger;
 
 namespace brinoria.cliente
 {

@@ -35,7 +35,7 @@ namespace brinoria.cliente
             {
                 string _Factura = this._Factura;
                 string _Cliente = this._Cliente;
-                string s1 = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_moneda"));
+                string s1 = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_moneda"));
                 string _Divisa = this._Divisa;
                 DateTime fechaDocumento = Convert.ToDateTime((object)this._Fecha_Emision);
                 bool flag = true;
@@ -181,10 +181,10 @@ namespace brinoria.cliente
             if (Convert.ToString(DB.SQLValor("MODULOS", "NOMBRE", "TPV", "NOMBRE", "COMUNES")).Trim() != "TPV")
                 return;
             DataTable aoDatatable = new DataTable();
-            if (string.IsNullOrWhiteSpace(Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_cajatpv"))))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_cajatpv"))))
                 return;
             string str2 = this._Ejercicio.ToString().Trim();
-            string str3 = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_any"));
+            string str3 = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_any"));
             // Renumbers the point-of-sale ticket key from factura/orden/pendiente/ejercicio to
             // factura/orden/lnOtroImp/ejercicio, left-padded to 20 characters. For example,
             // invoice "A12", orden 1, lnOtroImp 2 and ejercicio 2 give "A12/1/2/2" padded with 11
@@ -280,13 +280,13 @@ namespace brinoria.cliente
           PrevisionCobro loPrevisionNueva,
           DateTime tdFechaAsientoImpago)
         {
-            bool flag = Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_serfact"));
+            bool flag = Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_serfact"));
             contabilidad.ParamGenFactVenta paramGenFactVenta = new contabilidad.ParamGenFactVenta()
             {
                 _FechaAsiento = tdFechaAsientoImpago,
                 _FechaFactura = tdFechaAsientoImpago,
                 _Cliente = loPrevisionNueva._Cliente,
-                _SerieFra = flag ? (string)ew.global.EW_GLOBAL._Empresa._Letra_Defecto(3) : ""
+                _SerieFra = flag ? (string)brinoria.global.EW_GLOBAL._Empresa._Letra_Defecto(3) : ""
             };
             paramGenFactVenta._Factura = "";
             paramGenFactVenta._TipoFactura = 0;
@@ -483,7 +483,7 @@ namespace brinoria.cliente
             // account below is built as "626", then zeros, then "1", filling exactly that width.
             // With 8 digits that gives "626" + "0000" + "1" = "62600001". The digit count must be
             // at least 4 or the zero padding goes negative.
-            int longitudCuentasContables = ew.global.EW_GLOBAL._GetLenCampo(ew.global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos);
+            int longitudCuentasContables = brinoria.global.EW_GLOBAL._GetLenCampo(brinoria.global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos);
             string str6 = string.IsNullOrWhiteSpace(str4) ? "626" + new string('0', longitudCuentasContables - 4) + "1" : str4;
             contabilidad.Asientos asientos1 = new contabilidad.Asientos();
             asientos1._Empresa = this._Empresa;

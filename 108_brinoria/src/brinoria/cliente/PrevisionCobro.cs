@@ -6,27 +6,13 @@ using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.interficies.Diccionario;
-using brinoria.interficies.Integracion;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.contabilidad;
-using brinoria.impresion;
-using brinoria.contabilidad.Reservado;
 
 using brinoria.cliente.DataAccess.Interfaz;
-using brinoria.cliente.Abstraction;
-using Sage.Utilities.Log4Strict.Interfaces;
-using Sage.Utilities.Log4Strict;
-using brinoria.cliente.Interfaces;
-using brinoria.cliente.Entidades;
-using CallaBex.ERP.SII.Engine;
-using CallaBex.S50.GetaBusiness;
 using CallaBex.ERP.SEPA;
-using CallaBex.SEPA.Interfaces;
-using CallaBex.S50.ValidatorDocuments.Validator.Models;
 using brinoria.reports;
-using CallaBex.S50.S50RemittanceIntelligence;
-using brinoria.integracion;
 
 namespace brinoria.cliente
 {

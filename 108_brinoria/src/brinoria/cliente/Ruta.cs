@@ -3,17 +3,14 @@ using System.Data;
 using System.Windows.Forms;
 
 using brinoria.db;
-using brinoria.design;
 using brinoria.enumerations;
 using brinoria.ewbase;
-using brinoria.ewform;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;
 using brinoria.objetos.UserControls;
-using brinoria.expressions;
 using brinoria.cliente.Forms;
 using brinoria.txtbox.UserControls;
 

@@ -14,6 +14,7 @@ using brinoria.@global;
 using brinoria.enumerations;
 using brinoria.interficies;
 using CallaBex.S50.Comunicados.Negocio.Clases;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.cliente
 {

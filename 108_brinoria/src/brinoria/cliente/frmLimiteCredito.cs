@@ -16,6 +16,7 @@ using brinoria.objetos.UserControls;
 using brinoria.usuario;
 using brinoria.botones.Clases;
 using DataTable = System.Data.DataTable;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.cliente
 {

@@ -11,8 +11,9 @@ using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.txtbox.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 namespace brinoria.cliente
 {
     /// <summary>

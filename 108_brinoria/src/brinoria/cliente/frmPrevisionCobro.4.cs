@@ -4,8 +4,9 @@ using brinoria.ewbase;
 using brinoria.txtbox.UserControls;
 using brinoria.formul;
 using brinoria.docscompra;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.cliente
 {

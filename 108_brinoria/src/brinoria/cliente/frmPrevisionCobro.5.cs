@@ -7,19 +7,11 @@ using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.ewbase;
-using brinoria.objetos.eventos;
-using brinoria.txtbox.eventos.TxtBase;
-using brinoria.txtbox.eventos;
 using brinoria.txtbox.UserControls;
-using brinoria.ledger.global;
 using brinoria.db;
-using brinoria.type;
 using brinoria.listados.Clases;
-using brinoria.envio;
-using brinoria.socios.TipoDocumento;
-using brinoria.context.Interfaces;
 using brinoria.contabilidad;
 
 namespace brinoria.cliente

@@ -11,8 +11,8 @@ namespace brinoria.cliente
             this.ewPanelGeneral = new brinoria.objetos.UserControls.ewPanelTitulo();
             this.txtFraExpedicion = new brinoria.objetos.ewtextbox();
             this.ewlabel8 = new brinoria.objetos.ewlabel();
-            this.ewComboEstadoPrevisionesCobro = new brinoria.cliente.UserControls.ewComboEstadoPrevisiones();
-            this.ewComboEsquemaSEPA = new brinoria.cliente.UserControls.ewComboEsquemaSEPA();
+            this.ewComboEstadoPrevisionesCobro = new brinoria.objetos.ewComboEstadoPrevisiones();
+            this.ewComboEsquemaSEPA = new brinoria.objetos.ewComboEsquemaSEPA();
             this.btRefrescar = new brinoria.objetos.ewbutton();
             this.ewlabel7 = new brinoria.objetos.ewlabel();
             this.txtNumFraMultiDocIni = new brinoria.objetos.UserControls.txtNumFraMultiDoc();

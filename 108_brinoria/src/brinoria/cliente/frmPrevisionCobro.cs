@@ -112,8 +112,8 @@ namespace brinoria.cliente
         private brinoria.objetos.txtImporte txtImporteIni;
         private brinoria.objetos.ewlabel lblFacturaIni;
         private brinoria.objetos.ewlabel ewlabel7;
-        private brinoria.cliente.UserControls.ewComboEsquemaSEPA ewComboEsquemaSEPA;
-        private brinoria.cliente.UserControls.ewComboEstadoPrevisiones ewComboEstadoPrevisionesCobro;
+        private brinoria.objetos.ewComboEsquemaSEPA ewComboEsquemaSEPA;
+        private brinoria.objetos.ewComboEstadoPrevisiones ewComboEstadoPrevisionesCobro;
         private brinoria.objetos.ewbutton btVerFactura;
         private brinoria.objetos.ewbutton btGenerarRemesa;
         private brinoria.objetos.ewlabel ewlabel8;

@@ -1,9 +1,6 @@
 using brinoria.contabilidad;
-using brinoria.currency;
 using brinoria.formul.Forms;
 using brinoria.@global;
-using brinoria.message;
-using brinoria.@object;
 using System;
 using System.Windows.Forms;
 

@@ -1,32 +1,14 @@
 using System;
 using System.Web;
-using brinoria.@base;
 using brinoria.docscompra;
-using brinoria.modulos;
 using brinoria.@global;
-using S50_Utilities;
 using System.Windows.Forms;
-using brinoria.validacion.Form;
-using sage.net.ew;
 using System.Xml.Serialization;
-using brinoria.importacion;
 using System.Text.RegularExpressions;
 using brinoria.interficies;
-using SQLDataOperations;
-using e_connect;
-using sage.om;
-using brinoria.actividades;
-using brinoria.clases.security.auditoria;
 using brinoria.enumerations;
-using brinoria.validacion;
 using CallaBex.Controls;
 using brinoria.db;
-using brinoria.docsventa;
-using brinoria.utilidades;
-using brinoria.inmovilizados;
-using brinoria.presupuestos;
-using brinoria.analisis;
-using brinoria.tesoreria;
 
 namespace brinoria.contabilidad
 {

@@ -18,6 +18,7 @@ using brinoria.global;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.usuario;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -12,21 +12,18 @@ using brinoria.cliente;
 using brinoria.db;
 using brinoria.botones;
 using brinoria.@global;
-using brinoria.@interface;
 using brinoria.interficies;
-using brinoria.@base;
 using brinoria.ewbase.Attributes;
 using System.ComponentModel.DataAnnotations;
 using System.IO;
 using brinoria.formul.Classes;
 using brinoria.contabilidad.Form;
 using System.Web;
-using brinoria.relaciones;
 using CallaBex.S50.WebView;
-using brinoria.comun;
 using brinoria.txtbox.UserControls;
 using brinoria.formul.Forms;
 using System.Windows.Forms.VisualStyles;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

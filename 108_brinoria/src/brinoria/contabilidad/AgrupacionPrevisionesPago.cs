@@ -10,19 +10,16 @@ using brinoria.functions;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.objetos;
-using sage.connectedserviceshub.helper;
 using brinoria.formul.Forms;
 using brinoria.contabilidad.Form;
-using brinoria.PowerApps;
-using brinoria.DocumentosElectronicos;
 using System.Runtime;
 using brinoria.ewbase.Attributes;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
-using brinoria.busesp;
-using brinoria.ewbase.DocumentoBase;
 using brinoria.objetos.UserControls;
 using brinoria.txtbox.UserControls;
+using brinoria.formul;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -1,6 +1,5 @@
 using brinoria.cliente;
 using brinoria.contabilidad.Procesos;
-using brinoria.cuenta;
 using brinoria.db;
 using brinoria.docscompra;
 using brinoria.functions;

@@ -1,6 +1,4 @@
 using brinoria.articulo;
-using brinoria.browse;
-using brinoria.cartera;
 using brinoria.contabilidad.Clases;
 using brinoria.db;
 using brinoria.functions;

@@ -10,7 +10,7 @@ using brinoria.@global.Diccionarios;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -125,7 +125,7 @@ namespace brinoria.contabilidad
         /// _AsientoConCuentasMetalico see false on every rejection path. The host form is hidden by
         /// setting opacity to zero, not closed.
         /// </summary>
-        private void CloseForm(Form toForm)
+        private void CloseForm(System.Windows.Forms.Form toForm)
         {
             _lAsientoConCuentasMetalico = false;
 

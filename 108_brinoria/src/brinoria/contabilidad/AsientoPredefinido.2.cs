@@ -9,14 +9,10 @@ using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.updown;
-using brinoria.updown.Functions;
 using brinoria.objetos;
-using brinoria.classImportacion;
-using brinoria.objetos.grid;
 using brinoria.formul;
-using brinoria.constants;
 using brinoria.contabilidad.Predefinidos;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using brinoria.controlsMantenimiento;
 using System.Data;
 using brinoria.ewbase;
 using brinoria.db;
@@ -16,6 +15,7 @@ using brinoria.articulo;
 using brinoria.formul.Forms;
 using brinoria.contabilidad.DataAccess;
 using brinoria.contabilidad.Predefinidos;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {
@@ -1796,19 +1796,19 @@ namespace brinoria.contabilidad
                             switch (length)
                             {
                                 case 1:
-                                    loMte = new brinoria.cliente.Nivel1(value);
+                                    loMte = new brinoria.contabilidad.Nivel1(value);
                                     tcMensaje = "El código de nivel 1 " + value + " no existe.";
                                     break;
                                 case 2:
-                                    loMte = new brinoria.cliente.Nivel2(value);
+                                    loMte = new brinoria.contabilidad.Nivel2(value);
                                     tcMensaje = "El código de nivel 2 " + value + " no existe.";
                                     break;
                                 case 3:
-                                    loMte = new brinoria.cliente.Nivel3(value);
+                                    loMte = new brinoria.contabilidad.Nivel3(value);
                                     tcMensaje = "El código de nivel 3 " + value + " no existe.";
                                     break;
                                 case 4:
-                                    loMte = new brinoria.cliente.Nivel4(value);
+                                    loMte = new brinoria.contabilidad.Nivel4(value);
                                     tcMensaje = "El código de nivel 4 " + value + " no existe.";
                                     break;
                             }
@@ -2331,19 +2331,19 @@ namespace brinoria.contabilidad
                             switch (length)
                             {
                                 case 1:
-                                    loMte = new brinoria.cliente.Nivel1(value);
+                                    loMte = new brinoria.contabilidad.Nivel1(value);
                                     tcMensaje = "El código de nivel 1 " + value + " no existe.";
                                     break;
                                 case 2:
-                                    loMte = new brinoria.cliente.Nivel2(value);
+                                    loMte = new brinoria.contabilidad.Nivel2(value);
                                     tcMensaje = "El código de nivel 2 " + value + " no existe.";
                                     break;
                                 case 3:
-                                    loMte = new brinoria.cliente.Nivel3(value);
+                                    loMte = new brinoria.contabilidad.Nivel3(value);
                                     tcMensaje = "El código de nivel 3 " + value + " no existe.";
                                     break;
                                 case 4:
-                                    loMte = new brinoria.cliente.Nivel4(value);
+                                    loMte = new brinoria.contabilidad.Nivel4(value);
                                     tcMensaje = "El código de nivel 4 " + value + " no existe.";
                                     break;
                             }

@@ -1,4 +1,3 @@
-using EW.Export.Common.Helpers;
 using brinoria.cliente;
 using brinoria.docscompra;
 using brinoria.@global;

@@ -1,19 +1,14 @@
 using brinoria.articulo;
-using brinoria.contabilidad.interficies;
-using brinoria.criterios;
 using brinoria.db;
 using brinoria.docscompra;
 using brinoria.docsven;
-using brinoria.exceptions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.libs;
 using brinoria.tools;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using brinoria.log;
 
 namespace brinoria.contabilidad
 {

@@ -4,16 +4,12 @@ using System.Data;
 using System.Linq;
 using brinoria.db;
 using brinoria.formul.Forms;
-using brinoria.formul.Handlers;
-using brinoria.formul.Interfaces;
 using brinoria.functions;
 using brinoria.@global;
-using CallaBex.ERP.IVA;
 using brinoria.interficies;
 using brinoria.ewbase;
 using Microsoft.CSharp.RuntimeBinder;
 using CallaBex.Onboarding.Interfaces;
-using brinoria.formul.Forms.EFactura;
 using brinoria.formul;
 
 namespace brinoria.contabilidad

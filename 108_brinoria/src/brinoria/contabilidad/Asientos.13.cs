@@ -1,5 +1,4 @@
 using brinoria.db;
-using brinoria.ew888;
 using brinoria.interficies;
 using brinoria.listados.Clases;
 using System;

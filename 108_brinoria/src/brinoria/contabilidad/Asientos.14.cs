@@ -9,14 +9,7 @@ using brinoria.@global;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.formul;
-using sage.Common.Messaging;
-using msNetLanguage;
-using DYNAMICS = brinoria.formul.FormBase._FormulCommunicator;
-using locales = brinoria.@public.locales;
-using SE = brinoria.@public.system;
 using brinoria.interficies;
-using brinoria.@filter;
-using FACTURAECO = brinoria.facturaeco;
 using Microsoft.VisualBasic;
 
 namespace brinoria.contabilidad

@@ -9,8 +9,6 @@ using brinoria.db;
 using brinoria.functions;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.db.Models;
-using brinoria.db.Models.Extensions;
 
 namespace brinoria.contabilidad
 {

@@ -6,6 +6,7 @@ using brinoria.ewbase;
 using brinoria.contabilidad;
 using brinoria.interficies;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

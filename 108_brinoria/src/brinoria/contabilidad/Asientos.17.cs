@@ -4,14 +4,12 @@ using System.ComponentModel;
 using System.Data;
 
 using brinoria.db;
-using brinoria.structures;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.@global;
-using brinoria.@enum;
-using brinoria.exceptions;
 using brinoria.formul.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -13,12 +13,9 @@ using brinoria.@global;
 using brinoria.interficies; // Para uso de los interface interficie
 using brinoria.functions;
 using brinoria.ewbase;
-using brinoria.dsconta;
 
 using brinoria.formul.Forms; // Para uso e formularios. 
 
-using brinoria.contabilidad.Docum;// Namespace de asientos
-using brinoria.contabilidad.FunctionsCONT;
 #endregion
 
 namespace brinoria.contabilidad

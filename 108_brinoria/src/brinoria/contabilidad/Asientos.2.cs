@@ -6,26 +6,13 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using Classes = brinoria.ewbase.Clases;
-using brinoria.acceso;
-using brinoria.Capicom;
-using brinoria.connection;
-using brinoria.copiasr;
-using brinoria.data;
 using brinoria.empresa;
-using brinoria.extension;
 using brinoria.@global;
-using brinoria.librerias;
-using brinoria.log;
-using brinoria.mensaje;
-using brinoria.NetSage.Data;
-using brinoria.sqlhelper;
-using brinoria.tablas;
 using brinoria.usuario;
 using brinoria.ewbase;
 using brinoria.interficies;
 using System.ComponentModel.DataAnnotations.Schema;
-using brinoria.contabilidad.Validadores;
-using brinoria.contabilidad.DiarioMR;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

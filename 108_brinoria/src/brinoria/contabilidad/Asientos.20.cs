@@ -8,7 +8,6 @@ using brinoria.empresa;
 using brinoria.functions;
 using brinoria.formul;
 using brinoria.interficies;
-using brinoria.classes;
 using brinoria.@global;
 
 namespace brinoria.contabilidad

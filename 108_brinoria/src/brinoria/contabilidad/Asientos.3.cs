@@ -4,24 +4,15 @@ namespace brinoria.contabilidad
 
     using System;
     using Newtonsoft.Json;
-    using brinoria.interop.ewinterop;
 
     using brinoria.ewbase;
     using brinoria.interficies;
-    using brinoria.docusuario;
     using brinoria.docscompra;
-    using brinoria.moduloSII.Clases;
     using brinoria.empresa;
-    using CallaBex.FaceB2B.Types;
     using brinoria.usuario; using brinoria.@global;
-    using CallaBex.S50.WebView.Core.GestionDocumentacionCliente;
-    using CallaBex.ERP.SEPA.Interface;
-    using brinoria.formul; using brinoria.parametros;
-    using CallaBex.ERP.SEPA.Diccionarios;
+    using brinoria.formul; 
     using CallaBex.S50.CloudId;
-    using brinoria.tpv; using brinoria.crm;
-    using brinoria.crm.Interfaces;
-    using CallaBex.S50.WebView.Services.Contracts;
+    using brinoria.tpv; 
     using CallaBex.ERP.SEPA;
     /// <summary>
     /// Este objeto sirve para trabajar con los asientos de apunte de facturas de compra/venta.<para />

@@ -4,7 +4,6 @@ using System.Linq;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.utilitats;
 
 namespace brinoria.contabilidad
 {

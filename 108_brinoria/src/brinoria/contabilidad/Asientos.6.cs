@@ -5,10 +5,8 @@ using System.Text;
 using brinoria.functions;
 using System.Data;
 using System.Windows.Forms;
-using brinoria.controles;
 using brinoria.interficies;
 using brinoria.db;
-using brinoria.obj;
 using brinoria.@global;
 
 namespace brinoria.contabilidad

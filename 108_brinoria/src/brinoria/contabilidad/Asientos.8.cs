@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

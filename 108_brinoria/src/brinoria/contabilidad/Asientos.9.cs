@@ -11,9 +11,6 @@ using System.Windows.Forms;
 using System.Web.Script.Serialization;
 using brinoria.reports;
 using System.Drawing.Printing;
-using brinoria.modulos.CON.forms;
-using brinoria.controlsmodule;
-using brinoria.modulos.COM.forms.diasbando;
 using brinoria.contabilidad;
 using System.Collections.Concurrent;
 

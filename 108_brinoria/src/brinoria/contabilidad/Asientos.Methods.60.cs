@@ -7,7 +7,6 @@ using brinoria.functions;
 using brinoria.db;
 using brinoria.formul.Forms;
 using brinoria.ewbase;
-using brinoria.ewerror;
 using brinoria.formul;
 using System.Windows.Forms;
 using brinoria.usuario;

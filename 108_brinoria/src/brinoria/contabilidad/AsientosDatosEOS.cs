@@ -7,18 +7,10 @@ using brinoria.interficies;
 using brinoria.functions;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.dictionary;
-using brinoria.diccionarios;
 using brinoria.global;
-using brinoria.@base;
-using brinoria.excepciones;
 using brinoria.contabilidad;
-using brinoria.osquery;
-using brinoria.windows;
-using brinoria.contabilidad.estados_financieros;
-using brinoria.excepciones.code;
 using System.Windows.Forms;
-using brinoria.contabilidad.conciliacion;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

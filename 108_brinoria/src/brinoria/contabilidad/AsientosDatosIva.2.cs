@@ -5,7 +5,6 @@ using brinoria.db;
 using brinoria.docscompra;
 using brinoria.empresa;
 using brinoria.@global;
-using brinoria.crm;
 using brinoria.ewbase;
 using brinoria.@global.Diccionarios;
 using brinoria.functions;

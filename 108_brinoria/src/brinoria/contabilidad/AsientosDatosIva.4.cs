@@ -1,7 +1,5 @@
 using brinoria.contabilidad;
 using brinoria.interficies;
-using brinoria.locale;
-using brinoria.swap;
 using brinoria.@global;
 using brinoria.functions;
 using brinoria.ewbase;

@@ -7,14 +7,8 @@ using brinoria.cliente;
 using brinoria.docscompra;
 using brinoria.ewbase;
 using brinoria.empresa;
-using brinoria.expediente;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.recurso;
-using brinoria.registrovalor;
-using brinoria.teleseleccion;
-using brinoria.tiporegimen;
-using brinoria.willow;
 
 namespace brinoria.contabilidad
 {

@@ -2,13 +2,8 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Text;
-using brinoria.comun;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.interficies.constantes;
-using CallaBex.S50.Core;
-using static brinoria.comun.Constantes;
-using static brinoria.interficies.Constantes;
 
 namespace brinoria.contabilidad
 {

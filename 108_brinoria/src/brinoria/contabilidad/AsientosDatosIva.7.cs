@@ -1,5 +1,4 @@
 using brinoria.db;
-using brinoria.db.serie;
 using brinoria.functions;
 using brinoria.interficies;
 using System;

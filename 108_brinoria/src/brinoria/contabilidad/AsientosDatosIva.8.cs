@@ -3,11 +3,9 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.@base;
 using brinoria.functions;
 using brinoria.ewbase;
 using brinoria.@global;
-using brinoria.Interfaces.Docscompra;
 using brinoria.interficies;
 
 namespace brinoria.contabilidad

@@ -1,6 +1,5 @@
 using brinoria.articulo;
 using brinoria.ewbase;
-using brinoria.tablas;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,5 @@
-using brinoria.@event;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.serieiva;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -14,6 +14,7 @@ using brinoria.articulo;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.ewbase;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -3,17 +3,13 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 
-using brinoria.arrays;
 using brinoria.interficies;
 using brinoria.functions;
 using brinoria.db;
-using brinoria.ficheros;
 using brinoria.@global;
 using brinoria.contabilidad;
 using brinoria.ewbase;
-using brinoria.ewextensions;
-using brinoria.consultas;
-using brinoria.master;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -10,6 +10,7 @@ using brinoria.functions;
 using brinoria.global;
 using brinoria.interficies;
 using static brinoria.functions.FUNCTIONS;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -12,6 +12,7 @@ using System.Data;
 using System.Linq;
 using brinoria.interficies;
 using Microsoft.Practices.ObjectBuilder2;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 #endregion
 

@@ -5,19 +5,16 @@ using System.Linq;
 
 using System.Windows.Forms;
 
-using brinoria.artcomponen;
 
 using brinoria.articulo;
 using brinoria.cliente;
 using brinoria.contabilidad;
 using brinoria.contabilidad.Form;
-using brinoria.docs;
 using brinoria.docscompra;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.rutinas;
 using brinoria.formul;
 
 using CallaBex.S50.Addons;
@@ -25,11 +22,10 @@ using brinoria.botones.Clases;
 using brinoria.botones;
 using brinoria.db;
 using brinoria.functions;
-using brinoria.menus;
 using brinoria.enumerations;
 using System.Diagnostics.CodeAnalysis;
 using brinoria.empresa;
-using brinoria.@operator;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
     {

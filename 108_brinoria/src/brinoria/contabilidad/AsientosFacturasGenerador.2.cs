@@ -4,17 +4,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using brinoria;
 using brinoria.contabilidad;
-using brinoria.databases;
 using brinoria.functions;
-using brinoria.exceptions;
 using brinoria.images;
-using brinoria.libreriacontabilidad;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.interficies;
 using System.Linq.Expressions;
 using brinoria.ewbase.Clases;
-using callabex.erp.bi.extensiones.interfaces;
 
 namespace brinoria.contabilidad
 {

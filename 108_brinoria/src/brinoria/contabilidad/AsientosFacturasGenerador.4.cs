@@ -6,13 +6,8 @@ using System.Data;
 using brinoria.@global;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.genericos;
 
-using brinoria.ew_bbdd;
-using brinoria.ewcomponents;
-using brinoria.doc;
 using brinoria.ewbase;
-using brinoria.utils;
 using brinoria.articulo;
 
 namespace brinoria.contabilidad

@@ -4,17 +4,14 @@ using System.Data;
 using System.Data.OleDb;
 using System.Linq;
 
-using CallaBex.SEPA;
 
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.functions;
-using brinoria.globalvarius;
 using brinoria.interficies;
 using System.Windows.Forms;
-using brinoria.file;
 
 namespace brinoria.contabilidad
 {

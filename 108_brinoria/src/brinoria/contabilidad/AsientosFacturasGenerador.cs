@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.formul;
 using brinoria.ewbase;
-using brinoria.gerencia;
 using System.Data;
 using System.ComponentModel;
 using System.Data.SqlClient;

@@ -1,6 +1,5 @@
 using brinoria.db;
 using brinoria.@global;
-using brinoria.libreria;
 using System.Windows.Forms;
 using brinoria.interficies;
 

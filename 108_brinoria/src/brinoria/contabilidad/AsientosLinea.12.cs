@@ -4,12 +4,10 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 
-using brinoria.bbdd;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.contabilidad;
 using brinoria.@global;
-using brinoria.tablas;
 
 namespace brinoria.contabilidad
 {

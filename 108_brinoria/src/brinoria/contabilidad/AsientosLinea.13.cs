@@ -4,19 +4,12 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria.@global;
-using brinoria.facturas;
-using brinoria.tarifas;
-using brinoria.factprovee;
-using brinoria.productos;
-using brinoria.sdocumentos;
-using brinoria.spedidos;
-using brinoria.ssat;
-using brinoria.impuestos;
 using brinoria.clientes;
 using brinoriadbDB = brinoria.db.DB;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.db;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

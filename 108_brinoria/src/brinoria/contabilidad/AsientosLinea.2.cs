@@ -1,15 +1,9 @@
 using brinoria.articulo;
-using brinoria.ayuda;
 using brinoria.empresa;
 using brinoria.ewbase;
 using brinoria.functions;
-using brinoria.general;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.redirect;
-using brinoria.tablas;
-using brinoria.traducciones;
-using callabex.controlsCommon.indicadoresMVC;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -4,22 +4,15 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using brinoria.cobjects;
 using brinoria.db;
-using brinoria.devices;
-using brinoria.devices.Clases;
-using brinoria.exceptions;
 using brinoria.functions;
 using brinoria.functions.Clases;
 using brinoria.global;
 using brinoria.interficies;
 using brinoria.listados.Clases;
-using brinoria.tipos;
-using brinoria.utilidades;
 using System.Windows.Forms;
-using brinoria.bancos.Clases;
 using CallaBex.SII.Interfaces;
-using FacturaPlanes;
+using static brinoria.contabilidad.FacturaPlanes;
 
 namespace brinoria.contabilidad
 {

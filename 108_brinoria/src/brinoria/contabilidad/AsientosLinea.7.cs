@@ -9,7 +9,6 @@ using brinoria.@global;
 using brinoria.contabilidad;
 using System.Collections;
 using brinoria.functions;
-using brinoria.format;
 using System.Windows.Forms;
 
 namespace brinoria.contabilidad

@@ -4,32 +4,14 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
-using sage.connfw.unidadtrabajo.Fabrica;
-using CallaBex.FS.Services.Facturae;
-using brinoria.autofactura.multimoneda;
 using brinoria.cliente;
-using brinoria.cliente.iva;
-using brinoria.comunes;
-using brinoria.comunes.contabilidad;
-using brinoria.comunes.control;
-using brinoria.comunes.divisa;
-using brinoria.comunes.remesas;
 
-using brinoria.comunes.xml.Predocumentos;
-using brinoria.consolidacion;
 using brinoria.db;
 using brinoria.docscompra;
 using brinoria.functions;
 using brinoria.global;
-using brinoria.gsdocumentos;
-using brinoria.gspredocumentos;
 using brinoria.interficies;
-using brinoria.prestashop;
-using brinoria.productos;
-using brinoria.website.bd;
-using brinoria.xml.Predocumentos;
 
-using static brinoria.comunes.contabilidad.AsientosCore;
 
 namespace brinoria.contabilidad
 {

@@ -1,7 +1,6 @@
 using brinoria.db;
 using brinoria.functions;
 using brinoria.images;
-using brinoria.interfacedb;
 using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.@global;
@@ -9,14 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using brinoria.salarios;
-using brinoria.contabilidad.cuentasbancarias;
-using brinoria.base_contabilidad;
-using brinoria.contabilidad.Datos.Treasury;
-using brinoria.contabilidad.TalonesCheques.Capa_Datos.DA;
-using brinoria.online_banking;
 
-using brinoria.treasury.remesas;
 namespace brinoria.contabilidad
 {
     public partial class AsientosLinea : IAsientosLinea, IDivisaOperable

@@ -1,13 +1,10 @@
 using log4net;
 using brinoria.ewbase;
-using brinoria.bbdd;
 using brinoria.articulo;
 using brinoria.cliente;
 using brinoria.db;
 using brinoria.docscompra;
-using brinoria.docsventa;
 using brinoria.empresa;
-using brinoria.exceptions;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;

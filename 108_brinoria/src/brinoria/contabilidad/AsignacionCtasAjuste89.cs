@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

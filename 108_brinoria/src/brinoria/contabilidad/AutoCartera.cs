@@ -7,11 +7,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using brinoria.db;
-using brinoria.api;
 using brinoria.botones.Clases;
 using brinoria.interficies;
 using brinoria.functions;
-using brinoria.general.Clases;
 using brinoria.listados.Clases;
 using brinoria.cliente;
 using brinoria.objetos;

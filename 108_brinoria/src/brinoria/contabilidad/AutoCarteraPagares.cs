@@ -1,5 +1,4 @@
 using brinoria.@global;
-using brinoria.gestion;
 using brinoria.listados.Clases;
 using System;
 using System.Collections.Generic;
@@ -9,7 +8,6 @@ using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria.db;
 using brinoria.txtbox.UserControls;
-using static brinoria.txtbox.UserControls.IDesdeHasta;
 using System.Drawing;
 namespace brinoria.contabilidad
 {

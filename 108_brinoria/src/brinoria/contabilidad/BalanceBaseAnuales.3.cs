@@ -1,6 +1,5 @@
 using brinoria.db;
 using brinoria.listados.Clases;
-using brinoria.templates;
 using System;
 using System.Collections.Generic;
 using System.Data;

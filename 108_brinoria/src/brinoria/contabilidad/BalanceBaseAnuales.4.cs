@@ -4,14 +4,11 @@
     using System.Collections.Generic;
     using System.Windows.Forms;
 
-    using sage.winuctrls;
     using brinoria.db;
     using brinoria.contabilidad.Clases;
     using brinoria.listados.Clases;
     using brinoria.ewbase;
-    using brinoria.gestion;
     using brinoria.@global;
-    using brinoria.ewutils;
 using System.Linq;
 #endregion
 

@@ -3,9 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using brinoria.global;
 using brinoria.listados;
-using brinoria.tratawin;
-using brinoria.variablesEW;
-using brinoria.Clases;
 using brinoria.contabilidad;
 
 namespace brinoria.contabilidad

@@ -2,13 +2,9 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.DataAccessObjects;
 using brinoria.listados.Clases;
 using brinoria.db;
-using brinoria.systems;
-using brinoria.caja;
 using CallaBex.SII.Interfaces;
-using brinoria.connectivity;
 
 namespace brinoria.contabilidad
 {

@@ -6,7 +6,7 @@ using brinoria.@global;
 using brinoria.functions;
 using brinoria.db;
 using brinoria.listados.Clases;
-using CallaBex.S50.ExceptionsAndLogs;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -7,12 +7,10 @@ using brinoria.db;
 using brinoria.@global;
 using brinoria.objetos;
 using brinoria.txtbox;
-using brinoria.listados.Clases.Listados;
 using brinoria.listados.Clases;
 using static brinoria.listados.Clases.Listados;
 using brinoria.txtbox.UserControls;
 using System.Windows.Forms;
-using brinoria.financiero.Interfaces;
 using static brinoria.listados.Clases.ExtensionesListados;
 using brinoria.contabilidad.Clases;
 

@@ -13,7 +13,7 @@ namespace brinoria.contabilidad
     /// dtBalancePerdidasYGanancias. Rows whose "bold" flag is true are subtotal or result lines,
     /// and they are kept out of the running totals so amounts are not counted twice.
     /// </summary>
-    public partial class BalanceDePerdidasYGanancias : listados.Clases.Listados
+    public partial class BalanceDePerdidasYGanancias : brinoria.listados.Clases.Listados
     {
         /// <summary>
         /// Reads the report options, loads balances for the leaf level and for every other selected
@@ -834,7 +834,7 @@ namespace brinoria.contabilidad
                                                  noviembre = grp.Sum(a => a.Field<decimal>("noviembre")),
                                                  diciembre = grp.Sum(a => a.Field<decimal>("diciembre"))
                                              };
-                    dtExistencias = listados.Clases.ExtensionesListados.__CopyToDataTable(from selection in dtExistenciasGroup
+                    dtExistencias = brinoria.listados.Clases.ExtensionesListados.__CopyToDataTable(from selection in dtExistenciasGroup
                                                                                  select selection);
 
                     if (this._incluiracumulado)
@@ -890,7 +890,7 @@ namespace brinoria.contabilidad
                     {
                         // The rows are regrouped by variation account, so several stock accounts
                         // that share one variation account give a single difference.
-                        dtExistencias = listados.Clases.ExtensionesListados.__CopyToDataTable(from a in dtExistencias.AsEnumerable()
+                        dtExistencias = brinoria.listados.Clases.ExtensionesListados.__CopyToDataTable(from a in dtExistencias.AsEnumerable()
                                                                                      group a by new
                                                                                      {
                                                                                          varia = a.Field<string>("varia"),

@@ -2,10 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.lib;
-using brinoria.dat;
 using brinoria.listados.Clases;
-using brinoria.reference;
 
 namespace brinoria.contabilidad
 {

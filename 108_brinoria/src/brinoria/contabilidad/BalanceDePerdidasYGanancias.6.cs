@@ -8,7 +8,6 @@ using brinoria.db;
 using brinoria.listados.Clases;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.analitica;
 
 namespace brinoria.contabilidad
 {

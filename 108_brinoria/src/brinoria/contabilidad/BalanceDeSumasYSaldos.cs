@@ -8,17 +8,17 @@ using brinoria.interficies;
 using brinoria.@global;
 using brinoria.botones.Clases;
 using brinoria.db;
-using brinoria.@enum;
 using brinoria.objetos;
 using System.Windows.Forms;
 using brinoria.functions;
 using brinoria.contabilidad.Clases;
 using brinoria.txtbox.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace brinoria.contabilidad
 {
-    public class BalanceDeSumasYSaldos : listados.Clases.Listados
+    public class BalanceDeSumasYSaldos : brinoria.listados.Clases.Listados
     {
         private enum TipoOrden
         {

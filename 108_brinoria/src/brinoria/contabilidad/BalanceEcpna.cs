@@ -5,21 +5,11 @@ using System.Data;
 using System.Linq.Expressions;
 using brinoria.db;
 using brinoria.objetos;
-using brinoria.browser;
-using brinoria.advdatos;
 using brinoria.listados;
-using brinoria.pais.listados;
-using brinoria.pais.listados.Clases;
-using brinoria.articulos;
 using brinoria.txtbox.UserControls;
 using brinoria.listados.Clases;
 using brinoria.contabilidad.listados;
-using brinoria.@const;
-using brinoria.trans;
 using brinoria.contabilidad.Clases;
-using brinoria.libFiscal;
-using brinoria.libFiscal.Modelos;
-using brinoria.Verifactu;
 using System.Diagnostics.CodeAnalysis;
 
 namespace brinoria.contabilidad

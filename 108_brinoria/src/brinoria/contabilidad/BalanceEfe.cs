@@ -15,7 +15,6 @@ using brinoria.objetos;
 using brinoria.txtbox.UserControls;
 using brinoria.listados;
 using brinoria.listados.Clases;
-using brinoria.idioma;
 
 namespace brinoria.contabilidad
 {

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using brinoria.listados.Clases;
-using brinoria.bdata;
 using System.Linq;
-using brinoria.cuentas;
-using brinoria.tabvarios;
 namespace brinoria.contabilidad
 {
     public partial class BalancePlanAnalitico : Listados

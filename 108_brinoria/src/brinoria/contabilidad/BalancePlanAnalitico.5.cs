@@ -1,23 +1,11 @@
 namespace brinoria.contabilidad
 {
-    using brinoria.contabilidad.DAL;
-    using brinoria.contabilidad.Tipos.AccountingHelpers;
-    using brinoria.contabilidad.Tipos.BusinessHelpers.Asientos;
-    using brinoria.contabilidad.Tipos.BusinessHelpers.Plantillas;
-    using brinoria.contabilidad.Tipos.CobrosPagos;
-    using brinoria.contabilidad.Tipos.IVARetenciones;
-    using brinoria.contabilidad.Tipos.SII;
-    using brinoria.Contabilidad.Intra;
-    using brinoria.DescuentosPP.DAL;
-    using brinoria.DescuentosPP.Tipos;
-    using brinoria.funciones;
     using System;
     using System.Collections.Generic;
     using System.Data;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using System.Linq;
-    using brinoria.contabilidad.Tipos.SII.Ventas;
 
     public partial class BalancePlanAnalitico : brinoria.listados.Clases.Listados
     {

@@ -6,9 +6,9 @@ using brinoria.functions;
 using brinoria.db;
 using brinoria.global;
 using brinoria.listados.Clases;
-using LISTADOS_RTPSA;
 using Newtonsoft.Json;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

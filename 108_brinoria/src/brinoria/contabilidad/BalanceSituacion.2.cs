@@ -1,12 +1,5 @@
-using brinoria.cfg;
-using brinoria.conjuarq;
 using brinoria.db;
 using brinoria.listados.Clases;
-using brinoria.listados.Clases.Crits;
-using brinoria.listados.Clases.Fields;
-using brinoria.listados.Clases.Subtots;
-using brinoria.log;
-using brinoria.tablas;
 using System;
 using System.Collections.Generic;
 using System.Data;

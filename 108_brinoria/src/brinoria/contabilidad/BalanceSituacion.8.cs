@@ -6,8 +6,6 @@ using brinoria.db;
 using brinoria.@global;
 using brinoria.listados.Clases;
 using brinoria.contabilidad.Clases;
-using brinoria.listados.Context.Filtros;
-using brinoria.libdb;
 
 namespace brinoria.contabilidad
 {

@@ -1,7 +1,4 @@
-using brinoria.balance;
 using brinoria.listados.Clases;
-using sage.net.Clases.ComunesS50.ControlesReport;
-using sage.net.Clases.ComunesS50;
 using System.Data.SqlClient;
 using static brinoria.contabilidad.BalanceSituacion;
 using static brinoria.listados.Clases.Listados;

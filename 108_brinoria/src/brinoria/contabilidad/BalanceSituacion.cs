@@ -9,7 +9,6 @@ namespace brinoria.contabilidad
   using System.Data;
   using System.Data.SqlClient;
   using System.Data.SqlTypes;
-  using brinoria.formularios;
   using brinoria.objetos;
   using brinoria.txtbox;
   using brinoria.txtbox.UserControls;
@@ -17,11 +16,8 @@ namespace brinoria.contabilidad
   using txtbox;
   using brinoria.@global;
   using brinoria.listados.Clases;
-  using brinoria.functions.Datos;
   using brinoria.listados;
-  using brinoria.debug;
   using Sage;
-  using brinoria.@base;
 
   public partial class BalanceSituacion : Listados
   {

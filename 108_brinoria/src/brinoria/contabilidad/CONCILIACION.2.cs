@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.functions;
-using brinoria.listados.Clases.Data;
 using brinoria.formul;
-using brinoria.common.enumerados;
 using System.IO;
 using System.Diagnostics.CodeAnalysis;
 

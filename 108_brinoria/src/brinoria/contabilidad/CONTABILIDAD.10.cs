@@ -6,16 +6,7 @@ using System.Windows.Forms;
 using System.Linq;
 using brinoria.db;
 using brinoria.functions;
-using brinoria.constantes;
-using brinoria.validacion;
-using brinoria.excepcion;
-using brinoria.operacionesficheros;
-using brinoria.balancetributario;
-using brinoria.controlasientos;
-using brinoria.autonumeriacion;
-using brinoria.versioncontable;
 using brinoria.contabilidad.Clases;
-using brinoria.futuro.F_9.Clases;
 
 namespace brinoria.contabilidad
 {
@@ -398,7 +389,7 @@ namespace brinoria.contabilidad
         {
             // Uses the Modelo347 query type for the given year. A blank year becomes the current
             // one.
-            return DataTableCobrosEnMetalico(Clases.TipoConsultaMetalico.Modelo347, tcEjercicio);
+            return DataTableCobrosEnMetalico(brinoria.contabilidad.TipoConsultaMetalico.Modelo347, tcEjercicio);
         }
         /// <summary>
         /// Método para retornar un datatable con los cobros en metálico.
@@ -406,7 +397,7 @@ namespace brinoria.contabilidad
         /// <param name="toDictFiltrosListado">Campos por los que filtrar</param>
         public static DataTable _CobrosEnMetalico(string tcEjercicio, Dictionary<string, object> toDictFiltrosListado)
         {
-            return DataTableCobrosEnMetalico(Clases.TipoConsultaMetalico.Modelo347, tcEjercicio, toDictFiltrosListado);
+            return DataTableCobrosEnMetalico(brinoria.contabilidad.TipoConsultaMetalico.Modelo347, tcEjercicio, toDictFiltrosListado);
         }
         /// <summary>
         /// Método para obtener un datatable con los cobros en metálico.

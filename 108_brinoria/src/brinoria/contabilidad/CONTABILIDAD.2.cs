@@ -1,20 +1,13 @@
 using brinoria.articulo;
-using brinoria.ASIENTO;
-using brinoria.custom;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.@global;
-using brinoria.CLASES;
 using brinoria.@global.Diccionarios;
 using brinoria.interficies;
 using brinoria.enumerations;
 using brinoria.functions;
-using brinoria.messagebox;
-using brinoria.transversal;
 using System;
 using System.Data;
-using brinoria.userform;
-using brinoria.webApi;
 using System.Collections.Generic;
 using brinoria.ewbase.DataAccess.Interfaz;
 

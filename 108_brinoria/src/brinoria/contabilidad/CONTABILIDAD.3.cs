@@ -1,3 +1,4 @@
+using brinoria.global.Diccionarios;
 namespace brinoria.contabilidad {
     using System;
     using System.Data;
@@ -11,7 +12,6 @@ namespace brinoria.contabilidad {
     using brinoria.@global;
     using brinoria.interficies;
     using CallaBex.S50.Addons;
-    using static brinoria.@global.Diccionarios;
 
     public partial class CONTABILIDAD {
         /// <summary>Revisa si el nº asiento de la factura es válido</summary>

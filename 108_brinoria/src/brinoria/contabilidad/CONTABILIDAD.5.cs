@@ -10,16 +10,8 @@ using System.Collections.Generic;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.db;
-using brinoria.util;
-using brinoria.log;
-using brinoria.param;
-using S50ControlsLib;
-using brinoria.fff;
 using brinoria.@global;
-using brinoria.sincronizacion;
-using CallaBex.IntegrationService;
 using brinoria.docscompra;
-using brinoria.SII.CLASES;
 namespace brinoria.contabilidad
 {
     public partial class CONTABILIDAD

@@ -1,10 +1,8 @@
 using System.Windows.Forms;
 using brinoria.@global;
-using brinoria.config;
 using brinoria.db;
 using System.Data;
 using Microsoft.VisualBasic;
-using brinoria.v3f;
 namespace brinoria.contabilidad
 {
     public partial class CONTABILIDAD

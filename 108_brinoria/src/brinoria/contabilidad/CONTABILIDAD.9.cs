@@ -9,7 +9,6 @@ using brinoria.db;
 using brinoria.@global;
 using brinoria.functions;
 using brinoria.cliente;
-using brinoria.usa;
 using brinoria.interficies;
 using brinoria.contabilidad.Form;
 

@@ -5,19 +5,12 @@ using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using brinoria.@global;
 using brinoria.db;
-using brinoria.@base;
-using brinoria.@base.Interfaz;
 using brinoria.ewbase.DataAccess.Clases;
 using brinoria.ewbase.DataAccess.Interfaz;
-using brinoria.extorno;
-using brinoria.gestion;
 using brinoria.interficies;
 using brinoria.articulo;
-using brinoria.tarifas;
-using brinoria.dms;
 
 
-using static brinoria.@base.BASE;
 
 namespace brinoria.contabilidad
 {

@@ -9,6 +9,7 @@ using brinoria.docscompra;
 using brinoria.interficies;
 using brinoria.enumerations;
 using CallaBex.S50.Addons;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

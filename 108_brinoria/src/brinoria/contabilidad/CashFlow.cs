@@ -7,6 +7,7 @@ using brinoria.@global;
 using brinoria.functions;
 using brinoria.listados.Clases;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {
@@ -89,7 +90,7 @@ namespace brinoria.contabilidad
                     // Entity definitions are needed only in the detailed layout, where cuenta and
                     // f_pago are account and payment-method codes.
                     _dicDefEntidades = new Dictionary<string, interficies.IDefEntidad>();
-                    _dicDefEntidades.Add("cuenta", new Clases.DefEntidad()
+                    _dicDefEntidades.Add("cuenta", new brinoria.listados.Clases.DefEntidad()
                     {
                         _DB = "GESTION",
                         _Tabla = "CUENTAS",
@@ -97,7 +98,7 @@ namespace brinoria.contabilidad
                         _Relacion = "",
                         _Empresa = false
                     });
-                    _dicDefEntidades.Add("f_pago", new Clases.DefEntidad()
+                    _dicDefEntidades.Add("f_pago", new brinoria.listados.Clases.DefEntidad()
                     {
                         _DB = "GESTION",
                         _Tabla = "FPAG",
@@ -173,12 +174,12 @@ namespace brinoria.contabilidad
 
             // Balances are cached and only reloaded when none exist yet or the bank filter has
             // changed. Each reload calls _Saldo once per bank account.
-            if (loSaldoBancario._DatosSaldoBancario == null || _cOldFiltro != _Filtro_String(_Filtros, Clases.Listados._Tipo_Filtro_String.Banco, "p", "banco_prev", _Operador_Condicional.And, false))
+            if (loSaldoBancario._DatosSaldoBancario == null || _cOldFiltro != _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Banco, "p", "banco_prev", _Operador_Condicional.And, false))
             {
                 DB.SQLExec("Select c.codigo as banco, c.nombre as nombrebanco " +
                                     "From " + DB.SQLDatabase("GESTION", "CUENTAS") + " c " +
                                     "Where (" + FUNCTIONS._Obtener_Cuentas_Bancarias() + ") " +
-                                    _Filtro_String(_Filtros, Clases.Listados._Tipo_Filtro_String.Banco, "c", "codigo", Clases.Listados._Operador_Condicional.And, false)
+                                    _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Banco, "c", "codigo", brinoria.listados.Clases.Listados._Operador_Condicional.And, false)
                                    , ref ldtMovsCta);
 
                 ldtMovsCta.Columns.Add("saldo", typeof(decimal));
@@ -194,7 +195,7 @@ namespace brinoria.contabilidad
                 loSaldoBancario._DatosSaldoBancario = ldtMovsCta;
                 // This stores the same filter expression used in the comparison above. If the two
                 // expressions differed, every call would reload the balances.
-                _cOldFiltro = _Filtro_String(_Filtros, Clases.Listados._Tipo_Filtro_String.Banco, "p", "banco_prev", _Operador_Condicional.And, false);
+                _cOldFiltro = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Banco, "p", "banco_prev", _Operador_Condicional.And, false);
             }
         }
 
@@ -205,7 +206,7 @@ namespace brinoria.contabilidad
             DataTable ldtCobros = new DataTable();
 
             // The date filter uses the "p" alias, and both queries alias their main table as "p".
-            _cFiltro = _Filtro_Fecha(_Filtros, Clases.Listados._Tipo_Filtro_Fecha.Fecha, "p", "vencim", _Operador_Condicional.And);
+            _cFiltro = _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "p", "vencim", _Operador_Condicional.And);
             // This is re-read here because _ReportColumns and the branch below depend on the
             // current option value.
             _lDetallado = _Opcion_Logico("lDetallado", false);

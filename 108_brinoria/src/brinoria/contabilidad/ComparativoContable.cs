@@ -9,6 +9,7 @@ using brinoria.listados.Clases;
 
 using DEW = brinoria.@global.EW_GLOBAL;
 using brinoria.txtbox.UserControls;
+using brinoria.ewbase;
 
 
 namespace brinoria.contabilidad

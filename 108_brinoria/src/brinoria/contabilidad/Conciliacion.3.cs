@@ -1,4 +1,3 @@
-using brinoria.cargadirecta;
 using brinoria.db;
 using brinoria.formul;
 using brinoria.formul.Forms;

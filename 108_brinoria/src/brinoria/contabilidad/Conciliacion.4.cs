@@ -14,7 +14,7 @@ using System.Windows.Forms;
 namespace brinoria.contabilidad
 
 {
-    public partial class Conciliacion : Procesos, INotifyPropertyChanged
+    public partial class Conciliacion : brinoria.listados.Clases.Procesos, INotifyPropertyChanged
     {
 
         #region Private Functions

@@ -7,17 +7,12 @@ using brinoria.@global;
 using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.db;
-using brinoria.errores;
 using brinoria.listados.Clases;
 using brinoria.formul;
-using brinoria.idiomas;
-using brinoria.sql;
-using brinoria.Tablas;
-using ewbasemanaged;
 
 namespace brinoria.contabilidad
 {
-    public partial class Conciliacion : Procesos, System.ComponentModel.INotifyPropertyChanged    {
+    public partial class Conciliacion : brinoria.listados.Clases.Procesos, System.ComponentModel.INotifyPropertyChanged    {
         #region "Métodos"
 
         private Boolean AsientosAutomaticos(ref int tnMovRel, ref int tnAsiGen)

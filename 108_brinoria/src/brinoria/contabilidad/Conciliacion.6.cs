@@ -9,20 +9,16 @@ using brinoria.ewbase;
 using brinoria.formul;
 using System.Windows.Forms;
 using brinoria.listados.Clases;
-using brinoria.dialog;
-using brinoria.gestion;
 using brinoria.listados;
 using brinoria.@global;
-using brinoria.consineta.EmpresaInterno;
-using brinoria.consineta.Referencias;
-using brinoria.dialog.interficies;
 using brinoria.interficies;
 using System.ComponentModel;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace brinoria.contabilidad
 {
-    public partial class Conciliacion : Procesos, INotifyPropertyChanged
+    public partial class Conciliacion : brinoria.listados.Clases.Procesos, INotifyPropertyChanged
     {
         #region Clases públicas
         /// <summary>

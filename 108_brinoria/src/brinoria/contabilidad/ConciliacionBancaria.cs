@@ -7,7 +7,6 @@ using brinoria.db;
 using brinoria.ewbase;
 using brinoria.functions;
 using System.Windows.Forms;
-using brinoria.bl;
 using brinoria.botones.Clases;
 using brinoria.@global;
 using brinoria.interficies;
@@ -15,6 +14,7 @@ using brinoria.listados.Clases;
 using brinoria.objetos;
 using brinoria.reports;
 using brinoria.txtbox.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -3,26 +3,17 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
-using brinoria.database;
-using brinoria.@base;
 using brinoria.formul.Forms;
 using brinoria.cliente;
-using brinoria.propserv;
 using brinoria.formul;
 using System.ComponentModel;
 using brinoria.listados;
-using brinoria.formul.UserControls.ExcelWinForm;
 using brinoria.contabilidad;
 using brinoria.ewbase;
 using brinoria.listados.Clases;
-using brinoria.errores;
-using brinoria.l10n.Spain.Diario340.Registro;
-using brinoria.l10n.ES;
-using brinoria.RestHelpers.Models;
 using brinoria.docscompra;
 using Sage.ConnectedServicesHub.Control.Common;
 using brinoria.global;
-using brinoria.blsb43;
 using brinoria;
 
 namespace brinoria.contabilidad

@@ -1,15 +1,7 @@
 using log4net;
 using Microsoft.Office.Interop.Word;
-using CallaBex.ERP.DataEntities.CICP;
-using CallaBex.ERP.IntegrationInterfaces.B2BDrop;
-using CallaBex.ERP.SEPA_Support;
-using CallaBex.S50.Sync;
 using Sage.OneDriveManagement;
-using Sage.OneDriveManagement.DataEntities;
-using brinoria.@base;
 using brinoria.db;
-using brinoria.drive.appDrive;
-using brinoria.drive.exception;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.@global;
@@ -25,6 +17,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 using System.Web;
 using System.Web.UI;
 using Forms = brinoria.formul.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {
@@ -104,7 +97,7 @@ namespace brinoria.contabilidad
                 ewMascara loMascaraNumAsi = new ewMascara("999,999,999");
                 ldt.Columns["numero"].ExtendedProperties.Add("Mascara", loMascaraNumAsi._Mascara_Net);
                 ldt.Columns["importe"].ExtendedProperties.Add("Mascara", loMascaraCalc._Mascara_Net);
-                Forms.Seleccionar loForm = new Forms.Seleccionar()
+                brinoria.formul.Forms.Seleccionar loForm = new brinoria.formul.Forms.Seleccionar()
                 {
                     _Boto_Aceptar = true,
                     MinimumSize = new Size(400, 250),
@@ -290,7 +283,7 @@ namespace brinoria.contabilidad
         /// </summary>
         private static void loFormSeleccionar__AfterLoadEvent(object sender)
         {
-            Forms.Seleccionar loSelecionar = (Forms.Seleccionar)sender;
+            brinoria.formul.Forms.Seleccionar loSelecionar = (brinoria.formul.Forms.Seleccionar)sender;
 
             loSelecionar._Grid.Columns["numero"].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
             loSelecionar._Grid.Columns["fecha"].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;

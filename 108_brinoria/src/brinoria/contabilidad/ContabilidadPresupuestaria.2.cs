@@ -6,6 +6,7 @@ using brinoria.db;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.botones;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace brinoria.contabilidad

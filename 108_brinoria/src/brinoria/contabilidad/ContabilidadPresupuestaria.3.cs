@@ -8,7 +8,7 @@ using brinoria.functions;
 using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.db;
-using brinoria.@params;
+using Diccionarios = brinoria.@global.Diccionarios;
 namespace brinoria.contabilidad
 {
     public partial class ContabilidadPresupuestaria : ewMante, interficies.IGridPlanesAnaliticos

@@ -8,7 +8,7 @@ using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.@global;
-using sage.saeta.@interface;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

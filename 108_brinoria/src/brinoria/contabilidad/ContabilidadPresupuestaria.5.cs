@@ -1,13 +1,8 @@
 using System;
 using System.Windows.Forms;
-using brinoria.basedatos;
-using brinoria.contabilidad.Properties;
 using brinoria.ewbase;
 using brinoria.functions;
-using brinoria.GeneraTabla;
 using brinoria.interficies;
-using brinoria.language;
-using brinoria.enumerados;
 using brinoria.@global;
 using System.Data.Common;
 

@@ -6,6 +6,7 @@ using brinoria.functions;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.botones;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

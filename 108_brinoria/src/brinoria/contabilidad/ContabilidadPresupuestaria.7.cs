@@ -1,25 +1,14 @@
 using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using brinoria.@base;
 using brinoria.botones;
 using brinoria.contabilidad.Form;
-using brinoria.contabilizaciones;
-using brinoria.controles;
 using brinoria.db;
-using brinoria.distribucion;
 using brinoria.ewbase;
 using brinoria.empresa;
-using brinoria.enums;
-using brinoria.espacios;
-using brinoria.exceptions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.log;
-using brinoria.Options;
-using brinoria.seguridad;
 using brinoria.tpv;
-using brinoria.xls.lib;
 
 namespace brinoria.contabilidad
 {

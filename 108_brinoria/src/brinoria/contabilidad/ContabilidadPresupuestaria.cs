@@ -8,6 +8,7 @@ using brinoria.interficies;
 using brinoria.contabilidad.Forms;
 using brinoria.functions;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

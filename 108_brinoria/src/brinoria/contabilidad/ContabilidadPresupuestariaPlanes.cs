@@ -5,7 +5,6 @@ using brinoria.db;
 using brinoria.ewbase;
 using d = brinoria.@global;
 using brinoria.functions;
-using brinoria.tipos;
 using brinoria.objetos.UserControls;
 using System.Windows.Forms;
 

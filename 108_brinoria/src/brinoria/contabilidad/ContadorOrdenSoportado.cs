@@ -1,16 +1,13 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using brinoria.@base;
-using brinoria.contabilizaciones;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.ewbase;
-using brinoria.espacios;
 using brinoria.interficies;
-using brinoria.seguridad;
 using brinoria.contabilidad.Form;
 using System.Linq;
+using brinoria.botones;
 
 namespace brinoria.contabilidad
 {

@@ -1,9 +1,7 @@
-using brinoria.backupDB;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.listados.Clases;
-using brinoria.S57Impresion;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -2,7 +2,6 @@ using brinoria.db;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.images;
-using brinoria.message;
 using brinoria.sepa;
 using CallaBex.ERP.SEPA;
 using System;

@@ -3,12 +3,10 @@ using System.Data.Common;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using brinoria.ewbase;
-using brinoria.ewbas;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.usuario;
 using brinoria.@global;
-using brinoria.gather;
 using brinoria.interficies;
 using brinoria.formul;
 

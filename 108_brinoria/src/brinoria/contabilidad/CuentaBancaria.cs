@@ -5,7 +5,6 @@ using brinoria.interficies;
 using brinoria.db;
 using System.ComponentModel;
 using brinoria.functions.Clases;
-using static brinoria.functions.PAYREGS;
 using CallaBex.SII.Interfaces;
 using System.Net.Http;
 using Newtonsoft.Json.Linq;
@@ -15,9 +14,7 @@ using static brinoria.functions.SageBankFeeds;
 using CallaBex.ERP.SignXAdES;
 using System.Linq;
 using Newtonsoft.Json;
-using CallaBex.WebView;
 using brinoria.ewbase;
-using brinoria.launcher;
 
 namespace brinoria.contabilidad
 {

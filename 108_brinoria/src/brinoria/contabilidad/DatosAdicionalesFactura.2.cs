@@ -9,16 +9,10 @@ using brinoria.db;
 using brinoria.reports;
 using brinoria.images;
 using brinoria.interficies;
-using brinoria.comunes;
 using brinoria.docsven;
 using brinoria.docscompra;
-using CallaBex.ERP.Contabilidad.Importacion.Operaciones;
 using CallaBex.SII.Interfaces;
-using CallaBex.ERP.Contabilidad.Operaciones;
 using brinoria.contabilidad;
-using brinoria.contabilidad.perfDB;
-using brinoria.contabilidad.perfEditar;
-using CallaBex.ERP.Factura;
 using CallaBex.FaceB2B.Interfaces;
 using CallaBex.FaceB2B;
 

@@ -1,25 +1,12 @@
 using System;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.lib;
 using brinoria.docsven;
-using brinoria.garajes;
-using brinoria.menu;
 using brinoria.docventatpv;
-using brinoria.wm;
 using brinoria.interficies;
 using brinoria.cliente;
 using brinoria.docscompra;
-using brinoria.containers;
-using brinoria.controlvt.servicios;
-using brinoria.almacen;
-using brinoria.runs;
-using brinoria.businessROW;
-using brinoria.docsvenk.servicios;
-using brinoria.expedientes;
 using Newtonsoft.Json;
-using brinoria.contabilidad.Beans;
-using brinoria.docsven.servicios;
 
 namespace brinoria.contabilidad
 {

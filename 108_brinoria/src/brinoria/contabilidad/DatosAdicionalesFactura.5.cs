@@ -1,18 +1,11 @@
 using System;
 using System.Data;
 using System.Linq;
-using brinoria.base0;
-using brinoria.contabilidad.SII;
-using brinoria.containers;
 using brinoria.db;
-using brinoria.docsemicom;
-using brinoria.docsfam;
 using brinoria.docscompra;
 using brinoria.docsven;
 using brinoria.docventatpv;
-using brinoria.ewbase.EntregasFactura;
 using brinoria.interficies;
-using brinoria.serecommon;
 
 namespace brinoria.contabilidad
 {

@@ -1,6 +1,4 @@
-using brinoria.ewbase.EntregasFactura;
 using brinoria.interficies;
-using brinoria.util;
 
 namespace brinoria.contabilidad
 {

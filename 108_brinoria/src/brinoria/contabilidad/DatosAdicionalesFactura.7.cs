@@ -1,16 +1,11 @@
-using brinoria.componentes;
-using brinoria.func;
 using brinoria.interficies;
-using brinoria.reflectiondb;
 using brinoria.reports;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
-using CallaBex.ERP.SEPA.GestionarEnvioLoteMandatos;
 using CallaBex.SII.Interfaces;
 using brinoria.contabilidad;
 using brinoria.db;
-using CallaBex.ERP.SEPA.EnumeradosMandatos;
 
 namespace brinoria.contabilidad
 {

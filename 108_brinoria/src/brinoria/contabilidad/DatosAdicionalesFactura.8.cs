@@ -1,27 +1,8 @@
 using brinoria.interficies;
-using brinoria.basedatos;
-using brinoria.lib.datos;
-using brinoria.lib.dbsegura;
 using brinoria.db;
-using brinoria.lib.constantes;
-using brinoria.lib;
-using brinoria.interficies.comun.instrumentosPago;
-using brinoria.comunicaciones;
-using brinoria.formapago;
-using brinoria.reembolso;
-using brinoria.interficies.datosexplotacion;
-using brinoria.docmanager;
-using brinoria.documentos;
-using brinoria.docsuenlaces;
-using brinoria.logs;
-using brinoria.docscli;
-using brinoria.belemen;
 using System.Windows.Forms;
 using brinoria.docsven;
-using brinoria.plan;
-using brinoria.tiposiva;
 using brinoria.docventatpv;
-using brinoria.recurrentes;
 
 namespace brinoria.contabilidad
 {

@@ -2,17 +2,13 @@ using brinoria.db;
 using brinoria.docsven;
 using brinoria.docscompra;
 using brinoria.docventatpv;
-using brinoria.ewbase.EntregasFactura;
+using static brinoria.ewbase.EntregasFactura;
 using brinoria.interficies;
 using System;
 using System.Linq;
 using brinoria.@global;
 using System.ComponentModel;
-using brinoria.OLAP.Factura;
 using System.Data.SqlClient;
-using brinoria.files;
-using brinoria.interficies.Enums;
-using brinoria.interficies.ExtendCustomFields;
 using System.Windows.Forms;
 
 using Newtonsoft.Json;

@@ -7,7 +7,7 @@ using System.Data;
 using System.Linq;
 using Newtonsoft.Json;
 using System.Globalization;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 
 namespace brinoria.contabilidad
 {

@@ -9,9 +9,7 @@ using brinoria.listados.Clases;
 using brinoria.reports;
 using brinoria.txtbox.UserControls;
 using brinoria.formul.Forms;
-using brinoria.formularios;
 using static brinoria.cliente.Mandatos;
-using brinoria.Clases;
 
 using brinoria.@global;
 using brinoria.db;
@@ -19,7 +17,6 @@ using brinoria.functions;
 using brinoria.cliente;
 using static brinoria.cliente.FormaDePago;
 using brinoria.contabilidad;
-using static brinoria.contabilidad.Plantilla;
 using static brinoria.cliente.PrevisionCobro;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;

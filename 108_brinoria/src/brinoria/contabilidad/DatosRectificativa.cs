@@ -7,7 +7,6 @@ using brinoria.functions;
 using brinoria.global;
 using brinoria.global.Diccionarios;
 using brinoria.interficies;
-using CallaBex.ERP.SEPA.Interface.eFactura.Dominio;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -15,6 +14,7 @@ using System.Linq;
 using System.Windows.Forms;
 using static brinoria.contabilidad.DatosRectificativa;
 using static brinoria.contabilidad.DatosRectificativa.VariasFacturasOrigen;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

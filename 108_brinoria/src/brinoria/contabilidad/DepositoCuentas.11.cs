@@ -7,7 +7,6 @@ using System.Data;
 using brinoria.ewbase.Clases;
 using brinoria.@global;
 using brinoria.db;
-using brinoria.comun.Clases;
 using brinoria.contabilidad.Clases;
 using Microsoft.VisualBasic;
 using brinoria.formul;
@@ -17,7 +16,6 @@ using System.Management;
 using brinoria.contabilidad;
 using System.Data.SqlClient;
 using System.Windows;
-using brinoria.comun;
 using brinoria.listados;
 
 

@@ -4,20 +4,12 @@ using System.Data;
 using System.Linq;
 
 using brinoria.db;
-using brinoria.events;
-using brinoria.entitywrapper;
-using brinoria.comm;
-using sage.usrm;
-using brinoria.validation;
-using brinoria.@base;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.@global;
 using brinoria.formul;
 using brinoria.reports;
 
-using brinoria.validation.Attributes;
-using brinoria.Execption;
 using brinoria.functions;
 
 using System.Windows.Forms;
@@ -25,8 +17,6 @@ using System.Xml.XPath;
 using System.Xml.Xsl;
 
 using System.Linq.Expressions;
-using Sage.Reporting.Model;
-using brinoria.diseño.Clases;
 using brinoria.listados.Clases;
 using brinoria.contabilidad.Clases;
 

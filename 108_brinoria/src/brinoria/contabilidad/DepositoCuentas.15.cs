@@ -1,27 +1,15 @@
 using Newtonsoft.Json.Linq;
-using brinoria.constantes;
 using brinoria.contabilidad.Clases;
-using brinoria.contabilidad.Interfaces;
 using brinoria.db;
-using brinoria.errores;
 using brinoria.ewbase.Clases;
-using brinoria.ewbase.Interfaces;
 using brinoria.@global;
 using brinoria.formul;
 using brinoria.functions;
-using brinoria.images.validadores;
 using brinoria.listados.Clases;
-using brinoria.setting;
-using brinoria.sistema.Interfaces;
-using brinoria.sistema.Interfaces.Templates;
-using brinoria.usertype.Clases;
 using CallaBex.ERP.SEPA;
 using CallaBex.ERP.SignXAdES;
 using CallaBex.S50.Addons;
-using CallaBex.S50.Core;
 using Sage.XBRL;
-using sc;
-using sc.ObjParamsLib;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -30,7 +18,6 @@ using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using WMous;
 
 namespace brinoria.contabilidad
 {

@@ -1,6 +1,5 @@
 using System;
 using brinoria.db;
-using brinoria.@base;
 using brinoria.@global;
 using System.Windows.Forms;
 using brinoria.ewbase;

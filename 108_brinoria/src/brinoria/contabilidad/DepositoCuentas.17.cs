@@ -4,7 +4,6 @@ using System.IO;
 using System.Diagnostics.CodeAnalysis;
 using brinoria.db;
 using brinoria.ewbase.Clases;
-using brinoria.ewDialogs;
 using brinoria.tools;
 
 namespace brinoria.contabilidad

@@ -3,14 +3,12 @@ using System.Data;
 using System.Linq;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.ficheros;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.interficies;
 
 using System.Globalization;
 using brinoria.objetos.UserControls;
-using brinoria.aplicaciones;
 using System.Windows.Forms;
 using Sage.XBRL;
 using System.Data.SqlClient;

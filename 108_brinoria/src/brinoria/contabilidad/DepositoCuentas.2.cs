@@ -15,7 +15,6 @@ using brinoria.ewbase;
 using brinoria.ewbase.Attributes;
 using brinoria.ewbase.Clases;
 using brinoria.botones.Clases;
-using brinoria.fhelper;
 using System.Web.Script.Serialization;
 using System.Text.Json;
 using CallaBex.S50.Addons;

@@ -5,15 +5,7 @@ using brinoria.db;
 using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
-using brinoria.exceptions;
-using brinoria.lowreports;
 using brinoria.reports;
-using brinoria.utilidades;
-using brinoria.notify;
-using sage.s50.DepoCuentas;
-using sage.s50.DepoCuentasLib;
-using brinoria.toolbuttonprovider;
-using CallaBex.SII.Lib.Helper;
 
 //! @file DepositoCuentas.cs
 /** @brief Clase DepositoCuentas

@@ -2,11 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using brinoria.ewbase.Clases;
-using brinoria.ewbase.Reglas;
-using brinoria.ewbase.Interfce;
 using brinoria.db;
-using brinoria.utilidades.Clases;
-using brinoria.tablas.Clases;
 using System.ComponentModel;
 using System.Data;
 using System.Text.RegularExpressions;
@@ -15,7 +11,6 @@ using System.Globalization;
 using brinoria.listados.Clases;
 using static brinoria.contabilidad.DepositoCuentas_BS;
 using Newtonsoft.Json;
-using brinoria.clasesgenericas;
 
 
 namespace brinoria.contabilidad

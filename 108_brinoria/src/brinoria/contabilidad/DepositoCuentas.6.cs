@@ -6,22 +6,13 @@ using brinoria.db;
 using System.Data;
 using brinoria.contabilidad.Clases;
 using brinoria.@global;
-using brinoria.formult;
-using brinoria.bd;
 using System.Windows.Forms;
 using brinoria.formul;
-using brinoria.formult.SpecificControls.Utilities;
-using brinoria.apis;
 using brinoria.functions;
 using System.ComponentModel;
 using brinoria.listados.Clases;
 using CallaBex.S50.Addons;
-using CallaBex.S50.Hooks.Enum;
-using CallaBex.S50.Biz;
-using CallaBex.S50.Hooks.Events;
-using brinoria.listados.Report.Model;
 using System.Data.SqlTypes;
-using CallaBex.S50.Accounting;
 
 namespace brinoria.contabilidad
 {

@@ -5,22 +5,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Text.Json;
-using brinoria.data.Clasess.Memory;
-using brinoria.@base.crypto;
 using brinoria.db;
 using brinoria.ewbase.Clases;
-using brinoria.errores;
-using brinoria.extend.data;
-using brinoria.flow;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.listados.Clases;
-using brinoria.security;
-using brinoria.xmc;
 using CallaBex.S50.Addons;
-using brinoria.@base;
-using CallaBex.S50.Update.Interfaces.Generales;
 using CallaBex.S50.Update;
 
 namespace brinoria.contabilidad

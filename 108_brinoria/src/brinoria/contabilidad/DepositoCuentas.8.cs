@@ -4,15 +4,12 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using brinoria.ewbase.Clases;
-using brinoria.Utilidades;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using CallaBex.S50.Addons;
 using brinoria.listados.Clases;
-using Sage.S50.DCon.Importar.Entities;
 using brinoria.contabilidad.Clases;
 using System.Xml.Serialization;
-using brinoria.Database;
 using brinoria.listados;
 
 namespace brinoria.contabilidad

@@ -3,10 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.exceptions;
-using brinoria.lowreports;
 using brinoria.ewbase;
-using brinoria.utilidades;
 
 //! @file DepositoCuentasA1.cs
 /** @brief Clase DepositoCuentasA1

@@ -1,7 +1,6 @@
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.global;
-using brinoria.utils;
 using System;
 using System.ComponentModel;
 using System.Data;

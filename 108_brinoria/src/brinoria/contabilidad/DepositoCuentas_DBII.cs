@@ -743,7 +743,7 @@ private decimal CalcularSaldoCuentasPorRaiz(string raizCuentas, bool ejercicioAc
 	else
 	{
 		var sqlFecha = " AND asientos.fecha >= " + DB.SQLString(periodoInicial) + " AND asientos.fecha <= " + DB.SQLString(periodoFinal) + ") ";
-		sql += $" AND ((({global::brinoria.contabilidad.Clases.AsientoTipo.BalancesAnuales(true, false)}){sqlFecha}";
+		sql += $" AND ((({brinoria.contabilidad.Clases.AsientoTipo.BalancesAnuales(true, false)}){sqlFecha}";
 		sql += " OR (" + global::brinoria.contabilidad.Clases.AsientoTipo.BalancesAnuales(false, true) + ") ) ";
 	}
 	sql += " GROUP BY ASIENTOS.cuenta ";

@@ -1,7 +1,5 @@
 using brinoria.botones.Clases;
 using brinoria.db;
-using brinoria.zallavia.interficies;
-using brinoria.feature;
 using brinoria.formul.Forms;
 using System;
 using System.Collections.Generic;
@@ -9,8 +7,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using brinoria.formations.Clases;
-using brinoria.sage50.download;
 
 namespace brinoria.contabilidad
 {

@@ -6,17 +6,13 @@ using System.Linq;
 using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.db;
-using brinoria.salim.Importar;
 using brinoria.botones.Clases;
 using brinoria.functions;
 using brinoria.listados.Clases;
 using System.ComponentModel.Design.Serialization;
 using System.Windows.Forms;
 using brinoria.formul.Forms;
-using brinoria.sage50.exporter50;
-using brinoria.feature;
 using brinoria.@global;
-using brinoria.salim.Exporter50;
 
 namespace brinoria.contabilidad
 {

@@ -7,7 +7,6 @@ namespace brinoria.contabilidad {
 	using brinoria.db;
 	using brinoria.@global;
 	using brinoria.ewbase;
-	using brinoria.Forms;
 	using brinoria.functions;
 
 	/// <summary>

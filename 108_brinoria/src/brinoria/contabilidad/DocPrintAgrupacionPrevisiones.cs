@@ -1,5 +1,5 @@
 using brinoria.ewbase;
-using brinoria.ewbase.DocumentoBase;
+using static brinoria.ewbase.DocumentoBase;
 using brinoria.interficies;
 using brinoria.reports;
 using System.Collections.Generic;

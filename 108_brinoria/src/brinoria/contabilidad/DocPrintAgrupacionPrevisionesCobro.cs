@@ -1,8 +1,5 @@
-using brinoria.base_datos;
 using brinoria.contabilidad;
 using brinoria.interficies;
-using brinoria.preferencias;
-using brinoria.utilidades;
 using System.Windows.Forms;
 
 namespace brinoria.contabilidad

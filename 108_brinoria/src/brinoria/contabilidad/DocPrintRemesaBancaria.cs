@@ -1,6 +1,6 @@
 namespace brinoria.contabilidad
 {
-    using brinoria.ewbase.DocumentoBase;
+    using static brinoria.ewbase.DocumentoBase;
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Forms;

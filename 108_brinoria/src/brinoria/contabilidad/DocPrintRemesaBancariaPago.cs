@@ -1,45 +1,10 @@
 using System.Windows.Forms;
-using brinoria.analitica;
-using brinoria.Clases;
-using brinoria.calendario;
 using brinoria.contabilidad.UserControls;
-using brinoria.contadores;
-using brinoria.controllers;
 using brinoria.db;
 using brinoria.empresa;
 using brinoria.ewbase;
-using brinoria.gestion;
-using brinoria.gestion.BankConectivity.GESDocEntity;
-using brinoria.gestion.BankConectivity.GESDocEntity.helper;
-using brinoria.gestion.BankConectivity.Helper;
-using brinoria.gestion.Utility.helper;
-using brinoria.gestion.vencimientos;
 using brinoria.global;
-using brinoria.gravedad;
-using brinoria.helpers;
-using brinoria.impuestos;
 using brinoria.interficies;
-using brinoria.library;
-using brinoria.limita;
-using brinoria.listado;
-using brinoria.M34.BusinessLogic.Helpers;
-using brinoria.menu;
-using brinoria.midocumento;
-using brinoria.moneda;
-using brinoria.publica.procesos;
-using brinoria.ri.contasis;
-using brinoria.ri.litigios;
-using brinoria.S50.BL;
-using brinoria.S50.BL.Areas.Contable.Models;
-using brinoria.S50.BL.Areas.Contable.Models.CFDI;
-using brinoria.S50.Entities.Areas.Contable.Models;
-using brinoria.S50.Entities.Areas.Contable.Models.CFDI;
-using brinoria.S50.Entities.Model;
-using brinoria.S50.Logic.AreaMaestros.Helpers;
-using brinoria.visual;
-using brinoria.webview.view.impresion;
-using sage.S50.Utils.Helpers;
-using ApplicationFreemium = brinoria.ri.contasis.Register.Licence.ApplicationFreemium;
 
 namespace brinoria.contabilidad
 {

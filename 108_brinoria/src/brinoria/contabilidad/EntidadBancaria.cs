@@ -1,12 +1,12 @@
 using System;
 using brinoria.contabilidad.Forms;
 using brinoria.ewbase;
-using brinoria.Forms;
 using brinoria.botones;
 using brinoria.objetos.UserControls;
 using brinoria.interficies;
 using brinoria.@global;
 using brinoria.db;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad {
     public class EntidadBancaria : ewMante {

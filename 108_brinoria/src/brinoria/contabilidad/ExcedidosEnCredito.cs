@@ -9,7 +9,6 @@ namespace brinoria.contabilidad
     using brinoria.global;
     using brinoria.ewbase;
     using brinoria.listados.Clases;
-    using brinoria.contabilidad.Properties;
     using brinoria.interficies;
 
     /// <summary>

@@ -1,11 +1,4 @@
-using brinoria.exceloffice;
-using brinoria.exceloffice.Commons;
 using brinoria.listados.Clases;
-using brinoria.listados.CustomControls;
-using brinoria.listados.Elementos;
-using brinoria.listados.Interface;
-using brinoria.libreriaEA;
-using brinoria.Properties;
 using System;
 using System.Collections.Generic;
 using System.Data;

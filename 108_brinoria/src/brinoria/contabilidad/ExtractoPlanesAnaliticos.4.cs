@@ -5,14 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using brinoria.db;
-using brinoria.cAut;
-using brinoria.cApp;
-using brinoria.controls;
-using brinoria.cRut;
-using brinoria.cUsr;
 using brinoria.listados.Clases;
 using brinoria;
-using sage.reports;
 
 
 namespace brinoria.contabilidad

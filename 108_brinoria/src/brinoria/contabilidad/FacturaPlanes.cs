@@ -9,8 +9,8 @@ using brinoria.interficies;
 using brinoria.objetos.UserControls;
 using brinoria.functions;
 using brinoria.formul;
-using brinoria.objetos.Devexpress.Inputs;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -1,8 +1,6 @@
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
-using brinoria.exceldnet;
-using brinoria.files;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.@global;

@@ -1,7 +1,6 @@
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
-using brinoria.files;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;

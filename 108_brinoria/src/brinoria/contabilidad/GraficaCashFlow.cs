@@ -6,7 +6,6 @@ using brinoria.listados.Clases;
 using brinoria.db;
 using brinoria.@global;
 using System.Windows.Forms;
-using brinoria.graficos;
 using System.Data.SqlClient;
 using System.Xml.Linq;
 using brinoria.objetos;

@@ -2,15 +2,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.configuration.DatosPantallas;
 using brinoria.contabilidad;
 using brinoria.listados.Clases;
 using brinoria.objetos;
-using brinoria.excepciones;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.listados;
-using brinoria.princip;
 
 namespace brinoria.contabilidad
 {

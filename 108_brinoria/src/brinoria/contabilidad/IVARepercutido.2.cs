@@ -1,6 +1,4 @@
 using brinoria.ewbase;
-using brinoria.ew3;
-using brinoria.NuevoasientoBase;
 using brinoria.db;
 using brinoria.@global;
 using System;

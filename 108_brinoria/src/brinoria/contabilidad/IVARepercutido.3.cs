@@ -1,12 +1,8 @@
-using brinoria.r4w;
 using System;
 using System.Data;
 using System.Linq;
-using brinoria.contab;
 using brinoria.listados;
 using brinoria.listados.Clases;
-using brinoria.S2Logic.AccesoDatos.Contabilidad.IVA;
-using brinoria.S2Logic.DomainModel.Contabilidad.IVA;
 
 namespace brinoria.contabilidad
 {

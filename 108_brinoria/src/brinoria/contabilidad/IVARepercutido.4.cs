@@ -5,12 +5,10 @@ using System.Windows.Forms;
 using System.Diagnostics.CodeAnalysis;
 //
 using brinoria.db;
-using brinoria.emf;
 using brinoria.enumerations;
 using brinoria.functions;
 using brinoria.listados.Clases;
 using brinoria.ewbase;
-using brinoria.structuras;
 using System.Linq;
 using brinoria.functions.Clases;
 

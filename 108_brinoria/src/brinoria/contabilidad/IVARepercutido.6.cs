@@ -1,7 +1,6 @@
 using brinoria.listados.Clases;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.lib;
 using brinoria.listados;
 using brinoria.objetos;
 using brinoria.reports;
@@ -14,7 +13,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using static brinoria.lib.lib;
 
 namespace brinoria.contabilidad
 {
@@ -302,7 +300,7 @@ namespace brinoria.contabilidad
                     tlReturn.AddRange(lstColumnas);
                     // When wl_igic is set, the activity columns are left out of both the columns
                     // and their captions and widths.
-                    if (!Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_igic")))
+                    if (!Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_igic")))
                     {
                         lstColumnas = new List<string>() {
                     "codigoactividad", "tipoactividad", "epigrafe" };
@@ -412,7 +410,7 @@ namespace brinoria.contabilidad
                 lDicTemp.Add("ejercicio_liq", "@Ejercicio (Autoliquidación)");
                 lDicTemp.Add("periodo_liq", "@Periodo (Autoliquidación)");
                 //AGENCIA - ACTIVIDAD
-                if (!Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_igic")))
+                if (!Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_igic")))
                 {
                     lDicTemp.Add("codigoactividad", "@Código (Actividad)");
                     lDicTemp.Add("tipoactividad", "@Tipo (Actividad)");
@@ -490,7 +488,7 @@ namespace brinoria.contabilidad
                 // Adds a filter that matches the lTPV column to the global _lTPV value; it is
                 // applied only in the standard layout.
                 _AddFilterReport(cColumn: "lTPV",
-                cValue: Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("_lTPV")).ToString(),
+                cValue: Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("_lTPV")).ToString(),
                 eTypeFilter: FilterReportBase.TypeFilter.Equal);
             }
             base._SetColumnCaptions(lDicTemp);
@@ -557,7 +555,7 @@ namespace brinoria.contabilidad
                 lDicTemp.Add("claveop", 56);
                 lDicTemp.Add("numfinal", 120);
                 //AGENCIA - ACTIVIDAD
-                if (!Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_igic")))
+                if (!Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_igic")))
                 {
                     lDicTemp.Add("codigoactividad", 56);
                     lDicTemp.Add("tipoactividad", 56);
@@ -665,7 +663,7 @@ namespace brinoria.contabilidad
                 return;
             }
 
-            string cEmpresa = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_empresa"));
+            string cEmpresa = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_empresa"));
             // Navigation stops when the row's fiscal year cannot be switched to.
             if (_NavigateEjercicio(trRow, tcKeyNavigate) == false)
             {

@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.ewbase.Print;
 using brinoria.db;
 using brinoria.functions;
 using System.Threading;

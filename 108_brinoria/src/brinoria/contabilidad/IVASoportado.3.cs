@@ -2,20 +2,9 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.aplicacion;
-using brinoria.aplicacion.vistas;
-using brinoria.api;
 using brinoria.db;
-using brinoria.globales;
-using brinoria.helpers.query;
 using brinoria.listados.Clases;
-using brinoria.listados.base2;
-using brinoria.servicios.pendo;
-using brinoria.listados.Proveedores;
-using brinoria.clases.contabilidad;
 using brinoria.contabilidad.Clases;
-using brinoria.api.asientos;
-using brinoria.dbObjects.contabilidad;
 
 namespace brinoria.contabilidad
 {

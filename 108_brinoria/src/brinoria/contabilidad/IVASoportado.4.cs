@@ -4,14 +4,12 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.contabilidad.dlls;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.functions.Clases;
 using brinoria.interficies;
 using brinoria.listados.Clases;
-using brinoria.parameters;
 using brinoria.reports;
 
 namespace brinoria.contabilidad

@@ -7,6 +7,7 @@ using brinoria.listados.Clases;
 using brinoria.@global;
 using brinoria.objetos;
 using brinoria.ewbase;
+using static brinoria.contabilidad.IVARepercutido;
 
 namespace brinoria.contabilidad
 {

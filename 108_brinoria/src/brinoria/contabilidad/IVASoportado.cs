@@ -1,10 +1,10 @@
 using brinoria.db;
 using brinoria.global;
-using brinoria.model;
-using brinoria.siiv.Clases;
 using System;
 using System.Data;
 using System.Linq;
+using Diccionarios = brinoria.@global.Diccionarios;
+using static brinoria.contabilidad.IVARepercutido;
 namespace brinoria.contabilidad
 {
     public partial class IVASoportado : IVA

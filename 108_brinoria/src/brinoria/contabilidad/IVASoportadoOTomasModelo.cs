@@ -9,6 +9,7 @@ using brinoria.@global;
 using brinoria.empresa;
 using brinoria.listados;
 using brinoria.listados.Clases;
+using static brinoria.contabilidad.IVARepercutido;
 
 namespace brinoria.contabilidad 
 {

@@ -8,12 +8,6 @@ namespace brinoria.contabilidad
     using System.Linq;
     using System.Collections.Generic;
     using brinoria.listados.Clases;
-    using brinoria.almacen.Clases;
-    using brinoria.clases.Clases;
-    using sage.w50.estados.Clases;
-    using brinoria.ventas.Clases;
-    using brinoria.compras.Clases;
-    using brinoria.serviciosciente.Clases;
     using brinoria.db;
     public partial class LibroMayor : brinoria.listados.Clases.Listados
     {

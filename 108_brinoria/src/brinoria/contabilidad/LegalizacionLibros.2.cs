@@ -8,7 +8,6 @@ using Ionic.Zip;
 
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.database;
 using brinoria.empresa;
 
 using brinoria.contabilidad.Form;

@@ -5,13 +5,10 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Ionic.Zip;
-using brinoria.config.Clases;
-using brinoria.contabilidad.clases;
 using brinoria.ewbase;
 using brinoria.functions.Clases;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.report;
 
 namespace brinoria.contabilidad
 {

@@ -1,5 +1,3 @@
-using sage51.Clases;
-using brinoria.clases;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -8,17 +6,12 @@ using System.Windows.Forms;
 using brinoria.db;
 using brinoria.formul;
 using brinoria.ewbase;
-using brinoria.cegal.firmas;
 using CallaBex.ERP.SEPA;
 using System.Diagnostics.CodeAnalysis;
-using brinoria.png;
-using brinoria.main.Form;
 using System.Linq;
-using sage.sage50.Valores;
 using brinoria.interficies;
 using brinoria.objetos.UserControls;
 using brinoria.objetos;
-using brinoria.contabilidad.Report;
 using brinoria.contabilidad.Form;
 
 namespace brinoria.contabilidad

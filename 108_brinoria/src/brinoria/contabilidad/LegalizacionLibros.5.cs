@@ -1,21 +1,11 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
-using brinoria.@base;
-using brinoria.contabilidad.configInformes;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.@global;
-using brinoria.gestcom.comun;
 using brinoria.interficies;
 using CallaBex.Controls;
-using brinoria.planillas.inferfaces;
-using brinoria.@base.XBRL;
-using Sage.FileStorage.Interfaces;
-using Sage.FileStorage;
-using Sage.FileStorage.Entities;
-using Sage.FileStorage.Entities.Enums;
-using brinoria.contabilidad.inferfaces;
 
 namespace brinoria.contabilidad
 {

@@ -1,40 +1,12 @@
 using System;
 using System.Windows.Forms;
 
-using brinoria.access.libreria;
-using brinoria.archiveplus.exchange;
-using brinoria.cifrado;
 using brinoria.cliente;
-using brinoria.contabilidad.classes;
-using brinoria.contabilidad.legalizacion;
-using brinoria.contabilidad.modelos;
 using brinoria.db;
-using brinoria.diseno;
-using brinoria.docpan;
 using brinoria.empresa;
 using brinoria.ewbase;
-using brinoria.factura.programas;
-using brinoria.factura.registroFacturas.intrastat;
-using brinoria.financiero;
-using brinoria.files;
-using brinoria.filtro;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.libreria;
-using brinoria.licitaciones;
-using brinoria.licitaciones.shared;
-using brinoria.mensajes;
-using brinoria.modulo;
-using brinoria.notificaciones;
-using brinoria.pagos.programas;
-using brinoria.proveedor;
-using brinoria.remesa.shared;
-using brinoria.securitylibrary;
-using brinoria.utils;
-using brinoria.web.libreria;
-using brinoria.notificaciones.collectors;
-using Sage.HELPFORMAT;
-using brinoria.ui.ewbase;
 
 namespace brinoria.contabilidad
 {

@@ -9,7 +9,6 @@ using brinoria.interficies;
 using brinoria.contabilidad;
 using Brinoria.contabilidad.DataAccess.Interfaz;
 using Brinoria.contabilidad.DataAccess.Clases;
-using brinoria.utilidades;
 using brinoria.contabilidad.Form;
 using brinoria.formul;
 using System.IO.Compression;

@@ -7,7 +7,6 @@ using brinoria.ewbase.DataAccess.Clases;
 using brinoria.ewbase.DataAccess.Interfaz;
 using brinoria.formul;
 using brinoria.interficies;
-using brinoria.reports.Interface;
 using brinoria.reports;
 using System;
 using System.ComponentModel;
@@ -19,8 +18,6 @@ using Microsoft.VisualBasic;
 using static brinoria.ewbase.ewMante;
 using CallaBex.ERP.SEPA;
 using System.IO.Compression;
-using CallaBex.ERP.SEPA.SEPAService;
-using CallaBex.ERP.SEPA.Interface;
 
 namespace brinoria.contabilidad
 {

@@ -1,13 +1,5 @@
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.funciones;
-using brinoria.i18n;
-using brinoria.listados.Clases.FormateadorListado;
-using brinoria.listados.Formularios.Plantillas;
-using brinoria.listados.Formularios.Plantillas.EW;
-using brinoria.pgc;
-using brinoria.securizacion;
-using brinoria.variables;
 
 namespace brinoria.contabilidad;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
-using brinoria.databasemanager;
 using brinoria.functions;
 using brinoria.listados.Clases;
 using brinoria.objetos;

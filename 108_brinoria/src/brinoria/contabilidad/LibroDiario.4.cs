@@ -1,11 +1,9 @@
 namespace brinoria.contabilidad
 {
     using brinoria.contabilidad.Clases;
-    using brinoria.contabilidad.Clases.Utilidades;
     using brinoria.db;
     using brinoria.global;
     using brinoria.listados.Clases;
-    using brinoria.Properties;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -14,7 +12,6 @@ namespace brinoria.contabilidad
     using System.Windows.Forms;
     using Microsoft.VisualBasic;
     using DateTime = System.DateTime;
-    using brinoria.contabilidad.Divisa;
 
     public partial class LibroDiario : Listados
     {

@@ -13,8 +13,6 @@ using System.Data.SqlClient;
 using brinoria.listados.Clases;
 using brinoria.@global;
 using brinoria.contabilidad.Clases;
-using brinoria.@enum;
-using brinoria.comun;
 using brinoria.db;
 
 namespace brinoria.contabilidad {

@@ -1,16 +1,8 @@
-using CallaBex.CloudId.Client;
-using CallaBex.CloudId.Client.Entities;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.listados.Clases;
-using brinoria.manejofichero;
-using brinoria.Properties;
 using brinoria.reports;
-using brinoria.software;
-using brinoria.xsd.Contabilidad;
-using brinoria.xsd.Utilidades;
-using sage.utils;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.txtbox.UserControls;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 ///Fin imports necesarios
 

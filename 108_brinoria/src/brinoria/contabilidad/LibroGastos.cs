@@ -56,11 +56,11 @@ namespace brinoria.contabilidad
 
             // The first concept range, already rendered as an SQL condition on the trimmed concept
             // code. It is an empty string when the user set no range.
-            string lcFiltroCodigoConcepto = _Filtro_String(_Filtros, listados.Clases.Listados._Tipo_Filtro_String.ConceptoGastoIngreso, "", "RTrim(EOS.CONCEPTO)");
+            string lcFiltroCodigoConcepto = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.ConceptoGastoIngreso, "", "RTrim(EOS.CONCEPTO)");
 
             // The second concept range comes from the same filter type with "1" appended to its
             // key.
-            string lcFiltroCodigoConcepto1 = _Filtro_String(_Filtros, listados.Clases.Listados._Tipo_Filtro_String.ConceptoGastoIngreso + "1", "", "RTrim(EOS.CONCEPTO)");
+            string lcFiltroCodigoConcepto1 = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.ConceptoGastoIngreso + "1", "", "RTrim(EOS.CONCEPTO)");
 
             // A key that is present but holds only whitespace means "only entries without a
             // concept" was chosen for that range. A missing key or a non-blank value leaves the

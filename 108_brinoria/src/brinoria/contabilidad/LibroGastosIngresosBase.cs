@@ -9,14 +9,11 @@ using brinoria.db;
 using brinoria.@global;
 using brinoria.functions;
 using brinoria.functions.Clases;
-using brinoria.contables;
 using brinoria.objetos;
 using brinoria.ewbase;
 using brinoria.listados.Clases;
-using brinoria.clientes.facturacion;
 using brinoria.formul;
 using brinoria.interficies;
-using brinoria.Empresa48.Comunes;
 using brinoria.txtbox.UserControls;
 
 namespace brinoria.contabilidad

@@ -9,11 +9,7 @@ using brinoria.functions;
 using brinoria.global;
 using brinoria.ewbase;
 using brinoria.listados.Clases;
-using brinoria.libreria.functions;
-using brinoria.sgiu.comun.constantes;
-using sage.SageNetwork.Connector.OnPremise.Comun;
 using static System.String;
-using brinoria.libreria.dataaccess;
 
 namespace brinoria.contabilidad
 {

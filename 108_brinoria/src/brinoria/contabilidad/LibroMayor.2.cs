@@ -36,8 +36,8 @@ namespace brinoria.contabilidad
                 // Rebuilt on every read. "numero" is linked to "linea" through _Relacion, and only
                 // "numero" carries _Empresa = true.
                 _dicDefEntidades = new Dictionary<string, brinoria.interficies.IDefEntidad>() {
-                    {"numero", new listados.Clases.DefEntidad() { _DB = "GESTION", _Tabla = "ASIENTOS", _Campo = "NUMERO", _Relacion = "linea", _Empresa = true }},
-                    {"linea", new listados.Clases.DefEntidad() { _DB = "GESTION", _Tabla = "ASIENTOS", _Campo = "LINEA", _Relacion = "" }}};
+                    {"numero", new brinoria.listados.Clases.DefEntidad() { _DB = "GESTION", _Tabla = "ASIENTOS", _Campo = "NUMERO", _Relacion = "linea", _Empresa = true }},
+                    {"linea", new brinoria.listados.Clases.DefEntidad() { _DB = "GESTION", _Tabla = "ASIENTOS", _Campo = "LINEA", _Relacion = "" }}};
 
                 // When more than one fiscal year is selected, the first column identifies the year
                 // of each row.

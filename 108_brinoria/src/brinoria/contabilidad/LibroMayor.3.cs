@@ -7,7 +7,7 @@ using brinoria.listados.Clases;
 
 namespace brinoria.contabilidad
 {
-    public partial class LibroMayor : listados.Clases.Listados
+    public partial class LibroMayor : brinoria.listados.Clases.Listados
     {
 
 

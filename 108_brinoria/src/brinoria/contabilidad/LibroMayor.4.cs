@@ -4,12 +4,9 @@ using System.Data;
 using System.Data.Common;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using CallaBex.S50.WebView.Bgs;
 using CallaBex.Controls;
 using brinoria.db;
 using brinoria.listados.Clases;
-using brinoria.dialog;
-using brinoria.util;
 
 // ReSharper disable once CheckNamespace
 namespace brinoria.contabilidad

@@ -1,20 +1,14 @@
 using System;
 using System.Data;
-using Sage50.Extensions;
 
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.@global;
-using brinoria.file;
 using brinoria.reports;
 using brinoria.db;
 using brinoria.listados.Clases;
 using brinoria.contabilidad;
 using brinoria.empresa;
-using brinoria.arrays;
-using brinoria.nummovcontables;
-using brinoria.ficheros;
-using brinoria.bancos;
 
 namespace brinoria.contabilidad
 {

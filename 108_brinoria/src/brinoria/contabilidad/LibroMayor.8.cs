@@ -4,13 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 using brinoria.db;
-using brinoria.comun.Basedatos;
-using brinoria.formularios.clases;
-using brinoria.comun.Clases;
 using System.Drawing.Imaging;
 using brinoria.listados;
 using brinoria.listados.Clases;
-using L50Report;
 
 namespace brinoria.contabilidad
 {

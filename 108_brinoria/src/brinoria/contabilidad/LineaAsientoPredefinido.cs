@@ -9,6 +9,7 @@ using brinoria.contabilidad.Predefinidos;
 using System;
 using System.Data;
 using System.Linq;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -1484,19 +1484,19 @@ namespace brinoria.contabilidad
           switch (_nDigitos)
           {
             case 1:
-              _dicDefEntidades.Add("cuenta", new listados.Clases.DefEntidad {_DB = "GESTION", _Tabla = "NIVEL1", _Campo = "CODIGO", _Relacion = "", _Empresa = false });
+              _dicDefEntidades.Add("cuenta", new brinoria.listados.Clases.DefEntidad {_DB = "GESTION", _Tabla = "NIVEL1", _Campo = "CODIGO", _Relacion = "", _Empresa = false });
               break;
             case 2:
-              _dicDefEntidades.Add("cuenta", new listados.Clases.DefEntidad {_DB = "GESTION", _Tabla = "NIVEL2", _Campo = "CODIGO", _Relacion = "", _Empresa = false });
+              _dicDefEntidades.Add("cuenta", new brinoria.listados.Clases.DefEntidad {_DB = "GESTION", _Tabla = "NIVEL2", _Campo = "CODIGO", _Relacion = "", _Empresa = false });
               break;
             case 3:
-              _dicDefEntidades.Add("cuenta", new listados.Clases.DefEntidad {_DB = "GESTION", _Tabla = "NIVEL3", _Campo = "CODIGO", _Relacion = "", _Empresa = false });
+              _dicDefEntidades.Add("cuenta", new brinoria.listados.Clases.DefEntidad {_DB = "GESTION", _Tabla = "NIVEL3", _Campo = "CODIGO", _Relacion = "", _Empresa = false });
               break;
             case 4:
-              _dicDefEntidades.Add("cuenta", new listados.Clases.DefEntidad {_DB = "GESTION", _Tabla = "NIVEL4", _Campo = "CODIGO", _Relacion = "", _Empresa = false });
+              _dicDefEntidades.Add("cuenta", new brinoria.listados.Clases.DefEntidad {_DB = "GESTION", _Tabla = "NIVEL4", _Campo = "CODIGO", _Relacion = "", _Empresa = false });
               break;
             default:
-              _dicDefEntidades.Add("cuenta", new listados.Clases.DefEntidad {_DB = "GESTION", _Tabla = "CUENTAS", _Campo = "CODIGO", _Relacion = "", _Empresa = false });
+              _dicDefEntidades.Add("cuenta", new brinoria.listados.Clases.DefEntidad {_DB = "GESTION", _Tabla = "CUENTAS", _Campo = "CODIGO", _Relacion = "", _Empresa = false });
               break;
           }
 

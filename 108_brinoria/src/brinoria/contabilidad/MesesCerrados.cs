@@ -1,17 +1,14 @@
 using System;
 using System.Data;
 using brinoria.db;
-using brinoria.reports.Forms;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.base_data;
 using System.Windows.Forms;
 using System.Runtime;
 using System.Collections.Generic;
 using System.Linq;
 using brinoria.empresa;
 using brinoria.contabilidad.Forms;
-using brinoria.interficies.Controles;
 
 namespace brinoria.contabilidad
 {

@@ -3,10 +3,7 @@ using brinoria;
 using brinoria.interficies;
 using System.Data;
 using brinoria.db;
-using brinoria.factura.Interfaces;
-using brinoria.informes.Forms;
 using System.Runtime;
-using brinoria.factura;
 using brinoria.ewbase;
 using brinoria.contabilidad.Forms;
 

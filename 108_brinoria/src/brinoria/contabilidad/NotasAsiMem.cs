@@ -1,4 +1,3 @@
-using brinoria.@base;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.ewbase;
@@ -6,7 +5,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Web;
-using static brinoria.@global.Diccionarios;
+using brinoria.global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -8,6 +8,7 @@ using brinoria.db;
 using brinoria.@global;
 using brinoria.listados.Clases;
 using brinoria.txtbox.UserControls;
+using brinoria.interficies;
 
 namespace brinoria.contabilidad
 {

@@ -10,6 +10,7 @@ using brinoria.@global.Diccionarios;
 using brinoria.functions;
 using brinoria.enumerations;
 using brinoria.ewbase;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Linq.Expressions;
-using brinoria.controles;
-using brinoria.contextos.datos;
 using brinoria.interficies;
 using static brinoria.db.DB;
 

@@ -1,5 +1,4 @@
 using brinoria.interficies;
-using brinoria.logica;
 using System;
 using System.Collections.Generic;
 using System.Linq;

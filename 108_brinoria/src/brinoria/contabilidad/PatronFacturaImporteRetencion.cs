@@ -1,6 +1,5 @@
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.recursos;
 
 namespace brinoria.contabilidad
 {

@@ -1,5 +1,4 @@
 using brinoria.interficies;
-using brinoria.recursos;
 
 namespace brinoria.contabilidad
 {

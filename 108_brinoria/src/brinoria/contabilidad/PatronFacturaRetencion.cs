@@ -1,7 +1,6 @@
 using System;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.recursos;
 
 namespace brinoria.contabilidad
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.recursos;
 
 namespace brinoria.contabilidad
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using brinoria.data;
 using brinoria.db;
 using brinoria.enumerations;
 using brinoria.functions;
@@ -11,11 +10,6 @@ using brinoria.reports;
 
 using CallaBex.ERP.SignXAdES;
 
-using TTF_VENTAS;
-using TTF_ADMON;
-using TTF_STOCKS;
-using TTF_BASE;
-using TTF_CONTABILIDAD;
 
 namespace brinoria.contabilidad
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using brinoria.librerias.datos;
-using brinoria.libreriasia.datos;
 
 namespace brinoria.contabilidad
 {

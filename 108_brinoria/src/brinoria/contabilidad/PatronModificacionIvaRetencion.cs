@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using brinoria.contabilidad;
 using brinoria.interficies;
-using brinoria.libreriasia.datos;
 
 namespace brinoria.contabilidad
 {

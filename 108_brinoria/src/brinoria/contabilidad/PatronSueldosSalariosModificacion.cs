@@ -6,7 +6,6 @@ using brinoria.db;
 using brinoria.enumerations;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.order_global;
 
 namespace brinoria.contabilidad
 {

@@ -1,7 +1,5 @@
-using Brinoria.@global;
-using brinoria.arraylist;
+using brinoria.global;
 using brinoria.botones;
-using brinoria.cache;
 using brinoria.ewbase;
 using brinoria.db;
 using Brinoria.contabilidad.DataAccess.Interfaz;

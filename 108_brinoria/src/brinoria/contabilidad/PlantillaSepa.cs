@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.tools;
-using brinoria.exceptions;
 using System.Security.Cryptography;
 using System.ComponentModel;
 

@@ -3,7 +3,6 @@ namespace brinoria.contabilidad
     using brinoria.db;
     using brinoria.interficies;
     using brinoria.listados.Clases;
-    using brinoria.menu;
     using System;
     using System.Collections.Generic;
     using System.Data;

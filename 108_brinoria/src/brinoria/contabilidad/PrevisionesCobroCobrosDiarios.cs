@@ -4,15 +4,11 @@ using System.Data;
 using System.Collections.Generic;
 using brinoria.ewbase;
 using brinoria.@global;
-using brinoria.@global.ewdb;
 using brinoria.listados;
 using brinoria.db;
-using brinoria.tablas;
 using brinoria.interficies;
 using System.Linq;
-using brinoria.reportes.DesignQuerys;
 using System.Windows.Forms;
-using brinoria.contabilidad._proyecto;
 using brinoria.txtbox.UserControls;
 using brinoria.objetos;
 

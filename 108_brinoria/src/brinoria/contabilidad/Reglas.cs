@@ -11,7 +11,6 @@ using brinoria.@global;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.ewbase.Attributes;
-using brinoria.datasource;
 
 namespace brinoria.contabilidad
 {

@@ -1,11 +1,7 @@
-using brinoria.cleanup;
 using brinoria.contabilidad.Form;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.ewbase.Attributes;
-using brinoria.ewbase.DocPrint;
-using brinoria.ewbase.Ewdb;
-using brinoria.ewbase.Fks;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.functions;
@@ -13,7 +9,7 @@ using brinoria.@global;
 using brinoria.@global.Diccionarios;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.usuario;
 using System;
 using System.Collections;
@@ -23,6 +19,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -8,19 +8,12 @@ using brinoria.ewbase;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.functions.Clases;
-using brinoria.funciones;
-using brinoria.utilidades;
-using brinoria.datos;
-using brinoria.exportaciones.SEPA;
 using brinoria.cliente;
-using brinoria.contabilidad.Interfaces;
 using brinoria.contabilidad.Clases;
-using brinoria.siifunctions;
 using CallaBex.Controls;
-using brinoria.recursoshumanos;
 
 using brinoria.@global;
-using brinoria.controles;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -8,13 +8,11 @@ using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.interficies;
-using brinoria.LookForms;
-using brinoria.Resources;
-using brinoria.sistema;
 using brinoria.cliente;
 using static brinoria.contabilidad.RemesaBancariaCobro.RemesaBancariaDetallePagares;
 using static brinoria.contabilidad.RemesaBancariaCobro.RemesaBancariaDetallePreviCl;
 using System.Windows.Forms.DataVisualization.Charting;
+using Diccionarios = brinoria.@global.Diccionarios;
 namespace brinoria.contabilidad
 {
     public partial class RemesaBancariaCobro : RemesaBancaria

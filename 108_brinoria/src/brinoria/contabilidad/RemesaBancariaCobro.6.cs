@@ -1,30 +1,17 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using brinoria.form;
-using brinoria.baseformu;
 using brinoria.ewbase;
-using brinoria.ewfunciones;
 using brinoria.@global;
-using brinoria.ewprocesos;
-using Pago = brinoria.bancos.Pago;
 using System.Linq;
 using brinoria.reports;
 using static brinoria.ewbase.DocumentoBase;
-using brinoria.contabilidad.PlantillaTemporalAsientos;
 using brinoria.db;
 using brinoria.cliente;
-using brinoria.contabilidad.PuntoVenta;
-using brinoria.funciones;
 using System.Windows.Forms.VisualStyles;
-using brinoria.usuarios;
 using System.Data.Common;
 using System.Diagnostics.Eventing;
-using brinoria.contabilidad.Proveedor;
-using brinoria.contabilidad.CuentaContable;
-using brinoria.bancos;
 using brinoria.interficies;
-using CallaBex.ERP.SEPA.Utils;
 
 namespace brinoria.contabilidad
 {

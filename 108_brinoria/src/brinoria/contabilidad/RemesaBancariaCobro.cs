@@ -7,9 +7,6 @@ using System.ComponentModel;
 using brinoria.interficies;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.Bases;
-using brinoria.Bases.PlantillaMante;
-using brinoria.Bases.Relacionados;
 using brinoria.ewbase.Attributes;
 using brinoria.@global;
 

@@ -13,13 +13,11 @@ using brinoria.@global;
 using brinoria.reports;
 using brinoria.docscompra;
 using brinoria.ewbase.Attributes;
-using brinoria.ewbase.DocumentoBase;
 using brinoria.usuario;
-using brinoria.objetos.UserControls.Clases;
 using System.Windows.Forms;
-using brinoria.errores;
 using System.Drawing;
 using static brinoria.objetos.ewgrid;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -11,12 +11,8 @@ using brinoria.contabilidad;
 using brinoria.txtbox.UserControls;
 using System.Data.SqlClient;
 using brinoria.listados;
-using brinoria.export;
-using brinoria.foro;
-using brinoria.login;
 using brinoria.listados.Clases;
 using brinoria.contabilidad.Clases;
-using brinoria.stdext;
 
 namespace brinoria.contabilidad
 {

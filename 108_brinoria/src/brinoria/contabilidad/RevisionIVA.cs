@@ -1,18 +1,13 @@
 using System;
 using System.Collections.Generic;
 using brinoria.db;
-using brinoria.controles;
 using brinoria.listados.Clases;
-using brinoria.controles.Clases;
 using brinoria.functions;
 using brinoria.functions.Clases;
-using brinoria.functions.export;
 using brinoria.formul;
 using brinoria.interficies;
 using System.Windows.Forms;
 using System.Data;
-using brinoria.clases;
-using sage.manidiccionario;
 
 namespace brinoria.contabilidad
 {
@@ -23,7 +18,7 @@ namespace brinoria.contabilidad
     public class RevisionIVA : Listados
     {
 
-        protected bool llDivisaConta = Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_divisaconta"));
+        protected bool llDivisaConta = Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_divisaconta"));
 
         protected bool lbIvaInexitenteBlanco;
         protected bool lbFechaNoCoincidente;
@@ -34,18 +29,18 @@ namespace brinoria.contabilidad
 
         protected DataTable dtResultadoRevision;
 
-        protected string lcEmpresa = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_empresa"));
-        protected string lcMoneda = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_moneda"));
-        protected string lcIva = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_iva"));
+        protected string lcEmpresa = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_empresa"));
+        protected string lcMoneda = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_moneda"));
+        protected string lcIva = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_iva"));
         /// <summary>
         /// Number of leading characters that identify an account group; used to cut the VAT and
         /// retention account settings into prefixes.
         /// </summary>
-        protected int lnDigito3 = Convert.ToInt32(ew.global.EW_GLOBAL._GetVariable("wn_digito3"));
-        protected string lsDigito3IvaRepercutido = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_IvaRep"));
-        protected string lsDigito3RetRepercutido = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_retreper"));
-        protected string lsDigito3IvaSoportado = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_IvaSop"));
-        protected string lsDigito3RetSoportado = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_retsopor"));
+        protected int lnDigito3 = Convert.ToInt32(brinoria.global.EW_GLOBAL._GetVariable("wn_digito3"));
+        protected string lsDigito3IvaRepercutido = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_IvaRep"));
+        protected string lsDigito3RetRepercutido = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_retreper"));
+        protected string lsDigito3IvaSoportado = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_IvaSop"));
+        protected string lsDigito3RetSoportado = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_retsopor"));
 
 
         public RevisionIVA() : base()
@@ -53,7 +48,7 @@ namespace brinoria.contabilidad
 
             // The result table is created only for a normal (non-consolidated) company; a
             // consolidated one gets the message instead.
-            if (!Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_normal")))
+            if (!Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_normal")))
             {
                 FUNCTIONS._MessageBox("Una empresa consolidada no puede revisar el IVA" + Environment.NewLine + Environment.NewLine + "Opción no disponible.", "Revisión IVA", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -155,7 +150,7 @@ namespace brinoria.contabilidad
             // Busco los datos de Iva Repercutidos dentro del filtro
             lsSqlIvaRepercutido = "SELECT r.cuenta, r.fecha, r.numfra, r.tipo_iva, r.iva, r.ivadiv, r.asi, t.nombre,  r.recargo, r.recdiv, t.cta_re_rep FROM " + DB.SQLDatabase("GESTION", "ivareper") + " r " +
                                           " LEFT JOIN " + DB.SQLDatabase("GESTION", "tipo_iva") + " t ON r.tipo_iva = t.codigo" +
-                                          " WHERE " + ew.global.EW_GLOBAL._Consolida("r.Empresa") + " " +
+                                          " WHERE " + brinoria.global.EW_GLOBAL._Consolida("r.Empresa") + " " +
                                           _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "r", "fecha", _Operador_Condicional.And) +
                                           " ORDER BY r.fecha, r.numfra ";
 
@@ -164,7 +159,7 @@ namespace brinoria.contabilidad
             // Busco los datos de Iva Soportados dentro del filtro
             lsSqlIvaSoportado = "SELECT s.cuenta, s.fecha_asi as fecha, s.numfra, s.tipo_iva, s.iva, s.ivadiv, s.asi, s.orden, t.nombre,  s.recargo, s.recdiv, t.cta_re_sop FROM " + DB.SQLDatabase("GESTION", "ivasopor") + " s " +
                                            " LEFT JOIN " + DB.SQLDatabase("GESTION", "tipo_iva") + " t ON s.tipo_iva = t.codigo" +
-                                           " WHERE " + ew.global.EW_GLOBAL._Consolida("s.Empresa") + " " +
+                                           " WHERE " + brinoria.global.EW_GLOBAL._Consolida("s.Empresa") + " " +
                                            _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "s", "fecha_asi", _Operador_Condicional.And) +
                                            " ORDER BY s.fecha_asi, s.numfra ";
 
@@ -189,7 +184,7 @@ namespace brinoria.contabilidad
                     string lsSqlIvaRepercutidoVentaSinEntrada = "SELECT a.numero, a.fecha, a.cuenta, a.factura, coalesce(r.numfra, '') AS factura_iva, a.asi, a.empresa, coalesce(r.critcaja, '') AS critcaja" +
                                                                " FROM " + DB.SQLDatabase("GESTION", "asientos") + " a " +
                                                                " LEFT JOIN " + DB.SQLDatabase("GESTION", "ivareper") + " r ON a.asi = r.asi " +
-                                                               " WHERE " + ew.global.EW_GLOBAL._Consolida("a.Empresa") +
+                                                               " WHERE " + brinoria.global.EW_GLOBAL._Consolida("a.Empresa") +
                                                                " AND a.tipo = '0' " +
                                                                " AND a.TIPO_MOV <> 29 AND a.TIPO_MOV <> 8 "+
                                                                " AND a.proveedor<>'LIQUIDAR' "+
@@ -221,7 +216,7 @@ namespace brinoria.contabilidad
                     string lsSqlIvaSoportadoComprasSinEntrada = "SELECT a.numero, a.fecha, a.cuenta, a.factura, coalesce(r.numfra, '') AS factura_iva, a.asi, a.empresa, coalesce(r.critcaja, '') AS critcaja" +
                                                                 " FROM " + DB.SQLDatabase("GESTION", "asientos") + " a " +
                                                                 " LEFT JOIN " + DB.SQLDatabase("GESTION", "ivasopor") + " r ON a.asi = r.asi " +
-                                                                " WHERE " + ew.global.EW_GLOBAL._Consolida("a.Empresa") +
+                                                                " WHERE " + brinoria.global.EW_GLOBAL._Consolida("a.Empresa") +
                                                                 " AND a.tipo = '0' "+
                                                                 " AND a.TIPO_MOV <> 29 AND a.TIPO_MOV <> 9 " +
                                                                 " AND a.proveedor<>'LIQUIDAR' " +
@@ -535,7 +530,7 @@ namespace brinoria.contabilidad
                     string lcWhereAsiento = " AND ASI =" + DB.SQLString(ldrDataRow["asi"]);
                     DB.SQLExec("SELECT a.numero, a.fecha, a.cuenta, a.debe, a.debediv, a.haber, a.haberdiv, a.asi, a.usuario " +
                                " FROM " + DB.SQLDatabase("GESTION", "asientos") + " a " +
-                               " WHERE " + ew.global.EW_GLOBAL._Consolida("a.Empresa") + lcWhereAsiento, ref lDtAsientosPorIva);
+                               " WHERE " + brinoria.global.EW_GLOBAL._Consolida("a.Empresa") + lcWhereAsiento, ref lDtAsientosPorIva);
 
                     if (lbEntradaIvaSinAsiento)
                     {
@@ -566,7 +561,7 @@ namespace brinoria.contabilidad
                         string lcNumeroFactura = Convert.ToString(ldrDataRow["numfra"]);
                         string lcCuenta = Convert.ToString(ldrDataRow["cuenta"]);
                         string lcNumeroAsiento = Convert.ToString(lDtAsientosPorIva.Rows[0]["numero"]);
-                        int anchoCampos = Convert.ToInt32(ew.global.EW_GLOBAL._GetLenCampo(ew.global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+                        int anchoCampos = Convert.ToInt32(brinoria.global.EW_GLOBAL._GetLenCampo(brinoria.global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
 
                         // The output-VAT account setting is cut to the first lnDigito3 characters
                         // and stored back into the field. Repeating this with the same length
@@ -587,7 +582,7 @@ namespace brinoria.contabilidad
                             // Busco facturas que tienen cuentas con el cae 4770000004 Ventas de mercaderías
                             DB.SQLExec("SELECT a.numero, a.fecha, a.factura " +
                                        " FROM " + DB.SQLDatabase("GESTION", "asientos") + " a " +
-                                       " WHERE " + ew.global.EW_GLOBAL._Consolida("a.Empresa") + " AND FACTURA = " +
+                                       " WHERE " + brinoria.global.EW_GLOBAL._Consolida("a.Empresa") + " AND FACTURA = " +
                                        DB.SQLString(lcFacturaAnterior) + " AND left(cuenta, 3) =" +
                                        DB.SQLString(lsDigito3IvaRepercutido) + " AND proveedor = '" + string.Empty + "'", ref lDtFacturasCabecera);
 
@@ -747,7 +742,7 @@ namespace brinoria.contabilidad
                     string lcWhereAsiento = " AND ASI =" + DB.SQLString(ldrDataRow["asi"]);
                     DB.SQLExec("SELECT a.numero, a.fecha, a.cuenta, a.debe, a.debediv, a.haber, a.haberdiv, a.asi, a.usuario " +
                                           " FROM " + DB.SQLDatabase("GESTION", "asientos") + " a " +
-                                          " WHERE " + ew.global.EW_GLOBAL._Consolida("a.Empresa") + lcWhereAsiento, ref lDtAsientosPorIva);
+                                          " WHERE " + brinoria.global.EW_GLOBAL._Consolida("a.Empresa") + lcWhereAsiento, ref lDtAsientosPorIva);
 
                     if (lbEntradaIvaSinAsiento)
                     {
@@ -875,7 +870,7 @@ namespace brinoria.contabilidad
                 lcWhereAsiento = " AND LEFT(a.cuenta,3) != " + DB.SQLString(lsDigito3IvaSoportado) + " AND LEFT(a.cuenta,3) != " + DB.SQLString(lsDigito3RetSoportado) + "";
             }
             DB.SQLExec("SELECT a.numero, a.cuenta, a.empresa FROM " + DB.SQLDatabase("GESTION", "asientos") + " a " +
-                                  " WHERE " + ew.global.EW_GLOBAL._Consolida("a.Empresa") +
+                                  " WHERE " + brinoria.global.EW_GLOBAL._Consolida("a.Empresa") +
                                   "  AND a.numero = '" + tnASiento.PadLeft(10).Replace("'", "''") + "'" +
                                   lcWhereAsiento, ref lDtAsiento);
 

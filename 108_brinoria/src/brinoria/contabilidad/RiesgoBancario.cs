@@ -54,20 +54,20 @@ namespace brinoria.contabilidad
                     // The collection forecast is keyed by company, period, invoice, order, unpaid
                     // flag and pending flag, passed in that order.
                     if (!string.IsNullOrWhiteSpace(lcEmpresa))
-                        this._Navegar(listados.Clases.Listados.Pantalla.PrevisionCobro, new List<string> { lcEmpresa, lcPeriodo, lcFactura, lcOrden, lcImpagado, lcPendiente });
+                        this._Navegar(brinoria.listados.Clases.Listados.Pantalla.PrevisionCobro, new List<string> { lcEmpresa, lcPeriodo, lcFactura, lcOrden, lcImpagado, lcPendiente });
                     break;
                 case "Pagare":
                     // Only values starting with "P" open a promissory note; the two leading
                     // characters are dropped to get its number, so "P-123" becomes "123". A
                     // one-character value such as "P" makes the Substring(2, …) call throw.
                     if (!string.IsNullOrWhiteSpace(lcPagare) && !string.IsNullOrWhiteSpace(lcCliente) && lcPagare.Substring(0, 1).Equals("P")) // Forzamos que sea de tipo pagare
-                        this._Navegar(listados.Clases.Listados.Pantalla.PagareCobro, new List<string> { lcEmpresa, lcCliente, lcPagare.Substring(2, lcPagare.Length - 2) });
+                        this._Navegar(brinoria.listados.Clases.Listados.Pantalla.PagareCobro, new List<string> { lcEmpresa, lcCliente, lcPagare.Substring(2, lcPagare.Length - 2) });
                     break;
                 case "Remesa":
                     // A remittance value of "0" means the row has no remittance, so it is not
                     // opened.
                     if (!string.IsNullOrWhiteSpace(lcRemesa) && lcRemesa != "0")
-                        this._Navegar(listados.Clases.Listados.Pantalla.RemesaCobro, new List<string> { lcEmpresa, lcRemesa });
+                        this._Navegar(brinoria.listados.Clases.Listados.Pantalla.RemesaCobro, new List<string> { lcEmpresa, lcRemesa });
                     break;
             }
         }
@@ -258,10 +258,10 @@ namespace brinoria.contabilidad
                 // The dictionary is rebuilt on every read, so each access replaces it. "orden" is
                 // tied to "factura" because an order only makes sense within its invoice.
                 this._dicDefEntidades = new Dictionary<string, brinoria.interficies.IDefEntidad>();
-                this._dicDefEntidades.Add("cliente", new listados.Clases.DefEntidad { _DB = "GESTION", _Tabla = "CLIENTES", _Campo = "CODIGO", _Relacion = "", _Empresa = false });
-                this._dicDefEntidades.Add("factura", new listados.Clases.DefEntidad { _DB = "COMUNES", _Tabla = "PREVI_CL", _Campo = "FACTURA", _Relacion = "", _Empresa = true });
-                this._dicDefEntidades.Add("orden", new listados.Clases.DefEntidad { _DB = "COMUNES", _Tabla = "PREVI_CL", _Campo = "ORDEN", _Relacion = "factura", _Empresa = true });
-                this._dicDefEntidades.Add("banco", new listados.Clases.DefEntidad { _DB = "GESTION", _Tabla = "CUENTAS", _Campo = "CODIGO", _Relacion = "", _Empresa = false });
+                this._dicDefEntidades.Add("cliente", new brinoria.listados.Clases.DefEntidad { _DB = "GESTION", _Tabla = "CLIENTES", _Campo = "CODIGO", _Relacion = "", _Empresa = false });
+                this._dicDefEntidades.Add("factura", new brinoria.listados.Clases.DefEntidad { _DB = "COMUNES", _Tabla = "PREVI_CL", _Campo = "FACTURA", _Relacion = "", _Empresa = true });
+                this._dicDefEntidades.Add("orden", new brinoria.listados.Clases.DefEntidad { _DB = "COMUNES", _Tabla = "PREVI_CL", _Campo = "ORDEN", _Relacion = "factura", _Empresa = true });
+                this._dicDefEntidades.Add("banco", new brinoria.listados.Clases.DefEntidad { _DB = "GESTION", _Tabla = "CUENTAS", _Campo = "CODIGO", _Relacion = "", _Empresa = false });
 
                 // The order here sets the column order of the report.
                 return new List<string> { "vencim", "cliente", "nomcli", "divisa", "importe", "divisa_importe", "factura", "fraexped", "referencia", "orden", "pagare",

@@ -13,6 +13,7 @@ using brinoria.db;
 using brinoria.ewbase;
 using brinoria.objetos;
 using System.Drawing;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

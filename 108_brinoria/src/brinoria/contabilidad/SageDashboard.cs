@@ -11,13 +11,14 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {
     /// <summary>
     /// Clase para Gestionar el Proceso del Dashboard
     /// </summary>
-    public class SageDashboard : listados.Clases.Procesos
+    public class SageDashboard : brinoria.listados.Clases.Procesos
     {
         private ewbase.GrupoEmpresa _oGrupoEmpresa;
         private string _cGrupoEmpresaActual;

@@ -4,7 +4,6 @@ namespace brinoria.contabilidad
     using brinoria.cliente;
     using brinoria.docsven;
     using brinoria.empresa;
-    using brinoria.facturacion.contabilidad;
     using brinoria.functions;
     using brinoria.global;
     using brinoria.interficies;

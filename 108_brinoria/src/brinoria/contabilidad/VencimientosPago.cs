@@ -12,6 +12,7 @@ using brinoria.objetos;
 using brinoria.docscompra;
 using System.Drawing;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

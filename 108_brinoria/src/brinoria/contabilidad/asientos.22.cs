@@ -4,38 +4,15 @@ using System.Data;
 using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria.global;
-using brinoria.datoscompra;
-using brinoria.datosventa;
-using brinoria.bt_grupo;
-using brinoria.errors;
 using brinoria.clientes;
-using brinoria.terceros;
-using brinoria.exportarimportar;
-using brinoria.datos;
-using brinoria.referencias;
 using brinoria.functions;
 using brinoria.contabilidad;
 using brinoria.ewbase;
-using brinoria.datosbancos;
-using brinoria.proveedor;
-using brinoria.datoswentasnoexentos;
-using brinoria.datoswentasdistrib;
-using brinoria.datoswentasinter;
-using brinoria.datoscomprasnoexentas;
-using brinoria.datoscomprasdistrib;
-using brinoria.datoscomprasinter;
-using brinoria.clisoporte;
 using brinoria.docsven;
-using brinoria.codigopostal;
 using brinoria.docscompra;
 using System.Linq;
-using CallaBex.S50.Data.Common;
-using CallaBex.S50.Common;
-using CallaBex.S50.Data;
-using SSE = CallaBex.S50.Common.StringsExtensions;
 using DataRowExtensions = System.Data.DataRowExtensions;
 using Newtonsoft.Json;
-using brinoria.operativaempresas;
 
 namespace brinoria.contabilidad
 {
@@ -53,7 +30,7 @@ namespace brinoria.contabilidad
 
             // The rental and cadastral-reference rules apply only to sales-invoice entries. The
             // check for type 38 further down runs for any entry type.
-            if (_TipoAsiento == global.eTipoAsiento.AsientoFacturaVenta)
+            if (_TipoAsiento == brinoria.contabilidad.eTipoAsiento.AsientoFacturaVenta)
             {
                 if (tnOperacion == 2) //Alquiler de locales
                 {

@@ -6,27 +6,16 @@ using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using CallaBex.S50.Update;
-using brinoria.@base;
 using brinoria.ewbase;
 using brinoria.db;
-using brinoria.effects;
-using brinoria.efectos;
 using brinoria.functions;
-using brinoria.proyecto;
 using brinoria.empresa;
-using brinoria.cobrospagos;
-using brinoria.libs;
-using brinoria.@lib;
-using brinoria.docsventa;
 using brinoria.docscompra;
 using brinoria.cliente;
 using brinoria.interficies;
-using brinoria.operacion;
 using brinoria.articulo;
-using brinoria.db.entity;
-using brinoria.databaseconnection;
-using brinoria.mensaje;
 using brinoria.@global;
+using brinoria.enumerations;
 #endregion
 
 namespace brinoria.contabilidad

@@ -6,27 +6,10 @@ using System.Data;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.botones;
-using sage.msgbox;
-using brinoria.clases;
-using brinoria.ficheros;
-using brinoria.usuarios;
 using brinoria.functions;
-using brinoria.periodos;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.formularios;
-using brinoria.OBJETOSController;
-using brinoria.configurador;
-using brinoria.empresas;
-using brinoria.multiidioma;
-using brinoria.basedatos;
 using brinoria.interficies;
-using brinoria.eventos;
-using brinoria.api.contratos;
-using brinoria.controles;
-using brinoria.OBJETS;
-using brinoria.libros;
-using brinoria.cuentas;
 namespace brinoria.contabilidad
 {
     public partial class DepositoCuentas : ewManteExtended

@@ -3,21 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using brinoria.db;
 using System.Data;
-using brinoria.shared;
 using System.ComponentModel.DataAnnotations;
-using brinoria.file;
 using System.Windows.Forms;
 using System.Collections;
-using CallaBex.Framework.Internationalization;
-using Sage.Linq;
-using CallaBex.S50.Contabilidad.LibIVA3ed2;
-using CallaBex.S50.ErpSE.Common.Libros;
-using CallaBex.S50.ErpSE.Contabilidad;
-using CallaBex.S50.Contabilidad;
-using CallaBex.S50.ErpSE.GestorCopias;
-using CallaBex.S50.ErpSE.Shared;
-using CallaBex.S50.ErpSE.WebService;
-using CallaBex.S50.Common.Logging;
 
 namespace brinoria.contabilidad
 {

@@ -4,16 +4,10 @@ using System.Data;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using brinoria.classes;
 using brinoria.contabilidad;
-using brinoria.controles;
-using brinoria.enums;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.usuario;
-using brinoria.varios;
-using brinoria.vencimientos;
-using Sage.Log;
 
 namespace brinoria.contabilidad
 {

@@ -1,6 +1,3 @@
-using CallaBex.SageBL;
-using CallaBex.SageBL.Implementation;
-using CallaBex.SageBL.Implementation.Entities;
 using System;
 using System.Data;
 using System.Collections.Generic;
@@ -9,16 +6,10 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.ComponentModel;
 using brinoria.db;
-using brinoria.varios;
-using brinoria.ayuda;
 using brinoria.listados.Clases;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
-using brinoria.interfaces.Listados;
-using brinoria.interfaces.Ewbase;
-using brinoria.interfaces.Params;
 using brinoria.reports;
-using brinoria.reports.Structures;
 using System.Linq.Expressions;
 namespace brinoria.contabilidad{
     public partial class DepositoCuentas : ewManteExtended

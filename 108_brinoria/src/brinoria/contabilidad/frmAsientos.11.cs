@@ -1,15 +1,9 @@
 using brinoria.botones;
-using brinoria.contabilidad.extasientos;
-using brinoria.contabilidad.LibrosIva;
-using brinoria.core;
-using brinoria.dialogos;
 using brinoria.formul;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.TableroRendimiento;
 using brinoria.objetos.UserControls;
-using brinoria.perfilusu;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -19,6 +13,7 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -1,19 +1,14 @@
 using brinoria.botones;
 using brinoria.contabilidad.UserControls;
-using brinoria.controls;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.Enums;
-using brinoria.controls._Enums;
 using System;
-using brinoria.objetos.GestionDatos;
 using System.Linq;
 using System.Data;
 using brinoria.objetos.UserControls;
-using brinoria.facturas;
 using System.ComponentModel;
 using System.Windows.Forms;
 

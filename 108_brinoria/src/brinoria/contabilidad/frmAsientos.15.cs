@@ -1,33 +1,9 @@
-using brinoria.backup.Transfer;
 using brinoria.botones;
-using brinoria.contabilidad.db;
 using brinoria.contabilidad.UserControls;
-using brinoria.db.db_tablas;
-using brinoria.estructura_config;
-using brinoria.EwApi;
 using brinoria.ewbase;
-using brinoria.favoritos.db;
 using brinoria.formul;
-using brinoria.impresion;
-using brinoria.impuestos.Extension;
-using brinoria.impuestos.IVA;
-using brinoria.ingresos.db;
-using brinoria.interfacesExternas.SII.SIITratamiento;
 using brinoria.interficies;
-using brinoria.log;
-using brinoria.modularS50;
 using brinoria.objetos;
-using brinoria.print;
-using brinoria.print.parametros;
-using brinoria.print.representacion;
-using brinoria.print.vistaprevia;
-using brinoria.separata;
-using brinoria.separata.clases_basicas.inout;
-using brinoria.separata.db.beans;
-using brinoria.tesoreria.cuadernobanco;
-using brinoria.tesoreria.db;
-using brinoria.tesoreria.TratamientoFicherosb19;
-using brinoria.tesoreria.UserControls;
 using brinoria.txtbox.UserControls;
 using System;
 using System.Collections.Generic;
@@ -35,7 +11,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using static brinoria.objetos.ewgrid;
-using MantenimientoParametros = brinoria.print.parametros.MantenimientoParametros;
 
 namespace brinoria.contabilidad
 {

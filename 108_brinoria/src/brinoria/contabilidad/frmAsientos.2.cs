@@ -2,13 +2,11 @@ using System;
 using System.CodeDom.Compiler;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.BBDD;
 using brinoria.botones;
 using brinoria.contabilidad.UserControls;
 using brinoria.formul;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.WorkFlow;
 
 namespace brinoria.contabilidad
 {

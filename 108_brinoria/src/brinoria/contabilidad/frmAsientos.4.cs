@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using CapaControladora;
 using brinoria.contabilidad.Clases;
-using brinoria.contabilidad.Data_Access;
 using brinoria.contabilidad.UserControls;
 using brinoria.formul;
 using brinoria.formul.Forms;
@@ -14,18 +12,6 @@ using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.sii;
-using brinoria.sii.CapaControladora;
-using brinoria.sii.Clases;
-using brinoria.sii.Datos;
-using brinoria.sii.sii;
-using brinoria.sii.sii.SII_Clases;
-using brinoria.util;
-using brinoria.xml;
-using brinoria.xml.Fatt;
-using brinoria.xml.Fatt_E;
-using brinoria.xml.Inter;
-using SageEWproType;
 
 namespace brinoria.contabilidad
 {

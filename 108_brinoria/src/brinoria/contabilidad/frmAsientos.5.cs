@@ -5,17 +5,9 @@ using System.Data;
 using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;
-using brinoria.global.client;
-using brinoria.controles;
-using brinoria.utilidades;
 using brinoria.formul;
-using brinoria.@interface;
 using brinoria.botones;
 using brinoria.interficies;
-using brinoria.venta_facturacion;
-using brinoria.compra_nominas;
-using brinoria.contabilidad.Enums;
-using brinoria.contabilidad.Cuenta_Resultado_Analitica.Tipos;
 
 namespace brinoria.contabilidad
 {

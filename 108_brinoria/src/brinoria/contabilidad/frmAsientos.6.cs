@@ -1,4 +1,3 @@
-using brinoria.distribution;
 using brinoria.functions;
 using brinoria.@global;
 using System;

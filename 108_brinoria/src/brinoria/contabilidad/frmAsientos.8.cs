@@ -3,27 +3,22 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.docscompra.Forms;
-using brinoria.docscompra.Interfaces;
-using brinoria.documento.Clases.Conta.Asientos;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.listados;
 using brinoria.listados.Clases;
 using System.Data.SqlClient;
-using brinoria.bbdd;
 using brinoria.objetos;
 using brinoria.reports;
 using brinoria.functions;
-using brinoria.listados.Interface;
 using brinoria.cliente;
 using brinoria.docscompra;
 using brinoria.docscompra.Clases;
 using brinoria.db;
 using brinoria.botones.Clases;
-using brinoria.documentos;
 using System.Security.Cryptography;
-using brinoria.stock;
 using brinoria.@global.Diccionarios;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

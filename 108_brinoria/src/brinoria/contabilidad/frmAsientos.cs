@@ -6,19 +6,17 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using brinoria.@class;
 using brinoria.botones;
 using brinoria.contabilidad.UserControls;
-using brinoria.contabilidad.Util;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.Enumeraciones;
 using brinoria.objetos.UserControls;
 using brinoria.txtbox.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

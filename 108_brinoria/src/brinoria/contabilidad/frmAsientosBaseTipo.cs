@@ -1,4 +1,3 @@
-using brinoria.@base;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.formul.Forms;
@@ -9,6 +8,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -11,7 +11,6 @@ using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.functions;
-using brinoria.textos;
 using brinoria.usuario;
 using brinoria.botones;
 using System.Linq;

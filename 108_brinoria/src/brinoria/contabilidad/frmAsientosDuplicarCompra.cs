@@ -13,6 +13,7 @@ using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace brinoria.contabilidad

@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using brinoria.@global;
-using brinoria.controls.Databinding;
 using brinoria.formul.Forms;
-using brinoria.controls.Validation;
 using brinoria.functions;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
@@ -15,7 +13,7 @@ using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.botones.UserControls;
-using brinoria.ofertas;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -769,7 +769,7 @@ namespace brinoria.contabilidad
         public brinoria.objetos.ewpanel ewpanelTipo;
         private brinoria.objetos.ewlabel ewlblTipo;
         private brinoria.txtbox.txtTipoExento txtTipoExento;
-        private ew.objetos.ewFlowLayoutPanel ewFlowLayoutPanelFactura;
+        private brinoria.objetos.ewFlowLayoutPanel ewFlowLayoutPanelFactura;
         private txtNumfactCompraAsiento txtNumFacCompraAsiento;
         private brinoria.objetos.ewpanel ewpanelDatosFactura;
         private txtNumfactVentaAsiento txtNumfactVentaAsiento;
@@ -783,9 +783,9 @@ namespace brinoria.contabilidad
         private objetos.ewpanel ewpanelFraExpedicion;
         private objetos.ewlabel lblNumFraExpedicion;
         private docsven.UserControls.txtNumFraExpedicion txtNumFraExpedicion;
-        private ew.objetos.ewtabcontrol ewtabcontrolDetalle;
+        private brinoria.objetos.ewtabcontrol ewtabcontrolDetalle;
         private System.Windows.Forms.TabPage tabIVA;
-        private ew.objetos.ewpanel ewpanelDesgloseIva;
+        private brinoria.objetos.ewpanel ewpanelDesgloseIva;
         private gridIvaExentoAsientos gridDesgloseIva;
         private brinoria.botones.UserControls.btInfo ewbuttonInfoFechaOper;
     }

@@ -1,3 +1,4 @@
+using brinoria.enumerations;
 #pragma warning disable 108
 
 namespace brinoria.contabilidad
@@ -11,7 +12,6 @@ namespace brinoria.contabilidad
     using brinoria.ewbase.Clases;
     using brinoria.functions;
     using brinoria.global;
-    using brinoria.global.Appconfig;
     using brinoria.global.Diccionarios;
     using brinoria.objetos;
     using brinoria.txtbox;

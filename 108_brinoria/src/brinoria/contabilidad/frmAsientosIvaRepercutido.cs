@@ -1,20 +1,17 @@
-using brinoria.clasesgenericas;
 using brinoria.cliente;
 using brinoria.contabilidad.UserControls;
 using brinoria.docsven.UserControls;
-using brinoria.@enum;
 using brinoria.ewbase.Clases;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.objetos;
 using brinoria.txtbox;
-using brinoria.txtbox.validations;
-using sage.UI.controles;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using brinoria.txtbox.UserControls;
 
 namespace brinoria.contabilidad
 {

@@ -8,6 +8,7 @@ using brinoria.enumerations;
 using brinoria.objetos;
 using brinoria.interficies;
 using brinoria.contabilidad.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

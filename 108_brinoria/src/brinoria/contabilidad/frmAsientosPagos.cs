@@ -11,7 +11,6 @@ using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.txtbox.UserControls;
 using brinoria.usuario;
-using brinoria.validaciones;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,4 +1,3 @@
-using brinoria.@base;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.interficies;
@@ -18,6 +17,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using brinoria.botones;
-using brinoria.compu.BBDD;
 using brinoria.contabilidad;
 using brinoria.enumerations;
 using brinoria.formul;
@@ -16,20 +15,9 @@ using brinoria.global;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.reference;
-using brinoria.reference.InformesCriterio.criterios;
-using brinoria.report;
-using brinoria.reports.OptionsReport;
-using brinoria.reports.OptionsReport.impuestos;
-using brinoria.seguridad;
-using brinoria.util;
-using brinoria.utils;
-using brinoria.dao.interfaces.maestros;
-using brinoria.dao.contabilidad.maestros;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.contabilidad.Predefinidos;
-using brinoria.contabilidad.Validaciones;
-using brinoria.reference.FiltrosEnumerados;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -6,9 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.usuario;
-using brinoria.datatable;
 using brinoria.txtbox.Clases;
-using brinoria.sqlhelpers.Clases;
 namespace brinoria.contabilidad
 {
     public partial class frmAsientosPredefinidosTareaProgramada : brinoria.formul.Forms.FormDialog

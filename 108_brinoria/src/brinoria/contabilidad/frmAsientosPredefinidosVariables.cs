@@ -1,11 +1,9 @@
-using brinoria.controls.classes;
 using brinoria.ewbase.Clases;
 using brinoria.formul.Forms;
-using brinoria.formul.Procesos;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

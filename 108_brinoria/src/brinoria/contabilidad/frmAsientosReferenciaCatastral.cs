@@ -1,4 +1,3 @@
-using brinoria.fsp;
 using brinoria.interficies;
 using System;
 using System.ComponentModel;

@@ -5,17 +5,10 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Xml.Linq;
 using brinoria.formul;
-using brinoria.baseclasses;
 using brinoria.global;
 using brinoria.objetos;
-using brinoria.grid;
-using brinoria.lib;
-using brinoria.variados;
 using brinoria.interficies;
-using brinoria.crm.alertas;
-using brinoria.fiscal; // Necessario us de: public string ColumnaActualGridFiscal
-using brinoria.clients;
-using brinoria.sii.tbai;
+using brinoria.botones;
 
 namespace brinoria.contabilidad
 {
@@ -197,7 +190,7 @@ namespace brinoria.contabilidad
             // the currency selector is always set to an empty code for them.
             if (tcNombreListado == "MAYOR" || tcNombreListado == "DIARIO")
             {
-                listados.Clases.ConfiguradorFiltroVisual lCfg = new listados.Clases.ConfiguradorFiltroVisual();
+                brinoria.listados.Clases.ConfiguradorFiltroVisual lCfg = new brinoria.listados.Clases.ConfiguradorFiltroVisual();
 
                 IAsientosLinea loAsientoLinea = ObtenerIAsientosLinea();
 

@@ -9,12 +9,11 @@ using brinoria.db;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.functions;
-using brinoria.functions.Objetos.Variables.PCommons;
 using brinoria.global;
 using brinoria.global.Diccionarios;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace brinoria.contabilidad
 {

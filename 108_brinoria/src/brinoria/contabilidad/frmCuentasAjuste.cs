@@ -1,21 +1,16 @@
 using brinoria.@global;
 using brinoria.botones;
-using brinoria.classes;
-using brinoria.dm;
-using brinoria.files;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.sqlformul;
-using sage.sage50.Log4Net;
 using System;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using static brinoria.cnqueries.CNQUERIES;
 using static brinoria.contabilidad.Clases.AsientoCierreGrupo89;
 using brinoria.contabilidad.Clases;
 using UserControls = brinoria.objetos.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {
@@ -84,7 +79,7 @@ namespace brinoria.contabilidad
             mantegridAjuste._Grid.AllowUserToAddRows = false;
             mantegridAjuste._Grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 
-            var oCodigo = new UserControls.Mantegrid.ewDataGridViewTextBoxColumn
+            var oCodigo = new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn
             {
                 Name = "cuenta89",
                 DefaultCellStyle = new DataGridViewCellStyle() { Alignment = DataGridViewContentAlignment.MiddleLeft },
@@ -98,7 +93,7 @@ namespace brinoria.contabilidad
             };
             mantegridAjuste._Grid.Columns.Add(oCodigo);
 
-            var oNombre = new UserControls.Mantegrid.ewDataGridViewTextBoxColumn
+            var oNombre = new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn
             {
                 Name = "nomcuen89",
                 DefaultCellStyle = new DataGridViewCellStyle() { Alignment = DataGridViewContentAlignment.MiddleLeft },
@@ -113,7 +108,7 @@ namespace brinoria.contabilidad
             };
             mantegridAjuste._Grid.Columns.Add(oNombre);
 
-            var oValor = new UserControls.Mantegrid.ewDataGridViewTextBoxColumn
+            var oValor = new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn
             {
                 Name = "ajuste",
                 DefaultCellStyle = new DataGridViewCellStyle() { Alignment = DataGridViewContentAlignment.MiddleLeft },
@@ -130,7 +125,7 @@ namespace brinoria.contabilidad
             mantegridAjuste._TeclaF5(oValor.Name, _btManteCuentas);
             mantegridAjuste._Grid.Columns.Add(oValor);
 
-            var oObservaciones = new UserControls.Mantegrid.ewDataGridViewTextBoxColumn
+            var oObservaciones = new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn
             {
                 Name = "nomajuste",
                 DefaultCellStyle = new DataGridViewCellStyle() { Alignment = DataGridViewContentAlignment.MiddleLeft },
@@ -145,7 +140,7 @@ namespace brinoria.contabilidad
             };
             mantegridAjuste._Grid.Columns.Add(oObservaciones);
 
-            var oSinAjuste = new UserControls.Mantegrid.ewDataGridViewCheckBoxColumn
+            var oSinAjuste = new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewCheckBoxColumn
             {
                 Name = "sinajuste",
                 HeaderText = "Sin ajuste",
@@ -188,7 +183,7 @@ namespace brinoria.contabilidad
             mantegridFiltros._Grid.AllowUserToResizeRows = false;
             mantegridFiltros._Grid.AllowUserToAddRows = false;
 
-            var oCodigo = new UserControls.Mantegrid.ewDataGridViewTextBoxColumn
+            var oCodigo = new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn
             {
                 Name = "cuenta",
                 DefaultCellStyle = new DataGridViewCellStyle() { Alignment = DataGridViewContentAlignment.MiddleLeft },
@@ -206,7 +201,7 @@ namespace brinoria.contabilidad
 
             mantegridFiltros._Grid.Columns.Add(oCodigo);
 
-            var oNombre = new UserControls.Mantegrid.ewDataGridViewTextBoxColumn
+            var oNombre = new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn
             {
                 Name = "nombre",
                 DefaultCellStyle = new DataGridViewCellStyle() { Alignment = DataGridViewContentAlignment.MiddleLeft },

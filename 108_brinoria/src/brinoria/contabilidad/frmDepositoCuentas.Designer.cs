@@ -154,8 +154,8 @@ namespace brinoria.contabilidad
         public System.Collections.Generic.List<System.IObserver<ComprobacionDatosTitularFisica25>> _lisObservadoresComprobacionDatosTitularFisica25 = new System.Collections.Generic.List<System.IObserver<ComprobacionDatosTitularFisica25>>();
         public System.Collections.Generic.List<System.IObserver<ComprobacionDatosTitularFisicaAsimilada>> _lisObservadoresComprobacionDatosTitularFisicaAsimilada = new System.Collections.Generic.List<System.IObserver<ComprobacionDatosTitularFisicaAsimilada>>();
         private int lnTipoInformeSelected = -1;
-        private int lnAsesorContable = System.Convert.ToInt32(ew.global.EW_GLOBAL._GetVariable("wn_AsesorContable"));
-        private int lnTipoProd = System.Convert.ToInt32(ew.global.EW_GLOBAL._GetVariable("wn_TipoProd"));
+        private int lnAsesorContable = System.Convert.ToInt32(brinoria.global.EW_GLOBAL._GetVariable("wn_AsesorContable"));
+        private int lnTipoProd = System.Convert.ToInt32(brinoria.global.EW_GLOBAL._GetVariable("wn_TipoProd"));
         private bool _bIsBinding = false;
         public bool _IsBinding { get { return _bIsBinding; } }
 

@@ -1,7 +1,6 @@
 using brinoria.functions;
 using brinoria.ewbase;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.tablas;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections;
 using System.Collections.Generic;

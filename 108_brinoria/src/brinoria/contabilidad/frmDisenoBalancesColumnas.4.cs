@@ -1,13 +1,6 @@
 using brinoria.ewbase;
-using brinoria.ewbase.Utils;
-using brinoria.EwTipos;
-using brinoria.libENTORNO;
-using brinoria.Trans;
 using brinoria.objetos;
-using brinoria.txtbox.Events;
 using brinoria.txtbox.UserControls;
-using brinoria.txtbox.Validadores;
-using brinoria.ventanasdialogo;
 using System;
 using System.Collections.Generic;
 using System.Data;

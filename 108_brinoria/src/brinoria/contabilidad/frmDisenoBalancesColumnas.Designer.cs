@@ -1,5 +1,4 @@
 using System;
-using brinoria.comun;
 
 namespace brinoria.contabilidad
 {

@@ -3,19 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
-using brinoria.errores;
 using brinoria.functions;
-using brinoria.database;
 using brinoria.objetos;
-using brinoria.objetos.Extensions;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.ComponentModel.DataAnnotations;
-using brinoria.dbdata;
-using brinoria.balances;
-using brinoria.uicomponents;
 using brinoria.txtbox.UserControls;
 
 namespace brinoria.contabilidad

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.botones.Clases;
 using brinoria.formul.Forms;
 using brinoria.formul.Clases;

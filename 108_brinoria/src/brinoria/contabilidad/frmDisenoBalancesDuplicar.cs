@@ -141,7 +141,7 @@ namespace brinoria.contabilidad
             // The question about opening the copy is asked only when the WL_LISTASPREVM variable
             // is false, and in that case the dialog closes with whatever result the accept button
             // carries.
-            if (!Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("WL_LISTASPREVM", false)))
+            if (!Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("WL_LISTASPREVM", false)))
             {
                 // Preguntar si se desea ir a la edición del diseño que se ha creado.
                 message += Environment.NewLine + "¿Desea ver el diseño del balance duplicado? ";

@@ -2,7 +2,6 @@ using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.traducciones;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

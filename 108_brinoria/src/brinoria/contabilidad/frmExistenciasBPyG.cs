@@ -3,11 +3,11 @@ using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.traducciones;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -14,6 +14,7 @@ using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -1,10 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using brinoria.tablas;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.classes;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.formul;
 using brinoria.formul.Forms;
 

@@ -11,27 +11,16 @@ using brinoria.botones.Clases;
 using brinoria.botones.UserControls;
 using brinoria.contabilidad.Form;
 using System.Xml.Xsl;
-using brinoria.descriptores.Clases;
-using brinoria.intercambio.eBD;
 using brinoria.ewbase;
 using brinoria.enumerations;
-using brinoria.excel;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.formul.Forms;
 using brinoria.functions;
-using brinoria.globalization;
-using brinoria.varios;
-using brinoria.varios.Clases;
 using brinoria.contabilidad.Clases;
 using brinoria.db;
-using brinoria.editor.Forms;
-using brinoria.intercambio.Clases;
 using brinoria.@global;
 using brinoria.ewbase.Clases;
-using brinoria.globalization.Mensajes;
-using brinoria.improvedcontrols.Clases.Improve;
-using brinoria.improvedcontrols.Forms;
 
 namespace brinoria.contabilidad
 {

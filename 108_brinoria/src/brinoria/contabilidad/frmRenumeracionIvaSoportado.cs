@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.db.Clases;
-using brinoria.contabilidad.Properties;
 using brinoria.listados.Procesos;
-using brinoria.crdt.Clases;
 using brinoria.listados.Clases;
 
 namespace brinoria.contabilidad

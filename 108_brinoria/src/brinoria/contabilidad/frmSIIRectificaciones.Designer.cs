@@ -2,9 +2,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using brinoria;
-using sage.bl.data;
 using brinoria.tools;
-using brinoria.herramientas;
 using brinoria.interficies;
 
 namespace brinoria.contabilidad

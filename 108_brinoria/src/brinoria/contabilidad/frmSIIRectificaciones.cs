@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using brinoria;
-using sage.bl.data;
 using brinoria.tools;
-using brinoria.herramientas;
 using brinoria.interficies;
 
 namespace brinoria.contabilidad

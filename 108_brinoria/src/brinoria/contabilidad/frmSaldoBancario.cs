@@ -1,10 +1,11 @@
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.@global;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

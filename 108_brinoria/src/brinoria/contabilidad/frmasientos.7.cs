@@ -8,18 +8,12 @@ using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.modelo;
 
 using brinoria.ewbase;
 using brinoria.db;
 using brinoria.formul;
-using brinoria.globalconstant;
-using brinoria.propiedades;
-using brinoria.dock;
 using brinoria.interficies;
-using brinoria.formularisHelp.Clases;
 
-using brinoria.borrarReferenciasFacturas;
 #if ewlectura
 using brinoria.enanlectura.Factury;
 

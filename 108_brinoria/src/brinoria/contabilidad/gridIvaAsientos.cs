@@ -13,7 +13,7 @@ using brinoria.functions;
 using brinoria.images.Properties;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace brinoria.contabilidad
 {

@@ -4,16 +4,14 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.functions;
 using brinoria.ewbase;
-using brinoria.metadata;
 using brinoria.@global;
-using brinoria.datatypes;
 using brinoria.formul;
 using brinoria.contabilidad;
 using brinoria.interficies;
-using brinoria.controladores;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad
 {

@@ -1,5 +1,4 @@
 #pragma warning disable 162 
-using brinoria.enviro;
 using brinoria.listados;
 using brinoria.listados.Clases;
 

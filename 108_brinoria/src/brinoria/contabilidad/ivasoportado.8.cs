@@ -6,20 +6,11 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using CallaBex.ERP.SEPA;
-using brinoria.contabilidad.CFDI;
-using brinoria.controles;
-using brinoria.Controles;
-using brinoria.datos;
 using brinoria.db;
 using brinoria.empresa;
-using brinoria.errores;
-using brinoria.Funciones;
-using brinoria.fwbase;
 using brinoria.global;
-using brinoria.interfaces;
 using brinoria.listados.Clases;
 using brinoria.sepa;
-using brinoria.Sistemas;
 
 namespace brinoria.contabilidad
 {

@@ -1,9 +1,7 @@
-using brinoria.balances.Balances_Secundaria;
 using brinoria.contabilidad.Clases;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.listados.Clases;
-using brinoria.libreria;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -5,12 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.controladores;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.contabilidad;
 using brinoria.interficies;
-using brinoria.admin;
 using brinoria.formul;
 
 namespace brinoria.contabilidad

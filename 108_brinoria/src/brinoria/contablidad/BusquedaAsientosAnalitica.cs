@@ -1,14 +1,8 @@
 using System;
 using System.Windows.Forms;
-using brinoria.busquedas.api.modelos;
 using brinoria.txtbox.UserControls;
 using brinoria.objetos;
-using brinoria.txtbox.clases;
 using brinoria.interficies;
-using CallaBex.Controls.Status;
-using brinoria.txtbox.Workers;
-using static brinoria.txtbox.UserControls.ewtxtcod;
-using brinoria.txtbox.UserControls.utilidades;
 
 namespace brinoria.contablidad
 {
@@ -18,8 +12,8 @@ namespace brinoria.contablidad
         /// Read from the global variables once per instance, at construction; a later change of
         /// company or currency is not picked up by an existing panel.
         /// </summary>
-        string _cEmpresa = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_empresa"));
-        string _lcMonedaEmpresa = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_moneda"));
+        string _cEmpresa = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_empresa"));
+        string _lcMonedaEmpresa = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_moneda"));
         public BusquedaAsientosAnalitica()
         {
             InitializeComponent();

@@ -1,6 +1,5 @@
 using System;
 using brinoria.interficies;
-using brinoria.teclados.motores;
 using brinoria.txtbox.UserControls;
 
 

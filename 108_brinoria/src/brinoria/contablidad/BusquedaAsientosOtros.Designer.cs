@@ -38,8 +38,8 @@ namespace brinoria.contablidad
             this.lblRefCastastralFin = new brinoria.objetos.ewlabel();
             this.lblTipoAsiento = new brinoria.objetos.ewlabel();
             this.lblExportado = new brinoria.objetos.ewlabel();
-            this.txtNotaIni = new brinoria.objetos.txtNota();
-            this.txtNotaFin = new brinoria.objetos.txtNota();
+            this.txtNotaIni = new brinoria.docsven.txtNota();
+            this.txtNotaFin = new brinoria.docsven.txtNota();
             this.btBrowNotaIni = new brinoria.botones.btBrowAsientos();
             this.btBrowNotaFin = new brinoria.botones.btBrowAsientos();
             this.cbOperacion = new CallaBex.Controls.ComboBox();
@@ -359,8 +359,8 @@ namespace brinoria.contablidad
         private brinoria.objetos.ewlabel lblRefCatastral;
         private brinoria.objetos.ewlabel lblOperación;
         private brinoria.objetos.ewlabel lblEstadoAEAT;
-        private objetos.txtNota txtNotaFin;
-        private objetos.txtNota txtNotaIni;
+        private brinoria.docsven.txtNota txtNotaFin;
+        private brinoria.docsven.txtNota txtNotaIni;
         private botones.btBrowAsientos btBrowNotaFin;
         private botones.btBrowAsientos btBrowNotaIni;
         private CallaBex.Controls.ComboBox cbEstadoAEAT;

@@ -2,9 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using brinoria.objetos;
-using brinoria.tablas;
-using brinoria.dataaccess;
-using brinoria.libC;
 using brinoria.@global;
 using CallaBex.Controls;
 

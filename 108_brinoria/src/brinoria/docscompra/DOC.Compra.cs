@@ -2,28 +2,16 @@ using System;
 using System.Resources;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
-using brinoria.colections;
 using brinoria.db;
-using brinoria.erp.Sentidos;
 using brinoria.interficies;
-using S50BLL;
 using brinoria.images;
-using sage.facturae.arxiu;
 using Newtonsoft.Json;
-using brinoria.docscompra.vareta;
 
 namespace brinoria.docscompra
 {
     using System.Data.SqlTypes;
     using Microsoft.Office.Interop.Word;
-    using O365Management.Helpers;
-    using OneDriveManagement;
     using CallaBex.ERP.SignXAdES;
-    using CallaBex.FaceB2B.Interfaces.Model;
-    using CallaBex.S50.WebView.Classes;
-    using CallaBex.S50.WebView.Interfaces;
-    using brinoria.comu;
-    using brinoria.interfacegis;
 
     public partial class DocsCompra
     {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.docscompra.UserControls;
 using brinoria.cliente;
-using brinoria.datos;
 using brinoria.enumerations;
 using brinoria.interficies;
 

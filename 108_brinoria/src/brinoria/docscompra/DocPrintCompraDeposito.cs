@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using brinoria.cliente;
 using brinoria.docscompra.UserControls;
-using brinoria.datos;
 using brinoria.enumerations;
 using brinoria.interficies;
 

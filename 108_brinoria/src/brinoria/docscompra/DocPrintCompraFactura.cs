@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using brinoria.cliente;
-using brinoria.datos;
 using brinoria.enumerations;
 using brinoria.interficies;
 

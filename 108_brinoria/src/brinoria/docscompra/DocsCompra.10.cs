@@ -1,16 +1,9 @@
-using brinoria.gdocsempresa;
 using brinoria.interficies;
-using brinoria.ofertas;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using brinoria.ewbase;
 using brinoria.cliente;
-using brinoria.recibos;
-using brinoria.extensiones;
-using static brinoria.cliente.Proveedor;
-using brinoria.interficies.emails;
-using brinoria.Avisos;
 
 namespace brinoria.docscompra
 {

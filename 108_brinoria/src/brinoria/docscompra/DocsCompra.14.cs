@@ -1,10 +1,6 @@
 #region "Propiedades"
 using System.Windows.Forms;
 using brinoria.docscompra;
-using brinoria.modulo;
-using brinoria.variables;
-using brinoria.utilidades;
-using brinoria.codigo;
 
 using System.Diagnostics.CodeAnalysis;
 using CallaBex.S50.ValidationsAttribute;

@@ -3,23 +3,9 @@ using System.Data;
 using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria.ewbase;
-using sage.win32;
-using brinoria.controles;
-using brinoria.func;
 using brinoria.images;
 using brinoria.functions;
-using brinoria.common;
-using brinoria.app;
-using brinoria.globals;
-using brinoria.datatable2;
-using brinoria.session;
-using O365;
-using brinoria.driveManager;
-using brinoria.helpers;
-using SageConnector.Contracts.WebApi.Abstractions;
-using SageConnector.Contracts.WebApi.Views;
 using System.Linq.Expressions;
-using brinoria.email;
 
 
 namespace brinoria.docscompra

@@ -3,13 +3,9 @@ using System.Data;
 using System.Windows.Forms;
 
 using brinoria.articulo;
-using brinoria.detordenes;
-using brinoria.intarea;
 using brinoria.interficies;
-using brinoria.proyecto;
 using velnetor;
 
-using brinoriaUtiles.LogError;
 
 namespace brinoria.docscompra
 {

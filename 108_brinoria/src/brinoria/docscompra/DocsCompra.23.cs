@@ -6,14 +6,8 @@ namespace brinoria.docscompra
     using System.Windows.Forms;
 
     using brinoria.interficies;
-    using brinoria.Campos;
     using brinoria.functions;
-    using brinoria.docs;
-    using brinoria.clsStock;
-    using brinoria.docscompra.campos;
 
-    using brinoria.vb.devuelveError;
-    using brinoria.funciones;
 
 
     public partial class DocsCompra

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.utils;
 using brinoria.interficies;
 using brinoria.docsven;
 using brinoria.objetos;
-using brinoria.oficina.comandos;
-using sage.NestedTransactions;
 using System.Web.UI;
 
 

@@ -3,12 +3,8 @@ using brinoria;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.ewbase;
-using brinoria.report;
-using brinoria.controles;
 using brinoria.objetos;
 using brinoria.serie;
-using brinoria.consultas;
-using brinoria.prefs;
 
 
 namespace brinoria.docscompra

@@ -5,11 +5,7 @@ using System.Dynamic;
 using CallaBex.ERP.SEPA;
 using CallaBex.Onboarding.Interfaces;
 using sage;
-using brinoria.comisiones;
 using brinoria.interficies;
-using brinoria.iva;
-using brinoria.retenciones;
-using brinoria.utilidades;
 namespace brinoria.docscompra
 {
     public partial class DocsCompra

@@ -1,3 +1,4 @@
+using Diccionarios = brinoria.@global.Diccionarios;
 #pragma warning disable 1591
 
 namespace brinoria.docscompra
@@ -6,16 +7,12 @@ namespace brinoria.docscompra
     using System.Collections.Generic;
     using System.Data;
     using System.Windows.Forms;
-    using brinoria.@base;
-    using brinoria.constants;
-    using brinoria.data;
     using brinoria.@global;
     using brinoria.functions;
     using brinoria.interficies;
     using brinoria.ewbase;
     using brinoria.formul;
     using brinoria.formul.Forms;
-    using brinoria.gemnivel2;
 
     public partial class DocsCompra : System.IDisposable
     {

@@ -2,19 +2,9 @@ using System;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Transactions;
-using ew;
-using ew.sa;
 using brinoria;
 using brinoria.@global;
-using brinoria.empresas;
 using brinoria.interficies;
-using brinoria.tdoclineas;
-using brinoria.estadisticas;
-using brinoria.intrastat;
-using brinoria.eventlog;
-using brinoria.mail;
-using sage.Core;
-using brinoria.estadisticas.Classes;
 
 namespace brinoria.docscompra
 {

@@ -17,7 +17,7 @@ namespace brinoria.docscompra
 {
 	public partial class DocsCompra
 	{
-		public partial class ewDocCompraLin : ew.interficies.IDocCompraLin, ew.interficies.IDocumentLinea, ew.interficies.IDocumentoLineaExtensiones, ew.interficies.ILineaOrdenable
+		public partial class ewDocCompraLin : brinoria.interficies.IDocCompraLin, brinoria.interficies.IDocumentLinea, brinoria.interficies.IDocumentoLineaExtensiones, brinoria.interficies.ILineaOrdenable
 		{
 			/// <summary>
 			/// Returns true when the move must be refused, after telling the user which definition
@@ -36,11 +36,11 @@ namespace brinoria.docscompra
 				if (ewDocCompraLin2 != null)
 				{
 					bool flag = true;
-					List<ew.interficies.IDocCompraLin> lineasRelacionadas = ewDocCompraLin2.LineasRelacionadas();
+					List<brinoria.interficies.IDocCompraLin> lineasRelacionadas = ewDocCompraLin2.LineasRelacionadas();
 					if (lineasRelacionadas != null && lineasRelacionadas.Count > 0)
 					{
 						int _Linea = ewDocCompraLin2._Linea;
-						int num = lineasRelacionadas.Max((ew.interficies.IDocCompraLin l) => l._Linea);
+						int num = lineasRelacionadas.Max((brinoria.interficies.IDocCompraLin l) => l._Linea);
 						// Rows strictly between the head and its highest related line are always
 						// inside the group, whichever direction the move takes.
 						if (_Linea < _oDocumentoRef._Lineas[rowIndexDestino]._Linea && _oDocumentoRef._Lineas[rowIndexDestino]._Linea < num)

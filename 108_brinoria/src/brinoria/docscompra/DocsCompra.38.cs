@@ -6,18 +6,9 @@ using System.Data;
 using System.Web;
 using System.Security;
 using brinoria.db;
-using brinoria.tablas;
 using brinoria.interficies;
-using callaBex.ERP.SignXAdES;
-using callaBex.ERP.SignXAdES.Entidades;
-using brinoria.envioemail;
 using Newtonsoft.Json;
-using callaBex.Onboarding;
-using brinoria.reporting;
-using brinoria.documento;
 using DocumentFormat.OpenXml.Office2021.DocumentTasks;
-using static brinoria.tablas.ewPackEmpreitem;
-using callaBex.ERP.SEPA.Model.CBB;
 using System.IdentityModel.Tokens.Jwt;
 
 namespace brinoria.docscompra

@@ -1,25 +1,7 @@
-using brinoria.acceso;
-using brinoria.agencias;
 using brinoria.cliente;
-using brinoria.cobpag;
-using brinoria.comms;
-using brinoria.datos;
 using brinoria.ewbase;
-using brinoria.Georeferenciacion;
-using brinoria.gmf;
 using brinoria.interficies;
-using brinoria.mediext;
-using brinoria.proveedor;
-using brinoria.Reportes_Web;
-using brinoria.s3050Api;
-using brinoria.VerifactuAPI;
-using brinoria.webservice;
-using Sage.ConnectedServicesHub.Client.CrossCutting.Models.Response;
-using Sage.ConnectedServicesHub.Client.OAuth.Models.Response;
-using Sage.ConnectedServicesHub.Const;
 using Sage.ConnectedServicesHub.Control.WinForm;
-using Sage.ConnectedServicesHub.Control.WinForms;
-using Sage.ConnectedServicesHub.Control.WinForms.Config;
 using CallaBex.ERP.SEPA;
 using Sage.Zip;
 using System;
@@ -29,12 +11,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Security.Policy;
 using System.Xml.Serialization;
-using static brinoria.@global.DatosGlobales;
 using static brinoria.@global.EW_GLOBAL;
-using static brinoria.@global.MensajesForm;
-using static brinoria.docscompra.PushCerrojo;
-using Documento = brinoria.ewbase.DocPadre.Documento;
-using Log = brinoria.conexiones.LogConexio;
 namespace brinoria.docscompra
 {
     public partial class DocsCompra

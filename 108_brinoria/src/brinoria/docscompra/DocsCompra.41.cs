@@ -5,9 +5,7 @@ using System.Data;
 
 namespace brinoria.docscompra
 {
-    using brinoria.libreria;
     using brinoria.ewbase;
-    using brinoria.json;
 
     public partial class DocsCompra
     {

@@ -3,7 +3,6 @@ using brinoria.formul;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using brinoria.ewbase;
-using brinoria.c4envio;
 using brinoria.interficies;
 using brinoria.docscompra;
 

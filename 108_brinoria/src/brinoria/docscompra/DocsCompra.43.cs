@@ -1,34 +1,15 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using brinoria.Properties;
 using brinoria.articulo;
-using brinoria.brw;
-using brinoria.cadenas;
 using brinoria.cliente;
-using brinoria.comun;
-using brinoria.cuotastipovto;
-using brinoria.docventa;
 using brinoria.ewbase;
-using brinoria.formas;
-using brinoria.impuestos;
 using brinoria.interficies;
-using brinoria.proveedor;
 using velnetor;
-using brinoria.tarifas;
-using brinoria.utilidades;
 using System.Data.OleDb;
 using System.Windows.Forms;
-using brinoria.Documentos;
-using brinoria.config_sistema;
 using Microsoft.VisualBasic.CompilerServices;
-using brinoria.agrupacionesAnaliticaCompras;
-using brinoria.sublineasTipoOVTo;
 using static brinoria.docscompra.DocsCompra.ewDocCompraLin;
-using brinoria.block;
-using brinoria.peladirecta;
-using brinoria.docscompra.Recepcion;
-using brinoria.docscompra.Cabecera;
 namespace brinoria.docscompra { 
 	public partial class DocsCompra
 	{

@@ -9,6 +9,7 @@ using brinoria.ewbase.Clases;
 using velnetor;
 using brinoria.docscompra.Forms;
 using brinoria.docscompra.DataAccess;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docscompra
 {

@@ -2,19 +2,10 @@ using System;
 using System.Data.Common;
 using System.ComponentModel;
 using brinoria.ewbase;
-using brinoria.clases;
-using brinoria.dsprov;
-using brinoria.dsfuncions;
-using brinoria.dtemp;
-using brinoria.expressio;
-using brinoria.general;
 using brinoria.interficies;
 using brinoria.@global;
-using brinoria.translations;
 using CallaBex.ERP.SEPA;
-using CallaBex.ERP.SEPA.Interficies;
 using CallaBex.SII.Interfaces;
-using brinoria.ordenapago;
 
 namespace brinoria.docscompra
 {

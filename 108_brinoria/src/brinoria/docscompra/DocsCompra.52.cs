@@ -2,25 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using brinoria.ewbase;
-using brinoria.parametros;
-using brinoria.controlform;
 using brinoria.interficies;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.articulo;
-using brinoria.pagos;
 using brinoria.docsven;
-using brinoria.docsven.Documentos;
-using brinoria.codigos;
 using System.Windows.Forms;
-using brinoria.library;
-using brinoria.O365management;
-using brinoria.O365management.Documents.Word;
 using System.ComponentModel;
-using brinoria.ecommerce;
-using brinoria.trazabilidad;
-using brinoria.validacionesnif;
-using Sage.Extensions.Compatibility.COM.ADODB;
 namespace brinoria.docscompra
 {
     public partial class DocsCompra

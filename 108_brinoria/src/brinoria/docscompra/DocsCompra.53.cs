@@ -1,27 +1,12 @@
-using brinoria.addon;
-using brinoria.addon.contabilidad;
-using brinoria.@base;
-using brinoria.baseConversions;
-using brinoria.dbdatatables;
 using brinoria.ewbase;
-using brinoria.formbase;
 using brinoria.@global;
 using brinoria.images;
 using brinoria.interficies;
-using brinoria.recsets;
-using CallaBex.S50.Common.Services;
 using CallaBex.Controls;
-using CallaBex.ERP.SEPA.SDK;
-using CallaBex.ERP.SignXAdES.Models;
-using CallaBex.FaceB2B.Interfaces.CessionSignDTO.Response;
-using CallaBex.FaceB2B.Interfaces.DTO.Request;
-using CallaBex.FaceB2B.Interfaces.DTO.Response;
 using CallaBex.Onboarding.Interfaces;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using CallaBex.S50.Client.Helpers;
-using CallaBex.S50.Common;
 
 namespace brinoria.docscompra
 {

@@ -4,13 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.ewbase;
-using brinoria.ewcmp;
-using brinoria.excepcions;
-using brinoria.funcions;
-using brinoria.gestiovendes;
-using brinoria.gestiovendes.treeviews;
-using brinoria.pool;
-using brinoria.utiles;
 using brinoria.@global;
 using brinoria.interficies;
 

@@ -5,19 +5,9 @@ using System.Linq;
 using System.Web;
 using System.Windows.Forms;
 
-using brinoria.controles;
 using brinoria.ewbase;
-using brinoria.ewbase_entity;
-using brinoria.en;
-using brinoria.fc;
-using brinoria.dc;
-using brinoria.lo;
-using brinoria.subr;
-using brinoria.subr.ControlsIU;
 using brinoria.interficies;
-using brinoria.subr.datatypes;
 
-using lib = brinoria.driver.lib;
 using CloudId = CallaBex.S50.CloudId;
 using brinoria.global;
 

@@ -9,25 +9,15 @@ using System.Windows.Forms;
 
 using brinoria.contabilidad;
 using brinoria.empresa;
-using brinoria.expedicion;
 
 using brinoria.@global;
 using brinoria.ewbase;
-using brinoria.almacen;
 using brinoria.docsven;
-using brinoria.tablasgenerales;
-using brinoria.acceso;
-using brinoria.controles;
-using brinoria.informes;
-using brinoria.herramientas;
 using brinoria.interficies;
-using brinoria.delegaciones;
 using brinoria.serie;
 
 using Newtonsoft.Json;
 
-using brinoria.usr_ws;
-using brinoria.MV42_FESA;
 
 using CallaBex.Onboarding.Interfaces;
 using log4net;

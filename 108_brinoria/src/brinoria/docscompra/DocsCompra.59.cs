@@ -5,17 +5,12 @@ using System.Windows.Forms;
 using System.Data;
 using brinoria.db;
 using brinoria.netvfp;
-using brinoria.soporte;
-using brinoria.messages;
-using brinoria.ayudas;
 using brinoria.ewbase;
 using System.ComponentModel;
 using System.Web.Script.Serialization;
 using brinoria.cliente;
 using Newtonsoft.Json;
 using brinoria.interficies;
-using brinoria.utils;
-using brinoria.monitorizador;
 
 namespace brinoria.docscompra
 {

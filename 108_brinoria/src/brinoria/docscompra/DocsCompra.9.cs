@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.Grids;
 using brinoria.objetos.UserControls;
 namespace brinoria.docscompra
 {

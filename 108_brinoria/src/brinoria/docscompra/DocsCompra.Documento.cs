@@ -4,22 +4,14 @@ using brinoria.functions;
 using brinoria.db;
 using System.Windows.Forms;
 using System.ComponentModel;
-using brinoria.controls;
-using brinoria.datatable;
 using brinoria.interficies;
 using brinoria.ewbase;
 using System.Runtime.CompilerServices;
 using brinoria.docventatpv;
-using S50.Utilidades;
-using brinoria.client;
 using brinoria.docventatpv.Forms;
-using brinoria.espera;
 using Newtonsoft.Json;
-using brinoria.reflex2.SageRep;
-using brinoria.signalr;
 using brinoria.docscompra.Forms;
 using brinoria.formul;
-using brinoria.Proyectos;
 
 namespace brinoria.docscompra
 {

@@ -4,17 +4,12 @@ using System.Collections.Generic;
 using brinoria.interficies;
 using System.Windows.Forms;
 using System.Dynamic;
-using Sage.Modules.Base.Services.DataAccess.Database;
 using System.Collections;
 using System.ComponentModel;
-using Sage.Modules.Base.Services.DataAccess.SQL;
-using brinoria.clases;
 using System.Transactions;
 using Microsoft.Win32;
-using brinoria.ewsocios;
 using brinoria.ewbase;
 using System.Collections.Concurrent;
-using brinoria.ewlibres;
 
 namespace brinoria.docscompra
 {

@@ -1,9 +1,5 @@
-using brinoria.Clase;
-using brinoria.Comun;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.Presupuestos;
-using brinoria.utilidades;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -3,13 +3,8 @@ using System.Data.Common;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using sage.adoNet;
-using brinoria.asserts;
-using brinoria.bd;
 using brinoria.@global;
-using brinoria.structures.@internal;
 using brinoria.interficies;
-using brinoria.exceptions;
 using brinoria.docsven;
 
 namespace brinoria.docscompra

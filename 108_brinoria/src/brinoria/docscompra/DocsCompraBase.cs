@@ -6,12 +6,8 @@ using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.db;
 using brinoria.articulo;
-using brinoria.formas;
-using brinoria.forms;
-using brinoria.osl;
 using brinoria.@global;
 using brinoria.functions;
-using brinoria.about;
 using brinoria.docsven;
 
 namespace brinoria.docscompra

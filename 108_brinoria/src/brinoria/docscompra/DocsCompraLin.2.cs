@@ -5,26 +5,13 @@ namespace brinoria.docscompra
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
 
-    using brinoria.activereport;
-    using brinoria.alm;
     using brinoria.articulo;
-    using brinoria.compras;
-    using brinoria.docs;
-    using brinoria.envg;
-    using brinoria.estadistica;
-    using brinoria.general;
     using brinoria.interficies;
-    using brinoria.web;
-    using brinoria.multimoneda;
-    using brinoria.produccion;
-    using brinoria.trpv;
-    using brinoria.tallascolores;
 
     using Microsoft.CSharp;
     using System.Linq.Expressions;
     using Newtonsoft.Json;
     using System.Web;
-    using static brinoria.articulo.ArticulosGestion;
     using Microsoft.VisualBasic;
 
     partial class DocsCompra

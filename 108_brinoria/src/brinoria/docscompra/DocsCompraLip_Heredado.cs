@@ -19,8 +19,8 @@ namespace brinoria.docscompra
             {
                 // Only acts when the source is linked to a form, no transfer is in progress, and
                 // it is a purchase order or purchase proposal whose lines are all transferred.
-                if(_oDocumentoRef._LinkForm && !_Traspasando && (_oDocumentoRef._TipoDocumento == ew.docsven.eTipoDocumento.PedidoCompra 
-                    || _oDocumentoRef._TipoDocumento == ew.docsven.eTipoDocumento.PropuestaCompra) && _oDocumentoRef._Documento_Traspasado_Totalmente())
+                if(_oDocumentoRef._LinkForm && !_Traspasando && (_oDocumentoRef._TipoDocumento == brinoria.docsven.eTipoDocumento.PedidoCompra 
+                    || _oDocumentoRef._TipoDocumento == brinoria.docsven.eTipoDocumento.PropuestaCompra) && _oDocumentoRef._Documento_Traspasado_Totalmente())
                 {
                     // Read-only is lifted around the save so the already-transferred document can
                     // still be written; it is set back to false afterwards.
@@ -43,11 +43,11 @@ namespace brinoria.docscompra
             {
                 // No document number, or document type 3 while wl_depositos is off, means there is
                 // no source to look up.
-                if (string.IsNullOrWhiteSpace(_Doc_Num) || (!Convert.ToBoolean(ew.@global.EW_GLOBAL._GetVariable("wl_depositos")) && _Doc == 3)) return false;
+                if (string.IsNullOrWhiteSpace(_Doc_Num) || (!Convert.ToBoolean(brinoria.@global.EW_GLOBAL._GetVariable("wl_depositos")) && _Doc == 3)) return false;
 
                 string query = obtenerQueryParaConsultaDeLineaOrigen(false);
 
-                if (!ew.db.DB.SQLExec(query, ref loResultados)) return false;
+                if (!brinoria.db.DB.SQLExec(query, ref loResultados)) return false;
 
                 if (loResultados.Rows.Count > 0) return true;
 
@@ -59,11 +59,11 @@ namespace brinoria.docscompra
             /// </summary>
             protected internal bool _Buscar_Document_Origen_Filtrado_Por_Linea(ref System.Data.DataTable loResultados)
             {
-                if (string.IsNullOrWhiteSpace(_Doc_Num) || (!Convert.ToBoolean(ew.@global.EW_GLOBAL._GetVariable("wl_depositos")) && _Doc == 3)) return false;
+                if (string.IsNullOrWhiteSpace(_Doc_Num) || (!Convert.ToBoolean(brinoria.@global.EW_GLOBAL._GetVariable("wl_depositos")) && _Doc == 3)) return false;
 
                 string query = obtenerQueryParaConsultaDeLineaOrigen(true);
 
-                if (!ew.db.DB.SQLExec(query, ref loResultados)) return false;
+                if (!brinoria.db.DB.SQLExec(query, ref loResultados)) return false;
 
                 if (loResultados.Rows.Count > 0) return true;
 

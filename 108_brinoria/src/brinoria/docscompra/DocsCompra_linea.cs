@@ -3,7 +3,7 @@ namespace brinoria.docscompra
 	using System;
 	using System.Data;
 
-	using ew.interficies;
+	using brinoria.interficies;
 	using brinoria.ewbase;
 
 	public partial class DocsCompra

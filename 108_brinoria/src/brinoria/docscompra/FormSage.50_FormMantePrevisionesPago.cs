@@ -7,25 +7,13 @@ using brinoria.objetos.UserControls;
 using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.functions;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.sistema;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.reports;
-using brinoria.forms_class;
-using brinoria.forms_support;
 using brinoria.docscompra;
-using brinoria.docsventa;
-using brinoria.docsitems;
-using brinoria.txtbox.FormSage._50.nueva_facturacion;
-using brinoria.data;
-using brinoria.rigyxa;
 using brinoria.txtbox.UserControls;
 using System.Windows.Forms.DataVisualization.Charting;
 using brinoria.formul.Forms;
-using brinoria.forms_class.data_2017;
-using brinoria.estructuras;
 using brinoria.contabilidad;
-using static brinoria.estructuras.EmailStructures;
-using brinoria.estructuras.Configuracion.SignXADES;
 #endregion
 
 namespace brinoria.docscompra

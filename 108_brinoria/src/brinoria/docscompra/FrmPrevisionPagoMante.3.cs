@@ -2,8 +2,6 @@ using Microsoft.VisualBasic;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.formul.Forms;
-using brinoria.rtf;
-using brinoria.trans;
 using System;
 using System.Drawing;
 using System.Linq;

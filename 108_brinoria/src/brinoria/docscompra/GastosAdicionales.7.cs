@@ -3,9 +3,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using brinoria.db;
-using brinoria.soporteform;
-using brinoria.referpro_services;
-using ns_S50Web;
 
 namespace brinoria.docscompra
 {

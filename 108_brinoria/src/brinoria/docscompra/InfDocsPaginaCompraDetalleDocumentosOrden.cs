@@ -1,6 +1,5 @@
 using Microsoft.CSharp.RuntimeBinder;
 using brinoria.objetos;
-using brinoria.utilidades;
 using System.ComponentModel;
 
 namespace brinoria.docscompra

@@ -6,7 +6,6 @@ using System.Linq;
 using brinoria.ewbase;
 using brinoria.interficies;
 
-using brinoria.bd;
 
 namespace brinoria.docscompra
 {

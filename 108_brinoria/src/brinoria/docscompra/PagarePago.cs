@@ -7,7 +7,6 @@ using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.empresa;
-using brinoria.files;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;

@@ -18,8 +18,8 @@ using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.netvfp;
-using static brinoria.@global.Diccionarios;
 using static brinoria.@global.EW_GLOBAL;
+using brinoria.global.Diccionarios;
 
 namespace brinoria.docscompra
 {

@@ -11,6 +11,7 @@ using brinoria.docsven;
 using brinoria.@global;
 using brinoria.interficies;
 using ewBase = brinoria.ewbase;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 #endregion
 

@@ -5,15 +5,10 @@ using System.Windows.Forms;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.global;
-using brinoria.Sageantigua.Global;
-using brinoria.Sageantigua.Utils;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.ewbase.Clases;
-using brinoria.ewbase.Controles;
 using System.Linq;
-using brinoria.ewbase.Base_Datos;
-using sage.Winforms.Behavior;
 using brinoria.enumerations;
 
 namespace brinoria.docscompra

@@ -8,6 +8,7 @@ using System.Data;
 using System.Linq;
 using brinoria.docscompra;
 using brinoria.objetos.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 namespace brinoria.docscompra
 {
 

@@ -10,17 +10,8 @@ using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.aplisys.dll.seguridad;
-using brinoria.aplisys.dll.seguridad.Properties;
-using brinoria.classes;
-using brinoria.ht;
-using brinoria.mycontrols;
 using brinoria.interficies;
-using brinoria.aplisys.email;
-using brinoria.interficies.eDocumental;
-using brinoria.aplisys.ClientUtils.Properties;
 using log4net;
-using brinoria.aplisys.dll.Helpers;
 using System.ComponentModel;
 
 namespace brinoria.docscompra

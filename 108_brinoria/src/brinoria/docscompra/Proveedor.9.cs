@@ -5,24 +5,13 @@ using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.botones;
-using brinoria.sql;
-using brinoria.funciones;
 using System.Data;
-using brinoria.validations;
-using brinoria.utils;
-using Objetos.UserControls;
 using brinoria.db;
-using brinoria.controles;
 using brinoria.objetos;
-using brinoria.forms;
-using brinoria.seg;
-using brinoria.ayudas;
 using brinoria.functions;
 using static brinoria.ewbase.Divisa;
 using static brinoria.@global.EW_GLOBAL;
-using static brinoria.@global.Diccionarios;
-using static brinoria.docscompra.Factura;
-using Entities;
+using brinoria.global.Diccionarios;
 
 
 namespace brinoria.docscompra

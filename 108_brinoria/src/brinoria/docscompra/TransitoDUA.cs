@@ -12,19 +12,15 @@ using brinoria.docsven;
 using brinoria.ewbase;
 using brinoria.ewbase.DataAccess.Clases;
 using brinoria.ewbase.DataAccess.Interfaz;
-using brinoria.ewbase.ewReport;
 using brinoria.empresa;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;
-using brinoria.expresioneslogicas;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.botones;
 using brinoria.interficies;
 using brinoria.objetos.UserControls;
 using CallaBex.Controls;
-using CallaBex.Controls.O365;
-using CallaBex.Controls.Sobremesa;
 
 namespace brinoria.docscompra
 {

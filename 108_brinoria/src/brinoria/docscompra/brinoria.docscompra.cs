@@ -5,22 +5,9 @@ using System.Data;
 using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.db;
-using brinoria.cursores;
-using brinoria.comun;
-using brinoria.clasesbase;
-using sage.s50.utilidades.tipos;
 using brinoria.functions;
-using brinoria.configuracion;
-using brinoria.monedas;
-using brinoria.utilidades;
-using sage.s50.utilidades;
-using sage.s50.comun.ccd_docsven;
-using brinoria.traducciones;
-using brinoria.globalization;
 using brinoria.docsven;
-using PORTAPES = sage.s50.utilidades.portapapeles;
 using brinoria.interficies;
-using brinoria.gestion.Bases.DataAccess;
 
 namespace brinoria.docscompra 
 {

@@ -1,8 +1,5 @@
 using brinoria.articulo;
-using brinoria.base_datos;
-using brinoria.biblioteca;
 using brinoria.enumerations;
-using brinoria.reglasdenegocio;
 using System;
 using System.Collections.Generic;
 using System.Data;

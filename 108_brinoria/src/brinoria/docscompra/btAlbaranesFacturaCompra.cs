@@ -3,7 +3,6 @@
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.EWDEF;
 using brinoria.docscompra.Forms;
 using System;
 using System.Collections.Generic;
@@ -12,9 +11,6 @@ using System.Drawing;
 using System.Net.Mime;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using brinoria.db.Interface;
-using brinoria.Interface;
-using brinoria.registro;
 using System.Security.Cryptography;
 
 #endregion

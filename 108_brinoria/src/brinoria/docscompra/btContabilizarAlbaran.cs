@@ -6,7 +6,6 @@ using brinoria.interficies;
 using System.Diagnostics.CodeAnalysis;
 using brinoria.docsven.DataAccess;
 using brinoria.@global.DependencyInjection;
-using brinoria.documentos.dataAccess;
 using brinoria.docsven;
 using System.Data;
 using brinoria.db;

@@ -3,10 +3,8 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.objetos;
 using System.ComponentModel;
-using brinoria.idconexiones;
 using brinoria.interficies;
 using brinoria.formul.Forms;
-using brinoria.metodos;
 using brinoria.functions;
 
 namespace brinoria.docscompra

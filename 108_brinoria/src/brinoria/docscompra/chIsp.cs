@@ -1,27 +1,13 @@
 using System.Windows.Forms;
 using System;
 using brinoria.interficies;
-using brinoria.variables;
-using brinoria.comunes;
-using brinoria.devuelveDatos;
-using brinoria.metodos;
 using brinoria.objetos;
-using brinoria.MessageBoxPro;
 using System.Data.SqlClient;
-using brinoria.funciones;
-using brinoria.iu;
-using CallaBex.Skins.SageTextBox;
 using brinoria.@global;
 using brinoria.perfiles.Forms;
 using System.IO.IsolatedStorage;
-using CallaBex.ERP.Secure;
 using Sage.FileDialog;
-using CallaBex.Common;
-using CallaBex.Common.Crypto;
 using System.Diagnostics.CodeAnalysis;
-using brinoria.anamode;
-using CallaBex.ERP.Archive.Interfaces;
-using CallaBex.ERP.Archive;
 
 namespace brinoria.docscompra
 {

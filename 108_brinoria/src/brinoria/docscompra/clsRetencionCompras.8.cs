@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
-using brinoria.libreria;
 using brinoria.objetos;
 using brinoria.functions;
-using brinoria.TablasMaestro.Entidades;
-using brinoria.accesos;
 
 namespace brinoria.docscompra
 {

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using brinoria.@con;
 using brinoria.db;
-using brinoria.docscompra.Entidades;
-using brinoria.docscompra.Interfaces;
 using brinoria.global;
-using brinoria.salidas;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docscompra
 {

@@ -1,22 +1,10 @@
 using System;
 using brinoria.interficies;
 using System.Linq.Expressions;
-using brinoria.formularios;
-using brinoria.tablasiva;
 using brinoria.articulo;
 using velnetor;
-using brinoria.monedas;
-using brinoria.descuentos;
-using brinoria.rappelsaplic;
 using brinoria.empresa;
-using brinoria.datapadre;
-using brinoria.obras;
-using brinoria.ordentrabajo;
-using brinoria.cobrospagospre;
-using brinoria.librerias;
 using brinoria.ewbase;
-using brinoria.numset;
-using brinoria.tablas;
 using brinoria.clientes;
 
 namespace brinoria.docscompra

@@ -1,12 +1,8 @@
-using CallaBex.ERP.Db;
 using System;
-using Sage.ERP.Documentos.Lineas.Services;
 using brinoria.@global;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.connection;
 using CallaBex.Controls;
-using brinoria.calculadora;
 
 namespace brinoria.docscompra
 {

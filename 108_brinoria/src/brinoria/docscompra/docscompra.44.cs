@@ -2,18 +2,11 @@
 #pragma warning disable CS0109
 
 using brinoria.db;
-using brinoria.@base;
 using brinoria.ewbase;
-using brinoria.items;
-using brinoria.tesoreria;
-using brinoria.diariossup;
-using brinoria.almacen;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;
-using brinoria.libreriaValbeza;
 using System.Data.Common;
 using brinoria.interficies;
-using brinoria.cuentascontables;
 using brinoria.@global;
 
 

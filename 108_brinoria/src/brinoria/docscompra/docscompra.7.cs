@@ -7,16 +7,12 @@ using brinoria.functions;
 using brinoria.db;
 using brinoria.reports;
 using brinoria.@global;
-using ProDotNetZip;
-using brinoria.controls;
 using System.Web;
 using CallaBex.S50.CloudId;
 using brinoria.docscompra;
 using CallaBex.Onboarding.Interfaces;
 using CallaBex.Onboarding;
 using Newtonsoft.Json;
-using CallaBex.S50.WebView.Interfaces;
-using brinoria.docsvenda;
 
 namespace brinoria.docscompra {
     public partial class DocsCompra {

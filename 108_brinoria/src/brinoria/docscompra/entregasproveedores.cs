@@ -4,6 +4,7 @@ using brinoria.interficies;
 using System;
 using System.Data;
 using brinoria.contabilidad;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docscompra
 {

@@ -1,30 +1,12 @@
-using brinoria.calc;
 using brinoria.db;
-using brinoria.docscompra.Models;
-using brinoria.acreedores;
-using brinoria.@global._Clase;
-using brinoria.@global._Estructura;
-using brinoria.@global._Excepciones;
-using brinoria.@global._Constantes;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.general;
 using brinoria.@global;
-using brinoria.Controladores;
 using brinoria.ewbase.Clases;
-using brinoria.ewbase.Servicios.Interfaces;
-using brinoria.ewbase.Servicios;
-using brinoria.ficheros;
-using brinoria.invokeper.Interfaces;
 using brinoria.objetos.UserControls;
 using Microsoft.Win32.TaskScheduler;
 using brinoria.reports;
-using sage.er.docing.venta;
-using sage.er.docing.compra;
-using Sage.ConnectedServicesHub.Control.Winform;
-using Sage.ConnectedServicesHub.Control.Winform.Class.Enums;
-using Sage.ConnectedServicesHub.Control.Winform.Class.Models.Winform;
 
 namespace brinoria.docscompra
 {

@@ -8,11 +8,8 @@ using System.Data;
 using brinoria.ewbase;
 using brinoria.interficies;
 
-using brinoria.docs;
-using brinoria.clases;
-using brinoria.clases.privados;
 using brinoria.@global;
-using brinoria.terceros;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docscompra
 {

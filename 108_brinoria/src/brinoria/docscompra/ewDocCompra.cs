@@ -3,8 +3,6 @@ using brinoria.@global;
 using brinoria.db;
 using brinoria.formul.Clases;
 using brinoria.interficies;
-using brinoria.lib;
-using brinoria.lib.varios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -147,7 +145,7 @@ namespace brinoria.docscompra {
                  {
                      // Created lazily with its parameterless constructor; assigning null through
                      // the setter causes a fresh instance to be built on the next read.
-                     _oNavegacion = (ew.ewbase.ewBonotera)Activator.CreateInstance(typeof(ew.ewbase.ewBonotera));
+                     _oNavegacion = (brinoria.ewbase.ewBonotera)Activator.CreateInstance(typeof(brinoria.ewbase.ewBonotera));
                  }
                  return _oNavegacion;
               }

@@ -3,7 +3,7 @@ using brinoria.botones.UserControls;
 using brinoria.cliente;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.enumerations;
 using brinoria.ewbase;
@@ -12,7 +12,6 @@ using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.lote.Clases;
-using brinoria.proveedor;
 using brinoria.serie;
 using System;
 using System.Collections.Generic;
@@ -20,6 +19,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docscompra
 {

@@ -1,10 +1,7 @@
 using System;
-using brinoria.util;
-using brinoria.bd;
 using System.ComponentModel;
 using System.Windows.Forms;
 using brinoria;
-using brinoria.codigofiscal;
 
 namespace brinoria.docscompra
 {

@@ -5,7 +5,6 @@ using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.interficies;
-using brinoria.msg;
 using System;
 using System.ComponentModel;
 //Ha de ser la última instrucción de USING. Patch VS2013

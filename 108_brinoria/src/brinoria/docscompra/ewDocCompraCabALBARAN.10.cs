@@ -1,9 +1,7 @@
-using brinoria.docscompra.Common;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.formul;
 using brinoria.functions;
-using brinoria.g50.WebView.DataObjects;
 using brinoria.interficies;
 using System;
 using System.Data;

@@ -1,15 +1,13 @@
-using brinoria.ew;
 using brinoria.functions;
 using System;
 using System.Data;
 using System.ComponentModel;
-using brinoria.controls;
 using System.Windows.Forms;
 using System.Diagnostics.CodeAnalysis;
 using brinoria.ewbase.Clases;
 using brinoria.db;
 
-using DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 
 using brinoria.interficies;
 

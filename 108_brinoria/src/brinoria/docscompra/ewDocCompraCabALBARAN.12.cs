@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.ewbase.Clases;
 using brinoria.functions;
-using CallaBex.ERP.GenContabilizacion;
-using static brinoria.functions.ESVariables;
 
 namespace brinoria.docscompra
 {

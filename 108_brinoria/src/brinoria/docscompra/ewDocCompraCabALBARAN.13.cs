@@ -1,17 +1,11 @@
 using System;
 using brinoria.docscompra;
-using brinoria.docscompraweb;
 using brinoria.db;
-using Dominio;
 using CallaBex.SII.Interfaces;
 using System.Linq;
 using brinoria.empresa;
-using brinoria.entidades;
 using brinoria.interficies;
-using CallaBex.ERP.SEPA.Interface;
-using DocsCompra;
-using brinoria.factur;
-using brinoria.librerias;
+using static brinoria.docscompra.DocsCompra;
 namespace brinoria.docscompra
 {
     public partial class ewDocCompraCabALBARAN : ewDocCompraCab, IMarcaFacturable

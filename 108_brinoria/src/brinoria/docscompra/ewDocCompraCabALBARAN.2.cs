@@ -3,7 +3,6 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria.functions;
-using brinoria.docslib;
 
 using Microsoft.VisualBasic;
 

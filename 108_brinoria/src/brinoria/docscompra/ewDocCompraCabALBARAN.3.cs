@@ -3,31 +3,14 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using brinoria.cajasvendedores;
-using brinoria.cobafi_pagaure;
-using brinoria.cuentasbancarias;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.dogma;
-using brinoria.envioCorreo;
 using brinoria.empresa;
-using brinoria.envio_documentos;
-using brinoria.fichero;
-using brinoria.fpago;
-using brinoria.impuestos;
 using brinoria.interficies;
-using brinoria.paises;
-using brinoria.precios;
-using brinoria.almacenesart;
-using brinoria.tarifas;
-using brinoria.traducciones;
 using brinoria.usuario;
-using brinoria.venfac;
-using brinoria.conta;
 using brinoria.@global;
 using brinoria.ewbase.Clases;
 
-using Sage.Reporting;
 
 namespace brinoria.docscompra
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.ComponentModel;
-using brinoria.controlesComunes;
 using brinoria.docsven;
 
 namespace brinoria.docscompra

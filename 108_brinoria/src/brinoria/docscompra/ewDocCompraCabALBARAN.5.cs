@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Globalization;
 using brinoria.db;
-using DB_Conn = brinoria.db.DB_Conn;
 using EW_GLOBAL = brinoria.@global.EW_GLOBAL;
 
 using brinoria.interficies;

@@ -1,19 +1,8 @@
-using CallaBex.EW.DatosDocumentosCompra.Interfaces;
-using CallaBex.Interfaces.APB.Base;
-using CallaBex.Interfaces.APB.Contabilidad;
-using CallaBex.Interfaces.APB.Core;
-using CallaBex.Interfaces.APB.Financiero;
-using CallaBex.S50.Base;
-using CallaBex.S50.ESV4.Base;
-using CallaBex.S50.Telemetria.Interfaces;
 using brinoria.interficies;
 using brinoria.@global;
 using brinoria.functions;
 using System;
 using System.Windows.Forms;
-using static DocsCompra.InterficiesCompra;
-using static DocsCompra.InterfCompra;
-using CallaBex.GFI.Shared;
 
 namespace brinoria.docscompra
 {

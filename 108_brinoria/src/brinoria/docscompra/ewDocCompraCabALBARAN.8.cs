@@ -1,12 +1,8 @@
-using DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.db;
-using brinoria.funciones;
 using brinoria.global;
-using brinoria.idiomas;
 using brinoria.interficies;
-using brinoria.objetos.Funciones;
 using brinoria.objetos.UserControls;
-using brinoria.points;
 using System.Data.Common;
 
 namespace brinoria.docscompra

@@ -1,24 +1,17 @@
 using System.Data.SqlClient;
 using System.Windows.Forms;
 
-using brinoria.@base;
 using brinoria.ewbase;
 
 using brinoria.docscompra;
-using brinoria.docsventa;
 
-using brinoria.efactura;
-using brinoria.impresion;
-using brinoria.documentos;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.interficies;
 
 
-using sage.win.accesoDatos;
 using CallaBex.SII.Interfaces;
 
-using CnEuropea;
 using System.Data.SqlTypes;
 
 namespace brinoria.docscompra

@@ -1,10 +1,8 @@
 using brinoria.docscompra;
-using DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using System.ComponentModel;
-using brinoria.libreria;
 using System.Data.SqlClient;
 using brinoria.ewbase.Clases;
-using DocsVenta;
 using System.Windows.Forms;
 
 namespace brinoria.docscompra

@@ -7,9 +7,8 @@ using System.Data;
 using System.Windows.Forms;
 
 using brinoria.@global;
-using brinoria.modelo;
 
-using DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 
 
 namespace brinoria.docscompra

@@ -3,7 +3,6 @@ using System.ComponentModel;
 
 using Sage;
 using brinoria.ewbase;
-using brinoria.ewbase.Utilidades;
 using brinoria.ewbase.Clases;
 
 namespace brinoria.docscompra

@@ -2,20 +2,10 @@ using System;
 using Microsoft.VisualBasic;
 using System.ComponentModel;
 using CallaBex.SII.Interfaces;
-using Sage.AppMirror.Pendo.Services;
 using brinoria.functions;
 using static brinoria.functions.FUNCTIONS;
 using brinoria.@global;
-using static brinoria.@const.CONST;
-using Common.Logging;
-using brinoria.router.Clases;
-using IO = brinoria.utils.IO;
 using brinoria.ewbase.Clases;
-using CallaBex.ERP.IdentidadFiscalAEAT;
-using brinoria.OnlineAssistance.Clases;
-using CallaBex.API.Checkout.Common.All.Enumerations;
-using CallaBex.API.Checkout.Server.Web.Clases;
-using brinoria.@catalogo.Clases;
 using System.Windows.Forms;
 
 

@@ -2,24 +2,13 @@ using System;
 using System.Data; 
 using System.Windows.Forms; 
 
-using brinoria.factura; 
-using brinoria.albaran; 
 using brinoria.db;
-using brinoria.dbtipos; 
-using brinoria.forms; 
-using ew.sistema.common;
-using brinoria.log; 
 
  
-using CallaBex.Core.Logging; 
 using System.Windows.Forms.VisualStyles; 
 
-using brinoria.image; 
  
-using brinoria.plugin;
-using brinoria.plugin.events; 
 using System.Linq;
-using static brinoria.ServiceDian.EnumSage;
 
 namespace brinoria.docscompra
 {

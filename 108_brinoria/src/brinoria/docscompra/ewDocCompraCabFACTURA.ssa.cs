@@ -1,5 +1,4 @@
 using brinoria.objetos.UserControls;
-using brinoria.objetos.ventanas.ewsecundarias;
 using System.Windows.Forms;
 
 namespace brinoria.docscompra

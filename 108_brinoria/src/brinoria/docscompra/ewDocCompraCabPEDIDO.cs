@@ -8,12 +8,8 @@ namespace brinoria.docscompra
     using System.Xml.Serialization;
     using Microsoft.CSharp.RuntimeBinder;
     using brinoria.db;
-    using brinoria.docscompra.config_campos;
-    using brinoria.docscompra.config_campos.cliente;
-    using brinoria.docscompra.config_campos.proveedor;
     using brinoria.@global;
     using brinoria.interficies;
-    using brinoria.impresos;
     using brinoria.objetos;
     using brinoria.objetos.UserControls;
 

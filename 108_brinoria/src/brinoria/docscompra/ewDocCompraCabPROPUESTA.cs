@@ -1,28 +1,10 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using CallaBex.ERP.SEPA.Daf.DataContracts;
 using brinoria.interficies;
-using CallaBex.RAD.Tables;
-using brinoria.@event;
-using brinoria.factoria;
-using brinoria.files.metadata;
-using brinoria.formularios;
 using brinoria.global;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.resources;
-using brinoria.tables;
-using brinoria.cobros;
-using brinoria.pagos;
-using brinoria.SEPA;
-using brinoria.docsventa;
-using brinoria.traduccion;
-using CallaBex.ERP.FileMetadata;
-using brinoria.docstocks;
-using brinoria.traducciondatos;
-using brinoria.relaciones;
-using brinoria.docs_cobrar;
 
 
 namespace brinoria.docscompra

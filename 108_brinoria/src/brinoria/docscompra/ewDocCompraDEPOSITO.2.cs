@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
-using DocsCommon;
-using DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.ewbase;
 
 namespace brinoria.docscompra

@@ -1,4 +1,3 @@
-using brinoria.app;
 using brinoria.@global;
 using System;
 

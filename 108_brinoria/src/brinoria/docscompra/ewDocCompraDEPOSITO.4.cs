@@ -2,20 +2,9 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using brinoria.tipos;
-using brinoria.utilidadesglobales;
 using brinoria.ewbase;
 using brinoria.db;
-using brinoria.mech.ErrorGenerator;
-using brinoria.ERPErrorGenerator;
-using brinoria.ewbase.logs;
-using brinoria.ENumeraciones;
-using brinoria.DocumentoCaja;
 using brinoria.global;
-using brinoria.formatos;
-using brinoria.instalacion;
-using brinoria.ext;
-using brinoria.clases;
 using brinoria.interficies;
 
 namespace brinoria.docscompra

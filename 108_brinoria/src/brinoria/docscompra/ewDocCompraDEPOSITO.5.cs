@@ -7,17 +7,11 @@ using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.docsven;
 using velnetor;
-using brinoria.docs;
 using brinoria.@global;
-using brinoria.FindProducts;
-using brinoria.impresoras;
 using System.Data.SqlClient;
-using brinoria.ewbase.popup;
 using brinoria.serie;
 using brinoria.lote;
 using brinoria.lote.Clases;
-using brinoria.camposadicionales;
-using brinoria.ajustesinventario.Models;
 
 namespace brinoria.docscompra
 {

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using brinoria.DocsCompra;
 using brinoria.ewbase.Clases;
 using brinoria.enumerations;
 using brinoria.interficies;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.docscompra.Forms;
+using static brinoria.docscompra.DocsCompra;
 
 namespace brinoria.docscompra
 {

@@ -12,9 +12,10 @@ using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.formul;
 using Microsoft.VisualBasic;
-using DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.docsven;
 using brinoria.ewbase;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docscompra
 {
@@ -199,7 +200,7 @@ namespace brinoria.docscompra
 			// invoice-number width, then supplier, so "7" and "  7" map to the same in-use key
 			// regardless of how the number was typed.
 			_loEnUso._Clave = _lcAny.Trim() + tcEmpresa + tcNumero.Trim().PadLeft(Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_factcompra))) + tcProveedor.Trim();
-			_loEnUso._Tipo = Clases.EnUso.TiposEnUso.FACTUCOM.ToString();
+			_loEnUso._Tipo = brinoria.ewbase.Clases.EnUso.TiposEnUso.FACTUCOM.ToString();
 
 			_cKeyCopy = _loEnUso._GetKeyCopy();
 		}

@@ -1,6 +1,5 @@
 using brinoria.db;
 using brinoria.functions;
-using brinoria.internationalization;
 using brinoria.@global;
 using System;
 using System.Data;

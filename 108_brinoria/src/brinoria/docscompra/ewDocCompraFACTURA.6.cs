@@ -1,3 +1,4 @@
+using Diccionarios = brinoria.@global.Diccionarios;
 namespace brinoria.docscompra {
     using System;
     using System.Collections;
@@ -7,19 +8,13 @@ namespace brinoria.docscompra {
     using System.Linq;
     using System.Windows.Forms;
     using brinoria.articulo;
-    using brinoria.clases;
     using brinoria.contabilidad;
     using brinoria.db;
     using brinoria.@global;
     using brinoria.ewbase;
     using brinoria.ewbase.Clases;
     using brinoria.functions;
-    using brinoria.import_export; //E/S antiguo
     using brinoria.interficies;
-    using static brinoria.ewbase._FORM;
-    using static brinoria.ewbase._MAIN;
-    using static brinoria.ewbase._PR;
-    using static brinoria.list._FORMLIST;
     public partial class ewDocCompraFACTURA : DocsCompra.ewDocCompra<ewDocCompraCabFACTURA, ewDocCompraLinFACTURA, ewDocCompraPieFACTURA>, IDocumentoMarcas, IGridPlanesAnaliticos {
         #region Constructores
 

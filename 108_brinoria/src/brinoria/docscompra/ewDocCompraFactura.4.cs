@@ -3,26 +3,16 @@ using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using DocsCompra;
-using brinoria.based;
-using brinoria.comprobantes;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.docscompra;
 using brinoria.docscompra.DataAccess;
-using brinoria.empresas;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.interficies;
-using brinoria.md347;
-using brinoria.md349;
-using brinoria.Parametres;
-using brinoria.planes;
-using brinoria.Proveedor;
-using brinoria.taules;
-using brinoria.taxes;
-using brinoria.UI.Cli;
+using static brinoria.docscompra.Proveedor;
 
 namespace brinoria.docscompra
 {

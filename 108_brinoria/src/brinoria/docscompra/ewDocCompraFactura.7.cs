@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using brinoria.db;
 using brinoria.functions;
-using brinoria.clases;
 using brinoria.@global;
 using brinoria.enumerations;
 using brinoria.contabilidad;

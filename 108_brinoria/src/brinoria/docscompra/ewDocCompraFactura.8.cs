@@ -1,5 +1,4 @@
 using brinoria.contabilidad;
-using brinoria.contabilidad.FacturaPlanes;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.functions;
@@ -11,7 +10,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
-using brinoria.contabilidad.AsientosFacturasGenerador;
+using static brinoria.contabilidad.AsientosFacturasGenerador;
 using static brinoria.contabilidad.FacturaCompraPlanes;
 
 namespace brinoria.docscompra

@@ -7,17 +7,10 @@ using brinoria.docsven;
 using brinoria.articulo;
 using System.Collections.Generic;
 using brinoria.@global;
-using brinoria.breakevent;
 using brinoria.contabilidad;
-using brinoria.ecommerce;
 using brinoria.interficies;
-using brinoria.openstore;
-using static brinoria.xs.XS_COMMON;
 using static brinoria.functions.FUNCTIONS;
-using brinoria.colores;
 using velnetor;
-using brinoria.gamadetalla;
-using brinoria.facturae;
 using brinoria.docscompra;
 
 namespace brinoria.docscompra

@@ -1,17 +1,12 @@
 using brinoria.articulo;
 using brinoria.cliente;
-using brinoria.codigobarras;
-using brinoria.comun;
 using brinoria.ewbase;
 using brinoria.enumerations;
 using brinoria.functions;
-using brinoria.iva;
-using brinoria.sql_constants;
 using System;
 using System.Data;
 using System.Windows.Forms;
 using brinoria.interficies;
-using brinoria.ewAddIns;
 
 namespace brinoria.docscompra
 {

@@ -1,4 +1,3 @@
-using brinoria.clases;
 using brinoria.interficies;
 using System.Collections.Generic;
 using System.Windows.Forms;

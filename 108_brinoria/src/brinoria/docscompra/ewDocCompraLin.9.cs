@@ -1,13 +1,6 @@
 using System.Data;
 using System.Data.Common;
-using sage.connect;
-using brinoria.storedprocedures;
-using brinoria.code;
-using brinoria.representantes;
 using System.Data.SqlClient;
-using brinoria.biblio;
-using Litebase = brinoria.ewMessages.Litebase;
-using brinoria.formaspago;
 using brinoria.interficies;
 
 namespace brinoria.docscompra

@@ -1,17 +1,12 @@
-using DocsCompra;
-using brinoria.controles.mensajes;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.texto;
-using brinoria.types;
 using CallaBex.Onboarding.Interfaces;
 using brinoria.clientes;
-using brinoria.parametros;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using brinoria.articulos;
 using CallaBex.S50.Update;
 
 namespace brinoria.docscompra

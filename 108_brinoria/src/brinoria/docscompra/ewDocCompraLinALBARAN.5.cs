@@ -1,4 +1,3 @@
-using DocsCompra;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.interficies;

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.ewbase;
 using brinoria.interficies;
 

@@ -6,37 +6,14 @@ using System.Data.Linq;
 using System.Data.Linq.Mapping;
 
 using Newtonsoft.Json.Linq;  
-using eWorld.UI;
 using brinoria.db;
-using brinoria.forms;
 using brinoria.reports;
-using brinoria.codbar;
-using brinoria.excepciones;
-using brinoria.documentos;
-using brinoria.dimensiones;
 using brinoria.interficies;
 
-using brinoria.cp.Documento.Call;
-using brinoria.cp.Documento;
-using brinoria.txt;
-using brinoria.cp.Asientos;
-using brinoria.factEle.impl;
-using brinoria.factEle;
-using brinoria.controles;
 using CallaBex.S50.ValidationsAttribute;
-using brinoria.hacienda.impl;
-using brinoria.embargos;
-using brinoria.embargos.v2;
 using System.Data.SqlClient;
 using Microsoft.VisualBasic;
-using static brinoria.excepciones.ewExcepcion;
-using brinoria.codificacion;
-using brinoria.excel;
-using brinoria.excel.impl;
-using brinoria.FillRecordset;
 
-using DocsCompra;
-using brinoria.Compra;
 
 
 namespace brinoria.docscompra

@@ -2,11 +2,9 @@ namespace brinoria.docscompra
 {
     using System;
     using System.Data;
-    using brinoria.basedatos;
     using System.Collections.Generic;
     using System.Linq;
     using brinoria.db;
-    using brinoria.mensajes;
 
     public partial class ewDocCompraLinFACTURA : ewDocCompraLinALBARAN
     {

@@ -1,4 +1,3 @@
-using brinoria.lib;
 using System.Windows.Forms;
 
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.entidades;
 using brinoria.interficies;
 
 namespace brinoria.docscompra

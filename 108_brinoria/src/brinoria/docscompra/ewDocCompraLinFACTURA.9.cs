@@ -3,19 +3,13 @@ using System;
 using System.Windows.Forms;
 using brinoria.formul;
 using brinoria.articulo;
-using brinoria.clien;
 using brinoria.docsven;
-using brinoria.fpago;
-using brinoria.bancos;
 using brinoria.docscompra;
-using brinoria.formas;
 using brinoria.ewbase;
-using brinoria.ewregs;
 using brinoria.db;
 using System.Linq.Expressions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using brinoria.provee;
 
 namespace brinoria.docscompra
 {

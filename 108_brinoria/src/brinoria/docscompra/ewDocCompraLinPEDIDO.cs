@@ -7,7 +7,7 @@ using brinoria.interficies;
 using brinoria.enumerations;
 using brinoria.@global;
 using brinoria.db;
-using CampsDocCompraLin = brinoria.docscompra.ewDocCompraLin.Camps;
+using CampsDocCompraLin = brinoria.docscompra.DocsCompra.ewDocCompraLin.Camps;
 
 namespace brinoria.docscompra
 {

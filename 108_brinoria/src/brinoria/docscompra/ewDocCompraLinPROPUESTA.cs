@@ -7,7 +7,7 @@ using brinoria.docscompra.Clases;
 using brinoria.enumerations;
 using brinoria.ewbase;
 using brinoria.interficies;
-using DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 
 namespace brinoria.docscompra
 {

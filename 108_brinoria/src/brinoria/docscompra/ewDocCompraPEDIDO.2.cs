@@ -4,14 +4,7 @@ namespace brinoria.docscompra
     using System.Data.SqlClient;
     using System.Windows.Forms;
     using brinoria.ewbase;
-    using brinoria.ewcontasql;
     using brinoria.images;
-    using brinoria.library;
-    using brinoria.views;
-    using brinoria.dataficheros;
-    using brinoria.tooltip;
-    using brinoria.excepciones;
-    using brinoria.estructuras.contable;
 
     public partial class ewDocCompraPEDIDO : DocsCompra.ewDocCompra<ewDocCompraCabPEDIDO, ewDocCompraLinPEDIDO, ewDocCompraPiePEDIDO>, interficies.IDocumentoMarcas
     {

@@ -1,14 +1,5 @@
-using brinoria.colecciones;
-using brinoria.docs;
-using brinoria.ficheros;
-using brinoria.familias;
-using DocLin = brinoria.doclin.ewDocLinComun;
 using System;
 using brinoria.interficies;
-using ME = brinoria.utils.Mensajes;
-using Msgs = brinoria.recursos.Resources;
-using R = brinoria.@class.RutinasMemoria;
-using Utils = brinoria.utils.Utils;
 
 // Espacio de nombres que contiene los documentos de compra
 namespace brinoria.docscompra

@@ -1,24 +1,12 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.datos;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.ewinterficies;
-using brinoria.mensajes;
 using brinoria.global;
-using brinoria.manteleria;
-using brinoria.request;
-using DocsCompra;
-using brinoria.ClAppMirror;
-using brinoria.documentos;
-using brinoria.@static;
-using brinoria.jsrequest;
-using brinoria.include;
-using brinoria.reglasnegocio;
+using static brinoria.docscompra.DocsCompra;
 using Unity;
 using SEPA = CallaBex.ERP.SEPA;
-using static brinoria.ERP.internalConstants;
 
 namespace brinoria.docscompra
 {

@@ -19,9 +19,9 @@ namespace brinoria.docscompra
                 {
                     // The print helper is created lazily, once per document, and receives this
                     // document.
-                    _oDocPrint = (DocsCompra.DocPrintCompraPedido)Activator.CreateInstance(typeof(DocsCompra.DocPrintCompraPedido), new object[] { this });
+                    _oDocPrint = (brinoria.docscompra.DocPrintCompraPedido)Activator.CreateInstance(typeof(brinoria.docscompra.DocPrintCompraPedido), new object[] { this });
                 }
-                return (DocsCompra.DocPrintCompraPedido)_oDocPrint;
+                return (brinoria.docscompra.DocPrintCompraPedido)_oDocPrint;
             }
             set
             {
@@ -111,7 +111,7 @@ namespace brinoria.docscompra
                 {
                     // Order-specific columns are updated only on an update, or when the operation
                     // type is still unset (0). A plain insert relies on the base save alone.
-                    if ((int)this._eInsertUpdateCabecera == 0 || this._eInsertUpdateCabecera == ew.enumerations.eTipoActualizacionDocumento.Update)
+                    if ((int)this._eInsertUpdateCabecera == 0 || this._eInsertUpdateCabecera == brinoria.enumerations.eTipoActualizacionDocumento.Update)
                     {
                         lcSql = " Update " + db.DB.SQLDatabase("GESTION", this._cTablaCab) +
                                 " Set ENTREGA = " + db.DB.SQLString(_Cabecera._Entrega, 0, ' ', false) +
@@ -532,7 +532,7 @@ namespace brinoria.docscompra
         {
             DataTable loResult = new DataTable();
 
-            DocsCompra.DocPrintCompra loPrint = this._DocPrint as DocsCompra.DocPrintCompra;
+            brinoria.docscompra.DocPrintCompra loPrint = this._DocPrint as brinoria.docscompra.DocPrintCompra;
 
             // The report needs the purchase print helper's masks and options, so any other print
             // type stops here.

@@ -1,5 +1,4 @@
 using System;
-using brinoria.libreria;
 using brinoria.docsven;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;

@@ -3,28 +3,14 @@
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using brinoria.dbtables;
 using brinoria.ewbase;
-using DocsCompra;
-using brinoria.ewcompras;
-using ll = brinoria.litelib.ewFunctions;
+using static brinoria.docscompra.DocsCompra;
 using System.Resources;
-using brinoria.ewbase.Properties;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.ewtpv.helpers;
-using CallaBex.Controls.Helpers;
-using Sage.SageNetwork.Connector.OnPremise.Interfaces;
-using Sage.AppMirror.Pendo.Instrumentation;
-using Sage.AppMirror.Pendo.Instrumentation.Interfaces;
-using static brinoria.doccom.logica.helper.eWasHelper;
-using doccom.interfas;
 
 namespace brinoria.docscompra
 {
-	using vD = brinoria.vfp.fr_funciones_core.Valores_Defecto;
-	using brinoria.ewbarras;
-	using pb = brinoria.vfp.Colecciones.TColeccionProgressBar;
 	using CallaBex.S50.Update;
     //
     public partial class ewDocCompraPROPUESTA : ewDocCompra<ewDocCompraCabPROPUESTA, ewDocCompraLinPROPUESTA, ewDocCompraPiePROPUESTA>, IDocumentoMarcas

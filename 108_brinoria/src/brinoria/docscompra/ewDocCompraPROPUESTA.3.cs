@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
-using DocsCompra;
-using adGlobal;
-using adBdatos;
-using adFuncionesCliente;
-using adFicheros;
+using static brinoria.docscompra.DocsCompra;
+using brinoria.docsven;
 
 namespace brinoria.docscompra
 {

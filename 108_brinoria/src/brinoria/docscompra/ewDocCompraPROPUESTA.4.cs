@@ -5,14 +5,7 @@ using System.Windows.Threading;
 
 using brinoria.interficies;
 using brinoria.ewbase;
-using brinoria.ewbaseinventarios;
-using brinoria.ewutils;
-using brinoria.ewbaseinventarios.ExtensionesComprasExt;
-using brinoria.docscompra.extensiones;
-using brinoria.ewbaseinventarios.diccionarios;
-using brinoria.ewbaseinventarios.loteserie;
-using brinoria.ewbasecontabilidad;
-using sage.com50.view;
+using static brinoria.docscompra.DocsCompra;
 
 namespace brinoria.docscompra
 {

@@ -2,23 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 
-using brinoria.drivers;
 using brinoria.ewbase;
-using brinoria.exceptions;
 using brinoria.interficies;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;
-using brinoria.pedidos;
-using brinoria.presupuestos;
-using brinoria.xml;
-using brinoria.xml.nodos;
-using sage.SepaUtilities;
-using brinoria.exportfiles;
 
-using brinoria.termodinamica;
-using brinoria.ewlicenses;
 using Sage.ConnectedServicesHub.Control.Common;
-using brinoria.facturae.facturae3_2;
 
 namespace brinoria.docscompra
 {

@@ -1,15 +1,7 @@
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.usuarios;
-using brinoria.libcomercial;
 using brinoria.clientes;
-using brinoria.proveedores;
-using brinoria.tesoreria;
 using brinoria.contabilidad;
-using brinoria.libContab;
-using brinoria.libeventos;
-using brinoria.libempresa;
-using brinoria.factcom;
 using brinoria.docscompra;
 
 namespace brinoria.docscompra

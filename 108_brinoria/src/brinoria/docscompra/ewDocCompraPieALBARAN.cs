@@ -1,15 +1,9 @@
 using System.Data;
 using System.Runtime.CompilerServices;
-using DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using sage;
-using brinoria.data;
 using brinoria.db;
-using brinoria.dictio;
 using brinoria.interficies;
-using brinoria.integracion;
-using Products;
-using brinoriaCommon;
-using brinoria.prod;
 
 namespace brinoria.docscompra
 {

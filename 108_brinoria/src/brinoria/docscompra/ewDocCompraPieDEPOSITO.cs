@@ -1,6 +1,4 @@
 using System;
-using brinoria.clases;
-using brinoria.general;
 using System.Windows.Forms;
 using brinoria.docscompra;
 

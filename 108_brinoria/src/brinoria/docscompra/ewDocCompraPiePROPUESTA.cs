@@ -1,9 +1,8 @@
 using brinoria.clientes;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.proveedores;
 using brinoria;
-using DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 
 namespace brinoria.docscompra
 {

@@ -1,7 +1,6 @@
 using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.usuario;
-using brinoria.docscomunes;
 
 namespace brinoria.docscompra
 {

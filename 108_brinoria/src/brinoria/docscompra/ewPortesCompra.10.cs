@@ -5,7 +5,6 @@ using brinoria.db;
 using brinoria.functions;
 using System.Windows.Forms;
 using System.Data;
-using brinoria.ldatos;
 using Microsoft.VisualBasic;
 using brinoria.interficies;
 using brinoria.@global;

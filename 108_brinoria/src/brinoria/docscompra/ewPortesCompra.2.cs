@@ -1,4 +1,3 @@
-using brinoria.clases;
 using brinoria.interficies;
 using brinoria.@global;
 

@@ -1,23 +1,11 @@
 using System.Data.SqlClient;
-using brinoria.util;
 using brinoria.interficies;
-using brinoria.ficheros;
-using brinoria.include;
-using brinoria.constantes;
-using brinoria.formularios;
-using brinoria.msg;
-using brinoria.dc;
 using brinoria.objetos;
-using brinoria.excepciones;
 using velnetor;
 using System.Windows.Forms;
 using brinoria.serie;
 using brinoria.usuario;
-using brinoria.database;
-using brinoria.msgbox;
-using brinoria.@base.forms;
 using brinoria.reports;
-using brinoria.reports.CR;
 using brinoria.@global;
 using brinoria.ewbase;
 

@@ -1,14 +1,8 @@
-using SAGE.SQL;
 using System;
 using System.Data;
 using brinoria.db;
-using brinoria.docscv;
 using brinoria.docsven;
 using brinoria.interficies;
-using brinoria.main;
-using brinoria.messages;
-using brinoria.misuper;
-using brinoria.segur;
 
 namespace brinoria.docscompra
 {

@@ -1,13 +1,8 @@
 using brinoria.db;
 using brinoria.docscompra.Forms;
-using brinoria.docscompra.Functions;
 using brinoria.formul;
 using brinoria.functions;
-using brinoria.functions.Funciones_MSAcces.Funciones_Comunes;
-using brinoria.gestion;
-using brinoria.gestion.Functions;
 using brinoria.interficies;
-using brinoria.Messages;
 using brinoria.reports;
 using System;
 using System.Windows.Forms;

@@ -3,16 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using static brinoria.functions.FUNCTIONS;
 using brinoria.interficies;
-using brinoria.db.ao.dao;
-using sage._GESTION.core.data.repositories.fiscal;
-using brinoria.utilities;
-using sage._Configuracion.data;
-using brinoria.db.data.interfaces;
-using brinoriadesk.data.interfaces;
-using brinoria.dbfunctions;
-using brinorias.logbusinessprocess.exec.abr21.services;
-using brinoria.docscompra.recpor.utils;
-using sage._GESTION.data;
 
 namespace brinoria.docscompra
 {

@@ -2,15 +2,10 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Collections.Generic;
-using brinoria.@base;
 using brinoria.botones.UserControls;
 using brinoria.db;
-using brinoria.pie;
-using brinoria.client;
-using brinoria.lde;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.datasets;
 
 namespace brinoria.docscompra
 {

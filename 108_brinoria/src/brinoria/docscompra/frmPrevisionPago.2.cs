@@ -10,8 +10,6 @@ using brinoria.objetos;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.functions;
-using brinoria.winmanager;
-using brinoria.formview.Enumerados;
 using brinoria.contabilidad;
 using brinoria.docscompra.UserControls;
 

@@ -1,26 +1,16 @@
 using System;
 using System.Windows.Forms;
-using brinoria.clientehilo;
-using brinoria.compo;
 using brinoria.db;
 using brinoria.docscompra;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.formul.Forms;
-using brinoria.form;
 using brinoria.functions;
-using brinoria.ConectorTpvVirtual;
 using brinoria.images;
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.report;
-using callaBextiloW2000;
-using brinoria.Mantenimientos4;
 using System.Collections.Concurrent;
-using CallaBex.SII.Interfaces.Entrada;
-using brinoria.ewbinding;
 using brinoria.reports;
-using brinoria.riseinterfaces.Validations;
 namespace brinoria.docscompra
 {
 public partial class frmPrevisionPago : FormDialog

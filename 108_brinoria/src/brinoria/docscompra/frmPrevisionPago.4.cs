@@ -2,49 +2,22 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using brinoria;
-using brinoria.cltbase;
 using brinoria.@global;
 using brinoria.formul;
 using brinoria.formul.Forms;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.txtbox.UserControls;
-using brinoria.sdkbase.Utils;
 using brinoria.docscompra.UserControls;
 using brinoria.ewbase;
-using brinoria.lettowbase;
 using brinoria.objetos;
-using brinoria.sdkbase.ClasesEW;
-using brinoria.sdkbase.Diccionarios;
-using brinoria.objetos.Panel;
 using CallaBex.Controls;
-using CallaBex.Controls.Reactiv;
-using brinoria.Comunicaciones;
-using brinoria.Comunicaciones.ApiGateway;
-using brinoria.Comunicaciones.Json;
-using CallaBex.Common;
-using ES.Data;
-using brinoria.Comunicaciones.Json.Contabilidad.Empresa;
-using brinoria.Comunicaciones.Json.Ventas.Facturas;
-using brinoria.Comunicaciones.Json.Compras.Clientes;
-using brinoria.Comunicaciones.Json.Clientes.Pagos;
-using brinoria.Comunicaciones.Json.Proveedores.Pagos;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Newtonsoft.Json;
-using CallaBex.Common.Defs;
-using CallaBex.Common.UI.EwControls;
 using System.Windows.Forms.DataVisualization.Charting;
-using CallaBex.Ewf.Base;
-using brinoria.banctras;
-using brinoria.docscompra.Paymentify;
-using S50_Paymentify.Paymentify;
-using brinoria.formas;
-using brinoria.filemanager;
-using brinoria.Comunicaciones.Websocket;
-using brinoria.docscompra.Afi;
 using brinoria.contabilidad;
-using brinoria.Inicio.UserControls;
 using System.Text.Json;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docscompra
 {
@@ -111,11 +84,11 @@ namespace brinoria.docscompra
                     // Headers are rebuilt on every refresh because the selected currency may have
                     // changed since the columns were created. The symbol shown must follow the
                     // current combo value.
-                    this.ewgridDetalle.Columns["importe divisa"].HeaderText = "Importe (" + ew.ewbase.Divisa._ObtenerSimboloDivisa(this.cmbDivisa1._Codigo) + ")";
+                    this.ewgridDetalle.Columns["importe divisa"].HeaderText = "Importe (" + brinoria.ewbase.Divisa._ObtenerSimboloDivisa(this.cmbDivisa1._Codigo) + ")";
 
                     this.ewgridDetalle.Columns["entrega"].Visible = false;
                     this.ewgridDetalle.Columns["entrega divisa"].Visible = true;
-                    this.ewgridDetalle.Columns["entrega divisa"].HeaderText = "Entrega (" + ew.ewbase.Divisa._ObtenerSimboloDivisa(this.cmbDivisa1._Codigo) + ")";
+                    this.ewgridDetalle.Columns["entrega divisa"].HeaderText = "Entrega (" + brinoria.ewbase.Divisa._ObtenerSimboloDivisa(this.cmbDivisa1._Codigo) + ")";
 
                     ((DataGridViewNumericUpDownColumn)this.ewgridDetalle.Columns["importe divisa"]).DefaultCellStyle.Format = loMascaraImport._Mascara_Net;
                     ((DataGridViewNumericUpDownColumn)this.ewgridDetalle.Columns["entrega divisa"]).DefaultCellStyle.Format = loMascaraImport._Mascara_Net;
@@ -314,7 +287,7 @@ namespace brinoria.docscompra
                     Col.Name = "Importe";
                     // The company-currency amount always uses the symbol of the global company
                     // currency, not of the selected currency.
-                    Col.HeaderText = "Importe (" + ew.ewbase.Divisa._ObtenerSimboloDivisa(EW_GLOBAL._Moneda._Codigo) + ")";
+                    Col.HeaderText = "Importe (" + brinoria.ewbase.Divisa._ObtenerSimboloDivisa(EW_GLOBAL._Moneda._Codigo) + ")";
                     Col.ValueType = typeof(decimal);
                     Col.Width = 120;
                     Col.Visible = true;
@@ -348,7 +321,7 @@ namespace brinoria.docscompra
                 using (DataGridViewNumericUpDownColumn Col = new DataGridViewNumericUpDownColumn())
                 {
                     Col.Name = "Importe divisa";
-                    Col.HeaderText = "Importe (" + ew.ewbase.Divisa._ObtenerSimboloDivisa(this.cmbDivisa1._Codigo) + ")";
+                    Col.HeaderText = "Importe (" + brinoria.ewbase.Divisa._ObtenerSimboloDivisa(this.cmbDivisa1._Codigo) + ")";
                     Col.ValueType = typeof(decimal);
                     Col.Width = 120;
                     Col.ReadOnly = true;
@@ -371,7 +344,7 @@ namespace brinoria.docscompra
                 using (DataGridViewNumericUpDownColumn Col = new DataGridViewNumericUpDownColumn())
                 {
                     Col.Name = "Entrega";
-                    Col.HeaderText = "Entrega (" + ew.ewbase.Divisa._ObtenerSimboloDivisa(EW_GLOBAL._Moneda._Codigo) + ")";
+                    Col.HeaderText = "Entrega (" + brinoria.ewbase.Divisa._ObtenerSimboloDivisa(EW_GLOBAL._Moneda._Codigo) + ")";
                     Col.ValueType = typeof(decimal);
                     Col.Width = 120;
                     Col.Visible = true;
@@ -397,7 +370,7 @@ namespace brinoria.docscompra
                 using (DataGridViewNumericUpDownColumn Col = new DataGridViewNumericUpDownColumn())
                 {
                     Col.Name = "Entrega divisa";
-                    Col.HeaderText = "Entrega (" + ew.ewbase.Divisa._ObtenerSimboloDivisa(this.cmbDivisa1._Codigo) + ")";
+                    Col.HeaderText = "Entrega (" + brinoria.ewbase.Divisa._ObtenerSimboloDivisa(this.cmbDivisa1._Codigo) + ")";
                     Col.ValueType = typeof(decimal);
                     Col.Width = 120;
                     Col.Visible = true;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using brinoria.trazas.Clases;
 using brinoria.@global;
 using brinoria.formul.Forms;
 using brinoria.objetos.UserControls;
@@ -14,12 +13,11 @@ using System.Drawing;
 using brinoria.txtbox.UserControls;
 using brinoria.ewbase;
 using brinoria.contabilidad;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.cliente.UserControls;
-using brinoria.objetos.Comunes.Clases;
-using brinoria.servicioweb.SEPAPagos;
 using brinoria.docscompra.UserControls;
 using brinoria.cliente.Clases;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docscompra
 {

@@ -5,35 +5,11 @@ namespace brinoria.docscompra
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using sage.csbusiness;
-    using sage.DocumentacionModel;
     using brinoria.cliente.UserControls;
-    using brinoria.cliente.UserControls.DatosCompletos;
     using brinoria.clientes;
-    using brinoria.compras;
-    using brinoria.datSage;
-    using brinoria.docs;
     using brinoria.docscompra.UserControls;
-    using brinoria.ERP.Datos;
-    using brinoria.ERP.Comun.DAO.Compras;
-    using brinoria.files;
-    using brinoria.files.Ficheros;
-    using brinoria.formul.Datos;
     using brinoria.formul.Forms;
-    using brinoria.formul.Util;
-    using brinoria.img.Exportar48;
-    using brinoria.iva;
-    using brinoria.libreria;
-    using brinoria.libreria.cobros;
-    using brinoria.libreria.EntidadesCaract;
-    using brinoria.lineasdoc;
-    using brinoria.referencias;
-    using brinoria.report.Utilidades;
-    using brinoria.reportico.Informes;
     using brinoria.txtbox.UserControls;
-    using brinoria.util;
-    using brinoria.utillidades.mensages;
-    using Util;
 
     public partial class frmPrevisionPago : FormDialog
     {
@@ -50,7 +26,7 @@ namespace brinoria.docscompra
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
             this.ewPanelTitulo = new brinoria.objetos.UserControls.ewPanelTitulo();
-            this.ewComboEstadoPrevisionesPago = new brinoria.cliente.UserControls.ewComboEstadoPrevisiones();
+            this.ewComboEstadoPrevisionesPago = new brinoria.objetos.ewComboEstadoPrevisiones();
             this.ewlabel2 = new brinoria.objetos.ewlabel();
             this.ewComboEsquemaSEPAPagos1 = new brinoria.docscompra.UserControls.ewComboEsquemaSEPAPagos();
             this.btRefrescar = new brinoria.objetos.ewbutton();

@@ -8,10 +8,10 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.@global;
 using can = brinoria.cliente.UserControls;
-using dat = brinoria.datos;
 using doc = brinoria.docscompra;
 using ev = brinoria.docscompra.UserControls;
 using ew = brinoria.objetos;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 ///frmPrevisionPago
 namespace brinoria.docscompra
@@ -136,7 +136,7 @@ namespace brinoria.docscompra
 		private brinoria.objetos.UserControls.txtNumFraMultiDoc txtNumFraMultiDocFin;
 		private brinoria.objetos.ewlabel ewlabel2;
 		private brinoria.docscompra.UserControls.ewComboEsquemaSEPAPagos ewComboEsquemaSEPAPagos1;
-		private brinoria.cliente.UserControls.ewComboEstadoPrevisiones ewComboEstadoPrevisionesPago;
+		private brinoria.objetos.ewComboEstadoPrevisiones ewComboEstadoPrevisionesPago;
 		private brinoria.objetos.ewbutton btGenerarRemesa;
 		
 		#region constructores
@@ -542,7 +542,7 @@ namespace brinoria.docscompra
 			// EstablecerElementos must have accepted a non empty list, or index 0 would fail.
 			bool lbUnasolaPrevision = loPagoPrevisiones._PrevisionesSeleccionadas.Count == 1;
 
-            brinoria.formul.Forms.frmPago loAlert = new ew.formul.Forms.frmPago(this._Proveedor, this._TipoFormBusqueda == TipoBusquedaPrevisiones.Asientos,
+            brinoria.formul.Forms.frmPago loAlert = new brinoria.formul.Forms.frmPago(this._Proveedor, this._TipoFormBusqueda == TipoBusquedaPrevisiones.Asientos,
 																						loPagoPrevisiones._Prevision, loPagoPrevisiones._Prevision._Banco, lbUnasolaPrevision, loPagoPrevisiones._PrevisionesSeleccionadas[0]._Fecha_Vencim
 																						);
 

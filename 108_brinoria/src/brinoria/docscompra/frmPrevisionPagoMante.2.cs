@@ -1,26 +1,10 @@
-using brinoria.gestion;
 using System;
 using System.Linq;
-using brinoria.formul.Database;
 using brinoria.formul.Forms;
-using brinoria.gestion.Estadisticas;
 using brinoria.reports;
-using brinoria.root.Extensiones;
-using brinoria.tablas;
-using brinoria.facturascli.reportar;
 using brinoria.docscompra;
-using CallaBex.SignalR;
 using brinoria.contabilidad;
-using brinoria.tpv.frmPU;
-using brinoria.compartir.Mensajeria.Xmpp;
 using System.Windows.Forms;
-using brinoria.gestion.entorno;
-using brinoria.formul.Controles;
-using brinoria.firma;
-using brinoria.docsventa;
-using brinoria.compartir.Utilidades;
-using brinoria.firma.docsventa;
-using brinoria.firma.docscompra;
 
 namespace brinoria.docscompra
 {

@@ -12,21 +12,12 @@ using brinoria.txtbox.UserControls;
 using System.Windows.Forms;
 using System.ComponentModel.Design;
 using brinoria.db;
-using Brinoria.structures;
-using Brinoria.structures.Contabilidad;
 using brinoria.contabilidad;
 using brinoria.ewbase;
 using brinoria.formul;
 using System.Security.Policy;
-using brinoria.@report;
-using brinoria.functionalities.Flows;
-using Message = brinoria.functionalities.Flows.Message;
-using brinoria.report;
-using CallaBex.ERP.SEPA.Model;
 using static brinoria.@global.EW_GLOBAL;
-using CallaBex.ERP.SEPA.SEPAFileExt;
 using brinoria.formul.Forms;
-using static brinoria.functionalities.Flows.Message;
 
 namespace brinoria.docscompra
 {

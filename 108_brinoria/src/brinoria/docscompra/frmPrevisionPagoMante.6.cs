@@ -1,33 +1,12 @@
 using System.Windows.Forms;
 
 using brinoria.empresa;
-using brinoria.tablas;
 using brinoria.ewbase;
-using brinoria.busquedas;
-using brinoria.accesodatos;
-using brinoria.errores;
-using brinoria.report;
-using sage.formularios;
-using sage.formularios.docscompra;
-using sage.formularios.buscar_exacta;
-using sage.formularios.verificador;
-using brinoria.eventos;
-using brinoria.formul.Controls;
-using brinoria.llamadas;
-using brinoria.menu;
-using brinoria.politicas;
 using brinoria.db;
-using brinoria.graficos;
 
-using brinoria.formul.Mantenimientos;
-using brinoria.constantes;
-using brinoria.crypto;
 
-using brinoria.enumeraciones;
-using brinoria.antanas;
 using System.Security.Cryptography.X509Certificates;
 using System.IO.Compression;
-using brinoria.docsventa;
 using brinoria.interficies;
 using brinoria.formul.Forms;
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.utiles;
 
 namespace brinoria.docscompra
 {

@@ -7,41 +7,17 @@ namespace brinoria.docscompra
     using System.Linq;
     using System.Windows.Forms;
     using brinoria.articulo;
-    using brinoria.cartera;
-    using brinoria.clnt;
-    using brinoria.comun;
     using brinoria.contabilidad;
-    using brinoria.databridge;
-    using brinoria.databridge.data;
-    using brinoria.databridge.data.reference;
     using brinoria.db;
-    using brinoria.doccom;
     using brinoria.ewbase;
     using brinoria.ewbase.Clases;
-    using brinoria.ewbase.DocumentControl;
     using brinoria.formul;
     using brinoria.formul.Forms;
     using brinoria.functions;
     using brinoria.@global;
-    using brinoria.@global.Consulta;
-    using brinoria.@global.Contabilidad;
     using brinoria.@global.Diccionarios;
-    using brinoria.@global.Eventos;
-    using brinoria.@global.ExportXml;
-    using brinoria.@global.Funciones_Parse;
-    using brinoria.@global.Instalacion;
-    using brinoria.@global.Readers;
-    using brinoria.@global.Security.Data;
-    using brinoria.@global.Series;
-    using brinoria.@global.ValoresPeriodos;
-    using brinoria.@global.wGlobal;
-    using brinoria.importar;
     using brinoria.interficies;
     using brinoria.reports;
-    using brinoria.ventas;
-    using brinoria.web;
-    using sage.Pendo.Utilidades;
-    using sage.Zip;
 
     public partial class Proveedor : ewMante, IDirecciones, ITelefonos, IVacaciones, IDatosContacto, ISageReportsFilterProvider, IEntidadComunicado, IProveed, IMante, IGestionTipoIVA, IManteEntidadComunicados
     {

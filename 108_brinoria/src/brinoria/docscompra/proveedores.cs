@@ -5,33 +5,13 @@ using System;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using brinoria.@global.Diccionarios;
-using brinoria.@global.Validaciones;
-using brinoria.sg.Logs;
 using brinoria.@global;
-using brinoria.exceptions;
 using brinoria.sepa;
 using log4net;
-using brinoria.helpers;
-using CallaBex.Scripting;
-using brinoria.crypto;
-using brinoria.@interface;
 using Newtonsoft.Json;
-using sage.u50.mobile.objetos.Aplicacion;
 using brinoria.docscompra;
-using brinoria.docsventa;
-using brinoria.facturas;
-using brinoria.@interface;
-using brinoria.sg.Logs;
-using brinoria.utils;
-using sage.onedrive;
 using CallaBex.FaceB2B.Interfaces;
-using brinoria.interficies.Callbacks;
 using brinoria.botones;
-using brinoria.web;
-using brinoria.api;
-using brinoria.ewbase.IDontKnowWhereToGo;
-using brinoria.interficies.Models;
-using MyFaceb2B = sage.u50.connected.services.faceb2b;
 
 namespace brinoria.docscompra
 {

@@ -1,9 +1,7 @@
 using System;
 using brinoria.interficies;
-using brinoria.controladors;
 using System.Windows.Forms;
 using brinoria.objetos;
-using brinoria.librerias;
 
 namespace brinoria.docscompra
 {

@@ -2,23 +2,19 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Diagnostics;
-using brinoria.tablas;
 using brinoria.db;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.ComponentModel;
 using brinoria.functions;
-using brinoria.startup;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.botones;
 using brinoria.botones.UserControls;
 using brinoria.@global;
 using System.Reflection;
-using brinoria.artic;
 using brinoria.cliente;
 using System.Runtime.CompilerServices;
-using brinoria.estructures;
 
 namespace brinoria.docsven
 {

@@ -2,11 +2,9 @@ using System;
 
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.interficies.TiposDatos;
 using brinoria.ewbase;
 using brinoria.ewbase.Attributes;
 using brinoria.functions;
-using brinoria.utilidades;
 using brinoria.formul;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;

@@ -12,20 +12,14 @@ using System.Diagnostics.CodeAnalysis;
 
 using brinoria.interficies;
 using brinoria.functions;
-using brinoria.forms;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.utilidades;
 using brinoria.objetos;
 using brinoria.ewbase;
 using brinoria.ewbase.Attributes;
 using brinoria.formul;
-using brinoria.ewbase.DLL_ARCHIVO;
-using brinoria.interficies.TiposDatos;
-using brinoria.printera4;
-using brinoria.sistemainformaticocontable.bd;
-using brinoria.sistemainformaticocontable.bd.ExternalData;
 using brinoria.docventatpv;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docsven
 {

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using brinoria.db;
-using brinoria.common;
 using brinoria.contabilidad;
-using brinoria.productividad;
 
 namespace brinoria.docsven
 {

@@ -10,7 +10,6 @@ using brinoria.db;
 using brinoria.docsven.Clases;
 using brinoria.docsven.Forms;
 using brinoria.ewbase;
-using brinoria.extensiones;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.functions;
@@ -19,6 +18,7 @@ using brinoria.lote.Clases;
 using brinoria.serie;
 using velnetor;
 using brinoria.tpv;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docsven
 {

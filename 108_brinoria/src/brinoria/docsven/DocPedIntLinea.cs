@@ -1,6 +1,5 @@
 using Microsoft.VisualBasic;
 using brinoria.@global;
-using brinoria.backup;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.functions;

@@ -2,34 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using brinoria.comerc;
-using brinoria.logica;
-using brinoria.docscom;
-using brinoria.@base;
-using brinoria.contamc;
-using brinoria.logicacom;
-using brinoria.logicadoc;
 using brinoria.serie;
-using brinoria.arti;
-using brinoriaFinanClo;
-using static brinoria.docscom.DocsCom;
 using brinoria.formul.Forms;
 using System.ComponentModel;
-using brinoria.directorio;
 using System.Windows.Forms;
-using brinoria.ewvendesdll;
-using brinoria.Barcodes;
-using brinoria.logicaadi;
 using brinoria.interficies;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.ewbase;
-using brinoria.datamodel;
 using brinoria.db;
-using brinoria.cobrosv;
 using brinoria.empresa;
 using brinoria.docsven.Forms;
-using brinoria.vdocumentos;
 
 namespace brinoria.docsven {
     public partial class Docsven {

@@ -1,16 +1,11 @@
 using log4net;
 using brinoria.articulo;
 using brinoria.db;
-using brinoria.docfound;
 using brinoria.ewbase;
-using brinoria.eweco;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.interficies;
 using velnetor;
-using sage.FS.StaticMethods;
-using sage.FS_R2_Estrategia.Clases;
-using Sage.Reporting.Model;
 using System;
 using System.Data;
 using System.Linq;

@@ -1,24 +1,11 @@
-using brinoria.asientos;
-using brinoria.battery;
 using brinoria.botones.UserControls;
-using brinoria.datoscontablescontainer;
-using brinoria.datoscontablescontainer._ChangeAccount;
 using brinoria.db;
-using brinoria.entitats;
 using brinoria.enumerations;
 using brinoria.ewbase;
-using brinoria.files;
-using brinoria.files.design;
-using brinoria.forms;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.maquinari;
-using brinoria.manuals;
-using brinoria.SQLScripts;
 using velnetor;
-using brinoria.strings;
-using brinoria.varis;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -27,10 +14,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Data.SqlTypes;
-using brinoria.controls;
-using brinoria.translates;
 
-using CallaBex.ERP.SEPA.Interface;
 
 using System.Data.Common;
 

@@ -10,30 +10,14 @@ using brinoria.articulo;
 using brinoria.cliente;
 using brinoria.contabilidad;
 using brinoria.db;
-using brinoria.docpiecob;
-using brinoria.docventapintura;
 using brinoria.docventatpv;
 using brinoria.ewbase;
-using brinoria.fechafija;
 using brinoria.formul;
-using brinoria.funciones;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.panelreducido;
 using brinoria.serie;
-using sw = brinoria.functions.SpecificWinFunctions;
-using brinoria.procesos;
-using brinoria.interficies.informes;
-using brinoria.guardardatos;
-using brinoria.funciones.ExtArray;
-using brinoria.formul.riesgocliente;
-using brinoria.interficies.dto;
-using CallaBex.ERP.SEPA.Interface;
-using brinoria.client;
-using brinoria.variables;
 using System.Diagnostics.Tracing;
 using System.Security.Policy;
-using brinoria.reports.facturaelectronica;
 
 namespace brinoria.docsven
 {

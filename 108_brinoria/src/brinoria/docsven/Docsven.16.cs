@@ -1,11 +1,7 @@
-using brinoria.docanexo;
 using brinoria.ewbase;
-using brinoria.forms;
 using brinoria.functions;
 using brinoria.formul.Clases;
 using brinoria.interficies;
-using brinoria.interop;
-using brinoria.report;
 using brinoria.reports;
 using System;
 using System.Collections.Generic;

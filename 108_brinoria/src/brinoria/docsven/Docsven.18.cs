@@ -11,29 +11,12 @@ using System.Web;
 using System.Windows.Forms;
 
 using brinoria.cliente;
-using brinoria.contables;
-using brinoria.contadores;
 using brinoria.db;
-using brinoria.divisas;
-using brinoria.dtoElectronicos;
-using brinoria.entrega;
 using brinoria.ewbase;
 using brinoria.empresa;
-using brinoria.expedientes;
 using brinoria.formul;
-using brinoria.formul.Documentacion;
-using brinoria.frm;
-using brinoria.interfaces;
 using brinoria.interficies;
-using brinoria.ivas;
-using brinoria.@params;
-using brinoria.propiedades;
-using brinoria.seguridad;
-using brinoria.so;
-using brinoria.systema;
 using System.Runtime.CompilerServices;
-using brinoria.expedientes.DtosContabilidad;
-using sage.S50.Extensions;
 using System.Security.Cryptography;
 
 namespace brinoria.docsven

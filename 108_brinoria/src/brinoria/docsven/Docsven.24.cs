@@ -1,5 +1,4 @@
 using System;
-using brinoria.DatosVenta;
 using brinoria.db;
 using System.ComponentModel;
 using System.Data.SqlClient;

@@ -3,15 +3,10 @@ using brinoria.cliente;
 using brinoria.ewbase;
 using System.Data.SqlClient;
 using System.ComponentModel;
-using brinoria.tarifa;
 using int32 = System.Int32;
 using float64 = System.Double;
 using brinoria.interficies;
 using brinoria.@global;
-using brinoria.utiles;
-using brinoria.moneda;
-using brinoria.tpv2.bbdd;
-using CallaBex.SII.Interfaces.ClientesFacturacion;
 
 namespace brinoria.docsven
 {

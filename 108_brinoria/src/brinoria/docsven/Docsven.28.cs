@@ -3,7 +3,6 @@ using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.reports;
-using brinoria.sage_class.Classes;
 using Sage.XBRL;
 using System;
 using System.Data;

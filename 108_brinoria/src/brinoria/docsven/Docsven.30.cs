@@ -2,33 +2,18 @@ using System;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using brinoria.Clases;
-using brinoria.excepcions;
 using brinoria.db;
-using brinoria.docs;
-using brinoria.ewle;
 using brinoria.interficies;
 using brinoria.reports;
 using brinoria.@global;
-using brinoria.nucli;
-using brinoria.@base.serialithzing;
-using brinoria.docs53;
-using brinoria.docs50;
-using brinoria.ew_marketplace;
 using System.Data.Common;
-using brinoria.h5.Helpers;
 using Newtonsoft.Json;
 using static brinoria.docsven.Docsven;
-using brinoria.http;
-using static brinoria.@base.Emun;
-using brinoria.docpur;
 using System.Collections.Concurrent;
 using Microsoft.CSharp;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using brinoria.docssheards;
 using brinoria.ewbase;
-using brinoria.ew_final;
 namespace brinoria.docsven
 {
   public partial class Docsven

@@ -5,25 +5,11 @@ using System.Windows.Forms;
 
 using brinoria.interficies;
 using brinoria.cliente;
-using brinoria.proveedor;
-using brinoria.docscob;
-using brinoria.docspag;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.db;
 using brinoria.empresa;
-using brinoria.agente;
-using brinoria.envio;
-using brinoria.factu;
-using brinoria.formas;
-using brinoria.divisa;
-using brinoria.logs;
-using brinoria.pedidoscom;
 using brinoria.docsven;
-using brinoria.funciones.facu;
-using brinoria.obra;
-using brinoria.config.constantes;
-using brinoria.clipro;
 using brinoria.serie;
 
 

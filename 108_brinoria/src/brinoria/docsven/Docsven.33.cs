@@ -3,25 +3,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.databasemanager;
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using brinoria.productos;
 using brinoria.cliente;
-using sage.utilidades.XmlUtilities;
 using System.IO.MemoryMappedFiles;
 using brinoria.empresa;
-using brinoria.languages;
-using brinoria.proveedor;
 using System.Web.Configuration;
-using sage.utilidades.Json;
-using brinoria.docsvencominstbase;
-using brinoria.documentosvencom.lci.dre;
-using brinoria.documentosvencom.lci.dre.ComponentesComunes;
-using brinoria.documentosvencom.ATInvoices.Preventativa980;
 using System.Windows.Forms.DataVisualization.Charting;
-using sage.utilidades.UnifierServices;
-using brinoria.documentosvencom.VAT;
 
 namespace brinoria.docsven
 {

@@ -6,31 +6,11 @@ using System.IO.Ports;
 using System.Xml.Serialization;
 
 using brinoria;
-using brinoria.bd;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.docventavf;
 using brinoria.docsven;
-using brinoria.messages;
-using brinoria.misc;
-using brinoria.objexp.common;
-using brinoria.docrecurr;
 using brinoria.docventatpv;
-using brinoria.printers;
-using brinoria.segur;
-using brinoria.s50;
-using brinoria.s50.b2b;
-using brinoria.s50.common;
-using brinoria.ventatpv;
-using brinoria.updating;
 
-using DocVentas.Utilidades;
-using DocVentas_Ext;
-using DocVentas_Ext.Imagines;
-using DocVentas_Ext.DocRecurrentes;
-using DocVentas_Ext.ExtJson;
-using DocVentas_Ext.PruebaCalidd;
-using DocVentas_Ext.DocTraspasados;
 
 using SWeek = System.DayOfWeek;
 using STime = System.DateTime;

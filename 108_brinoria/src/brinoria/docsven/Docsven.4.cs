@@ -3,16 +3,12 @@ using System.Data;
 using System.Windows.Forms;
 using System.Runtime;
 using Sage.DriveManagement.Interfaces;
-using Sage.FileDialog.Unmanaged;
 using CallaBex.Onboarding.Interfaces;
 using CallaBex.Onboarding;
 using CallaBex.SII.Interfaces;
-using CallaBex.SII.Interfaces.Factura;
-using CallaBex.SII.Interfaces.Factura.Modelo;
 using CallaBex.S50.ValidationsAttribute;
 using System.Security.Cryptography;
 using Sage.ConnectedServicesHub.Control.Common;
-using Sage.ConnectedServicesHub.Control.Winform;
 
 namespace brinoria.docsven {
     /// <summary>

@@ -2,15 +2,9 @@ using System;
 using brinoria.cliente;
 using brinoria.interficies;
 using brinoria.articulo;
-using brinoria.iva;
 using brinoria.ewbase;
-using brinoria.validacion;
 using System.Windows.Forms;
-using brinoria.exportar;
-using brinoria.variables;
-using brinoria.dbinterface.Interface;
 using System.Xml.Serialization;
-using brinoria.concepto;
 
 namespace brinoria.docsven
 {

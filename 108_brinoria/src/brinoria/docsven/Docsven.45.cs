@@ -1,21 +1,9 @@
 using System;
 using System.Windows.Forms; 
-using brinoria.ewclases;
-using brinoria.busqueda;
 using brinoria.ewbase;
-using brinoria.docmnts;
 using brinoria.interficies;
-using brinoria.division;
 using brinoria.cliente;
-using brinoria.ewbbdd;
-using brinoria.comun;
 using brinoria.articulo;
-using brinoria.ValidacionImporteMaximo;
-using brinoria.backoffice.negocio;
-using brinoria.backoffice.informes.interfaces;
-using brinoria.backoffice.informes;
-using brinoria.backoffice.utilidades;
-using brinoria.backoffice.documentos.Documentos;
 
 namespace brinoria.docsven
 {

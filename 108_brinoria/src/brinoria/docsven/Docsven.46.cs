@@ -1,5 +1,4 @@
 using brinoria.docsven;
-using brinoria.estados;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using brinoria.sql;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using static brinoria.ewbase.SmartArraySort;
 
 
 #pragma warning disable CS0108, IDE1006, CS0219, CS0169, RCS1213, CS0414

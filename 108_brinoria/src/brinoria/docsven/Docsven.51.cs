@@ -6,8 +6,6 @@ using brinoria.db;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.global;
-using brinoria.clsGlobal;
-using brinoria.s50;
 using brinoria.interficies;
 
 namespace brinoria.docsven

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System;
 using System.Linq;
 using brinoria.clientes;
-using ew_plantillas;
-using ew_codigopostal;
 
 namespace brinoria.docsven
 {

@@ -5,31 +5,9 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using brinoria.interficies;
-using brinoria.datoscontables;
 using brinoria.perfiles.Forms;
-using brinoria.articulos;
-using brinoria.gestiondocumental;
-using brinoria.comprasven;
-using CallaBex.ERP.SII;
-using brinoria.recursos;
-using brinoria.obras;
-using brinoria.frecuentesproyecto;
-using brinoria.residuos;
-using brinoria.mantcms;
 using brinoria.contabilidad;
-using brinoria.mantmate;
-using Sage.Equinoccio.CODUniversal.Bus.Clases;
-using Sage.Equinoccio.CODUniversal.Bus.Entidades;
-using brinoria.connector.bus.All;
-using brinoria.documentumconnector.bus.clase;
-using brinoria.kardex.tools;
 
-using static brinoria.contabilidad.ewLinDiario;
-using static brinoria.functions.usu_FUNCTIONS;
-using static sage.sigef.ew64;
-using s = brinoria.estrucciones.usu_frmESTRUC;
-using sf = brinoria.functions.usu_FUNCTIONS;
-using Sage.Documentum.WebServices.Client;
 using brinoria.functions;
 
 

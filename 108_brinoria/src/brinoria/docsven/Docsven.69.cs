@@ -1,28 +1,12 @@
 using System.Windows.Forms;
-using SQLDB.DBSystem;
 using brinoria.interficies;
-using brinoria.tipos;
 using brinoria.docsven;
-using brinoria.facturas;
-using brinoria.simuladorprins;
 using brinoria.clientes;
 using brinoria.docscompra;
-using brinoria.impuestos;
-using brinoria.proveedores;
-using brinoria.instalar;
-using brinoria.tesoreria;
-using brinoria.simuladortes;
-using brinoria.controlador;
 using brinoria.empresa;
-using brinoria.lineasdocumentos;
 using brinoria.articulo;
-using brinoria.comun;
-using brinoria.baseclientes;
 
 
-using brinoria.comun.Constantes;
-using brinoria.descuentos;
-using brinoria.forms;
 
 
 namespace brinoria.docsven

@@ -3,22 +3,16 @@ using System.Linq;
 using System.Data;
 using System.Collections.Generic;
 using System.ComponentModel;
-using brinoria.data;
 using brinoria.enumerations;
-using brinoria.enums.nominas;
-using brinoria.enums.columns;
 using brinoria.cliente;
-using brinoria.clienteficha;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.tpv;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using brinoria.artcre;
-using brinoria.docven;
 using brinoria.ewbase;
-using CallaBex.ELRIVEX.SageNetwork.Negocio;
+using CallaBex.S50.SageNetwork.Negocio;
 
 namespace brinoria.docsven
 {

@@ -1,14 +1,7 @@
-using brinoria.banco;
 using brinoria.db;
 using brinoria.interficies;
-using CallaBex.ERP.SII;
 using CallaBex.Onboarding;
 using CallaBex.S50.CloudId;
-using CallaBex.S50.SIIAdapter.Interface;
-using brinoria.interficies.Enumeradores;
-using brinoria.interficies.Interface_Serializables;
-using brinoria.settings;
-using brinoria.telemetria;
 using System;
 using System.Security.Cryptography;
 using System.Web;

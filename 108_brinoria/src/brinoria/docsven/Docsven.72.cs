@@ -2,17 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using brinoria.egf;
 using brinoria.functions;
 using brinoria.db;
 using brinoria.reports;
-using brinoria.sys;
-using brinoria.appobjects;
 using brinoria.docsven;
-using brinoria.status;
-using brinoria.controls;
 using brinoria.interficies;
-using brinoria.frameworkobjects;
 
 namespace brinoria.docsven
 {

@@ -5,35 +5,13 @@ using System.Linq;
 using System.Windows.Forms;
 
 using brinoria.db;
-using brinoria.lib;
 using brinoria.ewbase;
-using brinoria.@base;
-using brinoria.clases;
 using brinoria.@global;
-using brinoria.bsdatos;
-using brinoria.bsctrl;
-using brinoria.tt;
-using brinoria.info;
 using brinoria.contabilidad;
-using brinoria.descargaarticulos;
 using brinoria.docsven;
-using brinoria.docsven.ctrl;
-using brinoria.docscom;
-using brinoria.paramvndcomp;
-using brinoria.reporting;
-using brinoria.clientel;
-using brinoria.driver;
 using brinoria.articulo;
-using brinoria.utilidades;
 using brinoria.objetos;
-using brinoria.forms;
-using brinoria.venta;
-using brinoria.compras;
-using brinoria.migracion;
 using brinoria.interficies;
-using brinoria.io.assets;
-using brinoria.Logs;
-using brinoria.VDRClases;
 
 namespace brinoria.docsven
 {

@@ -35,7 +35,7 @@ namespace brinoria.docsven
 
             public void _Aplicar_PuntoVerde()
             {
-                if (!Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_pVerde")) && !Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_VerInf")))
+                if (!Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_pVerde")) && !Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_VerInf")))
                     return;
 
                 if (string.IsNullOrWhiteSpace(_oArticulo._Codigo))
@@ -47,7 +47,7 @@ namespace brinoria.docsven
                     _decUnid = 0;
                     // With weight pricing on, the fee is based on weight when it is non-zero, else
                     // on units.
-                    if (Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_peso")) && _Peso != decimal.Zero)
+                    if (Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_peso")) && _Peso != decimal.Zero)
                     {
                         _decUnid = _Peso;
                     }

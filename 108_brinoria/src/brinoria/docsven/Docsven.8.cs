@@ -9,7 +9,6 @@ using System.IO; // Para Stream
 using System.Text.RegularExpressions; // Expresiones regulares
 using brinoria.reports; // Para generar Listados/Contratos
 using brinoria.ewbase;
-using brinoria.bbddbase;
 using brinoria.images;
 using brinoria.interficies;
 

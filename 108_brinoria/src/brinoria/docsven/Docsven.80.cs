@@ -1,17 +1,6 @@
-using brinoria.atributos;
-using brinoria.ayuda;
-using brinoria.biblio77;
-using brinoria.clasconab;
-using brinoria.comun;
-using brinoria.contexto;
-using brinoria.errores;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.mensajes;
-using brinoria.styles;
-using brinoria.traza;
 using CallaBex.ERP.SignXAdES;
-using CallaBex.Framework.Common;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,80 +1,45 @@
-using clasesEspecificas;
 
 using brinoria.docventatpv;
 
-using ewlogistica;
 
-using loteseries;
 
-using Micromarketing;
 
-using pedcompven;
 
-using presupuestos;
 
-using restoengine;
 
-using brinoria.cajafuerte;
 
-using brinoria.contorno;
 
 using brinoria.docsven;
 
-using brinoria.ewali;
 
 using brinoria.ewbase;
 
-using brinoria.ewbicis;
 
-using brinoria.ewclientes;
 
-using brinoria.ewconstantes;
 
-using brinoria.ewfacil;
 
-using brinoria.ewfisc;
 
-using brinoria.ewlines;
 
-using brinoria.ewlinesdoc;
 
-using CallaBex.ERP.Base.Facturas;
 
-using brinoria.ewlogin;
 
-using brinoria.ewprod;
 
-using brinoria.ewprodml;
 
-using brinoria.ewsaba;
 
-using brinoria.ewsp;
 
-using brinoria.ewsql;
 
-using brinoria.ewtarea;
 
-using brinoria.ewtienda;
 
-using brinoria.ewver;
 
-using brinoria.Exceptions;
 
-using brinoria.extensions;
 
-using brinoria.idsprod;
 
 using brinoria.interficies;
 
-using brinoria.loteseries;
 
-using brinoria.ticketbai;
 
-using brinoria.ticketbai.file;
 
-using brinoria.ticketbai.WebForm.factories;
 
-using brinoria.traza;
 
 
 
@@ -92,11 +57,7 @@ using System.Windows.Forms;
 
 
 
-using CallaBex.ERP.DocumentoFacturable.Lote;
 
-using CallaBex.ERP.Base.Facturas.Impuestos;
-using CallaBex.ERP.DocumentoFacturable.FacturaEC;
-using CallaBex.ERP.DocumentoFacturable;
 
 namespace brinoria.docsven
 {

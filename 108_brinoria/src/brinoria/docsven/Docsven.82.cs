@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Diagnostics.CodeAnalysis;
 
 using CallaBex.ERP.SEPA;
-using CallaBex.S50.Core.CoreSQLServer;
 using CallaBex.S50.Modelos.Clases;
 
 using Sage.Zip;

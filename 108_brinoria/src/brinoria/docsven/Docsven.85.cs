@@ -7,63 +7,22 @@ using System.Data.SqlClient;
 using brinoria;
 
 using brinoria.ewbase;
-using brinoria.ewbase.Condiciones;
 using brinoria.interficies;
-using brinoria.Metodos;
 
 using brinoria.cliente;
-using brinoria.proveedor;
-using brinoria.agentes;
-using brinoria.sfa;
-using brinoria.GestionCobrosYPagos;
 
-using brinoria.webbase;
 
 namespace brinoria.docsven
 {
     #region Namespaces
 
-    using ewdatosInterface;
-	using ewControles;
 	using System.Web.Script.Serialization;
 	using Newtonsoft.Json;
 	using CallaBex.ERP.SEPA;
-	using CallaBex.ERP.SEPA.Interface;
-	using CallaBex.ERP.SEPA.Interface.Entities.In;
-	using ew.factelectro;
-	using ewKFactelec;
-	using ew.excel;
-	using ew.pagoelectro;
-	using ew.webbase;
-	using ew.webbase.Extensions;
-    using ew.webbase.webservices;
-    using ew.webbase.maskinput;
-    using ew.webbase.webparse;
-	using ew.Design;
-	using ew.fpcliprov;
-	using ew.suertes;
-	using WebSManager = ew.webbase.DesignSolution.WebServicesManager;
-	using LogRetencionesCalculo = brinoria.log.LogRetencionesCalculo;
-	using ew.S50Views;
-	using ew.mn50;
-	using CallaBex.ERP.SEPA.Interface.Services.Impl;
-	using ew.docsys;
-	using brinoria.ewbase.Peticiones;
-	using ew.agentes;
-	using ew.sfa.webScripts;
 	using System.Security.Permissions;
 	using Microsoft.Win32;
-	using ew.ssw.Designer;
-	using ew.sage50SDK;
-    using CallaBex.ERP.SEPA.Interface.Services;
-    using CallaBex.ERP.SEPA.Interface.Services.Impl.Dto.Transformation;
-    using CallaBex.ERP.SEPA.Interface.Services.Dto.Transformation;
-    using ew.webbase.extension;
     using Sage.ConnectedServicesHub;
-    using ew.webbase.DesignSolution;
-    using static CallaBex.ERP.SEPA.Interface.Services.RequestFinancialStatus;
     using Newtonsoft.Json.Linq;
-    using CallaBex.ERP.SII.Interface.Entities.OutClasses;
 
 
     #endregion

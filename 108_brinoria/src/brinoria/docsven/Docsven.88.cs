@@ -1,18 +1,8 @@
 using System;
 
 using brinoria.ewbase;           // Campo, ewUsuario....
-using brinoria.watchers;
-using brinoria.clases;
 using brinoria.cliente;
-using brinoria.dsxsd;
-using brinoria.varios;
 using brinoria.interficies;
-using brinoria.utils;
-using brinoria.data;
-using brinoria.database;
-using brinoria.moneda;
-using brinoria.business;
-using brinoria.banco;
 
 using System.Windows.Forms;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
 using System.Data;
-using brinoria.codebase;
-using brinoria.materiales;
 using brinoria.db;
 using CallaBex.ERP.SEPA;
 using brinoria.articulo;

@@ -6,23 +6,13 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
-using VBShared;
 
 using brinoria.db;
-using brinoria.docsimple;
 using brinoria.docventatpv;
-using brinoria.exceptions;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.sphinx;
-using brinoria.entitatsnet;
 using brinoria.formul.Forms;
-using brinoria.printing;
-using brinoria.os;
-using CallaBex.ERP.SaneamientosDocumentoComercial;
-using CallaBex.ERP.SaneamientosDocumentoComercial.Interface;
-using brinoria.mensaje;
 
 namespace brinoria.docsven
 {

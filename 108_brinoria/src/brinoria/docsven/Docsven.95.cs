@@ -9,13 +9,9 @@ using System.Linq.Expressions;
 using System.Windows.Forms;
 
 using Sage.DriveManagement.Interfaces;
-using Sage.DriveManagement.Interfaces.Contracts;
 using Newtonsoft.Json;
-using CallaBex.ERP.Excepciones;
 using Microsoft.Win32;
 using CallaBex.ERP.SEPA;
-using CallaBex.ERP.SEPA.Interface;
-using CallaBex.SEPA.RemesaApi;
 using Microsoft.Web.WebView2.Core;
 using CallaBex.SII;
 using System.Collections.Concurrent;

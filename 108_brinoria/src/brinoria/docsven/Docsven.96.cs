@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using brinoria.interficies;
-using brinoria.templates;
 using brinoria.botones;
 using brinoria.botones.UserControls;
 using brinoria.ewbase;
@@ -10,22 +9,10 @@ using brinoria.netvfp;
 using System.Data;
 using brinoria.images;
 using brinoria.objetos;
-using brinoria.doccompra;
 using brinoria.cliente;
-using brinoria.excepciones;
-using brinoria.ctasbancarias;
-using brinoria.generico;
-using brinoria.almacen;
-using brinoria.formapago;
-using brinoria.ConfiguracionTpv;
-using brinoria.bancos;
 using System.ComponentModel;
-using brinoria.delegaciones;
-using brinoria.Presupuestos;
 using System.Runtime.ConstrainedExecution;
 using CallaBex.S50.Update;
-using callaBexDK;
-using brinoriaMensajes;
 namespace brinoria.docsven
 {
     public partial class Docsven

@@ -1,34 +1,16 @@
 using Microsoft.CSharp.RuntimeBinder;
 using Microsoft.VisualBasic;
 using Newtonsoft.Json;
-using brinoria.common;
-using brinoria.data;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.formul;
 using brinoria.@global;
-using brinoria.idiomas;
 using brinoria.interficies;
-using brinoria.librerias.ConectorOnpremise.Helper;
-using brinoria.librerias.context;
-using brinoria.librerias.GestionDocumental.Interfaces;
-using brinoria.librerias.Workflows;
-using brinoria.librerias.XRMTools;
-using brinoria.librerias.XRMTools.Constantes;
-using brinoria.librerias.XRMTools.Helpers;
-using brinoria.objectes.docsVen.docsVenta;
-using brinoria.util.objectes.docsVen.docsVenta;
-using brinoria.util.objectes.docsVen.docsVenta.enumerados;
-using brinoria.util.objectes.docsVenta;
-using brinoria.util.objectes.utilidades.Time;
-using brinoria.utilitari;
-using brinoria.utilitari.Extensiones.utilities.search.process;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using static brinoria.docsven.Docsven;
-using static brinoria.util.objectes.docsVen.docsVenta.docVenta;
 
 namespace brinoria.docsven
 {

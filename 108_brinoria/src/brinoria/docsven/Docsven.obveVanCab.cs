@@ -1,17 +1,7 @@
 using Microsoft.CSharp.RuntimeBinder;
-using brinoria.artic;
-using brinoria.bd;
 using brinoria.cliente;
 using brinoria.ewbase;
-using brinoria.excepciones;
-using brinoria.ewpers;
-using brinoria.fpago;
 using brinoria.interficies;
-using brinoria.profiles;
-using brinoria.proveedor;
-using brinoria.utils;
-using brinoria.vworkflows.docs;
-using brinoria.wa;
 using System;
 using System.ComponentModel;
 using System.Dynamic;

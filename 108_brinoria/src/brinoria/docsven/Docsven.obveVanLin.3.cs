@@ -5,7 +5,6 @@ using brinoria.db;
 using brinoria.interficies;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.rules.rFacturas;
 
 namespace brinoria.docsven
 {

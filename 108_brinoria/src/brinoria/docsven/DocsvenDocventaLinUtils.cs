@@ -4,20 +4,7 @@ using Microsoft.VisualBasic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using brinoria.interficies;
-using brinoria.utils;
 using brinoria.db;
-using brinoria.caches;
-using brinoria.argumentos;
-using brinoria.massinfoForm.constants;
-using brinoria.massinfoForm.delegates;
-using brinoria.massinfoForm.events;
-using brinoria.DTO.objects;
-using brinoria.sage50;
-using brinoria.doluden.PRGDoluden.Paquetes;
-using brinoria.ewIntrastat.PRGIntrastat.Paquetes;
-using brinoria.sage50.docsven.objects;
-using brinoria.SII;
-using brinoria.taxRegister.TaxRegisterModel.businessObjects;
 
 
 namespace brinoria.docsven

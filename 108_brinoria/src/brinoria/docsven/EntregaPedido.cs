@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.docentregas;
 using brinoria.docventatpv;
 using brinoria.@global;
 using brinoria.ewbase;

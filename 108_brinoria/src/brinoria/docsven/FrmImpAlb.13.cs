@@ -3,25 +3,12 @@
 using System.Windows.Forms;
 
 
-using brinoria.fwk;
-using brinoria.objetos.EntornoGr;
 using brinoria.formul.Forms;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.EntornoGr;
-using brinoria.objetos.EntornoGr.Objects;
-using brinoria.docsven.WSDocsVen;
-using brinoria.BD.BDObjetos;
 
-using brinoria.fwk.util;
-using brinoria.asientos;
-using brinoria.utilidades;
 using brinoria.objetos.UserControls;
 using System.Drawing.Printing;
-using brinoria.BD;
-using brinoria.tallas.Objetos;
-using brinoria.report;
 using brinoria;
-using brinoria.OfflineAndOSInfrastructure;
 
 #endregion
 

@@ -6,12 +6,10 @@ using System.Data;
 using System.Windows.Forms;
 
 using brinoria.cliente;
-using brinoria.DocPrint;
 using brinoria.ewbase.UserControls;
 using brinoria.formul.Forms;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.interficies.Extensions;
 using brinoria.usuario;
 using brinoria.txtbox.UserControls;
 

@@ -2,12 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using brinoria.masterfilesven;
-using brinoria.libcontextos;
 using brinoria.docsven.UserControls;
 using brinoria.interficies;
-using brinoria.docsven.Interfaces;
-using brinoria.database;
 using brinoria.objetos;
 using brinoria.@global;
 

@@ -5,12 +5,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using brinoria.docsven.HistoriaDocumento;
 using brinoria.objetos;
 using brinoria.perfiles.Forms;
 using brinoria.txtbox.UserControls;
 using brinoria.global;
-using brinoria.help;
 
 #endregion
 

@@ -1,6 +1,5 @@
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.libreria;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;

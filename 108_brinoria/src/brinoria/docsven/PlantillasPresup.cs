@@ -1,5 +1,4 @@
 using brinoria.articulo;
-using brinoria.comunes;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.functions;

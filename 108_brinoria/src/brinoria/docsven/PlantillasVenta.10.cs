@@ -7,15 +7,10 @@ using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using log4net;
 using Newtonsoft.Json;
-using brinoria.bulkcopyorr;
 using brinoria.ewbase;
-using brinoria.ewdbutils;
-using brinoria.excepciones;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.reflection;
-using brinoria.schemafunctions;
 
 namespace brinoria.docsven
 {

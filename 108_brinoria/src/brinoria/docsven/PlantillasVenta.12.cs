@@ -7,20 +7,17 @@ using System.Linq;
 using System.Windows.Forms;
 
 using brinoria.ewbase;
-using brinoria.objetos.UserControls.MantegridSuperCompleja;
 using brinoria.botones;
-using brinoria.objetos.UserControls.MapLinks;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.interficies;
 using static brinoria.docsven.PlantillasVenta;
 using System.Net.Mail;
 using brinoria.docsven;
 using brinoria.db;
 using static brinoria.docsven.PlantillasVenta.PersonalizacionesArtCli;
-using static brinoria.docsven.PlantillasVenta.PreciosEspeciales;
-using brinoria.ewbase.ComunFunctions;
 using brinoria.@global;
 using brinoria.functions;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace brinoria.docsven

@@ -4,16 +4,10 @@ using System.Data;
 using System.Windows.Forms;
 using System.Linq;
 using brinoria.functions;
-using brinoria.db.dbConection;
-using brinoria.@base;
 using brinoria.reports;
 using brinoria.interficies;
 using brinoria.db;
-using m = brinoria.multi;
 using g = brinoria.global;
-using ag = brinoria.account;
-using mt = brinoria.multi.types;
-using brinoria.docsbase.type;
 
 
 namespace brinoria.docsven

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.formul;
-using brinoria.database;
 using brinoria.functions;
 using System.Data.SqlClient;
 using Microsoft.VisualBasic;

@@ -1,14 +1,6 @@
-using brinoria.dbutilities;
-using brinoria.docsven.interficies;
 using brinoria.ewbase;
-using brinoria.ewdb;
-using brinoria.extensiones;
 using brinoria.@global;
-using brinoria.globalpolitica;
-using brinoria.interface_reports;
-using brinoria.interfaces;
 using brinoria.interficies;
-using brinoria.utils;
 using System;
 
 namespace brinoria.docsven

@@ -9,6 +9,7 @@ using brinoria.articulo;
 using brinoria.interficies;
 using brinoria.functions;
 using brinoria.docscompra;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docsven
 {

@@ -1,4 +1,3 @@
-using brinoria.dataLayer.OHUTILITIES;
 using System;
 using System.Data;
 using System.Linq;

@@ -11,6 +11,7 @@ using brinoria.@global;
 using brinoria.interficies;
 using brinoria.cliente;
 using brinoria.articulo;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docsven
 {

@@ -4,13 +4,12 @@ using System.Data;
 using System.Threading.Tasks;
 
 using brinoria.cliente;
-using brinoria.formpago;
 using brinoria.articulo;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.financorig;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docsven
 {

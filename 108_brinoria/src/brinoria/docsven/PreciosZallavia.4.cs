@@ -3,19 +3,15 @@ using System.Data;
 using brinoria.cliente;
 using brinoria.@global;
 using brinoria.articulo;
-using brinoria.documento;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.formul;
-using brinoria.txt;
 using brinoria.ewbase;
 using brinoria.usuario;
-using brinoria.retenciones;
-using brinoria.datetime;
 using CallaBex.Controls;
 using System.Windows.Forms;
 using brinoria.interficies;
-using brinoria.log;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docsven
 {

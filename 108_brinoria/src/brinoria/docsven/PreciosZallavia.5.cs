@@ -11,6 +11,7 @@ using brinoria.@global;
 using brinoria.interficies;
 using brinoria.functions;
 using brinoria.formul;
+using Diccionarios = brinoria.@global.Diccionarios;
 namespace brinoria.docsven
 {
 internal partial class PreciosZallavia : IPrecios

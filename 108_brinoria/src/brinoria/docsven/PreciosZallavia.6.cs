@@ -1,9 +1,6 @@
 using brinoria.@global;
-using brinoria.@global.Clases;
 using brinoria.@global.Diccionarios;
 using brinoria.db;
-using brinoria.docu;
-using brinoria.dto;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.interficies;

@@ -9,6 +9,7 @@ using brinoria.db;
 using brinoria.interficies;
 using System.Threading.Tasks;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docsven
 {

@@ -5,6 +5,7 @@ using System.Linq;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.functions;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace brinoria.docsven

@@ -1,10 +1,6 @@
 using System.Windows.Forms;
-using brinoria.clases;
 using brinoria.interficies;
 using brinoria.db;
-using brinoria.controles.toolstrip;
-using brinoria.clasesdb;
-using brinoria.dades;
 
 namespace brinoria.docsven
 {

@@ -1,4 +1,4 @@
-using Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.articulo;
 using brinoria.cliente;
 using brinoria.ewbase;

@@ -4,13 +4,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using brinoria.carrier;
 using brinoria.db;
-using brinoria.docventa;
-using brinoria.docventadelegacion;
 using brinoria.docventatpv;
-using brinoria.docw;
-using brinoria.mpla;
 
 namespace brinoria.docsven
 {

@@ -1,25 +1,14 @@
 using System;
 using System.Collections.Generic;
 using brinoria.empresa;
-using brinoria.resources;
 using System.Windows.Forms;
 using brinoria.cliente;
-using brinoria.pagosrecibos;
-using brinoria.ventascomprasutilidades;
 using FastReport;
 using brinoria.db;
-using brinoria.bd;
-using brinoria.utilidades;
 using System.Data;
 using System.Xml.Serialization;
-using brinoria.crm;
 using brinoria.reports;
-using brinoria.io;
-using brinoria.documentosventas;
-using brinoria.ofertas;
-using sage.net2;
 using brinoria.sepa;
-using brinoria.rl;
 using System.Collections.Concurrent;
 using System.Data.SqlClient;
 

@@ -7,26 +7,16 @@ using System.Dynamic; // necesario para trabajar con datos dinámicos.
 
 using System.Collections.Generic;
 using brinoria.db;
-using brinoria.grid;
 using brinoria.global;
-using brinoria.cedula;
-using brinoria.@base;
 using brinoria.ewbase;
 using Microsoft.VisualBasic;
 using brinoria;
 using Microsoft.CSharp.RuntimeBinder;
 using System.Security.Cryptography;
-using brinoria.tablesfunctions;
 using brinoria.interficies;
-using brinoria.contabilidad.Validaciones;
-using brinoria.exceptions;
-using brinoria.data;
 using brinoria.docsven;
-using brinoria.docscom;
-using brinoria.ims;
 using Newtonsoft.Json;
 using brinoria.functions;
-using brinoria.modelos;
 using CallaBex.Controls;
 
 namespace brinoria.docsven

@@ -1,32 +1,12 @@
 namespace brinoria.docsven
 {
     using Microsoft.CSharp.RuntimeBinder;
-    using brinoria.agenda;
     using brinoria.clientes;
-    using brinoria.comunes;
     using brinoria.db;
-    using brinoria.facturaelectronica;
-    using brinoria.fiscalDiario;
-    using brinoria.fiscalES;
     using brinoria.interficies;
-    using brinoria.ivafac;
-    using brinoria.PlataformaPago;
-    using brinoria.productos;
-    using brinoria.proveedores;
     using brinoria.reports;
-    using brinoria.tesoreria;
-    using brinoria.variables;
-    using brinoria.verifactu;
-    using CallaBex.ERP.Contratos;
-    using CallaBex.ERP.GuiaSectorial;
-    using CallaBex.ERP.Models;
-    using CallaBex.ERP.SEPA.Messageable;
-    using CallaBex.ERP.SEPA.Persistence;
-    using CallaBex.ERP.SEPA.REF;
     using CallaBex.S50.WebView;
     using CallaBex.SII.Interfaces;
-    using CallaBex.SII.Interfaces.Models;
-    using Sage.SageNetwork.Common.Interface.Models;
     using System;
     using System.ComponentModel.Design;
     using System.IO.Compression;
@@ -36,7 +16,6 @@ namespace brinoria.docsven
     using System.Web;
     using System.Web.Script.Serialization;
     using System.Windows.Forms;
-    using Utilidades = brinoria.comunes.Utilidades;
 
     public partial class Docsven
     {

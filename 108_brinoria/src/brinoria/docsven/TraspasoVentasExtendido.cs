@@ -2,20 +2,14 @@ using System;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using static ew.Windows.Forms.EwWindowsForms;
 
 using brinoria.lote.Clases;
 using brinoria.interficies;
-using brinoria.series.Clases;
 using brinoria.lote;
-using brinoria.series;
 using brinoria.enumerations;
 using brinoria.@global;
 using brinoria.functions;
-using brinoria.excepciones;
-using brinoria.utils;
 using brinoria.@global.DependencyInjection;
-using brinoria.@event;
 using brinoria.articulo;
 using brinoria.ewbase;
 

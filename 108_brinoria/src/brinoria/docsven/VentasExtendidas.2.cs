@@ -6,16 +6,11 @@ using System.Windows.Forms;
 using brinoria.functions;
 using brinoria.enumerations;
 using brinoria.@global;
-using brinoria.utils;
 using brinoria.interficies;
 using System.Data.SqlClient;
 using brinoria.formul;
-using brinoria.dal;
-using ew.Globalization;
 using brinoria.ewbase;
-using brinoria.@event;
 using brinoria.lote.Clases;
-using brinoria.metodos;
 
 namespace brinoria.docsven {
 

@@ -5,7 +5,6 @@ using brinoria.@global.DependencyInjection;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.enumerations;
-using brinoria.utils;
 using System.Data.OleDb;
 
 // Con la estructura de VentasExtendidas estamos tratando de introducir un

@@ -44,7 +44,7 @@ namespace brinoria.docsven
                 object[] param = new object[] { number, header, letter };
                 // The form receives number, customer and series letter in that order, so this
                 // array order must match what "ALBCOMI" reads.
-                ew.netvfp.NETVFP._Abrir_Formulario_VFP("ALBCOMI", param);
+                brinoria.netvfp.NETVFP._Abrir_Formulario_VFP("ALBCOMI", param);
             }
         }
     }

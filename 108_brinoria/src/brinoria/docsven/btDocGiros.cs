@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Ew = brinoria.@global.EW_GLOBAL;
 using eEw = brinoria.@global;
-using Message = brinoria.mensajes.EW_Mensajes;
 
 namespace brinoria.docsven
 {

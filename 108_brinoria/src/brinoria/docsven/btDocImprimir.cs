@@ -9,7 +9,6 @@ using System.Runtime.CompilerServices;
 
 using Microsoft.CSharp.RuntimeBinder;
 
-using brinoria.UserControls;
 namespace brinoria.docsven
 {
     /// <summary>

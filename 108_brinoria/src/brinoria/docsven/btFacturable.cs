@@ -6,8 +6,6 @@ using brinoria.interficies;
 using brinoria.docsven;
 using brinoria.formul;
 using brinoria.db;
-using brinoria.docsven.shared;
-using brinoria.clases;
 
 namespace brinoria.docsven
 {

@@ -2,17 +2,12 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using brinoria.localizacion;
 
 using brinoria.formul;
 using brinoria.objetos;
-using brinoria.excepciones;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.funcaux;
 using brinoria.functions;
-using brinoria.resources;
-using brinoria.basedatos;
 
 namespace brinoria.docsven
 {

@@ -9,6 +9,7 @@ using System.Web.Script.Serialization;
 using System.Web;
 using brinoria.formul;
 using brinoria.usuario;
+using brinoria.objetos;
 
 
 namespace brinoria.docsven

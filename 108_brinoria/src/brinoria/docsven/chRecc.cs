@@ -7,7 +7,6 @@ namespace brinoria.docsven
     using brinoria.objetos;
     using brinoria.usuario;
     using System.Windows.Forms;
-    using CallaBex.ERP.CommonData.Enums;
 
     public class chRecc : ewcheckbox, IObjetoDocumento, IObjetoRefresh
     {

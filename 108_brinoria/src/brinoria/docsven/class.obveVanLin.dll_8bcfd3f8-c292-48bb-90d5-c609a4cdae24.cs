@@ -3,8 +3,6 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Microsoft.CSharp.RuntimeBinder;
-using brinoria.controles;
-using brinoria.data;
 using brinoria.functions;
 using brinoria.images;
 using brinoria.interficies;

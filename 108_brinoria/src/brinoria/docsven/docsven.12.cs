@@ -3,20 +3,14 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria;
-using brinoria.@base;
 using brinoria.@global;
-using brinoria.browse.Officer;
 using brinoria.cliente;
 using brinoria.db;
-using brinoria.docsven.Browse;
 using brinoria.docsven.Forms;
 using brinoria.docventatpv;
 using brinoria.ewbase.Clases;
 using brinoria.formul;
 using brinoria.interficies;
-using brinoria.mensaje;
-using brinoria.nument;
-using brinoria.pagorecibo;
 
 namespace brinoria.docsven
 {

@@ -11,26 +11,13 @@ using System.Data.Odbc;
 using brinoria.ewbase;
 using brinoria.enumerations;
 using brinoria.interficies;
-using brinoria.administrador;
 using Sage.DriveManagement;
 using Sage.O365Management;
-using BrinoriaLibrary;
-using BrinoriaLibrary.Empresas;
 using Sage.DriveManagement.Interfaces;
-using Sage.O365Management.util.token;
-using Sage.O365Management.util.files;
-using brinoria.administrador.extensiones;
-using brinoria.utils;
-using Sage.ConnectedServicesHub.Control.Winform;
-using brinoria.docsven.interficies;
-using brinoria.Admin.utilidades;
 using Sage.Zip;
 using System.Security.Cryptography;
 using Ionic.Zlib;
 using System.Data.Common;
-using brinoria.tesoreria;
-using brinoria.verifactu.facturador;
-using brinoria.verifactu;
 namespace brinoria.docsven
 {
     public partial class Docsven

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using brinoria.ewbase;
-using brinoria.ewbase.idioma;
 using brinoria.interficies;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.PowerPacks.Printing.Compatibility.VB6;

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using brinoria.controls;
 using brinoria.ewbase;
-using brinoria.enums;
 using brinoria.interficies;
 
 namespace brinoria.docsven

@@ -1,10 +1,6 @@
-using brinoria.agrupacionerp;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.funciones;
 using brinoria.interficies;
-using brinoria.precios;
-using brinoria.s50cloudid.classes.codegeneration;
 using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;

@@ -4,17 +4,11 @@ using System.Windows.Forms;
 ///////////////////////////////////////
 using brinoria.articulo;
 using brinoria.interficies;
-using brinoria.qrv;
-using brinoria.objectes;
-using brinoria.sql;
 using velnetor;
-using brinoria.lib;
 using brinoria.enumerations;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.documentos;
 
-using shr = brinoria.helpers;
 
 namespace brinoria.docsven
 {

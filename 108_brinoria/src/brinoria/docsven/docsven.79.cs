@@ -2,18 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using brinoria.basedatos;
-using brinoria.dialogs;
 using brinoria.ewbase;
 using brinoria.interficies;
-using sage.fm;
-using sage.gen;
-using sage.msg;
-using sage.vs;
-using sage.vs.dialogs;
 
-using sage.vs.dlg;
-using sage.vs.win.s50;
 
 namespace brinoria.docsven
 {

@@ -7,10 +7,6 @@ namespace brinoria.docsven {
     using brinoria;
     using brinoria.ewbase;
     using brinoria.interficies;
-    using brinoria.listafiltro;
-    using brinoria.sys;
-    using brinoria.Type;
-    using brinoria.vb;
 
     public partial class Docsven {
         public partial class obveVanLin : IDocVentaLin, IDocumentLinea, IDocumentoLineaExtensiones, ILineaOrdenable {

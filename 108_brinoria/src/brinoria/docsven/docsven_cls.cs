@@ -6,37 +6,17 @@ using brinoria.db;
 using static brinoria.db.DB;
 using static brinoria.@global.EW_GLOBAL;
 using System.Windows.Forms;
-using static brinoria.tools.TOOLS;
 using static brinoria.functions.FUNCTIONS;
 using brinoria.ewbase;
-using static brinoria.facturae.facturae;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using brinoria.controls._Funciones;
-using static brinoria.contabilidad.contabilidad;
 using brinoria.contabilidad;
-using CallaBex.SEPA.Interfaces;
-using static brinoria.documents.documents;
-using brinoria.sii;
-using brinoria.xbrl;
-using brinoria.controls.BUSCADOR;
 using CallaBex.SII.Interfaces;
 using CallaBex.ERP.SEPA;
-using CallaBex.ERP.SEPA.Interface;
 using CallaBex.SII;
 using brinoria.interficies;
 using System.Linq;
-using brinoria.controls;
-using brinoria.controls._Busquedas;
-using brinoria.controls.screen;
-using brinoria.domain.Test.Sage._50.Domain.Test.Managers;
-using CallaBex.ERP.Options.DialogWindows.Reporting;
-using CallaBex.ERP.Options;
-using brinoria.externals.reporting;
 using System.Drawing;
-using brinoria.blffacturae;
-using brinoria.blffacturae.helpers;
-using brinoria.controls._Utils.Excepciones;
 #endregion
 
 

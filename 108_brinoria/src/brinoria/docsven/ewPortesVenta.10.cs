@@ -8,7 +8,6 @@ using CallaBex.S50.ValidationsAttribute;
 using System.Linq.Expressions;
 using CallaBex.FaceB2B.Interfaces;
 using CallaBex.FaceB2B;
-using CallaBex.TPV;
 using Microsoft.OData.Edm;
 
 #endregion

@@ -4,7 +4,6 @@ using System.Data;
 using brinoria.db;
 using log4net;
 
-using brinoria.controls.Forms;
 
 namespace brinoria.docsven
 {

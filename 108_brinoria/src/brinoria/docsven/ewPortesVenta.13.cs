@@ -1,12 +1,5 @@
 using System.Windows.Forms;
-using brinoria.clases;
-using brinoria.properties;
-using brinoria.tpvven;
-using brinoria.repasat;
-using brinoria.ast;
-using brinoria.clasesmsg;
 using brinoria.interficies;
-using brinoria.login;
 
 namespace brinoria.docsven
 {

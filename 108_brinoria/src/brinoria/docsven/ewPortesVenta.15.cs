@@ -1,23 +1,14 @@
 using System;
 using System.Collections.Generic;
 using brinoria.db;
-using brinoria.lenguaje;
-using brinoria.variables;
-using brinoria.accesos;
-using brinoria.env;
 using System.Windows.Forms;
 
 using System.Drawing.Printing;
-using brinoria.tablas;
-using brinoria.tablas.cabeceras;
-using brinoria.funciones;
 using System.Data.OleDb;
 using System.Data.Common;
 using doks = brinoria.docsven;
-using brinoria.generic;
 using brinoria.reports;
 
-using brinoria.bd;
 
 namespace brinoria.docsven
 {

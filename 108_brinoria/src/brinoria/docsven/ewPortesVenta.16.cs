@@ -1,8 +1,6 @@
 #region "Using's"
 using System;
 
-using CallaBex.Sageews.DAC.eWBusiness.es.brinoria.classes;
-using eWUtilidades;
 using System.Data.SqlTypes;
 #endregion
 

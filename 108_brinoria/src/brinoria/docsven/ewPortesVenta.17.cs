@@ -1,16 +1,11 @@
 using System.Data;
 using System.Linq;
 using brinoria.interficies;
-using sage.interficies;
 using static brinoria.db.DB;
 using static brinoria.@global.EW_GLOBAL;
-using CallaBex.S50.DataAccess.ORM;
-using static Documents.Configurations;
 using System;
 using CallaBex.Controls;
 using System.Windows.Forms;
-using brinoria.docsven.Interficies;
-using brinoria.documentosVenta;
 
 namespace brinoria.docsven
 {

@@ -4,11 +4,7 @@ using System.Data.SqlClient;
 			using System.Linq;
 			using Microsoft.VisualBasic;
 			using global::brinoria.interficies;
-			using global::brinoria.clases;
-			using global::brinoria.funciones.genericas;
 			using global::brinoria.enumerations;
-			using global::brinoria.textos;
-			using global::brinoria.funciones.calendario;
 			using global::brinoria.docventatpv;
 namespace brinoria.docsven{
     public partial class ewPortesVenta : IPortes {

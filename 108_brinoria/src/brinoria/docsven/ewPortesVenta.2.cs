@@ -1,18 +1,8 @@
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Drawing.Printing;
-using brinoria.datos;
-using brinoria.transfer;
 using brinoria.cliente;
 using brinoria.articulo;
-using brinoria.factura;
-using brinoria.parametros;
-using brinoria.lib;
-using brinoria.utilidades;
-using brinoria.references;
-using brinoria.seleccion;
-using sage.po.db;
-using sage.po.items;
 using brinoria.interficies;
 namespace brinoria.docsven
 {

@@ -1,5 +1,4 @@
 using Microsoft.VisualBasic.CompilerServices;
-using brinoria.excepciones;
 using brinoria.interficies;
 
 

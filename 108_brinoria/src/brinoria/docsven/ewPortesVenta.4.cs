@@ -1,8 +1,5 @@
 using brinoria.db;
-using brinoria.docrt;
 using brinoria.interficies;
-using brinoria.lib;
-using brinoria.art;
 using System.Windows.Forms;
 
 namespace brinoria.docsven

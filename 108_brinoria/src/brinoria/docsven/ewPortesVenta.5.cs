@@ -1,16 +1,12 @@
-using brinoria.progInterface;
 
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using brinoria.interficies;
-using brinoria.bbdd;
 using brinoria.enumerations;
 using brinoria.@global;
 using brinoria;
-using brinoria.estaticas.read;
-using brinoria.libreria;
-using brinoria.estaticas.config;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docsven
 {

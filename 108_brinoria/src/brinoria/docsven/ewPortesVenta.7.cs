@@ -3,15 +3,7 @@ using System.Data;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using brinoria.db;
-using brinoria.expresiones;
-using brinoria.globales;
-using brinoria.libreria;
-using brinoria.log4net.Interface;
-using brinoria.parametros;
-using brinoria.timber;
 using brinoria.docscompra;
-using brinoria.maestros;
-using brinoria.docs;
 
 namespace brinoria.docsven
 {

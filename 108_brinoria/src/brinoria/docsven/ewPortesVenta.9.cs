@@ -2,10 +2,7 @@ using System;
 using System.Linq;
 using System.Data;
 using brinoria.db;
-using brinoria.ewdata;
 using System.Data.Common;
-using brinoria.erp.Maestros;
-using brinoria.erp;
 
 namespace brinoria.docsven
 {

@@ -1,4 +1,3 @@
-using brinoria.funciones;
 using System;
 using System.Collections.Generic;
 using System.Data;

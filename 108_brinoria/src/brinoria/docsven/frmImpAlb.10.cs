@@ -3,17 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using brinoria.cadenas;
-using brinoria.comun;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.formul.Classes;
-using brinoria.formul.Events;
 using brinoria.formul.Forms;
 using brinoria.interficies;
-using brinoria.maestros;
-using brinoria.utilidades;
 
 namespace brinoria.docsven
 {

@@ -1,17 +1,10 @@
 using brinoria.contabilidad;
-using brinoria.docsven.Entities;
 using brinoria.docsven.UserControls;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.global;
-using brinoria.Interfaces.Contabilidad;
 using brinoria.interficies;
-using brinoria.interficies.Contabilidad;
-using brinoria.interfices.Contabilidad;
 using brinoria.objetos;
-using brinoria.Sistema.CapaNegocio;
-using brinoria.Sistema.MTP;
-using brinoria.Sistema.Utilidades;
 using System;
 using System.Data;
 using System.Linq;

@@ -7,7 +7,6 @@ using brinoria.functions;
 
 using Microsoft.Win32;
 using System.Diagnostics;
-using brinoria.documentos.Properties;
 using brinoria.objetos;
 
 namespace brinoria.docsven

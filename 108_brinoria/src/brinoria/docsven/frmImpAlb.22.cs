@@ -1,32 +1,11 @@
-using CallaBex.Update.Core;
 using System.Windows.Forms;
-using brinoria.excepcion;
-using brinoria.usuarios;
-using brinoria.ewseg;
-using brinoria.util;
-using brinoria.odbc;
 using brinoria.formul;
-using brinoria.docvent;
 using brinoria.docventatpv;
-using brinoria.perseg.rolespermisosusuario;
-using brinoria.grid;
 using System.Data.OleDb;
-using brinoria.stock;
-using CallaBex.SEPA.Interface;
 using System.Xml.Serialization;
-using CallaBex.SEPA.Infrastructure.DataAccess.BSain;
-using Sage.SII.Common;
 using log4net;
-using CallaBex.Document.Storage.Interfaces;
-using CallaBex.Document.Storage.Entities;
-using CallaBex.Document.Storage.Infrastructure.DataAccess;
-using CallaBex.SageNetwork.Connector.SDK.Builders;
-using CallaBex.SageNetwork.Connector.SDK.Entities;
-using CallaBex.SageNetwork.Connector.On_Premise;
-using CallaBex.SII.Infrastructure.OnPremise.Services;
 using Microsoft.Win32.TaskScheduler;
 using brinoria.reports;
-using CallaBex.ERP.SEPA.Communication.SOAP.ApiSepaBack;
 
 namespace brinoria.docsven
 {

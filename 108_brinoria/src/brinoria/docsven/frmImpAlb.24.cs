@@ -14,8 +14,6 @@ using brinoria.reports;
 using brinoria.db;
 using brinoria.formul.Forms;
 using brinoria.formul;
-using brinoria.modelo;
-using brinoria.massiveemail;
 using CallaBex.S50.SageNetwork.Negocio;
 using brinoria.docsven.UserControls;
 using brinoria.objetos;

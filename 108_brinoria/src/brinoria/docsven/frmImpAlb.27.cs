@@ -4,19 +4,10 @@ using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.enumerations;
 using brinoria.usuario;
-using brinoria.Logs;
-using brinoria.venta;
 using System.Data;
-using brinoria.ewbase.Documento.Reports;
-using brinoria.mastreg.Docuprint.UserControls;
-using brinoria.spedido;
-using brinoria.jalistci;
-using brinoria.docs.Clases;
 using brinoria.docsven.Clases;
 using brinoria.formul.Forms;
 using brinoria.objetos;
-using brinoria.produccion;
-using brinoria.produccion.Documento;
 
 namespace brinoria.docsven
 {

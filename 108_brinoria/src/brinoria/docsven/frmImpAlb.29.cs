@@ -1,25 +1,13 @@
 using System;
 using System.Collections.Generic;
-using brinoria.factory;
 using brinoria.interficies;
 using brinoria.enumerations;
-using brinoria.bd;
 using brinoria.formul.Forms;
-using brinoria.ewbase.Args;
-using brinoria.ewvisual;
-using sage.msc;
 using brinoria.ewbase;
-using brinoria.email;
-using CallaBex.Common;
 using brinoria.objetos;
 using CallaBex.FaceB2B;
-using FaceRegFace.Regeleweb.Server.Interfaces.Endpoints.FaceB2B;
 using CallaBex.SII.Interfaces;
-using brinoria.imagenes;
-using sage.ar;
 using System.Windows.Forms;
-using CallaBex.Common.EnvioFactura;
-using brinoria.controlesmantenimiento;
 #pragma warning disable 0108
 
 namespace brinoria.docsven

@@ -1,21 +1,7 @@
 using System;
 using System.Windows.Forms;
 using brinoria.formul.Forms;
-using sage.EVO;
-using brinoria.libpreview;
-using brinoria.csql;
-using brinoria.twain;
-using brinoria.utiles;
-using brinoria.messages.code;
-using brinoria.emailSystem;
-using brinoria.emailSystem.steps;
-using brinoria.formul.Classes.Database;
-using brinoria.docsven.Classes;
 using brinoria.@global;
-using brinoria.libreriasGlobales.Estadisticas.Settings;
-using brinoria.formul.Classes.Properties;
-using brinoria.bd;
-using brinoria.glob;
 
 namespace brinoria.docsven
 {

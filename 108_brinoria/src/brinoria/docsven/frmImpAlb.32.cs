@@ -1,9 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using brinoria.facturacion;
 using brinoria.formul.Forms;
-using brinoria.interficies.DA;
-using brinoria.interficies.DTO;
 using brinoria.interficies;
 using brinoria.empresa;
 using brinoria.db;

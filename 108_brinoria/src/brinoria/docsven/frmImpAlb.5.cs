@@ -1,12 +1,7 @@
 using System.Windows.Forms;
-using brinoria.formul.Common;
 using brinoria.formul.Forms;
-using brinoria.formul.Documents;
 using System.Data.SqlClient;
 using System.Web.Script.Serialization;
-using sage.Web.UI.WebControls.Barcode;
-using XObjects;
-using brinoria.formul.Browsing;
 using brinoria.db;
 using Word = Microsoft.Office.Interop.Word;
 using brinoria.formul.Classes;

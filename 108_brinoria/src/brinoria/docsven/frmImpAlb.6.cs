@@ -1,15 +1,12 @@
 using System;
 using System.Windows.Forms;
-using brinoria.Common;
 using brinoria.txtbox;
 using brinoria.reports;
-using brinoria.comun;
 using brinoria.objetos;
-using brinoria.impresos;
 using brinoria.formul.UserControls;
-using brinoria.formul.Objetos;
 using brinoria.interficies;
 using brinoria.enumerations;
+using brinoria.txtbox.UserControls;
 
 
 namespace brinoria.docsven

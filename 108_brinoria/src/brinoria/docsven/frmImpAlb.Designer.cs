@@ -2,14 +2,9 @@ using System;
 using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.ewbase.UserControls;
-using brinoria.usercontrols.EditValidations;
-using brinoria.contabilidad.Interfaces;
 using brinoria.objetos;
 using brinoria.formul.Forms;
 using brinoria.interficies;
-using brinoria.estadistica;
-using brinoria.resourcestrings;
-using brinoria.scriptview;
 
 
 namespace brinoria.docsven

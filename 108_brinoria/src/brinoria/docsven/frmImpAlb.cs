@@ -3,44 +3,18 @@ namespace brinoria.docsven
     using System;
     using System.ComponentModel;
     using System.Windows.Forms;
-    using brinoria._Facturae.oError;
-    using brinoria.@base;
-    using brinoria.cliproDesp;
-    using brinoria.contabilidad.BLL;
     using brinoria.docventatpv;
     using brinoria.ewbase;
-    using brinoria.fac;
     using brinoria.formul;
     using brinoria.formul.Forms;
     using brinoria.formul.UserControls;
     using brinoria.global;
-    using brinoria.Images;
-    using brinoria.integracion;
-    using brinoria.integracion.http;
     using brinoria.interficies;
     using brinoria.objetos;
     using brinoria.objetos.UserControls;
-    using brinoria.sgfichero;
     using brinoria.txtbox.UserControls;
-    using brinoria.ventas;
     using System.Data.Common;
-    using brinoria.sqldb;
-    using brinoria.aplicacion;
     using brinoria.contabilidad;
-    using brinoria.mensaje;
-    using brinoria.picking;
-    using brinoria.servicios;
-    using brinoria.fileprint;
-    using brinoria.fileprint.Interfaces;
-    using brinoria.docsven.Suplidos;
-    using brinoria.RefineExpert.Interfaces;
-    using brinoria.RefineExpert;
-    using brinoria.Onboarding.Interfaces;
-    using brinoria.Onboarding;
-    using brinoria.docsven.FaceB2B;
-    using brinoria.fileprint.PrintBO;
-    using brinoria.SageConnect.Common.enums;
-    using brinoria.SageConnect;
 
     public partial class frmImpAlb : FormPrintDialog
     {

@@ -1,32 +1,13 @@
 using System;
 
-using brinoria.basedatos;
 using brinoria.enumerations;
 using brinoria.formul;
 using brinoria.formul.Forms;
-using brinoria.formula;
 using brinoria.interficies;
-using brinoria.metodos;
-using brinoria.metodos.DocVenta;
 using brinoria.objetos;
-using brinoria.siModulosConfig;
 
-using sage.src.ficcli;
-using sage.src.familias;
-using sage.src.tipoiva;
-using sage.src.jurprop;
-using sage.src.ewusers;
-using sage.src.mediosfac;
-using sage.src.rutas;
-using sage.mpmensaxf;
-using sage.src.forfacpartes;
-using sage.src.fordevol;
-using sage.src.lscompdev;
-using sage.src.configusuario;
 
 using System.Windows.Forms;
-using sage.src.charteds;
-using sage.src.feature;
 
 namespace brinoria.docsven
 {

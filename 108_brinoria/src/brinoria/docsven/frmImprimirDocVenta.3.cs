@@ -1,12 +1,7 @@
-using brinoria.broker;
 using brinoria.cliente;
-using brinoria.documento;
 using brinoria.empresa;
-using brinoria.formul.Events;
 using brinoria.formul.Forms;
 using brinoria.@global;
-using brinoria.procesos;
-using brinoria.user;
 using brinoria.usuario;
 using System;
 using System.Data;

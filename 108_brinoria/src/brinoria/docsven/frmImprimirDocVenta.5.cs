@@ -1,18 +1,9 @@
-using brinoria.clases;
 using brinoria.cliente;
 using brinoria.db;
-using brinoria.extnexos;
-using brinoria.extnexos.Databases;
-using brinoria.funciones;
-using brinoria.funciones.tlp;
 using brinoria.objetos;
-using brinoria.proveedor;
 using brinoria.reports;
 using brinoria.reports.Properties;
 using brinoria.tpv;
-using brinoria.xfichcliprov.Databases;
-using brinoria.xidiomas;
-using brinoria.xlibros.Databases;
 using System;
 using System.Windows.Forms;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using brinoria.clientes;
-using brinoria.msgbox;
-using brinoria.drawing;
 using brinoria.txtbox.UserControls;
 
 namespace brinoria.docsven

@@ -1,26 +1,14 @@
-using brinoria.axpanelxmensajes;
 using brinoria.@global;
-using brinoria.utilidades;
-using brinoria.control;
 using brinoria.enumerations;
 using brinoria.ewbase.UserControls;
-using brinoria.file;
 using brinoria.formul.Forms;
 using brinoria.formul.UserControls;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.seleccionbd;
-using brinoria.txtbox.ControlsEs;
-using sage.lframework.JSON;
-using sage.lframework.utils;
-using CallaBex.Framework.Controls.ConfigureColumns;
-using Sage.SendDocumentsMail.Controls;
 using brinoria.cliente;
-using brinoria.docsven.RegistrosDocumentosVenta;
 using System;
 using System.Windows.Forms;
-using static brinoria.docsven.frmEnviarDocumentosPDF;
 
 namespace brinoria.docsven
 {

@@ -10,7 +10,7 @@ using brinoria.reports;
 using brinoria.@global;
 using brinoria.usuario;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace brinoria.docsven {
     public partial class frmMonPresu : FormDialog {

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using brinoria.listados.Procesos.Facturacion;
+using static brinoria.listados.Procesos.Facturacion;
 
 namespace brinoria.docsven {
     public partial class frmOpcionesPersonalizarFecha : brinoria.formul.Forms.FormDialog {

@@ -1,9 +1,8 @@
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.formul.Forms;
-using brinoria.formul.Publico;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections.Generic;
 using System.Data;

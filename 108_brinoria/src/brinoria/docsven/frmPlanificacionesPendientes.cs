@@ -1,10 +1,7 @@
 using brinoria.formul.Forms;
 using brinoria.interficies;
-using brinoria.libreriadlg;
 using brinoria.objetos;
-using brinoria.objetos.Datos;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.utils;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections.Generic;
 using System.Data;

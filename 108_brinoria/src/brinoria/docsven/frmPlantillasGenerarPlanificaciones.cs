@@ -14,6 +14,7 @@ using brinoria.objetos;
 using brinoria.@global;
 using brinoria.functions;
 using brinoria.interficies;
+using brinoria.listados.Procesos.Planificaciones;
 
 namespace brinoria.docsven
 {

@@ -6,16 +6,11 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.db;
 using brinoria.formul.Forms;
-using brinoria.formul.Forms.Util.Adapters;
 using brinoria.objetos;
 using brinoria.formul;
 using brinoria.botones;
 using brinoria.objetos.UserControls;
-using brinoria.formul.Forms.Util;
 using brinoria.@global;
-using brinoria.datos;
-using brinoria.dialogos;
-using brinoria.text;
 
 
 namespace brinoria.docsven

@@ -5,13 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.@global;
-using brinoria.udts;
-using brinoria.context;
-using brinoria.datos;
 using brinoria.functions;
-using brinoria.exceptions;
-using brinoria.type;
-using brinoria.collections;
 
 namespace brinoria.docsven {
     public class gridDocsFacturaVenta : brinoria.objetos.gridDocsFacturaBase, interficies.IObjetoDocumento, interficies.IObjetoRefresh {

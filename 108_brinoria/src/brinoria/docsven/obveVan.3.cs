@@ -5,23 +5,10 @@ using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
-using brinoria.datos.FUNC;
 using brinoria.functions;
-using brinoria.metodos;
 using brinoria.ewbase;
-using brinoria.extensiones;
-using brinoria.genericos;
-using callabexlib.licencia;
-using brinoria.datos;
-using brinoria.forms;
 using System.ComponentModel;
-using sage.license.functions;
 using brinoria.interficies;
-using brinoria.eventos;
-using brinoria.forms.WinForm;
-using brinoria.forms.WebForm;
-using callabex.context;
-using brinoria.exceptions;
 
 
 

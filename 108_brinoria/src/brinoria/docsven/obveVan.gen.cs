@@ -1,17 +1,9 @@
-using brinoria.comun;
-using brinoria.ficheros;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.preferencias;
-using brinoria.usuarios;
-using brinoria.rules;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using System.Windows.Forms;
 using static brinoria.docsven.Docsven;
-using brinoria.shared.Comun;
-using brinoria.docsven.DocsvenNS;
-using brinoria.shared;
 
 namespace brinoria.docsven
 {

@@ -5,10 +5,8 @@ using brinoria;
 using brinoria.ewbase;
 using brinoria.interficies;
 
-using l10n = brinoria.l10n;
 using brinoria.articulo;
 using brinoria.cliente;
-using brinoria.libEX30;
 
 namespace brinoria.docsven
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using brinoria.interficies;
-using brinoria.util;
 namespace brinoria.docsven
 {
     public partial class Docsven

@@ -1,21 +1,11 @@
 using sage;
 using brinoria.ewbase;
-using brinoria.ewdb;
 using brinoria.cliente;
-using brinoria.forma_pago;
-using brinoria.agencia;
-using brinoria.entidadbancaria;
-using brinoria.credito;
-using brinoria.calculos;
 using System;
 using Newtonsoft.Json.Linq;
 using brinoria.interficies;
 using System.ComponentModel;
-using brinoria.colaborador;
 using brinoria.serie;
-using ERPGeneralOpenAccess;
-using brinoria.interficies.Validations2022;
-using brinoria.tabla;
 
 namespace brinoria.docsven
 {

@@ -1,4 +1,3 @@
-using brinoria.config;
 using brinoria.@global;
 using brinoria.objetos.UserControls;
 using System;

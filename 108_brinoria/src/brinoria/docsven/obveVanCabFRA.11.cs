@@ -1,13 +1,9 @@
 using System;
 using System.Linq;
 using brinoria.objetos.UserControls;
-using brinoria.comun;
 using System.Windows.Forms;
 using brinoria.formul;
 using brinoria.objetos;
-using brinoria.glob;
-using brinoria.objetos.formularios;
-using brinoria.egemail;
 
 namespace brinoria.docsven
 {

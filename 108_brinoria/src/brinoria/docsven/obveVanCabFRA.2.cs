@@ -1,4 +1,3 @@
-using brinoria.docvendocv;
 using brinoria.docventatpv;
 using brinoria.global;
 using System.ComponentModel;

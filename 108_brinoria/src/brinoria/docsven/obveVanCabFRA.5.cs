@@ -1,13 +1,6 @@
 using System;
 using brinoria.docventatpv;
-using brinoria.datos;
-using brinoria.sqlStrings;
-using brinoria.clases;
-using brinoria.datosadicfac;
 using System.Data.Common;
-using brinoria.utils;
-using brinoria.control;
-using brinoria.docsven.utils;
 using brinoria.functions;
 using System.Diagnostics.CodeAnalysis;
 

@@ -6,8 +6,6 @@ using System.Management.Instrumentation;
 using brinoria.cliente;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.tablas;
-using brinoria.docventa;
 using brinoria.docventatpv;
 
 namespace brinoria.docsven

@@ -4,7 +4,7 @@ using brinoria.db;
 using brinoria.global;
 
 namespace brinoria.docsven {
-    public partial class obveVanCabFRA:ew.docventatpv.obveVanCabTPV {
+    public partial class obveVanCabFRA:brinoria.docventatpv.obveVanCabTPV {
 
         protected internal bool _DocumentoCobradoPagado(bool tlMensajes) {
             return base._DocumentoCobradoPagado(tlMensajes);

@@ -1,9 +1,4 @@
-using brinoria.control;
-using brinoria.delegados;
-using brinoria.docs;
-using brinoria.docsven.PostIntegration;
 using brinoria.docventatpv;
-using brinoria.edicion_doc_venta;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.interficies;

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using sage.net.svb;
-using sage.net.mem;
-using CallaBex.SII.Interfaces.Object.Domain.SII_TipoFacturaRectificativa;
 using brinoria.ewbase;
 using brinoria.@global;
 namespace brinoria.docsven

@@ -3,12 +3,7 @@ using System.Windows.Forms;
 using brinoria.functions;
 using brinoria.tpv;
 using brinoria.cliente;
-using Docsven;
-using brinoria.dato;
-using brinoria.proveedor;
-using brinoria.sy;
-using brinoria.Almacen;
-using brinoria.@operator;
+using static brinoria.docsven.Docsven;
 using brinoria.@global;
 
 namespace brinoria.docsven

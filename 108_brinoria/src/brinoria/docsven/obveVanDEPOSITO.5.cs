@@ -1,13 +1,7 @@
-using Docsven;
-using Fiscal;
 using log4net;
-using brinoria.controles;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.ewlibrary;
 using brinoria.interficies;
-using brinoria.logic;
-using sageRESTful;
 using velnetor;
 using System;
 using System.Web.Script.Serialization;

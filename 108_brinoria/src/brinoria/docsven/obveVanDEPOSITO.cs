@@ -3,33 +3,16 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.db;
-using brinoria.files;
 using brinoria.docsven.Forms;
-using brinoria.comercial;
-using brinoria.comercialgrid;
 using brinoria.enumerations;
-using brinoria.data;
-using brinoria.linq.tables;
 using brinoria.ewbase.Clases;
 using Microsoft.VisualBasic;
-using brinoria.ventasexpress;
 using static brinoria.@global.EW_GLOBAL;
-using static brinoria.@global.Diccionarios;
-using static brinoria.enumerations.ListaEnumerationsFactura;
 using brinoria.reports;
-using brinoria.exportimport;
-using brinoria.data.Cursor;
 using brinoria.images;
-using brinoria.docsven.Tpv;
 using brinoria.functions;
-using brinoria.json.docVentaCloud;
 using brinoria.empresa;
-using brinoria.impuesto;
-using brinoria.puntoventa;
-using CallaBex.SAGECloud;
-using CallaBex.SAGECloud.Web;
-using brinoria.API;
-using brinoria.ewbase.ConvertidorObjectos;
+using brinoria.global.Diccionarios;
 
 namespace brinoria.docsven
 {

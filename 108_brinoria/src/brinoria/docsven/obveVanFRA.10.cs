@@ -1,7 +1,7 @@
 using System.Linq;
 using System;
 // Tengo que declarar DocsVen para poder heredar de la clase obveVan.
-using Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.functions;
 using brinoria.interficies;
 using System.Data;
@@ -14,10 +14,7 @@ using brinoria.ewbase;
 using brinoria.docventatpv;
 using CallaBex.ERP.SEPA;
 using Newtonsoft.Json;
-using CallaBex.ERP.SEPA.Interface;
-using brinoria.checker;
 using CallaBex.S50.WebView;
-using brinoria.Importacion;
 
 namespace brinoria.docsven
 {

@@ -3,35 +3,14 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
-using sage.cashflow;
-using brinoria.cloudid;
-using brinoria.docsven.Tells;
-using brinoria.files;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.logger;
-using sage.S50;
 
-using FROM_EWORKS;
 using brinoria.db;
-using brinoria.EntidadesMultiples;
-using brinoria.facturae;
-using brinoria.facturae.Clases;
-using brinoria.facturae.Clases.Entidades;
-using brinoria.facturae.Clases.Entidades.Documentos;
-using brinoria.facturae.Clases.Enums;
-using brinoria.facturae.Clases.Tipos_simples.Enums;
 using brinoria.docsven;
-using brinoria.docsven.Properties;
-using brinoria.declaraciones;
-using brinoRiaork;
 using brinoria.@global;
 
-using EntidadesMultiples.Entidades;
-using brinoria.proveedor.Extensions;
 using brinoria.contabilidad;
-using brinoria.gestion;
-using brinoria.proveedor;
 using System.Linq;
 
 

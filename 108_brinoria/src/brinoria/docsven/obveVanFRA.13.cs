@@ -6,45 +6,23 @@ using System.Linq;
 using System.Windows.Forms;
 
 using brinoria.contabilidad;
-using brinoria.impresion;
 using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.@global;
-using brinoria.words;
-using brinoria.DocumentosEnviar;
-using brinoria.excel;
-using brinoria.funciones_excel;
 using brinoria.functions;
-using brinoria.utiles;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.docventatpv;
-using brinoria.SII;
-using brinoria.ventascomisiones;
-using brinoria.oferulk;
-using brinoria.NegociosPromociones;
 using brinoria.cliente;
-using brinoria.stock;
-using brinoria.AutoFirmas;
-using brinoria.eFactura;
-using brinoria.tipos;
-using brinoria.SIDE;
 
-using CallaBex.S50.PLAZAMEDIA_EU;
 using CallaBex.ERP.SignXAdES;
 using CallaBex.S50.Addons;
-using CallaBex.S50.Extensions.Documents;
 using Microsoft.Win32.TaskScheduler;
-using CallaBex.S50.FaceB2B;
 
 namespace brinoria.docsven
 {
 	using brinoria.ewbase;
-	using brinoria.excel;
 	using brinoria.functions;
-	using brinoria.report;
-	using brinoria.utiles;
-	using brinoria.words;
 	using System;
 	using System.Linq;
 	using System.Diagnostics.CodeAnalysis;

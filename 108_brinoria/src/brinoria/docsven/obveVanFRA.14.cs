@@ -1,4 +1,3 @@
-using brinoria.comerciales;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.cliente;
@@ -11,10 +10,8 @@ using System.Data.SqlClient;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows.Forms;
-using Docsven;
-using CallaBex.SII.Entidades;
+using static brinoria.docsven.Docsven;
 using brinoria.interficies;
-using static brinoria.customreports.SageReports.SageReportsParameters;
 
 namespace brinoria.docsven
 {

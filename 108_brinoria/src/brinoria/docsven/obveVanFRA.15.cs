@@ -469,7 +469,7 @@ namespace brinoria.docsven
             {
                 // The invoice key is padded with 10 trailing spaces before being passed to
                 // EntregasCliente.
-                ew.cliente.Cliente.EntregasCliente loEntregasCliente = new ew.cliente.Cliente.EntregasCliente(_Cabecera._Cliente, tcFactura + new string(' ', 10));
+                brinoria.cliente.Cliente.EntregasCliente loEntregasCliente = new brinoria.cliente.Cliente.EntregasCliente(_Cabecera._Cliente, tcFactura + new string(' ', 10));
                 tlProceso = loEntregasCliente._DeleteEntregasFactura();
             }
             return tlProceso;
@@ -482,7 +482,7 @@ namespace brinoria.docsven
             {
                 // Uses the same padded key as the deletion, but leaves the advance payment pending
                 // instead of deleting it.
-                ew.cliente.Cliente.EntregasCliente loEntregasCliente = new ew.cliente.Cliente.EntregasCliente(_Cabecera._Cliente, tcFactura + new string(' ', 10));
+                brinoria.cliente.Cliente.EntregasCliente loEntregasCliente = new brinoria.cliente.Cliente.EntregasCliente(_Cabecera._Cliente, tcFactura + new string(' ', 10));
                 tlProceso = loEntregasCliente._DejarPendienteEntregaFactura();
             }
             return tlProceso;

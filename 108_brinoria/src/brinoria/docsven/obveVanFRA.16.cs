@@ -7,10 +7,8 @@ using brinoria.functions;
 using brinoria.cliente;
 using brinoria.ewbase;
 using brinoria.db;
-using brinoria.@datos;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.ventas;
 
 namespace brinoria.docsven
 {
@@ -310,7 +308,7 @@ namespace brinoria.docsven
         /// </summary>
         private List<PrevisionCobro> Generar_Previsiones_Factura(bool tlFechaOperacion, bool tlGirosMesesCompletos)
         {
-            List<Clases.LineaGiro> loGiros = Giros_Factura();
+            List<brinoria.ewbase.Clases.LineaGiro> loGiros = Giros_Factura();
 
             PrevisionCobro lPrevision = new PrevisionCobro()
             {
@@ -409,9 +407,9 @@ namespace brinoria.docsven
         /// the customer's split. If neither gives any, a single 100% instalment with no interval is
         /// used.
         /// </summary>
-        private List<Clases.LineaGiro> Giros_Factura()
+        private List<brinoria.ewbase.Clases.LineaGiro> Giros_Factura()
         {
-            List<Clases.LineaGiro> loGiros = new List<Clases.LineaGiro>() { };
+            List<brinoria.ewbase.Clases.LineaGiro> loGiros = new List<brinoria.ewbase.Clases.LineaGiro>() { };
             // ElementAt(0) throws when the invoice has no lines.
             string lcAlbaran = _Lineas.ToList().ElementAt(0)._Numero;
             //Carga y asignación de los datos relacionados con los giros
@@ -425,7 +423,7 @@ namespace brinoria.docsven
                 foreach (DataRow rGiro in ldtGiros.Rows)
                 {
                     lGiro++;
-                    loGiros.Add(new Clases.LineaGiro() { _NumGiro = lGiro, _Giro = Convert.ToInt32(rGiro["giro"]), _Porcentaje = Convert.ToDecimal(rGiro["prcreparto"]) });
+                    loGiros.Add(new brinoria.ewbase.Clases.LineaGiro() { _NumGiro = lGiro, _Giro = Convert.ToInt32(rGiro["giro"]), _Porcentaje = Convert.ToDecimal(rGiro["prcreparto"]) });
                 }
             }
             else
@@ -435,7 +433,7 @@ namespace brinoria.docsven
 
             if (loGiros.Count == 0)
             {
-                loGiros.Add(new Clases.LineaGiro() { _NumGiro = 1, _Giro = 0, _Porcentaje = 100 });
+                loGiros.Add(new brinoria.ewbase.Clases.LineaGiro() { _NumGiro = 1, _Giro = 0, _Porcentaje = 100 });
             }
 
             FUNCTIONS._DisposeDatatable(ref ldtGiros);

@@ -2,35 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.contabilidad;
-using brinoria.contaweb;
 using brinoria.db;
-using brinoria.funciones.prececab;
 using brinoria.global;
 using brinoria.interficies;
 using brinoria.cliente;
 using brinoria.functions;
-using brinoria.docventaconta;
-using brinoria.Mail;
 using System.Data;
-using sage.DO;
 using brinoria.images;
-using sage.Documents.DocsVenCom.Mantenimientos.CobroAnticipado;
-using brinoria.funciones.SAGE_4B;
-using brinoria.docaberturacierre;
-using sage.net.clases.mail;
-using brinoria.funciones.comun;
 using brinoria.docventatpv;
-using sage.Services.Interfaces.Files;
-using sage.O365Management.DTO.SharePoint;
-using brinoria.docsBBDD;
-using sage.Services.Interfaces.Common;
-using brinoria.estructurafichero;
-using sage.controlflujo.interfaces;
-using sage.Services.Interfaces.ServiceAccess;
-using sage.Services.Interfaces.ServiceAccess.Response;
-using sage.Services.Interfaces.ServiceAccess.Request.Pendo;
 
 namespace brinoria.docsven
 {

@@ -2,31 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using brinoria.@global;
-using Docsven;
+using static brinoria.docsven.Docsven;
 using System.Data;
-using brinoria.barcode;
 using brinoria.lote;
 using brinoria.lote.Clases;
 using brinoria.serie;
-using brinoria.catcem;
 using brinoria.db;
-using brinoria.expcam;
-using brinoria.documentos;
-using brinoria.docpagos;
-using brinoria.valores;
 using brinoria.clientes;
 using brinoria.ewbase;
-using brinoria.integrated.serviceNow;
 using System.Windows.Forms;
-using brinoria.mensajesdec;
-using brinoria.i18n;
-using brinoria.CODTRA;
-using brinoria.expcam.facef;
 using brinoria.interficies;
 using brinoria.docventatpv;
-using brinoria.combos;
-using brinoria.btables;
-using brinoria.SII;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docsven
 {

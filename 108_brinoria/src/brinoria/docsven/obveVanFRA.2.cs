@@ -14,10 +14,8 @@ using brinoria.usuario;
 using brinoria.cliente;
 using brinoria.enumerations;
 using brinoria.docventatpv;
-using CallaBex.ERP.DocumentosVenta.IBLL;
-using CallaBex.ERP.DocumentosVenta.BLL;
 using brinoria.@global;
-using CallaBex.ERP.LDS.Interfaces;
+using static brinoria.docsven.Docsven;
 
 namespace brinoria.docsven
 {

@@ -6,17 +6,11 @@ using Newtonsoft.Json;
 using brinoria.contabilidad;
 using brinoria.enumerations;
 using brinoria.ewbase;
-using brinoria.ewbase.Clases.EnUso;
+using static brinoria.ewbase.Clases.EnUso;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.Jastresa;
-using brinoria.renting.negocio;
 using CallaBex.FaceB2B;
-using CallaBex.FaceB2B.Datos;
-using CallaBex.FaceB2B.Negocio.Bu;
-using CallaBex.S50.SageNetwork.Datos;
 using CallaBex.S50.SageNetwork.Negocio;
-using CallaBex.SII.Negocio;
 using brinoria.@global;
 
 namespace brinoria.docsven

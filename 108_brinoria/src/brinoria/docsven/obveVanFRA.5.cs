@@ -1,31 +1,17 @@
 using System;
 using System.Data;
 using System.Linq;
-using CallaBex.Obl.Clases;
-using brinoria.report;
-using brinoria.utilidades.Clases;
 using brinoria.docsven.Clases;
 using brinoria;
 using brinoria.functions;
-using brinoria.callfunction;
 using brinoria.db;
 using brinoria.global;
-using brinoria.utilidades;
-using brinoria.utilidades.scripter;
-using brinoria.eventos;
 using brinoria.interficies;
 using brinoria.listados;
 using brinoria.listados.Clases;
-using brinoria.log;
-using brinoria.modulos.desarrollo;
-using brinoria.modulos;
 using brinoria.objetos.Clases;
 using brinoria.objetos;
-using brinoria.report.Clases;
-using brinoria.structuras;
-using CallaBex.ERP.SEPA.Settings.Clases;
-using CallaBex.ERP.SEPA.Clases.Core;
-using CallaBex.ERP.SEPA.Clases.Estructuras;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docsven
 {

@@ -1,4 +1,4 @@
-using Docsven;
+using static brinoria.docsven.Docsven;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -6,39 +6,14 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.botones.UserControls;
-using brinoria.datos;
-using brinoria.generales;
 using brinoria.interficies;
-using brinoria.sage50;
 using brinoria.db;
-using brinoria.docventadoc;
-using brinoria.docventalin;
 using brinoria.docventatpv;
-using brinoria.exportbusiness;
-using brinoria.facturaselectronicas;
-using brinoria.formulario;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.monitor50;
-using brinoria.nominas;
-using brinoria.pedcli;
-using brinoria.plugins;
-using brinoria.printreport;
-using brinoria.ventasdat;
-using callabex.conector_cloud;
-using callabex.conector_cloud.Helpers;
 using System.Runtime.CompilerServices;
-using callabex.conector_cloud.Model;
 using brinoria.listados.Clases;
-using CallaBex.SII.Interfaces.Constantes;
-using sage.che.objetos.pagoCuota.interfaces;
-using sage.che.objetos.pagoCuota;
-using callabex.conector_cloud.Helpers.sendpedidoven;
-using brinoria.interplicit;
-using brinoria.tareas;
-using brinoria.utilidades;
 using brinoria.contabilidad;
-using brinoria.documents;
 namespace brinoria.docsven
 {
     public partial class obveVanFRA : obveVan<obveVanCabFRA, obveVanLinFRA, obveVanPieFRA>, IDocumentoImprimible, ISageReportsFilterProvider, ISageReportsDataProvider, IDocumentoImprimibleVFP, IDocumentoMarcas, IGridPlanesAnaliticos

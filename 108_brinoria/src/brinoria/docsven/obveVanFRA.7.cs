@@ -6,21 +6,13 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.functions;
 using brinoria.interficies;
-using sage.usr;
-using brinoria.DocVenta.dao;
-using sage.v360.connectedserviceshubclient;
 using brinoria.docventatpv;
 using System.Windows.Forms.DataVisualization.Charting;
-using brinoria.@interface;
-using brinoria.windows.forms;
 using Microsoft.Office.Interop.Word;
-using sage.connectionpool;
 using brinoria.enumerations;
-using brinoria.nfe.Helpers;
-using CallaBex.Onboarding.Interfaces.Models;
-using brinoria.ewbase.globalconfiguration;
 using brinoria.articulo;
 using brinoria.@global;
+using static brinoria.docsven.Docsven;
 
 namespace brinoria.docsven
 {

@@ -7,13 +7,11 @@ using brinoria.db;
 using brinoria.global;
 using brinoria.ewbase;
 using System.Windows.Forms;
-using brinoria.errors;
 using brinoria.contabilidad;
 using brinoria.docsven.Forms;
 using brinoria.cliente;
 using brinoria.interficies;
-using brinoria.ewbase.Extensions;
-using brinoria.proveedor;
+using static brinoria.docsven.Docsven;
 
 namespace brinoria.docsven
 {

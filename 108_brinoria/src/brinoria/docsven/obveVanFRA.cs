@@ -7,18 +7,15 @@ using System.Windows.Forms;
 using System.Linq;
 using System.Security.Policy;
 using CallaBex.S50.SageNetwork.Interficies;
-using CallaBex.S50.SageNetwork.Interficies.DTO;
 using CallaBex.S50.SageNetwork.Negocio;
-using CallaBex.S50.SERVICES.VALIDATIONS_MODAL.Enums;
 using brinoria.docsven.Forms;
 using brinoria.interficies;
 using brinoria.ewbase;
-using CallaBex.S50.SERVICES.VALIDATIONS_MODAL.Entities;
-using Sage.ConnectedServicesHub.Control.Common.VAT;
 using brinoria.contabilidad;
 using brinoria.@global;
 using brinoria.docventatpv;
 using brinoria.cliente;
+using static brinoria.docsven.Docsven;
 
 namespace brinoria.docsven
 {
@@ -208,7 +205,7 @@ namespace brinoria.docsven
 
                 // The company's default delivery note letter is padded to width 2, so it can be
                 // compared with _LetraAlb.
-                return Convert.ToString(((ew.empresa.Empresa)EW_GLOBAL._Empresa)._Campo("albfadi")).Trim().PadRight(2);
+                return Convert.ToString(((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._Campo("albfadi")).Trim().PadRight(2);
             }
         }
 

@@ -2,47 +2,8 @@
 
 using System;
 using brinoria.@global;
-using brinoria.ErroresNegocio;
-using brinoria.exceptions;
-using brinoria.globalavisos;
-using brinoria.helper;
 using brinoria.interficies;
-using brinoria.interficies.Extensiones;
-using brinoria.interficies.Extensiones.Modelos;
-using brinoria.interficies.Extensiones.Modelos.Docsven;
-using brinoria.interficies.Modelos;
-using brinoria.interficies.Modelos.Docsven;
-using brinoria.interficies.Modelos.Docsven.Servicios;
-using brinoria.libs.Interface;
-using brinoria.libs.Modelos.enums;
-using brinoria.llvenc;
-using brinoria.proper;
-using brinoria.table;
-using brinoria.txtrtf.service;
-using brinoria.valida;
-using brinoria.llvenc.Modelos;
-using brinoria.perfiles.Extensiones.Modelos;
-using brinoria.perfiles.Modelos;
-using brinoria.libs.Modelos;
-using brinoria.perfiles.Servicios.Interfaces;
 using System.Linq.Expressions;
-using brinoria.repositorio.vistas.FiltroLoteSerieVista;
-using brinoria.interficies.Modelos.Docsven.Servicios.Venta;
-using brinoria.interficies.Servicios.Docsven.Venta;
-using brinoria.txtrtf.Interface;
-using brinoria.impor_exp;
-using brinoria.interficies.@delegate;
-using brinoria.djgestion.Modelos;
-using brinoria.txtrtf.Modelos.Interfaces;
-using brinoria.importex.Servicios.Ocultar;
-using brinoria.databases;
-using brinoria.sqlServer;
-using brinoria.libs.Delegados;
-using brinoria.repositorio.vistas;
-using brinoria.tablas.@delegate;
-using brinoria.txtrtf.Negocio.Interfaces;
-using brinoria.interficies.Modelos.Perfiles.Interface;
-using brinoria.docsven.Modelos;
 
 #endregion
 

@@ -1,9 +1,4 @@
-using brinoria.docven;
 using brinoria.interficies;
-using brinoria.s50.ew_docsvenExt;
-using brinoria.ext;
-using brinoria.ext.s50;
-using brinoria.main;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

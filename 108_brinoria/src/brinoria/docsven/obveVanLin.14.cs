@@ -1,27 +1,7 @@
-using brinoria.articles;
-using brinoria.clients;
-using brinoria.customer_experience;
 using brinoria.db;
-using brinoria.descuento;
-using brinoria.descuentoliniadoc;
-using brinoria.diarios;
-using brinoria.exp;
-using brinoria.f240;
-using brinoria.formas_pago;
-using brinoria.inf;
 using brinoria.interficies;
-using brinoria.precios;
-using brinoria.intrastat;
-using brinoria.ped;
-using brinoria.proveedores;
-using brinoria.recargoequiv;
-using brinoria.rectos;
 using brinoria.sepa;
-using brinoria.S50.AppMirrorSystem.Web.Pendo;
-using brinoria.tarifas;
 using brinoria.tpv;
-using brinoria.utils;
-using brinoria.z;
 using System.Windows.Forms;
 using static brinoria.docsven.Docsven;
 

@@ -6,31 +6,17 @@ using System.Runtime.Remoting.Messaging;
 using System.Security.Cryptography;
 using System.Data.SqlClient;
 
-using brinoria.data;
 using brinoria.interficies;
-using brinoria.serv;
 using velnetor;
-using brinoria.tablas;
-using brinoria.soporte;
-using brinoria.libs;
-using brinoria.companys;
-using brinoria.gestion;
 using brinoria.articulo;
 using brinoria.clientes;
-using brinoria.popup;
-using brinoria.secure;
-using brinoria.farmacia;
-using brinoria.pos;
-using brinoria.pedidosocasionales;
 using brinoria.empresa;
 
-using HDD.Controles;
 using static brinoria.docsven.Docsven;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using brinoria.@global;
 using Microsoft.VisualBasic;
-using brinoria.punteo;
 
 namespace brinoria.docsven
 {

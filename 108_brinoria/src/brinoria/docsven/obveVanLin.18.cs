@@ -1,6 +1,3 @@
-using CallaBex.S50.ComunAttribute;
-using CallaBex.S50.ConstantModuleKits;
-using CallaBex.S50.ModuleKitClases;
 using brinoria.@global;
 using brinoria.interficies;
 using System;

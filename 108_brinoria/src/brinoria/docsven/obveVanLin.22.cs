@@ -2,9 +2,8 @@ using System;
 using System.Data.SqlClient;
 using Microsoft.Win32;
 using brinoria.@global;
-using brinoria.@global.Utilidades;
-using brinoria.datos;
 using brinoria.ewbase;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docsven
 {

@@ -1,14 +1,11 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using brinoria.carrito;
 using brinoria.articulo;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.partida;
-using brinoria.tablaspropias;
 
 namespace brinoria.docsven
 {

@@ -3,13 +3,8 @@ using System.Data;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using brinoria.ewbase;
-using brinoria.ewform;
-using brinoria.formulas;
-using brinoria.arti;
-using brinoria.configuracion;
 using brinoria.db;
 using brinoria.articulo;
-using brinoria.movistock;
 using brinoria.interficies;
 
 namespace brinoria.docsven

@@ -1,13 +1,10 @@
 using System;
 using brinoria.ewbase;
 using brinoria.enumerations;
-using brinoria.tablasbas;
 using brinoria.articulo;
 using velnetor;
-using brinoria.obras;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.documentos;
 
 #region Documentos Ventas
 namespace brinoria.docsven

@@ -1,19 +1,9 @@
 #region USINGS
 
 using System;
-using brinoria.comun;
-using brinoria.coopiva;
 using brinoria.db;
-using brinoria.debug;
 using brinoria.@global;
-using brinoria.libreriaEW;
-using brinoria.proceso;
-using brinoria.models;
-using brinoria.models.Extensions;
-using brinoria.integraciones.Models;
 using brinoria.interficies;
-using brinoria.debug.DebugManager;
-using brinoria.Helpers.Validator;
 
 #endregion
 

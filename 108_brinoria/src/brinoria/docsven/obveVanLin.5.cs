@@ -1,23 +1,9 @@
 using System;
 using brinoria.articulo;
 using brinoria.cliente;
-using brinoria.config;
-using brinoria.codpor;
-using brinoria.compra;
 using brinoria.db;
-using brinoria.delegados;
-using brinoria.forms;
-using brinoria.forms.controles;
-using brinoria.funciones;
-using brinoria.iconos;
-using brinoria.impuestos;
 using brinoria.interficies;
-using brinoria.libreria;
-using brinoria.logs;
-using brinoria.proveedor;
 using brinoria.reports;
-using brinoria.tiempo;
-using brinoria.tiposerie;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

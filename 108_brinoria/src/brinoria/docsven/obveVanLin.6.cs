@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using sage.interfaces.mod50;
-using sage.data;
 using brinoria.interficies;
-using brinoria.clases;
 using brinoria.functions;
 using brinoria.@global;
 

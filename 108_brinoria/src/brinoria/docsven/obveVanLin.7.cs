@@ -1,45 +1,16 @@
 using brinoria.ewbase;
-using brinoria.ewbase.Collection;
-using brinoria.ewbase.ewLog;
-using brinoria.ewbase.Filters;
-using brinoria.ewbase.ewMail;
-using brinoria.ewbase.talnoVan;
-using brinoria.mailsystem.interfaces;
-using brinoria.maquinas;
-using brinoria.SQL;
 using brinoria.@global;
-using brinoria.iva;
-using brinoria.lotes;
-using brinoria.mailsystem;
-using brinoria.montajes;
-using brinoria.fidelidad;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using mshtml;
-using brinoria.impexp;
-using brinoria.asisblit;
-using brinoria.secuencias;
-using brinoria.pedidos;
 using brinoria.interficies;
-using callabex.@decimal;
-using brinoria.tallascolores;
-using brinoria.configuraciones.Empresa;
 using brinoria.empresa;
-using CallaBex.S50.AppMirror.Pendo;
-using brinoria.lotesincidencias;
 using System.Data.SqlClient;
-using ProductsFilter = brinoria.ewbase.Filters.ProductsFilter;
-using CallaBex.S50.CloudConnectedServices;
-using CallaBex.S50.CloudConnectedServices.ApiConnector;
-using brinoria.basedatosacceso;
 using CallaBex.S50.ValidationsAttribute;
-using CallaBex.S50.ValidationsAttribute.Common;
 using CallaBex.SII;
-using CallaBex.WS.Interfaces;
 using CallaBex.S50;
-using brinoria.centrocosto;
 
 namespace brinoria.docsven
 {

@@ -2,13 +2,7 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using brinoria.interficies;
-using brinoria.SQL;
-using sage.vb;
 using brinoria.@global;
-using brinoria.cahce;
-using brinoria.SQL.cache;
-using brinoria.funciones;
-using CallaBex.ERP.SEPA.Interface;
 using static brinoria.docsven.Docsven;
 
 namespace brinoria.docsven

@@ -8,42 +8,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using adomd = brinoria.adomd;
-using console = brinoria.console;
-using libEnlaza = brinoria.libs.ewEnlaza;
-using libInternac = brinoria.libInternac;
-using libSII = brinoria.libs.ewSII;
-using nShowBackOrderDialogo = brinoria.callevanustom.sage50.dialogos.docVenta_ShowBackOrderDialogo;
-using brinoria.libEX30;
-using lstWarehousingProgramModel=brinoria.callevanustom.sage50.dialogos.lstWarehousingProgramModel;
-using lstMarketingProgram = brinoria.callevanustom.sage50.dialogos.lstMarketingProgram;
-using bArticulo = brinoria.articulo.businessarticulo;
-using nArtConsulta = brinoria.articulo.consulta;
-using bArtInterfaces = brinoria.articulo.interfaces;
-using nProyectos = brinoria.proyectos;
-using libCommon = brinoria.libCommon;
-using libQuality = brinoria.libs.ewQuality;
-using nTextosFamiliasArticulos = brinoria.callevanustom.sage50.dialogos.cfg.textosFamiliaArticulo;
-using nLocalizacionesFamiliasArticulosProveedores = brinoria.callevanustom.sage50.dialogos.cfg.localizacionesFamiliaArticuloProveedores;
-using bPacks = brinoria.articulo.pack.business;
-using bPacksInterfaces = brinoria.articulo.pack.interfaces;
 
 using Microsoft.CSharp.RuntimeBinder;
 
-using nConsulta = brinoria.cks.consulta;
-using bOfertas = brinoria.articulo.businessarticulo.ofertaBusiness;
 
-using CallaBex.ERP.SEPA.Utils;
 using CallaBex.ERP.SEPA;
-using CallaBex.ERP.SEPA.Constants;
-using CallaBex.ERP.SEPA.Interface;
 using Newtonsoft.Json;
-using CallaBex.ERP.SEPA.Domain.ExternalOidcConsumer.Models;
-using CallaBex.ERP.SEPA.Domain.Payment.ObjectModels.Responses;
-using CallaBex.ERP.SEPA.Domain.PaymentWeb.ObjectModels.Requests;
-using CallaBex.ERP.SEPA.Domain.PaymentWeb.ObjectModels.Responses;
-using CallaBex.ERP.SEPA.Interface.ObjectModels.Responses.ExternalOidcConsumer;
-using CallaBex.ERP.SEPA.Utils.Exceptions;
 using Sage.AppMirror.Pendo;
 
 namespace brinoria.docsven

@@ -97,10 +97,10 @@ namespace brinoria.docsven
             return _Doc == 2 && tlDelete != true ? true : base._Gestion_Servidas();
         }
 
-        protected override void _Configura_Stock(stocks.Update_Stocks._TipoDocumento toTipo)
+        protected override void _Configura_Stock(velnetor.Update_Stocks._TipoDocumento toTipo)
         {
             // The document type passed in is ignored; stock is always booked as Albadep.
-            base._Configura_Stock(stocks.Update_Stocks._TipoDocumento.Albadep);
+            base._Configura_Stock(velnetor.Update_Stocks._TipoDocumento.Albadep);
         }
     }
 }

@@ -3,32 +3,17 @@ using sage;
 using brinoria.@global;
 using System.Windows.Forms;
 using System.Resources;
-using brinoria.documentoventa;
 using brinoria.interficies;
-using brinoria.exceptions;
 using brinoria.docventatpv;
-using brinoria.validator;
-using brinoria.exportacion_docventa;
 using System.Windows.Forms.VisualStyles;
 using brinoria.articulo;
 using System.Data.OleDb;
-using brinoria.docdiariocaja;
-using brinoria.documentocompra;
-using brinoria.interfaces;
 using brinoria.enumerations;
 
-using Docsven;
 using brinoria.usuario;
-using brinoria.facturae;
 using System.Xml.Schema;
 using System.IO.Compression;
-using brinoria.carro;
 using System.Windows.Forms.DataVisualization.Charting;
-using brinoria.comunicaciones.imagenes;
-using brinoria.extensibilidad;
-using brinoria.docven;
-using brinoria.ficheros;
-using brinoria.seriellote;
 using brinoria.serie;
 
 namespace brinoria.docsven

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
-using Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.db;
 using brinoria.interficies;
 

@@ -1,25 +1,12 @@
 using System;
 using brinoria.db;
-using brinoria.civa;
-using sage.bee.db;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.articulo;
 using System.Windows.Forms;
 using brinoria.serie;
-using brinoria.business;
-using sage.xlogeb.clasesbasicas;
 using brinoria.lote.Clases;
-using sage.xlogeb.representaciones.mostrarPreciosActualizadosService;
-using LinPrecminArt = Docsven.obveVanLin.LinPrecminArt;
-using ArticulosReferenciaBLL = sage.s50.bll.Business.Articulos.ArticulosReferenciaBLL;
-using Labels = brinoria.ewbase.Labels;
-using ParametrosArticulosBLL = sage.s50.bll.Business.Articulos.ParametrosArticulosBLL;
-using ewParamArtLin = Docsven.obveVanLin.ewParamArtLin;
-using AdministradorCategoria = sage.xlogeb.coleccionesenti.AdministradorCategoria;
-using DataAccessDB = sage.s50.dal.DataAccess.DataAccessDB;
 using brinoria.lote;
-using brinoria.exceptions;
 
 namespace brinoria.docsven
 {

@@ -8,21 +8,12 @@ using
 
 using brinoria.interficies;
 using CallaBex.ERP.SEPA;
-using CallaBex.ERP.SEPA.Interface;
 
-using brinoria.peticiones;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using CallaBex.ERP.SEPA.Xades.Signature;
-using CallaBex.ERP.SEPA.Xades;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml.XPath;
-using brinoria.sqlparameters;
-using static brinoria.tiposDocVenta.EwTipoDocumentoVentaBL;
 
-using brinoria.peticiones.Clases;
-using static brinoria.messages.EwMessages;
-using brinoria.fitxersvarios;
 
 namespace brinoria.docsven
 {

@@ -1,14 +1,7 @@
 using brinoria.articulo;
 using brinoria.cliente;
 using brinoria.docsven;
-using brinoria.documento;
-using brinoria.escandall;
-using brinoria.facturageneracion;
 using brinoria.interficies;
-using brinoria.menutreeview;
-using brinoria.numserie;
-using brinoria.riesgos;
-using brinoria.secretonumeraciones;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

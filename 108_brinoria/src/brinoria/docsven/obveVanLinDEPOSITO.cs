@@ -5,12 +5,7 @@ using brinoria.db;
 using brinoria.articulo;
 using brinoria.docsven;
 using brinoria.ewbase;
-using brinoria.vendedor;
-using brinoria.seriesart;
-using brinoria.almacenaje;
 using System.Windows.Forms;
-using brinoria.mensajes.ES;
-using brinoria.agentesComerciales;
 
 namespace brinoria.docsven
 {

@@ -1,4 +1,3 @@
-using brinoria.common;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.docventatpv;

@@ -8,19 +8,9 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using brinoria;
-using brinoria.clases;
-using brinoria.control;
 using brinoria.db;
-using brinoria.debug;
 using brinoria.docventatpv;
 using brinoria.functions;
-using brinoria.jsonController;
-using brinoria.names;
-using brinoria.report;
-using brinoria.services;
-using brinoria.shared;
-using brinoria.variables;
-using brinoria.ventob2b;
 
 namespace brinoria.docsven
 {

@@ -1,4 +1,3 @@
-using brinoria.envio;
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;

@@ -1,10 +1,6 @@
 using brinoria.db;
 using brinoria.docventatpv;
-using brinoria.export;
-using brinoria.factuelec.docs;
-using brinoria.mantenimientodocumentos;
 using brinoria.reports;
-using sage.thread;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,36 +5,10 @@ using brinoria.db;
 using System.Linq;
 using System.Data.SqlClient;
 using brinoria.images;
-using brinoria.controles;
-using brinoria.background;
-using brinoria.clvarios;
-using brinoria.docsven.AEATFacturaEmitidaSuministroInmediatoLLV1;
 using brinoria.docsven;
-using brinoria.docsven.AEATTicketRectificativo;
-using brinoria.docsven.AEATRegimenExcepcionalIVA;
-using brinoria.sdk.log;
-using brinoria.docventa;
-using brinoria.docventa.docventalin;
-using brinoria.interficies.DOCVEN.FRA.REQUERIMIENTOS.REQOblig;
-using brinoria.clasevarios.CalculaBases;
-using brinoria.facturae2014;
 using static brinoria.docsven.obveVanFRA;
-using compraventa.MainITEAMRequest;
-using brinoria.clasevarios.XecnTickB.SubProcesses;
-using brinoria.docsven.docventalin;
-using brinoria.seriescodigos;
-using brinoria.variables;
-using sage.py.traspasos;
-using brinoria.acuerdosvarios;
-using brinoria.sdk.system;
-using sage.py.stockents;
-using brinoria.docsven.QRVerifactu;
-using brinoria.directorio;
-using brinoria.docsven.formasdepago;
 using brinoria.docventatpv;
 using brinoria.interficies;
-using brinoria.sdk.utils;
-using sage.net;
 
 namespace brinoria.docsven
 {

@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.Reflection;
 using brinoria.articulo;
 using brinoria.cliente;
-using brinoria.obrasyservicios;
-using brinoria.proveedor;
 using brinoria.ewbase;
 using brinoria.db;
-using brinoria.dll;
-using brinoria.motorpromociones;
 
 namespace brinoria.docsven
 {

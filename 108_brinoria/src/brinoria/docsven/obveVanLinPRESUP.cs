@@ -3,14 +3,12 @@ using System.Data;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using brinoria.enums;
 using brinoria.functions;
-using sage.s50.documentos;
 
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.articulo;
-using Docsven;
+using static brinoria.docsven.Docsven;
 namespace brinoria.docsven
 {
     public partial class obveVanLinPRESUP:obveVanLin, ILineaTraspasable

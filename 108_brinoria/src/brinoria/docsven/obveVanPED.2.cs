@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.@base;
 using brinoria.cliente;
 using brinoria.db;
 using brinoria.docsven.Clases;

@@ -8,7 +8,7 @@ using brinoria.interficies;
 
 namespace brinoria.docsven
 {
-    using Docsven;
+    using static brinoria.docsven.Docsven;
 
     public partial class obveVanPED : obveVan<obveVanCabPED, obveVanLinPED, obveVanPiePED>, IDocumentoImprimible, ISageReportsFilterProvider, ISageReportsDataProvider, IDocumentoImprimibleVFP, IDocumentoMarcas
     {

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using brinoria.errors;
 using brinoria.objetos;
 using brinoria.functions;
-using brinoria.functionsDB;
 using brinoria.docsven;
 using brinoria.@global;
 using brinoria.cliente;

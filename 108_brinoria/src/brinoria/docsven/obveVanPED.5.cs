@@ -6,9 +6,7 @@ using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.docventatpv;
 using brinoria.articulo;
-using brinoria.documento.interfaces;
 
-using DatosPeso;
 
 namespace brinoria.docsven
 {

@@ -6,11 +6,9 @@ namespace brinoria.docsven {
   using brinoria.@global;
   using brinoria.ewbase;
   using System.Windows.Forms;
-  using Docsven;
+  using static brinoria.docsven.Docsven;
   using brinoria.cliente;
-  using brinoria.variasbd;
   using brinoria.interficies;
-  using brinoria.inicio;
 
   /// <summary>Clase para crear los objetos que gestionaran los PEDIDOS</summary>
   /// <version>2.3.4</version>

@@ -4,13 +4,10 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
-using brinoria.docventaext;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.db;
-using brinoria.xbrl;
 using brinoria.netvfp;
-using brinoria.ewzip;
 using brinoria.docventatpv;
 using brinoria.functions;
 namespace brinoria.docsven

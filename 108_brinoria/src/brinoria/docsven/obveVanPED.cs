@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.db;
 using brinoria.docsven.Clases;
 using brinoria.docsven.Forms;
@@ -16,7 +16,6 @@ using brinoria.interficies;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;
 using brinoria.enumerations;
-using brinoria.connectedservices.modelos;
 
 namespace brinoria.docsven
 {

@@ -2,18 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.data;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.cliente;
-using sage.controles;
 using brinoria.functions;
 using Serie = brinoria.serie;
-using Docsven;
+using static brinoria.docsven.Docsven;
 using CallaBex.S50.WebView;
 using System.Data;
-using sage.classext;
 
 namespace brinoria.docsven
 {

@@ -1,11 +1,8 @@
-using Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.cliente;
 using brinoria.db;
-using brinoria.docsven.material;
-using brinoria.esign;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.log;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

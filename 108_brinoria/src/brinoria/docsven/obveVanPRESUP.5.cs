@@ -1,4 +1,3 @@
-using Docsven;
 using brinoria;
 using brinoria.interficies;
 using System;

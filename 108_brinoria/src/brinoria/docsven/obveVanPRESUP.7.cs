@@ -3,17 +3,11 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using brinoria.@global;
-using brinoria.utilidades;
-using brinoria.interop;
-using brinoria.buscador;
-using brinoria.turnover;
-using brinoria.modulotpv;
 using brinoria.interficies;
-using brinoria.exc;
 using brinoria.db;
 using brinoria.tpv;
 using brinoria.docventatpv;
-using sage.win.controls;
+using static brinoria.docsven.Docsven;
 
 namespace brinoria.docsven
 {

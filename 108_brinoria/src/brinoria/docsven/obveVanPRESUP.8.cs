@@ -1,17 +1,13 @@
 using Newtonsoft.Json;
 using brinoria.articulo;
-using brinoria.comun;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.netvfp;
-using brinoria.ss;
 using brinoria.ewbase;
 using brinoria.serie;
 using System;
 using System.Collections.Generic;
-using brinoria.Oferta;
-using brinoria.pedido;
 
 namespace brinoria.docsven
 {

@@ -2,25 +2,13 @@ using System.Data.Common;
 using System.Windows.Forms;
 
 using brinoria.ewbase;
-using brinoria.admin;
-using brinoria.domain;
-using brinoria.docsven.ewentities;
 using brinoria.docventatpv;
 
 using brinoria.db;
-using apbd;
 
-using ClaFacturae = brinoria.docsven.CargaDocumentosVen.ListaIdentificadores.ClaFacturae;
-using brinoria.finver1;
-using brinoria.trans;
-using brinoria.interop.FacturaE;
 using System.Xml.Serialization;
-using brinoria.docsven.ewentities.docsVenEntities;
-using brinoria.integra;
-using brinoria.dialogs.digitalSignature;
-using brinoria.rec.infoCopiado;
 using System.Security.Cryptography;
-using brinoria.utilidadesemails;
+using static brinoria.docsven.Docsven;
 namespace brinoria.docsven {
 	public partial class obveVanPRESUP : obveVan <obveVanCabPRESUP, obveVanLinPRESUP, obveVanPiePRESUP>, brinoria.interficies.IDocumentoImprimible, brinoria.interficies.IDocumentoMarcas, brinoria.interficies.IDocumentoImprimibleVFP, brinoria.interficies.ISageReportsDataProvider, brinoria.interficies.ISageReportsFilterProvider {
 		/// <summary>

@@ -9,6 +9,7 @@ using brinoria.docsven.Forms;
 using brinoria.enumerations;
 using brinoria.@global;
 using brinoria.interficies;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docsven
 {

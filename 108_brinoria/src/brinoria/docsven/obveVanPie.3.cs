@@ -2,18 +2,9 @@ using System;
 using System.Data;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.SQL;
 using brinoria.functions;
-using brinoria.gestion;
-using brinoria.clases;
-using brinoria.errores;
-using brinoria.referenciascruzadas;
 using brinoria.cliente;
-using brinoria.agente;
 using brinoria.contabilidad;
-using brinoria.concepto;
-using brinoria.database;
-using brinoria.texto;
 
 namespace brinoria.docsven
 {

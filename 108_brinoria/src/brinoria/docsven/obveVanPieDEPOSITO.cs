@@ -1,8 +1,5 @@
 using System.Windows.Forms;
-using brinoria.ewlog;
-using brinoria.tiposdatos;
 using brinoria.ewbase;
-using brinoria.ewfunc;
 
 namespace brinoria.docsven
 {

@@ -5,6 +5,7 @@ using System.Linq;
 using brinoria.cliente;
 using brinoria.ewbase;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docsven
 {

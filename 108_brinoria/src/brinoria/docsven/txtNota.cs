@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.interficies;
 using brinoria.@global;
-using brinoria.utils;
 
 namespace brinoria.docsven
 {

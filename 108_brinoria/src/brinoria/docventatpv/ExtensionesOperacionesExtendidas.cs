@@ -1,7 +1,6 @@
 using brinoria.enumerations;
 using brinoria.docsven;
 using System.Runtime.CompilerServices;
-using brinoria.libEWF;
 
 namespace brinoria.docventatpv
 {

@@ -11,7 +11,6 @@ using brinoria.functions;
 using brinoria.db;
 using brinoria.enumerations;
 using System.Windows.Forms;
-using brinoria.startup;
 using brinoria.docsven;
 using System.Data.SqlClient;
 

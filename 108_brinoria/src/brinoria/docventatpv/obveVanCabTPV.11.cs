@@ -1,12 +1,5 @@
-using brinoria.clasificacionesmaestros;
-using brinoria.configuracion.ConfigJson;
-using brinoria.cuadrantescaja;
-using brinoria.descomponerProductosTPV;
-using brinoria.descomponerProductosTPV.Interficies;
-using sage.SGA;
 using System;
-using brinoria.docsven.Docsven;
-using brinoria.docventatpv.Agregado;
+using brinoria.docsven;
 using brinoria.interficies;
 using brinoria.cliente;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.@global;
 using brinoria.interficies;
 

@@ -3,7 +3,7 @@ using System.Data;
 
 using brinoria.cliente;
 using brinoria.db;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.functions;
 using brinoria.interficies;
 

@@ -1,23 +1,11 @@
 #region Importaciones y Declaraciones
 using Newtonsoft.Json.Linq;
 using brinoria;
-using brinoria.bd;
-using brinoria.dateFunctions;
 using brinoria.db;
-using brinoria.dbase;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.functions;
-using brinoria.quests;
-using brinoria.registreofertes;
 using brinoria.tools;
-using brinoria.Tools;
-using brinoria.valid;
-using brinoria.validacioresentry;
-using brinoria.validacions;
-using brinoria.validacionsentry;
-using brinoria.valores;
-using brinoria.ward;
-using brinoria.ward.DocumentosFirma;
+using brinoria.tools;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -6,33 +6,12 @@ using System.Windows.Forms;
 using System.Linq;
 
 using brinoria.interficies; // interfaces;
-using brinoria.clsglobales;
-using brinoria.formatos;
 using brinoria.db;
-using brinoria.cadenas;
-using brinoria.gestion;
-using brinoria.adosql;
-using brinoria.fechas;
-using brinoria.pedidos;
-using brinoria.albaran;
 using brinoria.docsven;
-using brinoria.facturas;
 using brinoria.clientes;
-using brinoria.piegestion;
-using brinoria.docsgest;
-using brinoria.docsimpres;
 using brinoria.docscompra;
-using brinoria.notificaciones;
-using brinoria.banco;
-using brinoria.docsdeuda;
 
-using brinoria.docs;
-using brinoria.cfgdocs;
-using brinoria.cbportes;
-using brinoria.seguimientodoc;
-using brinoria.artcarac;
-using brinoria.alerta;
-using brinoria.articulos;
+using static brinoria.docsven.Docsven;
 
 namespace brinoria.docventatpv {
     public partial class obveVanCabTPV : obveVanCab, IMarcaFacturable {

@@ -3,7 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.interficies;
 
 namespace brinoria.docventatpv

@@ -1,11 +1,8 @@
 using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.docsven;
-using brinoria.globalatpv;
 using brinoria.interficies;
 using brinoria.objetos.UserControls;
-using brinoria.tablasatpv;
-using brinoria.tablasven;
 
 namespace brinoria.docventatpv
 {

@@ -1,20 +1,11 @@
  using System;
 using System.Collections.Generic;
  using brinoria.db;
-using brinoria.descripciones;
-using brinoria.enumerados;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.mensajes;
-using brinoria.modulos;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.referencias;
-using brinoria.siifuntxt.SIIFunTxt;
-using brinoria.usuarios;
-using brinoria.utilidades;
-using brinoria.vars;
- using brinoria.docsven.Docsven;
+ using static brinoria.docsven.Docsven;
 
 namespace brinoria.docventatpv
 {

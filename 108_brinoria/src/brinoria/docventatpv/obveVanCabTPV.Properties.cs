@@ -1,5 +1,5 @@
 using brinoria.cliente;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using System;
 using System.Windows.Forms;
 

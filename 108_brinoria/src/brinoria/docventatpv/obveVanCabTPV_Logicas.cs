@@ -3,11 +3,8 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.PowerPacks;
 using Microsoft.VisualBasic.PowerPacks.Printing.Compatibility.VB6;
 using brinoria.objetos;
-using brinoria.data.provider;
-using brinoria.general;
 using System.Web.Script.Serialization;
 using System.Web.UI;
-using brinoria.docsven.Docsven;
 using brinoria.interficies;
 using System.Xml.Serialization;
 

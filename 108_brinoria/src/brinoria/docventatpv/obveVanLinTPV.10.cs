@@ -2,9 +2,7 @@ using System.Windows.Forms;
 using brinoria.db;
 using brinoria.reports;
 // lib - TPV
-using brinoria.docsven.Docsven;
-using brinoria.ventas;
-using brinoria.docsinventario;
+using static brinoria.docsven.Docsven;
 
 namespace brinoria.docventatpv
 {

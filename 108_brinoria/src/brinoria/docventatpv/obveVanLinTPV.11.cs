@@ -1,11 +1,7 @@
 using System.Windows.Forms;
 using System.Linq;
 using brinoria.db;
-using brinoria.libcomun;
-using com.sage.erpcore.services.razonsocial;
-using brinoria.libcomun.dcache;
-using brinoria.docsven.Docsven;
-using CallaBex.SageFile;
+using static brinoria.docsven.Docsven;
 
 namespace brinoria.docventatpv
 {

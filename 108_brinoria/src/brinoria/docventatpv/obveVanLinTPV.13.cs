@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using brinoria.database;
 namespace brinoria.docventatpv
 {
 #pragma warning disable SA1201 // Elements should appear in the correct order

@@ -3,28 +3,11 @@ using System.Data;
 using System.Windows.Forms;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.ewdict;
-using brinoria.controles;
 using brinoria.images;
-using brinoria.ewdoc;
-using brinoria.comun;
 using brinoria.reports;
-using brinoria.dbConsult;
-using brinoria.SEPA;
-using brinoria.SEPA.Interface;
 using CallaBex.SII.Interfaces;
 using CallaBex.S50.Update;
-using brinoria.docdevo;
-using sage.Admin.S50;
 using brinoria.docsven;
-using sage.so50.ewArticulo;
-using static sage.so50.ewArticulo.ewArticulo;
-using brinoria.docventa;
-using brinoria.so50.ewConversionApp.Class;
-using sage.so50.ewDocument.Interface;
-using sage.so50.ewDocument.Class;
-using sage.clientes.ewmasclien;
-using brinoria.DRvContabilidad.Class;
 
 namespace brinoria.docventatpv
 {

@@ -3,36 +3,15 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.usercontrols;
-using brinoria.tpv.usercontrols;
-using brinoria.dataprovider;
-using brinoria.dataprovider.Providers;
 using brinoria.@global;
 using brinoria.tpv.Clases;
-using brinoria.tpv.@object;
-using brinoria.tpv.propiedades;
 using brinoria.tpv.Forms;
 using brinoria.reports;
-using brinoria.tpv.Services;
-using brinoria.tpv.BussinessProviders;
-using brinoria.helper;
 using System.Reflection;
-using brinoria.ewbase.Interfaces;
-using brinoria.tpv.repository;
-using brinoria.ewbase.Validator;
-using brinoria.tpv.businessprocess.pedidos;
-using brinoria.tpv.serviceMonitor.Helper;
-using brinoria.tpv.db;
-using brinoria.tpv.repository.PVCReserva;
-using brinoria.ewbase.Repositories;
-using brinoria.tpv.ExecutorMethods;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.images;
-using brinoria.usercontrols.Crystal_Reports;
 using System.Data.SqlClient;
-using brinoria.tpv.Crystal.Formularios;
-using brinoria.tpv.vo.pedidos;
 namespace brinoria.docventatpv
 {
     public partial class obveVanLinTPV : obveVanLin

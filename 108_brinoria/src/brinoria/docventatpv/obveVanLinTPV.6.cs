@@ -5,28 +5,14 @@ using System.Data.Odbc;
 using System.Windows.Forms;
 
 using brinoria.ewbase;
-using brinoria.@base.Clases.Modelo;
 using brinoria.db;
-using brinoria.mensaje;
-using brinoria.device;
 using brinoria.@global;
 
-using brinoria.docventa;
-using brinoria.docvenqbe;
 using brinoria.docsven;
 using brinoria.lote.Clases;
 
-using brinoria.inv.modelo.ewinvajuste.Request;
-using brinoria.inv.modelo.ewinvajuste.Response;
-using brinoria.inv.proveedor.Clases.ewinvajuste;
-using brinoria.inv.modelo.ewinvajuste.Clases;
 
-using brinoria.doccom.Clases;
-using brinoria.docvenlin;
-using sage.Web.Services.V1.Vta.Lote;
 using brinoria.lote;
-using brinoria.lote.Compilations.LoteDocVenta.Clases;
-using brinoria.initsql.CampanyaDocumento.Clases.Modelo;
 
 
 #endregion

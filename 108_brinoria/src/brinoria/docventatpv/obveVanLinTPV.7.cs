@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using brinoria.depositosbd;
 
 namespace brinoria.docventatpv
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.@global;
 using brinoria.lote.Clases;
 

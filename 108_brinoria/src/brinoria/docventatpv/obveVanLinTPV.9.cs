@@ -1,14 +1,8 @@
 using System.Windows.Forms;
-using brinoria.basedatos;
-using brinoria.basemvc.controller;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.ewbase;
-using brinoria.excepciones;
-using brinoria.puntoventa.datamodel;
-using brinoria.puntoventa.datamodel.tpv;
-using brinoria.puntoventa.presentation;
 using brinoria.@global;
-using brinoria.excepciones.fiscal;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docventatpv
 {

@@ -1,9 +1,10 @@
+using Diccionarios = brinoria.@global.Diccionarios;
 namespace brinoria.docventatpv
 {
 
 	using brinoria.articulo;
 	using brinoria.docsven;
-	using brinoria.docsven.Docsven;
+	using static brinoria.docsven.Docsven;
 	using brinoria.ewbase;
 	using brinoria.@global;
 	using System;

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.@global;
 
 namespace brinoria.docventatpv {

@@ -1,34 +1,15 @@
 using System;
 using System.Collections.Generic;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docsven.UserControls;
 using System.Data.SqlClient;
 using brinoria.interficies;
 using System.Windows.Forms;
 
 using brinoria.txtbox.UserControls;
-using brinoria.pltform;
-using brinoria.db.UserControls;
-using brinoria.bdgestor;
-using brinoria.bdcotabl.UserControls;
-using brinoria.producto;
-using brinoria.mensaje;
-using brinoria.frpago;
-using brinoria.reports.Design;
-using brinoria.docvenagr;
-using brinoria.docshdr;
-using brinoria.imprime;
-using gs.CPC.Lib;
-using brinoria.docscmg;
-using brinoria.coremodelos.TpvEcr;
-using tp.ew.vendpantpv;
 using CallaBex.ERP.SEPA;
-using brinoria.peekbasket;
-using brinoria.restconomic;
 using brinoria.docventatpv;
-using brinoria.general.modules;
-using brinoria.gescof;
 
 namespace brinoria.docventatpv
 {

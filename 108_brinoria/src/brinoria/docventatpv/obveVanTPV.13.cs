@@ -1,30 +1,13 @@
 using ew = brinoria;
 using articulo = brinoria.articulo;
-using datatable = sage.ef.data;
 using ewbase = brinoria.ewbase;
 using db = brinoria.db;
-using cfg = brinoria.configuracion;
-using s50 = brinoria.s50ew;
-using factura = brinoria.factura;
-using facadmin = brinoria.pedido;
-using pedidos = brinoria.pedido;
 using docven = brinoria.docsven.Docsven;
-using docasi = brinoria.doccont;
-using jrp = brinoria.jrp;
 using Microsoft.VisualBasic;
 using brinoria.reports;
 using lote = brinoria.lote;
-using pendiente = brinoria.pendiente;
-using regla = brinoria.regla;
-using libchecker = brinoria.libChecker;
 using empres = brinoria.empresa;
-using tesoreria = brinoria.tesoreria;
-using efectos = brinoria.efecto;
-using brinoria.epackli;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
-using brinoria.utils;
-using contador;
 using System.Data.SqlTypes;
 
 namespace brinoria.docventatpv

@@ -1,13 +1,7 @@
 using System;
 using System.Windows.Forms;
-using brinoria.dbaccess;
-using brinoria.usuaris;
-using brinoria.empreses;
-using brinoria.xarxa;
-using brinoria.seguretat;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
-using brinoria.clients;
 using Microsoft.VisualBasic;
 using Sage.O365Management;
 using Microsoft.Office.Interop.Word;

@@ -3,10 +3,11 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.cliente;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace brinoria.docventatpv

@@ -9,7 +9,7 @@ using brinoria.cliente;
 using brinoria.tpv;
 using brinoria.perfiles.Forms;
 using brinoria.functions;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.interficies;
 using velnetor;
 using eTipoDocumento = brinoria.docsven.eTipoDocumento;

@@ -1,12 +1,9 @@
-using brinoria.@base;
 using brinoria.@global;
 using brinoria.db;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.messages;
 using brinoria.objetos;
-using brinoria.replicas;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -4,11 +4,9 @@ using System.Data;
 using System.Windows.Forms;
 
 using brinoria.articulo;
-using brinoria.comercial;
-using brinoria.controls;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.ewbase;
@@ -17,13 +15,8 @@ using brinoria.lote.Clases;
 using brinoria.serie;
 using brinoria.tpv.Clases;
 using brinoria.tpv.Forms;
-using brinoria.ticket;
 
 using brinoria.@global;
-using brinoria.tpv.fidelizacion;
-using brinoria.tpv.Interfaces.Fidelizacion;
-using brinoria.tpv.Interfaces.Tarifas;
-using brinoria.tpv.Tarifas;
 using System.Windows.Forms.DataVisualization.Charting;
 
 namespace brinoria.docventatpv

@@ -1,7 +1,7 @@
 using System.Net.NetworkInformation;
 using brinoria.functions;
 using brinoria.db;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using System.Windows.Forms;
 using brinoria.@global;
 using System;
@@ -9,16 +9,13 @@ using brinoria.contabilidad;
 using System.Data;
 using System.Linq;
 using brinoria.serie;
-using brinoria.interficies.api.Clientes;
 using brinoria.interficies;
 using brinoria.ewbase;
 using System.Runtime.InteropServices.ComTypes;
-using brinoria.gestion.TPV;
 using Microsoft.Win32;
 using Microsoft.Win32.TaskScheduler;
 using System.Net.NetworkInformation;
 using CallaBex.ERP.SEPA;
-using brinoria.interficies.api.Generales.Empresas.Puntos_Venta;
 
 namespace brinoria.docventatpv
 {

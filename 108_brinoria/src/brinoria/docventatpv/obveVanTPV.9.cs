@@ -1,8 +1,5 @@
-using brinoria.docsven.Docsven;
-using brinoria.gestdocsven;
-using brinoria.gestlinven;
+using static brinoria.docsven.Docsven;
 using System.Data.SqlClient;
-using brinoria.clitransferencia;
 using brinoria.interficies;
 
 namespace brinoria.docventatpv

@@ -1,6 +1,4 @@
-using brinoria.@base.logger;
-using brinoria.docsven.Docsven;
-using brinoria.form;
+using static brinoria.docsven.Docsven;
 using brinoria.functions;
 using brinoria.images;
 using brinoria.tpv.Clases;

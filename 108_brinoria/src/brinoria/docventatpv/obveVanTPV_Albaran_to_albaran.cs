@@ -5,20 +5,13 @@ using System.Windows.Forms;
 using System.Linq;
 using brinoria;
 using brinoria.articulo;
-using brinoria.autonumeracion;
 using brinoria.cliente;
-using brinoria.constants;
 using brinoria.docsven;
 using brinoria.empresa;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.ledger;
-using brinoria.messaging;
 using brinoria.serie;
-using brinoria.tablabase;
-using brinoria.tipodocumento;
-using brinoria.user;
 
 namespace brinoria.docventatpv
 {

@@ -1,34 +1,19 @@
 using System;
 using System.Data.OleDb;
 using System.Windows.Forms;
-using brinoria.colecciones;
-using brinoria.ctaint;
-using brinoria.datos;
 using brinoria.ewbase.Clases;
-using brinoria.ewbase.Componentes;
-using brinoria.funciones;
 using brinoria.interficies;
-using brinoria.ortiz;
-using brinoria.produccion;
-using brinoria.texto;
-using brinoria.vehiculos;
 using CallaBex.ERP.SEPA;
 using brinoria.reports;
 using CallaBex.Onboarding.Interfaces;
 using System.Net.Http;
 using Sage.O365Management;
-using Sage.SageNetwork.Connector.OnPremise;
 using CallaBex.SII.Interfaces;
 using Sage.XBRL;
-using static brinoria.ewbase.Clases.Constantes;
-using static brinoria.login.Login;
 using Sage.ConnectedServicesHub.Control.Common;
-using Sage.ConnectedServicesHub.Control.Common.Errors;
 using System.Dynamic;
-using Sage.ConnectedServicesHub.Control.Winform;
 using System.Security;
 using Formatting = Newtonsoft.Json.Formatting;
-using CallaBex.ERP.SEPA.Interface;
 
 namespace brinoria.empresa
 {

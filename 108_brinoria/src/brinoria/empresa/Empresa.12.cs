@@ -1,18 +1,13 @@
 using System;
 using System.Windows.Forms;
-using brinoria.@base;
-using brinoria.clases;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
-using brinoria.fichero;
 using brinoria.functions;
 using brinoria.functions.Clases;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.tipos;
-using brinoria.util;
 
 namespace brinoria.empresa
 {

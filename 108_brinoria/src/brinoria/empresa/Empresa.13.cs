@@ -1,8 +1,8 @@
-using brinoria.contabilidad.DepositoCuentas;
+using static brinoria.contabilidad.DepositoCuentas;
 using brinoria.ewbase;
 using brinoria.ewbase.Attributes;
 using brinoria.ewbase.Clases;
-using brinoria.ewbase.Validations;
+using brinoria.nortatro.Validations;
 using brinoria.interficies;
 using System;
 using System.ComponentModel;

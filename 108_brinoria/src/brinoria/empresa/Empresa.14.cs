@@ -5,23 +5,14 @@ using brinoria.interficies;
 using System.Linq;
 using brinoria.ewbase;
 using brinoria.db;
-using brinoria.files;
-using brinoria.settings;
 using brinoria.functions;
-using brinoria.WarningsMessage;
 using brinoria.ewbase.DataAccess.Clases;
-using brinoria.generic;
 using brinoria.global;
 using brinoria.empresa.Forms;
 using brinoria.ewbase.Clases;
 using brinoria.ewbase.Attributes;
-using brinoria.file;
-using brinoria.ewbase.Validations;
-using brinoria.ui.ewControls;
-using brinoria.ui.ewControls.ExtendedWebBrowser;
+using brinoria.nortatro.Validations;
 
-using brinoria.pendo.Clases;
-using callabex.WorkFlow;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 

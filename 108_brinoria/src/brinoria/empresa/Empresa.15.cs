@@ -8,8 +8,6 @@ using System.Linq;
 using brinoria.functions;
 using brinoria.functions.Clases;
 using brinoria.db;
-using brinoria.modulos;
-using brinoria.db.Modelos;
 using brinoria.@global;
 using Newtonsoft.Json.Linq;
 

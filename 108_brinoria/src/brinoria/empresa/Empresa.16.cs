@@ -5,21 +5,14 @@ using System.Runtime.Remoting;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using brinoria.botones;
-using brinoria.cache;
-using brinoria.croupiers;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.functions;
 using System.ComponentModel;
-using brinoria.clases;
 using System.Web.UI.WebControls;
 using System.Linq.Expressions;
 using brinoria.interficies;
 using brinoria.contabilidad;
-using brinoria.sistemas;
-using brinoria.replication;
-using brinoria.sql;
-using brinoria.sql.basedatos;
 
 namespace brinoria.empresa
 {

@@ -3,55 +3,18 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 
-using brinoria.@base;
 using brinoria.db;
 using brinoria.interficies;
 using brinoria.ewbase;
-using brinoria.ewbase.DataAccess.Factory_Method.Clases;
 using brinoria.ewbase.Clases;
 using brinoria.ewbase.DataAccess.Clases;
-using brinoria.ewbase.Parameters.Clases;
-using brinoria.util.Clases;
-using brinoria.ewbase.DataStructures.Clases;
-using brinoria.ewbase.WebService.Clases;
-using brinoria.ewbase.Forms.Clases;
 using brinoria.functions;
-using brinoria.payments;
 using brinoria.@global;
-using brinoria.@base.Parameters.Clases.Entities;
-using brinoria.facebusinesscontinuity;
-using brinoria.printing;
-using brinoria.util;
-using brinoria.localization;
-using brinoria.presentacion;
-using brinoria.localization.Loggers;
-using brinoria.reports.GenericReport;
-using brinoria.DriveManagement.Interfaces;
 using System.Web;
-using brinoria.ewbase.Utilities.Clases;
-using brinoria.cobro;
 using System.Windows.Forms;
-using brinoria.Managers;
-using brinoria.BI.Interfaces;
-using brinoria.empresa.Domain;
 using brinoria.empresa.Forms;
-using brinoria.empresa.Enums;
 
-using brinoria.ewbase.Parameters.Clases.Entities;
-using brinoria.util.Excepciones;
-using brinoria.reporting.Clases;
-using brinoria.reporting.Interfaces;
-using brinoria.compras;
-using brinoria.edison_server;
-using brinoria.fileShare;
-using nucleo.Constantes.Limites;
-using brinoria.ewbase.Core.Clases;
-using brinoria.empresa.DataAccess;
-using brinoria.ewbase.DataStructures;
 using System.Diagnostics.CodeAnalysis;
-using brinoria.localization.Logging;
-using brinoria.ewbase.Statistics.Clases;
-using Sage.CA.SBS.ERP.Sage50.IVAInversSujetoPasivo.Validations.ModificationSubjectToCollection;
 
 namespace brinoria.empresa
 {

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using sage.msg;
 using brinoria.formul;
 using brinoria.functions;
 using System.Windows.Forms;
-using brinoria.recursos;
-using sage.sii.contabilidad.clases;
-using sage.crear_empresa.clases;
 using brinoria.interficies;
 using brinoria.empresa.Forms;
 

@@ -6,67 +6,25 @@ namespace brinoria.empresa
     using System.Windows.Forms;
 
     #region EW Usings
-    using sage.eb;
     using brinoria.articulo;
-    using brinoria.banco;
-    using brinoria.cam_dev;
-    using brinoria.carga;
     using brinoria.cliente;
-    using brinoria.components;
     using brinoria.contabilidad;
-    using brinoria.controls;
     using brinoria.db;
     using brinoria.ewbase;
     using brinoria.ewbase.Clases;
-    using brinoria.ewbase.Interfaces;
-    using brinoria.exp;
-    using brinoria.expediente;
     using brinoria.formul.Forms;
     using brinoria.functions;
-    using brinoria.general;
     using brinoria.global;
-    using brinoria.horas;
     using brinoria.interficies;
-    using brinoria.metodos;
-    using brinoria.modul;
     using brinoria.objetos;
-    using brinoria.persiana;
-    using brinoria.placas;
-    using brinoria.prestatiendas;
-    using brinoria.tablasint;
-    using brinoria.tablasint.CuentasContables;
-    using brinoria.trens;
     using brinoria.usuario;
-    using brinoria.webservices;
-    using CallaBex.BancosPago.Business;
-    using CallaBex.S50.Copercia;
-    using CallaBex.S50.CuentasFormacion.Business;
-    using CallaBex.S50.Data.Utils;
-    using CallaBex.S50.ERP.Funcionario.Business;
-    using CallaBex.S50.ERP.Funcionario.Data;
-    using CallaBex.S50.ERP.Negocio.Pagos;
-    using CallaBex.S50.FabricacionE.Data.Business;
-    using CallaBex.S50.FabricacionE.Data.DataAccess;
-    using CallaBex.S50.HelpDesk.Business;
-    using CallaBex.S50.Negocio;
     using CallaBex.S50.SageNetwork.Negocio;
     using CallaBex.S50.TalteTix.DataAccess;
     using CallaBex.S50.TalteTix.Negocio;
-    using CallaBex.S50.Utils.cls;
-    using CallaBex.S50.Utils.Integracion;
-    using CallaBex.S50.Utils.Registry;
-    using CallaBex.SageConnective.Adapter;
-    using CallaBex.SageConnective.Negocio;
-    using CallaBex.SageConnective.Negocio.BussinesRules.Connective;
-    using Sage.Network.CloudConnector.Domain;
-    using Sage.SageNetwork.Connector.OnPremise.BizRules;
-    using brinoria.mensajeria;
+    using Sage.DorneNo.Connector.OnPremise.BizRules;
 
     #endregion
 
-    using brinoria.util;
-    using sage.eb.api;
-    using brinoria.usuariosisdac;
 
     /// <summary>
     /// Empresa module

@@ -15,6 +15,7 @@ using brinoria.@global;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.reports;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.empresa
 {

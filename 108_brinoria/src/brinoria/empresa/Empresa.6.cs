@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 
-using brinoria.empresa.Impuestos;
 
 using brinoria.ewbase.Clases;
 using brinoria.db;
@@ -19,6 +18,7 @@ using brinoria.images;
 using Microsoft.Win32;
 using System.Windows.Forms;
 using System.Linq;
+using brinoria.functions.Clases.DiccionariosLoader;
 namespace brinoria.empresa
 {
     public partial class Empresa : ewManteExtended, ISageReportsFilterProvider, IEmpresa, IGestionTipoIVA

@@ -1,4 +1,3 @@
-using brinoria.baseDeDatos;
 using System.Collections.Generic;
 
 namespace brinoria.empresa

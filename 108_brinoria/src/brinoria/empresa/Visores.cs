@@ -5,7 +5,6 @@ using brinoria.ewbase.DataAccess.Clases;
 using brinoria.ewbase.DataAccess.Interfaz;
 using brinoria.functions;
 using brinoria.global;
-using brinoria.subscripciones;
 using Sage.Zip;
 using System;
 using System.Collections.Generic;

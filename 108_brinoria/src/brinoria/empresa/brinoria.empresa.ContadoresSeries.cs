@@ -183,7 +183,7 @@ namespace brinoria.empresa
                 {
                     return true;
                 }
-                return ew.db.DB.SQLExec(lcSql);
+                return brinoria.db.DB.SQLExec(lcSql);
             }
 
             /// <summary>

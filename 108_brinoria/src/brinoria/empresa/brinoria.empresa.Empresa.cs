@@ -9,6 +9,7 @@ using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos.UserControls;
 using DataRow = System.Data.DataRow;
+using brinoria.ewbase.Clases;
 
 namespace brinoria.empresa
 {

@@ -1,4 +1,3 @@
-using brinoria.enumerations.UsoDeUsuario;
 using System.ComponentModel;
 using System.Windows.Forms;
 

@@ -1,14 +1,11 @@
 using System;
 using System.Data.SqlClient;
 using System.Reflection;
-using brinoria.generics;
 using System.Linq;
 
 
 namespace brinoria.enumerations
 {
-    using brinoria.S50.Config.Extensions;
-    using static brinoria.docsven.CDV_CLI;
 
     #region Extensiones
 

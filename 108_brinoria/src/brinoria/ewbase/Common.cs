@@ -1,4 +1,3 @@
-using sage.compression;
 using System.Drawing;
 using brinoria.ewbase.interficies;
 

@@ -7,7 +7,7 @@ using brinoria.db;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.netvfp;
 
 namespace brinoria.ewbase

@@ -7,7 +7,7 @@ namespace brinoria.ewbase
     /// <summary>
     /// Controlador del FLAG.
     /// </summary>
-    public class ConnectedControllerMaster : JsonConverter, interficies.IConnectedControllerMaster
+    public class ConnectedControllerMaster : JsonConverter, brinoria.interficies.IConnectedControllerMaster
     {
         /// <summary>
         /// Starts at the minimum so a new marker checks every five minutes until another interval
@@ -101,7 +101,7 @@ namespace brinoria.ewbase
         /// </summary>
         public override bool CanConvert(Type objectType)
         {
-            return objectType == typeof(interficies.IConnectedControllerMaster);
+            return objectType == typeof(brinoria.interficies.IConnectedControllerMaster);
         }
         /// <summary>
         /// Deserializacion por sustitucion de deserializacion

@@ -11,7 +11,6 @@ using brinoria.contabilidad;
 using brinoria.functions.Clases.DiccionariosLoader;
 using System.Text.RegularExpressions;
 using System.ComponentModel;
-using brinoria.formul.extension;
 using brinoria.formul.Forms;
 using brinoria.@global;
 using brinoria.interficies;

@@ -7,18 +7,14 @@ using brinoria.reports;
 using brinoria.objetos;
 using brinoria.usuario;
 using brinoria.@global;
-using brinoria.reports.function;
 using brinoria.functions;
 using brinoria.ewbase.Clases;
-using brinoria.producto;
 using brinoria.empresa;
 using brinoria.tpv;
 using brinoria.tpv.Clases;
-using brinoria.ewbase.CuentasPasarelas;
 using CallaBex.S50.Comunicados.Negocio.Clases;
 using System.IO;
 using System.Linq;
-using brinoria.ewbase.Interface;
 using Sage.O365Management;
 
 namespace brinoria.ewbase

@@ -1,6 +1,4 @@
-using brinoria.exceptions;
 using brinoria.interficies;
-using brinoria.libs;
 using System;
 using System.Net.Sockets;
 using System.Runtime.Serialization.Json;

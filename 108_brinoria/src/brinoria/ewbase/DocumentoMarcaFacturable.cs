@@ -1,13 +1,8 @@
-using brinoria.controller;
-using brinoria.exceptions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.libs;
 using brinoria.reports;
 using System.Linq.Expressions;
 using System.Net.Mail;
-using static brinoria.@global.Metadatos;
-using static brinoria.libs.ValidacionViewModelHelper;
 
 namespace brinoria.ewbase
 {

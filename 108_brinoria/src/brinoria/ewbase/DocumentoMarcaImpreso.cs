@@ -1,6 +1,4 @@
-using brinoria.controller;
 using brinoria.interficies;
-using brinoria.libs;
 
 namespace brinoria.ewbase
 {

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.enums;
 
 namespace brinoria.ewbase
 {

@@ -9,6 +9,7 @@ using brinoria.db;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.interficies;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.ewbase
 {

@@ -1,5 +1,4 @@
 using brinoria.db;
-using brinoria.docscom;
 using brinoria.docsven;
 using brinoria.functions;
 using brinoria.interficies;

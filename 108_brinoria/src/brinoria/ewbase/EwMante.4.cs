@@ -4,12 +4,9 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.controles;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.@global;
-using brinoria.formularios;
-using brinoria.cls;
 
 namespace brinoria.ewbase
 {

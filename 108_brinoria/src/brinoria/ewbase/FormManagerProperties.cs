@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.usuario;
+using brinoria.formul;
 
 namespace brinoria.ewbase
 {

@@ -4,9 +4,7 @@ using System.ComponentModel;
 using brinoria.functions;
 
 using brinoria.interficies;
-using brinoria.classes;
 
-using brinoria.base_notificar;
 
 namespace brinoria.ewbase
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using static brinoria.@base.objGlobal;
 using static brinoria.@global.EW_GLOBAL;
 
 namespace brinoria.ewbase

@@ -24,7 +24,7 @@ namespace brinoria.ewbase
             return lo;
         }
 
-        public DocPrintOperario(interficies.IDocumentoImprimible toDoc):base(toDoc)
+        public DocPrintOperario(brinoria.interficies.IDocumentoImprimible toDoc):base(toDoc)
         {
         }
     }
@@ -33,7 +33,7 @@ namespace brinoria.ewbase
     /// POS operator record kept in the Comunes database. The per-option permission flags are stored
     /// as separate rows in OPC_USER, keyed by operator and option code.
     /// </summary>
-    public class Operario : ewMante, interficies.IDocumentoImprimible, interficies.ISageReportsFilterProvider, interficies.ISageReportsDataProvider
+    public class Operario : ewMante, brinoria.interficies.IDocumentoImprimible, brinoria.interficies.ISageReportsFilterProvider, brinoria.interficies.ISageReportsDataProvider
     {
         public const string OPC_PERMITIR_BORRAR_MODIFICAR_LINEAS = "01";
         public const string OPC_PERMITIR_MODIFICAR_CABECERA = "02";
@@ -255,7 +255,7 @@ namespace brinoria.ewbase
         protected internal string _lcUsuario = Convert.ToString(global.EW_GLOBAL._GetVariable("wc_usuario"));
         protected internal Boolean _llOperario = Convert.ToBoolean(global.EW_GLOBAL._GetVariable("wl_Operari"));
 
-        public interficies.IDocPrint _DocPrint
+        public brinoria.interficies.IDocPrint _DocPrint
         {
             get
             {                
@@ -272,7 +272,7 @@ namespace brinoria.ewbase
                     _oDocPrintTPV = value;
             }
         }
-        interficies.IDocPrint _oDocPrintTPV = null;
+        brinoria.interficies.IDocPrint _oDocPrintTPV = null;
 
         public Operario()
         {

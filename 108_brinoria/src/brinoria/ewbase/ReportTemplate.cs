@@ -10,14 +10,12 @@ using brinoria.db;
 using brinoria.functions;
 using brinoria.formul;
 using brinoria.formul.Forms;
-using brinoria.datos;
 using brinoria.ewbase.Clases;
 using brinoria.reports;
 using brinoria.enumerations;
 using brinoria.cliente;
 using brinoria.global;
 using brinoria.interficies;
-using brinoria.notificaciones;
 
 namespace brinoria.ewbase
 {

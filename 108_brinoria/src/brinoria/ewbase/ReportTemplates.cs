@@ -1,8 +1,6 @@
 using brinoria.db;
-using brinoria.ewbase.Properties;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.report.template;
 using brinoria.usuario;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,5 @@
 using System;
-using brinoria.@interface;
 using brinoria.global;
-using brinoria.domain;
-using brinoria.helper;
 
 namespace brinoria.ewbase 
 {

@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using static brinoria.@base.objGlobal;
-using static brinoria.ewBase.ewGenericFunctions;
-using static brinoria.ewDB.ewDB;
-using static brinoria.ewbase.DocumentosVenta;
 
 #region ValidacionesPresupuestosTraspaso
 

@@ -1,14 +1,8 @@
-using MD.Common50;
-using MD.Draw50;
 using brinoria;
 using brinoria.docscompra;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.interficies;
-using brinoria.ewbase.Parametros;
-using brinoria.ewbase.Solo_Demo;
-using brinoria.ewbase.solo_seminarios;
-using brinoria.solo_oficial2;
 using System;
 using System.CodeDom;
 using System.Security.Policy;

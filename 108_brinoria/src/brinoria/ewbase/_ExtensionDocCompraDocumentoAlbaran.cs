@@ -1,13 +1,7 @@
-using brinoria.database;
-using brinoria.dbvistas;
-using brinoria.enums;
 using brinoria.interficies;
 using System;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
-using static brinoria.enums.EW_PARAMGENERALES;
-using appglobal = brinoria.ewbase.General;
-using brinoria.interfacturaload;
 
 namespace brinoria.ewbase
 {

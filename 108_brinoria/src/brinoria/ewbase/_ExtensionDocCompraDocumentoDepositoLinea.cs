@@ -1,13 +1,8 @@
-using brinoria.dbvistas;
 using brinoria.interficies;
 using System;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
-using appglobal = brinoria.ewbase.General;
-using brinoria.enums;
 using System.Linq.Expressions;
-using brinoria.cache;
-using brinoria.ewbase.Interface;
 
 
 namespace brinoria.ewbase

@@ -101,7 +101,7 @@ namespace brinoria.ewbase
             // throws InvalidCastException here.
             return ((_ExtensionDocVentaDocumentoFacturaLinea)toLinia)._Guardar_Registro_Tabla();
         }
-        protected internal override DataRow _ObtenerDatosLineaExtension(interficies.IDocumentLinea loDocVentaLin, string tcClave3 = "")
+        protected internal override DataRow _ObtenerDatosLineaExtension(brinoria.interficies.IDocumentLinea loDocVentaLin, string tcClave3 = "")
         {
             DataRow lRow = null;
 
@@ -118,7 +118,7 @@ namespace brinoria.ewbase
             return lRow;
         }
 
-        protected internal override string _WhereLinea(interficies.IExtensionDocsDocumentoLinea linea)
+        protected internal override string _WhereLinea(brinoria.interficies.IExtensionDocsDocumentoLinea linea)
         {
             string lcWhere = _GetCampoBase("Empresa") + " = " + DB.SQLString(linea._LineaDocumento._Empresa) + " And " + _GetCampoBase("Numero") + " = " + DB.SQLString(linea._LineaDocumento._Numero);
             lcWhere += string.Format(" And {0} = {1}", _GetCampoBase("Proveedor"), DB.SQLString(((dynamic)linea._LineaDocumento)._Proveedor));
@@ -133,17 +133,17 @@ namespace brinoria.ewbase
             return lcWhere;
         }
 
-        protected internal override string _GetLineaKeysValues(interficies.IExtensionDocsDocumentoLinea linea)
+        protected internal override string _GetLineaKeysValues(brinoria.interficies.IExtensionDocsDocumentoLinea linea)
         {
             // Values follow the same order as _GetLineaKeysNames: company, number, supplier. The
             // company comes from this object, not from the line.
             return DB.SQLString(this._cEmpresa) + ", " + DB.SQLString(linea._LineaDocumento._Numero) + ", " + DB.SQLString(((dynamic)linea._LineaDocumento)._Proveedor);
         }
-        protected internal override string _GetLineaKeysNames(interficies.IExtensionDocsDocumentoLinea linea)
+        protected internal override string _GetLineaKeysNames(brinoria.interficies.IExtensionDocsDocumentoLinea linea)
         {
             return " Empresa, Numero, Proveedor ";
         }
-        protected internal override DataRow _GetDataRowLinia(interficies.IDocumentLinea toLiniaDoc)
+        protected internal override DataRow _GetDataRowLinia(brinoria.interficies.IDocumentLinea toLiniaDoc)
         {
             DataRow lRow = null;
 

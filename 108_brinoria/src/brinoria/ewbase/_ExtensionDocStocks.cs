@@ -1,4 +1,3 @@
-using MD.Common50;
 using brinoria;
 using brinoria.formul;
 using brinoria.interficies;
@@ -23,7 +22,7 @@ namespace brinoria.ewbase
         private object _oDocumento;
         #endregion;
         #region 3. PROPIEDADES
-        public virtual interficies.TipoExecute _eBeforeAfter { get { return _leBeforeAfter; } set { _leBeforeAfter = value; } }
+        public virtual brinoria.interficies.TipoExecute _eBeforeAfter { get { return _leBeforeAfter; } set { _leBeforeAfter = value; } }
         public virtual string _Error_Message { get { return this._cError_Message; } set { this._cError_Message = value; } }
 
         public virtual Object _Documento

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.enumeraciones;
 using brinoria.interficies;
 
 namespace brinoria.ewbase

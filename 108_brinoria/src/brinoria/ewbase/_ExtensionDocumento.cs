@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using brinoria.db;
 using brinoria.functions;
-using brinoria.globals;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;

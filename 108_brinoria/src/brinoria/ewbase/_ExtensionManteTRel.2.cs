@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.CSharp.RuntimeBinder;
 using System.Windows.Forms;
-using brinoria.ewperson;
-using brinoria.atlantic2;
-using sage.S50.Base.Synchronize;
 using System.Reflection;
 
 using brinoria.objetos;
-using sage.S50.Base.Synchronize.S50HubConector;
 
 
 using brinoria.interficies;

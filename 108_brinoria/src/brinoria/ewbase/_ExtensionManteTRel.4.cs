@@ -12,7 +12,7 @@ namespace brinoria.ewbase
     /// <typeparam name="_LinTRel"></typeparam>
     /// <typeparam name="_ClaveTRel"></typeparam>
     public partial class _ExtensionManteTRel<_LinTRel, _ClaveTRel> : interficies.IExtensionManteTRel
-        where _LinTRel : interficies.ILinTRel
+        where _LinTRel : brinoria.interficies.ILinTRel
        where _ClaveTRel : interficies.IClaves
     {
 
@@ -23,7 +23,7 @@ namespace brinoria.ewbase
         /// </summary>
         public virtual void _Load()
         {
-            if (_eBeforeAfter == interficies.TipoExecute.Before)
+            if (_eBeforeAfter == brinoria.interficies.TipoExecute.Before)
             {
                 return;
             }

@@ -1,4 +1,3 @@
-using brinoria.enums;
 using brinoria.interficies;
 using System;
 using System.Data.SqlClient;

@@ -3,12 +3,6 @@ namespace brinoria.ewbase
     using System;
     using System.Collections.Generic;
     using brinoria.db;
-    using brinoria.clases;
-    using brinoria.errores;
-    using brinoria.controller;
-    using brinoria.funciones;
-    using brinoria.particularidades;
-    using brinoria.constantes;
     using brinoria.interficies;
     using brinoria.reports;
     using brinoria.objetos;

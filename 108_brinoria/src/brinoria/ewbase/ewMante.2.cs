@@ -1,25 +1,10 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using brinoria.ewWindow;
-using brinoria.bd;
-using brinoria.funcions;
-using brinoria.languages;
-using brinoria.classes;
-using brinoria.classProva;
-using brinoria.msgFlash;
-using brinoria.files;
 using brinoria.formul;
-using brinoria.menus;
-using brinoria.dataManager;
 using brinoria.interficies;
-using brinoria.periodes;
-using brinoria.parametres;
 using brinoria.functions;
-using brinoria.param;
 using brinoria.tools;
-using brinoria.url;
-using sage.sol.gestioDocumental;
 
 
 namespace brinoria.ewbase

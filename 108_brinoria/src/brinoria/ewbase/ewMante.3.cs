@@ -5,15 +5,10 @@ namespace brinoria.ewbase
     using System.Linq;
     using brinoria.db;
     using brinoria.formul.Forms;
-    using brinoria.generic;
     using brinoria.interficies;
     using brinoria.formul;
     using System.Windows.Forms;
-    using brinoria.formul._News;
-    using brinoria.misc;
-    using brinoria.ewbase.Misc.Constants.Eventos;
     using System.Data.SqlTypes;
-    using brinoria.misc.OtrosGestores;
 
     /// <summary>
     /// clase que sirve para el mantenimiento.

@@ -12,8 +12,6 @@ namespace brinoria.ewbase
 	using brinoria.functions;
 	using brinoria.interficies;
 	using brinoria.ewbase.DataAccess;
-	using brinoria.SQLherramientas;
-	using brinoria.Utils;
 
 	public partial class ewMante : ewEntidad, IMante, IGestionDocumental
 	{

@@ -4,24 +4,15 @@ using System.Web;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Collections.Generic;
-using brinoria.excepcions;
 using brinoria.db;
-using brinoria.impresora;
 using ew = brinoria.functions.FUNCTIONS;
 using brinoria.@global;
 using brinoria.botones.Clases;
 using System.Management;
-using brinoria.DocumentsBuilder;
 using brinoria.interficies;
-using brinoria.periodosempresa;
 using System.Windows.Forms.DataVisualization.Charting;
-using brinoria.transportes;
-using brinoria.DocumentsBuilder.Clases;
 using brinoria.formul.Forms;
-using CallaBex.ContaPlus.centrolicenciacontaplus4;
-using CallaBex.S50.Licences;
 using System.Web.UI;
-using CallaBex.Core.SessionSynchronization.Client.Services.Administration;
 using additionals = brinoria.@global.EW_GLOBAL;
 
 namespace brinoria.ewbase

@@ -7,10 +7,8 @@ namespace brinoria.ewbase
     using System.Windows.Forms;
     using System.Reflection;
     using brinoria.botones;
-    using brinoria.class_;
     using brinoria.formul;
     using brinoria.interficies;
-    using brinoria.files;
     using brinoria.objetos;
     using brinoria.formul.Forms;
     using brinoria.objetos.UserControls;

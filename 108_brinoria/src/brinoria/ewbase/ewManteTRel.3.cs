@@ -1,9 +1,6 @@
 #region
 
 using log4net;
-using CallaBex.ERP.AddOnExports.Constantes;
-using brinoria.datos;
-using brinoria.DB;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;

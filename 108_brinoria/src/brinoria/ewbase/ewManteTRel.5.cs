@@ -6,8 +6,7 @@ using brinoria.interficies;
 using brinoria.db;
 using brinoria.objetos;
 using System.Windows.Forms;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.objetos.Controls;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 
 namespace brinoria.ewbase

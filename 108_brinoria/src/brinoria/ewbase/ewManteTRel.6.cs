@@ -7,7 +7,7 @@ using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.functions;
 using System.Windows.Forms;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace brinoria.ewbase
 {

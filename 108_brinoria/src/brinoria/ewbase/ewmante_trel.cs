@@ -1,12 +1,9 @@
 using Microsoft.VisualBasic;
 using Newtonsoft.Json;
-using brinoria.blLogInfo;
-using brinoria.enumeradores;
 using brinoria.ewbase.DataAccess;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.functions;
-using brinoria.interfaz;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
@@ -23,7 +20,6 @@ using System.Text;
 using System.Windows.Forms;
 
 #if !LIBRARY
-using brinoria.M134Objetos;
 #endif
 
 namespace brinoria.ewbase

@@ -10,7 +10,7 @@ using brinoria.objetos;
 using brinoria.@global;
 
 namespace brinoria.ewbase {
-    public class btSelOper : ewbutton, interficies.IObjetoDocumento {
+    public class btSelOper : ewbutton, brinoria.interficies.IObjetoDocumento {
 
         private object _oDocumento = null;
         public object _Documento { get { return this._oDocumento; } set { this._oDocumento = value; } }
@@ -287,7 +287,7 @@ namespace brinoria.ewbase {
             _Tabla = "terminal";
             _TituloMantenimiento = "Mantenimiento de terminales";
             _Pantalla = "terminal";
-            _FormManteBaseType = typeof(ew.ewbase.Forms.frmConfTerminal);
+            _FormManteBaseType = typeof(brinoria.ewbase.Forms.frmConfTerminal);
             _Codigo = String.Empty;
         }
 

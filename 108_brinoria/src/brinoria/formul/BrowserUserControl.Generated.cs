@@ -7,14 +7,10 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.basedata;
 using brinoria.ewbase;
 using brinoria.functions;
-using brinoria.i18n;
 using brinoria.images;
 using brinoria.interficies;
-using brinoria.rutines;
-using brinoria.sqlbase;
 
 namespace brinoria.formul
 {

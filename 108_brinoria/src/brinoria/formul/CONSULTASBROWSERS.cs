@@ -6,11 +6,11 @@ using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.formul.UserControls.BrowserUserControl;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.usuario;
 using System.Diagnostics.CodeAnalysis;
+using brinoria.formul.UserControls;
 
 
 namespace brinoria.formul

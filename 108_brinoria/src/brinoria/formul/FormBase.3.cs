@@ -3,14 +3,8 @@
 using brinoria.@global;
 using brinoria.functions;
 using brinoria.formul.Forms;
-using brinoria.pantusu;
-using brinoria.vars;
-using CallaBex.Onboarding.Classes;
 using CallaBex.Onboarding.Forms;
-using CallaBex.Onboarding.Services;
-using CallaBex.Onboarding.Structures;
 using sage._50;
-using brinoria.formul.Interfaces;
 using brinoria.usuario;
 using System;
 using System.Data;
@@ -23,10 +17,9 @@ using brinoria.objetos;
 using brinoria.formul.ButtonTittle;
 using brinoria.netvfp;
 using brinoria.tpv.Clases;
-using static brinoria.formul.Interfaces.IBaseEntityForm;
 using System.Linq.Expressions;
 using System.Xml;
-using CallaBex.InvoikingClasses;
+using brinoria.ewbase;
 
 namespace brinoria.formul
 {

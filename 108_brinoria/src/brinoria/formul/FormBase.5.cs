@@ -1,27 +1,17 @@
 using brinoria.functions;
-using brinoria.sageobjects.ERP;
-using CallaBex.Controls.Util;
-using CallaBex.ERP.Forms.Defaults;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using static brinoria.formul.Forms.MessageBoxTactil;
-using static brinoria.formul.Job;
-using brinoria.excepciones;
 using brinoria.formul.Forms;
 using brinoria.ewbase.Clases;
 using brinoria.@global;
 using System.Diagnostics;
-using CallaBex.Controls.Enumerados;
-using brinoria.base_datos;
-using brinoria.Controls.helper;
-using CallaBex.SII.Reader.Web.Generator.RepresentationClasses;
 using System.Linq.Expressions;
 using System.Web.Security;
 using brinoria.formul.UserControls;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.ToolTip;
-using brinoria.formul.UserControls.Usuarios;
 
 namespace brinoria.formul {
     /// <summary>

@@ -13,6 +13,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using static brinoria.functions.FUNCTIONS;
+using brinoria.ewbase;
 
 namespace brinoria.formul
 {

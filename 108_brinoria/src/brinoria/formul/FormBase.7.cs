@@ -10,7 +10,6 @@ using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.perfiles.Forms;
 using brinoria.formul.Forms;
-using sage.efactura;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -22,7 +21,6 @@ using System.Windows.Forms;
 using brinoria.db;
 using CallaBex.S50;
 using static brinoria.images.Properties.Resources;
-using brinoria.excepciones;
 using System.Runtime.InteropServices;
 using System.Data;
 

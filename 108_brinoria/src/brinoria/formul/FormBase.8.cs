@@ -8,7 +8,6 @@ using brinoria.db;
 using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.functions;
-using brinoria.hlplib;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.usuario;

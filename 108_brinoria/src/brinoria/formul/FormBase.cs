@@ -1,8 +1,5 @@
-using CallaBex.ERP.SEPA.Models;
 using CallaBex.ERP.SEPA;
 using brinoria.formul.Forms;
-using brinoria.formul.SageMenu;
-using brinoria.formul.SageMenu.Controls;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
@@ -15,26 +12,15 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using CallaBex.Onboarding.Forms;
-using CallaBex.ERP.SEPA.Model;
 using System.Security.Cryptography;
-using CallaBex.ERP.SEPA.Models.Enums;
-using CallaBex.Controls.Imports;
 using Newtonsoft.Json;
 using CallaBex.Controls;
 using CallaBex.ERP.SEPA.Properties;
 using brinoria.empresa;
-using brinoria.objetos.csDatos;
 using brinoria.formul.Handle;
 using brinoria.ewbase.Clases;
-using Sage.CA.SBS.ERP.Sage200.Personalizacion.Consultas;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.ProgressBar;
-using static Sage.CA.SBS.ERP.Sage200.Personalizacion.Consultas.CPersonalizableForms;
-using Sage.CA.SBS.ERP.Sage200.Personalizacion.Model;
 using brinoria.ewbase;
-using static brinoria.formul.FormularioBusteo;
-using brinoria.sbss;
-using static brinoria.objetos.ewTable;
-using brinoria.controls;
 
 namespace brinoria.formul
 {

@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using brinoria.@global;
-using sage.@base;
 using brinoria.ewbase;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.ewbase.Divisa.Cotizaciones;
+using static brinoria.ewbase.Divisa.Cotizaciones;
 
 namespace brinoria.formul
 {

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Windows.Forms;
-using brinoria.config;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.images;

@@ -23,6 +23,7 @@ using brinoria.db;
 using brinoria.ewbase;
 using CallaBex.S50.Addons;
 using System.Web.Script.Serialization;
+using brinoria.nortatro;
 
 namespace brinoria.functions
 {

@@ -1,6 +1,5 @@
 using System;
 using brinoria.ewbase;
-using brinoria.err;
 using brinoria.global;
 using brinoria.db;
 using System.Diagnostics.CodeAnalysis;

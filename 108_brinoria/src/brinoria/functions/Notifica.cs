@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 using System.Text;
 using brinoria.db;
-using brinoria.adaptador;
 using System.Windows.Forms;
 using brinoria.formul;
 using System.Diagnostics;
@@ -18,7 +17,6 @@ using brinoria.DiagnosticoAutomatico;
 using System.IO;
 using System.Net;
 using System.Xml;
-using brinoria.@interface.file;
 using brinoria.interficies;
 using Newtonsoft.Json;
 

@@ -3,7 +3,6 @@ using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using brinoria.json;
 using brinoria.functions.Clases;
 using brinoria.ewbase;
 using System.Diagnostics.CodeAnalysis;

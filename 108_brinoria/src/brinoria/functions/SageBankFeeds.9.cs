@@ -2,10 +2,6 @@ using Sage.AppMirror.Pendo;
 using CallaBex.Onboarding.Interfaces;
 using brinoria.@global;
 using brinoria.db;
-using brinoria.wizard;
-using brinoria.wizard.controles;
-using Sage.Reporting.Model.DataModels.S50Services;
-using S50_Interface;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -17,7 +13,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.Window;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
-using Sage.ConnectedServicesHub.Control.Winform;
 using System.Data.Common;
 using System.Security;
 

@@ -5,14 +5,9 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.contabilidad;
-using brinoria.contanalisi;
 using brinoria.db;
-using brinoria.import;
 using brinoria.listados;
 using brinoria.listados.Clases;
-using brinoria.configuration.DatosPantallas;
-using brinoria.princip;
-using brinoria.excepciones;
 using brinoria.objetos;
 using brinoria.@global;
 

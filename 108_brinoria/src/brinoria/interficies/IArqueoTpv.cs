@@ -4,7 +4,6 @@ namespace brinoria.interficies
     using System.Data;
     using System.Windows.Forms;
     using brinoria.formul.UserControls;
-    using brinoria.ews_docs;
     using brinoria.formul.Forms;
     #pragma warning disable 1591
 

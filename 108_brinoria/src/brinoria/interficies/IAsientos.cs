@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using brinoria.ewbase;
-using brinoria.formul.Objects;
 using brinoria.contabilidad;
 using brinoria.formul;
 

@@ -1,6 +1,4 @@
 using brinoria.ewbase;
-using brinoria.evento;
-using brinoria.formularios;
 using System;
 using System.Windows.Forms;
 

@@ -1,8 +1,5 @@
 using brinoria.contabilidad;
 using brinoria.ewbase;
-using brinoria.properties;
-using brinoria.sbcontables;
-using brinoria.validaciones;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
 using brinoria.contabilidad;
-using brinoria.validaciones;
 using System;
 using System.Data;
 using System.ComponentModel;

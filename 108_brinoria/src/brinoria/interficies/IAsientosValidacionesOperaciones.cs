@@ -1,5 +1,4 @@
 using brinoria.contabilidad;
-using brinoria.validaciones;
 using System.Collections.Generic;
 
 namespace brinoria.interficies

@@ -1,4 +1,3 @@
-using brinoria.ewbase.Clases.ParametricaCentralizada.MantenimientosGeneral.Configs.ListasPrevias;
 
 
 

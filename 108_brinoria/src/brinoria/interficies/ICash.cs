@@ -1,7 +1,4 @@
 using brinoria.docventatpv;
-using brinoria.docventatpv.DataContext;
-using brinoria.docventatpv.DataContext.tpv;
-using brinoria.docventatpv.DataContext.tpv.Classes;
 using brinoria.tpv;
 using brinoria.tpv.Clases;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using brinoria.classEnum.Parametricas;
 
 namespace brinoria.interficies
 {

@@ -1,5 +1,5 @@
 using brinoria.contabilidad;
-using brinoria.ewbase.EntregasFactura;
+using static brinoria.ewbase.EntregasFactura;
 
 namespace brinoria.interficies
 {

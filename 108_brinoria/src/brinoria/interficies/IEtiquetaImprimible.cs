@@ -2,7 +2,6 @@ using System;
 using brinoria.objetos;
 using brinoria.enumerations;
 using System.Windows.Forms;
-using brinoria.listados._Reports;
 using brinoria.ewbase;
 
 namespace brinoria.interficies

@@ -1,4 +1,4 @@
-using sage._50.CambioAnchuraCampos;
+using static sage._50.CambioAnchuraCampos;
 using System.ComponentModel;
 namespace brinoria.interficies
 {

@@ -1,5 +1,4 @@
 using System.Data;
-using brinoria.financiero;
 
 namespace brinoria.interficies
 {

@@ -1,6 +1,6 @@
 using System;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.ewbase;
 
 namespace brinoria.interficies

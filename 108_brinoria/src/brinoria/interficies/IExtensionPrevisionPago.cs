@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using brinoria.docscompra;
-using brinoria.bancos;
 using brinoria.contabilidad;
  
 namespace brinoria.interficies

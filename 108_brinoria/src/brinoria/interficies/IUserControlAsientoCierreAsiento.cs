@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using brinoria.asientos;
 
 namespace brinoria.interficies
 {

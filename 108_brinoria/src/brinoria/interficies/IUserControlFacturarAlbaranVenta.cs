@@ -1,4 +1,3 @@
-using brinoria.velneg;
 
 namespace brinoria.interficies
 {

@@ -13,6 +13,7 @@ using brinoria.formul;
 using brinoria.articulo;
 using brinoria.tpv.Clases;
 using brinoria.enumerations;
+using brinoria.nortatro;
 
 namespace brinoria.interficies
 {

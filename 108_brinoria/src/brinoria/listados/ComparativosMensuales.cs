@@ -1,12 +1,8 @@
-using brinoria.actualizacion;
 using brinoria.botones.Clases;
-using brinoria.clases.export;
-using brinoria.clases.funciones;
 using brinoria.db;
 using brinoria.functions.Clases;
 using brinoria.@global;
 using brinoria.listados.Clases;
-using brinoria.sqlsentencia.Clases;
 using brinoria.txtbox;
 using brinoria.txtbox.UserControls;
 using System;
@@ -17,7 +13,7 @@ using System.Linq;
 
 namespace brinoria.listados
 {
-    public abstract class ComparativosMensuales : Listados
+    public abstract class ComparativosMensuales : brinoria.listados.Clases.Listados
     {
         #region Constructors / Destructors
 
@@ -804,7 +800,7 @@ namespace brinoria.listados
         /// Funcion que devuelve un Dictionary&lt;string, string&gt; con un filtro por ejercicio.
         /// Si en la llamada no se pasa un ejercicio especifico, por defecto establecen los de wl_periodoini y wl_periodofin
         /// </summary>
-        public Dictionary<string, string> _FiltroFechaPorEjercicio(Dictionary<string, object> toFiltros, string teFiltro, string tcAlias, string tcCampo, string[] taEjecicios, Listados._Operador_Condicional teOperador = Listados._Operador_Condicional.And)
+        public Dictionary<string, string> _FiltroFechaPorEjercicio(Dictionary<string, object> toFiltros, string teFiltro, string tcAlias, string tcCampo, string[] taEjecicios, brinoria.listados.Clases.Listados._Operador_Condicional teOperador = brinoria.listados.Clases.Listados._Operador_Condicional.And)
         {
             bool tlDesde = false;
             bool tlHasta = false;
@@ -957,7 +953,7 @@ namespace brinoria.listados
                     {
                         //En los widgets, no permitimos filtrar solo por fecha. Devolvera los datos del periodo solicitado.
                         //Si se usa un campo de tipo fecha
-                        if (teFiltro == Listados._Tipo_Filtro_Fecha.Fecha.ToString())
+                        if (teFiltro == brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha.ToString())
                         {
                             if (!ldDesde.HasValue)
                             {
@@ -1067,20 +1063,20 @@ namespace brinoria.listados
             return toFiltroFechaPorEjercicio;
         }
 
-        private string FiltroFechaPorEjercicio_AddOperator(Listados._Operador_Condicional teOperador, string lcFiltroFecha)
+        private string FiltroFechaPorEjercicio_AddOperator(brinoria.listados.Clases.Listados._Operador_Condicional teOperador, string lcFiltroFecha)
         {
             if (!string.IsNullOrWhiteSpace(lcFiltroFecha))
             {
                 switch (teOperador)
                 {
-                    case Listados._Operador_Condicional.None:
+                    case brinoria.listados.Clases.Listados._Operador_Condicional.None:
                         break;
 
-                    case Listados._Operador_Condicional.And:
+                    case brinoria.listados.Clases.Listados._Operador_Condicional.And:
                         lcFiltroFecha = " And " + lcFiltroFecha;
                         break;
 
-                    case Listados._Operador_Condicional.Or:
+                    case brinoria.listados.Clases.Listados._Operador_Condicional.Or:
                         lcFiltroFecha = " Or " + lcFiltroFecha;
                         break;
                 }

@@ -1,5 +1,6 @@
 using brinoria.db;
 using System;
+using brinoria.ewbase;
 
 namespace brinoria.nortatro
 {

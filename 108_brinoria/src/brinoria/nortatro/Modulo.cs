@@ -1,20 +1,13 @@
 using Newtonsoft.Json;
 using sage._50;
-using sage._50.CloudId;
-using sage.calendar.guialn;
 using brinoria.db;
 using brinoria.enumerations;
 using brinoria.nortatro;
-using brinoria.ewoffice.frmeditors;
-using brinoria.ewutils.frmgeneral;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.netvfp;
 using brinoria.objetos;
-using brinoria.resources.Properties;
-using brinoria.sys.frmsys;
-using sage.generales.mastermergevars;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -26,6 +19,7 @@ using System.Reflection;
 using System.Resources;
 using System.Text;
 using System.Windows.Forms;
+using brinoria.ewbase;
 
 namespace brinoria.nortatro
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Sage.O365Management.Classes.OData;
+using Sage.DriveManagement.Interfaces;
 using System.Data;
 using System.Web.Script.Serialization;
 using brinoria.@global;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.interficies;
-using brinoria.enumeracions;
 using brinoria.functions;
 
 namespace brinoria.objetos

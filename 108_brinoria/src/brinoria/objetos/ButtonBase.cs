@@ -7,7 +7,6 @@ using System.IO;
 using System.Windows.Forms;
 using brinoria.functions;
 using brinoria.images.Clases;
-using brinoria.objetos.Escritorio;
 using brinoria.objetos.Widgets;
 
 namespace brinoria.objetos

@@ -9,7 +9,6 @@ using System.Data;
 using brinoria.functions;
 using brinoria.functions.Clases;
 using brinoria.@global;
-using brinoria.objetos.Interfaces;
 using System.Diagnostics;
 using System.IO;
 using System.Linq.Expressions;

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using brinoria.@switch;
 
 namespace brinoria.objetos
 {

@@ -5,29 +5,22 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using brinoria.@enum;
-using brinoria.access;
 using brinoria.enumerations;
 using brinoria.@global;
 using brinoria.ewbase.DataAccess;
-using brinoria.exceptions;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.listados.Clases;
 using brinoria.listados.Listados;
 using brinoria.objetos.UserControls;
 using brinoria.objetos.Widgets;
-using brinoria.tree;
-using brinoria.txtbox.txtControl.Filtros.Stock.OrderBy;
 using brinoria.txtbox.UserControls;
 
 using brinoria.db;
 using brinoria.formul.Forms;
 using brinoria.txtbox;
-using brinoria.txtbox.txtControl;
 using System.Web.Script.Serialization;
 using System.Linq;
-using brinoria.modulos.me;
 using CallaBex.S50.Addons;
 
 namespace brinoria.objetos

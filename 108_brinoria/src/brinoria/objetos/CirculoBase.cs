@@ -6,7 +6,6 @@ using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
-using brinoria.controles;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.interficies;

@@ -1,6 +1,5 @@
 using brinoria.db;
 using brinoria.objetos.Widgets;
-using brinoria.utilidades;
 using System;
 using System.Collections.Generic;
 using System.Linq;

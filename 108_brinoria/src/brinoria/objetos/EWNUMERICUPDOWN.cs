@@ -9,10 +9,10 @@ using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.functions;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.men;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System.Globalization;
 using brinoria.images;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.objetos {
    /// <summary>

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Xml;
-using brinoria.interfaces;
 using brinoria.@global;
 using System.ComponentModel;
 using brinoria.functions;

@@ -1,6 +1,5 @@
 using brinoria.functions;
 using brinoria.objetos.Widgets;
-using brinoria.objetos.Widgets.Forms;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

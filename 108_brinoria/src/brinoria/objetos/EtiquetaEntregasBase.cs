@@ -7,7 +7,7 @@ namespace brinoria.objetos
     /// Base for delivery labels. Colours and text are fixed by getter-only overrides, so designer
     /// or caller assignments cannot change them.
     /// </summary>
-    public abstract class EtiquetaEntregasBase : CallaBex.Controls.ewlabel, interficies.IObjetoDocumento, interficies.IObjetoRefresh
+    public abstract class EtiquetaEntregasBase : brinoria.objetos.ewlabel, interficies.IObjetoDocumento, interficies.IObjetoRefresh
     {
         protected string _cText = "Entregas a cuenta";
         private object _oDocumento;

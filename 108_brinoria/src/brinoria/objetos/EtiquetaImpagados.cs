@@ -11,6 +11,7 @@ using brinoria.functions;
 using brinoria.@global;
 using brinoria.objetos.Widgets;
 using DT = System.Data.DataTable;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.objetos
 {

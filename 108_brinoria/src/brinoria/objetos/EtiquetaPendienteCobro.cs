@@ -10,6 +10,7 @@ using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.objetos.Widgets;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.objetos
 {

@@ -10,6 +10,7 @@ using brinoria.functions;
 using brinoria.listados;
 using brinoria.objetos.Widgets;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.objetos
 {
@@ -141,7 +142,7 @@ namespace brinoria.objetos
             }
         }
 
-        private void SetOpcionesWidget(Listados.Vencimientos toVencimientos, DateTime tdFechaIni, DateTime tdFechaFin)
+        private void SetOpcionesWidget(brinoria.listados.Listados.Vencimientos toVencimientos, DateTime tdFechaIni, DateTime tdFechaFin)
         {
             toVencimientos._Opciones.Clear();
             // _Filtros is not cleared, so Add would throw on a reused instance. A fresh one is
@@ -160,7 +161,7 @@ namespace brinoria.objetos
             ewMascara oMascara = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_grantotal));
             _TotalResultado = 0;
 
-            Listados.Vencimientos loVencimiento = new Listados.Vencimientos();
+            brinoria.listados.Listados.Vencimientos loVencimiento = new brinoria.listados.Listados.Vencimientos();
             SetOpcionesWidget(loVencimiento, tdFechaIni, tdFechaFin);
             DataTable loDatos = loVencimiento._DataTable();
             if (loVencimiento != null && loDatos.Rows.Count > 0)

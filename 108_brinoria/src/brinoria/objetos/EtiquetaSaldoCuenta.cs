@@ -1,7 +1,6 @@
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.@global;
-using brinoria.objetos.Widgets960;
 using brinoria.functions;
 using System;
 using System.Collections.Generic;
@@ -12,6 +11,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using brinoria.contabilidad;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace brinoria.objetos

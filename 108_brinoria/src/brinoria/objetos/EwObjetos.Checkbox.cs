@@ -7,7 +7,6 @@ using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.@interface;
 using System.Data;
 
 namespace brinoria.objetos

@@ -9,7 +9,6 @@ using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.@interface;
 
 namespace brinoria.objetos
 {

@@ -83,7 +83,7 @@ namespace brinoria.objetos
 
         public static string __GetDescription(this Enum toEnum)
         {
-            DescriptionAttribute loAtributo = brinoria.ewbase.EnumExtensions.__GetAttribute<DescriptionAttribute>(toEnum);
+            DescriptionAttribute loAtributo = brinoria.enumerations.EnumExtensions.__GetAttribute<DescriptionAttribute>(toEnum);
             if (loAtributo == null)
             {
                 // Values without a Description attribute fall back to the enum name.

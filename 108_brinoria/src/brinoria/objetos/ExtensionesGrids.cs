@@ -1,5 +1,4 @@
-using brinoria.objetos.Extensions;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System.Windows.Forms;
 using System;
 using System.Data;

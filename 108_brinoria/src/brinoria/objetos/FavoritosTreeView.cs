@@ -16,7 +16,6 @@ using System.Runtime.Serialization;
 using System.Text;
 using System.Windows.Forms;
 using brinoria.functions;
-using brinoria.objetos.Widgets960;
 
 namespace brinoria.objetos
 {

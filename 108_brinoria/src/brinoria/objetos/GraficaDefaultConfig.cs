@@ -1,7 +1,5 @@
-using brinoria.controles.listados.Configuration;
-using brinoria.libreria_vb;
 using brinoria.listados.Clases;
-using brinoria.listados.Clases.Listados;
+using static brinoria.listados.Clases.Listados;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -10,7 +8,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Web.Script.Serialization;
 using System.Windows.Forms.DataVisualization.Charting;
-using static brinoria.libreria_vb.Helper_Monitorizacion;
 
 namespace brinoria.objetos
 {

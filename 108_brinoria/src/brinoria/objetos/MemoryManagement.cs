@@ -13,6 +13,7 @@ using brinoria.objetos.Widgets;
 using System;
 using System.Diagnostics;
 using System.Windows.Forms;
+using brinoria.tools;
 
 namespace brinoria.objetos
 {

@@ -10,12 +10,9 @@ using System.Runtime.Serialization;
 using System.Collections.Generic;
 using brinoria.botones.Clases;
 using sage._50;
-using brinoria._50;
 using brinoria.functions;
 using brinoria.db;
-using brinoria.form;
 using brinoria.@global;
-using brinoria.trasladosdatos;
 using brinoria.objetos;
 using System.Diagnostics.CodeAnalysis;
 using brinoria.listados.Clases;
@@ -917,7 +914,7 @@ namespace brinoria.objetos
                 brinoria.interficies.IModulo modulo = (brinoria.interficies.IModulo)addons.Value;
                 if (!menuAyuda.DropDownItems.ContainsKey("mnuUrlAyudaAddon" + modulo._Nombre))
                 {
-                    var listaModulo = new List<brinoria.ewbase.Modulo>();
+                    var listaModulo = new List<brinoria.nortatro.Modulo>();
                     modulo._SistemasInstalados(ref listaModulo);
                     if (listaModulo.Count > 0)
                     {

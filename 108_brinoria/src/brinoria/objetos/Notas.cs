@@ -1,8 +1,6 @@
-using brinoria.configuracion;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos.Widgets;
-using brinoria.projecte;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -12,7 +12,7 @@ namespace brinoria.objetos
     using brinoria.formul.UserControls;
     using brinoria.functions;
     using brinoria.images.Properties;
-    using brinoria.objetos.UserControls.Mantegrid;
+    using static brinoria.objetos.UserControls.Mantegrid;
 
     [ExcludeFromCodeCoverage]
     public class PanelFiltrosColumnas

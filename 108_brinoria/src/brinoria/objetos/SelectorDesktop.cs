@@ -1,3 +1,4 @@
+using brinoria.objetos.Widgets;
 namespace brinoria.objetos
 {
     using System;
@@ -10,9 +11,6 @@ namespace brinoria.objetos
     using functions;
     using global;
     using interficies;
-    using ewtablelayoutpanel = brinoria.controles.ewtablelayoutpanel;
-    using ewToolTip = controles.ewToolTip;
-    using _50.Forms;
 
     /// <summary>
     /// Clase que gestiona los items de escritorios.
@@ -491,8 +489,8 @@ namespace brinoria.objetos
         /// </summary>
         private void InitializeComponent()
         {
-            this.ewtablelayoutpanelDesktops = new brinoria.controles.ewtablelayoutpanel();
-            this.ewToolTipSelector = new brinoria.controles.ewToolTip();
+            this.ewtablelayoutpanelDesktops = new brinoria.objetos.ewtablelayoutpanel();
+            this.ewToolTipSelector = new brinoria.objetos.ewToolTip();
             this.SuspendLayout();
             // 
             // ewtablelayoutpanelDesktops

@@ -11,6 +11,7 @@ using brinoria.@global;
 using brinoria.ewbase;
 using System.Linq;
 using sage._50.Forms;
+using brinoria.nortatro;
 //---------------------
 // DISEÑADORES | OBJETOS 
 //---------------------

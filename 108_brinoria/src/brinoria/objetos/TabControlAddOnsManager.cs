@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.enumeracions;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.colecciones;
 using brinoria.functions;
 
 namespace brinoria.objetos

@@ -1,8 +1,5 @@
-using brinoria.extensiones;
 using brinoria.functions;
-using brinoria.objetos.Controles;
 using brinoria.objetos.Widgets;
-using brinoria.serializar;
 using brinoria.usuario;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,10 +1,7 @@
-using brinoria.extensiones;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.Controles;
 using brinoria.objetos.Widgets;
-using brinoria.serializar;
 using brinoria.usuario;
 using System;
 using System.Collections.Generic;

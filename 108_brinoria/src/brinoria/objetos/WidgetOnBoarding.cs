@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using brinoria.objetos.Widgets;
 using brinoria.db;
 using brinoria.functions;
-using brinoria.image;
 using brinoria.formul;
 using brinoria.@global;
 using brinoria.interficies;

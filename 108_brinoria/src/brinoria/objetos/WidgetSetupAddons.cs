@@ -8,7 +8,6 @@ using System.Linq;
 
 using brinoria.db;
 using brinoria.objetos;
-using brinoria.controller;
 using brinoria.interficies;
 using sage._50.UserControls;
 using brinoria.objetos.Widgets;

@@ -9,6 +9,7 @@ using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.usuario;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.objetos
 {

@@ -2,7 +2,7 @@ using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.functions;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -248,7 +248,7 @@ namespace brinoria.objetos
                     // The combo is rebuilt from the trimmed defaults each time editing starts,
                     // replacing the single item added at binding.
                     loCBox.Items.Clear();
-                    foreach (Clases.CamposAdicionales.ValoresDefecto.ValorDef loValorDef in loCampoAdicional._Campo._TRelValoresDefecto._Items) { loCBox.Items.Add(loValorDef._Valor.Trim()); }
+                    foreach (brinoria.ewbase.Clases.CamposAdicionales.ValoresDefecto.ValorDef loValorDef in loCampoAdicional._Campo._TRelValoresDefecto._Items) { loCBox.Items.Add(loValorDef._Valor.Trim()); }
                     // The stored value is selected only when it matches a default exactly, so a
                     // stale value leaves the selection empty.
                     if (!string.IsNullOrEmpty(loCampoAdicional._Valor) && loCBox.Items.Contains(loCampoAdicional._Valor))

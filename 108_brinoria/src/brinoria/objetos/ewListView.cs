@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.formul;
-using brinoria.scripting;
 using sage;
 using brinoria;
 namespace brinoria.objetos

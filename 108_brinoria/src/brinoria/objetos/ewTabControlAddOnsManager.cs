@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using brinoria.colecciones;
 using brinoria.interficies;
 
 namespace brinoria.objetos

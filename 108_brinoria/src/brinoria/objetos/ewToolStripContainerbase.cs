@@ -1,4 +1,3 @@
-using brinoria.@fun;
 using brinoria.db;
 using brinoria.objetos;
 using System.Windows.Forms;

@@ -9,7 +9,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Security.Permissions;
 using System.Windows.Forms;
-using brinoria.common.Enumeradores;
 using brinoria.db;
 using brinoria.formul;
 using brinoria.functions;

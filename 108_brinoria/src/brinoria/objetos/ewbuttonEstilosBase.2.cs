@@ -1,4 +1,3 @@
-using brinoria.objetos.Designers;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,7 +1,5 @@
 using brinoria.formul;
 using brinoria.@global;
-using brinoria.perso;
-using brinoria.SQLiteDB;
 using System;
 using System.ComponentModel;
 using System.Drawing;

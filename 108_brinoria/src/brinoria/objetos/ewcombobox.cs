@@ -6,11 +6,9 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Reflection;
 using System.Windows.Forms;
-using brinoria.componente;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.graph;
 using brinoria.interficies;
 
 namespace brinoria.objetos

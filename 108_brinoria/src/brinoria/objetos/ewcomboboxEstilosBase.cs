@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
-using NETASM;
-using FODECNET;
 
 namespace brinoria.objetos
 {

@@ -8,8 +8,6 @@ using System.Reflection;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.formul;
-using brinoria.scripting;
-using brinoria.permisos;
 using sage;
 using brinoria;
 using System.Runtime.InteropServices;

@@ -6,7 +6,6 @@ using System.Data;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.formul;
-using brinoria.scripting;
 using brinoria.@global;
 using System.Reflection;
 using sage;

@@ -7,8 +7,6 @@ using System.Data;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.formul;
-using brinoria.scripting;
-using brinoria.permisos;
 using sage;
 using brinoria;
 using System.Runtime.InteropServices;

@@ -15,8 +15,9 @@ using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.botones.Clases;
 using brinoria.interficies;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System.Diagnostics.CodeAnalysis;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 #endregion
 

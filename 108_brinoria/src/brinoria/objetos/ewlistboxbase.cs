@@ -1,4 +1,3 @@
-using brinoria.@fun; // Para STRINGS
 using System.ComponentModel;
 using System.Windows.Forms;
 

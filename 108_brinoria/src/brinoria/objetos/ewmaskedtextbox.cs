@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.formul;
-using brinoria.scripting;
 using brinoria.@global;
 using sage;
 using brinoria;

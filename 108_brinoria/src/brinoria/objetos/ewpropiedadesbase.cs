@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using brinoria.objetos.Internal;
 
 namespace brinoria.objetos
 {

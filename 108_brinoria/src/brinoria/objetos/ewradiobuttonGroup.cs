@@ -153,7 +153,7 @@ namespace brinoria.objetos
             int counter = 0;
 
             /*NomÃ©s Ã©s possible establir la propietat ForeColor al Grup si el Group es troba en execuciÃ³*/
-            if (ew.@global.EW_GLOBAL._EsEjecutable)
+            if (brinoria.@global.EW_GLOBAL._EsEjecutable)
             {
                 // A new ewlabel is created just to read the shared label style. The font colour is
                 // copied only when styles are enabled.

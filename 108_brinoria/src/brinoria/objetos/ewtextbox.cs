@@ -319,7 +319,7 @@ namespace brinoria.objetos
         {
             FormBase frmparent = FindForm() as FormBase;
             if (frmparent != null && frmparent._TipoFormulario == _TiposFormulario.Tactil
-                && !ReadOnly && Enabled && !ew.@global.EW_GLOBAL._EdicionPerfiles && !_NoMostrarTecladoTactil)
+                && !ReadOnly && Enabled && !brinoria.@global.EW_GLOBAL._EdicionPerfiles && !_NoMostrarTecladoTactil)
             {
                 if (!_bTactil_Teclat_Numeric)
                 {

@@ -1,13 +1,10 @@
 using Microsoft.OData.Edm.Building;
-using brinoria.función;
 using System;
 using log4net;
-using brinoria._clases;
 using brinoria.@global;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using brinoria._métodos;
 using Microsoft.VisualBasic.Logging;
 
 namespace brinoria.objetos

@@ -4,15 +4,10 @@ using System.ComponentModel;
 
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.eWBaseDatos;
 using brinoria.@global;
-using brinoria.ErrorEw;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.objetos.UserControls.Mantegrid.dselec;
-using brinoria.idiomas;
-using brinoria.objetos.UserControls.interficie.WinForm;
-using brinoria.objetos.UserControls.Mantegrid.albaranes.dselec;
+using static brinoria.objetos.UserControls.Mantegrid;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.objetos
 {

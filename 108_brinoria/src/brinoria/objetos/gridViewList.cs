@@ -4,7 +4,7 @@ using brinoria.formul.Clases;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.listados.Clases;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -2441,7 +2441,7 @@ namespace brinoria.objetos
                         lobTmp.Left = (lnNewWidth * i) + 10;
 
                         //Solo en caso que la variable wl_sage50 esté habilitada aplicaremos los estilos
-                        if (Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_sage50")))
+                        if (Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_sage50")))
                         {
                             lobTmp._PropiedadesDeEstilos._ColorFondoClaro = btDocAceptar._PropiedadesDeEstilos._ColorFondoClaro;
                             lobTmp._PropiedadesDeEstilos._ColorFondoOscuro = btDocAceptar._PropiedadesDeEstilos._ColorFondoOscuro;

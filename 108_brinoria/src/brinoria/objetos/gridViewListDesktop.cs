@@ -740,7 +740,7 @@ namespace brinoria.objetos
                     System.Windows.Forms.ToolStripMenuItem lSubMenu = new System.Windows.Forms.ToolStripMenuItem()
                     {
                         Name = "lSubMenu",
-                        Image = ew.images.Properties.Resources.columns_16,
+                        Image = brinoria.images.Properties.Resources.columns_16,
                         Text = "Mostrar/Ocultar columnas"
                     };
 
@@ -784,7 +784,7 @@ namespace brinoria.objetos
                     ToolStripMenuItem ltSubMenuNavigate = new ToolStripMenuItem()
                     {
                         Name = "lSubMenuNavigate",
-                        Image = ew.images.Properties.Resources.navigate_16,
+                        Image = brinoria.images.Properties.Resources.navigate_16,
                         Text = "Navegación"
                     };
 
@@ -810,7 +810,7 @@ namespace brinoria.objetos
                         ltSubMenuNavigateMante = new ToolStripMenuItem()
                         {
                             Name = "lSubMenuNavigate",
-                            Image = ew.images.Properties.Resources.navigate_16,
+                            Image = brinoria.images.Properties.Resources.navigate_16,
                             Text = "Navegación"
                         };
 

@@ -1,7 +1,6 @@
 using System;
 using brinoria.@global;
 using brinoria.interficies;
-using static brinoria.objetos._PropiedadesDeEstilos;
 using static brinoria.@global.EW_GLOBAL;
 
 namespace brinoria.objetos

@@ -1,6 +1,5 @@
 using System;
 using brinoria.interficies;
-using static brinoria.objetos._PropiedadesDeEstilos;
 using static brinoria.@global.EW_GLOBAL;
 
 namespace brinoria.objetos

@@ -1,5 +1,4 @@
 using System;
-using static brinoria.objetos._PropiedadesDeEstilos;
 using static brinoria.@global.EW_GLOBAL;
 
 

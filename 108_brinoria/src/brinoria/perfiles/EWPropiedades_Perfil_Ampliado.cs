@@ -9,7 +9,6 @@ using Newtonsoft.Json;
 using brinoria.functions;
 using brinoria.db;
 using brinoria.formul;
-using brinoria.controles;
 
 namespace brinoria.perfiles
 {

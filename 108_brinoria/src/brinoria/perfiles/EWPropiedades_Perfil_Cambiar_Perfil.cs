@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using brinoria.functions;
 using brinoria.db		;
-using brinoria.singleton;
 using brinoria.perfiles.Forms;
 
 namespace brinoria.perfiles

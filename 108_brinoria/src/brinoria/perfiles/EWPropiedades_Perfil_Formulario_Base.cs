@@ -6,11 +6,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Drawing.Design;
 using System.ComponentModel;
-using Plantillas = brinoria.DOCUMENT_TEMPLATES;
 using brinoria.functions;
-using brinoria.reportes;
-using brinoria.contadores;
-using brinoria.access;
 using brinoria.perfiles.Forms;
 
 namespace brinoria.perfiles

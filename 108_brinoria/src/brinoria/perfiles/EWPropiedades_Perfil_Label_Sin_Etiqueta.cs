@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using brinoria.formul;
 using brinoria.functions;
-using brinoria.contadores;
 
 namespace brinoria.perfiles
 {

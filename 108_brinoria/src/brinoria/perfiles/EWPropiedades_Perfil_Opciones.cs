@@ -4,7 +4,6 @@ using System.Data;
 
 using brinoria.functions;
 using brinoria.db;
-using brinoria.singleton;
 
 namespace brinoria.perfiles
 {

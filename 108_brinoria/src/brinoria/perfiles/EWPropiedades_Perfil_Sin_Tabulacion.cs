@@ -7,10 +7,6 @@ using brinoria.functions;
 using brinoria.db;
 using brinoria.global;
 using brinoria.formul;
-using brinoria.controles;
-using brinoria.compartir;
-using CallaBex.ERP.DocumentManagement.Interfaces;
-using CallaBex.ERP.ElectronicDocument.Interfaces;
 
 namespace brinoria.perfiles
 {

@@ -7,11 +7,7 @@ using Newtonsoft.Json;
 using brinoria.functions;
 using brinoria.db;
 using brinoria.formul;
-using brinoria.controles;
 
-using CallaBex.ERP.DocumentManagement.Interfaces;
-using CallaBex.ERP.ElectronicDocument.Interfaces;
-using CallaBex.ERP.Onboarding.Interfaces;
 
 namespace brinoria.perfiles
 {

@@ -5,7 +5,6 @@ using Newtonsoft.Json;
 using brinoria.functions;
 using brinoria.db;
 using brinoria.formul;
-using brinoria.controles;
 
 namespace brinoria.perfiles
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using brinoria.functions	;
-using brinoria.singleton	;
 using brinoria.db		;
 
 namespace brinoria.perfiles

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using brinoria.formul;
-using brinoria.contadores;
 
 namespace brinoria.perfiles
 {

@@ -5,8 +5,6 @@ using System.ComponentModel;
 using brinoria.functions;
 using brinoria.db;
 using brinoria.formul;
-using brinoria.controles;
-using brinoria.compartir;
 
 namespace brinoria.perfiles
 {

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using Newtonsoft.Json;
-using Formularios.Modulos.Gestion.wUtilidades.Personalizacion_Formularios.wfmPersonalizarGridPrincipal;
 
 using brinoria.functions;
 using brinoria.db;

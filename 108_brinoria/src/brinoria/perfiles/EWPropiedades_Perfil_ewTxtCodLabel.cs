@@ -1,5 +1,4 @@
-using brinoria.controlsbase;
-using brinoria.objetos.ewgrid;
+using static brinoria.objetos.ewgrid;
 using System;
 using System.ComponentModel;
 using System.Linq;

@@ -1,7 +1,6 @@
 using System.Drawing.Design;
 using System.Windows.Forms;
 using System.ComponentModel;
-using CallaBex.ERP.Onboarding.Interfaces;
 
 using Newtonsoft.Json;
 
@@ -9,8 +8,6 @@ using brinoria.functions;
 using brinoria.db;
 using brinoria.global;
 using brinoria.formul;
-using brinoria.controles;
-using brinoria.custom;
 
 namespace brinoria.perfiles
 {

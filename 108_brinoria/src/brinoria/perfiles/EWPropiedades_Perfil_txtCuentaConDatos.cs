@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 
-using brinoria.controls;
 using brinoria.functions;
 
 namespace brinoria.perfiles 

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using brinoria.formul.UserControls;
 using brinoria.functions;
 using brinoria.images;
-using brinoria.objetos.ewgrid;
+using static brinoria.objetos.ewgrid;
 
 namespace brinoria.perfiles
 {

@@ -1,6 +1,5 @@
 using brinoria.ewbase;
 using System.Collections.Generic;
-using brinoria.herramientas;
 using brinoria.javascript;
 using System.Windows.Forms;
 

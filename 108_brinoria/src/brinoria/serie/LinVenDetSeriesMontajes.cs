@@ -1,19 +1,13 @@
-using sage.csEntregaNavidad.Buscar;
-using sage.csFacturas;
-using brinoria.docsinpro;
 using brinoria.docsven;
 using brinoria.docventatpv;
 using brinoria.ewbase;
-using brinoria.facturas;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.piel;
 using brinoria.reports;
 using velnetor;
-using velnetor.StockAlbRegulari;
-using velnetor.StockAlbTraspaso;
-using velnetor.StockInventario;
-using velnetor.StockINI;
+using static velnetor.StockAlbRegulari;
+using static velnetor.StockAlbTraspaso;
+using static velnetor.StockINI;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -22,7 +16,7 @@ using System.Windows.Forms;
 
 namespace brinoria.serie
 {
-    public class LinVenDetSeriesMontajes : ew.docventatpv.ILinVenDetalle<LinVenDetSeriesMontajes>, IComparable<LinVenDetSeriesMontajes>
+    public class LinVenDetSeriesMontajes : brinoria.docventatpv.ILinVenDetalle<LinVenDetSeriesMontajes>, IComparable<LinVenDetSeriesMontajes>
     {
         internal eTipoFuncionamiento _oModoOperacion;
 

@@ -10,7 +10,7 @@ using brinoria.functions;
 using Microsoft.VisualBasic;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.files;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.serie
 {

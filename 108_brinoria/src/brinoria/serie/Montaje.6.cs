@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using brinoria.utiles;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using brinoria.db;

@@ -71,7 +71,7 @@ public class MontajeDocVenta : brinoria.serie.Montaje, brinoria.serie.ILinVenDet
 	public bool _ObtenerSeriesPermitidas(ref System.Collections.Generic.List<string> tlisValidas) {
 		return false;
 	}
-	public bool _ComprobarValor(brinoria.docventatpv.LinVenDetSeries toLineaSerie, string tcValor, bool tlAbono, brinoria.interficies.IDocumentLinea toLinea, ref string tcMensaje) {
+	public bool _ComprobarValor(brinoria.serie.LinVenDetSeries toLineaSerie, string tcValor, bool tlAbono, brinoria.interficies.IDocumentLinea toLinea, ref string tcMensaje) {
 		bool? llDisponible=null;
 		MontajeInfo oModelo = new MontajeInfo(tcValor);
 		// The item check runs first, then the warehouse check, so a code that belongs to another

@@ -3,7 +3,7 @@ using System.Data;
 
 namespace brinoria.serie
 {
-    public partial class Montaje : ew.serie.Serie
+    public partial class Montaje : brinoria.serie.Serie
     {
         /// <summary>
         /// Cached across all instances once computed; stays null until the first read, so the
@@ -121,7 +121,7 @@ namespace brinoria.serie
                 "  FROM " + db.DB.SQLDatabase("COMUNES", "MODELO") + " WHERE CODIGO = " + db.DB.SQLString(tcCodigo);
             // The warehouse of the document line, when it has one, takes precedence over the
             // global "wc_almacen" value.
-            string lcAlmacen = ew.global.EW_GLOBAL._GetVariable("wc_almacen").ToString();
+            string lcAlmacen = brinoria.global.EW_GLOBAL._GetVariable("wc_almacen").ToString();
             if (this._oDocLin != null && !string.IsNullOrWhiteSpace(this._oDocLin._Almacen))
             {
                 lcAlmacen = this._oDocLin._Almacen;
@@ -155,11 +155,11 @@ namespace brinoria.serie
         {
             bool llOk = true;
             int i = 0;
-            string lcNuevoNumero = ew.functions.FUNCTIONS._SumaNumero(tcEmpresa, "MODELO", "CONTADOR", "GESTION", "empresa");
+            string lcNuevoNumero = brinoria.functions.FUNCTIONS._SumaNumero(tcEmpresa, "MODELO", "CONTADOR", "GESTION", "empresa");
             // An empty lookup result means the code is unused.
             while (db.DB.SQLValor("MODELO", "CODIGO", lcNuevoNumero, "CODIGO", "COMUNES").ToString() != "")
             {
-                lcNuevoNumero = ew.functions.FUNCTIONS._SumaNumero(tcEmpresa, "MODELO", "CONTADOR", "GESTION", "empresa");
+                lcNuevoNumero = brinoria.functions.FUNCTIONS._SumaNumero(tcEmpresa, "MODELO", "CONTADOR", "GESTION", "empresa");
                 // Gives up after the initial draw plus twelve retries; _Codigo is then left
                 // unchanged and false is returned.
                 if (i > 10)

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using brinoria.ewbase;
 using brinoria.db;
-using brinoria.genericcontrols;
 using brinoria.docventatpv;
 using brinoria.articulo;
 using brinoria.interficies;

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docsven;
 using brinoria.articulo;
 using brinoria.functions;

@@ -5,8 +5,7 @@ using brinoria.interficies;
 using System.Data;
 using brinoria.docsven;
 using brinoria.docventatpv;
-using brinoria.clases;
-using brinoria.mensajes;
+using brinoria.serie.Clases;
 
 namespace brinoria.serie
 {

@@ -3,13 +3,8 @@ using System.Data.OleDb;
 using System.Xml.Serialization;
 using brinoria.ewbase;
 using brinoria.db;
-using brinoria.formularios;
 using brinoria.serie;
 using brinoria.interficies;
-using brinoria.complementos;
-using brinoria.serie.Helpers;
-using brinoria.controles;
-using brinoria.serie.Models;
 
 namespace brinoria.serie
 {

@@ -2,27 +2,10 @@ using System;
 using brinoria.ewbase;
 using brinoria.serie;
 using System.Data;
-using brinoria.locfun;
 using brinoria.db;
 using System.Windows.Forms;
-using brinoria.sql;
-using CallaBex.ERP.Common;
 using System.Data.Common;
-using brinoria.solicitud.solicituddatos;
 using brinoria.interficies;
-using brinoria.proveedor;
-using brinoria.consultas;
-using brinoria.libref;
-using brinoria.ESDEVOLUCION;
-using brinoria.molfun;
-using brinoria.solicitud;
-using nsLOCFUN;
-using S50;
-using brinoria.documentos;
-using brinoria.documentos.LinearGestionRL;
-using brinoria.devolucion;
-using brinoria.libpos;
-using brinoria.tpvarticulo;
 
 namespace brinoria.serie
 {

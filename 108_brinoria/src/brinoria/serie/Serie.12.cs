@@ -1,16 +1,10 @@
 using brinoria.articulo;
-using brinoria.attributes;
-using brinoria.controles;
 using brinoria.db;
-using brinoria.docventa;
 using brinoria.docventatpv;
 using brinoria.ewbase;
-using brinoria.@enum;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.iniciar;
 using brinoria.interficies;
-using brinoria.message;
 using brinoria.usuario;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using brinoria.ewbase;
-using brinoria.formularios;
 using brinoria.interficies;
-using brinoria.serie.NumsSerie;
-using brinoria.sqls;
 using velnetor;
 
 namespace brinoria.serie

@@ -2,19 +2,9 @@ using System;
 using System.Runtime.CompilerServices;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.classes;
-using brinoria.modelo;
-using sage.FactSeverino;
-using brinoria.var;
-using brinoria.alm;
-using brinoria.controles;
-using brinoria.modelodatos;
-using brinoria.report;
 using brinoria.interficies;
-using brinoria.docscom;
 using brinoria.docsven;
 using System.Data.SqlClient;
-using CallaBex.ERP.SepaDatos;
 using CallaBex.Onboarding.Interfaces;
 
 namespace brinoria.serie

@@ -1,18 +1,10 @@
 namespace brinoria.serie
 {
     using brinoria;
-    using brinoria.adoex;
     using brinoria.db;
     using brinoria.ewbase;
-    using brinoria.ficherossistema;
     using brinoria.interficies;
-    using brinoria.locator;
     using brinoria.lote;
-    using brinoria.printingservice;
-    using brinoria.schema;
-    using brinoria.serie.estructuras;
-    using sage.interop;
-    using sage.util;
     using System;
     using System.Windows.Forms;
 

@@ -1,13 +1,6 @@
-using brinoria.basedatos;
-using brinoria.campocalculado;
-using brinoria.class1;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.globales;
 using brinoria.interficies;
-using brinoria.interficies.OnePerfil;
-using brinoria.pagos2;
-using brinoria.utilidades;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 

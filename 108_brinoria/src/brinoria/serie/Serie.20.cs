@@ -2,12 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.classes;
 using brinoria.interficies;
-using hwn.language.resx;
-using brinoria.enums;
-using brinoria.doc;
-using brinoria.factories;
 
 namespace brinoria.serie
 {

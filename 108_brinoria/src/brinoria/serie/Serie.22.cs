@@ -2,20 +2,9 @@ using System;
 using System.Collections.Generic;
 using brinoria.ewbase;
 using brinoria.db;
-using brinoria.log;
 using brinoria.interficies;
-using brinoria.facturacion;
-using brinoria.backtrace;
 using System.Data.Common;
-using brinoria.estadisticas;
-using brinoria.albaranes2;
-using brinoria.ntfc;
-using brinoria.compras;
-using brinoria.importador;
-using Db;
 using System.Windows.Forms;
-using brinoria.OperacionesStandard;
-using brinoria.key;
 
 namespace brinoria.serie
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using brinoria;
 using brinoria.db;
-using brinoria.comunes;
 using Newtonsoft.Json;
 using brinoria.interficies;
 

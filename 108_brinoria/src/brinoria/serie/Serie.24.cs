@@ -3,41 +3,18 @@ using System.Windows.Forms;
 using brinoria.interficies;
 using System.Xml.Schema;
 //para usar Lotes
-using HPGENLib;
-using brinoria.tipos;
-using brinoria.databasemanager;
-using brinoria.clases;
 using System.Data.OleDb;
 using System.Data.Common;
-using brinoria.msgBox;
-using brinoria.xmlUtilidades;
-using brinoria.reports.Serie;
-using brinoria.reports.Serie.SerieR;
-using brinoria.reports.Serie.SerieRSR;
-using brinoria.SerieCl;
-using brinoria.reports.Serie.SerieRR.PEDIDOS;
-using SAGE.BusinessLogic;
 using System.Web.UI.WebControls;
 using System.Web.UI;
 using System.Web.Hosting;
-using brinoria.serie.validadores;
-using brinoria.serie.acciones;
-using brinoria.serie.Validacion_emisorB2B;
-using brinoria.serie.objetos_api;
 using System.Linq.Expressions;
 using log4net.Repository.Hierarchy;
-using brinoria.forms;
-using brinoria.reports.sage50.Recibos.Formularios;
-using brinoria.reports.sage50.Recibos;
 using log4net;
 
 
 using static brinoria.db.DB;
-using static brinoria.reports.Serie.SerieRSR.InterfazLibreria;
-using brinoria.serie.datos_etiquetas_full;
-using brinoria.serie.objetos_etiquetas_full;
 using System.Web.Script.Serialization;
-using brinoria.serie.objetos_etiquetas_reduc;
 
 namespace brinoria.serie
 {

@@ -1,10 +1,6 @@
-using brinoria.bd;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.serie.interficies;
-using brinoria.SQL;
-using brinoria.util;
 
 namespace brinoria.serie
 {

@@ -10,7 +10,7 @@ namespace brinoria.serie
         {
             // COALESCE makes the first number 1 when no matching row exists; STR pads it to five
             // characters, e.g. MAX 7 gives "    8".
-            return "(SELECT STR(COALESCE(MAX(REGULARISERNUM.NUMERO) + 1,1),5) AS NUMERO FROM " + ew.db.DB.SQLDatabase("GESTION", "REGULARISER") + " REGULARISERNUM WHERE REGULARISERNUM.EMPRESA = " + ew.db.DB.SQLString(_oDocLin._Empresa) + " AND REGULARISERNUM.ALMACEN  = " + ew.db.DB.SQLString(_oDocLin._Almacen) + " AND REGULARISERNUM.FECHA  = " + ew.db.DB.SQLString(_oDocLin._Fecha) + " AND REGULARISERNUM.DOCUMENTO  = " + ew.db.DB.SQLString(_oDocLin._Numero) + " AND REGULARISERNUM.ARTICULO  = " + ew.db.DB.SQLString(_oDocLin._Articulo) + " AND REGULARISERNUM.LINEA   = " + ew.db.DB.SQLString(_oDocLin._LineaReal) + ") ";
+            return "(SELECT STR(COALESCE(MAX(REGULARISERNUM.NUMERO) + 1,1),5) AS NUMERO FROM " + brinoria.db.DB.SQLDatabase("GESTION", "REGULARISER") + " REGULARISERNUM WHERE REGULARISERNUM.EMPRESA = " + brinoria.db.DB.SQLString(_oDocLin._Empresa) + " AND REGULARISERNUM.ALMACEN  = " + brinoria.db.DB.SQLString(_oDocLin._Almacen) + " AND REGULARISERNUM.FECHA  = " + brinoria.db.DB.SQLString(_oDocLin._Fecha) + " AND REGULARISERNUM.DOCUMENTO  = " + brinoria.db.DB.SQLString(_oDocLin._Numero) + " AND REGULARISERNUM.ARTICULO  = " + brinoria.db.DB.SQLString(_oDocLin._Articulo) + " AND REGULARISERNUM.LINEA   = " + brinoria.db.DB.SQLString(_oDocLin._LineaReal) + ") ";
         }
     }
 }

@@ -1,7 +1,6 @@
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.lib;
 using brinoria.serie;
 using System.Windows.Forms;
 

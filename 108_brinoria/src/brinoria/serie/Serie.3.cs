@@ -1,19 +1,14 @@
 using System;
 using brinoria.db;
 using System.Data;
-using brinoria.datos;
-using brinoria.compo;
-using brinoria.thelp;
 using brinoria.ewbase;
 using brinoria.formul;
 using System.Linq;
-using brinoria.colores;
 using brinoria.interficies;
 using IDocumentoLineaExtensiones = brinoria.interficies.IDocumentoLineaExtensiones;
 using brinoria.docventatpv;
 using System.Windows.Forms;
 using brinoria.docscompra;
-using brinoria.principal.api;
 
 namespace brinoria.serie
 {
@@ -185,7 +180,7 @@ namespace brinoria.serie
                 {
                     // When the check fails, the user only sees a message and the method returns an
                     // empty script. _Abonar_Serie then passes that empty string to DB.SQLExec.
-                    ew.formul.FormBase oForm = new ew.formul.FormBase();
+                    brinoria.formul.FormBase oForm = new brinoria.formul.FormBase();
                     oForm._MessageBox("Esta serie ya aparece en el documento como venta y como abono.", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.None);
                 }
             }

@@ -1,13 +1,8 @@
 using System;
 
-using brinoria.databaseobjects;
-using brinoria.datasets;
 using brinoria.db;
-using brinoria.debug;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.util;
-using brinoria.ViewModel;
 
 namespace brinoria.serie
 {

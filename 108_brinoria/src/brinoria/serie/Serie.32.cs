@@ -1,16 +1,8 @@
 using System;
 using System.Data.SqlClient;
 using brinoria.ewbase;
- using brinoria.utils;
  using brinoria.db;
- using brinoria.mensaje;
- using brinoria.forms;
- using brinoria.herramientas;
-using brinoria.articulos;
-using brinoria.compras;
-using brinoria.ventas;
 using System.Windows.Forms;
-using brinoria.tablas;
 using brinoria.interficies;
 
 namespace brinoria.serie

@@ -1,7 +1,5 @@
 using System;
-using brinoria.datos;
 using brinoria.db;
-using brinoria.documento;
 
 namespace brinoria.serie
 {

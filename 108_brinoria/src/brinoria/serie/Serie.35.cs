@@ -1,23 +1,10 @@
 using brinoria.db;
-using brinoria.msgdialog;
 using brinoria.interficies;
-using brinoria.tipos;
-using brinoria.almacen;
 using System.Windows.Forms;
-using brinoria.edicion.Davara;
-using sage.msg;
-using brinoria.log;
 using brinoria.ewbase;
-using brinoria.parametros.expor;
 using System.Net.Mail;
-using brinoria.correo;
-using brinoria.consulta.Zser;
 using Microsoft.VisualBasic;
-using brinoria.gen;
-using brinoria.no50ewsage;
-using brinoria.documentoserie;
 using brinoria;
-using brinoria.SEPAhelper;
 
 namespace brinoria.serie
 {

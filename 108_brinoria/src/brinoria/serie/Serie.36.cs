@@ -4,18 +4,10 @@ using System;
 using System.Windows.Forms;
 
 using brinoria.ewbase;
-using brinoria.ficheros;
 using brinoria.serie;
-using brinoria.general;
-using brinoria.errores;
 using brinoria.db;
-using brinoria.declaraciones;
-using brinoria.enums;
-using sage.key.B;
-using sage.io;
 using static brinoria.serie.ExtensionesSerie;
 using Newtonsoft.Json.Bson;
-using CallaBex.S50.CloudId.Model.Config;
 using brinoria.interficies;
 
 #endregion

@@ -2,16 +2,9 @@ namespace brinoria.serie
 {
     using brinoria.db;
     using brinoria.ewbase;
-    using brinoria.ewglobal;
     using brinoria.interficies;
     using System.Collections.Generic;
-    using brinoria.lt;
-    using brinoria.CommandHandler;
-    using brinoria.doc;
-    using brinoria.proveedor;
     using brinoria.articulo;
-    using brinoria.many;
-    using brinoria.oledbase;
 
     public partial class Serie : ewMante, IOperacionesExtendidas, IArticulosExtendidos
     {

@@ -11,8 +11,6 @@ namespace brinoria.serie
 	
 	using Microsoft.CSharp.RuntimeBinder;
 	using brinoria.interficies;
-	using brinoria.lang;
-	using brinoria.rutines;
 	#endregion
 
 	public partial class Serie : ewMante, IOperacionesExtendidas, IArticulosExtendidos

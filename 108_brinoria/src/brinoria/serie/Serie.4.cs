@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.clases;
 using System.Text;
 
 namespace brinoria.serie

@@ -6,10 +6,6 @@ using brinoria.db;
 using brinoria.interficies;
 using brinoria.docventatpv;
 using brinoria.ewbase;
-using brinoria.data;
-using brinoria.generico;
-using brinoria.operaciones.informes.series;
-using Sage.Reporting.Model;
 
 namespace brinoria.serie
 {

@@ -2,33 +2,16 @@ using System;
 using System.Data;
 using System.Linq.Expressions;
 using System.Windows.Forms;
-using brinoria.clases;
-using brinoria.descuadres;
 using brinoria.ewbase;
-using brinoria.dispar;
 using brinoria.docscompra;
 using brinoria.docsven;
-using brinoria.variablesws;
-using brinoria.globales;
 using brinoria.interficies;
-using brinoria.familias;
-using brinoria.lotes;
-using brinoria.programas;
-using brinoria.pruebas;
 using velnetor;
-using brinoria.utilidades;
 using brinoria.db;
-using brinoria.tablas;
 using C1.Win.C1TrueDBGrid;
-using velnetoralmacen;
-using brinoria.localizaciones;
-using brinoria.sync;
-using brinoria.ies;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
 using Microsoft.VisualBasic;
-using brinoria.cuestionarios;
 using System.Runtime.ExceptionServices;
-using brinoria.interficies.extensions;
 
 namespace brinoria.serie
 {

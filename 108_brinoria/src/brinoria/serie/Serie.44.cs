@@ -12,7 +12,7 @@ using brinoria.db;
 using brinoria.docventatpv;
 using brinoria.ewbase;
 using brinoria.interficies;
-using velnetor.StockINI;
+using static velnetor.StockINI;
 
 #endregion
 

@@ -4,15 +4,12 @@
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.ewmarti;
 using brinoria.images;
-using brinoria.art;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using brinoria.serie;
-using brinoria.serie.wf;
 
 namespace brinoria.serie
 {

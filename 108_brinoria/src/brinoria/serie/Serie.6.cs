@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using brinoria.interficies;
-using brinoria.ewvar;
 using brinoria.ewbase;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.Comun;
-using brinoria.Variables;
 
 namespace brinoria.serie
 {

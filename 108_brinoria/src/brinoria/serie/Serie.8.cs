@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.compra;
-using brinoria.mensaje;
 using brinoria.ewbase;
 
 namespace brinoria.serie {

@@ -2,8 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 using Microsoft.VisualBasic;
-using brinoria.tablas;
-using brinoria.ewrutinas;
 using brinoria.ewbase;
 using brinoria.serie;
 using brinoria.interficies;

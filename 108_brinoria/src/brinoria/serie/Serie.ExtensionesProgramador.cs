@@ -4,31 +4,14 @@ namespace brinoria.serie
 	using System.Windows.Forms;
 	using Microsoft.VisualBasic;
 	using Microsoft.VisualBasic.CompilerServices;
-	using brinoria.almacen;
 	using brinoria.db;
-	using brinoria.declaraciones;
 	using brinoria.empresa;
 	using brinoria.ewbase;
-	using brinoria.ewmante;
-	using brinoria.gestion;
-	using brinoria.graficos;
-	using brinoria.herramientas;
-	using brinoria.lector;
-	using brinoria.libcia;
-	using brinoria.libdatos;
-	using brinoria.libgeneral;
-	using brinoria.models.Serie;
 	using brinoria.reports;
-	using brinoria.sistema;
-	using brinoria.vueltas;
-	using brinoria.iluminacion.iluminacionextendida.interficies;
     using CallaBex.S50.WebView;
     using Microsoft.Web.WebView2.Core;
     using Microsoft.Web.WebView2.WinForms;
     using System.Drawing.Drawing2D;
-    using CallaBex.S50.Vistas.BIApp;
-    using brinoria.models.Circuito;
-    using brinoria.ObjListaManager;
 	public partial class Serie : ewMante, brinoria.interficies.IOperacionesExtendidas, brinoria.interficies.IArticulosExtendidos
 
     {

@@ -7,9 +7,7 @@ namespace brinoria.serie
 {
     using brinoria.db;
     using brinoria.ewbase;
-    using brinoria.log;
     using brinoria.articulo;
-    using brinoria.docventa;
     using brinoria.formul;
     using brinoria.@global;
     using brinoria.functions;
@@ -17,10 +15,10 @@ namespace brinoria.serie
     using brinoria.docscompra;
     using brinoria.docventatpv;
     using brinoria.docsven;
-    using velnetor.StockAlbTraspaso;
-    using velnetor.StockInventario;
-    using velnetor.StockINI;
-    using velnetor.StockAlbRegulari;
+    using static velnetor.StockAlbTraspaso;
+    using static velnetor.StockInventario;
+    using static velnetor.StockINI;
+    using static velnetor.StockAlbRegulari;
 
 
     public partial class Serie : ewMante, IOperacionesExtendidas, IArticulosExtendidos

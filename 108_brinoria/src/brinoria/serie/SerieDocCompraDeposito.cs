@@ -12,8 +12,6 @@ namespace brinoria.serie
     using brinoria.docscompra;
     using brinoria.docventatpv;
     using brinoria.interficies;
-    using brinoria.articulos;
-    using brinoria.docsventa;
 
     /// <summary>
     /// Clase que actua como objeto de acceso a datos de una serie de compra de deposito

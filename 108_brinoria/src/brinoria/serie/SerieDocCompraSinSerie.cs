@@ -6,15 +6,12 @@ namespace brinoria.serie
     using System.Threading;
     using System.Collections.Generic;
 
-    using brinoria.articulos;
     using brinoria.db;
     using brinoria.functions;
     using brinoria.interficies;
     using brinoria.ewbase;
-    using brinoria.pais;
     using brinoria.docscompra;
     using brinoria.docventatpv;
-    using brinoria.docsventa;
 
     /// <summary>
     /// Su uso va destinado a los documentos de compra que no requieren un alta de serie,

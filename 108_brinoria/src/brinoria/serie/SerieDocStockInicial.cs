@@ -1,14 +1,12 @@
 using brinoria.db;
 using brinoria.docventatpv;
 using brinoria.ewbase;
-using brinoria.globalexceptions.Trace;
 using brinoria.interficies;
 using brinoria.@global.DependencyInjection;
-using brinoria.report;
 using brinoria.serie.DataAccess.Interfaces;
 using brinoria.serie.Forms;
 using velnetor;
-using velnetor.StockINI;
+using static velnetor.StockINI;
 using System;
 using System.Collections.Generic;
 using System.Data;

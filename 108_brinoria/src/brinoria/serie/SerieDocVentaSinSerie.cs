@@ -6,7 +6,7 @@ using System.Threading;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.docsven;
-using System.Data; using brinoria.docventatpv; using brinoria.docsven.Docsven;
+using System.Data; using brinoria.docventatpv; using static brinoria.docsven.Docsven;
 
 namespace brinoria.serie
 {

@@ -8,7 +8,7 @@ using brinoria.interficies;
 using brinoria.serie.Clases;
 using brinoria.serie.Forms;
 using System.Windows.Forms;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.formul;
 using brinoria.@global;

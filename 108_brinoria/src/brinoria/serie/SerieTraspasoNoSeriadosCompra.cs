@@ -8,8 +8,6 @@ using brinoria.interficies;
 using brinoria.docsven;
 using brinoria.serie.Clases;
 using brinoria.docventatpv;
-using brinoria.clases;
-using brinoria.mensajes;
 using brinoria.docscompra;
 
 namespace brinoria.serie

@@ -7,8 +7,6 @@ using brinoria.cliente;
 using brinoria.docsven;
 using brinoria.serie.Clases;
 using brinoria.docventatpv;
-using brinoria.clases;
-using brinoria.mensajes;
 
 namespace brinoria.serie
 {

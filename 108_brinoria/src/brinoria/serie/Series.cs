@@ -1,5 +1,4 @@
 using brinoria.functions;
-using brinoria.serie.Data;
 using brinoria.@global;
 using System;
 using System.Collections.Generic;

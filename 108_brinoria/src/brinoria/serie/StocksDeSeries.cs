@@ -1,4 +1,3 @@
-using brinoria.@enum;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.listados;

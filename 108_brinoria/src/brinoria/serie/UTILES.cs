@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using CallaBex.S50.ValidationsAttribute;
 using brinoria.objetos.UserControls;
-using brinoria.serie.Data;
 using brinoria.functions;
 
 namespace brinoria.serie

@@ -3,7 +3,8 @@ using System.Windows.Forms;
 using brinoria.interficies; using brinoria.functions; using brinoria.db;
 using brinoria.docsven;
 using brinoria.articulo;
-using System.Data; using brinoria.docventatpv; using brinoria.docsven.Docsven; using brinoria.serie.Clases;
+using System.Data; using brinoria.docventatpv;  using brinoria.serie.Clases;
+using static brinoria.docsven.Docsven;
 
 namespace brinoria.serie
 {

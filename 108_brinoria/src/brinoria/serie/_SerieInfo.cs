@@ -3,7 +3,7 @@ using brinoria.db;
 using System.Data;
 using brinoria.interficies;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.@global;
 
 namespace brinoria.serie

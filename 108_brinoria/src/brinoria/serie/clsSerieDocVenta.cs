@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.enumerations;
 using brinoria.ewbase;
@@ -16,7 +16,6 @@ using brinoria.formul;
 using brinoria.functions;
 using brinoria.interficies;
 using CallaBex.S50.Addons;
-using CallaBex.S50.Addons.Extensions;
 using log4net;
 
 namespace brinoria.serie

@@ -14,8 +14,6 @@ using brinoria.ewbase;
 using brinoria.tpv.Forms;
 using brinoria.@global;
 using brinoria.images;
-using brinoria.licensesmodule.@base;
-using brinoria.licensesmodule.@interface;
 
 namespace brinoria.tpv
 {

@@ -7,7 +7,7 @@ using brinoria.@global;
 using brinoria.interficies;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using brinoria.ewclient;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.tpv
 {
@@ -499,7 +499,7 @@ namespace brinoria.tpv
             {
                 // Ticket printing uses the narrow report, and every other print type uses the full
                 // one.
-                if (((tpv.Clases.DocPrintArqueo)_DocPrint)._TipoImpresion != brinoria.interficies.TipoImpresion.Ticket)
+                if (((tpv.Clases.DocPrintArqueo)_DocPrint)._TipoImpresion != brinoria.tpv.Clases.DocPrintTPV.TipoImpresion.Ticket)
                 {
                     return "arqueo.report";
                 }

@@ -16,6 +16,7 @@ using CallaBex.S50.Addons;
 using brinoria.ewbase;
 using brinoria.objetos;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.tpv
    {

@@ -4,14 +4,8 @@ using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
 using brinoria.db;
-using brinoria.print ;
-using brinoria.prints;
-using brinoria.types;
 using System.Windows.Forms;
 using brinoria.docventatpv;
-using brinoria.docventa;
-using brinoria.crt;
-using brinoria.crtios;
 
 namespace brinoria.tpv
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.exceptions;
 using brinoria.functions;
 using brinoria.interficies;
 using FUNCTIONS = brinoria.functions.FUNCTIONS;

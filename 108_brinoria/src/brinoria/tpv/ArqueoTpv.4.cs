@@ -4,15 +4,14 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 
-using brinoria.erp;
 using brinoria.@global;
 using System.Windows.Forms;
 using brinoria.ewbase;
 using System.Linq;
 
-using brinoria.dj;
 using brinoria.reports;
 using brinoria.interficies;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 #endregion
 

@@ -4,12 +4,7 @@ using brinoria.db;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.interficies;
-using brinoria.obj;
-using brinoria.sageip;
-using brinoria.sql;
 using brinoria.tpv;
-using wc_db;
-using wc_global;
 
 namespace brinoria.tpv
 {

@@ -4,18 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria.db;
-using brinoria.clases.utils.navegadores;
 using static brinoria.@global.EW_GLOBAL;
-using static brinoria.@global.GLOBAL;
-using brinoria.common.lITENS;
 using brinoria.functions;
-using brinoria.reportes;
-using brinoria.form.popups;
-using brinoria.common.cell;
-using brinoria.common.cabecera;
-using brinoria.interficies.docPDF;
 using brinoria.ewbase;
-using brinoria.debug;
 namespace brinoria.tpv
 {
 	public partial class ArqueoTpv : IDocumentoImprimible, ISageReportsFilterProvider, ISageReportsDataProvider, IAddons, IArqueoTpv

@@ -2,15 +2,11 @@ using CallaBex.FaceB2B;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.ewbase;
-using brinoria.utilidades;
 using brinoria.interficies;
-using brinoria.ewbase.sebas;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using brinoria.ewbase.exceptions;
-using brinoria.comunicador;
 
 namespace brinoria.tpv
 {

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using brinoria.cola;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.@global;
-using brinoria.utils;
 
 namespace brinoria.tpv {
 	public class FormasCobro : ewMante {

@@ -8,6 +8,7 @@ using brinoria.db;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.contabilidad;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.tpv
 {

@@ -11,6 +11,7 @@ using brinoria.tpv;
 using brinoria.interficies;
 using brinoria.reports;
 using brinoria.empresa;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.tpv
 {

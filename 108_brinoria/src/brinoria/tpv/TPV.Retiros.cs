@@ -4,12 +4,7 @@ using System.Data;
 using System.ComponentModel;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.prt;
-using sage.utils;
-using brinoria.dominios;
 using brinoria.interficies;
-using brinoria.interficies.udt;
-using brinoria.controles;
 
 
 namespace brinoria.tpv

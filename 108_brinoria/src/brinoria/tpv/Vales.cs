@@ -14,6 +14,7 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.interficies;
 using System.ComponentModel;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.tpv
 {

@@ -4,7 +4,6 @@ using System;
 using System.Windows.Forms;
 using brinoria.botones;
 using brinoria.db;
-using brinoria.docs;
 using brinoria.docsven;
 using brinoria.docventatpv;
 using brinoria.formul;

@@ -4,31 +4,15 @@ using System.Windows.Forms;
 using System.Net.Sockets;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using brinoria.tiquettablero;
 using brinoria.@global;
 using brinoria.functions;
 using brinoria.botones;
 using brinoria.objetos;
-using brinoria.tpv.forms;
-using brinoria.ventas;
-using brinoria.tiquettablero.Interfaces;
-using brinoria.historico;
-using brinoria.eshop.PaymentMethod;
 using brinoria.perfiles.Forms;
 using brinoria.docsven;
 using brinoria.interficies;
-using brinoria.clasesintegracion;
-using brinoria.formula;
-using brinoria.ContabHistorico.Classes;
-using brinoria.clases;
-using brinoria.xmlenvio;
 using brinoria.reports;
-using brinoria.mail;
-using brinoria.backoffice;
 using System.Linq.Expressions;
-using brinoria.webview;
-using brinoria.database;
-using brinoria.clasesimportacion;
 
 namespace brinoria.tpv
 {

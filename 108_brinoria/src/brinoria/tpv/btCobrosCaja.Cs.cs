@@ -1,10 +1,7 @@
 using System.Windows.Forms;
 using brinoria.docsven;
 using brinoria.interficies;
-using brinoria.objetos.colecciones;
 using brinoria.docventatpv;
-using brinoria.correcciones;
-using brinoria.documentospda;
 
 namespace brinoria.tpv
 {

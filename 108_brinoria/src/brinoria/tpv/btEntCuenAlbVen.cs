@@ -3,12 +3,10 @@ using System;
 using System.Windows.Forms;
 
 using brinoria;
-using brinoria.funciones;
 using brinoria.tpv.Clases;
 using brinoria.docsven;
 using brinoria.docsven.Clases;
 using System.Resources;
-using brinoria.cache;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.db;
@@ -16,8 +14,6 @@ using brinoria.db;
 
 
 using brinoria.formul.Clases;
-using sage.adminpanel.clases;
-using sage.Utilidades;
 
 
 namespace brinoria.tpv {

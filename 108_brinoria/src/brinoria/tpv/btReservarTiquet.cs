@@ -3,9 +3,6 @@ using brinoria.interficies;
 using brinoria.objetos;
 using System;
 using System.Windows.Forms;
-using CallaBex.ERP.FT;
-using brinoria.utilidades;
-using CallaBex.ERP.CN;
 
 namespace brinoria.tpv
 {

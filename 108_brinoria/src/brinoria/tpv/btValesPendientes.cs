@@ -1,10 +1,6 @@
 using brinoria.botones.Clases;
 using System;
-using brinoria.n3Clases;
-using brinoria.tpv.Formularios;
 using System.Windows.Forms;
-using brinoria.comun;
-using brinoria.comun.Clases;
 
 namespace brinoria.tpv {
     public class btValesPendientes : brinoria.objetos.ewbutton {

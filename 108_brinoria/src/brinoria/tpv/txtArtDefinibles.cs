@@ -5,7 +5,6 @@
 using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.reports;
-using brinoria.procesos;
 
 #endregion
 #endregion

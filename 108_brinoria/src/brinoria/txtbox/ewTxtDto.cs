@@ -3,6 +3,7 @@ using brinoria.objetos;
 using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.txtbox
 {

@@ -4,13 +4,9 @@ using brinoria.formul;
 using brinoria.objetos;
 using brinoria.txtbox.UserControls;
 using brinoria.db;
-using brinoria.validacion;
 using brinoria.ewbase;
 using brinoria.reports;
-using brinoria.txtbox.Browsers;
 using brinoria.@global;
-using brinoria.ewbase.Crud;
-using brinoria.Browsers2;
 
 namespace brinoria.txtbox
 {

@@ -1,11 +1,11 @@
 using brinoria.botones;
-using brinoria.documentos;
 using brinoria.functions;
 using brinoria.objetos;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Windows.Forms;
+using brinoria.txtbox.UserControls;
 
 
 namespace brinoria.txtbox

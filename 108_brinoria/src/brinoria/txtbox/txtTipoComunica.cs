@@ -2,10 +2,10 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using brinoria.botones;
-using brinoria.documentos;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.objetos;
+using brinoria.txtbox.UserControls;
 
 namespace brinoria.txtbox
 {

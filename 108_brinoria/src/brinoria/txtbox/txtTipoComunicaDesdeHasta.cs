@@ -1,12 +1,11 @@
 using brinoria.botones;
 using brinoria.cliente;
 using brinoria.contabilidad;
-using brinoria.documentos;
 using brinoria.enumerations;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.proveedor;
+using brinoria.txtbox.UserControls;
 
 namespace brinoria.txtbox
 {

@@ -2,8 +2,6 @@ using brinoria.db;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.functions;
-using brinoria.ofertas.Services;
-using brinoria.ofertas.LPO.Services;
 using System;
 using System.Data;
 using System.Linq;

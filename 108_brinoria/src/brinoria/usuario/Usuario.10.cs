@@ -7,26 +7,12 @@ using brinoria.empresa;
 using System.Collections.Generic;
 using brinoria.formul;
 using brinoria.interficies;
-using brinoria.inventario;
 using brinoria.contabilidad;
-using brinoria.comun.Forms;
-using brinoria.menu;
-using sage.session;
 using System.Linq;
 using brinoria.usuario.Forms;
-using brinoria.comun.Dto;
-using brinoria.usuario.Dto;
 using brinoria.usuario.Clases;
-using brinoria.asientos;
-using brinoria.usuario.Clases.UnificacionUsuarios;
 using brinoria.usuario.DataAccess;
-using brinoria.tablas;
-using brinoria.comun;
-using sage.net;
-using brinoria.usuario.DataAccess.Awsome;
-using brinoria.usuario.Clases.Awsome;
 using brinoria.usuario.interficies;
-using brinoria.usuario.Clases.Exceptions;
 
 namespace brinoria.usuario
 {

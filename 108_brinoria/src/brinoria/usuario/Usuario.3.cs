@@ -13,21 +13,13 @@ using brinoria.objetos;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.formul;
-using CallaBex.S50.WebView.DataAccess;
-using CallaBex.S50.WebView.Core;
-using CallaBex.S50.WebView.Interfaces;
-using CallaBex.S50.WebView.Model;
 using CallaBex.S50.WebView;
-using CallaBex.S50.WebView.Model.Enumerations;
 using System.Security.Cryptography;
 using System.IO;
-using brinoria.reminders;
 using Ionic.Zip;
 using System.Windows.Forms;
-using brinoria.exceptions;
 using brinoria.usuario.Clases;
 using brinoria.usuario.interficies;
-using brinoria.dialogs;
 using System.Collections;
 
 namespace brinoria.usuario
@@ -40,7 +32,7 @@ namespace brinoria.usuario
         {
             bool llCambioAny = false;
 
-            ew.botones.btBrowser lbtBrw = new botones.btBrowser();
+            brinoria.botones.btBrowser lbtBrw = new botones.btBrowser();
             string cañoSeleccionado;
             string cboo = Convert.ToString(EW_GLOBAL._GetVariable("wc_any"));
             EventArgs e = new EventArgs();

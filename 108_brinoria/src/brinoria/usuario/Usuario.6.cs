@@ -5,7 +5,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 
-using brinoria.account;
 
 using brinoria.usuario.DataAccess;
 using brinoria.interficies;
@@ -22,7 +21,7 @@ namespace brinoria.usuario
     ///     Encapsula el objeto usuario para poder hacer todas las funciones necesarias para el manejar los 
     ///     datos de los usuarios
     /// </summary>
-    public partial class Usuario : brinoria.ewbase.ewMante, brinoria.interficies.IManteEntidadComunicados, brinoria.usuario.interficies.IUsuario
+    public partial class Usuario : brinoria.ewbase.ewMante, brinoria.interficies.IManteEntidadComunicados, brinoria.usuario.IUsuario
     {
 
         #region Region_EstablecerPermisoAccesosUsuario

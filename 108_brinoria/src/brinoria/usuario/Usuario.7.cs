@@ -10,24 +10,15 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Newtonsoft.Json;
-using brinoria.comunes;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.formul;
 using brinoria.formul.Forms;
-using brinoria.funciones.Delegados.ReglasNegocio;
-using brinoria.funciones.Delegados.SubscripcionModulos;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.mensajes;
-using brinoria.metadata;
-using brinoria.vistas;
 using CallaBex.S50.TalteTix.Negocio;
-using brinoria.mensajes.ToastNotification;
 using brinoria.usuario.interficies;
-using brinoria.@dao;
-using brinoria.mensajes.AvisosDia;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.StartPanel;
 
 namespace brinoria.usuario

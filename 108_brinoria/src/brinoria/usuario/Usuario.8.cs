@@ -8,20 +8,14 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using log4net.Core;
 using brinoria.db;
-using brinoria.exportar;
 using brinoria.ewbase;
-using brinoria.exportarinterfaces.interficies;
-using brinoria.img;
 using brinoria.functions;
 using brinoria.functions.Clases;
-using brinoria.modulos;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.global;
 using brinoria.usuario.interficies;
-using brinoria.usuario.interficies.Entidades;
 using brinoria.interficies;
-using brinoria.log;
 using brinoria.usuario.Forms;
 
 namespace brinoria.usuario

@@ -6,18 +6,13 @@ using System.ComponentModel;
 
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.usuario.Interficies;
 using brinoria.usuario.DataAccess;
 
-using EWBBDD = brinoria.bbdd.EWBBDD;
 using EW_GLOBAL = brinoria.global.EW_GLOBAL;
 using CallaBex.S50.Comunicados.Negocio.Clases;
 using Sage.Zip;
 using CallaBex.S50.TalteTix.Negocio;
-using CallaBex.SXP.Common.RestApi.Exceptions;
-using CallaBex.SXP.Common.RestApi.ApiClient.Exceptions;
 using Newtonsoft.Json;
-using CallaBex.S50.TalteTix.Negocio.Modelo;
 using Newtonsoft.Json.Linq;
 using CallaBex.S50.Update;
 

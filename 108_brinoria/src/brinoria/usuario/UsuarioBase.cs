@@ -9,28 +9,14 @@ namespace brinoria.usuario
     using System.Linq;
     using brinoria.usuario.interficies;
     using brinoria.empresa;
-    using brinoria.form;
     using brinoria.usuario.Clases;
-    using brinoria.unidnegoc;
     using brinoria.ewbase;
     using brinoria.functions;
-    using brinoria.helper;
     using brinoria.interficies;
-    using brinoria.licencias;
     using brinoria.db;
-    using brinoria.usuario.cloudid;
-    using brinoria.usuario.Controller;
-    using brinoria.usuario.Entities.Enums;
     using brinoria.usuario.Forms;
     using brinoria.@global;
-    using brinoria.table;
-    using brinoria.ini;
-    using brinoria.messages;
-    using callaBex.Contavision;
-    using brinoria.data;
     using brinoria.botones;
-    using brinoria.usuario.Entities.Dtos;
-    using brinoria.usuario.Forms.Model;
 
 
 

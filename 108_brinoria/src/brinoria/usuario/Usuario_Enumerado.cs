@@ -2,9 +2,7 @@ using System.Windows.Forms;
 using brinoria.db;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.Utilidades;
 using brinoria.perfiles;
-using brinoria.utilidades;
 
 namespace brinoria.usuario
 {

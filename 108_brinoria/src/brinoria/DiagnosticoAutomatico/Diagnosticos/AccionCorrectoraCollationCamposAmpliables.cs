@@ -1,4 +1,3 @@
-using brinoria.DiagnosticoAutomatico.Resources;
 using brinoria.ewbase.DataAccess;
 using System.Collections.Generic;
 using System.Linq;

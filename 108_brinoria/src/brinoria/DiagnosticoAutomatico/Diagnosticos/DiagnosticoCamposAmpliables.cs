@@ -1,4 +1,3 @@
-using brinoria.DiagnosticoAutomatico.Resources;
 using brinoria.ewbase.DataAccess;
 using Microsoft.Practices.ObjectBuilder2;
 using System;

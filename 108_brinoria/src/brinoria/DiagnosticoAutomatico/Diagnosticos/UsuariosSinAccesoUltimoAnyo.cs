@@ -2,7 +2,6 @@ using brinoria.db;
 using brinoria.functions;
 using brinoria.tools;
 using brinoria.usuario.Clases;
-using brinoria.usuario.UI;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;

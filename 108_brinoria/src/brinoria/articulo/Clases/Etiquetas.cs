@@ -16,7 +16,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using static brinoria.functions.FUNCTIONS;
-using Articulo = brinoria.@global.Articulo;
 
 namespace brinoria.articulo.Clases
 {

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using brinoria.bdcuentas;
 using brinoria.db;
 using brinoria.ewbase.DataAccess;
-using brinoria.ewbase.Tienda;
 using brinoria.interficies;
 using System.Data.SqlClient;
 using brinoria.ewbase;
-using brinoria.stringlib;
 
 namespace brinoria.articulo.DataAccess
 {

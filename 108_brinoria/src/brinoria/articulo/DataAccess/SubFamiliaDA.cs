@@ -6,7 +6,6 @@ using brinoria.interficies;
 using System.Data.SqlClient;
 using brinoria.ewbase;
 using brinoria.bdcuentas;
-using brinoria.stringlib;
 
 namespace brinoria.articulo.DataAccess
 {

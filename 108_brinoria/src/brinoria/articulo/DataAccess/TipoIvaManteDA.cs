@@ -5,7 +5,6 @@ using brinoria.ewbase.DataAccess;
 using brinoria.interficies;
 using System.Data.SqlClient;
 using brinoria.ewbase;
-using brinoria.stringlib;
 
 namespace brinoria.articulo.DataAccess
 {

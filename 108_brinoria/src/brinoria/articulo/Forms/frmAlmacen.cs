@@ -1,21 +1,15 @@
 using brinoria.articulo.UserControls;
-using brinoria.dialogos;
-using brinoria.dialogos.UserControls;
-using brinoria.@event;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.reports.UserControls;
 using brinoria.txtbox.UserControls;
-using brinoria.txtbox.UserControls.Properties;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using brinoria.ewbase;
-using brinoria.recursos.Properties;
-using brinoria.contabilidad.UserControls.StatCl;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.articulo.Forms
 {

@@ -11,8 +11,9 @@ using brinoria.objetos;
 using brinoria.txtbox.UserControls;
 using brinoria.ewbase;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.interficies;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.articulo.Forms
 {

@@ -8,7 +8,6 @@ using brinoria.ewbase;
 using brinoria.empresa;
 using brinoria.enumerations;
 using brinoria.functions;
-using brinoria.CollectionClasses01;
 using brinoria.@global;
 
 

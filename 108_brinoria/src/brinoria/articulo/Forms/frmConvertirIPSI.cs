@@ -4,7 +4,7 @@ using brinoria.images.Properties;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using static brinoria.functions.FUNCTIONS;
 using System.Collections.Generic;

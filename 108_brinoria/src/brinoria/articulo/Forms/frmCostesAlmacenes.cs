@@ -5,7 +5,8 @@ using System.Windows.Forms;
 using brinoria.formul.Forms;
 using brinoria.@global;
 using brinoria.ewbase;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.articulo.Forms
 {

@@ -1,4 +1,4 @@
-using brinoria.articulo.Clases.Etiquetas;
+using static brinoria.articulo.Clases.Etiquetas;
 using brinoria.db;
 using brinoria.docscompra;
 using brinoria.formul.Forms;

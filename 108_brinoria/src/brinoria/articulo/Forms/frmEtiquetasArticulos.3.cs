@@ -10,14 +10,12 @@ using brinoria.articulo.Forms;
 using brinoria.articulo.UserControls;
 using brinoria.botones.Clases;
 using brinoria.db;
-using brinoria.docVenta;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.objetos.UserControls;
 using brinoria.reports;
-using brinoria.tablas;
-using brinoria.tablas.db;
 using brinoria.txtbox.UserControls;
+using brinoria.formul.Forms;
 
 namespace brinoria.articulo.Forms
 {

@@ -1,11 +1,12 @@
 using brinoria.formul.Forms;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.@global;
 using brinoria.botones;
 using brinoria.docscompra;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.articulo.Forms
 {

@@ -9,10 +9,8 @@ using System.Data;
 using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.VisualBasic;
 using brinoria.articulo.Clases;
-using brinoria.returnvalues;
-using brinoria.@params;
 using System.Linq;
-using brinoria.articulo.Clases.Etiquetas;
+using static brinoria.articulo.Clases.Etiquetas;
 
 namespace brinoria.articulo.Forms
 {
@@ -40,7 +38,7 @@ namespace brinoria.articulo.Forms
                 int i = 0;
                 foreach (string Articulo in _Articulos)
                 {
-                    brinoria.articulo.Clases.Articulo oArticulo = new brinoria.articulo.Clases.Articulo(Articulo, "", "");
+                    brinoria.articulo.Articulo oArticulo = new brinoria.articulo.Articulo(Articulo, "", "");
 
                     int unidades = 0;
                     string sTalla = string.Empty;

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.articulo.Clases.Etiquetas;
+using static brinoria.articulo.Clases.Etiquetas;
 using brinoria.db;
 using brinoria.formul.Forms;
 using brinoria.@global;

@@ -1,6 +1,6 @@
 #region Usings
 
-using brinoria.articulo.Clases.Etiquetas;
+using static brinoria.articulo.Clases.Etiquetas;
 using brinoria.db;
 using brinoria.docscompra;
 using brinoria.ewbase;
@@ -18,6 +18,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using brinoria.lote.Clases;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 #endregion Usings
 

@@ -10,14 +10,11 @@ using Microsoft.VisualBasic.CompilerServices;
 using brinoria.botones.Clases;
 using brinoria.formul.Clases;
 using brinoria.formul.Forms;
-using brinoria.globales;
 using brinoria.interficies;
-using brinoria.mante.Forms;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.reports.Report;
+using static brinoria.reports.Report;
 using brinoria.txtbox.UserControls;
-using brinoria.utiles.Clases;
 
 namespace brinoria.articulo.Forms
 {

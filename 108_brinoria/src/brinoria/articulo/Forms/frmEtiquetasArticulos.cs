@@ -1,16 +1,12 @@
-using brinoria.articulo.Clases.Etiquetas;
+using static brinoria.articulo.Clases.Etiquetas;
 using brinoria.formul.Forms;
 using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.objetos.UserControls;
 using brinoria.txtbox.UserControls;
-using sage.reporting;
-using brinoria.ziplib;
 using brinoria.objetos;
 using brinoria.botones;
 using brinoria.botones.Clases;
-using brinoria.articulo.Controllers;
-using brinoria.gestion;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -22,11 +18,7 @@ using brinoria.docscompra;
 using System.Data.SqlClient;
 using CallaBex.Controls;
 using brinoria.functions;
-using brinoria.Clases.Resources.Languages;
 using brinoria.db;
-using brinoria.faceb2b;
-using callaBex.Support.Tools.ReportTools;
-using brinoria.utilidades;
 
 namespace brinoria.articulo.Forms
 {

@@ -6,7 +6,6 @@ using brinoria.formul;
 using brinoria.ewbase;
 using brinoria.db;
 using brinoria.formul.Forms;
-using brinoria.mensajes;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.@global;

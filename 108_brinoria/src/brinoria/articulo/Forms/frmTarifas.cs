@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.articulo.Forms
 {

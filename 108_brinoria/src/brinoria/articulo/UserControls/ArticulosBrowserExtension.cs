@@ -419,11 +419,11 @@ namespace brinoria.articulo.UserControls
                     // article has them. Otherwise stock is grouped over the whole article code.
                     if (_lUsaTallaColor && articulo._Con_TallasyColores)
                     {
-                        stock = new ew.stocks.StockArt(DateTime.Today, almacen, articulo._Codigo, articulo._Talla, articulo._Color);
+                        stock = new velnetor.StockArt(DateTime.Today, almacen, articulo._Codigo, articulo._Talla, articulo._Color);
                     }
                     else
                     {
-                        stock = new ew.stocks.StockArt(DateTime.Today, almacen, articulo._Codigo);
+                        stock = new velnetor.StockArt(DateTime.Today, almacen, articulo._Codigo);
                     }
 
                     if (cancellationtokensource?.IsCancellationRequested == true) return;

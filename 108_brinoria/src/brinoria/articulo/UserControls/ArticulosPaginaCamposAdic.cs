@@ -3,12 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using brinoria.@base;
 using brinoria.db;
 using brinoria.articulo;
-using brinoria.data;
 using brinoria.ewbase;
-using brinoria.@interface;
 using brinoria.@global;
 
 using brinoria.functions;
@@ -18,8 +15,6 @@ using brinoria.formul.UserControls;
 
 using brinoria.interficies;
 
-using brinoria.controls;
-using brinoria.enums_y_funciones;
 
 using brinoria.objetos;
 

@@ -1,12 +1,8 @@
 using brinoria.@global;
-using brinoria.@base;
-using brinoria.data;
 using brinoria.db;
-using brinoria.enums_y_funciones;
 using brinoria.formul;
 using brinoria.formul.UserControls;
 using brinoria.functions;
-using brinoria.@interface;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.objetos;

@@ -3,7 +3,6 @@ using brinoria.formul;
 using brinoria.formul.UserControls;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.qryHelper.extensions;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

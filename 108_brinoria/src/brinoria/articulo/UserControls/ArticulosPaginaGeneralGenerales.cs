@@ -16,7 +16,6 @@ using static brinoria.formul.UserControls.PaginaManteBase;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.interficies;
-using static Articulo;
 
 namespace brinoria.articulo.UserControls
 {

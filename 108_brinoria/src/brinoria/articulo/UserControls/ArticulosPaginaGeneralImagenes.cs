@@ -7,7 +7,6 @@ using brinoria.formul.UserControls;
 using brinoria.txtbox.UserControls;
 using System.IO;
 using brinoria.txtbox;
-using brinoria.objetos.ImageLoad;
 using brinoria.objetos.UserControls;
 using static brinoria.formul.UserControls.PaginaManteBase;
 using brinoria.images;

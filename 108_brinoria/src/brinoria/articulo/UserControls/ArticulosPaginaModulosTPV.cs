@@ -6,12 +6,10 @@ using brinoria.formul;
 using brinoria.formul.UserControls;
 using brinoria.db;
 using brinoria.cliente;
-using brinoria.delegacion;
 using brinoria.txtbox;
 using brinoria.txtbox.UserControls;
 using brinoria.objetos.UserControls;
 using static System.ComponentModel.Design.ObjectSelectorEditor;
-using brinoria.clases;
 using brinoria.@global;
 
 namespace brinoria.articulo.UserControls

@@ -1,4 +1,3 @@
-using Common.LogicaNegocios.Tablas;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.formul.UserControls;

@@ -7,7 +7,7 @@ using brinoria.listados.Clases;
 using brinoria.lote.Clases;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using velnetor;
 using brinoria.@global;
 using System;

@@ -667,7 +667,7 @@ namespace brinoria.articulo.UserControls
                 // calculation for items that use series.
                 if (_oArticulo._Stock._TipoCalculo != velnetor.Stock.TipoCalculo.Peso)
                 {
-                    _oArticulo._Stock._TipoCalculo = stocks.Stock.TipoCalculo.Stocks;
+                    _oArticulo._Stock._TipoCalculo = velnetor.Stock.TipoCalculo.Stocks;
                 }
                 if (!_llNuevoCalculo)
                 {
@@ -675,11 +675,11 @@ namespace brinoria.articulo.UserControls
                     {
                         if (string.IsNullOrWhiteSpace(_oArticulo._Modelo))
                         {
-                            _oArticulo._Stock._TipoCalculo = stocks.Stock.TipoCalculo.SeriesAgrupado;
+                            _oArticulo._Stock._TipoCalculo = velnetor.Stock.TipoCalculo.SeriesAgrupado;
                         }
                         else
                         {
-                            _oArticulo._Stock._TipoCalculo = stocks.Stock.TipoCalculo.ModelosAgrupado;
+                            _oArticulo._Stock._TipoCalculo = velnetor.Stock.TipoCalculo.ModelosAgrupado;
                         }
                     }
                 }

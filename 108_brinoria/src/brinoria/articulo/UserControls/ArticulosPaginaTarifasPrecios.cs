@@ -1,11 +1,10 @@
 using brinoria.articulo.Forms;
-using brinoria.backend.logic.tarifa;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.listados;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -24,7 +23,7 @@ namespace brinoria.articulo.UserControls
         #region DATOS
         #region Variables
         bool _lReadOnly = false;
-        ew.empresa.Empresa _oEmpresa = null;
+        brinoria.empresa.Empresa _oEmpresa = null;
         bool _bCancelEdit = false;
         bool _bIsBinding = false;
         bool _lCambiosTarifa = false;
@@ -180,7 +179,7 @@ namespace brinoria.articulo.UserControls
         #endregion
         #region PROPIEDADES
 
-        private ew.empresa.Empresa _Empresa
+        private brinoria.empresa.Empresa _Empresa
         {
             get
             {
@@ -946,7 +945,7 @@ namespace brinoria.articulo.UserControls
                     ReadOnly = true
                 })
                 {
-                    DataTable datos = ew.ewbase.Divisa._Monedas();
+                    DataTable datos = brinoria.ewbase.Divisa._Monedas();
                     foreach (DataRow r in datos.Rows)
                     {
                         r["codigo"] = Convert.ToString(r["codigo"]).TrimEnd();

@@ -1,6 +1,4 @@
 using brinoria.articulo.Clases;
-using brinoria.datos;
-using brinoria.exceptions;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
@@ -8,7 +6,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CallaBex.Controls.ExtendedControls;
 using Etiqueta = brinoria.articulo.Clases.Etiquetas.Etiqueta;
 
 namespace brinoria.articulo.UserControls
@@ -157,10 +154,10 @@ namespace brinoria.articulo.UserControls
         {
             InitializeComponent();
 
-            btNueva.Image = ew.images.Properties.Resources.document_add_16x16;
-            btProp.Image = ew.images.Properties.Resources.mant_edit_16;
-            btDelete.Image = ew.images.Properties.Resources.document_delete_16x16;
-            btImprimir.Image = ew.images.Properties.Resources.printer_16x16;
+            btNueva.Image = brinoria.images.Properties.Resources.document_add_16x16;
+            btProp.Image = brinoria.images.Properties.Resources.mant_edit_16;
+            btDelete.Image = brinoria.images.Properties.Resources.document_delete_16x16;
+            btImprimir.Image = brinoria.images.Properties.Resources.printer_16x16;
 
             // Hides the print button by default; hosts have to set _ShowPrintButton to true to
             // show it.

@@ -1,16 +1,9 @@
 using brinoria.articulo.Clases;
-using brinoria.articulo.Diccionarios;
-using brinoria.articulo.Undo;
-using brinoria.articulo.UserControls.Messages;
-using brinoria.bbdd;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;
-using brinoria.interfaces;
-using brinoria.tablas.Diccionarios;
 using brinoria.objetos;
-using brinoria.tablas.Tablas;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -19,7 +12,6 @@ using System.Windows.Forms;
 using System.Diagnostics.CodeAnalysis;
 using brinoria.objetos.UserControls;
 using System.Text.RegularExpressions;
-using brinoria.objetos.Cambios;
 
 namespace brinoria.articulo.UserControls
 {

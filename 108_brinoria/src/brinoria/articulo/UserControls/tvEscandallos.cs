@@ -1,8 +1,8 @@
-using brinoria.cli;
 using brinoria.@global;
 using System;
 using System.Data;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.articulo.UserControls
 {

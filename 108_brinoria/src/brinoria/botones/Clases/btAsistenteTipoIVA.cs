@@ -1,6 +1,4 @@
 using brinoria.articulo.Forms;
-using brinoria.base_ew.Forms.cabecera;
-using brinoria.botones.Forms.acceso;
 using brinoria.images.Properties;
 using brinoria.interficies;
 using brinoria.objetos;

@@ -1,4 +1,4 @@
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docsven.UserControls;
 using brinoria.interficies;
 using brinoria.objetos;

@@ -1,23 +1,11 @@
 using System;
-using brinoria.dialogos;
 using brinoria.interficies;
 using brinoria.interficies.Diccionario;
-using brinoria.sharedids;
 using brinoria.objetos;
 using System.Windows.Forms;
 using brinoria.docsven;
-using brinoria.automatismos;
 using brinoria.tpv;
-using brinoria.botones._Cascos;
-using brinoria.pasarelapagos;
-using brinoria.shared;
-using brinoria.cobropago;
-using brinoria.frmi;
-using brinoria.formas_cobro;
-using brinoria.mailsystem;
-using brinoria.diario;
 using brinoria.docsven.Forms;
-using brinoria.interfaces;
 using brinoria.articulo;
 
 namespace brinoria.botones.Clases

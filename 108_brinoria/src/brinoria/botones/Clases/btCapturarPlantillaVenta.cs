@@ -1,11 +1,10 @@
 using brinoria.docsven.Clases;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.interficies;
 using brinoria.objetos;
 using System;
 using System.Windows.Forms;
 using brinoria.@global;
-using brinoria.utilidades;
 
 namespace brinoria.botones.Clases
 {

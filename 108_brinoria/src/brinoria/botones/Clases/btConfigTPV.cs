@@ -1,20 +1,13 @@
 using System;
 using System.Windows.Forms;
 
-using brinoria.botones._Cascos;
 using brinoria.objetos;
 
-using geUtils = UtilidadesSage.geUtils;
-using geControls=UtilidadesSage.geControls;
 
 using brinoria.interficies;
-using brinoria.sharedids;
-using brinoria.exceptions;
 using brinoria.@global;
 
 using brinoria.empresa;
-using brinoria.config_pcs;
-using brinoria.configconexion.emp_config_pc;
 
 
 namespace brinoria.botones.Clases

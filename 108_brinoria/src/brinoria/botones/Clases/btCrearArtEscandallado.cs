@@ -1,8 +1,6 @@
 using brinoria.botones.Clases;
-using brinoria.clsbd;
 using brinoria.docsven;
 using brinoria.docsven.UserControls;
-using brinoria.docsven.UserControls.GridArticulos;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.interficies;

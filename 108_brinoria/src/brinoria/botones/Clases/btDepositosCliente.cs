@@ -1,9 +1,6 @@
 using System;
 using System.ComponentModel;
-using sage.api.clases;
-using brinoria.clases;
 using brinoria.netvfp;
-using brinoria.operaciones;
 using brinoria.docventatpv.Forms;
 
 namespace brinoria.botones.Clases

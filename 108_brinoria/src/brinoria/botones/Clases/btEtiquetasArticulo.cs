@@ -58,7 +58,7 @@ namespace brinoria.botones.Clases
                 }
             }
 
-            brinoria.articulo.Forms.frmEtiquetasArticulos toFrm = new ew.articulo.Forms.frmEtiquetasArticulos();
+            brinoria.articulo.Forms.frmEtiquetasArticulos toFrm = new brinoria.articulo.Forms.frmEtiquetasArticulos();
             toFrm._Documento = _Documento;
             toFrm._Articulos = lstArticulos;
             toFrm._Unidades = lstUnidades;

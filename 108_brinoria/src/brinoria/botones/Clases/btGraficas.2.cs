@@ -3,25 +3,10 @@ using System.Windows.Forms;
 using System.IO.Packaging;
 using Microsoft.VisualBasic.CompilerServices;
 
-using brinoria.@base;
-using brinoria.contador;
-using brinoria.hotkeys;
-using brinoria.idioma;
-using brinoria.formularios;
 using brinoria.objetos;
-using brinoria.graficos;
-using brinoria.controles;
-using brinoria.base_de_datos;
 using brinoria.interficies;
-using brinoria.archivo;
-using brinoria.utiles;
-using brinoria.linea;
 using brinoria.articulo;
 using brinoria.cliente;
-using brinoria.helper;
-using brinoria.factura;
-using brinoria.comercial;
-using brinoria.presupuesto;
 using brinoria.@global;
 
 

@@ -2,35 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Security.Principal;
 using System.Windows.Forms;
-using combobase;
 using brinoria.articulo;
-using brinoria.ayuda;
-using brinoria.configurac;
-using brinoria.contabil;
-using brinoria.controles;
-using brinoria.database;
 using brinoria.db;
-using brinoria.debug;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
-using brinoria.ewbase.Reportes;
-using brinoria.ewsecurity;
-using brinoria.ewsecurity.Entity;
 using brinoria.formul;
 using brinoria.functions;
-using brinoria.herramient;
-using brinoria.identificador;
 using brinoria.interficies;
 using brinoria.listados;
 using brinoria.listados.Clases;
-using brinoria.listados.Database;
-using brinoria.listados.Reports;
 using brinoria.objetos;
-using brinoria.syntax;
-using brinoria.timers;
-using brinoria.varios;
-using brinoria.CONTE_PANTALLAS;
-using brinoria.data.forms;
 namespace brinoria.botones.Clases
 {
     public partial class btGraficas : brinoria.objetos.ewbutton, brinoria.interficies.IObjetoDocumento

@@ -5,7 +5,6 @@ using brinoria.formul.Forms;
 using brinoria.interficies;
 using brinoria.objetos.UserControls;
 using CallaBex.S50.Addons;
-using CallaBex.S50.Addons.Entidades;
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;

@@ -22,7 +22,7 @@ namespace brinoria.botones.Clases {
             if (_Click_Before != null)
                 _Click_Before(ref ok);
             // Abre el formulario Inventario de regularización de stock.
-            new stocks.StockInventario()._Show();
+            new velnetor.StockInventario()._Show();
             // The after event fires only if no before handler cleared the flag, and it always
             // receives true.
             if (ok && _Click_After != null)

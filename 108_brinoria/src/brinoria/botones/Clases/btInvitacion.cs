@@ -1,6 +1,4 @@
-using brinoria.botones.Vistas;
 using brinoria.ewbase;
-using brinoria.ewbase.Vistas;
 using brinoria.interficies;
 using brinoria.objetos;
 using System;

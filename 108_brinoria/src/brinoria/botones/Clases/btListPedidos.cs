@@ -1,5 +1,4 @@
 using System;
-using brinoria.funconst;
 using brinoria.@global;
 using brinoria.netvfp;
 using brinoria.objetos;

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using brinoria;
 using brinoria.docsven;
 using brinoria.docsven.UserControls;
-using brinoria.docsven.Windows;
-using brinoria.datos;
 
 namespace brinoria.botones.Clases
 {

@@ -4,9 +4,6 @@ using System.Windows.Forms;
 
 using brinoria.objetos;
 using brinoria.interficies;
-using brinoria.controles;
-using brinoria.misc;
-using brinoria.dparam;
 using brinoria.formul.Clases;
 
 namespace brinoria.botones.Clases

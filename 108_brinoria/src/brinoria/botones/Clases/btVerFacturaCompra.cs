@@ -3,7 +3,6 @@ using brinoria.functions;
 using brinoria.docsven;
 using brinoria.docscompra;
 using brinoria.perfiles.Forms;
-using brinoria.codigos;
 using System;
 using System.Windows.Forms;
 

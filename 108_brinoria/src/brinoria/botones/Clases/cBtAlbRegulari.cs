@@ -5,8 +5,6 @@ using System.Resources;
 using sage;
 using brinoria;
 using brinoria.objetos;
-using brinoria.serveis;
-using brinoria.EntityFramework;
 
 namespace brinoria.botones.Clases
 {

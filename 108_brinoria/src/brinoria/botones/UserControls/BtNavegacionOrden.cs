@@ -1,6 +1,4 @@
-using brinoria.controls;
 using brinoria.ewbase;
-using brinoria.ewconstant;
 using brinoria.interficies;
 using brinoria.objetos;
 using System;

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using brinoria.efacturae;
 using System;
 
 namespace brinoria.botones.UserControls

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using brinoria.botones.Controls.Forms;
 
 namespace brinoria.botones.UserControls
 {

@@ -4,14 +4,10 @@ using System.Windows.Forms;
 using brinoria.docsven.UserControls;
 using brinoria.formul;
 using brinoria.ewbase;
-using brinoria.funciones;
 using brinoria.netvfp;
 using brinoria.tpv;
-using brinoria.@base;
-using brinoria.docsven.frm;
 using brinoria.@global;
 using brinoria.botones.UserControls;
-using brinoria.botones.Forms;
 using brinoria.tpv.Forms;
 namespace brinoria.botones.UserControls
 {

@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using brinoria.controles;
 using brinoria.ewbase;
-using brinoria.botonesdata;
-using brinoria.mensajes;
-using brinoria.recursos;
 using brinoria.objetos;
 
 

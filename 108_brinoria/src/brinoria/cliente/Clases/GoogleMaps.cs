@@ -1,10 +1,7 @@
-using sage.winforms;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Web;
 using Newtonsoft.Json;
-using brinoria.@classes;
-using brinoria.controls;
 using brinoria.cliente;
 using brinoria.functions;
 using brinoria.@global;

@@ -91,7 +91,7 @@ namespace brinoria.cliente.Clases {
 			var lFiltros = new Dictionary<string, object>();
 			var dicOpciones = new Dictionary<string, object>();
 
-			var listado = new Listados.AlbaranesPendientesFacturar();
+			var listado = new brinoria.listados.Listados.AlbaranesPendientesFacturar();
 			
 			lFiltros.Add("ClienteLista", this._listaCodigos);
 
@@ -134,7 +134,7 @@ namespace brinoria.cliente.Clases {
 		}
 
 		private void CrearCachePedidosPendientesServir() {
-			var listado = new Listados.PedidosPendientesServir();
+			var listado = new brinoria.listados.Listados.PedidosPendientesServir();
 			var lFiltros = new Dictionary<string, object>();
 			var lOpciones = new Dictionary<string, object>();
 

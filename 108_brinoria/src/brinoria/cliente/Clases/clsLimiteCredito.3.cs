@@ -5,13 +5,10 @@ using System.Windows.Forms;
 using brinoria.botones.Clases;
 using brinoria.cliente.Clases;
 using brinoria.db;
-using brinoria.descuentocomercial.DescuentoComercial;
 using brinoria.empresa;
 using brinoria.ewbase;
 using brinoria.functions;
-using brinoria.gestor2.Gestor;
 using brinoria.@global;
-using brinoria.registro;
 
 namespace brinoria.cliente.Clases
 {

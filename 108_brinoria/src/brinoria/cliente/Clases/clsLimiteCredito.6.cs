@@ -1,19 +1,11 @@
 using System;
 using System.Data;
 using System.Linq;
-using brinoria.cliente.Properties;
-using brinoria.controles;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.ewbase.Fechas;
-using brinoria.ewbase.Vista;
-using brinoria.ewbase.Viewer;
 using brinoria.empresa;
 using brinoria.functions;
 using brinoria.images;
-using brinoria.main;
-using brinoria.main.Panel;
-using brinoria.cliente.Funciones.Reclamaciones;
 using System.Windows.Forms;
 
 

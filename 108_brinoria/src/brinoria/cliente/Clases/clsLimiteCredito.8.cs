@@ -4,7 +4,6 @@
 /****************************************************************/
 using brinoria.db;
 using brinoria.enumerations;
-using brinoria.eventos;
 using brinoria.functions;
 using brinoria.functions.Clases.DiccionariosLoader;
 using brinoria.@global;
@@ -93,7 +92,7 @@ namespace brinoria.cliente.Clases {
                 _TotalPedidosPendiente = _TotalPedidosPendienteDivisa = llimite.Value;
                 return;
             }
-            var report = new Listados.PedidosPendientesServir();
+            var report = new brinoria.listados.Listados.PedidosPendientesServir();
             var lcUnico = new Dictionary<string, object>();
             var opciones = new Dictionary<string, object>();
             // Under _llTorbetro the report filters by the ERP customer code.
@@ -123,7 +122,7 @@ namespace brinoria.cliente.Clases {
             }
             var lcUnico = new Dictionary<string, object>();
             var opciones = new Dictionary<string, object>();
-            var report = new Listados.AlbaranesPendientesFacturar();
+            var report = new brinoria.listados.Listados.AlbaranesPendientesFacturar();
             lcUnico.Add("ClienteUnico", _llTorbetro ? _CodigoClienteERP : _CodigoCliente);
             opciones.Add("lAgrupadoporarticulo", false);
             opciones.Add("nClienteArticulo", 1);

@@ -4,10 +4,7 @@ using System.Data;
 using System.Linq;
 using brinoria.listados.Clases;
 using brinoria.db;
-using brinoria.api.Data;
 using brinoria.functions.Clases;
-using brinoria.cliente.Clases.ClienteOffline;
-using brinoria.api.Data.SQLProvider;
 
 namespace brinoria.cliente.Clases
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using System.Linq;
-using sage.msg;
 using brinoria.functions;
 using System.Windows.Forms;
-using brinoria.cliente.Clases.Metodos;
 using brinoria.empresa;
 
 namespace brinoria.cliente.Clases

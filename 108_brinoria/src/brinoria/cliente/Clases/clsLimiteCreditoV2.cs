@@ -5,6 +5,7 @@ using System.Linq;
 using static brinoria.db.DBfunctions;
 using brinoria.@global;
 using static brinoria.db.DB;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.cliente.Clases
 {

@@ -8,10 +8,9 @@ using brinoria.botones.Clases;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;
 using brinoria.ewbase;
-using brinoria.formul.Controles;
 using brinoria.formul.Forms;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.images;
 
 namespace brinoria.cliente.Forms

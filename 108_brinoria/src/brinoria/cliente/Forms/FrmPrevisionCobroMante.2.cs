@@ -6,13 +6,10 @@ using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.objetos;
 using brinoria.txtbox.UserControls;
-using brinoria.widgets;
 using brinoria.formul;
 using brinoria.docsven.UserControls;
-using brinoria.dll;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.trm;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.contabilidad;
 
 namespace brinoria.cliente.Forms

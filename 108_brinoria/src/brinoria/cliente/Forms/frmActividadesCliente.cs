@@ -1,5 +1,4 @@
 using brinoria.ewbase;
-using brinoria.ewdal;
 using brinoria.formul.Forms;
 using brinoria.objetos;
 using System;

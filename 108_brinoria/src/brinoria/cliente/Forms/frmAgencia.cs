@@ -1,17 +1,13 @@
 	using System;
-	using CallaBex.Exceptions;
 	using System.Drawing;
 	using System.Linq;
 	using System.Windows.Forms;
 	using System.ComponentModel;
 	using System.Drawing.Printing;
 	using brinoria.ewbase;
-	using brinoria.@base;
-	using brinoria.excepciones;
 	using brinoria.@global;
 	using brinoria.images;
 	using brinoria.reports;
-	using brinoria.tablas;
 
 	namespace brinoria.cliente.Forms
 	{

@@ -9,8 +9,9 @@ using brinoria.formul.Forms;
 using brinoria.@global;
 using brinoria.images.Properties;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.ewbase;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.cliente.Forms
 {

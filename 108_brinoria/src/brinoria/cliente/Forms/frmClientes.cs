@@ -7,11 +7,9 @@ using System.Windows.Forms;
 using brinoria.botones.Clases;
 using brinoria.cliente;
 using brinoria.cliente.UserControls;
-using brinoria.compracc;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.eFactura;
 using brinoria.docsven.Forms;
 using brinoria.empresa;
 using brinoria.enumerations;
@@ -27,12 +25,13 @@ using brinoria.listados.Clases;
 using brinoria.netvfp;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.perfiles.Forms;
 using brinoria.serie.Forms;
 using brinoria.txtbox.Clases;
 using brinoria.txtbox.UserControls;
 using brinoria.usuario;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.cliente.Forms
 {

@@ -13,6 +13,7 @@ using brinoria.images.Properties;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.usuario;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.cliente.Forms
 {

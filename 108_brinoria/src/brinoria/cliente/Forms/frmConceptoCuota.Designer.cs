@@ -4,8 +4,6 @@ using brinoria.@global;
 using brinoria.listados.Clases;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.personalizacion;
 using brinoria.txtbox.UserControls;
 
 namespace brinoria.cliente.Forms

@@ -6,9 +6,8 @@ using brinoria.db;
 using brinoria.enumerations;
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.listados.Clases;
-using brinoria.personalizacion;
 
 namespace brinoria.cliente.Forms
 {

@@ -6,11 +6,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using brinoria.objetos.UserControls;
-using brinoria.@base.Browse;
-using brinoria.report;
-using brinoria.@base;
 using brinoria.formul.Forms;
 using brinoria.interficies;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.cliente.Forms
 {

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.botones;
-using brinoria.Clases;
 using brinoria.cliente.Clases;
 using static brinoria.cliente.Clases.EtiquetasCliente;
 using brinoria.ewbase;

@@ -8,7 +8,7 @@ using brinoria.botones.Clases;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.images.Properties;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace brinoria.cliente.Forms
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using brinoria.@global;
-using brinoria.tablasbase.Tablas;
 using brinoria.enumerations;
 using brinoria.txtbox.UserControls;
 using brinoria.formul.Forms;

@@ -1,17 +1,11 @@
-using brinoria.alsig;
 using brinoria.botones;
-using brinoria.cliente.Forms.Actividad;
-using brinoria.data.DataSources;
 using brinoria.db;
-using brinoria.docs.Forms;
-using brinoria.docs.Modelos;
 using brinoria.ewbase;
 using brinoria.enumerations;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.helpers;
 using brinoria.images.Properties;
 using brinoria.objetos;
 using brinoria.txtbox.Clases;

@@ -9,7 +9,7 @@ using brinoria.interficies;
 using brinoria.listados.Procesos;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.txtbox.UserControls;
 using CallaBex.S50.Comunicados.Negocio.Clases;
 using CallaBex.S50.Comunicados.Visual.UserControls;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
-using brinoria.tablas;
 using brinoria.@global;
 
 namespace brinoria.cliente.Forms

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.objetos;
-using brinoria.tablas;
 using brinoria.@global;
 
 

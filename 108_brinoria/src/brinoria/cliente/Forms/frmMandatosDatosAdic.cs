@@ -1,7 +1,7 @@
 #pragma warning disable
 using brinoria.formul.Forms;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Data;
 using System.Windows.Forms;

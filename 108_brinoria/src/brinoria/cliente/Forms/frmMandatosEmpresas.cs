@@ -1,8 +1,6 @@
 using brinoria.functions;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.BrowGrids;
-using brinoria.formul.Mante;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -8,8 +8,6 @@ using brinoria.txtbox.UserControls;
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using brinoria.cliente.CUENTASPAGAR;
-using brinoria.cliente.PREVISION;
 using brinoria.contabilidad;
 #endregion
 namespace brinoria.cliente.Forms

@@ -5,19 +5,7 @@ using brinoria.botones.UserControls;
 using brinoria.botones;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.dicciona;
-using brinoria.arrays;
-using brinoria.comun;
 using brinoria.objetos;
-using brinoria.tareas;
-using sage.S50.infraestructura.Conexion;
-using brinoria.cliente.Citas;
-using brinoria.admin.Forms;
-using brinoria.avisos;
-using sage.Updates.Api;
-using cliente.clienteBBDD;
-using brinoria.cliente.BLL.Entities.Cobros;
-using brinoria.cliente.DAL;
 
 namespace brinoria.cliente.Forms
 {

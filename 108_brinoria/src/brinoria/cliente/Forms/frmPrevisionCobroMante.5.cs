@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using brinoria.db;
 using brinoria.objetos;
 using brinoria.global;
-using brinoria.report;
 using brinoria.functions;
 using brinoria.formul;
 using brinoria.formul.Forms;
@@ -18,8 +17,6 @@ using brinoria.tpv;
 using brinoria.tpv.Clases;
 using brinoria.contabilidad;
 using brinoria.ewbase;
-using brinoria.controls;
-using struct_ewenvases = brinoria.@struct.Envase;
 
 namespace brinoria.cliente.Forms
 {

@@ -4,16 +4,14 @@ using brinoria.cliente.Clases;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.formul.Base;
 using brinoria.formul.Forms;
-using brinoria.formul.Menus;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.objetos;
 using brinoria.reports;
 using System.Windows.Forms;
-using ewEventArgs = brinoria.formul.Base.ewEventArgs;
 using _EstadosMantenimiento = brinoria.ewbase.ewMante._EstadosMantenimiento;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.cliente.Forms
 {

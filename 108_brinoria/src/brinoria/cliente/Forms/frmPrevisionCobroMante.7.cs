@@ -1,18 +1,14 @@
-using brinoria.@base.ewLog;
 using brinoria.images;
 using brinoria.@global;
-using brinoria.entidades;
 using brinoria.formul.Forms;
 using brinoria.objetos;
 using brinoria.ewbase;
 using System;
 using System.Windows.Forms;
 using brinoria.functions;
-using brinoria.images.Strings;
 using brinoria.db;
 using brinoria.objetos.UserControls;
 using brinoria.txtbox.UserControls;
-using brinoria.parametros;
 
 namespace brinoria.cliente.Forms
 {

@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using brinoria.cliente.Tools;
-using brinoria.database;
 using brinoria.tools;
 using brinoria.ewbase;
 using brinoria.enumerations;
-using brinoria.portapapeles;
-using brinoria.codigos;
-using brinoria.cliente.Documentos;
 using brinoria.cliente.Forms;
 using brinoria.objetos.UserControls;
 

@@ -1,6 +1,6 @@
 using brinoria.@global;
 using brinoria.db;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -461,8 +461,8 @@ namespace brinoria.cliente.Forms
         private brinoria.objetos.ewlabel ewlabelImporteDivisa;
         private brinoria.objetos.ewtextbox ewtextboxImporteDivisa;
         private brinoria.objetos.ewgrid ewgridPrevis;
-        private ew.objetos.ewpanel _Panel;
-        private ew.objetos.ewlabel oSimbolo;
-        private ew.objetos.ewlabel oSimboloDivisa;
+        private brinoria.objetos.ewpanel _Panel;
+        private brinoria.objetos.ewlabel oSimbolo;
+        private brinoria.objetos.ewlabel oSimboloDivisa;
     }
 }

@@ -40,7 +40,7 @@ namespace brinoria.cliente.Forms
         {
             if (_ewMante != null)
             {
-                brinoria.articulo.Ruta.ZonasRuta oZonasRuta = ((brinoria.articulo.Ruta)_ewMante)._ZonasRuta;
+                brinoria.cliente.Ruta.ZonasRuta oZonasRuta = ((brinoria.cliente.Ruta)_ewMante)._ZonasRuta;
                 // Links the grid only once; OnLoad and _Binding both call this method.
                 if (oZonasRuta._Grid == null)
                 {

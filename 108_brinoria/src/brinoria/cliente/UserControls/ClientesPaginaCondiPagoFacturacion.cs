@@ -1,12 +1,10 @@
 using brinoria.cliente.Forms;
-using brinoria.cliente.General;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.formul.UserControls;
 using brinoria.functions;
 using brinoria.formul;
 using brinoria.global;
-using brinoria.i18n;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;

@@ -12,6 +12,7 @@ using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.txtbox.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.cliente.UserControls
 {

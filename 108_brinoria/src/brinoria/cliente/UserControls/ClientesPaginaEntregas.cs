@@ -3,10 +3,8 @@ using brinoria.docsven.Forms;
 using brinoria.contabilidad;
 using brinoria.ewbase;
 using brinoria.@global;
-using brinoria.glo50.abb;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.parameters;
 using brinoria;
 using brinoria.formul;
 using brinoria.formul.UserControls;
@@ -16,7 +14,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.interficies;
-using brinoria.escaner;
+using brinoria.docsven;
 
 namespace brinoria.cliente.UserControls
 {

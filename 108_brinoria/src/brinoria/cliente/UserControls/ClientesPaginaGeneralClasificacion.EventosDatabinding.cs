@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.@class;
 using brinoria.cliente.Forms;
 using brinoria.db;
 using brinoria.ewbase;

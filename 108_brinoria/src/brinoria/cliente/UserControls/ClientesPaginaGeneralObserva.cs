@@ -1,10 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using brinoria.wpopup;
 using brinoria.formul;
-using brinoria.funcions;
-using brinoria.bbdd.UserControls;
-using brinoria.usuarios.CloudId;
 
 
 namespace brinoria.cliente.UserControls

@@ -1,6 +1,5 @@
 using brinoria.botones;
 using brinoria.cliente.Forms;
-using brinoria.dialog.Clases;
 using brinoria.formul;
 using brinoria.formul.UserControls;
 using brinoria.interficies;

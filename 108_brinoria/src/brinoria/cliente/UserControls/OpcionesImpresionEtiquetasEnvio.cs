@@ -4,7 +4,6 @@ using brinoria.formul.Forms;
 using brinoria.ewbase.UserControls;
 using brinoria.empresa;
 using brinoria.@global;
-using brinoria.formul.frwork;
 
 namespace brinoria.cliente.UserControls {
   public partial class OpcionesImpresionEtiquetasEnvio : brinoria.formul.UserControls.OpcionesAdicionalesImpresion {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.formul.DataClasses;
 using brinoria.formul.Forms;
 using brinoria.formul.UserControls;
 using brinoria.objetos;

@@ -15,10 +15,9 @@ using brinoria.objetos;
 using brinoria.enumerations;
 using brinoria.ewbase;
 using System.Reflection;
-using brinoria.exceptions;
 using brinoria.ewbase.Clases;
-using brinoria.classes;
 using brinoria.empresa;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad.Clases
 {

@@ -10,7 +10,7 @@ using brinoria.listados.Clases;
 namespace brinoria.contabilidad.Clases
 {
     [ExcludeFromCodeCoverage]
-    public class DesLiquidacionIva : Procesos
+    public class DesLiquidacionIva : brinoria.listados.Clases.Procesos
     {
         #region Propiedades
 
@@ -495,7 +495,7 @@ namespace brinoria.contabilidad.Clases
             if (!string.IsNullOrWhiteSpace(lcAsi))
             {
                 //Realizamos el borrado
-                Clases.Asientos loAsiento = new Asientos(lcAsi, eTipoOrigenAsiento.Defecto);
+                brinoria.contabilidad.Asientos loAsiento = new Asientos(lcAsi, eTipoOrigenAsiento.Defecto);
                 int lnNum = loAsiento._Numero;
 
                 if (lnNum != 0 && loAsiento._Lineas.Count > 0)

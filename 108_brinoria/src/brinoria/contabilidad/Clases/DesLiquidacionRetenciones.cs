@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using brinoria.db;
-using brinoria.contabilidad.Clases.Comunes;
 using System.Windows.Forms;
 using brinoria.listados.Clases;
 using brinoria.global;
@@ -13,7 +12,7 @@ namespace brinoria.contabilidad.Clases
     /// Reverts only the latest settled withholding period of the current company; the checks must
     /// pass before the single transaction opens.
     /// </summary>
-    public class DesLiquidacionRetenciones : Procesos
+    public class DesLiquidacionRetenciones : brinoria.listados.Clases.Procesos
     {
         #region Constructor
         public DesLiquidacionRetenciones()

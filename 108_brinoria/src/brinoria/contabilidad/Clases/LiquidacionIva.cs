@@ -4,15 +4,11 @@ using System.Data;
 using System.Linq;
 
 using brinoria.db;
-using brinoria.locs;
 using brinoria.@global;
 using brinoria.functions;
-using brinoria.listados.ayudas;
 using brinoria.interficies;
 using brinoria.listados.Clases;
-using brinoria.xml;
-using brinoria.reports.functions;
-using brinoria.seguridad.json;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad.Clases
 {
@@ -20,7 +16,7 @@ namespace brinoria.contabilidad.Clases
      /// Clase de Liquidación de Iva.
      /// </summary>
      [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
-     public class LiquidacionIva : Procesos
+     public class LiquidacionIva : brinoria.listados.Clases.Procesos
      {
           #region Métodos y funciones privados
 

@@ -1,11 +1,8 @@
 using brinoria.contabilidad.Clases;
 using brinoria.db;
 using brinoria.functions;
-using brinoria.IDiari;
 using brinoria.interficies;
 using brinoria.listados.Clases;
-using brinoria.listados.Clases.Reportes;
-using brinoria.sgl;
 using System;
 using System.Data;
 using System.Linq;
@@ -13,7 +10,7 @@ using System.Windows.Forms;
 
 namespace brinoria.contabilidad.Clases
 {
-    public class LiquidacionRetenciones : Procesos
+    public class LiquidacionRetenciones : brinoria.listados.Clases.Procesos
     {
         private string _lcAny = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_any"));
         private string _cMonedaEmpresa = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_moneda"));    // moneda de la empresa

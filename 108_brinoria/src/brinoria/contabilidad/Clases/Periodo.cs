@@ -1,6 +1,5 @@
 using System;
 using brinoria.@global;
-using brinoria.libcsharp;
 using brinoria.interficies;
 using brinoria.ewbase;
 

@@ -6,7 +6,6 @@ using brinoria.@global;
 using brinoria.interficies;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.contabilidad.Modelo;
 
 namespace brinoria.contabilidad.Clases
 {

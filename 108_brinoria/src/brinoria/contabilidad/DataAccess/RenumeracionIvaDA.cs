@@ -1,5 +1,3 @@
-using brinoria.contabilidad.DataAccess.Interfaces;
-using brinoria.contabilidad.ContabilidadService;
 
 using System;
 using System.Data;
@@ -8,14 +6,11 @@ using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 
-using brinoria.datos;
 using brinoria.interficies;
 
 using System.Windows.Forms;
 
-using sage.msg;
 using brinoria.ewbase;
-using brinoria.contabilidad.Model;
 using brinoria.ewbase.DataAccess;
 
 namespace brinoria.contabilidad.DataAccess

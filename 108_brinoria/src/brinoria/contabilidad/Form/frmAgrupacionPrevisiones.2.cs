@@ -5,7 +5,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.cliente;
-using brinoria.contabilidad.AgrupacionPrevisiones;
+using static brinoria.contabilidad.AgrupacionPrevisiones;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;

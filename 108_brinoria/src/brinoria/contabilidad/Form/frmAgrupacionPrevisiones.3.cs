@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;
-using brinoria.form;
 using brinoria.formul;
 using brinoria.functions;
 

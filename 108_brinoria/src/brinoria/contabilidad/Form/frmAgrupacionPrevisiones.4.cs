@@ -1,11 +1,9 @@
 using Microsoft.VisualBasic.CompilerServices;
-using brinoria.contabilidad.Objetos;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.interficiesEstaticas;
 using brinoria.objetos;
 using brinoria.txtbox.UserControls;
 using System;

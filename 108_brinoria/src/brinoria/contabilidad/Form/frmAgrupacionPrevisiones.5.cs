@@ -7,16 +7,9 @@ using brinoria.objetos;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.AsistentCMS;
-using brinoria.AsistentGrafico;
-using brinoria.contabilidad.Documento;
-using brinoria.expediente.objetos;
-using brinoria.informes;
 using brinoria.images;
 using brinoria.images.Properties;
 using Microsoft.VisualBasic;
-using brinoria.contabilidad.Documento.Documento;
-using brinoria.cadenas;
 using brinoria.interficies;
 
 namespace brinoria.contabilidad.Form

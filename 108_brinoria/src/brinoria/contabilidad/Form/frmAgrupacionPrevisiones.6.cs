@@ -11,7 +11,7 @@ namespace brinoria.contabilidad.Form
         {
             // This skips binding in the designer and when not running as the executable, where
             // Documento and the global context may not be usable.
-            if (DesignMode || !ew.@global.EW_GLOBAL._EsEjecutable) return;
+            if (DesignMode || !brinoria.@global.EW_GLOBAL._EsEjecutable) return;
             base._Binding();
 
             // Rebinding must not add a second binding for the same property, since WinForms

@@ -1,19 +1,10 @@
-using brinoria.contabilidad._objects;
-using brinoria.contabilidad.Informes.Contabilidad;
-using brinoria.databaseneutral;
 using brinoria.formul;
 using brinoria.functions;
-using brinoria.impresion;
-using brinoria.impresion.@base;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.report._base;
 using System.Windows.Forms;
-using sage.db.utilidades;
 using brinoria.@global;
 using brinoria.objetos.UserControls;
-using brinoria.report.printerDevices;
-using brinoria.report.UserControls;
 using brinoria.txtbox.UserControls;
 
 namespace brinoria.contabilidad.Form

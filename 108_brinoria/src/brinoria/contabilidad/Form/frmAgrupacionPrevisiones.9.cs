@@ -7,7 +7,6 @@ using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using System.Xml.Serialization;
-using static brinoria.contabilidad.Form.AgrupacionPrevisiones;
 
 namespace brinoria.contabilidad.Form
 {

@@ -1,9 +1,5 @@
 #region Assemblys
 
-using brinoria.comunes;
-using brinoria.context;
-using brinoria.diccionario;
-using brinoria.funciones;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;

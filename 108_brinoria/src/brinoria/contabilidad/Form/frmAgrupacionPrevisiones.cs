@@ -1,28 +1,13 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using brinoria.contabilidad.AgrupacionPrevisionesInclude;
 using brinoria.ewbase;
-using brinoria.msdesktop;
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.objetos.Collection;
 using brinoria.objetos.UserControls;
 using brinoria.txtbox;
-using brinoria.vrc;
-using static brinoria.contabilidad.AgrupacionPrevisionesInclude.ConstantesValidaciones;
-using brinoria.contabilidad.club;
-using brinoria.ewbase.Links;
-using CallaBex.SageONEWeb;
-using brinoria.@base;
 using brinoria.interficies;
-using brinoria.contabilidad.allclub;
-using brinoria.licenses;
-using brinoria.ewbase.Permisos;
-using CallaBex.ERP.Publicar;
-using brinoria.scheduledtaskmanager;
 using brinoria.reports;
-using brinoria.contabilidad.Include;
 
 
 namespace brinoria.contabilidad.Form

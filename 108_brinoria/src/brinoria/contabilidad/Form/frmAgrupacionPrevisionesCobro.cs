@@ -9,7 +9,6 @@ namespace brinoria.contabilidad.Form
     using botones;
     using docsven;
     using interficies;
-    using listados.Clases;
     using objetos;
     using objetos.UserControls;
     using System.Data;

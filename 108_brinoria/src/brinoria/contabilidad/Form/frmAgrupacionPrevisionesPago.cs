@@ -6,32 +6,22 @@ using System.Linq;
 using System.Windows.Forms;
 
 using brinoria.botones;
-using brinoria.consolid;
 using brinoria.db;
 using brinoria.functions;
-using brinoria.functions._Transaction;
 using brinoria.global;
 using brinoria.interficies;
 using brinoria.listados.Clases;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.tablas;
-using brinoria.varios;
 
-using static brinoria.@global.Diccionarios;
 using static brinoria.@global.EW_GLOBAL;
-using static brinoria.@global.RutasForm;
 using static brinoria.functions.FUNCTIONS;
-using static brinoria.functions.TRANSACCION;
-using brinoria.enumerations.IntraJobs;
-using brinoria.dll.DLLConversiones;
 using brinoria.enumerations;
-using brinoria.consultascontables.Form;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.reports;
 using brinoria.docscompra;
-using brinoria.browser;
+using brinoria.global.Diccionarios;
 
 namespace brinoria.contabilidad.Form
 {

@@ -11,7 +11,6 @@ using brinoria.interficies;
 using brinoria.objetos.Clases;
 using brinoria.objetos.UserControls;
 using brinoria.@global;
-using brinoria.data;
 
 namespace brinoria.contabilidad.Form
 {

@@ -11,12 +11,12 @@ using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.txtbox;
-using static brinoria.contabilidad.Form.CONTABILIDAD;
+using static brinoria.contabilidad.CONTABILIDAD;
 using static brinoria.@global.EW_GLOBAL;
-using static brinoria.@global.Diccionarios;
 using static brinoria.txtbox.UserControls.txtCuenta;
 using Microsoft.CSharp.RuntimeBinder;
-using static brinoria.contabilidad.Form.AsientosFacturasGenerador;
+using static brinoria.contabilidad.AsientosFacturasGenerador;
+using brinoria.global.Diccionarios;
 
 
 

@@ -6,17 +6,10 @@ using brinoria.@global.Diccionarios;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.botones.Clases;
-using brinoria.botones.CustomControlObject;
-using brinoria.idioma;
-using brinoria.diario;
-using brinoria.diario.interficies;
 using brinoria.objetos;
-using brinoria.objetoswin.Clases;
 using brinoria.cliente;
 using brinoria.usuario;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.contabilidad;
-using brinoria.blog;
 
 namespace brinoria.contabilidad.Form
 {
@@ -510,7 +503,7 @@ namespace brinoria.contabilidad.Form
 			this.ewnumPrcRecFinan = new brinoria.objetos.ewnumericupdown();
 			this.ewblbPrcRecFinan = new brinoria.objetos.ewlabel();
 			this.ewnumTotalRecFinan = new brinoria.objetos.ewtextbox();
-			this.txtFacturaVenta = new brinoria.contabilidad.Form.txtNumfactVentaAsiento();
+			this.txtFacturaVenta = new brinoria.contabilidad.txtNumfactVentaAsiento();
 			base.ewPanelTituloTipoBorrado.SuspendLayout();
 			base.ewPanelTituloDatosFactura.SuspendLayout();
 			base.ewpanelFechaAsiento.SuspendLayout();

@@ -1,10 +1,6 @@
-using brinoria.@internal.Models;
 using brinoria.ewbase;
-using brinoria.forminterface.ewMantarget.Entities;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.objetos.MessageBox;
-using brinoria.wsClients;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

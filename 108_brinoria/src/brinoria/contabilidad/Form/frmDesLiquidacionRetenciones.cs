@@ -1,6 +1,5 @@
 using brinoria.@global;
 using brinoria.ewbase;
-using brinoria.excecoes.Excecoes;
 using brinoria.functions;
 using brinoria.listados.Clases;
 using brinoria.objetos.UserControls;

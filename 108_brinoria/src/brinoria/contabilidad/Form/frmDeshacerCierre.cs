@@ -8,7 +8,7 @@ using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
 using brinoria.ewbase;
-using brinoria.excecoes.Excecoes;
 using brinoria.formul;
 using System;
 using System.ComponentModel;

@@ -1,13 +1,4 @@
-using brinoria.actasybalances.BL;
-using brinoria.contabilidad.BL;
-using brinoria.contabilidad.Config;
-using brinoria.contabilidad.Data;
 using brinoria.formul.Classes;
-using brinoria.objetos.ewShortCuts;
-using brinoria.utilidad;
-using brinoria.utilidad.Exceptions;
-using brinoria.utilidad.ExportarPlantillas;
-using brinoria.utilidad.Messages;
 using System;
 using System.ComponentModel;
 using System.Data.SqlClient;

@@ -1,38 +1,20 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using brinoria.@static;
 using brinoria.@global;
 using System.Drawing.Printing;
 
 using brinoria.formul;
 using brinoria.objetos;
 using brinoria.empresa;
-using brinoria.fisco;
 using brinoria.ewbase;
 using brinoria.objetos.UserControls;
-using brinoria.anual;
-using brinoria.mensaje.UsrCtrls;
 using brinoria.usuario;
-using brinoria.herramientas;
 
-using libr.ew.librerias.contabilidad;
-using libr.ew.librerias;
-using libr.ew.librerias.usuario;
-using brinoria.validacion;
-using brinoria.contabilidad.Datos;
-using brinoria.messages.Forms;
-using brinoria.textencod;
 using brinoria.txtbox;
 using brinoria.txtbox.Clases;
 using brinoria.txtbox.UserControls;
-using brinoria.borrado.forms;
 using brinoria.reports;
-using brinoria.contabilidad.Report;
-using libr.ew.librerias.let;
-using brinoria.impresion.Clases;
-using brinoria.impresion.Forms;
-using CallaBex.Core.Logging.PerformanceRecord;
 
 namespace brinoria.contabilidad.Form {
     /// <summary>

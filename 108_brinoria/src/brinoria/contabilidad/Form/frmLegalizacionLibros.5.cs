@@ -1,11 +1,6 @@
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.entities;
 using brinoria.functions;
-using brinoria.controlactualizacion;
-using brinoria.webservices.connector;
-using brinoria.webservices.proxyfactura;
-using static brinoria.txtbox.UserControls.Interface.IEwTxtCodLabel;
 using static brinoria.ewbase.ewMante;
 using System;
 using System.ComponentModel;
@@ -19,9 +14,7 @@ using brinoria.formul;
 using System.Web.Script.Serialization;
 using brinoria.objetos.UserControls;
 using System.Runtime.CompilerServices;
-using brinoria.controles.forms;
 using System.Threading;
-using brinoria.componentes.contabilidad;
 using brinoria.txtbox;
 
 namespace brinoria.contabilidad.Form

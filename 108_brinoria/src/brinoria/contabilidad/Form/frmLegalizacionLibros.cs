@@ -7,7 +7,6 @@ using brinoria.contabilidad;
 using brinoria.@global;
 using brinoria.formul;
 using brinoria.interficies;
-using brinoria.reports.Interface;
 
 namespace brinoria.contabilidad.Form
 {

@@ -24,7 +24,7 @@ namespace brinoria.contabilidad.Form
         /// <summary>
         /// All handlers cast this to LiquidacionRetenciones, so it has to stay that concrete type.
         /// </summary>
-        private listados.Clases.IProcesos procesoLiquidacionRetenciones = new brinoria.contabilidad.Clases.LiquidacionRetenciones();
+        private brinoria.listados.Clases.IProcesos procesoLiquidacionRetenciones = new brinoria.contabilidad.Clases.LiquidacionRetenciones();
 
         #endregion CAMPOS Y VARIABLES
 

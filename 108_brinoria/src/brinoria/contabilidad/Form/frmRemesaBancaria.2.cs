@@ -2,19 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using brinoria;
-using brinoria.accesoDatos;
-using brinoria.contabilidad.Entities;
 using brinoria.contabilidad.UserControls;
 using brinoria.formul;
-using brinoria.funciones;
-using brinoria.funciones.Bases;
-using brinoria.funciones.Delegados;
-using brinoria.funciones.http;
 using brinoria.objetos;
-using brinoria.xc;
 using brinoria.contabilidad;
-using brinoria.Classes;
-using brinoria.log4netServices;
 
 namespace brinoria.contabilidad.Form
 {

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 
 using brinoria;
 using brinoria.@global;
-using brinoria.save;
-using brinoria.language;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.ewbase;
@@ -13,8 +11,6 @@ using brinoria.objetos.UserControls;
 using brinoria.txtbox.UserControls;
 using brinoria.contabilidad.UserControls;
 using brinoria.objetos;
-using brinoria.controls;
-using brinoria.mb;
 
 namespace brinoria.contabilidad.Form
 {

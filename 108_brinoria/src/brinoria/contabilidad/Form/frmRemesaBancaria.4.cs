@@ -49,7 +49,7 @@ namespace brinoria.contabilidad.Form
                 ewbtContabDescontab.Text = "Contabilizar";
                 ewbtContabDescontab._Tooltip = "Contabilizar remesa (Ctrl+T)";
                 mostrarOcultarLabelAsientosRemesa(false);
-                ewbtContabDescontab.Image = ew.images.Properties.Resources.sales;
+                ewbtContabDescontab.Image = brinoria.images.Properties.Resources.sales;
             }
         }
         protected void refrescarSellos()

@@ -1,25 +1,19 @@
 using brinoria.botones;
-using brinoria.contabilidad.Form.Banco;
-using brinoria.contabilidad.Remesa;
-using brinoria.contabilidad.Remesa.SEPA;
 using brinoria.contabilidad.UserControls;
-using brinoria.contabilidad.UserControls.Widgets;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.functions;
-using brinoria.functions.Crud;
-using brinoria.functions.Remesa;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos;
-using sage.Reporting.ModelExtension;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad.Form
 {

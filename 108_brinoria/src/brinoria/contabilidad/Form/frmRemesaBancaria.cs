@@ -1,6 +1,4 @@
-using brinoria.@base;
 using brinoria.botones.UserControls;
-using brinoria.botones.UserForms.TBSeleccion;
 using brinoria.contabilidad.UserControls;
 using brinoria.ewbase;
 using brinoria.functions;
@@ -8,7 +6,6 @@ using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.peticion;
 using brinoria.txtbox.UserControls;
 using System;
 using System.ComponentModel;

@@ -22,7 +22,7 @@ namespace brinoria.contabilidad.Form
             this.ewlabel1 = new brinoria.objetos.ewlabel();
             this.ewchkAbono = new brinoria.objetos.ewcheckbox();
             this.mantegridPagares = new brinoria.objetos.UserControls.Mantegrid();
-            this.ewcomboboxTipoEsquemaSepa = new brinoria.cliente.UserControls.ewComboEsquemaSEPA();
+            this.ewcomboboxTipoEsquemaSepa = new brinoria.objetos.ewComboEsquemaSEPA();
             this.ewPanelBorderCabecera._Panel.SuspendLayout();
             this.ewPanelContenido.SuspendLayout();
             this.ewpanelLineas.SuspendLayout();
@@ -274,6 +274,6 @@ namespace brinoria.contabilidad.Form
         private brinoria.objetos.ewlabel ewlabel1;
         private brinoria.objetos.ewcheckbox ewchkAbono;
         private brinoria.objetos.UserControls.Mantegrid mantegridPagares;
-        private brinoria.cliente.UserControls.ewComboEsquemaSEPA ewcomboboxTipoEsquemaSepa;
+        private brinoria.objetos.ewComboEsquemaSEPA ewcomboboxTipoEsquemaSepa;
     }
 }

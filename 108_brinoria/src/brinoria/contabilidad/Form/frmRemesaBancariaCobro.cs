@@ -9,7 +9,6 @@ using brinoria.enumerations;
 using brinoria.botones;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.listados.Tipos;
 using brinoria.listados.Clases;
 using brinoria.cliente;
 using brinoria.formul;

@@ -321,15 +321,15 @@ namespace brinoria.contabilidad.Form
                 new System.ComponentModel.ComponentResourceManager(typeof(frmRemesaBancariaCobroCnfAsentar));
             this.ewFlowLayoutPanel = new brinoria.objetos.ewFlowLayoutPanel();
             this.ewpanelFecha = new brinoria.objetos.ewpanel();
-            this.ewPanelTituloFecha = new ew.objetos.UserControls.ewPanelTitulo();
+            this.ewPanelTituloFecha = new brinoria.objetos.UserControls.ewPanelTitulo();
             this.ewlblFecha = new brinoria.objetos.ewlabel();
             this.ewdateAsiento = new brinoria.objetos.ewdateAsiento();
             this.ewpanelBanco = new brinoria.objetos.ewpanel();
-            this.ewPanelTituloBanco = new ew.objetos.UserControls.ewPanelTitulo();
+            this.ewPanelTituloBanco = new brinoria.objetos.UserControls.ewPanelTitulo();
             this.ewlblBanco = new brinoria.objetos.ewlabel();
             this.txtBanco = new brinoria.txtbox.UserControls.txtBanco();
             this.ewpanelFormaContabil = new brinoria.objetos.ewpanel();
-            this.ewPanelTituloFomaContab = new ew.objetos.UserControls.ewPanelTitulo();
+            this.ewPanelTituloFomaContab = new brinoria.objetos.UserControls.ewPanelTitulo();
             this.ewrdbAsientoUnico = new brinoria.objetos.ewradiobutton();
             this.ewrdbAsientoPorVencimNoEfecDto = new brinoria.objetos.ewradiobutton();
             this.ewrdbAsientoPorVencimEfecDto = new brinoria.objetos.ewradiobutton();

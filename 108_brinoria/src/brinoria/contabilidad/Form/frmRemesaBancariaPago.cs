@@ -1,15 +1,12 @@
 using brinoria.botones;
 using brinoria.contabilidad.Form;
 using brinoria.docscompra;
-using brinoria.DTO.EF;
 using brinoria.enumerations;
 using brinoria.ewbase;
-using brinoria.ewbase.Runtimes;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.global;
-using brinoria.icontabilidad;
 using brinoria.interficies;
 using brinoria.listados.Clases;
 using brinoria.objetos.UserControls;

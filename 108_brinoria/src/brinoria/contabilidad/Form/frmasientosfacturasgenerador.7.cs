@@ -5,12 +5,7 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using brinoria.db;
-using brinoria.contabilidad.Entities;
-using brinoria.contabilidad.BusinessRules;
 using brinoria.ewbase;
-using brinoria.formGeneral.Entities;
-using brinoria.formGeneral.BusinessRules;
-using brinoria.contabilidad.ServiceRules;
 
 #endregion
 

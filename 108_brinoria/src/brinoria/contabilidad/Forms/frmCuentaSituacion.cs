@@ -1,5 +1,3 @@
-using CallaBex.SageLegacySDK.Maestros.Interface;
-using brinoria.comun;
 using brinoria.enumerations;
 using brinoria.interficies;
 using System.ComponentModel;

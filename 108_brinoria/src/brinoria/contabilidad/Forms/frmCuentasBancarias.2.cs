@@ -1,4 +1,3 @@
-using brinoria.contabilidad.Reports;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.functions;

@@ -13,14 +13,9 @@ using System.Windows.Forms.DataVisualization.Charting;
 using Microsoft.Win32;
 
 using CallaBex.Controls;
-using CallaBex.DriveManagement.DriveManagement_V1_2_0_2;
-using Sage.Report;
 
 using brinoria.@global;
-using brinoria.datos;
-using brinoria.enumerados;
 using brinoria.formul;
-using brinoria.formul.Controls;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.objetos;

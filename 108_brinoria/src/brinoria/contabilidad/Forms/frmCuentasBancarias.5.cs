@@ -3,16 +3,12 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using brinoria.balances;
-using brinoria.db.Tablas;
 using brinoria.ewbase;
 using brinoria.txtbox.UserControls;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.images.Properties;
 using brinoria.objetos;
-using brinoria.recursos.Recursos;
-using brinoria.variables;
 using static brinoria.ewbase.ewMante;
 
 namespace brinoria.contabilidad.Forms

@@ -1,22 +1,18 @@
-using brinoria.bancosbase;
 using brinoria.cliente;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.functions;
-using brinoria.functions.Varios;
 using brinoria.global;
 using brinoria.images.Properties;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.txtbox.UserControls;
-using brinoria.varios;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using static brinoria.bancosbase.CuentaBancaria;
 using static brinoria.functions.SageBankFeeds;
 
 

@@ -1,4 +1,3 @@
-using brinoria.images.EliminacionFondos;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -14,7 +13,6 @@ using brinoria.cliente;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.@contabilidad.Clases;
-using brinoria.inmov.Clases;
 
 namespace brinoria.@contabilidad.Forms
 {

@@ -3,31 +3,16 @@ using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Web.WebView2.Core;
 using brinoria.ewbase;
-using brinoria.db.dbAdmin;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.cliente;
 using brinoria.docscompra;
-using brinoria.objetos.Marco.Datos;
 using brinoria.txtbox.Clases;
 using brinoria.txtbox.UserControls;
-using brinoria.contabilidad.Common_Class;
 using brinoria.objetos;
 using brinoria.clientes.UserControls;
-using brinoria.observatorio;
-using callabex.erp.signxades.Validators;
-using brinoria.formHtml;
-using callabex.erp.facturaelectronica.DatosInformacion;
-using callabex.erp.facturaelectronica;
-using callabex.erp.facturaelectronica.VariosStddar;
-using callabex.erp.facturaelectronica.XmlData;
-using brinoria.contabilidad.Common_Class.Proveedores;
 using System.Resources;
-using brinoria.contabilidad.Common_Class.things;
-using brinoria.contabilidad.contabilidad.Common.Utilities;
-using Sage.ConnectedServicesHub.Control.Winform;
-using callabex.erp.signxades;
 
 namespace brinoria.contabilidad.Forms
 {

@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using brinoria.docscompra;
-using brinoria.contabilidad.Usercontrols;
-using brinoria.formul.Extensions;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.objetos;

@@ -1,18 +1,10 @@
 using log4net;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using brinoria.acceso;
-using brinoria.acceso.Clases;
-using brinoria.correo.Menu;
-using brinoria.correo.Menu.Clases;
 using brinoria.formul.Forms;
-using brinoria.printer.clases;
-using brinoria.SageNetwork;
-using brinoria.SageNetwork.UserControls;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using static Sage.FileDialog.FileDialogRest;
 
 namespace brinoria.contabilidad.Forms
 {

@@ -3,16 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using brinoria.ayudas.UserControl;
-using brinoria.browser.Forms;
-using brinoria.cnf;
-using brinoria.context;
 using brinoria.db;
-using brinoria.ecommerce.Entity;
-using brinoria.mensajes.Forms;
-using brinoria.sistema.Forms;
-using brinoria.sistema.Services.Account;
-using brinoria.util;
 
 namespace brinoria.contabilidad.Forms
 {

@@ -5,11 +5,11 @@ using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.contabilidad.UserControls;
 using brinoria.txtbox.UserControls;
-using brinoria.ayuda;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.formul;
 using brinoria.cliente.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad.Forms
 {

@@ -1,5 +1,4 @@
 using brinoria.cliente;
-using brinoria.contabilidad.Class;
 using brinoria.docscompra;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
@@ -10,6 +9,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace brinoria.contabilidad.Forms

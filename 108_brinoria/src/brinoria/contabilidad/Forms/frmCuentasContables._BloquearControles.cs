@@ -1,23 +1,14 @@
 using System;
 using System.Windows.Forms;
 
-using _TratarLiteralesForms;
-using _TratarErroresGlobales;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.objetos;
 using brinoria.txtbox;
-using brinoria.controles;
 using brinoria.cliente;
-using brinoria.proveedor;
-using brinoria.img;
 using CallaBex.ERP.SEPA;
-using Brinoria.txtbox;
-using CallaBex.ERP.SEPA.Interface;
-using sage.Notificaciones;
+using brinoria.txtbox;
 using brinoria.@global;
-using sage.gc.conexion;
-using sage.gc.libreriaWeb.DaylyCheck;
 
 namespace brinoria.contabilidad.Forms
 {

@@ -206,7 +206,7 @@ namespace brinoria.contabilidad.Forms
         private brinoria.objetos.UserControls.ewPanelTitulo ewPanelTitulo6;
         private ewFlowLayoutPanel ewFlowLayoutPanel2;
         private ewpanel ewPanelDireccion;
-        private ew.botones.btDireccionesCliente btDireccionesCliente;
+        private brinoria.botones.btDireccionesCliente btDireccionesCliente;
         private ewlabel ewlblDireccion;
         private ewtextbox ewtxtDireccion;
         private ewpanel ewPanelEmails;
@@ -228,7 +228,7 @@ namespace brinoria.contabilidad.Forms
         private ewtextbox ewtxtTelefono;
         private ewlabel ewlblFax;
         private ewtextbox ewtxtFax;
-        private ew.botones.btDireccionesProveedor btDireccionesProveedor;
+        private brinoria.botones.btDireccionesProveedor btDireccionesProveedor;
         private ewtablelayoutpanel ewtablelayoutpanel6;
         private brinoria.objetos.UserControls.ewPanelTitulo ewPanelTitulo7;
         private ewpanel ewpanel13;
@@ -367,19 +367,19 @@ namespace brinoria.contabilidad.Forms
         private brinoria.objetos.ewlabel ewlblBancoPrevisto;
         private brinoria.txtbox.UserControls.txtFormaPagoVentas txtFormaPago;
         private brinoria.objetos.ewlabel ewlblFormaPago;
-        private ew.objetos.ewcheckbox ewchSepa;
-        private ew.objetos.ewnumericupdown ewnuDiapago2;
-        private ew.objetos.ewnumericupdown ewnuDiapago1;
-        private ew.objetos.ewlabel ewlbdiaspago2;
-        private ew.objetos.ewlabel ewlblDiasPago1;
-        private ew.objetos.ewpanel ewpanel19;
-        private ew.clientes.UserControls.GirosMante girosMante;
-        private ew.objetos.ewpanel ewpanelRecc;
-        private ew.objetos.ewlabel ewlblRecargoFinan;
-        private ew.objetos.ewnumericupdown ewnuRecargoFinan;
-        private ew.objetos.ewpanel ewpanelEmailFactura;
-        private ew.txtbox.UserControls.txtEmail txtEmailF;
-        private ew.objetos.ewlabel ewlblEmailF;
+        private brinoria.objetos.ewcheckbox ewchSepa;
+        private brinoria.objetos.ewnumericupdown ewnuDiapago2;
+        private brinoria.objetos.ewnumericupdown ewnuDiapago1;
+        private brinoria.objetos.ewlabel ewlbdiaspago2;
+        private brinoria.objetos.ewlabel ewlblDiasPago1;
+        private brinoria.objetos.ewpanel ewpanel19;
+        private brinoria.clientes.UserControls.GirosMante girosMante;
+        private brinoria.objetos.ewpanel ewpanelRecc;
+        private brinoria.objetos.ewlabel ewlblRecargoFinan;
+        private brinoria.objetos.ewnumericupdown ewnuRecargoFinan;
+        private brinoria.objetos.ewpanel ewpanelEmailFactura;
+        private brinoria.txtbox.UserControls.txtEmail txtEmailF;
+        private brinoria.objetos.ewlabel ewlblEmailF;
         private TabPage tpSageNetwork;
 
         protected override void OnLoad(EventArgs e)

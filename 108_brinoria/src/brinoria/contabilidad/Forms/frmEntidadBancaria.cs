@@ -6,9 +6,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using CallaBex.SageLegacySDK.Maestros.Models;
-using CallaBex.SageLegacySDK.Maestros.Interface;
-using CallaBex.SageLegacySDK.Maestros;
 
 namespace brinoria.contabilidad.Forms
 {

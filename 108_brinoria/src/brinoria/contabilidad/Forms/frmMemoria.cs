@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using brinoria.contabilidad;
-using brinoria.contabilidad.BusinessLogic;
-using brinoria.contabilidad.Forms.Gestion_Diseno;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.global;

@@ -1,6 +1,4 @@
-using brinoria.@base.Exceptions;
 using brinoria.enumerations;
-using brinoria.mante;
 using brinoria.txtbox;
 using System;
 using System.ComponentModel;

@@ -6,18 +6,11 @@ using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.services;
 
-using brinoria.contabilidad.Forms.DocumentoContable;
 using brinoria.contabilidad.UserControls;
-using brinoria.dbsql;
-using brinoria.contabilidad.Functions;
-using brinoria.contabilidad.UserControls.Details.ClassUtilidades;
 using brinoria.docscompra;
 using brinoria.docsven;
-using brinoria.files;
 using brinoria.@global;
-using brinoria.locornot;
 
 
 

@@ -1,4 +1,3 @@
-using RefCatastral = brinoria.contabilidad.Mante.RefCatastral;
 
 namespace brinoria.contabilidad.Forms
 {

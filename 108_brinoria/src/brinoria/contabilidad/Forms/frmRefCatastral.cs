@@ -5,8 +5,7 @@ using brinoria.cliente;
 using brinoria.ewbase;
 using brinoria.enumerations;
 
-using RefCatastral = brinoria.contabilidad.Mante.RefCatastral;
-using static brinoria.contabilidad.Mante.RefCatastral;
+using static brinoria.contabilidad.RefCatastral;
 
 namespace brinoria.contabilidad.Forms
 {

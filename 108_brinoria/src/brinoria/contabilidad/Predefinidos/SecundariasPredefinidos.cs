@@ -32,7 +32,7 @@ namespace brinoria.contabilidad.Predefinidos
 
             private SecundariasPredefinidos _parent;
 
-            private readonly bool _lSoloNivelesDefinidos = System.Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_solonivdef"));
+            private readonly bool _lSoloNivelesDefinidos = System.Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_solonivdef"));
 
             #endregion Private variables.
 
@@ -250,7 +250,7 @@ namespace brinoria.contabilidad.Predefinidos
 
                             // In level-code entry mode a blank row may take plan and level 1 from
                             // the previous row before level 2 is validated.
-                            if (ew.global.EW_GLOBAL._Empresa._ImputarPor == 1)
+                            if (brinoria.global.EW_GLOBAL._Empresa._ImputarPor == 1)
                             {
                                 this._AsignarCuentaNivel1YPlan();
                             }
@@ -571,7 +571,7 @@ namespace brinoria.contabilidad.Predefinidos
                 {
                     // With only defined levels allowed, the code must be defined for this plan at
                     // the requested level.
-                    if (System.Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_solonivdef")))
+                    if (System.Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_solonivdef")))
                     {
                         if (!CONTABILIDAD._ExisteNivelAnaliticoPlan(_Plancont, (tcNivell == "1") ? CuentaSecundaria.NivelCuenta.Nivel1 : CuentaSecundaria.NivelCuenta.Nivel2, tcSecundaria))
                         {
@@ -872,7 +872,7 @@ namespace brinoria.contabilidad.Predefinidos
             {
                 bool resultado = true;
                 mensajeError = "";
-                if (System.Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_solonivdef")))
+                if (System.Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_solonivdef")))
                 {
                     string lcLinResultado = this._Secundaria;
                     if (!string.IsNullOrWhiteSpace(lcLinResultado))
@@ -1120,13 +1120,13 @@ namespace brinoria.contabilidad.Predefinidos
         /// integer digits.
         /// </summary>
         private brinoria.ewbase.ewMascara _oMascaraTPC = new brinoria.ewbase.ewMascara("999.99");
-        private readonly string _cEmpresa = System.Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_empresa"));
+        private readonly string _cEmpresa = System.Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_empresa"));
         /// <summary>
         /// The level-2 column is shown only when the company does not work with a single analytic
         /// level.
         /// </summary>
-        private readonly bool _ColumnaNivel2Visible = !Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_Secunico"));
-        private readonly int _nLongCuenta = System.Convert.ToInt32(ew.global.EW_GLOBAL._GetLenCampo(ew.global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+        private readonly bool _ColumnaNivel2Visible = !Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_Secunico"));
+        private readonly int _nLongCuenta = System.Convert.ToInt32(brinoria.global.EW_GLOBAL._GetLenCampo(brinoria.global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
         private string _cCodigoPlan1 = string.Empty;
         private string _cCodigoPlan2 = string.Empty;
         private AsientoPredefinido.LineaAsientoPredefinido _parent;
@@ -1137,25 +1137,25 @@ namespace brinoria.contabilidad.Predefinidos
 
         internal static bool _PermitirAnaliticaEnTodasLasCuentas
         {
-            get { return Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_todacuen")); }
+            get { return Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_todacuen")); }
         }
 
         internal static bool _TrabajarConUnUnicoNivelAnalitico
         {
-            get { return Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_Secunico")); }
+            get { return Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_Secunico")); }
         }
 
         internal static bool _RepartoAutomaticoLineal
         {
-            get { return Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_repasi")); }
+            get { return Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_repasi")); }
         }
         internal static bool _RepartoAutomaticoPorcentual
         {
-            get { return Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_distsec")); }
+            get { return Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_distsec")); }
         }
         internal static bool _IntroduccionManualDeSecundarias
         {
-            get { return Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_secman")); }
+            get { return Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_secman")); }
         }
         internal static bool _EmpresaAnaliticaCodigoManual
         {
@@ -1163,18 +1163,18 @@ namespace brinoria.contabilidad.Predefinidos
             {
                 // Full-code entry applies when posting is by full analytic code, entry is manual
                 // and analytics are not taken from the account.
-                return _UsarPlanAnaliticoCompleto && _IntroduccionManualDeSecundarias && !ew.global.EW_GLOBAL._Empresa._AnaliticaCuenta;
+                return _UsarPlanAnaliticoCompleto && _IntroduccionManualDeSecundarias && !brinoria.global.EW_GLOBAL._Empresa._AnaliticaCuenta;
             }
         }
         internal static bool _UsarPlanAnaliticoCompleto
         {
             // _ImputarPor 0 means posting by full analytic code. Level-by-level entry uses 1.
-            get { return ew.global.EW_GLOBAL._Empresa._ImputarPor == 0; }
+            get { return brinoria.global.EW_GLOBAL._Empresa._ImputarPor == 0; }
         }
 
         internal static string _EmpresaPlanAnalitico1
         {
-            get { return ((empresa.Empresa)ew.global.EW_GLOBAL._Empresa)._PlanAnalitico1; }
+            get { return ((empresa.Empresa)brinoria.global.EW_GLOBAL._Empresa)._PlanAnalitico1; }
         }
 
         internal static string _EmpresaNombrePlanAnalitico1
@@ -1199,7 +1199,7 @@ namespace brinoria.contabilidad.Predefinidos
 
         internal static string _EmpresaPlanAnalitico2
         {
-            get { return ((empresa.Empresa)ew.global.EW_GLOBAL._Empresa)._PlanAnalitico2; }
+            get { return ((empresa.Empresa)brinoria.global.EW_GLOBAL._Empresa)._PlanAnalitico2; }
         }
         internal static string _EmpresaNombrePlanAnalitico2
         {
@@ -1286,7 +1286,7 @@ namespace brinoria.contabilidad.Predefinidos
             bool lbModifManual = SecundariasPredefinidos._IntroduccionManualDeSecundarias && !SecundariasPredefinidos._RepartoAutomaticoLineal && !SecundariasPredefinidos._RepartoAutomaticoPorcentual;
             // Returning true without loading still lets the new plan code be accepted, but the old
             // plan's rows are already gone.
-            if (!System.Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_secundar"))
+            if (!System.Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_secundar"))
                             || !LineaValidaParaSecundarias()
                             || string.IsNullOrWhiteSpace(nuevoPlan) || lbModifManual)
             {
@@ -1306,11 +1306,11 @@ namespace brinoria.contabilidad.Predefinidos
                 {
                     lbExisteRelacionAnaliticaEnOtrasCuentas = true;
                     // Outside editing the account's rows for the plan are loaded without asking.
-                    resDialog = this._parent != null && this._parent.ElMantenimientoEstaEnEdicion() ? ew.functions.FUNCTIONS._MessageBox("¿Desea añadir los registros del plan analítico de esta cuenta?", "Plan analítico", MessageBoxButtons.YesNo, MessageBoxIcon.Question, (FormBase)null) : DialogResult.Yes;
+                    resDialog = this._parent != null && this._parent.ElMantenimientoEstaEnEdicion() ? brinoria.functions.FUNCTIONS._MessageBox("¿Desea añadir los registros del plan analítico de esta cuenta?", "Plan analítico", MessageBoxButtons.YesNo, MessageBoxIcon.Question, (FormBase)null) : DialogResult.Yes;
                 }
                 else if (this._parent != null && this._parent.ElMantenimientoEstaEnEdicion())
                 {
-                    resDialog = ew.functions.FUNCTIONS._MessageBox("¿Desea añadir los registros de este plan analítico?", "Plan analítico", MessageBoxButtons.YesNo, MessageBoxIcon.Question, (FormBase)null);
+                    resDialog = brinoria.functions.FUNCTIONS._MessageBox("¿Desea añadir los registros de este plan analítico?", "Plan analítico", MessageBoxButtons.YesNo, MessageBoxIcon.Question, (FormBase)null);
                 }
                 lbEditandoAsientos = resDialog == DialogResult.Yes;
             }
@@ -1515,7 +1515,7 @@ namespace brinoria.contabilidad.Predefinidos
 
         private void ValidarPlanContableDefinicion(string tcPlanContableDefinicion, string tcPlanAnalitico, int tnPlan)
         {
-            if ((tnPlan == 1 || tnPlan == 2) && Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_secundar"))
+            if ((tnPlan == 1 || tnPlan == 2) && Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_secundar"))
                             && (string.IsNullOrWhiteSpace(tcPlanContableDefinicion) || this.LineaValidaParaSecundarias()) && !string.IsNullOrWhiteSpace(tcPlanAnalitico))
             {
                 //El campo de estar vacio es inválido, porque enseguida podemos dejar de tener datos.
@@ -1594,7 +1594,7 @@ namespace brinoria.contabilidad.Predefinidos
                     return false;
                 }
 
-                string lcNombrePlan = Convert.ToString(ew.db.DB.SQLValor("PLANS", "CODIGO", tcPlan, "NOMBRE", "GESTION"));
+                string lcNombrePlan = Convert.ToString(brinoria.db.DB.SQLValor("PLANS", "CODIGO", tcPlan, "NOMBRE", "GESTION"));
 
                 if (string.IsNullOrWhiteSpace(lcNombrePlan))
                 {
@@ -1604,13 +1604,13 @@ namespace brinoria.contabilidad.Predefinidos
 
                 // Unless analytics are allowed on all accounts, the plan must be one declared for
                 // the account in OTRAS.
-                if (!System.Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_todacuen")))
+                if (!System.Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_todacuen")))
                 {
                     string nombretabla = "OTRAS";
                     string[] campos = new string[] { "CODIGO", "PLANCONT" };
                     object[] valores = new object[] { this._Cuenta, tcPlan };
 
-                    lcNombrePlan = Convert.ToString(ew.db.DB.SQLValor(nombretabla, campos, valores, "CODIGO", "GESTION"));
+                    lcNombrePlan = Convert.ToString(brinoria.db.DB.SQLValor(nombretabla, campos, valores, "CODIGO", "GESTION"));
 
                     if (string.IsNullOrWhiteSpace(lcNombrePlan))
                     {
@@ -1957,7 +1957,7 @@ namespace brinoria.contabilidad.Predefinidos
 
             if (!_loDefinicionPA.ContainsKey(tcCodigo))
             {
-                _loDefinicionPA.Add(tcCodigo, Convert.ToString(ew.db.DB.SQLValor("PLANS", "CODIGO", tcCodigo, "NOMBRE", "GESTION")));
+                _loDefinicionPA.Add(tcCodigo, Convert.ToString(brinoria.db.DB.SQLValor("PLANS", "CODIGO", tcCodigo, "NOMBRE", "GESTION")));
             }
             return _loDefinicionPA[tcCodigo].Trim();
         }
@@ -2036,7 +2036,7 @@ namespace brinoria.contabilidad.Predefinidos
             bool lbRepartir = SecundariasPredefinidos._RepartoAutomaticoLineal || SecundariasPredefinidos._RepartoAutomaticoPorcentual || tlBotonReparto;
             bool lPorcentajeCargado = false;
 
-            if (!System.Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_secundar")) || !LineaValidaParaSecundarias() || !lbRepartir)
+            if (!System.Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_secundar")) || !LineaValidaParaSecundarias() || !lbRepartir)
             {
                 return false;
             }
@@ -2063,7 +2063,7 @@ namespace brinoria.contabilidad.Predefinidos
 
             int lnN1TotalCont = lineasPlanExiste == null ? 0 : lineasPlanExiste.Count();
 
-            int nDecimales = System.Convert.ToInt32(ew.global.EW_GLOBAL._GetVariable("wn_decimales"));
+            int nDecimales = System.Convert.ToInt32(brinoria.global.EW_GLOBAL._GetVariable("wn_decimales"));
             decimal lnTotalImporte = this.TotalLineaPredefinido();
 
             decimal porcNA1 = 0M;
@@ -2156,7 +2156,7 @@ namespace brinoria.contabilidad.Predefinidos
             bool lbRepartir = SecundariasPredefinidos._RepartoAutomaticoLineal || SecundariasPredefinidos._RepartoAutomaticoPorcentual || tlBotonReparto;
             bool lPorcentajeCargado = false;
 
-            if (!System.Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_secundar")) || !LineaValidaParaSecundarias() || !lbRepartir)
+            if (!System.Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_secundar")) || !LineaValidaParaSecundarias() || !lbRepartir)
             {
                 return false;
             }
@@ -2167,8 +2167,8 @@ namespace brinoria.contabilidad.Predefinidos
 
             int lnN2TotalCont = lineasPlanExiste == null ? 0 : lineasPlanExiste.Count();
 
-            int nDecimales = System.Convert.ToInt32(ew.global.EW_GLOBAL._GetVariable("wn_decimales"));
-            int nMascaraImporteNA2 = System.Convert.ToInt32(ew.global.EW_GLOBAL._GetVariable("wn_decimales"));
+            int nDecimales = System.Convert.ToInt32(brinoria.global.EW_GLOBAL._GetVariable("wn_decimales"));
+            int nMascaraImporteNA2 = System.Convert.ToInt32(brinoria.global.EW_GLOBAL._GetVariable("wn_decimales"));
             decimal lnTotalImporte = this.TotalLineaPredefinido();
             // The level-1 amount of the first row for this code is the amount divided among its
             // level-2 rows. It is zero when the code has no rows.
@@ -2544,7 +2544,7 @@ namespace brinoria.contabilidad.Predefinidos
 
         public void _CalcularTotalPorcentajesLinea(ref string tcPlan, ref string tcNivel1, ref string tcNivel2, out decimal tpcPlan, out decimal tpcNivel1)
         {
-            int nTamanio = System.Convert.ToInt32(ew.global.EW_GLOBAL._GetLenCampo(ew.global.Diccionarios.KeyDiccionarioLenCampos.wn_secundarias));
+            int nTamanio = System.Convert.ToInt32(brinoria.global.EW_GLOBAL._GetLenCampo(brinoria.global.Diccionarios.KeyDiccionarioLenCampos.wn_secundarias));
 
             tpcPlan = 0.0M;
             tpcNivel1 = 0.0M;

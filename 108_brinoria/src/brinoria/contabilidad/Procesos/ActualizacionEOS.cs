@@ -1,6 +1,4 @@
 using brinoria.db;
-using brinoria.db.Helpers;
-using brinoria.error;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.@global;

@@ -12,7 +12,6 @@ using brinoria.contabilidad.Procesos;
 using brinoria.listados.Clases;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.objetos.DomainObjects;
 
 namespace brinoria.contabilidad.Procesos
 {

@@ -9,6 +9,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.formul.Forms;
+using brinoria.ewbase;
 
 namespace brinoria.contabilidad.Procesos
 {
@@ -34,7 +35,7 @@ namespace brinoria.contabilidad.Procesos
         }
     }
 
-    public class EliminarAsientos : Procesos
+    public class EliminarAsientos : brinoria.listados.Clases.Procesos
     {
         private List<ResultadoOperacionEliminacionAsientos> _oDicResultados = new List<ResultadoOperacionEliminacionAsientos>();
         private List<string> _oListAsis;

@@ -5,11 +5,12 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Linq;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad.Procesos
 {
     [ExcludeFromCodeCoverage]
-    public class MoverAnalitica : listados.Clases.Procesos
+    public class MoverAnalitica : brinoria.listados.Clases.Procesos
     {
         /// <summary>
         /// Imputation is by analytic code when IMPUTAR_AN for the current company equals 0.
@@ -550,15 +551,15 @@ namespace brinoria.contabilidad.Procesos
 
             // The user's warehouse and plan filters are appended after the conflict checks and
             // only narrow the rows updated.
-            sSQLStringAux += _Filtro_String(_Filtros, listados.Clases.Listados._Tipo_Filtro_String.Almacen,
+            sSQLStringAux += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen,
                          "alma_anali", "almacen",
-                        listados.Clases.Listados._Operador_Condicional.And);
+                        brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             sSQLStringAux += Environment.NewLine;
 
-            sSQLStringAux += _Filtro_String(_Filtros, listados.Clases.Listados._Tipo_Filtro_String.PlanAnalitico,
+            sSQLStringAux += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.PlanAnalitico,
                           "alma_anali", "plancont",
-                         listados.Clases.Listados._Operador_Condicional.And);
+                         brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             sSQLString += Environment.NewLine;
             sSQLString += sSQLStringAux;
@@ -640,21 +641,21 @@ namespace brinoria.contabilidad.Procesos
             }
             sSQLStringAux += Environment.NewLine;
 
-            sSQLStringAux += _Filtro_String(_Filtros, listados.Clases.Listados._Tipo_Filtro_String.Cuenta,
+            sSQLStringAux += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cuenta,
                                 "pi_secun", "cuenta",
-                               listados.Clases.Listados._Operador_Condicional.And);
+                               brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             sSQLStringAux += Environment.NewLine;
 
-            sSQLStringAux += _Filtro_String(_Filtros, listados.Clases.Listados._Tipo_Filtro_String.PlanAnalitico,
+            sSQLStringAux += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.PlanAnalitico,
                               "pi_secun", "plancont",
-                             listados.Clases.Listados._Operador_Condicional.And);
+                             brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             sSQLStringAux += Environment.NewLine;
 
-            sSQLStringAux += _Filtro_String(_Filtros, listados.Clases.Listados._Tipo_Filtro_String.Referencia,
+            sSQLStringAux += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Referencia,
                           "pi_secun", "referencia",
-                         listados.Clases.Listados._Operador_Condicional.And);
+                         brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             sSQLString += Environment.NewLine;
             sSQLString += sSQLStringAux;
@@ -770,23 +771,23 @@ namespace brinoria.contabilidad.Procesos
 
             sSQLStringAux += Environment.NewLine;
 
-            sSQLStringAux += _Filtro_String(_Filtros, listados.Clases.Listados._Tipo_Filtro_String.Cuenta,
+            sSQLStringAux += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cuenta,
                                 "contapre3", "cuenta",
-                               listados.Clases.Listados._Operador_Condicional.And);
+                               brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             sSQLStringAux += Environment.NewLine;
 
-            sSQLStringAux += _Filtro_String(_Filtros, listados.Clases.Listados._Tipo_Filtro_String.PlanAnalitico,
+            sSQLStringAux += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.PlanAnalitico,
                               "contapre3", "plancont",
-                             listados.Clases.Listados._Operador_Condicional.And);
+                             brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             sSQLStringAux += Environment.NewLine;
 
             // The budget filter restricts the update to the chosen budgets, after the analytic and
             // date conditions.
-            sSQLStringAux += _Filtro_String(_Filtros, listados.Clases.Listados._Tipo_Filtro_String.PresupuestoContable,
+            sSQLStringAux += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.PresupuestoContable,
                           "contapre3", "presup",
-                         listados.Clases.Listados._Operador_Condicional.And);
+                         brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             sSQLString += Environment.NewLine;
             sSQLString += sSQLStringAux;
@@ -866,21 +867,21 @@ namespace brinoria.contabilidad.Procesos
 
             sSQLStringAux += Environment.NewLine;
 
-            sSQLStringAux += _Filtro_String(_Filtros, listados.Clases.Listados._Tipo_Filtro_String.Cuenta,
+            sSQLStringAux += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cuenta,
                                 "asidefan", "cuenta",
-                               listados.Clases.Listados._Operador_Condicional.And);
+                               brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             sSQLStringAux += Environment.NewLine;
 
-            sSQLStringAux += _Filtro_String(_Filtros, listados.Clases.Listados._Tipo_Filtro_String.PlanAnalitico,
+            sSQLStringAux += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.PlanAnalitico,
                               "asidefan", "[plan]",
-                             listados.Clases.Listados._Operador_Condicional.And);
+                             brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             sSQLStringAux += Environment.NewLine;
 
-            sSQLStringAux += _Filtro_String(_Filtros, listados.Clases.Listados._Tipo_Filtro_String.AsientoPredefinido,
+            sSQLStringAux += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.AsientoPredefinido,
                           "asidefan", "codigo",
-                         listados.Clases.Listados._Operador_Condicional.And);
+                         brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             sSQLString += Environment.NewLine;
             sSQLString += sSQLStringAux;
@@ -971,27 +972,27 @@ namespace brinoria.contabilidad.Procesos
 
             // The date filter applies to the entry line date. Elsewhere it only feeds the budget
             // month range.
-            sSQLStringAux += _Filtro_Fecha(_Filtros, listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha,
+            sSQLStringAux += _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha,
                                "oasien", "fecha",
-                              listados.Clases.Listados._Operador_Condicional.And);
+                              brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             sSQLStringAux += Environment.NewLine;
 
-            sSQLStringAux += _Filtro_String(_Filtros, listados.Clases.Listados._Tipo_Filtro_String.Asiento,
+            sSQLStringAux += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Asiento,
                           "asi", "numero",
-                         listados.Clases.Listados._Operador_Condicional.And);
+                         brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             sSQLStringAux += Environment.NewLine;
 
-            sSQLStringAux += _Filtro_String(_Filtros, listados.Clases.Listados._Tipo_Filtro_String.Cuenta,
+            sSQLStringAux += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cuenta,
                                 "oasien", "codcuen",
-                               listados.Clases.Listados._Operador_Condicional.And);
+                               brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             sSQLStringAux += Environment.NewLine;
 
-            sSQLStringAux += _Filtro_String(_Filtros, listados.Clases.Listados._Tipo_Filtro_String.PlanAnalitico,
+            sSQLStringAux += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.PlanAnalitico,
                                "oasien", "plancont",
-                              listados.Clases.Listados._Operador_Condicional.And);
+                              brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             sSQLString += Environment.NewLine;
             sSQLString += sSQLStringAux;
@@ -1069,15 +1070,15 @@ namespace brinoria.contabilidad.Procesos
             }
             sSQLStringAux += Environment.NewLine;
 
-            sSQLStringAux += _Filtro_String(_Filtros, listados.Clases.Listados._Tipo_Filtro_String.Cuenta,
+            sSQLStringAux += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cuenta,
                                 "otras", "codigo",
-                               listados.Clases.Listados._Operador_Condicional.And);
+                               brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             sSQLStringAux += Environment.NewLine;
 
-            sSQLStringAux += _Filtro_String(_Filtros, listados.Clases.Listados._Tipo_Filtro_String.PlanAnalitico,
+            sSQLStringAux += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.PlanAnalitico,
                                "otras", "plancont",
-                              listados.Clases.Listados._Operador_Condicional.And);
+                              brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             sSQLString += Environment.NewLine;
             sSQLString += sSQLStringAux;

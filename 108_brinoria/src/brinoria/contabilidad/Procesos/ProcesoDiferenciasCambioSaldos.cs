@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.error.Forms;
 
 using Unity.Resolution;
 using brinoria.enumerations;
@@ -25,8 +24,6 @@ using brinoria.interficies;
 using brinoria.txtbox;
 using brinoria.txtbox.UserControls;
 using brinoria.formul.Forms;
-using brinoria.almacen.Formularios;
-using brinoria.contabilidad.Formularios;
 
 namespace brinoria.contabilidad.Procesos
 {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using CalendarColumn = brinoria.objetos.UserControls.Mantegrid.CalendarColumn;
 
 namespace brinoria.contabilidad.UserControls

@@ -6,7 +6,7 @@ using brinoria.formul;
 using brinoria.formul.Classes;
 using brinoria.formul.Forms;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.botones.Clases;
 using brinoria.contabilidad.Clases;
 using brinoria.contabilidad.Diagnostico;

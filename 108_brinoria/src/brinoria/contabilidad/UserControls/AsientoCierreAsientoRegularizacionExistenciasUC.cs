@@ -2,12 +2,12 @@ using brinoria.botones.Clases;
 using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.sql;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 using static brinoria.contabilidad.Clases.AsientoCierreRegularizacionExistencias;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad.UserControls
 {

@@ -1,26 +1,14 @@
-using brinoria.comunes.@enum;
-using brinoria.contabilidad.PrgPrincipales;
 using brinoria.ewbase;
-using brinoria.contabilidad.PrgPrincipales.Retenciones;
 using brinoria.@global.Diccionarios;
-using brinoria.@logic;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.textos;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using brinoria.@global;
-using static brinoria.contabilidad.UserControls.ewtxtLibroOperaciones;
-using brinoria.dll.miclase;
 using brinoria.formul.Forms;
-using brinoria.formul.f1;
-using brinoria.objetos.fimp;
-using brinoria.objetos.Funciones;
-using brinoria.dll.contabilidad;
-using static brinoria.contabilidad.UserControls.AsientoCierreCompensacionInterempresas;
-using brinoria.@interface;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad.UserControls
 {

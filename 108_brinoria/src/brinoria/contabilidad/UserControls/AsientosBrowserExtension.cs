@@ -12,8 +12,8 @@ using brinoria.ewbase;
 using brinoria.formul.UserControls;
 using brinoria.objetos;
 using brinoria.interficies;
-using brinoria.controlesdenegocio.UserControls;
 using brinoria.txtbox.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad.UserControls
 {

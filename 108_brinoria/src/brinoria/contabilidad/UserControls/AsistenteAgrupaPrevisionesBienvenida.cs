@@ -1,7 +1,7 @@
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -1,6 +1,4 @@
 using brinoria.botones;
-using brinoria.contabilidad.Previsiones.SistemaAutomaticoAsiento;
-using brinoria.contabilidad.Previsiones.SistemaAutomaticoAsiento.SistemaGeneraAsiento.Clases;
 using brinoria.functions;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;

@@ -2,14 +2,13 @@ using log4net;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.txtbox.UserControls;
-using brinoriadb;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using static brinoria.contabilidad.UserControls.DatosAgrupaPrevisiones;
+using static brinoria.contabilidad.DatosAgrupaPrevisiones;
 
 namespace brinoria.contabilidad.UserControls
 {

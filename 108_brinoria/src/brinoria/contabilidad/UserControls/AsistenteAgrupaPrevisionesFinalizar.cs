@@ -1,5 +1,3 @@
-using sage.communicator.utilsCommunicator;
-using brinoria.controles;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;

@@ -1,15 +1,8 @@
-using brinoria.clases;
-using brinoria.contabilidad.Functions;
-using brinoria.contabilidad.Properties;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docsven.UserControls;
 using brinoria.functions;
-using brinoria.fx;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.tiposgenericos.Enums;
-using sage.o365.SIIConnectedServices.ContratacionAAPP;
-using sage.o365.SIIConnectedServices.ContratacionAAPP.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;

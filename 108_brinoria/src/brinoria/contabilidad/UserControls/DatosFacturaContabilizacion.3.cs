@@ -1,11 +1,6 @@
 using Microsoft.CSharp.RuntimeBinder;
 using Brinoria.contabilidad.DataAccess.Interfaz;
-using brinoria.conta;
-using brinoria.conta.Operativa;
-using brinoria.conta.Operativa.Errores;
-using brinoria.data;
 using brinoria.interficies;
-using sage.excepcions;
 using brinoria.images;
 using System;
 using System.Collections.Generic;

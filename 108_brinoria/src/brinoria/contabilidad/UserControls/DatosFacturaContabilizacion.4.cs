@@ -7,7 +7,6 @@ using System.Dynamic;
 
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.utilidades;
 
 namespace brinoria.contabilidad.UserControls
 {

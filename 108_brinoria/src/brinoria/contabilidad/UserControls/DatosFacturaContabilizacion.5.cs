@@ -1,5 +1,3 @@
-using brinoria.constantes;
-using brinoria.contabilidad.objetos;
 using System.Windows.Forms;
 
 namespace brinoria.contabilidad.UserControls

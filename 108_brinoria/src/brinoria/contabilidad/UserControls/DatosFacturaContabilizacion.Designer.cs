@@ -2,28 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.collections;
-using brinoria.client;
 using brinoria.cliente;
 using brinoria.contabilidad.Forms;
 using brinoria.contabilidad.UserControls;
-using brinoria.controls;
 using brinoria.empresa;
-using brinoria.enumerados;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.images;
 using brinoria.interficies;
-using brinoria.interficies.Controls;
-using brinoria.interficies.Lookups;
 using brinoria.objetos;
-using brinoria.receptor;
-using brinoria.service;
-using brinoria.services;
 using brinoria.txtbox;
 using brinoria.txtbox.UserControls;
-using static brinoria.contabilidad.z_ConstantesContabilidad;
-using brinoria.lookup.Controls;
 namespace brinoria.contabilidad.UserControls
 {
     public partial class DatosFacturaContabilizacion : UserControl

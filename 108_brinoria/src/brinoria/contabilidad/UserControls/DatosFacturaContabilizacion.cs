@@ -1,5 +1,4 @@
 using Brinoria.contabilidad.DataAccess.Clases;
-using Brinoria.contabilidad.DataAccess.Core.Enums;
 using brinoria.@global;
 using brinoria.functions;
 

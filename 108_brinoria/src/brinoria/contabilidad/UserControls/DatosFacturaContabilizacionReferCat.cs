@@ -1,6 +1,7 @@
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.docsven;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad.UserControls
 {

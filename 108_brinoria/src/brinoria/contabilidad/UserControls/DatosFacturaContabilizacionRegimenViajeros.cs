@@ -3,16 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using brinoria.botones;
-using brinoria.controles;
 using brinoria.db;
-using brinoria.formularios;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.variables;
-using callabex.Globalization;
-using brinoria.formularios.FormAAdes;
 
 namespace brinoria.contabilidad.UserControls
 {

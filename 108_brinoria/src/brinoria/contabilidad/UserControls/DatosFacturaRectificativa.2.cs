@@ -14,7 +14,6 @@ using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.txtbox;
-using brinoria.validaciones;
 
 namespace brinoria.contabilidad.UserControls
 {

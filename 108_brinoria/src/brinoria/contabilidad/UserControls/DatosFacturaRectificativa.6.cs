@@ -1,24 +1,13 @@
 using System;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.drawing.application;
-using brinoria.sys;
-using brinoria.drawing;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.hashing;
 using brinoria.@global;
 using brinoria.txtbox;
 using brinoria.interficies;
 using brinoria.botones;
-using brinoria.diccionario;
-using brinoria.functionsdb;
-using brinoria.reglas;
-using brinoria.log;
-using brinoria.objetos.EventArgs;
 using brinoria.objetos.UserControls;
-using brinoria.branding;
-using brinoria.exceptions;
 
 namespace brinoria.contabilidad.UserControls
 {

@@ -1,13 +1,10 @@
 using brinoria.@global;
 using brinoria.botones;
-using brinoria.cartagestion;
 using brinoria.contabilidad;
-using brinoria.controls;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.profile;
 using brinoria.txtbox;
 using brinoria.txtbox.UserControls;
 using System;
@@ -16,8 +13,7 @@ using System.Windows.Forms;
 using brinoria.interficies;
 using CallaBex.ERP.SEPA;
 using brinoria.ewbase;
-using brinoria.image;
-using brinoria.Facturae.Interfaces;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad.UserControls
 {

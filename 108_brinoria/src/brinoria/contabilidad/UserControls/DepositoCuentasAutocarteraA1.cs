@@ -6,8 +6,7 @@ using brinoria.interficies;
 using brinoria.formul.UserControls;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.DataTables;
-using brinoria.resources;
+using brinoria.formul;
 
 namespace brinoria.contabilidad.UserControls
 {

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using static brinoria.formul.AnalizarSupernewBase;
 using brinoria.formul.UserControls;
 using brinoria.objetos.UserControls;
 using brinoria.ewbase;

@@ -7,7 +7,6 @@ using brinoria.objetos.UserControls;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using static brinoria.formul.AnalizarSupernewBase;
 
 namespace brinoria.contabilidad.UserControls
 {

@@ -6,7 +6,6 @@ using brinoria.formul.UserControls;
 using brinoria.objetos.UserControls;
 using brinoria.interficies;
 using System.Windows.Forms;
-using static brinoria.formul.AnalizarSupernewBase;
 using brinoria.functions;
 
 namespace brinoria.contabilidad.UserControls

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using brinoria;
-using brinoria.@base;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.formul.UserControls;

@@ -11,7 +11,7 @@ using brinoria.txtbox;
 using brinoria.ewbase;
 using brinoria.formul;
 using static brinoria.ewbase.ewMante;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace brinoria.contabilidad.UserControls
 {

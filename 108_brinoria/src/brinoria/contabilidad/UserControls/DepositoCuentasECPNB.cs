@@ -6,7 +6,7 @@ using brinoria.images.Properties;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.txtbox.UserControls;
 using brinoria.@global;
 using System;
@@ -15,9 +15,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static brinoria.contabilidad.UserControls.DepositoCuentas;
-using static brinoria.@global.Diccionarios;
 using static brinoria.@global.EW_GLOBAL;
+using brinoria.global.Diccionarios;
 
 namespace brinoria.contabilidad.UserControls
 {

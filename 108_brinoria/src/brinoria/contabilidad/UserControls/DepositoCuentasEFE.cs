@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using brinoria.formul.UserControls;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.ewbase;
 using brinoria.functions;
 using System.Collections.Generic;

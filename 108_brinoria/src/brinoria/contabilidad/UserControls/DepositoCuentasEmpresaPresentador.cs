@@ -7,13 +7,8 @@ using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.formul.UserControls;
 using brinoria.objetos.UserControls;
-using brinoria.calendario.UserControls;
-using brinoria.validaciones;
-using brinoria.@base;
 using brinoria.txtbox;
-using brinoria.MSGBOX;
 using brinoria.botones.UserControls;
-using brinoria.desplegable.UserControls;
 using brinoria.empresa;
 
 namespace brinoria.contabilidad.UserControls

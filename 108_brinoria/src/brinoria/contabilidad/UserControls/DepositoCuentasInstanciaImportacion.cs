@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using brinoria.formul.UserControls;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.functions;
 using brinoria.ewbase;
 using brinoria.interficies;

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 using System;
 
@@ -16,6 +16,7 @@ using brinoria.interficies;
 using brinoria.txtbox.UserControls;
 using brinoria.formul.UserControls;
 using brinoria.formul;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad.UserControls
 {

@@ -4,14 +4,13 @@ using System.Windows.Forms;
 
 using brinoria.interficies;
 using brinoria.@global;
-using brinoria.error;
 using brinoria.functions;
 using brinoria.formul;
 using brinoria.formul.UserControls;
 using brinoria.contabilidad;
 using brinoria.objetos;
 using brinoria.ewbase;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace brinoria.contabilidad.UserControls
 {   

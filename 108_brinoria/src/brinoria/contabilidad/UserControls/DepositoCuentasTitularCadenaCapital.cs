@@ -1,12 +1,9 @@
 using System;
 using System.Windows.Forms;
-using brinoria.controles;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.formul;
-using static brinoria.contabilidad.DepositoCuentas.DepositoCuentasPersonaFisica20;
 using brinoria.objetos.UserControls;
-using static brinoria.contabilidad.DepositoCuentas.DepositoCuentasPersonaFisica25;
 
 namespace brinoria.contabilidad.UserControls
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using brinoria.objetos.UserControls;
 using brinoria.@global;
 using brinoria.functions;
-using brinoria.empresa.Empresa;
 
 namespace brinoria.contabilidad.UserControls
 {
@@ -102,8 +101,8 @@ namespace brinoria.contabilidad.UserControls
             // A fresh check object is handed to every observer registered on the form, which fill
             // in its result flags before they are read below.
             ComprobacionDatosTitularFisica25 loComprobacion = new ComprobacionDatosTitularFisica25(this);
-            loComprobacion._TipoMensaje = (int)brinoria.contabilidad.UserControls.ComprobacionDatosTitularFisica25.EnumMensajes.MensajeAviso_AccionDirecta;
-            loComprobacion._TipoComprobacionCapitalVoto = (int)brinoria.contabilidad.UserControls.ComprobacionDatosTitularFisica25.EnumTipoCapitalVoto.Voto;
+            loComprobacion._TipoMensaje = (int)brinoria.contabilidad.ComprobacionDatosTitularFisica25.EnumMensajes.MensajeAviso_AccionDirecta;
+            loComprobacion._TipoComprobacionCapitalVoto = (int)brinoria.contabilidad.ComprobacionDatosTitularFisica25.EnumTipoCapitalVoto.Voto;
             //Comprobamos a todos sus observadores la fila.
             ((frmDepositoCuentas)this._oForm)._lisObservadoresComprobacionDatosTitularFisica25.ForEach(loEle => loEle.OnNext(loComprobacion));
             // When the holder check reports no voting-rights rows, adding is refused only for

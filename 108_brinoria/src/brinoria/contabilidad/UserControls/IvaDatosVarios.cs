@@ -3,6 +3,7 @@ using brinoria.@global;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad.UserControls
 {

@@ -1,10 +1,8 @@
-using Dialogos;
 using brinoria.articulo;
 using brinoria.cliente;
 using brinoria.contabilidad;
 using brinoria.docsven;
 using brinoria.ewbase;
-using brinoria.fact;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.interficies;
@@ -20,6 +18,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using static brinoria.functions.FUNCTIONS;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad.UserControls
 {

@@ -1,13 +1,6 @@
-using EW.Controles.Utilidades;
-using brinoria.tpv.tkt;
 using System.Windows.Forms;
 using brinoria.tpv;
-using brinoria.datos;
-using brinoria.clases;
-using brinoria.utilidades;
 using brinoria.contabilidad;
-using brinoria.contabilidad.logica;
-using brinoria.comun;
 using brinoria.docventatpv;
 using brinoria.docsven;
 using brinoria.interficies;
@@ -74,7 +67,7 @@ namespace brinoria.contabilidad.UserControls
                         // The cast to Asientos throws if the bound object implements IAsientos
                         // through a different type; any entry type other than a sales invoice
                         // takes the supplier branch.
-                        if (((Asientos)this._oAsientoBind)._eTipoAsiento == brinoria.eTipoAsiento.AsientoFacturaVenta)
+                        if (((Asientos)this._oAsientoBind)._eTipoAsiento == brinoria.contabilidad.eTipoAsiento.AsientoFacturaVenta)
                         {
                             if (this._oAsientoBind._LineasIVA != null && this._oAsientoBind._LineasIVA.Count > 0)
                                 sCuenta = this._oAsientoBind._LineasIVA[0]._Cuenta;

@@ -3,9 +3,8 @@ using brinoria.db;
 using brinoria.enumerations;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.Enumerations;
+using brinoria.enumerations;
 using Microsoft.CSharp.RuntimeBinder;
-using brinoria.Funciones;
 
 namespace brinoria.contabilidad.UserControls
 {

@@ -4,14 +4,10 @@ using System.Windows.Forms;
 using brinoria.objetos.UserControls;
 using brinoria.db;
 using brinoria.objetos;
-using brinoria.libreriafunciones;
 using brinoria.docsven;
 using brinoria.docventatpv;
 using brinoria.interficies;
-using brinoria.sint.interficies;
 using CallaBex.ERP.SEPA;
-using CallaBex.ERP.SEPA.Previsiones;
-using brinoria.contabilidad.Datos;
 
 namespace brinoria.contabilidad.UserControls
 {

@@ -1,6 +1,5 @@
 using brinoria.ewbase;
 using brinoria.enumerations;
-using brinoria.iimplementaciones;
 using brinoria.interficies;
 using brinoria.objetos;
 using System.Drawing;

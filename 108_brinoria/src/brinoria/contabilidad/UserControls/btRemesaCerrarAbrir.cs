@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using brinoria.interficies;
-using brinoria.controles;
 using brinoria.objetos;
 using brinoria.functions;
 

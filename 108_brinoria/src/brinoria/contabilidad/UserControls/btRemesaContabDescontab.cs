@@ -112,7 +112,7 @@ namespace brinoria.contabilidad.UserControls
             if (FUNCTIONS._MessageBox("¿Está seguro de contabilizar la remesa?", "Remesa bancaria", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No) return false;
 
             // Cursor proceso larga duracion
-            Form loForm = FindForm();
+            System.Windows.Forms.Form loForm = FindForm();
             // La carga se muestra en el ventana activa o en la última del array de ventanas
             if (loForm == null) loForm = Application.OpenForms[Application.OpenForms.Count - 1];
             // Application.OpenForms[Count - 1] throws when no form is open, so this null check
@@ -253,7 +253,7 @@ namespace brinoria.contabilidad.UserControls
             if (FUNCTIONS._MessageBox("¿Está seguro de descontabilizar la remesa?", "Remesa bancaria", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No) return false;
 
             // Cursor proceso larga duracion
-            Form loForm = FindForm();
+            System.Windows.Forms.Form loForm = FindForm();
             // La carga se muestra en el ventana activa o en la última del array de ventanas
             if (loForm == null) loForm = Application.OpenForms[Application.OpenForms.Count - 1];
             if (loForm != null)

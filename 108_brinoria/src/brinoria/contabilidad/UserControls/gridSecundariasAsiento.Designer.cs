@@ -11,7 +11,6 @@ using brinoria.@global;
 using brinoria.contabilidad.UserControls;
 using brinoria.contabilidad.Form;
 using brinoria.ewbase;
-using FNB = brinoria.basedatos;
 
 namespace brinoria.contabilidad.UserControls
 {

@@ -22,8 +22,6 @@ using brinoria.@global.Diccionarios;
 using brinoria.contabilidad.UserControls;
 using brinoria.contabilidad.Form;
 using Microsoft.Win32;
-using FN = brinoria.basedatos;
-using FNB = brinoria.basedatos;
 
 namespace brinoria.contabilidad.UserControls
 {

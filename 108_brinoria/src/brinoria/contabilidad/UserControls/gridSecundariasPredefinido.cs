@@ -14,6 +14,7 @@ using brinoria.objetos.UserControls;
 using brinoria.botones;
 using brinoria.functions;
 using static brinoria.contabilidad.Predefinidos.SecundariasPredefinidos;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad.UserControls
 {

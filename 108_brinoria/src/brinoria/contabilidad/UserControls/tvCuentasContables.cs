@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.images.Properties;
 using brinoria.objetos;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 #endregion
 

@@ -4,10 +4,9 @@ using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.functions;
-using brinoria.contabilidad.menuentuerca;
 using brinoria.objetos;
 using System.Data;
-using CallaBex.Mante70;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.contabilidad.UserControls
 {

@@ -1,4 +1,3 @@
-using brinoria.localizacion.Properties;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -7,7 +7,6 @@ using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.listados.Clases;
 using brinoria.contabilidad.Clases;
-using brinoria.mensajes;
 using static brinoria.listados.Clases.Listados;
 
 

@@ -7,9 +7,10 @@ using brinoria.objetos.UserControls;
 
 using brinoria.docscompra.UserControls;
 
-using brinoria.DocsCompra;
 
 using brinoria.@global;
+using static brinoria.docscompra.DocsCompra;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docscompra.Forms
 {

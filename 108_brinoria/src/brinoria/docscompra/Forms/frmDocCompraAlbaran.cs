@@ -1,12 +1,8 @@
-using brinoria.basedatos;
 using brinoria.db;
-using brinoria.doc;
 using brinoria.ewbase;
-using brinoria.general;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.reports;
-using brinoria.utils;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -3,12 +3,12 @@ using brinoria.db;
 using brinoria.docscompra.UserControls;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.ui;
 
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docscompra.Forms
 {

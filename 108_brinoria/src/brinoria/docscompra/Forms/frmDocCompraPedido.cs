@@ -6,7 +6,6 @@ using brinoria.db;
 using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.docscompra;
-using DocsCompra;
 
 namespace brinoria.docscompra.Forms
 {

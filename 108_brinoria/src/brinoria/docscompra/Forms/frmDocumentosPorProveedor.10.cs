@@ -2,15 +2,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.navi.Data;
-using EW.IM.Aplicaciones.DomainLayer;
 using brinoria.docsven;
-using brinoria.formul.criterios;
-using brinoria.compra.navi;
-using brinoria.navi;
 using Microsoft.CSharp.RuntimeBinder;
 using System.Linq.Expressions;
-using brinoria.compra;
 
 namespace brinoria.docscompra.Forms
 {

@@ -1,10 +1,7 @@
-using brinoria.expre;
-using brinoria.dal;
 using System.Data;
 
 namespace brinoria.docscompra.Forms
 {
-    using brinoria.disr.Forms;
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;

@@ -3,19 +3,12 @@ using System.Data;
 using System.Windows.Forms;
 using brinoria;
 using brinoria.botones.Clases;
-using brinoria.controles.Clases;
-using brinoria.docs.Clases;
 using brinoria.docscompra.Clases;
-using brinoria.docscompra.Forms.Eventargs;
 using brinoria.@global;
-using brinoria.@global.Clases;
-using brinoria.@global.Controles;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
-using brinoria.inicio;
 using brinoria.listados;
 using brinoria.listados.Clases;
-using brinoria.tablasaux.Clases;
 
 namespace brinoria.docscompra.Forms
 {  

@@ -4,15 +4,11 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.objetos;
-using brinoria.familias.Productos;
-using brinoria.ejercicio.registrocontrol;
 using brinoria.listados.Listados;
 using System.Drawing.Printing;
 using System.Data;
 using log4net;
-using brinoria.utilidades;
 using brinoria.ewbase;
-using brinoria.configuracion.Configuracion;
 
 namespace brinoria.docscompra.Forms
 {

@@ -7,7 +7,6 @@ using brinoria.formul.Forms;
 using brinoria.db;
 using brinoria.images;
 using System.Collections;
-using brinoria.formul.DataClasses.lib;
 
 namespace brinoria.docscompra.Forms
 {

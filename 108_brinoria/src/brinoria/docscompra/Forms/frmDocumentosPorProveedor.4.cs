@@ -1,21 +1,10 @@
 using log4net;
-using CallaBex.Core.Logging.Log4Net;
-using CallaBex.ew.design;
-using CallaBex.ew.formul.Forms;
-using CallaBex.ew.formul.OLE;
-using CallaBex.EW.Publicar;
-using brinoria.csb.Data;
 using brinoria.docsven;
 using brinoria.formul;
 using brinoria.formul.Forms;
-using brinoria.formul.XML2WPF.Cartera;
-using brinoria.formul.XML2WPF.Documento;
-using brinoria.formul.XML2WPF.Partidas;
-using brinoria.formul.XML2WPF.Validaciones;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ZenDesk;
 
 namespace brinoria.docscompra.Forms
 {

@@ -1,27 +1,12 @@
-using brinoria.docscompra.SQL;
-using brinoria.dominio;
-using brinoria.docscompra.AsientosB;
 using brinoria.interficies;
-using brinoria.formul.Controls;
 using brinoria.formul.Forms;
-using brinoria.help;
-using brinoria.types;
-using brinoria.utilitats;
-using brinoria.fpagos.Interfaces;
 using System;
 using System.Windows.Forms;
 using CallaBex.Onboarding.Interfaces;
 using CallaBex.Onboarding;
 using System.Web.Script.Serialization;
-using static brinoria.formul.Forms.FormBase;
-using brinoria.comunes;
-using brinoria.docscompra.Interfaces.TraspasoExtendido;
-using brinoria.docscompra.TraspasoComprasExtendido;
 using brinoria.docsven;
 using Control = System.Windows.Forms.Control;
-using brinoria.bd;
-using brinoria.InformeSQL;
-using brinoria.docscompra.Utils;
 
 
 namespace brinoria.docscompra.Forms

@@ -6,24 +6,13 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using Microsoft.VisualBasic;
 using ADODB;
-using brinoria.cadenas;
-using brinoria.visualrv;
 using brinoria.formul.Classes;
-using brinoria.reports.Classes;
-using E = brinoria.explorar.Classes.Exploradores;
 using VB = Microsoft.VisualBasic.Compatibility.VB6;
 using System.Web.Script.Serialization;
 using System.Net.Http;
-using CallaBex.S50.Update.HelperApi.ServiceCall;
-using CallaBex.S50.Update.HelperApi.Models;
-using CallaBex.S50.Update.ErrorApi;
 using System.Net.Http.Headers;
-using CallaBexLibrary.BusinessGenericDocumentsReports.Models;
 using CallaBex.SII.Interfaces;
-using CallaBexLibrary.CommonFunctionalities.Interfaces;
-using CallaBexLibrary.BusinessGenericDocumentsReports.Interfaces;
-using CallaBexLibrary.CommonFunctionalities.Models;
-using brinoria.formul.Controls;
+using brinoria.formul.Forms;
 
 namespace brinoria.docscompra.Forms
 {

@@ -3,8 +3,6 @@
 using System;
 using System.Windows.Forms;
 using brinoria.objetos;
-using brinoria.objetos.Entidades;
-using brinoria.objetos.FormsIProceso;
 using brinoria.txtbox;
 
 #endregion

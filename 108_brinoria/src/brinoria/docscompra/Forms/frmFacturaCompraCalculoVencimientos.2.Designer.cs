@@ -38,7 +38,7 @@ namespace brinoria.docscompra.Forms
             this.ewchPrtEspAplicar = new brinoria.objetos.ewcheckbox();
             this.ewPanelTituloAutoFactura = new brinoria.objetos.UserControls.ewPanelTitulo();
             this.ewpanelAutoFactura = new brinoria.objetos.ewpanel();
-            this.txtSerieAutoFactura = new brinoria.txtbox.UserControls.txtSerieAutoFacturaCompras();
+            this.txtSerieAutoFactura = new brinoria.txtbox.txtSerieAutoFacturaCompras();
             this.ewlabel3 = new brinoria.objetos.ewlabel();
             this.ewcmbSistemaCertificacionProveedor = new brinoria.objetos.ewcombobox();
             this.ewlabel2 = new brinoria.objetos.ewlabel();

@@ -3,14 +3,8 @@ using System.Data;
 using System.Windows.Forms;
 using brinoria.formul.Forms;
 using brinoria.docsven;
-using brinoria.firmaelectronica;
 using brinoria.empresa;
-using brinoria.estilo;
-using brinoria.estilo.EW_Style;
-using brinoria.image;
 using brinoria.interficies;
-using brinoria.library;
-using brinoria.tarifas;
 using brinoria.contabilidad;
 using brinoria.@global;
 

@@ -1,22 +1,15 @@
-using brinoria.control;
 using brinoria.db;
 using brinoria.formul.Forms;
 using brinoria.objetos;
-using brinoria.objetos.Class;
-using brinoria.objetos.Forms;
 using brinoria.objetos.UserControls;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.docscompra.Documents;
-using brinoria.reports.Forms;
-using brinoria.objetos.Classes;
 using brinoria.interficies;
 using brinoria.@global;
 using brinoria.docscompra.UserControls;
-using brinoria.nod;
 
 namespace brinoria.docscompra.Forms
 {

@@ -43,6 +43,6 @@ namespace brinoria.docscompra.Forms {
         private brinoria.objetos.ewlabel ewlabel2;
         private brinoria.objetos.ewlabel ewlabel3;
         private brinoria.objetos.ewcombobox ewcmbSistemaCertificacionProveedor;
-        private brinoria.txtbox.UserControls.txtSerieAutoFacturaCompras txtSerieAutoFactura;
+        private brinoria.txtbox.txtSerieAutoFacturaCompras txtSerieAutoFactura;
     }
 }

@@ -3,15 +3,9 @@ using System.Windows.Forms;
 
 using brinoria.empresa;
 using brinoria.formul.Forms;
-using brinoria.excepcion.Excepcion;
 
 using brinoria.objetos;
-using brinoria.libreria;
-using brinoria.options;
-using brinoria.options.DefinicionOptions;
-using brinoria.validacion.validacion;
 
-using brinoria.docscompra.Funciones;
 
 namespace brinoria.docscompra.Forms
 {

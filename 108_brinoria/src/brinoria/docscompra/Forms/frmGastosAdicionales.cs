@@ -10,6 +10,7 @@ using brinoria.botones;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using static brinoria.objetos.UserControls.Mantegrid;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docscompra.Forms
 {

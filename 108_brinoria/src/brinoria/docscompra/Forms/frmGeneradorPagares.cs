@@ -4,7 +4,7 @@ using brinoria.global;
 using brinoria.listados.Procesos;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.ewbase;
 using brinoria.db;
 using System;

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using brinoria.formul.Forms;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 
 namespace brinoria.docscompra.Forms

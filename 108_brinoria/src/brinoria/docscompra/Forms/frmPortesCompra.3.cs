@@ -1,4 +1,3 @@
-using brinoria.basedatos;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.objetos;

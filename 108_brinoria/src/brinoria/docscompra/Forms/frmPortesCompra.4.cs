@@ -1,13 +1,10 @@
 using brinoria.objetos;
 using brinoria.ewbase;
-using brinoria.bd;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using brinoria._45;
 using brinoria.formul.Forms;
 using brinoria.docsven;
-using brinoria.globalobjets;
 
 namespace brinoria.docscompra.Forms
 {

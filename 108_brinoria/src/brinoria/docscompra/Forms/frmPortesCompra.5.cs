@@ -1,21 +1,11 @@
 using System.Windows;
 using System.Windows.Forms;
-using brinoria.DB_comun;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.formul.Classes;
-using brinoria.formul.clases;
-using brinoria.formul.Constantes;
 using Microsoft.VisualBasic;
-using brinoria.log;
 using brinoria.docsven;
-using brinoria.tesoreria;
-using brinoria.tesoreria.Classes;
 using brinoria.contabilidad;
-using brinoria.contabilidad.NIIF;
-using brinoria.frmextentcatalogos;
-using brinoria.DMS.Data;
-using brinoria.tpvWin.Classes;
 using brinoria.docscompra.Clases;
 
 namespace brinoria.docscompra.Forms

@@ -1,20 +1,14 @@
-using brinoria.@base;
 using brinoria.docscompra;
-using brinoria.docscompra.Validaciones;
 using brinoria.docsven;
 using brinoria.formul.Forms;
-using brinoria.grid;
 using brinoria.@global;
 using brinoria.objetos;
 using brinoria.reports;
 using brinoria.txtbox;
 using brinoria.txtbox.UserControls;
-using brinoria.ventana;
-using sage.SageBusinessCloud.Negocio;
 using System;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using brinoria.docscompra.Controls;
 
 namespace brinoria.docscompra.Forms
 {

@@ -1,14 +1,9 @@
-using brinoria.buscador;
-using brinoria.buscador.Clases;
-using brinoria.busquedas;
 using brinoria.ewbase;
-using brinoria.ewconex;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.@global;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.trataobjetos;
 using brinoria.txtbox.UserControls;
 using brinoria.botones.UserControls;
 using System;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;
 

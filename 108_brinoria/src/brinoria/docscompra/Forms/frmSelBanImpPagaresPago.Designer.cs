@@ -1,4 +1,3 @@
-using brinoria.idioma;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 

@@ -2,20 +2,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using brinoria.formul;
 using brinoria.ewbase;
-using brinoria.tablas;
-using brinoria.plus;
-using brinoria.combox;
-using brinoria.forms;
-using brinoria.litebox;
-using brinoria.ctaPlan;
-using brinoria.Ficheros;
 using brinoria.txtbox;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.txtbox.UserControls;
-using brinoria.messages;
-using brinoria.observaciones;
-using CallaBex.ERP.Ioc;
 
 
 namespace brinoria.docscompra.Forms

@@ -5,16 +5,14 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using sage.crm.global;
 using brinoria.articulo;
-using brinoria.databases;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.global;
 using brinoria.images.Properties;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace brinoria.docscompra.Forms
     {

@@ -4,16 +4,11 @@ using System.Linq;
 using System.Windows.Forms;
 
 using brinoria.formul.Forms;
-using brinoria.Docs;
 using brinoria.objetos.UserControls;
 using brinoria.objetos;
 using brinoria.txtbox.UserControls;
 using brinoria.ewbase;
-using brinoria.bd;
-using brinoria.compras;
 using brinoria.global;
-using brinoria.@global.Operacionales;
-using brinoria.estimacion.Vencimientos;
 using brinoria.contabilidad;
 using brinoria.db;
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using brinoria.ewbase;
-using brinoria.extensionesctes;
 using brinoria.@global;
 using brinoria.formul; 
 using brinoria.formul.Forms;

@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 
 using brinoria.db;
 using brinoria.@global;
-using brinoria.datatable;
 using brinoria.formul;
 using brinoria.formul.UserControls;
 

@@ -1,7 +1,6 @@
 using System.Data;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.Main;
 using brinoria.objetos;
 
 namespace brinoria.docscompra.UserControls

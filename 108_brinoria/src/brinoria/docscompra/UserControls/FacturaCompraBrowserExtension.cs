@@ -8,7 +8,6 @@ using brinoria.functions;
 using System.ComponentModel;
 using brinoria.ewbase;
 using brinoria.db;
-using brinoria.preview;
 using brinoria.@global;
 
 namespace brinoria.docscompra.UserControls

@@ -5,9 +5,7 @@ using Newtonsoft.Json.Linq;
 
 using brinoria;
 using brinoria.ewbase;
-using brinoria.errores;
 using brinoria.functions;
-using brinoria.controls;
 using brinoria.@global;
 using brinoria.cliente;
 using brinoria.docscompra;
@@ -17,7 +15,6 @@ using brinoria.formul.UserControls;
 using brinoria.clientes.UserControls;
 using brinoria.objetos.UserControls;
 using brinoria.txtbox.UserControls;
-using brinoria.docscliente.Modules;
 
 
 

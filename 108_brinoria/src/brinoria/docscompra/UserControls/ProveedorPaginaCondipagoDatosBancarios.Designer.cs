@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.docscompra.Forms;
-using brinoria.docscompra.Logica;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.formul.UserControls;

@@ -1,6 +1,5 @@
 using brinoria.docscompra.Forms;
 using brinoria.ewbase;
-using brinoria.flujo;
 using brinoria.formul;
 using brinoria.formul.UserControls;
 using brinoria.functions;
@@ -8,8 +7,6 @@ using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.siFacturas.Mante_TRels;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,16 +1,12 @@
-using brinoria.bbdd;
 using brinoria.docsven;
 using brinoria.formul;
 using brinoria.global;
-using brinoria.prjtrans;
 using System.Data;
 using System;
 using System.Data.Common;
 using System.Windows.Forms;
-using brinoria.forms;
 using brinoria.formul.Forms;
 using brinoria.interficies;
-using brinoria.jsonclasses;
 
 namespace brinoria.docscompra.UserControls
 {

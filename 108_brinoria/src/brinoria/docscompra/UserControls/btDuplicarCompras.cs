@@ -1,6 +1,5 @@
 using brinoria.botones;
 using brinoria.docscompra.Forms;
-using brinoria.exceptions;
 
 namespace brinoria.docscompra.UserControls
 {

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.Main;
 using brinoria.objetos;
-using brinoria.objetica;
 
 namespace brinoria.docscompra.UserControls
 {

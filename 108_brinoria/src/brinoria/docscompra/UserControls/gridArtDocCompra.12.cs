@@ -2,7 +2,7 @@
 
 using System;
 using System.Windows.Forms;
-using DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos.UserControls;

@@ -1,15 +1,9 @@
 using System;
 using System.Windows.Forms;
 using brinoria.objetos;
-using brinoria.factory.especificos;
-using brinoria.tipos;
 using brinoria.docsven;
 using brinoria.interficies;
-using brinoria.motorrecal.objetos;
-using brinoria.recalculogeneral;
 using brinoria.docscompra;
-using brinoria.recalculopreciocoste;
-using brinoria.servicios;
 
 namespace brinoria.docscompra.UserControls
 {

@@ -4,15 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
-using brinoria.numerico;
-using brinoria.factoria;
-using brinoria.formateador;
-using brinoria.dec;
 using brinoria.interficies;
-using brinoria.tipo;
-using brinoria.objetos.Herramientas;
-using sage.Herramientas.Tipo;
-using brinoria.extensiones;
 #endregion
 namespace brinoria.docscompra.UserControls
 {

@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using System.Linq;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.view;
 using System.Drawing.Design;
-using brinoria.ObjData;
 using brinoria.interficies;
 using brinoria.@global;
 

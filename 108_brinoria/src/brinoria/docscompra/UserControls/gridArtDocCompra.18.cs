@@ -1,4 +1,4 @@
-using DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.objetos.UserControls;

@@ -1,9 +1,7 @@
 using System.Windows.Forms;
-using brinoria.estructurasSQL;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.utilidades;
 
 namespace brinoria.docscompra.UserControls
 {

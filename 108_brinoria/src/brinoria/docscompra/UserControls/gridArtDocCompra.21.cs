@@ -1,16 +1,8 @@
-using Sage.Sdk.WinForms;
 using System.Drawing;
 using System.Windows.Forms;
-using brinoria.apliempresa;
 using brinoria.cliente;
 using brinoria.docsven;
-using brinoria.docsinterna;
-using brinoria.acreedor;
-using brinoria.docsint;
 using brinoria.interficies;
-using brinoria.iva;
-using brinoria.docsimpcab;
-using Sage.Plugin.AppMirror.Pendo;
 
 namespace brinoria.docscompra.UserControls
 {

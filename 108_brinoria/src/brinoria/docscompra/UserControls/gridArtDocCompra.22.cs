@@ -5,9 +5,6 @@ using brinoria.objetos.UserControls;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.@global;
-using brinoria.datos;
-using brinoria.utilidades;
-using brinoria.controles;
 
 #pragma warning disable 1591, 618, 108, 114, 109, 2008, 108, 114, 109, 108, 114, 109, 108, 114, 109
 

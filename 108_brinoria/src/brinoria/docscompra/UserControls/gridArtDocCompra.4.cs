@@ -1,37 +1,13 @@
 using log4net;
-using brinoria.r3.Data;
-using brinoria.r3.Data.Abstract;
-using brinoria.appsalmsg;
-using brinoria.databases;
-using brinoria.docscompra.Objetos;
 using brinoria.docsven;
-using brinoria.docsven.Control;
-using brinoria.gestor.Objetos;
-using brinoria.gestor.Objetos.XML;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.ConstruirSentencia;
-using brinoria.objetos.Controls;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Streams;
-using brinoria.prealmgen;
-using brinoria.prealmWn7;
-using brinoria.resources;
-using brinoria.sirelogic.Comun.Utiles.Formularios;
-using brinoria.sppdrv;
-using brinoria.utiles;
-using brinoria.utilesgestion;
-using brinoria.WnstoArt;
-using brinoria.WnStoArt7;
-using CallaBex.ERP.FacturacionEstandarApp.Sep;
 using CallaBex.ERP.SEPA;
-using CallaBex.ERP.SEPA.Interface;
 using System;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.docscompra.Clases;
-using brinoria.docscompra.Extensiones;
-using brinoria.sppdrv.Clases;
 
 namespace brinoria.docscompra.UserControls
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using brinoria.controles;
 using brinoria.interficies;
 using brinoria.objetos.UserControls;
 using Microsoft.VisualBasic;

@@ -3,13 +3,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Design;
-using brinoria.documentos;
 using brinoria.@global;
 
 namespace brinoria.docscompra.UserControls
 {
     [ToolboxBitmap(typeof(DataGridView))]
-    public partial class gridArtDocCompra : brinoria.objetos.UserControls.Mantegrid, ew.interficies.IObjetoDocumento, ew.interficies.IObjetoRefresh
+    public partial class gridArtDocCompra : brinoria.objetos.UserControls.Mantegrid, brinoria.interficies.IObjetoDocumento, brinoria.interficies.IObjetoRefresh
     {
         public event _RowPrePaintColors_Handler _RowPrePaintColors = null;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using brinoria.datos;
 using brinoria.@global;
 using brinoria.objetos;
 

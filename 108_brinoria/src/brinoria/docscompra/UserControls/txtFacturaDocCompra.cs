@@ -1,3 +1,4 @@
+using Diccionarios = brinoria.@global.Diccionarios;
 namespace brinoria.docscompra.UserControls {
 	using System;
 	using System.Drawing;

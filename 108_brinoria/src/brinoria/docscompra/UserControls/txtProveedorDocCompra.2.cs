@@ -8,7 +8,7 @@ using brinoria.txtbox.UserControls;
 using brinoria.botones;
 using brinoria.objetos;
 using System.Resources;
-using brinoria.docscompra.Controles.DocCompra50.OtrosDatos;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docscompra.UserControls
 {

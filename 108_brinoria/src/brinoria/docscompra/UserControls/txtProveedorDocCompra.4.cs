@@ -5,7 +5,6 @@ using brinoria.objetos;
 using brinoria.interficies;
 using brinoria.botones;
 using brinoria.txtbox.UserControls;
-using brinoria.controles;
 
 namespace brinoria.docscompra.UserControls
 {   

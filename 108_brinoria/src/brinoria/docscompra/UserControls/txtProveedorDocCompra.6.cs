@@ -2,18 +2,13 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.controles;
 using brinoria.interficies;
 using brinoria.docsven;
 using brinoria.formul;
 using brinoria.formul.Forms;
-using brinoria.formul.@base;
 using brinoria.docsven.Clases;
 using System.Dynamic;
-using sage.ClasesGlobal.Clases;
 using brinoria.@global;
-using brinoria.common;
-using sage.ui.tools;
 using brinoria.docscompra.UserControls;
 
 namespace brinoria.docscompra.UserControls

@@ -1,17 +1,10 @@
-using brinoria.docscompra.OperativasProveedores;
-using brinoria.docscompra.Seguridad;
 using brinoria.docsven;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.visual;
-using brinoria.docsven.Workflow.Functions;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using brinoria.usr;
 using brinoria.formul;
-using brinoria.docsven.UserControls.Proyectos;
-using brinoria.docsven.Agenda;
 
 namespace brinoria.docscompra.UserControls
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Web.Script.Serialization;
 using brinoria.docsven.Forms;
-using brinoria.consultas;
 using brinoria.interficies.Diccionario;
 using brinoria.db;
 using brinoria.objetos;

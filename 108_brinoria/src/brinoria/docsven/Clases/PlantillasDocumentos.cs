@@ -132,7 +132,7 @@ namespace brinoria.docsven.Clases
             }
 
             /// <summary>Cargar la línea desde una línea de plantilla de venta.</summary>
-            public _PlantillaDocLineas(PlantillasVenta.LineasPlantilla.LineaPlantilla loLinea)
+            public _PlantillaDocLineas(brinoria.docsven.PlantillasVenta.LineasPlantilla.LineaPlantilla loLinea)
             {
                 this._Plantilla = loLinea._Plantilla;
                 this._Articulo = loLinea._Articulo;

@@ -4,10 +4,8 @@ using System;
 using System.Data;
 using brinoria.@global;     //get many functions from global
 using brinoria.interficies;
-using brinoria.eShell;      //get many functions from eshell
 using brinoria.db;          //data base functions
 using brinoria.objetos;
-using brinoria.library;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Linq;

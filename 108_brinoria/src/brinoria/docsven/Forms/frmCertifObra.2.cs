@@ -5,7 +5,6 @@ using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.botones;
 using System.Windows.Forms;
-using brinoria.docventa;
 using brinoria.docsven.UserControls;
 
 namespace brinoria.docsven.Forms

@@ -3,9 +3,7 @@ using System.Drawing;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using brinoria.formul;
-using brinoria.libSistema;
 using brinoria.objetos;
-using brinoria.transacciones;
 using System.ComponentModel;
 using System.Windows.Forms;
 

@@ -1,7 +1,5 @@
 using brinoria.formul;
 using brinoria.@global;
-using CallaBex.extensions;
-using brinoria.tabfun;
 using System;
 using System.Windows.Forms;
 

@@ -6,20 +6,9 @@ using brinoria.objetos.Widgets;
 using brinoria.interficies;
 using brinoria.@global;
 using brinoria.botones;
-using brinoria.botones.Interficies;
 using brinoria.cliente;
-using brinoria.cuspro;
 using brinoria.db;
-using brinoria.ListaDatos;
-using brinoria.file;
 using brinoria.formul;
-using brinoria.req;
-using brinoria.req.Interficies;
-using brinoria.txt;
-using brinoria.txtbox.Interficies;
-using brinoria.excepcio;
-using brinoria.ctrls;
-using brinoria.interficies.documentos;
 
 namespace brinoria.docsven.Forms
 {

@@ -7,26 +7,20 @@ using System.Windows.Forms;
 using brinoria.ewbase.Clases;
 using brinoria.objetos;
 using brinoria.txtbox.UserControls;
-using brinoria.DocsVen;
 using brinoria.cliente;
 using brinoria.docsven.Clases;
 using brinoria.functions;
-using brinoria.ewbase.Interfaces;
-using brinoria.formul.Misc;
 
 using brinoria.botones;
-using brinoria.mantes;
 using brinoria.reports;
 using brinoria.empresa;
 using ewCliente = brinoria.cliente.Cliente;
 using System.Net.Mail;
 using System.Drawing;
-using brinoria.utilidades.Clases;
 using brinoria.cliente.Forms;
 using brinoria.docsven.Forms;
 using brinoria.ewbase;
 using brinoria.objetos.UserControls;
-using brinoria.defectos;
 
 namespace brinoria.docsven.Forms
 {

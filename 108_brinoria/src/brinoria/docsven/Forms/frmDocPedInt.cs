@@ -14,11 +14,12 @@ using brinoria.formul;
 using brinoria.functions;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.reports;
 using brinoria.txtbox.UserControls;
 using brinoria.usuario;
 using brinoria.formul.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docsven.Forms
 {

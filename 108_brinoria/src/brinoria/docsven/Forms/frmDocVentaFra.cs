@@ -1,7 +1,6 @@
 using brinoria.db;
 using brinoria.docsven.UserControls;
 using brinoria.ewbase;
-using brinoria.ewbase.util;
 using brinoria.perfiles.Forms;
 using System;
 using System.Collections.Generic;

@@ -4,23 +4,17 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.commons.UserControls;
 using brinoria.docscompra;
 using brinoria.docscompra.UserControls;
 using brinoria.docsven.UserControls;
-using brinoria.docsven.Botones;
 using brinoria.@global;
 using brinoria.objetos;
 using brinoria.perfiles;
 using brinoria.perfiles.Forms;
 using brinoria.txtbox;
 using brinoria.txtbox.UserControls;
-using brinoria.usercontrols;
-using brinoria.confgeneral;
-using brinoria.@enum;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.bbdd.Enum;
 
 namespace brinoria.docsven.Forms
 {

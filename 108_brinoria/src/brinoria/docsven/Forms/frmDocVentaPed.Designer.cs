@@ -8,11 +8,7 @@ using brinoria.db;
 using brinoria.ewbase;
 using brinoria.perfiles.Forms;
 using brinoria.docsven;
-using brinoria.gestdocven.Clases;
 using brinoria.docsven.UserControls;
-using brinoria.excepciones;
-using brinoria.traducciones;
-using brinoria.plugins;
 
 
 namespace brinoria.docsven.Forms

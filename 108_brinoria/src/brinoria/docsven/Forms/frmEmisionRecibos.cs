@@ -16,6 +16,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docsven.Forms
 {

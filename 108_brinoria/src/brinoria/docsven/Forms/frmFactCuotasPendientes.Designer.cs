@@ -294,14 +294,14 @@ namespace brinoria.docsven.Forms
 
 		private brinoria.objetos.UserControls.Mantegrid ewgridCuotas;
 		private brinoria.objetos.UserControls.ewPanelTitulo ewPanelTituloCuotas;
-		private ew.objetos.ewFlowLayoutPanel ewFlowLayoutPanel1;
-		private ew.objetos.ewlabel ewlabelImporteDivisa;
-		private ew.objetos.ewtextbox ewtxtImporte;
-		private ew.objetos.ewpicturebox _oImagen;
-		private ew.objetos.ewlabel ewlblTotalImporte;
-		private ew.objetos.ewcheckbox ewchkSel;
+		private brinoria.objetos.ewFlowLayoutPanel ewFlowLayoutPanel1;
+		private brinoria.objetos.ewlabel ewlabelImporteDivisa;
+		private brinoria.objetos.ewtextbox ewtxtImporte;
+		private brinoria.objetos.ewpicturebox _oImagen;
+		private brinoria.objetos.ewlabel ewlblTotalImporte;
+		private brinoria.objetos.ewcheckbox ewchkSel;
 		private System.Windows.Forms.Panel ewPanelCuota;
-		private ew.objetos.ewlabel lblleyenda;
-		private ew.objetos.UserControls.ewPanelBorder ewPanelCuotaLibre;
+		private brinoria.objetos.ewlabel lblleyenda;
+		private brinoria.objetos.UserControls.ewPanelBorder ewPanelCuotaLibre;
 	}
 }

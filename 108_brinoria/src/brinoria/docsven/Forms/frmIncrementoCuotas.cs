@@ -6,8 +6,6 @@ using System.Windows.Forms;
 
 using brinoria.db;
 using brinoria.@global;
-using brinoria.correo;
-using brinoria.ewException;
 using brinoria.formul.Forms;
 using brinoria.listados;
 using brinoria.objetos;

@@ -11,8 +11,6 @@ using brinoria.functions;
 using brinoria.@global;
 using brinoria.listados.Clases;
 using brinoria.objetos;
-using brinoria.objetos.lista;
-using brinoria.services.basededatos.datatables.Listados;
 using brinoria.txtbox.UserControls;
 using System;
 using System.Collections.Generic;

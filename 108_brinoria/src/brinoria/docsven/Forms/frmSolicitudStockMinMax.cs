@@ -7,7 +7,8 @@ using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.formul.Forms;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docsven.Forms
 {

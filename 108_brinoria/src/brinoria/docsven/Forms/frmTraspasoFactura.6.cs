@@ -6,11 +6,7 @@ using brinoria.objetos.UserControls;
 using brinoria.functions;
 using brinoria.docsven.UserControls;
 using brinoria.objetos;
-using brinoria.docsven.DAO;
-using brinoria.database;
-using brinoria.services.docsven;
 using brinoria.@global;
-using brinoria.logs;
 using brinoria.formul;
 //||
 namespace brinoria.docsven.Forms { 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using brinoria;
 using System.Data.OleDb;
-using brinoria.basdat;
 
 namespace brinoria.docsven.UserControls
 {

@@ -1,5 +1,4 @@
 using brinoria.objetos;
-using brinoria.session;
 
 namespace brinoria.docsven.UserControls
 {

@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
 
-using brinoria.controlador;
-using brinoria.session;
 using brinoria.objetos;
 using brinoria.db;
-using sage.contab.contabObjetos;
 
 namespace brinoria.docsven.UserControls
 {

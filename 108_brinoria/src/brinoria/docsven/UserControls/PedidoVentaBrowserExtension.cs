@@ -2,10 +2,7 @@ using System.Windows.Forms;
 using System.Data;
 
 using brinoria.objetos;
-using brinoria.xmlUtilidades;
-using brinoria.controlador;
 using brinoria.db;
-using brinoria.session;
 
 namespace brinoria.docsven.UserControls
 {

@@ -1,9 +1,5 @@
-using brinoria.comun;
-using brinoria.docsven.DTO;
-using brinoria.docsven.DTO.DTOForm;
 using brinoria.formul;
 using brinoria.interficies;
-using CallaBex.Controls.Controles;
 using CallaBex.S50.Update;
 using System.Windows.Forms;
 

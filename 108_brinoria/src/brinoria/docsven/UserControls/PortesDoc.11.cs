@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using brinoria.botones.Entorno;
 using brinoria.interficies;
-using brinoria.ktx;
 using brinoria.objetos;
 
 namespace brinoria.docsven.UserControls

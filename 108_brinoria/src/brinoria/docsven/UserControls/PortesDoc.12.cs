@@ -3,9 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.interficies;
-using brinoria.documentos;
-using brinoria.net;
-using brinoria.funciones;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
 

@@ -1,17 +1,10 @@
 using System;
 using System.Windows.Forms;
-using ClaseGlobal = brinoria.@global.Variables;
 using brinoria.ewbase;
-using brinoria.controls.Mascaras;
 using brinoria.objetos;
 using brinoria.@global;
-using brinoria.controles.Expediciones;
-using brinoria.inspectores.Interface;
-using brinoria.multilingue;
-using brinoria.DocumentosGex.Interface;
-using brinoriabase;
-using brinoria.ClasesTransicion;
 using brinoria.interficies;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docsven.UserControls
 {

@@ -1,10 +1,8 @@
 using Microsoft.VisualBasic;
 using CallaBex.ERP.SignXAdES;
 using brinoria.db;
-using brinoria.docsven.Formularios;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.relacionesdocs;
 using brinoria.reports;
 using System.Windows.Forms;
 

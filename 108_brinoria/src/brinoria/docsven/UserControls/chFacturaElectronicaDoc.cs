@@ -1,5 +1,4 @@
 using Microsoft.VisualBasic;
-using brinoria.classes;
 using brinoria.docsven.Clases;
 using brinoria.images;
 using brinoria.interficies;

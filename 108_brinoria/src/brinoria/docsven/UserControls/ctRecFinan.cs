@@ -6,6 +6,7 @@ using brinoria.interficies;
 using brinoria.@global;
 using brinoria;
 using brinoria.ewbase;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docsven.UserControls
 {

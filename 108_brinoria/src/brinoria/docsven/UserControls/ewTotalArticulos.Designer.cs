@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using brinoria.ewbase;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docsven.UserControls
 {

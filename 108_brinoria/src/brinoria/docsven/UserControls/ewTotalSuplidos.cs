@@ -6,7 +6,6 @@ using brinoria.objetos;
 using brinoria.interficies;
 
 using brinoria.@global;
-using brinoria.globalventa.ewDocsVenGlobales;
 using brinoria.ewbase;
 
 namespace brinoria.docsven.UserControls

@@ -1,4 +1,3 @@
-using brinoria.definiciones;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;

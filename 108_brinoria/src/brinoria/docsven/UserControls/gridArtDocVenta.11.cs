@@ -1,41 +1,14 @@
-using Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.botones.UserControls;
 using brinoria.docsven.UserControls;
-using brinoria.documentos.UserControls;
 using brinoria.formul.Forms;
-using brinoria.ges.Forms;
-using brinoria.ges.UserControls;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos.UserControls;
-using brinoria.proces.Forms;
-using brinoria.prog.com.emp.regis.Interfaces;
-using brinoria.prog.com.emp.regis.Interfaces.Enumerados;
-using brinoria.prog.com.emp.regis.Interfaces.Listas;
-using brinoria.prog.com.emp.regis.Interfaces.Listas.Filtrar;
-using brinoria.prog.com.emp.regis.Interfaces.Objetos;
-using brinoria.prog.com.emp.regis.Interfaces.Objetos.tpv;
-using brinoria.prog.com.emp.regis.Interfaces.Tablas;
-using brinoria.prog.com.emp.regis.Interfaces.Tablas.ObraContabilidad;
-using brinoria.prog.com.emp.regis.Interfaces.Virtuals.ObraContabilidad;
-using brinoria.propietats;
-using brinoria.report40.Ges;
-using brinoria.report40.Tools;
-using brinoria.report40.Tools.Send.Documentos;
-using brinoria.sin.com.emp.regis.Bad;
-using brinoria.sin.com.emp.regis.Core;
-using brinoria.sin.com.emp.regis.Core.Interfaces.Constantes;
-using brinoria.sin.com.emp.regis.Core.Objetos;
-using brinoria.sin.com.emp.regis.Dal;
-using brinoria.sin.com.emp.regis.Dal.Tablas.ConfiguracionComercial;
-using brinoria.sin.com.emp.regis.Interfaces;
-using brinoria.sin.com.emp.regis.Interfaces.Objetos;
-using brinoria.sin.com.emp.regis.Interfaces.Tablas;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ewd = EASYWEB.Utils.Delegados;
 
 namespace brinoria.docsven.UserControls
 {

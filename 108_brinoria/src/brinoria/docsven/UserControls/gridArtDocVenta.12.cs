@@ -6,14 +6,7 @@ using System.Windows.Forms;
 
 using brinoria;
 using brinoria.interficies;
-using sage.er.objetos.enums;
-using sage.er.objetos.datos;
-using sage.er.objetos.logica;
-using sage.er.objetos.opciones;
 using brinoria.objetos;
-using brinoria.objetos.controls;
-using brinoria.objetos.excepciones;
-using brinoria.objetos.funciones;
 using brinoria.objetos.UserControls;
 
 

@@ -4,12 +4,11 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;
-using brinoria.dat;
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.modulo;
-using Docsven;
-using brinoria.dll.funciones;
+using static brinoria.docsven.Docsven;
+using brinoria.interficies;
+using brinoria.objetos.UserControls;
 
 
 namespace brinoria.docsven.UserControls

@@ -1,23 +1,14 @@
 using System;
 using System.Windows.Forms;
 using brinoria.objetos.UserControls;
-using Docsven = brinoria.objetos.Docsven_;
 using brinoria.interficies;
-using brinoria.connection_.subs;
 using brinoria.docsven.UserControls;
-using brinoria._db;
 using ewVarGlo = brinoria.@global.EW_GLOBAL;
 using brinoria.@global;
 using brinoria.ewbase;
-using brinoria.@aux;
 using brinoria.objetos;
-using brinoria.m_mensajes;
-using brinoria.ewtext;
 using Microsoft.Win32;
-using brinoria.objetos.Komunik;
-using brinoria.objetos.Presupuesto;
 using System.Timers;
-using brinoria.docsven.Dlg.DocumentoVenta;
 
 namespace brinoria.docsven.UserControls
 {

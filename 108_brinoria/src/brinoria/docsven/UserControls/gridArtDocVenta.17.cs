@@ -1,19 +1,11 @@
 using System;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.eventos;
-using brinoria.funciones;
-using brinoria.objetos.ctrls;
 using brinoria.reports;
 using System.Media;
 using brinoria.objetos.UserControls;
 using System.Windows.Forms.VisualStyles;
-using brinoria.books;
-using brinoria.docsven.objetos;
-using sage.db.ctrls;
 using System.Security.Cryptography;
-using sage.db.TipoRegla;
-using brinoria.ClienteProveedorCRM.ImportarAct;
 using brinoria.interficies;
 
 namespace brinoria.docsven.UserControls

@@ -10,7 +10,7 @@ using brinoria.articulo;
 
 namespace brinoria.docsven.UserControls
 {
-    public partial class gridArtDocVenta : brinoria.objetos.UserControls.Mantegrid , ew.interficies.IObjetoDocumento, ew.interficies.IObjetoRefresh
+    public partial class gridArtDocVenta : brinoria.objetos.UserControls.Mantegrid , brinoria.interficies.IObjetoDocumento, brinoria.interficies.IObjetoRefresh
     {
 
         #region Metodos Heredados de los Interfaces

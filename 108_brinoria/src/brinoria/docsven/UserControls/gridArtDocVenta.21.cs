@@ -1,11 +1,9 @@
-using Docsven;
 using CallaBex.S50.WebView;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Web;
 using System.Windows.Forms;
-using static sage.docsven.ewEditDocVenta;
 
 namespace brinoria.docsven.UserControls
 {

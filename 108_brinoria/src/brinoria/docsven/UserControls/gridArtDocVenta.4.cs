@@ -1,14 +1,9 @@
 using Microsoft.CSharp.RuntimeBinder;
 using brinoria.botones;
-using brinoria.controles;
-using brinoria.docs;
-using brinoria.fm;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.sq;
-using brinoria.win;
 using System;
 using System.Windows.Forms;
 

@@ -1,23 +1,10 @@
 using brinoria.articulo;
 using brinoria.clientes;
-using brinoria.complementos;
-using brinoria.dll;
-using brinoria.docempresa;
-using brinoria.docventa;
 using brinoria.docventatpv;
-using brinoria.errorbbdd;
-using brinoria.es;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.menus;
 using brinoria.objetos.UserControls;
-using brinoria.pe;
-using brinoria.push;
 using brinoria.serie;
-using brinoria.tarifas;
-using brinoria.tatub;
-using brinoria.tipos;
-using brinoria.utilidades;
 using System;
 using System.Data.Common;
 using System.Drawing;
@@ -25,7 +12,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Web;
 using System.Windows.Forms;
-using static brinoria.utilidades.Busqueda;
 
 namespace brinoria.docsven.UserControls
 {

@@ -1,25 +1,8 @@
 using System.Windows.Forms;
-using brinoria.objetos.Classes;
 using brinoria.objetos.UserControls;
-using brinoria.sistema.Classes;
-using brinoria.sistema;
-using brinoria.configuracion;
-using brinoria.db.Classes;
-using brinoria.objeto.Classes;
-using brinoria.docsven.Classes;
-using brinoria.docs.Classes;
-using brinoria.utils;
-using brinoria.docsven.Eventos;
-using brinoria.navegacion;
-using brinoria.precios;
 using brinoria.docsven;
-using brinoria.importar.Classes;
 using brinoria.interficies;
-using CallaBex.ERP.SEPA.Interface;
 using System.Windows.Interop;
-using lib.sistema.Clases.Interfaces;
-using CallaBex.ERP.FR.Common;
-using lib.sistema.Clases;
 using CallaBex.S50.ValidationsAttribute;
 
 namespace brinoria.docsven.UserControls 

@@ -1,24 +1,11 @@
 using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.interficies;
-using brinoria.libreriaEW;
-using brinoria.excepciones;
 using brinoria.db;
-using brinoria.editbox;
-using brinoria.validacionesEW;
-using brinoria.controlesEW;
-using brinoria.claseEW;
-using brinoria.fabrica;
 using brinoria.docsven;
 using CallaBex.Controls;
 using brinoria.images;
-using brinoria.objetos.eventos;
-using brinoria.objetos.Enums;
-using brinoria.docsvenconceptos;
-using brinoria.interficiesEW;
 using System.Data.OleDb;
-using brinoria.validFactuEsp;
-using brinoria.libreria;
 
 namespace brinoria.docsven.UserControls
 {

@@ -6,19 +6,12 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using brinoria.exceptions;
 using brinoria.objetos;
 using System.Collections.Generic;
-using brinoria.tablas;
-using brinoria.controlsdata;
-using brinoria.botones.Browser;
-using brinoria.botones.Browser.UserControls;
-using Docsven;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.docventatpv;
-using brinoria.docsven.VenAnticipos;
 namespace brinoria.docsven.UserControls
 {
     [ToolboxBitmap(typeof(DataGridView))]

@@ -3,16 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.interficies;
-using brinoria.menos;
-using brinoria.variables;
-using brinoria.funciones;
-using brinoria.excepciones;
-using sage.sagedo;
 using System.Drawing.Drawing2D;
-using brinoria.CompatibilidadVB;
-using brinoria.docsven.sdoInvoker;
-using brinoria.interficies.sdoInvoker;
-using brinoria.docsven.Datos;
 
 namespace brinoria.docsven.UserControls
 {

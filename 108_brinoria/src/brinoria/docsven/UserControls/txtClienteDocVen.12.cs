@@ -5,13 +5,10 @@ using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.db;
 using brinoria.cliente;
-using brinoria.refren;
 using brinoria.txtbox.UserControls;
 using brinoria.functions;
-using brinoria.lookup;
 using brinoria.formul;
 using brinoria.formul.Forms;
-using brinoria.soporte.Entity;
 using brinoria.@global;
 
 namespace brinoria.docsven.UserControls

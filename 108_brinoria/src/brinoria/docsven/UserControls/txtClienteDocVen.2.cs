@@ -3,12 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using brinoria.cliente;
-using brinoria.compras.libs;
-using brinoria.docventa.libs;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.libs;
-using sage.Utilidades.Extensions;
 
 namespace brinoria.docsven.UserControls
 {

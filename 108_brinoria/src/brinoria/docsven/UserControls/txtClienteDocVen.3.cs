@@ -1,6 +1,5 @@
 #region
 
-using IEntidad = brinoria.interficies.IEntidad;
 using brinoria.cliente;
 using System;
 using System.ComponentModel;
@@ -11,6 +10,7 @@ using brinoria.txtbox.UserControls;
 using brinoria.objetos;
 using brinoria.botones;
 using brinoria.interficies;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 #endregion
 

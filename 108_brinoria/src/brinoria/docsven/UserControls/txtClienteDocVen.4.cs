@@ -3,19 +3,13 @@
 using System.Drawing;
 using System.Windows.Forms;
 using brinoria.botones;
-using brinoria.controls;
-using brinoria.create;
 using brinoria.docsven.Forms;
-using brinoria.docven.Forms;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.log;
 using brinoria.objetos;
 using brinoria.txtbox;
 using brinoria.txtbox.UserControls;
-using brinoria.txtDirecciones;
-using brinoria.utils;
 
 namespace brinoria.docsven.UserControls
 {

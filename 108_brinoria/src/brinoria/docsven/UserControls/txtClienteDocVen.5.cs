@@ -9,8 +9,6 @@ using brinoria.cliente;
 using brinoria.docsven;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.txtbox.controles;
-using brinoria.visores;
 using System.Data.SqlClient;
 
 namespace brinoria.docsven.UserControls

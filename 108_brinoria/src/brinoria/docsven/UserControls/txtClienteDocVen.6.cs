@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
-using brinoria.butons.Interface;
 using brinoria.cliente;
 using brinoria.botones;
-using brinoria.@ERP.Clientes.Clases;
 using brinoria.@global;
-using brinoria.@interface;
 using brinoria.interficies;
 using brinoria.txtbox.UserControls;
 

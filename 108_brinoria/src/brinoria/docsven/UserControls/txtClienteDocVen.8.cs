@@ -1,15 +1,6 @@
-using brinoria.controles;
-using brinoria.filtros;
-using brinoria.funciones;
-using brinoria.helpers;
-using brinoria.idiomas;
 using brinoria.interficies;
-using brinoria.notificationsrv;
 using brinoria.objetos;
-using brinoria.parametros;
 using brinoria.txtbox.UserControls;
-using brinoria.utilidades;
-using brinoria.variables;
 using System.Windows.Forms;
 
 namespace brinoria.docsven.UserControls;

@@ -1,14 +1,7 @@
 using brinoria.cliente;
 using brinoria.@global;
-using brinoria.idioma;
 using brinoria.interficies;
-using brinoria.mensajes;
-using brinoria.model.ClientesDocumentosVenta;
-using brinoria.model.DocumentosVenta;
 using brinoria.objetos;
-using brinoria.ui.Cache;
-using brinoria.utils;
-using brinoria.det_ven;
 using brinoria.docsven;
 using System;
 using System.ComponentModel;

@@ -8,10 +8,8 @@ namespace brinoria.docsven.UserControls
     using System.Windows.Forms;
     using brinoria.@global;
     using brinoria.db;
-    using brinoria.db.Operaciones;
     using brinoria.interficies;
     using brinoria.objetos;
-    using brinoria.controls;
     using brinoria.cliente;
     using System.Text.RegularExpressions;
 

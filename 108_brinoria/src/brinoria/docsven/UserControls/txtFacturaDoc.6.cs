@@ -6,11 +6,6 @@ using brinoria.db;
 using System.Data.SqlClient;
 using System.Web.Script.Serialization;
 using brinoria.docsven.Clases;
-using brinoria.datos;
-using brinoria.docsven.Clases.Import;
-using static brinoria.docsven.Clases.Factura346;
-using brinoria.Systems.Utility;
-using brinoria.docsven.Factura_Electronica;
 
 namespace brinoria.docsven.UserControls
 {

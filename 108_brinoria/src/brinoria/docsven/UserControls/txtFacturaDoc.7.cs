@@ -5,15 +5,9 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using global::brinoria.cliente;
 using global::brinoria.@global;
-using global::brinoria.gridview;
-using global::brinoria.gridview.Classes;
-using global::brinoria.gridview.Filtering;
-using global::brinoria.@interface;
-using global::brinoria.interfases;
 using global::brinoria.interficies;
 using global::brinoria.objetos;
 using global::brinoria.txtbox;
-using global::brinoria.txtbox.Interfaces;
 using global::brinoria.txtbox.UserControls;
 
 namespace brinoria.docsven.UserControls

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using brinoria.libreria;
 using brinoria.@global;
 using System.Text.RegularExpressions;
 

@@ -14,7 +14,7 @@ namespace brinoria.docsven.UserControls
     /// <summary>
     /// Control de usuario para gestionar el número de documento de venta.
     /// </summary>
-    public partial class txtNumDocVen : System.Windows.Forms.UserControl, ew.interficies.IObjetoDocumento, ew.interficies.IObjetoRefresh
+    public partial class txtNumDocVen : System.Windows.Forms.UserControl, brinoria.interficies.IObjetoDocumento, brinoria.interficies.IObjetoRefresh
     {
         #region " Funciones "
 

@@ -1,18 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
-using brinoria.scripts;
 using Microsoft.CSharp.RuntimeBinder;
-using brinoria.m_tosAux;
 using brinoria.objetos;
 using brinoria.txtbox.UserControls;
 using System.Collections.Generic;
-using brinoria.classes;
-using brinoria.funciones;
-using brinoria.constants;
-using brinoria.form23.f23_form_detalle_factura_clase;
-using brinoria.configuracion.manager;
-using brinoria.txtbox.Validaciones.Config_Usuario;
-using CallaBex.S50.Funciones;
 
 
 namespace brinoria.docsven.UserControls

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 
 using System.Data.OleDb;
 
-using brinoria.mensajes;
-using brinoria.dbase;
 using System.Windows;
 using System.Data.SqlClient;
 

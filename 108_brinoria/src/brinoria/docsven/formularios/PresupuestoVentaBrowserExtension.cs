@@ -1,12 +1,7 @@
 using CallaBex.ERP.SEPA;
-using CallaBex.ERP.SEPA.Interface.Managers;
-using CallaBex.ERP.SEPA.ModelFactories;
-using brinoria.aplicacion;
-using brinoria.controles;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Controles;
 using brinoria.docsven.UserControls;
 using brinoria.interficies;
 using String = System.String;

@@ -11,6 +11,7 @@ using brinoria.docsven.UserControls;
 using brinoria.tpv.Forms;
 using brinoria.netvfp;
 using brinoria.ewbase;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docventatpv.Clases
 {

@@ -1,14 +1,10 @@
 using System;
 using System.Windows.Forms;
 using brinoria.botones.Clases;
-using brinoria.controles;
-using brinoria.controles.Controls.Collections;
 using brinoria.docsven;
 using brinoria.functions;
 using brinoria.listados;
 using brinoria.listados.Clases;
-using brinoria.paramet;
-using brinoria.txt;
 
 using brinoria.@global;
 

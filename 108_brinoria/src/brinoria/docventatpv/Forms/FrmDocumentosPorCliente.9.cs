@@ -1,9 +1,6 @@
-using ewUtilidades._Tablas;
 using brinoria.@global;
-using brinoria.clie;
 using brinoria.docsven;
 using brinoria.formul.Forms;
-using brinoria.mod;
 using System;
 using System.Windows.Forms;
 

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using brinoria.functions;
 using brinoria.docsven;
-using brinoria.docventa.Functions;
 using brinoria.formul.Forms;
-using brinoria.txt;
 
 namespace brinoria.docventatpv.Forms
 {

@@ -3,15 +3,9 @@ using System.Data;
 using System.Windows.Forms;
 using brinoria.db;
 using brinoria.listados.Clases;
-using brinoria.semaforo.Clases;
-using brinoria.botones.Controls;
 using brinoria.docventatpv.Clases;
-using brinoria.dominio.Capturar;
-using brinoria.guardar.Views;
-using brinoria.idiomas.Clases;
 using brinoria.reports;
 
-using brinoria.docventatpv.Helpers;
 using brinoria.listados.Listados;
 
 using brinoria.botones.Clases;

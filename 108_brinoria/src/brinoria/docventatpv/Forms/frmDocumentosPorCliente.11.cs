@@ -4,7 +4,6 @@ using System.Data;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.@global;
-using brinoria.utils;
 
 namespace brinoria.docventatpv.Forms
 {

@@ -4,16 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using brinoria.codigobarras;
 using brinoria.objetos;
-using CallaBex.Controls.Interface;
-using brinoria.text;
-using CallaBex.Controls.Messaging;
-using CallaBex.ERP.SII;
-using brinoria.filtros;
-using brinoria.carga;
-using CallaBex.SII.Controls;
-using Sage.AppMirror.SII;
 using brinoria.formul.Forms;
 
 namespace brinoria.docventatpv.Forms

@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using brinoria.db;
 using brinoria.formul.Forms;
 using brinoria.docventatpv;
-using sage.printer;
 
 namespace brinoria.docventatpv.Forms
 {

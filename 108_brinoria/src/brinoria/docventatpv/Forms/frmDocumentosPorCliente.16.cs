@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.@global;
-using static brinoria.@global.Diccionarios;
+using brinoria.global.Diccionarios;
 
 namespace brinoria.docventatpv.Forms
 {

@@ -7,7 +7,6 @@ using System.Reflection;
 using brinoria.objetos;
 using System.Data;
 using brinoria.formul.Forms;
-using brinoria.popup;
 
 namespace brinoria.docventatpv.Forms
 {

@@ -8,26 +8,11 @@ using System.Linq.Expressions;
 
 using brinoria.interficies;
 using brinoria.serie;
-using brinoria.mapeos;
-using brinoria.ewbase.BD;
 using brinoria.formul;
 using brinoria.formul.Forms;
-using brinoria.lib.WebService;
 using brinoria.cliente;
 using brinoria.ewbase.Clases;
-using brinoria.clientearticulo;
-using brinoria.variasEmpresas;
-using brinoria.ewbase.Clases.ListadosSage50;
-using brinoria.wsServicios;
-using brinoria.impresion;
-using brinoria.backup.OneDrive;
-using brinoria.backup.Drive;
-using brinoria.novedades;
-using brinoria.code;
-using brinoria.backup.O365;
-using brinoria.proveedor;
 using brinoria.articulo;
-using brinoria.ewbase.Clases.TouchPoint;
 using brinoria.docsven;
 
 namespace brinoria.docventatpv.Forms

@@ -1,10 +1,4 @@
-using brinoria.controlador;
 using brinoria.docsven;
-using brinoria.directorio;
-using brinoria.enums;
-using brinoria.formul.Controllers;
-using brinoria.formul.Interfaces;
-using brinoria.tratamientos;
 using System;
 using System.Collections.Generic;
 

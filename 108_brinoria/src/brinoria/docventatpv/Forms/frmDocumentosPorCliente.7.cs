@@ -1,5 +1,5 @@
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.formul.Forms;
 using System;
 using System.Windows.Forms;

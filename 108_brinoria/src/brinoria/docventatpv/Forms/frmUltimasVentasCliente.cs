@@ -8,7 +8,6 @@ using brinoria.formul.Forms;
 using brinoria.@global;
 using brinoria.images.Properties;
 using brinoria.listados.Listados;
-using brinoria.menu;
 using brinoria.objetos;
 using brinoria.reports;
 using brinoria.txtbox.UserControls;
@@ -20,6 +19,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.docventatpv.Forms
 {

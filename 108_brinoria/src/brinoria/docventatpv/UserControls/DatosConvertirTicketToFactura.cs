@@ -1,6 +1,6 @@
 using brinoria.cliente.DataAccess;
 using brinoria.db;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.objetos;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using brinoria.db;
 using brinoria.functions;
-using brinoria.operativa;
 
 namespace brinoria.empresa.Forms
 {

@@ -5,12 +5,10 @@ using System.Linq;
 using System.Runtime.InteropServices.ComTypes;
 using System.Security.Policy;
 using System.Windows.Forms;
-using brinoria.operativa.Forms;
 using brinoria.botones;
 using brinoria.functions.Clases.DiccionariosLoader;
 using brinoria.netvfp;
 using System.Data;
-using brinoria.operativa;
 
 namespace brinoria.empresa.Forms
 {

@@ -24,7 +24,6 @@ using brinoria.enumerations;
 using CallaBex.S50.TalteTix.DataAccess;
 using CallaBex.S50.SageNetwork.Visual.UserControls;
 using CallaBex.S50.SageExpenses.Visual.UserControls;
-using CallaBex.WebService;
 
 namespace brinoria.empresa.Forms
 {

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.formul;
 using brinoria.ewbase;
-using brinoria.servidk;
-using brinoria.libreria;
 using brinoria.interficies;
 using brinoria.formul.UserControls;
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.empresa.Clases;
 using brinoria.empresa.Forms;
 using brinoria.formul;
 using brinoria.formul.UserControls;

@@ -9,7 +9,7 @@ using System.Linq;
 using brinoria.ewbase;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.txtbox.UserControls;

@@ -1,5 +1,4 @@
 using brinoria.botones.Clases;
-using brinoria.confi;
 using brinoria.db;
 using brinoria.empresa.Forms;
 using brinoria.ewbase;

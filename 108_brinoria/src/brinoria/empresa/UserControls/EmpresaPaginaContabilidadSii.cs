@@ -1,5 +1,4 @@
 using CallaBex.ERP.SEPA;
-using brinoria.empresa.ValueObjects;
 using brinoria.ewbase;
 using brinoria.ewbase.UserControls;
 using brinoria.formul;
@@ -9,7 +8,6 @@ using brinoria.global;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.qry;
 using brinoria.txtbox.UserControls;
 using System;
 using System.Collections.Generic;

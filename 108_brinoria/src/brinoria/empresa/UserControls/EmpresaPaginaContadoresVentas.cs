@@ -1,11 +1,8 @@
-using brinoria.data;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.interficies;
-using brinoria.objetos.Numerador;
 using brinoria.objetos.UserControls;
-using brinoria.util;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -48,7 +48,7 @@ namespace brinoria.empresa.UserControls
             this.txtAutoFacturaCliente = new brinoria.txtbox.UserControls.txtCliente();
             this.ewlabel1 = new brinoria.objetos.ewlabel();
             this.lblSerie = new brinoria.objetos.ewlabel();
-            this.txtAutoFacturaSerie = new brinoria.txtbox.UserControls.txtSerieAutoFacturaCompras();
+            this.txtAutoFacturaSerie = new brinoria.txtbox.txtSerieAutoFacturaCompras();
             this.chAutofacturaCrear = new brinoria.objetos.ewcheckbox();
             this.ewpanelDocCompras.SuspendLayout();
             this.ewTableLayoutDocumentosCompras.SuspendLayout();
@@ -603,7 +603,7 @@ namespace brinoria.empresa.UserControls
         private objetos.ewcheckbox chAutofacturaCrear;
         private brinoria.objetos.ewlabel ewlabel1;
         private brinoria.objetos.ewlabel lblSerie;
-        private txtbox.UserControls.txtSerieAutoFacturaCompras txtAutoFacturaSerie;
+        private brinoria.txtbox.txtSerieAutoFacturaCompras txtAutoFacturaSerie;
         private txtbox.UserControls.txtCliente txtAutoFacturaCliente;
     }
 }

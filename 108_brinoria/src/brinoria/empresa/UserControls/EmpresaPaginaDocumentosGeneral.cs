@@ -5,13 +5,13 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.empresa.Forms;
-using brinoria.formul.Events;
 using brinoria.formul.UserControls;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.empresa.UserControls
 {

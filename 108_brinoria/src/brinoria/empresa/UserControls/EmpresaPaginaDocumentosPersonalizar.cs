@@ -3,19 +3,13 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using EW.COMUNES.Comunes;
-using brinoria.database;
 using brinoria.empresa.Forms;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.formul.UserControls;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.lib.Funciones;
 using brinoria.objetos;
-using brinoria.objetos.Licencias;
-using brinoria.objetos.LicenciasMod;
-using brinoria.objetos.ObjetosControles;
 using brinoria.objetos.UserControls;
 using CallaBex.ERP.SEPA;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using brinoria.argumentos;
 using brinoria.empresa.Forms;
 using brinoria.ewbase;
 using brinoria.formul.UserControls;

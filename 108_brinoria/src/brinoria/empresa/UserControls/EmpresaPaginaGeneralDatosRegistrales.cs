@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using brinoria.interficies;
-using brinoria.empresa.Interficies;
 using brinoria.functions;
 using brinoria.formul.UserControls;
 using brinoria.objetos;

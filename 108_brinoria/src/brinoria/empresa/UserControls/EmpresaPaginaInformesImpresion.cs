@@ -3,7 +3,6 @@ using brinoria.formul;
 using brinoria.formul.UserControls;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.clases;
 using brinoria.objetos;
 
 namespace brinoria.empresa.UserControls

@@ -1,9 +1,7 @@
-using brinoria.@base;
 using brinoria.contabilidad;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.ventas;
 using System;
 using System.Windows.Forms;
 

@@ -1,7 +1,5 @@
 using System.ComponentModel;
-using brinoria.actividades;
 using brinoria.ewbase;
-using brinoria.funciones;
 using brinoria.objetos;
 
 namespace brinoria.empresa.UserControls

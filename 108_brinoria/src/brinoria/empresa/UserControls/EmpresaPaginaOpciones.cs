@@ -4,16 +4,14 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.ascii;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.empresa.Forms;
-using brinoria.exceptions;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.usuario;
 
 namespace brinoria.empresa.UserControls

@@ -7,7 +7,6 @@ using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.usuario;
 using brinoria.functions;
-using brinoria.controles;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.formul;

@@ -1,14 +1,11 @@
-using brinoria.basedatos;
 using brinoria.ewbase;
 using brinoria.enumerations;
 using brinoria.formul;
-using brinoria.formul.interficies;
 using brinoria.formul.UserControls;
 using brinoria.global;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.socialmediacontrol;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

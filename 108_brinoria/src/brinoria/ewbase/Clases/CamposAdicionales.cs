@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using static brinoria.objetos.UserControls.Mantegrid;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.ewbase.Clases
 {

@@ -3,7 +3,6 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using DocumentFormat.OpenXml.Validation;
 using brinoria.db;
-using brinoria.db.formules;
 using System;
 using System.Collections.Generic;
 using System.Data;

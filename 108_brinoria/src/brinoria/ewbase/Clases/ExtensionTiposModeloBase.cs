@@ -2,7 +2,6 @@ using brinoria.interficies;
 using brinoria.reports;
 using System.Collections.Generic;
 using brinoria.db;
-using brinoria.util;
 using brinoria.@global;
 namespace brinoria.ewbase.Clases
 {

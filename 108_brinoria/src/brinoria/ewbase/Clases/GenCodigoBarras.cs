@@ -1,8 +1,6 @@
 using brinoria.interficies;
-using brinoria.interficies.filter;
 using brinoria.reports;
 using brinoria.@global;
-using Sage.Reporting.Model;
 using System;
 using System.Collections.Generic;
 using System.Data;

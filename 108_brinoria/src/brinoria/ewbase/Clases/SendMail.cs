@@ -2,7 +2,6 @@ using brinoria.ewbase.Clases;
 using brinoria.functions;
 using brinoria.functions.DataAccess.Clases;
 using brinoria.functions.DataAccess.Interfaces;
-using brinoria.functions.WebPortalServices.DataContracts;
 using brinoria.usuario;
 using brinoria.usuario.DataAccess;
 using System;

@@ -8,6 +8,7 @@ using System.Text;
 
 using brinoria.db;
 using brinoria.functions;
+using brinoria.nortatro;
 
 namespace brinoria.ewbase.Clases
 {
@@ -127,7 +128,7 @@ namespace brinoria.ewbase.Clases
                 mailProvider.LoginAndGetRefresh();
                 // Must build the same key as Enviar, or the token saved here will not be found
                 // when sending.
-                String Grupo = "COMU" + (string.IsNullOrWhiteSpace(_Grupo) ? Clases.GrupoEmpresa._CodigoGrupoActual() : _Grupo);
+                String Grupo = "COMU" + (string.IsNullOrWhiteSpace(_Grupo) ? brinoria.ewbase.GrupoEmpresa._CodigoGrupoActual() : _Grupo);
                 // The expiry is stored as text in the current culture's date format and read back
                 // with Convert.ToDateTime, so both sides must run with the same culture.
                 GuardarRefreshToken(Grupo, Opcion, _Tipo, From.Item1, mailProvider.RefreshToken, mailProvider.RefreshTokenExpiresAt.ToString());
@@ -169,13 +170,13 @@ namespace brinoria.ewbase.Clases
 
 
         // A missing or unreadable token file yields an empty token, not an exception.
-        mailProvider.RefreshToken = ObtenerRefreshToken("COMU" + (string.IsNullOrWhiteSpace(_Grupo) ? Clases.GrupoEmpresa._CodigoGrupoActual() : _Grupo), Opcion, _Tipo);
+        mailProvider.RefreshToken = ObtenerRefreshToken("COMU" + (string.IsNullOrWhiteSpace(_Grupo) ? brinoria.ewbase.GrupoEmpresa._CodigoGrupoActual() : _Grupo), Opcion, _Tipo);
 
         try
         {
             // An empty or unparsable expiry string ends in the 1900 fallback below, which forces
             // the expired branch.
-            mailProvider.RefreshTokenExpiresAt = Convert.ToDateTime(ObtenerRefreshTokenExpiracion("COMU" + (string.IsNullOrWhiteSpace(_Grupo) ? Clases.GrupoEmpresa._CodigoGrupoActual() : _Grupo), Opcion, _Tipo));
+            mailProvider.RefreshTokenExpiresAt = Convert.ToDateTime(ObtenerRefreshTokenExpiracion("COMU" + (string.IsNullOrWhiteSpace(_Grupo) ? brinoria.ewbase.GrupoEmpresa._CodigoGrupoActual() : _Grupo), Opcion, _Tipo));
         }
         catch (System.FormatException)
         {
@@ -247,7 +248,7 @@ namespace brinoria.ewbase.Clases
                 mailProvider.Send();
                 // Saved again after sending because the client may have rotated the refresh token
                 // or its expiry.
-                GuardarRefreshToken("COMU" + (string.IsNullOrWhiteSpace(_Grupo) ? Clases.GrupoEmpresa._CodigoGrupoActual() : _Grupo), Opcion, _Tipo, From.Item1, mailProvider.RefreshToken, mailProvider.RefreshTokenExpiresAt.ToString());
+                GuardarRefreshToken("COMU" + (string.IsNullOrWhiteSpace(_Grupo) ? brinoria.ewbase.GrupoEmpresa._CodigoGrupoActual() : _Grupo), Opcion, _Tipo, From.Item1, mailProvider.RefreshToken, mailProvider.RefreshTokenExpiresAt.ToString());
             }
             else
             {

@@ -1,7 +1,6 @@
 using System.Data;
 
 using brinoria.interficies;
-using brinoria.controles;
 namespace brinoria.ewbase.Clases
 {
     /// <summary>

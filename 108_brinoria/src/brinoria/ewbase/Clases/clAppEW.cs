@@ -483,7 +483,7 @@ namespace brinoria.ewbase.Clases
 namespace brinoria.ewbase.Clases
 {
     // DATOS JSON PANTALLA USRFORMCONFIG (WPagos, WCobros, WNomina)
-    public class UserFormConfig : interficies.IUserFormConfig
+    public class UserFormConfig : brinoria.interficies.IUserFormConfig
     {
         // Usuario
         private string _cUsuario = "";
@@ -603,7 +603,7 @@ namespace brinoria.ewbase.Clases
 
             // Guardar cada uno de los MessageBox
 
-            foreach (interficies.IUserMessageBox loUserMsgBox in _MessageBoxes)
+            foreach (brinoria.interficies.IUserMessageBox loUserMsgBox in _MessageBoxes)
             {
                 if (loUserMsgBox._Deleted)
                 {
@@ -616,7 +616,7 @@ namespace brinoria.ewbase.Clases
             }
 
             // Guardar cada progama
-            foreach (interficies.IUserGenerales loUserGeneral in _OpcionesGenerales)
+            foreach (brinoria.interficies.IUserGenerales loUserGeneral in _OpcionesGenerales)
             {
                 llOk &= loUserGeneral._Save();
             }
@@ -637,7 +637,7 @@ namespace brinoria.ewbase.Clases
 namespace brinoria.ewbase.Clases
 {
     // DATOS JSON PANTALLA USRMSGBOX
-    public class UserMessageBox : interficies.IUserMessageBox
+    public class UserMessageBox : brinoria.interficies.IUserMessageBox
     {
         // Usuario
         private string _cUsuario = "";

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.Data.Common;
 using System.Data.SqlClient;
 
-using brinoria.controles;
-using brinoria.mantenimientos;
 using brinoria.images;
 using brinoria.functions;
 using brinoria.interficies;

@@ -3,17 +3,12 @@ using System.Data;
 using System.Collections.Generic;
 using System.IO;
 
-using brinoria.basedatos;
 using brinoria.db;
-using brinoria.utilidades;
 using brinoria.@global;
-using brinoria.db.isql.sql;
 using brinoria.functions;
-using brinoria.reflection;
 
 using brinoria.DiagnosticoAutomatico;
 using brinoria.DiagnosticoAutomatico.Diagnosticos;
-using brinoria.DiagnosticoAutomatico.DB;
 
 namespace brinoria.ewbase.Diagnostico
 {

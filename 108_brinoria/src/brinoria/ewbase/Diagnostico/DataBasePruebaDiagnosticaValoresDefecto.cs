@@ -7,9 +7,7 @@ using brinoria.DiagnosticoAutomatico;
 using brinoria.DiagnosticoAutomatico.Diagnosticos;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.net_functions.@global;
 using brinoria.db;
-using sage.crossxby.bus;
 using brinoria.ewbase.DataAccess;
 
 

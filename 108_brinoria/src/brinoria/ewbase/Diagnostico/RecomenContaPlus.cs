@@ -1,7 +1,5 @@
-using DiagnosticoAutomatico.Diagnosticos;
 using brinoria.DiagnosticoAutomatico;
 using brinoria.DiagnosticoAutomatico.Diagnosticos;
-using brinoria.DiagnosticoAutomatico.Diagnosticos.Ice;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;

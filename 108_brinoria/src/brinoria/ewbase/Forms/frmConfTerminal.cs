@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ewGlobal = brinoria.@global.EW_GLOBAL;
-using brinoria.vb_util;
 using brinoria.tpv.Forms;
 using brinoria.tpv.Clases;
 using brinoria.tpv.UserControls;

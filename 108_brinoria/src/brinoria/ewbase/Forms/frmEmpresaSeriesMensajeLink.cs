@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using brinoria.@interface;
-using brinoria.utilidades;
 
 namespace brinoria.ewbase.Forms
 {

@@ -1,15 +1,8 @@
 using CallaBex.S50.Addons;
-using brinoria.exceptions;
 using brinoria.@global;
 using brinoria.functions;
-using brinoria.ico;
-using brinoria.@interface;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.utilidades;
-using CallaBex.Onboarding.Interfaces.Bus;
-using CallaBex.Onboarding.Interfaces.Bus.Contracts;
-using CallaBex.S50.Onboarding;
 using System;
 using System.ComponentModel;
 using System.Data;

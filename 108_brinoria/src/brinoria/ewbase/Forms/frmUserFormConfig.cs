@@ -6,7 +6,7 @@ using brinoria.formul.Forms;
 using brinoria.images;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.usuario;
 using System;
 using System.Collections.Generic;

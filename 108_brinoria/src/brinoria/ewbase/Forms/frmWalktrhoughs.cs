@@ -11,10 +11,8 @@ using brinoria.images;
 using brinoria.images.Properties;
 using brinoria.ewbase.UserControls;
 using CallaBex.Onboarding.Interfaces;
-using brinoria.ewbase.WorkSpaces;
-using brinoria.exceptions;
-using CallaBex.Onboarding.Noticias;
 using brinoria.@global;
+using brinoria.nortatro.UserControls;
 
 namespace brinoria.ewbase.Forms
 {

@@ -701,7 +701,7 @@ namespace brinoria.ewbase.UserControls
 
         private void btnInfo_Click(object sender, EventArgs e)
         {
-            brinoria.formul.Forms.frmInformativo frm = new ew.formul.Forms.frmInformativo(true);
+            brinoria.formul.Forms.frmInformativo frm = new brinoria.formul.Forms.frmInformativo(true);
             frm._Web = global.EW_GLOBAL._GetVariable("wc_DescargasSage50").ToString() + "help/copiaseg_configurar_carpetas.html";
             frm.ShowDialog();
         }

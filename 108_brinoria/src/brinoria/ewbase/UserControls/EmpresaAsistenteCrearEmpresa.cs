@@ -7,7 +7,6 @@ using brinoria.@global;
 using brinoria.formul;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.sql;
 using brinoria.empresa;
 using brinoria.netvfp;
 using brinoria.ewbase.Forms;

@@ -1,12 +1,10 @@
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using brinoria.empresa;
-using brinoria.enumerados;
 using brinoria.formul.Forms;
 using brinoria.formul.UserControls;
 using brinoria.formul;
 using brinoria.interficies;
-using brinoria.objetos.Plugins;
 using brinoria.objetos;
 
 namespace brinoria.ewbase.UserControls

@@ -3,14 +3,9 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 
-using brinoria.licencia.clasas;
-using brinoria.clas;
-using brinoria.dbutil;
-using brinoria.ma.clas;
 using brinoria.txtbox.UserControls;
 using brinoria.interficies;
 using brinoria.formul;
-using brinoria.clases;
 using brinoria.objetos;
 using brinoria.@global;
 

@@ -15,6 +15,7 @@ using brinoria.ewbase.Forms;
 using brinoria.formul;
 using brinoria.formul.Clases;
 using brinoria.functions;
+using static brinoria.formul.Clases.GoogleMapsConfig;
 
 namespace brinoria.ewbase.UserControls
 {

@@ -1,16 +1,12 @@
 using brinoria.ewbase.interficies;
 using System;
 using System.Windows.Forms;
-using brinoria.ewbase.clases;
 using brinoria.ewbase.interficies;
-using brinoria.tablas;
-using brinoria.errores;
 using brinoria.reports;
 using System.Data.SqlClient;
 using brinoria.db;
 using Newtonsoft.Json.Bson;
 using System.Data.Common;
-using brinoria.ewbase.Modal;
 
 namespace brinoria.ewbase.UserControls
 {

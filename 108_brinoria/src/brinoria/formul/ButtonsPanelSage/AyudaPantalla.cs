@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 
-using brinoria.controls;
 using brinoria.formul;
-using brinoria.misc;
 using brinoria.objetos;
 using brinoria.functions;
 

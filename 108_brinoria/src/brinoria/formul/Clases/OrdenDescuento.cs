@@ -1,7 +1,6 @@
 using brinoria.db;
 using brinoria.@global;
 using brinoria.objetos.UserControls;
-using brinoria.suite;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -26,7 +26,7 @@ namespace brinoria.formul.Clases
                   public bool _Automatico { get; set; } = default;
 
                   private IPasswordSql _passwordSqlDA = default;
-                  private brinoria.ewbase.ConexionSQL _conexionSQL = default;
+                  private brinoria.nortatro.ConexionSQL _conexionSQL = default;
                   private string _UsuarioSql = string.Empty;
                   private string _ConexionSql = string.Empty;
                   protected internal bool _lCambioLicencia = false;
@@ -55,7 +55,7 @@ namespace brinoria.formul.Clases
                            _passwordSqlDA = toPasswordSql;
                   }
 
-                  internal PasswordSql(brinoria.ewbase.ConexionSQL toConexionSQL, _ePasswordAction toAction = _ePasswordAction.Cambiar)
+                  internal PasswordSql(brinoria.nortatro.ConexionSQL toConexionSQL, _ePasswordAction toAction = _ePasswordAction.Cambiar)
                   {
                            _Action = toAction;
                            _conexionSQL = toConexionSQL;

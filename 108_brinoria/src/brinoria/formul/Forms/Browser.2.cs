@@ -17,14 +17,8 @@ namespace brinoria.formul.Forms
 	using brinoria.formul.UserControls;
 	using brinoria.functions;
 	using brinoria.@global;
-	using brinoria.impresiones.Clases;
-	using brinoria.impresiones.Forms;
 	using brinoria.interficies;
-	using brinoria.logica_negocio.Clases;
 	using brinoria.objetos;
-	using brinoria.objetos.Extensiones;
-	using brinoria.properties;
-	using brinoria.@public;
 	using brinoria.reports;
 
 	public partial class Browser : FormDialog, IBrowserAddons

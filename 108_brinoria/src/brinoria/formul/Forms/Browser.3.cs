@@ -10,7 +10,7 @@ using brinoria.objetos;
 using Microsoft.VisualBasic.PowerPacks;
 using System.Globalization;
 using brinoria.formul.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.interficies;
 using brinoria.objetos.UserControls;
 

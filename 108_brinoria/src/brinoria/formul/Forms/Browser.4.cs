@@ -6,15 +6,11 @@ using System.Linq;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.filtres;
 using brinoria.formul.UserControls;
 using System.Windows.Forms;
-using brinoria.tablas;
 using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Text.RegularExpressions;
-using brinoria.formul.Forms.subbases;
-using brinoria.print;
 
 namespace brinoria.formul.Forms
 {

@@ -9,15 +9,11 @@ using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.PowerPacks;
 using brinoria.botones.Clases;
-using brinoria.controls;
-using brinoria.form;
-using brinoria.formul.Base;
 using brinoria.formul.Classes;
 using brinoria.formul.UserControls;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.reports;
-using brinoria.variables;
 using brinoria.db;
 
 namespace brinoria.formul.Forms

@@ -12,15 +12,12 @@ using Newtonsoft.Json;
 using brinoria.botones;
 using brinoria.botones.Clases;
 using brinoria.db;
-using brinoria.ewbase.Clases.Imagenes;
-using brinoria.formul.Base;
+using static brinoria.ewbase.Clases.Imagenes;
 using brinoria.formul.UserControls;
 using brinoria.@global;
-using brinoria.objectes.Traducciones;
 using brinoria.objetos;
 using brinoria.reports;
 using brinoria.functions;
-using brinoria.formul.Botones.Clases;
 
 namespace brinoria.formul.Forms
 {

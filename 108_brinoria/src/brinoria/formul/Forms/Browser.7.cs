@@ -1,12 +1,13 @@
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.objetos.Menu50;
+using static brinoria.objetos.Menu50;
 using brinoria.reports;
 using System;
 using System.Drawing;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace brinoria.formul.Forms

@@ -14,7 +14,6 @@ using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.Menu50;
 using ExtendedToolStripSeparator = brinoria.objetos.Menu50.ExtendedToolStripSeparator;
 using Images = brinoria.images.Properties.Resources;
 

@@ -6,19 +6,13 @@ using brinoria.functions;
 using brinoria.reports;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.drawing;
 using brinoria.formul.Clases;
-using Mail = brinoria.correos.Mail;
-using sage.gf.Facturae.controls.validation;
 using CallaBex.Onboarding.Interfaces;
 using CallaBex.Onboarding;
 using CallaBex.Onboarding.Clases;
-using brinoria.database;
-using static brinoria.formul.ZZ.ListaFS;
 using brinoria.contabilidad;
 using brinoria.contabilidad.UserControls;
 using brinoria.@global;
-using CallaBex.Onboarding.Exceptions;
 
 namespace brinoria.formul.Forms
 {

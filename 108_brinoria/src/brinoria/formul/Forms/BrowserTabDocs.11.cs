@@ -14,10 +14,8 @@ using brinoria.contabilidad;
 using brinoria.docscompra;
 using brinoria.docscompra.UserControls;
 using brinoria.formul.Forms;
-using brinoria.basedades;
 using brinoria.botones.Clases;
 using brinoria.docsven.UserControls;
-using brinoria.menu;
 using brinoria.usuario;
 
 namespace brinoria.formul.Forms

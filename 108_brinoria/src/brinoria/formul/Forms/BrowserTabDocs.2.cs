@@ -7,23 +7,17 @@ using brinoria.docscompra;
 using brinoria.docsven;
 using brinoria.docventatpv;
 using brinoria.formul.Clases;
-using brinoria.formul.Dialogs;
 using brinoria.formul.UserControls;
 using brinoria.@global;
-using brinoria.importaciones_exportaciones;
-using brinoria.importaciones_exportaciones.Forms;
 using brinoria.interficies;
 using brinoria.listados.Listados;
 using brinoria.perfiles.Forms;
-using brinoria.tpv.Controls;
-using brinoria.tpv.Fsql;
-using brinoria.tpv.Objetos;
-using brinoria.utilidades;
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using static brinoria.formul.Forms.BrowserTab;
 using static brinoria.formul.Forms.BrowserTabDocs;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.formul.Forms
 {

@@ -3,22 +3,11 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 
 // ----- Para poder conectar con el ERP -----
-using dbs = Sage.DB.DBSage50;
-using Sage.DB;
-using erp = brinoria.interficies.Conectores.Conector;
-using clientTrazabilidad = brinoria.interficies.Conectores.SDTrazabilidadClient;
-using brinoria.menus;
 using CallaBex.ERP.SEPA;
-using CallaBex.ERP.SEPA.Interface;
 using CallaBex.SII.Interfaces;
 using CallaBex.FaceB2B.Interfaces;
-using Pay = brinoria.formul.Forms.EstadosFacturas.PagosFacturasManager;
 using CallaBex.Onboarding.Interfaces;
-using Sage.SageNetwork.Connector.OnPremise;
 using brinoria.tpv;
-using Sage.DB.EntityFramework;
-using brinoria.formul.Forms.I50.Repositories;
-using brinoria.formul.Forms.I50.Contexts;
 using System.Net.NetworkInformation;
 using Newtonsoft.Json;
 using CallaBex.ERP.SignXAdES;

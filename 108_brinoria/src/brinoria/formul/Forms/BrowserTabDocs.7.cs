@@ -7,26 +7,10 @@ using Microsoft.Win32;
 using brinoria;
 using brinoria.@global;
 using brinoria.reports;
-using brinoria.utils;
-using brinoria.interfaces;
 using brinoria.contabilidad;
-using brinoria.database;
-using brinoria.database.schema;
-using brinoria.winforms;
-using brinoria.winforms.support;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
-using brinoria.configuration;
-using brinoria.winforms.controls;
-using brinoria.winforms.controls.Menus;
-using brinoria.winforms.util;
-using sage.p50.winforms.documentos;
-using brinoria.contabilidad.entterceros;
-using brinoria.data;
-using brinoria.database.parameters;
-using brinoria.persistence;
 using System.Runtime.CompilerServices;
 using brinoria.interficies;
-using brinoria.lists;
 
 #pragma warning disable CA1416
 namespace brinoria.formul.Forms

@@ -2,16 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.contabilidad;
-using brinoria.expresion;
-using brinoria.formul.Controls;
-using brinoria.funciones.DataObject;
-using brinoria.funciones.Util;
-using brinoria.generic.datos;
 using brinoria.interficies;
-using brinoria.report;
-using brinoria.varios.Constantes;
-using sage.utilidades.Global;
-using sage.utilidades.zip;
 
 namespace brinoria.formul.Forms
 {

@@ -8,7 +8,6 @@ using System.Windows.Forms.VisualStyles;
 using brinoria.formul.Clases;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.utilidades;
 
 namespace brinoria.formul.Forms
 {

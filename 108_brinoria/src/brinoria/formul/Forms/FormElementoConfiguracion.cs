@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria.formul.Forms;
 using brinoria.functions;
-using brinoria.descriptores;
 using System.Runtime.InteropServices;
 using brinoria.@global;
 using brinoria.listados.Clases;

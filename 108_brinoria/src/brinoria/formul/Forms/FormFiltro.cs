@@ -1,7 +1,6 @@
 using brinoria.db;
 using brinoria.formul.Forms;
 using brinoria.interficies;
-using brinoria.props;
 using brinoria.txtbox.UserControls;
 using System;
 using System.Collections.Generic;

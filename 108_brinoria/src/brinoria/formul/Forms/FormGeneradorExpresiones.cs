@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using brinoria.data;
 using brinoria.formul.Clases;
 using brinoria.interficies;
-using brinoria.props;
 using System;
 using System.Linq;
 using System.ComponentModel;

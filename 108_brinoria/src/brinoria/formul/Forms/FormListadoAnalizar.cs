@@ -1,8 +1,5 @@
-using brinoria.db.Entidades;
 using brinoria.formul.Forms;
 using brinoria.functions;
-using brinoria.objetos.LayoutManager;
-using brinoria.sdk._Catalogos;
 using System;
 using System.Data;
 using System.Drawing;
@@ -160,7 +157,7 @@ namespace brinoria.formul.Forms
                 //
                 // Obtenemos el grid del análisis
                 //
-                ew.objetos.gridViewList _GinfoAnalisis = (ew.objetos.gridViewList)brinoria.objetos.ExtensionesControles.__FindControlRecursive(Owner, "gridViewList1");
+                brinoria.objetos.gridViewList _GinfoAnalisis = (brinoria.objetos.gridViewList)brinoria.objetos.ExtensionesControles.__FindControlRecursive(Owner, "gridViewList1");
                 // The list adapts the user expression before it is tested. An empty adapted result
                 // counts as invalid.
                 string _SYringeAnalizar = _GinfoAnalisis._Analizar_Adaptar_Expresion(_Expresion);
@@ -173,7 +170,7 @@ namespace brinoria.formul.Forms
                         //
                         _GinfoAnalisis._Listado._Resultados.Select(_SYringeAnalizar);
                         _Error_Message = "";
-                        ew.objetos.ewbutton boton = (ew.objetos.ewbutton)sender;
+                        brinoria.objetos.ewbutton boton = (brinoria.objetos.ewbutton)sender;
                         // The "valid" message appears only when the check button itself was
                         // pressed. When the check runs from Accept it stays silent.
                         if (boton != null && boton.Name=="ewbtComprobar")

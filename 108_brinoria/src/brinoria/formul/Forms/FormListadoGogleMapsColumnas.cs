@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.formul.Clases;
-using brinoria.ClaseDatos;
 using brinoria.images.Properties;
 using System.Collections.Generic;
 using System.Data;

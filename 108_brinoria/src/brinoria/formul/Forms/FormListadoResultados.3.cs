@@ -4,18 +4,12 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System;
-using brinoria.@base;
-using brinoria.codigobase;
 using brinoria.ewbase;
 using brinoria.formul.Clases;
-using brinoria.formul.ControlSelectionForm;
 using brinoria.@global;
 using brinoria.images;
 using brinoria.listados.Clases;
 using brinoria.objetos;
-using CallaBex.ERP.SEPA.Dataflow;
-using CallaBex.Helper.Frameworks;
-using static brinoria.listados.Clases.ImprimirExportarDataSet;
 using System.Diagnostics;
 
 namespace brinoria.formul.Forms

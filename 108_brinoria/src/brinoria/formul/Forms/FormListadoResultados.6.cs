@@ -5,7 +5,7 @@ using brinoria.formul.Clases;
 
 namespace brinoria.formul.Forms
 {
-    public partial class FormListadoResultados : brinoria.formul.Forms.FormBase
+    public partial class FormListadoResultados : brinoria.formul.FormBase
     {
         private delegate brinoria.formul.Clases.OperacionBusqueda CrearOperacionBusquedaAsync(System.Guid toGuid, brinoria.listados.Clases.IListados toListado, System.Windows.Forms.DataGridViewColumnCollection toColumnas, System.Drawing.Color toColor, string tcTextoBusqueda, bool tlCaseSensitive, string tcColBusqueda, int tnIndex);
 

@@ -7,9 +7,8 @@ using System.Windows.Forms;
 using brinoria.db;
 using brinoria.formul.Clases;
 using brinoria.objetos;
-using brinoria.S50;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace brinoria.formul.Forms
 {

@@ -16,8 +16,8 @@ namespace brinoria.formul.Forms
         private cliente.Cliente _oCliente = null;
         private bool _clienteHeredado = false;
         private object _oGridDataSource = null;
-        private ew.listados.Clases.Listados _oListado = null;
-        private ew.listados.Clases.Listados _oListadoDetalle = null;
+        private brinoria.listados.Clases.Listados _oListado = null;
+        private brinoria.listados.Clases.Listados _oListadoDetalle = null;
         protected internal int _lLastSelectedIndex;
 
         /// <summary>
@@ -115,8 +115,8 @@ namespace brinoria.formul.Forms
         /// <summary>
         /// These flags are read once, when the form is created, and are not refreshed afterwards.
         /// </summary>
-        private bool _lCajas = Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_Cajas"));
-        private bool _lTorbetro = Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_torbetro"));
+        private bool _lCajas = Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_Cajas"));
+        private bool _lTorbetro = Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_torbetro"));
         private string _cCliente = string.Empty;
         private string _cClienteERP = string.Empty;
         private string _cArticulo = string.Empty;
@@ -201,8 +201,8 @@ namespace brinoria.formul.Forms
         private int _nFactorDeCorreccion = 10;
         protected objetos.ewtablelayoutpanel _oTablePpal;
         public objetos.ewFlowLayoutPanel _oFiltroHorizontal;
-        private UserControls.ewPanelTitulo TituloDetalle;
-        private UserControls.ewPanelTitulo TituloGeneral;
+        private brinoria.objetos.UserControls.ewPanelTitulo TituloDetalle;
+        private brinoria.objetos.UserControls.ewPanelTitulo TituloGeneral;
         protected objetos.ewbutton btRefrescar;
         public objetos.ewFlowLayoutPanel _oFiltroVertical;
 
@@ -316,7 +316,7 @@ namespace brinoria.formul.Forms
         }
 
 
-        protected ew.listados.Clases.Listados _Listado
+        protected brinoria.listados.Clases.Listados _Listado
         {
             get
             {
@@ -334,7 +334,7 @@ namespace brinoria.formul.Forms
             }
         }
 
-        protected ew.listados.Clases.Listados _ListadoDetalle
+        protected brinoria.listados.Clases.Listados _ListadoDetalle
         {
             get
             {
@@ -413,16 +413,16 @@ namespace brinoria.formul.Forms
         /// </summary>
         private void FormSalirClienteArticulo_Shown(object sender, EventArgs e)
         {
-            if (Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_torbetro")))
+            if (Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_torbetro")))
             {
-                this.txtCliente._LongCliPro = Convert.ToInt32(ew.global.EW_GLOBAL._GetConfigERP("longclipro"));
+                this.txtCliente._LongCliPro = Convert.ToInt32(brinoria.global.EW_GLOBAL._GetConfigERP("longclipro"));
                 this.txtCliente._Len = txtCliente._LongCliPro;
                 this.txtCliente._Clave = "CLIENTEERP";
                 this.txtCliente._Browser_Clave = "CLIENTEERP";
                 this.txtCliente._Browser_Campos = "CLIENTEERP,NOMBRE";
             }
 
-            if (Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_torbetro")))
+            if (Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_torbetro")))
             {
                 this._ClienteERP = this.ClienteToClienteERP(this._Cliente);
                 this.txtCliente._Codigo = this._ClienteERP;
@@ -432,7 +432,7 @@ namespace brinoria.formul.Forms
 
             // Visibility of the currency filter comes from the wl_divisaventa setting, which
             // defaults to false, and overrides any value the designer or the caller set.
-            this._FiltrarDivisa = Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_divisaventa", false));
+            this._FiltrarDivisa = Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_divisaventa", false));
 
             if (this._FiltrarDivisa && !string.IsNullOrWhiteSpace(this._Divisa))
                 this.cmbDivisa._Codigo = this._Divisa;
@@ -447,10 +447,10 @@ namespace brinoria.formul.Forms
             if (this._FiltrarArticulo)
                 this.txtArticulo._Codigo = this._Articulo;
 
-            btRefrescar.Image = ew.images.Properties.Resources.refresh;
+            btRefrescar.Image = brinoria.images.Properties.Resources.refresh;
             btRefrescar.ImageAlign = ContentAlignment.MiddleLeft;
 
-            btVerPedido.Image = ew.images.Properties.Resources.doc_navigate;
+            btVerPedido.Image = brinoria.images.Properties.Resources.doc_navigate;
             btVerPedido.ImageAlign = ContentAlignment.MiddleLeft;
             
             // Puts print to the left of exit with a 3 pixel gap. For example, exit at Left 682 and
@@ -458,7 +458,7 @@ namespace brinoria.formul.Forms
             btImprimir1.Top = btSalir1.Top;
             btImprimir1.Left = btSalir1.Left - (btImprimir1.Width + 3);
 
-            btImprimir1.Image = ew.images.Properties.Resources.doc_print;
+            btImprimir1.Image = brinoria.images.Properties.Resources.doc_print;
 
             // Runs again here because a data source assigned before the form was shown may not
             // have been applied to the grids yet.
@@ -492,7 +492,7 @@ namespace brinoria.formul.Forms
         /// </summary>
         private void _Check_GridDataSource()
         {
-            if (_oGridDataSource == null || !(typeof(ew.listados.Clases.IListados)).IsAssignableFrom(this._GridDataSource.GetType()))
+            if (_oGridDataSource == null || !(typeof(brinoria.listados.Clases.IListados)).IsAssignableFrom(this._GridDataSource.GetType()))
             {
                 this.ewgridViewListDatos.Visible = false;
                 this.ewgridDatos.Visible = true;
@@ -507,7 +507,7 @@ namespace brinoria.formul.Forms
                 this.ewgridViewListDatos.Visible = true;
                 this.ewgridDatos.Visible = false;
 
-                this.ewgridViewListDatos._Listado = (ew.listados.Clases.IListados)this._oGridDataSource;
+                this.ewgridViewListDatos._Listado = (brinoria.listados.Clases.IListados)this._oGridDataSource;
                 this.ewgridViewListDatos.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             }
         }
@@ -558,13 +558,13 @@ namespace brinoria.formul.Forms
             string lcEmpresa = "", lcAlbNum = "", lcAlbSerie = "";
             if (ewgridDatos.SelectedRows.Count > 0)
             {
-                lcEmpresa = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_empresa"));
+                lcEmpresa = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_empresa"));
                 lcAlbNum = ewgridDatos.SelectedRows[0].Cells["Documento"].Value.ToString().Trim();
                 lcAlbSerie = ewgridDatos.SelectedRows[0].Cells["Serie"].Value.ToString().Trim();
             }
             else if (ewgridViewListDatos.SelectedRows.Count > 0)
             {
-                lcEmpresa = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_empresa"));
+                lcEmpresa = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_empresa"));
                 lcAlbNum = ewgridViewListDatos.SelectedRows[0].Cells["Documento"].Value.ToString().Trim();
                 if (ewgridViewListDatos.Columns.Contains("Serie"))
                 {
@@ -582,7 +582,7 @@ namespace brinoria.formul.Forms
                 return;
             }
 
-            ew.docsven.Forms.frmDocVentaPed loForm = new ew.docsven.Forms.frmDocVentaPed();
+            brinoria.docsven.Forms.frmDocVentaPed loForm = new brinoria.docsven.Forms.frmDocVentaPed();
             loForm._Mantener_Ejecucion = true;
             loForm._Load(loForm._Documento, lcEmpresa, lcAlbNum, lcAlbSerie);
             loForm._ShowDialog();
@@ -620,7 +620,7 @@ namespace brinoria.formul.Forms
             return this.cmbDivisa;
         }
 
-        protected void _AplicarConfiguracionDivisa(ew.listados.Clases.Listados toListado)
+        protected void _AplicarConfiguracionDivisa(brinoria.listados.Clases.Listados toListado)
         {
             if (toListado != null)
                 toListado._ActualizarPropiedadesDivisa(this.cmbDivisa);
@@ -643,7 +643,7 @@ namespace brinoria.formul.Forms
         /// </summary>
         protected string _ObtenerSimboloDivisa()
         {
-            string lcSimbolo = ew.ewbase.Divisa._ObtenerSimboloDivisa(cmbDivisa._Codigo);
+            string lcSimbolo = brinoria.ewbase.Divisa._ObtenerSimboloDivisa(cmbDivisa._Codigo);
 
             if (!string.IsNullOrWhiteSpace(lcSimbolo))
                 return string.Format("({0})", lcSimbolo);
@@ -660,7 +660,7 @@ namespace brinoria.formul.Forms
             if (string.IsNullOrWhiteSpace(cmbDivisa._Codigo))
                 return "";
 
-            return "(" + ((ew.ewbase.Divisa)ew.global.EW_GLOBAL._Moneda)._ObtenerSimboloDivisa() + ")";
+            return "(" + ((brinoria.ewbase.Divisa)brinoria.global.EW_GLOBAL._Moneda)._ObtenerSimboloDivisa() + ")";
         }
 
         /// <summary>
@@ -674,7 +674,7 @@ namespace brinoria.formul.Forms
             if (!_PermitirCambioDivisa)
                 return;
 
-            var laMonedas = ew.ewbase.Divisa._GetMonedasVentasCliente(this._Cliente);
+            var laMonedas = brinoria.ewbase.Divisa._GetMonedasVentasCliente(this._Cliente);
 
             string lcMonedas = "";
             string lcCaracterSeparador = "";
@@ -693,7 +693,7 @@ namespace brinoria.formul.Forms
 
             // A client with no currency of its own falls back to the wc_moneda setting.
             if (string.IsNullOrWhiteSpace(lcDivisa))
-                lcDivisa = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_moneda"));
+                lcDivisa = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_moneda"));
 
             this.cmbDivisa._Codigo = lcDivisa;
         }
@@ -737,7 +737,7 @@ namespace brinoria.formul.Forms
         /// currency columns are dropped. Otherwise the company-currency columns precio and importe
         /// are dropped and the currency columns are formatted with the list's masks.
         /// </summary>
-        protected void _ConfigurarGridDivisa(ew.listados.Clases.Listados toListado, ref objetos.ewgrid toGrid)
+        protected void _ConfigurarGridDivisa(brinoria.listados.Clases.Listados toListado, ref objetos.ewgrid toGrid)
         {
             if (this._NoUtilizaDivisa(toListado) || this._UsaLaMismaDivisaQueLaEmpresa(toListado))
             {
@@ -848,11 +848,11 @@ namespace brinoria.formul.Forms
         /// True only for a specific, non-"all" currency whose code equals the wc_moneda setting
         /// once that setting is trimmed.
         /// </summary>
-        private bool _UsaLaMismaDivisaQueLaEmpresa(ew.listados.Clases.Listados toListado)
+        private bool _UsaLaMismaDivisaQueLaEmpresa(brinoria.listados.Clases.Listados toListado)
         {
             bool llCambioDivisa = !toListado._DivisaConfig._DivisaTodas;
             bool llCambio2 = toListado._DivisaConfig._DivisaEspecifica;
-            bool llCambio3 = toListado._DivisaConfig._DivisaCodigo == Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_moneda")).Trim();
+            bool llCambio3 = toListado._DivisaConfig._DivisaCodigo == Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_moneda")).Trim();
 
             return llCambioDivisa && llCambio2 && llCambio3;
         }
@@ -860,7 +860,7 @@ namespace brinoria.formul.Forms
         /// <summary>
         /// True when the list has neither a specific currency nor all currencies.
         /// </summary>
-        private bool _NoUtilizaDivisa(ew.listados.Clases.Listados toListado)
+        private bool _NoUtilizaDivisa(brinoria.listados.Clases.Listados toListado)
         {
             return !toListado._DivisaConfig._DivisaEspecifica && !toListado._DivisaConfig._DivisaTodas;
         }
@@ -869,7 +869,7 @@ namespace brinoria.formul.Forms
         /// Leaves one set of money columns. In foreign currency the divisa_ columns take the plain
         /// names, so reports can use the same names in both cases.
         /// </summary>
-        protected DataTable _SuprimirColumnas(DataTable tdtDatos, ew.listados.Clases.Listados toListado)
+        protected DataTable _SuprimirColumnas(DataTable tdtDatos, brinoria.listados.Clases.Listados toListado)
         {
             if (this._NoUtilizaDivisa(toListado) || this._UsaLaMismaDivisaQueLaEmpresa(toListado))
             {
@@ -1017,7 +1017,7 @@ namespace brinoria.formul.Forms
             btImprimir1._Filtros.Add("SimboloDivisaEmpresa",  this._FiltrarDivisa ? this._ObtenerSimboloDivisaEmpresa() : "");
             btImprimir1._Filtros.Add("NumeroPagina", 1);
 
-            ew.ewbase.Divisa loDivisa = new ew.ewbase.Divisa(_Divisa);
+            brinoria.ewbase.Divisa loDivisa = new brinoria.ewbase.Divisa(_Divisa);
             // A symbol position of 0 is sent as "D" and any other value as "I".
             btImprimir1._Filtros.Add("wc_DivisaPosicionSimbolo", (int)loDivisa._PosicionSimbolo == 0 ? "D" : "I");
             btImprimir1._Filtros.Add("wc_DivisaSimbolo", loDivisa._Simbolo.Trim());
@@ -1069,7 +1069,7 @@ namespace brinoria.formul.Forms
         /// </summary>
         protected virtual bool _ConfiguracionIvaIncluido()
         {
-            bool llListIvaInc = Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_ListIVAInc"));
+            bool llListIvaInc = Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_ListIVAInc"));
 
             if (llListIvaInc)
                 return !string.IsNullOrWhiteSpace(global::brinoria.global.EW_GLOBAL._GetVariable("wc_cajatpv").ToString());
@@ -1578,14 +1578,14 @@ namespace brinoria.formul.Forms
         }
 
         #endregion
-        private ew.objetos.ewpanel _oPanelCliente;
-        private ew.objetos.ewpanel _oPanelArticulo;
+        private brinoria.objetos.ewpanel _oPanelCliente;
+        private brinoria.objetos.ewpanel _oPanelArticulo;
         protected txtbox.UserControls.txtArticulo txtArticulo;
-        private ew.objetos.ewlabel lblArticulo;
-        private ew.objetos.ewpanel _oPanelDivisa;
-        private ew.txtbox.UserControls.cmbDivisa cmbDivisa;
-        private ew.objetos.ewlabel lblDivisa;
-        private ew.objetos.ewFlowLayoutPanel ewFlowLayoutPanel1;
-        private ew.objetos.ewpanel _Panel;
+        private brinoria.objetos.ewlabel lblArticulo;
+        private brinoria.objetos.ewpanel _oPanelDivisa;
+        private brinoria.txtbox.UserControls.cmbDivisa cmbDivisa;
+        private brinoria.objetos.ewlabel lblDivisa;
+        private brinoria.objetos.ewFlowLayoutPanel ewFlowLayoutPanel1;
+        private brinoria.objetos.ewpanel _Panel;
     }
 }

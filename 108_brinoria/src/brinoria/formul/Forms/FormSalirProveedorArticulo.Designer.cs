@@ -4,7 +4,6 @@ using brinoria.ewbase;
 using brinoria.txtbox.UserControls;
 using brinoria.objetos;
 using brinoria.listados.Clases;
-using brinoria.dbase;
 using System.Windows.Forms;
 
 namespace brinoria.formul.Forms

@@ -7,15 +7,8 @@ using brinoria.@global;
 
 using brinoria.txtbox;
 using brinoria.txtbox.UserControls;
-using brinoria.automation;
 using brinoria.objetos;
-using brinoria.fsalida.Clases;
-using brinoria.image;
 using brinoria.reports;
-using brinoria.validations.Clases;
-using brinoria.@class;
-using brinoria.session;
-using brinoria.imex;
 using System.Drawing;
 using brinoria.listados.Clases;
 using brinoria.docscompra;
@@ -24,13 +17,7 @@ using System.Collections.Generic;
 using Microsoft.CSharp.RuntimeBinder;
 using System.Linq;
 using brinoria.docscompra.Forms;
-using brinoria.objetos.ewgaac;
-using brinoria.txtorcombo.UserControls;
-using brinoria.fsalida;
-using brinoria.dbase;
 using Control = System.Windows.Forms.Control;
-using brinoria.txtorcombo.Clases;
-using brinoria.objetos.ewgaactable;
 
 namespace brinoria.formul.Forms
 {

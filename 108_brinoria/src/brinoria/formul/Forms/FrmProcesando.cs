@@ -5,7 +5,6 @@ using brinoria.global;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.tools;
-using Point = CallaBex.Controls.Compatibility.Point;
 
 namespace brinoria.formul.Forms
 {

@@ -123,7 +123,7 @@ namespace brinoria.formul.Forms
         {
             // Restoring applies only when the host is a frmListasPrevias. For any other host,
             // nothing happens.
-            var parentForm = (brinoria.formul.Forms.FormBase)this.FindForm();
+            var parentForm = (brinoria.formul.FormBase)this.FindForm();
             if (parentForm != null && parentForm is brinoria.formul.Forms.frmListasPrevias)
             {
                 if (parentForm.WindowState == FormWindowState.Minimized)
@@ -230,7 +230,7 @@ namespace brinoria.formul.Forms
             // This happens only when the host is a frmListasPrevias.
             if (tabForms.TabCount <= 0 && SePuedeSalir)
             {
-                var parentForm = (brinoria.formul.Forms.FormBase)this.FindForm();
+                var parentForm = (brinoria.formul.FormBase)this.FindForm();
                 if (parentForm != null && parentForm is brinoria.formul.Forms.frmListasPrevias)
                 {
                     _This.Dispose();

@@ -2,25 +2,13 @@ using log4net;
 using log4net.Config;
 using brinoria.articulo;
 using brinoria.interficies;
-using brinoria.kalamazoo.Interfaces.Financieras;
 using brinoria.reports;
 using velnetor;
-using brinoria.tipoart;
-using brinoria.tipomov;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using brinoria.docsven.Docsven;
-using brinoria.planillas;
-using brinoria.tipomontajes;
-using brinoria.tipoart.SerieLote;
-using brinoria.movilizacion;
+using static brinoria.docsven.Docsven;
 using brinoria.global;
-using brinoria.tarif;
-using brinoria.colecciones;
-using brinoria.alm;
-using brinoria.op.Interfaces;
-using brinoria.comun.globales;
 
 namespace brinoria.formul.Forms
 {

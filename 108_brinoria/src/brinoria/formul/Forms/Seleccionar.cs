@@ -1,6 +1,6 @@
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.reports;
 using System;
 using System.Collections.Generic;

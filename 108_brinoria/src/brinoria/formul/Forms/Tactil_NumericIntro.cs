@@ -176,7 +176,7 @@ namespace brinoria.formul.Forms
             // 
             // ewbuttonDown
             // 
-            this.ewbuttonDown._TeclaRapida = brinoria.objetos.TeclasRapidas.ninguna;
+            this.ewbuttonDown._TeclaRapida = brinoria.formul.TeclasRapidas.ninguna;
             this.ewbuttonDown.Font = new System.Drawing.Font("Microsoft Sans Serif", 20F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.ewbuttonDown.Location = new System.Drawing.Point(244, 64);
             this.ewbuttonDown.Name = "ewbuttonDown";
@@ -188,7 +188,7 @@ namespace brinoria.formul.Forms
             // 
             // ewbuttonUp
             // 
-            this.ewbuttonUp._TeclaRapida = brinoria.objetos.TeclasRapidas.ninguna;
+            this.ewbuttonUp._TeclaRapida = brinoria.formul.TeclasRapidas.ninguna;
             this.ewbuttonUp.Font = new System.Drawing.Font("Microsoft Sans Serif", 20F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.ewbuttonUp.Location = new System.Drawing.Point(244, 8);
             this.ewbuttonUp.Name = "ewbuttonUp";

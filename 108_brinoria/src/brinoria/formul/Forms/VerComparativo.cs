@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using brinoria.@global;
-using brinoria.misc;
 using brinoria.netvfp;
 
 namespace brinoria.formul.Forms

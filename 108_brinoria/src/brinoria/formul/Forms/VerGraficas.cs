@@ -6,7 +6,6 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
 using brinoria.@global;
-using brinoria.misc;
 using brinoria.netvfp;
 
 namespace brinoria.formul.Forms

@@ -25,14 +25,14 @@ namespace brinoria.formul.Forms {
                 System.Drawing.Image img = null;
 
                 // "tipo" must hold an integer string, or Convert.ToInt32 throws during painting.
-                ew.listados.Clases.Listados.TiposConfiguraciones tipo = (ew.listados.Clases.Listados.TiposConfiguraciones)(Convert.ToInt32(((System.Data.DataRowView)Items[e.Index])["tipo"].ToString()));
+                brinoria.listados.Clases.Listados.TiposConfiguraciones tipo = (brinoria.listados.Clases.Listados.TiposConfiguraciones)(Convert.ToInt32(((System.Data.DataRowView)Items[e.Index])["tipo"].ToString()));
 
 
                 switch (tipo) {
-                    case ew.listados.Clases.Listados.TiposConfiguraciones.Análiticas:
+                    case brinoria.listados.Clases.Listados.TiposConfiguraciones.Análiticas:
                         img = global::brinoria.images.Properties.Resources.search_keyword_16;
                         break;
-                    case ew.listados.Clases.Listados.TiposConfiguraciones.Analizar:
+                    case brinoria.listados.Clases.Listados.TiposConfiguraciones.Analizar:
                         img = global::brinoria.images.Properties.Resources.list_analysis_16;
                         break;
                 }

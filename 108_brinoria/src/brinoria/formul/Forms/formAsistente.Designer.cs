@@ -1,6 +1,6 @@
 namespace brinoria.formul.Forms
 {
-    partial class FormAsistente : brinoria.formul.Forms.FormBase
+    partial class FormAsistente : brinoria.formul.FormBase
     {
         /// <summary>
         /// Variable del diseñador necesaria.

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using brinoria.coreew.Class;
 using System.ComponentModel;
 using System.Windows.Forms;
 

@@ -21,7 +21,7 @@ using brinoria.formul;
 using brinoria.docscompra;
 using brinoria.cliente;
 using brinoria.contabilidad;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.formul.Clases;
 using brinoria.objetos.UserControls;
 

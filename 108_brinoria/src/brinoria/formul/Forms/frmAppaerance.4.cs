@@ -17,7 +17,7 @@ using System.Xml;
 
 namespace brinoria.formul.Forms
 {
-    public partial class frmAppaerance : brinoria.objetos.FormAsistente
+    public partial class frmAppaerance : brinoria.formul.Forms.FormAsistente
     {
 
 

@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.articulo;
 using brinoria.empresa;
-using brinoria.archivo;
-using brinoria.@base;
-using Sage.ConnectedServicesHub.Control.Winform;
 using brinoria.formul.Forms;
 using brinoria.formul.Clases;
 namespace brinoria.formul.Forms

@@ -31,7 +31,7 @@ namespace brinoria.formul.Forms
                 _Gestionar_permisos = false;
                 _MenuOpcionesBoton = false;
 
-                IconMensaje.Image = ew.images.Properties.Resources.message_information_64;
+                IconMensaje.Image = brinoria.images.Properties.Resources.message_information_64;
 
                 btDocAceptar1.Click += new System.EventHandler(btDocAceptar1_ClickAsync);
                 ControlBox = false;
@@ -52,7 +52,7 @@ namespace brinoria.formul.Forms
             btDocCancelar1.Enabled = false;
             btDocAceptar1.Enabled = false;
 
-            ew.functions.SageBankFeeds fnSageBankFeeds = new ew.functions.SageBankFeeds();
+            brinoria.functions.SageBankFeeds fnSageBankFeeds = new brinoria.functions.SageBankFeeds();
             ewLblMensajeProcEnEjecucion.Visible = true;
 
             ewprogressbar1.Visible = true;
@@ -72,9 +72,9 @@ namespace brinoria.formul.Forms
                 });
 
                 // The bar's maximum of 9 is passed in so the reported steps match the bar's range.
-                ew.functions.SageBankFeeds.MigrationBankingServiceToAuthServiceResult result = await fnSageBankFeeds._MigrateFromBankingSrvToAuthServAsync(oProgress, ewprogressbar1.Maximum);
+                brinoria.functions.SageBankFeeds.MigrationBankingServiceToAuthServiceResult result = await fnSageBankFeeds._MigrateFromBankingSrvToAuthServAsync(oProgress, ewprogressbar1.Maximum);
 
-                ew.functions.SageBankFeeds._Loguear("Proceso de migración de banking service a auth service finalizado " + (result.Success ? "OK" : "KO") + ".");
+                brinoria.functions.SageBankFeeds._Loguear("Proceso de migración de banking service a auth service finalizado " + (result.Success ? "OK" : "KO") + ".");
                 _MigrationDone = result.Success;
                 if(! _MigrationDone)
                     _MensajeError = result.MessageError;
@@ -83,11 +83,11 @@ namespace brinoria.formul.Forms
             {
                 _Error = true;
                 _MensajeError = "Se ha producido una excepción durante la actualización del servicio de comunicación bancaria." + Environment.NewLine + Environment.NewLine + ex.Message;
-                ew.functions.FUNCTIONS._MessageBox(_MensajeError, "Actualización del servicio de comunicación bancaria", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, null);
-                ew.functions.SageBankFeeds._Loguear(_MensajeError);
+                brinoria.functions.FUNCTIONS._MessageBox(_MensajeError, "Actualización del servicio de comunicación bancaria", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, null);
+                brinoria.functions.SageBankFeeds._Loguear(_MensajeError);
                 _MigrationDone = false;
 
-                ew.db.DB.Registrar_Error(ex);
+                brinoria.db.DB.Registrar_Error(ex);
 
                 btDocAceptar1.Enabled = true;
                 // Setting DialogResult ends the modal dialog once the handler returns, because the
@@ -112,12 +112,12 @@ namespace brinoria.formul.Forms
 
             if (_MigrationDone)
             {
-                ew.functions.FUNCTIONS._MessageBox("Servicio de comunicación bancaria actualizado con éxito." + Environment.NewLine + Environment.NewLine + "Ya puede utilizar todos los servicios disponibles de la plataforma.",
+                brinoria.functions.FUNCTIONS._MessageBox("Servicio de comunicación bancaria actualizado con éxito." + Environment.NewLine + Environment.NewLine + "Ya puede utilizar todos los servicios disponibles de la plataforma.",
                                                    "Actualización del servicio de comunicación bancaria", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, null);
             }
             else
             {
-                ew.functions.FUNCTIONS._MessageBox("No se ha podido completar el proceso de actualización del servicio de comunicación bancaria correctamente." +
+                brinoria.functions.FUNCTIONS._MessageBox("No se ha podido completar el proceso de actualización del servicio de comunicación bancaria correctamente." +
                                                    Environment.NewLine + Environment.NewLine + _MensajeError,
                                                    "Actualización del servicio de comunicación bancaria", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, null);
             }

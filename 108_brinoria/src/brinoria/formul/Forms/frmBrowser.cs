@@ -13,11 +13,9 @@ using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.reports;
-using brinoria.u;
 using brinoria.usuario;
 using brinoria.botones.Clases;
 
-using context = brinoria.contexts.Context;
 using static brinoria.functions.FUNCTIONS;
 
 namespace brinoria.formul.Forms

@@ -7,14 +7,13 @@ using brinoria.objetos;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.functions;
-using brinoria.ewbase.Db;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.global;
 using brinoria.images;
 
 namespace brinoria.formul.Forms
 {
-    public partial class frmCamposAdicionales : brinoria.ewbase.FormMante
+    public partial class frmCamposAdicionales : brinoria.formul.Forms.FormMante
     {
         #region "propiedades"
         /// <summary>

@@ -2,28 +2,16 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
-using brinoria.formul.Models;
-using brinoria.@class;
 using brinoria.objetos;
-using brinoria.txtbox.txtCustom;
-using brinoria.objetos.focus;
-using brinoria.txtbox.browser;
-using brinoria.objetos.emergente;
-using brinoria.formul.FormsExternos;
-using brinoria.capturafac;
-using brinoria.comercial.documentos;
 using System.Data.Linq;
 using brinoria.db;
 using brinoria.formul.Forms;
 using brinoria.txtbox.UserControls;
 using MoreLinq;
 using brinoria.@global;
-using brinoria.data;
 using System.Data.SqlClient;
 using System.Diagnostics.CodeAnalysis;
 using Word = Microsoft.Office.Interop.Word;
-using brinoria.objetos.toolStrip;
-using brinoria.objetos.NewControls;
 
 namespace brinoria.formul.Forms
 {

@@ -1,13 +1,8 @@
-using brinoria.colecciones;
 using brinoria.ewbase;
-using brinoria.excepciones;
-using brinoria.formul.Forms.TalnoVan;
-using brinoria.ColeccionObjetos;
 using brinoria.db;
 using brinoria.enumerations;
 using brinoria.@global;
 using brinoria.images;
-using brinoria.webapi.objetos.executable;
 using System;
 using System.Collections.Generic;
 using System.Data;

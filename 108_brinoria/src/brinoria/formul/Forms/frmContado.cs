@@ -12,6 +12,7 @@ using brinoria.functions;
 using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.txtbox.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.formul.Forms
 {

@@ -2,22 +2,13 @@ using System;
 using System.Windows.Forms;
 
 
-using CallaBex.SageBS.Mensajes;
-using brinoria.controlusers;
-using brinoria.utilidades;
 
-using ShowMessage = CallaBex.SageBS.Mensajes.ShowMessage;
-using brinoria.enumeradores;
 using brinoria.usuario;
 using Microsoft.Win32;
-using brinoria.AccesosDirectos;
 using brinoria.objetos;
-using sage.net.webservices.enlacesOnline;
 using brinoria.interficies;
 
-using brinoria.usuario.Funciones;
 using brinoria.usuario.Forms;
-using casw.exceptionmanagement;
 
 namespace brinoria.formul.Forms
 {

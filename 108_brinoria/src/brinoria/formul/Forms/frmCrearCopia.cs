@@ -480,7 +480,7 @@ namespace brinoria.formul.Forms
 
                         //En caso de copia cancelada por el usuario paramos el bucle dando error.
                         if (!rbResultado && _bCopiaCancelada){
-                            throw new brinoria.ewbase.CancelarCopiaException();
+                            throw new brinoria.nortatro.CancelarCopiaException();
                         }
                         else
                         {
@@ -568,7 +568,7 @@ namespace brinoria.formul.Forms
                     }
 
                 }
-                catch (brinoria.ewbase.CancelarCopiaException)
+                catch (brinoria.nortatro.CancelarCopiaException)
                 {
                 }
             }
@@ -616,7 +616,7 @@ namespace brinoria.formul.Forms
             {
                 loCopia._EjecutarCopia();
             }
-            catch (brinoria.ewbase.CancelarCopiaException)
+            catch (brinoria.nortatro.CancelarCopiaException)
             {
             }
 

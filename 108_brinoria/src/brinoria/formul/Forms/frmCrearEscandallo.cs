@@ -1,5 +1,5 @@
 using brinoria.articulo;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;
 using brinoria.objetos;
@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.formul.Forms
 {

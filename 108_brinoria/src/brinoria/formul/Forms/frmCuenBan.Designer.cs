@@ -276,7 +276,7 @@ namespace brinoria.formul.Forms
 		protected brinoria.objetos.UserControls.ewPanelTitulo ewPanelTituloPetiDatos;
 		protected brinoria.objetos.ewlabel ewlblImporte;
 		protected brinoria.objetos.ewlabel ewlblCuenta;
-		private ew.objetos.ewnumericupdown ewtxtImporte;
-		private ew.objetos.ewtextbox ewtxtCuenta;
+		private brinoria.objetos.ewnumericupdown ewtxtImporte;
+		private brinoria.objetos.ewtextbox ewtxtCuenta;
 	}
 }

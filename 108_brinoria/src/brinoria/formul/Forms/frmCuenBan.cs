@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Data.OleDb;
 using System.Windows.Forms;
 
-using brinoria.clases;
 using brinoria.db;
-using brinoria.msgbox;
 using brinoria.ewbase;
 
 namespace brinoria.formul.Forms

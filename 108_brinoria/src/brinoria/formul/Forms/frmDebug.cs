@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.db;
-using brinoria.clases;
 using brinoria.ewbase;
 
 namespace brinoria.formul.Forms

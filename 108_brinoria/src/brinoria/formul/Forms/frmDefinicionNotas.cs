@@ -2,36 +2,11 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using brinoria.DatosDinamicos;
-using brinoria.DatosDinamicos.ControlesWeb.Tags;
-using brinoria.edb;
-using brinoria.edb.AdoNet;
 using brinoria.functions;
-using brinoria.impl;
-using brinoria.@interface;
 using brinoria.objetos;
-using brinoria.objetos.Menu;
-using brinoria.tablas;
-using brinoria.libDiesel;
-using brinoria.osControlAvisosMDIForm;
-using brinoria.controles;
-using brinoria.controles.tablas;
-using brinoria.controles.controles.TemplatesEditor;
-using brinoria.form;
 using brinoria.@global;
-using brinoria.store.global;
-using brinoria.desktop.iExpert.Services;
-using brinoria.expertos;
 
-using ew_comun          = brinoria.comun.GESTION;
-using ew_comunDataBase  = brinoria.comun.GESTION.DataBase;
-using ew_pos            = brinoria.comun.POS;
-using ew_posDataBase    = brinoria.comun.POS.DataBase;
-using ew_posSisDataBase = brinoria.comun.POS.DataBaseSistem;
-using ew_Sis            = brinoria.comun.SYS;
-using ew_SisDataBase    = brinoria.comun.SYS.DataBaseSistem;
-using ew_Act            = brinoria.comun.ACT;
-using ew_ActDataBase    = brinoria.comun.ACT.DataBase;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace brinoria.formul.Forms

@@ -5,22 +5,18 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.formul.DataTables;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using ew = brinoria;
 using gl = brinoria.@global;
 using tv = brinoria.txtbox;
 using ewbase = brinoria.ewbase;
 using brinoria.@global;
-using brinoria.docsven.Docsven;
-using brinoria.docscompra.DocsCompra;
+using static brinoria.docsven.Docsven;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.formul;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.Forms;
-using brinoria.documentos.Base;
-using brinoria.prestashop;
-using brinoria.@enum;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.formul.Forms
 {

@@ -9,8 +9,9 @@ using brinoria.@global;
 using brinoria.enumerations;
 using brinoria.formul.Clases;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.reports;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.formul.Forms
 {

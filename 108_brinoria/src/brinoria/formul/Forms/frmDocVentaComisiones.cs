@@ -7,11 +7,12 @@ using brinoria.botones.Clases;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.@global;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.docventatpv;
 using brinoria.docsven;
 using brinoria.cliente;
 using brinoria.listados.Clases;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.formul.Forms
 {

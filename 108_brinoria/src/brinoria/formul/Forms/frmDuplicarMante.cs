@@ -3,10 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using brinoria.ewbase;
-using brinoria.servicios.skynet;
-using brinoria.servicios;
 using brinoria.txtbox.UserControls;
-using brinoria.Mensajeria;
 
 namespace brinoria.formul.Forms
 {

@@ -3,7 +3,7 @@ using brinoria.ewbase;
 using brinoria.listados.Clases;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.ComponentModel;
 using System.Data;

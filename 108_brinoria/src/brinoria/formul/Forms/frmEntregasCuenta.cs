@@ -14,11 +14,8 @@ using brinoria.interficies;
 using brinoria.docsven;
 using brinoria.docventatpv;
 using brinoria.docscompra;
-using brinoria.tpvcliente;
 using brinoria.images;
-using brinoria.misctipos;
-using brinoria.docscont;
-using brinoria.docscomun;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.formul.Forms {
 

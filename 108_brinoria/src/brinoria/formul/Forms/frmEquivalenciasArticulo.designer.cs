@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.objetos;
-using brinoria.objetos.commonforms.ventadocs;
 
 namespace brinoria.formul.Forms
 {

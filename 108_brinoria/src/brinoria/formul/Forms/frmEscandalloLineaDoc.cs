@@ -8,6 +8,7 @@ using System.Data;
 using brinoria.objetos;
 using brinoria.@global;
 using brinoria.docsven.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace brinoria.formul.Forms

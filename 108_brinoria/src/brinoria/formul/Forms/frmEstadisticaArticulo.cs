@@ -8,26 +8,21 @@ using System.Windows.Forms;
 
 using brinoria.txtbox.UserControls;
 using brinoria.objetos;
-using brinoria.actividades;
 using brinoria.articulo;
 using brinoria.functions ;
 using brinoria.functions.Clases ;
-using brinoria.formul.Forms.Stock;
 using brinoria.clientes;
 using brinoria.db;
 using brinoria.@global ;
 using brinoria.interficies;
-using brinoria.excepciones ;
-using brinoria.log ;
-using brinoria.idiomas;
 using brinoria.listados.Clases;
-using brinoria.procesos;
 using brinoria.ewbase;
 using brinoria.botones.Clases;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.formul.Forms
 {
-    public class frmEstadisticaArticulo : brinoria.usuario.FormSalirClienteArticulo
+    public class frmEstadisticaArticulo : brinoria.formul.Forms.FormSalirClienteArticulo
     {
         private bool saltarCargaDatos;
         private bool datosCargados;

@@ -5,16 +5,14 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.botones.Clases;
-using brinoria.controlesComunes;
 using brinoria.db;
 using brinoria.empresa;
-using brinoria.excepciones;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.objetos;
 using brinoria.txtbox.UserControls;
 using brinoria.articulo;
-using brinoria.almacen;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.formul.Forms
 {

@@ -43,7 +43,7 @@ namespace brinoria.formul.Forms
             this.btnDisenyEtiqueta = new brinoria.objetos.ewbutton();
             this.ewPanelTituloEtiqueta = new brinoria.objetos.UserControls.ewPanelTitulo();
             this.ewPanelTituloImpresora = new brinoria.objetos.UserControls.ewPanelTitulo();
-            this.cbImpresoras = new brinoria.ewbase.PrinterSelector();
+            this.cbImpresoras = new brinoria.nortatro.PrinterSelector();
             ((System.ComponentModel.ISupportInitialize)(this._oErrorProvider)).BeginInit();
             this.ewradiobuttonGroup1.SuspendLayout();
             this.ewradiobuttonGroup2.SuspendLayout();
@@ -376,6 +376,6 @@ namespace brinoria.formul.Forms
         private objetos.ewbutton btnDisenyEtiqueta;
         private objetos.UserControls.ewPanelTitulo ewPanelTituloEtiqueta;
         private objetos.UserControls.ewPanelTitulo ewPanelTituloImpresora;
-        private ewbase.PrinterSelector cbImpresoras;
+        private brinoria.nortatro.PrinterSelector cbImpresoras;
     }
 }

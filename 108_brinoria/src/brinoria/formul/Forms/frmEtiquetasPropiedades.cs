@@ -1,10 +1,5 @@
-using brinoria.ewbase.Configuracion;
-using brinoria.ewbase.Impresion;
 using brinoria.interficies;
-using brinoria.libreria.Extensiones;
 using brinoria.objetos;
-using brinoria.utiles;
-using brinoria.utiles.Extensiones;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -7,13 +7,13 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using brinoria.functions;
-using brinoria.formul.Forms.ExportarDocumentos;
 using brinoria.objetos;
 using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.reports;
 using brinoria.@global;
 using System.Linq;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace brinoria.formul.Forms

@@ -1,12 +1,5 @@
 using System;
 using System.Windows.Forms;
-using brinoria.@base;
-using brinoria.ProControls;
-using brinoria.funciones;
-using brinoria.pedido;
-using brinoria.combosql;
-using brinoria.modulos;
-using brinoria.tablas;
 using brinoria.txtbox.UserControls;
 using brinoria.objetos;
 
@@ -38,8 +31,8 @@ namespace brinoria.formul.Forms
             // the account lookup.
             if (!this.DesignMode)
             {
-                _cBanco = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_banco"));
-                _cEfec_dto = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_efec_dto"));
+                _cBanco = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_banco"));
+                _cEfec_dto = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_efec_dto"));
 
                 txtBanco._Refresh();
             }

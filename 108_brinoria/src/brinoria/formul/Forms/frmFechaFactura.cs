@@ -7,13 +7,12 @@ using System.Windows.Forms;
 
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.modelo;
 using brinoria.objetos;
 
 #pragma  warning disable 168  
 namespace brinoria.formul.Forms
 {
-    public partial class frmFechaFactura : brinoria.objetos.FormDialog
+    public partial class frmFechaFactura : brinoria.formul.Forms.FormDialog
     {
         /// <summary>
         /// Returns the picker value with the time of day dropped.

@@ -1,14 +1,10 @@
 using brinoria.formul.Clases;
-using brinoria.funcions;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Odbc;
 using System.Text;
 using System.Windows.Forms;
-using brinoria.BD;
-using static brinoria.funcions.funcionsGenerals;
-using static brinoria.funcions.funcionsTractaAvisos;
 
 namespace brinoria.formul.Forms
 {

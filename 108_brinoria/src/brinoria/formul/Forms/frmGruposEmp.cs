@@ -23,7 +23,7 @@ namespace brinoria.formul.Forms
     using CallaBex.Onboarding.Interfaces;
     using CallaBex.Onboarding.Clases;
 
-    public class frmGruposEmp : brinoria.objetos.FormMante
+    public class frmGruposEmp : brinoria.formul.Forms.FormMante
     {
         #region constructor
         public frmGruposEmp()

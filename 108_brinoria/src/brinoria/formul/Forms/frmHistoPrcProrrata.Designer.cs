@@ -1,10 +1,7 @@
 using System.Windows.Forms;
 
 using brinoria.objetos;
-using brinoria.objetos.ProBar;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Buscador;
-using brinoria.objetos.UserControls.Mantegrid;
 using System.Data.SqlClient;
 
 using brinoria.@global;

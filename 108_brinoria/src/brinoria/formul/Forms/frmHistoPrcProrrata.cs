@@ -5,7 +5,6 @@ using brinoria.objetos;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.empresa;
-using brinoria.mantenedordiario;
 
 namespace brinoria.formul.Forms
 {

@@ -2,7 +2,6 @@ using Microsoft.VisualBasic;
 using brinoria.botones.Clases;
 using brinoria.db;
 using brinoria.functions;
-using brinoria.log;
 using brinoria.txtbox;
 using brinoria.netvfp;
 using brinoria.tpv;

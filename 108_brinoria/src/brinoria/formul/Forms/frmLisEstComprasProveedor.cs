@@ -1,4 +1,3 @@
-using brinoria.backendgeneric.Interfaces;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.interficies;
@@ -12,9 +11,7 @@ using System.Data;
 using System.Windows.Forms;
 using brinoria.docscompra;
 using brinoria.listados.Clases;
-using brinoria.listados.Backend.Interfaces.Columns;
 using System.Linq;
-using brinoria.sqlquery;
 using brinoria.listados.Listados;
 using brinoria.db;
 

@@ -9,14 +9,12 @@ using System.Collections.Generic;
 using brinoria.listados.Listados;
 using brinoria.listados.Clases;
 using System.Windows.Forms;
-using CallaBex.ERP.Global;
 using System.Linq;
 using brinoria.usuario;
 using System.Drawing;
-using brinoria.txtbox.Interficies;
 using brinoria.db;
-using brinoria.formul.Controllers;
 using brinoria.objetos.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.formul.Forms
 {

@@ -7,7 +7,7 @@ namespace brinoria.formul.Forms
     using brinoria.interficies;
     using brinoria.objetos;
     using brinoria.objetos.UserControls;
-    using brinoria.objetos.UserControls.Mantegrid;
+    using static brinoria.objetos.UserControls.Mantegrid;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using CallaBex.S50.WebView;
-using brinoria.libreriaErrores.Clases;
 
 namespace brinoria.formul.Forms
 {

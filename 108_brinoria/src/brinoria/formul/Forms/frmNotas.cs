@@ -10,6 +10,7 @@ using brinoria.txtbox;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.txtbox.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 namespace brinoria.formul.Forms
 {
 	public class frmNotas : Forms.FormSatelite

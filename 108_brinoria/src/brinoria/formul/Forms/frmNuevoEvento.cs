@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.functions;
 using brinoria.images;
 

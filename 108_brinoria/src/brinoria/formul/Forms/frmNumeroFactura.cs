@@ -6,7 +6,6 @@ using brinoria.objetos;
 using brinoria.docsven;
 using brinoria.docsven.UserControls;
 using brinoria.@global;
-using brinoria.libreria;
 using brinoria.contabilidad;
 
 namespace brinoria.formul.Forms

@@ -338,7 +338,7 @@ namespace brinoria.formul.Forms
             }
 
             _ReadOnly = _lSoloLectura;
-            this.toolStripButtonNou.Image = ew.images.Properties.Resources.Form_New_16x16;
+            this.toolStripButtonNou.Image = brinoria.images.Properties.Resources.Form_New_16x16;
 
             // The font list gets every installed family. The toolbar takes its initial state from
             // richTextBoxNota when its family appears in the list.

@@ -6,14 +6,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.functions;
-using brinoria.sql;
-using brinoria.businesscomponents;
 using brinoria.objetos.UserControls;
-using brinoria.@interface;
 using brinoria.botones;
 using brinoria.@global;
 using brinoria.txtbox.Clases;
 using brinoria.ewbase;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.formul.Forms
 {

@@ -1,10 +1,8 @@
-using brinoria.formul.Negocio;
 using brinoria.@global;
 using brinoria.listados.Clases;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.OpsNavegador.Interfaces;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -18,7 +16,7 @@ namespace brinoria.formul.Forms
     /// <summary>
     /// Formulario destinado a establecer las opciones por defecto del diseño seleccionado.
     /// </summary>
-    public class frmOpcionesDefectoCamposAdic : brinoria.objetos.FormDialog
+    public class frmOpcionesDefectoCamposAdic : brinoria.formul.Forms.FormDialog
     {
         /// <summary>
         /// Campos adicionales para el listado.

@@ -1,19 +1,12 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using brinoria.dec_adm;
-using brinoria.dec_com;
-using brinoria.ewclass;
 using brinoria.functions;
 using brinoria.ewbase;
 using brinoria.formul;
-using brinoria.fichar;
-using brinoria.input;
 using brinoria.formul.Clases;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.formul.Databases;
-using brinoria.ewform;
 
 
 namespace brinoria.formul.Forms

@@ -2,11 +2,8 @@ using System;
 using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.ewclass;
-using brinoria.formul.ComboPlus;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.formul.Clases;
-using brinoria.fuentes;
 
 namespace brinoria.formul.Forms
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using brinoria.ewbase;
 using brinoria.objetos;
-using brinoria.funcions;
 using brinoria.interficies;
 using brinoria.@global;
 

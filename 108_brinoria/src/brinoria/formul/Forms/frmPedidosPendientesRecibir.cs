@@ -12,7 +12,6 @@ using brinoria.listados.Listados;
 using brinoria.docsven.Forms;
 using brinoria.articulo;
 using brinoria.objetos;
-using brinoria.listados.OL;
 
 
 

@@ -13,7 +13,6 @@ using brinoria.docsven.Forms;
 using brinoria.articulo;
 using brinoria.cliente;
 using brinoria.objetos;
-using brinoria.listados.OL;
 
 
 

@@ -2,7 +2,7 @@ using brinoria.docsven;
 using brinoria.ewbase;
 using brinoria.global;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -18,7 +18,7 @@ namespace brinoria.formul.Forms
     /// Dialog that lists only invoices whose customer has _ImprimirFacturaElectronica set, each
     /// with a tick for electronic invoicing. The result goes back through _Facturas.
     /// </summary>
-    public class frmPrintEFacturaSel : brinoria.objetos.FormDialog
+    public class frmPrintEFacturaSel : brinoria.formul.Forms.FormDialog
     {
         private System.ComponentModel.IContainer components = null;
         private brinoria.objetos.ewtablelayoutpanel ewtablelayoutpanel1;

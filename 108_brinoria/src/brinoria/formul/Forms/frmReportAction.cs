@@ -2,7 +2,6 @@
 
 #region Using
 using Microsoft.Win32;
-using brinoria.documents;
 using brinoria.db;
 using brinoria.enumerations;
 using brinoria.formul.Forms;
@@ -12,7 +11,6 @@ using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.reports;
 using brinoria.tpv.Clases;
-using brinoria.ugroup;
 using brinoria.usuario;
 using System;
 using System.Collections.Generic;
@@ -28,9 +26,8 @@ using System.Management;
 using Sage.DriveManagement.Interfaces;
 using brinoria.formul.UserControls;
 using brinoria.ewbase;
-using brinoria.ewbase.DocPrint;
+using static brinoria.ewbase.DocPrint;
 using Microsoft.VisualBasic.Devices;
-using brinoria.functions.ConfFormat;
 using ReportAction = brinoria.reports.Report.ReportAction;
 
 #endregion
@@ -1035,7 +1032,7 @@ namespace brinoria.formul.Forms
         private brinoria.objetos.ewpanel ewpanel4;
         private brinoria.objetos.ewlabel ewLabelTituloAdicional;
         private brinoria.objetos.ewpanel ewpanel3;
-        private brinoria.ewbase.PrinterSelector ewPrinterSelector;
+        private brinoria.nortatro.PrinterSelector ewPrinterSelector;
         private brinoria.objetos.ewFlowLayoutPanel ewFlowLayoutPanel1;
 
         protected override void Dispose(bool disposing)
@@ -1054,7 +1051,7 @@ namespace brinoria.formul.Forms
             this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
             this.buttonFolder = new System.Windows.Forms.Button();
             this.ewPanelImpr = new brinoria.objetos.ewpanel();
-            this.ewPrinterSelector = new brinoria.ewbase.PrinterSelector();
+            this.ewPrinterSelector = new brinoria.nortatro.PrinterSelector();
             this.ckColores = new brinoria.objetos.ewcheckbox();
             this.ewPreivew = new brinoria.objetos.ewcheckbox();
             this.ewPanelFichero = new brinoria.objetos.ewpanel();

@@ -7,10 +7,8 @@ using brinoria.ewbase;
 using brinoria.objetos.UserControls;
 using brinoria.objetos;
 using brinoria.functions;
-using brinoria.func;
 using brinoria.@global;
 using brinoria.usuario;
-using brinoria.constantes;
 using brinoria.interficies;
 using brinoria.contabilidad;
 using brinoria.db;
@@ -20,7 +18,6 @@ using sage._50;
 using System.Text.RegularExpressions;
 using System.Linq;
 using CallaBex.S50.Addons;
-using brinoria.ewvardrive;
 using brinoria.functions.Clases;
 
 namespace brinoria.formul.Forms
@@ -28,7 +25,7 @@ namespace brinoria.formul.Forms
     /// <summary>
     /// Formulario de restauración de copias de seguridad.
     /// </summary>
-    public class frmRestaurarCopia : brinoria.objetos.FormDialog
+    public class frmRestaurarCopia : brinoria.formul.Forms.FormDialog
     {
         private GrupoEmpresa _oGrupoEmpresa;
         private CopiaSeguridad _oCopiaSeguridadOrigen;

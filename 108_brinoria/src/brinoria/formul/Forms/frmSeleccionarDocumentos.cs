@@ -1,6 +1,5 @@
 using brinoria.db;
 using brinoria.functions;
-using brinoria.ucontrol;
 using System;
 using System.Windows.Forms;
 using brinoria.@global;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using brinoria.botones;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.txtbox.TypesData;
 using brinoria.txtbox.UserControls;
 
 namespace brinoria.formul.Forms

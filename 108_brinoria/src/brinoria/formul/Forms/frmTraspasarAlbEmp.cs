@@ -9,7 +9,7 @@ using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.empresa;
 using brinoria.usuario;
 using brinoria.ewbase;
@@ -21,6 +21,7 @@ using brinoria.lote.Forms;
 using brinoria.txtbox.UserControls;
 using brinoria.docventatpv;
 using NomColsLinea = brinoria.formul.Forms.frmTraspaso.NomColsLinea;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.formul.Forms
 {

@@ -2,24 +2,12 @@ using System;
 using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.ficheros;
-using brinoria.formul.shorts;
 using brinoria.functions;
-using brinoria.formul.clases.Stock;
-using brinoria.formul.clases.docsven;
-using brinoria.formul.modulos;
-using brinoria.formul.repository;
 using System.Linq;
-using sage.file;
 using System.Data;
 using Microsoft.VisualBasic.PowerPacks.Printing;
-using brinoria.formul.classes;
 using brinoria.interficies;
-using brinoria.controls;
-using brinoria.s50.Interfaces.Common.Services;
-using brinoria.s50.Interfaces.Common;
 using brinoria.txtbox.UserControls;
-using brinoria.formul.Clases.Facturacion;
 using brinoria.ewbase;
 
 

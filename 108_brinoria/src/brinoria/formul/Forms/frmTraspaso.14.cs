@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.formul.Control;
 using brinoria.objetos;
 using brinoria.tpv;
 using brinoria.docscompra;

@@ -3,29 +3,14 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
-using brinoria.newexportscom;
-using brinoria.logic;
 using brinoria.ewbase;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.docscompra;
-using brinoria.invstock;
 using brinoria.objetos;
-using brinoria.logic.Services;
-using brinoria.lineasbase;
-using brinoria.monitor;
-using brinoria.report.configcontainer;
-using brinoria.trazabilidadlotes;
-using IFCRemoteAccess;
-using brinoria.report;
-using brinoria.fxservices;
 using brinoria.txtbox.UserControls;
 using brinoria.objetos.UserControls;
-using brinoria.alertas.services;
-using brinoria.reportsprinterservice.interfaces;
 using brinoria.@global;
-using brinoria.inttefservices;
-using sage.eloabi.servicelocator;
 
 namespace brinoria.formul.Forms
 {

@@ -5,20 +5,13 @@ using System.Collections.Generic;
 using brinoria;
 using brinoria.@global;
 using brinoria.ewbase;
-using brinoria.ewprogress;
 using brinoria.docsven;
 using brinoria.interficies;
 using brinoria.docventatpv;
 using brinoria.docscompra;
-using brinoria.documentolegal;
-using sage.UI.Controles.Utilidades;
-using sage.UI.Dialogos.Utilidades;
-using sage.UI.Controles.DataGridViewBuscador;
 
 #region strongly typed SQLE data sources
 
-using Tablas_SQLE = brinoria.db.Tablas_SQLE;
-using DataSource_BuscaRapida_PBX = brinoria.db.Tablas_SQLE.DataSource_BuscaRapida_PBX;
 
 #endregion strongly typed SQLE data sources
 

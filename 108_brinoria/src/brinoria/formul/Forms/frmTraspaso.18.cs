@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.db;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docsven;
 using brinoria.interficies;
 

@@ -1,31 +1,16 @@
 using Newtonsoft.Json;
 using brinoria.@global;
-using brinoria.AuxiliarControles.Documentos;
-using brinoria.correos;
 using brinoria.db;
 using brinoria.docscompra;
-using brinoria.docscompra.detallefactura;
 using brinoria.docsven;
-using brinoria.docsven.detallefactura;
 using brinoria.ewbase;
-using brinoria.extraMetodos;
-using brinoria.frameUI;
 using brinoria.interficies;
-using brinoria.objetos.hoja;
-using brinoria.objetosTablas;
-using brinoria.ofertas;
-using brinoria.pedcomp;
-using brinoria.pedventa;
-using brinoria.presupuestos;
-using brinoria.repDataSetExpandido;
-using brinoria.repUsr;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Drawing.Design;
 using System.Linq;
 using System.Windows.Forms;
-using static brinoria.ofertas.ewOfertasCabVisitas;
 
 namespace brinoria.formul.Forms
 {

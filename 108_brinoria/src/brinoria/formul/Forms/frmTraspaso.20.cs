@@ -8,34 +8,20 @@ using System.Net.NetworkInformation;
 
 using Microsoft.VisualBasic.CompilerServices;
 using brinoria.@global;
-using brinoria.bobjsmod;
 using brinoria.docsven;
-using brinoria.comun;
-using brinoria.comun.Notificaciones;
-using brinoria.docscom;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using System.Collections.Concurrent;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.userctrl.Enums;
 using brinoria.ewbase;
-using brinoria.mdatosBBDD;
 using brinoria.cliente;
 
 using brinoria.objetos;
 
 using brinoria.serie;
-using brinoria.docs.pedidos.Pedidos;
-using brinoria.docs.Entradas.Entradas;
-using brinoria.docsven.Docsven.Almacenes;
-using brinoria.users;
 using System.Linq.Expressions;
 using brinoria.txtbox.UserControls;
-using brinoria.userctrl.UserControls.UDC;
-using brinoria.modservicioG;
-using brinoria.reports.PxP;
 using System.Runtime.CompilerServices;
-using CallaBex.S50.AD.Dtos;
 using CallaBex.S50.WebView;
 
 namespace brinoria.formul.Forms

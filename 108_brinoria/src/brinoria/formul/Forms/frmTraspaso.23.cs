@@ -3,40 +3,25 @@ using System.Windows.Forms;
 using System.Linq;
 using System.IO.Compression;
 using brinoria.@global;
-using brinoria.Reportes;
 using brinoria.functions;
-using brinoria.functions.File;
-using brinoria.generales;
 using brinoria.docsven;
 using Ionic.Zip;
 using brinoria.objetos;
 using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
-using sage.Cloud;
 using brinoria.botones;
 using brinoria.botones.Clases;
-using brinoria.sendFacturas;
-using sage.Properties;
-using brinoria.cuentascli;
-using brinoria.fichero;
 using Microsoft.VisualBasic.PowerPacks;
-using brinoria.altadocs;
-using brinoria.controles;
-using brinoria.docsven.DataModel.Models;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.docsven.linq;
-using Sage.ProDotNet;
 using brinoria.interficies;
-using brinoria.Licencias;
-using brinoria.situacion;
 using brinoria.articulo;
 using static brinoria.functions.FUNCTIONS;
 using static System.Windows.Forms.ListBox;
 
 namespace brinoria.formul.Forms
 {
-    public partial class frmTraspaso : brinoria.functions.FormDialog, brinoria.interficies.IProgresoObserver<ProgresoProceso>
+    public partial class frmTraspaso : brinoria.formul.Forms.FormDialog, brinoria.interficies.IProgresoObserver<ProgresoProceso>
     {
         #region methods
         /// <summary>

@@ -4,17 +4,11 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 
-using brinoria.controls;
 using brinoria.reports;
-using brinoria.tgenerales;
-using brinoria.cmutual;
-using brinoria.contadb;
 using brinoria.docsven;
 using brinoria.docventatpv;
 using brinoria.ewbase;
 
-using brinoria.tclientes;
-using brinoria.tproveedores;
 
 using brinoria.interficies;
 

@@ -2,21 +2,13 @@ using System;
 using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.ewbase;
-using brinoria.formul.Forms.LayoutContainers;
 using brinoria.docsven;
-using brinoria.docscom;
 using brinoria.docventatpv;
 using brinoria.interficies;
-using brinoria.conector.actualizar;
 using brinoria.reports;
-using brinoria.nsServices.Clases;
-using brinoria.enums;
 using System.Linq.Expressions;
 using System.Data.SqlClient;
-using brinoria.orm;
 using brinoria.formul.Forms;
-using brinoria.formul.Controls.Segment;
-using brinoria.objetos.docscom;
 
 namespace brinoria.formul.Forms
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using brinoria.biz;
 using brinoria.ewbase;
-using brinoria.ewbase.Logging;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos;

@@ -3,19 +3,16 @@ using System.Data;
 using System.Data.OleDb;
 using System.Linq;
 using System.Windows.Forms;
-using sage.e5f.reportwait;
 using brinoria.docsven;
-using brinoria.@global.Constants;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.variables;
-using brinoria.pedidosventa.Forms;
 using brinoria.txtbox;
 using brinoria.interficies;
 using brinoria.ewbase;
 using static brinoria.functions.FUNCTIONS;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.formul.Forms
 {

@@ -10,7 +10,7 @@ using brinoria.@global.Diccionarios;
 using brinoria.articulo;
 using brinoria.ewbase;
 using brinoria.docsven;
-using brinoria.docsven.PlantillasVenta.PersonalizacionesArtCli;
+using static brinoria.docsven.PlantillasVenta.PersonalizacionesArtCli;
 using brinoria.interficies;
 
 namespace brinoria.formul.Forms

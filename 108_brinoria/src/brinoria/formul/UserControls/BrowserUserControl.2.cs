@@ -1,15 +1,12 @@
 using brinoria.db;
 using brinoria.formul.Clases;
-using brinoria.formul.Config.Config_Browser;
-using brinoria.formul.Controls.ewButtons;
 using brinoria.formul.Forms;
-using brinoria.formul.ObjetosBasicos;
 using brinoria.functions;
 using brinoria.images.Properties;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -9,36 +9,21 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using System.Xml.Serialization;
 using Microsoft.VisualBasic;
-using brinoria.code;
-using brinoria.controladores;
-using brinoria.controladores.UI;
 using brinoria.docsven;
 using brinoria.@global;
 using brinoria.db;
-using brinoria.docsven.Imprimir_Documentos_de_Venta;
 using brinoria.enumerations;
-using brinoria.formul.Desktop;
 using brinoria.functions;
 
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.subclases.ImportExport;
-using brinoria.variables;
 
-using CallaBex.ERP.SEPA.Controller;
-using CallaBex.S50.Controls;
 using CallaBex.S50.WebView;
 using Newtonsoft.Json;
 using System.Collections.Concurrent;
-using CallaBex.S50.WebView.WindowsForm.Modals;
 using System.Data.Common;
-using CallaBex.S50.BasicWebView.Actions;
 using CallaBex.S50.Addons;
 using System.Security.Policy;
-using brinoria.formul.Maintenance;
-using brinoria.repositories;
-using brinoria.formul.tablas;
-using brinoria.formul.BrowserUserControl_Forms;
 
 #region # NAMESPACE brinoria.formul.UserControls
 namespace brinoria.formul.UserControls

@@ -7,18 +7,11 @@ using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.classes;
-using brinoria.controles;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.@interface;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.resources;
-using Formula.LINQ;
-using brinoria.controls;
-using brinoria.Forms.Receptaculo;
 using brinoria.formul.Forms;
 
 namespace brinoria.formul.UserControls

@@ -1,12 +1,8 @@
 using System;
 using System.Windows.Forms;
-using brinoria.formul.Reports;
 using brinoria.@global;
-using brinoria.libreria;
 using brinoria.docsven;
 using brinoria.contabilidad.UserControls;
-using brinoria.btListBox;
-using brinoria.p_logs;
 using brinoria.docscompra;
 using brinoria.docscompra.UserControls;
 using brinoria.contabilidad;

@@ -2,7 +2,7 @@ using brinoria.db;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.usuario;
 using System;
 using System.ComponentModel;

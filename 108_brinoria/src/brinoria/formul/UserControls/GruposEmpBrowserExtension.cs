@@ -3,7 +3,7 @@ using brinoria.@global;
 using brinoria.botones;
 using brinoria.db;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.usuario;
 using System;
 using System.ComponentModel;
@@ -47,7 +47,7 @@ namespace brinoria.formul.UserControls
 
             // Double-clicking a company reuses the host form's accept button, so this works only
             // on a FormBase that has a "btDocAceptar1" control.
-            Control vButton= ((brinoria.FormBase)this.FindForm())._FindControl("btDocAceptar1");
+            Control vButton= ((brinoria.formul.FormBase)this.FindForm())._FindControl("btDocAceptar1");
             if (vButton != null)            
                 ((ewbutton)vButton).PerformClick();            
         }

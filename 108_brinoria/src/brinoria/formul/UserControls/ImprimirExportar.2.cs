@@ -1,9 +1,7 @@
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
-using brinoria.ewbase.Interfaces;
 using brinoria.enumerations;
 using brinoria.formul.Clases;
-using brinoria.formul.Helpers;
 using brinoria.interficies;
 using brinoria.objetos;
 using System;

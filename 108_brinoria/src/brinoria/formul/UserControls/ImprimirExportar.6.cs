@@ -1,10 +1,8 @@
 using DocumentFormat.OpenXml.Drawing.Spreadsheet;
-using CallaBex.ERP.Properties;
 using brinoria.functions;
 using brinoria.objetos;
 using System.ComponentModel;
 using System.Windows.Forms;
-using static brinoria.functions.StandardExports;
 
 namespace brinoria.formul.UserControls
 {

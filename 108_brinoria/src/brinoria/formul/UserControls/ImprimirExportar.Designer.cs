@@ -27,7 +27,7 @@ namespace brinoria.formul.UserControls
             this.tbImprimir = new System.Windows.Forms.TabPage();
             this.ewFlowLayoutPanel2 = new brinoria.objetos.ewFlowLayoutPanel();
             this.ewpanelTLPIPrinters = new brinoria.objetos.ewpanel();
-            this.printerSelector1 = new brinoria.ewbase.PrinterSelector();
+            this.printerSelector1 = new brinoria.nortatro.PrinterSelector();
             this.ewpanelTLPIPaginasAImprimir = new brinoria.objetos.ewpanel();
             this.ewlabelGuion = new brinoria.objetos.ewlabel();
             this.ewnudImprimirMax = new brinoria.objetos.ewnumericupdown();

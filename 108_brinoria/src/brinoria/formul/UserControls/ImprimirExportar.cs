@@ -2,7 +2,8 @@ using brinoria.images.Properties;
 using brinoria.objetos;
 using brinoria.interficies;
 using brinoria.@global.DependencyInjection;
-using brinoria.reports.Report;
+using static brinoria.reports.Report;
+using TipoReport = brinoria.reports.Report.TipoReport;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -14,6 +15,7 @@ using brinoria.formul.Forms;
 using brinoria.listados.Clases;
 using brinoria.ewbase.Clases;
 using brinoria.formul.Clases;
+using brinoria.nortatro;
 
 namespace brinoria.formul.UserControls
 {

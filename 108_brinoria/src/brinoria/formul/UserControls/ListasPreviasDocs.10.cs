@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Sage.ConnectedServicesHub.Control.Common;
 using CallaBex.Onboarding.Interfaces;
 using brinoria.objetos;
-using brinoria.@delegate;
 using brinoria.interficies;
 using brinoria.@global;
 using brinoria.functions;

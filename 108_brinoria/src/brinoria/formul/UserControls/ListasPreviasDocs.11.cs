@@ -9,8 +9,6 @@ using brinoria.docsven;
 using brinoria.docventatpv;
 using brinoria.formul.Forms;
 using brinoria.interficies;
-using brinoria.lista.UserControls.Auxiliar;
-using brinoria.ltsbox.UserControls;
 using brinoria.tpv;
 using brinoria.txtbox.UserControls;
 using brinoria.usuario;

@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using brinoria.containers.ContainerBrowsers;
-using brinoria.controls.sageControls.ButtonsBrowser;
-using brinoria.dbAccess;
 using brinoria.formul.Forms;
 using brinoria.formul.Clases;
 using brinoria.@global;
@@ -10,12 +7,10 @@ using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos.Widgets;
 using brinoria.perfiles.Forms;
-using brinoria.sisadm;
-using BrowserButtons;
-using brinoria.email;
 using brinoria.docsven;
 using brinoria.docventatpv;
 using brinoria.docscompra;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.formul.UserControls
 {

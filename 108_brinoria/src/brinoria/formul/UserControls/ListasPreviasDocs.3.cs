@@ -1,3 +1,4 @@
+using Diccionarios = brinoria.@global.Diccionarios;
 namespace brinoria.formul.UserControls
 {
     #region Indes
@@ -6,18 +7,13 @@ namespace brinoria.formul.UserControls
     using System;
     using System.Drawing;
     using System.Windows.Forms;
-    using brinoria.Exceptions;
     using brinoria.docsven;
     using brinoria.objetos;
     using brinoria.db;
     using brinoria.interficies;
     using brinoria.docventatpv;
-    using brinoria.impresion;
     using brinoria.formul.Forms;
-    using brinoria.sql;
-    using brinoria.entidades;
     using brinoria.functions;
-    using brinoria.numero;
     using brinoria.@global;
 
     #endregion
@@ -409,7 +405,7 @@ namespace brinoria.formul.UserControls
             // The customer object is built from the grouping's _Cliente, which is read right after
             // _Numero is set. The notice print uses _oCliente, so these assignments have to come
             // before _Print.
-            _Agrupacion._oCliente = new ew.cliente.Cliente(_Agrupacion._Cliente);
+            _Agrupacion._oCliente = new brinoria.cliente.Cliente(_Agrupacion._Cliente);
 
             _Agrupacion._Print();
             _Agrupacion._Abandonar_Documento();

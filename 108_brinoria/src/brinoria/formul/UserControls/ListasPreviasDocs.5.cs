@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using brinoria.clases;
-using brinoria.dal;
 using brinoria.functions;
 using brinoria.interficies;
 using CallaBex.SII.Interfaces;

@@ -4,10 +4,6 @@ using System.Resources;
 using System.Windows.Forms;
 
 using brinoria.interficies;
-using brinoria.controles;
-using brinoria.forms;
-using brinoria.excepcions;
-using brinoria.documents;
 using brinoria.functions;
 using brinoria.tpv;
 

@@ -2,33 +2,14 @@
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using brinoria.interficies;
-using brinoria.utilidades;
-using brinoria.propiedades;
-using brinoria.basedatos;
 using System.Management;
 using System;
-using brinoria.interficies.GestionDocumentalRepositorioProductos;
 using System.Linq;
 using brinoria.db;
-using brinoria.utilidades.SessionVariables;
-using brinoria.utilidades.SessionVariablesLib;
-using brinoria.utilidades.Extensions;
-using brinoria.utilidades.MensajesUsuario;
-using brinoria.eventos;
-using sage.eventos;
-using brinoria.Validations;
-using brinoria.utilidades.pruebas_correctas;
-using brinoria.parameters;
-using Consulta_y_Modificacion_de_Documentos_Confirmados;
-using sage.controlUsuarios;
-using sage.logincontrol;
-using sage.controlUsuarios.Form;
-using brinoria.Controls;
 using brinoria.reports;
-using brinoria.propietarios;
-using static brinoria.Controls.GridRemesas;
 using System.Linq.Expressions;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 #endregion
 
 namespace brinoria.formul.UserControls

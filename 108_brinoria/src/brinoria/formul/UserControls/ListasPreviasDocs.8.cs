@@ -1,7 +1,5 @@
 using System;
-using EW_DB;
 using brinoria.contabilidad;
-using brinoria.globalnames;
 using brinoria.interficies;
 
 namespace brinoria.formul.UserControls

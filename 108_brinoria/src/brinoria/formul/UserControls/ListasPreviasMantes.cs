@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.@global;
-using brinoria.globvars;
 using brinoria.formul.Forms;
 using brinoria.objetos;
 using brinoria.botones;

@@ -1,8 +1,6 @@
 using brinoria.contabilidad;
-using brinoria.formul.Documents;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.productos;
 using System;
 using System.Linq;
 using System.Windows.Forms;

@@ -2,20 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.objetos.Menu50;
+using static brinoria.objetos.Menu50;
 using brinoria.usuario;
 using brinoria.@global;
 using brinoria.reports;
 using brinoria.objetos;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
-using brinoria.formul.Base;
 using brinoria.formul.Clases;
-using brinoria.dbcontrol;
-using brinoria.controls.Controles;
-using static brinoria.objetos.pBotonBarraSuperior;
-using brinoria.formul.Controles;
-using static brinoria.formul.UserControls.InformeHidrocarburosErrores;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.formul.UserControls
 {

@@ -10,10 +10,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.Helpers;
-using brinoria.ewbase.common;
 using brinoria.objetos;
-using brinoria.ewbase.common.config;
 using brinoria.@global;
 using CallaBex.S50.WebView;
 

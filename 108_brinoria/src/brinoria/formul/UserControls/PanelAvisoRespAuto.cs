@@ -1,17 +1,8 @@
-using brinoria.controls;
 using brinoria.functions;
 using brinoria.images;
 using brinoria.interficies;
-using brinoria.menu;
 using brinoria.objetos;
-using sage.fw;
-using sage.fw.Data;
-using sage.fw.Functions;
-using sage.fw.MVC;
-using brinoria.spa;
-using CallaBex.ERP.SEPA.Interface;
 using CallaBex.SII.Interfaces;
-using CallaBex.SII.Interfaces.Facturas;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,4 +1,3 @@
-using brinoria.@enum;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.global;

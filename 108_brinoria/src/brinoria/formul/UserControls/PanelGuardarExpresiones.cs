@@ -1,5 +1,3 @@
-using CallaBex.S50.Framework.FormFramework.Elementos;
-using CallaBex.S50.Framework.FormFramework.Formularios;
 using brinoria.functions;
 using brinoria.images;
 using brinoria.images.Properties;

@@ -1,12 +1,8 @@
 using System;
 using System.Windows.Forms;
 using brinoria.articulo;
-using brinoria.comboBox;
 using brinoria.ewbase;
 using brinoria.functions;
-using brinoria.previsualizacion;
-using brinoria.variablesgenerales;
-using brinoria.variablesgenerales.sectoriales;
 using Unity;
 using Unity.Resolution;
 

@@ -7,6 +7,7 @@ using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.docsven;
 using brinoria.txtbox.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.formul.UserControls
 {

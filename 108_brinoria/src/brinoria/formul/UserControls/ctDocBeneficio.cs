@@ -6,6 +6,7 @@ using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.usuario;
 using brinoria.ewbase;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.formul.UserControls
 {

@@ -9,13 +9,10 @@ namespace brinoria.formul.UserControls {
     using System.Threading;
     using System.Windows.Forms;
     using Microsoft.CSharp.RuntimeBinder;
-    using brinoria.error;
-    using brinoria.gridview.helpers;
     using brinoria.interficies;
     using brinoria.objetos;
     using velnetor;
     using brinoria.txtbox.UserControls;
-    using brinoria.typesiz;
     using brinoria.@global;
     using brinoria.@global.Diccionarios;
     

@@ -1,6 +1,5 @@
 namespace brinoria.formul.UserControls
 {
-    using brinoria.objetos.UserControls.Mantegrid;
     using brinoria.objetos;
     using System.Windows.Forms;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using brinoria.db;
-using brinoria.exceptions;
 using brinoria.global.Diccionarios;
 using brinoria.@global;
 

@@ -1,5 +1,5 @@
 using brinoria.db;
-using brinoria.ewbase.Clases.CamposAdicionales;
+using static brinoria.ewbase.Clases.CamposAdicionales;
 using brinoria.lote.Clases;
 using System.Linq;
 using System;

@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using brinoria.global;
 using brinoria.ewbase;
-using static brinoria.listados.Listados;
+using static brinoria.listados.Clases.Listados;
 
 namespace brinoria.listados.Clases
 {

@@ -14,7 +14,6 @@ namespace brinoria.listados.Clases
     using brinoria.db;
     using brinoria.formul.Forms;
     using brinoria.functions;
-    using static brinoria.formul.Forms.FormLightboxBrowserContants;
 
     /// <summary>
     /// Shows map pages in a lightbox browser: either one place by search text or coordinates, or a

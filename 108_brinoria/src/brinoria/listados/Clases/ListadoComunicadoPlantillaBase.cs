@@ -4,8 +4,6 @@ namespace brinoria.listados.Clases
 
     using brinoria.enumerations;
     using brinoria.interficies;
-    using brinoria.lenguajes;
-    using brinoria.steps;
 
     /// <summary>
     /// Base for template filters. Subclasses return the SQL condition that selects the matching

@@ -1,6 +1,5 @@
 namespace brinoria.listados.Clases
 {
-    using brinoria.lenguajes;
 
     /// <summary>
     /// Also requires the listing code to appear in the template's CONFIG JSON text.

@@ -2,7 +2,6 @@ namespace brinoria.listados.Clases
 {
     using brinoria.enumerations;
     using brinoria.objetos;
-    using brinoria.steps;
 
     /// <summary>
     /// Filters templates by a single TIPO_PLAN value.

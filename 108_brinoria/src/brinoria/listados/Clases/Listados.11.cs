@@ -10,7 +10,6 @@ using sage._50;
 using brinoria.botones.Clases;
 using brinoria.db;
 using brinoria.formul.Clases;
-using brinoria.formul.Clases.DefinicionValores;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;

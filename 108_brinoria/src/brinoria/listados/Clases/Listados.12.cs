@@ -8,7 +8,7 @@ using System.Linq;
 
 using brinoria.functions;
 using brinoria.formul.Clases;
-using brinoria.formul.Clases.DefinicionValores;
+using static brinoria.formul.Clases.DefinicionValores;
 using brinoria.interficies;
 
 namespace brinoria.listados.Clases

@@ -6,7 +6,7 @@ using brinoria.@global;
 using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
-using GoogleMaps;
+using static brinoria.listados.Clases.GoogleMaps;
 
 namespace brinoria.listados.Clases
 {

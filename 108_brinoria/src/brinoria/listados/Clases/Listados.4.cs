@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Linq; // Necesario para trabajar con colecciones de datos y ToList
 using brinoria.docsven.Clases; // Necesario para las clases de Plantillas
 using brinoria.functions;      // Necesario para SageBankFeeds
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.listados.Clases
 {

@@ -7,31 +7,17 @@ namespace brinoria.listados.Clases
     using System.Linq;
     using System.Windows.Forms;
     using System.Xml.Linq;
-    using brinoria.@base;
-    using brinoria.baseEncapsulacion;
     using brinoria.db;
-    using brinoria.drawing;
     using brinoria.ewbase;
     using brinoria.ewbase.Clases;
     using brinoria.@global;
     using brinoria.interficies;
     using brinoria.formul;
     using brinoria.functions;
-    using brinoria.mensaje;
-    using brinoria.diccionario.Clases;
-    using brinoria.diccionario;
     using brinoria.reports;
-    using brinoria.validation;
     using Microsoft.VisualBasic;
     using Ionic.Zip;
     using log4net;
-    using sage.sageGestion.services.facturae;
-    using sage.sageGestion.services.documento.cabe.fac;
-    using sage.sageGestion.services.documento.logExpor;
-    using sage.sageGestion.services.documento.logEnvio;
-    using brinoria.ctrls;
-    using ewd = brinoria.diccionario.Clases;
-    using brinoria.txtbox.Model;
 
 
     public partial class Listados : IListados, IProgresoObservable<ProgresoProceso>, ICloneable, IObserver<brinoria.ewbase.Clases.ValoresEstablecidos>, IDisposable

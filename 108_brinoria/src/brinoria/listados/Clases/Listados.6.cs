@@ -16,7 +16,6 @@ using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.reports;
-using brinoria.listados.Class;
 namespace brinoria.listados.Clases
 {
     public partial class Listados:

@@ -7,31 +7,16 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using brinoria.contabilidad.contab;
-using brinoria.controls.sage;
-using brinoria.contabilidad.contab.pantallacontorno.oficial;
-using brinoria.data;
-using brinoria.dateTimePicker.UserControls;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
-using brinoria.ewbase.Contratos;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.interficies;
-using brinoria.mensajes;
-using brinoria.monedas;
 using brinoria.objetos;
-using brinoria.propiedadesstandard;
 using brinoria.reports;
 using brinoria.txtbox;
 using brinoria.txtbox.UserControls;
-using brinoria.verdocumentos.clases;
-using brinoria.verdocumentos.comun.externals.business;
-using brinoria.verdocumentos.comun.seutils;
-using brinoria.verdocumentos.funciones;
-using brinoria.werps;
-using brinoria.werps.clases;
 
 namespace brinoria.listados.Clases
 {

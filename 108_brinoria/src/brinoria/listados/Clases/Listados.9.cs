@@ -7,16 +7,11 @@ using System.Windows.Forms;
 using System.Threading;
 
 using EWBase = brinoria.ewbase.Clases;
-using Defaults = brinoria.@default.Clases;
 using Formularios = brinoria.formul.Clases;
 using EwInterficies = brinoria.interficies;
 using BaseDatos = brinoria.db;
 using Ewformul = brinoria.formul;
-using Ewformula = brinoria.funcionesew;
 using EwFunciones = brinoria.functions;
-using EwExpresiones = brinoria.expres;
-using EwUtilidades = brinoria.utl;
-using EwOpciones = brinoria.opciones;
 using EwGlobal = brinoria.global;
 using EW_GLOBAL = brinoria.global.EW_GLOBAL;
 using Newtonsoft.Json;

@@ -1,4 +1,4 @@
-using GoogleMaps;
+using static brinoria.listados.Clases.GoogleMaps;
 using brinoria.botones;
 using brinoria.botones.Clases;
 using brinoria.db;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Xml.Linq;
-using GoogleMaps;
+using static brinoria.listados.Clases.GoogleMaps;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.enumerations;

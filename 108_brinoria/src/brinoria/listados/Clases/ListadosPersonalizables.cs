@@ -8,13 +8,11 @@ using System.Data;
 using brinoria.functions;
 using brinoria.functions.Clases;
 using brinoria.listados.Forms;
-using brinoria.listados.Controles;
 using System.Xml;
 using brinoria.@global;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 using System.Drawing.Design;
-using brinoria.controles;
 using brinoria.netvfp;
 using brinoria.objetos;
 using brinoria.interficies;
@@ -24,8 +22,8 @@ using Sage.Zip;
 using System.Web.Script.Serialization;
 using System.IO;
 using brinoria.reports;
-using brinoria.download;
 using CallaBex.S50.Addons;
+using brinoria.nortatro;
 
 namespace brinoria.listados.Clases
 {

@@ -1,7 +1,5 @@
 using brinoria.ewbase.DataAccess;
 using brinoria.db;
-using brinoria.@global.Clases;
-using brinoria.@global.Extensions;
 using brinoria.interficies;
 using brinoria.listados.Clases;
 using System;

@@ -10,17 +10,10 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.IO;
 
-using brinoria.@enum;
 using brinoria.@global;
 using brinoria.functions;
-using brinoria.entidades;
-using brinoria.variables;
-using brinoria.validaciones;
-using brinoria.listados.Controles;
 using brinoria.listados.Clases;
-using brinoria.listados.Busquedas.Programables;
 using brinoria.txtbox.Clases;
-using brinoria.idioma;
 using brinoria.objetos;
 
 namespace brinoria.listados.Forms

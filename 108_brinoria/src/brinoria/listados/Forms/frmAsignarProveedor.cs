@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using brinoria.formul.Forms;
-using brinoria.menus.Interfaces;
 
 namespace brinoria.listados.Forms
 {

@@ -9,10 +9,10 @@ using brinoria.ewbase.DataAccess;
 using brinoria.ewbase.DataAccess.Clases;
 using brinoria.formul.Forms;
 using brinoria.@global;
-using brinoria.@global.Clases;
 using brinoria.@global.Diccionarios;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.listados.Forms
 {

@@ -2,25 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using sage.msgbox;
 using brinoria;
-using brinoria.libreria;
-using brinoria.listados.YS50;
 using brinoria.objetos;
-using brinoria.yhelps;
-using brinoria.exceptions;
 using brinoria.interficies;
 using brinoria.listados.Clases;
-using brinoria.listados.Exceptions;
-using brinoria.datalayer;
 using brinoria.global;
 using brinoria.listados;
-using brinoria.ipp;
-using brinoria.zoom;
 using brinoria.db;
-using sage.w10.envsIPP;
-using brinoria.controls;
-using brinoria.datalayer.BLToken;
 #pragma warning disable CA1806
 
 namespace brinoria.listados.Listados

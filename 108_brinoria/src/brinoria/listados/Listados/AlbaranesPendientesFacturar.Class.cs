@@ -4,9 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
-using brinoria.database;
 using brinoria.listados.Clases;
-using brinoria.listados.Clases.Listados;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos;

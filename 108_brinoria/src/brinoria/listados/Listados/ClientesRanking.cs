@@ -4,17 +4,11 @@ using System.Data;
 using System.Linq;
 
 using brinoria.listados.Clases;
-using brinoria.user.ui.Clases;
 using brinoria.interficies;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.handlers;
-using brinoria.main.Main;
 using brinoria.objetos;
 using brinoria.usuario;
-using brinoria.billing.listados.Estadisticas.Generico;
-using brinoria.@base;
-using brinoria.techframework.Techframework;
 
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using brinoria.@event;
 using brinoria.global;
 using brinoria.listados.Clases;
 using brinoria.functions;

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using static brinoria.listados.Listados.ComparativosMensuales;
 
 namespace brinoria.listados.Listados
 {
@@ -225,7 +224,7 @@ namespace brinoria.listados.Listados
                 // "Total" row.
                 for (int i = 1; i < ldtTraspuesta.Columns.Count; i++)
                     cols.Add(i);
-                ldtTraspuesta = ldtTraspuesta.__Totalizar(cols, 0, "Total", Listados._Operacion_Calculo.Suma);
+                ldtTraspuesta = ldtTraspuesta.__Totalizar(cols, 0, "Total", brinoria.listados.Clases.Listados._Operacion_Calculo.Suma);
             }
 
             _AddDivisaColumnToDataTable(ldtTraspuesta);
@@ -361,15 +360,15 @@ namespace brinoria.listados.Listados
             lcFiltro = string.Empty;
 
             FiltrosParaEjercicios = _FiltroFechaPorEjercicio(_Filtros, "Fecha", "ASIENTO", "fecha", _Ejercicios);
-            lcFiltro          += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Cuenta, "ASIENTO", "cuenta", Listados._Operador_Condicional.And);
+            lcFiltro          += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cuenta, "ASIENTO", "cuenta", brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             // Each level filter compares a prefix of the account of the same length as that level.
             // The final true argument is passed to all four level filters, which share the same
             // pattern.
-            lcFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Nivel1, "", "LEFT(ASIENTO.cuenta,1)", Listados._Operador_Condicional.And, true);
-            lcFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Nivel2, "", "LEFT(ASIENTO.cuenta,2)", Listados._Operador_Condicional.And, true);
-            lcFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Nivel3, "", "LEFT(ASIENTO.cuenta,3)", Listados._Operador_Condicional.And, true);
-            lcFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Nivel4, "", "LEFT(ASIENTO.cuenta,4)", Listados._Operador_Condicional.And, true);
+            lcFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Nivel1, "", "LEFT(ASIENTO.cuenta,1)", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+            lcFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Nivel2, "", "LEFT(ASIENTO.cuenta,2)", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+            lcFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Nivel3, "", "LEFT(ASIENTO.cuenta,3)", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+            lcFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Nivel4, "", "LEFT(ASIENTO.cuenta,4)", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ using brinoria.objetos;
 using brinoria.@global;
 using brinoria.listados.Clases;
 using brinoria.interficies;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.listados.Listados
 {

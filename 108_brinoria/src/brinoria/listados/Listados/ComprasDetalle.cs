@@ -8,7 +8,6 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.listados.Clases;
-using brinoria.listados.Otras;
 using System.Diagnostics.CodeAnalysis;
 
 namespace brinoria.listados.Listados

@@ -10,7 +10,6 @@ using brinoria.db;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.interfaces;
 using brinoria.listados.Clases;
 using brinoria.objetos;
 using static brinoria.listados.Clases.Listados;

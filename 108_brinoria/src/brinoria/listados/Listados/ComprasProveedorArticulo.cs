@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.listados.Clases;
 using brinoria.@global;
-using brinoria.home;
 using System.Windows.Forms.DataVisualization.Charting;
-using brinoria.listados.Controles;
 
 namespace brinoria.listados.Listados
 {

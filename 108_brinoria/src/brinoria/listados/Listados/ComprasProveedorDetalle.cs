@@ -50,16 +50,16 @@ namespace brinoria.listados.Listados
                 " LEFT JOIN " + DB.SQLDatabase(_Gestion, "MONEDA") + " AS m ON c.divisa = m.codigo " +
                 "WHERE " + @global.EW_GLOBAL._Consolida("c.Empresa");
 
-            _Sql += _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha");
-            _Sql += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Numero, "c", "numero");
-            _Sql += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Proveedor, "c", "proveedor");
+            _Sql += _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha");
+            _Sql += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Numero, "c", "numero");
+            _Sql += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Proveedor, "c", "proveedor");
 
 
             // Item, size and colour filters are gathered apart because they apply to lines, and
             // are passed to _MostrarComentarios.
-            _FiltroDetalle += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Articulo, "d", "articulo");
-            _FiltroDetalle += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Talla, "d", "talla");
-            _FiltroDetalle += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Color, "d", "color");
+            _FiltroDetalle += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "d", "articulo");
+            _FiltroDetalle += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Talla, "d", "talla");
+            _FiltroDetalle += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Color, "d", "color");
 
             _Sql += _MostrarComentarios(_FiltroDetalle);
 

@@ -9,27 +9,18 @@ using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.cliente;
 using brinoria.usuario;
-using brinoria.br;
 using brinoria.articulo;
 using velnetor;
 using brinoria.objetos;
-using brinoria.grid;
 using brinoria.txtbox.UserControls;
 using brinoria.txtbox;
 using brinoria.db;
-using brinoria.forms;
-using brinoria.combos.UserControls;
-using brinoria.combos;
-using brinoria.cam.CCClientes;
-using brinoria.iva;
-using brinoria.listados.Exceptions;
 using brinoria.@global;
 using brinoria.docsven;
 using brinoria.functions;
 using brinoria.listados.DataAccess.Interfaz;
 using brinoria.listados.DataAccess.Clases;
 using brinoria.interficies;
-using brinoria.helper;
 using brinoria.listados.Clases;
 
 namespace brinoria.listados.Listados

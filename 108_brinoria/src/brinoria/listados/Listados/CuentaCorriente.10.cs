@@ -6,21 +6,7 @@ using System.Linq;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.articulo;
-using brinoria.controlesMES;
 using brinoria.reports;
-using brinoria.common;
-using brinoria.controles;
-using brinoria.datos;
-using brinoria.menus;
-using brinoria.controlaralertas;
-using brinoria.controladores;
-using brinoria.addon;
-using brinoria.FWGenId;
-using brinoria.Acceso;
-using brinoria.utilidades;
-using brinoria.clases;
-using brinoria.activityExecution;
-using brinoria.advancedFilter;
 
 using brinoria.listados.Clases;
 

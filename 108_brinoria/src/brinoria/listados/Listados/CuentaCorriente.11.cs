@@ -1,8 +1,6 @@
 using brinoria.@global;
 using brinoria.db;
-using brinoria.funciones;
 using brinoria.listados.Clases;
-using brinoria.UsuariosPerfiles;
 using System;
 using System.Data;
 using System.Linq;

@@ -4,9 +4,6 @@ using System;
 using System.Data;
 using System.Linq;
 using brinoria.listados.Clases;
-using brinoria.listados.GestionListados;
-using brinoria.listados.Interfaces;
-using sw.string_base;
 using Unity;
 
 #endregion

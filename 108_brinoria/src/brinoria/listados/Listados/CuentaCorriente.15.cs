@@ -3,9 +3,7 @@ using System.Data;
 using System.Linq;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.ficheros;
 using brinoria.listados.Clases;
-using brinoria.listados.ParametrosListado;
 
 namespace brinoria.listados.Listados {
     public partial class CuentaCorriente : brinoria.listados.Clases.Listados {

@@ -4,23 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.db;
 using brinoria.listados.Clases;
-using brinoria.comun.ConsultasLp;
-using brinoria.comun;
-using sage.ef58.Cliente.Base;
-using brinoria.comun.ConfigTPV;
-using brinoria.images.Generico;
-using brinoria.comun.ParametrosListado;
-using brinoria.comun.AlmacenVirtual;
-using sage.ef58.Clientes;
 using brinoria.@global;
-using brinoria.comun.Consultas;
 using System.Data.OleDb;
-using brinoria.comun.Enums;
-using brinoria.listados.Clases.Estadisticas;
-using brinoria.comun.connected_services_hub;
-using brinoria.comun.ConfigEmpresa;
-using brinoria.comun.MFrontEnd;
-using brinoria.comun.ConfigEmpresa.ConfigContab;
 using static brinoria.@global.EW_GLOBAL;
 
 namespace brinoria.listados.Listados

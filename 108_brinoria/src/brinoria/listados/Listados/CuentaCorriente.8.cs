@@ -1,15 +1,7 @@
 namespace brinoria.listados.Listados
 {
-    using IULibrary.Common.Utility;
-    using Sage.Utilidades.Logging.ExtensionMethods;
-    using Sage.UtilidadesServidor.Logging.ExtensionMethods;
-    using brinoria.clases;
     using brinoria.db;
-    using brinoria.@delegate;
-    using brinoria.forms;
-    using brinoria.interfacesA3ERP;
     using brinoria.listados.Clases;
-    using brinoria.util;
     using System;
     using System.Data;
     using System.Data.SqlClient;

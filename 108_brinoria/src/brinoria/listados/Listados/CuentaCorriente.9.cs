@@ -1,10 +1,5 @@
 using brinoria.db;
-using brinoria.facturas;
-using brinoria.inventario.Facturar;
-using brinoria.inventario.Facturar.Devol;
-using brinoria.inventario.Facturar.No_Clientes;
 using brinoria.listados.Clases;
-using brinoria.seguridad;
 using System;
 using System.Data;
 using System.Data.SqlClient;

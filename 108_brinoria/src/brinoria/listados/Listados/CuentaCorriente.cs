@@ -1,4 +1,3 @@
-using print_others;
 using brinoria.db;
 using brinoria.enumerations;
 using brinoria.ewbase;
@@ -9,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.listados.Listados
 {

@@ -1,14 +1,11 @@
 using brinoria.db;
 using brinoria.formul.Forms;
-using brinoria.formul.Interfaces;
 using brinoria.ewbase;
 using brinoria.global;
 using brinoria.listados.Clases;
 using brinoria.lote.Clases;
 using brinoria.serie;
 using brinoria.txtbox.UserControls;
-using brinoria.user;
-using brinoria.usermanage.Clases;
 using brinoria.usuario;
 using System;
 using System.Collections.Generic;

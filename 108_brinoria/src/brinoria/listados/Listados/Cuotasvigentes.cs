@@ -5,12 +5,10 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.listados.Clases;
 using brinoria.txtbox.UserControls;
-using brinoria.GridEdit;
-using brinoria.bd;
 using brinoria.txtbox;
 using brinoria.interficies;
-using brinoria.carga;
 using EW = brinoria.@global;
+using brinoria.db;
 
 namespace brinoria.listados.Listados
 {

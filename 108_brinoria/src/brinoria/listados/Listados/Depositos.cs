@@ -2,18 +2,11 @@ using brinoria.db;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.functions;
-using brinoria.listados.Clases.Listados;
-using brinoria.listados.frmReports;
-using brinoria.listados.Reports;
-using brinoria.listados.CommonCode;
-using brinoria.listados.Comun.frmWinController.Utiles;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using brinoria.formularios.Controls;
-using brinoria.formwin;
 using System.Windows.Forms;
-using brinoria.listados.Listados.RemEntFacSer.UbRemEntFac;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.listados.Listados
 {

@@ -4,9 +4,9 @@ namespace brinoria.listados.Listados
     using System.Collections.Generic;
     using System.Data;
     using System.Linq;
-    using ew.listados.Clases;
-    using ew.@global;
-    using ew.objetos;
+    using brinoria.listados.Clases;
+    using brinoria.global;
+    using brinoria.objetos;
 
     public class DocumentosVenta : Listados
     {

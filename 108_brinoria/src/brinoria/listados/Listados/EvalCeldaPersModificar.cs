@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using brinoria.docscompra;
-using brinoria.objetosdatos;
 using System.Data;
 using brinoria.articulo;
 using brinoria.db;

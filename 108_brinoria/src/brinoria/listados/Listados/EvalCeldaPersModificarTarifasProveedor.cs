@@ -10,7 +10,6 @@ using brinoria.formul;
 using brinoria.functions;
 using brinoria.listados.Clases;
 using brinoria.objetos;
-using brinoria.globalResources;
 
 #endregion
 

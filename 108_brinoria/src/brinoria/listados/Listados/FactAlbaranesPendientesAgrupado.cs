@@ -1,9 +1,7 @@
 using System.Data;
 using System.Linq;
 using brinoria.listados.Clases;
-using brinoria.listados.Controls;
 using brinoria.listados.Forms;
-using brinoria.listados.Model;
 
 namespace brinoria.listados.Listados
 {

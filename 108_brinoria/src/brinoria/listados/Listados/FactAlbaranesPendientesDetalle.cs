@@ -5,9 +5,7 @@ using brinoria.ewbase;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.listados.Clases;
-using brinoria.listados.Controls;
 using brinoria.listados.Forms;
-using brinoria.listados.Model;
 
 namespace brinoria.listados.Listados
 {

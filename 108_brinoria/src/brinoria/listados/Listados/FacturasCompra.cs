@@ -7,9 +7,7 @@ using brinoria.@global;
 using brinoria.interficies;
 using brinoria.listados.Clases;
 using brinoria.objetos;
-using brinoria.reglog;
 using brinoria.reports;
-using brinoria.tool;
 using brinoria.listados.DataAccess;
 
 namespace brinoria.listados.Listados

@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
 using System.Data;
-using brinoria.Clases;
 using Microsoft.Win32;
-using brinoria.Comun;
 using brinoria.listados.Clases;
 
 namespace brinoria.listados.Listados

@@ -4,12 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using brinoria.form;
 using brinoria.@global;
 using velnetor;
-using brinoria.librerias;
 using brinoria.docsven;
-using static brinoria.@global.ew_errores;
 
 namespace brinoria.listados.Listados
 {
@@ -37,7 +34,7 @@ namespace brinoria.listados.Listados
                 " INNER JOIN " + DB.SQLDatabase("GESTION", "C_TRANS") + " c ON d.empresa = c.empresa AND d.numero = c.numero " +
                 " INNER JOIN " + DB.SQLDatabase("GESTION", "ARTICULO") + " a ON d.articulo = a.codigo " +
                 " WHERE " + EW_GLOBAL._Consolida("c.empresa") + " AND a.stock = " + DB.SQLString(false) + lcAcabado + lcFiltros +
-                (_lStAlm == true ? _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Almacen, "d", "ALMACEN") : "") +
+                (_lStAlm == true ? _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen, "d", "ALMACEN") : "") +
                 (_lStAlm == true ? " GROUP BY d.articulo, d.talla, d.color, d.almacen " +
                 " ORDER BY d.articulo, d.talla, d.color, d.almacen " : " GROUP BY d.articulo, d.talla, d.color " +
                 " ORDER BY d.articulo, d.talla, d.color ");
@@ -254,10 +251,10 @@ namespace brinoria.listados.Listados
         protected string _WhereFiltros()
         {
             string _Where = string.Empty;
-            _Where += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Articulo, "a", "CODIGO");
-            _Where += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Familia, "a", "FAMILIA");
-            _Where += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Subfamilia, "a", "SUBFAMILIA");
-            _Where += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Marca, "a", "MARCA");
+            _Where += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "a", "CODIGO");
+            _Where += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia, "a", "FAMILIA");
+            _Where += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Subfamilia, "a", "SUBFAMILIA");
+            _Where += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca, "a", "MARCA");
 
             return _Where;
         }
@@ -285,13 +282,13 @@ namespace brinoria.listados.Listados
 
             // The item code filter is applied on the supplier reference alias, since these
             // conditions are used in the REFERPRO queries.
-            _Where += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Articulo, "ref", "ARTICULO", _Operador_Condicional.And);
+            _Where += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "ref", "ARTICULO", _Operador_Condicional.And);
 
-            _Where += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Familia, "a", "FAMILIA", _Operador_Condicional.And);
+            _Where += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia, "a", "FAMILIA", _Operador_Condicional.And);
 
-            _Where += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Subfamilia, "a", "SUBFAMILIA", _Operador_Condicional.And);
+            _Where += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Subfamilia, "a", "SUBFAMILIA", _Operador_Condicional.And);
 
-            _Where += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Marca, "a", "MARCA", _Operador_Condicional.And);
+            _Where += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca, "a", "MARCA", _Operador_Condicional.And);
 
             return _Where;
         }
@@ -304,7 +301,7 @@ namespace brinoria.listados.Listados
         protected string _WhereFiltroProveedor()
         {
             string _Where = string.Empty;
-            _Where += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Proveedor, "ref", "PROVEEDOR");
+            _Where += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Proveedor, "ref", "PROVEEDOR");
 
             // An empty single-supplier value discards the supplier filter built above, so all
             // suppliers are included.
@@ -327,7 +324,7 @@ namespace brinoria.listados.Listados
         protected string _WhereFiltroAlmacen()
         {
             string _Where = string.Empty;
-            _Where += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Almacen, "a", "ALMACEN");
+            _Where += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen, "a", "ALMACEN");
 
             return _Where;
         }
@@ -339,8 +336,8 @@ namespace brinoria.listados.Listados
         protected string _WhereFiltroTallaColor()
         {
             string _Where = string.Empty;
-            _Where += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Talla, "t", "TALLA");
-            _Where += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Color, "c", "COLOR");
+            _Where += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Talla, "t", "TALLA");
+            _Where += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Color, "c", "COLOR");
 
             return _Where;
         }
@@ -381,7 +378,7 @@ namespace brinoria.listados.Listados
 
             if (lConfiguracion)
             {
-                _WhereUnico += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Pedido, "d", "numero");
+                _WhereUnico += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido, "d", "numero");
                 //Si filtro esta vacío lo limpiamos
                 if (_WhereUnico == " And d.numero = ''") { _WhereUnico = string.Empty; }
 
@@ -397,43 +394,43 @@ namespace brinoria.listados.Listados
                         bool lExisteUnico = false;
 
                         //Asignamos la variable correcta
-                        if (_Filtros.ContainsKey(Listados._Tipo_Filtro_String.Pedido + "Desde"))
+                        if (_Filtros.ContainsKey(brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Desde"))
                         {
                             // _Filtros.Add throws if the series key already exists, so this block
                             // can run only once per filter set; a second call on the same _Filtros
                             // fails.
-                            _Filtros.Add(Listados._Tipo_Filtro_String.SerieDocumento + "Desde", _Filtros[Listados._Tipo_Filtro_String.Pedido + "Desde"].ToString().Substring(0, 2));
+                            _Filtros.Add(brinoria.listados.Clases.Listados._Tipo_Filtro_String.SerieDocumento + "Desde", _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Desde"].ToString().Substring(0, 2));
                             // The padded number replaces the original entry, so after this call
                             // the order filter no longer holds the series prefix.
-                            _Filtros[Listados._Tipo_Filtro_String.Pedido + "Desde"] = _Filtros[Listados._Tipo_Filtro_String.Pedido + "Desde"].ToString().Substring(2, 8).PadLeft(10);
+                            _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Desde"] = _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Desde"].ToString().Substring(2, 8).PadLeft(10);
                             lExisteDesde = true;
                         }
-                        if (_Filtros.ContainsKey(Listados._Tipo_Filtro_String.Pedido + "Hasta"))
+                        if (_Filtros.ContainsKey(brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Hasta"))
                         {
-                            _Filtros.Add(Listados._Tipo_Filtro_String.SerieDocumento + "Hasta", _Filtros[Listados._Tipo_Filtro_String.Pedido + "Hasta"].ToString().Substring(0, 2));
-                            _Filtros[Listados._Tipo_Filtro_String.Pedido + "Hasta"] = _Filtros[Listados._Tipo_Filtro_String.Pedido + "Hasta"].ToString().Substring(2, 8).PadLeft(10);
+                            _Filtros.Add(brinoria.listados.Clases.Listados._Tipo_Filtro_String.SerieDocumento + "Hasta", _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Hasta"].ToString().Substring(0, 2));
+                            _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Hasta"] = _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Hasta"].ToString().Substring(2, 8).PadLeft(10);
                             lExisteHasta = true;
                         }
-                        if (_Filtros.ContainsKey(Listados._Tipo_Filtro_String.Pedido + "Unico"))
+                        if (_Filtros.ContainsKey(brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Unico"))
                         {
-                            _Filtros.Add(Listados._Tipo_Filtro_String.SerieDocumento + "Unico", _Filtros[Listados._Tipo_Filtro_String.Pedido + "Unico"].ToString().Substring(0, 2));
-                            _Filtros[Listados._Tipo_Filtro_String.Pedido + "Unico"] = _Filtros[Listados._Tipo_Filtro_String.Pedido + "Unico"].ToString().Substring(2, 8).PadLeft(10);
+                            _Filtros.Add(brinoria.listados.Clases.Listados._Tipo_Filtro_String.SerieDocumento + "Unico", _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Unico"].ToString().Substring(0, 2));
+                            _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Unico"] = _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Unico"].ToString().Substring(2, 8).PadLeft(10);
                             lExisteUnico = true;
                         }
 
                         //Almacenamos si existe el filtro de serie, para mejorar la velocidad de construcción de la query
                         if (lExisteDesde || lExisteHasta || lExisteUnico)
                         {
-                            _Where += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.SerieDocumento, "d", "letra");
+                            _Where += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.SerieDocumento, "d", "letra");
                         }
 
                         //Finalizamos el where
-                        _Where += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Pedido, "d", "numero");
+                        _Where += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido, "d", "numero");
                     }
                     //En caso contrario
                     else
                     {
-                        _Where += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Pedido, "d", "numero");
+                        _Where += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido, "d", "numero");
                     }
                 }
 

@@ -10,18 +10,12 @@ using brinoria.empresa;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.parametrosdescri;
 using velnetor;
 using brinoria.txtbox.UserControls;
-using brinoria.util;
 using brinoria.articulo;
 using brinoria.formul;
 using brinoria.formul.Clases;
 using brinoria.listados.Clases;
-using brinoria.proveedores;
-using brinoria.tarifascomision;
-using brinoria.IA;
-using brinoria.arbol;
 
 namespace brinoria.listados.Listados
 {

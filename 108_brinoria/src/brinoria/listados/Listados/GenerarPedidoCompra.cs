@@ -4,30 +4,18 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.basebd;
-using brinoria.clases;
-using brinoria.compras;
 using brinoria.db;
-using brinoria.dicc;
 using brinoria.listados.Clases;
 using brinoria.listados.Forms;
 using brinoria.txtbox;
 using brinoria.txtbox.UserControls;
-using brinoria.utils;
 using brinoria.objetos;
 using brinoria.formul;
-using brinoria.controls;
-using brinoria.@base;
-using brinoria.correo;
 using brinoria.docsven;
 using brinoria.@global;
-using brinoria.indus;
-using brinoria.adapters;
-using brinoria.utils.ExcelHelpers;
-using brinoria.classes;
 using brinoria.ewbase;
-using Centros_Coste = brinoria.compras.Centros_Coste;
 using brinoria.functions;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.listados.Listados
 {

@@ -6,14 +6,8 @@ using System.Web.UI;
 using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.db;
-using brinoria.dkt;
 using brinoria.ewbase;
-using brinoria.autocompletar;
-using brinoria.conexion;
-using brinoria.python;
 using brinoria.reports;
-using brinoria.constructores;
-using brinoria.multidioma;
 using brinoria.listados.Clases;
 
 namespace brinoria.listados.Listados

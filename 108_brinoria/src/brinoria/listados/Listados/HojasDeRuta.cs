@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using brinoria.objetos;
-using brinoria.formui;
 using brinoria.@global;
 using System.Data;
 using brinoria.docsven;

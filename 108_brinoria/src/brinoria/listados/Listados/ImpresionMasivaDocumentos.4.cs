@@ -1,4 +1,3 @@
-using brinoria.docscom;
 using brinoria.docscompra;
 using brinoria.docsven;
 using brinoria.docventatpv;

@@ -3,15 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.exportar;
 using brinoria.images.Properties;
-using brinoria.listados.Clases.Listados;
 using brinoria.listados.Clases;
 using brinoria.docsven;
 using brinoria.docsven.Clases;
 using brinoria.docsven.Forms;
-using CallaBex.SWL.UO.Framework;
-using Sage.SageNetwork.Interface;
 
 namespace brinoria.listados.Listados
 {

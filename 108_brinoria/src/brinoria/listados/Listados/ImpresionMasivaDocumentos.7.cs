@@ -4,9 +4,7 @@ using System.Linq;
 using System.Data;
 
 using brinoria.interficies;
-using brinoria.autoimpresor;
 using brinoria.formul.Classes;
-using brinoria.structdata.Tables;
 using brinoria.enumerations;
 using brinoria.@global;
 using brinoria.formul;
@@ -14,18 +12,7 @@ using brinoria.docsven;
 using brinoria.ewbase;
 
 using brinoria.formul.Forms;
-using brinoria.ews50sage.VIGAFDL;
-using brinoria.decfactura;
-using brinoria.dbmanagement;
-using brinoria.rvbase;
-using brinoria.LicStandAlone;
-using brinoria.settings;
-using brinoria.identificadores;
-using brinoria.modsepa;
-using brinoria.sii.factura;
-using brinoria.fac;
 using System.Windows.Forms;
-using Sage.O365.SOE;
 
 namespace brinoria.listados.Listados
 {

@@ -4,7 +4,6 @@ using brinoria.articulo.Forms;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.ini;
 using brinoria.listados.Clases;
 using brinoria.listados.Forms;
 using System;
@@ -12,6 +11,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.listados.Listados
 {

@@ -7,16 +7,10 @@ using System.Windows.Forms;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.ewbase;
-using brinoria.family;
-using brinoria.files;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.listados.Clases;
-using brinoria.listados.Clases.Filtros;
-using brinoria.listados.Clases.Imports;
-using brinoria.listados.Clases.Listados;
-using brinoria.listados.Forms.Listados.FiltrosTextuales;
 using brinoria.objetos;
 using brinoria.reports;
 

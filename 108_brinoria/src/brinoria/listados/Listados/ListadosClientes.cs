@@ -3,20 +3,13 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using brinoria.db;
-using brinoria.dbs;
-using brinoria.dbs.Classes;
-using brinoria.dbs.Classes.Operaciones;
 using brinoria.ewbase;
-using brinoria.dbsbase;
 using brinoria.@global;
 using brinoria;
 using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria.listados.Clases;
 using brinoria.txtbox;
-using brinoria.globalfunctions;
-using brinoria.@base;
-using CallaBex.Controls.controls.WebView;
 namespace brinoria.listados.Listados
 {
     /// <summary>

@@ -4,17 +4,12 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.clientes;
-using brinoria.proveedores;
 using brinoria.formul.Clases;
 using brinoria.@global;
 using brinoria.db;
-using brinoria.util;
 using brinoria.listados.Clases;
-using brinoria.listados.Clases.GoogleMaps;
-using brinoria.listados.Analisis;
+using static brinoria.listados.Clases.GoogleMaps;
 using brinoria.tpv;
-using brinoria.db.DADOS;
-using brinoria.bbdd.DML;
 using sage;
 
 namespace brinoria.listados.Listados

@@ -1,3 +1,5 @@
+using brinoria.formul;
+using Diccionarios = brinoria.@global.Diccionarios;
 namespace brinoria.listados.Listados {
     using System;
     using System.Collections.Generic;
@@ -8,19 +10,16 @@ namespace brinoria.listados.Listados {
     using System.Windows.Forms;
     using Microsoft.VisualBasic;
     using Marshal = System.Runtime.InteropServices.Marshal;
-    using ew;
     using brinoria.@global;
-    using ew.SageAPI;
-    using ew.ewbase;
-    using ew.functions;
-    using ew.db;
+    using brinoria.ewbase;
+    using brinoria.functions;
+    using brinoria.db;
     using formul.Forms;
     using reports;
     using objetos;
     using botones;
     using interficies;
     using Clases;
-    using tablas;
     using articulo;
 
     public class ModifPvpTarifasManuales : brinoria.listados.Clases.Listados {

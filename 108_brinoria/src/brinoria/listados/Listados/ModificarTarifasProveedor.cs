@@ -1,12 +1,11 @@
 using brinoria.articulo;
-using brinoria.articulo.Tarifa.Recalcular;
+using static brinoria.articulo.Tarifa.Recalcular;
 using brinoria.clientes;
 using brinoria.db;
 using brinoria.enumerations;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.functions;
-using brinoria.globalclasses;
 using brinoria.interficies;
 using brinoria.listados.Clases;
 using brinoria.listados.Forms;

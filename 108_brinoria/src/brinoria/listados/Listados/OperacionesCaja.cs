@@ -8,7 +8,6 @@ using brinoria.txtbox.UserControls;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.listados.Clases;
-using brinoria.listados.Narrows;
 using brinoria.db;
 using brinoria.reports;
 using brinoria.objetos;

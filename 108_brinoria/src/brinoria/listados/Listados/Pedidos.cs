@@ -4,19 +4,11 @@ using System.Data;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using brinoria.interficies;
-using brinoria.tbcd;
 using brinoria.db;
-using brinoria.indicadores;
-using brinoria.tblscalculos;
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.ewscriptsbcs;
 using brinoria.ewbase;
-using brinoria.scriptsbcs.Clases.BI.Report;
-using brinoria.scriptsbcs.Clases.BI.Widget;
-using brinoria.webs.Clases.Webs;
 using brinoria.listados.Clases;
-using brinoria.listados.Clases.Listados;
 using static brinoria.db.DB;
 
 

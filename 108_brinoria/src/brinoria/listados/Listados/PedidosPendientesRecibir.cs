@@ -5,24 +5,11 @@ using System.Linq;
 using brinoria.listados.Clases;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
-using brinoria.globalizacion;
 using brinoria.@global;
-using brinoria.contadores;
-using brinoria.@base.Conversions;
-using brinoria.sql.Operators;
-using brinoria.@base;
 using brinoria.interficies;
-using brinoria.gestion.Facturacion;
-using brinoria.text.Services;
 using System.Data.SqlClient;
-using brinoria.sql.Entities;
-using sage.libs.syb002;
-using sage.com.datagrid;
 using brinoria.objetos;
-using brinoria.formularios;
-using brinoria.definicion.Globales;
 using velnetor;
-using brinoria.usuarios;
 using brinoria.txtbox.UserControls;
 
 namespace brinoria.listados.Listados

@@ -1,12 +1,9 @@
-using brinoria.controles;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.embxml;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.interficies;
 using brinoria.listados.Clases;
-using brinoria.validaciones;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,7 +1,5 @@
-using brinoria.controles;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.embxml;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.global;

@@ -7,8 +7,7 @@ using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.listados.Clases;
 using brinoria.reports;
-using brinoria.util;
-using brinoria.listados.Clases.Impresion;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.listados.Listados
 {

@@ -9,6 +9,7 @@ using brinoria.db;
 using System.Collections.Generic;
 using brinoria.articulo;
 using static brinoria.articulo.Articulo;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.listados.Listados
 {

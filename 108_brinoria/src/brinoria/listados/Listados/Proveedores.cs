@@ -7,17 +7,15 @@ namespace brinoria.listados.Listados
 	using System.Windows.Forms;
 
 	using brinoria.db;
-	using brinoria.utils;
 	using brinoria.listados.Clases;
 	using brinoria.functions;
-	using brinoria.strings;
 	using brinoria.botones.Clases;
 	using brinoria.@global;
 	using brinoria.objetos;
 	using brinoria.reports;
 	using brinoria.txtbox.UserControls;
 	using static brinoria.listados.Clases.Listados;
-	using brinoria.listados.Clases.CamposAdicionalesParaListados;
+	using static brinoria.listados.Clases.CamposAdicionalesParaListados;
 
 	/// <summary>
 	/// Clase de la pantalla LISTADOS.

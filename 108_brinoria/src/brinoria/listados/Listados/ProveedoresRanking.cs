@@ -91,7 +91,7 @@ namespace brinoria.listados.Listados
             // The provider filter is added here and again inside lcFiltros. This only repeats the
             // same condition.
             lcSQL += string.Format(" WHERE {0} ", global.EW_GLOBAL._Consolida("c.Empresa", false, false, ""));
-            lcSQL += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Proveedor, "c", "proveedor", Listados._Operador_Condicional.And, false);
+            lcSQL += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Proveedor, "c", "proveedor", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
             lcSQL += lCFilterDivisa;
             lcSQL += lcFiltros;
 
@@ -113,7 +113,7 @@ namespace brinoria.listados.Listados
                                           entry => entry.Value);
                 ldicFiltrosPeriodo["FechaDesde"] = ldPeriodoFin;
 
-                lcSQLGroupPeriodo += _Filtro_Fecha(ldicFiltrosPeriodo, Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha", Listados._Operador_Condicional.And);
+                lcSQLGroupPeriodo += _Filtro_Fecha(ldicFiltrosPeriodo, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha", brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
                 lcSQLGroupPeriodo += string.Format(" GROUP BY d.proveedor, m.codigo, m.moneda ORDER BY divisa_Total DESC", Array.Empty<object>());
 
@@ -142,7 +142,7 @@ namespace brinoria.listados.Listados
             lcSQL += string.Format(" LEFT JOIN {0} p ON c.empresa = p.empresa AND c.numero = p.albaran AND c.proveedor = p.proveedor ", DB.SQLDatabase("", "PORTESC"));
 
             lcSQL += string.Format(" WHERE {0} ", global.EW_GLOBAL._Consolida("c.Empresa", false, false, ""));
-            lcSQL += _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha", Listados._Operador_Condicional.And);
+            lcSQL += _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha", brinoria.listados.Clases.Listados._Operador_Condicional.And);
             lcSQL += lCFilterDivisa;
             lcSQL += lcFiltros;
             lcSQL += " GROUP BY d.proveedor, pr.nombre, m.codigo, m.moneda ORDER BY divisa_Acotacio DESC";
@@ -597,26 +597,26 @@ namespace brinoria.listados.Listados
         /// </summary>
         public string getFiltros()
         {
-            string lcFiltros = string.Empty + _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Proveedor, "c", "proveedor",
-                    Listados._Operador_Condicional.And, false) + _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Proveedor, "d", "proveedor",
-            Listados._Operador_Condicional.And, false)
-             + _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Familia, "a", "familia",
-            Listados._Operador_Condicional.And, true)
-            + _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Subfamilia, "a", "subfamilia",
-           Listados._Operador_Condicional.And, true)
-           + _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Marca, "a", "marca",
-           Listados._Operador_Condicional.And, true)
-            + _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Articulo, "d", "articulo",
-                    Listados._Operador_Condicional.And, false)
-             + _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Talla, "d", "talla", Listados._Operador_Condicional.And, false)
-            + _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Color, "d", "color", Listados._Operador_Condicional.And, false)
-             + _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.FPago, "c", "fpag", Listados._Operador_Condicional.And, false)
-            + _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Ruta, "c", "ruta", Listados._Operador_Condicional.And, false)
-            + _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Obra, "c", "obra", Listados._Operador_Condicional.And, false)
-            + _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Agencia, "p", "agencia", Listados._Operador_Condicional.And, true)
-            + _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Almacen, "c", "almacen", Listados._Operador_Condicional.And, false)
-            + _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Numero, "c", "numero", Listados._Operador_Condicional.And, false)
-            + _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Operario, "c", "operario", Listados._Operador_Condicional.And, false);
+            string lcFiltros = string.Empty + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Proveedor, "c", "proveedor",
+                    brinoria.listados.Clases.Listados._Operador_Condicional.And, false) + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Proveedor, "d", "proveedor",
+            brinoria.listados.Clases.Listados._Operador_Condicional.And, false)
+             + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia, "a", "familia",
+            brinoria.listados.Clases.Listados._Operador_Condicional.And, true)
+            + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Subfamilia, "a", "subfamilia",
+           brinoria.listados.Clases.Listados._Operador_Condicional.And, true)
+           + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca, "a", "marca",
+           brinoria.listados.Clases.Listados._Operador_Condicional.And, true)
+            + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "d", "articulo",
+                    brinoria.listados.Clases.Listados._Operador_Condicional.And, false)
+             + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Talla, "d", "talla", brinoria.listados.Clases.Listados._Operador_Condicional.And, false)
+            + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Color, "d", "color", brinoria.listados.Clases.Listados._Operador_Condicional.And, false)
+             + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.FPago, "c", "fpag", brinoria.listados.Clases.Listados._Operador_Condicional.And, false)
+            + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Ruta, "c", "ruta", brinoria.listados.Clases.Listados._Operador_Condicional.And, false)
+            + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Obra, "c", "obra", brinoria.listados.Clases.Listados._Operador_Condicional.And, false)
+            + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Agencia, "p", "agencia", brinoria.listados.Clases.Listados._Operador_Condicional.And, true)
+            + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen, "c", "almacen", brinoria.listados.Clases.Listados._Operador_Condicional.And, false)
+            + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Numero, "c", "numero", brinoria.listados.Clases.Listados._Operador_Condicional.And, false)
+            + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Operario, "c", "operario", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
 
             return lcFiltros;
         }

@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using brinoria.comunes.Clases;
 using velnetor;
 using brinoria.db;
 using brinoria.listados.Clases;

@@ -3,19 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 
-using brinoria.win;
-using brinoria.fmw;
-using brinoria.@enum;
-using brinoria.controls;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.types;
-using brinoria.utilidades;
-using brinoria.utilidades.classes;
-using brinoria.utilidades.connections.database;
-using brinoria.utilidades.connections.erp;
 
-using brinoria.excepciones;
 using brinoria.txtbox.UserControls;
 using brinoria.interficies;
 using brinoria.listados.Clases;

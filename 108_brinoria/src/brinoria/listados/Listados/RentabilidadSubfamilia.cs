@@ -1,4 +1,3 @@
-using brinoria.listados.Interfaces_y_Enumerados;
 using brinoria.interficies;
 using brinoria.listados.Clases;
 using brinoria.txtbox.UserControls;

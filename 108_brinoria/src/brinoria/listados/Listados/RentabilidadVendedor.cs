@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using brinoria;
-using brinoria.clases;
 using brinoria.listados.Clases;
 using brinoria.txtbox.UserControls;
 using System.Data;
@@ -9,12 +8,8 @@ using Microsoft.Win32;
 using System.Linq;
 using brinoria.objetos;
 using brinoria.db;
-using brinoria.listados.Clases.Tablas;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.filtro;
-using brinoria.reports.Clases;
-using brinoria.winformutilities;
 
 namespace brinoria.listados.Listados 
 {

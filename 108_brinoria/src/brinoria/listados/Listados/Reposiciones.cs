@@ -6,14 +6,11 @@ using System.Dynamic;
 using System.Linq;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.kernel;
 using brinoria.listados.Clases;
 using brinoria.txtbox.UserControls;
 using brinoria.global;
 using brinoria.ewbase;
 using brinoria.reports;
-using brinoria.reports.Models;
-using brinoria.reports.Report;
 
 namespace brinoria.listados.Listados
 {

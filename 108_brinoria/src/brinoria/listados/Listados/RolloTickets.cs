@@ -1,8 +1,6 @@
 using brinoria.listados.Clases;
 using brinoria.interficies;
-using brinoria.exceptions;
 using brinoria.txtbox.UserControls;
-using brinoria.texto;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,9 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.excepciones;
 using brinoria.listados.Clases;
-using brinoria.Extensions;
 using brinoria.ewbase;
 
 namespace brinoria.listados.Listados

@@ -309,7 +309,7 @@ namespace brinoria.listados.Listados
                                                            {"recargotpc", "% Recargo" }, {"importerecargo", "Recargo" }, {"divisa_importerecargo", "Recargo " + _DivisaConfig.ObtenerSimboloDivisa() },
                                                            {"retenciontpc", "% Retención" }, {"importeretencion", "Retención" }, {"divisa_importeretencion", "Retención " + _DivisaConfig.ObtenerSimboloDivisa() },
                                                            { "importebeneficio", "Beneficio" },{ "beneficiotpc", "% Beneficio" },{ "importecomision", "Beneficio (comis.)" },{ "comisiontpc", "% Beneficio (comis.)" },
-                                                           { "pverde", Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_desimpart")) },
+                                                           { "pverde", Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_desimpart")) },
                                                            {"importe", "Total" }, {"importesuplido", "Importe Suplido" }, {"conceptosuplido", "Concepto Suplido" }                                                                                                                                                                                        };
 
             if (tldTranslate != null)
@@ -1019,7 +1019,7 @@ namespace brinoria.listados.Listados
                 List<brinoria.cliente.PrevisionCobro> wliPrevisiones;
                 brinoria.cliente.PrevisionCobro wPrevCobro = new brinoria.cliente.PrevisionCobro();
                 wPrevCobro._Factura = tcCodigo;
-                wPrevCobro._Empresa = ew.global.EW_GLOBAL._Empresa._Codigo;
+                wPrevCobro._Empresa = brinoria.global.EW_GLOBAL._Empresa._Codigo;
                 wliPrevisiones = wPrevCobro._Lista_Previsiones(brinoria.cliente.PrevisionCobro.EstadoPrevisiones.Todas);
 
                 if (wliPrevisiones.Count > 0)

@@ -7,7 +7,6 @@ using System.Data;
 using brinoria.db;
 using brinoria.formul;
 using brinoria.ewbase;
-using brinoria.ewlibrary;
 using brinoria.reports;
 using brinoria.listados.Clases;
 using brinoria.functions;

@@ -7,7 +7,6 @@ using System.Data;
 using System.Linq;
 using brinoria.listados.Clases;
 using brinoria.@global;
-using brinoria.definicionReport;
 using brinoria.usuario.DataAccess;
 
 

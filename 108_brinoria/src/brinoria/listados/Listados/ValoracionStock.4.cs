@@ -1,6 +1,4 @@
-using brinoria.compras;
 using brinoria.db;
-using brinoria.januar;
 using brinoria.listados.Clases;
 using velnetor;
 using System;

@@ -15,7 +15,7 @@ namespace brinoria.listados.Listados
         /// <param name="ldtValoracion">Datatable con el desglose de valoración de stocks.</param>
         /// <param name="ldFecha">Fecha de la valoración.</param>
         /// <param name="loTipoValoracion">Tipo de valoración: Salidas o Entradas.</param>
-        private void valoracionStockLotes(ref DataTable ldtValoracion, DateTime? ldFecha, stocks.Stock.TipoValoracion loTipoValoracion)
+        private void valoracionStockLotes(ref DataTable ldtValoracion, DateTime? ldFecha, velnetor.Stock.TipoValoracion loTipoValoracion)
         {
             var lsFiltroSQL = default(string);
             var ltdLotes = default(DataTable);

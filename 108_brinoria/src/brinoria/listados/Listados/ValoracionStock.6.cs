@@ -3,17 +3,14 @@ using System.Data;
 using System.Linq;
 using System.Collections.Generic;
 using brinoria.db;
-using brinoria.sistema;
 using brinoria.listados.Clases;
-using brinoria.mensaje;
-using brinoria.llamada;
 using velnetor;
-using brinoria.default_;
 using brinoria.@global;
 using brinoria.articulo;
 using brinoria.empresa;
 using Microsoft.VisualBasic;
 using VB = Microsoft.VisualBasic;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.listados.Listados
 {

@@ -7,23 +7,10 @@ using System.Data;
 using System.Windows.Forms;
 
 using brinoria.ewbase;
-using brinoria.image;
-using brinoria.files;
 using brinoria.@global;
-using brinoria.utils;
-using brinoria.tipos;
-using brinoria.debug;
-using brinoria.controles;
 using brinoria.db;
-using brinoria.db.consultas;
-using brinoria.forms;
-using brinoria.exceptions;
 using brinoria.interficies;
-using brinoria.interficies.Atributos;
 
-using brinoria.updater;
-using brinoria.licenses;
-using brinoria.structures;
 
 using brinoria.listados.Clases;
 

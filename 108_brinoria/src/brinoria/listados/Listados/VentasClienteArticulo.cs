@@ -1,5 +1,4 @@
 using brinoria.cliente;
-using brinoria.contextos;
 using brinoria.db;
 using brinoria.formul;
 using brinoria.functions;

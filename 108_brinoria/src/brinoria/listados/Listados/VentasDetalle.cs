@@ -161,30 +161,30 @@ namespace brinoria.listados.Listados
             // _FiltroArqueo has added nothing that returned true.
             if (!_FiltroArqueo(ref lcWhere))
             {
-                lcWhere += _Filtro_Fecha(this._Filtros, Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha", Listados._Operador_Condicional.And);
+                lcWhere += _Filtro_Fecha(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha", brinoria.listados.Clases.Listados._Operador_Condicional.And);
             }
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Letra, "c", "letra", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Cliente, "c", "cliente", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Vendedor, "c", "vendedor", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Operario, "c", "operario", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.FPago, "c", "fpag", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Ruta, "c", "ruta", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Obra, "c", "obra", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.CodigoPostal, "c", "codpost", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Canal, "c", "canal", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Agencia, "p", "agencia", Listados._Operador_Condicional.And, true);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Caja, "Tc", "caja", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Almacen, "c", "almacen", Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Letra, "c", "letra", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cliente, "c", "cliente", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Vendedor, "c", "vendedor", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Operario, "c", "operario", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.FPago, "c", "fpag", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Ruta, "c", "ruta", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Obra, "c", "obra", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.CodigoPostal, "c", "codpost", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Canal, "c", "canal", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Agencia, "p", "agencia", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Caja, "Tc", "caja", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen, "c", "almacen", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
             lcWhere += _DivisaConfig.ObtenerFiltroDivisa("divisa", "c");
             // Item filters go into lcWhereDetalle instead of lcWhere, because they are passed
             // through _MostrarComentarios and are reused by _FiltroSuplidos.
-            lcWhereDetalle += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Familia, "a", "familia", Listados._Operador_Condicional.And, true);
-            lcWhereDetalle += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Subfamilia, "a", "subfamilia", Listados._Operador_Condicional.And, true);
-            lcWhereDetalle += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Marca, "a", "marca", Listados._Operador_Condicional.And, true);
-            lcWhereDetalle += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Articulo, "d", "articulo", Listados._Operador_Condicional.And, false);
-            lcWhereDetalle += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Talla, "d", "talla", Listados._Operador_Condicional.And, false);
-            lcWhereDetalle += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Color, "d", "color", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.TipoFacturacion, "cli", "tipofac", Listados._Operador_Condicional.And, false);
+            lcWhereDetalle += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia, "a", "familia", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+            lcWhereDetalle += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Subfamilia, "a", "subfamilia", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+            lcWhereDetalle += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca, "a", "marca", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+            lcWhereDetalle += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "d", "articulo", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhereDetalle += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Talla, "d", "talla", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhereDetalle += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Color, "d", "color", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.TipoFacturacion, "cli", "tipofac", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
 
             this._Opciones.TryGetValue("TipoDoc", out oProp);
             if (oProp != null)
@@ -457,7 +457,7 @@ namespace brinoria.listados.Listados
                 lcSql = lcSql
                  + " AND NOT EXISTS (SELECT factura FROM " + DB.SQLDatabase("", "ENTRE_CL")
                  + " WHERE factura = c.factura And factura != ''  And cliente = c.cliente "
-                 + _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Cliente, "", "cliente", Listados._Operador_Condicional.And, false) + ")";
+                 + _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cliente, "", "cliente", brinoria.listados.Clases.Listados._Operador_Condicional.And, false) + ")";
             }
 
             // Runs last because it wraps the full query as a subquery.
@@ -560,27 +560,27 @@ namespace brinoria.listados.Listados
 
             if (!_FiltroArqueo(ref lcWhere))
             {
-                lcWhere += _Filtro_Fecha(this._Filtros, Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha", Listados._Operador_Condicional.And);
+                lcWhere += _Filtro_Fecha(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha", brinoria.listados.Clases.Listados._Operador_Condicional.And);
             }
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Letra, "c", "letra", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Cliente, "c", "cliente", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Vendedor, "c", "vendedor", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.FPago, "c", "fpag", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Ruta, "c", "ruta", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Obra, "c", "obra", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.CodigoPostal, "c", "codpost", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Canal, "c", "canal", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Agencia, "p", "agencia", Listados._Operador_Condicional.And, true);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Caja, "Tc", "caja", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Almacen, "c", "almacen", Listados._Operador_Condicional.And, false);
-            lcWhereDetalle += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Familia, "a", "familia", Listados._Operador_Condicional.And, true);
-            lcWhereDetalle += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Subfamilia, "a", "subfamilia", Listados._Operador_Condicional.And, true);
-            lcWhereDetalle += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Marca, "a", "marca", Listados._Operador_Condicional.And, true);
-            lcWhereDetalle += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Articulo, "d", "articulo", Listados._Operador_Condicional.And, false);
-            lcWhereDetalle += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Talla, "d", "talla", Listados._Operador_Condicional.And, false);
-            lcWhereDetalle += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Color, "d", "color", Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Letra, "c", "letra", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cliente, "c", "cliente", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Vendedor, "c", "vendedor", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.FPago, "c", "fpag", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Ruta, "c", "ruta", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Obra, "c", "obra", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.CodigoPostal, "c", "codpost", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Canal, "c", "canal", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Agencia, "p", "agencia", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Caja, "Tc", "caja", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen, "c", "almacen", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhereDetalle += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia, "a", "familia", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+            lcWhereDetalle += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Subfamilia, "a", "subfamilia", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+            lcWhereDetalle += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca, "a", "marca", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+            lcWhereDetalle += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "d", "articulo", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhereDetalle += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Talla, "d", "talla", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhereDetalle += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Color, "d", "color", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
 
-            string lcSqlWhereRangeHuecoDoc = _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Albaran, "c", "numero", Listados._Operador_Condicional.And, false);
+            string lcSqlWhereRangeHuecoDoc = _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Albaran, "c", "numero", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
             if (!string.IsNullOrWhiteSpace(lcSqlWhereRangeHuecoDoc))
             {
                 if (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_factser")))
@@ -590,28 +590,28 @@ namespace brinoria.listados.Listados
                     // characters become a SerieDocumento bound and characters 2..9 become the
                     // number, left-padded to 10. A bound shorter than 10 characters throws here.
                     bool llAgregarFiltroSerieHasta = false;
-                    if (_Filtros.ContainsKey(Listados._Tipo_Filtro_String.Albaran.ToString() + "Desde"))
+                    if (_Filtros.ContainsKey(brinoria.listados.Clases.Listados._Tipo_Filtro_String.Albaran.ToString() + "Desde"))
                     {
                         // Dictionary.Add throws if a SerieDocumento bound is already in _Filtros,
                         // so this block can only run once per filter set; it also rewrites the
                         // caller's Albaran bounds in place.
-                        _Filtros.Add(Listados._Tipo_Filtro_String.SerieDocumento.ToString() + "Desde", _Filtros[Listados._Tipo_Filtro_String.Albaran.ToString() + "Desde"].ToString().Substring(0, 2));
-                        _Filtros[Listados._Tipo_Filtro_String.Albaran.ToString() + "Desde"] = _Filtros[Listados._Tipo_Filtro_String.Albaran.ToString() + "Desde"].ToString().Substring(2, 8).PadLeft(10);
+                        _Filtros.Add(brinoria.listados.Clases.Listados._Tipo_Filtro_String.SerieDocumento.ToString() + "Desde", _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Albaran.ToString() + "Desde"].ToString().Substring(0, 2));
+                        _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Albaran.ToString() + "Desde"] = _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Albaran.ToString() + "Desde"].ToString().Substring(2, 8).PadLeft(10);
                         llAgregarFiltroSerieDesde = true;
                     }
-                    if (_Filtros.ContainsKey(Listados._Tipo_Filtro_String.Albaran.ToString() + "Hasta"))
+                    if (_Filtros.ContainsKey(brinoria.listados.Clases.Listados._Tipo_Filtro_String.Albaran.ToString() + "Hasta"))
                     {
-                        _Filtros.Add(Listados._Tipo_Filtro_String.SerieDocumento.ToString() + "Hasta", _Filtros[Listados._Tipo_Filtro_String.Albaran.ToString() + "Hasta"].ToString().Substring(0, 2));
-                        _Filtros[Listados._Tipo_Filtro_String.Albaran.ToString() + "Hasta"] = _Filtros[Listados._Tipo_Filtro_String.Albaran.ToString() + "Hasta"].ToString().Substring(2, 8).PadLeft(10);
+                        _Filtros.Add(brinoria.listados.Clases.Listados._Tipo_Filtro_String.SerieDocumento.ToString() + "Hasta", _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Albaran.ToString() + "Hasta"].ToString().Substring(0, 2));
+                        _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Albaran.ToString() + "Hasta"] = _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Albaran.ToString() + "Hasta"].ToString().Substring(2, 8).PadLeft(10);
                         llAgregarFiltroSerieHasta = true;
                     }
                     // The series filter is only added when at least one bound was split, so the
                     // letter and number conditions always come from the same source value.
                     if (llAgregarFiltroSerieDesde || llAgregarFiltroSerieHasta)
                     {
-                        lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.SerieDocumento, "c", "letra", Listados._Operador_Condicional.And, false);
+                        lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.SerieDocumento, "c", "letra", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
                     }
-                    lcWhere += _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Albaran, "c", "numero", Listados._Operador_Condicional.And, false);
+                    lcWhere += _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Albaran, "c", "numero", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
                 }
                 else
                 {
@@ -772,7 +772,7 @@ namespace brinoria.listados.Listados
             object oProp = null;
             if (this._nArqueos.Count() > 0)
             {
-                tcFiltros = tcFiltros + _Filtro_String(_nArqueos, Listados._Tipo_Filtro_String.Arqueo, "Tc", "arqueo", Listados._Operador_Condicional.And, false);
+                tcFiltros = tcFiltros + _Filtro_String(_nArqueos, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Arqueo, "Tc", "arqueo", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
                 return true;
             }
             else
@@ -805,8 +805,8 @@ namespace brinoria.listados.Listados
             string lcSqlFiltros = string.Empty;
             // Only date and customer filters are repeated here; the other header filters already
             // apply in the inner query.
-            lcSqlFiltros = lcSqlFiltros + _Filtro_Fecha(this._Filtros, Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha", Listados._Operador_Condicional.And);
-            lcSqlFiltros = lcSqlFiltros + _Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Cliente, "c", "cliente", Listados._Operador_Condicional.And, false);
+            lcSqlFiltros = lcSqlFiltros + _Filtro_Fecha(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha", brinoria.listados.Clases.Listados._Operador_Condicional.And);
+            lcSqlFiltros = lcSqlFiltros + _Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cliente, "c", "cliente", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
 
             return " select sup_a.* from ( " + tcSql + ") as sup_a "
                  + " INNER JOIN ( select distinct c.empresa, c.numero as documento, c.letra as serie from " + DB.SQLDatabase("", "C_ALBVEN") + " c "

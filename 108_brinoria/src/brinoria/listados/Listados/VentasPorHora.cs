@@ -8,7 +8,6 @@ using brinoria.listados.Clases;
 using brinoria.db;
 using brinoria.ewbase;
 using static brinoria.listados.Clases.Listados._Operacion_Calculo;
-using brinoria.listados.Procedures;
 
 namespace brinoria.listados.Listados
 {

@@ -1,6 +1,5 @@
 using brinoria.interficies;
 using brinoria.listados.Clases;
-using brinoria.listados.Informes;
 using brinoria.objetos;
 using brinoria.txtbox.UserControls;
 using System;

@@ -1,4 +1,3 @@
-using brinoria.definiciones;
 
 namespace brinoria.listados.Listados
 {

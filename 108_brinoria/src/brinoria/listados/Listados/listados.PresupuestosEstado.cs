@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.listados.Listados
 {
@@ -24,7 +25,7 @@ namespace brinoria.listados.Listados
 
         public PresupuestosEstado()
         {
-            _TipoDocPrefix = Listados.Pantalla.Presupuestos;
+            _TipoDocPrefix = brinoria.listados.Clases.Listados.Pantalla.Presupuestos;
         }
 
         #region _ReportFile
@@ -117,18 +118,18 @@ namespace brinoria.listados.Listados
 
             // Only the customer filter differs between the two queries. Every filter after this
             // point goes into qry_cond, which is appended to both queries.
-            qry += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Cliente, "c", "cliente", Listados._Operador_Condicional.And);
-            qry_pot += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.FuturoCliente, "c", "cliente", Listados._Operador_Condicional.And);
+            qry += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cliente, "c", "cliente", brinoria.listados.Clases.Listados._Operador_Condicional.And);
+            qry_pot += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.FuturoCliente, "c", "cliente", brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
-            qry_cond += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Ruta, "c", "ruta", Listados._Operador_Condicional.And);
-            qry_cond += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Letra, "c", "letra", Listados._Operador_Condicional.And);
-            qry_cond += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Vendedor, "c", "vendedor", Listados._Operador_Condicional.And);
-            qry_cond += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Almacen, "c", "almacen", Listados._Operador_Condicional.And);
-            qry_cond += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Articulo, "d", "articulo", Listados._Operador_Condicional.And);
+            qry_cond += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Ruta, "c", "ruta", brinoria.listados.Clases.Listados._Operador_Condicional.And);
+            qry_cond += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Letra, "c", "letra", brinoria.listados.Clases.Listados._Operador_Condicional.And);
+            qry_cond += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Vendedor, "c", "vendedor", brinoria.listados.Clases.Listados._Operador_Condicional.And);
+            qry_cond += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen, "c", "almacen", brinoria.listados.Clases.Listados._Operador_Condicional.And);
+            qry_cond += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "d", "articulo", brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
-            qry_cond += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Marca, "art", "marca", Listados._Operador_Condicional.And);
-            qry_cond += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Familia, "art", "familia", Listados._Operador_Condicional.And);
-            qry_cond += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Subfamilia, "art", "subfamilia", Listados._Operador_Condicional.And);
+            qry_cond += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca, "art", "marca", brinoria.listados.Clases.Listados._Operador_Condicional.And);
+            qry_cond += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia, "art", "familia", brinoria.listados.Clases.Listados._Operador_Condicional.And);
+            qry_cond += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Subfamilia, "art", "subfamilia", brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             // Column filters must be added before the switch below, because each switch case ends
             // with GROUP BY. Any condition appended after that would come after the GROUP BY
@@ -142,7 +143,7 @@ namespace brinoria.listados.Listados
             switch (lnAceptado)
             { 
                 case 0: //Presupuestos Aceptados
-                    qry_cond += _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha");
+                    qry_cond += _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha");
                     qry_cond += " AND c.aceptado = " + DB.SQLTrue();
                     qry_cond += " AND " + DB._DBIsnull("c.servido");
                     qry_cond += " AND c.cancelado = " + DB.SQLFalse();
@@ -151,25 +152,25 @@ namespace brinoria.listados.Listados
                 // Filters on the delivery date instead of the quote date, and leaves out quotes
                 // with no delivery date.
                 case 1: //Próximas entregas
-                    qry_cond += _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fecha, "c", "entrega");
+                    qry_cond += _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "c", "entrega");
                     qry_cond += " AND NOT " + DB._DBIsnull("c.entrega");
                     qry_cond += " AND " + DB._DBIsnull("c.servido");
                     qry_cond += " AND c.cancelado = " + DB.SQLFalse();
                     qry_cond += " GROUP BY c.empresa, c.letra, c.numero ";
                     break;
                 case 2: //Todos los presupuestos
-                    qry_cond += _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha");
+                    qry_cond += _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha");
                     qry_cond += " GROUP BY c.empresa, c.letra, c.numero ";
                     break;
                 case 3: //Presupuestos Sin Aceptar
-                    qry_cond += _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha");
+                    qry_cond += _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha");
                     qry_cond += " AND c.aceptado = " + DB.SQLFalse();
                     qry_cond += " AND c.cancelado = " + DB.SQLFalse();
                     qry_cond += " AND c.traspasado = " + DB.SQLFalse();
                     qry_cond += " GROUP BY c.empresa, c.letra, c.numero ";
                     break;
                 case 4: //Presupuestos Cancelados
-                    qry_cond += _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha");
+                    qry_cond += _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha");
                     qry_cond += " AND c.cancelado = " + DB.SQLTrue();
                     qry_cond += " GROUP BY c.empresa, c.letra, c.numero ";
                     break;
@@ -201,11 +202,11 @@ namespace brinoria.listados.Listados
             // only the base-currency amount is totalled.
             if (_DivisaConfig._DivisaTodas)
             {
-                _dtid = _dtid.__Totalizar(new List<string> { "importe" }, 4, "TOTAL FINAL", Listados._Operacion_Calculo.Suma);
+                _dtid = _dtid.__Totalizar(new List<string> { "importe" }, 4, "TOTAL FINAL", brinoria.listados.Clases.Listados._Operacion_Calculo.Suma);
             }
             else
             {
-                _dtid = _dtid.__Totalizar(new List<string> { "importe", "divisa_importe" }, 4, "TOTAL FINAL", Listados._Operacion_Calculo.Suma);
+                _dtid = _dtid.__Totalizar(new List<string> { "importe", "divisa_importe" }, 4, "TOTAL FINAL", brinoria.listados.Clases.Listados._Operacion_Calculo.Suma);
             }
 
             return _dtid;

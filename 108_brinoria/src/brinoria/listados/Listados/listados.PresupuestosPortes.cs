@@ -167,7 +167,7 @@ namespace brinoria.listados.Listados
                 tlfCamposTotalizar.Add("divisa_total");
             }
 
-            _dtid = _dtid.__Totalizar(tlfCamposTotalizar, 1, "TOTAL FINAL", Listados._Operacion_Calculo.Suma);
+            _dtid = _dtid.__Totalizar(tlfCamposTotalizar, 1, "TOTAL FINAL", brinoria.listados.Clases.Listados._Operacion_Calculo.Suma);
 
             return _dtid;
         }

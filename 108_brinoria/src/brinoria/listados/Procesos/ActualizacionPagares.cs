@@ -1,23 +1,17 @@
 using brinoria.contabilidad;
-using brinoria.data;
 using brinoria.db;
 using brinoria.enumerations;
-using brinoria.excepciones;
 using brinoria.formul.Forms;
 using brinoria.functions;
-using brinoria.functions.General;
-using brinoria.functions.Tabla2003;
-using brinoria.general;
 using brinoria.global;
-using brinoria.globals;
 using brinoria.interficies;
 using brinoria.listados.Clases;
-using brinoria.Listados.Clases.Grid;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.listados.Procesos
 {
@@ -91,9 +85,9 @@ namespace brinoria.listados.Procesos
                 // inside the SQL text. This relies on ToString producing no thousands separator.
                 cFiltroImporte = cFiltroImporte + " and p.importe=" + dec.ToString().Replace(',', '.') + " ";
             }
-            else if (this._Filtro_Decimal(this._Filtros, Listados._Tipo_Filtro_Decimal.Importe, "p", "importe", Listados._Operador_Condicional.And) != "")
+            else if (this._Filtro_Decimal(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Decimal.Importe, "p", "importe", brinoria.listados.Clases.Listados._Operador_Condicional.And) != "")
             {
-                cFiltroImporte = cFiltroImporte + " and " + this._Filtro_Decimal(this._Filtros, Listados._Tipo_Filtro_Decimal.Importe, "p", "importe", Listados._Operador_Condicional.None) + " ";
+                cFiltroImporte = cFiltroImporte + " and " + this._Filtro_Decimal(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Decimal.Importe, "p", "importe", brinoria.listados.Clases.Listados._Operador_Condicional.None) + " ";
             }
             return cFiltroImporte;
         }

@@ -4,8 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.serie.Clases;
-using brinoria.daf.Clases;
-using brinoria.daf;
 using brinoria.db;
 using brinoria.global;
 using brinoria.listados.Clases;
@@ -79,7 +77,7 @@ namespace brinoria.listados.Procesos
             // generated in the wrong year.
             loCambioEjercicio = new functions.Clases.CambioEjercicio();
             loCambioEjercicio._Cambiar(lcExercici);
-            stocks.Recalculo_Stocks loRecalculos = new stocks.Recalculo_Stocks();
+            velnetor.Recalculo_Stocks loRecalculos = new velnetor.Recalculo_Stocks();
 
             // Obtenemos valores del Form
             if (!IncluirArticulosConStock0)
@@ -160,7 +158,7 @@ namespace brinoria.listados.Procesos
 
             // A second recalculation, now in the current year, brings stock levels up to date with
             // the new opening stock.
-            stocks.Recalculo_Stocks loRecalculo2 = new stocks.Recalculo_Stocks();
+            velnetor.Recalculo_Stocks loRecalculo2 = new velnetor.Recalculo_Stocks();
             loRecalculo2._Condicion_Configurada = lcFiltro;
             loRecalculo2._Recalcular_Stocks();
 

@@ -7,7 +7,6 @@ using brinoria.listados.Clases;
 using brinoria.txtbox;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.listados.Clases.Facturacion;
 using System.Windows.Forms;
 using brinoria.objetos;
 using System.Linq;
@@ -90,8 +89,8 @@ namespace brinoria.listados.Procesos {
             Dictionary<String, String> lorstpvarqueo = new Dictionary<string, string>();
 
             lc_sql = String.Format("SELECT NUMERO, CAJA FROM {0} AR ", DB.SQLDatabase("TPV", "ARQUEOS"));
-            lcWhere += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Caja, "AR", "CAJA", Listados._Operador_Condicional.And, false);
-            lcWhere += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Arqueo, "AR", "NUMERO", Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Caja, "AR", "CAJA", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            lcWhere += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Arqueo, "AR", "NUMERO", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
             lc_sql += String.Format("WHERE {0} {1} ", EW_GLOBAL._Consolida("AR.EMPRESA"), lcWhere);
             // Must match the year rule used for the browse conditions so that the counts offered
             // and the counts queried agree.

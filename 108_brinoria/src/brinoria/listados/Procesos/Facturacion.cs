@@ -17,14 +17,13 @@ using brinoria.docsven;
 using brinoria.ewbase;
 using brinoria.cliente;
 using brinoria.ewbase.Clases;
-using brinoria.localizacion;
 using brinoria.listados.Clases;
 using brinoria.listados.Listados;
 using brinoria.interficies.Diccionario;
-using brinoria.sistem;
 using brinoria.empresa;
 using brinoria.usuario;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.listados.Procesos
 {

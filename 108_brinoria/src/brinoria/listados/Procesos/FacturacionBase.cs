@@ -7,33 +7,26 @@ using System.Management;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
-using brinoria.auxiliar;
 using brinoria.objetos;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.docsven;
-using brinoria.external.datalocation;
 using brinoria.formul.Forms;
 using brinoria.botones.Clases;
 using brinoria.txtbox;
 using brinoria.txtbox.Clases;
 using brinoria.txtbox.UserControls;
-using brinoria.services;
 using System.Threading;
 using CallaBex.Onboarding.Interfaces;
-using brinoria.liquidaciones.Clases;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using CallaBex.ERP.SignXAdES;
 
-using brinoria.reports.parameters;
 
-using brinoria.ewbase.DocPrint;
-using brinoria.unity;
+using static brinoria.ewbase.DocPrint;
 using brinoria.interficies.Diccionario;
 using brinoria.enumerations;
-using brinoria.docsven.backend;
 using brinoria.listados.Clases;
 using CallaBex.S50.SageNetwork.Negocio;
 

@@ -1,6 +1,5 @@
 using CallaBex.S50.SageNetwork.DataAccess;
 using brinoria.@global;
-using brinoria.parameters;
 
 using System;
 using System.Collections.Generic;

@@ -1,27 +1,16 @@
-using brinoria.campos.clases;
-using brinoria.cliente.Reports;
-using brinoria.conversores.functions;
-using brinoria.Data;
 using brinoria.docsven;
 using brinoria.empresa;
-using brinoria.@event;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.listados.Clases;
 using brinoria.objetos;
-using brinoria.replica.Clases;
-using brinoria.singleton;
-using brinoria.spool;
-using brinoria.tablasFacturacion;
-using sage.print;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.basedatos;
 
 namespace brinoria.listados.Procesos
 {

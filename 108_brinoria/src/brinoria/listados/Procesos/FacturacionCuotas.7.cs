@@ -10,19 +10,15 @@ using brinoria.cliente;
 using brinoria.cliente.Forms;
 using brinoria.empresa;
 using brinoria.articulo;
-using brinoria.alquileres;
-using brinoria.hostelerias;
 
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.@global;
-using brinoria.enums;
 
 using brinoria.contabilidad;
 using brinoria.docsven.Clases;
 using brinoria.docsven.Forms;
 using brinoria.perfiles.Forms;
-using brinoria.formas_pago_tpv;
 using brinoria.listados.Clases;
 using brinoria.formul.Forms;
 
@@ -470,7 +466,7 @@ namespace brinoria.listados.Procesos
                     " and year(cuo.fecha) >= " + ldFechaDesde.Year.SQLString() + " and year(cuo.fecha) <= " + ldFechaHasta.Year.SQLString();
             }
 
-            var lcFiltrosCliente = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Cliente, "cuo", "cliente", Listados._Operador_Condicional.And, false);
+            var lcFiltrosCliente = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cliente, "cuo", "cliente", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
 
             DataTable tdtExisteCuotas = new DataTable();
             llExisteOtraFacturacion = ("select cuo.albaran, cuo.cliente, cuo.cuota, cuo.empresa, cuo.fecha, cuo.letra, linea, month(cuo.fecha) as mes," +

@@ -5,25 +5,16 @@ namespace brinoria.listados.Procesos
     using System.Linq;
     using System.Windows.Forms;
     using brinoria.cliente;
-    using brinoria.constantes;
     using brinoria.db;
     using brinoria.docsven;
     using brinoria.docventatpv;
     using brinoria.functions;
-    using brinoria.general;
     using brinoria.global;
     using brinoria.interficies;
     using brinoria.listados.Clases;
     using brinoria.listados.DataAccess;
-    using brinoria.main;
-    using ew.Contabilidad.Infraestructura;
     using brinoria.enumerations;
     using brinoria.ewbase;
-    using brinoria.listados.Infraestructura.Tablet;
-    using ew.Services.DocVentas.Tpv;
-    using brinoria.comunes;
-    using brinoria.listados.clients.ImpostosEspeciais;
-    using CallaBex.ERP.SII.Interfaces;
 
     public partial class FacturacionCuotas : FacturacionBase
     {

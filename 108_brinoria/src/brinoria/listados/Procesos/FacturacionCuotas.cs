@@ -4,8 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 
-using brinoria.@base;
-using brinoria.banco;
 using brinoria.objetos;
 using brinoria.@global;
 using brinoria.listados.DataAccess;

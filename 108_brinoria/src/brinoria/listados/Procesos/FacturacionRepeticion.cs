@@ -1,10 +1,8 @@
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.formul;
-using brinoria.formul.Formularios;
 using brinoria.formul.Forms;
 using brinoria.functions;
-using brinoria.GIPConvenio;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.txtbox;
@@ -15,16 +13,14 @@ using System.Data;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.@base;
 using brinoria.ewbase;
 using brinoria.@global;
 using static brinoria.listados.Clases.Listados;
 using static brinoria.@global.EW_GLOBAL;
-using static brinoria.@global.Diccionarios;
 using brinoria.interficies.Diccionario;
 using brinoria.contabilidad;
 using brinoria.listados.Clases;
-using brinoria.listados.Clases.Nuevas_Clases_Factura_Emision;
+using brinoria.global.Diccionarios;
 
 namespace brinoria.listados.Procesos
 {

@@ -23,8 +23,8 @@ namespace brinoria.listados.Procesos
             {
                 string sFecha = string.Empty;
                 sFecha = DateTime.Now.ToString(EW_GLOBAL._CustomFormatDate);
-                ((ew.txtbox.UserControls.txtFechaDesdeHasta)(toControlsFiltros["txtFechaDesdeHasta"]))._Desde = sFecha;
-                ((ew.txtbox.UserControls.txtFechaDesdeHasta)(toControlsFiltros["txtFechaDesdeHasta"]))._Hasta = sFecha;
+                ((brinoria.txtbox.UserControls.txtFechaDesdeHasta)(toControlsFiltros["txtFechaDesdeHasta"]))._Desde = sFecha;
+                ((brinoria.txtbox.UserControls.txtFechaDesdeHasta)(toControlsFiltros["txtFechaDesdeHasta"]))._Hasta = sFecha;
             }
 
             // Keeps the form open after the process runs, so the user can invoice another range
@@ -40,7 +40,7 @@ namespace brinoria.listados.Procesos
 			{
 				// The invoicing series is read from the point-of-sale configuration of the current
 				// company. It is only required when invoice series are in use.
-				object objValor = ew.db.DB.SQLValor("CONFTPV", "EMPRESA", this._Empresa, "SERIEFACT", "TPV");
+				object objValor = brinoria.db.DB.SQLValor("CONFTPV", "EMPRESA", this._Empresa, "SERIEFACT", "TPV");
 
 				if (objValor != null)
 				{
@@ -331,13 +331,13 @@ namespace brinoria.listados.Procesos
 
 		protected void Consulta_Filtros()
 		{
-			_cFiltroFecha = _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fecha, "gc", "fecha", Listados._Operador_Condicional.And);
-			_cFiltroLetra = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Letra, "gc", "letra", Listados._Operador_Condicional.And, false);
+			_cFiltroFecha = _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "gc", "fecha", brinoria.listados.Clases.Listados._Operador_Condicional.And);
+			_cFiltroLetra = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Letra, "gc", "letra", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
 
-			_cFiltroCaja = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Caja, "tc", "caja", Listados._Operador_Condicional.And, false);
-			_cFiltroArqueo = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Arqueo, "tc", "arqueo", Listados._Operador_Condicional.And, false);
+			_cFiltroCaja = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Caja, "tc", "caja", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+			_cFiltroArqueo = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Arqueo, "tc", "arqueo", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
 
-			_cFiltroCliente += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Cliente, "gc", "cliente", Listados._Operador_Condicional.And, false);
+			_cFiltroCliente += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cliente, "gc", "cliente", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
 
 			_cFiltroDeleg = _Filtro_Cliente_Delegacion("cli");
             // The clients table is joined only when there is a delegation filter, because that
@@ -392,7 +392,7 @@ namespace brinoria.listados.Procesos
             string sLetraHastaMax = new string('z', 20);
             string sCampoLetra = "numfra";
 
-            Listados._Tipo_Filtro_String campo = brinoria.listados.Clases.Listados._Tipo_Filtro_String.Letra;
+            brinoria.listados.Clases.Listados._Tipo_Filtro_String campo = brinoria.listados.Clases.Listados._Tipo_Filtro_String.Letra;
             object value;
 
             this._Filtros.TryGetValue(campo + "Lista", out value);

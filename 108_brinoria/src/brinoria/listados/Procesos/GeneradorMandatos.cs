@@ -69,7 +69,7 @@ namespace brinoria.listados.Procesos {
                  +" from "+db.DB.SQLDatabase("gestion", "clientes")+" c "
                  +" left join "+db.DB.SQLDatabase("gestion","banc_cli")+" b on b.cliente=c.codigo "
                  +" WHERE c.clifinal=' ' and c.fecha_baj is null and (c.idioma='' or c.idioma="+db.DB.SQLString(this._lcMoneda)+") "
-                 +_Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Cliente, "c", "codigo")+" order by c.codigo", ref dtBancosClientes);
+                 +_Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cliente, "c", "codigo")+" order by c.codigo", ref dtBancosClientes);
             return dtBancosClientes;
         }
 
@@ -107,8 +107,8 @@ namespace brinoria.listados.Procesos {
             // This keeps customers that are not final customers and are not deregistered, and
             // whose idioma is blank or equal to the company currency.
             sSQL+=" c.clifinal=' ' and c.fecha_baj is null and (c.idioma='' or c.idioma="+db.DB.SQLString(this._lcMoneda)+") ";
-            sSQL+=_Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Cliente, "c", "codigo");
-            sSQL+=_Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.FPago, "c", "fpag");
+            sSQL+=_Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cliente, "c", "codigo");
+            sSQL+=_Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.FPago, "c", "fpag");
             sSQL+=" order by c.codigo";
             db.DB.SQLExec(sSQL, ref dtClientes, 0);
             var dtConceptos=new DataTable();
@@ -119,9 +119,9 @@ namespace brinoria.listados.Procesos {
             sSQL+=" where c.fecha_baj is null ";
             // The same customer and payment-method filters as the customer query are applied, so
             // fees are limited to the customers that were loaded.
-            sSQL+=_Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Cliente, "c", "codigo");
-            sSQL+=_Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.ConceptoCuota, "co", "codigo");
-            sSQL+=_Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.FPago, "c", "fpag");
+            sSQL+=_Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cliente, "c", "codigo");
+            sSQL+=_Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.ConceptoCuota, "co", "codigo");
+            sSQL+=_Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.FPago, "c", "fpag");
             // A fee counts as current when it has started by today and has no end date, or ends
             // today or later. Fees without a start date are never included.
             sSQL+=" and cu.fecha_ini is not null ";

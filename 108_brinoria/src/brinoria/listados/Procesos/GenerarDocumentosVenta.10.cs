@@ -6,20 +6,11 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Docsven.Interfaces;
 using brinoria.docventatpv;
 using brinoria.functions;
-using brinoria.idioma;
-using brinoria.parametros;
-using brinoria.ds;
-using brinoria.events;
 using brinoria.@global;
 using brinoria.reports;
-using brinoria.ui;
-using brinoria.classes;
-using brinoria.interpret;
 using CallaBex.SII.Interfaces;
-using CallaBex.SII.TicketBai.Facade;
 
 namespace brinoria.listados.Procesos
 {

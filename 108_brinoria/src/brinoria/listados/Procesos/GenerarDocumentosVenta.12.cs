@@ -1,9 +1,6 @@
-using brinoria.classes;
 using brinoria.contabilidad;
 using brinoria.docsven;
 using brinoria.listados.Clases;
-using brinoria.listados.ewDialogos.Procesos;
-using brinoria.tpvventa;
 using System;
 using System.Data;
 using System.Linq;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using System.Threading;
-using brinoria.comun;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.empresa;
@@ -14,15 +13,7 @@ using brinoria.objetos;
 using brinoria.docsven;
 using brinoria.articulo;
 using brinoria.cliente;
-using brinoria.escandalloven;
-using brinoria.lenguaje;
-using brinoria.forpago;
 using brinoria.contabilidad;
-using brinoriapcr.interfaz.service.Contratos;
-using brinoria.training.objetos;
-using sage.reportserver;
-using brinoria.escandalloven.constans;
-using brinoria.tipodecambio;
 
 namespace brinoria.listados.Procesos
 {

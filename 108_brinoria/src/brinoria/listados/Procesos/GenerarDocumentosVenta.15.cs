@@ -4,26 +4,12 @@ namespace brinoria.listados.Procesos
     using System.Windows.Forms;
     using System.Runtime.CompilerServices;
 
-    using CallaBex.Controls.UI;
 
     using brinoria.ewbase;
-    using brinoria.shared;
-    using brinoria.shared.Databases;
     using brinoria.listados.Clases;
     using brinoria.listados.Listados;
     using brinoria.docsven;
-    using brinoria.docsven.Docsven;
-    using brinoria.documentos;
-    using brinoria.controles;
-    using brinoria.controles.winforms;
-    using brinoria.ewsistema;
-    using brinoria.ewsistema.Database;
-    using brinoria.ewsistema.Programa;
-    using brinoria.ewsistema.Comandos;
-    using brinoria.ewcontab.Cnv;
     using brinoria.images;
-    using brinoria.documentum;
-    using brinoria.documentum.Documentum;
 
     #endregion
     /// <summary>

@@ -1,28 +1,15 @@
 using Microsoft.Practices.ObjectBuilder2;
-using brinoria.addins.Services.Localization;
-using brinoria.AddIns.Windows.Services;
 using brinoria.cliente;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Cabeceras;
-using brinoria.docsven.impresion;
-using brinoria.docsven.LineasDocVenta;
-using brinoria.docsven.LineasDocVenta.aux;
-using brinoria.docsven.SEPA;
-using brinoria.docsven.tipos_lineas;
-using brinoria.documents;
-using brinoria.documents.Controls.B2B;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.listados.Listados;
-using brinoria.obras;
-using brinoria.S50Connector.S50Helpers;
 using velnetor;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static brinoria.docsven.ClGestionDocumentos;
 
 namespace brinoria.listados.Procesos
 {

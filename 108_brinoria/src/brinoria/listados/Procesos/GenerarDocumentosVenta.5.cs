@@ -1,21 +1,10 @@
-using brinoria.bd;
-using brinoria.clases;
 using brinoria.docscompra;
 using brinoria.docsven;
-using brinoria.documentos;
 using brinoria.docventatpv;
-using brinoria.funciones;
 using brinoria.listados.Clases;
-using brinoria.listados.Funciones;
-using brinoria.temasrtf;
-using brinoria.validaciones;
-using brinoria.validaciones.Helper;
-using brinoria.visualizacion;
-using sage.soloerp.clasesgenericas;
 
 using System;
 using System.Windows.Forms;
-using CASHCONC = brinoria.docsven.CASHCONC;
 
 namespace brinoria.listados.Procesos
 {

@@ -1,29 +1,14 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.btdatosps;
 using brinoria.listados.Clases;
 using brinoria.docsven;
-using brinoria.libreria;
 using System.Diagnostics.CodeAnalysis;
-using sage.SageNetwork.Clases;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using CallaBex.AICO;
-using CallaBex.S50.ApiCommunication;
 using CallaBex.S50.WebView;
-using CallaBex.ERP.SignXAdES.Clases.Common;
-using CallaBex.SAILOGICCLOUD.Services;
 using log4net;
 using System.Data.SqlClient;
-using CallaBex.S50.Utilidades.Clases;
-using static brinoria.docs.Docs;
-using Sage.Stock.SDK.Detail;
-using static brinoria.libreria.Funciones;
-using CallaBex.AICO.Result;
-using CallaBex.AICO.Finance;
-using Sage.Enterprise;
-using Sage.TPV.Common;
 
 namespace brinoria.listados.Procesos
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 
 namespace brinoria.listados.Procesos
 {

@@ -4,28 +4,20 @@ using System.Data;
 using System.Windows.Forms;
 
 using brinoria.docsven;
-using brinoria.eswebconfiguracion;
 using brinoria.formul.Clases;
 using brinoria.formul.Forms;
 using brinoria.@global;
-using brinoria.impr;
 using brinoria.listados.Clases;
 using brinoria.objetos;
 using brinoria.txtbox.UserControls;
-using brinoria.uniecono;
-using brinoria.uniecono.Procesos.Documentos_venta;
 using System.Diagnostics.CodeAnalysis;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.listados.Procesos
 {
     using brinoria.ewbase;
-    using brinoria.impr.docs;
-    using brinoria.FaceB2B;
     using CallaBex.ERP.SignXAdES;
     using CallaBex.FaceB2B.Interfaces;
-    using brinoria.elearninglogging;
-    using brinoria.loggingdocumentos;
-    using callaBex.Controls;
     using System.Net.Mail;
     using Newtonsoft.Json.Linq;
 

@@ -10,7 +10,7 @@ using brinoria.db;
 
 namespace brinoria.listados.Procesos
 {
-    public class ImpresionAlbaranesVenta : Listados
+    public class ImpresionAlbaranesVenta : brinoria.listados.Clases.Listados
     {
         public override void _SetDefaultValues(System.Collections.Generic.Dictionary<string, object> toControlsFiltros = null, System.Collections.Generic.Dictionary<string, object> toControlsOpciones = null)
         {

@@ -1,12 +1,9 @@
 using Microsoft.Win32;
 using brinoria.@global;
-using brinoria.comunes.listados;
 using brinoria.db;
 using brinoria.docsven.Forms;
 using brinoria.ewbase;
-using brinoria.excepciones;
 using brinoria.formul;
-using brinoria.imagenes;
 using brinoria.interficies;
 using brinoria.listados.Clases;
 using brinoria.listados.Listados;

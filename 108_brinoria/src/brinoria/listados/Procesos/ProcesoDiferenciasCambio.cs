@@ -1,5 +1,4 @@
 using brinoria.cliente;
-using brinoria.comunes.listados;
 using brinoria.contabilidad;
 using brinoria.docsven;
 using brinoria.enumerations;
@@ -8,24 +7,17 @@ using brinoria.interficies;
 using brinoria.listados;
 using brinoria.listados.Clases;
 using brinoria.listados.Listados;
-using brinoria.listados.ObjectsToFilter;
-using brinoria.listados.UserControlsListados;
 using brinoria.objetos;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using CallaBex.ERP.SEPA.InterfaTpv;
-using CallaBex.ERP.SEPA.SEPA;
 using brinoria.db;
 using brinoria.global;
 using brinoria.ewbase;
 using Microsoft.Win32;
-using brinoria.imagenes;
-using brinoria.excepciones;
 using System.Xml.Xsl;
-using brinoria.otros;
 
 namespace brinoria.listados.Procesos
 {

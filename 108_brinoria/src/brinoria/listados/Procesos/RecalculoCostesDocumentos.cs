@@ -1,14 +1,10 @@
 using brinoria.articulo;
-using brinoria.@base;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.geografia.Clases.Provincias;
-using brinoria.idioma;
 using brinoria.interficies;
 using brinoria.listados.Clases;
 using brinoria.lote.Clases;
-using brinoria.message;
 using brinoria.objetos;
 using brinoria.serie;
 using System;
@@ -90,11 +86,11 @@ namespace brinoria.listados.Procesos
 
             // Each fragment is appended straight after a WHERE condition. The aliases must match
             // the queries: "c" is the document header and "a" is ARTICULO.
-            _cFiltro += _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha");
-            _cFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Familia, "a", "familia");
-            _cFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Subfamilia, "a", "subfamilia");
-            _cFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Marca, "a", "marca");
-            _cFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Articulo, "a", "codigo", Listados._Operador_Condicional.And, false);
+            _cFiltro += _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha");
+            _cFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia, "a", "familia");
+            _cFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Subfamilia, "a", "subfamilia");
+            _cFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca, "a", "marca");
+            _cFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "a", "codigo", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
         }
 
         private void _consultarDocumentos()

@@ -11,7 +11,7 @@ namespace brinoria.listados.Procesos
     /// Batch job that reloads every invoiced sales or purchase document and either saves or posts
     /// it again, tracing each one.
     /// </summary>
-    public class RecalculoFacturas : Procesos
+    public class RecalculoFacturas : brinoria.listados.Clases.Procesos
     {
         bool _lContabilizar;
         string _cFiltro = string.Empty;

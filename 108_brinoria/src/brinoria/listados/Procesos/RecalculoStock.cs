@@ -14,7 +14,7 @@ namespace brinoria.listados.Procesos
     /// Recalculates stock and/or costs for the filtered articles, first widening the filters so kit
     /// components are included.
     /// </summary>
-    public class RecalculoStock : Procesos
+    public class RecalculoStock : brinoria.listados.Clases.Procesos
     {
         [ExcludeFromCodeCoverage]
         public RecalculoStock() :
@@ -38,11 +38,11 @@ namespace brinoria.listados.Procesos
             _Filtros = AmpliacionDeFiltrosParaEscandallos(_Filtros);
 
             string cFiltro = string.Empty;
-            cFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Familia, "alias_articulo", "familia", Listados._Operador_Condicional.And, true);
-            cFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Subfamilia, "alias_articulo", "subfamilia", Listados._Operador_Condicional.And, true);
-            cFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Marca, "alias_articulo", "marca", Listados._Operador_Condicional.And, true);
-            cFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Articulo, "alias_articulo", "codigo", Listados._Operador_Condicional.And, false);
-            cFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Almacen, "alias_cabezera", "almacen", Listados._Operador_Condicional.And, false);
+            cFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia, "alias_articulo", "familia", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+            cFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Subfamilia, "alias_articulo", "subfamilia", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+            cFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca, "alias_articulo", "marca", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+            cFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "alias_articulo", "codigo", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            cFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen, "alias_cabezera", "almacen", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
             oRecalcularStock._Condicion_Configurada = cFiltro;
 
             // Both options are independent; with neither checked the job does nothing and still
@@ -76,13 +76,13 @@ namespace brinoria.listados.Procesos
         /// <summary>
         /// Recalcula los filtros incluyendo los que deben registrarse en sus componentes
         /// </summary>
-        private List<string> RecalcularFiltro(string filtroOriginal, Listados._Tipo_Filtro_String eCampo)
+        private List<string> RecalcularFiltro(string filtroOriginal, brinoria.listados.Clases.Listados._Tipo_Filtro_String eCampo)
         {
             var dtDatos = new DataTable();
             var cCampo = eCampo.ToString();
             // The Articulo filter maps to the CODIGO column; the other filter types use a column
             // with the same name as the enum value.
-            var campoSeleccionado = eCampo.Equals(Listados._Tipo_Filtro_String.Articulo) ? "CODIGO" : cCampo;
+            var campoSeleccionado = eCampo.Equals(brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo) ? "CODIGO" : cCampo;
             // The recursive CTE pairs each top-level kit ORIGEN with every component below it, so
             // a component of a component still lists the outer kit as its origin.
             var sql = $"; WITH escandallo AS({Environment.NewLine}" +
@@ -168,46 +168,46 @@ namespace brinoria.listados.Procesos
         /// </summary>
         private Dictionary<string, object> AmpliacionDeFiltrosParaEscandallos(Dictionary<string, object> toFiltros)
         {
-            if (toFiltros.Keys.Any(k => k.StartsWith(Listados._Tipo_Filtro_String.Familia.ToString())))
+            if (toFiltros.Keys.Any(k => k.StartsWith(brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia.ToString())))
             {
-                var cFiltro = Listados._Tipo_Filtro_String.Familia.ToString();
+                var cFiltro = brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia.ToString();
                 // Built against the ORIGEN alias because RecalcularFiltro's query names the kit
                 // article that way.
-                var filtroOriginal = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Familia, "ORIGEN", "familia", Listados._Operador_Condicional.And, true);
-                var filtrosNuevos = RecalcularFiltro(filtroOriginal, Listados._Tipo_Filtro_String.Familia);
+                var filtroOriginal = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia, "ORIGEN", "familia", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+                var filtrosNuevos = RecalcularFiltro(filtroOriginal, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia);
 
                 if (filtrosNuevos != null)
                 {
                     toFiltros = RecodificarFiltros(toFiltros, cFiltro, filtrosNuevos);
                 }
             }
-            if (toFiltros.Keys.Any(k => k.StartsWith(Listados._Tipo_Filtro_String.Subfamilia.ToString())))
+            if (toFiltros.Keys.Any(k => k.StartsWith(brinoria.listados.Clases.Listados._Tipo_Filtro_String.Subfamilia.ToString())))
             {
-                var cFiltro = Listados._Tipo_Filtro_String.Subfamilia.ToString();
-                var filtroOriginal = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Subfamilia, "ORIGEN", "subfamilia", Listados._Operador_Condicional.And, true);
-                var filtrosNuevos = RecalcularFiltro(filtroOriginal, Listados._Tipo_Filtro_String.Subfamilia);
+                var cFiltro = brinoria.listados.Clases.Listados._Tipo_Filtro_String.Subfamilia.ToString();
+                var filtroOriginal = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Subfamilia, "ORIGEN", "subfamilia", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+                var filtrosNuevos = RecalcularFiltro(filtroOriginal, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Subfamilia);
 
                 if (filtrosNuevos != null)
                 {
                     toFiltros = RecodificarFiltros(toFiltros, cFiltro, filtrosNuevos);
                 }
             }
-            if (toFiltros.Keys.Any(k => k.StartsWith(Listados._Tipo_Filtro_String.Marca.ToString())))
+            if (toFiltros.Keys.Any(k => k.StartsWith(brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca.ToString())))
             {
-                var cFiltro = Listados._Tipo_Filtro_String.Marca.ToString();
-                var filtroOriginal = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Marca, "ORIGEN", "marca", Listados._Operador_Condicional.And, true);
-                var filtrosNuevos = RecalcularFiltro(filtroOriginal, Listados._Tipo_Filtro_String.Marca);
+                var cFiltro = brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca.ToString();
+                var filtroOriginal = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca, "ORIGEN", "marca", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+                var filtrosNuevos = RecalcularFiltro(filtroOriginal, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca);
 
                 if (filtrosNuevos != null)
                 {
                     toFiltros = RecodificarFiltros(toFiltros, cFiltro, filtrosNuevos);
                 }
             }
-            if (toFiltros.Keys.Any(k => k.StartsWith(Listados._Tipo_Filtro_String.Articulo.ToString())))
+            if (toFiltros.Keys.Any(k => k.StartsWith(brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo.ToString())))
             {
-                var cFiltro = Listados._Tipo_Filtro_String.Articulo.ToString();
-                var filtroOriginal = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Articulo, "ORIGEN", "codigo", Listados._Operador_Condicional.And, true);
-                var filtrosNuevos = RecalcularFiltro(filtroOriginal, Listados._Tipo_Filtro_String.Articulo);
+                var cFiltro = brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo.ToString();
+                var filtroOriginal = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "ORIGEN", "codigo", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+                var filtrosNuevos = RecalcularFiltro(filtroOriginal, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo);
 
                 if (filtrosNuevos != null)
                 {

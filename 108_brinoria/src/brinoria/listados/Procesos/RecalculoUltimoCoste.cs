@@ -9,7 +9,7 @@ namespace brinoria.listados.Procesos
     /// Refreshes last purchase costs for the articles selected by the filters and reports whether
     /// the update succeeded.
     /// </summary>
-    public class RecalculoUltimoCoste : Procesos
+    public class RecalculoUltimoCoste : brinoria.listados.Clases.Procesos
     {
         public override bool _Process() 
         {
@@ -24,7 +24,7 @@ namespace brinoria.listados.Procesos
 
             // Same article condition as the first line of FiltersArticulo, passed separately to
             // the update call.
-            string cFiltroArticulos = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Articulo, "datos", "articulo", Listados._Operador_Condicional.And, false);
+            string cFiltroArticulos = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "datos", "articulo", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
 
             string filtroArticulo = FiltersArticulo();
             if (uActularUltimoCosteLis.ActualizarUltimosCostesProceso(filtro, true, string.Empty, cFiltroArticulos, filtroArticulo))
@@ -46,16 +46,16 @@ namespace brinoria.listados.Procesos
         private string Filters()
         {
             string filter = string.Empty;
-            filter += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Articulo, "ultcos", "articulo", Listados._Operador_Condicional.And, false);
-            filter += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Marca, "art", "marca", Listados._Operador_Condicional.And, false);
-            filter += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Familia, "art", "familia", Listados._Operador_Condicional.And, false);
-            filter += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Subfamilia, "art", "subfamilia", Listados._Operador_Condicional.And, false);
+            filter += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "ultcos", "articulo", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            filter += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca, "art", "marca", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            filter += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia, "art", "familia", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            filter += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Subfamilia, "art", "subfamilia", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
             // Size and colour filters are applied only when the company uses sizes and colours;
             // otherwise any set value is ignored.
             if (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_color")))
             {
-                filter += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Talla, "ultcos", "talla", Listados._Operador_Condicional.And, false);
-                filter += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Color, "ultcos", "color", Listados._Operador_Condicional.And, false);
+                filter += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Talla, "ultcos", "talla", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+                filter += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Color, "ultcos", "color", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
             }
             return filter;
         }
@@ -63,14 +63,14 @@ namespace brinoria.listados.Procesos
         private string FiltersArticulo()
         {
             string filter = string.Empty;
-            filter += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Articulo, "datos", "articulo", Listados._Operador_Condicional.And, false);
-            filter += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Marca, "datos", "marca", Listados._Operador_Condicional.And, false);
-            filter += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Familia, "datos", "familia", Listados._Operador_Condicional.And, false);
-            filter += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Subfamilia, "datos", "subfamilia", Listados._Operador_Condicional.And, false);
+            filter += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "datos", "articulo", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            filter += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca, "datos", "marca", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            filter += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia, "datos", "familia", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            filter += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Subfamilia, "datos", "subfamilia", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
             if (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_color")))
             {
-                filter += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Talla, "datos", "talla", Listados._Operador_Condicional.And, false);
-                filter += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Color, "datos", "color", Listados._Operador_Condicional.And, false);
+                filter += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Talla, "datos", "talla", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+                filter += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Color, "datos", "color", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
             }
             return filter;
         }

@@ -1,7 +1,6 @@
 using brinoria.articulo;
 using brinoria.db;
 using brinoria.listados.Clases;
-using brinoria.reporting;
 using System.Data;
 
 namespace brinoria.listados.Procesos
@@ -10,7 +9,7 @@ namespace brinoria.listados.Procesos
     /// Lists price changes with their articles, sizes and colours so the articles can be
     /// relabelled; only the query is shown, and its result stays in _dtDades.
     /// </summary>
-    public class ReetiquetadoArticulos : Procesos
+    public class ReetiquetadoArticulos : brinoria.listados.Clases.Procesos
     {
         /// <summary>
         /// Three option flags are read here, but _consultarDatos does not use them.
@@ -43,15 +42,15 @@ namespace brinoria.listados.Procesos
         void _prepararFiltros()
         {
             _cFiltro = string.Empty;
-            _cFiltro += _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fecha, "P", "fecha", Listados._Operador_Condicional.And);
-            _cFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Tarifa, "P", "tarifa", Listados._Operador_Condicional.And, false);
-            _cFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Familia, "A", "familia", Listados._Operador_Condicional.And, true);
-            _cFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Subfamilia, "A", "subfamilia", Listados._Operador_Condicional.And, true);
-            _cFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Marca, "A", "marca", Listados._Operador_Condicional.And, true);
-            _cFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Articulo, "A", "codigo", Listados._Operador_Condicional.And, false);
-            _cFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Talla, "P", "TALLA", Listados._Operador_Condicional.And, false);
-            _cFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Color, "P", "COLOR", Listados._Operador_Condicional.And, false);
-            _cFiltro += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Almacen, "P", "ALMACEN", Listados._Operador_Condicional.And, false);
+            _cFiltro += _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "P", "fecha", brinoria.listados.Clases.Listados._Operador_Condicional.And);
+            _cFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Tarifa, "P", "tarifa", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            _cFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia, "A", "familia", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+            _cFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Subfamilia, "A", "subfamilia", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+            _cFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca, "A", "marca", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+            _cFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "A", "codigo", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            _cFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Talla, "P", "TALLA", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            _cFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Color, "P", "COLOR", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            _cFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen, "P", "ALMACEN", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
         }
 
         void _consultarDatos()

@@ -2,14 +2,12 @@ using brinoria.db;
 using brinoria.docsven;
 using brinoria.docventatpv;
 using brinoria.contabilidad;
-using brinoria.documentos;
 using brinoria.functions;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.listados.Clases;
-using brinoria.navigation;
 using brinoria.reports;
 using brinoria.tools;
 using System;
@@ -17,10 +15,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 using System.Linq;
-using brinoria.data;
-using CallaBex.ERP.SEPA.Interface;
 using CallaBex.ERP.SEPA;
-using brinoria.exceptions;
 using CallaBex.S50.ValidationsAttribute;
 
 namespace brinoria.listados.Procesos

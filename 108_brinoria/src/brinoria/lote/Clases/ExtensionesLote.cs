@@ -1,14 +1,8 @@
-using brinoria.cajas;
-using brinoria.csistema;
 using brinoria.db;
 using brinoria.@global;
-using sage.files;
 using System;
 using System.Data;
 using System.CodeDom;
-using brinoria.articulos;
-using brinoria.cobros;
-using brinoria.pagos;
 
 namespace brinoria.lote.Clases
 {

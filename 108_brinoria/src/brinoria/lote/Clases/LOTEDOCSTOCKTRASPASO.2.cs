@@ -1,9 +1,7 @@
 using System.Data;
 using brinoria.@global;
 using brinoria.db;
-using brinoria.lote.io;
 using brinoria.interficies;
-using brinoria.lote.interficies;
 
 namespace brinoria.lote.Clases
 {

@@ -3,7 +3,6 @@ using brinoria.db;
 using System.Data.SqlClient;
 using brinoria.ewbase;
 using brinoria.lote.Clases;
-using brinoria.db.Constantes;
 
 namespace brinoria.lote.Clases
 {

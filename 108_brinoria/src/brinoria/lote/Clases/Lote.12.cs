@@ -2,29 +2,13 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.algoritmos;
-using brinoria.conexion;
 using brinoria.docventatpv;
 using brinoria.ewbase;
 using brinoria.functions;
-using brinoria.Funciones;
-using brinoria.generales;
 using brinoria.interficies;
-using brinoria.ldatos;
-using brinoria.logger;
-using brinoria.navdatas;
-using brinoria.programa;
-using brinoria.comun;
-using brinoria.exceptions;
 using System.Data.Common;
 using System.Runtime.Remoting;
-using brinoria.docsgestion;
-using brinoria.excepciones;
-using brinoria.papel;
-using brinoria.ldatos.documentosventa;
-using brinoria.config;
 using brinoria.docscompra;
-using brinoria.prodsmaquinas;
 
 namespace brinoria.lote.Clases
 {

@@ -1,11 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.util;
 using brinoria.interficies;
-using brinoria.clases;
-using brinoria.currency;
-using brinoria.SQLSentences;
 using brinoria.ewbase;
 
 namespace brinoria.lote.Clases

@@ -9,11 +9,8 @@ namespace brinoria.lote.Clases
     using Microsoft.VisualBasic.CompilerServices;
     using brinoria;
     using brinoria.ewbase;
-    using brinoria.membuf;
-    using brinoria.sii;
     using CallaBex.ERP.SEPA;
     using brinoria.db;
-    using brinoria.proveed.Clases;
     using velnetor;
     using brinoria.docventatpv;
     using Microsoft.VisualBasic.PowerPacks;

@@ -7,11 +7,8 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.@global;
-using brinoria.@global.articulo;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.sql;
-using brinoria.compraenvio;
 using brinoria.docventatpv;
 
 #endregion

@@ -1,20 +1,9 @@
 using System.Security.Cryptography;
 using brinoria.ewbase;
-using brinoria.maestros.Maestros;
-using brinoria.consultas;
 using brinoria.interficies;
 using brinoria.db;
-using brinoria.SuiteExpress.Services.Traspasos;
-using brinoria.SuiteExpress.Empresa;
-using brinoria.utils;
-using brinoria.docsven.Docsven;
-using brinoria.docscompra.DocsCompra;
 using CallaBex.ERP.SEPA;
 using brinoria.empresa;
-using brinoria.taulas.Taulas;
-using brinoria.art.Articulos;
-using brinoria.art.ArticulosEXT;
-using brinoria.sistema;
 
 namespace brinoria.lote.Clases
 {

@@ -4,9 +4,9 @@ using System;
 using brinoria.db;
 using brinoria.interficies;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docscompra;
-using brinoria.docscompra.DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.ewbase;
 
 #endregion

@@ -1,18 +1,10 @@
 using System;
 using System.Data;
 
-using brinoria.types.Fiscal;
-using brinoria.utils2;
 using brinoria.@global;
-using brinoria.referencias.cliente;
-using brinoria.referencias.emparameterfiscal;
 using brinoria.db;
-using brinoria.ui;
 using brinoria.listados.Clases;
 using System.Linq;
-using brinoria.referencias.common;
-using brinoria.menu.Clases;
-using brinoria.referencias.cliente.Clases;
 
 namespace brinoria.lote.Clases
 {

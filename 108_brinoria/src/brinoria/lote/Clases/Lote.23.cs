@@ -10,8 +10,6 @@ using System.Threading.Tasks;
 using System.Xml.Serialization;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.forms;
-using brinoria.ewreports;
 using brinoria.global;
 using brinoria.interficies;
 using static brinoria.db.DB;
@@ -307,7 +305,7 @@ namespace brinoria.lote.Clases
                     }
                     else
                     {
-                        ew.db.DBfunctions.SQLUnionDatatable(ref _oDataTable, tdtDataTable);
+                        brinoria.db.DBfunctions.SQLUnionDatatable(ref _oDataTable, tdtDataTable);
                     }
                     // The sort must be reapplied after each union because SQLUnionDatatable
                     // appends rows and ToTable materialises the sorted view. The sort does not

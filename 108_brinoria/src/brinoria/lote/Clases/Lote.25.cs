@@ -4,7 +4,7 @@ using brinoria.articulo;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.docscompra;
-using brinoria.docscompra.DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.docventatpv;
 using brinoria.ewbase;
 using brinoria.@global;

@@ -1,9 +1,5 @@
 using System.Windows.Forms;
-using brinoria.data;
 using brinoria.ewbase;
-using brinoria.globales;
-using brinoria.gsmvmodel;
-using brinoria.gsmvmodel.Inventario;
 using brinoria.interficies;
 
 namespace brinoria.lote.Clases

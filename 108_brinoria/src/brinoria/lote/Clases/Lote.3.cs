@@ -1,9 +1,7 @@
 using brinoria.ewbase;
-using brinoria.entidades;
 using brinoria.interficies;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.varios.Clases;
 using brinoria.ewbase.Clases;
 using System;
 using System.Data;

@@ -87,7 +87,7 @@ namespace brinoria.lote.Clases
             Lote clsLote = new Lote();
             // The filter is passed to the instance overload with depot stock included in the
             // valuation.
-            tabla = clsLote._Stocklote(lcFiltro, stocks.Stock.TipoValoracion.IncluyendoDepositos);
+            tabla = clsLote._Stocklote(lcFiltro, velnetor.Stock.TipoValoracion.IncluyendoDepositos);
             return tabla;
         }
 

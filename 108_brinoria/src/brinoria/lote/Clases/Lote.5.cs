@@ -8,7 +8,7 @@ using brinoria.docscompra;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.interficies;
-using velnetor.StockInventario;
+using static velnetor.StockInventario;
 
 namespace brinoria.lote.Clases
 {

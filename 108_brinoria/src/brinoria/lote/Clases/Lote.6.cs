@@ -2,7 +2,6 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.TablasBase;
 using CallaBex.ERP.SEPA;
 using CallaBex.Onboarding.Interfaces;
 

@@ -3,14 +3,14 @@
 using brinoria.articulo;
 using brinoria.interficies;
 using CallaBex.S50.Fabricacion.Negocio.Documentos;
-using CallaBex.S50.Fabricacion.Negocio.Documentos.AlbaranTransformacion.AlbaranTransformacionDetalle;
+using static CallaBex.S50.Fabricacion.Negocio.Documentos.AlbaranTransformacion.AlbaranTransformacionDetalle;
 using brinoria.docscompra;
 using brinoria.ewbase;
 using brinoria.functions;
-using velnetor.StockAlbRegulari;
-using velnetor.StockAlbTraspaso;
-using velnetor.StockInventario;
-using velnetor.StockINI;
+using static velnetor.StockAlbRegulari;
+using static velnetor.StockAlbTraspaso;
+using static velnetor.StockInventario;
+using static velnetor.StockINI;
 
 #endregion Using
 

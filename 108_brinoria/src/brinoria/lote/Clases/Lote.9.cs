@@ -5,22 +5,14 @@ using System.Data;
 using System.Resources;
 using System.Security.Permissions;
 
-using brinoria.clases;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.clase;
 using brinoria.interficies;
-using FMA = brinoria.func.CalcularDocVen;
-using ML = brinoria.lote.Formularios.Lotes;
 using brinoria.articulo;
 using brinoria.docventatpv;
 using brinoria.docsven;
 using brinoria.reports;
 using brinoria.@global;
-using brinoria.emtipoventa;
-using brinoria.formas;
-using brinoria.@event;
-using brinoria.prompt;
 
 namespace brinoria.lote.Clases
 {

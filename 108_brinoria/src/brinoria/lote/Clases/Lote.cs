@@ -35,7 +35,7 @@ namespace brinoria.lote.Clases
 
         private Boolean _lTorbetro = Convert.ToBoolean(global.EW_GLOBAL._GetVariable("wl_TORBETRO"));
         private Boolean _lStandAlone = Convert.ToBoolean(global.EW_GLOBAL._GetVariable("wl_standalone"));
-        private stocks.Recalculo_Stocks _oRecalculo = new stocks.Recalculo_Stocks();
+        private velnetor.Recalculo_Stocks _oRecalculo = new velnetor.Recalculo_Stocks();
         internal String _cPeriodo = Convert.ToString(global.EW_GLOBAL._GetVariable("wc_any"));
         internal DateTime _dDataIni = Convert.ToDateTime(global.EW_GLOBAL._GetVariable("wd_periodoini"));
         internal DateTime _dDataFin = Convert.ToDateTime(global.EW_GLOBAL._GetVariable("wd_periodofin"));
@@ -157,7 +157,7 @@ namespace brinoria.lote.Clases
 
                 // Transfers move stock between two warehouses, so the destination warehouse also
                 // needs its stock recalculated.
-                if (_oDocLin is stocks.StockAlbTraspaso.ArticuloStockAlbTraspaso || _oDocLin is stocks.AlbaranTraspaso.AlbaranTraspasoDetalle.Linia)
+                if (_oDocLin is velnetor.StockAlbTraspaso.ArticuloStockAlbTraspaso || _oDocLin is velnetor.AlbaranTraspaso.AlbaranTraspasoDetalle.Linia)
                 {
                     _Refrescar_Stocks(((dynamic)_oDocLin)._Articulo, ((dynamic)_oDocLin)._AlmacenDestino, ((dynamic)_oDocLin)._Talla, ((dynamic)_oDocLin)._Color);
                 }

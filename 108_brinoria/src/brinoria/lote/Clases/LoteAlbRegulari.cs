@@ -1,10 +1,6 @@
-using brinoria.cajas;
-using brinoria.csistema;
 using brinoria.db;
 using brinoria.@global;
-using sage.files;
 using System;
-using brinoria.articulos;
 using System.Windows.Forms;
 
 namespace brinoria.lote.Clases

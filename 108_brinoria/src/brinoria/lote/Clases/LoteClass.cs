@@ -2,11 +2,9 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 
-using brinoria.utiles;
 using brinoria.db;
 using brinoria.interficies;
 using brinoria;
-using brinoria.pf.articulos;
 
 namespace brinoria.lote.Clases
 {

@@ -3,10 +3,6 @@ using brinoria.@global;
 using brinoria.db;
 using brinoria.interficies;
 using brinoria.lote.Clases;
-using brinoria.regex;
-using brinoria.util;
-using brinoria.lang;
-using brinoria.excepcio;
     
 namespace brinoria.lote.Clases
 {

@@ -1,27 +1,10 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using brinoria.coleccio;
 using brinoria.db;
-using brinoria.er;
-using brinoria.facturagene.Clases;
-using brinoria.formulas;
-using brinoria.ifacturagene.Utilitats;
-using brinoria.images.Clases;
 using brinoria.interficies;
-using brinoria.llenguatge;
 using brinoria.lote.Clases;
-using brinoria.objecte;
-using brinoria.reference;
 using brinoria.reports;
-using brinoria.resources;
-using brinoria.taules;
-using brinoria.utilitats;
-using brinoria.validacions;
-using brinoria.vars;
-using sage.erp.calculs_fiscals.calculadora_impuestos;
-using sage.erp.calculs_fiscals.interface_erp_calculs_fiscals.DTOs;
-using callabex.s50.validate.reglas.objectos;
 
 namespace brinoria.lote.Clases
 {

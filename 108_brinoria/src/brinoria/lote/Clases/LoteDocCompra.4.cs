@@ -1,11 +1,6 @@
 namespace brinoria.lote.Clases
 {
-	using brinoria.datos;
 	using brinoria.interficies;
-	using brinoria.clases;
-	using brinoria.tabla;
-    using brinoria.exception;
-    using brinoria.formatos;
 
 
     public partial class LoteDocCompra : Lote, IComprasExtendidas, ILinVenDetOperable

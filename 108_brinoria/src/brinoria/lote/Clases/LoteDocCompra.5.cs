@@ -3,14 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using brinoria.data.model;
 using brinoria.db;
 using brinoria.functions;
-using brinoria.ioc;
 using brinoria.lote;
-using brinoria.lote.funciones;
-using brinoria.lote.interfaces;
-using brinoria.restricciones;
 namespace brinoria.lote.Clases
 {
 	public partial class LoteDocCompra : Lote, brinoria.interficies.IComprasExtendidas, ILinVenDetOperable

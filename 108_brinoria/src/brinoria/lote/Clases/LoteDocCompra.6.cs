@@ -1,13 +1,8 @@
 using brinoria.db;
-using brinoria.extensiones;
 using brinoria.interficies;
-using brinoria.lote.Lib50;
-using brinoria.strings;
-using brinoria.util;
 using System.Data;
 using System.Windows.Forms;
 using brinoria.images;
-using brinoria.botones.Generales;
 using CallaBex.FaceB2B.Interfaces;
 
 namespace brinoria.lote.Clases

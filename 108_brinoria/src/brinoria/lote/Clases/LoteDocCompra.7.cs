@@ -1,10 +1,9 @@
+using Diccionarios = brinoria.@global.Diccionarios;
 namespace brinoria.lote.Clases
 {
     using brinoria.db;
     using brinoria.ewbase;
-    using brinoria.egGlobal;
     using brinoria.interficies;
-    using brinoria.lote.cLoteDocumentos;
     using brinoria.@global;
     using System;
     using System.CodeDom.Compiler;

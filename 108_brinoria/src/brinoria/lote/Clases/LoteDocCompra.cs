@@ -1,15 +1,8 @@
-using AlergenosNutrientes;
-using brinoria.cambios;
-using brinoria.config;
 using brinoria.db;
 using brinoria.docscompra;
-using brinoria.fases;
 using brinoria.global;
-using brinoria.grids;
 using brinoria.interficies;
 using brinoria.lote;
-using brinoria.lote.Properties;
-using brinoria.util;
 using System;
 using System.Data;
 using System.Drawing;

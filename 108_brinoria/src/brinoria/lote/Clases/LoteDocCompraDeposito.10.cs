@@ -1,19 +1,11 @@
 #define TRACE
 
 using System.Windows.Forms;
-using brinoria.oForms;
-using brinoria.nForms;
-using brinoria.oControles;
 
-using brinoria.tablas;
-using brinoria.oParametros;
-using brinoria.lote.Interface;
-using brinoria.lote.Recursos;
 
 
 using brinoria.db;
 
-using brinoria.lote.Clases.Compras;
 using Sage.ConnectedServicesHub.Control.WinForm;
 
 namespace brinoria.lote.Clases

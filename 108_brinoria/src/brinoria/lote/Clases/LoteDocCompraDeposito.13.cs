@@ -1,30 +1,10 @@
 using System.Data;
 using System.Windows.Forms;
-using brinoria.lote.lib;
-using sage.database;
-using brinoria.almacenes.lib;
-using brinoria.clases.lib;
-using brinoria.fx.lib;
-using brinoria.movimientos.lib;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.identificador.lib;
-using brinoria.mensajes.lib;
-using brinoria.messageboxex.lib;
-using brinoria.appmanager.lib;
 using CallaBex.SII.Interfaces;
-using CallaBex.ERP.SEPA.Interface;
 using CallaBex.ERP.SEPA;
 using System.Security.Cryptography;
-using brinoria.account.lib;
-using brinoria.tpv.lib;
-using sage.general.lib;
-using brinoria.scripting;
-using sage.database.provider;
-using sage.net.common;
-using brinoria.deploy.installer.Lib;
-using brinoria.deploy.Installer;
-using Ex = brinoria.lote.Clases.Errores;
 using CallaBex.ERP.SignXAdES;
 
 namespace brinoria.lote.Clases

@@ -6,25 +6,11 @@ namespace brinoria.lote.Clases
     using System.Linq;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
-    using brinoria.catalogo;
-    using brinoria.catalogo.lotes;
-    using brinoria.conta;
-    using brinoria.costeos;
-    using brinoria.costvent.stock;
     using brinoria.db;
-    using brinoria.db.elements;
-    using brinoria.db.MergeTableAdapters;
     using brinoria.docscompra;
-    using brinoria.doscalen;
     using brinoria.ewbase;
-    using brinoria.front;
-    using brinoria.ge;
     using brinoria.interficies;
     using brinoria.lote.Forms;
-    using brinoria.modulos;
-    using brinoria.panel;
-    using brinoria.sqlsent;
-    using brinoria.utiles;
 
     public partial class LoteDocCompraDeposito : Lote, IComprasExtendidas, ILinVenDetOperable
     {

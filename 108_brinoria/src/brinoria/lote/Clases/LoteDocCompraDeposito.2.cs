@@ -1,7 +1,7 @@
 using brinoria.db;
 namespace brinoria.lote.Clases
 {
-	public partial class LoteDocCompraDeposito : Lote, brinoria.interficies.IComprasExtendidas, brinoria.lote.Clases.ILinVenDetOperable
+	public partial class LoteDocCompraDeposito : Lote, brinoria.interficies.IComprasExtendidas, brinoria.lote.ILinVenDetOperable
 	{
 		/// <summary>_Consultar_Lotes_Documento</summary>
 		protected override void _Consultar_Lotes_Documento()

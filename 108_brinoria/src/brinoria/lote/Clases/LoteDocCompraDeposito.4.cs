@@ -1,5 +1,3 @@
-using brinoria.clase;
-using brinoria.report;
 using System.Data;
 
 namespace brinoria.lote.Clases

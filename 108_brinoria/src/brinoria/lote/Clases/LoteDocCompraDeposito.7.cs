@@ -1,9 +1,7 @@
-using brinoria.data;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.lote;
-using CallaBex.SII.Interfaces.Model;
 using System;
 using System.Collections.Generic;
 using System.Data;

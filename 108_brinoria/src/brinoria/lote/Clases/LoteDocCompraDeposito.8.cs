@@ -1,12 +1,10 @@
 namespace brinoria.lote.Clases;
 
-using brinoria.compras.Clases;
 using velnetor.Clases;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.clsGlobal;
 using System.Data;
-public partial class LoteDocCompraDeposito : ew.lote.Clases.Lote, brinoria.interficies.IComprasExtendidas, velnetor.Clases.ILinVenDetOperable
+public partial class LoteDocCompraDeposito : brinoria.lote.Clases.Lote, brinoria.interficies.IComprasExtendidas, brinoria.lote.ILinVenDetOperable
 {
     #region Overrides
 

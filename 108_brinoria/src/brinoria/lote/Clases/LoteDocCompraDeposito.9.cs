@@ -1,4 +1,3 @@
-using brinoria.lote.Interfaces;
 using brinoria.db;
 using brinoria.interficies;
 

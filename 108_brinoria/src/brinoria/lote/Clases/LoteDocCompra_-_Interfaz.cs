@@ -1,9 +1,5 @@
-using brinoria.clasesbasedatos;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.lote.Interfaces;
-using brinoria.lotes.Interficies;
-using sage.S50.BaseDatos;
 using System.Windows.Forms;
 
 

@@ -1,8 +1,6 @@
 using brinoria.db;
-using brinoria.documentos;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.serieslote;
 using System.Data;
 using System.Data.SqlTypes;
 using System.Windows.Forms;

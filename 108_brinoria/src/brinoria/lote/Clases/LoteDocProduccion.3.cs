@@ -1,5 +1,4 @@
 using brinoria.interficies;
-using brinoria.lote.Classes;
 
 namespace brinoria.lote.Clases
 {

@@ -1,10 +1,5 @@
 using System;
 using brinoria.db;
-using brinoria.funcionesS50;
-using brinoria.S50m1.TraspasoPresupuesto;
-using brinoria.variables;
-using sage.win.venGenericas;
-using Sage.Reporting.Viewer.UserControls;
 
 namespace brinoria.lote.Clases
 {

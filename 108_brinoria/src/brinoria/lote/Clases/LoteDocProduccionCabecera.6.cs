@@ -7,6 +7,7 @@ using brinoria.lote.Clases;
 using System.Data;
 using System;
 using CallaBex.S50.Fabricacion;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.lote.Clases
 {

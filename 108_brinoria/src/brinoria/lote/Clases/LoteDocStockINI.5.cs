@@ -5,7 +5,6 @@ using brinoria.lote.Clases;
 using brinoria.interficies;
 using brinoria.lote;
 using System.Data.SqlTypes;
-using brinoria.utilidades;
 
 namespace brinoria.lote.Clases
 {

@@ -1,20 +1,12 @@
-using brinoria.@class;
 using brinoria.db;
-using brinoria.dt;
 using brinoria.interficies;
-using brinoria.lib;
-using brinoria.srvt;
 using System;
 using System.Data;
 using System.Web;
 using System.Windows.Forms;
 using brinoria.@global;
-using brinoria.str;
 using System.Linq.Expressions;
 using System.Data.SqlClient;
-using brinoria.img;
-using brinoria.ctyp;
-using brinoria.win;
 
 namespace brinoria.lote.Clases
 {

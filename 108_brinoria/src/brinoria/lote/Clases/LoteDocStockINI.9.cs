@@ -7,11 +7,9 @@ using brinoria.db;
 using brinoria.ewbase;
 using brinoria.lote;
 using brinoria.lote.Clases;
-using brinoria.fecha;
 using brinoria.interficies;
 using brinoria.reports;
 using CallaBex.ERP.SEPA;
-using CallaBex.ERP.SEPA.Interface;
 namespace brinoria.lote.Clases
 {
 	public partial class LoteDocStockINI : Lote, IStockExt, ILinVenDetOperable

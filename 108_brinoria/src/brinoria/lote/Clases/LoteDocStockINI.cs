@@ -1,4 +1,3 @@
-using sage.compo.Model;
 using brinoria.db;
 using brinoria.interficies;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.@global;
-using brinoria.regionales;
 using brinoria.db;
 
 namespace brinoria.lote.Clases

@@ -1,10 +1,6 @@
 using System.Windows.Forms;
-using sage.msg;
-using sage.global;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.lote.Clases.Mercancia;
-using sage.Reporting.ReportEngine;
 
 namespace brinoria.lote.Clases
 {

@@ -1,8 +1,5 @@
-using brinoria.dao;
 using brinoria.db;
-using brinoria.instances;
 using brinoria.interficies;
-using brinoria.inv;
 
 namespace brinoria.lote.Clases
 {

@@ -3,7 +3,6 @@ using System.Data;
 using brinoria.interficies;
 using brinoria.db;
 using brinoria.lote;
-using brinoria.general;
 
 namespace brinoria.lote.Clases
 {

@@ -1,5 +1,4 @@
 using System.Data;
-using brinoria.limpiezaFichero;
 using brinoria.db;
 
 namespace brinoria.lote.Clases

@@ -1,9 +1,6 @@
 using brinoria.db;
-using brinoria.generico;
 using brinoria.interficies;
 using brinoria.lote;
-using brinoria.utiles;
-using CallaBex.S50.WebView.Models.FooterTotals;
 
 namespace brinoria.lote.Clases;
 

@@ -1,24 +1,6 @@
 using System.Windows.Forms;
 using brinoria.interficies;
-using brinoria.clases;
 using System.Security.Cryptography;
-using brinoria.db.cnComun.Interfaces;
-using brinoria.clases.entities;
-using brinoria.lote.Clases.Helper;
-using brinoria.db.cnComun.DataBase;
-using brinoria.lote.EventosInternos;
-using brinoria.lote.Clases.DatabaseFactory;
-using brinoria.clases.CONTROLES_NUEVOS_50.EMD;
-using brinoria.clases.CONTROLES_NUEVOS_50.InformesLote;
-using brinoria.clases.CONTROLES_NUEVOS_50.Logga;
-using sage.msg;
-using brinoria.db.cnComun;
-using static brinoria.lote.Clases.LoteCRM;
-using Config = brinoria.db.cnComun.Configs.Config;
-using MonetaryInfo = brinoria.clases.MonetaryInfo;
-using CallaBex.S50.Messaging.Constants;
-using CallaBex.S50.Messaging.Interface;
-using lote.EventosInternos;
 using CallaBex.Onboarding;
 
 namespace brinoria.lote.Clases

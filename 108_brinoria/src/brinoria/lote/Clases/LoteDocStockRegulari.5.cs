@@ -1,15 +1,7 @@
 using System;
 
 using brinoria.db;
-using brinoria.lote.Conectores;
 using brinoria.interficies;
-using brinoria.lote.Datos;
-using brinoria.lote.Validacions;
-using brinoria.lote.Comunicacions.LoteDocStockComu;
-using brinoria.lote.Comunicacions.LoteDocStockComu.LoteDocStockFacades;
-using brinoria.lote.Estructuras.LoteDocStockEst;
-using brinoria.lote.Estructuras.LoteDocStockEst.LoteDocStockFacades;
-using brinoria.lote.Datos.LoteDocStockDatos;
 
 namespace brinoria.lote.Clases
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using brinoria.db;
-using brinoria.data;
 using System.Windows.Forms;
 using brinoria.interficies;
 

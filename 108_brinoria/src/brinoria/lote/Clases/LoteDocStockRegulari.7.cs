@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.micro;
 
 namespace brinoria.lote.Clases
 {

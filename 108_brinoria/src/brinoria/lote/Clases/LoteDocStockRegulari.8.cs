@@ -1,19 +1,10 @@
 using System;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.scripting;
-using brinoria.socios.clases;
 using brinoria.@global;
-using brinoria.lote.bBitacoras;
 using System.Data;
 using brinoria;
 using brinoria.lote.Clases;
-using brinoria.lote.Clases.BBDD;
-using brinoria.lote.Clases.Interfaz;
-using brinoria.lote.Clases.Interfaz.Agrup;
-using brinoria.lote.Clases.Util;
-using brinoria.socios.comun;
-using brinoria.telefonos.func;
 
 namespace brinoria.lote.Clases
 {

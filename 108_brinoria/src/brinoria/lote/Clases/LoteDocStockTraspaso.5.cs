@@ -6,8 +6,6 @@ using brinoria.lote;
 
 using System.Data.SqlClient;
 using CallaBex.ERP;
-using brinoria.lote.Interfaces;
-using brinoria.lote.Clases.ADO;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -25,16 +25,16 @@ namespace brinoria.lote.Clases
             // The read runs before the delete and covers every line of the document, not just this
             // one, so the stocks of each article, warehouse, size and colour combination seen
             // there are refreshed after the delete.
-            if (!ew.db.DB.SQLExec("SELECT DISTINCT ASI, ARTICULO, ALMORIG AS ALMACEN, TALLA, COLOR, LOTE, LINIA " +
-                      " FROM " + DB.SQLDatabase("LOTES", "LTALBTR") + "   WHERE PERIODO = " + ew.db.DB.SQLString(_cPeriodo) + "  AND EMPRESA = " + ew.db.DB.SQLString(toLinea._Empresa) +
-                      "  AND NUMERO = " + ew.db.DB.SQLString(toLinea._Numero), ref ltbDatosTemporales))
+            if (!brinoria.db.DB.SQLExec("SELECT DISTINCT ASI, ARTICULO, ALMORIG AS ALMACEN, TALLA, COLOR, LOTE, LINIA " +
+                      " FROM " + DB.SQLDatabase("LOTES", "LTALBTR") + "   WHERE PERIODO = " + brinoria.db.DB.SQLString(_cPeriodo) + "  AND EMPRESA = " + brinoria.db.DB.SQLString(toLinea._Empresa) +
+                      "  AND NUMERO = " + brinoria.db.DB.SQLString(toLinea._Numero), ref ltbDatosTemporales))
                 return false;
 
             // Only rows of this line are deleted. An empty read or a failed delete returns false
             // with nothing refreshed.
-            if (!ew.db.DB.SQLExec("Delete From " + ew.db.DB.SQLDatabase("LOTES", "LTALBTR") + " Where empresa = " + ew.db.DB.SQLString(toLinea._Empresa) +
-                  " And numero = " + ew.db.DB.SQLString(toLinea._Numero) + " And linia = " +
-                  ew.db.DB.SQLString(toLinea._LineaReal) + " And periodo = " + ew.db.DB.SQLString(_cPeriodo)))
+            if (!brinoria.db.DB.SQLExec("Delete From " + brinoria.db.DB.SQLDatabase("LOTES", "LTALBTR") + " Where empresa = " + brinoria.db.DB.SQLString(toLinea._Empresa) +
+                  " And numero = " + brinoria.db.DB.SQLString(toLinea._Numero) + " And linia = " +
+                  brinoria.db.DB.SQLString(toLinea._LineaReal) + " And periodo = " + brinoria.db.DB.SQLString(_cPeriodo)))
                 return false;
             
             string lcArticuloAntiguo= string.Empty;
@@ -58,7 +58,7 @@ namespace brinoria.lote.Clases
                     {
                         // The result is ignored on purpose. COSTELOT rows are removed only for
                         // this line's ASI and only when lot costing is on.
-                        ew.db.DB.SQLExec("DELETE " + ew.db.DB.SQLDatabase("LOTES", "COSTELOT") + " WHERE ASI = " + ew.db.DB.SQLString(ldrDatos["asi"]) + " ");
+                        brinoria.db.DB.SQLExec("DELETE " + brinoria.db.DB.SQLDatabase("LOTES", "COSTELOT") + " WHERE ASI = " + brinoria.db.DB.SQLString(ldrDatos["asi"]) + " ");
                     }
                     
 
@@ -155,10 +155,10 @@ namespace brinoria.lote.Clases
         {
             System.Data.DataTable ltbDatos = new System.Data.DataTable();
             //Al ultimo SQLExec le añado la condicion " AND LOTE!='' " xque con esto nos traemos solo los lotes de los articulos con lotes
-            ew.db.DB.SQLExec("SELECT ARTICULO,LOTE" + lcConsulta + " FROM " + ew.db.DB.SQLDatabase("LOTES", "LTALBTR") +
-                            " WHERE PERIODO = " + ew.db.DB.SQLString(_cPeriodo) +
-                            "  AND EMPRESA   = " + ew.db.DB.SQLString(_oDocLin._Empresa) +
-                            " AND NUMERO    = " + ew.db.DB.SQLString(_oDocLin._Numero) + " AND LINIA = " +ew.db.DB.SQLString(_oDocLin._LineaReal) +  " AND LOTE!='' ", ref ltbDatos);
+            brinoria.db.DB.SQLExec("SELECT ARTICULO,LOTE" + lcConsulta + " FROM " + brinoria.db.DB.SQLDatabase("LOTES", "LTALBTR") +
+                            " WHERE PERIODO = " + brinoria.db.DB.SQLString(_cPeriodo) +
+                            "  AND EMPRESA   = " + brinoria.db.DB.SQLString(_oDocLin._Empresa) +
+                            " AND NUMERO    = " + brinoria.db.DB.SQLString(_oDocLin._Numero) + " AND LINIA = " +brinoria.db.DB.SQLString(_oDocLin._LineaReal) +  " AND LOTE!='' ", ref ltbDatos);
 
             return ltbDatos;
         }

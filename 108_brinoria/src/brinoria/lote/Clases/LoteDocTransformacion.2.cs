@@ -1,16 +1,8 @@
 namespace brinoria.lote.Clases {
     using System.Data.SqlClient;
     using System.Windows.Forms;
-    using sage.CollectionExtensionMethods;
-    using brinoria.AsientosContables.Clases;
-    using brinoria.Clases;
-    using brinoria.Clases.DataBase;
-    using brinoria.controles;
-    using brinoria.DatosFinancieros.Clases;
     using brinoria.db;
-    using brinoria.GestionYMantenimientos.Clases;
     using brinoria.interficies;
-    using brinoria.objetos.Documentos;
     
     public partial class LoteDocTransformacion : Lote, IFabricacionExtendidas {
 

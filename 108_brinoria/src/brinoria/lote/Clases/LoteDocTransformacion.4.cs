@@ -1,13 +1,9 @@
 using brinoria.interficies;
-using brinoria.utilidades;
 using System;
 using System.Windows;
 
 using brinoria.db;
-using brinoria.sql;
 using System.Windows.Forms;
-using brinoria.lote.Transversales.UI;
-using CallaBex.BpmAdministracion.Control.Winform.BaseComponents;
 
 namespace brinoria.lote.Clases
 {

@@ -1,10 +1,7 @@
 using brinoria.@global;
 using brinoria.db;
 using brinoria.db.Clases;
-using brinoria.i18n;
-using brinoria.impresion.classes;
 using brinoria.interficies;
-using brinoria.modulos.lotes.Clases.Models;
 using brinoria.reports;
 using System;
 using System.Collections.Generic;
@@ -12,8 +9,6 @@ using System.Data;
 using System.Data.Common;
 using System.Drawing;
 using System.Windows.Forms;
-using static brinoria.lotes.Clases.eTypClave;
-using static brinoria.lotes.Clases.Pendientes;
 
 namespace brinoria.lote.Clases
 {

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using brinoria.lote.Interfaces;
 
 namespace brinoria.lote.Clases
 {

@@ -1,10 +1,5 @@
-using brinoria.auditoria;
-using brinoria.controles;
 using brinoria.db;
-using brinoria.excepciones;
 using brinoria.interficies;
-using brinoria.util;
-using brinoria6.controles;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -2,15 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.formularios;
-using brinoria.lote.Clases.Dts;
-using brinoria.lote.Informes;
-using brinoria.general;
 using brinoria.interficies;
-using brinoria.mensajes;
-using brinoria.S50.Clases;
-using brinoria.sncronizar.Clases;
-using brinoria.controles;
 
 namespace brinoria.lote.Clases
 {

@@ -2,11 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using brinoria.interficies;
 using brinoria.db;
-using sage.bo;
 using System.Windows.Forms;
-using PartidasAbiertas;
-using CallaBex.S50.Library;
-using brinoria.lib;
 
 namespace brinoria.lote.Clases
 

@@ -1,18 +1,9 @@
 using System.Data;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.docextra.Clases.DAO;
-using brinoria.docmar.Clases.Common;
-using brinoria.ext;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.lin.Clases;
-using brinoria.lote.Clases.DAO;
-using brinoria.prod.Clases;
-using brinoria.serie_lote.Clases;
-using brinoria.utils;
 using System.Linq;
-using static brinoria.lote.Clases.DAO.LoteDetDAO;
 
 namespace brinoria.lote.Clases
 {

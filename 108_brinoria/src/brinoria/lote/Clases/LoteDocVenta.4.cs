@@ -1,6 +1,5 @@
 using System;
 using brinoria.db;
-using brinoria.extensiones;
 using brinoria.interficies;
 
 namespace brinoria.lote.Clases

@@ -2,15 +2,9 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 
-using brinoria.controles;
-using brinoria.funciones;
-using sage.Almacenes.Clases;
 using brinoria.db;
 using brinoria.lote.Clases;
 using System.Data.SqlClient;
-using brinoria.lote.Properties;
-using brinoria.varios;
-using brinoria.exploracion;
 
 namespace brinoria.lote.Clases
 {

@@ -1,12 +1,8 @@
-using CallaBex.S50.Base;
-using CallaBex.S50.Documento;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.ewbase;
-using brinoria.ewbase.LeeEmpresa;
 using brinoria.interficies;
-using brinoria.ventasext;
 using System;
 using System.Collections.Generic;
 using System.Data;

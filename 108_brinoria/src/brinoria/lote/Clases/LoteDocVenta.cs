@@ -3,9 +3,7 @@ using brinoria.db;
 using System.Collections.Generic;
 using System;
 using System.Linq;
-using brinoria.lote.Clases.Parametros;
 using brinoria.interficies;
-using brinoria.interficies.Parametros;
 using CallaBex.S50.ValidationsAttribute;
 
 

@@ -1,12 +1,11 @@
 using brinoria.interficies;
-using brinoria.controls;
 using brinoria.lote.Clases;
 using System.Data;
 using brinoria.db;
 
 namespace brinoria.lote.Clases
 {
-    public partial class LoteDocVentaDeposito : brinoria.lote.Clases.Lote, brinoria.interficies.IVentasExtendidas, brinoria.interficies.ILinVenDetOperable
+    public partial class LoteDocVentaDeposito : brinoria.lote.Clases.Lote, brinoria.interficies.IVentasExtendidas, brinoria.lote.ILinVenDetOperable
     {
 
         /// <summary>

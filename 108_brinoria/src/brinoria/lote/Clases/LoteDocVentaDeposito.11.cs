@@ -1,12 +1,7 @@
 using System;
 using System.Data;
-using brinoria.bse;
-using brinoria.log;
-using brinoria.documentos;
-using brinoria.documentos.interficies;
 using brinoria.interficies;
 using brinoria.db;
-using brinoria.env;
 
 namespace brinoria.lote.Clases
 {

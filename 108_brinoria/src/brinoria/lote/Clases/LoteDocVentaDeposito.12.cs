@@ -4,18 +4,10 @@ using System.Linq;
 using brinoria.db;
 using brinoria.docsven;
 using System.Data;
-using brinoria.lote.Clases.DTO;
-using brinoria.lote.Interficies;
 using brinoria.ewbase;
-using brinoria.artser;
-using brinoria.AXSDK;
 using System.Collections;
-using brinoria.lote.Controles;
-using brinoria.files;
-using brinoria.ERPFunctions;
 using brinoria.reports;
 using System.Windows.Forms;
-using brinoria.lote.Clases.Inventario;
 using brinoria.@global;
 
 

@@ -1,10 +1,5 @@
 using brinoria.db;
-using brinoria.controles;
-using brinoria.funciones;
 using brinoria.interficies;
-using brinoria.configuracion;
-using brinoria.clases;
-using brinoria.clases.negocio;
 using System.Windows.Forms;
 using CallaBex.ERP.SEPA;
 

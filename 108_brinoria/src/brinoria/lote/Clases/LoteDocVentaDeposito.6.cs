@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.meta;
 
 namespace brinoria.lote.Clases
 {

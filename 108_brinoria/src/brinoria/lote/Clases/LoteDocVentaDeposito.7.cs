@@ -5,10 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using brinoria.db;
-using brinoria.controls.forms;
 using brinoria.lote.Clases;
-using brinoria.classes.meta4;
-using brinoria.datatables;
 using brinoria.functions;
 using brinoria.interficies;
 

@@ -1,6 +1,4 @@
 using brinoria.interficies;
-using brinoria.bd;
-using brinoria.t50;
 
 namespace brinoria.lote.Clases
 {

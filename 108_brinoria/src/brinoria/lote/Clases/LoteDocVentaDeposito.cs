@@ -1,16 +1,7 @@
 using Microsoft.CSharp.RuntimeBinder;
-using Sage.SageNetwork.Connector.OnPremise;
-using Sage.SageNetwork.Connector.OnPremise.Common;
-using Sage.SageNetwork.Connector.OnPremise.Common.Models;
-using brinoria.comp;
-using brinoria.datos;
-using brinoria.formatter;
 using brinoria.interficies;
 using brinoria.images;
-using brinoria.lib;
-using brinoria.lote.Clases.TPV;
 using brinoria.reports;
-using sage.salesplatform.Jobs.HistorySalesBatch;
 using System.Data.SqlTypes;
 using System.Security.Policy;
 

@@ -2,9 +2,6 @@ using System;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.lote.Clases;
-using brinoria.lote.Facil;
-using brinoria.mantenimientos.Clases;
-using brinoria.mantenimientos.ClasesGlobales;
 
 namespace brinoria.lote.Clases
 {

@@ -1,11 +1,4 @@
-using Sage.Reporting.Model.VectorControls;
 using brinoria.db;
-using brinoria.lote.Modelo;
-using brinoria.maestros;
-using brinoria.maestros.Clases;
-using brinoria.maestros.Modelo;
-using sage.s50.Core.EW.Core.BL;
-using sage.serie.venta;
 using System;
 using System.Windows.Forms;
 

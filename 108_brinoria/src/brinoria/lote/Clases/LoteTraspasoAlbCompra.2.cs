@@ -1,14 +1,6 @@
 using brinoria.db;
-using brinoria.controls;
 using Microsoft.VisualBasic;
 using System.Windows.Forms.DataVisualization.Charting;
-using CallaBex.Controls.Tools;
-using CallaBex.Settings.Impl;
-using CallaBex.Controls.SageControls;
-using CallaBex.Context;
-using CallaBex.Context.Impl;
-using CallaBex.ContinuousChange.Impl;
-using CallaBex.Settings;
 using CallaBex.Controls;
 
 namespace brinoria.lote.Clases

@@ -5,24 +5,13 @@
 
 using System;
 using System.Collections.Generic;
-using brinoria.@interface;
-using sage.kernel.contracts;
-using sage.kernel.utility;
-using brinoria.bd;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.@base;
-using brinoria.@interface.tools;
-using brinoria.udt;
 using System.Data;
 using brinoria.articulo;
-using sage.efactory.kernel.utility;
-using Steel.resources;
 using brinoria.@global;
 //////${INICIO DE LA CARPETA PERSONALIZA}
-using brinoria.lote.udt;
 using System.Windows.Forms;
-using brinoria.DesktopTools.configuracion;
 using brinoria.lote;
 ////${FIN DE LA CARPETA PERSONALIZA}
 namespace brinoria.lote.Clases

@@ -5,7 +5,6 @@ using brinoria.interficies;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.lote.Clases;
-using brinoria.utils;
 
 namespace brinoria.lote.Clases
 {

@@ -6,11 +6,7 @@ using brinoria.articulo;
 using brinoria.docscompra;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.numerico;
 using brinoria.db;
-using brinoria.entity;
-using brinoria.lote.ClasesGenerales;
-using brinoria.parametros;
 
 
 namespace brinoria.lote.Clases

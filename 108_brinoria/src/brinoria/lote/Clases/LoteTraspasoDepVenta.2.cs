@@ -1,12 +1,8 @@
 using brinoria.db;
 using System.Windows.Forms;
-using brinoria.images.Clases;
 using brinoria.lote.Forms;
-using brinoria.lote.Clases.Sage;
-using brinoria.lote.Helpers;
 using CallaBex.S50.ValidationsAttribute;
 using ERP = CallaBex.ERP;
-using CallaBex.S50.WebView.Models.Api.Entity;
 
 namespace brinoria.lote.Clases
 {

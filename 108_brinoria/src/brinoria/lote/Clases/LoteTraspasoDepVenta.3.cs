@@ -1,8 +1,5 @@
 using brinoria.db;
-using brinoria.lote.v002;
 using System.Windows.Forms;
-using brinoria.Herramientas;
-using brinoria.IMIEquipos.Clases;
 
 namespace brinoria.lote.Clases {
     public partial class LoteTraspasoDepVenta : LoteTraspaso {

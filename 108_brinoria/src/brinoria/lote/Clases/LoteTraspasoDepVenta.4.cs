@@ -1,7 +1,5 @@
 using Microsoft.VisualBasic;
 using brinoria.db;
-using brinoria.fac.Clases;
-using brinoria.fac.Extranjeras;
 using brinoria.global;
 using System.Data;
 using System.Windows.Forms;

@@ -1,5 +1,4 @@
 using brinoria.db;
-using brinoria.reports.Clases.ArticulosFormas;
 using System.Management;
 using System.Windows.Forms;
 

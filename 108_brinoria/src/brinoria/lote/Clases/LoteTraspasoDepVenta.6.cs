@@ -1,10 +1,4 @@
 using brinoria.db;
-using brinoria.excel;
-using brinoria.excel.Imprimir;
-using brinoria.lote.Modelo;
-using sage.s50.Core.EW.Core.BL;
-using sage.serie.compra;
-using sage.serie.venta;
 using System;
 
 namespace brinoria.lote.Clases

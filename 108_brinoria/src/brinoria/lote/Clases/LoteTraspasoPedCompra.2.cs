@@ -1,8 +1,6 @@
 using brinoria.db;
 using System.Data;
 using brinoria.lote;
-using brinoria.EntidadDocVenta;
-using brinoria.EntidadClaseLote;
 using brinoria.docscompra;
 
 

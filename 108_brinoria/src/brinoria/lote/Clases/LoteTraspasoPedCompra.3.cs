@@ -1,7 +1,6 @@
 namespace brinoria.lote.Clases
 {
     using brinoria.db;
-    using brinoria.sc;
 
     public partial class LoteTraspasoPedCompra : LoteTraspaso
     {

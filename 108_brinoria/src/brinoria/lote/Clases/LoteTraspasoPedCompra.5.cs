@@ -5,20 +5,8 @@ using System.Web;
 using System.Data.SqlClient;
 
 using brinoria.lote;
-using brinoria.excepciones;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.lote.Clases.LoteAjenos;
-using brinoria.lote.Clases.LoteAsignacion;
-using brinoria.lote.Clases.LoteLecturaCB;
-using brinoria.lote.Interfaces;
-using brinoria.documentos.impuestos;
-using brinoria.documentos;
-using brinoria.documentos.gestion;
-using sage.invsec;
-using sage.invsec.Clases;
-using brinoria.producto;
-using brinoria.core;
 
 namespace brinoria.lote.Clases
 {

@@ -1,4 +1,3 @@
-using brinoria.controls;
 using brinoria.db;
 using System.Windows.Forms;
 

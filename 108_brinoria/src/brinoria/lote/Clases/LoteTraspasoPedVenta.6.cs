@@ -1,11 +1,6 @@
-using brinoria.common.log;
 using brinoria.db;
-using brinoria.gc.Clases.v2.Articulos.Lotes;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.misc;
-using brinoria.misc.cache;
-using brinoria.series;
 using System;
 using System.Data;
 

@@ -5,9 +5,7 @@ using System.Data;
 
 using brinoria.articulo;
 using brinoria.interficies;
-using brinoria.depoex;
 using brinoria.docsven;
-using brinoria.ubicaciones;
 using brinoria.docventatpv;
 using brinoria.db;
 using System.Collections.Generic;

@@ -2,15 +2,8 @@ using System.Data;
 using System.Windows.Forms;
 
 using brinoria.db;
-using brinoria.exc;
-using brinoria.erp;
-using brinoria.erp.Inventario;
-using brinoria.erp.Comercial;
 
-using brinoria.lote.form;
-using brinoria.madry;
 
-using brinoria.util;
 using brinoria.lote.Clases;
 using static brinoria.db.DB;
 using brinoria.@global;

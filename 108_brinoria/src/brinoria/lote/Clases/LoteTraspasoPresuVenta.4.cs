@@ -1,5 +1,4 @@
 using brinoria.db;
-using brinoria.style;
 using System.Windows.Forms;
 
 namespace brinoria.lote.Clases

@@ -3,17 +3,6 @@ using System.Data.SqlClient;
 using System.Web;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.erpbase.vm;
-using brinoria.erpbase.vm.Extractor;
-using brinoria.lote.Clases.ExternalCalls;
-using brinoria.lote.Clases.Repository;
-using brinoria.lote.Clases.Service;
-using brinoria.lote.Clases.Service.Contracts;
-using brinoria.lote.Clases.TypeFormula;
-using brinoria.lote.ItemViewModel;
-using brinoria.lote.vm;
-using brinoria.util;
-using static brinoria.erpbase.vm.DiccionarioEntidades;
 
 namespace brinoria.lote.Clases
 {

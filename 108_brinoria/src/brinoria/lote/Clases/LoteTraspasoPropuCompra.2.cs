@@ -3,13 +3,9 @@ using System.Data;
 using System.Windows.Forms;
 using CallaBex.S50.ValidationsAttribute;
 using brinoria.db;
-using brinoria.lib;
-using brinoria.lib.Interfaces;
-using brinoria.lib.messages;
 using brinoria.@global;
 using brinoria.lote;
 using brinoria.lote.Clases;
-using brinoria.s50.DatosEF;
 
 namespace brinoria.lote.Clases
 {

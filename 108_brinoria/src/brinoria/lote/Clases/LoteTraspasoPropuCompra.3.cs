@@ -1,5 +1,4 @@
 using brinoria.db;
-using brinoria.S50.Lotes.Quants;
 
 namespace brinoria.lote.Clases
 {

@@ -2,7 +2,6 @@ namespace brinoria.lote.Clases
 {
     using System;
     using brinoria.db;
-    using brinoria.lote.Library;
 
 
     public partial class LoteTraspasoPropuCompra : LoteTraspaso

@@ -204,7 +204,7 @@ namespace brinoria.lote.Clases
         /// <returns></returns>
         public DataTable _Stocklote(
             string tcWhere,
-            stocks.Stock.TipoValoracion teValoracion = stocks.Stock.TipoValoracion.IncluyendoDepositos,
+            velnetor.Stock.TipoValoracion teValoracion = velnetor.Stock.TipoValoracion.IncluyendoDepositos,
             DateTime? tdFecha = null
             )
         {
@@ -235,7 +235,7 @@ namespace brinoria.lote.Clases
             // all movements.
             switch (teValoracion)
             {
-                case stocks.Stock.TipoValoracion.DepositosCompra:
+                case velnetor.Stock.TipoValoracion.DepositosCompra:
                     // Each lambda assigns a different local table, so the parallel queries share
                     // no result variable. Parallel.Invoke returns only when every query has
                     // finished, and an exception from any of them is rethrown as an
@@ -251,7 +251,7 @@ namespace brinoria.lote.Clases
                     );
 
                     break;
-                case stocks.Stock.TipoValoracion.DepositosVenta:
+                case velnetor.Stock.TipoValoracion.DepositosVenta:
                     Parallel.Invoke(() =>
                     {
                         Ltdepve = _Stocklote_Ltdepve(tcWhere, false);
@@ -262,7 +262,7 @@ namespace brinoria.lote.Clases
                     }
                     );
                     break;
-                case stocks.Stock.TipoValoracion.SoloDepositos:
+                case velnetor.Stock.TipoValoracion.SoloDepositos:
                     Parallel.Invoke(() =>
                     {
                         Ltdepco = _Stocklote_Ltdepco(tcWhere);
@@ -282,7 +282,7 @@ namespace brinoria.lote.Clases
                     );
                     break;
 
-                case stocks.Stock.TipoValoracion.SinDepositos:
+                case velnetor.Stock.TipoValoracion.SinDepositos:
 
                     // Opening stock and regularisations are loaded before, and outside, the
                     // parallel block, one after the other; only the movement queries run
@@ -335,7 +335,7 @@ namespace brinoria.lote.Clases
                         Ltpedco = _Stocklote_Ltpedco(tcWhere);
                     }
                     break;
-                case stocks.Stock.TipoValoracion.ConDepositosCompra:
+                case velnetor.Stock.TipoValoracion.ConDepositosCompra:
 
                     Ltstini = _Stocklote_Ltstini(tcWhere);
                     Ltregul = _Stocklote_Ltregul(tcWhere);
@@ -392,7 +392,7 @@ namespace brinoria.lote.Clases
                         Ltpedco = _Stocklote_Ltpedco(tcWhere);
                     }
                     break;
-                case stocks.Stock.TipoValoracion.ConDepositosVenta:
+                case velnetor.Stock.TipoValoracion.ConDepositosVenta:
 
                     Ltstini = _Stocklote_Ltstini(tcWhere);
                     Ltregul = _Stocklote_Ltregul(tcWhere);
@@ -521,15 +521,15 @@ namespace brinoria.lote.Clases
             // thread, one table at a time, never inside Parallel.Invoke.
             switch (teValoracion)
             {
-                case stocks.Stock.TipoValoracion.DepositosCompra:
+                case velnetor.Stock.TipoValoracion.DepositosCompra:
                     _Stocklote_Acumular(Ltdepco);
                     _Stocklote_Acumular(LtdepcoT);
                     break;
-                case stocks.Stock.TipoValoracion.DepositosVenta:
+                case velnetor.Stock.TipoValoracion.DepositosVenta:
                     _Stocklote_Acumular(Ltdepve);
                     _Stocklote_Acumular(LtdepveT);
                     break;
-                case stocks.Stock.TipoValoracion.SoloDepositos:
+                case velnetor.Stock.TipoValoracion.SoloDepositos:
                     _Stocklote_Acumular(Ltdepco);
                     _Stocklote_Acumular(LtdepcoT);
                     _Stocklote_Acumular(Ltdepve);

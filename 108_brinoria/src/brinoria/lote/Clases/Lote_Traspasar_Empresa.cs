@@ -5,11 +5,7 @@ using brinoria.db;
 using System.Data;
 using brinoria.interficies;
 using System.ComponentModel;
-using brinoria.excepciones;
-using brinoria.lote.vistas;
 using System.Windows.Forms;
-using brinoria.svr.adminrn.clases;
-using brinoria.correo;
 
 using brinoria.docventatpv;
 

@@ -8,7 +8,7 @@ namespace brinoria.lote.Clases
     /// Records each batch of a purchase document line on deposit in LTDEPCO, at most once per key,
     /// when a batch is assigned to that line.
     /// </summary>
-    public class _Asignar_Articulos_LoteDocCompraDeposito_Behaviour : brinoria.lote.Clases.IValidadorLote
+    public class _Asignar_Articulos_LoteDocCompraDeposito_Behaviour : brinoria.lote.IValidadorLote
     {
         /// <summary>
         /// The period is read once, when the instance is created, so a later change to "wc_any" is

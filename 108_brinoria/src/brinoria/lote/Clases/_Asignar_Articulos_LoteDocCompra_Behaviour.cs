@@ -1,11 +1,8 @@
 using System;
 using brinoria.db;
-using brinoria.excepcio;
-using brinoria.identificador;
 using brinoria.interficies;
 using brinoria.lote.Clases;
 using brinoria.@global;
-using brinoria.lang;
 
 namespace brinoria.lote.Clases
 {

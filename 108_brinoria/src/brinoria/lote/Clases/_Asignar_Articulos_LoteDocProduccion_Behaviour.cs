@@ -1,20 +1,10 @@
 using System;
 using System.Data;
 using brinoria.db;
-using brinoria._objectos;
 using brinoria.interficies;
 using System.Transactions;
-using brinoria.ERP;
-using brinoria.catalogo;
-using brinoria.mensajeria;
-using brinoria._global;
-using brinoria.data;
-using brinoria.documentos;
-using brinoria.exceptions;
-using brinoria.utilidades;
 using System.Windows.Forms;
 using brinoria.@global;
-using brinoria.formatos;
 
 
 

@@ -1,10 +1,7 @@
 using System;
-using brinoria.lote.Constantes;
 using brinoria.interficies;
 using brinoria.db;
-using brinoria.exceptions;
 using System.Data;
-using brinoria.lote.Metodos;
 
 namespace brinoria.lote.Clases
 {

@@ -1,8 +1,5 @@
-using brinoria.comun;
-using brinoria.control;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.view;
 
 namespace brinoria.lote.Clases;
 

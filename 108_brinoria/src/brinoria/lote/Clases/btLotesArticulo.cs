@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria.functions;
-using brinoria.entorno;
 
 namespace brinoria.lote.Clases
 {

@@ -1,6 +1,5 @@
 using System;
 using brinoria.functions;
-using brinoria.entorno;
 
 namespace brinoria.lote.Clases
 {

@@ -1,17 +1,8 @@
-using brinoria.controles.Forms;
-using brinoria.docsven.Docsven;
-using brinoria.docsven.Documents.Interfaces;
-using brinoria.docton.Doctons;
+using static brinoria.docsven.Docsven;
 using brinoria.functions;
 using brinoria.global;
-using brinoria.isam.Clases;
-using brinoria.isam.Controller;
-using brinoria.isamc.Clases;
-using brinoria.isamc.Controller;
 using brinoria.lote.Clases;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Param;
-using brinoria.transporte.Controller.BasesDatos;
 using System;
 using System.Linq;
 using System.Web.Script.Serialization;

@@ -1,17 +1,10 @@
 using System.Linq;
 using System.Windows.Forms;
 
-using Selector;
-using VentaAuto.ClassDKN;
-using utilidades;
 using brinoria.formul.Forms;
-using velnetor.StockINI;
+using static velnetor.StockINI;
 
-using brinoria.lote.MODEL;
 using brinoria.reports;
-using brinoria.lote.Acceso;
-using CommonApi.Log;
-using CommonApi;
 using brinoria.lote.Clases;
 using CallaBex.S50.Fabricacion.Negocio.Documentos;
 

@@ -1,7 +1,4 @@
 using brinoria.lote.Clases;
-using brinoria.lote.Properties;
-using brinoria.lote.Utils;
-using brinoria.util;
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;

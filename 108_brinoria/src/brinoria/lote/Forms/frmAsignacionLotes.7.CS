@@ -6,14 +6,15 @@ using System.Windows.Forms;
 using CallaBex.S50.Fabricacion.Negocio.Documentos;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.@global;
 using brinoria.lote.Clases;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.articulo;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.lote.Forms
 {

@@ -3,16 +3,10 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.@interface;
 using brinoria.@global;
-using brinoria.controlador;
-using brinoria.data;
 using brinoria.docventatpv;
 using brinoria.formul.Forms;
-using brinoria.bbdd;
-using brinoria.update;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.Util;
 using brinoria.txtbox;
 using brinoria.lote.Clases;
 

@@ -3,16 +3,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using brinoria.interficies;
-using brinoria.controles;
-using brinoria.fiterrors;
-using brinoria.buscador;
 using brinoria.objetos;
-using brinoria.idioma;
-using brinoria.herramientas;
 using brinoria.@global;
-using brinoria.funcionesutiles;
-using brinoria.library.datalayer;
-using brinoria.objetos.consultas;
 using brinoria.formul.Forms;
 
 namespace brinoria.lote.Forms

@@ -1,13 +1,10 @@
 using System;
 using System.Windows.Forms;
-using brinoria.lote.Capas;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.ewbase;
-using brinoria.controles;
-using brinoria.fiterrors;
 using brinoria.objetos;
-using brinoria.funcionesutiles;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.lote.Forms
 {

@@ -11,6 +11,7 @@ using brinoria.functions;
 using brinoria.db;
 using System.Data;
 using brinoria.lote.Clases;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.lote.Forms
 {

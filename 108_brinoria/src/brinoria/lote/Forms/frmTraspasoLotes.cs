@@ -3,11 +3,12 @@ using brinoria.formul.Forms;
 using brinoria.@global;
 using brinoria.lote.Clases;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.lote.Forms
 {

@@ -1,8 +1,7 @@
 using Newtonsoft.Json;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.lote.Forms.SimuladorVariablesEan;
-using brinoria.lote.Properties;
+using static brinoria.lote.Forms.SimuladorVariablesEan;
 using brinoria.objetos;
 using System;
 using System.Windows.Forms;

@@ -1,12 +1,10 @@
 using brinoria.interficies;
 using System.Windows.Forms;
-using brinoria.directorio;
 using brinoria.o365.Clases;
 using brinoria.o365.UserControls;
 using brinoria.enumerations;
 using System.Web.Script.Serialization;
 using brinoria.functions;
-using static brinoria.interficies.Entitys.O365Models;
 
 namespace brinoria.o365.Clases
 {

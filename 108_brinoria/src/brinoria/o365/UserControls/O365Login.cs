@@ -1,12 +1,9 @@
-using CallaBex.DriveManagement.Interfaces;
-using brinoria._class;
 using brinoria.enumerations;
 using brinoria.functions;
 using brinoria.images;
 using brinoria.interficies;
 using brinoria.o365.Clases;
 using brinoria.objetos;
-using brinoria.titulos;
 using System;
 using System.Windows.Forms;
 

@@ -29,8 +29,8 @@ namespace brinoria.objetos.UserControls {
 				System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DivisaDocumentos));
 				this._oTablePpal = new brinoria.objetos.ewtablelayoutpanel();
 				this._oCmbDivisa = new brinoria.txtbox.UserControls.cmbDivisa();
-				this.btCotiza = new brinoria.botones.ewbutton();
-				this._oNudCotiza = new brinoria.txtbox.ewnumericupdown();
+				this.btCotiza = new brinoria.objetos.ewbutton();
+				this._oNudCotiza = new brinoria.objetos.ewnumericupdown();
 				this._oImagen = new brinoria.picturebox.ewpicturebox();
 				this._oToolTip = new System.Windows.Forms.ToolTip(this.components);
 				this._oTablePpal.SuspendLayout();
@@ -154,8 +154,8 @@ namespace brinoria.objetos.UserControls {
 
 			private brinoria.objetos.ewtablelayoutpanel _oTablePpal;
 			private brinoria.txtbox.UserControls.cmbDivisa _oCmbDivisa;
-			private brinoria.botones.ewbutton btCotiza;
-			private brinoria.txtbox.ewnumericupdown _oNudCotiza;
+			private brinoria.objetos.ewbutton btCotiza;
+			private brinoria.objetos.ewnumericupdown _oNudCotiza;
 			private brinoria.picturebox.ewpicturebox _oImagen;
 			private System.Windows.Forms.ToolTip _oToolTip;
 		}

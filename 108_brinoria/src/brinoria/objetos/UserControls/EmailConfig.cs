@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using brinoria.@global;
-using brinoria.log;
 using brinoria.ewbase;
 using System.IO;
 using System.Net.Mail;

@@ -3,12 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.ComponentModel;
-using brinoria.mensajes;
-using brinoria.objetos.frmObjetos;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.ewbase;
-using brinoria.dataacces;
 
 namespace brinoria.objetos.UserControls
 {
@@ -178,7 +175,7 @@ namespace brinoria.objetos.UserControls
         {
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.ewgrid1 = new brinoria.objetos.UserControls.ewgrid();
+            this.ewgrid1 = new brinoria.objetos.ewgrid();
             this.ColBase = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ColPrcIva = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ColImpIva = new System.Windows.Forms.DataGridViewTextBoxColumn();

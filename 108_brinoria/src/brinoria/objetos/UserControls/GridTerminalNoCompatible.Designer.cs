@@ -29,10 +29,10 @@ namespace brinoria.objetos.UserControls
         /// </summary>
         private void InitializeComponent()
         {
-            this.ewpanel1 = new brinoria.objetos.UserControls.ewpanel();
+            this.ewpanel1 = new brinoria.objetos.ewpanel();
             this.ewPanelTituloTerminalNoCompatible = new brinoria.objetos.UserControls.ewPanelTitulo();
-            this.mtgTerminalNoCompatible = new brinoria.ewbase.Mantegrid();
-            this.ewInfoOrdNOCom = new brinoria.objetos.UserControls.ewlabel();
+            this.mtgTerminalNoCompatible = new brinoria.objetos.UserControls.Mantegrid();
+            this.ewInfoOrdNOCom = new brinoria.objetos.ewlabel();
             this.ewpanel1.SuspendLayout();
             this.ewPanelTituloTerminalNoCompatible.SuspendLayout();
             this._Mantegrid.SuspendLayout();
@@ -116,7 +116,7 @@ namespace brinoria.objetos.UserControls
 
         #endregion
         private ewpanel ewpanel1;
-        private brinoria.ewbase.Mantegrid mtgTerminalNoCompatible;
+        private brinoria.objetos.UserControls.Mantegrid mtgTerminalNoCompatible;
         private brinoria.objetos.UserControls.ewPanelTitulo ewPanelTituloTerminalNoCompatible;
         private ewlabel ewInfoOrdNOCom;
     }

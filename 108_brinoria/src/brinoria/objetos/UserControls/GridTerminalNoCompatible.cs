@@ -5,7 +5,6 @@ using brinoria.ewbase;
 using brinoria.interficies;
 using sage._50;
 using Microsoft.Win32;
-using brinoria.che;
 using brinoria.db;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -33,7 +32,7 @@ namespace brinoria.objetos.UserControls
         /// <summary>
         /// Exposes the inner maintenance grid so callers can reach its grid and buttons.
         /// </summary>
-        public brinoria.ewbase.Mantegrid _Mantegrid { get { return this.mtgTerminalNoCompatible; } }
+        public brinoria.objetos.UserControls.Mantegrid _Mantegrid { get { return this.mtgTerminalNoCompatible; } }
 
 
         private string titulo = "Propiedades";
@@ -51,7 +50,7 @@ namespace brinoria.objetos.UserControls
             {
                 ConfigurarGrid();
                 ConfigurarBrowMante();
-                this.mtgTerminalNoCompatible._Row_Delete_Before += new ewbase.Mantegrid._Row_Delete_Before_Handler(mtgTerminalNoCompatible_Row_Delete_Before);
+                this.mtgTerminalNoCompatible._Row_Delete_Before += new brinoria.objetos.UserControls.Mantegrid._Row_Delete_Before_Handler(mtgTerminalNoCompatible_Row_Delete_Before);
             }
         }
 

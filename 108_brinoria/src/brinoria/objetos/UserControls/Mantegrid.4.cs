@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.botones;
 using brinoria.ewbase;
-using brinoria.servicemodels;
-using Utilidades;
 namespace brinoria.objetos.UserControls {
     public partial class Mantegrid : UserControl {
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using System.Diagnostics.CodeAnalysis;
 
-using brinoria.controls;
 using brinoria.functions;
 
 namespace brinoria.objetos.UserControls

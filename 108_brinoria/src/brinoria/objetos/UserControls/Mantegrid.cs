@@ -4,10 +4,8 @@ using System.Windows.Forms;
 using brinoria.botones;
 using System.ComponentModel;
 using brinoria.functions;
-using brinoria.data;
 using brinoria.ewbase;
 using brinoria.botones.Clases;
-using brinoria.controles;
 using brinoria.interficies;
 using brinoria.formul;
 

@@ -385,7 +385,7 @@ namespace brinoria.objetos.UserControls
         {
             // This runs only in the running application and while the control is visible, and only
             // when Add, Delete and Insert are all hidden.
-            if (ew.@global.EW_GLOBAL._EsEjecutable && this.Visible) {
+            if (brinoria.@global.EW_GLOBAL._EsEjecutable && this.Visible) {
                 if (!_Anadir_Visible && !_Borrar_Visible && !_Insertar_Visible)
                 {
                     if (!_MostrarBrowMante || //Si no esta activado el mostar los Browses y Mantes

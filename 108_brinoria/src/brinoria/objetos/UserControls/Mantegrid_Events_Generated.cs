@@ -2,12 +2,9 @@ using System;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using brinoria.tablas;
-using brinoria.comun;
 using brinoria.objetos;
 using brinoria.ewbase;
 using brinoria.botones;
-using brinoria.objetos.forms;
 
 namespace brinoria.objetos.UserControls
 {

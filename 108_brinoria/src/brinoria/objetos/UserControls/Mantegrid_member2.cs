@@ -3,12 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using brinoria.tablas;
-using brinoria.comun;
 using brinoria.objetos;
 using brinoria.ewbase;
 using brinoria.botones;
-using brinoria.objetos.forms;
 namespace brinoria.objetos.UserControls
 {
 	public partial class Mantegrid : UserControl

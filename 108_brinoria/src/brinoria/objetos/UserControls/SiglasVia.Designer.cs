@@ -33,7 +33,7 @@ namespace brinoria.objetos.UserControls
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SiglasVia));
-            this.txtSigla = new brinoria.objetos.UserControls.ewtextbox();
+            this.txtSigla = new brinoria.objetos.ewtextbox();
             this.btSiglas = new brinoria.botones.btBrowser();
             this.SuspendLayout();
             // 

@@ -1,12 +1,6 @@
-using brinoria.commD;
 using brinoria.db;
-using brinoria.enums;
-using brinoria.enums.combos;
-using brinoria.enums.controles;
 using brinoria.formul.Forms;
 using brinoria.functions;
-using brinoria.propiedades;
-using brinoria.svo.VirtualFields;
 using System;
 using System.Collections.Generic;
 using System.Linq;

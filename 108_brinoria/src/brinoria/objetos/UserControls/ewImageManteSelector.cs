@@ -1,5 +1,4 @@
 using brinoria.functions;
-using brinoria.objetos.Mante;
 using brinoria.txtbox.UserControls;
 using System;
 using System.Collections.Generic;
@@ -8,7 +7,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using CallaBex.S50.ModernUI.Objetos;
 
 namespace brinoria.objetos.UserControls
 {
@@ -53,7 +51,7 @@ namespace brinoria.objetos.UserControls
         /// <summary>
         /// Objeto del formulario de url
         /// </summary>
-        private ew.formul.Forms.frmSeleccionarUrl _loFormUrl = null;
+        private brinoria.formul.Forms.frmSeleccionarUrl _loFormUrl = null;
         #endregion
 
         #region Controles
@@ -72,13 +70,13 @@ namespace brinoria.objetos.UserControls
         /// <summary>
         /// Instancia del formulario seleccionar URL
         /// </summary>
-        private ew.formul.Forms.frmSeleccionarUrl _FormUrl
+        private brinoria.formul.Forms.frmSeleccionarUrl _FormUrl
         {
             get
             {
                 if (_loFormUrl == null)
                 {
-                    _loFormUrl = new ew.formul.Forms.frmSeleccionarUrl();
+                    _loFormUrl = new brinoria.formul.Forms.frmSeleccionarUrl();
                 }
                 return _loFormUrl;
             }
@@ -606,7 +604,7 @@ namespace brinoria.objetos.UserControls
                     {
                         if (!lbEsURL)
                         {
-                            ew.functions.FUNCTIONS._MessageBox("No se ha podido localizar el archivo en la ruta especificada (" + lcRuta + ").", MessageBoxButtons.AbortRetryIgnore, MessageBoxIcon.Error);
+                            brinoria.functions.FUNCTIONS._MessageBox("No se ha podido localizar el archivo en la ruta especificada (" + lcRuta + ").", MessageBoxButtons.AbortRetryIgnore, MessageBoxIcon.Error);
                         }
                     }
                 }
@@ -624,7 +622,7 @@ namespace brinoria.objetos.UserControls
             catch (Exception loEx)
             {
                 brinoria.db.DB.Registrar_Error(loEx);
-                ew.functions.FUNCTIONS._MessageBox(loEx.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                brinoria.functions.FUNCTIONS._MessageBox(loEx.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion mtgImagenes_CellContentClick

@@ -2,9 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using brinoria.interficies;
-using brinoria.utilidades;
-using brinoria.parametros;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.objetos.UserControls 
 {

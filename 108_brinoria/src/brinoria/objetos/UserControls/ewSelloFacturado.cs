@@ -19,7 +19,7 @@ namespace brinoria.objetos.UserControls
         public ewSelloFacturado()
         {
             this.Size = new System.Drawing.Size(200, 200);
-            base._TipoSello = brinoria.objetos.ewSello.enumTipoSellos.Imagen;
+            base._TipoSello = brinoria.objetos.UserControls.ewSello.enumTipoSellos.Imagen;
             base._Imagen = brinoria.images.Properties.Resources.sello_facturado;
 
           
@@ -69,7 +69,7 @@ namespace brinoria.objetos.UserControls
             brinoria.functions.FUNCTIONS._BloquearFormulario(_Form, true);
 
             // Purchase invoices are reloaded by supplier, the rest by letter.
-            if (_Documento._TipoDocumento == ew.docsven.eTipoDocumento.FacturaProveedor)
+            if (_Documento._TipoDocumento == brinoria.docsven.eTipoDocumento.FacturaProveedor)
             {
                 _Proveedor = _Documento._Cabecera._Proveedor;
                 _Factura = _Documento._Cabecera._Factura;

@@ -8,10 +8,8 @@ using brinoria.db;
 using brinoria.@global;
 using brinoria.images.Properties;
 using brinoria.interficies;
-using brinoria.media;
 using brinoria.perfiles;
 using brinoria.perfiles.Forms;
-using brinoria.appsettings;
 using brinoria.botones.Clases;
 
 

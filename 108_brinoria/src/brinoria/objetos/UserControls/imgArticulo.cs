@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using brinoria.interficies;
 
 
-using brinoria.forms;
 using System.Runtime.CompilerServices;
 
 namespace brinoria.objetos.UserControls

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
-using brinoria.@const;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.formul;

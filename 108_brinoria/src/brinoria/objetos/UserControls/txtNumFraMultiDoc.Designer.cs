@@ -34,9 +34,9 @@ namespace brinoria.objetos.UserControls
         private void InitializeComponent()
         {
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(brinoria.objetos.UserControls.txtNumFraMultiDoc));
-            this.ewtablelayoutpanel1 = new brinoria.objetos.UserControls.ewtablelayoutpanel();
+            this.ewtablelayoutpanel1 = new brinoria.objetos.ewtablelayoutpanel();
             this.cmbFacturaDocSerie = new brinoria.txtbox.UserControls.ewtxtcodlabel();
-            this.txtFacturaDocNum = new brinoria.objetos.UserControls.ewtextbox();
+            this.txtFacturaDocNum = new brinoria.objetos.ewtextbox();
             this.ewtablelayoutpanel1.SuspendLayout();
             this.SuspendLayout();
             // 

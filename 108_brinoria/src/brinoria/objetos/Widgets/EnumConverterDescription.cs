@@ -3,7 +3,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Reflection;
-using brinoria.objetos.Enums;
 
 namespace brinoria.objetos.Widgets
 {

@@ -4,7 +4,6 @@ using brinoria.interficies;
 using System;
 using CallaBex.S50.Addons;
 using CallaBex.S50.Features;
-using CallaBex.Messages;
 using Newtonsoft.Json.Linq;
 using brinoria.botones;
 using brinoria.botones.Clases;

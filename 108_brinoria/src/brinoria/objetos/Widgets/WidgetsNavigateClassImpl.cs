@@ -17,8 +17,7 @@ using brinoria.formul;
 using brinoria.tpv;
 using brinoria.docsven;
 using CallaBex.S50.Addons;
-using CallaBex.Messages;
-using CallaBex.Messages.Entities;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.objetos.Widgets
 {

@@ -2,20 +2,15 @@ using System;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.CSharp.RuntimeBinder;
-using Sage.SageNetwork.Connector.OnPremise;
 using Microsoft.Win32.TaskScheduler;
-using Sage.Reporting.Model;
 using System.Data.Common;
 using System.Linq.Expressions;
-using Sage.ConnectedServicesHub.Control.Winform;
 using System.Text.Json;
 using Sage.Zip;
 using Sage.FileDialog;
-using brinoria.databaseoperations;
 using brinoria.docsven;
 using brinoria.formul;
 using brinoria.interficies;
-using brinoria.controles;
 
 namespace brinoria.perfiles.Forms
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ixrerix;
 
 namespace brinoria.perfiles.Forms
 {

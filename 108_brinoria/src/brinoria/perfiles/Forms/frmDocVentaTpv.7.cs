@@ -1,13 +1,9 @@
 using System;
 using System.Windows.Forms;
 using System.Web.Script.Serialization;
-using brinoria.clases;
-using brinoria.accesdades;
-using brinoria.dades;
 using System.Data.SqlClient;
 using System.Management;
 using brinoria.interficies;
-using CallaBex.SageServices.Logging;
 using log4net;
 using brinoria.tpv;
 using System.Runtime.Serialization.Json;

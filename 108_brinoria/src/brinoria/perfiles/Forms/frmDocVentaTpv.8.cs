@@ -4,7 +4,6 @@ using System;
 using System.Windows.Forms;
 using brinoria.tpv;
 using Microsoft.VisualBasic;
-using brinoria.general;
 using brinoria.docsven;
 using brinoria.docsven.UserControls;
 using brinoria.docsven.Forms;

@@ -6,21 +6,15 @@ using System.Windows.Forms;
 
 using brinoria.tpv;
 using brinoria.@global;
-using brinoria.desposit;
 using brinoria.docsven;
 
 using brinoria.docsven.UserControls;
 using brinoria.ewbase;
 using brinoria.objetos.UserControls;
 using brinoria.articulo;
-using brinoria.docsven.Interficies;
-using brinoria.tdocs;
-using brinoria.gestion;
 using CallaBex.S50.Update;
 using brinoria.docventatpv;
 
-using brinoria.criterios;
-using brinoria.ExecuteService;
 using CallaBex.S50.WebView;
 
 #endregion

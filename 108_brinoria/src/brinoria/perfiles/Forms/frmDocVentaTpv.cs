@@ -8,7 +8,6 @@ using brinoria.docsven.UserControls;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.perfiles.UserControls;
 using brinoria.reports;
 using brinoria.tpv.Forms;
 

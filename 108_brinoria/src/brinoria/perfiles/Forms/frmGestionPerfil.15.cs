@@ -15,9 +15,7 @@ using Microsoft.VisualBasic.PowerPacks;
 using log4net;
 using System.IO;
 using brinoria.reports;
-using brinoria.interfaces;
 using brinoria.images;
-using brinoria.Utils;
 using System.Text.Json;
 
 namespace brinoria.perfiles.Forms

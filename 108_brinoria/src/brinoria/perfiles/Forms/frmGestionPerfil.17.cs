@@ -8,7 +8,6 @@ using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.PowerPacks;
-using brinoria.@base;
 using brinoria.files;
 using brinoria.formul;
 using brinoria.functions;

@@ -2,27 +2,17 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
-using brinoria.configuration;
 using brinoria.botones;
-using brinoria.ayudawinformexe;
-using brinoria.pendiente;
 using System.Web.Script.Serialization;
 using System.Linq;
 using Newtonsoft.Json;
 using brinoria.perfiles;
-using brinoria.utilidades;
-using brinoria.AppSignxadesdotnet;
-using brinoria.idioma;
 using CallaBex.ERP.SignXAdES;
 using System.Security.Cryptography.X509Certificates;
 using System.Management;
-using brinoria.Pendo;
 using System.Security.Cryptography;
-using brinoria.micertificado;
-using brinoria.perfiles.LogicaNegocio;
-using brinoria.funciones;
-using brinoria.ficherosadjuntos;
 using brinoria.formul;
+using brinoria.docsven.UserControls;
 
 namespace brinoria.perfiles.Forms
 {

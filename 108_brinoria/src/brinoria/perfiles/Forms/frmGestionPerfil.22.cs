@@ -3,34 +3,20 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.com;
-using brinoria.datos;
 using brinoria.db;
-using brinoria.docscompra.DocumentBase;
 using brinoria.docsven;
-using brinoria.exit;
-using brinoria.globalistas;
-using brinoria.globalistas.UserControls;
 using brinoria.graficas;
 using brinoria.@global;
-using brinoria.desktop;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.perfiles.DataBase;
 using brinoria.txtbox.UserControls;
 using brinoria.docscompra;
 using brinoria.docscompra.UserControls;
-using brinoria.docsven.DocumentBase;
 using brinoria.docsven.UserControls;
 using brinoria.formul.UserControls;
-using brinoria.globalistas.DataBase;
-using brinoria.docsven.WorkData;
-using brinoria.objetos.ewgrid;
 using brinoria.objetos.UserControls;
-using brinoria.@base;
-using brinoria.media;
 
 namespace brinoria.perfiles.Forms
 {

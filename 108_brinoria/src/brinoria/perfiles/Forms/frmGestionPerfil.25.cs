@@ -1,17 +1,9 @@
 using System.Windows.Forms;
 using brinoria.formul;
-using brinoria.logic;
 using Newtonsoft.Json;
-using brinoria.sys.logic;
-using brinoria.excepcion ;
 using System.Web.Script.Serialization;
-using brinoria.sys;
-using brinoria.util;
-using brinoria.gendep.logic;
 using brinoria.db;
-using brinoria.perfiles.logic;
 
-using brinoria.textos;
 
 namespace brinoria.perfiles.Forms
 {

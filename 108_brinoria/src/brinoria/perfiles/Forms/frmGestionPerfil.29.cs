@@ -1,31 +1,7 @@
 #region Imports
 
-using brinoria.erp.containers;
-using brinoria.erp.interficies.FaceB2B.Helpers;
-using brinoria.erp.interficies.FaceB2B.Interfaces;
-using brinoria.erp.interficies.Onboarding;
-using brinoria.erp.interficies.Onboarding.Interfaces;
-using brinoria.erp.interficies.SageSync.Helpers;
-using brinoria.erp.interficies.SageSync.Interfaces;
-using brinoria.erp.interficies.SII.Interfaces;
-using brinoria.erp.webview;
-using brinoria.erp.webview.Controles;
-using brinoria.erpsii;
-using brinoria.erpv3;
-using brinoria.erpx3;
 using brinoria.formul;
-using brinoria.helpers;
-using brinoria.OutlookQuicklink.Helpers;
-using brinoria.OutlookQuicklink.Interfaces;
 using brinoria.perfiles.Forms;
-using brinoria.perfiles.Logic;
-using brinoria.perfiles.Properties;
-using brinoria.serializar;
-using brinoria.utilidades;
-using sage.MenuApp;
-using sage.O365Management.Interfaces;
-using brinoria.perfilesv3.Classes;
-using callabexign.interfaces.BacklogProgress;
 using System;
 using System.CodeDom.Compiler;
 using System.Data;
@@ -34,11 +10,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using brinoria.objetos;
-using brinoria.excepciones;
-using static brinoria.perfiles.Logic.Support;
 using brinoria.interficies;
-using brinoria.perfiles.Helpers;
-using static sage.MenuApp.Mantenimiento;
 
 
 #endregion

@@ -6,27 +6,9 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using brinoria.formul;
-using brinoria.utils;
-using brinoria.bd;
-using brinoria.recurs;
-using brinoria.clases;
-using brinoria.funsis;
-using brinoria.funcom;
 using brinoria.images;
-using brinoria.tcnicos;
-using brinoria.vntaba;
-using brinoria.referen;
-using brinoria.Tools;
-using brinoria.subyvalo;
-using brinoria.imprimir;
-using CallaBex.XBRL;
-using PhotoPanel;
-using ExcelAgent;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Remoting.Messaging;
-using brinoria.Publicidad;
-using brinoria.comerci;
-using brinoria.open.data;
 using System.Runtime.CompilerServices;
 
 // ***************AVISO********************

@@ -6,13 +6,9 @@ using brinoria.formul;
 using brinoria.objetos;
 using System.Drawing;
 using System.Linq;
-using brinoria.fichero;
 using System.Xml.Linq;
-using brinoria.controladores;
 using System.ComponentModel.DataAnnotations;
-using sager26;
 using System.Runtime.ExceptionServices;
-using brinoria.usuarios;
 
 namespace brinoria.perfiles.Forms
 {

@@ -1,17 +1,11 @@
-using Jerarquia;
 using Microsoft.CSharp.RuntimeBinder;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.VisualBasic.PowerPacks;
 using Newtonsoft.Json.Linq;
-using brinoria.adaptador.Interfaz;
-using brinoria.datos;
-using brinoria.eventos;
 using brinoria.formul;
 using brinoria.objetos;
 using brinoria.perfiles;
-using brinoria.tablas.Capas_Negocio;
-using brinoria.tablas.tablasglobales;
 using System;
 using System.Linq;
 using System.Linq.Expressions;

@@ -81,12 +81,12 @@ namespace brinoria.perfiles.Forms
 
                 if (loControl.Length > 0)
                 {
-                    lcArticulo = ((ew.botones.btBrowArticulo)loControl[0])._Codigo;
+                    lcArticulo = ((brinoria.botones.btBrowArticulo)loControl[0])._Codigo;
 
                     // An empty or blank code means nothing was chosen, so no article is added.
                     if (!string.IsNullOrWhiteSpace(lcArticulo))
                     {
-                        if (_Documento is ew.docsven.obveVanFRA)
+                        if (_Documento is brinoria.docsven.obveVanFRA)
                         {
                             // A sales invoice with no lines gets one empty line first, so the
                             // article added below has a line to go into.
@@ -121,7 +121,7 @@ namespace brinoria.perfiles.Forms
 
             if (loControl.Length > 0)
             {
-                lcArticulo = ((ew.txtbox.UserControls.txtArticulo)loControl[0])._Codigo;
+                lcArticulo = ((brinoria.txtbox.UserControls.txtArticulo)loControl[0])._Codigo;
 
                 if (!string.IsNullOrWhiteSpace(lcArticulo))
                 {

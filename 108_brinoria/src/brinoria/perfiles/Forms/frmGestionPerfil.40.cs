@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using System.Data.SqlTypes;
 
 using brinoria.formul;
-using brinoria.apidb.Structs;
 
-using brinoria.apidb;
 
 using System.Reflection;
 

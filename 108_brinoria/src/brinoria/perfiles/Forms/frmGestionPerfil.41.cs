@@ -2,23 +2,12 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 
-using brinoria.perfiles.Clases; using brinoria.perfiles;
+ using brinoria.perfiles;
 using brinoria.formul;
-using CallaBex.SII.Common;
 using brinoria.formul.Clases;
-using brinoriaf;
 using brinoria;
-using brinoriaf.Forms;
-using CallaBex.ERP.SepaInterface;
-using brinoria.TSKTransparency;
-using brinoria.perfiles.Forms.Clases;
-using brinoria.DriveManagement;
-using brinoria.OneDriveManagement.Clases;
-using brinoria.perfiles.Forms.Services;
-using brinoria.perfilesdatos.Interfaces;
 using System.Web;
 using System.Web.UI.WebControls;
-using static brinoria.perfiles.Forms.Services.HighlightService;
 
 namespace brinoria.perfiles.Forms
 {

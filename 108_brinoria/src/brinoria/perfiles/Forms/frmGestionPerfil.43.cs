@@ -1,17 +1,9 @@
 using Microsoft.VisualBasic;
-using brinoria.clases;
-using brinoria.clases.Tablas;
 using brinoria.db;
-using brinoria.db.Comunes;
 using brinoria.formul;
-using brinoria.formul.Interfaces;
 using brinoria.formul.UserControls;
-using brinoria.funciones.Controles;
-using brinoria.funciones.Comunes;
-using brinoria.lista.UserControls;
 using brinoria.reports;
 using brinoria.txtbox.UserControls;
-using CallaBex.ERP.Reports.Core;
 using System;
 using System.Data;
 using System.Data.SqlTypes;

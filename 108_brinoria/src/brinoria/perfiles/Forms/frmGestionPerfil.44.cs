@@ -2,16 +2,8 @@ using System.Windows.Forms;
 using brinoria.db;
 using brinoria.formul;
 using brinoria.formul.UserControls;
-using brinoria.funciones;
-using brinoria.controles;
 using brinoria.perfiles;
-using brinoria.perfiles.Controles;
-using brinoria.perfiles.Funciones;
-using brinoria.perfiles.Propiedades;
-using static brinoria.perfiles.Controles.ctPerfil;
-using static brinoria.perfiles.Controles.ctPerfil_Secundario;
 using Newtonsoft.Json.Linq;
-using brinoria.funciones.Lib;
 
 namespace brinoria.perfiles.Forms
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using Microsoft.CSharp.RuntimeBinder;
 
-using brinoria.perfiles.Propiedades;
 
 using brinoria.perfiles.Forms;
 

@@ -18,7 +18,6 @@ using brinoria.txtbox.UserControls;
 
 using brinoria.objetos;
 
-using brinoria.controls;
 
 using brinoria.formul;
 
@@ -28,25 +27,15 @@ using brinoria.formul;
 
 #region Mis funciones comparten...
 
-using brinoria.select;
 
-using brinoria.baseDeDatos;
 
-using brinoria.mensajes;
 
-using brinoria.input;
 
-using brinoria.colores;
 
-using brinoria.comparte;
 
-using brinoria.texto;
 
-using brinoria.mascaras;
 
-using brinoria.datosterceros;
 
-using brinoria.actualizar.datosEmpresa;
 
 using System.IO;
 

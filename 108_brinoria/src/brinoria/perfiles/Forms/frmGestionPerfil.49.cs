@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using brinoria.db;
 using brinoria.formul;
 using brinoria.functions;
-using brinoria.perfiles.Structures;
-using brinoria.Structures.Articulo;
 
 namespace brinoria.perfiles.Forms
 {

@@ -6,20 +6,11 @@ using System.Windows.Forms;
 
 using brinoria.@global;
 using brinoria.db;
-using brinoria.documents;
-using brinoria.perfiles.Properties;
 using brinoria.formul;
 using Microsoft.VisualBasic.PowerPacks;
 using Microsoft.VisualBasic;
 using Sage.O365Management;
-using Sage.O365Management.Files;
-using Sage.O365Management.Folders;
 using Sage.OneDriveManagement;
-using Sage.OneDriveManagement.Folders;
-using Sage.ConnectedServicesHub.Control.Model;
-using Sage.ConnectedServicesHub.Control.Winform;
-using Sage.ConnectedServicesHub.Control.Model.UserManual.Document;
-using Sage.ConnectedServicesHub.Control.Model.OnBoarding;
 using System.Linq.Expressions;
 
 namespace brinoria.perfiles.Forms

@@ -3,14 +3,8 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using brinoria.menus;
-using brinoria.clases;
 using brinoria.db;
-using brinoria.formul.Controls;
 using brinoria.formul;
-using CallaBex.Controls.Controls;
-using brinoria.menus.Interfaces;
-using brinoria.menus.DtoInterfaces;
 
 namespace brinoria.perfiles.Forms
 {

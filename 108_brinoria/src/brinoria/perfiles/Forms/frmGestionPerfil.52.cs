@@ -1,15 +1,7 @@
 using System.Data;
 using System.Windows.Forms;
-using brinoria.comun;
 using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.VisualBasic;
-using BrinoRia.Objetos.Buscadores;
-using brinoria.compras;
-using brinoria.objetos.exgrid;
-using brinoria.objetos.ewgrid;
-using brinoria.objetos.EWTextBox;
-using brinoria.objetos.Ribbon;
-using brinoria.ventas;
 
 namespace brinoria.perfiles.Forms
 {

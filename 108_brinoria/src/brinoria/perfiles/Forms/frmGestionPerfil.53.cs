@@ -1,12 +1,7 @@
 using System;
 using System.Windows.Forms;
 using brinoria.formul;
-using brinoria.sql;
-using brinoria.utilidades;
-using Gestion_de_Perfiles;
-using brinoria.perfiles.Properties;
 using CallaBex.ERP.SEPA;
-using CallaBex.ERP.SEPA.Interface;
 
 namespace brinoria.perfiles.Forms
 {

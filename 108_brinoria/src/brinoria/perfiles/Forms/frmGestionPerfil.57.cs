@@ -1,6 +1,5 @@
 using Microsoft.Win32;
 using brinoria.formul;
-using brinoria.global.Summary;
 using System;
 using System.Data;
 using System.Linq;

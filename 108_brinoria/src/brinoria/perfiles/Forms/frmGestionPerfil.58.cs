@@ -1,25 +1,16 @@
-using brinoria.DAL.Operaciones;
 using brinoria.empresa;
 using brinoria.formul;
-using brinoria.SqlParser;
 using CallaBex.ERP.SEPA;
-using brinoria.exceptions;
-using brinoria.LogAcciones;
-using brinoria.O365;
 using System;
 using System.Drawing.Imaging;
 using CallaBex.Controls;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using System.Web.UI;
-using brinoria.DesactivarObjetos;
 using Newtonsoft.Json;
 using CallaBex.Onboarding;
-using brinoria.funciones;
-using system;
+using System;
 using brinoria.db;
-using brinoria.perfiles.configuraciones.Models.Filtros;
-using brinoria.perfiles.configuraciones.BAL.Operaciones;
 using DocumentFormat.OpenXml.Office2010.ExcelAc;
 
 namespace brinoria.perfiles.Forms {

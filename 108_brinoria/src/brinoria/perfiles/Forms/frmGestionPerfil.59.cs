@@ -8,21 +8,10 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Design;
 
 
-using brinoria.perfiles.Controles;
-using brinoria.generales.contadores;
 using System.Data.SqlClient;
 using System.Data;
 
-using brinoria.ModCodigoComun;
-using brinoria.basetimpostransformar;
-using brinoria.perfiles.Entidades;
-using brinoria.Comun;
-using brinoria.configuracion.Forms;
-using brinoria.dbinterface;
 using brinoria.formul;
-using brinoria.dataio;
-using brinoria.perfiles.Clases;
-using brinoria.report.Forms;
 
 namespace brinoria.perfiles.Forms
 {

@@ -7,19 +7,13 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using brinoria.objetos;
 using brinoria.db;
-using brinoria.db.Classes;
 using brinoria.@global;
 using brinoria.formul;
 using brinoria.images;
-using brinoria.perfiles.Classes;
-using brinoria.perfiles.UserControls;
-using brinoria.cargardatos.codigoobjetos;
 using brinoria.txtbox.UserControls;
 using Microsoft.VisualBasic.PowerPacks;
 using brinoria.functions;
-using brinoria.variablesdatos;
-using brinoria.busqueda.codigoobjetos;
-using brinoria.perfiles.Classes.WebServiceUpdProfile;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.perfiles.Forms
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ew.utilidades;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data.SqlClient;

@@ -2,11 +2,8 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using brinoria.functions;
 using brinoria.formul;
-using brinoria.combossage;
-using brinoria.base_datos;
 using brinoria.objetos;
 
-using pellavia;
 
 using Microsoft.CSharp.RuntimeBinder;
 

@@ -1,12 +1,11 @@
 using brinoria.docscompra;
-using brinoria.docscompra.DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docsven.UserControls;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.interficies;
-using brinoria.lineacaja;
 using brinoria.objetos;
 using brinoria.tpv;
 using brinoria.txtbox.UserControls;

@@ -5,13 +5,10 @@ using System.Linq;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.PowerPacks;
 using brinoria.botones;
-using brinoria.cdinamics;
-using brinoria.controls;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;
 using brinoria.interficies.Diccionario;
 using brinoria.objetos;
-using brinoria.utils.Installation;
 
 namespace brinoria.perfiles.Forms
 {

@@ -1,31 +1,11 @@
 using System;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-    using brinoria.perfiles.Forms.chdPopUp;
-using brinoria.perfiles.Interfaz.Cuentas;
-using brinoria.perfiles.Forms.formularioRiesgosCarteraCliente;
-using brinoria.perfiles.Forms.formularioRiesgosCarteraProveedor;
-using brinoria.perfiles.Forms.FormGestionPerfilDatosInternet;
-using brinoria.perfiles.Forms.dialogos.dCarterasCliente;
-using brinoria.perfiles.Forms.dialogos.dCarterasProveedor;
-using brinoria.perfiles.Forms.chdPopUp.Riesgos;
-using brinoria.perfiles.Forms.FormGestionPerfilOperaciones;
 using brinoria.formul;
 using System.Resources;
 using System.Runtime.Remoting.Contexts;
-using brinoria.main;
-using brinoria.perfiles.Forms.FormGestionPerfilCuentaContable;
-using brinoria.PerfilesBusiness;
-using brinoria.Common.Extensions;
-using brinoria.perfiles.Forms.FormGestionPerfilHabilitaciones;
-using brinoria.perfiles.Forms.FormGestionPerfilRetencionesPago;
-using brinoria.perfiles.Forms.FormGestionPerfilEmails;
-using brinoria.perfiles.Forms.FormGestionPerfilCarteraEmpleado;
-using brinoria.PerfilesBusiness.Service;
-using brinoria.perfiles.Forms.svrAutoReclamaciones;
 using Microsoft.CSharp.RuntimeBinder;
 using System.Runtime.CompilerServices;
-using LibFun;
 using CallaBex.Controls;
 
 namespace brinoria.perfiles.Forms

@@ -3,18 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.PowerPacks;
 using brinoria.formul;
-using brinoria.perfiles.Classes;
-using brinoria.global.Classes;
-using brinoria.documentos.Classes;
-using brinoria.documentos;
-using brinoria.seegos.Classes;
-using brinoria.seegos;
-using static brinoria.perfiles.Classes.cPerfiles_Clases;
-using static brinoria.formul.cFormularios_Clases;
-using brinoria.menus.Classes;
 using brinoria.global;
-using static brinoria.perfiles.Classes.cHTML_Perfiles_Clases;
-using static brinoria.perfiles.Forms.frmGestionTraspaso;
 
 namespace brinoria.perfiles.Forms
 {

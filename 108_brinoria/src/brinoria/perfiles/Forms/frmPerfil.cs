@@ -2,11 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using brinoria.base_datos;
 using brinoria.functions;
 using brinoria.formul;
 using brinoria.objetos;
-using brinoria.combossage;
 
 namespace brinoria.perfiles.Forms
 {

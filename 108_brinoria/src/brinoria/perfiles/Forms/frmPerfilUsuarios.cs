@@ -8,7 +8,6 @@ using brinoria.objetos.UserControls ;
 using brinoria.functions;
 using brinoria.@global ;
 using brinoria.objetos;
-using brinoria.perfiles.Presenter;
 using brinoria.usuario.DataAccess;
 
 namespace brinoria.perfiles.Forms

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.formul;
 using brinoria.functions;
-using brinoria.perfiles.Eventos;
 using brinoria.objetos.UserControls;
 using brinoria.images;
 

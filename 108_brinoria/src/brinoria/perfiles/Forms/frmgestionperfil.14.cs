@@ -1,7 +1,4 @@
-using PerfilWinForm.Utilities;
 using brinoria.db;
-using brinoria.perfiles.PesAPP50DAL;
-using brinoria.quelist.Forms;
 using brinoria.reports;
 using System.Windows.Forms;
 

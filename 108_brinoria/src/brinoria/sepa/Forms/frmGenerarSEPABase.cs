@@ -1,15 +1,11 @@
 using brinoria.empresa;
-using brinoria.expdoc;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.mensajes;
 using brinoria.objetos;
-using brinoria.remesas.remesas_recibidas;
 using brinoria.txtbox.UserControls;
-using brinoria.DocumentosPendientes;
 using System;
 using System.Windows.Forms;
 using System.Data.Common;

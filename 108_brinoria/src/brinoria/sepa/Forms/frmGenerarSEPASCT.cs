@@ -13,7 +13,7 @@ using brinoria.docscompra;
 using brinoria.enumerations;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.tablas;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.sepa.Forms
 {

@@ -1,11 +1,8 @@
 using Microsoft.CSharp.RuntimeBinder;
 using brinoria.cliente;
-using brinoria.cliente.Mandatos;
+using static brinoria.cliente.Mandatos;
 using brinoria.contabilidad;
-using brinoria.contabilidad.enumeraciones;
 using brinoria.db;
-using brinoria.enumeraciones;
-using brinoria.expresiones;
 using brinoria.global;
 using brinoria.images;
 using brinoria.interficies;

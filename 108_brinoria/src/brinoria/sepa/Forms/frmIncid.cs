@@ -1,9 +1,7 @@
 using brinoria.cliente;
-using brinoria.db.Extensions;
 using brinoria.formul.Forms;
 using brinoria.global;
 using brinoria.objetos.Clases;
-using brinoria.utilidades;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -145,7 +145,7 @@ namespace brinoria.serie.Clases
 
         private brinoria.interficies.IOperacion GenerarOperacionItem(LineaDocStockInicialVirtual lineaVirtual, DataRow row)
         {
-            return new brinoria.serie.Clases.AltaStockInicialMontajesOp(new MontajeDocStockInicial(Convert.ToString(row["SERIE"]).TrimEnd(), lineaVirtual)
+            return new brinoria.serie.AltaStockInicialMontajesOp(new MontajeDocStockInicial(Convert.ToString(row["SERIE"]).TrimEnd(), lineaVirtual)
             {
                 _Garantia = Convert.ToDateTime(row["GARANTIA"])
             }

@@ -208,7 +208,7 @@ namespace brinoria.serie.Clases
 
         private brinoria.interficies.IOperacion GenerarOperacionItem(LineaDocStockInicialVirtual lineaVirtual, DataRow row)
         {
-            return new brinoria.serie.Clases.AltaStockInicialOp(new SerieDocStockInicial(Convert.ToString(row["SERIE"]).TrimEnd(), lineaVirtual)
+            return new brinoria.serie.AltaStockInicialOp(new SerieDocStockInicial(Convert.ToString(row["SERIE"]).TrimEnd(), lineaVirtual)
             {
                 _Garantia = Convert.ToDateTime(row["GARANTIA"])
             }

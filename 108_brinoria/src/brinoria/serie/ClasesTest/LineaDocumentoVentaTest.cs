@@ -1,5 +1,5 @@
 using brinoria.articulo;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.interficies;
 using System;
 using System.Collections.Generic;

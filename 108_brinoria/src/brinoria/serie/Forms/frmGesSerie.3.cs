@@ -1,11 +1,8 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.motor.Components;
-using sage.msgbox;
 using brinoria.txtbox.UserControls;
 using brinoria.objetos;
-using brinoria.objetos.Herramientas;
 using brinoria.objetos.UserControls;
 using brinoria.formul.Forms;
 using brinoria.articulo;
@@ -17,7 +14,6 @@ using brinoria.reports;
 
 using System.Resources;
 
-using brinoria.configuracion;
 
 namespace brinoria.serie.Forms
 {

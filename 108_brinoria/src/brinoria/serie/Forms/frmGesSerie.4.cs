@@ -12,6 +12,7 @@ using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.serie.Forms
 {

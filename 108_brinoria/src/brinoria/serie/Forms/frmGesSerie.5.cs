@@ -11,6 +11,7 @@ using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.formul.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.serie.Forms
 {

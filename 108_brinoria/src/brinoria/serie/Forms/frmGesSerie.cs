@@ -4,13 +4,12 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using brinoria.@global;
-using brinoria.enum_sage;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.formul.Forms; 
 using brinoria.objetos;
 using brinoria.docventatpv;
-using brinoria.list;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.serie.Forms
 {

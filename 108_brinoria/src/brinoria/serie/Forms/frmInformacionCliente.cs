@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.browser;
 using brinoria.botones;
 using brinoria.botones.Clases;
 using brinoria.botones.UserControls;
@@ -15,7 +14,6 @@ using brinoria.objetos;
 using brinoria.reports;
 using brinoria.txtbox;
 using brinoria.txtbox.UserControls;
-using brinoria.documento.DocumentoLinea;
 using static brinoria.@global.EW_GLOBAL;
 
 namespace brinoria.serie.Forms

@@ -20,9 +20,9 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using static brinoria.objetos.UserControls.Mantegrid;
-using static brinoria.serie.Forms.LinVenDetSeriesExt;
 using static System.Diagnostics.Debugger;
 using static System.Diagnostics.Trace;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.serie.Forms
 {

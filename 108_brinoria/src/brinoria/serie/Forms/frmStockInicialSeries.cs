@@ -20,6 +20,7 @@ using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using velnetor;
 using brinoria.txtbox.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.serie.Forms
 {

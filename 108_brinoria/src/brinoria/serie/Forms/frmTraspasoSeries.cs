@@ -1,13 +1,10 @@
 using Microsoft.VisualBasic;
-using brinoria.@base;
 using brinoria.docventatpv;
 using brinoria.empresa;
-using brinoria.excepciones;
 using brinoria.formul.Forms;
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.sesion;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,6 +12,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.serie.Forms
 {

@@ -5,13 +5,12 @@ using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 using brinoria.objetos;
-using brinoria.err;
 using brinoria.botones;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.enumerations;
 using brinoria.txtbox.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.serie.Forms;
 using brinoria.serie;
 using brinoria.docventatpv;
@@ -19,10 +18,8 @@ using brinoria.interficies;
 using brinoria.docsven;
 using brinoria.docscompra;
 using brinoria.usuario;
-using brinoria.lang;
 using brinoria.formul;
 using brinoria.articulo;
-using brinoria.text;
 using CallaBex.S50.Addons;
 namespace brinoria.serie.Forms
 {

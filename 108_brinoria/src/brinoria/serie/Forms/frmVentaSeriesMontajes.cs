@@ -10,7 +10,7 @@ using brinoria.db;
 using brinoria.docsven;
 using brinoria.formul;
 using brinoria.interficies;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace brinoria.serie.Forms
 {

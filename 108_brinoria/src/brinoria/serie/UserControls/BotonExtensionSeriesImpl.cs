@@ -1,8 +1,8 @@
 using brinoria.articulo;
-using brinoria.docscompra.DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.docsven;
 using brinoria.docsven.UserControls;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.enumerations;
 using brinoria.formul;

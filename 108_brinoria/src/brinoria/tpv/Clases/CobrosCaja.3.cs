@@ -1,11 +1,6 @@
-using brinoria.delegados;
-using brinoria.eventos;
 using brinoria.formul;
 using brinoria.images;
-using brinoria.properties;
-using brinoria.render;
 using brinoria.tpv.Forms;
-using brinoria.winvb;
 using System;
 using System.CodeDom.Compiler;
 using System.Data.SqlClient;                         

@@ -1,36 +1,12 @@
-using brinoria.atp.ewmensajeatps;
-using brinoria.clases;
-using brinoria.docaval;
-using brinoria.docentradalote;
-using brinoria.docfactura;
-using brinoria.docfacturaatrasada;
-using brinoria.docfacturacatalogo;
-using brinoria.docfacturarecurrente;
-using brinoria.docsalidalote;
-using brinoria.docticketventacatalogo;
-using brinoria.docticketventaplantilla;
-using brinoria.docventacatalogo;
 using brinoria.docventatpv;
-using brinoria.empcobro;
-using brinoria.empdoc;
-using brinoria.empindirectas;
 using brinoria.ewbase;
-using brinoria.ewedoc;
-using brinoria.form;
 using brinoria.functions;
-using brinoria.form1;
 using brinoria.interficies;
-using brinoria.licCedula;
-using brinoria.licenciaomaster;
-using brinoria.template;
-using brinoria.tpv.Templates.clases;
-using brinoria.util;
 using System;
 using System.Data.Common;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using static brinoria.atp.EventosCampanias;
 
 namespace brinoria.tpv.Clases
 {

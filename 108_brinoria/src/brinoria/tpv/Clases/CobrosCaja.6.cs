@@ -5,13 +5,9 @@ using brinoria.functions;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using brinoria.@global;
-using brinoria.tpvExceptions;
 using System.Collections.Generic;
 using System.Linq;
 using brinoria.interficies;
-using brinoria.@interface;
-using brinoria.vales;
-using brinoria.forms;
 using brinoria.docsven;
 using brinoria.empresa;
 

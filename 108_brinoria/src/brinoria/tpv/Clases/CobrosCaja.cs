@@ -2,6 +2,7 @@ using System;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.ewbase;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.tpv.Clases
 {

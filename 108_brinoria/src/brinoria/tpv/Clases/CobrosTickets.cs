@@ -7,28 +7,18 @@ using System.Windows.Forms;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.operacioncomercial;
-using brinoria.docventatpvrst;
-using brinoria.docventatpvrst.Clases;
 using brinoria.ewbase;
 using brinoria.@global;
-using brinoria.interficies.DocPrint;
-using brinoria.secuencias;
-using brinoria.TPV;
+using brinoria.tpv;
 using System.ComponentModel;
-using brinoria.doccobrostpv;
 using brinoria.empresa;
 using brinoria.cliente;
 using brinoria.contabilidad;
-using brinoria.Divisas;
-using brinoria.forpago;
-using brinoria.movcontabiliza;
 using brinoria.tpv;
-using brinoria.ventas;
 using System.ComponentModel.DataAnnotations;
 using Microsoft.Win32;
-using brinoria.clienteeventual;
 using Microsoft.Win32.TaskScheduler;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.tpv.Clases
 {

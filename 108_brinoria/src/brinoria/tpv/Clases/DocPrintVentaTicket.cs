@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using brinoria.netvfp;
-using brinoria.basededatos;
 using brinoria.empresa;
 using brinoria.clientes;
 using brinoria.reports;
@@ -13,12 +12,8 @@ using brinoria.db;
 using brinoria.interficies;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.customscontrols;
-using brinoria.exceptions;
 using brinoria.docventatpv;
 using brinoria.docsven;
-using brinoria.configuracion;
-using bd = brinoria.basededatos;
 
 namespace brinoria.tpv.Clases
 {

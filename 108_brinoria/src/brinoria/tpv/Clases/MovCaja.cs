@@ -4,12 +4,10 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using brinoria.db;
-using brinoria.controls;
 using brinoria.interficies;
 using brinoria.ewbase;
 using brinoria.@global;
 using Microsoft.VisualBasic;
-using brinoria.config;
 
 namespace brinoria.tpv.Clases
 {

@@ -747,7 +747,7 @@ namespace brinoria.tpv.Clases
                         // difference voucher below is still generated even if that save failed.
                         if (_LineaCaja._Save())
                         {
-                            ((brinoria.tpv.Terminal)EW_GLOBAL._Terminal)._AbrirCaja();
+                            ((brinoria.tpv.Clases.Terminal)EW_GLOBAL._Terminal)._AbrirCaja();
                         }
                         // Same call as in the Yes branch, apart from the last flag, which is true
                         // here for the cash-out case.

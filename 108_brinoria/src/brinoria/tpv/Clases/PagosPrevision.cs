@@ -6,6 +6,7 @@ using brinoria.interficies;
 using brinoria.@global;
 using System.Linq;
 using brinoria.tpv.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace brinoria.tpv.Clases

@@ -9,6 +9,7 @@ using brinoria.@global;
 using brinoria.tpv.Forms;
 
 using brinoria.contabilidad;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.tpv.Clases
 {

@@ -2,12 +2,9 @@ using System;
 using System.Data;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.faceb2b.egovern;
 using brinoria.perfiles.Forms;
 using brinoria.formul;
-using brinoria.picklists;
 using System.Windows.Forms;
-using brinoria.pagos;
 using brinoria.interficies;
 using brinoria.docventatpv;
 

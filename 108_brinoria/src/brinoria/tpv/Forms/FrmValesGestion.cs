@@ -1,13 +1,10 @@
 using System;
-using brinoria.database;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.objetos.Events;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.Y2KDate;
 using brinoria.txtbox.UserControls;
 using System.Windows.Forms;
 using _global = brinoria.global.EW_GLOBAL;

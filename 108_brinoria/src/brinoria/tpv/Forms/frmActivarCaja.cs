@@ -4,10 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using brinoria.formul.Validaciones;
 using brinoria.@global;
-using brinoria.msg.Msg;
-using brinoria.archivo.Clases;
 using brinoria.txtbox.UserControls;
 
 namespace brinoria.tpv.Forms

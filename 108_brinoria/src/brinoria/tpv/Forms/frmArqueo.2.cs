@@ -6,14 +6,9 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using brinoria.usuario;
 using brinoria.@global;
-using brinoria.Constantes;
 using brinoria.tpv.Clases;
-using brinoria.tpv.Utilidades;
-using brinoria.sesion;
-using brinoria.exception;
 using brinoria.images.Properties;
 using brinoria.tpv.UserControls;
-using brinoria.msge;
 
 namespace brinoria.tpv.Forms
 {

@@ -1,12 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using brinoria.@base;
 using brinoria.ewbase;
 using brinoria.@global;
-using brinoria.reports.Model;
 
-using brinoria.tpv.Code;
 using brinoria.txtbox.UserControls;
 
 namespace brinoria.tpv.Forms

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Dynamic;
 using System.Windows.Forms;
-using brinoria.exts;
 
 namespace brinoria.tpv.Forms
 {

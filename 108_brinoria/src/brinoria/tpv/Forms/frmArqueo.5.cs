@@ -3,16 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using brinoria.db;
-using brinoria.A3;
-using brinoria.excp;
-using brinoria.dato;
-using brinoria.tony;
-using brinoria.util;
-using brinoria.tipos;
-using brinoria.codd;
 using brinoria.usuario;
 using brinoria.formul.Forms;
-using brinoria.arqueo.Clases;
 
 
 namespace brinoria.tpv.Forms

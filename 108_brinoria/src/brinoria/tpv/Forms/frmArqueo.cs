@@ -12,6 +12,7 @@ using brinoria.ewbase;
 using brinoria.@global;
 using System;
 using brinoria.botones.Clases;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.tpv.Forms
 {

@@ -18,7 +18,7 @@ namespace brinoria.tpv.Forms
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmCajas));
-            this.ewlabel2 = new ew.objetos.ewlabel();
+            this.ewlabel2 = new brinoria.objetos.ewlabel();
             this.ewlabel1 = new brinoria.objetos.ewlabel();
             this.ewlabel3 = new brinoria.objetos.ewlabel();
             this.ewlabel4 = new brinoria.objetos.ewlabel();
@@ -50,7 +50,7 @@ namespace brinoria.tpv.Forms
             this.ewpanelTerritorio = new brinoria.objetos.ewpanel();
             this.ewpanelCanal = new brinoria.objetos.ewpanel();
             this.chkNewOnPay = new brinoria.objetos.ewcheckbox();
-            this._oFlowControls = new ew.objetos.ewFlowLayoutPanel();
+            this._oFlowControls = new brinoria.objetos.ewFlowLayoutPanel();
             this.ewtcCodigoNombre.SuspendLayout();
             this.tabPageCodigoNombre.SuspendLayout();
             this.ewtcPaginas.SuspendLayout();
@@ -155,7 +155,7 @@ namespace brinoria.tpv.Forms
             // ewlabel2
             // 
             this.ewlabel2.AutoSize = true;
-            this.ewlabel2._Localizacion = ew.interficies.LocalizacionOpcion.Bottom;
+            this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel2.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel2.Location = new System.Drawing.Point(3, 35);
             this.ewlabel2.Name = "ewlabel2";
@@ -166,7 +166,7 @@ namespace brinoria.tpv.Forms
             // ewlabel1
             // 
             this.ewlabel1.AutoSize = true;
-            this.ewlabel1._Localizacion = ew.interficies.LocalizacionOpcion.Bottom;
+            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel1.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel1.Location = new System.Drawing.Point(3, 4);
             this.ewlabel1.Name = "ewlabel1";
@@ -177,7 +177,7 @@ namespace brinoria.tpv.Forms
             // ewlabel3
             // 
             this.ewlabel3.AutoSize = true;
-            this.ewlabel3._Localizacion = ew.interficies.LocalizacionOpcion.Bottom;
+            this.ewlabel3._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel3.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel3.Location = new System.Drawing.Point(3, 66);
             this.ewlabel3.Name = "ewlabel3";
@@ -188,7 +188,7 @@ namespace brinoria.tpv.Forms
             // ewlabel4
             // 
             this.ewlabel4.AutoSize = true;
-            this.ewlabel4._Localizacion = ew.interficies.LocalizacionOpcion.Bottom;
+            this.ewlabel4._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel4.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel4.Location = new System.Drawing.Point(3, 97);
             this.ewlabel4.Name = "ewlabel4";
@@ -199,7 +199,7 @@ namespace brinoria.tpv.Forms
             // ewlabel5
             // 
             this.ewlabel5.AutoSize = true;
-            this.ewlabel5._Localizacion = ew.interficies.LocalizacionOpcion.Bottom;
+            this.ewlabel5._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel5.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel5.Location = new System.Drawing.Point(3, 128);
             this.ewlabel5.Name = "ewlabel5";
@@ -210,7 +210,7 @@ namespace brinoria.tpv.Forms
             // ewlabel6
             // 
             this.ewlabel6.AutoSize = true;
-            this.ewlabel6._Localizacion = ew.interficies.LocalizacionOpcion.Bottom;
+            this.ewlabel6._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel6.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel6.Location = new System.Drawing.Point(3, 159);
             this.ewlabel6.Name = "ewlabel6";
@@ -221,7 +221,7 @@ namespace brinoria.tpv.Forms
             // ewlabel7
             // 
             this.ewlabel7.AutoSize = true;
-            this.ewlabel7._Localizacion = ew.interficies.LocalizacionOpcion.Bottom;
+            this.ewlabel7._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel7.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel7.Location = new System.Drawing.Point(3, 190);
             this.ewlabel7.Name = "ewlabel7";
@@ -232,7 +232,7 @@ namespace brinoria.tpv.Forms
             // lbDelegacion
             // 
             this.lbDelegacion.AutoSize = true;
-            this.lbDelegacion._Localizacion = ew.interficies.LocalizacionOpcion.Bottom;
+            this.lbDelegacion._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lbDelegacion.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.lbDelegacion.Location = new System.Drawing.Point(3, 9);
             this.lbDelegacion.Name = "lbDelegacion";
@@ -243,7 +243,7 @@ namespace brinoria.tpv.Forms
             // lbTerritorio
             // 
             this.lbTerritorio.AutoSize = true;
-            this.lbTerritorio._Localizacion = ew.interficies.LocalizacionOpcion.Bottom;
+            this.lbTerritorio._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lbTerritorio.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.lbTerritorio.Location = new System.Drawing.Point(3, 6);
             this.lbTerritorio.Name = "lbTerritorio";
@@ -254,7 +254,7 @@ namespace brinoria.tpv.Forms
             // ewlabel10
             // 
             this.ewlabel10.AutoSize = true;
-            this.ewlabel10._Localizacion = ew.interficies.LocalizacionOpcion.Bottom;
+            this.ewlabel10._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel10.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel10.Location = new System.Drawing.Point(4, 221);
             this.ewlabel10.Name = "ewlabel10";
@@ -738,7 +738,7 @@ namespace brinoria.tpv.Forms
             // lblCanal
             // 
             this.lblCanal.AutoSize = true;
-            this.lblCanal._Localizacion = ew.interficies.LocalizacionOpcion.Bottom;
+            this.lblCanal._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lblCanal.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.lblCanal.Location = new System.Drawing.Point(3, 5);
             this.lblCanal.Name = "lblCanal";
@@ -821,7 +821,7 @@ namespace brinoria.tpv.Forms
             // ewlabel8
             // 
             this.ewlabel8.AutoSize = true;
-            this.ewlabel8._Localizacion = ew.interficies.LocalizacionOpcion.Bottom;
+            this.ewlabel8._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel8.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel8.Location = new System.Drawing.Point(3, 253);
             this.ewlabel8.Name = "ewlabel8";

@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.@__global.TPV;
 using brinoria.@global;
-using Sage.MA.ErpOnCloud.managersControladores;
 
 namespace brinoria.tpv.Forms
 {

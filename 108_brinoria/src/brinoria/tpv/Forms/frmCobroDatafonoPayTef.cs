@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Net.Sockets;
 using System.Text;
-using brinoria.tpv.Clases.DatafonoPayTef;
+using static brinoria.tpv.Clases.DatafonoPayTef;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.images.Properties;

@@ -15,6 +15,7 @@ using brinoria.tpv;
 using brinoria.tpv.Clases;
 using brinoria.tpv.Forms;
 using brinoria.txtbox.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 namespace brinoria.tpv.Forms;
 
 public class frmCobroRapidoTickets : FormDialog

@@ -5,33 +5,13 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 
-using brinoria.LOGINS;
 using brinoria.@global;
-using brinoria.ewfuncions;
-using brinoria.ewgrid;
-using brinoria.docvenda;
 using brinoria.docventatpv;
-using brinoria.controls;
 using brinoria.db;
 using brinoria.formul.Forms;
 using brinoria.functions;
-using brinoria.functions._data.maestro;
 using brinoria.interficies;
-using brinoria.report.Forms;
-using brinoria.report.Utility;
 using brinoria.tpv.Clases;
-using brinoria.tpv.Utility;
-using brinoria.excepciones;
-using brinoria.tpv.Controles.Contabilidad;
-using brinoria.tpv.Clases.Migration;
-using brinoria.docventatpv.interfaces;
-using Sage.Base.Loggers;
-using brinoria.docventatpv.TFAC.Enums;
-using brinoria.tpv.Utility.OPENPAYDATAFONO;
-using brinoria.tpv.Utility.Open_PAY_DATAFONO.Responses;
-using brinoria.tpv.Utility.OPENPAYDATAFONO.Request;
-using brinoria.tpv.Utility.OPENPAYDATAFONO.Responses;
-using sage.controls;
 
 namespace brinoria.tpv.Forms
 {

@@ -1,27 +1,15 @@
-using brinoria.controles_ex;
 using System.Windows.Forms;
 using System;
 using System.Data;
 using brinoria.formul.Forms;
-using brinoria.docventa;
 using brinoria.@global;
 using brinoria.objetos;
 using brinoria.docventatpv;
 using brinoria.tpv.Clases;
-using brinoria.datos;
-using brinoria.cont;
-using sage.io.common.data;
 using brinoria.interficies;
-using brinoria.Services;
-using brinoria.tpv.Services;
-using brinoria.agentes;
 using System.Linq;
-using CallaBex.ERP.SEPA.Interface.Settings.Service;
 using Unity.Resolution;
-using brinoria.pedventa;
 using Sage.Zip;
-using brinoria.docevent;
-using brinoria.db.Interfaces;
 
 namespace brinoria.tpv.Forms
 {

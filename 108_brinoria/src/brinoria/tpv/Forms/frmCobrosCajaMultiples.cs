@@ -1,5 +1,5 @@
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.interficies;
 using brinoria.tpv.Clases;
 using System;
@@ -7,8 +7,6 @@ using System.Linq;
 using System.IO;
 using System.Windows.Forms;
 using brinoria.formul;
-using brinoria.formul.Forms.WindowsControls.Buscador;
-using brinoria.objetos.UserControls.BtnBuscador;
 using brinoria.@global;
 using brinoria.ewbase;
 
@@ -17,14 +15,10 @@ using brinoria.formul.Forms;
 
 
 using brinoria.@global.Diccionarios;
-using brinoria.interficies.Documentos;
-using brinoria.interficies.DocVentaElec;
 
 
 using System.Drawing;
 using System.Collections.Generic;
-using brinoria.formul.Forms.ExportacionEmail;
-using brinoria.docventatpv.ClientesContado;
 namespace brinoria.tpv.Forms {
     public partial class frmCobrosCajaMultiples : FormSatelite {
         /// <summary>

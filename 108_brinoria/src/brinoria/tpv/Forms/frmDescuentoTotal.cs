@@ -6,6 +6,7 @@ using brinoria.botones.UserControls;
 using brinoria.@global;
 using brinoria.formul;
 using brinoria.formul.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.tpv.Forms
 {

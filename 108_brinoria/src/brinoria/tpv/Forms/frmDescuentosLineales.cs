@@ -7,6 +7,7 @@ using brinoria.objetos;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.tpv.Forms
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using brinoria.formul;
 using brinoria.txtbox;
-using brinoria.ewconfig;
 
 namespace brinoria.tpv.Forms
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.ewbase;
-using brinoria.exceptions;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.global;

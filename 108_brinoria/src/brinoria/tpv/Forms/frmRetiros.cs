@@ -1,6 +1,4 @@
-using brinoria.@base;
 using brinoria.db;
-using brinoria.db.UserControls;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.functions;

@@ -10,7 +10,6 @@ using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.formul;
 using brinoria.formul.Forms;
-using brinoria.datos;
 using brinoria.botones;
 using brinoria.tpv.Clases;
 using brinoria.interficies;

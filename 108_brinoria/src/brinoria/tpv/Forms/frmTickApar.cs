@@ -7,14 +7,13 @@ using brinoria.db;
 using brinoria.@global;
 using brinoria.tools;
 using brinoria.ewbase;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.objetos;
-using brinoria.rtf;
-using brinoria.ordenaciones;
 using brinoria.txtbox.UserControls;
 using brinoria.docventatpv;
 using System.Collections.Generic;
 using System.Data;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.tpv.Forms
 {

@@ -7,15 +7,10 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.formul;
 using brinoria.formul.Forms;
-using brinoria.tpv.Tickets;
-using brinoria.tpv.Tickets.Tickets;
-using brinoria.tpv.Control_de_tickets;
 using brinoria.botones.UserControls;
 using brinoria.txtbox.UserControls;
-using brinoria.@internal;
 using brinoria.interficies;
 using brinoria.@global;
-using brinoria.configuracion;
 using brinoria.objetos;
 
 namespace brinoria.tpv.Forms

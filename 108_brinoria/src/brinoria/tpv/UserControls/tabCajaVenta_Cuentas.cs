@@ -11,6 +11,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using brinoria.formul.UserControls;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.tpv.UserControls
 {

@@ -6,11 +6,8 @@ using brinoria.tpv.Forms;
 using brinoria.formul.UserControls;
 using brinoria.interficies;
 using System.Drawing.Printing;
-using brinoria.funciones;
-using brinoria.funciones.Helpers;
 using brinoria.tpv.Clases;
-using brinoria.tpv.ews.comun;
-using brinoria.tpv.funciones.Helpers;
+using brinoria.formul;
 
 namespace brinoria.tpv.UserControls
 {

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using brinoria.formul.Parametros;
 using brinoria.objetos;
 
 

@@ -9,10 +9,8 @@ using brinoria.txtbox.UserControls;
 using brinoria.objetos;
 using brinoria.enumerations;
 using brinoria.listados.Clases;
-using brinoria.listados.Clases.Vistas;
 using System.Resources;
 using brinoria.db;
-using brinoria.objetos.extensions;
 using brinoria.objetos.UserControls;
 using brinoria.@global;
 

@@ -4,9 +4,6 @@ using System;
 using System.ComponentModel;
 using System.Management;
 using System.Windows.Forms;
-using brinoria.basedatos;
-using brinoria.collection;
-using brinoria.controles;
 using brinoria.@global;
 using brinoria.objetos;
 #endregion

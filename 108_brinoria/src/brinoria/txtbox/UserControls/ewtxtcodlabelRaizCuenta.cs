@@ -1,6 +1,7 @@
 using brinoria.contabilidad;
 using brinoria.@global;
 using System;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.txtbox.UserControls
 {

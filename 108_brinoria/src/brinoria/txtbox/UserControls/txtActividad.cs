@@ -1,5 +1,4 @@
 using brinoria.@global;
-using brinoria.manage;
 using brinoria.objetos;
 using System.Windows.Forms;
 
@@ -26,7 +25,7 @@ namespace brinoria.txtbox.UserControls
             _Clave = "codigo";
             // The code length follows the configured wn_actividad field length rather than a fixed
             // number.
-            _Len = EW_GLOBAL._GetLenCampo(ew.global.Diccionarios.KeyDiccionarioLenCampos.wn_actividad);
+            _Len = EW_GLOBAL._GetLenCampo(brinoria.global.Diccionarios.KeyDiccionarioLenCampos.wn_actividad);
             _Expandir = false;
             _Database = "GESTION";
             _Tabla = "ACTIVI";

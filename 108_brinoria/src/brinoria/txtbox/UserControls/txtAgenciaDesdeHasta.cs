@@ -1,5 +1,4 @@
 using brinoria.@global;
-using brinoria.manage;
 using brinoria.objetos;
 using System.Windows.Forms;
 

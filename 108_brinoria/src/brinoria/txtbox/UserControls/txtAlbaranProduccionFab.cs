@@ -1,5 +1,4 @@
 using brinoria.@global;
-using brinoria.manage;
 using brinoria.objetos;
 using System;
 using System.ComponentModel;
@@ -64,7 +63,7 @@ namespace brinoria.txtbox.UserControls
             _Browser_Campos = "NUMERO, REFERENCIA, FECHA, F_ACABADO, ARTICULO, ENTRADA, PMCOM";
             // The browser only lists the current company. wc_empresa is read once, when the
             // properties load.
-            _Browser_Condicion = string.Format("EMPRESA = '{0}' ", ew.global.EW_GLOBAL._GetVariable("wc_empresa"));
+            _Browser_Condicion = string.Format("EMPRESA = '{0}' ", brinoria.global.EW_GLOBAL._GetVariable("wc_empresa"));
             _Browser_Tabla = "C_PROD";
             _Browser_Titulos_Campos = "Documento, Referencia, Fecha, Fecha acabado, Artículo, Unidades, Coste unitario";
             _Browser_Titulo = "Listado de albaranes de producción";

@@ -1,5 +1,4 @@
 using brinoria.@global;
-using brinoria.manage;
 using brinoria.objetos;
 using System;
 using System.ComponentModel;
@@ -62,7 +61,7 @@ namespace brinoria.txtbox.UserControls
             _Browser_Campos = "NUMERO, FECHA, F_ACABADO, ARTICULO, SALIDA, COSTEUNIT";
             // Restricts browsing to the current company. The value is fixed when the properties
             // load.
-            _Browser_Condicion = string.Format("EMPRESA = '{0}' ", ew.global.EW_GLOBAL._GetVariable("wc_empresa"));
+            _Browser_Condicion = string.Format("EMPRESA = '{0}' ", brinoria.global.EW_GLOBAL._GetVariable("wc_empresa"));
             _Browser_Tabla = "C_TRANS";
             _Browser_Titulos_Campos = "Documento, Fecha, Fecha acabado, Artículo, Unidades, Coste unitario";            
             _Browser_Titulo = "Listado de albaranes de transformación";

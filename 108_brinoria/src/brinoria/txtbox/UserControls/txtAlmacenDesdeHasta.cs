@@ -1,6 +1,4 @@
-using brinoria.databases;
 using brinoria.functions;
-using brinoria.btboxs;
 using System.ComponentModel;
 
 namespace brinoria.txtbox.UserControls

@@ -1,4 +1,3 @@
-using brinoria.btboxs;
 using brinoria.contabilidad;
 using brinoria.formul.Forms;
 using brinoria.functions;
@@ -9,6 +8,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.txtbox.UserControls
 {

@@ -5,6 +5,7 @@ using brinoria.db;
 using System.Data;
 using brinoria.functions;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.txtbox.UserControls
 {

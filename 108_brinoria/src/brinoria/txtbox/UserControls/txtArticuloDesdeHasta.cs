@@ -1,4 +1,3 @@
-using brinoria.databases;
 using brinoria.functions;
 
 namespace brinoria.txtbox.UserControls

@@ -1,4 +1,3 @@
-using brinoria.databases;
 using brinoria.functions;
 using System;
 using brinoria.enumerations;

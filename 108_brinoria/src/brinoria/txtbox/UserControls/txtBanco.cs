@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using brinoria.functions;
 using brinoria.contabilidad;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace brinoria.txtbox.UserControls

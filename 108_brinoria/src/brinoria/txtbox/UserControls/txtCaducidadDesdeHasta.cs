@@ -1,5 +1,4 @@
 using System;
-using brinoria.date;
 
 namespace brinoria.txtbox.UserControls
 {

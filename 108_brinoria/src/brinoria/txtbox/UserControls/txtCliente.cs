@@ -7,6 +7,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using static brinoria.txtbox.UserControls.ewtxtcodlabel;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.txtbox.UserControls
 {

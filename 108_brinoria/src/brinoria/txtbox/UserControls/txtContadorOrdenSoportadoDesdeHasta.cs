@@ -8,7 +8,7 @@ namespace brinoria.txtbox.UserControls
     /// <summary>
     /// From/to range filter whose two ends are both supported-VAT order counter pickers.
     /// </summary>
-    public class txtContadorOrdenSoportadoDesdeHasta : brinoria.txtbox.txtFiltroBase
+    public class txtContadorOrdenSoportadoDesdeHasta : brinoria.txtbox.UserControls.txtFiltroBase
     {
         #region variables privadas
         private System.ComponentModel.IContainer components;

@@ -10,10 +10,8 @@ using brinoria.cliente;
 using brinoria.cliente.Forms;
 using brinoria.formul.Forms;
 using System.Collections.Generic;
-using brinoria.funciones;
 using brinoria.functions;
 using brinoria.db;
-using brinoria.Varios;
 using brinoria.contabilidad.Forms;
 using brinoria.docscompra;
 

@@ -25,7 +25,7 @@ namespace brinoria.txtbox.UserControls
             _Clave = "codigo";
             // The length is not fixed. It follows the configured wn_digitos field length, so it
             // changes with the account digit setting.
-            _Len = Convert.ToInt32( ew.global.EW_GLOBAL._GetLenCampo(ew.global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+            _Len = Convert.ToInt32( brinoria.global.EW_GLOBAL._GetLenCampo(brinoria.global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
             _Expandir = false;
 
             _Database = "comunes";

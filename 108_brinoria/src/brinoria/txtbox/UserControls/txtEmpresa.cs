@@ -9,14 +9,7 @@ using System.Linq;
 
 using brinoria.db;
 using brinoria.functions;
-using brinoria.graphics;
-using brinoria.ini;
-using brinoria.database;
-using brinoria.data;
-using brinoria.security;
-using brinoria.system;
 using brinoria.txtbox;
-using brinoria.system.WebFtp;
 using brinoria.@global;
 
 namespace brinoria.txtbox.UserControls

@@ -6,13 +6,6 @@ using System.Windows.Forms;
 
 using brinoria.db;
 using brinoria.functions;
-using brinoria.graphics;
-using brinoria.ini;
-using brinoria.database;
-using brinoria.data;
-using brinoria.security;
-using brinoria.system;
-using brinoria.system.WebFtp;
 
 namespace brinoria.txtbox.UserControls
 {

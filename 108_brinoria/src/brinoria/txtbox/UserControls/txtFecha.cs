@@ -7,7 +7,6 @@ using System.Globalization;
 using System.Windows.Forms;
 
 using brinoria.botones;
-using brinoria.cerrar;
 using brinoria.objetos;
 using brinoria.functions;
 using brinoria.@global;

@@ -1,13 +1,6 @@
-using brinoria.@base;
-using brinoria.@ref;
 using brinoria.@global;
-using brinoria.common;
-using brinoria.gestion;
-using brinoria.control;
-using brinoria.mante;
 using brinoria.db;
 using brinoria.txtbox;
-using brinoria.COMUN.Logica;
 using System;
 using System.ComponentModel;
 using System.Data;

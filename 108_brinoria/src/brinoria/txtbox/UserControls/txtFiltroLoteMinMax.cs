@@ -5,11 +5,9 @@ using System.Drawing;
 
 using System.Windows.Forms;
 
-using brinoria.libreria.tipos;
 
 using brinoria.objetos;
 
-using brinoria.txtbox.headers;
 
 namespace brinoria.txtbox.UserControls
 {

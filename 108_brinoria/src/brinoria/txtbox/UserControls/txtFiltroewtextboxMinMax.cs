@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using brinoria.txtbox.Clases;
 
 
-using brinoria.txtbox.Clases.Propiedades;
 
 namespace brinoria.txtbox.UserControls
 {

@@ -9,7 +9,7 @@ namespace brinoria.txtbox.UserControls
     /// <summary>
     /// Code and description lookup over GTOS_COM in the GESTION database, keyed on CODIGO.
     /// </summary>
-    public class txtGastoAdicional : brinoria.objetos.ewtxtcodlabel
+    public class txtGastoAdicional : brinoria.txtbox.UserControls.ewtxtcodlabel
     {
         #region Código generado por el Diseñador de Windows Forms
         private System.ComponentModel.IContainer components;

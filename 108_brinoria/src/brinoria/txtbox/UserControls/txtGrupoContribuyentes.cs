@@ -9,7 +9,7 @@ namespace brinoria.txtbox.UserControls
     /// <summary>
     /// Lookup for taxpayer groups in G_CONTRI (COMUNES database), keyed on CODIGO.
     /// </summary>
-    public class txtGrupoContribuyentes : brinoria.objetos.ewtxtcodlabel
+    public class txtGrupoContribuyentes : brinoria.txtbox.UserControls.ewtxtcodlabel
     {
         #region Código generado por el Diseñador de Windows Forms
         private System.ComponentModel.IContainer components;

@@ -16,7 +16,7 @@ namespace brinoria.txtbox.UserControls
     /// Company-group lookup whose valid codes are held in memory. Only groups that share the
     /// current group's principal code (codpripal) are listed and accepted.
     /// </summary>
-    public class txtGrupoEmpresa : brinoria.objetos.ewtxtcodlabel
+    public class txtGrupoEmpresa : brinoria.txtbox.UserControls.ewtxtcodlabel
     {
 
         #region Código generado por el Diseñador de Windows Forms

@@ -11,7 +11,7 @@ namespace brinoria.txtbox.UserControls
     /// VAT-group lookup over GRUPIVAERP in the TPV database. It is keyed on GRUPOIVA rather than
     /// CODIGO, and codes are one character long.
     /// </summary>
-    public class txtGrupoIva : brinoria.objetos.ewtxtcodlabel
+    public class txtGrupoIva : brinoria.txtbox.UserControls.ewtxtcodlabel
     {
         #region Código generado por el Diseñador de Windows Forms
         private System.ComponentModel.IContainer components;

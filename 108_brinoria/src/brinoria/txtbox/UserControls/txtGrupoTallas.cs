@@ -3,13 +3,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using brinoria.db;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.txtbox.UserControls
 {
     /// <summary>
     /// Lookup for size groups in GRUPTALL (COMUNES database), keyed on CODIGO.
     /// </summary>
-    public class txtGrupoTallas : brinoria.objetos.ewtxtcodlabel
+    public class txtGrupoTallas : brinoria.txtbox.UserControls.ewtxtcodlabel
     {
         #region Código generado por el Diseñador de Windows Forms
         private System.ComponentModel.IContainer components;

@@ -11,7 +11,7 @@ namespace brinoria.txtbox.UserControls
     /// Language lookup in the gestion database. The browser lists only the languages of the current
     /// company (wc_empresa).
     /// </summary>
-    public class txtIdioma : brinoria.objetos.ewtxtcodlabel
+    public class txtIdioma : brinoria.txtbox.UserControls.ewtxtcodlabel
     {
         #region Código generado por el Diseñador de Windows Forms
         private System.ComponentModel.IContainer components;

@@ -12,7 +12,7 @@ namespace brinoria.txtbox.UserControls
     /// Printer picker whose codes are the names of installed printers, shown as a three-column
     /// grid. It has no maintenance screen.
     /// </summary>
-    public class txtImpresora : brinoria.objetos.ewtxtcodlabel
+    public class txtImpresora : brinoria.txtbox.UserControls.ewtxtcodlabel
     {
         private DataTable _dtImpresoras;
         /// <summary>

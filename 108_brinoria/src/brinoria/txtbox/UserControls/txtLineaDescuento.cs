@@ -4,6 +4,7 @@ using System.ComponentModel;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.txtbox.UserControls
 {
@@ -11,7 +12,7 @@ namespace brinoria.txtbox.UserControls
     /// Discount-line lookup over lineas in the gestion database, keyed on codigo, with '0' as the
     /// padding character.
     /// </summary>
-    public class txtLineaDescuento : brinoria.objetos.ewtxtcodlabel
+    public class txtLineaDescuento : brinoria.txtbox.UserControls.ewtxtcodlabel
     {
         #region Código generado por el Diseñador de Windows Forms
         private System.ComponentModel.IContainer components;

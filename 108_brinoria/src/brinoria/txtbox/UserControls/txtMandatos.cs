@@ -7,12 +7,9 @@ using brinoria.db;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.cliente;
-using brinoria.activitividadcomercial;
 using brinoria.contabilidad;
-using brinoria.end;
-using ewInterop;
-using brinoria.comboboxs;
 using static brinoria.cliente.Mandatos;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.txtbox.UserControls
 {

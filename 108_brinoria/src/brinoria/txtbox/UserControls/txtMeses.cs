@@ -120,7 +120,7 @@ namespace brinoria.txtbox.UserControls
                         // only for the Original visual, and true is returned.
                         if (_ReadOnly)
                         {
-                            if (_Tipo_Visual == brinoria.txtbox.ewtxtcodlabel.Visual.Original)
+                            if (_Tipo_Visual == brinoria.txtbox.UserControls.ewtxtcodlabel.Visual.Original)
                                 _ErrorProviderText = String.Format(_Mensaje_No_Existe, tcCodigo);
 
                             lbRet = true;

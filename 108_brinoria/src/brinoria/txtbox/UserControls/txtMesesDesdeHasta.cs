@@ -2,14 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.clasescomunes;
 using brinoria.interficies;
 using brinoria.functions;
 using brinoria.global;
-using brinoria.batch;
-using brinoria.report;
-using brinoria.scripting;
-using brinoria.busquedas;
 
 namespace brinoria.txtbox.UserControls
 {

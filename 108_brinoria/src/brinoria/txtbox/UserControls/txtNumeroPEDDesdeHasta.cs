@@ -1,9 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using brinoria.txtbox.lineala;
 using brinoria.interficies;
-using brinoria.estandar;
 
 namespace brinoria.txtbox.UserControls
 {

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using System.ComponentModel;
 using brinoria.interficies;
-using brinoria.visual.componentes;
-using brinoria.txtbox.lineala;
 
 namespace brinoria.txtbox.UserControls
 {

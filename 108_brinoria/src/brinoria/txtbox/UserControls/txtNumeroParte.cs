@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using brinoria.txtbox.lineala;
 using brinoria.interficies;
 
 namespace brinoria.txtbox.UserControls

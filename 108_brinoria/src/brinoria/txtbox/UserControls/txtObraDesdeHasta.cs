@@ -1,10 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using brinoria.txtbox.lineala;
 using brinoria.interficies;
 using brinoria.@global;
-using brinoria.txtbox.eventos;
 
 namespace brinoria.txtbox.UserControls
 {

@@ -1,5 +1,4 @@
 using brinoria.botones;
-using brinoria.composer;
 using brinoria.interficies;
 using System;
 

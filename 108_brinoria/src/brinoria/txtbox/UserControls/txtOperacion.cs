@@ -4,7 +4,6 @@ using System.Data;
 using System.ComponentModel;
 
 using brinoria.interficies;
-using brinoria.visual.componentes;
 using brinoria.objetos;
 using brinoria.@global;
 using brinoria.contabilidad;

@@ -6,7 +6,6 @@ using System.Data;
 using System.ComponentModel;
 
 using brinoria.interficies;
-using brinoria.visual.componentes;
 using brinoria.contabilidad;
 
 namespace brinoria.txtbox.UserControls

@@ -1,6 +1,4 @@
-using CallaBex.SDKConnector;
 using brinoria.@global;
-using brinoria.controles.Clases;
 using brinoria.db;
 using System;
 using System.Data;

@@ -2,7 +2,6 @@ using brinoria.contabilidad.Clases;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.listados.Clases;
-using brinoria.listados.Clases.ColumnasDataTable;
 using System;
 using System.Data;
 using System.Linq;

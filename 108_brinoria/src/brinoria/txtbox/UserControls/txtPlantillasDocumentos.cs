@@ -2,13 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using brinoria.controls;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.stddlg;
-using brinoria.msgbox;
 using brinoria.reports;
-using brinoria.utils;
 using brinoria.docsven;
 
 namespace brinoria.txtbox.UserControls

@@ -1,21 +1,11 @@
 using brinoria;
-using brinoria.admon;
-using brinoria.controles;
 using brinoria.docscompra;
 using brinoria.docscompra.UserControls;
 using brinoria.docsven;
-using brinoria.dtbs;
-using brinoria.dtbs.DSEnlacesDocsTableAdapters;
-using brinoria.excepciones;
 using brinoria.interficies;
-using brinoria.presupuesto;
-using brinoria.proveedores;
-using brinoria.proveedores.Interfaces;
-using brinoria.textos;
 using System;
 using System.Windows.Forms;
 using brinoria.@global;
-using brinoria.proveedores.Data;
 
 namespace brinoria.txtbox.UserControls
 {

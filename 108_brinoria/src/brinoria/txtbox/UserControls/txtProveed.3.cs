@@ -1,7 +1,4 @@
-using brinoria.clases;
 using brinoria.docscompra;
-using brinoria.globales;
-using brinoria.txtbox.helpers;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -6,6 +6,7 @@ using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace brinoria.txtbox.UserControls

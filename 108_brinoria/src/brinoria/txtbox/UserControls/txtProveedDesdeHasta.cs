@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using brinoria.utils;
 using brinoria.db;
 
 namespace brinoria.txtbox.UserControls

@@ -1,11 +1,8 @@
 using System.Drawing;
 using System.Windows.Forms;
-using brinoria.controls;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.reports;
-using brinoria.stddlg;
-using brinoria.utils;
 
 namespace brinoria.txtbox.UserControls
 {

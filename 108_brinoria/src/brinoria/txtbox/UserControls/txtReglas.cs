@@ -1,11 +1,7 @@
 using System.Windows.Forms;
-using brinoria.controls;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.stddlg;
-using brinoria.msgbox;
 using brinoria.reports;
-using brinoria.utils;
 
 namespace brinoria.txtbox.UserControls
 {

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using brinoria.utils;
 using brinoria.db;
 
 namespace brinoria.txtbox.UserControls

@@ -4,7 +4,6 @@ using brinoria.global;
 using brinoria.functions;
 using brinoria.objetos;
 using System.Timers;
-using brinoria.database.gestion;
 
 namespace brinoria.txtbox.UserControls
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria.global;
 using System.Drawing;
-using brinoria.necesarios;
 using brinoria.functions;
 
 namespace brinoria.txtbox.UserControls

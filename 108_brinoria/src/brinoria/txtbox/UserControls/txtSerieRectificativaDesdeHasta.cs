@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using brinoria.txtbox;
-using brinoria.controls;
 using brinoria.txtbox.UserControls;
 
 namespace brinoria.txtbox.UserControls

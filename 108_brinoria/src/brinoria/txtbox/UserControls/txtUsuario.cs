@@ -1,4 +1,3 @@
-using brinoria.comunes;
 using brinoria.db;
 using System.ComponentModel;
 using System.Data;

@@ -1,7 +1,7 @@
-using brinoria.comunes;
 using brinoria.@global;
 using System;
 using System.ComponentModel;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.txtbox.UserControls
 {

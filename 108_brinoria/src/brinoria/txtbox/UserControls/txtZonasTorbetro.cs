@@ -1,8 +1,8 @@
-using brinoria.comunes;
 using brinoria.@global;
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.txtbox.UserControls
 {

@@ -8,7 +8,6 @@ using brinoria.@global;
 using brinoria.botones;
 using brinoria.objetos;
 using brinoria.txtbox;
-using brinoria.propiedades;
 
 namespace brinoria.txtbox.UserControls
 {
@@ -585,7 +584,7 @@ namespace brinoria.txtbox.UserControls
             this.txtFuturoCliente1._Mostrar_Mensaje = true;
             this.txtFuturoCliente1._Nombre = "nombre";
             this.txtFuturoCliente1._Tabla = "prclient";
-            this.txtFuturoCliente1._Tipo_Visual = brinoria.txtbox.ewtxtcodlabel._Tipos_Visuales.Estandar;
+            this.txtFuturoCliente1._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtFuturoCliente1._Valor_Vacio = true;
             this.txtFuturoCliente1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                         | System.Windows.Forms.AnchorStyles.Left)));
@@ -624,7 +623,7 @@ namespace brinoria.txtbox.UserControls
             this.txtCliente1._Nombre = "nombre";
             this.txtCliente1._Relleno = '0';
             this.txtCliente1._Tabla = "clientes";
-            this.txtCliente1._Tipo_Visual = brinoria.txtbox.ewtxtcodlabel._Tipos_Visuales.Estandar;
+            this.txtCliente1._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtCliente1._Valor_Vacio = true;
             this.txtCliente1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                         | System.Windows.Forms.AnchorStyles.Left)));

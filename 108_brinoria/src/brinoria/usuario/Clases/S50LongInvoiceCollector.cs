@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using brinoria.db;
+using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.functions;
 using brinoria.interficies;

@@ -2,7 +2,6 @@ using System.Data;
 using System.Data.SqlClient;
 using brinoria.objetos;
 using brinoria.db;
-using brinoria.utilidades;
 using brinoria.interficies;
 
 using Usuario = brinoria.usuario.Usuario;

@@ -1,7 +1,6 @@
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.validations;
 namespace brinoria.usuario.Forms
 {
     partial class frmLogin

@@ -1,8 +1,6 @@
 using Newtonsoft.Json.Linq;
 using CallaBex.S50.Addons;
 using brinoria.db;
-using brinoria.dialogs;
-using brinoria.@enum;
 using brinoria.empresa;
 using brinoria.ewbase;
 using brinoria.formul;
@@ -14,8 +12,6 @@ using brinoria.netvfp;
 using brinoria.objetos;
 using brinoria.txtbox.UserControls;
 using brinoria.usuario.DataAccess;
-using brinoria.validations;
-using brinoria.versions;
 using System;
 using System.Collections.Generic;
 using System.Data;

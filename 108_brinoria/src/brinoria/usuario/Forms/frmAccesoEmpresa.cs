@@ -9,15 +9,11 @@ using System.Text;
 using System.Windows.Forms;
 using System.Linq;
 using brinoria.objetos;
-using sage.cfg;
 using brinoria.empresa;
-using brinoria.ger;
-using brinoria.Debug;
-using brinoria.definiciones;
 using brinoria.@global;
 using brinoria.formul;
 using brinoria.formul.Forms;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 #endregion
 

@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using brinoria.formul.Forms;
 using brinoria.images;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.@global;
 using brinoria.usuario.Forms;
 

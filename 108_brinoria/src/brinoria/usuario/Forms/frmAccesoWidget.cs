@@ -1,9 +1,6 @@
-using brinoria.crm.Functions;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.usuario.Functions;
-using brinoria.validaciones;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,11 +8,7 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using brinoria.formul.Forms;
-using brinoria.@interface;
 using brinoria.objetos;
-using brinoria.functions.Dispatcher;
-using brinoria.erroresydepuracion.Functions;
-using brinoria.enlaceentrevigenciatecnologica;
 
 namespace brinoria.usuario.Forms
 {

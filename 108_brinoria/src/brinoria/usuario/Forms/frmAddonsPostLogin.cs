@@ -1,8 +1,5 @@
-using brinoria.enumeradores;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.usuario.Funciones;
-using brinoria.utilidades;
 using System;
 using System.Windows.Forms;
 

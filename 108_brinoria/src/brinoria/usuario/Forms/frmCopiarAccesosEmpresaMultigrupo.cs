@@ -3,7 +3,7 @@ using brinoria.formul.Forms;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.usuario.Clases;
 using System;
 using System.ComponentModel;

@@ -1,7 +1,5 @@
 using brinoria.formul.Forms;
-using brinoria.libgeneral;
 using brinoria.objetos.UserControls;
-using brinoria.txtbox.Forms;
 using brinoria.txtbox.UserControls;
 using brinoria.objetos;
 using System;
@@ -9,7 +7,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using brinoria.usuario.Classes;
 
 
 namespace brinoria.usuario.Forms

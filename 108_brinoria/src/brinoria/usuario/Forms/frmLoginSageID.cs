@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using brinoria.@global;
-using brinoria.common;
 using brinoria.db;
 using brinoria.empresa;
 using brinoria.interficies;
@@ -11,22 +10,15 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Drawing;
-using brinoria.eFormsExtended;
 using brinoria.functions;
 using brinoria.objetos;
 using System.ComponentModel;
-using brinoria.eControl;
-using brinoria.components;
-using brinoria.menu;
 using CallaBex.S50.WebView;
 using CallaBex.S50.Addons;
-using brinoria.parametros.Interfaces;
-using brinoria.aplbase;
 using brinoria.formul.Forms;
 using brinoria.formul;
 using sage._50.UserControls;
 
-using CallaBex.S50.Addons.Constants;
 
 namespace brinoria.usuario.Forms
 {

@@ -323,7 +323,7 @@ namespace brinoria.usuario.Forms
             this._oFlowPwd._ComprobarExistenciaUsuario = true;
             this._oFlowPwd._ConfirmaPassword = "";
             this._oFlowPwd._CurrentPassword = "";
-            this._oFlowPwd._ModoOperacion = brinoria.interficies.ePasswordOperationsMode.NuevoUsuario;
+            this._oFlowPwd._ModoOperacion = brinoria.usuario.ePasswordOperationsMode.NuevoUsuario;
             this._oFlowPwd._MostrarFortaleza = false;
             this._oFlowPwd._MostrarNombre = true;
             this._oFlowPwd._NewPassword = "";

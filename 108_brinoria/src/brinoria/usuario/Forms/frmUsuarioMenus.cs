@@ -8,7 +8,6 @@ using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.images.Properties;
-using brinoria.idiomas;
 using brinoria.usuario.Clases;
 using brinoria.usuario.interficies;
 

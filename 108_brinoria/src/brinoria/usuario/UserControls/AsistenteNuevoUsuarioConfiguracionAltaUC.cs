@@ -1,4 +1,3 @@
-using brinoria.libreria;
 using brinoria.objetos;
 using brinoria.usuario.Clases;
 using System;

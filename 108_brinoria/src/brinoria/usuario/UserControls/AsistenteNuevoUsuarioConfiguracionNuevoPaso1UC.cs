@@ -40,7 +40,7 @@ namespace brinoria.usuario.UserControls
             {
                 // The student option is hidden when this check on the "STUDENT" subscription
                 // returns true.
-                if (ew.ewbase.LICENCIAS._BajaSuscripcion("STUDENT"))
+                if (brinoria.ewbase.LICENCIAS._BajaSuscripcion("STUDENT"))
                 {
                     chkEstudiante.Visible = false;
                 }
@@ -79,7 +79,7 @@ namespace brinoria.usuario.UserControls
                 nudNumDias.Leave += this.TxtPwd_Leave;
 
                 // The titles are chosen by the same subscription check that hides the student box.
-                if (!ew.ewbase.LICENCIAS._BajaSuscripcion("STUDENT"))
+                if (!brinoria.ewbase.LICENCIAS._BajaSuscripcion("STUDENT"))
                 {
                     tituloPassword._Titulo = @"Contraseña de acceso a Sage 50";
                     tituloPregunta._Titulo = @"Recuperación de contraseña";

@@ -154,7 +154,7 @@ namespace brinoria.usuario.UserControls
             this._oArbolAccesos.BackColor = System.Drawing.Color.White;
             this._oArbolAccesos.Dock = System.Windows.Forms.DockStyle.Fill;
             this._oArbolAccesos.Location = new System.Drawing.Point(0, 0);
-            this._oArbolAccesos.Modo = brinoria.usuario.Clases.CentroUsuarios.ModoAgrupacion.Alta;
+            this._oArbolAccesos.Modo = brinoria.usuario.CentroUsuarios.ModoAgrupacion.Alta;
             this._oArbolAccesos.Name = "_oArbolAccesos";
             this._oArbolAccesos.SelectedNode = null;
             this._oArbolAccesos.SelectedNodoArbolAccesos = null;

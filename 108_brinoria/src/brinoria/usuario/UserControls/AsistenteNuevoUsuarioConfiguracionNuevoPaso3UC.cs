@@ -250,7 +250,7 @@ namespace brinoria.usuario.UserControls
         /// <param name="infoNodo">Información cargada sobre el nodo seleccionado</param>
         /// <param name="teOperacion">Opción del menú seleccionada</param>
         private void Evento_EjecutarOpcionMenu(object sender, INodoArbolAccesos nodo, INodoArbolAccesosInfo infoNodo,
-                      Clases.CentroUsuarios.OperacionUsuario teOperacion)
+                      brinoria.usuario.CentroUsuarios.OperacionUsuario teOperacion)
         {
             EjecutarOpcionMenu(sender, nodo, infoNodo, teOperacion);
         }
@@ -266,7 +266,7 @@ namespace brinoria.usuario.UserControls
         /// <param name="infoNodo">Información del nodo actual</param>
         /// <param name="teOperacion">Operación a realizar</param>
         private void EjecutarOpcionMenu(object sender, INodoArbolAccesos nodo, INodoArbolAccesosInfo infoNodo,
-                          Clases.CentroUsuarios.OperacionUsuario teOperacion)
+                          brinoria.usuario.CentroUsuarios.OperacionUsuario teOperacion)
         {
             NegocioCentroUsuarios.EjecutarOpcionMenu(sender, nodo, infoNodo, teOperacion);
         }

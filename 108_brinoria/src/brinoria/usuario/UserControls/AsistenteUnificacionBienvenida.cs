@@ -91,7 +91,7 @@ namespace brinoria.usuario.UserControls
             // 
             // ewLabelTitulo
             // 
-            this.ewLabelTitulo._Localizacion = interficies.LocalizacionOpcion.Bottom;
+            this.ewLabelTitulo._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLabelTitulo.Font = new System.Drawing.Font("Segoe UI", 9.50F);
             this.ewLabelTitulo.Location = new System.Drawing.Point(0, 0);
             this.ewLabelTitulo.Name = "ewLabelTitulo";

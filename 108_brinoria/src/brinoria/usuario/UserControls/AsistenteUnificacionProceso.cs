@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using brinoria.enumerations;
-using brinoria.funciones;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.usuario.Clases;

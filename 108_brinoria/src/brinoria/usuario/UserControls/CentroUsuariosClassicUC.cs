@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using brinoria.@global;
-using brinoria.usuario.Intercambiables;
 using brinoria.usuario.interficies;
 
 namespace brinoria.usuario.UserControls

@@ -11,7 +11,7 @@ using brinoria.db;
 using brinoria.formul.Forms;
 using brinoria.cliente;
 using brinoria.interficies;
-using brinoria.conta;
+using brinoria.formul.UserControls;
 
 namespace brinoria.usuario.UserControls
 {

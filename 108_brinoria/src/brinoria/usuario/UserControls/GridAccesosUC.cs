@@ -14,7 +14,7 @@ namespace brinoria.usuario.UserControls
     public class GridAccesosUC : UserControl
     {
         private const string _instrucciones = "Click en el icono para permitir/denegar el acceso del grupo actual";
-        private readonly Listados.Listados.usuarios _oListUsuarios = new Listados.Listados.usuarios();
+        private readonly brinoria.listados.Listados.usuarios _oListUsuarios = new brinoria.listados.Listados.usuarios();
 
         private IContainer components = null;
         private gridViewList _oGridView;

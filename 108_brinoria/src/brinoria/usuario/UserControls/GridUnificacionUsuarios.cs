@@ -1,7 +1,7 @@
 using brinoria.db;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.tablas;
 using brinoria.usuario.Clases;
 using System;

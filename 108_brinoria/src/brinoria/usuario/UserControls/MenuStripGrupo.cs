@@ -1,4 +1,4 @@
-using brinoria.usuario.CentroUsuarios;
+using static brinoria.usuario.CentroUsuarios;
 using System.Windows.Forms;
 
 namespace brinoria.usuario.UserControls

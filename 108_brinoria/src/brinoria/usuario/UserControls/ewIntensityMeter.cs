@@ -1,4 +1,3 @@
-using brinoria.misc;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

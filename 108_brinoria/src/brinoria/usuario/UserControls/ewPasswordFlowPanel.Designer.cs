@@ -89,7 +89,7 @@ namespace brinoria.usuario.UserControls
             // 
             // ewlbl_Usuario
             // 
-            ewlbl_Usuario._Localizacion = interficies.LocalizacionOpcion.Bottom;
+            ewlbl_Usuario._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlbl_Usuario.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             ewlbl_Usuario.AutoSize = true;
             ewlbl_Usuario.Font = new System.Drawing.Font("Arial", 9.5F);
@@ -136,7 +136,7 @@ namespace brinoria.usuario.UserControls
             // 
             // ewlbl_OldPwd
             // 
-            ewlbl_OldPwd._Localizacion = interficies.LocalizacionOpcion.Bottom;
+            ewlbl_OldPwd._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlbl_OldPwd.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             ewlbl_OldPwd.AutoSize = true;
             ewlbl_OldPwd.Font = new System.Drawing.Font("Arial", 9.5F);
@@ -185,7 +185,7 @@ namespace brinoria.usuario.UserControls
             // 
             // ewlbl_NuevoPwd
             // 
-            ewlbl_NuevoPwd._Localizacion = interficies.LocalizacionOpcion.Bottom;
+            ewlbl_NuevoPwd._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlbl_NuevoPwd.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             ewlbl_NuevoPwd.AutoSize = true;
             ewlbl_NuevoPwd.Font = new System.Drawing.Font("Arial", 9.5F);
@@ -233,7 +233,7 @@ namespace brinoria.usuario.UserControls
             // 
             // ewlbl_Confirmacion
             // 
-            ewlbl_Confirmacion._Localizacion = interficies.LocalizacionOpcion.Bottom;
+            ewlbl_Confirmacion._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlbl_Confirmacion.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             ewlbl_Confirmacion.AutoSize = true;
             ewlbl_Confirmacion.Font = new System.Drawing.Font("Arial", 9.5F);
@@ -282,7 +282,7 @@ namespace brinoria.usuario.UserControls
             // 
             // ewlbl_strenght
             // 
-            ewlbl_strenght._Localizacion = interficies.LocalizacionOpcion.Bottom;
+            ewlbl_strenght._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlbl_strenght.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             ewlbl_strenght.AutoSize = true;
             ewlbl_strenght.Font = new System.Drawing.Font("Arial", 9.5F);
@@ -320,7 +320,7 @@ namespace brinoria.usuario.UserControls
             // 
             // lbldias
             // 
-            lbldias._Localizacion = interficies.LocalizacionOpcion.Bottom;
+            lbldias._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             lbldias.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             lbldias.AutoSize = true;
             lbldias.Font = new System.Drawing.Font("Arial", 9.5F);
@@ -355,7 +355,7 @@ namespace brinoria.usuario.UserControls
             // 
             // lblValidez
             // 
-            lblValidez._Localizacion = interficies.LocalizacionOpcion.Bottom;
+            lblValidez._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             lblValidez.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             lblValidez.AutoSize = true;
             lblValidez.Font = new System.Drawing.Font("Arial", 9.5F);

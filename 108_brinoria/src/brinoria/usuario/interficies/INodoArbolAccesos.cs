@@ -2,13 +2,10 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using brinoria.usuario.Clases;
-using brinoria.utilidades;
 using brinoria.db;
 using brinoria.serie;
 using brinoria.usuario;
-using brinoria.utilidades.Print;
 using CentroUsuarios = brinoria.usuario.CentroUsuarios;
-using FrmCentroUsuarios = brinoria.usuario.FrmCentroUsuarios;
 
 namespace brinoria.usuario.interficies
 {

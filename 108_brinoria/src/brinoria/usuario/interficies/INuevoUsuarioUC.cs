@@ -2,9 +2,7 @@ using System.Windows.Forms;
 using brinoria.db;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.Utilidades;
 using brinoria.usuario.Clases;
-using brinoria.utilidades;
 using System;
 
 namespace brinoria.usuario.interficies

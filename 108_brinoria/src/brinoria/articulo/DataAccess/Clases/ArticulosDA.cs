@@ -8,18 +8,7 @@ using System.Windows.Forms;
 
 using brinoria.db;
 using brinoria.functions;
-using brinoria.userFunctions;
-using brinoria.services;
-using brinoria.services.articuloService;
 using brinoria.@global;
-using brinoria.articuloService;
-using brinoria.fxsql.general;
-using brinoria.sql;
-using brinoria.converter;
-using brinoria.datefunctions;
-using brinoria.serviceModel;
-using brinoria.functionsCalculoPrecios;
-using brinoria.Tesoreria.Interfaces.myClass_tesoreria.services;
 using brinoria.articulo.DataAccess.Interfaz;
 namespace brinoria.articulo.DataAccess.Clases
 {

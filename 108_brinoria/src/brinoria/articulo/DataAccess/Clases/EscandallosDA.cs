@@ -3,7 +3,6 @@ using brinoria.articulo.DataAccess.Interfaz;
 using brinoria.db;
 using System.Data;
 using System.Collections.Generic;
-using brinoria.@base;
 using brinoria.global;
 using System;
 

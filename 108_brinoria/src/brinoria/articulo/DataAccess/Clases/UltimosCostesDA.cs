@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using brinoria.@base;
 using brinoria.db;
-using brinoria.@access;
 using brinoria.articulo.DataAccess.Interfaz;
 using brinoria.ewbase.DataAccess;
 using System.Text;
 using brinoria.@global;
-using brinoria.@interface;
 using IModuloOffline = brinoria.interficies.IModuloOffline;
 using CallaBex.S50.Addons;
 

@@ -1,13 +1,12 @@
 using CallaBex.ERP.SEPA;
-using CallaBex.ERP.SEPA.Interface;
-using CallaBex.ERP.SEPA.SEPAService;
-using brinoria.cls;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.reports;
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using brinoria.ewbase.DataAccess;
+using brinoria.ewbase.Clases;
 
 namespace Brinoria.contabilidad.DataAccess.Clases
 {

@@ -3,7 +3,6 @@ using Brinoria.contabilidad.DataAccess.Interfaz;
 using brinoria.db;
 using brinoria.ewbase.DataAccess;
 using brinoria.ewbase.DataAccess.Clases;
-using brinoria.ewbase.Validacion;
 using brinoria.functions;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System;
 using brinoria.ewbase.DataAccess.Interfaz;
 using brinoria.db;
 using brinoria.global;
-using brinoria.xml;
 using brinoria.functions;
 using System.Diagnostics.CodeAnalysis;
 

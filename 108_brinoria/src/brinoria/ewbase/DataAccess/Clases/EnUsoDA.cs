@@ -4,7 +4,6 @@ using brinoria.ewbase.DataAccess.Interfaz;
 using brinoria.objetos;
 using brinoria.db;
 using brinoria.global;
-using brinoria.comun;
 using brinoria.functions;
 using brinoria.clientes;
 using System.Diagnostics.CodeAnalysis;

@@ -8,8 +8,6 @@ using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.functions;
 using sage._50;
-using brinoria.comunes;
-using brinoria.enumeradores;
 using brinoria.empresa;
 
 namespace brinoria.ewbase.DataAccess.Clases

@@ -15,7 +15,7 @@ using brinoria.global.Diccionarios;
 using brinoria.interficies;
 using brinoria.interficies.Diccionario;
 using Microsoft.VisualBasic;
-using brinoria.global.Diccionarios.DiccionarioTablaFactory;
+using static brinoria.global.Diccionarios.DiccionarioTablaFactory;
 
 namespace brinoria.functions.Clases.DiccionariosLoader {
     /// <summary>

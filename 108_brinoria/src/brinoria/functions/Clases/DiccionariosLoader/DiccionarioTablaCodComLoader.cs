@@ -1,4 +1,3 @@
-using brinoria.functions.GestionDatos.DiccionariosLoaderDA;
 
 namespace brinoria.functions.Clases.DiccionariosLoader
 {

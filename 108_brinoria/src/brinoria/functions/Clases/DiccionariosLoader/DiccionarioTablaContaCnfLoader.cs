@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using brinoria.functions.GestionDatos.DiccionariosLoaderDA;
 
 namespace brinoria.functions.Clases.DiccionariosLoader
 {

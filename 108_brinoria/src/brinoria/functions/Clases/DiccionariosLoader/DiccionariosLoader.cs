@@ -3,8 +3,6 @@ using brinoria.@global.DependencyInjection;
 using brinoria.@global.Diccionarios;
 using brinoria.interficies;
 using brinoria.interficies.Diccionario;
-using brinoria.winforms.Formularios;
-using brinoria.winforms.Formularios.FrmLogin.LoginSystem;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -3,14 +3,10 @@ using System.Data;
 using System.Linq.Expressions;
 using brinoria.interficies;
 using brinoria.db;
-using brinoria.db.generadorfrases.Linq;
-using brinoria.exportar;
 using brinoria.formul;
 using brinoria.objetos.DataAccess;
 using brinoria.objetos.DataAccess.Interfaz;
-using brinoria.objetos.Negocio;
 using brinoria.serie;
-using brinoria.utilidades;
 
 namespace brinoria.serie.DataAccess.Interfaces
 {
