@@ -151,6 +151,8 @@ namespace WelreVo.NetStandard20.Clients
             {
                 data.Relationships = new SyncTaskRelationships();
             }
+            if (sync.UploadUrl != null)
+                data.Relationships.Attachment = new UpdateSyncAttachment { Data = new SyncBaseModel { Id = sync.AttachmentId.ToString(), Type = "Attachment" } };
             return data;
         }
 

@@ -1,5 +1,5 @@
 // STAND-IN for the SDK's sync client (cloud sync service, see NetworkStandIn.cs): creates, updates,
-// retrieves and queries sync tasks in the in-memory service. Only the members 058 calls.
+// retrieves and queries sync tasks in the in-memory service. Only the members 058 and 097 call.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -44,6 +44,24 @@ namespace WelreVo.NetStandard20.Clients
                 NetworkStandIn.Syncs.Add(sync);
                 return Task.FromResult(NetworkStandIn.Ok(new SyncResponseMessage { Data = NetworkStandIn.ToData(sync), Included = NetworkStandIn.AttachmentsOf(sync) }));
             }
+        }
+
+        /// <summary>
+        /// Creates a batch sync task to the network; like an empty sync it gets one attachment to
+        /// upload its data to.
+        /// </summary>
+        public Task<PelmeLiaResponse<SyncResponseMessage>> CreateBatchSync(Guid datasetId, SyncRequestMessage request, string traceparent = null, string tracestate = null)
+        {
+            return CreateEmptySync(datasetId, request, traceparent, tracestate);
+        }
+
+        /// <summary>
+        /// Uploads the content to the address; true when the address is one the service handed out.
+        /// </summary>
+        public async Task<bool> UploadZipFile(string url, System.Net.Http.StreamContent content)
+        {
+            byte[] bytes = await content.ReadAsByteArrayAsync();
+            return NetworkStandIn.PutBlob(url, bytes);
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Threading.Tasks;
-using Sage.DorneNo.Connector.OnPremise.BizRules.Constants;
 using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
 using Sage.DorneNo.Connector.OnPremise.BizRules.Helpers;
 using Sage.DorneNo.Connector.OnPremise.BizRules.Models;
@@ -79,6 +78,7 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
         public bool _keepSessionOpenedWebView2 = true;
 
         public WizardIntendedUsage _IntendedUsage { get; set; }
+        public IntendedUsageMode _IntendedUsageMode { get; set; }
 
 
         public AccountInfoDTO _accountInfoDTO;
@@ -625,19 +625,19 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
             {
                 case WizardIntendedUsage.ConnectedBridge_SageConnect:
                 case WizardIntendedUsage.ConnectedBridge_Combined:
-                    _sageConnectBizRule.UpdateTokenStorageLocation(_clientSageIdInfoDTO.UserSageIdEmail);
+                    _sageConnectBizRule.UpdateTokenStorageLocation(_clientSageIdInfoDTO.UserSageIdEmail, null);
                     break;
                 case WizardIntendedUsage.ConnectedBridge_SXPOnly:
-                    _sageSXSBizRule.UpdateTokenStorageLocation(_clientSageIdInfoDTO.UserSageIdEmail);
+                    _sageSXSBizRule.UpdateTokenStorageLocation(_clientSageIdInfoDTO.UserSageIdEmail, null);
                     break;
                 case WizardIntendedUsage.ConnectedBridge_SageExpenses:
-                    _sageExpensesBizRule.UpdateTokenStorageLocation(_clientSageIdInfoDTO.UserSageIdEmail);
+                    _sageExpensesBizRule.UpdateTokenStorageLocation(_clientSageIdInfoDTO.UserSageIdEmail, null);
                     break;
                 case WizardIntendedUsage.ConnectedBridge_SageCopilot:
-                    _sageCopilotBizRule.UpdateTokenStorageLocation(_clientSageIdInfoDTO.UserSageIdEmail);
+                    _sageCopilotBizRule.UpdateTokenStorageLocation(_clientSageIdInfoDTO.UserSageIdEmail, null);
                     break;
                 case WizardIntendedUsage.ConnectedBridge_SFA:
-                    _sfaBizRule.UpdateTokenStorageLocation(_clientSageIdInfoDTO.UserSageIdEmail);
+                    _sfaBizRule.UpdateTokenStorageLocation(_clientSageIdInfoDTO.UserSageIdEmail, null);
                     break;
                 default:
                     throw new ArgumentException("Invalid Intended Usage");
@@ -666,6 +666,14 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
         /// Each value picks one logic class in every switch below. SageConnect and Combined always
         /// take the same branch. Any other value throws ArgumentException.
         /// </summary>
+        /// <summary>
+        /// Whether the wizard runs for the first configuration of the service.
+        /// </summary>
+        public enum IntendedUsageMode
+        {
+            FIRST_TIME_CONFIGURATION
+        }
+
         public enum WizardIntendedUsage
         {
             ConnectedBridge_SXPOnly,

@@ -13,7 +13,7 @@ using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
 
 namespace Sage.DorneNo.Connector.OnPremise.BizRules
 {
-    public partial class RalmeDexLogic : IDisposable
+    public partial class SageSXSLogic : IDisposable
     {
         /// <summary>
         /// Returns every user role defined for the business. The list is whatever the server sends,

@@ -13,7 +13,7 @@ using WelreVo.NetStandard20.Models;
 using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
 using Sage.DorneNo.Connector.OnPremise.BizRules.Helpers;
 using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
-using SageSXSLogic;
+using static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 using System.Net;
 
 namespace Sage.DorneNo.Connector.OnPremise.BizRules
@@ -787,7 +787,7 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
                 // A separate SageSXSLogic is created with this instance's settings for each call.
                 // The onboarding work is done there, and only the optional follow-up login uses
                 // this class's token storage.
-                SageSXSLogic.SageSXSLogic sageSXSLogic = new SageSXSLogic.SageSXSLogic(_dorneNoEnvironment,
+                SageSXSLogic sageSXSLogic = new SageSXSLogic(_dorneNoEnvironment,
                                                                                         _userID,
                                                                                         _textPersonalization,
                                                                                         _tokenStorageLocationPath,
@@ -1533,7 +1533,7 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
 
             try
             {
-                SageSXSLogic.SageSXSLogic sageSXSLogic = new SageSXSLogic.SageSXSLogic(_dorneNoEnvironment,
+                SageSXSLogic sageSXSLogic = new SageSXSLogic(_dorneNoEnvironment,
                                                                                         _userID,
                                                                                         _textPersonalization,
                                                                                         _tokenStorageLocationPath,

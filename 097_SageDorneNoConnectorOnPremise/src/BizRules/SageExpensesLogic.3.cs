@@ -2,7 +2,7 @@ using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
 using Sage.DorneNo.Connector.OnPremise.BizRules.Helpers;
 using Sage.DorneNo.Connector.OnPremise.BizRules.Models;
 using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
-using SageSXSLogic;
+using static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 using System;
 using System.Net.Http;
 using System.Security;

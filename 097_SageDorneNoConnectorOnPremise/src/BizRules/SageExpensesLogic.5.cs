@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Sage.CloudID.OAuthClient;
 using CallaBex.S50.WizardBase;
-using Sage.DorneNo.Connector.OnPremise.BizRules.APIs;
 using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
 using Sage.DorneNo.Connector.OnPremise.BizRules.Helpers;
 using Sage.DorneNo.Connector.OnPremise.BizRules.Models;
@@ -12,8 +11,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Threading.Tasks;
-using static Sage.DorneNo.Connector.OnPremise.BizRules.APIs.APIFindity;
-using static Sage.DorneNo.Connector.OnPremise.BizRules.APIs.APIPaymentOrchestration;
 using static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 
 namespace Sage.DorneNo.Connector.OnPremise.BizRules
@@ -64,12 +61,12 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
 
                 SageSXSLogic.SageConnectedBridgeOnboardingResultInfo resultInfo = await sageSXSLogic.SageConnectedBridgeAuthorization(
                     clientSageIdInfoDTO: clientSageIdInfoDTO,
-                    drivenProduct: null,
+                    dorneNoInfoDTO: null,
                     sageUserInfoDTO: sageUserInfoDTO,
                     suscriptionInfoDTO: suscriptionInfoDTO,
                     licensingInfoDTO: licensingInfoDTO,
                     companyInfoDTO: companyInfoDTO,
-                    bankInfoDTO: null,
+                    networkSageIDTokenInfoDTO: null,
                     accountInfoDTO: accountInfoDTO,
                     userManagementInfoDTO: userManagementInfoDTO,
                     feedbackCallback: feedbackCallback,
@@ -87,8 +84,8 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
                 // INITIAL_DELAY_MS and MAX_DELAY_MS.
                 var backoff = new ExponentialBackoffHelper(
                     maxRetries: MAX_RETRY_ATTEMPTS,
-                    initialDelayMs: INITIAL_DELAY_MS,
-                    maxDelayMs: MAX_DELAY_MS);
+                    delayMilliseconds: INITIAL_DELAY_MS,
+                    maxDelayMilliseconds: MAX_DELAY_MS);
 
                 bool creationCompleted = false;
                 int attemptCount = 0;

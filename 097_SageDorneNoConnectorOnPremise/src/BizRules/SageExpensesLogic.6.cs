@@ -6,8 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
-using static Sage.DorneNo.Connector.OnPremise.BizRules.EchangeLogic.ExchangeConstants;
-using Sage.CloudID.OAuthClient.Enums;
 using System.Windows.Forms;
 using Sage.CloudID.OAuthClient;
 
@@ -81,7 +79,7 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
             {
                 // Call SageExpensesAuthorize with all necessary related parameters
                 return await SageExpensesAuthorize(clientSageIdInfoDTO, sageUserInfoDTO, suscriptionInfoDTO, licensingInfoDTO, companyInfoDTO, accountInfoDTO,
-                    null, null, null, null, null, makeRefreshTokenCallWithNoErrorSkip: true, ignoreRefreshTokenError:false, forceRefresh: true);
+                    null, null, null, null, null, true, false, true);
             }
             catch (Exception ex)
             {

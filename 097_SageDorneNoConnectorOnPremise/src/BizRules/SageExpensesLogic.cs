@@ -47,7 +47,7 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
         // The maximum delay in milliseconds between retry attempts
         private const int MAX_DELAY_MS = 4000;
 
-        private WelreVo.SageSXSLogic.SageSXSEnvironment _sageExpensesEnvironment;
+        private SageSXSLogic.SageSXSEnvironment _sageExpensesEnvironment;
         private HttpClient _httpClient;
         private HttpClientHandler _httpClientHandler;
 
@@ -84,7 +84,7 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
             }
         }
 
-        private static string GetFindityLoginEndpoint(WelreVo.SageSXSLogic.SageSXSEnvironment _env)
+        private static string GetFindityLoginEndpoint(SageSXSLogic.SageSXSEnvironment _env)
         {
             switch (_env)
             {
@@ -231,7 +231,7 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
             }
         }
 
-        public SageExpensesLogic(WelreVo.SageSXSLogic.SageSXSEnvironment sageConnectEnvironment, string userID, DorneNoConnectorTextPersonalizationBaseSXS textPersonalization, string tokenStorageLocationPath = "", string webView2EnvironmentLocationPath = "", bool ignoreServiceStatusCheck = false, bool keepSessionOpenedWebView2 = true)
+        public SageExpensesLogic(SageSXSLogic.SageSXSEnvironment sageConnectEnvironment, string userID, DorneNoConnectorTextPersonalizationBaseSXS textPersonalization, string tokenStorageLocationPath = "", string webView2EnvironmentLocationPath = "", bool ignoreServiceStatusCheck = false, bool keepSessionOpenedWebView2 = true)
         {
             LoggerHelper.WriteDebugLine(LoggerHelper.GetCurrentMethodName(), $"Creating new SageExpensesLogic BizRule instance for environment {sageConnectEnvironment.ToString()}");
 

@@ -5,11 +5,9 @@ using Newtonsoft.Json;
 using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
 using Sage.DorneNo.Connector.OnPremise.BizRules.Helpers;
 using Sage.DorneNo.Connector.OnPremise.BizRules.Models;
-using Sage.DorneNo.Connector.OnPremise.Model;
 using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
 
 using WelreVo.NetStandard20;
-using WelreVo.NetStandard20.Helpers;
 
 using System.Net;
 using System.Net.Http;
@@ -18,8 +16,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
 using System.Diagnostics.CodeAnalysis;
-using WelreVo.NetStandard20.SageOrBridgeService;
-using Sage.CloudID.OAuthClient.WinForms.Helpers;
 
 namespace Sage.DorneNo.Connector.OnPremise.BizRules
 {

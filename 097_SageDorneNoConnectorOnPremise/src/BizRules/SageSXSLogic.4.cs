@@ -8,7 +8,6 @@ using System.Text;
 using System.Security.Authentication;
 using Newtonsoft.Json;
 using System.Net;
-using Sage.CloudID.OAuthClient.Interfaces;
 using WelreVo.NetStandard20.Interfaces;
 using System.Security.Cryptography;
 using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
@@ -56,15 +55,15 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
                 SageIdServiceHelper.GetSageIDBaseURL(_sageConnectedBridgeEnvironment, clientSageIdInfoDTO),
                 _tokenStorage,
                 _textPersonalization.GetPersonalizedText(TextStringIDs.SAGEID_WINDOW_TITLE),
-                forceShowUI: false,
-                userSageIdEmail: clientSageIdInfoDTO.UserSageIdEmail,
+                false,
+                clientSageIdInfoDTO.UserSageIdEmail,
                 "",
                 SageIdServiceHelper.GetContextHintForBusinessTokenIfRequested(clientSageIdInfoDTO),
-                requireInitialMFA: false,
-                expiredWarning:  _textPersonalization.GetPersonalizedText(TextStringIDs.SAGEID_EXPIRED_WARNING_MESSAGE),
-                webView2EnvironmentLocationPath: _webView2EnvironmentLocationPath,
-                preferredLocale: clientSageIdInfoDTO.UserSageIdLocale,
-                keepSessionOpenedWebView2: _keepSessionOpenedWebView2
+                false,
+                _textPersonalization.GetPersonalizedText(TextStringIDs.SAGEID_EXPIRED_WARNING_MESSAGE),
+                _webView2EnvironmentLocationPath,
+                clientSageIdInfoDTO.UserSageIdLocale,
+                _keepSessionOpenedWebView2
                 );
 
                 LoggerHelper.WriteDebugLine(LoggerHelper.GetCurrentMethodName("AcceptSXSAccountInvitation"), "Creating SXS API endpoint client");
@@ -183,15 +182,15 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
                 SageIdServiceHelper.GetSageIDBaseURL(_sageConnectedBridgeEnvironment, clientSageIdInfoDTO),
                 _tokenStorage,
                 _textPersonalization.GetPersonalizedText(TextStringIDs.SAGEID_WINDOW_TITLE),
-                forceShowUI: false,
-                userSageIdEmail: clientSageIdInfoDTO.UserSageIdEmail,
+                false,
+                clientSageIdInfoDTO.UserSageIdEmail,
                 "",
                 SageIdServiceHelper.GetContextHintForBusinessTokenIfRequested(clientSageIdInfoDTO),
-                requireInitialMFA: false,
-                expiredWarning: _textPersonalization.GetPersonalizedText(TextStringIDs.SAGEID_EXPIRED_WARNING_MESSAGE),
-                webView2EnvironmentLocationPath: _webView2EnvironmentLocationPath,
-                preferredLocale: clientSageIdInfoDTO.UserSageIdLocale,
-                keepSessionOpenedWebView2: _keepSessionOpenedWebView2
+                false,
+                _textPersonalization.GetPersonalizedText(TextStringIDs.SAGEID_EXPIRED_WARNING_MESSAGE),
+                _webView2EnvironmentLocationPath,
+                clientSageIdInfoDTO.UserSageIdLocale,
+                _keepSessionOpenedWebView2
                 );
 
                 LoggerHelper.WriteDebugLine(LoggerHelper.GetCurrentMethodName("CreateSXSBusinessInvitationForEmployee"), "Creating SXS API endpoint client");
@@ -298,15 +297,15 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
                 SageIdServiceHelper.GetSageIDBaseURL(_sageConnectedBridgeEnvironment, clientSageIdInfoDTO),
                 _tokenStorage,
                 _textPersonalization.GetPersonalizedText(TextStringIDs.SAGEID_WINDOW_TITLE),
-                forceShowUI: false,
-                userSageIdEmail: clientSageIdInfoDTO.UserSageIdEmail,
+                false,
+                clientSageIdInfoDTO.UserSageIdEmail,
                 "",
                 SageIdServiceHelper.GetContextHintForBusinessTokenIfRequested(clientSageIdInfoDTO),
-                requireInitialMFA: false,
-                expiredWarning: _textPersonalization.GetPersonalizedText(TextStringIDs.SAGEID_EXPIRED_WARNING_MESSAGE),
-                webView2EnvironmentLocationPath: _webView2EnvironmentLocationPath,
-                preferredLocale: clientSageIdInfoDTO.UserSageIdLocale,
-                keepSessionOpenedWebView2: _keepSessionOpenedWebView2
+                false,
+                _textPersonalization.GetPersonalizedText(TextStringIDs.SAGEID_EXPIRED_WARNING_MESSAGE),
+                _webView2EnvironmentLocationPath,
+                clientSageIdInfoDTO.UserSageIdLocale,
+                _keepSessionOpenedWebView2
                 );
 
                 LoggerHelper.WriteDebugLine(LoggerHelper.GetCurrentMethodName("UpdateSXSBusinessUser"), "Creating SXS API endpoint client");

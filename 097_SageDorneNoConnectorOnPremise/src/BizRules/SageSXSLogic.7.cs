@@ -31,8 +31,10 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
 
         public enum SageSXSEnvironment
         {
-            InternalSandbox,
-            Production
+            Sandbox,
+            Production,
+            Demo,
+            Internationalization
         }
 
         /// <summary>

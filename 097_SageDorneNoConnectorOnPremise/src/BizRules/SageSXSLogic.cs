@@ -1,9 +1,7 @@
 using Newtonsoft.Json;
-using Sage.DorneNo.Connector.OnPremise.BizRules.Domain;
 using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
 using Sage.DorneNo.Connector.OnPremise.BizRules.Helpers;
 using Sage.DorneNo.Connector.OnPremise.BizRules.Models;
-using Sage.DorneNo.Connector.OnPremise.BizRules.Models.External;
 using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
 using System;
 using System.Collections.Generic;

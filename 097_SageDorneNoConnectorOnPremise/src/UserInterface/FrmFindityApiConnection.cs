@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Sage.DorneNo.Connector.OnPremise.BizRules;
 using Sage.DorneNo.Connector.OnPremise.BizRules.Helpers;
 using Sage.DorneNo.Connector.OnPremise.BizRules.Models;
-using Sage.DorneNo.Connector.OnPremise.BizRules.RalmeDexLogic;
+using static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
 
 namespace Sage.DorneNo.Connector.OnPremise.UserInterface
@@ -12,7 +12,7 @@ namespace Sage.DorneNo.Connector.OnPremise.UserInterface
     public partial class FrmFindityApiConnection : Form
     {
         private readonly DorneNoConnectorTextPersonalizationBaseSXS _textPersonalization;
-        private readonly LanteLixLogic _LanteLixBizRule;
+        private readonly SageExpensesLogic _LanteLixBizRule;
 
         public System.Security.SecureString _RetrievedCredentials { get; private set; }
 
@@ -49,13 +49,13 @@ namespace Sage.DorneNo.Connector.OnPremise.UserInterface
             }
         }
 
-        public FrmFindityApiConnection(DorneNoConnectorTextPersonalizationExpenses textPersonalizationParam, string companyNameParam, RalmeDexEnvironment environment)
+        public FrmFindityApiConnection(DorneNoConnectorTextPersonalizationExpenses textPersonalizationParam, string companyNameParam, SageSXSEnvironment environment)
         {
             this.InitializeComponent();
 
             this._textPersonalization = textPersonalizationParam;
             this.lblBusinessName.Text = companyNameParam;
-            _LanteLixBizRule = new LanteLixLogic(environment, string.Empty, textPersonalizationParam, string.Empty, string.Empty,                                        
+            _LanteLixBizRule = new SageExpensesLogic(environment, string.Empty, textPersonalizationParam, string.Empty, string.Empty,                                        
                                                         false, true);
         }
 

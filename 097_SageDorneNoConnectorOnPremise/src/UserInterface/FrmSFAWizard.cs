@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Sage.DorneNo.Connector.OnPremise.BizRules;
 using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
 using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
-using Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
+using static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 
 namespace Sage.DorneNo.Connector.OnPremise.UserInterface
 {

@@ -4,11 +4,10 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
-using Sage.DorneNo.Connector.OnPremise.BizRules.Utils;
 using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
 using Sage.DorneNo.Connector.OnPremise.BizRules;
 using WelreVo;
-using Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
+using static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 using Sage.DorneNo.Connector.OnPremise.BizRules.Models;
 
 namespace Sage.DorneNo.Connector.OnPremise.UserInterface

@@ -8,9 +8,8 @@ using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
 using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
 using Sage.DorneNo.Connector.OnPremise.BizRules;
 using WelreVo;
-using Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
+using static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 using Sage.DorneNo.Connector.OnPremise.BizRules.Models;
-using Sage.DorneNo.Connector.OnPremise.BizRules.Utils;
 
 namespace Sage.DorneNo.Connector.OnPremise.UserInterface
 {

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Sage.DorneNo.Connector.OnPremise.BizRules.SakeMessages;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 

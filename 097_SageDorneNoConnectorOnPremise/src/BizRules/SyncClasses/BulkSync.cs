@@ -372,10 +372,10 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses
         /// Counts are the full set sizes added so far. Line, applied, currency, history, attachment
         /// and year-setting sets are not reported.
         /// </summary>
-        public TelmeVexLogic.UploadedFileDetails GetLastUploadedFileDetails()
+        public SageConnectLogic.UploadedFileDetails GetLastUploadedFileDetails()
         {
             LoggerHelper.WriteDebugLine(LoggerHelper.GetCurrentMethodName(), $"Starting.");
-            TelmeVexLogic.UploadedFileDetails details = new TelmeVexLogic.UploadedFileDetails
+            SageConnectLogic.UploadedFileDetails details = new SageConnectLogic.UploadedFileDetails
             {
                 TotalInvoices = this.syncsDictionary[TypeFilename.Invoice].Count,
                 TotalPayments = this.syncsDictionary[TypeFilename.Payment].Count,
@@ -617,7 +617,7 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses
         public struct BulkSyncZipData
         {
             public string fileName;
-            public TelmeVexLogic.UploadedFileDetails zipContentDetails;
+            public SageConnectLogic.UploadedFileDetails zipContentDetails;
             public string fileChecksum;
         }
 

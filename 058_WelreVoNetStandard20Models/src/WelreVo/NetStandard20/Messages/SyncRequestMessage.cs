@@ -34,7 +34,27 @@ namespace WelreVo.NetStandard20.Messages
     {
         public Guid Id { get; set; }
         public string Type { get; set; }
+        public UpdateSyncAttributes Attributes { get; set; }
         public UpdateSyncRelationships Relationships { get; set; }
+    }
+
+    public class UpdateSyncAttributes
+    {
+        public SummaryDetails Summary { get; set; }
+    }
+
+    /// <summary>
+    /// The counts of the records the uploaded file holds, per kind.
+    /// </summary>
+    public class SummaryDetails
+    {
+        public int TotalInvoices { get; set; }
+        public int TotalPayments { get; set; }
+        public int TotalCompanies { get; set; }
+        public int TotalContacts { get; set; }
+        public int TotalGlAccounts { get; set; }
+        public int TotalGlAccountEntries { get; set; }
+        public int TotalCustomFields { get; set; }
     }
 
     public class UpdateSyncRelationships

@@ -61,6 +61,7 @@ namespace WelreVo.NetStandard20.Messages
         public SyncRelationship Invoices { get; set; }
         public SyncRelationship Payments { get; set; }
         public SyncRelationship Companies { get; set; }
+        public UpdateSyncAttachment Attachment { get; set; }
     }
 
     public class SyncRelationship

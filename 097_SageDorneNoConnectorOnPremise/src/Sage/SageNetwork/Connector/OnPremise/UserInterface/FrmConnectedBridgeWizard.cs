@@ -1,20 +1,19 @@
-using CallaBex.S50.WizardBase.Enums;
-using Sage.SageNetwork.Connector.OnPremise.BizRules;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.DTO;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.Helpers;
-using static Sage.SageNetwork.Connector.OnPremise.BizRules.SageSXSLogic;
-using Sage.SageNetwork.Connector.OnPremise.UserInterface.UserControls;
+using Sage.DorneNo.Connector.OnPremise.BizRules;
+using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
+using Sage.DorneNo.Connector.OnPremise.BizRules.Helpers;
+using static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
+using Sage.DorneNo.Connector.OnPremise.UserInterface.UserControls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
-using Sage.SageNetwork.Connector.OnPremise.TextPersonalization;
+using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
 using CallaBex.S50.WizardBase.Clases;
 using CallaBex.S50.WizardBase.Forms;
 
-namespace Sage.SageNetwork.Connector.OnPremise.UserInterface
+namespace Sage.DorneNo.Connector.OnPremise.UserInterface
 {
     /// <summary>
     /// Wizard that links the on-premise company to the cloud network. All state lives in the
@@ -27,7 +26,7 @@ namespace Sage.SageNetwork.Connector.OnPremise.UserInterface
         protected PaginaPasoWizard _oPagina;
         protected BackgroundWorker _oWorker;
         protected String _Contrato = "";
-        protected SageSXSEnvironment _workingEnvironment = SageSXSEnvironment.Produccion;
+        protected SageSXSEnvironment _workingEnvironment = SageSXSEnvironment.Production;
         private IContainer components;
         #endregion
 
@@ -41,7 +40,7 @@ namespace Sage.SageNetwork.Connector.OnPremise.UserInterface
         /// <param name="_companyInfoDTOParam">Datos de la empresa que se dará de alta en Sage Network, si se indican unos existentes o bien unos vacíos</param>
         /// <param name="environment">Entorno en que se trabajará 0: Producción 1-Desarrollo</param>
         public FrmConnectedBridgeWizard(
-            SageNetworkConnectorTextPersonalizationBaseSXS _textPersonalizationParam,
+            DorneNoConnectorTextPersonalizationBaseSXS _textPersonalizationParam,
             AccountInfoDTO _accountInfoDTOParam,
             CompanyInfoDTO _companyInfoDTOParam,
             ClientSageIdInfoDTO _clientSageIdInfoDTOParam, 
@@ -105,8 +104,8 @@ namespace Sage.SageNetwork.Connector.OnPremise.UserInterface
                 // The internet check runs before the service check. Without a connection, the
                 // service check would only add a second, less specific error.
                 MessageBox.Show(
-                    ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.NO_INTERNET_CONNECTION_ERROR_TEXT),
-                    ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.GENERIC_MESSAGE_TITLE),
+                    ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.NO_INTERNET_CONNECTION_ERROR_TEXT),
+                    ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.GENERIC_MESSAGE_TITLE),
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Exclamation,
                     MessageBoxDefaultButton.Button1);
@@ -129,8 +128,8 @@ namespace Sage.SageNetwork.Connector.OnPremise.UserInterface
                 if (ignoreServiceStatusCheck)
                 {
                     MessageBox.Show(
-                        ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.WARNING_SKIP_SERVICE_STATUS_CHECK),
-                        ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.GENERIC_MESSAGE_TITLE).ToUpper(), // El título del mensaje de advertencia se fuerza a mayúsculas, para que sea más llamativo
+                        ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.WARNING_SKIP_SERVICE_STATUS_CHECK),
+                        ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.GENERIC_MESSAGE_TITLE).ToUpper(), // El título del mensaje de advertencia se fuerza a mayúsculas, para que sea más llamativo
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Exclamation,
                         MessageBoxDefaultButton.Button1);
@@ -144,8 +143,8 @@ namespace Sage.SageNetwork.Connector.OnPremise.UserInterface
             catch (System.Exception)
             {
                 MessageBox.Show(
-                    ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.NO_SAGE_NETWORK_CONNECTION_ERROR_TEXT),
-                    ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.GENERIC_MESSAGE_TITLE),
+                    ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.NO_DORNENO_CONNECTION_ERROR_TEXT),
+                    ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.GENERIC_MESSAGE_TITLE),
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Exclamation,
                     MessageBoxDefaultButton.Button1);
@@ -172,11 +171,11 @@ namespace Sage.SageNetwork.Connector.OnPremise.UserInterface
         /// </summary>
         private void ConstructorPrivado(int skipNFirstSteps)
         {
-            _Titulo = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.WIZARD_TITLE_BANNER);
+            _Titulo = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.WIZARD_TITLE_BANNER);
             _PictureTituloSuperiorAsistente = null;
 
             String _version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Major.ToString() + '.' + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Minor.ToString() + '.' + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Build.ToString();
-            _Caption = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.WIZARD_TITLE) + " (v. " + _version + ")";
+            _Caption = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.WIZARD_TITLE) + " (v. " + _version + ")";
 
             // Nuestro procedimiento no tendrá pestaña de descripción larga, ni tendrá texto de llamar por teléfono (teléfono de soporte tampoco)
             _VerDescripcionLarga = false;
@@ -192,18 +191,18 @@ namespace Sage.SageNetwork.Connector.OnPremise.UserInterface
             _UrlMarketing = "";
 
             // El label de Llamar por teléfono  
-            _LlamarTexto = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.HELP_LINK);
+            _LlamarTexto = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.HELP_LINK);
 
             _VerGuia = false; // No tenemos guía en un principio
             _VerRequisitos = false; // No tenemos ventana de requisitos de instalación
 
-            _TextoBotonRequisitos = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.GUIDE_LINK);
-            _LlamarUrl = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.URL_GUIDE_LINK);
-            _UrlGuia = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.URL_GUIDE_LINK);
-            _UrlRequisitos = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.URL_GUIDE_LINK);
+            _TextoBotonRequisitos = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.GUIDE_LINK);
+            _LlamarUrl = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.URL_GUIDE_LINK);
+            _UrlGuia = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.URL_GUIDE_LINK);
+            _UrlRequisitos = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.URL_GUIDE_LINK);
 
             // Alert de cerrar el asistente
-            _ClosingMessage = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.WIZARD_CLOSING_MESSAGE);
+            _ClosingMessage = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.WIZARD_CLOSING_MESSAGE);
 
             // Pestaña de bienvenida
             if (skipNFirstSteps > 0)
@@ -215,9 +214,9 @@ namespace Sage.SageNetwork.Connector.OnPremise.UserInterface
             }
             else
             {
-                string welcome_header = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.WELCOME_HEADER);
-                string welcome_page_description = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.WELCOME_DESCRIPTION);
-                AddPagina("pgWelcome", welcome_header, welcome_page_description, "Sage.SageNetwork.Connector.OnPremise.UserInterface.UserControls.WelcomeStep", welcome_header);
+                string welcome_header = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.WELCOME_HEADER);
+                string welcome_page_description = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.WELCOME_DESCRIPTION);
+                AddPagina("pgWelcome", welcome_header, welcome_page_description, "Sage.DorneNo.Connector.OnPremise.UserInterface.UserControls.WelcomeStep", welcome_header);
             }
 
             // Pestaña de información previa del alta
@@ -227,9 +226,9 @@ namespace Sage.SageNetwork.Connector.OnPremise.UserInterface
             }
             else
             {
-                string preInfo_header = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.INFO_HEADER);
-                string preInfo_page_description = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.INFO_DESCRIPTION);
-                AddPagina("pgDataInfo", preInfo_header, preInfo_page_description, "Sage.SageNetwork.Connector.OnPremise.UserInterface.UserControls.DataInfoStep", preInfo_header);
+                string preInfo_header = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.INFO_HEADER);
+                string preInfo_page_description = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.INFO_DESCRIPTION);
+                AddPagina("pgDataInfo", preInfo_header, preInfo_page_description, "Sage.DorneNo.Connector.OnPremise.UserInterface.UserControls.DataInfoStep", preInfo_header);
             }
 
             // Pestaña de cuenta Sage ID
@@ -239,9 +238,9 @@ namespace Sage.SageNetwork.Connector.OnPremise.UserInterface
             }
             else
             {
-                string sageIdStep_header = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.SAGE_ID_ACCOUNT_HEADER);
-                string sageIdStep_page_description = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.SAGE_ID_ACCOUNT_DESCRIPTION);
-                AddPagina("pgSageId", sageIdStep_header, sageIdStep_page_description, "Sage.SageNetwork.Connector.OnPremise.UserInterface.UserControls.SageIdAccountStep", sageIdStep_header);
+                string sageIdStep_header = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.SAGE_ID_ACCOUNT_HEADER);
+                string sageIdStep_page_description = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.SAGE_ID_ACCOUNT_DESCRIPTION);
+                AddPagina("pgSageId", sageIdStep_header, sageIdStep_page_description, "Sage.DorneNo.Connector.OnPremise.UserInterface.UserControls.SageIdAccountStep", sageIdStep_header);
             }
 
             // The user-management step uses up a skip even when _showUserManagementStep is false.
@@ -251,9 +250,9 @@ namespace Sage.SageNetwork.Connector.OnPremise.UserInterface
                 skipNFirstSteps--;
             } else
             if (ConnectedBridgeWizardBizRule.Instance._showUserManagementStep) {
-                string userManagementStep_header = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.USER_MANAGEMENT_HEADER);
-                string userManagementStep_page_description = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.USER_MANAGEMENT_DESCRIPTION);
-                AddPagina("pgUserManagement", userManagementStep_header, userManagementStep_page_description, "Sage.SageNetwork.Connector.OnPremise.UserInterface.UserControls.UserManagementStep", userManagementStep_header);
+                string userManagementStep_header = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.USER_MANAGEMENT_HEADER);
+                string userManagementStep_page_description = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.USER_MANAGEMENT_DESCRIPTION);
+                AddPagina("pgUserManagement", userManagementStep_header, userManagementStep_page_description, "Sage.DorneNo.Connector.OnPremise.UserInterface.UserControls.UserManagementStep", userManagementStep_header);
             }
 
             // Any skip still left here means more than four were requested. For example, 5 throws,
@@ -265,17 +264,17 @@ namespace Sage.SageNetwork.Connector.OnPremise.UserInterface
 
             // Pestaña de conexión (siempre genera el enlace de conexión)
 
-            string connectionStep_header = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.CONNECTION_HEADER);
-            string connectionStep_page_description = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.CONNECTION_DESCRIPTION);
+            string connectionStep_header = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.CONNECTION_HEADER);
+            string connectionStep_page_description = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.CONNECTION_DESCRIPTION);
             // pgConnection is always added last, so the wizard always has at least this page.
-            AddPagina("pgConnection", connectionStep_header, connectionStep_page_description, "Sage.SageNetwork.Connector.OnPremise.UserInterface.UserControls.ConnectionStep", connectionStep_header);
+            AddPagina("pgConnection", connectionStep_header, connectionStep_page_description, "Sage.DorneNo.Connector.OnPremise.UserInterface.UserControls.ConnectionStep", connectionStep_header);
 
 
             // En este caso los textos de los botones no serán configurable desde otro lado, así que los forzo todos
-            _TextoBaseBotonAnterior = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.WIZARD_PREV_BUTTON_TEXT);
-            _TextoBaseBotonCancelar = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.WIZARD_CANCEL_BUTTON_TEXT);
-            _TextoBaseBotonSiguiente = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.WIZARD_NEXT_BUTTON_TEXT);
-            _TextoBaseBotonFinalizar = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.SageNetwork.Connector.OnPremise.TextPersonalization.TextStringIDs.WIZARD_FINISH_BUTTON_TEXT);
+            _TextoBaseBotonAnterior = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.WIZARD_PREV_BUTTON_TEXT);
+            _TextoBaseBotonCancelar = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.WIZARD_CANCEL_BUTTON_TEXT);
+            _TextoBaseBotonSiguiente = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.WIZARD_NEXT_BUTTON_TEXT);
+            _TextoBaseBotonFinalizar = ConnectedBridgeWizardBizRule.Instance._textPersonalization.GetPersonalizedText(Sage.DorneNo.Connector.OnPremise.TextPersonalization.TextStringIDs.WIZARD_FINISH_BUTTON_TEXT);
         }
 
         /// <summary>
