@@ -3,8 +3,6 @@ using System.Runtime.InteropServices;
 using CallaBex.SII.Interfaces;
 using CallaBex.SII.Interfaces.Services;
 using CallaBex.SII.V_1_1.PluginManager;
-using CallaBex.SII.V_1_1.Errors;
-using CallaBex.SII.DataObjectModel;
 
 namespace CallaBex.SII.S200c.V_1_1
 {

@@ -57,7 +57,6 @@ using CallaBex.SII.Interfaces.Entities.InmueblesAdicionales.Alta.Respuesta;
 using CallaBex.SII.Interfaces.Entities.InmueblesAdicionales.Consulta;
 using CallaBex.SII.Interfaces.Entities.InmueblesAdicionales.Consulta.Respuesta;
 using CallaBex.SII.Infrastructure.Configuration;
-using CallaBex.SII.Infrastructure.Services;
 
 namespace CallaBex.SII
 {

@@ -5,6 +5,7 @@ using CallaBex.SII.Domain.Services.PluginManager;
 using CallaBex.SII.Infrastructure.Configuration;
 using CallaBex.SII.Interfaces;
 using CallaBex.SII.Interfaces.Services;
+using CallaBex.SII.PluginManager;
 
 namespace CallaBex.SII
 {

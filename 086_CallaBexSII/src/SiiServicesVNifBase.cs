@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Net;
 using CallaBex.SII.Domain.Services.UnityLocator;
 using CallaBex.SII.Infrastructure.Configuration;
-using CallaBex.SII.Infrastructure.Services;
 using CallaBex.SII.Interfaces;
 using CallaBex.SII.Interfaces.Controllers;
 using CallaBex.SII.Interfaces.Entities.ValidarNif;
@@ -170,7 +169,7 @@ namespace CallaBex.SII
 
                     // The controller is created with the repository instance resolved above, so
                     // both share one proxy and one set of certificate data.
-                    _unityControllersLocator.RegisterController<IControllerValidarNifMasivo, INifMasivoRepository>(_pluginManager.ControllersPlugin.GetType("ControllerValidarNifMasivo"),
+                    _unityControllersLocator.RegisterController<IControllerValidarNifMasivo, INifMasivoRepository>(_pluginManager.ControllersPlugin.GetType("ControllerValidarNIFMasivo"),
                         _validarNifRepository);
 
                     _controllerValidarNif = _unityControllersLocator.InstanceOf<IControllerValidarNifMasivo>();

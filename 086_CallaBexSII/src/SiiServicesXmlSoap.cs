@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Net;
 using CallaBex.SII.Infrastructure.Configuration;
-using CallaBex.SII.Infrastructure.Services;
 using CallaBex.SII.Interfaces;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasEmitidas.Alta;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasEmitidas.Baja;

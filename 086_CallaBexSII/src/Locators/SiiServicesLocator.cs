@@ -1,13 +1,11 @@
 #region Using
 
-using CallaBex.SII.Domain.Services.RetryStrategyPolices;
 using CallaBex.SII.Interfaces;
 using CallaBex.SII.Domain.Services.UnityLocator;
 using CallaBex.SII.Interfaces.Controllers;
+using CallaBex.SII.Interfaces.Enum;
 using CallaBex.SII.Interfaces.Repositories;
 using CallaBex.SII.Interfaces.Services;
-using CallaBex.SII.Infrastructure.Repositories;
-using CallaBex.SII.Domain.Services.SchemaValidate;
 
 #endregion
 
@@ -114,7 +112,7 @@ namespace CallaBex.SII.Locators
 
             // Additional properties only exist from V0115 onwards; below that version its
             // repository field stays null and no controller is registered.
-            if (_pluginManager.VersionLocatorSii >= Locators.PluginManager.SiiService.V0115)
+            if (_pluginManager.VersionLocatorSii >= VersionSiiLocatorType.Item11)
                 _unityControllersLocator.RegisterController<IControllerInmueblesAdicionales, IInmueblesAdicionalesRepository>(
                     _pluginManager.ControllersPlugin.GetType("ControllerInmueblesAdicionales"),
                     _inmueblesAdicionalesRepository);
@@ -122,7 +120,7 @@ namespace CallaBex.SII.Locators
             // Intra-community and insurance operations use <= V0115, so at exactly V0115 they
             // coexist with additional properties and above it they are dropped. These bounds must
             // match the ones in AllocateRepositories.
-            if (_pluginManager.VersionLocatorSii <= Locators.PluginManager.SiiService.V0115)
+            if (_pluginManager.VersionLocatorSii <= VersionSiiLocatorType.Item11)
             {
                 _unityControllersLocator.RegisterController<IControllerIntracomunitarias, IIntracomunitariasRepository>(
                     _pluginManager.ControllersPlugin.GetType("ControllerIntracomunitarias"),
@@ -166,10 +164,10 @@ namespace CallaBex.SII.Locators
 
             // These version checks repeat the registration conditions; resolving a controller that
             // was not registered for this version would fail in the container.
-            if (_pluginManager.VersionLocatorSii >= Locators.PluginManager.SiiService.V0115)
+            if (_pluginManager.VersionLocatorSii >= VersionSiiLocatorType.Item11)
                 _controllerInmueblesAdicionales = _unityControllersLocator.InstanceOf<IControllerInmueblesAdicionales>();
 
-            if (_pluginManager.VersionLocatorSii <= Locators.PluginManager.SiiService.V0115)
+            if (_pluginManager.VersionLocatorSii <= VersionSiiLocatorType.Item11)
             {
                 _controllerIntracomunitarias = _unityControllersLocator.InstanceOf<IControllerIntracomunitarias>();
 
@@ -223,7 +221,7 @@ namespace CallaBex.SII.Locators
 
             // From V0115 onwards the service also offers additional properties. Changing this
             // bound means changing the matching checks in AllocateControllers as well.
-            if (_pluginManager.VersionLocatorSii >= Locators.PluginManager.SiiService.V0115)
+            if (_pluginManager.VersionLocatorSii >= VersionSiiLocatorType.Item11)
             {
                 _unityRepositoriesLocator.RegisterRepository<IInmueblesAdicionalesRepository>(
                     "InmueblesAdicionalesRepository", _certificationKey, _certificationFile, _certificationPassword,
@@ -232,7 +230,7 @@ namespace CallaBex.SII.Locators
 
             // Up to and including V0115 these two services are registered. At V0115 both blocks
             // run together with the one above.
-            if (_pluginManager.VersionLocatorSii <= Locators.PluginManager.SiiService.V0115)
+            if (_pluginManager.VersionLocatorSii <= VersionSiiLocatorType.Item11)
             {
                 _unityRepositoriesLocator.RegisterRepository<IIntracomunitariasRepository>(
                     "IntracomunitariasRepository", _certificationKey, _certificationFile, _certificationPassword,
@@ -275,12 +273,12 @@ namespace CallaBex.SII.Locators
                 _validarNifRepository = _unityRepositoriesLocator.InstanceOf<INifRepository>();
 
 
-            if (_pluginManager.VersionLocatorSii >= Locators.PluginManager.SiiService.V0115)
+            if (_pluginManager.VersionLocatorSii >= VersionSiiLocatorType.Item11)
                 _inmueblesAdicionalesRepository = _unityRepositoriesLocator.InstanceOf<IInmueblesAdicionalesRepository>();
            
             // Above V0115 these fields are left unassigned and their controllers are never
             // registered.
-            if (_pluginManager.VersionLocatorSii <= Locators.PluginManager.SiiService.V0115)
+            if (_pluginManager.VersionLocatorSii <= VersionSiiLocatorType.Item11)
             {
                 _intracomunitariasRepository = _unityRepositoriesLocator.InstanceOf<IIntracomunitariasRepository>();
 

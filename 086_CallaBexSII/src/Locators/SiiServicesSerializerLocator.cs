@@ -110,7 +110,7 @@ namespace CallaBex.SII.Locators {
                 // must stay identical to the one in AllocateSerializer, because asking the
                 // container for a type that was never registered there would fail or yield an
                 // unusable instance.
-                if (_pluginManager.VersionLocatorSii >= VersionSiiLocatorType.NAV_1_1) {
+                if (_pluginManager.VersionLocatorSii >= VersionSiiLocatorType.Item11) {
                     serializer.AddRange(
                         new List<IXmlSerializer> {
                         this._unitySerializer.InstanceOf<IAltaInmueblesAdicionalesXmlSerializer>(),
@@ -124,7 +124,7 @@ namespace CallaBex.SII.Locators {
                 // up to and including NAV_1_1. Together with the check above, NAV_1_1 is the one
                 // version that gets both blocks, and every block here must match the registration
                 // done in AllocateSerializer.
-                if (_pluginManager.VersionLocatorSii <= VersionSiiLocatorType.NAV_1_1) {
+                if (_pluginManager.VersionLocatorSii <= VersionSiiLocatorType.Item11) {
                     serializer.AddRange(
                         new List<IXmlSerializer> {
                         this._unitySerializer.InstanceOf<IAltaIntracomunitariasXmlSerializer>(),
@@ -218,7 +218,7 @@ namespace CallaBex.SII.Locators {
             // Same version boundary as the matching block in AllocateSerializerService. If the two
             // conditions diverge, the list built there would request serializers that were never
             // registered.
-            if (_pluginManager.VersionLocatorSii >= VersionSiiLocatorType.NAV_1_1) {
+            if (_pluginManager.VersionLocatorSii >= VersionSiiLocatorType.Item11) {
                 this._unitySerializer.RegisterSerializer<IAltaInmueblesAdicionalesXmlSerializer>("AltaInmueblesAdicionalesXmlSerializer");
                 this._unitySerializer.RegisterSerializer<IConsultaInmueblesAdicionalesXmlSerializer>("ConsultaInmueblesAdicionalesXmlSerializer");
                 this._unitySerializer.RegisterSerializer<IAltaRespuestaInmueblesAdicionalesXmlSerializer>("AltaRespuestaInmueblesAdicionalesXmlSerializer");
@@ -227,7 +227,7 @@ namespace CallaBex.SII.Locators {
 
             // Inclusive upper bound: NAV_1_1 still registers intra-community and insurance
             // serializers. Keep it equal to the resolution check in AllocateSerializerService.
-            if (_pluginManager.VersionLocatorSii <= VersionSiiLocatorType.NAV_1_1) {
+            if (_pluginManager.VersionLocatorSii <= VersionSiiLocatorType.Item11) {
                 this._unitySerializer.RegisterSerializer<IAltaIntracomunitariasXmlSerializer>("AltaIntracomunitariasXmlSerializer");
                 this._unitySerializer.RegisterSerializer<IBajaIntracomunitariasXmlSerializer>("BajaIntracomunitariasXmlSerializer");
                 this._unitySerializer.RegisterSerializer<IConsultaIntracomunitariasXmlSerializer>("ConsultaIntracomunitariasXmlSerializer");

@@ -3,6 +3,7 @@ using CallaBex.SII.Domain.Services.UnityLocator;
 using CallaBex.SII.Domain.XmlSerializers;
 using CallaBex.SII.Interfaces;
 using CallaBex.SII.Interfaces.Controllers;
+using CallaBex.SII.Interfaces.Enum;
 using CallaBex.SII.Interfaces.Services;
 using CallaBex.SII.Interfaces.Services.XmlSerializer;
 using CallaBex.SII.Interfaces.Services.XmlSerializerServices;
@@ -79,7 +80,7 @@ namespace CallaBex.SII.Locators
             // The additional-property ledger exists only from protocol V11 onward. Its controller
             // is registered under the same gate as its serializer service, which is also only
             // resolved from V11.
-            if (_pluginManager.VersionLocatorSii >= VersionSii.V11)
+            if (_pluginManager.VersionLocatorSii >= VersionSiiLocatorType.Item11)
                 _unityControllersLocator.RegisterController<IControllerInmueblesAdicionalesSerializer, IXmlSerializerServices>(_pluginManager.ControllersPlugin
                     .GetType("ControllerInmueblesAdicionalesSerializer"), _xmlSoapSerializerIaService);
 
@@ -98,7 +99,7 @@ namespace CallaBex.SII.Locators
 
             // Uses the same V11 gate as the registration above; below V11 this field stays unset,
             // so callers must not rely on it for older protocol versions.
-            if (_pluginManager.VersionLocatorSii >= VersionSii.V11)
+            if (_pluginManager.VersionLocatorSii >= VersionSiiLocatorType.Item11)
                 _controllerInmueblesAdicionales = _unityControllersLocator.InstanceOf<IControllerInmueblesAdicionalesSerializer>();
         }
 
@@ -156,7 +157,7 @@ namespace CallaBex.SII.Locators
 
             // From V11 the additional-property ledger is added; it also takes no cancellation
             // serializer.
-            if (_pluginManager.VersionLocatorSii >= VersionSii.V11)
+            if (_pluginManager.VersionLocatorSii >= VersionSiiLocatorType.Item11)
                 _unitySerializersSoapLocator.RegisterSerializerService<IXmlInmueblesAdicionalesSerializerServices, XmlInmueblesAdicionalesSerializerServices,
                     IXmlSerializer>(_unitySerializersSoapLocator.InstanceOf<IDefaultXmlSerializer>(),
                 _unitySerializersSoapLocator.InstanceOf<IAltaInmueblesAdicionalesXmlSerializer>(), _unitySerializersSoapLocator.InstanceOf<IConsultaInmueblesAdicionalesXmlSerializer>());
@@ -164,7 +165,7 @@ namespace CallaBex.SII.Locators
             // Intra-community and insurance ledgers are registered only up to V11. Together with
             // the gate above, exactly at V11 both the additional-property ledger and these two are
             // available.
-            if (_pluginManager.VersionLocatorSii <= VersionSii.V11)
+            if (_pluginManager.VersionLocatorSii <= VersionSiiLocatorType.Item11)
             {
                 _unitySerializersSoapLocator.RegisterSerializerService<IXmlIntracomunitariasSerializerServices, XmlIntracomunitariasSerializerServices,
                     IXmlSerializer>(_unitySerializersSoapLocator.InstanceOf<IDefaultXmlSerializer>(),
@@ -190,7 +191,7 @@ namespace CallaBex.SII.Locators
             _xmlSoapSerializerOtOsService = _unitySerializersSoapLocator.InstanceOf<IXmlOperacionesSegurosSerializerServices>();
 
             // Resolved only under the same V11 gate as its registration.
-            if (_pluginManager.VersionLocatorSii >= VersionSii.V11)
+            if (_pluginManager.VersionLocatorSii >= VersionSiiLocatorType.Item11)
                 _xmlSoapSerializerIaService = _unitySerializersSoapLocator.InstanceOf<IXmlInmueblesAdicionalesSerializerServices>();
         }
 
@@ -468,7 +469,7 @@ namespace CallaBex.SII.Locators
             // Additional-property serializers exist only from V11 onward and must stay gated the
             // same way as their service and controller registrations, or resolving the service
             // would find no serializer.
-            if (_pluginManager.VersionLocatorSii >= VersionSii.V11)
+            if (_pluginManager.VersionLocatorSii >= VersionSiiLocatorType.Item11)
             {
                 _unitySerializersSoapLocator.RegisterSerializer<IAltaInmueblesAdicionalesXmlSerializer>(
                     "AltaInmueblesAdicionalesXmlSerializer",
@@ -496,7 +497,7 @@ namespace CallaBex.SII.Locators
 
             // Intra-community and insurance serializers are registered only up to V11, matching
             // the gate on their composite services in AllocateSerializerSoapServices.
-            if (_pluginManager.VersionLocatorSii <= VersionSii.V11)
+            if (_pluginManager.VersionLocatorSii <= VersionSiiLocatorType.Item11)
             {
                 // The intra-community type and element names use the DetOperacionIntracomunitaria
                 // form, and the query uses the shorter DetOperIntracomunitarias form.

@@ -13,7 +13,7 @@ namespace CallaBex.SII.PluginManager
         /// Initializes a new instance of the <see cref="BizkaiaForalPlugin"/> class.
         /// </summary>
         public BizkaiaForalPlugin()
-            : base(VersionSiiLocatorType.V1_0_GuipuzcoaForal, "http://www.bizkaia.eus/ogasuna/sii/documentos/",
+            : base(VersionSiiLocatorType.Item10, "http://www.bizkaia.eus/ogasuna/sii/documentos/",
                    new WebReferencesPlugin("CallaBex.SII.Infrastructure.WebReferences.Bizkaia"),
                    new EntitiesPlugin("CallaBex.SII.Domain.Entities"),
                    new ControllersPlugin("CallaBex.SII.Domain.Controllers"))
@@ -30,7 +30,7 @@ namespace CallaBex.SII.PluginManager
         /// Initializes a new instance of the <see cref="ArabaForalPlugin"/> class.
         /// </summary>
         public ArabaForalPlugin()
-            : base(VersionSiiLocatorType.V1_0_GuipuzcoaForal, "https://sii.araba.eus/documentos/",
+            : base(VersionSiiLocatorType.Item10, "https://sii.araba.eus/documentos/",
             new WebReferencesPlugin("CallaBex.SII.Infrastructure.WebReferences.Araba"),      
             new EntitiesPlugin("CallaBex.SII.Domain.Entities"),
             new ControllersPlugin("CallaBex.SII.Domain.Controllers"))
@@ -47,7 +47,7 @@ namespace CallaBex.SII.PluginManager
         /// Initializes a new instance of the <see cref="GipuzkoaForalPlugin"/> class.
         /// </summary>
         public GipuzkoaForalPlugin()
-            : base(VersionSiiLocatorType.V1_0_GuipuzcoaForal, "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/",
+            : base(VersionSiiLocatorType.Item10, "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/",
             new WebReferencesPlugin("CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa"),
             new EntitiesPlugin("CallaBex.SII.Domain.Entities"),
             new ControllersPlugin("CallaBex.SII.Domain.Controllers"))
@@ -64,7 +64,7 @@ namespace CallaBex.SII.PluginManager
         /// Initializes a new instance of the <see cref="VNifV2Plugin"/> class.
         /// </summary>
         public VNifV2Plugin()
-            : base(VersionSiiLocatorType.V1_0_GuipuzcoaForal, "http://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/burt/jdit/ws/",
+            : base(VersionSiiLocatorType.Item10, "http://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/burt/jdit/ws/",
             new WebReferencesPlugin("CallaBex.SII.Infrastructure.WebReferences.VNif"),
             new EntitiesPlugin("CallaBex.SII.Domain.Entities"),
             new ControllersPlugin("CallaBex.SII.Domain.Controllers"))

@@ -11,7 +11,7 @@ namespace CallaBex.SII.V_1_1.PluginManager {
         /// <summary>
         /// Initializes a new instance of the <see cref="ArabaForalPluginV_1_1"/> class.
         /// </summary>
-        public ArabaForalPluginV_1_1() : base(VersionSiiLocatorType.NAV_1_1, "https://sii.araba.eus/documentos/", new WebReferencesPlugin("CallaBex.SII.Infrastructure.WebReferences.V_1_1.Araba"), new EntitiesPlugin("CallaBex.SII.Domain.Entities"), new ControllersPlugin("CallaBex.SII.Domain.Controllers")) {
+        public ArabaForalPluginV_1_1() : base(VersionSiiLocatorType.Item11, "https://sii.araba.eus/documentos/", new WebReferencesPlugin("CallaBex.SII.Infrastructure.WebReferences.V_1_1.Araba"), new EntitiesPlugin("CallaBex.SII.Domain.Entities"), new ControllersPlugin("CallaBex.SII.Domain.Controllers")) {
         }
     }
 }

@@ -13,7 +13,7 @@ namespace CallaBex.SII.V_1_1.PluginManager
         /// Initializes a new instance of the <see cref="CanariasForalPluginV_1_1"/> class.
         /// </summary>
         public CanariasForalPluginV_1_1()
-            : base(VersionSiiLocatorType.V1_1_CanariasForalCommon, "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/",
+            : base(VersionSiiLocatorType.Item11Canarias, "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/",
                  new WebReferencesPlugin("CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias"),
                  new EntitiesPlugin("CallaBex.SII.Domain.Entities"),
                  new ControllersPlugin("CallaBex.SII.Domain.Controllers"))

@@ -11,7 +11,7 @@ namespace CallaBex.SII.V_1_1.PluginManager {
         /// Initializes a new instance of the <see cref="PluginV_1_1"/> class.
         /// </summary>
         public PluginV_1_1()
-            : base(VersionSiiLocatorType.NAV_1_1, "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/", new WebReferencesPlugin("CallaBex.SII.Infrastructure.WebReferences.V_1_1"), new EntitiesPlugin("CallaBex.SII.Domain.Entities"), new ControllersPlugin("CallaBex.SII.Domain.Controllers")) {
+            : base(VersionSiiLocatorType.Item11, "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/", new WebReferencesPlugin("CallaBex.SII.Infrastructure.WebReferences.V_1_1"), new EntitiesPlugin("CallaBex.SII.Domain.Entities"), new ControllersPlugin("CallaBex.SII.Domain.Controllers")) {
         }
     }
 }
