@@ -179,6 +179,10 @@ namespace CallaBex.Batuz.Interfaces.Entities
     [ComVisible(true)]
     public enum IDVersionEnum
     {
+        // The record layout version the LROE schemas accept; a value is needed, as the header
+        // element is required.
+        [System.Xml.Serialization.XmlEnumAttribute("1.0")]
+        Item10,
 
     }
 
@@ -186,6 +190,7 @@ namespace CallaBex.Batuz.Interfaces.Entities
     public enum ItemChoiceType
     {
         ReferenciaCatastral,
+        DireccionInmueble,
     }
 
     [ComVisible(true)]

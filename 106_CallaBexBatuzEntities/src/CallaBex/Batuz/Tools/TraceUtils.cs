@@ -25,7 +25,7 @@ namespace CallaBex.Batuz.Tools
 
             try
             {
-                fileRollerTraceConfig = new Trace.FileRollerTraceConfig()
+                fileRollerTraceConfig = new Sage.Trace.FileRollerTraceConfig()
                 {
                     TraceAdditionalInfo = config.TraceAdditionalInfo,
                     TraceConfigFile = config.TraceConfigFile,

@@ -5,7 +5,6 @@ using CallaBex.Batuz.Entities.ComModel._140.Annulation;
 using CallaBex.Batuz.Entities.ComModel._140.Common;
 
 using CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0;
-using CallaBex.Batuz.Entities.XSDGenerated._140.Common.V1_0_0;
 
 using CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation;
 using CallaBex.Batuz.Interfaces140.Entities.ComModel.Common;

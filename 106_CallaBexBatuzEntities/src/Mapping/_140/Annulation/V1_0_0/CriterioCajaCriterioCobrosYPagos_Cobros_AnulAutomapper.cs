@@ -2,7 +2,6 @@ using AutoMapper;
 using CallaBex.Batuz.Entities.ComModel._140.Annulation;
 using CallaBex.Batuz.Entities.ComModel._140.Common;
 using CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0;
-using CallaBex.Batuz.Tools.AutoMapper;
 using System;
 
 namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
@@ -56,7 +55,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
                     cfg.CreateMap<Interfaces140.Entities.ComModel.Common.IOperacionOriginalCobroCom, OperacionOriginalCobroType>()
                     .MaxDepth(32)
                     .ForMember(dest => dest.Item,
-                                act => act.ResolveUsing(
+                                act => act.MapFrom(
                                 scr => OperacionOriginalCobroType_Item_Map(scr.Item)));        
 
                     //ComEntity - XmlEntity
@@ -157,7 +156,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
                 {
                     retVal = new CobroSinFacturaType
                     {
-                        TipoIngreso = ((CobroSinFacturaCom)value).TipoIngreso,
+                        TipoIngreso = (TipoIngresoEnum)((CobroSinFacturaCom)value).TipoIngreso,
                         FechaOperacion = ((CobroSinFacturaCom)value).FechaOperacion,
                         Linea = ((CobroSinFacturaCom)value).Linea
                     };

@@ -7,7 +7,6 @@ using CallaBex.Batuz.Entities.ComModel._140.Annulation;
 using CallaBex.Batuz.Entities.ComModel._140.Common;
 
 using CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0;
-using CallaBex.Batuz.Entities.XSDGenerated._140.Common.V1_0_0;
 
 using CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation;
 using CallaBex.Batuz.Interfaces140.Entities.ComModel.Common;
@@ -78,7 +77,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
                     // resolver picks it from the runtime type.
                     cfg.CreateMap<IIDOperacionOriginalPagoCom, IDOperacionOriginalPagoType>()
                         .MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => { return OperacionOriginalPagoType_Item_Map(scr.Item); }));
+                        .ForMember(dest => dest.Item, act => act.MapFrom(scr => OperacionOriginalPagoType_Item_Map(scr.Item)));
                     
                     cfg.CreateMap<ICriterioCajaCriterioCobrosYPagos_Pagos_AnulCom, LROEPF140CriterioCajaCriterioCobrosYPagosPagosAnulacionPeticion>()
                         .MaxDepth(32);
@@ -151,7 +150,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
                         NumFactura = ((IDPagoConFacturaCom)value).NumFactura,
                         FechaExpedicionFactura = ((IDPagoConFacturaCom)value).FechaExpedicionFactura,
                         EmisorFacturaRecibida = (DocumentoType)EmisorFacturaRecibida_Map(((IDPagoConFacturaCom)value).EmisorFacturaRecibida),
-                        Concepto = ((IDPagoConFacturaCom)value).Concepto,
+                        Concepto = (ConceptoEnum)((IDPagoConFacturaCom)value).Concepto,
                         ConceptoSpecified = ((IDPagoConFacturaCom)value).ConceptoSpecified
                     };
                 }
@@ -211,7 +210,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
                     retVal = new PagoSinFacturaType
                     {
                         FechaOperacion = ((PagoSinFacturaCom)value).FechaOperacion,
-                        Concepto = ((PagoSinFacturaCom)value).Concepto,
+                        Concepto = (ConceptoEnum)((PagoSinFacturaCom)value).Concepto,
                         Linea = ((PagoSinFacturaCom)value).Linea
                     };
                 }
@@ -242,9 +241,9 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
                     retVal = new IDOtroType
                     {
 
-                        CodigoPais = ((IDOtroCom)value).CodigoPais,
+                        CodigoPais = (CountryType)((IDOtroCom)value).CodigoPais,
                         CodigoPaisSpecified = ((IDOtroCom)value).CodigoPaisSpecified,
-                        IDType = ((IDOtroCom)value).IDType,
+                        IDType = (TipoDocumentoIdentificativoEnum)((IDOtroCom)value).IDType,
                         ID = ((IDOtroCom)value).ID
                     };
                 }

@@ -7,7 +7,6 @@ using CallaBex.Batuz.Entities.ComModel._140.Annulation;
 using CallaBex.Batuz.Entities.ComModel._140.Common;
 
 using CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0;
-using CallaBex.Batuz.Entities.XSDGenerated._140.Common.V1_0_0;
 
 using CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation;
 using CallaBex.Batuz.Interfaces140.Entities.ComModel.Common;
@@ -76,7 +75,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
                     // Item is typed as object, so the resolver converts it from its runtime type.
                     cfg.CreateMap<INIFNIFIVACom, NIFNIFIVAType>()
                         .MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => { return IDOtroCom_Map(scr.Item); }));
+                        .ForMember(dest => dest.Item, act => act.MapFrom(scr => IDOtroCom_Map(scr.Item)));
 
                     cfg.CreateMap<IDeterminadasOpIntracomunitarias_TransfPericialesOtros_AnulCom, LROEPF140TransferenciasPericialesOtrosAnulacionPeticion>()
                         .MaxDepth(32);
@@ -110,9 +109,9 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
                 {
                     retVal = new NIFIVAType
                     {
-                        CodigoPais = ((NIFIVATypeCom)value).CodigoPais,
+                        CodigoPais = (CountryMiembroType)((NIFIVATypeCom)value).CodigoPais,
                         CodigoPaisSpecified = ((NIFIVATypeCom)value).CodigoPaisSpecified,
-                        IDType = ((NIFIVATypeCom)value).IDType,
+                        IDType = (NIF_IVAEnum)((NIFIVATypeCom)value).IDType,
                         ID = ((NIFIVATypeCom)value).ID
                     };
                 }

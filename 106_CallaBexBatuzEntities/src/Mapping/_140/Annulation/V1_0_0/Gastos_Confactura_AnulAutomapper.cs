@@ -2,7 +2,6 @@ using AutoMapper;
 using CallaBex.Batuz.Entities.ComModel._140.Annulation;
 using CallaBex.Batuz.Entities.ComModel._140.Common;
 using CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0;
-using CallaBex.Batuz.Tools.AutoMapper;
 using System;
 
 namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
@@ -66,7 +65,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
                     cfg.CreateMap<Interfaces140.Entities.ComModel.Common.IDocumentoCom, DocumentoType>()
                     .MaxDepth(32)
                     .ForMember(dest => dest.Item,
-                                act => act.ResolveUsing(
+                                act => act.MapFrom(
                                 scr => IDOtroCom_Map(scr.Item)));     
 
                     //ComEntity - XmlEntity
@@ -104,9 +103,9 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
                 {
                     retVal = new IDOtroType
                     {
-                        CodigoPais = ((IDOtroCom)value).CodigoPais,
+                        CodigoPais = (CountryType)((IDOtroCom)value).CodigoPais,
                         CodigoPaisSpecified = ((IDOtroCom)value).CodigoPaisSpecified,
-                        IDType = ((IDOtroCom)value).IDType,
+                        IDType = (TipoDocumentoIdentificativoEnum)((IDOtroCom)value).IDType,
                         ID = ((IDOtroCom)value).ID
                     };
                 }

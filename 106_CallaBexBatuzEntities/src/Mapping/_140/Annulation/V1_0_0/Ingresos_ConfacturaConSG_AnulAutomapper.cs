@@ -2,7 +2,6 @@ using AutoMapper;
 using CallaBex.Batuz.Entities.ComModel._140.Annulation;
 using CallaBex.Batuz.Entities.ComModel._140.Common;
 using CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0;
-using CallaBex.Batuz.Tools.AutoMapper;
 using System;
 
 namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
@@ -55,7 +54,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
                     cfg.CreateMap<Interfaces140.Entities.ComModel.Annulation.IAnulacionFacturaConSGCom, AnulacionFacturaConSGType>()
                     .MaxDepth(32)
                     .ForMember(dest => dest.AnulacionTicketBai,
-                                 act => act.ResolveUsing(
+                                 act => act.MapFrom(
                                  scr => CastTicketBai(scr.AnulacionTicketBai)));
 
 

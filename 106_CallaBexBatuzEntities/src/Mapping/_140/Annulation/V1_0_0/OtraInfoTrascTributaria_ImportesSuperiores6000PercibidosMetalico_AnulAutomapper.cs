@@ -93,7 +93,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
                     // object becomes the schema IDOtroType. Any other item, such as a plain
                     // string, is passed through unchanged.
                     cfg.CreateMap<IDocumentoCom, CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0.DocumentoType>().MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)));
+                        .ForMember(dest => dest.Item, act => act.MapFrom(scr => IDOtroCom_Map(scr.Item)));
 
                     // This is set inside the lambda, so it becomes true only once the
                     // configuration action has run without throwing.
@@ -129,9 +129,9 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
                     // because the serializer writes the code only when the flag is set.
                     newValue = new CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0.IDOtroType()
                     {
-                        CodigoPais = ((ComModel._140.Common.IDOtroCom)(value)).CodigoPais,
+                        CodigoPais = (CountryType)((ComModel._140.Common.IDOtroCom)(value)).CodigoPais,
                         CodigoPaisSpecified = ((ComModel._140.Common.IDOtroCom)(value)).CodigoPaisSpecified,
-                        IDType = ((ComModel._140.Common.IDOtroCom)(value)).IDType,
+                        IDType = (TipoDocumentoIdentificativoEnum)((ComModel._140.Common.IDOtroCom)(value)).IDType,
                         ID = ((ComModel._140.Common.IDOtroCom)(value)).ID
                     };
                 }

@@ -87,7 +87,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
                     // Document items go through IDOtroCom_Map. Foreign identity objects are
                     // converted, and other items pass through unchanged.
                     cfg.CreateMap<CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.IDocumentoCom, CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0.DocumentoType>().MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)));
+                        .ForMember(dest => dest.Item, act => act.MapFrom(scr => IDOtroCom_Map(scr.Item)));
 
                     retVal = true;
                 });
@@ -120,9 +120,9 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
                     // copied with its Specified flag, which controls whether it is serialized.
                     newValue = new CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0.IDOtroType()
                     {
-                        CodigoPais = ((ComModel._140.Common.IDOtroCom)(value)).CodigoPais,
+                        CodigoPais = (CountryType)((ComModel._140.Common.IDOtroCom)(value)).CodigoPais,
                         CodigoPaisSpecified = ((ComModel._140.Common.IDOtroCom)(value)).CodigoPaisSpecified,
-                        IDType = ((ComModel._140.Common.IDOtroCom)(value)).IDType,
+                        IDType = (TipoDocumentoIdentificativoEnum)((ComModel._140.Common.IDOtroCom)(value)).IDType,
                         ID = ((ComModel._140.Common.IDOtroCom)(value)).ID
                     };
                 }

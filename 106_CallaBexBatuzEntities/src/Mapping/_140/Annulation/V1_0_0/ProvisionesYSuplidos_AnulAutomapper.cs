@@ -86,7 +86,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
                     // A document item that is an IDOtroCom becomes an IDOtroType. Any other item
                     // is kept as it is.
                     cfg.CreateMap<IDocumentoCom, CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0.DocumentoType>().MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)));
+                        .ForMember(dest => dest.Item, act => act.MapFrom(scr => IDOtroCom_Map(scr.Item)));
 
                     cfg.CreateMap<CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation.IProvisionesYSuplidos_AnulCom,
                         CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0.LROEPF140ProvisionesFondosSuplidosAnulacionPeticion>().MaxDepth(32);
@@ -122,9 +122,9 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
                     // CodigoPais, so the serializer emits the country only when it is flagged.
                     newValue = new CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0.IDOtroType()
                     {
-                        CodigoPais = ((ComModel._140.Common.IDOtroCom)(value)).CodigoPais,
+                        CodigoPais = (CountryType)((ComModel._140.Common.IDOtroCom)(value)).CodigoPais,
                         CodigoPaisSpecified = ((ComModel._140.Common.IDOtroCom)(value)).CodigoPaisSpecified,
-                        IDType = ((ComModel._140.Common.IDOtroCom)(value)).IDType,
+                        IDType = (TipoDocumentoIdentificativoEnum)((ComModel._140.Common.IDOtroCom)(value)).IDType,
                         ID = ((ComModel._140.Common.IDOtroCom)(value)).ID
                     };
                 }

@@ -27,7 +27,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_0
                     // itself. The resolver converts the source by its runtime type.
                     cfg.CreateMap<Interfaces140.Entities.ComModel.Common.IOperacionOriginalCobroCom,
                                   Entities.XSDGenerated._140.Invoice.V1_0_0.OperacionOriginalCobroType>().MaxDepth(32)
-                    .ForMember(dest => dest.Item, act => act.ResolveUsing(
+                    .ForMember(dest => dest.Item, act => act.MapFrom(
                         scr => OperacionOriginalCobroType_Item_Map(((Interfaces140.Entities.ComModel.Common.IOperacionOriginalCobroCom)scr).Item)
                                        ));
 
@@ -122,7 +122,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_0
                 {
                     retVal = new Entities.XSDGenerated._140.Invoice.V1_0_0.CobroSinFacturaType
                     {
-                        TipoIngreso = ((Entities.ComModel._140.Common.CobroSinFacturaCom)value).TipoIngreso,
+                        TipoIngreso = (XSDGenerated._140.Invoice.V1_0_0.TipoIngresoEnum)((Entities.ComModel._140.Common.CobroSinFacturaCom)value).TipoIngreso,
                         FechaOperacion = ((Entities.ComModel._140.Common.CobroSinFacturaCom)value).FechaOperacion,
                         Linea = ((Entities.ComModel._140.Common.CobroSinFacturaCom)value).Linea
                     };

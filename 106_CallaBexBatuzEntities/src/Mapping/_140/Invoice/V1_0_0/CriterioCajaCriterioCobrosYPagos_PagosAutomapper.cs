@@ -30,13 +30,13 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_0
                     cfg.CreateMap<Interfaces140.Entities.ComModel.Common.IDocumentoPersonaCom,
                                   Entities.XSDGenerated._140.Invoice.V1_0_0.DocumentoPersonaType>().MaxDepth(32)
                                   .ForMember(dest => dest.Item, act => 
-                                  act.ResolveUsing(scr => IDOtroCom_Map(((Interfaces140.Entities.ComModel.Common.IDocumentoPersonaCom)scr).Item)));
+                                  act.MapFrom(scr => IDOtroCom_Map(((Interfaces140.Entities.ComModel.Common.IDocumentoPersonaCom)scr).Item)));
 
                     // The payment Item can hold two kinds of operation. It is converted by its
                     // runtime type, because AutoMapper cannot resolve an object member.
                     cfg.CreateMap<Interfaces140.Entities.ComModel.Invoice.IOperacionOriginalPagoCom,
                        Entities.XSDGenerated._140.Invoice.V1_0_0.OperacionOriginalPagoType>().MaxDepth(32)
-                   .ForMember(dest => dest.Item, act => act.ResolveUsing(
+                   .ForMember(dest => dest.Item, act => act.MapFrom(
                        scr => OperacionOriginalPagoType_Item_Map(((Interfaces140.Entities.ComModel.Invoice.IOperacionOriginalPagoCom)scr).Item)
                                       ));
 
@@ -105,7 +105,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_0
                         NumFactura = ((Entities.ComModel._140.Invoice.PagoConFacturaCom)value).NumFactura,
                         FechaExpedicionFactura = ((Entities.ComModel._140.Invoice.PagoConFacturaCom)value).FechaExpedicionFactura,
                         EmisorFacturaRecibida = (Entities.XSDGenerated._140.Invoice.V1_0_0.DocumentoPersonaType)EmisorFacturaRecibida_Map(((Entities.ComModel._140.Invoice.PagoConFacturaCom)value).EmisorFacturaRecibida),
-                        Concepto = ((Entities.ComModel._140.Invoice.PagoConFacturaCom)value).Concepto,
+                        Concepto = (XSDGenerated._140.Invoice.V1_0_0.ConceptoEnum)((Entities.ComModel._140.Invoice.PagoConFacturaCom)value).Concepto,
                         ConceptoSpecified = ((Entities.ComModel._140.Invoice.PagoConFacturaCom)value).ConceptoSpecified
                     };
                 }
@@ -163,7 +163,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_0
                     retVal = new Entities.XSDGenerated._140.Invoice.V1_0_0.PagoSinFacturaType
                     {
                         FechaOperacion = ((Entities.ComModel._140.Common.PagoSinFacturaCom)value).FechaOperacion,
-                        Concepto = ((Entities.ComModel._140.Common.PagoSinFacturaCom)value).Concepto,
+                        Concepto = (XSDGenerated._140.Invoice.V1_0_0.ConceptoEnum)((Entities.ComModel._140.Common.PagoSinFacturaCom)value).Concepto,
                         Linea= ((Entities.ComModel._140.Common.PagoSinFacturaCom)value).Linea
                     };
                 }
@@ -193,9 +193,9 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_0
                 {
                     retVal = new Entities.XSDGenerated._140.Invoice.V1_0_0.IDOtroType
                     {
-                        CodigoPais = ((Entities.ComModel._140.Common.IDOtroCom)value).CodigoPais,
+                        CodigoPais = (XSDGenerated._140.Invoice.V1_0_0.CountryType)((Entities.ComModel._140.Common.IDOtroCom)value).CodigoPais,
                         CodigoPaisSpecified = ((Entities.ComModel._140.Common.IDOtroCom)value).CodigoPaisSpecified,
-                        IDType = ((Entities.ComModel._140.Common.IDOtroCom)value).IDType,
+                        IDType = (XSDGenerated._140.Invoice.V1_0_0.TipoDocumentoIdentificativoEnum)((Entities.ComModel._140.Common.IDOtroCom)value).IDType,
                         ID = ((Entities.ComModel._140.Common.IDOtroCom)value).ID
                     };
                 }

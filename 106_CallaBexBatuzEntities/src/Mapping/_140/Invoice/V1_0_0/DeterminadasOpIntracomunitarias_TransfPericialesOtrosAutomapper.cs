@@ -28,7 +28,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_0
                     cfg.CreateMap<Interfaces140.Entities.ComModel.Invoice.INIFNIFIVAPersonaCom,
                                   Entities.XSDGenerated._140.Invoice.V1_0_0.NIFNIFIVAPersonaType>().MaxDepth(32)
                                   .ForMember(dest => dest.Item, act =>
-                                  act.ResolveUsing(scr => IDOtroCom_Map(((Interfaces140.Entities.ComModel.Invoice.INIFNIFIVAPersonaCom)scr).Item)));
+                                  act.MapFrom(scr => IDOtroCom_Map(((Interfaces140.Entities.ComModel.Invoice.INIFNIFIVAPersonaCom)scr).Item)));
 
                     cfg.CreateMap<Interfaces140.Entities.ComModel.Invoice.IDeterminadasOpIntracomunitarias_TransfPericialesOtrosCom,
                     Entities.XSDGenerated._140.Invoice.V1_0_0.LROEPF140TransferenciasPericialesOtrosAltaModifPeticion>().MaxDepth(32);
@@ -59,9 +59,9 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_0
                 {
                     retVal = new Entities.XSDGenerated._140.Invoice.V1_0_0.NIFIVAType
                     {
-                        CodigoPais = ((Entities.ComModel._140.Invoice.NIFIVATCom)value).CodigoPais,
+                        CodigoPais = (XSDGenerated._140.Invoice.V1_0_0.CountryMiembroType)((Entities.ComModel._140.Invoice.NIFIVATCom)value).CodigoPais,
                         CodigoPaisSpecified = ((Entities.ComModel._140.Invoice.NIFIVATCom)value).CodigoPaisSpecified,
-                        IDType = ((Entities.ComModel._140.Invoice.NIFIVATCom)value).IDType,
+                        IDType = (XSDGenerated._140.Invoice.V1_0_0.NIF_IVAEnum)((Entities.ComModel._140.Invoice.NIFIVATCom)value).IDType,
                         ID = ((Entities.ComModel._140.Invoice.NIFIVATCom)value).ID
                     };
                 }

@@ -64,7 +64,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_0
                     // IDOtroCom_Map.
                     cfg.CreateMap<CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.IDocumentoPersonaCom, XSDGenerated._140.Invoice.V1_0_0.DocumentoPersonaType>()
                         .MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => { act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)); });
+                        .ForMember(dest => dest.Item, act => { act.MapFrom(scr => IDOtroCom_Map(scr.Item)); });
 
                     // MaxDepth(32) limits how far nested members are mapped.
                     cfg.CreateMap<CallaBex.Batuz.Interfaces140.Entities.ComModel.Invoice.IOtraInfoTrascTributaria_ArrendamientosLocalesNegociosCom, XSDGenerated._140.Invoice.V1_0_0.LROEPF140ArrendamientosLocalesNegociosAltaModifPeticion>()
@@ -94,9 +94,9 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_0
                 {
                     objAux = new XSDGenerated._140.Invoice.V1_0_0.IDOtroType
                     {
-                        CodigoPais = ((Entities.ComModel._140.Common.IDOtroCom)value).CodigoPais,
+                        CodigoPais = (XSDGenerated._140.Invoice.V1_0_0.CountryType)((Entities.ComModel._140.Common.IDOtroCom)value).CodigoPais,
                         CodigoPaisSpecified = ((Entities.ComModel._140.Common.IDOtroCom)value).CodigoPaisSpecified,
-                        IDType = ((Entities.ComModel._140.Common.IDOtroCom)value).IDType,
+                        IDType = (XSDGenerated._140.Invoice.V1_0_0.TipoDocumentoIdentificativoEnum)((Entities.ComModel._140.Common.IDOtroCom)value).IDType,
                         ID = ((Entities.ComModel._140.Common.IDOtroCom)value).ID
                     };
                 }

@@ -64,7 +64,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_0
                     // Item holds a string or an IDOtroCom, so it goes through IDOtroCom_Map.
                     cfg.CreateMap<CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.IDocumentoPersonaCom, XSDGenerated._140.Invoice.V1_0_0.DocumentoPersonaType>()
                         .MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => { act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)); });
+                        .ForMember(dest => dest.Item, act => { act.MapFrom(scr => IDOtroCom_Map(scr.Item)); });
 
                     // MaxDepth(32) caps nested mapping depth.
                     cfg.CreateMap<CallaBex.Batuz.Interfaces140.Entities.ComModel.Invoice.IOtraInfoTrascTributaria_TransmisionesInmueblesCom, XSDGenerated._140.Invoice.V1_0_0.LROEPF140TransmisionesInmueblesAltaModifPeticion>()
@@ -94,9 +94,9 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_0
                 {
                     objAux = new XSDGenerated._140.Invoice.V1_0_0.IDOtroType
                     {
-                        CodigoPais = ((Entities.ComModel._140.Common.IDOtroCom)value).CodigoPais,
+                        CodigoPais = (XSDGenerated._140.Invoice.V1_0_0.CountryType)((Entities.ComModel._140.Common.IDOtroCom)value).CodigoPais,
                         CodigoPaisSpecified = ((Entities.ComModel._140.Common.IDOtroCom)value).CodigoPaisSpecified,
-                        IDType = ((Entities.ComModel._140.Common.IDOtroCom)value).IDType,
+                        IDType = (XSDGenerated._140.Invoice.V1_0_0.TipoDocumentoIdentificativoEnum)((Entities.ComModel._140.Common.IDOtroCom)value).IDType,
                         ID = ((Entities.ComModel._140.Common.IDOtroCom)value).ID
                     };
                 }

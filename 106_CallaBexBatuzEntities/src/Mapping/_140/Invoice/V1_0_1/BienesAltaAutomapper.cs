@@ -82,7 +82,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_1
                     // The asset-type Item can be one of four concrete classes, which AutoMapper
                     // cannot pick by convention, so a resolver chooses the target type.
                     cfg.CreateMap<IDatosTipoBienCom, DatosTipoBienType>().MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => DatosTipoBienType_Item_Map(scr.Item)));
+                        .ForMember(dest => dest.Item, act => act.MapFrom(scr => DatosTipoBienType_Item_Map(scr.Item)));
 
                     cfg.CreateMap<IBienesAltaCom, LROEPF140BienesAltaAltaModifPeticion>().MaxDepth(32);
                     // True only once both maps above were created, because Initialize runs this
@@ -162,7 +162,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_1
                     vatTipoBienVehiculoType = new TipoBienVehiculoType()
                     {
                         Matricula = ((TipoBienVehiculoCom)value).Matricula,
-                        TipoVehiculo = ((TipoBienVehiculoCom)value).TipoVehiculo
+                        TipoVehiculo = (TipoVehiculoEnum)((TipoBienVehiculoCom)value).TipoVehiculo
                     };
                 }
 
@@ -249,7 +249,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_1
                     vatTipoBienInmuebleType = new TipoBienInmuebleType()
                     {
                         Direccion = (DireccionType)DireccionType_Map(((TipoBienInmuebleCom)value).Direccion),
-                        MarcaReferenciaCatastralInexistente = ((TipoBienInmuebleCom)value).MarcaReferenciaCatastralInexistente,
+                        MarcaReferenciaCatastralInexistente = (SiNoEnum)((TipoBienInmuebleCom)value).MarcaReferenciaCatastralInexistente,
                         MarcaReferenciaCatastralInexistenteSpecified = ((TipoBienInmuebleCom)value).MarcaReferenciaCatastralInexistenteSpecified,
                         ReferenciaCatastral = ((TipoBienInmuebleCom)value).ReferenciaCatastral,
                         ImporteValorSuelo = ((TipoBienInmuebleCom)value).ImporteValorSuelo,
@@ -292,9 +292,9 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_1
                 {
                     vatDireccionType = new DireccionType()
                     {
-                        CodigoPais = ((DireccionCom)value).CodigoPais,
+                        CodigoPais = (CountryType)((DireccionCom)value).CodigoPais,
                         CodigoPaisSpecified = ((DireccionCom)value).CodigoPaisSpecified,
-                        Siglas = ((DireccionCom)value).Siglas,
+                        Siglas = (SiglasEnum)((DireccionCom)value).Siglas,
                         Via = ((DireccionCom)value).Via,
                         Numero = ((DireccionCom)value).Numero,
                         Letra = ((DireccionCom)value).Letra,
@@ -302,7 +302,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_1
                         Mano = ((DireccionCom)value).Mano,
                         Municipio = ((DireccionCom)value).Municipio,
                         CodigoPostal = ((DireccionCom)value).CodigoPostal,
-                        CodigoProvincia = ((DireccionCom)value).CodigoProvincia,
+                        CodigoProvincia = (ProvinciaEnum)((DireccionCom)value).CodigoProvincia,
                         CodigoProvinciaSpecified = ((DireccionCom)value).CodigoProvinciaSpecified
                     };
                 }

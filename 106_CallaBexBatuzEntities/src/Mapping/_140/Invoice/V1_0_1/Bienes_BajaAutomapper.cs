@@ -82,7 +82,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_1
                     // Gain or loss Item is either a detail object or a plain string, so it is
                     // resolved by runtime type.
                     cfg.CreateMap<IGananciaOPerdidaCom, GananciaOPerdidaType>().MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => GananciaOPerdidaType_Item_Map(scr.Item)));
+                        .ForMember(dest => dest.Item, act => act.MapFrom(scr => GananciaOPerdidaType_Item_Map(scr.Item)));
 
                     cfg.CreateMap<IBienes_BajaCom, LROEPF140BienesBajaAltaModifPeticion>().MaxDepth(32);
 

@@ -54,7 +54,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_2
                     // hand rather than mapped automatically.
                     cfg.CreateMap<IDocumentoPersonaCom, DocumentoPersonaType>()
                         .MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)));      
+                        .ForMember(dest => dest.Item, act => act.MapFrom(scr => IDOtroCom_Map(scr.Item)));      
                     
                     cfg.CreateMap<IGastos_SinfacturaCom, LROEPF140GastosSinFacturaAltaModifPeticion>()
                        .MaxDepth(32);
@@ -79,9 +79,9 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_2
                 {
                     retVal = new IDOtroType()
                     {
-                        CodigoPais = ((Entities.ComModel._140.Common.IDOtroCom)value).CodigoPais,
+                        CodigoPais = (CountryType)((Entities.ComModel._140.Common.IDOtroCom)value).CodigoPais,
                         CodigoPaisSpecified = ((Entities.ComModel._140.Common.IDOtroCom)value).CodigoPaisSpecified,
-                        IDType = ((Entities.ComModel._140.Common.IDOtroCom)value).IDType,
+                        IDType = (TipoDocumentoIdentificativoEnum)((Entities.ComModel._140.Common.IDOtroCom)value).IDType,
                         ID = ((Entities.ComModel._140.Common.IDOtroCom)value).ID
                     };
                 }

@@ -91,7 +91,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_2
                     // convention, because the source holds a string and the target holds bytes.
                     // MaxDepth(32) stops nested mapping at 32 levels.
                     cfg.CreateMap<IIngresoConSGCodificadoCom, IngresoConSGCodificadoType>().MaxDepth(32)
-                        .ForMember(dest => dest.TicketBai, act => act.ResolveUsing(scr => CastTicketBai(scr.TicketBai)));
+                        .ForMember(dest => dest.TicketBai, act => act.MapFrom(scr => CastTicketBai(scr.TicketBai)));
 
 
                     // Ingresos is mapped explicitly; the nested items then use the

@@ -83,7 +83,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_2
                     // The identity document Item is a polymorphic object, so it goes through
                     // IDOtroCom_Map instead of convention mapping.
                     cfg.CreateMap<IDocumentoPersonaCom, DocumentoPersonaType>().MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)));
+                        .ForMember(dest => dest.Item, act => act.MapFrom(scr => IDOtroCom_Map(scr.Item)));
 
                     // All other members of the request map by matching names.
                     cfg.CreateMap<IIngresos_SinfacturaCom, LROEPF140IngresosSinFacturaAltaModifPeticion>().MaxDepth(32);
@@ -116,9 +116,9 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_2
                 {
                     vatIDOtroType = new IDOtroType()
                     {
-                        CodigoPais = ((IDOtroCom)value).CodigoPais,
+                        CodigoPais = (CountryType)((IDOtroCom)value).CodigoPais,
                         CodigoPaisSpecified = ((IDOtroCom)value).CodigoPaisSpecified,
-                        IDType = ((IDOtroCom)value).IDType,
+                        IDType = (TipoDocumentoIdentificativoEnum)((IDOtroCom)value).IDType,
                         ID = ((IDOtroCom)value).ID
                     };
                 }

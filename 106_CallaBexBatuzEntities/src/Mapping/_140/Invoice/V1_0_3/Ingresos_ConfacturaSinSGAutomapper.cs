@@ -87,13 +87,13 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_3
                     // type. It is resolved by hand.
                     cfg.CreateMap<IDocumentoPersonaCodigoPostalCom, DocumentoPersonaCodigoPostalType>()
                         .MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)));      
+                        .ForMember(dest => dest.Item, act => act.MapFrom(scr => IDOtroCom_Map(scr.Item)));      
                     
                     // The tax breakdown Item is also a choice, either a per-invoice breakdown or a
                     // per-operation breakdown, and is resolved by hand as well.
                     cfg.CreateMap<ITipoDesgloseCom, TipoDesgloseType>()
                         .MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing( scr => TipoDesgloseType_Item_Map(scr.Item)));
+                        .ForMember(dest => dest.Item, act => act.MapFrom( scr => TipoDesgloseType_Item_Map(scr.Item)));
 
                     cfg.CreateMap<IIngresos_ConfacturaSinSGCom, LROEPF140IngresosConFacturaSinSGAltaModifPeticion>()
                        .MaxDepth(32);
@@ -258,7 +258,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_3
                 {
                     retVal = new DetalleExentaType()
                     {
-                        CausaExencion = value.CausaExencion,
+                        CausaExencion = (CausaExencionEnum)value.CausaExencion,
                         BaseImponible = value.BaseImponible
                     };
                 }
@@ -283,7 +283,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_3
                 {
                     retVal = new DetalleNoSujetaType()
                     {
-                        CausaNoSujecion = value.CausaNoSujecion,
+                        CausaNoSujecion = (CausaNoSujetaEnum)value.CausaNoSujecion,
                         Importe = value.Importe
                     };
                 }
@@ -313,7 +313,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_3
                 {
                     retVal = new DetalleNoExentaType()
                     {
-                        TipoNoExenta = value.TipoNoExenta
+                        TipoNoExenta = (TipoOperacionSujetaNoExentaEnum)value.TipoNoExenta
                     };
 
                     if (value.DesgloseIVA != null)
@@ -353,7 +353,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_3
                         CuotaImpuesto = value.CuotaImpuesto,
                         TipoRecargoEquivalencia = value.TipoRecargoEquivalencia,
                         CuotaRecargoEquivalencia = value.CuotaRecargoEquivalencia,
-                        OperacionEnRecargoDeEquivalenciaORegimenSimplificado = value.OperacionEnRecargoDeEquivalenciaORegimenSimplificado,
+                        OperacionEnRecargoDeEquivalenciaORegimenSimplificado = (SiNoEnum)value.OperacionEnRecargoDeEquivalenciaORegimenSimplificado,
                         OperacionEnRecargoDeEquivalenciaORegimenSimplificadoSpecified = value.OperacionEnRecargoDeEquivalenciaORegimenSimplificadoSpecified,
                    };
                 }
@@ -377,9 +377,9 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_3
                 {
                     retVal = new IDOtroType()
                     {
-                        CodigoPais = ((Entities.ComModel._140.Common.IDOtroCom)value).CodigoPais,
+                        CodigoPais = (CountryType)((Entities.ComModel._140.Common.IDOtroCom)value).CodigoPais,
                         CodigoPaisSpecified = ((Entities.ComModel._140.Common.IDOtroCom)value).CodigoPaisSpecified,
-                        IDType = ((Entities.ComModel._140.Common.IDOtroCom)value).IDType,
+                        IDType = (TipoDocumentoIdentificativoEnum)((Entities.ComModel._140.Common.IDOtroCom)value).IDType,
                         ID = ((Entities.ComModel._140.Common.IDOtroCom)value).ID
                     };
                 }

@@ -69,7 +69,7 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Annulation.V1_0_0
 				{
 					cfg.CreateMap<INIFNIFIVACom, NIFNIFIVAType>()
 					.MaxDepth(32)
-					.ForMember(dest => dest.Item, act => act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)))
+					.ForMember(dest => dest.Item, act => act.MapFrom(scr => IDOtroCom_Map(scr.Item)))
 					;
 
 					cfg.CreateMap<IDeterminadasOpIntracomunitarias_TransfPericialesOtros_AnulCom, LROEPJ240TransferenciasPericialesOtrosAnulacionPeticion>().MaxDepth(32)
@@ -104,9 +104,9 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Annulation.V1_0_0
 				{
 					result = new NIFIVAType()
 					{
-						CodigoPais = ((NIFIVATypeCom)value).CodigoPais,
+						CodigoPais = (CountryMiembroType)((NIFIVATypeCom)value).CodigoPais,
 						CodigoPaisSpecified = ((NIFIVATypeCom)value).CodigoPaisSpecified,
-						IDType = ((NIFIVATypeCom)value).IDType,
+						IDType = (NIF_IVAEnum)((NIFIVATypeCom)value).IDType,
 						ID = ((NIFIVATypeCom)value).ID
 					};
 				}

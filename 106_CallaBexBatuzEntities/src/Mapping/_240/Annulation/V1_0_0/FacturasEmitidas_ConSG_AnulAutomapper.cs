@@ -66,7 +66,7 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Annulation.V1_0_0
 				{
 					cfg.CreateMap<IAnulacionFacturaConSGCom, AnulacionFacturaConSGType>()
 					.MaxDepth(32)
-					.ForMember(dest => dest.AnulacionTicketBai, act => act.ResolveUsing(scr => CastTicketBai(scr.AnulacionTicketBai)))
+					.ForMember(dest => dest.AnulacionTicketBai, act => act.MapFrom(scr => CastTicketBai(scr.AnulacionTicketBai)))
 					;
 
 					cfg.CreateMap<IFacturasEmitidas_ConSG_AnulCom, LROEPJ240FacturasEmitidasConSGAnulacionPeticion>().MaxDepth(32)

@@ -94,7 +94,7 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Annulation.V1_0_0
                     .ForMember(dest => dest.Item, act =>
                     {
                         // MaxDepth(32) caps how deep nested objects are followed while mapping.
-                        act.ResolveUsing(scr => IDOtroCom_Map(scr.Item));
+                        act.MapFrom(scr => IDOtroCom_Map(scr.Item));
                     });
 
                     cfg.CreateMap<IFacturasRecibidas_AnulCom, LROEPJ240FacturasRecibidasAnulacionPeticion>()
@@ -124,9 +124,9 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Annulation.V1_0_0
                 {
                     retVal = new IDOtroType()
                     {
-                        CodigoPais = ((ComModel._240.Common.IDOtroCom)value).CodigoPais,
+                        CodigoPais = (CountryType)((ComModel._240.Common.IDOtroCom)value).CodigoPais,
                         CodigoPaisSpecified = ((ComModel._240.Common.IDOtroCom)value).CodigoPaisSpecified,
-                        IDType = ((ComModel._240.Common.IDOtroCom)value).IDType,
+                        IDType = (TipoDocumentoIdentificativoEnum)((ComModel._240.Common.IDOtroCom)value).IDType,
                         ID = ((ComModel._240.Common.IDOtroCom)value).ID
                     };
                 }          

@@ -95,7 +95,7 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Annulation.V1_0_0
                     .ForMember(dest => dest.Item, act =>
                     {
                         // MaxDepth(32) limits how far nested objects are mapped.
-                        act.ResolveUsing(scr => IDOtroCom_Map(scr.Item));
+                        act.MapFrom(scr => IDOtroCom_Map(scr.Item));
                     });
 
                     cfg.CreateMap<IOtraInfoTrascTributaria_ImportesSuperiores6000PercibidosMetalico_AnulCom, LROEPJ240ImportesPercibidosMetalicoAnulacionPeticion>()
@@ -125,9 +125,9 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Annulation.V1_0_0
                 {
                     retVal = new IDOtroType()
                     {
-                        CodigoPais = ((ComModel._240.Common.IDOtroCom)value).CodigoPais,
+                        CodigoPais = (CountryType)((ComModel._240.Common.IDOtroCom)value).CodigoPais,
                         CodigoPaisSpecified = ((ComModel._240.Common.IDOtroCom)value).CodigoPaisSpecified,
-                        IDType = ((ComModel._240.Common.IDOtroCom)value).IDType,
+                        IDType = (TipoDocumentoIdentificativoEnum)((ComModel._240.Common.IDOtroCom)value).IDType,
                         ID = ((ComModel._240.Common.IDOtroCom)value).ID
                     };
                 }

@@ -93,7 +93,7 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Annulation.V1_0_0
                     .MaxDepth(32)
                     .ForMember(dest => dest.Item, act =>
                     {
-                        act.ResolveUsing(scr => IDOtroCom_Map(scr.Item));
+                        act.MapFrom(scr => IDOtroCom_Map(scr.Item));
                     });
 
                     cfg.CreateMap<IOtraInfoTrascTributaria_OperacionesSeguros_AnulCom, LROEPJ240OperacionesSegurosAnulacionPeticion>()
@@ -123,9 +123,9 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Annulation.V1_0_0
                 {
                     retVal = new IDOtroType()
                     {
-                        CodigoPais = ((ComModel._240.Common.IDOtroCom)value).CodigoPais,
+                        CodigoPais = (CountryType)((ComModel._240.Common.IDOtroCom)value).CodigoPais,
                         CodigoPaisSpecified = ((ComModel._240.Common.IDOtroCom)value).CodigoPaisSpecified,
-                        IDType = ((ComModel._240.Common.IDOtroCom)value).IDType,
+                        IDType = (TipoDocumentoIdentificativoEnum)((ComModel._240.Common.IDOtroCom)value).IDType,
                         ID = ((ComModel._240.Common.IDOtroCom)value).ID
                     };
                 }

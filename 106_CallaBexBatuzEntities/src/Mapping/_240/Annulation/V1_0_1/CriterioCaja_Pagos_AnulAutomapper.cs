@@ -70,7 +70,7 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Annulation.V1_0_1
 				{
 					cfg.CreateMap<IDocumentoTypeCom, DocumentoType>()
 					.MaxDepth(32)
-					.ForMember(dest => dest.Item, act => act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)))
+					.ForMember(dest => dest.Item, act => act.MapFrom(scr => IDOtroCom_Map(scr.Item)))
 					;
 
 					cfg.CreateMap<ICriterioCaja_Pagos_AnulCom, LROEPJ240CriterioCajaPagosAnulacionPeticion>().MaxDepth(32)
@@ -106,9 +106,9 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Annulation.V1_0_1
 				{
 					result = new IDOtroType()
 					{
-						CodigoPais = ((IDOtroCom)value).CodigoPais,
+						CodigoPais = (CountryType)((IDOtroCom)value).CodigoPais,
 						CodigoPaisSpecified = ((IDOtroCom)value).CodigoPaisSpecified,
-						IDType = ((IDOtroCom)value).IDType,
+						IDType = (TipoDocumentoIdentificativoEnum)((IDOtroCom)value).IDType,
 						ID = ((IDOtroCom)value).ID
 					};
 				}

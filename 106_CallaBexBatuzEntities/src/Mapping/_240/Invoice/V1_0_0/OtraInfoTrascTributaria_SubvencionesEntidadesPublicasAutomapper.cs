@@ -70,7 +70,7 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Invoice.V1_0_0
                     //--------------------------------------------------------------------------------
                     cfg.CreateMap<IDocumentoPersonaCom, DocumentoPersonaType>()
                         .MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => { act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)); });
+                        .ForMember(dest => dest.Item, act => { act.MapFrom(scr => IDOtroCom_Map(scr.Item)); });
 
                     // Entidad MODELOS 240 ----------------------------------------------------------
                     //--------------------------------------------------------------------------------
@@ -108,9 +108,9 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Invoice.V1_0_0
                 {
                     retVal = new IDOtroType()
                     {
-                        CodigoPais = ((IDOtroCom)value).CodigoPais,
+                        CodigoPais = (CountryType)((IDOtroCom)value).CodigoPais,
                         CodigoPaisSpecified = ((IDOtroCom)value).CodigoPaisSpecified,
-                        IDType = ((IDOtroCom)value).IDType,
+                        IDType = (TipoDocumentoIdentificativoEnum)((IDOtroCom)value).IDType,
                         ID = ((IDOtroCom)value).ID
                     };
                 }

@@ -68,7 +68,7 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Invoice.V1_0_1
                     .MaxDepth(32)
                         .ForMember(dest => dest.Item, act =>
                         {
-                            act.ResolveUsing(scr => IDOtroCom_Map((scr as IDocumentoPersonaCom).Item));
+                            act.MapFrom(scr => IDOtroCom_Map((scr as IDocumentoPersonaCom).Item));
                         }
                         );
                     // MaxDepth(32) limits how deep nested members are followed while mapping.
@@ -100,8 +100,8 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Invoice.V1_0_1
                 // The test is an exact type match, so subclasses of IDOtroCom pass through
                 // unchanged. Any other value, such as a string ID, is returned as is.
                 if (value.GetType() == typeof(CallaBex.Batuz.Entities.ComModel._240.Common.IDOtroCom))
-                    result = new CallaBex.Batuz.Entities.XSDGenerated._240.Invoice.V1_0_1.IDOtroType() { CodigoPais = (value as IDOtroCom).CodigoPais, CodigoPaisSpecified = (value as IDOtroCom).CodigoPaisSpecified
-                            , IDType = (value as IDOtroCom).IDType, ID = (value as IDOtroCom).ID };
+                    result = new CallaBex.Batuz.Entities.XSDGenerated._240.Invoice.V1_0_1.IDOtroType() { CodigoPais = (CountryType)(value as IDOtroCom).CodigoPais, CodigoPaisSpecified = (value as IDOtroCom).CodigoPaisSpecified
+                            , IDType = (TipoDocumentoIdentificativoEnum)(value as IDOtroCom).IDType, ID = (value as IDOtroCom).ID };
 
             }
             catch (Exception e)

@@ -81,7 +81,7 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Invoice.V1_0_1
                     .MaxDepth(32)
                         .ForMember(dest => dest.Item, act =>
                         {
-                            act.ResolveUsing(scr => IDOtroCom_Map((scr as CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice.IDocumentoPersonaCodigoPostalCom).Item));
+                            act.MapFrom(scr => IDOtroCom_Map((scr as CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice.IDocumentoPersonaCodigoPostalCom).Item));
                         }
                         );
 
@@ -91,7 +91,7 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Invoice.V1_0_1
                     .MaxDepth(32)
                         .ForMember(dest => dest.Item, act =>
                         {
-                            act.ResolveUsing(scr => TipoDesgloseType_Item_Map((scr as CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice.ITipoDesgloseCom).Item));
+                            act.MapFrom(scr => TipoDesgloseType_Item_Map((scr as CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice.ITipoDesgloseCom).Item));
                         }
                         );
 
@@ -280,7 +280,7 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Invoice.V1_0_1
             try
             {
                 if (value != null)
-                    result = new DetalleExentaType() { CausaExencion = value.CausaExencion, BaseImponible = value.BaseImponible};
+                    result = new DetalleExentaType() { CausaExencion = (CausaExencionEnum)value.CausaExencion, BaseImponible = value.BaseImponible};
             }
             catch (Exception e)
             {
@@ -299,7 +299,7 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Invoice.V1_0_1
             try
             {
                 if (value != null)
-                    result = new DetalleNoSujetaType() { CausaNoSujecion = value.CausaNoSujecion , Importe = value.Importe};
+                    result = new DetalleNoSujetaType() { CausaNoSujecion = (CausaNoSujetaEnum)value.CausaNoSujecion , Importe = value.Importe};
             }
             catch (Exception e)
             {
@@ -322,7 +322,7 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Invoice.V1_0_1
             {
                 if (value != null)
                 {
-                    result = new DetalleNoExentaType() { TipoNoExenta = value.TipoNoExenta};
+                    result = new DetalleNoExentaType() { TipoNoExenta = (TipoOperacionSujetaNoExentaEnum)value.TipoNoExenta};
                     if (value.DesgloseIVA != null)
                     {
                         aDetalleNoExentaType = new List<ImportesDetalleIVAType>();
@@ -367,7 +367,7 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Invoice.V1_0_1
                         CuotaImpuesto = value.CuotaImpuesto,
                         TipoRecargoEquivalencia = value.TipoRecargoEquivalencia,
                         CuotaRecargoEquivalencia = value.CuotaRecargoEquivalencia,
-                        OperacionEnRecargoDeEquivalenciaORegimenSimplificado = value.OperacionEnRecargoDeEquivalenciaORegimenSimplificado,
+                        OperacionEnRecargoDeEquivalenciaORegimenSimplificado = (SiNoEnum)value.OperacionEnRecargoDeEquivalenciaORegimenSimplificado,
                         OperacionEnRecargoDeEquivalenciaORegimenSimplificadoSpecified = value.OperacionEnRecargoDeEquivalenciaORegimenSimplificadoSpecified
                     };
             }
@@ -391,8 +391,8 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Invoice.V1_0_1
                 // Only an exact IDOtroCom becomes an IDOtroType. Other values pass through
                 // unchanged.
                 if (value.GetType() == typeof(CallaBex.Batuz.Entities.ComModel._240.Common.IDOtroCom))
-                    result = new CallaBex.Batuz.Entities.XSDGenerated._240.Invoice.V1_0_1.IDOtroType() { CodigoPais = (value as IDOtroCom).CodigoPais, CodigoPaisSpecified = (value as IDOtroCom).CodigoPaisSpecified ,
-                            IDType = (value as IDOtroCom).IDType, ID = (value as IDOtroCom).ID };
+                    result = new CallaBex.Batuz.Entities.XSDGenerated._240.Invoice.V1_0_1.IDOtroType() { CodigoPais = (CountryType)(value as IDOtroCom).CodigoPais, CodigoPaisSpecified = (value as IDOtroCom).CodigoPaisSpecified ,
+                            IDType = (TipoDocumentoIdentificativoEnum)(value as IDOtroCom).IDType, ID = (value as IDOtroCom).ID };
 
             }
             catch (Exception e)

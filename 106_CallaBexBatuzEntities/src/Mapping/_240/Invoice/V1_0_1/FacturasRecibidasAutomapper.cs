@@ -70,7 +70,7 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Invoice.V1_0_1
                     .MaxDepth(32)
                         .ForMember(dest => dest.Item, act =>
                         {
-                            act.ResolveUsing(scr => IDOtroCom_Map((scr as IDocumentoPersonaCom).Item));
+                            act.MapFrom(scr => IDOtroCom_Map((scr as IDocumentoPersonaCom).Item));
                         }
                         );
                     cfg.CreateMap<IFacturasRecibidasCom, LROEPJ240FacturasRecibidasAltaModifPeticion>()
@@ -100,8 +100,8 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Invoice.V1_0_1
                 // Exact type match: only IDOtroCom is converted. Anything else, including null, is
                 // returned as is, while a null value throws at GetType.
                 if (value.GetType() == typeof(CallaBex.Batuz.Entities.ComModel._240.Common.IDOtroCom))
-                    result = new CallaBex.Batuz.Entities.XSDGenerated._240.Invoice.V1_0_1.IDOtroType() { CodigoPais = (value as IDOtroCom).CodigoPais, CodigoPaisSpecified = (value as IDOtroCom).CodigoPaisSpecified ,
-                            IDType = (value as IDOtroCom).IDType, ID = (value as IDOtroCom).ID };
+                    result = new CallaBex.Batuz.Entities.XSDGenerated._240.Invoice.V1_0_1.IDOtroType() { CodigoPais = (CountryType)(value as IDOtroCom).CodigoPais, CodigoPaisSpecified = (value as IDOtroCom).CodigoPaisSpecified ,
+                            IDType = (TipoDocumentoIdentificativoEnum)(value as IDOtroCom).IDType, ID = (value as IDOtroCom).ID };
             }
             catch (Exception e)
             {

@@ -1,0 +1,214 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Xml.Linq;
+using CallaBex.Batuz.Entities;
+using CallaBex.Batuz.Interfaces.Entities;
+using Xunit;
+using Com140 = CallaBex.Batuz.Entities.ComModel._140;
+using Com240 = CallaBex.Batuz.Entities.ComModel._240;
+
+namespace Tests.CallaBexBatuzEntities
+{
+    /// <summary>
+    /// The Batuz (LROE) books: a record set of model 140 or 240 is turned into the request XML by
+    /// Process, and a generated request is sent to the agency host named in SendFact.Host, here a
+    /// small HTTP server on 127.0.0.1.
+    /// </summary>
+    public class CallaBexBatuzEntitiesTests : IDisposable
+    {
+        private readonly string _dir;
+        private readonly string _pfx;
+
+        public CallaBexBatuzEntitiesTests()
+        {
+            _dir = Path.Combine(Path.GetTempPath(), "batuz106_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_dir);
+            _pfx = Path.Combine(_dir, "firma.pfx");
+            File.WriteAllBytes(_pfx, Convert.FromBase64String(Tests.CallaBexERPSignXAdES.SignXAdESTests.Pfx));
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(_dir, true); } catch { }
+        }
+
+        private Config NewConfig(string host)
+        {
+            return new Config
+            {
+                TraceMode = "Off",
+                CertificateFileName = _pfx,
+                CertificatePassword = "1234",
+                EnvioDiferido = true,
+                SendFact = new SendFact { Host = host }
+            };
+        }
+
+        private static Com140.Annulation.Bienes_Alta_AnulCom Book140()
+        {
+            var book = new Com140.Annulation.Bienes_Alta_AnulCom
+            {
+                Cabecera = new Com140.Common.CabeceraCom
+                {
+                    Modelo = ModeloEnum._140,
+                    Ejercicio = 2024,
+                    ObligadoTributario = new Com140.Common.NIFPersonaCom { NIF = "12345678Z", ApellidosNombreRazonSocial = "ANA|RUIZ|SOTO" }
+                }
+            };
+            book.AddBienesAlta(new Com140.Common.AnulacionBienCom { IDBien = new Com140.Common.IDBienInversionModelo140Com { ReferenciaBien = "BIEN-7" } });
+            return book;
+        }
+
+        private static XElement Child(XElement e, string name)
+        {
+            return e.Element(XName.Get(name, ""));
+        }
+
+        [Fact]
+        public void Book140_IsWrittenAsTheAnnulationRequest_AndStopsAtTheMissingAgencySchemas()
+        {
+            string xml = Path.Combine(_dir, "bienes140.xml");
+            var process = new Process { Model = ModeloEnum._140, Config = NewConfig("http://127.0.0.1:1/") };
+            process.TypeBook = Book140();
+            process.OutputFileName = xml;
+
+            bool ok = process.GenerateCom();
+
+            // The request is serialised; validation then needs EsquemasXSD\ beside the DLL, which
+            // the tree does not hold.
+            Assert.False(ok);
+            Assert.StartsWith("4001", process.MsgError.Substring(process.MsgError.IndexOf("4001")));
+            XElement root = XDocument.Load(xml).Root;
+            Assert.Equal("LROEPF140BienesAltaAnulacionPeticion", root.Name.LocalName);
+            Assert.Equal("https://www.batuz.eus/fitxategiak/batuz/LROE/esquemas/LROE_PF_140_3_1_Bienes_Alta_AnulacionPeticion_V1_0_0.xsd", root.Name.NamespaceName);
+            XElement cab = Child(root, "Cabecera");
+            Assert.Equal("140", Child(cab, "Modelo").Value);
+            Assert.Equal("2024", Child(cab, "Ejercicio").Value);
+            Assert.Equal("12345678Z", Child(Child(cab, "ObligadoTributario"), "NIF").Value);
+            Assert.Contains("BIEN-7", root.ToString());
+        }
+
+        [Fact]
+        public void Book240_IssuedInvoicesConSG_IsWrittenThroughItsMapper()
+        {
+            string xml = Path.Combine(_dir, "emitidas240.xml");
+            var book = new Com240.Invoice.FacturasEmitidas_ConSGCom
+            {
+                Cabecera = new Com240.Common.CabeceraCom
+                {
+                    Modelo = ModeloEnum._240,
+                    Ejercicio = 2024,
+                    ObligadoTributario = new Com240.Common.NIFPersonaCom { NIF = "B00000000", ApellidosNombreRazonSocial = "EMPRESA SL" }
+                }
+            };
+            book.AddFacturasEmitidas(new Com240.Invoice.DetalleEmitidaCom { TicketBai = "VElDS0VUQkFJ" });
+            var process = new Process { Model = ModeloEnum._240, Config = NewConfig("http://127.0.0.1:1/") };
+            process.TypeBook = book;
+            process.OutputFileName = xml;
+
+            Assert.False(process.GenerateCom());
+
+            XElement root = XDocument.Load(xml).Root;
+            Assert.Equal("LROEPJ240FacturasEmitidasConSGAltaPeticion", root.Name.LocalName);
+            Assert.Equal("240", Child(Child(root, "Cabecera"), "Modelo").Value);
+            Assert.Contains("VElDS0VUQkFJ", root.ToString());
+        }
+
+        /// <summary>A one-request HTTP server on 127.0.0.1 standing for the agency host.</summary>
+        private sealed class AgencyStub : IDisposable
+        {
+            private readonly HttpListener _listener = new HttpListener();
+            private readonly Thread _thread;
+            public readonly string Url;
+            public string Body, Data, Encoding;
+
+            public AgencyStub(string tipoRespuesta, string answer)
+            {
+                var l = new TcpListener(IPAddress.Loopback, 0); l.Start();
+                int port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
+                Url = "http://127.0.0.1:" + port + "/";
+                _listener.Prefixes.Add(Url);
+                _listener.Start();
+                _thread = new Thread(() =>
+                {
+                    HttpListenerContext ctx = _listener.GetContext();
+                    Data = ctx.Request.Headers["eus-bizkaia-n3-data"];
+                    Encoding = ctx.Request.Headers["Content-Encoding"];
+                    using (var zip = new GZipStream(ctx.Request.InputStream, CompressionMode.Decompress))
+                    using (var r = new StreamReader(zip)) Body = r.ReadToEnd();
+                    ctx.Response.Headers.Add("eus-bizkaia-n3-tipo-respuesta", tipoRespuesta);
+                    byte[] b = System.Text.Encoding.UTF8.GetBytes(answer);
+                    ctx.Response.OutputStream.Write(b, 0, b.Length);
+                    ctx.Response.Close();
+                });
+                _thread.IsBackground = true;
+                _thread.Start();
+            }
+
+            public void Dispose()
+            {
+                _thread.Join(10000);
+                _listener.Close();
+            }
+        }
+
+        private Process Generated140(AgencyStub agency, out string xml)
+        {
+            xml = Path.Combine(_dir, "envio140.xml");
+            var process = new Process { Model = ModeloEnum._140, Config = NewConfig(agency.Url) };
+            process.TypeBook = Book140();
+            process.OutputFileName = xml;
+            process.GenerateCom();
+            // GenerateCom releases the book; a deferred send names it again for its header and
+            // its messages.
+            process.TypeBook = Book140();
+            process.Config.SendFact.XmlFact = xml;
+            return process;
+        }
+
+        [Fact]
+        public void Send_PostsTheGzippedRequestWithTheBookHeader_AndKeepsTheAnswer()
+        {
+            const string answer = "<LROEPF140BienesAltaAnulacionRespuesta><Registros><Registro><EstadoRegistro>Correcto</EstadoRegistro></Registro></Registros></LROEPF140BienesAltaAnulacionRespuesta>";
+            using (var agency = new AgencyStub("Correcto", answer))
+            {
+                string xml;
+                Process process = Generated140(agency, out xml);
+
+                Assert.True(process.Send());
+                agency.Dispose();
+
+                Assert.Equal("gzip", agency.Encoding);
+                Assert.Equal(File.ReadAllText(xml), agency.Body);
+                Assert.Contains("\"apa\": \"3.1\"", agency.Data);
+                Assert.Contains("\"nif\":\"12345678Z\"", agency.Data);
+                Assert.Contains("\"nrs\":\"ANA\", \"ap1\":\"RUIZ\", \"ap2\": \"SOTO\"", agency.Data);
+                Assert.Contains("\"mode\": \"140\"", agency.Data);
+                Assert.Equal(answer, process.Config.SendFact.MsgAnswerRequest);
+                // The deferred copy is removed once sent.
+                Assert.False(File.Exists(Path.Combine(_dir, "envio140_Send.xml")));
+            }
+        }
+
+        [Fact]
+        public void Send_RejectedByTheAgency_ReturnsFalseWithTheRecordError()
+        {
+            const string answer = "<R><Registros><Registro><Identificador><ReferenciaBien>BIEN-7</ReferenciaBien></Identificador><SituacionRegistro><EstadoRegistro>Incorrecto</EstadoRegistro><CodigoErrorRegistro>B4_2000003</CodigoErrorRegistro><DescripcionErrorRegistroES>Registro duplicado</DescripcionErrorRegistroES></SituacionRegistro></Registro></Registros></R>";
+            using (var agency = new AgencyStub("Incorrecto", answer))
+            {
+                string xml;
+                Process process = Generated140(agency, out xml);
+
+                Assert.False(process.Send());
+
+                Assert.Contains("Registro duplicado", process.MsgError);
+                Assert.Contains("B4_2000003", process.MsgError);
+            }
+        }
+    }
+}
