@@ -73,7 +73,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping
                     // The ForMember after ReverseMap applies to the reverse direction and sends
                     // Salida through Salida_Map.
                     cfg.CreateMap<TicketBaiResponseCom, TicketBaiResponse>().ReverseMap().MaxDepth(32)
-                        .ForMember(dest => dest.Salida, act => act.ResolveUsing(scr => { return Salida_Map(scr.Salida); }));
+                        .ForMember(dest => dest.Salida, act => act.MapFrom((scr, dest) => { return Salida_Map(scr.Salida); }));
 
                     // Set inside the lambda, so it is true only when the whole configuration ran
                     // without throwing.

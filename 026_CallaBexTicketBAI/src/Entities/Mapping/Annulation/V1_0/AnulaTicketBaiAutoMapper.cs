@@ -61,7 +61,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Annulation.V1_0
                     cfg.CreateMap<IEntidadDesarrolladoraTypeCom_V1_0, EntidadDesarrolladoraType>()
                         .MaxDepth(32)
                         .ForMember(dest => dest.Item,
-                            act => act.ResolveUsing((IEntidadDesarrolladoraTypeCom_V1_0 scr) =>
+                            act => act.MapFrom((scr, dest) =>
                             {
                                 // Item may hold a plain string or an IDOtroCom; only the latter is
                                 // converted.

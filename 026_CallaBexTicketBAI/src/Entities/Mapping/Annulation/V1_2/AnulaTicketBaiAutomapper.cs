@@ -87,7 +87,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Annulation.V1_2
                     // EntidadDesarrolladoraType
                     cfg.CreateMap<IEntidadDesarrolladoraTypeCom_V1_0, EntidadDesarrolladoraType>()
                     .MaxDepth(32)
-                    .ForMember(dest => dest.Item, act => act.ResolveUsing((IEntidadDesarrolladoraTypeCom_V1_0 scr) => IDOtroCom_Map(scr.Item)));
+                    .ForMember(dest => dest.Item, act => act.MapFrom((scr, dest) => IDOtroCom_Map(scr.Item)));
 
                     // AnulaTicketBai
                     cfg.CreateMap<IAnulaTicketBaiCom_V1_0, AnulaTicketBai>().MaxDepth(32);
@@ -95,7 +95,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Annulation.V1_2
                     // Cabecera
                     cfg.CreateMap<IAnulaTicketBaiCom_V1_0, AnulaTicketBai>()
                     .MaxDepth(32)
-                    .ForMember(dest => dest.Cabecera, act => act.ResolveUsing((IAnulaTicketBaiCom_V1_0 scr) => Cabecera_Map(scr.Cabecera)));
+                    .ForMember(dest => dest.Cabecera, act => act.MapFrom((scr, dest) => Cabecera_Map(scr.Cabecera)));
 
                     retVal = true;
                 });

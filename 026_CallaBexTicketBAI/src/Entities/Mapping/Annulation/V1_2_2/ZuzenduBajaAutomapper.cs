@@ -82,7 +82,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Annulation.V1_2_2
                     // EntidadDesarrolladoraType
                     cfg.CreateMap<IEntidadDesarrolladoraTypeCom_V1_0, EntidadDesarrolladoraType>()
                     .MaxDepth(32)
-                    .ForMember(dest => dest.Item, act => act.ResolveUsing((IEntidadDesarrolladoraTypeCom_V1_0 scr) => IDOtroCom_Map(scr.Item)));
+                    .ForMember(dest => dest.Item, act => act.MapFrom((scr, dest) => IDOtroCom_Map(scr.Item)));
 
                     // SubsanacionAnulacionTicketBAI
                     cfg.CreateMap<ISubsanacionAnulacionTicketBaiCom_V1_0, SubsanacionAnulacionTicketBAI>().MaxDepth(32);
@@ -90,7 +90,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Annulation.V1_2_2
                     // Cabecera
                     cfg.CreateMap<ISubsanacionAnulacionTicketBaiCom_V1_0, SubsanacionAnulacionTicketBAI>()
                     .MaxDepth(32)
-                    .ForMember(dest => dest.Cabecera, act => act.ResolveUsing((ISubsanacionAnulacionTicketBaiCom_V1_0 scr) => Cabecera_Map(scr.Cabecera)));
+                    .ForMember(dest => dest.Cabecera, act => act.MapFrom((scr, dest) => Cabecera_Map(scr.Cabecera)));
 
                     retVal = true;
                 });

@@ -93,7 +93,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_0
                         .MaxDepth(32)
                         .ForMember(dest => dest.Item, act => 
                         { 
-                            act.ResolveUsing(scr => IDOtroCom_Map(scr.Item));
+                            act.MapFrom((scr, dest) => IDOtroCom_Map(scr.Item));
                         });
 
                     // Item is typed object on both sides, so the resolver must pick the concrete
@@ -102,54 +102,54 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_0
                         .MaxDepth(32)
                         .ForMember(dest => dest.Item, act => 
                         { 
-                            act.ResolveUsing(scr => TipoDesgloseType_Item_Map(scr.Item));
+                            act.MapFrom((scr, dest) => TipoDesgloseType_Item_Map(scr.Item));
                         });
 
                     cfg.CreateMap<IIDClaveTypeCom_V1_0, XSDGenerated.Invoice.V1_0.IDClaveType>()
                         .MaxDepth(32)
                         .ForMember(dest => dest.ClaveRegimenIvaOpTrascendencia, act => 
                         { 
-                            act.ResolveUsing(scr => IdOperacionesTrascendenciaTributariaType_Map(scr.ClaveRegimenIvaOpTrascendencia));
+                            act.MapFrom((scr, dest) => IdOperacionesTrascendenciaTributariaType_Map(scr.ClaveRegimenIvaOpTrascendencia));
                         });
 
                     cfg.CreateMap<IFacturaRectificativaTypeCom_V1_0, FacturaRectificativaType>()
                         .MaxDepth(32)
                         .ForMember(dest => dest.Codigo, act => 
                         { 
-                            act.ResolveUsing(scr => ClaveTipoFacturaType_Map(scr.Codigo));
+                            act.MapFrom((scr, dest) => ClaveTipoFacturaType_Map(scr.Codigo));
                         })
                         .ForMember(dest => dest.Tipo, act => 
                         { 
-                            act.ResolveUsing(scr => ClaveTipoRectificativaType_Map(scr.Tipo));
+                            act.MapFrom((scr, dest) => ClaveTipoRectificativaType_Map(scr.Tipo));
                         });
 
                     cfg.CreateMap<ICabeceraFacturaTypeCom_V1_0, CabeceraFacturaType>()
                         .MaxDepth(32)
                         .ForMember(dest => dest.FacturaSimplificada, act => 
                         { 
-                            act.ResolveUsing(scr => SiNoType_Map(scr.FacturaSimplificada));
+                            act.MapFrom((scr, dest) => SiNoType_Map(scr.FacturaSimplificada));
                         })
                         .ForMember(dest => dest.FacturaEmitidaSustitucionSimplificada, act => 
                         { 
-                            act.ResolveUsing(scr => SiNoType_Map(scr.FacturaEmitidaSustitucionSimplificada));
+                            act.MapFrom((scr, dest) => SiNoType_Map(scr.FacturaEmitidaSustitucionSimplificada));
                         });
 
                     cfg.CreateMap<IIDDestinatarioCom_V1_0, XSDGenerated.Invoice.V1_0.IDDestinatario>()
                         .MaxDepth(32)
                         .ForMember(dest => dest.Item, act => 
                         { 
-                            act.ResolveUsing(scr => IDOtroCom_Map(scr.Item));
+                            act.MapFrom((scr, dest) => IDOtroCom_Map(scr.Item));
                         });
 
                     cfg.CreateMap<ISujetosCom_V1_0, XSDGenerated.Invoice.V1_0.Sujetos>()
                         .MaxDepth(32)
                         .ForMember(dest => dest.VariosDestinatarios, act => 
                         { 
-                            act.ResolveUsing(scr => SiNoType_Map(scr.VariosDestinatarios));
+                            act.MapFrom((scr, dest) => SiNoType_Map(scr.VariosDestinatarios));
                         })
                         .ForMember(dest => dest.EmitidaPorTercerosODestinatario, act => 
                         { 
-                            act.ResolveUsing(scr => EmitidaPorTercerosType_Map(scr.EmitidaPorTercerosODestinatario));
+                            act.MapFrom((scr, dest) => EmitidaPorTercerosType_Map(scr.EmitidaPorTercerosODestinatario));
                         });
 
                     // The root map declares no members. Its nested properties are filled by

@@ -111,32 +111,32 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2
                     // method discards the previous configuration.
                     cfg.CreateMap<CallaBex.TicketBAI.Interfaces.Entities.ComModel.Invoice.V1_0.ITicketBaiCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2.TicketBai>()
                     .MaxDepth(32) // Increase depth level
-                    .ForMember(dest => dest.Cabecera, act => act.ResolveUsing(scr => Cabecera_Map(scr.Cabecera)));
+                    .ForMember(dest => dest.Cabecera, act => act.MapFrom((scr, dest) => Cabecera_Map(scr.Cabecera)));
 
                     cfg.CreateMap<CallaBex.TicketBAI.Interfaces.Entities.ComModel.Invoice.V1_0.ISujetosCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2.Sujetos>()
                     .MaxDepth(32) // Increase depth level
-                    .ForMember(dest => dest.VariosDestinatarios, act => act.ResolveUsing(scr => SiNoType_Map(scr.VariosDestinatarios)))
-                    .ForMember(dest => dest.EmitidaPorTercerosODestinatario, act => act.ResolveUsing(scr => EmitidaPorTercerosType_Map(scr.EmitidaPorTercerosODestinatario)));
+                    .ForMember(dest => dest.VariosDestinatarios, act => act.MapFrom((scr, dest) => SiNoType_Map(scr.VariosDestinatarios)))
+                    .ForMember(dest => dest.EmitidaPorTercerosODestinatario, act => act.MapFrom((scr, dest) => EmitidaPorTercerosType_Map(scr.EmitidaPorTercerosODestinatario)));
 
                     cfg.CreateMap<CallaBex.TicketBAI.Interfaces.Entities.ComModel.Common.V1_0.IEmisorCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2.Emisor>()
                     .MaxDepth(32); // Increase depth level
 
                     cfg.CreateMap<CallaBex.TicketBAI.Interfaces.Entities.ComModel.Invoice.V1_0.IIDDestinatarioCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2.IDDestinatario>()
                             .MaxDepth(32) // Increase depth level
-                            .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => IDOtroCom_Map((object)scr.Item)));
+                            .ForMember(dest => dest.Item, act => act.MapFrom((scr, dest) => IDOtroCom_Map((object)scr.Item)));
 
                     cfg.CreateMap<CallaBex.TicketBAI.Interfaces.Entities.ComModel.Invoice.V1_0.IFacturaCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2.Factura>()
                     .MaxDepth(32); // Increase depth level
 
                     cfg.CreateMap<CallaBex.TicketBAI.Interfaces.Entities.ComModel.Invoice.V1_0.ICabeceraFacturaTypeCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2.CabeceraFacturaType>()
                     .MaxDepth(32) // Increase depth level
-                    .ForMember(dest => dest.FacturaSimplificada, act => act.ResolveUsing(scr => SiNoType_Map(scr.FacturaSimplificada)))
-                    .ForMember(dest => dest.FacturaEmitidaSustitucionSimplificada, act => act.ResolveUsing(scr => SiNoType_Map(scr.FacturaEmitidaSustitucionSimplificada)));
+                    .ForMember(dest => dest.FacturaSimplificada, act => act.MapFrom((scr, dest) => SiNoType_Map(scr.FacturaSimplificada)))
+                    .ForMember(dest => dest.FacturaEmitidaSustitucionSimplificada, act => act.MapFrom((scr, dest) => SiNoType_Map(scr.FacturaEmitidaSustitucionSimplificada)));
 
                     cfg.CreateMap<CallaBex.TicketBAI.Interfaces.Entities.ComModel.Invoice.V1_0.IFacturaRectificativaTypeCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2.FacturaRectificativaType>()
                     .MaxDepth(32) // Increase depth level
-                    .ForMember(dest => dest.Codigo, act =>act.ResolveUsing(scr => ClaveTipoFacturaType_Map(scr.Codigo)))
-                    .ForMember(dest => dest.Tipo, act => act.ResolveUsing(scr => ClaveTipoRectificativaType_Map(scr.Tipo)));
+                    .ForMember(dest => dest.Codigo, act =>act.MapFrom((scr, dest) => ClaveTipoFacturaType_Map(scr.Codigo)))
+                    .ForMember(dest => dest.Tipo, act => act.MapFrom((scr, dest) => ClaveTipoRectificativaType_Map(scr.Tipo)));
 
                     cfg.CreateMap<CallaBex.TicketBAI.Interfaces.Entities.ComModel.Invoice.V1_0.IImporteRectificacionSustitutivaTypeCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2.ImporteRectificacionSustitutivaType>()
                     .MaxDepth(32); // Increase depth level
@@ -152,11 +152,11 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2
 
                     cfg.CreateMap<CallaBex.TicketBAI.Interfaces.Entities.ComModel.Invoice.V1_0.IIDClaveTypeCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2.IDClaveType>()
                     .MaxDepth(32) // Increase depth level
-                    .ForMember(dest => dest.ClaveRegimenIvaOpTrascendencia, act => act.ResolveUsing(scr => IdOperacionesTrascendenciaTributariaType_Map(scr.ClaveRegimenIvaOpTrascendencia)));
+                    .ForMember(dest => dest.ClaveRegimenIvaOpTrascendencia, act => act.MapFrom((scr, dest) => IdOperacionesTrascendenciaTributariaType_Map(scr.ClaveRegimenIvaOpTrascendencia)));
 
                     cfg.CreateMap<CallaBex.TicketBAI.Interfaces.Entities.ComModel.Invoice.V1_0.ITipoDesgloseTypeCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2.TipoDesgloseType>()
                     .MaxDepth(32) // Increase depth level
-                    .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => TipoDesgloseType_Item_Map((object)scr.Item)));
+                    .ForMember(dest => dest.Item, act => act.MapFrom((scr, dest) => TipoDesgloseType_Item_Map((object)scr.Item)));
 
                     cfg.CreateMap<CallaBex.TicketBAI.Interfaces.Entities.ComModel.Invoice.V1_0.IHuellaTBAICom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2.HuellaTBAI>()
                     .MaxDepth(32); // Increase depth level
@@ -169,7 +169,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2
 
                     cfg.CreateMap<CallaBex.TicketBAI.Interfaces.Entities.ComModel.Common.V1_0.IEntidadDesarrolladoraTypeCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2.EntidadDesarrolladoraType > ()
                     .MaxDepth(32) // Increase depth level
-                    .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => IDOtroCom_Map((object)scr.Item)));
+                    .ForMember(dest => dest.Item, act => act.MapFrom((scr, dest) => IDOtroCom_Map((object)scr.Item)));
 
                     #endregion Config
 

@@ -97,21 +97,21 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2_1
                     // The header goes through Cabecera_Map so the version text becomes the schema
                     // enum. All other members map by matching names.
                     cfg.CreateMap<ITicketBaiCom_V1_0, TicketBai>().MaxDepth(32)
-                        .ForMember(dest => dest.Cabecera, act => { act.ResolveUsing(scr => Cabecera_Map(scr.Cabecera)); });
+                        .ForMember(dest => dest.Cabecera, act => { act.MapFrom((scr, dest) => Cabecera_Map(scr.Cabecera)); });
 
                     #region Bloque Sujetos ---------------------------------------------------------------------------------------------------------------------------
 
                     // The yes/no flags arrive as text and are parsed by name; null or empty
                     // becomes N.
                     cfg.CreateMap<ISujetosCom_V1_0, Sujetos>().MaxDepth(32)
-                        .ForMember(dest => dest.VariosDestinatarios, act => { act.ResolveUsing(scr => SiNoType_Map(scr.VariosDestinatarios)); })
-                        .ForMember(dest => dest.EmitidaPorTercerosODestinatario, act => { act.ResolveUsing(scr => EmitidaPorTercerosType_Map(scr.EmitidaPorTercerosODestinatario)); });
+                        .ForMember(dest => dest.VariosDestinatarios, act => { act.MapFrom((scr, dest) => SiNoType_Map(scr.VariosDestinatarios)); })
+                        .ForMember(dest => dest.EmitidaPorTercerosODestinatario, act => { act.MapFrom((scr, dest) => EmitidaPorTercerosType_Map(scr.EmitidaPorTercerosODestinatario)); });
 
                     cfg.CreateMap<IEmisorCom_V1_0, Emisor>().MaxDepth(32);
                     // Item may hold an IDOtroCom or another value; IDOtroCom_Map converts only the
                     // former.
                     cfg.CreateMap<IIDDestinatarioCom_V1_0, IDDestinatario>().MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => { act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)); });
+                        .ForMember(dest => dest.Item, act => { act.MapFrom((scr, dest) => IDOtroCom_Map(scr.Item)); });
 
                     #endregion Bloque Sujetos ------------------------------------------------------------------------------------------------------------------------
 
@@ -119,26 +119,26 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2_1
 
                     cfg.CreateMap<IFacturaCom_V1_0, Factura>().MaxDepth(32);
                     cfg.CreateMap<ICabeceraFacturaTypeCom_V1_0, CabeceraFacturaType>().MaxDepth(32)
-                        .ForMember(dest => dest.FacturaSimplificada, act => { act.ResolveUsing(scr => SiNoType_Map(scr.FacturaSimplificada)); })
-                        .ForMember(dest => dest.FacturaEmitidaSustitucionSimplificada, act => { act.ResolveUsing(scr => SiNoType_Map(scr.FacturaEmitidaSustitucionSimplificada)); });
+                        .ForMember(dest => dest.FacturaSimplificada, act => { act.MapFrom((scr, dest) => SiNoType_Map(scr.FacturaSimplificada)); })
+                        .ForMember(dest => dest.FacturaEmitidaSustitucionSimplificada, act => { act.MapFrom((scr, dest) => SiNoType_Map(scr.FacturaEmitidaSustitucionSimplificada)); });
 
                     // The codes are parsed strictly, so null or an unknown name fails the whole
                     // mapping with code 2002.
                     cfg.CreateMap<IFacturaRectificativaTypeCom_V1_0, FacturaRectificativaType>().MaxDepth(32)
-                        .ForMember(dest => dest.Codigo, act => { act.ResolveUsing(scr => ClaveTipoFacturaType_Map(scr.Codigo)); })
-                        .ForMember(dest => dest.Tipo, act => { act.ResolveUsing(scr => ClaveTipoRectificativaType_Map(scr.Tipo)); });
+                        .ForMember(dest => dest.Codigo, act => { act.MapFrom((scr, dest) => ClaveTipoFacturaType_Map(scr.Codigo)); })
+                        .ForMember(dest => dest.Tipo, act => { act.MapFrom((scr, dest) => ClaveTipoRectificativaType_Map(scr.Tipo)); });
 
                     cfg.CreateMap<IImporteRectificacionSustitutivaTypeCom_V1_0, ImporteRectificacionSustitutivaType>().MaxDepth(32);
                     cfg.CreateMap<IIDFacturaRectificadaSustituidaTypeCom_V1_0, IDFacturaRectificadaSustituidaType>().MaxDepth(32);
                     cfg.CreateMap<IDatosFacturaTypeCom_V1_0, DatosFacturaType>().MaxDepth(32);
                     cfg.CreateMap<IIDDetalleFacturaTypeCom_V1_0, IDDetalleFacturaType>().MaxDepth(32);
                     cfg.CreateMap<IIDClaveTypeCom_V1_0, IDClaveType>().MaxDepth(32)
-                        .ForMember(dest => dest.ClaveRegimenIvaOpTrascendencia, act => { act.ResolveUsing(scr => IdOperacionesTrascendenciaTributariaType_Map(scr.ClaveRegimenIvaOpTrascendencia)); });
+                        .ForMember(dest => dest.ClaveRegimenIvaOpTrascendencia, act => { act.MapFrom((scr, dest) => IdOperacionesTrascendenciaTributariaType_Map(scr.ClaveRegimenIvaOpTrascendencia)); });
 
                     // Item holds either breakdown kind, and the resolver chooses the schema class
                     // by runtime type.
                     cfg.CreateMap<ITipoDesgloseTypeCom_V1_0, TipoDesgloseType>().MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => { act.ResolveUsing(scr => TipoDesgloseType_Item_Map(scr.Item)); });
+                        .ForMember(dest => dest.Item, act => { act.MapFrom((scr, dest) => TipoDesgloseType_Item_Map(scr.Item)); });
 
                     #endregion Bloque Factura ------------------------------------------------------------------------------------------------------------------------
 
@@ -147,7 +147,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2_1
 
                     cfg.CreateMap<ISoftwareFacturacionTypeCom_V1_0, SoftwareFacturacionType>().MaxDepth(32);
                     cfg.CreateMap<IEntidadDesarrolladoraTypeCom_V1_0, EntidadDesarrolladoraType>().MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => { act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)); });
+                        .ForMember(dest => dest.Item, act => { act.MapFrom((scr, dest) => IDOtroCom_Map(scr.Item)); });
 
 
                     #endregion Bloque TicketBai ***********************************************************************************************************************

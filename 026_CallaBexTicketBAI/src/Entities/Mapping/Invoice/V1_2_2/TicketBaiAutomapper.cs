@@ -69,12 +69,12 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2_2 {
                     // *** AUTOMAPPING ***
                     cfg.CreateMap<ITicketBaiCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2_2.TicketBai>()
 						.MaxDepth(32)
-						.ForMember(dest => dest.Cabecera, act => act.ResolveUsing(scr => { return Cabecera_Map(scr.Cabecera); }));
+						.ForMember(dest => dest.Cabecera, act => act.MapFrom((scr, dest) => { return Cabecera_Map(scr.Cabecera); }));
                     
                     cfg.CreateMap<ISujetosCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2_2.Sujetos>()
                         .MaxDepth(32)
-                        .ForMember(dest => dest.VariosDestinatarios, act => act.ResolveUsing(scr => { return SiNoType_Map(scr.VariosDestinatarios); }))
-                        .ForMember(dest => dest.EmitidaPorTercerosODestinatario, act => act.ResolveUsing(scr => { return EmitidaPorTercerosType_Map(scr.EmitidaPorTercerosODestinatario); }))
+                        .ForMember(dest => dest.VariosDestinatarios, act => act.MapFrom((scr, dest) => { return SiNoType_Map(scr.VariosDestinatarios); }))
+                        .ForMember(dest => dest.EmitidaPorTercerosODestinatario, act => act.MapFrom((scr, dest) => { return EmitidaPorTercerosType_Map(scr.EmitidaPorTercerosODestinatario); }))
                     ;
                     
                     cfg.CreateMap<IEmisorCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2_2.Emisor>()
@@ -84,20 +84,20 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2_2 {
 					// IDOtroCom_Map.
 					cfg.CreateMap<IIDDestinatarioCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2_2.IDDestinatario>()
 						.MaxDepth(32)
-						.ForMember(dest => dest.Item, act => act.ResolveUsing(scr => { return IDOtroCom_Map(scr.Item); }));
+						.ForMember(dest => dest.Item, act => act.MapFrom((scr, dest) => { return IDOtroCom_Map(scr.Item); }));
 
 					cfg.CreateMap<IFacturaCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2_2.Factura>()
 						.MaxDepth(32);
                     
 					cfg.CreateMap<ICabeceraFacturaTypeCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2_2.CabeceraFacturaType>()
 						.MaxDepth(32)
-						.ForMember(dest => dest.FacturaSimplificada, act => act.ResolveUsing(scr => { return SiNoType_Map(scr.FacturaSimplificada); }))
-						.ForMember(dest => dest.FacturaEmitidaSustitucionSimplificada, act => act.ResolveUsing(scr => { return SiNoType_Map(scr.FacturaEmitidaSustitucionSimplificada); }));
+						.ForMember(dest => dest.FacturaSimplificada, act => act.MapFrom((scr, dest) => { return SiNoType_Map(scr.FacturaSimplificada); }))
+						.ForMember(dest => dest.FacturaEmitidaSustitucionSimplificada, act => act.MapFrom((scr, dest) => { return SiNoType_Map(scr.FacturaEmitidaSustitucionSimplificada); }));
 
 					cfg.CreateMap<IFacturaRectificativaTypeCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2_2.FacturaRectificativaType>()
 						.MaxDepth(32)
-						.ForMember(dest => dest.Codigo, act => act.ResolveUsing(scr => { return ClaveTipoFacturaType_Map(scr.Codigo); }))
-						.ForMember(dest => dest.Tipo, act => act.ResolveUsing(scr => { return ClaveTipoRectificativaType_Map(scr.Tipo); }));
+						.ForMember(dest => dest.Codigo, act => act.MapFrom((scr, dest) => { return ClaveTipoFacturaType_Map(scr.Codigo); }))
+						.ForMember(dest => dest.Tipo, act => act.MapFrom((scr, dest) => { return ClaveTipoRectificativaType_Map(scr.Tipo); }));
 
 					cfg.CreateMap<IImporteRectificacionSustitutivaTypeCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2_2.ImporteRectificacionSustitutivaType>()
 						.MaxDepth(32);
@@ -113,13 +113,13 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2_2 {
 
 					cfg.CreateMap<IIDClaveTypeCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2_2.IDClaveType>()
 						.MaxDepth(32)
-						.ForMember(dest => dest.ClaveRegimenIvaOpTrascendencia, act => act.ResolveUsing(scr => { return IdOperacionesTrascendenciaTributariaType_Map(scr.ClaveRegimenIvaOpTrascendencia); }));
+						.ForMember(dest => dest.ClaveRegimenIvaOpTrascendencia, act => act.MapFrom((scr, dest) => { return IdOperacionesTrascendenciaTributariaType_Map(scr.ClaveRegimenIvaOpTrascendencia); }));
 
 					// The breakdown Item is a schema choice and cannot be mapped by name, hence
 					// the custom resolver.
 					cfg.CreateMap<ITipoDesgloseTypeCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2_2.TipoDesgloseType>()
 						.MaxDepth(32)
-						.ForMember(dest => dest.Item, act => act.ResolveUsing(scr => { return TipoDesgloseType_Item_Map(scr.Item); }));
+						.ForMember(dest => dest.Item, act => act.MapFrom((scr, dest) => { return TipoDesgloseType_Item_Map(scr.Item); }));
 
 					cfg.CreateMap<IHuellaTBAICom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2_2.HuellaTBAI>()
 						.MaxDepth(32);
@@ -134,7 +134,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2_2 {
 					// recipient's.
 					cfg.CreateMap<IEntidadDesarrolladoraTypeCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2_2.EntidadDesarrolladoraType>()
 						.MaxDepth(32)
-						.ForMember(dest => dest.Item, act => act.ResolveUsing(scr => { return IDOtroCom_Map(scr.Item); }));
+						.ForMember(dest => dest.Item, act => act.MapFrom((scr, dest) => { return IDOtroCom_Map(scr.Item); }));
 
                     // This is set only if the whole configuration lambda runs without throwing. A
                     // conversion then goes ahead only when every map below has been registered.

@@ -124,45 +124,45 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2_2
                     // AutoMapper's name convention.
                     cfg.CreateMap<IEntidadDesarrolladoraTypeCom_V1_0, EntidadDesarrolladoraType>()
                         .MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)));
+                        .ForMember(dest => dest.Item, act => act.MapFrom((scr, dest) => IDOtroCom_Map(scr.Item)));
                     #endregion
                     #region Mapping TipoDesgloseTypeCom => TipoDesgloseType
                     cfg.CreateMap<ITipoDesgloseTypeCom_V1_0, TipoDesgloseType>()
                         .MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => TipoDesgloseType_Item_Map(scr.Item)));
+                        .ForMember(dest => dest.Item, act => act.MapFrom((scr, dest) => TipoDesgloseType_Item_Map(scr.Item)));
                     #endregion
                     #region Mapping IDClaveTypeCom => IDClaveType
                     cfg.CreateMap<IIDClaveTypeCom_V1_0, IDClaveType>()
                         .MaxDepth(32)
-                        .ForMember(dest => dest.ClaveRegimenIvaOpTrascendencia, act => act.ResolveUsing(scr => IdOperacionesTrascendenciaTributariaType_Map(scr.ClaveRegimenIvaOpTrascendencia)));
+                        .ForMember(dest => dest.ClaveRegimenIvaOpTrascendencia, act => act.MapFrom((scr, dest) => IdOperacionesTrascendenciaTributariaType_Map(scr.ClaveRegimenIvaOpTrascendencia)));
                     #endregion
                     #region Mapping FacturaRectificativaTypeCom => FacturaRectificativaType
                     cfg.CreateMap<IFacturaRectificativaTypeCom_V1_0, FacturaRectificativaType>()
                         .MaxDepth(32)
-                        .ForMember(dest => dest.Codigo, act => act.ResolveUsing(scr => ClaveTipoFacturaType_Map(scr.Codigo)))
-                        .ForMember(dest => dest.Tipo, act => act.ResolveUsing(scr => ClaveTipoRectificativaType_Map(scr.Tipo)));
+                        .ForMember(dest => dest.Codigo, act => act.MapFrom((scr, dest) => ClaveTipoFacturaType_Map(scr.Codigo)))
+                        .ForMember(dest => dest.Tipo, act => act.MapFrom((scr, dest) => ClaveTipoRectificativaType_Map(scr.Tipo)));
                     #endregion
                     #region Mapping CabeceraFacturaTypeCom => CabeceraFacturaType
                     cfg.CreateMap<ICabeceraFacturaTypeCom_V1_0, CabeceraFacturaType>()
                         .MaxDepth(32)
-                        .ForMember(dest => dest.FacturaSimplificada, act => act.ResolveUsing(scr => SiNoType_Map(scr.FacturaSimplificada)))
-                        .ForMember(dest => dest.FacturaEmitidaSustitucionSimplificada, act => act.ResolveUsing(scr => SiNoType_Map(scr.FacturaEmitidaSustitucionSimplificada)));
+                        .ForMember(dest => dest.FacturaSimplificada, act => act.MapFrom((scr, dest) => SiNoType_Map(scr.FacturaSimplificada)))
+                        .ForMember(dest => dest.FacturaEmitidaSustitucionSimplificada, act => act.MapFrom((scr, dest) => SiNoType_Map(scr.FacturaEmitidaSustitucionSimplificada)));
                     #endregion
                     #region Mapping IDDestinatarioCom => IDDestinatario
                     cfg.CreateMap<IIDDestinatarioCom_V1_0, IDDestinatario>()
                         .MaxDepth(32)
-                        .ForMember(dest => dest.Item, act => act.ResolveUsing(scr => IDOtroCom_Map(scr.Item)));
+                        .ForMember(dest => dest.Item, act => act.MapFrom((scr, dest) => IDOtroCom_Map(scr.Item)));
                     #endregion
                     #region Mapping SujetosCom => Sujetos
                     cfg.CreateMap<ISujetosCom_V1_0, Sujetos>()
                        .MaxDepth(32)
-                       .ForMember(dest => dest.VariosDestinatarios, act => act.ResolveUsing(scr => SiNoType_Map(scr.VariosDestinatarios)))
-                       .ForMember(dest => dest.EmitidaPorTercerosODestinatario, act => act.ResolveUsing(scr => EmitidaPorTercerosType_Map(scr.EmitidaPorTercerosODestinatario)));
+                       .ForMember(dest => dest.VariosDestinatarios, act => act.MapFrom((scr, dest) => SiNoType_Map(scr.VariosDestinatarios)))
+                       .ForMember(dest => dest.EmitidaPorTercerosODestinatario, act => act.MapFrom((scr, dest) => EmitidaPorTercerosType_Map(scr.EmitidaPorTercerosODestinatario)));
                     #endregion
                     #region Mapping SubsanacionModificacionTicketBaiCom => SubsanacionModificacionTicketBAI
                     cfg.CreateMap<ISubsanacionModificacionTicketBaiCom_V1_0, SubsanacionModificacionTicketBAI>()
                        .MaxDepth(32)
-                       .ForMember(dest => dest.Cabecera, act => act.ResolveUsing(scr => Cabecera_Map(scr.Cabecera)));
+                       .ForMember(dest => dest.Cabecera, act => act.MapFrom((scr, dest) => Cabecera_Map(scr.Cabecera)));
                     #endregion
                     
                     // This is set inside the configuration lambda, so it only becomes true if
@@ -241,9 +241,11 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2_2
                     if (value.GetType() == typeof(CabeceraZuzenduCom))
                     {
                         CabeceraZuzenduCom val = (CabeceraZuzenduCom)value;
+                        // Process only lets version "1.0" through, which is IDVersionType's Item10
+                        // (as in ZuzenduBajaAutomapper).
+                        val.IDVersion = "Item10";
 
-                        // Both version and action must be valid enum names; a null value makes
-                        // Enum.Parse throw.
+                        // The action must be a valid enum name; a null value makes Enum.Parse throw.
                         retval = new Cabecera()
                         {
                             IDVersion = (IDVersionType)Enum.Parse(typeof(IDVersionType), val.IDVersion),

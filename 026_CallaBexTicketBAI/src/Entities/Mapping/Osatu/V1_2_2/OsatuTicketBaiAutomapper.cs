@@ -59,22 +59,22 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Osatu.V1_2_2
                     // of the same pair.
                     cfg.CreateMap<IOsatuTicketBAICom, OsatuTicketBAI>()
                       .MaxDepth(32)
-                     .ForMember(dest => dest.Cabecera, act => act.ResolveUsing(scr => { return Cabecera_Map(scr.Cabecera); }))
+                     .ForMember(dest => dest.Cabecera, act => act.MapFrom((scr, dest) => { return Cabecera_Map(scr.Cabecera); }))
                     ;
 
                     cfg.CreateMap<ICabeceraCom, CabeceraType>()
                       .MaxDepth(32)
-                    .ForMember(dest => dest.IDVersion, act => act.ResolveUsing(scr => { return Verison_Map(scr.IDVersionTBAI); }))
+                    .ForMember(dest => dest.IDVersion, act => act.MapFrom((scr, dest) => { return Verison_Map(scr.IDVersionTBAI); }))
                     ;
 
                     cfg.CreateMap<IOsatuTicketBAICom, OsatuTicketBAI>()
                     .MaxDepth(32)
-                    .ForMember(dest => dest.IDFactura, act => act.ResolveUsing(scr => { return IDFactura_Map(scr.IDFactura); }))
+                    .ForMember(dest => dest.IDFactura, act => act.MapFrom((scr, dest) => { return IDFactura_Map(scr.IDFactura); }))
                     ;
 
                     cfg.CreateMap<IDetalleInmuebleCom, DetalleInmuebleType>()
                     .MaxDepth(32)
-                    .ForMember(dest => dest.SituacionInmueble, act => act.ResolveUsing(scr => { return SituacionInmueble_Map(scr.SituacionInmueble); }))
+                    .ForMember(dest => dest.SituacionInmueble, act => act.MapFrom((scr, dest) => { return SituacionInmueble_Map(scr.SituacionInmueble); }))
                     ;
 
                     retVal = true;
