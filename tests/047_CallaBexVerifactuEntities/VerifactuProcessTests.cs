@@ -220,7 +220,7 @@ namespace Tests.CallaBexVerifactuEntities
                 context.Response.ContentLength64 = bytes.Length;
                 context.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 context.Response.Close();
-                listener.Stop();
+                // Not stopped here: under Mono, Stop right after Close can cut the answer short.
             }) { IsBackground = true }.Start();
             return url;
         }
