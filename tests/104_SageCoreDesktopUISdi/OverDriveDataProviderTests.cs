@@ -27,12 +27,13 @@ namespace Tests.SageCoreDesktopUISdi104
 			{
 				var context = listener.GetContext();
 				string path = context.Request.Url.AbsolutePath;
+				new System.IO.StreamReader(context.Request.InputStream).ReadToEnd();
 				byte[] body = Encoding.UTF8.GetBytes(answer);
 				context.Response.ContentType = "application/json";
 				context.Response.ContentLength64 = body.Length;
 				context.Response.OutputStream.Write(body, 0, body.Length);
 				context.Response.Close();
-				listener.Stop();
+				// Not stopped here: under Mono, Stop right after Close can cut the answer short.
 				return path;
 			});
 		}
