@@ -61,12 +61,13 @@ namespace Sage.Data.Exchange.OneDrive
 
 			// For performance reasons the upload state (number of upload files) is held within an object store (if available),
 			// so clear this for the reset context.
-			Common.UploadState.Reset(context.ServiceProvider.GetService<IObjectStore>(), context);
+			IOneDriveStorage storage = GetServices().GetService<IOneDriveStorage>();
+			storage.Reset(context.ServiceProvider.GetService<IObjectStore>(), context);
 
 			// Only .json files in the dataset/query folder are deleted; other files and subfolders
-			// are left in place. GetFolder creates the folder if missing, so this never fails on
+			// are left in place. GetStorageFolder creates the folder if missing, so this never fails on
 			// an absent directory.
-			foreach (string file in Directory.EnumerateFiles(Common.GetFolder(context), "*.json"))
+			foreach (string file in Directory.EnumerateFiles(storage.GetStorageFolder(context), "*.json"))
 			{
 				File.Delete(file);
 			}

@@ -31,6 +31,7 @@ namespace Tests.SageDataExchangeTordeTix
 
 			public string Name { get { return _schema.Name; } }
 			public DataQueryCapabilities Capabilities { get { return DataQueryCapabilities.Delta; } }
+			public DataFormatting Formatting { get { return DataFormatting.None; } }
 			public Sage.Data.Exchange.Model.IDataReader Run(DataContext context, QueryDeltaState stateBefore) { return this; }
 			public ObjectSchema GetSchema() { return _schema; }
 			public bool Read() { return ++_index < _rows.Length; }

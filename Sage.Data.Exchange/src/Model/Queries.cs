@@ -11,7 +11,22 @@ namespace Sage.Data.Exchange.Model
 	{
 		None = 0,
 		/// <summary>The query can return only the rows after a stored delta state.</summary>
-		Delta = 1
+		Delta = 1,
+		/// <summary>Each run uploads only the changes: new rows and rows that existed before.</summary>
+		Incremental = 2
+	}
+
+	/// <summary>How the connectivity adapter lays out the rows of a query it stores.</summary>
+	[Flags]
+	public enum DataFormatting
+	{
+		None = 0,
+		/// <summary>One file per object, named after its key.</summary>
+		IndividualObjects = 1,
+		/// <summary>Rows in tabular form.</summary>
+		TabularFormat = 2,
+		/// <summary>All rows in one file, replaced on each upload.</summary>
+		SingleFile = 4
 	}
 
 	public interface IScoped
@@ -39,6 +54,7 @@ namespace Sage.Data.Exchange.Model
 	{
 		string Name { get; }
 		DataQueryCapabilities Capabilities { get; }
+		DataFormatting Formatting { get; }
 		IDataReader Run(DataContext context, QueryDeltaState stateBefore);
 	}
 
@@ -53,6 +69,7 @@ namespace Sage.Data.Exchange.Model
 		public IEnumerable<string> Tags { get { return OnGetTags(); } }
 		public IEnumerable<string> RequiredTags { get { return OnGetRequiredTags(); } }
 		public DataQueryCapabilities Capabilities { get { return OnGetCapabilities(); } }
+		public DataFormatting Formatting { get { return OnGetFormatting(); } }
 
 		public IDataReader Run(DataContext context, QueryDeltaState stateBefore)
 		{
@@ -65,6 +82,11 @@ namespace Sage.Data.Exchange.Model
 		protected virtual DataQueryCapabilities OnGetCapabilities()
 		{
 			return DataQueryCapabilities.None;
+		}
+
+		protected virtual DataFormatting OnGetFormatting()
+		{
+			return DataFormatting.None;
 		}
 
 		protected virtual string OnGetDomain()
@@ -147,6 +169,12 @@ namespace Sage.Data.Exchange
 			Query = query;
 			PushMode = pushMode;
 			Category = category;
+		}
+
+		/// <summary>A context of the adapter itself, with no query (file operations).</summary>
+		public DataContext(IServiceProvider serviceProvider, IConnectivityAdapter connectivityAdapter, IDataset dataset, IDataQuery query)
+			: this(serviceProvider, connectivityAdapter?.Id, dataset, query, false, null)
+		{
 		}
 
 		public IServiceProvider ServiceProvider { get; private set; }
