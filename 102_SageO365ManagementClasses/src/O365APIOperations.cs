@@ -200,7 +200,7 @@ namespace Sage.O365Management.Classes
                         resource = _resourceById;
                     }
 
-                    if (typeof(T) == typeof(OData.AccountInfo))
+                    if (typeof(T) == typeof(Sage.DriveManagement.Interfaces.AccountInfo))
                     {
                         uriRequest = String.Concat(_baseEndpointUri, resource);
                     }

@@ -19,11 +19,12 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using Event = Sage.O365Management.Classes.OData.Event;
+using Message = Sage.O365Management.Classes.OData.Message;
 
 namespace Sage.O365Management.Classes
 {
     [ComVisible(false)]
-    [Trace]
+    [CallaBex.Repository.Aspects.Trace.Trace]
     public class O365Client : O365BaseClient, IClient
     {
         /// <summary>

@@ -80,7 +80,7 @@ namespace Sage.O365Management.Classes
 
                     // Defaults the capability to Storage the first time. Once set, the same value
                     // is reused by later calls and by Login.
-                    ClientIdCapability = ClientIdCapability ?? Sage.DriveManagement.Interfaces.CapabilityType.Storage.ToString();
+                    ClientIdCapability = ClientIdCapability ?? Sage.DriveManagement.Interfaces.CapabilityType.MyFiles.ToString();
                     _O365TokenClient.Capability = ClientIdCapability;
                     if (ServiceResourceIds != null)
                     {
@@ -161,7 +161,7 @@ namespace Sage.O365Management.Classes
 
                     // The same Storage default as the token client getter is used here, so the
                     // capability is resolved consistently.
-                    var service = O365TokenClient.GetDiscoveryByCapability(ClientIdCapability ?? Sage.DriveManagement.Interfaces.CapabilityType.Storage.ToString());
+                    var service = O365TokenClient.GetDiscoveryByCapability(ClientIdCapability ?? Sage.DriveManagement.Interfaces.CapabilityType.MyFiles.ToString());
                     if (service != null)
                     {
                         // After login ClientId holds the discovery endpoint URI, while the client
@@ -978,7 +978,7 @@ namespace Sage.O365Management.Classes
 
             try
             {
-                var contactsCollection = ManageRenewToken<OData.Contacts>(() => (OData.Contacts)O365Client.GetContacts(), CapabilityType.Contact);
+                var contactsCollection = ManageRenewToken<OData.Contacts>(() => (OData.Contacts)O365Client.GetContacts(), CapabilityType.Contacts);
                 if (contactsCollection != null)
                 {
                     return contactsCollection;
@@ -1001,7 +1001,7 @@ namespace Sage.O365Management.Classes
 
             try
             {
-                var contact = ManageRenewToken<OData.Contact>(() => (OData.Contact)O365Client.GetContact(contactid), CapabilityType.Contact);
+                var contact = ManageRenewToken<OData.Contact>(() => (OData.Contact)O365Client.GetContact(contactid), CapabilityType.Contacts);
                 if (contact != null)
                 {
                     return contact;
@@ -1024,7 +1024,7 @@ namespace Sage.O365Management.Classes
 
             try
             {
-                var contact = ManageRenewToken<Sage.O365Management.Classes.OData.Contact>(() => (Sage.O365Management.Classes.OData.Contact)O365Client.CreateContact(newContact), CapabilityType.Contact);
+                var contact = ManageRenewToken<Sage.O365Management.Classes.OData.Contact>(() => (Sage.O365Management.Classes.OData.Contact)O365Client.CreateContact(newContact), CapabilityType.Contacts);
                 if (contact != null)
                 {
                     return contact;
@@ -1047,7 +1047,7 @@ namespace Sage.O365Management.Classes
 
             try
             {
-                var contact = ManageRenewToken<Sage.O365Management.Classes.OData.Contact>(() => (Sage.O365Management.Classes.OData.Contact)O365Client.UpdateContact(updateContact), CapabilityType.Contact);
+                var contact = ManageRenewToken<Sage.O365Management.Classes.OData.Contact>(() => (Sage.O365Management.Classes.OData.Contact)O365Client.UpdateContact(updateContact), CapabilityType.Contacts);
                 if (contact != null)
                 {
                     return contact;
@@ -1070,7 +1070,7 @@ namespace Sage.O365Management.Classes
 
             try
             {
-                return ManageRenewToken<bool>(() => O365Client.DeleteContact(contactId), CapabilityType.Contact);
+                return ManageRenewToken<bool>(() => O365Client.DeleteContact(contactId), CapabilityType.Contacts);
             }
             catch (Exception ex)
             {
@@ -1087,7 +1087,7 @@ namespace Sage.O365Management.Classes
             try
             {
                 // Account info is fetched under the Calendar capability.
-                var accountInfo_ = ManageRenewToken<Classes.OData.AccountInfo>(() => (Classes.OData.AccountInfo)O365Client.GetAccountInfo(), CapabilityType.Calendar);
+                var accountInfo_ = ManageRenewToken<Sage.DriveManagement.Interfaces.AccountInfo>(() => (Sage.DriveManagement.Interfaces.AccountInfo)O365Client.GetAccountInfo(), CapabilityType.Calendar);
                 if (accountInfo_ != null)
                 {
                     return accountInfo_;

@@ -50,7 +50,7 @@ namespace Sage.O365Management.Classes
             if (!string.IsNullOrEmpty(ClientId) && servicesUris == null)
             {
                 servicesUris = new List<IService>();
-                servicesUris.Add(new O365Service(ClientIdCapability ?? CapabilityType.File.ToString(), ClientId, ""));
+                servicesUris.Add(new O365Service(ClientIdCapability ?? CapabilityType.MyFiles.ToString(), ClientId, ""));
             }
             this.ServiceResourceIds = servicesUris?.ToArray();
         }
@@ -89,7 +89,7 @@ namespace Sage.O365Management.Classes
         /// <summary>
         /// It renews the service token if not valid. Retry the request again.
         /// </summary>
-        protected void ManageRenewToken(Action request, CapabilityType capability)
+        protected void ManageRenewToken(Action request, CapabilityType capability = CapabilityType.MyFiles)
         {
             try
             {
@@ -116,7 +116,7 @@ namespace Sage.O365Management.Classes
             }
         }
 
-        protected T ManageRenewToken<T>(Func<T> FuncRequest, CapabilityType capability)
+        protected T ManageRenewToken<T>(Func<T> FuncRequest, CapabilityType capability = CapabilityType.MyFiles)
         {
             try
             {

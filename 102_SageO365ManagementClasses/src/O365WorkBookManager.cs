@@ -7,11 +7,7 @@ using Microsoft.OData.Edm;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Serialization;
-using Sage.DriveManager.Classes;
-using Sage.DriveManager.Interfaces;
 using CallaBex.Repository.Aspects.Cache;
-using CallaBex.Repository.Aspects.Cache.Extensions;
-using CallaBex.Repository.Aspects.Cache.Interfaces;
 using Sage.O365Management.Classes.OData;
 
 namespace Sage.O365Management.Classes

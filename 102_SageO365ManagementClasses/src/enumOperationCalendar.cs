@@ -16,7 +16,7 @@ namespace Sage.O365Management.Classes
         /// <summary>
         /// Gets options Account
         /// </summary>
-        [OperationInfo("GET", "/me", null, typeof(OData.AccountInfo), false, false)]
+        [OperationInfo("GET", "/me", null, typeof(Sage.DriveManagement.Interfaces.AccountInfo), false, false)]
         GetAccountInfo,
 
         // ================================================================ NODES ==========================================================

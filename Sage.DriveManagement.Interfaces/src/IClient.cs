@@ -2,7 +2,7 @@ namespace Sage.DriveManagement.Interfaces
 {
     /// <summary>
     /// The REST client of a cloud drive behind an IManagement: token renewal, folders, files and
-    /// the account.
+    /// the account, and the calendar, mail and contact operations of the O365 client.
     /// </summary>
     public interface IClient
     {
@@ -37,5 +37,63 @@ namespace Sage.DriveManagement.Interfaces
         bool DownloadFile(string FolderName, string FileName, string DestinationPath);
 
         object GetAccountInfo();
+
+        string GetRootLink();
+
+        System.Windows.Forms.WebBrowser CreateWebBrowserApp(AppTypes appType);
+
+        object GetEvents(string idcalendar);
+
+        object GetEvent(string eventId);
+
+        object CreateEvent(object newEvent, string idcalendar);
+
+        object UpdateEvent(object updateEvent);
+
+        bool DeleteEvent(string eventId);
+
+        object GetCalendars();
+
+        object GetCalendar(string idcalendar);
+
+        object CreateCalendar(string nameCalendar);
+
+        object UpdateCalendar(string idcalendar, string nameCalendar);
+
+        bool DeleteCalendar(string idcalendar);
+
+        bool SendMail(object message);
+
+        object GetMailsWithOperationFilter(string emailsFilter);
+
+        object GetMailsWithOperationSearch(string emailsFilter, string dateFilter, string searchFilter);
+
+        object GetFolderMail(string id);
+
+        object GetMailsSearchWithOperationFilter(string emails, string searchFilter);
+
+        object GetlinkPage(string LinkPage);
+
+        object GetContacts();
+
+        object GetContact(string contactId);
+
+        object CreateContact(object newContact);
+
+        object UpdateContact(object updateContact);
+
+        bool DeleteContact(string contactId);
+
+        object GetEventsPerPage(string idcalendar, int pageSize, int numberPage, string filter);
+
+        int GetTotalEvents(string idcalendar, string filter);
+
+        object GetCalendarsPerPage(int pageSize, int numberPage, string filter);
+
+        int GetTotalCalendars(string filter);
+
+        object GetContactsPerPage(int pageSize, int numberPage, string filter);
+
+        int GetTotalContacts(string filter);
     }
 }

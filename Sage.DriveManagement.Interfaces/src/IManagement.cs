@@ -39,5 +39,7 @@ namespace Sage.DriveManagement.Interfaces
         bool RenameFile(object item, string NewFileName);
 
         bool DeleteCookies(string CookieToDelete);
+
+        string GetRootLink();
     }
 }

@@ -9,7 +9,7 @@ namespace Sage.O365Management.Classes.OData {
     using Microsoft.OData.Client;
     
     
-    public static class ExtensionMethods {
+    public static partial class ExtensionMethods {
         
         [Microsoft.OData.Client.OriginalNameAttribute("delta")]
         public static Microsoft.OData.Client.DataServiceQuery<DirectoryRole> Delta(this Microsoft.OData.Client.DataServiceQuery<DirectoryRole> source) {

@@ -1,7 +1,7 @@
 namespace Sage.O365Management.Classes.OData
 {
     using Microsoft.OData.Client;
-    using Microsoft.OData.Edm.Library;
+    using Microsoft.OData.Edm;
     using System;
     
     public static partial class ExtensionMethods
@@ -548,7 +548,7 @@ namespace Sage.O365Management.Classes.OData
             {
                 throw new System.NotSupportedException("The previous function is not composable.");
             }
-            // Date comes from Microsoft.OData.Edm.Library and is written as an Edm date with no
+            // Date comes from Microsoft.OData.Edm and is written as an Edm date with no
             // time part, so a DateTime cannot be passed in its place.
             return source.CreateFunctionQuerySingle<Sage.O365Management.Classes.OData.Report>("microsoft.graph.getOffice365ActiveUserDetail", true, new UriOperationParameter("date", date));
         }

@@ -15,7 +15,7 @@ namespace Sage.O365Management.Classes.OData
         /// </summary>
         [OriginalName("getEmailActivityUserDetail")]
         public static DataServiceQuerySingle<Report> GetEmailActivityUserDetail(this DataServiceQuerySingle<ReportRoot> source, 
-                  Microsoft.OData.Edm.Library.Date date)
+                  Microsoft.OData.Edm.Date date)
         {
             // This guard comes before any URL is built, so a non-composable source fails fast with
             // NotSupportedException. Without it, the bad query would only surface as a server
@@ -75,7 +75,7 @@ namespace Sage.O365Management.Classes.OData
         /// </summary>
         [OriginalName("getEmailAppUsageUserDetail")]
         public static DataServiceQuerySingle<Report> GetEmailAppUsageUserDetail(this DataServiceQuerySingle<ReportRoot> source, 
-                  Microsoft.OData.Edm.Library.Date date)
+                  Microsoft.OData.Edm.Date date)
         {
             if (!source.IsComposable)
                 throw new NotSupportedException("The previous function is not composable.");
@@ -169,7 +169,7 @@ namespace Sage.O365Management.Classes.OData
         /// </summary>
         [OriginalName("getOneDriveActivityUserDetail")]
         public static DataServiceQuerySingle<Report> GetOneDriveActivityUserDetail(this DataServiceQuerySingle<ReportRoot> source, 
-                  Microsoft.OData.Edm.Library.Date date)
+                  Microsoft.OData.Edm.Date date)
         {
             if (!source.IsComposable)
                 throw new NotSupportedException("The previous function is not composable.");
@@ -212,7 +212,7 @@ namespace Sage.O365Management.Classes.OData
         /// </summary>
         [OriginalName("getOneDriveUsageAccountDetail")]
         public static DataServiceQuerySingle<Report> GetOneDriveUsageAccountDetail(this DataServiceQuerySingle<ReportRoot> source, 
-                  Microsoft.OData.Edm.Library.Date date)
+                  Microsoft.OData.Edm.Date date)
         {
             if (!source.IsComposable)
                 throw new NotSupportedException("The previous function is not composable.");
@@ -263,7 +263,7 @@ namespace Sage.O365Management.Classes.OData
         /// </summary>
         [OriginalName("getSharePointActivityUserDetail")]
         public static DataServiceQuerySingle<Report> GetSharePointActivityUserDetail(this DataServiceQuerySingle<ReportRoot> source, 
-                  Microsoft.OData.Edm.Library.Date date)
+                  Microsoft.OData.Edm.Date date)
         {
             if (!source.IsComposable)
                 throw new NotSupportedException("The previous function is not composable.");
@@ -315,7 +315,7 @@ namespace Sage.O365Management.Classes.OData
         /// </summary>
         [OriginalName("getSharePointSiteUsageDetail")]
         public static DataServiceQuerySingle<Report> GetSharePointSiteUsageDetail(this DataServiceQuerySingle<ReportRoot> source, 
-                  Microsoft.OData.Edm.Library.Date date)
+                  Microsoft.OData.Edm.Date date)
         {
             if (!source.IsComposable)
                 throw new NotSupportedException("The previous function is not composable.");
@@ -376,7 +376,7 @@ namespace Sage.O365Management.Classes.OData
         /// </summary>
         [OriginalName("getSkypeForBusinessActivityUserDetail")]
         public static DataServiceQuerySingle<Report> GetSkypeForBusinessActivityUserDetail(this DataServiceQuerySingle<ReportRoot> source, 
-                  Microsoft.OData.Edm.Library.Date date)
+                  Microsoft.OData.Edm.Date date)
         {
             if (!source.IsComposable)
                 throw new NotSupportedException("The previous function is not composable.");

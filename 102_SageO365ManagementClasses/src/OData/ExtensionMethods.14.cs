@@ -3,7 +3,7 @@ namespace Sage.O365Management.Classes.OData {
     using System.Collections.Generic;
     using Microsoft.OData.Client;
     using Microsoft.OData.Edm;
-    using Microsoft.OData.Edm.Library;
+    using Microsoft.OData.Edm;
     
     public static partial class ExtensionMethods {
         /// <summary>

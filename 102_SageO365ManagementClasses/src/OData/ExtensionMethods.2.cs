@@ -88,7 +88,7 @@ namespace Sage.O365Management.Classes.OData
     /// WorkbookWorksheet
     ///     Id (Edm.String)
     /// </KeyProperties>
-    public static class ExtensionMethods
+    public static partial class ExtensionMethods
     {
         #region PlannerGroup
         /// <summary>

@@ -1,6 +1,5 @@
 using Microsoft.OData.Client;
 using Sage.O365Management.Classes.OData;
-using Sage.O365Management.Classes.OData.Entities.Drive;
 using System.Collections.Generic;
 using _SYS = System.Threading.Tasks;
 using ODC = Microsoft.OData.Client;

@@ -1,6 +1,6 @@
 using Microsoft.OData.Client;
 using Microsoft.OData.Edm;
-using Microsoft.OData.Edm.Library;
+using Microsoft.OData.Edm;
 using System;
 using System.CodeDom.Compiler;
 using System.Linq;

@@ -1,4 +1,4 @@
-using Microsoft.OData.Edm.Library;
+using Microsoft.OData.Edm;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;

@@ -20,5 +20,12 @@ namespace Sage.O365Auth.Classes.Auth
         {
             this.serviceResourceId = serviceResourceId;
         }
+
+        public O365AuthDiscovery(string serviceResourceId, string serviceEndpointUri, string capability)
+        {
+            this.serviceResourceId = serviceResourceId;
+            this.serviceEndpointUri = serviceEndpointUri;
+            this.capability = capability;
+        }
     }
 }
