@@ -1,0 +1,49 @@
+// Types of this web reference that its generated classes name and the first commit lacks;
+// written from those classes, with only what they use (they are field types there).
+namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatributaria.www.pagosrecibidas {
+
+    public partial class ClavePaginacionBienTypeIDEmisorFactura {
+    }
+
+    public enum CompletaSinDestinatarioType {
+    }
+
+    public enum CuponType {
+    }
+
+    public partial class DatosDescuadreContraparteType {
+    }
+
+    public partial class DatosInmuebleType {
+    }
+
+    public partial class DatosPresentacion2Type {
+    }
+
+    public partial class DetalleArticulo25Type {
+    }
+
+    public enum EmitidaPorTercerosType {
+    }
+
+    public partial class EstadoFacturaType {
+    }
+
+    public partial class FacturaARType {
+    }
+
+    public partial class FacturaRespuestaEType {
+    }
+
+    public partial class FacturaRespuestaExpedidaTypeTipoDesglose {
+    }
+
+    public partial class IDFacturaExpedidaTypeIDEmisorFactura {
+    }
+
+    public partial class PersonaFisicaJuridicaType {
+    }
+
+    public enum VariosDestinatariosType {
+    }
+}
