@@ -735,7 +735,7 @@ namespace CallaBex.BankingCloud
                     string strInitializationErr = string.Empty;
                     if (InitializeBankAccount(string.Empty, out strInitializationErr))
                     {
-                        var bnkresult = _service.GetBankAccountFieldOrObject("");
+                        var bnkresult = _service.GetBankFieldOrObject(bankID, "");
                         if (bnkresult != null)
                         {
                             if (bnkresult.Result)

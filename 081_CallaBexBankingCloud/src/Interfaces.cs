@@ -513,6 +513,11 @@ namespace CallaBex.BankingCloud
         /// <summary>
         ///    Adding a new bank account to an existing organization and subscription
         /// </summary>
-        SetupNewBankAccountInExistingOrg
+        SetupNewBankAccountInExistingOrg,
+
+        /// <summary>
+        ///    Refreshing the connection settings to have permissions (the admin e-mail is not required)
+        /// </summary>
+        RefreshConnectionSettingsToHavePermissions
     }
 }
