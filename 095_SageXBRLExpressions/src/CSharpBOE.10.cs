@@ -1,4 +1,3 @@
-using Sage.XBRL.ConceptValues;
 using System;
 
 

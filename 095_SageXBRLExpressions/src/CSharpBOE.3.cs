@@ -1,5 +1,3 @@
-using Sage.XBRL.BusinessOnline.Contracts;
-using Sage.XBRL.BusinessOnline;
 
 namespace Sage.XBRL.Expressions
 { 

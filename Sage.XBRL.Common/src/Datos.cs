@@ -12,6 +12,27 @@ namespace Sage.XBRL
 		public string CodigoPreimpreso { get; set; }
 
 		public string Valor { get; set; }
+
+		/// <summary>
+		/// Ejercicio y código que busca SearchCodigoPreimpreso; las expresiones los fijan antes de
+		/// cada búsqueda.
+		/// </summary>
+		public static Ejercicio _searchEjercicio;
+
+		public static string _searchCodigoPreimpreso;
+
+		/// <summary>
+		/// El dato es del ejercicio y tiene el código buscados.
+		/// </summary>
+		public static bool SearchCodigoPreimpreso(DatosPortada dato)
+		{
+			return dato.Ejercicio == _searchEjercicio && dato.CodigoPreimpreso == _searchCodigoPreimpreso;
+		}
+
+		public static int OrdenarPorEjercicio(DatosPortada x, DatosPortada y)
+		{
+			return x.Ejercicio.Anyo.CompareTo(y.Ejercicio.Anyo);
+		}
 	}
 
 	public class DatosPortadaCollection : List<DatosPortada>
@@ -36,6 +57,29 @@ namespace Sage.XBRL
 		public double Importe { get; set; }
 
 		public string Nota { get; set; }
+
+		/// <summary>
+		/// Ejercicio y código que busca SearchCodigoPreimpreso; las expresiones los fijan antes de
+		/// cada búsqueda.
+		/// </summary>
+		public static Ejercicio _searchEjercicio;
+
+		public static string _searchCodigoPreimpreso;
+
+		/// <summary>
+		/// El importe es del ejercicio y tiene el código buscados. Los importes del ejercicio
+		/// anterior se guardan también con la marca "9" al final del código (110009), la que las
+		/// expresiones quitan antes de buscar.
+		/// </summary>
+		public static bool SearchCodigoPreimpreso(DatosBalance dato)
+		{
+			return dato.Ejercicio == _searchEjercicio && (dato.CodigoPreimpreso == _searchCodigoPreimpreso || dato.CodigoPreimpreso == _searchCodigoPreimpreso + "9");
+		}
+
+		public static int OrdenarPorEjercicio(DatosBalance x, DatosBalance y)
+		{
+			return x.Ejercicio.Anyo.CompareTo(y.Ejercicio.Anyo);
+		}
 	}
 
 	public class DatosBalanceCollection : List<DatosBalance>
@@ -62,6 +106,14 @@ namespace Sage.XBRL
 		{
 			Add(new DatosDeposito { CodigoPreimpreso = codigoPreimpreso, Valor = valor });
 		}
+
+		/// <summary>
+		/// Posición del dato de ese código, o -1 si no está.
+		/// </summary>
+		public int IndexOf(string codigoPreimpreso)
+		{
+			return FindIndex(d => d.CodigoPreimpreso == codigoPreimpreso);
+		}
 	}
 
 	/// <summary>
@@ -79,6 +131,14 @@ namespace Sage.XBRL
 		public void Add(string codigo, object valor)
 		{
 			Add(new DatosLegales { Codigo = codigo, Valor = valor });
+		}
+
+		/// <summary>
+		/// Posición del dato legal de ese código, o -1 si no está.
+		/// </summary>
+		public int IndexOf(string codigo)
+		{
+			return FindIndex(d => d.Codigo == codigo);
 		}
 	}
 }

@@ -19,5 +19,24 @@ namespace Sage.XBRL
 		{
 			Add(new Fichero { FullPath = fullPath, Tipo = (TiposFichero)tipoFichero });
 		}
+
+		/// <summary>
+		/// Hay algún fichero adjunto de ese tipo.
+		/// </summary>
+		public bool Contains(TiposFichero tipo)
+		{
+			return Exists(f => f.Tipo == tipo);
+		}
+
+		/// <summary>
+		/// Los ficheros adjuntos del grupo Otros.
+		/// </summary>
+		public List<Fichero> OtrosFicheros
+		{
+			get
+			{
+				return FindAll(f => f.Tipo == TiposFichero.Otros);
+			}
+		}
 	}
 }

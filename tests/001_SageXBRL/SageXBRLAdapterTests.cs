@@ -12,7 +12,7 @@ namespace Tests.SageXBRL
 	public class SageXBRLAdapterTests : IDisposable
 	{
 		// TiposError as the COM caller passes them.
-		private const int Obligatorio = 0, Memoria = 3, Sistema = 4;
+		private const int Obligatorio = 0, Validacion = 2, Memoria = 3, Sistema = 4;
 
 		private readonly string _dir = Path.Combine(Path.GetTempPath(), "xbrl_" + Guid.NewGuid().ToString("N"));
 
@@ -81,14 +81,16 @@ namespace Tests.SageXBRL
 			adapter.Execute(false);
 
 			Assert.False(File.Exists(adapter.GetFileNameZIP()));
-			// The validation rules (Sage.XBRL.Expressions) are not beside the engine here.
-			Assert.Equal(1, adapter.CountErrors(Sistema));
+			// The validation rules (Sage.XBRL.Expressions) beside the engine list what the deposit lacks.
+			Assert.Equal(0, adapter.CountErrors(Sistema));
 			string descripcion = null, cuadro = null, condicion = null, evaluada = null, codigos = null, valores = null;
 			int orden = -1;
-			adapter.GetError(0, Sistema, ref descripcion, ref orden, ref cuadro, ref condicion, ref evaluada, ref codigos, ref valores);
-			Assert.Contains("Sage.XBRL.Expressions", descripcion);
-			Assert.Equal(1, adapter.CountAllErrors());
-			Assert.Throws<Exception>(() => adapter.GetError(1, -1, ref descripcion, ref orden, ref cuadro, ref condicion, ref evaluada, ref codigos, ref valores));
+			adapter.GetError(0, Validacion, ref descripcion, ref orden, ref cuadro, ref condicion, ref evaluada, ref codigos, ref valores);
+			Assert.Equal("COMPROBAR LA DESCRIPCIÓN DE LA FORMA JURÍDICA DE LA SOCIEDAD.", descripcion);
+			Assert.Equal(2, orden);
+			Assert.Equal("01011, 01012, 01013", codigos);
+			Assert.Equal(adapter.CountErrors(Validacion), adapter.CountAllErrors());
+			Assert.Throws<Exception>(() => adapter.GetError(adapter.CountAllErrors(), -1, ref descripcion, ref orden, ref cuadro, ref condicion, ref evaluada, ref codigos, ref valores));
 		}
 
 		[Fact]
@@ -142,7 +144,7 @@ namespace Tests.SageXBRL
 			Assert.ThrowsAny<Exception>(() => adapter.ValidarDepositoD2());
 			Assert.ThrowsAny<Exception>(() => adapter.GenerarDepositoD2());
 			Assert.False(File.Exists(adapter.GetFileNameZIP()));
-			Assert.Equal(1, adapter.CountErrors(Sistema));
+			Assert.NotEqual(0, adapter.CountErrors(Validacion));
 		}
 
 		[Fact]

@@ -19,5 +19,14 @@ namespace Sage.XBRL.Common
 				return _cultureInfo;
 			}
 		}
+
+		/// <summary>
+		/// Lee un importe con coma o con punto decimal: los importes del balance llegan como texto
+		/// de la cultura del equipo y los de la portada con punto.
+		/// </summary>
+		public static decimal GetDecimal(string value)
+		{
+			return decimal.Parse(value.Replace('.', ','), NumberStyles.Float, _cultureInfo);
+		}
 	}
 }
