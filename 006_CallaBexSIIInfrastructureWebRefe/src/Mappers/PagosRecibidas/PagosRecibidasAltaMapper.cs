@@ -12,8 +12,6 @@ using CallaBex.SII.Domain.Entities.Factura;
 using CallaBex.SII.Domain.Entities;
 using CallaBex.SII.Infrastructure.WebReferences.Bizkaia.eus.bizkaia.www.pagosrecibidas;
 
-using ITIPOIMPOSITIVO = CallaBex.SII.Interfaces.Entities.Factura.Desglose.Iva.ITipoImpositivo;
-using IDESGLOSEIVA = CallaBex.SII.Interfaces.Entities.Factura.Desglose.Iva.IDesgloseIva;
 using IIDFACTURA = CallaBex.SII.Interfaces.Entities.Factura.IIDFactura;
 using IIDEMISORFACTURA = CallaBex.SII.Interfaces.Entities.Factura.IIDEmisorFactura;
 using IDFACTURA = CallaBex.SII.Domain.Entities.Factura.IDFactura;
@@ -25,8 +23,6 @@ using PERSONAFISICAJURIDICAESTYPE = CallaBex.SII.Infrastructure.WebReferences.Bi
 
 using IPERSONAFISICAJURIDICA = CallaBex.SII.Interfaces.Entities.IPersonaFisicaJuridica;
 using PERSONAFISICAJURIDICA = CallaBex.SII.Domain.Entities.PersonaFisicaJuridica;
-using CallaBex.SII.Interfaces.Entities.Factura.Desglose.Iva;
-using CallaBex.SII.Domain.Entities.Factura.Desglose.Iva;
 
 namespace CallaBex.SII.Infrastructure.WebReferences.Bizkaia.Mappers.PagosRecibidas
 {
@@ -71,7 +67,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Bizkaia.Mappers.PagosRecibid
                 // The array is sized from Count and filled by index, so Count must match what the
                 // enumeration yields.
                 suministro.RegistroLRPagos = new LRPagosEmitidasType[pagos.RegistroPagos.Count];
-                foreach (IPagoRecibida pago in pagos.RegistroPagos.ToList<IPagoRecibida>())
+                foreach (IPagoRecibida pago in pagos.RegistroPagos.ToList())
                 {
                     LRPagosEmitidasType lRPagos = new LRPagosEmitidasType();
 

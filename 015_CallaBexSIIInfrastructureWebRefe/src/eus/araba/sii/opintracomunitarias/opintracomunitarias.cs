@@ -1,3 +1,5 @@
+using CallaBex.SII.Interfaces.Enum;
+
 namespace CallaBex.SII.Infrastructure.WebReferences.Araba.eus.araba.sii.opintracomunitarias {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://sii.araba.eus/documentos/ConsultaLR.xsd")]
     [System.SerializableAttribute()]
