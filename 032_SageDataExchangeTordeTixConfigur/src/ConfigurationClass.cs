@@ -3,11 +3,10 @@ using Sage.Data.Exchange.Model;
 using Sage.Data.Exchange.TordeTix;
 using Sage.Data.Exchange.TordeTix.Configuration;
 using Sage.Data.Exchange.TordeTix.Configuration.Properties;
-using Sage.Data.Exchange.UI.Forms;
 using Sage.Core.Common.Client.Security.OAuth;
 using Sage.Core.Microsoft.Graph.Client;
 using Sage.Core.Microsoft.Graph.Entities;
-using Sage.Core.Security;
+using Sage.DorneNo.Connector.OnPremise.BizRules.Helpers;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,7 +14,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Sage.Data.Exchange.Engine;
 using Sage.Core.Desktop.UI.Sdi;
-using Sage.Core.Desktop.UI.Sdi.OverDrive;
 using System.IO;
 using System.Globalization;
 using System.Threading;
@@ -193,7 +191,7 @@ namespace Sage.Data.Exchange.TordeTix.Configuration
                 Task.Run(() => this._authenticationHelper.GetTokenForUser(true)).Wait();
                 // The token cache is persisted as plain text in the adapter configuration, and
                 // sign-in state is judged from this field alone.
-                this._connConfig.TokenCache = SecureStringHelper.convertToUnSecureString(this._authenticationHelper.GetTokenCache());
+                this._connConfig.TokenCache = SecureStringHelper.ConvertFromSecureString(this._authenticationHelper.GetTokenCache());
                 Sage.Data.Exchange.Engine.EngineLauncher.SetConnectivityAdapterConfig<Sage.Core.Microsoft.Graph.Entities.Config>(_OfficeConnAdapterId, _connConfig);
 
                 TordeTixDebugWritter.WriteDebugLine("Saliendo de Authenticate. Res: " + !string.IsNullOrEmpty(this._connConfig.TokenCache));

@@ -17,6 +17,16 @@ namespace Tests.SageDataExchangeTordeTix
 			return this as TService;
 		}
 
+		public IEnumerable<IPersistentScheduledTask> Get(string appAdapter)
+		{
+			return Tasks.Where(t => t.AppAdapter == appAdapter).ToList();
+		}
+
+		public IPersistentScheduledTaskState GetState(IPersistentScheduledTask task)
+		{
+			return null;
+		}
+
 		public bool TryGetValue<T>(string domain, string key, out T value)
 		{
 			string json;

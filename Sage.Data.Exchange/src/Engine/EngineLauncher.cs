@@ -1,7 +1,8 @@
 // STAND-IN for the data-exchange engine host program, which no part of the first commit holds:
 // instead of starting the engine process, each operation is posted as JSON to the engine endpoint
 // named by the appSettings key "Sage.Data.Exchange.EngineUrl" (tests point it at a server they start
-// on 127.0.0.1). The answer is { "result": ... } or { "errors": [ { "message": ... } ] }.
+// on 127.0.0.1). The answer is { "result": ... } or { "errors": [ { "message": ..., "stackTrace": ... } ] }.
+// Launching an engine (data sync, backup, status) posts "Launch"; its "result" is what the engine printed.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -18,6 +19,69 @@ namespace Sage.Data.Exchange.Engine
 	{
 		public static string EngineUrl { get; set; } = ConfigurationManager.AppSettings["Sage.Data.Exchange.EngineUrl"];
 
+		/// <summary>An engine of the given type to run the operation for the app adapter.</summary>
+		public EngineLauncher(EngineType engineType, EngineOperation engineOperation, string appAdapterId)
+		{
+			EngineType = engineType;
+			EngineOperation = engineOperation;
+			AppAdapter = appAdapterId;
+			Arguments = new EngineArguments();
+		}
+
+		public EngineType EngineType { get; private set; }
+		public EngineOperation EngineOperation { get; private set; }
+		public string AppAdapter { get; private set; }
+		public EngineArguments Arguments { get; private set; }
+		public bool SuppressShadowCopy { get; set; }
+
+		/// <summary>What the engine printed.</summary>
+		public string StandardOutput { get; private set; }
+
+		/// <summary>Runs the engine with the arguments; the engine answers when it has finished.</summary>
+		public void Launch(bool waitForExit)
+		{
+			StandardOutput = Post<string>("Launch", new
+			{
+				engineType = EngineType.ToString(),
+				operation = EngineOperation.ToString(),
+				appAdapterId = AppAdapter,
+				arguments = Arguments,
+				suppressShadowCopy = SuppressShadowCopy,
+				waitForExit
+			});
+		}
+
+		public static T GetConnectivityAdapterConfig<T>(string connectivityAdapterId)
+		{
+			return Post<T>("GetConnectivityAdapterConfig", new { connectivityAdapterId });
+		}
+
+		public static void SetConnectivityAdapterConfig<T>(string connectivityAdapterId, T config)
+		{
+			Post<object>("SetConnectivityAdapterConfig", new { connectivityAdapterId, config });
+		}
+
+		public static List<BackupStatus> ListBackup(string appAdapterId, string connectivityAdapterId, string datasetId)
+		{
+			return Post<List<BackupStatus>>("ListBackup", new { appAdapterId, connectivityAdapterId, datasetId });
+		}
+
+		/// <summary>Fetches the backup of that date; the answer is where the engine left it.</summary>
+		public static string GetBackup(string appAdapterId, string connectivityAdapterId, string datasetId, DateTime backupDate)
+		{
+			return Post<string>("GetBackup", new { appAdapterId, connectivityAdapterId, datasetId, backupDate });
+		}
+
+		public static IEnumerable<IIntegrationDetails> GetIntegrations(string appAdapterId, string connectivityAdapterId, string datasetId)
+		{
+			return Post<List<IntegrationDetails>>("GetIntegrations", new { appAdapterId, connectivityAdapterId, datasetId });
+		}
+
+		public static void RevokeConsent(string appAdapterId, string connectivityAdapterId, string datasetId, string passcode)
+		{
+			Call<object>("RevokeConsent", appAdapterId, connectivityAdapterId, datasetId, passcode);
+		}
+
 		public static IConsentDetails SubmitPasscode(string appAdapterId, string connectivityAdapterId, string datasetId, string passcode)
 		{
 			return Call<ConsentDetails>("SubmitPasscode", appAdapterId, connectivityAdapterId, datasetId, passcode);
@@ -30,9 +94,14 @@ namespace Sage.Data.Exchange.Engine
 
 		private static T Call<T>(string operation, string appAdapterId, string connectivityAdapterId, string datasetId, string passcode)
 		{
+			return Post<T>(operation, new { operation, appAdapterId, connectivityAdapterId, datasetId, passcode });
+		}
+
+		private static T Post<T>(string operation, object body)
+		{
 			if (string.IsNullOrEmpty(EngineUrl))
 				throw new EngineLauncherException(new EngineError("The data exchange engine is not available."));
-			string request = JsonConvert.SerializeObject(new { operation, appAdapterId, connectivityAdapterId, datasetId, passcode });
+			string request = JsonConvert.SerializeObject(body);
 			string answer;
 			using (var client = new WebClient())
 			{
@@ -49,9 +118,42 @@ namespace Sage.Data.Exchange.Engine
 			}
 			JObject result = JObject.Parse(answer);
 			if (result["errors"] is JArray errors)
-				throw new EngineLauncherException(new EngineError(errors.Select(e => (string)e["message"]).ToArray()));
-			return result["result"].ToObject<T>();
+			{
+				var engineError = new EngineError(errors.Select(e => (string)e["message"]).ToArray());
+				for (int i = 0; i < errors.Count; i++)
+					engineError.Items[i].StackTrace = (string)errors[i]["stackTrace"];
+				throw new EngineLauncherException(engineError);
+			}
+			JToken value = result["result"];
+			return value == null ? default(T) : value.ToObject<T>();
 		}
+	}
+
+	public enum EngineType
+	{
+		DataSyncEngine,
+		BackupSyncEngine,
+		ShowStatus
+	}
+
+	public enum EngineOperation
+	{
+		Normal,
+		Reset,
+		Status
+	}
+
+	/// <summary>The arguments an engine is launched with.</summary>
+	public class EngineArguments
+	{
+		[JsonProperty("dataset")]
+		public string Dataset { get; set; }
+
+		[JsonProperty("connectivityAdapter")]
+		public string ConnectivityAdapter { get; set; }
+
+		[JsonProperty("requiredTags")]
+		public List<string> RequiredTags { get; set; }
 	}
 
 	/// <summary>An operation the engine refused, with the engine's error.</summary>
@@ -79,5 +181,6 @@ namespace Sage.Data.Exchange.Engine
 	public class EngineErrorItem
 	{
 		public string Message { get; set; }
+		public string StackTrace { get; set; }
 	}
 }

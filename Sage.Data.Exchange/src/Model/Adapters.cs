@@ -46,7 +46,7 @@ namespace Sage.Data.Exchange.Model
 	/// Base of an app adapter: the engine initialises it with its services, then asks it for its
 	/// app services, scheduled tasks and products.
 	/// </summary>
-	public abstract class AppAdapter : IAdapter, IServiceProvider
+	public abstract class AppAdapter : IAdapter, IServiceProvider, IPersistentScheduledTaskProvider
 	{
 		private IServiceProvider _engine;
 

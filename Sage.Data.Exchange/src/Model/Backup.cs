@@ -107,3 +107,19 @@ namespace Sage.Data.Exchange.Model
 		}
 	}
 }
+
+namespace Sage.Data.Exchange.Model
+{
+	/// <summary>A backup kept by a connectivity adapter: when it was made and its files.</summary>
+	public interface IBackupStatus
+	{
+		DateTime BackupDate { get; }
+		List<string> Files { get; }
+	}
+
+	public class BackupStatus : IBackupStatus
+	{
+		public DateTime BackupDate { get; set; }
+		public List<string> Files { get; set; }
+	}
+}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 
 namespace Sage.Data.Exchange.Model
@@ -16,8 +17,8 @@ namespace Sage.Data.Exchange.Model
 	{
 		string Passcode { get; }
 		string IntegrationId { get; }
-		JObject Developer { get; }
-		JObject Application { get; }
+		Dictionary<string, object> Developer { get; }
+		Dictionary<string, object> Application { get; }
 		DateTime DateConsented { get; }
 	}
 
@@ -32,8 +33,8 @@ namespace Sage.Data.Exchange.Model
 	{
 		public string Passcode { get; set; }
 		public string IntegrationId { get; set; }
-		public JObject Developer { get; set; }
-		public JObject Application { get; set; }
+		public Dictionary<string, object> Developer { get; set; }
+		public Dictionary<string, object> Application { get; set; }
 		public DateTime DateConsented { get; set; }
 	}
 }

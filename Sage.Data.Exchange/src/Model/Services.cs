@@ -45,7 +45,8 @@ namespace Sage.Data.Exchange.Model
 
 	public enum PersistentScheduledTaskStatus
 	{
-		Scheduled
+		Scheduled,
+		Enabled
 	}
 
 	public class PersistentScheduledTask : IPersistentScheduledTask
@@ -81,6 +82,10 @@ namespace Sage.Data.Exchange.Model
 	public interface IPersistentTaskScheduler
 	{
 		IPersistentScheduledTask Get(string appAdapter, string name);
+		/// <summary>All the tasks of the adapter.</summary>
+		IEnumerable<IPersistentScheduledTask> Get(string appAdapter);
+		/// <summary>How the task last ran; null when it never ran.</summary>
+		IPersistentScheduledTaskState GetState(IPersistentScheduledTask task);
 		void Create(IPersistentScheduledTask task);
 		void Update(IPersistentScheduledTask task);
 		void Delete(string id);

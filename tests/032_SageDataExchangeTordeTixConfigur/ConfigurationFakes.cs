@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Newtonsoft.Json.Linq;
+using Sage.Data.Exchange;
+using Sage.Data.Exchange.Model;
+
+namespace Tests.SageDataExchangeTordeTixConfigur
+{
+	// The engine host on 127.0.0.1: answers each operation (the last part of the path) from the
+	// table, and writes down every request it got.
+	internal class ConfigurationTestEngineHost : IDisposable
+	{
+		private readonly HttpListener _listener = new HttpListener();
+		public readonly Dictionary<string, string> Answers = new Dictionary<string, string>();
+		public readonly List<KeyValuePair<string, JObject>> Requests = new List<KeyValuePair<string, JObject>>();
+		public readonly string Url;
+
+		public ConfigurationTestEngineHost()
+		{
+			var probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			Url = "http://127.0.0.1:" + port + "/engine/";
+			_listener.Prefixes.Add(Url);
+			_listener.Start();
+			Task.Run(() =>
+			{
+				while (_listener.IsListening)
+				{
+					HttpListenerContext context;
+					try { context = _listener.GetContext(); }
+					catch (Exception) { return; }
+					string operation = context.Request.Url.AbsolutePath.Substring("/engine/".Length);
+					string body = new StreamReader(context.Request.InputStream).ReadToEnd();
+					string answer;
+					lock (Requests)
+					{
+						Requests.Add(new KeyValuePair<string, JObject>(operation, JObject.Parse(body)));
+						if (!Answers.TryGetValue(operation, out answer))
+							answer = "{ \"result\": null }";
+					}
+					byte[] bytes = Encoding.UTF8.GetBytes(answer);
+					context.Response.ContentType = "application/json";
+					context.Response.ContentLength64 = bytes.Length;
+					context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+					context.Response.Close();
+				}
+			});
+		}
+
+		public List<JObject> RequestsOf(string operation)
+		{
+			lock (Requests)
+				return Requests.FindAll(r => r.Key == operation).ConvertAll(r => r.Value);
+		}
+
+		public void Dispose()
+		{
+			Thread.Sleep(50);
+			_listener.Close();
+		}
+	}
+
+	// The office connectivity adapter the configuration class looks for (the tree has none).
+	[ConnectivityAdapter]
+	public class ConfigurationTestOfficeAdapter : ConnectivityAdapter
+	{
+		protected override string OnGetId() { return "Sage.Data.Exchange.GraphExcelAPI"; }
+		protected override string OnGetName() { return "Office"; }
+		protected override string OnGetDescription() { return "Office"; }
+		protected override Task<IDataSyncUploadContext> OnCreateUpload(DataContext context) { return Task.FromResult((IDataSyncUploadContext)null); }
+		protected override Task<IDataSyncDownloadContext> OnCreateDownload(DataContext context) { return Task.FromResult((IDataSyncDownloadContext)null); }
+	}
+}
