@@ -122,7 +122,7 @@ namespace Sage.O365Management.Classes
                     // Only folders and albums count as containers. Names are compared in upper
                     // case, so "reports" matches "Reports". The first match in listing order wins
                     // when names differ only by case.
-                    foreach (Item oFolder in oContent.Data.Where(i => i.Type.ToLowerInvariant() == "folder" || i.Type.ToLowerInvariant() == "album"))
+                    foreach (IItem oFolder in oContent.Data.Where(i => i.Type.ToLowerInvariant() == "folder" || i.Type.ToLowerInvariant() == "album"))
                     {
                         if (oFolder.Name.ToUpper() == folderName.ToUpper())
                             return oFolder;
@@ -148,7 +148,7 @@ namespace Sage.O365Management.Classes
                 // site address, and the method returns on that first pass. An empty root, or one
                 // holding only files, yields "".
                 IContent oContent = GetContent("", true, false);
-                foreach (Item oFolder in oContent.Data.Where(i => i.Type.ToLowerInvariant() == "folder" || i.Type.ToLowerInvariant() == "album"))
+                foreach (IItem oFolder in oContent.Data.Where(i => i.Type.ToLowerInvariant() == "folder" || i.Type.ToLowerInvariant() == "album"))
                 {
                     // IndexOf returns -1 when the link has no "/documents/" segment, and
                     // Substring(0, -1) then throws ArgumentOutOfRangeException, which is rethrown

@@ -4,7 +4,7 @@ namespace Sage.DriveManagement.Interfaces
     /// The signed-in account as a client's GetAccountInfo returns it: the service's own id
     /// (ODataId), the display name, and the sign-in name (Id).
     /// </summary>
-    public class AccountInfo
+    public class AccountInfo : IAccountInfo
     {
         public string ODataId { get; set; }
 

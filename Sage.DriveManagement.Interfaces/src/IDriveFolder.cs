@@ -5,5 +5,6 @@ namespace Sage.DriveManagement.Interfaces
     /// </summary>
     public interface IDriveFolder
     {
+        string GetRootLink();
     }
 }

@@ -41,5 +41,17 @@ namespace Sage.DriveManagement.Interfaces
         bool DeleteCookies(string CookieToDelete);
 
         string GetRootLink();
+
+        string ServiceResourceIdsJson { get; set; }
+
+        object CreateWebBrowserApp(AppTypes appType);
+
+        object GetAccountInfo();
+
+        object GetCalendars();
+
+        object GetEvent(string eventid);
+
+        object CreateEvent(object newEvent, string idcalendar = "");
     }
 }

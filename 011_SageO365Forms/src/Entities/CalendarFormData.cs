@@ -62,7 +62,7 @@ namespace Sage.O365Forms.Entities
                         Address = email.Address,
                         Name = email.DisplayName
                     },
-                    Type = O365Management.Classes.OData.AttendeeType.required
+                    Type = O365Management.Classes.OData.AttendeeType.Required
                 };
             });
         }

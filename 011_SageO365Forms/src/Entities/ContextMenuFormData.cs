@@ -106,7 +106,7 @@ namespace Sage.O365Forms.Entities
             var info = AccountInfo;
             if ( info == null)
             {
-                info = new O365Management.Classes.OData.AccountInfo();
+                info = new Sage.DriveManagement.Interfaces.AccountInfo();
                 AccountInfo = info;
             }
             info.Id = id;

@@ -29,10 +29,10 @@ namespace Sage.O365Forms.Factories
             if (_defaultApps == null)
             {
                 _defaultApps = new List<IContextMenuFormDataItem>();
-                _defaultApps.Add(new ContextMenuFormDataItem() { Name = "00000000-0000-0000-0000-000000000001", Text = "Portal", AppType = AppTypes.Portal });
+                _defaultApps.Add(new ContextMenuFormDataItem() { Name = "00000000-0000-0000-0000-000000000001", Text = "Portal", AppType = AppTypes.OfficeOnline });
                 _defaultApps.Add(new ContextMenuFormDataItem() { Name = "00000000-0000-0000-0000-000000000002", Text = "Calendario", AppType = AppTypes.Calendar});
-                _defaultApps.Add(new ContextMenuFormDataItem() { Name = "00000000-0000-0000-0000-000000000003", Text = "OneDrive", AppType = AppTypes.OneDrive });
-                _defaultApps.Add(new ContextMenuFormDataItem() { Name = "00000000-0000-0000-0000-000000000004", Text = "Sharepoint", AppType = AppTypes.SharePoint });
+                _defaultApps.Add(new ContextMenuFormDataItem() { Name = "00000000-0000-0000-0000-000000000003", Text = "OneDrive", AppType = AppTypes.Onedrive });
+                _defaultApps.Add(new ContextMenuFormDataItem() { Name = "00000000-0000-0000-0000-000000000004", Text = "Sharepoint", AppType = AppTypes.SharePointOnline });
             }
 
             return _defaultApps;

@@ -1,3 +1,5 @@
+using ES = CallaBex;
+
 namespace Sage.O365Forms.UI
 {
     partial class CalendarForm

@@ -13,6 +13,7 @@ using Sage.O365Forms.Interfaces.Entities;
 using Sage.O365Forms.Interfaces.Enums;
 using Sage.O365Forms.Interfaces.UI;
 using Sage.O365Forms.Properties;
+using ES = CallaBex;
 
 namespace Sage.O365Forms.UI
 {
@@ -107,7 +108,7 @@ namespace Sage.O365Forms.UI
                 Visible = false
             };
 
-            _messageToastInfo = new MessageToast(MessageToastStyles.Info)
+            _messageToastInfo = new MessageToast(MessageToastStyles.Information)
             {
                 Dock = DockStyle.Top,
                 Visible = false
@@ -518,7 +519,7 @@ namespace Sage.O365Forms.UI
 
                 if (string.IsNullOrEmpty(calendarEvent.WebLink))
                 {
-                    var url = Uri.UnescapeDataString(((O365Management.WebBrowserApp)O365Management.CreateWebBrowserApp(DriveManagement.Interfaces.AppTypes.OWAEvent)).uriNavigate.AbsoluteUri);
+                    var url = Uri.UnescapeDataString(((O365Management.WebBrowserApp)O365Management.CreateWebBrowserApp(DriveManagement.Interfaces.AppTypes.Event)).uriNavigate.AbsoluteUri);
 
                     // The OWA event address is a format string that takes the escaped event ID,
                     // with '-' and '_' rewritten as the escaped '/' and '+' characters.
@@ -553,7 +554,7 @@ namespace Sage.O365Forms.UI
         {
             try
             {
-                var appWeb = (O365Management.WebBrowserApp)O365Management.CreateWebBrowserApp(DriveManagement.Interfaces.AppTypes.OWACalendar);
+                var appWeb = (O365Management.WebBrowserApp)O365Management.CreateWebBrowserApp(DriveManagement.Interfaces.AppTypes.Calendar);
                 var parameters = new Params();
 
                 parameters.Items.Add(appWeb.uriNavigate.AbsoluteUri);

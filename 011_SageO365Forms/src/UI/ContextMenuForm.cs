@@ -196,7 +196,7 @@ namespace Sage.O365Forms.UI
 
                         // For OneDrive and SharePoint the browser URL alone is not enough, so the
                         // user's root drive link is fetched.
-                        if (item.AppType == AppTypes.OneDrive || item.AppType == AppTypes.SharePoint)
+                        if (item.AppType == AppTypes.Onedrive || item.AppType == AppTypes.SharePointOnline)
                         {
                             var connector = new O365Connector();
                             connector.Credentials = _data.RefreshToken;
@@ -206,7 +206,7 @@ namespace Sage.O365Forms.UI
                             IDriveFolder folder = new O365DriveFolder(connector, drive);
                             var uri = new Uri(folder.GetRootLink());
 
-                            if (item.AppType == AppTypes.OneDrive)
+                            if (item.AppType == AppTypes.Onedrive)
                             {
                                 SelectedItem.Url = uri.AbsoluteUri;
                             }
@@ -246,7 +246,7 @@ namespace Sage.O365Forms.UI
                 var info = _data.AccountInfo;
                 if (info == null)
                 {
-                    info = (Sage.O365Management.Classes.OData.AccountInfo)O365Management.GetAccountInfo();
+                    info = (Sage.DriveManagement.Interfaces.AccountInfo)O365Management.GetAccountInfo();
                     if(_data is ContextMenuFormData)
                     {
                         (_data as ContextMenuFormData).AccountInfo = info;

@@ -4547,4 +4547,198 @@ namespace Sage.O365Management.Classes.OData
 
         public WorkbookWorksheetSingle(DataServiceQuerySingle<WorkbookWorksheet> query) : base(query) { }
     }
+
+    // Added for 011's calendar form: the members of an event, an attendee and a body that it sets
+    // when it creates an event, and reads when it checks one.
+    public partial class Event
+    {
+        [OriginalName("subject")]
+        public string Subject
+        {
+            get
+            {
+                return this._Subject;
+            }
+            set
+            {
+                this._Subject = value;
+                this.OnPropertyChanged("subject");
+            }
+        }
+        private string _Subject;
+        [OriginalName("isAllDay")]
+        public Nullable<bool> IsAllDay
+        {
+            get
+            {
+                return this._IsAllDay;
+            }
+            set
+            {
+                this._IsAllDay = value;
+                this.OnPropertyChanged("isAllDay");
+            }
+        }
+        private Nullable<bool> _IsAllDay;
+        [OriginalName("body")]
+        public ItemBody Body
+        {
+            get
+            {
+                return this._Body;
+            }
+            set
+            {
+                this._Body = value;
+                this.OnPropertyChanged("body");
+            }
+        }
+        private ItemBody _Body;
+        [OriginalName("location")]
+        public Location Location
+        {
+            get
+            {
+                return this._Location;
+            }
+            set
+            {
+                this._Location = value;
+                this.OnPropertyChanged("location");
+            }
+        }
+        private Location _Location;
+        [OriginalName("recurrence")]
+        public PatternedRecurrence Recurrence
+        {
+            get
+            {
+                return this._Recurrence;
+            }
+            set
+            {
+                this._Recurrence = value;
+                this.OnPropertyChanged("recurrence");
+            }
+        }
+        private PatternedRecurrence _Recurrence;
+        [OriginalName("type")]
+        public Nullable<EventType> Type
+        {
+            get
+            {
+                return this._Type;
+            }
+            set
+            {
+                this._Type = value;
+                this.OnPropertyChanged("type");
+            }
+        }
+        private Nullable<EventType> _Type;
+        [OriginalName("attendees")]
+        public System.Collections.ObjectModel.ObservableCollection<Attendee> Attendees
+        {
+            get
+            {
+                return this._Attendees;
+            }
+            set
+            {
+                this._Attendees = value;
+                this.OnPropertyChanged("attendees");
+            }
+        }
+        private System.Collections.ObjectModel.ObservableCollection<Attendee> _Attendees = new System.Collections.ObjectModel.ObservableCollection<Attendee>();
+    }
+
+    public partial class DateTimeTimeZone
+    {
+        public static DateTimeTimeZone CreateDateTimeTimeZone(string dateTime)
+        {
+            DateTimeTimeZone dateTimeTimeZone = new DateTimeTimeZone();
+            dateTimeTimeZone.DateTime = dateTime;
+            return dateTimeTimeZone;
+        }
+    }
+
+    [OriginalName("attendee")]
+    public partial class Attendee : AttendeeBase
+    {
+    }
+
+    public partial class Recipient
+    {
+        [OriginalName("emailAddress")]
+        public EmailAddress EmailAddress
+        {
+            get
+            {
+                return this._EmailAddress;
+            }
+            set
+            {
+                this._EmailAddress = value;
+                this.OnPropertyChanged("emailAddress");
+            }
+        }
+        private EmailAddress _EmailAddress;
+    }
+
+    public partial class EmailAddress
+    {
+        [OriginalName("name")]
+        public string Name { get; set; }
+
+        [OriginalName("address")]
+        public string Address { get; set; }
+    }
+
+    [OriginalName("itemBody")]
+    public partial class ItemBody : INotifyPropertyChanged
+    {
+        [OriginalName("contentType")]
+        public Nullable<BodyType> ContentType
+        {
+            get
+            {
+                return this._ContentType;
+            }
+            set
+            {
+                this._ContentType = value;
+                this.OnPropertyChanged("contentType");
+            }
+        }
+        private Nullable<BodyType> _ContentType;
+        [OriginalName("content")]
+        public string Content
+        {
+            get
+            {
+                return this._Content;
+            }
+            set
+            {
+                this._Content = value;
+                this.OnPropertyChanged("content");
+            }
+        }
+        private string _Content;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected virtual void OnPropertyChanged(string property)
+        {
+            if ((this.PropertyChanged != null))
+            {
+                this.PropertyChanged(this, new PropertyChangedEventArgs(property));
+            }
+        }
+    }
+
+    [OriginalName("patternedRecurrence")]
+    public partial class PatternedRecurrence
+    {
+    }
 }
