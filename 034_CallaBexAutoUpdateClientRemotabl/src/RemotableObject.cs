@@ -297,7 +297,7 @@ namespace CallaBex.AutoUpdateClient.RemotableObject
                     entityToUpdate.Version = versionInstalled;
                     entityToUpdate.KeyFile = keyFile;
                     if (periodCheckFeeds != TimeSpan.Zero)
-                       entityToUpdate.PeriodCheckFeeds = XmlConvert.ToString(periodCheckFeeds);
+                       entityToUpdate.PeriodForCheckFeeds = periodCheckFeeds;
                     entityToUpdate.UpdateModeForCheckUpdates = userUMForCheckUpdates;
                     entityToUpdate.UpdateModeForDownloadUpdates = userUMForDownloadUpdates;
                     entityToUpdate.UpdateModeForInstallUpdates = userUMForInstallUpdates;
@@ -1305,7 +1305,7 @@ namespace CallaBex.AutoUpdateClient.RemotableObject
                         entityToUpdate.Version = versionInstalled;
                         entityToUpdate.KeyFile = keyFile;
                         if (periodCheckFeeds != TimeSpan.Zero)
-                            entityToUpdate.PeriodCheckFeeds = XmlConvert.ToString(periodCheckFeeds);
+                            entityToUpdate.PeriodForCheckFeeds = periodCheckFeeds;
                         entityToUpdate.UpdateModeForCheckUpdates = userUMForCheckUpdates;
                         entityToUpdate.UpdateModeForDownloadUpdates = userUMForDownloadUpdates;
                         entityToUpdate.UpdateModeForInstallUpdates = userUMForInstallUpdates;
@@ -1646,7 +1646,7 @@ namespace CallaBex.AutoUpdateClient.RemotableObject
                         entityToUpdate.Version = versionInstalled;
                         entityToUpdate.KeyFile = keyFile;
                         if (periodCheckFeeds != TimeSpan.Zero)
-                            entityToUpdate.PeriodCheckFeeds = XmlConvert.ToString(periodCheckFeeds);
+                            entityToUpdate.PeriodForCheckFeeds = periodCheckFeeds;
                         entityToUpdate.UpdateModeForCheckUpdates = userUMForCheckUpdates;
                         entityToUpdate.UpdateModeForDownloadUpdates = userUMForDownloadUpdates;
                         entityToUpdate.UpdateModeForInstallUpdates = userUMForInstallUpdates;
@@ -1770,7 +1770,7 @@ namespace CallaBex.AutoUpdateClient.RemotableObject
                         }
                         if (entityToUpdate != null)
                         {
-                            entityToUpdate.UpdateModeForDownloadUpdates = UpdateModes.Auto;
+                            entityToUpdate.UpdateModeForDownloadUpdates = UpdateModes.Automatic;
                             entityToUpdate.Command = Command.Download;
 
                             success = (AutoUpdateManager.Instance.RunAutoUpdate(entityToUpdate) == ExitCode.Success);
@@ -1848,7 +1848,7 @@ namespace CallaBex.AutoUpdateClient.RemotableObject
                         }
                         if (entityToUpdate != null)
                         {
-                            entityToUpdate.UpdateModeForDownloadUpdates = UpdateModes.Auto;
+                            entityToUpdate.UpdateModeForDownloadUpdates = UpdateModes.Automatic;
                             entityToUpdate.Command = Command.ManualDownload;
 
                             success = (AutoUpdateManager.Instance.RunAutoUpdate(entityToUpdate) == ExitCode.Success);
@@ -1926,7 +1926,7 @@ namespace CallaBex.AutoUpdateClient.RemotableObject
                         }
                         if (entityToUpdate != null)
                         {
-                            entityToUpdate.UpdateModeForInstallUpdates = UpdateModes.Auto;
+                            entityToUpdate.UpdateModeForInstallUpdates = UpdateModes.Automatic;
                             entityToUpdate.Command = Command.Install;
 
                             success = (AutoUpdateManager.Instance.RunAutoUpdate(entityToUpdate) == ExitCode.Success);
@@ -2041,7 +2041,7 @@ namespace CallaBex.AutoUpdateClient.RemotableObject
                         }
                         if (entityToUpdate != null)
                         {
-                            entityToUpdate.UpdateModeForInstallUpdates = UpdateModes.WarnBefore;
+                            entityToUpdate.UpdateModeForInstallUpdates = UpdateModes.Manual;
                             entityToUpdate.Command = Command.Install;
 
                             success = (AutoUpdateManager.Instance.RunAutoUpdate(entityToUpdate) == ExitCode.Success);
@@ -2155,7 +2155,7 @@ namespace CallaBex.AutoUpdateClient.RemotableObject
                     IDictionary<Guid, ISoftwareUpdateTicket> updates;
                     foreach (Entity ent in AutoUpdateManager.Instance.Entities)
                     {
-                        if (ent.UpdateModeForInstallUpdates == UpdateModes.Auto)
+                        if (ent.UpdateModeForInstallUpdates == UpdateModes.Automatic)
                         {
                             updates = TicketManager.LoadSavedTickets(ent);
                             if (updates != null && updates.Count > 0)

@@ -38,14 +38,14 @@ namespace AutoUpdatesRegistrationCA
             // Only the check period is taken from the default wizard. The modes and times below
             // are set directly.
             _entity.PeriodForCheckFeeds = defConfigWizard.PeriodForCheckFeeds;
-            _entity.UpdateModeForCheckUpdates = UpdateModes.Default;
-            _entity.UpdateModeForDownloadUpdates = UpdateModes.Default;
-            _entity.UpdateModeForInstallUpdates = UpdateModes.Default;
+            _entity.UpdateModeForCheckUpdates = UpdateModes.Manual;
+            _entity.UpdateModeForDownloadUpdates = UpdateModes.Manual;
+            _entity.UpdateModeForInstallUpdates = UpdateModes.Manual;
             // Check, download and install each get their own default time of day, one after
             // another: check, then download, then install.
-            _entity.AtTimeOfDayForCheckUpdates = AutoUpdateManagerUtils.ConvertToDateTime(AtTimeOfDay.Default_At_020000_Hrs);
-            _entity.AtTimeOfDayForDownloadUpdates = AutoUpdateManagerUtils.ConvertToDateTime(AtTimeOfDay.Default_At_030000_Hrs);
-            _entity.AtTimeOfDayForInstallUpdates = AutoUpdateManagerUtils.ConvertToDateTime(AtTimeOfDay.Default_At_040000_Hrs);
+            _entity.AtTimeOfDayForCheckUpdates = AutoUpdateManagerUtils.ConvertToDateTime(AtTimeOfDay.At_02_Oclock);
+            _entity.AtTimeOfDayForDownloadUpdates = AutoUpdateManagerUtils.ConvertToDateTime(AtTimeOfDay.At_03_Oclock);
+            _entity.AtTimeOfDayForInstallUpdates = AutoUpdateManagerUtils.ConvertToDateTime(AtTimeOfDay.At_04_Oclock);
             _entity.UserWarning = false;
             
             Trace.Write("Entity: " + _entity.ToString());

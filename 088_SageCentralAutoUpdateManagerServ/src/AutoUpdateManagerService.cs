@@ -86,8 +86,8 @@ namespace Sage.Central.AutoUpdateManager.Service
                             this.channel = new TcpChannel(port);
 
                         ChannelServices.RegisterChannel(this.channel, false);
-                        AutoUpdateManagerLogger.WriteToLog(string.Format("OnStart Autoupdate Service: StartListening"));
-                        this.channel.StartListening(null);
+                        // The channel listens from its creation on; a second StartListening makes
+                        // Mono's TCP channel swap in a listener that nothing accepts on.
                         AutoUpdateManagerLogger.WriteToLog(string.Format("OnStart Autoupdate Service: Marshal"));
                         RemotingServices.Marshal(this);
 

@@ -26,5 +26,28 @@ namespace Sage.Central.AutoUpdateManager
                 File.AppendAllText(LogFile, string.Format("{0:yyyy-MM-dd HH:mm:ss} {1}{2}", DateTime.Now, message, Environment.NewLine));
             }
         }
+
+        /// <summary>
+        /// Called at each start of the service: a log over 1 MB becomes the .old file, and a new one
+        /// begins.
+        /// </summary>
+        public static void Rolling()
+        {
+            lock (lockAccess)
+            {
+                Roll(LogFile);
+            }
+        }
+
+        internal static void Roll(string file)
+        {
+            if (File.Exists(file) && new FileInfo(file).Length > 1024 * 1024)
+            {
+                string old = file + ".old";
+                if (File.Exists(old))
+                    File.Delete(old);
+                File.Move(file, old);
+            }
+        }
     }
 }
