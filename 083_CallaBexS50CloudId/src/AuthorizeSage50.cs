@@ -85,7 +85,7 @@ namespace CallaBex.S50.CloudId
                 // On any exception the message is kept in _errorMessage and null is returned, so
                 // callers must handle both null and Success false.
                 _errorMessage = _ex.Message;
-                DB.Escribir_En_Log_Error(DB.Modo_Registro.Continuar, _ex);
+                DB.Escribir_En_Log_Error(DB.Modo_Registro.Continuar, _ex, _ex.Message);
                 return null;
             }
         }

@@ -6,7 +6,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using brinoria.interficies;
 
 namespace CallaBex.S50.CloudId
 {

@@ -582,7 +582,7 @@ namespace CallaBex.S50.Update
                     oSageZip.RestoreDateTimeOnExtract = true;
 
                     // Extraemos fichero.
-                    oSageZip.Extract(pathTmp);
+                    oSageZip.Extract(pathTmp, (byte)ICSharpCode.SharpZipLib.Zip.FastZip.Overwrite.Always, string.Empty, string.Empty);
                 }
                 catch (Exception ex)
                 {

@@ -57,7 +57,7 @@ namespace Sage.CloudID.OAuthClient
         /// Redeems a refresh token (or, with code set, a one-time code) of the client; null when
         /// the service never issued it to that client.
         /// </summary>
-        internal static OAuthTokens Redeem(string clientId, string audience, string grant, bool code)
+        internal static AuthorisationResult Redeem(string clientId, string audience, string grant, bool code)
         {
             Session session;
             lock (Gate)
@@ -70,10 +70,10 @@ namespace Sage.CloudID.OAuthClient
             }
             string refreshToken = code ? NewSession(clientId, session.Email, RefreshTokens) : grant;
             DateTime expires = DateTime.UtcNow.Add(AccessTokenLifetime);
-            return new OAuthTokens
+            return new AuthorisationResult
             {
                 AccessToken = new OAuthToken(Jwt(new Dictionary<string, object> { { "sub", session.Email }, { "aud", audience }, { "azp", clientId }, { "exp", ToUnix(expires) } }), expires),
-                IDToken = new OAuthIdToken(Jwt(new Dictionary<string, object> { { "email", session.Email }, { "aud", clientId }, { "exp", ToUnix(expires) } })),
+                IDToken = new OAuthIdToken(Jwt(new Dictionary<string, object> { { "email", session.Email }, { "name", session.Email }, { "aud", clientId }, { "exp", ToUnix(expires) } })),
                 RefreshToken = refreshToken
             };
         }

@@ -2,6 +2,10 @@
 // from the access-token storage, else by redeeming the stored refresh token, else through the
 // interactive login in the browser the client factory holds. Only the members 097 calls.
 using System;
+using System.Collections.Generic;
+using System.Security.Claims;
+using System.Text;
+using System.Web.Script.Serialization;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Threading;
@@ -44,9 +48,30 @@ namespace Sage.CloudID.OAuthClient
         }
 
         public string RawToken { get; }
+
+        /// <summary>
+        /// The user the ID token names: its claims, with the "name" claim as the identity's name.
+        /// </summary>
+        public ClaimsPrincipal User
+        {
+            get
+            {
+                string[] parts = (RawToken ?? "").Split('.');
+                var claims = new List<Claim>();
+                if (parts.Length > 1)
+                {
+                    string payload = parts[1].Replace('-', '+').Replace('_', '/');
+                    payload = payload.PadRight(payload.Length + (4 - payload.Length % 4) % 4, '=');
+                    var values = new JavaScriptSerializer().Deserialize<Dictionary<string, object>>(Encoding.UTF8.GetString(Convert.FromBase64String(payload)));
+                    foreach (var value in values)
+                        claims.Add(new Claim(value.Key, Convert.ToString(value.Value, System.Globalization.CultureInfo.InvariantCulture)));
+                }
+                return new ClaimsPrincipal(new ClaimsIdentity(claims, "oidc", "name", "role"));
+            }
+        }
     }
 
-    public class OAuthTokens
+    public class AuthorisationResult
     {
         public OAuthToken AccessToken { get; set; }
         public OAuthIdToken IDToken { get; set; }
@@ -64,11 +89,11 @@ namespace Sage.CloudID.OAuthClient
             _refreshTokenStorage = refreshTokenStorage;
         }
 
-        public async Task<OAuthTokens> AuthoriseAsync(Auth0WinFormsClientFactory clientFactory, string audience, OAuthOptions options, CancellationToken cancellationToken)
+        public async Task<AuthorisationResult> AuthoriseAsync(Auth0WinFormsClientFactory clientFactory, string audience, OAuthOptions options, CancellationToken cancellationToken)
         {
             options = options ?? new OAuthOptions();
             string key = clientFactory.ClientId + "|" + audience + "|" + options.ContextHint;
-            OAuthTokens tokens = null;
+            AuthorisationResult tokens = null;
             if (!options.ForceUserInteraction)
             {
                 tokens = _accessTokenStorage?.Get(key);

@@ -9,9 +9,13 @@ namespace Sage.CloudID.OAuthClient.Storage
 {
     public class InMemoryOAuthAccessTokenStorage
     {
-        private readonly Dictionary<string, OAuthTokens> _tokens = new Dictionary<string, OAuthTokens>();
+        private readonly Dictionary<string, AuthorisationResult> _tokens = new Dictionary<string, AuthorisationResult>();
 
         public InMemoryOAuthAccessTokenStorage(object entropy)
+        {
+        }
+
+        public InMemoryOAuthAccessTokenStorage() : this(null)
         {
         }
 
@@ -21,13 +25,13 @@ namespace Sage.CloudID.OAuthClient.Storage
                 _tokens.Clear();
         }
 
-        internal OAuthTokens Get(string key)
+        internal AuthorisationResult Get(string key)
         {
             lock (_tokens)
                 return _tokens.TryGetValue(key, out var tokens) ? tokens : null;
         }
 
-        internal void Store(string key, OAuthTokens tokens)
+        internal void Store(string key, AuthorisationResult tokens)
         {
             lock (_tokens)
                 _tokens[key] = tokens;
@@ -45,6 +49,10 @@ namespace Sage.CloudID.OAuthClient.Storage
         public PersistentOAuthRefreshTokenStorage(string location, object entropy, IsolatedStorageScope scope)
         {
             _file = location ?? Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "OAuthRefreshTokens");
+        }
+
+        public PersistentOAuthRefreshTokenStorage(string location) : this(location, null, IsolatedStorageScope.User)
+        {
         }
 
         internal string Get(string clientId)

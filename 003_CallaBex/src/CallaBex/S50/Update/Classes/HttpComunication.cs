@@ -9,7 +9,7 @@ namespace CallaBex.S50.Update.Classes
     /// <summary>
     /// Clase para realizar peticiones HTTP
     /// </summary>
-    internal class HttpComunication
+    public class HttpComunication
     {
         /// <summary>
         /// Applied to the request timeout, the read/write timeout and the idle time of the

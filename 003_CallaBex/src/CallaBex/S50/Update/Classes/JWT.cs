@@ -13,7 +13,7 @@ namespace CallaBex.S50.Update.Classes
     /// stores the returned token, and makes one retry with a new token when a call does not return
     /// 200.
     /// </summary>
-    internal class JWT
+    public class JWT
     {
         #region Propiedades
         /// <summary>
