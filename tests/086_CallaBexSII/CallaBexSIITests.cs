@@ -64,8 +64,8 @@ namespace Tests.CallaBexSII
                 Assert.Equal("http://127.0.0.1:8443/fr", services.Union.EndpointSuministroFactRecibidas);
                 Assert.Equal("thumbprint", services.CertificationKey);
                 Assert.NotNull(services.EnumParser);
-                // Where it stops: the first serializer of the web-reference plugin.
-                Assert.Contains("AltaFacturasEmitidasXmlSerializer", stop.Message);
+                // Where it stops: the first serializer the state web-reference plugin lacks.
+                Assert.Contains("AltaCobrosEmitidasXmlSerializer", stop.Message);
             }
             finally
             {

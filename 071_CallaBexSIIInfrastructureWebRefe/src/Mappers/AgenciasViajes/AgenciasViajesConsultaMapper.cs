@@ -20,10 +20,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Agenc
         {
             var lrConsultaFra = new LRConsultaAgenciasViajesType
             {
-                Cabecera = new CabeceraConsultaSii
-                {
-                    IDVersionSii = consulta.Cabecera.IDVersionSii
-                }
+                Cabecera = new CabeceraConsultaSii()
             };
 
             // A version configured in _iDVersionSii wins over the one carried by the query.

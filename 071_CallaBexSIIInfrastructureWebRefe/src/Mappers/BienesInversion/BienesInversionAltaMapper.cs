@@ -5,10 +5,8 @@ using CallaBex.SII.Interfaces;
 using CallaBex.SII.Interfaces.Entities.BienesInversion;
 using CallaBex.SII.Interfaces.Entities.BienesInversion.Alta;
 using CallaBex.SII.Interfaces.Entities.BienesInversion.Consulta;
-using CallaBex.SII.Interfaces.Entities.BienesInversion.Modificacion;
 using CallaBex.SII.Interfaces.Entities.Factura;
 using CallaBex.SII.Interfaces.Entities.Suministro;
-using CallaBex.SII.Interfaces.Entities.Suministro.Consulta;
 using CallaBex.SII.Interfaces.Enum;
 using WrapperGipuzkoaAlta = CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.bienesinversion.SuministroLRBienesInversion;
 using WrapperGipuzkoaModificacion = CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.bienesinversion.SuministroLRModificacionBienesInversion;
@@ -67,7 +65,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Biene
                 // The array is sized from Count() and then filled from a separate ToList() pass,
                 // so the sequence must yield the same number of items on both enumerations, or
                 // slots stay null or the index runs past the end.
-                wrapperBienesInversion.RegistroLRBienesInversion = new eus.gipuzkoa.egoitza.bienesinversion.LRBienesInversionType[altaBienesInversion.RegistroBienesInversion.Count()];
+                wrapperBienesInversion.RegistroLRBienesInversion = new eus.gipuzkoa.egoitza.bienesinversion.LRBienesInversionType[altaBienesInversion.RegistroBienesInversion.Count];
                 int i = 0;
                 foreach(var bien in altaBienesInversion.RegistroBienesInversion.ToList())
                 {

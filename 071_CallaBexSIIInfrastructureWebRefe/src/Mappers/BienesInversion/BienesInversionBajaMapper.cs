@@ -12,7 +12,6 @@ using CallaBex.SII.Domain.Entities;
 using CallaBex.SII.Domain.Entities.BienesInversion;
 using CallaBex.SII.Domain.Entities.BienesInversion.Alta;
 using CallaBex.SII.Domain.Entities.BienesInversion.Baja;
-using CallaBex.SII.Domain.Entities.BienesInversion.Modificacion;
 using CallaBex.SII.Domain.Entities.Factura;
 using CallaBex.SII.Domain.Entities.Suministro;
 using CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.bienesinversion;
@@ -121,7 +120,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Biene
             bajaBienesInversionDomain.CabeceraInstantiated = bajaBienesInversion.Cabecera != null;
             if (bajaBienesInversionDomain.CabeceraInstantiated)
             {
-                bajaBienesInversionDomain.Cabecera = new CabeceraSii();
+                bajaBienesInversionDomain.Cabecera = new Domain.Entities.Suministro.CabeceraSii();
                 // Same precedence as the outbound direction: the configured version wins, and the
                 // fallback conversion by name requires identical enum member names.
                 if (!string.IsNullOrEmpty(_iDVersionSii)) bajaBienesInversionDomain.Cabecera.IDVersionSii = GetCode<Interfaces.Enum.VersionSiiType>(_iDVersionSii);

@@ -34,10 +34,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Biene
                 // header; the query header is used only when the configured value is null or
                 // empty.
                 if (!String.IsNullOrEmpty(_iDVersionSii)) peticion.Cabecera.IDVersionSii = this.GetCode<VersionSiiType>(_iDVersionSii);
-                else peticion.Cabecera.IDVersionSii = (VersionSiiType)Enum.Parse(typeof(VersionSiiType), this.Nullable<VersionSiiType>(consulta.Cabecera, cabecera => cabecera.IDVersionSii).ToString());
-                // The owner block is added only when Check accepts Cabecera.Titular; otherwise the
+                else peticion.Cabecera.IDVersionSii = (VersionSiiType)Enum.Parse(typeof(VersionSiiType), consulta.Cabecera.IDVersionSii.ToString());
+                // The owner block is added only when Cabecera.Titular is flagged; otherwise the
                 // request header has no Titular.
-                if (this.Check(consulta.Cabecera, cabecera => cabecera.Titular))
+                if (consulta.Cabecera.TitularInstantiated)
                 {
                     peticion.Cabecera.Titular = new PersonaFisicaJuridicaUnicaESType
                                                     {

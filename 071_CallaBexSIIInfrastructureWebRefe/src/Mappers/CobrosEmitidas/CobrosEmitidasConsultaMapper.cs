@@ -34,12 +34,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Cobro
             //--------------------Mapear Cabecera de la factura -------------------
             if (consulta.CabeceraInstantiated)
             {
-                // The version assigned here from the domain header is overwritten just below in
-                // every case.
-                roConsultaCobrosEmitidas.Cabecera = new CabeceraConsultaSii
-                {
-                    IDVersionSii = consulta.Cabecera.IDVersionSii
-                };
+                roConsultaCobrosEmitidas.Cabecera = new CabeceraConsultaSii();
 
                 // The configured version code wins; otherwise the domain enum is converted by
                 // member name, which throws if that name is not in the service enum.

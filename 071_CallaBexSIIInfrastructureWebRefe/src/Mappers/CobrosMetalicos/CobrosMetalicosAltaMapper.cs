@@ -76,7 +76,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Cobro
                 suministro.RegistroLRCobrosMetalico = new GIPUZKOA.LRCobrosMetalicoType[cobros.Registro.Count];
 
                 int index = 0;
-                foreach (var cobro in cobros.Registro.ToList<ICobroMetalico>())
+                foreach (var cobro in cobros.Registro.ToList())
                 {
                     var input = new GIPUZKOA.LRCobrosMetalicoType { ImporteTotal = cobro.ImporteTotal };
 

@@ -1,7 +1,6 @@
 using System;
 using CallaBex.SII.Domain.Entities;
 using CallaBex.SII.Domain.Entities.Consulta;
-using CallaBex.SII.Domain.Entities.Errores;
 using CallaBex.SII.Domain.Entities.Factura;
 using CallaBex.SII.Domain.Services.Mappers;
 using CallaBex.SII.Interfaces;
@@ -30,10 +29,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Opera
             // them from the request.
             if (consulta.CabeceraInstantiated)
             {
-                consultaInfra.Cabecera = new eus.gipuzkoa.egoitza.optrascendtribu.CabeceraConsultaSii()
-                                        {
-                                            IDVersionSii = consulta.Cabecera.IDVersionSii,
-                                        };
+                consultaInfra.Cabecera = new eus.gipuzkoa.egoitza.optrascendtribu.CabeceraConsultaSii();
                 // A version configured in _iDVersionSii overrides the version carried by the
                 // query. Otherwise the version is converted by member name, so the domain and
                 // service VersionSiiType enums must keep matching names, or Enum.Parse throws

@@ -71,7 +71,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Agenc
                 rptaInfra.RespuestaLinea = new InfraGip.RespuestaAgenciasViajesBajaType[respuesta.RespuestaLinea.Count];
                 int k = 0;
 
-                foreach (IRespuestaOperacionTributaria ll in respuesta.RespuestaLinea)
+                foreach (IRespuestaOperacionTributaria ll in respuesta.RespuestaLinea.ToList())
                 {
                     InfraGip.RespuestaAgenciasViajesBajaType rl = new InfraGip.RespuestaAgenciasViajesBajaType
                     {

@@ -124,7 +124,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Biene
 			// the same optional parts.
 			resultado.CabeceraInstantiated = respuesta.Cabecera != null;
 			if (resultado.CabeceraInstantiated) {
-			resultado.Cabecera = (ICabeceraSii)new CabeceraSii();
+			resultado.Cabecera = (ICabeceraSii)new Domain.Entities.Suministro.CabeceraSii();
 			// Same rule as the outbound mapping: a configured version wins, otherwise the service
 			// enum is converted to the domain enum by name.
 			if(!String.IsNullOrEmpty(_iDVersionSii))

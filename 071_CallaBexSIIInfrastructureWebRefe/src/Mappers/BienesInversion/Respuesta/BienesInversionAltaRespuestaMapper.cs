@@ -4,7 +4,6 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Biene
     using CallaBex.SII.Domain.Entities.BienesInversion.Alta.Respuesta;
     using CallaBex.SII.Domain.Entities.Common.Extensions;
     using CallaBex.SII.Domain.Entities.Factura;
-    using CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Respuesta;
     using CallaBex.SII.Interfaces;
     using infra = CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.bienesinversion;
     using domain = CallaBex.SII.Interfaces.Entities.BienesInversion.Alta.Respuesta;

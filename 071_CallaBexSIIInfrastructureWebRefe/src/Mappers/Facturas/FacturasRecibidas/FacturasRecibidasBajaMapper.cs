@@ -139,7 +139,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Factu
             result.CabeceraInstantiated = bajaFacturasRecibidas.Cabecera != null;
             if (result.CabeceraInstantiated)
             {
-                result.Cabecera = new CabeceraSii();
+                result.Cabecera = new Domain.Entities.Suministro.CabeceraSii();
 
                 // Same version rule as in MapDomainToInfra: configuration wins over the value in
                 // the response.

@@ -175,9 +175,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
                 // Same rule as in MapDomainToInfra: the configured version comes first, and
                 // conversion by name throws on a name missing from the domain enum.
                 if (!string.IsNullOrEmpty(_iDVersionSii))
-                    result.Cabecera.IDVersionSii = GetCode<SpainInterfaces.Enum.VersionSiiType>(_iDVersionSii);
+                    result.Cabecera.IDVersionSii = GetCode<SiiSpainInterfaces.Enum.VersionSiiType>(_iDVersionSii);
                 else
-                    result.Cabecera.IDVersionSii = (SpainInterfaces.Enum.VersionSiiType)System.Enum.Parse(typeof(SpainInterfaces.Enum.VersionSiiType), respuesta.Cabecera.IDVersionSii.ToString());
+                    result.Cabecera.IDVersionSii = (SiiSpainInterfaces.Enum.VersionSiiType)System.Enum.Parse(typeof(SiiSpainInterfaces.Enum.VersionSiiType), respuesta.Cabecera.IDVersionSii.ToString());
 
                 result.Cabecera.TitularInstantiated = respuesta.Cabecera.Titular != null;
                 if (result.Cabecera.TitularInstantiated)

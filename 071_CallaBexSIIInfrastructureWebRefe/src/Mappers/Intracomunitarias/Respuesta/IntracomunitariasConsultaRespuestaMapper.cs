@@ -128,10 +128,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
                                 ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).CodigoPaisSpecified = consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.CodigoPaisSpecified;
                                 if (consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.CodigoPaisSpecified)
                                 {
-                                    ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).CodigoPais = (EnumPaises)consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.CodigoPais;   
+                                    ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).CodigoPais = (CountryType2)consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.CodigoPais;   
                                 }
                                 ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).ID = consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.ID;
-                                ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).IDType = (V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDTypeType)consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.IDType;
+                                ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).IDType = (PersonaFisicaJuridicaIDTypeType)consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.IDType;
 
                             } 
                             else if (consultaIntracomunitaria.IDFactura.IDEmisorFactura.NIFInstantiated) 
@@ -168,10 +168,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
                                 ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.DatosDetOperIntracomunitarias.Contraparte.Item).CodigoPaisSpecified = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.CodigoPaisSpecified;
                                 if (consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.CodigoPaisSpecified)
                                 {
-                                    ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.DatosDetOperIntracomunitarias.Contraparte.Item).CodigoPais = (EnumPaises)consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.CodigoPais;   
+                                    ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.DatosDetOperIntracomunitarias.Contraparte.Item).CodigoPais = (CountryType2)consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.CodigoPais;   
                                 }
                                 ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.DatosDetOperIntracomunitarias.Contraparte.Item).ID = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.ID;
-                                ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.DatosDetOperIntracomunitarias.Contraparte.Item).IDType = (V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDTypeType)consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.IDType;
+                                ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.DatosDetOperIntracomunitarias.Contraparte.Item).IDType = (PersonaFisicaJuridicaIDTypeType)consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.IDType;
                             } 
                             else if (consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.NIFInstantiated) 
                             {
@@ -186,7 +186,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
                             registroConsulta.DatosDetOperIntracomunitarias.DetOperIntracomunitarias = new Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.OperacionIntracomunitariaType()
                             {
                                 TipoOperacion = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.TipoOperacion, 
-                                ClaveDeclarado = (ClaveDeclaradoType)consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.ClaveDeclarado, 
+                                ClaveDeclarado = (OperacionIntracomunitariaTypeClaveDeclarado)consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.ClaveDeclarado, 
                                 EstadoMiembro = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.EstadoMiembro, 
                                 PlazoOperacion = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.PlazoOperacion, 
                                 DescripcionBienes = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.DescripcionBienes, 
@@ -212,7 +212,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
                             {
                                 // The value is read only when flagged as specified, so a nullable
                                 // domain value that is not specified is never cast.
-                                registroConsulta.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia = (SiNoType)consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia;
+                                registroConsulta.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia = (RegPrevioGGEEoREDEMEoCompetenciaType)consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia;
                             }
                         }
                     }
@@ -236,7 +236,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
                             TimestampUltimaModificacion = consultaIntracomunitaria.EstadoFactura.TimestampUltimaModificacion, 
                             CodigoErrorRegistro = consultaIntracomunitaria.EstadoFactura.CodigoErrorRegistro, 
                             DescripcionErrorRegistro = consultaIntracomunitaria.EstadoFactura.DescripcionErrorRegistro, 
-                            EstadoRegistro = (EstadoRegistroType)consultaIntracomunitaria.EstadoFactura.EstadoRegistro
+                            EstadoRegistro = (EstadoRegistroSIIType)consultaIntracomunitaria.EstadoFactura.EstadoRegistro
                         };
                     }
                         
@@ -359,11 +359,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
 
                                 if (registroConsulta.IDFactura.IDEmisorFactura.IDOtro.CodigoPaisSpecified)
                                 {
-                                    ((IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).CodigoPais = (EnumPaises?)((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)consultaIntracomunitaria.IDFactura.IDEmisorFactura.Item).CodigoPais;   
+                                    ((IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).CodigoPais = (CountryType2)((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)consultaIntracomunitaria.IDFactura.IDEmisorFactura.Item).CodigoPais;   
                                 }
 
                                 ((IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).ID = ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)consultaIntracomunitaria.IDFactura.IDEmisorFactura.Item).ID;
-                                ((IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).IDType = (IDTypeType)((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)consultaIntracomunitaria.IDFactura.IDEmisorFactura.Item).IDType;
+                                ((IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).IDType = (PersonaFisicaJuridicaIDTypeType)((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)consultaIntracomunitaria.IDFactura.IDEmisorFactura.Item).IDType;
 
                             } 
                             else if (registroConsulta.IDFactura.IDEmisorFactura.NIFInstantiated) 
@@ -407,11 +407,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
 
                                 if (registroConsulta.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.CodigoPaisSpecified)
                                 {
-                                    ((IDOtroType)registroConsulta.DetalleRespuestaIntracomunitaria.Contraparte.Item).CodigoPais = (EnumPaises?)((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)consultaIntracomunitaria.DatosDetOperIntracomunitarias.Contraparte.Item).CodigoPais;   
+                                    ((IDOtroType)registroConsulta.DetalleRespuestaIntracomunitaria.Contraparte.Item).CodigoPais = (CountryType2)((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)consultaIntracomunitaria.DatosDetOperIntracomunitarias.Contraparte.Item).CodigoPais;   
                                 }
 
                                 ((IDOtroType)registroConsulta.DetalleRespuestaIntracomunitaria.Contraparte.Item).ID = ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)consultaIntracomunitaria.DatosDetOperIntracomunitarias.Contraparte.Item).ID;
-                                ((IDOtroType)registroConsulta.DetalleRespuestaIntracomunitaria.Contraparte.Item).IDType = (IDTypeType)((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)consultaIntracomunitaria.DatosDetOperIntracomunitarias.Contraparte.Item).IDType;
+                                ((IDOtroType)registroConsulta.DetalleRespuestaIntracomunitaria.Contraparte.Item).IDType = (PersonaFisicaJuridicaIDTypeType)((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)consultaIntracomunitaria.DatosDetOperIntracomunitarias.Contraparte.Item).IDType;
                             } 
                             else if (registroConsulta.DetalleRespuestaIntracomunitaria.Contraparte.NIFInstantiated) 
                             {
@@ -429,7 +429,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
                             registroConsulta.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias = new DetalleIntracomunitaria()
                             {
                                 TipoOperacion = consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.TipoOperacion, 
-                                ClaveDeclarado = (Interfaces.Enum.ClaveDeclaradoType)consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.ClaveDeclarado, 
+                                ClaveDeclarado = (Interfaces.Enum.OperacionIntracomunitariaTypeClaveDeclarado)consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.ClaveDeclarado, 
                                 EstadoMiembro = consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.EstadoMiembro, 
                                 PlazoOperacion = consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.PlazoOperacion, 
                                 DescripcionBienes = consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.DescripcionBienes, 
@@ -459,7 +459,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
                             {
                                 // The nullable cast leaves the domain value null when the service
                                 // did not specify it.
-                                registroConsulta.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia = (SiNoType?)consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia;
+                                registroConsulta.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia = (RegPrevioGGEEoREDEMEoCompetenciaType)consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia;
                             }
                         }
                     }
@@ -486,7 +486,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
                             TimestampUltimaModificacion = consultaIntracomunitaria.EstadoFactura.TimestampUltimaModificacion, 
                             CodigoErrorRegistro = consultaIntracomunitaria.EstadoFactura.CodigoErrorRegistro, 
                             DescripcionErrorRegistro = consultaIntracomunitaria.EstadoFactura.DescripcionErrorRegistro, 
-                            EstadoRegistro = (Interfaces.Enum.EstadoRegistroType)consultaIntracomunitaria.EstadoFactura.EstadoRegistro
+                            EstadoRegistro = (Interfaces.Enum.EstadoRegistroSIIType)consultaIntracomunitaria.EstadoFactura.EstadoRegistro
                         };
                     }
                         

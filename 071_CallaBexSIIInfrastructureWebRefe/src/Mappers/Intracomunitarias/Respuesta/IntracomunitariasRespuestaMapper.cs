@@ -1,7 +1,6 @@
 using System;
 using CallaBex.SII.Domain.Services.Mappers;
 using CallaBex.SII.Interfaces;
-using CallaBex.SII.Interfaces.Entities.Nulos;
 
 
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intracomunitarias.Respuesta

@@ -522,7 +522,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Factu
                             EstadoCuadreSpecified = r.EstadoFactura.EstadoCuadreSpecified,
                             TimestampEstadoCuadre = r.EstadoFactura.TimestampEstadoCuadre,
                             TimestampUltimaModificacion = r.EstadoFactura.TimestampUltimaModificacion,
-                            EstadoRegistro = EstadoRegistroSIIType1.Correcta,
+                            EstadoRegistro = Interfaces.Enum.EstadoRegistroSIIType.Correcta,
                             CodigoErrorRegistro = r.EstadoFactura.CodigoErrorRegistro,
                             DescripcionErrorRegistro = r.EstadoFactura.DescripcionErrorRegistro
                         };

@@ -1,6 +1,5 @@
 using CallaBex.SII.Domain.Services.Mappers;
 using CallaBex.SII.Interfaces.Entities;
-using Ws = CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.ses.vl;
 using CallaBex.SII.Interfaces;
 
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Facturas.FacturasEmitidas.Respuesta

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using CallaBex.SII.Domain.Entities.Common.Extensions;
 using domain = CallaBex.SII.Domain.Entities;
 using interfaces = CallaBex.SII.Interfaces.Entities;
 using infra = CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.factrecibidas;
@@ -66,7 +67,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Factu
                 // Count() and the later ToList() enumerate the sequence separately. Both must
                 // yield the same number of items, or the array index overruns or trailing slots
                 // stay null.
-                result.RespuestaLinea = new infra.RespuestaRecibidaType[respuesta.RespuestaLinea.Count()];
+                result.RespuestaLinea = new infra.RespuestaRecibidaType[respuesta.RespuestaLinea.Count];
                 var i = 0;
                 foreach (var entity in respuesta.RespuestaLinea.ToList())
                 {
@@ -197,7 +198,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Factu
                                     Item = row.IDFactura.IDEmisorFactura.Item is infra.IDOtroType ? new domain.Factura.IDOtro()
                                     {
                                         CodigoPaisSpecified = ((infra.IDOtroType)row.IDFactura.IDEmisorFactura.Item).CodigoPaisSpecified,
-                                        CodigoPais = ((infra.IDOtroType)row.IDFactura.IDEmisorFactura.Item).CodigoPaisSpecified ? ((infra.IDOtroType)row.IDFactura.IDEmisorFactura.Item).CodigoPais : null,
+                                        CodigoPais = ((infra.IDOtroType)row.IDFactura.IDEmisorFactura.Item).CodigoPaisSpecified ? ((infra.IDOtroType)row.IDFactura.IDEmisorFactura.Item).CodigoPais : default,
                                         ID = ((infra.IDOtroType)row.IDFactura.IDEmisorFactura.Item).ID,
                                         IDType = ((infra.IDOtroType)row.IDFactura.IDEmisorFactura.Item).IDType
                                     } : (object)row.IDFactura.IDEmisorFactura.Item,
