@@ -1,6 +1,4 @@
-using CallaBex.Instalador.UserControls;
 using CallaBex.Onboarding.Interfaces;
-using CallaBex.S50.WebView.UserControls.Onboarding;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -38,7 +38,7 @@ namespace gardenix.services.Visual.UserControls
                     object oLinea = this._GridArt._Grid.CurrentRow.DataBoundItem;
                     // The document is reached through the parent of the bound material line, so
                     // the grid must be bound to ServiceMateriales.Linia items.
-                    this._Documento = (brinoria.interficies.IDocumentoExtensiones)((Negocio.Clases.ServiceMateriales)((Negocio.Clases.ServiceMateriales.Linia)oLinea)._Parent)._DocService;
+                    this._Documento = (brinoria.interficies.IDocumentoBase)((Negocio.Clases.ServiceMateriales)((Negocio.Clases.ServiceMateriales.Linia)oLinea)._Parent)._DocService;
                 }
                 else
                     return false;

@@ -11,9 +11,9 @@ namespace brinoria.ewbase
     /// </summary>
     /// <typeparam name="_LinTRel"></typeparam>
     /// <typeparam name="_ClaveTRel"></typeparam>
-    public partial class _ExtensionManteTRel<_LinTRel, _ClaveTRel> : interficies.IExtensionManteTRel
+    public partial class _ExtensionManteTRel<_LinTRel, _ClaveTRel> : brinoria.interficies.IExtensionManteTRel
         where _LinTRel : brinoria.interficies.ILinTRel
-       where _ClaveTRel : interficies.IClaves
+       where _ClaveTRel : brinoria.interficies.IClaves
     {
 
         /// <summary>

@@ -1,0 +1,9 @@
+namespace brinoria.interficies
+{
+    /// <summary>
+    /// A customer (brinoria.cliente.Cliente).
+    /// </summary>
+    public interface ICliente
+    {
+    }
+}

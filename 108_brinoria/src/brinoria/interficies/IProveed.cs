@@ -1,0 +1,9 @@
+namespace brinoria.interficies
+{
+    /// <summary>
+    /// A supplier (brinoria.docscompra.Proveedor).
+    /// </summary>
+    public interface IProveed
+    {
+    }
+}
