@@ -4,7 +4,8 @@ namespace CallaBex.Onboarding.Interfaces
     {
         PrimeraVez,
         Si,
-        No
+        No,
+        PosponerPresentacionAyuda
     }
 
     public enum eConfiguracionAyuda

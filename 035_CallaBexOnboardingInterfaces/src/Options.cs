@@ -7,15 +7,15 @@ namespace CallaBex.Onboarding.Interfaces
     /// The numbers are fixed; Todas means no filter and SinConfigurar means no choice has been
     /// saved yet.
     /// </summary>
-    public enum EstadoNoticia { Leido = 0, NoLeido = 1, Todas = 2, SinConfigurar=3 }
+    public enum EstadoNoticia { Leido = 0, NoLeido = 1, Todas = 2, SinConfigurar=3, Activa = 4 }
 
-    public enum eAccionNodo { ExpandirNodo, ContraerNodo, PlayVideo, OpenURL, LoadForm, NodoVisto, NodoNoVisto }
+    public enum eAccionNodo { ExpandirNodo, ContraerNodo, PlayVideo, OpenURL, LoadForm, NodoVisto, NodoNoVisto, Calificar, Limpiar }
     public enum TipoInformacion { Categoria, Nodo, Version, Noticia, NoticiaCategoria, NoticiaGuia, NoticiaGuiaPasos }
 
     //Enumerables
     public enum MostrarFormaciones { Si=0, No , Todas, SinConfigurar}
 
-    public enum ContentVideo { AyudaContextual = 0, NPS = 1 }
+    public enum ContentVideo { AyudaContextual = 0, NPS = 1, _No = 2 }
     public enum FormatoNoticia { Notificacion = 0, Walkthrough = 1 }
 
     /// <summary>
@@ -29,7 +29,12 @@ namespace CallaBex.Onboarding.Interfaces
         [Description("Gestión")]
         Gestion,
         [Description("Contabilidad")]
-        Contabilidad
+        Contabilidad,
+        [Description("Nómina")]
+        Nomina,
+        [Description("Todas")]
+        Todas,
+        None
 
     }
 

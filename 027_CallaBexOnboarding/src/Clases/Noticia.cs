@@ -157,17 +157,17 @@ namespace CallaBex.Onboarding.Clases
         }
         public FormatoNoticia _TipoNoticia
         {
-            // The kind depends only on _IdGuia: any non-zero id gives Guia, even if _Guia is still
-            // the empty default. 0 gives Web.
+            // The kind depends only on _IdGuia: any non-zero id gives Walkthrough, even if _Guia is still
+            // the empty default. 0 gives Notificacion.
             get
             {
                 if (_IdGuia != 0)
                 {
-                    return FormatoNoticia.Guia;
+                    return FormatoNoticia.Walkthrough;
                 }
                 else
                 {
-                    return FormatoNoticia.Web;
+                    return FormatoNoticia.Notificacion;
                 }
             }
         }

@@ -421,9 +421,9 @@ namespace CallaBex.Onboarding.Clases
             {
                 // The lists are replaced only when deserialisation succeeded. A missing key yields
                 // an empty list, never null.
-                tlstCategoria = (ldic.ContainsKey(TipoInformacion.Categorias)) ? (List<ICategoria>)ldic[TipoInformacion.Categorias] : new List<ICategoria>();
-                tlstNodo = (ldic.ContainsKey(TipoInformacion.Nodos)) ? (List<INodo>)ldic[TipoInformacion.Nodos] : new List<INodo>();
-                tlstVersiones = (ldic.ContainsKey(TipoInformacion.Versiones)) ? (List<IVersion>)ldic[TipoInformacion.Versiones] : new List<IVersion>();
+                tlstCategoria = (ldic.ContainsKey(TipoInformacion.Categoria)) ? (List<ICategoria>)ldic[TipoInformacion.Categoria] : new List<ICategoria>();
+                tlstNodo = (ldic.ContainsKey(TipoInformacion.Nodo)) ? (List<INodo>)ldic[TipoInformacion.Nodo] : new List<INodo>();
+                tlstVersiones = (ldic.ContainsKey(TipoInformacion.Version)) ? (List<IVersion>)ldic[TipoInformacion.Version] : new List<IVersion>();
             }
 
             return llRetorno;
@@ -745,9 +745,9 @@ namespace CallaBex.Onboarding.Clases
                 // Dictionary.Add throws if a key is already present, so tdicInf must not already
                 // hold these types. That is why the lists are added only after all three parts
                 // succeed.
-                tdicInf.Add(TipoInformacion.Categorias, llstCategoria);
-                tdicInf.Add(TipoInformacion.Nodos, llstNodo);
-                tdicInf.Add(TipoInformacion.Versiones, _lstVersiones);
+                tdicInf.Add(TipoInformacion.Categoria, llstCategoria);
+                tdicInf.Add(TipoInformacion.Nodo, llstNodo);
+                tdicInf.Add(TipoInformacion.Version, _lstVersiones);
             }
 
             return llRetorno;
@@ -845,10 +845,10 @@ namespace CallaBex.Onboarding.Clases
             {
                 // These are added only when all four parts succeed, so the news entries are never
                 // partly filled.
-                tdicInf.Add(TipoInformacion.CategoriasNoticias, llstNoticiasCategoria);
-                tdicInf.Add(TipoInformacion.Noticias, llstNoticia);
-                tdicInf.Add(TipoInformacion.Guias, llstNoticiaGuia);
-                tdicInf.Add(TipoInformacion.GuiasPasos, llstNoticiaGuiaPasos);
+                tdicInf.Add(TipoInformacion.NoticiaCategoria, llstNoticiasCategoria);
+                tdicInf.Add(TipoInformacion.Noticia, llstNoticia);
+                tdicInf.Add(TipoInformacion.NoticiaGuia, llstNoticiaGuia);
+                tdicInf.Add(TipoInformacion.NoticiaGuiaPasos, llstNoticiaGuiaPasos);
             }
 
             return llRetorno;

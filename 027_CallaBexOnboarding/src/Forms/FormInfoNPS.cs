@@ -83,7 +83,7 @@ namespace CallaBex.Onboarding.Forms
 
         private void AddWebBrowser(INodo toNodo)
         {
-            _oUserWebBrowser = new UserWebBrowser(toNodo, ContentVideo.Question);
+            _oUserWebBrowser = new UserWebBrowser(toNodo, ContentVideo.NPS);
             _oUserWebBrowser.Dock = DockStyle.Fill;
             panelDetalle.Controls.Add(_oUserWebBrowser);
         }

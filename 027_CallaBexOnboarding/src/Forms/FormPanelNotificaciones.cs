@@ -739,9 +739,9 @@ namespace CallaBex.Onboarding.Forms
             Resize += FormOnBoarding_Resize;
             // Showing the panel resets the presentation mode to "present" and persists it straight
             // away, undoing an earlier postponement.
-            if (_oAyudaContextual != null && _oAyudaContextual._PresentacionAyuda != Presentacion.PresentarAyuda)
+            if (_oAyudaContextual != null && _oAyudaContextual._PresentacionAyuda != Presentacion.Si)
             {
-                _oAyudaContextual._PresentacionAyuda = Presentacion.PresentarAyuda;
+                _oAyudaContextual._PresentacionAyuda = Presentacion.Si;
                 SaveAyuda();
             }
         }

@@ -187,7 +187,7 @@ namespace CallaBex.Onboarding.UserControls
         {
             // The checkbox is ticked only for Leidas. Any other state shows it unchecked.
             var loEstadoNoticia = this._oAyudaContextual._NoticiaCategoriasUsuario._EstadoNoticia;
-            this.checkBoxPresentarNoticiasLeidas.Checked = (loEstadoNoticia == EstadoNoticia.Leidas);
+            this.checkBoxPresentarNoticiasLeidas.Checked = (loEstadoNoticia == EstadoNoticia.Leido);
         }
 
         private void ChangeSize(int tnHeight)
@@ -323,7 +323,7 @@ namespace CallaBex.Onboarding.UserControls
             this.RevisarCategoriasPresentar(this.FlowLayoutPanelCategoriasOpcionales);
             this.RevisarCategoriasPresentar(this.FlowLayoutPanelCategoriasRequeridas);
             // Checked maps to Leidas and unchecked to NoLeidas.
-            _oAyudaContextual._NoticiaCategoriasUsuario._EstadoNoticia = (this.checkBoxPresentarNoticiasLeidas.Checked) ? EstadoNoticia.Leidas : EstadoNoticia.NoLeidas ;
+            _oAyudaContextual._NoticiaCategoriasUsuario._EstadoNoticia = (this.checkBoxPresentarNoticiasLeidas.Checked) ? EstadoNoticia.Leido : EstadoNoticia.NoLeido ;
             // This cast needs an item to be selected. A null SelectedValue makes the unboxing
             // throw NullReferenceException.
             _oAyudaContextual._NoticiaCategoriasUsuario._TematicaNoticia = (TematicaNoticias)this.cmbRol.SelectedValue;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using static System.Convert;
 using System.IO;
 using Newtonsoft.Json;
+using CallaBex.Onboarding.Clases;
 
 namespace CallaBex.Onboarding.UserControls
 {
@@ -327,20 +328,20 @@ namespace CallaBex.Onboarding.UserControls
             case (int)eAccion.Video:
                {
                   RevisarVideoNodo();
-                  _Click_Nodo(eAccionNodo.Video, this, ref lOk);
+                  _Click_Nodo(eAccionNodo.PlayVideo, this, ref lOk);
                   break;
                }
 
             case (int)eAccion.Web:
                {
-                  _Click_Nodo(eAccionNodo.Web, this, ref lOk);
+                  _Click_Nodo(eAccionNodo.OpenURL, this, ref lOk);
                   break;
                }
 
             case (int)eAccion.Pantalla:
             default:
                {
-                  _Click_Nodo(eAccionNodo.Pantalla, this, ref lOk);
+                  _Click_Nodo(eAccionNodo.LoadForm, this, ref lOk);
                   break;
                }
          }
@@ -768,7 +769,7 @@ namespace CallaBex.Onboarding.UserControls
                {
                   bool lOk = true;
                   if (_Click_Nodo != null)
-                     _Click_Nodo(eAccionNodo.Visto, this, ref lOk);
+                     _Click_Nodo(eAccionNodo.NodoVisto, this, ref lOk);
 
                }
             }
@@ -790,7 +791,7 @@ namespace CallaBex.Onboarding.UserControls
                {
                   bool lOk = true;
                   if (_Click_Nodo != null)
-                     _Click_Nodo(eAccionNodo.NoVisto, this, ref lOk);
+                     _Click_Nodo(eAccionNodo.NodoNoVisto, this, ref lOk);
                }
             }
             RefreshVisto();

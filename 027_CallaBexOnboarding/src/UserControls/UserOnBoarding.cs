@@ -802,7 +802,7 @@ namespace CallaBex.Onboarding.UserControls
         /// </summary>
         private void SaveNodoFind(eAccionNodo teAccionNodo, INodo toNodo)
         {
-            if (tabControlOnBoarding.SelectedTab == tabPageBuscar && teAccionNodo != eAccionNodo.Expandir && teAccionNodo != eAccionNodo.Contraer)
+            if (tabControlOnBoarding.SelectedTab == tabPageBuscar && teAccionNodo != eAccionNodo.ExpandirNodo && teAccionNodo != eAccionNodo.ContraerNodo)
             {
                 _oOnBoardingController._Save(toNodo);
             }
@@ -816,23 +816,23 @@ namespace CallaBex.Onboarding.UserControls
         {
             bool lAccionPlay = false;
             tlOk = true;
-            lAccionPlay = (teAccionNodo == eAccionNodo.Forms) || (teAccionNodo == eAccionNodo.Web) || (teAccionNodo == eAccionNodo.Video);
+            lAccionPlay = (teAccionNodo == eAccionNodo.LoadForm) || (teAccionNodo == eAccionNodo.OpenURL) || (teAccionNodo == eAccionNodo.PlayVideo);
 
             switch (teAccionNodo)
             {
-                case eAccionNodo.Expandir:
+                case eAccionNodo.ExpandirNodo:
                     ExpandirNodo(toUserNodo);
                     break;
-                case eAccionNodo.Contraer:
+                case eAccionNodo.ContraerNodo:
                     ContraerNodo(toUserNodo);
                     break;
-                case eAccionNodo.Video:
+                case eAccionNodo.PlayVideo:
                     tlOk = PlayVideo(toUserNodo._Nodo);
                     break;
-                case eAccionNodo.Web:
+                case eAccionNodo.OpenURL:
                     tlOk = OpenURL(toUserNodo._Nodo);
                     break;
-                case eAccionNodo.Forms:
+                case eAccionNodo.LoadForm:
                     tlOk = LoadForm(toUserNodo._Nodo);
                     break;
             }

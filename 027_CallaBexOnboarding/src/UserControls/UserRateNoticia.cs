@@ -197,7 +197,7 @@ namespace CallaBex.Onboarding.UserControls
 				this._Refresh();
 				if (this._Click_Rate != null)
 				{
-					this._Click_Rate(CallaBex.Onboarding.Interfaces.AccionNoticia._Dislike, false);
+					this._Click_Rate(CallaBex.Onboarding.Interfaces.AccionNoticia.Dislike, false);
 				}
 			}
 			// Toggles against the cached state, so a second click on like removes the like.
@@ -205,7 +205,7 @@ namespace CallaBex.Onboarding.UserControls
 			this._Refresh();
 			if (this._Click_Rate != null)
 			{
-				this._Click_Rate(CallaBex.Onboarding.Interfaces.AccionNoticia._Like, this._oNoticia._Like);
+				this._Click_Rate(CallaBex.Onboarding.Interfaces.AccionNoticia.Like, this._oNoticia._Like);
 			}
 		}
 		private void ControlDislike_MouseClick(object sender, MouseEventArgs e)
@@ -220,14 +220,14 @@ namespace CallaBex.Onboarding.UserControls
 				this._Refresh();
 				if (this._Click_Rate != null)
 				{
-					this._Click_Rate(CallaBex.Onboarding.Interfaces.AccionNoticia._Like, false);
+					this._Click_Rate(CallaBex.Onboarding.Interfaces.AccionNoticia.Like, false);
 				}
 			}
 			this._oNoticia._Dislike = !this._lDislike;
 			this._Refresh();
 			if (this._Click_Rate != null)
 			{
-				this._Click_Rate(CallaBex.Onboarding.Interfaces.AccionNoticia._Dislike, this._oNoticia._Dislike);
+				this._Click_Rate(CallaBex.Onboarding.Interfaces.AccionNoticia.Dislike, this._oNoticia._Dislike);
 			}
 		}
 		/// <summary>

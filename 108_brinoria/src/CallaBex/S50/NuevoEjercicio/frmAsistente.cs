@@ -26,7 +26,7 @@ public partial class frmAsistente : FormWizard
     //Variables privadas
     private PaginaPasoWizard _oPagina;
     private BackgroundWorker _oWorker;
-    private NuevoEjercicio _oNuevoEjercicio;
+    private Clases.NuevoEjercicio _oNuevoEjercicio;
     private string _EmpresaAsis = "";
     private Config.eModoAsistente _eModoAsistente;
     private brinoria.objetos.ewbutton _ewBtFinalizar;

@@ -13,7 +13,7 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
         /// Stays null until the owner assigns _NuevoEjercicio; Enter subscribes to progress only
         /// when it is set.
         /// </summary>
-        private NuevoEjercicio _oNuevoEjercicio;
+        private Clases.NuevoEjercicio _oNuevoEjercicio;
 
         private readonly string _cNameProd = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_nameproducto"));
         private string _Texto = "";
@@ -23,7 +23,7 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
 
         #region Set Get propiedades
 
-        public NuevoEjercicio _NuevoEjercicio
+        public Clases.NuevoEjercicio _NuevoEjercicio
         {
             set => _oNuevoEjercicio = value;
         }
