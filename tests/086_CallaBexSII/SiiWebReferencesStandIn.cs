@@ -5,7 +5,7 @@ using CallaBex.SII.Domain.Entities.ValidarNif;
 namespace Tests.CallaBexSII
 {
     /// <summary>
-    /// Test stand-in for the web-reference plugins that are not in the build yet (071):
+    /// Test stand-in for a web-reference plugin that is not beside the library:
     /// a request for one of those assemblies is answered with the entities
     /// assembly, which holds none of their classes. A service then binds its plugin and stops at
     /// the first web-reference class it looks up.

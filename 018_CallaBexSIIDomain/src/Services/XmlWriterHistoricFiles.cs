@@ -15,10 +15,14 @@ namespace CallaBex.SII.Domain.Services
     {
         private readonly XmlWriter _writer;
         private XmlWriter _historic;
+        // The message as written so far, which a proxy reads back through Xml.
+        private readonly StringBuilder _xml = new StringBuilder();
+        private readonly XmlWriter _copy;
 
         public XmlWriterHistoricFiles(string url, XmlWriter writer, bool useHistoric, string pathHistoric)
         {
             _writer = writer;
+            _copy = Create(_xml, new XmlWriterSettings { ConformanceLevel = ConformanceLevel.Auto });
             if (useHistoric && !string.IsNullOrEmpty(pathHistoric))
             {
                 string service = Path.GetFileName(new Uri(url).AbsolutePath.TrimEnd('/'));
@@ -32,7 +36,18 @@ namespace CallaBex.SII.Domain.Services
         private void Both(Action<XmlWriter> write)
         {
             write(_writer);
+            write(_copy);
             if (_historic != null) write(_historic);
+        }
+
+        /// <summary>The XML of the message written so far.</summary>
+        public string Xml
+        {
+            get
+            {
+                _copy.Flush();
+                return _xml.ToString();
+            }
         }
 
         private void CloseHistoric()

@@ -5,7 +5,6 @@ using System.Xml;
 using System.Web.Services.Protocols;
 using System.Security.Cryptography.X509Certificates;
 using System.Net;
-using CallaBex.SII.Domain.Exceptions;
 
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.WsProxy
 {

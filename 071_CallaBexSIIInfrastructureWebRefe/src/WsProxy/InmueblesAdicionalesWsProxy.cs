@@ -6,7 +6,6 @@ using CallaBex.SII.Interfaces.V_1_1.WsProxy;
 using CallaBex.SII.Interfaces.WsProxy;
 using System.Security.Cryptography.X509Certificates;
 using System.Net;
-using CallaBex.SII.Domain.Exceptions;
 
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.WsProxy
 {

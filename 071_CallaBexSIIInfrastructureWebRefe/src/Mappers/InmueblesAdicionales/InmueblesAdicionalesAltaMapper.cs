@@ -5,7 +5,6 @@ using CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.egoi
 using CallaBex.SII.Interfaces;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasEmitidas;
 using CallaBex.SII.Interfaces.Entities.InmueblesAdicionales.Alta;
-using CallaBex.SII.Interfaces.Entities.Nulos;
 
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.InmueblesAdicionales
 {

@@ -10,9 +10,7 @@ using CallaBex.SII.Interfaces.Entities.Factura;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasEmitidas;
 using CallaBex.SII.Interfaces.Entities.InmueblesAdicionales.Alta;
 using CallaBex.SII.Interfaces.Entities.InmueblesAdicionales.Consulta;
-using CallaBex.SII.Interfaces.Entities.Nulos;
 using CallaBex.SII.Interfaces.Entities.Suministro;
-using CallaBex.SII.Interfaces.Enums;
 
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.InmueblesAdicionales
 {

@@ -6,6 +6,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Repositories.
     using Domain.Services.Mappers;
     using Domain.Services.Mappers.Mapping;
 
+    using Interfaces;
     using Interfaces.Entities.InmueblesAdicionales.Alta;
     using Interfaces.Entities.InmueblesAdicionales.Alta.Respuesta;
     using Interfaces.WsProxy;
@@ -16,7 +17,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Repositories.
     using Interfaces.V_1_1.WsProxy;
     using Mappers.InmueblesAdicionales;
     using Mappers.InmueblesAdicionales.Respuesta;
-    using WebReferences.V_1_1.Gipuzkoa.WsProxy.InmueblesAdicionales;
+    using WebReferences.V_1_1.Gipuzkoa.WsProxy;
 
     /// <summary>
     /// Unlike the other repositories this one has no cancel operation, so it derives from

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using CallaBex.SII.Domain.Entities.Factura.FacturasEmitidas;
 using CallaBex.SII.Interfaces;
-using CallaBex.SII.Interfaces.Contrato;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasEmitidas;
 using CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.inmueblesadicionales;
 using CallaBex.SII.Domain.Services.Mappers;

@@ -8,7 +8,6 @@ using System.Xml.Schema;
 using CallaBex.SII.Domain.Entities;
 
 using CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.optrascendtribu;
-using CallaBex.SII.Domain.Utility;
 
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.optrascendtribu
 {
