@@ -2,6 +2,7 @@ using Jam.Shell;
 using Sage.DriveManagement;
 using Sage.DriveManagement.Interfaces;
 using CallaBex.ERP.Utils;
+using CallaBex.ERP.Utils.Interface;
 using Sage.FileDialog.UI.Controls;
 using System;
 using System.Collections.Generic;
@@ -3028,7 +3029,7 @@ namespace Sage.FileDialog
             try
             {
                 IOsVersion _OsVersion = new OsVersion();
-                if ((_OsVersion.GetWindowsOSVersion() == OsVersionEnum.Win7) || (_OsVersion.GetWindowsOSVersion() == OsVersionEnum.WinVista))
+                if ((_OsVersion.GetWindowsOSVersion() == OsVersionEnum.WindowsSeven) || (_OsVersion.GetWindowsOSVersion() == OsVersionEnum.WindowsVista))
                 {
                     this.AllowDesktop = false;
                     this.AllowLibrary = false;

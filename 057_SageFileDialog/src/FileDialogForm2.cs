@@ -16,11 +16,17 @@ using Sage.DriveManagement.Interfaces;
 
 using CallaBex.Controls;
 using CallaBex.ERP.Utils;
+using CallaBex.ERP.Utils.Interface;
 
 using Sage.FileDialog.Helpers;
 using Sage.FileDialog.Interfaces;
 using Sage.FileDialog.UI.Controls;
 using Sage.FileDialog.UI.EventArgs;
+using Button = CallaBex.Controls.Button;
+using ComboBox = System.Windows.Forms.ComboBox;
+using ContextMenuStrip = CallaBex.Controls.ContextMenuStrip;
+using Form = CallaBex.Controls.Form;
+using TextBox = CallaBex.Controls.TextBox;
 
 namespace Sage.FileDialog
 {
@@ -1171,7 +1177,7 @@ namespace Sage.FileDialog
             {
                 OsVersionEnum version = new OsVersion().GetWindowsOSVersion();
 
-                if (version == OsVersionEnum.Win7 || version == OsVersionEnum.Win8)
+                if (version == OsVersionEnum.WindowsSeven || version == OsVersionEnum.WindowsEight)
                 {
                     this.AllowDesktop = false;
                     this.AllowLibrary = false;
@@ -1233,7 +1239,7 @@ namespace Sage.FileDialog
                 Visible = false
             };
 
-            this._messageToastInfo = new MessageToast(MessageToastStyles.Info)
+            this._messageToastInfo = new MessageToast(MessageToastStyles.Information)
             {
                 Dock = DockStyle.Top,
                 Visible = false

@@ -3,10 +3,10 @@ using Sage.DriveManagement;
 using Sage.DriveManagement.Interfaces;
 using CallaBex.Controls;
 using CallaBex.ERP.Utils;
+using CallaBex.ERP.Utils.Interface;
 using Sage.FileDialog.Entities;
 using Sage.FileDialog.Helpers;
 using Sage.FileDialog.Interfaces;
-using Sage.FileDialog.UI;
 using Sage.FileDialog.UI.Controls;
 using Sage.FileDialog.UI.EventArgs;
 using System;
@@ -344,7 +344,7 @@ namespace Sage.FileDialog
         {
             try
             {
-                if (DialogType == DialogTypes.Save && TxtPath.Text.Contains("*"))
+                if (DialogType == DialogTypes.SaveDialog && TxtPath.Text.Contains("*"))
                 {
                     UpdateFilter();
                     TxtPath.Focus();
@@ -361,7 +361,7 @@ namespace Sage.FileDialog
                     return;
                 }
 
-                if (DialogType != DialogTypes.Folder)
+                if (DialogType != DialogTypes.FolderDialog)
                 {
                     RecentDocsHelper.AddFiles(Path, SelectedFiles);
                 }
@@ -1076,7 +1076,7 @@ namespace Sage.FileDialog
 
 		private void TxtPath_Validating(object sender, CancelEventArgs e)
         {
-            if (DialogType == DialogTypes.Save)
+            if (DialogType == DialogTypes.SaveDialog)
             {
                 CreateSelectedFile();
             }
@@ -1088,7 +1088,7 @@ namespace Sage.FileDialog
         /// </summary>
         private void TxtPath_KeyDown(object sender, KeyEventArgs e)
         {
-            if (DialogType == DialogTypes.Save && e.KeyCode == Keys.Return)
+            if (DialogType == DialogTypes.SaveDialog && e.KeyCode == Keys.Return)
             {
                 e.Handled = true;
                 e.SuppressKeyPress = true;
@@ -1336,7 +1336,7 @@ namespace Sage.FileDialog
             InitializeDriveControls();
             SetDrives();
             SetFilter();
-            if (_jamControl != null && DialogType != DialogTypes.Folder)
+            if (_jamControl != null && DialogType != DialogTypes.FolderDialog)
             {
                 // FilterIndex is 1-based. A value of 2 selects combo entry 1, and 0 or a value
                 // past Filter.Count keeps the default entry.
@@ -1427,20 +1427,20 @@ namespace Sage.FileDialog
             splitContainer.Panel1.BackColor = TxtAddressBar.BackColor;
             splitContainer.Panel2.BackColor = TxtAddressBar.BackColor;
 
-            if (DialogType == DialogTypes.Save)
+            if (DialogType == DialogTypes.SaveDialog)
             {
                 this.Text = String.IsNullOrWhiteSpace(Title) ? StaticResources.SaveDialog_Literal : Title;
                 TxtPath.ReadOnly = false;
                 AllowMultiSelect = false;
                 BtnOk.Text = StaticResources.BtnSave_Literal;
             }
-            else if (DialogType == DialogTypes.Open)
+            else if (DialogType == DialogTypes.OpenDialog)
             {
                 this.Text = String.IsNullOrWhiteSpace(Title) ? StaticResources.OpenDialog_Literal : Title;
                 TxtPath.ReadOnly = true;
                 BtnOk.Text = StaticResources.BtnOpen_Literal;
             }
-            else if (DialogType == DialogTypes.Folder)
+            else if (DialogType == DialogTypes.FolderDialog)
             {
                 Text = String.IsNullOrWhiteSpace(Title) ? StaticResources.FolderDialog_Literal : Title;
                 TxtPath.Visible = false;
@@ -1502,7 +1502,7 @@ namespace Sage.FileDialog
             foldersDrive.ShowRootLines = true;
             foldersDrive.DrawMode = AutoRedraw ? TreeViewDrawMode.OwnerDrawAll : TreeViewDrawMode.Normal;
 
-            if (DialogType != DialogTypes.Folder)
+            if (DialogType != DialogTypes.FolderDialog)
             {
                 if (filesJam != null)
                 {
@@ -1593,7 +1593,7 @@ namespace Sage.FileDialog
                     }
                     TxtAddressBar.Text = Path;
 
-                    if (DialogType == DialogTypes.Save)
+                    if (DialogType == DialogTypes.SaveDialog)
                     {
                         TxtPath.Text = FileName ?? "";
                         CreateSelectedFile();
@@ -1655,7 +1655,7 @@ namespace Sage.FileDialog
                 FoldersDrive.KeyDown += FoldersDrive_KeyDown;
                 FoldersDrive.DrawNode += FoldersDrive_DrawNode;
 
-                if (DialogType != DialogTypes.Folder)
+                if (DialogType != DialogTypes.FolderDialog)
                 {
                     if (_jamControl != null)
                     {
@@ -1928,10 +1928,10 @@ namespace Sage.FileDialog
             if(_jamControl != null)
             {
                 FoldersJam.Visible = !visible;
-                FileViewJam.Visible = DialogType != DialogTypes.Folder && !visible;
+                FileViewJam.Visible = DialogType != DialogTypes.FolderDialog && !visible;
             }
             FoldersDrive.Visible = visible;
-            FileViewDrive.Visible = DialogType == DialogTypes.Folder ? false : visible;
+            FileViewDrive.Visible = DialogType == DialogTypes.FolderDialog ? false : visible;
         }
 
         /// <summary>
@@ -2174,7 +2174,7 @@ namespace Sage.FileDialog
         {
             try
             {
-                if (DialogType != DialogTypes.Save)
+                if (DialogType != DialogTypes.SaveDialog)
                 {
                     TxtPath.Text = String.Empty;
                 }
@@ -2435,7 +2435,7 @@ namespace Sage.FileDialog
             try
             {
                 bool createFiles = false;
-                if (DialogType != DialogTypes.Save)
+                if (DialogType != DialogTypes.SaveDialog)
                 {
                     TxtPath.Text = String.Empty;
                 }
@@ -2607,14 +2607,14 @@ namespace Sage.FileDialog
         /// </summary>
         private bool CheckPathAndSelectedFiles()
         {
-            if (DialogType == DialogTypes.Save && String.IsNullOrWhiteSpace(TxtPath.Text))
+            if (DialogType == DialogTypes.SaveDialog && String.IsNullOrWhiteSpace(TxtPath.Text))
             {
                 throw new Exception(Sage.FileDialog.StaticResources.Save_File_Empty);
             }
 
             Path = TxtAddressBar.Text;
 
-            if (DialogType != DialogTypes.Folder)
+            if (DialogType != DialogTypes.FolderDialog)
             {
                 return !String.IsNullOrWhiteSpace(Path) && SelectedFiles != null && SelectedFiles.Count > 0;
             }
@@ -3412,7 +3412,7 @@ namespace Sage.FileDialog
         /// </summary>
         private bool CheckOverwriteExistingFile()
         {
-            if (DialogType == DialogTypes.Save)
+            if (DialogType == DialogTypes.SaveDialog)
             {
                 string path = System.IO.Path.Combine(Path, SelectedFiles[0]);
                 if(!FileHelper.IsCloudFolder(path))
@@ -3865,7 +3865,7 @@ namespace Sage.FileDialog
         {
             try
             {
-                if (DialogType == DialogTypes.Folder && FoldersJam.Visible)
+                if (DialogType == DialogTypes.FolderDialog && FoldersJam.Visible)
                 {
                     FoldersJam.SmartRefresh();
                 }

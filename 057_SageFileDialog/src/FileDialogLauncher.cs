@@ -479,7 +479,7 @@ namespace Sage.FileDialog
                 ReturnFolder = false;
                 FilterExtensionsArray = null;
                 AllowDragAndDrop = false;
-                DialogType = DialogTypes.OPEN;
+                DialogType = DialogTypes.OpenDialog;
                 Credentials = null;
                 AllowMultiSelect = true;
                 Title = string.Empty;

@@ -101,7 +101,7 @@ namespace Sage.FileDialog
             try
             {
                 FileDialogLauncher fLauncher = new FileDialogLauncher();
-                fLauncher.LaunchFileDialog(_AllowedDrives, null, DialogTypes.File_Save_Folder, false, false, StaticObjects.DriveCredentials(), true, "", false, false, true, true, true, true);
+                fLauncher.LaunchFileDialog(_AllowedDrives, null, DialogTypes.FolderDialog, false, false, StaticObjects.DriveCredentials(), true, "", false, false, true, true, true, true);
                 return fLauncher.Path;
             }
             catch (Exception _ex)
@@ -115,7 +115,7 @@ namespace Sage.FileDialog
             try
             {
                 FileDialogLauncher fLauncher = new FileDialogLauncher();
-                fLauncher.LaunchFileDialog(_AllowedDrives, null, DialogTypes.File_Save, false, false, StaticObjects.DriveCredentials(), false, "", false, false, true, true, true, true);
+                fLauncher.LaunchFileDialog(_AllowedDrives, null, DialogTypes.SaveDialog, false, false, StaticObjects.DriveCredentials(), false, "", false, false, true, true, true, true);
                 Folder = null; File = null;
                 if (fLauncher.Files.Length > 0)
                 {
@@ -139,7 +139,7 @@ namespace Sage.FileDialog
             try
             {
                 FileDialogLauncher fLauncher = new FileDialogLauncher();
-                fLauncher.LaunchFileDialog(_AllowedDrives, null, DialogTypes.File_Get, false, false, StaticObjects.DriveCredentials(), false, "", false, false, true, true, true, true);
+                fLauncher.LaunchFileDialog(_AllowedDrives, null, DialogTypes.OpenDialog, false, false, StaticObjects.DriveCredentials(), false, "", false, false, true, true, true, true);
                 if (fLauncher.Files.Length > 0)
                     return Path.Combine(fLauncher.Path, fLauncher.Files[0]);
                 else
@@ -273,7 +273,7 @@ namespace Sage.FileDialog
                 if (string.IsNullOrEmpty(OriginalPath))
                     return (false);
 
-                IPathInformation PathOriginInformation = new PathInformation(OriginalPath);
+                IPathInformation PathOriginInformation = new PathInformation(OriginalPath, true);
                 // A source without a file name, such as a bare folder path, is rejected rather
                 // than downloaded.
                 if (PathOriginInformation.FileNameWithExtension.Length == 0)
@@ -289,7 +289,7 @@ namespace Sage.FileDialog
                 bool bFileDestExists = true;
                 if (DestinationPath.Length == 0)
                     bFileDestExists = false;
-                IPathInformation DestinationFilePath = new PathInformation(DestinationPath);
+                IPathInformation DestinationFilePath = new PathInformation(DestinationPath, true);
                 if (DestinationFilePath.FileNameWithExtension.Length == 0)
                     bFileDestExists = false;
 
@@ -394,7 +394,7 @@ namespace Sage.FileDialog
                 {
                     foreach (string file in files)
                     {
-                        IPathInformation PathOriginInformation = new PathInformation(file);
+                        IPathInformation PathOriginInformation = new PathInformation(file, true);
                         // Files over 102400000 bytes abort the whole folder upload with an
                         // exception rather than being skipped. Earlier files stay uploaded.
                         if (!IsFileLimit(file))
@@ -431,7 +431,7 @@ namespace Sage.FileDialog
                 if (string.IsNullOrEmpty(DestinationPath))
                     return (false);
 
-                IPathInformation PathOriginInformation = new PathInformation(DestinationPath);
+                IPathInformation PathOriginInformation = new PathInformation(DestinationPath, true);
                 if (PathOriginInformation.FileNameWithExtension.Length == 0)
                     return (false);
 
@@ -446,7 +446,7 @@ namespace Sage.FileDialog
                 bool bFileDestExists = true;
                 if (OriginalPath.Length == 0)
                     bFileDestExists = false;
-                IPathInformation OriginalFilePath = new PathInformation(OriginalPath);
+                IPathInformation OriginalFilePath = new PathInformation(OriginalPath, true);
                 if (OriginalFilePath.FileNameWithExtension.Length == 0)
                     bFileDestExists = false;
 
@@ -639,7 +639,7 @@ namespace Sage.FileDialog
                 {
                     // For a whole-folder zip, the folder itself is added, and when subfolders are
                     // excluded its top-level files are added one by one as well.
-                    zpTest.CompressionFolderInfo = CompressionFolderInfo.ContainMySelfOnly;
+                    zpTest.CompressionFolderInfo = CompressionFolderInfo.SaveRelativePath;
                     zpTest.AddPath(OriginalFolderFile, IncludeSubFolders);
                     if (!IncludeSubFolders)
                     {
@@ -851,7 +851,7 @@ namespace Sage.FileDialog
                 // Ready to compress the files
                 sageZip = new SageZip(destinationZipNameFile)
                 {
-                    CompressionFolderInfo = CompressionFolderInfo.ContainMySelfOnly,
+                    CompressionFolderInfo = CompressionFolderInfo.SaveRelativePath,
                     CreateEmptyDirectories = true,
                     ShowProgressForm = true
                 };
@@ -1016,9 +1016,9 @@ namespace Sage.FileDialog
                 };
 
                 // Overwrite Option, by default it indicates always overwrite without ask the user
-                Sage.Zip.Overwrite overwrite = Sage.Zip.Overwrite.Always;
+                ICSharpCode.SharpZipLib.Zip.FastZip.Overwrite overwrite = ICSharpCode.SharpZipLib.Zip.FastZip.Overwrite.Always;
                 if (PromptOnOverwrite)
-                    overwrite = Sage.Zip.Overwrite.Prompt;
+                    overwrite = ICSharpCode.SharpZipLib.Zip.FastZip.Overwrite.Prompt;
 
                 zpTest.Extract(DestinationFolderFile, (byte)overwrite, string.Empty, string.Empty);
 
@@ -1128,9 +1128,9 @@ namespace Sage.FileDialog
                 zpTest.CreateEmptyDirectories = true;
 
                 // Overwrite Option, by default it indicates always overwrite without ask the user
-                Sage.Zip.Overwrite overwrite = Sage.Zip.Overwrite.Always;
+                ICSharpCode.SharpZipLib.Zip.FastZip.Overwrite overwrite = ICSharpCode.SharpZipLib.Zip.FastZip.Overwrite.Always;
                 if (promptOnOverwrite)
-                    overwrite = Sage.Zip.Overwrite.Prompt;
+                    overwrite = ICSharpCode.SharpZipLib.Zip.FastZip.Overwrite.Prompt;
 
                 zpTest.Extract(destinationFolderFileRoot, (byte)overwrite, string.Empty, string.Empty);
 
@@ -1298,7 +1298,7 @@ namespace Sage.FileDialog
                         // with the original file's extension.
                         _FileNameTemp = Path.GetTempFileName();
                         File.Delete(_FileNameTemp);
-                        IPathInformation PathInformationTemp = new PathInformation(_FileNameTemp);
+                        IPathInformation PathInformationTemp = new PathInformation(_FileNameTemp, true);
                         // This keeps the temp folder and the unique base name but swaps the
                         // extension for the source's. For example, a temp name ending
                         // "tmp1A2B.tmp" for a source "report.docx" becomes "tmp1A2B.docx", so COM
@@ -1369,7 +1369,7 @@ namespace Sage.FileDialog
         {
             try
             {
-                IPathInformation PathInformation = new PathInformation(Path);
+                IPathInformation PathInformation = new PathInformation(Path, true);
                 IDrive DriveOrigin = StaticObjects.GetIDriveByPath(Path);
                 // Paths on unregistered drives fall back to the local file system.
                 if (DriveOrigin != null)
@@ -1393,7 +1393,7 @@ namespace Sage.FileDialog
         {
             try
             {
-                IPathInformation PathInformation = new PathInformation(Path);
+                IPathInformation PathInformation = new PathInformation(Path, true);
                 IDrive DriveOrigin = StaticObjects.GetIDriveByPath(Path);
                 if (!(DriveOrigin is null))
                 {

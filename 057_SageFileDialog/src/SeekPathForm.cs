@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Sage.FileDialog.Helpers;
-using Sage.FileDialog.Configurations;
 
 namespace Sage.FileDialog
 {

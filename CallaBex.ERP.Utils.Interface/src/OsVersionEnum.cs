@@ -15,6 +15,8 @@ namespace CallaBex.ERP.Utils.Interface
         WindowsServer2003,
         WindowsVista,
         WindowsSeven,
-        WindowsEight
+        WindowsEight,
+        WindowsServer2008,
+        WindowsServer2008_R2
     }
 }

@@ -5,5 +5,16 @@ namespace Sage.DriveManagement.Interfaces
     /// </summary>
     public interface IDriveFile
     {
+        bool FileExists(string FullPath);
+
+        string GetFileLink(string FullPath);
+
+        bool FileUpload(string FullPathSource, string FullPathDestination);
+
+        bool FileDownload(string FullPathSource, string FullPathDestination);
+
+        bool FileDelete(string FullPath);
+
+        bool FileRename(string FullPathSource, string DestinationFile);
     }
 }

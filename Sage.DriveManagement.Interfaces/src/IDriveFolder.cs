@@ -6,5 +6,15 @@ namespace Sage.DriveManagement.Interfaces
     public interface IDriveFolder
     {
         string GetRootLink();
+
+        bool FolderCreate(string Path);
+
+        bool FolderExists(string Path);
+
+        bool FolderDelete(string Path);
+
+        bool FolderRename(string OriginalPath, string NewFolderName);
+
+        string[] FolderFiles(string Path);
     }
 }

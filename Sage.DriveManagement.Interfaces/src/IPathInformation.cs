@@ -14,5 +14,15 @@ namespace Sage.DriveManagement.Interfaces
         string DriveAndDirectories_ToString { get; }
 
         string FileNameWithExtension { get; }
+
+        string DriveWithoutColon { get; }
+
+        string FullPath { get; }
+
+        string FileNameWithoutExtension { get; }
+
+        string Extension { get; }
+
+        bool IsNetwork();
     }
 }
