@@ -1,11 +1,6 @@
 using System.Windows.Forms;
-using Sage.Designer.Factories;
 using Sage.Designer.Model;
-using Sage.Designer.Model.Elements;
-using Sage.Reporting.Extensions.Integration.Common;
 using Sage.Reporting.Model;
-using Sage.Reporting.Report.Entities;
-using Sage.Reporting.Services.Common;
 
 namespace brinoria.reports
 {

@@ -1,12 +1,8 @@
 using System.Windows.Forms;
 
-using Sage.Designer.Interfaces;
 using Sage.Designer.Model;
 using Sage.Reporting.Engine.Model;
-using Sage.Reporting.Engine.Design;
 using Sage.Reporting.Model;
-using Sage.Reporting.Model.Events;
-using Sage.Reporting.Model.Collection;
 
 
 namespace brinoria.reports{

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Sage.Designer.Model;
-using Sage.Designer.Utils;
 using Sage.Reporting.Engine.Model;
 using Sage.Reporting.Model;
 

@@ -9,16 +9,6 @@ using Sage.Expressions;
 using Sage.Reporting.Engine;
 using Sage.Reporting.Engine.Integration;
 using Sage.Reporting.Model;
-using Sage.Reporting.Model.Element.Factories;
-using Sage.Reporting.Model.Element.Image;
-using Sage.Reporting.Model.Element.Text;
-using Sage.Reporting.Report.Bases;
-using Sage.Reporting.Report.Entities;
-using Sage.Reporting.Report.Extensions;
-using Sage.Reporting.Report.Generators;
-using Sage.Reporting.Report.Printer;
-using Sage.Reporting.Report.Reports;
-using Sage.Reporting.Services.Common;
 
 namespace brinoria.reports
 {

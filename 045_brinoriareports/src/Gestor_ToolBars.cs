@@ -11,6 +11,8 @@ using System.Reflection;
 
 using DevComponents.DotNetBar;
 using static brinoria.reports.BaseGeneratorElementAlign;
+using TextAlign = Sage.Reporting.Model.TextAlign;
+using Sage.Designer.Model;
 
 namespace brinoria.reports {
 	/// <summary>

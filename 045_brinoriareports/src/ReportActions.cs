@@ -17,7 +17,6 @@ using Sage.Reporting.Engine.Model;
 using System.Reflection;
 using System.Collections;
 
-using Sage.Configuration;
 using Sage.Reporting.Services;
 using Sage.Query.Engine;
 

@@ -13,8 +13,8 @@ using System.Text.RegularExpressions;
 using Sage.Reporting.Engine.Model;
 using System;
 using System.Windows.Forms;
-using Sage.Xml.Serialization;
 using static brinoria.reports.BaseGeneratorElementAlign;
+using TextAlign = Sage.Reporting.Model.TextAlign;
 
 namespace brinoria.reports
 {

@@ -8,7 +8,6 @@ using System.Data;
 using System.Data.SqlClient;
 using Sage.Designer.Model;
 using DevComponents.DotNetBar;
-using Sage.Designer.Utils;
 using System.Reflection;
 
 namespace brinoria.reports

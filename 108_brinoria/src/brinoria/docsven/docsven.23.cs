@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.interficies;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.PowerPacks.Printing.Compatibility.VB6;
 using Newtonsoft.Json.Linq;
 using brinoria.cliente;
 using System.Reflection.Emit;

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.PowerPacks;
-using Microsoft.VisualBasic.PowerPacks.Printing.Compatibility.VB6;
 using brinoria.objetos;
 using System.Web.Script.Serialization;
 using System.Web.UI;

@@ -9,7 +9,7 @@ using brinoria.db;
 using brinoria.functions;
 using CallaBex.S50.Interface;
 using brinoria.empresa;
-using Sage.SageNetwork.Connector.OnPremise;
+using Sage.DorneNo.Connector.OnPremise;
 using CallaBex.S50.Modelos.Modelo190;
 
 namespace CallaBex.S50.Modelos

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using Microsoft.VisualBasic;
 using ADODB;
 using brinoria.formul.Classes;
-using VB = Microsoft.VisualBasic.Compatibility.VB6;
 using System.Web.Script.Serialization;
 using System.Net.Http;
 using System.Net.Http.Headers;

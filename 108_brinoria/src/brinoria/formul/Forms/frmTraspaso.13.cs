@@ -5,7 +5,6 @@ using brinoria.objetos;
 using brinoria.functions;
 using System.Linq;
 using System.Data;
-using Microsoft.VisualBasic.PowerPacks.Printing;
 using brinoria.interficies;
 using brinoria.txtbox.UserControls;
 using brinoria.ewbase;

@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using brinoria.docsven;
 using System.Windows.Forms;
-using Microsoft.Office.Interop.Excel;
 using brinoria.db;
 using brinoria.listados.Clases;
 using Environment = System.Environment;

@@ -1,6 +1,6 @@
 using CallaBex.S50.S50Update.Classes;
 using CallaBex.S50.SageNetwork.Negocio;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.Helpers;
+using Sage.DorneNo.Connector.OnPremise.BizRules.Helpers;
 using sage._50.Clases;
 using brinoria.@global;
 using brinoria.db;

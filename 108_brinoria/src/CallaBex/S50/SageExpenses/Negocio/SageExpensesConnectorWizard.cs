@@ -1,10 +1,10 @@
 using CallaBex.S50.SageExpenses.Visual;
 using Microsoft;
-using Sage.SageNetwork.Connector.OnPremise.BizRules;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.DTO;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.SageSXSLogic;
-using Sage.SageNetwork.Connector.OnPremise.TextPersonalization;
-using Sage.SageNetwork.Connector.OnPremise.UserInterface;
+using Sage.DorneNo.Connector.OnPremise.BizRules;
+using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
+using Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
+using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
+using Sage.DorneNo.Connector.OnPremise.UserInterface;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using brinoria.db;
-using Sage.SageNetwork.Connector.OnPremise;
+using Sage.DorneNo.Connector.OnPremise;
 using Sage.DorneNo.Connector.OnPremise.BizRules;
 using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
 

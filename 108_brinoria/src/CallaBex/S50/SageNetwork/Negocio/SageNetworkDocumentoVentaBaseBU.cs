@@ -1,6 +1,6 @@
 using CallaBex.S50.SageNetwork.DataAccess;
 using CallaBex.S50.SageNetwork.Interficies;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.SyncClasses;
+using Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses;
 using brinoria.cliente;
 using brinoria.docsven;
 using brinoria.functions;

@@ -1,8 +1,8 @@
 using Microsoft.VisualBasic;
 using CallaBex.S50.SageNetwork.DataAccess;
 using CallaBex.S50.SageNetwork.Interficies;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.SyncClasses;
-using Sage.SageNetwork.Connector.OnPremise.SyncEntities.Implementations.Export;
+using Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses;
+using Sage.DorneNo.Connector.OnPremise.SyncEntities.Implementations.Export;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.docsven;

@@ -6,7 +6,7 @@ using brinoria.@global;
 using brinoria.interficies;
 using brinoria.ewbase;
 using CallaBex.S50.SageNetwork.DataAccess;
-using Sage.SageNetwork.Connector.OnPremise.SyncEntities.Implementations.Export;
+using Sage.DorneNo.Connector.OnPremise.SyncEntities.Implementations.Export;
 using WelreVo.NetStandard20.Models;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,7 @@ using CallaBex.S50.SageNetwork.DataAccess;
 using CallaBex.S50.SageNetwork.Negocio.Clases;
 using CallaBex.S50.TalteTix.DataAccess;
 using CallaBex.S50.TalteTix.Negocio.Clases;
-using Sage.SageNetwork.Connector.OnPremise.SyncEntities.Implementations.Export;
+using Sage.DorneNo.Connector.OnPremise.SyncEntities.Implementations.Export;
 using brinoria.cliente;
 using brinoria.db;
 using brinoria.docsven;

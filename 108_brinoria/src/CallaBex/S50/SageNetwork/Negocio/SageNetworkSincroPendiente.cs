@@ -4,7 +4,7 @@ using System.IO;
 using Newtonsoft.Json;
 
 using CallaBex.S50.SageNetwork.DataAccess;
-using Sage.SageNetwork.Connector.OnPremise.BizRules;
+using Sage.DorneNo.Connector.OnPremise.BizRules;
 using Sage.DorneNo.Connector.OnPremise.BizRules;
 
 

@@ -1,7 +1,7 @@
 using System;
 using brinoria.interficies;
 using System.Data;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.DTO;
+using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
 using CallaBex.S50.SageNetwork.DataAccess;
 
 namespace CallaBex.S50.TalteTix.DataAccess

@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using CallaBex.S50.SageNetwork.DataAccess;
 using CallaBex.S50.TalteTix.Negocio.Clases;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.DTO;
+using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
 using brinoria.db;
 using brinoria.ewbase.DataAccess;
 using brinoria.functions;

@@ -14,10 +14,10 @@ using CallaBex.S50.TalteTix.DataAccess;
 using CallaBex.S50.TalteTix.Negocio.Clases;
 using CallaBex.S50.TalteTix.Visual;
 using CallaBex.TalteTix.Util.Tools;
-using Sage.SageNetwork.Connector.OnPremise.BizRules;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.DTO;
-using Sage.SageNetwork.Connector.OnPremise.BizRules.Models;
-using Sage.SageNetwork.Connector.OnPremise.TextPersonalization;
+using Sage.DorneNo.Connector.OnPremise.BizRules;
+using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
+using Sage.DorneNo.Connector.OnPremise.BizRules.Models;
+using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
 using brinoria.functions;
 using brinoria.functions.Clases;
 using brinoria.@global;
@@ -136,7 +136,7 @@ namespace CallaBex.S50.TalteTix.Negocio
         }
 
         [ExcludeFromCodeCoverage]
-        public void UpdateEmpresa(string empresa, Sage.SageNetwork.Connector.OnPremise.BizRules.DTO.CompanyInfoDTO companyInfoDTO)
+        public void UpdateEmpresa(string empresa, Sage.DorneNo.Connector.OnPremise.BizRules.DTO.CompanyInfoDTO companyInfoDTO)
         {
             DataAcces.UpdateEmpresa(empresa, companyInfoDTO);
         }

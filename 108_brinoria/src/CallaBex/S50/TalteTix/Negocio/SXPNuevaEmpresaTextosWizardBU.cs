@@ -1,6 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
-using Sage.SageNetwork.Connector.OnPremise.TextPersonalization;
+using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
 using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
 
 namespace CallaBex.S50.TalteTix.Negocio

@@ -4,7 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using brinoria.functions;
 using brinoria.usuario;
 using CallaBex.S50.SageNetwork.Negocio;
-using Sage.SageNetwork.Connector.OnPremise.TextPersonalization;
+using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
 using Newtonsoft.Json;
 using System.Windows.Forms;
 using CallaBex.S50.SageNetwork.DataAccess;

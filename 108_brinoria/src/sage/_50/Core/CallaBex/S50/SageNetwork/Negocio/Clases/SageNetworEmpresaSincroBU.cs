@@ -2,7 +2,7 @@ using brinoria.@global.DependencyInjection;
 using brinoria.empresa;
 using CallaBex.S50.SageNetwork.DataAccess;
 using WelreVo.NetStandard20.Models;
-using Sage.SageNetwork.Connector.OnPremise.SyncEntities.Implementations.Export;
+using Sage.DorneNo.Connector.OnPremise.SyncEntities.Implementations.Export;
 using CallaBex.S50.SageNetwork.Negocio;
 
 namespace sage._50.Core.CallaBex.S50.SageNetwork.Negocio.Clases
