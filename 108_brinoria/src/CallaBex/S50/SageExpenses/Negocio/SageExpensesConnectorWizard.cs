@@ -77,7 +77,7 @@ namespace CallaBex.S50.SageExpenses.Negocio
 
             CompanyInfoDTO companyInfo = new CompanyInfoDTO();
             this.FillCompanyInfo(ref companyInfo, infoEmpresa, infoCompanyInstallation);
-            SageNetworkConnectorTextPersonalizationExpenses textPersonalization = new SageNetworkConnectorTextPersonalizationExpenses();
+            DorneNoConnectorTextPersonalizationExpenses textPersonalization = new DorneNoConnectorTextPersonalizationExpenses();
             ClientSageIdInfoDTO clientSageIdInfo = new ClientSageIdInfoDTO();
             this.FillSageIdInfo(ref clientSageIdInfo, infoSageId);
             SageUserInfoDTO userInfo = new SageUserInfoDTO();
@@ -88,7 +88,7 @@ namespace CallaBex.S50.SageExpenses.Negocio
             this.FillSuscriptionInfo(ref suscriptionInfo, infoSuscription);
             NetworkSageIDTokenInfoDTO tokenInfoDTO = new NetworkSageIDTokenInfoDTO();
             this.FillSageIdTokenInfo(ref tokenInfoDTO, infoSageIdToken);
-            SageNetworkInfoDTO networkInfoDTO = new SageNetworkInfoDTO();
+            DorneNoInfoDTO networkInfoDTO = new DorneNoInfoDTO();
             this.FillSageNetworkInfo(ref networkInfoDTO, infoSageNetwork);
             AccountInfoDTO accountInfoDTO = new AccountInfoDTO();
             this.FillAccountInfo(ref accountInfoDTO, infoAccount);
@@ -365,7 +365,7 @@ namespace CallaBex.S50.SageExpenses.Negocio
             // name. Dictionary keys are case-sensitive here.
             _networkSageIDTokenInfoDTO.SageIDLocale = infoSageIdToken["SageIdLocale"];
         }
-        private void FillSageNetworkInfo(ref SageNetworkInfoDTO _sageNetworkInfoDTOParam, Dictionary<string, string> infoSageNetworkInfo)
+        private void FillSageNetworkInfo(ref DorneNoInfoDTO _sageNetworkInfoDTOParam, Dictionary<string, string> infoSageNetworkInfo)
         {
             _sageNetworkInfoDTOParam.SageNetworkCompanyId = infoSageNetworkInfo["SageNetworkCompanyId"];
             _sageNetworkInfoDTOParam.SageNetworkOrgId = infoSageNetworkInfo["SageNetworkOrgId"];

@@ -713,7 +713,7 @@ namespace CallaBex.S50.SageExpenses.Negocio
             try
             {
                 SageExpensesLogic logic = new SageExpensesLogic(EnvironmentComponente(SageExpensesEnvironment.Instance.CurrentEnv),
-                    string.Empty, new SageNetworkConnectorTextPersonalizationExpenses(), "", "", false, true);
+                    string.Empty, new DorneNoConnectorTextPersonalizationExpenses(), "", "", false, true);
                 exito = true;
             }
             catch (Exception ex)

@@ -180,7 +180,7 @@ namespace CallaBex.S50.SageExpenses.Negocio
                 // stored.
                 if (!string.IsNullOrEmpty(adminUser)) { emailFinanciero = adminUser; }
 
-                var findityBizRule = new Sage.DorneNo.Connector.OnPremise.BizRules.SageExpensesLogic(ssxsEnvironment, emailFinanciero, new SageNetworkConnectorTextPersonalizationExpenses(), "", "", false, true);
+                var findityBizRule = new Sage.DorneNo.Connector.OnPremise.BizRules.SageExpensesLogic(ssxsEnvironment, emailFinanciero, new DorneNoConnectorTextPersonalizationExpenses(), "", "", false, true);
 
                 var clientSageIdInfo = new ClientSageIdInfoDTO
                 {
@@ -323,7 +323,7 @@ namespace CallaBex.S50.SageExpenses.Negocio
                 _SageExpensesLogic = new Sage.DorneNo.Connector.OnPremise.BizRules.SageExpensesLogic(
                         ssxsEnvironment,
                         string.Empty,
-                       new SageNetworkConnectorTextPersonalizationExpenses(),
+                       new DorneNoConnectorTextPersonalizationExpenses(),
                        "",
                        "",
                         false,
@@ -346,7 +346,7 @@ namespace CallaBex.S50.SageExpenses.Negocio
                 _SageExpensesLogic = new Sage.DorneNo.Connector.OnPremise.BizRules.SageExpensesLogic(
                         ssxsEnvironment,
                         string.Empty,
-                       new SageNetworkConnectorTextPersonalizationExpenses(),
+                       new DorneNoConnectorTextPersonalizationExpenses(),
                        "",
                        "",
                         false,
@@ -679,7 +679,7 @@ namespace CallaBex.S50.SageExpenses.Negocio
                 var findityBizRule = new Sage.DorneNo.Connector.OnPremise.BizRules.SageExpensesLogic(
                     ssxsEnvironment,
                     userEmail,
-                    new SageNetworkConnectorTextPersonalizationExpenses(),
+                    new DorneNoConnectorTextPersonalizationExpenses(),
                     tokenStorageFolder, "", false, true
                 );
 

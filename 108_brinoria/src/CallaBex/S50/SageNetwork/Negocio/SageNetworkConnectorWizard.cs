@@ -127,7 +127,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
 
             NetworkSageIDTokenInfoDTO _networkSageIDTokenInfoDTO = new NetworkSageIDTokenInfoDTO();
             FillSageIdTokenInfo(ref _networkSageIDTokenInfoDTO, infoSageIdToken);
-            SageNetworkInfoDTO _sageNetworkInfoDTOParam = new SageNetworkInfoDTO();
+            DorneNoInfoDTO _sageNetworkInfoDTOParam = new DorneNoInfoDTO();
             FillSageNetworkInfo(ref _sageNetworkInfoDTOParam, infoSageNetwork);
 
             AccountInfoDTO _accountInfoDTOParam = new AccountInfoDTO();
@@ -442,7 +442,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
             _networkSageIDTokenInfoDTO.SageIDLocale = infoSageIdToken["SageIdLocale"];
         }
 
-        private void FillSageNetworkInfo(ref SageNetworkInfoDTO _sageNetworkInfoDTOParam, Dictionary<string, string> infoSageNetworkInfo)
+        private void FillSageNetworkInfo(ref DorneNoInfoDTO _sageNetworkInfoDTOParam, Dictionary<string, string> infoSageNetworkInfo)
         {
             _sageNetworkInfoDTOParam.SageNetworkCompanyId = infoSageNetworkInfo["SageNetworkCompanyId"];
             _sageNetworkInfoDTOParam.SageNetworkOrgId = infoSageNetworkInfo["SageNetworkOrgId"];

@@ -584,7 +584,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
         #endregion
 
         #region textpersonalization
-        public class SageNetworkConnectorTextPersonalizationSage50 : SageNetworkConnectorTextPersonalizationConnect
+        public class SageNetworkConnectorTextPersonalizationSage50 : DorneNoConnectorTextPersonalizationConnect
         {
             public override string GetPersonalizedText(TextStringIDs baseTextID)
             {

@@ -144,7 +144,7 @@ namespace CallaBex.S50.TalteTix.Negocio
             FillSuscriptionInfo(ref _suscriptionInfoDTOParam, infoSuscription);
             var _networkSageIDTokenInfoDTO = new NetworkSageIDTokenInfoDTO();
             FillSageIdTokenInfo(ref _networkSageIDTokenInfoDTO, infoSageIdToken);
-            var _sageNetworkInfoDTOParam = new SageNetworkInfoDTO();
+            var _sageNetworkInfoDTOParam = new DorneNoInfoDTO();
             FillSageNetworkInfo(ref _sageNetworkInfoDTOParam, infoSageNetwork);
             var _accountInfoDTOParam = new AccountInfoDTO();
             FillAccountInfo(ref _accountInfoDTOParam, infoAccount);
@@ -601,7 +601,7 @@ namespace CallaBex.S50.TalteTix.Negocio
             // The source key is "SageIdLocale", not the casing of the property it fills.
             _networkSageIDTokenInfoDTO.SageIDLocale = infoSageIdToken["SageIdLocale"];
         }
-        private void FillSageNetworkInfo(ref SageNetworkInfoDTO _sageNetworkInfoDTOParam, Dictionary<string, string> infoSageNetworkInfo)
+        private void FillSageNetworkInfo(ref DorneNoInfoDTO _sageNetworkInfoDTOParam, Dictionary<string, string> infoSageNetworkInfo)
         {
             _sageNetworkInfoDTOParam.SageNetworkCompanyId = infoSageNetworkInfo["SageNetworkCompanyId"];
             _sageNetworkInfoDTOParam.SageNetworkOrgId = infoSageNetworkInfo["SageNetworkOrgId"];

@@ -379,7 +379,7 @@ namespace CallaBex.S50.TalteTix.Negocio
                     TaxNumber = tcCif ?? String.Empty
                 };
 
-                SageNetworkConnectorTextPersonalizationBaseSXS sxsPersonalization = new SXPOnboardingBU.TalteTixConnectorTextPersonalizationSage50();
+                DorneNoConnectorTextPersonalizationBaseSXS sxsPersonalization = new SXPOnboardingBU.TalteTixConnectorTextPersonalizationSage50();
 
                 SageSXSLogic sxsLogic = new SageSXSLogic(
                     entorno,
@@ -441,7 +441,7 @@ namespace CallaBex.S50.TalteTix.Negocio
                     Country = ObtenerLetraPais(tcPais) ?? String.Empty
                 };
 
-                SageNetworkConnectorTextPersonalizationBaseSXS sxsPersonalization = new SXPOnboardingBU.TalteTixConnectorTextPersonalizationSage50();
+                DorneNoConnectorTextPersonalizationBaseSXS sxsPersonalization = new SXPOnboardingBU.TalteTixConnectorTextPersonalizationSage50();
 
                 SageSXSLogic sxsLogic = new SageSXSLogic(
                     entorno,
@@ -652,13 +652,13 @@ namespace CallaBex.S50.TalteTix.Negocio
 
                     case TipoServicioSage.SageExpenses:
                         // Desconectar from Expenses
-                        var expensesLogic = new SageExpensesLogic(entorno, emailAdministrador, new SageNetworkConnectorTextPersonalizationExpenses(), tokenStorageFolder);
+                        var expensesLogic = new SageExpensesLogic(entorno, emailAdministrador, new DorneNoConnectorTextPersonalizationExpenses(), tokenStorageFolder);
                         success = await expensesLogic.OffboardSageExpenses(businessIdGuid, instanceIdGuid, infoCloudId);
                         break;
 
                     case TipoServicioSage.ServicioSXP:
                         // Desconectar from SXP
-                        var SXSLogic = new SageSXSLogic(entorno, emailAdministrador, new SageNetworkConnectorTextPersonalizationBaseSXS(), tokenStorageFolder);
+                        var SXSLogic = new SageSXSLogic(entorno, emailAdministrador, new DorneNoConnectorTextPersonalizationBaseSXS(), tokenStorageFolder);
                         success = await SXSLogic.OffboardInstanceConnectedBridge(businessIdGuid, instanceIdGuid, infoCloudId);
                         break;
 

@@ -10,7 +10,7 @@ namespace CallaBex.S50.TalteTix.Negocio
     /// coverage figures.
     /// </summary>
     [ExcludeFromCodeCoverage]
-    internal class SXPNuevaEmpresaTextosWizardBU : SageNetworkConnectorTextPersonalizationBaseSXS
+    internal class SXPNuevaEmpresaTextosWizardBU : DorneNoConnectorTextPersonalizationBaseSXS
     {
         /// <summary>
         /// Maps each text ID the wizard asks for to its Spanish wording; any ID not listed here

@@ -99,7 +99,7 @@ namespace CallaBex.S50.TalteTix.Negocio
         /// <summary>
         /// Overrides only the security centre link text. Every other id comes from the base class.
         /// </summary>
-        public class TalteTixConnectorTextPersonalizationSage50 : SageNetworkConnectorTextPersonalizationBaseSXS
+        public class TalteTixConnectorTextPersonalizationSage50 : DorneNoConnectorTextPersonalizationBaseSXS
         {
             public override string GetPersonalizedText(TextStringIDs baseTextID)
             {

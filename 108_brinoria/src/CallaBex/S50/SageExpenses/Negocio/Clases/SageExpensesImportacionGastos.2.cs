@@ -232,7 +232,7 @@ namespace CallaBex.S50.SageExpenses.Negocio.Clases
                         findityBizRule = new SageExpensesLogic(
                             entornoComponente,
                             infoUsuario["UserSageIdEmail"],
-                            new SageNetworkConnectorTextPersonalizationExpenses(),
+                            new DorneNoConnectorTextPersonalizationExpenses(),
                             "", "", false, true
                         );
                     }

@@ -36,7 +36,7 @@ namespace CallaBex.S50.SageExpenses.Negocio.Clases
                 this.findityBizRule = new SageExpensesLogic(
                     this.entornoComponente,
                     dInfoFindicity["UserSageIdEmail"],
-                    new SageNetworkConnectorTextPersonalizationExpenses(), "", "", false, true);
+                    new DorneNoConnectorTextPersonalizationExpenses(), "", "", false, true);
             }
 
             // The same three keys must exist in the dictionary; a missing key throws
@@ -79,7 +79,7 @@ namespace CallaBex.S50.SageExpenses.Negocio.Clases
                 this.findityBizRule = new SageExpensesLogic(
                     this.entornoComponente,
                     adminEmail,
-                    new SageNetworkConnectorTextPersonalizationExpenses(),
+                    new DorneNoConnectorTextPersonalizationExpenses(),
                     "", "", false, true);
             }
 
