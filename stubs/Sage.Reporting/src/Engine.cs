@@ -224,9 +224,8 @@ namespace Sage.Reporting.Services
     }
 }
 
-namespace Sage.Reporting.Engine
+namespace Sage.Reporting.Engine.Integration
 {
-    using Sage.Reporting.Engine.Integration;
     using Sage.Reporting.Services;
 
     public class ReportingEngine

@@ -83,7 +83,7 @@ namespace Sage.Reporting.Engine.Model
 
     public static class ReportFileIOFactory
     {
-        public static ReportFile CreateReportFile(string fileName, object options)
+        public static ReportFile CreateReportFile(string fileName, object options = null)
         {
             return new ReportFile(fileName);
         }
