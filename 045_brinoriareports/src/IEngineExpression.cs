@@ -65,7 +65,7 @@ namespace brinoria.reports {
 				case TipoDocumento.eTipoDocumento.Depoven:
 					lcTabla = "DEPV_ADI";
 					break;
-				case TipoDocumento.eTipoDocumento.Albven:
+				case TipoDocumento.eTipoDocumento.Albaven:
 				default:
 					lcTabla = "ALBV_ADI";
 					break;

@@ -2501,7 +2501,7 @@ namespace brinoria.reports
                 //Recuperamos la lista de filtros
                 foreach (FilterReport loFilter in _Report._Filtros)
                 {
-                    if (loFilter._TypeFilter == FilterReportBase.TypeFilter.CampoDeFiltro)
+                    if (loFilter._TypeFilter == FilterReportBase.TypeFilter.Normal)
                     {
                         //Controlamos si se ha de cambiar de fila
                         if (lnParcial == 0 || lnParcial + loFilter._Lenght > lnMaxLen)
@@ -2538,7 +2538,7 @@ namespace brinoria.reports
                             laSizes[lnRow] = loVariableFiltro.Dimension.Width;
                         }
 
-                        if (loFilter._TypeValueFilter == FilterReportBase.TypeValueFilter.Simple)
+                        if (loFilter._TypeValueFilter == FilterReportBase.TypeValueFilter.String)
                         {
                             //Añadimos el valor
                             loVariable = _AddVariable(loFilter._Value, report.AttributeCanvas, false, lnLetterSize);

@@ -2,14 +2,13 @@ using System;
 using System.IO;
 
 using brinoria.reports.Properties;
-using CallaBex.Onboarding.Properties;
 
 namespace brinoria.reports{
 
 	/// <summary>
 	/// Summary description for ReportPath.
 	/// </summary>
-	public class ReportPath : BaseReportPath{
+	public partial class ReportPath : BaseReportPath{
 		/// <summary>
 		/// The file name is set before the server path, and setting it clears the cached folder.
 		/// </summary>
@@ -17,41 +16,6 @@ namespace brinoria.reports{
 			_ReportFile=tcReportFile;
 			_PathServer=tcPathServer;
 		}
-		/// <summary>
-		/// Ruta del report Master
-		/// </summary>
-		public override string _BaseReportStoredPath{
-			get{ return Settings.Default.DirectorioReportsMaster;}
-		}
-		/// <summary>
-		/// Ruta de los informes personalizados
-		/// </summary>
-		public override string _IniPamReportStoredPath{
-			get{ return Settings.Default.DirectorioReportsPersonalizado;}
-		}
-		
-		/// <summary>
-		/// Resolved once per file name: the customised folder when the file exists there, otherwise
-		/// the master folder; returned joined with the server path.
-		/// </summary>
-		public override string _PathFolder{
-			get {
-				if (string.IsNullOrEmpty(_cPathFolder)){
-					if (File.Exists(Path.Combine(_PathServer, Path.Combine(_IniPamReportStoredPath, _ReportFile)))){
-						_cPathFolder = _IniPamReportStoredPath;
-					}
-					else{
-						_cPathFolder = _BaseReportStoredPath;
-					}
-				}
-				return Path.Combine(_PathServer, _cPathFolder);
-			}
-			set{
-				// Stores the folder relative to the server path by removing that prefix.
-				_cPathFolder=value.Replace(_PathServer, "");
-			}
-		}
-		
 		/// <summary>
 		/// Comprueba el fichero.
 		/// 1. Si existe lo duplica en el directorio raíz con el nombre del usuario.

@@ -4,8 +4,12 @@ namespace brinoria.reports
 	using System.IO;
 
 
-	public class ReportPath : BaseReportPath
+	public partial class ReportPath : BaseReportPath
 	{
+		public ReportPath()
+		{
+		}
+
 		private string _lcCaja;
 		private string _lcEmpresa;
 		/// <summary>

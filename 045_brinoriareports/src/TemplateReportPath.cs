@@ -3,7 +3,6 @@ using System.Linq;
 using System.IO;
 
 using brinoria.reports.Properties;
-using CallaBex.Onboarding.Properties;
 
 namespace brinoria.reports {
 	/// <summary>

@@ -238,7 +238,7 @@ public class JWT
         // The password is derived from the licence: SHA-512 of a fixed prefix plus the licence,
         // cut to the first 40 characters and lowercased. The user and password must both come from
         // the same licence value.
-        return GenerateSHA512String("<PASSWORD_SALT>" + lcLicencia).Substring(0, 40).ToLower();
+        return Criptografia.GenerateSHA512String("<PASSWORD_SALT>" + lcLicencia).Substring(0, 40).ToLower();
     }
 
 

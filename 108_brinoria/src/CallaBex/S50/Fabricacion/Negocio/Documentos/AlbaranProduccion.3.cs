@@ -137,7 +137,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                     }
                     // The filter takes _cAdicional after the data call above has filled it with
                     // the article name, series and lots.
-                    var fNombre = new FilterReport("Nombre", "", FilterReportBase.TypeFilter.Object);
+                    var fNombre = new FilterReport("Nombre", "", FilterReportBase.TypeFilter.Especial);
                     fNombre._Value = _cAdicional;
                     oInforme._Filtros.Add(fNombre);
                     return true;
@@ -417,7 +417,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                         }
                         // A null value is sent as an empty string, not skipped, so the report
                         // always finds the key.
-                        var fFilter = new FilterReport(sKey, objectValue == null ? "" : Convert.ToString(_FormatValue(objectValue, attr._FormatString)), FilterReportBase.TypeFilter.Object);
+                        var fFilter = new FilterReport(sKey, objectValue == null ? "" : Convert.ToString(_FormatValue(objectValue, attr._FormatString)), FilterReportBase.TypeFilter.Especial);
                         fFilter._Description = sDescription;
                         dicFilters.Add(sKey, fFilter);
                     }
