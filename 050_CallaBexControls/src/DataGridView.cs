@@ -39,7 +39,7 @@ namespace CallaBex.Controls
 
     /// <summary>
     /// Columns and Rows force header visibility; any other style restores the visibility saved
-    /// before the last change, defaulting to true.
+    /// when the grid first left it, defaulting to true.
     /// </summary>
     public DataGridViewStyles DataGridViewStyle
     {
@@ -51,8 +51,8 @@ namespace CallaBex.Controls
       {
         if (this._dataGridViewStyle == value)
           return;
-        // Saves the current header visibility before it is overwritten, so a later switch to
-        // another style can restore it.
+        // Saves the current header visibility before it is overwritten (the first saved value is
+        // kept until it is restored), so a later switch to another style can restore it.
         this._propertyHelper.Add("this.ColumnHeadersVisible", (object) this.ColumnHeadersVisible);
         this._propertyHelper.Add("this.RowHeadersVisible", (object) this.RowHeadersVisible);
         this._dataGridViewStyle = value;

@@ -11,11 +11,12 @@ namespace CallaBex.Controls
     private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
 
     /// <summary>
-    /// Saves the value under the name, replacing any value saved before.
+    /// Saves the value under the name; a value saved before and not yet read back is kept.
     /// </summary>
     public void Add(string name, object value)
     {
-      this._values[name] = value;
+      if (!this._values.ContainsKey(name))
+        this._values.Add(name, value);
     }
 
     /// <summary>

@@ -7,8 +7,6 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
-using Sage.Data.Exchange;
-using Sage.Data.Exchange.Model;
 
 namespace Tests.SageDataExchangeTordeTixConfigur
 {
@@ -66,16 +64,5 @@ namespace Tests.SageDataExchangeTordeTixConfigur
 			Thread.Sleep(50);
 			_listener.Close();
 		}
-	}
-
-	// The office connectivity adapter the configuration class looks for (the tree has none).
-	[ConnectivityAdapter]
-	public class ConfigurationTestOfficeAdapter : ConnectivityAdapter
-	{
-		protected override string OnGetId() { return "Sage.Data.Exchange.GraphExcelAPI"; }
-		protected override string OnGetName() { return "Office"; }
-		protected override string OnGetDescription() { return "Office"; }
-		protected override Task<IDataSyncUploadContext> OnCreateUpload(DataContext context) { return Task.FromResult((IDataSyncUploadContext)null); }
-		protected override Task<IDataSyncDownloadContext> OnCreateDownload(DataContext context) { return Task.FromResult((IDataSyncDownloadContext)null); }
 	}
 }

@@ -82,6 +82,20 @@ namespace Tests.CallaBexControls
         }
 
         [Fact]
+        public void DataGridViewBackToNormalShowsTheHeadersItHadBeforeTheStyles()
+        {
+            using (var grid = new CallaBex.Controls.DataGridView())
+            {
+                grid.DataGridViewStyle = DataGridViewStyles.Rows;
+                Assert.False(grid.ColumnHeadersVisible);
+
+                grid.DataGridViewStyle = DataGridViewStyles.Normal;
+                Assert.True(grid.ColumnHeadersVisible);
+                Assert.True(grid.RowHeadersVisible);
+            }
+        }
+
+        [Fact]
         public void AllowUserToDeleteColumnTurnsSortingOffAndBack()
         {
             using (var grid = new CallaBex.Controls.DataGridView())

@@ -236,8 +236,8 @@ namespace Tests.SageO365ManagementClasses
 
     /// <summary>
     /// 053's settings are read from a file once per process and kept: the tests that sign in through
-    /// them (here and in 011's) point them at their own token service for the call and give them back
-    /// afterwards, so 053's own tests keep theirs.
+    /// them (here and in 011's) take the file 053 ships beside its library, point its token service
+    /// at their own for the call and give the settings back afterwards, so 053's own tests keep theirs.
     /// </summary>
     internal static class O365TokenService
     {
@@ -247,13 +247,10 @@ namespace Tests.SageO365ManagementClasses
             object keptCache = cache.GetValue(null);
             string keptFile = Config.fileAppConfig;
             string file = Path.Combine(Path.GetTempPath(), "Sage.O365Auth-" + Guid.NewGuid().ToString("N") + ".json");
-            File.WriteAllText(file, new JObject
-            {
-                ["UnencriptedConfig"] = "1",
-                ["OrganizationalAccountClientId"] = "client-1",
-                ["OrganizationalAccountRedirectUri"] = "https://localhost/redirect",
-                ["UrlTokenService"] = tokenUrl,
-            }.ToString(), Encoding.UTF8);
+            // Beside the library as built (CodeBase), not beside the runner's shadow copy of it.
+            var settings = JObject.Parse(File.ReadAllText(new Uri(typeof(Config).Assembly.CodeBase).LocalPath + ".json", Encoding.UTF8));
+            settings["UrlTokenService"] = tokenUrl;
+            File.WriteAllText(file, settings.ToString(), Encoding.UTF8);
             try
             {
                 cache.SetValue(null, null);
