@@ -285,10 +285,16 @@ namespace Sage.XBRL
 		}
 
 		/// <summary>
-		/// Versión del programa D2 (D2File).
+		/// Versión del programa D2 (D2File); vacía si no está instalado.
 		/// </summary>
 		public string ProductVersion()
 		{
+			// Sin el D2 instalado no hay versión: "" (los llamadores la comparan como texto y la
+			// leen con Version.TryParse).
+			if (!File.Exists(D2File))
+			{
+				return "";
+			}
 			return FileVersionInfo.GetVersionInfo(D2File).ProductVersion ?? "";
 		}
 
@@ -426,11 +432,25 @@ namespace Sage.XBRL
 		}
 
 		/// <summary>
-		/// Evalúa cada método EvalCode con ErrorBOEAttribute de las expresiones, por Tipo y Orden.
+		/// Los juegos de reglas (Tipo de ErrorBOEAttribute) que se aplican a cada modelo: los de
+		/// datos y los de cuadres del propio modelo (Normal 0 y 1, Abreviado 2 y 3, Pymes 5 y 6) y
+		/// los comunes a todos (8, 9 y 10). Los del modelo mixto (11 y 12) no tienen TiposBalance.
+		/// </summary>
+		private static readonly Dictionary<TiposBalance, int[]> ReglasDelModelo = new Dictionary<TiposBalance, int[]>
+		{
+			{ TiposBalance.Normal, new[] { 0, 1, 8, 9, 10 } },
+			{ TiposBalance.Abreviado, new[] { 2, 3, 8, 9, 10 } },
+			{ TiposBalance.Pymes, new[] { 5, 6, 8, 9, 10 } },
+		};
+
+		/// <summary>
+		/// Evalúa cada método EvalCode con ErrorBOEAttribute de las expresiones de los juegos de
+		/// reglas del modelo del depósito (DatosCabecera.TipoBalance), por Tipo y Orden.
 		/// Los avisos (Tipo 8 y 10) son errores recomendados; los demás, de validación.
 		/// </summary>
 		private void EvaluarExpresiones()
 		{
+			int[] tipos = ReglasDelModelo[DatosCabecera.TipoBalance];
 			Type tipo = Type.GetType(TipoExpresiones);
 			if (tipo == null)
 			{
@@ -441,7 +461,7 @@ namespace Sage.XBRL
 			MethodInfo getValue = tipo.GetMethod("GetValue", new[] { typeof(string) });
 			var reglas = tipo.GetMethods()
 				.Select(m => new { Metodo = m, Regla = (ErrorBOEAttribute)Attribute.GetCustomAttribute(m, typeof(ErrorBOEAttribute)) })
-				.Where(r => r.Regla != null)
+				.Where(r => r.Regla != null && tipos.Contains(r.Regla.Tipo))
 				.OrderBy(r => r.Regla.Tipo).ThenBy(r => r.Regla.Orden);
 			foreach (var r in reglas)
 			{
