@@ -124,10 +124,10 @@ namespace CallaBex.AutoUpdateClient.RemotableObject
 
             try
             {
-                // CodeBase is a file URI, so the URI is turned back into a local path; an error
-                // here gives an empty path.
-                var uri = new Uri(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase), FILE_NAME));
-                ret = uri.LocalPath;
+                // CodeBase is a file URI, so the URI is turned back into a local path first; an
+                // error here gives an empty path.
+                var uri = new Uri(Assembly.GetExecutingAssembly().CodeBase);
+                ret = Path.Combine(Path.GetDirectoryName(uri.LocalPath), FILE_NAME);
             }
             catch
             {

@@ -49,7 +49,7 @@ namespace AutoUpdatesBackupCA
                     UseShellExecute = true,
                     Verb = "runas",
                     FileName = System.Windows.Forms.Application.ExecutablePath,
-                    Arguments = args[0],
+                    Arguments = "\"" + string.Join("\" \"", args) + "\"",
                 };
 
                 Process process = new Process()

@@ -409,7 +409,7 @@ namespace Sage.Central.AutoUpdateManager
             IDictionary<Guid, ISoftwareUpdateTicket> tickets = TicketManager.LoadSavedTickets(entity);
             foreach (SoftwareUpdateTicket ticket in tickets.Values.Cast<SoftwareUpdateTicket>().Where(t =>
                 (t.State == SoftwareUpdateTicketState.DownloadCompleted || t.State == SoftwareUpdateTicketState.ProcessingInterupted) &&
-                File.Exists(t.File)).OrderBy(t => t.VersionNumber).ToList())
+                File.Exists(t.File)).OrderBy(t => VersionOf(t.VersionNumber)).ToList())
             {
                 ticket.State = SoftwareUpdateTicketState.InstallInProgress;
                 TicketManager.SaveTickets(entity, tickets);
@@ -446,6 +446,16 @@ namespace Sage.Central.AutoUpdateManager
                 TicketManager.SaveTickets(entity, tickets);
             }
             return ok;
+        }
+
+        /// <summary>
+        /// The version number as a version, so that 10.0 comes after 9.0; one that is no version
+        /// comes first.
+        /// </summary>
+        private static Version VersionOf(string versionNumber)
+        {
+            Version version;
+            return Version.TryParse(versionNumber, out version) ? version : new Version();
         }
 
         private static UpdateType GetUpdateType(SoftwareUpdateTicket ticket)

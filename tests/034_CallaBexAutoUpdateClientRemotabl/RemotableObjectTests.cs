@@ -64,6 +64,37 @@ namespace Tests.CallaBexAutoUpdateClientRemotableObject
         }
 
         [Fact]
+        public void InstallTakesTheDownloadedUpdatesInTheOrderOfTheirVersions()
+        {
+            string key = Path.Combine(service.Root, "v.key");
+            string conf = "<EntityConfiguration><ProductId>Tests.Product</ProductId><KeyFile>" + key + "</KeyFile><VersionInstalled>8.0</VersionInstalled></EntityConfiguration>";
+            Assert.Equal(0, Programs.Run(service.Helper, "-CREATE_ENTITY", "-PRODUCTID=Tests.Product", "-VERSION=8.0", "-KEYFILE=" + key));
+
+            Assert.True(service.Remote("ManualCheckAndDownload").ManualCheckAndDownload(conf));
+            Assert.True(service.Remote("Install").Install(conf));
+
+            Assert.StartsWith("Tests.Product|10.0|", File.ReadAllText(Path.Combine(service.Folder, "installed.txt")));
+        }
+
+        [Fact]
+        public void TheWizardMarkIsKeptAndAnEntityCreatedAfterItTakesTheGivenModes()
+        {
+            string key = Path.Combine(service.Root, "m.key");
+            service.Remote("SetMarkWizard").SetMarkWizard(true);
+            try
+            {
+                Assert.True(service.Remote("GetMarkWizard").GetMarkWizard());
+                Assert.Equal(0, Programs.Run(service.Helper, "-CREATE_ENTITY", "-PRODUCTID=Mark.Product", "-VERSION=2024.1", "-KEYFILE=" + key, "-UPDATEMODECHECK=Automatic"));
+                string info = service.Remote("GetInfoEntity").GetInfoEntity("<Entity><ProductId>Mark.Product</ProductId><KeyFile>" + key + "</KeyFile></Entity>");
+                Assert.Equal("Automatic", Value(info, "UpdateModeForCheckUpdates"));
+            }
+            finally
+            {
+                service.Remote("SetMarkWizard").SetMarkWizard(false);
+            }
+        }
+
+        [Fact]
         public void DownloadFailsWhenTheUpdateServerFailsAndInstallFailsWithoutAPlugIn()
         {
             string key = Path.Combine(service.Root, "b.key");

@@ -21,7 +21,7 @@ namespace Tests.SageCentralAutoUpdateManagerService
     /// The Live Update service installed in a folder of its own (a copy of 088's bin folder as the
     /// update client's folder), started under Mono's service host on 127.0.0.1, with an update
     /// server on 127.0.0.1 that offers one update (2024.2, pkg.zip) to every product but
-    /// "Broken.Product", for which it fails.
+    /// "Broken.Product", for which it fails, and two (10.0 and 9.0) to version 8.0.
     /// </summary>
     public class LiveUpdateService : IDisposable
     {
@@ -113,6 +113,9 @@ namespace Tests.SageCentralAutoUpdateManagerService
                 }
                 else if (context.Request.Url.AbsolutePath.EndsWith("pkg.zip"))
                     body = Encoding.ASCII.GetBytes("package 2024.2");
+                else if (query.Contains("version=8.0"))
+                    body = Encoding.UTF8.GetBytes("<Updates><Update Id=\"" + Guid.NewGuid() + "\" Version=\"10.0\" Url=\"pkg.zip\" />" +
+                        "<Update Id=\"" + Guid.NewGuid() + "\" Version=\"9.0\" Url=\"pkg.zip\" /></Updates>");
                 else
                     body = Encoding.UTF8.GetBytes("<Updates><Update Id=\"" + UpdateId + "\" Version=\"2024.2\" Type=\"Important\" FriendlyName=\"2024.2\" Description=\"Mejoras\" Size=\"14\" Url=\"pkg.zip\" /></Updates>");
                 context.Response.ContentLength64 = body.Length;
