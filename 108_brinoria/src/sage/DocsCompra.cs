@@ -2,10 +2,8 @@ using System;
 using System.ComponentModel;
 using brinoria.docscompra;
 
-namespace sage
+namespace brinoria
 {
-    namespace ew
-    {
         namespace docscompra
         {
             public partial class DocsCompra
@@ -81,5 +79,4 @@ namespace sage
 
             }
         }
-    }
 }

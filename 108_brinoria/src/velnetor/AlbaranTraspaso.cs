@@ -8,7 +8,6 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.global;
 using brinoria.ewbase;
-using brinoria.ewbase.I18N;
 using brinoria.interficies;
 
 namespace velnetor {

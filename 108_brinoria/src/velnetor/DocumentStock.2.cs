@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using brinoria.controls;
 using brinoria.functions;
 using brinoria.articulo;
 using brinoria.interficies;

@@ -4,30 +4,13 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
-using brinoria.basededatos;
 using brinoria.ewbase;
-using brinoria.xml;
 using brinoria.interficies;
-using brinoria.controles;
 using brinoria.usuario;
-using brinoria.licensing;
-using brinoria.permisos;
-using brinoria.dataxml.ew_packageinfo;
 
 using Type = System.Type;
 using System.Runtime.Serialization.Formatters.Binary;
 using brinoria.global;
-using brinoria.articulos;
-using brinoria.integracionprevisita;
-using brinoria.entidades;
-using sage.entidades.comercrm.api;
-using brinoria.dataxml.ew_customerinfo;
-using brinoria.dataxml.ew_filesinfo_meta;
-using brinoria.utiles;
-using brinoria.structuralbases;
-using brinoria.ventas;
-using brinoria.compras;
-using brinoria.dataxml.ew_filesinfo;
 
 using brinoria.reports;
 

@@ -7,7 +7,6 @@ using System.Globalization;
 using brinoria;
 using brinoria.articulo;
 using brinoria.@global;
-using brinoria.marketing;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.interficies;

@@ -3,20 +3,10 @@ using System.Collections.Generic;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Linq;
-using brinoria.common;
-using brinoria.dbatool;
-using brinoria.dbatool.Columnas;
-using brinoria.dbatool.Tablas;
-using brinoria.cache;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.framework;
 using brinoria.interficies;
-using brinoria.orm;
-using brinoria.desktopv;
-using brinoria.controles;
 using Newtonsoft.Json;
-using brinoria.platform;
 namespace velnetor
 {
 	public partial class DocumentStock<_TipoDocumentLinea> : ewMante, IDocumentoBase, IMante, IDocumentoImprimible, ISageReportsFilterProvider, ISageReportsDataProvider, IDocument<_TipoDocumentLinea>, IGestionDocumental, IProgresoObservable<ProgresoProceso>, IProgresoObserver<ProgresoProceso> where _TipoDocumentLinea : IDocStockLinea

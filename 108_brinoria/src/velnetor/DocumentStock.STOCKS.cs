@@ -6,19 +6,13 @@ using System.Windows.Forms;
 using CallaBex.S50.Addons;
 
 using brinoria.articulo;
-using brinoria.children;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.ormas;
 using velnetor;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.ef.interficies;
-using brinoria.extensiones;
 
 using static brinoria.db.DB;
-using brinoria.ef.@global;
-using brinoria.ef.argumentos;
 
 namespace velnetor
 {

@@ -4,16 +4,8 @@ using System.Data.SqlTypes;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using brinoria.@global;
-using brinoria.controls;
-using brinoria.application;
 using brinoria.db;
-using brinoria.events;
-using brinoria.exceptions;
-using brinoria.internationalization;
-using brinoria.reports.prints;
-using brinoria.services;
 using brinoria.articulo;
-using brinoria.countries;
 using brinoria.empresa;
 
 namespace velnetor

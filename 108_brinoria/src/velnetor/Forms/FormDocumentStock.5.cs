@@ -1,13 +1,8 @@
 using brinoria.articulo;
 using brinoria.botones;
-using brinoria.comun.db;
 using brinoria.ewbase;
 using brinoria.formul;
-using brinoria.ewdb;
-using brinoria.FormulReports;
 using brinoria.interficies;
-using brinoria.pages;
-using brinoria.sql;
 using velnetor;
 using System.Data;
 using System.Windows.Forms;

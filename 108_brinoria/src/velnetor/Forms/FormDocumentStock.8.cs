@@ -2,32 +2,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using brinoria.articulo;
 using brinoria.db;
-using brinoria.debug;
 using brinoria.ewbase;
-using brinoria.fabrica;
 using brinoria.formul;
-using brinoria.general;
-using brinoria.iemanuf;
-using brinoria.iempresa;
-using brinoria.ieventes;
-using brinoria.impor.OptionSave;
 using brinoria.interficies;
-using brinoria.isage50;
-using brinoria.ivariables;
-using brinoria.log;
-using brinoria.objetos.UserControls.ClassBases;
-using brinoria.objetos.UserControls.DataGridView;
-using brinoria.objetos.UserControls.Taller;
-using brinoria.paises;
-using velnetor.Comun;
-using velnetor.Controls;
-using velnetor.Log;
-using velnetor.Utilidades;
-using brinoria.ticketbai;
-using brinoria.tickets;
-using brinoria.tipos;
-using brinoria.utilidades;
-using brinoria.v5_2;
 
 namespace velnetor.Forms
 {

@@ -1,15 +1,12 @@
 using Microsoft.CSharp.RuntimeBinder;
 using brinoria.articulo;
-using brinoria.controles;
 using brinoria.ewbase.Clases;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.logica;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using velnetor.Logica;
 using brinoria.usuario;
 using System;
 using System.Collections.Generic;

@@ -1,22 +1,16 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using velnetor.Forms.Utils;
 using System.Linq;
 using System.ComponentModel;
 using System;
 using brinoria.objetos;
 using brinoria.txtbox.UserControls;
 using brinoria.functions;
-using brinoria.sqlfunctions;
 using System.Drawing;
-using velnetor.display;
-using sage.msgloc;
 using brinoria.ewbase.Clases;
 using brinoria.interficies;
-using brinoria.display;
 using brinoria.formul;
-using static velnetor.Funciones.StocksFunciones;
 
 namespace velnetor.Forms
 {

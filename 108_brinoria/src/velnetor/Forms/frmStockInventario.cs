@@ -7,7 +7,6 @@ using brinoria.functions;
 using brinoria.@global;
 using System.Collections.Generic;
 using brinoria.ewbase.Clases;
-using brinoria.@static;
 using System.Linq;
 using System.Drawing;
 using brinoria.interficies;

@@ -22,7 +22,6 @@ using brinoria.interficies;
 using brinoria.lote.Clases;
 using brinoria.listados.DataAccess;
 using brinoria.o365.Clases;
-using brinoria.registro.account;
 using brinoria.serie;
 using brinoria.serie.DataAccess.Clases;
 using brinoria.serie.DataAccess.Interfaces;

@@ -11,7 +11,6 @@ using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.txtbox.UserControls;
-using brinoria.wc;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -10,24 +10,14 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.PowerPacks;
 using Newtonsoft.Json.Linq;
-using sage._50.Interfaces;
-using brinoria.@string;
-using brinoria.automation;
-using brinoria.cursor;
 using brinoria.db;
-using brinoria.eventArgs;
-using brinoria.formulario.cosOtrosProgramas;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.images;
 using brinoria.interficies;
 using brinoria.netvfp;
-using brinoria.nuevaversion;
 using brinoria.objetos;
-using brinoria.objetos.sageconnect;
 using brinoria.objetos.Widgets;
-using brinoria.sistemas;
-using brinoria.ventallasbase;
 
 namespace sage._50.Forms
 {

@@ -10,49 +10,22 @@ using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
 using brinoria.@global;
 using brinoria.db;
-using brinoria.elem.Enumeraciones;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.menu;
 using brinoria.objetos;
 using brinoria.objetos.Widgets;
-using brinoria.tablas;
-using brinoria.tablas.Asistentes;
-using brinoria.tablas.Com;
-using brinoria.tablas.Form;
-using sage.Reporting.Client;
 using CallaBex.Controls;
 using CallaBex.S50.Addons;
 using CallaBex.S50.Features;
-using CallaBex.S50.Serialization.Features;
 using CallaBex.S50.Update;
-using Sage.Net.Api.ApiClient;
-using Sage.Net.Api.Interface;
-using sage._50.Addons.Frases.CAdeN.Managers;
-using sage._50.Forms.UserControls;
-using sage._50.misc;
-using sage._50.objetos.CustomMessageBox;
 using sage._50.UserControls;
-using brinoria.config;
-using brinoria.AseguracionSocketCliente;
-using brinoria.modulocontable.Contabilidad.CierreEjercicio;
-using brinoria.modulocontable.Contabilidad.ConfiguracionTotalizacion;
-using brinoria.modulocontable.Contabilidad.Gestion;
-using brinoria.tablas.Contabilidad;
-using brinoria.modulocontable.Contabilidad.PlanContable;
-using brinoria.functions.Repository;
 using Log = log4net.ILog;
 using LogManager = log4net.LogManager;
-using brinoria.tablas.GestionDocumental;
-using sage._50.Managers;
-using CallaBex.S50.Infraestructure;
 using CallaBex.SII.Interfaces;
 using Sage.O365Management;
 using CallaBex.ERP.SEPA;
-using CallaBex.ERP.SEPA.Interface;
-using brinoria.objetos.JiraFeedback;
 using System.Threading.Tasks;
 
 namespace sage._50.Forms
@@ -578,7 +551,7 @@ namespace sage._50.Forms
                         {
                             oPanelAviso = new VerifactuMantenteActualizado();
                         }
-                        else if (stado == ValidaFramework48.State.Unknown)
+                        else if (stado == ValidaFramework48.State.UnInstalled)
                         {
                             oPanelAviso = new FrameworkNoInstalado();
 

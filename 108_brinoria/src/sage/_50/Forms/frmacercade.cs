@@ -1,5 +1,4 @@
 using CallaBex.S50.S50Update.Classes;
-using sage._50.UPDATE;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.ewbase;

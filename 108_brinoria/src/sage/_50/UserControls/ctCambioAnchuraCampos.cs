@@ -11,7 +11,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static CambioAnchuraCampos;
 using brinoria.objetos;
 using brinoria.db;
 using CallaBex.S50.Addons;

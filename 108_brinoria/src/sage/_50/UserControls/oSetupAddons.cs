@@ -11,7 +11,6 @@ namespace sage._50.UserControls
     using System.Windows.Forms;
     using brinoria.formul;
     using brinoria.db;
-    using brinoria.controles;
     using brinoria.@global;
     using brinoria.ewbase.Clases;
     using brinoria.functions;
