@@ -22,11 +22,6 @@ using OsatuCabeceraCom = CallaBex.TicketBAI.Entities.ComModel.Osatu.V1_0.Cabecer
 
 namespace Tests.CallaBexTicketBAI
 {
-    /// <summary>
-    /// The agency's schemas are not in the tree, and Xml.ValidateXml looks for them in the DLL's folder
-    /// upper-cased: GenerateCom stops there (code 5001) after it has written the signed document, so the
-    /// identifier and the QR that come after the validation are not reached on these machines.
-    /// </summary>
     public class TicketBAIProcessTests : IDisposable
     {
         private const string Emisor = "B12345678";
@@ -134,10 +129,44 @@ namespace Tests.CallaBexTicketBAI
         {
             process.Config = NewConfig();
             process.OutputFileName = output;
-            Assert.False(process.GenerateCom());
-            // It stops at the validation against the agency's schema, which is not beside the DLL.
-            Assert.Contains("Esquema", process.MsgError);
+            Assert.True(process.GenerateCom(), process.MsgError);
             return process;
+        }
+
+        [Fact]
+        public void GeneratesValidatesAndSendsTheInvoiceWithItsIdentifierAndQR()
+        {
+            string recibido = null;
+            string host = Serve(200, Respuesta("00", ""), body => recibido = body);
+            Config config = NewConfig();
+            config.EnvioDiferido = false;
+            config.SendFact = new SendFact { Territorio = "4", Host = host };
+            var process = new Process { TicketBaiCom_V1_0 = Factura("1", null), Config = config, OutputFileName = Path.Combine(_folder, "A-1.txt") };
+
+            Assert.True(process.GenerateCom(), process.MsgError);
+
+            Assert.StartsWith("TBAI-" + Emisor + "-", process.GetStringTBAI);
+            Assert.Contains("-" + process.SignatureString.Substring(0, 13) + "-", process.GetStringTBAI);
+            Assert.StartsWith("https://batuz.example/QRTBAI?id=TBAI-" + Emisor + "-", process.GetStringQR);
+            Assert.Contains("&s=A&nf=1&i=121.00&cr=", process.GetStringQR);
+            var enviado = new XmlDocument();
+            enviado.LoadXml(recibido);
+            Assert.Equal("TicketBai", enviado.DocumentElement.LocalName);
+            Assert.Equal("CSV-0001", process.TicketBaiResponseCom.Salida.CSV);
+        }
+
+        [Fact]
+        public void AnInvoiceWithoutItsDescriptionIsRefusedByTheSchema()
+        {
+            TicketBaiCom factura = Factura("1", null);
+            factura.Factura.DatosFactura.DescripcionFactura = null;
+            var process = new Process { TicketBaiCom_V1_0 = factura, Config = NewConfig(), OutputFileName = Path.Combine(_folder, "A-1.txt") };
+
+            Assert.False(process.GenerateCom());
+
+            Assert.Contains("Esquema", process.MsgError);
+            Assert.Contains("ImporteTotalFactura", process.MsgError);
+            Assert.Equal("", process.GetStringTBAI);
         }
 
         [Fact]

@@ -78,11 +78,8 @@ namespace CallaBex.TicketBAI.Tools
                 VersionXsd = "1-2-2";
             }
 
-            // This is the folder that holds this DLL, upper-cased, with a trailing separator. The
-            // schema files are looked up there. Because of the upper-casing, the path only
-            // resolves on a file system that ignores case.
-            var assembly = System.Reflection.Assembly.GetExecutingAssembly().Location.ToUpper()
-                   .Replace("CALLABEX.TICKETBAI.DLL", "");
+            // This is the folder that holds this DLL. The schema files are looked up there.
+            var assembly = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 
             var pathXsd = pathXml;
             var targetNamespace = "";
@@ -93,32 +90,32 @@ namespace CallaBex.TicketBAI.Tools
             // the ordinary one.
             if (tipoOpercion.EsOperacionOsatu)
             {
-                pathXsdVersion += "\\Osatu_ticketBaiV"+ VersionXsd +".xsd";
+                pathXsdVersion = Path.Combine(pathXsdVersion, "Osatu_ticketBaiV"+ VersionXsd +".xsd");
                 targetNamespace = "urn:ticketbai:osatu";
             }
             else if (tipoOpercion.EsOperacionAnulacion)
             {
                 if (tipoOpercion.EsOperacionZuzendu) // Anulacion por zuzendu
                 {
-                    pathXsdVersion += "\\zuzenduanula_ticketbaiv"+ VersionXsd + ".xsd";
+                    pathXsdVersion = Path.Combine(pathXsdVersion, "zuzenduanula_ticketbaiv"+ VersionXsd + ".xsd");
                     targetNamespace = "urn:ticketbai:zuzendu-baja";
                 }
                 else
                 {
-                    pathXsdVersion += "\\Anula_ticketBaiV" + VersionXsd + ".xsd";
+                    pathXsdVersion = Path.Combine(pathXsdVersion, "Anula_ticketBaiV" + VersionXsd + ".xsd");
                     // Schema version "1-0" uses a URL namespace, and later versions use a URN.
                     targetNamespace = VersionXsd == "1-0" ? "http://ticketbai.eus/anulacion" : "urn:ticketbai:anulacion";
                 }
             }
             else if (tipoOpercion.EsOperacionZuzendu)
             {
-                pathXsdVersion += "\\zuzendualta_ticketbaiv"+ VersionXsd + ".xsd";
+                pathXsdVersion = Path.Combine(pathXsdVersion, "zuzendualta_ticketbaiv"+ VersionXsd + ".xsd");
                 targetNamespace = "urn:ticketbai:zuzendu-alta";
             }
             else
             {
                 // Alta --> Normal;
-                pathXsdVersion += "\\ticketBaiV" + VersionXsd + ".xsd";
+                pathXsdVersion = Path.Combine(pathXsdVersion, "ticketBaiV" + VersionXsd + ".xsd");
                 targetNamespace = VersionXsd == "1-0" ? "http://ticketbai.eus" : "urn:ticketbai:emision";
             }
 

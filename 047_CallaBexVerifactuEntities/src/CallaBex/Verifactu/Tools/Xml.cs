@@ -246,9 +246,8 @@ namespace CallaBex.Verifactu.Tools
 			if ( VersionXsd.Equals( "Version10" ) )
 				VersionXsd = "V1-0";
 
-			// Strips the dll file name after upper-casing the whole path, so assemblyFolder is the
-			// upper-cased folder; renaming the dll breaks this.
-			string assemblyFolder = Assembly.GetExecutingAssembly().Location.ToUpper().Replace( "CALLABEX.VERIFACTU.DLL", "" );
+			// The folder that holds this dll.
+			string assemblyFolder = Path.GetDirectoryName( Assembly.GetExecutingAssembly().Location );
 			string esquemaFile = string.Empty;
 			string filePath = string.Empty;
 			string filePath2 = string.Empty;
