@@ -70,7 +70,7 @@ namespace Tests.CallaBexBatuzEntities
         }
 
         [Fact]
-        public void Book140_IsWrittenAsTheAnnulationRequest_AndStopsAtTheMissingAgencySchemas()
+        public void Book140_IsWrittenAsTheAnnulationRequest_AndValidatedAgainstTheAgencySchema()
         {
             string xml = Path.Combine(_dir, "bienes140.xml");
             var process = new Process { Model = ModeloEnum._140, Config = NewConfig("http://127.0.0.1:1/") };
@@ -79,10 +79,7 @@ namespace Tests.CallaBexBatuzEntities
 
             bool ok = process.GenerateCom();
 
-            // The request is serialised; validation then needs EsquemasXSD\ beside the DLL, which
-            // the tree does not hold.
-            Assert.False(ok);
-            Assert.StartsWith("4001", process.MsgError.Substring(process.MsgError.IndexOf("4001")));
+            Assert.True(ok, process.MsgError);
             XElement root = XDocument.Load(xml).Root;
             Assert.Equal("LROEPF140BienesAltaAnulacionPeticion", root.Name.LocalName);
             Assert.Equal("https://www.batuz.eus/fitxategiak/batuz/LROE/esquemas/LROE_PF_140_3_1_Bienes_Alta_AnulacionPeticion_V1_0_0.xsd", root.Name.NamespaceName);
@@ -111,7 +108,7 @@ namespace Tests.CallaBexBatuzEntities
             process.TypeBook = book;
             process.OutputFileName = xml;
 
-            Assert.False(process.GenerateCom());
+            Assert.True(process.GenerateCom(), process.MsgError);
 
             XElement root = XDocument.Load(xml).Root;
             Assert.Equal("LROEPJ240FacturasEmitidasConSGAltaPeticion", root.Name.LocalName);
@@ -119,7 +116,64 @@ namespace Tests.CallaBexBatuzEntities
             Assert.Contains("VElDS0VUQkFJ", root.ToString());
         }
 
-        /// <summary>A one-request HTTP server on 127.0.0.1 standing for the agency host.</summary>
+        [Fact]
+        public void Book140_WithoutItsTaxpayersNif_IsRefusedByTheAgencySchema()
+        {
+            Com140.Annulation.Bienes_Alta_AnulCom book = Book140();
+            book.Cabecera.ObligadoTributario.NIF = null;
+            var process = new Process { Model = ModeloEnum._140, Config = NewConfig("http://127.0.0.1:1/") };
+            process.TypeBook = book;
+            process.OutputFileName = Path.Combine(_dir, "bienes140.xml");
+
+            Assert.False(process.GenerateCom());
+
+            Assert.Contains("Esquema", process.MsgError);
+            Assert.Contains("ApellidosNombreRazonSocial", process.MsgError);
+        }
+
+        [Fact]
+        public void Book140_IsGeneratedValidatedAndSentAtOnce()
+        {
+            const string answer = "<LROEPF140BienesAltaAnulacionRespuesta><Registros><Registro><EstadoRegistro>Correcto</EstadoRegistro></Registro></Registros></LROEPF140BienesAltaAnulacionRespuesta>";
+            using (var agency = new AgencyStub("Correcto", answer))
+            {
+                string xml = Path.Combine(_dir, "inmediato140.xml");
+                Config config = NewConfig(agency.Url);
+                config.EnvioDiferido = false;
+                var process = new Process { Model = ModeloEnum._140, Config = config };
+                process.TypeBook = Book140();
+                process.OutputFileName = xml;
+
+                Assert.True(process.GenerateCom(), process.MsgError);
+                agency.Dispose();
+
+                Assert.Equal(File.ReadAllText(xml), agency.Body);
+                Assert.Contains("\"apa\": \"3.1\"", agency.Data);
+                Assert.Equal(answer, config.SendFact.MsgAnswerRequest);
+                Assert.Equal("", process.MsgError);
+            }
+        }
+
+        [Fact]
+        public void Send_ThreeBooksInARowToTheSameHost()
+        {
+            const string answer = "<LROEPF140BienesAltaAnulacionRespuesta><Registros><Registro><EstadoRegistro>Correcto</EstadoRegistro></Registro></Registros></LROEPF140BienesAltaAnulacionRespuesta>";
+            using (var agency = new AgencyStub("Correcto", answer, 3))
+            {
+                string xml;
+                Process process = Generated140(agency, out xml);
+
+                // Each send gives its connection back; otherwise the third waits for a free one
+                // until it times out.
+                for (int i = 0; i < 3; i++)
+                {
+                    process.Config.SendFact.XmlFact = xml;
+                    Assert.True(process.Send(), "send " + (i + 1) + ": " + process.MsgError);
+                }
+            }
+        }
+
+        /// <summary>An HTTP server on 127.0.0.1 standing for the agency host, for one request or more.</summary>
         private sealed class AgencyStub : IDisposable
         {
             private readonly HttpListener _listener = new HttpListener();
@@ -127,7 +181,7 @@ namespace Tests.CallaBexBatuzEntities
             public readonly string Url;
             public string Body, Data, Encoding;
 
-            public AgencyStub(string tipoRespuesta, string answer)
+            public AgencyStub(string tipoRespuesta, string answer, int requests = 1)
             {
                 var l = new TcpListener(IPAddress.Loopback, 0); l.Start();
                 int port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
@@ -136,6 +190,8 @@ namespace Tests.CallaBexBatuzEntities
                 _listener.Start();
                 _thread = new Thread(() =>
                 {
+                  for (int i = 0; i < requests; i++)
+                  {
                     HttpListenerContext ctx = _listener.GetContext();
                     Data = ctx.Request.Headers["eus-bizkaia-n3-data"];
                     Encoding = ctx.Request.Headers["Content-Encoding"];
@@ -143,8 +199,10 @@ namespace Tests.CallaBexBatuzEntities
                     using (var r = new StreamReader(zip)) Body = r.ReadToEnd();
                     ctx.Response.Headers.Add("eus-bizkaia-n3-tipo-respuesta", tipoRespuesta);
                     byte[] b = System.Text.Encoding.UTF8.GetBytes(answer);
+                    ctx.Response.ContentLength64 = b.Length;
                     ctx.Response.OutputStream.Write(b, 0, b.Length);
                     ctx.Response.Close();
+                  }
                 });
                 _thread.IsBackground = true;
                 _thread.Start();

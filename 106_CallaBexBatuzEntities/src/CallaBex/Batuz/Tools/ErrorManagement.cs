@@ -10,8 +10,10 @@ namespace CallaBex.Batuz.Tools
     {
         public static string GetError(string idError)
         {
-            // idError must be at least 8 characters; shorter or null input throws here, before the
-            // null check below runs.
+            // A text shorter than a code, such as the empty message of a send that went well, is
+            // given back as it is.
+            if (idError == null || idError.Length < 8)
+                return idError;
             string codeError = idError.Substring(0, 8);
             string messageError = null;
             bool is140 = true;

@@ -98,6 +98,8 @@ namespace CallaBex.Batuz.Tools
                 var requestStream = response.GetResponseStream();
 
                 strRespBody = new StreamReader(requestStream).ReadToEnd();
+                // The connection goes back to the host's pool only once the response is closed.
+                response.Close();
                 // When the body is empty, the header text is saved as the reply instead.
                 _msgAnswerRequest = strRespBody == "" ? strResp : strRespBody;
 

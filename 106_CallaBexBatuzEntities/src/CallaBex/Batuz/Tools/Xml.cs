@@ -57,11 +57,10 @@ namespace CallaBex.Batuz.Tools
         public static bool ValidateXml(string pathXml, string rutaBaseNameSpace, string xsdfile, string targetNamespace="")
         {
             _msgError = null;
-            // The schema folder is placed next to this DLL. The path is uppercased to find the DLL
-            // name, which also uppercases the folder part.
-            string rutaBase = Assembly.GetExecutingAssembly().Location.ToUpper().Replace("CALLABEX.BATUZ.DLL", "") + "EsquemasXSD\\";
+            // The schema folder is placed next to this DLL.
+            string rutaBase = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "EsquemasXSD");
             string inputFile = pathXml;
-            string schema = rutaBase + xsdfile;
+            string schema = Path.Combine(rutaBase, xsdfile);
             // By default the namespace is the base namespace followed by the xsd file name, unless
             // targetNamespace is given.
             string ns = rutaBaseNameSpace + xsdfile;
