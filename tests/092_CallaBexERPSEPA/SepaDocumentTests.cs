@@ -183,6 +183,31 @@ namespace Tests.CallaBexERPSEPA
             Assert.Contains(reader.GetLoggingArray(), l => l.Contains("|error|") && l.Contains(";Line:"));
         }
 
+        [Theory]
+        [InlineData(DocumentTypeEnum.DirectDebit_SEPA, "9", "//p:DrctDbtTxInf/p:InstdAmt")]
+        [InlineData(DocumentTypeEnum.DirectDebit_SEPA, "7", "//p:GrpHdr/p:MsgId")]
+        [InlineData(DocumentTypeEnum.CreditTransfer_SEPA, "9", "//p:CdtTrfTxInf/p:PmtId/p:EndToEndId")]
+        [InlineData(DocumentTypeEnum.CreditTransfer_SEPA, "7", "//p:PmtInf/p:DbtrAcct/p:Id/p:IBAN")]
+        public void Validate_refuses_a_file_without_an_element_ISO_20022_requires(DocumentTypeEnum type, string version, string required)
+        {
+            string file = Path.Combine(_dir, "missing" + version + ".xml");
+            var doc = new Document { DocumentType = type, Version = version, UriXML = file };
+            if (type == DocumentTypeEnum.DirectDebit_SEPA)
+                doc.Header = DirectDebitHeader("DE89370400440532013000");
+            else
+                doc.CTHeader = CreditTransferHeader();
+            Assert.True(doc.GenerateFile());
+            var xml = new XmlDocument();
+            xml.Load(file);
+            XmlNode node = xml.SelectSingleNode(required, Ns(xml));
+            node.ParentNode.RemoveChild(node);
+            xml.Save(file);
+
+            var reader = new Document { DocumentType = type, Version = version, UriXML = file };
+            Assert.False(reader.LoadFileAndValidate());
+            Assert.Contains(reader.GetLoggingArray(), l => l.Contains("|error|"));
+        }
+
         [Fact]
         public void PreValidate_rejects_a_debtor_IBAN_with_a_wrong_control_digit()
         {
