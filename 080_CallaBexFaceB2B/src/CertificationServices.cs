@@ -150,8 +150,7 @@ namespace CallaBex.FaceB2B
             {
                 try
                 {
-                    certificate = new X509Certificate2();
-                    certificate.Import(certificationFile, certificationPassword, 
+                    certificate = new X509Certificate2(certificationFile, certificationPassword,
                         X509KeyStorageFlags.DefaultKeySet);
                 }
                 catch (Exception ex)

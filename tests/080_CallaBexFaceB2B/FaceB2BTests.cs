@@ -60,10 +60,20 @@ namespace Tests.CallaBexFaceB2B
         }
 
         [Fact]
+        public void A_user_certificate_is_loaded_from_its_pfx_file()
+        {
+            string pfx = Path.Combine(_dir, "firma.pfx");
+            File.WriteAllBytes(pfx, Convert.FromBase64String(Tests.CallaBexERPSignXAdES.SignXAdESTests.Pfx));
+
+            var certificate = new CertificationServices().GetCertificationFile(pfx, "1234");
+
+            Assert.True(certificate.HasPrivateKey);
+            Assert.False(string.IsNullOrEmpty(certificate.Thumbprint));
+        }
+
+        [Fact]
         public void A_user_certificate_that_is_not_given_or_not_found_is_refused()
         {
-            // Loading a .pfx goes through X509Certificate2.Import, which Mono refuses ("immutable on
-            // this platform"), so only the refusals run here.
             var certificates = new CertificationServices();
 
             var missing = Assert.Throws<SecurityException>(() => certificates.GetCertificationFile(Path.Combine(_dir, "no.pfx"), "1234"));
