@@ -1,10 +1,12 @@
+using System.Diagnostics;
+using System.Linq;
+using System.Windows.Forms;
 using Sage.Core.Desktop.UI.Sdi;
 using Xunit;
+using Application = System.Windows.Forms.Application;
 
 namespace Tests.SageCoreDesktopUISdi
 {
-    // The whole PasscodeEntryForm can't be shown under Mono: libgdiplus can't measure a font of a
-    // PrivateFontCollection, which FontManager uses; the passcode page itself runs.
     public class PasscodePageTests
     {
         [Fact]
@@ -16,6 +18,70 @@ namespace Tests.SageCoreDesktopUISdi
                 page.Passcode = "123-456-789";
                 Assert.Equal("123456789", page.Passcode);
                 Assert.True(page.OkEnabled);
+            }
+        }
+    }
+
+    public class PasscodeEntryFormTests
+    {
+        class Provider : IDataProvider
+        {
+            public string Passcode;
+
+            public IConsentDetails SubmitPasscode(string appAdapterId, string connectivityAdapterId, string datasetId, string passcode)
+            {
+                Passcode = passcode;
+                return new ConsentDetails
+                {
+                    Application = new Sage.Core.Desktop.UI.Sdi.Application { Name = "Stock sync", Domain = "sync.example.test" },
+                    Developer = new Developer { Name = "Test developer", Email = "dev@example.test" }
+                };
+            }
+
+            public IIntegrationDetails ApproveConsent(string appAdapterId, string connectivityAdapterId, string datasetId, string passcode)
+            {
+                return null;
+            }
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void TheFormOpensWithItsBoxesInARowAndAPasscodeBringsTheConsent()
+        {
+            var provider = new Provider();
+            using (var form = new PasscodeEntryForm("app", "conn", "ds", provider))
+            {
+                form.Show();
+                Application.DoEvents();
+
+                // The nine boxes stand left to right in one row, inside the form and above OK.
+                var boxes = new[] { "txtDigit", "txtDigit2", "txtDigit3", "txtDigit4", "txtDigit5", "txtDigit6", "txtDigit7", "txtDigit8", "txtDigit9" }
+                    .Select(n => Find<DigitEntryControl>(form, n)).ToArray();
+                var ok = Find<RoundedButton>(form, "btnOk");
+                for (int i = 1; i < boxes.Length; i++)
+                {
+                    Assert.Equal(boxes[0].Top, boxes[i].Top);
+                    Assert.True(boxes[i].Left >= boxes[i - 1].Right);
+                }
+                var last = form.RectangleToClient(boxes[8].RectangleToScreen(boxes[8].ClientRectangle));
+                Assert.True(form.ClientRectangle.Contains(last));
+                Assert.True(last.Bottom < form.RectangleToClient(ok.RectangleToScreen(ok.ClientRectangle)).Top);
+
+                for (int i = 0; i < boxes.Length; i++)
+                    boxes[i].Text = (i + 1).ToString();
+                ok.PerformClick();
+
+                var watch = Stopwatch.StartNew();
+                while (form.CurrentState != PasscodeEntryForm.State.PromptForConsent && watch.ElapsedMilliseconds < 10000)
+                    Application.DoEvents();
+
+                Assert.Equal("123456789", provider.Passcode);
+                Assert.Equal(PasscodeEntryForm.State.PromptForConsent, form.CurrentState);
+                Assert.Equal("Stock sync", Find<Label>(form, "lblApplication").Text);
             }
         }
     }

@@ -35,7 +35,18 @@ namespace Sage.Core.Desktop.UI
 
         public Font GetFont(string family, float height)
         {
-            return new Font(new FontFamily(family, _collection), height, GraphicsUnit.Point);
+            try
+            {
+                Font font = new Font(new FontFamily(family, _collection), height, GraphicsUnit.Point);
+                // Mono's libgdiplus can't measure a font of a private collection: then the
+                // installed family of that name is used.
+                font.GetHeight();
+                return font;
+            }
+            catch (ArgumentException)
+            {
+                return new Font(family, height, GraphicsUnit.Point);
+            }
         }
 
         public void ApplyFont(Font font, Control control)
