@@ -607,7 +607,7 @@ namespace velnetor
                     _Categoria = "Actualización de stock inicial",
                     _Nombre = "No se han actualizado todos los artículos",
                     _Descrip = DescripNotifica,
-                    _Icono = functions.NotificaIconos.warning.ToString(),
+                    _Icono = brinoria.functions.NotificaIconos.warning.ToString(),
                     _Permanente = false,
                     _Visto = false,
                     _Usuario = "",
@@ -618,7 +618,7 @@ namespace velnetor
                     _Imagen = "table_grey_16"
                 };
                 // Añado notificación
-                functions.Notifica._This._Add(lNotifica);
+                brinoria.functions.Notifica._This._Add(lNotifica);
             }
 
             if (ldtNoActualizado.Rows.Count > 0)
@@ -633,7 +633,7 @@ namespace velnetor
                     _Categoria = "Actualización de stock inicial",
                     _Nombre = "No se han actualizado todos los artículos",
                     _Descrip = DescripNotifica,
-                    _Icono = functions.NotificaIconos.warning.ToString(),
+                    _Icono = brinoria.functions.NotificaIconos.warning.ToString(),
                     _Permanente = false,
                     _Visto = false,
                     _Usuario = "",
@@ -644,7 +644,7 @@ namespace velnetor
                     _Imagen = "table_grey_16"
                 };
                 // Añado notificación
-                functions.Notifica._This._Add(lNotifica);
+                brinoria.functions.Notifica._This._Add(lNotifica);
             }
             if(!tlAuto) _MessageBoxDoc("El proceso ha finalizado. " + Environment.NewLine + "Revise las notificaciones porque no se ha podido actualizar stock inicial de todos los artículos." + Environment.NewLine + "No olvide realizar un recálculo de stock.", _TituloMantenimiento, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 

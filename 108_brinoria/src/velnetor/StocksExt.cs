@@ -47,9 +47,9 @@ namespace velnetor
 				if (toLinea is StockAlbRegulari.ArticuloStockAlbRegulari rl)
 				{
 					if (rl._oArticulo._EsMontaje)
-						_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(enumerations.FuncionalidadExtendida.RegularizacionStockMontajes.ToString());
+						_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(brinoria.enumerations.FuncionalidadExtendida.RegularizacionStockMontajes.ToString());
 					else
-						_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(enumerations.FuncionalidadExtendida.RegularizacionStockSeries.ToString());
+						_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(brinoria.enumerations.FuncionalidadExtendida.RegularizacionStockSeries.ToString());
 				}
 
 				if (toLinea is StockAlbTraspaso.ArticuloStockAlbTraspaso || toLinea is AlbaranTraspaso.AlbaranTraspasoDetalle.Linia)
@@ -58,22 +58,22 @@ namespace velnetor
 					// AlbaranTraspasoDetalle.Linia reaching here must also convert to that type,
 					// or the cast throws.
 					if (((StockAlbTraspaso.ArticuloStockAlbTraspaso)toLinea)._oArticulo._EsMontaje)
-						_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(enumerations.FuncionalidadExtendida.TraspasoStockMontajes.ToString());
+						_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(brinoria.enumerations.FuncionalidadExtendida.TraspasoStockMontajes.ToString());
 					else
-						_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(enumerations.FuncionalidadExtendida.TraspasoStockSeries.ToString());
+						_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(brinoria.enumerations.FuncionalidadExtendida.TraspasoStockSeries.ToString());
 				}
 
 				if (toLinea is StockInventario.ArticuloStockInventario)
 				{
-					_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(enumerations.FuncionalidadExtendida.InventarioStockSeries.ToString());
+					_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(brinoria.enumerations.FuncionalidadExtendida.InventarioStockSeries.ToString());
 				}
 
 				if (toLinea is StockINI.ArticuloStockINI sil)
 				{
 					if (sil._oArticulo._EsMontaje)
-						_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(enumerations.FuncionalidadExtendida.StockInicialMontajes.ToString());
+						_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(brinoria.enumerations.FuncionalidadExtendida.StockInicialMontajes.ToString());
 					else
-						_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(enumerations.FuncionalidadExtendida.StockInicialSeries.ToString());
+						_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(brinoria.enumerations.FuncionalidadExtendida.StockInicialSeries.ToString());
 				}
 			}
 
@@ -81,22 +81,22 @@ namespace velnetor
 			{
 				if (toLinea is StockAlbRegulari.ArticuloStockAlbRegulari)
 				{
-					_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(enumerations.FuncionalidadExtendida.RegularizacionStockLotes.ToString());
+					_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(brinoria.enumerations.FuncionalidadExtendida.RegularizacionStockLotes.ToString());
 				}
 
 				if (toLinea is StockAlbTraspaso.ArticuloStockAlbTraspaso || toLinea is AlbaranTraspaso.AlbaranTraspasoDetalle.Linia)
 				{
-					_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(enumerations.FuncionalidadExtendida.TraspasoStockLotes.ToString());
+					_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(brinoria.enumerations.FuncionalidadExtendida.TraspasoStockLotes.ToString());
 				}
 
 				if (toLinea is StockInventario.ArticuloStockInventario)
 				{
-					_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(enumerations.FuncionalidadExtendida.InventarioStockLotes.ToString());
+					_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(brinoria.enumerations.FuncionalidadExtendida.InventarioStockLotes.ToString());
 				}
 
 				if (toLinea is StockINI.ArticuloStockINI)
 				{
-					_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(enumerations.FuncionalidadExtendida.StockInicialLotes.ToString());
+					_oInstancia = DependencyInjector.Instance.Retrieve<IStockExt>(brinoria.enumerations.FuncionalidadExtendida.StockInicialLotes.ToString());
 				}
 			}
 		}

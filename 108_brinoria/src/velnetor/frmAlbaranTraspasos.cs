@@ -101,30 +101,30 @@ namespace velnetor
             {
                 switch (DocStokConfig._Valoracion)
 	                {
-                    case velnetor.Forms.FormDocumentStock.FuncsDocsStock._TipoCoste.PrecioMedioStock:
+                    case velnetor.FuncsDocsStock._TipoCoste.PrecioMedioStock:
                         // Setting Checked raises CheckedChanged, which already assigns the same
                         // valuation. The explicit assignment below keeps the config correct even
                         // if the handler does not fire because the button was already checked.
                         rbValora1.Checked = true;
                         DocStokConfig._Valoracion =
-                            velnetor.Forms.FormDocumentStock.FuncsDocsStock._TipoCoste.PrecioMedioStock;
+                            velnetor.FuncsDocsStock._TipoCoste.PrecioMedioStock;
                         break;
-                    case velnetor.Forms.FormDocumentStock.FuncsDocsStock._TipoCoste.UltimoCoste:
+                    case velnetor.FuncsDocsStock._TipoCoste.UltimoCoste:
                         rbValora2.Checked = true;
                         DocStokConfig._Valoracion =
-                            velnetor.Forms.FormDocumentStock.FuncsDocsStock._TipoCoste.UltimoCoste;
+                            velnetor.FuncsDocsStock._TipoCoste.UltimoCoste;
                         break;
-                    case velnetor.Forms.FormDocumentStock.FuncsDocsStock._TipoCoste.PrecioMedioCompra:
+                    case velnetor.FuncsDocsStock._TipoCoste.PrecioMedioCompra:
                         rbValora3.Checked = true;
                         DocStokConfig._Valoracion =
-                            velnetor.Forms.FormDocumentStock.FuncsDocsStock._TipoCoste.PrecioMedioCompra;
+                            velnetor.FuncsDocsStock._TipoCoste.PrecioMedioCompra;
                         break;
                     // Any unknown valuation falls back to last cost and is written back to the
                     // shared config, so the radio buttons and the config agree afterwards.
                     default:
                         rbValora2.Checked = true;
                         DocStokConfig._Valoracion =
-                            velnetor.Forms.FormDocumentStock.FuncsDocsStock._TipoCoste.UltimoCoste;
+                            velnetor.FuncsDocsStock._TipoCoste.UltimoCoste;
                         break;
                 }
             }
@@ -437,17 +437,17 @@ namespace velnetor
         /// </summary>
         private void rbValora1_CheckedChanged(object sender, EventArgs e)
         {
-            DocStokConfig._Valoracion = velnetor.Forms.FormDocumentStock.FuncsDocsStock._TipoCoste.PrecioMedioStock;
+            DocStokConfig._Valoracion = velnetor.FuncsDocsStock._TipoCoste.PrecioMedioStock;
         }
 
         private void rbValora2_CheckedChanged(object sender, EventArgs e)
         {
-            DocStokConfig._Valoracion = velnetor.Forms.FormDocumentStock.FuncsDocsStock._TipoCoste.UltimoCoste;
+            DocStokConfig._Valoracion = velnetor.FuncsDocsStock._TipoCoste.UltimoCoste;
         }
 
         private void rbValora3_CheckedChanged(object sender, EventArgs e)
         {
-            DocStokConfig._Valoracion = velnetor.Forms.FormDocumentStock.FuncsDocsStock._TipoCoste.PrecioMedioCompra;
+            DocStokConfig._Valoracion = velnetor.FuncsDocsStock._TipoCoste.PrecioMedioCompra;
         }
 
         public void _Refrescar_Stock(AlbaranTraspaso.AlbaranTraspasoDetalle.Linia linia = null)

@@ -58,10 +58,10 @@ namespace velnetor.Forms
                 nMaximoNombreArticulo = EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_nombrearticulo);
 
 
-                btLectura.Image = images.Properties.Resources.doc_lectura_automatica;
-                btArt0.Image = images.Properties.Resources.doc_incluir_articulos_a_cero;
-                btEtiquetasArt.Image = images.Properties.Resources.rates;
-                btStockInicial.Image = images.Properties.Resources._32_produccion_capture;
+                btLectura.Image = brinoria.images.Properties.Resources.doc_lectura_automatica;
+                btArt0.Image = brinoria.images.Properties.Resources.doc_incluir_articulos_a_cero;
+                btEtiquetasArt.Image = brinoria.images.Properties.Resources.rates;
+                btStockInicial.Image = brinoria.images.Properties.Resources._32_produccion_capture;
 
                 string sTemp = FUNCIONESESTILOS._GetValueProperty("brinoria.objetos.UserControls.ewPanel", "_ColorFondo");
 

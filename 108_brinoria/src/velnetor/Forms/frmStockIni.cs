@@ -807,7 +807,7 @@ namespace velnetor.Forms
                 // the date text. For example, with a width of 3, "001" comes first and the rest is
                 // parsed with Convert.ToDateTime. At least 8 characters of date are required, and
                 // shorter input is ignored. The method returns true in every case.
-                int lnLenAlmacen = Convert.ToInt32(global.EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_almacen));
+                int lnLenAlmacen = Convert.ToInt32(brinoria.global.EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_almacen));
                 if (lcParams.Length >= lnLenAlmacen + 8)
                 {
                     lcAlmacen = lcParams.Substring(0, lnLenAlmacen);

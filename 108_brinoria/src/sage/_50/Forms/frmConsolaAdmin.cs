@@ -87,7 +87,7 @@ namespace sage._50.Forms
         private ewlabel lblLicencia;
         private ewlabel ewlabel5;
         private ewlabel lblLicenciaPruebas;
-        private ewpicturebox Privolia;
+        private ewpicturebox Sage50;
         private ewlabel ewlabel1;
         private ewbutton btLicImportar;
         private ewlabel ewLabelLeyenda;
