@@ -414,7 +414,7 @@ namespace sage._50.Forms
             }
 
             lblVersion.Text = VersionNumber._Sage50VersionCompilacion;
-            Privolia.Name = Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto"));
+            Sage50.Name = Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto"));
 
             // Premium is the fallback logo for any product type other than 0, 1 or 2. For type 2,
             // the variant depends on whether wn_AsesorContable is zero.
@@ -439,9 +439,9 @@ namespace sage._50.Forms
                     }
                     break;
             }
-            Privolia.Image = logo;
-            Privolia.SizeMode = PictureBoxSizeMode.Zoom;
-            Privolia.Size = new System.Drawing.Size(313, 80);
+            Sage50.Image = logo;
+            Sage50.SizeMode = PictureBoxSizeMode.Zoom;
+            Sage50.Size = new System.Drawing.Size(313, 80);
 
             lblNumUsuarios.Text = LICENCIAS._UsuariosContratados.ToString().Trim();
 
