@@ -65,7 +65,7 @@ namespace Sage.Zip
                     string relativeSuperPath = Path.GetDirectoryName(relativePath);
                     // For example, with relativePath C:\data\docs, C:\data\docs\a\x.txt loses the
                     // C:\data\ prefix and is stored from docs\a\x.txt on.
-                    fullPath = (fullPath + @"\").Replace(relativeSuperPath + @"\", "");
+                    fullPath = (fullPath + Path.DirectorySeparatorChar).Replace(relativeSuperPath + Path.DirectorySeparatorChar, "");
                 }
 
                 // Si se añade un archivo sin atruto tratamos la carpeta como 

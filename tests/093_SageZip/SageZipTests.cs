@@ -129,5 +129,26 @@ namespace Tests.SageZip
             Assert.StartsWith("Ya existe el elemento", ex.Message);
             Assert.Equal(1, zip.CountFiles);
         }
+
+        [Fact]
+        public void AFolderAddedWithItsFilesIsStoredFromTheFolderOn()
+        {
+            string folder = Path.Combine(_dir, "in", "pack");
+            Directory.CreateDirectory(Path.Combine(folder, "sub"));
+            File.WriteAllText(Path.Combine(folder, "listado.xml"), "<a/>");
+            File.WriteAllText(Path.Combine(folder, "sub", "b.txt"), "b");
+            string zipFile = Path.Combine(_dir, "out.zip");
+            Sage.Zip.SageZip zip = new Sage.Zip.SageZip(zipFile);
+            zip.CompressionFolderInfo = CompressionFolderInfo.SaveRelativePath;
+            zip.AddPath(folder, true);
+            zip.Compress();
+
+            zip = new Sage.Zip.SageZip(zipFile);
+            zip.GetList();
+            Assert.Contains("pack/listado.xml", zip.Files.Select(f => f.Name));
+            Assert.Contains("pack/sub/b.txt", zip.Files.Select(f => f.Name));
+            zip.Extract(Path.Combine(_dir, "out"), (byte)FastZip.Overwrite.Always, "", "");
+            Assert.Equal("<a/>", File.ReadAllText(Path.Combine(_dir, "out", "pack", "listado.xml")));
+        }
     }
 }
