@@ -916,7 +916,7 @@ namespace CallaBex.Verifactu.Entities
 
             // Each run uses a unique temporary file, so concurrent or repeated runs do not
             // overwrite each other's XML.
-            string _xmlFile = (Path.GetTempPath() + @"\" + Guid.NewGuid().ToString() + ".xml");
+            string _xmlFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".xml");
             string inBase64_signature = "";
             NotificarProgreso("Generando XML");
             bool haveResult = GenerateXML(_xmlFile);
@@ -962,7 +962,7 @@ namespace CallaBex.Verifactu.Entities
                                 this.Verifactu = result;
 
                                 // then serialize it
-                                string xmlFileRequest = Path.GetTempPath() + @"\" + Guid.NewGuid().ToString() + ".xml";
+                                string xmlFileRequest = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".xml");
                                 // The copy is overwritten by GenerateXML() on the next line. The
                                 // copy guarantees that the target file exists.
                                 File.Copy(_xmlFile, xmlFileRequest);
