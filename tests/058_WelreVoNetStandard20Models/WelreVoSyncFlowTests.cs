@@ -184,5 +184,22 @@ namespace Tests.WelreVoNetStandard20Models
 
             await Assert.ThrowsAsync<InvalidOperationException>(() => flow.AppendData(new List<InvoiceSyncModel> { Invoice("INV-1", 1m) }, Guid.NewGuid()));
         }
+
+        [Fact]
+        public async Task Batch_work_files_stay_in_the_syncs_folder_and_are_purged()
+        {
+            var context = Context(ClientType.Stateless);
+            var flow = new OutboundSyncFlow(context, PelmeLia.WithCustomEnvironment("http://localhost/"));
+            var syncId = Guid.Parse((await flow.Start(false)).Value.Data.Id);
+
+            await flow.AppendData(new BatchSyncModel { SyncTaskId = syncId, Transactions = new List<IOutboundSyncModel> { Invoice("INV-8", 10m) } });
+
+            string folder = Path.Combine(context.FilePath, context.DatasetId.ToString(), syncId.ToString());
+            Assert.Equal(new[] { Path.Combine(folder, "InvoiceSyncModel.csv") }, Directory.GetFiles(folder));
+            Assert.Equal(new[] { context.FilePath }, Directory.GetFileSystemEntries(_root));
+            await flow.Push();
+            flow.Purge(syncId);
+            Assert.Empty(Directory.GetFiles(folder));
+        }
     }
 }

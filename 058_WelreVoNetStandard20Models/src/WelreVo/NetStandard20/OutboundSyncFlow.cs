@@ -208,27 +208,27 @@ namespace WelreVo.NetStandard20
                 // tempPath.
                 if (_isBatchCreated == false)
                 {
-                    if (!System.IO.Directory.Exists($"{_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}"))
+                    if (!System.IO.Directory.Exists(Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString())))
                     {
-                        System.IO.Directory.CreateDirectory($"{_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}");
-                        LogUtility.InformationLog($"Created directory in file path : {_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}");
-                        if (!System.IO.Directory.Exists($"{_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}\\{batchRequest.SyncTaskId}"))
+                        System.IO.Directory.CreateDirectory(Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString()));
+                        LogUtility.InformationLog($"Created directory in file path : {Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString())}");
+                        if (!System.IO.Directory.Exists(Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString(), batchRequest.SyncTaskId.ToString())))
                         {
-                            System.IO.Directory.CreateDirectory($"{_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}\\{batchRequest.SyncTaskId}");
-                            LogUtility.InformationLog($"Created directory in file path : {_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}\\{batchRequest.SyncTaskId}");
+                            System.IO.Directory.CreateDirectory(Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString(), batchRequest.SyncTaskId.ToString()));
+                            LogUtility.InformationLog($"Created directory in file path : {Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString(), batchRequest.SyncTaskId.ToString())}");
                         }
                     }
                     else
                     {
-                        if (!System.IO.Directory.Exists($"{_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}\\{batchRequest.SyncTaskId}"))
+                        if (!System.IO.Directory.Exists(Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString(), batchRequest.SyncTaskId.ToString())))
                         {
-                            System.IO.Directory.CreateDirectory($"{_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}\\{batchRequest.SyncTaskId}");
-                            LogUtility.InformationLog($"Created directory in file path : {_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}\\{batchRequest.SyncTaskId}");
+                            System.IO.Directory.CreateDirectory(Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString(), batchRequest.SyncTaskId.ToString()));
+                            LogUtility.InformationLog($"Created directory in file path : {Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString(), batchRequest.SyncTaskId.ToString())}");
                         }
                     }
                     // The layout is FilePath\DatasetId\SyncTaskId, which Push later zips and Purge
                     // empties.
-                    tempPath = $"{_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}\\{batchRequest.SyncTaskId}";
+                    tempPath = Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString(), batchRequest.SyncTaskId.ToString());
                 }
                 await _fileUtilities.CreateBatchImport(tempPath, batchRequest,_synchronisationContext);
                 message = $"The batch csv files were created for dataset: {_synchronisationContext.DatasetId} for Id: {batchRequest.SyncTaskId} was started at {DateTime.UtcNow}";
@@ -301,24 +301,24 @@ namespace WelreVo.NetStandard20
                 // every call until a batch or export append sets it.
                 if (_isBatchCreated == false)
                 {
-                    if (!System.IO.Directory.Exists($"{_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}"))
+                    if (!System.IO.Directory.Exists(Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString())))
                     {
-                        System.IO.Directory.CreateDirectory($"{_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}");
-                        if (!System.IO.Directory.Exists($"{_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}\\{syncTaskId.ToString()}"))
+                        System.IO.Directory.CreateDirectory(Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString()));
+                        if (!System.IO.Directory.Exists(Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString(), syncTaskId.ToString())))
                         {
-                            System.IO.Directory.CreateDirectory($"{_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}\\{syncTaskId.ToString()}");
-                            LogUtility.InformationLog($"Created directory in file path : {_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}");
+                            System.IO.Directory.CreateDirectory(Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString(), syncTaskId.ToString()));
+                            LogUtility.InformationLog($"Created directory in file path : {Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString())}");
                         }
                     }
                     else
                     {
-                        if (!System.IO.Directory.Exists($"{_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}\\{syncTaskId.ToString()}"))
+                        if (!System.IO.Directory.Exists(Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString(), syncTaskId.ToString())))
                         {
-                            System.IO.Directory.CreateDirectory($"{_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}\\{syncTaskId.ToString()}");
-                            LogUtility.InformationLog($"Created directory in file path : {_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}");
+                            System.IO.Directory.CreateDirectory(Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString(), syncTaskId.ToString()));
+                            LogUtility.InformationLog($"Created directory in file path : {Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString())}");
                         }
                     }
-                    tempPath = $"{_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}\\{syncTaskId.ToString()}";
+                    tempPath = Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString(), syncTaskId.ToString());
                 }
                 // Validation errors from the file utility are returned to the caller; the append
                 // still counts as successful.
@@ -382,10 +382,10 @@ namespace WelreVo.NetStandard20
                 // write into the same sync folder.
                 if (_isBatchCreated == false)
                 {
-                    string syncFolder = $"{_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}\\{syncId}";
-                    if (!System.IO.Directory.Exists($"{_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}"))
+                    string syncFolder = Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString(), syncId.ToString());
+                    if (!System.IO.Directory.Exists(Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString())))
                     {
-                        System.IO.Directory.CreateDirectory($"{_synchronisationContext.FilePath}\\{_synchronisationContext.DatasetId}");
+                        System.IO.Directory.CreateDirectory(Path.Combine(_synchronisationContext.FilePath, _synchronisationContext.DatasetId.ToString()));
                     }
                     if (!System.IO.Directory.Exists(syncFolder))
                     {
