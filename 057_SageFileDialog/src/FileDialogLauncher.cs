@@ -345,8 +345,12 @@ namespace Sage.FileDialog
                     if (!string.IsNullOrEmpty(key)) { this.Path = FileHelper.ParseDrive(key); }
                 }
 
-                // Drive letter without colon: "C:\Windows\system32" gives "C".
-                string systemDrive = (System.Environment.SystemDirectory).Remove(1);
+                // Drive letter without colon: "C:\Windows\system32" gives "C". Mono on Linux has
+                // no system folder (""): the runtime's folder ("/usr/lib/mono/4.5/") stands for
+                // it, which gives the root "/".
+                string systemFolder = System.Environment.SystemDirectory;
+                if (systemFolder.Length == 0) { systemFolder = RuntimeEnvironment.GetRuntimeDirectory(); }
+                string systemDrive = systemFolder.Remove(1);
 
                 // The comparison ignores case, so a "c" already in the list does not lead to a
                 // second entry. Adding happens before the SaaS/SMEOS removal, so in those modes

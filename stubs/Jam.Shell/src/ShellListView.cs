@@ -39,7 +39,7 @@ namespace Jam.Shell
         }
     }
 
-    /// <summary>Paths handed to a list to select; with CheckIfExists only paths on disk count.</summary>
+    /// <summary>Paths handed to a list to select; CheckIfExists asks for paths on disk, which every item of the list is.</summary>
     public class PathCollection : List<string>
     {
         public bool CheckIfExists { get; set; }
@@ -57,27 +57,29 @@ namespace Jam.Shell
     public class SelectedFiles
     {
         private readonly ShellListView _owner;
-        private readonly List<string> _notListed = new List<string>();
 
         internal SelectedFiles(ShellListView owner) { _owner = owner; }
 
-        /// <summary>Selected files in the list, plus names given that are not on disk (when CheckIfExists is off).</summary>
+        /// <summary>The files selected in the list: a name that is not in the folder is not selected.</summary>
         public int Count
         {
-            get { return _owner.SelectedItems.Cast<ShellListItem>().Count(x => !x.IsFolder) + _notListed.Count; }
+            get { return _owner.SelectedItems.Cast<ShellListItem>().Count(x => !x.IsFolder); }
         }
 
+        /// <summary>Selects the items of those paths; a path may be written with either separator.</summary>
         public void Add(PathCollection paths)
         {
             foreach (string path in paths)
             {
-                var item = _owner.Items.Cast<ShellListItem>().FirstOrDefault(x => string.Compare(x.FullPath, path, true) == 0);
+                var item = _owner.Items.Cast<ShellListItem>().FirstOrDefault(x => string.Compare(Normalize(x.FullPath), Normalize(path), true) == 0);
                 if (item != null) { item.Selected = true; }
-                else if (!paths.CheckIfExists || File.Exists(path)) { _notListed.Add(path); }
             }
         }
 
-        internal void Reset() { _notListed.Clear(); }
+        private static string Normalize(string path)
+        {
+            return path.Replace('\\', System.IO.Path.DirectorySeparatorChar).Replace('/', System.IO.Path.DirectorySeparatorChar);
+        }
     }
 
     public class ShellListView : ListView, System.ComponentModel.ISupportInitialize
@@ -162,7 +164,6 @@ namespace Jam.Shell
             try
             {
                 Items.Clear();
-                SelectedFiles.Reset();
                 if (Columns.Count == 0) { Columns.Add("Name", 250); }
                 if (_path.Length == 0 && (_specialFolder == ShellFolder.None || _specialFolder == ShellFolder.FileSystemFolder)) { return; }
 

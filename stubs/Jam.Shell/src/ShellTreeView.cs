@@ -161,7 +161,7 @@ namespace Jam.Shell
             Nodes.Clear();
         }
 
-        /// <summary>Reads the whole tree again and keeps the selected folder where it still exists.</summary>
+        /// <summary>Reads the whole tree again and keeps the selected folder where it still exists, else selects the root.</summary>
         public void FullRefresh()
         {
             string selected = SelectedNode?.FullPath;
@@ -183,6 +183,8 @@ namespace Jam.Shell
                 EndUpdate();
             }
             if (!string.IsNullOrEmpty(selected)) { SelectedPath = selected; }
+            // As the real control does, a tree with no folder selected selects its root.
+            if (SelectedNode == null) { SelectedNode = RootNode; }
             FolderUpdated?.Invoke(this, new UpdateFolderEventArgs(RootNode));
         }
 
