@@ -217,7 +217,7 @@ namespace sage._50
         {
             string tcBloqueoHistoricoVersiones;
             ConfigINI loConfigIni = new ConfigINI();
-            loConfigIni._Load(tcPathConfig);
+            loConfigIni._Load(tcPathConfig, "");
             tcBloqueoHistoricoVersiones = loConfigIni._Propiedad("[ACCESCONTROL]").Trim();
             if (!tcBloqueoHistoricoVersiones.Contains(tcVersion))
             {

@@ -88,7 +88,7 @@ namespace sage._50.Forms
 						loAviso._Text = "Periodo obligatorio de certificación de documentos, active " + System.Environment.NewLine + "certificación VERI*FACTU o NO VERI*FACTU en:";
 						loAviso._linkLabel1_Text = "Empresa/Add-ons/Facturación certificada/General";
 						loAviso._Font = new Font("Segoe UI", 8.75f);
-						((UserControls.VerifactuPeriodoObligatorio)loAviso)._TipoEnlace = UserControls.TipoEnlace.GestorConexionVerifactu_EmpresaAddons;
+						((UserControls.VerifactuPeriodoObligatorio)loAviso)._TipoEnlace = (int)UserControls.TipoEnlace.GestorConexionVerifactu_EmpresaAddons;
 						lbAvisoVerifactuPeriodoObl = true;
 					}
 				}
@@ -101,7 +101,7 @@ namespace sage._50.Forms
 				loAviso._Text = "Periodo obligatorio de certificación de documentos, active " + System.Environment.NewLine + "el add-on “Fact. certificada. VERI*FACTU” en:";
 				loAviso._linkLabel1_Text = "Supervisor/Add-ons y servicios conectados";
 				loAviso._Font = new Font("Segoe UI", 8.75f);
-				((UserControls.VerifactuPeriodoObligatorio)loAviso)._TipoEnlace = UserControls.TipoEnlace.SupervisorAddOnsConectados;
+				((UserControls.VerifactuPeriodoObligatorio)loAviso)._TipoEnlace = (int)UserControls.TipoEnlace.SupervisorAddOnsConectados;
 				lbAvisoVerifactuPeriodoObl = true;
 			}
 
@@ -119,16 +119,16 @@ namespace sage._50.Forms
 			{
 				return;
 			}
-			CallaBex.S50.Modelos.ModeloFiscalLibrosBase vRequisito = CallaBex.S50.Modelos.ModeloFiscalLibrosBase._GetTerritorioConfiguradoSII(true,out vsmensaje);
+			CallaBex.S50.Modelos.Interficies.ITerritorio vRequisito = CallaBex.S50.Modelos.ModeloFiscalLibrosBase._GetTerritorioConfiguradoSII(true,out vsmensaje);
 			if (vRequisito == null)
 			{
-				_MessageBox(vsmensaje, "Configuración SII", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				FUNCTIONS._MessageBox(vsmensaje, "Configuración SII", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 
 			//Gestión de territorios
 			if (Convert.ToBoolean(EW_GLOBAL._Empresa._SIIGestionTerritorios) && CallaBex.S50.Modelos.ModeloFiscalLibrosBase._GetTerritorioConfiguradoSII(false, out vsmensaje)==null)
 			{
-				_MessageBox(vsmensaje, "Configuración SII", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				FUNCTIONS._MessageBox(vsmensaje, "Configuración SII", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 		}
 

@@ -387,7 +387,7 @@ namespace sage._50.Forms
                     List<System.Windows.Forms.Control> loUsC = GetWidgets(loControl, false);
                     if (loUsC != null && loUsC.Count() >= 2)
                     {
-                        this._MessageBox("No se pueden añadir más de dos widgets de tipo 'Navegador web' al diseño del escritorio de" + _cNameProd + ".", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                        brinoria.functions.FUNCTIONS._MessageBox("No se pueden añadir más de dos widgets de tipo 'Navegador web' al diseño del escritorio de" + _cNameProd + ".", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                         loControl = null;
                     }
                 }
