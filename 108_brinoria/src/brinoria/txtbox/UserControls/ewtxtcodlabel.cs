@@ -848,6 +848,20 @@ namespace brinoria.txtbox.UserControls
             get { return this._oCodigosDiccionario; }
             set { this._oCodigosDiccionario = value; }
         }
+
+        // Written from its callers (the designers set it): whether the current code came from the
+        // browser's composite key, the flag that makes the next _Existe_Codigo skip the multi-row menu.
+        [Browsable(false)]
+        public bool _CodigosDiccionarioBrowser
+        {
+            get { return this._lCodigosDiccionarioBrowser; }
+            set { this._lCodigosDiccionarioBrowser = value; }
+        }
+
+        // Written from its callers: the subtable (level) of the table the control reads, set by
+        // the analytic level boxes.
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public string _SubTabla { get; set; } = "";
         #endregion
 
         #region Estilo visual
@@ -2832,8 +2846,17 @@ namespace brinoria.txtbox.UserControls
             }
         }
 
+        // Written from its callers (the designers set it): a fixed text box width; 0 keeps the
+        // width measured from _Len.
+        [DefaultValue(0)]
+        public int _TextBoxFixedWidth { get; set; }
+
         protected virtual int _Ancho_TextBox()
         {
+            if (this._TextBoxFixedWidth > 0)
+            {
+                return this._TextBoxFixedWidth;
+            }
             // With _Len 0 the width is a fixed 20 px. Otherwise it is the width of _Len copies of
             // the wide 'M', or of _CaracterAncho, in the textbox font.
             if (this._Len == 0)

@@ -8,7 +8,7 @@ namespace brinoria.txtbox.UserControls
     /// Picks a cash count by number from tpv.arqueos, limited to the current company and fiscal
     /// year.
     /// </summary>
-    public class txtArqueo : brinoria.btboxs.ewtxtcodlabel
+    public class txtArqueo : brinoria.txtbox.UserControls.ewtxtcodlabel
     {
         private System.ComponentModel.IContainer components;
 

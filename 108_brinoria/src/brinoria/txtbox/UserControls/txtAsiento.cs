@@ -7,7 +7,7 @@ namespace brinoria.txtbox.UserControls
     /// Picks a journal entry by number within the current company; the browser shows each number
     /// once.
     /// </summary>
-    public class txtAsiento : brinoria.btboxs.ewtxtcodlabel
+    public class txtAsiento : brinoria.txtbox.UserControls.ewtxtcodlabel
     {
         private System.ComponentModel.IContainer components;
 

@@ -106,7 +106,7 @@ namespace brinoria.txtbox.UserControls
             this.FiltroDesde._Nombre = "nombre";
             this.FiltroDesde._Relleno = global::System.Text.Encoding.GetEncoding(1252).GetChars(new byte[] { 48 })[0];
             this.FiltroDesde._Tabla = "fpag";
-            this.FiltroDesde._Tipo_Visual = global::brinoria.txtbox.txtcodlabel.ewtxtcodlabel._Tipos_Visuales.Estandar;
+            this.FiltroDesde._Tipo_Visual = global::brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.FiltroDesde._Valor_Vacio = true;
             this.FiltroDesde.Font = new global::System.Drawing.Font("Segoe UI", 9.5F);
             this.FiltroDesde.Location = new global::System.Drawing.Point(163, 21);
@@ -140,7 +140,7 @@ namespace brinoria.txtbox.UserControls
             this.FiltroHasta._Nombre = "nombre";
             this.FiltroHasta._Relleno = global::System.Text.Encoding.GetEncoding(1252).GetChars(new byte[] { 48 })[0];
             this.FiltroHasta._Tabla = "fpag";
-            this.FiltroHasta._Tipo_Visual = global::brinoria.txtbox.txtcodlabel.ewtxtcodlabel._Tipos_Visuales.Estandar;
+            this.FiltroHasta._Tipo_Visual = global::brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.FiltroHasta._Valor_Vacio = true;
             this.FiltroHasta.Font = new global::System.Drawing.Font("Segoe UI", 9.5F);
             this.FiltroHasta.Location = new global::System.Drawing.Point(445, 21);
@@ -174,7 +174,7 @@ namespace brinoria.txtbox.UserControls
             this.txtFormaPago1._Nombre = "nombre";
             this.txtFormaPago1._Relleno = global::System.Text.Encoding.GetEncoding(1252).GetChars(new byte[] { 48 })[0];
             this.txtFormaPago1._Tabla = "fpag";
-            this.txtFormaPago1._Tipo_Visual = global::brinoria.txtbox.txtcodlabel.ewtxtcodlabel._Tipos_Visuales.Estandar;
+            this.txtFormaPago1._Tipo_Visual = global::brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtFormaPago1._Valor_Vacio = true;
             this.txtFormaPago1.Font = new global::System.Drawing.Font("Segoe UI", 9.5F);
             this.txtFormaPago1.Location = new global::System.Drawing.Point(237, 20);

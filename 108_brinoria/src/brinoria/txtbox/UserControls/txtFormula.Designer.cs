@@ -1,6 +1,6 @@
 namespace brinoria.txtbox.UserControls
 {
-    public class txtFormula : brinoria.txtbox.txtcodlabel.ewtxtcodlabel
+    public class txtFormula : brinoria.txtbox.UserControls.ewtxtcodlabel
     {
         /// <summary> 
         /// Required designer variable.

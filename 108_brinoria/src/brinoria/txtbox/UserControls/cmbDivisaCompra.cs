@@ -1,0 +1,23 @@
+// Written from its callers: no file of the first commit held this control.
+using System;
+using brinoria.@global;
+
+namespace brinoria.txtbox.UserControls
+{
+    /// <summary>
+    /// Purchase currency combo; shown only when purchases in foreign currency are on (wl_divisacompra).
+    /// The company currency is preselected; as in the base constructor, nothing is loaded in
+    /// design mode.
+    /// </summary>
+    public class cmbDivisaCompra : txtDivisaBase
+    {
+        public cmbDivisaCompra() : base()
+        {
+            if (!Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_designmode", true)))
+            {
+                _cOpcflagVisibilidad = "wl_divisacompra";
+                InicializarControl();
+            }
+        }
+    }
+}

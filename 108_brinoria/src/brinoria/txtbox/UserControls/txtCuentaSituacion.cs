@@ -1,0 +1,46 @@
+// Written from its callers: no file of the first commit held this control.
+using brinoria.@global;
+using System;
+
+namespace brinoria.txtbox.UserControls
+{
+    /// <summary>
+    /// Balance sheet (assets/liabilities) account group lookup on GESTION.NIVEL4, used as the situation account of a level 4 group.
+    /// </summary>
+    public class txtCuentaSituacion : ewtxtcodlabel
+    {
+        public txtCuentaSituacion()
+        {
+        }
+
+        protected override void _Cargar_Propiedades()
+        {
+            base._Cargar_Propiedades();
+
+            _Valor_Vacio = true;
+            _Tactil = false;
+            _Codigo = "";
+            _Relleno = ' ';
+            _Clave = "CODIGO";
+            _Len = 4;
+            _Expandir = false;
+            _Database = "GESTION";
+            _Tabla = "NIVEL4";
+            _Nombre = "NOMBRE";
+            _Mante = "NIVEL4";
+            _Mensaje_No_Existe = "El código de la cuenta de situación no existe";
+
+            _Browser_Clave = "CODIGO";
+            _Browser_Database = "GESTION";
+            _Browser_Campo_Predet = "NOMBRE";
+            _Browser_Campos = "CODIGO,NOMBRE";
+            _Browser_Condicion = "ACPAS = 'A'";
+            _Browser_Tabla = "NIVEL4";
+            _Browser_Titulos_Campos = "Código,Nombre";
+            _Browser_Titulo = "Listado de cuentas de situación";
+
+            _TooltipBrowser = "Consultar cuentas de situación";
+            _TooltipMante = "Mantenimiento de niveles 4";
+        }
+    }
+}

@@ -1,0 +1,56 @@
+// Written from its callers: no file of the first commit held this control.
+using System.ComponentModel;
+
+namespace brinoria.txtbox.UserControls
+{
+    /// <summary>
+    /// From/to account group level 1 range filter.
+    /// </summary>
+    public class txtNivel1DesdeHasta : txtFiltroBase
+    {
+        private IContainer components;
+
+        public txtNivel1DesdeHasta() : base()
+        {
+            _Init();
+        }
+
+        public txtNivel1DesdeHasta(bool tlEditando = false) : base(tlEditando)
+        {
+        }
+
+        public override void _Init()
+        {
+            base._Init();
+            InitializeComponent();
+            _Parametrizacion_Demorada();
+        }
+
+        public override void _InitFiltrosDesdeHasta()
+        {
+            _oFiltroDesde = new txtNivel1();
+            _oFiltroHasta = new txtNivel1();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.ewRecuadro1.SuspendLayout();
+            this.SuspendLayout();
+            _TituloFiltro = "Nivel 1";
+            _VariableFiltro = "Nivel 1";
+            this.Name = "txtNivel1DesdeHasta";
+            this.ewRecuadro1.ResumeLayout(false);
+            this.ewRecuadro1.PerformLayout();
+            this.ResumeLayout(false);
+        }
+    }
+}

@@ -1,0 +1,46 @@
+// Written from its callers: no file of the first commit held this control.
+using brinoria.@global;
+using System;
+
+namespace brinoria.txtbox.UserControls
+{
+    /// <summary>
+    /// Account group level 3 lookup on GESTION.NIVEL3; its codes are 3 digit(s) long.
+    /// </summary>
+    public class txtNivel3 : ewtxtcodlabel
+    {
+        public txtNivel3()
+        {
+        }
+
+        protected override void _Cargar_Propiedades()
+        {
+            base._Cargar_Propiedades();
+
+            _Valor_Vacio = true;
+            _Tactil = false;
+            _Codigo = "";
+            _Relleno = ' ';
+            _Clave = "CODIGO";
+            _Len = 3;
+            _Expandir = false;
+            _Database = "GESTION";
+            _Tabla = "NIVEL3";
+            _Nombre = "NOMBRE";
+            _Mante = "NIVEL3";
+            _Mensaje_No_Existe = "El código de nivel 3 no existe";
+
+            _Browser_Clave = "CODIGO";
+            _Browser_Database = "GESTION";
+            _Browser_Campo_Predet = "NOMBRE";
+            _Browser_Campos = "CODIGO,NOMBRE";
+            _Browser_Condicion = "";
+            _Browser_Tabla = "NIVEL3";
+            _Browser_Titulos_Campos = "Código,Nombre";
+            _Browser_Titulo = "Listado de niveles 3";
+
+            _TooltipBrowser = "Consultar niveles 3";
+            _TooltipMante = "Mantenimiento de niveles 3";
+        }
+    }
+}
