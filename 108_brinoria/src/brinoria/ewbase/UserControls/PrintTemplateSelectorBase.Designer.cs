@@ -32,7 +32,7 @@ namespace brinoria.ewbase.UserControls
             this.ewlabel1 = new brinoria.objetos.ewlabel();
             this.ewlabel2 = new brinoria.objetos.ewlabel();
             this.ewToolTip1 = new brinoria.objetos.ewToolTip();
-            this.txtReportSelector1 = new global::txtReportSelector();
+            this.txtReportSelector1 = new global::brinoria.ewbase.UserControls.txtReportSelector();
             this.txtIdioma = new brinoria.txtbox.UserControls.txtIdioma();
             this.SuspendLayout();
             // 

@@ -1,5 +1,6 @@
 using brinoria.db;
 using System;
+using brinoria.interficies.Diccionario;
 
 namespace brinoria.global.Diccionarios
 {
@@ -7,7 +8,7 @@ namespace brinoria.global.Diccionarios
     /// Base for dictionaries that hold one table row as column name to value, loaded lazily on
     /// first read.
     /// </summary>
-    public abstract class DiccionarioTabla : DiccionarioDA<string, object>
+    public abstract class DiccionarioTabla : DiccionarioDA<string, object>, IDiccionarioTabla
     {
         string _table = string.Empty;
         string _where = string.Empty;
