@@ -81,7 +81,7 @@ namespace brinoria.@global
             Execute,
         }
 
-        public static object _Moneda
+        public static brinoria.ewbase.Divisa _Moneda
         {
             [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
             get
@@ -1455,9 +1455,9 @@ namespace brinoria.@global
         public static long _nHandleNet = 0;
 
         public static string _cMensajeError = string.Empty;
-        private static object _oMoneda = null;
+        private static brinoria.ewbase.Divisa _oMoneda = null;
         private static IO365Factory _O365Factory = null;
-        public static object _Empresa = null;
+        public static brinoria.empresa.Empresa _Empresa = null;
         public static bool _lHuboError = false;
         public static bool _lParalelismo_Activo = false;
 

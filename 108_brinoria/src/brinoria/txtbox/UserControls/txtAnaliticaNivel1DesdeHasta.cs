@@ -46,7 +46,7 @@ namespace brinoria.txtbox.UserControls
             this.ewRecuadro1.SuspendLayout();
             this.SuspendLayout();
             _TituloFiltro = "Nivel analítico 1";
-            _VariableFiltro = "Nivel analítico 1";
+            _VariableFiltro = "AnaliticaNivel1";
             this.Name = "txtAnaliticaNivel1DesdeHasta";
             this.ewRecuadro1.ResumeLayout(false);
             this.ewRecuadro1.PerformLayout();

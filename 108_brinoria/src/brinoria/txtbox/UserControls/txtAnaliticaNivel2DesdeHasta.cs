@@ -46,7 +46,7 @@ namespace brinoria.txtbox.UserControls
             this.ewRecuadro1.SuspendLayout();
             this.SuspendLayout();
             _TituloFiltro = "Nivel analítico 2";
-            _VariableFiltro = "Nivel analítico 2";
+            _VariableFiltro = "AnaliticaNivel2";
             this.Name = "txtAnaliticaNivel2DesdeHasta";
             this.ewRecuadro1.ResumeLayout(false);
             this.ewRecuadro1.PerformLayout();

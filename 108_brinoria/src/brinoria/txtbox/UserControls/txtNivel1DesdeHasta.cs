@@ -46,7 +46,7 @@ namespace brinoria.txtbox.UserControls
             this.ewRecuadro1.SuspendLayout();
             this.SuspendLayout();
             _TituloFiltro = "Nivel 1";
-            _VariableFiltro = "Nivel 1";
+            _VariableFiltro = "Nivel1";
             this.Name = "txtNivel1DesdeHasta";
             this.ewRecuadro1.ResumeLayout(false);
             this.ewRecuadro1.PerformLayout();

@@ -46,7 +46,7 @@ namespace brinoria.txtbox.UserControls
             this.ewRecuadro1.SuspendLayout();
             this.SuspendLayout();
             _TituloFiltro = "Nivel 2";
-            _VariableFiltro = "Nivel 2";
+            _VariableFiltro = "Nivel2";
             this.Name = "txtNivel2DesdeHasta";
             this.ewRecuadro1.ResumeLayout(false);
             this.ewRecuadro1.PerformLayout();

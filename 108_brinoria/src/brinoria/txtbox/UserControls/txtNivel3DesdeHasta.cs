@@ -46,7 +46,7 @@ namespace brinoria.txtbox.UserControls
             this.ewRecuadro1.SuspendLayout();
             this.SuspendLayout();
             _TituloFiltro = "Nivel 3";
-            _VariableFiltro = "Nivel 3";
+            _VariableFiltro = "Nivel3";
             this.Name = "txtNivel3DesdeHasta";
             this.ewRecuadro1.ResumeLayout(false);
             this.ewRecuadro1.PerformLayout();

@@ -71,7 +71,7 @@ namespace brinoria.txtbox.UserControls
             this.ewRecuadro1.SuspendLayout();
             this.SuspendLayout();
             _TituloFiltro = "Plan analítico";
-            _VariableFiltro = "Plan analítico";
+            _VariableFiltro = "PlanAnalitico";
             this.Name = "txtPlanAnaliticoDesdeHasta";
             this.ewRecuadro1.ResumeLayout(false);
             this.ewRecuadro1.PerformLayout();

@@ -46,7 +46,7 @@ namespace brinoria.txtbox.UserControls
             this.ewRecuadro1.SuspendLayout();
             this.SuspendLayout();
             _TituloFiltro = "Plantilla";
-            _VariableFiltro = "Plantilla";
+            _VariableFiltro = "PlantillasDocumentos";
             this.Name = "txtPlantillasDocumentosDesdeHasta";
             this.ewRecuadro1.ResumeLayout(false);
             this.ewRecuadro1.PerformLayout();

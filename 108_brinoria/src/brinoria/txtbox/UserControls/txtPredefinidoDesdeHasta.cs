@@ -46,7 +46,7 @@ namespace brinoria.txtbox.UserControls
             this.ewRecuadro1.SuspendLayout();
             this.SuspendLayout();
             _TituloFiltro = "Asientos predefinidos";
-            _VariableFiltro = "Asiento predefinido";
+            _VariableFiltro = "AsientoPredefinido";
             this.Name = "txtPredefinidoDesdeHasta";
             this.ewRecuadro1.ResumeLayout(false);
             this.ewRecuadro1.PerformLayout();

@@ -46,7 +46,7 @@ namespace brinoria.txtbox.UserControls
             this.ewRecuadro1.SuspendLayout();
             this.SuspendLayout();
             _TituloFiltro = "Presupuesto contable";
-            _VariableFiltro = "Presupuesto contable";
+            _VariableFiltro = "PresupuestoContable";
             this.Name = "txtPresupuestoContableDesdeHasta";
             this.ewRecuadro1.ResumeLayout(false);
             this.ewRecuadro1.PerformLayout();

@@ -46,7 +46,7 @@ namespace brinoria.txtbox.UserControls
             this.ewRecuadro1.SuspendLayout();
             this.SuspendLayout();
             _TituloFiltro = "Tipo de documento";
-            _VariableFiltro = "Tipo de documento";
+            _VariableFiltro = "TipoDocumento";
             this.Name = "txtTipoDocMovStockDesdeHasta";
             this.ewRecuadro1.ResumeLayout(false);
             this.ewRecuadro1.PerformLayout();
