@@ -79,7 +79,12 @@ namespace brinoria.enumerations
         [Description("Sage Expenses")]
         SageExpenses,
         [Description("Servicios Cloud (SXP)")]
-        ServicioSXP
+        ServicioSXP,
+        // Written from their callers (the service names and the network onboarding).
+        [Description("Servicios Cloud")]
+        SageCustomerRecharge,
+        [Description("Sage Network")]
+        ConnectSageNetwork
     }
 
     /// <summary>

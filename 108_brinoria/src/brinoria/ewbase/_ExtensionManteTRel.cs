@@ -39,7 +39,7 @@ namespace brinoria.ewbase
             get => this._ordenAddon;
             set => this._ordenAddon = value;
         }
-        public object ManteTRelPrincipal
+        public dynamic ManteTRelPrincipal
         {
             get => this.manteTRelPrincipal;
             set

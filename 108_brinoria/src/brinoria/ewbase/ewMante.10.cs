@@ -25,6 +25,11 @@ namespace brinoria.ewbase
             EntrandoNuevo,
             EditandoRegistro,
             SinRegistro,
+            // Written from their callers: the states the currency (synchronisation), the log
+            // controller and the employee screen test for.
+            Sincronizando,
+            NoRestore,
+            EditorCancelada,
         }
 
         /// <summary>

@@ -130,7 +130,7 @@ namespace brinoria.ewbase {
             _ResultadoTraspasoSiguienteEjercicio = ResultadoTraspasoSiguienteEjercicio.NoTraspasado;
             if (!this._Save_Before()) return false;
             //lLog
-            if (ewMante.lActivoLogController && _Estado != _EstadosMantenimiento.Entrando && this._lLog == null) //Si no existia, se guarda y se marca como null.
+            if (ewMante.lActivoLogController && _Estado != _EstadosMantenimiento.EntrandoNuevo && this._lLog == null) //Si no existia, se guarda y se marca como null.
             {
                 this._lLog = FUNCTIONS._LogController()?._Log(this, this._dicGetPropiedadesInicio, (String.IsNullOrWhiteSpace(this._Codigo)) ? null : this._GetPropiedades());
                 //Si no existía, con el dato guardado hara un update.
@@ -173,7 +173,7 @@ namespace brinoria.ewbase {
                 mante._TraspasoUltimoEjercicio = accionTraspaso;
                 mante._Save();
             }
-            if (this._Estado != _EstadosMantenimiento.Entrando) {
+            if (this._Estado != _EstadosMantenimiento.EntrandoNuevo) {
                 InfoTraspaso(this._bIsNew || this._Estado == _EstadosMantenimiento.EntrandoNuevo, lcEjercicioSiguiente);
             }
             _Save_After(llOk);

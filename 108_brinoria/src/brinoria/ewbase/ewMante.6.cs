@@ -112,7 +112,7 @@ namespace brinoria.ewbase
                 "COM_ESTADO"
             };
 
-            if (_FormMante == null || (_Estado != _EstadosMantenimiento.Add && _FormMante is FormBase))
+            if (_FormMante == null || (_Estado != _EstadosMantenimiento.EntrandoNuevo && _FormMante is FormBase))
             {
                 if ((_TraspasoUltimoEjercicio != AccionTraspasoUltimoEjercicio.NoAction) && DB._EsPenultimoEjercicio() && _DataBase.ToUpper() == "GESTION")
                 {

@@ -57,7 +57,7 @@ namespace brinoria.ewbase
 
 		private bool _lFormatoLista = false;
 
-		private _EstadosMantenimiento _eEstado = _EstadosMantenimiento.ListaRegistros;
+		private _EstadosMantenimiento _eEstado = _EstadosMantenimiento.EsperandoCodigo;
 
 		private bool _lAutoLoadFirst = false;
 
@@ -67,7 +67,7 @@ namespace brinoria.ewbase
 
 		protected internal bool? _lLog = null;
 
-		public object _FormMante = null;
+		public dynamic _FormMante = null;
 
 		private bool disposedValue;
 
@@ -497,7 +497,7 @@ namespace brinoria.ewbase
 			// The code is rebuilt from the key fields only for a composite key, with the option
 			// set, not while _Codigo is being assigned, in list state, and once every part has a
 			// value.
-			if (_lMultiClave && _lActualizar_Codigo_al_Completar_MultiClave && !_lActualizandoCodigo && _eEstado == _EstadosMantenimiento.ListaRegistros && _MultiClave_Completa())
+			if (_lMultiClave && _lActualizar_Codigo_al_Completar_MultiClave && !_lActualizandoCodigo && _eEstado == _EstadosMantenimiento.EsperandoCodigo && _MultiClave_Completa())
 			{
 				_Codigo = _MultiClave_To_String();
 			}

@@ -3,7 +3,7 @@ namespace brinoria.interficies
     /// <summary>
     /// Contrato para los asistentes tipo Boton.
     /// </summary>
-    public interface IBotonAsistente: IAsistenteCodigoCreado
+    public interface IBotonAsistente: IAsistenteCodigoCreado, IAsistente
     {
         /// <summary>
         /// Descripción del boton que se dibujara para ejecutar el asistente.

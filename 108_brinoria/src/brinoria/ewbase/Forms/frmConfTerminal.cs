@@ -180,10 +180,10 @@ namespace brinoria.ewbase.Forms
             // state leave it false.
             switch (_ewMante._Estado)
             {
-                case ewMante._EstadosMantenimiento.Nuevo_Registro:
-                case ewMante._EstadosMantenimiento.Actualizar_Registro: firmarAlb = true; break;
-                case ewMante._EstadosMantenimiento.Nodo_Arbol:
-                case ewMante._EstadosMantenimiento.Visualizar_Registro: firmarAlb = false; break;
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
+                case ewMante._EstadosMantenimiento.EditandoRegistro: firmarAlb = true; break;
+                case ewMante._EstadosMantenimiento.SinRegistro:
+                case ewMante._EstadosMantenimiento.MostrandoRegistro: firmarAlb = false; break;
             }
 
 

@@ -1298,12 +1298,12 @@ namespace brinoria.txtbox.UserControls
             }
         }
 
-        private eUsarExtensionesBrowser _eBrowser_Usar_Extensiones = eUsarExtensionesBrowser.Detectar;
+        private eUsarExtensionesBrowser _eBrowser_Usar_Extensiones = eUsarExtensionesBrowser.Default;
         [Category("Varios")]
         [Description("Muestra el panel de extensiones en el browser.")]
         [DisplayName("Extensiones visibles")]
         [Bindable(false)]
-        [DefaultValue(eUsarExtensionesBrowser.Detectar)]
+        [DefaultValue(eUsarExtensionesBrowser.Default)]
         [Browsable(true)]
         [Localizable(false)]
         public eUsarExtensionesBrowser _Browser_Usar_Extensiones

@@ -141,11 +141,11 @@ namespace brinoria.txtbox.UserControls
                     {
                         if (_ReadOnly)
                         {
-                            if (_Tipo_Visual == EnumTxtCtrl.Buscador)
+                            if (_Tipo_Visual == _Tipos_Visuales.Estandar)
                                 _ErrorProviderText = _Mensaje_No_Existe;
 
                             // A read-only control never rejects the code; the error is shown
-                            // through the error provider only in Buscador mode, and is silent
+                            // through the error provider only in the standard visual, and is silent
                             // otherwise.
                             llOk = true; //En caso de readOnly siempre informo por _ErrorProviderText
                         }

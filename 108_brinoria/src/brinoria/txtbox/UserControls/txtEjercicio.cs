@@ -160,7 +160,7 @@ namespace brinoria.txtbox.UserControls
                     // value is still accepted.
                     if (this._ReadOnly)
                     {
-                        if (this._Tipo_Visual == _Tipos_Visuales.Normal)
+                        if (this._Tipo_Visual == _Tipos_Visuales.Estandar)
                         {
                             this._ErrorProviderText = this._Mensaje_No_Existe;
                         }

@@ -136,7 +136,7 @@ namespace brinoria.txtbox.UserControls
 
         protected void _DatePickerLook()
         {
-            if (this._Tipo_Visual == ewtxtcodlabel._Tipos_Visuales.Standard)
+            if (this._Tipo_Visual == ewtxtcodlabel._Tipos_Visuales.Estandar)
             {
                 this._oFlow.Visible = true;
                 this._oFlow.Dock = DockStyle.Fill;
@@ -246,7 +246,7 @@ namespace brinoria.txtbox.UserControls
                     string lcMen = "La fecha introducida \"" + tcCodigo + "\" no es válida. Introduzca una fecha válida con el siguiente formato: dd/mm/yyyy";
                     if (this._ReadOnly)
                     {
-                        if (this._Tipo_Visual == _Tipos_Visuales.Standard) this._ErrorProviderText = lcMen;
+                        if (this._Tipo_Visual == _Tipos_Visuales.Estandar) this._ErrorProviderText = lcMen;
                         llOk = true;
                     }
                     else brinoria.functions.FUNCTIONS._MessageBox(lcMen, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, DialogResult.OK, true);

@@ -1357,9 +1357,9 @@ namespace brinoria.txtbox.UserControls
                     ewlabelTitulo.Dock = DockStyle.None;
                     ewlabelTitulo.Anchor = AnchorStyles.Top | AnchorStyles.Left;
 
-                    int lnMargenTruncado = _Comprobacion_longitud_titulo(ewlabelTitulo, _AgrupacionFiltro == AgrupacionFiltro.Ninguna ? 140 : 125);
+                    int lnMargenTruncado = _Comprobacion_longitud_titulo(ewlabelTitulo, _AgrupacionFiltro == AgrupacionFiltro.Desactivado ? 140 : 125);
 
-                    if (_AgrupacionFiltro != AgrupacionFiltro.Ninguna)
+                    if (_AgrupacionFiltro != AgrupacionFiltro.Desactivado)
                     {
                         Controls.Add(_oImagenAgrupaciones);
                         _oImagenAgrupaciones.Location = new Point(lnMarginX + lnMargenTruncado, lnMarginY + 8);

@@ -117,10 +117,10 @@ namespace brinoria.txtbox.UserControls
                     if (!lbRet && _Mostrar_Mensaje)
                     {
                         // In read-only mode a missing code is not rejected. The error text is set
-                        // only for the Original visual, and true is returned.
+                        // only for the standard visual, and true is returned.
                         if (_ReadOnly)
                         {
-                            if (_Tipo_Visual == brinoria.txtbox.UserControls.ewtxtcodlabel.Visual.Original)
+                            if (_Tipo_Visual == brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar)
                                 _ErrorProviderText = String.Format(_Mensaje_No_Existe, tcCodigo);
 
                             lbRet = true;

@@ -6,7 +6,7 @@ namespace brinoria.txtbox.UserControls
 {
     public class txtObraBase : ewtxtcodlabel, IObjetoDocumento
     {
-        protected object _oDocumento;
+        protected dynamic _oDocumento;
         [System.ComponentModel.Browsable(false)]
         public override string _Guid
         {

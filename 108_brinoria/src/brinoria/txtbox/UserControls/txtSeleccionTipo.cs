@@ -116,11 +116,11 @@ namespace brinoria.txtbox.UserControls
                 // When _Mostrar_Mensaje is false, a missing code returns false with no message.
                 if (!lResult && _Mostrar_Mensaje)
                 {
-                    // In read-only mode a missing code is still accepted. With the Original visual
+                    // In read-only mode a missing code is still accepted. With the standard visual
                     // type the error provider shows _Mensaje_No_Existe instead of a dialog.
                     if (this._ReadOnly)         // Estoy en una consulta
                     {
-                        if (this._Tipo_Visual == ewtxtcodlabel.TipoVisual.Original) { this._ErrorProviderText = this._Mensaje_No_Existe; }
+                        if (this._Tipo_Visual == ewtxtcodlabel._Tipos_Visuales.Estandar) { this._ErrorProviderText = this._Mensaje_No_Existe; }
                         lResult = true;
                     }
                     else  // estoy editando > mostrar mensaje...

@@ -139,7 +139,7 @@ namespace brinoria.txtbox.UserControls
                         // call after the blank line is the else body, and false is returned.
                         if (this._ReadOnly)
                         {
-                            if (this._Tipo_Visual == _Tipos_Visuales.Textbox)
+                            if (this._Tipo_Visual == _Tipos_Visuales.Estandar)
                             {
                                 this._ErrorProviderText = string.Format(this._Mensaje_No_Existe, tcCodigo);
                             }
