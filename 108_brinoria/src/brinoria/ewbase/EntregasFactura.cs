@@ -744,7 +744,7 @@ namespace brinoria.ewbase
             ldicDatosFiltros.Add("wc_Documento", lEntrega._Factura);
             ldicDatosFiltros.Add("wc_Divisa", lEntrega._Moneda);
             ldicDatosFiltros.Add("wc_DivisaSimbolo", loDiv._Simbolo.Trim());
-            ldicDatosFiltros.Add("wc_DivisaPosicionSimbolo", (loDiv._PosicionSimbolo == eDivisa.ePosSimbolo.Derecha) ? "D" : "I");
+            ldicDatosFiltros.Add("wc_DivisaPosicionSimbolo", (loDiv._PosicionSimbolo == DerechaIzquierda.Derecha) ? "D" : "I");
 
             ldicDatosFiltros.Add("wc_DivisaAbrev", loDiv._Abrev);
             ldicDatosFiltros.Add("wc_DivisaCambio", Convert.ToString(loDiv._GetLastCotiza()));

@@ -838,7 +838,7 @@ namespace brinoria.ewbase
             // With the maintenance screen in New state and no record found yet, _Load is run so a
             // derived class can set rowexist before the answer is given. _Mante must be an ewMante
             // or the cast throws.
-            if (!rowexist && ((ewMante)_Mante)._Estado== TipoEstat.New) _Load();
+            if (!rowexist && ((ewMante)_Mante)._Estado== ewMante._EstadosMantenimiento.EntrandoNuevo) _Load();
             return rowexist;
         }
         /// <summary>

@@ -20,6 +20,7 @@ using brinoria.ewbase.DataAccess;
 using brinoria.formul.Forms;
 using brinoria.usuario;
 using brinoria.functions.Clases;
+using DependencyInjection = brinoria.@global.DependencyInjection;
 
 
 namespace brinoria.ewbase

@@ -64,7 +64,7 @@ namespace brinoria.ewbase
     /// <summary>
     /// Documento de Dlls vinculado
     /// </summary>
-    public object _Documento
+    public dynamic _Documento
     {
       get { return _oDocumento; }
       set

@@ -67,7 +67,7 @@ namespace brinoria.ewbase
         /// Holds the record form that owns this column. ewtextboxM reads _Estado from it
         /// late-bound, so whatever is stored here must expose that member.
         /// </summary>
-        public object _oewManteTRel;
+        public dynamic _oewManteTRel;
         private ewMascara _mascara;
         private decimal _anchoColumna;
         private int _columnOrder;

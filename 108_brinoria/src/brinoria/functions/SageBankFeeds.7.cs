@@ -266,7 +266,7 @@ namespace brinoria.functions
 
         // método que crea una nueva organización de BankFeeds con AuthService
         [ExcludeFromCodeCoverage]
-        public async Task<object> CreateNewOrganizationAuthServiceAsync()
+        public async Task<dynamic> CreateNewOrganizationAuthServiceAsync()
         {
             // Unlike the other methods this one does no local validation and never sets
             // Error_Message; the library's result is returned as is, and any exception it raises

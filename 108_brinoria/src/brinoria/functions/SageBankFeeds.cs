@@ -34,7 +34,7 @@ namespace brinoria.functions
         /// <summary>
         /// Objeto del gestor de los datos en BC
         /// </summary>
-        public object ManagerSageBankFeeds;
+        public dynamic ManagerSageBankFeeds;
 
         /// <summary>
         /// The value is assigned in the constructor and then used as a folder prefix for LoadFrom.
