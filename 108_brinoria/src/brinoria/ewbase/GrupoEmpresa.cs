@@ -1446,7 +1446,7 @@ namespace brinoria.ewbase
         /// </summary>
         private void _GuardarConfigCopiaOverdrive(brinoria.functions.Overdrive toOverdrive) //ACTUALIZAR CONFIG SINCRO COPIA
         {
-            if (_oBckCfg._Cloud == (int)BackupConfig.TipoCloud.Cloud)
+            if (_oBckCfg._Cloud == (int)BackupConfig.TipoCloud.LocalCloud)
             {
                 List<string> llDestinatarios = string.IsNullOrWhiteSpace(_oBckCfg._EmailTo) ?
                     null : _oBckCfg._EmailTo.Split(';').ToList<string>();
@@ -1653,7 +1653,7 @@ namespace brinoria.ewbase
                 row["dashboard"] = false;
                 row["user_rol"] = false;
             }
-            if (_oBckCfg._Cloud == (int)BackupConfig.TipoCloud.Cloud)
+            if (_oBckCfg._Cloud == (int)BackupConfig.TipoCloud.LocalCloud)
                 _oBckCfg._Cloud = (int)BackupConfig.TipoCloud.Local;
 
             _Save();
@@ -1919,7 +1919,7 @@ namespace brinoria.ewbase
                     // copies all groups.
                     if (_Copia || (_CopiaTodos && _Pripal))
                     {
-                        if (_oBckCfg._Cloud == (int)BackupConfig.TipoCloud.Cloud)
+                        if (_oBckCfg._Cloud == (int)BackupConfig.TipoCloud.LocalCloud)
                         {
                             if (!FUNCTIONS._EsTerminalDelServidor())
                             {

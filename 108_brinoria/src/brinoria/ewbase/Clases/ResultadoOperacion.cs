@@ -25,7 +25,7 @@ namespace brinoria.ewbase.Clases
         {
             Resultado = resultado;
             Mensaje = mensaje;
-            Severidad = resultado ? NivelSeveridad.Exito : NivelSeveridad.Error;
+            Severidad = resultado ? NivelSeveridad.Informacion : NivelSeveridad.Error;
         }
 
         public ResultadoOperacion(bool resultado, string mensaje, NivelSeveridad severidad) : this()
