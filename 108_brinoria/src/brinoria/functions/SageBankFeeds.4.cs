@@ -212,7 +212,7 @@ namespace brinoria.functions
                     // When the licence has no users left, the add-on is still reported as
                     // installed but inactive if connected accounts remain, so they stay visible;
                     // with none it is treated as not installed.
-                    lcEstadoAddon = ExistenCuentasConectadasSageBankFeeds(out lnNumCuentasConectadas) ? EstadoAddon.InstaladoInactivo : EstadoAddon.NoInstalado;
+                    lcEstadoAddon = ExistenCuentasConectadasSageBankFeeds(out lnNumCuentasConectadas) ? EstadoAddon.InstaladoInactivoConCuentasConectadas : EstadoAddon.NoInstalado;
                 }
             }
             else { lcEstadoAddon = EstadoAddon.DesInstalado; }
