@@ -3,7 +3,7 @@ using System.Data;
 
 namespace brinoria.db
 {
-    public static class DataTableExtensions
+    public static class DataTableDisposeExtensions
     {
         /// <summary>
         /// Empties and disposes the table, as DBfunctions._DisposeDatatable does.
