@@ -449,7 +449,7 @@ namespace brinoria.ewbase
                     // The carry-over to the next year applies only to the GESTION database and
                     // only when a carry-over action is set.
                     if (this._DB.ToUpper() == "GESTION" && 
-                        this._TraspasoUltimoEjercicio != enumerations.AccionTraspasoUltimoEjercicio.noTraspaso)
+                        this._TraspasoUltimoEjercicio != enumerations.AccionTraspasoUltimoEjercicio.Nada)
                     {
                         // The next fiscal year is Ejercicio_EW plus one and must parse as an
                         // integer. The same statements are rebuilt against that database, because

@@ -179,6 +179,12 @@ namespace brinoria.ewbase
             _Exportar_Null();
             return this._lisCampos[tcNombreCampo]._Changed();
         }
+        // Written from its callers: a changed field marks the record as not exported; the
+        // entities that keep an EXPORTAR field override it.
+        protected virtual void _Exportar_Null()
+        {
+        }
+
         public virtual bool _Save()
         {
             return true;

@@ -283,12 +283,17 @@ namespace brinoria.ewbase
         /// <summary>
         /// Crea los campos en nuestro diccionario de campos
         /// </summary>
-        protected void _CrearCampos(bool llDescargarDatos = true)
+        protected void _CrearCampos(bool llDescargarDatos = true, bool tlCampos_Delete = false)
         {
             // Without a table and database name no columns are read and no data is loaded.
             if (string.IsNullOrWhiteSpace(this._Tabla) || string.IsNullOrWhiteSpace(this._DataBase))
             {
                 return;
+            }
+            // When the source table changes, the columns of the previous one are dropped first.
+            if (tlCampos_Delete)
+            {
+                this._lisCampos.Clear();
             }
             DataTable dataTable = _dataAccess.TablesInformationSchema(this._DataBase, this._Tabla).GetInformationSchema();
 

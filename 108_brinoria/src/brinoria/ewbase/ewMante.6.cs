@@ -114,7 +114,7 @@ namespace brinoria.ewbase
 
             if (_FormMante == null || (_Estado != _EstadosMantenimiento.EntrandoNuevo && _FormMante is FormBase))
             {
-                if ((_TraspasoUltimoEjercicio != AccionTraspasoUltimoEjercicio.NoAction) && DB._EsPenultimoEjercicio() && _DataBase.ToUpper() == "GESTION")
+                if ((_TraspasoUltimoEjercicio != AccionTraspasoUltimoEjercicio.Nada) && DB._EsPenultimoEjercicio() && _DataBase.ToUpper() == "GESTION")
                 {
                     lcDTabla = new DataTable();
 
