@@ -1,4 +1,4 @@
-using main_s50;
+using static Instalador.Clases.main_s50;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -177,7 +177,7 @@ namespace Instalador.Clases
         {
             string lcSql = string.Empty;
 
-            if (Params._AssemblyTipo == Functions.Params.AssemblyTipoEnum.EXINAC)
+            if (Params._AssemblyTipo == TipoProceso.Instalar)
             {
                 // On EXINAC installs, every agreement except the one with the highest id is
                 // deleted before the update, so only the newest remains to be marked accepted.

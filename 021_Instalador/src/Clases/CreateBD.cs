@@ -6,7 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.IO;
 using Instalador.Clases;
-using VerificarGrupos;
+using static Instalador.Clases.VerificarGrupos;
 
 namespace Instalador.Clases
 {

@@ -1,15 +1,13 @@
 using Criptografia;
-using Functions;
-using InstaladorBusiness.Busquedas;
+using static Instalador.Clases.Functions;
 using Newtonsoft.Json;
-using Params;
+using static Instalador.Clases.Params;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using DB;
+using static Instalador.Clases.DB;
 using System.Text;
-using Instalador.Class.Acceso;
 
 namespace Instalador.Clases
 {
@@ -114,7 +112,7 @@ namespace Instalador.Clases
 
             if (!CalcularChecksumsComprobar(tcTabla, tcClave, lstCampo, ref dtTemp, ref lcMsgErr))
             {
-                Functions._Functions._DisposeDatatable(dtTemp);
+                Functions._DisposeDatatable(dtTemp);
 
                 if (!string.IsNullOrWhiteSpace(lcMsgErr))
                 {
@@ -149,18 +147,18 @@ namespace Instalador.Clases
                 // All UPDATEs are sent as one batch, one statement per row. Duplicate keys update
                 // the same rows more than once.
                 loSql.AppendLine();
-                loSql.Append(@"UPDATE " + DB._SQLs.SQLDatabaseReal(_NombreBd, tcTabla) + @" SET checksum = " + DB._SQLs.SQLString(lcChecksum) + @"
-                                    WHERE " + tcClave + " = " + DB._SQLs.SQLString(lcClave));
+                loSql.Append(@"UPDATE " + DB.SQLDatabaseReal(_NombreBd, tcTabla) + @" SET checksum = " + DB.SQLString(lcChecksum) + @"
+                                    WHERE " + tcClave + " = " + DB.SQLString(lcClave));
             }
 
             if (!string.IsNullOrWhiteSpace(loSql.ToString()))
             {
-                llResul = DB._SQLs.SQLExec(loSql.ToString());
+                llResul = DB.SQLExec(loSql.ToString());
 
                 if (!llResul)
                 {
                     NotificarError("Se ha producido un error al actualizar los checksums "
-                        + "en la tabla " + tcTabla + " de la base de datos " + _NombreBd + " (" + DB._SQLs.Error_Message + ")");
+                        + "en la tabla " + tcTabla + " de la base de datos " + _NombreBd + " (" + DB.Error_Message + ")");
                 }
             }
 
@@ -182,11 +180,11 @@ namespace Instalador.Clases
             }
 
             // Comprobar tabla y campos
-            string lcSql = "select * from " + DB._SQLs.SQLDatabaseReal(_NombreBd, tcTabla);
+            string lcSql = "select * from " + DB.SQLDatabaseReal(_NombreBd, tcTabla);
 
             ldTemp = new DataTable();
 
-            if (!DB._SQLs.SQLExec(lcSql, ref ldTemp) || ldTemp == null)
+            if (!DB.SQLExec(lcSql, ref ldTemp) || ldTemp == null)
             {
                 tcMsgError = "No existe la tabla " + tcTabla + " en " + _NombreBd;
                 return false;
@@ -244,7 +242,7 @@ namespace Instalador.Clases
                 return true;
             }
 
-            if (!DB._SQLs._SQLDatabaseExist(_NombreBd))
+            if (!DB._SQLDatabaseExist(_NombreBd))
             {
                 return false;
             }
@@ -253,7 +251,7 @@ namespace Instalador.Clases
             _lstTablas = new List<Tabla>();
 
             // Tablas de BD          
-            DB._SQLs.SQLExec(
+            DB.SQLExec(
                 @"SELECT t.Name as tabla from [" + _NombreBd.Replace("]", "]]") + @"].sys.tables t 
                               ORDER BY t.Name", ref ldtResul);
 

@@ -10,7 +10,7 @@ using Instalador.ClasesInstalar;
 using Instalador.Properties;
 using Instalador.Servicios;
 using Microsoft.Win32;
-using static Instalador.Functions;
+using static Instalador.Clases.Functions;
 
 namespace Instalador.Clases
 {

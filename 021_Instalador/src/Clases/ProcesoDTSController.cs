@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Instalador.Enumeraciones;
 using System.Windows.Forms;
 using Instalador.Interfaces;
 using System.Reflection;

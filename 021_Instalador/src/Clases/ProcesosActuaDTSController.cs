@@ -1,5 +1,5 @@
 using Instalador.Clases;
-using main_s50;
+using static Instalador.Clases.main_s50;
 using System;
 using System.Collections.Generic;
 using System.IO;

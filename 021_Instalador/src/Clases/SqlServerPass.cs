@@ -1,5 +1,4 @@
 using Instalador.Forms;
-using Sage._50.Clases;
 using System;
 using System.Collections.Generic;
 using System.Data;

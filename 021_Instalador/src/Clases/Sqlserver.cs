@@ -9,7 +9,7 @@ using System.Net;
 using System.ServiceProcess;
 using System.Threading;
 using System.Windows.Forms;
-using eTiposAviso = Instalador.Functions.eTiposAviso;
+using eTiposAviso = Instalador.eTiposAviso;
 
 namespace Instalador.Clases
 {

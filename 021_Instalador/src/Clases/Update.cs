@@ -1,4 +1,3 @@
-using Instalador.Clases.ZipObject;
 
 using Newtonsoft.Json;
 

@@ -1,4 +1,3 @@
-using Sage.CA.SBS.ERP.Sage50.Configuracion;
 using System;
 using System.Collections.Generic;
 using System.IO;

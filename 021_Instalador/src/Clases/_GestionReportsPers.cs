@@ -1,6 +1,6 @@
-using DB;
-using Functions;
-using Params;
+using static Instalador.Clases.DB;
+using static Instalador.Clases.Functions;
+using static Instalador.Clases.Params;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -23,20 +23,20 @@ namespace Instalador.Clases
         {
             // The check applies only when upgrading an installation below build 7830 to build 7830
             // or later. Every other case passes without querying.
-            if (Params._Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Zallavia)
+            if (Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Zallavia)
             {
                 return true;
             }
 
             // Part 1 of the target version is compared with 7830. A target below it does not need
             // the check.
-            if(Functions._Functions._GetVersionPart(Params._Params._versionCd, 1) < 7830)
+            if(Functions._GetVersionPart(Params._versionCd, 1) < 7830)
             {
                 return true;
             }
 
             // An installation already at 7830 or later has passed this point before.
-            if (Functions._Functions._GetVersionPart(Params._Params._versionInstalacion, 1) >= 7830)
+            if (Functions._GetVersionPart(Params._versionInstalacion, 1) >= 7830)
             {
                 return true;
             }
@@ -45,7 +45,7 @@ namespace Instalador.Clases
 
             if (_ReportsPers != null && _ReportsPers.Count > 0)
             {
-                Functions._Functions._SaveLog(Params._Params._LogFile,
+                Functions._SaveLog(Params._LogFile,
                     "Se ha" + (_ReportsPers.Count > 1 ? "n" : "") + " encontrado " + _ReportsPers.Count + " report" + (_ReportsPers.Count > 1 ? "s": "") + " personalizado" + (_ReportsPers.Count > 1 ? "s" : "") +": " + 
                     string.Join(" , ",
                         _ReportsPers.Select(f => f.nombre.Trim())));
@@ -88,12 +88,12 @@ namespace Instalador.Clases
             // The singular and plural wordings differ only in how the list is laid out.
             if (lstErr.Count == 1)
             {
-                _MsgError = "El report " + lcNotCompatible + " no es compatible con la versión 7830 o superior y no se puede actualizar " + Params._Params._NombreProducto + "  hasta que estos reports sean compatibles.";
+                _MsgError = "El report " + lcNotCompatible + " no es compatible con la versión 7830 o superior y no se puede actualizar " + Params._NombreProducto + "  hasta que estos reports sean compatibles.";
             }
             else
             {
                 _MsgError = "Los siguientes reports no son compatibles con la versión 7830 o superior: " + Environment.NewLine + lcNotCompatible + Environment.NewLine + Environment.NewLine + " y no se puede actualizar " + 
-                    Params._Params._NombreProducto + " hasta que estos add-ons sean compatibles.";
+                    Params._NombreProducto + " hasta que estos add-ons sean compatibles.";
             }
             return false;
         }
@@ -116,8 +116,8 @@ namespace Instalador.Clases
 
             // Libraries are looked up first in the server library folder and then in the
             // "librerias" folder. The first existing file wins.
-            string lcCDPath = Path.Combine(Params._Params._Rutaservidor, Params._Params._ObtenerCarpetaLibreriasServidor(Params._Params._Rutaservidor));
-            string lcEWPath = Path.Combine(Params._Params._Rutaservidor, "librerias");
+            string lcCDPath = Path.Combine(Params._Rutaservidor, Params._ObtenerCarpetaLibreriasServidor(Params._Rutaservidor));
+            string lcEWPath = Path.Combine(Params._Rutaservidor, "librerias");
 
             foreach(_ReportsPers loReport in _ReportsPers)
             {
@@ -138,16 +138,16 @@ namespace Instalador.Clases
 
                 if(string.IsNullOrWhiteSpace(lcLib))
                 {
-                    Functions._Functions._SaveLog(Params._Params._LogFile,
+                    Functions._SaveLog(Params._LogFile,
                         "Report: " + loReport.nombre.Trim() + " no se ha encontrado la librería " + lcLibrary + ".",
                         false, true, eTiposAviso.SinAviso);
                     continue;
                 }
-                DateTime ldFecha = Functions._Functions._GetFileModified(lcLib);
+                DateTime ldFecha = Functions._GetFileModified(lcLib);
 
                 if (ldFecha == DateTime.MinValue)
                 {
-                    Functions._Functions._SaveLog(Params._Params._LogFile,
+                    Functions._SaveLog(Params._LogFile,
                         "Report: " + loReport.nombre.Trim() + " con librería " + lcLibrary + " no se podido obtener la fecha de modificación.",
                         false, true, eTiposAviso.SinAviso);
                     continue;
@@ -159,7 +159,7 @@ namespace Instalador.Clases
 
                 if(ldFecha > ldLimitEW)
                 {
-                    Functions._Functions._SaveLog(Params._Params._LogFile,
+                    Functions._SaveLog(Params._LogFile,
                         "Report: " + loReport.nombre.Trim() + ", clase " + lcClase + " y fecha " + ldFecha.ToShortDateString() + " tiene fecha superior a la versión.",
                         false, true, eTiposAviso.SinAviso);
 
@@ -170,7 +170,7 @@ namespace Instalador.Clases
                 // check.
                 loReport.message = "Report: " + loReport.nombre.Trim() + ", librería " + lcClase + " y fecha " + ldFecha.ToShortDateString() + " tiene fecha inferior a la versión.";
 
-                Functions._Functions._SaveLog(Params._Params._LogFile,
+                Functions._SaveLog(Params._LogFile,
                     loReport.message,
                     true, true, eTiposAviso.SinAviso);
             }
@@ -182,15 +182,15 @@ namespace Instalador.Clases
         /// </summary>
         private void PresentarMsg(string tcMsg, bool tlError = false, bool tlPresentar = true, bool tlGuardarLog = true)
         {
-            if (tlPresentar && !Params._Params._Automatic)
+            if (tlPresentar && !Params._Automatic)
             {
-                Functions._Functions._MessageBox(tcMsg, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                Functions._MessageBox(tcMsg, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
             if (tlGuardarLog)
             {
-                Functions._Functions._SaveLog(
-                    Params._Params._LogFile,
+                Functions._SaveLog(
+                    Params._LogFile,
                     tcMsg,
                     tlError);
             }
@@ -206,13 +206,13 @@ namespace Instalador.Clases
 
             DataTable ldt = new DataTable();
 
-            foreach (GrupoDetalle loGrupo in Params._Params._GruposDetalle)
+            foreach (GrupoDetalle loGrupo in Params._GruposDetalle)
             {
-                lcSql = "select nombre, clase from " + DB._SQLs.SQLDatabaseReal(loGrupo._comunes, "LISTADOS") + @"
-                           where pers = " + DB._SQLs.SQLTrue() + @" and clase !=''";
+                lcSql = "select nombre, clase from " + DB.SQLDatabaseReal(loGrupo._comunes, "LISTADOS") + @"
+                           where pers = " + DB.SQLTrue() + @" and clase !=''";
 
                 ldt = new DataTable();
-                DB._SQLs.SQLExec(lcSql, ref ldt, 0, false);
+                DB.SQLExec(lcSql, ref ldt, 0, false);
 
                 if (ldt != null && ldt.Rows.Count > 0)
                 {
@@ -222,7 +222,7 @@ namespace Instalador.Clases
                     }
                 }
 
-                Functions._Functions._DisposeDatatable(ldt);
+                Functions._DisposeDatatable(ldt);
             }
             return true;
         }

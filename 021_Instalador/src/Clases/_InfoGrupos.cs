@@ -1,7 +1,6 @@
-using DB;
-using Functions;
-using InstaladorCtl;
-using Params;
+using static Instalador.Clases.DB;
+using static Instalador.Clases.Functions;
+using static Instalador.Clases.Params;
 using System.Collections.Generic;
 using System.Linq;
 

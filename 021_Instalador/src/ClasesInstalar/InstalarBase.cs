@@ -6,7 +6,7 @@ using System.Xml;
 using System.ServiceProcess;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Instalador.Clases.VerificarGrupos;
+using static Instalador.Clases.VerificarGrupos;
 using Criptografia;
 using System.Globalization;
 using Instalador.Clases;

@@ -1,4 +1,3 @@
-using Instalador.Auxiliares;
 using Instalador.Clases;
 using System;
 using System.Collections.Generic;

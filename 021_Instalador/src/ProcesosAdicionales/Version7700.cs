@@ -1,5 +1,4 @@
 using Instalador.Clases;
-using Instalador.Gestiones;
 using System;
 using System.Collections.Generic;
 using System.Data;

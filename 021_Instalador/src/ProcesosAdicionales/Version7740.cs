@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 
 using Instalador.Clases;
-using Instalador.Clases.Globals;
 
 namespace Instalador.ProcesosAdicionales
 {

@@ -1,4 +1,3 @@
-using Instalador.Cedentas;
 using Instalador.Clases;
 using Instalador.ClasesInstalar;
 using Instalador.ProcesosAdicionales;

@@ -5,8 +5,6 @@ using System.Text;
 using System.Linq;
 using System.Reflection;
 using Instalador.Clases;
-using Instalador.Actualizacion.ClasesDescarga;
-using Recursos;
 using Instalador.ClasesInstalar;
 using System.Windows.Forms;
 

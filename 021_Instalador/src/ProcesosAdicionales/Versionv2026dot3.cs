@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.Collections.Generic;
-using Instalador.HttpSrvRefrescoLocal;
 using System.Reflection;
 using System.Security.Principal;
 using System.ServiceProcess;
