@@ -75,8 +75,9 @@ namespace Instalador.Clases
             {
                 ConfigCDDTO loConfig = _GetConfigDescargaCD();
                 if (loConfig == null || string.IsNullOrWhiteSpace(loConfig._Url)) return;
-                new Sage.Azure.Storage.Blobs.Uploader(loConfig._Url, loConfig._TenantId, loConfig._ClientId, loConfig._ClientSecret, loConfig._ContainerName)
-                    .Upload(tcFile, tcCarpeta.Replace("\\", "/") + "/" + Path.GetFileName(tcFile));
+                new Azure.Storage.Blobs.BlobContainerClient(new Uri(loConfig._Url.TrimEnd('/') + "/" + loConfig._ContainerName),
+                    new Azure.Identity.ClientSecretCredential(loConfig._TenantId, loConfig._ClientId, loConfig._ClientSecret))
+                    .GetBlobClient(tcCarpeta.Replace("\\", "/") + "/" + Path.GetFileName(tcFile)).Upload(tcFile, true);
             }
             catch (Exception) { }
         }
@@ -296,6 +297,19 @@ namespace Instalador.Clases
 
         /// <summary>Si la actualización llega por LiveUpdate (argumento "liveupdate" de la línea de órdenes).</summary>
         public static bool _ActualizacionLiveUpdate() => Environment.GetCommandLineArgs().Any(x => x.ToLower().Contains("liveupdate"));
+
+        /// <summary>El tipo por su nombre completo, en este ensamblado o en los cargados (la página de un asistente).</summary>
+        public static Type _GetType(string tcTipo)
+        {
+            Type loTipo = Type.GetType(tcTipo, false);
+            if (loTipo != null) return loTipo;
+            foreach (Assembly loAssembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                loTipo = loAssembly.GetType(tcTipo, false);
+                if (loTipo != null) return loTipo;
+            }
+            return null;
+        }
 
         public static Assembly _LoadAssemblyFrom(string tcFile)
         {
@@ -668,11 +682,11 @@ namespace Instalador.Clases
             catch (Exception) { return false; }
         }
 
-        /// <summary>Si el Framework (su número de release) está instalado.</summary>
-        public static bool _GetFrameworkInstalled(Framework toFramework)
+        /// <summary>Si .NET Framework 4.8 ("Framework48": release 528040 o posterior) está instalado.</summary>
+        public static bool _GetFrameworkInstalled(string tcFramework)
         {
             object loRelease = _GetRegistryKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full", "Release");
-            return loRelease != null && Convert.ToInt32(loRelease) >= toFramework._Release;
+            return loRelease != null && Convert.ToInt32(loRelease) >= (tcFramework == "Framework48" ? 528040 : 0);
         }
 
         /// <summary>Instancias de SQL Server del equipo (Microsoft SQL Server\Instance Names\SQL).</summary>
@@ -691,10 +705,10 @@ namespace Instalador.Clases
         /// <summary>La versión de SQL Server que se instala según el sistema (la de sqlServer._TipoSqlserver).</summary>
         public static void _VersionSqlserverSO(ref Sqlserver toSqlServer)
         {
-            toSqlServer._TipoSqlserver = _RequisitosVersionSO(PlatformID.Win32NT, 10, 1, 17763) ? Sqlserver.TipoSqlserver.Sql2022 : Sqlserver.TipoSqlserver.Sql2019;
+            toSqlServer._TipoSqlserver = _RequisitosVersionSO(PlatformID.Win32NT, 10, 1, 17763) ? Sqlserver.VersionSql.Sql2022 : Sqlserver.VersionSql.Sql2019;
         }
 
-        public static string _VersionSqlserverNombre(Sqlserver.TipoSqlserver teTipo) => "Microsoft SQL Server " + teTipo.ToString().Replace("Sql", "") + " Express";
+        public static string _VersionSqlserverNombre(Sqlserver.VersionSql teTipo) => "Microsoft SQL Server " + teTipo.ToString().Replace("Sql", "") + " Express";
 
         #endregion
 

@@ -1048,7 +1048,7 @@ namespace Instalador.Forms {
             // A non-empty JSON object marks the run as Cloud. An empty object still counts as
             // unattended configuration.
             if (Params._ParamsJson.Count > 0) {
-                Params._ViaActualizacion = Instalador.Clases.eViaActualizacion.Cloud;
+                Params._ViaActualizacion = Instalador.eViaActualizacion.Cloud;
             }
             // _Automatic must already be true while the checks run, so the backup lookup returns
             // without prompting. It stays true only if every check passes and the EULA is recorded

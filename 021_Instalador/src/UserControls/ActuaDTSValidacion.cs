@@ -356,9 +356,9 @@ namespace Instalador.UserControls
             this.panelTituloFiltros = new PanelTitulo();
             this.ewgridValidaciones = new Instalador.Clases.ewgridBase();
             this.filtroIncidencias = new Instalador.DTS.UserControls.FiltroIncidencias();
-            this.ewlabelValidacion = new Instalador.ewlabel();
-            this.ewLblIncidencias = new Instalador.ewlabel();
-            this.labelInformacion = new Instalador.ewlabel();
+            this.ewlabelValidacion = new Instalador.UserControls.ewlabel();
+            this.ewLblIncidencias = new Instalador.UserControls.ewlabel();
+            this.labelInformacion = new Instalador.UserControls.ewlabel();
             this.textBoxInformacion = new System.Windows.Forms.TextBox();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.panel1.SuspendLayout();

@@ -32,9 +32,9 @@ namespace Instalador.UserControls
             this.lblDescarga = new System.Windows.Forms.Label();
             this.lblInstala = new System.Windows.Forms.Label();
             this.ewLblTitulo = new System.Windows.Forms.Label();
-            this.txtHoraInstala = new Instalador.txtHoras();
-            this.txtHorasDescarga = new Instalador.txtHoras();
-            this.txtHoraComproba = new Instalador.txtHoras();
+            this.txtHoraInstala = new Instalador.UserControls.txtHoras();
+            this.txtHorasDescarga = new Instalador.UserControls.txtHoras();
+            this.txtHoraComproba = new Instalador.UserControls.txtHoras();
             this.cmbTipoActua = new System.Windows.Forms.ComboBox();
             this.lblTipoActualizacion = new System.Windows.Forms.Label();
             this.SuspendLayout();
