@@ -29,7 +29,9 @@ namespace Instalador
     {
         Comunes,
         Ejercicio,
-        Addon
+        Addon,
+        // GestionCopiadoTablas names the COMUNES database (opcflag, opcesp, formuls...) Gestion.
+        Gestion = Comunes
     }
     public enum TipoModifBd
     {

@@ -181,7 +181,7 @@ namespace Instalador.Clases
 
                 // The codpos seed data is loaded only for the Administracion assembly type. The
                 // codpos create script is still loaded in every case.
-                if (!(lTabla._Tabla.ToLower() == "codpos" && Params._AssemblyTipo != Params.AssemblyTipos.Administracion))
+                if (!(lTabla._Tabla.ToLower() == "codpos" && Params._AssemblyTipo != TipoProceso.Instalar))
                 {
                     if (lTabla._EsNueva || lTabla._Contenido)
                     {

@@ -33,19 +33,19 @@ namespace Instalador.Clases
             public QueryParams(string tcNombre, string tcValor, SqlDbType teTipo) : base(tcNombre, tcValor, teTipo) { }
         }
 
-        /// <summary>Fila de COMUNES!MODULOS de un grupo, con la base de datos real del módulo en _bd.</summary>
+        /// <summary>Fila de COMUNES!MODULOS de un grupo.</summary>
         public class _ModuloSchema
         {
-            public string _Nombre, _Nombre2, _Nom_Conex, _Libreria_modulo, _Clase, _bd;
+            public string _Nombre, _Nombre2, _Nom_Conex, _Libreria, _Clase, _Libreria_modulo;
             public bool _Instalado, _Visible, _Activo;
             public int _Solucion, _SmallProf, _Tipo;
 
             public _ModuloSchema(string tcNombre, string tcNombre2, string tcNomConex, bool tlInstalado, bool tlVisible, bool tlActivo,
-                int tnSolucion, int tnSmallProf, string tcLibreria, string tcClase, int tnTipo, string tcBd)
+                int tnSolucion, int tnSmallProf, string tcLibreria, string tcClase, int tnTipo, string tcLibreriaModulo)
             {
                 _Nombre = tcNombre; _Nombre2 = tcNombre2; _Nom_Conex = tcNomConex; _Instalado = tlInstalado; _Visible = tlVisible;
-                _Activo = tlActivo; _Solucion = tnSolucion; _SmallProf = tnSmallProf; _Libreria_modulo = tcLibreria; _Clase = tcClase;
-                _Tipo = tnTipo; _bd = tcBd;
+                _Activo = tlActivo; _Solucion = tnSolucion; _SmallProf = tnSmallProf; _Libreria = tcLibreria; _Clase = tcClase;
+                _Tipo = tnTipo; _Libreria_modulo = tcLibreriaModulo;
             }
         }
 
@@ -170,9 +170,10 @@ namespace Instalador.Clases
         }
 
         /// <summary>Fija la memoria máxima del servidor en megabytes (0 la deja como está).</summary>
-        public static bool _ConfigurarMemoriaSql(int tnMemoria)
+        public static bool _ConfigurarMemoriaSql(string tcMemoria)
         {
-            if (tnMemoria <= 0) return true;
+            int tnMemoria;
+            if (!int.TryParse(tcMemoria, out tnMemoria) || tnMemoria <= 0) return true;
             return SQLExec("EXEC sp_configure 'show advanced options', 1; RECONFIGURE; EXEC sp_configure 'max server memory (MB)', " + tnMemoria + "; RECONFIGURE;");
         }
 
@@ -312,14 +313,14 @@ namespace Instalador.Clases
         }
 
         /// <summary>Número de grupos de empresa de ZALLAVIASYS!GRUPOSEMP, con el código del principal.</summary>
-        public static int _Obtener_Numero_Grupos(out string tcGrupoEmpresa, out string tcCodigoEmpresa, out string tcCodigoGrupos)
+        public static int _Obtener_Numero_Grupos(out string tcGrupoEmpresa, out string tcCodigoEmpresa, out List<string> tlsCodigoGrupos)
         {
-            tcGrupoEmpresa = ""; tcCodigoEmpresa = ""; tcCodigoGrupos = "";
+            tcGrupoEmpresa = ""; tcCodigoEmpresa = ""; tlsCodigoGrupos = new List<string>();
             DataTable ldt = null;
             if (!SQLExec("SELECT codigo, nombre, pripal FROM " + SQLDatabase("ZALLAVIASYS", "GRUPOSEMP"), ref ldt) || ldt == null) return 0;
             foreach (DataRow ldr in ldt.Rows)
             {
-                tcCodigoGrupos += (tcCodigoGrupos.Length > 0 ? "," : "") + Convert.ToString(ldr["codigo"]).Trim();
+                tlsCodigoGrupos.Add(Convert.ToString(ldr["codigo"]).Trim());
                 if (Convert.ToBoolean(ldr["pripal"]))
                 {
                     tcCodigoEmpresa = Convert.ToString(ldr["codigo"]).Trim();
@@ -431,12 +432,13 @@ namespace Instalador.Clases
         public static bool SQLExec(string tcSql, out int tnFilasAfectadas) => brinoria.db.DB.SQLExec(tcSql, out tnFilasAfectadas);
         public static bool SQLExec(string tcSql, ref DataTable dtTabla, int tnNumeroRegistros = 0, bool tlNoResetDataTable = false) => brinoria.db.DB.SQLExec(tcSql, ref dtTabla, tnNumeroRegistros, tlNoResetDataTable);
         public static bool SQLExecParams(string tcSql, List<QueryParams> toParams) => brinoria.db.DB.SQLExecParams(tcSql, ToParams(toParams));
+        public static bool SQLExecParams(string tcSql, out int tnFilasAfectadas, List<QueryParams> toParams) => brinoria.db.DB.SQLExecParams(tcSql, out tnFilasAfectadas, ToParams(toParams));
         public static bool SQLExecParams(string tcSql, ref DataTable dtTabla, List<QueryParams> toParams, int tnNumeroRegistros = 0, bool tlNoResetDataTable = false) => brinoria.db.DB.SQLExecParams(tcSql, ref dtTabla, ToParams(toParams), tnNumeroRegistros, tlNoResetDataTable);
         public static bool SQLBegin() => brinoria.db.DB.SQLBegin();
         public static bool SQLCommit() => brinoria.db.DB.SQLCommit();
         public static bool SQLRollback() => brinoria.db.DB.SQLRollback();
         public static DateTime SQLGetDateTime() => brinoria.db.DB.SQLGetDateTime();
-        public static bool _SQLVolcadoMasivo(DataTable tdtDatos, string tcTablaDestino, int tnTimeOut) => brinoria.db.DB._SQLVolcadoMasivo(tdtDatos, tcTablaDestino, tnTimeOut);
+        public static bool _SQLVolcadoMasivo(DataTable tdtDatos, string tcTablaDestino, int comandoTimeout = 0) => brinoria.db.DB._SQLVolcadoMasivo(tdtDatos, tcTablaDestino, comandoTimeout);
         public static void Registrar_Error(Exception toEx) => brinoria.db.DB.Registrar_Error(toEx);
         public static string SQLString(object txValor, int tnlong = 0, char tcRelleno = ' ', bool tlIzquierda = false) => brinoria.db.DB.SQLString(txValor, tnlong, tcRelleno, tlIzquierda);
         public static string SQLTrue() => brinoria.db.DB.SQLTrue();
@@ -455,6 +457,9 @@ namespace Instalador.Clases
         public static bool _DbRestore(string tcNombreBd, string tcFichero, string tcPropietario) => brinoria.db.DB._DbRestore(tcNombreBd, tcFichero, tcPropietario);
         public static bool _DbIndicesCampos(string tcNombreBd, ref DataTable tdtIndices) => brinoria.db.DB._DbIndicesCampos(tcNombreBd, ref tdtIndices);
         public static bool _DbValoresDefectoCampos(string tcNombreBd, ref DataTable tdtValores) => brinoria.db.DB._DbValoresDefectoCampos(tcNombreBd, ref tdtValores);
+        /// <summary>Índices de tcNombreBd (el origen tcBdOrigen no cambia la consulta: se compara después).</summary>
+        public static bool _DbIndicesCampos(string tcNombreBd, string tcBdOrigen, ref DataTable tdtIndices) => _DbIndicesCampos(tcNombreBd, ref tdtIndices);
+        public static bool _DbValoresDefectoCampos(string tcNombreBd, string tcBdOrigen, ref DataTable tdtValores) => _DbValoresDefectoCampos(tcNombreBd, ref tdtValores);
         public static bool Restore_Indices_ValoresDefecto(string tcBdOrigen, string tcBdDestino) => brinoria.db.DB.Restore_Indices_ValoresDefecto(tcBdOrigen, tcBdDestino);
         public static string _Obtener_NuevaDb_Comunes(string tcPrefijo, int tnLongitud) => brinoria.db.DB._Obtener_NuevaDb_Comunes(tcPrefijo, tnLongitud);
         public static string _Obtener_NuevaDb_Gestion(string tcEjercicio, int tnLongitud, DataTable tdtExistentes) => brinoria.db.DB._Obtener_NuevaDb_Gestion(tcEjercicio, tnLongitud, tdtExistentes);

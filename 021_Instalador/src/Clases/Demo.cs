@@ -113,7 +113,7 @@ namespace Instalador.Clases
                 Functions._SaveLog(_logFile, "Parámetro 2: " + _FileZip, false, true, eTiposAviso.SinAviso);
             }
             // 2.- Comprobar que existe sage 50 en la ruta indicada
-            if ( !main_s50._Connect_Privolia( _RutaTerm,  _Comunes, ""))
+            if ( !main_s50._Connect_Sage50( _RutaTerm,  _Comunes, ""))
             {
                 PresentarMensaje("No se ha podido conectar a Sage 50 " + main_s50._ErrorString, true);
                 return false;

@@ -237,7 +237,7 @@ namespace Instalador.Clases
 
             if (tcTexto == "instalación")
             {
-                if (Params._AssemblyTipo == eEjecutable.Sage50)
+                if (Params._AssemblyTipo == TipoProceso.Actualizar)
                 {
                     if (Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Sage50)
                     {

@@ -89,9 +89,46 @@ namespace Instalador.Clases
             return Path.Combine(tcCarpeta, lcFile);
         }
 
-        public static string _ReadFile(string tcFile)
+        public static string _ReadFile(string tcFile, Encoding toEncoding = null)
         {
-            try { return File.Exists(tcFile) ? File.ReadAllText(tcFile) : ""; } catch (Exception) { return ""; }
+            try { return File.Exists(tcFile) ? File.ReadAllText(tcFile, toEncoding ?? Encoding.UTF8) : ""; } catch (Exception) { return ""; }
+        }
+
+        /// <summary>Fichero de resultado del modo automático: líneas "etiqueta=valor" (proceso, porcentage, resultado, error).</summary>
+        public static void _CrearFicheroResultado(string tcFile, string tcProceso, string tcPorcentaje, string tcResultado, string tcError = "")
+        {
+            if (string.IsNullOrWhiteSpace(tcFile)) return;
+            try
+            {
+                File.WriteAllText(tcFile, "proceso=" + tcProceso + Environment.NewLine + "porcentage=" + tcPorcentaje + Environment.NewLine +
+                    "resultado=" + tcResultado + Environment.NewLine + "error=" + tcError + Environment.NewLine, Encoding.UTF8);
+            }
+            catch (Exception) { }
+        }
+
+        /// <summary>El valor de la línea "etiqueta=valor" del texto de un fichero de resultado.</summary>
+        public static string _GetFileLabel(string tcTexto, string tcEtiqueta)
+        {
+            foreach (string lcLinea in (tcTexto ?? "").Split(new[] { "\r\n", "\n" }, StringSplitOptions.None))
+            {
+                int lnIgual = lcLinea.IndexOf('=');
+                if (lnIgual > 0 && string.Equals(lcLinea.Substring(0, lnIgual).Trim(), tcEtiqueta, StringComparison.OrdinalIgnoreCase)) return lcLinea.Substring(lnIgual + 1).Trim();
+            }
+            return "";
+        }
+
+        /// <summary>Guarda la última instalación (carpetas del servidor y del terminal, COMUNES) en lastinstall.ini de los datos de programa.</summary>
+        public static void _CreateLastInstallation(string tcCarpetaServidor, string tcCarpetaTerminal, string tcComunes)
+        {
+            try
+            {
+                string lcRuta = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Params._FolderAlliance);
+                Directory.CreateDirectory(lcRuta);
+                GuardarConfigIni("[SERVIDOR]", tcCarpetaServidor, lcRuta, "lastinstall.ini");
+                GuardarConfigIni("[TERMINAL]", tcCarpetaTerminal, lcRuta, "lastinstall.ini");
+                GuardarConfigIni("[COMUNES]", tcComunes, lcRuta, "lastinstall.ini");
+            }
+            catch (Exception ex) { _MsgError = ex.Message; }
         }
 
         public static string _GetEnumDescription(Enum teValor)
@@ -371,6 +408,19 @@ namespace Instalador.Clases
 
         #region Ficheros y carpetas
 
+        /// <summary>Quita la barra final de la ruta, o la pone si tlPoner.</summary>
+        public static string _AddRemoveBar(string tcRuta, bool tlPoner = false)
+        {
+            if (string.IsNullOrEmpty(tcRuta)) return tcRuta;
+            return tlPoner ? _AddBS(tcRuta) : tcRuta.TrimEnd('\\');
+        }
+
+        /// <summary>Borra la carpeta temporal de las librerías de la actualización (librerias\update.temp del servidor).</summary>
+        public static void _EliminarTemporalesLibrerias()
+        {
+            if (!string.IsNullOrWhiteSpace(Params._Rutaservidor)) _EliminarCarpeta(Path.Combine(Params._Rutaservidor, "librerias", "update.temp"));
+        }
+
         public static string _AddBS(string tcRuta) => string.IsNullOrEmpty(tcRuta) || tcRuta.EndsWith("\\") ? tcRuta : tcRuta + "\\";
 
         public static bool _DirectorioExiste(string tcRuta) => !string.IsNullOrWhiteSpace(tcRuta) && Directory.Exists(tcRuta);
@@ -391,13 +441,13 @@ namespace Instalador.Clases
             return tcRuta;
         }
 
-        public static bool _CopyFile(string tcOrigen, string tcDestino, bool tlSobreescribir = true, bool tlCrearCarpeta = false)
+        public static bool _CopyFile(string tcOrigen, string tcDestino, bool overwrite = true, bool tlCrearCarpeta = false)
         {
             try
             {
                 string lcCarpeta = Path.GetDirectoryName(tcDestino);
                 if (tlCrearCarpeta && !string.IsNullOrEmpty(lcCarpeta)) Directory.CreateDirectory(lcCarpeta);
-                File.Copy(tcOrigen, tcDestino, tlSobreescribir);
+                File.Copy(tcOrigen, tcDestino, overwrite);
                 return true;
             }
             catch (Exception ex) { _MsgError = ex.Message; return false; }
@@ -622,6 +672,67 @@ namespace Instalador.Clases
             catch (Exception ex) { _MsgError = ex.Message; return false; }
         }
 
+        /// <summary>Ejecuta el instalador con sus parámetros y espera; true si acaba con código 0 (o 3010, reinicio pendiente).</summary>
+        public static bool _LaunchInstal(string tcFile, string tcParametros)
+        {
+            try
+            {
+                using (Process loProceso = Process.Start(new ProcessStartInfo(tcFile, tcParametros) { WorkingDirectory = Path.GetDirectoryName(tcFile), UseShellExecute = false }))
+                {
+                    loProceso.WaitForExit();
+                    return loProceso.ExitCode == 0 || loProceso.ExitCode == 3010;
+                }
+            }
+            catch (Exception ex) { _MsgError = ex.Message; return false; }
+        }
+
+        /// <summary>Arranca el programa instalado y no espera.</summary>
+        public static bool _ExecuteAplication(string tcCarpeta, string tcFile)
+        {
+            try { Process.Start(new ProcessStartInfo(tcFile) { WorkingDirectory = tcCarpeta }); return true; } catch (Exception ex) { _MsgError = ex.Message; return false; }
+        }
+
+        /// <summary>Desbloquea los ficheros descargados de la carpeta (Unblock-File de PowerShell).</summary>
+        public static bool _Powershell(string tcCarpeta)
+        {
+            return _Execute("", "powershell.exe", "-NoProfile -Command \"Get-ChildItem -LiteralPath '" + tcCarpeta + "' -Recurse | Unblock-File\"");
+        }
+
+        /// <summary>Si un programa con ese nombre está instalado: su clave de desinstalación y su código de producto (MSI).</summary>
+        public static bool _GetProgramInstalled(string tcNombre, ref string tcClave, ref string tcCodigoMsi)
+        {
+            foreach (string lcRaiz in new[] { @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall", @"SOFTWARE\WOW6432Node\Microsoft\Windows\CurrentVersion\Uninstall" })
+            {
+                try
+                {
+                    using (RegistryKey loRaiz = Registry.LocalMachine.OpenSubKey(lcRaiz))
+                    {
+                        if (loRaiz == null) continue;
+                        foreach (string lcSub in loRaiz.GetSubKeyNames())
+                        {
+                            using (RegistryKey loClave = loRaiz.OpenSubKey(lcSub))
+                            {
+                                if (!Convert.ToString(loClave?.GetValue("DisplayName")).StartsWith(tcNombre, StringComparison.OrdinalIgnoreCase)) continue;
+                                tcClave = lcRaiz + "\\" + lcSub;
+                                tcCodigoMsi = lcSub;
+                                return true;
+                            }
+                        }
+                    }
+                }
+                catch (Exception) { }
+            }
+            return false;
+        }
+
+        public static bool _UninstallMSI(string tcCodigoMsi) => _Execute("", "msiexec.exe", "/x " + tcCodigoMsi + " /qn /norestart");
+
+        public static bool IsAdministrator()
+        {
+            try { return new System.Security.Principal.WindowsPrincipal(System.Security.Principal.WindowsIdentity.GetCurrent()).IsInRole(System.Security.Principal.WindowsBuiltInRole.Administrator); }
+            catch (Exception) { return false; }
+        }
+
         /// <summary>Lanza el instalador descargado y no espera.</summary>
         public static void _LaunchInstal(string tcFile)
         {
@@ -778,10 +889,16 @@ namespace Instalador.Clases
             if (tdt != null) tdt.Dispose();
         }
 
-        public static DataTable __CopyToDataTable(IEnumerable<DataRow> toFilas)
+        /// <summary>Las filas, o los objetos (una columna por propiedad), en una tabla nueva.</summary>
+        public static DataTable __CopyToDataTable<T>(IEnumerable<T> toFilas)
         {
-            List<DataRow> llsFilas = toFilas == null ? new List<DataRow>() : toFilas.ToList();
-            return llsFilas.Count == 0 ? new DataTable() : llsFilas.CopyToDataTable();
+            List<T> llsFilas = toFilas == null ? new List<T>() : toFilas.ToList();
+            if (typeof(DataRow).IsAssignableFrom(typeof(T))) return llsFilas.Count == 0 ? new DataTable() : llsFilas.Cast<DataRow>().CopyToDataTable();
+            DataTable ldt = new DataTable();
+            PropertyInfo[] laProps = typeof(T).GetProperties();
+            foreach (PropertyInfo loProp in laProps) ldt.Columns.Add(loProp.Name, Nullable.GetUnderlyingType(loProp.PropertyType) ?? loProp.PropertyType);
+            foreach (T loFila in llsFilas) ldt.Rows.Add(laProps.Select(x => x.GetValue(loFila) ?? DBNull.Value).ToArray());
+            return ldt;
         }
 
         public static DataTable __CopyToDataTable(DataTable tdt) => tdt == null ? new DataTable() : tdt.Copy();

@@ -976,7 +976,7 @@ namespace Instalador.Clases
             Object loValor="";
             if (Params._Modo != OpcionInstal.Terminal)
             {
-                if (Params._Notificaciones != EstadoOpciones.No)
+                if (Params._Notificaciones != eTipoNotificaciones.NoAceptado)
                 {
                     DB._SaveDbVariable(Params._VariableNotificaciones, Convert.ToString((int)Params._Notificaciones), "I", Params._Instalar._BdComunes);
                 }

@@ -132,7 +132,7 @@ namespace Instalador.Clases
 
             foreach (var bd in lstBds)
             {
-                NotificarProgreso(_TextProcesGrupo +  " (optimizar base de datos " + bd.ToLower() + ")", onlyDebug: true);
+                NotificarProgreso(_TextProcesGrupo +  " (optimizar base de datos " + bd.ToLower() + ")", tlMostrarBarra: false);
                 _bd = bd;
                 Optimizar();
             }
@@ -248,7 +248,7 @@ namespace Instalador.Clases
 
             foreach (var bd in lstBds)
             {
-                NotificarProgreso(_TextProcesGrupo + " (comprobar base de datos " + bd.ToLower() + ")", onlyDebug: true);
+                NotificarProgreso(_TextProcesGrupo + " (comprobar base de datos " + bd.ToLower() + ")", tlMostrarBarra: false);
                 _bd = bd;
                 CheckDB();
             }

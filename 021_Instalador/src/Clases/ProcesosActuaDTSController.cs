@@ -74,7 +74,7 @@ namespace Instalador.Clases
 
             foreach (GrupoDTS goGru in _oGrupoDTS)
             {
-                if (!main_s50.main_s50._Connect_Zallavia(Params._Rutaterminal, goGru._Ruta, goGru._Comunes, ""))
+                if (!main_s50._Connect_Zallavia(Params._Rutaterminal, goGru._Ruta, goGru._Comunes, ""))
                 {
                     _Error = "No se ha podido conectar a la conexión " + goGru._Comunes;
                     continue;

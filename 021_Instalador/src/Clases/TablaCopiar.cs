@@ -12,7 +12,7 @@ namespace Instalador.Clases
         public string _tabla = "";
         public List<string> _claves = new List<string>();
 
-        public TablaCopiar(TipoBd tipoBd, string tcTabla, List<string> lstClaves, bool tlEspecial, bool tlForzar, bool tlComprobar = false, List<string> _tListCampos = null)
+        public TablaCopiar(TipoBd tipoBd, string tcTabla, List<string> lstClaves, bool tlEspecial = false, bool tlForzar = false, bool tlComprobar = false, List<string> _tListCampos = null)
         {
             _tipobd = tipoBd;
             _tabla = tcTabla;

@@ -326,7 +326,7 @@ namespace Instalador.Clases
 
             Functions._EliminarFichero(tcFilePath);
             Functions._SaveLog(this._logFile, "Fichero para obtener la versión: " + this._FileVersionFTP, false, true, eTiposAviso.SinAviso);
-            if (!this._DownLoad._DownloadFile(this._FolderFtp, this._FileVersionFTP, this._FolderTmp, ref tcFileLocal, forceDownload : true))
+            if (!this._DownLoad._DownloadFile(this._FolderFtp, this._FileVersionFTP, this._FolderTmp, ref tcFileLocal, true))
             {
                 Functions._SaveLog(this._logFile, "Servidor descarga: " + this._DownLoad._FtpServer, false, true, eTiposAviso.SinAviso);
                 Functions._SaveLog(this._logFile, "No existe fichero de la versión en el FTP.", false, true, eTiposAviso.SinAviso);

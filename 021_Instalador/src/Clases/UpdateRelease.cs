@@ -49,7 +49,7 @@ namespace Instalador.Clases
         {
             // Network installs and other application types keep the variable; for the rest it is
             // removed from every group's common database.
-            if (Params._AssemblyTipo != TipoAssembly.Network && Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Sage50)
+            if (Params._AssemblyTipo == TipoProceso.Actualizar && Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Sage50)
             {
                 foreach (GrupoDetalle grupo in Params._GruposDetalle)
                 {

@@ -1034,7 +1034,7 @@ namespace Instalador.Clases
         private static bool TablaNotificaOk(string tcComunesTabla)
         {
             // Si no es Zallavia, no hay que hacer nada
-            if (Params._AssemblyTipo == TipoAplicacion.Sage50 || Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Sage50)
+            if (Params._AssemblyTipo == TipoProceso.Instalar || Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Sage50)
             {
                 return true;
             }

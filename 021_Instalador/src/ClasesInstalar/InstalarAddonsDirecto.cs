@@ -180,7 +180,7 @@ namespace Instalador.ClasesInstalar
             // counts as already installed, so all are attempted.
             if (tdtModulos == null)
             {
-                NotificarProgreso("No se ha podido consultar la tabla 'MODULOS' del comunes " + toGrupo._comunes + ".", isOError: true);
+                NotificarProgreso("No se ha podido consultar la tabla 'MODULOS' del comunes " + toGrupo._comunes + ".", tlError: true);
                 tdtModulos = new DataTable();
             }
             return true;
@@ -220,7 +220,7 @@ namespace Instalador.ClasesInstalar
                 ClassAddon loAddon = lstAddonsJson.Where(x => string.Compare(x.Nombre, lcNameAddon, true) == 0).FirstOrDefault();
                 if (loAddon == null || string.IsNullOrWhiteSpace(loAddon.Nombre))
                 {
-                    NotificarProgreso("No se encuentra el add-on '" + lcNameAddon + "'.", isOError: true);
+                    NotificarProgreso("No se encuentra el add-on '" + lcNameAddon + "'.", tlError: true);
                     continue;
                 }
 
@@ -232,7 +232,7 @@ namespace Instalador.ClasesInstalar
             // installation.
             if (_AddonsInstal == null || _AddonsInstal.Count == 0)
             {
-                NotificarProgreso("No existen add-ons para instalar.", isOError: true);
+                NotificarProgreso("No existen add-ons para instalar.", tlError: true);
                 return false;
             }
 
@@ -384,7 +384,7 @@ namespace Instalador.ClasesInstalar
             // database.
             if (!_ConectarSage50(Clases.Params._Rutaterminal, _ComunesAct, ""))
             {
-                NotificarProgreso("No se ha podido conectar a la aplicación.", isOError: true);
+                NotificarProgreso("No se ha podido conectar a la aplicación.", tlError: true);
                 return false;
             }
 
@@ -393,7 +393,7 @@ namespace Instalador.ClasesInstalar
 
             if (Clases.Params._GruposDetalle == null || Clases.Params._GruposDetalle.Count == 0)
             {
-                NotificarProgreso("No existen grupos de empresa.", isOError: true);
+                NotificarProgreso("No existen grupos de empresa.", tlError: true);
                 return false;
             }
 
@@ -412,7 +412,7 @@ namespace Instalador.ClasesInstalar
 
             if (_GruposInstal == null || _GruposInstal.Count == 0)
             {
-                NotificarProgreso("No existen grupos de empresa.", isOError: true);
+                NotificarProgreso("No existen grupos de empresa.", tlError: true);
                 return false;
             }
 
@@ -448,7 +448,7 @@ namespace Instalador.ClasesInstalar
 
             if (lstDirAddons == null || lstDirAddons.Count == 0)
             {
-                NotificarProgreso("No existen addons en la carpeta 'MODULOS'.", isOError: true);
+                NotificarProgreso("No existen addons en la carpeta 'MODULOS'.", tlError: true);
                 return false;
             }
 
@@ -478,7 +478,7 @@ namespace Instalador.ClasesInstalar
             lstAddonsJson = ObtenerAddons(false);
             if (lstAddonsJson == null || lstAddonsJson.Count == 0)
             {
-                NotificarProgreso("No existen addons en el fichero addon.json.", isOError: true);
+                NotificarProgreso("No existen addons en el fichero addon.json.", tlError: true);
                 return false;
             }
             // The add-on base list is replaced on every call, dropping any Instalado marks set

@@ -104,7 +104,7 @@ namespace Instalador.ClasesInstalar
         /// <param name="tcGestion"></param>
         /// <param name="tlEsGrupoPripal">Esta incorporación se encarga de actualizar la pasarela de acuerdo a lo que se haya realizado</param>
         /// <returns></returns>
-        public bool _AjustarDatosServer(string tcComunes, string tcGestion, bool tlEsGrupoPripal)
+        public bool _AjustarDatosServer(string tcComunes, string tcGestion, bool tlEsGrupoPripal = true)
         {
             // Datos tipo instalación
             if (Functions._EsInstalacionTrial())
@@ -664,7 +664,7 @@ namespace Instalador.ClasesInstalar
             string lcValidcheck = Functions._SHA1(lnNewId + lnTipo + lcComunes + lcFechaActual);
 
 
-            string lcDetalle = Params._AssemblyTipo == Params.TipoAssembly.Instalador
+            string lcDetalle = Params._AssemblyTipo == TipoProceso.Instalar
                 ? "Instalación de " + Params._NombreProducto
                 : (Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Sage50 ? "Actualización a versión " + Params._versionCd + " de " + Params._NombreProducto : Params._NombreProductoEw);
 

@@ -290,7 +290,7 @@ namespace Instalador.ClasesInstalar
 
             //Recorrer las tablas, para añadir campos.
             List<Clases.Tabla> tclist_Tablas = new List<Clases.Tabla>();
-            Clases.Tabla tabla_cuentas = new Clases.Tabla("", "cuentas", ltableBD: true, lCodCom: false, lRevisarIndices: false, lActualizarODBCSQL: false);
+            Clases.Tabla tabla_cuentas = new Clases.Tabla("", "cuentas", true, false, false, false);
             tclist_Tablas.Add(tabla_cuentas);
 
             Clases.ComparaBd compaBd = new Clases.ComparaBd();

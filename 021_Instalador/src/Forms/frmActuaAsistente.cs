@@ -78,13 +78,13 @@ namespace Instalador.Forms {
             this._LlamarUrl = "";
             this._MarguenIzqGuias = -10;
             this._LlamarUrl = "http://callme.example/callme-telefono.asp?origen=instalador";
-            if (Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Privolia) {
+            if (Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Sage50) {
                 this._UrlGuia = "https://help.example/help50c/Content/INSTALACION/asistente-actualizacion.htm";
             } else {
-                this._UrlGuia = Params._UrlDescargasPrivolia + "documentacion/ZallaviaToSage50MigrationGuide.pdf";
+                this._UrlGuia = Params._UrlDescargasSage50 + "documentacion/ZallaviaToSage50MigrationGuide.pdf";
             }
 
-            this._UrlRequisitos = Params._UrlDescargasPrivolia + "documentacion/Requisitos_Hardware_Callevan.pdf";
+            this._UrlRequisitos = Params._UrlDescargasSage50 + "documentacion/Requisitos_Hardware_Callevan.pdf";
             base.MaximizeBox = false;
             base.MinimizeBox = true;
             this.Apariencia();
@@ -233,7 +233,7 @@ namespace Instalador.Forms {
         }
 
         private void Apariencia() {
-            if (Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Privolia) {
+            if (Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Sage50) {
                 this._Caption = string.Concat(new string[]
                 {
                     this._NombreProducto,
@@ -328,7 +328,7 @@ namespace Instalador.Forms {
                 ActuaProgress actuaProgress = (ActuaProgress) toControl;
                 actuaProgress._Url = "http://www.installer.example/ventana_instalacion_s50/default.html";
                 actuaProgress._Url_Imagen = Properties.Resources.progress_base;
-                actuaProgress._Url_Imagen_Conex = Params._UrlDescargasPrivolia + "documentacion/images/Privolia_Animacion_2026.gif";
+                actuaProgress._Url_Imagen_Conex = Params._UrlDescargasSage50 + "documentacion/images/Privolia_Animacion_2026.gif";
                 result = true;
             }
             return result;
@@ -444,7 +444,7 @@ namespace Instalador.Forms {
             }
             int num = Params._GestionResultados._ObtenerIntentos();
 
-            if (Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Privolia) {
+            if (Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Sage50) {
                 string text2 = string.Empty;
                 if (num > 0) {
                     text2 = string.Format("Número de intentos de actualización anteriores: {0}", num);
@@ -453,7 +453,7 @@ namespace Instalador.Forms {
                 // than two previous attempts. For example, three earlier attempts with Rapida
                 // gives Total, and the combo moves to index 1 on its UI thread. The combo is
                 // skipped when no configuration control was loaded, as in unattended runs.
-                if (Params._TipoActualizacion == TipoActualizacion.Rapida && num > 2) {
+                if (Params._TipoActualizacion == TipoActualizacion.Diferencial && num > 2) {
                     text2 += ", cambiado el tipo de actualización a 'Reparar y actualizar'";
                     Params._TipoActualizacion = TipoActualizacion.Total;
                     this._ControlConfigura?._ComboTipoActua.Invoke(new MethodInvoker(() => this._ControlConfigura._ComboTipoActua.SelectedIndex = 1));
@@ -864,7 +864,7 @@ namespace Instalador.Forms {
 
         private bool SavePaginaNotificaciones() {
             bool result;
-            if (Params._Notificaciones == eTipoNotificaciones.NoInformado) {
+            if (Params._Notificaciones == eTipoNotificaciones.NoAceptado) {
                 Functions._MessageBox("Para poder continuar con el proceso debe seleccionar una opción.", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 result = false;
             } else {
@@ -1186,14 +1186,14 @@ namespace Instalador.Forms {
             this._ControlConfigura._TextoCopiaSeguridad = string.Empty;
             Params._Rutabackup = string.Empty;
 
-            if (string.IsNullOrWhiteSpace(Params._Rutaterminal) || Params._TipoAplicacionActualizacion != TipoAplicacionActualizacion.Privolia)
+            if (string.IsNullOrWhiteSpace(Params._Rutaterminal) || Params._TipoAplicacionActualizacion != TipoAplicacionActualizacion.Sage50)
                 return;
 
             try {
                 // Only the Privolia path looks the folder up, after connecting to the selected
                 // terminal and reloading its groups. It never prompts, and exceptions are only
                 // logged.
-                if (!main_s50._Connect_Privolia(Params._Rutaterminal)) {
+                if (!main_s50._Connect_Sage50(Params._Rutaterminal)) {
                     return;
                 }
 

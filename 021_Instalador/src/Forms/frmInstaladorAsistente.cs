@@ -100,7 +100,7 @@ namespace Instalador.Forms
             }
 
             this._UrlGuia = "https://help.vendor.example/help50c/Content/INSTALACION/instalacion.htm";
-            this._UrlRequisitos = Instalador.Clases.Params._UrlDescargasPrivolia + "documentacion/Requisitos_Hardware_Callevan.pdf";
+            this._UrlRequisitos = Instalador.Clases.Params._UrlDescargasSage50 + "documentacion/Requisitos_Hardware_Callevan.pdf";
 
             // Runs after the contract and the default call-me URL are set, so the alliance EULA is
             // added to that contract and its URL replaces the default.
@@ -392,13 +392,13 @@ namespace Instalador.Forms
 			 {
 				loControl._Url = "http://www.vendor.example/ventana_instalacion_s50_asesor_contable/default.html";
 				loControl._Url_Imagen = Instalador.Properties.Resources.progress_asesor;
-				loControl._Url_Imagen_Conex = Instalador.Clases.Params._UrlDescargasPrivolia + "documentacion/images/Sage50Asesor_Animacion_2026.gif";
+				loControl._Url_Imagen_Conex = Instalador.Clases.Params._UrlDescargasSage50 + "documentacion/images/Sage50Asesor_Animacion_2026.gif";
 			 }
 			else
 			{
 				loControl._Url = "http://www.vendor.example/ventana_instalacion_s50/default.html";
 				loControl._Url_Imagen = Instalador.Properties.Resources.progress_base;
-				loControl._Url_Imagen_Conex = Instalador.Clases.Params._UrlDescargasPrivolia + "documentacion/images/Privolia_Animacion_2026.gif";
+				loControl._Url_Imagen_Conex = Instalador.Clases.Params._UrlDescargasSage50 + "documentacion/images/Privolia_Animacion_2026.gif";
 			}
 
 			return true;
@@ -467,7 +467,7 @@ namespace Instalador.Forms
         private bool SavePaginaNotificaciones()
         {
             // eNotificaciones.No means no option has been picked yet. It is not an opt-out.
-            if (Instalador.Clases.Params._Notificaciones == Instalador.Clases.Params.eNotificaciones.No)
+            if (Instalador.Clases.Params._Notificaciones == eTipoNotificaciones.NoAceptado)
             {
                 Instalador.Clases.Functions._MessageBox("Para continuar la instalación escoja una opción.");
                 return false;
@@ -1081,7 +1081,7 @@ namespace Instalador.Forms
                         if (File.Exists(lcPath_LogGestion))
                         {
                             Instalador.Clases.Params._LogFileParams = lcPath_LogGestion;
-                            Instalador.Clases.Params._LogFormat = Instalador.Clases.Params.eLogFormat.Privolia;
+                            Instalador.Clases.Params._LogFormat = Instalador.Clases.Params.eLogFormat.Sage50;
                         }
                     }
                     if (Debugger.IsAttached)

@@ -810,7 +810,7 @@ namespace Instalador.ProcesosAdicionales
         private void CalcularValidCheckInstalacion()
         {
             //Solo para Privolia
-            if (Params._TipoAplicacionActualizacion != TipoAplicacionActualizacion.Privolia)
+            if (Params._TipoAplicacionActualizacion != TipoAplicacionActualizacion.Sage50)
             {
                 return;
             }

@@ -420,7 +420,7 @@ namespace Instalador.UserControls
 
                         x = this.ClientRectangle.X;
                         ancho = this.ClientRectangle.Width / this._Parent._ListaPaginas.Count;
-                        foreach (WizardBase.Clases.PaginaPasoWizard elem in this._Parent._ListaPaginas)
+                        foreach (Clases.PaginaPasoWizard elem in this._Parent._ListaPaginas)
                         {
                             oRectangulo = new System.Drawing.Rectangle(x, this.ClientRectangle.Y, ancho, this.ClientRectangle.Height);
 
