@@ -353,11 +353,11 @@ namespace Instalador.Clases
             try { return File.Exists(tcFile) ? Assembly.LoadFrom(tcFile) : null; } catch (Exception ex) { _MsgError = ex.Message; return null; }
         }
 
-        /// <summary>Nombre y versión de las referencias de la librería.</summary>
-        public static List<AssemblyName> _LibreriaReferencias(string tcFile)
+        /// <summary>Las referencias de la librería: su nombre y si están firmadas (tienen clave pública).</summary>
+        public static List<Tuple<string, bool>> _LibreriaReferencias(string tcFile)
         {
-            Assembly loAssembly = _LoadAssemblyFrom(tcFile);
-            return loAssembly == null ? new List<AssemblyName>() : loAssembly.GetReferencedAssemblies().ToList();
+            Assembly loAssembly = Assembly.ReflectionOnlyLoadFrom(tcFile);
+            return loAssembly.GetReferencedAssemblies().Select(x => Tuple.Create(x.FullName, (x.GetPublicKeyToken() ?? new byte[0]).Length > 0)).ToList();
         }
 
         #endregion

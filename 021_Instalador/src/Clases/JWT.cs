@@ -4,6 +4,7 @@ using System.Web.Script.Serialization;
 using System.Linq;
 using System.Security.Cryptography;
 using Criptografia;
+using CallaBex.S50.Update.Classes;
 
 namespace Instalador.Clases
 {

@@ -8,11 +8,6 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
-using Instalador.Clases.Services.DTO;
-using Instalador.Clases.Services.Checks.Base;
-using Instalador.Clases.Services.Checks;
-using Instalador.Clases.Services.Base;
-using Instalador.Clases.Services;
 
 namespace Instalador.Clases
 {
@@ -949,7 +944,7 @@ namespace Instalador.Clases
             }
 
             if (!Params._Automatic)
-                Params._Origen = (string.IsNullOrWhiteSpace(Params._Rutainstall) || !string.IsNullOrWhiteSpace(Params._Rutaterminal) ? TipoOrigen.Internet : TipoOrigen.CD);
+                Params._Origen = (string.IsNullOrWhiteSpace(Params._Rutainstall) || !string.IsNullOrWhiteSpace(Params._Rutaterminal) ? TipoOrigen.Internet : TipoOrigen.Local);
 
             tcRuta = ""; Functions._GetLabelConfig(Params._Rutaterminal, "[ACT_COPIASEG]", false, ref tcRuta);
             if (!string.IsNullOrWhiteSpace(tcRuta))

@@ -3,7 +3,6 @@ using System.Data;
 using System;
 using System.Linq;
 using System.Web.Script.Serialization;
-using static Instalador.Comunes.Controles;
 
 namespace Instalador.Clases
 {

@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Text.RegularExpressions;
 using static Instalador.Clases.DB;
-using static Instalador.Clases.Enums;
 
 namespace Instalador.ProcesosAdicionales
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using static Instalador.Clases.DB;
-using static Instalador.Clases.Enums;
 
 namespace Instalador.ProcesosAdicionales
 {
