@@ -3,7 +3,6 @@ using System.IO;
 using System.ComponentModel;
 using System.Net;
 using Newtonsoft.Json;
-using static Instalador.Criptografia;
 using Sage.Azure.Storage.Blobs;
 using System.Web;
 using System.Linq;

@@ -886,6 +886,12 @@ namespace Instalador.Forms
             });
         }
 
+        /// <summary>El contrato de licencia (HTML) que el asistente presenta, al que las alianzas añaden el suyo antes de "&lt;/body&gt;".</summary>
+        protected string GetEula()
+        {
+            return (Resources.contrato_style ?? "") + (Resources.contrato_web ?? "");
+        }
+
         /// <summary>Cuando es true, el siguiente paso que termina bien cierra el asistente, como en la última página.</summary>
         protected internal bool _Finish { get; set; }
 
