@@ -27,7 +27,7 @@ namespace Instalador.Clases
             public static string Obtener(bool tlAzureEnvironment) => tlAzureEnvironment ? CalleVanloud : Sage50;
         }
 
-        public static string _NombreActualizaExe = "ActualizarSage50";
+        public static string _NombreActualizaExe = "ActualizarPrivolia";
         /// <summary>
         /// The updater name without ".exe" is the prefix that _AssemblyName compares against.
         /// </summary>
