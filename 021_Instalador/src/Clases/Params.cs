@@ -209,7 +209,7 @@ namespace Instalador.Clases
                 // This must run before _AssemblyTipo is set on the next line, because the
                 // _AssemblyTipo setter reads _TipoAplicacionActualizacion to pick its text.
                 // Matching is a case-insensitive prefix test, so "CallaBex.Migrations.EW.S50.exe"
-                // gives Zallavia and "ActualizarSage50.exe" gives Sage50.
+                // gives Zallavia and "ActualizarPrivolia.exe" gives Sage50.
                 _TipoAplicacionActualizacion = (CompareNameFile(_NombreDTSExe, _cAssemblyName) ? TipoAplicacionActualizacion.Zallavia : TipoAplicacionActualizacion.Sage50);
                 // An empty name, or any name that starts with neither the updater nor the
                 // migration name, means installation. Only those two prefixes mean update.

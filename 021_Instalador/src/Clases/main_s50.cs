@@ -233,7 +233,7 @@ namespace Instalador.Clases
 
             // An empty user is accepted only with Windows authentication; _cUser keeps its value
             // from an earlier successful call if no entry matched this time.
-            if (string.IsNullOrWhiteSpace(_cUser))
+            if (llReturn && string.IsNullOrWhiteSpace(_cUser))
             {
                 if (!_lAutWin)
                 {
