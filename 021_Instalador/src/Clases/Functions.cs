@@ -223,11 +223,11 @@ namespace Instalador.Clases
 
         public static string _GetFolderFtp(string tcEtiqueta) => LeerConfigIni(tcEtiqueta, "", Params._FileInterno);
 
-        /// <summary>Dirección de los servicios web ([services] de install.ini), con la barra final.</summary>
+        /// <summary>Dirección de los servicios web ([services] de install.ini; sin ella, este equipo), con la barra final.</summary>
         public static string _GetEntornoServices()
         {
             string lcUrl = LeerConfigIni("[services]", "", Params._FileInterno);
-            if (string.IsNullOrWhiteSpace(lcUrl)) lcUrl = "https://services.example/";
+            if (string.IsNullOrWhiteSpace(lcUrl)) lcUrl = "http://127.0.0.1/";
             return lcUrl.EndsWith("/") ? lcUrl : lcUrl + "/";
         }
 
