@@ -10,7 +10,7 @@ using Instalador.ClasesInstalar;
 using Instalador.Properties;
 using Instalador.Servicios;
 using Microsoft.Win32;
-using static Instalador.Functions;
+using static Instalador.Clases.Functions;
 
 namespace Instalador.Clases
 {
@@ -976,7 +976,7 @@ namespace Instalador.Clases
             Object loValor="";
             if (Params._Modo != OpcionInstal.Terminal)
             {
-                if (Params._Notificaciones != EstadoOpciones.No)
+                if (Params._Notificaciones != eTipoNotificaciones.NoAceptado)
                 {
                     DB._SaveDbVariable(Params._VariableNotificaciones, Convert.ToString((int)Params._Notificaciones), "I", Params._Instalar._BdComunes);
                 }

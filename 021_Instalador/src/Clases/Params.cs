@@ -8,11 +8,6 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
-using Instalador.Clases.Services.DTO;
-using Instalador.Clases.Services.Checks.Base;
-using Instalador.Clases.Services.Checks;
-using Instalador.Clases.Services.Base;
-using Instalador.Clases.Services;
 
 namespace Instalador.Clases
 {
@@ -32,7 +27,7 @@ namespace Instalador.Clases
             public static string Obtener(bool tlAzureEnvironment) => tlAzureEnvironment ? CalleVanloud : Sage50;
         }
 
-        public static string _NombreActualizaExe = "ActualizarSage50";
+        public static string _NombreActualizaExe = "ActualizarPrivolia";
         /// <summary>
         /// The updater name without ".exe" is the prefix that _AssemblyName compares against.
         /// </summary>
@@ -214,7 +209,7 @@ namespace Instalador.Clases
                 // This must run before _AssemblyTipo is set on the next line, because the
                 // _AssemblyTipo setter reads _TipoAplicacionActualizacion to pick its text.
                 // Matching is a case-insensitive prefix test, so "CallaBex.Migrations.EW.S50.exe"
-                // gives Zallavia and "ActualizarSage50.exe" gives Sage50.
+                // gives Zallavia and "ActualizarPrivolia.exe" gives Sage50.
                 _TipoAplicacionActualizacion = (CompareNameFile(_NombreDTSExe, _cAssemblyName) ? TipoAplicacionActualizacion.Zallavia : TipoAplicacionActualizacion.Sage50);
                 // An empty name, or any name that starts with neither the updater nor the
                 // migration name, means installation. Only those two prefixes mean update.
@@ -949,7 +944,7 @@ namespace Instalador.Clases
             }
 
             if (!Params._Automatic)
-                Params._Origen = (string.IsNullOrWhiteSpace(Params._Rutainstall) || !string.IsNullOrWhiteSpace(Params._Rutaterminal) ? TipoOrigen.Internet : TipoOrigen.CD);
+                Params._Origen = (string.IsNullOrWhiteSpace(Params._Rutainstall) || !string.IsNullOrWhiteSpace(Params._Rutaterminal) ? TipoOrigen.Internet : TipoOrigen.Local);
 
             tcRuta = ""; Functions._GetLabelConfig(Params._Rutaterminal, "[ACT_COPIASEG]", false, ref tcRuta);
             if (!string.IsNullOrWhiteSpace(tcRuta))

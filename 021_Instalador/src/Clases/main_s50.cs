@@ -233,7 +233,7 @@ namespace Instalador.Clases
 
             // An empty user is accepted only with Windows authentication; _cUser keeps its value
             // from an earlier successful call if no entry matched this time.
-            if (string.IsNullOrWhiteSpace(_cUser))
+            if (llReturn && string.IsNullOrWhiteSpace(_cUser))
             {
                 if (!_lAutWin)
                 {
@@ -1034,7 +1034,7 @@ namespace Instalador.Clases
         private static bool TablaNotificaOk(string tcComunesTabla)
         {
             // Si no es Zallavia, no hay que hacer nada
-            if (Params._AssemblyTipo == TipoAplicacion.Sage50 || Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Sage50)
+            if (Params._AssemblyTipo == TipoProceso.Instalar || Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Sage50)
             {
                 return true;
             }

@@ -5,8 +5,6 @@ using System.Text;
 using System.Linq;
 using System.Reflection;
 using Instalador.Clases;
-using Instalador.Actualizacion.ClasesDescarga;
-using Recursos;
 using Instalador.ClasesInstalar;
 using System.Windows.Forms;
 
@@ -812,7 +810,7 @@ namespace Instalador.ProcesosAdicionales
         private void CalcularValidCheckInstalacion()
         {
             //Solo para Privolia
-            if (Params._TipoAplicacionActualizacion != TipoAplicacionActualizacion.Privolia)
+            if (Params._TipoAplicacionActualizacion != TipoAplicacionActualizacion.Sage50)
             {
                 return;
             }
