@@ -26,8 +26,8 @@ namespace brinoria.db
         /// base de datos tcComunes, o tcDatabase si no hay COMUNES), la registra con el alias tcAlias
         /// y carga los alias de bases de datos del grupo. tnPuerto distinto de 0 se añade al servidor.
         /// </summary>
-        public static bool SQLConnect(string tcServer, string tcUser, string tcPassword, string tcComunes, string tcDatabase,
-            int tnPuerto, string tcProveedor, string tcAlias, int tnTimeOut, bool tlAuthWin)
+        public static bool SQLConnect(string tcServer, string tcUser, string tcPassword, string tcComunes, string tcDatabase = "",
+            int tnPuerto = 0, string tcProveedor = "", string tcAlias = "", int tnTimeOut = 0, bool tlAuthWin = false)
         {
             Error_Message = "";
             Error_Message_Exception = null;
@@ -848,7 +848,7 @@ namespace brinoria.db
         }
 
         /// <summary>Copia masiva de las filas de la tabla a la tabla del servidor tcTablaDestino.</summary>
-        public static bool _SQLVolcadoMasivo(DataTable tdtDatos, string tcTablaDestino, int tnTimeOut)
+        public static bool _SQLVolcadoMasivo(DataTable tdtDatos, string tcTablaDestino, int tnTimeOut = 0)
         {
             try
             {

@@ -19,6 +19,13 @@ namespace brinoria.db
             public string _Alias;
             public DataTable _Tablas = new DataTable();
 
+            /// <summary>Las tablas leídas (TABLE_NAME, TABLE_TYPE), con el nombre de la vista del servidor.</summary>
+            public DataTable _INFORMATION_SCHEMA_TABLES
+            {
+                get { return _Tablas; }
+                set { _Tablas = value; }
+            }
+
             public _DBInformationSchema(string tcAlias)
             {
                 _Alias = (tcAlias ?? "").Trim().ToUpper();
@@ -105,6 +112,13 @@ namespace brinoria.db
                 if (!(loCampo["NUMERIC_PRECISION"] is DBNull))
                     return Convert.ToInt32(loCampo["NUMERIC_PRECISION"]);
                 return 0;
+            }
+
+            /// <summary>El valor por defecto del campo tal como lo da el servidor ("((0))", "('')"); null si no tiene.</summary>
+            public object _ValorPorDefecto(string tcCampo)
+            {
+                DataRow loCampo = _Campo(tcCampo);
+                return loCampo == null || loCampo["COLUMN_DEFAULT"] is DBNull ? null : loCampo["COLUMN_DEFAULT"];
             }
         }
 

@@ -210,6 +210,12 @@ namespace brinoria.db
             return "ISNULL(" + tcExpresion + ", " + lcValor + ")";
         }
 
+        /// <summary>ISNULL(expresión, 0): una suma o un importe sin filas vale cero.</summary>
+        public static string SQLNvl(string tcExpresion)
+        {
+            return SQLNvl(tcExpresion, 0);
+        }
+
         /// <summary>Condición: la expresión no es nula ni está vacía.</summary>
         public static string SQLNotNullNotEmpty(string tcExpresion)
         {

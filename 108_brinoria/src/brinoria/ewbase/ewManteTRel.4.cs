@@ -511,7 +511,7 @@ namespace brinoria.ewbase
 
             brinoria.db.DB._TableInformationSchema loDB = (brinoria.db.DB._TableInformationSchema)_dataAccess.TablesInformationSchema(database, table);
 
-            return loDB._AnchuraCampo(field);
+            return loDB._Anchura(field);
         }
         #endregion
     }
