@@ -255,6 +255,24 @@ namespace brinoria.formul {
 
 
 
+        // The shorter forms the screens call, written from their callers: they fill in what
+        // MessageBox.Show leaves out (OK, no icon, first button, the form's own caption).
+        public DialogResult _MessageBox(string tcMensaje) {
+            return _MessageBox(tcMensaje, MessageBoxButtons.OK, MessageBoxIcon.None);
+        }
+
+        public DialogResult _MessageBox(string tcMensaje, MessageBoxButtons toBotones, MessageBoxIcon toIcono) {
+            return _MessageBox(tcMensaje, toBotones, toIcono, MessageBoxDefaultButton.Button1);
+        }
+
+        public DialogResult _MessageBox(string tcMensaje, MessageBoxButtons toBotones, MessageBoxIcon toIcono, MessageBoxDefaultButton toBotonDefecto) {
+            return _MessageBox(tcMensaje, toBotones, toIcono, toBotonDefecto, DialogResult.None);
+        }
+
+        public DialogResult _MessageBox(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) {
+            return _MessageBox(text, caption, buttons, icon, MessageBoxDefaultButton.Button1);
+        }
+
         /// <summary>
         /// Ventana de mensajes estándar del Framework .NET, pero con autoadaptación
         /// </summary>

@@ -429,7 +429,7 @@ namespace brinoria.formul
         {
             // A form with no access, or one already disposed, is never shown, and neither Show nor
             // ShowDialog reports anything to the caller.
-            if (_NivelAcceso != _TiposAccesosPantalla.SinAcceso && !this.IsDisposed)
+            if (_NivelAcceso != _TiposAccesosPantalla.Denegado && !this.IsDisposed)
             {
                 // Saved size and position are restored only when the form allows it and the user
                 // has position saving enabled. This happens before showing so the form appears

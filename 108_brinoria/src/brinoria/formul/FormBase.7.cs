@@ -59,7 +59,7 @@ namespace brinoria.formul
             }
             else
             {
-                dicAddon = this._LoadAddonsBindForm();
+                dicAddon = AddonsExtensions._LoadAddonsBindForm(this);
             }
 
             /*Add-ons*/
@@ -84,7 +84,7 @@ namespace brinoria.formul
                                 cDetalleCompleto += " (" + sFirma + ")";
                             else
                                 cDetalleCompleto += " (Sin firmar)";
-                            switch ((AddonsController.Instance.AddonsManager.GetAddon(oAddonItem.Key) as IModulo)._Tipo)
+                            switch ((eTipo)(AddonsController.Instance.AddonsManager.GetAddon(oAddonItem.Key) as IModulo)._Tipo)
                             {
                                 case eTipo.ModuloExtensionContratable:
                                     cDetalleCompleto += " - Extensión contratable";

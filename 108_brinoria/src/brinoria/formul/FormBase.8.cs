@@ -237,7 +237,7 @@ namespace brinoria.formul
             return Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_barras_ayuda_form", true));
         }
 
-        private struct oResultadoAyuda
+        public struct oResultadoAyuda
         {
             public bool _Ayuda { get; set; }
             public IOnBoardingController _OnBoardingController { get; set; }
@@ -315,7 +315,7 @@ namespace brinoria.formul
             }
             // Unless the presentation mode is "latest unread news", any available help is enough
             // to present it.
-            if (_oResultadoAyuda._AyudaContextual._PresentacionAyuda != Presentacion.UltimasNoticiasNoLeidas)
+            if (_oResultadoAyuda._AyudaContextual._PresentacionAyuda != Presentacion.PrimeraVez)
             {
                 return true;
             }

@@ -14,10 +14,8 @@ using System.Windows.Forms;
 using CallaBex.Onboarding.Forms;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
-using CallaBex.Controls;
 using CallaBex.ERP.SEPA.Properties;
 using brinoria.empresa;
-using brinoria.formul.Handle;
 using brinoria.ewbase.Clases;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.ProgressBar;
 using brinoria.ewbase;
@@ -78,6 +76,10 @@ namespace brinoria.formul
         protected bool _messageBoxAutomatic = false;
         private bool disposed;
 
+        // Handlers get the message's parameters by ref and may change them (see _MessageBox).
+        public delegate void onMessageBoxBefore_Handler(ref MessageBoxParam toMessageBoxParam);
+        public delegate void onMessageBoxAfter_Handler(ref MessageBoxParam toMessageBoxParam);
+        public delegate void onMessageBoxInvalidate_Handler(ref MessageBoxParam toMessageBoxParam);
         public event onMessageBoxBefore_Handler onMessageBoxBefore;
         public event onMessageBoxAfter_Handler onMessageBoxAfter;
         public event onMessageBoxInvalidate_Handler onMessageBoxInvalidate;
@@ -112,17 +114,17 @@ namespace brinoria.formul
 
 
         // Delegate para el prototipo de la funcion que recibe nuestro evento
-        public delegate void _ExecuteCommandBeforeHandler(object sender, brinoria.formul.Handle.ExecuteCommandBeforeHandlerEventArgs e);
+        public delegate bool _ExecuteCommandBeforeHandler(Form toForm, IntPtr toParam);
         // Declaración publica del evento
         public event _ExecuteCommandBeforeHandler _ExecuteCommandBefore;
 
         // Delegate para el prototipo de la funcion que recibe nuestro evento
-        public delegate void GetOpciones_Handler(object sender, GetOpciones_Base Opcion);
+        public delegate void GetOpciones_Handler(EventArgsOpciones toEnventArgOpciones);
         // Declaración publica del evento
         public event GetOpciones_Handler _GetOpciones;
 
         // Delegate para el prototipo de la funcion que recibe nuestro evento
-        public delegate void GetOpcionesHerramientas_Handler(object sender, GetOpciones_Base Opcion);
+        public delegate void GetOpcionesHerramientas_Handler(EventArgsOpciones toEnventArgOpciones);
         // Declaración publica del evento
         public event GetOpcionesHerramientas_Handler _GetOpcionesHerramientas;
 

@@ -459,7 +459,7 @@ namespace brinoria.formul.Forms
 			ewpictureboxLupa.BackColor = loewpancol._ColorFondoTitulo;
 			ewpictureboxOpciones.BackColor = loewpancol._ColorFondoTitulo;
 			splitContainer3.Panel1.BackColor = loewpancol._ColorFondoDisabled;
-			if (_TipoFormulario == _TiposFormulario.Clasico)
+			if (_TipoFormulario == _TiposFormulario.Normal)
 			{
 				ewcheckboxMayus._PropiedadesDeEstilos._ColorFuente = loewpancol._ColorTextoControl;
 				ewcheckboxBusqInter._PropiedadesDeEstilos._ColorFuente = loewpancol._ColorTextoControl;

@@ -341,7 +341,7 @@ namespace brinoria.formul.Forms
                     MontarGrid();
                 }
                 MostrarInfoRegistros();
-                if (this._TipoFormulario == _TiposFormulario.PantallaCompletaControles)
+                if (this._TipoFormulario == _TiposFormulario.Normal)
                 {
                     // Without multiple selection there is no check-box column in front, so the
                     // 1-based filter number is moved down by one to become a grid column index.
@@ -555,7 +555,7 @@ namespace brinoria.formul.Forms
             {
                 return;
             }
-            if (this._TipoFormulario == _TiposFormulario.PantallaCompletaControles)
+            if (this._TipoFormulario == _TiposFormulario.Normal)
             {
                 ewdataGridViewDades.SuspendLayout();
                 ewdataGridViewDades.DataSource = _dtGrid;

@@ -96,7 +96,7 @@ namespace brinoria.formul.Forms
 
         private void splitContainer3_Panel1_Resize(object sender, EventArgs e)
         {
-            if (_TipoFormulario == _TiposFormulario.General)
+            if (_TipoFormulario == _TiposFormulario.Normal)
             {
                 ewcheckboxMayus.Width = splitContainer3.Width - ewcheckboxMayus.Left * 2;
             }
@@ -371,7 +371,7 @@ namespace brinoria.formul.Forms
                 string[] laClave = _cClave.Split(',');
                 if (laClave.Length == 0) { return; }
 
-                if (_TipoFormulario == _TiposFormulario.General)
+                if (_TipoFormulario == _TiposFormulario.Normal)
                 {
                     if (!_AsignarCodigo())
                     {
@@ -920,7 +920,7 @@ namespace brinoria.formul.Forms
 
         private void splitContainer1_SplitterMoved(object sender, SplitterEventArgs e)
         {
-            if (_TipoFormulario == _TiposFormulario.General)
+            if (_TipoFormulario == _TiposFormulario.Normal)
             {
                 ewdataGridViewDades.Focus();
             }

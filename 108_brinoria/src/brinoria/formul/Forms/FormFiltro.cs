@@ -235,13 +235,13 @@ namespace brinoria.formul.Forms
         }
 
         /// <summary>
-        /// With tlFiltros, a name that is already taken gets the number of existing keys containing
+        /// With tbRedefinir, a name that is already taken gets the number of existing keys containing
         /// it appended. For example, "txtMarcaDesdeHasta" becomes "txtMarcaDesdeHasta1" when one
         /// such key exists.
         /// </summary>
-        protected string _ObtenerNombreControl(string tcNombre, bool tlFiltros = true)
+        protected string _ObtenerNombreControl(string tcNombre, bool tbRedefinir = true)
         {
-            if (tlFiltros)
+            if (tbRedefinir)
             {
                 if (_Filtros.ContainsKey(tcNombre))
                 {

@@ -434,7 +434,7 @@ namespace brinoria.formul.Forms
             // A read-only screen, no access, or a read-only record all block the deletion before
             // the data check runs.
             if (_NivelAcceso == _TiposAccesosPantalla.SoloLectura ||
-                _NivelAcceso == _TiposAccesosPantalla.Nulo ||
+                _NivelAcceso == _TiposAccesosPantalla.Denegado ||
                 _ewMante._Validar_Solo_Lectura())
             {
                 _cMensaje = "El mantenimiento está en modo solo lectura y no se puede borrar.";

@@ -39,7 +39,7 @@ namespace brinoria.formul.Forms
     public class frmReportAction : FormDialog
     {
         #region variables
-        short _iTipo = (short)ReportAction.VistaPreliminar;
+        short _iTipo = (short)ReportAction.preview;
         bool _bMostrarOpcionColores = true;
         bool _bCargaValoresSageReports = true;
         string _cNombre;
@@ -205,23 +205,23 @@ namespace brinoria.formul.Forms
                 eFormato_exportacion cTipoExportacion = eFormato_exportacion.Pdf;
                 switch (_Action)
                 {
-                    case ReportAction.Excel:
+                    case ReportAction.xls:
                         cTipoExportacion = eFormato_exportacion.Excel;
                         break;
-                    case ReportAction.ExcelXlsx:
+                    case ReportAction.xlsx:
                         cTipoExportacion = eFormato_exportacion.Excel_xlsx;
                         break;
-                    case ReportAction.Html:
+                    case ReportAction.html:
                         cTipoExportacion = eFormato_exportacion.Html;
                         break;
-                    case ReportAction.Xml:
+                    case ReportAction.xml:
                         cTipoExportacion = eFormato_exportacion.Xml;
                         break;
-                    case ReportAction.Texto:
+                    case ReportAction.txt:
                         cTipoExportacion = eFormato_exportacion.txt;
                         break;
-                    case ReportAction.Exportar:
-                    case ReportAction.ExportarCSV:
+                    case ReportAction.delimited:
+                    case ReportAction.csv:
                         cTipoExportacion = eFormato_exportacion.CSV;
                         break;
                 }
@@ -269,7 +269,7 @@ namespace brinoria.formul.Forms
         /// <summary>
         /// Compatibilidad con modificación por la variable
         /// </summary>
-        [DefaultValue(ReportAction.VistaPreliminar)]
+        [DefaultValue(ReportAction.preview)]
         public ReportAction _Action
         {
             get { return _oAction; }
@@ -356,7 +356,7 @@ namespace brinoria.formul.Forms
         /// </summary>
         public bool _VistaPreliminar 
         {
-            get { return _Action == ReportAction.VistaPreliminar; }
+            get { return _Action == ReportAction.preview; }
         }
 
         /// <summary>
@@ -369,8 +369,7 @@ namespace brinoria.formul.Forms
                 // True only for an actual output to run, that is, an export format or another
                 // action not excluded here. Preview, printer preparation, cancel, none and edit
                 // mode all return false.
-                return !_EditMode && _Action != ReportAction.Cancelar && _Action != ReportAction.Preparar_para_Impresora && _Action != ReportAction.ParaExportar && _Action != ReportAction.VistaPreliminar
-                    && _Action != ReportAction.Ninguno;
+                return !_EditMode && _Action != ReportAction.none && _Action != ReportAction.prn && _Action != ReportAction.preview;
             }
         }
 
@@ -498,25 +497,25 @@ namespace brinoria.formul.Forms
             // Excel types always open the export panel.
             switch ((ReportAction)_Tipo)
             {
-                case ReportAction.ExportarCSV:
+                case ReportAction.csv:
                     if (_MostrarExportacionCSV)
                         Accion = Accion.Exportacion;
                     break;
-                case ReportAction.ExportarHtml:
+                case ReportAction.html:
                     if (_MostrarExportacionHTML)
                         Accion = Accion.Exportacion;
                     break;
-                case ReportAction.Texto:
+                case ReportAction.txt:
                     if (_MostrarExportacionTexto)
                         Accion = Accion.Exportacion;
                     break;
-                case ReportAction.Xml:
+                case ReportAction.xml:
                     if (_MostrarExportacionXML)
                         Accion = Accion.Exportacion;
                     break;
-                case ReportAction.ExportarPDF:
-                case ReportAction.Excel:
-                case ReportAction.ExportarExcel:
+                case ReportAction.pdf:
+                case ReportAction.xls:
+                case ReportAction.xlsx:
                     Accion = Accion.Exportacion;
                     break;
             }
@@ -566,33 +565,33 @@ namespace brinoria.formul.Forms
 
                 switch ((ReportAction)_Tipo)
                 {
-                    case ReportAction.ExportarHtml:
+                    case ReportAction.html:
                         if (_MostrarExportacionHTML)
                             ewrbExportarHtml.Checked = true;
                         break;
-                    case ReportAction.ExportarPDF:
+                    case ReportAction.pdf:
                         ewrbExportarPdf.Checked = true;
                         break;
-                    case ReportAction.Texto:
+                    case ReportAction.txt:
                         if (_MostrarExportacionTexto)
                             ewrbExportarTexto.Checked = true;
                         break;
-                    case ReportAction.Xml:
+                    case ReportAction.xml:
                         if (_MostrarExportacionXML)
                             ewrbExportarXml.Checked = true;
                         break;
-                    case ReportAction.Excel:
-                    case ReportAction.ExportarExcel:
+                    case ReportAction.xls:
+                    case ReportAction.xlsx:
                         if (ewrbExportarXls.Visible)
                             ewrbExportarXls.Checked = true;
                         if (ewrbExportarExcel.Visible)
                             ewrbExportarExcel.Checked = true;
                         break;
-                    case ReportAction.ExportarCSV:
+                    case ReportAction.csv:
                         if (_MostrarExportacionCSV)
                             ewrbExportarCSV.Checked = true;
                         break;
-                    case brinoria.reports.Report.ReportAction.VistaPreliminar:
+                    case brinoria.reports.Report.ReportAction.preview:
                         ewPreivew.Checked = _ShowVistaPreliminar;
                         break;
                 }
@@ -602,33 +601,33 @@ namespace brinoria.formul.Forms
                 // case no event fires.
                 if (ewrbExportarXls.Checked)
                 {
-                    _SetExtensionValue(ReportAction.ExportarExcel);
+                    _SetExtensionValue(ReportAction.xlsx);
                 }
                 else if (ewrbExportarHtml.Checked)
                 {
-                    _SetExtensionValue(ReportAction.ExportarHtml);
+                    _SetExtensionValue(ReportAction.html);
                 }
                 else if (ewrbExportarPdf.Checked)
                 {
-                    _SetExtensionValue(ReportAction.ExportarPDF);
+                    _SetExtensionValue(ReportAction.pdf);
                 }
                 else if (ewrbExportarTexto.Checked)
                 {
-                    _SetExtensionValue(ReportAction.Texto);
+                    _SetExtensionValue(ReportAction.txt);
                 }
                 else if (ewrbExportarXml.Checked)
                 {
-                    _SetExtensionValue(ReportAction.Xml);
+                    _SetExtensionValue(ReportAction.xml);
                 }
                 else if (ewrbExportarExcel.Checked)
                 {
-                    _SetExtensionValue(ReportAction.ExportarExcel);
+                    _SetExtensionValue(ReportAction.xlsx);
                 }
                 else if (ewrbExportarCSV.Checked)
                 {
-                    // CSV passes Exportar here but ExportarCSV in the CSV handler. Both are
+                    // CSV passes delimited here but csv in the CSV handler. Both are
                     // expected to map to the CSV extension.
-                    _SetExtensionValue(ReportAction.Exportar);
+                    _SetExtensionValue(ReportAction.delimited);
                 }
 
                 ewPrinterSelector.Printer = _Printer;
@@ -751,39 +750,39 @@ namespace brinoria.formul.Forms
                     // the print panel is active.
                     if (_oAccionSeleccionada == Accion.Impresion && ewPreivew.Checked)
                     {
-                        _Tipo = Convert.ToInt16(ReportAction.VistaPreliminar);
+                        _Tipo = Convert.ToInt16(ReportAction.preview);
                     }
                     else if (_oAccionSeleccionada == Accion.Impresion && !ewPreivew.Checked)
                     {
-                        _Tipo = Convert.ToInt16(ReportAction.Preparar_para_Impresora);
+                        _Tipo = Convert.ToInt16(ReportAction.prn);
                     }
                     else if (ewrbExportarXls.Checked)
                     {
-                        _Tipo = Convert.ToInt16(ReportAction.ExportarExcel);
+                        _Tipo = Convert.ToInt16(ReportAction.xlsx);
                     }
                     else if (ewrbExportarHtml.Checked)
                     {
-                        _Tipo = Convert.ToInt16(ReportAction.ExportarHtml);
+                        _Tipo = Convert.ToInt16(ReportAction.html);
                     }
                     else if (ewrbExportarPdf.Checked)
                     {
-                        _Tipo = Convert.ToInt16(ReportAction.ExportarPDF);
+                        _Tipo = Convert.ToInt16(ReportAction.pdf);
                     }
                     else if (ewrbExportarTexto.Checked)
                     {
-                        _Tipo = Convert.ToInt16(ReportAction.Texto);
+                        _Tipo = Convert.ToInt16(ReportAction.txt);
                     }
                     else if (ewrbExportarXml.Checked)
                     {
-                        _Tipo = Convert.ToInt16(ReportAction.Xml);
+                        _Tipo = Convert.ToInt16(ReportAction.xml);
                     }
                     else if (ewrbExportarExcel.Checked)
                     {
-                        _Tipo = Convert.ToInt16(ReportAction.ExportarExcel);
+                        _Tipo = Convert.ToInt16(ReportAction.xlsx);
                     }
                     else if (ewrbExportarCSV.Checked)
                     {
-                        _Tipo = Convert.ToInt16(ReportAction.ExportarCSV);
+                        _Tipo = Convert.ToInt16(ReportAction.csv);
                     }
 
                     if (_oAccionSeleccionada == Accion.Exportacion)
@@ -901,7 +900,7 @@ namespace brinoria.formul.Forms
         {
             if (ewrbExportarExcel.Checked)
             {
-                _SetExtensionValue(ReportAction.ExportarExcel);
+                _SetExtensionValue(ReportAction.xlsx);
             }
         }
 
@@ -909,7 +908,7 @@ namespace brinoria.formul.Forms
         {
             if (ewrbExportarXml.Checked)
             {
-                _SetExtensionValue(ReportAction.Xml);
+                _SetExtensionValue(ReportAction.xml);
             }
         }
 
@@ -917,7 +916,7 @@ namespace brinoria.formul.Forms
         {
             if (ewrbExportarTexto.Checked)
             {
-                _SetExtensionValue(ReportAction.Texto);
+                _SetExtensionValue(ReportAction.txt);
             }
         }
 
@@ -925,7 +924,7 @@ namespace brinoria.formul.Forms
         {
             if (ewrbExportarPdf.Checked)
             {
-                _SetExtensionValue(ReportAction.ExportarPDF);
+                _SetExtensionValue(ReportAction.pdf);
             }
         }
 
@@ -933,7 +932,7 @@ namespace brinoria.formul.Forms
         {
             if (ewrbExportarHtml.Checked)
             {
-                _SetExtensionValue(ReportAction.ExportarHtml);
+                _SetExtensionValue(ReportAction.html);
             }
         }
 
@@ -941,7 +940,7 @@ namespace brinoria.formul.Forms
         {
             if (ewrbExportarXls.Checked)
             {
-                _SetExtensionValue(ReportAction.ExportarExcel);
+                _SetExtensionValue(ReportAction.xlsx);
             }
         }
 
@@ -969,7 +968,7 @@ namespace brinoria.formul.Forms
         {
             if (ewrbExportarCSV.Checked)
             {
-                _SetExtensionValue(ReportAction.ExportarCSV);
+                _SetExtensionValue(ReportAction.csv);
             }
         }
 

@@ -38,7 +38,7 @@ namespace brinoria.formul.Forms
         /// Read once when the form is created. Changes to the global afterwards are not seen by
         /// this form.
         /// </summary>
-        private bool _lAzureEnvironment = Convert.ToBoolean(EW_GLOBAL._GetVariable(enumVariablesGlobales.wl_Azure_Environment));
+        private bool _lAzureEnvironment = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_Azure_Environment"));
 
 
         #region Permitir Compartir BD MDF
@@ -131,7 +131,7 @@ namespace brinoria.formul.Forms
             if (!FUNCTIONS.IsAdministrator())
             {
                 //El proceso requiere ejecutar el programa como administrador
-                cMensaje = "Debe ejecutar " + Convert.ToString(EW_GLOBAL._GetVariable(enumVariablesGlobales.wc_nameproducto)) + " con permisos de administrador para restaurar una copia de seguridad. (Botón derecho: ejecutar como administrador)";
+                cMensaje = "Debe ejecutar " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")) + " con permisos de administrador para restaurar una copia de seguridad. (Botón derecho: ejecutar como administrador)";
                 cTitulo = "Permisos administrador";
             }
             // Si no es SUPERVISOR sale con mensaje
@@ -169,12 +169,12 @@ namespace brinoria.formul.Forms
         private void BloquearEnTrial()
         {
             object loValorTrial = "";
-            EW_GLOBAL._GetDbVariable(enumVariablesGlobales.wc_trial, ref loValorTrial);
+            EW_GLOBAL._GetDbVariable("wc_trial", ref loValorTrial);
 
             string lcTrial = Convert.ToString(loValorTrial);
             // The form is locked only in demo mode with a non-empty trial value. ControlBox is
             // hidden, so the window cannot be closed with the title-bar buttons either.
-            if (Convert.ToBoolean(EW_GLOBAL._GetVariable(enumVariablesGlobales.wl_demo)) && !(string.IsNullOrWhiteSpace(lcTrial)))
+            if (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_demo")) && !(string.IsNullOrWhiteSpace(lcTrial)))
             {
                 this.ewPanelTipo.Enabled = false;
                 this.ewPanelSeleccion.Enabled = false;
@@ -268,7 +268,7 @@ namespace brinoria.formul.Forms
         private void BtnInfo_Click(object sender, EventArgs e)
         {
             frmInformativo Informacion = new frmInformativo(true);
-            Informacion._Web = EW_GLOBAL._GetVariable(enumVariablesGlobales.wc_DescargasSage50).ToString() + "help/restaurarCopia_check_todos.html";
+            Informacion._Web = EW_GLOBAL._GetVariable("wc_DescargasSage50").ToString() + "help/restaurarCopia_check_todos.html";
             Informacion.ShowDialog();
         }
 
@@ -652,7 +652,7 @@ namespace brinoria.formul.Forms
                 lbContinuar = this._RestauracionMultiple();
                 if (lbContinuar)
                 {
-                    MessageBox.Show("El proceso de restauración de la copia de seguridad se ha completado. Se procederá a salir de " + Convert.ToString(EW_GLOBAL._GetVariable(enumVariablesGlobales.wc_nameproducto)) + " para completar el proceso." + Environment.NewLine + Environment.NewLine + "Por favor, ejecute el fichero ActualizarSage50.exe dentro del directorio del Terminal.", "Restauración completada", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show("El proceso de restauración de la copia de seguridad se ha completado. Se procederá a salir de " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")) + " para completar el proceso." + Environment.NewLine + Environment.NewLine + "Por favor, ejecute el fichero ActualizarSage50.exe dentro del directorio del Terminal.", "Restauración completada", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     // After a multiple restore the application is closed so that no database stays
                     // in use. The user is told to finish by running the update executable in the
                     // terminal folder.
@@ -1006,9 +1006,9 @@ namespace brinoria.formul.Forms
                 this.loCopia__ActualizarEstado("Creando grupo de empresas " + tcGrupo, 1, ref lbCancelado);
 
                 // Para que lo creee en la carpeta correcta de datos de Sage 50
-                GrupoempTools._Euroserv = Convert.ToString(EW_GLOBAL._GetVariable(enumVariablesGlobales.wc_iniservidor));
+                GrupoempTools._Euroserv = Convert.ToString(EW_GLOBAL._GetVariable("wc_iniservidor"));
 
-                lbResult = GrupoempTools._Crear_Grupo(tcGrupo, tcNombreGrupo, Convert.ToString(EW_GLOBAL._GetVariable(enumVariablesGlobales.wc_any)),
+                lbResult = GrupoempTools._Crear_Grupo(tcGrupo, tcNombreGrupo, Convert.ToString(EW_GLOBAL._GetVariable("wc_any")),
                     "EMPRESA", "123456789A", "", false, false, false, null, null, false);
 
                 // The client/server configuration cache is cleared and rebuilt so that the new
@@ -1203,7 +1203,7 @@ namespace brinoria.formul.Forms
             if (loVersionCopia.Major > loVersionCheck.Major || (loVersionCopia.Major == loVersionCheck.Major && loVersionCopia.Minor > loVersionCheck.Minor))
             {
                 string lcMsgVersion = "La versión del servidor SQL Server de la copia de seguridad (" + lcVersionSQLServerCopia + ") es superior a la versión " +
-                    "del SQL Server actualmente en ejecución (" + brinoria.db.DB.VersionSQLServer + "). No es posible realizar la restauración. Debe recuperar la copia en un " + Convert.ToString(EW_GLOBAL._GetVariable(enumVariablesGlobales.wc_nameproducto)) + " con la versión de SQL Server: " + lcVersionSQLServerCopia + " o una versión superior.";
+                    "del SQL Server actualmente en ejecución (" + brinoria.db.DB.VersionSQLServer + "). No es posible realizar la restauración. Debe recuperar la copia en un " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")) + " con la versión de SQL Server: " + lcVersionSQLServerCopia + " o una versión superior.";
 
                 // In a single restore the user can only acknowledge. In a multiple restore
                 // tbContinuar tells the loop whether to skip this file (true) or stop the whole
@@ -1297,7 +1297,7 @@ namespace brinoria.formul.Forms
             object tlCampoOrganizationIdActual = null;
             // The installation's organization id is read from the root group's common database. If
             // it is missing or empty, nothing is compared and the restore continues.
-            EW_GLOBAL._GetDbVariable(enumVariablesGlobales.wc_sbforganization, ref tlCampoOrganizationIdActual, lcComuGrupoRaiz);
+            EW_GLOBAL._GetDbVariable("wc_sbforganization", ref tlCampoOrganizationIdActual, lcComuGrupoRaiz);
 
             if (tlCampoOrganizationIdActual == null)
             {
@@ -1441,7 +1441,7 @@ namespace brinoria.formul.Forms
                 lcVersionCopia = "50.0.0001";
             }
 
-            string lcVersionActual = Convert.ToString(EW_GLOBAL._GetVariable(enumVariablesGlobales.wc_versionexe));
+            string lcVersionActual = Convert.ToString(EW_GLOBAL._GetVariable("wc_versionexe"));
             bool lbContinuar = true;
 
             // System.Version throws on a string that is not dotted numbers, so both the copy
@@ -1453,13 +1453,13 @@ namespace brinoria.formul.Forms
             // Mayor
             if (lnVersionCompare > 0)
             {
-                FUNCTIONS._MessageBox("La versión de la copia (" + lcVersionCopia + ") es superior a la versión actual. No es posible realizar la restauración. Debe actualizar antes " + Convert.ToString(EW_GLOBAL._GetVariable(enumVariablesGlobales.wc_nameproducto)) + ".", "Incompatibilidad de versiones", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                FUNCTIONS._MessageBox("La versión de la copia (" + lcVersionCopia + ") es superior a la versión actual. No es posible realizar la restauración. Debe actualizar antes " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")) + ".", "Incompatibilidad de versiones", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 lbContinuar = false;
             }
             // Inferior
             else if (lnVersionCompare < 0)
             {
-                if (FUNCTIONS._MessageBox("La versión de la copia es inferior a la versión actual. ¿Desea continuar con la restauración? " + Environment.NewLine + "Si continúa con la restauración deberá actualizar " + Convert.ToString(EW_GLOBAL._GetVariable(enumVariablesGlobales.wc_nameproducto)) + " lo antes posible después de restaurar.", "Versión de copia anterior", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (FUNCTIONS._MessageBox("La versión de la copia es inferior a la versión actual. ¿Desea continuar con la restauración? " + Environment.NewLine + "Si continúa con la restauración deberá actualizar " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")) + " lo antes posible después de restaurar.", "Versión de copia anterior", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     lbContinuar = true;
                 }
@@ -1543,15 +1543,15 @@ namespace brinoria.formul.Forms
 
             // When the original metadata exists, a licence mismatch is a hard stop. When only the
             // working metadata exists, the same mismatch can be accepted by the user.
-            if (this._oCopiaSeguridadOrigen != null && this._oCopiaSeguridadOrigen._Licencia.Trim() != Convert.ToString(EW_GLOBAL._GetVariable(enumVariablesGlobales.wc_ewlicencia)))
+            if (this._oCopiaSeguridadOrigen != null && this._oCopiaSeguridadOrigen._Licencia.Trim() != Convert.ToString(EW_GLOBAL._GetVariable("wc_ewlicencia")))
             {
-                FUNCTIONS._MessageBox("No coincide la licencia original de la exportación (" + this._oCopiaSeguridadOrigen._Licencia + ") con la licencia actual (" + Convert.ToString(EW_GLOBAL._GetVariable(enumVariablesGlobales.wc_ewlicencia)) + "). No se puede continuar con la restauración", "Restaurar copia", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                FUNCTIONS._MessageBox("No coincide la licencia original de la exportación (" + this._oCopiaSeguridadOrigen._Licencia + ") con la licencia actual (" + Convert.ToString(EW_GLOBAL._GetVariable("wc_ewlicencia")) + "). No se puede continuar con la restauración", "Restaurar copia", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 lbResult = false;
             }
             // Comprobar al menos con el fichero base si no se ha copiado el metadatos original
-            else if (this._oCopiaSeguridadOrigen == null && this._oCopiaSeguridad._Licencia.Trim() != Convert.ToString(EW_GLOBAL._GetVariable(enumVariablesGlobales.wc_ewlicencia)))
+            else if (this._oCopiaSeguridadOrigen == null && this._oCopiaSeguridad._Licencia.Trim() != Convert.ToString(EW_GLOBAL._GetVariable("wc_ewlicencia")))
             {
-                if (FUNCTIONS._MessageBox("La licencia de " + Convert.ToString(EW_GLOBAL._GetVariable(enumVariablesGlobales.wc_nameproducto)) + " de la instalación actual (" + Convert.ToString(EW_GLOBAL._GetVariable(enumVariablesGlobales.wc_ewlicencia)) + ") no coincide con la licencia de esta copia de seguridad (" + this._oCopiaSeguridad._Licencia + "). ¿Desea continuar con la restauración?", "Restaurar copia", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (FUNCTIONS._MessageBox("La licencia de " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")) + " de la instalación actual (" + Convert.ToString(EW_GLOBAL._GetVariable("wc_ewlicencia")) + ") no coincide con la licencia de esta copia de seguridad (" + this._oCopiaSeguridad._Licencia + "). ¿Desea continuar con la restauración?", "Restaurar copia", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     lbResult = true;
                 }
@@ -1794,7 +1794,7 @@ namespace brinoria.formul.Forms
                 _ActualizarBarraEstado("Cambiando a grupo de empresas " + tcGrupoDestino, 1);
 
                 // Add-ons
-                AddonsController.Instance.Methods._CambioEmpresa(TipoExecute.Before, Convert.ToString(EW_GLOBAL._GetVariable(enumVariablesGlobales.wc_empresa)), lcEmpresa);
+                AddonsController.Instance.Methods._CambioEmpresa(TipoExecute.Before, Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")), lcEmpresa);
                 AddonsController.Instance.Methods._CambioGrupo(TipoExecute.Before, GrupoEmpresa._CodigoGrupoActual(), tcGrupoDestino);
 
                 GrupoEmpresaSel loGrupoEmpresaSel = new GrupoEmpresaSel();
@@ -1802,7 +1802,7 @@ namespace brinoria.formul.Forms
                 // outcome.
                 lbConectado = loGrupoEmpresaSel._CambiarGrupo(tcGrupoDestino, lcEmpresa);
 
-                AddonsController.Instance.Methods._CambioEmpresa(TipoExecute.After, Convert.ToString(EW_GLOBAL._GetVariable(enumVariablesGlobales.wc_empresa)), lcEmpresa);
+                AddonsController.Instance.Methods._CambioEmpresa(TipoExecute.After, Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")), lcEmpresa);
                 AddonsController.Instance.Methods._CambioGrupo(TipoExecute.After, GrupoEmpresa._CodigoGrupoActual(), tcGrupoDestino);
 
 
@@ -2076,7 +2076,7 @@ namespace brinoria.formul.Forms
         {
             // The certified-invoicing data is looked for in the server folder under
             // modulos\factucert.
-            string ficheroWorking = Path.Combine(Convert.ToString(EW_GLOBAL._GetVariable(enumVariablesGlobales.wc_iniservidor)), "modulos", "factucert");
+            string ficheroWorking = Path.Combine(Convert.ToString(EW_GLOBAL._GetVariable("wc_iniservidor")), "modulos", "factucert");
             return CopiaSeguridad.ExisteInformacionFacturacionCertificada(ficheroWorking, out lstGrupos);
         }
 

@@ -354,7 +354,7 @@ namespace brinoria.formul.Forms
             }
             catch (Exception exc)
             {
-                _MessageBox(exc.Message, this);
+                _MessageBox(exc.Message);
             }
 
 
