@@ -590,10 +590,10 @@ namespace brinoria.formul
 
                 if (listColumnasFiltroName != null && listColumnasFiltroName.Count > 0)
                 {
-                    myImprimir._FiltrosNormales.Add("filtro", new brinoria.reports.FilterReport("Filtrado por", GetColumnasFiltro(), brinoria.reports.FilterReport.TypeFilter.Alphanumeric));
+                    myImprimir._FiltrosNormales.Add("filtro", new brinoria.reports.FilterReport("Filtrado por", GetColumnasFiltro(), brinoria.reports.FilterReport.TypeFilter.Normal));
                 }
 
-                myImprimir._TipoReport = brinoria.reports.Report.TipoReport.Lista;
+                myImprimir._TipoReport = brinoria.reports.Report.TipoReport.Dinamico;
 
                 DataTable dtReport = _Browser._ExecuteClone(false, 100)._Resultado;
 

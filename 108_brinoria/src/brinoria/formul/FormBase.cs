@@ -286,7 +286,7 @@ namespace brinoria.formul
         /// </summary>
         /// <param name="tlAcronimo"></param>
         /// <returns></returns>
-        public string _ObtenerText(bool tlAcronimo)
+        public string _ObtenerText(bool tlAcronimo = false)
         {
             string cText = this.Text;
 

@@ -158,7 +158,7 @@ namespace brinoria.formul
       (dataGridViewDades.DataSource as DataTable).TableName = this.Text;
       _oImprimirExportar._ReportTitle = this.Text;
       _oImprimirExportar._ReportFilters = new Dictionary<string, object>();
-      _oImprimirExportar._TipoReport = brinoria.reports.Report.TipoReport.GridReport;
+      _oImprimirExportar._TipoReport = brinoria.reports.Report.TipoReport.Dinamico;
       DataTable tmpData = (dataGridViewDades.DataSource as DataTable).DefaultView.ToTable();
 
       // DataColumnCollection lookups ignore case, so "DESCRIP" matches the Descrip column. The

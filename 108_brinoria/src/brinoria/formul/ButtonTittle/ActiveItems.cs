@@ -1,6 +1,7 @@
 // Written from its callers (ActiveMenuImpl): the list of a title-bar menu's items, which tells
 // the menu of each change so it lays its buttons out again.
 using System.Collections;
+using brinoria.formul.ButtonTittle.Utils;
 using System.Collections.Generic;
 
 namespace brinoria.formul.ButtonTittle

@@ -6,6 +6,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using brinoria.formul.ButtonTittle.Themes;
+using brinoria.formul.ButtonTittle.Utils;
 
 namespace brinoria.formul.ButtonTittle
 {

@@ -15,7 +15,7 @@ namespace brinoria.formul.Clases
         {
             ConfigUserForm loConfigRet = null;
             FormDesignerConfigurations loFormDesignerCol = new FormDesignerConfigurations();
-            if (loFormDesignerCol._NivelAcceso != FormDesignerConfigurations.TIPOACCESO.Prohibido)
+            if (loFormDesignerCol._NivelAcceso != _TiposAccesosPantalla.Denegado)
             {
                 loFormDesignerCol.RefreshConfigUserForm = toConfigUserForm;
                 loFormDesignerCol.FormMdi = toForm;
@@ -40,7 +40,7 @@ namespace brinoria.formul.Clases
         {
             ConfigUserForm loConfigRet = null;
             FormDesignerConfigurations loFormDesignerCol = new FormDesignerConfigurations();
-            if (loFormDesignerCol._NivelAcceso != FormDesignerConfigurations.TIPOACCESO.Prohibido)
+            if (loFormDesignerCol._NivelAcceso != _TiposAccesosPantalla.Denegado)
             {
                 loFormDesignerCol.FormMdi = toForm;
 

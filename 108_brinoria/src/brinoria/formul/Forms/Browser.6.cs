@@ -169,10 +169,10 @@ namespace brinoria.formul.Forms
 			btImprimir1._FiltrosNormales.Clear();
 			if (this._loListColumnasFiltroName != null && this._loListColumnasFiltroName.Count > 0)
 			{
-				btImprimir1._FiltrosNormales.Add("filtro", new brinoria.reports.FilterReport("Filtrado por", _GetColumnasFiltro(), brinoria.reports.FilterReportBase.TypeFilter.TEXT));
+				btImprimir1._FiltrosNormales.Add("filtro", new brinoria.reports.FilterReport("Filtrado por", _GetColumnasFiltro(), brinoria.reports.FilterReportBase.TypeFilter.Normal));
 			}
 
-			btImprimir1._TipoReport = Report.TipoReport.EXCEL;
+			btImprimir1._TipoReport = Report.TipoReport.Dinamico;
 
 			// The export runs the current filter and sort again rather than reusing the grid
 			// table, so the report covers every row of the query and not only the rows loaded so

@@ -367,7 +367,7 @@ namespace brinoria.formul.Forms
             _RevisarTitulo();
             // Printing and exporting share the same button. Only _TipoAccion decides between
             // preview and Excel, so it must be set before PerformClick.
-            btImprimir1._TipoAccion = Report.ReportAction.Previsualizar;
+            btImprimir1._TipoAccion = Report.ReportAction.preview;
             btImprimir1.PerformClick();
         }
 
@@ -377,7 +377,7 @@ namespace brinoria.formul.Forms
         public void Exportar()
         {
             _RevisarTitulo();
-            btImprimir1._TipoAccion = Report.ReportAction.A_Excel;
+            btImprimir1._TipoAccion = Report.ReportAction.xlsx;
             btImprimir1.PerformClick();
         }
 

@@ -889,7 +889,7 @@ namespace brinoria.formul.Forms
             btImprimir1._SetFieldRandomBackColor = false;
             btImprimir1._TipoAccion = null;
             btImprimir1._TipoEtiqueta = null;
-            btImprimir1._TipoReport = brinoria.reports.Report.TipoReport.SageReports;
+            btImprimir1._TipoReport = brinoria.reports.Report.TipoReport.Informe;
             btImprimir1._Title = "";
             btImprimir1._TitlePreview = "";
             btImprimir1._Tooltip = "";

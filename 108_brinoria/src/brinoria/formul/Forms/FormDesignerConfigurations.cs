@@ -60,7 +60,7 @@ namespace brinoria.formul.Forms
                     _oForm = value;
                     // The screen is embedded only when the user has access. Without access, Load,
                     // Shown and FormClosing also skip their work.
-                    if (_NivelAcceso != PermisoEW.Ninguno) {
+                    if (_NivelAcceso != _TiposAccesosPantalla.Denegado) {
                         _oForm.MdiParent = this;
                         _oFormBorderStyle = _oForm.FormBorderStyle;
                         _oForm.FormBorderStyle = FormBorderStyle.None;
@@ -74,7 +74,7 @@ namespace brinoria.formul.Forms
 
         private void FormDesignerConfigurations_Load(object sender, System.EventArgs e)
         {
-            if (_NivelAcceso != PermisoEW.Ninguno)
+            if (_NivelAcceso != _TiposAccesosPantalla.Denegado)
             {
                 btBuscarBorrar.Image = brinoria.images.Properties.Resources.mant_delete_16;
                 btBuscarBorrar._PropiedadesDeEstilos._AplicarEstilos = false;
@@ -264,7 +264,7 @@ namespace brinoria.formul.Forms
         private void FormDesignerConfigurations_FormClosing(object sender, FormClosingEventArgs e)
         {
             
-            if (_NivelAcceso != PermisoEW.Ninguno)
+            if (_NivelAcceso != _TiposAccesosPantalla.Denegado)
             {
                 if (_HayCambios() && DialogResult.No == this._MessageBox($"Hay cambios sin guardar ¿Está seguro de querer salir?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, DialogResult.No))
                 {
@@ -333,7 +333,7 @@ namespace brinoria.formul.Forms
 
         private void FormDesignerConfigurations_Shown(object sender, EventArgs e)
         {
-            if (_NivelAcceso != PermisoEW.Ninguno)
+            if (_NivelAcceso != _TiposAccesosPantalla.Denegado)
             {
                 var loScreen = Screen.FromControl(this);
                 StartPosition = FormStartPosition.Manual;

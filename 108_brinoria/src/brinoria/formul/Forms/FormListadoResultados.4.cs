@@ -269,7 +269,7 @@ namespace brinoria.formul.Forms
                 loDt = ((DataTable)gridViewList1.DataSource).Copy();
 
             loDt = gridViewList1._SetDisplayDataTableForReport(loDt);
-            if (_ImprimirExportar._Tipo == Convert.ToInt16(Report.ReportAction.Excel2010) || _ImprimirExportar._Tipo == Convert.ToInt16(Report.ReportAction.ExcelClasico)) loDt = _TrataColumnasExcel(loDt);
+            if (_ImprimirExportar._Tipo == Convert.ToInt16(Report.ReportAction.xlsx) || _ImprimirExportar._Tipo == Convert.ToInt16(Report.ReportAction.xls)) loDt = _TrataColumnasExcel(loDt);
 
             // The report action travels with the table as an extended property.
             loDt.ExtendedProperties.Add("AccionRealizar", Convert.ToInt32(_ImprimirExportar._Tipo));

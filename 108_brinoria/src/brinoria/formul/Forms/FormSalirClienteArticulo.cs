@@ -1267,7 +1267,7 @@ namespace brinoria.formul.Forms
             this.btImprimir1._SetFieldRandomBackColor = false;
             this.btImprimir1._TipoAccion = null;
             this.btImprimir1._TipoEtiqueta = null;
-            this.btImprimir1._TipoReport = brinoria.reports.Report.TipoReport.Estandar;
+            this.btImprimir1._TipoReport = brinoria.reports.Report.TipoReport.Informe;
             this.btImprimir1._Title = "INFORME";
             this.btImprimir1._TitlePreview = "";
             this.btImprimir1._Tooltip = "";

@@ -119,7 +119,7 @@ namespace brinoria.formul.Forms
                 // screen opens.
                 if (nombremantenimiento == "BANCOS" && string.IsNullOrWhiteSpace(clave))
                 {
-                    _MessageBox("Para modificar la cuenta bancaria por defecto empresa vaya a la configuración de factura electrónica en el mantenimiento de empresas.", "Cuentas bancarias", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, null);
+                    _MessageBox("Para modificar la cuenta bancaria por defecto empresa vaya a la configuración de factura electrónica en el mantenimiento de empresas.", "Cuentas bancarias", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                     return;
                 }
             }
@@ -299,7 +299,7 @@ namespace brinoria.formul.Forms
 
         private void btImprimir1_Click(object sender, EventArgs e)
         {
-            if (_Browser != null) _Browser._Imprimir(Report.ReportAction.Formulario);
+            if (_Browser != null) _Browser._Imprimir(Report.ReportAction.prn);
         }
 
         private void ewbuttonRefrescar_Click(object sender, EventArgs e)

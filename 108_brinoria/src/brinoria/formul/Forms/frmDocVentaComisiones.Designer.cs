@@ -206,7 +206,7 @@ namespace brinoria.formul.Forms
             this.btImprimir1._SetFieldRandomBackColor = false;
             this.btImprimir1._TipoAccion = null;
             this.btImprimir1._TipoEtiqueta = null;
-            this.btImprimir1._TipoReport = brinoria.reports.Report.TipoReport.Crystal;
+            this.btImprimir1._TipoReport = brinoria.reports.Report.TipoReport.Informe;
             this.btImprimir1._Title = "";
             this.btImprimir1._TitlePreview = "";
             this.btImprimir1._Tooltip = "";

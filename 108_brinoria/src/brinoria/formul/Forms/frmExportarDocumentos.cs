@@ -1145,16 +1145,16 @@ namespace brinoria.formul.Forms
                     switch (_TipoExportacion)
                     {
                         case ewTiposExportacion.Excel:
-                            tcPathFile = Report._ValidaExtension(Report.ReportAction.ExportarXLSX, tcPathFile);
+                            tcPathFile = Report._ValidaExtension(Report.ReportAction.xlsx, tcPathFile);
                             break;
                         case ewTiposExportacion.HTML:
-                            tcPathFile = Report._ValidaExtension(Report.ReportAction.ExportarHTML, tcPathFile);
+                            tcPathFile = Report._ValidaExtension(Report.ReportAction.html, tcPathFile);
                             break;
                         case ewTiposExportacion.PDF:
-                            tcPathFile = Report._ValidaExtension(Report.ReportAction.ExportarPDF, tcPathFile);
+                            tcPathFile = Report._ValidaExtension(Report.ReportAction.pdf, tcPathFile);
                             break;
                         case ewTiposExportacion.XML:
-                            tcPathFile = Report._ValidaExtension(Report.ReportAction.ExportarXML, tcPathFile);
+                            tcPathFile = Report._ValidaExtension(Report.ReportAction.xml, tcPathFile);
                             break;
                         default:
                             break;

@@ -38,7 +38,7 @@ namespace brinoria.formul.Forms
 			// Only a pedido that is not being converted to a sale reads the tax-included flag from
 			// its header; every other case keeps the false set just above, which drives the import
 			// header and the import index choice below.
-			if (_TipoDocumentoGeneral == TiposTraspaso.TIPO_TRASPASO.Pedido && !_lConvertirEnVenta && _oDocumento._Cabecera != null)
+			if ((_TipoDocOrigen == brinoria.docsven.eTipoDocumento.PedidoVenta || _TipoDocOrigen == brinoria.docsven.eTipoDocumento.PedidoCompra) && !_lConvertirEnVenta && _oDocumento._Cabecera != null)
 			{
 				// The header is read through dynamic, so a header type without _IvaInc fails at
 				// run time rather than at compile time.
@@ -465,7 +465,7 @@ namespace brinoria.formul.Forms
 			}
 			// The tax-included pedido amount column exists only for pedidos; the index lookup for
 			// it below is also limited to pedidos.
-			if (_TipoDocumentoGeneral == TiposTraspaso.TIPO_TRASPASO.Pedido)
+			if ((_TipoDocOrigen == brinoria.docsven.eTipoDocumento.PedidoVenta || _TipoDocOrigen == brinoria.docsven.eTipoDocumento.PedidoCompra))
 			{
 				using (DataGridViewNumericUpDownColumn dataGridViewNumericUpDownColumn = new DataGridViewNumericUpDownColumn())
 				{
@@ -617,7 +617,7 @@ namespace brinoria.formul.Forms
 			{
 				_nIndexColImporte = ewgridDetalle.Columns[NomColsLinea._ImporteDivisa.ToString()].Index;
 			}
-			else if (_TipoDocumentoGeneral == TiposTraspaso.TIPO_TRASPASO.Pedido && _lIvaIncluido)
+			else if ((_TipoDocOrigen == brinoria.docsven.eTipoDocumento.PedidoVenta || _TipoDocOrigen == brinoria.docsven.eTipoDocumento.PedidoCompra) && _lIvaIncluido)
 			{
 				_nIndexColImporte = ewgridDetalle.Columns[NomColsLinea._ImporteIVA.ToString()].Index;
 			}

@@ -20,7 +20,7 @@ namespace brinoria.formul.UserControls
         {
             if (string.IsNullOrWhiteSpace(this._ReportTitle))
             {
-                _ParentForm._MessageBox("No se puede cargar el report. No se ha definido el título del report", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                ((dynamic)_ParentForm)._MessageBox("No se puede cargar el report. No se ha definido el título del report", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
                 return false;
             }
 
@@ -28,7 +28,7 @@ namespace brinoria.formul.UserControls
             // down.
             if (string.IsNullOrWhiteSpace(this._ReportFile) && this._TipoReport != Report.TipoReport.Dinamico)
             {
-                _ParentForm._MessageBox("No se puede cargar el report. No se ha definido el fichero del report", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                ((dynamic)_ParentForm)._MessageBox("No se puede cargar el report. No se ha definido el fichero del report", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
                 return false;
             }
             // A "Letra" filter is renamed to "Serie" unless "Serie" already exists, in which case
@@ -52,7 +52,7 @@ namespace brinoria.formul.UserControls
             // The order matters here: a module sets Modulo, but a saved column configuration with
             // a code above zero then overrides it with Personalizado.
             if (!string.IsNullOrWhiteSpace(_Modulo)) _TipoReport = Report.TipoReport.Modulo;
-            if (_ManagerColumns != null && _ManagerColumns._Configuracion._Codigo > 0) _TipoReport = Report.TipoReport.Personalizado;
+            if (_ManagerColumns != null && _ManagerColumns._Configuracion._Codigo > 0) _TipoReport = Report.TipoReport.InformePersonalizado;
 
             // When no file was given, the title doubles as the file name.
             if (string.IsNullOrWhiteSpace(_ReportFile)) _ReportFile = _ReportTitle;
@@ -71,7 +71,7 @@ namespace brinoria.formul.UserControls
             {
                 ((ReportModuloPath)toReport._Path)._Modulo = _Modulo;
             }
-            else if (this._TipoReport == Report.TipoReport.Personalizado)
+            else if (this._TipoReport == Report.TipoReport.InformePersonalizado)
             {
                 ((ReportPersonalizadoPath)toReport._Path)._GrupoEmpresa = DB.DbComunes.Substring(4, 4);
                 ((ReportPersonalizadoPath)toReport._Path)._Modulo = _Modulo;
@@ -115,7 +115,7 @@ namespace brinoria.formul.UserControls
                 this.Enabled = false;
 
                 // lanza el proceso ANTES de imprimir la previsualización
-                this._Tipo = Convert.ToInt16(Report.ReportAction.PREVIEW);
+                this._Tipo = Convert.ToInt16(Report.ReportAction.preview);
                 // The whole preview depends on the reporting engine being installed; without it
                 // the user only gets a warning.
                 if (Report.IsSageReportInstaled())
@@ -145,7 +145,7 @@ namespace brinoria.formul.UserControls
                 else
                 {
                     var msgPreventive = "Sage Reports no esta instalado." + Environment.NewLine + "No se puede previsualizar el listado.";
-                    _ParentForm._MessageBox(msgPreventive, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                    ((dynamic)_ParentForm)._MessageBox(msgPreventive, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
                 }
                 return;
             }

@@ -498,31 +498,31 @@ namespace brinoria.formul.UserControls
             // _Tipo is cast to Report.ReportAction. Values with no matching case check nothing.
             switch ((Report.ReportAction)_Tipo)
             {
-                case Report.ReportAction.RA_EXCEL:
+                case Report.ReportAction.xlsx:
                     ewrbExportarExcel.Checked = true;
                     tlSelected = false;
                     break;
-                case Report.ReportAction.RA_HTML:
+                case Report.ReportAction.html:
                     ewrbExportarHtml.Checked = true;
                     tlSelected = false;
                     break;
-                case Report.ReportAction.RA_PDF:
+                case Report.ReportAction.pdf:
                     ewrbExportarPdf.Checked = true;
                     tlSelected = false;
                     break;
-                case Report.ReportAction.RA_TEXT:
+                case Report.ReportAction.txt:
                     ewrbExportarTexto.Checked = true;
                     tlSelected = false;
                     break;
-                case Report.ReportAction.RA_XML:
+                case Report.ReportAction.xml:
                     ewrbExportarXml.Checked = true;
                     tlSelected = false;
                     break;
-                case Report.ReportAction.RA_XLS:
+                case Report.ReportAction.xls:
                     ewrbExportarXls.Checked = true;
                     tlSelected = false;
                     break;
-                case Report.ReportAction.RA_CSV:
+                case Report.ReportAction.delimited:
                     ewrbExportarCSV.Checked = true;
                     tlSelected = false;
                     break;

@@ -34,67 +34,67 @@ namespace brinoria.formul.UserControls
             {
                 if (ewrbExportarExcel.Checked)
                 {
-                    _Tipo = Convert.ToInt16(Report.ReportAction.XlsAction);
+                    _Tipo = Convert.ToInt16(Report.ReportAction.xlsx);
                     return;
                 }
                 if (ewrbExportarHtml.Checked)
                 {
-                    _Tipo = Convert.ToInt16(Report.ReportAction.HtmlAction);
+                    _Tipo = Convert.ToInt16(Report.ReportAction.html);
                     return;
                 }
                 if (ewrbExportarPdf.Checked)
                 {
-                    _Tipo = Convert.ToInt16(Report.ReportAction.PdfAction);
+                    _Tipo = Convert.ToInt16(Report.ReportAction.pdf);
                     return;
                 }
                 if (ewrbExportarTexto.Checked)
                 {
-                    _Tipo = Convert.ToInt16(Report.ReportAction.TxtAction);
+                    _Tipo = Convert.ToInt16(Report.ReportAction.txt);
                     return;
                 }
                 if (ewrbExportarXml.Checked)
                 {
-                    _Tipo = Convert.ToInt16(Report.ReportAction.XmlAction);
+                    _Tipo = Convert.ToInt16(Report.ReportAction.xml);
                     return;
                 }
                 if (ewrbExportarXls.Checked)
                 {
-                    _Tipo = Convert.ToInt16(Report.ReportAction.OldXlsAction);
+                    _Tipo = Convert.ToInt16(Report.ReportAction.xls);
                     return;
                 }
                 if (ewrbExportarCSV.Checked)
                 {
-                    _Tipo = Convert.ToInt16(Report.ReportAction.CsvAction);
+                    _Tipo = Convert.ToInt16(Report.ReportAction.delimited);
                     return;
                 }
                 // None of the export buttons is checked, so the Word action is taken.
-                _Tipo = Convert.ToInt16(Report.ReportAction.WordAction);
+                _Tipo = Convert.ToInt16(Report.ReportAction.rtf);
             }
             else
             {
                 switch ((Report.ReportAction)tcTipo)
                 {
-                    case Report.ReportAction.OldXlsAction:
+                    case Report.ReportAction.xls:
                         ewrbExportarXls.Checked = true;
                         break;
-                    case Report.ReportAction.HtmlAction:
+                    case Report.ReportAction.html:
                         ewrbExportarHtml.Checked = true;
                         break;
-                    case Report.ReportAction.PdfAction:
+                    case Report.ReportAction.pdf:
                         ewrbExportarPdf.Checked = true;
                         break;
-                    case Report.ReportAction.TxtAction:
+                    case Report.ReportAction.txt:
                         ewrbExportarTexto.Checked = true;
                         break;
-                    case Report.ReportAction.XmlAction:
+                    case Report.ReportAction.xml:
                         ewrbExportarXml.Checked = true;
                         break;
-                    case Report.ReportAction.XlsAction:
+                    case Report.ReportAction.xlsx:
                         ewrbExportarExcel.Checked = true;
                         break;
-                    case Report.ReportAction.CsvAction:
+                    case Report.ReportAction.delimited:
                     // Both CSV actions share one radio button.
-                    case Report.ReportAction.CsvActionDotNET:
+                    case Report.ReportAction.csv:
                         ewrbExportarCSV.Checked = true;
                         break;
                 }
@@ -148,31 +148,31 @@ namespace brinoria.formul.UserControls
             ewtbFileToSave.Text = str;
             if (ewrbExportarExcel.Checked)
             {
-                _SetExtensionValue(Report.ReportAction.XlsAction);
+                _SetExtensionValue(Report.ReportAction.xlsx);
             }
             if (ewrbExportarXml.Checked)
             {
-                _SetExtensionValue(Report.ReportAction.XmlAction);
+                _SetExtensionValue(Report.ReportAction.xml);
             }
             if (ewrbExportarTexto.Checked)
             {
-                _SetExtensionValue(Report.ReportAction.TxtAction);
+                _SetExtensionValue(Report.ReportAction.txt);
             }
             if (ewrbExportarPdf.Checked)
             {
-                _SetExtensionValue(Report.ReportAction.PdfAction);
+                _SetExtensionValue(Report.ReportAction.pdf);
             }
             if (ewrbExportarHtml.Checked)
             {
-                _SetExtensionValue(Report.ReportAction.HtmlAction);
+                _SetExtensionValue(Report.ReportAction.html);
             }
             if (ewrbExportarXls.Checked)
             {
-                _SetExtensionValue(Report.ReportAction.OldXlsAction);
+                _SetExtensionValue(Report.ReportAction.xls);
             }
             if (ewrbExportarCSV.Checked)
             {
-                _SetExtensionValue(Report.ReportAction.CsvAction);
+                _SetExtensionValue(Report.ReportAction.delimited);
             }
         }
 
@@ -261,23 +261,23 @@ namespace brinoria.formul.UserControls
             string lcText = "";
             switch (reportAction)
             {
-                case Report.ReportAction.XmlAction:
-                case Report.ReportAction.PdfAction:
-                case Report.ReportAction.HtmlAction:
-                case Report.ReportAction.OldXlsAction:
-                case Report.ReportAction.TxtAction:
+                case Report.ReportAction.xml:
+                case Report.ReportAction.pdf:
+                case Report.ReportAction.html:
+                case Report.ReportAction.xls:
+                case Report.ReportAction.txt:
                     // These formats are shown by their enum name in upper case; the XLS and CSV
                     // actions get fixed labels and the .NET CSV action gets none, so no warning is
                     // shown for it.
                     lcText = reportAction.ToString().ToUpper();
                     break;
-                case Report.ReportAction.XlsAction:
+                case Report.ReportAction.xlsx:
                     lcText = "XLS";
                     break;
-                case Report.ReportAction.CsvAction:
+                case Report.ReportAction.delimited:
                     lcText = "CSV";
                     break;
-                case Report.ReportAction.CsvActionDotNET:
+                case Report.ReportAction.csv:
                 default:
                     break;
             }
@@ -286,7 +286,7 @@ namespace brinoria.formul.UserControls
             {
                 // The warning about added columns only shows for formats that take their layout
                 // from the report design; the Excel and CSV exports are left out.
-                ewLabelInfo.Visible = _oManagerColumns._Listado._AddedColumns.Count > 0 && reportAction != Report.ReportAction.CsvAction && reportAction != Report.ReportAction.XlsAction;
+                ewLabelInfo.Visible = _oManagerColumns._Listado._AddedColumns.Count > 0 && reportAction != Report.ReportAction.delimited && reportAction != Report.ReportAction.xlsx;
                 ewLabelInfo._CanChangeStyle = true;
                 ewLabelInfo._PropiedadesDeEstilos._ColorFuente = System.Drawing.Color.DarkOrange;
                 ewLabelInfo.Text = string.Format("La exportación en formato {1} utiliza la configuración del diseño.{0}Para incluir las columnas añadidas, vaya a Imprimir y Edite la plantilla desde Sage Reports, donde podrá ajustar el diseño de las nuevas columnas.", Environment.NewLine, lcText);
@@ -305,7 +305,7 @@ namespace brinoria.formul.UserControls
                 if (btn.Checked && Enum.TryParse(btn.Tag.ToString(), out action))
                 {
                     // The include-header option applies only to the Excel export.
-                    ewCkIncluirCab.Visible = action == Report.ReportAction.XlsAction;
+                    ewCkIncluirCab.Visible = action == Report.ReportAction.xlsx;
                     _SetExtensionValue(action);
                     _SetInfoExport(action);
                 }

@@ -247,13 +247,13 @@ namespace brinoria.formul.UserControls
             // the bracketed or quoted fragments.
             this._RevisarTitulo();        
             // Throws if _Browser was never assigned.
-            this._Browser._Imprimir(Report.ReportAction.Imprimir);
+            this._Browser._Imprimir(Report.ReportAction.prn);
         }
 
         public void Exportar()
         {
             this._RevisarTitulo();
-            this._Browser._Imprimir(Report.ReportAction.Exportar);
+            this._Browser._Imprimir(Report.ReportAction.xlsx);
         }
 
         private void _RevisarTitulo()
