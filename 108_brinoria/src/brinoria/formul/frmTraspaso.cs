@@ -39,13 +39,13 @@ namespace Forms{
 				loDocumentoAlbaran._Load(Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")), tcNumDocOrigen.Substring(this._lnLenCuenta + 1, 10),
 										tcNumDocOrigen.Substring(0, this._lnLenCuenta), "GESTION");
 
-				foreach (var lcCliente in loDocumentoAlbaran._Lineas.ToList().Where(c => !ewGlobal._C_Nulo(c._CodigoCliente)
+				foreach (var lcCliente in loDocumentoAlbaran._Lineas.ToList().Where(c => !string.IsNullOrWhiteSpace(c._CodigoCliente)
 																					 && c._CodigoCliente != EW_GLOBAL._GetVariable("wc_cliente"))
 																			  .Select(c => c._CodigoCliente).Distinct())
 				{
 					// Drops every line not belonging to the current customer, so the transfer
 					// dialog sees that customer's lines only.
-					foreach(ewDocCompraLinALBARAN lcLinea in loDocumentoAlbaran._Lineas.Where(c => ewGlobal._C_Nulo(c._CodigoCliente)
+					foreach(ewDocCompraLinALBARAN lcLinea in loDocumentoAlbaran._Lineas.Where(c => string.IsNullOrWhiteSpace(c._CodigoCliente)
 																						     || c._CodigoCliente == lcCliente
 																							 || c._CodigoCliente == EW_GLOBAL._GetVariable("wc_cliente")).ToList())
 					{

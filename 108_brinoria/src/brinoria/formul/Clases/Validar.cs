@@ -56,7 +56,7 @@ namespace brinoria.formul.Clases
                     {
                         // Any document type other than Venta is checked against the supplier, not
                         // the customer. Blank or whitespace-only values count as missing.
-                        if (string.IsNullOrWhiteSpace(_Documento._Numero) || string.IsNullOrWhiteSpace((_eTipoDocumentoGeneral == eTipoDocumentoGeneral.Venta ? _Documento._Cabecera._Cliente : _Documento._Cabecera._Proveedor)))
+                        if (string.IsNullOrWhiteSpace(_Documento._Numero) || string.IsNullOrWhiteSpace((_eTipoDocumentoGeneral == eTipoDocumentoGeneral.Ventas ? _Documento._Cabecera._Cliente : _Documento._Cabecera._Proveedor)))
                         {
                             _Documento._MessageBox(_MessageButton(MessageBoxString.NoHayDocumento), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
                             return false;
@@ -91,7 +91,7 @@ namespace brinoria.formul.Clases
                             _Documento._MessageBox(_MessageButton(MessageBoxString.SoloLectura), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
                             return false;
                         }
-                        if (string.IsNullOrWhiteSpace(_Documento._Numero) || string.IsNullOrWhiteSpace((_eTipoDocumentoGeneral == eTipoDocumentoGeneral.Venta ? _Documento._Cabecera._Cliente : _Documento._Cabecera._Proveedor)))
+                        if (string.IsNullOrWhiteSpace(_Documento._Numero) || string.IsNullOrWhiteSpace((_eTipoDocumentoGeneral == eTipoDocumentoGeneral.Ventas ? _Documento._Cabecera._Cliente : _Documento._Cabecera._Proveedor)))
                         {
                             _Documento._MessageBox(_MessageButton(MessageBoxString.NoHayDocumento), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
                             return false;

@@ -59,7 +59,7 @@ namespace brinoria.formul.Forms
 				// the enlarged refresh.
 				batchdatareader._MaxResults = 100;
 				this._dtGrid = batchdatareader._Resultados;
-				if (_TipoFormulario == FormTipus.TipusFormulari.Manteniment)
+				if (_TipoFormulario == _TiposFormulario.Normal)
 				{
 					AsignarDataSourceGrid(_dtGrid);
 					ewdataGridViewDades.Focus();
@@ -348,7 +348,7 @@ namespace brinoria.formul.Forms
 			//soltamos un systemnullexception porque no que no hay la fila seleccionada
 			if (accio == "editar" || accio == "ver")
 			{
-				if (_TipoFormulario == FormTipus.TipusFormulari.Manteniment)
+				if (_TipoFormulario == _TiposFormulario.Normal)
 				{
 					if (ewdataGridViewDades.CurrentRow != null)
 					{

@@ -1022,15 +1022,15 @@ public class FormListado : FormFiltro, IProgresoObserver<ProgresoProceso>
                 _oSizeFlowOpciones = _oFlowOpciones.Size;
                 if (_oFlowFiltrosBotones.Controls != null)
                 {
-                    if (_oFlowFiltrosBotones.Controls.Find("PanelTituloFiltros", useSearchAllChildren: true).Count() > 0)
+                    if (_oFlowFiltrosBotones.Controls.Find("PanelTituloFiltros", searchAllChildren: true).Count() > 0)
                     {
-                        num5 = _oFlowFiltrosBotones.Controls.Find("PanelTituloFiltros", useSearchAllChildren: true)[0].Height;
+                        num5 = _oFlowFiltrosBotones.Controls.Find("PanelTituloFiltros", searchAllChildren: true)[0].Height;
                         height -= num5;
                     }
 
-                    if (_oFlowFiltrosBotones.Controls.Find("PanelBotones", useSearchAllChildren: true).Count() > 0)
+                    if (_oFlowFiltrosBotones.Controls.Find("PanelBotones", searchAllChildren: true).Count() > 0)
                     {
-                        num4 = _oFlowFiltrosBotones.Controls.Find("PanelBotones", useSearchAllChildren: true)[0].Height;
+                        num4 = _oFlowFiltrosBotones.Controls.Find("PanelBotones", searchAllChildren: true)[0].Height;
                         height -= num4;
                     }
                 }
@@ -2910,10 +2910,10 @@ public class FormListado : FormFiltro, IProgresoObserver<ProgresoProceso>
         ewpanel.Width = _nAnchoPanelOpciones;
         ewpanel.Height = 60;
         // The options title panel takes the filter title's height, so both headers line up.
-        if (_oFlowFiltrosBotones.Controls != null && _oFlowFiltrosBotones.Controls.Find("PanelTituloFiltros", useSearchAllChildren: false).Count() > 0)
+        if (_oFlowFiltrosBotones.Controls != null && _oFlowFiltrosBotones.Controls.Find("PanelTituloFiltros", searchAllChildren: false).Count() > 0)
         {
-            ewpanel.Height = _oFlowFiltrosBotones.Controls.Find("PanelTituloFiltros", useSearchAllChildren: false)[0].Height;
-            ewpanel.AutoSize = _oFlowFiltrosBotones.Controls.Find("PanelTituloFiltros", useSearchAllChildren: false)[0].AutoSize;
+            ewpanel.Height = _oFlowFiltrosBotones.Controls.Find("PanelTituloFiltros", searchAllChildren: false)[0].Height;
+            ewpanel.AutoSize = _oFlowFiltrosBotones.Controls.Find("PanelTituloFiltros", searchAllChildren: false)[0].AutoSize;
         }
 
         ewpanel.MinimumSize = new Size(_nAnchoPanelOpciones, 0);
@@ -3944,7 +3944,7 @@ public class FormListado : FormFiltro, IProgresoObserver<ProgresoProceso>
     {
         Control[] array = null;
         FormListadoResultados formListadoResultados = (FormListadoResultados)sender;
-        array = formListadoResultados.Controls.Find("gridViewList1", useSearchAllChildren: true);
+        array = formListadoResultados.Controls.Find("gridViewList1", searchAllChildren: true);
         if (array.Length != 0)
         {
             ((gridViewList)array[0])._Listado = formListadoResultados._Listado;

@@ -382,11 +382,10 @@ namespace brinoria.formul.Forms
 
             switch (_ewMante._Estado)
             {
-                case brinoria.ewbase.ewMante._EstadosMantenimiento.Inicial:
+                case brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo:
                     _bSoloLectura = true;
                     break;
-                case brinoria.ewbase.ewMante._EstadosMantenimiento.Navegando:
-                case brinoria.ewbase.ewMante._EstadosMantenimiento.VisualizandoRegistro:
+                case brinoria.ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro:
                     _bSoloLectura = false;
                     break;
             }

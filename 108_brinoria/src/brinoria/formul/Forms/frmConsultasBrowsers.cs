@@ -130,8 +130,8 @@ namespace brinoria.formul.Forms
         {
             switch (_ewMante._Estado)
             {
-                case ewMante._EstadosMantenimiento.Adicion:
-                case ewMante._EstadosMantenimiento.Modificacion:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
                     return false;
                 default:
                     return true;

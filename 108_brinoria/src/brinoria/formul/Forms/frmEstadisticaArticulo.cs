@@ -481,7 +481,7 @@ namespace brinoria.formul.Forms
             // The stock totals are read from the chosen fiscal year, so that year is switched in
             // before reading and restored by _Restablecer at the end. An exception between the two
             // leaves the other year active.
-            CambioEjercicio oCambioEjercicio = new CambioEjercicio();
+            brinoria.functions.Clases.CambioEjercicio oCambioEjercicio = new brinoria.functions.Clases.CambioEjercicio();
             oCambioEjercicio._Cambiar(txtEjerEstadistica._Codigo.Trim());
             Articulo oArt = new Articulo(_Articulo);
             if (llPeso && oArt._Con_Peso)
@@ -793,7 +793,7 @@ namespace brinoria.formul.Forms
 
             // The listing opens inside the chosen fiscal year and the previous year is restored
             // after the dialog closes.
-            CambioEjercicio oCambio = new CambioEjercicio();
+            brinoria.functions.Clases.CambioEjercicio oCambio = new brinoria.functions.Clases.CambioEjercicio();
             oCambio._Cambiar(txtEjerEstadistica._Codigo.Trim());
             oListado._NavegacionDirecta = true;
             oListado.PerformClick();
@@ -829,7 +829,7 @@ namespace brinoria.formul.Forms
             cTipos._Codigo = "";
             oListado._DefaultValues.Add("cmbdivisa", cTipos);
 
-            CambioEjercicio oCambio = new CambioEjercicio();
+            brinoria.functions.Clases.CambioEjercicio oCambio = new brinoria.functions.Clases.CambioEjercicio();
             oCambio._Cambiar(txtEjerEstadistica._Codigo.Trim());
             oListado._NavegacionDirecta = true;
             oListado.PerformClick();

@@ -65,7 +65,7 @@ namespace brinoria.formul.Forms
             private brinoria.botones.btBrowser _btBrowserAgencias = new brinoria.botones.btBrowser();
             private brinoria.botones.btMante _btManteAgencias = new brinoria.botones.btMante();
             private brinoria.botones.btBrowser _btBrowserDocs = new brinoria.botones.btBrowser();
-            private string _cEmpresa = Convert.ToString(DatosGlobales._GetVariable(Diccionarios.KeyDiccionarioVariable.wc_empresa));
+            private string _cEmpresa = Convert.ToString(DatosGlobales._GetVariable(Diccionarios.KeyDiccionarioVariables.wc_empresa));
             private ewMascara _oMascaraPrecio = new ewMascara();
             private Dictionary<string, bool> _dicColsReadOnly = new Dictionary<string, bool>();
         #endregion
@@ -93,7 +93,7 @@ namespace brinoria.formul.Forms
             {
                 // Consolidated companies cannot use this screen. The form closes in its
                 // constructor without initialising its components.
-                if (!Convert.ToBoolean(DatosGlobales._GetVariable(Diccionarios.KeyDiccionarioVariable.wl_normal)))
+                if (!Convert.ToBoolean(DatosGlobales._GetVariable(Diccionarios.KeyDiccionarioVariables.wl_normal)))
                 {
                     brinoria.functions.FUNCTIONS._MessageBox("En una empresa consolidada no se puede confeccionar Etiquetas de envío." + Environment.NewLine + Environment.NewLine + "Opción no disponible.", "Etiquetas de envío", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                     this.Close();
@@ -218,7 +218,7 @@ namespace brinoria.formul.Forms
                 // The filter limits shipments to the current company. A deposit shipment uses
                 // ALB_DEPO 'D', and a non-deposit shipment, or a null flag, uses an empty
                 // ALB_DEPO.
-                this._btBrowser._Condicion = "EMPRESA = '" + Convert.ToString(DatosGlobales._GetVariable(Diccionarios.KeyDiccionarioVariable.wc_empresa)) + "' AND ALB_DEPO = " + (this._Etiqueta_Envio._EsUnDeposito == true ? "'D'" : "''");
+                this._btBrowser._Condicion = "EMPRESA = '" + Convert.ToString(DatosGlobales._GetVariable(Diccionarios.KeyDiccionarioVariables.wc_empresa)) + "' AND ALB_DEPO = " + (this._Etiqueta_Envio._EsUnDeposito == true ? "'D'" : "''");
 
                 this._btBrowserDocs._Campo_Predet = "CONTADOR";
                 this._btBrowserDocs._Campos = "CONTADOR,LETRA,NUMERO";
@@ -226,7 +226,7 @@ namespace brinoria.formul.Forms
                 this._btBrowserDocs._Titulos_Campos = "Envío, Serie, Documento";
                 // The documents browser uses the same filter, so both lists show the same kind of
                 // shipment.
-                this._btBrowserDocs._Condicion = "EMPRESA = '" + Convert.ToString(DatosGlobales._GetVariable(Diccionarios.KeyDiccionarioVariable.wc_empresa)) + "' AND ALB_DEPO = " + (this._Etiqueta_Envio._EsUnDeposito == true ? "'D'" : "''");
+                this._btBrowserDocs._Condicion = "EMPRESA = '" + Convert.ToString(DatosGlobales._GetVariable(Diccionarios.KeyDiccionarioVariables.wc_empresa)) + "' AND ALB_DEPO = " + (this._Etiqueta_Envio._EsUnDeposito == true ? "'D'" : "''");
             }
            
             /// <summary>
@@ -312,7 +312,7 @@ namespace brinoria.formul.Forms
                 this._btVentasCli._Lista_Campos = new List<string> {"Documento","Letra","Cliente","Importe"};
                 // _Etiqueta_Envio can still be null at this point. In that case the search starts
                 // on delivery notes.
-                this._btVentasCli._TipoDocumento = (_Etiqueta_Envio != null && _Etiqueta_Envio._EsUnDeposito == true) ? docsven.eTipoDocumento.Deposito : docsven.eTipoDocumento.Albaran;
+                this._btVentasCli._TipoDocumento = (_Etiqueta_Envio != null && _Etiqueta_Envio._EsUnDeposito == true) ? docsven.eTipoDocumento.DepositoVenta : docsven.eTipoDocumento.AlbaranVenta;
                 this._btVentasCli.Text = "Buscar documentos ";
                 this._btVentasCli._Click_Before += new brinoria.botones.Clases.btVentasCliMultiDoc._Click_Before_Handler(_btVentasCli__Click_Before);
                 this._btVentasCli._Click_After += new brinoria.botones.Clases.btVentasCliMultiDoc._Click_After_Handler(_btVentasCli__Click_After);
@@ -1264,7 +1264,7 @@ namespace brinoria.formul.Forms
             {
                 // The document type is worked out again before each search, because the deposit
                 // flag can change after the options were built.
-                this._btVentasCli._TipoDocumento = (_Etiqueta_Envio._EsUnDeposito == true) ? docsven.eTipoDocumento.Deposito : docsven.eTipoDocumento.Albaran;
+                this._btVentasCli._TipoDocumento = (_Etiqueta_Envio._EsUnDeposito == true) ? docsven.eTipoDocumento.DepositoVenta : docsven.eTipoDocumento.AlbaranVenta;
             }
 
             /// <summary>

@@ -104,8 +104,8 @@ namespace brinoria.formul.Forms
 
                 // While browsing or cancelling nothing here is editable, whatever the other flags
                 // say.
-                case ewMante._EstadosMantenimiento.Navegando:
-                case ewMante._EstadosMantenimiento.Cancelando:
+                case ewMante._EstadosMantenimiento.MostrandoRegistro:
+                case ewMante._EstadosMantenimiento.SinRegistro:
                     {
                         this.chkRectifica.Enabled = false;
                         this.ewgridEmpresas.ReadOnly = true;

@@ -49,9 +49,9 @@ namespace brinoria.formul.Forms
             get
             {
                 //si tengo tab, obtenemos datos del browser y devolvemos el objeto correspondiente
-                if (listasPreviasTab1.tabForms.SelectedTab.Tag is Browser)
+                if (listasPreviasTab1.tabForms.SelectedTab.Tag is Clases.Browser)
                 {
-                    Browser browser = listasPreviasTab1.tabForms.SelectedTab.Tag as Browser;
+                    Clases.Browser browser = listasPreviasTab1.tabForms.SelectedTab.Tag as Clases.Browser;
                     browser._Documento = null;
 
                     // A browser with a maintenance object reuses that instance; otherwise a new

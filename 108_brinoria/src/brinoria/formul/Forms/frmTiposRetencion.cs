@@ -92,21 +92,18 @@ namespace brinoria.formul.Forms
             base._BloquearControles();
 
 
-            // Locking follows the record state. Nuevo and Impresion make the four editors
-            // read-only and disable the checkbox. Modificar, ModificarTodo and every other state
-            // leave them editable.
+            // Locking follows the record state. EntrandoNuevo makes the four editors read-only and
+            // disables the checkbox. EditandoRegistro and every other state leave them editable.
             bool bloquear = false;
 
             switch (_ewMante._Estado)
             {
-                case (ewMante._EstadosMantenimiento.Nuevo):
-                case (ewMante._EstadosMantenimiento.Impresion):
+                case (ewMante._EstadosMantenimiento.EntrandoNuevo):
                     {
                         bloquear = true;
                         break;
                     }
-                case (ewMante._EstadosMantenimiento.Modificar):
-                case (ewMante._EstadosMantenimiento.ModificarTodo):
+                case (ewMante._EstadosMantenimiento.EditandoRegistro):
                     {
                         bloquear = false;
                         break;

@@ -131,7 +131,7 @@ namespace brinoria.formul.Forms
 
             // Only when moving a purchase delivery note into a sales document are purchase-only
             // items rejected; every other combination is valid.
-            if (this._TipoDocumentoGeneral == eTipoDocumentoGeneral.TD_Ventas && this._TipoDocOrigen == brinoria.docsven.eTipoDocumento.AlbaranCompra)
+            if (this._TipoDocumentoGeneral == eTipoDocumentoGeneral.Ventas && this._TipoDocOrigen == brinoria.docsven.eTipoDocumento.AlbaranCompra)
             {
                 if (_oTraspaso[tnIndexFila]._Articulo != null && _oTraspaso[tnIndexFila]._EsArticulo && _oTraspaso[tnIndexFila]._Articulo._TipoArticulo == articulo.Articulo.TipoArticulo.Compras)
                 {

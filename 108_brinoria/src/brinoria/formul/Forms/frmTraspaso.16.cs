@@ -262,7 +262,7 @@ namespace brinoria.formul.Forms
             {
                 // Converting into a sale counts as sales here even though the source document is a
                 // purchase.
-                _TipoDocDestino = _TipoDocumentoGeneral == eTipoDocumentoGeneral.Ventas || _lConvertirEnVenta ? eTipoDocumento.TicketVenta : eTipoDocumento.TicketCompra;
+                _TipoDocDestino = _TipoDocumentoGeneral == eTipoDocumentoGeneral.Ventas || _lConvertirEnVenta ? eTipoDocumento.Ticket : eTipoDocumento.Ticket;
                 _cTipoDocDestino = "ticket";
                 _lEsDevolucion = false;
                 AdaptacionPorCambioDocumentoDestino(ConfiguradorTraspasoAlbaran._DestinosTraspaso.ticket);

@@ -107,7 +107,7 @@ namespace brinoria.formul.Forms
             // This check applies only to a sales delivery-note target while a point-of-sale till
             // is set in wc_cajatpv. The company's CONFTPV.CREDITO flag must then allow the
             // delivery note.
-            if (_TipoDocDestino == eTipoDocumento.EDAlbaranVenta && ewradioAlbaran.Checked && !string.IsNullOrWhiteSpace(Convert.ToString(EW_GLOBAL._GetVariable("wc_cajatpv"))))
+            if (_TipoDocDestino == eTipoDocumento.AlbaranVenta && ewradioAlbaran.Checked && !string.IsNullOrWhiteSpace(Convert.ToString(EW_GLOBAL._GetVariable("wc_cajatpv"))))
             {
                 if (!Convert.ToBoolean(DB.SQLValor("CONFTPV", "EMPRESA", EW_GLOBAL._GetVariable("wc_empresa").ToString(), "CREDITO", "TPV")))
                 {

@@ -225,7 +225,7 @@ namespace brinoria.formul.Forms
 
             // The warning only applies to delivery notes carrying a non-zero shipping amount when
             // shipping-cost control is off in the transfer configuration.
-            if (_TipoDocumentoGeneral == eTipoDocumentoGeneral.Albaran && !_ConfTraspaso._Control_Traspaso_Portes && _oPortes != null && _oPortes._Importe != 0)
+            if ((_TipoDocDestino == eTipoDocumento.AlbaranVenta || _TipoDocDestino == eTipoDocumento.AlbaranCompra) && !_ConfTraspaso._Control_Traspaso_Portes && _oPortes != null && _oPortes._Importe != 0)
             {
                 if (chTraspasarPortes.Visible == false || chTraspasarPortes.Checked == true || _ConfTraspaso._Control_Traspaso_Portes_Auto == true)
                 {

@@ -158,7 +158,7 @@ namespace brinoria.formul.Forms
                     }
 
                     // comprobamos si tiene portes el documento
-                    if (this._TipoDocumentoGeneral == eTipoDocumento.DocVenta &&
+                    if (this._TipoDocumentoGeneral == brinoria.@global.eTipoDocumentoGeneral.Ventas &&
                             this._ConfTraspaso._Control_Traspaso_Portes && (this._oPortes != null && this._oPortes._Importe != 0) && this.chTraspasarPortes.Checked
                             && (_oDoc_Destino._Pie._Portes != null && (_oDoc_Destino._Pie._Portes._Importe > 0 || _oDoc_Destino._Pie._Portes._Manual)))
                     {

@@ -22,7 +22,7 @@ namespace brinoria.formul.Forms
         private void AplicarCajaActiva(string tcNumDocDestino)
         {
             // Si es un TPV y no tenemos la opción de caja activa check
-            if (!string.IsNullOrWhiteSpace(tcNumDocDestino) && _TipoDocDestino == eTipoDocumento.TPV && !chOpCajaActiva.Checked)
+            if (!string.IsNullOrWhiteSpace(tcNumDocDestino) && _TipoDocDestino == eTipoDocumento.Ticket && !chOpCajaActiva.Checked)
             {
                 using (obveVanTPV loTPV = new obveVanTPV())
                 {

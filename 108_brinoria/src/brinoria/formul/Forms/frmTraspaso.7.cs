@@ -131,7 +131,7 @@ namespace brinoria.formul.Forms
         {
             ewdate1.Enabled = !tlBloquear;
 
-            if (_TipoDocumentoGeneral == brinoria.@global.eTipoDocumentoGeneral.Venta)
+            if (_TipoDocumentoGeneral == brinoria.@global.eTipoDocumentoGeneral.Ventas)
                 txtVendedor1._ReadOnly = tlBloquear == true ? !String.IsNullOrWhiteSpace(txtVendedor1._Codigo) : tlBloquear;
 
             if (_lObra == true)

@@ -36,7 +36,7 @@ namespace brinoria.formul.Forms
                     return lo_DocCompraLin.__AsignacionEAN128_Extendido_Compras(toBarras);
 
                 }
-                else if (toLinea is brinoria.docsven.obveVanLinPED || toLinea is obveVanLinDEPOSITO || (toLinea is obveVanLinPRESUP && (this._TipoDocDestino == eTipoDocumento.Desconocido || this._TipoDocDestino == eTipoDocumento.Ticket)))
+                else if (toLinea is brinoria.docsven.obveVanLinPED || toLinea is obveVanLinDEPOSITO || (toLinea is obveVanLinPRESUP && (this._TipoDocDestino == eTipoDocumento.Indeterminado || this._TipoDocDestino == eTipoDocumento.Ticket)))
 
                 {
 

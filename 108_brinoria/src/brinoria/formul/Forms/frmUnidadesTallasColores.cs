@@ -99,7 +99,7 @@ namespace brinoria.formul.Forms
         /// Indicará el tipo de documento en el que estamos. En caso de ser un documento de compras,
         /// se mostraran los campos de descuentos y precio.
         /// </summary>
-        [DefaultValue(eTipoDocumento.Desconocido)]
+        [DefaultValue(eTipoDocumento.Indeterminado)]
         public eTipoDocumento _TipoDocumento { get; set; }
         public IDocumentLinea _LineaDocumento { get; set; }
 

@@ -10,6 +10,7 @@ using brinoria.objetos;
 using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.formul.Clases;
+using Browser = brinoria.formul.Clases.Browser;
 using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace brinoria.formul.UserControls
