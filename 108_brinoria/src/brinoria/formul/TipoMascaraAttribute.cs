@@ -19,7 +19,7 @@ namespace brinoria.formul
             _oTipos = new List<BrowserColumnsConfig.TipoMascara> { toTipo };
         }
 
-        public TipoMascaraAttribute(BrowserColumnsConfig.TipoMascara[] toTipos)
+        public TipoMascaraAttribute(params BrowserColumnsConfig.TipoMascara[] toTipos)
             : base()
         {
             // The array is copied into a new list, so later changes to the caller's array do not

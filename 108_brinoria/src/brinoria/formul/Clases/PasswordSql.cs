@@ -186,7 +186,7 @@ namespace brinoria.formul.Clases
                            string tcMensaje = "Se ha cambiado la contraseña de usuario de SQLSERVER ";
                            tcMensaje += _lCambioLicencia ? "a partir de la licencia." : "a petición del usuario.";
 
-                           Notifica._This._Add(tcOrigen, tcTitulo, tcMensaje);
+                           Notifica._This._Add(tcOrigen, tcTitulo, tcMensaje, toIcono: NotificaIconos.info);
                   }
 
                   private bool ValidacionesLicencia(string tcLicenciaAnt)

@@ -723,7 +723,7 @@ namespace brinoria.formul.Forms
             
             foreach (DataGridViewColumn col in ewdataGridViewDades.Columns)
             {
-                if (col.__GetValue("_ShowGlifoOrder") != null)
+                if (col.__GetValue("_ShowGlifoOrder", null) != null)
                 {
                     col.__RemoveValue("_ShowGlifoOrder");
                 }

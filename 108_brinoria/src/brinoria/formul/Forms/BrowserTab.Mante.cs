@@ -360,9 +360,9 @@ namespace brinoria.formul.Forms
 
             int numCuentasLicenciadas = 0;
             int numCuentasConectadas = 0;
-            // contarCuentaActual counts this account as if already connected. A false result means
+            // tlConexion counts this account as if already connected. A false result means
             // the licence limit would be exceeded.
-            if (!SageBankFeeds.EstadoCuentasConectadasBcOk(out numCuentasLicenciadas, out numCuentasConectadas, contarCuentaActual: true))
+            if (!SageBankFeeds.EstadoCuentasConectadasBcOk(out numCuentasLicenciadas, out numCuentasConectadas, tlConexion: true))
             {
                 //Si da false es porque ya no se puede conectar ninguna cuenta más.
                 _MessageBox("Atención, actualmente tiene conectadas " + Convert.ToString(numCuentasConectadas).Trim() + " cuentas a '" + SageBankFeeds.BANKFEEDS_PRODUCTNAME_SPAIN + "'." + Environment.NewLine + Environment.NewLine +
@@ -688,7 +688,7 @@ namespace brinoria.formul.Forms
             // Nothing is shown without a Mante or with no access. No tab is added then.
             if (this._Mante != null)
             {
-                if (this._NivelAcceso == NivelsAccesos.SinAcceso)
+                if (this._NivelAcceso == _TiposAccesosPantalla.Denegado)
                     return;
 
                 ewMante oMante = this.Mante;

@@ -3336,7 +3336,7 @@ public class FormListado : FormFiltro, IProgresoObserver<ProgresoProceso>
                 ((Listados)_Listado)._LoadInfoAdicional(Convert.ToInt32(row["id"]), _Filtros, _Opciones);
                 // The data bindings are read back without converting the visual controls again, so
                 // the values just loaded from the setup are not overwritten by the screen.
-                _Listado._ReadDataBindings(_Filtros, _Opciones, tlConvertObjectsToVisualFiltersOption: false);
+                _Listado._ReadDataBindings(_Filtros, _Opciones);
                 _EstableceDivisaConfiguracion(tcDivisaConfig);
             }
         }

@@ -641,7 +641,7 @@ namespace brinoria.formul.Forms
                 }
                 gridViewList1._FindInGridView(this.btColorPicker.BackColor, this.ewtbBuscarBuscar.Text, lcSortName,
                             this.ewcbBuscarCoincidir.Checked, this.ewcbBuscarResaltar.Checked,
-                            lnStartRow: lnStartRow);
+                            tnRowBusquedaHaciaAtras: lnStartRow);
 
                 // The background panel is rebuilt only when the text or the column changes.
                 // Toggling highlight or colour re-runs only the in-grid highlight above, which

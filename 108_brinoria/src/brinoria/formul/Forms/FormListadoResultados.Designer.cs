@@ -1388,7 +1388,7 @@ namespace brinoria.formul.Forms
 			this._ImprimirExportar._ReportFileUserConfig = "";
 			this._ImprimirExportar._ReportFilters = ((System.Collections.Generic.Dictionary<string, object>)(resources.GetObject("_ImprimirExportar._ReportFilters")));
 			this._ImprimirExportar._ReportLink = "";
-			this._ImprimirExportar._Tipo = brinoria.formul.UserControls.ImprimirExportar.TipoEstadoControl.Gris;
+			this._ImprimirExportar._Tipo = 15;
 			this._ImprimirExportar._TipoReport = brinoria.reports.Report.TipoReport.Dinamico;
 			this._ImprimirExportar._WorksWithDivisa = false;
 			this._ImprimirExportar.Dock = System.Windows.Forms.DockStyle.Fill;

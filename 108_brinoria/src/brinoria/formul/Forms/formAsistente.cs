@@ -172,6 +172,14 @@ namespace brinoria.formul.Forms
             e.Cancel = false;
         }
       
+        /// <summary>
+        /// The assistant's own process, run by Ejecutar; each assistant overrides it (written from
+        /// its callers).
+        /// </summary>
+        protected virtual void _ExecuteAsistenteProcess()
+        {
+        }
+
         protected virtual void btEjecutar_Click(object sender, EventArgs e)
         {
             if (this._MessageBox("¿Desea finalizar y guardar la configuración del asistente?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.OK) == DialogResult.No)

@@ -70,7 +70,7 @@ namespace brinoria.formul.Forms
                 // The history is loaded here in the constructor, before OnLoad. Configurar_Grid
                 // binds to _dtHistorico and relies on it already being filled. If the query
                 // returns no rows, the grid is simply empty.
-                DB.SQLExec(cSentencia, ref _dtHistorico, false);
+                DB.SQLExec(cSentencia, ref _dtHistorico);
             }
         }
 

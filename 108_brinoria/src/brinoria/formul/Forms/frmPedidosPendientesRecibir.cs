@@ -97,7 +97,7 @@ namespace brinoria.formul.Forms
             lConfiguracionWhere.Add("nProveedorArticulo", 1);
 
             _Listado = new PedidosPendientesRecibirArticuloProveedor();
-            System.Data.DataTable lDataTable = _Listado._Execute(filtroWhere: lFiltro, configuracionWhere: lConfiguracionWhere);
+            System.Data.DataTable lDataTable = _Listado._Execute(tdicFiltros: lFiltro, tdicOpciones: lConfiguracionWhere);
    
             _GridDataSource = _Listado;
 

@@ -169,7 +169,7 @@ namespace brinoria.formul.Forms
             lConfiguracionWhere.Add("nClienteArticuloco", 1);
 
             _Listado = new PedidosPendientesServirArticuloCliente();
-            System.Data.DataTable lDataTable = _Listado._Execute(filtroWhere: lFiltro, configuracionWhere: lConfiguracionWhere);
+            System.Data.DataTable lDataTable = _Listado._Execute(tdicFiltros: lFiltro, tdicOpciones: lConfiguracionWhere);
 
             _GridDataSource = _Listado;
 

@@ -704,7 +704,7 @@ namespace brinoria.formul.Forms
 				_oTraspaso._ObtenerLineasDetalle().ForEach(delegate(OperacionTraspasoLinea lolineaDetalle)
 				{
 					ewgridDetalle.Rows[lolineaDetalle._IndiceLinea].ReadOnly = true;
-					establecerReadOnlyFilaA(lolineaDetalle._IndiceLinea, _bActivar: true);
+					establecerReadOnlyFilaA(lolineaDetalle._IndiceLinea, tlReadOnly: true);
 				});
 			}
 			// Converting to a sale without currency removes the second tab page; this depends on

@@ -40,7 +40,7 @@ namespace brinoria.formul.Forms
             // target a sale.
             if (!this._lConvertirEnVenta)
             {
-                if (this._TipoDocumentoGeneral == enumTiposDocumento.Venta)
+                if (this._TipoDocumentoGeneral == eTipoDocumentoGeneral.Ventas)
                 {
                     #region Vendedor
 

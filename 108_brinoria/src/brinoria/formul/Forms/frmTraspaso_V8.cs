@@ -33,7 +33,7 @@ namespace brinoria.formul.Forms
                 // Amount = transferred weight times the sale amount per unit of origin weight,
                 // e.g. 2.5 kg of a 10 kg line worth 40 gives 2.5 * 4 = 10, rounded to the currency
                 // amount mask decimals.
-                ewgridDetalle[_nIndexColImporteTraspaso, tnIndexRow].Value = ((Math.Round(lnPesoTraspasado * (lnImporteVenta / lnCantOrigen), Divisa._Decimals_Mascara(_oDocumento._Cabecera._oDivisa._MascaraImporte._Mascara_VFP))));
+                ewgridDetalle[_nIndexColImporteTraspaso, tnIndexRow].Value = ((Math.Round(lnPesoTraspasado * (lnImporteVenta / lnCantOrigen), brinoria.ewbase.Divisa._Decimals_Mascara(_oDocumento._Cabecera._oDivisa._MascaraImporte._Mascara_VFP))));
             }
 
             // The total is re-summed over every row after each line change, so it always reflects

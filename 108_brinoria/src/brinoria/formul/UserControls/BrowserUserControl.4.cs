@@ -32,7 +32,7 @@ namespace brinoria.formul.UserControls
 
             foreach (DataGridViewColumn column in ewdataGridViewDades.Columns)
             {
-                if (column.__GetValue("_ShowGlifoOrder") != null) column.__RemoveValue("_ShowGlifoOrder");
+                if (column.__GetValue("_ShowGlifoOrder", null) != null) column.__RemoveValue("_ShowGlifoOrder");
             }
 
             if (!string.IsNullOrWhiteSpace(browserdata._SortColumn))
