@@ -10,7 +10,7 @@ using System.Windows.Forms;
 
 namespace brinoria.formul.Forms
 {
-	public partial class frmTraspaso : brinoria.presentacion.Formularios.Generales.FormDialog, brinoria.interficies.IProgresoObserver<brinoria.ewbase.ProgresoProceso>
+	public partial class frmTraspaso : brinoria.formul.Forms.FormDialog, brinoria.interficies.IProgresoObserver<brinoria.ewbase.ProgresoProceso>
 	{
 		/// <summary>
 		/// True once any line is marked for transfer; with tlExigirDefinicionNovacia, that line
