@@ -97,7 +97,7 @@ namespace brinoria.formul.Forms
                     var mcParametros = new Dictionary<string, dynamic>();
                     bool lDocDestinoExisteYEsCompatible = false;
                     string sMensajeError = "";
-                    mcParametros = _Traspaso_DocDestino_Existente_Compatible(this._oDocumento, odocdestino);
+                    mcParametros = this._oDocumento._Traspaso_DocDestino_Existente_Compatible(odocdestino);
 
                     lDocDestinoExisteYEsCompatible = Convert.ToBoolean(mcParametros["ok"]);
                     sMensajeError = Convert.ToString(mcParametros["mensajeerror"]);
