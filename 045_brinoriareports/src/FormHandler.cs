@@ -17,7 +17,7 @@ namespace brinoria.reports
         private ContextMenuStrip contextMenuStripPantalla;
         private System.ComponentModel.IContainer components;
         private ToolStripMenuItem nombreFormularioToolStripMenuItem;
-        private ButtonTittle.ActiveButton buttonMenu;
+        private brinoria.formul.ButtonTittle.ActiveButton buttonMenu;
         private bool _lHasInfo;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
 
@@ -37,7 +37,7 @@ namespace brinoria.reports
         /// </summary>
         private void _MostrarMenuOpcionesBoton()
         {
-            menu = ButtonTittle.ActiveMenu.GetInstance(this);
+            menu = brinoria.formul.ButtonTittle.ActiveMenu.GetInstance(this);
 
             // A borderless form gets no button. buttonMenu then stays null, so _LoadInfo would
             // throw NullReferenceException when it shows the button.
@@ -52,7 +52,7 @@ namespace brinoria.reports
             // items, buttonMenu is not set here.
             if (menu.Items.Count == 0)
             {
-                buttonMenu = new ButtonTittle.ActiveButton();
+                buttonMenu = new brinoria.formul.ButtonTittle.ActiveButton();
                 buttonMenu.Text = "...";
                 menu.ToolTip.SetToolTip((Control)buttonMenu, "Variables globales");
 
