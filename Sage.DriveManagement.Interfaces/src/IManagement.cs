@@ -53,5 +53,22 @@ namespace Sage.DriveManagement.Interfaces
         object GetEvent(string eventid);
 
         object CreateEvent(object newEvent, string idcalendar = "");
+
+        // Members that 108's office consumer and calendar classes reach through the interface.
+        object[] ServiceResourceIds { get; set; }
+
+        string MessageError { get; set; }
+
+        bool Logout();
+
+        object GetEvents(string idcalendar = "");
+
+        bool DeleteEvent(string eventId);
+
+        object GetCalendar(string idcalendar = "");
+
+        object CreateCalendar(string nameCalendar);
+
+        bool DeleteCalendar(string idcalendar);
     }
 }

@@ -4741,4 +4741,23 @@ namespace Sage.O365Management.Classes.OData
     public partial class PatternedRecurrence
     {
     }
+
+    // Added for 108's event class: the body's preview text that it shows.
+    public partial class Event
+    {
+        [OriginalName("bodyPreview")]
+        public string BodyPreview
+        {
+            get
+            {
+                return this._BodyPreview;
+            }
+            set
+            {
+                this._BodyPreview = value;
+                this.OnPropertyChanged("bodyPreview");
+            }
+        }
+        private string _BodyPreview;
+    }
 }

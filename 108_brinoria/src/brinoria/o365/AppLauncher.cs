@@ -147,7 +147,7 @@ namespace brinoria.o365
         /// </summary>
         public WebBrowser _GetCalendarBorwser()
         {
-            _eAppType = AppTypes.CALENDAR;
+            _eAppType = AppTypes.Calendar;
             return _GetAppBrowser();
         }
 

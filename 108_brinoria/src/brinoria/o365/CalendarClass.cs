@@ -191,7 +191,7 @@ namespace brinoria.o365
             {
                 // Reuses an existing calendar whose name contains "Calendario " plus the product
                 // name instead of creating a duplicate; the first match wins.
-                Calendars userCalendars = O365Management.GetCalendars();
+                Calendars userCalendars = (Calendars)O365Management.GetCalendars();
                 Boolean lYaExiste = false;
                 foreach (Calendar c in userCalendars.Data)
                 {
@@ -204,7 +204,7 @@ namespace brinoria.o365
                 }
                 if (!lYaExiste)
                 {
-                    _Calendar = O365Management.CreateCalendar(_Name);
+                    _Calendar = (Calendar)O365Management.CreateCalendar(_Name);
                 }
                 // A null result from CreateCalendar is reported as false rather than thrown.
                 tlRetorna = _Calendar != null;
@@ -213,7 +213,7 @@ namespace brinoria.o365
                     // In register mode the account, calendar id, refresh token and resource ids
                     // are persisted together so the shared calendar can be reached later with
                     // these credentials.
-                    AccountInfo _OAccountInfo = O365Management.GetAccountInfo();
+                    AccountInfo _OAccountInfo = (AccountInfo)O365Management.GetAccountInfo();
                     _SharedCalendarId = _Calendar.Id;
                     _SharedEmail = _OAccountInfo.Id;
                     _SharedRefreshToken = O365Management.RefreshToken;
@@ -250,7 +250,7 @@ namespace brinoria.o365
                 // Managers are reset before the lookup so the calls below start from freshly built
                 // clients.
                 _ResetOManagers();
-                Calendars userCalendars = O365ManagementSage50.GetCalendars();
+                Calendars userCalendars = (Calendars)O365ManagementSage50.GetCalendars();
                 Boolean lYaExiste = false;
                 foreach (Calendar c in userCalendars.Data)
                 {
@@ -263,12 +263,12 @@ namespace brinoria.o365
                 }
                 if (!lYaExiste)
                 {
-                    _Calendar = O365ManagementSage50.CreateCalendar(_Name);
+                    _Calendar = (Calendar)O365ManagementSage50.CreateCalendar(_Name);
                 }
                 tlRetorna = _Calendar != null;
                 if (tlRetorna && _lRegisterMode)
                 {
-                    AccountInfo _OAccountInfo = O365ManagementSage50.GetAccountInfo();
+                    AccountInfo _OAccountInfo = (AccountInfo)O365ManagementSage50.GetAccountInfo();
 
                     _SharedCalendarId = _Calendar.Id;
                     _SharedEmail = _OAccountInfo.Id;
@@ -368,7 +368,7 @@ namespace brinoria.o365
         {
             try
             {
-                _oCalendar = O365Management.GetCalendar(tcIdCalendar);
+                _oCalendar = (Calendar)O365Management.GetCalendar(tcIdCalendar);
             }
             catch (Exception ex)
             {
@@ -389,7 +389,7 @@ namespace brinoria.o365
             {
                 // The setter rebuilds and saves the dictionary, so the returned field is already
                 // refreshed; on failure an empty dictionary is returned.
-                _Calendars = O365Management.GetCalendars();
+                _Calendars = (Calendars)O365Management.GetCalendars();
                 return _dicCalendariosUsuario;
             }
             catch (Exception ex)
@@ -407,7 +407,7 @@ namespace brinoria.o365
             Events events = new Events();
             try
             {
-                events = O365Management.GetEvents(tcIdCalendar);
+                events = (Events)O365Management.GetEvents(tcIdCalendar);
             }
             catch (Exception ex)
             {

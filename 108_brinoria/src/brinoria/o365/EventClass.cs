@@ -28,7 +28,7 @@ namespace brinoria.o365
             {
                 // The calendar id may be replaced by a validated one before creation.
                 _ValidateCalendarId(ref tcCalendarId);
-                _oEvent = O365Management.CreateEvent(e, tcCalendarId);
+                _oEvent = (Event)O365Management.CreateEvent(e, tcCalendarId);
                 tlRetorna = _oEvent != null;
                 return tlRetorna;
             }
@@ -100,7 +100,7 @@ namespace brinoria.o365
         {
             try
             {
-                _oEvent = O365Management.GetEvent(tcEventId);
+                _oEvent = (Event)O365Management.GetEvent(tcEventId);
                 return _Show(tcCalendarId);
             }
             catch (Exception ex)

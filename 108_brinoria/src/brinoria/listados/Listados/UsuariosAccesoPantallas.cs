@@ -383,7 +383,7 @@ namespace brinoria.listados.Listados
                     dtAgrupado = dtAgrupado.OrderBy(r => r.usuario);
 
                     oTablaMostrar = dtAgrupado.__CopyToDataTable();
-                    oTablaMostrar = oTablaMostrar.__Agrupar("usuario");
+                    oTablaMostrar = oTablaMostrar.__Agrupar("usuario", "", "");
 
                     // Columns are renamed Col1..ColN by position, and a column named "bold" keeps
                     // its name. _ReportColumns and _SetColumnCaptions refer to these
@@ -426,7 +426,7 @@ namespace brinoria.listados.Listados
                     dtAgrupado50 = dtAgrupado50.OrderBy(r => r.modulo);
 
                     oTablaMostrar = dtAgrupado50.__CopyToDataTable();
-                    oTablaMostrar = oTablaMostrar.__Agrupar("modulo", "descripcio");
+                    oTablaMostrar = oTablaMostrar.__Agrupar("modulo", "descripcio", "");
 
                     for (int i = 1; i <= oTablaMostrar.Columns.Count; i++)
                     {

@@ -323,14 +323,14 @@ namespace brinoria.nortatro.UserControls
             // This is the negation of the current state, so each click toggles between read and
             // unread.
             var lLeida = !(_oNoticia._FechaLeida != null);
-            var teAccionNoritica = AccionNoticia.Cerrar;
+            var teAccionNoritica = AccionNoticia.Dismiss;
             if (tlRefreshLeidaRate)
             {
                 buttonLeida._Leida = lLeida;
                 if (lLeida)
                 {
                     _oNoticia._FechaLeida = DateTime.Now;
-                    teAccionNoritica = AccionNoticia.Leida;
+                    teAccionNoritica = AccionNoticia.Read;
                 }
                 else
                 {
@@ -342,8 +342,8 @@ namespace brinoria.nortatro.UserControls
             else
             {
                 // When called from a rating with the read state kept, no date changes, but the
-                // action is still reported as Leida.
-                teAccionNoritica = AccionNoticia.Leida;
+                // action is still reported as Read.
+                teAccionNoritica = AccionNoticia.Read;
             }
 
             /*guardar la accion*/
@@ -372,7 +372,7 @@ namespace brinoria.nortatro.UserControls
             _oOnBoardingController._EventRememberLaterResult -= _oOnBoardingController__EventRememberLaterResult;
             _oOnBoardingController._EventRememberLaterResult += _oOnBoardingController__EventRememberLaterResult;
 
-            var oParam = new NoticiaParam(_oNoticia, eRememberPantalla.Noticias, eRememberAccion.MostrarFlotante);
+            var oParam = new NoticiaParam(_oNoticia, eRememberPantalla.Walkthroughs, eRememberAccion.Indeterminado);
             _oOnBoardingController._OnClickRememberLater(oParam);
         }
 
@@ -382,7 +382,7 @@ namespace brinoria.nortatro.UserControls
             // does not reach this control.
             _oOnBoardingController._EventRememberLaterResult -= _oOnBoardingController__EventRememberLaterResult;
             // Results for other screens are ignored, and so is a null parameter.
-            if (toNoticiaParam != null && toNoticiaParam._Pantalla == eRememberPantalla.Noticias)
+            if (toNoticiaParam != null && toNoticiaParam._Pantalla == eRememberPantalla.Walkthroughs)
             {
                 /*error*/
                 if (toNoticiaParam._Error && !string.IsNullOrWhiteSpace(toNoticiaParam._Mensaje_Error))
@@ -392,7 +392,7 @@ namespace brinoria.nortatro.UserControls
                 }
                 MarcarNoticiaComoLeida(toNoticiaParam);
 
-                _Click_Noticia?.Invoke(AccionNoticia.Recordar);
+                _Click_Noticia?.Invoke(AccionNoticia.RememberLater);
                 _lRemember = true;
             }
         }
@@ -406,7 +406,7 @@ namespace brinoria.nortatro.UserControls
                 if (toNoticiaParam._Noticia._FechaLeida == null && !toNoticiaParam._Noticia._Archivada)
                 {
                     toNoticiaParam._Noticia._FechaLeida = DateTime.Now;
-                    _oOnBoardingController._OnClickRateNoticias(toNoticiaParam._Noticia, AccionNoticia.MarcarLeida);
+                    _oOnBoardingController._OnClickRateNoticias(toNoticiaParam._Noticia, AccionNoticia.Read);
                     _oOnBoardingController._SaveNoticias(_oAyudaContextual);
                 }
             }

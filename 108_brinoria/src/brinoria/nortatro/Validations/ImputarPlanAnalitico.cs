@@ -32,7 +32,7 @@ namespace brinoria.nortatro.Validations
         {
             var oDatatable = new DataTable();
             // A failed query and an empty table both give 0.
-            if (!DB.SQLExec($"SELECT * FROM {DB.SQLDatabase(Alias.Gestion, "PLANS")}", ref oDatatable) || oDatatable.Rows.Count <= 0)
+            if (!DB.SQLExec($"SELECT * FROM {DB.SQLDatabase("GESTION", "PLANS")}", ref oDatatable) || oDatatable.Rows.Count <= 0)
                 return 0;
             else
                 return oDatatable.Rows.Count;

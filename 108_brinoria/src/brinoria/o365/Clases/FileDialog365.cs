@@ -588,14 +588,14 @@ namespace brinoria.o365.Clases
 
         public System.Windows.Forms.DialogResult _GetPathFile(string tcTitle, string tcType = "Todos los archivos (*.*)|*.*", string tcPath = "")
         {
-            return _Launch(tcTitle, DialogTypes.OpenFile, tcType, tcPath);
+            return _Launch(tcTitle, DialogTypes.OpenDialog, tcType, tcPath);
         }
 
         public System.Windows.Forms.DialogResult _GetPathFolder(string tcTitle)
         {
             try
             {
-                return _Launch(tcTitle, DialogTypes.OpenFolder);
+                return _Launch(tcTitle, DialogTypes.FolderDialog);
             }
             catch (Exception ex)
             {
@@ -870,7 +870,7 @@ namespace brinoria.o365.Clases
                         credential = new Sage.DriveManagement.Credentials
                         {
                             Name = "Office365",
-                            ClientId = _oO365Management.ServiceResourceIds.Where(x => x.capability == "MyFiles").FirstOrDefault().serviceResourceId,
+                            ClientId = _oO365Management.ServiceResourceIds.Cast<IService>().Where(x => x.capability == "MyFiles").FirstOrDefault().serviceResourceId,
                             Credential = _oO365Management._RefreshToken
                         };
                         credentials.Add(credential);
@@ -895,7 +895,7 @@ namespace brinoria.o365.Clases
                         credential = new Sage.DriveManagement.Credentials
                         {
                             Name = "Office365",
-                            ClientId = _oO365Management.ServiceResourceIds.Where(x => x.capability == "MyFiles").FirstOrDefault().serviceResourceId,
+                            ClientId = _oO365Management.ServiceResourceIds.Cast<IService>().Where(x => x.capability == "MyFiles").FirstOrDefault().serviceResourceId,
                             Credential = _oO365Management._RefreshToken
                         };
                         credentials.Add(credential);

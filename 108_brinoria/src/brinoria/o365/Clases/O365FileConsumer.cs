@@ -167,7 +167,7 @@ namespace brinoria.o365.Clases
                 // The account lookup is made with the "Calendar" capability, and the value stays
                 // set on this instance afterwards.
                 ClientIdCapability = "Calendar";
-                tcMail = GetAccountInfo().Id;
+                tcMail = ((AccountInfo)GetAccountInfo()).Id;
             }
             catch (Exception)
             {

@@ -140,7 +140,7 @@ namespace brinoria.o365.Clases
         {
             try
             {
-                tcMail = this.GetAccountInfo().Id;
+                tcMail = ((AccountInfo)this.GetAccountInfo()).Id;
             }
             catch (Exception e)
             {
