@@ -21,6 +21,9 @@ namespace CallaBex.ERP.SEPA
     [ComVisible(true)]
     public enum SEPATypeEnum
     {
-        SEPA_Transfer
+        SEPA_Transfer,
+        // The direct debit schemas that 108's SEPA file builder chooses between.
+        pain008_001_02,
+        pain008_001_04
     }
 }

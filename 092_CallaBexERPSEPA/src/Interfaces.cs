@@ -10,6 +10,8 @@ namespace CallaBex.ERP.SEPA
     [ComVisible(true)]
     public interface ICTGroupHeader
     {
+        // Reached by 108's SEPA file builder (clsSepa).
+        ICTPaymentInformation[] CTPaymentInformationArray { get; set; }
         string AnyBIC { get; set; }
         List<ICTPaymentInformation> CTPaymentInformationList { get; set; }
         decimal ControlSum { get; set; }
@@ -27,6 +29,9 @@ namespace CallaBex.ERP.SEPA
     [ComVisible(true)]
     public interface ICTPaymentInformation
     {
+        // Reached by 108's SEPA file builder (clsSepa).
+        ICreditorTransferInformation[] CreditorTransferInformationArray { get; set; }
+        string FiscalNumber { get; set; }
         bool BatchBooking { get; set; }
         string BldgNb { get; set; }
         string BldgNm { get; set; }
@@ -181,6 +186,8 @@ namespace CallaBex.ERP.SEPA
     [ComVisible(true)]
     public interface IDirectDebitTransactionInformation
     {
+        // Reached by 108's SEPA file builder (clsSepa).
+        IIdentification DebIdentOthIdentificationObject { get; set; }
         bool AmendmentIndicator { get; set; }
         string BldgNb { get; set; }
         string BldgNm { get; set; }
@@ -257,6 +264,11 @@ namespace CallaBex.ERP.SEPA
     [ComVisible(true)]
     public interface IGroupHeader
     {
+        // Reached by 108's SEPA file builder (clsSepa).
+        IIdentification IdentificationObject { get; set; }
+        IPaymentInformation[] PaymentInformationArray { get; set; }
+        void setAuthoritationCode(Object _ObjAuthoritationCode);
+        void setAuthoritationOwner(Object _ObjAuthoritationOwner);
         String AnyBIC { get; set; }
         DateTime BirthOfDate { get; set; }
         String CityOfBirth { get; set; }
@@ -401,6 +413,13 @@ namespace CallaBex.ERP.SEPA
     [ComVisible(true)]
     public interface IPaymentInformation
     {
+        // Reached by 108's SEPA file builder (clsSepa).
+        bool BatchBooking { get; set; }
+        string ChargeBearer { get; set; }
+        IIdentification CredSchIdentOtherIdObject { get; set; }
+        IDirectDebitTransactionInformation[] DirectDebitTransactionInformationArray { get; set; }
+        string FiscalNumber { get; set; }
+        string PaymentMethod { get; set; }
         string BldgNb { get; set; }
         string BldgNm { get; set; }
         decimal ControlSum { get; set; }

@@ -1506,8 +1506,8 @@ namespace brinoria.sepa
                 string lcKey = "";
                 int nRows = 0;
 
-                // Definimos el tipo de documento SEPA a generar
-                sepa.DocumentType = (llCORE) ? DocumentTypeEnum.CORE_B2B : DocumentTypeEnum.COR1;
+                // Definimos el tipo de documento SEPA a generar (CORE or B2B goes in the local instrument code)
+                sepa.DocumentType = DocumentTypeEnum.DirectDebit_SEPA;
 
                 // *** CABECERA
                 IGroupHeader groupHeaderObject = new GroupHeader();
@@ -1845,7 +1845,7 @@ namespace brinoria.sepa
                 sepa.CTHeader = groupHeaderObject;
                 sepa.UriXML = _EW_File_Sepa;
 
-                sepa.DocumentType = DocumentTypeEnum.CategoryPurposeCode;
+                sepa.DocumentType = DocumentTypeEnum.CreditTransfer_SEPA;
 
                 // Cabecera
                 if (!String.IsNullOrWhiteSpace(ldtGroupHeader.Rows[0]["CreationDateTime"].ToString()))

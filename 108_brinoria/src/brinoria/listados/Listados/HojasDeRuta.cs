@@ -224,7 +224,7 @@ namespace brinoria.listados.Listados
                     string lcReparto = Convert.ToString(trRow["reparto"]);
                     if (!string.IsNullOrWhiteSpace(lcReparto))
                     {
-                        Pantalla lePantallaId = Pantalla.envio;
+                        Pantalla lePantallaId = Pantalla.Envioetis;
                         List<string> lilClaves = new List<string>();
                         lilClaves.Add(EW_GLOBAL._Empresa._Codigo);
                         lilClaves.Add(lcReparto);

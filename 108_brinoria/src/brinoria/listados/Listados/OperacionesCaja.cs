@@ -1271,21 +1271,21 @@ namespace brinoria.listados.Listados
                     case "1": //COBROS DE TICKETS
                         if (!string.IsNullOrWhiteSpace(lcEmpresa) && !string.IsNullOrWhiteSpace(lcNumero))
                         {
-                            _Navegar(_Pantalla.CobrosCaja, new List<string> { lcEmpresa, lcNumero, lcLetra });
+                            _Navegar(Pantalla.CobrosCaja, new List<string> { lcEmpresa, lcNumero, lcLetra });
                         }
                         break;
 
                     case "2": //ENTREGAS ALBARANES
                         if (!string.IsNullOrWhiteSpace(lcEmpresa))
                         {
-                            _Navegar(_Pantalla.EntregasAlbaranes, new List<string> {lcEmpresa, lcNumero, lcLetra,lcAsi });
+                            _Navegar(Pantalla.EntregasAlbaranes, new List<string> {lcEmpresa, lcNumero, lcLetra,lcAsi });
                         }
                         break;
 
                     case "3": //COBROS VARIOS
                         if (!string.IsNullOrWhiteSpace(lcEmpresa))
                         {
-                            _Navegar(_Pantalla.CobrosVarios, new List<string> { lcEmpresa, lcAsi, lcOperario });
+                            _Navegar(Pantalla.CobrosVarios, new List<string> { lcEmpresa, lcAsi, lcOperario });
                         }
                         break;
 
@@ -1294,42 +1294,42 @@ namespace brinoria.listados.Listados
                         {
                             // Invoice payments are opened by document number alone, without the
                             // company.
-                            _Navegar(_Pantalla.CobrosPrevision, new List<string> { lcNumero });
+                            _Navegar(Pantalla.CobrosPrevision, new List<string> { lcNumero });
                         }
                         break;
 
                     case "5": //PAGOS VARIOS
                         if (!string.IsNullOrWhiteSpace(lcEmpresa))
                         {
-                            _Navegar(_Pantalla.PagosVarios, new List<string> { lcEmpresa, lcAsi, lcOperario });
+                            _Navegar(Pantalla.PagosVarios, new List<string> { lcEmpresa, lcAsi, lcOperario });
                         }
                         break;
 
                     case "7": //REPOSICION
                         if (!string.IsNullOrWhiteSpace(lcEmpresa) && !string.IsNullOrWhiteSpace(lcFechacob) && !string.IsNullOrWhiteSpace(lcCaja))
                         {
-                            _Navegar(_Pantalla.Reposicion, new List<string> { lcEmpresa, lcFechacob, lcCaja, lcArqueo });
+                            _Navegar(Pantalla.Reposicion, new List<string> { lcEmpresa, lcFechacob, lcCaja, lcArqueo });
                         }
                         break;
 
                     case "8": //RETIRO
                         if (!string.IsNullOrWhiteSpace(lcEmpresa) && !string.IsNullOrWhiteSpace(lcFechacob) && !string.IsNullOrWhiteSpace(lcCaja))
                         {
-                            _Navegar(_Pantalla.Retiro, new List<string> { lcEmpresa, lcFechacob, lcCaja, lcArqueo });
+                            _Navegar(Pantalla.Retiro, new List<string> { lcEmpresa, lcFechacob, lcCaja, lcArqueo });
                         }
                         break;
 
                     case "9": //VALES EMITIDOS
                         if (!string.IsNullOrWhiteSpace(lcEmpresa) && !string.IsNullOrWhiteSpace(lcNumero))
                         {
-                            _Navegar(_Pantalla.Vale, new List<string> { lcEmpresa, lcLetra, lcNumero, lcOrden });
+                            _Navegar(Pantalla.Vale, new List<string> { lcEmpresa, lcLetra, lcNumero, lcOrden });
                         }
                         break;
 
                     case "10": //ENTREGAS PEDIDOS
                         if (!string.IsNullOrWhiteSpace(lcEmpresa))
                         {
-                            _Navegar(_Pantalla.EntregasPedidos, new List<string> { lcEmpresa, lcNumero, lcLetra, lcAsi });
+                            _Navegar(Pantalla.EntregasPedidos, new List<string> { lcEmpresa, lcNumero, lcLetra, lcAsi });
                         }
                         break;
 

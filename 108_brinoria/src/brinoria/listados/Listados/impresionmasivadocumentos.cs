@@ -476,7 +476,7 @@ namespace brinoria.listados.Listados
                 lcWhere += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Vendedor, "c", "vendedor", _Operador_Condicional.And);
                 lcWhere += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.TipoFacturacion, "cli", "tipofac", _Operador_Condicional.And);
                 // Quotes keep their payment method in fpag2. The other documents use fpag.
-                lcWhere += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.FormaPago, "c", this._TipoDocumento == eTipoDocumento.PresupuestoVenta ? "fpag2" : "fpag", _Operador_Condicional.And);
+                lcWhere += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.FPago, "c", this._TipoDocumento == eTipoDocumento.PresupuestoVenta ? "fpag2" : "fpag", _Operador_Condicional.And);
             }
             else
             {

@@ -20,7 +20,7 @@ namespace brinoria.listados.Listados
     /// </summary>
     public class PresupuestosEstado : DocumentosVenta
     {
-        string _lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable(KeyVariable.wc_empresa));
+        string _lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
         int _lnDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
 
         public PresupuestosEstado()
@@ -54,7 +54,7 @@ namespace brinoria.listados.Listados
 
             // The customer column shown is clienteerp when wl_torbetro is set and the customer code
             // otherwise; navigation to the customer screen uses this value.
-            string columnName = System.Convert.ToBoolean(EW_GLOBAL._GetVariable(KeyVariable.wl_torbetro)) ? "cli.clienteerp" : "cli.codigo";
+            string columnName = System.Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_torbetro")) ? "cli.clienteerp" : "cli.codigo";
             // The header table is joined to its lines, so every header column is wrapped in MAX
             // and the line amounts are summed. The GROUP BY added later turns this into one row
             // per quote.

@@ -34,7 +34,7 @@ namespace brinoria.listados.Listados
                 _dicDefEntidades.Add("codigo_agencia", new DefEntidad { _DB = "GESTION", _Tabla = "AGENCIA", _Campo = "CODIGO", _Relacion = "", _Empresa = false });
 
                 List<string> ldtfd = new List<string> { "cliente", "nombre_cliente", "serie", "documento", "divisa", "importe", "divisa_importe", "portes", "portesDiv", "total", "divisa_total", "tipo_porte", "codigo_agencia", "nombre_agencia" };
-                if (!_DivisaConfig._DivisaTodas && _DivisaConfig._DivisaCodigo == Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable(KeyVariable.wc_moneda)).Trim())
+                if (!_DivisaConfig._DivisaTodas && _DivisaConfig._DivisaCodigo == Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_moneda")).Trim())
                     ldtfd.Remove("portesDiv");
 
                 return ldtfd;
@@ -160,7 +160,7 @@ namespace brinoria.listados.Listados
             // Currency columns are totalled only for one specific currency that is not the base
             // currency; otherwise they would sum mixed currencies or duplicate the base-currency
             // totals.
-            if (_DivisaConfig._DivisaEspecifica && !_DivisaConfig._DivisaTodas && _DivisaConfig._DivisaCodigo != Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable(KeyVariable.wc_moneda)).Trim())
+            if (_DivisaConfig._DivisaEspecifica && !_DivisaConfig._DivisaTodas && _DivisaConfig._DivisaCodigo != Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_moneda")).Trim())
             { 
                 tlfCamposTotalizar.Add("divisa_importe");
                 tlfCamposTotalizar.Add("portesDiv");
@@ -213,7 +213,7 @@ namespace brinoria.listados.Listados
                 return;
             }
 
-            string lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable(KeyVariable.wc_empresa));
+            string lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
 
             switch (tcKeyNavigate)
             {

@@ -40,7 +40,7 @@ namespace brinoria.listados.Procesos
         /// In Torbetro mode the VAT-settled warning checkbox is never enabled or disabled by the repeat
         /// option.
         /// </summary>
-        bool _llTorbetro = Convert.ToBoolean(EW_GLOBAL._GetVariable(Variables.wl_torbetro));
+        bool _llTorbetro = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_torbetro"));
 
         #region Variables Privadas
         private bool _llSerFact;
@@ -50,7 +50,7 @@ namespace brinoria.listados.Procesos
         private int _lnDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.wn_digitos));
         private string _cTituloPantallaFacturasNoContabilizadas = "Facturas no contabilizadas";
         private string _cTituloPantallaFacturasNoRepetidas = "Facturas no repetidas";
-        private string _cEjercicioActivo = EW_GLOBAL._GetVariable(Variables.wc_any).ToString();
+        private string _cEjercicioActivo = EW_GLOBAL._GetVariable("wc_any").ToString();
         private string _cEjercicioPredeterminado = string.Empty;
         #endregion
 
@@ -61,8 +61,8 @@ namespace brinoria.listados.Procesos
         [ExcludeFromCodeCoverage]
         public FacturacionRepeticion()
         {
-            _llSerFact = Convert.ToBoolean(EW_GLOBAL._GetVariable(Variables.wl_Serfact));
-            _llFactSer = Convert.ToBoolean(EW_GLOBAL._GetVariable(Variables.wl_Factser));
+            _llSerFact = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_Serfact"));
+            _llFactSer = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_Factser"));
             InformesConfigurables = true;
         }
 
@@ -112,14 +112,14 @@ namespace brinoria.listados.Procesos
 
             ewcheckbox oCtrlPresPrev = (ewcheckbox)toControlsOpciones["chPresentarprevision"];
             oCtrlPresPrev.Enabled = true;
-            oCtrlPresPrev.Checked = Convert.ToBoolean(_diccionarioCfgFact.GetValue(EW_CONF_FACT.presprev2));
+            oCtrlPresPrev.Checked = Convert.ToBoolean(_diccionarioCfgFact.GetValue("presprev2"));
 
             ewcheckbox oCtrlPresFac = (ewcheckbox)toControlsOpciones["chPresentarfacturasa"];
             oCtrlPresFac.Checked = !_EjecucionTareaProgramada;
 
             ewcheckbox oCtrlFechaOper = (ewcheckbox)toControlsOpciones["chVencimientosporfec"];
             oCtrlFechaOper.Enabled = true;
-            oCtrlFechaOper.Checked = Convert.ToBoolean(_diccionarioCfgFact.GetValue(EW_CONF_FACT.fechaoper));
+            oCtrlFechaOper.Checked = Convert.ToBoolean(_diccionarioCfgFact.GetValue("fechaoper"));
 
             // Opening with a specific invoice locks the number filter to that single invoice. The
             // range is from letter plus number to the same letter plus number.
@@ -463,8 +463,8 @@ namespace brinoria.listados.Procesos
                     bool lAsignarnuevafechaa = _Opcion_Logico("lAsignarnuevafechaa");
                     if ((lRepetircontabiliza || lContabilizarfactur) && !lAsignarnuevafechaa)
                     {
-                        DateTime ldPerIni = Convert.ToDateTime(EW_GLOBAL._GetVariable(Variables.wd_periodoini));
-                        DateTime ldPerFin = Convert.ToDateTime(EW_GLOBAL._GetVariable(Variables.wd_periodofin));
+                        DateTime ldPerIni = Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodoini"));
+                        DateTime ldPerFin = Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodofin"));
                         // Counts invoices dated outside the active fiscal period. This check is
                         // skipped when a new date is assigned, because that date was already
                         // validated in _Valid.
@@ -616,10 +616,10 @@ namespace brinoria.listados.Procesos
                     " On c.clifinal = clifinalb.codigo " +
                     " Left Join " + DB.SQLDatabase("TPV", "C_ALBVEN") + " tc " +
                     " On c.empresa = tc.empresa And c.numero = tc.numero And c.letra = tc.letra " +
-                    " And tc.ejercicio = " + DB.SQLString(Convert.ToString(EW_GLOBAL._GetVariable(Variables.wc_any))) +
+                    " And tc.ejercicio = " + DB.SQLString(Convert.ToString(EW_GLOBAL._GetVariable("wc_any"))) +
                     " Left Join " + DB.SQLDatabase("GESTION", "FPAG") + " fp" +
                     " On c.fpag = fp.codigo" +
-                    " Left Join " + DB.SQLDatabase(KeyDiccionarioCOMUNES.ss_dbmastermandat) + " Mand" +
+                    " Left Join " + DB.SQLDatabase("COMUNES", "MANDATOS") + " Mand" +
                     " On " + DB.SQLIif("cli.clifinal!=''", "cli.clifinal", "c.cliente") + "= Mand.cliente And c.mandato = Mand.mandato " +
                     " Left Join " + DB.SQLDatabase("GESTION", "MONEDA") + " m " +
                     " ON c.divisa = m.codigo " +
@@ -627,7 +627,7 @@ namespace brinoria.listados.Procesos
                     " On con.tipo = 1 and con.Empresa = c.Empresa And con.Numero = c.Numero And con.Letra = c.Letra " +
                     " Left Join " + DB.SQLDatabase("GESTION", "C_FACTUVEN") + " cf " +
                     " On c.Empresa = cf.Empresa And c.factura = cf.Numero " +
-                    " Where c.empresa=" + DB.SQLString(EW_GLOBAL._GetVariable(Variables.wc_empresa).ToString()) + " " + lcWHERE +
+                    " Where c.empresa=" + DB.SQLString(EW_GLOBAL._GetVariable("wc_empresa").ToString()) + " " + lcWHERE +
                     (lnClienteClientefac == 1 ? " And (cli.clifinal != '' or c.clifinal != '') ": string.Empty) + 
                     " and ( " + lcWHERE5 + " ) " +
                     " And coalesce(tc.tipo_doc,2) >=2 ";

@@ -605,7 +605,7 @@ namespace brinoria.sepa.Forms
             {
                 DataRow row = dataTable.NewRow();
                 row["Excluir"] = item._Excluir;
-                row["TipoIncidencia"] = item._TipoIncidencia == MandatoIncidencia.TipoIncidencia.Warning ? "Leve" : "Grave";
+                row["TipoIncidencia"] = item._TipoIncidencia == MandatoIncidencia.TipoIncidencia.Informativa ? "Leve" : "Grave";
                 row["Incidencia"] = item._Incidencia.Trim();
                 row["Factura"] = item._Factura.Trim();
                 row["Orden"] = item._Orden;

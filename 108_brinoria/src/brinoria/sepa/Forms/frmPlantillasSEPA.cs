@@ -161,11 +161,11 @@ namespace brinoria.sepa.Forms
             switch (_ewMante._Estado)
             {
                 case ewMante._EstadosMantenimiento.MostrandoRegistro:
-                case ewMante._EstadosMantenimiento.SinDatos:
+                case ewMante._EstadosMantenimiento.SinRegistro:
                     lbReadOnly = true;
                     break;
                 case ewMante._EstadosMantenimiento.EntrandoNuevo:
-                case ewMante._EstadosMantenimiento.EditandoTodoElRegistro:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
                     lbReadOnly = false;
                     break;
             }
