@@ -571,7 +571,7 @@ namespace brinoria.listados
         {
             // The fiscal year is switched to the clicked one while the detail report is open, then
             // restored afterwards.
-            CambioEjercicio loEjercicio = new CambioEjercicio();
+            brinoria.functions.Clases.CambioEjercicio loEjercicio = new brinoria.functions.Clases.CambioEjercicio();
 
             loEjercicio._Cambiar(tcKeyNavigate);
 

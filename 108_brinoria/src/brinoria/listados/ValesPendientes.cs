@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Security;
 using brinoria.db;
+using brinoria.listados.Clases;
 
 namespace brinoria.listados
 {
@@ -213,8 +214,8 @@ namespace brinoria.listados
                 dtbListados.__Totalizar(lnColumnsTotalizar,
                                     1,
                                     "TOTAL",
-                                    t_Operacion_Calculo: _Operacion_Calculo.Suma,
-                                    drRevisa: "");
+                                    toOperacion: _Operacion_Calculo.Suma,
+                                    tcCondicion: "");
 
                 #endregion 
                 return dtbListados;

@@ -29,6 +29,16 @@ namespace brinoria.listados.Clases
             Yellow
         }
 
+        // Written from its one reader (_Show): the marker icon file of each colour, under the icon
+        // folder of the map page. The file names are assumed: the first commit does not hold them.
+        private static readonly Dictionary<ColorMarcador, string> _oDicColorIcons = new Dictionary<ColorMarcador, string>
+        {
+            { ColorMarcador.Green, "green.png" },
+            { ColorMarcador.Red, "red.png" },
+            { ColorMarcador.Orange, "orange.png" },
+            { ColorMarcador.Yellow, "yellow.png" }
+        };
+
         /// <summary>
         /// One map marker. Assigning the postal code or the town through the properties queries the
         /// codpos table in the gestion database to refresh the coordinates.

@@ -509,7 +509,7 @@ namespace brinoria.listados.Clases
             // Inicializar btImprimir si no está inicializado.
             // Asi en listados heredados no hay que hacer siempre en los constructores new btImprimir.
             if (btImprimir1 == null)
-                btImprimir1 = new btImprimir();
+                btImprimir1 = new brinoria.botones.Clases.btImprimir();
 
             // Inicializar filtros.
             // Generar el informe (ejecutar _Execute).
@@ -524,7 +524,7 @@ namespace brinoria.listados.Clases
                 // back to the add-ons. This branch only runs while _PropiedadesListado is null,
                 // and the method returns just after it in that case, so only _Pantalla is set.
                 if (DB.SQLExec("SELECT * FROM " +
-                        DB.SQLDatabase(DB.Ice, "LISTADOS") +
+                        DB.SQLDatabase("COMUNES", "LISTADOS") +
                         " WHERE clase = " +
                         DB.SQLString(lcClase), ref Table) && Table.Rows.Count > 0)
                     lcPantalla = Table.Rows[0]["pantalla"].ToString().Trim();
@@ -606,7 +606,7 @@ namespace brinoria.listados.Clases
             string lcModulo = this._Modulo;
             if (!string.IsNullOrEmpty(lcModulo))
             {
-                btImprimir1._TipoReport = Report.TipoReport.OtherListado;
+                btImprimir1._TipoReport = Report.TipoReport.Modulo;
                 btImprimir1._Modulo = lcModulo;
             }
 
@@ -669,11 +669,11 @@ namespace brinoria.listados.Clases
                 this._RevisarPropiedadesImprimirExportar();
                 // The export type is mapped to the report action of the same name, so every
                 // ExportType value except csv needs a matching enum member or Enum.Parse throws.
-                // csv is mapped explicitly to ExportCSV.
+                // csv is mapped explicitly to csv.
                 Report.ReportAction reportActionConvert = (Report.ReportAction)Enum.Parse(typeof(Report.ReportAction), toTipoDocumento.ToString());
                 if (toTipoDocumento == ExportType.csv)
                 {
-                    reportActionConvert = Report.ReportAction.ExportCSV;
+                    reportActionConvert = Report.ReportAction.csv;
 				}
                 btImprimir1._ExportGenerico(tcRutaFichero, reportActionConvert, tlAbrirFichero, tcPantalla);
                 resultado = true;
@@ -704,7 +704,7 @@ namespace brinoria.listados.Clases
                 // The temporary file name is the listing name, so two sends of the same listing
                 // use the same path.
                 var lcRuta = Path.GetTempPath() + _PropiedadesListado["nombre"].ToString();
-                btImprimir1._SendEmail(lcRuta, toTipoDocumento, tcEmailDestino, tcAsunto, tctTexto, tlSendEmail);    
+                btImprimir1._SendEmail(lcRuta, (Report.ReportAction)toTipoDocumento, tcEmailDestino, tcAsunto, tctTexto, tlSendEmail);    
 
                 resultado = true;
             }

@@ -409,7 +409,7 @@ namespace brinoria.listados.Clases
                         // The listed integer and boolean cases share the default branch, so they
                         // are formatted as text like any unlisted type.
                         default:
-                            loFormatter = new CustomTextCSV();
+                            loFormatter = new CustomTextCSV(0);
                             break;
                     }
                     loDefiniciones.Add(new DefinicionCampoExportable(tcColumna, lcCaption, loFormatter));

@@ -311,7 +311,7 @@ namespace brinoria.listados.Clases
             {
                 // The new method is only called when lborrarTitulos is true, so the ternary always
                 // passes SinCabecera; with false nothing is done at all.
-                _VaciarCamposAgrupaciones(resultado, _lColumnasCodigo, _lColumnasAVaciar, lborrarTitulos ? _TipoCabecera.SinCabecera : _TipoCabecera.VariasLineas, new List<string>());
+                _VaciarCamposAgrupaciones(resultado, _lColumnasCodigo, _lColumnasAVaciar, lborrarTitulos ? _TipoCabecera.SinCabecera : _TipoCabecera.Original, new List<string>());
             }
         }
 

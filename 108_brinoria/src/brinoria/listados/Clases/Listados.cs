@@ -1009,7 +1009,7 @@ namespace brinoria.listados.Clases
                 // unless it is assigned.
                 if (_drPropiedadesListado == null && !string.IsNullOrWhiteSpace(this._Pantalla) && this._Pantalla != "historico")
                 {
-                    _drPropiedadesListado = this._GetInfoFromPantalla(this._Pantalla);
+                    _drPropiedadesListado = _GetInfoFromPantalla(this._Pantalla);
                 }
                 return _drPropiedadesListado;
             }
@@ -1025,7 +1025,7 @@ namespace brinoria.listados.Clases
                     {
                         // The getter reads back the row that was just stored, so no new lookup
                         // happens. The name gets a leading "@" before it is formatted.
-                        _Nombre = ("@" + _PropiedadesListado["nombre"].ToString().Trim()._Revisar_Descripcio())._FormatearStringEspecial();
+                        _Nombre = FUNCTIONS._FormatearStringEspecial("@" + FUNCTIONS._Revisar_Descripcio(_PropiedadesListado["nombre"].ToString().Trim()));
                     }
                 }
             }

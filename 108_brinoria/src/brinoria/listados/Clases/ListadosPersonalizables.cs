@@ -2517,7 +2517,7 @@ namespace brinoria.listados.Clases
             SageZip Sage50Zip = new SageZip();
             Sage50Zip.FileName = tcFile;
             Sage50Zip.PromptPassword = false;
-            Sage50Zip.Extract(_lcPackPath);
+            Sage50Zip.Extract(_lcPackPath, 2, string.Empty, string.Empty); // 2: overwrite always
 
             if(Sage50Zip.CountErrors >0)
             {
@@ -2569,7 +2569,7 @@ namespace brinoria.listados.Clases
                         Sage50Zip.PromptPassword = false;
                     }
 
-                    Sage50Zip.Extract(lcPackPath);
+                    Sage50Zip.Extract(lcPackPath, 2, string.Empty, string.Empty); // 2: overwrite always
 
                     if (Sage50Zip.Errors.Count() > 0)
                     {

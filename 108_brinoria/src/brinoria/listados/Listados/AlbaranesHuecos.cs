@@ -241,7 +241,7 @@ namespace brinoria.listados.Listados
                 List<string> tlLineas = new List<string>();
                 tlLineas.Add("letra");
                 tlLineas.Add("numero");
-                Clases.ExtensionesListados.__GroupBy(ldtAlbaranes, tlLineas);
+                Clases.ExtensionesListados.__GroupBy(ldtAlbaranes, tlLineas, new List<string>());
             }
 
             // Buscamos facturas Intracomunitarias.
@@ -270,7 +270,7 @@ namespace brinoria.listados.Listados
                 List<string> tlLineas = new List<string>();
                 tlLineas.Add("letra");
                 tlLineas.Add("numero");
-                Clases.ExtensionesListados.__GroupBy(ldtAlbaranes, tlLineas);
+                Clases.ExtensionesListados.__GroupBy(ldtAlbaranes, tlLineas, new List<string>());
             }
 
             return ldtAlbaranes;

@@ -153,7 +153,7 @@ namespace brinoria.listados.Listados
                 }
                 // The earlier year is read first with _ConstruirQuery(false), so the tables come
                 // from that year's database via SQLExecEjer rather than from GESTION.
-                DB.SQLExecEjer(_ConstruirQuery(false), ref ldtDatosMinimos, Convert.ToInt32(lcEjer));
+                DB.SQLExecEjer(_ConstruirQuery(false), ref ldtDatosMinimos, lcEjer);
 
                 // After the previous-year read, lcEjer and the date filter are reset so the next
                 // query covers the current period from ldFechaIni to ldFechaFin.

@@ -459,9 +459,9 @@ namespace brinoria.listados.Listados
                         new List<string>() { "vendedor", "nombrevendedor" },
                         "vendedor",
                         lstColumnas,
-                        bAcumular: true,
-                        bAgrupar: true,
-                        nlineasTotal: 1
+                        true,
+                        true,
+                        1
                         );
 
                     // Customer detail rows are the ones with a name and an empty title. They get
@@ -482,7 +482,7 @@ namespace brinoria.listados.Listados
                 {
                     // One grand total line labelled "TOTAL FINAL", summing the columns in
                     // lstColumnas.
-                    _dtResultados.__Totalizar(columnasParaSumar: lstColumnas, numeroLineasATotalizar: 1, etiquetaSubtotalPorGrupo: "TOTAL FINAL");
+                    _dtResultados.__Totalizar(lstColumnas, 1, "TOTAL FINAL");
                 }
             }
         }

@@ -192,7 +192,7 @@ namespace brinoria.listados.Listados
                     QueryGeneracionFilaFicticia = "",
                     EjerciciosConSusFiltrosEspecificos = FiltrosParaEjercicios,
                     OrderBy                     = ssqlOrderBy
-                }, out ldtResultado);
+                }, ref ldtResultado);
 
             // Runs before lOk is checked, so the column reordering is applied even when the pivot
             // fails.

@@ -481,12 +481,12 @@ namespace brinoria.listados.Listados
                 loTable = lstDt[cont];
                 // The column number passed is cont + 1. Each query fills only its own valorN, and
                 // the other five come back as 0.00, so a row-level sum can merge them later.
-                DB.SQLExecEjer(_ConstruirQuery(ConsultaValorComparar(), loFiltros, f_DesdePeriodo1, f_HastaPeriodo1, cont + 1, lstFechasPeriodo1), ref loTable, Convert.ToInt32(_lnEjercicio));
+                DB.SQLExecEjer(_ConstruirQuery(ConsultaValorComparar(), loFiltros, f_DesdePeriodo1, f_HastaPeriodo1, cont + 1, lstFechasPeriodo1), ref loTable, Convert.ToString(_lnEjercicio));
                 lstDt[cont] = loTable;
 
                 cont = cont + 1;
                 loTable = lstDt[cont];
-                DB.SQLExecEjer(_ConstruirQuery(ConsultaValorComparar(), loFiltros, f_DesdePeriodo2, f_HastaPeriodo2, cont + 1, lstFechasPeriodo2), ref loTable, Convert.ToInt32(_lnEjercicio));
+                DB.SQLExecEjer(_ConstruirQuery(ConsultaValorComparar(), loFiltros, f_DesdePeriodo2, f_HastaPeriodo2, cont + 1, lstFechasPeriodo2), ref loTable, Convert.ToString(_lnEjercicio));
 
                 //Esto es para el c3
                 switch (cont)

@@ -52,7 +52,7 @@ namespace brinoria.listados.Listados {
                                                                                                    lote_entradas_peso = g.Sum(z => z.Field<decimal>("lote_entradas_peso")),
                                                                                                    serieart_salidas = g.Sum(z => z.Field<decimal>("serieart_salidas")),
                                                                                                    serieart_entradas = g.Sum(z => z.Field<decimal>("serieart_entradas"))
-                                                                                               }).CopyToDataTable();
+                                                                                               }).__CopyToDataTable();
         }
 
         /// <summary>
@@ -283,7 +283,7 @@ namespace brinoria.listados.Listados {
                                               serieart_salidas = dades.Field<decimal>("serieart_salidas"),
                                               serieart_entradas = dades.Field<decimal>("serieart_entradas")
                                           })
-                                          .CopyToDataTable();
+                                          .__CopyToDataTable();
 
             // The left join keeps every input row, so an empty result can only come from an empty
             // input. In that case the original table is returned unchanged.

@@ -66,7 +66,7 @@ namespace brinoria.listados.Listados
                                 serieart_entradas = g.Sum(z => z.Field<decimal>("serieart_entradas"))
                             };
                         })
-                        .CopyToDataTable();
+                        .__CopyToDataTable();
         }
 
         /// <summary>
@@ -272,7 +272,7 @@ namespace brinoria.listados.Listados
                                 serieart_entradas = g.Sum(z => z.Field<decimal>("serieart_entradas"))
                             };
                         })
-                        .CopyToDataTable();
+                        .__CopyToDataTable();
         }
 
         /// <summary>

@@ -58,9 +58,8 @@ namespace brinoria.listados.Listados
                                          lote_entradas_peso = dades.Field<decimal>("lote_entradas_peso"),
                                          serieart_salidas = (series != null) ? series.Field<decimal>("serieart_salidas") : dades.Field<decimal>("serieart_salidas"),
                                          serieart_entradas = (series != null) ? series.Field<decimal>("serieart_entradas") : dades.Field<decimal>("serieart_entradas")
-                                     }).CopyToDataTable();
-            // CopyToDataTable throws on an empty sequence, so an empty tdtResultado never reaches
-            // this check. The caller returns early when the main query yields no rows.
+                                     }).__CopyToDataTable();
+            // The caller returns early when the main query yields no rows.
             if (dtResultado != null && dtResultado.Rows.Count > 0)
             {
                 tdtResultado = null;
@@ -122,7 +121,7 @@ namespace brinoria.listados.Listados
                          lote_entradas_peso = g.Sum(z => z.Field<decimal>("lote_entradas_peso")),
                          serieart_salidas = g.Sum(z => z.Field<decimal>("serieart_salidas")),
                          serieart_entradas = g.Sum(z => z.Field<decimal>("serieart_entradas"))
-                     }).CopyToDataTable();
+                     }).__CopyToDataTable();
         }
 
         /// <summary>
@@ -212,7 +211,7 @@ namespace brinoria.listados.Listados
             // getCaseUnidadesDeSeries applied to d.unidades, and exits stay zero.
             if (hayQueRealizarTratamientoDeSeries())
             {
-                string _cCaseSeriesEntradas = this.getCaseUnidadesDeSeries("d.unidades"), _cCaseSeriesSalidas = _cCeros;
+                string _cCaseSeriesEntradas = getCaseUnidadesDeSeries("d.unidades"), _cCaseSeriesSalidas = _cCeros;
 
                 DataTable tbConsultaAlbatrasEntradasSeries = new DataTable();
                 cSQL = " SELECT d.empresa, d.numero, d.linia, " +
@@ -288,9 +287,8 @@ namespace brinoria.listados.Listados
                                          lote_entradas_peso = (lotes != null) ? lotes.Field<decimal>("lote_entradas_peso") : dades.Field<decimal>("lote_entradas_peso"),
                                          serieart_salidas = dades.Field<decimal>("serieart_salidas"),
                                          serieart_entradas = dades.Field<decimal>("serieart_entradas")
-                                     }).CopyToDataTable();
-            // This check only matters for a non-empty result. An empty tdtResultado would already
-            // have thrown in CopyToDataTable.
+                                     }).__CopyToDataTable();
+            // This check only matters for a non-empty result.
             if (dtResultado != null && dtResultado.Rows.Count > 0)
             {
                 tdtResultado = null;

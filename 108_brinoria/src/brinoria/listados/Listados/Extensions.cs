@@ -9,7 +9,7 @@ namespace brinoria.listados.Listados
     public class DocumentKeyFacturaCompra : DocumentKeyCompras
     {
         public DocumentKeyFacturaCompra(dynamic toDocumento)
-            : base(toDocumento)
+            : base((object)toDocumento)
         {
             // The invoice number replaces the document number set by the base constructor, so
             // _Numero holds the value later compared with FACTURA.
@@ -22,7 +22,7 @@ namespace brinoria.listados.Listados
         public string _Letra { get; set; }
 
         public DocumentKeyVentas(dynamic toDocumento)
-            : base(toDocumento)
+            : base((object)toDocumento)
         {
             _Letra = toDocumento._Letra;
         }
@@ -61,7 +61,7 @@ namespace brinoria.listados.Listados
         public string _Proveedor { get; set; }
 
         public DocumentKeyCompras(dynamic toDocumento)
-            : base(toDocumento)
+            : base((object)toDocumento)
         {
             _Proveedor = toDocumento._Proveedor;
         }

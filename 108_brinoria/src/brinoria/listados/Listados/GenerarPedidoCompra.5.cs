@@ -304,7 +304,7 @@ namespace brinoria.listados.Listados
                     almacen = a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.c.Field<string>("almacen")
                     #endregion
 
-                }).CopyToDataTable();             
+                }).__CopyToDataTable();             
         }
         #endregion
     }

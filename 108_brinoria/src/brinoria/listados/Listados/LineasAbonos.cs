@@ -105,9 +105,9 @@ namespace brinoria.listados.Listados
                 lou.Add("divisa_importe");
             }
             if (_Opcion_Entero("nOperarioCajacombo") == 0)
-                rdtTable = rdtTable._Agrupar(new List<string> { "operario", "nombreoperario" }, "", lou);
+                rdtTable = rdtTable.__Agrupar(new List<string> { "operario", "nombreoperario" }, "", lou);
             else
-                rdtTable = rdtTable._Agrupar(new List<string> { "caja" }, "", lou);
+                rdtTable = rdtTable.__Agrupar(new List<string> { "caja" }, "", lou);
 
             return rdtTable;
         }

@@ -364,7 +364,7 @@ namespace brinoria.listados.Listados {
             }
 
             if (!lIntercambiarTarifas) {
-                lbOk = incrementarTarifaEnPantalla(trRowList, lcTarifa, lnIncremento, lcIncPorcen ? TipoIncremento.EnPorciento : TipoIncremento.ImporteFijo);
+                lbOk = incrementarTarifaEnPantalla(trRowList, lcTarifa, lnIncremento, lcIncPorcen ? TipoIncremento.PorCiento : TipoIncremento.Importe);
             } else {
                 lbOk = intercambiarTarifasEnPantalla(trRowList, lcTarifa1, lcTarifa2);
             }
@@ -1117,10 +1117,10 @@ namespace brinoria.listados.Listados {
                                cantidad = 0
                            };
 
-                // CopyToDataTable on anonymous types relies on a project extension, since
+                // Anonymous types go through the project's __CopyToDataTable, since
                 // DataTableExtensions only accepts DataRow.
                 if (res != null && res.Count() > 0) {
-                    TemporalEtiquetas = res.CopyToDataTable();
+                    TemporalEtiquetas = brinoria.listados.Clases.ExtensionesListados.__CopyToDataTable(res);
                     loImprimirEtiquetas.ImprimirFormato(TemporalEtiquetas.Select());
                 }
 

@@ -138,22 +138,21 @@ namespace brinoria.listados.Listados
 				loc_tcSql += " order by c.operario";
 			}
 
-			DB.SQLExec(loc_tcSql, refDt: ref loc_dtResult);
+			DB.SQLExec(loc_tcSql, ref loc_dtResult);
 
 			DataTable loc_dtTemp = loc_dtResult;
 
 
 			if (!_lApliDiv)
 			{
-				// round is true only in the single-currency case, so amounts spread across several
-				// currencies are kept as they are. With _lApliDiv the moneda key keeps totals in
+				// With _lApliDiv the moneda key keeps totals in
 				// different currencies apart; for example 50 in one currency and 30 in another
 				// stay as two rows rather than 80.
-				loc_dtResult = loc_dtTemp.__Agrupar(new List<string>() { "operario", "nombreoperario" }, sumar: new List<string>(){ "importe" }, round: !_lApliDiv);
+				loc_dtResult = loc_dtTemp.__GroupBy(new List<string>() { "operario", "nombreoperario" }, new List<string>(){ "importe" });
 			}
 			else
 			{
-				loc_dtResult = loc_dtTemp.__Agrupar(new List<string>() { "operario", "nombreoperario", "moneda" }, sumar: new List<string>() { "importe" }, round: !_lApliDiv);
+				loc_dtResult = loc_dtTemp.__GroupBy(new List<string>() { "operario", "nombreoperario", "moneda" }, new List<string>() { "importe" });
 			}
 				
 			return loc_dtResult;
@@ -202,16 +201,16 @@ namespace brinoria.listados.Listados
 
 			loc_tcSql = loc_tcSql + " order by c.operario, c.fecha" + (_lApliDiv ? ", c.moneda" : "");
 
-			DB.SQLExec(loc_tcSql, refDt: ref loc_dtResult);
+			DB.SQLExec(loc_tcSql, ref loc_dtResult);
 
 			DataTable loc_dtTemp = loc_dtResult;
 			if (!_lApliDiv)
 			{
-				loc_dtResult = loc_dtTemp.__Agrupar(new List<string>() { "operario", "nombreoperario" }, sumar: new List<string>() { "importe" }, round: !_lApliDiv);
+				loc_dtResult = loc_dtTemp.__GroupBy(new List<string>() { "operario", "nombreoperario" }, new List<string>() { "importe" });
 			}
 			else
 			{
-				loc_dtResult = loc_dtTemp.__Agrupar(new List<string>() { "operario", "nombreoperario", "moneda" }, sumar: new List<string>() { "importe" }, round: !_lApliDiv);
+				loc_dtResult = loc_dtTemp.__GroupBy(new List<string>() { "operario", "nombreoperario", "moneda" }, new List<string>() { "importe" });
 			}
 
 			return loc_dtResult;
@@ -256,17 +255,17 @@ namespace brinoria.listados.Listados
 			// in whatever order the database returns them.
 			loc_tcSql = loc_tcSql + " order by c.caja";
 
-			DB.SQLExec(loc_tcSql, refDt: ref loc_dtResult);
+			DB.SQLExec(loc_tcSql, ref loc_dtResult);
 
 			DataTable loc_dtTemp = loc_dtResult;
 
 			if (!_lApliDiv)
 			{
-				loc_dtResult = loc_dtTemp.__Agrupar(new List<string>() { "caja", "nombrecaja" }, sumar: new List<string>() { "importe" }, round: !_lApliDiv);
+				loc_dtResult = loc_dtTemp.__GroupBy(new List<string>() { "caja", "nombrecaja" }, new List<string>() { "importe" });
 			}
 			else
 			{
-				loc_dtResult = loc_dtTemp.__Agrupar(new List<string>() { "caja", "nombrecaja", "moneda" }, sumar: new List<string>() { "importe" }, round: !_lApliDiv);
+				loc_dtResult = loc_dtTemp.__GroupBy(new List<string>() { "caja", "nombrecaja", "moneda" }, new List<string>() { "importe" });
 			}
 				
 			return loc_dtResult;
@@ -315,19 +314,19 @@ namespace brinoria.listados.Listados
 			// listed together under each till.
 			loc_tcSql = loc_tcSql + " order by c.caja, " + (_lApliDiv ? "c.moneda, " : "") + " c.fecha";
 
-			DB.SQLExec(loc_tcSql, refDt: ref loc_dtResult);
+			DB.SQLExec(loc_tcSql, ref loc_dtResult);
 
 			DataTable loc_dtTemp = loc_dtResult;
 
 			if (!_lApliDiv)
 			{
-				loc_dtResult = loc_dtTemp.__Agrupar(new List<string>() { "caja", "nombrecaja" }, sumar: new List<string>() { "importe" }, round: !_lApliDiv);
+				loc_dtResult = loc_dtTemp.__GroupBy(new List<string>() { "caja", "nombrecaja" }, new List<string>() { "importe" });
 			}
 			else
 			{
 				// This key list leaves out "nombrecaja", unlike the operator detail and the till
 				// totals, which keep the name next to the code.
-				loc_dtResult = loc_dtTemp.__Agrupar(new List<string>() { "caja", "moneda" }, sumar: new List<string>() { "importe" }, round: !_lApliDiv);
+				loc_dtResult = loc_dtTemp.__GroupBy(new List<string>() { "caja", "moneda" }, new List<string>() { "importe" });
 			}
 
 			return loc_dtResult;

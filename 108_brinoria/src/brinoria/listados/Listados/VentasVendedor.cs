@@ -635,7 +635,7 @@ namespace brinoria.listados.Listados
             }
             else
             {
-                _dtventas = ExtensionesListados.__Totalizar(_dtventas, _llColumnas, columnastotalizador: 2);
+                _dtventas = ExtensionesListados.__Totalizar(_dtventas, _llColumnas, tnColTexto: 2);
                 _cTotalizador = "EJERCICIO";
             }
 

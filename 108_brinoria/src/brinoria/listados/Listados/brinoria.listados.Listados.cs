@@ -96,9 +96,8 @@ namespace brinoria.listados.Listados
                                     serieart_entradas = dades.Field<decimal>("serieart_entradas")
                                 };
 
-                // CopyToDataTable throws InvalidOperationException when the sequence is empty, so
-                // _dtDades must hold at least one row here.
-                _dtDades = rowsLotes.CopyToDataTable();
+                // An empty sequence gives a table with the columns and no rows.
+                _dtDades = rowsLotes.__CopyToDataTable();
             }
 
             // Runs after the lot join, so the artlote value computed there is carried through in
@@ -160,8 +159,8 @@ namespace brinoria.listados.Listados
                                     serieart_entradas = dades.Field<decimal>("serieart_entradas")
                                 };
 
-                // Same empty-sequence rule as the lot step: CopyToDataTable throws on no rows.
-                _dtDades = rowsLotes.CopyToDataTable();
+                // Same empty-sequence rule as the lot step.
+                _dtDades = rowsLotes.__CopyToDataTable();
             }
 
             // ordenamos los datos. Esta linea debe ir antes de añadir las columnas para agrupar

@@ -124,7 +124,7 @@ namespace brinoria.listados.Procesos {
             strsql = "Select prev.empresa, prev.periodo, prev.factura, prev.orden, prev.impagado, prev.pendiente, " +
                      "max(prev.vencim) as vencim, max(prev.emision) as emision, max(prev.importe) as importe, max(prev.importediv) as importediv, max(prev.cliente) as cliente, " + lsMaxNomCliEscalar + " as nomcli, " +
                      "max(prev.num_banco) as num_banco, max(prev.f_pago) as fpag, coalesce(max(fp.nombre),'') as nombre_fpag, " +
-                     "max(prev.divisa) as divisa, max(" + Divisa._ObtenerSqlDivisa("m") + ") as divisaabrev, " +
+                     "max(prev.divisa) as divisa, max(" + Divisa._ObtenerSqlDivisa("m", "") + ") as divisaabrev, " +
                      "max(m.total) as mtotal, max('') as mascara, max(" + DB.SQLIif("coalesce(cli.contado,0) = 1", "coalesce(con.cif,'')", "''") + ") as cifcontado, " + lsImpreso + " as impreso ";
 
             todb = " From " + DB.SQLDatabase("COMUNES", "PREVI_CL") + " prev " +

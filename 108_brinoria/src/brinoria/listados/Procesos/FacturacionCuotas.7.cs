@@ -131,7 +131,7 @@ namespace brinoria.listados.Procesos
                     {
                         // The client's currency is used for rounding, and the company currency
                         // when the client has none.
-                        loDivisa = new Divisa(typeof(Divisa), string.IsNullOrWhiteSpace(cli._Moneda) ? EW_GLOBAL._Empresa._Moneda : cli._Moneda);
+                        loDivisa = new Divisa(string.IsNullOrWhiteSpace(cli._Moneda) ? EW_GLOBAL._Empresa._Moneda : cli._Moneda);
 
                         // The early-payment discount reduces only the VAT base. For example, an
                         // amount of 100 with a 2 % discount and a 2-decimal currency gives a base

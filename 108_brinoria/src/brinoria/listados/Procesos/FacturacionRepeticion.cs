@@ -568,7 +568,7 @@ namespace brinoria.listados.Procesos
             lcWHERE += _Filtro_String(_Filtros, _Tipo_Filtro_String.TipoFacturacion, "cli", "tipofac");
 
             lcWHERE += _Filtro_Cliente_Delegacion("cli");
-            lcWHERE += _DivisaConfig.ObtenerFiltroDivisa();
+            lcWHERE += _DivisaConfig.ObtenerFiltroDivisa("divisa", "c");
 
             string lcSQLMax = $"MAX({DB.SQLIif("coalesce(Mand.estpro,0) = 1", "1", "0")})";
             // The invoice's final customer takes priority, then the customer's own final customer,
@@ -601,7 +601,7 @@ namespace brinoria.listados.Procesos
                     lcSQLemail_f + " as email_f, " +
                     " sum(d.importe) as importe, sum(d.importediv) as importediv, sum(d.importe) as c_importe, sum(d.importediv) as c_importediv, " +
                     " max(c.divisa) as divisa," +
-                    "max(c.cambio) as cambio, max(c.cambio) as c_cambio, max(" + Divisa._ObtenerSqlDivisa("m") + ") as divisaabrev, " +
+                    "max(c.cambio) as cambio, max(c.cambio) as c_cambio, max(" + Divisa._ObtenerSqlDivisa("m", "") + ") as divisaabrev, " +
                     " max(c.calculo) as calculo, max(m.total) as mtotal, max('') as mascara, " +
                     " max(" + DB.SQLIif("coalesce(cli.contado,0) = 1", "coalesce(con.cif,'')", "''") + ") as cifcontado, " +
                     " max(coalesce(cf.created,c.modified)) as fhora ";

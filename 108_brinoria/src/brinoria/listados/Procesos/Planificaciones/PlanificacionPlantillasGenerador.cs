@@ -37,7 +37,7 @@ namespace brinoria.listados.Procesos.Planificaciones
             DateTime dFechaInicio = _oTarea._FechaIni.Date;
             DateTime dFechaFin = _oTarea._FechaFin.Date;
 
-            foreach (DateTime day in dFechaInicio.EachDay(dFechaFin))
+            foreach (DateTime day in DateTimeExtensions.EachDay(dFechaInicio, dFechaFin))
             {
                 _ProcesarTarea(day);
             }

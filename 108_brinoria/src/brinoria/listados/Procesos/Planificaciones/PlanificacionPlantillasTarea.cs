@@ -166,7 +166,7 @@ namespace brinoria.listados.Procesos.Planificaciones
                     // While DateInsideOneWeek holds, the threshold stays at the last record, so
                     // later selected days pass. Otherwise it becomes StartOfWeek(Monday) of the
                     // last record plus N*7 days: start on day 8 with N = 2 gives day 22.
-                    if (!toDateTime.DateInsideOneWeek(loUltimaPlanificacion.Value))
+                    if (!DateTimeExtensions.DateInsideOneWeek(toDateTime, loUltimaPlanificacion.Value))
                     {
                         loUltimaPlanificacion = loUltimaPlanificacion.Value
                             .StartOfWeek(DayOfWeek.Monday)
