@@ -105,7 +105,7 @@ namespace brinoria.listados.Listados
             // remaining row has a cost in one comparable currency.
             foreach (DataRow dr in ldtRef2.Select("moneda <> '" + _lcMonedaDefecto + "'"))
             {
-                dr["costemon"] = _Convertir_Importe_Moneda(typeof(Divisa), Convert.ToDecimal(dr["coste"]), _lcMonedaDefecto, EW_GLOBAL._Moneda._Codigo);
+                dr["costemon"] = Divisa._Convertir_Importe_Moneda(Convert.ToDecimal(dr["coste"]), _lcMonedaDefecto, EW_GLOBAL._Moneda._Codigo);
             }
             #endregion
 

@@ -305,7 +305,7 @@ namespace brinoria.listados.Listados
 
             // When printing, every row starts selected; for other actions the selection starts
             // from the printed flag.
-            return string.Format("SELECT {4} as CheckSelec, {0} {1} {2} {3} ", sqlColumnas, sqlFrom, sqlWhere, groupBy,  _Accion == _AccionMasiva.ImprimirDocumento ?  DB.SQLTrue() : impresoColumn);
+            return string.Format("SELECT {4} as CheckSelec, {0} {1} {2} {3} ", sqlColumnas, sqlFrom, sqlWhere, groupBy,  _Accion == Accion.Imprimir ?  DB.SQLTrue() : impresoColumn);
         }
 
         public override void _SetVisibilityColumns(List<string> toListColumsNoVisibles = null)

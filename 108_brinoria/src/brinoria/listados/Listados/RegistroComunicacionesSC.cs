@@ -415,7 +415,7 @@ namespace brinoria.listados.Listados
                 else if (valorCombo == "Sage Expenses")
                     filtro = string.Format(" AND sinc.servicio = {0}", (int)TipoServicioSage.SageExpenses);
                 else if (valorCombo == "Servicios cloud")
-                    filtro = string.Format(" AND sinc.servicio = {0}", (int)TipoServicioSage.ServicioCloud);
+                    filtro = string.Format(" AND sinc.servicio = {0}", (int)TipoServicioSage.ServicioSXP);
             }
             return filtro;
         }

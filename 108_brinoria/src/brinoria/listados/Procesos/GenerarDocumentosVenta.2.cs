@@ -167,7 +167,7 @@ namespace brinoria.listados.Procesos
 
             _SQLC += _Fecha;
 
-            if (_TipoPlantillasGenDoc == TipoPlantillasGenDoc.ConPlanificaciones || _TipoPlantillasGenDoc == TipoPlantillasGenDoc.Todas)
+            if (_TipoPlantillasGenDoc == TipoPlantillasGenDoc.ConPlanificacionesPendientes || _TipoPlantillasGenDoc == TipoPlantillasGenDoc.Todas)
             {
                 // Only schedules with estado 0 for the current company are taken, one row per
                 // pending schedule and linked customer. A template with no customers still gives
