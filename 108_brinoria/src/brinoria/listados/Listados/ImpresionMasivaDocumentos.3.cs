@@ -34,31 +34,31 @@ namespace brinoria.listados.Listados
             switch (_TipoDocumento)
             {
                 case eTipoDocumento.AlbaranVenta:
-                    loDocPrintConfig = new brinoria.docventatpv.obveVanTPV()._DocPrint;
+                    loDocPrintConfig = (DocPrint)new brinoria.docventatpv.obveVanTPV()._DocPrint;
                     lcCampoClienteProveedor = "CLIENTE";
                     lcTipoDocumentos = "albaranes de venta";
 
                     break;
                 case eTipoDocumento.Ticket:
-                    loDocPrintConfig = new brinoria.docventatpv.obveVanTPV()._DocPrint;
+                    loDocPrintConfig = (DocPrint)new brinoria.docventatpv.obveVanTPV()._DocPrint;
                     lcCampoClienteProveedor = "CLIENTE";
                     lcTipoDocumentos = "tickets de venta";
 
                     break;
                 case eTipoDocumento.PedidoVenta:
-                    loDocPrintConfig = new brinoria.docsven.obveVanPED()._DocPrint;
+                    loDocPrintConfig = (DocPrint)new brinoria.docsven.obveVanPED()._DocPrint;
                     lcCampoClienteProveedor = "CLIENTE";
                     lcTipoDocumentos = "pedidos de venta";
 
                     break;
                 case eTipoDocumento.PresupuestoVenta:
-                    loDocPrintConfig = new brinoria.docsven.obveVanPRESUP()._DocPrint;
+                    loDocPrintConfig = (DocPrint)new brinoria.docsven.obveVanPRESUP()._DocPrint;
                     lcCampoClienteProveedor = "CLIENTE";
                     lcTipoDocumentos = "presupuestos de venta";
 
                     break;
                 case eTipoDocumento.DepositoVenta:
-                    loDocPrintConfig = new brinoria.docsven.obveVanDEPOSITO()._DocPrint;
+                    loDocPrintConfig = (DocPrint)new brinoria.docsven.obveVanDEPOSITO()._DocPrint;
                     lcCampoClienteProveedor = "CLIENTE";
                     lcTipoDocumentos = "depósitos de venta";
 
@@ -74,31 +74,31 @@ namespace brinoria.listados.Listados
 
                     break;
                 case eTipoDocumento.AlbaranCompra:
-                    loDocPrintConfig = new brinoria.docscompra.ewDocCompraALBARAN()._DocPrint;
+                    loDocPrintConfig = (DocPrint)new brinoria.docscompra.ewDocCompraALBARAN()._DocPrint;
                     lcCampoClienteProveedor = "PROVEEDOR";
                     lcTipoDocumentos = "albaranes de compra";
 
                     break;
                 case eTipoDocumento.FacturaCompra:
-                    loDocPrintConfig = new brinoria.docscompra.ewDocCompraFACTURA()._DocPrint;
+                    loDocPrintConfig = (DocPrint)new brinoria.docscompra.ewDocCompraFACTURA()._DocPrint;
                     lcCampoClienteProveedor = "PROVEEDOR";
                     lcTipoDocumentos = "facturas de compra";
 
                     break;
                 case eTipoDocumento.PedidoCompra:
-                    loDocPrintConfig = new brinoria.docscompra.ewDocCompraPEDIDO()._DocPrint;
+                    loDocPrintConfig = (DocPrint)new brinoria.docscompra.ewDocCompraPEDIDO()._DocPrint;
                     lcCampoClienteProveedor = "PROVEEDOR";
                     lcTipoDocumentos = "pedidos de compra";
 
                     break;
                 case eTipoDocumento.PropuestaCompra:
-                    loDocPrintConfig = new brinoria.docscompra.ewDocCompraPROPUESTA()._DocPrint;
+                    loDocPrintConfig = (DocPrint)new brinoria.docscompra.ewDocCompraPROPUESTA()._DocPrint;
                     lcCampoClienteProveedor = "PROVEEDOR";
                     lcTipoDocumentos = "propuestas de compra";
 
                     break;
                 case eTipoDocumento.DepositoCompra:
-                    loDocPrintConfig = new brinoria.docscompra.ewDocCompraDEPOSITO()._DocPrint;
+                    loDocPrintConfig = (DocPrint)new brinoria.docscompra.ewDocCompraDEPOSITO()._DocPrint;
                     lcCampoClienteProveedor = "PROVEEDOR";
                     lcTipoDocumentos = "depósitos de compra";
 
@@ -107,7 +107,7 @@ namespace brinoria.listados.Listados
                 // Unlisted document types fall back to sales delivery notes, with the same
                 // configuration and labels as the first case.
                 default:
-                    loDocPrintConfig = new brinoria.docventatpv.obveVanTPV()._DocPrint;
+                    loDocPrintConfig = (DocPrint)new brinoria.docventatpv.obveVanTPV()._DocPrint;
                     lcCampoClienteProveedor = "CLIENTE";
                     lcTipoDocumentos = "albaranes de venta";
 

@@ -524,9 +524,9 @@ namespace brinoria.listados.Listados
                                 // in the price lookup are driven by the units column even when the
                                 // line is sold by boxes or weight.
                                 Dictionary<string, object> loDatosPrecio = axArticulo._Precio(tcCliente: tcCodigoCliente
-                                    , tdtFecha: DateTime.Today, tcDivisa: trRow.Field<string>("codigo_divisa")
-                                    , tnUnidades: trRow.Field<decimal>("unidades")
-                                    , tnCantidad: trRow.Field<decimal>("unidades")
+                                    , tdFecha: DateTime.Today, tcDivisa: trRow.Field<string>("codigo_divisa")
+                                    , tnUniMin: trRow.Field<decimal>("unidades")
+                                    , tnUniMax: trRow.Field<decimal>("unidades")
                                     , tcTarifa: tcTarifa);
 
                                 // An empty result from the price lookup zeroes price and both

@@ -216,11 +216,10 @@ namespace brinoria.listados.Listados
                         if (nUdsRegularizacion != 0)
                         {
                             StockAlbRegulari.ArticuloStockAlbRegulari artAlbaRegulari = new StockAlbRegulari.ArticuloStockAlbRegulari(albaRegulari);
-                            artAlbaRegulari._Add(articulo: Convert.ToString(trRow["articulo"])
-                                , IVA: 0
-                                , talla: Convert.ToString(trRow["talla"])
-                                , color: Convert.ToString(trRow["color"])
-                                , precio: 0, precio_corr: 0);
+                            artAlbaRegulari._Add(tcArticulo: Convert.ToString(trRow["articulo"])
+                                , tnUnidades: 0
+                                , tcTalla: Convert.ToString(trRow["talla"])
+                                , tcColor: Convert.ToString(trRow["color"]));
                             artAlbaRegulari._NombreArticulo = Convert.ToString(trRow["nombre_articulo"]);
 
                             // The listing's cost option and the note line's valuation use

@@ -125,8 +125,8 @@ namespace brinoria.listados.Listados {
             }
             // Adds one subtotal row per salesperson plus a final total; the page-break step below
             // depends on that row layout.
-            dtTable = dtTableListado.__Agrupar(listaOrden: new List<string>() { "codigo", "nombre_vendedor" }, nombreTotalGrupo: "",
-                calcularTotalFinal: true, calcularTotalPorGrupos: true, niveles: 1, columnasCalcValor: (IList<string>)columnasCalcValores);
+            dtTable = brinoria.listados.Clases.ExtensionesListados.__Agrupar(dtTableListado, new List<string>() { "codigo", "nombre_vendedor" }, "",
+                columnasCalcValores, true, true, 1);
 
             #region Salto de pagina
 
