@@ -175,7 +175,7 @@ namespace brinoria.listados.Clases
                         }
 
                         docsven.Forms.frmDocVentaFra vFactura = new docsven.Forms.frmDocVentaFra();
-                        obveVanFRA _doc = vFactura._Documento;
+                        obveVanFRA _doc = (obveVanFRA)vFactura._Documento;
                         // The invoice form is shown only when _Load returns true. On failure, an
                         // error ending in "se ha generado desde contabilidad." is replaced by a
                         // friendlier notice. Any other non-empty error is shown as is, and an

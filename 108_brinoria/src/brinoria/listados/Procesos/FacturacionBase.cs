@@ -1177,20 +1177,20 @@ namespace brinoria.listados.Procesos
         {
             switch (_PrintOpciones._CopiasImprimir)
             {
-                case ewDocPrintExtensions.tipoImpresionCopias.SegunFicha:
+                case 0: // según ficha
                     toImpFact._DocPrint._Numero_Copias = _PrintOpciones._NumeroCopiasEmpresa +
                         toImpFact._Cabecera._oCliente._ImprimirCopiasFRA + _PrintOpciones._NumeroCopiasActual;
                     break;
 
-                case ewDocPrintExtensions.tipoImpresionCopias.SegunEmpresa:
+                case 1: // según empresa
                     toImpFact._DocPrint._Numero_Copias = _PrintOpciones._NumeroCopiasEmpresa;
                     break;
 
-                case ewDocPrintExtensions.tipoImpresionCopias.SegunCliente:
+                case 2: // según cliente
                     toImpFact._DocPrint._Numero_Copias = toImpFact._Cabecera._oCliente._ImprimirCopiasFRA;
                     break;
 
-                case ewDocPrintExtensions.tipoImpresionCopias.ElegidoEnConfiguracion:
+                case 3: // elegido en configuración
                     toImpFact._DocPrint._Numero_Copias = _PrintOpciones._NumeroCopiasActual;
                     break;
             }
