@@ -3209,5 +3209,649 @@ namespace brinoria.images.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+
+        public static System.Drawing.Bitmap Asiento_32x32 {
+            get {
+                object obj = ResourceManager.GetObject("Asiento_32x32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Asiento_32x32_Disabled {
+            get {
+                object obj = ResourceManager.GetObject("Asiento_32x32_Disabled", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap BankFeeds_24x24 {
+            get {
+                object obj = ResourceManager.GetObject("BankFeeds_24x24", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap BorrarUltLin_16_ {
+            get {
+                object obj = ResourceManager.GetObject("BorrarUltLin_16_", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap DescuentoLineal_48x48 {
+            get {
+                object obj = ResourceManager.GetObject("DescuentoLineal_48x48", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Go_Next_16 {
+            get {
+                object obj = ResourceManager.GetObject("Go_Next_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Ordenante_24x24 {
+            get {
+                object obj = ResourceManager.GetObject("Ordenante_24x24", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Perfil_Guardar {
+            get {
+                object obj = ResourceManager.GetObject("Perfil_Guardar", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap SageAssitant_Icon_Main_60x60 {
+            get {
+                object obj = ResourceManager.GetObject("SageAssitant_Icon_Main_60x60", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap _16_calculator {
+            get {
+                object obj = ResourceManager.GetObject("_16_calculator", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap accounts_Tree {
+            get {
+                object obj = ResourceManager.GetObject("accounts_Tree", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap activar {
+            get {
+                object obj = ResourceManager.GetObject("activar", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap activar_deshabilitado {
+            get {
+                object obj = ResourceManager.GetObject("activar_deshabilitado", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap activar_prueba {
+            get {
+                object obj = ResourceManager.GetObject("activar_prueba", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap administrative_centers {
+            get {
+                object obj = ResourceManager.GetObject("administrative_centers", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap asistencia_remota30x30 {
+            get {
+                object obj = ResourceManager.GetObject("asistencia_remota30x30", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap brands {
+            get {
+                object obj = ResourceManager.GetObject("brands", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap cash_count_union {
+            get {
+                object obj = ResourceManager.GetObject("cash_count_union", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap categories {
+            get {
+                object obj = ResourceManager.GetObject("categories", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap centro_conocimiento30x30 {
+            get {
+                object obj = ResourceManager.GetObject("centro_conocimiento30x30", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap chemical_black_on_transparent_icon30x30 {
+            get {
+                object obj = ResourceManager.GetObject("chemical_black_on_transparent_icon30x30", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap classes {
+            get {
+                object obj = ResourceManager.GetObject("classes", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap creditcard_black_white {
+            get {
+                object obj = ResourceManager.GetObject("creditcard_black_white", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap debt_ticket {
+            get {
+                object obj = ResourceManager.GetObject("debt_ticket", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap desactivar {
+            get {
+                object obj = ResourceManager.GetObject("desactivar", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap desactivar_prueba {
+            get {
+                object obj = ResourceManager.GetObject("desactivar_prueba", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap design_change {
+            get {
+                object obj = ResourceManager.GetObject("design_change", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap desplazar_derecha {
+            get {
+                object obj = ResourceManager.GetObject("desplazar_derecha", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap desplazar_izquierda {
+            get {
+                object obj = ResourceManager.GetObject("desplazar_izquierda", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap doc_comments_blue {
+            get {
+                object obj = ResourceManager.GetObject("doc_comments_blue", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap doc_incluir_articulos_a_cero {
+            get {
+                object obj = ResourceManager.GetObject("doc_incluir_articulos_a_cero", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap doc_lectura_automatica {
+            get {
+                object obj = ResourceManager.GetObject("doc_lectura_automatica", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap editar_tipo {
+            get {
+                object obj = ResourceManager.GetObject("editar_tipo", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Icon error_icon {
+            get {
+                object obj = ResourceManager.GetObject("error_icon", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap evisor {
+            get {
+                object obj = ResourceManager.GetObject("evisor", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap expand {
+            get {
+                object obj = ResourceManager.GetObject("expand", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap export_16 {
+            get {
+                object obj = ResourceManager.GetObject("export_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap exportr_doc_36 {
+            get {
+                object obj = ResourceManager.GetObject("exportr_doc_36", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap grabaciones {
+            get {
+                object obj = ResourceManager.GetObject("grabaciones", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap grad_cap {
+            get {
+                object obj = ResourceManager.GetObject("grad_cap", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap graphic_filter {
+            get {
+                object obj = ResourceManager.GetObject("graphic_filter", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap icon_add {
+            get {
+                object obj = ResourceManager.GetObject("icon_add", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap icon_add_2x {
+            get {
+                object obj = ResourceManager.GetObject("icon_add_2x", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap icon_arrow_down_16 {
+            get {
+                object obj = ResourceManager.GetObject("icon_arrow_down_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap icon_arrow_up_16 {
+            get {
+                object obj = ResourceManager.GetObject("icon_arrow_up_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap icon_columns_2x {
+            get {
+                object obj = ResourceManager.GetObject("icon_columns_2x", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap icon_down_16_white {
+            get {
+                object obj = ResourceManager.GetObject("icon_down_16_white", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap icon_filter_16_white {
+            get {
+                object obj = ResourceManager.GetObject("icon_filter_16_white", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap icon_no_filter_16 {
+            get {
+                object obj = ResourceManager.GetObject("icon_no_filter_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap icon_no_filters_16 {
+            get {
+                object obj = ResourceManager.GetObject("icon_no_filters_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap icon_refresh_2x {
+            get {
+                object obj = ResourceManager.GetObject("icon_refresh_2x", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap info {
+            get {
+                object obj = ResourceManager.GetObject("info", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap list_analizar_enter_24x24 {
+            get {
+                object obj = ResourceManager.GetObject("list_analizar_enter_24x24", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap list_analizar_expresion_36x36 {
+            get {
+                object obj = ResourceManager.GetObject("list_analizar_expresion_36x36", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap list_analizar_fondo_36x36 {
+            get {
+                object obj = ResourceManager.GetObject("list_analizar_fondo_36x36", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap list_btn_help_18x18 {
+            get {
+                object obj = ResourceManager.GetObject("list_btn_help_18x18", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap list_colorpicker_50x25 {
+            get {
+                object obj = ResourceManager.GetObject("list_colorpicker_50x25", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap list_colorpicker_font_50x25 {
+            get {
+                object obj = ResourceManager.GetObject("list_colorpicker_font_50x25", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap list_mostrar_filas_36x36 {
+            get {
+                object obj = ResourceManager.GetObject("list_mostrar_filas_36x36", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap list_oper {
+            get {
+                object obj = ResourceManager.GetObject("list_oper", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap log_file_icon {
+            get {
+                object obj = ResourceManager.GetObject("log_file_icon", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap log_file_icon_disabled {
+            get {
+                object obj = ResourceManager.GetObject("log_file_icon_disabled", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap mant_list_16 {
+            get {
+                object obj = ResourceManager.GetObject("mant_list_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap move_first {
+            get {
+                object obj = ResourceManager.GetObject("move_first", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap move_last {
+            get {
+                object obj = ResourceManager.GetObject("move_last", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap move_next {
+            get {
+                object obj = ResourceManager.GetObject("move_next", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap move_previous {
+            get {
+                object obj = ResourceManager.GetObject("move_previous", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap new_function {
+            get {
+                object obj = ResourceManager.GetObject("new_function", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap sage_city30x30 {
+            get {
+                object obj = ResourceManager.GetObject("sage_city30x30", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap sage_sugerencias30x30 {
+            get {
+                object obj = ResourceManager.GetObject("sage_sugerencias30x30", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap sello_Autofactura {
+            get {
+                object obj = ResourceManager.GetObject("sello_Autofactura", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap sello_aceptado {
+            get {
+                object obj = ResourceManager.GetObject("sello_aceptado", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap sello_aparcado {
+            get {
+                object obj = ResourceManager.GetObject("sello_aparcado", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap sello_traspasado {
+            get {
+                object obj = ResourceManager.GetObject("sello_traspasado", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap sign_scan {
+            get {
+                object obj = ResourceManager.GetObject("sign_scan", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap skype_32 {
+            get {
+                object obj = ResourceManager.GetObject("skype_32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap skype_gray_32 {
+            get {
+                object obj = ResourceManager.GetObject("skype_gray_32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap some_payments {
+            get {
+                object obj = ResourceManager.GetObject("some_payments", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap some_receipts {
+            get {
+                object obj = ResourceManager.GetObject("some_receipts", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap stamp_finished {
+            get {
+                object obj = ResourceManager.GetObject("stamp_finished", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap user_control {
+            get {
+                object obj = ResourceManager.GetObject("user_control", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap user_delete_16 {
+            get {
+                object obj = ResourceManager.GetObject("user_delete_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap user_gauge_16 {
+            get {
+                object obj = ResourceManager.GetObject("user_gauge_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap user_list_access_16 {
+            get {
+                object obj = ResourceManager.GetObject("user_list_access_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap user_new_16 {
+            get {
+                object obj = ResourceManager.GetObject("user_new_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap user_password_16 {
+            get {
+                object obj = ResourceManager.GetObject("user_password_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap user_screen_desktop_16 {
+            get {
+                object obj = ResourceManager.GetObject("user_screen_desktop_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap user_special_access_16 {
+            get {
+                object obj = ResourceManager.GetObject("user_special_access_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap user_usability {
+            get {
+                object obj = ResourceManager.GetObject("user_usability", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap widget_graphic_no_configure {
+            get {
+                object obj = ResourceManager.GetObject("widget_graphic_no_configure", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap widget_report_no_configure {
+            get {
+                object obj = ResourceManager.GetObject("widget_report_no_configure", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap working_animated4 {
+            get {
+                object obj = ResourceManager.GetObject("working_animated4", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

@@ -3,6 +3,7 @@ using brinoria.@db;
 using brinoria.@global;
 using brinoria.formul;
 using brinoria.functions;
+using brinoria.images.Clases;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.reports;
