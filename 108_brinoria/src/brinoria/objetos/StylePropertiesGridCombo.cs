@@ -12,7 +12,7 @@ namespace brinoria.objetos
         /// Control this style belongs to, kept as object so no specific control type is required;
         /// stored as given, with no null check.
         /// </summary>
-        private object _oControl = null;
+        private dynamic _oControl = null;
 
         public bool tenimFoco = false;
 

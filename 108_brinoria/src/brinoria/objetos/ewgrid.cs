@@ -787,7 +787,7 @@ namespace brinoria.objetos
     /// <param name="lcReportTitle">El título que se mostrará en el report de brinoria.reports</param>
     public virtual void _ShowPrint(string lcReportTitle)
     {
-      btImprimir loPrinterButton = new btImprimir();
+      brinoria.botones.Clases.btImprimir loPrinterButton = new brinoria.botones.Clases.btImprimir();
 
       //Configuración básica
       loPrinterButton._Title = loPrinterButton._TitlePreview = lcReportTitle;
@@ -807,7 +807,7 @@ namespace brinoria.objetos
       _Destroy(loPrinterButton);
     }
 
-    private void _Destroy(btImprimir loPrinterButton)
+    private void _Destroy(brinoria.botones.Clases.btImprimir loPrinterButton)
     {
       FUNCTIONS._DisposeDatatable(loPrinterButton._DataTable);
       loPrinterButton._DataTable = null;
@@ -913,7 +913,7 @@ namespace brinoria.objetos
     /// </summary>
     /// <param name="toPrinterButton">El btImprimir a configurar</param>
     /// <returns>El btImprimir configurado</returns>
-    protected virtual btImprimir _ConfigurePrint(btImprimir toPrinterButton)
+    protected virtual brinoria.botones.Clases.btImprimir _ConfigurePrint(brinoria.botones.Clases.btImprimir toPrinterButton)
     {
       toPrinterButton._FieldNameOnAutosizeForze = "";
       toPrinterButton._Modulo = "";
@@ -958,7 +958,7 @@ namespace brinoria.objetos
       return _onPrintBefore(ref toDt, toAction);
     }
 
-    public delegate bool _BeforeWindowPrintHandler(ref btImprimir toPrintButton);
+    public delegate bool _BeforeWindowPrintHandler(ref brinoria.botones.Clases.btImprimir toPrintButton);
 
     public event ewgrid._BeforeWindowPrintHandler _BeforeWindowPrint;
 

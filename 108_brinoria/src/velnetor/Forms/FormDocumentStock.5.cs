@@ -11,6 +11,7 @@ using brinoria.sql;
 using velnetor;
 using System.Data;
 using System.Windows.Forms;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 
 namespace velnetor.Forms

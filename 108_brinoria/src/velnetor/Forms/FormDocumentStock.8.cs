@@ -28,6 +28,7 @@ using brinoria.tickets;
 using brinoria.tipos;
 using brinoria.utilidades;
 using brinoria.v5_2;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace velnetor.Forms
 {

@@ -12,6 +12,7 @@ using System.Drawing;
 using brinoria.txtbox.UserControls;
 using System.Windows.Forms;
 using brinoria.ewbase.Clases;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace velnetor.Forms
 {

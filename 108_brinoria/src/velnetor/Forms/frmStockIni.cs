@@ -17,6 +17,7 @@ using brinoria.interficies;
 using brinoria.display;
 using brinoria.formul;
 using static velnetor.Funciones.StocksFunciones;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace velnetor.Forms
 {

@@ -15,6 +15,7 @@ using brinoria.db;
 using brinoria.enumerations;
 using brinoria.botones.UserControls;
 using brinoria.txtbox.UserControls;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace velnetor.Forms
 {

@@ -37,6 +37,7 @@ using ServicioFirma.Interfaces;
 using static CallaBex.S50.Modelos.ModelosFiscalLibros.RespuestaFacturaBase;
 using ILibro = CallaBex.S50.Modelos.Interficies.ILibro;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace CallaBex.S50.Modelos
 {

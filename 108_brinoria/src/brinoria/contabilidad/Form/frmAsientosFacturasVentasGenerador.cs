@@ -10,6 +10,7 @@ using brinoria.objetos;
 using brinoria.cliente;
 using brinoria.usuario;
 using brinoria.contabilidad;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace brinoria.contabilidad.Form
 {

@@ -17,6 +17,7 @@ using sage._50.Clases;
 using CallaBex.S50.Addons;
 using brinoria.functions.Clases.DiccionariosLoader;
 using brinoria.interficies;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace sage._50.Forms
 {

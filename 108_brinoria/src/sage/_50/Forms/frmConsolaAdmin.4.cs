@@ -23,6 +23,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Sage.DorneNo.Connector.OnPremise.BizRules.Helpers;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace sage._50.Forms
 {

@@ -17,6 +17,7 @@ using brinoria.srvcon;
 using brinoria.usuario;
 using CallaBex.S50.TalteTix.Negocio;
 using CallaBex.S50.TalteTix.DataAccess;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace sage._50.Forms
 {

@@ -16,6 +16,7 @@ using brinoria.objetos;
 using brinoria.db;
 using CallaBex.S50.Addons;
 using static sage._50.CambioAnchuraCampos;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace sage._50.UserControls
 {

@@ -23,6 +23,7 @@ using brinoria.objetos;
 using brinoria.objetos.BaseDatos;
 using brinoria.objetos.UserControls;
 using static brinoria.reports.Report;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace CallaBex.S50.Modelos.Forms
 {

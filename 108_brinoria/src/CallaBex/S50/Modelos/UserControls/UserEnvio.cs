@@ -22,6 +22,7 @@ using brinoria.images.Properties;
 using brinoria.descriptivos.tab.clases;
 using brinoria.@static;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace CallaBex.S50.Modelos.UserControls
 {    

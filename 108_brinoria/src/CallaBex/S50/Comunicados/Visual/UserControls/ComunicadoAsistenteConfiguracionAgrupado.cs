@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using static CallaBex.S50.Comunicados.Visual.UserControls.ComunicadoAsistenteConfiguracion;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace CallaBex.S50.Comunicados.Visual.UserControls
 {

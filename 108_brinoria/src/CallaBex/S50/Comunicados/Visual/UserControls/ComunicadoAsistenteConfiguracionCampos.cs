@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using static CallaBex.S50.Comunicados.Visual.UserControls.ComunicadoAsistenteConfiguracion;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 
 namespace CallaBex.S50.Comunicados.Visual.UserControls

@@ -23,6 +23,7 @@ using brinoria.objetos;
 using CallaBex.S50.Comunicados.Negocio.Clases;
 using brinoria.drivers.MAP;
 using brinoria.listados.Propiedades;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace CallaBex.S50.Comunicados.Visual.UserControls
 {

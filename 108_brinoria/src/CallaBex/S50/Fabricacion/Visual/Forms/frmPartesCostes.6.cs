@@ -16,6 +16,7 @@ using CallaBex.S50.Fabricacion.Datos;
 using brinoria.narsoft;
 using brinoria.ewbase;
 using brinoria.ewbase.UserControls.EwDateRange;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 #endregion
 

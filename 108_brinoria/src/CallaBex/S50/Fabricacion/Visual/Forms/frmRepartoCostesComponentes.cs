@@ -3,6 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using CallaBex.S50.Fabricacion.Negocio.Clases;
 using brinoria.ewbase;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace CallaBex.S50.Fabricacion.Visual.Forms
 {

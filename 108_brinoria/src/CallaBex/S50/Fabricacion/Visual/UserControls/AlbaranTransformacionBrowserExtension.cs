@@ -11,6 +11,7 @@ using brinoria.formul.util;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace CallaBex.S50.Fabricacion.Visual.UserControls
 {
