@@ -13,7 +13,7 @@ namespace brinoria.botones
 {
     public partial class btAlbaVenta : ewbutton, IObjetoDocumento
     {
-        public delegate void _Click_Before_Handler(ref CancelEventArgs e);
+        public delegate void _Click_Before_Handler(ref bool tlOk);
         public event _Click_Before_Handler _Click_Before;
 
         public delegate void _Click_After_Handler();

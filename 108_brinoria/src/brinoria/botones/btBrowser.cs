@@ -14,6 +14,7 @@ using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Windows.Forms;
+using Browser = brinoria.formul.Clases.Browser;
 
 namespace brinoria.botones
 {
@@ -24,7 +25,7 @@ namespace brinoria.botones
     [Serializable]
     public class btBrowser : ewbutton
     {
-        private object _oDocumento;
+        private dynamic _oDocumento;
 
         private string _cCondicionAutomatica = "";
         private bool _bCondicionAutomaticaActiva;
@@ -37,7 +38,7 @@ namespace brinoria.botones
         [Localizable(false)]
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public object _Documento
+        public dynamic _Documento
         {
             get => _oDocumento;
             set
