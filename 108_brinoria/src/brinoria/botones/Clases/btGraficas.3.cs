@@ -62,5 +62,60 @@ namespace brinoria.botones.Clases
                 _SetDefaultValues(tcNombreFiltro, loConfigFiltro);
             }
         }
+
+        /// <summary>
+        /// Método de control para obtener del documento el dato del campo indicado: los de la
+        /// cabecera (cliente, proveedor, vendedor, almacén, obra, serie, ruta del cliente) o los
+        /// del artículo de la línea seleccionada (artículo, marca, familia, subfamilia). Devuelve si
+        /// hay dato.
+        /// </summary>
+        private bool CtrlMethod_Obtener_Datos(eCampos teCampo, ref string tcContenido)
+        {
+            tcContenido = "";
+            object loCabecera = ValorPropiedad(_oDocumento, "_Cabecera");
+            object loValor = null;
+            switch (teCampo)
+            {
+                case eCampos.Cliente: loValor = ValorPropiedad(loCabecera, "_Cliente"); break;
+                case eCampos.Proveedor: loValor = ValorPropiedad(loCabecera, "_Proveedor"); break;
+                case eCampos.Vendedor: loValor = ValorPropiedad(loCabecera, "_Vendedor"); break;
+                case eCampos.Almacen: loValor = ValorPropiedad(loCabecera, "_Almacen"); break;
+                case eCampos.Obra: loValor = ValorPropiedad(loCabecera, "_Obra"); break;
+                case eCampos.Letra: loValor = ValorPropiedad(_oDocumento, "_Letra"); break;
+                case eCampos.Ruta:
+                    string lcCliente = Convert.ToString(ValorPropiedad(loCabecera, "_Cliente"));
+                    if (!string.IsNullOrWhiteSpace(lcCliente))
+                        loValor = new brinoria.cliente.Cliente(lcCliente)._Campo("ruta");
+                    break;
+                default:
+                    // Article fields come from the line selected in the articles grid.
+                    string lcArticulo = "";
+                    if (_lGridPresente && _oGridArt._Grid.CurrentRow != null)
+                        lcArticulo = Convert.ToString(ValorPropiedad(((dynamic)_oDocumento)._Lineas[_oGridArt._Grid.CurrentRow.Index], "_Articulo"));
+                    if (string.IsNullOrWhiteSpace(lcArticulo))
+                        break;
+                    if (teCampo == eCampos.Articulo)
+                        loValor = lcArticulo;
+                    else
+                    {
+                        brinoria.articulo.Articulo loArticulo = new brinoria.articulo.Articulo(lcArticulo);
+                        loValor = loArticulo._Campo(teCampo == eCampos.Marca ? "marca" : teCampo == eCampos.Familia ? "familia" : "subfamilia");
+                    }
+                    break;
+            }
+            tcContenido = Convert.ToString(loValor)?.Trim() ?? "";
+            return !string.IsNullOrWhiteSpace(tcContenido);
+        }
+
+        /// <summary>
+        /// Value of a public property, or null when the object or the property is missing (the
+        /// documents of sales and purchases do not carry the same fields).
+        /// </summary>
+        private static object ValorPropiedad(object toObjeto, string tcPropiedad)
+        {
+            if (toObjeto == null) return null;
+            System.Reflection.PropertyInfo loProp = toObjeto.GetType().GetProperty(tcPropiedad);
+            return loProp == null ? null : loProp.GetValue(toObjeto, null);
+        }
     }
 }

@@ -41,12 +41,13 @@ namespace brinoria.botones.Clases
         }
 
         /// <summary>
-        /// Purchase is 0 and sales is 1.
+        /// Purchase is 0 and sales is 1; FrmArticulo (no document grid found yet) is 2.
         /// </summary>
         private enum eTipoGrid : int
         {
             Compras = 0,
             Ventas = 1,
+            FrmArticulo = 2,
         }
 
         [TranslatedText("Seleccionar información")]

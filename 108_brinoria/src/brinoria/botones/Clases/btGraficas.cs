@@ -73,7 +73,7 @@ namespace brinoria.botones.Clases
 			get { return _lInformacionContextual; }
 			set { _lInformacionContextual = value; }
 		}
-        public Object _Documento
+        public dynamic _Documento
         {
             get { return _oDocumento; }
             set { _oDocumento = value; }
@@ -89,7 +89,7 @@ namespace brinoria.botones.Clases
 		private String _cNombreListado = "";
 		private bool _lInformacionContextual = false;
 		private System.Collections.Generic.Dictionary<string, Object> _dicDefaultValues = new System.Collections.Generic.Dictionary<string, Object>();
-        private object _oDocumento = null;
+        private dynamic _oDocumento = null;
         private object _oDocLinea = null;
 		private brinoria.objetos.UserControls.Mantegrid _oGridArt = default(brinoria.objetos.UserControls.Mantegrid);
 		private bool _lGridPresente = false;
@@ -164,7 +164,7 @@ namespace brinoria.botones.Clases
 					this._oForm._Listado.SubscribeValoresDefecto(this._NotifidorValores);
 					// A hidden access level ends the click without showing anything, yet still
 					// counts as a handled chart.
-					if (this._oForm._NivelAcceso == brinoria.Clases.Enumeraciones.eNivelAcceso.Ocultar)
+					if (this._oForm._NivelAcceso == brinoria.formul._TiposAccesosPantalla.Denegado)
 					{
 						return true;
 					}

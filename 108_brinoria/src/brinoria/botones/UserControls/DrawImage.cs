@@ -24,9 +24,9 @@ namespace brinoria.botones.UserControls
         {
             Rectangle clipRectangle = e.ClipRectangle;
             Graphics graphics = e.Graphics;
-            Color backColor = boto._PropiedadesDeEstilos._ColorClaroGrafica;
-            Color upColor = boto._PropiedadesDeEstilos._ColorOscuroGrafica;
-            Color penColor = boto._PropiedadesDeEstilos._ColorLiniaGrafica;
+            Color backColor = ((btNavegacionEstilosBase)boto._PropiedadesDeEstilos)._ColorClaroGrafica;
+            Color upColor = ((btNavegacionEstilosBase)boto._PropiedadesDeEstilos)._ColorOscuroGrafica;
+            Color penColor = ((btNavegacionEstilosBase)boto._PropiedadesDeEstilos)._ColorLiniaGrafica;
             if (!boto.Enabled)
             {
                 int grayValue = (int)(backColor.R * 0.3 + backColor.G * 0.59 + backColor.B * 0.11);
@@ -82,9 +82,9 @@ namespace brinoria.botones.UserControls
         {
             Rectangle clipRectangle = e.ClipRectangle;
             Graphics graphics = e.Graphics;
-            Color backColor = boto._PropiedadesDeEstilos._ColorClaroGrafica;
-            Color upColor = boto._PropiedadesDeEstilos._ColorOscuroGrafica;
-            Color penColor = boto._PropiedadesDeEstilos._ColorLiniaGrafica;
+            Color backColor = ((btNavegacionEstilosBase)boto._PropiedadesDeEstilos)._ColorClaroGrafica;
+            Color upColor = ((btNavegacionEstilosBase)boto._PropiedadesDeEstilos)._ColorOscuroGrafica;
+            Color penColor = ((btNavegacionEstilosBase)boto._PropiedadesDeEstilos)._ColorLiniaGrafica;
             if (!boto.Enabled)
             {
                 int grayValue = (int)(backColor.R * 0.3 + backColor.G * 0.59 + backColor.B * 0.11);
@@ -133,9 +133,9 @@ namespace brinoria.botones.UserControls
         {
             Rectangle clipRectangle = e.ClipRectangle;
             Graphics graphics = e.Graphics;
-            Color backColor = boto._PropiedadesDeEstilos._ColorClaroGrafica;
-            Color upColor = boto._PropiedadesDeEstilos._ColorOscuroGrafica;
-            Color penColor = boto._PropiedadesDeEstilos._ColorLiniaGrafica;
+            Color backColor = ((btNavegacionEstilosBase)boto._PropiedadesDeEstilos)._ColorClaroGrafica;
+            Color upColor = ((btNavegacionEstilosBase)boto._PropiedadesDeEstilos)._ColorOscuroGrafica;
+            Color penColor = ((btNavegacionEstilosBase)boto._PropiedadesDeEstilos)._ColorLiniaGrafica;
             if (!boto.Enabled)
             {
                 int grayValue = (int)(backColor.R * 0.3 + backColor.G * 0.59 + backColor.B * 0.11);
