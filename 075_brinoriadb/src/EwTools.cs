@@ -20,7 +20,15 @@ namespace brinoria.db
 			Procesando,
 			Llamando,
 			Volviendo,
-			Fin 
+			Fin,
+			// The names the core's callers trace with: an error line, and the English names of
+			// the start and end of a method.
+			Error,
+			Exception,
+			Execption = Exception,
+			start = Inicio,
+			Begin = Inicio,
+			End = Fin
 		}
 
 

@@ -176,7 +176,7 @@ namespace brinoria.objetos
                 {
                     tcClasseBase = _ClaseBase;
                 }
-                System.Xml.XmlNode lxvSubTemp = FUNCIONESESTILOS._Get_Aparence_Config(typeof(FUNCIONESESTILOS), _Control, _NombreEstilo, tcClasseBase);
+                System.Xml.XmlNode lxvSubTemp = FUNCIONESESTILOS._Get_Aparence_Config((object)_Control, _NombreEstilo, tcClasseBase);
                 // No entry for this class: the button and tab types fall back to the settings
                 // saved for ewbutton, and anything else has styles turned off.
                 if (lxvSubTemp == null)
@@ -184,7 +184,7 @@ namespace brinoria.objetos
                     if (_Control is btDocAceptar || _Control is btDocCancelar || _Control is btTabsMantes || _Control is brinoria.botones.UserControls.btNavegacionewbutton || _Control is ewtabcontrol)
                     {
 
-                        lxvSubTemp = FUNCIONESESTILOS._Get_Aparence_Config(typeof(FUNCIONESESTILOS), _Control, _NombreEstilo, "brinoria.objetos.ewbutton");
+                        lxvSubTemp = FUNCIONESESTILOS._Get_Aparence_Config((object)_Control, _NombreEstilo, "brinoria.objetos.ewbutton");
                         if (lxvSubTemp == null)
                         {
                             this._AplicarEstilos = false;

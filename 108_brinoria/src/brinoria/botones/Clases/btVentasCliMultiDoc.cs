@@ -4,6 +4,7 @@ using System.Drawing;
 using brinoria.docsven;
 using brinoria.docventatpv.Forms;
 using brinoria.images;
+using Properties = brinoria.images.Properties;
 using brinoria.objetos;
 
 namespace brinoria.botones.Clases

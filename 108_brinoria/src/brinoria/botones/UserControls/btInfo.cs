@@ -4,6 +4,7 @@ using System;
 using brinoria.ewbase.Clases;
 using System.ComponentModel;
 using System.Drawing;
+using Properties = brinoria.images.Properties;
 
 namespace brinoria.botones.UserControls
 {

@@ -39,8 +39,9 @@ namespace brinoria.objetos.UserControls
         /// <summary>
         /// Delegado para lanzar el evento _Row_New_After
         /// </summary>
-        /// <param name="tlInsertEnabled">Opcional, por defecto true</param>
-        public delegate void _Row_New_After_Handler(Mantegrid sender, bool tlInsertEnabled = true);
+        /// <param name="tdgvRowLastInsert">Fila insertada</param>
+        /// <param name="tlInsert">Si la fila se ha insertado en medio (y no añadido al final)</param>
+        public delegate void _Row_New_After_Handler(DataGridViewRow tdgvRowLastInsert, bool tlInsert);
         /// <summary>
         /// Define el evento del userControl Mantegrid para la inserción de una fila y después de que se efectue la inserción
         /// </summary>
@@ -49,8 +50,9 @@ namespace brinoria.objetos.UserControls
         /// <summary>
         /// Delegado para lanzar el evento _Row_Ok
         /// </summary>
-        /// <param name="tlMove">Opcional, por defecto true</param>
-        public delegate void _Row_Ok_Handler(Mantegrid sender, bool tlMove = true);
+        /// <param name="tdgvRowLastInsert">Fila a validar</param>
+        /// <param name="tlOk">El suscriptor lo pone a false si la fila no es válida</param>
+        public delegate void _Row_Ok_Handler(DataGridViewRow tdgvRowLastInsert, ref bool tlOk);
         /// <summary>
         /// Define el evento del userControl Mantegrid para la validación de una fila
         /// </summary>

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using brinoria.listados.Clases;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Linq;
+using Controles = brinoria.objetos;
 
 namespace brinoria.objetos.UserControls
 {

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using CI = brinoria.objetos;
 
 namespace brinoria.objetos.UserControls
 {
