@@ -377,8 +377,8 @@ namespace brinoria.objetos
       // Only reached when no balance is set, so from Procesar the last argument is always false.
       string tcMathOperation = _oewManteBalancePerdida._ProcesarCuentas(tcFormula, ref VariablesSaldo, !String.IsNullOrWhiteSpace(this.IdBalance));
       if (FUNCTIONS.ComputeMathString(tcMathOperation
-           , ref tcSalida
-           , ref tcError))
+           , out tcSalida
+           , out tcError))
       {
         return true;
       }

@@ -749,7 +749,7 @@ namespace brinoria.objetos
                     vllistaValores.Add("");
                 }
                 else if (vloExpre._Tipo == "DateTime" &&
-                    vloExpre._GetFilterComparation() ==
+                    (FrameFilter.FrameFilterDateComparations)vloExpre._GetFilterComparation() ==
                     FrameFilter.FrameFilterDateComparations.Igual &&
                     vloExpre._GetCheckBoxFilterState() == CheckState.Checked)
                 {

@@ -8,7 +8,6 @@ using brinoria.db;
 using brinoria.functions;
 using brinoria.formul;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.PowerPacks;
 
 namespace brinoria.objetos
 {
@@ -73,7 +72,7 @@ namespace brinoria.objetos
 
                 // Owner drawing is turned on only when both switches allow it and the button style
                 // is not Normal; otherwise the system draws the control and OnPaint is not called.
-                if (_AplicarEstilos && _PropiedadesDeEstilos._AplicarEstilos && _PropiedadesDeEstilos._EstiloDeBoton != TabAparienciaVisual.Normal)
+                if (_AplicarEstilos && _PropiedadesDeEstilos._AplicarEstilos && _PropiedadesDeEstilos._EstiloDeBoton != _EstilosDeBotones.Normal)
                 {
                     SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
                 }
@@ -103,7 +102,7 @@ namespace brinoria.objetos
                     
                     // Same condition as the _AplicarEstilos setter, applied once after the profile
                     // has loaded.
-                    if (_AplicarEstilos && _PropiedadesDeEstilos._AplicarEstilos && _PropiedadesDeEstilos._EstiloDeBoton != TabAparienciaVisual.Normal)
+                    if (_AplicarEstilos && _PropiedadesDeEstilos._AplicarEstilos && _PropiedadesDeEstilos._EstiloDeBoton != _EstilosDeBotones.Normal)
                     {
                         SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
                     }

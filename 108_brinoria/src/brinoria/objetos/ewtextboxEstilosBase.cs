@@ -1,4 +1,3 @@
-using Microsoft.OData.Edm.Building;
 using System;
 using log4net;
 using brinoria.@global;

@@ -1305,7 +1305,7 @@ namespace brinoria.objetos
                         // Formats are applied when a mask exists, or when the column is numeric
                         // with no mask type, in which case an empty format clears any previous
                         // one.
-                        if (!string.IsNullOrEmpty(lcMascara) || (loCol._IsNumeric && loCol._Mascara == MaskType.None))
+                        if (!string.IsNullOrEmpty(lcMascara) || (loCol._IsNumeric && loCol._Mascara == brinoria.formul.Clases.ColumnDefinition.TipoMascara.Ninguna))
                         {
                             this.Columns[loCol._Codigo].DefaultCellStyle.Format = lcMascara;
                         }

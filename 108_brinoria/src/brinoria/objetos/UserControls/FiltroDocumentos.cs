@@ -332,8 +332,8 @@ namespace brinoria.objetos.UserControls
 
         private void FiltroDocumentos_Resize(object sender, EventArgs e)
         {
-            // The height is remembered only while the collapse state is tocollapse.
-            if (this.collapsestate == CollapseEventArgs.state.tocollapse)
+            // The height is remembered only while the panel is expanded.
+            if (this.collapsestate == CollapseEventArgs.Expanded)
                 savedheight = this.Height;
         }
 
@@ -459,7 +459,7 @@ namespace brinoria.objetos.UserControls
         
         private int savedheight;
 
-        private CollapseEventArgs.state collapsestate;
+        private CollapseEventArgs collapsestate;
         private bool changingstate = false;
         
         private string _database;

@@ -229,7 +229,7 @@ namespace brinoria.objetos.UserControls
                 // earlier assignment.
                 _BrowColumn.Clear();
                 _ManteColumn.Clear();
-                foreach (KeyValuePair<string, ewCampoTRel> kvp in this._oManteTRel._ListDefCampos)
+                foreach (KeyValuePair<string, ewCampoTRel> kvp in ((dynamic)this._oManteTRel)._ListDefCampos)
                 {
                     if (kvp.Value._Browser != null)
                     {

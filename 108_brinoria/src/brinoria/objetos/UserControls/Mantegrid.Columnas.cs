@@ -47,6 +47,15 @@ namespace brinoria.objetos.UserControls
         }
 
         /// <summary>
+        /// Link cell whose address can also be typed: it edits in a text box (the web fields of
+        /// ewCamposAdicionales).
+        /// </summary>
+        public class DataGridViewLinkCell : System.Windows.Forms.DataGridViewLinkCell
+        {
+            public override Type EditType => typeof(DataGridViewTextBoxEditingControl);
+        }
+
+        /// <summary>
         /// Text cell that the screens put in their grids' editable text columns (pasted values).
         /// </summary>
         public class ewDataGridViewTextBoxPasteCell : DataGridViewTextBoxCell
