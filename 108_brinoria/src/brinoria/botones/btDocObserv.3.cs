@@ -66,5 +66,23 @@ namespace brinoria.botones
                 this._Documento._UpdateObservaciones(tcObservaciones);
             }
         }
+
+        /// <summary>
+        /// With full access the notes go to the document's header and are saved with the document.
+        /// An invoice not directly invoiced keeps its notes on its delivery notes, which are other
+        /// documents, so those are saved at once, as the read-only path does.
+        /// Written from its caller in btDocObserv.4.cs: no piece held it.
+        /// </summary>
+        private void actualizarObsDocAccesoTotal(string tcObservaciones, Dictionary<string, string> toDicObservAlbaranes)
+        {
+            bool llFactura = this._Documento._TipoDocumento == eTipoDocumento.FacturaVenta || this._Documento._TipoDocumento == eTipoDocumento.FacturaCompra;
+            if (llFactura && !this._Documento._Cabecera._FacturaDirecta && toDicObservAlbaranes != null && toDicObservAlbaranes.Count > 0)
+            {
+                this._Documento._UpdateObservaciones(toDicObservAlbaranes);
+                return;
+            }
+
+            this._Documento._Cabecera._Observacio = tcObservaciones;
+        }
     }
 }
