@@ -54,6 +54,14 @@ namespace brinoria.objetos
         private DataGridViewCellStyle _oCellStyleSinEstilos = null;
 
         /// <summary>
+        /// The cell style object those colours were read from: a designer that sets another
+        /// DefaultCellStyle brings new own colours.
+        /// </summary>
+        private DataGridViewCellStyle _oCellStyleOrigen = null;
+
+        private bool _bRatonEnCabecera = false;
+
+        /// <summary>
         /// Background the grid shows while styles are off.
         /// </summary>
         protected Color _oDefaultBackgroundColor;
@@ -348,8 +356,11 @@ namespace brinoria.objetos
 
             if (_bAplicarEstilos)
             {
-                if (_oCellStyleSinEstilos == null)
+                if (_oCellStyleSinEstilos == null || !ReferenceEquals(_oCellStyleOrigen, DefaultCellStyle))
+                {
                     _oCellStyleSinEstilos = DefaultCellStyle.Clone();
+                    _oCellStyleOrigen = DefaultCellStyle;
+                }
 
                 BackgroundColor = _oBackgroundColor;
                 DefaultCellStyle.BackColor = _oColorFondoCelda;
@@ -392,10 +403,7 @@ namespace brinoria.objetos
         {
             base.OnCreateControl();
             if (_bAplicarEstilos)
-            {
-                _oCellStyleSinEstilos = null;
                 _AplicarEstilo();
-            }
         }
 
         #endregion
@@ -433,9 +441,12 @@ namespace brinoria.objetos
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
-            // The movers paint the header under the mouse with the hover colours.
-            if (_PaintHeaders != null)
+            // The movers paint the header under the mouse with the hover colours, so the headers
+            // are repainted while the mouse is on them and once when it leaves them.
+            bool lbEnCabecera = (ColumnHeadersVisible && e.Y < ColumnHeadersHeight) || (RowHeadersVisible && e.X < RowHeadersWidth);
+            if (_PaintHeaders != null && (lbEnCabecera || _bRatonEnCabecera))
                 InvalidarCabeceras();
+            _bRatonEnCabecera = lbEnCabecera;
         }
 
         protected override void OnMouseLeave(EventArgs e)
