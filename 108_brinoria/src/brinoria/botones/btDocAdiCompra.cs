@@ -3,7 +3,6 @@ using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.netvfp;
 using brinoria.images;
-using Microsoft.Office.Interop.Word;
 using Microsoft.VisualBasic;
 
 namespace brinoria.botones
