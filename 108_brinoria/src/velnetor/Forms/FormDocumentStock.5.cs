@@ -6,6 +6,7 @@ using brinoria.interficies;
 using velnetor;
 using System.Data;
 using System.Windows.Forms;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 
 namespace velnetor.Forms

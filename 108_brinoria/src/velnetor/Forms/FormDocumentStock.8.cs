@@ -5,6 +5,7 @@ using brinoria.db;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.interficies;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace velnetor.Forms
 {

@@ -11,6 +11,8 @@ using System.Drawing;
 using brinoria.ewbase.Clases;
 using brinoria.interficies;
 using brinoria.formul;
+using static velnetor.Funciones.StocksFunciones;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace velnetor.Forms
 {
