@@ -351,7 +351,7 @@ namespace brinoria.functions
         /// faltan hasta la longitud ("430.5" con 8 dígitos da "43000005"). Una longitud 0 toma los
         /// dígitos de las cuentas de la empresa. Sin punto el código se devuelve tal cual.
         /// </summary>
-        public static string _Punto_Por_Ceros(string tcCodigo, int tnLongitud = 0)
+        public static string _Punto_Por_Ceros(this string tcCodigo, int tnLongitud = 0)
         {
             if (string.IsNullOrEmpty(tcCodigo))
                 return tcCodigo ?? "";

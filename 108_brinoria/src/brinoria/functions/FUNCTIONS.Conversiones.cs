@@ -28,7 +28,7 @@ namespace brinoria.functions
         /// Nombre con el que se guarda un color: el nombre si es de sistema o con nombre
         /// ("Control", "Red"), si no su valor HTML ("#1A2B3C").
         /// </summary>
-        public static string Color_To_Name(Color toColor)
+        public static string Color_To_Name(this Color toColor)
         {
             if (toColor.IsSystemColor || toColor.IsNamedColor || toColor.IsKnownColor)
                 return toColor.Name;
@@ -38,7 +38,7 @@ namespace brinoria.functions
         /// <summary>
         /// Color a partir de su nombre guardado: "#RRGGBB", "RGB(r,g,b)" o un nombre de color.
         /// </summary>
-        public static Color Name_To_Color(string tcNombre)
+        public static Color Name_To_Color(this string tcNombre)
         {
             string lcNombre = (tcNombre ?? "").Trim();
             if (lcNombre.Length == 0)
@@ -75,13 +75,13 @@ namespace brinoria.functions
         }
 
         /// <summary>Fuente en texto ("Segoe UI; 9pt; style=Bold").</summary>
-        public static string _Font_To_String(Font toFont)
+        public static string _Font_To_String(this Font toFont)
         {
             return toFont == null ? "" : new FontConverter().ConvertToInvariantString(toFont);
         }
 
         /// <summary>Fuente a partir de su texto guardado con <see cref="_Font_To_String"/>.</summary>
-        public static Font _String_To_Font(string tcFont)
+        public static Font _String_To_Font(this string tcFont)
         {
             if (string.IsNullOrWhiteSpace(tcFont))
                 return null;
@@ -131,10 +131,16 @@ namespace brinoria.functions
 
         #region Enumerados
 
+        /// <summary>El valor como texto: "" para null o DBNull.</summary>
+        public static string __StrValue(this object toValor)
+        {
+            return toValor == null || toValor is DBNull ? "" : Convert.ToString(toValor);
+        }
+
         /// <summary>
         /// Descripción de un valor de enumerado (su atributo Description o, si no tiene, su nombre).
         /// </summary>
-        public static string _GetEnumDescription(Enum toValor)
+        public static string _GetEnumDescription(this Enum toValor)
         {
             if (toValor == null)
                 return "";
@@ -149,7 +155,7 @@ namespace brinoria.functions
         /// Valor del enumerado cuya descripción (o nombre) es el texto dado; si ninguno coincide,
         /// el valor por defecto.
         /// </summary>
-        public static T _GetEnumFromDescription<T>(string tcDescripcion, T toDefecto) where T : struct
+        public static T _GetEnumFromDescription<T>(this string tcDescripcion, T toDefecto) where T : struct
         {
             string lcDescripcion = (tcDescripcion ?? "").Trim();
             foreach (T loValor in Enum.GetValues(typeof(T)))

@@ -485,10 +485,10 @@ namespace brinoria.objetos {
             DateTime tdFecha2;
             // Any periodicity other than Mensual uses the yearly interval.
             if (_ePeriodicidad == eTipoPeriodicidadReucida.Mensual) {
-                __Calcular_Intervalo_Fechas(fecha, eTipoPeriodicidad.mes, out tdFecha1, out tdFecha2);
+                fecha.__Calcular_Intervalo_Fechas(eTipoPeriodicidad.mes, out tdFecha1, out tdFecha2);
             }
             else {
-                __Calcular_Intervalo_Fechas(fecha, eTipoPeriodicidad.año, out tdFecha1, out tdFecha2);
+                fecha.__Calcular_Intervalo_Fechas(eTipoPeriodicidad.año, out tdFecha1, out tdFecha2);
             }
 
             // Earlier notes are only requested in annual mode with _Anteriores set to Si; monthly
@@ -550,10 +550,10 @@ namespace brinoria.objetos {
                 DateTime tdFecha1;
                 DateTime tdFecha2;
                 if (_ePeriodicidad == eTipoPeriodicidadReucida.Mensual) {
-                    __Calcular_Intervalo_Fechas(fecha, eTipoPeriodicidad.mes, out tdFecha1, out tdFecha2);
+                    fecha.__Calcular_Intervalo_Fechas(eTipoPeriodicidad.mes, out tdFecha1, out tdFecha2);
                 }
                 else {
-                    __Calcular_Intervalo_Fechas(fecha, eTipoPeriodicidad.año, out tdFecha1, out tdFecha2);
+                    fecha.__Calcular_Intervalo_Fechas(eTipoPeriodicidad.año, out tdFecha1, out tdFecha2);
                 }
 
                 decimal nValor = _Obtener_Resultado(tdFecha1, tdFecha2, (_ePeriodicidad == eTipoPeriodicidadReucida.Anual) && (_Anteriores == eSiNo.Si));
