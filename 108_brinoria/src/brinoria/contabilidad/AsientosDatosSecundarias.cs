@@ -982,7 +982,7 @@ namespace brinoria.contabilidad
                     // With "only defined levels" set, the code must be listed in the plan at the
                     // level being entered.
                     if (!CONTABILIDAD._ExisteNivelAnaliticoPlan
-                        (_PlanContable, (tcNivell == "1" ? CuentaSecundaria.NivelCuenta.NivelUno : CuentaSecundaria.NivelCuenta.NivelDos), tcSecundaria))
+                        (_PlanContable, (tcNivell == "1" ? CuentaSecundaria.NivelCuenta.Nivel1 : CuentaSecundaria.NivelCuenta.Nivel2), tcSecundaria))
                     {
                         if (llEmpresaCompleta)
                         {

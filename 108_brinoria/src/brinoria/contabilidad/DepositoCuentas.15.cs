@@ -384,7 +384,7 @@ namespace brinoria.contabilidad
                 {
                     ProcesarErroreExcepcion(errores, ex);
 
-                    _EstadoDeposito = (int)OcEstadoDepositoCuentas.Incorrecto;
+                    _EstadoDeposito = (int)Estado.ValidadoIncidencias;
                     // A failed load marks the filing as incorrect and clears any stored
                     // fingerprint.
                     _Huella = "";
@@ -418,17 +418,17 @@ namespace brinoria.contabilidad
 
                     if (hayErroresBloqueantes)
                     {
-                        _EstadoDeposito = (int)OcEstadoDepositoCuentas.Correcto;
+                        _EstadoDeposito = (int)Estado.Validado;
                     }
                     else
                     {
-                        _EstadoDeposito = (int)OcEstadoDepositoCuentas.Incorrecto;
+                        _EstadoDeposito = (int)Estado.ValidadoIncidencias;
                     }
                 }
             }
             else if (fullValidation)
             {
-                _EstadoDeposito = (int)OcEstadoDepositoCuentas.Correcto;
+                _EstadoDeposito = (int)Estado.Validado;
             }
 
             if (fullValidation)
@@ -477,7 +477,7 @@ namespace brinoria.contabilidad
 
                 if (hayErroresBloqueantes)
                 {
-                    _EstadoDeposito = (int)OcEstadoDepositoCuentas.HuellaGenerada;
+                    _EstadoDeposito = (int)Estado.GeneradaHuella;
                     // The fingerprint is read only after a successful pre-generation, or after one
                     // that produced only recommendations.
                     _Huella = XBRL_ObtenerHuellaD2();
@@ -489,7 +489,7 @@ namespace brinoria.contabilidad
             }
             else
             {
-                _EstadoDeposito = (int)OcEstadoDepositoCuentas.HuellaGenerada;
+                _EstadoDeposito = (int)Estado.GeneradaHuella;
                 _Huella = XBRL_ObtenerHuellaD2();
             }
 
@@ -535,7 +535,7 @@ namespace brinoria.contabilidad
 
                 if (hayErroresBloqueantes)
                 {
-                    _EstadoDeposito = (int)OcEstadoDepositoCuentas.FicheroXBRLGenerado;
+                    _EstadoDeposito = (int)Estado.Generado;
                 }
                 else
                 {
@@ -544,14 +544,14 @@ namespace brinoria.contabilidad
             }
             else
             {
-                _EstadoDeposito = (int)OcEstadoDepositoCuentas.FicheroXBRLGenerado;
+                _EstadoDeposito = (int)Estado.Generado;
             }
 
             // Only the status is updated here. The fingerprint saved earlier is kept.
             DB.SQLExec(" UPDATE " + DB.SQLDatabase("GESTION", "dc_empre") + " SET ESTADO = " + _EstadoDeposito.ToString() + " " +
                     " WHERE codigo = " + DB.SQLString(_lcEmpresa));
 
-            if (_EstadoDeposito == (int)OcEstadoDepositoCuentas.FicheroXBRLGenerado)
+            if (_EstadoDeposito == (int)Estado.Generado)
             {
                 // Eliminamos el fichero comprimido de salida, si se ha generado
                 string DameNombreFicheroZIP = typeof(CCXBRL).GetMethod("DameNombreFicheroZIP", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)

@@ -76,7 +76,7 @@ namespace brinoria.contabilidad
         {
             bool lDocumentoRelacionadoIVARetenciones, lDocumentoIntroducido;
             int lnOpcion = 0;
-            lDocumentoIntroducido = _EstadoDocumento != EstadoDocumento.Ninguno;
+            lDocumentoIntroducido = _EstadoDocumento != EstadosDocumento.NoHayDocumento;
             lDocumentoRelacionadoIVARetenciones = EsDocumentoRelacionadoIVARetenciones();
 
             // Both lists are emptied first because this method can run again; otherwise items
@@ -141,7 +141,7 @@ namespace brinoria.contabilidad
                 if (!ValidarAsiento())
                     return false;
 
-                if (_EstadoDocumento != EstadoDocumento.Ninguno)
+                if (_EstadoDocumento != EstadosDocumento.NoHayDocumento)
                 {
                     // Number 0 means the entry was never numbered, so a new blank document starts;
                     // a numbered entry keeps its date as the last-entry date.
@@ -174,7 +174,7 @@ namespace brinoria.contabilidad
 
             // Read-only forms and forms with no document count as saved, so AbandonarAsiento goes
             // on without writing anything.
-            if (!_ReadOnly && _EstadoDocumento != EstadoDocumento.Ninguno)
+            if (!_ReadOnly && _EstadoDocumento != EstadosDocumento.NoHayDocumento)
             {
                 vlSave = _oAsiento._Save();
             }
@@ -218,7 +218,7 @@ namespace brinoria.contabilidad
         {
             // Bound-value changes during loading, before the form is shown, or on a read-only
             // entry must not write back to the entry or move focus.
-            if (_EstadoDocumento == EstadoDocumento.Ninguno || _ReadOnly || !_lShown)
+            if (_EstadoDocumento == EstadosDocumento.NoHayDocumento || _ReadOnly || !_lShown)
                 return;
 
             // Operation 2 is the only one whose cadastral reference button can be reached by
@@ -521,7 +521,7 @@ namespace brinoria.contabilidad
         }
         private void AbandonarActualizarFechaUltimoAsiento()
         {
-            if (_EstadoDocumento != EstadoDocumento.Ninguno)
+            if (_EstadoDocumento != EstadosDocumento.NoHayDocumento)
             {
                 // Only numbered entries update the last-entry date.
                 if (_oAsiento._Numero != 0)
@@ -568,7 +568,7 @@ namespace brinoria.contabilidad
             if (string.IsNullOrWhiteSpace(txtAsientoPredefinido1._Codigo))
                 return;
 
-            if (_EstadoDocumento != EstadoDocumento.Ninguno)
+            if (_EstadoDocumento != EstadosDocumento.NoHayDocumento)
             {
                 ((Asientos)_oAsiento)._ValidacionesLineasAsiento();
                 // If the line checks report problems, the predefined entry is rejected and the
@@ -623,7 +623,7 @@ namespace brinoria.contabilidad
         /// <param name="tlOk"></param>
         private void btBrowAsientos1__Click_Before(ref bool tlOk)
         {
-            if (_EstadoDocumento == EstadoDocumento.Ninguno)
+            if (_EstadoDocumento == EstadosDocumento.NoHayDocumento)
                 return;
 
             // Only a numbered entry is checked; for an unnumbered one the browser always opens.

@@ -222,7 +222,7 @@ namespace brinoria.contabilidad
         {
             this.buttonTelefonosCtaContable._Clear();
 
-            if (this._EstadoDocumento == EstadoDocumento.Nuevo)
+            if (this._EstadoDocumento == EstadosDocumento.EntrandoNuevo)
             {
                 if (!String.IsNullOrWhiteSpace(buttonTelefonosCtaContable.CuentaContable))
                     this.buttonTelefonosCtaContable.CuentaContable = String.Empty;
@@ -467,7 +467,7 @@ namespace brinoria.contabilidad
         {
             if (!this.DesignMode)
             {
-                if (this._EstadoDocumento == EstadoDocumento.Nuevo)
+                if (this._EstadoDocumento == EstadosDocumento.EntrandoNuevo)
                 {
                     this._Pasar_Foco_Numero();
 
@@ -506,7 +506,7 @@ namespace brinoria.contabilidad
                 {
                     this.LoadAsiento(loFrmAssGenFV._AsientoGenerado);
                 }
-                else if(this._EstadoDocumento == EstadoDocumento.Nuevo && this.mantegridLinies._Grid.Rows.Count == 0)
+                else if(this._EstadoDocumento == EstadosDocumento.EntrandoNuevo && this.mantegridLinies._Grid.Rows.Count == 0)
                 {
                     this.CargarFechaUltimoAsiento();
                 }
@@ -533,7 +533,7 @@ namespace brinoria.contabilidad
                 {
                     this.LoadAsiento(loFrmAsientosFCGen._AsientoGenerado);
                 }
-                else if (this._EstadoDocumento == EstadoDocumento.Nuevo && this.mantegridLinies._Grid.Rows.Count == 0)
+                else if (this._EstadoDocumento == EstadosDocumento.EntrandoNuevo && this.mantegridLinies._Grid.Rows.Count == 0)
                 {
                     this.CargarFechaUltimoAsiento();
                 }
@@ -560,7 +560,7 @@ namespace brinoria.contabilidad
                 {
                     this.LoadAsiento(loFrmAsientosPagosGen._AsientoGenerado);
                 }
-                else if (this._EstadoDocumento == EstadoDocumento.Nuevo && this.mantegridLinies._Grid.Rows.Count == 0)
+                else if (this._EstadoDocumento == EstadosDocumento.EntrandoNuevo && this.mantegridLinies._Grid.Rows.Count == 0)
                 {
                     this.CargarFechaUltimoAsiento();
                 }
@@ -588,7 +588,7 @@ namespace brinoria.contabilidad
                 {
                     this.LoadAsiento(loAsientosCobrosGenerador._AsientoGenerado);
                 }
-                else if (this._EstadoDocumento == EstadoDocumento.Nuevo && this.mantegridLinies._Grid.Rows.Count == 0)
+                else if (this._EstadoDocumento == EstadosDocumento.EntrandoNuevo && this.mantegridLinies._Grid.Rows.Count == 0)
                 {
                     this.CargarFechaUltimoAsiento();
                 }
@@ -612,7 +612,7 @@ namespace brinoria.contabilidad
                     {
                         this.LoadAsiento(loAsientosPredefiniGenerador._AsientoGenerado);
                     }
-                    else if (this._EstadoDocumento == EstadoDocumento.Nuevo && this.mantegridLinies._Grid.Rows.Count == 0)
+                    else if (this._EstadoDocumento == EstadosDocumento.EntrandoNuevo && this.mantegridLinies._Grid.Rows.Count == 0)
                     {
                         this.CargarFechaUltimoAsiento();
                     }
