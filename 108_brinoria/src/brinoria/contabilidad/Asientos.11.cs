@@ -203,7 +203,7 @@ namespace brinoria.contabilidad
               {
                 // Without a VAT line, the remainder is proposed with no VAT data.
                 IAsientosDatosIva loLinIVASNula = null;
-                loLinEOS = new AsientosDatosEOS(toAsiento: this, toLinAsiEOS: loLinAst, toLinAsiIVA: loLinIVASNula, tnImporteEOS: lnImpEOS, tlPorcentaje: false);
+                loLinEOS = new AsientosDatosEOS(toAsiento: this, toLineaAsiEOS: loLinAst, toLineaIVA: loLinIVASNula, tnImporteEOS: lnImpEOS);
                 loLinEOS._Linea = lnLineaEOS;
                 loLinEOS._Propuesta = true;
                 toListLineasEOS.Add(loLinEOS);
@@ -215,9 +215,9 @@ namespace brinoria.contabilidad
                 {
                   var loLinAstIva = toLinIVAS.First();
                   loLinEOS = new AsientosDatosEOS(toAsiento: this,
-                                                   toLinAsiEOS: loLinAst,
-                                                    toLinAsiIVA: loLinAstIva,
-                                                     tnImporteEOS: lnImpEOS, tlPorcentaje: false);
+                                                   toLineaAsiEOS: loLinAst,
+                                                    toLineaIVA: loLinAstIva,
+                                                     tnImporteEOS: lnImpEOS);
                   loLinEOS._BaseImponible = lnImpEOS;
                   if (loLinEOS._TpcIVA > 0)
                   {
@@ -335,7 +335,7 @@ namespace brinoria.contabilidad
         // Worked example: a base of 1000 with a special prorrata of 80 gives 800 here and 200 in
         // the second line. Both lines together always add up to the full base of the type.
         lnImporteEOS = lnImporte * (lnProrrataEspecial / 100);
-        loDatosEOS = new AsientosDatosEOS(toAsiento: this, toLinAsiEOS: toLinAsiEOS, toLinAsiIVA: loLinIva, tnImporteEOS: lnImporteEOS, tlPorcentaje: false);
+        loDatosEOS = new AsientosDatosEOS(toAsiento: this, toLineaAsiEOS: toLinAsiEOS, toLineaIVA: loLinIva, tnImporteEOS: lnImporteEOS);
         loDatosEOS._Linea = tnLineaEOS;
         loDatosEOS._ProNoDedu = false;
         toListLineasEOS.Add(loDatosEOS);
@@ -350,7 +350,7 @@ namespace brinoria.contabilidad
         // This is the part that is not deductible, flagged with _ProNoDedu = true. It is the rest
         // of the 100% after the prorrata part above.
         lnImporteEOS = lnImporte * ((100 - lnProrrataEspecial) / 100);
-        loDatosEOS = new AsientosDatosEOS(toAsiento: this, toLinAsiEOS: toLinAsiEOS, toLinAsiIVA: loLinIva, tnImporteEOS: lnImporteEOS, tlPorcentaje: false);
+        loDatosEOS = new AsientosDatosEOS(toAsiento: this, toLineaAsiEOS: toLinAsiEOS, toLineaIVA: loLinIva, tnImporteEOS: lnImporteEOS);
         loDatosEOS._Linea = tnLineaEOS;
         loDatosEOS._ProNoDedu = true;
         toListLineasEOS.Add(loDatosEOS);
@@ -701,17 +701,16 @@ namespace brinoria.contabilidad
               // Under prorrata, one line with amount 0 is added per IVA line. The prorrata
               // handling supplies the amounts.
               loAstDatosEOS = new AsientosDatosEOS(toAsiento: this,
-                                                   toLinAsiEOS: toLinAsiEOS,
-                                                   toLinAsiIVA: loIva,
-                                                   tnImporteEOS: 0,
-                                                   tlPorcentaje: false);
+                                                   toLineaAsiEOS: toLinAsiEOS,
+                                                   toLineaIVA: loIva,
+                                                   tnImporteEOS: 0);
 
               toListLineasEOS.Add(loAstDatosEOS);
             }
             continue;
           }
 
-          loAstDatosEOS = new AsientosDatosEOS(toAsiento: this, toLinAsiEOS: toLinAsiEOS, toLinAsiIVA: loLinAlb, toLinIVA: loLinIVA.First(), tlEntregasPortes: lbEntregasPortes);
+          loAstDatosEOS = new AsientosDatosEOS(toAsiento: this, toLineaAsiEOS: toLinAsiEOS, toLinAlbEOS: loLinAlb, toLinIVA: loLinIVA.First(), tlEntregasConPortes: lbEntregasPortes);
 
         }
         else
@@ -727,14 +726,14 @@ namespace brinoria.contabilidad
               loLinAlb._Importe = loLinAlb._Importe - (loLinEOSE.First()._Debe + loLinEOSE.First()._Haber);
             }
 
-            loAstDatosEOS = new AsientosDatosEOS(toAsiento: this, toLinAsiEOS: toLinAsiEOS, toLinAsiIVA: loLinAlb, toLinIVA: loLinIVAEx.First());
+            loAstDatosEOS = new AsientosDatosEOS(toAsiento: this, toLineaAsiEOS: toLinAsiEOS, toLinAlbEOS: loLinAlb, toLinIVAEx: loLinIVAEx.First());
           }
           else
           {
             // This is used when the VAT type matches neither the VAT nor the exempt lines, for
             // example the finance charge line with its empty type. It uses the constructor that
             // takes the invoice line first.
-            loAstDatosEOS = new AsientosDatosEOS(toAsiento: this, toLinAsiEOS: loLinAlb, toLinAsiIVA: toLinAsiEOS);
+            loAstDatosEOS = new AsientosDatosEOS(toAsiento: this, toLinAlbEOS: loLinAlb, toLineaAsiEOS: toLinAsiEOS);
           }
         }
 

@@ -424,7 +424,7 @@ namespace brinoria.contabilidad
          {
             PeriodoItem liPeriodo = Periodos.Instancia.GetPeriodoAnteriorAl(this._cEjercicio);
 
-            CambioEjercicio cambio = new CambioEjercicio();
+            brinoria.functions.Clases.CambioEjercicio cambio = new brinoria.functions.Clases.CambioEjercicio();
             // The active fiscal year is switched to read that year's periods and then restored.
             // This must happen before the next year is read.
             cambio._Cambiar(liPeriodo.Ejercicio);
@@ -440,7 +440,7 @@ namespace brinoria.contabilidad
          {
             PeriodoItem liPeriodo = Periodos.Instancia.GetPeriodoPosteriorAl(this._cEjercicio);
 
-            CambioEjercicio cambio = new CambioEjercicio();
+            brinoria.functions.Clases.CambioEjercicio cambio = new brinoria.functions.Clases.CambioEjercicio();
             cambio._Cambiar(liPeriodo.Ejercicio);
 
             DataTable ldtPeriodoPosterior = CONTABILIDAD._PeriodosIVA(true);

@@ -354,7 +354,7 @@ namespace brinoria.contabilidad
             if (Periodos.Instancia.ExisteEjercicioAnteriorAl(_cEjercicio))
             {
                 PeriodoItem loPeriodoItem = Periodos.Instancia.GetPeriodoAnteriorAl(_cEjercicio);
-                CambioEjercicio loCambioEjercicio = new CambioEjercicio();
+                brinoria.functions.Clases.CambioEjercicio loCambioEjercicio = new brinoria.functions.Clases.CambioEjercicio();
                 // Switches the active year so that _PeriodosIVA reads that year's periods. The
                 // switch is undone right after the read, and it must be undone before any other
                 // query runs.
@@ -370,7 +370,7 @@ namespace brinoria.contabilidad
             if (Periodos.Instancia.ExisteEjercicioPosteriorAl(_cEjercicio))
             {
                 PeriodoItem loPeriodoItem = Periodos.Instancia.GetPeriodoPosteriorAl(_cEjercicio);
-                CambioEjercicio loCambioEjercicio = new CambioEjercicio();
+                brinoria.functions.Clases.CambioEjercicio loCambioEjercicio = new brinoria.functions.Clases.CambioEjercicio();
                 loCambioEjercicio._Cambiar(loPeriodoItem.Ejercicio);
 
                 DataTable ldtPeriodosPosteriores = CONTABILIDAD._PeriodosIVA(true);

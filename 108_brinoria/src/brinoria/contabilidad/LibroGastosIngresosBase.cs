@@ -1114,7 +1114,7 @@ namespace brinoria.contabilidad
 
             if (Periodos.Instancia.ExisteEjercicioAnteriorAl(_cEjercicio))
             {
-                var cambio = new CambioEjercicio();
+                var cambio = new brinoria.functions.Clases.CambioEjercicio();
                 var periodoAnterior = Periodos.Instancia.GetPeriodoAnteriorAl(_cEjercicio);
                 cambio._Cambiar(periodoAnterior.Ejercicio);
                 DataTable ejercicioAnteriorTemporal = CONTABILIDAD._PeriodosIVA(true);
@@ -1124,7 +1124,7 @@ namespace brinoria.contabilidad
 
             if (Periodos.Instancia.ExisteEjercicioPosteriorAl(_cEjercicio))
             {
-                var cambio = new CambioEjercicio();
+                var cambio = new brinoria.functions.Clases.CambioEjercicio();
                 var periodoSiguiente = Periodos.Instancia.GetPeriodoPosteriorAl(_cEjercicio);
                 cambio._Cambiar(periodoSiguiente.Ejercicio);
                 DataTable ejercicioPosteriorTemporal = CONTABILIDAD._PeriodosIVA(true);

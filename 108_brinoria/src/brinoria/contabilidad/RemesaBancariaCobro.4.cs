@@ -561,7 +561,7 @@ namespace brinoria.contabilidad
                             string ejerc = Convert.ToString(dt.Rows[0]["EJERCICIO"]);
 
                             // Cuando el ejercicio del asiento es distinto del actual, se cambia al del asiento y luego se restablece
-                            CambioEjercicio ocambio = new CambioEjercicio();
+                            brinoria.functions.Clases.CambioEjercicio ocambio = new brinoria.functions.Clases.CambioEjercicio();
                             // The fiscal year is switched only when it differs from the current
                             // one, and it is restored under that same condition. If the delete
                             // throws, the restore step is never reached.

@@ -327,13 +327,13 @@ namespace brinoria.contabilidad
             // Without a row there is nothing to open.
             if (trRow == null) return;
 
-            CambioEjercicio lCambioEjercicio = null;
+            brinoria.functions.Clases.CambioEjercicio lCambioEjercicio = null;
             // When the row carries a fiscal year, the program switches to it before opening the
             // entry and restores the previous year afterwards, so the entry is looked up in the
             // right year.
             if (trRow.Table.Columns.Contains("ejercicio"))
             {
-                lCambioEjercicio = new CambioEjercicio();
+                lCambioEjercicio = new brinoria.functions.Clases.CambioEjercicio();
 
                 lCambioEjercicio._Cambiar(trRow["ejercicio"].ToString());
             }

@@ -759,7 +759,7 @@ namespace brinoria.contabilidad.Clases
         /// <returns></returns>
         private bool GenerarApertura()
         {
-            CambioEjercicio loCambioEjercicio = new CambioEjercicio();
+            brinoria.functions.Clases.CambioEjercicio loCambioEjercicio = new brinoria.functions.Clases.CambioEjercicio();
             // Switches to the next year to post the opening entry. _Restablecer switches back
             // afterwards, whether or not the opening succeeded.
             loCambioEjercicio._Cambiar(_SiguienteEjercicio);
