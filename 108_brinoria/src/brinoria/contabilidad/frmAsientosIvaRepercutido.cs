@@ -158,8 +158,8 @@ namespace brinoria.contabilidad
 			if (!_ComunitariForm && ((Asientos)_oAsientoBind)._eTipoAsiento == eTipoAsiento.AsientoFacturaCompra)
 			{
 				lRevisionCompraComunitaria = true;
-				_ComunitariForm = _oAsientoLineaBind._Comunitario() || _oAsientoLineaBind._EquivalenteComunitario(_oAsientoLineaBind._DatosIva._eTipoIVA, _oAsientoLineaBind._DatosIva._TipoIva, _oAsientoLineaBind._DatosIva._IVA);
-				_oAsientoLineaBind._DatosIva._FacturaCompraComunitaria(_oAsientoLineaBind._DatosIva._Comunitari, -1, false);
+				_ComunitariForm = ((AsientosLinea)_oAsientoLineaBind)._Comunitario() || ((AsientosLinea)_oAsientoLineaBind)._EquivalenteComunitario(_oAsientoLineaBind._DatosIva._eTipoIVA, _oAsientoLineaBind._DatosIva._TipoIva, _oAsientoLineaBind._DatosIva._IVA);
+				((AsientosDatosIva)_oAsientoLineaBind._DatosIva)._FacturaCompraComunitaria(_oAsientoLineaBind._DatosIva._Comunitari, -1, false);
 			}
 		}
 
@@ -233,7 +233,7 @@ namespace brinoria.contabilidad
 			if (base.IsDisposed || base.Disposing || base.Visible)
 			{
 				base._VisibleChanged();
-				if (_oAsientoBind != null && ((Asientos)_oAsientoBind)._eTipoAsiento != eTipoAsiento.Error)
+				if (_oAsientoBind != null && ((Asientos)_oAsientoBind)._eTipoAsiento != eTipoAsiento.AsientoDefecto)
 				{
 					_eTipoAsiento = ((Asientos)_oAsientoBind)._eTipoAsiento;
 				}
@@ -299,7 +299,7 @@ namespace brinoria.contabilidad
 			// The info button only applies to normal VAT with no cash criterion, no
 			// intra-community operation, and no corrective invoice. In every other case it is
 			// hidden and disabled.
-			if (_oAsientoLineaBind._DatosIva._eTipoIVA == TipoTipoIVA.Normal && !_oAsientoLineaBind._DatosIva._CritCaja && !_oAsientoLineaBind._DatosIva._Comunitari && (string.IsNullOrWhiteSpace(_oAsientoLineaBind._DatosIva._Factura) || !CONTABILIDAD._EsFacturaVentaRectificativa(_oAsientoLineaBind._DatosIva._Factura)))
+			if (_oAsientoLineaBind._DatosIva._eTipoIVA == eTipoCuenta.IVARepercutido && !_oAsientoLineaBind._DatosIva._CritCaja && !_oAsientoLineaBind._DatosIva._Comunitari && (string.IsNullOrWhiteSpace(_oAsientoLineaBind._DatosIva._Factura) || !CONTABILIDAD._EsFacturaVentaRectificativa(_oAsientoLineaBind._DatosIva._Factura)))
 			{
 				DateTime periodoIni = Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodoini"));
 				DateTime periodoFin = Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodofin"));
@@ -413,7 +413,7 @@ namespace brinoria.contabilidad
 				{
 					_oAsientoLinea._DatosIva._Comunitari = _ComunitariForm;
 					_oAsientoLinea._DatosIva._Orden = _oAsientoLineaBind._DatosIva._Orden;
-					_oAsientoLinea._DatosIva._FacturaCompraComunitaria(_oAsientoLinea._DatosIva._Comunitari, num, false);
+					((AsientosDatosIva)_oAsientoLinea._DatosIva)._FacturaCompraComunitaria(_oAsientoLinea._DatosIva._Comunitari, num, false);
 				}
 			}
 			base._AceptarBindings();

@@ -405,7 +405,7 @@ namespace brinoria.contabilidad
             else return ;
 
             // Without an entry type the form assumes a purchase-invoice entry.
-            if (_oAsientoBind != null && ((Asientos)_oAsientoBind)._eTipoAsiento != eTipoAsiento.Ninguno)
+            if (_oAsientoBind != null && ((Asientos)_oAsientoBind)._eTipoAsiento != eTipoAsiento.AsientoDefecto)
                 _eTipoAsiento = ((Asientos)_oAsientoBind)._eTipoAsiento;
             else
                 _eTipoAsiento = eTipoAsiento.AsientoFacturaCompra;
