@@ -50,22 +50,22 @@ namespace brinoria.contabilidad
 						}
 					}
 					string lcOrden = (_EsIva && _DatosIva != null) ? Convert.ToString(_DatosIva._Orden) : string.Empty;
-					// Equivalent lines (type Ninguno) are first matched by this line's order
+					// Equivalent lines (type Defecto) are first matched by this line's order
 					// number, because their invoice field holds the order of the line they
 					// balance.
-					source = _oAsiento._Lineas.Where((IAsientosLinea lin) => ((AsientosLinea)lin)._oDatosIVA != null && lin._DatosIva._eTipoIVA == eTipoCuenta.Ninguno && lin._DatosIva._TipoIva == tcTipoIVA && (string.IsNullOrWhiteSpace(lcOrden) || lin._DatosIva._Factura.Trim() == lcOrden.Trim()));
+					source = _oAsiento._Lineas.Where((IAsientosLinea lin) => ((AsientosLinea)lin)._oDatosIVA != null && lin._DatosIva._eTipoIVA == eTipoCuenta.Defecto && lin._DatosIva._TipoIva == tcTipoIVA && (string.IsNullOrWhiteSpace(lcOrden) || lin._DatosIva._Factura.Trim() == lcOrden.Trim()));
 					if (source != null && source.Count() == 0)
 					{
 						// Fallbacks: match by invoice number, then by the invoice of the first
 						// equivalent line with this VAT type.
-						source = _oAsiento._Lineas.Where((IAsientosLinea lin) => lin._EsIva && lin._DatosIva != null && lin._DatosIva._eTipoIVA == eTipoCuenta.Ninguno && lin._DatosIva._TipoIva == tcTipoIVA && (string.IsNullOrWhiteSpace(lcFactura) || lin._DatosIva._Factura.Trim() == lcFactura.Trim()));
+						source = _oAsiento._Lineas.Where((IAsientosLinea lin) => lin._EsIva && lin._DatosIva != null && lin._DatosIva._eTipoIVA == eTipoCuenta.Defecto && lin._DatosIva._TipoIva == tcTipoIVA && (string.IsNullOrWhiteSpace(lcFactura) || lin._DatosIva._Factura.Trim() == lcFactura.Trim()));
 						if (source != null && source.Count() == 0)
 						{
-							IAsientosLinea asientosLinea = _oAsiento._Lineas.Where((IAsientosLinea lin) => lin._EsIva && lin._DatosIva != null && lin._DatosIva._eTipoIVA == eTipoCuenta.Ninguno && lin._DatosIva._TipoIva == tcTipoIVA).FirstOrDefault();
+							IAsientosLinea asientosLinea = _oAsiento._Lineas.Where((IAsientosLinea lin) => lin._EsIva && lin._DatosIva != null && lin._DatosIva._eTipoIVA == eTipoCuenta.Defecto && lin._DatosIva._TipoIva == tcTipoIVA).FirstOrDefault();
 							if (asientosLinea != null)
 							{
 								string lcFacturaCEE = asientosLinea._Factura;
-								source = _oAsiento._Lineas.Where((IAsientosLinea lin) => lin._EsIva && lin._DatosIva != null && lin._DatosIva._eTipoIVA == eTipoCuenta.Ninguno && lin._DatosIva._TipoIva == tcTipoIVA && (string.IsNullOrWhiteSpace(lcFactura) || lin._DatosIva._Factura.Trim() == lcFacturaCEE.Trim()));
+								source = _oAsiento._Lineas.Where((IAsientosLinea lin) => lin._EsIva && lin._DatosIva != null && lin._DatosIva._eTipoIVA == eTipoCuenta.Defecto && lin._DatosIva._TipoIva == tcTipoIVA && (string.IsNullOrWhiteSpace(lcFactura) || lin._DatosIva._Factura.Trim() == lcFacturaCEE.Trim()));
 							}
 						}
 					}
@@ -102,10 +102,10 @@ namespace brinoria.contabilidad
 						if (source2.Count() > 1)
 						{
 							string lcOrden = Convert.ToString(source2.LastOrDefault()._DatosIva._Orden);
-							IEnumerable<IAsientosLinea> enumerable = _oAsiento._Lineas.Where((IAsientosLinea lin) => ((AsientosLinea)lin)._oDatosIVA != null && lin._DatosIva._eTipoIVA == eTipoCuenta.Ninguno && lin._DatosIva._TipoIva == tcTipoIVA && (string.IsNullOrWhiteSpace(lcOrden) || lin._DatosIva._Factura.Trim() == lcOrden.Trim()));
+							IEnumerable<IAsientosLinea> enumerable = _oAsiento._Lineas.Where((IAsientosLinea lin) => ((AsientosLinea)lin)._oDatosIVA != null && lin._DatosIva._eTipoIVA == eTipoCuenta.Defecto && lin._DatosIva._TipoIva == tcTipoIVA && (string.IsNullOrWhiteSpace(lcOrden) || lin._DatosIva._Factura.Trim() == lcOrden.Trim()));
 							if (enumerable != null && enumerable.Count() == 0)
 							{
-								enumerable = _oAsiento._Lineas.Where((IAsientosLinea lin) => ((AsientosLinea)lin)._oDatosIVA != null && lin._DatosIva._eTipoIVA == eTipoCuenta.Ninguno && lin._DatosIva._TipoIva == tcTipoIVA && (string.IsNullOrWhiteSpace(lcFactura) || lin._DatosIva._Factura.Trim() == lcFactura.Trim()));
+								enumerable = _oAsiento._Lineas.Where((IAsientosLinea lin) => ((AsientosLinea)lin)._oDatosIVA != null && lin._DatosIva._eTipoIVA == eTipoCuenta.Defecto && lin._DatosIva._TipoIva == tcTipoIVA && (string.IsNullOrWhiteSpace(lcFactura) || lin._DatosIva._Factura.Trim() == lcFactura.Trim()));
 							}
 							if (enumerable != null && enumerable.Count() > 0)
 							{

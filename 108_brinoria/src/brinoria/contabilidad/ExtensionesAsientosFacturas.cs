@@ -86,7 +86,7 @@ namespace brinoria.contabilidad
         {
             // Each step hook is called twice, once with BEFORE and once with AFTER, so work must
             // be placed inside the matching branch to avoid running twice.
-            if (this._eBeforeAfter == TipoExecute.BEFORE)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 /**
                  * Antes de Cargar los obveVanALBARANES en el generador se llama a este método para poder añadir los que veais convenientes.
@@ -94,7 +94,7 @@ namespace brinoria.contabilidad
                  */
             }
 
-            if (this._eBeforeAfter == TipoExecute.AFTER)
+            if (this._eBeforeAfter == TipoExecute.After)
             {
                 /**
                  * Se llama cuando se han cargado los obveVanALBARANES en el Generador.
@@ -129,7 +129,7 @@ namespace brinoria.contabilidad
 
         public virtual void _Generar_AsientoFactura()
         {
-            if (this._eBeforeAfter == TipoExecute.BEFORE)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 /**
                  * Llamada Antes de Generar el Asiento.
@@ -137,7 +137,7 @@ namespace brinoria.contabilidad
                  */
             }
 
-            if (this._eBeforeAfter == TipoExecute.AFTER)
+            if (this._eBeforeAfter == TipoExecute.After)
             {
                 /**
                  * Llamada Cuando se ha Generado el Asiento.
@@ -147,14 +147,14 @@ namespace brinoria.contabilidad
 
         public virtual void _Actualizar_Factura_Albaranes()
         {
-            if (this._eBeforeAfter == TipoExecute.BEFORE)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 /**
                  * Llamada Antes de Actualizar la Factura y los Albaranes.
                  */
             }
 
-            if (this._eBeforeAfter == TipoExecute.AFTER)
+            if (this._eBeforeAfter == TipoExecute.After)
             {
                 /**
                  * Llamada Cuando se ha Actualizado la Factura y los Albaranes.
@@ -164,14 +164,14 @@ namespace brinoria.contabilidad
 
         public virtual void _Generar_Previsiones()
         {
-            if (this._eBeforeAfter == TipoExecute.BEFORE)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 /**
                  * Llamada Antes de Generar las Previsiones
                  */
             }
 
-            if (this._eBeforeAfter == TipoExecute.AFTER)
+            if (this._eBeforeAfter == TipoExecute.After)
             {
                 /**
                  * Llamada Cuando se han Generado las Previsiones
@@ -181,14 +181,14 @@ namespace brinoria.contabilidad
 
         public virtual void _Actualizar_InfoRecc_RegIva()
         {
-            if (this._eBeforeAfter == TipoExecute.BEFORE)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 /**
                  * Llamada Antes de Actualizar la Info Recc de Iva
                  */
             }
 
-            if (this._eBeforeAfter == TipoExecute.AFTER)
+            if (this._eBeforeAfter == TipoExecute.After)
             {
                 /**
                  * Llamada Cuando se ha Actualizado la Info Recc de Iva
@@ -221,14 +221,14 @@ namespace brinoria.contabilidad
 
         public virtual void _Contabilizar_CobroPago()
         {
-            if (this._eBeforeAfter == TipoExecute.BEFORE)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 /**
                  * Llamada Antes de Contabilizar el CobroPago
                  */
             }
 
-            if (this._eBeforeAfter == TipoExecute.AFTER)
+            if (this._eBeforeAfter == TipoExecute.After)
             {
                 /**
                  * Llamada Cuando se ha Contabilizado el Cobro/Pago

@@ -27,7 +27,7 @@ namespace brinoria.contabilidad
             // for account ordering grouped by plan or by second analytic level. Every other
             // combination reads one row per analytic line in the else branch.
             if ((this._tipoOrden == eTipoOrden.PlanAnalitico && this._tipoAgrupacion != eTipoAgrupacion.SinAgrupar)
-                || (this._tipoOrden == eTipoOrden.Cuenta && (this._tipoAgrupacion == eTipoAgrupacion.Plan || this._tipoAgrupacion == eTipoAgrupacion.NivelAnalitico2)))
+                || (this._tipoOrden == eTipoOrden.CuentaContable && (this._tipoAgrupacion == eTipoAgrupacion.Plan || this._tipoAgrupacion == eTipoAgrupacion.NivelAnalitico2)))
 
             {
                 // Columns outside the GROUP BY are wrapped in MAX so the query stays valid. Each
@@ -131,7 +131,7 @@ namespace brinoria.contabilidad
 
 
                 }
-                else if (this._tipoOrden == eTipoOrden.Cuenta)
+                else if (this._tipoOrden == eTipoOrden.CuentaContable)
                 {
                     // For account ordering, the account leads the grouping so that every plan of
                     // an account stays together.
@@ -204,7 +204,7 @@ namespace brinoria.contabilidad
                             + _cFiltroCuenta;
 
                 lcSQL += lcWhere;
-                if (this._tipoOrden == eTipoOrden.Cuenta)
+                if (this._tipoOrden == eTipoOrden.CuentaContable)
                 {
                     // Sorting starts with the fiscal year so each year's rows stay together, which
                     // the year marking below relies on.
@@ -245,7 +245,7 @@ namespace brinoria.contabilidad
                     ldtResultados = lDW.ToTable();
 
                 }
-                else if (this._tipoOrden == eTipoOrden.Cuenta && this._tipoAgrupacion == eTipoAgrupacion.Plan)
+                else if (this._tipoOrden == eTipoOrden.CuentaContable && this._tipoAgrupacion == eTipoAgrupacion.Plan)
                 {
                     DataView lDW = ldtResultados.DefaultView;
                     lDW.Sort = " ejercicio,  cuenta, plananalitico, asiento asc";
@@ -291,7 +291,7 @@ namespace brinoria.contabilidad
 
             // Subtotals, totals, year marking and zero blanking are only applied when ordering by
             // account. Plan ordering returns the sorted rows as they are.
-            if (this._tipoOrden == eTipoOrden.Cuenta)
+            if (this._tipoOrden == eTipoOrden.CuentaContable)
             {
                 switch (this._tipoAgrupacion)
                 {
@@ -329,7 +329,7 @@ namespace brinoria.contabilidad
                     ldtResultados.Columns.Add("multiejercicio", typeof(string));
                     ldtResultados.Columns["multiejercicio"].SetOrdinal(0);
 
-                    if (this._tipoOrden == eTipoOrden.Cuenta && this._tipoAgrupacion == eTipoAgrupacion.Plan)
+                    if (this._tipoOrden == eTipoOrden.CuentaContable && this._tipoAgrupacion == eTipoAgrupacion.Plan)
                     {
                         string lcNumEjerAnt = string.Empty;
                         string lcNumEjerAct = string.Empty;

@@ -19,6 +19,16 @@ namespace brinoria.contabilidad
 {
     public class FicheroIntrastat
     {
+        /// <summary>
+        /// Tipo de fichero Intrastat que genera frmListImportExport: 1 expediciones (ventas),
+        /// 2 introducciones (compras). Written from its callers.
+        /// </summary>
+        public static class TipoFichIntrastat
+        {
+            public const int Exportacion = 1;
+            public const int Importacion = 2;
+        }
+
 
         protected string lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
         private string lcEjerDB = DB.Ejercicio_EW;

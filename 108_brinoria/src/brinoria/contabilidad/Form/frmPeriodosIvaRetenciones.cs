@@ -102,9 +102,9 @@ namespace brinoria.contabilidad.Form
 
             // When neither screen is allowed, the screen falls back to DATA_IVA. Retenciones is
             // chosen only when VAT is denied and withholding is not.
-            if (_eRetencion == formul._TiposAccesosPantalla.NoPermitido && _eIva == formul._TiposAccesosPantalla.NoPermitido)
+            if (_eRetencion == formul._TiposAccesosPantalla.Denegado && _eIva == formul._TiposAccesosPantalla.Denegado)
                 _cPantalla = "DATA_IVA";
-            else if (_eIva == formul._TiposAccesosPantalla.NoPermitido)
+            else if (_eIva == formul._TiposAccesosPantalla.Denegado)
                 _cPantalla = "DATA_RET";
             else
                 _cPantalla = "DATA_IVA";
@@ -142,7 +142,7 @@ namespace brinoria.contabilidad.Form
 
             // If VAT access is denied, the form opens on the withholding tab. The Selecting event
             // applies _ValidaAccesos, so a tab without access cannot be opened.
-            if (_eIva == formul._TiposAccesosPantalla.NoPermitido)
+            if (_eIva == formul._TiposAccesosPantalla.Denegado)
                 ewTabPeriodos.SelectedTab = ewTabReten;
             else
                 _ChangeTab(ewTabIva);
@@ -411,12 +411,12 @@ namespace brinoria.contabilidad.Form
             const string cMensaje = "El usuario {0}  no tiene acceso a {1}. Consulte con su supervisor.";
 
             // Miramos si puede seleccionar liquidaciones de retenciones.
-            if (toSelectedTab == ewTabReten && _eRetencion == formul._TiposAccesosPantalla.NoPermitido)
+            if (toSelectedTab == ewTabReten && _eRetencion == formul._TiposAccesosPantalla.Denegado)
             {
                 lcPantalla = "DATA_RET";
                 llOk = false;
             }
-            else if (toSelectedTab == ewTabIva && _eIva == formul._TiposAccesosPantalla.NoPermitido)
+            else if (toSelectedTab == ewTabIva && _eIva == formul._TiposAccesosPantalla.Denegado)
             {
                 lcPantalla = "DATA_IVA";
                 llOk = false;
