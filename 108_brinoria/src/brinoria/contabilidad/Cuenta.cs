@@ -17,7 +17,7 @@ namespace brinoria.contabilidad
     /// <summary>
     /// Cuenta contable del plan de cuentas (CUENTAS), con clave CODIGO.
     /// </summary>
-    public partial class Cuenta : ewMante
+    public partial class Cuenta : ewMante, brinoria.interficies.ICuenta
     {
         private DatosRelacionadosCuenta _oDatosRelacionados;
 
@@ -74,6 +74,13 @@ namespace brinoria.contabilidad
         {
             get { return Convert.ToString(_Campo("CONIRPF")); }
             set { _Campo("CONIRPF", value); }
+        }
+
+        /// <summary>Concepto de gastos e ingresos (EOS) de la cuenta.</summary>
+        public string _ConceptoEOS
+        {
+            get { return _ConceptoGastoIngreso; }
+            set { _ConceptoGastoIngreso = value; }
         }
 
         /// <summary>Moneda de la cuenta (su divisa).</summary>

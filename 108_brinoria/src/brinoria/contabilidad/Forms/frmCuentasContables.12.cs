@@ -27,7 +27,7 @@ namespace brinoria.contabilidad.Forms
                  _ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo))
             {
                 // With no account code there is no linked entity yet, so nothing is updated.
-                if (!ewtextboxCodigo.Text.IsNullOrWhitespace())
+                if (!string.IsNullOrWhiteSpace(ewtextboxCodigo.Text))
                 {
                     if (_Cuenta._DatosRelacionados._TipoDatosRelacionadosCuenta == TipoDatosRelacionadosCuenta.Cliente)
                     {
@@ -116,7 +116,7 @@ namespace brinoria.contabilidad.Forms
             if (ewchRetencionNoFiscal.Enabled && (_ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.EditandoRegistro ||
                  _ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo))
             {
-                if (!ewtextboxCodigo.Text.IsNullOrWhitespace())
+                if (!string.IsNullOrWhiteSpace(ewtextboxCodigo.Text))
                 {
                     // The entity is cast to a customer with no check on the linked type, so this
                     // handler relies on the checkbox only being enabled for customer accounts.
@@ -170,7 +170,7 @@ namespace brinoria.contabilidad.Forms
             if (ewchRetencionFiscalTrabajador.Enabled && (_ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.EditandoRegistro ||
                  _ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo))
             {
-                if (!ewtextboxCodigo.Text.IsNullOrWhitespace())
+                if (!string.IsNullOrWhiteSpace(ewtextboxCodigo.Text))
                 {
                     if (CONTABILIDAD._EsTrabajador(_oCuenta._Codigo))
                     {
@@ -414,11 +414,11 @@ namespace brinoria.contabilidad.Forms
                 return true;
             string lGastoEOS = txtConcepto._Codigo;
              string lConceptIRPF = txtConceptoIRPF._Codigo;
-            if (lConceptIRPF.IsNullOrWhitespace())
+            if (string.IsNullOrWhiteSpace(lConceptIRPF))
                 return true;
             // An IRPF concept needs its EOS concept, and the pair must exist as a stored record,
             // otherwise the error is shown on the related control.
-            if (lGastoEOS.IsNullOrWhitespace())
+            if (string.IsNullOrWhiteSpace(lGastoEOS))
             {
                 _SetError_OnControl("_ConceptoIRPF", "En caso de indicar concepto de libros IRPF debe indicar su concepto EOS correspondiente.");
                 return false;
