@@ -234,6 +234,44 @@ namespace brinoria.contabilidad
         }
         #endregion
 
+        #region Tipo de cuenta
+        /// <summary>La cuenta es de IVA repercutido.</summary>
+        public bool _EsIvaRepercutido()
+        {
+            return CONTABILIDAD._Tipo_Cuenta(_Codigo) == eTipoCuenta.IVARepercutido;
+        }
+
+        /// <summary>La cuenta es de IVA soportado.</summary>
+        public bool _EsIvaSoportado()
+        {
+            return CONTABILIDAD._Tipo_Cuenta(_Codigo) == eTipoCuenta.IVASoportado;
+        }
+
+        /// <summary>La cuenta es de recargo de equivalencia repercutido.</summary>
+        public bool _EsRecargoRepercutido()
+        {
+            return CONTABILIDAD._Tipo_Cuenta(_Codigo) == eTipoCuenta.RecargoRepercutido;
+        }
+
+        /// <summary>La cuenta es de recargo de equivalencia soportado.</summary>
+        public bool _EsRecargoSoportada()
+        {
+            return CONTABILIDAD._Tipo_Cuenta(_Codigo) == eTipoCuenta.RecargoSoportado;
+        }
+
+        /// <summary>La cuenta es de retenciones repercutidas.</summary>
+        public bool _EsRetencionRepercutida()
+        {
+            return CONTABILIDAD._Tipo_Cuenta(_Codigo) == eTipoCuenta.RetencionRepercutida;
+        }
+
+        /// <summary>La cuenta es de retenciones soportadas.</summary>
+        public bool _EsRetencionSoportada()
+        {
+            return CONTABILIDAD._Tipo_Cuenta(_Codigo) == eTipoCuenta.RetencionSoportada;
+        }
+        #endregion
+
         /// <summary>
         /// Datos del cliente, proveedor o banco que comparte el código de la cuenta. Se crean al
         /// leerlos por primera vez y se vuelven a crear cuando cambia el código.
