@@ -165,6 +165,23 @@ namespace brinoria.contabilidad
             return Convert.ToDecimal(ldtSaldo.Rows[0][0]);
         }
 
+        /// <summary>Saldo de una cuenta dada por su código.</summary>
+        public static decimal GetSaldoCuenta(string tcCuenta)
+        {
+            return new Cuenta(tcCuenta)._Saldo();
+        }
+
+        /// <summary>
+        /// NIF de la cuenta: el de su cliente o proveedor cuando lo es, si no el de la propia cuenta.
+        /// </summary>
+        public string _GetCif()
+        {
+            TipoDatosRelacionadosCuenta leTipo = _DatosRelacionados._TipoDatosRelacionadosCuenta;
+            if ((leTipo == TipoDatosRelacionadosCuenta.Cliente || leTipo == TipoDatosRelacionadosCuenta.Proveedor) && _DatosRelacionados._Entidad != null)
+                return Convert.ToString(_DatosRelacionados._Entidad._NIF);
+            return _CIF;
+        }
+
         /// <summary>
         /// Planes analíticos (codigo, nombre) asignados a la cuenta en OTRAS; con un plan dado,
         /// sólo ese plan.

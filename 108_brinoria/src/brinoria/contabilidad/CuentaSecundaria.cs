@@ -67,6 +67,23 @@ namespace brinoria.contabilidad
         }
 
         /// <summary>
+        /// Hay alguna cuenta secundaria de nivel 2; si no, lo explica en _Error_Message.
+        /// </summary>
+        public bool _ExistenRegistrosNivel2()
+        {
+            DataTable ldtNivel2 = new DataTable();
+            List<DB.QueryParams> llParametros = new List<DB.QueryParams>
+            {
+                new DB.QueryParams("@nivel", Convert.ToString((int)NivelCuenta.Nivel2), SqlDbType.Int)
+            };
+            DB.SQLExecParams("SELECT TOP 1 codigo FROM " + DB.SQLDatabase("GESTION", "SECUNDAR") + " WHERE nivel = @nivel", ref ldtNivel2, llParametros);
+            if (ldtNivel2 != null && ldtNivel2.Rows.Count > 0)
+                return true;
+            _Error_Message = "No existen cuentas secundarias de nivel 2.";
+            return false;
+        }
+
+        /// <summary>
         /// Planes contables (CODIGO, NOMBRE) en cuyas líneas figura la cuenta, en el nivel 1 o en el 2.
         /// </summary>
         public DataTable _PlanesAsociados()
