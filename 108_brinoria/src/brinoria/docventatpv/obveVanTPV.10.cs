@@ -98,7 +98,7 @@ namespace brinoria.docventatpv
             loDoc._Cabecera._Arqueo = 0;
             loDoc._Cabecera._Imprimir_Albaran = false;
             loDoc._Cabecera._Imprimir_Tiquet = false;
-            loDoc._cAsiDoc = "";
+            loDoc._cAsi = "";
             loDoc._Pie._Clonar(_Pie);
             foreach (var loLinea in _Lineas)
             {

@@ -22,7 +22,7 @@ namespace brinoria.docsven.UserControls
         private String _cUsuario = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_usuario")).ToString().Trim();
 
         private bool _lSoloLectura = false;
-        private object _oDocumento = null;
+        private dynamic _oDocumento = null;
         private bool _bTactil = false;
 
         internal string _lcEmpresa;
