@@ -13,10 +13,10 @@ namespace brinoria.docsven
         public partial class ewDatosContado : ISageReportsFilterProvider
 		{
             /// <summary>
-            /// Document this block belongs to, kept as a plain object; the constructor stores it
-            /// without inspecting its type.
+            /// Document this block belongs to, late-bound; the constructor stores it without
+            /// inspecting its type.
             /// </summary>
-            private object _oDocVentaRef;
+            private dynamic _oDocVentaRef;
             private int _TipoDoc;
             private bool _lHayDatosContado;
             private DataTable _dtDatosCopia;

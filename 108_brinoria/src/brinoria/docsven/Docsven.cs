@@ -321,7 +321,7 @@ namespace brinoria.docsven
 			/// These overloads pass a new MessageBoxAutomatico to the full overload, and the first
 			/// one also passes an empty guid.
 			/// </summary>
-			public DialogResult _MessageBox(String tcMensaje, MessageBoxButtons toBotones, MessageBoxIcon toIcono, MessageBoxDefaultButton toBotonDefecto, DialogResult toResultadoDefecte)
+			public DialogResult _MessageBox(String tcMensaje, MessageBoxButtons toBotones = MessageBoxButtons.OK, MessageBoxIcon toIcono = MessageBoxIcon.None, MessageBoxDefaultButton toBotonDefecto = MessageBoxDefaultButton.Button1, DialogResult toResultadoDefecte = DialogResult.None)
 			{
 				return _MessageBox(tcMensaje, toBotones, toIcono, toBotonDefecto, toResultadoDefecte, new MessageBoxAutomatico(), "");
 			}

@@ -31,7 +31,7 @@ namespace brinoria.docsven
 			protected internal decimal _nRetencionDoc;
 			protected internal decimal _nRetencionDocPorcen;
             protected string _cRetencionDocTipo;
-            protected object _oDocVentaRef;
+            protected dynamic _oDocVentaRef;
             protected internal ewPortesVenta _oPortes;
 			protected internal decimal _nTotalPuntoVerde;
 			protected bool _lRecequiv;

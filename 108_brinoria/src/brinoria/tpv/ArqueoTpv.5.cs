@@ -61,13 +61,13 @@ namespace brinoria.tpv
                        " inner join " + DB.SQLDatabase("tpv", "c_albven") + " a on a.empresa = b.empresa " +
                        " and a.numero = b.numero " +
                        " and a.letra = b.letra " +
-                       " and a.ejercicio = " + DB.SQLString(_lcEjercicioActivo.PadRight(15), SQLOptions.None) +
-                       " where a.arqueo=" + DB.SQLString(_nNumero, SQLOptions.None) +
-                       " and a.ejercicio=" + DB.SQLString(_lcEjercicioActivo.PadRight(15), SQLOptions.None) +
-                       " and a.empresa = " + DB.SQLString(_lcEmpresaActiva, SQLOptions.None));
+                       " and a.ejercicio = " + DB.SQLString(_lcEjercicioActivo.PadRight(15)) +
+                       " where a.arqueo=" + DB.SQLString(_nNumero) +
+                       " and a.ejercicio=" + DB.SQLString(_lcEjercicioActivo.PadRight(15)) +
+                       " and a.empresa = " + DB.SQLString(_lcEmpresaActiva));
 
             //Update ARQUEO 0 en TPV!C_ALBVEN,TPV!TIKES,TPV!VALES y TPV!REPOSI
-            if (!DB.SQLExec("update " + DB.SQLDatabase("tpv", "c_albven") + " set usuario = " + DB.SQLString(_lcUsuarioTablas, SQLOptions.None) + ", arqueo=0 where arqueo=" + DB.SQLString(_nNumero, SQLOptions.None) + " and ejercicio=" + DB.SQLString(_lcEjercicioActivo.PadRight(15), SQLOptions.None) + " and empresa=" + DB.SQLString(_lcEmpresaActiva, SQLOptions.None)))
+            if (!DB.SQLExec("update " + DB.SQLDatabase("tpv", "c_albven") + " set usuario = " + DB.SQLString(_lcUsuarioTablas) + ", arqueo=0 where arqueo=" + DB.SQLString(_nNumero) + " and ejercicio=" + DB.SQLString(_lcEjercicioActivo.PadRight(15)) + " and empresa=" + DB.SQLString(_lcEmpresaActiva)))
             {
                 // Only the sales update aborts. The ticket, voucher, restock and payment updates
                 // below just report their error and carry on.
@@ -76,29 +76,29 @@ namespace brinoria.tpv
             }
             // The year is padded to 15 characters in every filter, matching how the ejercicio
             // column is stored. An unpadded value would match no rows.
-            if (!DB.SQLExec("update " + DB.SQLDatabase("tpv", "tikets") + " set usuario = " + DB.SQLString(_lcUsuarioTablas, SQLOptions.None) + ", arqueo=0 where arqueo=" + DB.SQLString(_nNumero, SQLOptions.None) + " and ejercicio=" + DB.SQLString(_lcEjercicioActivo.PadRight(15), SQLOptions.None) + " and empresa=" + DB.SQLString(_lcEmpresaActiva, SQLOptions.None)))
+            if (!DB.SQLExec("update " + DB.SQLDatabase("tpv", "tikets") + " set usuario = " + DB.SQLString(_lcUsuarioTablas) + ", arqueo=0 where arqueo=" + DB.SQLString(_nNumero) + " and ejercicio=" + DB.SQLString(_lcEjercicioActivo.PadRight(15)) + " and empresa=" + DB.SQLString(_lcEmpresaActiva)))
             {
                 _MessageBox("(_Desarquear) Error al poner a 0 el campo ARQUEO de tpv!tikets.", "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
-            if (!DB.SQLExec("update " + DB.SQLDatabase("tpv", "vales") + " set usuario = " + DB.SQLString(_lcUsuarioTablas, SQLOptions.None) + ", arqueo=0 where arqueo=" + DB.SQLString(_nNumero, SQLOptions.None) + " and ejercicio=" + DB.SQLString(_lcEjercicioActivo.PadRight(15), SQLOptions.None) + " and empresa=" + DB.SQLString(_lcEmpresaActiva, SQLOptions.None)))
+            if (!DB.SQLExec("update " + DB.SQLDatabase("tpv", "vales") + " set usuario = " + DB.SQLString(_lcUsuarioTablas) + ", arqueo=0 where arqueo=" + DB.SQLString(_nNumero) + " and ejercicio=" + DB.SQLString(_lcEjercicioActivo.PadRight(15)) + " and empresa=" + DB.SQLString(_lcEmpresaActiva)))
             {
                 _MessageBox("(_Desarquear) Error al poner a 0 el campo ARQUEO de tpv!vales.", "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
-            if (!DB.SQLExec("update " + DB.SQLDatabase("tpv", "reposi") + " set usuario = " + DB.SQLString(_lcUsuarioTablas, SQLOptions.None) + ", arqueo=0 where arqueo=" + DB.SQLString(_nNumero, SQLOptions.None) + " and ejercicio=" + DB.SQLString(_lcEjercicioActivo.PadRight(15), SQLOptions.None) + " and empresa=" + DB.SQLString(_lcEmpresaActiva, SQLOptions.None)))
+            if (!DB.SQLExec("update " + DB.SQLDatabase("tpv", "reposi") + " set usuario = " + DB.SQLString(_lcUsuarioTablas) + ", arqueo=0 where arqueo=" + DB.SQLString(_nNumero) + " and ejercicio=" + DB.SQLString(_lcEjercicioActivo.PadRight(15)) + " and empresa=" + DB.SQLString(_lcEmpresaActiva)))
             {
                 _MessageBox("(_Desarquear) Error al poner a 0 el campo ARQUEO de tpv!reposi.", "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
-            if (!DB.SQLExec("update " + DB.SQLDatabase("tpv", "cob_pago") + " set usuario = " + DB.SQLString(_lcUsuarioTablas, SQLOptions.None) + ", arqueo=0 where arqueo=" + DB.SQLString(_nNumero, SQLOptions.None) + " and ejercicio=" + DB.SQLString(_lcEjercicioActivo.PadRight(15), SQLOptions.None) + " and empresa=" + DB.SQLString(_lcEmpresaActiva, SQLOptions.None)))
+            if (!DB.SQLExec("update " + DB.SQLDatabase("tpv", "cob_pago") + " set usuario = " + DB.SQLString(_lcUsuarioTablas) + ", arqueo=0 where arqueo=" + DB.SQLString(_nNumero) + " and ejercicio=" + DB.SQLString(_lcEjercicioActivo.PadRight(15)) + " and empresa=" + DB.SQLString(_lcEmpresaActiva)))
             {
                 _MessageBox("(_Desarquear) Error al poner a 0 el campo ARQUEO de tpv!cob_pago.", "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
 
             //Borrar los registros de la tabla TPV!D_ARQUEO y TPV!ARQUEOS
-            if (!DB.SQLExec("delete from " + DB.SQLDatabase("tpv", "d_arqueo") + " where empresa=" + DB.SQLString(_lcEmpresaActiva, SQLOptions.None) + " and ejercicio=" + DB.SQLString(_lcEjercicioActivo.PadRight(15), SQLOptions.None) + " and arqueo=" + DB.SQLString(_nNumero, SQLOptions.None)))
+            if (!DB.SQLExec("delete from " + DB.SQLDatabase("tpv", "d_arqueo") + " where empresa=" + DB.SQLString(_lcEmpresaActiva) + " and ejercicio=" + DB.SQLString(_lcEjercicioActivo.PadRight(15)) + " and arqueo=" + DB.SQLString(_nNumero)))
             {
                 _MessageBox("(_Desarquear) Error al borrar registros de tpv!d_arqueo.", "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
-            if (!DB.SQLExec("delete from " + DB.SQLDatabase("tpv", "arqueos") + " where empresa=" + DB.SQLString(_lcEmpresaActiva, SQLOptions.None) + " and ejercicio=" + DB.SQLString(_lcEjercicioActivo.PadRight(15), SQLOptions.None) + " and numero=" + DB.SQLString(_nNumero, SQLOptions.None)))
+            if (!DB.SQLExec("delete from " + DB.SQLDatabase("tpv", "arqueos") + " where empresa=" + DB.SQLString(_lcEmpresaActiva) + " and ejercicio=" + DB.SQLString(_lcEjercicioActivo.PadRight(15)) + " and numero=" + DB.SQLString(_nNumero)))
             {
                 _MessageBox("(_Desarquear) Error al borrar registro de tpv!arqueos.", "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
