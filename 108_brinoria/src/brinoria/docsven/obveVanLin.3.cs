@@ -229,6 +229,24 @@ namespace brinoria.docsven
             }
 
             /// <summary>
+            /// Tipo de IVA de la línea (written from its callers, as _TipoIvaPV below and the
+            /// purchase line's _TipoIva).
+            /// </summary>
+            public string _TipoIva
+            {
+                get { return _cTipoIva; }
+                set
+                {
+                    brinoria.ewbase.ewCampo _oCampo = new brinoria.ewbase.ewCampo(this._cTipoIva.Trim(), value.Trim());
+                    this._cTipoIva = value;
+                    if (_oCampo._Changed())
+                    {
+                        ((dynamic)this._oDocVentaRef)._Dispara_Event_Lin(CampsDocVentaLin.TipoIva, this, _oCampo);
+                    }
+                }
+            }
+
+            /// <summary>
             /// Tipo impostos en Punt de venda
             /// </summary>
             public string _TipoIvaPV

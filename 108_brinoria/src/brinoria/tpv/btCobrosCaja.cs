@@ -10,7 +10,7 @@ namespace brinoria.tpv
         /// <summary>
         /// Implements IObjetoDocumento, so the caller assigns the document.
         /// </summary>
-        public object _Documento
+        public dynamic _Documento
         {
             get { return _oDocumento; }
             set { _oDocumento = value; }

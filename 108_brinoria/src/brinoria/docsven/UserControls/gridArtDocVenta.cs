@@ -23,7 +23,7 @@ namespace brinoria.docsven.UserControls
         private bool _lEsUnPedido;
         private bool _lEsUnPresupuesto;
         private bool _lEsUnDeposito;
-        private object _oDocumento;
+        private dynamic _oDocumento;
         private btNumerosTactiles _obtNumerosTactiles;
         private bool _bTactil;
         private System.ComponentModel.IContainer components; private bool disposed;

@@ -28,7 +28,7 @@ namespace brinoria.docsven.UserControls
         }
         
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public object _Documento
+        public dynamic _Documento
         {
             get { return _oDocumento; }
             set

@@ -306,7 +306,7 @@ namespace brinoria.tpv.Clases
         /// <summary>
         /// Documento
         /// </summary>
-        public object _Documento
+        public dynamic _Documento
         {
             get { return _oDocumento; }
             set

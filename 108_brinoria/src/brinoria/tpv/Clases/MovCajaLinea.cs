@@ -27,7 +27,7 @@ namespace brinoria.tpv.Clases
         private bool _lHayVale;
         private object _oDocumento;
 
-        public object _Documento
+        public dynamic _Documento
         {
             get { return _oDocumento; }
             set { _oDocumento = value; }
