@@ -135,16 +135,16 @@ namespace brinoria.docsven
             {
                 // The bulk delivery note options control is created on demand for multiple
                 // printing.
-                if (xof == null)
+                if (_oUserControlAdicional == null)
                 {
-                    xof = new OpcionesImpresionMasivaAlbaran();
+                    _oUserControlAdicional = new OpcionesImpresionMasivaAlbaran();
                 }
 
-                return xof;
+                return _oUserControlAdicional;
             }
             set
             {
-                xof = value;
+                _oUserControlAdicional = value;
             }
         }
 
@@ -193,11 +193,11 @@ namespace brinoria.docsven
         {
             if (this._ImpresionNormalMultiple == ImpresionNormalMultiple.Multiple)
             {
-                if (xof is OpcionesImpresionMasivaAlbaran)
+                if (_oUserControlAdicional is OpcionesImpresionMasivaAlbaran)
                 {
                     // Option 2 keeps only invoiced documents and option 3 only invoiceable ones;
                     // any other option adds no filter.
-                    switch (((OpcionesImpresionMasivaAlbaran)xof)._Tipo)
+                    switch (((OpcionesImpresionMasivaAlbaran)_oUserControlAdicional)._Tipo)
                     {
                         // FACTURADOS
                         case 2:

@@ -30,10 +30,10 @@ namespace brinoria.docsven
 
         public override System.Windows.Forms.UserControl _UserControlAdicional
         {
-            // The control is created lazily and kept in xof, so the filter step later reads the
+            // The control is created lazily and kept in _oUserControlAdicional, so the filter step later reads the
             // same instance the user filled in.
-            get { return xof ?? (xof = new brinoria.docsven.UserControls.OpcionesImpresionMasivaDeposito()); }
-            set { xof = value; }
+            get { return _oUserControlAdicional ?? (_oUserControlAdicional = new brinoria.docsven.UserControls.OpcionesImpresionMasivaDeposito()); }
+            set { _oUserControlAdicional = value; }
         }
 
         protected override string _GetReportName()
@@ -71,9 +71,9 @@ namespace brinoria.docsven
         {
             if (this._ImpresionNormalMultiple == enumerations.ImpresionNormalMultiple.Multiple)
             {
-                // The type check skips the filter when xof was replaced through the setter by
+                // The type check skips the filter when _oUserControlAdicional was replaced through the setter by
                 // another control type.
-                if (this.xof is UserControls.OpcionesImpresionMasivaDeposito && ((UserControls.OpcionesImpresionMasivaDeposito)this.xof)._SoloNoTraspasados)
+                if (this._oUserControlAdicional is UserControls.OpcionesImpresionMasivaDeposito && ((UserControls.OpcionesImpresionMasivaDeposito)this._oUserControlAdicional)._SoloNoTraspasados)
                     this._FiltrosDocumentosImpresion.Add(new interficies.FiltroImpresion(enumerations.TipoFiltroImpresion.Traspasados, false));
             }
         }

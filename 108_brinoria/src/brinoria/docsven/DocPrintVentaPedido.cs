@@ -22,10 +22,10 @@ namespace brinoria.docsven
 
         public override System.Windows.Forms.UserControl _UserControlAdicional
         {
-            // Lazily created and cached in xof, so the multiple-print step reads the options the
+            // Lazily created and cached in _oUserControlAdicional, so the multiple-print step reads the options the
             // user chose.
-            get { return xof ?? (xof = new brinoria.docsven.UserControls.OpcionesImpresionMasivaPedido()); }
-            set { xof = value; }
+            get { return _oUserControlAdicional ?? (_oUserControlAdicional = new brinoria.docsven.UserControls.OpcionesImpresionMasivaPedido()); }
+            set { _oUserControlAdicional = value; }
         }
 
         protected override string _GetReportName()
@@ -63,9 +63,9 @@ namespace brinoria.docsven
         {
             if (this._ImpresionNormalMultiple == enumerations.ImpresionNormalMultiple.Multiple)
             {
-                if (this.xof is UserControls.OpcionesImpresionMasivaPedido)
+                if (this._oUserControlAdicional is UserControls.OpcionesImpresionMasivaPedido)
                 {
-                    UserControls.OpcionesImpresionMasivaPedido _ocontrol = (UserControls.OpcionesImpresionMasivaPedido)this.xof;
+                    UserControls.OpcionesImpresionMasivaPedido _ocontrol = (UserControls.OpcionesImpresionMasivaPedido)this._oUserControlAdicional;
                     if (_ocontrol._SoloNoCancelados)
                         this._FiltrosDocumentosImpresion.Add(new interficies.FiltroImpresion(enumerations.TipoFiltroImpresion.Cancelados, false));
                     if (_ocontrol._SoloNoTraspasados)

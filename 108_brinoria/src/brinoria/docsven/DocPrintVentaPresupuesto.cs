@@ -31,8 +31,8 @@ namespace brinoria.docsven
 
         public override System.Windows.Forms.UserControl _UserControlAdicional
         {
-            get { return xof ?? (xof = new brinoria.docsven.UserControls.OpcionesImpresionMasivaPresupuesto()); }
-            set { xof = value; }
+            get { return _oUserControlAdicional ?? (_oUserControlAdicional = new brinoria.docsven.UserControls.OpcionesImpresionMasivaPresupuesto()); }
+            set { _oUserControlAdicional = value; }
         }
 
         protected override string _GetReportName()
@@ -69,9 +69,9 @@ namespace brinoria.docsven
             if (this._ImpresionNormalMultiple == enumerations.ImpresionNormalMultiple.Multiple)
             {
                 // A control set from outside of another type adds no filters at all.
-                if (this.xof is UserControls.OpcionesImpresionMasivaPresupuesto)
+                if (this._oUserControlAdicional is UserControls.OpcionesImpresionMasivaPresupuesto)
                 {
-                    UserControls.OpcionesImpresionMasivaPresupuesto _ocontrol = (UserControls.OpcionesImpresionMasivaPresupuesto)this.xof;
+                    UserControls.OpcionesImpresionMasivaPresupuesto _ocontrol = (UserControls.OpcionesImpresionMasivaPresupuesto)this._oUserControlAdicional;
                     if (_ocontrol._SoloNoCancelados)
                         this._FiltrosDocumentosImpresion.Add(new interficies.FiltroImpresion(enumerations.TipoFiltroImpresion.Cancelados, false));
                     if (_ocontrol._SoloNoTraspasados)

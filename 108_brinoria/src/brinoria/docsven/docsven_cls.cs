@@ -41,7 +41,7 @@ namespace brinoria.docsven
       protected void _UsarRefereciaArticulo(IEnumerable<IDocVentaLin> aoLineas, ref DataTable ldtLineas)
       {
         /* Si tenemos la pre referencia codificada*/
-        if (Convert.ToBoolean(_GetVariable("wl_impref", false)) == true) // option.prereferencia.codifica
+        if (Convert.ToBoolean(brinoria.@global.EW_GLOBAL._GetVariable("wl_impref", false)) == true) // option.prereferencia.codifica
         {
           /* Creamos una columna de datos */
           ldtLineas.Columns.Add("referpro_tmp", typeof(string));
@@ -160,7 +160,7 @@ namespace brinoria.docsven
             // The lot label comes from the wc_deflote setting in upper case rather than a fixed
             // word.
             if (!string.IsNullOrEmpty(lcLotes))
-              ldRow["descripcion"] = $"{ldRow["descripcion"]}{Environment.NewLine}{Convert.ToString(_GetVariable("wc_deflote")).ToUpper()}: {lcLotes}";
+              ldRow["descripcion"] = $"{ldRow["descripcion"]}{Environment.NewLine}{Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_deflote")).ToUpper()}: {lcLotes}";
           }
 
           ldRow["peso"] = loRow.peso;
@@ -406,7 +406,7 @@ namespace brinoria.docsven
         {
           // A heading row is added before the detail rows, named after the wc_desimpart setting.
           DataRow ldRowCab = NewRowDatosSageReports(tdtLineas);
-          ldRowCab["descripcion"] = "Resumen de " + Convert.ToString(_GetVariable("wc_desimpart")).Trim();
+          ldRowCab["descripcion"] = "Resumen de " + Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_desimpart")).Trim();
           tdtLineas.Rows.Add(ldRowCab);
           foreach (KeyValuePair<string, object[]> oKeyValue in ldrPVerde)
           {

@@ -53,7 +53,7 @@ namespace brinoria.docsven.Forms
             this._Documento._Navegacion._Clave = "C.EMPRESA,C.LETRA,C.NUMERO";
             // Navigation is restricted to the current company taken from the global variable
             // wc_empresa.
-            this._Documento._Navegacion._Condicion = $"C.EMPRESA='{Convert.ToString(_GetVariable("wc_empresa"))}'";
+            this._Documento._Navegacion._Condicion = $"C.EMPRESA='{Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"))}'";
             this._Documento._Navegacion._DataBase = "";
 
             this._Documento._Navegacion._Tabla = $"{SQLDatabase("GESTION", "C_PRESUV")} C ";
@@ -68,7 +68,7 @@ namespace brinoria.docsven.Forms
             // empty number; otherwise it is the key of the document already held.
             if (string.IsNullOrWhiteSpace(this._Documento._Numero))
             {
-                aCamposForzar.Add("C.EMPRESA", Convert.ToString(_GetVariable("wc_empresa")));
+                aCamposForzar.Add("C.EMPRESA", Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")));
                 aCamposForzar.Add("C.LETRA", this._Documento._Letra_Defecto(EW_GLOBAL._Empresa));
                 aCamposForzar.Add("C.NUMERO", "");
             }
@@ -100,17 +100,17 @@ namespace brinoria.docsven.Forms
                     // Each column is marked as not stopping when its global setting is false:
                     // wl_paracantidad for units, wl_paraprecio for all four price columns and
                     // wl_paradtos for the six discounts.
-                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.Unidades, !(Convert.ToBoolean(_GetVariable("wl_paracantidad"))));
-                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.Precio, !(Convert.ToBoolean(_GetVariable("wl_paraprecio"))));
-                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.PrecioIVA, !(Convert.ToBoolean(_GetVariable("wl_paraprecio"))));
-                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.PrecioDivisa, !(Convert.ToBoolean(_GetVariable("wl_paraprecio"))));
-                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.PrecioDivisaIVA, !(Convert.ToBoolean(_GetVariable("wl_paraprecio"))));
-                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.Dto1, !(Convert.ToBoolean(_GetVariable("wl_paradtos"))));
-                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.Dto2, !(Convert.ToBoolean(_GetVariable("wl_paradtos"))));
-                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.Dto3, !(Convert.ToBoolean(_GetVariable("wl_paradtos"))));
-                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.Dto4, !(Convert.ToBoolean(_GetVariable("wl_paradtos"))));
-                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.Dto5, !(Convert.ToBoolean(_GetVariable("wl_paradtos"))));
-                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.Dto6, !(Convert.ToBoolean(_GetVariable("wl_paradtos"))));
+                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.Unidades, !(Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_paracantidad"))));
+                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.Precio, !(Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_paraprecio"))));
+                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.PrecioIVA, !(Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_paraprecio"))));
+                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.PrecioDivisa, !(Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_paraprecio"))));
+                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.PrecioDivisaIVA, !(Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_paraprecio"))));
+                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.Dto1, !(Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_paradtos"))));
+                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.Dto2, !(Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_paradtos"))));
+                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.Dto3, !(Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_paradtos"))));
+                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.Dto4, !(Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_paradtos"))));
+                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.Dto5, !(Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_paradtos"))));
+                    erect._NoParar(brinoria.docsven.UserControls.gridArtDocVenta.NomColsArtDocVenta.Dto6, !(Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_paradtos"))));
                 }
                 // Subscriptions are only made when loading succeeded; CancelarSuscripcion_Eventos
                 // removes the same three handlers before the base cleanup.
@@ -171,7 +171,7 @@ namespace brinoria.docsven.Forms
             string lcEmpresa = "";
             string lcCliente = "";
 
-            lcEmpresa = Convert.ToString(_GetVariable("wc_empresa"));
+            lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
 
             this._Documento._Empresa = lcEmpresa;
             if ((this._Documento._New(lcEmpresa)))
@@ -220,7 +220,7 @@ namespace brinoria.docsven.Forms
             {
                 if (taParams.Length != 0)
                 {
-                    lcEmpresa = Convert.ToString(_GetVariable("wc_empresa"));
+                    lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
 
                     if (taParams.Length >= 1)
                     {
@@ -234,7 +234,7 @@ namespace brinoria.docsven.Forms
 
                     if (taParams.Length >= 1 && taParams[0] != null)
                     {
-                        if (Convert.ToBoolean(_GetVariable("wl_factser")))
+                        if (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_factser")))
                         {
                             // With serial invoicing on, the first two characters of the parameter
                             // are the series and the rest is the number, right-aligned to 10
