@@ -19,7 +19,7 @@ namespace brinoria.docsven
         private string _cRetencionTipo = "";
         private TipoRetencionVentas _eTipoRetFiscNoFisc = TipoRetencionVentas.Fiscal;
         private bool _lHayRetencion = false;
-        private object _oDocRef = null;
+        private dynamic _oDocRef = null;
 
         /// <summary>
         /// Company settings are read once, when the field initializers run at construction. If a

@@ -763,7 +763,7 @@ namespace brinoria.tpv
         }
         #endregion TRATAMIENTO DE DESGLOSE DE VENTAS POR FAMILIAS, IVA
 
-        protected object[] _addRow(object[] row)
+        protected object[] _addRow(params object[] row)
         {
             // Copies the first four values, converts the fifth to Int16 and adds an empty sixth
             // value. The row must have at least five elements, and the fifth must convert to Int16

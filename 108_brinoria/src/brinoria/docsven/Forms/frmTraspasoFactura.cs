@@ -122,7 +122,7 @@ namespace brinoria.docsven.Forms
         /// _loadCompletado is true, the currency controls are initialised again for the new
         /// document.
         /// </summary>
-        public object _Documento { get { return _oDocumento; } set 
+        public dynamic _Documento { get { return _oDocumento; } set 
             {
 				_oDocumento = value;
                 if (_loadCompletado)

@@ -40,7 +40,7 @@ namespace brinoria.docsven.UserControls
             }
         }
 
-        public object _Documento
+        public dynamic _Documento
         {
             set
             {

@@ -190,7 +190,7 @@ namespace brinoria.docsven.UserControls
         /// <summary>
         /// Propiedad para establecer el documento de venta asignador al control       
         /// </summary>
-        public object _Documento
+        public dynamic _Documento
         {
             get
             {
