@@ -344,7 +344,7 @@ namespace brinoria.docsven
                 // Under this mode only two layouts exist: ticket, or the delivery note template
                 // used for every other type, Factura included.
                 toTipoImpresiones = _Tipo_Report == Convert.ToInt32(TipoImpresionReport.Ticket) ? TipoImpresionReport.Ticket : TipoImpresionReport.Factura;
-                _lcNombreReport = _GetReportNameByTemplates( toTipoImpresiones == TipoImpresionReport.Ticket? TiposReport.Ticket: TiposReport.Albaran);
+                _lcNombreReport = _GetReportNameByTemplates( toTipoImpresiones == TipoImpresionReport.Ticket? TiposReport.Ticket: TiposReport.Albaven);
             }
             else
             {

@@ -583,7 +583,7 @@ namespace brinoria.docsven
                 bool lbFacturado = false;
                 if (!this._Documento_Vacio())
                 {
-                    if (this._TipoDocumento == eTipoDocumento.Albaran || this._TipoDocumento == eTipoDocumento.Factura)
+                    if (this._TipoDocumento == eTipoDocumento.AlbaranVenta || this._TipoDocumento == eTipoDocumento.Factura)
                     {
                         // The database is queried only when the header still lacks an invoice or a
                         // journal entry. Values already known locally cannot signal a change.

@@ -216,7 +216,7 @@ namespace brinoria.docsven {
 					// target is unset, a sales deposit or a ticket; any other quote target keeps
 					// the requested quantity.
 					if (toLineaOrigen is obveVanLinPED ||
-					   (toLineaOrigen is obveVanLinPRESUP && (toParametros._TipoDocDestino == eTipoDocumento.NINGUNO || toParametros._TipoDocDestino == eTipoDocumento.DepositoVenta || toParametros._TipoDocDestino == eTipoDocumento.Ticket))
+					   (toLineaOrigen is obveVanLinPRESUP && (toParametros._TipoDocDestino == eTipoDocumento.Indeterminado || toParametros._TipoDocDestino == eTipoDocumento.DepositoVenta || toParametros._TipoDocDestino == eTipoDocumento.Ticket))
 					  ) {
 						// Serials are picked from a warehouse, so with a blank warehouse the
 						// transfer is cancelled and 0 is returned.
@@ -242,7 +242,7 @@ namespace brinoria.docsven {
 
 				if ((toLineaOrigen is obveVanLinDEPOSITO) ||
 					toLineaOrigen is obveVanLinPED ||
-				   (toLineaOrigen is obveVanLinPRESUP && (toParametros._TipoDocDestino == eTipoDocumento.NINGUNO || toParametros._TipoDocDestino == eTipoDocumento.Ticket)))
+				   (toLineaOrigen is obveVanLinPRESUP && (toParametros._TipoDocDestino == eTipoDocumento.Indeterminado || toParametros._TipoDocDestino == eTipoDocumento.Ticket)))
 				  {
 					object toResultados = new object();
 					decimal dCantidadEstablecidaTemporal = new TraspasoVentasExtendido(toLineaOrigen)._ObtenerTodos(toLineaOrigen, toParametros._Valor, ref toResultados, toParametros._AlmacenOperaciones, toParametros._FechaOperaciones);
@@ -305,7 +305,7 @@ namespace brinoria.docsven {
 
 				if (toLineaOrigen is obveVanLinDEPOSITO ||
 					toLineaOrigen is obveVanLinPED ||
-				   (toLineaOrigen is obveVanLinPRESUP && (toParametros._TipoDocDestino == eTipoDocumento.NINGUNO || toParametros._TipoDocDestino == eTipoDocumento.Ticket))
+				   (toLineaOrigen is obveVanLinPRESUP && (toParametros._TipoDocDestino == eTipoDocumento.Indeterminado || toParametros._TipoDocDestino == eTipoDocumento.Ticket))
 				  ) {
 					dCantidadEstablecida = new TraspasoVentasExtendido(toLineaOrigen)._Show(toLineaOrigen, toLineaOrigen._Traspasar_Extensiones, toParametros._Valor, toParametros._AlmacenOperaciones, false);
 				}
@@ -320,7 +320,7 @@ namespace brinoria.docsven {
 				#region GESTION DE TRASPASO DE LOTES EN VENTA
 				if (toLineaOrigen is obveVanLinDEPOSITO ||
 					toLineaOrigen is obveVanLinPED ||
-				   (toLineaOrigen is obveVanLinPRESUP && (toParametros._TipoDocDestino == eTipoDocumento.NINGUNO || toParametros._TipoDocDestino == eTipoDocumento.Ticket))) {
+				   (toLineaOrigen is obveVanLinPRESUP && (toParametros._TipoDocDestino == eTipoDocumento.Indeterminado || toParametros._TipoDocDestino == eTipoDocumento.Ticket))) {
 
 					// Without the GAPED module, order and quote lines may exceed their pending
 					// quantity, so the pending cap below is skipped for them.

@@ -315,7 +315,7 @@ namespace brinoria.docsven
             /// </summary>
             /// <param name="teMetodo">Evento del metdo que es esta finalizado</param>
             /// <param name="toewCampo">Campo que contiene la informacion</param>
-            protected internal void _Dispara_Event_Metode(MetodoFinalizado teMetodo, ewbase.ewCampo toewCampo)
+            protected internal void _Dispara_Event_Metode(MetodoFinalizado teMetodo, ewbase.ewCampo toewCampo = null)
             {
                 if (_Event_Metode_Finalitzat != null)
                 {

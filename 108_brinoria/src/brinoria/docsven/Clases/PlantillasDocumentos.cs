@@ -17,6 +17,7 @@ namespace brinoria.docsven.Clases
     using brinoria.listados.Procesos;
 
     using static brinoria.functions.FUNCTIONS;
+    using PlantillasVenta = brinoria.docsven.PlantillasVenta;
 
     /// <summary>Clase para las plantillas de documentos.</summary>
     public class PlantillasDocumentos
