@@ -336,7 +336,7 @@ namespace brinoria.docsven
             /// Dispara un evento que se ha producido un cambio en datos de la cabecera
             /// </summary>
             /// <param name="teColumna">Campo que ha lanzado el evento</param>
-            protected internal void _Dispara_Event(CampsDocVenta teColumna, ewbase.ewCampo toewCampo)
+            protected internal void _Dispara_Event(CampsDocVenta teColumna, ewbase.ewCampo toewCampo = null)
             {
                 if (_Event_Camps_Change != null)
                 {
