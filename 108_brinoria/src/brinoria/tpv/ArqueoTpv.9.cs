@@ -79,7 +79,7 @@ namespace brinoria.tpv
             if (DB.SQLExec("select "
                                             + "Sum(tikets.entrega-tikets.cambio_e) as importediv, "
                                             + "tikets.moneda, tikets.tipo, "
-                                            + DB.SQLNvl("Sum((tikets.entrega-tikets.cambio_e)/tikets.cotizacion)") + " as importe from "
+                                            + DB.SQLNvl("Sum((tikets.entrega-tikets.cambio_e)/tikets.cotizacion)", 0) + " as importe from "
                                             + DB.SQLDatabase("tpv", "tikets") + " where "
                                             + "tikets.empresa=" + DB.SQLString(_lcEmpresaActiva) + " "
                                             + lcSQLWhere_Ejercicio
@@ -205,7 +205,7 @@ namespace brinoria.tpv
             if (DB.SQLExec("select "
                                             + "Sum(tikets.entrega-tikets.cambio_e) as importediv, "
                                             + "tikets.moneda, tikets.tipo, "
-                                            + DB.SQLNvl("Sum((tikets.entrega-tikets.cambio_e)/tikets.cotizacion)") + " as importe from "
+                                            + DB.SQLNvl("Sum((tikets.entrega-tikets.cambio_e)/tikets.cotizacion)", 0) + " as importe from "
                                             + DB.SQLDatabase("tpv", "tikets") + " where "
                                             + "tikets.empresa=" + DB.SQLString(_lcEmpresaActiva) + " "
                                             + lcSQLWhere_Ejercicio
@@ -315,7 +315,7 @@ namespace brinoria.tpv
             if (DB.SQLExec("select "
                                             + "Sum(tikets.entrega-tikets.cambio_e) as importediv, "
                                             + "tikets.moneda, tikets.tipo, "
-                                            + DB.SQLNvl("Sum((tikets.entrega-tikets.cambio_e)/tikets.cotizacion)") + " as importe from "
+                                            + DB.SQLNvl("Sum((tikets.entrega-tikets.cambio_e)/tikets.cotizacion)", 0) + " as importe from "
                                             + DB.SQLDatabase("tpv", "tikets") + " where "
                                             + "tikets.empresa=" + DB.SQLString(_lcEmpresaActiva) + " "
                                             + lcSQLWhere_Ejercicio
