@@ -40,7 +40,7 @@ namespace brinoria.docventatpv
         protected internal bool _lRepetirFacturas = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_repfac"));
 
         private object loForm;
-        protected internal object _oForm
+        protected internal dynamic _oForm
         {
             get { return loForm; }
             // The form is stored both here and on the base class so that both see the same form.

@@ -15,11 +15,11 @@ namespace brinoria.tpv
 		{
 			get
 			{
-				return _dFecha_Desde;
+				return wpv;
 			}
 			set
 			{
-				_dFecha_Desde = value;
+				wpv = value;
 			}
 		}
 
@@ -27,11 +27,11 @@ namespace brinoria.tpv
 		{
 			get
 			{
-				return _dFecha_Hasta;
+				return wpw;
 			}
 			set
 			{
-				_dFecha_Hasta = value;
+				wpw = value;
 			}
 		}
 
@@ -39,11 +39,11 @@ namespace brinoria.tpv
 		{
 			get
 			{
-				return _cCaja_Desde;
+				return wpx;
 			}
 			set
 			{
-				_cCaja_Desde = value;
+				wpx = value;
 			}
 		}
 
@@ -51,11 +51,11 @@ namespace brinoria.tpv
 		{
 			get
 			{
-				return _cCaja_Hasta;
+				return wpy;
 			}
 			set
 			{
-				_cCaja_Hasta = value;
+				wpy = value;
 			}
 		}
 
@@ -63,11 +63,11 @@ namespace brinoria.tpv
 		{
 			get
 			{
-				return _lTodas_Cajas;
+				return wpz;
 			}
 			set
 			{
-				_lTodas_Cajas = value;
+				wpz = value;
 			}
 		}
 

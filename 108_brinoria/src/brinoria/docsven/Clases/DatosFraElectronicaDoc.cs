@@ -28,7 +28,7 @@ namespace brinoria.docsven.Clases
 
 
         [JsonIgnore]
-        public object _Documento
+        public dynamic _Documento
         {
             get { return _oDocumento; }
             set
