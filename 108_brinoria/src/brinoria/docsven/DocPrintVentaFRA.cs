@@ -326,7 +326,7 @@ namespace brinoria.docsven
             // is used, and a language report replaces it only when it is not empty.
             if (_lSage50)
             {
-                tcRetorno = _GetReportNameByTemplates((_FormatoTiket ? enumerations.TiposReport.ticket_venta : enumerations.TiposReport.factura_venta));
+                tcRetorno = _GetReportNameByTemplates((_FormatoTiket ? enumerations.TiposReport.Ticket : enumerations.TiposReport.Factuven));
             }
             else
             {
@@ -363,7 +363,7 @@ namespace brinoria.docsven
         // Mostrar la pantalla de configuración de impresión / envío de email...
         public override bool _Show_Print(int tnAbrirEn = 1)
         {
-            if (_ImpresionNormalMultiple == ewTiposImpresionNormalMultiple.Normal)
+            if (_ImpresionNormalMultiple == enumerations.ImpresionNormalMultiple.Normal)
                 return base._Show_Print(tnAbrirEn);
             else
             {

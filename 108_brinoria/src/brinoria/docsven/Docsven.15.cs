@@ -14,12 +14,9 @@ using brinoria.@global;
 using brinoria.db;
 using brinoria.functions;
 
-using ComponentFactory.Krypton.Navigator;
-using ComponentFactory.Krypton.Toolkit;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using brinoria.documento;
 using CallaBex.S50.Addons;
 
 namespace brinoria.docsven

@@ -1,3 +1,4 @@
+using System;
 using brinoria.ewbase;
 
 namespace brinoria.docsven
