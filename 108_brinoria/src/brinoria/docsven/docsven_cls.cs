@@ -471,13 +471,13 @@ namespace brinoria.docsven
         // The number is padded to 10 characters to match how it is stored in the table.
         lcSQLCabecera = string.Format("SELECT c.* FROM {0} c WHERE c.empresa = {1} AND c.numero = {2} AND c.letra = {3} " +
           "Order by c.empresa, c.numero, c.letra ",
-          SQLDatabase(_db.GESTION.ToString(), _cTablaCab),
+          SQLDatabase("GESTION", _cTablaCab),
           DB.SQLString(_Empresa), DB.SQLString(_Numero, 10, ' ', true), DB.SQLString(_Letra));
         lcSQLLinea = string.Format(
           "SELECT d.* FROM {0} c INNER JOIN {1} d ON c.NUMERO = d.NUMERO AND c.LETRA = d.LETRA AND c.EMPRESA = d.EMPRESA "
           + "WHERE c.empresa = {2} AND  c.numero = {3} AND c.letra = {4} Order by c.empresa,c.numero,c.letra,d.linia ",
-          SQLDatabase(_db.GESTION.ToString(), _cTablaCab),
-          SQLDatabase(_db.GESTION.ToString(), _cTablaDatos),
+          SQLDatabase("GESTION", _cTablaCab),
+          SQLDatabase("GESTION", _cTablaDatos),
           DB.SQLString(_Empresa), DB.SQLString(_Numero, 10, ' ', true), DB.SQLString(_Letra));
 
         // Nothing is added when either query fails.
