@@ -59,7 +59,7 @@ namespace brinoria.docsven
                 }
                 else 
                 {                     
-                    if (ewComboActionAfter.SelectedValue is TipoAccion && (TipoAccion)ewComboActionAfter.SelectedValue != TipoAccion.None)
+                    if (ewComboActionAfter.SelectedValue is TipoAccion && (TipoAccion)ewComboActionAfter.SelectedValue != TipoAccion.Nada)
                     {
                         sText = "Imprimir";
                     }

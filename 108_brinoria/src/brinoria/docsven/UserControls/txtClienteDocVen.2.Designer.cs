@@ -346,7 +346,7 @@ namespace brinoria.docsven.UserControls
         // 
         this.txtFuturoCliente1._Alto_Despleg_Combo = 106;
         this.txtFuturoCliente1._Ancho_Despleg_Combo = 197;
-        this.txtFuturoCliente1._AnchoCombo = 0D;
+        this.txtFuturoCliente1._AnchoCombo = 0;
         this.txtFuturoCliente1._Autoload_Mante_FirstValue = false;
         this.txtFuturoCliente1._CaracterAncho = ' ';
         this.txtFuturoCliente1._Consultar_Usuario_Seleccion_Multiple = true;
@@ -375,7 +375,7 @@ namespace brinoria.docsven.UserControls
         // 
         this.txtCliente1._Alto_Despleg_Combo = 106;
         this.txtCliente1._Ancho_Despleg_Combo = 197;
-        this.txtCliente1._AnchoCombo = 0D;
+        this.txtCliente1._AnchoCombo = 0;
         this.txtCliente1._Autoload_Mante_FirstValue = false;
         this.txtCliente1._CaracterAncho = ' ';
         this.txtCliente1._Clave = "codigo";

@@ -89,7 +89,7 @@ namespace brinoria.docsven.UserControls
 
         void SubscripcionEventosCliente()
         {
-            if (eEsFuturoCliente == eTipoCliente.CLIENTE_REAL)
+            if (eEsFuturoCliente == eTipoCliente.Cliente)
             {
                 // Remove before adding so that repeated calls never stack duplicate handlers. In
                 // C#, removing a handler that was never attached does nothing.

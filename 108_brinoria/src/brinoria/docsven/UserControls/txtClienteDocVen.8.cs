@@ -58,7 +58,7 @@ public partial class txtClienteDocVen : UserControl, IObjetoDocumento, IObjetoRe
 		if (string.IsNullOrWhiteSpace(tcCliente))
 		{
 			_Oferta = false;
-			_ColorTitolOferta(OfertaActiva: false);
+			_ColorTitolOferta(false);
 		}
 		if (txtCliente1._Codigo != tcCliente)
 		{

@@ -95,13 +95,13 @@ namespace brinoria.docsven.UserControls
         {
             // This local shadows the field of the same name. It holds the type read from the
             // header, while the field keeps the last type applied, so ConfigurarCliente runs only
-            // when the type changes or the field is still Ninguno.
+            // when the type changes or the field is still Empty.
             eTipoCliente eEsFuturoCliente;
             if (EsDocumentoPresupuesto)
             {
                 // Comprobamos si el cliente de la cabecera es de tipo Potencial
                 eEsFuturoCliente = _oDocumento._Cabecera._Futuro ? eTipoCliente.ClientePotencial : eTipoCliente.Cliente;
-                if (this.eEsFuturoCliente == eTipoCliente.Ninguno || eEsFuturoCliente != this.eEsFuturoCliente)
+                if (this.eEsFuturoCliente == eTipoCliente.Empty || eEsFuturoCliente != this.eEsFuturoCliente)
                 {
                     bool lFuturo = _oDocumento._Cabecera._Futuro;
                     // A quote with neither a client code nor a prospective client code defaults to
