@@ -79,7 +79,7 @@ namespace brinoria.tpv
             if (DB.SQLExec("select "
                                             + "Sum(tikets.entrega-tikets.cambio_e) as importediv, "
                                             + "tikets.moneda, tikets.tipo, "
-                                            + DB.SQLNvl("Sum((tikets.entrega-tikets.cambio_e)/tikets.cotizacion)") + " as importe from "
+                                            + DB.SQLNvl("Sum((tikets.entrega-tikets.cambio_e)/tikets.cotizacion)", 0) + " as importe from "
                                             + DB.SQLDatabase("tpv", "tikets") + " where "
                                             + "tikets.empresa=" + DB.SQLString(_lcEmpresaActiva) + " "
                                             + lcSQLWhere_Ejercicio
@@ -205,7 +205,7 @@ namespace brinoria.tpv
             if (DB.SQLExec("select "
                                             + "Sum(tikets.entrega-tikets.cambio_e) as importediv, "
                                             + "tikets.moneda, tikets.tipo, "
-                                            + DB.SQLNvl("Sum((tikets.entrega-tikets.cambio_e)/tikets.cotizacion)") + " as importe from "
+                                            + DB.SQLNvl("Sum((tikets.entrega-tikets.cambio_e)/tikets.cotizacion)", 0) + " as importe from "
                                             + DB.SQLDatabase("tpv", "tikets") + " where "
                                             + "tikets.empresa=" + DB.SQLString(_lcEmpresaActiva) + " "
                                             + lcSQLWhere_Ejercicio
@@ -315,7 +315,7 @@ namespace brinoria.tpv
             if (DB.SQLExec("select "
                                             + "Sum(tikets.entrega-tikets.cambio_e) as importediv, "
                                             + "tikets.moneda, tikets.tipo, "
-                                            + DB.SQLNvl("Sum((tikets.entrega-tikets.cambio_e)/tikets.cotizacion)") + " as importe from "
+                                            + DB.SQLNvl("Sum((tikets.entrega-tikets.cambio_e)/tikets.cotizacion)", 0) + " as importe from "
                                             + DB.SQLDatabase("tpv", "tikets") + " where "
                                             + "tikets.empresa=" + DB.SQLString(_lcEmpresaActiva) + " "
                                             + lcSQLWhere_Ejercicio
@@ -763,7 +763,7 @@ namespace brinoria.tpv
         }
         #endregion TRATAMIENTO DE DESGLOSE DE VENTAS POR FAMILIAS, IVA
 
-        protected object[] _addRow(object[] row)
+        protected object[] _addRow(params object[] row)
         {
             // Copies the first four values, converts the fifth to Int16 and adds an empty sixth
             // value. The row must have at least five elements, and the fifth must convert to Int16
