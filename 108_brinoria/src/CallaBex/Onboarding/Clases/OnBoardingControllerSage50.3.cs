@@ -1,4 +1,3 @@
-using CallaBex.Zallavia.Global;
 using CallaBex.Onboarding.Interfaces;
 using brinoria.db;
 using brinoria.ewbase.Clases;
@@ -12,11 +11,6 @@ using brinoria.interficies;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
 using Newtonsoft.Json;
-using CallaBex.CloudId.Interfaces;
-using CallaBex.ERP.SEPA.Controllers;
-using CallaBex.ERP.SEPA.Controllers.Helpers;
-using CallaBex.Sii365.Common.Interfaces;
-using CallaBex.WebView;
 using System;
 using System.Collections.Generic;
 using System.Data;

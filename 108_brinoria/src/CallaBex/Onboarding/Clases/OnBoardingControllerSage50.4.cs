@@ -8,6 +8,10 @@ namespace CallaBex.Onboarding.Clases
 
         #region Tablas
         // Tablas propias del OnBoarding
+        // Base de datos donde viven las tablas propias del OnBoarding (written from its callers: the
+        // ALTER TABLE statements below name it as [ZALLAVIASYS]).
+        private const string _TablaBBDD = "ZALLAVIASYS";
+
         private bool TablaOnbordnod()
         {
             string sSql = string.Empty;

@@ -1,4 +1,3 @@
-using CallaBex.S50.Addons.Integraciones.DocumentosBrowser;
 using brinoria.ewbase.DataAccess;
 using brinoria.@global.DependencyInjection;
 using brinoria.images;

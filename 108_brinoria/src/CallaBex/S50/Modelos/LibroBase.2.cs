@@ -2,19 +2,14 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using brinoria.@global;
-using brinoria.integracionsqlserver;
 using brinoria.objetos;
-using brinoria.sql;
-using brinoria.utilidades;
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.Interficies;
-using CallaBex.S50.SII.Interfaces.v1_1.LibroFacturasBase;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using CallaBex.SII.Interfaces.Entities.Respuesta;
 #endregion
 
 namespace CallaBex.S50.Modelos

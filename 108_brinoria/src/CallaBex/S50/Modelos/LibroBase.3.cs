@@ -25,7 +25,6 @@ using System.Diagnostics.CodeAnalysis;
 using brinoria.formul;
 using brinoria.docscompra;
 using brinoria.docsven;
-using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos
 {

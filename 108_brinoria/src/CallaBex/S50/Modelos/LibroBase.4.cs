@@ -8,19 +8,12 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using CallaBex.S50.Interfaces;
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.DataAccess.Interfaz;
-using CallaBex.S50.Modelos.DataAccess.M190;
-using CallaBex.S50.Modelos.DataAccess.M347;
 using CallaBex.S50.Modelos.enumerados;
 using CallaBex.S50.Modelos.Forms;
 using CallaBex.S50.Modelos.Interficies;
-using CallaBex.S50.Modelos.Libros.ProyeccionDatosSII;
 using CallaBex.S50.Modelos.ModelosFiscalLibros;
-using CallaBex.S50.Modelos.Operaciones.Interfaces;
-using CallaBex.S50.Properties;
-using CallaBex.SEPA.Interfaces;
 using brinoria.@global;
 using brinoria.@global.DependencyInjection;
 using brinoria.botones.Clases;
@@ -32,11 +25,8 @@ using brinoria.interficies;
 using brinoria.listados.Clases;
 using brinoria.objetos;
 using brinoria.usuario;
-using brinoria.zgeneral;
-using ServicioFirma.Interfaces;
 using static CallaBex.S50.Modelos.ModelosFiscalLibros.RespuestaFacturaBase;
 using ILibro = CallaBex.S50.Modelos.Interficies.ILibro;
-using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos
 {

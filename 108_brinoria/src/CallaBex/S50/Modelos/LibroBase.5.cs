@@ -5,21 +5,12 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Modelos;
-using Modelos.ModelosAEAT;
-using brinoria.@base;
-using brinoria.comun;
-using brinoria.comun.enumerados;
 using brinoria.db;
 using brinoria.@global;
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.enumerados;
 using CallaBex.S50.Modelos.Interficies;
-using CallaBex.S50.Modelos.Libros;
-using CallaBex.S50.Modelos.ModelosAEAT;
 using CallaBex.S50.Modelos.ModelosFiscalLibros;
-using CallaBex.S50.ModelosAEAT;
-using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos
 {

@@ -1,27 +1,9 @@
-using Sage.DriveManagement.Interfaces.Interficies;
-using brinoria.@base;
-using brinoria.clases;
 using brinoria.contabilidad;
-using brinoria.controller.@base;
-using brinoria.controller.@interface;
 using brinoria.db;
-using brinoria.enumeraciones;
-using brinoria.eventhandler;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.log;
-using brinoria.modelos.validacionesignxades;
-using brinoria.trial.serializer;
-using CallaBex.Onboarding.Interfaces.Request;
-using CallaBex.Onboarding.Interfaces.Response;
-using CallaBex.S50.Controller;
-using CallaBex.S50.Modelos.Aplicacion;
 using CallaBex.S50.Modelos.Clases;
-using CallaBex.S50.Modelos.Comun;
-using CallaBex.S50.Modelos.Elementos;
 using CallaBex.S50.Modelos.Interficies;
-using CallaBex.S50.Modelos.Objetos;
-using S50_2._0.Core;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -29,7 +11,6 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using static brinoria.contabilidad.SII;
-using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos
 {

@@ -1,15 +1,10 @@
 using brinoria.ewbase.Clases;
-using brinoria.ewclass;
-using brinoria.ewdesktop.ewdesktopfunctions;
 using brinoria.objetos;
-using brinoria.tab;
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.DataAccess.Clases;
-using CallaBex.S50.Modelos.DataAccess.Factory;
 using CallaBex.S50.Modelos.DataAccess.Interfaz;
 using CallaBex.S50.Modelos.Interficies;
 using brinoria.interficies;
-using brinoria.modelos;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

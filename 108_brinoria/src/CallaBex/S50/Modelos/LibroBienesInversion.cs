@@ -3,22 +3,15 @@ using System.Data;
 using System.Linq;
 using System.Text;
 
-using CallaBex.S50.Facturacion.Interfaces;
-using CallaBex.S50.Estructuras;
 
 using brinoria.db;
 using brinoria.global;
 using CallaBex.S50.Modelos.Clases;
 using System;
 using CallaBex.S50.Modelos.Interficies;
-using CallaBex.S50.Economicos.Interfaces;
-using CallaBex.S50.Facturacion;
 using brinoria.functions;
 using log4net;
 using CallaBex.FaceB2B.Interfaces;
-using CallaBex.S50.Economicos;
-using brinoria.db.querybuilder;
-using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos
 {

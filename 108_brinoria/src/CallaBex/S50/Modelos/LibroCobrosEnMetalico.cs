@@ -3,28 +3,19 @@ using System.Data;
 using System.Linq;
 using System.Text;
 
-using CallaBex.S50.Facturacion.Interfaces;
-using CallaBex.S50.Estructuras;
 
 using brinoria.db;
 using brinoria.global;
 using CallaBex.S50.Modelos.Clases;
 using System;
 using CallaBex.S50.Modelos.Interficies;
-using CallaBex.S50.Acceso;
 using brinoria.usuario;
 using Microsoft.Win32;
-using brinoria.debug;
 using CallaBex.FaceB2B;
-using CallaBex.S50.Economicos.Interfaces;
-using CallaBex.S50.Facturacion;
 using brinoria.functions;
 using log4net;
 using CallaBex.FaceB2B.Interfaces;
-using CallaBex.S50.Economicos;
 using System.Windows.Forms;
-using brinoria.db.querybuilder;
-using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos
 {

@@ -16,7 +16,6 @@ using brinoria.functions;
 using brinoria.@global;
 using brinoria.reports;
 using brinoria.usuario;
-using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos
 {

@@ -1,21 +1,13 @@
 using log4net;
 using Sage.AppMirror.Pendo;
-using Sage.XBRL.XBRLJDO;
 using brinoria.contabilidad;
-using brinoria.controls;
 using brinoria.db;
-using brinoria.funciones;
 using brinoria.@global;
-using brinoria.idioma;
 using brinoria.interficies;
 using brinoria.listados;
 using brinoria.listados.Clases;
-using brinoria.nifeditar;
-using brinoria.seguridad;
 using brinoria.serie;
-using brinoria.terminal;
 using CallaBex.Onboarding;
-using CallaBex.S50.Comun;
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos.ModelosFiscalLibros;
@@ -31,7 +23,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 using System.Text;
 using System.Windows.Forms;
-using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos
 {

@@ -10,7 +10,6 @@ using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.listados.Clases;
 using brinoria.@global;
-using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos
 {

@@ -18,7 +18,6 @@ namespace CallaBex.S50.Modelos
     using System.Text;
 
     using Interficies;
-    using CallaBex.SII.Interfaces.Entities.Respuesta;
 
     public class LibroPagosRECC : LibroBase
     {

@@ -1,24 +1,17 @@
-using brinoria.controles;
 using brinoria.db;
-using brinoria.file;
 using brinoria.@global;
 using brinoria.listados.Clases;
-using brinoria.vb;
-using CallaBex.S50.Clases;
 using CallaBex.S50.Modelos;
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.ModelosFiscalLibros;
 using CallaBex.S50.Modelos.Interficies;
-using CallaBex.S50.Ventas.Clases;
 using CallaBex.S50.WebView;
-using CallaBex.S50.WebView.Model;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Dynamic;
 using System.Linq;
 using Unity;
-using CallaBex.SII.Interfaces.Entities.Respuesta;
 using brinoria.articulo;
 
 namespace CallaBex.S50.Modelos

@@ -1,4 +1,3 @@
-using CallaBex.S50.Modelos.Fiscal;
 using CallaBex.S50.Modelos.Interficies;
 using System;
 using System.Collections.Generic;
@@ -12,7 +11,6 @@ using brinoria.contabilidad;
 using brinoria.functions;
 using brinoria.listados.Clases;
 using brinoria.@global;
-using brinoria.fiscal;
 using brinoria.enumerations;
 using brinoria.globalization;
 

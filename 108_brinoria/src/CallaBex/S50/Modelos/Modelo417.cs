@@ -1,22 +1,15 @@
 using brinoria.@global;
-using brinoria.busines;
 using brinoria.contabilidad;
-using brinoria.cuentas;
-using brinoria.data;
 using brinoria.enumerations;
 using brinoria.formul;
 using brinoria.functions;
-using callabex.ew.@base;
 using CallaBex.S50.Modelos.Interficies;
-using CallaBex.S50.Modelos.Utilidades;
 using CallaBex.S50.Modelos.enumerados;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.dialogs;
 using brinoria.reports;
-using CallaBex.CommonFunctions;
 
 namespace CallaBex.S50.Modelos
 {

@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using brinoria.contabilidad;
-using brinoria.definiciones;
 using brinoria.enumerations;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos.enumerados;
 using CallaBex.S50.Modelos.Clases;
-using CallaBex.S50.Modelos.Utilidades;
 
 namespace CallaBex.S50.Modelos
 {

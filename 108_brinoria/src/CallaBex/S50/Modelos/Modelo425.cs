@@ -3,12 +3,9 @@ using System.Data;
 using System.Linq;
 using System.Collections.Generic;
 using brinoria.contabilidad;
-using brinoria.drm;
-using brinoria.data;
 using brinoria.images;
 using CallaBex.S50.Modelos.enumerados;
 using CallaBex.S50.Modelos.Interficies;
-using CallaBex.S50.Modelos.Utilidades;
 
 namespace CallaBex.S50.Modelos
 {

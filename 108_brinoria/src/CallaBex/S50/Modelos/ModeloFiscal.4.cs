@@ -1,11 +1,7 @@
 using Microsoft.VisualBasic.CompilerServices;
-using brinoria.codaux64;
 using brinoria.contabilidad;
-using brinoria.files;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.i18n;
-using brinoria.variables;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos.enumerados;
 using System;

@@ -1,13 +1,8 @@
 #region Generados con Visual Studio
 using CallaBex.S50.Modelos.Clases;
-using CallaBex.S50.Modelos.Conectores;
 using CallaBex.S50.Modelos.DataAccess.Interfaz;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos.ModelosFiscalLibros;
-using CallaBex.S50.Modelos.Properties;
-using CallaBex.S50.Modelos.Utiles;
-using CallaBex.S50.Modelos.Utiles.Convert;
-using brinoria.aplicac;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.@global;

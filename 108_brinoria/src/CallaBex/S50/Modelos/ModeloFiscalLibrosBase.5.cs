@@ -8,7 +8,6 @@ using brinoria.@global;
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos.DataAccess.Interfaz;
-using CallaBex.S50.FacadeConfiguracionLibros;
 using CallaBex.S50.Modelos.DataAccess;
 
 namespace CallaBex.S50.Modelos

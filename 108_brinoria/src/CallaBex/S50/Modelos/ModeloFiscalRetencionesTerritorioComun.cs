@@ -7,10 +7,8 @@ using System.Windows.Forms;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.functions;
-using CallaBex.S50.Interface;
 using brinoria.empresa;
 using Sage.DorneNo.Connector.OnPremise;
-using CallaBex.S50.Modelos.Modelo190;
 
 namespace CallaBex.S50.Modelos
 {

@@ -11,7 +11,6 @@ using CallaBex.S50.Modelos.enumerados;
 using CallaBex.S50.Modelos.Interficies;
 
 using brinoria.articulo;
-using brinoria.comunic;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.formul;
@@ -20,10 +19,8 @@ using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.listados.Clases;
-using brinoria.multitablas;
 using brinoria.objetos;
 using brinoria.txtbox.UserControls;
-using brinoria.usuaris;
 
 namespace CallaBex.S50.Modelos {
     public class ReiniciarEstadoSII : brinoria.listados.Clases.Listados

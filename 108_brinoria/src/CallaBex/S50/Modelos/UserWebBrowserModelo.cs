@@ -1,6 +1,4 @@
-using CallaBex.S50.Ficheros;
 using CallaBex.S50.Modelos.Interficies;
-using brinoria.comun;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.formul;

@@ -12,7 +12,6 @@ using brinoria.listados.Clases;
 using brinoria.objetos;
 using brinoria.txtbox.UserControls;
 using CallaBex.S50.Modelos.Clases;
-using CallaBex.S50.Modelos.Biblioteca;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos.enumerados;
 

@@ -1,5 +1,4 @@
 using brinoria.db;
-using S50.Fabricacion.DataAccess;
 
 namespace CallaBex.S50.Fabricacion.DataAccess
 {

@@ -2,7 +2,6 @@ using brinoria.db;
 using brinoria.ewbase.DataAccess;
 using brinoria.interficies;
 using brinoria.reports;
-using brinoria.structuras;
 using brinoria.@global;
 
 namespace CallaBex.S50.Fabricacion.DataAccess

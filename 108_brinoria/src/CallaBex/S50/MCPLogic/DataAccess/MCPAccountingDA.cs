@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using brinoria.contabilidad;
-using brinoria.databasemanager;
 using brinoria.ewbase.DataAccess;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;

@@ -1,7 +1,5 @@
 using brinoria.ewbase.DataAccess;
 using brinoria.interficies;
-using brinoria.utilidades;
-using CallaBex.S50.MCPLogic.Interface.DataAccess;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,8 +1,6 @@
 using brinoria.cliente;
 using brinoria.ewbase.DataAccess;
 using brinoria.interficies;
-using brinoria.utilidades;
-using CallaBex.S50.MCPLogic.Interface.DataAccess;
 using System;
 using System.Collections.Generic;
 using System.Data;

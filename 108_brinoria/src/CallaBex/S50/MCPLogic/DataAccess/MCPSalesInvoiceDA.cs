@@ -8,7 +8,6 @@ using brinoria.ewbase.DataAccess;
 using brinoria.listados.Listados;
 using brinoria.@global;
 using brinoria.db;
-using brinoria.partys;
 using brinoria.docsven;
 using brinoria.interficies;
 

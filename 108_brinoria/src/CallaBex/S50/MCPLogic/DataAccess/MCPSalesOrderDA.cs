@@ -1,4 +1,3 @@
-using brinoria.data_access_parser;
 using brinoria.ewbase.DataAccess;
 using brinoria.listados.Listados;
 using brinoria.docsven;

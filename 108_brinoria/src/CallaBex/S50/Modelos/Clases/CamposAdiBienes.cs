@@ -1,30 +1,11 @@
 using brinoria.ewbase;
 using brinoria.db;
-using brinoria.terminal;
-using brinoria.controles;
-using brinoria.log;
-using sage.windows;
-using brinoria.projectstools;
 using brinoria.@global;
-using brinoria.variables;
 using brinoria.functions;
-using sage.cz.pgeneral;
 using brinoria.contabilidad;
-using sage.ttbandas;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using sage.usuario;
-using brinoria.classeslog;
-using brinoria.tablas;
-using sage.info;
-using sage.grid;
-using sage.control;
-using sage.mer.cominc.tesoreria;
-using sage.report;
-using brinoria.forms;
-using brinoria.formasexcel;
-using sage.os.business.client;
 using CallaBex.S50.Modelos.DataAccess.Clases;
 using CallaBex.S50.Modelos.DataAccess.Interfaz;
 using CallaBex.S50.Modelos.DataAccess;
@@ -32,12 +13,6 @@ using CallaBex.S50.Modelos.Forms;
 using CallaBex.S50.Modelos.Interficies;
 using System.Data.OleDb;
 using System.Runtime.CompilerServices;
-using brinoria.@base;
-using brinoria.button;
-using brinoria.terminal.Interface;
-using brinoria.forms.forms;
-using sage.info.Export;
-using brinoria.forms.interfaces;
 
 namespace CallaBex.S50.Modelos.Clases
 {

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using brinoria.windows.ServicioWindows;
 using brinoria.@global;
 using brinoria.formul;
 using brinoria.functions;

@@ -6,7 +6,6 @@ namespace CallaBex.S50.Modelos.Interficies
 {
     using System.Collections.Generic;
     using CallaBex.S50.Modelos.Clases;
-    using CallaBex.SII.Interfaces.Entities.Respuesta;
 
     /// <summary>
     /// Interfaz para los traductores de cada uno de los modelos

@@ -9,7 +9,6 @@ namespace CallaBex.S50.Modelos.Interficies
     using System.ComponentModel;
     using System.Data;
     using CallaBex.S50.Modelos.Clases;
-    using CallaBex.SII.Interfaces.Entities.Respuesta;
 
     /// <summary>
     /// Interfaz de la clase <see cref="Libro"/>.

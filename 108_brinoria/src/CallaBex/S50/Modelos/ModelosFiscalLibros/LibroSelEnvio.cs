@@ -209,7 +209,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros
         }
     }
 
-    public class RespuestaFacturaBase : CallaBex.SII.Interfaces.Entities.Respuesta.IRespuestaFactura
+    public class RespuestaFacturaBase : CallaBex.S50.Modelos.Interficies.IRespuestaFactura
     {
         private string _cFactura = string.Empty;
         private string _cCuenta = string.Empty;

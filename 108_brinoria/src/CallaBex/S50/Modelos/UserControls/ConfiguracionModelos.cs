@@ -1,15 +1,11 @@
 using CallaBex.S50.Modelos.Forms;
-using brinoria.ctes;
 using brinoria.empresa;
-using brinoria.exceptions;
 using brinoria.functions;
 using brinoria.globales;
-using brinoria.idiomas;
 using brinoria.images;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.seguridad;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -9,19 +9,14 @@ using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos.ModelosFiscalLibros;
 
-using brinoria.enumeradores;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;
-using brinoria.operadora.ope_tablas;
 using brinoria.objetos;
 using brinoria.formul.Forms;
 using brinoria.formul;
 using brinoria.objetos.UserControls;
 using brinoria.functions;
 using brinoria.images.Properties;
-using brinoria.descriptivos.tab.clases;
-using brinoria.@static;
-using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos.UserControls
 {    

@@ -1,5 +1,4 @@
 using CallaBex.S50.Modelos.Interficies;
-using brinoria.controls;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.objetos;

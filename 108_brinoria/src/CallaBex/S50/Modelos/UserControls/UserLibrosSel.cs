@@ -1,15 +1,10 @@
 using CallaBex.S50.Modelos.Clases;
-using CallaBex.S50.Modelos.Funciones_Auxiliares;
-using CallaBex.S50.Modelos.Funciones_Comunes;
-using CallaBex.S50.Modelos.Funciones_Pais;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos.ModelosFiscalLibros;
-using CallaBex.S50.Modelos.Properties;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.Recursos;
 using System;
 using System.ComponentModel;
 using System.Data;

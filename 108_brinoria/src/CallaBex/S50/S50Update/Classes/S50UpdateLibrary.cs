@@ -22,7 +22,6 @@ using System.Text.RegularExpressions;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
-using CallaBex.S50.S50Update.Interficies;
 
 #endregion Using
 

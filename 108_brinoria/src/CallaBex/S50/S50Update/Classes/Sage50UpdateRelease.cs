@@ -2,7 +2,6 @@ using CallaBex.S50.Update.Classes;
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using CallaBex.S50.S50Update.Interficies;
 using System.Data;
 using brinoria.db;
 

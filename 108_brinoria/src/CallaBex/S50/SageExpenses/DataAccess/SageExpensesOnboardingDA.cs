@@ -1,4 +1,3 @@
-using CallaBex.S50.TalteTix.Data;
 using brinoria.db;
 using brinoria.enumerations;
 using brinoria.ewbase.DataAccess;

@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using Newtonsoft.Json;
 using CallaBex.S50.AddonsVirtuales;
-using CallaBex.S50.ExportImport;
 using CallaBex.S50.SageExpenses.Negocio;
 using brinoria.db;
 using brinoria.empresa;

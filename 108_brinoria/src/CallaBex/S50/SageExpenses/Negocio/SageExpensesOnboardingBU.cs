@@ -10,8 +10,6 @@ using brinoria.enumerations;
 using brinoria.functions;
 using brinoria.functions.Clases;
 using brinoria.usuario;
-using sage.fcc;
-using sage.idl.BusinessLayerTool;
 using System;
 using System.Collections.Generic;
 using System.Data;

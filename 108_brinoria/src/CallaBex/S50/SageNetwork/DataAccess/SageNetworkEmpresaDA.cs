@@ -1,10 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
-using CallaBex.S50.SageNetwork.Entidades.Comon;
-using CallaBex.S50.SageNetwork.Entidades.Comon.Interfaces;
-using CallaBex.S50.SageNetwork.Entidades.Respuestas;
-using CallaBex.S50.SageNetwork.Entidades.Respuestas.Mieliserp.Interface;
 using CallaBex.S50.SageNetwork.Negocio;
 using brinoria.db;
 using brinoria.ewbase.DataAccess;

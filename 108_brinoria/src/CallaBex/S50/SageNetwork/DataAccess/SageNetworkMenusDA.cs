@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using sage.clases;
 using brinoria.ewbase.DataAccess;
 using brinoria.interficies;
 using brinoria.usuario.Clases;

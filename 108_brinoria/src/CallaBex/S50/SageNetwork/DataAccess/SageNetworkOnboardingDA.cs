@@ -1,12 +1,7 @@
-using CallaBex.S50.Common;
-using CallaBex.S50.Common.Interfaces;
 using CallaBex.S50.TalteTix.Negocio.Clases;
 using brinoria.enumerations;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.reports.DataAccess;
-using brinoria.Reporting;
-using brinoria.tablenames;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,4 +1,3 @@
-using brinoria.Comun.Datos;
 using brinoria.contabilidad;
 using System;
 

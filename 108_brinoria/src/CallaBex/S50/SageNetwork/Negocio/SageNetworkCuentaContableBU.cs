@@ -1,7 +1,6 @@
 namespace CallaBex.S50.SageNetwork.Negocio
 {
     using brinoria.botones.Clases;
-    using brinoria.botones.FiltroComun;
     using brinoria.contabilidad;
     using brinoria.ewbase;
     using brinoria.formul;

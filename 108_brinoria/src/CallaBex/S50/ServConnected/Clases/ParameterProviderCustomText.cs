@@ -1,4 +1,3 @@
-using Sage.ConnectedServicesHub.SageDriveConnect;
 
 namespace CallaBex.S50.ServConnected.Clases
 {

@@ -2,7 +2,6 @@ using Sage.ConnectedServicesHub.Control.Common;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.@global;
-using brinoria.ewServices.Clases;
 using brinoria.interficies;
 using brinoria.usuario;
 using sage._50;

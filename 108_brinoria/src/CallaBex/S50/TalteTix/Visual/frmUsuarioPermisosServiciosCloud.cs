@@ -1,4 +1,3 @@
-using brinoria.button;
 using brinoria.objetos;
 using brinoria.usuario.DataAccess;
 using CallaBex.Onboarding.Interfaces;

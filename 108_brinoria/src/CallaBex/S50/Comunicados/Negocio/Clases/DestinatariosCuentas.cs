@@ -9,12 +9,7 @@ using brinoria;
 using brinoria.db;
 using brinoria.interficies;
 using brinoria.functions;
-using brinoria.correo;
-using brinoria.oo;
 using brinoria.ewbase;
-using brinoria.ficheros;
-using brinoria.exceptions;
-using brinoria.mante;
 namespace CallaBex.S50.Comunicados.Negocio.Clases
 {
     public class DestinatariosCuentas : DestinatariosBase<DestinatariosCuentas.DestinatarioCuenta>, brinoria.interficies.IManteTRelDestinatarios

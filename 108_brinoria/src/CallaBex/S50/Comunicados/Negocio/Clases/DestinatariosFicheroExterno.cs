@@ -8,7 +8,6 @@ using brinoria.ewbase;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.mensajes;
 using brinoria.functions;
 
 namespace CallaBex.S50.Comunicados.Negocio.Clases

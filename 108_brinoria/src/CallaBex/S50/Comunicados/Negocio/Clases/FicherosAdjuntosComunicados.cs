@@ -1,9 +1,7 @@
 using System;
 using brinoria.@global;
-using brinoria.controls;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.libreriaAPI;
 
 namespace CallaBex.S50.Comunicados.Negocio.Clases
 {

@@ -8,48 +8,29 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Xml;
-using brinoria.botones.dxr.UserControls;
 using brinoria.db;
 using brinoria.enumerations;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.formul.Classes;
-using brinoria.formul.Classes.Navegacion;
 using brinoria.formul.Forms;
 using brinoria.formul.UserControls;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.interficies;
 using brinoria.listados.Clases;
-using brinoria.notificaciones.Extended.Domain;
-using brinoria.notificaciones.Extended.Service;
-using brinoria.notificaciones.exterior.JSon.Comunicados;
-using brinoria.notificaciones.Pendo;
 using brinoria.objetos;
 using brinoria.usuario;
-using brinoria.exceptions;
-using brinoria.documento;
 using brinoria.objetos.UserControls;
-using brinoria.twain;
-using brinoria.tabla.ctctrl;
-using brinoria.tablabook.dxr.UserControls;
 using brinoria.txtbox.dxr.UserControls;
 
 using Newtonsoft.Json.Linq;
 
 using CallaBex.S50.Comunicados.Negocio.Clases;
-using CallaBex.S50.Comunicados.Negocio.Clases.GeneracionComunicado;
-using CallaBex.S50.Comunicados.Servicios.Extended.DTO;
-using CallaBex.S50.Comunicados.Servicios.Extended.Service;
-using CallaBex.S50.Comunicados.Visual.Clases;
 using CallaBex.S50.Comunicados.Visual.UserControls;
-using CallaBex.S50.Comunicados.Servicios.Extended.DTO.GestorNotificaciones;
 using System.Runtime.Remoting.Channels;
 using brinoria.txtbox.UserControls;
-using CallaBex.S50.Comunicados.Negocio.Clases.TabDestinatario;
-using brinoria.exceptions.Wework;
 using Microsoft.VisualBasic.PowerPacks;
-using CallaBex.S50.Comunicados.Negocio.Clases.TabHistorico;
 
 namespace CallaBex.S50.Comunicados.Visual.Forms
 {

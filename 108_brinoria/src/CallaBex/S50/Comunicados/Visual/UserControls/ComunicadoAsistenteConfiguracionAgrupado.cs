@@ -1,4 +1,3 @@
-using ComunicadoAsistenteConfiguracion;
 using brinoria.ewbase.Clases;
 using brinoria.objetos;
 using System;

@@ -1,8 +1,6 @@
-using Common.Internacionalizacion;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using CallaBex.S50.Comunicados.Visual.UserControls.Base;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -5,24 +5,12 @@ using System.Windows.Forms;
 using brinoria.formul;
 using brinoria.interficies;
 using brinoria.ewbase;
-using brinoria.drivers.CAD;
 using brinoria.formul.UserControls;
-using CallaBex.Base.Maestros.Interface;
-using CallaBex.Ivas.Negocio.Interface;
-using CallaBex.Ivas.Negocio.ClasesNEG;
-using CallaBex.Presupuestos.Datos.ClasesDB;
-using CallaBex.Interface.Facturas.ClasesBase;
-using CallaBex.ERP.Facturas.Negocio.Interface;
-using CallaBex.ERP.Maestros.Datos.ClasesDB;
-using CallaBex.ERP.Facturas.Maestros.Datos.ClasesDB;
 using brinoria.objetos.UserControls;
-using CallaBex.ERP.Facturas.Negocio.ClasesNEG;
 using System.Data;
 using brinoria.listados.Clases;
 using brinoria.objetos;
 using CallaBex.S50.Comunicados.Negocio.Clases;
-using brinoria.drivers.MAP;
-using brinoria.listados.Propiedades;
 
 namespace CallaBex.S50.Comunicados.Visual.UserControls
 {

@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.ewbase;
-using brinoria.ewbase.ewWC;
 using brinoria.interficies;
 using brinoria.ewbase.Attributes;
 using brinoria.botones;

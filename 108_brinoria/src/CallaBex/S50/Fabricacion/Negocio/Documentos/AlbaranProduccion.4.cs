@@ -1,10 +1,10 @@
+using CallaBex.S50.Fabricacion.DataAccess;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria.@global;
-using brinoria.data;
 using brinoria.articulo;
 using velnetor;
 using System.Data;

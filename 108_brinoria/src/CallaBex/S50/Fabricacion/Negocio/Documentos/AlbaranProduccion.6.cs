@@ -9,7 +9,6 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
     using brinoria.formul.Forms;
     using brinoria.functions;
     using brinoria.@global;
-    using brinoria.impresion;
     using brinoria.interficies;
     using brinoria.objetos;
     using System;
@@ -453,7 +452,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
             }
 
             //Gestión Empresas
-            internal IProduccionDA _produccionDA;
+            internal CallaBex.S50.Fabricacion.DataAccess.IProduccionDA _produccionDA;
 
             //Parámetros
             internal bool _lColor = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_color"));

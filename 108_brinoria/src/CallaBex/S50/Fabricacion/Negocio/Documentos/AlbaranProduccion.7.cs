@@ -1,19 +1,13 @@
 using brinoria.articulo;
 using brinoria.botones;
-using brinoria.cabtrel;
-using brinoria.costes;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.@global.DependencyInjection;
 using brinoria.interficies;
-using brinoria.lintrel;
 using brinoria.objetos.UserControls;
-using brinoria.odbc;
-using CallaBex.S50.Financieras.Negocio.Clases;
 using CallaBex.S50.Fabricacion.DataAccess;
 using brinoria.@global.Diccionarios;
 using CallaBex.S50.Fabricacion.Negocio.Clases;
-using brinoria.controles.ctrForm;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -21,14 +15,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using static brinoria.@global.Diccionarios.KeyDiccionarioAutoGeneracion;
-using brinoria.controles.ctrFacturacionC;
-using CallaBex.Controles.subFacturacion;
-using CallaBex.S50.Produccion.Negocio.Clases;
-using CallaBex.S50.Produccion.Negocio.Documentos;
-using CallaBex.S50.Financieras.Negocio.Documentos;
-using CallaBex.S50.Code.ExtensionesExt;
-using CallaBex.S50.Base.Datos;
-using CallaBex.S50.Almacen.Negocio.Documentos;
 
 namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 {

@@ -11,14 +11,11 @@ using System.ComponentModel.DataAnnotations;
 using System.Windows.Forms;
 using CallaBex.S50.Fabricacion.DataAccess;
 using CallaBex.S50.Fabricacion.Negocio.Clases;
-using CallaBex.S50.Fabricacion.Update;
 using CallaBex.S50.Fabricacion.Visual.Forms;
-using CallaBex.S50.Fabricacion.Visual.Helpers;
 using brinoria.articulo;
 using brinoria.docsven;
 using brinoria.ewbase;
 using brinoria.ewbase.Attributes;
-using brinoria.exceptions;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.functions;
@@ -26,8 +23,6 @@ using brinoria.functions.DataAccess;
 using brinoria.global;
 using brinoria.global.DependencyInjection;
 using brinoria.global.Diccionarios;
-using brinoria.logs;
-using brinoria.msgbox;
 using velnetor;
 
 #endregion

@@ -11,7 +11,6 @@ using brinoria.enumerations;
 using brinoria.functions;
 using CallaBex.S50.Fabricacion.Negocio.Clases;
 using CallaBex.S50.Fabricacion.Negocio.Mantes;
-using CallaBex.S50.Fabricacion.Negocio.Basicas;
 
 namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 {

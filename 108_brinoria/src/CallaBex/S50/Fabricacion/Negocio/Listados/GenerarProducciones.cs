@@ -10,18 +10,12 @@ using brinoria.docsven;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.integracion;
 using brinoria.listados.Clases;
 using brinoria.objetos;
 using brinoria.txtbox.UserControls;
 using brinoria.interficies;
-using brinoria.sql;
-using brinoria.desarrollo;
 using Object = System.Object;
-using brinoria.integracion.Plataformas;
-using brinoria.files;
 using brinoria.formul;
-using brinoria.ewbase.Administrativas.Produccion;
 
 namespace CallaBex.S50.Fabricacion.Negocio.Listados
 {

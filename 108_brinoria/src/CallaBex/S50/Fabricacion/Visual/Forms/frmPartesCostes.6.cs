@@ -4,18 +4,10 @@ using System;
 using System.Data;
 
 using brinoria.formul;
-using brinoria.files;
 using brinoria.@global;
 using System.Windows.Forms;
-using brinoria.tabbuttonbar;
-using brinoria.funcions;
-using brinoria.funcions.documents;
 using brinoria.objetos;
-using brinoria.classes;
-using CallaBex.S50.Fabricacion.Datos;
-using brinoria.narsoft;
 using brinoria.ewbase;
-using brinoria.ewbase.UserControls.EwDateRange;
 
 #endregion
 

@@ -7,7 +7,6 @@ using brinoria.db;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.formul.UserControls;
-using brinoria.formul.util;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos;

@@ -8,24 +8,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Security.Cryptography.X509Certificates;
 
-using CallaBex.Core.FD;
-using CallaBex.ERP.XmlUtilities;
-using CallaBex.S50.Aplicacion.Administrador;
-using CallaBex.S50.Aplicacion.Administrador.C2F;
-using CallaBex.S50.Aplicacion.Administrador.C2F.Configuracion;
-using CallaBex.S50.Aplicacion.Administrador.C2F.Configuracion.BandejaTransmision;
 using CallaBex.S50.Modelos.Interficies;
-using CallaBex.S50.Modelos.ModelosFiscalLibros.SII.Sobres;
-using CallaBex.S50.Transversal.Constantes;
-using CallaBex.S50.Transversal.Controles;
-using CallaBex.S50.Transversal.EntornoApp;
-using CallaBex.S50.Transversal.Funciones;
-using CallaBex.S50.Transversal.Funciones.Config;
-using CallaBex.S50.Transversal.Funciones.RegistroIncidencias;
-using CallaBex.S50.Transversal.Funciones.Xml;
-using CallaBex.S50.Transversal.Herramientas;
-using CallaBex.S50.Transversal.Interfaces.Controles;
-using CallaBex.S50.Transversal.Interfaces.Fact;
 
 namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 {

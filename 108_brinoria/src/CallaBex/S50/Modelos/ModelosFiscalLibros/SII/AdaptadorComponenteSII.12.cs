@@ -7,23 +7,17 @@ using System.Xml.Serialization;
 using log4net;
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.Interficies;
-using CallaBex.S50.Tablas;
-using CallaBex.SII.Interfaces.Entities.Common;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasEmitidas.Alta;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasEmitidas.Alta.Respuesta;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasEmitidas.Consulta;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasEmitidas.Consulta.Respuesta;
-using CallaBex.SII.Interfaces.Entities.Factura.FacturasEmitidas.Entities;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasRecibidas.Alta;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasRecibidas.Alta.Respuesta;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasRecibidas.Baja;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasRecibidas.Baja.Respuesta;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasRecibidas.Consulta;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasRecibidas.Consulta.Respuesta;
-using CallaBex.SII.Interfaces.Entities.Factura.FacturasRecibidas.Version14_0.Alta;
-using CallaBex.SII.Interfaces.Entities.Factura.Version14_0;
 using CallaBex.SII.Interfaces.Enum;
-using CallaBex.SII.Interfaces.Entities.Common.v1_1;
 
 namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 {

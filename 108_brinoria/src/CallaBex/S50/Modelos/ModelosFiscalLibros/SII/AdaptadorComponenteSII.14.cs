@@ -4,7 +4,6 @@ using brinoria.contabilidad;
 using brinoria.functions;
 using System;
 using System.Collections.Generic;
-using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 {

@@ -2,12 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CallaBex.S50.Modelos.Interficies;
-using CallaBex.S50.Update.Interficies;
-using CallaBex.SII.Adapter;
-using CallaBex.SII.Adapter.Xml;
 using CallaBex.SII.Domain.Entities.Respuesta;
-using CallaBex.SII.Interfaces.Entities.AltasBajas.Baja;
-using CallaBex.SII.Interfaces.Entities.AltasBajas.Baja.Respuesta;
 using CallaBex.SII.Interfaces.Entities.BienesInversion;
 using CallaBex.SII.Interfaces.Entities.BienesInversion.Alta;
 using CallaBex.SII.Interfaces.Entities.Intracomunitarias.Baja;
@@ -20,7 +15,6 @@ using CallaBex.SII.Interfaces.Entities.PagosCobros.PagosRecibidas;
 using CallaBex.SII.Interfaces.Entities.PagosCobros.PagosRecibidas.Alta;
 using CallaBex.SII.Interfaces.Entities.PagosCobros.PagosRecibidas.Alta.Respuesta;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
-using CallaBex.SII.Interfaces.Entities.Respuesta.Informacion.Consulta;
 using brinoria.contabilidad;
 
 namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII

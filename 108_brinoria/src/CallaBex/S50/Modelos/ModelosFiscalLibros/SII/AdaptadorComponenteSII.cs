@@ -1,7 +1,6 @@
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.SII.Interfaces;
-using CallaBex.SII.Interfaces.Forales;
 using CallaBex.SII.Interfaces.Services;
 using CallaBex.SII.S50c.V_1_1;
 using CallaBex.SII.VNif;
@@ -17,12 +16,10 @@ using System.Windows.Forms;
 using static CallaBex.SII.Interfaces.Enum;
 using Sage.DriveManagement.Interfaces;
 using System.Xml.Serialization;
-using CallaBex.Onboarding.Interfaces.Dtos.AppMirror;
 using System.Data.SqlTypes;
 using brinoria.contabilidad;
 using System.Net.Sockets;
 using System.Configuration.Internal;
-using CallaBex.SII.Utils;
 using CallaBex.SII.Interfaces.Enum;
 
 namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII

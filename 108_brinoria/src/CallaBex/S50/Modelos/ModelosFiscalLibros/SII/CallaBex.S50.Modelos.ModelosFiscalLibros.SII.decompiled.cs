@@ -20,16 +20,13 @@ using CallaBex.SII.Interfaces.Entities.Intracomunitarias.Baja;
 using CallaBex.SII.Interfaces.Entities.Intracomunitarias.Baja.Respuesta;
 using CallaBex.SII.Interfaces.Enum;
 using CallaBex.S50.CloudId;
-using CallaBex.S50.CloudId.Common;
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.ValidationsAttribute;
 using Sage.O365Management;
 using brinoria.contabilidad;
-using brinoria.interfaz;
 using brinoria.objetos;
 using brinoria.tpv;
-using brinoria.ventas;
 
 namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII;
 

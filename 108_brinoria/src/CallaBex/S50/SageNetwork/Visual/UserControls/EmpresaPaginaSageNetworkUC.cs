@@ -6,7 +6,6 @@ using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using CallaBex.S50.SageNetwork.Modelo;
 using CallaBex.S50.SageNetwork.Negocio;
 using System;
 using System.ComponentModel;
