@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using CallaBex.S50.MCPLogic.DTO;
 
 namespace CallaBex.S50.MCPLogic.DataAccess
 {

@@ -11,6 +11,7 @@ using brinoria.ewbase.DataAccess;
 using brinoria.interficies;
 using brinoria.listados.Listados;
 using brinoria.articulo;
+using CallaBex.S50.MCPLogic.DTO;
 
 namespace CallaBex.S50.MCPLogic.DataAccess
 {

@@ -10,6 +10,7 @@ using brinoria.@global;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.interficies;
+using CallaBex.S50.MCPLogic.DTO;
 
 namespace CallaBex.S50.MCPLogic.DataAccess
 {

@@ -5,6 +5,7 @@ using brinoria.@global;
 using System;
 using System.Data;
 using System.Linq;
+using CallaBex.S50.MCPLogic.DTO;
 
 namespace CallaBex.S50.MCPLogic.DataAccess
 {

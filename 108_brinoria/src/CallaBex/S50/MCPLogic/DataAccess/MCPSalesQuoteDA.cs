@@ -7,6 +7,7 @@ using brinoria.docsven;
 using brinoria.@global;
 using CallaBex.S50.MCPLogic.DataAccess;
 using CallaBex.S50.ValidationsAttribute;
+using CallaBex.S50.MCPLogic.DTO;
 
 namespace CallaBex.S50.MCPLogic.DataAccess
 {

@@ -1,5 +1,6 @@
 using System;
 using CallaBex.S50.MCPLogic.DataAccess;
+using CallaBex.S50.MCPLogic.DTO;
 
 namespace CallaBex.S50.MCPLogic.Negocio
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CallaBex.S50.MCPLogic.DataAccess;
+using CallaBex.S50.MCPLogic.DTO;
 
 namespace CallaBex.S50.MCPLogic.Negocio
 {

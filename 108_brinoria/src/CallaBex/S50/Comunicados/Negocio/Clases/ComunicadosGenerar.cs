@@ -22,6 +22,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
+using TipoDestinatarioComunicados = CallaBex.S50.Comunicados.Negocio.Clases.TipoDestinatarios;
 
 namespace CallaBex.S50.Comunicados.Negocio.Clases
 {
