@@ -16,7 +16,7 @@ namespace CallaBex.S50.SageExpenses.DataAccess
     /// SERVICIO = TIPO_SERVICIO_SAGE_EXPENSES, so rows of other services sharing the table are
     /// never read or changed.
     /// </summary>
-    public class SageExpensesEmpresaDA : BaseDA, ISageExpensesEmpresaDA
+    public class SageExpensesEmpresaDA : BaseDA, ISageExpensesEmpresaDA, IDisposable
     {
         #region Variables
 

@@ -19,7 +19,7 @@ using CallaBex.S50.SageNetwork.Negocio;
 namespace CallaBex.S50.SageExpenses.DataAccess
 {
     [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
-    public class SageExpensesSincroDA : BaseDA, ISageExpensesSincroDA
+    public class SageExpensesSincroDA : BaseDA, ISageExpensesSincroDA, IDisposable
     {
         private bool disposedValue;
 

@@ -12,7 +12,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
     /// every query is parameterised and returns false or null on blank keys instead of touching the
     /// database.
     /// </summary>
-    public class SageNetworkClienteDA : BaseDA, ISageNetworkClienteDA
+    public class SageNetworkClienteDA : BaseDA, ISageNetworkClienteDA, IDisposable
     {
         #region IDisposable Support
 

@@ -15,7 +15,7 @@ using static CallaBex.S50.SageNetwork.Entidades.Constantes.S50Constantes;
 
 namespace CallaBex.S50.SageNetwork.DataAccess
 {
-  public class SageNetworkEmpresaDA : BaseDA, ISageNetworkEmpresaDA
+  public class SageNetworkEmpresaDA : BaseDA, ISageNetworkEmpresaDA, IDisposable
   {
     private bool disposedValue;
 

@@ -11,7 +11,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
     /// Data access for the network's supplier and supplier contact rows, built the same way as the
     /// customer class.
     /// </summary>
-    public class SageNetworkProveedorDA : BaseDA, ISageNetworkProveedorDA
+    public class SageNetworkProveedorDA : BaseDA, ISageNetworkProveedorDA, IDisposable
     {
         #region IDisposable Support
 

@@ -13,7 +13,7 @@ namespace CallaBex.S50.TalteTix.DataAccess
 	/// Classe per a implementar la capa de accés a dades amb els logs que generen els procesos d'integració amb TalteTix
 	/// </summary>
 	[ExcludeFromCodeCoverage]
-	public class SXPSincroDA : BaseDA, ISXPSincroDA
+	public class SXPSincroDA : BaseDA, ISXPSincroDA, IDisposable
 	{
 		private bool disposedValue;
 		private const int TIPO_SERVICIO_TALTETIX = 2;

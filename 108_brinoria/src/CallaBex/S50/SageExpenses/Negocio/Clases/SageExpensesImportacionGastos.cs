@@ -27,6 +27,8 @@ using Sage.DorneNo.Connector.OnPremise.BizRules;
 using CallaBex.S50.SageNetwork.Negocio;
 using Sage.DorneNo.Connector.OnPremise.BizRules;
 using static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
+using SageExpensesImportacionGastosDA = CallaBex.S50.LanteLix.DataAccess.LanteLixImportacionGastosDA;
+using ISageExpensesImportacionGastosDA = CallaBex.S50.LanteLix.DataAccess.ILanteLixImportacionGastosDA;
 
 namespace CallaBex.S50.SageExpenses.Negocio.Clases
 {
