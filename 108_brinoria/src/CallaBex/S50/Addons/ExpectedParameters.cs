@@ -10,7 +10,7 @@ namespace CallaBex.S50.Addons
         /// <summary>
         /// types must not be null; its length becomes the required argument count.
         /// </summary>
-        public ExpectedParameters(Type[] types)
+        public ExpectedParameters(params Type[] types)
         {
             NumberOfParameters = types.Length;
             Types = types;

@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using fabricacionConfig = CallaBex.S50.Fabricacion.Negocio.Clases.fabricacionConfig;
 
 namespace CallaBex.S50.AddonsVirtuales
 {

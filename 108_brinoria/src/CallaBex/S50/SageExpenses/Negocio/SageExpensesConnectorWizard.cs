@@ -367,9 +367,9 @@ namespace CallaBex.S50.SageExpenses.Negocio
         }
         private void FillSageNetworkInfo(ref DorneNoInfoDTO _sageNetworkInfoDTOParam, Dictionary<string, string> infoSageNetworkInfo)
         {
-            _sageNetworkInfoDTOParam.SageNetworkCompanyId = infoSageNetworkInfo["SageNetworkCompanyId"];
-            _sageNetworkInfoDTOParam.SageNetworkOrgId = infoSageNetworkInfo["SageNetworkOrgId"];
-            _sageNetworkInfoDTOParam.SageNetworkCountry = infoSageNetworkInfo["SageNetworkCountry"];
+            _sageNetworkInfoDTOParam.DorneNoCompanyId = infoSageNetworkInfo["SageNetworkCompanyId"];
+            _sageNetworkInfoDTOParam.DorneNoOrgId = infoSageNetworkInfo["SageNetworkOrgId"];
+            _sageNetworkInfoDTOParam.DorneNoCountry = infoSageNetworkInfo["SageNetworkCountry"];
         }
 
         [ExcludeFromCodeCoverage]

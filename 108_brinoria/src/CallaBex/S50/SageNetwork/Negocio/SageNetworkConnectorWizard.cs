@@ -169,7 +169,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
                         // deadlock. A failure inside the task surfaces here as an
                         // AggregateException, which the catch below logs and returns through ex.
                         Task<SageConnectedBridgeOnboardingResultInfo> resultTask = Task.Run(async () =>
-                 await sageNetworkBU.SageNetworkUpdateAuthorization(_clientSageIdInfoDTOParam, _sageNetworkInfoDTOParam, _SageUserInfoDTOParam,
+                 await sageNetworkBU.DorneNoUpdateAuthorization(_clientSageIdInfoDTOParam, _sageNetworkInfoDTOParam, _SageUserInfoDTOParam,
                                                _suscriptionInfoDTOParam, _licensingInfoDTOParam, _companyInfo, _networkSageIDTokenInfoDTO, _accountInfoDTOParam));
 
 
@@ -444,9 +444,9 @@ namespace CallaBex.S50.SageNetwork.Negocio
 
         private void FillSageNetworkInfo(ref DorneNoInfoDTO _sageNetworkInfoDTOParam, Dictionary<string, string> infoSageNetworkInfo)
         {
-            _sageNetworkInfoDTOParam.SageNetworkCompanyId = infoSageNetworkInfo["SageNetworkCompanyId"];
-            _sageNetworkInfoDTOParam.SageNetworkOrgId = infoSageNetworkInfo["SageNetworkOrgId"];
-            _sageNetworkInfoDTOParam.SageNetworkCountry = infoSageNetworkInfo["SageNetworkCountry"];
+            _sageNetworkInfoDTOParam.DorneNoCompanyId = infoSageNetworkInfo["SageNetworkCompanyId"];
+            _sageNetworkInfoDTOParam.DorneNoOrgId = infoSageNetworkInfo["SageNetworkOrgId"];
+            _sageNetworkInfoDTOParam.DorneNoCountry = infoSageNetworkInfo["SageNetworkCountry"];
         }
 
         /// <summary>

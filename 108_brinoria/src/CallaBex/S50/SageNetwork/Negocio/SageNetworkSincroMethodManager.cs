@@ -689,7 +689,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
             // offboarding is attempted.
             Guid businessId = new Guid(datosConfigSincro._BusinessIdEmpresa);
             Guid instanceId = new Guid(datosConfigSincro._InstanceIdEmpresa);
-            if (await sageConnectLogic.OffboardSageNetwork(businessId, instanceId, clientSageIdInfo))
+            if (await sageConnectLogic.OffboardDorneNo(businessId, instanceId, clientSageIdInfo))
             {
                 // Marca empresa como desconectada
                 using (SageNetworkEmpresaDA sne = new SageNetworkEmpresaDA())

@@ -645,7 +645,7 @@ namespace CallaBex.S50.TalteTix.Negocio
                         // Desconectar from SageConnect
                         var snlB2B = new SageNetworkOnboardingBU.SageNetworkConnectorTextPersonalizationSage50();
                         var B2BLogic = new SageConnectLogic(entorno, emailAdministrador, snlB2B, tokenStorageFolder);
-                        success = await B2BLogic.OffboardSageNetwork(businessIdGuid, instanceIdGuid, infoCloudId);
+                        success = await B2BLogic.OffboardDorneNo(businessIdGuid, instanceIdGuid, infoCloudId);
                         break;
 
                     case TipoServicioSage.SageExpenses:

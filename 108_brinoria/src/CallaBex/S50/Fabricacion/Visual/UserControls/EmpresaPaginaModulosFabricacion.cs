@@ -19,7 +19,7 @@ namespace CallaBex.S50.Fabricacion.Visual.UserControls
         /// <summary>
         /// This cast throws if ExtensionMante is not a fabricacionConfig.
         /// </summary>
-        public fabricacionConfig _Config { get { return (fabricacionConfig)ExtensionMante; } }
+        public Negocio.Clases.fabricacionConfig _Config { get { return (Negocio.Clases.fabricacionConfig)ExtensionMante; } }
         public EmpresaPaginaModulosFabricacion()
         {
             InitializeComponent();

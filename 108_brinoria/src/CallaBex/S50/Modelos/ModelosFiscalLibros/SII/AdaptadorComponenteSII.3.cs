@@ -358,11 +358,12 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
             return lcFecha;
         }
 
-        private string FormatoDecimalSii(object toNumero, int tnDigitos, int tnDecimales)
+        private string FormatoDecimalSii(object toNumero, int tnDigitos = 12, int tnDecimales = 2)
         {
             string lcNumSii = "";
             string lcFormato = "";
 
+            // Amounts, the one-argument calls, take 12 digits and 2 decimals.
             // The pattern pads the integer part with zeros to tnDigitos and rounds to exactly
             // tnDecimales places, e.g. 3 digits and 2 decimals give "000.00", so 7.456 becomes
             // "007.46".

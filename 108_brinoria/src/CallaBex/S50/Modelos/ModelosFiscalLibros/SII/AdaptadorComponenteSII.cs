@@ -132,7 +132,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
         #region Variables
 
         private string _cRutaSii = "";
-        private VersionSiiType _VersionSII = VersionSiiType.V_1_0;
+        private VersionSiiType _VersionSII = VersionSiiType.Item10;
         private bool _lEnvioAEAT = false;
         private bool _lEntornoSaaS = false;
         private TipoLibros? _eTipoLibro;
@@ -413,8 +413,8 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
             // Canarias is the only territory kept on version 1.0; all other territories use 1.1.
             // _lVersion11oSuperior compares the numeric values of the enum, so it is true for
             // V_1_1 and for any later member with a higher value.
-            _VersionSII = (_nTerritorio == (int)TipoTerritorio.Canarias) ? VersionSiiType.V_1_0 : VersionSiiType.V_1_1;
-            _lVersion11oSuperior = Convert.ToInt16(_VersionSII) > Convert.ToInt16(VersionSiiType.V_1_0);
+            _VersionSII = (_nTerritorio == (int)TipoTerritorio.Canarias) ? VersionSiiType.Item10 : VersionSiiType.Item11;
+            _lVersion11oSuperior = Convert.ToInt16(_VersionSII) > Convert.ToInt16(VersionSiiType.Item10);
 
             // Opción de envío del SII
 
@@ -618,7 +618,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                 case (int)TipoTerritorio.RESTO_DE_ESPAÑA: // Resto Estatal
 
                     //Peticion 148442
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.SiiServicesSage50();
                     }
@@ -629,7 +629,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                     break;
 
                 case (int)TipoTerritorio.Alava: // Alava
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.Forales.SiiServicesArabaSage50();
                     }
@@ -641,7 +641,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 
                 case (int)TipoTerritorio.Guipuzcoa: // Guipuzkoa
                     //Peticion 148442
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.Forales.SiiServicesGipuzkoaSage50();
                     }
@@ -654,7 +654,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 
                 case (int)TipoTerritorio.Vizcaya: // Bizkaia
                     //Peticion 148442
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.Forales.SiiServicesBizkaiaSage50();
                     }
@@ -673,7 +673,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                 default: // Estatal y no configurada
 
                     //Peticion 148442
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.SiiServicesSage50();
                     }
@@ -694,7 +694,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
             {
                 case (int)TipoTerritorio.Estatal: // Estatal
                     //Peticion 148442
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.SiiServicesSoapSage50();
                     }
@@ -705,7 +705,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                     break;
 
                 case (int)TipoTerritorio.Alava: // Alava
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.Forales.SiiServicesSoapArabaSage50();
                     }
@@ -717,7 +717,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 
                 case (int)TipoTerritorio.Guipuzcoa: // Guipuzkoa
                     //Peticion 148442
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.Forales.SiiServicesSoapGipuzkoaSage50();
                     }
@@ -729,7 +729,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 
                 case (int)TipoTerritorio.Vizcaya: // Bizkaia
                     //Peticion 148442
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.Forales.SiiServicesSoapBizkaiaSage50();
                     }
@@ -741,7 +741,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 
                 case (int)TipoTerritorio.RESTO_DE_ESPAÑA: // Resto Estatal
                     //Peticion 148442
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.SiiServicesSoapSage50();
                     }
@@ -757,7 +757,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 
                 default:
                     //Peticion 148442
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.SiiServicesSoapSage50();
                     }
