@@ -11,6 +11,11 @@ namespace CallaBex.Onboarding.Clases
         // Base de datos donde viven las tablas propias del OnBoarding (written from its callers: the
         // ALTER TABLE statements below name it as [ZALLAVIASYS]).
         private const string _TablaBBDD = "ZALLAVIASYS";
+        // Nombres de las tablas propias del OnBoarding, tal como las crean los CREATE de abajo.
+        private const string TABLA_ONBORDNOD = "ONBORDNOD";
+        private const string TABLA_ONBORDETI = "ONBORDETI";
+        private const string TABLA_ONBORDVAR = "ONBORDVAR";
+        private const string TABLA_ONBORDNOT = "ONBORDNOT";
 
         private bool TablaOnbordnod()
         {

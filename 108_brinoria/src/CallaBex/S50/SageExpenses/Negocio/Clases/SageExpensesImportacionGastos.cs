@@ -9,6 +9,7 @@ using brinoria.@global;
 using brinoria.listados.Clases;
 using brinoria.listados.Listados;
 using CallaBex.S50.SageExpenses.DataAccess;
+using SN_SageExpenses_Connector.BizRules;
 using System;
 using System.Net.Http.Headers;
 using System.Collections.Generic;
