@@ -134,7 +134,7 @@ namespace CallaBex.Onboarding.Clases
         /// <summary>
         /// Per-node record of when the user saw a help node; a null date means not seen.
         /// </summary>
-        private class DetalleUsrHelp
+        internal class DetalleUsrHelp
         {
             private int _nIdNodo;
             public int _IdNodo

@@ -272,7 +272,7 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
             // The custom number is shown blank unless the row uses ValorPersonalizado, because
             // otherwise the stored value is -1 or a leftover.
             if (_Grid.Columns[e.ColumnIndex].DataPropertyName == "_Numero"
-                    && ((GrupoEmpConfig.Contadores.Contador)_Grid.Rows[e.RowIndex].DataBoundItem)._Contador != (int)GrupoEmpConfig.Contadores.TiposInicioContador.ValorPersonalizado)
+                    && ((GrupoEmpConfig.Contadores.Contador)_Grid.Rows[e.RowIndex].DataBoundItem)._Contador != (int)GrupoEmpConfig.Contadores.TiposInicioContador.Manual)
             {
                 e.Value = string.Empty;
                 e.FormattingApplied = true;
@@ -306,7 +306,7 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
                 if (_Grid.Columns[e.ColumnIndex].Name == "_Numero")
                 {
                     //No podemos editar un contador numérico que no tiene la opción "Valor personalizado" escogida.
-                    if (cvBLContador._Contador != (int)GrupoEmpConfig.Contadores.TiposInicioContador.ValorPersonalizado)
+                    if (cvBLContador._Contador != (int)GrupoEmpConfig.Contadores.TiposInicioContador.Manual)
                     {
                         FUNCTIONS._MessageBox("Para introducir un valor personalizado para " + cvBLContador._Nombre + " debe escoger la opción 'Valor personalizado' en la columna valor.", "Grupo de empresa",
                                     MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, null);
@@ -394,7 +394,7 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
                         vcMesageError = "Para las remesas bancarias de cobro y pago no se puede escoger la opción 'Comenzar desde 0'.";
                         // Remittances may not start from 0. This check applies when the _Contador
                         // combo is changed.
-                        err = toContador._Contador == (int)GrupoEmpConfig.Contadores.TiposInicioContador.ComenzarDesde0;
+                        err = toContador._Contador == (int)GrupoEmpConfig.Contadores.TiposInicioContador.Comenzar0;
 
                         if (_Grid.Columns[e.ColumnIndex].Name == "_Numero")
                         {
@@ -402,7 +402,7 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
                             // value of 0 is rejected. This replaces the check above for this
                             // column.
                             vcMesageError = "Para las remesas bancarias de cobro y pago no se puede dejar el contador a 0.";
-                            err = toContador._Contador == (int)GrupoEmpConfig.Contadores.TiposInicioContador.ValorPersonalizado
+                            err = toContador._Contador == (int)GrupoEmpConfig.Contadores.TiposInicioContador.Manual
                                             && toContador._Numero == 0;
                         }
                     }
@@ -411,8 +411,8 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
                     // Runs only if no earlier error was found. Purchase delivery notes in table
                     // "contador" accept only ComenzarDesde0 or ContinuarDelAnioAnterior.
                     if (!err && toContador._Tabla == "contador" && toContador._Campo == "albacom"
-                        && (toContador._Contador != (int)GrupoEmpConfig.Contadores.TiposInicioContador.ComenzarDesde0
-                        && toContador._Contador != (int)GrupoEmpConfig.Contadores.TiposInicioContador.ContinuarDelAnioAnterior))
+                        && (toContador._Contador != (int)GrupoEmpConfig.Contadores.TiposInicioContador.Comenzar0
+                        && toContador._Contador != (int)GrupoEmpConfig.Contadores.TiposInicioContador.ContinuarAñoAnterior))
                     {
                         vcMesageError = "Para los albaranes de compra solamente se puedes escoger 'Comenzar desde 0' o 'Continuar del año anterior.";
                         err = true;
@@ -427,11 +427,11 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
                     {
                         // ComenzarDesde0 and ValorPersonalizado are always accepted for invoices.
                         // Every other option goes through the checks below.
-                        if (toContador._Contador != (int)GrupoEmpConfig.Contadores.TiposInicioContador.ComenzarDesde0 &&
-                            toContador._Contador != (int)GrupoEmpConfig.Contadores.TiposInicioContador.ValorPersonalizado)
+                        if (toContador._Contador != (int)GrupoEmpConfig.Contadores.TiposInicioContador.Comenzar0 &&
+                            toContador._Contador != (int)GrupoEmpConfig.Contadores.TiposInicioContador.Manual)
                         {
                             //PATCH para resolver el cambio de tipo 2 a tipo 1 al informar el campo valor cuando viene nulo (ya que el usuario solo quiere modificar esta configuración).
-                            if (toContador._Contador == (int)GrupoEmpConfig.Contadores.TiposInicioContador.NumerosPersonalizados)
+                            if (toContador._Contador == (int)GrupoEmpConfig.Contadores.TiposInicioContador.InicioPeriodo)
                             {
                                 // Worked example: a target year "2024" with _Longitud 6 gives "24"
                                 // + "000000" = 24000000, so the number starts at the year digits
@@ -509,8 +509,8 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
                     {
                         // Both operands of this condition are the same test, so it is true only
                         // when the start type is ContinuarDelAnioAnterior.
-                        if (cContador._Contador == (int)GrupoEmpConfig.Contadores.TiposInicioContador.ContinuarDelAnioAnterior
-                                && cContador._Contador == (int)GrupoEmpConfig.Contadores.TiposInicioContador.ContinuarDelAnioAnterior)
+                        if (cContador._Contador == (int)GrupoEmpConfig.Contadores.TiposInicioContador.ContinuarAñoAnterior
+                                && cContador._Contador == (int)GrupoEmpConfig.Contadores.TiposInicioContador.ContinuarAñoAnterior)
                         {
                             string vcMesageError = string.Empty;
 
@@ -541,7 +541,7 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
                                 // Same detach/reattach as above, so that forcing the start type
                                 // back to ComenzarDesde0 does not run validation again.
                                 this._Grid.CellValueChanged -= this._Grid_CellValueChanged;
-                                cContador._Contador = (int)GrupoEmpConfig.Contadores.TiposInicioContador.ComenzarDesde0;
+                                cContador._Contador = (int)GrupoEmpConfig.Contadores.TiposInicioContador.Comenzar0;
                                 this._Grid.CellValueChanged += this._Grid_CellValueChanged;
 
                                 return;
@@ -567,7 +567,7 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
         {
             Int64 tnValorContador = 0;
 
-            if (toContador._Contador == (int)GrupoEmpConfig.Contadores.TiposInicioContador.ValorPersonalizado)
+            if (toContador._Contador == (int)GrupoEmpConfig.Contadores.TiposInicioContador.Manual)
             {
                 if (toContador._Numero >= 0)
                     tnValorContador = toContador._Numero;
