@@ -163,7 +163,7 @@ namespace CallaBex.Onboarding.Clases
         /// Per-news record of when it was seen and whether the user liked or disliked it.
         /// </summary>
         [Serializable]
-        private class NoticiasUsrHelp
+        internal class NoticiasUsrHelp
         {
             private int _nIdNodo;
             public int _IdNodo
@@ -215,7 +215,7 @@ namespace CallaBex.Onboarding.Clases
         /// not shown again, and the categories hidden on that screen.
         /// </summary>
         [Serializable]
-        private class PropiedadesUsrHelp : IDisposable
+        internal class PropiedadesUsrHelp : IDisposable
         {
             private EstadoNoticia eNoticiaEstado = EstadoNoticia.Todas;
             public EstadoNoticia _NoticiaEstado
@@ -324,7 +324,7 @@ namespace CallaBex.Onboarding.Clases
         /// Nuevas.
         /// </summary>
         [Serializable]
-        private class PropiedadesUsuario : IDisposable
+        internal class PropiedadesUsuario : IDisposable
         {
             private EstadoNoticia eNoticiaEstado = EstadoNoticia.Nuevas;
             public EstadoNoticia _NoticiaEstado

@@ -27,7 +27,7 @@ namespace CallaBex.S50.Addons
 
         private readonly Dictionary<string, object> _addons = new Dictionary<string, object>();
         private readonly Dictionary<string, IModulo> _addonsInactive = new Dictionary<string, IModulo>();
-        private readonly AddonsVirtuales _addonsVirtuales = new AddonsVirtuales();
+        private readonly Virtual.AddonsVirtuales _addonsVirtuales = new Virtual.AddonsVirtuales();
         private readonly List<string> _addonsNoLoad = new List<string>();
         private DataTable _dtDesktopsInstal;
         private IAddonsDA _addonsDA;

@@ -334,7 +334,7 @@ namespace CallaBex.S50.Modelos
         {
             if (_oModelo451 == null)
             {
-                _oModelo451 = new Modelos451();
+                _oModelo451 = new Modelos451.Modelos451();
                 // The constructor never returns null, so this branch cannot run; the result is
                 // always true once the component exists.
                 if (_oModelo451 == null)

@@ -74,7 +74,7 @@ public partial class frmAsistente : FormWizard
         Config._ConservarTipo = false;
         Config.CargarDatos();
 
-        _oNuevoEjercicio = new NuevoEjercicio(Config._Tipo);
+        _oNuevoEjercicio = new Clases.NuevoEjercicio(Config._Tipo);
 
         #region Configurar las Paginas Wizard
 
@@ -273,7 +273,7 @@ public partial class frmAsistente : FormWizard
 
             if (_oNuevoEjercicio == null)
             {
-                _oNuevoEjercicio = new NuevoEjercicio();
+                _oNuevoEjercicio = new Clases.NuevoEjercicio();
             }
 
             // Keep the target year now for the restart message in _ewBtFinalizar_Click.
@@ -334,7 +334,7 @@ public partial class frmAsistente : FormWizard
 
     private bool CheckUpdate()
     {
-        Update toUpdate = new Update();
+        Clases.Update toUpdate = new Clases.Update();
         bool llUpdated = toUpdate._CheckUpdates();
 
         if (llUpdated)
@@ -433,7 +433,7 @@ public partial class frmAsistente : FormWizard
         AsistenteProceso loPagina = (AsistenteProceso)toControl;
         if (_oNuevoEjercicio == null)
         {
-            _oNuevoEjercicio = new NuevoEjercicio();
+            _oNuevoEjercicio = new Clases.NuevoEjercicio();
         }
 
         loPagina._NuevoEjercicio = _oNuevoEjercicio;
@@ -587,7 +587,7 @@ public partial class frmAsistente : FormWizard
 
         if (_oNuevoEjercicio == null)
         {
-            _oNuevoEjercicio = new NuevoEjercicio();
+            _oNuevoEjercicio = new Clases.NuevoEjercicio();
         }
 
         return true;

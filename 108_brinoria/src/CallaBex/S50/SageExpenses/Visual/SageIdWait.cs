@@ -147,6 +147,6 @@ namespace CallaBex.S50.SageExpenses.Visual
 		}
 
 		private System.ComponentModel.IContainer components;
-		private ProgressBar progressBar1;
+		private System.Windows.Forms.ProgressBar progressBar1;
 	}
 }

@@ -15,7 +15,7 @@ namespace CallaBex.S50.Comunicados.Visual.Forms
     public partial class frmCrearPlantilla : brinoria.formul.Forms.FormDialog
     {
         #region Atributos
-        private Comunicados _oComunicado;
+        private Negocio.Clases.Comunicados _oComunicado;
         private PlantillasComunicados _oPlantillaDestino;
         #endregion
 
@@ -37,7 +37,7 @@ namespace CallaBex.S50.Comunicados.Visual.Forms
 
         #region Constructores
 
-        public frmCrearPlantilla(Comunicados oComunicado)
+        public frmCrearPlantilla(Negocio.Clases.Comunicados oComunicado)
         {
             this._oComunicado = oComunicado;
 

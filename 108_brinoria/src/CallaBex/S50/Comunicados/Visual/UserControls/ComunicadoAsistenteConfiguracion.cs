@@ -26,7 +26,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
         private IListados _oListado;
         private PaginaPasoWizard _oPasoCampos;
         private PaginaPasoWizard _oPasoAgrupacion;
-        private Comunicados _oComunicado;
+        private Negocio.Clases.Comunicados _oComunicado;
         private ComunicadoAsistenteConfiguracionCampos _oComunicadoAsistenteConfiguracionCampos;
         private ComunicadoAsistenteConfiguracionAgrupado _oComunicadoAsistenteConfiguracionAgrupado;
         private ComunicadoAsistenteConfiguracionDestinatarios _oComunicadoAsistenteConfiguracionDestinatarios;
@@ -198,7 +198,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
         #endregion
 
         #region | Constructores |
-        public ComunicadoAsistenteConfiguracion(Comunicados toComunicado, IListados toListado)
+        public ComunicadoAsistenteConfiguracion(Negocio.Clases.Comunicados toComunicado, IListados toListado)
         {
             InitializeComponent();
             _oListado = toListado;

@@ -31,9 +31,9 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
 
         #region Atributos Publicos
 
-        public Comunicados _oComunicado
+        public Negocio.Clases.Comunicados _oComunicado
         {
-            get { return (Comunicados)_ewMante; }
+            get { return (Negocio.Clases.Comunicados)_ewMante; }
         }
 
         public String _Codigo

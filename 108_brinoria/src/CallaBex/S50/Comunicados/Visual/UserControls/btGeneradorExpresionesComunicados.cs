@@ -97,9 +97,9 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
             {
                 // A Comunicados instance carries its own column titles; any other configuration
                 // reads them from the recipient group row in C_GRUDE.
-                if (_Mante is Comunicados)
+                if (_Mante is Negocio.Clases.Comunicados)
                 {
-                    _CargarOtros(toForm._TreeView, _Mante._Codigo, _Mante._Nombre, ((Comunicados)_Mante)._Imp_TitulosColumnas);
+                    _CargarOtros(toForm._TreeView, _Mante._Codigo, _Mante._Nombre, ((Negocio.Clases.Comunicados)_Mante)._Imp_TitulosColumnas);
                 }
                 else if (DB.SQLExec("SELECT CODIGO, NOMBRE, IMP_CAMPS FROM " + DB.SQLDatabase("GESTION", "C_GRUDE") + " WHERE CODIGO = " + DB.SQLString(_Mante._GrupoDest), ref dtFichero) && dtFichero != null && dtFichero.Rows.Count > 0)
                 {

@@ -14,7 +14,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
     /// <summary>
     /// Proporciona toda la logica del listado de consumos componente
     /// </summary>      
-    public class ConsumoComponentes : Listados
+    public class ConsumoComponentes : brinoria.listados.Clases.Listados
     {
         /// <summary>
         /// The numeric values 0, 1 and 2 are what the "nPendientesAcabado" option stores.

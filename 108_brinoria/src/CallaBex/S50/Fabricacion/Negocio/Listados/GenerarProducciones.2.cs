@@ -13,7 +13,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
 
     using System.Windows.Forms;
 
-    public partial class GenerarProducciones : Listados
+    public partial class GenerarProducciones : brinoria.listados.Clases.Listados
     {
         #region Métodos privados de actualización de precios
         /// <summary>

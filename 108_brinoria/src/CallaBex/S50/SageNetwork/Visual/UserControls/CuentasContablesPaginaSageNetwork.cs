@@ -847,6 +847,6 @@ namespace CallaBex.S50.SageNetwork.Visual.UserControls
         private ewlabel ewLabelTextoBoton;
         private ewbutton btnSageNetwork;
         private ewbutton btComunicaciones_Ver;
-        private WebView webViewTextoGrande;
+        private CallaBex.S50.WebView.WebView webViewTextoGrande;
     }
 }
