@@ -41,7 +41,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
 
 
       List<IQueryParams> paramList = new List<IQueryParams>() {
-        (new QueryParams("@empresa", codigoEmpresa)),
+        (new QueryParams("@empresa", codigoEmpresa, SqlDbType.Char)),
         (new QueryParams("@tipoServicio", TIPO_SERVICIO_CLOUD.ToString(), SqlDbType.Int)) }; //  no está el parámetro de fecha 02/06/23 26/06/23
 
       var loTable = new DataTable();
@@ -99,8 +99,8 @@ namespace CallaBex.S50.SageNetwork.DataAccess
                         " WHERE CODIGO = @empresa AND SERVICIO = @tipoServicio AND ERPKEY = @erpKey";
 
       List<IQueryParams> paramList = new List<IQueryParams>() {
-        (new QueryParams("@empresa", codigoEmpresa)),
-        (new QueryParams("@erpKey", erpKey)),
+        (new QueryParams("@empresa", codigoEmpresa, SqlDbType.Char)),
+        (new QueryParams("@erpKey", erpKey, SqlDbType.NVarChar)),
         (new QueryParams("@tipoServicio", TIPO_SERVICIO_CLOUD.ToString(), SqlDbType.Int)) }; //  no está el parámetro de fecha 02/06/23 26/06/23
 
 
@@ -183,7 +183,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
       if (tipoDesconexion == (int)enumTipoDesconexion.Suscripcion)
       {
         List<IQueryParams> paramList = new List<IQueryParams>() {
-                                              (new QueryParams("@empresa", codigoEmpresa)),
+                                              (new QueryParams("@empresa", codigoEmpresa, SqlDbType.Char)),
                                               (new QueryParams("@tipoServicio", TIPO_SERVICIO_CLOUD.ToString(), SqlDbType.Int)) }; //  no está el parámetro de fecha 02/06/23 26/06/23
 
         DataTable loTable = new DataTable();
@@ -403,7 +403,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
                         " WHERE CODIGO = @empresa AND SERVICIO = @tipoServicio";
 
       List<IQueryParams> paramList = new List<IQueryParams>() {
-                                              (new QueryParams("@empresa", codigoEmpresa)),
+                                              (new QueryParams("@empresa", codigoEmpresa, SqlDbType.Char)),
                                               (new QueryParams("@tipoServicio", tipoServicio.ToString(), SqlDbType.Int)) }; //  no está el parámetro de fecha 02/06/23 26/06/23
 
       DataTable loTable = new DataTable();
