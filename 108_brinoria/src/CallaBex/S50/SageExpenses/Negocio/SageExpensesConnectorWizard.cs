@@ -2,7 +2,6 @@ using CallaBex.S50.SageExpenses.Visual;
 using Microsoft;
 using Sage.DorneNo.Connector.OnPremise.BizRules;
 using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
-using Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
 using Sage.DorneNo.Connector.OnPremise.UserInterface;
 using System;

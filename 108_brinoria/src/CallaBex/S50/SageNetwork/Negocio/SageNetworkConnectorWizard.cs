@@ -4,7 +4,6 @@ using CallaBex.S50.SageNetwork.Visual;
 using CallaBex.S50.TalteTix.Negocio;
 using Sage.DorneNo.Connector.OnPremise.BizRules;
 using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
-using Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 using Sage.DorneNo.Connector.OnPremise.UserInterface;
 using System;
 using System.Collections.Generic;

@@ -13,7 +13,7 @@ using CallaBex.S50.CloudId;
 using CallaBex.S50.SageNetwork.DataAccess;
 using CallaBex.S50.SageNetwork.Interficies;
 using CallaBex.S50.TalteTix.DataAccess;
-using Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
+using static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
 using System;
 using System.Collections.Generic;

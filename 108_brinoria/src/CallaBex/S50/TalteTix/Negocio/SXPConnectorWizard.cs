@@ -5,7 +5,6 @@ using CallaBex.S50.SageNetwork.Visual;
 using CallaBex.S50.TalteTix.DataAccess;
 using Sage.DorneNo.Connector.OnPremise.BizRules;
 using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
-using Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
 using Sage.DorneNo.Connector.OnPremise.UserInterface;
 using brinoria.@global;
@@ -153,7 +152,7 @@ namespace CallaBex.S50.TalteTix.Negocio
             {
                 // Service code used only for the log entries below. A licence change logs 27; any
                 // other origin logs 24.
-                int codigoServicio = TipoOrigenReconexion == TipoOrigenReconexionServicios.CambioLicencia ? 27 : 24;
+                int codigoServicio = TipoOrigenReconexion == TipoOrigenReconexionServicios.CambioDeLicencia ? 27 : 24;
                 SageConnectedBridgeOnboardingResultInfo? resultadoAuth;
                 resultadoAuth = null;
                 try
@@ -200,7 +199,7 @@ namespace CallaBex.S50.TalteTix.Negocio
                         OnMostrarMensajeReconexion?.Invoke("Se ha podido reconectar la empresa " + empresa + " - " + nombreEmpresa.Trim() + " con Servicios cloud correctamente.", System.Windows.Forms.MessageBoxIcon.Asterisk);
                             
                         string descripcionEvento = string.Empty;
-                        if (TipoOrigenReconexion == TipoOrigenReconexionServicios.CambioLicencia)
+                        if (TipoOrigenReconexion == TipoOrigenReconexionServicios.CambioDeLicencia)
                         { descripcionEvento = "Reconexión de la empresa con servicios cloud realizada correctamente al cambiar la licencia"; ; }
                         else
                         {
@@ -210,12 +209,12 @@ namespace CallaBex.S50.TalteTix.Negocio
                         // Other reconnection origins store the new installation configuration and
                         // clear the pending-reconnect flag. A licence change only marks the
                         // licence onboarding.
-                        if (TipoOrigenReconexion!= TipoOrigenReconexionServicios.CambioLicencia)
+                        if (TipoOrigenReconexion!= TipoOrigenReconexionServicios.CambioDeLicencia)
                         {
                             SxpEmpresaBU.ActualizarInstallationCfgEmpresa(empresa, infoCompanyInstallation["InstallationConfiguration"]);
                             SxpEmpresaBU.ActualizarReconectarEmpresa(empresa, false);
                         }
-                        if (TipoOrigenReconexion == TipoOrigenReconexionServicios.CambioLicencia)
+                        if (TipoOrigenReconexion == TipoOrigenReconexionServicios.CambioDeLicencia)
                         {
                             SxpEmpresaBU.ActualizarOnboardLicEmpresa(empresa);
                         }
@@ -226,7 +225,7 @@ namespace CallaBex.S50.TalteTix.Negocio
                     ex = exc;
 
                     string descripcionError = string.Empty;
-                    if (TipoOrigenReconexion == TipoOrigenReconexionServicios.CambioLicencia)
+                    if (TipoOrigenReconexion == TipoOrigenReconexionServicios.CambioDeLicencia)
                     {
                         descripcionError = "No se ha podido reconectar la empresa con servicios cloud al cambiar de licencia";
                     }
@@ -243,7 +242,7 @@ namespace CallaBex.S50.TalteTix.Negocio
                     
                     // The reconnect flag is set again so that the company stays pending for a
                     // later reconnection. A licence change leaves the flag as it is.
-                    if (TipoOrigenReconexion != TipoOrigenReconexionServicios.CambioLicencia)
+                    if (TipoOrigenReconexion != TipoOrigenReconexionServicios.CambioDeLicencia)
                     {
                         SxpEmpresaBU.ActualizarReconectarEmpresa(empresa, true);
                     }

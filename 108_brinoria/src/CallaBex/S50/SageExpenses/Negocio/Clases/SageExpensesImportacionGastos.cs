@@ -1,5 +1,4 @@
 using Sage.DorneNo.Connector.OnPremise;
-using Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 using brinoria.botones.Clases;
 using brinoria.contabilidad;
 
