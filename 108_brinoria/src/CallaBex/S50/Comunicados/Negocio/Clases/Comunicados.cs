@@ -615,7 +615,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
         {
             get
             {
-                if (_IsDuplicar && _nTipoDestinatarios != Convert.ToInt32(TipoDestinatarios.Cuentas))
+                if (_IsDuplicar && _nTipoDestinatarios != Convert.ToInt32(TipoDestinatarios.CuentasContables))
                 {
                     return _oDestinatariosCuentas;
                 }
@@ -1362,7 +1362,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
                 case (int)TipoDestinatarios.Vendedores:
                     _ManteTRelDestinatarios = this._DestinatariosVendedores;
                     break;
-                case (int)TipoDestinatarios.Cuentas:
+                case (int)TipoDestinatarios.CuentasContables:
                     _ManteTRelDestinatarios = this._DestinatariosCuentas;
                     break;
                 case (int)TipoDestinatarios.Usuarios:

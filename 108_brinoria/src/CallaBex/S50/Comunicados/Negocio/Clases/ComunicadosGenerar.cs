@@ -1027,7 +1027,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
                     // object properties and direct table reads.
                     _listTablasDestino.Add(new _ComunicadoTablasDestino(new List<string>() { "VENDEDOR" }, "", "VENDEDOR", "GESTION"));
                     break;
-                case (int)TipoDestinatarioComunicados.Cuentas:
+                case (int)TipoDestinatarioComunicados.CuentasContables:
                     _listaDestinatarios = ((DestinatariosCuentas)lomanteRelDestinatarios)._Items
                         .Where(x => DestinatarioCondicion(x._Destino, x._FechaEnvio))
                         .Cast<IDestinatario>().ToList();

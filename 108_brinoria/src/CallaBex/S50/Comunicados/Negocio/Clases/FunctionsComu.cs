@@ -79,7 +79,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
                     lcJoinTablaAux = $@"left join {DB.SQLDatabase("vendedor")} as aux on h.clave = aux.codigo";
                     break;
 
-                case (int)TipoDestinatarios.Cuentas:
+                case (int)TipoDestinatarios.CuentasContables:
                     lcJoinTablaAux = $@"left join {DB.SQLDatabase("cuentas")} as aux on h.clave = aux.codigo";
                     break;
 

@@ -323,7 +323,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
                 case (int)TipoDestinatarios.ClientesPotenciales: _ManteTRelDestinatarios = _DestinatariosClientesPotenciales; break;
                 case (int)TipoDestinatarios.FicheroExterno: _ManteTRelDestinatarios = _DestinatariosFicheroExterno; break;
                 case (int)TipoDestinatarios.Vendedores: _ManteTRelDestinatarios = _DestinatariosVendedores; break;
-                case (int)TipoDestinatarios.Cuentas: _ManteTRelDestinatarios = _DestinatariosCuentas; break;
+                case (int)TipoDestinatarios.CuentasContables: _ManteTRelDestinatarios = _DestinatariosCuentas; break;
                 case (int)TipoDestinatarios.Usuarios: _ManteTRelDestinatarios = _DestinatariosUsuarios; break;
             }
 

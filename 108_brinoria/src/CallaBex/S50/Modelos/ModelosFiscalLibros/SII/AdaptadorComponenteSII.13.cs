@@ -122,7 +122,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                 // datos de periodo
                 loFacturaSII.PeriodoImpositivo.Ejercicio = Convert.ToString(loReg._Ejercicio).Trim();
                 // These records always use the annual period.
-                loFacturaSII.PeriodoImpositivo.Periodo = TipoPeriodoType.Anual;
+                loFacturaSII.PeriodoImpositivo.Periodo = TipoPeriodoType.Item0A;
 
                 // datos de contraparte
                 this.GenerarSegurosContraparte(ref loFacturaSII, loReg);
@@ -297,7 +297,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 
                 // datos de periodo
                 loBajaFSeg.PeriodoImpositivo.Ejercicio = Convert.ToString(loReg._Ejercicio).Trim();
-                loBajaFSeg.PeriodoImpositivo.Periodo = TipoPeriodoType.Anual;
+                loBajaFSeg.PeriodoImpositivo.Periodo = TipoPeriodoType.Item0A;
 
                 // datos de la contraparte
                 this.GenerarSegurosBajasContra(ref loBajaFSeg, loReg);
@@ -469,7 +469,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                 // datos de periodo
                 loCobroMetalico.PeriodoImpositivo.Ejercicio = Convert.ToString(loReg._Ejercicio).Trim();
                 // Cash receipts are always reported for the annual period.
-                loCobroMetalico.PeriodoImpositivo.Periodo = TipoPeriodoType.Anual;
+                loCobroMetalico.PeriodoImpositivo.Periodo = TipoPeriodoType.Item0A;
 
                 // datos de contraparte
                 this.GenerarMetalicoContraparte(ref loCobroMetalico, loReg);

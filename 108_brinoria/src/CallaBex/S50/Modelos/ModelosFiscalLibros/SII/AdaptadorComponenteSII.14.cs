@@ -183,7 +183,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 			{
 			case TipoTerritorio.TerritorioComun:
 				// Any value other than PreProduccion selects the live addresses.
-				if (teTipoURL == eTipoURLSII.PreProduccion)
+				if (teTipoURL == eTipoURLSII.PRE)
 				{
 					UrlsTerritorioComunPRE();
 				}
@@ -193,7 +193,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 				}
 				break;
 			case TipoTerritorio.Araba:
-				if (teTipoURL == eTipoURLSII.PreProduccion)
+				if (teTipoURL == eTipoURLSII.PRE)
 				{
 					UrlsAlavaPRE();
 				}
@@ -203,7 +203,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 				}
 				break;
 			case TipoTerritorio.Guipuzkoa:
-				if (teTipoURL == eTipoURLSII.PreProduccion)
+				if (teTipoURL == eTipoURLSII.PRE)
 				{
 					UrlsGuipuzcoaPRE();
 				}
@@ -213,7 +213,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 				}
 				break;
 			case TipoTerritorio.Bizkaia:
-				if (teTipoURL == eTipoURLSII.PreProduccion)
+				if (teTipoURL == eTipoURLSII.PRE)
 				{
 					UrlsVizcayaPRE();
 				}
@@ -223,7 +223,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 				}
 				break;
 			case TipoTerritorio.Navarra:
-				if (teTipoURL == eTipoURLSII.PreProduccion)
+				if (teTipoURL == eTipoURLSII.PRE)
 				{
 					UrlsNavarraPRE();
 				}
@@ -233,7 +233,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 				}
 				break;
 			case TipoTerritorio.Canarias:
-				if (teTipoURL == eTipoURLSII.PreProduccion)
+				if (teTipoURL == eTipoURLSII.PRE)
 				{
 					UrlsCanariasPRE();
 				}

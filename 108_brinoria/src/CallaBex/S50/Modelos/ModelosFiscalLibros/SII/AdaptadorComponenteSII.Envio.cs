@@ -300,7 +300,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                 loBien.PeriodoImpositivo.Ejercicio = Convert.ToString(loReg._Ejercicio).Trim();
                 // Capital goods are always reported for the whole year, using the row's fiscal
                 // year as the period.
-                loBien.PeriodoImpositivo.Periodo = CallaBex.SII.Interfaces.Enum.TipoPeriodoType.Anual;
+                loBien.PeriodoImpositivo.Periodo = CallaBex.SII.Interfaces.Enum.TipoPeriodoType.Item0A;
 
                 GenerarBienesIdentificacionFactura(ref loBien, loReg);
                 GenerarBienesDetalleBien(ref loBien, loReg);
