@@ -132,7 +132,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                                                                                     tcArticulo.Trim().PadRight(this._nLongArt), "CODIGO", "GESTION"))))
             {
                 lcSqlExec = " SELECT codigo, nombre" +
-                            "  FROM " + this._transformacionDA.SQLDatabase(_cEmpresa: "GESTION", _cTable: "ARTICULO") +
+                            "  FROM " + this._transformacionDA.SQLDatabase("GESTION", "ARTICULO") +
                             " WHERE codigo LIKE " + this._transformacionDA.SQLString(tcArticulo.Trim() + "%") +
                             " AND baja = " + this._transformacionDA.SQLFalse()
                             + " ORDER BY codigo";
@@ -330,9 +330,9 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
             lcAlbaranSeleccionado._Bloquear_Documento(false);
             DataTable partes = new DataTable();
             string sqlPartes = " SELECT c.TIPO_COSTE, d.*" +
-                                "  FROM " + this._transformacionDA.SQLDatabase(_cEmpresa: "GESTION", _cTable: "c_partes") +
+                                "  FROM " + this._transformacionDA.SQLDatabase("GESTION", "c_partes") +
                                 " c " +
-                                " INNER JOIN " + this._transformacionDA.SQLDatabase(_cEmpresa: "GESTION", _cTable: "d_partes") +
+                                " INNER JOIN " + this._transformacionDA.SQLDatabase("GESTION", "d_partes") +
                                 " d ON c.EMPRESA = d.EMPRESA AND c.NUMERO = d.NUMERO" +
                                 "  WHERE d.empresa = " + this._transformacionDA.SQLString(this._lcEmpresa) +
                                 " AND d.albaran = " + this._transformacionDA.SQLString(lcAlbaranTransformacionSeleccionado) +
