@@ -8,9 +8,9 @@ using brinoria.ewbase.DataAccess;
 using brinoria.listados.Listados;
 using brinoria.@global;
 using brinoria.db;
-using brinoria.partys;
 using brinoria.docsven;
 using brinoria.interficies;
+using CallaBex.S50.MCPLogic.DTO;
 
 namespace CallaBex.S50.MCPLogic.DataAccess
 {

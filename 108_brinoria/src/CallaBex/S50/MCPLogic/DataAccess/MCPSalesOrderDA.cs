@@ -1,4 +1,3 @@
-using brinoria.data_access_parser;
 using brinoria.ewbase.DataAccess;
 using brinoria.listados.Listados;
 using brinoria.docsven;
@@ -6,6 +5,7 @@ using brinoria.@global;
 using System;
 using System.Data;
 using System.Linq;
+using CallaBex.S50.MCPLogic.DTO;
 
 namespace CallaBex.S50.MCPLogic.DataAccess
 {

@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using Newtonsoft.Json;
 using CallaBex.S50.AddonsVirtuales;
-using CallaBex.S50.ExportImport;
 using CallaBex.S50.SageExpenses.Negocio;
 using brinoria.db;
 using brinoria.empresa;
@@ -20,7 +19,7 @@ using CallaBex.S50.SageNetwork.Negocio;
 namespace CallaBex.S50.SageExpenses.DataAccess
 {
     [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
-    public class SageExpensesSincroDA : BaseDA, ISageExpensesSincroDA
+    public class SageExpensesSincroDA : BaseDA, ISageExpensesSincroDA, IDisposable
     {
         private bool disposedValue;
 

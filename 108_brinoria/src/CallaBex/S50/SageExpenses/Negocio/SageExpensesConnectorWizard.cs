@@ -2,7 +2,6 @@ using CallaBex.S50.SageExpenses.Visual;
 using Microsoft;
 using Sage.DorneNo.Connector.OnPremise.BizRules;
 using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
-using Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
 using Sage.DorneNo.Connector.OnPremise.TextPersonalization;
 using Sage.DorneNo.Connector.OnPremise.UserInterface;
 using System;
@@ -367,9 +366,9 @@ namespace CallaBex.S50.SageExpenses.Negocio
         }
         private void FillSageNetworkInfo(ref DorneNoInfoDTO _sageNetworkInfoDTOParam, Dictionary<string, string> infoSageNetworkInfo)
         {
-            _sageNetworkInfoDTOParam.SageNetworkCompanyId = infoSageNetworkInfo["SageNetworkCompanyId"];
-            _sageNetworkInfoDTOParam.SageNetworkOrgId = infoSageNetworkInfo["SageNetworkOrgId"];
-            _sageNetworkInfoDTOParam.SageNetworkCountry = infoSageNetworkInfo["SageNetworkCountry"];
+            _sageNetworkInfoDTOParam.DorneNoCompanyId = infoSageNetworkInfo["SageNetworkCompanyId"];
+            _sageNetworkInfoDTOParam.DorneNoOrgId = infoSageNetworkInfo["SageNetworkOrgId"];
+            _sageNetworkInfoDTOParam.DorneNoCountry = infoSageNetworkInfo["SageNetworkCountry"];
         }
 
         [ExcludeFromCodeCoverage]

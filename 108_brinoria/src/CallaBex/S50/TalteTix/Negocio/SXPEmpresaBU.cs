@@ -6,14 +6,12 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using CallaBex.S50.CloudId;
-using CallaBex.S50.OnBoarding.Negocio;
 using CallaBex.S50.SageExpenses.DataAccess;
 using CallaBex.S50.SageNetwork.DataAccess;
 using CallaBex.S50.SageNetwork.Negocio;
 using CallaBex.S50.TalteTix.DataAccess;
 using CallaBex.S50.TalteTix.Negocio.Clases;
 using CallaBex.S50.TalteTix.Visual;
-using CallaBex.TalteTix.Util.Tools;
 using Sage.DorneNo.Connector.OnPremise.BizRules;
 using Sage.DorneNo.Connector.OnPremise.BizRules.DTO;
 using Sage.DorneNo.Connector.OnPremise.BizRules.Models;
@@ -647,7 +645,7 @@ namespace CallaBex.S50.TalteTix.Negocio
                         // Desconectar from SageConnect
                         var snlB2B = new SageNetworkOnboardingBU.SageNetworkConnectorTextPersonalizationSage50();
                         var B2BLogic = new SageConnectLogic(entorno, emailAdministrador, snlB2B, tokenStorageFolder);
-                        success = await B2BLogic.OffboardSageNetwork(businessIdGuid, instanceIdGuid, infoCloudId);
+                        success = await B2BLogic.OffboardDorneNo(businessIdGuid, instanceIdGuid, infoCloudId);
                         break;
 
                     case TipoServicioSage.SageExpenses:

@@ -4,7 +4,6 @@ using brinoria.contabilidad;
 using brinoria.functions;
 using System;
 using System.Collections.Generic;
-using CallaBex.SII.Interfaces.Entities.Respuesta;
 
 namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 {
@@ -184,7 +183,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 			{
 			case TipoTerritorio.TerritorioComun:
 				// Any value other than PreProduccion selects the live addresses.
-				if (teTipoURL == eTipoURLSII.PreProduccion)
+				if (teTipoURL == eTipoURLSII.PRE)
 				{
 					UrlsTerritorioComunPRE();
 				}
@@ -194,7 +193,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 				}
 				break;
 			case TipoTerritorio.Araba:
-				if (teTipoURL == eTipoURLSII.PreProduccion)
+				if (teTipoURL == eTipoURLSII.PRE)
 				{
 					UrlsAlavaPRE();
 				}
@@ -204,7 +203,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 				}
 				break;
 			case TipoTerritorio.Guipuzkoa:
-				if (teTipoURL == eTipoURLSII.PreProduccion)
+				if (teTipoURL == eTipoURLSII.PRE)
 				{
 					UrlsGuipuzcoaPRE();
 				}
@@ -214,7 +213,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 				}
 				break;
 			case TipoTerritorio.Bizkaia:
-				if (teTipoURL == eTipoURLSII.PreProduccion)
+				if (teTipoURL == eTipoURLSII.PRE)
 				{
 					UrlsVizcayaPRE();
 				}
@@ -224,7 +223,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 				}
 				break;
 			case TipoTerritorio.Navarra:
-				if (teTipoURL == eTipoURLSII.PreProduccion)
+				if (teTipoURL == eTipoURLSII.PRE)
 				{
 					UrlsNavarraPRE();
 				}
@@ -234,7 +233,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 				}
 				break;
 			case TipoTerritorio.Canarias:
-				if (teTipoURL == eTipoURLSII.PreProduccion)
+				if (teTipoURL == eTipoURLSII.PRE)
 				{
 					UrlsCanariasPRE();
 				}

@@ -1,7 +1,6 @@
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.SII.Interfaces;
-using CallaBex.SII.Interfaces.Forales;
 using CallaBex.SII.Interfaces.Services;
 using CallaBex.SII.S50c.V_1_1;
 using CallaBex.SII.VNif;
@@ -17,12 +16,10 @@ using System.Windows.Forms;
 using static CallaBex.SII.Interfaces.Enum;
 using Sage.DriveManagement.Interfaces;
 using System.Xml.Serialization;
-using CallaBex.Onboarding.Interfaces.Dtos.AppMirror;
 using System.Data.SqlTypes;
 using brinoria.contabilidad;
 using System.Net.Sockets;
 using System.Configuration.Internal;
-using CallaBex.SII.Utils;
 using CallaBex.SII.Interfaces.Enum;
 
 namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
@@ -135,7 +132,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
         #region Variables
 
         private string _cRutaSii = "";
-        private VersionSiiType _VersionSII = VersionSiiType.V_1_0;
+        private VersionSiiType _VersionSII = VersionSiiType.Item10;
         private bool _lEnvioAEAT = false;
         private bool _lEntornoSaaS = false;
         private TipoLibros? _eTipoLibro;
@@ -416,8 +413,8 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
             // Canarias is the only territory kept on version 1.0; all other territories use 1.1.
             // _lVersion11oSuperior compares the numeric values of the enum, so it is true for
             // V_1_1 and for any later member with a higher value.
-            _VersionSII = (_nTerritorio == (int)TipoTerritorio.Canarias) ? VersionSiiType.V_1_0 : VersionSiiType.V_1_1;
-            _lVersion11oSuperior = Convert.ToInt16(_VersionSII) > Convert.ToInt16(VersionSiiType.V_1_0);
+            _VersionSII = (_nTerritorio == (int)TipoTerritorio.Canarias) ? VersionSiiType.Item10 : VersionSiiType.Item11;
+            _lVersion11oSuperior = Convert.ToInt16(_VersionSII) > Convert.ToInt16(VersionSiiType.Item10);
 
             // Opción de envío del SII
 
@@ -621,7 +618,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                 case (int)TipoTerritorio.RESTO_DE_ESPAÑA: // Resto Estatal
 
                     //Peticion 148442
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.SiiServicesSage50();
                     }
@@ -632,7 +629,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                     break;
 
                 case (int)TipoTerritorio.Alava: // Alava
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.Forales.SiiServicesArabaSage50();
                     }
@@ -644,7 +641,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 
                 case (int)TipoTerritorio.Guipuzcoa: // Guipuzkoa
                     //Peticion 148442
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.Forales.SiiServicesGipuzkoaSage50();
                     }
@@ -657,7 +654,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 
                 case (int)TipoTerritorio.Vizcaya: // Bizkaia
                     //Peticion 148442
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.Forales.SiiServicesBizkaiaSage50();
                     }
@@ -676,7 +673,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                 default: // Estatal y no configurada
 
                     //Peticion 148442
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.SiiServicesSage50();
                     }
@@ -697,7 +694,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
             {
                 case (int)TipoTerritorio.Estatal: // Estatal
                     //Peticion 148442
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.SiiServicesSoapSage50();
                     }
@@ -708,7 +705,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                     break;
 
                 case (int)TipoTerritorio.Alava: // Alava
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.Forales.SiiServicesSoapArabaSage50();
                     }
@@ -720,7 +717,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 
                 case (int)TipoTerritorio.Guipuzcoa: // Guipuzkoa
                     //Peticion 148442
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.Forales.SiiServicesSoapGipuzkoaSage50();
                     }
@@ -732,7 +729,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 
                 case (int)TipoTerritorio.Vizcaya: // Bizkaia
                     //Peticion 148442
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.Forales.SiiServicesSoapBizkaiaSage50();
                     }
@@ -744,7 +741,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 
                 case (int)TipoTerritorio.RESTO_DE_ESPAÑA: // Resto Estatal
                     //Peticion 148442
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.SiiServicesSoapSage50();
                     }
@@ -760,7 +757,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 
                 default:
                     //Peticion 148442
-                    if (_VersionSII == VersionSiiType.V_1_1)
+                    if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.SiiServicesSoapSage50();
                     }

@@ -1,9 +1,4 @@
 using Sage.DorneNo.Connector.OnPremise;
-using Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
-using Sage.DorneNo.Connector.OnPremise.Interfaces;
-using Sage.DorneNo.Connector.OnPremise.Models;
-using Sage.DorneNo.Connector.OnPremise.Services.Api;
-using Sage.DorneNo.Connector.OnPremise.Services.Helpers;
 using brinoria.botones.Clases;
 using brinoria.contabilidad;
 
@@ -12,10 +7,8 @@ using brinoria.functions;
 using brinoria.@global;
 using brinoria.listados.Clases;
 using brinoria.listados.Listados;
-using brinoria.s50.correos.Clases;
-using brinoria.utils.HttpHelpers;
-using SN_SageExpenses_Connector.BizRules;
 using CallaBex.S50.SageExpenses.DataAccess;
+using SN_SageExpenses_Connector.BizRules;
 using System;
 using System.Net.Http.Headers;
 using System.Collections.Generic;
@@ -23,21 +16,19 @@ using System.Security.Cryptography;
 using System.Runtime.Serialization.Json;
 using System.Net.Http;
 using Newtonsoft.Json;
-using brinoria.informes;
 using System.Threading.Tasks;
 using System.Windows;
-using Sage.DorneNo.Connector.OnPremise.Repositories;
 using brinoria.enumerations;
-using brinoria.Socket.Clases;
 using System.Windows.Forms;
 using CallaBex.S50.SageExpenses.Visual;
 using System.Security;
 using System.Diagnostics.CodeAnalysis;
-using CallaBex.S50.SageExpenses.License;
 using Sage.DorneNo.Connector.OnPremise.BizRules;
 using CallaBex.S50.SageNetwork.Negocio;
 using Sage.DorneNo.Connector.OnPremise.BizRules;
 using static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic;
+using SageExpensesImportacionGastosDA = CallaBex.S50.LanteLix.DataAccess.LanteLixImportacionGastosDA;
+using ISageExpensesImportacionGastosDA = CallaBex.S50.LanteLix.DataAccess.ILanteLixImportacionGastosDA;
 
 namespace CallaBex.S50.SageExpenses.Negocio.Clases
 {
