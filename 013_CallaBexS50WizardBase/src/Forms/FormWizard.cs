@@ -402,6 +402,8 @@ namespace CallaBex.S50.WizardBase.Forms
 			if (!OnNext(_ActivePage))
 				return;
 
+			_RevisarControles(eOrigenRevisarControles.SiguienteInicio, _ActivePage);
+
 			// A new worker is built on each click so handlers from earlier runs are not attached
 			// twice. The argument order (end flag, page, worker) must match
 			// _BackgroundWorker_DoWork.
@@ -434,9 +436,12 @@ namespace CallaBex.S50.WizardBase.Forms
 				// lEjecucionOk is written by the worker and is only read after IsBusy has gone
 				// false.
 				if ( !lEjecucionOk )
+				{
+					_RevisarControles(eOrigenRevisarControles.SiguienteFinFail, _ActivePage);
                     return;
+				}
 
-				if ( lFinWizard )
+				if ( lFinWizard || _Finish )
 				{
 					this.DialogResult = DialogResult.OK;
 					this.Close();
@@ -473,6 +478,7 @@ namespace CallaBex.S50.WizardBase.Forms
                     ewBtSiguiente.Text = _ActivePage._TextoBotonSiguiente;
 
 				OnShow( _ActivePage );
+				_RevisarControles(eOrigenRevisarControles.SiguienteFinOk, _ActivePage);
 			}
 			finally
 			{
@@ -860,6 +866,75 @@ namespace CallaBex.S50.WizardBase.Forms
         {
             _ShowUrlMarketing();
         }
+
+        #region Miembros que llaman los asistentes de 021 (frmInstaladorAsistente, frmActuaAsistente), escritos desde ellos
+
+        /// <summary>Añade una página al final del asistente (antes de mostrarlo: _Load construye los pasos).</summary>
+        protected internal void AddPagina(string tcNombrePagina, string tcDescripcionPaso, string tcDescripcionLargaPaso, string tcClasePagina, string tcTitulo, string tcTextoBoton)
+        {
+            _ListaPaginas.Add(new PaginaPasoWizard
+            {
+                _NombrePagina = tcNombrePagina,
+                _DescripcionPaso = tcDescripcionPaso,
+                _DescripcionLargaPaso = tcDescripcionLargaPaso,
+                _ClasePagina = tcClasePagina,
+                _Titulo = tcTitulo,
+                _TextoBotonSiguiente = tcTextoBoton
+            });
+        }
+
+        /// <summary>El contrato de licencia (HTML) que el asistente presenta, al que las alianzas añaden el suyo antes de "&lt;/body&gt;".</summary>
+        protected string GetEula()
+        {
+            return (Resources.contrato_style ?? "") + (Resources.contrato_web ?? "");
+        }
+
+        /// <summary>Cuando es true, el siguiente paso que termina bien cierra el asistente, como en la última página.</summary>
+        protected internal bool _Finish { get; set; }
+
+        /// <summary>Texto que precede al enlace de llamada ("¿Dudas en la instalación? ").</summary>
+        public string _LlamarProcesoTexto
+        {
+            get { return lblLlamar.Text; }
+            set { lblLlamar.Text = value + _cLlamarTexto; }
+        }
+
+        public string _TextoUrlGuia
+        {
+            get { return lblGuia.Text; }
+            set { if (!string.IsNullOrEmpty(value)) lblGuia.Text = value; }
+        }
+
+        /// <summary>Desplazamiento horizontal de los enlaces de guía y requisitos.</summary>
+        public int _MarguenIzqGuias
+        {
+            set
+            {
+                lblGuia.Left += value;
+                lblRequisitos.Left += value;
+            }
+        }
+
+        /// <summary>Momentos del paso Siguiente en que el asistente llama a _RevisarControles.</summary>
+        public enum eOrigenRevisarControles { SiguienteInicio, SiguienteFinFail, SiguienteFinOk }
+
+        public enum eControlesRevisar { BotonAnterior, BotonSiguiente, BotonCancelar }
+
+        /// <summary>Propiedades de los botones que un asistente cambia; el nombre es el de la propiedad del botón.</summary>
+        public enum eControlesRevisarPropiedades { BackColor, ForeColor }
+
+        /// <summary>Lo llama el asistente en cada paso para ajustar sus botones (ver _RevisarEstadoControl).</summary>
+        protected internal virtual void _RevisarControles(eOrigenRevisarControles teOrigen, PaginaPasoWizard toPagina)
+        {
+        }
+
+        protected internal void _RevisarEstadoControl(eControlesRevisar teControl, eControlesRevisarPropiedades tePropiedad, object toValor)
+        {
+            Button loBoton = teControl == eControlesRevisar.BotonAnterior ? ewBtAnterior : teControl == eControlesRevisar.BotonSiguiente ? ewBtSiguiente : ewBtCancelar;
+            loBoton.GetType().InvokeMember(tePropiedad.ToString(), System.Reflection.BindingFlags.SetProperty, null, loBoton, new object[] { toValor });
+        }
+
+        #endregion
 
 	#region Funciones virtuales
 		

@@ -335,19 +335,6 @@ namespace Instalador.Clases
         /// <summary>Si la actualización llega por LiveUpdate (argumento "liveupdate" de la línea de órdenes).</summary>
         public static bool _ActualizacionLiveUpdate() => Environment.GetCommandLineArgs().Any(x => x.ToLower().Contains("liveupdate"));
 
-        /// <summary>El tipo por su nombre completo, en este ensamblado o en los cargados (la página de un asistente).</summary>
-        public static Type _GetType(string tcTipo)
-        {
-            Type loTipo = Type.GetType(tcTipo, false);
-            if (loTipo != null) return loTipo;
-            foreach (Assembly loAssembly in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                loTipo = loAssembly.GetType(tcTipo, false);
-                if (loTipo != null) return loTipo;
-            }
-            return null;
-        }
-
         public static Assembly _LoadAssemblyFrom(string tcFile)
         {
             try { return File.Exists(tcFile) ? Assembly.LoadFrom(tcFile) : null; } catch (Exception ex) { _MsgError = ex.Message; return null; }

@@ -15,6 +15,9 @@ using System.Security.Permissions;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using System.Xml;
+using FormWizard = CallaBex.S50.WizardBase.Forms.FormWizard;
+using InstaladorBase = CallaBex.S50.WizardBase.UserControls.WizardBaseUserControl;
+using PaginaPasoWizard = CallaBex.S50.WizardBase.Clases.PaginaPasoWizard;
 
 
 namespace Instalador.Forms {

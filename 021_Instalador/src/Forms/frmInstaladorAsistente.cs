@@ -6,6 +6,9 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using FormWizard = CallaBex.S50.WizardBase.Forms.FormWizard;
+using InstaladorBase = CallaBex.S50.WizardBase.UserControls.WizardBaseUserControl;
+using PaginaPasoWizard = CallaBex.S50.WizardBase.Clases.PaginaPasoWizard;
 
 
 namespace Instalador.Forms
@@ -20,7 +23,7 @@ namespace Instalador.Forms
     {
         #region VARIABLES
         
-        private Instalador.Clases.PaginaPasoWizard _oPagina;
+        private PaginaPasoWizard _oPagina;
         private BackgroundWorker _oWorker;
         private Instalador.Clases.Instalar _oInstalar;
         private string _Contrato;
@@ -139,15 +142,15 @@ namespace Instalador.Forms
 
         #region FUNCIONES
 
-        protected internal override bool _LoadWizardPage(Instalador.Clases.PaginaPasoWizard toPaginaPaso, object toControl)
+        protected internal override bool _LoadWizardPage(PaginaPasoWizard toPaginaPaso, object toControl)
         {
             bool lbOk = true;
             string lcNombrePagina = toPaginaPaso._NombrePagina;
 
 
-            if (toControl is Instalador.UserControls.InstaladorBase)
+            if (toControl is InstaladorBase)
             {
-                ((Instalador.UserControls.InstaladorBase)toControl)._Titulo = toPaginaPaso._Titulo;
+                ((InstaladorBase)toControl)._Titulo = toPaginaPaso._Titulo;
             }
 
             switch (lcNombrePagina)
@@ -188,7 +191,7 @@ namespace Instalador.Forms
             return true;
         }
 
-        protected internal override bool _SaveWizardPage(Instalador.Clases.PaginaPasoWizard toPagina, BackgroundWorker toWorker)
+        protected internal override bool _SaveWizardPage(PaginaPasoWizard toPagina, BackgroundWorker toWorker)
         {
             bool lbOk = true;
 
@@ -226,7 +229,7 @@ namespace Instalador.Forms
             return lbOk;
         }
 
-        protected internal override void _RevisarControles(eOrigenRevisarControles teOrigen, Clases.PaginaPasoWizard toPagina)
+        protected internal override void _RevisarControles(eOrigenRevisarControles teOrigen, PaginaPasoWizard toPagina)
         {
             if (toPagina._NombrePagina == "pgInstalar")
             {
@@ -273,7 +276,7 @@ namespace Instalador.Forms
             return true;
         }
 
-        protected internal override bool _FinishWizard(Clases.PaginaPasoWizard toPagina, System.ComponentModel.BackgroundWorker toWorker)
+        protected internal override bool _FinishWizard(PaginaPasoWizard toPagina, System.ComponentModel.BackgroundWorker toWorker)
         {
             if (toPagina._ControlPagina is Instalador.UserControls.InstaladorTerminar)
             {
@@ -749,7 +752,7 @@ namespace Instalador.Forms
 
         private void ActivarPaginas(string tcPagina, bool tlVisible)
         {
-            foreach (Clases.PaginaPasoWizard loPartPaso in this._ListaPaginas)
+            foreach (PaginaPasoWizard loPartPaso in this._ListaPaginas)
             {
                 if (loPartPaso._NombrePagina == tcPagina)
                 {

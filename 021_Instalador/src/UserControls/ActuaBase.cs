@@ -1,6 +1,7 @@
 using Instalador.Clases;
 using System;
 using System.Windows.Forms;
+using PaginaPasoWizard = CallaBex.S50.WizardBase.Clases.PaginaPasoWizard;
 
 namespace Instalador.UserControls
 {

@@ -1,6 +1,8 @@
 using Instalador.Clases;
 using System.Drawing;
 using System.Windows.Forms;
+using MultiPagesWizard = CallaBex.S50.WizardBase.UserControls.MultiPagesWizard;
+using PaginaPasoWizard = CallaBex.S50.WizardBase.Clases.PaginaPasoWizard;
 
 namespace Instalador.UserControls
 {

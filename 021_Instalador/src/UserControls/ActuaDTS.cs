@@ -9,6 +9,8 @@ using System.Windows.Forms.VisualStyles;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Policy;
+using MultiPagesWizard = CallaBex.S50.WizardBase.UserControls.MultiPagesWizard;
+using PaginaPasoWizard = CallaBex.S50.WizardBase.Clases.PaginaPasoWizard;
 
 namespace Instalador.UserControls
 {

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Instalador.Clases;
+using InstaladorBase = CallaBex.S50.WizardBase.UserControls.WizardBaseUserControl;
 
 namespace Instalador.UserControls
 {

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Instalador.DTS.UserControls;
+using InstaladorBase = CallaBex.S50.WizardBase.UserControls.WizardBaseUserControl;
 
 namespace Instalador.UserControls
 {

@@ -5,6 +5,7 @@ using System.Net;
 using System.Runtime.InteropServices.ComTypes;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using InstaladorBase = CallaBex.S50.WizardBase.UserControls.WizardBaseUserControl;
 
 namespace Instalador.UserControls {
     public partial class ActuaProgress : InstaladorBase {

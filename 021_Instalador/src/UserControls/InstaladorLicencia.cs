@@ -3,6 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using InstaladorBase = CallaBex.S50.WizardBase.UserControls.WizardBaseUserControl;
 
 namespace Instalador.UserControls
 {

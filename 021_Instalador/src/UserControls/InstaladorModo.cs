@@ -1,4 +1,6 @@
 using Instalador.Clases;
+using MultiPagesWizard = CallaBex.S50.WizardBase.UserControls.MultiPagesWizard;
+using PaginaPasoWizard = CallaBex.S50.WizardBase.Clases.PaginaPasoWizard;
 
 namespace Instalador.UserControls
 {
@@ -101,9 +103,9 @@ namespace Instalador.UserControls
         #endregion
         #region Controles usados en las páginas
 
-        private Clases.PaginaPasoWizard PaginaLicencia()
+        private PaginaPasoWizard PaginaLicencia()
         {
-            Clases.PaginaPasoWizard paso = new Clases.PaginaPasoWizard
+            PaginaPasoWizard paso = new PaginaPasoWizard
             {
                 _NombrePagina = "tabPageLicencia",
                 _DescripcionPaso = "Modo instalación",
@@ -112,9 +114,9 @@ namespace Instalador.UserControls
         }
 
 
-        private Clases.PaginaPasoWizard PaginaAvanzada()
+        private PaginaPasoWizard PaginaAvanzada()
         {
-            Clases.PaginaPasoWizard paso = new Clases.PaginaPasoWizard
+            PaginaPasoWizard paso = new PaginaPasoWizard
             {
                 _NombrePagina = "tabPageAvanzada",
                 _DescripcionPaso = "Avanzada",

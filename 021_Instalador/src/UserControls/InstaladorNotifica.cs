@@ -2,6 +2,7 @@
 // Params._Notificaciones to be chosen): the choice of which news the program may show.
 using System.Drawing;
 using System.Windows.Forms;
+using InstaladorBase = CallaBex.S50.WizardBase.UserControls.WizardBaseUserControl;
 
 namespace Instalador.UserControls
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 using Instalador.Clases;
 using static Instalador.Clases.Functions;
+using InstaladorBase = CallaBex.S50.WizardBase.UserControls.WizardBaseUserControl;
 
 namespace Instalador.UserControls
 {

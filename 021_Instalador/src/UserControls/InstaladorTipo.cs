@@ -1,6 +1,7 @@
 using Instalador.Clases;
 using System;
 using System.Windows.Forms;
+using InstaladorBase = CallaBex.S50.WizardBase.UserControls.WizardBaseUserControl;
 
 namespace Instalador.UserControls
 {

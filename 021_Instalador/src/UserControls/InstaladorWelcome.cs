@@ -2,6 +2,7 @@
 // (Resources.Bienvenida), the licence contract (Resources.contrato) and the box that accepts it.
 using System.Drawing;
 using System.Windows.Forms;
+using InstaladorBase = CallaBex.S50.WizardBase.UserControls.WizardBaseUserControl;
 
 namespace Instalador.UserControls
 {
