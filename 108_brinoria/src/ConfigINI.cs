@@ -183,7 +183,7 @@ public class ConfigINI : IConfigINI
             try
             {
                 if (string.IsNullOrWhiteSpace(tcRutaIni))
-                    strRuta = EW_GLOBAL._GetVariable("wc_pathinicio").ToString();
+                    strRuta = brinoria.@global.EW_GLOBAL._GetVariable("wc_pathinicio").ToString();
                 else
                     strRuta = tcRutaIni;
 
@@ -266,7 +266,7 @@ public class ConfigINI : IConfigINI
     {
         bool lbRetorno;
         // Identificacion del usuario que tiene en la variable global wc_usuario
-        string lcUsuario = !string.IsNullOrWhiteSpace(EW_GLOBAL._GetVariable("wc_usuario").ToString()) ? EW_GLOBAL._GetVariable("wc_usuario").ToString() : "SUPERVISOR";
+        string lcUsuario = !string.IsNullOrWhiteSpace(brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario").ToString()) ? brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario").ToString() : "SUPERVISOR";
         // The group id is GRUPOSEMP.IDSAGE50 for the current group code.
         string lcGrupoId = SQLValor("GRUPOSEMP", "CODIGO", GrupoEmpresa._CodigoGrupoActual().ToString().Trim(), "IDSAGE50", "ZALLAVIASYS").ToString().TrimEnd();
 
@@ -341,7 +341,7 @@ public class ConfigINI : IConfigINI
     private bool SaveRegistrosUsrConfigIni(string tcEtiqueta, string tcValor)
     {
         bool lbRetorno = true;
-        string lcUsuario = !string.IsNullOrWhiteSpace(EW_GLOBAL._GetVariable("wc_usuario").ToString()) ? EW_GLOBAL._GetVariable("wc_usuario").ToString() : "SUPERVISOR";
+        string lcUsuario = !string.IsNullOrWhiteSpace(brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario").ToString()) ? brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario").ToString() : "SUPERVISOR";
         string lcGrupoId = SQLValor("GRUPOSEMP", "CODIGO", GrupoEmpresa._CodigoGrupoActual().ToString().Trim(), "IDSAGE50", "ZALLAVIASYS").ToString().TrimEnd();
 
         try
@@ -518,7 +518,7 @@ public class ConfigINI : IConfigINI
             if (string.IsNullOrWhiteSpace(tcEtiqueta) || string.IsNullOrWhiteSpace(tcValor) == true) return false;  //-> Si no hay etiqueta => error
 
             if (string.IsNullOrWhiteSpace(tcRutaIni))
-                tcRutaIni = EW_GLOBAL._GetVariable("wc_pathinicio").ToString();
+                tcRutaIni = brinoria.@global.EW_GLOBAL._GetVariable("wc_pathinicio").ToString();
 
             lcRutaIni = Path.Combine(tcRutaIni, string.IsNullOrWhiteSpace(tcFicheroIni) ? "config.ini" : tcFicheroIni);
             if (File.Exists(lcRutaIni))
