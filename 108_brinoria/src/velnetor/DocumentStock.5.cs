@@ -76,12 +76,14 @@ namespace velnetor
         /// </summary>
         public virtual DataTable _Obtener_Articulos_No_Incluidos()
         {
-            DataTable stock = new Stock
+            Stock loStock = new Stock
             {
                 _Fecha = _Fecha.Value.Date,
                 _TipoCalculo = Stock.TipoCalculo.Stocks,
                 _Condicion_Configurada = _Obtener_Condicion_Configurada()
-            }._GetStock()._Existencias(false, true, true, true);
+            };
+            loStock._GetStock();
+            DataTable stock = loStock._Existencias(false, true, true, true);
 
             // These three columns have no counterpart in the scratch table; the bulk copy maps
             // every remaining column by name, so any extra column here would make WriteToServer
@@ -274,7 +276,7 @@ namespace velnetor
                                     lnPrecio = 0;
                                     // A quantity that is not a decimal is taken as 0 rather than
                                     // rejecting the line.
-                                    if (laFila[1].ToString()._IsDecimal())
+                                    if (laFila[1].ToString().__IsDecimal())
                                     {
                                         lnPrecio = System.Convert.ToDecimal(laFila[1].ToString());
                                     }
@@ -287,7 +289,7 @@ namespace velnetor
                                             lnDescuento = 0;
                                             if (laFila[2].Length > 0)
                                             {
-                                                if (laFila[2].ToString()._IsDecimal())
+                                                if (laFila[2].ToString().__IsDecimal())
                                                 {
                                                     lnDescuento = System.Convert.ToDecimal(laFila[2].ToString());
                                                 }
@@ -306,7 +308,7 @@ namespace velnetor
                                         case 5:
                                             if (laFila[2].Length > 0)
                                             {
-                                                if (laFila[2].ToString()._IsDecimal())
+                                                if (laFila[2].ToString().__IsDecimal())
                                                 {
                                                     lnDescuento = System.Convert.ToDecimal(laFila[2].ToString());
                                                 }
@@ -323,7 +325,7 @@ namespace velnetor
                                         case 6:
                                             if (laFila[2].Length > 0)
                                             {
-                                                if (laFila[2].ToString()._IsDecimal())
+                                                if (laFila[2].ToString().__IsDecimal())
                                                 {
                                                     lnDescuento = System.Convert.ToDecimal(laFila[2].ToString());
                                                 }
@@ -338,7 +340,7 @@ namespace velnetor
                                             }
                                             if (laFila[5].Length > 0)
                                             {
-                                                if (laFila[5].ToString()._IsDecimal())
+                                                if (laFila[5].ToString().__IsDecimal())
                                                 {
                                                     lnTotal = System.Convert.ToDecimal(laFila[5].ToString());
                                                 }

@@ -296,7 +296,7 @@ namespace velnetor
 				{
 					tAcceso = _oUsuario._Acceso("TRASPASO");
 				}
-				if ((((!_EnUso) && tAcceso != brinoria.formul._TiposAccesosPantalla.SinAcceso) && tAcceso != brinoria.formul._TiposAccesosPantalla.SoloLectura) && !_Validar_Solo_Lectura_DocStock())
+				if ((((!_EnUso) && tAcceso != brinoria.formul._TiposAccesosPantalla.Denegado) && tAcceso != brinoria.formul._TiposAccesosPantalla.SoloLectura) && !_Validar_Solo_Lectura_DocStock())
 				{
 					// An export date other than 1899-01-01 makes an otherwise editable document
 					// read-only. Null and 1899-01-01 both mean not exported.

@@ -112,7 +112,7 @@ namespace sage._50
 			DB.SQLExec(
 				$"select desktop, usuario, ultimo  {Environment.NewLine}" +
 				$" from {DB.SQLDatabaseReal(DataAcces.BaseDeDatosComunes, "usrdeskacc")}{Environment.NewLine}" +
-				$" where usuario = {DB.SQLString(tcUsuario)} AND desktop = {DB.SQLString(tnId)} ", ref tableResult, 0UL);
+				$" where usuario = {DB.SQLString(tcUsuario)} AND desktop = {DB.SQLString(tnId)} ", ref tableResult, 0);
 			return tableResult;
 		}
 

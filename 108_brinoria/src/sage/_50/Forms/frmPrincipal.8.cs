@@ -599,7 +599,7 @@ namespace sage._50.Forms
 
         private void textBox1_TextChanged(Object sender, EventArgs e)
         {
-            TextBox oTextBox = (TextBox)sender;
+            System.Windows.Forms.TextBox oTextBox = (System.Windows.Forms.TextBox)sender;
 
             if (!_lEdicion)
             {

@@ -949,7 +949,7 @@ namespace gardenix.trazabilidad.Visual.Forms
 
                     if (!string.IsNullOrWhiteSpace(lcIdlote))
                     {
-                        frmCamposAdicionales frmCamposAdicionales = new frmCamposAdicionales(_Articulo, lcIdlote);
+                        brinoria.lote.Forms.frmCamposAdicionales frmCamposAdicionales = new brinoria.lote.Forms.frmCamposAdicionales(_Articulo, lcIdlote);
                         frmCamposAdicionales._ShowDialog();
                     }
                     else

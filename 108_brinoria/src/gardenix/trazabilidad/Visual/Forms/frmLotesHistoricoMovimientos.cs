@@ -263,7 +263,7 @@ namespace gardenix.trazabilidad.Visual.Forms
             this.txtLote = new ewtextbox();
             this.lblArticulo = new ewlabel();
             this.txtArticulo = new txtArticulo();
-            this.btImprimir = new btImprimir();
+            this.btImprimir = new brinoria.botones.Clases.btImprimir();
             this.btNavegar = new ewbutton();
             this.ewRecHistorial = new ewRecuadro();
             this._GridHistorial = new gridViewList();
