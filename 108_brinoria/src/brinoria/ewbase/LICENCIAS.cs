@@ -16,7 +16,7 @@ namespace brinoria.ewbase
     /// (carpeta [SERVIDOR] de config.ini), un XML firmado por el fabricante: sólo se acepta si su
     /// firma se comprueba con la clave pública del fabricante. Sin licencia válida no se entra.
     /// </summary>
-    public static class LICENCIAS
+    public static partial class LICENCIAS
     {
         private const string FICHERO_SAGELIC = "sagelic.xml";
 
