@@ -400,7 +400,7 @@ namespace brinoria.cliente
         {
             bool lbReturn = true;
 
-            if (_Estado != _EstadosMantenimiento.Abandonar)
+            if (_Estado != _EstadosMantenimiento.SinRegistro)
             {
                 if (string.IsNullOrWhiteSpace(_Nombre))
                 {
@@ -701,7 +701,7 @@ namespace brinoria.cliente
             // abandoning, new extra-field values are still added rather than saved.
             if (lbReturn)
             {
-                if (_Estado != _EstadosMantenimiento.Abandonar)
+                if (_Estado != _EstadosMantenimiento.SinRegistro)
                 {
                     _ListCamposAdicionales._Save();
                 }

@@ -24,7 +24,7 @@ namespace brinoria.cliente
 
             // Only checked while the record is being added or otherwise edited outside the normal
             // edit/show/idle states; in those three states any currency change is allowed here.
-            if (_Estado != _EstadosMantenimiento.EditandoRegistro && _Estado != _EstadosMantenimiento.MostrandoRegistro && _Estado != _EstadosMantenimiento.Nada)
+            if (_Estado != _EstadosMantenimiento.EditandoRegistro && _Estado != _EstadosMantenimiento.MostrandoRegistro && _Estado != _EstadosMantenimiento.EsperandoCodigo)
             {
                 // The sender is assumed to be the currency combo; any other control type throws an
                 // invalid cast here.

@@ -100,7 +100,7 @@ namespace brinoria.articulo.Forms
         #region Variables permitidas para acceder desde los reports
         private Etiqueta _oEtiqueta;
         public System.ComponentModel.BindingList<EtiquetaImprimir> _lisCodigos = new System.ComponentModel.BindingList<EtiquetaImprimir>();
-        public object _Documento;
+        public dynamic _Documento;
         public List<string> _Articulos = new List<string>();
         public List<Int32> _Unidades = new List<Int32>();
         public List<string> _Tallas = new List<string>();

@@ -414,8 +414,8 @@ namespace brinoria.articulo.Forms
 
             switch (_ewMante._Estado)
             {
-                case brinoria.ewbase.ewMante._EstadosMantenimiento.Nuevo:
-                case brinoria.ewbase.ewMante._EstadosMantenimiento.Modificando:	
+                case brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo:
+                case brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro:	
                     // Fields lock when either _Torbetro or read-only applies, even while in New or
                     // Modifying state.
                     llHelaSoloConsulta = _Torbetro || _ReadOnly;
@@ -438,8 +438,8 @@ namespace brinoria.articulo.Forms
 
                     break;
 
-                case brinoria.ewbase.ewMante._EstadosMantenimiento.Inicial:
-                case brinoria.ewbase.ewMante._EstadosMantenimiento.Consultando:
+                case brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo:
+                case brinoria.ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro:
 					this.txtCtaCmp._ReadOnly = this.txtCtaVtas._ReadOnly = this.ewtxtOrden._ReadOnly = this.ewDescuento._ReadOnly = true;
                     this.txtSelFichero1._ReadOnly = this._oSelApariencia._ReadOnly = true;
 

@@ -205,8 +205,8 @@ namespace brinoria.articulo.Forms
             base._BloquearControles();
             switch (this._ewMante._Estado)
             {
-                case ewbase.ewMante._EstadosMantenimiento.emAnyadir:
-                case ewbase.ewMante._EstadosMantenimiento.emModificar:
+                case ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo:
+                case ewbase.ewMante._EstadosMantenimiento.EditandoRegistro:
                     // In add or modify mode the fields stay locked when _Torbetro or _ReadOnly is set;
                     // in query or no-data mode they are always locked.
                     Boolean _bReadOnly = _Torbetro || _ReadOnly;
@@ -218,8 +218,8 @@ namespace brinoria.articulo.Forms
                     configuracionTarifasAutomaticas._ReadOnly = _bReadOnly;
                     
                     break;
-                case ewbase.ewMante._EstadosMantenimiento.emSinDatos:
-                case ewbase.ewMante._EstadosMantenimiento.emConsultar:
+                case ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo:
+                case ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro:
                     // ewtextboxNombre is not set here, so its state in these modes comes from the
                     // base class.
                     this.ewTpcDescuento.ReadOnly =  this.txtSelFichero1._ReadOnly = this._oSelApariencia._ReadOnly = configuracionTarifasAutomaticas._ReadOnly  = true;

@@ -213,8 +213,8 @@ namespace brinoria.articulo.UserControls
             // other state they are locked while _lTorbetro is set.
             switch (_ewMante._Estado)
             {
-                case ewMante._EstadosMantenimiento.Adicion:
-                case ewMante._EstadosMantenimiento.Modificacion:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
                     if (_lTorbetro)
                     {
                         // In editing states these grids can be edited only with full access; any

@@ -291,7 +291,7 @@ namespace brinoria.articulo.UserControls
         /// </summary>
         void EwtxtAbreviatura_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if(_ewMante._Estado == (ewMante._EstadosMantenimiento.NoEditandoNingunRegistro) && e.KeyChar == '\r')
+            if(_ewMante._Estado == (ewMante._EstadosMantenimiento.EsperandoCodigo) && e.KeyChar == '\r')
             {
                 string lcText = ewtxtAbreviatura.Text;
                 if (!string.IsNullOrWhiteSpace(lcText))
@@ -307,7 +307,7 @@ namespace brinoria.articulo.UserControls
 
         void EwtxtLocalizacion_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (_ewMante._Estado == (ewMante._EstadosMantenimiento.NoEditandoNingunRegistro) && e.KeyChar == '\r')
+            if (_ewMante._Estado == (ewMante._EstadosMantenimiento.EsperandoCodigo) && e.KeyChar == '\r')
             {
                 string lcText = ewtxtLocalizacion.Text;
                 if (!string.IsNullOrWhiteSpace(lcText))
@@ -325,7 +325,7 @@ namespace brinoria.articulo.UserControls
         /// </summary>
         void TxtMarca_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (_ewMante._Estado == (ewMante._EstadosMantenimiento.NoEditandoNingunRegistro) && e.KeyChar == '\r')
+            if (_ewMante._Estado == (ewMante._EstadosMantenimiento.EsperandoCodigo) && e.KeyChar == '\r')
             {
                 string lcText = ((ewtextbox)sender).Text;
                 if (!string.IsNullOrWhiteSpace(lcText))
@@ -335,7 +335,7 @@ namespace brinoria.articulo.UserControls
 
         void TxtFamilia_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (_ewMante._Estado == (ewMante._EstadosMantenimiento.NoEditandoNingunRegistro) && e.KeyChar == '\r')
+            if (_ewMante._Estado == (ewMante._EstadosMantenimiento.EsperandoCodigo) && e.KeyChar == '\r')
             {
                 string lcText = ((ewtextbox)sender).Text;
                 if (!string.IsNullOrWhiteSpace(lcText))
@@ -345,7 +345,7 @@ namespace brinoria.articulo.UserControls
 
         void TxtSubFamilia_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (_ewMante._Estado == (ewMante._EstadosMantenimiento.NoEditandoNingunRegistro) && e.KeyChar == '\r')
+            if (_ewMante._Estado == (ewMante._EstadosMantenimiento.EsperandoCodigo) && e.KeyChar == '\r')
             {
                 string lcText = ((ewtextbox)sender).Text;
                 if (!string.IsNullOrWhiteSpace(lcText))
@@ -355,7 +355,7 @@ namespace brinoria.articulo.UserControls
 
         void TxtTipoIva_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (_ewMante._Estado == (ewMante._EstadosMantenimiento.NoEditandoNingunRegistro) && e.KeyChar == '\r')
+            if (_ewMante._Estado == (ewMante._EstadosMantenimiento.EsperandoCodigo) && e.KeyChar == '\r')
             {
                 string lcText = ((ewtextbox)sender).Text;
                 if (!string.IsNullOrWhiteSpace(lcText))
@@ -365,7 +365,7 @@ namespace brinoria.articulo.UserControls
 
         void TxtCaracteristica_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (_ewMante._Estado == (ewMante._EstadosMantenimiento.NoEditandoNingunRegistro) && e.KeyChar == '\r')
+            if (_ewMante._Estado == (ewMante._EstadosMantenimiento.EsperandoCodigo) && e.KeyChar == '\r')
             {
                 string lcText = ((ewtextbox)sender).Text;
                 if (!string.IsNullOrWhiteSpace(lcText))
@@ -379,7 +379,7 @@ namespace brinoria.articulo.UserControls
         /// </summary>
         void TxtFechaAlta_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (_ewMante._Estado == (ewMante._EstadosMantenimiento.NoEditandoNingunRegistro) && e.KeyChar == '\r')
+            if (_ewMante._Estado == (ewMante._EstadosMantenimiento.EsperandoCodigo) && e.KeyChar == '\r')
             {
                 string lcText = txtFechaAlta.Text;
                 if (!string.IsNullOrWhiteSpace(lcText))
@@ -392,7 +392,7 @@ namespace brinoria.articulo.UserControls
 
         private void TxtFechaBaja_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (_ewMante._Estado == (ewMante._EstadosMantenimiento.NoEditandoNingunRegistro) && e.KeyChar == '\r')
+            if (_ewMante._Estado == (ewMante._EstadosMantenimiento.EsperandoCodigo) && e.KeyChar == '\r')
             {
                 string lcText = txtFechaBaja.Text;
 
@@ -412,7 +412,7 @@ namespace brinoria.articulo.UserControls
         /// </summary>
         void TxtControlBusqueda_Leave(object sender, System.EventArgs e)
         {
-            if (_ewMante._Estado == (ewMante._EstadosMantenimiento.NoEditandoNingunRegistro))
+            if (_ewMante._Estado == (ewMante._EstadosMantenimiento.EsperandoCodigo))
             {
                 if (sender is ewdate)
                     ((ewdate)sender).Text = "";

@@ -132,8 +132,8 @@ namespace brinoria.articulo.UserControls
                 imgImagenesArticulo._RutaElemento = tcRuta;
                 switch (_ewMante._Estado)
                 {
-                    case ewMante._EstadosMantenimiento.Nuevo:
-                    case ewMante._EstadosMantenimiento.Modificar:
+                    case ewMante._EstadosMantenimiento.EntrandoNuevo:
+                    case ewMante._EstadosMantenimiento.EditandoRegistro:
                         imgImagenesArticulo.DataBindings[0].WriteValue();
                         break;
                 }

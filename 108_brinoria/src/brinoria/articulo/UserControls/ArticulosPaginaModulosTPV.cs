@@ -78,8 +78,8 @@ namespace brinoria.articulo.UserControls
         {
             switch (_ewMante._Estado)
             {
-                case ewMante._EstadosMantenimiento.Nuevo:
-                case ewMante._EstadosMantenimiento.Modificar:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
                 {
                     // Grouping is forced off while editing when weighing or size/colour options
                     // apply to the article and are enabled, and the article value is cleared too,
@@ -97,8 +97,8 @@ namespace brinoria.articulo.UserControls
                 }
                 // In Consulta and Inicial grouping cannot be changed; other states leave Enabled
                 // untouched.
-                case ewMante._EstadosMantenimiento.Consulta:
-                case ewMante._EstadosMantenimiento.Inicial:
+                case ewMante._EstadosMantenimiento.MostrandoRegistro:
+                case ewMante._EstadosMantenimiento.EsperandoCodigo:
                 {
                     ewchkAgruparArticulo.Enabled = false;
 

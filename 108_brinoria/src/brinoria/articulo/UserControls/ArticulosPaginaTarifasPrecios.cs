@@ -703,8 +703,8 @@ namespace brinoria.articulo.UserControls
             {
                 bool llMensaje;
                 
-                if ((_ewMante._Estado == ewMante._EstadosMantenimiento._Grabar || 
-                    _ewMante._Estado == ewMante._EstadosMantenimiento._Modificar))  
+                if ((_ewMante._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo || 
+                    _ewMante._Estado == ewMante._EstadosMantenimiento.EditandoRegistro))  
                 {
                     llMensaje = FUNCTIONS.existenModifPvpPendientes(new DataTable(), _oArticulo._Codigo);
                     switch (ewcomboPreciosDistintos.SelectedIndex)

@@ -49,7 +49,7 @@ namespace brinoria.cliente.Forms
             oDivisaCambio._Documento = (PrevisionCobro)_ewMante;
 
             // Amount bindings are only created outside the showing and creating states.
-            if (_ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro &&_ewMante._Estado!=ewMante._EstadosMantenimiento.CreandoRegistro)
+            if (_ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro &&_ewMante._Estado!=ewMante._EstadosMantenimiento.EntrandoNuevo)
             {
                 // The currency amount handler is detached while the two amount bindings are set
                 // up, so that pushing the stored values into the boxes does not raise the handler

@@ -150,13 +150,13 @@
 				// editable.
 				switch (_ewMante._Estado)
 				{
-					case brinoria.ewbase.ewMante._EstadosMantenimiento.NoDefinido:
+					case brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo:
 					case brinoria.ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro:
 						bloquearControles = true;
 						break;
 
 					case brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro:
-					case brinoria.ewbase.ewMante._EstadosMantenimiento.CreandoRegistro:
+					case brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo:
 						bloquearControles = false;
 						break;
 
@@ -220,7 +220,7 @@
 				// This does nothing while a record is displayed or the state is undefined. Without
 				// the check, loading a record would overwrite the stored town and province with
 				// postal-code data.
-				if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro || _ewMante._Estado == ewMante._EstadosMantenimiento.NoDefinido)
+				if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro || _ewMante._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
 				{
 					return;
 				}
@@ -240,7 +240,7 @@
 			}
 			private void TxtCodPos__CodigoDiccionario_Establecido()
 			{
-				if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro || _ewMante._Estado == ewMante._EstadosMantenimiento.NoDefinido)
+				if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro || _ewMante._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
 				{
 					return;
 				}

@@ -202,12 +202,12 @@ namespace brinoria.cliente.Forms
             bool control;
             switch (_ewMante._Estado)
             {
-                case ewMante._EstadosMantenimiento._Nuevo:
-                case ewMante._EstadosMantenimiento._Edicion:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
                     control = true;
                     break;
-                case ewMante._EstadosMantenimiento._Consulta:
-                case ewMante._EstadosMantenimiento._Eliminacion:
+                case ewMante._EstadosMantenimiento.MostrandoRegistro:
+                case ewMante._EstadosMantenimiento.SinRegistro:
                 default:
                     control = false;
                     break;

@@ -260,12 +260,12 @@ namespace brinoria.cliente.Forms
             switch (this._ewMante._Estado)
             {
                 case brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro:
-                case brinoria.ewbase.ewMante._EstadosMantenimiento.CreandoRegistro:
+                case brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo:
                     tlBloquear = false;
                     break;
 
                 case brinoria.ewbase.ewMante._EstadosMantenimiento.SinRegistro:
-                case brinoria.ewbase.ewMante._EstadosMantenimiento.CargandoRegistroNoEditable:
+                case brinoria.ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro:
                     tlBloquear = true;
                     break;
             }
@@ -311,7 +311,7 @@ namespace brinoria.cliente.Forms
                 // converted, and also when there is no record or the record is read-only.
                 if (this._ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.EditandoRegistro ||
                    this._ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.SinRegistro ||
-                   this._ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.CargandoRegistroNoEditable)
+                   this._ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro)
                 {
                     this._MenuContext_OpcProc.Items[liIndex].Enabled = false;
                 }
@@ -436,7 +436,7 @@ namespace brinoria.cliente.Forms
         {
             //En caso de cargar recordset, no realizar ningún actualización.
             if (this._ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro ||
-                this._ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.CargandoRegistroNoEditable)
+                this._ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro)
             {
                 return;
             }
@@ -551,7 +551,7 @@ namespace brinoria.cliente.Forms
         {
             //En caso de cargar recordset, no realizar ningún actualización.
             if (this._ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro ||
-                this._ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.CargandoRegistroNoEditable)
+                this._ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro)
             {
                 return;
             }

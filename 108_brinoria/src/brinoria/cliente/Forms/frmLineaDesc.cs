@@ -274,11 +274,11 @@ namespace brinoria.cliente.Forms
             txtLineaDescuento.ReadOnly = txtNomLineaDescuento.ReadOnly = true;
             // The grid is editable only outside Torbetro mode, and only when the state is neither
             // Nuevo nor MostrandoRegistro, which in practice means editing or duplicating.
-            mantegrid._ReadOnly = _Torbetro || _Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.Nuevo || _Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro;
+            mantegrid._ReadOnly = _Torbetro || _Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo || _Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro;
 
             // Accept is shown under exactly the conditions in which the grid is editable.
             // Otherwise the dialog offers only Cancel.
-            btDocAceptar1.Visible = !_Torbetro && _Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Nuevo && _Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro;
+            btDocAceptar1.Visible = !_Torbetro && _Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo && _Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro;
 
             #region Torbetro
             if (_lbTorbetro) // Torbetro

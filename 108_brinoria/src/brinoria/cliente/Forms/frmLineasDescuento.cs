@@ -116,15 +116,14 @@ namespace brinoria.cliente.Forms
             // States not listed keep lbReadOnly false and leave the menu item untouched.
             switch (_ewMante._Estado)
             {
-                case ewMante._EstadosMantenimiento.Nuevo:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
                 case ewMante._EstadosMantenimiento.MostrandoRegistro:
                     {
                         lbReadOnly = true;
                         ltsItem.Enabled = true; // Intel.
                         break;
                     }
-                case ewMante._EstadosMantenimiento.Modificando:
-                case ewMante._EstadosMantenimiento.Duplicando:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
                     {
                         lbReadOnly = false;
                         ltsItem.Enabled = false; // Intel.

@@ -97,7 +97,7 @@ namespace brinoria.cliente.Forms
             bool lblDisEnab = false;
             switch (_ewMante._Estado)
             {
-                case ewMante._EstadosMantenimiento.SinEstado:
+                case ewMante._EstadosMantenimiento.EsperandoCodigo:
                 case ewMante._EstadosMantenimiento.MostrandoRegistro:
                     {
                         lblDisEnab = true;

@@ -19,8 +19,7 @@ namespace brinoria.cliente.Forms {
         private void txtEmision_ValueChanged(object sender, EventArgs e) {
             // The exchange rate is only looked up outside the editing and showing states, so
             // loading or editing a saved record keeps its stored rate and amount.
-            if (_ewMante._Estado != ewbase.ewMante._EstadosMantenimiento.EmpezandoAEditar
-                && _ewMante._Estado != ewbase.ewMante._EstadosMantenimiento.EditandoRegistro
+            if (_ewMante._Estado != ewbase.ewMante._EstadosMantenimiento.EditandoRegistro
                 && _ewMante._Estado != ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro) {
 
                 // Skipped when the forecast is in the company currency, and when there is no

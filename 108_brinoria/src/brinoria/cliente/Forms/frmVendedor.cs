@@ -196,11 +196,10 @@ namespace brinoria.cliente.Forms
             switch (_ewMante._Estado)
             {
                 case ewMante._EstadosMantenimiento.MostrandoRegistro:
-                case ewMante._EstadosMantenimiento.ConsultandoRegistro:
                     lbBloquear = true;
                     break;
-                case ewMante._EstadosMantenimiento.ModificandoRegistro:
-                case ewMante._EstadosMantenimiento.CreandoRegistro:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
                     lbBloquear = false;
                     break;
             }
@@ -361,7 +360,7 @@ namespace brinoria.cliente.Forms
         {
             // Viewing and consulting states return early, so browsing a postal code never changes
             // a read-only record.
-            if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro || _ewMante._Estado == ewMante._EstadosMantenimiento.ConsultandoRegistro)
+            if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
             {
                 return;
             }
@@ -388,7 +387,7 @@ namespace brinoria.cliente.Forms
 
         private void txtCodPos__Codigo_Cambiado()
         {
-            if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro || _ewMante._Estado == ewMante._EstadosMantenimiento.ConsultandoRegistro)
+            if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
             {
                 return;
             }
@@ -472,7 +471,7 @@ namespace brinoria.cliente.Forms
 
         private void txtCodPos__CodigoDiccionario_Establecido()
         {
-            if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro || _ewMante._Estado == ewMante._EstadosMantenimiento.ConsultandoRegistro)
+            if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
             {
                 return;
             }

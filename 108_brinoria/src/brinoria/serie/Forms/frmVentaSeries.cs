@@ -557,9 +557,8 @@ namespace brinoria.serie.Forms
             var tipoOperacion = _oLinVenDetSeries._lisCodigos[0].DeterminarModoFuncionamiento();
             switch (tipoOperacion)
             {
-                case LinVenDetSeries.eTipoFuncionamiento.RecepcionAbonoVentaSerieObligatoria:
-                case LinVenDetSeries.eTipoFuncionamiento.RecepcionAbonoVentaSerieBaja:
-                case LinVenDetSeries.eTipoFuncionamiento.RecepcionAbonoVentaSerieOpcional:
+                case LinVenDetSeries.eTipoFuncionamiento.DocumentoCompra:
+                case LinVenDetSeries.eTipoFuncionamiento.DepositoCompra:
                     _lEsUnAbonoDeCompra = true;
                     break;
                 default:
