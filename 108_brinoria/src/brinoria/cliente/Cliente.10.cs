@@ -732,8 +732,8 @@ namespace brinoria.cliente
             string lcDescripcion2 = "";
             switch (teTipoNew)
             {
-                case _Tipo_Cliente_New.Manual:
-                case _Tipo_Cliente_New.Automatico:
+                case _Tipo_Cliente_New.Borrado:
+                case _Tipo_Cliente_New.Siguiente:
                     lcCodigo = _Obtener_Codigo(teTipoNew, tcCodigo, ref lcCodigoERP);
                     break;
                 case _Tipo_Cliente_New.ConFormulario:

@@ -422,7 +422,7 @@ namespace brinoria.cliente
                 {
                     // The percentage message takes priority. When both the percentage and the
                     // base/total choice are missing, only the percentage is reported.
-                    if (_RetencionNoFiscalTPC == 0 || _RetencionNoFiscalBaseFactura == TipoRetencion.Indeterminado)
+                    if (_RetencionNoFiscalTPC == 0 || _RetencionNoFiscalBaseFactura == TipoRetencion.SinRetencion)
                     {
                         if (_RetencionNoFiscalTPC == 0)
                         {
@@ -438,7 +438,7 @@ namespace brinoria.cliente
 
                 if (_RetencionFiscal)
                 {
-                    if (string.IsNullOrWhiteSpace(_RetencionTipo) || _RetencionBaseFactura == TipoRetencion.Indeterminado)
+                    if (string.IsNullOrWhiteSpace(_RetencionTipo) || _RetencionBaseFactura == TipoRetencion.SinRetencion)
                     {
                         if (string.IsNullOrWhiteSpace(_RetencionTipo))
                         {
@@ -598,7 +598,7 @@ namespace brinoria.cliente
 
                     // For this variant, address types other than delegation may appear only once
                     // each.
-                    if ((from d in _TRelDirecciones._Items.AsEnumerable().Where(DirecEnvioCli => DirecEnvioCli._Tipo != (int)Direcciones.Direccion.Tipo.Delegacion)
+                    if ((from d in _TRelDirecciones._Items.AsEnumerable().Where(DirecEnvioCli => DirecEnvioCli._Tipo != (int)Direcciones.TiposDirecciones.SinDescripcion)
                          group d by new { TipoDireccion = d._Tipo } into d
                          select new { tipo = d.Key.TipoDireccion, reg = d.Count() }
                          ).Where(dir => dir.reg > 1).Count() != 0)
@@ -621,8 +621,8 @@ namespace brinoria.cliente
 
                     if (DireccionesCliente != null)
                     {
-                        if ((from d in DireccionesCliente._Items.AsEnumerable().Where(DirecEnvioCli => DirecEnvioCli._Tipo != (int)Direcciones.Direccion.Tipo.Delegacion
-                                                                                                        && DirecEnvioCli._Tipo != (int)Direcciones.Direccion.Tipo.COmunicacion)
+                        if ((from d in DireccionesCliente._Items.AsEnumerable().Where(DirecEnvioCli => DirecEnvioCli._Tipo != (int)Direcciones.TiposDirecciones.SinDescripcion
+                                                                                                        && DirecEnvioCli._Tipo != (int)Direcciones.TiposDirecciones.EnvioComunicados)
                              group d by new { TipoDireccion = d._Tipo } into d
                              select new { tipo = d.Key.TipoDireccion, reg = d.Count() }
                              ).Where(dir => dir.reg > 1).Count() != 0)
@@ -658,7 +658,7 @@ namespace brinoria.cliente
                 // From this point the checks return false at once, so base._Save_Before is skipped
                 // and later messages are not produced.
                 if (this._ClienteContado
-                    && this._TipoIdentificacionFiscal != brinoria.contabilidad.TipoIdentificacionFiscal.Indeterminado
+                    && this._TipoIdentificacionFiscal != brinoria.contabilidad.TipoIdentificacionFiscal.Vacio
                     && this._TipoIdentificacionFiscal != brinoria.contabilidad.TipoIdentificacionFiscal.NIF)
                 {
                     _Error_Message = "No se puede informar un tipo de identificación fiscal si la cuenta es de un cliente de solicitud de datos al contado.";

@@ -180,7 +180,7 @@ namespace brinoria.cliente
                     #region Código mandato
                     //Si es un nuevo mandato
                     //Si no se ha introducido código libre me construyo el código a partir del código del cliente
-                    if (teFormatoCodigoMandato == MandatosFormatosCodigo.Formato || teFormatoCodigoMandato == MandatosFormatosCodigo.UtilizarCodCli)
+                    if (teFormatoCodigoMandato == MandatosFormatosCodigo.CodigoEstandar || teFormatoCodigoMandato == MandatosFormatosCodigo.UtilizarCodCli)
                     {
                         lcMandato = brinoria.contabilidad.SEPA._ObtenerCodigoNuevoMandato(_oCliente._Codigo, _oCliente, "", "", teFormatoCodigoMandato);
                     }
@@ -199,7 +199,7 @@ namespace brinoria.cliente
 
                     #region Número de mandato 
                     int lnMandatoContador;
-                    if (teFormatoCodigoMandato == MandatosFormatosCodigo.Formato)
+                    if (teFormatoCodigoMandato == MandatosFormatosCodigo.CodigoEstandar)
                     {
                         // The counter length depends on the digits setting. For example, with
                         // _nDigitos = 6 it is 19 - 2 = 17, and the Substring starts at Length -
@@ -284,7 +284,7 @@ namespace brinoria.cliente
                     #endregion
 
                     //Si se trata de un mandato nuevo, vaciar valores de información variable
-                    if (toFormaCreacionMandato == MandatosFormasCreacion.Formato || toFormaCreacionMandato == MandatosFormasCreacion.GeneracionMasivaMandatos)
+                    if (toFormaCreacionMandato == MandatosFormasCreacion.NuevoMandato || toFormaCreacionMandato == MandatosFormasCreacion.GeneracionMasivaMandatos)
                     {
                         if (toFormaCreacionMandato != MandatosFormasCreacion.GeneracionMasivaMandatos)
                         {

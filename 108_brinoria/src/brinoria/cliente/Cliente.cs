@@ -8,6 +8,7 @@ using brinoria.functions;
 using System.Data;
 using CallaBex.S50.Comunicados.Negocio.Clases;
 using brinoria.enumerations;
+using TipoDestinatarios = CallaBex.S50.Comunicados.Negocio.Clases.TipoDestinatarios;
 using brinoria.interficies;
 using System.Linq;
 
@@ -36,7 +37,7 @@ namespace brinoria.cliente
         #endregion Borrado de memoria
 
         public bool _VeDeCuentas = false;
-        brinoria.contabilidad.TipoIdentificacionFiscal _oTipoIdentificacionFiscalInicial = brinoria.contabilidad.TipoIdentificacionFiscal.Ninguno;
+        brinoria.contabilidad.TipoIdentificacionFiscal _oTipoIdentificacionFiscalInicial = brinoria.contabilidad.TipoIdentificacionFiscal.Vacio;
         private DateTime? _dImpagosFecha;
 
         public int _Torbetro_Long = 25;

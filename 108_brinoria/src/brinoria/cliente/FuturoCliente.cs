@@ -561,7 +561,7 @@ namespace brinoria.cliente
 			}
 
 			Cliente LoCliente = new Cliente();
-			Cliente._Tipo_Cliente_New tcTipo = (tlSolicitarCodigo ? Cliente._Tipo_Cliente_New.Manual : Cliente._Tipo_Cliente_New.Automatico);
+			Cliente._Tipo_Cliente_New tcTipo = (tlSolicitarCodigo ? Cliente._Tipo_Cliente_New.Borrado : Cliente._Tipo_Cliente_New.Siguiente);
 			bool lOperacion = LoCliente._New(tcTipo, this);
 			if (!lOperacion)
 			{

@@ -134,7 +134,7 @@ namespace brinoria.functions
         /// <summary>
         /// Descripción de un valor de enumerado (su atributo Description o, si no tiene, su nombre).
         /// </summary>
-        public static string _GetEnumDescription(Enum toValor)
+        public static string _GetEnumDescription(this Enum toValor)
         {
             if (toValor == null)
                 return "";
@@ -149,7 +149,7 @@ namespace brinoria.functions
         /// Valor del enumerado cuya descripción (o nombre) es el texto dado; si ninguno coincide,
         /// el valor por defecto.
         /// </summary>
-        public static T _GetEnumFromDescription<T>(string tcDescripcion, T toDefecto) where T : struct
+        public static T _GetEnumFromDescription<T>(this string tcDescripcion, T toDefecto) where T : struct
         {
             string lcDescripcion = (tcDescripcion ?? "").Trim();
             foreach (T loValor in Enum.GetValues(typeof(T)))

@@ -13,6 +13,7 @@ using brinoria.formul.Forms;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
+using btImprimir = brinoria.botones.Clases.btImprimir;
 using static brinoria.reports.Report;
 using brinoria.txtbox.UserControls;
 

@@ -7,6 +7,7 @@ using brinoria.txtbox.UserControls;
 using brinoria.objetos;
 using brinoria.botones;
 using brinoria.botones.Clases;
+using btImprimir = brinoria.botones.Clases.btImprimir;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -357,7 +357,7 @@ namespace brinoria.cliente.Forms
 
             // The message box is the last operand of the && chain, so it is only shown when every
             // earlier condition holds.
-            if (llPaisEspania && loCliente._TipoIdentificacionFiscal != TipoIdentificacionFiscal.Ninguno
+            if (llPaisEspania && loCliente._TipoIdentificacionFiscal != TipoIdentificacionFiscal.Vacio
                                 && loCliente._TipoIdentificacionFiscal != TipoIdentificacionFiscal.NIF
                                 && loCliente._TipoIdentificacionFiscal != TipoIdentificacionFiscal.Pasaporte
                                 && loCliente._TipoIdentificacionFiscal != TipoIdentificacionFiscal.NoCensado
