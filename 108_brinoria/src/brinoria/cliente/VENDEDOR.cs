@@ -12,6 +12,7 @@ using brinoria.botones;
 using brinoria.formul.Forms;
 using brinoria.@global;
 using brinoria.enumerations;
+using TipoDestinatarios = CallaBex.S50.Comunicados.Negocio.Clases.TipoDestinatarios;
 using brinoria.interficies;
 using CallaBex.S50.Comunicados.Negocio.Clases;
 using Diccionarios = brinoria.@global.Diccionarios;

@@ -27,10 +27,10 @@ namespace brinoria.cliente
         {
             switch (_TipoFormBusqueda)
             {
-                case brinoria.docscompra.TipoBusquedaPrevisiones.BusquedaNormal:
+                case brinoria.docscompra.TipoBusquedaPrevisiones.Busqueda:
                 case brinoria.docscompra.TipoBusquedaPrevisiones.Remesas:
                 case brinoria.docscompra.TipoBusquedaPrevisiones.Pagares:
-                case brinoria.docscompra.TipoBusquedaPrevisiones.Contabilizar:
+                case brinoria.docscompra.TipoBusquedaPrevisiones.Asientos:
 
                     break;
                 default:

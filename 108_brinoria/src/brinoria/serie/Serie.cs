@@ -455,7 +455,7 @@ namespace brinoria.serie
                 {
                     if (tlisCandidatos.Contains(lcCandidato))
                     {
-                        lcAnterior = lcCandidato._RestaCar();
+                        lcAnterior = brinoria.functions.FUNCTIONS._RestaCar(lcCandidato);
                         if (String.Compare(lcCandidato, lcAnterior, StringComparison.CurrentCulture) != 0) lcCandidato = lcAnterior;
                         else llFinBucle = false;
                     }

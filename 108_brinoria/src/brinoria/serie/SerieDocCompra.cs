@@ -96,7 +96,7 @@ namespace brinoria.serie
         /// </summary>
         private bool _Eliminar_Series_Compra(IDocCompraLin toLinea, bool tlAbono)
         {
-            EwTools._WriteTrace(EwTools.eMethodStatus.Begin, "");
+            EwTools._WriteTrace(EwTools.eMethodStatus.Inicio, "");
             string lcSql = string.Empty;
             bool tlResult = false;
 
@@ -129,7 +129,7 @@ namespace brinoria.serie
                 }
             }
 
-            EwTools._WriteTrace(EwTools.eMethodStatus.End, "");
+            EwTools._WriteTrace(EwTools.eMethodStatus.Fin, "");
             return tlResult;
         }
 
@@ -406,7 +406,7 @@ namespace brinoria.serie
                 if (tlDisponible != null)
                 {
                     tcMensaje = $"La serie introducida ya existe." + Environment.NewLine
-                                    + "Serie: {0}".fcFormat(tcValor);
+                                    + string.Format("Serie: {0}", tcValor);
                     return false;
                 }
 
@@ -417,7 +417,7 @@ namespace brinoria.serie
                 if (!loSerie._ValidarArticulo(toLinea))
                 {
                     tcMensaje = "La serie introducida no pertenece al artículo de la línea." + Environment.NewLine
-                                    + "Serie: {0}".fcFormat(tcValor);
+                                    + string.Format("Serie: {0}", tcValor);
                     return false;
                 }
                 else if (tlDisponible == true)
@@ -425,14 +425,14 @@ namespace brinoria.serie
                     if (!_TieneIgualProveedor(toLinea as IDocCompraLin, tcValor))
                     {
                         tcMensaje = "La serie introducida no pertenece a este proveedor." + Environment.NewLine
-                                    + "Serie: {0}".fcFormat(tcValor);
+                                    + string.Format("Serie: {0}", tcValor);
                         return false;
                     }
                 }
                 else
                 {
                     tcMensaje = "La serie introducida está dada de baja." + Environment.NewLine
-                                    + "Serie: {0}".fcFormat(tcValor);
+                                    + string.Format("Serie: {0}", tcValor);
                     return false;
                 }
             }

@@ -19,6 +19,33 @@ namespace brinoria.serie
 {
     public abstract partial class SerieTraspaso : Serie, ITraspasosExtendidos
     {
+        #region Pasos del traspaso de cada tipo de documento
+        // Written from the subclasses, which each give the steps of their document type.
+
+        /// <summary>
+        /// Carries one serial from the source line to the target line.
+        /// </summary>
+        protected abstract void TraspasoSeries_Ejecutar(IDocumentLinea toLineaOrigen, IDocumentLinea toLineaDestino, string lcSerie);
+
+        /// <summary>
+        /// Keeps the serials chosen for the line until the transfer runs.
+        /// </summary>
+        protected abstract void TraspasoSeries_Guardar_Seleccionados(IDocumentLinea toLinea, List<string> tlisSeleccionadas);
+
+        /// <summary>
+        /// The serials of the line that may be transferred.
+        /// </summary>
+        protected abstract bool TraspasoSeries_ObtenerCandidatos(IDocumentLinea toLinea, ref DataTable tdtDatos);
+
+        /// <summary>
+        /// The units a number of serials stands for; by default one unit each.
+        /// </summary>
+        protected virtual decimal TraspasoSeries_Valor_Traspaso(IDocumentLinea toLinea, decimal lnValor)
+        {
+            return lnValor;
+        }
+        #endregion
+
         #region MÉTODOS DE ITraspasosExtendidos
 
         public decimal _Show(IDocumentLinea toLinea, object toValues, string tcAlmacen = "", bool tlAuto = true, DateTime? tdFecha = null) 

@@ -23,7 +23,7 @@ namespace brinoria.serie
             if (!toSerie._Suscripcion_Valida(ref lcMesajeSuscripcion))
             {
                 functions.FUNCTIONS._MessageBox(lcMesajeSuscripcion, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error, System.Windows.Forms.MessageBoxDefaultButton.Button1, System.Windows.Forms.DialogResult.OK);
-                Serie._UpdateSilentLinea(toLinea, nameof(Serie._privateUnidades), 0m, false); 
+                Serie._UpdateSilentLinea(toLinea, "_nUnidades", 0m, false); 
                 this._Unidades = 0;
                 return false;
             }
@@ -49,7 +49,7 @@ namespace brinoria.serie
                     // still returns true with nothing changed.
                     if (loSerieConsumo.ConsumirSerieEnProduccion(toLinea))
                     {
-                        Serie._UpdateSilentLinea(toLinea, nameof(Serie._privateUnidades), 1);
+                        Serie._UpdateSilentLinea(toLinea, "_nUnidades", 1);
                         this._Unidades = -1;
                     }
                         
@@ -64,14 +64,14 @@ namespace brinoria.serie
 
                     if (loSerieElimConsumo.CancelarConsumirSerieEnProduccion(toLinea))
                     {
-                         Serie._UpdateSilentLinea(toLinea, nameof(Serie._privateUnidades), 0m, true);
+                         Serie._UpdateSilentLinea(toLinea, "_nUnidades", 0m, true);
                         this._Unidades = 1;
                     }
                 }
             }
             else
             {
-                Serie._UpdateSilentLinea(toLinea, nameof(Serie._privateUnidades), 0, false);
+                Serie._UpdateSilentLinea(toLinea, "_nUnidades", 0, false);
                 this._Unidades = 0;
             }
 

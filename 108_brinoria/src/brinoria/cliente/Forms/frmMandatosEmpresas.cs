@@ -116,7 +116,7 @@ namespace brinoria.cliente.Forms
 
         #region Windows Form Designer generated code
 
-        private System.Windows.Forms.IContainer components;
+        private System.ComponentModel.IContainer components;
         private ewPanelTitulo ewPanelTituloEmpresas;
         private Mantegrid mtgEmpresas;
 

@@ -130,7 +130,7 @@ namespace brinoria.cliente.Forms
 
         #region Windows Form Designer generated code
 
-        private System.Windows.Forms.IContainer components;
+        private System.ComponentModel.IContainer components;
         private ewtextbox txtMandato;
         private ewlabel ewLblMandato;
         private ewPanelTitulo ewPanelTituloMandato;

@@ -257,7 +257,7 @@ namespace brinoria.cliente.Forms
 
             // The forecast counts as included in a document if it belongs to any document or has a
             // non-payment count above zero.
-            this._lIncluidaEnDocumento = (this._DocumentoPrevision != frmPrevisionCobroMante.eDocumentoPrevision.ninguno) || (this._oPrevisionCobro._Impagado > 0);
+            this._lIncluidaEnDocumento = (this._DocumentoPrevision != frmPrevisionCobroMante.eDocumentoPrevision.Ninguno) || (this._oPrevisionCobro._Impagado > 0);
 
             this._Cambio_Cliente(_oPrevisionCobro._Cliente);
 

@@ -590,7 +590,7 @@ namespace brinoria.cliente.UserControls
                             // otherwise. An existing choice is kept.
                             if (_oCliente._RetencionBaseFactura == Cliente.TipoRetencion.SinRetencion)
                             {
-                                _oCliente._RetencionBaseFactura = _lTorbetro ? Cliente.TipoRetencion.Total : Cliente.TipoRetencion.Base;
+                                _oCliente._RetencionBaseFactura = _lTorbetro ? Cliente.TipoRetencion.SobreFactura : Cliente.TipoRetencion.SobreBase;
                                 actualizarControlVisualConValorDeNegocio(ewcomboRetFiscalBaseFactura);
                             }
 
@@ -643,7 +643,7 @@ namespace brinoria.cliente.UserControls
                             // Same defaulting rule as the fiscal base: only when none is set.
                             if (_oCliente._RetencionNoFiscalBaseFactura == Cliente.TipoRetencion.SinRetencion)
                             {
-                                _oCliente._RetencionNoFiscalBaseFactura = _lTorbetro ? Cliente.TipoRetencion.Total : Cliente.TipoRetencion.Base;
+                                _oCliente._RetencionNoFiscalBaseFactura = _lTorbetro ? Cliente.TipoRetencion.SobreFactura : Cliente.TipoRetencion.SobreBase;
                                 actualizarControlVisualConValorDeNegocio(ewcomboRetNoFiscalBaseFactura);
                             }
 

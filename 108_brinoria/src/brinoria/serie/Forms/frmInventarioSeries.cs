@@ -412,7 +412,7 @@ namespace brinoria.serie.Forms
                             var nuevaSerie = new LinVenDetSeries(
                                 _oLinVenDetSeries._Lineas as IDocumentLinea,     // LinVenDet
                                 lcNumeroDeSerie,               // Codigo de la serie
-                                __ObtenerNuevaPosicion(_oLinVenDetSeries)) // Posicion
+                                LinVenDetSeriesExt.__ObtenerNuevaPosicion(_oLinVenDetSeries)) // Posicion
                             {
                                 _Existe = new Serie(lcNumeroDeSerie)._Disponible("") != null
                             };
@@ -1160,7 +1160,7 @@ namespace brinoria.serie.Forms
         {
             if (lnPosicion < 0)
             {
-                lnPosicion = __ObtenerNuevaPosicion(_oLinVenDetSeries);
+                lnPosicion = LinVenDetSeriesExt.__ObtenerNuevaPosicion(_oLinVenDetSeries);
             }
 
             var nuevaSerie = new LinVenDetSeries(
@@ -1192,7 +1192,7 @@ namespace brinoria.serie.Forms
                    .ToList()
                    .ForEach(loEle => _oLinVenDetSeries._lisCodigos.Remove(loEle));
 
-                int lnPosicion = __ObtenerNuevaPosicion(_oLinVenDetSeries);
+                int lnPosicion = LinVenDetSeriesExt.__ObtenerNuevaPosicion(_oLinVenDetSeries);
 
                 foreach (DataRow ldtRow in ldtDatos.Rows)
                 {

@@ -1043,15 +1043,14 @@ namespace brinoria.serie.Forms
         private bool DeterminarSiEsUnAbonoDeCompra(LinVenDet<LinVenDetSeries> negocioSeries)
         {
             // The mode comes from the first serie entry, so the list must hold at least one entry.
-            // Only the three purchase-return modes count as a return.
+            // Only the purchase modes count as a return.
             LinVenDetSeries.eTipoFuncionamiento loTipoFuncionamiento =
                 negocioSeries._lisCodigos[0].DeterminarModoFuncionamiento();
 
             bool lbEsUnAbonoDeCompra = false;
 
-            if (loTipoFuncionamiento == LinVenDetSeries.eTipoFuncionamiento.TvDevolucionDocCompra
-                || loTipoFuncionamiento == LinVenDetSeries.eTipoFuncionamiento.FvDevolucionDocCompra
-                || loTipoFuncionamiento == LinVenDetSeries.eTipoFuncionamiento.VyFvDevolucionDocCompra)
+            if (loTipoFuncionamiento == LinVenDetSeries.eTipoFuncionamiento.DocumentoCompra
+                || loTipoFuncionamiento == LinVenDetSeries.eTipoFuncionamiento.DepositoCompra)
             {
                 lbEsUnAbonoDeCompra = true;
             }

@@ -26,6 +26,16 @@ namespace brinoria.serie.Forms
         // Value of the cell before editing, put back when the new code is rejected.
         protected string _CellOldVal = "";
 
+        private bool _lActivarAutomatico = true;
+        /// <summary>
+        /// Whether the automatic fill button is offered; callers turn it off for returns.
+        /// </summary>
+        public bool _ActivarAutomatico
+        {
+            get { return _lActivarAutomatico; }
+            set { _lActivarAutomatico = value; }
+        }
+
         public frmVentaSeriesBase()
         {
             InitializeComponent();
@@ -45,6 +55,7 @@ namespace brinoria.serie.Forms
         {
             _lSerieIni = false;
             _lSerieFin = false;
+            ewbtautomaticas.Visible = _lActivarAutomatico;
         }
 
         /// <summary>
