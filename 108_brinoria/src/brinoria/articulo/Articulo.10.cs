@@ -178,7 +178,7 @@ namespace brinoria.articulo
                                  true,
                                  true,
                                  true,
-                                  functions.Translate._This._Get(key: @"divisa"),
+                                  functions.Translate._This._Get(tcId: @"divisa"),
                                  gridColumnsTypes.Combo,
                                  null,
                                  Divisa._ListaDivisas()), this);
@@ -191,7 +191,7 @@ namespace brinoria.articulo
                     true,
                     true,
                     true,
-                    functions.Translate._This._Get(key: @"divisa"));
+                    functions.Translate._This._Get(tcId: @"divisa"));
                 }
 
                 _AddCampoTRel("_Pvp", "pvp",

@@ -92,7 +92,7 @@ namespace brinoria.articulo
                 var pvpcol = new BindingList<PrecioTyC>();
                 // Only rows with both colour and size are kept. In any other mode the list ends up
                 // empty.
-                if (_Articulo._PreciosDistintos == Diccionario.PreciosTyC.Size2)
+                if (_Articulo._PreciosDistintos == 2)
                 {
                     foreach (var pvp in _Items)
                     {
@@ -124,7 +124,7 @@ namespace brinoria.articulo
 
                 // Combinations are only built when the item has at least one colour and one size
                 // and its prices vary by both.
-                if (_Articulo._PreciosDistintos == Diccionario.PreciosTyC.Size2 && _Articulo._ArticuloColores._Items.Count > 0 && _Articulo._ArticuloTallas._Items.Count > 0)
+                if (_Articulo._PreciosDistintos == 2 && _Articulo._ArticuloColores._Items.Count > 0 && _Articulo._ArticuloTallas._Items.Count > 0)
                 {
                     var combinaciones = CrearCombinacionesTarifaTallaColor();
                     // Matching counts per price list, size, colour, name and currency are taken to

@@ -70,7 +70,7 @@ namespace brinoria.articulo
             }
 
             //tratamos las imagenes de los artículos
-            if (_Estado != ewBase.Estado.Nuevo)
+            if (_Estado != _EstadosMantenimiento.EntrandoNuevo)
             {
                 trataImagenes();
             }
@@ -80,7 +80,7 @@ namespace brinoria.articulo
             bool lGrabado = base._Save();
             if (lGrabado)
             {
-                if (_Estado != ewBase.Estado.Nuevo)
+                if (_Estado != _EstadosMantenimiento.EntrandoNuevo)
                 {
                     _ListCamposAdicionales._Save();
 
@@ -387,7 +387,7 @@ namespace brinoria.articulo
             bool lbResult;
 
             lbResult = base._Save_Before();
-            if (_Estado != ewBase.Estado.Nuevo)
+            if (_Estado != _EstadosMantenimiento.EntrandoNuevo)
             {
 
                 if (_Tipo != 2 && string.IsNullOrEmpty(_Familia.Trim()))

@@ -251,7 +251,7 @@ namespace brinoria.articulo
                         }
                         else
                         {
-                            coloresArticulo = loParent._Articulo._ArticuloColores._Items.Select(c => c._Codigo);
+                            coloresArticulo = loParent._Articulo._ArticuloColores._Items.Select(c => c._Color);
                         }
 
                         if (coloresArticulo.Count(c => c.Trim() == lcCodigoColor) == 0)

@@ -112,7 +112,7 @@ namespace brinoria.articulo
         {
             // The count is requested only while editing. Its result is discarded, and the save is
             // always allowed to continue.
-            if (this._Estado != eEstadoFormulario.NoEditar)
+            if (this._Estado != _EstadosMantenimiento.MostrandoRegistro)
             {
                 _escandallosDA.GetTotalEscandallosCount();
             }

@@ -413,7 +413,7 @@ namespace brinoria.articulo
         private bool validarcionesOpcionesMinimas(ref string tcMensaje)
         {
             // In read-only state the minimum-option check is skipped.
-            if (this._Estado == eEstadoFormulario.NoEditar)
+            if (this._Estado == _EstadosMantenimiento.MostrandoRegistro)
             {
                 return true;
             }

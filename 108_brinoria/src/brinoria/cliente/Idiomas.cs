@@ -535,7 +535,7 @@ namespace brinoria.cliente
             lbRetOk = base._Save();
             // Outside a query, the language is copied to every company that has a factucnf row and
             // still lacks this code, using that company's own document texts.
-            if (_Estado != EstadoGrabar.siEstadoConsulta)
+            if (_Estado != _EstadosMantenimiento.MostrandoRegistro)
             {
                 Empresa loEmpresa = @global.EW_GLOBAL._Empresa;
                 var loEmpresasDT = _idiomasDA.ObtenerEmpresasConFactucnf(_Empresa);

@@ -408,7 +408,7 @@ namespace brinoria.serie
             {
                 case eOperacionesCompras.Baja:
                     loQuery = "UPDATE " + DB.SQLDatabase("COMUNES", "COMPRAS") + "  SET USUARIO = " + DB.SQLString(usuario)
-                            + ", TECNICO = '', ALB_DEPO    = '', FEC_DEPO = " + DB.SQLString()
+                            + ", TECNICO = '', ALB_DEPO    = '', FEC_DEPO = " + DB.SQLString(null)
                             + ",ALB_VENTA = " + DB.SQLString(oDocNum) + ",FEC_VENTA = " + DB.SQLString(oFecha)
                             + ",CLIENTE = " + DB.SQLString(cliente) + ",BAJA = " + DB.SQLString("S")
                             + ",FBAJA = " + DB.SQLString(oFecha) + ",CODEMP = " + DB.SQLString(empresa)
@@ -416,9 +416,9 @@ namespace brinoria.serie
                             + " WHERE SERIE = " + DB.SQLString(_Serie);
                     break;
                 case eOperacionesCompras.Alta:
-                    loQuery = "UPDATE " + DB.SQLDatabase("COMUNES", "COMPRAS") + "  SET TECNICO = '', ALB_DEPO    = '', FEC_DEPO = " + DB.SQLString()
-                            + ",ALB_VENTA = '', FEC_VENTA = " + DB.SQLString()
-                            + ",CLIENTE = '', MODELO = '', BAJA = '', FBAJA = " + DB.SQLString()
+                    loQuery = "UPDATE " + DB.SQLDatabase("COMUNES", "COMPRAS") + "  SET TECNICO = '', ALB_DEPO    = '', FEC_DEPO = " + DB.SQLString(null)
+                            + ",ALB_VENTA = '', FEC_VENTA = " + DB.SQLString(null)
+                            + ",CLIENTE = '', MODELO = '', BAJA = '', FBAJA = " + DB.SQLString(null)
                             + ",CODEMP = '', DEVOLUCION = '', VENTA = " + DB.SQLString(0)
                             + " WHERE SERIE = " + DB.SQLString(_Serie);
                     break;

@@ -377,7 +377,7 @@ namespace brinoria.articulo.Clases
                     {
                         tcQuery += " UNION ";
                     }
-                    tcQuery += string.Format("SELECT {0} FROM {1} WHERE {2} = {3}", tcCampo, DB.SQLDatabase(tcDB, lcTable), tcCampo, DB.SQLString(tcValor, false));
+                    tcQuery += string.Format("SELECT {0} FROM {1} WHERE {2} = {3}", tcCampo, DB.SQLDatabase(tcDB, lcTable), tcCampo, DB.SQLString(tcValor, 0, ' ', false));
                 }
 
                 DB.SQLExec(tcQuery, ref ldt);

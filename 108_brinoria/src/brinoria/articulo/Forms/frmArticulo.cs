@@ -1475,7 +1475,7 @@ namespace brinoria.articulo.Forms
                             }
                             Local_Articulo._Codigo = loFrmDuplicarArticulo.lcNewCodigo;
                             _Articulo._Codigo = loFrmDuplicarArticulo.lcNewCodigo;
-                            _Refresh(_ewMante._FormMante);
+                            _Refresh();
                             Local_Articulo._Show();
                         }
                     }

@@ -256,7 +256,7 @@ namespace brinoria.articulo.Forms
                 // Looks up the type of any article with the typed code. A value of zero or less
                 // means no article exists, and the code stays free for a new concept.
                 int iValor = Convert.ToInt32(DB.SQLValor("Articulo", "Codigo", ewtextboxCodigo.Text, "Tipo", "GESTION"));
-                if (iValor > 0 && iValor != (int)Articulo.eTiposArticulo.CONCEPTO)
+                if (iValor > 0 && iValor != (int)Articulo.eTiposArticulo.ConceptoFacturable)
                 {
                     string sTipoArt = FUNCTIONS._GetEnumDescription((Articulo.eTiposArticulo)Enum.Parse(typeof(Articulo.eTiposArticulo), Convert.ToString(iValor)));
                     _MessageBox("El código introducido pertenece a " + sTipoArt + "." + Environment.NewLine +

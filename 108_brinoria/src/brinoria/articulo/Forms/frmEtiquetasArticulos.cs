@@ -132,7 +132,7 @@ namespace brinoria.articulo.Forms
             }
             if (_lLotes)
             {
-                dicTipoEtiqueta.Add("Solo " + _oLotesConfig._Definicion.ToLower(), (int)TipoEtiqueta.Lote);
+                dicTipoEtiqueta.Add("Solo " + _oLotesConfig._Definicion.ToLower(), (int)TipoEtiqueta.SoloLotes);
             }
             if (_lPeso && _lLotes)
             {

@@ -491,7 +491,7 @@ namespace brinoria.articulo.UserControls
                         _oArticulo._ArticuloTallas._Refresh();
                         _oArticulo._ArticuloColores._Refresh();
                         _oArticulo._PreciosTyC._Refresh();
-                        this._oArticulo._RemoveBarrasTallaYColor();
+                        this._oArticulo._RemoveBarrasTallaYColor(string.Empty, string.Empty);
                         this._oArticulo._Barras._Refresh();
                     }
                     else

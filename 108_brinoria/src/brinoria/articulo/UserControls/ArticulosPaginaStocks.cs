@@ -1107,7 +1107,7 @@ namespace brinoria.articulo.UserControls
                     _Fecha = DateTime.Today,
                     _Articulo_Min = _ewMante._Codigo,
                     _Articulo_Max = _ewMante._Codigo,
-                    _TipoCalculo = (ewcomboStockVisualizar.SelectedIndex == 0 ? Stock.TipoCalculo.Stocks : Stock.TipoCalculo.PesoStocks)
+                    _TipoCalculo = (ewcomboStockVisualizar.SelectedIndex == 0 ? Stock.TipoCalculo.Stocks : Stock.TipoCalculo.Peso)
                 };
 
                 loStock._GetStock();

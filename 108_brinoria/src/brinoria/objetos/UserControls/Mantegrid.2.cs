@@ -40,7 +40,7 @@ namespace brinoria.objetos.UserControls
         /// Delegado para lanzar el evento _Row_New_After
         /// </summary>
         /// <param name="tlInsertEnabled">Opcional, por defecto true</param>
-        public delegate void _Row_New_After_Handler(Mantegrid sender, bool tlInsertEnabled = true);
+        public delegate void _Row_New_After_Handler(System.Windows.Forms.DataGridViewRow tdgvRowLastInsert, bool tlInsertEnabled = true);
         /// <summary>
         /// Define el evento del userControl Mantegrid para la inserción de una fila y después de que se efectue la inserción
         /// </summary>
