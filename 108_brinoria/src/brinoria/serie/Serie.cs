@@ -85,7 +85,7 @@ namespace brinoria.serie
 
             if(!String.IsNullOrWhiteSpace(lcValor))
             {
-                Nullable<decimal> lnDisponibles = _Disponible(lcValor);
+                Nullable<bool> lnDisponibles = _Disponible(lcValor);
                 if (lnDisponibles != null)
                 {
                     oSeries._Serie = new Serie(lcValor, null);

@@ -23,7 +23,7 @@ namespace brinoria.cliente.Forms
         {
             InitializeComponent();
             this._Relleno = '0';
-            this._ewMante = new tablasbase.Tablas.FormaDePago();
+            this._ewMante = new FormaDePago();
             ewpanelRecFinan.Visible = !_Torbetro;
             bool MostrarCamposDias = Convert.ToBoolean(EW_GLOBAL._GetVariable("WL_FPAGDIAS"));
             //G/ Resituar los controles

@@ -518,9 +518,8 @@ namespace brinoria.cliente.Forms
                 return;
             }
 
-            // Conversion also sets the prospect to the waiting-for-code state. A null result means
-            // no customer was created, and the form is then left unchanged.
-            Cliente liCliente = (Cliente)((FuturoCliente)this._ewMante)._Convertir_a_Cliente(tlSetEstadoEsperandoCodigo: true);
+            // A null result means no customer was created, and the form is then left unchanged.
+            Cliente liCliente = (Cliente)((FuturoCliente)this._ewMante)._Convertir_a_Cliente();
             if (liCliente != null)
             {
                 // The prospect screen is cleared before the customer screen opens, so the

@@ -1071,7 +1071,7 @@ namespace brinoria.serie.Forms
                 {
                     // The serial information form is given the serial only when it is found as
                     // available; otherwise it opens without one.
-                    Int32? lnSerie = new Serie(lcCodigo)._Disponible("");
+                    bool? lnSerie = new Serie(lcCodigo)._Disponible("");
 
                     if (lnSerie != null)
                         loInfoSerie._Serie = new Serie(lcCodigo);
