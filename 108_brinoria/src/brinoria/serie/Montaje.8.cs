@@ -10,6 +10,11 @@ public partial class Montaje : brinoria.serie.Serie {
 /// <summary>Clase Montaje para los escenarios relacionados con compras
 ///</summary>
 public class MontajeDocCompra : brinoria.serie.Montaje, brinoria.interficies.IComprasExtendidas {
+	// Written from IComprasExtendidas: an assembly's stock is its own row, so there is nothing to
+	// refresh.
+	public void _Refrescar_Stocks(string cArticulo, string cAlmacen, string cTalla, string cColor){
+	}
+
 	public bool _Delete(brinoria.interficies.IDocCompraLin toLinea, bool tlAbono){
 		return true;
 	}
@@ -68,6 +73,13 @@ public class MontajeDocCompra : brinoria.serie.Montaje, brinoria.interficies.ICo
 /// <summary>Clase Montaje para los escenarios relacionados con ventas
 ///</summary>
 public class MontajeDocVenta : brinoria.serie.Montaje, brinoria.serie.ILinVenDetOperable, brinoria.interficies.IVentasExtendidas {
+        // Written from IVentasExtendidas, as clsSerieDocVenta does: serials follow header changes
+        // only, a single line update is not supported.
+        public bool _Update(brinoria.docsven.Docsven.IDocVentaLin toLinea)
+        {
+            throw new System.NotSupportedException();
+        }
+
 	public bool _ObtenerSeriesPermitidas(ref System.Collections.Generic.List<string> tlisValidas) {
 		return false;
 	}

@@ -265,6 +265,34 @@ namespace brinoria.serie
             return slResultado;
         }
 
+        // Written from ILinVenDetOperable: a serial set on the line is registered as initial
+        // stock, a changed one swaps the registration and a cleared one cancels it.
+        public bool _Save_NullToValue(string tcSerie, IDocumentLinea toLinea, object sender = null)
+        {
+            using (var loSerie = new MontajeDocStockInicial(tcSerie, toLinea))
+            {
+                return loSerie._Alta_StockInicial(toLinea);
+            }
+        }
+
+        public bool _Save_ValueToValue(ewCampo toSeries, IDocumentLinea toLinea, object sender = null)
+        {
+            using (var loSerieOld = new MontajeDocStockInicial(Convert.ToString(toSeries._OldVal), toLinea))
+            using (var loSerieNueva = new MontajeDocStockInicial(Convert.ToString(toSeries._NewVal), toLinea))
+            {
+                bool llRes = loSerieOld._Cancelar_Alta_StockInicial();
+                return loSerieNueva._Alta_StockInicial(toLinea) && llRes;
+            }
+        }
+
+        public bool _Save_ValueToNull(string tcSerie, IDocumentLinea toLinea, object sender = null)
+        {
+            using (var loSerie = new MontajeDocStockInicial(tcSerie, toLinea))
+            {
+                return loSerie._Cancelar_Alta_StockInicial();
+            }
+        }
+
         public bool _ConsultarDatos(IDocumentLinea toLinea, ref DataTable tdtDatos)
         {
             return _ConsultarDatos(toLinea, ref tdtDatos, true, "");

@@ -13,6 +13,13 @@ namespace brinoria.serie
 {
     public class MontajeDocVentaDeposito : Montaje, ILinVenDetOperable, brinoria.interficies.IVentasExtendidas
     {
+        // Written from IVentasExtendidas, as clsSerieDocVenta does: serials follow header changes
+        // only, a single line update is not supported.
+        public bool _Update(brinoria.docsven.Docsven.IDocVentaLin toLinea)
+        {
+            throw new NotSupportedException();
+        }
+
         #region Constructor/Destructor
 
         public MontajeDocVentaDeposito()

@@ -14,6 +14,13 @@ namespace brinoria.serie
 {
     public class MontajeDocVentaPresupuesto : Montaje, ILinVenDetOperable, IVentasExtendidas
     {
+        // Written from IVentasExtendidas, as clsSerieDocVenta does: serials follow header changes
+        // only, a single line update is not supported.
+        public bool _Update(brinoria.docsven.Docsven.IDocVentaLin toLinea)
+        {
+            throw new NotSupportedException();
+        }
+
         #region "Constructor" 
 
         public MontajeDocVentaPresupuesto()

@@ -16,6 +16,18 @@ namespace brinoria.serie
 {
     public class SerieDocCompra : Serie, IComprasExtendidas, ILinVenDetOperable, ILinVenDetOpAdicionales
     {
+        // Written from IComprasExtendidas, as MontajeDocCompra does: a line update needs nothing
+        // from the serials, and their stock is the COMPRAS row itself, so there is nothing to
+        // refresh.
+        public bool _Update(IDocCompraLin toLinea)
+        {
+            return true;
+        }
+
+        public void _Refrescar_Stocks(string cArticulo, string cAlmacen, string cTalla, string cColor)
+        {
+        }
+
         #region Constructores
 
         public SerieDocCompra()

@@ -18,6 +18,45 @@ namespace brinoria.serie
     /// </summary>
     public partial class SerieDocCompraDeposito : Serie, IComprasExtendidas, ILinVenDetOperable, ILinVenDetOpAdicionales
     {
+        // Written from IComprasExtendidas, as MontajeDocCompra does: a line update needs nothing
+        // from the serials, and their stock is the COMPRAS row itself, so there is nothing to
+        // refresh.
+        public bool _Update(IDocCompraLin toLinea)
+        {
+            return true;
+        }
+
+        public void _Refrescar_Stocks(string cArticulo, string cAlmacen, string cTalla, string cColor)
+        {
+        }
+
+        // Written from ILinVenDetOperable and _Delete(IDocCompraLin): a serial taken off the line
+        // cancels its deposit entry (or its return), and a removed line cancels all its serials.
+        public bool _Delete(string tcSerie, IDocumentLinea toLinea, bool tlAbono, Object sender = null)
+        {
+            using (Serie loSerie = new Serie(tcSerie, toLinea))
+            {
+                if (tlAbono || loSerie._EsUnAbono() == true)
+                    return loSerie._Cancelar_Abono_Deposito_Compra(null);
+                return loSerie._Cancelar_Crear_Deposito_Compra(null);
+            }
+        }
+
+        private bool _Eliminar_Series_Deposito_Bloque(IDocCompraLin toLinea, bool tlAbono)
+        {
+            if (toLinea == null)
+                return false;
+
+            DataTable ldtSeries = new DataTable();
+            bool llResult = _ConsultarDepcser(toLinea, ref ldtSeries);
+            if (llResult)
+            {
+                foreach (DataRow ldrSerie in ldtSeries.Rows)
+                    llResult = _Delete(Convert.ToString(ldrSerie["serie"]).Trim(), toLinea, tlAbono) && llResult;
+            }
+            return llResult;
+        }
+
         #region ===> CONSTRUCTORES
 
         /// <summary>

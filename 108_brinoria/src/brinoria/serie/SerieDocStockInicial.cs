@@ -247,6 +247,34 @@ namespace brinoria.serie
             return lRetval;
         }
 
+        // Written from ILinVenDetOperable: a serial set on the line is registered as initial
+        // stock, a changed one swaps the registration and a cleared one cancels it.
+        public bool _Save_NullToValue(string tcSerie, IDocumentLinea toLinea, object sender = null)
+        {
+            using (var loSerie = new SerieDocStockInicial(tcSerie, toLinea))
+            {
+                return loSerie._Alta_StockInicial(toLinea);
+            }
+        }
+
+        public bool _Save_ValueToValue(ewCampo toSeries, IDocumentLinea toLinea, object sender = null)
+        {
+            using (var loSerieOld = new SerieDocStockInicial(Convert.ToString(toSeries._OldVal), toLinea))
+            using (var loSerieNueva = new SerieDocStockInicial(Convert.ToString(toSeries._NewVal), toLinea))
+            {
+                bool llRes = loSerieOld._Cancelar_Alta_StockInicial();
+                return loSerieNueva._Alta_StockInicial(toLinea) && llRes;
+            }
+        }
+
+        public bool _Save_ValueToNull(string tcSerie, IDocumentLinea toLinea, object sender = null)
+        {
+            using (var loSerie = new SerieDocStockInicial(tcSerie, toLinea))
+            {
+                return loSerie._Cancelar_Alta_StockInicial();
+            }
+        }
+
         public bool _ConsultarDatos(IDocumentLinea toLinea, ref DataTable tdtDatos) {
             return this._ConsultarDatos(toLinea, ref tdtDatos, true, string.Empty);
         }

@@ -237,6 +237,40 @@ namespace brinoria.serie
             return llReturn;
         }
 
+        // Written from ILinVenDetOperable: as in _Delete, the detail row says whether the serial
+        // is a stock out or a stock in; a set serial is registered that way, a changed one swaps
+        // the registration and a cleared one cancels it.
+        private static bool _EsBaja(object sender)
+        {
+            return sender is LinVenDetSeries && ((LinVenDetSeries)sender)._Baja;
+        }
+
+        public bool _Save_NullToValue(string tcSerie, IDocumentLinea toLinea, object sender = null)
+        {
+            using (SerieDocStockInventario loSerie = new SerieDocStockInventario(tcSerie, toLinea))
+            {
+                return _EsBaja(sender) ? loSerie._Baja_Inventario(toLinea) : loSerie._Alta_Inventario(toLinea);
+            }
+        }
+
+        public bool _Save_ValueToValue(ewCampo toSeries, IDocumentLinea toLinea, object sender = null)
+        {
+            using (SerieDocStockInventario loSerieOld = new SerieDocStockInventario(Convert.ToString(toSeries._OldVal), toLinea))
+            using (SerieDocStockInventario loSerieNueva = new SerieDocStockInventario(Convert.ToString(toSeries._NewVal), toLinea))
+            {
+                bool llRes = _EsBaja(sender) ? loSerieOld._Cancelar_Baja_Inventario() : loSerieOld._Cancelar_Alta_Inventario();
+                return (_EsBaja(sender) ? loSerieNueva._Baja_Inventario(toLinea) : loSerieNueva._Alta_Inventario(toLinea)) && llRes;
+            }
+        }
+
+        public bool _Save_ValueToNull(string tcSerie, IDocumentLinea toLinea, object sender = null)
+        {
+            using (SerieDocStockInventario loSerie = new SerieDocStockInventario(tcSerie, toLinea))
+            {
+                return _EsBaja(sender) ? loSerie._Cancelar_Baja_Inventario() : loSerie._Cancelar_Alta_Inventario();
+            }
+        }
+
         public bool _ConsultarDatos(IDocumentLinea toLinea, ref DataTable tdtDatos)
         {
             return this._ConsultarDatos(toLinea, ref tdtDatos, true, "");

@@ -377,7 +377,7 @@ namespace brinoria.serie
             ldFechaAlbVenta = _oDocLin._Fecha;
             // This cast assumes the current line is a stock line. The cost is read from it but is
             // not used by either update below.
-            double ldCoste = ((IDocStockLinea)_oDocLin)._Coste;
+            decimal ldCoste = ((IDocStockLinea)_oDocLin)._Coste;
 
             switch (teOperacion)
             {

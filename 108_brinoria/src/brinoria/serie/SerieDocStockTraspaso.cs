@@ -37,7 +37,7 @@ namespace brinoria.serie
             // Only when _UltimoMovimiento returns true is the serial's COMPRAS warehouse put back
             // to the line's source warehouse. Otherwise only the history entry and the TRASPSER
             // row are handled, and the current warehouse stays as it is.
-            if (_UltimoMovimiento(this, _oDocLin, "M"))
+            if (_UltimoMovimiento(_oDocLin, "M"))
             {
                 // The three statements are concatenated and sent in one SQLExec call. The COMPRAS
                 // update, the history insert and the TRASPSER change travel together, and the

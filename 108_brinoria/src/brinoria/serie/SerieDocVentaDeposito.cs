@@ -15,6 +15,13 @@ namespace brinoria.serie
 {
     public class SerieDocVentaDeposito : Serie, ILinVenDetOperable, brinoria.interficies.IVentasExtendidas
     {
+        // Written from IVentasExtendidas, as clsSerieDocVenta does: serials follow header changes
+        // only, a single line update is not supported.
+        public bool _Update(brinoria.docsven.Docsven.IDocVentaLin toLinea)
+        {
+            throw new NotSupportedException();
+        }
+
         public SerieDocVentaDeposito()
         {
         }

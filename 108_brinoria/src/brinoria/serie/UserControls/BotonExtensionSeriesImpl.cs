@@ -398,7 +398,7 @@ namespace brinoria.serie.UserControls
         private bool DocumentoQueAdmiteSeries(eTipoDocumento teTipo)
         {
             return teTipo == eTipoDocumento.Services ||
-                teTipo == eTipoDocumento.Pedido ||
+                teTipo == eTipoDocumento.PedidoVenta ||
                 teTipo == eTipoDocumento.Factura ||
                 teTipo == eTipoDocumento.Ticket || teTipo == eTipoDocumento.DepositoVenta || //Ticket o depósito de venta
                 (teTipo == eTipoDocumento.FacturaVenta)
