@@ -85,7 +85,7 @@ namespace brinoria.articulo
                                                PMCOMPRAUNI = grp.Max(d => d.Field<decimal>("PMCOMPRAUNI")),
                                                PMSTOCKUNI = grp.Max(d => d.Field<decimal>("PMSTOCKUNI"))
 
-                                           }).Select(selection => selection).CopyToDataTable();
+                                           }).Select(selection => selection).__CopyToDataTable();
                         }
                         else
                         {
@@ -108,7 +108,7 @@ namespace brinoria.articulo
                                                PMCOMPRAUNI = grp.Max(d => d.Field<decimal>("PMCOMPRAUNI")),
                                                PMSTOCKUNI = grp.Max(d => d.Field<decimal>("PMSTOCKUNI"))
 
-                                           }).Select(selection => selection).CopyToDataTable();
+                                           }).Select(selection => selection).__CopyToDataTable();
                         }
                     }
                     else
@@ -117,7 +117,7 @@ namespace brinoria.articulo
                         // and the cost columns are not carried through the grouping.
                         List<string> lcstrGroup = ["almacen"];
                         List<string> lcstrSum = ["total"];
-                        tdtResultat = tdtResultat._GroupBy(lcstrGroup, lcstrSum);
+                        tdtResultat = tdtResultat.__GroupBy(lcstrGroup, lcstrSum);
                     }
                 }
             }

@@ -219,7 +219,7 @@ namespace brinoria.serie
                         // A value equal to the stored original bypasses the operation's check, so
                         // putting back the saved serial never fails as a duplicate of itself.
                         if (_cCodigoSerie._OldVal != null && _cCodigoSerie._OldVal.Equals(value) ||
-                            _oInstacia._ComprobarValor(this, value, lbDevolucion, _oLineaDocumento, out Texto))
+                            _oInstacia._ComprobarValor(this, value, lbDevolucion, _oLineaDocumento, ref Texto))
                         {
                             EstablecerValorParaCodigo(value);
                         }
@@ -439,7 +439,7 @@ namespace brinoria.serie
             // The query result is used only when the lookup succeeds and returns rows; otherwise
             // the list stays empty and is filled below with blank serials up to the document's
             // units.
-            if (_oInstacia._ConsultarDatos(toLineaDoc, out loTabla) == true && loTabla.Rows.Count > 0)
+            if (_oInstacia._ConsultarDatos(toLineaDoc, ref loTabla) == true && loTabla.Rows.Count > 0)
             {
                 int lnNumero = 0;
                 string lcSerie = string.Empty;
@@ -719,7 +719,7 @@ namespace brinoria.serie
                            $"         (COMPRAS.FEC_VENTA IS NOT NULL AND COMPRAS.FEC_VENTA >= {DB.SQLString(fecha, 0, ' ', false)}) OR {Environment.NewLine}" +
                            $"         (COMPRAS.FEC_DEPO  IS NOT NULL AND COMPRAS.FEC_DEPO  >= {DB.SQLString(fecha, 0, ' ', false)}) OR {Environment.NewLine}" +
                            $"         (COMPRAS.FBAJA     IS NOT NULL AND COMPRAS.FBAJA     >= {DB.SQLString(fecha, 0, ' ', false)}) {Environment.NewLine}) "
-                           , out loDataTable, ewdb.exSelectCommand.eSelectType.Standard) && loDataTable.Rows.Count > 0)
+                           , out loDataTable) && loDataTable.Rows.Count > 0)
             {
                 foreach (System.Data.DataRow oDataRow in loDataTable.Rows)
                 {

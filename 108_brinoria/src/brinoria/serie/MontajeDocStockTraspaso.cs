@@ -267,7 +267,7 @@ namespace brinoria.serie
         public bool _Operacion_Permitida(IDocStockLinea toLinea, eCampoDocumentLinea teCampo, object toValue, ref string tcMensajeRespuesta)
         {
             bool tlRetorno = true;
-            if (teCampo == eCampoDocumentLinea.Codigo)
+            if (teCampo == eCampoDocumentLinea.Articulo)
             {
                 // The article cannot be changed on a line that carries serials. The line must be
                 // deleted and entered again.

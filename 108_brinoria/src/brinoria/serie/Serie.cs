@@ -633,7 +633,7 @@ namespace brinoria.serie
 
                         lcQuery +=
 
-                            ObtenerQuery_UltimoMovimiento(this, (dynamic)this._oDocLin, lcQueryAltaCompra, lcQueryBajaCompra);
+                            ObtenerQuery_UltimoMovimiento((dynamic)this._oDocLin, lcQueryAltaCompra, lcQueryBajaCompra);
                     }
 
                     lcQuery += ObtenerQueryVenser(eOperacionesVenser.Borrar);

@@ -146,7 +146,7 @@ public class SerieDocProduccion : Serie, brinoria.interficies.IFabricacionExtend
         {
             switch (teCampo)
             {
-                case eCampoDocumentLinea.ARTICULO:
+                case eCampoDocumentLinea.Articulo:
                     // Changing the article would orphan the serials already consumed under the old
                     // one, so it is refused. Re-entering the same article is allowed.
                     if (string.Compare(toLinea._Articulo, (string)toValue) != 0)

@@ -586,7 +586,7 @@ namespace brinoria.serie
                         tdn => new { almacen = tdn.Field<string>("almacen"), articulo = tdn.Field<string>("articulo"), talla = tdn.Field<string>("talla"), color = tdn.Field<string>("color"), serie = tdn.Field<string>("serie"), fecha = tdn.Field<DateTime>("fecha") }, (a, b) => new { a, b })
                 .GroupBy(k => new { almacen = k.a.Field<string>("almacen"), articulo = k.a.Field<string>("articulo"), talla = k.a.Field<string>("talla"), color = k.a.Field<string>("color"), serie = k.a.Field<string>("serie") }, tdt_so => tdt_so.a)
                 .Select(g => new { articulo = g.Key.articulo, talla = g.Key.talla, color = g.Key.color, serie = g.Key.serie, almacen = g.Key.almacen, fecha = g.Max(x => x.Field<DateTime>("fecha")), unidades = g.Sum(x => x.Field<decimal>("unidades")) })
-                .CopyToDataTable();
+                .__CopyToDataTable();
         }
 
         /// <summary>
@@ -685,7 +685,7 @@ namespace brinoria.serie
                             fecha = g.Max(x => x.Field<DateTime>("fecha")),
                             unidades = 1m,
                         })
-                        .CopyToDataTable();
+                        .__CopyToDataTable();
             tdtDataTable1 = agrupados;
             agrupados = null;
 
@@ -726,7 +726,7 @@ namespace brinoria.serie
                             almacen = x.tdtSelecion.td.Field<string>("almacen"),
                             fecha = x.tdtSelecion.td.Field<DateTime>("fecha"),
                             unidades = x.tdtSelecion.td.Field<decimal>("unidades")
-                        }).CopyToDataTable();
+                        }).__CopyToDataTable();
         }
 
         /// <summary>
@@ -773,7 +773,7 @@ namespace brinoria.serie
                             almacen = x.tdtSelecion.td.Field<string>("almacen"),
                             fecha = x.tdtSelecion.td.Field<DateTime>("fecha"),
                             unidades = x.tdtSelecion.td.Field<decimal>("unidades")
-                        }).CopyToDataTable();
+                        }).__CopyToDataTable();
 
             // Second half: opening rows whose key never appears in the regularisations.
             // CopyToDataTable raises InvalidOperationException when either half comes out empty.
@@ -794,7 +794,7 @@ namespace brinoria.serie
                             almacen = x.tdtSelecion.td.Field<string>("almacen"),
                             fecha = x.tdtSelecion.td.Field<DateTime>("fecha"),
                             unidades = x.tdtSelecion.td.Field<decimal>("unidades")
-                        }).CopyToDataTable();
+                        }).__CopyToDataTable();
 
             DBfunctions.SQLUnionDatatable(ref tdtTransferenciasFechaInferior, tdtTransferenciasFechaSuperior);
             return tdtTransferenciasFechaInferior;

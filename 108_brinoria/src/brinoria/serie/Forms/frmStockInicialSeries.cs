@@ -469,7 +469,7 @@ namespace brinoria.serie.Forms
 			{
 				this.Traza("Suprimir del grid serie existente.");
 				LinVenDetSeries linVenDetSeries = (LinVenDetSeries)trRowDelete.DataBoundItem;
-				SerieDocStockInicial loSerie = new SerieDocStockInicial(typeof(SerieDocStockInicial), linVenDetSeries._Codigo, this._oLinVenDetSeries._Lineas);
+				SerieDocStockInicial loSerie = new SerieDocStockInicial(linVenDetSeries._Codigo, this._oLinVenDetSeries._Lineas);
 				this._OpereationBroker._AddOperacion(new CancelarAltaStockInicialOp(loSerie));
 				this.Traza("Añadida operacion de CANCELAR ALTA al broker para la serie " + linVenDetSeries._Codigo);
 			}
@@ -687,7 +687,7 @@ namespace brinoria.serie.Forms
 		{
 			if (!string.IsNullOrWhiteSpace(toLinVenDet._Codigo))
 			{
-				SerieDocStockInicial loSerie = new SerieDocStockInicial(typeof(SerieDocStockInicial), toLinVenDet._Codigo, this._oLinVenDetSeries._Lineas);
+				SerieDocStockInicial loSerie = new SerieDocStockInicial(toLinVenDet._Codigo, this._oLinVenDetSeries._Lineas);
 				loSerie._Garantia = toLinVenDet._Garantia;
 				loSerie._CosteParaAlta = toLinVenDet._CosteParaAltaNueva;
 				if (this.HayCambioDeEstado(toLinVenDet))
@@ -1011,7 +1011,7 @@ namespace brinoria.serie.Forms
 				// row validates, so a cancelled edit leaves it untouched.
 				if (this._oLinVenDetSerieEnEdicion == null)
 				{
-					this._oLinVenDetSerieEnEdicion = new LinVenDetSeries(typeof(LinVenDetSeries), this._LinVenDetSeries._Lineas, this._LinVenDetSeries._lisCodigos[e.RowIndex]._Codigo, this._LinVenDetSeries._lisCodigos[e.RowIndex]._Posicion)
+					this._oLinVenDetSerieEnEdicion = new LinVenDetSeries(this._LinVenDetSeries._Lineas, this._LinVenDetSeries._lisCodigos[e.RowIndex]._Codigo, this._LinVenDetSeries._lisCodigos[e.RowIndex]._Posicion)
 					{
 						_Baja = this._LinVenDetSeries._lisCodigos[e.RowIndex]._Baja,
 						_RegistroAlmacenado = this._LinVenDetSeries._lisCodigos[e.RowIndex]._RegistroAlmacenado,
