@@ -258,7 +258,7 @@ namespace brinoria.cliente.Clases
             btPrint._Filtros.Add("Divisa", _lDivisa ? divCliente._Nombre : "");
             // The layout expects "D" when the symbol goes to the right and "I" for any other
             // position.
-            btPrint._Filtros.Add("wc_DivisaPosicionSimbolo", divCliente._PosicionSimbolo == SimboloMoneda.Derecha ? "D" : "I");
+            btPrint._Filtros.Add("wc_DivisaPosicionSimbolo", divCliente._PosicionSimbolo == brinoria.ewbase.DerechaIzquierda.Derecha ? "D" : "I");
             btPrint._Filtros.Add("wc_DivisaSimbolo", divCliente._Simbolo.Trim());
             btPrint._Filtros.Add("wc_DivisaAbrev", divCliente._Abrev);
             btPrint._Filtros.Add("wl_DivisaActiva", _lDivisa ? "1" : "0");

@@ -413,7 +413,7 @@ namespace brinoria.cliente.Clases
             // every note falls through to the remittance path.
             DB.SQLExec(cSql1 + " " + cSql2 + " " + cSql3 + " " + cSql4 + " " + cOrderByFinal, ref curPagareEfe);
 
-            System.Data.DataTable dtRiesgoBancario = this._CrearDTRiegoBancario();
+            System.Data.DataTable dtRiesgoBancario = _CrearDTRiegoBancario();
 
             bool lPagareEnCursor = false;
             foreach (System.Data.DataRow rRow in curCargos.Rows)
