@@ -70,7 +70,7 @@ namespace brinoria.cliente
                 // Additional fields are always forced across for a new record; for a changed one
                 // they are forced when there is no form, or when a FormBase form gets a Yes
                 // answer. Any other form type leaves the action at Nada.
-                if (tbIsNew || (_ListCamposAdicionales._HasChanges() && (_FormMante == null || (_FormMante is formul.FormBase && _MessageBox(_FormMante, lcMessageEj, lcTipoReg, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes))))
+                if (tbIsNew || (_ListCamposAdicionales._HasChanges() && (_FormMante == null || (_FormMante is formul.FormBase && ((formul.FormBase)_FormMante)._MessageBox(lcMessageEj, lcTipoReg, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes))))
                 {
                     _ListCamposAdicionales._TraspasoUltimoEjercicio = enumerations.AccionTraspasoUltimoEjercicio.Forzar;
                 }
@@ -339,7 +339,7 @@ namespace brinoria.cliente
 
 			if (toForm != null)
 			{
-				loResult = _Obtener_Valor_Defecto_CampoCap(toForm, "_Tarifa");
+				loResult = toForm._Obtener_Valor_Defecto_CampoCap("_Tarifa");
 				if (loResult != null)
 				{
 					lcTarifaCampo = Convert.ToString(loResult);

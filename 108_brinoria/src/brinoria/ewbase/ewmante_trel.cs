@@ -91,7 +91,7 @@ namespace brinoria.ewbase
         protected internal Mantegrid _ManteGrid;
         protected ewgrid _protectedGrid;
 
-        public object _Grid
+        public dynamic _Grid
         {
             get
             {

@@ -46,7 +46,7 @@ namespace brinoria.formul.UserControls
         }
 
         [Browsable(false)]
-        public object _Documento
+        public dynamic _Documento
         {
             get
             {
