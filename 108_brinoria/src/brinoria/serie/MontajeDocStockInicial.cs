@@ -265,6 +265,34 @@ namespace brinoria.serie
             return slResultado;
         }
 
+        // Written from ILinVenDetOperable: a serial set on the line is registered as initial
+        // stock, a changed one swaps the registration and a cleared one cancels it.
+        public bool _Save_NullToValue(string tcSerie, IDocumentLinea toLinea, object sender = null)
+        {
+            using (var loSerie = new MontajeDocStockInicial(tcSerie, toLinea))
+            {
+                return loSerie._Alta_StockInicial(toLinea);
+            }
+        }
+
+        public bool _Save_ValueToValue(ewCampo toSeries, IDocumentLinea toLinea, object sender = null)
+        {
+            using (var loSerieOld = new MontajeDocStockInicial(Convert.ToString(toSeries._OldVal), toLinea))
+            using (var loSerieNueva = new MontajeDocStockInicial(Convert.ToString(toSeries._NewVal), toLinea))
+            {
+                bool llRes = loSerieOld._Cancelar_Alta_StockInicial();
+                return loSerieNueva._Alta_StockInicial(toLinea) && llRes;
+            }
+        }
+
+        public bool _Save_ValueToNull(string tcSerie, IDocumentLinea toLinea, object sender = null)
+        {
+            using (var loSerie = new MontajeDocStockInicial(tcSerie, toLinea))
+            {
+                return loSerie._Cancelar_Alta_StockInicial();
+            }
+        }
+
         public bool _ConsultarDatos(IDocumentLinea toLinea, ref DataTable tdtDatos)
         {
             return _ConsultarDatos(toLinea, ref tdtDatos, true, "");
@@ -408,7 +436,7 @@ namespace brinoria.serie
             {
                 case eOperacionesCompras.Baja:
                     loQuery = "UPDATE " + DB.SQLDatabase("COMUNES", "COMPRAS") + "  SET USUARIO = " + DB.SQLString(usuario)
-                            + ", TECNICO = '', ALB_DEPO    = '', FEC_DEPO = " + DB.SQLString()
+                            + ", TECNICO = '', ALB_DEPO    = '', FEC_DEPO = " + DB.SQLString(null)
                             + ",ALB_VENTA = " + DB.SQLString(oDocNum) + ",FEC_VENTA = " + DB.SQLString(oFecha)
                             + ",CLIENTE = " + DB.SQLString(cliente) + ",BAJA = " + DB.SQLString("S")
                             + ",FBAJA = " + DB.SQLString(oFecha) + ",CODEMP = " + DB.SQLString(empresa)
@@ -416,9 +444,9 @@ namespace brinoria.serie
                             + " WHERE SERIE = " + DB.SQLString(_Serie);
                     break;
                 case eOperacionesCompras.Alta:
-                    loQuery = "UPDATE " + DB.SQLDatabase("COMUNES", "COMPRAS") + "  SET TECNICO = '', ALB_DEPO    = '', FEC_DEPO = " + DB.SQLString()
-                            + ",ALB_VENTA = '', FEC_VENTA = " + DB.SQLString()
-                            + ",CLIENTE = '', MODELO = '', BAJA = '', FBAJA = " + DB.SQLString()
+                    loQuery = "UPDATE " + DB.SQLDatabase("COMUNES", "COMPRAS") + "  SET TECNICO = '', ALB_DEPO    = '', FEC_DEPO = " + DB.SQLString(null)
+                            + ",ALB_VENTA = '', FEC_VENTA = " + DB.SQLString(null)
+                            + ",CLIENTE = '', MODELO = '', BAJA = '', FBAJA = " + DB.SQLString(null)
                             + ",CODEMP = '', DEVOLUCION = '', VENTA = " + DB.SQLString(0)
                             + " WHERE SERIE = " + DB.SQLString(_Serie);
                     break;

@@ -85,7 +85,7 @@ namespace brinoria.serie
 
             if(!String.IsNullOrWhiteSpace(lcValor))
             {
-                Nullable<decimal> lnDisponibles = _Disponible(lcValor);
+                Nullable<bool> lnDisponibles = _Disponible(lcValor);
                 if (lnDisponibles != null)
                 {
                     oSeries._Serie = new Serie(lcValor, null);
@@ -455,7 +455,7 @@ namespace brinoria.serie
                 {
                     if (tlisCandidatos.Contains(lcCandidato))
                     {
-                        lcAnterior = lcCandidato._RestaCar();
+                        lcAnterior = brinoria.functions.FUNCTIONS._RestaCar(lcCandidato);
                         if (String.Compare(lcCandidato, lcAnterior, StringComparison.CurrentCulture) != 0) lcCandidato = lcAnterior;
                         else llFinBucle = false;
                     }
@@ -633,7 +633,7 @@ namespace brinoria.serie
 
                         lcQuery +=
 
-                            ObtenerQuery_UltimoMovimiento(this, (dynamic)this._oDocLin, lcQueryAltaCompra, lcQueryBajaCompra);
+                            ObtenerQuery_UltimoMovimiento((dynamic)this._oDocLin, lcQueryAltaCompra, lcQueryBajaCompra);
                     }
 
                     lcQuery += ObtenerQueryVenser(eOperacionesVenser.Borrar);

@@ -16,6 +16,18 @@ namespace brinoria.serie
 {
     public class SerieDocCompra : Serie, IComprasExtendidas, ILinVenDetOperable, ILinVenDetOpAdicionales
     {
+        // Written from IComprasExtendidas, as MontajeDocCompra does: a line update needs nothing
+        // from the serials, and their stock is the COMPRAS row itself, so there is nothing to
+        // refresh.
+        public bool _Update(IDocCompraLin toLinea)
+        {
+            return true;
+        }
+
+        public void _Refrescar_Stocks(string cArticulo, string cAlmacen, string cTalla, string cColor)
+        {
+        }
+
         #region Constructores
 
         public SerieDocCompra()
@@ -96,7 +108,7 @@ namespace brinoria.serie
         /// </summary>
         private bool _Eliminar_Series_Compra(IDocCompraLin toLinea, bool tlAbono)
         {
-            EwTools._WriteTrace(EwTools.eMethodStatus.Begin, "");
+            EwTools._WriteTrace(EwTools.eMethodStatus.Inicio, "");
             string lcSql = string.Empty;
             bool tlResult = false;
 
@@ -129,7 +141,7 @@ namespace brinoria.serie
                 }
             }
 
-            EwTools._WriteTrace(EwTools.eMethodStatus.End, "");
+            EwTools._WriteTrace(EwTools.eMethodStatus.Fin, "");
             return tlResult;
         }
 
@@ -406,7 +418,7 @@ namespace brinoria.serie
                 if (tlDisponible != null)
                 {
                     tcMensaje = $"La serie introducida ya existe." + Environment.NewLine
-                                    + "Serie: {0}".fcFormat(tcValor);
+                                    + string.Format("Serie: {0}", tcValor);
                     return false;
                 }
 
@@ -417,7 +429,7 @@ namespace brinoria.serie
                 if (!loSerie._ValidarArticulo(toLinea))
                 {
                     tcMensaje = "La serie introducida no pertenece al artículo de la línea." + Environment.NewLine
-                                    + "Serie: {0}".fcFormat(tcValor);
+                                    + string.Format("Serie: {0}", tcValor);
                     return false;
                 }
                 else if (tlDisponible == true)
@@ -425,14 +437,14 @@ namespace brinoria.serie
                     if (!_TieneIgualProveedor(toLinea as IDocCompraLin, tcValor))
                     {
                         tcMensaje = "La serie introducida no pertenece a este proveedor." + Environment.NewLine
-                                    + "Serie: {0}".fcFormat(tcValor);
+                                    + string.Format("Serie: {0}", tcValor);
                         return false;
                     }
                 }
                 else
                 {
                     tcMensaje = "La serie introducida está dada de baja." + Environment.NewLine
-                                    + "Serie: {0}".fcFormat(tcValor);
+                                    + string.Format("Serie: {0}", tcValor);
                     return false;
                 }
             }

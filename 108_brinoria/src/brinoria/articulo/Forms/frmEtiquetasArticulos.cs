@@ -7,6 +7,7 @@ using brinoria.txtbox.UserControls;
 using brinoria.objetos;
 using brinoria.botones;
 using brinoria.botones.Clases;
+using btImprimir = brinoria.botones.Clases.btImprimir;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -100,7 +101,7 @@ namespace brinoria.articulo.Forms
         #region Variables permitidas para acceder desde los reports
         private Etiqueta _oEtiqueta;
         public System.ComponentModel.BindingList<EtiquetaImprimir> _lisCodigos = new System.ComponentModel.BindingList<EtiquetaImprimir>();
-        public object _Documento;
+        public dynamic _Documento;
         public List<string> _Articulos = new List<string>();
         public List<Int32> _Unidades = new List<Int32>();
         public List<string> _Tallas = new List<string>();
@@ -131,7 +132,7 @@ namespace brinoria.articulo.Forms
             }
             if (_lLotes)
             {
-                dicTipoEtiqueta.Add("Solo " + _oLotesConfig._Definicion.ToLower(), (int)TipoEtiqueta.Lote);
+                dicTipoEtiqueta.Add("Solo " + _oLotesConfig._Definicion.ToLower(), (int)TipoEtiqueta.SoloLotes);
             }
             if (_lPeso && _lLotes)
             {

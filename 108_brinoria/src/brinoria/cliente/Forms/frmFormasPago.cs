@@ -23,7 +23,7 @@ namespace brinoria.cliente.Forms
         {
             InitializeComponent();
             this._Relleno = '0';
-            this._ewMante = new tablasbase.Tablas.FormaDePago();
+            this._ewMante = new FormaDePago();
             ewpanelRecFinan.Visible = !_Torbetro;
             bool MostrarCamposDias = Convert.ToBoolean(EW_GLOBAL._GetVariable("WL_FPAGDIAS"));
             //G/ Resituar los controles
@@ -202,12 +202,12 @@ namespace brinoria.cliente.Forms
             bool control;
             switch (_ewMante._Estado)
             {
-                case ewMante._EstadosMantenimiento._Nuevo:
-                case ewMante._EstadosMantenimiento._Edicion:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
                     control = true;
                     break;
-                case ewMante._EstadosMantenimiento._Consulta:
-                case ewMante._EstadosMantenimiento._Eliminacion:
+                case ewMante._EstadosMantenimiento.MostrandoRegistro:
+                case ewMante._EstadosMantenimiento.SinRegistro:
                 default:
                     control = false;
                     break;
