@@ -65,7 +65,7 @@ namespace brinoria.formul.Clases
 					_oTypesComunicados = Assembly.GetAssembly(typeof(ListadoComunicadoBase))?.GetTypes()
 						.Where(f => typeof(IListadoComunicado).IsAssignableFrom(f) && !f.IsAbstract).ToList();
 
-					foreach (var ao in AddonsController.Instance.AddonsManager.GetAddons().Values)
+					foreach (IModulo ao in AddonsController.Instance.AddonsManager.GetAddons().Values)
 					{
 						if (ao._Assembly != null)
 						{

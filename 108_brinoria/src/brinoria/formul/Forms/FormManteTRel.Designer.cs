@@ -17,7 +17,7 @@ namespace brinoria.formul.Forms
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormManteTRel));
             this.panelCabecera = new System.Windows.Forms.Panel();
-            this.ewLineaCabecera = new brinoria.perfiles.ewLinea();
+            this.ewLineaCabecera = new brinoria.objetos.ewLine();
             this.ewImagenMante = new brinoria.objetos.ewImagen();
             this.ewlabelCabecera = new brinoria.objetos.ewlabel();
             this.btNavegacionewMante = new brinoria.botones.UserControls.btNavegacion();
@@ -230,7 +230,7 @@ namespace brinoria.formul.Forms
         }
 
         private System.Windows.Forms.Panel panelCabecera;
-        private brinoria.perfiles.ewLinea ewLineaCabecera;
+        private brinoria.objetos.ewLine ewLineaCabecera;
         private brinoria.objetos.ewImagen ewImagenMante;
         protected brinoria.objetos.ewlabel ewlabelTablaRelacionada;
         protected brinoria.objetos.ewpanel ewpanelTablaRelacionada;

@@ -131,9 +131,9 @@ namespace brinoria.formul.Forms
                         {
                             ewtxtcodlabel ewcodlab = ((ewtxtcodlabel)c);
 
-                            // Only the horizontal code/description layout is enlarged. The other
+                            // Only the standard layout, code and description side by side, is enlarged. The other
                             // visual types keep their font.
-                            if (ewcodlab._Tipo_Visual == ewtxtcodlabel._nTipoVisual.COD_DESCRIPCION_HORIZONTAL)
+                            if (ewcodlab._Tipo_Visual == ewtxtcodlabel._Tipos_Visuales.Estandar)
                             {
                                 ewcodlab._Font = new Font(ewcodlab._Font.Name, 14);
                                 ewcodlab._Refresh();

@@ -53,7 +53,7 @@ namespace brinoria.formul.Forms
 		/// the currency mode and a new transfer operation. These are all derived here, so this
 		/// setter must run before anything that reads them. The getter returns whatever was stored.
 		/// </summary>
-		public object _Documento
+		public dynamic _Documento
 		{
 			get
 			{

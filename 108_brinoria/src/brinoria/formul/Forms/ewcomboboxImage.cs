@@ -29,7 +29,7 @@ namespace brinoria.formul.Forms {
 
 
                 switch (tipo) {
-                    case brinoria.listados.Clases.Listados.TiposConfiguraciones.Análiticas:
+                    case brinoria.listados.Clases.Listados.TiposConfiguraciones.Buscar:
                         img = global::brinoria.images.Properties.Resources.search_keyword_16;
                         break;
                     case brinoria.listados.Clases.Listados.TiposConfiguraciones.Analizar:

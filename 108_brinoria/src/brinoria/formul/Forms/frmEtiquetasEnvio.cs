@@ -1215,7 +1215,7 @@ namespace brinoria.formul.Forms
                         lnIndiceLineaEnBlanco = this._Etiqueta_Envio._Lineas.Count - 1;
                     }
 
-                    foreach (var item in _btn._Resultados)
+                    foreach (Dictionary<string, object> item in _btn._Resultados)
                     {
                         string lcNumero = String.Empty;
                         string lcLetra = String.Empty;

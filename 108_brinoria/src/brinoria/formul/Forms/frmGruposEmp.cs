@@ -990,7 +990,7 @@ namespace brinoria.formul.Forms
         {
             if (_oFrmProgreso != null)
             {
-                _oFrmProgreso._ewprogressbar.__SetValueProgressBar(_oFrmProgreso._ewprogressbar.Maximum);
+                _oFrmProgreso._ewprogressbar.Value = _oFrmProgreso._ewprogressbar.Maximum;
                 // The full bar stays on screen for 500 ms before the window closes.
                 Thread.Sleep(500);
                 _oFrmProgreso.Close();
@@ -1430,7 +1430,7 @@ namespace brinoria.formul.Forms
 
                 if (contact)
                 {
-                    if ((cmbFrecuencia.SelectedValue == null) || ((ewbase.GrupoEmpresa.FrecuenciaSincro)cmbFrecuencia.SelectedValue == ewbase.GrupoEmpresa.FrecuenciaSincro.SinAsignar))
+                    if ((cmbFrecuencia.SelectedValue == null) || ((ewbase.GrupoEmpresa.FrecuenciaSincro)cmbFrecuencia.SelectedValue == ewbase.GrupoEmpresa.FrecuenciaSincro.NoSincronizar))
                     {
                         // Index 3 is assumed to be the UnaHora entry. The bound property is also
                         // set directly so the two agree even if the combo order changes.
@@ -1456,7 +1456,7 @@ namespace brinoria.formul.Forms
                     row.Cells["contact"].Value = true;
                     ewgridEmpContacts.Invalidate();
 
-                    if ((cmbFrecuencia.SelectedValue == null) || ((ewbase.GrupoEmpresa.FrecuenciaSincro)cmbFrecuencia.SelectedValue == ewbase.GrupoEmpresa.FrecuenciaSincro.SinAsignar))
+                    if ((cmbFrecuencia.SelectedValue == null) || ((ewbase.GrupoEmpresa.FrecuenciaSincro)cmbFrecuencia.SelectedValue == ewbase.GrupoEmpresa.FrecuenciaSincro.NoSincronizar))
                     {
                         cmbFrecuencia.SelectedIndex = 3;
                         this._GrupoEmpresa._FrecuenciaContactos = ewbase.GrupoEmpresa.FrecuenciaSincro.UnaHora;
@@ -1465,7 +1465,7 @@ namespace brinoria.formul.Forms
 
                 if (dashboard)
                 {
-                    if ((cmbFrecDashboard.SelectedValue == null) || ((ewbase.GrupoEmpresa.FrecuenciaSincroDashBoard)cmbFrecDashboard.SelectedValue == ewbase.GrupoEmpresa.FrecuenciaSincroDashBoard.SinAsignar))
+                    if ((cmbFrecDashboard.SelectedValue == null) || ((ewbase.GrupoEmpresa.FrecuenciaSincroDashBoard)cmbFrecDashboard.SelectedValue == ewbase.GrupoEmpresa.FrecuenciaSincroDashBoard.NoSincronizar))
                     {
                         // Index 4 is assumed to be VeintecuatroHoras, the default chosen when the
                         // dashboard is first ticked.

@@ -53,7 +53,7 @@ namespace brinoria.formul.Forms
                                     ppzPedir.Add(lcNumDoc);
                                     ppzPedir.Add(lcTipoDoc);
 
-                                    oListados13._Navegar(brinoria.listados.Clases.Listados.Pantalla.frmDocAlbVenD_Class, ppzPedir, null);
+                                    oListados13._Navegar(brinoria.listados.Clases.Listados.Pantalla.AlbaVen, ppzPedir, null);
                                 }
                             }
                             return;

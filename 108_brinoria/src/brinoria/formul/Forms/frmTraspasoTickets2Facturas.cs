@@ -428,7 +428,7 @@ namespace brinoria.formul.Forms
                     && !string.IsNullOrWhiteSpace(lctmplnea))
                     {
                         List<string> lst = new List<string> { EW_GLOBAL._Empresa._Codigo, lctmplnea, lcnumero };
-                        ldListado._Navegar(Listados.Pantalla.DocVentaTPV, lst);
+                        ldListado._Navegar(Listados.Pantalla.Ticket, lst);
                     }
                     break;
                 case "tsmVerAlbaran":
@@ -446,7 +446,7 @@ namespace brinoria.formul.Forms
                             lcnumero = "";
                         }
                         List<string> lst = new List<string> { EW_GLOBAL._Empresa._Codigo, lctmplnea, lcnumero };
-                        ldListado._Navegar(Listados.Pantalla.DocVentaALB, lst);
+                        ldListado._Navegar(Listados.Pantalla.AlbaVen, lst);
                     }
                     else
                     {
@@ -471,7 +471,7 @@ namespace brinoria.formul.Forms
                             lcnumero = Convert.ToString(ewgridResultados.CurrentRow.Cells["FACTURA"].Value).Trim().Substring(0, 2);
                         }
                         List<string> lst = new List<string> { EW_GLOBAL._Empresa._Codigo, lctmplnea, lcnumero };
-                        ldListado._Navegar(Listados.Pantalla.DocVentaFRA, lst);
+                        ldListado._Navegar(Listados.Pantalla.Factuven, lst);
                     }
                     else
                     {

@@ -381,7 +381,7 @@ namespace brinoria.formul.UserControls
             _Agrupacion._Numero = lcValue;
 
             // The receipt print is called with no extra parameters.
-            object Params = null;
+            System.Collections.Generic.List<brinoria.contabilidad.AgrupacionPrevisiones.PrevisionGenerar> Params = null;
             _Agrupacion._PrintRecibos(Params);
             // The grouping is abandoned after printing so the document object is released whether
             // or not anything was printed.

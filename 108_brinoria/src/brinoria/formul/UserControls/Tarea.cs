@@ -288,7 +288,7 @@ namespace brinoria.formul.UserControls
                             return true;
                         }
                         //Comprobamos si la última fecha se encuentra en la semana de hoy.
-                        else if (toDateTime.DateInsideOneWeek(laUltimaFecha.Value) == false)
+                        else if (DateTimeExtensions.DateInsideOneWeek(toDateTime, laUltimaFecha.Value) == false)
                         {
                             // When the last run falls outside the week of toDateTime, the next
                             // allowed date is the Monday of the last run's week plus the interval

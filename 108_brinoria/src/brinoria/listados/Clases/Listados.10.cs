@@ -562,7 +562,7 @@ namespace brinoria.listados.Clases
                     // repeats, the first value is kept.
                     if (filtro.Value is FilterReport)
                     {
-                        if (((FilterReport)filtro.Value)._TypeFilter == FilterReportBase.TypeFilter.Range)
+                        if (((FilterReport)filtro.Value)._TypeFilter == FilterReportBase.TypeFilter.Normal)
                         {
                             if (!diccionarioFiltrosNormales.ContainsKey(filtro.Key))
                                 diccionarioFiltrosNormales.Add(filtro.Key, filtro.Value);
@@ -615,7 +615,7 @@ namespace brinoria.listados.Clases
             if (_SelectedConfig != null)
             {
                 btImprimir1._Configuracion = new Configuracion(_SelectedConfig);
-                btImprimir1._TipoReport = Report.TipoReport.ListadoParametrizable;
+                btImprimir1._TipoReport = Report.TipoReport.InformePersonalizado;
             }
             btImprimir1._UtilizarSageReportsExportacionExcel = false;
         }

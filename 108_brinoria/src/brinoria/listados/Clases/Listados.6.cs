@@ -762,7 +762,7 @@ namespace brinoria.listados.Clases
         /// Adds or replaces the report label for tcKey, so a later call with the same key
         /// overwrites the earlier one.
         /// </summary>
-        protected void _AddFilterReport(string tcKey, string tcValue, FilterReport.TypeFilter tcType = FilterReport.TypeFilter.Label)
+        protected void _AddFilterReport(string tcKey, string tcValue, FilterReport.TypeFilter tcType = FilterReport.TypeFilter.Especial)
         {
             FilterReport _Filter = new FilterReport();
             _Filter._TypeFilter = tcType;

@@ -441,8 +441,8 @@ namespace brinoria.listados.Clases
                 this._FiltrosReport.Remove("wc_DivisaSimbolo");
             // Code and symbol are only filled when a specific currency other than the company one
             // is chosen; otherwise they stay empty.
-            this._FiltrosReport.Add("wc_DivisaCodigo", new FilterReport("wc_DivisaCodigo", (_DivisaConfig._DivisaEspecifica && _DivisaConfig._DivisaCodigo != lcWC_Moneda) ? _DivisaConfig._DivisaCodigo : string.Empty, FilterReportBase.TypeFilter.FilterFilter));
-            this._FiltrosReport.Add("wc_DivisaSimbolo", new FilterReport("wc_DivisaSimbolo", (_DivisaConfig._DivisaEspecifica && _DivisaConfig._DivisaCodigo != lcWC_Moneda) ? Divisa._ObtenerSimboloDivisa(_DivisaConfig._DivisaCodigo) : string.Empty, FilterReportBase.TypeFilter.FilterFilter));
+            this._FiltrosReport.Add("wc_DivisaCodigo", new FilterReport("wc_DivisaCodigo", (_DivisaConfig._DivisaEspecifica && _DivisaConfig._DivisaCodigo != lcWC_Moneda) ? _DivisaConfig._DivisaCodigo : string.Empty, FilterReportBase.TypeFilter.Especial));
+            this._FiltrosReport.Add("wc_DivisaSimbolo", new FilterReport("wc_DivisaSimbolo", (_DivisaConfig._DivisaEspecifica && _DivisaConfig._DivisaCodigo != lcWC_Moneda) ? Divisa._ObtenerSimboloDivisa(_DivisaConfig._DivisaCodigo) : string.Empty, FilterReportBase.TypeFilter.Especial));
         }
 
         /// <summary>

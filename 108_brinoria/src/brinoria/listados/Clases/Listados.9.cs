@@ -189,7 +189,7 @@ namespace brinoria.listados.Clases
                                 string lcMascara = loColDefinition._GetMascara();
                                 // A numeric column whose mask is the zero mask still gets its mask
                                 // property, even when _GetMascara returns an empty string.
-                                if (string.IsNullOrEmpty(lcMascara) == false || loColDefinition._IsNumeric == true && loColDefinition._Mascara == EW_GLOBAL.Mascaras._Cero)
+                                if (string.IsNullOrEmpty(lcMascara) == false || loColDefinition._IsNumeric == true && loColDefinition._Mascara == Ewformul.Clases.ColumnDefinition.TipoMascara.Ninguna)
                                 {
                                     loCol.ExtendedProperties.Add("Mascara", lcMascara);
                                 }
@@ -206,7 +206,7 @@ namespace brinoria.listados.Clases
                         }
                     }
 
-                    List<Ewformul.Clases.ColumnDefinition> ltColsCalculated = _AddedColumns.Where(loCol => (EW_GLOBAL.AccionesListados)loCol._Accion != EW_GLOBAL.AccionesListados._None).ToList();
+                    List<Ewformul.Clases.ColumnDefinition> ltColsCalculated = _AddedColumns.Where(loCol => (Ewformul.Clases.ColumnDefinition.Accion)loCol._Accion != Ewformul.Clases.ColumnDefinition.Accion.Ninguna).ToList();
                     if (ltColsCalculated.Count > 0)
                     {
                         _AplicarAcciones(ltColsCalculated, ref ldCombined);
@@ -377,12 +377,12 @@ namespace brinoria.listados.Clases
 
             // Columns are grouped by calculation operation so each operation is applied once over
             // all of its columns.
-            var loGrouped = from loColAgru in loList.Where(loColAgru => (EW_GLOBAL.AccionesListados)loColAgru._Accion != EW_GLOBAL.AccionesListados._None)
+            var loGrouped = from loColAgru in loList.Where(loColAgru => (Ewformul.Clases.ColumnDefinition.Accion)loColAgru._Accion != Ewformul.Clases.ColumnDefinition.Accion.Ninguna)
                             group loColAgru by loColAgru._OperacionCalculo
                                 into loGroup
                                 select new { Accion = loGroup.Key, Cols = loGroup };
 
-            var lcListcol = from loColAgru in loList.Where(loColAgru => (EW_GLOBAL.AccionesListados)loColAgru._Accion != EW_GLOBAL.AccionesListados._None) select loColAgru._Codigo;
+            var lcListcol = from loColAgru in loList.Where(loColAgru => (Ewformul.Clases.ColumnDefinition.Accion)loColAgru._Accion != Ewformul.Clases.ColumnDefinition.Accion.Ninguna) select loColAgru._Codigo;
 
             if (toCombined.Columns.Contains("bold"))
             {
@@ -472,7 +472,7 @@ namespace brinoria.listados.Clases
         public string _GetToolTipTextAcciones(string tcColumnName)
         {
             string lcToolTip = "";
-            Ewformul.Clases.ColumnDefinition _loColAdd = _AddedColumns.Where(loColAdded => loColAdded._Codigo == tcColumnName && (EW_GLOBAL.AccionesListados)loColAdded._Accion != EW_GLOBAL.AccionesListados._None).FirstOrDefault();           
+            Ewformul.Clases.ColumnDefinition _loColAdd = _AddedColumns.Where(loColAdded => loColAdded._Codigo == tcColumnName && (Ewformul.Clases.ColumnDefinition.Accion)loColAdded._Accion != Ewformul.Clases.ColumnDefinition.Accion.Ninguna).FirstOrDefault();           
 
             if (_loColAdd != null)
             {

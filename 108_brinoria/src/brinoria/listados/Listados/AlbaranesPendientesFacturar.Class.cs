@@ -372,7 +372,7 @@ namespace brinoria.listados.Listados
 
             // The report receives the SII state as a "True"/"False" text filter so the design can
             // show or hide the days column.
-            this._AddFilterReport("lSii", (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_sii")) && Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_siiavisosventas"))).ToString(), FilterReportBase.TypeFilter.Opcional);
+            this._AddFilterReport("lSii", (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_sii")) && Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_siiavisosventas"))).ToString(), FilterReportBase.TypeFilter.Especial);
             base._SetColumnCaptions(ldsColumnCaptions);
         }
 

@@ -215,10 +215,10 @@ namespace brinoria.listados.Listados {
 
             // Exports keep every column. Only the printed report is limited to
             // MAXCAMPOSADICIONALES additional fields.
-            if (lnAccionRealizar != Convert.ToInt16(Report.ReportAction._Exportar)
-                && lnAccionRealizar != Convert.ToInt16(Report.ReportAction._Exportar2)
-                && lnAccionRealizar != Convert.ToInt16(Report.ReportAction._ExportarAGoogleSheets)
-                && lnAccionRealizar != Convert.ToInt16(Report.ReportAction._Excel)
+            if (lnAccionRealizar != Convert.ToInt16(Report.ReportAction.xlsx)
+                && lnAccionRealizar != Convert.ToInt16(Report.ReportAction.xls)
+                && lnAccionRealizar != Convert.ToInt16(Report.ReportAction.delimited)
+                && lnAccionRealizar != Convert.ToInt16(Report.ReportAction.xml)
                 ) {
                 // Selects additional-field columns named a001..a999 that are visible and not
                 // marked as personalised.
@@ -325,11 +325,11 @@ namespace brinoria.listados.Listados {
             };
             // The five title filters are declared empty first, so the report always finds them,
             // even when fewer additional fields exist.
-            _AddFilterReport("TituloCampoAdi_a001", "", FilterReportBase.TypeFilter._txt_0);
-            _AddFilterReport("TituloCampoAdi_a002", "", FilterReportBase.TypeFilter._txt_0);
-            _AddFilterReport("TituloCampoAdi_a003", "", FilterReportBase.TypeFilter._txt_0);
-            _AddFilterReport("TituloCampoAdi_a004", "", FilterReportBase.TypeFilter._txt_0);
-            _AddFilterReport("TituloCampoAdi_a005", "", FilterReportBase.TypeFilter._txt_0);
+            _AddFilterReport("TituloCampoAdi_a001", "", FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("TituloCampoAdi_a002", "", FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("TituloCampoAdi_a003", "", FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("TituloCampoAdi_a004", "", FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("TituloCampoAdi_a005", "", FilterReportBase.TypeFilter.Especial);
 
 
             foreach (brinoria.listados.Clases.CamposAdicionalesParaListados.FiltroCampoAdicional loFiltro in _oCamposAdicionales.GetFiltros()) {
@@ -338,7 +338,7 @@ namespace brinoria.listados.Listados {
                 // Dictionary.Add throws if an additional-field code collides with a caption key
                 // that is already present.
                 ldcColumnsCaptions.Add(lsCodigoCampo, lsDescripcionCampo);
-                _AddFilterReport("TituloCampoAdi_" + lsCodigoCampo, lsDescripcionCampo, FilterReportBase.TypeFilter._txt_0);
+                _AddFilterReport("TituloCampoAdi_" + lsCodigoCampo, lsDescripcionCampo, FilterReportBase.TypeFilter.Especial);
             }
 
             base._SetColumnCaptions(ldcColumnsCaptions);

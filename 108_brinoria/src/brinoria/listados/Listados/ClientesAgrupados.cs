@@ -204,19 +204,19 @@ namespace brinoria.listados.Listados {
             switch (_Opcion_Entero("nRutaVendedorAgenc", 0)) {
                 case 0:
                     ldcColumnsCaptions.Add("titulo", "Ruta");
-                    _AddFilterReport("Agrupacion", "Ruta", FilterReportBase.TypeFilter._txt_0);
+                    _AddFilterReport("Agrupacion", "Ruta", FilterReportBase.TypeFilter.Especial);
                     break;
                 case 1:
                     ldcColumnsCaptions.Add("titulo", "Vendedor");
-                    _AddFilterReport("Agrupacion", "Vendedor", FilterReportBase.TypeFilter._txt_0);
+                    _AddFilterReport("Agrupacion", "Vendedor", FilterReportBase.TypeFilter.Especial);
                     break;
                 case 2:
                     ldcColumnsCaptions.Add("titulo", "Agencia");
-                    _AddFilterReport("Agrupacion", "Agencia", FilterReportBase.TypeFilter._txt_0);
+                    _AddFilterReport("Agrupacion", "Agencia", FilterReportBase.TypeFilter.Especial);
                     break;
                 case 3:
                     ldcColumnsCaptions.Add("titulo", "Actividad");
-                    _AddFilterReport("Agrupacion", "Actividad", FilterReportBase.TypeFilter._txt_0);
+                    _AddFilterReport("Agrupacion", "Actividad", FilterReportBase.TypeFilter.Especial);
                     break;
             }
 

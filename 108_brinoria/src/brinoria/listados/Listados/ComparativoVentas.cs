@@ -278,19 +278,19 @@ namespace brinoria.listados.Listados
                     __dictionary.Add("tpc2", "%");
 
                     /*Ejercicio Actual P1*/
-                    _AddFilterReport("t_actual1", lcDesdeP1, reports.FilterReportBase.TypeFilter.Label);
+                    _AddFilterReport("t_actual1", lcDesdeP1, reports.FilterReportBase.TypeFilter.Especial);
                     /*Ejercicio Actual P1*/
-                    _AddFilterReport("t_actual2", lcDesdeP2, reports.FilterReportBase.TypeFilter.Label);
+                    _AddFilterReport("t_actual2", lcDesdeP2, reports.FilterReportBase.TypeFilter.Especial);
                     /*Tpc 1*/
-                    _AddFilterReport("t_tpc1", "%", reports.FilterReportBase.TypeFilter.Label);
+                    _AddFilterReport("t_tpc1", "%", reports.FilterReportBase.TypeFilter.Especial);
 
 
                     /*Ejercicio Anterior P1*/
-                    _AddFilterReport("t_anterior1", lcHastaP1, reports.FilterReportBase.TypeFilter.Label);
+                    _AddFilterReport("t_anterior1", lcHastaP1, reports.FilterReportBase.TypeFilter.Especial);
                     /*Ejercicio Anterior P1*/
-                    _AddFilterReport("t_anterior2", lcHastaP2, reports.FilterReportBase.TypeFilter.Label);
+                    _AddFilterReport("t_anterior2", lcHastaP2, reports.FilterReportBase.TypeFilter.Especial);
                     /*Tpc 2*/
-                    _AddFilterReport("t_tpc2", "%", reports.FilterReportBase.TypeFilter.Label);
+                    _AddFilterReport("t_tpc2", "%", reports.FilterReportBase.TypeFilter.Especial);
                     break;
                 case 3:
                     /*Ejercicio Actual P1*/
@@ -317,27 +317,27 @@ namespace brinoria.listados.Listados
 
 
                     /*Ejercicio Actual P1*/
-                    _AddFilterReport("t_actual1", lcDesdeP1, reports.FilterReportBase.TypeFilter.Label);
+                    _AddFilterReport("t_actual1", lcDesdeP1, reports.FilterReportBase.TypeFilter.Especial);
                     /*Ejercicio Actual P1*/
-                    _AddFilterReport("t_actual2", lcDesdeP2, reports.FilterReportBase.TypeFilter.Label);
+                    _AddFilterReport("t_actual2", lcDesdeP2, reports.FilterReportBase.TypeFilter.Especial);
                     /*Tpc 1*/
-                    _AddFilterReport("t_tpc1", "%", reports.FilterReportBase.TypeFilter.Label);
+                    _AddFilterReport("t_tpc1", "%", reports.FilterReportBase.TypeFilter.Especial);
 
                     /*Tercer Ejer*/
-                    _AddFilterReport("t_actual3", lcDesdeP3, reports.FilterReportBase.TypeFilter.Label);
-                    _AddFilterReport("t_tpc3", "%", reports.FilterReportBase.TypeFilter.Label);
+                    _AddFilterReport("t_actual3", lcDesdeP3, reports.FilterReportBase.TypeFilter.Especial);
+                    _AddFilterReport("t_tpc3", "%", reports.FilterReportBase.TypeFilter.Especial);
 
 
                     /*Ejercicio Anterior P1*/
-                    _AddFilterReport("t_anterior1", lcHastaP1, reports.FilterReportBase.TypeFilter.Label);
+                    _AddFilterReport("t_anterior1", lcHastaP1, reports.FilterReportBase.TypeFilter.Especial);
                     /*Ejercicio Anterior P1*/
-                    _AddFilterReport("t_anterior2", lcHastaP2, reports.FilterReportBase.TypeFilter.Label);
+                    _AddFilterReport("t_anterior2", lcHastaP2, reports.FilterReportBase.TypeFilter.Especial);
                     /*Tpc 2*/
-                    _AddFilterReport("t_tpc2", "%", reports.FilterReportBase.TypeFilter.Label);
+                    _AddFilterReport("t_tpc2", "%", reports.FilterReportBase.TypeFilter.Especial);
 
                     /*Tercer Ejer*/
-                    _AddFilterReport("t_anterior3", lcHastaP3, reports.FilterReportBase.TypeFilter.Label);
-                    _AddFilterReport("t_tpc4", "%", reports.FilterReportBase.TypeFilter.Label);
+                    _AddFilterReport("t_anterior3", lcHastaP3, reports.FilterReportBase.TypeFilter.Especial);
+                    _AddFilterReport("t_tpc4", "%", reports.FilterReportBase.TypeFilter.Especial);
                     break;
                 default:
                     /*Ejercicio Actual P1*/
@@ -348,11 +348,11 @@ namespace brinoria.listados.Listados
                     __dictionary.Add("tpc1", "%");
 
                     /*Ejercicio Actual P1*/
-                    _AddFilterReport("t_actual1", lcDesdeP1, reports.FilterReportBase.TypeFilter.Label);
+                    _AddFilterReport("t_actual1", lcDesdeP1, reports.FilterReportBase.TypeFilter.Especial);
                     /*Ejercicio Anterior P1*/
-                    _AddFilterReport("t_anterior1", lcHastaP1, reports.FilterReportBase.TypeFilter.Label);
+                    _AddFilterReport("t_anterior1", lcHastaP1, reports.FilterReportBase.TypeFilter.Especial);
                     /*Tpc 1*/
-                    _AddFilterReport("t_tpc1", "%", reports.FilterReportBase.TypeFilter.Label);
+                    _AddFilterReport("t_tpc1", "%", reports.FilterReportBase.TypeFilter.Especial);
 
                     break;
             }
@@ -1308,15 +1308,15 @@ namespace brinoria.listados.Listados
         /// </summary>
         private void _AddFilter()
         {
-            _AddFilterReport("t_actual1", "", reports.FilterReportBase.TypeFilter.Label);
-            _AddFilterReport("t_anterior1", "", reports.FilterReportBase.TypeFilter.Label);
-            _AddFilterReport("t_tpc1", "", reports.FilterReportBase.TypeFilter.Label);
-            _AddFilterReport("t_actual2", "", reports.FilterReportBase.TypeFilter.Label);
-            _AddFilterReport("t_anterior2", "", reports.FilterReportBase.TypeFilter.Label);
-            _AddFilterReport("t_tpc2", "", reports.FilterReportBase.TypeFilter.Label);
-            _AddFilterReport("t_actual3", "", reports.FilterReportBase.TypeFilter.Label);
-            _AddFilterReport("t_anterior3", "", reports.FilterReportBase.TypeFilter.Label);
-            _AddFilterReport("t_tpc3", "", reports.FilterReportBase.TypeFilter.Label);
+            _AddFilterReport("t_actual1", "", reports.FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("t_anterior1", "", reports.FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("t_tpc1", "", reports.FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("t_actual2", "", reports.FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("t_anterior2", "", reports.FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("t_tpc2", "", reports.FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("t_actual3", "", reports.FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("t_anterior3", "", reports.FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("t_tpc3", "", reports.FilterReportBase.TypeFilter.Especial);
         }
 
         /*

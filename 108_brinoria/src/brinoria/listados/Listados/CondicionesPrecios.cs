@@ -733,7 +733,7 @@ namespace brinoria.listados.Listados
                     progres = Convert.ToInt32(numArticulos * totalProgres);
                     this._lisObservadores.ForEach(loEle =>
                     {
-                        loEle.OnNext(new ProgresoProceso(this, "", progres));
+                        loEle.OnNext(new ProgresoProceso(this, "", progres, ""));
                     });
 
                     #region Insertar el cliente a saco
@@ -775,7 +775,7 @@ namespace brinoria.listados.Listados
                         progres = Convert.ToInt32(numArticulos * totalProgres);
                         this._lisObservadores.ForEach(loEle =>
                         {
-                            loEle.OnNext(new ProgresoProceso(this, "", progres));
+                            loEle.OnNext(new ProgresoProceso(this, "", progres, ""));
                         });
 
                         if (soloArticulosVendidosAlCliente)
@@ -937,7 +937,7 @@ namespace brinoria.listados.Listados
 
                 this._lisObservadores.ForEach(loEle =>
                 {
-                    loEle.OnNext(new ProgresoProceso(this, "", 100));
+                    loEle.OnNext(new ProgresoProceso(this, "", 100, ""));
                 });
 
                 this._lisObservadores.ForEach(loEle =>
@@ -1328,7 +1328,7 @@ namespace brinoria.listados.Listados
                 progres = Convert.ToInt32(numArticulos * totalProgres);
                 this._lisObservadores.ForEach(loEle =>
                 {
-                    loEle.OnNext(new ProgresoProceso(this, "", progres));
+                    loEle.OnNext(new ProgresoProceso(this, "", progres, ""));
                 });
 
                 string clienteCode = Convert.ToString(ldtRowCli["cliente"]);
@@ -1378,7 +1378,7 @@ namespace brinoria.listados.Listados
                         progres = Convert.ToInt32(numArticulos * totalProgres);
                         this._lisObservadores.ForEach(loEle =>
                         {
-                            loEle.OnNext(new ProgresoProceso(this, "", progres));
+                            loEle.OnNext(new ProgresoProceso(this, "", progres, ""));
                         });
 
                         string articulo = Convert.ToString(ldtRowArto["articulo"]);
@@ -1528,7 +1528,7 @@ namespace brinoria.listados.Listados
 
             this._lisObservadores.ForEach(loEle =>
             {
-                loEle.OnNext(new ProgresoProceso(this, "", 100));
+                loEle.OnNext(new ProgresoProceso(this, "", 100, ""));
             });
 
             this._lisObservadores.ForEach(loEle =>

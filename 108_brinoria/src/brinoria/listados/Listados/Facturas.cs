@@ -465,7 +465,7 @@ namespace brinoria.listados.Listados
                     ldTranslate[loItem.Key] = loItem.Value;
             tldTranslate = ldTranslate;
 
-            this._AddFilterReport("lSii", (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_sii")) && Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_siiavisosventas"))).ToString(), FilterReportBase.TypeFilter.HIDDEN);
+            this._AddFilterReport("lSii", (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_sii")) && Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_siiavisosventas"))).ToString(), FilterReportBase.TypeFilter.Especial);
 
             base._SetColumnCaptions(tldTranslate);
         }

@@ -206,7 +206,7 @@ namespace brinoria.listados.Listados
                                                            { "recargotpc", "% Recargo" }, { "importerecargo", "Recargo" }, { "divisa_importerecargo", "Recargo " + this._DivisaConfig.ObtenerSimboloDivisa() }, 
                                                            { "retenciontpc", "% Retención" }, { "importeretencion", "Retención" }, { "divisa_importeretencion", "Retención " + this._DivisaConfig.ObtenerSimboloDivisa() }, 
                                                            { "intracomunitaria", "@Comunitario/ISP" }, { "sii_dias", "Días" } };
-            this._AddFilterReport("lSii", (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_sii")) && Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_siiavisoscompras"))).ToString(), FilterReportBase.TypeFilter.Logico);
+            this._AddFilterReport("lSii", (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_sii")) && Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_siiavisoscompras"))).ToString(), FilterReportBase.TypeFilter.Especial);
 
             base._SetColumnCaptions(tldTranslate);
         }

@@ -178,40 +178,40 @@ namespace brinoria.listados.Listados
             switch (_TipoDocumento)
             {
                 case eTipoDocumento.AlbaranVenta:
-                    _AddFilterReport("Tipo", "Albaranes de venta", FilterReportBase.TypeFilter.Range);
+                    _AddFilterReport("Tipo", "Albaranes de venta", FilterReportBase.TypeFilter.Normal);
                     break;
                 case eTipoDocumento.Ticket:
-                    _AddFilterReport("Tipo", "Tickets de venta", FilterReportBase.TypeFilter.Range);
+                    _AddFilterReport("Tipo", "Tickets de venta", FilterReportBase.TypeFilter.Normal);
                     break;
                 case eTipoDocumento.PedidoVenta:
-                    _AddFilterReport("Tipo", "Pedidos de venta", FilterReportBase.TypeFilter.Range);
+                    _AddFilterReport("Tipo", "Pedidos de venta", FilterReportBase.TypeFilter.Normal);
                     break;
                 case eTipoDocumento.PresupuestoVenta:
-                    _AddFilterReport("Tipo", "Presupuestos de venta", FilterReportBase.TypeFilter.Range);
+                    _AddFilterReport("Tipo", "Presupuestos de venta", FilterReportBase.TypeFilter.Normal);
                     break;
                 case eTipoDocumento.DepositoVenta:                    
-                    _AddFilterReport("Tipo", "Depósitos de venta", FilterReportBase.TypeFilter.Range);
+                    _AddFilterReport("Tipo", "Depósitos de venta", FilterReportBase.TypeFilter.Normal);
                     break;
                 case eTipoDocumento.FacturaVenta:
-                    _AddFilterReport("Tipo", "Facturas de venta", FilterReportBase.TypeFilter.Range);
+                    _AddFilterReport("Tipo", "Facturas de venta", FilterReportBase.TypeFilter.Normal);
                     break;
                 case eTipoDocumento.AlbaranCompra:
-                    _AddFilterReport("Tipo", "Albaranes de compra", FilterReportBase.TypeFilter.Range);
+                    _AddFilterReport("Tipo", "Albaranes de compra", FilterReportBase.TypeFilter.Normal);
                     break;
                 case eTipoDocumento.FacturaCompra:
-                    _AddFilterReport("Tipo", "Facturas de compra", FilterReportBase.TypeFilter.Range);                    
+                    _AddFilterReport("Tipo", "Facturas de compra", FilterReportBase.TypeFilter.Normal);                    
                     break;
                 case eTipoDocumento.PedidoCompra:
-                    _AddFilterReport("Tipo", "Pedidos de compra", FilterReportBase.TypeFilter.Range);
+                    _AddFilterReport("Tipo", "Pedidos de compra", FilterReportBase.TypeFilter.Normal);
                     break;
                 case eTipoDocumento.PropuestaCompra:
-                    _AddFilterReport("Tipo", "Propuestas de compra", FilterReportBase.TypeFilter.Range);
+                    _AddFilterReport("Tipo", "Propuestas de compra", FilterReportBase.TypeFilter.Normal);
                     break;
                 case eTipoDocumento.DepositoCompra:                    
-                    _AddFilterReport("Tipo", "Depósitos de compra", FilterReportBase.TypeFilter.Range);
+                    _AddFilterReport("Tipo", "Depósitos de compra", FilterReportBase.TypeFilter.Normal);
                     break;
                 default:
-                    _AddFilterReport("Tipo", "Albaranes de venta", FilterReportBase.TypeFilter.Range);
+                    _AddFilterReport("Tipo", "Albaranes de venta", FilterReportBase.TypeFilter.Normal);
                     break;
             }            
         }

@@ -117,8 +117,8 @@ namespace brinoria.listados.Listados
             if (toControlsFiltros.ContainsKey("txtProveedDesdeHasta") && toControlsFiltros["txtProveedDesdeHasta"] is brinoria.txtbox.UserControls.txtProveedDesdeHasta)
             {
                 var loProveedDesdeHasta = toControlsFiltros["txtProveedDesdeHasta"] as brinoria.txtbox.UserControls.txtProveedDesdeHasta;
-                loProveedDesdeHasta._oFiltroDesde._MostrarCuentasNivel3Proveedor = true;
-                loProveedDesdeHasta._oFiltroHasta._MostrarCuentasNivel3Proveedor = true;
+                ((brinoria.txtbox.UserControls.txtProveed)loProveedDesdeHasta._oFiltroDesde)._MostrarCuentasNivel3Proveedor = true;
+                ((brinoria.txtbox.UserControls.txtProveed)loProveedDesdeHasta._oFiltroHasta)._MostrarCuentasNivel3Proveedor = true;
             }
             // Kept after the base defaults so the same filter and option controls stay reachable
             // from this listing.

@@ -676,7 +676,7 @@ namespace brinoria.listados.Listados {
         private void getEjerPredet() {
 
             DataTable ldtComunesEjeCurso = new DataTable();
-            DB.SQLExec("select [any] as ejerpred from " + DB.SQLDatabase(EW_GLOBAL.ObtenerDataBaseEW(EW_GLOBAL.TipoDataBase.COMUNES), "ejercici") +
+            DB.SQLExec("select [any] as ejerpred from " + DB.SQLDatabase("comunes", "ejercici") +
                        " where predet=" + DB.SQLTrue(), ref ldtComunesEjeCurso);
 
             if (ldtComunesEjeCurso.Rows.Count > 0) {
@@ -1389,12 +1389,12 @@ namespace brinoria.listados.Listados {
                 lcAliasCambiosPvp_Deta = "da" + lnContPvpTarifa.ToString().Trim();
 
                 //Asigno las tablas de las tarifas (tarifa normal y color) y si existe cambio pendiente también los aplico 
-                lcTablaPvpJoin += " left join " + DB.SQLDatabase(EW_GLOBAL.ObtenerDataBaseEW(EW_GLOBAL.TipoDataBase.GESTION), "pvp") +
+                lcTablaPvpJoin += " left join " + DB.SQLDatabase("gestion", "pvp") +
                                   " " + lcAliasTablaTarifaGest + " on " + lcAliasTablaTarifaGest + ".articulo=a.codigo and " + lcAliasTablaTarifaGest + ".tarifa=" + DB.SQLString(lcColNameTarifaGest) + " ";
                 if (lbAlgunaTarPenModif) {
-                    lcTablaPvpJoin += " left join " + DB.SQLDatabase(EW_GLOBAL.ObtenerDataBaseEW(EW_GLOBAL.TipoDataBase.COMUNES), "c_act_pvp") +
+                    lcTablaPvpJoin += " left join " + DB.SQLDatabase("comunes", "c_act_pvp") +
                                     " " + lcAliasCambiosPvp_Cabe + " on " + lcAliasCambiosPvp_Cabe + ".tarifa=" + DB.SQLString(lcColNameTarifaGest) + " ";
-                    lcTablaPvpJoin += "left join " + DB.SQLDatabase(EW_GLOBAL.ObtenerDataBaseEW(EW_GLOBAL.TipoDataBase.COMUNES), "d_act_pvp") +
+                    lcTablaPvpJoin += "left join " + DB.SQLDatabase("comunes", "d_act_pvp") +
                                     " " + lcAliasCambiosPvp_Deta + " on " + lcAliasCambiosPvp_Deta + ".codigo=" + lcAliasCambiosPvp_Cabe + ".codigo " +
                                         " and " + lcAliasCambiosPvp_Deta + ".articulo=a.codigo ";
                 }
@@ -1418,16 +1418,16 @@ namespace brinoria.listados.Listados {
                                   DB.SQLFalse() + " as pvp_" + lnContPvpTarifa.ToString().Trim().PadLeft(2, '0') + "_modifensesion";
                 if ( _lColor ) {
                     // Artículos con color
-                    lcTablaPvpJoin_Color += " left join " + DB.SQLDatabase(EW_GLOBAL.ObtenerDataBaseEW(EW_GLOBAL.TipoDataBase.GESTION), "pvpcol");
+                    lcTablaPvpJoin_Color += " left join " + DB.SQLDatabase("gestion", "pvpcol");
                     // The colour join reuses the same alias pN as the plain price join, because
                     // each query only uses one of the two join strings.
                     lcTablaPvpJoin_Color += " " + lcAliasTablaTarifaGest + " on " + lcAliasTablaTarifaGest + ".articulo=a.codigo ";
                     lcTablaPvpJoin_Color += " and " + lcAliasTablaTarifaGest + ".tarifa = " + DB.SQLString(lcColNameTarifaGest) + " ";
                     lcTablaPvpJoin_Color += " and " + lcAliasTablaTarifaGest + ".talla=t.talla and " + lcAliasTablaTarifaGest + ".color=c.color ";
                     if (lbAlgunaTarPenModif) {
-                        lcTablaPvpJoin_Color += " left join " + DB.SQLDatabase(EW_GLOBAL.ObtenerDataBaseEW(EW_GLOBAL.TipoDataBase.COMUNES), "c_act_pvp");
+                        lcTablaPvpJoin_Color += " left join " + DB.SQLDatabase("comunes", "c_act_pvp");
                         lcTablaPvpJoin_Color += " " + lcAliasCambiosPvp_Cabe + " on " + lcAliasCambiosPvp_Cabe + ".tarifa=" + DB.SQLString(lcColNameTarifaGest) + " ";
-                        lcTablaPvpJoin_Color += " left join " + DB.SQLDatabase(EW_GLOBAL.ObtenerDataBaseEW(EW_GLOBAL.TipoDataBase.COMUNES), "d_act_pvp");
+                        lcTablaPvpJoin_Color += " left join " + DB.SQLDatabase("comunes", "d_act_pvp");
                         lcTablaPvpJoin_Color += " " + lcAliasCambiosPvp_Deta + " on " + lcAliasCambiosPvp_Deta + ".codigo=" + lcAliasCambiosPvp_Cabe + ".codigo " +
                                                     " and " + lcAliasCambiosPvp_Deta + ".articulo=a.codigo and " + lcAliasCambiosPvp_Deta + ".talla=t.talla and " + lcAliasCambiosPvp_Deta + ".color=c.color ";
                     }
@@ -1450,10 +1450,10 @@ namespace brinoria.listados.Listados {
             DB.SQLExec("select a.codigo as articulo, a.nombre,  '" + new string(' ', _nAnchoTalla)  + "' as talla, " +
                     "'" + new string(' ', _nAnchoColor) + "' as color, a.cost_ult1 as coste " + lcSelectTarifa + 
                                ", a.baja, coalesce(b.barras,'') AS barras" +
-                     " from " + DB.SQLDatabase(EW_GLOBAL.ObtenerDataBaseEW(EW_GLOBAL.TipoDataBase.GESTION), "articulo") + " a " + lcTablaPvpJoin +
+                     " from " + DB.SQLDatabase("gestion", "articulo") + " a " + lcTablaPvpJoin +
                         " LEFT JOIN " +
                                " ( SELECT articulo, MAX(barras) AS barras " +
-                                 " FROM " + DB.SQLDatabase(EW_GLOBAL.ObtenerDataBaseEW(EW_GLOBAL.TipoDataBase.GESTION), "BARRAS") +
+                                 " FROM " + DB.SQLDatabase("gestion", "BARRAS") +
                                 " WHERE tallaERP = '' " +
                                 " GROUP BY articulo " +
                                " ) b ON a.codigo = b.articulo " +
@@ -1495,13 +1495,13 @@ namespace brinoria.listados.Listados {
 
                 DB.SQLExec("select a.codigo as articulo, a.nombre,  t.talla, c.color, a.cost_ult1 as coste " +
                             lcSelectTarifa + ", a.baja, coalesce(b.barras,'') AS barras" +
-                              " from " + DB.SQLDatabase(EW_GLOBAL.ObtenerDataBaseEW(EW_GLOBAL.TipoDataBase.GESTION), "articulo") + " a inner join " +
-                                          DB.SQLDatabase(EW_GLOBAL.ObtenerDataBaseEW(EW_GLOBAL.TipoDataBase.COMUNES), "art_tall") + " t on a.codigo = t.articulo inner join " +
-                                          DB.SQLDatabase(EW_GLOBAL.ObtenerDataBaseEW(EW_GLOBAL.TipoDataBase.COMUNES), "art_colo") + " c on a.codigo = c.articulo " +
+                              " from " + DB.SQLDatabase("gestion", "articulo") + " a inner join " +
+                                          DB.SQLDatabase("comunes", "art_tall") + " t on a.codigo = t.articulo inner join " +
+                                          DB.SQLDatabase("comunes", "art_colo") + " c on a.codigo = c.articulo " +
                                            lcTablaPvpJoin_Color + 
                                " LEFT JOIN " +
                                       " ( SELECT articulo, tallaERP, colorERP, MAX(barras) AS barras " +
-                                        " FROM " + DB.SQLDatabase(EW_GLOBAL.ObtenerDataBaseEW(EW_GLOBAL.TipoDataBase.GESTION), "BARRAS") +
+                                        " FROM " + DB.SQLDatabase("gestion", "BARRAS") +
                                        " WHERE tallaERP != '' " +
                                        " GROUP BY articulo, tallaERP, colorERP " +
                                       " ) b ON a.codigo = b.articulo " +
@@ -1542,7 +1542,7 @@ namespace brinoria.listados.Listados {
 
             string lcCondInSQL_Tarifa = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Tarifa, "t", "codigo");
 
-            brinoria.db.DB.SQLExec("select * from " + DB.SQLDatabase(EW_GLOBAL.ObtenerDataBaseEW(EW_GLOBAL.TipoDataBase.GESTION), "tarifas") + " t where t.tipocalc=0 " +
+            brinoria.db.DB.SQLExec("select * from " + DB.SQLDatabase("gestion", "tarifas") + " t where t.tipocalc=0 " +
                                     lcCondInSQL_Tarifa + " " + (_DivisaConfig._DivisaTodas ? "" : _DivisaConfig.ObtenerFiltroDivisa("moneda", "t")) +
                                     " order by t.codigo",
                                     ref _ldtTarifas);
@@ -1566,15 +1566,15 @@ namespace brinoria.listados.Listados {
 
             // The first four titles are always registered empty, because the report prints four
             // rate-list columns even when fewer lists were found.
-            _AddFilterReport("TituloTarifa_t01", "", FilterReportBase.TypeFilter.Valor);
-            _AddFilterReport("TituloTarifa_t02", "", FilterReportBase.TypeFilter.Valor);
-            _AddFilterReport("TituloTarifa_t03", "", FilterReportBase.TypeFilter.Valor);
-            _AddFilterReport("TituloTarifa_t04", "", FilterReportBase.TypeFilter.Valor);
+            _AddFilterReport("TituloTarifa_t01", "", FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("TituloTarifa_t02", "", FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("TituloTarifa_t03", "", FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("TituloTarifa_t04", "", FilterReportBase.TypeFilter.Especial);
             int lnContadorTarifa = 1;
             foreach (DataRow loTarifa in _ldtTarifas.Rows) {
                 // Overwrites the empty titles registered above for the first rate lists and adds
                 // titles beyond the fourth.
-                _AddFilterReport("TituloTarifa_t" + lnContadorTarifa.ToString().Trim().PadLeft(2, '0'), Convert.ToString(loTarifa["codigo"]).Trim(), FilterReportBase.TypeFilter.Valor);
+                _AddFilterReport("TituloTarifa_t" + lnContadorTarifa.ToString().Trim().PadLeft(2, '0'), Convert.ToString(loTarifa["codigo"]).Trim(), FilterReportBase.TypeFilter.Especial);
                 lnContadorTarifa++;
             }
 

@@ -291,7 +291,7 @@ namespace brinoria.listados.Listados
                                  };
 
             bool lPresentarCambio = PresentarCambio();
-            _AddFilterReport("llPresentarCambio", lPresentarCambio.ToString(), FilterReportBase.TypeFilter._BOOL);
+            _AddFilterReport("llPresentarCambio", lPresentarCambio.ToString(), FilterReportBase.TypeFilter.Especial);
 
             base._SetColumnCaptions(tldTranslate);
         }

@@ -125,10 +125,10 @@ namespace brinoria.listados.Listados
             switch (_DivisaConfig._DivisaTodas)
             {
                 case true:
-                    this._AddFilterReport("importe", "Importe(divisa)", FilterReportBase.TypeFilter.Currency);
+                    this._AddFilterReport("importe", "Importe(divisa)", FilterReportBase.TypeFilter.Especial);
                     break;
                 default:
-                    this._AddFilterReport("importe", "Importe", FilterReportBase.TypeFilter.Currency);
+                    this._AddFilterReport("importe", "Importe", FilterReportBase.TypeFilter.Especial);
                     break;
             }
 

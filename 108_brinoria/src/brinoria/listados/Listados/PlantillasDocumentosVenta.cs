@@ -210,7 +210,7 @@ namespace brinoria.listados.Listados
             tldTranslate1.Add("articulo", (esAsesorContable()) ? "Concepto" : "Artículo");
             tldTranslate1.Add("nombre_articulo", "Definición");
 
-            this._AddFilterReport("DefArticulo", (esAsesorContable()) ? "Concepto" : "Artículo", FilterReportBase.TypeFilter.Simple);
+            this._AddFilterReport("DefArticulo", (esAsesorContable()) ? "Concepto" : "Artículo", FilterReportBase.TypeFilter.Especial);
 
             base._SetColumnCaptions(tldTranslate1);
         }

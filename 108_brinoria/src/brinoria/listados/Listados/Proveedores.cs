@@ -173,16 +173,16 @@ namespace brinoria.listados.Listados
 
 		public override bool _PrintPersonalize(DataTable tdtDataTableListado)
 		{
-			// When no action was recorded on the table, it is treated as View, so trimming
+			// When no action was recorded on the table, it is treated as a preview, so trimming
 			// applies.
-			int lintAccionRealizar = tdtDataTableListado.ExtendedProperties.ContainsKey("AccionRealizar") ? (int)tdtDataTableListado.ExtendedProperties["AccionRealizar"] : (int)Report.ReportAction.View;
+			int lintAccionRealizar = tdtDataTableListado.ExtendedProperties.ContainsKey("AccionRealizar") ? (int)tdtDataTableListado.ExtendedProperties["AccionRealizar"] : (int)Report.ReportAction.preview;
 
 			// Export actions keep every extra-field column. Only printed or viewed reports are
 			// trimmed to the layout's five.
-			if (lintAccionRealizar != Convert.ToInt16(Report.ReportAction.ExportExcel) &&
-			lintAccionRealizar != Convert.ToInt16(Report.ReportAction.ExportCsv) &&
-			lintAccionRealizar != Convert.ToInt16(Report.ReportAction.ExportXml) &&
-			lintAccionRealizar != Convert.ToInt16(Report.ReportAction.ExportAccess))
+			if (lintAccionRealizar != Convert.ToInt16(Report.ReportAction.xlsx) &&
+			lintAccionRealizar != Convert.ToInt16(Report.ReportAction.delimited) &&
+			lintAccionRealizar != Convert.ToInt16(Report.ReportAction.xml) &&
+			lintAccionRealizar != Convert.ToInt16(Report.ReportAction.xls))
 			{
                 // Extra-field columns are recognised by name: "a" plus three characters, as in
                 // a001.
@@ -273,11 +273,11 @@ namespace brinoria.listados.Listados
             // All five title parameters are registered empty first, so the layout finds them even
             // when fewer extra fields are active. Active fields then register their real
             // descriptions under the same names.
-            _AddFilterReport("TituloCampoAdi_a001", "", FilterReportBase.TypeFilter.NonSqlParam);
-            _AddFilterReport("TituloCampoAdi_a002", "", FilterReportBase.TypeFilter.NonSqlParam);
-            _AddFilterReport("TituloCampoAdi_a003", "", FilterReportBase.TypeFilter.NonSqlParam);
-            _AddFilterReport("TituloCampoAdi_a004", "", FilterReportBase.TypeFilter.NonSqlParam);
-            _AddFilterReport("TituloCampoAdi_a005", "", FilterReportBase.TypeFilter.NonSqlParam);
+            _AddFilterReport("TituloCampoAdi_a001", "", FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("TituloCampoAdi_a002", "", FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("TituloCampoAdi_a003", "", FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("TituloCampoAdi_a004", "", FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("TituloCampoAdi_a005", "", FilterReportBase.TypeFilter.Especial);
 
             foreach (FiltroCampoAdicional oFiltroCampoAdi in _oCamposAdicionales.ObtenerFiltrosActivos())
             {
@@ -285,7 +285,7 @@ namespace brinoria.listados.Listados
                 string sdesc = oFiltroCampoAdi.ObtenerDescripcionParaColumna();
                 // Add throws if an extra-field code matches a key already in the dictionary.
                 tlstrCaptions.Add(scod, sdesc);
-                _AddFilterReport("TituloCampoAdi_" + scod, sdesc, FilterReportBase.TypeFilter.NonSqlParam);
+                _AddFilterReport("TituloCampoAdi_" + scod, sdesc, FilterReportBase.TypeFilter.Especial);
             }
 
             base._SetColumnCaptions(tlstrCaptions);

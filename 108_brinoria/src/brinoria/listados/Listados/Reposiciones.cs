@@ -404,14 +404,14 @@ namespace brinoria.listados.Listados
             if (_lSage50)
             {
                 if (_DivisaConfig._DivisaTodas)
-                    _AddFilterReport("importe", "Importe(divisa)", FilterReportBase.TypeFilter.Decimal);
+                    _AddFilterReport("importe", "Importe(divisa)", FilterReportBase.TypeFilter.Especial);
                 else if (_DivisaConfig._DivisaCodigo != EW_GLOBAL._Moneda._Codigo)
-                    _AddFilterReport("importe", "Importe(" + brinoria.ewbase.Divisa._ObtenerSimboloDivisa(_DivisaConfig._DivisaCodigo) + ")", FilterReportBase.TypeFilter.Decimal);
+                    _AddFilterReport("importe", "Importe(" + brinoria.ewbase.Divisa._ObtenerSimboloDivisa(_DivisaConfig._DivisaCodigo) + ")", FilterReportBase.TypeFilter.Especial);
                 else
-                    _AddFilterReport("importe", "Importe", FilterReportBase.TypeFilter.Decimal);
+                    _AddFilterReport("importe", "Importe", FilterReportBase.TypeFilter.Especial);
             }
             else
-                _AddFilterReport("importe", "Importe", FilterReportBase.TypeFilter.Decimal);
+                _AddFilterReport("importe", "Importe", FilterReportBase.TypeFilter.Especial);
         }
         #endregion Auxiliares
 

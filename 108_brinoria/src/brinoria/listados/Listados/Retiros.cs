@@ -611,20 +611,20 @@ namespace brinoria.listados.Listados
 			{
 				if (_DivisaConfig._DivisaTodas)
 				{
-					_AddFilterReport("importe", "Importe(divisa)",brinoria.reports.FilterReportBase.TypeFilter.Inmediato);
+					_AddFilterReport("importe", "Importe(divisa)",brinoria.reports.FilterReportBase.TypeFilter.Especial);
 				}
 				else if (_DivisaConfig._DivisaCodigo != EW_GLOBAL._Moneda._Codigo)
 				{
-					_AddFilterReport("importe", "Importe(" + ewbase.Divisa._ObtenerSimboloDivisa(_DivisaConfig._DivisaCodigo) + ")",brinoria.reports.FilterReportBase.TypeFilter.Inmediato);
+					_AddFilterReport("importe", "Importe(" + ewbase.Divisa._ObtenerSimboloDivisa(_DivisaConfig._DivisaCodigo) + ")",brinoria.reports.FilterReportBase.TypeFilter.Especial);
 				}
 				else
 				{
-					_AddFilterReport("importe", "Importe",brinoria.reports.FilterReportBase.TypeFilter.Inmediato);
+					_AddFilterReport("importe", "Importe",brinoria.reports.FilterReportBase.TypeFilter.Especial);
 				}
 			}
 			else
 			{
-				_AddFilterReport("importe", "Importe",brinoria.reports.FilterReportBase.TypeFilter.Inmediato);
+				_AddFilterReport("importe", "Importe",brinoria.reports.FilterReportBase.TypeFilter.Especial);
 			}
 		}
 	}

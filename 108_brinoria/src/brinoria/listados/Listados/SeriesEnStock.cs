@@ -276,14 +276,14 @@ namespace brinoria.listados.Listados
 					}
 					break;
 			}
-			this._AddFilterReport("TituloProveedor","Proveedor",brinoria.reports.FilterReportBase.TypeFilter.TF_Proveedor);
-			this._AddFilterReport("TituloProveedorNombre","Nom. prov.",brinoria.reports.FilterReportBase.TypeFilter.TF_Proveedor);
+			this._AddFilterReport("TituloProveedor","Proveedor",brinoria.reports.FilterReportBase.TypeFilter.Especial);
+			this._AddFilterReport("TituloProveedorNombre","Nom. prov.",brinoria.reports.FilterReportBase.TypeFilter.Especial);
 			// On Torbetro installations the supplier filter captions are re-added empty so no supplier
 			// title shows on the report.
 			if (this._lTorbetro)
 			{
-				this._AddFilterReport("TituloProveedor", "", brinoria.reports.FilterReportBase.TypeFilter.TF_Proveedor);
-				this._AddFilterReport("TituloProveedorNombre", "", brinoria.reports.FilterReportBase.TypeFilter.TF_Proveedor);
+				this._AddFilterReport("TituloProveedor", "", brinoria.reports.FilterReportBase.TypeFilter.Especial);
+				this._AddFilterReport("TituloProveedorNombre", "", brinoria.reports.FilterReportBase.TypeFilter.Especial);
 			}
 			base._SetColumnCaptions(tldTranslate);
 		}

@@ -80,17 +80,17 @@ namespace brinoria.listados.Listados
                 { "nombre", "Nombre artículo" },
             };
 
-            _AddFilterReport("TituloTarifa_t01", "", FilterReportBase.TypeFilter._TYPE_STRING);
-            _AddFilterReport("TituloTarifa_t02", "", FilterReportBase.TypeFilter._TYPE_STRING);
-            _AddFilterReport("TituloTarifa_t03", "", FilterReportBase.TypeFilter._TYPE_STRING);
-            _AddFilterReport("TituloTarifa_t04", "", FilterReportBase.TypeFilter._TYPE_STRING);
+            _AddFilterReport("TituloTarifa_t01", "", FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("TituloTarifa_t02", "", FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("TituloTarifa_t03", "", FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("TituloTarifa_t04", "", FilterReportBase.TypeFilter.Especial);
 
 
             foreach (KeyValuePair<string, cdgDesTarifa> par in loTarifas)
             {
                 ldicColumnas.Add(par.Key.ToLower(), par.Value.descripcion.ToUpper());
 
-                _AddFilterReport("TituloTarifa_" + par.Key.ToLower(), par.Value.descripcion.ToUpper(), FilterReportBase.TypeFilter._TYPE_STRING);
+                _AddFilterReport("TituloTarifa_" + par.Key.ToLower(), par.Value.descripcion.ToUpper(), FilterReportBase.TypeFilter.Especial);
             }
 
             base._SetColumnCaptions(ldicColumnas);

@@ -87,7 +87,7 @@ namespace brinoria.listados.Listados
                     { "pvp",  _Tarifa},
 
                 };
-            _AddFilterReport("TituloTarifa_t01", _Tarifa, FilterReportBase.TypeFilter.String);
+            _AddFilterReport("TituloTarifa_t01", _Tarifa, FilterReportBase.TypeFilter.Especial);
             base._SetColumnCaptions(_tldTranslate);
         }
 

@@ -157,7 +157,7 @@ namespace brinoria.listados.Listados
                         { "ult_fecha", "Ult. compra" }
                     };
                     // Adds a list filter entry naming the price in use, for the report header.
-                    this._AddFilterReport("DefPrecio", "Precio último", reports.FilterReportBase.TypeFilter.List);
+                    this._AddFilterReport("DefPrecio", "Precio último", reports.FilterReportBase.TypeFilter.Especial);
                     break;
 
                 case 1:
@@ -168,7 +168,7 @@ namespace brinoria.listados.Listados
                         { "pmcom1", "Precio medio" },
                         { "ult_fecha", "Ult. compra" }
                     };
-                    this._AddFilterReport("DefPrecio", "Precio medio", reports.FilterReportBase.TypeFilter.List);
+                    this._AddFilterReport("DefPrecio", "Precio medio", reports.FilterReportBase.TypeFilter.Especial);
                     break;
 
                 case 2:

@@ -26,7 +26,7 @@ namespace brinoria.listados.Listados
                 // the data agree even when the option changes between calls.
                 DeterminarAgrupacion();
 
-                _AddFilterReport("TituloClienteObraArticulo", string.Format("Cliente / {0} {1}", System.Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_desobra")).Trim(), _lAgruparAlbaran ? string.Empty : "/ Artículo"), FilterReportBase.TypeFilter.Literal);
+                _AddFilterReport("TituloClienteObraArticulo", string.Format("Cliente / {0} {1}", System.Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_desobra")).Trim(), _lAgruparAlbaran ? string.Empty : "/ Artículo"), FilterReportBase.TypeFilter.Especial);
                 if (!_lAgruparAlbaran)
                 {
                     _dicDefEntidades.Add("codigo", new DefEntidad() { _DB = "GESTION", _Tabla = "ARTICULO", _Campo = "CODIGO", _Relacion = "", _Empresa = false });

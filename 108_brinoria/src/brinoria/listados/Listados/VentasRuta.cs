@@ -58,16 +58,16 @@ namespace brinoria.listados.Listados
             {
                 case eTipoDetalle.Articulo:
                     dicColumnCaptions.Add("titulo", "Artículo");
-                    _AddFilterReport("TituloDetalle", "Artículo", FilterReportBase.TypeFilter.ColumnTitle);
+                    _AddFilterReport("TituloDetalle", "Artículo", FilterReportBase.TypeFilter.Especial);
                     break;
                 case eTipoDetalle.Cliente:
                     dicColumnCaptions.Add("titulo", "Cliente");
-                    _AddFilterReport("TituloDetalle", "Cliente", FilterReportBase.TypeFilter.ColumnTitle);
+                    _AddFilterReport("TituloDetalle", "Cliente", FilterReportBase.TypeFilter.Especial);
                     break;
                 case eTipoDetalle.SinDetalle:
                 default:
                     dicColumnCaptions.Add("titulo", "Ruta");
-                    _AddFilterReport("TituloDetalle", "Ruta", FilterReportBase.TypeFilter.ColumnTitle);
+                    _AddFilterReport("TituloDetalle", "Ruta", FilterReportBase.TypeFilter.Especial);
                     break;
             }
             base._SetColumnCaptions(dicColumnCaptions);

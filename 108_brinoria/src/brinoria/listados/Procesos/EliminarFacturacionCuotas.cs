@@ -569,7 +569,7 @@ namespace brinoria.listados.Procesos
             // Progress is the running row count times the per-row step, rounded to an integer.
             _nProgreso = Convert.ToInt32(_nNumRegistro * _nTotalProg);
 
-            _lisObservadores.ForEach(loEle => loEle.OnNext(new ewbase.ProgresoProceso(this, "", _nProgreso)));
+            _lisObservadores.ForEach(loEle => loEle.OnNext(new ewbase.ProgresoProceso(this, "", _nProgreso, "")));
         }
 
         /// <summary>

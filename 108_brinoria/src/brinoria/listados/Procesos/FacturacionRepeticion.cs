@@ -838,7 +838,7 @@ namespace brinoria.listados.Procesos
             {
                 lnCountSel++;
                 lnProgres = Convert.ToInt32(lnCountSel * progress);
-                _lisObservadores.ForEach(loEle => { loEle.OnNext(new ProgresoProceso(this, "", lnProgres)); });
+                _lisObservadores.ForEach(loEle => { loEle.OnNext(new ProgresoProceso(this, "", lnProgres, "")); });
 
                 if (_llFactSer && _llSerFact)
                 {

@@ -180,7 +180,7 @@ namespace brinoria.o365.UserControls
             _oCalendar._RegisteredShareCalendar = _Activado;
             if (_Activado && tlUserChoice)
             {
-                var toMessage = new frmInformativo();
+                var toMessage = new frmInformativo(false);
                 toMessage._Web = _WebActivar;
                 // Cancelling unchecks the box, which raises CheckedChanged again. That second pass
                 // runs with the box unchecked, so it disables the controls and clears

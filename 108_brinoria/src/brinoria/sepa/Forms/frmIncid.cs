@@ -539,7 +539,7 @@ namespace brinoria.sepa.Forms
             ((DataTable)loPrint).TableName = lcInforme;
 
             btImprimir1._Report = lcInforme;
-            btImprimir1._TipoReport = brinoria.reports.Report.TipoReport.Sage5Reports;
+            btImprimir1._TipoReport = brinoria.reports.Report.TipoReport.Informe;
             btImprimir1._DataTable = ((DataTable)loPrint);
             this.DialogResult = DialogResult.None;
 

@@ -1,0 +1,38 @@
+// Written from its callers (the calendar button of frmNuevoEvento, "la pantalla de calendario
+// web"): a window that shows the Office 365 calendar in the browser the O365 factory hands out
+// (IO365Factory._GetCalendarBrowser).
+using System.Drawing;
+using System.Windows.Forms;
+using brinoria.@global;
+
+namespace brinoria.formul.Forms
+{
+    public class frmOutlook : FormBase
+    {
+        private WebBrowser ewWebBrowser;
+
+        public frmOutlook()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.ewWebBrowser = EW_GLOBAL.O365Factory._GetCalendarBrowser();
+            this.SuspendLayout();
+            // 
+            // ewWebBrowser
+            // 
+            this.ewWebBrowser.Dock = DockStyle.Fill;
+            this.ewWebBrowser.Name = "ewWebBrowser";
+            // 
+            // frmOutlook
+            // 
+            this.ClientSize = new Size(1024, 700);
+            this.Controls.Add(this.ewWebBrowser);
+            this.Name = "frmOutlook";
+            this.Text = "Calendario";
+            this.ResumeLayout(false);
+        }
+    }
+}
