@@ -873,7 +873,7 @@ namespace brinoria.listados.Clases
 
                 case Pantalla.Comunicaciones:
                     aParam = new object[3] { tlParamList[0], tlParamList[1], tlParamList[2] };
-                    frmMasInformacion vMasInformacion = new frmMasInformacion(tlParamList[0], tlParamList[1], tlParamList[2]);
+                    Forms.frmMasInformacion vMasInformacion = new Forms.frmMasInformacion(tlParamList[0], tlParamList[1], tlParamList[2]);
                     vMasInformacion._ShowDialog();
                     break;
 

@@ -277,7 +277,7 @@ namespace brinoria.listados.Procesos
                         if (!string.IsNullOrWhiteSpace(codigoFactura))
                         {
                             // llamamos a la facturacion correspondiente, tpv o normal
-                            frmDocVentaAlbaran loFactVenta;
+                            frmDocVentaTpv loFactVenta;
                             // The TPV sales form is used only when wl_sage50 is set and a TPV cash
                             // register is configured.
                             if (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_sage50")) && !string.IsNullOrWhiteSpace(Convert.ToString(EW_GLOBAL._GetVariable("wc_cajatpv")).ToString()))
@@ -370,7 +370,7 @@ namespace brinoria.listados.Procesos
                 tcMandato + " Where empresa = " + (EW_GLOBAL._GetVariable("wc_empresa").ToString()).SQLString() +
                 "and factura = " + tcNumeroFactura.SQLString() + " and periodo = " + tnEjercicio.SQLString();
             // The returned value is the result of running the update.
-            return loSQL.SQLExec();
+            return DB.SQLExec(loSQL);
         }
 
         /// <summary>
@@ -469,12 +469,12 @@ namespace brinoria.listados.Procesos
             var lcFiltrosCliente = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cliente, "cuo", "cliente", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
 
             DataTable tdtExisteCuotas = new DataTable();
-            llExisteOtraFacturacion = ("select cuo.albaran, cuo.cliente, cuo.cuota, cuo.empresa, cuo.fecha, cuo.letra, linea, month(cuo.fecha) as mes," +
+            llExisteOtraFacturacion = DB.SQLExec("select cuo.albaran, cuo.cliente, cuo.cuota, cuo.empresa, cuo.fecha, cuo.letra, linea, month(cuo.fecha) as mes," +
                 "coalesce(c.factura,'') as factura, coalesce(c.numero,'' ) as numalb " +
                 "  from " + DB.SQLDatabase("gestion", "cuo_alb") + " cuo " +
                 " left join " + DB.SQLDatabase("gestion", "c_albven") + " c On c.empresa = cuo.empresa and c.numero= cuo.albaran and c.letra =cuo.letra" +
                 " where cuo.empresa=" + (EW_GLOBAL._GetVariable("wc_empresa").ToString()).SQLString() + " " +
-                (!string.IsNullOrWhiteSpace(lcFiltrosCliente) ? lcFiltrosCliente : string.Empty) + " " + lcWhereCuotas).SQLExec(ref tdtExisteCuotas);
+                (!string.IsNullOrWhiteSpace(lcFiltrosCliente) ? lcFiltrosCliente : string.Empty) + " " + lcWhereCuotas, ref tdtExisteCuotas);
 
 
 
