@@ -256,7 +256,7 @@ namespace brinoria.formul.Forms
             // Refresh the linked object so it sees templates added or removed here.
             if (_ReportTemplate._Link != null)
             {
-                _ReportTemplate._Link._Refresh();
+                ((dynamic)_ReportTemplate._Link)._Refresh();
             }
             base.OnFormClosing(e);
         }

@@ -371,6 +371,24 @@ namespace brinoria.listados.Listados
             lcFiltro += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Nivel4, "", "LEFT(ASIENTO.cuenta,4)", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
         }
 
+        // Written from its caller (_DataTable) and the siblings ComparativoMensual and
+        // ComparativoMensualCompras, which do the same in place: when amounts in a session
+        // currency are shown, each navigable column carries that currency in its "Divisa"
+        // extended property.
+        private void _AddDivisaColumnToDataTable(DataTable tdtDatos)
+        {
+            if (_DivisaConfig?._DivisaEspecifica == true && _lAcumulandoImporte)
+            {
+                foreach (string lcColumna in _NavigableColumns)
+                {
+                    if (tdtDatos.Columns.Contains(lcColumna))
+                    {
+                        tdtDatos.Columns[lcColumna].ExtendedProperties.Add("Divisa", _DivisaConfig);
+                    }
+                }
+            }
+        }
+
         /// <summary>
         ///     <para>
         ///         Añade columnas alpassado el <see cref="DataRow"/> y lo inserta en la tabla pasada como parámetro.
