@@ -17,6 +17,22 @@ namespace CallaBex.Onboarding.UserControls
         public event _DeactivateMessagebox_Handler _DeactivateMessagebox;
         public event _RefreshNoticiasPendientes_Handler _RefreshNoticiasPendientes;
         public event _Close_Handler _Close;
+        // Written from the desktop widget (brinoria.objetos.WidgetOnBoarding), which subscribes to
+        // these: a reload of the news it asks for, and a collapse or expand of the panel.
+        public delegate void _RefreshOnBoarding_Handler();
+        public delegate void _CollapserOnBoarding_Handler(bool tlCollapse, bool tlUserAction);
+        public event _RefreshOnBoarding_Handler _RefreshOnBoarding;
+        public event _CollapserOnBoarding_Handler _Collapse;
+
+        /// <summary>
+        /// Set by a widget that cannot be moved: its help panel never collapses.
+        /// </summary>
+        public bool _WithouthCollapse { get; set; }
+
+        /// <summary>
+        /// True while the desktop holding the widget is being edited.
+        /// </summary>
+        public bool _Edicion { get; set; }
 
         private readonly UserOnBoarding _oUserOnBoarding;
 
@@ -65,6 +81,25 @@ namespace CallaBex.Onboarding.UserControls
         public void _ReturnAyuda()
         {
             _oUserOnBoarding._ReturnAyuda();
+        }
+
+        /// <summary>
+        /// Collapsing hides the help pages and expanding shows them again, unless the panel is
+        /// set not to collapse.
+        /// </summary>
+        public void _CollapseAyuda(bool tlCollapse)
+        {
+            if (_WithouthCollapse)
+                return;
+            _oUserOnBoarding.Visible = !tlCollapse;
+        }
+
+        /// <summary>
+        /// Shows the news again once the widget has loaded them.
+        /// </summary>
+        public void _RefreshNoticias()
+        {
+            _oUserOnBoarding._Refresh();
         }
 
         private void UserOnBoarding__CambioPagina(TabControl toTabControl)

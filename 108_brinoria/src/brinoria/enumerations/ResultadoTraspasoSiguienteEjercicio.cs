@@ -28,6 +28,11 @@ namespace brinoria.enumerations
         /// <summary>
         /// El registro original no existe
         /// </summary>
-        SinRegistro
+        SinRegistro,
+
+        /// <summary>
+        /// Written from its caller (ewMante): the record has not been through the carry-over yet
+        /// </summary>
+        NoProcesado
     }
 }

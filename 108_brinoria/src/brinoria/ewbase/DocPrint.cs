@@ -521,6 +521,42 @@ namespace brinoria.ewbase
             // If creating the report yields null, nothing opens.
             _Report?._OpenEditor();
         }
+
+        // _Print and _Show_Print were written from their callers (IDocPrint and the overrides in
+        // the subclasses): printing goes through the .NET report path, and the dialog copies the
+        // user's choices back onto this object only on OK, as DocPrintEtiquetasEnvioBase does.
+        public virtual bool _Print()
+        {
+            return _PrintNET();
+        }
+
+        public virtual bool _Show_Print(int tnAbrirEn = 1)
+        {
+            brinoria.formul.Forms.frmReportAction loForm = new brinoria.formul.Forms.frmReportAction
+            {
+                _ReportBase = _ReportBase,
+                _Nombre = _Documento._Nombre,
+                _FilePath = _Ruta_Fichero,
+                _Printer = _Printer,
+                _ImpresionNormalMultiple = _ImpresionNormalMultiple,
+                _UserControlAdicional = _UserControlAdicional,
+                _PrinterCopies = Convert.ToInt16(_Numero_Copias),
+                _ShowEditMode = _ShowEditMode
+            };
+            loForm._ShowDialog();
+            if (loForm.DialogResult != System.Windows.Forms.DialogResult.OK)
+                return false;
+
+            _Vista_Preliminar = loForm._VistaPreliminar;
+            _Numero_Copias = loForm._PrinterCopies;
+            _Ruta_Fichero = loForm._FilePath;
+            _Printer = loForm._Printer;
+            _Exportar = loForm._Exportar;
+            _EditMode = loForm._EditMode;
+            _FieldRandomBackColor = loForm._FieldRandomBackColor;
+            _Formato_exportacion = loForm._FormatoExportacion;
+            return true;
+        }
         #endregion MetodosPublicos
 
         #region MetodosProtegidos

@@ -16,7 +16,7 @@ namespace brinoria.functions
         /// <summary>
         /// Pone en mayúscula la primera letra de cada palabra y el resto en minúsculas.
         /// </summary>
-        public static string _Proper(string tcCadena)
+        public static string _Proper(this string tcCadena)
         {
             if (string.IsNullOrEmpty(tcCadena))
                 return tcCadena ?? "";

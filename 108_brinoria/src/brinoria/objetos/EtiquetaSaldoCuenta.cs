@@ -242,7 +242,7 @@ namespace brinoria.objetos
                 " and cuenta like " + DB.SQLString(tcCuenta.TrimEnd() + "%") +
                 " and fecha <= " + DB.SQLString(_dFechaFin.ToString(EW_GLOBAL._CustomFormatDate)), ref ldtSaldoLike) && ldtSaldoLike.Rows.Count > 0) && ldtSaldoLike.Rows[0]["debe"] != DBNull.Value)
                 _TotalResultado = Convert.ToDecimal(ldtSaldoLike.Rows[0]["debe"]) - Convert.ToDecimal(ldtSaldoLike.Rows[0]["haber"]);
-            ldtSaldoLike._DisposeAndClear();
+            ldtSaldoLike._DisposeDatatable();
             return _TotalResultado;
         }
 

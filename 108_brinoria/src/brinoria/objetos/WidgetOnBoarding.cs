@@ -641,7 +641,7 @@ namespace brinoria.objetos
             }
             else
                 _oAyudaContextual._FechaNoVolverMostrar = DateTime.Now;
-            Presentacion ltPresentacion = (lxVisible == true ? Presentacion.Show : Presentacion.NoShow);
+            Presentacion ltPresentacion = (lxVisible == true ? Presentacion.Si : Presentacion.No);
             if (_oAyudaContextual._PresentacionAyuda != ltPresentacion ||
                 ldFechaAntigua != _oAyudaContextual._FechaNoVolverMostrar)
             {

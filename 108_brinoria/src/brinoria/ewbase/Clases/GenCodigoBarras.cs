@@ -1,6 +1,7 @@
 using brinoria.interficies;
 using brinoria.reports;
 using brinoria.@global;
+using Sage.Reporting.Engine.Model;
 using System;
 using System.Collections.Generic;
 using System.Data;

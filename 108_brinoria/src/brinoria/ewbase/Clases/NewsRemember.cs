@@ -4,7 +4,6 @@ using sage._50.Forms;
 using brinoria.db;
 using brinoria.ewbase.Forms;
 using brinoria.ewbase.UserControls;
-using brinoria.ewbase.Properties;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.objetos;
@@ -136,7 +135,7 @@ namespace brinoria.ewbase.Clases
                     // follow the order of the Add calls.
                     _oMenu.Items.Add("Enviar por mail");
                     _oMenu.Items[0].Name = "btEnviarMail";
-                    _oMenu.Items[0].Click += delegate (object sender, EventArgs e) { NewsRemember_Click(sender, e, eRememberAccion.EnviarMail); };
+                    _oMenu.Items[0].Click += delegate (object sender, EventArgs e) { NewsRemember_Click(sender, e, eRememberAccion.EnviarPorMail); };
 
                     _oMenu.Items.Add("Recordar en 1 hora");
                     _oMenu.Items[1].Name = "btRecordarUnaHora";
@@ -144,7 +143,7 @@ namespace brinoria.ewbase.Clases
 
                     _oMenu.Items.Add("Recordar en 2 horas");
                     _oMenu.Items[2].Name = "btRecordarDosHora";
-                    _oMenu.Items[2].Click += delegate (object sender, EventArgs e) { NewsRemember_Click(sender, e, eRememberAccion.RecordarDosHora); };
+                    _oMenu.Items[2].Click += delegate (object sender, EventArgs e) { NewsRemember_Click(sender, e, eRememberAccion.RecordarDosHoras); };
 
                     _oMenu.Items.Add("Recordar mañana");
                     _oMenu.Items[3].Name = "btRecordarMañana";
@@ -169,7 +168,7 @@ namespace brinoria.ewbase.Clases
 
             // Sending by mail is allowed even for a read item. Every postpone action is refused
             // once the item is read.
-            if (toAccion != eRememberAccion.EnviarMail)
+            if (toAccion != eRememberAccion.EnviarPorMail)
             {
                 if (EsNoticiaLeida())
                 {
@@ -182,13 +181,13 @@ namespace brinoria.ewbase.Clases
                 case eRememberAccion.ConfigManual:
                     OpenConfigManual();
                     break;
-                case eRememberAccion.EnviarMail:
+                case eRememberAccion.EnviarPorMail:
                     PresentarMail();
                     break;
                 case eRememberAccion.RecordarUnaHora:
                     SaveNotify(1);
                     break;
-                case eRememberAccion.RecordarDosHora:
+                case eRememberAccion.RecordarDosHoras:
                     SaveNotify(2);
                     break;
                 case eRememberAccion.RecordarMañana:
@@ -670,7 +669,7 @@ namespace brinoria.ewbase.Clases
 
             if (listaUrl != null && listaUrl.Any())
             {
-                string lcHtml = Properties.Resources.Plantilla_noticias_panel;
+                string lcHtml = brinoria.nortatro.Properties.Resources.Plantilla_noticias_panel;
 
                 if (listaUrl.Count() == 1)
                 {
@@ -947,7 +946,7 @@ namespace brinoria.ewbase.Clases
         private void RefreshNoticiaRecordar(string tcMsg = "", bool tlError = false)
         {
             // Without parameters the result is raised for no particular screen.
-            eRememberPantalla lePantalla = _NoticiaParam != null ? _NoticiaParam._Pantalla : eRememberPantalla.Ninguna;
+            eRememberPantalla lePantalla = _NoticiaParam != null ? _NoticiaParam._Pantalla : eRememberPantalla.Indeterminado;
             NoticiaParam loNoticiaParam = new NoticiaParam(_Noticia, tcMsg, tlError, lePantalla, _Accion);
 
             // The controller's error message is set only for flagged errors that have text.

@@ -26,7 +26,11 @@ namespace brinoria.ewbase.Clases
     {
         Session = 1,
         LocalMachine = 2,
-        Enterprise = 3
+        Enterprise = 3,
+        // FicheroIni and BBDD written from EmailConfig, which picks FicheroIni for the backup
+        // option ("CopiaSeg") and BBDD otherwise; like Session, they keep the current-user scope.
+        FicheroIni = 4,
+        BBDD = 5
     }
 
     #region Protected Variables

@@ -87,7 +87,7 @@ namespace brinoria.global.Diccionarios
                 MensajeError = "Error en la carga de los diccionarios de máscaras de moneda." + "\n\n" + ex.Message.Trim();
                 OnError(new ErrorEventArgs(MensajeError));
                 if (EW_GLOBAL._lMostrarMensajes)
-                    MessageBox.Show(MensajeError, "Mensaje de carga de diccionarios", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    System.Windows.Forms.MessageBox.Show(MensajeError, "Mensaje de carga de diccionarios", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 lbRetorno = false;
             }
             return lbRetorno;
@@ -108,7 +108,7 @@ namespace brinoria.global.Diccionarios
                 MensajeError = "Error en la obtención de la mascara " + key.ToString() + "\n\nNo se ha encontrado esta máscara en EW_GLOBAL._Mascaras";
                 OnError(new ErrorEventArgs(MensajeError));
                 if (EW_GLOBAL._lMostrarMensajes)
-                    MessageBox.Show(MensajeError, "Mensaje de Diccionario Mascaras", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    System.Windows.Forms.MessageBox.Show(MensajeError, "Mensaje de Diccionario Mascaras", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else
             {
