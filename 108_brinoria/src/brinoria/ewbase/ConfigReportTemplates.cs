@@ -32,9 +32,9 @@ namespace brinoria.ewbase
                         _oListadoTiposReport.Add(oReport);
                     }
                     // A second sales invoice entry is added after the enum loop. It reuses the
-                    // SalesInvoice number, so the list holds two entries with that type, told
+                    // Factuven number, so the list holds two entries with that type, told
                     // apart by their code.
-                    TipoReport oReport2 = new TipoReport((int)TiposReport.SalesInvoice, "Factura de venta 2", "FACTUVEN2");
+                    TipoReport oReport2 = new TipoReport((int)TiposReport.Factuven, "Factura de venta 2", "FACTUVEN2");
                     oReport2._CrearRegistroDefecto = true;
                     _oListadoTiposReport.Add(oReport2);
                 }
@@ -60,67 +60,67 @@ namespace brinoria.ewbase
 
             switch (tnTipo)
             {
-                case (int)TiposReport.SalesProforma:
+                case (int)TiposReport.Pediven:
                     oDoc = new brinoria.docsven.obveVanPED();
-                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.SalesProforma);
+                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.Pediven);
                     break;
-                case (int)TiposReport.SalesDeliveryNote:
+                case (int)TiposReport.Albaven:
                     oDoc = new brinoria.docventatpv.obveVanTPV();
-                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.SalesDeliveryNote);
+                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.Albaven);
                     break;
-                case (int)TiposReport.SalesTicket:
+                case (int)TiposReport.Ticket:
                     oDoc = new brinoria.docventatpv.obveVanTPV();
                     // Ticket and delivery note share the same document class, so the ticket case
                     // has to set the document type on the header to tell them apart.
                     oDoc._Cabecera._Tipo_Doc = System.Convert.ToInt32(brinoria.docsven.eTipoDocumento.Ticket);
-                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.SalesTicket);
+                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.Ticket);
                     break;
-                case (int)TiposReport.SalesInvoice:
+                case (int)TiposReport.Factuven:
                     oDoc = new brinoria.docsven.obveVanFRA();
-                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.SalesInvoice);
+                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.Factuven);
                     bTipoDocumentoEsFactura = false;
                     break;
-                case (int)TiposReport.SalesCashTicket:
+                case (int)TiposReport.Depoven:
                     oDoc = new brinoria.docsven.obveVanDEPOSITO();
-                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.SalesCashTicket);
+                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.Depoven);
                     break;
-                case (int)TiposReport.SalesQuote:
+                case (int)TiposReport.Presuven:
                     oDoc = new brinoria.docsven.obveVanPRESUP();
-                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.SalesQuote);
+                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.Presuven);
                     break;
-                case (int)TiposReport.PurchasesCash:
+                case (int)TiposReport.Depocom:
                     oDoc = new brinoria.docscompra.ewDocCompraDEPOSITO();
-                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.PurchasesCashTicket);
+                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.Depocom);
                     break;
-                case (int)TiposReport.PurchasesOrder:
+                case (int)TiposReport.Pedicom:
                     oDoc = new brinoria.docscompra.ewDocCompraPEDIDO();
-                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.PurchasesOrder);
+                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.Pedicom);
                     break;
-                case (int)TiposReport.PurchasesProposal:
+                case (int)TiposReport.Precom:
                     oDoc = new brinoria.docscompra.ewDocCompraPROPUESTA();
-                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.PurchasesProposal);
+                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.Precom);
                     break;
-                case (int)TiposReport.PurchasesDeliveryNote:
+                case (int)TiposReport.Albacom:
                     oDoc = new brinoria.docscompra.ewDocCompraALBARAN();
-                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.PurchasesDeliveryNote);
+                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.Albacom);
                     break;
-                case (int)TiposReport.PurchasesInvoice:
+                case (int)TiposReport.Factucom:
                     oDoc = new brinoria.docscompra.ewDocCompraFACTURA();
-                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.PurchasesInvoice);
+                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.Factucom);
                     bTipoDocumentoEsFactura = false;
                     break;
-                case (int)TiposReport.DeliveryLabelsReport:
+                case (int)TiposReport.Envio:
                     oDoc = new brinoria.cliente.EtiquetasEnvio() { _TipoImpresion = brinoria.cliente.EtiquetasEnvio.TipoImpresion.Etiquetas };
-                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.DeliveryLabelsReport);
+                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.Envio);
                     sTipoReport = "envioeti";
                     bTipoDocumentoEsFactura = false;
                     bCrearRALStandard = false;
                     TipoReport = brinoria.reports.Report.TipoReport.Etiqueta;
                     bCrearDataTrasp = false;
                     break;
-                case (int)TiposReport.ShippingSheetReport:
+                case (int)TiposReport.Hoja_rep:
                     oDoc = new brinoria.cliente.EtiquetasEnvio() { _TipoImpresion = brinoria.cliente.EtiquetasEnvio.TipoImpresion.HojaReparto };
-                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.ShippingSheetReport);
+                    oTipoDoc = new brinoria.reports.TipoDocumento(brinoria.reports.TipoDocumento.eTipoDocumento.Hoja_rep);
                     bTipoDocumentoEsFactura = false;
                     bCrearRALStandard = false;
                     bCrearDataTrasp = false;
@@ -147,13 +147,13 @@ namespace brinoria.ewbase
 
                 // The file name gets ".report" appended here, so callers must pass it without the
                 // extension.
-                oReport = new brinoria.ewbase.Clases.ReportTPV(typeof(brinoria.ewbase.Clases.ReportTPV), oDoc._ReportBase, tcFichero + ".report", oDatos, null, oFiltros, TipoReport);
+                oReport = new brinoria.ewbase.Clases.ReportTPV(oDoc._ReportBase, tcFichero + ".report", oDatos, null, oFiltros, TipoReport);
                 oReport._TipoDocumento = oTipoDoc;
                 oDataTrasp._DocumentName = oDoc._ReportTitlePreview;
                 // Extra document fields are enabled only when the company has them switched on and
                 // the flag is still true. Invoices, labels and shipping sheets clear the flag, so
                 // for them this is always false.
-                brinoria.reports.DataTrasp.Config oConfigTrasp = new brinoria.reports.DataTrasp.Config(typeof(brinoria.reports.DataTrasp.Config), oTipoDoc, EW_GLOBAL._Empresa._CamposAdicionalesDocumentos && bTipoDocumentoEsFactura);
+                brinoria.reports.DataTrasp.Config oConfigTrasp = new brinoria.reports.DataTrasp.Config(oTipoDoc, EW_GLOBAL._Empresa._CamposAdicionalesDocumentos && bTipoDocumentoEsFactura);
                 oConfigTrasp._ConnectionString = brinoria.db.DB.Conexion;
                 oConfigTrasp._Comunes = brinoria.db.DB.DbComunes;
                 oConfigTrasp._TablaCamposAdicionales = brinoria.db.DB.SQLDatabase("GESTION", "MCAMPOS");

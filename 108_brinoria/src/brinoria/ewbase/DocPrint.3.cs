@@ -184,27 +184,27 @@ namespace brinoria.ewbase
 			TipoDocumento oTipoDoc;
 
 			if (_Documento is brinoria.docscompra.ewDocCompraPEDIDO) //Pedido de compra
-				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.TIPO_DOCUMENTO_COMPRAS_PEDIDO);
+				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.Pedicom);
 			else if (_Documento is brinoria.docscompra.ewDocCompraALBARAN) //Albaran de compra
-				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.TIPO_DOCUMENTO_COMPRAS_ALBARAN);
+				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.Albacom);
 			else if (_Documento is brinoria.docscompra.ewDocCompraFACTURA) //Factura de compra
-				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.TIPO_DOCUMENTO_COMPRAS_FACTURA);
+				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.Factucom);
 
 			else if (_Documento is brinoria.docscompra.ewDocCompraDEPOSITO)
-				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.TIPO_DOCUMENTO_COMPRAS_DEPOSITO);
+				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.Depocom);
 			else if (_Documento is brinoria.docscompra.ewDocCompraPROPUESTA)
-				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.TIPO_DOCUMENTO_COMPRAS_PROPUESTA);
+				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.Precom);
 
 			else if (_Documento is brinoria.docsven.obveVanDEPOSITO)
-				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.TIPO_DOCUMENTO_VENTA_DEPOSITO);
+				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.Depoven);
 			else if (_Documento is brinoria.docsven.obveVanPRESUP) //Presupuesto de venta
-				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.TIPO_DOCUMENTO_VENTAS_PRESUPUESTO);
+				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.Presuven);
 			else if (_Documento is brinoria.docventatpv.obveVanTPV) //Cabecera Tiket TPV
-				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.TIPO_DOCUMENTO_TPV);
+				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.Ticket);
 			else if (_Documento is brinoria.docsven.obveVanFRA) //Factura de venta
-				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.TIPO_DOCUMENTO_VENTAS_FACTURA);
+				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.Factuven);
 			else if (_Documento is brinoria.docsven.obveVanPED) //Pedido de venta
-				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.TIPO_DOCUMENTO_VENTAS_PEDIDO);
+				oTipoDoc = new TipoDocumento(TipoDocumento.eTipoDocumento.Pediven);
 			else
 				oTipoDoc = new TipoDocumento();
 
@@ -250,45 +250,45 @@ namespace brinoria.ewbase
 		{
 			// Export or e-mail overrides the preview or print choice, and edit mode overrides
 			// everything, so the checks must stay in this order.
-			var eAccion = (_Vista_Preliminar) ? Report.ReportAction.VIEW : Report.ReportAction.PRINT;
+			var eAccion = (_Vista_Preliminar) ? Report.ReportAction.preview : Report.ReportAction.prn;
 			//Exportamos dependiendo del tipo elegido
 			if (_Exportar || (!String.IsNullOrEmpty(_Destinatario_Email)))
 			{
 				switch (_Formato_exportacion)
 				{
 					case eFormato_exportacion.Excel:
-						eAccion = Report.ReportAction.EXPORT_EXCEL;
+						eAccion = Report.ReportAction.xls;
 						break;
 
 					case eFormato_exportacion.Excel_xlsx:
-						eAccion = Report.ReportAction.EXPORT_XLSX;
+						eAccion = Report.ReportAction.xlsx;
 						break;
 
 					case eFormato_exportacion.Html:
-						eAccion = Report.ReportAction.EXPORT_HTML;
+						eAccion = Report.ReportAction.html;
 						break;
 
 					case eFormato_exportacion.Xml:
-						eAccion = Report.ReportAction.EXPORT_XML;
+						eAccion = Report.ReportAction.xml;
 						break;
 
 					case eFormato_exportacion.txt:
-						eAccion = Report.ReportAction.EXPORT_TXT;
+						eAccion = Report.ReportAction.txt;
 						break;
 
 					case eFormato_exportacion.CSV:
-						eAccion = Report.ReportAction.EXPORT_CSV;
+						eAccion = Report.ReportAction.csv;
 						break;
 
 					// Any format not listed, including Pdf, exports to PDF.
 					default:
-						eAccion = Report.ReportAction.EXPORT_PDF;
+						eAccion = Report.ReportAction.pdf;
 						break;
 				}
 			}
 			if (_EditMode)
 			{
-				eAccion = Report.ReportAction.EDIT;
+				eAccion = Report.ReportAction.edit;
 			}
 
 			return eAccion;
@@ -595,16 +595,16 @@ namespace brinoria.ewbase
 			string accion;
 			switch (Obtener_accion())
 			{
-				case Report.ReportAction.PRINT:
+				case Report.ReportAction.prn:
 				case Report.ReportAction.PRINT_DIALOG:
 					accion = "la impresión";
 					break;
 
-				case Report.ReportAction.VIEW:
+				case Report.ReportAction.preview:
 					accion = "la previsualización";
 					break;
 
-				case Report.ReportAction.EDIT:
+				case Report.ReportAction.edit:
 					accion = "la edición";
 					break;
 

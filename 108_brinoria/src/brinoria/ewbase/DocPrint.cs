@@ -595,7 +595,7 @@ namespace brinoria.ewbase
             }
             else
             {
-                // Only EditPreView takes the user connection lock. It must stay paired with the
+                // Only edit takes the user connection lock. It must stay paired with the
                 // _UnLock call after _ExecuteAction.
                 _Lock(nAction);
                 
@@ -664,7 +664,7 @@ namespace brinoria.ewbase
         protected void _Lock(ReportAction toAction)
         {
             //En el caso de querer editar el informe bloqueamos el usuario
-            if (toAction == ReportAction.EditPreView)
+            if (toAction == ReportAction.edit)
                 Usuario._This._LockConnect("EDIT " + _ReportBase);
         }
 
@@ -675,7 +675,7 @@ namespace brinoria.ewbase
         protected void _UnLock(ReportAction toAction)
         {
             //Si en el momento de Imprimir el informe es para editar desbloquearemos el Usuario
-            if (toAction == ReportAction.EditPreView)
+            if (toAction == ReportAction.edit)
                 Usuario._This._UnLockConnect();
         }
 
@@ -699,9 +699,9 @@ namespace brinoria.ewbase
 
         protected void _AsignarEventoImpresionVistaPreviaAfter(ReportAction toAction, Report toReport = null)
         {
-            // Only PreView forwards the engine's preview print event to this object's handlers.
+            // Only preview forwards the engine's preview print event to this object's handlers.
             // The given report is used when one is passed, otherwise _Report.
-            if (toAction == ReportAction.PreView && _ImpresionVistaPreliminar != null)
+            if (toAction == ReportAction.preview && _ImpresionVistaPreliminar != null)
             {
                 if (toReport != null)
                 {

@@ -182,7 +182,7 @@ namespace brinoria.ewbase
                         loCurrentPrint._Printer = foFormReportAction._Printer;
                         // Only export-type actions count as exporting: anything other than print,
                         // mail, web, preview or close, and only when edit mode is off.
-                        loCurrentPrint._Exportar = !foFormReportAction._EditMode && foFormReportAction._Action != Report.ReportAction.print && foFormReportAction._Action != Report.ReportAction.mail && foFormReportAction._Action != Report.ReportAction.web && foFormReportAction._Action != Report.ReportAction.preview && foFormReportAction._Action != Report.ReportAction.close;
+                        loCurrentPrint._Exportar = !foFormReportAction._EditMode && foFormReportAction._Action != Report.ReportAction.prn && foFormReportAction._Action != Report.ReportAction.Email && foFormReportAction._Action != Report.ReportAction.web && foFormReportAction._Action != Report.ReportAction.preview && foFormReportAction._Action != Report.ReportAction.close;
                         loCurrentPrint._EditMode = foFormReportAction._EditMode;
                         loCurrentPrint._FieldRandomBackColor = foFormReportAction._FieldRandomBackColor;
                         // Pdf is the default format, so pdf and any action not listed here keep
@@ -193,7 +193,7 @@ namespace brinoria.ewbase
                             case Report.ReportAction.xls:
                                 teFormato = DocPrint.eFormato_exportacion.Excel;
                                 break;
-                            case Report.ReportAction.xlsEPPlus:
+                            case Report.ReportAction.xlsx:
                                 teFormato = DocPrint.eFormato_exportacion.Excel_xlsx;
                                 break;
                             case Report.ReportAction.url:

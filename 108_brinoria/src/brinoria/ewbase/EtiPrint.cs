@@ -43,7 +43,7 @@ namespace brinoria.ewbase
             string sReportName = "";
             System.Collections.Generic.List<brinoria.reports.FilterReportBase> lstFiltros = new System.Collections.Generic.List<brinoria.reports.FilterReportBase>();
             sReportName = _GetReportName();
-            oReport = new brinoria.reports.Report(string.Format("{0}.report", sReportName.ToLower()), oData, (System.Collections.Generic.Dictionary<string, string>)null, brinoria.reports.Report.TipoReport.SAGEREPORT, false);
+            oReport = new brinoria.reports.Report(string.Format("{0}.report", sReportName.ToLower()), oData, (System.Collections.Generic.Dictionary<string, string>)null, brinoria.reports.Report.TipoReport.Informe, false);
             oReport._ReportTitle = _Documento._ReportBase;
             oReport._Name = this._Documento._Nombre;
             // The report auto-sizes using the "cliente" field.
@@ -69,9 +69,9 @@ namespace brinoria.ewbase
         {
             if (!this._Vista_Preliminar)
             {
-                return brinoria.reports.Report.ReportAction.PRINT_TO_DEVICE;
+                return brinoria.reports.Report.ReportAction.prn;
             }
-            return brinoria.reports.Report.ReportAction.PRINT_PREVIEW_TO_EDIT_REPORT;
+            return brinoria.reports.Report.ReportAction.preview;
         }
 
         /// <summary>

@@ -997,7 +997,7 @@ namespace brinoria.ewbase
                 if (!_CfgCrearGrupo_ModoUnitTest)
                 {
                     brinoria.db.GrupoempTools._Euroserv = Convert.ToString(EW_GLOBAL._GetVariable("wc_iniservidor"));
-                    brinoria.db.GrupoempTools._RutaFicheroLog = brinoria.db.GrupoempTools._Obtener_RutaLog_Automatica(_Codigo);
+                    brinoria.db.GrupoempTools._RutaFicheroLog = brinoria.db.GrupoempTools._Obtener_RutaLog_Automatica(_Codigo, 1);
                 }
                 else
                 {

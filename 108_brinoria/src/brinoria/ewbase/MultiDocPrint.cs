@@ -36,7 +36,7 @@ namespace brinoria.ewbase
             List<FilterReportBase> lstfiltros = new List<FilterReportBase>();
 
             // Instanciar report
-            rptResult = new Report(((DocPrint)_DocPrint)._GetReportFileName(), dsnNuevoDS, null, Report.TipoReport.Reporte, false);
+            rptResult = new Report(((DocPrint)_DocPrint)._GetReportFileName(), dsnNuevoDS, null, Report.TipoReport.Informe, false);
 
             // Asignar el titulo de la ventana y el nombre del report    
             rptResult._TableName = ((DocPrint)_DocPrint)._ReportBase;
@@ -49,9 +49,9 @@ namespace brinoria.ewbase
 
             // Parametrizar el path del servidor y de la empresa , hay que script
             rptResult._PathServer = Convert.ToString(EW_GLOBAL._GetVariable("wc_iniservidor"));
-            rptResult._Path._Empresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
+            ((ReportPath)rptResult._Path)._Empresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
             rptResult._Path._Usuario = Convert.ToString(EW_GLOBAL._GetVariable("wc_usuario"));
-            rptResult._Path._Caja = Convert.ToString(EW_GLOBAL._GetVariable("wc_cajatpv"));
+            ((ReportPath)rptResult._Path)._Caja = Convert.ToString(EW_GLOBAL._GetVariable("wc_cajatpv"));
 
             // Asignar los datos al report (dataset o objeto).
             if (_Items.Count > 0)
@@ -280,10 +280,10 @@ namespace brinoria.ewbase
             // Cuando se esta qobre report designer no hay que mostrar el error de que no se pudo exportar
             // por que en determinados directorios no se puede
 
-            if (action != Report.ReportAction.DesignReport)
+            if (action != Report.ReportAction.edit)
             {
                 // Mensaje de error de fichero
-                if (action != Report.ReportAction.PreViewReport
+                if (action != Report.ReportAction.preview
                     && action != Report.ReportAction.PreViewReportServerPdf
                     && action != Report.ReportAction.PreViewExcel
                     && action != Report.ReportAction.FaxReport

@@ -140,7 +140,7 @@ namespace brinoria.ewbase
 					// delete.
 					if (_Estado != _EstadosMantenimiento.NoRestore)
 					{
-						_lLog = FUNCTIONS._LogController()?._Log(this, _dicGetPropiedadesInicio);
+						_lLog = FUNCTIONS._LogController()?._Log(this, _dicGetPropiedadesInicio, null);
 					}
 				}
 			}

@@ -277,7 +277,7 @@ namespace brinoria.impositivos
                     // This counts MOD347H rows for the company in each year's own database. A
                     // failed query leaves that year out of the warning list.
                     if (DB.SQLExecEjer("SELECT COUNT(*) as reg from " + DB.SQLDatabase("", "MOD347H") + " Where empresa =" +
-                        DB.SQLString(_cEmpresa), out pDatatable, item))
+                        DB.SQLString(_cEmpresa), ref pDatatable, item))
                     {
                         if (pDatatable != null && pDatatable.Rows.Count > 0 && Convert.ToInt32(pDatatable.Rows[0]["reg"]) == 0)
                         {
@@ -353,7 +353,7 @@ namespace brinoria.impositivos
                 // gives 0, so no rows match.
                 if (DB.SQLExecEjer(" SELECT MAX(id) as id "
                                  + " FROM " + DB.SQLDatabase("", "MOD347H")
-                                + " WHERE empresa =" + DB.SQLString(_cEmpresa), out ldtmx_id, item) && ldtmx_id != null && ldtmx_id.Rows.Count > 0)
+                                + " WHERE empresa =" + DB.SQLString(_cEmpresa), ref ldtmx_id, item) && ldtmx_id != null && ldtmx_id.Rows.Count > 0)
                 {
                     DataTable ldtTemp = new DataTable();
                     int ldMaxId = Convert.ToInt32(ldtmx_id.Rows[0]["id"]);
@@ -367,7 +367,7 @@ namespace brinoria.impositivos
                         lcQuery = lcQuery + " AND tipo = 'V'" + lcFiltroClientes + lcFiltroImportes;
 
 
-                        DB.SQLExecEjer(lcQuery, out ldtTemp, item); //Ventas
+                        DB.SQLExecEjer(lcQuery, ref ldtTemp, item); //Ventas
 
                         // The schema is taken from the first result, so rows from later years can
                         // be imported into the same table.
@@ -391,7 +391,7 @@ namespace brinoria.impositivos
                     {
                         lcQuery = lcQuery + " AND tipo = 'C'" + lcFiltroProveedores + lcFiltroImportes;
 
-                        DB.SQLExecEjer(lcQuery, out ldtTemp, item);//Compras
+                        DB.SQLExecEjer(lcQuery, ref ldtTemp, item);//Compras
                         if (ldtCompras.Columns.Count == 0)
                         {
                             ldtCompras = ldtTemp.Clone();
@@ -410,7 +410,7 @@ namespace brinoria.impositivos
                     {
                         lcQuery = lcQuery + " AND tipo = 'A'" + lcFiltroInmuebles + lcFiltroImportes;
 
-                        DB.SQLExecEjer(lcQuery, out ldtTemp, item); //Inmuebles
+                        DB.SQLExecEjer(lcQuery, ref ldtTemp, item); //Inmuebles
                         if (ldtInmuebles.Columns.Count == 0)
                         {
                             ldtInmuebles = ldtTemp.Clone();

@@ -504,7 +504,7 @@ namespace brinoria.objetos
         void InicializarGrupo()
         {
             if (_oControlador != null)
-                _oControlador._LoadDesktop();
+                _oControlador._LoadDesktop(0);
         }
         /// <summary>
         /// Returns true only when the last company is missing from the new group and the first

@@ -266,11 +266,11 @@ namespace brinoria.botones.Clases
                                 // its own path; such a file is written locally first and uploaded
                                 // afterwards.
                                 bool online = false, 
-                                     saveAs = (frm._Action != Report.ReportAction.Edit &&
-                                                frm._Action != Report.ReportAction.Print && 
-                                                frm._Action != Report.ReportAction.Preview &&
+                                     saveAs = (frm._Action != Report.ReportAction.edit &&
+                                                frm._Action != Report.ReportAction.prn && 
+                                                frm._Action != Report.ReportAction.preview &&
                                                 frm._Action != Report.ReportAction.Export &&
-                                                frm._Action != Report.ReportAction.Not) && _FileDialog365._IsPath(frm._FilePath);
+                                                frm._Action != Report.ReportAction.none) && _FileDialog365._IsPath(frm._FilePath);
 
                                 if (saveAs)
                                 {
@@ -285,7 +285,7 @@ namespace brinoria.botones.Clases
                                 // Edit mode chosen in the dialog overrides whatever action was
                                 // selected.
                                 if (frm._EditMode)
-                                    frm._Action = Report.ReportAction.Edit;
+                                    frm._Action = Report.ReportAction.edit;
 
                                 rtpv._FieldRandomBackColor = frm._FieldRandomBackColor;
 
@@ -313,11 +313,11 @@ namespace brinoria.botones.Clases
                                 {
                                     // Only file-producing actions open the result; Edit, Print,
                                     // Preview, Export and Not never start a viewer.
-                                    if (frm._Action != Report.ReportAction.Edit &&
-                                        frm._Action != Report.ReportAction.Print &&
-                                        frm._Action != Report.ReportAction.Preview &&
+                                    if (frm._Action != Report.ReportAction.edit &&
+                                        frm._Action != Report.ReportAction.prn &&
+                                        frm._Action != Report.ReportAction.preview &&
                                         frm._Action != Report.ReportAction.Export &&
-                                        frm._Action != Report.ReportAction.Not)
+                                        frm._Action != Report.ReportAction.none)
                                     {
                                         this._OpenFile(filepath);
                                     }
@@ -387,7 +387,7 @@ namespace brinoria.botones.Clases
                 ((reports.ReportEtiquetaPath)loReport._Path)._TipoEtiqueta = this._TipoEtiqueta;
             else if (this._TipoReport == Report.TipoReport.Modulo)
                 ((reports.ReportModuloPath)loReport._Path)._Modulo = this._Modulo;
-            else if (this._TipoReport == Report.TipoReport.Personalizado)
+            else if (this._TipoReport == Report.TipoReport.InformePersonalizado)
             {
                 ((reports.ReportPersonalizadoPath)loReport._Path)._GrupoEmpresa = brinoria.db.DB.DbComunes.Substring(4, 4);
                 ((reports.ReportPersonalizadoPath)loReport._Path)._Modulo = this._Modulo;
@@ -409,27 +409,27 @@ namespace brinoria.botones.Clases
         {
             string lcFichero = "";
             var loReport = this.InitializeReport();
-            loReport._ExecuteAction(ref lcFichero, Report.ReportAction.Edit);
+            loReport._ExecuteAction(ref lcFichero, Report.ReportAction.edit);
         }
 
         public void _Print(string tcPantalla = "")
         {
             string lcFichero = "";
             var loReport = this.InitializeReport(tcPantalla);
-            loReport._ExecuteAction(ref lcFichero, Report.ReportAction.Print, this._Printer, 0, 0, 0, true);
+            loReport._ExecuteAction(ref lcFichero, Report.ReportAction.prn, this._Printer, 0, 0, 0, true);
         }
 
         public void _Preview()
         {
             string lcFichero = "";
             var loReport = this.InitializeReport();
-            loReport._ExecuteAction(ref lcFichero, Report.ReportAction.Preview);
+            loReport._ExecuteAction(ref lcFichero, Report.ReportAction.preview);
         }
         public void _ExportXLS(string tcFicheroDestino, bool tlAbrirFichero = false)
         {
             ReportTPV report = this.InitializeReport();
             if (this._UtilizarSageReportsExportacionExcel)
-                report._ExecuteAction(ref tcFicheroDestino, Report.ReportAction.Xls, "");
+                report._ExecuteAction(ref tcFicheroDestino, Report.ReportAction.xls, "");
             else
                 report._ExportExcel(tcFicheroDestino, "xls");
             // A file is opened only if it exists after the export.
@@ -439,28 +439,28 @@ namespace brinoria.botones.Clases
         public void _ExportHTML(string tcFicheroDestino, bool tlAbrirFichero = false)
         {
             ReportTPV report = this.InitializeReport();
-            report._ExecuteAction(ref tcFicheroDestino, Report.ReportAction.Html);
+            report._ExecuteAction(ref tcFicheroDestino, Report.ReportAction.html);
             if (tlAbrirFichero)
                 this._OpenFile(tcFicheroDestino);
         }
         public void _ExportPDF(string tcFicheroDestino, bool tlAbrirFichero = false)
         {
             ReportTPV report = this.InitializeReport();
-            report._ExecuteAction(ref tcFicheroDestino, Report.ReportAction.PreviewToFile);
+            report._ExecuteAction(ref tcFicheroDestino, Report.ReportAction.pdf);
             if (tlAbrirFichero)
                 this._OpenFile(tcFicheroDestino);
         }
         public void _ExportASCII(string tcFicheroDestino, bool tlAbrirFichero = false)
         {
             ReportTPV report = this.InitializeReport();
-            report._ExecuteAction(ref tcFicheroDestino, Report.ReportAction.Ascii);
+            report._ExecuteAction(ref tcFicheroDestino, Report.ReportAction.txt);
             if (tlAbrirFichero)
                 this._OpenFile(tcFicheroDestino);
         }
         public void _ExportXML(string tcFicheroDestino, bool tlAbrirFichero = false)
         {
             ReportTPV report = this.InitializeReport();
-            report._ExecuteAction(ref tcFicheroDestino, Report.ReportAction.Xml);
+            report._ExecuteAction(ref tcFicheroDestino, Report.ReportAction.xml);
             if (tlAbrirFichero)
                 this._OpenFile(tcFicheroDestino);
         }

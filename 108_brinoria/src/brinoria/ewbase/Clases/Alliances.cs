@@ -199,7 +199,7 @@ namespace brinoria.ewbase.Clases
             // "alliances/empresas/{id}" is appended directly.
             lcUrl = string.Format(( EW_GLOBAL._GetVariable("wc_ServicesSage50_WS" ) ).ToString() + "alliances/empresas/{0}", tcId);
 
-            tcAlliances = FUNCTIONS.Realizar_Peticion_Web(lcUrl, out lcMensaje, true);
+            tcAlliances = FUNCTIONS.Realizar_Peticion_Web(lcUrl, ref lcMensaje, true);
 
 
             // The service may signal failure with an empty body or the literal text "error" (in

@@ -54,14 +54,14 @@ namespace brinoria.ewbase.Clases
         }
 
         public ReportTPV(string tcReportTitle, string tcReportFile, DataTable tdReportData, Dictionary<string, object> tdFiltros = null, Dictionary<string, object> tdFiltrosEspeciales = null,
-            Report.TipoReport toTipo = Report.TipoReport.Nuevo, bool tlVerImportes0 = false) : base(tcReportTitle, tcReportFile, tdReportData, toTipo, tlVerImportes0)
+            Report.TipoReport toTipo = Report.TipoReport.Informe, bool tlVerImportes0 = false) : base(tcReportTitle, tcReportFile, tdReportData, toTipo, tlVerImportes0)
         {
             _InitializeEnviromentVar();
             _InitalizeFilters(tdFiltrosEspeciales, tdFiltros);
         }
 
         public ReportTPV(string tcReportLink, string tcReportTitle, string tcReportFile, DataTable tdReportData, Dictionary<string, object> tdFiltros = null, Dictionary<string, object> tdFiltrosEspeciales = null,
-            Report.TipoReport toTipo = Report.TipoReport.Nuevo, bool tlVerImportes0 = false) : base(tcReportLink, tcReportTitle, tcReportFile, tdReportData, toTipo, tlVerImportes0)
+            Report.TipoReport toTipo = Report.TipoReport.Informe, bool tlVerImportes0 = false) : base(tcReportLink, tcReportTitle, tcReportFile, tdReportData, toTipo, tlVerImportes0)
         {
             _InitializeEnviromentVar();
             _InitalizeFilters(tdFiltrosEspeciales, tdFiltros);
@@ -72,7 +72,7 @@ namespace brinoria.ewbase.Clases
         /// here.
         /// </summary>
         public ReportTPV(string tcReportTitle, string tcReportFile, Dictionary<string, object> tdFiltros = null, Dictionary<string, object> tdFiltrosEspeciales = null,
-            Report.TipoReport toTipo = Report.TipoReport.Nuevo, bool tlVerImportes0 = false) : base(tcReportTitle, tcReportFile, toTipo, tlVerImportes0)
+            Report.TipoReport toTipo = Report.TipoReport.Informe, bool tlVerImportes0 = false) : base(tcReportTitle, tcReportFile, toTipo, tlVerImportes0)
         {
             _InitializeEnviromentVar();
             _InitalizeFilters(tdFiltrosEspeciales);
@@ -102,21 +102,21 @@ namespace brinoria.ewbase.Clases
 
             // A "Titulo" entry in the conventional filters wins over the report title; both are
             // upper-cased.
-            _Filtros.Add(new FilterReport("Titulo", tdFiltros != null && tdFiltros.ContainsKey("Titulo") ? Convert.ToString(tdFiltros["Titulo"]).ToUpper() : this._ReportTitle.ToUpper(), FilterReport.TypeFilter.Puntual));
-            _Filtros.Add(new FilterReport("Empresa", string.Format("{0} - {1}", ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)?._Codigo.Trim(), ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)?._Nombre.Trim()), FilterReport.TypeFilter.Puntual));
+            _Filtros.Add(new FilterReport("Titulo", tdFiltros != null && tdFiltros.ContainsKey("Titulo") ? Convert.ToString(tdFiltros["Titulo"]).ToUpper() : this._ReportTitle.ToUpper(), FilterReport.TypeFilter.Especial));
+            _Filtros.Add(new FilterReport("Empresa", string.Format("{0} - {1}", ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)?._Codigo.Trim(), ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)?._Nombre.Trim()), FilterReport.TypeFilter.Especial));
 
             foreach (KeyValuePair<string, object> loKeyPair in loFiltrosDefecto)
             {
                 // Only a Puntual filter with the same key blocks a default, so a conventional
                 // filter with that key still lets the default be added.
-                if (_Filtros.Where(f => f._Key == loKeyPair.Key && f._TypeFilter == FilterReport.TypeFilter.Puntual).Count() == 0)
+                if (_Filtros.Where(f => f._Key == loKeyPair.Key && f._TypeFilter == FilterReport.TypeFilter.Especial).Count() == 0)
                 {
                     // A default is also skipped when the special filters carry its key, even if
                     // that entry was stored under another key, as a chart or FilterReportBase can
                     // be.
                     if (tdFiltrosEsp == null || (tdFiltrosEsp != null && !tdFiltrosEsp.ContainsKey(loKeyPair.Key)))
                     {
-                        _Filtros.Add(new FilterReport(loKeyPair.Key, loKeyPair.Value.ToString(), FilterReport.TypeFilter.Puntual));
+                        _Filtros.Add(new FilterReport(loKeyPair.Key, loKeyPair.Value.ToString(), FilterReport.TypeFilter.Especial));
                     }
                 }
             }
@@ -199,7 +199,7 @@ namespace brinoria.ewbase.Clases
                 }
                 else
                 {
-                    _Filtros.Add(new FilterReport(loParametro.Key, Convert.ToString(loParametro.Value), FilterReport.TypeFilter.Puntual));
+                    _Filtros.Add(new FilterReport(loParametro.Key, Convert.ToString(loParametro.Value), FilterReport.TypeFilter.Especial));
                 }
             }
         }
@@ -225,7 +225,7 @@ namespace brinoria.ewbase.Clases
             // earlier image and all chart filters point to the last one saved.
             string lcFileTemp = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Image.png");
             loChar.SaveImage(lcFileTemp, ChartImageFormat.Png);
-            _Filtros.Add(new FilterReport(toParametro.Key, lcFileTemp, FilterReport.TypeFilter.Puntual));
+            _Filtros.Add(new FilterReport(toParametro.Key, lcFileTemp, FilterReport.TypeFilter.Especial));
         }
 
         private void TratamientoParaFiltrosConDescripcionesLargas(ref Dictionary<string, object> tdFiltros)
@@ -311,15 +311,15 @@ namespace brinoria.ewbase.Clases
         {
             _PathServer = Convert.ToString(EW_GLOBAL._GetVariable("wc_iniservidor"));
             _Path._Usuario = Convert.ToString(EW_GLOBAL._GetVariable("wc_usuario"));
-            // The path cast depends on the report type: Nuevo uses company and cash register,
-            // ModeloPersonalizado uses a four-character slice of the shared database name,
+            // The path cast depends on the report type: Informe uses company and cash register,
+            // InformePersonalizado uses a four-character slice of the shared database name,
             // starting at index 4.
-            if (_TipoReport == Report.TipoReport.Nuevo)
+            if (_TipoReport == Report.TipoReport.Informe)
             {
                 ((ReportPath)_Path)._Empresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
                 ((ReportPath)_Path)._Caja = Convert.ToString(EW_GLOBAL._GetVariable("wc_cajatpv"));
             }
-            else if (_TipoReport == Report.TipoReport.ModeloPersonalizado)
+            else if (_TipoReport == Report.TipoReport.InformePersonalizado)
             {
                 ((ReportPersonalizadoPath)_Path)._GrupoEmpresa = brinoria.db.DB.DbComunes.Substring(4, 4);
             }
@@ -340,7 +340,7 @@ namespace brinoria.ewbase.Clases
                 }
             }
 
-            _Filtros.Add(new FilterReport(tcNombre, Convert.ToString(toValue), FilterReport.TypeFilter.Puntual));
+            _Filtros.Add(new FilterReport(tcNombre, Convert.ToString(toValue), FilterReport.TypeFilter.Especial));
         }
 
         public override string _ResultSerialize()
@@ -428,7 +428,7 @@ namespace brinoria.ewbase.Clases
             List<FilterReportBase> filtersData = _Filtros.Where(f => f._Key.ToLower() == "empresa" || f._Key.ToLower() == "ejercicio").ToList();
             loHeadersFilters.AddRange(this._FiltersToExcel(nPos + 2, "A", filtersData));
 
-            filtersData = _Filtros.Where(f => f._TypeFilter == FilterReportBase.TypeFilter.Convencional).ToList();
+            filtersData = _Filtros.Where(f => f._TypeFilter == FilterReportBase.TypeFilter.Normal).ToList();
             loHeadersFilters.AddRange(this._FiltersToExcel(nPos + 3, "A", filtersData));
 
             return loHeadersFilters;

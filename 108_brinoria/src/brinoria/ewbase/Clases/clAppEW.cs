@@ -266,7 +266,7 @@ namespace brinoria.ewbase.Clases
                     RestoreDateTimeOnExtract = true
                 };
 
-                zip.Extract(tcFolderZip);
+                zip.Extract(tcFolderZip, 2, string.Empty, string.Empty); // 2: overwrite always
             }
             catch(Exception loEx)
             {
