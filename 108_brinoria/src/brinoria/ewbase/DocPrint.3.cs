@@ -307,7 +307,7 @@ namespace brinoria.ewbase
 				if (!string.IsNullOrEmpty(_ReportBaseEW))
 					cRutaReport = _ReportBaseEW;
 				else if (_Documento != null)
-					cRutaReport = ((ISageReportsDataProvider)_Documento)._ReportBase;
+					cRutaReport = _Documento._ReportBase;
 
 				// Printer lookup order: the TPV cash-register printer when the terminal uses TPV
 				// configuration, otherwise the terminal's normal printer code, then the terminal's

@@ -74,7 +74,7 @@ namespace brinoria.ewbase
                 _TiposAccesosPantalla loAccess = _oUsuario._Acceso(_Tabla, false);
                 // The document is read-only when it is in use or when the user's screen access for
                 // this table is none or read-only.
-                return _EnUso || loAccess == _TiposAccesosPantalla.SinAcceso || loAccess == _TiposAccesosPantalla.SoloLectura;
+                return _EnUso || loAccess == _TiposAccesosPantalla.Denegado || loAccess == _TiposAccesosPantalla.SoloLectura;
             }
         }
 
@@ -919,7 +919,7 @@ namespace brinoria.ewbase
             //Propagamos la instancia de DataAccess a los documentos relacionados.
             detalleDocumento._ActualizarAccesoDatos(_dataAccessDocumentoBase);
 
-            _AddManteTRel(this, detalleDocumento);
+            _AddManteTRel((IManteTRel)detalleDocumento);
 
             // Extensions load last, once fields and the detail exist.
             _Addons_Cargar();

@@ -631,6 +631,12 @@ namespace brinoria.ewbase
 
             return this._DocPrint._Print();
         }
+
+        // Written from IDocumentoImprimible: the print dialog is the one of the entry's printer.
+        public virtual bool _Show_Print(int tnAbrirEn = 1)
+        {
+            return this._DocPrint._Show_Print(tnAbrirEn);
+        }
         public virtual string _EntregaRefundida(string tcCliente, string tcFactura)
         {
             return "";

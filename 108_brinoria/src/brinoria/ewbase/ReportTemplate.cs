@@ -60,7 +60,7 @@ namespace brinoria.ewbase
 			loReportTPV = _ConfigReportTemplates._GetReportTPV(_TipoReport._Codigo, _Fichero, _Documento);
 			if (loReportTPV == null)
 			{
-				loReportTPV = new ReportTPV(_ReportBase, _Fichero + ".report", null, null, Report.TipoReport.None, false);
+				loReportTPV = new ReportTPV(_ReportBase, _Fichero + ".report", null, null, Report.TipoReport.Informe, false);
 				loDataTrasp._GlobalVar = EW_GLOBAL._GetAllVariable();
 				loReportTPV._DataTrasp = loDataTrasp;
 				loReportTPV._Path = _ReportPath;

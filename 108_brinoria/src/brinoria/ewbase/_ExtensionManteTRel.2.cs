@@ -45,7 +45,7 @@ namespace brinoria.ewbase
 
                         // Each key is stored under the linked table's field name, which is then
                         // used to look up or fill the record.
-                        _Claves.Add(_defCampoTabla._Nombre, manteTRelBase.GetPropertyValue(ManteTRelPrincipal, i, _info.Name));
+                        _Claves.Add(_defCampoTabla._Nombre, ManteTRelPrincipal.GetPropertyValue(i, _info.Name));
                         //pasamos las propiedades de las claves
                         //en la tabla ManteTRelPrincipal._Claves las propiedades son Nombre_Campo de la definición
                         //en la tabla localgrid las propiedades son _CampoTabla

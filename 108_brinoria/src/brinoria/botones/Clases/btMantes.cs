@@ -295,7 +295,7 @@ namespace brinoria.botones.Clases
             if (string.IsNullOrWhiteSpace(toEwMante._Codigo))
             {
                 //Si el tipo de acceso a la pantalla no es <none> no abrimos el browser
-                if (Usuario._This._Acceso(toEwMante._Pantalla.Trim().ToUpper(),false) != AccessState.None)
+                if (Usuario._This._Acceso(toEwMante._Pantalla.Trim().ToUpper(),false) != _TiposAccesosPantalla.Denegado)
                 {
                     brinoria.formul.Clases.Browser loForm = new formul.Clases.Browser(toEwMante);
                     loForm._Show();

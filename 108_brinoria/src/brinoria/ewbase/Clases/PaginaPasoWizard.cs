@@ -161,10 +161,10 @@ namespace brinoria.ewbase.Clases
                 if (value != _lNoDisponible)
                 {
                     _lNoDisponible = value;
-                    // Changing availability also moves the step between No_Disponible and Activo,
+                    // Changing availability also moves the step between NoDisponible and Pendiente,
                     // but only if a step is already attached.
                     if (_Paso != null)
-                        _Paso._Estado = _lNoDisponible ? PasoWizard.Estado.No_Disponible : PasoWizard.Estado.Activo;
+                        _Paso._Estado = _lNoDisponible ? PasoWizard.Estado.NoDisponible : PasoWizard.Estado.Pendiente;
                 }
             }
         }

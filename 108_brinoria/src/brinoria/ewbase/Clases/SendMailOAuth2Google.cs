@@ -11,7 +11,7 @@ namespace brinoria.ewbase.Clases
     {
         public SendMailOAuth2Google()
         {
-            _EmailType = Sage.Core.Email.EmailType.Google;
+            _EmailType = Sage.Core.Email.EmailType.Gmail;
             _Tipo = "Google";
             // gmail.send allows sending only; userinfo.email lets the client learn the signed-in
             // address.

@@ -11,7 +11,7 @@ namespace brinoria.ewbase.Clases
     {
         public SendMailOAuth2Microsoft()
         {
-            _EmailType = Sage.Core.Email.EmailType.Microsoft;
+            _EmailType = Sage.Core.Email.EmailType.Outlook;
             _Tipo = "Microsoft";
             // offline_access is what makes the token endpoint return a refresh token for later
             // sends.

@@ -1,4 +1,4 @@
-using Microsoft.OData.Edm.Library;
+using Microsoft.OData.Edm;
 using brinoria.db;
 using System;
 using System.Collections.Generic;

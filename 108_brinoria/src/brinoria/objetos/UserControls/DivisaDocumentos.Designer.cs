@@ -31,7 +31,7 @@ namespace brinoria.objetos.UserControls {
 				this._oCmbDivisa = new brinoria.txtbox.UserControls.cmbDivisa();
 				this.btCotiza = new brinoria.objetos.ewbutton();
 				this._oNudCotiza = new brinoria.objetos.ewnumericupdown();
-				this._oImagen = new brinoria.picturebox.ewpicturebox();
+				this._oImagen = new brinoria.objetos.ewpicturebox();
 				this._oToolTip = new System.Windows.Forms.ToolTip(this.components);
 				this._oTablePpal.SuspendLayout();
 				((System.ComponentModel.ISupportInitialize)(this._oNudCotiza)).BeginInit();
@@ -156,7 +156,7 @@ namespace brinoria.objetos.UserControls {
 			private brinoria.txtbox.UserControls.cmbDivisa _oCmbDivisa;
 			private brinoria.objetos.ewbutton btCotiza;
 			private brinoria.objetos.ewnumericupdown _oNudCotiza;
-			private brinoria.picturebox.ewpicturebox _oImagen;
+			private brinoria.objetos.ewpicturebox _oImagen;
 			private System.Windows.Forms.ToolTip _oToolTip;
 		}
 	}

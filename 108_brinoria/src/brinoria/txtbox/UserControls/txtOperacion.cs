@@ -69,7 +69,7 @@ namespace brinoria.txtbox.UserControls
 
         private bool EsTerritorioCanarias()
         {
-            if (EW_GLOBAL._Empresa._SIITerri == eSIITerritorios.Canarias || (EW_GLOBAL._Empresa._SIIGestionTerritorios && EW_GLOBAL._Empresa._SIITerriTerritorio2 == eSIITerritorios.Canarias))
+            if (EW_GLOBAL._Empresa._SIITerri == 5 || (EW_GLOBAL._Empresa._SIIGestionTerritorios && EW_GLOBAL._Empresa._SIITerriTerritorio2 == 5))
             {
                 return true;
             }
