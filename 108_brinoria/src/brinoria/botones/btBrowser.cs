@@ -204,7 +204,7 @@ namespace brinoria.botones
 
         [Bindable(false)]
         [Category("Varios")]
-        [DefaultValue(enumerations.eUsarExtensionesBrowser.Visible)]
+        [DefaultValue(enumerations.eUsarExtensionesBrowser.Default)]
         [DisplayName("Extensiones visibles")]
         [Description("Muestra el panel de extensiones.")]
         [Localizable(false)]

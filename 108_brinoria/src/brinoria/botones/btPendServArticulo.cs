@@ -52,7 +52,7 @@ namespace brinoria.botones
 				// Comprobamos que tenemos el código del artículo.
 				if (_Articulo == null || _Articulo.Trim() == "")
 				{
-					_MessageBox(_Documento, "No se ha especificado el artículo.", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
+					_Documento._MessageBox(_Documento, "No se ha especificado el artículo.", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
 					return;
 				}
 
@@ -65,8 +65,8 @@ namespace brinoria.botones
 
 				switch (brinoria.functions.ExtensionesFUNCTIONS.__Abrir_Formulario_En(this))
 				{
-					case AbrirFormulario.VFP:
-					case AbrirFormulario.VFPModal:
+					case 0: // VFP
+					case 1: // VFP modal
 						object[] vlParametros = { _Articulo, nombre, _Documento._Cabecera._Divisa };
 						brinoria.netvfp.NETVFP._Abrir_Formulario_VFP("SERVIR2", vlParametros, this.FindForm());
 
@@ -78,7 +78,7 @@ namespace brinoria.botones
 						}
 						break;
 
-					case AbrirFormulario.Modal:
+					case 2: // Ventana
 						formul.Forms.frmPedidosPendientesServir frm = new formul.Forms.frmPedidosPendientesServir(_Documento._Cabecera._oCliente);
 						frm._Articulo = this._Articulo;
 						frm._Divisa = _Documento._Cabecera._Divisa;

@@ -61,7 +61,7 @@ namespace brinoria.botones.Clases
 
             // Only the exact value "IVA" selects VAT; any other value, including empty, selects
             // IGIC.
-            _oTipoImpuesto = _cIva == "IVA" ? articulo.TipoIVA.TipoImpuesto.enIVA : articulo.TipoIVA.TipoImpuesto.enIGIC;
+            _oTipoImpuesto = _cIva == "IVA" ? articulo.TipoIVA.TipoImpuesto.IVA : articulo.TipoIVA.TipoImpuesto.IGIC;
             this.Click += btAsistenteTipoIVA_Click;
         }
 

@@ -69,7 +69,7 @@ namespace brinoria.objetos.UserControls
             brinoria.functions.FUNCTIONS._BloquearFormulario(_Form, true);
 
             // Purchase invoices are reloaded by supplier, the rest by letter.
-            if (_Documento._TipoDocumento == brinoria.docsven.eTipoDocumento.FacturaProveedor)
+            if (_Documento._TipoDocumento == brinoria.docsven.eTipoDocumento.FacturaCompra)
             {
                 _Proveedor = _Documento._Cabecera._Proveedor;
                 _Factura = _Documento._Cabecera._Factura;
