@@ -26,7 +26,7 @@ namespace brinoria.ewbase.UserControls
 
             // Any positive wn_AsesorContable also counts as accounting-only, even when the edition
             // is not SOLO_CONTABILIDAD.
-            _lSoloContabilidad = ((EW_GLOBAL._Solucion == EW_GLOBAL.SOLUCIONES.SOLO_CONTABILIDAD) || (wn_AsesorContable > 0));
+            _lSoloContabilidad = ((EW_GLOBAL._Solucion == 1) || (wn_AsesorContable > 0)); // edition 1: accounting only
 
             imgInfoCentro.Image = brinoria.images.Properties.Resources.WizardInfo;
             imgCentroUsuarios.Image = brinoria.images.Properties.Resources.mant_edit_16;
