@@ -521,6 +521,42 @@ namespace brinoria.ewbase
             // If creating the report yields null, nothing opens.
             _Report?._OpenEditor();
         }
+
+        // _Print and _Show_Print were written from their callers (IDocPrint and the overrides in
+        // the subclasses): printing goes through the .NET report path, and the dialog copies the
+        // user's choices back onto this object only on OK, as DocPrintEtiquetasEnvioBase does.
+        public virtual bool _Print()
+        {
+            return _PrintNET();
+        }
+
+        public virtual bool _Show_Print(int tnAbrirEn = 1)
+        {
+            brinoria.formul.Forms.frmReportAction loForm = new brinoria.formul.Forms.frmReportAction
+            {
+                _ReportBase = _ReportBase,
+                _Nombre = _Documento._Nombre,
+                _FilePath = _Ruta_Fichero,
+                _Printer = _Printer,
+                _ImpresionNormalMultiple = _ImpresionNormalMultiple,
+                _UserControlAdicional = _UserControlAdicional,
+                _PrinterCopies = Convert.ToInt16(_Numero_Copias),
+                _ShowEditMode = _ShowEditMode
+            };
+            loForm._ShowDialog();
+            if (loForm.DialogResult != System.Windows.Forms.DialogResult.OK)
+                return false;
+
+            _Vista_Preliminar = loForm._VistaPreliminar;
+            _Numero_Copias = loForm._PrinterCopies;
+            _Ruta_Fichero = loForm._FilePath;
+            _Printer = loForm._Printer;
+            _Exportar = loForm._Exportar;
+            _EditMode = loForm._EditMode;
+            _FieldRandomBackColor = loForm._FieldRandomBackColor;
+            _Formato_exportacion = loForm._FormatoExportacion;
+            return true;
+        }
         #endregion MetodosPublicos
 
         #region MetodosProtegidos
@@ -559,7 +595,7 @@ namespace brinoria.ewbase
             }
             else
             {
-                // Only EditPreView takes the user connection lock. It must stay paired with the
+                // Only edit takes the user connection lock. It must stay paired with the
                 // _UnLock call after _ExecuteAction.
                 _Lock(nAction);
                 
@@ -628,7 +664,7 @@ namespace brinoria.ewbase
         protected void _Lock(ReportAction toAction)
         {
             //En el caso de querer editar el informe bloqueamos el usuario
-            if (toAction == ReportAction.EditPreView)
+            if (toAction == ReportAction.edit)
                 Usuario._This._LockConnect("EDIT " + _ReportBase);
         }
 
@@ -639,7 +675,7 @@ namespace brinoria.ewbase
         protected void _UnLock(ReportAction toAction)
         {
             //Si en el momento de Imprimir el informe es para editar desbloquearemos el Usuario
-            if (toAction == ReportAction.EditPreView)
+            if (toAction == ReportAction.edit)
                 Usuario._This._UnLockConnect();
         }
 
@@ -663,9 +699,9 @@ namespace brinoria.ewbase
 
         protected void _AsignarEventoImpresionVistaPreviaAfter(ReportAction toAction, Report toReport = null)
         {
-            // Only PreView forwards the engine's preview print event to this object's handlers.
+            // Only preview forwards the engine's preview print event to this object's handlers.
             // The given report is used when one is passed, otherwise _Report.
-            if (toAction == ReportAction.PreView && _ImpresionVistaPreliminar != null)
+            if (toAction == ReportAction.preview && _ImpresionVistaPreliminar != null)
             {
                 if (toReport != null)
                 {

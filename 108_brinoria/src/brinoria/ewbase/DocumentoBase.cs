@@ -74,7 +74,7 @@ namespace brinoria.ewbase
                 _TiposAccesosPantalla loAccess = _oUsuario._Acceso(_Tabla, false);
                 // The document is read-only when it is in use or when the user's screen access for
                 // this table is none or read-only.
-                return _EnUso || loAccess == _TiposAccesosPantalla.SinAcceso || loAccess == _TiposAccesosPantalla.SoloLectura;
+                return _EnUso || loAccess == _TiposAccesosPantalla.Denegado || loAccess == _TiposAccesosPantalla.SoloLectura;
             }
         }
 
@@ -182,7 +182,7 @@ namespace brinoria.ewbase
                         loCurrentPrint._Printer = foFormReportAction._Printer;
                         // Only export-type actions count as exporting: anything other than print,
                         // mail, web, preview or close, and only when edit mode is off.
-                        loCurrentPrint._Exportar = !foFormReportAction._EditMode && foFormReportAction._Action != Report.ReportAction.print && foFormReportAction._Action != Report.ReportAction.mail && foFormReportAction._Action != Report.ReportAction.web && foFormReportAction._Action != Report.ReportAction.preview && foFormReportAction._Action != Report.ReportAction.close;
+                        loCurrentPrint._Exportar = !foFormReportAction._EditMode && foFormReportAction._Action != Report.ReportAction.prn && foFormReportAction._Action != Report.ReportAction.Email && foFormReportAction._Action != Report.ReportAction.web && foFormReportAction._Action != Report.ReportAction.preview && foFormReportAction._Action != Report.ReportAction.close;
                         loCurrentPrint._EditMode = foFormReportAction._EditMode;
                         loCurrentPrint._FieldRandomBackColor = foFormReportAction._FieldRandomBackColor;
                         // Pdf is the default format, so pdf and any action not listed here keep
@@ -193,7 +193,7 @@ namespace brinoria.ewbase
                             case Report.ReportAction.xls:
                                 teFormato = DocPrint.eFormato_exportacion.Excel;
                                 break;
-                            case Report.ReportAction.xlsEPPlus:
+                            case Report.ReportAction.xlsx:
                                 teFormato = DocPrint.eFormato_exportacion.Excel_xlsx;
                                 break;
                             case Report.ReportAction.url:
@@ -919,7 +919,7 @@ namespace brinoria.ewbase
             //Propagamos la instancia de DataAccess a los documentos relacionados.
             detalleDocumento._ActualizarAccesoDatos(_dataAccessDocumentoBase);
 
-            _AddManteTRel(this, detalleDocumento);
+            _AddManteTRel((IManteTRel)detalleDocumento);
 
             // Extensions load last, once fields and the detail exist.
             _Addons_Cargar();
