@@ -111,7 +111,7 @@ namespace brinoria.docsven
                                 // Forced calls skip the assigned-units check flag that normal
                                 // first-row calls pass.
                                 _Revisar_Unidades_Asignadas_Tallas_Colores(lbPrimer && tlForzar == false);
-                                if (_ValidacionUnidades(_nUnidades_old, Convert.ToDecimal(_nUnidades._NewVal)) == false)
+                                if (_ValidacionUnidades(_nUnidades_old, Convert.ToDecimal(_nUnidades._NewVal), false) == false)
                                 {
                                     // On a failed check, a line that already had a size and colour
                                     // goes back to them with its old units. Otherwise it is left

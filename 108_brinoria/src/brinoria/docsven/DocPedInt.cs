@@ -1222,7 +1222,7 @@ namespace brinoria.docsven
 								new Serie
 								{
 									_Serie = docPedIntLineaSeries._Serie
-								}._Generar_Serie(new DateTime?(docPedIntLinAlbReg._Fecha), docPedIntLinea._Articulo, docPedIntLinea._DocPedInt._Numero, this._cAlmaIni, docPedIntLineaSeries._Coste, false);
+								}._Generar_Serie(docPedIntLinAlbReg._Fecha, docPedIntLinea._Articulo, docPedIntLinea._DocPedInt._Numero, this._cAlmaIni, docPedIntLineaSeries._Coste, false);
 							}
 							DataRow dataRow = dataTable.NewRow();
 							dataRow["articulo"] = docPedIntLinea._Articulo;
@@ -1604,7 +1604,7 @@ namespace brinoria.docsven
 								new Serie
 								{
 									_Serie = docPedIntLineaSeries._Serie
-								}._Generar_Serie(new DateTime?(docPedIntLinAlbReg._Fecha), docPedIntLinea._Articulo, docPedIntLinea._DocPedInt._Numero, this._cAlmaDest, docPedIntLineaSeries._Coste, false);
+								}._Generar_Serie(docPedIntLinAlbReg._Fecha, docPedIntLinea._Articulo, docPedIntLinea._DocPedInt._Numero, this._cAlmaDest, docPedIntLineaSeries._Coste, false);
 							}
 							DataRow dataRow = dataTable.NewRow();
 							dataRow["articulo"] = docPedIntLinea._Articulo;

@@ -838,8 +838,8 @@ namespace brinoria.docsven
 					// combination becomes a new line of the same document.
 					if(lPrimera) // Rellenarem el registre actual
 					{
-						_oArticulo._Color = _cColor._NewVal = drUnidTallCol["color"].ToString();
-						_oArticulo._Talla = _cTalla._NewVal = drUnidTallCol["talla"].ToString();
+						_oArticulo._Color = (string)(_cColor._NewVal = drUnidTallCol["color"].ToString());
+						_oArticulo._Talla = (string)(_cTalla._NewVal = drUnidTallCol["talla"].ToString());
 						_nUnidades._NewVal = Convert.ToDecimal(drUnidTallCol["unidades"]);
 						// When repeated items are checked, this line's own number is excluded so
 						// it does not clash with itself; a clash clears its units, size and colour

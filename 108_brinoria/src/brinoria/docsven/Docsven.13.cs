@@ -592,7 +592,7 @@ namespace brinoria.docsven
                             // Mirar si el documento està facturat
                             Dictionary<string, object> dicAlbaGesto = new();
                             // Necesitamos el campo empresa al hacer SQLValor para poder acceder a la BBDD correcta.
-                            dicAlbaGesto = DB.SQLValor("C_ALBVEN", ["empresa", "numero", "letra"], [this._Empresa, this._Numero, this._Letra], ["factura", "asi"], "GESTION");
+                            dicAlbaGesto = DB.SQLREGValor("C_ALBVEN", new[] { "empresa", "numero", "letra" }, new object[] { this._Empresa, this._Numero, this._Letra }, "GESTION");
                             if (dicAlbaGesto != null)
                             {
                                 if (dicAlbaGesto.Count > 0)

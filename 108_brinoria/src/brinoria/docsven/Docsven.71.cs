@@ -50,13 +50,13 @@ namespace brinoria.docsven
 								{
 									// The delete result is inverted, so a successful delete also
 									// gives false.
-									result = !_Delete(bUpdateDoc: false, bOnlyOneErrorConfirmation: false, bEraseslInOrder: false);
+									result = !_Delete(tlCapsalera: false);
 									_ControlBorradoInterno = true;
 								}
 							}
 							else
 							{
-								result = !_Delete(bUpdateDoc: true, bOnlyOneErrorConfirmation: false, bEraseslInOrder: false);
+								result = !_Delete(tlCapsalera: true);
 								if (result)
 								{
 									_oDocVentaRef._MessageBox("El límite de crédito del cliente está excedido en:  " + Convert.ToString(Math.Abs(num)) + " \nHa decidido continuar con la venta a este cliente.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, DialogResult.OK);

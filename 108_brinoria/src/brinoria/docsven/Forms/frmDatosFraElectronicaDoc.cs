@@ -109,7 +109,7 @@ namespace brinoria.docsven.Forms
                 // e-mail list cannot be loaded.
                 if (toDatosFraElectronicaDoc._Documento == null && string.IsNullOrWhiteSpace(toDatosFraElectronicaDoc._Cliente))
                 {
-                    _MessageBox("Parámetros recibidos en el contructor no válidos. Debe declarar documento de venta ó código de cliente.", MessageBoxButtons.OK, MessageBoxIcon.Error, DialogResult: DialogResult.Cancel);
+                    _MessageBox("Parámetros recibidos en el contructor no válidos. Debe declarar documento de venta ó código de cliente.", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.Cancel);
                     // Returning here leaves no snapshot and no event handlers, so
                     // _DatosFraElectronicaDoc stays unassigned when OnLoad runs.
                     return;
@@ -166,7 +166,7 @@ namespace brinoria.docsven.Forms
             // the dialog before it closes itself.
             if(!_DatosFraElectronicaDoc._oCliente._ImprimirFacturaElectronica)
             {
-                _MessageBox("El cliente " + _DatosFraElectronicaDoc._oCliente._Codigo + " no tiene marcado en ficha la opción para crear facturas electrónicas.", MessageBoxButtons.OK, MessageBoxIcon.Warning, DialogResult: DialogResult.Cancel);
+                _MessageBox("El cliente " + _DatosFraElectronicaDoc._oCliente._Codigo + " no tiene marcado en ficha la opción para crear facturas electrónicas.", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.Cancel);
                 this.Close();
             }
         }
@@ -212,7 +212,7 @@ namespace brinoria.docsven.Forms
         {
             if (_DatosFraElectronicaDoc._Documento == null && string.IsNullOrWhiteSpace(_DatosFraElectronicaDoc._Cliente))
             {
-                _MessageBox("No se ha informado ni referencia a documento de venta ni referencia a cliente. Imposible acceder a los centros administrativos.", MessageBoxButtons.OK, MessageBoxIcon.Error, DialogResult: DialogResult.Cancel);
+                _MessageBox("No se ha informado ni referencia a documento de venta ni referencia a cliente. Imposible acceder a los centros administrativos.", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.Cancel);
                 return;
             }
 
@@ -425,7 +425,7 @@ namespace brinoria.docsven.Forms
             {
                 if (string.IsNullOrWhiteSpace(lcEmailFactura))
                 {
-                    _MessageBox("Debe indicar la dirección de correo electrónico a la que enviar la factura electrónica.", MessageBoxButtons.OK, MessageBoxIcon.Warning, DialogResult: DialogResult.Cancel);
+                    _MessageBox("Debe indicar la dirección de correo electrónico a la que enviar la factura electrónica.", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.Cancel);
                     // DialogResult is reset to None so the dialog stays open after the warning and
                     // the user can correct the address.
                     DialogResult = System.Windows.Forms.DialogResult.None;
@@ -461,7 +461,7 @@ namespace brinoria.docsven.Forms
 
                 if (!emailValido)
                 {
-                    _MessageBox("La dirección de correo electrónico introducida no es correcta.", MessageBoxButtons.OK, MessageBoxIcon.Warning, DialogResult: DialogResult.Cancel);
+                    _MessageBox("La dirección de correo electrónico introducida no es correcta.", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.Cancel);
                     DialogResult = System.Windows.Forms.DialogResult.None;
                     return;
                 }
@@ -542,7 +542,7 @@ namespace brinoria.docsven.Forms
                 && lcEmail != _DatosFraElectronicaDoc._oCliente._Campo("EMAIL").ToString().Trim()
                 && lcEmail != _DatosFraElectronicaDoc._oCliente._Campo("EMAIL_F").ToString().Trim())
             {
-                if (_MessageBox("La dirección de correo electrónico indicada no existe para el cliente actual." + Environment.NewLine + Environment.NewLine + "¿ Desea añadirla como un nuevo contacto ?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, DialogResult: DialogResult.No)
+                if (_MessageBox("La dirección de correo electrónico indicada no existe para el cliente actual." + Environment.NewLine + Environment.NewLine + "¿ Desea añadirla como un nuevo contacto ?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.No)
                     == DialogResult.Yes)
                 {
 
@@ -750,7 +750,7 @@ namespace brinoria.docsven.Forms
                 return;
             if (!string.IsNullOrWhiteSpace(txtPleFact._Codigo))
             {
-                _MessageBox("Imposible modificar formato. El formato indicado es el de la plantilla asignada.", MessageBoxButtons.OK, MessageBoxIcon.Error, DialogResult: DialogResult.Cancel);
+                _MessageBox("Imposible modificar formato. El formato indicado es el de la plantilla asignada.", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.Cancel);
                 _lNoControlarCambioFormatoFrae = true;
                 // The flag is raised before the index is put back, because setting SelectedIndex
                 // fires this handler again; the Tag saved on Enter holds the index to go back to.

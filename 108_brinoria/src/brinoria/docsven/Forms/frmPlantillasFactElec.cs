@@ -149,11 +149,9 @@ namespace brinoria.docsven.Forms
             switch (_ewMante._Estado)
             {
                 case ewMante._EstadosMantenimiento.EntrandoNuevo:
-                case ewMante._EstadosMantenimiento.EsperandoCampoClave:
                 case ewMante._EstadosMantenimiento.EsperandoCodigo:
                     break;
-                case ewMante._EstadosMantenimiento.HaciendoCambios:
-                case ewMante._EstadosMantenimiento.HaciendoCambiosPK:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
                     lBloqueaTree = false;
                     break;
                 default:

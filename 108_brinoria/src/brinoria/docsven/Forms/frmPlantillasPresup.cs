@@ -308,9 +308,7 @@ namespace brinoria.docsven.Forms
 			case ewMante._EstadosMantenimiento.EditandoRegistro:
 				flag2 = false;
 				break;
-			case ewMante._EstadosMantenimiento.ViendoRegistro:
-			case ewMante._EstadosMantenimiento.ConsultaNuevo:
-			case ewMante._EstadosMantenimiento.ConsultaEditar:
+			case ewMante._EstadosMantenimiento.MostrandoRegistro:
 				flag2 = true;
 				break;
 			}

@@ -19,7 +19,7 @@ namespace brinoria.docsven.Forms
         private ewgridBase ewGrid;
         private ewcheckbox ewchkSel;
         private ewtablelayoutpanel ewtablelayoutpanel1;
-        private btImprimir btImprimir1;
+        private brinoria.botones.Clases.btImprimir btImprimir1;
         private ewDataGridViewCheckBoxColumn ckSel;
         public virtual System.Collections.Generic.Dictionary<string, object> _FiltrosReport
         {
@@ -341,7 +341,7 @@ namespace brinoria.docsven.Forms
             this.ckSel = new ewDataGridViewCheckBoxColumn();
             this.ewchkSel = new ewcheckbox();
             this.ewtablelayoutpanel1 = new ewtablelayoutpanel();
-            this.btImprimir1 = new btImprimir();
+            this.btImprimir1 = new brinoria.botones.Clases.btImprimir();
             ((System.ComponentModel.ISupportInitialize)(this._oErrorProvider)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ewGrid)).BeginInit();
             this.ewtablelayoutpanel1.SuspendLayout();
