@@ -240,11 +240,11 @@ namespace brinoria.docsven
             // a file to keep; preview, no action and the Excel, PDF and HTML exports are excluded
             // here.
             if (llIsTempFile && 
-                loAction != brinoria.reports.Report.ReportAction.Vista_Previa && 
-                loAction != brinoria.reports.Report.ReportAction.Nada && 
-                loAction != brinoria.reports.Report.ReportAction.Exportar_a_Excel && 
-                loAction != brinoria.reports.Report.ReportAction.Exportar_a_PDF && 
-                loAction != brinoria.reports.Report.ReportAction.Exportar_a_HTML)            
+                loAction != brinoria.reports.Report.ReportAction.preview && 
+                loAction != brinoria.reports.Report.ReportAction.none && 
+                loAction != brinoria.reports.Report.ReportAction.xls && 
+                loAction != brinoria.reports.Report.ReportAction.pdf && 
+                loAction != brinoria.reports.Report.ReportAction.html)            
             {
                 loFileDialog._UploadFile(lcFile, _Ruta_Fichero);
             }

@@ -189,7 +189,7 @@ namespace brinoria.docsven {
             this.btImprimir1._Report = "";
             this.btImprimir1._SetFieldRandomBackColor = false;
             this.btImprimir1._TipoEtiqueta = null;
-            this.btImprimir1._TipoReport = brinoria.reports.Report.TipoReport._Ninguno;
+            this.btImprimir1._TipoReport = brinoria.reports.Report.TipoReport.Informe;
             this.btImprimir1._Title = "";
             this.btImprimir1._Tooltip = "";
             this.btImprimir1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));

@@ -193,7 +193,7 @@ namespace brinoria.docsven {
 
             btImprimir1._DataTable = null;
             btImprimir1._Report = llSerieMultiArticulo ? "montaje1.report" : "montaje2.report";
-            btImprimir1._TipoReport = Report.TipoReport._Ninguno;
+            btImprimir1._TipoReport = Report.TipoReport.Informe;
             btImprimir1._Title = "Gestión de montajes";
             btImprimir1._FieldNameOnAutosizeForze = "producto";
             // Printing and exit are disabled during the loop and re-enabled at the end.

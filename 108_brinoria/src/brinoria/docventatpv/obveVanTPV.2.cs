@@ -196,7 +196,7 @@ namespace brinoria.docventatpv
             {
                 // Only delivery notes and invoices with payments on account are refused. Other
                 // types pass through.
-                if ((_TipoDocumento == eTipoDocumento.Albaran || _TipoDocumento == eTipoDocumento.Factura))
+                if ((_TipoDocumento == eTipoDocumento.AlbaranVenta || _TipoDocumento == eTipoDocumento.Factura))
                 {
                     if (_Entregas.Count > 0)
                     {
@@ -302,7 +302,7 @@ namespace brinoria.docventatpv
                     }
                     break;
                 case "0011": //modificar albarán
-                   if(_TipoDocumento == eTipoDocumento.Albaran || _TipoDocumento == eTipoDocumento.Factura)
+                   if(_TipoDocumento == eTipoDocumento.AlbaranVenta || _TipoDocumento == eTipoDocumento.Factura)
                    {
                         // A change is refused only when the note is both invoiced and posted, and
                         // the user has the restriction.

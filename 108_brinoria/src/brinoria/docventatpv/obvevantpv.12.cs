@@ -520,7 +520,7 @@ namespace brinoria.docventatpv
             }
 
             //Marcar como impresa la cabecera
-            if (result && _TipoDocumento == eTipoDocumento.Albaran)
+            if (result && _TipoDocumento == eTipoDocumento.AlbaranVenta)
             {
                 _Cabecera._Imprimir_Albaran = true;
                 _Save();

@@ -148,7 +148,7 @@ namespace brinoria.tpv.Clases
         /// </summary>
         protected virtual Report.ReportAction _ObtenerAccion()
         {
-            return Report.ReportAction.Report;
+            return Report.ReportAction.prn;
         }
 
         #endregion
@@ -218,7 +218,7 @@ namespace brinoria.tpv.Clases
 
             switch (this._oTipoReport)
             {
-                case Report.TipoReport.Etiquetas:
+                case Report.TipoReport.Etiqueta:
                     ((ReportEtiquetaPath)loReport._Path)._TipoEtiqueta = "tpv";
                     break;
                 case Report.TipoReport.Impresora:

@@ -126,7 +126,7 @@ namespace brinoria.tpv.Clases
             // The report may mark the output as a copy and treat the copies as a single document.
             loReport._UsaEsCopia = true;
             loReport._UnDocumentoCopia = true;
-            loReport._ExecuteAction(ref lsFichero, Report.ReportAction.aPreview, lsPrinter, Convert.ToInt16(_Numero_Copias), 0, 0, true);
+            loReport._ExecuteAction(ref lsFichero, Report.ReportAction.preview, lsPrinter, Convert.ToInt16(_Numero_Copias), 0, 0, true);
 
             // This method always reports success; failures inside the report action are not
             // reflected in the result.
@@ -201,7 +201,7 @@ namespace brinoria.tpv.Clases
             List<FilterReportBase> llisFiltros = new List<FilterReportBase>();
 
             lsReportName = _GetReportName();
-            nReport = new Report(String.Format("{0}.report", lsReportName.ToLower()), loDtResult, null, Report.TipoReport.rtTicket, false);
+            nReport = new Report(String.Format("{0}.report", lsReportName.ToLower()), loDtResult, null, Report.TipoReport.Informe, false);
             nReport._TableName = nReport._ReportTitle = lsReportName;
             CobrosCaja lsCajaCobro = (CobrosCaja)this._Documento;
             string lsNombre = ((IDocumentoImprimible)lsCajaCobro._Documento)._Nombre;
@@ -251,11 +251,11 @@ namespace brinoria.tpv.Clases
             decimal tdTotalUnidades = TotalUnidades(loDt);
             // The unit total is rounded to a whole number with banker's rounding: 2.5 prints as 2
             // and 3.5 as 4.
-            llisFiltros.Add(new FilterReport("wn_TotalUnidades", Convert.ToInt32(tdTotalUnidades).ToString(), FilterReportBase.TypeFilter.tfString));
+            llisFiltros.Add(new FilterReport("wn_TotalUnidades", Convert.ToInt32(tdTotalUnidades).ToString(), FilterReportBase.TypeFilter.Normal));
             // The report receives these flags as the strings "true" and "false", not as booleans.
-            llisFiltros.Add(new FilterReport("wl_ImprimirDireccionEnvio", (_ImprimirDireccionEnvio ? "true" : "false"), FilterReportBase.TypeFilter.tfString));
-            llisFiltros.Add(new FilterReport("wl_ImprimirFormasCobro", (_ImprimirFormaCobro ? "true" : "false"), FilterReportBase.TypeFilter.tfString));
-            llisFiltros.Add(new FilterReport("wl_ImprimirIva", (_ImprimirIVA ? "true" : "false"), FilterReportBase.TypeFilter.tfString));
+            llisFiltros.Add(new FilterReport("wl_ImprimirDireccionEnvio", (_ImprimirDireccionEnvio ? "true" : "false"), FilterReportBase.TypeFilter.Normal));
+            llisFiltros.Add(new FilterReport("wl_ImprimirFormasCobro", (_ImprimirFormaCobro ? "true" : "false"), FilterReportBase.TypeFilter.Normal));
+            llisFiltros.Add(new FilterReport("wl_ImprimirIva", (_ImprimirIVA ? "true" : "false"), FilterReportBase.TypeFilter.Normal));
         }
 
         private decimal TotalUnidades(DataTable loDt)
