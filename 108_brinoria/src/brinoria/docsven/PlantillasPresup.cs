@@ -494,9 +494,9 @@ namespace brinoria.docsven
 
                 if (_Items != null && _Items.Count > 0)
                 {
-                    Escandallos res = new Escandallos(linea._Articulo);
+                    Articulo.Escandallos res = new Articulo.Escandallos(linea._Articulo);
                     res._Load();
-                    List<Escandallos.Escandallo> items = res._Items.AsEnumerable().ToList();
+                    List<Articulo.Escandallos.Escandallo> items = res._Items.AsEnumerable().ToList();
                     //el linq condiciona por el nombre del escandallo
                     _Items.Where(l => l.EsUnComponenteEscandallo(linea._Escandal)).ToList().ForEach(c =>
                     {

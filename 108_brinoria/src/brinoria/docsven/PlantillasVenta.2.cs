@@ -24,7 +24,7 @@ namespace brinoria.docsven
 			}
 			// No WHERE clause: every row of the COMUNES table gets the new template number and
 			// modified time.
-			result = DB.SQLExec("UPDATE " + DB.SQLDatabase("COMUNES", "CODCOM") + " SET plantillas = " + DB.SQLString((object)numero, 0, ' ', noComilla: false) + ",  modified=" + DB.SQLString((object)DateTime.Now, 0, ' ', noComilla: false) + " ");
+			result = DB.SQLExec("UPDATE " + DB.SQLDatabase("COMUNES", "CODCOM") + " SET plantillas = " + DB.SQLString((object)numero) + ",  modified=" + DB.SQLString((object)DateTime.Now) + " ");
 			return result;
 		}
 

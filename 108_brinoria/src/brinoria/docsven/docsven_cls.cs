@@ -354,7 +354,7 @@ namespace brinoria.docsven
         {
           // The VAT summary of the footer is passed so the operation type can be checked against
           // the rates actually used.
-          if (!((DatosAdicionalesFactura)_DatosAdicionalesFactura)._ValidacionTipoOperacion(_DatosAdicionalesFactura._DatosGenerales._Operacion, _DatosAdicionalesFactura._DatosReferenciasCatastrales, out string tcMensaje, tlConsiderarIGICMostrarMensaje: true, _Pie._Iva))
+          if (!((DatosAdicionalesFactura)_DatosAdicionalesFactura)._ValidacionTipoOperacion(_DatosAdicionalesFactura._DatosGenerales._Operacion, _DatosAdicionalesFactura._DatosReferenciasCatastrales, out string tcMensaje, tlPresentarMensaje: true, _Pie._Iva))
           {
             // With tlPresentarMensaje false the result is returned without a message, for silent
             // checks from other methods.

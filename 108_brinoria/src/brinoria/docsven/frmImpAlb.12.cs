@@ -222,7 +222,7 @@ namespace brinoria.docsven
             ldtTipoImpr.Columns.Add("tipo", typeof(String));
 
             DocPrintVenta loDocPrint = (DocPrintVenta)_Documento._DocPrint;
-            Type _tiTipo = loDocPrint._Tipo_Report;
+            int _tiTipo = loDocPrint._Tipo_Report;
 
             ldtTipoImpr.Rows.Add(new object[] { 0, "Albarán" });
             ldtTipoImpr.Rows.Add(new object[] { 1, "Formato ticket" });

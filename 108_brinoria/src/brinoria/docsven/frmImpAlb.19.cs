@@ -85,7 +85,7 @@ namespace brinoria.docsven
         {
             // The hook runs before the invoice print object is read, so a handler can still change
             // it.
-            _Before_DoConfigurarFRA?.Invoke();
+            _Before_DoConfigurarFRA?.Invoke(toFactura);
 
             DocPrintVentaFRA oDocPrintFra = toFactura._DocPrint as DocPrintVentaFRA;
 

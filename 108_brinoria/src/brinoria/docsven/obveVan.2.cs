@@ -44,7 +44,7 @@ namespace brinoria.docsven
                 // _Validar_Solo_Lectura() is not called when the document is in use or access is
                 // already restricted.
                 return _EnUso ||
-                       _toTipoAcceso == _TiposAccesosPantalla.Inexistente ||
+                       _toTipoAcceso == _TiposAccesosPantalla.Denegado ||
                        _toTipoAcceso == _TiposAccesosPantalla.SoloLectura ||
                        _toTipoAcceso == _TiposAccesosPantalla.BajaSuscripcion ||
                        _Validar_Solo_Lectura() ||
@@ -167,7 +167,7 @@ namespace brinoria.docsven
                 _lRefreshForm = true;
                 _nEnviarFacturaSageNetwork = 2;
                 // The stock helper caches its lookups, keeping at most 1000 entries.
-                _StockArt = new velnetor.StockArt(useCache:true, nCacheMaxSize:1000);
+                _StockArt = new velnetor.StockArt(optimizarconsultas: true);
                 _Addons = new Dictionary<string, object>();
                 _FormDocumentoBaseType = typeof(brinoria.docsven.Forms.frmDocVentaAlbaran);
                 _LlistaMetodes = new List<brinoria.docsven.MetodoFinalizado>();

@@ -33,4 +33,14 @@ namespace brinoria.tpv
         Consulta = 1,
         Definitivo = 2
     }
+    /// <summary>
+    /// Written from its callers (frmArqueo.2.cs): the kind of a row of the close summary
+    /// (column tipo_fila of _DataTableCierreCaja); totals and subtotals are shown in bold.
+    /// </summary>
+    public enum TiposDeFilas
+    {
+        Normal = 0,
+        Subtotal = 1,
+        Total = 2
+    }
 }

@@ -21,9 +21,9 @@ public partial class PortesDoc : UserControl, IObjetoDocumento
 		ewgridAlbaranes.AllowUserToAddRows = false;
 		if (_llFactser)
 		{
-			ewgridAlbaranes.AddTextBoxColumn("Letra", "Serie", "letra", DataGridViewContentAlignment.MiddleRight, 40, p_Visible: true, p_Locked: true, p_UsarAutocompletado: false);
+			ewgridAlbaranes.AddTextBoxColumn("Letra", "Serie", "letra", DataGridViewContentAlignment.MiddleRight, 40, tlReadOnly: true, tlVisible: true);
 		}
-		DataGridViewColumn columnaAlbaran = ewgridAlbaranes.AddTextBoxColumn("Numero", "Albarán", "numero", DataGridViewContentAlignment.MiddleRight, 125, p_Visible: true, p_Locked: true, p_UsarAutocompletado: false);
+		DataGridViewColumn columnaAlbaran = ewgridAlbaranes.AddTextBoxColumn("Numero", "Albarán", "numero", DataGridViewContentAlignment.MiddleRight, 125, tlReadOnly: true, tlVisible: true);
 		columnaAlbaran.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 		string titulo = "Importe portes";
 		if (divisaDistinta)

@@ -41,7 +41,7 @@ namespace brinoria.tpv.Forms
                 // number with no named member still parses, falls to the default case and gets an
                 // empty tooltip, but still shows the search icon.
                 Navegacion nav_type = (Navegacion)Enum.Parse(typeof(Navegacion), Convert.ToString(Convert.ToInt16(drow["tipo_navegacion"])));
-                if (nav_type != Navegacion.Vacio)
+                if (nav_type != Navegacion.No)
                 {
                     string sNav = "";
                     switch (nav_type)

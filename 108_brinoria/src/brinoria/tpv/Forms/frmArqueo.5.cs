@@ -254,12 +254,12 @@ namespace brinoria.tpv.Forms
 
     private void btCreditos_Click(object sender, EventArgs e)
         {
-            _Navegar_Creditos(_Arqueo);
+            _Arqueo._Navegar_Creditos();
         }
 
         private void btLineasAbono_Click(object sender, EventArgs e)
         {
-            _Navegar_Abonos(_Arqueo);
+            _Arqueo._Navegar_Abonos();
         }
 
         private void btDesarquear_Click(object sender, EventArgs e)
@@ -288,7 +288,7 @@ namespace brinoria.tpv.Forms
                                                                MessageBoxIcon.Information, null);
 
             if (daResultado == DialogResult.Yes)
-                _DesArquear(_Arqueo);
+                _Arqueo._DesArquear();
             // The form closes whatever the answer, so choosing No still ends the query screen.
             this.Close();
         }

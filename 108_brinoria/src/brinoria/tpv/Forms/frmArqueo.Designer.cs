@@ -136,9 +136,7 @@ namespace brinoria.tpv.Forms
             // 
             this.txtImporteRetirado.AllowDrop = false;
             this.txtImporteRetirado.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.txtImporteRetirado.BaseEntero = 0;
             this.txtImporteRetirado.DecimalPlaces = 2;
-            this.txtImporteRetirado.DecimalPutter = '\0';
             this.txtImporteRetirado.Maximum = new decimal(new int[] {
             1661992959,
             1808227885,
@@ -150,16 +148,12 @@ namespace brinoria.tpv.Forms
             5,
             -2147483648});
             resources.ApplyResources(this.txtImporteRetirado, "txtImporteRetirado");
-            this.txtImporteRetirado.MethodOnChange = null;
             this.txtImporteRetirado.Name = "txtImporteRetirado";
-            this.txtImporteRetirado.Size_Entero_Permitido = brinoria.@global.EW_CONSTANTES.ENTERO_2;
             // 
             // txtImporteTecleado
             // 
             this.txtImporteTecleado.AllowDrop = false;
-            this.txtImporteTecleado.BaseEntero = 0;
             this.txtImporteTecleado.DecimalPlaces = 2;
-            this.txtImporteTecleado.DecimalPutter = '\0';
             this.txtImporteTecleado.Maximum = new decimal(new int[] {
             1661992959,
             1808227885,
@@ -171,16 +165,12 @@ namespace brinoria.tpv.Forms
             5,
             -2147483648});
             resources.ApplyResources(this.txtImporteTecleado, "txtImporteTecleado");
-            this.txtImporteTecleado.MethodOnChange = null;
             this.txtImporteTecleado.Name = "txtImporteTecleado";
-            this.txtImporteTecleado.Size_Entero_Permitido = brinoria.@global.EW_CONSTANTES.ENTERO_2;
             // 
             // txtImporteReposicion
             // 
             this.txtImporteReposicion.AllowDrop = false;
-            this.txtImporteReposicion.BaseEntero = 0;
             this.txtImporteReposicion.DecimalPlaces = 2;
-            this.txtImporteReposicion.DecimalPutter = '\0';
             this.txtImporteReposicion.Maximum = new decimal(new int[] {
             1661992959,
             1808227885,
@@ -192,9 +182,7 @@ namespace brinoria.tpv.Forms
             5,
             -2147483648});
             resources.ApplyResources(this.txtImporteReposicion, "txtImporteReposicion");
-            this.txtImporteReposicion.MethodOnChange = null;
             this.txtImporteReposicion.Name = "txtImporteReposicion";
-            this.txtImporteReposicion.Size_Entero_Permitido = brinoria.@global.EW_CONSTANTES.ENTERO_2;
             // 
             // txtCaja
             // 
@@ -209,7 +197,6 @@ namespace brinoria.tpv.Forms
             // 
             // ewCmbTipoArqueo
             // 
-            this.ewCmbTipoArqueo.DescWidth = 25;
             this.ewCmbTipoArqueo.DisplayMember = "Text";
             this.ewCmbTipoArqueo.DropDownHeight = 20;
             this.ewCmbTipoArqueo.FormattingEnabled = true;
@@ -223,10 +210,6 @@ namespace brinoria.tpv.Forms
             // frmArqueo
             // 
             resources.ApplyResources(this, "$this");
-            this._ControlBoton = this.btArqueoCaja;
-            this._DataSource = true;
-            this._EliminarDato = false;
-            this.Activated += new System.EventHandler(this.frmArqueo_Activated);
             this.Controls.Add(this.ewImagen);
             this.Controls.Add(this.txtFecha);
             this.Controls.Add(this.gridCierreCaja);
@@ -240,10 +223,8 @@ namespace brinoria.tpv.Forms
             this.Controls.Add(this.txtImporteTecleado);
             this.Controls.Add(this.txtImporteReposicion);
             this.Name = "frmArqueo";
-            this._LabelAccesoDirecto = null;
             this._Listados = false;
             this.Load += new System.EventHandler(this.frmArqueo_Load);
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.frmArqueo_Closing);
             ((System.ComponentModel.ISupportInitialize)(this.gridCierreCaja)).EndInit();
             this.ResumeLayout(false);
 

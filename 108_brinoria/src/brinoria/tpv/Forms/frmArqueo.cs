@@ -228,14 +228,14 @@ namespace brinoria.tpv.Forms
             // before the form loads.
             if (_Arqueo._Numero != 0)
             {
-                _DescargarDatos(_Arqueo);
-                _Load(_Arqueo);
+                _Arqueo._DescargarDatos();
+                _Arqueo._Load();
                 // Only the constructor that takes an ArqueoTpv sets this flag, so the extra
                 // _loadArqueo step runs only for a count passed in at construction. It runs after
-                // _DescargarDatos and _Load have filled the form from the same object.
+                // the count has reloaded its own data (_DescargarDatos, _Load).
                 if (_LoadArqueoOnLoad)
                 {
-                    _loadArqueo(this, _Arqueo);
+                    _loadArqueo(_Arqueo);
                 }
             }
         }
@@ -278,7 +278,7 @@ namespace brinoria.tpv.Forms
             frm.Text = "Observaciones del arqueo";
             // The notes are reloaded from storage before the editor opens, so it shows the stored
             // text rather than whatever was last held in memory.
-            _Load_Observaciones(_Arqueo);
+            _Arqueo._Load_Observaciones();
 
             frm._Text = _Arqueo._Observaciones;
             frm.ShowDialog();
@@ -286,7 +286,7 @@ namespace brinoria.tpv.Forms
             if (frm.DialogResult == DialogResult.OK)
             {
                 _Arqueo._Observaciones = frm._Text;
-                _Save_Observaciones(_Arqueo);
+                _Arqueo._Save_Observaciones();
             }
         }
     }

@@ -331,7 +331,7 @@ namespace brinoria.tpv.Forms
             this.txtTerritorio._PermitirFiltradoAutomaticoTextoParcial = true;
             this.txtTerritorio._Relleno = '\0';
             this.txtTerritorio._Tabla = "TERRITORIOS";
-            this.txtTerritorio._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Combo));
+            this.txtTerritorio._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Combo)));
             this.txtTerritorio._UsuarioPermiteConfigUser = false;
             this.txtTerritorio._Valor_Vacio = true;
             this.txtTerritorio.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -364,7 +364,7 @@ namespace brinoria.tpv.Forms
             this.txtDelegacion._PermitirConfigUser = true;
             this.txtDelegacion._PermitirFiltradoAutomaticoTextoParcial = true;
             this.txtDelegacion._Relleno = '0';
-            this.txtDelegacion._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar));
+            this.txtDelegacion._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar)));
             this.txtDelegacion._UsuarioPermiteConfigUser = false;
             this.txtDelegacion._Valor_Vacio = true;
             this.txtDelegacion.AutoSize = true;
@@ -409,7 +409,7 @@ namespace brinoria.tpv.Forms
             this.txtSerie._PermitirConfigUser = true;
             this.txtSerie._PermitirFiltradoAutomaticoTextoParcial = true;
             this.txtSerie._Tabla = "letras";
-            this.txtSerie._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar));
+            this.txtSerie._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar)));
             this.txtSerie._UsuarioPermiteConfigUser = false;
             this.txtSerie.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtSerie.Location = new System.Drawing.Point(117, 187);
@@ -454,7 +454,7 @@ namespace brinoria.tpv.Forms
             this.txtIdioma._PermitirFiltradoAutomaticoTextoParcial = true;
             this.txtIdioma._Relleno = '0';
             this.txtIdioma._Tabla = "idioma";
-            this.txtIdioma._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar));
+            this.txtIdioma._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar)));
             this.txtIdioma._UsuarioPermiteConfigUser = false;
             this.txtIdioma._Valor_Vacio = true;
             this.txtIdioma.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -499,7 +499,7 @@ namespace brinoria.tpv.Forms
             this.txtTarifa._PermitirFiltradoAutomaticoTextoParcial = true;
             this.txtTarifa._Relleno = '0';
             this.txtTarifa._Tabla = "TARIFAS";
-            this.txtTarifa._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar));
+            this.txtTarifa._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar)));
             this.txtTarifa._UsuarioPermiteConfigUser = false;
             this.txtTarifa._Valor_Vacio = true;
             this.txtTarifa.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -545,7 +545,7 @@ namespace brinoria.tpv.Forms
             this.txtCliente._PermitirFiltradoAutomaticoTextoParcial = true;
             this.txtCliente._Relleno = '0';
             this.txtCliente._Tabla = "CLIENTES";
-            this.txtCliente._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar));
+            this.txtCliente._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar)));
             this.txtCliente._UsuarioPermiteConfigUser = false;
             this.txtCliente._Valor_Vacio = true;
             this.txtCliente.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -591,7 +591,7 @@ namespace brinoria.tpv.Forms
             this.txtVendedor._PermitirFiltradoAutomaticoTextoParcial = true;
             this.txtVendedor._Relleno = '0';
             this.txtVendedor._Tabla = "VENDEDOR";
-            this.txtVendedor._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar));
+            this.txtVendedor._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar)));
             this.txtVendedor._UsuarioPermiteConfigUser = false;
             this.txtVendedor._Valor_Vacio = true;
             this.txtVendedor.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -637,7 +637,7 @@ namespace brinoria.tpv.Forms
             this.txtOperario._PermitirFiltradoAutomaticoTextoParcial = true;
             this.txtOperario._Relleno = '0';
             this.txtOperario._Tabla = "OPERARIO";
-            this.txtOperario._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar));
+            this.txtOperario._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar)));
             this.txtOperario._UsuarioPermiteConfigUser = false;
             this.txtOperario._ValidarClaveOperario = false;
             this.txtOperario._Valor_Vacio = true;
@@ -684,7 +684,7 @@ namespace brinoria.tpv.Forms
             this.txtAlmacen._PermitirFiltradoAutomaticoTextoParcial = true;
             this.txtAlmacen._Relleno = '0';
             this.txtAlmacen._Tabla = "ALMACEN";
-            this.txtAlmacen._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar));
+            this.txtAlmacen._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar)));
             this.txtAlmacen._UsuarioPermiteConfigUser = false;
             this.txtAlmacen._Valor_Vacio = true;
             this.txtAlmacen.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -716,7 +716,7 @@ namespace brinoria.tpv.Forms
             this.txtCanal._Mostrar_Mensaje = true;
             this.txtCanal._PermitirConfigUser = true;
             this.txtCanal._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtCanal._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar));
+            this.txtCanal._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar)));
             this.txtCanal._UsuarioPermiteConfigUser = false;
             this.txtCanal.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtCanal.Location = new System.Drawing.Point(117, 2);
@@ -796,7 +796,7 @@ namespace brinoria.tpv.Forms
             this.txtSerieRectificativa._Mostrar_Mensaje = true;
             this.txtSerieRectificativa._PermitirConfigUser = true;
             this.txtSerieRectificativa._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtSerieRectificativa._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar));
+            this.txtSerieRectificativa._Tipo_Visual = ((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales)((brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar)));
             this.txtSerieRectificativa._UsuarioPermiteConfigUser = false;
             this.txtSerieRectificativa.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
