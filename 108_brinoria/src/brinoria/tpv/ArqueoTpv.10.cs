@@ -476,8 +476,8 @@ namespace brinoria.tpv
                   ((ewcombobox)l._Opciones["cmbOperarioCajacombo"]).SelectedIndex = 1; // Todos
                break;
             case "L_RETIROS":
-               ((Retiros)l._Listado)._nArqueo = nNumeroArqueo;
-               ((Retiros)l._Listado)._nArqueos = dictionaryArqueos;
+               ((brinoria.listados.Listados.Retiros)l._Listado)._nArqueo = nNumeroArqueo;
+               ((brinoria.listados.Listados.Retiros)l._Listado)._nArqueos = dictionaryArqueos;
                if (l._Opciones.ContainsKey("cmbOperarioCajacombo"))
                   ((ewcombobox)l._Opciones["cmbOperarioCajacombo"]).SelectedIndex = 1; // Todos
                break;

@@ -181,16 +181,16 @@ namespace brinoria.tpv
 					if(lOk3){
 						//importe divisa y euros en ventas + reposiciones en efectivo
 						decimal lnImporteTemp = tbInformeTiket.AsEnumerable()
-							.Where(lin => (lin["importe"] !=null &&Convert.ToInt32(lin["efectivo"])==1 && Convert.ToString(lin["moneda"]) == _Empresa._Moneda))
+							.Where(lin => (lin["importe"] !=null &&Convert.ToInt32(lin["efectivo"])==1 && Convert.ToString(lin["moneda"]) == brinoria.@global.EW_GLOBAL._Empresa._Moneda))
 							.Sum(lin => Convert.ToDecimal(lin["importe"]));
 						
 						decimal lnImporteTemp2 = rstReposi.AsEnumerable()
-							.Where(lin => (lin["importe"] !=null && Convert.ToString(lin["moneda"]) == _Empresa._Moneda))
+							.Where(lin => (lin["importe"] !=null && Convert.ToString(lin["moneda"]) == brinoria.@global.EW_GLOBAL._Empresa._Moneda))
 							.Sum(lin => Convert.ToDecimal(lin["importe"]));
 						//añadimos reposiciones en efectivo
 						//control de retiradas en efectivo
 						decimal lnImporteTemp3 = rstRetirada.AsEnumerable()
-							.Where(lin => (lin["importe"] !=null && Convert.ToString(lin["moneda"]) == _Empresa._Moneda))
+							.Where(lin => (lin["importe"] !=null && Convert.ToString(lin["moneda"]) == brinoria.@global.EW_GLOBAL._Empresa._Moneda))
 							.Sum(lin => Convert.ToDecimal(lin["importe"]));
 						// For example, sales of 300, a top-up of 50 and a withdrawal of -80 give
 						// 270.

@@ -184,8 +184,8 @@ namespace brinoria.tpv.Clases
 						{
 							_CobrosReset();
 						}
-						// Recorded without totalising, unlike the other assignments.
-						_CobrosAsignar(tcFormaCobro, tnEntrega, tlTotalizar: false);
+						// Recorded without working out change, unlike the other assignments.
+						_CobrosAsignar(tcFormaCobro, tnEntrega, tlCambio: false);
 						tlTotal = true;
 						val = true;
 					}

@@ -210,9 +210,9 @@ namespace brinoria.tpv.Clases
                     // Amounts are summed per currency using _Importe, not _Entrega, so the
                     // currency block can differ from the per-method amounts. Two euro lines of 10
                     // and 5 give one euro row of 15.
-                    foreach (NewParameter<string, decimal> grouped in from loDiv in lisDetallesFormasCobros
+                    foreach (var grouped in from loDiv in lisDetallesFormasCobros
                                                                       group loDiv by loDiv._Divisa into g
-                                                                      select new NewParameter<string, decimal>(g.Key, g.Sum(m => m._Importe)))
+                                                                      select new { Divisa = g.Key, Importe = g.Sum(m => m._Importe) })
                     {
                         var oDiv = new ewbase.Divisa(grouped.Divisa);
                         lcDivisas += string.Format("{0}{1}", (string.IsNullOrEmpty(lcDivisas) ? String.Empty : Environment.NewLine), oDiv._Nombre);
@@ -245,7 +245,7 @@ namespace brinoria.tpv.Clases
         {
             decimal lnAcuEntregas = 0;
             DataTable dtbMovCajaDet = new DataTable();
-            ewbase.ewMascara loMascaraImport = new ewbase.ewMascara(Convert.ToString(EW_GLOBAL._GetMascara(EW_GLOBAL.Diccionarios.KeyDiccionarioMascara.wc_grantotal)));
+            ewbase.ewMascara loMascaraImport = new ewbase.ewMascara(Convert.ToString(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_grantotal)));
             #region Añadimos campos a la tabla
             dtbMovCajaDet.Columns.Add("FECHA");
             dtbMovCajaDet.Columns.Add("OPERARIO");

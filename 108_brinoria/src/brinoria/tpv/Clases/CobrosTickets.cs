@@ -456,7 +456,7 @@ namespace brinoria.tpv.Clases
                             // at the start of _Save.
                             if (_lcDivisa != EW_GLOBAL._Moneda._Codigo)
                             {
-                                lnEntrega = Divisa._Convertir_Importe_Moneda(typeof(brinoria.ewbase.Divisa),
+                                lnEntrega = Divisa._Convertir_Importe_Moneda(
                                                                             loTicket._Entrega, _lcDivisa,
                                                                             EW_GLOBAL._Moneda._Codigo,
                                                                             _lnCotizacion);

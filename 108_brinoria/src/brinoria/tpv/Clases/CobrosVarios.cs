@@ -76,7 +76,7 @@ namespace brinoria.tpv.Clases
             {
                 // Direct printing uses the miscellaneous-collection copy count, while _DocPrint
                 // uses the voucher copy count.
-                DocPrintTPVCobrosVarios _Cobros_Varios = new DocPrintTPVCobrosVarios(this) { _Numero_Copias = EW_GLOBAL._ConfigTPV(EW_GLOBAL._Empresa)._NumImpresionCobrosVarios };
+                DocPrintTPVCobrosVarios _Cobros_Varios = new DocPrintTPVCobrosVarios(this) { _Numero_Copias = EW_GLOBAL._Empresa._ConfigTPV._NumImpresionCobrosVarios };
 
                 _Cobros_Varios._Print();
             }
@@ -91,7 +91,7 @@ namespace brinoria.tpv.Clases
             {
                 if (_oDocPrintTPV == null)
                 {
-                    _oDocPrintTPV = new DocPrintTPVCobrosVarios(this) { _Numero_Copias = EW_GLOBAL._ConfigTPV(EW_GLOBAL._Empresa)._NumImpresionComprobantes };
+                    _oDocPrintTPV = new DocPrintTPVCobrosVarios(this) { _Numero_Copias = EW_GLOBAL._Empresa._ConfigTPV._NumImpresionComprobantes };
                 }
                 return _oDocPrintTPV;
             }

@@ -50,7 +50,7 @@ namespace brinoria.tpv.Clases
 
             // This reduces to: wl_sage50 is set, or the company's TPV config enables Sage Reports.
             // In any other case nothing is printed here.
-            if (!Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_sage50")) && EW_GLOBAL._Empresa._ConfigTPV._ImprimirSageReports || Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_sage50")))
+            if (!Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_sage50")) && EW_GLOBAL._Empresa._ImprimirSageReports || Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_sage50")))
             {
                 var frm = new brinoria.formul.Forms.frmSeleccionarImpresora() { _Label = "¿ Desea imprimir por impresora o ticket ?", _Caption = "Previsiones de cobro" };
                 frm._ShowDialog();

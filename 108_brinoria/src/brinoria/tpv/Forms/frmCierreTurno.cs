@@ -143,7 +143,7 @@ namespace brinoria.tpv.Forms
             Dictionary<string, object> loParameters = new Dictionary<string, object>();
 
             frmSeleccionarImpresora lForm = new frmSeleccionarImpresora();
-            btImprimir loBTImprimir = new btImprimir();
+            brinoria.botones.Clases.btImprimir loBTImprimir = new brinoria.botones.Clases.btImprimir();
 
             lForm._Label = "¿ Desea imprimir por impresora o por ticket ?";
             lForm._Caption = "";

@@ -121,7 +121,7 @@ namespace brinoria.tpv.Forms
 
                         // A terminal failure stops before _Save, so no payment is stored for a
                         // charge that did not go through.
-                        if (!_oCobrosCaja._oDataFono._ProcesarCobro(_oCobrosCaja._lisDetalleMov.ToList()))
+                        if (!_oCobrosCaja._oDataFono._ProcesarCobro(_oCobrosCaja._lisDetalleMov.ToList<IMovCajaLinea>()))
                         {
                             if (!string.IsNullOrWhiteSpace(_oCobrosCaja._oDataFono._Mensaje_Error))
                             {

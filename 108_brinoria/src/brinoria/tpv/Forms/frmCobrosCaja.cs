@@ -109,7 +109,6 @@ namespace brinoria.tpv.Forms
                     break;
                 // Invoices and any unlisted type share the "TICKET" key and keep the designer
                 // caption.
-                case brinoria.tpv.Clases.MovCaja.TipoCobro.Facturas:
                 default:
                     _Pantalla = "TICKET";
                     break;

@@ -62,7 +62,7 @@ namespace brinoria.tpv.UserControls
         {
             InitializeComponent();
 
-            btBrowCuentas.Image = Images.Properties.Resources.search_16;
+            btBrowCuentas.Image = brinoria.images.Properties.Resources.search_16;
 
             _oewMante = toMante;
             _oForm = toForm;
