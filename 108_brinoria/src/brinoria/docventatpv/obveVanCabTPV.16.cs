@@ -37,7 +37,7 @@ namespace brinoria.docventatpv
             {
                 // Existing instalments for this document number and letter are deleted before
                 // rebuilding, since the method is now empty.
-                _Borrar_Giros(this, _oDocVentaRef._Numero, _oDocVentaRef._Letra);
+                _Borrar_Giros(_oDocVentaRef._Numero, _oDocVentaRef._Letra);
                 _Albaran_Giros(_Cliente, _FormaPago);
             }
         }

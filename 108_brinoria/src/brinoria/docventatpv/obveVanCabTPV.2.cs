@@ -33,7 +33,7 @@ namespace brinoria.docventatpv {
             get { return _lGirosMesesCompletos; }
             // The modified flag is computed before the field is assigned, so the document is only
             // marked as changed when the value differs.
-            set { _Control_Modificado(_oDocVentaRef, (_lGirosMesesCompletos != value)); _lGirosMesesCompletos = value; }
+            set { _oDocVentaRef._Control_Modificado((_lGirosMesesCompletos != value)); _lGirosMesesCompletos = value; }
         }
 
 
@@ -87,7 +87,7 @@ namespace brinoria.docventatpv {
             get { return _cDescFac; }
             // Compared trimmed, so text that differs only in leading or trailing spaces does not
             // mark the document as modified.
-            set { _Control_Modificado(_oDocVentaRef, _cDescFac.Trim() != value.Trim()); _cDescFac = value; }
+            set { _oDocVentaRef._Control_Modificado(_cDescFac.Trim() != value.Trim()); _cDescFac = value; }
         }
 
 

@@ -346,7 +346,7 @@ namespace brinoria.docventatpv
 
             // The check runs only when this installation is not itself running offline. It also
             // requires a closed cash count (arqueo > 0) and a COM_ESTADO column.
-            if (!Convert.ToBoolean(_GetVariable("wl_TipoOffline")))
+            if (!Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_TipoOffline")))
             {
                 DataTable loDatos = new DataTable();
                 if (_Cabecera._Arqueo > 0 && DB.SQLExisteCampo("GESTION", "C_ALBVEN", "COM_ESTADO"))
