@@ -393,7 +393,7 @@ namespace brinoria.docsven {
 
 
                 if (!string.IsNullOrWhiteSpace(lcTablaAuxCob)) {
-                    string sqlstatment = "Select *  From " + vdGlobales._cDataBase + ".dbo." + lcTablaAuxCob + " Where empresa = " + DB.SQLString(_Empresa) + " And numero = " + DB.SQLString(_Numero) + " And letra = " + DB.SQLString(_Letra);
+                    string sqlstatment = "Select *  From " + DB.SQLDatabase("GESTION", lcTablaAuxCob) + " Where empresa = " + DB.SQLString(_Empresa) + " And numero = " + DB.SQLString(_Numero) + " And letra = " + DB.SQLString(_Letra);
                     DataTable dt = new DataTable();
                     if (DB.SQLExec(sqlstatment, ref dt)) {
                         if (dt.Rows.Count > 0) {

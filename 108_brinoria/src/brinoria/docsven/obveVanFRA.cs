@@ -371,7 +371,7 @@ namespace brinoria.docsven
             set { this._Cabecera._blGiros = value; }
         }
 
-        public BindingList<ewBase.Clases.LineaGiro> _GirosPrc
+        public BindingList<brinoria.ewbase.Clases.LineaGiro> _GirosPrc
         {
             get
             {
@@ -379,7 +379,7 @@ namespace brinoria.docsven
                 // with _Cabecera.
                 if (this._Cabecera._blGirosPrc == null)
                 {
-                    this._Cabecera._blGirosPrc = new BindingList<ewBase.Clases.LineaGiro>();
+                    this._Cabecera._blGirosPrc = new BindingList<brinoria.ewbase.Clases.LineaGiro>();
                 }
                 return this._Cabecera._blGirosPrc;
             }
@@ -595,7 +595,7 @@ namespace brinoria.docsven
                         // A repeated invoice opens the entry with the repetition origin. Otherwise
                         // it uses the normal sales invoice origin.
                         _loAsiento = new Asientos(this._Asi,
-                                    this._llRepeticionFactura ? eTipoOrigenAsiento.RepAsientoFactVenta : eTipoOrigenAsiento.AsientoFactVenta,
+                                    this._llRepeticionFactura ? eTipoOrigenAsiento.RepeticionFactura : eTipoOrigenAsiento.GeneradorVentas,
                                     this._oForm);
                     }
                 }

@@ -18,7 +18,7 @@ namespace brinoria.docsven
             private bool _ValorCorrectoTalla(string value)
             {
                 string lsMsg = "";
-                bool llOk = Gestion_Delegada_Ext.ExtensionesVentasExt.__Gestion_Delegada_Ext_Talla_Before_Check(this, CampsDocVentaLin.Talla, value, ref lsMsg);
+                bool llOk = ExtensionesVentasExt.__Gestion_Delegada_Ext_Talla_Before_Check(this, CampsDocVentaLin.Talla, value, ref lsMsg);
                 // The warning is shown only when the document is linked to a form, so unattended
                 // processing gets the result without a dialog.
                 if (!llOk && _oDocVentaRef._LinkForm == true)

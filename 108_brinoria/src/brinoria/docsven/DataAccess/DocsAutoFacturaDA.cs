@@ -45,7 +45,7 @@ namespace brinoria.docsven.DataAccess
                 return false;
             }
 
-            int lnEjercicio = Convert.ToInt32(EW_GLOBAL._GetVariable(GlobalConstantes.wc_any));
+            int lnEjercicio = Convert.ToInt32(EW_GLOBAL._GetVariable("wc_any"));
             int lnLenFacturaCompra = Convert.ToInt32(EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.wn_factcompra));
             // Only the new number is trimmed and left-padded to the field length, so it is stored
             // in the same right-aligned form as existing numbers. With a length of 10, "123"
