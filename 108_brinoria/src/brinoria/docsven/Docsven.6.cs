@@ -301,7 +301,7 @@ namespace brinoria.docsven
                     tlEsCaja: tlEsCaja,
                     tnCajasReales: tnCajasReales,
                     tdtCurTc: tdtCurTc,
-                    tcCodigoAgrupacion: tcCodigoAgrupacion);
+                    tcCodAgrupa: tcCodigoAgrupacion);
             }
             #endregion
             #region _Direcciones_Envio_Cliente - Preguntar por la dirección de envio del cliente

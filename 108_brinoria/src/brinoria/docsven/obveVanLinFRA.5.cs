@@ -99,7 +99,7 @@ namespace brinoria.docsven
 				{
 					((dynamic)_oDocVentaRef)._Save();
 				}
-				((obveVanFRA)((dynamic)_oDocVentaRef))._Addons_Load(TipoExecute.Read, ((obveVanFRA)((dynamic)_oDocVentaRef))._Empresa, ((obveVanFRA)((dynamic)_oDocVentaRef))._Cabecera._Factura, ((obveVanFRA)((dynamic)_oDocVentaRef))._Letra);
+				((obveVanFRA)((dynamic)_oDocVentaRef))._Addons_Load(TipoExecute.After, ((obveVanFRA)((dynamic)_oDocVentaRef))._Empresa, ((obveVanFRA)((dynamic)_oDocVentaRef))._Cabecera._Factura, ((obveVanFRA)((dynamic)_oDocVentaRef))._Letra);
 			}
 			return result;
 		}

@@ -49,7 +49,7 @@ namespace brinoria.docsven
             {
                 // Establecer la divisa y el valor del Cambio
                 if (tlEsNuevo)
-                    _TraspasoEstablecerDivisa(toDocumento._Cabecera, codigoDivisa, cambioDivisa);
+                    toDocumento._Cabecera._TraspasoEstablecerDivisa(codigoDivisa, cambioDivisa);
             }
 
             // Las líneas se traspasan después de fijar la divisa de la cabecera, para que el
@@ -62,7 +62,7 @@ namespace brinoria.docsven
 
             // Ajustar precios de los linea de acuerdo con la divisa establecida
             if (recalcularCambio)
-                _TraspasoRecalcularCambioLineas(toDocumento._Cabecera, !tlEsNuevo, tdFecha);
+                toDocumento._Cabecera._TraspasoRecalcularCambioLineas(!tlEsNuevo, tdFecha);
 
             //Traspaso de pies
             if (toConfig._TraspasoPortes)

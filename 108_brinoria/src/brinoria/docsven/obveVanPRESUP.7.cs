@@ -56,7 +56,7 @@ namespace brinoria.docsven
                 e++;
                 // With 4 lines, the third line reports Convert.ToInt32(3 * 25) = 75.
                 lnProgres = Convert.ToInt32(e * f);
-                _lisObservadores.ForEach(loEle => loEle.OnNext(new brinoria.ewbase.ProgresoProceso(this, "", lnProgres)));
+                _lisObservadores.ForEach(loEle => loEle.OnNext(new brinoria.ewbase.ProgresoProceso(this, "", lnProgres, "")));
                 if (_Lineas[i]._TraspasarLinea)
                 {
                     loDVL = _Lineas[i];

@@ -55,7 +55,7 @@ namespace brinoria.docsven
                         // The snapshot keeps the old value but carries the new one, so handlers
                         // see both.
                         _Valor_Antes_del_Campo._NewVal = _nRecFinan._NewVal;
-                        _oDocVentaRef._Dispara_Event_Pie(obveVanPie.CampsDocVentaPie.RecFinan, _Valor_Antes_del_Campo);
+                        _oDocVentaRef._Dispara_Event_Pie(CampsDocVentaPie.RecFinan, _Valor_Antes_del_Campo);
                     }
                 }
             }
