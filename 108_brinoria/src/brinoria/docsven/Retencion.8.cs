@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using brinoria.empresa;
 using System.Windows.Forms;
 using brinoria.cliente;
-using FastReport;
 using brinoria.db;
 using System.Data;
 using System.Xml.Serialization;

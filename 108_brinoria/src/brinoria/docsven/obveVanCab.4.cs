@@ -7,7 +7,6 @@ using brinoria.cliente;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.@global;
-using Infragistics.Win.UltraWinTabControl;
 using System.Linq;
 using brinoria.enumerations;
 using CallaBex.ERP.SEPA;

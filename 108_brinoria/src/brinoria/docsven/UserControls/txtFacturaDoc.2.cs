@@ -66,7 +66,7 @@ namespace brinoria.docsven.UserControls
                         {
                             // Collection forecasts have the bad number cleared without a message.
                             if (_Documento is brinoria.cliente.PrevisionCobro == false)
-                                _MessageBox(_Documento, _cErrorFormato, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                                _Documento._MessageBox(_cErrorFormato, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK);
                         }
                     }
                 }
