@@ -10,6 +10,7 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using brinoria.db;
+using brinoria.enumerations;
 using brinoria.interficies;
 using static brinoria.db.DB;
 

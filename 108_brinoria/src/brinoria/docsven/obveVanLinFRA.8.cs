@@ -47,7 +47,7 @@ namespace brinoria.docsven
                 // Por lo tanto, no añadir la linea a la lista de albaranes
                 lbOk = (toLin._lstCamposLineaDistintos.Count() != 0);
             }
-            else if (toLin._eInsertUpdate == eTipoActualizacionDocumento.Insert && toLin._Importe == 0)
+            else if (toLin._eInsertUpdate == enumerations.eTipoActualizacionDocumento.Insert && toLin._Importe == 0)
                 lbOk = false;
             // Returns false when only background fields changed, or for a zero-amount insert
             // without tariff.
