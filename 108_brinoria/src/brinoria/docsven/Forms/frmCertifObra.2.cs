@@ -47,7 +47,7 @@ namespace brinoria.docsven.Forms
 		protected override void _Nuevo_Documento()
 		{
 			// If the user keeps the current document, nothing changes.
-			if (!_Abandonar_Documento(Documento)) {
+			if (!Documento._Abandonar_Documento()) {
 				return;
 			}
 			New();
