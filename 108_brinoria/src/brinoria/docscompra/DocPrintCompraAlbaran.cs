@@ -35,12 +35,12 @@ namespace brinoria.docscompra
 		{
 			get
 			{
-				if (xof == null)
-					xof = new OpcionesImpresionMasivaAlbaran();
+				if (_oUserControlAdicional == null)
+					_oUserControlAdicional = new OpcionesImpresionMasivaAlbaran();
 
-				return xof;
+				return _oUserControlAdicional;
 			}
-			set { xof = value; }
+			set { _oUserControlAdicional = value; }
 		}
 
 		#endregion
@@ -82,8 +82,8 @@ namespace brinoria.docscompra
 		{
 			// Only bulk printing adds filters. Type 2 keeps invoiced notes and type 3 keeps notes
 			// that are not invoiceable. Any other type adds no filter.
-			if (_ImpresionNormalMultiple == ImpresionNormalMultiple.Multiple && xof is OpcionesImpresionMasivaAlbaran)
-				switch (((OpcionesImpresionMasivaAlbaran)(xof))._Tipo)
+			if (_ImpresionNormalMultiple == ImpresionNormalMultiple.Multiple && _oUserControlAdicional is OpcionesImpresionMasivaAlbaran)
+				switch (((OpcionesImpresionMasivaAlbaran)(_oUserControlAdicional))._Tipo)
 				{
 					case 2:
 						_FiltrosDocumentosImpresion.Add(new FiltroImpresion(TipoFiltroImpresion.Facturados, true));

@@ -19,12 +19,12 @@ namespace brinoria.docscompra
 		{
 			get
 			{
-				if (xof == null)
-					xof = new OpcionesImpresionMasivaDeposito();
+				if (_oUserControlAdicional == null)
+					_oUserControlAdicional = new OpcionesImpresionMasivaDeposito();
 
-				return xof;
+				return _oUserControlAdicional;
 			}
-			set { xof = value; }
+			set { _oUserControlAdicional = value; }
 		}
 		#endregion
 
@@ -57,7 +57,7 @@ namespace brinoria.docscompra
 		{
 			// In bulk mode, deposits that have already been transferred are excluded only when the
 			// control asks for non-transferred ones only.
-			if (_ImpresionNormalMultiple == ImpresionNormalMultiple.Multiple && xof is OpcionesImpresionMasivaDeposito && ((OpcionesImpresionMasivaDeposito)(xof))._SoloNoTraspasados)
+			if (_ImpresionNormalMultiple == ImpresionNormalMultiple.Multiple && _oUserControlAdicional is OpcionesImpresionMasivaDeposito && ((OpcionesImpresionMasivaDeposito)(_oUserControlAdicional))._SoloNoTraspasados)
 				_FiltrosDocumentosImpresion.Add(new FiltroImpresion(TipoFiltroImpresion.Traspasados, false));
 		}
 

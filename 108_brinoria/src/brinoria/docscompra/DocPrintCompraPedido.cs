@@ -20,12 +20,12 @@ namespace brinoria.docscompra
 		{
 			get
 			{
-				if (xof == null)
-					xof = new OpcionesImpresionMasivaPropuestaPedido();
+				if (_oUserControlAdicional == null)
+					_oUserControlAdicional = new OpcionesImpresionMasivaPropuestaPedido();
 
-				return xof;
+				return _oUserControlAdicional;
 			}
-			set { xof = value; }
+			set { _oUserControlAdicional = value; }
 		}
 		#endregion
 
@@ -88,9 +88,9 @@ namespace brinoria.docscompra
 		{
 			// Shares its options control with proposals. Each chosen checkbox adds its own
 			// exclusion filter, and both can apply.
-			if (_ImpresionNormalMultiple == ImpresionNormalMultiple.Multiple && xof is OpcionesImpresionMasivaPropuestaPedido)
+			if (_ImpresionNormalMultiple == ImpresionNormalMultiple.Multiple && _oUserControlAdicional is OpcionesImpresionMasivaPropuestaPedido)
 			{
-				OpcionesImpresionMasivaPropuestaPedido opc = (OpcionesImpresionMasivaPropuestaPedido)(xof);
+				OpcionesImpresionMasivaPropuestaPedido opc = (OpcionesImpresionMasivaPropuestaPedido)(_oUserControlAdicional);
 
 				if (opc._SoloNoCancelados)
 					_FiltrosDocumentosImpresion.Add(new FiltroImpresion(TipoFiltroImpresion.Cancelados, false));

@@ -23,12 +23,12 @@ namespace brinoria.docscompra
 		{
 			get
 			{
-				if (xof == null)
-					xof = new OpcionesImpresionMasivaPropuestaPedido();
+				if (_oUserControlAdicional == null)
+					_oUserControlAdicional = new OpcionesImpresionMasivaPropuestaPedido();
 
-				return xof;
+				return _oUserControlAdicional;
 			}
-			set { xof = value; }
+			set { _oUserControlAdicional = value; }
 		}
 
 		#endregion
@@ -62,9 +62,9 @@ namespace brinoria.docscompra
 		{
 			// In bulk mode, each selected checkbox adds a filter that excludes cancelled or
 			// transferred proposals.
-			if (_ImpresionNormalMultiple == ImpresionNormalMultiple.Multiple && xof is OpcionesImpresionMasivaPropuestaPedido)
+			if (_ImpresionNormalMultiple == ImpresionNormalMultiple.Multiple && _oUserControlAdicional is OpcionesImpresionMasivaPropuestaPedido)
 			{
-				OpcionesImpresionMasivaPropuestaPedido opc = (OpcionesImpresionMasivaPropuestaPedido)(xof);
+				OpcionesImpresionMasivaPropuestaPedido opc = (OpcionesImpresionMasivaPropuestaPedido)(_oUserControlAdicional);
 
 				if (opc._SoloNoCancelados)
 					_FiltrosDocumentosImpresion.Add(new FiltroImpresion(TipoFiltroImpresion.Cancelados, false));

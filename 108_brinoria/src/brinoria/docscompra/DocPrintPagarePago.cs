@@ -131,15 +131,15 @@ namespace brinoria.docscompra
         {
             get
             {
-                if (_UCAdicional == null)
+                if (_oUserControlAdicional == null)
                 {
 
-                    _UCAdicional = new OpcionesImpresionPagares();
+                    _oUserControlAdicional = new OpcionesImpresionPagares();
                 }
 
                 // The current state is pushed into the control on every read, so the control
                 // always shows this object's values, even if it was supplied through the setter.
-                OpcionesImpresionPagares uc = (OpcionesImpresionPagares)_UCAdicional;
+                OpcionesImpresionPagares uc = (OpcionesImpresionPagares)_oUserControlAdicional;
 
                 uc._FechaEmision = this._FechaEmision;
                 uc._CodigoEntidad = this._cCodigoEntidad;
@@ -147,7 +147,7 @@ namespace brinoria.docscompra
                 uc._CodigoCarta = this._cCodigoCarta;
 
 
-                return _UCAdicional;
+                return _oUserControlAdicional;
             }
             set
             {
@@ -155,7 +155,7 @@ namespace brinoria.docscompra
                 // class valid.
                 if (value is OpcionesImpresionPagares)
                 {
-                    _UCAdicional = (OpcionesImpresionPagares)value;
+                    _oUserControlAdicional = (OpcionesImpresionPagares)value;
                 }
             }
         }
@@ -167,7 +167,7 @@ namespace brinoria.docscompra
         /// </summary>
         public override void _ObtenerConfigurarionOpcionesImpresionMultiple()
         {
-            OpcionesImpresionPagares uc = (OpcionesImpresionPagares)_UCAdicional;
+            OpcionesImpresionPagares uc = (OpcionesImpresionPagares)_oUserControlAdicional;
 
             this._TipoImpresion = uc._TipoImpresion;
             this._FechaEmision = uc._FechaEmision;

@@ -19,7 +19,7 @@ namespace brinoria.docscompra {
 
 			protected internal DataTable _dtIva;
             protected internal decimal _nTotalDocumento, _nTotalBase, _nTotalPP;
-			protected object _oDocumentoRef = null;
+			protected dynamic _oDocumentoRef = null;
 			protected bool _lRecequiv = false;
 			protected internal ewPortesCompra _oPortes = null;
 			protected internal decimal _nRetencionDoc = 0;

@@ -156,9 +156,9 @@ namespace brinoria.docscompra
 			/// <summary>
 			/// Solo muestra mensaje si el padre es un form y el documento esta enlazado a el
 			/// </summary>
-			public DialogResult _MessageBox(String tcMensaje, MessageBoxButtons toBotones, MessageBoxIcon toIcono, MessageBoxDefaultButton toBotonDefecto, DialogResult toResultadoDefecte)
+			public DialogResult _MessageBox(String tcMensaje, MessageBoxButtons buttons = MessageBoxButtons.OK, MessageBoxIcon icon = MessageBoxIcon.None, MessageBoxDefaultButton defaultbutton = MessageBoxDefaultButton.Button1, DialogResult resultado = DialogResult.None)
 			{
-				return _MessageBox(tcMensaje, toBotones, toIcono, toBotonDefecto, toResultadoDefecte, new MessageBoxAutomatico());
+				return _MessageBox(tcMensaje, buttons, icon, defaultbutton, resultado, new MessageBoxAutomatico());
 			}
 			/// <summary>
 			/// Solo muestra mensaje si el padre es un form y el documento esta enlazado a el

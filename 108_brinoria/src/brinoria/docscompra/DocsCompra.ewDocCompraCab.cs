@@ -29,7 +29,7 @@ namespace brinoria.docscompra
 
             protected internal brinoria.objetos.UserControls.ewSelloFacturado _loSelloFacturado = null;
 
-            protected object _oDocumentoRef = null;
+            protected dynamic _oDocumentoRef = null;
 
             protected internal bool _lComms = false;
 

@@ -284,7 +284,7 @@ namespace brinoria.docscompra
             //Calcular tipo de cambio para el nuevo documento [en base a moneda y fecha documento]
             if (_ewMante._Estado != ewMante._EstadosMantenimiento.EditandoRegistro
                 && _ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro
-                && _ewMante._Estado != ewMante._EstadosMantenimiento.SinDatosMostrar)
+                && _ewMante._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (moneda.CompareTo(EW_GLOBAL._Moneda._Codigo) != 0)
                 {
@@ -315,7 +315,7 @@ namespace brinoria.docscompra
             // record is merely shown, or none is shown, the stored values are displayed as they
             // are.
             if (this._ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro
-                && this._ewMante._Estado != ewMante._EstadosMantenimiento.SinDatosMostrar)
+                && this._ewMante._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // Assigning _ImporteDiv to itself re-runs its setter after _Cambio may have
                 // changed, so any amount derived from the rate is recalculated with the new rate;
@@ -338,7 +338,7 @@ namespace brinoria.docscompra
             // values into the control, not from the user, so they must not write back into the
             // forecast.
             if (this._ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro
-                 && this._ewMante._Estado != ewMante._EstadosMantenimiento.SinDatosMostrar)
+                 && this._ewMante._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 _oPrevisionPago._ImporteDiv = lnImporteDiv;
             }
@@ -388,7 +388,7 @@ namespace brinoria.docscompra
             // F4 opens the lookup in key fields; while no record is shown, it is cancelled in
             // these fields so they accept typed keys. It still goes on to the base handler either
             // way.
-            if (keyData == Keys.F4 && _ewMante._Estado == ewMante._EstadosMantenimiento.SinDatosMostrar)
+            if (keyData == Keys.F4 && _ewMante._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if ((txtProveedor._GetTextBox().Focused
                     || txtFactura.Focused

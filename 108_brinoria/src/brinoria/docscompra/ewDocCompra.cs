@@ -26,7 +26,7 @@ namespace brinoria.docscompra {
             #region Variables
 
             /// <summary>Prefabla del formulari al que estem associats</summary>     
-            protected internal object _oForm;
+            protected internal dynamic _oForm;
 
             /// <summary>Guarda les dades de la cabecera del document</summary>     
             protected _TipoDocCompraCab _oCabecera;

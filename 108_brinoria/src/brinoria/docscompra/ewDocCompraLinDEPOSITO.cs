@@ -271,7 +271,7 @@ namespace brinoria.docscompra
                 // Pending weight is prorated by served units: weight 50, 10 units, 4 served gives
                 // 30. Rows with no weight give 0, which avoids dividing by zero units.
                 lcCampos = string.Format(" 0 as ACTIVO, D.EMPRESA, D.NUMERO, '' as LETRA, C.FECHA, D.ARTICULO, D.DEFINICION, D.CAJAS - D.CAJASERV AS CAJAS, {0} as PESO, D.TALLA, D.COLOR, D.UNIDADES - D.SERVIDAS as UNIDADES, D.SERVIDAS, D.LINIA", DB.SQLIif("D.PESO > 0", "D.PESO - (D.SERVIDAS * (D.PESO / D.UNIDADES))", "0"));
-                lcFrom = string.Format(" {0} C INNER JOIN  {1} D ON C.EMPRESA = D.EMPRESA AND C.NUMERO = D.NUMERO ", DB.SQLDatabase(eRDGestion.DepCom), DB.SQLDatabase(eRDGestion.D_depCom));
+                lcFrom = string.Format(" {0} C INNER JOIN  {1} D ON C.EMPRESA = D.EMPRESA AND C.NUMERO = D.NUMERO ", DB.SQLDatabase("GESTION", "C_DEPCOM"), DB.SQLDatabase("GESTION", "D_DEPCOM"));
                 // This excludes the document being edited by comparing the concatenated company
                 // and number.
                 lcWhere = string.Format(" C.EMPRESA + C.NUMERO != {0}", DB.SQLString(string.Format("{0}{1}", _Empresa, _Numero)));
@@ -281,7 +281,7 @@ namespace brinoria.docscompra
                     lcCampos += ", DS.SERIE ";
                     // For series items, an inner join returns one row per serie that is not
                     // retired, so a line without series does not appear.
-                    lcFrom += string.Format(" INNER JOIN {0} DS ON DS.EMPRESA = D.EMPRESA AND DS.ALBARAN = D.NUMERO AND DS.LETRA = D.LETRA AND DS.LINEA = D.LINIA INNER JOIN {1} SER ON SER.SERIE = DS.SERIE AND SER.BAJA <> 'S' ", DB.SQLDatabase(eRDGestion.DepCSer), DB.SQLDatabase(eRDGestion.ComSer));
+                    lcFrom += string.Format(" INNER JOIN {0} DS ON DS.EMPRESA = D.EMPRESA AND DS.ALBARAN = D.NUMERO AND DS.LETRA = D.LETRA AND DS.LINEA = D.LINIA INNER JOIN {1} SER ON SER.SERIE = DS.SERIE AND SER.BAJA <> 'S' ", DB.SQLDatabase("GESTION", "DEPCSER"), DB.SQLDatabase("GESTION", "COMSER"));
                 }
              
                 string lcSql = string.Format("SELECT {0} ", lcCampos);
@@ -628,8 +628,8 @@ namespace brinoria.docscompra
                             //Almacena internamente los datos seleccioando
                             
                             // Comprueba artículos en escandallo y coge el primero.
-                            String sArtEsc = DB.SQLDatabase(eRDGestion.Articulos);
-                            String sFrom = DB.SQLDatabase(eRDGestion.Escan);
+                            String sArtEsc = DB.SQLDatabase("GESTION", "ARTICULO");
+                            String sFrom = DB.SQLDatabase("GESTION", "ESCANDAL");
                             String sWhere = " Artesc.empresa = " + DB.SQLString(_Empresa);
                             sWhere += " and Artesc.codigo = " + DB.SQLString(_Articulo.Trim()) + " order by [linia]";
                             DataTable ldtEscandallo = new DataTable();

@@ -141,7 +141,7 @@ namespace brinoria.docscompra
 
                         _TipoDocmentoExportacion = brinoria.objetos.ewTipoDocumentoExportacion.Albacom;
 
-                        printTemplateSelector._TiposReport = (int)PrintTemplateReport.AlbaranCompra;
+                        printTemplateSelector._TiposReport = (int)TiposReport.Albacom;
                         break;
 
                     case eTipoDocumento.PedidoCompra:
@@ -150,7 +150,7 @@ namespace brinoria.docscompra
 
                         _TipoDocmentoExportacion = brinoria.objetos.ewTipoDocumentoExportacion.Pedicom;
 
-                        printTemplateSelector._TiposReport = (int)PrintTemplateReport.PedidoCompra;
+                        printTemplateSelector._TiposReport = (int)TiposReport.Pedicom;
                         break;
 
                     case eTipoDocumento.PropuestaCompra:
@@ -159,7 +159,7 @@ namespace brinoria.docscompra
 
                         _TipoDocmentoExportacion = brinoria.objetos.ewTipoDocumentoExportacion.Propecom;
 
-                        printTemplateSelector._TiposReport = (int)PrintTemplateReport.PropuestaCompra;
+                        printTemplateSelector._TiposReport = (int)TiposReport.Precom;
                         break;
 
                     case eTipoDocumento.DepositoCompra:
@@ -168,13 +168,13 @@ namespace brinoria.docscompra
 
                         _TipoDocmentoExportacion = brinoria.objetos.ewTipoDocumentoExportacion.Depocom;
 
-                        printTemplateSelector._TiposReport = (int)PrintTemplateReport.DepositoCompra;
+                        printTemplateSelector._TiposReport = (int)TiposReport.Depocom;
                         break;
                     default:
                         
                         _Pantalla = "IMP_FACTC";
 
-                        printTemplateSelector._TiposReport = (int)PrintTemplateReport.FacturaCompra;
+                        printTemplateSelector._TiposReport = (int)TiposReport.Factucom;
                         break;
                 }
 

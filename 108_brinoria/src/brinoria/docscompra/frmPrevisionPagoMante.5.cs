@@ -19,7 +19,7 @@ namespace brinoria.docscompra
             // The exchange rate is only recalculated while adding a record; in the inactive,
             // editing and showing states a date change leaves the stored rate and amount
             // untouched.
-            if (_ewMante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Inactivo && _ewMante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro
+            if (_ewMante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo && _ewMante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro
                 && _ewMante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro)
             {
 

@@ -30,7 +30,7 @@ namespace brinoria.docscompra
         {
             bool rtn = true;
 
-            if (_Estado != _EstadosMantenimiento.SinModificarse)
+            if (_Estado != _EstadosMantenimiento.MostrandoRegistro)
             {
                 if (string.IsNullOrWhiteSpace(_Nombre))
                 {
@@ -222,7 +222,7 @@ namespace brinoria.docscompra
             if (rtn)
             {
                 //Guardar campos tabla proveed_ampliacion
-                if (_Estado != _EstadosMantenimiento.SinModificarse)
+                if (_Estado != _EstadosMantenimiento.MostrandoRegistro)
                 {
                     _ListCamposAdicionales._Save();
                 }

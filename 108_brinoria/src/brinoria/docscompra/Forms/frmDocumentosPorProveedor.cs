@@ -14,7 +14,7 @@ namespace brinoria.docscompra.Forms
     /// <summary>
     /// Objeto utilizado para pasar variables al objeto que se cree a través de su código
     /// </summary>
-    public object _DocumentoOrigen = null;
+    public dynamic _DocumentoOrigen = null;
 
     protected bool _lSeleccion_Multiple;
 

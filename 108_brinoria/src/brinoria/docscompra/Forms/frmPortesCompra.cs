@@ -17,7 +17,7 @@ namespace brinoria.docscompra.Forms
         #region Variables
         private bool _llDivisaCompras;
         private ewPortesCompra _oPortes;
-        private object _oDocCompraRef;
+        private dynamic _oDocCompraRef;
         private string _lcMoneda = "";
         private string _lcTextoIva = "";
         private string _lcUsuario = "";

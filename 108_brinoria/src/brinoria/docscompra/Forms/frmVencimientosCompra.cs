@@ -14,10 +14,7 @@ namespace brinoria.docscompra.Forms
 {
     public partial class frmVencimientosCompra : brinoria.formul.Forms.FormDialog
     {
-        /// <summary>
-        /// Typed as object, so callers may pass any document; users must cast it themselves.
-        /// </summary>
-        public object _Documento { get { return _oDocumento; } set { _oDocumento = value; } }
+        public dynamic _Documento { get { return _oDocumento; } set { _oDocumento = value; } }
         public bool _ModoConsulta { get { return _lModoConsulta; } set { _lModoConsulta = value; } }
         public System.ComponentModel.BindingList<PrevisionPago> _Vencimientos { get { return _lstVencimientos; } set { _lstVencimientos = value; } }
 
@@ -32,7 +29,7 @@ namespace brinoria.docscompra.Forms
         /// </summary>
         bool _lMonedaPrevDifMonedaEmp = false;
         private bool _lPrevisionesModificadas;
-        object _oDocumento;
+        dynamic _oDocumento;
         bool _lModoConsulta;
         /// <summary>
         /// Starts as NoDeterminada, so code that branches on the operation must allow for the mode

@@ -382,7 +382,7 @@ namespace brinoria.docscompra.UserControls {
             }
 
             dynamic _oTxtNumero;
-            public object _txtNumero {
+            public dynamic _txtNumero {
 
                 get { 
                     return _oTxtNumero; 

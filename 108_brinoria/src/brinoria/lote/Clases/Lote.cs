@@ -25,7 +25,7 @@ namespace brinoria.lote.Clases
         private Boolean _lRevisarStockPedidos;
         internal global.LotesConfig _oLotesConfig;
         internal Boolean _lDocEntrada;
-        internal Object _oDocLin;
+        internal dynamic _oDocLin;
         internal Boolean _lReadOnly;
         public ewbase.ewCampo _ewUnidades;
 

@@ -18,6 +18,12 @@ namespace brinoria.lote.Forms
     /// </summary>
     public partial class frmAsignacionLotes : FormSatelite
     {
+        /// <summary>
+        /// Nombres de las columnas del grid de lotes (written from its callers): cada nombre es
+        /// también la propiedad de LinVenDetLotes que muestra la columna (DataPropertyName = Name).
+        /// </summary>
+        internal enum NomColsLotes { _Codigo, _Caducidad, _Stock, _StockPeso, _Unidades, _Peso, _Sel, _Mermas, _Origen, _Coste }
+
         #region Variables
         /// <summary>
         /// Variable para obtener los datos globales del archivo de configuración para la definición de códigos/lotes
