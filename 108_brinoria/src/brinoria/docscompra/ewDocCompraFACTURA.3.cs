@@ -604,11 +604,11 @@ namespace brinoria.docscompra
             {
                 dicCamposCab = new Dictionary<string, bool>();
             }
-            dicCamposCab.Add("almacen", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Almacen));
-            dicCamposCab.Add("cambio", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Cambio));
-            dicCamposCab.Add("operario", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Operario));
-            dicCamposCab.Add("obra", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Obra));
-            dicCamposCab.Add("encargado", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Encargado));
+            dicCamposCab.Add("almacen", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Almacen, false));
+            dicCamposCab.Add("cambio", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Cambio, false));
+            dicCamposCab.Add("operario", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Operario, false));
+            dicCamposCab.Add("obra", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Obra, false));
+            dicCamposCab.Add("encargado", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Encargado, false));
         }
 
     }

@@ -42,13 +42,13 @@ namespace brinoria.docscompra.Forms
                 return;
 
             //Meter los datos en los controles que no son controles DATOS
-            ewtxtNumFact.Text = ((this.eOperativaFrm == OperativaFrm.Nueva) ?
+            ewtxtNumFact.Text = ((this.eOperativaFrm == OperativaFrm.DocumentoFra) ?
                 this._Documento._Cabecera._Factura.Trim() : this._Vencimientos[0]._Factura).ToString().Trim();
 
-            ewtxtFecha.Text = Convert.ToDateTime((this.eOperativaFrm == OperativaFrm.Nueva) ?
+            ewtxtFecha.Text = Convert.ToDateTime((this.eOperativaFrm == OperativaFrm.DocumentoFra) ?
                 this._Documento._Cabecera._FechaFac : this._Vencimientos[0]._Fecha_Emision).Date.ToString("dd/MM/yy");
 
-            Proveedor _oProveedor = (this.eOperativaFrm == OperativaFrm.Nueva) ?
+            Proveedor _oProveedor = (this.eOperativaFrm == OperativaFrm.DocumentoFra) ?
                 this._Documento._Cabecera._oProveedor : new Proveedor(this._Vencimientos[0]._Proveedor);
 
             ewtxtProveedor.Text = _oProveedor._Codigo.ToString().Trim();
@@ -58,7 +58,7 @@ namespace brinoria.docscompra.Forms
             // The entry number is looked up by company, supplier code and the invoice number
             // already shown. So ewtxtNumFact has to be filled before this call.
             int _nOrden = CONTABILIDAD._Obtener_NumOrden_FraCompra(
-                (string)((this.eOperativaFrm == OperativaFrm.Nueva) ? this._Documento._Empresa : this._Vencimientos[0]._Empresa).ToString().Trim(),
+                (string)((this.eOperativaFrm == OperativaFrm.DocumentoFra) ? this._Documento._Empresa : this._Vencimientos[0]._Empresa).ToString().Trim(),
                 _oProveedor._Codigo, ewtxtNumFact.Text);
             ewtxtOrden.Text = Convert.ToString(_nOrden);
 

@@ -20,8 +20,8 @@ namespace brinoria.docscompra.Forms
                 // The RECC flag is read from the document header when the dialog edits a purchase
                 // document, otherwise from the single remaining forecast itself.
                 if (iVencimientos == 1 && (
-                   (eOperativaFrm == OperativaFrm.DOCUMENTO_COMPRA && _Documento._Cabecera._Recc == true) ||
-                   (eOperativaFrm != OperativaFrm.DOCUMENTO_COMPRA && _Vencimientos[0]._Recc == true)
+                   (eOperativaFrm == OperativaFrm.DocumentoFra && _Documento._Cabecera._Recc == true) ||
+                   (eOperativaFrm != OperativaFrm.DocumentoFra && _Vencimientos[0]._Recc == true)
                     )
                     )
                 {

@@ -38,7 +38,7 @@ namespace brinoria.docscompra.Forms
             {
                 //' Al venir de foco en la linae de importe, no tienen que calcularse los vencimientos.
                 //' Eso ya se hace en el metodo KeuUpEvent
-                if (eOperativaFrm == SAVEW.OperativaFrm.OFR_Nuevo)
+                if (eOperativaFrm == OperativaFrm.DocumentoFra)
                 {
                     if (_Documento._Vencimientos.Count != 0)
                     {

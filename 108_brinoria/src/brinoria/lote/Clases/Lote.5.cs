@@ -67,8 +67,8 @@ namespace brinoria.lote.Clases
                     _Preparar_UpdateSilent_Peso(0, ref _oSilent);
                     _Peso = 0;
                 }
-                _UpdateSilent(toDocumentoLinea, _oSilent);
-                _Save(toDocumentoLinea);
+                toDocumentoLinea._UpdateSilent(_oSilent);
+                toDocumentoLinea._Save();
                 return false;
             }
 
@@ -119,8 +119,8 @@ namespace brinoria.lote.Clases
                         _Preparar_UpdateSilent_Peso(_NewPeso, ref _oSilent);
                         _Peso = _NewPeso;
                     }
-                    _UpdateSilent(toDocumentoLinea, _oSilent);
-                    _Save(toDocumentoLinea);
+                    toDocumentoLinea._UpdateSilent(_oSilent);
+                    toDocumentoLinea._Save();
                     return false;
                 }
 
@@ -195,8 +195,8 @@ namespace brinoria.lote.Clases
                         _Preparar_UpdateSilent_Peso(_NewPeso, ref _oSilent);
                         _Peso = _NewPeso;
                     }
-                    _UpdateSilent(toDocumentoLinea, _oSilent);
-                    _Save(toDocumentoLinea);
+                    toDocumentoLinea._UpdateSilent(_oSilent);
+                    toDocumentoLinea._Save();
                 }
                 return false;
             }
@@ -313,8 +313,8 @@ namespace brinoria.lote.Clases
             // any.
             if (_oSilent.Count() > 0)
             {
-                _UpdateSilent(toDocumentoLinea, _oSilent);
-                _Save(toDocumentoLinea);
+                toDocumentoLinea._UpdateSilent(_oSilent);
+                toDocumentoLinea._Save();
             }
 
             return true;
