@@ -162,7 +162,7 @@ namespace brinoria.docscompra
 
             // The same freeze pattern applies here. A method already being reported is not
             // reported again until its handler returns.
-            protected internal void _Dispara_Event_Metode(MetodoFinalizado teMetodo, brinoria.ewbase.ewCampo toewCampo)
+            protected internal void _Dispara_Event_Metode(MetodoFinalizado teMetodo, brinoria.ewbase.ewCampo toewCampo = null)
             {
                 if (_Event_Metode_Finalitzat != null)
                 {

@@ -43,7 +43,7 @@ namespace brinoria.docscompra
             llActAliasProveedor = false;
             // The supplier-reference question is asked only for delivery notes and only when
             // _llPregActTar is set. In every other case the answer stays false.
-            if (tnTipoDoc == (int)ewClEW.eTipoDocCompra.ALBARAN && this._llPregActTar)
+            if (tnTipoDoc == (int)RESERVA_ALBARAN_PEDIDO.ALBARAN && this._llPregActTar)
             {
                 llActAliasProveedor = _MessageBox("¿Desea actualizar la referencia del proveedor?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes;
             }
@@ -66,7 +66,7 @@ namespace brinoria.docscompra
                     // La línea a importar es ésta.
                     loEleAux = this._Lineas[lnLin];
                     // Preparar nueva línea del documento destino.
-                    if (tnTipoDoc == (int)ewClEW.eTipoDocCompra.DEPOSITO)
+                    if (tnTipoDoc == 1) // 1: depósito (_To_Deposito)
                     {
                         loDocCompraMvDestino = new ewDocCompraLinDEPOSITO(toDocCompra);
                     }
@@ -86,7 +86,7 @@ namespace brinoria.docscompra
                     loDocCompraMvDestino._TraspasarLinea = false; // Por lo que sea me tengo que asegurar que la línea destino no está marcada para traspasar.
 
                     // Marcar documento origen.
-                    loDocCompraMvDestino._Doc = (int)ewClEW.eTipoDoc.COMPRA;
+                    loDocCompraMvDestino._Doc = 1; // 1: la línea viene de un pedido
                     loDocCompraMvDestino._Doc_Num = this._Numero;
                     loDocCompraMvDestino._Doc_Lin = loEleAux._Linea;
 

@@ -42,7 +42,7 @@ namespace brinoria.docscompra
                 if (String.IsNullOrWhiteSpace(toDocCompra._Cabecera._Encargado) && !String.IsNullOrWhiteSpace(tcEncargado)) toDocCompra._Cabecera._Encargado = tcEncargado;
 
                 // The remark note is copied only when the target is a purchase.
-                if (tnTipoDoc == (int)eTipoDocumento.eCompra)
+                if (tnTipoDoc == (int)RESERVA_ALBARAN_PEDIDO.PEDIDO)
                 {
                     if (String.IsNullOrWhiteSpace(toDocCompra._Cabecera._Nota) && !String.IsNullOrWhiteSpace(tcNota)) toDocCompra._Cabecera._Nota = tcNota;
                 }
@@ -64,7 +64,7 @@ namespace brinoria.docscompra
                 toDocCompra._Cabecera._Almacen = tcAlmacen;
                 toDocCompra._Cabecera._Encargado = tcEncargado;
 
-                if (tnTipoDoc == (int)eTipoDocumento.eCompra)
+                if (tnTipoDoc == (int)RESERVA_ALBARAN_PEDIDO.PEDIDO)
                 {
                     toDocCompra._Cabecera._Nota = tcNota;
                 }
@@ -80,7 +80,7 @@ namespace brinoria.docscompra
                     toDocCompra._Cabecera._Operario = tcOperario;
 
                 //En las compras el tiempo de entrega del pedido parte de la fecha del alabarán, no de la fecha de liquidación. En las órdenes de compras partiría de la fecha del pedido.
-                if (tnTipoDoc == (int)eTipoDocumento.eCompra)
+                if (tnTipoDoc == (int)RESERVA_ALBARAN_PEDIDO.PEDIDO)
                 {
                     int nDiasEnt = 0;    
                     // Delivery days come from the supplier record loaded on the target header, so

@@ -33,7 +33,7 @@ namespace brinoria.docscompra
             Boolean lTraspaActuRef = false;
             // The supplier-reference question is asked once for the whole transfer, only for
             // delivery notes, and the answer is applied to every copied line.
-            if ((tnTipoDoc == (int)ewDocCompra.RESERVA_ALBARAN_PEDIDO.ALBARAN) && _llPregActTar)
+            if ((tnTipoDoc == (int)RESERVA_ALBARAN_PEDIDO.ALBARAN) && _llPregActTar)
             {
                 lTraspaActuRef = (_MessageBox("¿Desea actualizar la referencia del proveedor?", MessageBoxButtons.YesNo,
                     MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes);
@@ -50,7 +50,7 @@ namespace brinoria.docscompra
                 if (_Lineas[ContLineas]._TraspasarLinea)
                 {
                     loDocCompraLinOrigen = _Lineas[ContLineas];
-                    if (tnTipoDoc == (int)ewDocCompra.RESERVA_ALBARAN_PEDIDO.PEDIDO)
+                    if (tnTipoDoc == (int)RESERVA_ALBARAN_PEDIDO.PEDIDO)
                     {
                         loDocCompraLinDestino = new ewDocCompraLinPEDIDO((dynamic)toDocCompra);
                     }
@@ -96,7 +96,7 @@ namespace brinoria.docscompra
                     loDocCompraLinDestino._Traspasando = false;
                     // Delivery-note lines are saved here one by one, while order lines are only
                     // added to the target document.
-                    if (tnTipoDoc != (int)ewDocCompra.RESERVA_ALBARAN_PEDIDO.PEDIDO)
+                    if (tnTipoDoc != (int)RESERVA_ALBARAN_PEDIDO.PEDIDO)
                     {
                         loDocCompraLinDestino._Save();
                     }
@@ -108,7 +108,7 @@ namespace brinoria.docscompra
 
                     // The maximum-quantity check runs only for delivery notes. Messages are
                     // concatenated so the user sees them all in one box.
-                    if (tnTipoDoc != (int)ewDocCompra.RESERVA_ALBARAN_PEDIDO.PEDIDO
+                    if (tnTipoDoc != (int)RESERVA_ALBARAN_PEDIDO.PEDIDO
                                     && loDocCompraLinDestino._ValidaCantidadMax(out lsErrorLinea))
                     {
                         lsErrorLinOportunidad += lsErrorLinea;

@@ -21,42 +21,42 @@ namespace brinoria.docscompra.UserControls
       /// </summary>
       public bool _Mostrar_Dto4
     {
-      get => this._lMostrar_Dto4;
+      get => this._bMostrar_Dto4;
       set
       {
         // The column stays hidden whenever the document's user has special option "0041", whatever
         // value is assigned; with no document yet, the assigned value is used as is.
-        this._lMostrar_Dto4 = value && (_Documento == null || !((dynamic) _Documento)._oUsuario._Opcesp("0041"));
-        this._Visible(NomColsArtDocCompra.Dto4, this._lMostrar_Dto4);
+        this._bMostrar_Dto4 = value && (_Documento == null || !((dynamic) _Documento)._oUsuario._Opcesp("0041"));
+        this._Visible(NomColsArtDocCompra.Dto4, this._bMostrar_Dto4);
       }
     }
 
     public bool _Mostrar_Dto5
     {
-      get => this._lMostrar_Dto5;
+      get => this._bMostrar_Dto5;
       set
       {
-        this._lMostrar_Dto5 = value && (_Documento == null || !((dynamic) _Documento)._oUsuario._Opcesp("0041"));
-        this._Visible(NomColsArtDocCompra.Dto5, this._lMostrar_Dto5);
+        this._bMostrar_Dto5 = value && (_Documento == null || !((dynamic) _Documento)._oUsuario._Opcesp("0041"));
+        this._Visible(NomColsArtDocCompra.Dto5, this._bMostrar_Dto5);
       }
     }
 
     public bool _Mostrar_Dto6
     {
-      get => this._lMostrar_Dto6;
+      get => this._bMostrar_Dto6;
       set
       {
-        this._lMostrar_Dto6 = value && (_Documento == null || !((dynamic) _Documento)._oUsuario._Opcesp("0041"));
-        this._Visible(NomColsArtDocCompra.Dto6, this._lMostrar_Dto6);
+        this._bMostrar_Dto6 = value && (_Documento == null || !((dynamic) _Documento)._oUsuario._Opcesp("0041"));
+        this._Visible(NomColsArtDocCompra.Dto6, this._bMostrar_Dto6);
       }
     }
 
     public bool _Mostrar_Servidas
     {
-      get => this._lMostrar_Servidas;
+      get => this._bMostrar_Servidas;
       set
       {
-        this._lMostrar_Servidas = value;
+        this._bMostrar_Servidas = value;
         this._Visible(NomColsArtDocCompra.Servidas, value);
       }
     }

@@ -150,7 +150,7 @@ namespace brinoria.lote.Clases
             if (_oLotesConfig._Coste_Lote)
             {
                 DataTable ldtTable = new DataTable();
-                if (_Obtener_Detalle(toLinea, out ldtTable))
+                if (_Obtener_Detalle(toLinea, ref ldtTable))
                 {
                     if (ldtTable.Rows.Count > 0)
                     {

@@ -273,7 +273,7 @@ namespace brinoria.lote.Clases
                     },
                     () =>
                     {
-                        Ltdepve = _Stocklote_Ltdepve(tcWhere, incSoloDepositos: true);
+                        Ltdepve = _Stocklote_Ltdepve(tcWhere, true);
                     },
                     () =>
                     {
@@ -419,7 +419,7 @@ namespace brinoria.lote.Clases
                     },
                     () =>
                     {
-                        Ltdepve = _Stocklote_Ltdepve(tcWhere, incSoloDepositos: true);
+                        Ltdepve = _Stocklote_Ltdepve(tcWhere, true);
                     },
                     () =>
                     {
@@ -484,7 +484,7 @@ namespace brinoria.lote.Clases
                     },
                     () =>
                     {
-                        Ltdepve = _Stocklote_Ltdepve(tcWhere, incSoloDepositos: true);
+                        Ltdepve = _Stocklote_Ltdepve(tcWhere, true);
                     },
                     () =>
                     {
