@@ -101,6 +101,17 @@ namespace brinoria.lote.Clases
 
         protected virtual Boolean _Autocreacion() { return false; }
 
+        // Written from their callers (Lote's assignment and every document subclass, which
+        // overrides them with its own lots table): the base has no document table to read or
+        // clear, and names the item as the line does.
+        protected virtual void _Consultar_Lotes_Documento() { }
+
+        protected virtual void _Consultar_Stock_Disponible(ref DataTable tdtStockLote) { }
+
+        protected virtual void _DeleteLinDocStockLotes(LinVenDetLotes toDetCodigo) { }
+
+        protected virtual String _Obtener_Nombre_Articulo() { return _oDocLin._NombreArticulo; }
+
         protected Boolean _Existe_Ejercicio_Anterior()
         {
             DataTable dt = new DataTable();

@@ -51,6 +51,12 @@ namespace brinoria.lote.Clases
 			return true;
 		}
 
+		// Esta llamada se realiza cada vez que se borra un registro o cambia un valor; como en los demás documentos de lotes, no hay nada que actualizar aquí.
+		public bool _Update(IDocCompraLin toLinea)
+		{
+			return true;
+		}
+
 		public bool _Obtener_Detalle(IDocCompraLin toLinea, ref DataTable tdtResultados)
 		{
 			return true;

@@ -30,6 +30,11 @@ namespace brinoria.lote.Clases {
             return llRetorno;
         }
 
+        // Esta llamada se realiza cada vez que se borra un registro o cambia un valor; como en los demás documentos de lotes, no hay nada que actualizar aquí.
+        public bool _Update(IDocCompraLin toLinea) {
+            return true;
+        }
+
         public bool _Obtener_Detalle(IDocCompraLin toLinea, ref DataTable tdtResultados) {
             return true;
         }

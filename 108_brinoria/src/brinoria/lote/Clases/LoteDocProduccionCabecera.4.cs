@@ -1,4 +1,3 @@
-using brinoria.bbdd;
 using brinoria.db;
 using brinoria.interficies;
 using brinoria.reports;
@@ -16,7 +15,7 @@ namespace brinoria.lote.Clases
 		/// never marked as finished. FECHA2 always takes the current time of this insert, not the
 		/// document date.
 		/// </summary>
-		protected override void _InsertLinDocStockLotes(brinoria.bbdd.Lote.LinVenDetLotes toDetCodigo)
+		protected override void _InsertLinDocStockLotes(LinVenDetLotes toDetCodigo)
 		{
 			// CREATED is added to both the column list and the values only when _dOldCreated is
 			// not DateTime.MinValue, so a rewritten lot keeps its earlier creation date. When it

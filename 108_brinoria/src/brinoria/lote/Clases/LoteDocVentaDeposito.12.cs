@@ -39,6 +39,12 @@ namespace brinoria.lote.Clases
             return true;
         }
 
+        // Esta llamada se realiza cada vez que se borra un registro o cambia un valor; como en los demás documentos de lotes, no hay nada que actualizar aquí.
+        public bool _Update(docsven.Docsven.IDocVentaLin toLinea)
+        {
+            return true;
+        }
+
         public bool _Obtener_Detalle(docsven.Docsven.IDocVentaLin toLinea, ref DataTable tdtResultados)
         {
             return true;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace brinoria.lote.Clases
 {
-    public partial class LoteTraspaso
+    public partial class Lote
     {
         /// <summary>
         /// Writes one row per lot assigned to the current document line, taking document, item,
@@ -14,10 +14,10 @@ namespace brinoria.lote.Clases
         protected virtual void _InsertLinDocStockLotes(LinVenDetLotes toDetCodigo)
         {
             string sql = string.Empty;
-            // The target table is resolved in the company database named for the current EW
-            // database. Units are formatted with 2 decimals. FECHA2 is stamped with DateTime.Now
+            // The base writes to the lots table of sales orders (LTPEDVE). Units are formatted
+            // with 2 decimals. FECHA2 is stamped with DateTime.Now
             // at insert time, not with the document date.
-            sql = "INSERT INTO " + DB.SQLDatabase(DB.calleVanompanyName(brinoria.globales.Globales.GetDataBaseEW()), DB.SQLtpfLtPed) +
+            sql = "INSERT INTO " + DB.SQLDatabase("LOTES", "LTPEDVE") +
             "  (EMPRESA,LETRA,NUMERO,FECHA,ARTICULO,LINIA,LOTE,UNIDADES,ALMACEN,CADUCIDAD,UBICA,FECHA2,PESO,TALLA,COLOR,ASI) " +
             "VALUES (" + DB.SQLString(_oDocLin._Empresa) + ", " +
                         DB.SQLString(_oDocLin._Letra) + ", " +

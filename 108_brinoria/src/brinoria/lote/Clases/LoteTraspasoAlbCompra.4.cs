@@ -30,6 +30,14 @@ namespace brinoria.lote.Clases
         }
 
         /// <summary>
+        /// A delivery note line has no pending amount of its own: the whole line is carried over.
+        /// </summary>
+        protected override decimal TraspasoLotes_Unidades_Traspaso(IDocumentLinea toLinea)
+        {
+            return toLinea._Unidades;
+        }
+
+        /// <summary>
         /// Always true, so cancelling is never blocked here.
         /// </summary>
         protected override Boolean TraspasoLotes_Cancelar(IDocumentLinea toLinea)

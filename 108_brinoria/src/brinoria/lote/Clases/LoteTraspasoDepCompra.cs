@@ -247,6 +247,12 @@ namespace brinoria.lote.Clases
             return lnValor;
         }
 
+        protected override decimal TraspasoLotes_Unidades_Traspaso(IDocumentLinea toLinea)
+        {
+            // The amount carried over is read from the deposit line.
+            return ((ewDocCompraLinDEPOSITO)toLinea)._Traspaso;
+        }
+
         /// <summary>
         /// Cancelling only throws away the temporary assignments of the line. The LTDEPCO rows are
         /// not touched, because they are only marked when the transfer actually runs.

@@ -231,6 +231,12 @@ namespace brinoria.lote.Clases
 			return lnValor;
 		}
 
+		protected override decimal TraspasoLotes_Unidades_Traspaso(IDocumentLinea toLinea)
+		{
+			// The amount carried over is read from the deposit line.
+			return ((docsven.obveVanLinDEPOSITO)toLinea)._Traspaso;
+		}
+
 		/// <summary>
 		/// Cancelling simply discards every pending lot row of the line. The result of the SQL call
 		/// is returned.

@@ -8,7 +8,7 @@ using System.Data;
 
 namespace brinoria.lote.Clases
 {
-    partial class LoteDocVenta : Lote, brinoria.interficies.IVentasExtendidas, movementos.ILinVenDetOperable, interficies.IAddons
+    partial class LoteDocVenta : Lote, brinoria.interficies.IVentasExtendidas, ILinVenDetOperable, interficies.IAddons
     {
         #region Overrides
 
