@@ -14,7 +14,7 @@ namespace brinoria.docscompra
     using brinoria.formul;
     using brinoria.formul.Forms;
 
-    public partial class DocsCompra : System.IDisposable
+    public partial class DocsCompra
     {
         public partial class ewDocCompraLin : IDocCompraLin, IDocumentLinea, IDocumentoLineaExtensiones, ILineaOrdenable
         {

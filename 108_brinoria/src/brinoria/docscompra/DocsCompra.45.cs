@@ -54,7 +54,7 @@ namespace brinoria.docscompra
                 }
             }
 
-            public brinoria.proveedores.Proveedor.TipoRetencion _RetencionModo
+            public Proveedor.TipoRetencion _RetencionModo
             {
                 get { return _nRetencionModo; }
                 set

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace brinoria.docscompra
 {
-	public partial class ewDocCompraLinALBARAN : global::DocsCompra.ewDocCompraLin, brinoria.interficies.IDocCompraLin, brinoria.interficies.IDocumentLinea
+	public partial class ewDocCompraLinALBARAN : DocsCompra.ewDocCompraLin, brinoria.interficies.IDocCompraLin, brinoria.interficies.IDocumentLinea
 	{
 
 		protected override bool _Existe_Linea_Documento()

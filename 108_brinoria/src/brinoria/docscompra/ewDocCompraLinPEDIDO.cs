@@ -7,7 +7,6 @@ using brinoria.interficies;
 using brinoria.enumerations;
 using brinoria.@global;
 using brinoria.db;
-using CampsDocCompraLin = brinoria.docscompra.DocsCompra.ewDocCompraLin.Camps;
 
 namespace brinoria.docscompra
 {
