@@ -176,7 +176,7 @@ namespace brinoria.docscompra
             // a record the control is being filled from the forecast, so copying would write the
             // value back to itself.
             if (_ewMante._Estado != ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro &&
-                _ewMante._Estado != ewbase.ewMante._EstadosMantenimiento._EstadosNoControlado)
+                _ewMante._Estado != ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 _oPrevisionPago._Importe = importe;
             }

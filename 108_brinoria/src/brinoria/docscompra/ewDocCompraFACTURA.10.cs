@@ -58,7 +58,7 @@ namespace brinoria.docscompra
             {
                 _GuidFactura = oDt.Rows[0]["invoiceid"].ToString().Trim();
                 _Cabecera._Load(oDt.Rows[0]);
-                AddLinesFactura(oDt, llAnadirNuevas: false, llCloneDireccion: true, lcEjercicio: tcEjercicio);
+                AddLinesFactura(oDt, tlReload: false, tlFacturaExistente: true, tcEjercicio: tcEjercicio);
                 if (!_EnUso)
                     _Bloquear_Documento(true);
                 llDocumentoCargado = true;

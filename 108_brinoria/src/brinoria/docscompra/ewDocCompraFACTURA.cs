@@ -33,9 +33,9 @@ namespace brinoria.docscompra
         protected internal AsientosFacturasCompraGenerador _oGeneradorFactura;
 
         // Atributos para trabajar con las referencias al proveedor en la factura de compra
-        protected internal eReferenciaProveedor _eActRefProv = eReferenciaProveedor.NO_ACTUALIZACION;
+        protected internal eReferenciaProveedor _eActRefProv = eReferenciaProveedor.Nada;
         private Dictionary<string, bool> dicCamposCab;
-        protected internal eReferenciaProveedor _eBorrarRefProv = eReferenciaProveedor.NO_ACTUALIZACION;
+        protected internal eReferenciaProveedor _eBorrarRefProv = eReferenciaProveedor.Nada;
         #endregion
 
         #region Variables

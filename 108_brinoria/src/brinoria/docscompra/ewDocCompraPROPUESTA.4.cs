@@ -45,7 +45,7 @@ namespace brinoria.docscompra
             {
                 i++;
                 lnProgres = Convert.ToInt32(i * lnProgresSuma);
-                _lisObservadores.ForEach(loEle => loEle.OnNext(new ProgresoProceso(this, "", lnProgres)));
+                _lisObservadores.ForEach(loEle => loEle.OnNext(new ProgresoProceso(this, "", lnProgres, "")));
 
                 if (_Lineas[ContLineas]._TraspasarLinea)
                 {

@@ -552,8 +552,8 @@ namespace brinoria.docscompra
                 _DocPrint._Formato_exportacion = brinoria.ewbase.DocPrint.eFormato_exportacion.Ninguno;
                 if (this._TipoImpresion == brinoria.enumerations.ImpresionNormalMultiple.Multiple)
                 {
-                    _DocPrint._Exportar = this.ewImpresionMasivaMail._Accion == (int)ewenum.AccionMasivaImpresion.ArchivoCorreoElectronico;
-                    _DocPrint._Email = this.ewImpresionMasivaMail._Accion == (int)ewenum.AccionMasivaImpresion.CorreoElectronico;
+                    _DocPrint._Exportar = this.ewImpresionMasivaMail._Accion == 2;
+                    _DocPrint._Email = this.ewImpresionMasivaMail._Accion == 1;
                     _DocPrint._EmailAut = this.ewImpresionMasivaMail._Automatico;
                     _DocPrint._Formato_exportacion = _DocPrint._Obtener_formato_exportacion(this.ewImpresionMasivaMail._TipoExportacion);
                     _DocPrint._Ruta_Fichero = this.ewImpresionMasivaMail._RutaExportacion;

@@ -14,7 +14,7 @@ namespace brinoria.docscompra.UserControls
 
                 // Purchase orders ignore the form's read-only state; other types query it
                 // late-bound, so the form must expose that method.
-                if (_Documento._TipoDocumento == eTipoDocumento.Orden_de_Compra)
+                if (_Documento._TipoDocumento == eTipoDocumento.PedidoCompra)
                     read = !string.IsNullOrWhiteSpace(_Documento._Numero) && string.IsNullOrWhiteSpace(_oProveedor._Codigo) ||
                             _Documento._Solo_Lectura;
                 else
@@ -28,7 +28,7 @@ namespace brinoria.docscompra.UserControls
                         read = true;
 
                     // So a numbered purchase order always ends read-only.
-                    if (_Documento._TipoDocumento == eTipoDocumento.Orden_de_Compra)
+                    if (_Documento._TipoDocumento == eTipoDocumento.PedidoCompra)
                         read = true;
                 }
 

@@ -35,7 +35,7 @@ namespace brinoria.lote.Clases
             // the stock rows built below, with zero placeholders for the assigned units and
             // weight.
             _Where = " SELECT LOTE, CADUCIDAD, UNIDADES, PESO, UBICA, TALLA, COLOR,  0.00000000000 AS UNIASIG," + "0.00000000000 AS PESASIG, 0.00000000000 AS UNI2, 0.00000000000 AS PES2, space(20) as ASI, " + " cast(0 as bit) as SEL, cast(0 as bit) as AJENO, cast(0 as bit) as REGULA, space(80) as ORIGEN, 0.00000000000 AS COSTE FROM " + DB.SQLDatabase("LOTES", "STOCKLOTES") + "  WHERE 1= 2 ";
-            _OKStock = DB.SQLExec(_Where, ref _oTableStock, 0, lblnUsarPreQuery: false);
+            _OKStock = DB.SQLExec(_Where, ref _oTableStock, 0, false);
 
             // primero cargamos los lotes vacios en función del artículo-almacén-talla-color. Los filtros los pondremos más adelante
 

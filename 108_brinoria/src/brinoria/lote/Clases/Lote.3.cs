@@ -156,11 +156,7 @@ namespace brinoria.lote.Clases
                 return false;
             }
 
-            DateTime? ldCadAux = _Buscar_Caducidad(lcLote, lcArticulo,
-                tcLetra: null,
-                tnLinea: null,
-                tlSoloDatosDeStock: false,
-                toPartida: null);
+            DateTime? ldCadAux = _Buscar_Caducidad(lcLote, lcArticulo);
 
             if (ldCaducidad != null)
             {
@@ -188,7 +184,7 @@ namespace brinoria.lote.Clases
             _Peso = lnPeso;
             _Caducidad = ldCaducidad;
 
-            return _Formulario_Lotes(tcCodigoBarras, lcArticulo, lcLote, lnUnidades, lnPeso, ldCaducidad);
+            return _Formulario_Lotes(tcCodigoBarras, lcArticulo, lcLote, lnUnidades, lnPeso, ldCaducidad, true);
         }
 
         /// <summary>

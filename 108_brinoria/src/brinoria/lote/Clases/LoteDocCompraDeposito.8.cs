@@ -34,7 +34,7 @@ public partial class LoteDocCompraDeposito : brinoria.lote.Clases.Lote, brinoria
 
         // lcConsulta is spliced in after LOTE, so it must be empty or start with a comma. Rows
         // with a blank LOTE are excluded.
-        DB.SQLExec(ref ldDatos, "SELECT ARTICULO,LOTE" + lcConsulta + " FROM " + DB.SQLDatabase("LOTES", "LTDEPCO") + " WHERE PERIODO = " + DB.SQLString(_cPeriodo) + "  AND EMPRESA   = " + DB.SQLString(_oDocLin._Empresa) + " AND NUMERO    = " + DB.SQLString(_oDocLin._Numero) + " AND LINIA     = " + DB.SQLString(_oDocLin._LineaReal) + " AND LOTE!='' ");
+        DB.SQLExec("SELECT ARTICULO,LOTE" + lcConsulta + " FROM " + DB.SQLDatabase("LOTES", "LTDEPCO") + " WHERE PERIODO = " + DB.SQLString(_cPeriodo) + "  AND EMPRESA   = " + DB.SQLString(_oDocLin._Empresa) + " AND NUMERO    = " + DB.SQLString(_oDocLin._Numero) + " AND LINIA     = " + DB.SQLString(_oDocLin._LineaReal) + " AND LOTE!='' ", ref ldDatos);
 
         return ldDatos;
     }

@@ -30,7 +30,7 @@ namespace brinoria.lote.Clases
                    string.Format(" FROM {0} lt INNER JOIN {1} a ON lt.articulo = a.codigo AND a.stock = 0 WHERE {2} {3} ",
                     db.DB.SQLDatabase("LOTES", "ltstini"), db.DB.SQLDatabase("GESTION", "ARTICULO"), _EmpStock("lt.Empresa"), tcWhere) 
                     + _FiltroFechaInicial + _FiltroFechaFinal,
-                    out ldtDataSession, 0, false);
+                    ref ldtDataSession, 0, false);
 
 
             // Rows are grouped per warehouse, date, article, size, colour and batch, and units and
