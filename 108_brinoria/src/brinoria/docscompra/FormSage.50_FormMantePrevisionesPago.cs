@@ -355,8 +355,8 @@ namespace brinoria.docscompra
             this._RefreshDocumentoPrevision();
 
             // The forecast counts as included in a document whenever its document state is
-            // anything other than unpaid.
-            _lIncluidaEnDocumento = _DocumentoPrevision != eDocumentoPrevision.SinPagar;
+            // anything other than none (not in a promissory note, remittance or grouping).
+            _lIncluidaEnDocumento = _DocumentoPrevision != eDocumentoPrevision.Ninguno;
             _Cambio_Proveedor(_oPrevisionPago._Proveedor);
 
             this._SetLabelImporte();

@@ -872,7 +872,7 @@ namespace brinoria.docscompra
                 // A foreign supplier whose type is missing from the cached properties counts as
                 // _OTRO and skips this check. Returning false here happens before any entry is
                 // generated, so nothing needs to be rolled back.
-                if ((dicProvProveedor.ContainsKey("TipoProveedor") ? (int)(Proveedor.TipoProveedor)dicProvProveedor["TipoProveedor"] : (int)Proveedor.TipoProveedor._OTRO) == (int)Proveedor.TipoProveedor._EXTRANJERO && !EsValidosIvasDUA())
+                if ((dicProvProveedor.ContainsKey("TipoProveedor") ? (int)(Proveedor.TipoProveedor)dicProvProveedor["TipoProveedor"] : (int)Proveedor.TipoProveedor.Nacional) == (int)Proveedor.TipoProveedor.Extracomunitario && !EsValidosIvasDUA())
                 {
                     return false;
                 }

@@ -469,7 +469,7 @@ namespace brinoria.docscompra
 
         private void txtOperacion_ValueChanged(object sender, EventArgs e)
         {
-            if (_ewMante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento._EstadosNoControlado)
+            if (_ewMante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // The first time an operation date is set, it defaults to the issue date.
                 if (_oPrevisionPago._Fecha_Operacion == null)

@@ -53,7 +53,7 @@ namespace brinoria.docscompra
                 // message takes precedence in the inner branch.
                 if (_RetencionFiscal)
                 {
-                    if (string.IsNullOrWhiteSpace(_RetencionTipo) || _RetencionBaseFactura == TipoRetencion.Ninguna)
+                    if (string.IsNullOrWhiteSpace(_RetencionTipo) || _RetencionBaseFactura == TipoRetencion.SinRetencion)
                     {
                         if (string.IsNullOrWhiteSpace(_RetencionTipo))
                         {

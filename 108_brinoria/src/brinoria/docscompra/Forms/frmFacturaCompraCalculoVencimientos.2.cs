@@ -169,8 +169,8 @@ namespace brinoria.docscompra.Forms
             oTable.Columns.Add("nombre", typeof(string));
             // The Ninguna row has an empty caption so "no certification" shows as a blank choice.
             oTable.Rows.Add((int)Proveedor.SistemaCertificacionProveedor.Ninguna, "");
-            oTable.Rows.Add((int)Proveedor.SistemaCertificacionProveedor.Verifactu, "Certificada VERI*FACTU/NO VERI*FACTU");
-            oTable.Rows.Add((int)Proveedor.SistemaCertificacionProveedor.Sii, "SII");
+            oTable.Rows.Add((int)Proveedor.SistemaCertificacionProveedor.CertificadaVeriFactuNoVerifactu, "Certificada VERI*FACTU/NO VERI*FACTU");
+            oTable.Rows.Add((int)Proveedor.SistemaCertificacionProveedor.SII, "SII");
 
             ewcmbSistemaCertificacionProveedor.DataSource = oTable;
             ewcmbSistemaCertificacionProveedor.ValueMember = "id";
