@@ -57,7 +57,7 @@ namespace brinoria.docscompra
                         tdrArticulo["gastodiv"] = lnGasto;
                         // Converts with the header's currency, exchange rate and sale-price mask
                         // so that gasto stays consistent with gastodiv.
-                        lnGastoPV = this._Convertir_Importe_Moneda(typeof(Divisa), lnGasto, this._Documento._Cabecera._Divisa, this._lcMonedaDefecto, this._Documento._Cabecera._oDivisa._MascaraPrecioVenta._Mascara_VFP, this._Documento._Cabecera._Cambio);
+                        lnGastoPV = Divisa._Convertir_Importe_Moneda(lnGasto, this._Documento._Cabecera._Divisa, this._lcMonedaDefecto, this._Documento._Cabecera._oDivisa._MascaraPrecioVenta._Mascara_VFP, this._Documento._Cabecera._Cambio);
                         tdrArticulo["gasto"] = lnGastoPV;
                     }
                     else
@@ -120,11 +120,11 @@ namespace brinoria.docscompra
             if (this._llDivisaCompra && !tlRepartirGastos)
             {
                 lnGasto = Convert.ToDecimal(tdrArticulo["gastodiv"]);
-                lnGastoPV = this._Convertir_Importe_Moneda(typeof(Divisa), lnGasto, this._Documento._Cabecera._Divisa, this._lcMonedaDefecto, this._Documento._Cabecera._oDivisa._MascaraPrecioVenta._Mascara_VFP, this._Documento._Cabecera._Cambio);
+                lnGastoPV = Divisa._Convertir_Importe_Moneda(lnGasto, this._Documento._Cabecera._Divisa, this._lcMonedaDefecto, this._Documento._Cabecera._oDivisa._MascaraPrecioVenta._Mascara_VFP, this._Documento._Cabecera._Cambio);
                 tdrArticulo["gasto"] = lnGastoPV;
 
                 lnGasto = Convert.ToDecimal(tdrArticulo["Gasto_unit_div"]);
-                lnGastoPV = this._Convertir_Importe_Moneda(typeof(Divisa), lnGasto, this._Documento._Cabecera._Divisa, this._lcMonedaDefecto, this._Documento._Cabecera._oDivisa._MascaraPrecioVenta._Mascara_VFP, this._Documento._Cabecera._Cambio);
+                lnGastoPV = Divisa._Convertir_Importe_Moneda(lnGasto, this._Documento._Cabecera._Divisa, this._lcMonedaDefecto, this._Documento._Cabecera._oDivisa._MascaraPrecioVenta._Mascara_VFP, this._Documento._Cabecera._Cambio);
                 tdrArticulo["Gasto_unit"] = lnGastoPV;
             }
         }

@@ -81,7 +81,7 @@ namespace brinoria.docscompra
 		{
 			// The supplier's own code is passed so that it is left out of the results. The dialog
 			// is shown only when other suppliers share the tax ID.
-			DataTable dataTable = Proveedor._FindByCif(tcCIF, this._Codigo);
+			DataTable dataTable = this._FindByCif(tcCIF, this._Codigo);
 			if (dataTable.Rows.Count > 0)
 			{
 				// Marks the third column with the Mayusc property for the selection form.

@@ -163,9 +163,9 @@ namespace brinoria.docscompra
             {
                 // The previous size is read before the base setter runs; the reference update then
                 // uses the current article and colour with the old size.
-                string ewCampo1 = this._ewCampoTalla._NewVal == null ? string.Empty : this._ewCampoTalla._NewVal.ToString();
+                string ewCampo1 = this._cTalla._NewVal == null ? string.Empty : this._cTalla._NewVal.ToString();
                 base._Talla = value;
-                if (string.IsNullOrWhiteSpace(ewCampo1) == false && ewCampo1 != this._ewCampoTalla._NewVal.ToString())
+                if (string.IsNullOrWhiteSpace(ewCampo1) == false && ewCampo1 != this._cTalla._NewVal.ToString())
                 {
                     this._Referpro_Documento_Update(this._oDocumentoRef._oProveedor._Cabecera, this._Articulo, teBorradoDocumento: eBorrarDocumento.Linia, tcTalla: ewCampo1, tcColor: this._Color);
                 }
@@ -182,9 +182,9 @@ namespace brinoria.docscompra
             {
                 // Same rule as for size: the previous colour is kept so the update targets the old
                 // article, size and colour combination.
-                string ewCampo1 = this._ewCampoColor._NewVal == null ? string.Empty : this._ewCampoColor._NewVal.ToString();
+                string ewCampo1 = this._cColor._NewVal == null ? string.Empty : this._cColor._NewVal.ToString();
                 base._Color = value;
-                if (string.IsNullOrWhiteSpace(ewCampo1) == false && ewCampo1 != this._ewCampoColor._NewVal.ToString())
+                if (string.IsNullOrWhiteSpace(ewCampo1) == false && ewCampo1 != this._cColor._NewVal.ToString())
                 {
                     this._Referpro_Documento_Update(this._oDocumentoRef._oProveedor._Cabecera, this._Articulo, teBorradoDocumento: eBorrarDocumento.Linia, tcTalla: this._Talla, tcColor: ewCampo1);
                 }
