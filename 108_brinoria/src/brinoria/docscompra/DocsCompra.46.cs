@@ -231,7 +231,7 @@ namespace brinoria.docscompra
                     // access, read-only access or cancelled subscription, the extra validation, a
                     // header moved to another fiscal year, a locked evaluation, or a document from
                     // a previous year.
-                    return _EnUso || (nAcceso == _TiposAccesosPantalla.Inexistente || nAcceso == _TiposAccesosPantalla.SoloLectura || nAcceso == _TiposAccesosPantalla.BajaSuscripcion) || this._Validar_Solo_Lectura() || _oCabecera._TraspasadoEjercicio || _llEvaluacionBloqueada || _llDocumentoEjercicioAnterior;
+                    return _EnUso || (nAcceso == _TiposAccesosPantalla.Denegado || nAcceso == _TiposAccesosPantalla.SoloLectura || nAcceso == _TiposAccesosPantalla.BajaSuscripcion) || this._Validar_Solo_Lectura() || _oCabecera._TraspasadoEjercicio || _llEvaluacionBloqueada || _llDocumentoEjercicioAnterior;
                 }
             }
             /// <summary>

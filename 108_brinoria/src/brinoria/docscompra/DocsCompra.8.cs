@@ -141,7 +141,7 @@ namespace brinoria.docscompra
                             // triggers _Cargar_Sellos before Visible is set.
                             break;
                         // TRASPASADO EJERCICIO
-                        case _TipoSello.TraspasadoEjercicio:
+                        case _TipoSello.Traspasado:
                             // Compruebo si el sello está cargado
                             if (this._loSelloTraspEjer == null) this._Cargar_Sellos();
                             // Activa el sello correspondiente

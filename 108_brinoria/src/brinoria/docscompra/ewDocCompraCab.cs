@@ -128,7 +128,7 @@ namespace brinoria.docscompra
                     _cFactura = value;
                     // The invoice stamp needs both an invoice number and a document number;
                     // clearing either hides it.
-                    _Mostrar_Sellos(_TipoSello.Factura, !string.IsNullOrWhiteSpace(value) && !string.IsNullOrWhiteSpace(_oDocumentoRef._Numero));
+                    _Mostrar_Sellos(_TipoSello.Facturado, !string.IsNullOrWhiteSpace(value) && !string.IsNullOrWhiteSpace(_oDocumentoRef._Numero));
 
                 }
             }

@@ -368,7 +368,7 @@ namespace brinoria.docscompra
                         toDocumento._Cabecera._ewCampoProveedor._OldVal = toDocumento._Cabecera._ewCampoProveedor._NewVal = _Cabecera._Proveedor;
                         if (_Cabecera._oProveedor != null)
                         {
-                            toDocumento._Cabecera._oProv = (data.ewDB_PROVEED)_Cabecera._oProv._Clonar();
+                            toDocumento._Cabecera._oProv = (Proveedor)_Cabecera._oProv._Clonar();
                         }
                     }
                     // Fields missing from dicCamposCab are treated as not modifiable and are left

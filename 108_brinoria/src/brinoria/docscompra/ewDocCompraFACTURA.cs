@@ -407,7 +407,7 @@ namespace brinoria.docscompra
                     if (this._loAsiento != null && !(this._llOptimizaLoad)) { this._loAsiento._DescargarDatos(); this._loAsiento = null; }
                     // Repeated invoices create the entries with the repetition origin; every other
                     // case uses the plain posting origin.
-                    this._loAsiento = new Asientos(_Asi, this._llRepeticionFactura ? eTipoOrigenAsiento.Repeticion_Factura : eTipoOrigenAsiento.Contabilizar);
+                    this._loAsiento = new Asientos(_Asi, this._llRepeticionFactura ? eTipoOrigenAsiento.RepeticionFactura : eTipoOrigenAsiento.GeneradorCompras);
                 }
                 return this._loAsiento;
             }

@@ -12,7 +12,7 @@ namespace brinoria.docscompra.UserControls
         /// </summary>
         private void PasarFocoNumeroFacturaCompra()
         {
-            if (_Documento._TipoDocumento == eTipoDocumento.FacturaCompraEmitida && _Documento != null && _txtNumero != null &&
+            if (_Documento._TipoDocumento == eTipoDocumento.FacturaCompra && _Documento != null && _txtNumero != null &&
                 string.IsNullOrWhiteSpace(_Documento._Numero))
             {
                 // Unlocked first so the focused field accepts the supplier's invoice number.

@@ -261,7 +261,7 @@ namespace brinoria.docscompra.UserControls {
             void SusbcripcionEventosFactura() {
                 // Only purchase invoices react to supplier code changes. Other document types keep
                 // their displayed data when the code changes.
-                if (_oDocumento._TipoDocumento == eTipoDocumento.FRACOMPRA)
+                if (_oDocumento._TipoDocumento == eTipoDocumento.FacturaCompra)
                     txtProveed1._Codigo_Cambiado += new ewtxtcodlabel.Delegar_Codigo_Cambiado(txtProveedorDocCompra_Codigo_Cambiado);
             }
 

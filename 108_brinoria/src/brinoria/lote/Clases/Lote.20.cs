@@ -201,7 +201,7 @@ namespace brinoria.lote.Clases
 										g.Key.color,
 										g.Key.lote,
 										fecha = g.Max(x => x.Field<DateTime>("fecha")),
-									}).CopyToDataTable();
+									}).__CopyToDataTable();
 
 			// For each lot key, every adjustment row dated on that lot's latest fecha is summed.
 			// Example: 10 units on 1 Mar, then 4 and 3 units on 5 Mar, gives one row of 7 units
@@ -229,7 +229,7 @@ namespace brinoria.lote.Clases
 								   peso = g.Sum(x => x.Field<decimal>("peso")),
 								   linia = g.Max(x => x.Field<Int32>("linia")),
 								   fecha = g.Max(x => x.Field<DateTime>("fecha")),
-							   }).CopyToDataTable();
+							   }).__CopyToDataTable();
 
 
 			// Busco la linia
@@ -294,7 +294,7 @@ namespace brinoria.lote.Clases
 											unidades = a.Field<decimal>("unidades"),
 											peso = a.Field<decimal>("peso"),
 											fecha = a.Field<DateTime>("fecha"),
-										}).CopyToDataTable();
+										}).__CopyToDataTable();
 
 				_oDataTable = loCompleto;
 

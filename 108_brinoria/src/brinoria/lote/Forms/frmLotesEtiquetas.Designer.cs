@@ -56,7 +56,7 @@ namespace brinoria.lote.Forms
             this.btImprimir1._Report = "";
             this.btImprimir1._SetFieldRandomBackColor = false;
             this.btImprimir1._TipoEtiqueta = null;
-            this.btImprimir1._TipoReport = brinoria.reports.Report.TipoReport.Crystal;
+            this.btImprimir1._TipoReport = brinoria.reports.Report.TipoReport.Etiqueta;
             this.btImprimir1._Title = "Etiquetas de artículos";
             this.btImprimir1._Tooltip = "";
             this.btImprimir1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));

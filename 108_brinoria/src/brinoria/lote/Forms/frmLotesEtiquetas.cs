@@ -181,7 +181,7 @@ namespace brinoria.lote.Forms
                     }
                 }
 
-                btImprimir1._TipoReport = Report.TipoReport.RDLC;
+                btImprimir1._TipoReport = Report.TipoReport.Etiqueta;
                 btImprimir1._Report = _oEtiqueta._Nombre + ".report";
                 btImprimir1._Printer = _oEtiqueta._Impresora;
                 btImprimir1._TipoEtiqueta = "articulo";
