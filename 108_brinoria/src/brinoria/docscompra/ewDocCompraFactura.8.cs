@@ -274,7 +274,7 @@ namespace brinoria.docscompra
 			// The invoice number is left-padded to the configured purchase-invoice field length,
 			// so it matches the stored value in the tax tables; a trimmed or unpadded number would
 			// find no rows and nothing would be deleted.
-			tcFactura = tcFactura.Trim().PadLeft(Convert.ToInt32(EW_GLOBAL._GetLenCampo(EW_GLOBAL.Diccionarios.KeyDiccionarioLenCampos.wn_factcompra)));
+			tcFactura = tcFactura.Trim().PadLeft(Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_factcompra)));
 			// Looks for the entry in both the supported-VAT table and the exempt table (tipo = 1);
 			// only the first row's entry is deleted, so one invoice is expected to map to a single
 			// entry.

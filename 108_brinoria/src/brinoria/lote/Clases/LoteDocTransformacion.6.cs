@@ -34,10 +34,9 @@ namespace brinoria.lote.Clases
 		/// <param name="toDic"></param>
 		protected override void _Preparar_UpdateSilent_Unidades(Decimal tnValor, ref Dictionary<string, object> toDic)
 		{
-			// The key is the field name, found with nameof, so renaming _privateUnidades also
-			// changes the key the silent update reads. Add throws if the key is already in the
-			// dictionary.
-			toDic.Add(nameof(_privateUnidades), tnValor);
+			// The key is the name of the transformation line's private field that the silent
+			// update sets. Add throws if the key is already in the dictionary.
+			toDic.Add("_privateUnidades", tnValor);
 		}
 
 		/// <summary>
@@ -47,7 +46,7 @@ namespace brinoria.lote.Clases
 		/// <param name="toDic"></param>
 		protected override void _Preparar_UpdateSilent_Peso(Decimal tnValor, ref Dictionary<string, object> toDic)
 		{
-			toDic.Add(nameof(_privatePeso), tnValor);
+			toDic.Add("_privatePeso", tnValor);
 		}
 
 		/// <summary>
