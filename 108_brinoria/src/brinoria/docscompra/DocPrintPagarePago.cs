@@ -479,7 +479,7 @@ namespace brinoria.docscompra
         /// </summary>
         public bool ValidaFicheroCarta()
         {
-            if(_TipoImpresion == TipoImpresion.CartaPagareEntidad && _Carta._TipoCarta == Mail500.TipoCarta.FileFrx)
+            if(_TipoImpresion == TipoImpresion.CartaPagareEntidad && _Carta._TipoCarta == Mail500.TipoCarta.Fichero)
             {
                 
                 if(File.Exists(_Carta._PathFile) == false)

@@ -162,7 +162,7 @@ namespace brinoria.docscompra
                     //      1- Tipo extracomun y está marcado como inmovilizado (codigo='tipo' OR (tipo_iva='tipo' AND inmovil=TRUE) 
                     //      2- Tipo extracomun y no está marcado como inmovilizado (codigo='tipo')
                     //      3- Resto de tipos (codigo='tipo') 
-                    lb_inmovil = Convert.ToInt32(oProveedor._TipoProveedor) == (Int32)Proveedor.tipo_proveedor.extracomunitario;
+                    lb_inmovil = Convert.ToInt32(oProveedor._TipoProveedor) == (Int32)Proveedor.TipoProveedor.Extracomunitario;
                     // Extra-community suppliers use their own tax type table, and every other
                     // supplier uses the CEE table.
                     if (lb_inmovil == true) { dtTiposIva = _dtTiposIva_Extracomun; } else { dtTiposIva = _dtTiposIva_Cee; }

@@ -28,7 +28,7 @@ public partial class ewDocCompraLinALBARAN : DocsCompra.ewDocCompraLin, brinoria
 				{
 				brinoria.lote.Clases.LoteDocCompra loLote = new brinoria.lote.Clases.LoteDocCompra();
 				loLote._ewUnidades = toLinEsc._nUnidades;
-				_Iniciar_Asignacion_Lotes(loLote, toLinEsc, true);
+				loLote._Iniciar_Asignacion_Lotes(toLinEsc, true);
 				// Copies the lot-adjusted unit count back to the kit line, since the lot
 				// assignment may change how many units are set.
 				toLinEsc._nUnidades._NewVal = loLote._ewUnidades._NewVal;

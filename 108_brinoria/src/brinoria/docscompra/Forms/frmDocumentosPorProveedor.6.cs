@@ -5,7 +5,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Microsoft.VisualBasic;
-using ADODB;
 using brinoria.formul.Classes;
 using System.Web.Script.Serialization;
 using System.Net.Http;

@@ -168,7 +168,7 @@ namespace brinoria.docscompra.Forms
             oTable.Columns.Add("id", typeof(int));
             oTable.Columns.Add("nombre", typeof(string));
             // The Ninguna row has an empty caption so "no certification" shows as a blank choice.
-            oTable.Rows.Add((int)Proveedor.SistemaCertificacionProveedor.Ninguna, "");
+            oTable.Rows.Add((int)Proveedor.SistemaCertificacionProveedor.NoDeclarado, "");
             oTable.Rows.Add((int)Proveedor.SistemaCertificacionProveedor.CertificadaVeriFactuNoVerifactu, "Certificada VERI*FACTU/NO VERI*FACTU");
             oTable.Rows.Add((int)Proveedor.SistemaCertificacionProveedor.SII, "SII");
 

@@ -163,8 +163,8 @@ namespace brinoria.docscompra.UserControls
             {
                 contacTelef = (Proveedor.ContacTelefs.ContacTelef)row.DataBoundItem;
                 // The filter compares the contact's integer type with the enum's numeric value.
-                // Sin_filtro shows every row, including those of unknown type.
-                row.Visible = selectedValue == Proveedor.ContacTelefs.Tipo.Sin_filtro || contacTelef._Tipo == Convert.ToInt32((object)selectedValue);
+                // Todos shows every row, including those of unknown type.
+                row.Visible = selectedValue == Proveedor.ContacTelefs.Tipo.Todos || contacTelef._Tipo == Convert.ToInt32((object)selectedValue);
             }
         }
 
