@@ -48,7 +48,7 @@ namespace brinoria.docscompra.Forms
         /// </summary>
         /// <param name="toList"></param>
         /// <returns></returns>
-        protected virtual Listados _Refrescar_Detalle_Cargar_Opciones_Listado(Listados toList)
+        protected virtual Listados _Refrescar_Detalle_Cargar_Opciones_Listado(Listados toList = null)
         {
             //entrada para heredados
             if (toList == null) toList = DetalleDoc1.ListadoSacarPantalla();

@@ -80,7 +80,7 @@ namespace brinoria.docscompra.Forms
 
         private void FocusGridLineas(brinoria.objetos.UserControls.Mantegrid toManteGrid, int tnIndiceRow = 0)
         {
-            if (_EstadoDocumento != EstadoDocumento.Ninguno)
+            if (_EstadoDocumento != brinoria.formul.EstadosDocumento.NoHayDocumento)
             {
                 if (toManteGrid._Grid.Rows.Count > 0)
                 {

@@ -56,7 +56,9 @@ namespace brinoria.docscompra.Forms
         private brinoria.objetos.UserControls.ewPanelTitulo ewPanelTituloDatosTransito;
         private brinoria.objetos.UserControls.ewPanelTitulo ewPanelTituloDatosDua;
 
-        public frmTransitoDUA()
+        public frmTransitoDUA() : this(new TransitoDUA()) { }
+
+        public frmTransitoDUA(TransitoDUA toDocumento)
         {
             // Company settings are read once when the form is built; later changes to them are not
             // picked up by an open form.
@@ -67,9 +69,9 @@ namespace brinoria.docscompra.Forms
             mascaraImporte = "";
             texto_iva = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_iva"));
 
-            // A new form starts with an empty document; assigning Documento later runs the same
-            // base constructor with the given document.
-            _Constructor_Base(new TransitoDUA());
+            // Without a document (parameterless constructor) the form starts with an empty one;
+            // TransitoDUA._Show passes itself.
+            _Constructor_Base(toDocumento);
         }
 
         protected override void _Constructor_Base(dynamic toDocumento)

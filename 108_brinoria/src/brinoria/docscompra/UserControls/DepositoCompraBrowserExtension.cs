@@ -33,8 +33,8 @@ namespace brinoria.docscompra.UserControls
         {
             DataRow rToret = null;
             // The letter is passed on unchanged, and the deposit document type selects which
-            // delivery note link is looked up.
-            rToret = _TraspasadoAAlbaran(empresa, numero, letra, (int) GestionComercial.TiposDocumento.Depósito_de_Compra, rToret);
+            // delivery note link is looked up (3: the line came from a purchase deposit).
+            rToret = _TraspasadoAAlbaran(empresa, numero, letra, 3, rToret);
             return rToret;
         }
 
