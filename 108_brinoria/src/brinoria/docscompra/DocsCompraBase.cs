@@ -69,10 +69,10 @@ namespace brinoria.docscompra
 
                 // These calls run even when the line was not placed, and they receive the index as
                 // it was computed.
-                Ultimo_Cliente_Documento(this, toDocCompraLin);
+                Ultimo_Cliente_Documento(toDocCompraLin);
 
                 // Add-ons are told after the move and receive the list index, not the line number.
-                _Addons_Cambiar_Posicion_Linea(this, TipoExecute.After, toDocCompraLin, lnIndex);
+                _Addons_Cambiar_Posicion_Linea(TipoExecute.After, toDocCompraLin, lnIndex);
             }
             /// <summary>
             /// Esta función calcula el número del próximo documento.

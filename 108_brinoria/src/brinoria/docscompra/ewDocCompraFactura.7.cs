@@ -569,7 +569,7 @@ namespace brinoria.docscompra
             AccionesContabilizacionAddons? lnAccionAddon;
 
             bool llAsiento = !string.IsNullOrWhiteSpace(this._Asi);
-            lnAccionAddon = llAsiento ? AccionesContabilizacionAddons.Delete : AccionesContabilizacionAddons.Add;
+            lnAccionAddon = llAsiento ? AccionesContabilizacionAddons.Descontabilizar : AccionesContabilizacionAddons.Contabilizar;
             bool llAsientoDTS = llAsiento && this._EsAsiDTS();
 
             // For an entry that _EsAsiDTS reports, answering No ends the call and returns true,

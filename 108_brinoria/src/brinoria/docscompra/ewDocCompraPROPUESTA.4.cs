@@ -115,7 +115,7 @@ namespace brinoria.docscompra
                     }
 
                     if (lTraspaExtendido)
-                        _Addons_LineaToDocumento(this, (dynamic)toDocCompra, loDocCompraLinOrigen, loDocCompraLinDestino);
+                        _Addons_LineaToDocumento((dynamic)toDocCompra, loDocCompraLinOrigen, loDocCompraLinDestino);
                 }
             }
 
