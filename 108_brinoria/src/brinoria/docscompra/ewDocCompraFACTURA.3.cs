@@ -383,7 +383,7 @@ namespace brinoria.docscompra
                         toDocumento._Cabecera._ewCampoDivisa._OldVal = toDocumento._Cabecera._ewCampoDivisa._NewVal = _Cabecera._Divisa;
                         if (_Cabecera._loDivisa != null)
                         {
-                            toDocumento._Cabecera._loDivisa = (data.ewDB_DIVISAS)_Cabecera._loDivisa._Clonar();
+                            toDocumento._Cabecera._loDivisa = (Divisa)_Cabecera._loDivisa._Clonar();
                         }
                     }
                     if (toDocumento._Cabecera._FormaPago != _Cabecera._FormaPago)
@@ -406,7 +406,7 @@ namespace brinoria.docscompra
                         toDocumento._Cabecera._ewCampoOperario._OldVal = toDocumento._Cabecera._ewCampoOperario._NewVal = _Cabecera._Operario;
                         if (_Cabecera._oOper != null)
                         {
-                            toDocumento._Cabecera._oOper = (data.ewDB_OPERARIO)_Cabecera._oOper._Clonar();
+                            toDocumento._Cabecera._oOper = (Operario)_Cabecera._oOper._Clonar();
                         }
                     }
                     lbExisteCampo = dicCamposCab.ContainsKey("obra") ? dicCamposCab["obra"] : false;

@@ -24,7 +24,7 @@ namespace brinoria.docscompra.UserControls
                 // user re-enters the grid; a null CurrentCell also skips it.
                 if (_Documento._Lineas.Count == 0 && _Grid.CurrentCell != null)
                 {
-                    _AddLinea(_Documento);
+                    _Documento._AddLinea();
 
                     DataGridViewColumn colGridArt = _ProperaColumnaVisible(null);
                     // The line just added is the current row, so the cursor lands on the first

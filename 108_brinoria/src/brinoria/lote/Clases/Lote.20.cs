@@ -251,7 +251,7 @@ namespace brinoria.lote.Clases
 								g.Key.lote,
 								fecha = g.Max(y => y.Field<DateTime>("fecha")),
 								linia = g.Max(y => y.Field<Int32>("linia")),
-							}).CopyToDataTable();
+							}).__CopyToDataTable();
 
 			// The join on fecha and linia keeps exactly one adjustment row per lot key. Its units
 			// and weight are the absolute figures for that lot at that date.
