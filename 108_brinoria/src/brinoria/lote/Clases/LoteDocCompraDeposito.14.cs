@@ -41,7 +41,7 @@ namespace brinoria.lote.Clases
         {
             switch (teCampo)
             {
-                case CampsDocCompraCab.Cabecera:
+                case CampsDocCompraCab.Fecha:
                     ewCampo loNewCab = (ewCampo)toValue;
                     // The date change also sets PERIODO, but it sets it to the same value the
                     // WHERE clause filters on, so in practice only FECHA changes.

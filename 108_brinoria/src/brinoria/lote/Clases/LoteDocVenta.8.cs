@@ -32,7 +32,7 @@ namespace brinoria.lote.Clases
             // record as valid.
             switch (teCampo)
             {
-                case CampsDocVentaCab.DOCV_FECHA:
+                case CampsDocVentaCab.Fecha:
                     ewCampo valNew = ((ewCampo)toValue);
                     //'Actualizar la fecha en LTALBVE
                     DB.SQLExec("UPDATE " + DB.SQLDatabase("LOTES", "LTALBVE") + "  SET PERIODO = " + DB.SQLString(_cPeriodo) +

@@ -70,7 +70,7 @@ namespace brinoria.lote.Clases
                         {
                             // Nótese que devuelve true en la primera inyección que asume este método
                             // Pues no puede haber más de una extensión que asuma 
-                            if (_addonLote.AsumirPermitirActualizarDocumentoOrigen(this, _oDocLin, out permitir))
+                            if (_addonLote.AsumirPermitirActualizarDocumentoOrigen(_oDocLin, out permitir))
                                 return true;
                         }
                     }
@@ -121,7 +121,7 @@ namespace brinoria.lote.Clases
                         {
                             // Nótese que devuelve true en la primera inyección que asume este método
                             // Pues no puede haber más de una extensión que asuma 
-                            if (_addonLote.AsumirComprobarBloqueosReadOnly(this, _oDocLin, out readonlyAddons))
+                            if (_addonLote.AsumirComprobarBloqueosReadOnly(_oDocLin, out readonlyAddons))
                                 return true;
                         }
                     }
