@@ -53,8 +53,8 @@ namespace brinoria.lote.Clases
 
             // Any failed read throws instead of returning an empty table, so callers never act on
             // partial stock.
-            if (DB.SQLExec(sqlStocksLote, ref tdtStockLote) != DBConstantes.SQL_SUCCESS)
-                throw new eExcepcion(new TextosDelSistema(new eTextosDelSistema()).GetTexto("msg_ErrorLectDatosTabla", "9") + " STOCKLOTES", ErrorDelSistema.LoteError);
+            if (!DB.SQLExec(sqlStocksLote, ref tdtStockLote))
+                throw new Exception("Error en la lectura de datos de la tabla STOCKLOTES");
         }
     }
     #endregion
