@@ -176,7 +176,7 @@ namespace brinoria.docscompra
             // a record the control is being filled from the forecast, so copying would write the
             // value back to itself.
             if (_ewMante._Estado != ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro &&
-                _ewMante._Estado != ewbase.ewMante._EstadosMantenimiento._EstadosNoControlado)
+                _ewMante._Estado != ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 _oPrevisionPago._Importe = importe;
             }
@@ -469,7 +469,7 @@ namespace brinoria.docscompra
 
         private void txtOperacion_ValueChanged(object sender, EventArgs e)
         {
-            if (_ewMante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento._EstadosNoControlado)
+            if (_ewMante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // The first time an operation date is set, it defaults to the issue date.
                 if (_oPrevisionPago._Fecha_Operacion == null)

@@ -368,7 +368,7 @@ namespace brinoria.docscompra
                         toDocumento._Cabecera._ewCampoProveedor._OldVal = toDocumento._Cabecera._ewCampoProveedor._NewVal = _Cabecera._Proveedor;
                         if (_Cabecera._oProveedor != null)
                         {
-                            toDocumento._Cabecera._oProv = (data.ewDB_PROVEED)_Cabecera._oProv._Clonar();
+                            toDocumento._Cabecera._oProv = (Proveedor)_Cabecera._oProv._Clonar();
                         }
                     }
                     // Fields missing from dicCamposCab are treated as not modifiable and are left
@@ -383,7 +383,7 @@ namespace brinoria.docscompra
                         toDocumento._Cabecera._ewCampoDivisa._OldVal = toDocumento._Cabecera._ewCampoDivisa._NewVal = _Cabecera._Divisa;
                         if (_Cabecera._loDivisa != null)
                         {
-                            toDocumento._Cabecera._loDivisa = (data.ewDB_DIVISAS)_Cabecera._loDivisa._Clonar();
+                            toDocumento._Cabecera._loDivisa = (Divisa)_Cabecera._loDivisa._Clonar();
                         }
                     }
                     if (toDocumento._Cabecera._FormaPago != _Cabecera._FormaPago)
@@ -406,7 +406,7 @@ namespace brinoria.docscompra
                         toDocumento._Cabecera._ewCampoOperario._OldVal = toDocumento._Cabecera._ewCampoOperario._NewVal = _Cabecera._Operario;
                         if (_Cabecera._oOper != null)
                         {
-                            toDocumento._Cabecera._oOper = (data.ewDB_OPERARIO)_Cabecera._oOper._Clonar();
+                            toDocumento._Cabecera._oOper = (Operario)_Cabecera._oOper._Clonar();
                         }
                     }
                     lbExisteCampo = dicCamposCab.ContainsKey("obra") ? dicCamposCab["obra"] : false;
@@ -604,11 +604,11 @@ namespace brinoria.docscompra
             {
                 dicCamposCab = new Dictionary<string, bool>();
             }
-            dicCamposCab.Add("almacen", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Almacen));
-            dicCamposCab.Add("cambio", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Cambio));
-            dicCamposCab.Add("operario", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Operario));
-            dicCamposCab.Add("obra", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Obra));
-            dicCamposCab.Add("encargado", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Encargado));
+            dicCamposCab.Add("almacen", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Almacen, false));
+            dicCamposCab.Add("cambio", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Cambio, false));
+            dicCamposCab.Add("operario", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Operario, false));
+            dicCamposCab.Add("obra", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Obra, false));
+            dicCamposCab.Add("encargado", _Cabecera._PuedoModificarValor(CampsDocCompraCab.Encargado, false));
         }
 
     }
