@@ -1,0 +1,112 @@
+// Written from its callers (the pieces of frmGestionPerfil and the document forms built on it):
+// the designer's controls that InitializeComponent (frmGestionPerfil.63.cs) creates, and the form's
+// state fields as the pieces read and write them.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace brinoria.perfiles.Forms
+{
+    public partial class frmGestionPerfil
+    {
+        #region Controles del diseñador
+
+        protected internal brinoria.objetos.ewcontextmenustrip Menu_Controles;
+        protected internal brinoria.objetos.ewcontextmenustrip Menu_Opciones;
+        protected internal Microsoft.VisualBasic.PowerPacks.ShapeContainer shapeContainerRejilla;
+        protected internal Microsoft.VisualBasic.PowerPacks.RectangleShape rsRejilla;
+        protected internal System.Windows.Forms.Panel ewPanelPerfil;
+        protected internal ewComboboxDocumentosPerfil cmbDocumento;
+        protected internal ewComboboxPerfil cmbPerfil;
+        protected internal brinoria.objetos.ewbutton cmdOpciones;
+        protected internal brinoria.botones.btDocSalir cmdSalir;
+        protected internal brinoria.objetos.ewbutton cmdGuardar;
+        protected internal brinoria.objetos.ewbutton cmdBorrar;
+        protected internal brinoria.objetos.ewbutton cmdNuevo;
+        protected internal brinoria.objetos.ewbutton cmdNext;
+        protected internal brinoria.objetos.ewbutton cmdPrev;
+        protected internal brinoria.objetos.ewbutton ewbtBuscar;
+        protected internal brinoria.objetos.ewtextbox ewtxtBuscar;
+        protected internal brinoria.objetos.ewlabel lblBuscar;
+        protected internal brinoria.objetos.ewcheckbox chkRejilla;
+        protected internal brinoria.objetos.ewcheckbox chkPresentar_Orden;
+        protected internal System.Windows.Forms.PictureBox pbDesplegar;
+        protected internal System.Windows.Forms.PictureBox pbPlegar;
+        protected internal System.Windows.Forms.PictureBox pbHerramientas;
+        protected internal System.Windows.Forms.TabControl tabControl;
+        protected internal System.Windows.Forms.TabPage tabPageElementos;
+        protected internal System.Windows.Forms.TabPage tabPageOrden;
+        protected internal System.Windows.Forms.TabPage tabPageEstilos;
+        protected internal System.Windows.Forms.TreeView TreeViewElementos;
+        protected internal System.Windows.Forms.ListBox listBoxOrden;
+        protected internal System.Windows.Forms.ListBox listBoxEstilos;
+        protected internal System.Windows.Forms.Button buttonEsditarEstilos;
+        protected internal System.Windows.Forms.Button cmdBorrar_Control;
+        protected internal System.Windows.Forms.Button cmdSubir;
+        protected internal System.Windows.Forms.Button cmdBajar;
+        protected internal System.Windows.Forms.ToolTip ToolTip_Controles;
+
+        #endregion
+
+        #region Estado del formulario
+
+        protected internal dynamic _oDocumento;
+        protected internal dynamic _oGridArt;
+        protected internal ewLineaGridPerfiles _oLineaGridPerfilesF2;
+        protected internal Control _oControl_Cortar;
+        protected internal Control _oControl_Copiar;
+
+        protected internal DataTable _dtValores_Defecto_Perfil = new DataTable();
+        protected internal DataTable _dtUsuarios = new DataTable();
+        protected internal DataTable _dtClaves_Defecto = new DataTable();
+        protected internal DataTable _dtResoluciones = new DataTable();
+        protected internal DataTable _dtObjetos = new DataTable();
+        protected internal DataTable _dtFiltrar_Propiedades = new DataTable();
+        protected internal DataTable _dtCargar_ControlesBackGroundWorker = new DataTable();
+
+        protected internal bool _lSage50;
+        protected internal bool _lCompras;
+        protected internal bool _lEventResize = true;
+        protected internal bool _lPerfilS50;
+        protected internal bool _lCargando_Perfil;
+        protected internal bool _lCargando_PerfilParalelo;
+        protected internal bool _Mantener_Ejecucion;
+        protected internal bool _lMinimized;
+        protected internal bool _lBackGroundWorker;
+        protected internal bool _lAplicarEstilos;
+
+        protected internal int _Tipo_Documento_Habitual;
+        protected internal int _nEstado;
+        protected internal int lnIndexElemActual;
+        protected internal int _nHightOffsetStocks;
+        protected internal int _nResizePixels;
+        protected internal int _nAncho_Resolucion;
+        protected internal int _nAlto_Resolucion;
+        protected internal float _flScaleWidth = 1;
+        protected internal float _flScaleHeight = 1;
+        protected internal string _cNombre = string.Empty;
+        protected internal string _Operacio_Entrar = string.Empty;
+        protected internal Size _Size_Integracion;
+        protected internal Tipos_Redimensionado_Control_En_Disenyo nTipoRedimensionadoControl;
+
+        private List<KEY_elementos> _listElementos_Orden = new List<KEY_elementos>();
+        protected internal List<TreeNode> loListaBuscados;
+        protected internal List<Control> _oListControl;
+        protected internal List<Control> _controlesRefresh = new List<Control>();
+        protected internal List<Control> _controlesSuscripcionEventos = new List<Control>();
+        protected internal List<Control> _controlesEnlazar_txtNumero = new List<Control>();
+        protected internal List<Control> _controlesEnlazar_GridArt = new List<Control>();
+        protected internal List<Control> _lstControlesObjetoAddon = new List<Control>();
+        protected internal List<Control> _listControlsLineaGridArtChangeVisibilityF2 = new List<Control>();
+        protected internal List<Control> _listControlsLineaGridArtLocationF2 = new List<Control>();
+        protected internal List<string> _Lista_Controles_Invisibles = new List<string>();
+        protected internal Dictionary<string, DataRow> _dictObjetos = new Dictionary<string, DataRow>();
+        protected internal Dictionary<string, string> _DicDefecto = new Dictionary<string, string>();
+        protected internal Dictionary<string, object> _oDicCajaTpv;
+        protected internal Dictionary<string, Type> _dictTipos = new Dictionary<string, Type>();
+
+        #endregion
+    }
+}
