@@ -16,10 +16,7 @@ namespace brinoria.perfiles.Forms
         protected internal brinoria.objetos.ewcontextmenustrip Menu_Controles;
         protected internal brinoria.objetos.ewcontextmenustrip Menu_Opciones;
         protected internal Microsoft.VisualBasic.PowerPacks.ShapeContainer shapeContainerRejilla;
-        protected internal Microsoft.VisualBasic.PowerPacks.RectangleShape rsRejilla;
-        protected internal System.Windows.Forms.Panel ewPanelPerfil;
         protected internal ewComboboxDocumentosPerfil cmbDocumento;
-        protected internal ewComboboxPerfil cmbPerfil;
         protected internal brinoria.objetos.ewbutton cmdOpciones;
         protected internal brinoria.botones.btDocSalir cmdSalir;
         protected internal brinoria.objetos.ewbutton cmdGuardar;
@@ -31,7 +28,6 @@ namespace brinoria.perfiles.Forms
         protected internal brinoria.objetos.ewtextbox ewtxtBuscar;
         protected internal brinoria.objetos.ewlabel lblBuscar;
         protected internal brinoria.objetos.ewcheckbox chkRejilla;
-        protected internal brinoria.objetos.ewcheckbox chkPresentar_Orden;
         protected internal System.Windows.Forms.PictureBox pbDesplegar;
         protected internal System.Windows.Forms.PictureBox pbPlegar;
         protected internal System.Windows.Forms.PictureBox pbHerramientas;
