@@ -199,9 +199,11 @@ namespace brinoria.usuario
             this._osxpUsuarioBU = sxpUsuarioBU;
         }
 
-        public Usuario(string tcUsuario, bool tbIgnorarVisible) : this(DependencyInjector.Instance.Retrieve<IUsuarioDA>())
+        // bCargarAplicacionConfig: the user is one of the program's own (SAGESYSTEM, not visible),
+        // so it is loaded ignoring the visible filter.
+        public Usuario(string tcUsuario, bool bCargarAplicacionConfig) : this(DependencyInjector.Instance.Retrieve<IUsuarioDA>())
         {
-            _bIgnorarVisible = tbIgnorarVisible;
+            _bIgnorarVisible = bCargarAplicacionConfig;
             _Codigo = tcUsuario;
         }
 

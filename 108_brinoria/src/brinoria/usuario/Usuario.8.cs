@@ -420,7 +420,7 @@ namespace brinoria.usuario
             if (_Estado == ewMante._EstadosMantenimiento.Nada)
             {
                 oArbolAgrupado = new Clases.ArbolAgrupadoPorGrupoBU();
-                vUsuarios = oArbolAgrupado.ObtenerUsuariosTodosLosGrupos();
+                vUsuarios = oArbolAgrupado.ObtenerUsuariosTodosLosGrupos().ToList();
                 foreach (var user in vUsuarios)
                 {
                     if (user.Codigo.Equals(_Codigo))

@@ -48,6 +48,9 @@ namespace brinoria.perfiles.Forms
 
         #region Estado del formulario
 
+        /// <summary>Code of the last document loaded, as the browser tabs and preview lists read it.</summary>
+        public string UltimoCodigoDocumento { get; set; } = string.Empty;
+
         protected internal dynamic _oDocumento;
         protected internal dynamic _oGridArt;
         protected internal ewLineaGridPerfiles _oLineaGridPerfilesF2;
