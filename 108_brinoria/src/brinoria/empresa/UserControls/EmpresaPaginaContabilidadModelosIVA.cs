@@ -343,7 +343,7 @@ namespace brinoria.empresa.UserControls
             // present in the company's add-on list and switched on; otherwise it ends with " y
             // SII". The first two checks come first so the indexer is only read when the key
             // exists.
-            this.ewChUtilizarRazonComercial.Text = string.Format("Utilizar razón comercial de clientes y proveedor en modelos 180, 190, 347, 349{0}", CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.IsLoaded("FACTUCERT") && _ewMante._Addons.ContainsKey("FACTUCERT") && _ewMante._Addons["FACTUCERT"]._Activar ? ", SII y Factura certificada" : " y SII");
+            this.ewChUtilizarRazonComercial.Text = string.Format("Utilizar razón comercial de clientes y proveedor en modelos 180, 190, 347, 349{0}", CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.IsLoaded("FACTUCERT") && _ewMante._Addons.ContainsKey("FACTUCERT") && ((dynamic)_ewMante._Addons["FACTUCERT"])._Activar ? ", SII y Factura certificada" : " y SII");
 
             // Each control gets the company before its form types and then binds; _Binding reads
             // both.

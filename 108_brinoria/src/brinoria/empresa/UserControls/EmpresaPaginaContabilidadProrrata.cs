@@ -110,12 +110,12 @@ namespace brinoria.empresa.UserControls
                 _oEmpresa._Prorrata_Fini = DateTime.Today;
                 // The binding is set again after the field changes so the date control shows the
                 // new value; the start date may not be left empty while the rule is on.
-                this.bindearControlPropiedadMante((System.Windows.Forms.Control)this.ewdateFechaIniApliProrrata, (object)_oEmpresa, "Value", "_Prorrata_Fini");
+                this.bindearControlPropiedadMante((System.Windows.Forms.Control)this.ewdateFechaIniApliProrrata, _oEmpresa, "Value", "_Prorrata_Fini");
                 this.ewdateFechaIniApliProrrata.SetCustomFormat(ewdatetimebase.TypeFormat.DATE);
                 this.ewdateFechaIniApliProrrata.AllowsFormatEmpty = false;
                 _oEmpresa._Prorrata_Baja = false;
                 _oEmpresa._Prorrata_Ffin = null;
-                this.bindearControlPropiedadMante((System.Windows.Forms.Control)this.ewdateFechaBajaProrrata, (object)_oEmpresa, "Value", "_Prorrata_Ffin");
+                this.bindearControlPropiedadMante((System.Windows.Forms.Control)this.ewdateFechaBajaProrrata, _oEmpresa, "Value", "_Prorrata_Ffin");
                 this.ewdateFechaBajaProrrata.SetCustomFormatEmpty();
                 ewdateFechaIniApliProrrata.Enabled = true;
                 ewchProrrataBaja.Enabled = true;
@@ -129,10 +129,10 @@ namespace brinoria.empresa.UserControls
                 _oEmpresa._Prorrata_Baja = false;
                 _oEmpresa._Prorrata_Ffin = null;
                 _oEmpresa._Prorrata_Prc = 0.0M;
-                this.bindearControlPropiedadMante((System.Windows.Forms.Control)this.ewdateFechaIniApliProrrata, (object)_oEmpresa, "Value", "_Prorrata_Fini");
-                this.bindearControlPropiedadMante((System.Windows.Forms.Control)this.ewchProrrataBaja, (object)_oEmpresa, "Checked", "_Prorrata_Baja");
-                this.bindearControlPropiedadMante((System.Windows.Forms.Control)this.ewdateFechaBajaProrrata, (object)_oEmpresa, "Value", "_Prorrata_Ffin");
-                this.bindearControlPropiedadMante((System.Windows.Forms.Control)this.ewnumProrrataPrc, (object)_oEmpresa, "Value", "_Prorrata_Prc");
+                this.bindearControlPropiedadMante((System.Windows.Forms.Control)this.ewdateFechaIniApliProrrata, _oEmpresa, "Value", "_Prorrata_Fini");
+                this.bindearControlPropiedadMante((System.Windows.Forms.Control)this.ewchProrrataBaja, _oEmpresa, "Checked", "_Prorrata_Baja");
+                this.bindearControlPropiedadMante((System.Windows.Forms.Control)this.ewdateFechaBajaProrrata, _oEmpresa, "Value", "_Prorrata_Ffin");
+                this.bindearControlPropiedadMante((System.Windows.Forms.Control)this.ewnumProrrataPrc, _oEmpresa, "Value", "_Prorrata_Prc");
                 this.ewdateFechaIniApliProrrata.SetCustomFormatEmpty();
                 this.ewdateFechaBajaProrrata.SetCustomFormatEmpty();
                 ewdateFechaIniApliProrrata.Enabled = false;
@@ -155,7 +155,7 @@ namespace brinoria.empresa.UserControls
             {
                 _oEmpresa._Prorrata_Baja = true;
                 _oEmpresa._Prorrata_Ffin = DateTime.Today;
-                this.bindearControlPropiedadMante((System.Windows.Forms.Control)this.ewdateFechaBajaProrrata, (object)_oEmpresa, "Value", "_Prorrata_Ffin");
+                this.bindearControlPropiedadMante((System.Windows.Forms.Control)this.ewdateFechaBajaProrrata, _oEmpresa, "Value", "_Prorrata_Ffin");
                 this.ewdateFechaBajaProrrata.SetCustomFormat(ewdatetimebase.TypeFormat.DATE);                
                 ewdateFechaBajaProrrata.Enabled = true;
             }
@@ -163,7 +163,7 @@ namespace brinoria.empresa.UserControls
             {
                 _oEmpresa._Prorrata_Baja = false;
                 _oEmpresa._Prorrata_Ffin = null;
-                this.bindearControlPropiedadMante((System.Windows.Forms.Control)this.ewdateFechaBajaProrrata, (object)_oEmpresa, "Value", "_Prorrata_Ffin");
+                this.bindearControlPropiedadMante((System.Windows.Forms.Control)this.ewdateFechaBajaProrrata, _oEmpresa, "Value", "_Prorrata_Ffin");
                 this.ewdateFechaBajaProrrata.SetCustomFormatEmpty();
                 ewdateFechaBajaProrrata.Enabled = false;
             }

@@ -13,12 +13,12 @@ namespace brinoria.perfiles.Forms
         #region Propiedades
 
         /// <summary>
-        /// Holds the sales document whose events this form listens to; typed as object, so the
-        /// subscription methods cast it by form name. It must be set before Suscripcion_Eventos
+        /// Holds the sales document whose events this form listens to; typed dynamic, its members
+        /// are reached late-bound and the subscription methods cast it by form name. It must be set before Suscripcion_Eventos
         /// runs, and must still be the same instance when CancelarSuscripcion_Eventos runs, or the
         /// removals target a different object and the original handlers stay attached.
         /// </summary>
-        public object _Documento { get; set; }
+        public dynamic _Documento { get; set; }
         #endregion
 
         #region //** Manejo de Suscripciones al evento del formulario de la ventana de DocVENTA TPV y otros
