@@ -458,7 +458,7 @@ namespace brinoria.empresa
 				// A missing column reads as general pro-rata, so callers never see 0 from this
 				// fallback.
 				if (!_lisCampos.ContainsKey("PRTTIPO"))
-					return ((int)ProrrataTipoRegimen.PorrataGeneral);
+					return ((int)ProrrataTipoRegimen.General);
 
 				return Convert.ToInt32(_lisCampos["PRTTIPO"]._NewVal);
 			}

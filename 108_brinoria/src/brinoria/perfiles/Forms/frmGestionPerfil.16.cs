@@ -616,17 +616,17 @@ namespace brinoria.perfiles.Forms {
         private void DisposeDataTables() {
             // Each table is released through a ref, so the field itself is what gets handed to
             // _DisposeDatatable.
-            _ = _DisposeDatatable(ref _dtObjetos);
-            _ = _DisposeDatatable(ref _dtAddonsColumnas);
-            _ = _DisposeDatatable(ref _dtClaves_Defecto);
-            _ = _DisposeDatatable(ref _dtCargar_ControlesBackGroundWorker);
-            _ = _DisposeDatatable(ref _dtControles_Obligatorios);
-            _ = _DisposeDatatable(ref _dtFiltrar_Propiedades);
-            _ = _DisposeDatatable(ref _dtPerfil);
-            _ = _DisposeDatatable(ref _dtPerfil_C);
-            _ = _DisposeDatatable(ref _dtResoluciones);
-            _ = _DisposeDatatable(ref _dtUsuarios);
-            _ = _DisposeDatatable(ref _dtValores_Defecto_Perfil);
+            _DisposeDatatable(ref _dtObjetos);
+            _DisposeDatatable(ref _dtAddonsColumnas);
+            _DisposeDatatable(ref _dtClaves_Defecto);
+            _DisposeDatatable(ref _dtCargar_ControlesBackGroundWorker);
+            _DisposeDatatable(ref _dtControles_Obligatorios);
+            _DisposeDatatable(ref _dtFiltrar_Propiedades);
+            _DisposeDatatable(ref _dtPerfil);
+            _DisposeDatatable(ref _dtPerfil_C);
+            _DisposeDatatable(ref _dtResoluciones);
+            _DisposeDatatable(ref _dtUsuarios);
+            _DisposeDatatable(ref _dtValores_Defecto_Perfil);
         }
 
         /// <summary>

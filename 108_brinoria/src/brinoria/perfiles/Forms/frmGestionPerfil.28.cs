@@ -4,6 +4,7 @@ namespace brinoria.perfiles.Forms
   using global::brinoria.formul;
   using global::brinoria.formul.Forms;
   using global::brinoria.images;
+  using Properties = global::brinoria.images.Properties;
   using global::brinoria.objetos;
   using global::brinoria.@global;
   using global::System;

@@ -51,6 +51,9 @@ namespace brinoria.perfiles.Forms
         /// <summary>Code of the last document loaded, as the browser tabs and preview lists read it.</summary>
         public string UltimoCodigoDocumento { get; set; } = string.Empty;
 
+        private System.ComponentModel.BackgroundWorker _oBackgroundWorker;
+        private bool disposed;
+
         protected internal dynamic _oDocumento;
         protected internal dynamic _oGridArt;
         protected internal ewLineaGridPerfiles _oLineaGridPerfilesF2;
@@ -89,6 +92,47 @@ namespace brinoria.perfiles.Forms
         protected internal string _Operacio_Entrar = string.Empty;
         protected internal Size _Size_Integracion;
         protected internal Tipos_Redimensionado_Control_En_Disenyo nTipoRedimensionadoControl;
+
+        protected internal bool _lScaleResizeBegin;
+        protected internal bool _lRestoreSize;
+        protected internal bool _lMaximizedGridF2;
+        protected internal bool _lError_Perfil;
+        protected internal bool _lWorking;
+        protected internal bool _lEscalable_Defecto;
+        protected internal bool _lEscalable_DefectoS50;
+        protected internal bool _lCambiar_Perfil;
+        protected internal bool _lBorrar_Controles;
+        protected internal bool _lPerfil_Integrado;
+        protected internal bool _lParalelismo;
+        protected internal bool _lOperari;
+        protected internal bool _lDocumentoSoloLectura;
+        protected internal bool _lBotonNuevoClick;
+        protected internal bool _lProfileDesigned;
+        protected internal bool _lPrivolia;
+        protected internal bool _lNavegar;
+        protected internal bool _lConfigurarGrid;
+        protected internal bool lModuloActivoTPV;
+        protected internal bool llOperacion_Redimensionado_Control_Iniciada;
+        protected internal float _flScaleFont = 1;
+        protected internal string _Modulo = string.Empty;
+        protected internal string _LetraDefecto = string.Empty;
+        protected internal string _Caption = string.Empty;
+        protected internal string _cCodigo_Estilo_Perfil_Anterior = string.Empty;
+        protected internal Size _sizeOld;
+        protected internal Size _sizeGridArtDesign;
+        protected internal Point _pointGridArtDesign;
+        protected internal Point _locationRestoreSize = new Point(1, 1);
+        protected internal FormWindowState _windowStateOld;
+        protected internal DataTable _dtControles_Obligatorios = new DataTable();
+        protected internal DataTable _dtAddonsColumnas = new DataTable();
+        protected internal Control _ctrObjeto_A_Refrescar;
+        protected internal Control _ctrlBoundsGridArtDesign = new Control();
+        protected internal Control _oControl_Ultimo;
+        protected internal Control loControl_Redimensionado;
+        protected internal List<string> _listaResoluciones_Propiedades = new List<string>();
+        protected internal List<string> _lstClasesSoloTactil = new List<string>();
+        protected internal List<Control> _listControlsNoChangeHeight = new List<Control>();
+        protected internal List<Control> _Lista_Controles_Cambio_Linea = new List<Control>();
 
         private List<KEY_elementos> _listElementos_Orden = new List<KEY_elementos>();
         protected internal List<TreeNode> loListaBuscados;
