@@ -213,7 +213,7 @@ namespace brinoria.perfiles.Forms
         /// page counts too. With "Crear_Objeto_Panelado", or when nothing is found, clsElemento is
         /// left untouched.
         /// </summary>
-        private bool Existe_Control_En_Perfil(string tcTipo, string tcNombre_Objeto_Buscar, int tnTabIndex, clsElementos toClsElemento = null, bool tlTag = false)
+        private bool Existe_Control_En_Perfil(string tcTipo, string tcNombre_Objeto_Buscar, int tnTabIndex = 0, clsElementos toClsElemento = null, bool tlTag = false)
         {
             int nCount = 0;
             string cClase = string.Empty;
