@@ -20,7 +20,7 @@ namespace brinoria.usuario
         protected override string _App => $"{_Product}{ewbase.LICENCIAS._Licencia.Substring(0,2)}"; // Producto + Licencia
         protected override string _Country => "ES";
         protected override string _Plan => Convert.ToString(@global.EW_GLOBAL._SaborCallevan);
-        protected override int _Version => Convert.ToInt32(_50.VersionNumber._Sage50VersionNumberWithBuildAtTwoDigits);             
+        protected override int _Version => Convert.ToInt32(sage._50.VersionNumber._Sage50VersionNumberWithBuildAtTwoDigits);             
         protected override int _Expires
         {
             get

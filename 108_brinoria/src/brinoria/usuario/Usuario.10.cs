@@ -285,7 +285,7 @@ namespace brinoria.usuario
             string lcCodigoGrupo = null, lcExeCambioDatos1 = null;
             // vaGrupos receives the groups to query. The same SELECT then runs once per group and
             // yields one result per group.
-            GrupoempTools._Obtener_Numero_Grupos(ref lcCodigoGrupo, ref lcExeCambioDatos1, ref vaGrupos, true);
+            GrupoempTools._Obtener_Numero_Grupos(out lcCodigoGrupo, out lcExeCambioDatos1, out vaGrupos, true);
 
             foreach (DB.ResultadoSQLExec odbRes in DB.SQLExec("SELECT ult_fecha FROM COMUNES!USUARIOS " +
                         "WHERE codigo != 'SAGESYSTEM' and ult_fecha != null", vaGrupos, false))

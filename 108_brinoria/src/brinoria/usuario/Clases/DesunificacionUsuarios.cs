@@ -22,7 +22,7 @@ namespace brinoria.usuario.Clases
         public DesunificacionUsuarios(Usuario toUsuario)
         {
             _oUsuario = toUsuario;
-            _diccionariosLoaderDA = DependencyInjection.DependencyInjector.Instance.Retrieve<brinoria.interficies.IDiccionariosLoaderDA>();
+            _diccionariosLoaderDA = brinoria.@global.DependencyInjection.DependencyInjector.Instance.Retrieve<brinoria.interficies.IDiccionariosLoaderDA>();
             // _idSage50 is read once, from the group active when the object is built. Every later
             // UNIUSERS and ACCESOGRUP read or write is scoped by this value, even when another
             // group is active.

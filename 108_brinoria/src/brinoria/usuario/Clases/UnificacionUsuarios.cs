@@ -35,7 +35,7 @@ namespace brinoria.usuario.Clases
         {
             _DatosUsuario = new DatosUsuarioUnificacion();
             _ConfiguracionUsuario = new ConfiguracionUsuario();
-            _diccionariosLoaderDA = DependencyInjection.DependencyInjector.Instance.Retrieve<IDiccionariosLoaderDA>();
+            _diccionariosLoaderDA = brinoria.@global.DependencyInjection.DependencyInjector.Instance.Retrieve<IDiccionariosLoaderDA>();
         }
 
         public bool ComprobacionesPrevias()

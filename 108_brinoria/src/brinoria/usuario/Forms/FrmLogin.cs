@@ -292,7 +292,7 @@ namespace brinoria.usuario.Forms
                         }
                         if (!lRes)
                         {
-                            _MessageBox("No tiene acceso a la empresa indicada.", Text, MessageBoxButtons.OK, MessageBoxIcon.Error, this);
+                            _MessageBox("No tiene acceso a la empresa indicada.", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         else
                         {
