@@ -209,10 +209,10 @@ namespace brinoria.empresa
                 // literal.
                 strSQL = (string.Format(@"IF NOT EXISTS ( SELECT 1 FROM  {0} WHERE EMPRESA = '{1}' AND TIPO_OPC = '{2}' )
                            INSERT INTO {3} (EMPRESA, TIPO_OPC, ESTADO) VALUES ('{4}', '{5}', {6} ) ", new object[]{DB.SQLDatabase("COMUNES", "OPCEMP"), 
-                modStrings.Left(StringType.FromObject(this._Codigo), 4).Replace("'", "''"), 
+                Microsoft.VisualBasic.Strings.Left(StringType.FromObject(this._Codigo), 4).Replace("'", "''"), 
                 strCODIGO, 
                 DB.SQLDatabase("COMUNES", "OPCEMP"), 
-                modStrings.Left(StringType.FromObject(this._Codigo), 4).Replace("'", "''"), 
+                Microsoft.VisualBasic.Strings.Left(StringType.FromObject(this._Codigo), 4).Replace("'", "''"), 
                 strCODIGO, 
                 strINSERT}));
                 DB.SQLExec(strSQL);

@@ -17,7 +17,7 @@ namespace brinoria.empresa
 
 			// Ponemos esta condición porque si es una alta de empresa cloud y es inválida se metía en el proceso de alta de empresa
 			// en lugar de preguntar como estaba pensado hasta que no se ingresaba correctamente el nombre de la empresa
-			if (_LinkForm && ValidoParaSXP() && _Estado == emFormEstado.ALTA)
+			if (_LinkForm && ValidoParaSXP() && _Estado == _EstadosMantenimiento.EntrandoNuevo)
 			{
 				var paramsConsentimiento = new Dictionary<eBotonesMessagebox, string>
 				{
@@ -60,7 +60,7 @@ namespace brinoria.empresa
 				{
 					// A new normal company with no stock company becomes its own stock company;
 					// existing ones must fill the field in.
-					if (_Estado == emFormEstado.ALTA)
+					if (_Estado == _EstadosMantenimiento.EntrandoNuevo)
 					{
 						_EmpStock = _Codigo;
 					}

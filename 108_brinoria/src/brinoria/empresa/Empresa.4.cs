@@ -174,7 +174,7 @@ namespace brinoria.empresa
             bool tlResult = true;
 
             //Software as a service
-            this._Saving = true;
+            _Saving = true;
             if (_Estado == _EstadosMantenimiento.EditandoRegistro)
                 TalteTixUpdate();
             // Captured before base._Save, because the prorrata history is written only after a
@@ -283,11 +283,11 @@ namespace brinoria.empresa
             {
                 // When the base save fails, _Saving is reset before returning, so the instance
                 // does not stay flagged as saving.
-                this._Saving = false;
+                _Saving = false;
                 return false;
             }
 
-            this._Saving = false;
+            _Saving = false;
 
 
             return tlResult;

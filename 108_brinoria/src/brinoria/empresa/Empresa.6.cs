@@ -233,7 +233,7 @@ namespace brinoria.empresa
             // Actualizamos dinámicamente el nombre de la empresa
             if (_Codigo == Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")))
             {
-                DiccionariosLoader.DiccionariosLoader.ReCargarDiccionarios();
+                DiccionariosLoader.ReCargarDiccionarios();
                 //Actualizar parámetros
                 if (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_sage50")))
                 {
