@@ -935,7 +935,7 @@ namespace brinoria.contabilidad
                 // Expense and input VAT lines keep their VAT code, base and assignment account.
                 // Withholding lines keep the equivalent withholding data, and the assignment
                 // account overrides the counterpart set above.
-                if (loLinea._TipoLinea == eTipoCuenta.GASTOS || loLinea._TipoLinea == eTipoCuenta.IVASoportado)
+                if (loLinea._TipoLinea == eTipoCuenta.Defecto || loLinea._TipoLinea == eTipoCuenta.IVASoportado)
                 {
                     lcVistaASIDEFIN._Replace("tipo_iva", loLinea._DatosIva._TipoIva);
                     lcVistaASIDEFIN._Replace("baseimp", loLinea._DatosIva._Bimpo.ToString(_oMascaraImport._Mascara_Net));

@@ -241,7 +241,7 @@ namespace brinoria.contabilidad
                         // Only lines with both an invoice and an ASI key, on a customer/supplier
                         // or input-VAT account, take VAT data. Each such line takes the first row
                         // whose trimmed Asi matches.
-                        List<IAsientosLinea> l = _Lineas.Where(l => !String.IsNullOrWhiteSpace(l._Factura) && !String.IsNullOrWhiteSpace(l._Asi) && (((AsientosLinea)l)._eTipoLinea == eTipoCuenta.CtaCliOProv || ((AsientosLinea)l)._eTipoLinea == eTipoCuenta.IVASoportado)).ToList();
+                        List<IAsientosLinea> l = _Lineas.Where(l => !String.IsNullOrWhiteSpace(l._Factura) && !String.IsNullOrWhiteSpace(l._Asi) && (((AsientosLinea)l)._eTipoLinea == eTipoCuenta.Defecto || ((AsientosLinea)l)._eTipoLinea == eTipoCuenta.IVASoportado)).ToList();
                         foreach (AsientosLinea loLin in l)
                         {
                             DataRow ldrIVA = ldtLineasIva.AsEnumerable().Where(l => Convert.ToString(l["Asi"]).Trim() == loLin._Asi).FirstOrDefault();

@@ -527,7 +527,7 @@ namespace brinoria.contabilidad
                     }
                     else
                     {
-                        IEnumerable<IAsientosLinea> lin6 = this._Lineas.Where(iva => iva._TipoLinea == eTipoCuenta.IVAREPERCUTIDO &
+                        IEnumerable<IAsientosLinea> lin6 = this._Lineas.Where(iva => iva._TipoLinea == eTipoCuenta.IVARepercutido &
                                 (!string.IsNullOrWhiteSpace(tcFactura) ? iva._Factura == tcFactura : true) &&
                                 (iva._DatosIva._Liquidacion > 0 || iva._DatosIva._LiqOp > 0));
 
@@ -582,7 +582,7 @@ namespace brinoria.contabilidad
             tnLiq_Op = 0;
             // 2019/12/28. Se ha de reemplazar la comprobación ya que en todos los ejercicios ya no existe
             // esta tabla.
-            IEnumerable<IAsientosLinea> lin6 = this._Lineas.Where(iva => iva._TipoLinea == eTipoCuenta.IVAREPERCUTIDO &
+            IEnumerable<IAsientosLinea> lin6 = this._Lineas.Where(iva => iva._TipoLinea == eTipoCuenta.IVARepercutido &
                 (!string.IsNullOrWhiteSpace(tcFactura) ? iva._Factura == tcFactura : true) && (iva._DatosIva._TrasEjAnt));
 
             if (lin6 != null && lin6.Count() > 0)

@@ -31,7 +31,7 @@ namespace brinoria.contabilidad
 			// Sales entries match the customer output VAT type and every other entry type matches
 			// the supplier input VAT type. The operation-date branch below also uses this value,
 			// so it must be set before the branch.
-			eTipoCuenta leTipo = _eTipoAsiento == eTipoAsiento.AsientoFacturaVenta ? eTipoCuenta.IVArepercutidoCliente : eTipoCuenta.IVAsoportadoProveedor;
+			eTipoCuenta leTipo = _eTipoAsiento == eTipoAsiento.AsientoFacturaVenta ? eTipoCuenta.IVARepercutido : eTipoCuenta.IVASoportado;
 
 			// When tlFechaOperacion is false the invoice date is aligned on VAT, retention, exempt
 			// and EOS data; when true only the operation date is aligned, and retention lines are
@@ -41,11 +41,11 @@ namespace brinoria.contabilidad
 			{
 				// Revisamos las líneas de IVA
 				_Lineas.Where(lin => lin._EsIva && lin._DatosIva != null
-				&& lin._DatosIva._Factura == tcFactura && lin._DatosIva._eTipoIVA == leTipo && lin._DatosIva._TipoIva.__NoVacio() && lin._Linea != tnLinea
+				&& lin._DatosIva._Factura == tcFactura && lin._DatosIva._eTipoIVA == leTipo && !string.IsNullOrWhiteSpace(lin._DatosIva._TipoIva) && lin._Linea != tnLinea
 				&& lin._DatosIva._Fecha != tdFecha).ToList().ForEach(lin => lin._DatosIva._Fecha = tdFecha);
 
 				// Lo mismo para las de retenciones si es una factura.
-				leTipo = _eTipoAsiento == eTipoAsiento.AsientoFacturaVenta ? eTipoCuenta.RetDelClienteIrpf : eTipoCuenta.RetEnProveedorIrpf;
+				leTipo = _eTipoAsiento == eTipoAsiento.AsientoFacturaVenta ? eTipoCuenta.RetencionRepercutida : eTipoCuenta.RetencionSoportada;
 				// leTipo is reassigned here to the retention type, so the VAT pass above must run
 				// first. EOS data is compared after Trim, but VAT, retention and exempt lines
 				// compare the invoice number exactly.
@@ -66,7 +66,7 @@ namespace brinoria.contabilidad
 				// Estamos revisando la fecha de operación ya que tlFechaOperacion == true.
 				// Revisamos las líneas de IVA.
 				_Lineas.Where(lin => lin._EsIva && lin._DatosIva != null
-				&& lin._DatosIva._Factura == tcFactura && lin._DatosIva._eTipoIVA == leTipo && lin._DatosIva._TipoIva.__NoVacio()
+				&& lin._DatosIva._Factura == tcFactura && lin._DatosIva._eTipoIVA == leTipo && !string.IsNullOrWhiteSpace(lin._DatosIva._TipoIva)
 				&& lin._Linea != tnLinea && lin._DatosIva._FechaOper != tdFecha).ToList().ForEach(lin => lin._DatosIva._FechaOper = tdFecha);
 
 				// Ahora la fecha de operación de las líneas de IVA exento
@@ -119,7 +119,7 @@ namespace brinoria.contabilidad
 			bool lreturn = false;
 
 			// Revisar el tipos de movimiento. Para la 20,21,22
-			if (_Tipo_mov.__EsIgual(20) || _Tipo_mov.__EsIgual(21) || _Tipo_mov.__EsIgual(22))
+			if ((_Tipo_mov == 20) || (_Tipo_mov == 21) || (_Tipo_mov == 22))
 			{
 				// Revisar por los botones, para F4.
 				if (_lEsTipoEntradaAsientosNegocio || _lValidaciones)
@@ -161,7 +161,7 @@ namespace brinoria.contabilidad
 			bool lreturn = false;
 
 			// Revisar el tipos de movimiento. Para la 30,31
-			if (_Tipo_mov.__EsIgual(30) || _Tipo_mov.__EsIgual(31))
+			if ((_Tipo_mov == 30) || (_Tipo_mov == 31))
 			{
 				// Revisar por los botones, para F4.
 				if (_lEsTipoEntradaAsientosNegocio || _lValidaciones)
@@ -178,7 +178,7 @@ namespace brinoria.contabilidad
 					{
 						_Mensaje_Error = "No se puede borrar el asiento." + Environment.NewLine
 									 + "Esta relacionado con un pagaré." + Environment.NewLine
-									 + "Si desea realizar cualquier cambio lo deberá hacer desde " + (_Tipo_mov.__EsIgual(30) ? "recepción" : "emisión") + " de pagarés.";
+									 + "Si desea realizar cualquier cambio lo deberá hacer desde " + ((_Tipo_mov == 30) ? "recepción" : "emisión") + " de pagarés.";
 					}
 					else
 					{
@@ -212,7 +212,7 @@ namespace brinoria.contabilidad
             // The check only runs when the first-line entry number is filled and the global
             // variable wl_entfac converts to true; Convert.ToBoolean throws if it holds an
             // unconvertible value.
-            if (lcAsiento.__NoVacio() && Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_entfac")))
+            if (!string.IsNullOrWhiteSpace(lcAsiento) && Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_entfac")))
             {
                 dtMirar = new DataTable();
 
@@ -249,8 +249,8 @@ namespace brinoria.contabilidad
                     // An empty tcCuenta falls back to the customer account; if that is empty too
                     // the result is false without a lookup. Entry types other than sale and
                     // purchase invoices always return false.
-                    lcCuenta = tcCuenta.__EsVacio() ? _Cuenta_Cliente() : tcCuenta;
-                    lreturn = !lcCuenta.__EsVacio() && CONTABILIDAD._PrevisionesCobradas(_cEmpresa, _Factura, lcCuenta);
+                    lcCuenta = string.IsNullOrWhiteSpace(tcCuenta) ? _Cuenta_Cliente() : tcCuenta;
+                    lreturn = !string.IsNullOrWhiteSpace(lcCuenta) && CONTABILIDAD._PrevisionesCobradas(_cEmpresa, _Factura, lcCuenta);
 
                     if (lreturn)
                     {
@@ -260,8 +260,8 @@ namespace brinoria.contabilidad
 
                 case eTipoAsiento.AsientoFacturaCompra:
                     // Same fallback as for sales, using the supplier account and paid forecasts.
-                    lcCuenta = tcCuenta.__EsVacio() ? _Cuenta_Proveedor() : tcCuenta;
-                    lreturn = !lcCuenta.__EsVacio() && CONTABILIDAD._PrevisionesPagadas(_cEmpresa, _Factura, lcCuenta);
+                    lcCuenta = string.IsNullOrWhiteSpace(tcCuenta) ? _Cuenta_Proveedor() : tcCuenta;
+                    lreturn = !string.IsNullOrWhiteSpace(lcCuenta) && CONTABILIDAD._PrevisionesPagadas(_cEmpresa, _Factura, lcCuenta);
 
                     if (lreturn)
                     {
@@ -291,7 +291,7 @@ namespace brinoria.contabilidad
 
             // Without a first-line entry number no lookup is made, so _ExistePagare also treats
             // the entry as not tied to a promissory note.
-            if (lcAsiento.__EsVacio())
+            if (string.IsNullOrWhiteSpace(lcAsiento))
             {
                 return false;
             }
@@ -334,7 +334,7 @@ namespace brinoria.contabilidad
         // Visualizar la partida inventario si del asiento se creó automáticammente.
         protected internal void VerPartidaInventario()
         {
-            if (_Tipo.__EsIgual("0") && _lEsTipoEntradaAsientosNegocio)
+            if ((_Tipo == "0") && _lEsTipoEntradaAsientosNegocio)
             {
                 string lcReferencia = string.Empty;
 
@@ -346,7 +346,7 @@ namespace brinoria.contabilidad
                 foreach (var item in _Lineas)
                 {
                     lcReferencia = BuscarPartidaInventario(item._Asi);
-                    if (lcReferencia.__NoVacio())
+                    if (!string.IsNullOrWhiteSpace(lcReferencia))
                     {
                         // The code is built as company|account|reference, and the first line with
                         // a reference wins.
@@ -365,7 +365,7 @@ namespace brinoria.contabilidad
         {
             // Codes longer than three characters return an empty description; shorter ones are
             // zero-padded, so "7" is looked up as "007".
-            if (tcConcepto.Trim().__EsVacio() || tcConcepto.Trim().Length > 3)
+            if (string.IsNullOrWhiteSpace(tcConcepto.Trim()) || tcConcepto.Trim().Length > 3)
             {
                 return "";
             }

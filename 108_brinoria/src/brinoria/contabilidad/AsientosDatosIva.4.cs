@@ -23,7 +23,7 @@ namespace brinoria.contabilidad
 
             // Creditor tax reads credit minus debit and any other type reads debit minus credit,
             // so the normal side of the tax account gives a positive amount.
-            if (_eTipoIVA == eTipoCuenta.Acreedor)
+            if (_eTipoIVA == eTipoCuenta.IVARepercutido)
             {
                 if (!_oAsientoLinea._oAsiento._Multidivisa)
                 {

@@ -37,7 +37,7 @@ namespace brinoria.contabilidad
 
             // Output VAT goes to Ivareper; any other account type, not only input VAT, goes to
             // Ivasopor.
-            if (_eTipoIVA == eTipoCuenta.IVA_Repercutido)
+            if (_eTipoIVA == eTipoCuenta.IVARepercutido)
             {
                 lcDatabase = "Ivareper";
                 // This text starts with a comma because it continues the fixed column list, and it
@@ -131,7 +131,7 @@ namespace brinoria.contabilidad
                             {DB.SQLString(_GuidFactura)}, 
                          ");
 
-            if (_eTipoIVA == eTipoCuenta.IVA_Repercutido)
+            if (_eTipoIVA == eTipoCuenta.IVARepercutido)
             {
                 // These 11 values must follow the order of the 11 output-VAT columns in
                 // lcCamposAdicionales, from siitercero through siiencadep. The closing parenthesis

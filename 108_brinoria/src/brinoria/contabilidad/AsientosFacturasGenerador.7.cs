@@ -29,7 +29,7 @@ namespace brinoria.contabilidad
         {
             bool llDivisa = _llDivisa && !string.IsNullOrWhiteSpace(_Divisa) && _Divisa != _cMonedaEmpresa;
             bool llVenta = _TipoGenerador == TipoGenerador.FacturasVenta;
-            toAsiento._DatosIvaExento._Tipo = llVenta ? eTipoCuenta.Cliente : eTipoCuenta.Proveedor;
+            toAsiento._DatosIvaExento._Tipo = llVenta ? 2 : 1;
             toAsiento._DatosIvaExento._Fecha = _Fecha_Factura;
             toAsiento._DatosIvaExento._Cuenta = _CliPro;
             toAsiento._DatosIvaExento._FechaOper = _Fecha_Operacion;
@@ -133,7 +133,7 @@ namespace brinoria.contabilidad
 
             // Only customer (output VAT) entries need the initial cash-basis fiscal year to be
             // valid for the operation date. The message is taken from CONTABILIDAD.
-            if (teTipoCuenta == eTipoCuenta.Cliente && !CONTABILIDAD._CriterioCaja_Comprobar_Ejercicio_Inicial(tdFechaOper))
+            if (teTipoCuenta == eTipoCuenta.IVARepercutido && !CONTABILIDAD._CriterioCaja_Comprobar_Ejercicio_Inicial(tdFechaOper))
             {
                 _Error_Message = CONTABILIDAD._Error_Message;
                 return false;

@@ -281,7 +281,7 @@ namespace brinoria.contabilidad
             {
                 // On purchase invoice entries, a VAT line on an accounting account keeps its own
                 // invoice number instead of the entry's.
-                if (_oAsiento._eTipoAsiento == eTipoAsiento.AsientoFacturaCompra && _EsIva && _eTipoLinea == eTipoCuenta.CuentaCtable)
+                if (_oAsiento._eTipoAsiento == eTipoAsiento.AsientoFacturaCompra && _EsIva && _eTipoLinea == eTipoCuenta.Defecto)
                     lcNumeroFra = _Factura;
                 else
                     lcNumeroFra = _oAsiento._Factura;

@@ -6,7 +6,7 @@ namespace brinoria.contabilidad
         /// <summary>
         /// Chooses between the normal and the official VAT listing.
         /// </summary>
-        private enum eTipoListadoIva
+        internal enum eTipoListadoIva
         {
             Normal = 0,
             Oficial = 1

@@ -437,7 +437,7 @@ namespace brinoria.contabilidad
                  "FROM " + DB.SQLDatabase("asientos") + " AS a " +
                  "INNER JOIN " + DB.SQLDatabase("cuentas") + " AS b ON a.cuenta = b.codigo " +
                  "WHERE " + EW_GLOBAL._Consolida("a.empresa") +
-                 " " + _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "a") + " AND " + cFiltro +
+                 " " + _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "a", "fecha") + " AND " + cFiltro +
                  " GROUP BY LEFT(a.cuenta," + Convert.ToString(_nDigitos) + ") " +
                  " ORDER BY 1 ", ref tdtASIENTOS, 0);
 
@@ -457,7 +457,7 @@ namespace brinoria.contabilidad
                     + "LEFT JOIN " + DB.SQLDatabase("secundar") + " AS c ON a.secnivel2 = c.codigo "
                     + "INNER JOIN " + DB.SQLDatabase("plans") + " AS d ON a.plancont = d.codigo "
                     + "WHERE " + EW_GLOBAL._Consolida("a.empresa")
-                    + _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "a") + " AND " + cFiltro
+                    + _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "a", "fecha") + " AND " + cFiltro
                     + "GROUP BY a.codcuen, a.plancont, a.secundar, a.secnivel2 "
                     + "ORDER BY a.codcuen, a.plancont, a.secundar, a.secnivel2 ", ref tdtSECUNDAR, 0);  //Ordenacion segun diseño ListadoContabilidadPresupuestaria
         cFiltro = ObtenerFiltrosWhere("cuenta");
@@ -1070,7 +1070,7 @@ namespace brinoria.contabilidad
                     "FROM " + DB.SQLDatabase("asientos") + " AS a " +
                     "INNER JOIN " + DB.SQLDatabase("cuentas") + " AS b ON a.cuenta = b.codigo " +
                     "WHERE " + EW_GLOBAL._Consolida("a.empresa") +
-                    " " + _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "a") + " AND " + cFiltro +
+                    " " + _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "a", "fecha") + " AND " + cFiltro +
                     " GROUP BY MONTH(a.fecha), cuenta, b.nombre " +
                     " ORDER BY cuenta, MONTH(a.fecha) ", ref tdtASIENTOS, 0);
 
@@ -1092,7 +1092,7 @@ namespace brinoria.contabilidad
                     "LEFT JOIN " + DB.SQLDatabase("secundar") + " AS c ON a.secnivel2 = c.codigo " +
                     "INNER JOIN " + DB.SQLDatabase("plans") + " AS d ON a.plancont = d.codigo " +
                     "WHERE " + EW_GLOBAL._Consolida("a.empresa") +
-                    _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "a") + " AND " + cFiltro +
+                    _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "a", "fecha") + " AND " + cFiltro +
                     "GROUP BY a.codcuen, a.plancont, d.nombre, a.secundar, b.nombre, a.secnivel2, c.nombre, month(a.fecha) " +
                     "ORDER BY a.codcuen, a.plancont, a.secundar, a.secnivel2 ", ref tdtSECUNDAR, 0);  //Ordenacion segun diseño ListadoContabilidadPresupuestaria
         cFiltro = ObtenerFiltrosWhere("cuenta");

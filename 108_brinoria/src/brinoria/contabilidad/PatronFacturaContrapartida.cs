@@ -38,7 +38,7 @@ namespace brinoria.contabilidad
 
             // Lines other than plain accounts, input tax or withholding qualify only if they are a
             // customer or supplier account marked tax-exempt.
-            if (toLineaAsiento._TipoLinea != eTipoCuenta.CUENTA && toLineaAsiento._TipoLinea != eTipoCuenta.IVASoportado
+            if (toLineaAsiento._TipoLinea != eTipoCuenta.Defecto && toLineaAsiento._TipoLinea != eTipoCuenta.IVASoportado
                 && toLineaAsiento._TipoLinea != eTipoCuenta.RetencionRepercutida && toLineaAsiento._TipoLinea != eTipoCuenta.RetencionSoportada
                 && (!_EsClienteProveedor(toLineaAsiento._Cuenta) || !toLineaAsiento._EsIvaExento))
             {
@@ -160,22 +160,22 @@ namespace brinoria.contabilidad
                 // The line is corrected only when its net balance differs from the stored tax. The
                 // side, debit or credit, comes from _ImporteDebeHaber, and the value is rounded to
                 // the currency's decimals.
-                if ((toLineaAsiento._TipoLinea == eTipoCuenta.CUENTA || toLineaAsiento._TipoLinea == eTipoCuenta.IVASoportado)
+                if ((toLineaAsiento._TipoLinea == eTipoCuenta.Defecto || toLineaAsiento._TipoLinea == eTipoCuenta.IVASoportado)
                    && (toLineaAsiento._Debe - toLineaAsiento._Haber != toLineaAsiento._DatosIva._IVA))
                 {
                     lnVal = toLineaAsiento._DatosIva._IVA;
                     _ImporteDebeHaber(toLineaAsiento, lolstCuenComVen, out lcDebeHaber, ref lnVal);
                     if (lcDebeHaber == "Debe")
                     {
-                        toLineaAsiento._Debe = lnVal._Round(toAsiento._oDivisa._Decimales);
+                        toLineaAsiento._Debe = FUNCTIONS._Round(lnVal, toAsiento._oDivisa._Decimales);
                     }
                     else if (lcDebeHaber == "Haber")
                     {
-                        toLineaAsiento._Haber = lnVal._Round(toAsiento._oDivisa._Decimales);
+                        toLineaAsiento._Haber = FUNCTIONS._Round(lnVal, toAsiento._oDivisa._Decimales);
                     }
                     // The stored tax is rounded as well, so that line and tax data agree on the
                     // next comparison.
-                    toLineaAsiento._DatosIva._IVA = toLineaAsiento._DatosIva._IVA._Round(toAsiento._oDivisa._Decimales);
+                    toLineaAsiento._DatosIva._IVA = FUNCTIONS._Round(toLineaAsiento._DatosIva._IVA, toAsiento._oDivisa._Decimales);
                     return;
                 }
 
@@ -188,33 +188,33 @@ namespace brinoria.contabilidad
                     _ImporteDebeHaber(toLineaAsiento, lolstCuenComVen, out lcDebeHaber, ref lnVal);
                     if (lcDebeHaber == "Debe")
                     {
-                        toLineaAsiento._Debe = lnVal._Round(toAsiento._oDivisa._Decimales);
+                        toLineaAsiento._Debe = FUNCTIONS._Round(lnVal, toAsiento._oDivisa._Decimales);
                     }
                     else if (lcDebeHaber == "Haber")
                     {
-                        toLineaAsiento._Haber = lnVal._Round(toAsiento._oDivisa._Decimales);
+                        toLineaAsiento._Haber = FUNCTIONS._Round(lnVal, toAsiento._oDivisa._Decimales);
                     }
-                    toLineaAsiento._DatosRetencion._Retencion = toLineaAsiento._DatosRetencion._Retencion._Round(toAsiento._oDivisa._Decimales);
+                    toLineaAsiento._DatosRetencion._Retencion = FUNCTIONS._Round(toLineaAsiento._DatosRetencion._Retencion, toAsiento._oDivisa._Decimales);
                     return;
                 }
             }
             else
             {
                 // Multi-currency lines follow the same rules on the currency amounts.
-                if ((toLineaAsiento._TipoLinea == eTipoCuenta.CUENTA || toLineaAsiento._TipoLinea == eTipoCuenta.IVASoportado)
+                if ((toLineaAsiento._TipoLinea == eTipoCuenta.Defecto || toLineaAsiento._TipoLinea == eTipoCuenta.IVASoportado)
                    && (toLineaAsiento._DebeDiv - toLineaAsiento._HaberDiv != toLineaAsiento._DatosIva._IVADiv))
                 {
                     lnVal = toLineaAsiento._DatosIva._IVADiv;
                     _ImporteDebeHaber(toLineaAsiento, lolstCuenComVen, out lcDebeHaber, ref lnVal);
                     if (lcDebeHaber == "Debe")
                     {
-                        toLineaAsiento._DebeDiv = lnVal._Round(toAsiento._oDivisa._Decimales);
+                        toLineaAsiento._DebeDiv = FUNCTIONS._Round(lnVal, toAsiento._oDivisa._Decimales);
                     }
                     else if (lcDebeHaber == "Haber")
                     {
-                        toLineaAsiento._HaberDiv = lnVal._Round(toAsiento._oDivisa._Decimales);
+                        toLineaAsiento._HaberDiv = FUNCTIONS._Round(lnVal, toAsiento._oDivisa._Decimales);
                     }
-                    toLineaAsiento._DatosIva._IVADiv = toLineaAsiento._DatosIva._IVADiv._Round(toAsiento._oDivisa._Decimales);
+                    toLineaAsiento._DatosIva._IVADiv = FUNCTIONS._Round(toLineaAsiento._DatosIva._IVADiv, toAsiento._oDivisa._Decimales);
                     return;
                 }
 
@@ -225,13 +225,13 @@ namespace brinoria.contabilidad
                     _ImporteDebeHaber(toLineaAsiento, lolstCuenComVen, out lcDebeHaber, ref lnVal);
                     if (lcDebeHaber == "Debe")
                     {
-                        toLineaAsiento._DebeDiv = lnVal._Round(toAsiento._oDivisa._Decimales);
+                        toLineaAsiento._DebeDiv = FUNCTIONS._Round(lnVal, toAsiento._oDivisa._Decimales);
                     }
                     else if (lcDebeHaber == "Haber")
                     {
-                        toLineaAsiento._HaberDiv = lnVal._Round(toAsiento._oDivisa._Decimales);
+                        toLineaAsiento._HaberDiv = FUNCTIONS._Round(lnVal, toAsiento._oDivisa._Decimales);
                     }
-                    toLineaAsiento._DatosRetencion._RetencionDiv = toLineaAsiento._DatosRetencion._RetencionDiv._Round(toAsiento._oDivisa._Decimales);
+                    toLineaAsiento._DatosRetencion._RetencionDiv = FUNCTIONS._Round(toLineaAsiento._DatosRetencion._RetencionDiv, toAsiento._oDivisa._Decimales);
                 }
 
             }
@@ -612,7 +612,7 @@ namespace brinoria.contabilidad
 
             // Only plain accounts and input-tax lines can produce a self-invoice or a surcharge
             // line. For all other line types both accounts stay empty.
-            if (toLineaAsiento._TipoLinea != eTipoCuenta.CUENTA && toLineaAsiento._TipoLinea != eTipoCuenta.IVASoportado)
+            if (toLineaAsiento._TipoLinea != eTipoCuenta.Defecto && toLineaAsiento._TipoLinea != eTipoCuenta.IVASoportado)
             {
                 return;
             }

@@ -153,7 +153,7 @@ namespace brinoria.contabilidad
             }
             else
             {
-                IEnumerable<IAsientosLinea> lstLinIva = _lstLineasFra.Where(l => l._TipoLinea == eTipoCuenta.Otra && l._EsIva && l._DatosIva != null);
+                IEnumerable<IAsientosLinea> lstLinIva = _lstLineasFra.Where(l => l._TipoLinea == eTipoCuenta.Defecto && l._EsIva && l._DatosIva != null);
                 if (lstLinIva != null && lstLinIva.Count() > 0)
                 {
                     cuentaIVA = lstLinIva.First()._DatosIva._Cuenta;
@@ -464,7 +464,7 @@ namespace brinoria.contabilidad
                     {
                         tnImporteActual = tnImporteActual + (lEsMultidivisa ? toReg._DatosIva._IVADiv + toReg._DatosIva._RecargoDiv : toReg._DatosIva._IVA + toReg._DatosIva._Recargo);
                     }
-                    else if (toReg._TipoLinea == eTipoCuenta.Otra)
+                    else if (toReg._TipoLinea == eTipoCuenta.Defecto)
                     {
                         tnImporteActual = tnImporteActual - (lEsMultidivisa ? toReg._DatosIva._IVADiv + toReg._DatosIva._RecargoDiv : toReg._DatosIva._IVA + toReg._DatosIva._Recargo);
                     }

@@ -276,7 +276,7 @@ namespace brinoria.contabilidad
             {
                 // For normal or withheld-retention lines, the counter-accounts are the customer
                 // and debtor accounts of the entry.
-                if (_oAsientoLinea._TipoLinea == eTipoCuenta.Normal ||
+                if (_oAsientoLinea._TipoLinea == eTipoCuenta.Defecto ||
                     _oAsientoLinea._TipoLinea == eTipoCuenta.RetencionSoportada)
                 {
                     foreach (AsientosLinea oLinea in ((AsientosLinea)_AsientoLinea)._oAsiento._Lineas)
@@ -380,7 +380,7 @@ namespace brinoria.contabilidad
         {
             if (_oAsientoLinea._EsIva)
             {
-                if (_oAsientoLinea._TipoLinea == eTipoCuenta.Normal || _oAsientoLinea._TipoLinea == eTipoCuenta.IVASoportado)
+                if (_oAsientoLinea._TipoLinea == eTipoCuenta.Defecto || _oAsientoLinea._TipoLinea == eTipoCuenta.IVASoportado)
                 {
                     _fechaExpedicion = _oAsientoLinea._DatosIva._Fecha;
                     _fechaOperacion = _oAsientoLinea._DatosIva._FechaOper;
@@ -388,7 +388,7 @@ namespace brinoria.contabilidad
                     _tpcIVA = _oAsientoLinea._DatosIva._PorcenIVA;
                     _tpcRecargo = _oAsientoLinea._DatosIva._PorcenRec;
 
-                    if (_oAsientoLinea._TipoLinea == eTipoCuenta.Normal)
+                    if (_oAsientoLinea._TipoLinea == eTipoCuenta.Defecto)
                     {
                         _tipoLibro = 1;
                     }
@@ -403,7 +403,7 @@ namespace brinoria.contabilidad
             // With invoice series enabled, a normal line's invoice holds a 2-character series
             // followed by 8 digits, for example "A100000123" gives series "A1" and number
             // "00000123"; shorter values throw.
-            if (Convert.ToBoolean(EW_GLOBAL._GetVariable("WL_SERFACT")) && _oAsientoLinea._TipoLinea == eTipoCuenta.Normal)
+            if (Convert.ToBoolean(EW_GLOBAL._GetVariable("WL_SERFACT")) && _oAsientoLinea._TipoLinea == eTipoCuenta.Defecto)
             {
                 _facturaNumero = _oAsientoLinea._Factura.Substring(2, 8);
                 _facturaSerie = _oAsientoLinea._Factura.Substring(0, 2);
@@ -421,7 +421,7 @@ namespace brinoria.contabilidad
                 _incluir_340 = true;
             }
 
-            if (_oAsientoLinea._TipoLinea == eTipoCuenta.Normal)
+            if (_oAsientoLinea._TipoLinea == eTipoCuenta.Defecto)
             {
                 _incluir_340 = !_oAsientoLinea._DatosIva._Comunitari;
             }

@@ -58,7 +58,7 @@ namespace brinoria.contabilidad
 
             DB.SQLExec("SELECT numero, MAX(fecha) as fecha, divisa FROM " + DB.SQLDatabase("Gestion", "Asientos") +
                        " WHERE empresa= " + DB.SQLString(lcEmpresa) +
-                       _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha) +
+                       _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "", "fecha") +
                        " GROUP BY numero, divisa", ref lDtAsientos);
 
             // The order of the calls sets the order of the rows in the result, because each check
@@ -224,7 +224,7 @@ namespace brinoria.contabilidad
             // rounds to 0.00 and is ignored, while 0.005 or more is reported.
             DB.SQLExec("SELECT numero, MAX(fecha) as fecha, ABS(SUM(DEBE)-SUM(HABER)) as saldo FROM " + DB.SQLDatabase("Gestion", "Asientos") +
                        " WHERE empresa= " + DB.SQLString(lcEmpresa) +
-                       _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha) +
+                       _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "", "fecha") +
                        " GROUP BY numero" +
                        string.Format(" HAVING ROUND( ABS(SUM(DEBE)-SUM(HABER)), {0}) > 0.00", Convert.ToInt32(EW_GLOBAL._GetVariable("wn_decimales"))), ref lCurContInex);
             if (lCurContInex != null && lCurContInex.Rows.Count > 0)
@@ -244,7 +244,7 @@ namespace brinoria.contabilidad
                 // HABERDIV mix currencies.
                 DB.SQLExec("SELECT numero, MAX(fecha) as fecha, ABS(SUM(DEBEDIV)-SUM(HABERDIV)) as saldo FROM " + DB.SQLDatabase("Gestion", "Asientos") +
                            " WHERE empresa= " + DB.SQLString(lcEmpresa) + " AND divisa != " + DB.SQLString(lcMoneda) +
-                           _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha) +
+                           _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "", "fecha") +
                            " GROUP BY numero" +
                            string.Format(" HAVING ROUND( ABS(SUM(DEBEDIV)-SUM(HABERDIV)), {0}) > 0.00", Convert.ToInt32(EW_GLOBAL._GetVariable("wn_decimales"))), ref lCurContInex);
 
@@ -270,7 +270,7 @@ namespace brinoria.contabilidad
                        " FROM " + DB.SQLDatabase("Gestion", "Asientos") +
                        " WHERE empresa= " + DB.SQLString(lcEmpresa) +
                        " AND cuenta = " + DB.SQLString(new string(' ', lnDigito3)) + " " +
-                       _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha), ref lCurContInex);
+                       _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "", "fecha"), ref lCurContInex);
             if (lCurContInex != null && lCurContInex.Rows.Count > 0)
             {
                 foreach (DataRow r in lCurContInex.Rows)
@@ -290,7 +290,7 @@ namespace brinoria.contabilidad
                        " LEFT JOIN " + DB.SQLDatabase("Gestion", "Cuentas") + " b ON a.CUENTA = b.CODIGO " +
                        " WHERE a.empresa= " + DB.SQLString(lcEmpresa) + " AND a.cuenta != " + DB.SQLString(new string(' ', lnDigito3)) +
                        " and b.CODIGO IS NULL " +
-                       _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "a"), ref lCurContInex);
+                       _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "a", "fecha"), ref lCurContInex);
             if (lCurContInex != null && lCurContInex.Rows.Count > 0)
             {
                 foreach (DataRow r in lCurContInex.Rows)
@@ -316,7 +316,7 @@ namespace brinoria.contabilidad
                        " FROM " + DB.SQLDatabase("Gestion", "Asientos") + " a " +
                        " INNER JOIN " + DB.SQLDatabase("Gestion", "Cuentas") + " c ON a.cuenta = c.codigo AND secundaria<>'' AND secundaria<>'N' " +
                        " WHERE empresa= " + DB.SQLString(lcEmpresa) +
-                       _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha), ref CurContInex);
+                       _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "", "fecha"), ref CurContInex);
             CurContInex.TableName = "CurContInex";
 
             if (CurContInex != null && CurContInex.Rows.Count > 0)
@@ -618,7 +618,7 @@ namespace brinoria.contabilidad
                      " AND A.PROVEEDOR<>'LIQUIDAR' " +
                      " AND A.TIPO_MOV <> 8 " +
                      " AND A.TIPO_MOV <> 29 " +
-                     _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "A") +
+                     _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "A", "fecha") +
                      " AND A.ASI NOT IN(" +
                      " SELECT i.asi " +
                      " FROM " + DB.SQLDatabase("Gestion", "Ivareper") + " i " +
@@ -650,7 +650,7 @@ namespace brinoria.contabilidad
                     " AND A.PROVEEDOR<>'LIQUIDAR' " +
                     " AND A.TIPO_MOV <> 9 " +
                     " AND A.TIPO_MOV <> 29 " +
-                    _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "A") +
+                    _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "A", "fecha") +
                     " AND A.ASI NOT IN(" +
                     " SELECT i.asi " +
                     " FROM " + DB.SQLDatabase("Gestion", "Ivasopor") + " i " +
@@ -690,7 +690,7 @@ namespace brinoria.contabilidad
                      " AND A.tipo = '0' " +
                      " AND A.PROVEEDOR<>'LIQUIDAR' " +
                      " AND A.TIPO_MOV <> 29 " +
-                     _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "A");
+                     _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "A", "fecha");
 
             DB.SQLExec(s, ref lCurContInex);
 
@@ -782,7 +782,7 @@ namespace brinoria.contabilidad
                      " AND A.OPERACION != 9 " +
                      " AND A.PROVEEDOR<>'LIQUIDAR' " +
                      " AND A.TIPO_MOV <> 29 " +
-                     _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "A");
+                     _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "A", "fecha");
 
             DB.SQLExec(s, ref lCurContInex);
 
@@ -853,7 +853,7 @@ namespace brinoria.contabilidad
                         " FROM " + DB.SQLDatabase("Gestion", "Asientos") +
                         " WHERE tipo='0' AND tipo_mov = 0 " +
                         " AND empresa= " + DB.SQLString(lcEmpresa) +
-                        _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha), ref lDiCurContInex);
+                        _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "", "fecha"), ref lDiCurContInex);
             if (lDiCurContInex != null && lDiCurContInex.Rows.Count > 0)
             {
                 string tabla = string.Empty;
@@ -993,7 +993,7 @@ namespace brinoria.contabilidad
                      " AND A.tipo = '0' " +
                      " AND A.PROVEEDOR<>'LIQUIDAR' " +
                      " AND A.TIPO_MOV <> 29 " +
-                     _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "A");
+                     _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "A", "fecha");
 
             DB.SQLExec(s, ref ldtAsientos);
 
@@ -1018,7 +1018,7 @@ namespace brinoria.contabilidad
                                        " FROM " + DB.SQLDatabase("Gestion", "Asientos") + " WHERE empresa= " + DB.SQLString(lcEmpresa) +
                                        " AND numero= " + DB.SQLString(numero) +
                                        " AND cuenta=" + DB.SQLString(cuenta) + " " +
-                                       _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha), ref ldtAsientosRecargo);
+                                       _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "", "fecha"), ref ldtAsientosRecargo);
 
                             if (ldtAsientosRecargo != null)
                             {
@@ -1208,7 +1208,7 @@ namespace brinoria.contabilidad
                      " AND A.tipo = '0' " +
                      " AND A.PROVEEDOR<>'LIQUIDAR' " +
                      " AND A.TIPO_MOV <> 29 " +
-                     _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "A");
+                     _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "A", "fecha");
 
             DB.SQLExec(s, ref ldtAsientos);
 
@@ -1231,7 +1231,7 @@ namespace brinoria.contabilidad
                                        " FROM " + DB.SQLDatabase("Gestion", "Asientos") + " WHERE empresa= " + DB.SQLString(lcEmpresa) +
                                        " AND numero= " + DB.SQLString(numero) +
                                        " AND cuenta=" + DB.SQLString(cuenta) + " " +
-                                       _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha), ref ldtAsientosRecargo);
+                                       _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "", "fecha"), ref ldtAsientosRecargo);
 
                             if (ldtAsientosRecargo != null)
                             {
@@ -1465,7 +1465,7 @@ namespace brinoria.contabilidad
             DataTable lDtAsientosDivisa = new DataTable();
             DB.SQLExec("SELECT numero, MAX(fecha) as fecha, divisa FROM " + DB.SQLDatabase("Gestion", "Asientos") +
                        " WHERE empresa= " + DB.SQLString(lcEmpresa) +
-                       _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha) +
+                       _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "", "fecha") +
                        " GROUP BY numero, divisa", ref lDtAsientosDivisa);
 
             return lDtAsientosDivisa;

@@ -215,8 +215,8 @@ namespace brinoria.contabilidad
 			int lnCuantosRegIvaConCuentaAnterior = 0;
 			int lnCuantosRegIvaONoSujetoComunitari = 0;
 			// Payroll falls into the purchase side here: input VAT and expense withholding.
-			eTipoCuenta lneTipoIva = _TipoAsientoCambioCuentas == TipoAsientoCambioCuentas.FacturaVenta ? eTipoCuenta.Emitida : eTipoCuenta.Soportada;
-			eTipoCuenta lneTipoRet = _TipoAsientoCambioCuentas == TipoAsientoCambioCuentas.FacturaVenta ? eTipoCuenta.Ingreso : eTipoCuenta.Gasto;
+			eTipoCuenta lneTipoIva = _TipoAsientoCambioCuentas == TipoAsientoCambioCuentas.FacturaVenta ? eTipoCuenta.IVARepercutido : eTipoCuenta.IVASoportado;
+			eTipoCuenta lneTipoRet = _TipoAsientoCambioCuentas == TipoAsientoCambioCuentas.FacturaVenta ? eTipoCuenta.RetencionRepercutida : eTipoCuenta.RetencionSoportada;
 			// Exempt or non-subject records use type 1 for payroll and sales and type 2 for
 			// purchases.
 			int lnTipoIvaExento = _TipoAsientoCambioCuentas == TipoAsientoCambioCuentas.Nomina || _TipoAsientoCambioCuentas == TipoAsientoCambioCuentas.FacturaVenta ? 1 : 2;
@@ -246,7 +246,7 @@ namespace brinoria.contabilidad
 						// holds the order number right-aligned to 10 characters. For example,
 						// order 42 becomes "        42", which is eight spaces followed by 42.
 						// Settled ones block the change.
-						lnCuantosRegIvaONoSujetoComunitari += loAsiento._Lineas.Where((lin) => lin._EsIva && lin._DatosIva != null && lin._DatosIva._eTipoIVA == eTipoCuenta.Soportada &&
+						lnCuantosRegIvaONoSujetoComunitari += loAsiento._Lineas.Where((lin) => lin._EsIva && lin._DatosIva != null && lin._DatosIva._eTipoIVA == eTipoCuenta.IVASoportado &&
 							lin._DatosIva._Comunitari && !string.IsNullOrWhiteSpace(lin._DatosIva._Factura) &&
 							lin._DatosIva._Factura == lnOrden.ToString().Trim().PadLeft(10, ' ') &&
 							!string.IsNullOrWhiteSpace(lin._DatosIva._Cuenta) &&

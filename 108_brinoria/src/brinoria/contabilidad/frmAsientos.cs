@@ -398,35 +398,35 @@ namespace brinoria.contabilidad
         private void TeclasRapidasAsiento()
         {
             //Si ponemos un Texto fijo en el Tooltip no respeta el idioma.
-            ewbtVentas._TeclaRapida = TeclasRapidas.Control_T;
+            ewbtVentas._TeclaRapida = brinoria.formul.TeclasRapidas.Control_T;
             ewbtVentas._Tooltip = "Generador de ventas (Ctrl+T)";
 
-            ewbtCompras._TeclaRapida = TeclasRapidas.Control_M;
+            ewbtCompras._TeclaRapida = brinoria.formul.TeclasRapidas.Control_M;
             ewbtCompras._Tooltip = "Generador de compras (Ctrl+M)";
 
-            ewbtCobros._TeclaRapida = TeclasRapidas.Control_R;
+            ewbtCobros._TeclaRapida = brinoria.formul.TeclasRapidas.Control_R;
             ewbtCobros._Tooltip = "Generador de cobros (Ctrl+R)";
 
-            ewbtPagos._TeclaRapida = TeclasRapidas.Control_G;
+            ewbtPagos._TeclaRapida = brinoria.formul.TeclasRapidas.Control_G;
             ewbtPagos._Tooltip = "Generador de pagos (Ctrl+G)";
 
-            ewbtPredefinidos._TeclaRapida = TeclasRapidas.Control_D;
+            ewbtPredefinidos._TeclaRapida = brinoria.formul.TeclasRapidas.Control_D;
             ewbtPredefinidos._Tooltip = "Generador de asientos predefinidos (Ctrl+D)";
 
-            ewbtBusquedaImportes._TeclaRapida = TeclasRapidas.Control_Q;
+            ewbtBusquedaImportes._TeclaRapida = brinoria.formul.TeclasRapidas.Control_Q;
             ewbtBusquedaImportes._Tooltip = "Búsqueda de asientos (Ctrl+Q)";
 
-            ewbtExtracto._TeclaRapida = TeclasRapidas.Control_E;
+            ewbtExtracto._TeclaRapida = brinoria.formul.TeclasRapidas.Control_E;
             ewbtExtracto._Tooltip = "Ver extracto (Ctrl+E)";
 
-            ewbtPrevisiones._TeclaRapida = TeclasRapidas.Control_O;
+            ewbtPrevisiones._TeclaRapida = brinoria.formul.TeclasRapidas.Control_O;
 
             ewbtPrevisiones._Tooltip = "Gestión de previsiones (Ctrl+L)";
 
-            ewbtDuplicar._TeclaRapida = TeclasRapidas.Control_U;
+            ewbtDuplicar._TeclaRapida = brinoria.formul.TeclasRapidas.Control_U;
             ewbtDuplicar._Tooltip = "Duplicar asiento (Ctrl+U)";
 
-            ewbtOpciones._TeclaRapida = TeclasRapidas.Control_O;
+            ewbtOpciones._TeclaRapida = brinoria.formul.TeclasRapidas.Control_O;
             ewbtOpciones._Tooltip = "Opciones (Ctrl+O)";
         }
 

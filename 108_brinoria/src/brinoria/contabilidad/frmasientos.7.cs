@@ -30,8 +30,8 @@ namespace brinoria.contabilidad
             Asientos loAsiento = (Asientos)this._oAsiento;
             string lcTabla = string.Empty;
 
-            eTipoCuenta leTipoCuentaIva = this._TipoAsientoCambioCuentas == TipoAsientoCambioCuentas.FacturaVenta ? eTipoCuenta.Cliente : eTipoCuenta.Proveedor;
-            eTipoCuenta leTipoCuentaRet = this._TipoAsientoCambioCuentas == TipoAsientoCambioCuentas.FacturaVenta ? eTipoCuenta.Cliente : eTipoCuenta.Acreedor;
+            eTipoCuenta leTipoCuentaIva = this._TipoAsientoCambioCuentas == TipoAsientoCambioCuentas.FacturaVenta ? eTipoCuenta.IVARepercutido : eTipoCuenta.IVASoportado;
+            eTipoCuenta leTipoCuentaRet = this._TipoAsientoCambioCuentas == TipoAsientoCambioCuentas.FacturaVenta ? eTipoCuenta.RetencionRepercutida : eTipoCuenta.RetencionSoportada;
             int lnTipoIvaExento = this._TipoAsientoCambioCuentas == TipoAsientoCambioCuentas.FacturaVenta ? 1 : 2;
 
 

@@ -79,13 +79,13 @@ namespace brinoria.contabilidad.Form
             btCerrarEditar.Image = Resources._24_blocked;
             btOpciones.Image = Resources.settings;
             
-            btBuscar._TeclaRapida = TeclasRapidas.Control_U;
+            btBuscar._TeclaRapida = brinoria.formul.TeclasRapidas.Control_U;
             btBuscar._Tooltip = "Buscar agrupación (Ctrl+U)";
 
-            btCerrarEditar._TeclaRapida = TeclasRapidas.Control_C;
+            btCerrarEditar._TeclaRapida = brinoria.formul.TeclasRapidas.Control_C;
             btCerrarEditar._Tooltip = "Cerrar agrupación (Ctrl+C)";
 
-            btOpciones._TeclaRapida = TeclasRapidas.Control_O;
+            btOpciones._TeclaRapida = brinoria.formul.TeclasRapidas.Control_O;
             btOpciones._Tooltip = "Opciones agrupación (Ctrl+O)";
 
             // Column order, column width and row height in the line grid are fixed by the form,

@@ -316,7 +316,7 @@ namespace brinoria.contabilidad.Form
                 (_oAgrupacion._EstadoAgrupacion == AgrupacionPrevisiones.EstadoAgrupacion.EditandoRegistro))
             {
                 btCerrarEditar.Text = "Cerrar";
-                btCerrarEditar._TeclaRapida = TeclasRapidas.Control_C;
+                btCerrarEditar._TeclaRapida = brinoria.formul.TeclasRapidas.Control_C;
                 btCerrarEditar._Tooltip = "Cerrar agrupación (Ctrl+C)";
                 btCerrarEditar.Image = Resources._24_blocked;
             }
@@ -324,7 +324,7 @@ namespace brinoria.contabilidad.Form
             {
                 btCerrarEditar.Text = "Editar";
                 btCerrarEditar._Tooltip = "Editar agrupación (Ctrl+C)";
-                btCerrarEditar._TeclaRapida = TeclasRapidas.Control_C;
+                btCerrarEditar._TeclaRapida = brinoria.formul.TeclasRapidas.Control_C;
                 btCerrarEditar.Image = Resources._24_unblocked;
             }
         }

@@ -287,13 +287,13 @@ namespace brinoria.contabilidad.Form
             
             // The tooltips show the same Ctrl shortcuts that are assigned here. Keep the two in
             // step if one of them changes.
-            ewbtCargarDatos._TeclaRapida        = TeclasRapidas.Control_D;
+            ewbtCargarDatos._TeclaRapida        = brinoria.formul.TeclasRapidas.Control_D;
             ewbtCargarDatos._Tooltip            = "Cargar datos de presentación (Ctrl+D)"; 
-            ewbtImportarFichero._TeclaRapida    = TeclasRapidas.Control_P;
+            ewbtImportarFichero._TeclaRapida    = brinoria.formul.TeclasRapidas.Control_P;
             ewbtImportarFichero._Tooltip        = "Importar legalización a partir de fichero ZIP (Ctrl+P)";        
             btImprimir._Tooltip                 = "&Imprimir";        
-            btImprimir._TeclaRapida             = TeclasRapidas.Control_I;
-            ewbtCrearFicheros._TeclaRapida      = TeclasRapidas.Control_F;
+            btImprimir._TeclaRapida             = brinoria.formul.TeclasRapidas.Control_I;
+            ewbtCrearFicheros._TeclaRapida      = brinoria.formul.TeclasRapidas.Control_F;
             ewbtCrearFicheros._Tooltip          = "Crear ficheros y firmas (Ctrl+F)";
                     
             // ajustes mantegrid de líneas

@@ -31,7 +31,7 @@ namespace brinoria.contabilidad.Form
             else
             {
                 ewbtCerrarAbrir.Text = "Cerrar";
-                ewbtCerrarAbrir._TeclaRapida = TeclasRapidas.Control_C;
+                ewbtCerrarAbrir._TeclaRapida = brinoria.formul.TeclasRapidas.Control_C;
                 ewbtCerrarAbrir._Tooltip = "Cerrar remesa (Ctrl+C)";
                 ewbtCerrarAbrir.Image = brinoria.images.Properties.Resources._24_blocked;
             }

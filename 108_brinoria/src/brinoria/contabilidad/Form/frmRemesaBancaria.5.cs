@@ -29,15 +29,15 @@ namespace brinoria.contabilidad.Form
             this.ewbtOpciones.Image = brinoria.images.Properties.Resources.settings;
 
             //// Atajos de teclado para botones de herramientas ///////////////////////////////////////////////////////
-            ewbtBuscar._TeclaRapida = TeclasRapidas.Control_U;
+            ewbtBuscar._TeclaRapida = brinoria.formul.TeclasRapidas.Control_U;
             ewbtBuscar._Tooltip = "Buscar remesa (Ctrl+U)";
-            ewbtCerrarAbrir._TeclaRapida = TeclasRapidas.Control_C;
+            ewbtCerrarAbrir._TeclaRapida = brinoria.formul.TeclasRapidas.Control_C;
             ewbtCerrarAbrir._Tooltip = "Cerrar remesa (Ctrl+C)";
-            ewbtContabDescontab._TeclaRapida = TeclasRapidas.Control_T;
+            ewbtContabDescontab._TeclaRapida = brinoria.formul.TeclasRapidas.Control_T;
             ewbtContabDescontab._Tooltip = "Contabilizar remesa (Ctrl+T)";
-            ewbtGenerarSepa._TeclaRapida = TeclasRapidas.Control_P;
+            ewbtGenerarSepa._TeclaRapida = brinoria.formul.TeclasRapidas.Control_P;
             ewbtGenerarSepa._Tooltip = "Generación y visualización fichero SEPA (Ctrl+P)";
-            ewbtOpciones._TeclaRapida = TeclasRapidas.Control_O;
+            ewbtOpciones._TeclaRapida = brinoria.formul.TeclasRapidas.Control_O;
             ewbtOpciones._Tooltip = "Opciones remesa (Ctrl+O)";
 
 

@@ -305,30 +305,30 @@ namespace brinoria.contabilidad.Procesos
                         // Movement types already produced by earlier exchange-difference postings
                         // are selected separately. Their currency amounts are zeroed in the query,
                         // so those postings count only in company currency.
-                        lcWhereCuentaOrigen = $"((TIPO_MOV = {(int)AsientoTipoMov.Cobros}  OR TIPO_MOV = {(int)AsientoTipoMov.Ajus_Diferencias_Cobro}) AND {lcWhereCuentaCliente})";
+                        lcWhereCuentaOrigen = $"((TIPO_MOV = {(int)AsientoTipoMov.DiferenciasCambioCobro}  OR TIPO_MOV = {(int)AsientoTipoMov.DiferenciasCambioCierreCobro}) AND {lcWhereCuentaCliente})";
                         lcWhereCuentaFiltroSaldos += $" AND {lcWhereCuentaCliente}";
                         break;
                     case 2: //proveedores
                         string lcWhereCuentaProveedor = $"( ni.PROVEEDOR = 1 OR {_GetWhereCuenta(new List<string>() { "wc_proveed", "wc_acreed" }, new List<string>(), "a.CUENTA")})";
-                        lcWhereCuentaOrigen = $"((TIPO_MOV = {(int)AsientoTipoMov.Pagos}  OR TIPO_MOV = {(int)AsientoTipoMov.Ajus_Diferencias_Pago}) AND {lcWhereCuentaProveedor}) ";
+                        lcWhereCuentaOrigen = $"((TIPO_MOV = {(int)AsientoTipoMov.DiferenciasCambioPago}  OR TIPO_MOV = {(int)AsientoTipoMov.DiferenciasCambioCierrePago}) AND {lcWhereCuentaProveedor}) ";
                         lcWhereCuentaFiltroSaldos += $" AND {lcWhereCuentaProveedor}";
                         break;
                     case 3: //BANCO CAJA DIVISA
                         // Bank, cash and currency accounts are matched on the fixed prefixes 571,
                         // 573 and 575, not on NIVEL3.
                         string lcWhereCuentaDivisa = $"( {_GetWhereCuenta(new List<string>() { }, new List<string>() { "571", "573", "575" }, "a.CUENTA")})";
-                        lcWhereCuentaOrigen = $"((TIPO_MOV = {(int)AsientoTipoMov.Diferencias_por_Ajuste_Saldos}  OR TIPO_MOV = {(int)AsientoTipoMov.Ajus_Diferencias_Ajuste_Saldos}) AND {lcWhereCuentaDivisa}) ";
+                        lcWhereCuentaOrigen = $"((TIPO_MOV = {(int)AsientoTipoMov.DiferenciasCambioBancoCaja}  OR TIPO_MOV = {(int)AsientoTipoMov.DiferenciasCambioBancoCajaCierre}) AND {lcWhereCuentaDivisa}) ";
                         lcWhereCuentaFiltroSaldos += $" AND {lcWhereCuentaDivisa}";
                         break;
                     default://TODAS
                         lcWhereCuentaCliente = $"(ni.CLIENTE = 1 OR {_GetWhereCuenta(new List<string>() { "wc_cliente", "wc_deudor", }, new List<string>(), "a.CUENTA")})";
-                        lcWhereCuentaOrigen = $"((TIPO_MOV = {(int)AsientoTipoMov.Cobros}  OR TIPO_MOV = {(int)AsientoTipoMov.Ajus_Diferencias_Cobro}) AND {lcWhereCuentaCliente})";
+                        lcWhereCuentaOrigen = $"((TIPO_MOV = {(int)AsientoTipoMov.DiferenciasCambioCobro}  OR TIPO_MOV = {(int)AsientoTipoMov.DiferenciasCambioCierreCobro}) AND {lcWhereCuentaCliente})";
 
                         lcWhereCuentaProveedor = $"( ni.PROVEEDOR = 1 OR {_GetWhereCuenta(new List<string>() { "wc_proveed", "wc_acreed" }, new List<string>(), "a.CUENTA")})";
-                        lcWhereCuentaOrigen += $" OR ((TIPO_MOV = {(int)AsientoTipoMov.Pagos}  OR TIPO_MOV = {(int)AsientoTipoMov.Ajus_Diferencias_Pago}) AND {lcWhereCuentaProveedor}) ";
+                        lcWhereCuentaOrigen += $" OR ((TIPO_MOV = {(int)AsientoTipoMov.DiferenciasCambioPago}  OR TIPO_MOV = {(int)AsientoTipoMov.DiferenciasCambioCierrePago}) AND {lcWhereCuentaProveedor}) ";
 
                         lcWhereCuentaDivisa = $"( {_GetWhereCuenta(new List<string>() { }, new List<string>() { "571", "573", "575" }, "a.CUENTA")})";
-                        lcWhereCuentaOrigen += $" OR ((TIPO_MOV = {(int)AsientoTipoMov.Diferencias_por_Ajuste_Saldos}  OR TIPO_MOV = {(int)AsientoTipoMov.Ajus_Diferencias_Ajuste_Saldos}) AND {lcWhereCuentaDivisa}) ";
+                        lcWhereCuentaOrigen += $" OR ((TIPO_MOV = {(int)AsientoTipoMov.DiferenciasCambioBancoCaja}  OR TIPO_MOV = {(int)AsientoTipoMov.DiferenciasCambioBancoCajaCierre}) AND {lcWhereCuentaDivisa}) ";
 
 
                         // With all types selected, the balance filter must match any one of the
@@ -812,12 +812,12 @@ namespace brinoria.contabilidad.Procesos
                 AsientoTipoMov loTipoAsiento = (AsientoTipoMov)tnTipoMov;
                 switch (loTipoAsiento)
                 {
-                    case AsientoTipoMov.Cobros:
-                    case AsientoTipoMov.Ajus_Diferencias_Cobro:
-                    case AsientoTipoMov.Pagos:
-                    case AsientoTipoMov.Ajus_Diferencias_Pago:
-                    case AsientoTipoMov.Diferencias_por_Ajuste_Saldos:
-                    case AsientoTipoMov.Ajus_Diferencias_Ajuste_Saldos:
+                    case AsientoTipoMov.DiferenciasCambioCobro:
+                    case AsientoTipoMov.DiferenciasCambioCierreCobro:
+                    case AsientoTipoMov.DiferenciasCambioPago:
+                    case AsientoTipoMov.DiferenciasCambioCierrePago:
+                    case AsientoTipoMov.DiferenciasCambioBancoCaja:
+                    case AsientoTipoMov.DiferenciasCambioBancoCajaCierre:
                         return true;
                 }
             }
@@ -939,7 +939,7 @@ namespace brinoria.contabilidad.Procesos
         {
             string lcDivisa;
             DataRow loRow;
-            AsientoTipoMov loTipoMov = toListDiferencias._Proceso._TipoDiferenciaCambio == TipoDiferenciaCambio.Cobros ? AsientoTipoMov.Cobros : AsientoTipoMov.Pagos;
+            AsientoTipoMov loTipoMov = toListDiferencias._Proceso._TipoDiferenciaCambio == TipoDiferenciaCambio.Cobros ? AsientoTipoMov.DiferenciasCambioCobro : AsientoTipoMov.DiferenciasCambioPago;
             _CargaNombresCuentas(toListDiferencias._Lineas);
             foreach (IAsientosLinea loLinea in toListDiferencias._Lineas)
             {
@@ -1373,7 +1373,7 @@ namespace brinoria.contabilidad.Procesos
                         loLineaAsientoOrigen._HaberDiv = lnDiferencia;
                         loLineaAsiento._DebeDiv = lnDiferencia;
                     }
-                    loTipoMov = toTipoOrigen == OrigenEjecucionProcesoDiferenciasCambio.Normal ? AsientoTipoMov.Cobros : AsientoTipoMov.Ajus_Diferencias_Cobro;
+                    loTipoMov = toTipoOrigen == OrigenEjecucionProcesoDiferenciasCambio.Normal ? AsientoTipoMov.DiferenciasCambioCobro : AsientoTipoMov.DiferenciasCambioCierreCobro;
                     break;
 
                 case Tipo.Proveedor:
@@ -1390,7 +1390,7 @@ namespace brinoria.contabilidad.Procesos
                         loLineaAsientoOrigen._HaberDiv = lnDiferencia;
                         loLineaAsiento._DebeDiv = lnDiferencia;
                     }
-                    loTipoMov = toTipoOrigen == OrigenEjecucionProcesoDiferenciasCambio.Normal ? AsientoTipoMov.Pagos : AsientoTipoMov.Ajus_Diferencias_Pago;
+                    loTipoMov = toTipoOrigen == OrigenEjecucionProcesoDiferenciasCambio.Normal ? AsientoTipoMov.DiferenciasCambioPago : AsientoTipoMov.DiferenciasCambioCierrePago;
                     break;
 
                 default:
@@ -1408,7 +1408,7 @@ namespace brinoria.contabilidad.Procesos
                         loLineaAsiento._DebeDiv = lnDiferencia;
                     }
 
-                    loTipoMov = toTipoOrigen == OrigenEjecucionProcesoDiferenciasCambio.Normal ? AsientoTipoMov.Diferencias_por_Ajuste_Saldos : AsientoTipoMov.Ajus_Diferencias_Ajuste_Saldos;
+                    loTipoMov = toTipoOrigen == OrigenEjecucionProcesoDiferenciasCambio.Normal ? AsientoTipoMov.DiferenciasCambioBancoCaja : AsientoTipoMov.DiferenciasCambioBancoCajaCierre;
                     break;
             }
 
