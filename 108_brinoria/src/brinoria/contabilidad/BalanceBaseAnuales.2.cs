@@ -167,7 +167,7 @@ namespace brinoria.contabilidad
                                                                 actual = g.Sum(x => x.Field<decimal>("actual")),
                                                                 anterior = g.Sum(x => x.Field<decimal>("anterior"))
                                                             }
-                                                            ).CopyToDataTable();
+                                                            ).__CopyToDataTable();
 
                             if (loTemporal.Rows.Count > 0)
                             {

@@ -61,7 +61,7 @@ namespace brinoria.contabilidad
                                     .GroupBy(a => new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) })
                                     .Select(g => new { cuenta = g.Key.cuenta, total = g.Sum(x => x.Field<decimal>("saldo")) })
                                     .OrderBy(c => c.cuenta)
-                                    .CopyToDataTable();
+                                    .__CopyToDataTable();
                 }
                 else if (formulas[ii].Trim().Substring(0, 1) == "(" && formulas[ii].Trim().Substring(formulas[ii].Trim().Length - 1, 1) == ")")
                 {
@@ -75,7 +75,7 @@ namespace brinoria.contabilidad
                                         .Where(g => g.Sum(x => x.Field<decimal>("saldo")) < 0)
                                         .Select(g => new { cuenta = g.Key.cuenta, total = g.Sum(x => x.Field<decimal>("saldo")) })
                                         .OrderBy(c => c.cuenta)
-                                        .CopyToDataTable();
+                                        .__CopyToDataTable();
                     }
                     else
                     {
@@ -85,7 +85,7 @@ namespace brinoria.contabilidad
                                         .Where(g => g.Sum(x => x.Field<decimal>("saldo")) > 0)
                                         .Select(g => new { cuenta = g.Key.cuenta, total = g.Sum(x => x.Field<decimal>("saldo")) })
                                         .OrderBy(c => c.cuenta)
-                                        .CopyToDataTable();
+                                        .__CopyToDataTable();
                     }
                 }
                 else
@@ -95,7 +95,7 @@ namespace brinoria.contabilidad
                                     .GroupBy(a => new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) })
                                     .Select(g => new { cuenta = g.Key.cuenta, total = g.Sum(x => x.Field<decimal>("saldo")) })
                                     .OrderBy(c => c.cuenta)
-                                    .CopyToDataTable();
+                                    .__CopyToDataTable();
                 }
 
                 // Cleared for every item so that rows from the previous item never reach this
@@ -115,7 +115,7 @@ namespace brinoria.contabilidad
                                         .GroupBy(a => new { cuenta = a.Field<string>("cuenta") })
                                         .Select(g => new { nivel = lcCuenta.Substring(0, lnLong), cuenta = g.Key.cuenta, nombre = g.Max(x => x.Field<string>("nombre")), actual = g.Sum(x => x.Field<decimal>("saldo")) * -1, anterior = (decimal)0 })
                                         .OrderBy(c => c.cuenta)
-                                        .CopyToDataTable();
+                                        .__CopyToDataTable();
                     }
                     else if (formulas[ii].Trim().Substring(0, 1) == "(" && formulas[ii].Trim().Substring(formulas[ii].Trim().Length - 1, 1) == ")")
                     {
@@ -126,7 +126,7 @@ namespace brinoria.contabilidad
                                             .GroupBy(a => new { cuenta = a.Field<string>("cuenta") })
                                             .Select(g => new { nivel = lcCuenta.Substring(0, lnLong), cuenta = g.Key.cuenta, nombre = g.Max(x => x.Field<string>("nombre")), actual = g.Sum(x => x.Field<decimal>("saldo")) * -1, anterior = (decimal)0 })
                                             .OrderBy(c => c.cuenta)
-                                            .CopyToDataTable();
+                                            .__CopyToDataTable();
                         }
                         else
                         {
@@ -135,7 +135,7 @@ namespace brinoria.contabilidad
                                             .GroupBy(a => new { cuenta = a.Field<string>("cuenta") })
                                             .Select(g => new { nivel = lcCuenta.Substring(0, lnLong), cuenta = g.Key.cuenta, nombre = g.Max(x => x.Field<string>("nombre")), actual = g.Sum(x => x.Field<decimal>("saldo")), anterior = (decimal)0 })
                                             .OrderBy(c => c.cuenta)
-                                            .CopyToDataTable();
+                                            .__CopyToDataTable();
                         }
 
                     }
@@ -146,7 +146,7 @@ namespace brinoria.contabilidad
                                         .GroupBy(a => new { cuenta = a.Field<string>("cuenta") })
                                         .Select(g => new { nivel = lcCuenta.Substring(0, lnLong), cuenta = g.Key.cuenta, nombre = g.Max(x => x.Field<string>("nombre")), actual = g.Sum(x => x.Field<decimal>("saldo")), anterior = (decimal)0 })
                                         .OrderBy(c => c.cuenta)
-                                        .CopyToDataTable();
+                                        .__CopyToDataTable();
                     }
                 } 
 
@@ -209,7 +209,7 @@ namespace brinoria.contabilidad
                                         .GroupBy(a => new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) })
                                         .Select(g => new { cuenta = g.Key.cuenta, total = g.Sum(x => x.Field<decimal>("saldo")) })
                                         .OrderBy(c => c.cuenta)
-                                        .CopyToDataTable();
+                                        .__CopyToDataTable();
                     }
                     else if (formulas[ii].Trim().Substring(0, 1) == "(" && formulas[ii].Trim().Substring(formulas[ii].Trim().Length - 1, 1) == ")")
                     {
@@ -221,7 +221,7 @@ namespace brinoria.contabilidad
                                             .Where(g => g.Sum(x => x.Field<decimal>("saldo")) < 0)
                                             .Select(g => new { cuenta = g.Key.cuenta, total = g.Sum(x => x.Field<decimal>("saldo")) })
                                             .OrderBy(c => c.cuenta)
-                                            .CopyToDataTable();
+                                            .__CopyToDataTable();
                         }
                         else
                         {
@@ -231,7 +231,7 @@ namespace brinoria.contabilidad
                                             .Where(g => g.Sum(x => x.Field<decimal>("saldo")) > 0)
                                             .Select(g => new { cuenta = g.Key.cuenta, total = g.Sum(x => x.Field<decimal>("saldo")) })
                                             .OrderBy(c => c.cuenta)
-                                            .CopyToDataTable();
+                                            .__CopyToDataTable();
                         }
                     }
                     else
@@ -241,7 +241,7 @@ namespace brinoria.contabilidad
                                         .GroupBy(a => new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) })
                                         .Select(g => new { cuenta = g.Key.cuenta, total = g.Sum(x => x.Field<decimal>("saldo")) })
                                         .OrderBy(c => c.cuenta)
-                                        .CopyToDataTable();
+                                        .__CopyToDataTable();
                     }
 
                     // Cleared for the same reason as dt1, so that only this item's prior-year rows
@@ -259,7 +259,7 @@ namespace brinoria.contabilidad
                                             .GroupBy(a => new { cuenta = a.Field<string>("cuenta") })
                                             .Select(g => new { nivel = lcCuenta.Substring(0, lnLong), cuenta = g.Key.cuenta, nombre = g.Max(x => x.Field<string>("nombre")), actual = (decimal)0, anterior = g.Sum(x => x.Field<decimal>("saldo")) * -1 })
                                             .OrderBy(c => c.cuenta)
-                                            .CopyToDataTable();
+                                            .__CopyToDataTable();
                         }
                         else if (formulas[ii].Trim().Substring(0, 1) == "(" && formulas[ii].Trim().Substring(formulas[ii].Trim().Length - 1, 1) == ")")
                         {
@@ -270,7 +270,7 @@ namespace brinoria.contabilidad
                                                 .GroupBy(a => new { cuenta = a.Field<string>("cuenta") })
                                                 .Select(g => new { nivel = lcCuenta.Substring(0, lnLong), cuenta = g.Key.cuenta, nombre = g.Max(x => x.Field<string>("nombre")), actual = (decimal)0, anterior = g.Sum(x => x.Field<decimal>("saldo")) * -1 })
                                                 .OrderBy(c => c.cuenta)
-                                                .CopyToDataTable();
+                                                .__CopyToDataTable();
                             }
                             else
                             {
@@ -279,7 +279,7 @@ namespace brinoria.contabilidad
                                                 .GroupBy(a => new { cuenta = a.Field<string>("cuenta") })
                                                 .Select(g => new { nivel = lcCuenta.Substring(0, lnLong), cuenta = g.Key.cuenta, nombre = g.Max(x => x.Field<string>("nombre")), actual = (decimal)0, anterior = g.Sum(x => x.Field<decimal>("saldo")) })
                                                 .OrderBy(c => c.cuenta)
-                                                .CopyToDataTable();
+                                                .__CopyToDataTable();
                             }
                         }
                         else
@@ -289,7 +289,7 @@ namespace brinoria.contabilidad
                                             .GroupBy(a => new { cuenta = a.Field<string>("cuenta") })
                                             .Select(g => new { nivel = lcCuenta.Substring(0, lnLong), cuenta = g.Key.cuenta, nombre = g.Max(x => x.Field<string>("nombre")), actual = (decimal)0, anterior = g.Sum(x => x.Field<decimal>("saldo")) })
                                             .OrderBy(c => c.cuenta)
-                                            .CopyToDataTable();
+                                            .__CopyToDataTable();
                         }
                     }
 
@@ -359,7 +359,7 @@ namespace brinoria.contabilidad
                                .GroupBy(a => new { cuenta = a.Field<string>("cuenta") })
                                .Select(g => new { nivel = g.Max(x => x.Field<string>("nivel")), cuenta = g.Key.cuenta, nombre = g.Max(x => x.Field<string>("nombre")), actual = g.Sum(x => x.Field<decimal>("actual")), anterior = g.Sum(x => x.Field<decimal>("anterior")) })
                                .OrderBy(c => c.cuenta)
-                               .CopyToDataTable();
+                               .__CopyToDataTable();
 
                         if (dt1 != null)
                         {

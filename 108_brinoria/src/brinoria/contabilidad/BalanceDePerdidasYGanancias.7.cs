@@ -120,21 +120,21 @@ namespace brinoria.contabilidad
                 lcTables += " AND ( ";
                 // Ordinary entries count only inside the date range. Opening and closing entries
                 // added below with OR are taken whatever their date.
-                lcTables += " (( " + AsientoTipo.Balances(exc: true, apr: false, cie: false) + " ) " + string.Format(" AND A.FECHA >='{0}' AND A.FECHA <='{1}'", _EscaparSql(fechaInicial), _EscaparSql(fechaFinal)) + " ) ";
+                lcTables += " (( " + AsientoTipo.Balances(tlNormal: true, tlApertura: false, tlCierre: false) + " ) " + string.Format(" AND A.FECHA >='{0}' AND A.FECHA <='{1}'", _EscaparSql(fechaInicial), _EscaparSql(fechaFinal)) + " ) ";
 
                 // In cumulative mode, MovimientoAcumu decides which opening and closing entries
                 // are added. Movimientos and unknown values add only the dated ordinary entries.
                 switch (MovimientoAcumu)
                 {
                     case eMovimentoAcumu.MovimiAper:
-                        lcTables += " OR " + AsientoTipo.Balances(apr: true);
+                        lcTables += " OR " + AsientoTipo.Balances(tlNormal: false, tlApertura: true);
                         break;
                     case eMovimentoAcumu.MovimiCie:
-                        lcTables += " OR " + AsientoTipo.Balances(cie: true);
+                        lcTables += " OR " + AsientoTipo.Balances(tlNormal: false, tlCierre: true);
                         break;
                     case eMovimentoAcumu.Todo:
-                        lcTables += " OR " + AsientoTipo.Balances(apr: true);
-                        lcTables += " OR " + AsientoTipo.Balances(cie: true);
+                        lcTables += " OR " + AsientoTipo.Balances(tlNormal: false, tlApertura: true);
+                        lcTables += " OR " + AsientoTipo.Balances(tlNormal: false, tlCierre: true);
                         break;
                     case eMovimentoAcumu.Movimientos:
                         break;
@@ -146,16 +146,16 @@ namespace brinoria.contabilidad
             else
             {
                 lcTables += " AND ( ";
-                lcTables += " (( " + AsientoTipo.Balances(exc: true, apr: false, cie: false) + " ) " + string.Format(" AND A.FECHA >='{0}' AND A.FECHA <='{1}'", _EscaparSql(fechaInicial), _EscaparSql(fechaFinal)) + " ) ";
+                lcTables += " (( " + AsientoTipo.Balances(tlNormal: true, tlApertura: false, tlCierre: false) + " ) " + string.Format(" AND A.FECHA >='{0}' AND A.FECHA <='{1}'", _EscaparSql(fechaInicial), _EscaparSql(fechaFinal)) + " ) ";
                 // In non-cumulative mode, the opening and closing entries depend on the include
                 // flags instead of MovimientoAcumu.
                 if (_incluirAsientoApertura)
                 {
-                    lcTables += " OR " + AsientoTipo.Balances(apr: true);
+                    lcTables += " OR " + AsientoTipo.Balances(tlNormal: false, tlApertura: true);
                 }
                 if (_incluirAsientoCierre)
                 {
-                    lcTables += " OR " + AsientoTipo.Balances(cie: true);
+                    lcTables += " OR " + AsientoTipo.Balances(tlNormal: false, tlCierre: true);
                 }
                 lcTables += " ) ";
             }
@@ -235,15 +235,15 @@ namespace brinoria.contabilidad
              " AND " + EW_GLOBAL._Consolida("A.EMPRESA", false, false, "");
             
             lcTables += " AND ( ";
-            lcTables += " (( " + AsientoTipo.Balances(exc: true, apr: false, cie: false) + " ) " + string.Format(" AND A.FECHA>='{0}' AND A.FECHA<='{1}' "
+            lcTables += " (( " + AsientoTipo.Balances(tlNormal: true, tlApertura: false, tlCierre: false) + " ) " + string.Format(" AND A.FECHA>='{0}' AND A.FECHA<='{1}' "
                 , _EscaparSql(fechaInicial), _EscaparSql(fechaFinal)) + " ) ";
             if (_incluirAsientoApertura)
             {
-                lcTables += " OR " + AsientoTipo.Balances(apr: true);
+                lcTables += " OR " + AsientoTipo.Balances(tlNormal: false, tlApertura: true);
             }
             if (_incluirAsientoCierre)
             {
-                lcTables += " OR " + AsientoTipo.Balances(cie: true);
+                lcTables += " OR " + AsientoTipo.Balances(tlNormal: false, tlCierre: true);
             }
             lcTables += " ) ";
 

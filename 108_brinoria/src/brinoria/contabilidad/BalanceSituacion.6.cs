@@ -317,7 +317,7 @@ namespace brinoria.contabilidad
                                      ctadoble=grp.Max(d=>d.Field<string>("ctadoble"))
                                  } into selection
                                  orderby selection.codigo
-                                 select selection).CopyToDataTable();
+                                 select selection).__CopyToDataTable();
                     if (bCuenta && curCuenta.Rows.Count > 0)
                     {
                         decimal dSaldo = 0;
@@ -382,7 +382,7 @@ namespace brinoria.contabilidad
                                     ctadoble = grp.Max(d => d.Field<string>("ctadoble"))
                                 } into selection
                                 orderby selection.codigo
-                                select selection).CopyToDataTable();
+                                select selection).__CopyToDataTable();
 
                         DataTable dtSit = curCuenta.Clone();
 

@@ -119,19 +119,19 @@ namespace brinoria.contabilidad
                                                 .GroupBy(a => new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) })
                                                 .Select(g => new { cuenta = g.Key.cuenta, debe = g.Sum(x => x.Field<decimal>("debe")), haber = g.Sum(x => x.Field<decimal>("haber")), saldo = g.Sum(x => x.Field<decimal>("saldo")) })
                                                 .OrderBy(c => c.cuenta)
-                                                .CopyToDataTable();
+                                                .__CopyToDataTable();
                                             dtResultsAP = _dtApertura.AsEnumerable()
                                                 .Where(a => a.Field<string>("cuenta").Substring(0, lnLong) == lcCuenta.Substring(0, lnLong))
                                                 .GroupBy(a => new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) })
                                                 .Select(g => new { cuenta = g.Key.cuenta, saldo = g.Sum(x => x.Field<decimal>("saldo")) })
                                                 .OrderBy(c => c.cuenta)
-                                                .CopyToDataTable();
+                                                .__CopyToDataTable();
                                             dtResultsCP = _dtCierre.AsEnumerable()
                                                 .Where(a => a.Field<string>("cuenta").Substring(0, lnLong) == lcCuenta.Substring(0, lnLong))
                                                 .GroupBy(a => new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) })
                                                 .Select(g => new { cuenta = g.Key.cuenta, saldo = g.Sum(x => x.Field<decimal>("saldo")) })
                                                 .OrderBy(c => c.cuenta)
-                                                .CopyToDataTable();
+                                                .__CopyToDataTable();
                                             break;
                                         case 2:
                                             dtResults = _dtCuentasAnt.AsEnumerable()
@@ -139,19 +139,19 @@ namespace brinoria.contabilidad
                                                 .GroupBy(a => new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) })
                                                 .Select(g => new { cuenta = g.Key.cuenta, debe = g.Sum(x => x.Field<decimal>("debe")), haber = g.Sum(x => x.Field<decimal>("haber")), saldo = g.Sum(x => x.Field<decimal>("saldo")) })
                                                 .OrderBy(c => c.cuenta)
-                                                .CopyToDataTable();
+                                                .__CopyToDataTable();
                                             dtResultsAP = _dtAperturaAnt.AsEnumerable()
                                                 .Where(a => a.Field<string>("cuenta").Substring(0, lnLong) == lcCuenta.Substring(0, lnLong))
                                                 .GroupBy(a => new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) })
                                                 .Select(g => new { cuenta = g.Key.cuenta, saldo = g.Sum(x => x.Field<decimal>("saldo")) })
                                                 .OrderBy(c => c.cuenta)
-                                                .CopyToDataTable();
+                                                .__CopyToDataTable();
                                             dtResultsCP = _dtCierreAnt.AsEnumerable()
                                                 .Where(a => a.Field<string>("cuenta").Substring(0, lnLong) == lcCuenta.Substring(0, lnLong))
                                                 .GroupBy(a => new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) })
                                                 .Select(g => new { cuenta = g.Key.cuenta, saldo = g.Sum(x => x.Field<decimal>("saldo")) })
                                                 .OrderBy(c => c.cuenta)
-                                                .CopyToDataTable();
+                                                .__CopyToDataTable();
                                             break;
                                         case 3:
                                             dtResults = _dtCuentasAnt2.AsEnumerable()
@@ -159,19 +159,19 @@ namespace brinoria.contabilidad
                                                 .GroupBy(a => new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) })
                                                 .Select(g => new { cuenta = g.Key.cuenta, debe = g.Sum(x => x.Field<decimal>("debe")), haber = g.Sum(x => x.Field<decimal>("haber")), saldo = g.Sum(x => x.Field<decimal>("saldo")) })
                                                 .OrderBy(c => c.cuenta)
-                                                .CopyToDataTable();
+                                                .__CopyToDataTable();
                                             dtResultsAP = _dtAperturaAnt2.AsEnumerable()
                                                 .Where(a => a.Field<string>("cuenta").Substring(0, lnLong) == lcCuenta.Substring(0, lnLong))
                                                 .GroupBy(a => new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) })
                                                 .Select(g => new { cuenta = g.Key.cuenta, saldo = g.Sum(x => x.Field<decimal>("saldo")) })
                                                 .OrderBy(c => c.cuenta)
-                                                .CopyToDataTable();
+                                                .__CopyToDataTable();
                                             dtResultsCP = _dtCierreAnt2.AsEnumerable()
                                                 .Where(a => a.Field<string>("cuenta").Substring(0, lnLong) == lcCuenta.Substring(0, lnLong))
                                                 .GroupBy(a => new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) })
                                                 .Select(g => new { cuenta = g.Key.cuenta, saldo = g.Sum(x => x.Field<decimal>("saldo")) })
                                                 .OrderBy(c => c.cuenta)
-                                                .CopyToDataTable();
+                                                .__CopyToDataTable();
                                             break;
                                     }
                                     // The sign handling runs only when at least one source yielded
@@ -387,7 +387,7 @@ namespace brinoria.contabilidad
                             IScol12 = reducido ? string.Empty : a.Field<string>("IScol12")
                         }
                     )
-                    .CopyToDataTable();
+                    .__CopyToDataTable();
 
                 List<DepositoCuentas_ECPNB> list = new List<DepositoCuentas_ECPNB>();
 

@@ -113,7 +113,7 @@ namespace brinoria.contabilidad
                                                      })
                     .Where(r => r.cuenta == cuenta && r.codplan == plan)
                     .Distinct()
-                    .CopyToDataTable();
+                    .__CopyToDataTable();
 
                 // Grouped per account and plan only. The CA columns and the level-2 columns both
                 // take the plain debe/haber/saldo sums, so the na2 values written to the row come
@@ -136,7 +136,7 @@ namespace brinoria.contabilidad
                                                              saldona2 = gcs.Sum(x => x.Field<decimal>("saldo")),
                                                          })
                                                          .Where(r => r.cuenta == cuenta && r.codplan == plan)
-                                                         .CopyToDataTable();
+                                                         .__CopyToDataTable();
 
                 // Only the camposFull columns are added from the line-level groups, so every line
                 // of the account and plan adds up into one row.

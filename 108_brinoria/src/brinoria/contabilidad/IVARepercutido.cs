@@ -247,7 +247,7 @@ namespace brinoria.contabilidad
                     tipoivamod303 = grp.Max(d => d.Field<string>("tipoivamod303")),
                     siicanosu = grp.Max(d => d.Field<int>("siicanosu")),
                     ejercicioasiento = grp.Max(d => d.Field<string>("ejercicioasiento"))
-                }).CopyToDataTable();
+                }).__CopyToDataTable();
         }
 
         /// <summary>

@@ -199,7 +199,7 @@ namespace brinoria.contabilidad
                                 haberanaliticas = gcs.Sum(x => x.Field<decimal>("haberanaliticas")),
                                 divisa_debeanaliticas = gcs.Sum(x => x.Field<decimal>("divisa_debeanaliticas")),
                                 divisa_haberanaliticas = gcs.Sum(x => x.Field<decimal>("divisa_haberanaliticas"))
-                            }).OrderBy(x => x.codplan).ThenBy(x => x.codigona1).ThenBy(x => x.codigona2).CopyToDataTable();
+                            }).OrderBy(x => x.codplan).ThenBy(x => x.codigona1).ThenBy(x => x.codigona2).__CopyToDataTable();
             }
         }
 
@@ -226,7 +226,7 @@ namespace brinoria.contabilidad
                                 haberanaliticas = gcs.Sum(x => x.Field<decimal>("haberanaliticas")),
                                 divisa_debeanaliticas = gcs.Sum(x => x.Field<decimal>("divisa_debeanaliticas")),
                                 divisa_haberanaliticas = gcs.Sum(x => x.Field<decimal>("divisa_haberanaliticas"))
-                            }).OrderBy(x => x.codplan).ThenBy(x => x.codigona1).ThenBy(x => x.codigona2).CopyToDataTable();
+                            }).OrderBy(x => x.codplan).ThenBy(x => x.codigona1).ThenBy(x => x.codigona2).__CopyToDataTable();
             }
         }
 
@@ -249,7 +249,7 @@ namespace brinoria.contabilidad
                             haberanaliticas = gcs.Sum(x => x.Field<decimal>("haberanaliticas")),
                             divisa_debeanaliticas = gcs.Sum(x => x.Field<decimal>("divisa_debeanaliticas")),
                             divisa_haberanaliticas = gcs.Sum(x => x.Field<decimal>("divisa_haberanaliticas"))
-                        }).OrderBy(x => x.codplan).ThenBy(x => x.codigona1).ThenBy(x => x.codigona2).CopyToDataTable();
+                        }).OrderBy(x => x.codplan).ThenBy(x => x.codigona1).ThenBy(x => x.codigona2).__CopyToDataTable();
             // Only the first row, the lowest codplan after ordering, is added to the totals. When
             // filas holds one plan, that row carries the plan's whole sum. For example, debits of
             // 100 and 50 in plan A add 150 to debena1 in both totalAcum and totalCA.

@@ -1815,7 +1815,7 @@ namespace brinoria.contabilidad.Clases
                                    sumabimpodiv = gsc.Sum(x => x.rbd),
                                    sumaivadiv = gsc.Sum(x => x.rid),
                                    recargodiv = gsc.Sum(x => x.rrd)
-                              }).OrderBy(c => c.codigo).ThenBy(c => c.divisa).CopyToDataTable();
+                              }).OrderBy(c => c.codigo).ThenBy(c => c.divisa).__CopyToDataTable();
 
                          DataTable dtIvaReperComb = _dtTiposIva.AsEnumerable().Join(_dtIvaComunit.AsEnumerable(), t => t.Field<String>("codigo"), r => r.Field<String>("tipo_iva"), (t, r) => new
                          {
@@ -1848,7 +1848,7 @@ namespace brinoria.contabilidad.Clases
                                    sumabimpodiv = gsc.Sum(x => x.rbd),
                                    sumaivadiv = gsc.Sum(x => x.rid),
                                    recargodiv = gsc.Sum(x => x.rrd)
-                              }).OrderBy(c => c.codigo).ThenBy(c => c.divisa).CopyToDataTable();
+                              }).OrderBy(c => c.codigo).ThenBy(c => c.divisa).__CopyToDataTable();
 
                          _dtAgrupIvaComunit = dtIvaReperComb;
 
@@ -1883,7 +1883,7 @@ namespace brinoria.contabilidad.Clases
                                    sumabimpodiv = gsc.Sum(suma => suma.rbd),
                                    sumaivadiv = gsc.Sum(suma => suma.rid),
                                    recargodiv = gsc.Sum(suma => suma.rrd)
-                              }).OrderBy(c => c.codigo).ThenBy(c => c.divisa).CopyToDataTable();
+                              }).OrderBy(c => c.codigo).ThenBy(c => c.divisa).__CopyToDataTable();
 
                          _dtAgrupIvaSopor = dtIvaSoporOsrec;
                     }
@@ -1920,7 +1920,7 @@ namespace brinoria.contabilidad.Clases
                               sumabimpodiv = gsc.Sum(x => x.rbd),
                               sumaivadiv = gsc.Sum(x => x.rid),
                               recargodiv = gsc.Sum(x => x.rrd)
-                         }).OrderBy(c => c.codigo).CopyToDataTable();
+                         }).OrderBy(c => c.codigo).__CopyToDataTable();
 
                          _dtAgrupIvaReper = dtAgrupIvaRepe;
 
@@ -1954,7 +1954,7 @@ namespace brinoria.contabilidad.Clases
                                    sumabimpodiv = gsc.Sum(x => x.rbd),
                                    sumaivadiv = gsc.Sum(x => x.rid),
                                    recargodiv = gsc.Sum(x => x.rrd)
-                              }).OrderBy(c => c.codigo).CopyToDataTable();
+                              }).OrderBy(c => c.codigo).__CopyToDataTable();
 
                          _dtAgrupIvaComunit = dtIvaReperComb;
 
@@ -1988,7 +1988,7 @@ namespace brinoria.contabilidad.Clases
                                    sumabimpodiv = gsc.Sum(suma => suma.rbd),
                                    sumaivadiv = gsc.Sum(suma => suma.rid),
                                    recargodiv = gsc.Sum(suma => suma.rrd)
-                              }).OrderBy(c => c.codigo).CopyToDataTable();
+                              }).OrderBy(c => c.codigo).__CopyToDataTable();
 
                          _dtAgrupIvaSopor = dtIvaSoporOsrec;
                     }
@@ -2365,7 +2365,7 @@ namespace brinoria.contabilidad.Clases
                                                 grp.Key.cuenta,
                                                 totaldebe = grp.Sum(r => r.Field<Decimal>("debe")),
                                                 totalhaber = grp.Sum(r => r.Field<Decimal>("haber"))
-                                           }).OrderBy(grp => grp.cuenta).CopyToDataTable();
+                                           }).OrderBy(grp => grp.cuenta).__CopyToDataTable();
 
                Decimal ctdebe;
                Decimal cthaber;
