@@ -455,7 +455,7 @@ namespace brinoria.contabilidad
                     {
                         if (_Fecha < Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodoini")) || _Fecha > Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodofin")))
                         {
-                            _MessageBox("El asiento actual pertenece a otro periodo. Deberá borrar las previsiones de la factura de compra manualmente.", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            _MessageBox("El asiento actual pertenece a otro periodo. Deberá borrar las previsiones de la factura de compra manualmente.", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK);
                             return;
                         }
                    
@@ -509,7 +509,7 @@ namespace brinoria.contabilidad
                                 string lcIVA = Convert.ToString(EW_GLOBAL._GetVariable("wc_iva"));
                                 _MessageBox("El registro de " + lcIVA + " ha sido liquidado en el ejercicio: " + lcPeriodoAux + ", periodo: " + lcPeriodo + "." +
                                     Environment.NewLine + Environment.NewLine +
-                                    "Para poder eliminar el asiento de la factura, acceda al ejercicio: " + lcPeriodoAux + " y desliquide el periodo: " + lcPeriodo + ".", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    "Para poder eliminar el asiento de la factura, acceda al ejercicio: " + lcPeriodoAux + " y desliquide el periodo: " + lcPeriodo + ".", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
                                 return lbRes;
                             }
                         }  

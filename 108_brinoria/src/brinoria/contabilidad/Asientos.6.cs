@@ -338,7 +338,7 @@ namespace brinoria.contabilidad
             }
             else
             {
-                _MessageBox("No hay declarado asiento en el objeto.", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                _MessageBox("No hay declarado asiento en el objeto.", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
             }
         }
 
@@ -409,7 +409,7 @@ namespace brinoria.contabilidad
             //Si la cuenta está vacía
             if (string.IsNullOrWhiteSpace(tcCuenta))
             {
-                _MessageBox("La cuenta no puede estar vacía.", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                _MessageBox("La cuenta no puede estar vacía.", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, DialogResult.OK);
                 return false;
             }
 
@@ -420,7 +420,7 @@ namespace brinoria.contabilidad
             //Comprobamos si la cuenta existe
             if (tcCuenta.Trim().Length != _nDigitos || !CONTABILIDAD._Cuenta_Existe(tcCuenta))
             {
-                _MessageBox($"La cuenta {tcCuenta.Trim()} no existe en cuentas contables.", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                _MessageBox($"La cuenta {tcCuenta.Trim()} no existe en cuentas contables.", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
                 return false;
             }
 

@@ -184,7 +184,7 @@ namespace brinoria.contabilidad
                                             + Environment.NewLine + "del documento Transitario - DUA y está "
                                             + Environment.NewLine + "relacionado con el asiento nº " + _AsientoTransitario.ToString().Trim()
                                             + "." + Environment.NewLine + Environment.NewLine + "Las previsiones relacionadas no se van a eliminar.", MessageBoxButtons.OK,
-                                            MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                                            MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK);
 
                     return;
                 }
@@ -228,7 +228,7 @@ namespace brinoria.contabilidad
                 else
                 {
                     _MessageBox("Las previsiones de la factura no serán borradas debido a que hay previsiones pagadas de esta factura de compra.", MessageBoxButtons.OK,
-                                MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                                MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK);
                 }
             }
 
@@ -275,7 +275,7 @@ namespace brinoria.contabilidad
                                         " de la caja " + Convert.ToString(ldtTemp.Rows[0]["caja"]).Trim() + " con fecha " +
                                         Convert.ToString(Convert.ToDateTime(ldtTemp.Rows[0]["fecha"]).ToShortDateString()).Trim() + "." +
                                         Environment.NewLine + Environment.NewLine + "Revise el arqueo si es necesario.", MessageBoxButtons.OK,
-                                        MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                                        MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK);
                         }
 
                         DB.SQLExec(

@@ -88,7 +88,7 @@ namespace brinoria.contabilidad
                     if (_oAsientoLinea != null && _oAsientoLinea._oAsiento != null)
                     {
                         _oAsientoLinea._oAsiento._MessageBox("Valor no permitido para el número de orden.",
-                            MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
                     }
 
                     return;
@@ -809,7 +809,7 @@ namespace brinoria.contabilidad
                         {
                             this._oAsientoLinea._MessageBox(
                                 $"La aplicación de la regla de prorrata y la presencia de importes de recargo de equivalencia en la factura son incompatibles. {Environment.NewLine}{Environment.NewLine}Se aplicará la regla de prorrata pero se eliminará el recargo de equivalencia de la factura.",
-                                MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
+                                MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2, DialogResult.OK);
                             this._PorcenRec = 0;
                         }
                         else

@@ -34,7 +34,7 @@ namespace brinoria.contabilidad
                     lnIVADiv = _oAsientoLinea._HaberDiv - _oAsientoLinea._DebeDiv;
                     // In a multi-currency entry the foreign amount is the source and the company
                     // amount is derived from it at the line's exchange rate.
-                    lnIVA = EW_GLOBAL._Convertir_Importe_Moneda(typeof(Divisa), lnIVADiv, _Divisa,
+                    lnIVA = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(lnIVADiv, _Divisa,
                         EW_GLOBAL._Moneda._Codigo, _Cambio);
                 }
             }
@@ -47,7 +47,7 @@ namespace brinoria.contabilidad
                 else
                 {
                     lnIVADiv = _oAsientoLinea._DebeDiv - _oAsientoLinea._HaberDiv;
-                    lnIVA = EW_GLOBAL._Convertir_Importe_Moneda(typeof(Divisa), lnIVADiv, _Divisa,
+                    lnIVA = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(lnIVADiv, _Divisa,
                         EW_GLOBAL._Moneda._Codigo, _Cambio);
                 }
             }
@@ -74,9 +74,9 @@ namespace brinoria.contabilidad
                         // converted, so the company base follows from the rounded foreign value.
                         lnBaseDiv = FUNCTIONS._Round((lnIVADiv * 100 / _PorcenIVA), _oAsientoLinea._oAsiento._oDivisa._Decimales);
                         _nIVADiv = FUNCTIONS._Round(lnIVADiv, _oAsientoLinea._oAsiento._oDivisa._Decimales);
-                        lnBase = EW_GLOBAL._Convertir_Importe_Moneda(typeof(Divisa), lnBaseDiv, _Divisa,
+                        lnBase = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(lnBaseDiv, _Divisa,
                             EW_GLOBAL._Moneda._Codigo, _Cambio);
-                        _nIVA = EW_GLOBAL._Convertir_Importe_Moneda(typeof(Divisa), _nIVADiv, _Divisa,
+                        _nIVA = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(_nIVADiv, _Divisa,
                             EW_GLOBAL._Moneda._Codigo, _Cambio);
                     }
                 }
@@ -114,7 +114,7 @@ namespace brinoria.contabilidad
                 return;
             }
 
-            _nBimpo = EW_GLOBAL._Convertir_Importe_Moneda(typeof(Divisa), tnBaseDiv,
+            _nBimpo = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(tnBaseDiv,
                     _Divisa, EW_GLOBAL._Moneda._Codigo, _Cambio);
         }
 
@@ -129,7 +129,7 @@ namespace brinoria.contabilidad
                 return;
             }
 
-            _nIVA = EW_GLOBAL._Convertir_Importe_Moneda(typeof(Divisa), tnIvaDiv, _Divisa,
+            _nIVA = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(tnIvaDiv, _Divisa,
                     EW_GLOBAL._Moneda._Codigo, _Cambio);
 
         }

@@ -74,7 +74,7 @@ namespace brinoria.contabilidad
                     ldTotalIvaDiv = _oAsientoLinea._HaberDiv - _oAsientoLinea._DebeDiv;
                     // In multi-currency entries the currency amount is the source, and the local
                     // amount is converted from it with the entry's exchange rate.
-                    ldTotalIva = EW_GLOBAL.EWEURODiv._Convertir_Importe_Moneda(typeof(Divisa), ldTotalIvaDiv, _Divisa, EW_GLOBAL._Moneda._Codigo, _Cambio);
+                    ldTotalIva = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(ldTotalIvaDiv, _Divisa, EW_GLOBAL._Moneda._Codigo, _Cambio);
                 }
             }
             else  //Factura de compra
@@ -85,7 +85,7 @@ namespace brinoria.contabilidad
                 else
                 {
                     ldTotalIvaDiv = _oAsientoLinea._DebeDiv - _oAsientoLinea._HaberDiv;
-                    ldTotalIva = EW_GLOBAL.EWEURODiv._Convertir_Importe_Moneda(typeof(Divisa), ldTotalIvaDiv, _Divisa, EW_GLOBAL._Moneda._Codigo, _Cambio);
+                    ldTotalIva = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(ldTotalIvaDiv, _Divisa, EW_GLOBAL._Moneda._Codigo, _Cambio);
                 }
                 // Pro-rata flags are only set for purchase invoices; sales lines keep whatever
                 // values they already have.
@@ -120,8 +120,8 @@ namespace brinoria.contabilidad
                     {
                         ldBImpoDiv = FUNCTIONS._Round(ldTotalIvaDiv * 100 / _PorcenIVA, _oAsientoLinea._oAsiento._oDivisa._Decimales);
                         _nIVADiv = FUNCTIONS._Round(ldTotalIvaDiv, _oAsientoLinea._oAsiento._oDivisa._Decimales);
-                        ldBImpo = EW_GLOBAL.EWEURODiv._Convertir_Importe_Moneda(typeof(Divisa), ldBImpoDiv, _Divisa, EW_GLOBAL._Moneda._Codigo, _Cambio);
-                        _nIVA = EW_GLOBAL.EWEURODiv._Convertir_Importe_Moneda(typeof(Divisa), _nIVADiv, _Divisa, EW_GLOBAL._Moneda._Codigo, _Cambio);
+                        ldBImpo = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(ldBImpoDiv, _Divisa, EW_GLOBAL._Moneda._Codigo, _Cambio);
+                        _nIVA = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(_nIVADiv, _Divisa, EW_GLOBAL._Moneda._Codigo, _Cambio);
                     }
                 }
                 // A base derived backwards from the VAT amount can drift by a cent after rounding;
@@ -187,7 +187,7 @@ namespace brinoria.contabilidad
                     tnBimpo = tnBimpoDiv = ldBIImpoInicial;
                 else
                 {
-                    tnBimpo = EW_GLOBAL.EWEURODiv._Convertir_Importe_Moneda(typeof(Divisa), ldBIImpoInicial, _Divisa, EW_GLOBAL._Moneda._Codigo, _Cambio);
+                    tnBimpo = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(ldBIImpoInicial, _Divisa, EW_GLOBAL._Moneda._Codigo, _Cambio);
                     tnBimpoDiv = ldBIImpoInicial;
                 }
             }

@@ -194,7 +194,7 @@ namespace brinoria.contabilidad
                         }
                         else
                         {
-                            _nImporteDiv = EW_GLOBAL._Convertir_Importe_Moneda(typeof(Divisa), value, EW_GLOBAL._Moneda._Codigo, _oAsiento._Divisa, _oAsiento._Cambio);
+                            _nImporteDiv = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(value, EW_GLOBAL._Moneda._Codigo, _oAsiento._Divisa, _oAsiento._Cambio);
                         }
                     }
                     #endregion
@@ -846,7 +846,7 @@ namespace brinoria.contabilidad
             }
             else
             {
-                _nImporte = EW_GLOBAL._Convertir_Importe_Moneda(typeof(Divisa), tnImporteDiv, _oAsiento._Divisa, EW_GLOBAL._Moneda._Codigo, _oAsiento._Cambio);
+                _nImporte = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(tnImporteDiv, _oAsiento._Divisa, EW_GLOBAL._Moneda._Codigo, _oAsiento._Cambio);
             }
         }
 

@@ -61,7 +61,7 @@ namespace brinoria.contabilidad
             // currency to EW_GLOBAL._Moneda using the invoice exchange rate before being stored.
             if (llDivisa)
             {
-                toAsiento._DatosIvaExento._IVA = EW_GLOBAL._Convertir_Importe_Moneda(typeof(brinoria.ewbase.Divisa), toLiniaIva._TotalIva, _Divisa, EW_GLOBAL._Moneda._Codigo, _Cambio);
+                toAsiento._DatosIvaExento._IVA = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(toLiniaIva._TotalIva, _Divisa, EW_GLOBAL._Moneda._Codigo, _Cambio);
             }
             else
             {
@@ -70,7 +70,7 @@ namespace brinoria.contabilidad
             toAsiento._DatosIvaExento._PorcenRec = toLiniaIva._PrcRecEquiv;
             if (llDivisa)
             {
-                toAsiento._DatosIvaExento._Recargo = EW_GLOBAL._Convertir_Importe_Moneda(typeof(brinoria.ewbase.Divisa), toLiniaIva._TotalRecEquiv, _Divisa, EW_GLOBAL._Moneda._Codigo, _Cambio);
+                toAsiento._DatosIvaExento._Recargo = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(toLiniaIva._TotalRecEquiv, _Divisa, EW_GLOBAL._Moneda._Codigo, _Cambio);
             }
             else
             {

@@ -41,7 +41,7 @@ namespace brinoria.contabilidad
                 case "6":
                 case "7":
                     if (_MessageBox("¿Desea actualizar el % de prorrata de la empresa con el porcentaje que tenía definido antes de crear el asiento de regularización?", MessageBoxButtons.YesNo, MessageBoxIcon.Question,
-                                    MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                                    MessageBoxDefaultButton.Button1, DialogResult.Yes) == DialogResult.Yes)
                     {
                         // The regularization rows for this company and year are deleted before the
                         // lookup below, so the query can only return a percentage that was in

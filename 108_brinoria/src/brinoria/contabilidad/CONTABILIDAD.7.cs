@@ -25,14 +25,14 @@ namespace brinoria.contabilidad
 
             if (tlCobro)
             {
-                DB.SQLExec(typeof(DB), "select cliente, pagare from " + DB.SQLDatabase("gestion", "pagare_c")
+                DB.SQLExec("select cliente, pagare from " + DB.SQLDatabase("gestion", "pagare_c")
                     + " where empresa=" + DB.SQLString(EW_GLOBAL._Empresa._Codigo) 
                     + " and " + "cliente=" + DB.SQLString(tcCuenta, 0, ' ', false)
                     + "and " + "pagare=" + DB.SQLString(tcPagare, 0, ' ', false), ref ltPagares); 
             }
             else
             {
-                DB.SQLExec(typeof(DB), "select banco, pagare from " + DB.SQLDatabase("gestion", "pagare_p")
+                DB.SQLExec("select banco, pagare from " + DB.SQLDatabase("gestion", "pagare_p")
                     + " where empresa=" + DB.SQLString(EW_GLOBAL._Empresa._Codigo) 
                     + " and " + "banco=" + DB.SQLString(tcCuenta, 0, ' ', false)
                     + "and " + "pagare=" + DB.SQLString(tcPagare, 0, ' ', false), ref ltPagares);
@@ -47,7 +47,7 @@ namespace brinoria.contabilidad
 
             if (tlCobro)
             {
-                DB.SQLExec(typeof(DB), "select cliente, pagare from " + DB.SQLDatabase("comunes", "previ_cl")
+                DB.SQLExec("select cliente, pagare from " + DB.SQLDatabase("comunes", "previ_cl")
                     + " where empresa=" + DB.SQLString(EW_GLOBAL._Empresa._Codigo) 
                     + " and " + "cliente=" + DB.SQLString(tcCuenta, 0, ' ', false)
                     + " and " + "pagare=" + DB.SQLString(tcPagare, 0, ' ', false), ref ltPagares); 
@@ -55,7 +55,7 @@ namespace brinoria.contabilidad
             else
             {
                 // The payment forecasts keep the note number in num_pag, not pagare.
-                DB.SQLExec(typeof(DB), "select banco, num_pag from " + DB.SQLDatabase("comunes", "previs")
+                DB.SQLExec("select banco, num_pag from " + DB.SQLDatabase("comunes", "previs")
                     + " where empresa=" + DB.SQLString(EW_GLOBAL._Empresa._Codigo) 
                     + " and " + "banco=" + DB.SQLString(tcCuenta, 0, ' ', false)
                     + " and " + "num_pag=" + DB.SQLString(tcPagare, 0, ' ', false), ref ltPagares); 

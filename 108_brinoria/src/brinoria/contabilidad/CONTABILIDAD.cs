@@ -262,7 +262,7 @@ namespace brinoria.contabilidad
 
             DataTable dt_previ_cl = new DataTable();
 
-            DB.SQLExec(typeof(DB),
+            DB.SQLExec(
                     "select sum(importe) as total from " + DB.SQLDatabase("comunes", "previ_cl") + " p where empresa=" +
                     DB.SQLString(brinoria.@global.EW_GLOBAL._Empresa._Codigo) + " and remesa=" + DB.SQLString((object)tnNumero),
                     ref dt_previ_cl);
@@ -287,7 +287,7 @@ namespace brinoria.contabilidad
 
             DataTable dt_previ_cl = new DataTable();
 
-            DB.SQLExec(typeof(DB),
+            DB.SQLExec(
                     "select sum(importe) as total from " + DB.SQLDatabase("comunes", "previs") + " p where empresa=" +
                     DB.SQLString(brinoria.@global.EW_GLOBAL._Empresa._Codigo) + " and remesa=" + DB.SQLString((object)tnNumero),
                     ref dt_previ_cl);

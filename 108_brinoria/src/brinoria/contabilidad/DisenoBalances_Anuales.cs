@@ -13,6 +13,19 @@ namespace brinoria.contabilidad
     {
         private readonly DisenoBalances_TablaAnuales _parent;
 
+        /// <summary>
+        /// Written from its callers (the layout grids): the condition of a formula row as stored in
+        /// CONDICION; BalanceBaseAnuales adds the net total always (0, 1), only when positive (2) or
+        /// only when negative (3).
+        /// </summary>
+        public enum CondicionInfo
+        {
+            NoInformada = 0,
+            Siempre = 1,
+            SiPositivo = 2,
+            SiNegativo = 3
+        }
+
         #region Propiedades
 
         public string _Fitxer { get; set; } = string.Empty;

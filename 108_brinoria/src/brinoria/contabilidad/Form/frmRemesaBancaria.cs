@@ -142,10 +142,10 @@ namespace brinoria.contabilidad.Form
                 // The form is locked while the current remittance is saved so the user cannot edit
                 // it mid-save, then unlocked before asking whether the document may be abandoned;
                 // that answer decides whether navigation goes ahead.
-                FUNCTIONS._BloquearFormulario(FormularioDatos: this, tlBloquear: true);
+                FUNCTIONS._BloquearFormulario(toFormulario: this, tlBloquear: true);
                 _oDocumento._Save();
 
-                FUNCTIONS._BloquearFormulario(FormularioDatos: this, tlBloquear: false);
+                FUNCTIONS._BloquearFormulario(toFormulario: this, tlBloquear: false);
                 tlOk = (bool)_oDocumento._Abandonar_Documento();
             }
         }
@@ -218,11 +218,11 @@ namespace brinoria.contabilidad.Form
             // locked while the base and this form reset, and focus then goes to the number field.
             if (comprobacionesAbandonarDocumento())
             {
-                FUNCTIONS._BloquearFormulario(FormularioDatos: this, tlBloquear: true);
+                FUNCTIONS._BloquearFormulario(toFormulario: this, tlBloquear: true);
                 base._Nuevo_Documento();
 
                 New();
-                FUNCTIONS._BloquearFormulario(FormularioDatos: this, tlBloquear: false);
+                FUNCTIONS._BloquearFormulario(toFormulario: this, tlBloquear: false);
 
                 ewtextboxNumero.Focus();
 

@@ -16,22 +16,22 @@ namespace brinoria.contabilidad.Forms
     public partial class frmCuentasContables : brinoria.formul.Forms.FormMante
     {
         // Variables globales
-        protected internal bool _llDivisa = Convert.ToBoolean(EW_GLOBAL._GetVariable(brinoria.@global.EW_GLOBAL._Variables.wl_divisaconta.ToString()));
+        protected internal bool _llDivisa = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_divisaconta"));
         protected int numDigitosCuenta = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos);
         private brinoria.ewbase.ewMascara _oMascaraTpc = new brinoria.ewbase.ewMascara(Diccionarios.KeyDiccionarioMascara.wc_tpc);
         // Si se tiene activo el plan de cuentas secundario
-        private bool _lSecundarias = Convert.ToBoolean(EW_GLOBAL._GetVariable(EW_GLOBAL._Variables.wl_secundar.ToString()));
-        private bool _lDistSec = Convert.ToBoolean(EW_GLOBAL._GetVariable(EW_GLOBAL._Variables.wl_distsec.ToString()));
-        private bool _lColNivel2Visible = !Convert.ToBoolean(EW_GLOBAL._GetVariable(EW_GLOBAL._Variables.wl_secunico.ToString()));
-        private string _cMonedaEmpresa = Convert.ToString(EW_GLOBAL._GetVariable(EW_GLOBAL._Variables.wc_moneda.ToString()));
-        private string _cIva = Convert.ToString(EW_GLOBAL._GetVariable(EW_GLOBAL._Variables.wc_iva.ToString())).Trim();
-        private bool _lRecc = Convert.ToBoolean(EW_GLOBAL._GetVariable(EW_GLOBAL._Variables.wl_recc.ToString()));
+        private bool _lSecundarias = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_secundar"));
+        private bool _lDistSec = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_distsec"));
+        private bool _lColNivel2Visible = !Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_secunico"));
+        private string _cMonedaEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_moneda"));
+        private string _cIva = Convert.ToString(EW_GLOBAL._GetVariable("wc_iva")).Trim();
+        private bool _lRecc = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_recc"));
         private string _cTxtCodPosCodigoCargado = string.Empty;
         // Indica si la empresa tiene el módulo de Amortiza activo
         private bool _lAmortiza = EW_GLOBAL._ModuloActivo("AMORTIZA");
         // Indica si la empresa tiene Prorrata activo
-        private bool _lProrrata = Convert.ToBoolean(EW_GLOBAL._GetVariable(EW_GLOBAL._Variables.wl_prorrata_aplicar.ToString()));
-        private bool _lEOS = Convert.ToBoolean(EW_GLOBAL._GetVariable(EW_GLOBAL._Variables.wl_eos.ToString()));
+        private bool _lProrrata = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_prorrata_aplicar"));
+        private bool _lEOS = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_eos"));
         private usuario.Usuario _oUsuario = brinoria.usuario.Usuario._This;
 
         public frmCuentasContables()

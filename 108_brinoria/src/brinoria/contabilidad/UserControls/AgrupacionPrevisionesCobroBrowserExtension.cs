@@ -200,13 +200,13 @@ namespace brinoria.contabilidad.UserControls
         {
             if (ewgridPrevisionesCobro.CurrentRow != null)
             {
-                _oAgrupacion._Bloquear_Documento();
+                _oAgrupacion._Bloquear_Documento(false);
                 _oAgrupacion._Numero = _CurrentRow["Numero"].ToString();
                 _oAgrupacion._Cliente = _CurrentRow["Cliente"].ToString();
                 // This key joins company, period and number with "|"; e.g. company 01, period
                 // 2024, number 7 gives "01|2024|7".
                 _oAgrupacion._Codigo = _oAgrupacion._Empresa + "|" + _oAgrupacion._Periodo + "|" + _oAgrupacion._Numero;
-                _oAgrupacion._Bloquear_Documento();
+                _oAgrupacion._Bloquear_Documento(true);
             }
         }
         /// <summary>
@@ -228,7 +228,7 @@ namespace brinoria.contabilidad.UserControls
                         // group.
                         if (_CurrentRow.Table.Columns.Contains(_Clave))
                         {
-                            _oAgrupacion._Bloquear_Documento();
+                            _oAgrupacion._Bloquear_Documento(false);
                             numeroAsociacionSel = _CurrentRow["Numero"].ToString();
                             _oAgrupacion._Numero = numeroAsociacionSel;
                             _oAgrupacion._Cliente = _CurrentRow["Cliente"].ToString();
@@ -246,7 +246,7 @@ namespace brinoria.contabilidad.UserControls
                             if (ewgridPrevisionesCobro.Rows.Count > 0)
                                 ewgridPrevisionesCobro.Rows[0].Selected = true;
 
-                            _oAgrupacion._Bloquear_Documento();
+                            _oAgrupacion._Bloquear_Documento(true);
                         }
                     }
                 }

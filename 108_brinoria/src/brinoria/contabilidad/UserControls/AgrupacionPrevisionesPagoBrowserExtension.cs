@@ -193,13 +193,13 @@ namespace brinoria.contabilidad.UserControls
         {
             if (ewgridPrevisionesPago.CurrentRow != null)
             {
-                _oAgrupacion._Bloquear_Documento();
+                _oAgrupacion._Bloquear_Documento(false);
                 _oAgrupacion._Numero = _CurrentRow["Numero"].ToString();
                 _oAgrupacion._Proveedor = _CurrentRow["Proveedor"].ToString();
                 // This key joins company, period, number and supplier; e.g. 01, 2024, 7, P1 gives
                 // "01|2024|7|P1".
                 _oAgrupacion._Codigo = _oAgrupacion._Empresa + "|" + _oAgrupacion._Periodo + "|" + _oAgrupacion._Numero +"|" + _oAgrupacion._Proveedor;
-                _oAgrupacion._Bloquear_Documento();
+                _oAgrupacion._Bloquear_Documento(true);
             }
         }
         /// <summary>
@@ -219,7 +219,7 @@ namespace brinoria.contabilidad.UserControls
                     {
                         if (_CurrentRow.Table.Columns.Contains(_Clave))
                         {
-                            _oAgrupacion._Bloquear_Documento();
+                            _oAgrupacion._Bloquear_Documento(false);
                             numeroAsociacionSel = _CurrentRow["Numero"].ToString();
                             _oAgrupacion._Numero = numeroAsociacionSel;
                             _oAgrupacion._Proveedor = _CurrentRow["Proveedor"].ToString();
@@ -237,7 +237,7 @@ namespace brinoria.contabilidad.UserControls
                             if (ewgridPrevisionesPago.Rows.Count > 0)
                                 ewgridPrevisionesPago.Rows[0].Selected = true;
 
-                            _oAgrupacion._Bloquear_Documento();
+                            _oAgrupacion._Bloquear_Documento(true);
                         }
                     }
                 }
