@@ -331,7 +331,7 @@ namespace brinoria.contabilidad
             if (_oAsientoLinea._oAsiento._eTipoAsiento == eTipoAsiento.AsientoFacturaCompra && _Comunitari)
             {
                 DataTable ldbFracee = new DataTable();
-                if (DB.SQLExec("select * from " + DB.SQLDatabase<FraCEE>() + "  Where empresa = " +
+                if (DB.SQLExec("select * from " + DB.SQLDatabase("Gestion", "fracee") + "  Where empresa = " +
                             DB.SQLString(_Empresa) + " and proveedor = " + DB.SQLString(_Cuenta) + " and factura = " +
                             DB.SQLString(tcFacturaAnterior), ref ldbFracee))
                 {
@@ -339,13 +339,13 @@ namespace brinoria.contabilidad
                     {
                         // The existing row is found by the previous invoice number and is moved to
                         // the current one. numfra takes the order number padded to 10 characters.
-                        DB.SQLExec("UPDATE " + DB.SQLDatabase<FraCEE>() + "  SET numfra = " + DB.SQLString(Convert.ToString(_Orden).PadLeft(10)) + ", proveedor = " + DB.SQLString(_Cuenta) + ", factura = " + DB.SQLString(_Factura) + ", concepto = " + DB.SQLString(_ConceptoFacturaCEE) + " , MODIFIED = " + DB.SQLString(DateTime.Now) + "  Where empresa = " + DB.SQLString(_Empresa) + " and proveedor = " + DB.SQLString(_Cuenta) + " and factura = " + DB.SQLString(tcFacturaAnterior));
+                        DB.SQLExec("UPDATE " + DB.SQLDatabase("Gestion", "fracee") + "  SET numfra = " + DB.SQLString(Convert.ToString(_Orden).PadLeft(10)) + ", proveedor = " + DB.SQLString(_Cuenta) + ", factura = " + DB.SQLString(_Factura) + ", concepto = " + DB.SQLString(_ConceptoFacturaCEE) + " , MODIFIED = " + DB.SQLString(DateTime.Now) + "  Where empresa = " + DB.SQLString(_Empresa) + " and proveedor = " + DB.SQLString(_Cuenta) + " and factura = " + DB.SQLString(tcFacturaAnterior));
                     }
                     else
                     {
                         // The new row stores tcFacturaAnterior, which defaults to _Factura when no
                         // previous invoice is given.
-                        DB.SQLExec("INSERT INTO " + DB.SQLDatabase<FraCEE>() + " (EMPRESA, PROVEEDOR, NUMFRA, CONCEPTO, FACTURA) VALUES (" + DB.SQLString(_Empresa) + "," +
+                        DB.SQLExec("INSERT INTO " + DB.SQLDatabase("Gestion", "fracee") + " (EMPRESA, PROVEEDOR, NUMFRA, CONCEPTO, FACTURA) VALUES (" + DB.SQLString(_Empresa) + "," +
                             DB.SQLString(_Cuenta) + "," + DB.SQLString(Convert.ToString(_Orden).PadLeft(10)) + "," + DB.SQLString(_ConceptoFacturaCEE) + "," + DB.SQLString(tcFacturaAnterior) + ")");
                     }
                 }

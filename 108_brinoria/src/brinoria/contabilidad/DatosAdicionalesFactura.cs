@@ -34,7 +34,7 @@ namespace brinoria.contabilidad
         private bool? _lAsignacionAutomatica = null;
 
         protected internal IAsientos _oAsiento = null;
-        protected internal object _oFactura = null;
+        protected internal dynamic _oFactura = null;
         protected internal bool _lIvaExentoVentas = false;
         protected internal bool _lActualizarDatosBD = false;
         protected internal bool _lModoAsientos = false;

@@ -117,7 +117,7 @@ namespace brinoria.contabilidad.Form
         #region Propiedades publicas
 
 
-        public new object Documento
+        public new dynamic Documento
         {
             set
             {

@@ -42,7 +42,7 @@ namespace brinoria.contabilidad.Form
             if (!this.DesignMode && brinoria.global.EW_GLOBAL._EsEjecutable)
             {
                 _Constructor_Base(new AgrupacionPrevisionesCobro());
-                _Set_GridDetalleAgrupacionPrevisiones(_oDocumento, this.mantegridLinies);
+                _oDocumento._Set_GridDetalleAgrupacionPrevisiones(this.mantegridLinies);
                 _Binding();
             }
         }
@@ -57,7 +57,7 @@ namespace brinoria.contabilidad.Form
             if (!this.DesignMode && brinoria.global.EW_GLOBAL._EsEjecutable)
             {
                 _Constructor_Base(documento);
-                _Set_GridDetalleAgrupacionPrevisiones(_oDocumento, this.mantegridLinies);
+                _oDocumento._Set_GridDetalleAgrupacionPrevisiones(this.mantegridLinies);
                 _Binding();
             }
         }

@@ -401,7 +401,7 @@ namespace brinoria.contabilidad.Form
 			if (!DesignMode && _EsEjecutable)
 			{
 				_Constructor_Base(new AgrupacionPrevisionesPago());
-				_Set_GridDetalleAgrupacionPrevisiones(_oDocumento, mantegridLinies);
+				_oDocumento._Set_GridDetalleAgrupacionPrevisiones(mantegridLinies);
 
 				_Binding();
 			}
@@ -419,7 +419,7 @@ namespace brinoria.contabilidad.Form
 			if (!DesignMode && _EsEjecutable)
 			{
 				_Constructor_Base(documento);
-				_Set_GridDetalleAgrupacionPrevisiones(_oDocumento, mantegridLinies);
+				_oDocumento._Set_GridDetalleAgrupacionPrevisiones(mantegridLinies);
 
 				_Binding();
 			}
@@ -455,7 +455,7 @@ namespace brinoria.contabilidad.Form
 			// In an empty screen with no supplier, focus is sent back one field. For a new
 			// grouping with a supplier and no lines, it goes back two fields, and Tag records that
 			// this jump was already made so it only happens once.
-			if (_oAgrupacion._EstadoAgrupacion == AgrupacionPrevisiones.EstadoAgrupacion.Vacio && _oAgrupacion._NumeroLinias == 0 && string.IsNullOrWhiteSpace(txtProveedor._Codigo))
+			if (_oAgrupacion._EstadoAgrupacion == AgrupacionPrevisiones.EstadoAgrupacion.EntrandoNuevo && _oAgrupacion._NumeroLinias == 0 && string.IsNullOrWhiteSpace(txtProveedor._Codigo))
 			{
 				SendKeys.Send("+{TAB}");
 			}
@@ -498,7 +498,7 @@ namespace brinoria.contabilidad.Form
 
 		private void txtProveedor__Codigo_Cambiado()
 		{
-			if (_oAgrupacion._EstadoAgrupacion == AgrupacionPrevisiones.EstadoAgrupacion.Vacio)
+			if (_oAgrupacion._EstadoAgrupacion == AgrupacionPrevisiones.EstadoAgrupacion.EntrandoNuevo)
 			{
 				if (!_lNumeroAutomatico && !_lNavegando && !_lBuscando && !string.IsNullOrWhiteSpace(ewtextboxNumero.Text) && !string.IsNullOrWhiteSpace(txtProveedor._Codigo))
 				{

@@ -45,8 +45,8 @@ namespace brinoria.contabilidad.Form
             if (!DesignMode && EW_GLOBAL._EsEjecutable)
             {
                 _Constructor_Base(new RemesaBancariaCobro());
-                _Set_GridDetalleRemesaPrevisiones(_oDocumento, mantegridLinies);
-                _Set_GridDetalleRemesaPagares(_oDocumento, mantegridPagares);
+                _oDocumento._Set_GridDetalleRemesaPrevisiones(mantegridLinies);
+                _oDocumento._Set_GridDetalleRemesaPagares(mantegridPagares);
                 
                 _Binding();
             }
@@ -62,8 +62,8 @@ namespace brinoria.contabilidad.Form
             if (!DesignMode && EW_GLOBAL._EsEjecutable)
             {
                 _Constructor_Base(documento);
-                _Set_GridDetalleRemesaPrevisiones(_oDocumento, mantegridLinies);
-                _Set_GridDetalleRemesaPagares(_oDocumento, mantegridPagares);
+                _oDocumento._Set_GridDetalleRemesaPrevisiones(mantegridLinies);
+                _oDocumento._Set_GridDetalleRemesaPagares(mantegridPagares);
 
                 _Binding();
             }

@@ -36,7 +36,7 @@ namespace brinoria.contabilidad.UserControls
             }
         }
 
-        private object _oDocumento;
+        private dynamic _oDocumento;
         public object _Documento
         {
             get
