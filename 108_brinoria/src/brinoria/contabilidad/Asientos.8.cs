@@ -204,7 +204,7 @@ namespace brinoria.contabilidad
 
 			// The first lookup uses the year of the entry date. Any stored period replaces lnAno,
 			// so the previous-year lookup below runs only when the stored period is 0.
-			if (DB.SQLExec(lcSQL + DB.SQLString(lnAno), ref lotablePrevi, false) && lotablePrevi.Rows.Count > 0)
+			if (DB.SQLExec(lcSQL + DB.SQLString(lnAno), ref lotablePrevi) && lotablePrevi.Rows.Count > 0)
 			{
 				lnAno = Convert.ToInt16(lotablePrevi.Rows[0]["periodo"]);
 			}
@@ -215,7 +215,7 @@ namespace brinoria.contabilidad
 			{
 				lnAno = this._Fecha.Year - 1;
 
-				if (DB.SQLExec(lcSQL + DB.SQLString(lnAno), ref lotablePrevi, false) && lotablePrevi.Rows.Count > 0)
+				if (DB.SQLExec(lcSQL + DB.SQLString(lnAno), ref lotablePrevi) && lotablePrevi.Rows.Count > 0)
 				{
 					lnAno = Convert.ToInt16(lotablePrevi.Rows[0]["periodo"]);
 				}
@@ -285,7 +285,7 @@ namespace brinoria.contabilidad
 					" Where a.empresa = " + DB.SQLString(this._Empresa) + Environment.NewLine +
 					" and i.orden = " + DB.SQLString(tnOrden);
 
-			if (DB.SQLExec(lcSQL, ref rTable, false) && rTable.Rows.Count > 0)
+			if (DB.SQLExec(lcSQL, ref rTable) && rTable.Rows.Count > 0)
 			{
 				// The stored invoice is padded to the configured purchase invoice length.
 				// tcFactura must be padded the same way, or an invoice that matches will still be
@@ -353,7 +353,7 @@ namespace brinoria.contabilidad
 					 " and a.numero != " + DB.SQLString(this._Numero);
 
 
-			if (DB.SQLExec(lcSQL, ref rTable, false) && rTable.Rows.Count > 0)
+			if (DB.SQLExec(lcSQL, ref rTable) && rTable.Rows.Count > 0)
 			{
 				int lnNumero = Convert.ToInt32(rTable.Rows[0]["numero"]);
 				_Mensaje_Error = "El registro de " + Convert.ToString(EW_GLOBAL._GetVariable("wc_iva")) + " repercutido con número de factura " + lcFactura.Trim() + " ya existe en el asiento número " +
@@ -395,7 +395,7 @@ namespace brinoria.contabilidad
 							" and (a.numero != " + DB.SQLString(this._Numero) + " or (a.numero = " + DB.SQLString(this._Numero) + " and i.cuenta != " + DB.SQLString(tcCuenta) + "))"
 							;
 
-					if (DB.SQLExec(lcSQL, ref rTable, false) && rTable.Rows.Count > 0)
+					if (DB.SQLExec(lcSQL, ref rTable) && rTable.Rows.Count > 0)
 					{
 						lnNumero = Convert.ToInt32(rTable.Rows[0]["numero"]);
 						// This tells the two conflict cases apart so the user gets the matching
@@ -427,7 +427,7 @@ namespace brinoria.contabilidad
 								" and a.proveedor = " + DB.SQLString(tcCuenta) +
 								" and a.numero != " + DB.SQLString(this._Numero);
 
-						if (DB.SQLExec(lcSQL, ref rTable, false) && rTable.Rows.Count > 0)
+						if (DB.SQLExec(lcSQL, ref rTable) && rTable.Rows.Count > 0)
 						{
 							lnNumero = Convert.ToInt32(rTable.Rows[0]["numero"]);
 							_Mensaje_Error = "La factura " + tcFactura.Trim() + " del proveedor " + tcCuenta + " se ha entrado previamente en el asiento número " +

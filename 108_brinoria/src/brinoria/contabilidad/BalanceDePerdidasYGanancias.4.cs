@@ -29,7 +29,7 @@ namespace brinoria.contabilidad
         /// Each listed column that holds exactly zero becomes DBNull, so it shows blank. Every
         /// listed column must exist, and its value must convert to decimal.
         /// </summary>
-        private void VaciarSiCero(DataTable dt, string[] v)
+        private void VaciarSiCero(DataTable dt, params string[] v)
         {
             foreach (DataRow row in dt.Rows)
             {

@@ -102,7 +102,7 @@ namespace brinoria.contabilidad
                     lqry += " AND ( ";
                     // Period movements are limited to the entry types that BalancesAnuales()
                     // selects, inside the shifted date range.
-                    lqry += " ((" + AsientoTipo.BalancesAnuales() + ") AND asientos.fecha >= " + DB.SQLString(lFecIni) + " AND asientos.fecha <= " + DB.SQLString(lFecFin) + ") ";
+                    lqry += " ((" + AsientoTipo.BalancesAnuales(true) + ") AND asientos.fecha >= " + DB.SQLString(lFecIni) + " AND asientos.fecha <= " + DB.SQLString(lFecFin) + ") ";
                     lqry += " ) ";
                     //Asientos apertura
                     lqry1 += " AND ( ";

@@ -177,7 +177,7 @@ namespace brinoria.contabilidad
                 " LEFT JOIN " + DB.SQLDatabase("GESTION", "INVENTAR") + " ON NIVEL4.CTASITUA=INVENTAR.CODIGO " +
                 " WHERE " + EW_GLOBAL._Consolida("ASIENTOS.Empresa");
 
-            sql += " AND ((" + AsientoTipo.BalancesAnuales() + $") AND asientos.fecha >= {DB.SQLString(_ldPeriodoIni)} AND asientos.fecha <= {DB.SQLString(_ldPeriodoFin)}) ";
+            sql += " AND ((" + AsientoTipo.BalancesAnuales(true) + $") AND asientos.fecha >= {DB.SQLString(_ldPeriodoIni)} AND asientos.fecha <= {DB.SQLString(_ldPeriodoFin)}) ";
 
             sql += " GROUP BY ASIENTOS.cuenta ";
 
@@ -253,7 +253,7 @@ namespace brinoria.contabilidad
 
                     // The SQL fragment begins with "AND" and no leading space. It relies on the
                     // text returned by _Consolida to end in a way that still parses.
-                    sql += "AND (( " + AsientoTipo.BalancesAnuales() + $") AND asientos.fecha >= {DB.SQLString(dPeriodoIniAnt)} AND asientos.fecha <= {DB.SQLString(dPeriodoFinAnt)}) ";
+                    sql += "AND (( " + AsientoTipo.BalancesAnuales(true) + $") AND asientos.fecha >= {DB.SQLString(dPeriodoIniAnt)} AND asientos.fecha <= {DB.SQLString(dPeriodoFinAnt)}) ";
                     sql += " GROUP BY ASIENTOS.cuenta ";
                     DB.SQLExec(sql, ref dtCuentasAnt);
 

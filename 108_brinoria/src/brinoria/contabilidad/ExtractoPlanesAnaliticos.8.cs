@@ -316,7 +316,7 @@ namespace brinoria.contabilidad
             }
             return vacio;
         }
-        private bool AllCeros(DataRow row,string[] ceros)
+        private bool AllCeros(DataRow row, params string[] ceros)
         {
             bool esCero = true;
             foreach (string campo in ceros)

@@ -60,7 +60,7 @@ namespace brinoria.contabilidad
             // deducible_factura is the inverse of pronodeduc for each line. no_deducible is forced
             // true when the VAT type itself does not deduce, whatever the line says.
             bool llRetorno = DB.SQLExecEjer(
-                                                    sSelectIvaExen: "SELECT i.empresa,i.numfra,i.orden,i.cuenta,i.liquidacio,i.fecha as fechafact, " +
+                                                    tcSql: "SELECT i.empresa,i.numfra,i.orden,i.cuenta,i.liquidacio,i.fecha as fechafact, " +
                                                                     DB.SQLNvl(DB.SQLNvl("i.siifregis", "a.fecha"), "i.fecha_asi") + " as siifregis, " +
                                                                     DB.SQLNvl("i.fechaoper", "i.fecha") + " as fechaoper, " +
                                                                     "c.cif, c.nombre, i.cif As cif_cont, i.nombre AS nombre_cont,i.tipo_iva, i.bimpo,  i.porcen_iva, i.iva As iva, i.porcen_rec, i.recargo As recargo, i.critcaja AS recc, i.comunitari, i.bimpo + i.iva + i.recargo as imptotal, a.numero, a.fecha as fechaasi, a.referencia, a.asi, space(2) as medio, space(50) as descripmed, cast(0 as bit) as ivacj, p.comunitari AS tipo, p.recargo AS tercero_recargo, t.nombre As nombre_iva, t.cero AS cero_sujeto, t.inmovil, (CASE WHEN t.deduce = 0 THEN CAST(1 AS BIT) ELSE i.pronodeduc END) As no_deducible, " +
@@ -89,8 +89,8 @@ namespace brinoria.contabilidad
                                                                     ") as rc on i.NUMFRA = rc.NUMFRA and i.EMPRESA = rc.EMPRESA and i.CUENTA = rc.CUENTA " +
                                                                     _JoinsExtra() +
                                                                     whereClause,
-                                                    rdtDev: ref tdtResult,
-                                                    aModulos: ejercicios);
+                                                    dtTabla: ref tdtResult,
+                                                    tcEjercicios: ejercicios);
             
             if (llRetorno)
             {
@@ -138,8 +138,8 @@ namespace brinoria.contabilidad
                 "left join [multiples_ejercicios].dbo.ivasopor i2 on i2.pronodeduc = 0 AND i2.numfra = i.numfra AND i2.cuenta = i.cuenta AND i2.empresa = i.empresa AND i2.fecha = i.fecha AND i2.tipo_iva = i.tipo_iva AND i2.orden = i.orden " +
                 whereClause +
                 " group by i.empresa, i.numfra, i.orden, i.cuenta, i.fecha, i.tipo_iva, i2.pronodeduc",
-                rdtDev: ref tdtResultDeducibles,
-                aModulos: ejercicios);
+                dtTabla: ref tdtResultDeducibles,
+                tcEjercicios: ejercicios);
 
             if (llResult && tdtResultDeducibles != null && tdtResultDeducibles.Rows.Count > 0)
             {
@@ -230,8 +230,8 @@ namespace brinoria.contabilidad
                                                                         ") as rc on i.FACTURA = rc.NUMFRA and i.EMPRESA = rc.EMPRESA and i.CUENTA = rc.CUENTA " +
                                                                         _JoinsExtra() +
                                                                         whereClause,
-                                                rdtDev: ref tdtResultMerge,
-                aModulos: ejercicios);
+                                                dtTabla: ref tdtResultMerge,
+                tcEjercicios: ejercicios);
 
             // When the query fails or returns nothing, tdtResult is left untouched, but the return
             // value still reports the query's own success.

@@ -1033,7 +1033,7 @@ namespace brinoria.contabilidad
             "WHERE IVASOPOR.ASI is null ";
             // filtro
             lcSql += FiltroFechas("ASIENTOS");
-            lcSql += FiltroCJAND("IVACJSOPOR");
+            lcSql += FiltroCJAND("IVACJSOPOR", true);
             // (2)**********************
 
             DataTable ldtDatosCJSF = new DataTable();

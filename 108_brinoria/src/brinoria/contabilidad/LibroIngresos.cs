@@ -1040,7 +1040,7 @@ namespace brinoria.contabilidad
                     "LEFT JOIN " + DB.SQLDatabase("COMUNES", "PAISES") + " PAISES ON PAISES.CODIGO = CLIENTES.PAIS " + Environment.NewLine +
                     "WHERE IVAREPER.ASI is null ";
             sQuery += this.FiltroFechas("ASIENTOS");
-            sQuery += this.FiltroCJAND("IVACJREPER");
+            sQuery += this.FiltroCJAND("IVACJREPER", true);
 
             DataTable ldtCanceladas = new DataTable();
             // If there are no such collections, the method only re-sorts the data and returns.

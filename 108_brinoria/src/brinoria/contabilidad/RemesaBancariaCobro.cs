@@ -441,10 +441,10 @@ namespace brinoria.contabilidad
                                 isOk = this.contabRemPreviAsientoUnico(dFechaAsiento);
                                 break;
                             case FormaContabilRemesaCobro.AsientoPorVencimNoEfecDto:
-                                isOk = this.contabRemPreviAsientoPorConcepto(dFechaAsiento, AsiRemAgruparPor.Vencimiento, AsiRemCtaEfecDesc.NoUtilizarEfecD, teFormaContabil);
+                                isOk = this.contabRemPreviAsientoPorConcepto(dFechaAsiento, AsiRemAgruparPor.Vencimiento, AsiRemCtaEfecDesc.NoUtilizarEfecD, teFormaContabil, null);
                                 break;
                             case FormaContabilRemesaCobro.AsientoPorVencimEfecDto:
-                                isOk = this.contabRemPreviAsientoPorConcepto(dFechaAsiento, AsiRemAgruparPor.Vencimiento, AsiRemCtaEfecDesc.UtilizarEfecD, teFormaContabil);
+                                isOk = this.contabRemPreviAsientoPorConcepto(dFechaAsiento, AsiRemAgruparPor.Vencimiento, AsiRemCtaEfecDesc.UtilizarEfecD, teFormaContabil, null);
                                 break;
                         }
                         break;

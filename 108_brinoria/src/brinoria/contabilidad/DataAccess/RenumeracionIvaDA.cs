@@ -35,7 +35,7 @@ namespace brinoria.contabilidad.DataAccess
             string sql = "SELECT * INTO " + this.SQLDatabase("ZALLAVIASYS", lcNombreBackUp) + " FROM " + this.SQLDatabase("", "IVASOPOR") + " WHERE EMPRESA = " + this.SQLString(codigoEmpresa, 0, ' ', false);
 
             // Pruning runs only after the copy succeeds. A failed copy never drops older backups.
-            if (SQLExecEjer(sql, tcEjercicio))
+            if (SQLExecEjer(sql, new string[] { tcEjercicio }))
             {
                 tlCopiaRealizada = true;
 
@@ -142,7 +142,7 @@ namespace brinoria.contabilidad.DataAccess
             // stored per year. The result is not checked.
             string sql = "UPDATE " + this.SQLDatabase("", "EMPRESA") + String.Format(" SET ORDEN = {0} ", contador) +
                          " WHERE CODIGO = " + this.SQLString(empresa, 0, ' ', false);
-            SQLExecEjer(sql, ejercicio);
+            SQLExecEjer(sql, new string[] { ejercicio });
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace brinoria.contabilidad.DataAccess
             // table as ORDEN.
             string sql = "UPDATE " + this.SQLDatabase("", "EMPRESA") + String.Format(" SET FRACEE = {0} ", contador) +
                          "WHERE CODIGO = " + this.SQLString(empresa, 0, ' ', false);
-            SQLExecEjer(sql, ejercicio);
+            SQLExecEjer(sql, new string[] { ejercicio });
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace brinoria.contabilidad.DataAccess
                          "WHERE EMPRESA = " + this.SQLString(empresa, 0, ' ', false) +
                          " AND SERIE = " + this.SQLString(serie, 0, ' ', false) +
                          " ";
-            SQLExecEjer(sql, ejercicio);
+            SQLExecEjer(sql, new string[] { ejercicio });
         }
 
         /// <summary>
@@ -192,7 +192,7 @@ namespace brinoria.contabilidad.DataAccess
                         "WHERE EMPRESA = " + this.SQLString(empresa, 0, ' ', false) +
                         " AND SERIE = " + this.SQLString(serie, 0, ' ', false) +
                         " ";
-            SQLExecEjer(sql, ejercicio);
+            SQLExecEjer(sql, new string[] { ejercicio });
         }
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace brinoria.contabilidad.DataAccess
                           "AND I.LIQUIDACIO != 0 " +
                           "AND I.EMPRESA = " + this.SQLString(empresa, 0, ' ', false);
 
-            if (SQLExecEjer(sql, ref loMaxOrden_Tbl, ejercicio))
+            if (SQLExecEjer(sql, ref loMaxOrden_Tbl, new string[] { ejercicio }))
             {
                 if (loMaxOrden_Tbl.Rows.Count > 0)
                 {
@@ -251,7 +251,7 @@ namespace brinoria.contabilidad.DataAccess
             string sql = "SELECT COALESCE(ORDEN, 0) AS ORDEN FROM " + this.SQLDatabase("", "EMPRESA") +
                 " WHERE CODIGO = " + this.SQLString(empresa, 0, ' ', false);
 
-            if (SQLExecEjer(sql, ref loMaxOrden_Tbl, ejercicioAnterior))
+            if (SQLExecEjer(sql, ref loMaxOrden_Tbl, new string[] { ejercicioAnterior }))
             {
                 if (loMaxOrden_Tbl.Rows.Count > 0)
                 {
@@ -416,7 +416,7 @@ namespace brinoria.contabilidad.DataAccess
                 "AND I.COMUNITARI = 1 AND I.LIQUIDACIO != 0 " +
                 "AND I.EMPRESA = " + this.SQLString(empresa, 0, ' ', false);
 
-            if (SQLExecEjer(sql, ref loMaxOrden_Tbl, ejercicio))
+            if (SQLExecEjer(sql, ref loMaxOrden_Tbl, new string[] { ejercicio }))
             {
                 if (loMaxOrden_Tbl.Rows.Count > 0)
                 {
@@ -445,7 +445,7 @@ namespace brinoria.contabilidad.DataAccess
             string sql = string.Format("SELECT COALESCE(FRACEE, {0}) AS FRACEE FROM ", numberToAdd) + this.SQLDatabase("", "EMPRESA") +
                     " WHERE CODIGO = " + this.SQLString(empresa, 0, ' ', false);
 
-            if (SQLExecEjer(sql, ref loMaxOrden_Tbl, ejercicioAnterior))
+            if (SQLExecEjer(sql, ref loMaxOrden_Tbl, new string[] { ejercicioAnterior }))
             {
                 if (loMaxOrden_Tbl.Rows.Count > 0)
                 {
@@ -613,7 +613,7 @@ namespace brinoria.contabilidad.DataAccess
                         "WHERE SERIESSOPOR.codigo = " + this.SQLString(serie, 0, ' ', false) + " " +
                         "GROUP BY CODIGO ";
 
-            if (SQLExecEjer(sql, ref loMaxOrden_Tbl, ejercicio))
+            if (SQLExecEjer(sql, ref loMaxOrden_Tbl, new string[] { ejercicio }))
             {
                 if (loMaxOrden_Tbl.Rows.Count > 0)
                 {
@@ -645,7 +645,7 @@ namespace brinoria.contabilidad.DataAccess
                         + "" + this.SQLDatabase("", "ORD_SOP") + " WHERE EMPRESA = " +
                         this.SQLString(empresa, 0, ' ', false) + " AND SERIE = " + this.SQLString(serie, 0, ' ', false) + " ";
 
-            if (SQLExecEjer(sql, ref loMaxOrden_Tbl, ejercicioAnterior))
+            if (SQLExecEjer(sql, ref loMaxOrden_Tbl, new string[] { ejercicioAnterior }))
             {
                 if (loMaxOrden_Tbl.Rows.Count > 0)
                 {
@@ -869,7 +869,7 @@ namespace brinoria.contabilidad.DataAccess
             DataTable loIvasopor_Tbl = new DataTable();
 
             // A failed query is not reported. The caller gets an empty table.
-            SQLExecEjer(sql, ref loIvasopor_Tbl, ejercicio);
+            SQLExecEjer(sql, ref loIvasopor_Tbl, new string[] { ejercicio });
 
             return loIvasopor_Tbl;
         }

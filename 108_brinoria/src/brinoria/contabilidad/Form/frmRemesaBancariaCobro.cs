@@ -457,7 +457,7 @@ namespace brinoria.contabilidad.Form
                             // The bank's credit is checked against the sum of every selected
                             // amount before anything is added; if it fails, nothing is added and
                             // the browser is cancelled.
-                            if (!_oRemesa._RevisarCreditoEntidad(llstPrevCobro.Sum(x => x._Importe)))
+                            if (!_oRemesa._RevisarCreditoEntidad(llstPrevCobro.Sum(x => x._Importe), false))
                             {
                                 toBrowser = null;
                                 return;
@@ -513,7 +513,7 @@ namespace brinoria.contabilidad.Form
                                 return;
                             }
 
-                            if (!_oRemesa._RevisarCreditoEntidad(loFormPagaresCobro.lstSeleccionados.Sum(x => x._Importe)))
+                            if (!_oRemesa._RevisarCreditoEntidad(loFormPagaresCobro.lstSeleccionados.Sum(x => x._Importe), false))
                             {
                                 toBrowser = null;
                                 return;

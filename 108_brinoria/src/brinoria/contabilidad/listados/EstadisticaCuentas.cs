@@ -145,7 +145,7 @@ namespace brinoria.contabilidad.listados
                 }
                 lcSql += " FROM [multiples_ejercicios].dbo.asientos " +
                     " WHERE " + EW_GLOBAL._Consolida("Empresa", false, false) + " " +
-                    _WhereCuenta() + " AND (" + AsientoTipo.EstadisticaCuenta() + ") " +
+                    _WhereCuenta() + " AND (" + AsientoTipo.EstadisticaCuenta(true) + ") " +
                     lcCondicion + lcFilt + " GROUP BY MONTH(fecha) " +
                     " ORDER BY 2 ";
                 DB.SQLExecEjer(lcSql, ref ldtResultado, _Ejercicios);
