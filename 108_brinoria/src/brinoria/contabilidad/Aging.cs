@@ -53,7 +53,7 @@ namespace brinoria.contabilidad
 
             ltdTraduccion.Add("cuenta", "Cuenta");
             ltdTraduccion.Add("cuentanombre", "Nombre");
-            ltdTraduccion.Add("credito", "Crédito asignado (" + (EW_GLOBAL._Moneda == null ? "": EW_GLOBAL._ObtenerSimboloDivisa(EW_GLOBAL._Moneda)) + ")");
+            ltdTraduccion.Add("credito", "Crédito asignado (" + (EW_GLOBAL._Moneda == null ? "": EW_GLOBAL._Moneda._ObtenerSimboloDivisa()) + ")");
             ltdTraduccion.Add("saldo", "Saldo");
 
             if (_ListDiasVencidos != null)
@@ -985,7 +985,7 @@ namespace brinoria.contabilidad
             Dictionary<string, string> ltdTraduccion = new Dictionary<string, string>();
 
             ltdTraduccion.Add("cuenta", "Cuenta");
-            ltdTraduccion.Add("credito", "Crédito asignado (" + (EW_GLOBAL._Moneda == null ? "" : EW_GLOBAL._ObtenerSimboloDivisa(EW_GLOBAL._Moneda)) + ")");
+            ltdTraduccion.Add("credito", "Crédito asignado (" + (EW_GLOBAL._Moneda == null ? "" : EW_GLOBAL._Moneda._ObtenerSimboloDivisa()) + ")");
             ltdTraduccion.Add("saldo", "Saldo");
 
             if (_ListDiasVencidos != null)

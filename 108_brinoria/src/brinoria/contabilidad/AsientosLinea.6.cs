@@ -445,7 +445,7 @@ namespace brinoria.contabilidad
                 {
                     _llEsIva = false;
                 }
-                dtDatos.DisposeDatatable();
+                FUNCTIONS._DisposeDatatable(ref dtDatos);
             }
             else
             {

@@ -666,7 +666,7 @@ namespace brinoria.contabilidad
 
                         FUNCTIONS._MessageBox("La remesa que pretende consultar no se encuentra en el ejercicio activo." + Environment.NewLine + Environment.NewLine +
                                                         "Para acceder a la remesa, deberá hacerlo desde el ejercicio en el que se generó la remesa.",
-                                                            "Previsiones de cobro", MessageBoxButtons.OK, MessageBoxIcon.StopSign, MessageBoxDefaultButton.Button1);
+                                                            "Previsiones de cobro", MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
 
                     }
                     break;

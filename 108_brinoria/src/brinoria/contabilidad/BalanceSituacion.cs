@@ -35,8 +35,8 @@ namespace brinoria.contabilidad
       this.numDigitosNivel4 = Convert.ToInt32(EW_GLOBAL._GetVariable("wn_digito4"));
       // One less than the account field length. numDigitosCuenta holds the full length and marks
       // the last level.
-      this.numDigitosNivelVariable = Convert.ToInt32(EW_GLOBAL._GetLenCampo(EW_GLOBAL.Diccionarios.KeyDiccionarioLenCampos.wn_digitos)) - 1;
-      this.numDigitosCuenta = Convert.ToInt32(EW_GLOBAL._GetLenCampo(EW_GLOBAL.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+      this.numDigitosNivelVariable = Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos)) - 1;
+      this.numDigitosCuenta = Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
       this.lisNivelesSeleccionados = new List<int>();
       // Secondary accounts are only offered when the option is enabled and wn_TipoProd is greater
       // than zero.

@@ -575,7 +575,7 @@ namespace brinoria.contabilidad
 		/// </summary>
 		private void ConfigurarOpcionAdd(ref int tnOpcion, string tcItem, string tcName, System.EventHandler toEventHandler, bool tlEnabled = true)
 		{
-			ToolStripMenuItemBase itemBase_1 = _AddToolStripMenuItemBase(tcItem, tcName);
+			ToolStripMenuItemBase itemBase_1 = _AddToolStripMenuItemBase(tcItem, tcName, string.Empty);
 			itemBase_1.Click += toEventHandler;
 			itemBase_1.Enabled = tlEnabled;
 			_MenuContext_Opciones.Items.Add(itemBase_1);

@@ -31,7 +31,7 @@ namespace brinoria.contabilidad.Forms
                     // Layout is suspended only while the page control is created and added, to
                     // avoid redrawing the form midway.
                     this.SuspendLayout();
-                    _oPaginaCondiPagoFacturaElectronica = (brinoria.cliente.UserControls.ClientesPaginaCondiPagoEFactura)crearPagina(this, tpCondiPagoFacturaElectronica, typeof(brinoria.cliente.UserControls.ClientesPaginaCondiPagoEFactura), _Cuenta._DatosRelacionados._Entidad);
+                    _oPaginaCondiPagoFacturaElectronica = (brinoria.cliente.UserControls.ClientesPaginaCondiPagoEFactura)crearPagina(tpCondiPagoFacturaElectronica, typeof(brinoria.cliente.UserControls.ClientesPaginaCondiPagoEFactura), _Cuenta._DatosRelacionados._Entidad);
                     this.ResumeLayout();
 
                     _oPaginaCondiPagoFacturaElectronica.Dock = DockStyle.Fill;
@@ -82,7 +82,7 @@ namespace brinoria.contabilidad.Forms
                     tpCondiPagoCuotasCliente.Text = "Cuotas";
 
                     this.SuspendLayout();
-                    _oPaginaCondiPagoCuotasCliente = (brinoria.cliente.UserControls.ClientesPaginaCondiPagoCuotas)crearPagina(this, tpCondiPagoCuotasCliente, typeof(brinoria.cliente.UserControls.ClientesPaginaCondiPagoCuotas), _Cuenta._DatosRelacionados._Entidad);
+                    _oPaginaCondiPagoCuotasCliente = (brinoria.cliente.UserControls.ClientesPaginaCondiPagoCuotas)crearPagina(tpCondiPagoCuotasCliente, typeof(brinoria.cliente.UserControls.ClientesPaginaCondiPagoCuotas), _Cuenta._DatosRelacionados._Entidad);
                     this.ResumeLayout();
                 }
 
@@ -123,7 +123,7 @@ namespace brinoria.contabilidad.Forms
                     tpCondiPagoPlantillasCliente.Text = "Plantillas";
 
                     this.SuspendLayout();
-                    _oPaginaCondiPagoPlantillasCliente = (brinoria.cliente.UserControls.ClientesPaginaCondiPagoPlantillas)crearPagina(this, tpCondiPagoPlantillasCliente, typeof(brinoria.cliente.UserControls.ClientesPaginaCondiPagoPlantillas), _Cuenta._DatosRelacionados._Entidad);
+                    _oPaginaCondiPagoPlantillasCliente = (brinoria.cliente.UserControls.ClientesPaginaCondiPagoPlantillas)crearPagina(tpCondiPagoPlantillasCliente, typeof(brinoria.cliente.UserControls.ClientesPaginaCondiPagoPlantillas), _Cuenta._DatosRelacionados._Entidad);
                     this.ResumeLayout();
                 }
 
