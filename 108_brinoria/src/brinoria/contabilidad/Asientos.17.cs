@@ -176,7 +176,7 @@ namespace brinoria.contabilidad
                     _Cuenta = _Lineas[0]._Proveedor;
                 }
             }
-            else if (_eTipoAsiento == eTipoAsiento.None && _TipoMovimientoAsiento == eTipoMovimientoAsiento.Liquidacion)
+            else if (_eTipoAsiento == eTipoAsiento.AsientoDefecto && _TipoMovimientoAsiento == eTipoMovimientoAsiento.Liquidacion)
             {
                 if (_Lineas.Count > 0)
                 {

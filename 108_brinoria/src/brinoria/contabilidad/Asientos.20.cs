@@ -332,7 +332,7 @@ namespace brinoria.contabilidad
             {
                 if (CONTABILIDAD._EsFacturaVentaRectificativa(tcFactura))
                 {
-                    leRetorno = datosRectifDeclarados(tcFactura, _eTipoAsiento) ? TipoFacturaRectificativaDatos.YaDeclarados : TipoFacturaRectificativaDatos.NoDeclarados;
+                    leRetorno = datosRectifDeclarados(tcFactura, _eTipoAsiento) ? TipoFacturaRectificativaDatos.RectificativaConDatos : TipoFacturaRectificativaDatos.RectificativaSinDatos;
                 }
             }
             else if (_eTipoAsiento == eTipoAsiento.AsientoFacturaCompra)
@@ -347,7 +347,7 @@ namespace brinoria.contabilidad
                 // corrective; a total of 0 does not.
                 if (lnTotalFacturaDiv < 0)
                 {
-                    leRetorno = datosRectifDeclarados(tcFactura, _eTipoAsiento) ? TipoFacturaRectificativaDatos.YaDeclarados : TipoFacturaRectificativaDatos.NoDeclarados;
+                    leRetorno = datosRectifDeclarados(tcFactura, _eTipoAsiento) ? TipoFacturaRectificativaDatos.RectificativaConDatos : TipoFacturaRectificativaDatos.RectificativaSinDatos;
                 }
             }
             return leRetorno;

@@ -50,7 +50,7 @@ namespace brinoria.contabilidad
 
         private int _nOperacion = 0;
         private ewBonotera _oNavegacion = null;
-        private eTipoOrigenAsiento _eOrigen = eTipoOrigenAsiento.Desconocido;
+        private eTipoOrigenAsiento _eOrigen = eTipoOrigenAsiento.Defecto;
         private bool _lConversion = false;
         private bool _lErrorAsiento = false;
         private bool _lPropuestaAutomatica = false;

@@ -484,8 +484,8 @@ namespace brinoria.contabilidad
                         {
                             _oAsientoLinea._oAsiento._oPatrones._Validar(
                                 _oAsientoLinea._oAsiento, _oAsientoLinea, _eTipoIVA == eTipoCuenta.Defecto
-                                    ? eAccionAsientos.Repercutidos
-                                    : eAccionAsientos.Soportados);
+                                    ? eAccionAsientos.IvaRepercutido
+                                    : eAccionAsientos.IvaSoportado);
 
                             _oAsientoLinea._AsignarContrapartidaAsientoManual();
                         }

@@ -127,8 +127,8 @@ namespace brinoria.contabilidad
                         _oAsientoLinea._oAsiento,
                         _oAsientoLinea,
                         _eTipoIVA == eTipoCuenta.IVARepercutido
-                            ? eAccionAsientos.Repercusion
-                            : eAccionAsientos.Soportado,
+                            ? eAccionAsientos.IvaRepercutido
+                            : eAccionAsientos.IvaSoportado,
                         0.0m,
                         0.0m);
                 }
@@ -185,8 +185,8 @@ namespace brinoria.contabilidad
                                     _oAsientoLinea._oAsiento,
                                     _oAsientoLinea,
                                     _eTipoIVA == eTipoCuenta.IVARepercutido
-                                        ? eAccionAsientos.Repercusion
-                                        : eAccionAsientos.Soportado,
+                                        ? eAccionAsientos.IvaRepercutido
+                                        : eAccionAsientos.IvaSoportado,
                                     0.0m,
                                     0.0m);
                             }

@@ -97,7 +97,7 @@ namespace brinoria.contabilidad {
                 if (_oAsientoLinea._lEsTipoEntradaAsientos && String.IsNullOrWhiteSpace(Convert.ToString(_ewCampoCuenta._NewVal))) {
                     //  Cargamos la cuenta por defecto de la retención.
                     _oAsientoLinea._oAsiento._oPatrones._EjecutarPatron(eTipoPatron.PatronFacturaRetencion, _oAsientoLinea._oAsiento, _oAsientoLinea,
-                          (_eTipoRet == eTipoCuenta.RetencionRepercutida ? eAccionAsientos.PatronRetencionCuenta : eAccionAsientos.PatronRetencionSoportadaCuenta));
+                          (_eTipoRet == eTipoCuenta.RetencionRepercutida ? eAccionAsientos.RetencionRepercutida : eAccionAsientos.RetencionSoportada));
                 }
                 return Convert.ToString(_ewCampoCuenta._NewVal);
             }
@@ -419,7 +419,7 @@ namespace brinoria.contabilidad {
                         // Pattern validation and the manual counterpart are applied only on the
                         // first insert, not on later updates.
                         if (_eInsertUpdate == eTipoActualizacionAsiento.Insert) {
-                            _oAsientoLinea._oAsiento._oPatrones._Validar(_oAsientoLinea._oAsiento, _oAsientoLinea, (_eTipoRet == eTipoCuenta.RetencionRepercutida ? eAccionAsientos.ValidarPatronRetencionRepercutida : eAccionAsientos.ValidarPatronRetencionSoportada));
+                            _oAsientoLinea._oAsiento._oPatrones._Validar(_oAsientoLinea._oAsiento, _oAsientoLinea, (_eTipoRet == eTipoCuenta.RetencionRepercutida ? eAccionAsientos.RetencionRepercutida : eAccionAsientos.RetencionSoportada));
                             _oAsientoLinea._AsignarContrapartidaAsientoManual();
                         }
                         _oAsientoLinea._oAsiento._oPatrones._EjecutarPatron(eTipoPatron.PatronSueldosSalariosModificacion, _oAsientoLinea._oAsiento, _oAsientoLinea, eAccionAsientos.Nada, 0.0m, 0.0m);

@@ -22,7 +22,7 @@ namespace brinoria.contabilidad
 		{
 			// The Count()==0 test requires both lines to have an empty counter-account that is
 			// still marked automatic, so a value typed by the user is never overwritten.
-			if (_lEsTipoEntradaAsientos && _oAsiento._TipoAsiento == eTipoAsiento.AsientoManual && _oAsiento._Lineas.Count == 2 && _oAsiento._TotalDebe == _oAsiento._TotalHaber && _oAsiento._Lineas.Where(l => !string.IsNullOrWhiteSpace(l._ContrapartidaAsiento) || !((AsientosLinea)l)._lContrapartidaAsientoAutomatica).Count() == 0 && _oAsiento._Facturas.Count == 0)
+			if (_lEsTipoEntradaAsientos && _oAsiento._TipoAsiento == eTipoAsiento.AsientoDefecto && _oAsiento._Lineas.Count == 2 && _oAsiento._TotalDebe == _oAsiento._TotalHaber && _oAsiento._Lineas.Where(l => !string.IsNullOrWhiteSpace(l._ContrapartidaAsiento) || !((AsientosLinea)l)._lContrapartidaAsientoAutomatica).Count() == 0 && _oAsiento._Facturas.Count == 0)
 			{
 				_oAsiento._Lineas.First()._ContrapartidaAsiento = _oAsiento._Lineas.Last()._Cuenta;
 				_oAsiento._Lineas.Last()._ContrapartidaAsiento = _oAsiento._Lineas.First()._Cuenta;

@@ -729,7 +729,7 @@ namespace brinoria.contabilidad
                         //S203813 > Si el asiento es de tipo manual y la línea es IVA exento
                         //          creamos los datos de iva exento lo antes posible para que 
                         //           el tipo de asiento se clasifique correctamente.
-                        if (this._EsIvaExento && this._oAsiento._eTipoAsiento == eTipoAsiento.Manual)
+                        if (this._EsIvaExento && this._oAsiento._eTipoAsiento == eTipoAsiento.AsientoDefecto)
                             _oAsiento._Tipo_Asiento();
                     }
                 }
@@ -752,7 +752,7 @@ namespace brinoria.contabilidad
                 //S203813 > Si el asiento es de tipo manual y la línea es IVA exento
                 //          creamos los datos de iva exento lo antes posible para que 
                 //           el tipo de asiento se clasifique correctamente.
-                if (this._EsIvaExento && this._oAsiento._eTipoAsiento == eTipoAsiento.Manual)
+                if (this._EsIvaExento && this._oAsiento._eTipoAsiento == eTipoAsiento.AsientoDefecto)
                     _oAsiento._Tipo_Asiento();
             }
         }
