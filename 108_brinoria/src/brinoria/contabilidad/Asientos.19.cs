@@ -455,7 +455,7 @@ namespace brinoria.contabilidad
                     {
                         if (_Fecha < Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodoini")) || _Fecha > Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodofin")))
                         {
-                            _MessageBox("El asiento actual pertenece a otro periodo. Deberá borrar las previsiones de la factura de compra manualmente.", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            _MessageBox("El asiento actual pertenece a otro periodo. Deberá borrar las previsiones de la factura de compra manualmente.", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK);
                             return;
                         }
                    
@@ -509,7 +509,7 @@ namespace brinoria.contabilidad
                                 string lcIVA = Convert.ToString(EW_GLOBAL._GetVariable("wc_iva"));
                                 _MessageBox("El registro de " + lcIVA + " ha sido liquidado en el ejercicio: " + lcPeriodoAux + ", periodo: " + lcPeriodo + "." +
                                     Environment.NewLine + Environment.NewLine +
-                                    "Para poder eliminar el asiento de la factura, acceda al ejercicio: " + lcPeriodoAux + " y desliquide el periodo: " + lcPeriodo + ".", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    "Para poder eliminar el asiento de la factura, acceda al ejercicio: " + lcPeriodoAux + " y desliquide el periodo: " + lcPeriodo + ".", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
                                 return lbRes;
                             }
                         }  
@@ -527,7 +527,7 @@ namespace brinoria.contabilidad
                     }
                     else
                     {
-                        IEnumerable<IAsientosLinea> lin6 = this._Lineas.Where(iva => iva._TipoLinea == eTipoCuenta.IVAREPERCUTIDO &
+                        IEnumerable<IAsientosLinea> lin6 = this._Lineas.Where(iva => iva._TipoLinea == eTipoCuenta.IVARepercutido &
                                 (!string.IsNullOrWhiteSpace(tcFactura) ? iva._Factura == tcFactura : true) &&
                                 (iva._DatosIva._Liquidacion > 0 || iva._DatosIva._LiqOp > 0));
 
@@ -582,7 +582,7 @@ namespace brinoria.contabilidad
             tnLiq_Op = 0;
             // 2019/12/28. Se ha de reemplazar la comprobación ya que en todos los ejercicios ya no existe
             // esta tabla.
-            IEnumerable<IAsientosLinea> lin6 = this._Lineas.Where(iva => iva._TipoLinea == eTipoCuenta.IVAREPERCUTIDO &
+            IEnumerable<IAsientosLinea> lin6 = this._Lineas.Where(iva => iva._TipoLinea == eTipoCuenta.IVARepercutido &
                 (!string.IsNullOrWhiteSpace(tcFactura) ? iva._Factura == tcFactura : true) && (iva._DatosIva._TrasEjAnt));
 
             if (lin6 != null && lin6.Count() > 0)

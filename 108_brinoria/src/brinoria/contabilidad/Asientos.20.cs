@@ -196,7 +196,7 @@ namespace brinoria.contabilidad
                     // the invoice date is wanted.
                     if (!llEncontrado && !tlFechaOperacion)
                     {
-                        leTipo = _eTipoAsiento == eTipoAsiento.AsientoFacturaVenta ? eTipoCuenta.RetPracticada : eTipoCuenta.RetSoportada;
+                        leTipo = _eTipoAsiento == eTipoAsiento.AsientoFacturaVenta ? eTipoCuenta.RetencionRepercutida : eTipoCuenta.RetencionSoportada;
                         var lo1 = _Lineas.Where(lin => lin._Linea != tnLinea && lin._EsRetencion && lin._DatosRetencion != null
                             && !string.IsNullOrWhiteSpace(lin._DatosRetencion._Factura)
                             && lin._DatosRetencion._eTipoRet == leTipo && lin._DatosRetencion._Factura == tcFactura);
@@ -332,7 +332,7 @@ namespace brinoria.contabilidad
             {
                 if (CONTABILIDAD._EsFacturaVentaRectificativa(tcFactura))
                 {
-                    leRetorno = datosRectifDeclarados(tcFactura, _eTipoAsiento) ? TipoFacturaRectificativaDatos.YaDeclarados : TipoFacturaRectificativaDatos.NoDeclarados;
+                    leRetorno = datosRectifDeclarados(tcFactura, _eTipoAsiento) ? TipoFacturaRectificativaDatos.RectificativaConDatos : TipoFacturaRectificativaDatos.RectificativaSinDatos;
                 }
             }
             else if (_eTipoAsiento == eTipoAsiento.AsientoFacturaCompra)
@@ -347,7 +347,7 @@ namespace brinoria.contabilidad
                 // corrective; a total of 0 does not.
                 if (lnTotalFacturaDiv < 0)
                 {
-                    leRetorno = datosRectifDeclarados(tcFactura, _eTipoAsiento) ? TipoFacturaRectificativaDatos.YaDeclarados : TipoFacturaRectificativaDatos.NoDeclarados;
+                    leRetorno = datosRectifDeclarados(tcFactura, _eTipoAsiento) ? TipoFacturaRectificativaDatos.RectificativaConDatos : TipoFacturaRectificativaDatos.RectificativaSinDatos;
                 }
             }
             return leRetorno;

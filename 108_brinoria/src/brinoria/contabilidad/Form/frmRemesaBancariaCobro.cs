@@ -45,8 +45,8 @@ namespace brinoria.contabilidad.Form
             if (!DesignMode && EW_GLOBAL._EsEjecutable)
             {
                 _Constructor_Base(new RemesaBancariaCobro());
-                _Set_GridDetalleRemesaPrevisiones(_oDocumento, mantegridLinies);
-                _Set_GridDetalleRemesaPagares(_oDocumento, mantegridPagares);
+                _oDocumento._Set_GridDetalleRemesaPrevisiones(mantegridLinies);
+                _oDocumento._Set_GridDetalleRemesaPagares(mantegridPagares);
                 
                 _Binding();
             }
@@ -62,8 +62,8 @@ namespace brinoria.contabilidad.Form
             if (!DesignMode && EW_GLOBAL._EsEjecutable)
             {
                 _Constructor_Base(documento);
-                _Set_GridDetalleRemesaPrevisiones(_oDocumento, mantegridLinies);
-                _Set_GridDetalleRemesaPagares(_oDocumento, mantegridPagares);
+                _oDocumento._Set_GridDetalleRemesaPrevisiones(mantegridLinies);
+                _oDocumento._Set_GridDetalleRemesaPagares(mantegridPagares);
 
                 _Binding();
             }
@@ -457,7 +457,7 @@ namespace brinoria.contabilidad.Form
                             // The bank's credit is checked against the sum of every selected
                             // amount before anything is added; if it fails, nothing is added and
                             // the browser is cancelled.
-                            if (!_oRemesa._RevisarCreditoEntidad(llstPrevCobro.Sum(x => x._Importe)))
+                            if (!_oRemesa._RevisarCreditoEntidad(llstPrevCobro.Sum(x => x._Importe), false))
                             {
                                 toBrowser = null;
                                 return;
@@ -513,7 +513,7 @@ namespace brinoria.contabilidad.Form
                                 return;
                             }
 
-                            if (!_oRemesa._RevisarCreditoEntidad(loFormPagaresCobro.lstSeleccionados.Sum(x => x._Importe)))
+                            if (!_oRemesa._RevisarCreditoEntidad(loFormPagaresCobro.lstSeleccionados.Sum(x => x._Importe), false))
                             {
                                 toBrowser = null;
                                 return;
