@@ -15,7 +15,6 @@ using System.Management.Instrumentation;
 using System.Security.Policy;
 using System.Web;
 using System.Windows.Forms;
-using static CallaBex.S50.Modelos.Modelos._390.EstructuraGeneral;
 
 namespace CallaBex.S50.Modelos
 {

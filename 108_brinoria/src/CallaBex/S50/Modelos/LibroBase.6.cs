@@ -10,7 +10,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows;
-using static brinoria.contabilidad.SII;
 
 namespace CallaBex.S50.Modelos
 {

@@ -114,7 +114,7 @@ namespace CallaBex.S50.Modelos
             {
                 // _NoNullValue turns a null into a non-null string, so the Trim in the getter
                 // cannot meet a null.
-                value = value._NoNullValue<string>();
+                value = FUNCTIONS._NoNullValue<string>(value, null);
                 this._cTerritorio = value;
             }
         }
@@ -124,7 +124,7 @@ namespace CallaBex.S50.Modelos
             get { return _cAutorizacion.Trim(); }
             set
             {
-                value = value._NoNullValue<string>();
+                value = FUNCTIONS._NoNullValue<string>(value, null);
                 this._cAutorizacion = value;
             }
         }
@@ -179,7 +179,7 @@ namespace CallaBex.S50.Modelos
             get { return _cClaveOperacion.Trim(); }
             set
             {
-                value = value._NoNullValue<string>();
+                value = FUNCTIONS._NoNullValue<string>(value, null);
                 this._cClaveOperacion = value;
             }
         }
@@ -189,7 +189,7 @@ namespace CallaBex.S50.Modelos
             get { return _cCodigo.Trim(); }
             set
             {
-                value = value._NoNullValue<string>();
+                value = FUNCTIONS._NoNullValue<string>(value, null);
                 this._cCodigo = value;
             }
         }
@@ -208,7 +208,7 @@ namespace CallaBex.S50.Modelos
             get { return _cCuentaBancaria.Trim(); }
             set
             {
-                value = value._NoNullValue<string>();
+                value = FUNCTIONS._NoNullValue<string>(value, null);
                 this._cCuentaBancaria = value;
             }
         }
@@ -218,7 +218,7 @@ namespace CallaBex.S50.Modelos
             get { return _cDescripcionOperacion.Trim(); }
             set
             {
-                value = value._NoNullValue<string>();
+                value = FUNCTIONS._NoNullValue<string>(value, null);
                 this._cDescripcionOperacion = value;
             }
         }
@@ -228,7 +228,7 @@ namespace CallaBex.S50.Modelos
             get { return _cDescripcionBien.Trim(); }
             set
             {
-                value = value._NoNullValue<string>();
+                value = FUNCTIONS._NoNullValue<string>(value, null);
                 this._cDescripcionBien = value;
             }
         }
@@ -238,7 +238,7 @@ namespace CallaBex.S50.Modelos
             get { return _cDireccionOperador.Trim(); }
             set
             {
-                value = value._NoNullValue<string>();
+                value = FUNCTIONS._NoNullValue<string>(value, null);
                 this._cDireccionOperador = value;
             }
         }
@@ -278,7 +278,7 @@ namespace CallaBex.S50.Modelos
             get { return _cFactura; }
             set
             {
-                value = value._NoNullValue<string>();
+                value = FUNCTIONS._NoNullValue<string>(value, null);
                 this._cFactura = value;
             }
         }
@@ -401,7 +401,7 @@ namespace CallaBex.S50.Modelos
             get { return _cIdentificacionEntrega.Trim(); }
             set
             {
-                value = value._NoNullValue<string>();
+                value = FUNCTIONS._NoNullValue<string>(value, null);
                 this._cIdentificacionEntrega = value;
             }
         }
@@ -420,7 +420,7 @@ namespace CallaBex.S50.Modelos
             get { return _cIncidencia.Trim(); }
             set
             {
-                value = value._NoNullValue<string>();
+                value = FUNCTIONS._NoNullValue<string>(value, null);
                 this._cIncidencia = value;
             }
         }
@@ -457,7 +457,7 @@ namespace CallaBex.S50.Modelos
             get { return _cMedio.Trim(); }
             set
             {
-                value = value._NoNullValue<string>();
+                value = FUNCTIONS._NoNullValue<string>(value, null);
                 this._cMedio = value;
             }
         }
@@ -467,7 +467,7 @@ namespace CallaBex.S50.Modelos
             get { return _cNIF.Trim(); }
             set
             {
-                value = value._NoNullValue<string>();
+                value = FUNCTIONS._NoNullValue<string>(value, null);
                 this._cNIF = value;
             }
         }
@@ -477,7 +477,7 @@ namespace CallaBex.S50.Modelos
             get { return _cNumeroFacturaExpedicion.Trim(); }
             set
             {
-                value = value._NoNullValue<string>();
+                value = FUNCTIONS._NoNullValue<string>(value, null);
                 this._cNumeroFacturaExpedicion = value;
             }
         }
@@ -487,7 +487,7 @@ namespace CallaBex.S50.Modelos
             get { return _cNombreRazonSocial.Trim(); }
             set
             {
-                value = value._NoNullValue<string>();
+                value = FUNCTIONS._NoNullValue<string>(value, null);
                 this._cNombreRazonSocial = value;
             }
         }
@@ -506,7 +506,7 @@ namespace CallaBex.S50.Modelos
             get { return _cOtrasFacturasDocumentacion.Trim(); }
             set
             {
-                value = value._NoNullValue<string>();
+                value = FUNCTIONS._NoNullValue<string>(value, null);
                 this._cOtrasFacturasDocumentacion = value;
             }
         }
@@ -609,7 +609,7 @@ namespace CallaBex.S50.Modelos
             get { return _cTipoDocumento.Trim(); }
             set
             {
-                value = value._NoNullValue<string>();
+                value = FUNCTIONS._NoNullValue<string>(value, null);
                 this._cTipoDocumento = value;
             }
         }
@@ -621,7 +621,7 @@ namespace CallaBex.S50.Modelos
             {
                 // _NoNullValue is applied to an enum here in the same way as for strings. A value
                 // of zero is kept as zero, which is also the field's starting value.
-                value = value._NoNullValue<TipoEnvioModelos>();
+                value = FUNCTIONS._NoNullValue<TipoEnvioModelos>(value, null);
                 this._eTipoEnvio = value;
             }
         }
@@ -630,7 +630,7 @@ namespace CallaBex.S50.Modelos
         {
             // Not trimmed on read, although the setter guards against null.
             get { return _cTipoOperacion; }
-            set { value = value._NoNullValue<string>(); this._cTipoOperacion = value; }
+            set { value = FUNCTIONS._NoNullValue<string>(value, null); this._cTipoOperacion = value; }
         }
 
         public System.Drawing.Color _Color
@@ -647,7 +647,7 @@ namespace CallaBex.S50.Modelos
         public string _TipoIngreso
         {
             get { return _cTipoIngreso.Trim(); }
-            set { value = value._NoNullValue<string>(); this._cTipoIngreso = value; }
+            set { value = FUNCTIONS._NoNullValue<string>(value, null); this._cTipoIngreso = value; }
         }
         public decimal _ImporteRECC
         {
@@ -661,27 +661,27 @@ namespace CallaBex.S50.Modelos
             // against null on write but does not trim on read, unlike the older text properties
             // above.
             get { return _cEjercicioRECC; }
-            set { value = value._NoNullValue<string>(); this._cEjercicioRECC = value; }
+            set { value = FUNCTIONS._NoNullValue<string>(value, null); this._cEjercicioRECC = value; }
         }
         public string _MedioRECC
         {
             get { return _cMedioRECC; }
-            set { value = value._NoNullValue<string>(); this._cMedioRECC = value; }
+            set { value = FUNCTIONS._NoNullValue<string>(value, null); this._cMedioRECC = value; }
         }
         public string _CuentaODescripcionMedioRECC
         {
             get { return _cCuentaODescripcionMedioRECC; }
-            set { value = value._NoNullValue<string>(); this._cCuentaODescripcionMedioRECC = value; }
+            set { value = FUNCTIONS._NoNullValue<string>(value, null); this._cCuentaODescripcionMedioRECC = value; }
         }
         public string _IdentificacionBien
         {
             get { return _cIdentificacionBien; }
-            set { value = value._NoNullValue<string>(); this._cIdentificacionBien = value; }
+            set { value = FUNCTIONS._NoNullValue<string>(value, null); this._cIdentificacionBien = value; }
         }
         public string _IdentificacionFactura
         {
             get { return _cIdentificacionFactura; }
-            set { value = value._NoNullValue<string>(); this._cIdentificacionFactura = value; }
+            set { value = FUNCTIONS._NoNullValue<string>(value, null); this._cIdentificacionFactura = value; }
         }
         /// <summary>
         /// No range check: values other than the 1 and 2 listed at the field are stored as given.
@@ -692,19 +692,19 @@ namespace CallaBex.S50.Modelos
         public string _Poblacion
         {
             get { return _cPoblacion.Trim(); }
-            set { value = value._NoNullValue<string>(); this._cPoblacion = value; }
+            set { value = FUNCTIONS._NoNullValue<string>(value, null); this._cPoblacion = value; }
         }
 
         public string _CodPostal
         {
             get { return _cCodpost.Trim(); }
-            set { value = value._NoNullValue<string>(); this._cCodpost = value; }
+            set { value = FUNCTIONS._NoNullValue<string>(value, null); this._cCodpost = value; }
         }
 
         public string _ReferenciaCatastral
         {
             get { return _cReferenciaCatastral.Trim(); }
-            set { value = value._NoNullValue<string>(); this._cReferenciaCatastral = value; }
+            set { value = FUNCTIONS._NoNullValue<string>(value, null); this._cReferenciaCatastral = value; }
         }
 
         /// <summary>

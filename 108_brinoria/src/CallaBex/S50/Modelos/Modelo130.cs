@@ -12,7 +12,6 @@ using brinoria.functions;
 using brinoria.listados.Clases;
 using brinoria.@global;
 using brinoria.enumerations;
-using brinoria.globalization;
 
 namespace CallaBex.S50.Modelos
 {

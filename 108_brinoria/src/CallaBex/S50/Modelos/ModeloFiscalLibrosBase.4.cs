@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
-using static CallaBex.S50.Modelos.ModelosFiscalLibros;
 using brinoria.db;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos.Clases;

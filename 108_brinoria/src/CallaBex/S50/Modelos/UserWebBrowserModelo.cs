@@ -13,7 +13,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
-using static brinoria.comun.COMUN;
 
 namespace CallaBex.S50.Modelos
 {

@@ -1698,7 +1698,7 @@ namespace CallaBex.S50.NuevoEjercicio
         /// </summary>
         public bool _ContadorEvaluarCondicionAdicional(GrupoEmpConfig.Contadores.Contador toContador, bool tlAplica)
         {
-            bool llConceptosFacturables = brinoria.global.EW_GLOBAL._GetVariable("wl_ConceptosFacturables").Cbool();
+            bool llConceptosFacturables = Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_ConceptosFacturables"));
             bool llCosteProducto = Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_PCostes"));
             bool llProductosTransformados = Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_ProTran"));
             bool llSolofactura = Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("WL_SOLOFACTU"));
@@ -1748,7 +1748,7 @@ namespace CallaBex.S50.NuevoEjercicio
         /// </summary>
         public bool _DatoEvaluarCondicionAdicional(GrupoEmpConfig.TraspasoDatos.Dato toDato, bool tlAplica)
         {
-            var llConceptosFacturables = brinoria.global.EW_GLOBAL._GetVariable("wl_ConceptosFacturables").Cbool();
+            var llConceptosFacturables = Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_ConceptosFacturables"));
             if (toDato._Clave.Trim().ToUpper() == "PRESUPUESTOVENTA"
                 && brinoria.global.EW_GLOBAL._SaborCallevan == brinoria.global.EW_GLOBAL.SaboresCallevan.AsesorContable
                 && llConceptosFacturables)

@@ -20,7 +20,6 @@ using brinoria.global;
 using brinoria.images;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.BaseDatos;
 using brinoria.objetos.UserControls;
 using static brinoria.reports.Report;
 using static brinoria.objetos.UserControls.Mantegrid;

@@ -1,7 +1,6 @@
 using CallaBex.S50.Modelos.Forms;
 using brinoria.empresa;
 using brinoria.functions;
-using brinoria.globales;
 using brinoria.images;
 using brinoria.interficies;
 using brinoria.objetos;

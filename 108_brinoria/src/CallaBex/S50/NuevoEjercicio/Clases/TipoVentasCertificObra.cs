@@ -302,10 +302,10 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
 			DB.SQLExec(lcSql, ref ldtCertif);
 			if (ldtCertif != null && ldtCertif.Rows.Count > 0)
 			{
-				ldtCertif.__DisposeDatatable();
+				ldtCertif._DisposeDatatable();
 				return false;
 			}
-			ldtCertif.__DisposeDatatable();
+			ldtCertif._DisposeDatatable();
 			return true;
 		}
 
@@ -349,7 +349,7 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
 				tlTraspejer = Convert.ToBoolean(ldtPresup.Rows[0]["traspejer"]);
 			}
 
-			ldtPresup.__DisposeDatatable();
+			ldtPresup._DisposeDatatable();
 
 			return _ret;
 

@@ -11,6 +11,17 @@ namespace CallaBex.S50.SageExpenses.DataAccess
     {
         private const int TIPO_SERVICIO_SAGE_EXPENSES = 1;
 
+        // Written from their callers: the TIPOSINC and RESULTADO values that the communications
+        // listing (RegistroComunicacionesSC) decodes.
+        /// <summary>Tipo de comunicación registrada (TIPOSINC): conexión y envío de cuentas a Sage Expenses.</summary>
+        public enum Operacion { ConexionEmpresa = 7, SincroManual = 8 }
+
+        /// <summary>Resultado registrado (RESULTADO): procesada correctamente o con incidencia.</summary>
+        public enum TipoLog { normal = 2, error = 3 }
+
+        /// <summary>Resultado registrado (RESULTADO): procesada correctamente o con incidencia.</summary>
+        public enum EstadoLog { Normal = 2, AvisoError = 3 }
+
         /// <summary>
         /// Registra una entrada en el log de sincronización de una empresa
         /// </summary>

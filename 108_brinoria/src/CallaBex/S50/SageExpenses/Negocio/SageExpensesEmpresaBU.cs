@@ -428,7 +428,7 @@ namespace CallaBex.S50.SageExpenses.Negocio
 
             using (SageExpensesEmpresaDA sedA = new SageExpensesEmpresaDA())
             {
-                hayEmpresasConServicio = sedA.AlgunaEmpresaConServicio((int)SageExpensesEmpresaDA.Servicios.SC);
+                hayEmpresasConServicio = sedA.AlgunaEmpresaConServicio((int)brinoria.enumerations.TipoServicioSage.ServicioSXP);
             }
             // The cloud-services administrator check only applies while no company has the SC
             // service yet and the current user is not the SXP administrator.
@@ -728,7 +728,7 @@ namespace CallaBex.S50.SageExpenses.Negocio
             switch (entornoActual)
             {
                 case SageExpensesEnvironment.SageExpensesEnv.Sandbox_internal:
-                    return SageSXSLogic.SageSXSEnvironment.SandboxInternal;
+                    return SageSXSLogic.SageSXSEnvironment.Sandbox;
                 case SageExpensesEnvironment.SageExpensesEnv.Production:
                     return SageSXSLogic.SageSXSEnvironment.Production;
                 default:

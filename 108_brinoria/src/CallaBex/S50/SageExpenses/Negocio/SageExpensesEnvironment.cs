@@ -39,12 +39,12 @@ namespace CallaBex.S50.SageExpenses.Negocio
 		{
 			// The default only matters if a new enum value is added without a case; both current
 			// values are mapped explicitly.
-			SageSXSEnvironment environment = SageSXSEnvironment.SandboxInternal;
+			SageSXSEnvironment environment = SageSXSEnvironment.Sandbox;
 
 			switch (currentEnv)
 			{
 				case SageExpensesEnv.Sandbox_internal:
-					environment = SageSXSEnvironment.SandboxInternal;
+					environment = SageSXSEnvironment.Sandbox;
 					break;
 				case SageExpensesEnv.Production:
 					environment = SageSXSEnvironment.Production;

@@ -5,6 +5,7 @@ using brinoria.formul;
 using brinoria.@global;
 using brinoria.usuario;
 using WelreVo.NetStandard20.Models;
+using BaseCurrencySync = Sage.DorneNo.Connector.OnPremise.SyncEntities.Implementations.Export.BaseCurrencySync;
 using Sage.DriveManagement.Interfaces;
 using CallaBex.S50.AddonsVirtuales;
 using CallaBex.S50.SageExpenses.Negocio.Clases;

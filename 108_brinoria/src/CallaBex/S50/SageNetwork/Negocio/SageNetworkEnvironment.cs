@@ -54,14 +54,14 @@ namespace CallaBex.S50.SageNetwork.Negocio
         /// <returns></returns>
         private static Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment getComponentCurrentEnv(SageNetworkEnvironment.SageNetworkEnv currentEnv)
         {
-            Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment env = Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment.Sandbox_internal;
+            Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment env = Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment.Sandbox;
 
             // Any enum value not listed keeps the initial Sandbox_internal value, so a new
             // environment added to SageNetworkEnv must also be mapped here.
             switch (currentEnv)
             {
                 case SageNetworkEnv.Sandbox_internal:
-                    env = Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment.Sandbox_internal;
+                    env = Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment.Sandbox;
                     break;
                 case SageNetworkEnv.Production:
                     env = Sage.DorneNo.Connector.OnPremise.BizRules.SageSXSLogic.SageSXSEnvironment.Production;

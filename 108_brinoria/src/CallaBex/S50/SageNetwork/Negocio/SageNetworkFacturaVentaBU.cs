@@ -24,6 +24,9 @@ using System.Windows.Forms;
 using Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses;
 using Sage.DorneNo.Connector.OnPremise.SyncEntities.Implementations.Export;
 using WelreVo.NetStandard20.Models;
+using InvoiceSync = Sage.DorneNo.Connector.OnPremise.SyncEntities.Implementations.Export.InvoiceSync;
+using InvoiceLineSync = Sage.DorneNo.Connector.OnPremise.SyncEntities.Implementations.Export.InvoiceLineSync;
+using PaymentAppliedSync = Sage.DorneNo.Connector.OnPremise.SyncEntities.Implementations.Export.PaymentAppliedSync;
 
 namespace CallaBex.S50.SageNetwork.Negocio
 {

@@ -8,6 +8,7 @@ using brinoria.ewbase;
 using CallaBex.S50.SageNetwork.DataAccess;
 using Sage.DorneNo.Connector.OnPremise.SyncEntities.Implementations.Export;
 using WelreVo.NetStandard20.Models;
+using PaymentAppliedSync = Sage.DorneNo.Connector.OnPremise.SyncEntities.Implementations.Export.PaymentAppliedSync;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -10,7 +10,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
     /// <summary>
     /// Values are fixed numbers. Changing them changes what any stored integer refers to.
     /// </summary>
-    public enum TipoSincronizacion { Onboarding=0, EnvioDatos=1, RecepcionDatos=2, ConsultaEstado=3, Offboarding=4 }
+    public enum TipoSincronizacion { Onboarding=0, EnvioDatos=1, RecepcionDatos=2, ConsultaEstado=3, Offboarding=4, EnvioCuentas=8, ImportacionGastos=9 }
     /// <summary>
     /// No_Sincronizado is 0, so the default state is not synced.
     /// </summary>

@@ -10,6 +10,9 @@ using brinoria.docsven;
 using brinoria.@global;
 using brinoria.functions;
 using WelreVo.NetStandard20.Models;
+using BaseCurrencySync = Sage.DorneNo.Connector.OnPremise.SyncEntities.Implementations.Export.BaseCurrencySync;
+using ContactSync = Sage.DorneNo.Connector.OnPremise.SyncEntities.Implementations.Export.ContactSync;
+using PaymentAppliedSync = Sage.DorneNo.Connector.OnPremise.SyncEntities.Implementations.Export.PaymentAppliedSync;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -1511,10 +1514,10 @@ namespace CallaBex.S50.SageNetwork.Negocio
             switch (entornoActual)
             {
                 case SageNetworkEnvironment.SageNetworkEnv.Sandbox_internal:
-                    environment = SageSXSEnvironment.SandBox;
+                    environment = SageSXSEnvironment.Sandbox;
                     break;
                 case SageNetworkEnvironment.SageNetworkEnv.Production:
-                    environment = SageSXSEnvironment.Live;
+                    environment = SageSXSEnvironment.Production;
                     break;
                 default:
                     throw new NotSupportedException(string.Format("SageNetwork environment not supported {0}.", entornoActual));

@@ -1040,7 +1040,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
                         .Cast<IDestinatario>().ToList();
                     _listTablasDestino.Add(new _ComunicadoTablasDestino(new List<string>() { "USUARIOS", "USUARIO" }, "", "USUARIOS", "COMUNES"));
                     break;
-                case (int)TipoDestinatarioComunicados.Desconocido:
+                case (int)TipoDestinatarioComunicados.NoDefinido:
                 default:
                     break;
             }

@@ -69,13 +69,13 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
                     lcJoinTablaAux = $@"left join {DB.SQLDatabase("proveed")} as aux on h.clave = aux.codigo";
                     break;
 
-                case (int)TipoDestinatarios.OtrosClientes:
+                case (int)TipoDestinatarios.ClientesPotenciales:
                     // The prclient code is numeric, so it is cast to varchar before comparing with
                     // the text key.
                     lcJoinTablaAux = $@"left join {DB.SQLDatabase("prclient")} as aux on h.clave = cast(aux.codigo as varchar)";
                     break;
 
-                case (int)TipoDestinatarios.Comerciales:
+                case (int)TipoDestinatarios.Vendedores:
                     lcJoinTablaAux = $@"left join {DB.SQLDatabase("vendedor")} as aux on h.clave = aux.codigo";
                     break;
 
@@ -87,7 +87,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
                     lcJoinTablaAux = $@"left join {DB.SQLDatabase("comunes", "usuarios")} as aux on h.clave = aux.codigo";
                     break;
 
-                case (int)TipoDestinatarios.Personalizado:
+                case (int)TipoDestinatarios.FicheroExterno:
                 default:
                     break;
             }

@@ -147,7 +147,7 @@ namespace CallaBex.S50.Comunicados.Visual.Forms
                 var loPlantilla = new PlantillasComunicados(_oComunicadoAsistenteConfiguracion._CodigoPlantilla);
                 _oComunicado._Asunto = loPlantilla._Asunto;
                 _oComunicado._Cuerpo = loPlantilla._Cuerpo;
-                _oComunicado._TipoEnvio = loPlantilla._TipoEnvio == TipoEnvioPlantillas.EMail ? TipoEnvioComunicados.eTeMail : TipoEnvioComunicados.eTeSms;
+                _oComunicado._TipoEnvio = loPlantilla._TipoEnvio == TipoEnvioPlantillas.EMail ? TipoEnvioComunicados.EMail : TipoEnvioComunicados.Impreso;
                 
                 // Report-level predefined expressions are added only after the template values are
                 // copied and before the template's own expressions. The existing note says this

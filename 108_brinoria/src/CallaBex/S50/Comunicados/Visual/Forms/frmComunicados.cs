@@ -22,11 +22,11 @@ using brinoria.listados.Clases;
 using brinoria.objetos;
 using brinoria.usuario;
 using brinoria.objetos.UserControls;
-using brinoria.txtbox.dxr.UserControls;
 
 using Newtonsoft.Json.Linq;
 
 using CallaBex.S50.Comunicados.Negocio.Clases;
+using TipoDestinatarios = CallaBex.S50.Comunicados.Negocio.Clases.TipoDestinatarios;
 using CallaBex.S50.Comunicados.Visual.UserControls;
 using System.Runtime.Remoting.Channels;
 using brinoria.txtbox.UserControls;

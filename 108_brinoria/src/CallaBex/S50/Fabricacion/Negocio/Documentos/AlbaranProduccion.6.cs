@@ -17,7 +17,6 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
     using System.Data;
     using System.Threading;
     using System.Windows.Forms;
-    using static brinoria.impresion.Report;
 
     public partial class AlbaranProduccion : DocumentoBase, IDocLineaFabricacion, IDocumentLinea
     {

@@ -7,7 +7,6 @@ using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.Busqueda;
 using brinoria.objetos.UserControls;
 using CallaBex.S50.Fabricacion.Negocio.Clases;
 using CallaBex.S50.Fabricacion.Negocio.Documentos;

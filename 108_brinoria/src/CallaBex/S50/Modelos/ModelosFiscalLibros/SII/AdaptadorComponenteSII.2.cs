@@ -20,11 +20,7 @@ using System.Runtime.CompilerServices;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using static brinoria.administracion.ADMINISTRACION;
-using static brinoria.administracion.ADMINISTRACION.ParametrosIVA;
 using static brinoria.contabilidad.CONTABILIDAD;
-using static brinoria.contabilidad.CONTABILIDAD.Periodos;
-using static brinoria.contabilidad.CONTABILIDAD.Periodos.Ejercicio;
 
 namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 {

@@ -13,7 +13,6 @@ using System.Data;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
-using static CallaBex.SII.Interfaces.Enum;
 using Sage.DriveManagement.Interfaces;
 using System.Xml.Serialization;
 using System.Data.SqlTypes;

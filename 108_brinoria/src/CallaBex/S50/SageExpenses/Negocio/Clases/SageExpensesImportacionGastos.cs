@@ -469,7 +469,7 @@ namespace CallaBex.S50.SageExpenses.Negocio.Clases
             switch (_entorno)
             {
                 case SageExpensesEnvironment.SageExpensesEnv.Sandbox_internal:
-                    return SageSXSEnvironment.SandboxInternal;
+                    return SageSXSEnvironment.Sandbox;
                 case SageExpensesEnvironment.SageExpensesEnv.Production:
                     return SageSXSEnvironment.Production;
                 default:
