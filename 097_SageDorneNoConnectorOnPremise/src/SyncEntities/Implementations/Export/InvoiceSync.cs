@@ -54,18 +54,27 @@ namespace Sage.DorneNo.Connector.OnPremise.SyncEntities.Implementations.Export
         public string WorkflowStatusCode { get; set; }
         public string WorkflowStatusNotes { get; set; }
         public string WorkflowStatusReasonCode { get; set; }
+        public string OriginAddressLine1 { get; set; }
+        public string OriginAddressLine2 { get; set; }
+        public string OriginAddressLine3 { get; set; }
         public string OriginAddressCity { get; set; }
         public string OriginAddressRegion { get; set; }
         public string OriginAddressPostalCode { get; set; }
         public string OriginAddressCountry { get; set; }
         public decimal? OriginAddressLatitude { get; set; }
         public decimal? OriginAddressLongitude { get; set; }
+        public string BillToAddressLine1 { get; set; }
+        public string BillToAddressLine2 { get; set; }
+        public string BillToAddressLine3 { get; set; }
         public string BillToAddressCity { get; set; }
         public string BillToAddressRegion { get; set; }
         public string BillToAddressPostalCode { get; set; }
         public string BillToAddressCountry { get; set; }
         public decimal? BillToAddressLatitude { get; set; }
         public decimal? BillToAddressLongitude { get; set; }
+        public string ShipToAddressLine1 { get; set; }
+        public string ShipToAddressLine2 { get; set; }
+        public string ShipToAddressLine3 { get; set; }
         public string ShipToAddressCity { get; set; }
         public string ShipToAddressRegion { get; set; }
         public string ShipToAddressPostalCode { get; set; }

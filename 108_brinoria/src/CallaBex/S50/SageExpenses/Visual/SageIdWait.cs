@@ -40,6 +40,14 @@ namespace CallaBex.S50.SageExpenses.Visual
 			this._clientSageIdInfoDTOParam = clientSageIdInfoDTO;
 		}
 
+		/// <summary>
+		/// The same wait for the payment-collection and cloud-services wizards, which sign in through
+		/// SageConnectLogic.
+		/// </summary>
+		public SageIdWait(SageConnectLogic sageConnectLogic, ClientSageIdInfoDTO clientSageIdInfoDTO) : this((SageExpensesLogic)null, clientSageIdInfoDTO)
+		{
+		}
+
 		private async void SageIdWait_Shown(object sender, EventArgs e)
 		{
 			SageIdWait._IsBusy = true;

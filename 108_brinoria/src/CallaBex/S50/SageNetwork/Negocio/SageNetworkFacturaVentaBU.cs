@@ -360,7 +360,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
                 SageNetworkSincroMethodManager.TablaIds listaNueva = new SageNetworkSincroMethodManager.TablaIds();
                 listaNueva.Tabla = "SN_CFACVEN";
                 listaNueva.IDS = new List<string>();
-                listaNueva.IDS.Add(guid_factura);
+                ((List<string>)listaNueva.IDS).Add(guid_factura);
                 lst.Add(listaNueva);
             }
             else
@@ -438,7 +438,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
                     listaNueva.Tabla = "SN_ATTACH";
                     listaNueva.IDS = new List<string>();
                     // Attachments are logged under the invoice GUID, not per file.
-                    listaNueva.IDS.Add(guid_factura);
+                    ((List<string>)listaNueva.IDS).Add(guid_factura);
                     lst.Add(listaNueva);
                 }
                 else
@@ -540,7 +540,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
             {
                 // When a document is loaded, it must be posted (have an accounting entry). When no
                 // document is loaded, this check is skipped.
-                if (string.IsNullOrWhiteSpace(oDocumento._Asi))
+                if (string.IsNullOrWhiteSpace(((dynamic)oDocumento)._Asi))
                 {
                     FUNCTIONS._MessageBox("La factura actual no ha sido aún contabilizada." + System.Environment.NewLine + System.Environment.NewLine + "Solo se puede consultar facturas en Automatizar cobros si están contabilizadas.", "Factura de venta", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -684,7 +684,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
             fechaMaximaPrevisionesCobroFacturaVenta(toFactura._Empresa, lcNumeroRefe, Convert.ToInt32(_cAny.Trim()), Cliente,
                                                     out ldFechaMaxCobro, out ldFechaMaxVencim, out lnImportePendienteCobroDiv, out llPrevisionesRefundidas, out llPrevisionesEnPagares);
 
-            oEmpresaSN = new SageNetworkEmpresaBU(typeof(SageNetworkEmpresaBU), EW_GLOBAL._Empresa);
+            oEmpresaSN = new SageNetworkEmpresaBU(EW_GLOBAL._Empresa);
             oClienteSN = new SageNetworkClienteBU(_cEmpresa, oCliente);
             #endregion
 

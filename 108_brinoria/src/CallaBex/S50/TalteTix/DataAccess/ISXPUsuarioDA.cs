@@ -37,7 +37,7 @@ namespace CallaBex.S50.TalteTix.DataAccess
 
         string ObtenerEmailAdministradorSXP(string empresa = null);
 
-        (string codigo, string email) ObtenerDatosAdministradorSXP();
+        (string nombre, string email) ObtenerDatosAdministradorSXP();
 
         string ObtenerIdUsuario(string codigoUsuario);
 

@@ -267,9 +267,9 @@ namespace CallaBex.S50.TalteTix.DataAccess
 				if(!string.IsNullOrWhiteSpace(empresa))
 				{
 					var datosResponbank = ObtenerUsuarioPropietarioDatosEmpresa(empresa);
-					if(!string.IsNullOrWhiteSpace(datosResponbank.Email) &&
-						!string.IsNullOrEmpty(datosResponbank.Codigo) &&
-						datosResponbank.Codigo == codigoUsuario)
+					if(!string.IsNullOrWhiteSpace(datosResponbank.email) &&
+						!string.IsNullOrEmpty(datosResponbank.codigo) &&
+						datosResponbank.codigo == codigoUsuario)
 					{
 						return true;
 					}
@@ -583,9 +583,9 @@ namespace CallaBex.S50.TalteTix.DataAccess
 					// ObtenerUsuarioPropietarioDatosEmpresa returns an empty string rather than
 					// null whenever an owner row exists, so once an owner exists the SXPADMIN
 					// lookup below is never reached.
-					if(datosResponbank.Email != null)
+					if(datosResponbank.email != null)
 					{
-						return datosResponbank.Email;
+						return datosResponbank.email;
 					}
 				}
 
@@ -1691,7 +1691,7 @@ namespace CallaBex.S50.TalteTix.DataAccess
 		/// Finds the user holding the "Data owner" role for service 2 in the company, optionally
 		/// limited to one user. When no row is found or an error occurs, all three values are null.
 		/// </summary>
-		public (string Codigo, string Nombre, string Email) ObtenerUsuarioPropietarioDatosEmpresa(string codigoEmpresa, string usuario = null)
+		public (string codigo, string nombre, string email) ObtenerUsuarioPropietarioDatosEmpresa(string codigoEmpresa, string usuario = null)
 		{
 			if(string.IsNullOrWhiteSpace(codigoEmpresa))
 			{

@@ -50,7 +50,7 @@ public interface ISXPUsuarioBU
 
 	bool CrearRegistroUsuarioSageConnect(string codigoUsuario, string idUsuario, string roleName, string invitationGuid, IAccesoMultigrupo multigrupo);
 
-	(string idUsuarioSXP, string codigoUsuarioSXP) ObtenerDatosAdministradorSXP();
+	(string Nombre, string Email) ObtenerDatosAdministradorSXP();
 
 	/// <summary>
 	/// Returns a Task, so callers must await it to see whether the role update succeeded.

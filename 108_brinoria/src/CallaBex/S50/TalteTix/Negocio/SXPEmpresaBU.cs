@@ -34,6 +34,13 @@ namespace CallaBex.S50.TalteTix.Negocio
         private const string MSG_ALTA_EMPRESA_SXP = "Conexión de la empresa con servicios cloud realizada correctamente";
         private ISXPEmpresaDA DataAcces { get; set; }
 
+        /// <summary>
+        /// For the company currently open (the wizards and the main window build it so).
+        /// </summary>
+        public SXPEmpresaBU() : this(EW_GLOBAL._Empresa)
+        {
+        }
+
         public SXPEmpresaBU(brinoria.empresa.Empresa empresa) : this(empresa, new SXPEmpresaDA())
         {
 
@@ -573,7 +580,7 @@ namespace CallaBex.S50.TalteTix.Negocio
                 {
                     FUNCTIONS.ActivarLogSXP();
                     string mensajeSinLicencia = "No se encuentra la licencia vigente. Actualice la licencia.";
-                    SageNetworkLogDA._LogWithServicioAndSyncInfo("", (int)eTipoAccionLog.ActualizacionLicenciaIntentoReconexionEmpresas, string.Empty, string.Empty, (int)eoTipoLog.Error, mensajeSinLicencia, string.Empty, "");
+                    SageNetworkLogDA._LogWithServicioAndSyncInfo("", (int)eTipoAccionLog.ActualizacionLicenciaIntentoReconexionEmpresas, string.Empty, string.Empty, (int)eoTipoLog.Error, mensajeSinLicencia, string.Empty, "", (int)TipoServicioSage.ServicioSXP);
                     return false;
                 }
 

@@ -1540,7 +1540,7 @@ namespace CallaBex.S50.TalteTix.Negocio
                                                   string.Empty,
                                                   string.Empty,
                                                   (int)SyncResultadoInformeVerificacion.InformeInformativo,
-                                                  $"Iniciando reenvío de invitación para {userName} - {sageIdEmail}");
+                                                  $"Iniciando reenvío de invitación para {userName} - {sageIdEmail}", string.Empty, (int)TipoServicioSage.SageConnect);
 
                 // A resend goes through the same creation path, so it issues a new invitation and
                 // writes new SN_USERCFG rows.
@@ -1551,7 +1551,7 @@ namespace CallaBex.S50.TalteTix.Negocio
                                                   string.Empty,
                                                   string.Empty,
                                                   (int)SyncResultadoInformeVerificacion.OK,
-                                                  descripcion);
+                                                  descripcion, string.Empty, (int)TipoServicioSage.SageConnect);
             }
             catch (Exception ex)
             {
@@ -1572,7 +1572,7 @@ namespace CallaBex.S50.TalteTix.Negocio
                                                              (int)SyncResultadoInformeVerificacion.Error,
                                                              incidente,
                                                              string.Empty,
-                                                             descripcion_tecnica);
+                                                             descripcion_tecnica, (int)TipoServicioSage.SageConnect);
                 throw new SXPBusinessException(incidente, descripcion_tecnica, multigrupo.CodigoEmpresa, sageIdEmail, ex);
             }
         }

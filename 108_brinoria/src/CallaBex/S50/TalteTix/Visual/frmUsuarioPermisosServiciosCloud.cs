@@ -576,8 +576,8 @@ namespace CallaBex.S50.TalteTix.Visual
             // 
             // btDocCancelar1
             // 
-            this.btDocCancelar1._PropiedadesDeEstilos._ColorUnderlineEntering = new System.Drawing.Color?(System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))))); // Verde sage claro
-            this.btDocCancelar1._PropiedadesDeEstilos._ColorUnderlineSelected = new System.Drawing.Color?(System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))))); // Verde sage oscuro
+            this.btDocCancelar1._PropiedadesDeEstilos._ColorUnderlineEntering = (System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))))); // Verde sage claro
+            this.btDocCancelar1._PropiedadesDeEstilos._ColorUnderlineSelected = (System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))))); // Verde sage oscuro
             this.btDocCancelar1.Image = ((System.Drawing.Image)(resources.GetObject("btDocCancelar1.Image")));
             this.btDocCancelar1.Location = new System.Drawing.Point(292+86, 282);
             this.btDocCancelar1.TabIndex = 3;
@@ -586,13 +586,13 @@ namespace CallaBex.S50.TalteTix.Visual
             // 
             // btDocAceptar1
             // 
-            this.btSalir1._PropiedadesDeEstilos._ColorUnderlineEntering = new System.Drawing.Color?(System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))))); // Verde sage claro
-            this.btSalir1._PropiedadesDeEstilos._ColorUnderlineSelected = new System.Drawing.Color?(System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))))); // Verde sage oscuro
+            this.btSalir1._PropiedadesDeEstilos._ColorUnderlineEntering = (System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))))); // Verde sage claro
+            this.btSalir1._PropiedadesDeEstilos._ColorUnderlineSelected = (System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))))); // Verde sage oscuro
             this.btSalir1.Image = ((System.Drawing.Image)(resources.GetObject("btSalir1.Image")));
             this.btSalir1.Location = new System.Drawing.Point(172, 172);
             this.btSalir1.Size = new System.Drawing.Size(99, 44);
-            this.btDocAceptar1._PropiedadesDeEstilos._ColorUnderlineEntering = new System.Drawing.Color?(System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))))); // Verde sage claro
-            this.btDocAceptar1._PropiedadesDeEstilos._ColorUnderlineSelected = new System.Drawing.Color?(System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))))); // Verde sage oscuro
+            this.btDocAceptar1._PropiedadesDeEstilos._ColorUnderlineEntering = (System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))))); // Verde sage claro
+            this.btDocAceptar1._PropiedadesDeEstilos._ColorUnderlineSelected = (System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))))); // Verde sage oscuro
             this.btDocAceptar1.Image = ((System.Drawing.Image)(resources.GetObject("btDocAceptar1.Image")));
             this.btDocAceptar1.Location = new System.Drawing.Point(249, 282);
             this.btDocAceptar1.TabIndex = 2;
@@ -653,8 +653,8 @@ namespace CallaBex.S50.TalteTix.Visual
             // btReenviarInvitacion
             // 
             this.btReenviarInvitacion._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
-            this.btReenviarInvitacion._PropiedadesDeEstilos._ColorUnderlineEntering = new System.Drawing.Color?(System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))))); // Verde sage claro
-            this.btReenviarInvitacion._PropiedadesDeEstilos._ColorUnderlineSelected = new System.Drawing.Color?(System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))))); // Verde sage oscuro
+            this.btReenviarInvitacion._PropiedadesDeEstilos._ColorUnderlineEntering = (System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))))); // Verde sage claro
+            this.btReenviarInvitacion._PropiedadesDeEstilos._ColorUnderlineSelected = (System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))))); // Verde sage oscuro
             this.btReenviarInvitacion._Tooltip = "";
             this.btReenviarInvitacion.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.btReenviarInvitacion.Location = new System.Drawing.Point(30, 282);
