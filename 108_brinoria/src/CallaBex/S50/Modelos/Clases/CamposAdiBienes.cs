@@ -66,9 +66,9 @@ namespace CallaBex.S50.Modelos.Clases
             // A null row leaves the earlier keys and values in place and still returns true.
             if (toLibroFila != null)
             {
-                this._cEmpresa = toLibroFila._Empresa;
-                this._cCuenta = toLibroFila._CuentaPartinve;
-                this._cReferencia = toLibroFila._ReferenciaPartinve;
+                this._cEmpresa = ((DatosIVABase)toLibroFila)._Empresa;
+                this._cCuenta = ((DatosIVABase)toLibroFila)._CuentaPartinve;
+                this._cReferencia = ((DatosIVABase)toLibroFila)._ReferenciaPartinve;
 
                 DataTable ldtDatos = new DataTable();
                 ldtDatos = _camposAdiBienesDA._Load(this._cEmpresa, this._cCuenta, this._cReferencia);

@@ -30,7 +30,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
             string lcCuenta = toFactura._Codigo;
             // Rows are matched on company, account and invoice number; only the invoice number is
             // trimmed before comparing, so company and account must match exactly.
-            IEnumerable<ILibroFila> loFilasFactura = toFilas.Where(l => l._Empresa == lcEmpresa && l._Factura.Trim() == lcFactura.Trim() && l._Codigo == lcCuenta);
+            IEnumerable<ILibroFila> loFilasFactura = toFilas.Where(l => ((DatosIVABase)l)._Empresa == lcEmpresa && l._Factura.Trim() == lcFactura.Trim() && l._Codigo == lcCuenta);
 
             if (loFilasFactura != null && loFilasFactura.Count() > 0)
             {
