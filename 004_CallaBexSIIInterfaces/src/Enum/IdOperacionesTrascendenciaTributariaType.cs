@@ -82,5 +82,11 @@ namespace CallaBex.SII.Interfaces.Enum
         /// <remarks/>
         [System.Xml.Serialization.XmlEnumAttribute("17")]
         Item17,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("19")]
+        Item19,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("20")]
+        Item20,
     }
 }

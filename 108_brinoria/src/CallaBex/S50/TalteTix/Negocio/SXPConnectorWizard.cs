@@ -303,7 +303,7 @@ namespace CallaBex.S50.TalteTix.Negocio
                     }
                     // A user cancel returns false with SeHaCancelado set, so callers can tell it
                     // apart from a failure. Other non-OK closings fall through and return true.
-                    if (connectorWizard.GetReasonForWizardClosing().Equals(ConnectedBridgeWizardBizRule.ReasonForWizardClosing.CanceledByUser))
+                    if (connectorWizard.GetReasonForWizardClosing().Equals(ConnectedBridgeWizardBizRule.ReasonForWizardClosing.FINISHED_CANCEL))
                     {
                         SeHaCancelado = true;
                         return false;
@@ -419,12 +419,12 @@ namespace CallaBex.S50.TalteTix.Negocio
             infoLicenseSageExpenses = null;
             // Each service reads its licence through its own onboarding BU, because the dictionary
             // keys differ between services.
-            if(SxpEmpresaBU.EmpresaTieneServicio(empresa, Servicio.SageConnect))
+            if(SxpEmpresaBU.EmpresaTieneServicio(empresa, (int)brinoria.enumerations.TipoServicioSage.SageConnect))
             {
                 SageNetworkOnboardingBU onboardBU = new();
                 infoLicenseSageConnect = onboardBU.InfoLicense(empresa);
             }
-            if(SxpEmpresaBU.EmpresaTieneServicio(empresa, Servicio.SageExpenses))
+            if(SxpEmpresaBU.EmpresaTieneServicio(empresa, (int)brinoria.enumerations.TipoServicioSage.SageExpenses))
             {
                 SageExpensesOnboardingBU onboardBU = new();
                 infoLicenseSageExpenses = onboardBU.InfoLicense(empresa);

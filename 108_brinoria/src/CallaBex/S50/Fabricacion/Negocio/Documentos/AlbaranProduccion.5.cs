@@ -69,7 +69,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 if (Convert.ToBoolean(_produccionDA.SQLValor("ARTICULO", "CODIGO", lrRegistros.Field<string>("componente"), "BAJA", "GESTION")))
                 {
                     var lnAcceso = Usuario._This._Acceso("ARTICULOS", false);
-                    if (lnAcceso == _TiposAccesosPantalla.Nada || lnAcceso == _TiposAccesosPantalla.Lectura)
+                    if (lnAcceso == _TiposAccesosPantalla.Denegado || lnAcceso == _TiposAccesosPantalla.SoloLectura)
                     {
                         _Error_Message = "Acceso denegado en el módulo 'ARTÍCULOS' ";
                     }
@@ -236,7 +236,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 if (Convert.ToBoolean(_produccionDA.SQLValor("ARTICULO", "CODIGO", value, "BAJA", "GESTION")))
                 {
                     var lnAcceso = Usuario._This._Acceso("ARTICULOS", false);
-                    if (lnAcceso == _TiposAccesosPantalla.Nada || lnAcceso == _TiposAccesosPantalla.Lectura)
+                    if (lnAcceso == _TiposAccesosPantalla.Denegado || lnAcceso == _TiposAccesosPantalla.SoloLectura)
                     {
                         _Error_Message = "Acceso denegado en el módulo 'ARTÍCULOS' ";
                         llRetorno = false;

@@ -71,7 +71,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 if (Convert.ToBoolean(_transformacionDA.SQLValor("ARTICULO", "CODIGO", lrDataRow.Field<string>("componente"), "BAJA", "GESTION")))
                 {
                     _TiposAccesosPantalla lnAcceso = Usuario._This._Acceso("ARTICULOS");
-                    if (lnAcceso <= _TiposAccesosPantalla.TAP_Consultas)
+                    if (lnAcceso <= _TiposAccesosPantalla.SoloLectura)
                         _Error_Message = "Acceso denegado en el módulo 'ARTÍCULOS' ";
                     else
                     {
@@ -464,7 +464,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
             if (Convert.ToBoolean(_transformacionDA.SQLValor("ARTICULO", "CODIGO", value, "BAJA", "GESTION")))
             {
                 _TiposAccesosPantalla lnAcceso = Usuario._This._Acceso("ARTICULOS");
-                if (lnAcceso <= _TiposAccesosPantalla.TAP_Consultas)
+                if (lnAcceso <= _TiposAccesosPantalla.SoloLectura)
                 {
                     _Error_Message = "Acceso denegado en el módulo 'ARTÍCULOS' ";
                     return false;

@@ -160,13 +160,13 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
             switch (this._TipoPartes)
             {
                 case TipoAlb.Produccion:
-                    sqlQry = sqlQry + " AND (D.tipo_alb = " + (int)TipoAlb.Ninguno + " OR (D.tipo_alb = " + (int)TipoAlb.Produccion + " AND D.albaran = '')) ";
+                    sqlQry = sqlQry + " AND (D.tipo_alb = " + (int)TipoAlb.Vacio + " OR (D.tipo_alb = " + (int)TipoAlb.Produccion + " AND D.albaran = '')) ";
                     break;
                 case TipoAlb.Transformacion:
-                    sqlQry = sqlQry + " AND (D.tipo_alb = " + (int)TipoAlb.Ninguno + " OR (D.tipo_alb = " + (int)TipoAlb.Transformacion + " AND D.albaran = '')) ";
+                    sqlQry = sqlQry + " AND (D.tipo_alb = " + (int)TipoAlb.Vacio + " OR (D.tipo_alb = " + (int)TipoAlb.Transformacion + " AND D.albaran = '')) ";
                     break;
                 default:
-                    sqlQry = sqlQry + " AND (D.tipo_alb = " + (int)TipoAlb.Ninguno + ") ";
+                    sqlQry = sqlQry + " AND (D.tipo_alb = " + (int)TipoAlb.Vacio + ") ";
                     break;
             }
 

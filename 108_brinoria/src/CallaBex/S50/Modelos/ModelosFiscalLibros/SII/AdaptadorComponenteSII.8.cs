@@ -60,7 +60,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                 // Invoices issued before 1 July 2017, or before this company's SII start date,
                 // once that date has been reached, get key R16 and a fixed description. Records
                 // with operation key "R" never take this path.
-                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R16;
+                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item16;
 
                 //Informamos la descripción de la operación. En función de la fecha de inclusión.
                 if (this._dtAltaSii.Value.Year == System.DateTime.Now.Year && (this._dtAltaSii.Value.Month != 1 || this._dtAltaSii.Value.Day != 1))
@@ -164,11 +164,11 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 
             if (lnOperacion == 35) // 35.-Serv. y Ent. no sujetas UE (SS_EME)
             {
-                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R01; //Operación normal
+                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item01; //Operación normal
             }
             else // 31.-Servicios entregas IVA Europeo (SS_EAE)
             {
-                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R17; //OSS y otros regímenes OMI (Ventanilla Única)
+                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item17; //OSS y otros regímenes OMI (Ventanilla Única)
             }
             // The additional regime keys are turned off, so only the main key set above is sent
             // for European VAT invoices.
@@ -509,33 +509,33 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
             }
             else if (lnOperacion == 12)
             {
-                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R02;
+                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item02;
             }
             else if (lnOperacion == 17)
             {
-                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R01; //Operación normal	
+                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item01; //Operación normal	
             }
             else if (lnOperacion == 21 &&
                      this._nTerritorio == 5)
             {
-                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R19;
+                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item19;
             }
             else if (lnOperacion == 26)
             {
-                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R15;
+                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item15;
             }
             else if (this._nTerritorio == 5 &&
                      this._lAltaRECM &&
                      lnPorcen == 0 &&
                      llSIIRECM)
             {
-                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R17;
+                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item17;
             }
             else if (lnOperacion == 19 ||
                      lnOperacion == 36 ||
                      lnOperacion == 37)
             {
-                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R01; //Operación normal;
+                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item01; //Operación normal;
             }
             else if (lTieneRECC)
             {
@@ -553,11 +553,11 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
             // this exact text is sent as R02.
             if (tcTipoOperacion == "extracomunitaria no sujeta")
             {
-                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R01; //Operación normal - OK
+                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item01; //Operación normal - OK
             }
             else
             {
-                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R02;
+                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item02;
             }
         }
 
@@ -573,25 +573,25 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
             switch (tcClaveOperacion)
             {
                 case "T":
-                    toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R10;
+                    toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item10;
                     break;
                 case "W":
                     switch (lnOperacion)
                     {
                         case 40:
-                            toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R08;
+                            toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item08;
                             break;
                         case 41:
-                            toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia =  IdOperacionesTrascendenciaTributariaType.R20; 
+                            toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia =  IdOperacionesTrascendenciaTributariaType.Item20; 
                             break;
                         default:
                             if (lcTipoOperacion == "nacional sujeta exenta")
                             {
-                                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R02;
+                                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item02;
                             }
                             else
                             {
-                                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R08;
+                                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item08;
                             }
                             break;
                     }                    
@@ -602,11 +602,11 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                     if (toFactura._SIIRetArr ||
                         this._nTerritorio == 5)
                     {
-                        toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R11;
+                        toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item11;
                     }
                     else
                     {
-                        toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R12;
+                        toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item12;
                     }                    
                     break;
                 default:
@@ -614,28 +614,28 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                     {
                         case 10:
                         case 11:
-                            toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R14;
+                            toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item14;
                             break;
                         case 15:
                         case 38:
-                            toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R03;
+                            toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item03;
                             break;
                         case 40:
-                            toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R08;
+                            toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item08;
                             break;
                         case 41:
-                            toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R20;
+                            toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item20;
                             break;
                         default:
                             // Only a "DEV_OP" classification with a rate of exactly 0 gives R02.
                             // Every other case falls back to R01.
                             if (ldtDatosIVA303["_SII_IVA303_417"].ToString() == "DEV_OP" && Convert.ToDecimal(ldtDatosIVA303["_PorcenIVA"]) == Convert.ToDecimal(0))
                             {
-                                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R02;
+                                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item02;
                             }
                             else //GRE o cualquier otro caso no controlado
                             {
-                                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.R01; //Operación normal	                        
+                                toFE.FacturaEmitidaDetalle.ClaveRegimenEspecialOTrascendencia = IdOperacionesTrascendenciaTributariaType.Item01; //Operación normal	                        
                             }
                             break;
                     }                    
