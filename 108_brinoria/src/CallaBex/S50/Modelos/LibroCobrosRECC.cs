@@ -406,7 +406,7 @@ namespace CallaBex.S50.Modelos
                 // This selects invoices whose status is neither Aceptada nor AceptadaConErrores. A
                 // payment that matches one of them cannot be sent yet.
                 DB.SQLExecEjer(string.Format(@"SELECT siiestado, UPPER(NUMFRA) as factura, cuenta FROM [multiples_ejercicios].dbo.IVAREPER WHERE EMPRESA ={0} AND siiestado <> {1} AND siiestado <> {2} ",
-                    DB.SQLString(EW_GLOBAL._GetVariable("wc_empresa"), 0, ' ', false), Convert.ToInt32(EstadoAEATModelos.Aceptada), Convert.ToInt32(EstadoAEATModelos.AceptadaConErrores)), ref _loFactRegistradas, new string[] { loPer.Ejercicio, loPer.Anterior }, true, false);
+                    DB.SQLString(EW_GLOBAL._GetVariable("wc_empresa"), 0, ' ', false), Convert.ToInt32(EstadoAEATModelos.Aceptada), Convert.ToInt32(EstadoAEATModelos.AceptadaConErrores)), ref _loFactRegistradas, new string[] { loPer.Ejercicio, loPer.Anterior });
 
                 //Comprobamos cobros sin Enviar
 

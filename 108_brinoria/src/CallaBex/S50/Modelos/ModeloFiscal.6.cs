@@ -685,7 +685,7 @@ namespace CallaBex.S50.Modelos
                 + " FROM " + brinoria.db.DB.SQLDatabase("COMUNES", "TIPOSIMP") + " t "
                 + " WHERE " + _CodigoTerritorio()
                 + " ORDER BY t.codigo";
-            if (brinoria.db.DB.SQLExec(lc_sql, ref tdt, 0, iFuncionValores: false) == true)
+            if (brinoria.db.DB.SQLExec(lc_sql, ref tdt, 0) == true)
             {
                 if (tdt.Rows.Count > 0)
                 {

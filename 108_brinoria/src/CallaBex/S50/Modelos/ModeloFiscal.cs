@@ -106,7 +106,7 @@ namespace CallaBex.S50.Modelos
         /// <summary>
         /// FileDownloaded
         /// </summary>
-        public delegate void _FileDownloaded_Handler(string tcFilePath, int tnFileDownload, int tnTotalFiles);
+        public delegate bool _FileDownloaded_Handler(string tcFilePath, int tnFileDownload, int tnTotalFiles);
         public event _FileDownloaded_Handler _FileDownloaded;
         private void FileDownloaded(string tcFilePath, int tnFileDownload, int tnTotalFiles)
         {

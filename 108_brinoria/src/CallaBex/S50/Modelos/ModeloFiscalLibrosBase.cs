@@ -663,7 +663,7 @@ namespace CallaBex.S50.Modelos
         }
 
         #region "Eventos"
-        public delegate void _Refresh_Handler(string sender, bool tlRerender);
+        public delegate void _Refresh_Handler(Interficies.ILibro toLibro);
 
         #endregion
     }

@@ -347,7 +347,7 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
             this.EjercicioPredetCambiar(lcAnyPredet, lcAnyPredet);
 
             // Cambiar el ejercicio al inicial y actualizar la ruta del servidor de trabajo
-            var loCambioEjercicio = new CambioEjercicio();
+            var loCambioEjercicio = new brinoria.functions.Clases.CambioEjercicio();
             loCambioEjercicio._Cambiar(lcAnyVar);
 
             Functions._SaveLog(Functions._logFile, "Se ha realizado el traspaso de datos.", false, true);
@@ -2310,7 +2310,7 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
         {
             string lcSql = "";
 
-            CambioEjercicio loEjer = new CambioEjercicio();
+            brinoria.functions.Clases.CambioEjercicio loEjer = new brinoria.functions.Clases.CambioEjercicio();
             loEjer._Cambiar(tcAnyPredet);
             //Desmarcar el resto de ejercicios de "pre-definidos"
             lcSql = "UPDATE " + SQLDatabaseReal(DB.DbComunes, "EJERCICI") + " SET PREDET=" + SQLFalse() + "; ";

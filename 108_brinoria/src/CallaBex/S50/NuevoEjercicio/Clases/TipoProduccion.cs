@@ -93,7 +93,7 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
         {
             string lcSQL = string.Empty;
             string lcCondicion = string.Empty;
-            string lcPeriodo = Config._oDatos._FechaIniDestino;
+            string lcPeriodo = Config._oDatos._FechaIniDestino.ToString();
             _oDocDetalle = toDetalle;
             _Params loParams = new _Params();
             loParams._BdOrigen = Config._oDatos._EjerOrigen;

@@ -741,13 +741,13 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
 
         private void rellenarColumnaDestinoEmailPorCargo()
         {
-            _oComunicado._ManteTRelDestinatarios._RellenarColumnaEmailPorCargo(_oComunicado._DestinoEnvio2, true);
+            _oComunicado._ManteTRelDestinatarios._RellenarColumnaEmailPorCargo(_oComunicado._DestinoEnvio2, true, null, "");
             this.refrescarGrid();
         }
 
         private void rellenarColumnaDestinoDirPostalPorTipo()
         {
-            _oComunicado._ManteTRelDestinatarios._RellenarColumnaDirPostalPorTipo(_oComunicado._DestinoEnvio2, true);
+            _oComunicado._ManteTRelDestinatarios._RellenarColumnaDirPostalPorTipo(_oComunicado._DestinoEnvio2, true, null, "");
             this.refrescarGrid();
         }
 

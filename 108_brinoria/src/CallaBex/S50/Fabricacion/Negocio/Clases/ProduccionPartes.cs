@@ -924,15 +924,15 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
     {
       // Caches belong to one company and one note. They are dropped when either differs from the
       // main record, before the keys are replaced.
-      if (Convert.ToString(this._Claves._Empresa._Valor) != this._ewMantePrincipal._Empresa
-          || Convert.ToString(this._Claves._Albaran._Valor) != this._ewMantePrincipal._Numero)
+      if (Convert.ToString(this._Claves._Empresa._Valor) != ((AlbaranProduccion)this._ewMantePrincipal)._Empresa
+          || Convert.ToString(this._Claves._Albaran._Valor) != ((AlbaranProduccion)this._ewMantePrincipal)._Numero)
       {
         this._dicCachePartes.Clear();
         this._dicCacheOperacion.Clear();
         this._dicCacheTipoCoste.Clear();
       }
-      this._Claves._Empresa._Valor = this._ewMantePrincipal._Empresa;
-      this._Claves._Albaran._Valor = this._ewMantePrincipal._Numero;
+      this._Claves._Empresa._Valor = ((AlbaranProduccion)this._ewMantePrincipal)._Empresa;
+      this._Claves._Albaran._Valor = ((AlbaranProduccion)this._ewMantePrincipal)._Numero;
 
       // Only sheet rows with Tipo_alb = 1 are loaded for this kind of note.
       this._Condicion = "d_partes.Tipo_alb = 1";
@@ -943,7 +943,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
         this._ManteGrid._ReadOnly = false;
         // A finished or transferred note makes the whole grid read-only. Otherwise editing is
         // re-enabled on every load.
-        if (this._ewMantePrincipal._Acabado || this._ewMantePrincipal._Traspasado)
+        if (((AlbaranProduccion)this._ewMantePrincipal)._Acabado || ((AlbaranProduccion)this._ewMantePrincipal)._Traspasado)
         {
           this._ManteGrid._ReadOnly = true;
         }
@@ -956,14 +956,14 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
     {
       // The total is reset first so that each call rebuilds it from scratch. With no lines it
       // stays at zero, and the note's totals are only recalculated when the list exists.
-      this._ewMantePrincipal._Total_Coste_Partes = (decimal)0;
+      ((AlbaranProduccion)this._ewMantePrincipal)._Total_Coste_Partes = (decimal)0;
       if (this._Lineas != null)
       {
         for (int i = 0; i < this._Lineas.Count; i++)
         {
-          this._ewMantePrincipal._Total_Coste_Partes += this._Lineas[i]._Total;
+          ((AlbaranProduccion)this._ewMantePrincipal)._Total_Coste_Partes += this._Lineas[i]._Total;
         }
-        this._ewMantePrincipal._CalcularTotales();
+        ((AlbaranProduccion)this._ewMantePrincipal)._CalcularTotales();
       }
     }
     public override bool _DeleteItem(Linia toItem)

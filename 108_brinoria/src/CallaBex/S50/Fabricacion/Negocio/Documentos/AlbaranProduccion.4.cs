@@ -235,7 +235,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 
             // When _lOperario is true the operator is left empty. Otherwise the company's default
             // operator is used.
-            string lcOperario = this._lOperario ? string.Empty : (string)this._CodigoOperarioDefecto(EW_GLOBAL._Empresa);
+            string lcOperario = this._lOperario ? string.Empty : EW_GLOBAL._Empresa._CodigoOperarioDefecto;
 
             // The header uses the given warehouse and the order row's article, size, colour and
             // boxes. Cost, weight, observations and site start empty or zero.
