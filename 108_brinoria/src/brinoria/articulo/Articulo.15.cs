@@ -189,13 +189,13 @@ namespace brinoria.articulo
                 {
                     aux = _AddCampoTRel("_Moneda", "Moneda",
                         DataGridViewAutoSizeColumnMode.DisplayedCells,
-                        readOnly: true,
-                        editable: true,
-                        visible: true,
-                        header: Translate._This._Get("divisa"),
+                        tbVisible: true,
+                        tbUpdatable: false,
+                        tbEditable: true,
+                        tcTitulo: Translate._This._Get("divisa"),
                         gridColumnsTypes.Combo,
-                        MaxLength: null,
-                        list: Divisa._ListaDivisas());
+                        toMascara: null,
+                        toComboValues: Divisa._ListaDivisas());
 
                     FUNCTIONS.ConfigurarColumnaTRelDivisa(aux, this);
                 }
@@ -203,10 +203,10 @@ namespace brinoria.articulo
                 {
                     _AddCampoTRel("_Moneda", "moneda",
                         DataGridViewAutoSizeColumnMode.ColumnHeader,
-                        readOnly: false,
-                        editable: true,
-                        visible: false,
-                        header: "Divisa",
+                        tbVisible: false,
+                        tbUpdatable: true,
+                        tbEditable: true,
+                        tcTitulo: "Divisa",
                         gridColumnsTypes.Texto);
                 }
 
@@ -365,14 +365,12 @@ namespace brinoria.articulo
                         gridColumnsTypes.Número,
                         EW_GLOBAL._Moneda._MascaraPrecioVenta);
                 }
-                // MaxLength 8 matches an eight-character date.
                 _AddCampoTRel("_Fecha_Ult", "Fecha_Ult",
                     ewCampoTRel.Visible.Si,
                     ewCampoTRel.Updatable.Si,
                     ewCampoTRel.Editable.Si,
                     "Última fecha",
-                    gridColumnsTypes.Fecha,
-                    MaxLength: 8);
+                    gridColumnsTypes.Fecha);
                 _AddCampoTRel("_AlbEjer", "AlbEjer",
                     ewCampoTRel.Visible.No,
                     ewCampoTRel.Updatable.Si,

@@ -21,13 +21,13 @@ namespace brinoria.cliente
                 _Titulo_Browser = "Buscar dirección";
                 _FormManteTRelBaseType = typeof(brinoria.cliente.Forms.frmDireccionesCliente);
 
-                _AddCampoTRel(campoTRel: "_Cliente", campo: "Cliente", permitirNull: false, permitirUpdate: true, permitirEdit: false, titulo: "");
-                // The line number may be null only when lTorbetro is set.
-                _AddCampoTRel(campoTRel: "_Linia", campo: "Linea", permitirNull: lTorbetro, permitirUpdate: true, permitirEdit: false, titulo: "Linea");
-                _AddCampoTRel(campoTRel: "_Direccion", campo: "Direccion", permitirNull: true, permitirUpdate: true, permitirEdit: true, titulo: "Dirección");
+                _AddCampoTRel("_Cliente", "Cliente", false, true, false, "");
+                // The line number column is shown only when lTorbetro is set.
+                _AddCampoTRel("_Linia", "Linea", lTorbetro, true, false, "Linea");
+                _AddCampoTRel("_Direccion", "Direccion", true, true, true, "Dirección");
                 ewCampoTRel loCampo;
 
-                loCampo = _AddCampoTRel(campoTRel: "_CodPos", campo: "Codpos", permitirNull: true, permitirUpdate: true, permitirEdit: true, titulo: "C. Postal");
+                loCampo = _AddCampoTRel("_CodPos", "Codpos", true, true, true, "C. Postal");
                 loCampo._Validar_Dato_BaseDatos = "Gestion";
                 loCampo._Validar_Dato_Tabla = "CodPos";
                 loCampo._Validar_Dato_Clave = "Codigo";
@@ -52,7 +52,7 @@ namespace brinoria.cliente
                 // read-only text columns.
                 if (!lTorbetro)
                 {
-                    _AddCampoTRel(campoTRel: "_Poblacion", campo: "Poblacion", permitirNull: true, permitirUpdate: true, permitirEdit: true, titulo: "Población");
+                    _AddCampoTRel("_Poblacion", "Poblacion", true, true, true, "Población");
                 }
                 else
                 {
@@ -75,7 +75,7 @@ namespace brinoria.cliente
 
                 if (!lTorbetro)
                 {
-                    _AddCampoTRel(campoTRel: "_Provincia", campo: "Provincia", permitirNull: true, permitirUpdate: true, permitirEdit: true, titulo: "Provincia");
+                    _AddCampoTRel("_Provincia", "Provincia", true, true, true, "Provincia");
                 }
                 else
                 {
@@ -98,7 +98,7 @@ namespace brinoria.cliente
 
                 
 
-                loCampo = _AddCampoTRel(campoTRel: "_Pais", campo: "Pais", permitirNull: true, permitirUpdate: true, permitirEdit: true, titulo: "País");
+                loCampo = _AddCampoTRel("_Pais", "Pais", true, true, true, "País");
                 loCampo._Validar_Dato_BaseDatos = "Comunes";
                 loCampo._Validar_Dato_Tabla = "Paises";
                 loCampo._Validar_Dato_Clave = "Codigo";
@@ -119,9 +119,9 @@ namespace brinoria.cliente
                 // updatable nor saved, and it holds the name that validation of _Pais copies in.
                 _AddCampoTRel("_NombrePais", "", true, false, false, "Nombre país");
 
-                _AddCampoTRel(campoTRel: "_Nombre", campo: "Nombre", permitirNull: true, permitirUpdate: true, permitirEdit: true, titulo: "Persona");
-                _AddCampoTRel(campoTRel: "_Telefono", campo: "Telefono", permitirNull: true, permitirUpdate: true, permitirEdit: true, titulo: "Teléfono");
-                _AddCampoTRel(campoTRel: "_Fax", campo: "Fax", permitirNull: true, permitirUpdate: true, permitirEdit: true, titulo: "Fax");
+                _AddCampoTRel("_Nombre", "Nombre", true, true, true, "Persona");
+                _AddCampoTRel("_Telefono", "Telefono", true, true, true, "Teléfono");
+                _AddCampoTRel("_Fax", "Fax", true, true, true, "Fax");
                 List<object> lDescripcionTipos = new List<object>();
                 foreach (TiposDirecciones tdirTipoDireccion in Enum.GetValues(typeof(TiposDirecciones)).Cast<TiposDirecciones>())
                 {
@@ -129,9 +129,9 @@ namespace brinoria.cliente
                 }
                 // The stored numeric type is kept out of the grid. Users edit it through the
                 // _Tipo2 combo, whose options are the enum descriptions in declaration order.
-                _AddCampoTRel(campoTRel: "_Tipo", campo: "Tipo", permitirNull: false, permitirUpdate: true, permitirEdit: false, titulo: "");
+                _AddCampoTRel("_Tipo", "Tipo", false, true, false, "");
                 _AddCampoTRel("_Tipo2", "", true, false, true, "Tipo", gridColumnsTypes.Combo, null, 0m, lDescripcionTipos);
-                _AddCampoTRel(campoTRel: "_Horario", campo: "Horario", permitirNull: true, permitirUpdate: true, permitirEdit: true, titulo: "Horario");
+                _AddCampoTRel("_Horario", "Horario", true, true, true, "Horario");
                 // Optional columns are mapped only when the table actually has them, so the same
                 // code works against databases with and without these fields.
                 if (db.DB.SQLExisteCampo(this._DataBase, this._Tabla, "Guid")) { this._AddCampoTRel("_Guid", "Guid", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No); }

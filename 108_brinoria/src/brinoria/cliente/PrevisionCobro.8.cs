@@ -429,7 +429,7 @@ namespace brinoria.cliente
                 }
 
                 frmDocVentaFra ofrmDocVenta = new frmDocVentaFra();
-                obveVanFRA ldvFactura = ofrmDocVenta._Documento;
+                obveVanFRA ldvFactura = (obveVanFRA)ofrmDocVenta._Documento;
                 if (ldvFactura._Load(this._Empresa, lcNumeroFactura, lcSerieFactura, "GESTION"))
                 {
                     ofrmDocVenta._Mantener_Ejecucion = true;

@@ -1109,8 +1109,7 @@ namespace brinoria.cliente
 						// The client's name, ERP code and language field are read in one query;
 						// keys come back in lower case, which is why "nombre", "clienteerp" and
 						// "idioma" are looked up that way.
-						Dictionary<string, object> __loDatosCli = DB.SQLValor("CLIENTES", new string[] { "CODIGO" }, new string[] { value },
-																			new string[] { "NOMBRE", "CLIENTEERP", "IDIOMA" }, "GESTION");
+						Dictionary<string, object> __loDatosCli = DB.SQLREGValor("CLIENTES", new string[] { "CODIGO" }, new string[] { value }, "GESTION");
 						string __lcClienteErp = string.Empty;
 						if (__loDatosCli.ContainsKey("nombre"))
 						{

@@ -20,8 +20,6 @@ using brinoria.global;
 using brinoria.interficies;
 using CallaBex.FaceB2B.Interfaces;
 using Diccionarios = brinoria.@global.Diccionarios;
-using IAppContext =
-    sage.UIAppContext.interfaces.IAppContext;
 
 namespace brinoria.cliente
 {
@@ -1054,13 +1052,13 @@ namespace brinoria.cliente
             Dictionary<string, object> ldicDireccion = new Dictionary<string, object>();
             if (tlDeposito)
             {
-                ldicSelect = DB.SQLValor("C_ALBDEP", new[] { "EMPRESA", "NUMERO", "LETRA" },
-                    new[] { tcEmpresa, tcNumero, tcLetra }, new[] { "env_cli", "fecha" }, "GESTION");
+                ldicSelect = DB.SQLREGValor("C_ALBDEP", new[] { "EMPRESA", "NUMERO", "LETRA" },
+                    new[] { tcEmpresa, tcNumero, tcLetra }, "GESTION");
             }
             else
             {
-                ldicSelect = DB.SQLValor("C_ALBVEN", new[] { "EMPRESA", "NUMERO", "LETRA" },
-                    new[] { tcEmpresa, tcNumero, tcLetra }, new[] { "env_cli", "pedido", "fecha" }, "GESTION");
+                ldicSelect = DB.SQLREGValor("C_ALBVEN", new[] { "EMPRESA", "NUMERO", "LETRA" },
+                    new[] { tcEmpresa, tcNumero, tcLetra }, "GESTION");
             }
 
 

@@ -8,7 +8,6 @@ using brinoria.docsven;
 using brinoria.interficies;
 using velnetor;
 using brinoria.db;
-using C1.Win.C1TrueDBGrid;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
 using Microsoft.VisualBasic;
 using System.Runtime.ExceptionServices;

@@ -114,7 +114,7 @@ namespace brinoria.cliente.Clases
                                  " And b.Traspasado = " + DB.SQLFalse() +
                                  " " + tcCliente + tcDivisa +
                          "GROUP BY b.Cliente, b.Divisa, e.Empresa, e.Ped_Num, e.Ped_Letra, b.fecha ",
-                         ref _dtPedidoAlbaran, FechaSaldoinicialFin, fFechaSaldoInicialIni) && _dtPedidoAlbaran.Rows.Count > 0)
+                         ref _dtPedidoAlbaran, System.Linq.Enumerable.Range(fFechaSaldoInicialIni.Year, Math.Max(0, FechaSaldoinicialFin.Year - fFechaSaldoInicialIni.Year + 1)).Select(n => n.ToString()).ToArray()) && _dtPedidoAlbaran.Rows.Count > 0)
                                     {
                                         DataRow[] ldrE_C = _dtPedidoAlbaran.Select("", "fecha ASC ");
                                         string lcEmp = Convert.ToString(ldrE_C[0]["Empresa"]);

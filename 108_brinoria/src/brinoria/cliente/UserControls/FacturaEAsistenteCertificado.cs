@@ -30,7 +30,7 @@ namespace brinoria.cliente.UserControls
             if (_oMostrarCertificado)
             {
                 X509Store lsStoreCerts = new X509Store();
-                X509Certificate2Collection lListaCertificados = FUNCTIONS._GetCertificatesList(lsStoreCerts);
+                var lListaCertificados = FUNCTIONS._GetCertificatesList(lsStoreCerts);
                 // The table must have "nombre", "nombre_emi" and "emisorcer" columns, as the
                 // bindings and the save step read them.
                 DataTable dt = FirmaElectronica._GetCertificatesTable(lListaCertificados);

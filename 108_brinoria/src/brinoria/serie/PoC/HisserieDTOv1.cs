@@ -45,7 +45,7 @@ namespace brinoria.serie.PoC
         /// One HISSERIE row, a single movement in a serial's history; every listed column must
         /// exist in the row.
         /// </summary>
-        public HisserieDTO(DataRow row):this()
+        public HisserieDTO(DataRow row)
         {
             this.Serie = Convert.ToString(row["Serie"]).TrimEnd();
             this.Fecha = Convert.ToDateTime(row["Fecha"]);
