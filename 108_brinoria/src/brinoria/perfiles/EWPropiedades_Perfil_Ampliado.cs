@@ -522,6 +522,6 @@ namespace brinoria.perfiles
         public DataTable _DtValores_Defecto = new DataTable();
 
         private _Tipos_Si_No _cTabulacion = _Tipos_Si_No.No;
-        private _Tipos_Si_No _cAplicarEstilos;
+        protected _Tipos_Si_No _cAplicarEstilos;
     }
 }

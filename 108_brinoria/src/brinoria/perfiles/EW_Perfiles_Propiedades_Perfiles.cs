@@ -23,7 +23,7 @@ namespace brinoria.perfiles
 
         #region propiedades Tecla rapida
         //tecla rápida
-        private brinoria.formul.TeclasRapidas _tecla_rapida = brinoria.formul.TeclasRapidas.Ninguna;
+        private brinoria.formul.TeclasRapidas _tecla_rapida = brinoria.formul.TeclasRapidas.ninguna;
 
 
         #endregion
@@ -709,7 +709,7 @@ namespace brinoria.perfiles
     {
         #region propiedades Tecla rapida
         //tecla rápida
-        private brinoria.formul.TeclasRapidas _tecla_rapida = brinoria.formul.TeclasRapidas.Ninguna;
+        private brinoria.formul.TeclasRapidas _tecla_rapida = brinoria.formul.TeclasRapidas.ninguna;
 
         [Category("Tecla rápida")]
         [DisplayName("Tecla rápida")]
@@ -784,7 +784,7 @@ namespace brinoria.perfiles
         /// The border is hidden from the grid for buttons and defaults to none, while the outline
         /// below controls the edge instead.
         /// </summary>
-        private _Tipos_BorderStyle _tipo_Borde_Label = _Tipos_BorderStyle.BorderNone;
+        private _Tipos_BorderStyle _tipo_Borde_Label = _Tipos_BorderStyle.Ninguno;
         [Category("Estilos")]
         [DisplayName("Estilo del borde")]
         [Description("Permite seleccionar el estilo del borde.")]

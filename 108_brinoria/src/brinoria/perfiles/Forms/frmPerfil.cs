@@ -198,7 +198,7 @@ namespace brinoria.perfiles.Forms
 			// honoured.
 			Asignar_Tipodoc();
 			// Any style text other than "Normal" yields touch.
-			this._TipoFormulario = (cmbEstilo.Text == "Normal") ? _TiposFormulario.Desktop : _TiposFormulario.Tactil;
+			this._TipoFormulario = (cmbEstilo.Text == "Normal") ? _TiposFormulario.Normal : _TiposFormulario.Tactil;
 			this.Hide();
 		}
 
