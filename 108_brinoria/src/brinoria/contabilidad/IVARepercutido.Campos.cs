@@ -38,6 +38,22 @@ namespace brinoria.contabilidad
         }
 
         /// <summary>
+        /// Hook for derived books to add columns; the text is concatenated without a separator.
+        /// </summary>
+        protected internal virtual string _CamposExtra()
+        {
+            return "";
+        }
+
+        /// <summary>
+        /// Hook for derived books to add joins; it goes before the WHERE clause.
+        /// </summary>
+        protected internal virtual string _JoinsExtra()
+        {
+            return "";
+        }
+
+        /// <summary>
         /// The official layout lists every invoice in its own order, so the options that separate
         /// corrective invoices and tickets are disabled and unchecked while it is chosen.
         /// </summary>
