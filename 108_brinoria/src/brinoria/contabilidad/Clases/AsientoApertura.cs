@@ -138,7 +138,7 @@ namespace brinoria.contabilidad.Clases
       get
       {
         if (_oProcess == null)
-          _oProcess = new ProcessBar(false);
+          _oProcess = new ProcessBar(false, string.Empty);
 
         return _oProcess;
 

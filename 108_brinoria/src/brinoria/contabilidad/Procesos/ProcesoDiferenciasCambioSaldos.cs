@@ -365,20 +365,20 @@ namespace brinoria.contabilidad.Procesos
                 _CuentasCierreCliente = _CuentasCierreCliente ?? loDt.AsEnumerable().Where(loRow => !loRow.IsNull("CLIENTE") && Convert.ToBoolean(loRow["CLIENTE"]) && Convert.ToString(loRow["DIVISA"]) != _cMonedaEmpresa).Select(loRow => Convert.ToString(loRow["CUENTA"])).ToList();
                 _CuentasCierreProveedor = _CuentasCierreProveedor ?? loDt.AsEnumerable().Where(loRow => !loRow.IsNull("PROVEEDOR") && Convert.ToBoolean(loRow["PROVEEDOR"]) && Convert.ToString(loRow["DIVISA"]) != _cMonedaEmpresa).Select(loRow => Convert.ToString(loRow["CUENTA"])).ToList();
 
-                _lisObservadores.ForEach(loEle => { loEle.OnNext(new ProgresoProceso(this, "", 5)); });
+                _lisObservadores.ForEach(loEle => { loEle.OnNext(new ProgresoProceso(this, "", 5, string.Empty)); });
 
                 // Rates must be resolved before _CalcularCuentasDiferenciasSaldos, because
                 // LineaSaldo reads its closing rate through _GetCambioCierre, which uses
                 // _oCambios.
                 _oCambios = _ObtenerCambios(loDt, loFechaCambio);
 
-                _lisObservadores.ForEach(loEle => { loEle.OnNext(new ProgresoProceso(this, "", 10)); });
+                _lisObservadores.ForEach(loEle => { loEle.OnNext(new ProgresoProceso(this, "", 10, string.Empty)); });
 
                 // Keeps only the rows of accounts whose computed difference is not zero. Later
                 // steps work on that reduced table.
                 loDt = _CalcularCuentasDiferenciasSaldos(loDt);
 
-                _lisObservadores.ForEach(loEle => { loEle.OnNext(new ProgresoProceso(this, "", 15)); });
+                _lisObservadores.ForEach(loEle => { loEle.OnNext(new ProgresoProceso(this, "", 15, string.Empty)); });
 
                 if (loDt.Rows.Count > 0)
                 {
@@ -1256,7 +1256,7 @@ namespace brinoria.contabilidad.Procesos
                         _ResultadoOperacion.Add(new ResultadoOperacionCreacionAsientos(false, loListDifPagos._Proceso._Error_Message, ""));
                     }
                 }
-                _lisObservadores.ForEach(loEle => { loEle.OnNext(new ProgresoProceso(this, "", 80)); });
+                _lisObservadores.ForEach(loEle => { loEle.OnNext(new ProgresoProceso(this, "", 80, string.Empty)); });
                 ProcesoDiferenciasCambioResult loListDifSaldos = _ListaResultados.Where(loResult => loResult._Proceso._TipoDiferenciaCambio == TipoDiferenciaCambio.Saldos && loResult._Data != null && loResult._Data.Rows.Count > 0).FirstOrDefault();
                 if (loListDifSaldos != null)
                 {
