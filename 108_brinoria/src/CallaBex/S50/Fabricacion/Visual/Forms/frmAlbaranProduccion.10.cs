@@ -65,7 +65,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
         {
             // A non-initial document is replaced only when abandoning it succeeds; otherwise the
             // form keeps its current state.
-            if (_abandonar == 1 && _EstadoDocumento != EstadosDocumento.Inicial && !_oDocumento._Abandonar_Documento())
+            if (_abandonar == 1 && _EstadoDocumento != EstadosDocumento.NoHayDocumento && !_oDocumento._Abandonar_Documento())
             {
                 return;
             }

@@ -30,7 +30,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
             {
                 // "No" is the default button and the fallback result, so only an explicit "Yes"
                 // releases the lock.
-                Boolean lbAbandonar = (DialogResult)(_MessageBox(_oDocumento._MensajeEnUso, "Atención!", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2, DialogResult.No)) == DialogResult.Yes;
+                Boolean lbAbandonar = (DialogResult)(_MessageBox(_oDocumento._MensajeEnUso, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2, DialogResult.No)) == DialogResult.Yes;
 
                 lbValido = lbAbandonar == true;
             }
