@@ -15,6 +15,7 @@ namespace brinoria.cliente
     public class DocPrintPrevisionCobro : DocPrintRecibo
     {
         Recibo _oRecibo;
+        UserControl oRecibosPresentados;
 
         /// <summary>
         /// Built on first read from the current document, which must be a PrevisionCobro; setting
@@ -64,11 +65,11 @@ namespace brinoria.cliente
                     _oRecibo._Concepto = (string.IsNullOrEmpty(lcPrevisionCobro._Concepto) ? string.Format("Recibo factura {0}", lcPrevisionCobro._Factura) : lcPrevisionCobro._Concepto);
                     _oRecibo._Lugar = _Empresa._Poblacion;
                     // The address block stays empty when the forecast has no customer or the
-                    // customer has no accounting address.
+                    // customer has no default address.
                     if (!string.IsNullOrEmpty(lcPrevisionCobro._Cliente))
                     {
                         //Si no hay direccion predeterminada, select la primera direccion que encuentre.
-                        lisDirecciones = loCliente._Direccion_Predeterminada(eDireccionEnvio.AdmonContabilidad);
+                        lisDirecciones = loCliente._Direccion_Predeterminada();
                         if (lisDirecciones.Count > 0)
                         {
                             lcClientesDatos = lcClientesDatos + loCliente._Nombre + Environment.NewLine;
@@ -121,11 +122,11 @@ namespace brinoria.cliente
         {
             get
             {
-                return _Recibo._DocPrint._Printer;
+                return ((DocPrint)_Recibo._DocPrint)._Printer;
             }
             set
             {
-                _Recibo._DocPrint._Printer = value;
+                ((DocPrint)_Recibo._DocPrint)._Printer = value;
             }
         }
 

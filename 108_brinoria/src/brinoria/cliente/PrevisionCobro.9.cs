@@ -42,7 +42,7 @@ namespace brinoria.cliente
                 // Modes 0 and 1 open the legacy screen with positional arguments, so the order of
                 // the array must match it; mode 2 uses the .NET form. Any other value does
                 // nothing.
-                switch (functions.ExtensionesFUNCTIONS.__Abrir_Formulario_En((functions.IBtAbrirFormulario)new docsven.Clases.btVencimientos()))
+                switch (functions.ExtensionesFUNCTIONS.__Abrir_Formulario_En(new docsven.Clases.btVencimientos()))
                 {
                     case 0:
                     case 1:

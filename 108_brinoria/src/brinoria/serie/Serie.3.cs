@@ -54,13 +54,13 @@ namespace brinoria.serie
         {
             System.Diagnostics.Stopwatch oStopWatch = new System.Diagnostics.Stopwatch();
             oStopWatch.Start();
-            bool tbPuedo = LinVenDetSeries._NoHayProcesosEnCurso(toLinea);
+            bool tbPuedo = ProcesosLinVen<LinVenDetSeries>._NoHayProcesosEnCurso(toLinea);
             // The wait message is only shown when the line is bound to a form. After the message,
             // the check is repeated before falling into the polling loop.
             if (!tbPuedo && toLinea._LinkForm)
             {
-                LinVenDetSeries._Show(toLinea, "Espere por favor a que finalice el proceso anterior para poder actualizar el coste");
-                tbPuedo = LinVenDetSeries._NoHayProcesosEnCurso(toLinea);
+                ProcesosLinVen<LinVenDetSeries>._Show(toLinea, "Espere por favor a que finalice el proceso anterior para poder actualizar el coste");
+                tbPuedo = ProcesosLinVen<LinVenDetSeries>._NoHayProcesosEnCurso(toLinea);
             }
             // If another process is still running, this polls without sleeping until it finishes
             // or 20 seconds pass. After that it logs the timeout and continues anyway, so the cost
@@ -75,7 +75,7 @@ namespace brinoria.serie
                     break;
                 }
 
-                tbPuedo = LinVenDetSeries._NoHayProcesosEnCurso(toLinea);
+                tbPuedo = ProcesosLinVen<LinVenDetSeries>._NoHayProcesosEnCurso(toLinea);
             }
             oStopWatch.Stop();
 

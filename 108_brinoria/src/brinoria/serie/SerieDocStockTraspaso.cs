@@ -405,9 +405,9 @@ namespace brinoria.serie
                 }
             }
 
-            // With the new costing, only the average-price valuation is accepted. Any other
+            // With the new costing, only the average-price valuation (1, "P.M. Stock") is accepted. Any other
             // valuation code is rejected, while other fields pass through.
-            if (teCampo == eCampoDocumentLinea.Valoracion && Convert.ToInt32(toValue) != ((int)eValoracion.Precio_medio ) && _llNuevoCalculo)
+            if (teCampo == eCampoDocumentLinea.Valoracion && Convert.ToInt32(toValue) != 1 && _llNuevoCalculo)
             {
                 tcMensajeRespuesta = "No se puede cambiar la valoración del artículo. El artículo trabaja con series, se informará como valor el precio medio de coste de las series asignadas en el documento." + System.Environment.NewLine + System.Environment.NewLine +
                     "Opción no disponible.";

@@ -99,7 +99,7 @@ namespace brinoria.serie
                                          .Where(loSerie => !string.IsNullOrEmpty(loSerie._Codigo))
                                          .Select(s => s._Codigo)
                                          .ToList();
-                        AplicarCostesEspecificosLinea(toLinea, lclistaCodigos, "PC", llIdTable: true, llrecalc: false);
+                        AplicarCostesEspecificosLinea(toLinea, lclistaCodigos, "PC", restablecerSiNoHaySeries: false, usarEwCampo: true);
                     }
                     break;
                 case eCampoDocumentLinea.Coste:
@@ -113,7 +113,7 @@ namespace brinoria.serie
                                      .Where(loSerie => !string.IsNullOrEmpty(loSerie._Codigo))
                                      .Select(s => s._Codigo)
                                      .ToList();
-                            AplicarCostesEspecificosLinea(toLinea, lclistaCodigos, "PC", llIdTable: true, llrecalc: false);
+                            AplicarCostesEspecificosLinea(toLinea, lclistaCodigos, "PC", restablecerSiNoHaySeries: false, usarEwCampo: true);
                         }
                     }
                     break;
