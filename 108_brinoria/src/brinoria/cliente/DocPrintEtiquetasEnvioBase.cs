@@ -91,7 +91,7 @@ namespace brinoria.cliente
         protected override string _GetReportName()
         {
             // Any print type other than HojaReparto maps to the shipping label report.
-            TiposReport _TipoReport = _TipoImpresion == EtiquetasEnvio.TipoImpresion.HojaReparto ? TiposReport.r_HojaReparto : TiposReport.r_EtiquetaEnvio;
+            TiposReport _TipoReport = _TipoImpresion == EtiquetasEnvio.TipoImpresion.HojaReparto ? TiposReport.Hoja_rep : TiposReport.Envio;
             return this._GetReportNameByTemplates(_TipoReport);
         }
 

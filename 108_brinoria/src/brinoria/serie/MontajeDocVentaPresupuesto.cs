@@ -126,7 +126,7 @@ namespace brinoria.serie
             {
                 //PROTECCION PARA BORRAR EL MONTAJE SI YA LO HAN COMPRADO
                 //SI TIENE ALGUNA COMPRA A TRVES DE COMPRAS POR SERIE (CANCELAMOS ESA OPERACION)
-                llRetorno = llRetorno && DB.SQLExec(this.ObtenerQueryCompras(Montaje.eOperacionesCompras.PRESUVE_Baja));
+                llRetorno = llRetorno && DB.SQLExec(this.ObtenerQueryCompras(eOperacionesCompras.PRESUVE_Baja));
 
                 if (FUNCTIONS._MessageBox($"¿Desea borrar el montaje \"{this._Serie}\" asociado al presupuesto?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes)
                 {
@@ -149,10 +149,10 @@ namespace brinoria.serie
                             llRetorno = llRetorno && this.ActualizarCostemod(eOperacionesCostemod.Borrar);
 
                             //BORRAMOS LOS REGISTROS DE COMPRAS (HAY UN NUMERO DE VENTA PARA LEER E IDENTIFICAR LO QUE HACER)
-                            llRetorno = llRetorno && DB.SQLExec(this.ObtenerQueryCompras(Montaje.eOperacionesCompras.PRESUVE_Delete));
+                            llRetorno = llRetorno && DB.SQLExec(this.ObtenerQueryCompras(eOperacionesCompras.PRESUVE_Delete));
 
                             //AÑADIMOS EL REGISTRO EN HISSERIE
-                            llRetorno = llRetorno && DB.SQLExec(this.ObtenerQueryHisserie(Montaje.eOperacionesHisserie.PRESUVE_Baja));
+                            llRetorno = llRetorno && DB.SQLExec(this.ObtenerQueryHisserie(eOperacionesHisserie.PRESUVE_Baja));
 
                             //BORRAMOS EL NUMERO DE MONTAJE EN EL CONTADOR, SIEMPRE Y CUANDO SEA 1 DE DIFERENCIA (EL ÚLTIMO)
                             FUNCTIONS._RestaNumero(toLinea._Empresa, Convert.ToInt32(this._Serie), "MODELO", "CONTADOR", "GESTION");

@@ -118,7 +118,7 @@ namespace brinoria.cliente.UserControls {
       this.txtReportSelectorHojaReparto._Codigo = "";
       this.txtReportSelectorHojaReparto._MostrarMante = true;
       this.txtReportSelectorHojaReparto._ReportTemplates = null;
-      this.txtReportSelectorHojaReparto._TipoReport = brinoria.@global.VariablesGlobales.TipoReport.ReparteixAlbares;
+      this.txtReportSelectorHojaReparto._TipoReport = (int)brinoria.enumerations.TiposReport.Hoja_rep;
       this.txtReportSelectorHojaReparto._ValorVacio = false;
       this.txtReportSelectorHojaReparto.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
@@ -180,7 +180,7 @@ namespace brinoria.cliente.UserControls {
       this.txtReportSelectorEtiqueta._Codigo = "";
       this.txtReportSelectorEtiqueta._MostrarMante = true;
       this.txtReportSelectorEtiqueta._ReportTemplates = null;
-      this.txtReportSelectorEtiqueta._TipoReport = brinoria.@global.VariablesGlobales.TipoReport.EtiquetaEnvio;
+      this.txtReportSelectorEtiqueta._TipoReport = (int)brinoria.enumerations.TiposReport.Envio;
       this.txtReportSelectorEtiqueta._ValorVacio = false;
       this.txtReportSelectorEtiqueta.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
