@@ -15,7 +15,7 @@ namespace brinoria.cliente
         private readonly TextBox txtProvincia = new TextBox();
         private readonly TextBox txtTelefono = new TextBox();
         private readonly TextBox txtPais = new TextBox();
-        private LineaPortes _oLineaPortes;
+        private EtiquetasEnvio.LineaPortes _oLineaPortes;
 
         public frmEtiquetasEnvioDireccion()
         {
@@ -42,7 +42,7 @@ namespace brinoria.cliente
         }
 
         /// <summary>The line whose address is shown; Aceptar writes the boxes back into it.</summary>
-        public LineaPortes _LineaPortes
+        public EtiquetasEnvio.LineaPortes _LineaPortes
         {
             get { return this._oLineaPortes; }
             set
