@@ -15,14 +15,16 @@ namespace brinoria.reports
         public enum TypeFilter
         {
             Normal,
-            Especial
+            Especial,
+            Query // written from the callers
         }
 
         public enum TypeActionFilter
         {
             Normal,
             CreateOnEdit,
-            ShowAlways = 3
+            ShowAlways = 3,
+            Equal // written from the callers
         }
 
         public enum TypeValueFilter

@@ -102,6 +102,12 @@ namespace brinoria.reports
             xlsx,
             preview,
             edit,
+            // members below written from the callers (108's printing code)
+            Export, Excel, ExcelFile, PRINT_DIALOG, web, close, url,
+            EmailPdf, EmailExcelEw, EmailExcelOpenXml,
+            Destination, DestinationPdf, DestinationExcelEw, DestinationExcelOpenXml, DestinationApplication,
+            PreViewReportServerPdf, PreViewExcel, FaxReport, FilePreview,
+            ReportExportPDFDB, ReportSendMail, ReportSendMailDB, ReportExportHTMLPreviewDB,
             none = 99
         }
 
@@ -113,7 +119,9 @@ namespace brinoria.reports
             Impresora = 3,
             Modulo = 4,
             InformePersonalizado = 5,
-            Pagare = 6
+            Pagare = 6,
+            // written from the callers
+            Tabular, ewReportsFiles, Lista
         }
 
         public enum TipoVerticalHorizontal : int

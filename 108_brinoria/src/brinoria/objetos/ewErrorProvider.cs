@@ -65,7 +65,7 @@ namespace brinoria.objetos
         {
             // For an ewtxtcodlabel shown as a text box, the error is attached to its inner text
             // box.
-            if (control is ewtxtcodlabel _ewtxcodl && (ewtxtcodlabel._Tipos_Visuales)_ewtxcodl._Tipo_Visual == ewtxtcodlabel._Tipos_Visuales.TextBox)
+            if (control is ewtxtcodlabel _ewtxcodl && (ewtxtcodlabel._Tipos_Visuales)_ewtxcodl._Tipo_Visual == ewtxtcodlabel._Tipos_Visuales.Estandar)
             {
                 control = _ewtxcodl._GetTextBox();
             }
@@ -229,7 +229,7 @@ namespace brinoria.objetos
                     eToolTipColor = ewErrorToolTip.ErrorToolTipColor.Error;
                     break;
                 case ProviderIcon.Aviso:
-                    this.Icon = Resources.aviso_icon;
+                    this.Icon = Icon.FromHandle(Resources.aviso_icon.GetHicon());
                     eToolTipColor = ewErrorToolTip.ErrorToolTipColor.Aviso;
                     break;
                 default:
