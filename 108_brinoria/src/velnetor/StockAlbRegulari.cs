@@ -447,7 +447,7 @@ namespace velnetor
             loDocumento._oForm = null;
             // Saving happens between locking and unlocking the document. The lock is released even
             // though the result of _Save is not checked.
-            loDocumento._Bloquear_Documento();
+            loDocumento._Bloquear_Documento(true);
             loDocumento._Save();
             loDocumento._Bloquear_Documento(false);
 

@@ -340,7 +340,7 @@ namespace velnetor
             bool lbOk = DB.SQLExec(
                 "SELECT *, ARTICULO.NOMBRE as NOMBREARTICULO, 0 as valoracion " +
                 "FROM " + DB.SQLDatabase(_DataBase, _Tabla) + " " + _Tabla +
-                " LEFT JOIN " + DB.SQLDatabase(EW_GLOBAL.EW_EMPRESA_No, "ARTICULO") +
+                " LEFT JOIN " + DB.SQLDatabase("GESTION", "ARTICULO") +
                 " ARTICULO ON ARTICULO.CODIGO = " + _Tabla + ".ARTICULO " + _Where() + " ORDER BY " + _Tabla +
                 ".linia", out tdtDatos);
             if (!lbOk)

@@ -106,7 +106,7 @@ namespace velnetor
             // DISTINCT is needed because REGULARI holds one row per line. Without it, each
             // document would be processed once for every line it contains.
             DB.SQLExec(" SELECT DISTINCT empresa, almacen, fecha, documento " +
-                " FROM " + DB.SQLDatabase(Tables.REGULARI) +
+                " FROM " + DB.SQLDatabase("GESTION", "REGULARI") +
                 " WHERE documento = " + DB.SQLString("MIGRACION") +
                 " ORDER BY empresa, almacen, fecha ASC ", ref ldtInventario);
 
@@ -284,7 +284,7 @@ namespace velnetor
             // The LEFT JOIN keeps lines whose article no longer exists. For those lines,
             // NOMBREARTICULO is null.
             bool llReturn = DB.SQLExec("SELECT *, ARTICULO.NOMBRE as NOMBREARTICULO FROM " + DB.SQLDatabase(_DataBase, _Tabla) + " " + _Tabla +
-                " LEFT JOIN " + DB.SQLDatabase(Tables.ARTICULO) + " ARTICULO ON ARTICULO.CODIGO = " + _Tabla + ".ARTICULO " +
+                " LEFT JOIN " + DB.SQLDatabase("GESTION", "ARTICULO") + " ARTICULO ON ARTICULO.CODIGO = " + _Tabla + ".ARTICULO " +
                 _Where() + " ORDER BY " + _Tabla + ".linia", ref tdtDatos);
             if (!llReturn)
                 _Error_Message = DB.Error_Message;

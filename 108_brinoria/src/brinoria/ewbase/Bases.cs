@@ -238,7 +238,7 @@ namespace brinoria.ewbase
         public string _Operacion { get; private set; }
 
 
-        public ProgresoProceso(object toSender, string tcEstado, int tnPorcentaje, string tcOperacion)
+        public ProgresoProceso(object toSender, string tcEstado, int tnPorcentaje, string tcOperacion = "")
         {
             _Sender = toSender;
             _Estado = tcEstado;

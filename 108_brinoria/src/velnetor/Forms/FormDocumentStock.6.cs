@@ -15,7 +15,6 @@ using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid.EventArgs;
 using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace velnetor.Forms

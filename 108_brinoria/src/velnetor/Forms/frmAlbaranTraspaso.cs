@@ -320,7 +320,7 @@ namespace velnetor.Forms
             _Mostrar_Boton_Incluir_ArticulosA0 = false;
 
             _Mostrar_Boton_Lectura_Automatica = true;
-            _Constructor_Base(this, toDocumento);
+            _Constructor_Base(toDocumento);
 
             // Esto hay que hacerlo después de asignar el documento _oStockAlbTraspaso porque dispara eventos de cambio del código del almacén
             controlarAlmacenVacio(false);

@@ -345,7 +345,7 @@ namespace velnetor.Forms
            Convert.ToString(ldRow["ALMACEN"]) == _oStockInventario._Almacen)).
            ToList().Count == 0)
             {
-                _Save(_oDocumento);
+                _oDocumento._Save();
                 _CargaNavegacion();
             }
 

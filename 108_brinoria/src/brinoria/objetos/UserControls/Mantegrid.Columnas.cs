@@ -44,6 +44,13 @@ namespace brinoria.objetos.UserControls
                 if (!string.IsNullOrWhiteSpace(tcFormato))
                     DefaultCellStyle.Format = tcFormato;
             }
+
+            // Written from the callers (frmOfertas, frmDiferenciasCambio): the mask is the cells' format.
+            public string Mask
+            {
+                get { return DefaultCellStyle.Format; }
+                set { DefaultCellStyle.Format = value; }
+            }
         }
 
         /// <summary>
