@@ -299,7 +299,7 @@ namespace brinoria.ewbase
 			// The multi-key code is split on '|' and its order must match _aCamposClave.
 			String[] tcCodigo = _Codigo.Split(_cSpliterCodigo); ;
 
-			foreach (KeyValuePair<string, object> _CampoLeido in DB.SQLValor(_Tabla, _aCamposClave, tcCodigo, tcCampos, _DataBase))
+			foreach (KeyValuePair<string, object> _CampoLeido in DB.SQLREGValor(_Tabla, _aCamposClave, tcCodigo, _DataBase).Where(kv => tcCampos.Contains(kv.Key, StringComparer.OrdinalIgnoreCase)))
 			{
 				ewCampo lcampo = new ewCampo();
 				lcampo._OldVal = _CampoLeido.Value;

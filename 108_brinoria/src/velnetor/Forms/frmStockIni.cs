@@ -11,7 +11,6 @@ using System.Drawing;
 using brinoria.ewbase.Clases;
 using brinoria.interficies;
 using brinoria.formul;
-using static velnetor.Funciones.StocksFunciones;
 using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace velnetor.Forms
