@@ -465,7 +465,7 @@ namespace sage._50.Forms
         /// </summary>
         private void refrescarConfiguracionesTerritoriosFactucert()
         {
-            CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon("FACTUCERT")._RefrescarConfiguracionesTerritoriosFactucert();
+            ((dynamic)CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon("FACTUCERT"))._RefrescarConfiguracionesTerritoriosFactucert();
         }
 
         private void CheckWarnings()
