@@ -81,7 +81,7 @@ namespace brinoria.objetos
         {
             //No se permite el descuento de pronto pago en los tickets
             if (!_ReadOnly && _Documento != null && 
-                eTipoDocumento.Albaran == _Documento._TipoDocumento && 
+                eTipoDocumento.AlbaranVenta == _Documento._TipoDocumento && 
                 !Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_torbetro")) && 
                 ewNUDDto.Value != 0) 
             {
