@@ -674,6 +674,22 @@ namespace brinoria.db
             return _Valor(table, _Condicion(columns, operators), expression, database);
         }
 
+        /// <summary>
+        /// Los campos fields de la primera fila de table donde columns = operators, como
+        /// diccionario campo-valor (vacío si no hay fila).
+        /// </summary>
+        public static Dictionary<string, object> SQLValor(string table, string[] columns, object[] operators, string[] fields, string database = "GESTION")
+        {
+            Dictionary<string, object> ldicRegistro = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            DataTable ldt = new DataTable();
+            if (SQLExec("SELECT TOP 1 " + string.Join(", ", fields) + " FROM " + SQLDatabase(database, table) + " WHERE " + _Condicion(columns, operators), ref ldt) && ldt.Rows.Count > 0)
+            {
+                foreach (DataColumn loCol in ldt.Columns)
+                    ldicRegistro[loCol.ColumnName] = ldt.Rows[0][loCol];
+            }
+            return ldicRegistro;
+        }
+
         private static string _Condicion(string[] taColumnas, object[] taValores)
         {
             List<string> laCond = new List<string>();

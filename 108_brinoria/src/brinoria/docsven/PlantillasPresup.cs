@@ -227,7 +227,7 @@ namespace brinoria.docsven
         /// </summary>
         public void CapturarPlantillaADocumento(bool lbRecalcular = false)
         {
-            if (_Documento != null && !string.IsNullOrWhiteSpace(_Documento._Numero))
+            if (_Documento != null && !string.IsNullOrWhiteSpace(((dynamic)_Documento)._Numero))
             {
                 // A template with no currency is treated as being in the system currency.
                 if (string.IsNullOrWhiteSpace(_Divisa))
@@ -235,9 +235,9 @@ namespace brinoria.docsven
 
                 // Moneda de la tarifa del cliente del documento, si no tiene se usa la moneda por defecto del sistema
                 string tarifaDivisa;
-                if (!string.IsNullOrWhiteSpace(_Documento._Cabecera._oCliente._TarifaVenta))
+                if (!string.IsNullOrWhiteSpace(((dynamic)_Documento)._Cabecera._oCliente._TarifaVenta))
                 {
-                    Tarifa loTarifa = new Tarifa(_Documento._Cabecera._oCliente._TarifaVenta);
+                    Tarifa loTarifa = new Tarifa(((dynamic)_Documento)._Cabecera._oCliente._TarifaVenta);
                     loTarifa._Load();
                     tarifaDivisa = loTarifa._Moneda;
                     if (string.IsNullOrWhiteSpace(tarifaDivisa))
@@ -246,7 +246,7 @@ namespace brinoria.docsven
                 else
                     tarifaDivisa = _wcMoneda;
 
-                string divisa = _Documento._Divisa;
+                string divisa = ((dynamic)_Documento)._Divisa;
 
                 // Líneas de comentario: sin artículo y sin tipo de IVA
                 bool hayLineasComentario = false;
@@ -275,7 +275,7 @@ namespace brinoria.docsven
                     // neither an article nor a VAT type.
                     if (!omitirComentarios || !string.IsNullOrWhiteSpace(loLinea._Articulo) || !string.IsNullOrWhiteSpace(loLinea._TipoIva))
                     {
-                        dynamic liNumLinea = _Documento._AddLinea();
+                        dynamic liNumLinea = ((dynamic)_Documento)._AddLinea();
                         liNumLinea._Articulo = loArticuloNuevo._Codigo;
                         // Free lines and kit components keep the template's own cost and VAT type.
                         // Any other article line takes the VAT type that applies to the article
@@ -287,7 +287,7 @@ namespace brinoria.docsven
                         }
                         else   //si tiene artículo utilizamos el tipo de iva del articulo.                   
                         {
-                            liNumLinea._TipoIva = loArticuloNuevo._Codigo_Iva(_Documento._Cabecera._oCliente._Codigo, _cEmpresa);
+                            liNumLinea._TipoIva = loArticuloNuevo._Codigo_Iva(((dynamic)_Documento)._Cabecera._oCliente._Codigo, _cEmpresa);
                         }
 
                         // The template price is taken as a foreign-currency price only when the
@@ -302,7 +302,7 @@ namespace brinoria.docsven
                             // when recalculating for a customer with no sales tariff. In every
                             // other case the template price is copied as the base-currency price.
                             bool lbDivisasDistintas = divisa != tarifaDivisa && tarifaDivisa != _wcMoneda && divisa != _wcMoneda;
-                            if (lbDivisasDistintas || (string.IsNullOrWhiteSpace(_Documento._Cabecera._oCliente._TarifaVenta) && lbRecalcular))
+                            if (lbDivisasDistintas || (string.IsNullOrWhiteSpace(((dynamic)_Documento)._Cabecera._oCliente._TarifaVenta) && lbRecalcular))
                                 liNumLinea._Precio = 0;
                             else
                                 liNumLinea._Precio = loLinea._Precio;
@@ -336,7 +336,7 @@ namespace brinoria.docsven
                         }
                     }
                 }
-                _Documento._Save();
+                ((dynamic)_Documento)._Save();
             }
         }
 

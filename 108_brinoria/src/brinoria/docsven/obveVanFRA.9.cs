@@ -309,7 +309,7 @@ namespace brinoria.docsven
             //Obtenemos los últimos 5 ejercicios de la empresa
             string[] laEjercicios = FUNCTIONS._ObtenerUltimosEjercicios(5);
             string lcSql = "SELECT numero FROM [multiples_ejercicios].dbo.C_FACTUVEN WHERE empresa = " + DB.SQLString(_Empresa) + " AND siiorifra =  " + DB.SQLString(_Cabecera._Factura);
-            DB.SQLExecEjer(lcSql, ref loDT, laEjercicios, true);
+            DB.SQLExecEjer(lcSql, ref loDT, laEjercicios);
 
             llOk = loDT != null && loDT.Rows.Count > 0;
             if (llOk)

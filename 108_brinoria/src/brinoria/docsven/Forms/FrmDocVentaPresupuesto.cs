@@ -194,7 +194,7 @@ namespace brinoria.docsven.Forms
                 // always closed and false returned.
                 if (!string.IsNullOrWhiteSpace(this._Documento._Mensaje_Error))
                 {
-                    _MessageBox(this, this._Documento._Mensaje_Error, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                    _MessageBox(this._Documento._Mensaje_Error, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, DialogResult.OK);
                 }
                 this.Close();
                 return false;

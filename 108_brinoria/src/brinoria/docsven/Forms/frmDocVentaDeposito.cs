@@ -136,7 +136,7 @@ public class frmDocVentaDeposito : brinoria.perfiles.Forms.frmGestionPerfil
 		else
 		{
 			if (!string.IsNullOrWhiteSpace(this._Documento._Mensaje_Error))
-				this._MessageBox(this, this._Documento._Mensaje_Error, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, DialogResult.OK);
+				this._MessageBox(this._Documento._Mensaje_Error, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, DialogResult.OK);
 			// On failure the form closes, after showing the document's error if there is one.
 			this.Close();
 

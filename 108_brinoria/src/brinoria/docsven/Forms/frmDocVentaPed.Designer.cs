@@ -216,7 +216,7 @@ namespace brinoria.docsven.Forms
             {
                 if (!string.IsNullOrWhiteSpace(_Documento._Mensaje_Error))
                 {
-                    this._MessageBox(this, _Documento._Mensaje_Error, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                    this._MessageBox(_Documento._Mensaje_Error, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK);
                 }
 
                 this.Close();

@@ -363,11 +363,11 @@ namespace brinoria.docsven.Forms
 			// Capture needs a document with a number, a customer, and no cancelled or transferred
 			// flag, checked in that order. Each failure shows its own message and nothing is
 			// copied.
-			if (_ewMante._Documento != null && !string.IsNullOrWhiteSpace(_ewMante._Documento._Numero))
+			if (((dynamic)_ewMante._Documento) != null && !string.IsNullOrWhiteSpace(((dynamic)_ewMante._Documento)._Numero))
 			{
-				if (!string.IsNullOrWhiteSpace(_ewMante._Documento._Cabecera._Cliente))
+				if (!string.IsNullOrWhiteSpace(((dynamic)_ewMante._Documento)._Cabecera._Cliente))
 				{
-					if (_ewMante._Documento._Cabecera._Cancelado || _ewMante._Documento._Cabecera._Traspasado)
+					if (((dynamic)_ewMante._Documento)._Cabecera._Cancelado || ((dynamic)_ewMante._Documento)._Cabecera._Traspasado)
 					{
 						FUNCTIONS._MessageBox("No se puede capturar la plantilla de presupuesto sobre un documento cancelado o traspasado", "Plantillas de presupuesto", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 					}
@@ -401,9 +401,9 @@ namespace brinoria.docsven.Forms
 			string monedaTarifa;
 			// A customer with no sales tariff, or a tariff with no currency, is treated as pricing
 			// in the base currency. This keeps monedaTarifa non-empty in the comparisons below.
-			if (!string.IsNullOrWhiteSpace(_ewMante._Documento._Cabecera._oCliente._TarifaVenta))
+			if (!string.IsNullOrWhiteSpace(((dynamic)_ewMante._Documento)._Cabecera._oCliente._TarifaVenta))
 			{
-				Tarifa tarifa = new Tarifa(_ewMante._Documento._Cabecera._oCliente._TarifaVenta);
+				Tarifa tarifa = new Tarifa(((dynamic)_ewMante._Documento)._Cabecera._oCliente._TarifaVenta);
 				tarifa._Load();
 				monedaTarifa = tarifa._Moneda;
 				if (string.IsNullOrWhiteSpace(monedaTarifa))
@@ -421,12 +421,12 @@ namespace brinoria.docsven.Forms
 			// template currency relate to the base currency. The user is offered a choice only
 			// when the template currency equals the tariff currency. In that case the document
 			// must either share that currency or one of the two must be the base currency.
-			if ((_ewMante._Documento._Divisa == monedaTarifa && monedaTarifa == _oPlantilla._Divisa) || (_ewMante._Documento._Divisa != monedaTarifa && monedaTarifa == _oPlantilla._Divisa && (_ewMante._Documento._Divisa == _wcMoneda || monedaTarifa == _wcMoneda)))
+			if ((((dynamic)_ewMante._Documento)._Divisa == monedaTarifa && monedaTarifa == _oPlantilla._Divisa) || (((dynamic)_ewMante._Documento)._Divisa != monedaTarifa && monedaTarifa == _oPlantilla._Divisa && (((dynamic)_ewMante._Documento)._Divisa == _wcMoneda || monedaTarifa == _wcMoneda)))
 			{
 				value = "¿Quiere actualizar automáticamente a los precios de la tarifa asignada?";
 				flag = true;
 			}
-			else if (_ewMante._Documento._Divisa != _wcMoneda && monedaTarifa != _wcMoneda && _ewMante._Documento._Divisa != monedaTarifa)
+			else if (((dynamic)_ewMante._Documento)._Divisa != _wcMoneda && monedaTarifa != _wcMoneda && ((dynamic)_ewMante._Documento)._Divisa != monedaTarifa)
 			{
 				value = "No se puede aplicar el precio de la plantilla. Se insertarán las líneas en el documento sin precio.";
 				flag = false;

@@ -27,8 +27,8 @@ public class gridIvaDocVenta : brinoria.objetos.UserControls.gridIvaDocBase
 		// Releases the bound table and unbinds it so the grid holds no disposed source.
 		if (disposing)
 		{
-			FUNCTIONS._DisposeDatatable(_Grid.DataSource);
-			_Grid.DataSource = null;
+			FUNCTIONS._DisposeDatatable(((brinoria.objetos.ewgrid)_Grid).DataSource);
+			((brinoria.objetos.ewgrid)_Grid).DataSource = null;
 		}
 		disposed = true;
 		base.Dispose(disposing);
@@ -46,22 +46,22 @@ public class gridIvaDocVenta : brinoria.objetos.UserControls.gridIvaDocBase
 		decimal Total = 0m;
 		TipoRetencionVentas tipoRetencionVentas = TipoRetencionVentas.Fiscal;
 		// Only the returned table is used; the totals passed by reference are discarded.
-		_Grid.DataSource = _oDocumento._Pie._Calcular_Iva(ref Imp, ref Imp_Reca, ref Imp_RetFiscal, ref Imp_RetVAT, ref Cambio, ref Cambio_Pie, ref tipoRetencionVentas, ref Total);
+		((brinoria.objetos.ewgrid)_Grid).DataSource = ((dynamic)_oDocumento)._Pie._Calcular_Iva(ref Imp, ref Imp_Reca, ref Imp_RetFiscal, ref Imp_RetVAT, ref Cambio, ref Cambio_Pie, ref tipoRetencionVentas, ref Total);
 		string text;
 		// A currency without a code counts as none and falls back to the fixed mask.
-		if (_oDocumento._Cabecera._oDivisa != null && !string.IsNullOrWhiteSpace(_oDocumento._Cabecera._oDivisa._Codigo))
+		if (((dynamic)_oDocumento)._Cabecera._oDivisa != null && !string.IsNullOrWhiteSpace(((dynamic)_oDocumento)._Cabecera._oDivisa._Codigo))
 		{
-			text = Convert.ToString(_oDocumento._Cabecera._oDivisa._Campo("GRANTOTAL")).Trim();
+			text = Convert.ToString(((dynamic)_oDocumento)._Cabecera._oDivisa._Campo("GRANTOTAL")).Trim();
 		}
 		else
 		{
 			text = "999,999,999.99";
 		}
 		ewMascara val = new ewMascara(text);
-		_Grid.DefaultCellStyle.Format = val._Mascara_Net;
+		((brinoria.objetos.ewgrid)_Grid).DefaultCellStyle.Format = val._Mascara_Net;
 		val = null;
 		ewMascara val2 = new ewMascara(KeyDiccionarioMascara.wc_tpcrec);
 		// The surcharge-rate column gets its own mask, overriding the amount format.
-		_Grid.Columns["ColPrcRec"].DefaultCellStyle.Format = val2._Mascara_Net;
+		((brinoria.objetos.ewgrid)_Grid).Columns["ColPrcRec"].DefaultCellStyle.Format = val2._Mascara_Net;
 	}
 }
