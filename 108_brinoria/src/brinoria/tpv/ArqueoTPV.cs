@@ -514,6 +514,11 @@ namespace brinoria.tpv
             set { }
         }
 
+        public bool _Show_Print(int tnAbrirEn = 1)
+        {
+            return true;
+        }
+
         private tpv.Clases.DocPrintArqueo _oDocPrintTPV;
 
         #endregion

@@ -138,6 +138,11 @@ namespace brinoria.tpv.Clases
             set { }
         }
 
+        public bool _Show_Print(int tnAbrirEn = 1)
+        {
+            return true;
+        }
+
         #endregion
 
         #region Métodos Miembro de ISageReportsFilterProvider

@@ -666,6 +666,11 @@ namespace brinoria.tpv.Clases
         }
         public string _ReportBase { get { return "ENTREGA"; } set { } }
         public string _ReportTitlePreview { get { return this._Nombre; } set { } }
+
+        public bool _Show_Print(int tnAbrirEn = 1)
+        {
+            return true;
+        }
         public Dictionary<string, object> _Obtener_Filtros_SageReports(Dictionary<string, object> tdicParametros = null)
         {
             FormasCobro loFormasCobro = new FormasCobro();

@@ -139,6 +139,11 @@ namespace brinoria.tpv.Clases
 
         public string _ReportTitlePreview { get { return _Nombre; } set { } }
 
+        public bool _Show_Print(int tnAbrirEn = 1)
+        {
+            return true;
+        }
+
         #region ISageReportsFilterProvider Members
 
         public Dictionary<string, object> _Obtener_Filtros_SageReports(Dictionary<string, object> tdicParametros = null)
