@@ -27,7 +27,7 @@ public class gridIvaDocVenta : brinoria.objetos.UserControls.gridIvaDocBase
 		// Releases the bound table and unbinds it so the grid holds no disposed source.
 		if (disposing)
 		{
-			FUNCTIONS._DisposeDatatable(((brinoria.objetos.ewgrid)_Grid).DataSource);
+			FUNCTIONS._DisposeDatatable(((brinoria.objetos.ewgrid)_Grid).DataSource as System.Data.DataTable);
 			((brinoria.objetos.ewgrid)_Grid).DataSource = null;
 		}
 		disposed = true;
