@@ -193,7 +193,7 @@ namespace brinoria.docsven
             {
                 base._Configurar_Grid();
                 ((brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn)this._Grid._Grid.Columns["_Articulo"]).MaxInputLength = 48;
-                _Grid._F4_BeforeClick += PersonalizacionesArtCli__F4_BeforeClick;
+                _Grid._F4_BeforeClick += new brinoria.objetos.UserControls.Mantegrid._F4_BeforeClick_Handler(PersonalizacionesArtCli__F4_BeforeClick);
             }
 
             public override bool _DeleteItem(PersonalizacionArtCli toItem)

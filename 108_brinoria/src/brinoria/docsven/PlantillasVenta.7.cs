@@ -240,7 +240,7 @@ namespace brinoria.docsven
             protected override void _Configurar_Grid()
             {
                 base._Configurar_Grid();
-                this._Grid._F4_BeforeClick += ClientesPlantilla__F4_BeforeClick;
+                this._Grid._F4_BeforeClick += new brinoria.objetos.UserControls.Mantegrid._F4_BeforeClick_Handler(ClientesPlantilla__F4_BeforeClick);
                 if (this._ManteGrid != null)
                 {
                     this._ManteGrid._Grid._FiltrarPorColumna = true;

@@ -91,7 +91,7 @@ namespace brinoria.docsven {
                     // A retention fills either the fiscal fields or the non-fiscal ones, never
                     // both. A zero retention leaves both sets empty.
                     if (oRetencion._ImporteRetencion != decimal.Zero) {
-                        if (oRetencion._TipoRetFiscNoFisc == TipoRetFiscNoFisc.Fiscal) {
+                        if (oRetencion._TipoRetFiscNoFisc == TipoRetencionVentas.Fiscal) {
                             lcReten = oMascaraImportes.StringFormatNet(ldImporteRetencion);
                             lcRetenPorcen = oMascaraPorcentajes.StringFormatNet(ldRetencionPorcen);
                             lcRetenNombre = lcRetencionTipo;

@@ -135,7 +135,7 @@ namespace brinoria.docsven
                     lDic.Add(ldtCol.ColumnName, ldtDatos.Rows[0][ldtCol.ColumnName]);
                 }
             }
-            ldtDatos.FUNC()._DisposeDatatable();
+            FUNCTIONS._DisposeDatatable(ldtDatos);
             return lDic;
         }
 
