@@ -20,6 +20,8 @@ namespace brinoria.docsven
     /// </summary>
     public partial class obveVanFRA : Docsven.obveVan<obveVanCabFRA, obveVanLinFRA, obveVanPieFRA>, IDocumentoImprimible, ISageReportsFilterProvider, ISageReportsDataProvider, IDocumentoImprimibleVFP, IDocumentoMarcas, IGridPlanesAnaliticos
     {
+        private readonly bool _lSage50 = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_sage50"));
+
         public bool _Validar_Puedo_Generar_Factura_Electronica()
         {
             string lcTextoError = "";
