@@ -17,7 +17,7 @@ namespace brinoria.docventatpv
 
             if (_oDocVentaRef._LinkForm == true && _oForm != null)
             {
-                object _oTarifa = _oForm._Obtener_Valor_Defecto_CampoCap("_Tarifa");
+                object _oTarifa = ((dynamic)_oForm)._Obtener_Valor_Defecto_CampoCap("_Tarifa");
                 if (_oTarifa != null)
                     tlTarifa = Convert.ToString(_oTarifa);
             }

@@ -10,7 +10,6 @@ using Newtonsoft.Json.Linq;
 using Sage.DriveManagement.Interfaces;
 using brinoria.ewbase;
 using CallaBex.SII.Interfaces;
-using Factura = brinoria.docsven.FacturacionElectronica.XMLs.Entidades.Factura;
 
 namespace brinoria.docventatpv {
 	/// <summary>
