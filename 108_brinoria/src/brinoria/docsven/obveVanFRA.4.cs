@@ -20,6 +20,8 @@ namespace brinoria.docsven
     /// </summary>
     public partial class obveVanFRA : Docsven.obveVan<obveVanCabFRA, obveVanLinFRA, obveVanPieFRA>, IDocumentoImprimible, ISageReportsFilterProvider, ISageReportsDataProvider, IDocumentoImprimibleVFP, IDocumentoMarcas, IGridPlanesAnaliticos
     {
+        private readonly bool _lSage50 = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_sage50"));
+
         public bool _Validar_Puedo_Generar_Factura_Electronica()
         {
             string lcTextoError = "";
@@ -135,7 +137,7 @@ namespace brinoria.docsven
                     lDic.Add(ldtCol.ColumnName, ldtDatos.Rows[0][ldtCol.ColumnName]);
                 }
             }
-            ldtDatos.FUNC()._DisposeDatatable();
+            FUNCTIONS._DisposeDatatable(ldtDatos);
             return lDic;
         }
 
