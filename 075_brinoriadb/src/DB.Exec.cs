@@ -681,8 +681,17 @@ namespace brinoria.db
         public static Dictionary<string, object> SQLValor(string table, string[] columns, object[] operators, string[] fields, string database = "GESTION")
         {
             Dictionary<string, object> ldicRegistro = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            List<string> laCond = new List<string>();
+            List<QueryParams> loParams = new List<QueryParams>();
+            for (int i = 0; i < columns.Length; i++)
+            {
+                object loValor = i < operators.Length ? operators[i] : null;
+                string lcValor = loValor is DateTime ? ((DateTime)loValor).ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) : Convert.ToString(loValor, CultureInfo.InvariantCulture);
+                laCond.Add(columns[i] + " = @p" + i);
+                loParams.Add(new QueryParams("@p" + i, lcValor ?? "", SqlDbType.NVarChar));
+            }
             DataTable ldt = new DataTable();
-            if (SQLExec("SELECT TOP 1 " + string.Join(", ", fields) + " FROM " + SQLDatabase(database, table) + " WHERE " + _Condicion(columns, operators), ref ldt) && ldt.Rows.Count > 0)
+            if (SQLExecParams("SELECT TOP 1 " + string.Join(", ", fields) + " FROM " + SQLDatabase(database, table) + " WHERE " + string.Join(" AND ", laCond), ref ldt, loParams) && ldt.Rows.Count > 0)
             {
                 foreach (DataColumn loCol in ldt.Columns)
                     ldicRegistro[loCol.ColumnName] = ldt.Rows[0][loCol];

@@ -96,6 +96,15 @@ namespace Tests.brinoriadb
         }
 
         [Fact]
+        public void SQLValor_OfSeveralFields_TakesTheKeysAsParameters_AndGivesNoFieldWithoutRow()
+        {
+            Dictionary<string, object> ldicValores = DB.SQLValor("articulo", new[] { "codigo", "talla" }, new object[] { "A1", "XL" }, new[] { "nombre", "coste" });
+
+            Assert.Equal("SELECT TOP 1 nombre, coste FROM [2024AB].dbo.articulo WHERE codigo = @p0 AND talla = @p1", Assert.Single(_lstSql));
+            Assert.Empty(ldicValores);
+        }
+
+        [Fact]
         public void SQLExecEjer_RunsOncePerYearWithThatYearsDatabase()
         {
             DataTable ldt = new DataTable();
