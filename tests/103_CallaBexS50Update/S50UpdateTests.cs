@@ -174,6 +174,20 @@ namespace Tests.CallaBexS50Update
         }
 
         [Fact]
+        public void ALogSwitchedOffWritesNothingUntilSwitchedOnAgain()
+        {
+            IUpdateLog log = new UpdateLog { LogFile = Path.Combine(_dir, "update.log.txt") };
+
+            log.Active = false;
+            log.SaveInfo("apagado");
+            Assert.False(File.Exists(log.LogFile));
+
+            log.Active = true;
+            log.SaveInfo("encendido");
+            Assert.Contains("encendido", File.ReadAllText(log.LogFile));
+        }
+
+        [Fact]
         public void RestoreBackupPutsBackReplacedFilesAndRemovesNewOnes()
         {
             string source = Path.Combine(_dir, "nuevo");

@@ -8,6 +8,8 @@ namespace CallaBex.S50.Update.Classes
     public interface IUpdateLog
     {
         string LogFile { get; set; }
+        /// <summary>Whether entries are written; false switches the log off.</summary>
+        bool Active { get; set; }
         bool Configure(string title);
         void SaveInfo(string text);
         void SaveError(string text, Exception ex=null);

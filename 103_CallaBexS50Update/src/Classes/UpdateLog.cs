@@ -204,6 +204,13 @@ namespace CallaBex.S50.Update.Classes
             }
         }
 
+        /// <summary>Whether entries are written: switching it on or off enables or disables the log.</summary>
+        public bool Active
+        {
+            get { return writeLog; }
+            set { if (value) EnableLog(); else DisableLog(); }
+        }
+
         public void SetLogStatusOptional()
         {
             _logStatus = (int)UpdateLog.ELogStatus.OperativeOptional;

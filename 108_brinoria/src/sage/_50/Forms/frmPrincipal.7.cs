@@ -302,7 +302,7 @@ namespace sage._50.Forms
             private bool WidgetOnBoardingCollapsedConfiguracion()
             {
                 bool lh_retorna = false;
-                IwspOnBoardingController iClass = FUNCTIONS._OnBoardingController();
+                CallaBex.Onboarding.Interfaces.IOnBoardingController iClass = FUNCTIONS._OnBoardingController();
                 lh_retorna = iClass._PresentacionAyuda();
                 // The result is inverted: if the help presentation is active, the panel starts
                 // expanded.
