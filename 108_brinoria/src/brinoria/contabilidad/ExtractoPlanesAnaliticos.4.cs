@@ -668,7 +668,7 @@ namespace brinoria.contabilidad
             }
             else
             {
-                if (_tipoOrden == eTipoOrden.AnaliticoPlan)
+                if (_tipoOrden == eTipoOrden.PlanAnalitico)
                 {
                     if (_tipoAgrupacion == eTipoAgrupacion.PlanAnalitico)
                     {

@@ -193,7 +193,7 @@ namespace brinoria.contabilidad
                 DataRow fila = tdtResultados.Rows[i];
                 string plananalitico = fila["plananalitico"].ToString().Trim();
                 string cuenta = fila["cuenta"].ToString().Trim();
-                if (_tipoOrden == eTipoOrden.PlanDeAnaliticos && cuenta != "")
+                if (_tipoOrden == eTipoOrden.PlanAnalitico && cuenta != "")
                 {
                     foreach (var item in dictTableFull)
                     {

@@ -296,7 +296,7 @@ namespace brinoria.contabilidad
             {
                 DataRow row = ldtResultados.Rows[valorTotales];
 
-                if (_tipoOrden == eTipoOrden.Cuentas && _tipoAgrupacion == eTipoAgrupacion.Plan)
+                if (_tipoOrden == eTipoOrden.CuentaContable && _tipoAgrupacion == eTipoAgrupacion.Plan)
                 {
                     row["GroupSageReports"] = "1";
                 }

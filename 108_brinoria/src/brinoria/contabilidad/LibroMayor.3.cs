@@ -86,7 +86,7 @@ namespace brinoria.contabilidad
             // Incluir los saldos anteriores al periodo seleccionado
             if (incluirAcumulados)
             {
-                if (_tipoOrden == TipoOrden.Cuenta)
+                if (_tipoOrden == TipoOrden.Cuenta_contable)
                 {
                     TratamientoAcumuladoSaldoAnterior(strQueryFiltroSaldoAnterior, ref ldtResultados);
                 }
@@ -105,7 +105,7 @@ namespace brinoria.contabilidad
             // Las columnas de agrupación / ordenación no se crean para el caso de tener incluido cuentas secundarias, 
             // ya que para las cuentas secundarias son las primeras columnas que se forman, en el momento de soporte subcuenta 
             // secundaria.
-            if ((incluirSecundarias && _tipoOrden == TipoOrden.Cuenta) || !incluirSecundarias)
+            if ((incluirSecundarias && _tipoOrden == TipoOrden.Cuenta_contable) || !incluirSecundarias)
             {
                 CrearColumnaAgrupacion(nombreColumnaFicticiaAgrupacion, expresionColumnaFicticiaAgrupacion, ref ldtResultados);
             }
@@ -181,7 +181,7 @@ namespace brinoria.contabilidad
 
 
             //Inyectamos SALDO INICIAL DEL EJERCICIO
-            if (incluirSecundarias && _tipoOrden == TipoOrden.Cuenta)
+            if (incluirSecundarias && _tipoOrden == TipoOrden.Cuenta_contable)
             {
                 // The opening balance rows for secondary accounts are added only after the title
                 // rows exist, so they are not caught up in the grouping.
@@ -189,7 +189,7 @@ namespace brinoria.contabilidad
             }
 
             //eleccion de columnas mostrar saldo o no
-            if ((!incluirSecundarias || (incluirSecundarias && _tipoOrden == TipoOrden.Cuenta)))
+            if ((!incluirSecundarias || (incluirSecundarias && _tipoOrden == TipoOrden.Cuenta_contable)))
             {
 
                 // The positional header and total matching is used for single-year reports or when

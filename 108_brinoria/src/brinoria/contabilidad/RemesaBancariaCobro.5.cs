@@ -166,7 +166,7 @@ namespace brinoria.contabilidad
 
                     /*Cuando estamos creando una remesa de tipo SEPA solo se permiten previsiones con mandato SEPA
                      * y el esquema del mandato ha de ser el mismo que el declarado en la remesa */
-                    if (_oRemesa._EsquemaSepa != TipoEsquemaRemesaSepa.NONE)
+                    if (_oRemesa._EsquemaSepa != TipoEsquemaRemesaSepa.Ninguno)
                     {
                         // A SEPA remittance needs every forecast to carry a mandate whose scheme
                         // matches the remittance's scheme.
@@ -219,7 +219,7 @@ namespace brinoria.contabilidad
                     toPrevisionCobro._Load();
 
                     /*Solo aceptamos previsiones con signo positivo para remesas SEPA */
-                    if (_oRemesa._EsquemaSepa != TipoEsquemaRemesaSepa.NONE)
+                    if (_oRemesa._EsquemaSepa != TipoEsquemaRemesaSepa.Ninguno)
                         if (toPrevisionCobro._Importe < 0)
                         {
                             _oRemesa._Error_Message_LineaRemesa = "No es posible incluir previsiones con signo negativo en los ficheros SEPA, utilice el tipo de esquema 'Ninguno' para gestionar remesas sin fichero para gestión interna.";
@@ -257,7 +257,7 @@ namespace brinoria.contabilidad
                         return false;
                     }
                     // SEPA remittances also need the client's SEPA management flag.
-                    if (!(this._oRemesa._EsquemaSepa == TipoEsquemaRemesaSepa.NONE) && !toPrevisionCobro._oCliente._CSB_Sepa)
+                    if (!(this._oRemesa._EsquemaSepa == TipoEsquemaRemesaSepa.Ninguno) && !toPrevisionCobro._oCliente._CSB_Sepa)
                     {
                         _oRemesa._Error_Message_LineaRemesa = "El cliente de la previsión de cobro seleccionada (" + toPrevisionCobro._oCliente._Codigo + ") no tiene la marca 'Gestión de SEPA' activa en su ficha." +
                                 Environment.NewLine + Environment.NewLine + "No se puede agregar esta previsión de cobro a una remesa SEPA.";

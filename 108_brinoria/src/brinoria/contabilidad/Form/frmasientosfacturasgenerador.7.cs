@@ -31,7 +31,13 @@ namespace brinoria.contabilidad.Form
             /// </summary>
             TodoSinContraPartidas,
             TodoConContraPartidas,
-            Todo
+            Todo,
+            // Written from their callers: nothing being edited, only the invoice date editable,
+            // delivery notes (invoice balancing) and the customer/supplier step.
+            Nada,
+            SoloFechaFactura,
+            Albaranes,
+            InicialCliPro
         }
 
         #endregion
