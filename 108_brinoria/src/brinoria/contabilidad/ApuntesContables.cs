@@ -681,20 +681,20 @@ namespace brinoria.contabilidad
         {
           // Eliminación de controles tab de opciones.
           if (diccionarioControlesOpciones.ContainsKey("chAgruparportiposden"))
-            diccionarioControlesOpciones["chAgruparportiposden"].Visible = false;
+            ((Control)diccionarioControlesOpciones["chAgruparportiposden"]).Visible = false;
           if (diccionarioControlesOpciones.ContainsKey("cmbTodosExportadosNo"))
-            diccionarioControlesOpciones["cmbTodosExportadosNo"].Visible = false;
+            ((Control)diccionarioControlesOpciones["cmbTodosExportadosNo"]).Visible = false;
           if (diccionarioControlesOpciones.ContainsKey("ewlabelMostrar"))
-            diccionarioControlesOpciones["ewlabelMostrar"].Visible = false;
+            ((Control)diccionarioControlesOpciones["ewlabelMostrar"]).Visible = false;
 
         }
         if (diccionarioControlesFiltros != null)
         {
           // Eliminación de controles tab filtros.
           if (diccionarioControlesFiltros.ContainsKey("txtAsientoDesdeHasta"))
-            diccionarioControlesFiltros["txtAsientoDesdeHasta"].Visible = false;
+            ((Control)diccionarioControlesFiltros["txtAsientoDesdeHasta"]).Visible = false;
           if (diccionarioControlesFiltros.ContainsKey("txtNotasMemDesdeHasta"))
-            diccionarioControlesFiltros["txtNotasMemDesdeHasta"].Visible = false;
+            ((Control)diccionarioControlesFiltros["txtNotasMemDesdeHasta"]).Visible = false;
         }
       }
     }

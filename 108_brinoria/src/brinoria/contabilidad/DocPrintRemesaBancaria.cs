@@ -45,15 +45,15 @@ namespace brinoria.contabilidad
             {
                 // Created on first access, so the options panel is built only when it is requested
                 // and is reused afterwards.
-                if (xof == null)
+                if (_oUserControlAdicional == null)
                 {
-                    xof = new UserControls.OpcionesImpresionRemesa();
+                    _oUserControlAdicional = new UserControls.OpcionesImpresionRemesa();
                 }
-                return xof;
+                return _oUserControlAdicional;
             }
             set
             {
-                xof = value;
+                _oUserControlAdicional = value;
             }
         }
 
@@ -62,13 +62,13 @@ namespace brinoria.contabilidad
             base._Configurar_obtencion_filtros(ref toDiccionario);
             // Replaces any existing "orden" entry instead of adding it again, because
             // Dictionary.Add throws when the key already exists.
-            if ((toDiccionario.ContainsKey("orden")) && (xof is UserControls.OpcionesImpresionRemesa))
+            if ((toDiccionario.ContainsKey("orden")) && (_oUserControlAdicional is UserControls.OpcionesImpresionRemesa))
             {
-                toDiccionario["orden"] = ((UserControls.OpcionesImpresionRemesa)xof)._Tipo;
+                toDiccionario["orden"] = ((UserControls.OpcionesImpresionRemesa)_oUserControlAdicional)._Tipo;
             }
             else
             {
-                toDiccionario.Add("orden", ((UserControls.OpcionesImpresionRemesa)xof)._Tipo);
+                toDiccionario.Add("orden", ((UserControls.OpcionesImpresionRemesa)_oUserControlAdicional)._Tipo);
             }
         }
     }

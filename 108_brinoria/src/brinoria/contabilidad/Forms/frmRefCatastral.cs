@@ -92,7 +92,7 @@ namespace brinoria.contabilidad.Forms
                     break;
 
                 case ewMante._EstadosMantenimiento.Modificado:
-                case ewMante._EstadosMantenimiento.Nuevo:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
                     bloquearControl = false;
                     break;
                 default:
@@ -178,7 +178,7 @@ namespace brinoria.contabilidad.Forms
                     break;
 
                 case ewMante._EstadosMantenimiento.Modificado:
-                case ewMante._EstadosMantenimiento.Nuevo:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
                     bloquearControles = true;
 
                     ewtextboxNombre.ReadOnly = true;
@@ -264,7 +264,7 @@ namespace brinoria.contabilidad.Forms
             // is copied into the model.
             CPostal moCPostal_Aux = new CPostal(this.txtCodPos._Codigo, "00000");
             if (moCPostal_Aux._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro ||
-                moCPostal_Aux._Estado == ewMante._EstadosMantenimiento.Nuevo )
+                moCPostal_Aux._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo )
             {
                 ((RefCatastral)_ewMante)._Cpostal = moCPostal_Aux._Codigo;
                 ((RefCatastral)_ewMante)._Cpostalm = moCPostal_Aux._CPostalM;
@@ -302,7 +302,7 @@ namespace brinoria.contabilidad.Forms
             // This path runs only when the maintenance state is neither MostrandoRegistro nor
             // Nuevo. Each optional key is checked before it is read, but CODIGO is read without a
             // check.
-            if (_ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro && _ewMante._Estado != ewMante._EstadosMantenimiento.Nuevo) 
+            if (_ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro && _ewMante._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo) 
             {
                 ((RefCatastral)_ewMante)._Cpostal = txtCodPos._CodigosDiccionario["CODIGO"].ToString();
                 if (txtCodPos._CodigosDiccionario.ContainsKey("POBLACION")) 
