@@ -54,7 +54,7 @@ namespace brinoria.contabilidad
                     // When the entry carries several invoices, the totals come from that invoice's
                     // line list in the database, so they use the original amounts rather than
                     // edited ones.
-                    if (oEntrada._ObtenerDistintasFacturasDelAsiento(this, loLinea))
+                    if (oEntrada._ObtenerDistintasFacturasDelAsiento(this, loLinea, false))
                     {
                         if (oEntrada._lstLineasFra != null)
                         {

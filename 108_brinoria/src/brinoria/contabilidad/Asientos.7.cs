@@ -414,6 +414,14 @@ namespace brinoria.contabilidad
         }
 
         /// <summary>
+        /// Written from its callers: a plain message with an OK button (FUNCTIONS._MessageBox defaults).
+        /// </summary>
+        protected internal DialogResult _MessageBox(string tcMensaje)
+        {
+            return _MessageBox(tcMensaje, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, DialogResult.None);
+        }
+
+        /// <summary>
         /// Without a form that has a caption, no dialog is shown. The message is stored in
         /// _Mensaje_Error and the given default result is returned, so the code can run without a
         /// user interface.

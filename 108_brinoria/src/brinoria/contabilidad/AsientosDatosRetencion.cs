@@ -919,7 +919,7 @@ namespace brinoria.contabilidad {
                 //Para el caso de retención soportada y la cuenta no es un cliente muestra mensaje de error.
                 case eTipoCuenta.RetencionSoportada:
                     if (tlAsignarCuenta) {
-                        _ewCampoCuenta._NewVal = _ewCampoCuenta._OldVal = _oAsientoLinea._CuentaClienteProveedor(true);
+                        _ewCampoCuenta._NewVal = _ewCampoCuenta._OldVal = _oAsientoLinea._CuentaClienteProveedor(true, false);
                     }
                     if (string.IsNullOrWhiteSpace(_Cuenta) && !string.IsNullOrWhiteSpace(_oAsientoLinea._oAsiento._Cuenta_Proveedor(_oAsientoLinea._Linea))) {
                         _oAsientoLinea._oAsiento._Mensaje_Error = "La cuenta introducida es incorrecta. Debería introducir una cuenta de retención repercutida.";

@@ -134,6 +134,14 @@ namespace brinoria.contabilidad
             return this._RepartirSecundarias(tcPlanContable, tlBotonReparto, null);
         }
         /// <summary>
+        /// Written from its callers: a plain message with an OK button (FUNCTIONS._MessageBox defaults).
+        /// </summary>
+        public DialogResult _MessageBox(string tcMensaje)
+        {
+            return _MessageBox(tcMensaje, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, DialogResult.None);
+        }
+
+        /// <summary>
         /// Muestra un mensaje en pantalla. 
         /// </summary>
         /// <param name="tcMensaje">Mensaje que se desea mostrar en pantalla.</param>

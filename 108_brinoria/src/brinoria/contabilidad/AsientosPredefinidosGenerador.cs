@@ -769,7 +769,7 @@ namespace brinoria.contabilidad
                 List<AsientoPredefinido.LineaAsientoPredefinido> lisLineasConPlan = lisLineasAsientoPredefinido.Where(l => l._PlanesAnaliticos != null).ToList();
                 if (lisLineasConPlan.Any())
                 {
-                    lResultado = lisLineasConPlan.All(l => l._PlanesAnaliticos.NivelesDefinidosCorrectos());
+                    lResultado = lisLineasConPlan.All(l => l._PlanesAnaliticos.NivelesDefinidosCorrectos(false, false));
                 }
             }
 
@@ -784,7 +784,7 @@ namespace brinoria.contabilidad
                 if (lisLineasConPlan.Any())
                 {
                     string textoMensaje;
-                    var lineaError = lisLineasConPlan.First(l => !l._PlanesAnaliticos.NivelesDefinidosCorrectos());
+                    var lineaError = lisLineasConPlan.First(l => !l._PlanesAnaliticos.NivelesDefinidosCorrectos(false, false));
                     if (lineaError._PlanesAnaliticos.MensajePrimerNivelDefinidoIncorrecto(out textoMensaje))
                     {
                         return textoMensaje;

@@ -52,7 +52,7 @@ namespace brinoria.contabilidad
             {
                 // When the entry holds several invoices, the line qualifies only if those invoice
                 // lines carry no output or input VAT and their debits equal their credits exactly.
-                if (_ObtenerDistintasFacturasDelAsiento(toAsiento, toLineaAsiento))
+                if (_ObtenerDistintasFacturasDelAsiento(toAsiento, toLineaAsiento, false))
                 {
                     // Multifactura
                     if (_lstLineasFra != null)

@@ -304,7 +304,7 @@ namespace brinoria.contabilidad
             if (tdFechaOperAnt != null)
             {
                 // tenim una FacturaAnt, borram antic asiento IVA REPER
-                _oAsientoLinea._oAsiento.RevisarBorrarRegIvaReperExenDuplEjerAnt(_Empresa, _Factura, _Asi, tdFechaOperAnt, tdFechaOperNew);
+                _oAsientoLinea._oAsiento.RevisarBorrarRegIvaReperExenDuplEjerAnt(_Empresa, _Factura, _Asi, tdFechaOperAnt, tdFechaOperNew, 1);
             }
 
             DateTime dPerIniEjercicio = Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodoini"));

@@ -466,7 +466,7 @@ namespace brinoria.contabilidad
             // the purchase counter is given back before the field is cleared.
             if (txtTipoExento._Codigo == "2" && !string.IsNullOrWhiteSpace(txtNumFacCompraAsiento._Factura))
             {
-                _RestarContadorFactura(eTipoAsiento.AsientoFacturaCompra);
+                _RestarContadorFactura(eTipoAsiento.AsientoFacturaCompra, false);
                 txtNumFacCompraAsiento._Factura = string.Empty;
             }
 
@@ -474,7 +474,7 @@ namespace brinoria.contabilidad
             // because the sales field can hold a series without a number.
             if (txtTipoExento._Codigo == "1" && !string.IsNullOrWhiteSpace(txtNumfactVentaAsiento._Numero))
             {
-                _RestarContadorFactura(eTipoAsiento.AsientoFacturaVenta);
+                _RestarContadorFactura(eTipoAsiento.AsientoFacturaVenta, false);
                 txtNumfactVentaAsiento._Factura = string.Empty;
             }
 
