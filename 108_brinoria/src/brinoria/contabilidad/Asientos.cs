@@ -61,8 +61,8 @@ namespace brinoria.contabilidad
         /// Company, currency and fiscal year are captured once when the object is created. Later
         /// changes to the globals are not seen through these fields.
         /// </summary>
-        private string _lcEmpresa = EW_GLOBAL._Empresa;
-        private string _lcMonedaEmpresa = EW_GLOBAL._Moneda;
+        private string _lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
+        private string _lcMonedaEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_moneda"));
         private int _lnAny = EW_GLOBAL._Ejercicio;
 
         private int _nLongFactCompra;

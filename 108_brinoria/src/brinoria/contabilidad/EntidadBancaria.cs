@@ -223,12 +223,12 @@ namespace brinoria.contabilidad {
                 this._Condicion = "";
                 this._Titulo_Browser = "Buscar oficina";
 
-                bool SHOW_GRID = ewCampoTRel.Visible.Si;
-                bool SHOW_GRID_NOT = ewCampoTRel.Visible.No;
+                var SHOW_GRID = ewCampoTRel.Visible.Si;
+                var SHOW_GRID_NOT = ewCampoTRel.Visible.No;
                 // The name reads "NOT_UPDATABLE", but it holds Updatable.Si.
-                bool NOT_UPDATABLE = ewCampoTRel.Updatable.Si;
-                bool NOT_EDITABLE = ewCampoTRel.Editable.No;
-                bool SHOW_EDITABLE = ewCampoTRel.Editable.Si;
+                var NOT_UPDATABLE = ewCampoTRel.Updatable.Si;
+                var NOT_EDITABLE = ewCampoTRel.Editable.No;
+                var SHOW_EDITABLE = ewCampoTRel.Editable.Si;
 
                 _AddCampoTRel("_Entidad", "Entidad", SHOW_GRID_NOT, NOT_UPDATABLE, NOT_EDITABLE);
                 ewCampoTRel ocampotrel = _AddCampoTRel("_Codigo", "Codigo", SHOW_GRID, NOT_UPDATABLE, SHOW_EDITABLE, "Oficina");

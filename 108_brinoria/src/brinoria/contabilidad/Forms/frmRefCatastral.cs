@@ -139,7 +139,7 @@ namespace brinoria.contabilidad.Forms
 
             // These dictionaries are keyed by description and are never cleared. Duplicate
             // descriptions, or a second call, throw an ArgumentException from Add.
-            foreach (TipoTerritorio territorioEnum in Enum.GetValues(typeof(TipoTerritorio)))
+            foreach (RefCatastral.TipoTerritorio territorioEnum in Enum.GetValues(typeof(RefCatastral.TipoTerritorio)))
                 loListTerritorio.Add(territorioEnum.__GetDescription(), territorioEnum);
 
             foreach (TipoSituacion situacionEnum in Enum.GetValues(typeof(TipoSituacion)))
