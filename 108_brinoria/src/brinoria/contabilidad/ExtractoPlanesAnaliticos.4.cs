@@ -638,7 +638,7 @@ namespace brinoria.contabilidad
         {
             if (_tipoOrden == eTipoOrden.PlanAnalitico)
             {
-                if (_tipoAgrupacion == eTipoAgrupacion.PlanAnalitico)
+                if (_tipoAgrupacion == eTipoAgrupacion.Plan)
                 {
 					foreach (DataRow dr in tdtDataTableListado.Rows)
                     {
@@ -670,7 +670,7 @@ namespace brinoria.contabilidad
             {
                 if (_tipoOrden == eTipoOrden.PlanAnalitico)
                 {
-                    if (_tipoAgrupacion == eTipoAgrupacion.PlanAnalitico)
+                    if (_tipoAgrupacion == eTipoAgrupacion.Plan)
                     {
                         // Adding a column that already exists throws, so this assumes the column
                         // is not yet in the table.

@@ -44,7 +44,7 @@ namespace brinoria.contabilidad.Forms
                             // user already picked; _Torbetro selects "on base" instead of "on
                             // invoice".
                             if (oCliente._RetencionBaseFactura == cliente.Cliente.TipoRetencion.SinRetencion)
-                                oCliente._RetencionBaseFactura = _Torbetro ? cliente.Cliente.TipoRetencion.A_la_Base : cliente.Cliente.TipoRetencion.Sobre_la_Factura; ;
+                                oCliente._RetencionBaseFactura = _Torbetro ? cliente.Cliente.TipoRetencion.SobreBase : cliente.Cliente.TipoRetencion.SobreFactura; ;
 
                             // Fiscal and non-fiscal withholding are mutually exclusive for a
                             // customer: enabling fiscal clears the non-fiscal flag, its base and
@@ -129,7 +129,7 @@ namespace brinoria.contabilidad.Forms
 
                         if (oCliente._RetencionNoFiscalBaseFactura == cliente.Cliente.TipoRetencion.SinRetencion)
                         {
-                            oCliente._RetencionNoFiscalBaseFactura = _Torbetro ? cliente.Cliente.TipoRetencion.A_la_Base : cliente.Cliente.TipoRetencion.Sobre_la_Factura;
+                            oCliente._RetencionNoFiscalBaseFactura = _Torbetro ? cliente.Cliente.TipoRetencion.SobreBase : cliente.Cliente.TipoRetencion.SobreFactura;
                             // Each business value changed here is pushed back to its control right
                             // away, so the screen matches the customer without a full rebind.
                             ActualizarControlVisualConValorDeNegocio(ewcomboRetNoFiscalBaseFactura);
