@@ -181,7 +181,7 @@ namespace brinoria.contabilidad
             NotificacionProgreso_Finalizar();
             // This runs after the final progress notification and OnCompleted, so observers
             // already see 100 before the table is returned.
-            _dtTmpListado.VaciarSiCero("imptotal");
+            FUNCTIONS.VaciarSiCero(_dtTmpListado, "imptotal");
 
             return _dtTmpListado;
         }

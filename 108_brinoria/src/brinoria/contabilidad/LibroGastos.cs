@@ -207,7 +207,7 @@ namespace brinoria.contabilidad
 
             // The blanking of zero amounts comes last, so earlier steps can still compare numeric
             // values against zero.
-            ldtDatos.VaciarSiCero(vaciarSiCero1);
+            FUNCTIONS.VaciarSiCero(ldtDatos, vaciarSiCero1);
             return ldtDatos;
         }
 
@@ -976,7 +976,7 @@ namespace brinoria.contabilidad
             ModoEstandar_BorrarColumnasTemporales(ldtDatos);
             ModoEstandar_BorrarConceptosSinConcepto(ref ldtDatos);
 
-            ldtDatos.VaciarSiCero(vaciarSiCero2);
+            FUNCTIONS.VaciarSiCero(ldtDatos, vaciarSiCero2);
 
             return ldtDatos;
         }
