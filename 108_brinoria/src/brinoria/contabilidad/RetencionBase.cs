@@ -388,7 +388,7 @@ namespace brinoria.contabilidad
 
                 foreach (DataRow rowTotalIva in tdtTotalesIVA.Rows)
                 {
-                    cNombreImporte = Convert.ToString(rowTotalIva["nombre_ret"]).SafeTrim();
+                    cNombreImporte = Convert.ToString(rowTotalIva["nombre_ret"]).Trim();
 
                     myRow = tdtResult.NewRow();
                     // Total rows are marked "resumen". This lets the grand total below leave them

@@ -65,7 +65,7 @@ namespace brinoria.contabilidad.Form
 			else
 			{
 				string text = "";
-				List<System.Data.DataRow> list = dtPrefijos.AsEnumerable().ToList<System.Data.DataRow>();
+				List<System.Data.DataRow> list = System.Data.DataTableExtensions.AsEnumerable(dtPrefijos).ToList<System.Data.DataRow>();
 				foreach (System.Data.DataRow dataRow in list)
 				{
 					// Builds one LIKE clause per prefix joined by "or"; with prefixes "430" and
