@@ -629,7 +629,7 @@ namespace brinoria.contabilidad
             get
             {
                 _TiposAccesosPantalla leAccesoPantalla = _oUsuario._Acceso(_Pantalla);
-                bool llResult = _EnUso || leAccesoPantalla == _TiposAccesosPantalla.sinAcceso || leAccesoPantalla == _TiposAccesosPantalla.SoloLectura;
+                bool llResult = _EnUso || leAccesoPantalla == _TiposAccesosPantalla.Denegado || leAccesoPantalla == _TiposAccesosPantalla.SoloLectura;
                 return llResult;
             }
         }

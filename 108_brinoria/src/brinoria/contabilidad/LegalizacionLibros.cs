@@ -742,7 +742,7 @@ namespace brinoria.contabilidad
                 if (!llSoloLectura)
                 {
                     _TiposAccesosPantalla liAccesoPantalla = _oUsuario._Acceso(_Pantalla);
-                    llSoloLectura = _EnUso || liAccesoPantalla == _TiposAccesosPantalla.SinAcceso || liAccesoPantalla == _TiposAccesosPantalla.SoloLectura;
+                    llSoloLectura = _EnUso || liAccesoPantalla == _TiposAccesosPantalla.Denegado || liAccesoPantalla == _TiposAccesosPantalla.SoloLectura;
                 }
                 return llSoloLectura;
             }

@@ -37,7 +37,7 @@ namespace brinoria.contabilidad
                 {
                     // Reading this property also refreshes the cached company currency suffix, so
                     // a getter call has a side effect that later captions depend on.
-                    _cSimboloDivisaEmpresa = $" ({_ObtenerSimboloDivisa(EW_GLOBAL._Moneda)})";
+                    _cSimboloDivisaEmpresa = $" ({EW_GLOBAL._Moneda._ObtenerSimboloDivisa()})";
                 }
                 return lMultidivisa;
             }
@@ -497,7 +497,7 @@ namespace brinoria.contabilidad
             {
                 if (((Asientos)(object)toIAsientos)._Multidivisa)
                 {
-                    _cSimboloDivisaEmpresa = cCaptionDivisa = $" ({_ObtenerSimboloDivisa(EW_GLOBAL._Moneda)})";
+                    _cSimboloDivisaEmpresa = cCaptionDivisa = $" ({EW_GLOBAL._Moneda._ObtenerSimboloDivisa()})";
                 }
                 else
                 {

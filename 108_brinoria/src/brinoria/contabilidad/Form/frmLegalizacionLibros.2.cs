@@ -185,7 +185,7 @@ namespace brinoria.contabilidad.Form {
                
             // When the access level is zero, Close is called and the constructor returns before
             // any document is created or bound, so later code must not assume _oDocumento is set.
-            if (_NivelAcceso == tint.zero)
+            if (_NivelAcceso == brinoria.formul._TiposAccesosPantalla.Denegado)
             {
                 //	Si el formulario no tiene los permisos correspondientes se sale fuera de el
                 Close();
@@ -214,7 +214,7 @@ namespace brinoria.contabilidad.Form {
 
             _Pantalla = "LEGALIBR";
 
-            if (_NivelAcceso == tint.zero) {
+            if (_NivelAcceso == brinoria.formul._TiposAccesosPantalla.Denegado) {
                 Close();
                 return;
             }

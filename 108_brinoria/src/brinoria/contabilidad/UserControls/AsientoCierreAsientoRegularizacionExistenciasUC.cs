@@ -55,10 +55,10 @@ namespace brinoria.contabilidad.UserControls
 
         private void _InicializarBotones()
         {
-            ConfigurarBoton(btEstadistica, Images.Properties.Resources.mant_graph);
-            ConfigurarBoton(btExtracto, Images.Properties.Resources.icon_report);
-            ConfigurarBoton(btMayor, Images.Properties.Resources.icon_report);
-            ConfigurarBoton(btRevision, Images.Properties.Resources.icon_report);
+            ConfigurarBoton(btEstadistica, brinoria.images.Properties.Resources.mant_graph);
+            ConfigurarBoton(btExtracto, brinoria.images.Properties.Resources.icon_report);
+            ConfigurarBoton(btMayor, brinoria.images.Properties.Resources.icon_report);
+            ConfigurarBoton(btRevision, brinoria.images.Properties.Resources.icon_report);
         }
 
         private void ConfigurarBoton(ewbutton boton, Image toImage)
