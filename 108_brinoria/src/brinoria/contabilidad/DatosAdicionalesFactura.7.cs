@@ -27,7 +27,7 @@ namespace brinoria.contabilidad
 			//si se esta guardando el asiento no buscar referencia catastral
 			if (lIsSave) { return false; }
 
-            if (_oAsiento != null && _eOrigenDatos == eOrigenDatosAdicionalesFactura.sinDatos)
+            if (_oAsiento != null && _eOrigenDatos == eOrigenDatosAdicionalesFactura.SinOrigen)
             {
 				_Load(_oAsiento);
             }

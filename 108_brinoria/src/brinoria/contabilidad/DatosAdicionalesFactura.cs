@@ -49,7 +49,7 @@ namespace brinoria.contabilidad
                         _cCuenta = "";
         private object _oDocumento = null;
         private Entrega _oEntrega = null;
-        private eOrigenDatosAdicionalesFactura _eOrigenDatos = eOrigenDatosAdicionalesFactura.EMPTY;
+        private eOrigenDatosAdicionalesFactura _eOrigenDatos = eOrigenDatosAdicionalesFactura.SinOrigen;
         private bool _lDeletePending = false;
         /// <summary>
         /// -1 marks that no not-subject cause has been chosen.

@@ -145,7 +145,7 @@ namespace brinoria.contabilidad
             }
             base._VisibleChanged();
 
-            if (null != _oAsientoBind && eTipoAsiento.None != _oAsientoBind._eTipoAsiento)
+            if (null != _oAsientoBind && eTipoAsiento.AsientoDefecto != _oAsientoBind._eTipoAsiento)
             {
                 _eTipoAsiento = _oAsientoBind._eTipoAsiento;
             }

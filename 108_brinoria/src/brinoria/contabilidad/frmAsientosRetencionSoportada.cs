@@ -99,7 +99,7 @@ namespace brinoria.contabilidad
                 base._VisibleChanged();
                 // A non-normal entry type from the bound entry is kept; otherwise the type becomes
                 // sales invoice.
-                if (_oAsientoBind != null && ((Asientos)_oAsientoBind)._eTipoAsiento != eTipoAsiento.AsientoNormal)
+                if (_oAsientoBind != null && ((Asientos)_oAsientoBind)._eTipoAsiento != eTipoAsiento.AsientoDefecto)
                     _eTipoAsiento = ((Asientos)_oAsientoBind)._eTipoAsiento;
                 else
                     _eTipoAsiento = eTipoAsiento.AsientoFacturaVenta;

@@ -370,7 +370,7 @@ namespace brinoria.contabilidad.Forms
                 ActualizarControlVisualConValorDeNegocio(cmbDivisa2);
             }
 
-            if (_Cuenta._DatosRelacionados._TipoDatosRelacionadosCuenta != TipoDatosRelacionadosCuenta.SinDatos)
+            if (_Cuenta._DatosRelacionados._TipoDatosRelacionadosCuenta != TipoDatosRelacionadosCuenta.SinDefinir)
             {
                 if (_PaisContabiliad && txtPais.Enabled && !string.IsNullOrWhiteSpace(ewtextboxCodigo.Text))
                 {

@@ -13,10 +13,10 @@ namespace brinoria.contabilidad.UserControls
     {
         #region Propiedades
         /// <summary>
-        /// Automatica toggles on _Cerrada, while Cerrar and Abrir act in one direction whatever the
+        /// SegunEstado toggles on _Cerrada, while Cerrar and Abrir act in one direction whatever the
         /// current state.
         /// </summary>
-        public AccionCerrarAbrirRemesa _eAccionRealizar = AccionCerrarAbrirRemesa.Automatica;
+        public AccionCerrarAbrirRemesa _eAccionRealizar = AccionCerrarAbrirRemesa.SegunEstado;
         #endregion
 
         #region Variables privadas
@@ -44,7 +44,7 @@ namespace brinoria.contabilidad.UserControls
         {
             switch (_eAccionRealizar)
             {
-                case AccionCerrarAbrirRemesa.Automatica:
+                case AccionCerrarAbrirRemesa.SegunEstado:
                     {
                         if (_oDocumento._Cerrada)
                         {
