@@ -638,7 +638,7 @@ namespace brinoria.contabilidad
         {
             if (_tipoOrden == eTipoOrden.PlanAnalitico)
             {
-                if (_tipoAgrupacion == eTipoAgrupacion.PlanAnalitico)
+                if (_tipoAgrupacion == eTipoAgrupacion.Plan)
                 {
 					foreach (DataRow dr in tdtDataTableListado.Rows)
                     {
@@ -668,9 +668,9 @@ namespace brinoria.contabilidad
             }
             else
             {
-                if (_tipoOrden == eTipoOrden.AnaliticoPlan)
+                if (_tipoOrden == eTipoOrden.PlanAnalitico)
                 {
-                    if (_tipoAgrupacion == eTipoAgrupacion.PlanAnalitico)
+                    if (_tipoAgrupacion == eTipoAgrupacion.Plan)
                     {
                         // Adding a column that already exists throws, so this assumes the column
                         // is not yet in the table.
