@@ -368,7 +368,7 @@ namespace CallaBex.Onboarding.Clases
 
         private void ConsultarVersiones()
         {
-            string lcVersiones = ValorOnBoardingVar("VERSIONES");
+            string lcVersiones = Convert.ToString(ValorOnBoardingVar("VERSIONES"));
             JsonSerializerSettings loSettings = new JsonSerializerSettings();
             // The Version converter lets the JSON be deserialised into the IVersion interface.
             loSettings.Converters.Add(new Version());

@@ -327,7 +327,7 @@ namespace CallaBex.S50.AddonsVirtuales
         {
             // Only the current company's option 10009 is written. The globals are updated only if
             // that write succeeds.
-            if (this._SetOpcEmp(EW_GLOBAL._Empresa, "10009", tlActivar))
+            if (EW_GLOBAL._Empresa._SetOpcEmp("10009", tlActivar))
             {
                 EW_GLOBAL.ValorEnClave_VarGlob(this._NombreVariable, tlActivar);
                 EW_GLOBAL.ValorEnClave_VarGlob("wl_ewproduc", tlActivar);

@@ -297,9 +297,9 @@ namespace CallaBex.S50.Modelos
         /// </summary>
         public override bool _Prevalidate()
         {
-            // Passes bPeriodoPendiente as true, so the check runs as if a period were pending. An
+            // Passes tlMensaje as true, so the model shows its own message. An
             // empty result leaves _ErrorMessage unchanged.
-            if (_oModelo != null && _oModelo._PreValidateConfiguracion(bPeriodoPendiente: true).Count > 0)
+            if (_oModelo != null && _oModelo._PreValidateConfiguracion(true).Count > 0)
             {
                 _ErrorMessage = _oModelo._Mensaje_Error;
             }

@@ -90,7 +90,7 @@ namespace CallaBex.S50.Modelos
                         // When several earlier generations match, only the first one in _Items
                         // order is used.
                         HistoricoModelo.Generacion lgCalculo = ltGeneracionesHistorico.First();
-                        lcResultado = _ValorResultadosDeclaracion(lgCalculo._Calculations, _BoxResultado());
+                        lcResultado = Convert.ToString(_ValorResultadosDeclaracion(lgCalculo._Calculations, _BoxResultado()));
                         lnValorCasillaTotalPagos = _ConvertToDecimalNVL(lcResultado);
                     }
                 }

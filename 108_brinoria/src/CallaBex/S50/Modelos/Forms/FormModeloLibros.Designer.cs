@@ -26,7 +26,7 @@ namespace CallaBex.S50.Modelos.Forms
 		private UserControls.UserFiltrosLibro userFiltrosLibro;
 		private brinoria.objetos.UserControls.ewPanelTitulo ewPanelTituloFiltros;
 		private ewFlowLayoutPanel ewFlowLayoutPanelBotonesLibros;
-		private btImprimir btImprimir1;
+		private brinoria.botones.Clases.btImprimir btImprimir1;
 
 		private void InitializeComponent()
         {

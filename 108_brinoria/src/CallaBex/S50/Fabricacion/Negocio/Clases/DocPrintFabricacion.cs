@@ -41,6 +41,10 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
 
         public string _ReportFile
         {
+            get
+            {
+                return _Report._ReportFile;
+            }
             set
             {
                 _Report._ReportFile = value;

@@ -258,7 +258,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
             _Unidades = lcAlbaranSeleccionado._Unidades;
             _Porcentaje_Coste_Estructural = lcAlbaranSeleccionado._Porcentaje_Coste_Estructural;
 
-            ProgressBarInicializar(cMensaje: "Añadiendo líneas de componentes", nCantidad: ((AlbaranTransformacionDetalle)lcAlbaranSeleccionado.detalleDocumento)._Items.Count);
+            ProgressBarInicializar(tcTexto: "Añadiendo líneas de componentes", tnValorMaximo: ((AlbaranTransformacionDetalle)lcAlbaranSeleccionado.detalleDocumento)._Items.Count);
 
             int lcMontitor = 0;
 
@@ -320,7 +320,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 // Multiplying by 100 before the integer division gives a percentage. Example: 3 of
                 // 8 lines gives 300 / 8 = 37.
                 var lcIntForBar = lcMontitor * 100;
-                ProgressBarMover(litValor: (lcIntForBar / ((AlbaranTransformacionDetalle)lcAlbaranSeleccionado.detalleDocumento)._Items.Count));
+                ProgressBarMover(tnTantoPorCiento: (lcIntForBar / ((AlbaranTransformacionDetalle)lcAlbaranSeleccionado.detalleDocumento)._Items.Count));
                 _lSemaforoGuardarLinea = false;
             }
 
