@@ -65,12 +65,12 @@ namespace CallaBex.S50.Features.Features
             EW_GLOBAL.ValorEnClave_VarGlob("wl_cloudid", (object)true);
 
             if (EW_GLOBAL._Empresa != null) {
-                _ReloadMenu50(EW_GLOBAL._Empresa);
+                EW_GLOBAL._Empresa._ReloadMenu50();
 
                 dynamic frmPrincipal = Application.OpenForms["frmPrincipal"];
                 if (frmPrincipal != null)
                 {
-                    _ConfigurarMenuUsuario(frmPrincipal);
+                    frmPrincipal._ConfigurarMenuUsuario();
                 }
             }
             return true;
@@ -82,12 +82,12 @@ namespace CallaBex.S50.Features.Features
 
             if (EW_GLOBAL._Empresa != null)
             {
-                _ReloadMenu50(EW_GLOBAL._Empresa);
+                EW_GLOBAL._Empresa._ReloadMenu50();
 
                 dynamic frmPrincipal = Application.OpenForms["frmPrincipal"];
                 if (frmPrincipal != null)
                 {
-                    _ConfigurarMenuUsuario(frmPrincipal);
+                    frmPrincipal._ConfigurarMenuUsuario();
                 }
             }
             return true;
