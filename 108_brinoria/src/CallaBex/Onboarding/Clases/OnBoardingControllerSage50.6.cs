@@ -102,7 +102,7 @@ namespace CallaBex.Onboarding.Clases{
                 {
                     // The query can return several rows per news item, so the rows are grouped to
                     // load each id once; LoadNoticia reads its own rows from the same table.
-                    IEnumerable<wd<int>> idNoticias = from noticias in dtbNoticias.AsEnumerable() group noticias by noticias.Field<int>("noti_id") into g select new wd<int>(g.Key);
+                    var idNoticias = from noticias in dtbNoticias.AsEnumerable() group noticias by noticias.Field<int>("noti_id") into g select new { idnoticia = g.Key };
 
                     List<int> noticiasRemember = NoticiasRememberPantalla0(tcPantallaNoticias);
 
@@ -362,7 +362,7 @@ namespace CallaBex.Onboarding.Clases{
 
                     // Only rows with no parent node form categories. The last OrderBy re-sorts
                     // stably, so idcat is the main key and orden_cat only breaks ties.
-                    IEnumerable<we<Int32>> results = from CodCategoria in dtbCategorias.AsEnumerable().Where(CodCategoria => CodCategoria.Field<Int32>("idnodopadre") == 0).OrderBy(CodCategoria => CodCategoria.Field<Int32>("orden_cat")).OrderBy(CodCategoria => CodCategoria.Field<Int32>("idcat")) group CodCategoria by CodCategoria.Field<Int32>("idcat") into g select new we<Int32>(g.Key);
+                    var results = from CodCategoria in dtbCategorias.AsEnumerable().Where(CodCategoria => CodCategoria.Field<Int32>("idnodopadre") == 0).OrderBy(CodCategoria => CodCategoria.Field<Int32>("orden_cat")).OrderBy(CodCategoria => CodCategoria.Field<Int32>("idcat")) group CodCategoria by CodCategoria.Field<Int32>("idcat") into g select new { CodCategoria = g.Key };
 
                     foreach (var pppCodigo in results)
                     {

@@ -162,7 +162,7 @@ namespace CallaBex.S50.Modelos
       HistoricoModelo.Generacion historico = this.HistoricoGeneracion();
       if (historico == null || !this.ValidateStateService())
         return;
-      this._oModeloFiscal._Show(historico._Mod_id, historico._PeriodoIni, historico._PeriodoFin);
+      ((ModeloFiscal) this._oModeloFiscal)._Show(historico._Mod_id, historico._PeriodoIni, historico._PeriodoFin);
     }
 
     private bool ValidateStateService()

@@ -710,7 +710,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
                 }
                 // Runs for the session company, not for codigoEmpresa, so the menu state always
                 // reflects the company currently open.
-                new SageNetworkEmpresaBU(EW_GLOBAL._Empresa._Codigo).AccionesTimer();
+                new SageNetworkEmpresaBU(EW_GLOBAL._Empresa).AccionesTimer();
             }
             else
             {

@@ -135,7 +135,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
 
                 // tcFichero is given without an extension; ".report" is appended, so "ALBPROD"
                 // becomes "ALBPROD.report".
-                loReport = new ReportTPV(typeof(ReportTPV), loDocumento._ReportBase, string.Format("{0}.report", tcFichero), loDatos, null, filters);
+                loReport = new ReportTPV(loDocumento._ReportBase, string.Format("{0}.report", tcFichero), loDatos, null, filters);
 
                 loReport._TipoDocumento = loTipoDocumento;
 

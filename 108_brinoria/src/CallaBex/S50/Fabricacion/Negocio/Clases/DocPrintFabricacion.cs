@@ -123,8 +123,8 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
                 {
                     // With no language set, the constructor without a language is used instead of
                     // passing an empty one.
-                    _oTemplates = (!string.IsNullOrEmpty(_Idioma) ? new ReportTemplatesFabricacion(this.GetType(), EW_GLOBAL._Empresa._Codigo, _Idioma) :
-                                                                    new ReportTemplatesFabricacion(this.GetType(), EW_GLOBAL._Empresa._Codigo));
+                    _oTemplates = (!string.IsNullOrEmpty(_Idioma) ? new ReportTemplatesFabricacion(EW_GLOBAL._Empresa._Codigo, _Idioma) :
+                                                                    new ReportTemplatesFabricacion(EW_GLOBAL._Empresa._Codigo));
                 }
                 return (_oTemplates);
             }

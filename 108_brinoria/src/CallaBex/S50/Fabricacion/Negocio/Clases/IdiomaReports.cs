@@ -45,8 +45,8 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
         internal DataTable _DataTableReports()
         {
             return _Reports
-                .Select(loRow => new ab<int, string>(Convert.ToInt32(loRow["ID"]),
-                    Convert.ToString(loRow["NOMBRE_REPORT"])))
+                .Select(loRow => new { _Codigo = Convert.ToInt32(loRow["ID"]),
+                    _Nombre = Convert.ToString(loRow["NOMBRE_REPORT"]) })
                 .__CopyToDataTable();
         }
 
@@ -57,8 +57,8 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
         {
             return _Reports
                 .Where(loRow => Convert.ToInt32(loRow["ID"]) == _CodigoReportDefecto)
-                .Select(loRow => new ab<int, string>(Convert.ToInt32(loRow["ID"]),
-                    Convert.ToString(loRow["NOMBRE_REPORT"])))
+                .Select(loRow => new { _Codigo = Convert.ToInt32(loRow["ID"]),
+                    _Nombre = Convert.ToString(loRow["NOMBRE_REPORT"]) })
                 .__CopyToDataTable();
         }
 

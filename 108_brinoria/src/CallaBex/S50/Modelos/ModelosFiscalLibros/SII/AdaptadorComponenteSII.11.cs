@@ -172,7 +172,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
             {
                 GenerarFicheroSIISoapLevel1("RECIBIDAS", toAltasFR);
 
-                GenerarRespuestaModelosSinEnvio(toFilas);
+                GenerarRespuestaModelosSinEnvio(toFilas, false);
 
                 _cErrorMessage += "Ficheros de facturas recibidas generados correctamente." + Environment.NewLine;
                 return false; 
