@@ -190,7 +190,7 @@ namespace CallaBex.S50.Modelos
             string lcClaveOp = ClaveOperacionSeguros(toFila._Operacion);
             lcSel.Append($@"
                     SELECT fecha, tipoenv as tipoenvio, estado, ' ' as tipoenvdesc, ' ' as estadodesc, fichero
-                    FROM {_lstTablasHistorial[0]._BD.SQLDatabase(_lstTablasHistorial[0]._Tabla)}                            
+                    FROM {DB.SQLDatabase(_lstTablasHistorial[0]._BD, _lstTablasHistorial[0]._Tabla)}                            
                     WHERE empresa = {toFila._Empresa.SQLString()}  
                         and periodo = {toFila._Ejercicio.SQLString()}
                         and tipo = 'SEG'  

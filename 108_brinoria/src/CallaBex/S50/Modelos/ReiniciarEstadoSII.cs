@@ -426,7 +426,7 @@ namespace CallaBex.S50.Modelos {
                         // right-aligned to 8 characters. Otherwise the whole value is
                         // right-aligned to 10 characters. Other accounts open the purchase invoice
                         // screen, keyed by invoice and account.
-                        if (lcCuenta._Es_Cliente())
+                        if (FUNCTIONS._Es_Cliente(lcCuenta))
                         {
                             if (_lFactSer && _lSerFact)
                             {

@@ -1,4 +1,5 @@
 using brinoria.db;
+using brinoria.listados.Clases;
 using System;
 using System.Data;
 using System.Linq;
