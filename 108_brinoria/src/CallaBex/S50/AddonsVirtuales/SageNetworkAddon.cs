@@ -47,7 +47,7 @@ namespace CallaBex.S50.AddonsVirtuales
             this.Activo = true;
             this.Libreria = "Sage.50";
             this.Clase = "SageNetworkAddon";
-            this.Visible = base.ReadVariable();
+            this.Visible = this.ReadVariable();
             this.Instalado = true;
             this.Tipo = 1;
             this.ModoInstall = 1;
