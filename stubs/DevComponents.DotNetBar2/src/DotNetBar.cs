@@ -24,9 +24,6 @@ namespace DevComponents.DotNetBar
 
         public event EventHandler Click;
 
-        /// <summary>Raises Click, as pressing the item does.</summary>
-        public void RaiseClick() { Click?.Invoke(this, EventArgs.Empty); }
-
         /// <summary>A copy of the item with its name, text, image and state, without handlers.</summary>
         public virtual BaseItem Copy()
         {

@@ -210,8 +210,7 @@ namespace Sage.Reporting.Engine.UserInterface
 
         public IReport ActualReport { get; set; }
 
-        public IFormattedElement[] SelectedElements { get; set; } = new IFormattedElement[0];
-
-        IFormattedElement[] ITextStyleEditorService.Elements { get { return SelectedElements; } }
+        /// <summary>None: the stand-in draws no designer in which elements could be selected.</summary>
+        IFormattedElement[] ITextStyleEditorService.Elements { get; } = new IFormattedElement[0];
     }
 }
