@@ -1,6 +1,6 @@
 // Stand-in for the ActiveX wrapper of the signature pad's capture control (AxInterop.eSign3), which
 // the TPV's signature panel (brinoria.epad.UserControls.epadsign) hosts. No signature pad can be
-// connected here: the control takes the signer's details, a capture started on it never completes
+// connected here: the signer's details are not shown, a capture started on it never completes
 // (the program's own emulator mode, [EPAD]=EMULADOR in its configuration, is the way to sign), and
 // saving writes a blank image of the size asked for.
 using System;
@@ -39,8 +39,6 @@ namespace AxeSign3
         /// </summary>
         public event _ICaptureEvents_SignCompleteStatusEventHandler SignCompleteStatus;
 
-        public string[] SignerDetails { get; private set; } = new string[8];
-
         public AxesCapture()
         {
             BackColor = Color.White;
@@ -54,9 +52,11 @@ namespace AxeSign3
         {
         }
 
+        /// <summary>
+        /// The pad shows the signer's details beside the signature; with no pad they are not shown.
+        /// </summary>
         public void SetSignerDetailsEx(string d1, string d2, string d3, string d4, string d5, string d6, string d7, string d8)
         {
-            SignerDetails = new[] { d1, d2, d3, d4, d5, d6, d7, d8 };
         }
 
         /// <summary>
@@ -78,11 +78,6 @@ namespace AxeSign3
                     g.Clear(Color.White);
                 loImagen.Save(fileName, fileType == eSign3.FILETYPE.jpeg ? ImageFormat.Jpeg : ImageFormat.Bmp);
             }
-        }
-
-        protected virtual void OnSignCompleteStatus(_ICaptureEvents_SignCompleteStatusEvent e)
-        {
-            SignCompleteStatus?.Invoke(this, e);
         }
     }
 }
