@@ -104,7 +104,7 @@ namespace brinoria.empresa
 
             // Only the last two digits of the current year are kept. For year 2024 this gives
             // "24", and after "5" padded to "50000" is added, FRACEE becomes 2450000.
-            string lcAnyo = Convert.ToString(EW_GLOBAL._GetVariable(EW_GLOBAL.wc_any)).Substring(2, 2);
+            string lcAnyo = Convert.ToString(EW_GLOBAL._GetVariable("wc_any")).Substring(2, 2);
             lcAnyo = string.Format("{0}{1}", lcAnyo, "5".PadRight(5, '0'));
             lnLenCampo = Convert.ToInt16(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_almacen));
             // The default warehouse code is all zeros, as long as the warehouse field length. With
@@ -115,7 +115,7 @@ namespace brinoria.empresa
             string lcTarifacf = "";
             // ALBFADI and TARIFACF are filled only when billable concepts are enabled; otherwise
             // they are written as empty strings.
-            if (Convert.ToBoolean(EW_GLOBAL._GetVariable(EW_GLOBAL.wl_ConceptosFacturables)))
+            if (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_ConceptosFacturables")))
             {
                 lcAlbfadi = lcAlmFactuFade;
                 lcTarifacf = Tarifa._ExisteTarifaCodigo("TD");
@@ -160,7 +160,7 @@ namespace brinoria.empresa
             }
 
             //config facturacion por cliente 
-            lcAlmFactuFade = (Convert.ToBoolean(EW_GLOBAL._GetVariable(EW_GLOBAL.wl_ConceptosFacturables)) ? lcTarifacf : Tarifa._ObtenerTarifaDefecto());
+            lcAlmFactuFade = (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_ConceptosFacturables")) ? lcTarifacf : Tarifa._ObtenerTarifaDefecto());
 
             ltReg = new DataTable();
             // This query returns no rows because of WHERE 1 = 0. It only loads the FACTUCNF column
@@ -183,15 +183,15 @@ namespace brinoria.empresa
                                         , (llCajas ? DB.SQLTrue() : DB.SQLFalse())
                                         , FUNCTIONS._Punto_Por_Ceros("700000.1", 0)
                                         , FUNCTIONS._Punto_Por_Ceros("600000.1", 0)
-                                        , DB.SQLString(System.IO.Path.Combine(Convert.ToString(EW_GLOBAL._GetVariable(EW_GLOBAL.wc_iniservidor)), "DOCS_SAGE\\" + GrupoEmpresa._CodigoGrupoActual()))
+                                        , DB.SQLString(System.IO.Path.Combine(Convert.ToString(EW_GLOBAL._GetVariable("wc_iniservidor")), "DOCS_SAGE\\" + GrupoEmpresa._CodigoGrupoActual()))
                                         , lcAlmFactuFade
                                         );
 
             // The DOCS_SAGE folder for the group is created on disk if it does not exist, so the
             // RUTAEXP saved above points to a real directory.
-            if (!System.IO.Directory.Exists(System.IO.Path.Combine(Convert.ToString(EW_GLOBAL._GetVariable(EW_GLOBAL.wc_iniservidor)), "DOCS_SAGE\\" + GrupoEmpresa._CodigoGrupoActual())))
+            if (!System.IO.Directory.Exists(System.IO.Path.Combine(Convert.ToString(EW_GLOBAL._GetVariable("wc_iniservidor")), "DOCS_SAGE\\" + GrupoEmpresa._CodigoGrupoActual())))
             {
-                System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Convert.ToString(EW_GLOBAL._GetVariable(EW_GLOBAL.wc_iniservidor)), "DOCS_SAGE\\" + GrupoEmpresa._CodigoGrupoActual()));
+                System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Convert.ToString(EW_GLOBAL._GetVariable("wc_iniservidor")), "DOCS_SAGE\\" + GrupoEmpresa._CodigoGrupoActual()));
             }
             if (ltReg.Columns.Contains("TIT_CENTRO"))
             {
@@ -240,7 +240,7 @@ namespace brinoria.empresa
             lcCodIva += ", LFPAGCUOTAS, LIMPFACTUCUOTAS, LIMPRECIBOCUOTA, LCONTADORCUOTAS ";
             lcCodTarifa += string.Format(", {0}, {0}, {0}, {0} ", DB.SQLTrue());
 
-            if (Convert.ToBoolean(EW_GLOBAL._GetVariable(EW_GLOBAL.wl_ConceptosFacturables)))
+            if (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_ConceptosFacturables")))
             {
                 lcCodIva += ", VENDEDORCUOTAS ";
                 lcCodTarifa += ", '01'  ";
@@ -258,11 +258,11 @@ namespace brinoria.empresa
             lcCodIva = string.Format(" INSERT INTO {0} (EMPRESA, DIAS_RIESGO, CARTAS, DIRPAGA, RUTA_SEPA, COBROEFEC, RUTA_LIBR, AUTIVARET ) VALUES ({1}, 15, {2}, {3}, {4}, {5}, {6} , 1)  "
                                                  , DB.SQLDatabase("GESTION", "CONTACNF")
                                                  , DB.SQLString(_Codigo)
-                                                 , DB.SQLString(System.IO.Path.Combine(Convert.ToString(EW_GLOBAL._GetVariable(EW_GLOBAL.wc_iniservidor)), "Reports"))
-                                                 , DB.SQLString(System.IO.Path.Combine(Convert.ToString(EW_GLOBAL._GetVariable(EW_GLOBAL.wc_iniservidor)), @"Reports\Pagares\"))
-                                                 , DB.SQLString(System.IO.Path.Combine(Convert.ToString(EW_GLOBAL._GetVariable(EW_GLOBAL.wc_pathinicio)), @"Reports\Remesas\"))
-                                                 , DB.SQLString(Convert.ToString(EW_GLOBAL._GetVariable(EW_GLOBAL.wc_ctacobroefec)))
-                                                 , DB.SQLString(System.IO.Path.Combine(Convert.ToString(EW_GLOBAL._GetVariable(EW_GLOBAL.wc_iniservidor)), @"Libros\"))
+                                                 , DB.SQLString(System.IO.Path.Combine(Convert.ToString(EW_GLOBAL._GetVariable("wc_iniservidor")), "Reports"))
+                                                 , DB.SQLString(System.IO.Path.Combine(Convert.ToString(EW_GLOBAL._GetVariable("wc_iniservidor")), @"Reports\Pagares\"))
+                                                 , DB.SQLString(System.IO.Path.Combine(Convert.ToString(EW_GLOBAL._GetVariable("wc_pathinicio")), @"Reports\Remesas\"))
+                                                 , DB.SQLString(Convert.ToString(EW_GLOBAL._GetVariable("wc_ctacobroefec")))
+                                                 , DB.SQLString(System.IO.Path.Combine(Convert.ToString(EW_GLOBAL._GetVariable("wc_iniservidor")), @"Libros\"))
                                                 );
             DB.SQLExec(lcCodIva);
 
@@ -279,7 +279,7 @@ namespace brinoria.empresa
             // The default seller code is all zeros ending in 1, quoted for SQL. With a seller
             // length of 2 this is '01'. A length of 0 would make new string throw.
             lcDefaVendedor = "'" + new string('0', lnLenVendedor - 1) + "1'";
-            lcRutaIdep = System.IO.Path.Combine(Convert.ToString(EW_GLOBAL._GetVariable(EW_GLOBAL.wc_pathinicio)), lcRutaIntrastat);
+            lcRutaIdep = System.IO.Path.Combine(Convert.ToString(EW_GLOBAL._GetVariable("wc_pathinicio")), lcRutaIntrastat);
             // An empty or blank company country falls back to "034".
             lcDefaPais = string.IsNullOrWhiteSpace(_Pais) ? "034" : _Pais;//El defaul sera el pais de la empresa o 034 (ESP)
 
@@ -308,7 +308,7 @@ namespace brinoria.empresa
             if (!string.IsNullOrWhiteSpace(Convert.ToString(DB.SQLValor("CONTADOR", "SERIES", DB.SQLString(8758), "EMPRESA", "GESTION"))))
                 lcSeriesCont = "8758";
             //Contadores generales
-            string lcAny = Convert.ToString(EW_GLOBAL._GetVariable(EW_GLOBAL.wc_any)).Substring(2, 2).PadRight(7, '0');
+            string lcAny = Convert.ToString(EW_GLOBAL._GetVariable("wc_any")).Substring(2, 2).PadRight(7, '0');
             lcCodIva = string.Format("INSERT INTO {0} (EMPRESA, CUOTAS, SERIES) VALUES ({1}, {2}, {3})"
                                          , DB.SQLDatabase("GESTION", "CONTADOR"), DB.SQLString(_Codigo), lcAny, lcSeriesCont);
             DB.SQLExec(lcCodIva);
@@ -560,7 +560,7 @@ namespace brinoria.empresa
                 return;
 
             //Ejercicio en curso. No es necesario comprobar el cierre de ejercicio, ya que sólo se comprueba en entrando nuevo
-            string tcEjercActual = Convert.ToString(EW_GLOBAL._GetVariable(EW_GLOBAL.wc_any));
+            string tcEjercActual = Convert.ToString(EW_GLOBAL._GetVariable("wc_any"));
 
 
             //Crea la lista de bases de datos de ejercicios en las que se tiene que crear esta empresa.

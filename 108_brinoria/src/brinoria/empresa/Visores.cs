@@ -533,7 +533,7 @@ namespace brinoria.empresa
                     FileName = tcFicheroZip,
                     RestoreDateTimeOnExtract = true
                 };
-                lzip.Extract(tcCarpetaDescomprimir, (byte)Sage.Zip.ExtractExistingFileAction.OverwriteSilently);
+                lzip.Extract(tcCarpetaDescomprimir, (byte)ICSharpCode.SharpZipLib.Zip.FastZip.Overwrite.Always, string.Empty, string.Empty);
             }
             catch
             {

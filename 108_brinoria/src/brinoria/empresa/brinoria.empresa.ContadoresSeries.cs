@@ -125,7 +125,7 @@ namespace brinoria.empresa
                 // The company code is embedded as a literal, so its quotes are doubled first.
                 lcSql = string.Format(lcSql, EscaparComillas(_CodigoEmpresa), brinoria.db.DB.SQLDatabase("COMUNES", "LETRAS"), brinoria.db.DB.SQLDatabase("GESTION", "SERIES"));
 
-                _LoadItems(lcSql);
+                _LoadItems(lcSql, "");
 
                 String lcParametrosAfte = "";
                 String lcAddonAfter = "";

@@ -207,7 +207,7 @@ namespace brinoria.empresa
                 List<ActividadModelo> lActividadesPrincipales = _Items.Where(tipo => tipo._Actividad == (int)eActividadesModelos.ActividadPrincipal && !tipo._Deleted && _CurrentItem != tipo).ToList();
                 if (lActividadesPrincipales != null && lActividadesPrincipales.Count > 0)
                 {
-                    _CurrentItem._Actividad = (int)eActividadesModelos.Actividad;
+                    _CurrentItem._Actividad = (int)eActividadesModelos.OtrasActividades;
                 }
                 else
                 {
@@ -238,7 +238,7 @@ namespace brinoria.empresa
                 if (lActividadesPrincipales != null && lActividadesPrincipales.Count > 0)
                 {
                     // Solo puede exisitir una actividad principal
-                    lActividadesPrincipales[0]._Actividad = (int)eActividadesModelos.Actividad;
+                    lActividadesPrincipales[0]._Actividad = (int)eActividadesModelos.OtrasActividades;
                 } 
             }
 
@@ -304,7 +304,7 @@ namespace brinoria.empresa
                 /// </summary>
                 private int _nActividad = (int)eActividadesModelos.ActividadPrincipal;
                 private int _nClave = (int)eClavesActividadesModelosCanarias.IAEEmpresariales;
-                private int _nRegimen = (int)eRegimenesActividadesModelosCanarias.General;
+                private int _nRegimen = (int)eRegimenesActividadesModelosCanarias.Ordinario;
                 private string _cEpigrafe = String.Empty;
                 private string _cDefinicion = String.Empty;
                 private int _nLinea = 1;
@@ -371,7 +371,7 @@ namespace brinoria.empresa
                         }
                         else
                         {
-                            _nActividad = (int)eActividadesModelos.Actividad;
+                            _nActividad = (int)eActividadesModelos.OtrasActividades;
                         }
                     }
                 }

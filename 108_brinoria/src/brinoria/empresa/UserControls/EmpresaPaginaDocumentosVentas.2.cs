@@ -15,8 +15,17 @@ using brinoria.formul.UserControls;
 
 namespace brinoria.empresa.UserControls
 {
-    public partial class EmpresaPaginaDocumentosVentas : PaginaManteBase, ITabMante, IObserver<CambiosPgOpciones>, IObserver<CambiosPgDocumentosGeneral>, IObserver<RealizarAccionEnPagina>
+    // Sales invoicing page of the company screen (frmEmpresa's tabFacturacionVentas), the twin of
+    // EmpresaPaginaFacturacionCompras; it came under the name of the sales documents page, which
+    // EmpresaPaginaDocumentosVentas.cs holds.
+    public partial class EmpresaPaginaFacturacionVentas : PaginaManteBase, ITabMante, IObserver<CambiosPgOpciones>, IObserver<CambiosPgDocumentosGeneral>, IObserver<RealizarAccionEnPagina>
     {
+        public void OnCompleted()
+        {
+        }
+        public void OnError(Exception error)
+        {
+        }
         public void OnNext(CambiosPgOpciones lstAEjecutar)
         {
             // Only changes published for the option page "EmpresaPaginaDocumentosVentas2" are
@@ -52,6 +61,19 @@ namespace brinoria.empresa.UserControls
             }
         }
 
+        public void OnNext(RealizarAccionEnPagina oFuncionPagina)
+        {
+            // Only action code 1 is handled; any other code is ignored.
+            switch (oFuncionPagina._Funcion)
+            {
+                case 1:
+                    {
+                        _desabilitarAvisoSII();
+                        break;
+                    }
+            }
+        }
+
         /// <summary>
         /// Clearing the checkbox alone does not mark the record as modified, so the form's
         /// value-changed handler is raised with the observations code value to flag the change.
@@ -83,6 +105,73 @@ namespace brinoria.empresa.UserControls
             catch (Exception)
             {
             }
+        }
+
+        public EmpresaPaginaFacturacionVentas()
+        {
+            // Llamada necesaria para el diseñador.
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// 26/05/2016
+        /// Constructor con parámetros
+        /// </summary>
+        public EmpresaPaginaFacturacionVentas(ewMante toEmpresa, FormBase loForm = null)
+        {
+            // Llamada necesaria para el diseñador.
+            InitializeComponent();
+            // Outside the designer the page needs the maintenance object and the form;
+            // constructorVarios reads _oForm, so loForm must not be null at run time.
+            if (!DesignMode)
+            {
+                eventosControles();
+                _ewMante = toEmpresa;
+                _oForm = loForm;
+                constructorVarios();
+            }
+        }
+
+        /// <summary>
+        /// Registers this page twice on the form's option-change list: once as
+        /// "EmpresaPaginaDocumentosVentas2" for option values and once as
+        /// "EmpresaPaginaDocumentosVentasGeneral" for general document changes; both keys must
+        /// match the names the publishers use.
+        /// </summary>
+        private void constructorVarios()
+        {
+            loadCalculoVencimiento(cmbCalcularVencimientosFecha);
+            CambiosPgForm createValue = new CambiosPgForm();
+            createValue._PgOpcion = "EmpresaPaginaDocumentosVentas2";
+            createValue._Form = _oForm;
+
+            // The tooltip text depends on the product mode and, within it, on _EvmerelSage50,
+            // because the warnings widget shows different information in each case.
+            if (_lSage50)
+            {
+                if (!_oForm._EvmerelSage50)
+                {
+                    ewToolTipCfg.SetToolTip(ewcheckboxAvisosSIIC, "Al activar esta opción se mostrará en el widget de listado de facturas una nueva columna con los días restantes hasta llegar a la fecha máxima de facturación");
+                }
+                else
+                {
+                    ewToolTipCfg.SetToolTip(ewcheckboxAvisosSIIC, "Al activar esta opción se mostrará en el widget de listado de facturas un resumen de las comprobaciones realizadas para detectar posibles incidencias antes de enviar la factura");
+                }
+            }
+
+            _ = createValue._PgOpciones.Subscribe(this);
+            _oForm._Forms._CambiosPaginasOpciones.Add(createValue);
+            CambiosPgForm createValue2 = new CambiosPgForm();
+            createValue2._PgOpcion = "EmpresaPaginaDocumentosVentasGeneral";
+            createValue2._Form = _oForm;
+
+            _ = createValue2._DocumentosGeneral.Subscribe(this);
+            _oForm._Forms._CambiosPaginasOpciones.Add(createValue2);
+            _RealizarAccionEnPagina.Subscribe(this);
+        }
+
+        protected override void eventosControles()
+        {
         }
 
         /// <summary>

@@ -300,6 +300,16 @@ namespace brinoria.empresa.UserControls
         }
 
         #region Igic
+        public void OnNext(CambiosPgOpciones toCambiosPgOpciones)
+        {
+            // Only "Igic" notifications are handled. _Valores is then expected to be the tax name
+            // string used in the labels, and a cast failure would throw.
+            if (toCambiosPgOpciones._TipoCambio == "Igic")
+            {
+                string tcConfText = (string)toCambiosPgOpciones._Valores;
+                actualizarLabelsIva(tcConfText);
+            }
+        }
 
         private void actualizarLabelsIva(string tcTextoIva)
         {
@@ -315,6 +325,20 @@ namespace brinoria.empresa.UserControls
 
         public void OnError(Exception error)
         {
+        }
+
+        public void OnNext(CambiosPgDocumentosGeneral toCambiosPgDocumentosGeneral)
+        {
+            // Box-surcharge controls follow the grouping setting from the general documents page.
+            // A non-bool _Valores would throw on the cast.
+            if (toCambiosPgDocumentosGeneral._TipoCambio == "TrabajarCajas")
+            {
+                bool tlTrabajaCajas = (bool)toCambiosPgDocumentosGeneral._Valores;
+                spRecargo.Enabled = tlTrabajaCajas;
+                ewlblRecargoCajas.Visible = tlTrabajaCajas;
+                ewPanelOpcionesValoresRecargoCajas.Visible = tlTrabajaCajas;
+                spRecargo.Visible = tlTrabajaCajas;
+            }
         }
 
         /// <summary>
@@ -588,6 +612,73 @@ namespace brinoria.empresa.UserControls
         #endregion
 
         #region Implementacion ITabMante
+        /// <summary>
+        /// Applies read-only mode to every editable control and reapplies the numeric masks.
+        /// _lReadOnly keeps the state for later use.
+        /// </summary>
+        public override void _BloquearControles(bool llReadOnlyPaginas)
+        {
+            _lReadOnly = llReadOnlyPaginas;
+            //Valores por defecto
+            txtVendedorDefecto._ReadOnly = llReadOnlyPaginas;
+            txtTarifaPret._ReadOnly = llReadOnlyPaginas;
+            txtTipoIvaPortesVentas._ReadOnly = llReadOnlyPaginas;
+            this.txtvalportes._ReadOnly = llReadOnlyPaginas;
+            this.applyMask(this.txtvalportes, _oMascaraUnidades, true);
+            txtTipoIvaSinCod._ReadOnly = llReadOnlyPaginas;
+            txtCuentaContableArtNoCod._ReadOnly = llReadOnlyPaginas;
+            spColumnasDtoVentas._ReadOnly = llReadOnlyPaginas;
+            configuracionTarifasAutomaticas._ReadOnly = llReadOnlyPaginas;
+            // The surcharge box is only editable when the company works with groupings and the
+            // page is writable.
+            spRecargo.Enabled = this._oEmpresa._TrabajaAgrupaciones && !llReadOnlyPaginas;
+            txtSerie._ReadOnly = llReadOnlyPaginas;
+            txtSerieFacturaDirecta._ReadOnly = llReadOnlyPaginas;
+            txtSerieRectificativa._ReadOnly = llReadOnlyPaginas;
+            this.spDiasEntrega._ReadOnly = llReadOnlyPaginas;
+            this.applyMask(this.configuracionTarifasAutomaticas._Margen, _oMascaraTpc, true);
+
+            this.applyMask(this.spRecargo, _oMascaraTpc, true);
+
+            this.spImpMaxLin._ReadOnly = llReadOnlyPaginas;
+            //Opciones
+            chParaCant.Enabled = !llReadOnlyPaginas;
+            chParaPrecio.Enabled = !llReadOnlyPaginas;
+            chParaDescuen.Enabled = !llReadOnlyPaginas;
+            chTraspasarTodoVentas.Enabled = !llReadOnlyPaginas;
+            chAlbaranesCerradosVentas.Enabled = !llReadOnlyPaginas;
+            chPrecios.Enabled = !llReadOnlyPaginas;
+            chTraspasarPortes.Enabled = !llReadOnlyPaginas;
+            chCostesDeposito.Enabled = !llReadOnlyPaginas;
+            //riesgo
+            ewNumericDiasRiesgo._ReadOnly = llReadOnlyPaginas;
+            chForzarVisualizacionRiego.Enabled = !llReadOnlyPaginas;
+            chUtilizarDiasRiesgoFormaPao.Enabled = !llReadOnlyPaginas;
+            chNoTenerEnCuentaPedidosLimiteCredito.Enabled = !llReadOnlyPaginas;
+            chPresentarRiesgoLinealAlbaran.Enabled = !llReadOnlyPaginas;
+            chVisualizarRiesgo.Enabled = !llReadOnlyPaginas;
+            chVisualizarRiesgoPedidos.Enabled = !llReadOnlyPaginas;
+            // Unlike its siblings, the deposits box is not hidden here. The aggregate risk box is
+            // recomputed by chVisualizarRiesgoVisible, which only counts deposits when company
+            // option 12245 is set.
+            chVisualizarRiesgoPresu.Enabled = !llReadOnlyPaginas;
+            chVisualizarRiesgoDepositos.Enabled = !llReadOnlyPaginas;
+
+            chBloquearCuentaLimiteCredito.Enabled = !llReadOnlyPaginas;
+            chBloquearCuentaLCAlbaranes.Enabled = !llReadOnlyPaginas;
+            chBloquearCuentaLCPresupuestos.Enabled = !llReadOnlyPaginas;
+            chBloquearCuentaLCPedidos.Enabled = !llReadOnlyPaginas;
+            chBloquearCuentaLCDepositos.Enabled = !llReadOnlyPaginas;
+
+            if (_lSoloFactu)
+            {
+                chSuplidos.Enabled = !llReadOnlyPaginas;
+                // The expense tax code stays locked while the company does not work with expenses,
+                // even on a writable page. The browser is limited to zero-rate tax types.
+                txtIVASuplidos._ReadOnly = (!_oEmpresa._TrabajaSuplidos) | llReadOnlyPaginas;
+                txtIVASuplidos._Browser_Condicion = " IVA = 0";
+            }
+        }
         #endregion
     }
 }

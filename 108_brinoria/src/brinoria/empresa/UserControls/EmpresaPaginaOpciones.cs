@@ -25,6 +25,9 @@ namespace brinoria.empresa.UserControls
 
         protected List<IObserver<CambiosPgOpciones>> _lisObservadoresCambiosPgOpciones = new List<IObserver<CambiosPgOpciones>>();
 
+        // Tooltip of the selected-only filter box; created in constructorVarios.
+        private ewToolTip xsj;
+
         #region Observadores de CambiosPgOpciones
       
         /// <summary>
