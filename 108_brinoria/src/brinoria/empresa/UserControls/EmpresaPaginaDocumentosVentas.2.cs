@@ -20,6 +20,12 @@ namespace brinoria.empresa.UserControls
     // EmpresaPaginaDocumentosVentas.cs holds.
     public partial class EmpresaPaginaFacturacionVentas : PaginaManteBase, ITabMante, IObserver<CambiosPgOpciones>, IObserver<CambiosPgDocumentosGeneral>, IObserver<RealizarAccionEnPagina>
     {
+        // Written from its callers, as on the sibling pages: the company the page edits.
+        public Empresa _oEmpresa
+        {
+            get { return (Empresa)_ewMante; }
+        }
+
         public void OnCompleted()
         {
         }

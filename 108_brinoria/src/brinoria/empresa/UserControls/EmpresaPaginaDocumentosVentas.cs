@@ -679,6 +679,81 @@ namespace brinoria.empresa.UserControls
                 txtIVASuplidos._Browser_Condicion = " IVA = 0";
             }
         }
+
+        /// <summary>
+        /// Written from its callers (the page's controls and the handlers above, which write the
+        /// same company properties): binds each control to its company property; a company without
+        /// code gets empty values. The risk options kept in memory (WL_...) are read the way their
+        /// click handlers write them.
+        /// </summary>
+        public override void _Binding()
+        {
+            Control[] laControles = { txtVendedorDefecto, txtTarifaPret, txtTipoIvaPortesVentas, txtvalportes, txtTipoIvaSinCod, txtCuentaContableArtNoCod,
+                                      spColumnasDtoVentas, txtSerie, txtSerieFacturaDirecta, txtSerieRectificativa, spDiasEntrega, spImpMaxLin, spRecargo,
+                                      configuracionTarifasAutomaticas._TarifaAutomatica, configuracionTarifasAutomaticas._Margen,
+                                      chParaCant, chParaPrecio, chParaDescuen, chPrecios, chAlbaranesCerradosVentas, chTraspasarPortes, chTraspasarTodoVentas,
+                                      chCostesDeposito, ewNumericDiasRiesgo, chNoTenerEnCuentaPedidosLimiteCredito, chBloquearCuentaLimiteCredito,
+                                      chBloquearCuentaLCAlbaranes, chBloquearCuentaLCPresupuestos, chBloquearCuentaLCPedidos, chBloquearCuentaLCDepositos,
+                                      chSuplidos, txtIVASuplidos };
+            foreach (Control loControl in laControles)
+            {
+                loControl.DataBindings.Clear();
+            }
+
+            if (string.IsNullOrWhiteSpace(_oEmpresa._Codigo))
+            {
+                return;
+            }
+
+            txtVendedorDefecto.DataBindings.Add("_Codigo", _oEmpresa, "_VendedorDefecto", true);
+            txtTarifaPret.DataBindings.Add("_Codigo", _oEmpresa, "_TarifaPret", true);
+            txtTipoIvaPortesVentas.DataBindings.Add("_Codigo", _oEmpresa, "_TipoIvaPortes", true);
+            txtvalportes.DataBindings.Add("Value", _oEmpresa, "_Portes", true);
+            txtTipoIvaSinCod.DataBindings.Add("_Codigo", _oEmpresa, "_TipoIvaArticulosSinCodificar", true);
+            txtCuentaContableArtNoCod.DataBindings.Add("_Codigo", _oEmpresa, "_CuentaArticuloSinCodificarVentas", true);
+            spColumnasDtoVentas.DataBindings.Add("Value", _oEmpresa, "_ColumnasDescuento", true);
+            txtSerie.DataBindings.Add("_Codigo", _oEmpresa, "_LetraPorDefecto", true);
+            txtSerieFacturaDirecta.DataBindings.Add("_Codigo", _oEmpresa, "_LetraFacturaDirecta", true);
+            txtSerieRectificativa.DataBindings.Add("_Codigo", _oEmpresa, "_LetraRect", true);
+            spDiasEntrega.DataBindings.Add("Value", _oEmpresa, "_DiasEntrega", true);
+            spImpMaxLin.DataBindings.Add("Value", _oEmpresa, "_ImporteMaximoLinea", true);
+            spRecargo.DataBindings.Add("Value", _oEmpresa, "_RecargoCaja", true);
+            configuracionTarifasAutomaticas._TarifaAutomatica.DataBindings.Add("_Codigo", _oEmpresa, "_TCP", true);
+            configuracionTarifasAutomaticas._Margen.DataBindings.Add("Text", _oEmpresa, "_MargenTCP", true);
+
+            chParaCant.DataBindings.Add("Checked", _oEmpresa, "_PararEnCantidad", true);
+            chParaPrecio.DataBindings.Add("Checked", _oEmpresa, "_PararEnPrecio", true);
+            chParaDescuen.DataBindings.Add("Checked", _oEmpresa, "_PararEnDescuento", true);
+            chPrecios.DataBindings.Add("Checked", _oEmpresa, "_FlagsPrecios", true);
+            chAlbaranesCerradosVentas.DataBindings.Add("Checked", _oEmpresa, "_AlbaranesCerradosVentas", true);
+            chTraspasarPortes.DataBindings.Add("Checked", _oEmpresa, "_TraspasarPortes", true);
+            chTraspasarTodoVentas.DataBindings.Add("Checked", _oEmpresa, "_TraspasarTodoVentas", true);
+            chCostesDeposito.DataBindings.Add("Checked", _oEmpresa, "_FlagsCostesDeposito", true);
+
+            ewNumericDiasRiesgo.DataBindings.Add("Value", _oEmpresa, "_ContabilidadDiasRiesgo", true);
+            chNoTenerEnCuentaPedidosLimiteCredito.DataBindings.Add("Checked", _oEmpresa, "_NoPedidosLimiteCredito", true);
+            chBloquearCuentaLimiteCredito.DataBindings.Add("Checked", _oEmpresa, "_BloquearLimiteCredito", true);
+            chBloquearCuentaLCAlbaranes.DataBindings.Add("Checked", _oEmpresa, "_BloqAlbVta", true);
+            chBloquearCuentaLCPresupuestos.DataBindings.Add("Checked", _oEmpresa, "_BloqPreVta", true);
+            chBloquearCuentaLCPedidos.DataBindings.Add("Checked", _oEmpresa, "_BloqPedVta", true);
+            chBloquearCuentaLCDepositos.DataBindings.Add("Checked", _oEmpresa, "_BloqDepVta", true);
+            chForzarVisualizacionRiego.Checked = _oEmpresa._GetOpcEmpMemory("WL_LIMITE");
+            chUtilizarDiasRiesgoFormaPao.Checked = _oEmpresa._GetOpcEmpMemory("WL_FPAGDIAS");
+            chPresentarRiesgoLinealAlbaran.Checked = _oEmpresa._GetOpcEmpMemory("WL_LIMITE2");
+            chVisualizarRiesgoPedidos.Checked = _oEmpresa._GetOpcEmpMemory("WL_RISCLI1");
+            chVisualizarRiesgoDepositos.Checked = _oEmpresa._GetOpcEmpMemory("WL_RISCLI2");
+            chVisualizarRiesgoPresu.Checked = _oEmpresa._GetOpcEmpMemory("WL_RISCLI3");
+            chVisualizarRiesgoVisible();
+
+            if (_lSoloFactu)
+            {
+                chSuplidos.DataBindings.Add("Checked", _oEmpresa, "_TrabajaSuplidos", true);
+                txtIVASuplidos.DataBindings.Add("_Codigo", _oEmpresa, "_TipoIVASuplipos", true);
+            }
+
+            // Option 30005 picks "IGIC" over "IVA" for the tax label text, as on the purchase page.
+            actualizarLabelsIva(_oEmpresa._GetOpcEmpMemory(30005) ? "IGIC" : "IVA");
+        }
         #endregion
     }
 }
