@@ -631,7 +631,7 @@ namespace brinoria.contabilidad
 
         private void gridSecundariasAsiento__FocusLineasAsiento()
         {
-            if (_EstadoDocumento == EstadoDocumentoEnum.edAltaModificacion)
+            if (_EstadoDocumento == EstadosDocumento.EntrandoNuevo || _EstadoDocumento == EstadosDocumento.HayDocumento)
             {
 
                 this.ActualizarImagenPlanAnaliticoRowActual();

@@ -485,7 +485,7 @@ namespace brinoria.contabilidad
                 case TipoAsientoCambioCuentas.FacturaCompra:
                     _eTipoCuentaIva = this._TipoAsientoCambioCuentas == TipoAsientoCambioCuentas.FacturaVenta ? eTipoCuenta.IVARepercutido : eTipoCuenta.IVASoportado;
                     _eTipoCuentaRet = this._TipoAsientoCambioCuentas == TipoAsientoCambioCuentas.FacturaVenta ? eTipoCuenta.RetencionRepercutida : eTipoCuenta.RetencionSoportada;
-                    lnTipoIvaExento = this._TipoAsientoCambioCuentas == TipoAsientoCambioCuentas.FacturaVenta ? (int)eTipoIVACalc.Repercutido : (int)eTipoIVACalc.Soportado;
+                    lnTipoIvaExento = this._TipoAsientoCambioCuentas == TipoAsientoCambioCuentas.FacturaVenta ? 1 : 2;
                     // EOS type 1 is taken for sales and 0 for purchases. The payroll and other
                     // branches always use 0.
                     lnTipoEOS = this._TipoAsientoCambioCuentas == TipoAsientoCambioCuentas.FacturaVenta ? 1 : 0;

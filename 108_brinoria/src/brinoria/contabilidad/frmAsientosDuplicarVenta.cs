@@ -185,7 +185,7 @@ namespace brinoria.contabilidad
 
                 // If several bank lines exist, the last one's counterpart wins. The second loop
                 // then rejects that case anyway.
-                if (CONTABILIDAD._Tipo_Cuenta(oLinea._Cuenta, 0) == enum_tipo_cuenta.Banco)
+                if (CONTABILIDAD._EsBanco(oLinea._Cuenta))
                     sCuentaContrapartida = oLinea._ContrapartidaAsiento;
 
             }
@@ -221,7 +221,7 @@ namespace brinoria.contabilidad
                     lBase = true;
                 }
 
-                if (CONTABILIDAD._Tipo_Cuenta(oLinea._Cuenta, 0) == enum_tipo_cuenta.Banco)
+                if (CONTABILIDAD._EsBanco(oLinea._Cuenta))
                 {
                     if (lVenta)
                     {

@@ -448,7 +448,7 @@ namespace brinoria.contabilidad
             // caption is set only for repercutido rows whose community flag is false. It maps type
             // 2 to Comunitario, type 3 to Extracomunitario and any other value to Nacional. All
             // other rows get an empty caption.
-            if (oAsientoRegIVA._eTipoIVA == eTipoIVA.Repercutido)
+            if (oAsientoRegIVA._eTipoIVA == eTipoCuenta.IVARepercutido)
             {
                 cTipo = "R";
                 if (!oAsientoRegIVA._Comunitari)
