@@ -280,7 +280,7 @@ namespace brinoria.contabilidad
 
             if (_lSecundar)
             {
-                IAsientosLinea loLinea = base.ObtenerIAsientosLinea(false);
+                IAsientosLinea loLinea = this.ObtenerIAsientosLinea(false);
                 if (loLinea != null && loLinea._Secundaria)
                 {
                     BindingSecundarias();
@@ -422,7 +422,7 @@ namespace brinoria.contabilidad
         }
         private void BrowserCuentaPlanesAnaliticos(btBrowser tobtBrowser)
         {
-            IAsientosLinea loLineaCurrent = base.ObtenerIAsientosLinea(false);
+            IAsientosLinea loLineaCurrent = this.ObtenerIAsientosLinea(false);
             if (loLineaCurrent != null)
             {
                 // The account object is disposed when the using block ends, after its plans table

@@ -556,7 +556,7 @@ namespace brinoria.contabilidad
                         tlOk = false;
                         return;
                     }
-                    tlOk = this._Abandonar_Documento(_oDocumento);
+                    tlOk = _oDocumento._Abandonar_Documento();
                 }
                 else
                 {

@@ -22,7 +22,7 @@ namespace brinoria.contabilidad
         {
             // The entry is saved before duplicating so the copy is made from the stored data; if
             // saving fails the dialog never opens.
-            if (!_Save(_oDocumento))
+            if (!_oDocumento._Save())
             {
                 PresentarMensajeError(false);
                 return;
@@ -65,7 +65,7 @@ namespace brinoria.contabilidad
 
                 if (tlOk)
                 {
-                    if (!_Save(_oDocumento))
+                    if (!_oDocumento._Save())
                     {
                         string lcErrorText = _oAsiento._Mensaje_Error.TrimEnd();
 

@@ -544,7 +544,7 @@ namespace brinoria.contabilidad
                     ShowRelacionados(loFrm, toIAsientosLinea, toIAsientosLinea._DatosRetencion._Cuenta);
                     // The cadastral reference is reviewed after the dialog, whatever result the
                     // dialog returned.
-                    _Asiento._RevisarReferenciaCatastral(toIAsientosLinea._DatosRetencion._Cuenta);
+                    ((Asientos)_Asiento)._RevisarReferenciaCatastral(toIAsientosLinea._DatosRetencion._Cuenta);
                     ResultadoRetenciones = loFrm._ActualizarLineaAsiento;
                 }
             }

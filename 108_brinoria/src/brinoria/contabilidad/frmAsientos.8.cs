@@ -77,7 +77,7 @@ namespace brinoria.contabilidad
         private void VerPrevisionCobro_Click(object sender, EventArgs e)
         {
             string cCliente = String.Empty;
-            if (_oAsiento._Facturas != null && _oAsiento._Facturas.Count() > 0 && _EstadoDocumento != Documento.dbState.Vacio)
+            if (_oAsiento._Facturas != null && _oAsiento._Facturas.Count() > 0 && _EstadoDocumento != brinoria.formul.EstadosDocumento.NoHayDocumento)
                 cCliente = Cuenta_Cliente();
             // With several invoices the per-entry list is shown; otherwise the single forecast for
             // the customer found above, which stays empty for a blank document.
@@ -312,7 +312,7 @@ namespace brinoria.contabilidad
             {
                 // Supplier and invoice are only prefilled for purchase-invoice entries that are
                 // not empty; otherwise the forwarder form opens blank.
-                if (((Asientos)_oAsiento)._eTipoAsiento == eTipoAsiento.AsientoFacturaCompra && !String.IsNullOrWhiteSpace(_oAsiento._Factura) && _EstadoDocumento != Documento.dbState.Vacio)
+                if (((Asientos)_oAsiento)._eTipoAsiento == eTipoAsiento.AsientoFacturaCompra && !String.IsNullOrWhiteSpace(_oAsiento._Factura) && _EstadoDocumento != brinoria.formul.EstadosDocumento.NoHayDocumento)
                 {
                     // When the entry is linked to forwarder invoices, element 0 is the supplier
                     // and element 1 the invoice; the list must therefore hold at least two items.
@@ -364,7 +364,7 @@ namespace brinoria.contabilidad
             int lnCharCamposFV = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_factcompra));
 
             string lcProveedor = String.Empty;
-            if (!String.IsNullOrWhiteSpace(_oAsiento._Factura) && _EstadoDocumento != Documento.dbState.Vacio)
+            if (!String.IsNullOrWhiteSpace(_oAsiento._Factura) && _EstadoDocumento != brinoria.formul.EstadosDocumento.NoHayDocumento)
             {
                 // Operations 9 and 24 take supplier and invoice from the forwarder fields; with no
                 // forwarder invoice the handler returns before showing anything.

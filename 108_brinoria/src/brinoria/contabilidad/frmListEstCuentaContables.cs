@@ -560,7 +560,7 @@ namespace brinoria.contabilidad
 			this.btImprimir._SetFieldRandomBackColor = false;
 			this.btImprimir._TipoAccion = null;
 			this.btImprimir._TipoEtiqueta = null;
-			this.btImprimir._TipoReport = brinoria.reports.Report.TipoReport.Normal;
+			this.btImprimir._TipoReport = brinoria.reports.Report.TipoReport.Informe;
 			this.btImprimir._Title = "";
 			this.btImprimir._TitlePreview = "";
 			this.btImprimir._Tooltip = "";

@@ -106,13 +106,13 @@ namespace brinoria.contabilidad
 
             switch (this._ewMante._Estado)
             { // según el estado del mantenimiento.
-                case ewMante._EstadosMantenimiento.MANTE_ACTUAL:
-                case ewMante._EstadosMantenimiento.MANTE_VISUALIZANDO:
+                case ewMante._EstadosMantenimiento.EsperandoCodigo:
+                case ewMante._EstadosMantenimiento.MostrandoRegistro:
                     bLock = true;
                     break;
 
-                case ewMante._EstadosMantenimiento.MANTE_NUEVO:
-                case ewMante._EstadosMantenimiento.MANTE_EDITANDO:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
                     bLock = false;
                     break;
             }// fin según el estado del mantenimiento.

@@ -86,7 +86,7 @@ namespace brinoria.contabilidad.Form
             // With a document already open, the load goes ahead only if _Abandonar_Documento
             // agrees. A refusal returns early and leaves the state and the current document
             // untouched.
-            if (_EstadoDocumento != EstadosDocumento.Pendiente
+            if (_EstadoDocumento != EstadosDocumento.NoHayDocumento
                 && !_oDocumento._Abandonar_Documento())
             {
                 return;

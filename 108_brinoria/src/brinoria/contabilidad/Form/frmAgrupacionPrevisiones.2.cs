@@ -137,7 +137,7 @@ namespace brinoria.contabilidad.Form
                     // total. With no detail lines, the amount is 0.
                     decimal ldImporte = 0;
 
-                    foreach(IAgrupacionPrevisionesLinea ilLinea in _oAgrupacion._Detalle)
+                    foreach(IAgrupacionPrevisionesLinea ilLinea in ((dynamic)_oAgrupacion._Detalle)._Items)
                     {
                         ldImporte += ilLinea._Importe;
                     }

@@ -12,7 +12,7 @@ namespace brinoria.contabilidad.Form
 				{
 					// Every later step needs a loaded group, so nothing else is attempted without
 					// one.
-					if (_oAgrupacion._EstadoAgrupacion == AgrupacionPrevisiones.EstadoAgrupacion.NoCargado)
+					if (_oAgrupacion._EstadoAgrupacion == AgrupacionPrevisiones.EstadoAgrupacion.EsperandoCodigo)
 					{
 						FUNCTIONS._MessageBox("No tiene cargada ninguna agrupación de previsiones en pantalla.", "Agrupación de previsiones", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 					}

@@ -205,7 +205,7 @@ namespace brinoria.contabilidad.Form
 								// example, lines of 100 and 50 give 150 while the currency amount
 								// stays at the group's total.
 								decimal num2 = default(decimal);
-								foreach (IAgrupacionPrevisionesLinea item in _oAgrupacion._Detalle)
+								foreach (IAgrupacionPrevisionesLinea item in ((dynamic)_oAgrupacion._Detalle)._Items)
 								{
 									num2 += item._Importe;
 								}
@@ -226,7 +226,7 @@ namespace brinoria.contabilidad.Form
 							else
 							{
 								decimal num3 = default(decimal);
-								foreach (IAgrupacionPrevisionesLinea item2 in _oAgrupacion._Detalle)
+								foreach (IAgrupacionPrevisionesLinea item2 in ((dynamic)_oAgrupacion._Detalle)._Items)
 								{
 									num3 += item2._Importe;
 								}

@@ -34,10 +34,10 @@ namespace brinoria.contabilidad.Form
               return;
       }
 
-      // For a payment grouping with no state set, exactly one of number and account being filled
+      // For a payment grouping still waiting for its code, exactly one of number and account being filled
       // means the grouping is half entered, so the search is refused. Both filled or both empty
       // lets it go on.
-      if (_oAgrupacion._EstadoAgrupacion == AgrupacionPrevisiones.EstadoAgrupacion.Ninguna && _oAgrupacion._TipoAgrupacionPrevisiones == TipoAgrupacionPrevisiones.Pago)
+      if (_oAgrupacion._EstadoAgrupacion == AgrupacionPrevisiones.EstadoAgrupacion.EsperandoCodigo && _oAgrupacion._TipoAgrupacionPrevisiones == TipoAgrupacionPrevisiones.Pago)
       {
           if ((!string.IsNullOrWhiteSpace(_oAgrupacion._Numero) && string.IsNullOrWhiteSpace(_oAgrupacion._Cuenta))
               || (string.IsNullOrWhiteSpace(_oAgrupacion._Numero) && !string.IsNullOrWhiteSpace(_oAgrupacion._Cuenta)))

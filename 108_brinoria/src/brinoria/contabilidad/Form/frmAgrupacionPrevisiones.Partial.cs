@@ -56,9 +56,9 @@ namespace brinoria.contabilidad.Form
                 base.Opacity = 100;
                 this.BringToFront();
 
-                // A grouping still at Inicio has no data yet, so input starts at the number field;
+                // A grouping still at EsperandoCodigo has no data yet, so input starts at the number field;
                 // otherwise the stamps are refreshed and the default cell selected.
-                if (_oAgrupacion._EstadoAgrupacion == IAgrupacionPrevisiones.EstadoAgrupacion.Inicio)
+                if (_oAgrupacion._EstadoAgrupacion == AgrupacionPrevisiones.EstadoAgrupacion.EsperandoCodigo)
                 {
                     ewtextboxNumero.Focus();
                 }

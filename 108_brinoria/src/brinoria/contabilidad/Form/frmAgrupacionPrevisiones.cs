@@ -197,9 +197,9 @@ namespace brinoria.contabilidad.Form
         private void setLabelNumeroPrev()
         {
 
-            // An agrupación with no code is only counted when its state is Vacio; in any other
+            // An agrupación with no code is only counted when its state is EsperandoCodigo; in any other
             // state the label keeps its previous text.
-            if (string.IsNullOrWhiteSpace(_oAgrupacion._Codigo) && _oAgrupacion._EstadoAgrupacion != AgrupacionPrevisiones.EstadoAgrupacion.Vacio)
+            if (string.IsNullOrWhiteSpace(_oAgrupacion._Codigo) && _oAgrupacion._EstadoAgrupacion != AgrupacionPrevisiones.EstadoAgrupacion.EsperandoCodigo)
                 return;
                                    
 

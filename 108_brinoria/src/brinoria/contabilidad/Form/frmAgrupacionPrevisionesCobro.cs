@@ -1,4 +1,5 @@
 using brinoria.enumerations;
+using brinoria.listados.Clases;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -439,7 +440,7 @@ namespace brinoria.contabilidad.Form
             // A receipt needs a grouping line as the current row.
             if (mantegridLinies._CurrentCel != null && mantegridLinies._CurrentCel.OwningRow.DataBoundItem is IAgrupacionPrevisionesLinea)
             {
-                _PrintRecibos(_Documento);
+                _Documento._PrintRecibos();
             }
             else
             {
@@ -453,7 +454,7 @@ namespace brinoria.contabilidad.Form
 
         private void opcImpresion_CartaAviso(object sender, EventArgs e)
         {
-            _Print(_oDocumento);
+            _oDocumento._Print();
         }
 
         /// <summary>
@@ -952,7 +953,7 @@ namespace brinoria.contabilidad.Form
 
             // If the current document cannot be left, loading stops and the current document stays
             // as it is.
-            if (_EstadoDocumento != brinoria.formul.EstadosDocumento.SinDocumento && !_oDocumento._Abandonar_Documento())
+            if (_EstadoDocumento != brinoria.formul.EstadosDocumento.NoHayDocumento && !_oDocumento._Abandonar_Documento())
             {
                 return;
             }

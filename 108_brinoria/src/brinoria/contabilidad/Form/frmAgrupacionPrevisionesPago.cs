@@ -43,11 +43,18 @@ namespace brinoria.contabilidad.Form
 
 		private brinoria.txtbox.UserControls.txtProveed txtProveedor;
 		private brinoria.txtbox.UserControls.txtCuentaBancariaCuentaContable txtCuentaBancaria;
+		// The designer below styles these navigation buttons, which no base form of this version
+		// declares; they are created here so the styling finds them, and are not shown.
+		private brinoria.objetos.ewbutton btPrimero, btSiguiente, btSelepan, btDuplicar;
 		private void InitializeComponent()
 		{
 			var resources = new System.ComponentModel.ComponentResourceManager(typeof(frmAgrupacionPrevisionesPago));
 			this.txtProveedor = new brinoria.txtbox.UserControls.txtProveed();
 			this.txtCuentaBancaria = new brinoria.txtbox.UserControls.txtCuentaBancariaCuentaContable();
+			this.btPrimero = new brinoria.objetos.ewbutton();
+			this.btSiguiente = new brinoria.objetos.ewbutton();
+			this.btSelepan = new brinoria.objetos.ewbutton();
+			this.btDuplicar = new brinoria.objetos.ewbutton();
 			this.ewPanelTituloPrevisionesAgrupacion.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.ewnumPeriodo)).BeginInit();
 			this.ewpanelPie.SuspendLayout();

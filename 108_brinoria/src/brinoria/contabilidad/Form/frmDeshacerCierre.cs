@@ -382,7 +382,7 @@ namespace brinoria.contabilidad.Form
             if (toDef is DefinicionTipoMovAsientoDeshacer)
             {
                 AsientoTipoMov tipo = ((DefinicionTipoMovAsientoDeshacer)toDef)._Tipo;
-                if (tipo == AsientoTipoMov.DiferenciasCambioBancoCobro || tipo == AsientoTipoMov.DiferenciasCambioBancoPago || tipo == AsientoTipoMov.DiferenciasCambioBancoCajaCierre)
+                if (tipo == AsientoTipoMov.DiferenciasCambioBancoCaja || tipo == AsientoTipoMov.DiferenciasCambioBancoCajaCierre)
                 {
                     return true;
                 }

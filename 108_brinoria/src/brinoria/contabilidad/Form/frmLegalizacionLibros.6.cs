@@ -244,8 +244,8 @@ namespace brinoria.contabilidad.Form
 
         private void focusGridLineas(Mantegrid toManteGrid, int tnIndiceRow = 0)
         {
-            // Nothing is selected or focused while the document is in CONSULTA state.
-            if (_EstadoDocumento != VariableGlobal.Estado.CONSULTA)
+            // Nothing is selected or focused while no document is loaded.
+            if (_EstadoDocumento != EstadosDocumento.NoHayDocumento)
             {
                 if (toManteGrid._Grid.Rows.Count > 0)
                 {
@@ -429,7 +429,7 @@ namespace brinoria.contabilidad.Form
             if (_oDocumento._EnUso)
                 return true;
 
-            if (_NivelAcceso == NivelAcceso.MODOCONSULTA)
+            if (_NivelAcceso == brinoria.formul._TiposAccesosPantalla.SoloLectura)
                 return true;
 
             return llIncompatibilidad;

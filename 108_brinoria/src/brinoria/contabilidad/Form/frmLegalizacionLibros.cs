@@ -10,19 +10,19 @@ using brinoria.interficies;
 
 namespace brinoria.contabilidad.Form
 {
-    public partial class frmLegalizacionLibros : frmGenericoMantenimientos
+    public partial class frmLegalizacionLibros : FormBaseDocumento
     {
         /// <summary>
-        /// The primary maintenance object given to the base form is always a LegalizacionLibros,
-        /// which is why this cast holds.
+        /// The document given to the base form is always a LegalizacionLibros, which is why this
+        /// cast holds.
         /// </summary>
-        private LegalizacionLibros Legalizacionlibros => (LegalizacionLibros)mPrimario;
+        private LegalizacionLibros Legalizacionlibros => (LegalizacionLibros)_oDocumento;
 
         /// <summary>
         /// The data access object is injectable so that the form can be built over a substitute in
         /// tests. The parameterless constructor supplies the real one.
         /// </summary>
-        public frmLegalizacionLibros(ILegalizacionLibrosDA legalizacionLibrosDA) : base(new LegalizacionLibros(legalizacionLibrosDA))
+        public frmLegalizacionLibros(ILegalizacionLibrosDA legalizacionLibrosDA) : this(new LegalizacionLibros(legalizacionLibrosDA))
         {
             iniciaForm();
         }
@@ -33,20 +33,18 @@ namespace brinoria.contabilidad.Form
         /// Opens the request for a given fiscal year instead of the current one held in the global
         /// year variable.
         /// </summary>
-        public frmLegalizacionLibros(string tcEjercicio, ILegalizacionLibrosDA legalizacionLibrosDA) : base(new LegalizacionLibros(tcEjercicio, legalizacionLibrosDA))
+        public frmLegalizacionLibros(string tcEjercicio, ILegalizacionLibrosDA legalizacionLibrosDA) : this(new LegalizacionLibros(tcEjercicio, legalizacionLibrosDA))
         {
             iniciaForm();
         }
 
         #region Inicio
         /// <summary>
-        /// InitializeComponent must run before the window properties are set and before
-        /// ReAsignarControles, which works on the controls it creates.
+        /// The constructor taking the document has already run InitializeComponent and bound the
+        /// controls; this only sets the window properties.
         /// </summary>
         protected void iniciaForm()
         {
-            InitializeComponent();
-
             // With no secondary-form marker, this form runs as the main window: it fills the
             // screen and cannot be minimised, restored or closed from the title bar.
             if (EW_GLOBAL._wf_secund == "")
@@ -67,8 +65,6 @@ namespace brinoria.contabilidad.Form
                 this.Size = new Size(800, 800);
             }
 
-
-            ReAsignarControles();
         }
 
         #endregion

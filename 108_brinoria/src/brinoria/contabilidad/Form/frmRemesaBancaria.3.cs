@@ -164,7 +164,7 @@ namespace brinoria.contabilidad.Form
         this.BringToFront();
         // In query mode the focus goes to the number box to pick a remesa; otherwise the stamps
         // are refreshed and the lines grid takes the focus.
-        if (this._ewMante._Estado == EW_GLOBAL._Estados.Consulta)
+        if (this._ewMante._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
         {
           ewtextboxNumero.Focus();
         }

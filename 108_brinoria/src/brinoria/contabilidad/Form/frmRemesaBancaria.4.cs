@@ -301,7 +301,7 @@ namespace brinoria.contabilidad.Form
         protected void focusGridLineas(Mantegrid toManteGrid, int tnIndiceRow = 0)
         {
             // In read-only (Consulta) state the grid is never given focus.
-            if (_EstadoDocumento != EstadisticasEnumerados._EstadoDocumento.Consulta)
+            if (_EstadoDocumento != EstadosDocumento.NoHayDocumento)
             {
                 if (toManteGrid._Grid.Rows.Count > 0)
                 {

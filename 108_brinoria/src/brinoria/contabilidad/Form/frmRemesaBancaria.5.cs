@@ -247,7 +247,7 @@ namespace brinoria.contabilidad.Form
 
         private void mantegridLinies__Grid_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
         {
-            ewMantegrid _mantegridLinies = this.mantegridLinies;
+            brinoria.objetos.UserControls.Mantegrid _mantegridLinies = this.mantegridLinies;
             ewgrid _gridRemesa = _mantegridLinies._Grid;
             DataGridViewRow _rowGrid = _gridRemesa.Rows[e.RowIndex];
             IRemesaBancariaLineaPrevision _oLineaRemesa = (IRemesaBancariaLineaPrevision)_rowGrid.DataBoundItem;

@@ -789,21 +789,21 @@ namespace brinoria.contabilidad.Form
 
         private void opcImpresion_Remesa(object sender, EventArgs e)
         {
-            _Print(_oDocumento);
+            _oDocumento._Print();
         }
 
         private void opcImpresion_Seleccionado(object sender, EventArgs e)
         {
             // Only a receipt whose current row is bound to a remittance line can be printed.
             if (mantegridLinies._CurrentCel != null && mantegridLinies._CurrentCel.OwningRow.DataBoundItem is IRemesaBancariaLinea)
-                _PrintRecibos(_Documento, new List<IRemesaBancariaLinea>() { (IRemesaBancariaLinea)mantegridLinies._CurrentCel.OwningRow.DataBoundItem });
+                _Documento._PrintRecibos(new List<IRemesaBancariaLinea>() { (IRemesaBancariaLinea)mantegridLinies._CurrentCel.OwningRow.DataBoundItem });
             else
                 _MessageBox("No hay ningún registro seleccionado", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, DialogResult.OK);
         }
 
         private void opcImpresion_Todos(object sender, EventArgs e)
         {
-            _PrintRecibos(_Documento);
+            _Documento._PrintRecibos();
         }
         
         /// <summary>

@@ -37,7 +37,11 @@ namespace brinoria.contabilidad.Form
             Nada,
             SoloFechaFactura,
             Albaranes,
-            InicialCliPro
+            InicialCliPro,
+            // Written from their callers: the purchase screen's state in which the invoice and ISP
+            // stay locked, and the sales screen's modification of an accounted invoice.
+            Siempre,
+            Modificacion
         }
 
         #endregion

@@ -359,7 +359,7 @@ namespace brinoria.contabilidad.Forms
         private void txtCodPos__Codigo_Cambiado()
         {
             // si estamos mostrando no hacemos nada
-            if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro || _ewMante._Estado == ewMante._EstadosMantenimiento.Inicio) return;
+            if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro || _ewMante._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo) return;
 
             // cargamos los datos del codigo postal
             CPostal loCPostal = new CPostal(txtCodPos._Codigo, "00000");
@@ -381,7 +381,7 @@ namespace brinoria.contabilidad.Forms
         private void txtCodPos__CodigoDiccionario_Establecido()
         {
             // si estamos mostrando no hacemos nada
-            if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro || _ewMante._Estado == ewMante._EstadosMantenimiento.Inicio) return;
+            if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro || _ewMante._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo) return;
 
             // borramos los espacios en blanco a la derecha
             _ewMante._Campo("POBLACION", txtCodPos._CodigosDiccionario["POBLACION"].ToString().TrimEnd());

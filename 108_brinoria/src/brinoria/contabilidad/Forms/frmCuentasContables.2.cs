@@ -37,7 +37,7 @@ namespace brinoria.contabilidad.Forms
         public frmCuentasContables()
         {
             this.InitializeComponent();
-            this._Pantalla = brinoria.@global.EW_GLOBAL._Objetos.CUENTAS.ToString();
+            this._Pantalla = "CUENTAS";
             this.Shown += new EventHandler(this.FrmCuentasContables_Shown);
             if (!this.DesignMode)
             {

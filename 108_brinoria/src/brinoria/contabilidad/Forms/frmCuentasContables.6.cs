@@ -416,7 +416,7 @@ namespace brinoria.contabilidad.Forms
                 // While a record is being shown or the form is starting up, the dictionary is set
                 // by loading data, so the stored town is not overwritten. Only the visible control
                 // is refreshed.
-                if (_ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro && _ewMante._Estado != ewMante._EstadosMantenimiento.Inicio)
+                if (_ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro && _ewMante._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
                 {
                     AsignarPoblacionSeleccionada();
                 }

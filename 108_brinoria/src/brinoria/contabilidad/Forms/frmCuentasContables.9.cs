@@ -568,7 +568,7 @@ namespace brinoria.contabilidad.Forms
             }
             // While only browsing records, the text typed in the box is cleared and no check is
             // made.
-            if (_ewMante._Estado == ewMante._EstadosMantenimiento.Navegando)
+            if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
             {
                 ((ewtextbox)sender).Text = "";
                 return;

@@ -36,7 +36,7 @@ namespace brinoria.contabilidad.Forms
             if (_lSage50)
             {
                 txtReportPagare._MostrarSelectorTipoImpresion = false;
-                txtReportPagare._TipoReportPath = global::brinoria.reports.Report.TipoReport.Report_Ent_Pagares;
+                txtReportPagare._TipoReportPath = global::brinoria.reports.Report.TipoReport.Pagare;
             }
             else
             {

@@ -186,7 +186,7 @@ namespace brinoria.contabilidad.Forms
         /// </summary>
         private bool EsTrabajador()
         {
-            return CONTABILIDAD._EsTrabajador(_ewMante._Codigo.Trim(), NumNiveles.Nivel3);
+            return CONTABILIDAD._EsTrabajador(_ewMante._Codigo.Trim(), 3);
         }
 
         private void ckCliente_CheckedChanged(object sender, EventArgs e)

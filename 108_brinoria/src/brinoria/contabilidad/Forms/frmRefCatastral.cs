@@ -86,12 +86,12 @@ namespace brinoria.contabilidad.Forms
             bool bloquearControl = false;
             switch (_ewMante._Estado)
             {
-                case ewMante._EstadosMantenimiento.Cancelado:
-                case ewMante._EstadosMantenimiento.Borrado:
+                case ewMante._EstadosMantenimiento.SinRegistro:
+                case ewMante._EstadosMantenimiento.EsperandoCodigo:
                     bloquearControl = true;
                     break;
 
-                case ewMante._EstadosMantenimiento.Modificado:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
                 case ewMante._EstadosMantenimiento.EntrandoNuevo:
                     bloquearControl = false;
                     break;
@@ -164,7 +164,7 @@ namespace brinoria.contabilidad.Forms
         }
 
         /// <summary>
-        /// This returns true for Modificado and Nuevo, and in those states it also makes the name
+        /// This returns true for EditandoRegistro and EntrandoNuevo, and in those states it also makes the name
         /// box read-only as a side effect.
         /// </summary>
         private bool _GetEnabled()
@@ -172,12 +172,12 @@ namespace brinoria.contabilidad.Forms
             bool bloquearControles = false;
             switch (_ewMante._Estado)
             {
-                case ewMante._EstadosMantenimiento.Cancelado:
-                case ewMante._EstadosMantenimiento.Borrado:
+                case ewMante._EstadosMantenimiento.SinRegistro:
+                case ewMante._EstadosMantenimiento.EsperandoCodigo:
                     bloquearControles = false;
                     break;
 
-                case ewMante._EstadosMantenimiento.Modificado:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
                 case ewMante._EstadosMantenimiento.EntrandoNuevo:
                     bloquearControles = true;
 
