@@ -86,20 +86,20 @@ namespace brinoria.contabilidad
                     ewtabAdicionales.TabPages.Remove(tabSeguros);
 
                     //los campos del articulo 25 y las rectificativas por devengo no se envian al SII si el emisitor es exento.
-                    if (_oAsiento._Operacion != (int)eOperaAsientos.VentasConArt25 || ((Asientos)_oAsiento)._llIvaExento)
+                    if (_oAsiento._Operacion != (int)eOperacionesAsientos.ExentaArt25 || ((Asientos)_oAsiento)._llIvaExento)
                         ewtabAdicionales.TabPages.Remove(tabArt25);
 
                     // The accrual tab is only shown for corrective invoices or replacement
                     // corrective invoices, and never when the issuer is exempt.
-                    if ((_oAsiento._Operacion != (int)eOperaAsientos.VentasFrasRectificativas
-                        && _oAsiento._Operacion != (int)eOperaAsientos.VentasSustitucionFrasRectificativas)
+                    if ((_oAsiento._Operacion != (int)eOperacionesAsientos.ModificacionFraInicialAAPP
+                        && _oAsiento._Operacion != (int)eOperacionesAsientos.FacturaSustitucionSimplificada)
                         || ((Asientos)_oAsiento)._llIvaExento)
                         ewtabAdicionales.TabPages.Remove(tabDevengo);
 
                     // For a replacement, the same tab is reused for the original simplified
                     // invoice. Its title and tooltip change, and the browser is switched to
                     // simplified invoice mode.
-                    if (_oAsiento._Operacion == (int)eOperaAsientos.VentasSustitucionFrasRectificativas)
+                    if (_oAsiento._Operacion == (int)eOperacionesAsientos.FacturaSustitucionSimplificada)
                     {
                         tabDevengo.Text = "Sustitución Fra. Simplificada";
                         ewPanelTituloFacturaOriginal._Titulo = "Factura original";
@@ -119,7 +119,7 @@ namespace brinoria.contabilidad
                     ewtabAdicionales.TabPages.Remove(tabDevengo);
 
                     //los campos del articulo 25 no se envian al SII si el emisitor es exento.
-                    if (_oAsiento._Operacion != (int)eOperaAsientos.VentasConArt25 || ((Asientos)_oAsiento)._llIvaExento)
+                    if (_oAsiento._Operacion != (int)eOperacionesAsientos.ExentaArt25 || ((Asientos)_oAsiento)._llIvaExento)
                         ewtabAdicionales.TabPages.Remove(tabArt25);
 
                     // The DUA layout is only adjusted for the received ledger, because the DUA
@@ -175,7 +175,7 @@ namespace brinoria.contabilidad
         {
             // Both conditions must hold: the company is in the Canary territory and the entry uses
             // the II.EE operation handled by the CAC.
-            return _EsTerritorioCanarias() && _oAsiento._Operacion == (int)_eOperacionEmitidas.OperacionSujetaII_EE_GestionadoPorLaCAC;
+            return _EsTerritorioCanarias() && _oAsiento._Operacion == (int)eOperacionesAsientos.OperacionSujetaIIEEGestionadoCAC;
         }
         /// <summary>
         /// Muestra u oculta la página de operación sujeta II.EE gestionado por la CAC

@@ -49,7 +49,7 @@ namespace brinoria.contabilidad.Forms
             // the bindings above so it tests their freshly read values.
             if (!this.ewRadActivo.Checked && !this.ewRadPasivo.Checked)
             {
-                ((CallaBex.SageLegacySDK.Maestros.CuentaSituacion)(this._ewMante))._Activo = true; 
+                ((brinoria.contabilidad.CuentaSituacion)(this._ewMante))._Activo = true; 
             }
         }
 

@@ -135,7 +135,7 @@ namespace brinoria.contabilidad.Forms
 
                 // The last-download date is bound here, after the link, and SetCustomFormatEmpty
                 // is applied so the control can show an empty value when there is no date.
-                this.BindearControlPropiedadMante<DateTime?>(this.ewdateSbfFechaUltDescargaEjecutada, "Value", "_SbfDateLastDownload");
+                this.BindearControlPropiedadMante(this.ewdateSbfFechaUltDescargaEjecutada, "Value", "_SbfDateLastDownload");
                 this.ewdateSbfFechaUltDescargaEjecutada.SetCustomFormatEmpty();
 
                 this.ewbtConectar.Enabled = false;

@@ -101,8 +101,8 @@ namespace brinoria.contabilidad.UserControls
                     // The entry and invoice are read from the concrete DatosAdicionalesFactura
                     // type. Any other IDatosAdicionalesFactura implementation makes this cast
                     // throw.
-                    _oAsiento = ((brinoria.datosadicionalesfactura.DatosAdicionalesFactura)_oDatosAdicionalesFactura)._oAsiento;
-                    _oFactura = ((brinoria.datosadicionalesfactura.DatosAdicionalesFactura)_oDatosAdicionalesFactura)._oFactura;
+                    _oAsiento = ((brinoria.contabilidad.DatosAdicionalesFactura)_oDatosAdicionalesFactura)._oAsiento;
+                    _oFactura = ((brinoria.contabilidad.DatosAdicionalesFactura)_oDatosAdicionalesFactura)._oFactura;
                     // This reruns the IGIC/RECM detection and the list of allowed operations for
                     // the newly assigned data.
                     ConfiguracionInicial();
@@ -192,7 +192,7 @@ namespace brinoria.contabilidad.UserControls
             if (!this.DesignMode)
             {
                 _oTipoOperacionEmitidasSII = new TipoOperacionEmitidasSII();
-                _oAsientosValidacionesOperaciones = new brinoria.datosadicionalesfactura.AsientosValidacionesOperaciones();
+                _oAsientosValidacionesOperaciones = new AsientosValidacionesOperaciones();
                 if (toDatosAdicionalesFacturaDA != null)
                 {
                     _oDatosAdicionalesFacturaDA = toDatosAdicionalesFacturaDA;

@@ -197,7 +197,7 @@ namespace brinoria.contabilidad.UserControls
                 {
                     // The data origin is resolved before the entry and invoice are read, so the
                     // objects below match the source the additional data came from.
-                    if (_oDatosAdicionalesFactura._OrigenDatos == IDatosAdicionalesFactura.EDatassOrigen.Desconocido)
+                    if (_oDatosAdicionalesFactura._OrigenDatos == eOrigenDatosAdicionalesFactura.SinOrigen)
                     {
                         ((DatosAdicionalesFactura)_oDatosAdicionalesFactura)._RevisarOrigenDatos();
                     }

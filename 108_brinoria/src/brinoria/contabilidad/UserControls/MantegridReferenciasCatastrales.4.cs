@@ -21,7 +21,7 @@ namespace brinoria.contabilidad.UserControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public obveVanFRA _Factura
         {
-            get { return _oDocumento;  }
+            get { return _oFactura;  }
             set { _oFactura = value; }
         }
 

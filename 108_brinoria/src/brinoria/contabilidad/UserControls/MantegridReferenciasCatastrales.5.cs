@@ -224,7 +224,7 @@ namespace brinoria.contabilidad.UserControls
                 {
                     // The totals are left unchanged if the invoice fails to load. The base and
                     // quota come only from the first VAT row.
-                    if (factu._Load(_Documento._Empresa, cFactura))
+                    if (factu._Load(_oDocumento._Empresa, cFactura))
                     {
                         _nImporteDocumento = factu._Pie._TotalImporte;
                         if (factu._Pie._Iva.Rows.Count > 0)
