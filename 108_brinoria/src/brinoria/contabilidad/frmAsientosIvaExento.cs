@@ -194,7 +194,7 @@ namespace brinoria.contabilidad
 
             switch (nombreColumna)
             {
-                case nameof(DataColumn_Asientos_Iva_no_sujeto._Iva):
+                case "_Iva":
 
                     // The user is asked only when an amount already exists; with a zero amount the
                     // base is recalculated without a prompt.
@@ -205,13 +205,13 @@ namespace brinoria.contabilidad
 
                     // The amount is zeroed before recalculating so the base is rebuilt from the
                     // VAT figure just typed instead of from the old amount.
-                    _oAsientoLineaBind._DatosIvaExento._nImporte = 0;
-                    _oAsientoLineaBind._DatosIvaExento._RecalcularIva(_oAsientoLineaBind._DatosIvaExento._TipoIva);
+                    ((AsientosDatosIvaExento)_oAsientoLineaBind._DatosIvaExento)._nImporte = 0;
+                    ((AsientosDatosIvaExento)_oAsientoLineaBind._DatosIvaExento)._RecalcularIva(_oAsientoLineaBind._DatosIvaExento._TipoIva);
                     gridDesgloseIva.Refresh();
 
                     break;
 
-                case nameof(DataColumn_Asientos_Iva_no_sujeto._Recargo):
+                case "_Recargo":
 
                     if (_oAsientoLineaBind._DatosIvaExento._PorcenRec != 0)
                     {
@@ -265,7 +265,7 @@ namespace brinoria.contabilidad
         private bool ModificarNumeroFactura()
         {
             if (_oAsientoLinea._EsIvaExento &&
-                !_oAsiento._ConsultarPrevisionesAlbaranes(_oAsientoLinea._Factura,
+                !((Asientos)_oAsiento)._ConsultarPrevisionesAlbaranes(_oAsientoLinea._Factura,
                     _oAsientoLinea._DatosIvaExento._Cuenta, false, false))
             {
                 string sMensaje = _oAsiento._Mensaje_Error + Environment.NewLine + "Si deseas modificar el número de factura debes borrar primero las previsiones relacionadas.";
@@ -425,7 +425,7 @@ namespace brinoria.contabilidad
         private void CalcularIva()
         {
             _oAsientoLineaBind._DatosIvaExento._TipoIva = txtTipoIva._Codigo;
-            _oAsientoLineaBind._DatosIvaExento._RecalcularIva(txtTipoIva._Codigo);
+            ((AsientosDatosIvaExento)_oAsientoLineaBind._DatosIvaExento)._RecalcularIva(txtTipoIva._Codigo);
             gridDesgloseIva.Refresh();
         }
         private void ModificarIVARecargo()
@@ -439,7 +439,7 @@ namespace brinoria.contabilidad
 
         private void txtTipoExento__Codigo_Cambiado()
         {
-            eTipoAsiento oTipoAsiento = _oAsiento._eTipoAsiento;
+            eTipoAsiento oTipoAsiento = ((Asientos)_oAsiento)._eTipoAsiento;
 
             // The handler unsubscribes itself while it resets the code, so writing _Codigo below
             // does not re-enter this method; it resubscribes before TipoDocumento.
@@ -526,7 +526,7 @@ namespace brinoria.contabilidad
                 // the duplicate lookup, so " 12" and "12" match the stored value.
                 string tcFactura = _oAsientoLineaBind._Factura.Trim().PadLeft(nLen);
 
-                if (_oAsientoBind._ExisteFacturaAsiento(eTipoCuenta.IVASoportado, tcFactura, txtCuenta._Codigo))
+                if (((Asientos)_oAsientoBind)._ExisteFacturaAsiento(eTipoCuenta.IVASoportado, tcFactura, txtCuenta._Codigo))
                 {
                     _MessageBox(_oAsientoBind._Mensaje_Error, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     _oAsientoBind._Mensaje_Error = string.Empty;
@@ -536,7 +536,7 @@ namespace brinoria.contabilidad
             }
             else
             {
-                if (_oAsientoBind._ExisteFacturaAsiento(eTipoCuenta.IVARepercutido, _oAsientoLineaBind._Factura,
+                if (((Asientos)_oAsientoBind)._ExisteFacturaAsiento(eTipoCuenta.IVARepercutido, _oAsientoLineaBind._Factura,
                     txtCuenta._Codigo))
                 {
                     _MessageBox(_oAsientoBind._Mensaje_Error, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -585,8 +585,8 @@ namespace brinoria.contabilidad
             // forecasts or delivery notes exist.
             if (!string.IsNullOrWhiteSpace(_oAsientoLineaBind._Factura)
                 && _oAsientoLinea._Factura.Trim() != tcFactura.Trim()
-                && _oAsiento._EsUltimoRegistroIva(_oAsientoLinea._Linea, _oAsientoLinea._Factura)
-                && !_oAsiento._ConsultarPrevisionesAlbaranes(_oAsientoLineaBind._Factura,
+                && ((Asientos)_oAsiento)._EsUltimoRegistroIva(_oAsientoLinea._Linea, _oAsientoLinea._Factura)
+                && !((Asientos)_oAsiento)._ConsultarPrevisionesAlbaranes(_oAsientoLineaBind._Factura,
                     _oAsientoLineaBind._DatosIvaExento._Cuenta, false, true))
             {
                 _MessageBox(_oAsiento._Mensaje_Error, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -824,7 +824,7 @@ namespace brinoria.contabilidad
             }
 
             string sMensaje;
-            if (!_oAsientoBind._ValidacionTipoOperacion(_oAsientoBind._Operacion, out sMensaje, _oAsientoLineaBind, true))
+            if (!((Asientos)_oAsientoBind)._ValidacionTipoOperacion(_oAsientoBind._Operacion, out sMensaje, _oAsientoLineaBind, true))
             {
                 _MessageBox(sMensaje, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
@@ -833,11 +833,11 @@ namespace brinoria.contabilidad
             // These checks apply only when the entry holds more than one invoice.
             if (_oAsientoBind._Facturas.Count > 1) // Mensajes que sólo se consultan en multifactura
             {
-                _oAsientoLineaBind._ControlAsientoMismoTipo(_oAsientoLineaBind._DatosIvaExento._Cuenta);
+                ((AsientosLinea)_oAsientoLineaBind)._ControlAsientoMismoTipo(_oAsientoLineaBind._DatosIvaExento._Cuenta);
 
-                if (!string.IsNullOrWhiteSpace(_oAsientoLineaBind._cMensajeBloqueoMultifactura))
+                if (!string.IsNullOrWhiteSpace(((AsientosLinea)_oAsientoLineaBind)._cMensajeBloqueoMultifactura))
                 {
-                    _MessageBox(_oAsientoLineaBind._cMensajeBloqueoMultifactura, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                    _MessageBox(((AsientosLinea)_oAsientoLineaBind)._cMensajeBloqueoMultifactura, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, DialogResult.OK);
                     return false;
                 }
 
@@ -855,7 +855,7 @@ namespace brinoria.contabilidad
                     return false;
                 }
 
-                if (!_oAsiento._MultiFactura && _oAsientoBind._DatosSII._EsSII)
+                if (!((Asientos)_oAsiento)._MultiFactura && ((AsientosSII)_oAsientoBind._DatosSII)._EsSII)
                 {
                     _MessageBox("No es posible introducir más de una factura en el mismo asiento si se han entrado campos adicionales del SII.", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return false;
@@ -893,7 +893,7 @@ namespace brinoria.contabilidad
                 //tenemos que actualizar todos los registros con el número nuevo de factura
                 bool lbRet = true;
 
-                if (!_oAsiento._ConsultarPrevisionesAlbaranes(_oAsientoLinea._Factura,
+                if (!((Asientos)_oAsiento)._ConsultarPrevisionesAlbaranes(_oAsientoLinea._Factura,
                     _oAsientoLinea._DatosIvaExento._Cuenta, false, false))
                 {
                     lbRet = false;
@@ -910,7 +910,7 @@ namespace brinoria.contabilidad
                         if (tlUpdateFacturaIVA == DialogResult.Yes)
                         {
                             lbRet =
-                                _oAsiento._ActualizarFacturaIVA(_oAsientoLinea._Factura, _oAsientoLineaBind._Factura,
+                                ((Asientos)_oAsiento)._ActualizarFacturaIVA(_oAsientoLinea._Factura, _oAsientoLineaBind._Factura,
                                     _oAsientoLineaBind._DatosIvaExento._Cuenta, 0, _oAsientoLinea._Linea);
                         }
                     }
@@ -923,25 +923,25 @@ namespace brinoria.contabilidad
                 // the number really changed.
                 if (lbRet && (!string.IsNullOrWhiteSpace(lcOldFactura)) && (lcOldFactura != _oAsientoLinea._Factura))
                 {
-                    if (_oAsiento._eTipoAsiento == eTipoAsiento.AsientoFacturaVenta)
+                    if (((Asientos)_oAsiento)._eTipoAsiento == eTipoAsiento.AsientoFacturaVenta)
                     {
                         CONTABILIDAD._Resta_Numero_Factura_Venta(_oAsientoLinea._Empresa, lcOldFactura);
                     }
-                    else if (_oAsiento._eTipoAsiento == eTipoAsiento.AsientoFacturaCompra)
+                    else if (((Asientos)_oAsiento)._eTipoAsiento == eTipoAsiento.AsientoFacturaCompra)
                     {
                         CONTABILIDAD._Resta_Numero_Factura_Compra(_oAsientoLinea._Empresa, lcOldFactura);
                     }
                 }
             }
-            if (_oAsientoLinea._oAsiento._PropuestaAutomatica)
+            if (((AsientosLinea)_oAsientoLinea)._oAsiento._PropuestaAutomatica)
             {
                 
                 // The automatic pattern is rerun when the amount changed or the line was not yet a
                 // not-subject line.
                 if (lbImporteIvaExento || !_oAsientoLinea._EsIvaExento)
                 {
-                    _oAsientoLinea._oAsiento._oPatrones._EjecutarPatron(eTipoPatron.PatronModificacionIvaNoSujeto,
-                        _oAsientoLinea._oAsiento, _oAsientoLinea, eAccionAsientos.Nada, 0.0M, 0.0M);
+                    ((AsientosLinea)_oAsientoLinea)._oAsiento._oPatrones._EjecutarPatron(eTipoPatron.PatronModificacionIvaNoSujeto,
+                        ((AsientosLinea)_oAsientoLinea)._oAsiento, _oAsientoLinea, eAccionAsientos.Nada, 0.0M, 0.0M);
                 }
             }
 
@@ -957,7 +957,7 @@ namespace brinoria.contabilidad
             // changed.
             if (lbRet && _cCuentaOld != _oAsientoLineaBind._DatosIvaExento._Cuenta)
             {
-                _oAsiento._ActualizarContrapartidaLinea(_oAsientoLinea, _cCuentaOld,
+                ((Asientos)_oAsiento)._ActualizarContrapartidaLinea(_oAsientoLinea, _cCuentaOld,
                     _oAsientoLineaBind._DatosIvaExento._Cuenta);
             }
 

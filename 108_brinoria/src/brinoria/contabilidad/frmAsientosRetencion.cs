@@ -107,7 +107,7 @@ namespace brinoria.contabilidad
                 // The percentage is taken from the new code. The amount is recalculated only if
                 // the percentage actually changed, and the tlCodigoRetencion flag skips the check
                 // that the base is unchanged.
-                _oAsientoLineaBind._DatosRetencion._PorcenRetencion = _oAsientoLineaBind._DatosRetencion._PorcentajeRetencion();
+                _oAsientoLineaBind._DatosRetencion._PorcenRetencion = ((AsientosDatosRetencion)_oAsientoLineaBind._DatosRetencion)._PorcentajeRetencion();
                 BindingPorcenRetencion();
                 if (nPorcenOld != this._oAsientoLineaBind._DatosRetencion._PorcenRetencion)
                 {
@@ -148,7 +148,7 @@ namespace brinoria.contabilidad
             {
                 // Si se cambia la retención y el tipo de retención lleva el importe tomamos la nueva la retencion dividiendola sobre la base
                 lmMantenerRelacion = false;
-                this._oAsientoLineaBind._DatosRetencion._AsignarPorcenRetencion(this.ewnumericupdownRetencion.Value, lmBase);
+                ((AsientosDatosRetencion)this._oAsientoLineaBind._DatosRetencion)._AsignarPorcenRetencion(this.ewnumericupdownRetencion.Value, lmBase);
             }
 
             if (lmMantenerRelacion)
@@ -188,7 +188,7 @@ namespace brinoria.contabilidad
             {
                 // Si se cambia la base y el tipo de retención lleva el importe tomamos la nueva la retencion dividiendola sobre la base
                 lmMantenerRelacion = false;
-                this._oAsientoLineaBind._DatosRetencion._AsignarPorcenRetencion(lmRetencion, ewnumericupdownBase.Value);
+                ((AsientosDatosRetencion)this._oAsientoLineaBind._DatosRetencion)._AsignarPorcenRetencion(lmRetencion, ewnumericupdownBase.Value);
             }
 
             if (lmMantenerRelacion)
@@ -368,7 +368,7 @@ namespace brinoria.contabilidad
                     ewlabelImporteDivisa.Visible = false;
                 }
 
-                if (_oAsientoLineaBind._EsSueldosSalarios)
+                if (((AsientosLinea)_oAsientoLineaBind)._EsSueldosSalarios)
                 {
                     ewPanelTituloDatosFactura._Titulo = "Datos generales";
                     // Salary entries hide the invoice panel and collapse its height to 0. The base
@@ -395,14 +395,14 @@ namespace brinoria.contabilidad
             // in _AceptarBindings, including when the old account was blank.
             if (llOK && this._cCuentaOld != this._oAsientoLineaBind._DatosRetencion._Cuenta)
             {
-                _oAsiento._ActualizarContrapartidaLinea(_oAsientoLinea, _cCuentaOld, _oAsientoLineaBind._DatosRetencion._Cuenta);
+                ((Asientos)_oAsiento)._ActualizarContrapartidaLinea(_oAsientoLinea, _cCuentaOld, _oAsientoLineaBind._DatosRetencion._Cuenta);
             }
             // Forecasts are moved to the new account only when both accounts are non-blank and
             // different, the entry has at most one invoice and forecasts exist for the old
             // account. These are the same conditions _Validar checks before it blocks the change.
-            if (llOK && !String.IsNullOrWhiteSpace(_cCuentaOld) && !String.IsNullOrWhiteSpace(_oAsientoLineaBind._DatosRetencion._Cuenta) && _oAsientoLineaBind._DatosRetencion._Cuenta != this._cCuentaOld && _oAsiento._Facturas.Count <= 1 && _oAsiento._ExistenPrevisionesConCuenta(_cCuentaOld))
+            if (llOK && !String.IsNullOrWhiteSpace(_cCuentaOld) && !String.IsNullOrWhiteSpace(_oAsientoLineaBind._DatosRetencion._Cuenta) && _oAsientoLineaBind._DatosRetencion._Cuenta != this._cCuentaOld && _oAsiento._Facturas.Count <= 1 && ((Asientos)_oAsiento)._ExistenPrevisionesConCuenta(_cCuentaOld))
             {
-                _oAsiento._CambioCuentaPrevisiones(_cCuentaOld, _oAsientoLineaBind._DatosRetencion._Cuenta);
+                ((Asientos)_oAsiento)._CambioCuentaPrevisiones(_cCuentaOld, _oAsientoLineaBind._DatosRetencion._Cuenta);
             }
             return llOK;
         }
@@ -418,7 +418,7 @@ namespace brinoria.contabilidad
         /// </summary>
         protected bool _ModificarNumeroFactura()
         {
-            if (_oAsientoLinea._EsRetencion && !_oAsiento._ConsultarPrevisionesAlbaranes(this._oAsientoLinea._Factura, this._oAsientoLinea._DatosRetencion._Cuenta, false, false))
+            if (_oAsientoLinea._EsRetencion && !((Asientos)_oAsiento)._ConsultarPrevisionesAlbaranes(this._oAsientoLinea._Factura, this._oAsientoLinea._DatosRetencion._Cuenta, false, false))
             {
                 var nMensaje = _oAsiento._Mensaje_Error + Environment.NewLine +
                                "Si deseas modificar el número de factura debes borrar primero las previsiones relacionadas.";
@@ -511,7 +511,7 @@ namespace brinoria.contabilidad
             // True only when the entry is multi-currency and the withholding goes from zero to
             // non-zero. It then shows a warning at the end if the currency totals for debit and
             // credit differ.
-            var lmRetencionCambiadaDivisa = _oAsiento._Multidivisa && _oAsientoLineaBind._DatosRetencion._Retencion != 0 && _oAsientoLinea._DatosRetencion._Retencion == 0;
+            var lmRetencionCambiadaDivisa = ((Asientos)_oAsiento)._Multidivisa && _oAsientoLineaBind._DatosRetencion._Retencion != 0 && _oAsientoLinea._DatosRetencion._Retencion == 0;
             base._AceptarBindings();
             if (this._ActualizarLineaAsiento)
             {
@@ -537,7 +537,7 @@ namespace brinoria.contabilidad
                 // Invoice rows are left alone when the forecast check fails. The check's error
                 // text is then cleared so the message does not leak into later messages. The new
                 // number is still written to the line below.
-                if (!_oAsiento._ConsultarPrevisionesAlbaranes(_oAsientoLinea._Factura, _oAsientoLinea._DatosRetencion._Cuenta, false, false))
+                if (!((Asientos)_oAsiento)._ConsultarPrevisionesAlbaranes(_oAsientoLinea._Factura, _oAsientoLinea._DatosRetencion._Cuenta, false, false))
                 {
                     llActualiza = false;
                     this._oAsiento._Mensaje_Error = "";
@@ -545,7 +545,7 @@ namespace brinoria.contabilidad
                 else if (!String.IsNullOrWhiteSpace(_oAsientoLinea._Factura) && _MessageBox("¿Desea actualizar todos los registros de " + Convert.ToString(EW_GLOBAL._GetVariable("wc_iva")) + " de la factura " + _oAsientoLinea._Factura.Trim() + " con el número de factura " + _oAsientoLineaBind._Factura.Trim() + "?",
                                                                                          MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, DialogResult.No) == DialogResult.Yes)
                 {
-                    llActualiza = _oAsiento._ActualizarFacturaIVA(_oAsientoLinea._Factura, _oAsientoLineaBind._Factura, _oAsientoLineaBind._DatosRetencion._Cuenta, 0, _oAsientoLinea._Linea);
+                    llActualiza = ((Asientos)_oAsiento)._ActualizarFacturaIVA(_oAsientoLinea._Factura, _oAsientoLineaBind._Factura, _oAsientoLineaBind._DatosRetencion._Cuenta, 0, _oAsientoLinea._Linea);
                 }
                 // The old invoice number is kept before it is overwritten so its counter can be
                 // reduced. The counter is reduced only if the update went ahead, the old number
@@ -567,13 +567,13 @@ namespace brinoria.contabilidad
                     }
                 }
             }
-            if (_oAsientoLinea._oAsiento._PropuestaAutomatica)
+            if (((AsientosLinea)_oAsientoLinea)._oAsiento._PropuestaAutomatica)
             {
                // The pattern runs only for automatic proposals, and only when the amount changed
                // or the line was not already a withholding line.
                if (llRetencionCambiada || !_oAsientoLinea._EsRetencion)
                {
-                  _oAsientoLinea._oAsiento._oPatrones._EjecutarPatron(eTipoPatron.PatronModificacionIvaRetencion, _oAsientoLinea._oAsiento, _oAsientoLinea, eAccionAsientos.Nada);
+                  ((AsientosLinea)_oAsientoLinea)._oAsiento._oPatrones._EjecutarPatron(eTipoPatron.PatronModificacionIvaRetencion, ((AsientosLinea)_oAsientoLinea)._oAsiento, _oAsientoLinea, eAccionAsientos.Nada);
                }                
             }
             if (lmRetencionCambiadaDivisa && _oAsiento._TotalDebeDiv != _oAsiento._TotalHaberDiv)
@@ -614,10 +614,10 @@ namespace brinoria.contabilidad
             // invoices and SII data.
             if (_oAsientoBind._Facturas.Count > 1)
             {
-                _oAsientoLineaBind._ControlAsientoMismoTipo(_oAsientoLineaBind._DatosRetencion._Cuenta);
-                if (!String.IsNullOrWhiteSpace(_oAsientoLineaBind._cMensajeBloqueoMultifactura))
+                ((AsientosLinea)_oAsientoLineaBind)._ControlAsientoMismoTipo(_oAsientoLineaBind._DatosRetencion._Cuenta);
+                if (!String.IsNullOrWhiteSpace(((AsientosLinea)_oAsientoLineaBind)._cMensajeBloqueoMultifactura))
                 {
-                    _MessageBox(_oAsientoLineaBind._cMensajeBloqueoMultifactura, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                    _MessageBox(((AsientosLinea)_oAsientoLineaBind)._cMensajeBloqueoMultifactura, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
                     return false;
                 }
                 if (_oAsientoBind._Operacion != eOperacion.Normal && _oAsientoBind._Operacion != eOperacion.Factura_Complementaria)
@@ -634,7 +634,7 @@ namespace brinoria.contabilidad
                                 MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2, DialogResult.No);
                     return false;
                 }
-                if (!_oAsiento._MultiFactura && _oAsientoBind._DatosSII._EsSII)
+                if (!((Asientos)_oAsiento)._MultiFactura && ((AsientosSII)_oAsientoBind._DatosSII)._EsSII)
                 {
                     _MessageBox("No es posible introducir más de una factura en el mismo asiento si se han entrado campos adicionales del SII.",
                                 MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2, DialogResult.No);
@@ -654,15 +654,15 @@ namespace brinoria.contabilidad
             if (!String.IsNullOrWhiteSpace(lcCuentaOriginal) && !String.IsNullOrWhiteSpace(_oAsientoLineaBind._DatosRetencion._Cuenta)
                 && _oAsientoLineaBind._DatosRetencion._Cuenta != lcCuentaOriginal
                 && _oAsiento._Facturas.Count <= 1
-                && _oAsiento._ExistenPrevisionesConCuenta(lcCuentaOriginal))
+                && ((Asientos)_oAsiento)._ExistenPrevisionesConCuenta(lcCuentaOriginal))
             {
-                llPrevisionesRemesadasOAgrupadasCobrosPagos = _oAsiento._ExistenPrevisionesCobPagConCuenta(lcCuentaOriginal);
-                llCuentaValidaParaPrevisiones = _oAsiento._CuentaValidaParaPrevisiones(_oAsientoLineaBind._DatosRetencion._Cuenta);
+                llPrevisionesRemesadasOAgrupadasCobrosPagos = ((Asientos)_oAsiento)._ExistenPrevisionesCobPagConCuenta(lcCuentaOriginal);
+                llCuentaValidaParaPrevisiones = ((Asientos)_oAsiento)._CuentaValidaParaPrevisiones(_oAsientoLineaBind._DatosRetencion._Cuenta);
                 if (llPrevisionesRemesadasOAgrupadasCobrosPagos || !llCuentaValidaParaPrevisiones)
                 {
                     var cMensajeError = string.Empty;
-                    var cTipo = _oAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaVenta ? "de cobro que está cobrada" : "de pago que está pagada";
-                    var cCobroOPago = _oAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaVenta ? "cobro" : "pago";
+                    var cTipo = ((Asientos)_oAsiento)._TipoAsiento == eTipoAsiento.AsientoFacturaVenta ? "de cobro que está cobrada" : "de pago que está pagada";
+                    var cCobroOPago = ((Asientos)_oAsiento)._TipoAsiento == eTipoAsiento.AsientoFacturaVenta ? "cobro" : "pago";
                     if (llPrevisionesRemesadasOAgrupadasCobrosPagos)
                     {
                         cMensajeError = "La factura tiene alguna previsión " + cTipo + ", o que está remesada o forma parte de una agrupación de previsiones o pagaré.";

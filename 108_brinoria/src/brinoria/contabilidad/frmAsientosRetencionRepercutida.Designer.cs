@@ -114,8 +114,8 @@ namespace brinoria.contabilidad
 
             if (_oAsientoLinea._EsRetencion)
             {
-                if (_oAsientoLinea._Factura != cFactura && _oAsiento._EsUltimoRegistroIva(_oAsientoLinea._Linea, _oAsientoLinea._Factura) &&
-                    !_oAsiento._ConsultarPrevisionesAlbaranes(_oAsientoLinea._Factura, _oAsientoLinea._DatosRetencion._Cuenta, false, false))
+                if (_oAsientoLinea._Factura != cFactura && ((Asientos)_oAsiento)._EsUltimoRegistroIva(_oAsientoLinea._Linea, _oAsientoLinea._Factura) &&
+                    !((Asientos)_oAsiento)._ConsultarPrevisionesAlbaranes(_oAsientoLinea._Factura, _oAsientoLinea._DatosRetencion._Cuenta, false, false))
                 {
                     _MessageBox(_oAsiento._Mensaje_Error, MessageBoxButtons.OK,
                                 MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2, DialogResult.No);
@@ -125,7 +125,7 @@ namespace brinoria.contabilidad
                 }
             }
 
-            if (_oAsientoBind._ExisteFacturaAsiento(eTipoCuenta.IVASoportado, cFactura, _oAsientoLineaBind._DatosRetencion._Cuenta))
+            if (((Asientos)_oAsientoBind)._ExisteFacturaAsiento(eTipoCuenta.IVASoportado, cFactura, _oAsientoLineaBind._DatosRetencion._Cuenta))
             {
                 _MessageBox(_oAsientoBind._Mensaje_Error, MessageBoxButtons.OK,
                             MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2, DialogResult.No);
@@ -145,9 +145,9 @@ namespace brinoria.contabilidad
             }
             base._VisibleChanged();
 
-            if (null != _oAsientoBind && eTipoAsiento.AsientoDefecto != _oAsientoBind._eTipoAsiento)
+            if (null != _oAsientoBind && eTipoAsiento.AsientoDefecto != ((Asientos)_oAsientoBind)._eTipoAsiento)
             {
-                _eTipoAsiento = _oAsientoBind._eTipoAsiento;
+                _eTipoAsiento = ((Asientos)_oAsientoBind)._eTipoAsiento;
             }
             else
             {
@@ -266,7 +266,7 @@ namespace brinoria.contabilidad
                 return false;
             }
 
-            if (_oAsientoLineaBind._EsSueldosSalarios)
+            if (((AsientosLinea)_oAsientoLineaBind)._EsSueldosSalarios)
             {
                 if (!CONTABILIDAD._EsTrabajador(_oAsientoLineaBind._DatosRetencion._Cuenta))
                 {
@@ -276,7 +276,7 @@ namespace brinoria.contabilidad
                 }
                 else if (String.IsNullOrWhiteSpace(_oAsientoLineaBind._Factura) && !String.IsNullOrWhiteSpace(_oAsientoLineaBind._DatosRetencion._Cuenta))
                 {
-                    _oAsientoLineaBind._Factura = _oAsientoLineaBind._LineaAsientos._NumeroFacturaNomina(_oAsientoLinea._Empresa, _oAsientoLineaBind._DatosRetencion._Cuenta);
+                    _oAsientoLineaBind._Factura = ((AsientosLinea)_oAsientoLineaBind)._LineaAsientos._NumeroFacturaNomina(_oAsientoLinea._Empresa, _oAsientoLineaBind._DatosRetencion._Cuenta);
                 }
             }
 

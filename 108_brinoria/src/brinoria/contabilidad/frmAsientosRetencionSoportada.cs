@@ -21,7 +21,7 @@ namespace brinoria.contabilidad
             // Rejects a changed invoice number on a retention line only when it is the entry's
             // last VAT record and the check on provisions and delivery notes for the retention
             // account fails.
-            if (_oAsientoLinea._EsRetencion && _oAsientoLinea._Factura != _oAsientoLineaBind._Factura && ((Asientos)_oAsiento)._EsUltimoRegistroIva(_oAsientoLinea._Linea, _oAsientoLinea._Factura) && !((Asientos)_oAsiento)._ConsultarPrevisionesAlbaranes(_oAsientoLinea._Factura, _oAsientoLinea._DatosRetencion._Cuenta, lEsIVASoportado: false, true))
+            if (_oAsientoLinea._EsRetencion && _oAsientoLinea._Factura != _oAsientoLineaBind._Factura && ((Asientos)_oAsiento)._EsUltimoRegistroIva(_oAsientoLinea._Linea, _oAsientoLinea._Factura) && !((Asientos)_oAsiento)._ConsultarPrevisionesAlbaranes(_oAsientoLinea._Factura, _oAsientoLinea._DatosRetencion._Cuenta, false, true))
             {
                 _MessageBox(_oAsiento._Mensaje_Error, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2, DialogResult.No);
                 // The error text is cleared after it is shown so it does not reappear in a later

@@ -393,7 +393,7 @@ namespace brinoria.contabilidad.Forms
                 {
                     // For customers the mandate list shows the bank accounts, so it is reloaded
                     // and flagged to refresh after the bank details change.
-                    _CargarCuentasBancariasCliente(_Cuenta._DatosRelacionados._Entidad._TRelMandatos);
+                    _Cuenta._DatosRelacionados._Entidad._TRelMandatos._CargarCuentasBancariasCliente();
                     _Cuenta._DatosRelacionados._Entidad._TRelMandatos._RefrescarCuentasBancarias = true;
                 }
             }
