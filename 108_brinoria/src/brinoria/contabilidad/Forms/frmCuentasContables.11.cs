@@ -288,7 +288,7 @@ namespace brinoria.contabilidad.Forms
             // A null sender skips the fee check.
             if (sender != null && (_ewMante._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || _ewMante._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo))
             {
-                if (_Cuenta._DatosRelacionados._TipoDatosRelacionadosCuenta == TipoDatosRelacionadosCuenta.Cliente && Cliente.ExistenCuotasDistintaDivisa(typeof(Cliente), _Cuenta._DatosRelacionados._Entidad, tcValorCandidato))
+                if (_Cuenta._DatosRelacionados._TipoDatosRelacionadosCuenta == TipoDatosRelacionadosCuenta.Cliente && Cliente.ExistenCuotasDistintaDivisa((Cliente)_Cuenta._DatosRelacionados._Entidad, tcValorCandidato))
                 {
                     FUNCTIONS._MessageBox("No se puede cambiar la divisa." + Environment.NewLine + Environment.NewLine + "Para poder cambiar la divisa el cliente no puede tener cuotas asignadas.", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK, true, "");
                     tlOk = false;

@@ -488,13 +488,13 @@ namespace brinoria.contabilidad.Forms
             // description. Any other value leaves the label blank.
             switch (_Memoria._Tipo_Informe)
             {
-                case (Memoria.TipoInforme.Normal):
+                case ((int)DisenoBalances.TipoInforme.Normal):
                     this.lblTipoDiseno.Text = brinoria.functions.FUNCTIONS._GetEnumDescription(DisenoBalances.TipoInforme.Normal);
                     break;
-                case (Memoria.TipoInforme.Abreviado):
+                case ((int)DisenoBalances.TipoInforme.Abreviado):
                     this.lblTipoDiseno.Text = brinoria.functions.FUNCTIONS._GetEnumDescription(DisenoBalances.TipoInforme.Abreviado);
                     break;
-                case (Memoria.TipoInforme.PYME):
+                case ((int)DisenoBalances.TipoInforme.PYME):
                     this.lblTipoDiseno.Text = brinoria.functions.FUNCTIONS._GetEnumDescription(DisenoBalances.TipoInforme.PYME);
                     break;
                 default:
