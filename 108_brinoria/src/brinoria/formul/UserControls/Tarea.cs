@@ -7,13 +7,6 @@ using System.Globalization;
 namespace brinoria.formul.UserControls
 {
 
-    public enum TipoPeriodicidadMensual
-    {
-        ewDias,
-        ewEl,
-        Ninguno
-    }
-
     /// <summary>
     /// A recurring task schedule built from XML, with an enabled flag, a date range or "always",
     /// and daily, weekly or monthly rules.
@@ -109,7 +102,7 @@ namespace brinoria.formul.UserControls
 
             TipoPeriodicidadMensual tipoPeriodicidadMensual;
             // Unrecognised or empty text leaves _TipoMensual at its previous value. A new instance
-            // starts at ewDias, the first enum member.
+            // starts at Dias, the first enum member.
             if (Enum.TryParse(loPeriodicidad.Element("mensualmente_tab").Value, out tipoPeriodicidadMensual))
             {
                 _TipoMensual = tipoPeriodicidadMensual;
@@ -173,7 +166,7 @@ namespace brinoria.formul.UserControls
                         if (_MensualmenteMeses != null && _MensualmenteMeses.Count() > 0)
                         {
                             //**Comprobamos que la Tarea tiene seleccionado algún check.
-                            if (_TipoMensual == TipoPeriodicidadMensual.ewDias)
+                            if (_TipoMensual == TipoPeriodicidadMensual.Dias)
                             {
                                 if (_MensualmenteDias != null && _MensualmenteDias.Count() > 0)
                                     return true;
@@ -182,7 +175,7 @@ namespace brinoria.formul.UserControls
                             }
                             else
                             {
-                                // Any option other than ewDias, including Ninguno, is validated as
+                                // Any option other than Dias is validated as
                                 // the "El" tab, which needs at least one occurrence in _El1 and
                                 // one weekday in _El2.
                                 if (_El1 != null && _El1.Count() > 0 && _El2 != null && _El2.Count() > 0)
@@ -323,7 +316,7 @@ namespace brinoria.formul.UserControls
                 if(_ExisteRegistro(toDateTime) == false)
                 {
                     //Comprobacion DIAS: en esta pestaña  "Dias" del mes XXX o el último día del mes XXX
-                    if (_TipoMensual == TipoPeriodicidadMensual.ewDias)
+                    if (_TipoMensual == TipoPeriodicidadMensual.Dias)
                     {
                         // Day numbers are compared as unpadded text, so the stored list must hold
                         // "5", not "05".
@@ -508,7 +501,7 @@ namespace brinoria.formul.UserControls
                    if(_ExisteRegistro(loFechaUltima.Value) ==false)
                    {
                         //Comprobacion DIAS: en esta pestaña  "Dias" del mes XXX o el último día del mes XXX
-                        if (_TipoMensual == TipoPeriodicidadMensual.ewDias)
+                        if (_TipoMensual == TipoPeriodicidadMensual.Dias)
                         {
                             string lcNumeroDia = loFechaUltima.Value.Day.ToString();
 

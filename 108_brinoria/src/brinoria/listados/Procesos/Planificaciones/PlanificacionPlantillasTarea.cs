@@ -197,7 +197,7 @@ namespace brinoria.listados.Procesos.Planificaciones
             {
                 switch (this._TipoMensual)
                 {
-                    case brinoria.formul.UserControls.TipoPeriodicidadMensual.ewDias:
+                    case brinoria.formul.UserControls.TipoPeriodicidadMensual.Dias:
                         {
                             // Day numbers compare as plain text, so "5" matches and "05" never
                             // does. "Último" matches the month's last day, e.g. day 28 of a
@@ -212,7 +212,7 @@ namespace brinoria.listados.Procesos.Planificaciones
                             }
                         }
                         break;
-                    case brinoria.formul.UserControls.TipoPeriodicidadMensual.ewEl:
+                    case brinoria.formul.UserControls.TipoPeriodicidadMensual.El:
                     default:
                         {
                             string lcDia = CultureInfo.CurrentCulture.DateTimeFormat.DayNames[(int)toDateTime.DayOfWeek];
@@ -313,7 +313,7 @@ namespace brinoria.listados.Procesos.Planificaciones
                         {
                             switch (this._TipoMensual)
                             {
-                                case brinoria.formul.UserControls.TipoPeriodicidadMensual.ewDias:
+                                case brinoria.formul.UserControls.TipoPeriodicidadMensual.Dias:
                                     {
                                         if (this._MensualmenteDias != null && this._MensualmenteDias.Count() > 0)
                                         {
@@ -325,7 +325,7 @@ namespace brinoria.listados.Procesos.Planificaciones
                                         }
                                     }
                                     break;
-                                case brinoria.formul.UserControls.TipoPeriodicidadMensual.ewEl:
+                                case brinoria.formul.UserControls.TipoPeriodicidadMensual.El:
                                 default:
                                     {
                                         if (this._El1 != null && this._El1.Count() > 0 && this._El2 != null && this._El2.Count() > 0)
