@@ -135,7 +135,7 @@ namespace brinoria.contabilidad
             apuntesContables._Execute();
             btImprimir mImprimir = new btImprimir();
             mImprimir.Name = "btImprimir1";
-            mImprimir._TipoReport = Report.TipoReport.diferido;
+            mImprimir._TipoReport = Report.TipoReport.Informe;
             mImprimir._DataTable = apuntesContables._Resultados;
             mImprimir._Filtros = apuntesContables._Filtros;
             mImprimir._Report = apuntesContables._ReportFile;

@@ -13,7 +13,10 @@ namespace brinoria.contabilidad
         public enum ModoGenerador
         {
             AsientoDirecto,
-            FacturacionAlbaranes
+            FacturacionAlbaranes,
+            // Members below written from the callers.
+            GeneradorAsientosGenerico,
+            ModificarAsiento
         }
 
         public enum TipoGenerador

@@ -15,7 +15,9 @@ namespace brinoria.contabilidad
 			Plan,
 			Nivel_1,
 			Nivel_2,
-			Codigo_analitico
+			Codigo_analitico,
+			// Written from the callers; the grouping filter does not offer it.
+			Proyecto
 		}
 	}
 }

@@ -29,7 +29,12 @@ namespace brinoria.contabilidad
             Plan = 2, 
             Nivel_1 = 3, 
             Nivel_2 = 4, 
-            Codigo_analitico=5
+            Codigo_analitico=5,
+            // Members below written from the callers; the grouping filter offers none of them.
+            Grupo_analitico = 6,
+            Tipo_de_coste = 7,
+            Seccion = 8,
+            Proyecto = 9
         };
     }
 }

@@ -983,6 +983,33 @@ namespace brinoria.contabilidad
         /// llExisteCodigo is true when the code is free. A result longer than two characters
         /// throws. An empty table yields "01".
         /// </summary>
+        /// <summary>
+        /// Written from the callers (IDisenoBalances, frmDisenoBalancesDuplicar): a free code in
+        /// this design's table and type. Each design type overrides it.
+        /// </summary>
+        public virtual string _ObtenerNumero()
+        {
+            return this._ObtenerNumero(this._Tabla, this._Pb);
+        }
+
+        /// <summary>
+        /// Written from the callers (IDisenoBalances, frmDisenoBalancesDuplicar): copies this design
+        /// under nuevoCodigo, as the design types that override it do, with the rows it holds.
+        /// </summary>
+        public virtual bool Duplicar(string nuevoCodigo)
+        {
+            var copia = new DisenoBalances()
+            {
+                _Tabla = _Tabla,
+                _Codigo = nuevoCodigo,
+                _Nombre = _Nombre,
+                _Tipo_Informe = _Tipo_Informe
+            };
+            copia._Save();
+
+            return (_anuales == null || _anuales.Duplicar(nuevoCodigo)) && copia._Save();
+        }
+
         internal string _ObtenerNumero(string tcTabla, string tcTipo = "")
         {
             string lcCodigo = string.Empty;

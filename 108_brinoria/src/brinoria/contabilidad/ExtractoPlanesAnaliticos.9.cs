@@ -16,6 +16,8 @@ namespace brinoria.contabilidad
             NivelAnalitico1,
             NivelAnalitico2,
             CodigoAnalitico,
+            // Written from the callers.
+            TodosNiveles,
         }
         enum eTipoOrden
         {

@@ -292,11 +292,11 @@ namespace brinoria.contabilidad
 					{
 						this._oDocPrint._Numero_Copias = oFrmReportAction._PrinterCopies;
 						this._oDocPrint._Ruta_Fichero = oFrmReportAction._FilePath;
-						this._oDocPrint._Vista_Preliminar = (oFrmReportAction._Action == brinoria.reports.Report.ReportAction.VistaPreliminar);
+						this._oDocPrint._Vista_Preliminar = (oFrmReportAction._Action == brinoria.reports.Report.ReportAction.preview);
 						this._oDocPrint._Printer = oFrmReportAction._Printer;
 						// Export is set only for file-producing actions. Preview, edit, e-mail,
 						// HTML view and invoicing sync all leave it false.
-						this._oDocPrint._Exportar = (!oFrmReportAction._EditMode && oFrmReportAction._Action != brinoria.reports.Report.ReportAction.InvoicedSync && oFrmReportAction._Action != brinoria.reports.Report.ReportAction.Email && oFrmReportAction._Action != brinoria.reports.Report.ReportAction.Editar && oFrmReportAction._Action != brinoria.reports.Report.ReportAction.VistaPreliminar && oFrmReportAction._Action != brinoria.reports.Report.ReportAction.ViewHtml);
+						this._oDocPrint._Exportar = (!oFrmReportAction._EditMode && oFrmReportAction._Action != brinoria.reports.Report.ReportAction.none && oFrmReportAction._Action != brinoria.reports.Report.ReportAction.Email && oFrmReportAction._Action != brinoria.reports.Report.ReportAction.edit && oFrmReportAction._Action != brinoria.reports.Report.ReportAction.preview && oFrmReportAction._Action != brinoria.reports.Report.ReportAction.htmlPrn);
 						this._oDocPrint._EditMode = oFrmReportAction._EditMode;
 						this._oDocPrint._FieldRandomBackColor = oFrmReportAction._FieldRandomBackColor;
 
@@ -305,31 +305,31 @@ namespace brinoria.contabilidad
 						var eFormatoExportac = DocPrint.eFormato_exportacion.Pdf;
 						switch (oFrmReportAction._Action)
 						{
-							case brinoria.reports.Report.ReportAction.Excel:
+							case brinoria.reports.Report.ReportAction.xls:
 								eFormatoExportac = DocPrint.eFormato_exportacion.Excel;
 								break;
 
-							case brinoria.reports.Report.ReportAction.ExcelXLSX:
+							case brinoria.reports.Report.ReportAction.xlsx:
 								eFormatoExportac = DocPrint.eFormato_exportacion.Excel_xlsx;
 								break;
-							case brinoria.reports.Report.ReportAction.Html:
+							case brinoria.reports.Report.ReportAction.html:
 								eFormatoExportac = DocPrint.eFormato_exportacion.Html;
 								break;
-							case brinoria.reports.Report.ReportAction.XML:
+							case brinoria.reports.Report.ReportAction.xml:
 								eFormatoExportac = DocPrint.eFormato_exportacion.Xml;
 								break;
-							case brinoria.reports.Report.ReportAction.TXT:
+							case brinoria.reports.Report.ReportAction.txt:
 								eFormatoExportac = DocPrint.eFormato_exportacion.txt;
 								break;
-							case brinoria.reports.Report.ReportAction.CSV:
-							case brinoria.reports.Report.ReportAction.CSVWithTitle:
+							case brinoria.reports.Report.ReportAction.csv:
+							case brinoria.reports.Report.ReportAction.delimited:
 								eFormatoExportac = DocPrint.eFormato_exportacion.CSV;
 								break;
-							case brinoria.reports.Report.ReportAction.Acrobat:
+							case brinoria.reports.Report.ReportAction.pdf:
 								break;
-							case brinoria.reports.Report.ReportAction.Imprimir:
+							case brinoria.reports.Report.ReportAction.prn:
 								break;
-							case brinoria.reports.Report.ReportAction.Word:
+							case brinoria.reports.Report.ReportAction.rtf:
 								break;
 						}
 						this._oDocPrint._Formato_exportacion = eFormatoExportac;

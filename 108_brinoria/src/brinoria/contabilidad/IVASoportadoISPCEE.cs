@@ -101,8 +101,8 @@ namespace brinoria.contabilidad {
                 lc = "AND i.comunitari = cast(1 as bit) ";
             }
             // A pronodeduc value of 1 selects non-deductible rows and 0 selects deductible ones.
-            // With Todas no condition is added.
-            if (_tiposIvaIncluir != IVA.TiposIvaIncluidos.Todas) {
+            // With Todos no condition is added.
+            if (_tiposIvaIncluir != IVA.TiposIvaIncluidos.Todos) {
                 lc += " AND i.pronodeduc = " + (_tiposIvaIncluir == IVA.TiposIvaIncluidos.NoDeducible ? "1" : "0");
             }
 

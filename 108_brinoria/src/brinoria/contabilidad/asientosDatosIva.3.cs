@@ -86,9 +86,9 @@ namespace brinoria.contabilidad
 
             // This exempt-but-subject rule runs before the not-subject rule below it, which
             // overrides it when the entry is flagged exempt or the operation is
-            // ExensioSubjecteANoSubjeccio.
+            // CobroTerceros.
             if ((Ctc_sii_f == (int)eClientTipo.NACIONAL && cCodimodtipo == "ODD390" && lIvaExento == false)
-                || (Ctc_sii_f == (int)eClientTipo.NACIONAL && cCodimodtipo == "NSECDD" || (nOperacion == (int)eTipoOperacion.FacturacioCompresConsumImpostEspecial && lIvaExento == false)))
+                || (Ctc_sii_f == (int)eClientTipo.NACIONAL && cCodimodtipo == "NSECDD" || (nOperacion == (int)eOperacionesAsientos.IPSI_IGIC && lIvaExento == false)))
             {
                 nRet = eTipoOperacionEmitidasSII.NacionalSujetaExenta;
             }
@@ -97,7 +97,7 @@ namespace brinoria.contabilidad
                 nRet = eTipoOperacionEmitidasSII.NacionalSujetaExenta;
             }
 
-            if ((Ctc_sii_f == (int)eClientTipo.NACIONAL && lIvaExento == true) || (nOperacion == (int)eTipoOperacion.FacturacioCompresConsumImpostEspecial && lIvaExento == true) || nOperacion == (int)eTipoOperacion.ExensioSubjecteANoSubjeccio)
+            if ((Ctc_sii_f == (int)eClientTipo.NACIONAL && lIvaExento == true) || (nOperacion == (int)eOperacionesAsientos.IPSI_IGIC && lIvaExento == true) || nOperacion == (int)eOperacionesAsientos.CobroTerceros)
             {
                 nRet = eTipoOperacionEmitidasSII.NacionalNoSujeta;
             }
@@ -115,11 +115,11 @@ namespace brinoria.contabilidad
                 }
             }
 
-            // Because of operator precedence, a "DEV_OP" code or a pending rectifying invoice
+            // Because of operator precedence, a "DEV_OP" code or a travellers-regime invoice modification
             // makes the line ExtracomunitariaSujetaExenta whatever the customer type, unless the
-            // operation is special excise billing.
-            if ((Ctc_sii_f == (int)eClientTipo.EXTRANJERO && lIvaExento == false && _oTipoIva._IVA_Servicios == false && nOperacion != (int)eTipoOperacion.FacturacioCompresConsumImpostEspecial)
-                || (cCodimodtipo == "DEV_OP" || nOperacion == (int)eTipoOperacion.FacturaRectificativaPendiente) && nOperacion != (int)eTipoOperacion.FacturacioCompresConsumImpostEspecial)
+            // operation is IPSI_IGIC.
+            if ((Ctc_sii_f == (int)eClientTipo.EXTRANJERO && lIvaExento == false && _oTipoIva._IVA_Servicios == false && nOperacion != (int)eOperacionesAsientos.IPSI_IGIC)
+                || (cCodimodtipo == "DEV_OP" || nOperacion == (int)eOperacionesAsientos.RegimenViajeros) && nOperacion != (int)eOperacionesAsientos.IPSI_IGIC)
             {
                 nRet = eTipoOperacionEmitidasSII.ExtracomunitariaSujetaExenta;
             }
@@ -130,7 +130,7 @@ namespace brinoria.contabilidad
 
             // Checked last, so an exemption flag or service VAT on a foreign customer overrides
             // the subject-exempt result above.
-            if (Ctc_sii_f == (int)eClientTipo.EXTRANJERO && nOperacion != (int)eTipoOperacion.FacturacioCompresConsumImpostEspecial)
+            if (Ctc_sii_f == (int)eClientTipo.EXTRANJERO && nOperacion != (int)eOperacionesAsientos.IPSI_IGIC)
             {
                 if (lIvaExento == true || _oTipoIva._IVA_Servicios == true)
                 {
@@ -195,7 +195,7 @@ namespace brinoria.contabilidad
                 nRet = eTipoOperacionRecibidasSII.IntracomunitariasBienesServicios;
             }
 
-            if (n_ctc_sii_f == (int)eProveedorTipo.EXTRANJERO && nOperacion == (int)eTipoOperacion.ImportacionBienesCorrientes)
+            if (n_ctc_sii_f == (int)eProveedorTipo.EXTRANJERO && nOperacion == (int)eOperacionesAsientos.DUA)
             {
                 nRet = eTipoOperacionRecibidasSII.ImportacionesBienes;
             }
@@ -206,17 +206,17 @@ namespace brinoria.contabilidad
                 nRet = eTipoOperacionRecibidasSII.OperacionesSujetasISP;
             }
 
-            if (nOperacion == (int)eTipoOperacion.FacturacioCompresConsumImpostEspecial)
+            if (nOperacion == (int)eOperacionesAsientos.IPSI_IGIC)
             {
                 nRet = eTipoOperacionRecibidasSII.OperacionesSujetasIPSI_IGIC;
             }
 
-            if (n_ctc_sii_f == (int)eProveedorTipo.NACIONAL && nOperacion == (int)eTipoOperacion.CompensacioEspecialAgricultura)
+            if (n_ctc_sii_f == (int)eProveedorTipo.NACIONAL && nOperacion == (int)eOperacionesAsientos.CompensacionesAgricola)
             {
                 nRet = eTipoOperacionRecibidasSII.CompensacionesAgricolas;
             }
 
-            if (nOperacion == (int)eTipoOperacion.ArrendamentLocals)
+            if (nOperacion == (int)eOperacionesAsientos.Arrendamientos)
             {
                 nRet = eTipoOperacionRecibidasSII.ArrendamientoLocalNegocio;
             }

@@ -2085,7 +2085,7 @@ namespace brinoria.contabilidad.Clases
                                   _lcCuentaHPDeudora,     //--> Se necesitan aunque no sean reflejadas en la tabla
                                   _lcCuentaHPAcreedora);    //--> Se necesitan aunque no sean reflejadas en la tabla
                          }
-                         else if((this._TipoCompensacionLiqIva == TipoCompensacionLiqIva.CompensarSalvoImporte) || (this._TipoCompensacionLiqIva == TipoCompensacionLiqIva.Manual))
+                         else if((this._TipoCompensacionLiqIva == TipoCompensacionLiqIva.Automatico) || (this._TipoCompensacionLiqIva == TipoCompensacionLiqIva.Manual))
                          {
                               if(this._TipoCompensacionLiqIva == TipoCompensacionLiqIva.Manual)
                               {

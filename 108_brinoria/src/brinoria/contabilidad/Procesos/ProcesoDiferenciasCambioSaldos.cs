@@ -428,7 +428,7 @@ namespace brinoria.contabilidad.Procesos
                                 lDr["cambio_completo"] = (loSaldoDif.Cambio);
                                 lDr["diferencia"] = (lbError ? 0 : loSaldoDif.Diferencia);
                                 lDr["tipo"] = loSaldoDif.EsCliente ? Tipo.Cliente :
-                                     loSaldoDif.EsProveedor ? Tipo.Proveedor : Tipo.SinDefinir;
+                                     loSaldoDif.EsProveedor ? Tipo.Proveedor : Tipo.Banco;
                                 lDr["tipocuenta"] = _GetTipoCuentaDiferencia(loSaldoDif);
                                 lDr["error"] = lbError;
                                 loDtRes.Rows.Add(lDr);
@@ -523,7 +523,7 @@ namespace brinoria.contabilidad.Procesos
                     return CambioCierre._CambioCierre;
                 }
             }
-            public decimal Diferencia => _CalculaDiferencia(EsCliente ? Tipo.Cliente : EsProveedor ? Tipo.Proveedor : Tipo.SinDefinir, ImporteCalculado, ImporteDivCalculado, CambioFecha, CambioCalculado, _Divisa._Decimales);
+            public decimal Diferencia => _CalculaDiferencia(EsCliente ? Tipo.Cliente : EsProveedor ? Tipo.Proveedor : Tipo.Banco, ImporteCalculado, ImporteDivCalculado, CambioFecha, CambioCalculado, _Divisa._Decimales);
 
             /// <summary>
             /// An account is flagged as an error when its company and currency amounts have
@@ -632,7 +632,7 @@ namespace brinoria.contabilidad.Procesos
                     // With a settled currency balance, the whole company-currency remainder is the
                     // difference. Its sign follows which side, debit or credit, dominates.
                     lnDiferencia = tnImporte;
-                    if (toTipo == Tipo.Proveedor || toTipo == Tipo.SinDefinir)
+                    if (toTipo == Tipo.Proveedor || toTipo == Tipo.Banco)
                     {
                         if (tnImporte > 0 && Haber > Debe)
                         {
@@ -1320,6 +1320,17 @@ namespace brinoria.contabilidad.Procesos
         {
             return $"{base.GetProcesoErroMessage()} de saldos";
         }
+
+        // Written from the base class: the balance process overrides _Process, _GenerarAsiento and
+        // _Generar and works on account balances, so it has no listing of forecasts, no forecast
+        // entry generator and no forecast amounts to update.
+        protected override DiferenciasCambio _ObtenerInstanciaListadoObtencionDatos() => null;
+
+        protected override AsientosPrevisionesGenerador _ObtenerGeneradorAsientosDePrevisiones() => null;
+
+        protected override IAsientosPrevisionesGeneradorLinea _ObtenerNuevaLineaGeneradorAsientosPrevisiones() => null;
+
+        protected override Boolean _ActualizarImportePrevision(DataRow tdrRowDatos, OrigenEjecucionProcesoDiferenciasCambio toOrigen = OrigenEjecucionProcesoDiferenciasCambio.Normal) => false;
         /// <summary>
         /// Builds a two-line entry in company currency at rate 1. The amounts go into the currency
         /// columns, and the account's sign decides which side is debit. The exchange-difference
