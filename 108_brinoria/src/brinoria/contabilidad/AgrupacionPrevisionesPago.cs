@@ -1112,7 +1112,7 @@ namespace brinoria.contabilidad
 
         [FieldName("Proveedor")]
         [DisplayNameAttribute("Proveedor:")]
-        [ReportPropertyAttribute("Proveedor", "", "Proveedor::")]
+        [DocumentoBase.ReportProperty("Proveedor", "", "Proveedor::")]
         [DefaultValueAttribute("")]
         [DataTypeAttribute(DataType.Text)]
         public string _Proveedor // Codigo del proveedor
@@ -1183,7 +1183,7 @@ namespace brinoria.contabilidad
 
         [FieldName("Tipopag")]
         [DisplayNameAttribute("Forma de pago:")]
-        [ReportPropertyAttribute("Fpag", "", "F.Pago::")]
+        [DocumentoBase.ReportProperty("Fpag", "", "F.Pago::")]
         [DefaultValueAttribute("")]
         [DataTypeAttribute(DataType.Text)]
         public override string _Fpag // Forma de pago. apunte de caja en su caso        

@@ -290,7 +290,7 @@ namespace brinoria.contabilidad
                         // plus _SemanalmenteRepetirCada weeks. For example, with the last entry on
                         // Wednesday the 10th and a repeat of 2, the threshold is Monday the 8th
                         // plus 14 days, which is the 22nd.
-                        if (!toDateTime.DateInsideOneWeek((DateTime)ldUltimaFecha))
+                        if (!DateTimeExtensions.DateInsideOneWeek(toDateTime, (DateTime)ldUltimaFecha))
                         {
                             ldUltimaFecha = ((DateTime)ldUltimaFecha).StartOfWeek(DayOfWeek.Monday).AddDays((double)(_SemanalmenteRepetirCada * 7));
                         }

@@ -43,14 +43,5 @@ public enum AsientoTipoMov
 	[Description("Diferencias de cambio banco/caja")]
 	DiferenciasCambioBancoCaja = 33,
 	[Description("Diferencias de cambio banco/caja en cierre")]
-	DiferenciasCambioBancoCajaCierre = 34,
-	// Members below written from the callers; their codes follow the last stored one.
-	ModuloCreditos = 35,
-	ModuloDebitos = 36,
-	AplicacionesContabilizacion = 37,
-	AplicacionesContabilizacionPagos = 38,
-	DiferenciasCambioImpuestoCobro = 39,
-	DiferenciasCambioImpuestoPago = 40,
-	DiferenciasCambioBancoCobro = 41,
-	DiferenciasCambioBancoPago = 42
+	DiferenciasCambioBancoCajaCierre = 34
 }

@@ -96,7 +96,7 @@ namespace brinoria.contabilidad
                 {
                     lnRecargoDiv = FUNCTIONS._Round(((_BimpoDiv * _PorcenRec) / 100), lnDecimalesDivisa);
 
-                    lnRecargo = clsEW_BASE._Convertir_Importe_Moneda(typeof(Divisa), lnRecargoDiv, _Divisa, EW_GLOBAL._Moneda._Codigo, _Cambio);
+                    lnRecargo = FUNCTIONS._Convertir_Importe_Moneda(typeof(Divisa), lnRecargoDiv, _Divisa, EW_GLOBAL._Moneda._Codigo, _Cambio);
 
                 }
 
@@ -281,8 +281,8 @@ namespace brinoria.contabilidad
 
             // Takes the first series whose VAT type matches this line. With no match or a failed
             // query the series is left empty.
-            if (DB.SQLExec("select t.tipo_iva, t.serie from " + DB.SQLDatabase<Ordenesm>() + " s inner join " + DB.SQLDatabase<Ordenesmc>() +
-                            " m ON s.empresa = " + DB.SQLString(_Empresa) + " AND s.serie = m.codigo inner join " + DB.SQLDatabase<Ordenest>() +
+            if (DB.SQLExec("select t.tipo_iva, t.serie from " + DB.SQLDatabase("gestion", "ord_sop") + " s inner join " + DB.SQLDatabase("gestion", "ord_sopm") +
+                            " m ON s.empresa = " + DB.SQLString(_Empresa) + " AND s.serie = m.codigo inner join " + DB.SQLDatabase("gestion", "ord_sopt") +
                             " t ON s.serie = t.serie where s.empresa = " + DB.SQLString(_Empresa) + " and t.tipo_iva = " + DB.SQLString(_TipoIva) + " ", ref ldbDatos) &&
                 ldbDatos.Rows.Count > 0)
             {

@@ -312,7 +312,7 @@ namespace brinoria.contabilidad {
         .Where(a => a.Field<string>("CUENTA").ToString().Substring(0, 1) != "6" &&
           a.Field<string>("CUENTA").ToString().Substring(0, 1) != "7" &&
           a.Field<string>("CUENTA").ToString().Substring(0, 1) != "8" && a.Field<string>("CUENTA").ToString().Substring(0, 1) != "9")
-        .GroupBy(a => 1).Select(g => new kx<string, decimal>(Convert.ToString(EW_GLOBAL._GetVariable("wc_perdi")), g.Sum(x => x.Field<decimal>("pergan")))
+        .GroupBy(a => 1).Select(g => new { cuenta = Convert.ToString(EW_GLOBAL._GetVariable("wc_perdi")), pergan = g.Sum(x => x.Field<decimal>("pergan")) }
         ).__CopyToDataTable();
       #endregion
     }
@@ -320,13 +320,13 @@ namespace brinoria.contabilidad {
     private void CrearDatatableCuentas(ref DataTable _dtCuentas) {
       #region Resultado del ejercicio
       _dtCuentas = _dtCuentas.AsEnumerable()
-      .GroupBy(a => new kq<string>(a.Field<string>("cuenta")))
-      .Select(g => new nb<System.Linq.IGrouping<kq<string>, System.Data.DataRow>, decimal>(g, g.Sum(x => x.Field<decimal>("pergan"))))
+      .GroupBy(a => new { cuenta = a.Field<string>("cuenta") })
+      .Select(g => new { g, perganCalculado = g.Sum(x => x.Field<decimal>("pergan")) })
       .Where(a => _IncluirCuentasNivelesSaldo0 || a.perganCalculado != 0)
-      .Select(a => new ky<string, string, decimal>(a.g.Key.cuenta, a.g.Max(x => x.Field<string>("nombre")),
+      .Select(a => new { cuenta = a.g.Key.cuenta, nombre = a.g.Max(x => x.Field<string>("nombre")),
         // Si es un activo el positivo, o bien si es un nivel 6, el saldo es debe - haber, ya no podemos meter un ingreso negativo en el nivel 6.
-        a.g.Sum(x => (x.Field<string>("acpas") == "A" || x.Field<string>("cuenta").Substring(0, 1) == "6") ? x.Field<decimal>("tdebe") - x.Field<decimal>("thaber") : x.Field<decimal>("thaber") - x.Field<decimal>("tdebe"))
-      )).OrderBy(c => c.cuenta).__CopyToDataTable();
+        saldo = a.g.Sum(x => (x.Field<string>("acpas") == "A" || x.Field<string>("cuenta").Substring(0, 1) == "6") ? x.Field<decimal>("tdebe") - x.Field<decimal>("thaber") : x.Field<decimal>("thaber") - x.Field<decimal>("tdebe"))
+      }).OrderBy(c => c.cuenta).__CopyToDataTable();
       #endregion
     }
 
@@ -701,8 +701,8 @@ namespace brinoria.contabilidad {
           if (!_Filtros.ContainsKey("PlanAnaliticoUnico")) {
             string tcPlan;
 
-            // _hasToExist requires that the plan exists. If no plan is found, validation fails.
-            if (this.ObtencionPlanAnaliticoUnico(out tcPlan, _hasToExist: true)) {
+            // The plan is also set in the plan filter. If there is not exactly one plan, validation fails.
+            if (this.ObtencionPlanAnaliticoUnico(out tcPlan, true)) {
               _Filtros.Add("PlanAnaliticoUnico", tcPlan);
             }
             else {

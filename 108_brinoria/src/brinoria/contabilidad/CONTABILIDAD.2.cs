@@ -230,10 +230,10 @@ namespace brinoria.contabilidad
                             lo_AsientoLineaHaber._HaberDiv = lnDiferencia;
                             lo_AsientoLineaDebe._DebeDiv = lnDiferencia;
                         }
-                        // The origin decides the movement type. A Normal run maps to the credits
-                        // or debits module, and any other origin maps to the matching
-                        // accounting-application type.
-                        lnTipoMov = toOrigen == OrigenEjecucionProcesoDiferenciasCambio.Normal ? AsientoTipoMov.ModuloCreditos : AsientoTipoMov.AplicacionesContabilizacion;
+                        // The origin decides the movement type. A Normal run maps to the
+                        // collection or payment difference type, and any other origin maps to
+                        // the matching closing type.
+                        lnTipoMov = toOrigen == OrigenEjecucionProcesoDiferenciasCambio.Normal ? AsientoTipoMov.DiferenciasCambioCobro : AsientoTipoMov.DiferenciasCambioCierreCobro;
                     }
                     else if (lo_Linea is AsientosPagosGeneradorLinea)
                     {
@@ -254,7 +254,7 @@ namespace brinoria.contabilidad
                             lo_AsientoLineaHaber._HaberDiv = lnDiferencia;
                             lo_AsientoLineaDebe._DebeDiv = lnDiferencia;
                         }
-                        lnTipoMov = toOrigen == OrigenEjecucionProcesoDiferenciasCambio.Normal ? AsientoTipoMov.ModuloDebitos : AsientoTipoMov.AplicacionesContabilizacionPagos;
+                        lnTipoMov = toOrigen == OrigenEjecucionProcesoDiferenciasCambio.Normal ? AsientoTipoMov.DiferenciasCambioPago : AsientoTipoMov.DiferenciasCambioCierrePago;
                     }
                     lo_AsientoLineaHaber._Cuenta = lo_Linea._Cuenta;
                     lo_AsientoLineaHaber._Definicion = lcDefinicion;
@@ -610,6 +610,14 @@ namespace brinoria.contabilidad
             FUNCTIONS._DisposeDatatable(ref lodt_Datos);
             return (lbResultado);
 
+        }
+        /// <summary>
+        /// Written from its callers: the comparison operator followed by the date as an SQL
+        /// literal, for a date condition such as "i.fecha > '2024-01-31'".
+        /// </summary>
+        private static string FormatearComparacionFechaFiltroSQL(string tcOperador, DateTime tdFecha)
+        {
+            return tcOperador + " " + DB.SQLString(tdFecha.Date);
         }
     }
 }

@@ -26,12 +26,12 @@ namespace brinoria.contabilidad
             // SIIIVA - Tipo normal
             _oAsiento._Lineas.Where(lin => lin._EsIva && lin._DatosIva != null &&
                                            lin._DatosIva._Factura == tcFactura &&
-                                           lin._DatosIva._eTipoIVA == IVAOperationType.I &&
+                                           lin._DatosIva._eTipoIVA == eTipoCuenta.IVARepercutido &&
                                            !string.IsNullOrWhiteSpace(lin._DatosIva._TipoIva) &&
                                            lin._DatosIva._SIIFraMod != tcSiiFraMod).ToList().ForEach(lin => lin._DatosIva._SIIFraMod = tcSiiFraMod);
             // SIIEXENTO
             _oAsiento._Lineas.Where(lin => lin._EsIvaExento && lin._DatosIvaExento != null &&
-                                           lin._DatosIvaExento._Tipo == (int)EnumIvasExentos.SIIEXENTO && lin._DatosIvaExento._Factura == tcFactura &&
+                                           lin._DatosIvaExento._Tipo == 2 && lin._DatosIvaExento._Factura == tcFactura &&
                                            lin._DatosIvaExento._SIIFraMod != tcSiiFraMod).ToList().ForEach(lin => lin._DatosIvaExento._SIIFraMod = tcSiiFraMod);
         }
         /// <summary>

@@ -657,8 +657,8 @@ namespace brinoria.contabilidad.Clases
             {
               return CONTABILIDAD._EsProveedor(tcCuenta);
             }
-          case AsientoTipoMov.DiferenciasCambioImpuestoCobro:
-          case AsientoTipoMov.DiferenciasCambioImpuestoPago:
+          case AsientoTipoMov.DiferenciasCambioBancoCaja:
+          case AsientoTipoMov.DiferenciasCambioBancoCajaCierre:
             {
               return _EsBanco(tcCuenta);
             }

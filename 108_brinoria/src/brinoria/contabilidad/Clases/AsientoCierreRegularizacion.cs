@@ -1432,8 +1432,8 @@ namespace brinoria.contabilidad.Clases
                     case AsientoTipoMov.DiferenciasCambioCierrePago:
                         return _EsProveedor(tcCuenta);
 
-                    case AsientoTipoMov.DiferenciasCambioBancoCobro:
-                    case AsientoTipoMov.DiferenciasCambioBancoPago:
+                    case AsientoTipoMov.DiferenciasCambioBancoCaja:
+                    case AsientoTipoMov.DiferenciasCambioBancoCajaCierre:
                         return _EsBanco(tcCuenta);
                 }
             }
