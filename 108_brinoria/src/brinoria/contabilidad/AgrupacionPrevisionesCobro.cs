@@ -1371,7 +1371,7 @@ namespace brinoria.contabilidad
 
                     if (loDocPrint._ImpresionNormalMultiple == enumerations.ImpresionNormalMultiple.Normal)
                     {
-                        DocPrint loClon = loDocPrint._Clonar(loPrevision._DocPrint);
+                        DocPrint loClon = loDocPrint._Clonar((DocPrint)loPrevision._DocPrint);
 
                         // Each receipt is saved under its own name inside the chosen folder, so
                         // exports do not overwrite one another.

@@ -1265,7 +1265,7 @@ namespace brinoria.contabilidad
                     {
                         // Credit lines are negated. For example, debit 100 and credit 20 add up to
                         // a total of 80.
-                        Int16 signo = lolinea._DeTextoADecimal(lolinea._Debe).Equals(0) ? (Int16)-1 : (Int16)1;
+                        Int16 signo = lolinea._DeTextoADecimal(lolinea._Debe).Equals(0) ? (Int16)(-1) : (Int16)1;
                         decimal importeLinea = signo * GetImporteLinea(lolinea);
                         totalLineas += importeLinea;
                         configuracion._AnadirContrapartida(lolinea._Cuenta, importeLinea);

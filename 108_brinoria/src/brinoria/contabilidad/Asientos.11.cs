@@ -158,11 +158,11 @@ namespace brinoria.contabilidad
           {
             // Repartimos el importe de la cuenta de Gasto dentro de las IVAs e IVAs Excentos
             // que existan en el asiento coger los sumatorios los totales y restar al importe del gasto
-            ProponerLineasEOSIva(toLinAst: loLinAst,
+            ProponerLineasEOSIva(toLinAsiEOS: loLinAst,
                                   toLinIVAS: toLinIVAS,
-                                   tnImporteEOS: ref lnImpEOS,
+                                   tnImporteEOSTotal: ref lnImpEOS,
                                     tnLineaEOS: ref lnLineaEOS,
-                                       toDicAcumDist: ref loDicAcumDist,
+                                       toDicIvasPdtes: ref loDicAcumDist,
                                         toListLineasEOS: ref toListLineasEOS);
 
             // lnImpEOS is passed by ref and reduced by each step. Exempt VAT and then withholdings
@@ -171,11 +171,11 @@ namespace brinoria.contabilidad
                 && toLinIVASEx != null
               && toLinIVASEx.Count() > 0)
             {
-              ProponerLineasEOSIvaExento(toLinAst: loLinAst,
+              ProponerLineasEOSIvaExento(toLinAsiEOS: loLinAst,
                                          toLinIVASEx: toLinIVASEx,
-                                          tnImporteEOS: ref lnImpEOS,
+                                          tnImporteEOSTotal: ref lnImpEOS,
                                            tnLineaEOS: ref lnLineaEOS,
-                                              toDicAcumDist: ref loDicAcumDist,
+                                              toDicIvasPdtes: ref loDicAcumDist,
                                                toListLineasEOS: ref toListLineasEOS);
             }
 
@@ -183,11 +183,11 @@ namespace brinoria.contabilidad
               && toLinReten != null
               && toLinReten.Count() > 0)
             {
-              ProponerLineasEOSRetencion(toLinAst: loLinAst,
+              ProponerLineasEOSRetencion(toLinAsiEOS: loLinAst,
                                          toLinReten: toLinReten,
-                                          tnImporteEOS: ref lnImpEOS,
+                                          tnImporteEOSTotal: ref lnImpEOS,
                                            tnLineaEOS: ref lnLineaEOS,
-                                            toDicAcumDist: ref loDicAcumDist,
+                                            toDicIvasPdtes: ref loDicAcumDist,
                                              toListLineasEOS: ref toListLineasEOS);
             }
 

@@ -22,7 +22,7 @@ namespace brinoria.contabilidad
             // checked; invoice entries skip the check and always return false.
             if (_Tipo == "0" && (_eTipoAsiento != eTipoAsiento.AsientoFacturaVenta && _eTipoAsiento != eTipoAsiento.AsientoFacturaCompra))
             {
-                bool llRegularizacion = _Tipo_mov == (int)eTipoMov.TipoMovRegularizacion;
+                bool llRegularizacion = _Tipo_mov == (int)AsientoTipoMov.Regularizacion;
                 string lcTablaReasignar = "";
                 string lcSql = "";
                 string lcCondSql = "";

@@ -126,7 +126,7 @@ namespace brinoria.contabilidad
 
                 if (!string.IsNullOrWhiteSpace(cCuenta))
                 {
-                    lbControlIvaExentoPago = Convert.ToInt16(DB.SQLValor("CLIENTES", "CODIGO", cCuenta, "COMUNITARI", "GESTION")) == (byte)IVA_TIPO_CLIENTE.Comunitario;
+                    lbControlIvaExentoPago = Convert.ToInt16(DB.SQLValor("CLIENTES", "CODIGO", cCuenta, "COMUNITARI", "GESTION")) == (int)brinoria.cliente.Cliente.TipoCliente.Comunitario;
                 }
 
                 foreach (IAsientosDatosIva loIva in _LineasIVA)

@@ -660,7 +660,7 @@ namespace brinoria.contabilidad
 			// without that check.
 			if (this._eTipoAsiento == eTipoAsiento.AsientoFacturaVenta || this._eTipoAsiento == eTipoAsiento.AsientoFacturaCompra)
 			{
-				if (this._EstadoSII(false) == (int)eSII_Estado.NoEnviado)
+				if (this._EstadoSII(false) == (int)eEstadoSII.NoEnviado)
 				{
 					this._Mensaje_Error = "El asiento actual no está marcado como enviado al SII";
 					return false;

@@ -302,7 +302,7 @@ namespace brinoria.contabilidad {
                 }
                 // The cached type is reloaded whenever the code differs from the one loaded.
                 if ((_ewCampoCodigoRetencion._NewVal != null) && (lotipoRetencion._Codigo != Convert.ToString(_ewCampoCodigoRetencion._NewVal))) {
-                    lotipoRetencion._New(tcBaseDatos: "");
+                    lotipoRetencion._New();
                     lotipoRetencion._Codigo = Convert.ToString(_ewCampoCodigoRetencion._NewVal);
                     lotipoRetencion._Load();
                 }
@@ -1008,7 +1008,7 @@ namespace brinoria.contabilidad {
                         case eTipoCuenta.RetencionRepercutida:
                             if (FUNCTIONS._Es_Proveedor(_Cuenta)) {
                                 lcMensaje = "El proveedor " + _Cuenta + " no dispone de un código de retención vinculado.";
-                            } else if (CONTABILIDAD._EsTrabajador(_Cuenta, CONTABILIDAD.eDefinicionRemuneracion.RemuneracionPendientePago)) {
+                            } else if (CONTABILIDAD._EsTrabajador(_Cuenta)) {
                                 lcMensaje = "La cuenta " + _Cuenta + " de remuneraciones pendientes de pago no dispone de un código de retención vinculado.";
                             } else if (CONTABILIDAD._EsAnticipoTrabajador(_Cuenta)) {
                                 lcMensaje = "La cuenta de remuneraciones pendientes de pago asociada a " + _Cuenta + " no dispone de un código de retención vinculado.";

@@ -2540,7 +2540,7 @@ namespace brinoria.contabilidad
             //
             // Comprobar descuadres del asiento generado en ambas divisas
             //
-            Asientos loAsientosGenerado = _AsientoGenerado;
+            Asientos loAsientosGenerado = (Asientos)_AsientoGenerado;
             if (loAsientosGenerado == null)
                 {
                 _Error_Message = "No se ha generado el asiento de factura de compra correctamente.";

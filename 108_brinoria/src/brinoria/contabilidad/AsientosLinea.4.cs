@@ -269,7 +269,7 @@ namespace brinoria.contabilidad
             // The temporary line built from the entry is only used to test whether the
             // _CuentaNA1NA2 setter keeps the code. If the stored value differs from the input, the
             // code is treated as wrong.
-            IAsientosDatosSecundarias loDataSecundarias = new AsientosDatosSecundarias(new AsientosLinea(this._oAsiento, null), null) { _PlanContable = tcPlanAnalitico, _CuentaNA1NA2 = tcPlanContableDefinicion };
+            IAsientosDatosSecundarias loDataSecundarias = new AsientosDatosSecundarias(new AsientosLinea(this._oAsiento, null)) { _PlanContable = tcPlanAnalitico, _CuentaNA1NA2 = tcPlanContableDefinicion };
             
             if(loDataSecundarias._CuentaNA1NA2.Trim() == tcPlanContableDefinicion.Trim())
             {
@@ -315,7 +315,7 @@ namespace brinoria.contabilidad
             // Stops here when the manual code check rejects the code.
             if(!this.TratamientoAnaliticaCodigoManual(tcPlanContableDefinicion, tcPlanAnalitico, tnPlan)) return;
             
-            IAsientosDatosSecundarias loDataSecundarias = new AsientosDatosSecundarias(this, null);
+            IAsientosDatosSecundarias loDataSecundarias = new AsientosDatosSecundarias(this);
             loDataSecundarias._PlanContable = tcPlanAnalitico;
             loDataSecundarias._CuentaNA1NA2 = tcPlanContableDefinicion;
             
@@ -450,7 +450,7 @@ namespace brinoria.contabilidad
                     DB.Escribir_En_Log_Analisis(this._oAsiento._Mensaje_Error, DB.Modo_Analisis.NODEF, decimal.Zero, decimal.Zero, ""); 
                     return false; 
                 }
-                DataSet ldtoAsiento = this._oAsiento != null ? this._oAsiento._DTS : null;
+                int ldtoAsiento = this._oAsiento != null ? this._oAsiento._DTS : 0;
                 // Invoice entries with more than one invoice use the line's own supplier.
                 // Otherwise the entry's supplier is used, or the line's supplier when there is no
                 // entry.

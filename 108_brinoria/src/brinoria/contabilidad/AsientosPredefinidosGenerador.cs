@@ -99,6 +99,17 @@ namespace brinoria.contabilidad
         private Stack<IAsientos> _oAsientoGenerados;
         #endregion
 
+        // Constructors written from their callers: an empty generator, or one loaded with the
+        // predefined entry of the given code (setting _Codigo loads it).
+        public AsientosPredefinidosGenerador()
+        {
+        }
+
+        public AsientosPredefinidosGenerador(string tcCodigo)
+        {
+            _Codigo = tcCodigo;
+        }
+
         #region Accesos Publicos
         #region Campos principales
         /// <summary>

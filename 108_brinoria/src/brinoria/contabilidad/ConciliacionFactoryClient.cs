@@ -262,7 +262,7 @@ namespace brinoria.contabilidad
                 lo._Factura = tcFactura.Trim().PadLeft(10);
                 lo._Orden = tnOrden;
 
-                if (lo._Contabilizar(_CuentaTesoreria, tdFecha.Date, tnImporte, null))
+                if (lo._Contabilizar(_CuentaTesoreria, tdFecha.Date, tnImporte))
                     lcRetorno = lo._Asi;
                 else
                 {
@@ -283,7 +283,7 @@ namespace brinoria.contabilidad
                 // forecasts are identified by company, year, invoice and order only.
                 lo._Proveedor = tcCuenta;
 
-                if (lo._Contabilizar(_CuentaTesoreria, tdFecha.Date, tnImporte, null))
+                if (lo._Contabilizar(_CuentaTesoreria, tdFecha.Date, tnImporte))
                     lcRetorno = lo._Asi;
                 else
                 {

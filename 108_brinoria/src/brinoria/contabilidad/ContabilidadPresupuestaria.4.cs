@@ -110,7 +110,7 @@ namespace brinoria.contabilidad
 
                 var t = _ToDataTable();
                 //Total por plan analítico
-                var f = (t.AsEnumerable().Where(b => (b.Field<string>("_Plancont").Trim() == lcPlan)).GroupBy(b => b.Field<string>("_Plancont").Trim()).Select(g => new eq<string, decimal>(g.Key, g.Sum(x => x.Field<decimal>("_Importe"))))).ToList();
+                var f = (t.AsEnumerable().Where(b => (b.Field<string>("_Plancont").Trim() == lcPlan)).GroupBy(b => b.Field<string>("_Plancont").Trim()).Select(g => new { Plan = g.Key, Percent = g.Sum(x => x.Field<decimal>("_Importe")) })).ToList();
                 // Only the first group is read; the Where clause allows at most one plan key, so
                 // there is never a second.
                 if ((f != null) && (f.Count > 0))
@@ -121,7 +121,7 @@ namespace brinoria.contabilidad
                 //Total por nivel 1 
                 var e = (t.AsEnumerable().Where(b => (b.Field<string>("_Plancont").Trim() == lcPlan && 
                     (EW_GLOBAL._Empresa._ImputarPor == 0 ? (b.Field<string>("_Secundaria").Trim() == lcNivel1 && b.Field<string>("_Secnivel2").Trim() == lcNivel2) : b.Field<string>("_Secundaria").Trim() == lcNivel1)
-                    )).GroupBy(b => new { c1 = b.Field<string>("_Plancont").Trim(), c2 = b.Field<string>("_Secundaria").Trim() }).Select(g => new et<string, string, decimal>(g.Key.c1, g.Key.c2, g.Sum(x => x.Field<decimal>("_Importe")))))
+                    )).GroupBy(b => new { c1 = b.Field<string>("_Plancont").Trim(), c2 = b.Field<string>("_Secundaria").Trim() }).Select(g => new { Plan = g.Key.c1, Nivel1 = g.Key.c2, Percent = g.Sum(x => x.Field<decimal>("_Importe")) }))
                     .ToList();
 
                 if ((e != null) && (e.Count > 0))

@@ -30,7 +30,7 @@ namespace brinoria.contabilidad
                        " INNER JOIN " + DB.SQLDatabase("GESTION", "CONTAPRE2") + " b ON a.EMPRESA=b.EMPRESA AND a.CODIGO=b.PRESUP " +
                        " WHERE a.NOMBRE != '' " +
                        " GROUP BY a.EMPRESA,a.CODIGO,a.NOMBRE " +
-                       " ORDER BY a.EMPRESA,a.CODIGO,a.NOMBRE ", ref ldPlantillas, sqlenvio_e.QUERY);
+                       " ORDER BY a.EMPRESA,a.CODIGO,a.NOMBRE ", ref ldPlantillas);
 
             if (ldPlantillas != null && ldPlantillas.Rows.Count > 0)
             {

@@ -425,7 +425,7 @@ namespace brinoria.contabilidad
                 _ContabilidadPresupuestariaPlanes._Load();
                 // Adds up the amounts of the first plan found only, taking it as the month's
                 // amount, since each plan's rows are expected to add up to the same budget.
-                foreach (var ct in _ContabilidadPresupuestariaPlanes)
+                foreach (var ct in _ContabilidadPresupuestariaPlanes._Items)
                 {
                     if (string.IsNullOrWhiteSpace(lcPlancont)) lcPlancont = ct._Plancont;
                     if (ct._Plancont == lcPlancont)

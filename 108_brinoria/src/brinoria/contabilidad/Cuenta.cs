@@ -165,6 +165,53 @@ namespace brinoria.contabilidad
             return Convert.ToDecimal(ldtSaldo.Rows[0][0]);
         }
 
+        /// <summary>
+        /// Saldo (debe menos haber) de la cuenta en los asientos de la empresa activa de la base de
+        /// datos tcDatabase (vacía: la del ejercicio activo), con la condición tcWhere, que empieza
+        /// por " and ", añadida tal cual. Written from its caller, the VAT settlement.
+        /// </summary>
+        public decimal _Saldo(string tcDatabase, string tcWhere)
+        {
+            DataTable ldtSaldo = new DataTable();
+            List<DB.QueryParams> llParametros = new List<DB.QueryParams>
+            {
+                new DB.QueryParams("@empresa", Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")), SqlDbType.VarChar),
+                new DB.QueryParams("@cuenta", _Codigo, SqlDbType.VarChar)
+            };
+            DB.SQLExecParams("SELECT SUM(debe - haber) AS saldo FROM " + DB.SQLDatabase(string.IsNullOrWhiteSpace(tcDatabase) ? "GESTION" : tcDatabase, "ASIENTOS") +
+                             " WHERE empresa = @empresa AND cuenta = @cuenta" + tcWhere, ref ldtSaldo, llParametros);
+            if (ldtSaldo == null || ldtSaldo.Rows.Count == 0 || ldtSaldo.Rows[0][0] == DBNull.Value)
+                return 0;
+            return Convert.ToDecimal(ldtSaldo.Rows[0][0]);
+        }
+
+        /// <summary>
+        /// Written from its caller, the bank account deletion: true when no entry (ASIENTOS) nor
+        /// VAT book record (IVAREPER, IVASOPOR) of the active company uses the account; otherwise
+        /// false, and tcComentarios gets one line per table that does.
+        /// </summary>
+        public bool _ValidateDelete(ref string tcComentarios)
+        {
+            List<DB.QueryParams> llParametros = new List<DB.QueryParams>
+            {
+                new DB.QueryParams("@empresa", Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")), SqlDbType.VarChar),
+                new DB.QueryParams("@cuenta", _Codigo, SqlDbType.VarChar)
+            };
+            bool llSinMovimientos = true;
+            foreach (string lcTabla in new[] { "ASIENTOS", "IVAREPER", "IVASOPOR" })
+            {
+                DataTable ldtMovimientos = new DataTable();
+                DB.SQLExecParams("SELECT TOP 1 cuenta FROM " + DB.SQLDatabase("GESTION", lcTabla) +
+                                 " WHERE empresa = @empresa AND cuenta = @cuenta", ref ldtMovimientos, llParametros);
+                if (ldtMovimientos != null && ldtMovimientos.Rows.Count > 0)
+                {
+                    llSinMovimientos = false;
+                    tcComentarios += lcTabla + Environment.NewLine;
+                }
+            }
+            return llSinMovimientos;
+        }
+
         /// <summary>Saldo de una cuenta dada por su código.</summary>
         public static decimal GetSaldoCuenta(string tcCuenta)
         {
@@ -410,6 +457,26 @@ namespace brinoria.contabilidad
             public dynamic _DatosOrdenante
             {
                 get { return _Entidad; }
+            }
+
+            /// <summary>
+            /// Cuentas bancarias (BANCOS) de la empresa activa que llevan esta cuenta contable.
+            /// Written from its caller, the bank account deletion.
+            /// </summary>
+            public DataTable _Bancos
+            {
+                get
+                {
+                    DataTable ldtBancos = new DataTable();
+                    List<DB.QueryParams> llParametros = new List<DB.QueryParams>
+                    {
+                        new DB.QueryParams("@empresa", Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")), SqlDbType.VarChar),
+                        new DB.QueryParams("@cuenta", _Codigo, SqlDbType.VarChar)
+                    };
+                    DB.SQLExecParams("SELECT * FROM " + DB.SQLDatabase("GESTION", "BANCOS") +
+                                     " WHERE empresa = @empresa AND cuenta = @cuenta", ref ldtBancos, llParametros);
+                    return ldtBancos;
+                }
             }
         }
 

@@ -609,15 +609,15 @@ namespace brinoria.contabilidad
             int count = 0;
             // When tlSoloEmpresaActiva is false, the WHERE clause starts directly with the cuenta
             // condition, so every company sharing that ledger account code is counted.
-            brinoria.functions.DSDB dsResult = DB.SQLExec("select conciliado, count(*) as cuantos from " + DB.SQLDatabase("gestion", "concilia") + " where" +
+            DB.SQLExec("select conciliado, count(*) as cuantos from " + DB.SQLDatabase("gestion", "concilia") + " where" +
                 (tlSoloEmpresaActiva ? " empresa =" + DB.SQLString(_cEmpresa) + " and " : " ") + " cuenta=" + DB.SQLString(_Cuenta)+" "+
                 (tlSoloMovBankingCloud ? " and bcidtrans!=0 " : " ") + " and conciliado=" + 
-                (transConciliadas ? DB.SQLTrue() : DB.SQLFalse()) + " group by conciliado");
-            if (dsResult.Tables[0].Rows.Count > 0)
+                (transConciliadas ? DB.SQLTrue() : DB.SQLFalse()) + " group by conciliado", out DataTable dsResult);
+            if (dsResult.Rows.Count > 0)
             {
                 // Only the first row is read; the grouping on a single conciliado value guarantees
                 // there is at most one.
-                count = Convert.ToInt32(dsResult.Tables[0].Rows[0]["cuantos"]);
+                count = Convert.ToInt32(dsResult.Rows[0]["cuantos"]);
             }
             return count;
         }
@@ -630,16 +630,16 @@ namespace brinoria.contabilidad
         {
             string empresas = "";
             int count = 0;
-            brinoria.functions.DSDB dsResult = DB.SQLExec("select empresa, count(*) as cuantos from " + DB.SQLDatabase("gestion", "concilia") + " where" +
+            DB.SQLExec("select empresa, count(*) as cuantos from " + DB.SQLDatabase("gestion", "concilia") + " where" +
                 (tlSoloEmpresaActiva ? " empresa =" + DB.SQLString(_cEmpresa) + " and " : " ")+ " cuenta=" + DB.SQLString(_Cuenta)+" "+
                 (tlSoloMovBankingCloud ? " and bcidtrans!=0 " : " ") + " and conciliado=" +
-                (transConciliadas ? DB.SQLTrue() : DB.SQLFalse()) + " group by empresa");
+                (transConciliadas ? DB.SQLTrue() : DB.SQLFalse()) + " group by empresa", out DataTable dsResult);
             // No matching rows returns "", which callers can use to mean there is nothing to
             // report.
-            if (dsResult.Tables[0].Rows.Count > 0)
+            if (dsResult.Rows.Count > 0)
             {
                 empresas = "";
-                foreach (DataRow dr in dsResult.Tables[0].Rows)
+                foreach (DataRow dr in dsResult.Rows)
                 {
                     count += Convert.ToInt32(dr["cuantos"]);
                     empresas += "Empresa '" + Convert.ToString(dr["empresa"]) + "': " + Convert.ToString(dr["cuantos"])
@@ -648,7 +648,7 @@ namespace brinoria.contabilidad
             }
             // The result table is disposed after the text has been built; nothing from it is used
             // past this point.
-            brinoria.functions.FUNCTIONS._DisposeDatatable(dsResult.Tables[0]);
+            brinoria.functions.FUNCTIONS._DisposeDatatable(dsResult);
             return empresas;
         }
     }

@@ -97,7 +97,7 @@ namespace brinoria.contabilidad
             _Pantalla = "DEPOCUEN";
             DataTable tdtDepCue = new DataTable();
             DB.SQLExec("SELECT * FROM " + DB.SQLDatabase("GESTION", "DC_A1") + " WHERE codigo = " + DB.SQLString(_lcEmpresa),
-                       ref tdtDepCue, (int) enumSQLMotor.SQLSERVER, false);
+                       ref tdtDepCue);
 
             // Creates the missing row with all four values at zero before base._Load, so the base
             // load finds a record. A null table skips the insert.

@@ -454,7 +454,8 @@ namespace brinoria.contabilidad
             try
             {
                 Documents MSWordDocs = _MSWord.Documents;
-                MSWordDoc = MSWordDocs.Open(_Fichero_Destino, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing);
+                object loFicheroDestino = _Fichero_Destino;
+                MSWordDoc = MSWordDocs.Open(ref loFicheroDestino, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing);
                 MSWordDoc.Activate();
 
                 // Búsqueda y remplazo de etiquetas

@@ -174,7 +174,7 @@ namespace brinoria.contabilidad
                             "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                         // Only code and name are shown in the selection dialog; the full rows in
                         // ldt are kept for the insert step.
-                        var ldt2 = ldt.AsEnumerable().Select(o => new en<string, string>(o.Field<string>("codigo"), o.Field<string>("nombre"))).__CopyToDataTable();
+                        var ldt2 = ldt.AsEnumerable().Select(o => new { codigo = o.Field<string>("codigo"), nombre = o.Field<string>("nombre") }).__CopyToDataTable();
                         var ldg1 = new Seleccionar() { _DataTable = ldt2 };
                         ldg1._ShowDialog();
                         respuesta = FUNCTIONS._MessageBox(string.Format("¿ Desea crear las fichas de {0} automáticamente para estas cuentas ?", vcSimpleSingular),

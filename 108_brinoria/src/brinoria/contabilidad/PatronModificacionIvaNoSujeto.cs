@@ -183,7 +183,7 @@ namespace brinoria.contabilidad
                         // A new line is added when the tax account differs from the line account,
                         // or when the invoice offset pattern fails; the pattern is not run at all
                         // when the accounts differ.
-                        if (loLinAsi._DatosIvaExento._Cuenta != loLinAsi._Cuenta || !loLinAsi._oAsiento._oPatrones._EjecutarPatron(eTipoPatron.PatronFacturaContrapartida, toAsiento, toLineaAsiento))
+                        if (loLinAsi._DatosIvaExento._Cuenta != loLinAsi._Cuenta || !loLinAsi._oAsiento._oPatrones._EjecutarPatron(eTipoPatron.PatronFacturaContrapartida, toAsiento, toLineaAsiento, eAccionAsientos.Nada))
                         {
                             toAsiento._AddLinea();
                         }

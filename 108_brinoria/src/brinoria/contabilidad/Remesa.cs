@@ -14,7 +14,6 @@ using brinoria.sepa;
 using System.Windows.Forms.DataVisualization.Charting;
 using brinoria.sepa;
 using brinoria.@global;
-using CallaBex.ERP.SEPA.Common;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
 using Microsoft.VisualBasic;

@@ -182,7 +182,7 @@ namespace brinoria.contabilidad
                 PagareCobro lPagareCobro;
                 if (tlstPagares == null)
                 {
-                    foreach (var itemPagares in remesaBancariaDetallePagares)
+                    foreach (var itemPagares in remesaBancariaDetallePagares._Items)
                     {
                         if (itemPagares.Fila_Plena())
                         {

@@ -270,7 +270,7 @@ namespace brinoria.contabilidad
 
             // Grouping by "iva" inserts the title rows that the loop below relabels with the book
             // name.
-            this.dtResultadoRevision = this.dtResultadoRevision.__Agrupar("iva", "iva");
+            this.dtResultadoRevision = this.dtResultadoRevision.__Agrupar("iva", "iva", "");
 
             foreach (DataRow ldrDataRow in this.dtResultadoRevision.Rows)
             {

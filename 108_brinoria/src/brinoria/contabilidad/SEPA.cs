@@ -100,7 +100,7 @@ namespace brinoria.contabilidad
             if (loListaMandatos.Count > 0)
             {
                 //Crear el datatable con estas claves externas.
-                ldtRes = loListaMandatos.Select(p => new lu<string, DateTime?, string, string>(p._Mandato, p._FechaFin, p._Cliente, p._CliNombre)).__CopyToDataTable();
+                ldtRes = loListaMandatos.Select(p => new { Mandato = p._Mandato, Fecha_fin = p._FechaFin, Cliente = p._Cliente, Cli_nomb = p._CliNombre }).__CopyToDataTable();
             }
 
             return ldtRes;
