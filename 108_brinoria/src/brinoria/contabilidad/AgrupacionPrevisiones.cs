@@ -1656,7 +1656,7 @@ namespace brinoria.contabilidad
                 {
                     tdicFiltros.Add("wc_Divisa", _oDivisa._Nombre);
                     tdicFiltros.Add("wc_DivisaSimbolo", _oDivisa._Simbolo.Trim());
-                    tdicFiltros.Add("wc_DivisaPosicionSimbolo", _oDivisa._PosicionSimbolo == eDivisaPosicion.Detras ? "D" : "I");
+                    tdicFiltros.Add("wc_DivisaPosicionSimbolo", _oDivisa._PosicionSimbolo == brinoria.ewbase.DerechaIzquierda.Derecha ? "D" : "I");
                     tdicFiltros.Add("wc_DivisaAbrev", _oDivisa._Abrev);
                     tdicFiltros.Add("wc_DivisaCambio", Convert.ToString(_Cambio));
                     tdicFiltros.Add("wl_DivisaActiva", _Divisa == EW_GLOBAL._Empresa._Moneda ? "0" : "1");

@@ -59,7 +59,7 @@ namespace brinoria.contabilidad
                 // the bar ends at 99, not 100; with more than 100 rows each step is 0. The ternary
                 // guards the divide by zero.
                 var lnUnidadesProgres = (Decimal)(ldtMovimientos.Select("conciliado or GenerarAsi").Count() > 0 ? 100 / ldtMovimientos.Select("conciliado or GenerarAsi").Count() : 0);
-                _lisObservadores.ForEach(t => t._Actualiza());
+                _lisObservadores.ForEach(t => t.OnStart());
 
                 foreach (var ldrRow in ldtMovimientos.Select("conciliado or GenerarAsi"))
                 {
@@ -73,7 +73,7 @@ namespace brinoria.contabilidad
 
                             lnContador++;
                             lnProgres = Convert.ToInt32((Decimal)lnContador * lnUnidadesProgres);
-                            _lisObservadores.ForEach(t => t._Actualiza());
+                            _lisObservadores.ForEach(t => t.OnNext(new ProgresoProceso(this, "", lnProgres, "")));
 
                             // Rows flagged GenerarAsi always go to a new journal entry, even if
                             // they are also marked Conciliado.
@@ -117,7 +117,7 @@ namespace brinoria.contabilidad
                         }
                     }
                 }
-                _lisObservadores.ForEach(t => t._Finaliza());
+                _lisObservadores.ForEach(t => t.OnCompleted());
             }
 
             return true;

@@ -15,6 +15,14 @@ namespace brinoria.contabilidad
             NoDeducible
         }
 
+        /// <summary>
+        /// Written from its overrides (IVASoportado and its subclasses): the hook that sorts the
+        /// rows read for the book. The base keeps the order of the query.
+        /// </summary>
+        protected internal virtual void OrdenarInformacion(ref DataTable tdtResult)
+        {
+        }
+
         protected internal enum TipoIvaIgic
         {
             IVA,

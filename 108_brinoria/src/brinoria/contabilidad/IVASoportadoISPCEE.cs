@@ -164,17 +164,14 @@ namespace brinoria.contabilidad {
             // table. Surcharge base is kept only when RECARGO is non-zero, IMPRECC only when IVACJ
             // is true, and a missing TIPO becomes "1".
             var lqResult = from iva in tdtResult.AsEnumerable()
-                           select new pk<string, decimal, string, int, DateTime, DateTime, DateTime, DateTime,
-                               string, string, string, string, decimal, decimal, decimal, decimal, decimal,
-                               decimal, decimal, string, bool, string, bool, int, bool, DateTime, decimal, string, string, string, string,
-                               string, string, string, string, bool>(
-                               iva.Field<string>("EMPRESA"), iva.Field<object>("ORDEN") != null ? iva.Field<decimal>("ORDEN") : 0, iva.Field<string>("NUMFRA"), iva.Field<int>("NUMERO"), iva.Field<DateTime>("FECHAASI"), iva.Field<DateTime>("FECHAFACT"),
-                               iva.Field<DateTime>("FECHAOPER"), iva.Field<DateTime>("SIIFREGIS"), iva.Field<string>("CIF"), iva.Field<string>("NOMBRE"), iva.Field<string>("CIF_CONT"), iva.Field<string>("TIPO_IVA"),
-                               iva.Field<decimal>("BIMPO"), iva.Field<decimal>("PORCEN_IVA"), iva.Field<decimal>("IVA"), iva.Field<decimal>("RECARGO") != 0 ? iva.Field<decimal>("BIMPO") : 0, iva.Field<decimal>("PORCEN_REC"),
-                               iva.Field<decimal>("RECARGO"), iva.Field<decimal>("IMPTOTAL"), iva.Field<string>("NOMBRE_IVA"), iva.Field<bool>("NO_DEDUCIBLE"), iva.Field<string>("NOMBRE_CONT"), iva.Field<bool>("RECC"),
-                               iva.Field<int>("LIQUIDACIO"), iva.Field<bool>("IVACJ"), iva.Field<DateTime>("FECHARECC"), iva.Field<bool>("IVACJ") ? iva.Field<decimal>("IMPRECC") : 0, iva.Field<string>("MEDIO"),
-                               iva.Field<string>("DESCRIPMED"), iva.Field<string>("CUENTA"), iva.Field<string>("REFERENCIA"), iva.Field<object>("TIPO") != null ? Convert.ToString(iva.Field<int>("TIPO")) : "1", iva.Field<string>("PAIS"),
-                               iva.Field<string>("NOMBRE_PAIS"), iva.Field<string>("EJERCICIO"), iva.Field<object>("COMUNITARI") != null ? iva.Field<bool>("COMUNITARI") : false);
+                           select new {
+                               empresa = iva.Field<string>("EMPRESA"), orden = iva.Field<object>("ORDEN") != null ? iva.Field<decimal>("ORDEN") : 0, numfra = iva.Field<string>("NUMFRA"), numero = iva.Field<int>("NUMERO"), fechaasi = iva.Field<DateTime>("FECHAASI"), fechafact = iva.Field<DateTime>("FECHAFACT"),
+                               fechaoper = iva.Field<DateTime>("FECHAOPER"), siifregis = iva.Field<DateTime>("SIIFREGIS"), cif = iva.Field<string>("CIF"), nombre = iva.Field<string>("NOMBRE"), cif_cont = iva.Field<string>("CIF_CONT"), tipo_iva = iva.Field<string>("TIPO_IVA"),
+                               bimpo = iva.Field<decimal>("BIMPO"), porcen_iva = iva.Field<decimal>("PORCEN_IVA"), iva = iva.Field<decimal>("IVA"), bimporec = iva.Field<decimal>("RECARGO") != 0 ? iva.Field<decimal>("BIMPO") : 0, porcen_rec = iva.Field<decimal>("PORCEN_REC"),
+                               recargo = iva.Field<decimal>("RECARGO"), imptotal = iva.Field<decimal>("IMPTOTAL"), nombre_iva = iva.Field<string>("NOMBRE_IVA"), no_deducible = iva.Field<bool>("NO_DEDUCIBLE"), nombre_cont = iva.Field<string>("NOMBRE_CONT"), recc = iva.Field<bool>("RECC"),
+                               liquidacio = iva.Field<int>("LIQUIDACIO"), ivacj = iva.Field<bool>("IVACJ"), fecharecc = iva.Field<DateTime>("FECHARECC"), imprecc = iva.Field<bool>("IVACJ") ? iva.Field<decimal>("IMPRECC") : 0, medio = iva.Field<string>("MEDIO"),
+                               descripmed = iva.Field<string>("DESCRIPMED"), cuenta = iva.Field<string>("CUENTA"), referencia = iva.Field<string>("REFERENCIA"), tipo = iva.Field<object>("TIPO") != null ? Convert.ToString(iva.Field<int>("TIPO")) : "1", pais = iva.Field<string>("PAIS"),
+                               nombre_pais = iva.Field<string>("NOMBRE_PAIS"), ejercicio = iva.Field<string>("EJERCICIO"), comunitari = iva.Field<object>("COMUNITARI") != null ? iva.Field<bool>("COMUNITARI") : false };
             // Ties on invoice date or on ORDEN are broken by invoice number and then by company,
             // so the order is the same on every run.
             if (_lOrdenFecha) {

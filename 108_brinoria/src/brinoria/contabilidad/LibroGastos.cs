@@ -132,6 +132,16 @@ namespace brinoria.contabilidad
         }
 
         #region Métodos ModoOficial
+        /// <summary>
+        /// Written from its caller: IGIC when the company works with IGIC (Canary Islands, the
+        /// wl_igic setting), IVA otherwise, as the IVA listings choose it with a single tax type.
+        /// </summary>
+        private TipoIvaIgic ObtenerTipoIvaPorIslaEmpresa()
+        {
+            bool igic = System.Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_igic"));
+            return igic ? TipoIvaIgic.IGIC : TipoIvaIgic.IVA;
+        }
+
         private DataTable ModoOficial()
         {
             DataTable ldtDatos = new DataTable(),

@@ -1557,7 +1557,7 @@ namespace brinoria.contabilidad
             int liValor = 0;
             int liIncremento = 0;
 
-            if (_oTipoExportacion == Listados.ExportType.xls || _oTipoExportacion == Listados.ExportType.xlsx ||  _oTipoExportacion == Listados.ExportType.listado)
+            if (_oTipoExportacion == Listados.ExportType.xls || _oTipoExportacion == Listados.ExportType.xlsx)
             {
                 if (tdtDataTableListado.Columns.Contains("bold") && EsUnListadoOficial())
                 {

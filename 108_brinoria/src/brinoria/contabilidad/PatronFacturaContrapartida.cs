@@ -425,7 +425,7 @@ namespace brinoria.contabilidad
             string lcFactura = Convert.ToString(toLineaAsiento._DatosIva._Orden).Trim().PadLeft(10);
 
             int rep = toAsiento._Lineas.Where(lin => lin._Cuenta == tcCuenRepercutido).Count();
-            int repiva = toAsiento._LineasIVA.Where(l => l._eTipoIVA == eTipoIva.IVARepercutido && l._IVA == toLineaAsiento._DatosIva._IVA && l._Factura == lcFactura).Count();
+            int repiva = toAsiento._LineasIVA.Where(l => l._eTipoIVA == eTipoCuenta.IVARepercutido && l._IVA == toLineaAsiento._DatosIva._IVA && l._Factura == lcFactura).Count();
             bool llEsMultidivisa = ((AsientosLinea)toLineaAsiento)._Multidivisa;
 
             // The self-invoice line is added unless the entry already has both a line on the

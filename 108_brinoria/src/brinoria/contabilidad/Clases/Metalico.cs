@@ -363,9 +363,9 @@ namespace brinoria.contabilidad.Clases
         private void AddNIFS()
         {
             // NIF and fiscal year pairs are collected only from collections with a NIF, and
-            // Distinct removes repeats so one customer and year produces a single line, assuming
-            // lf compares by value.
-            var tlstCobrosMetalicoAsientosPrevisiones = _lstCobrosMetalicoAsientosPrevisiones.AsEnumerable().Where(m => !string.IsNullOrWhiteSpace(m._NIF)).Select(m => new lf<string, string>(m._NIF, m._EjercicioOperacion)).Distinct().ToList();
+            // Distinct removes repeats so one customer and year produces a single line (anonymous
+            // types compare by value).
+            var tlstCobrosMetalicoAsientosPrevisiones = _lstCobrosMetalicoAsientosPrevisiones.AsEnumerable().Where(m => !string.IsNullOrWhiteSpace(m._NIF)).Select(m => new { m._NIF, m._EjercicioOperacion }).Distinct().ToList();
 
             foreach (var tcItem in tlstCobrosMetalicoAsientosPrevisiones)
             {

@@ -1296,7 +1296,7 @@ namespace brinoria.contabilidad.Procesos
                 IAsientos loAsientos = _ObtenerAsiento(toRow, toFecha, toTipoOrigen);
                 if (loAsientos._Save())
                 {
-                    loResulOper = new ResultadoOperacionCreacionAsientos(true, "Diferencia de cambio en saldos " + Convert.ToString(toRow["cuenta"]), Convert.ToString(toRow["cuenta"]), loAsientos);
+                    loResulOper = new ResultadoOperacionCreacionAsientos(true, "Diferencia de cambio en saldos " + Convert.ToString(toRow["cuenta"]), Convert.ToString(toRow["cuenta"]), (Asientos)loAsientos);
                     _AsientosGenerados.Add(loAsientos);
                 }
                 else
