@@ -400,7 +400,7 @@ namespace brinoria.contabilidad
         {
             if (string.IsNullOrWhiteSpace(ejercicio))
             {
-                ejercicio = EW_GLOBAL._Ejercicio;
+                ejercicio = Convert.ToString(EW_GLOBAL._GetVariable("wc_any"));
             }
 
             // The supplier filter is added only when a supplier is given. With an empty supplier,
@@ -413,7 +413,7 @@ namespace brinoria.contabilidad
 
             DataTable dtFactura = new DataTable();
             if (DB.SQLExec(
-                    "SELECT numfra as factura, asi FROM " + DB.SQLDatabase(EW_GLOBAL._GestionEmpresaComun, EW_GLOBAL._NombreTabVarEmpre(eNombreTabVarEmpre.ivasopor)) +
+                    "SELECT numfra as factura, asi FROM " + DB.SQLDatabase("GESTION", "ivasopor") +
                     " WHERE empresa = " + DB.SQLString(empresa) + " " + cuentaProveedor + " and numfra = " + DB.SQLString(factura) +
                     " UNION ALL SELECT factura, asi FROM " + DB.SQLDatabase(ejercicio, "iva_exen") +
                     " WHERE empresa =" + DB.SQLString(empresa) + " " + cuentaProveedor + " and factura = " + DB.SQLString(factura) + " and tipo = 1", ref dtFactura) && dtFactura.Rows.Count > 0)

@@ -63,7 +63,7 @@ namespace brinoria.contabilidad
         /// </summary>
         private string _lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
         private string _lcMonedaEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_moneda"));
-        private int _lnAny = EW_GLOBAL._Ejercicio;
+        private int _lnAny = Convert.ToInt32(EW_GLOBAL._GetVariable("wc_any"));
 
         private int _nLongFactCompra;
 

@@ -16,7 +16,8 @@ namespace brinoria.contabilidad
             FacturacionAlbaranes,
             // Members below written from the callers.
             GeneradorAsientosGenerico,
-            ModificarAsiento
+            ModificarAsiento,
+            PrevisualizarAsiento
         }
 
         public enum TipoGenerador

@@ -1307,13 +1307,13 @@ namespace brinoria.contabilidad
         public override bool _Factualb_CargarDatosAlbaranes_A_Generador()
         {
             System.Data.DataTable loTiposIva = new System.Data.DataTable();
-            Dictionary<string, object> ldicTipoIva = null;
+            DataRow ldicTipoIva = null;
 
             System.Data.DataTable loFamilias = new System.Data.DataTable();
-            Dictionary<string, object> ldicFamilias = null;
+            DataRow ldicFamilias = null;
 
             System.Data.DataTable ltbSuplidos = new System.Data.DataTable();
-            Dictionary<string, object> ldicSuplidos = null;
+            DataRow ldicSuplidos = null;
 
             bool lbRespContraPoblado = false;
             bool lb_P_VERDE = false;
@@ -1757,7 +1757,7 @@ namespace brinoria.contabilidad
             return lbRespContraPoblado;
         }
 
-        private decimal _Factualb_CargarDatosAlbaranes_A_Generador_IVAEuropeo(obveVanLinTPV toLineaAlbaran, Dictionary<string, Dictionary<string, object>> toDicTipoIva, string tcTipoIva)
+        private decimal _Factualb_CargarDatosAlbaranes_A_Generador_IVAEuropeo(obveVanLinTPV toLineaAlbaran, Dictionary<string, DataRow> toDicTipoIva, string tcTipoIva)
         {
             decimal lnTotalDtoPPCalc = 0;
 
@@ -1768,7 +1768,7 @@ namespace brinoria.contabilidad
                  select x).Count() > 0
             )
             {
-                Dictionary<string, object> dr = null;
+                DataRow dr = null;
                 decimal lnBase = 0;
                 decimal lnTipoIva = 0;
 
@@ -2589,7 +2589,7 @@ namespace brinoria.contabilidad
         /// <param name="tcTipoIva">Tipo de iva</param>
         /// <param name="tlIvaIncluido">Tipo de iva 1, iva incluido 0 no</param>
         /// <param name="tlIncluirProntoPago">Tiene que incluir descuento pronto pago</param>
-        private void Calcular_Datos_Portes(ref decimal tnImporte, ref decimal tnImporteIva, ref string tcTipoIva, ref bool tlIvaIncluido, ref bool tlIncluirProntoPago, Dictionary<string, Dictionary<string, object>> toDicTipoIva)
+        private void Calcular_Datos_Portes(ref decimal tnImporte, ref decimal tnImporteIva, ref string tcTipoIva, ref bool tlIvaIncluido, ref bool tlIncluirProntoPago, Dictionary<string, DataRow> toDicTipoIva)
         {
             tnImporte = tnImporteIva = 0;
             tlIncluirProntoPago = tlIvaIncluido = false;
@@ -2602,7 +2602,7 @@ namespace brinoria.contabilidad
             string lcDivisa = this._Divisa;
             bool lbDivisa = this._llDivisa && lcDivisa != this._cMonedaEmpresa;
             bool lbFistInteration = false;
-            Dictionary<string, object> dr = null;
+            DataRow dr = null;
 
             // The freight tax data is taken from the first delivery note with freight. Later notes
             // only add their amounts, on the assumption that they share the same rate and

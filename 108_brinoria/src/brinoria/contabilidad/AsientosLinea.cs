@@ -148,7 +148,7 @@ namespace brinoria.contabilidad
         private IAsientosDatosIvaRECC _oDatosIvaRECC;
 
         private bool _llTrabajaSuplidos;
-        private string _DataBase = EW_GLOBAL._DataBase;
+        private string _DataBase = "GESTION";
 
         private string _Tabla = "agemov";
         private string _cFormAcceso;

@@ -16,6 +16,15 @@ namespace brinoria.contabilidad
         { 
             public partial class ContabilidadPresupuestariaPlan : interficies.ILinTRel, interficies.INivelAnaliticoTRel
             {
+                /// <summary>
+                /// Written from its caller, the plan's level 1 codes with their names: the name of
+                /// the level 1 analytic code (SECUNDAR).
+                /// </summary>
+                public string _NombreSecundaria
+                {
+                    get { return brinoria.functions.FUNCTIONS._AnalitNombre(_Secundaria); }
+                }
+
 
                 public string _Secundaria
                 {

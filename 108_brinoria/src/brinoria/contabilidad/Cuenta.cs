@@ -254,6 +254,63 @@ namespace brinoria.contabilidad
             return ldtPlanes ?? new DataTable();
         }
 
+        private Secundarias _oSecundarias;
+
+        /// <summary>
+        /// Written from its caller, the budget import: the analytic distribution of the account
+        /// (OTRAS), read on first use.
+        /// </summary>
+        public Secundarias _Secundarias
+        {
+            get
+            {
+                if (_oSecundarias == null)
+                    _oSecundarias = new Secundarias(_Codigo);
+                return _oSecundarias;
+            }
+        }
+
+        /// <summary>
+        /// Reparto analítico de una cuenta: sus líneas de OTRAS (plan, nivel 1, nivel 2 y
+        /// porcentaje). Written from its caller, the budget import.
+        /// </summary>
+        public class Secundarias
+        {
+            public List<Secundaria> _Items { get; } = new List<Secundaria>();
+
+            public Secundarias(string tcCuenta)
+            {
+                DataTable ldtOtras = new DataTable();
+                List<DB.QueryParams> llParametros = new List<DB.QueryParams>
+                {
+                    new DB.QueryParams("@cuenta", tcCuenta ?? string.Empty, SqlDbType.VarChar)
+                };
+                DB.SQLExecParams("SELECT plancont, secundaria, secnivel2, porcentaje FROM " + DB.SQLDatabase("GESTION", "OTRAS") +
+                                 " WHERE codigo = @cuenta ORDER BY plancont, secundaria, secnivel2", ref ldtOtras, llParametros);
+                if (ldtOtras == null)
+                    return;
+                foreach (DataRow ldrOtra in ldtOtras.Rows)
+                {
+                    _Items.Add(new Secundaria
+                    {
+                        _Plancont = Convert.ToString(ldrOtra["plancont"]),
+                        _Secundaria = Convert.ToString(ldrOtra["secundaria"]),
+                        _Secnivel2 = Convert.ToString(ldrOtra["secnivel2"]),
+                        _Porcentaje = ldrOtra["porcentaje"] == DBNull.Value ? 0 : Convert.ToDecimal(ldrOtra["porcentaje"])
+                    });
+                }
+            }
+
+            /// <summary>Una línea del reparto analítico de la cuenta.</summary>
+            public class Secundaria
+            {
+                public string _Plancont { get; set; }
+                public string _Secundaria { get; set; }
+                public string _Secnivel2 { get; set; }
+                public decimal _Porcentaje { get; set; }
+            }
+        }
+
         #region Niveles
         private string _Prefijo(int tnDigitos)
         {

@@ -284,7 +284,7 @@ namespace brinoria.contabilidad
                 // before the entry exists, or in preview mode, so hooks that run before generation
                 // or while previewing get no invoice.
                 if (this._Documento == null || string.IsNullOrWhiteSpace(this._Documento._Factura) || string.IsNullOrWhiteSpace(this._Documento._CliPro) || 
-                    this._Documento._AsientoGenerado == null || this._Documento._ModoGenerador == enumGenerarAsientoFacturas.PrevisualizarAsiento) return null;
+                    this._Documento._AsientoGenerado == null || this._Documento._ModoGenerador == AsientosFacturasGenerador.ModoGenerador.PrevisualizarAsiento) return null;
                 
                 // The invoice is loaded from the database only once and cached; later changes to
                 // the document are not reflected until a new extension instance is used.
@@ -355,7 +355,7 @@ namespace brinoria.contabilidad
             get
             {
                 if (this._Documento == null || string.IsNullOrWhiteSpace(this._Documento._Factura) || string.IsNullOrWhiteSpace(this._Documento._CliPro) ||
-                    this._Documento._AsientoGenerado == null || this._Documento._ModoGenerador == enumGenerarAsientoFacturas.PrevisualizarAsiento) return null;
+                    this._Documento._AsientoGenerado == null || this._Documento._ModoGenerador == AsientosFacturasGenerador.ModoGenerador.PrevisualizarAsiento) return null;
 
                 if (this._oFactura_Generada == null)
                 {
