@@ -98,6 +98,15 @@ namespace brinoria.contabilidad
 
         #region IAsientosDatosSecundarias Members
 
+        /// <summary>
+        /// Written from its caller, the level 2 amount check of an entry line: the number of the
+        /// entry line this analytic data belongs to (0 without a line).
+        /// </summary>
+        public int _Linea
+        {
+            get { return _oAsientoLinea != null ? _oAsientoLinea._Linea : 0; }
+        }
+
         public string _Empresa
         {
             get
