@@ -114,8 +114,8 @@ namespace brinoria.contabilidad
                 toLineaAsiRetencion._DatosRetencion._Retencion = _TotalRetencion;
             }
             // The mode records whether the withholding percentage applied to the invoice total or
-            // to the base.
-            toLineaAsiRetencion._DatosRetencion._ModoRetencion = _RetencionSobreTotal ? eTipoLineasRetencion.Total : eTipoLineasRetencion.Base;
+            // to the base: 2 for the total, 1 for the base, as PatronFacturaBaseRetencion reads modo_ret.
+            toLineaAsiRetencion._DatosRetencion._ModoRetencion = _RetencionSobreTotal ? 2 : 1;
         }
 
 
