@@ -13,7 +13,11 @@ namespace brinoria.contabilidad
         public enum ModoGenerador
         {
             AsientoDirecto,
-            FacturacionAlbaranes
+            FacturacionAlbaranes,
+            // Members below written from the callers.
+            GeneradorAsientosGenerico,
+            ModificarAsiento,
+            PrevisualizarAsiento
         }
 
         public enum TipoGenerador

@@ -165,6 +165,53 @@ namespace brinoria.contabilidad
             return Convert.ToDecimal(ldtSaldo.Rows[0][0]);
         }
 
+        /// <summary>
+        /// Saldo (debe menos haber) de la cuenta en los asientos de la empresa activa de la base de
+        /// datos tcDatabase (vacía: la del ejercicio activo), con la condición tcWhere, que empieza
+        /// por " and ", añadida tal cual. Written from its caller, the VAT settlement.
+        /// </summary>
+        public decimal _Saldo(string tcDatabase, string tcWhere)
+        {
+            DataTable ldtSaldo = new DataTable();
+            List<DB.QueryParams> llParametros = new List<DB.QueryParams>
+            {
+                new DB.QueryParams("@empresa", Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")), SqlDbType.VarChar),
+                new DB.QueryParams("@cuenta", _Codigo, SqlDbType.VarChar)
+            };
+            DB.SQLExecParams("SELECT SUM(debe - haber) AS saldo FROM " + DB.SQLDatabase(string.IsNullOrWhiteSpace(tcDatabase) ? "GESTION" : tcDatabase, "ASIENTOS") +
+                             " WHERE empresa = @empresa AND cuenta = @cuenta" + tcWhere, ref ldtSaldo, llParametros);
+            if (ldtSaldo == null || ldtSaldo.Rows.Count == 0 || ldtSaldo.Rows[0][0] == DBNull.Value)
+                return 0;
+            return Convert.ToDecimal(ldtSaldo.Rows[0][0]);
+        }
+
+        /// <summary>
+        /// Written from its caller, the bank account deletion: true when no entry (ASIENTOS) nor
+        /// VAT book record (IVAREPER, IVASOPOR) of the active company uses the account; otherwise
+        /// false, and tcComentarios gets one line per table that does.
+        /// </summary>
+        public bool _ValidateDelete(ref string tcComentarios)
+        {
+            List<DB.QueryParams> llParametros = new List<DB.QueryParams>
+            {
+                new DB.QueryParams("@empresa", Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")), SqlDbType.VarChar),
+                new DB.QueryParams("@cuenta", _Codigo, SqlDbType.VarChar)
+            };
+            bool llSinMovimientos = true;
+            foreach (string lcTabla in new[] { "ASIENTOS", "IVAREPER", "IVASOPOR" })
+            {
+                DataTable ldtMovimientos = new DataTable();
+                DB.SQLExecParams("SELECT TOP 1 cuenta FROM " + DB.SQLDatabase("GESTION", lcTabla) +
+                                 " WHERE empresa = @empresa AND cuenta = @cuenta", ref ldtMovimientos, llParametros);
+                if (ldtMovimientos != null && ldtMovimientos.Rows.Count > 0)
+                {
+                    llSinMovimientos = false;
+                    tcComentarios += lcTabla + Environment.NewLine;
+                }
+            }
+            return llSinMovimientos;
+        }
+
         /// <summary>Saldo de una cuenta dada por su código.</summary>
         public static decimal GetSaldoCuenta(string tcCuenta)
         {
@@ -205,6 +252,63 @@ namespace brinoria.contabilidad
             }
             DB.SQLExecParams(lcSql, ref ldtPlanes, llParametros);
             return ldtPlanes ?? new DataTable();
+        }
+
+        private Secundarias _oSecundarias;
+
+        /// <summary>
+        /// Written from its caller, the budget import: the analytic distribution of the account
+        /// (OTRAS), read on first use.
+        /// </summary>
+        public Secundarias _Secundarias
+        {
+            get
+            {
+                if (_oSecundarias == null)
+                    _oSecundarias = new Secundarias(_Codigo);
+                return _oSecundarias;
+            }
+        }
+
+        /// <summary>
+        /// Reparto analítico de una cuenta: sus líneas de OTRAS (plan, nivel 1, nivel 2 y
+        /// porcentaje). Written from its caller, the budget import.
+        /// </summary>
+        public class Secundarias
+        {
+            public List<Secundaria> _Items { get; } = new List<Secundaria>();
+
+            public Secundarias(string tcCuenta)
+            {
+                DataTable ldtOtras = new DataTable();
+                List<DB.QueryParams> llParametros = new List<DB.QueryParams>
+                {
+                    new DB.QueryParams("@cuenta", tcCuenta ?? string.Empty, SqlDbType.VarChar)
+                };
+                DB.SQLExecParams("SELECT plancont, secundaria, secnivel2, porcentaje FROM " + DB.SQLDatabase("GESTION", "OTRAS") +
+                                 " WHERE codigo = @cuenta ORDER BY plancont, secundaria, secnivel2", ref ldtOtras, llParametros);
+                if (ldtOtras == null)
+                    return;
+                foreach (DataRow ldrOtra in ldtOtras.Rows)
+                {
+                    _Items.Add(new Secundaria
+                    {
+                        _Plancont = Convert.ToString(ldrOtra["plancont"]),
+                        _Secundaria = Convert.ToString(ldrOtra["secundaria"]),
+                        _Secnivel2 = Convert.ToString(ldrOtra["secnivel2"]),
+                        _Porcentaje = ldrOtra["porcentaje"] == DBNull.Value ? 0 : Convert.ToDecimal(ldrOtra["porcentaje"])
+                    });
+                }
+            }
+
+            /// <summary>Una línea del reparto analítico de la cuenta.</summary>
+            public class Secundaria
+            {
+                public string _Plancont { get; set; }
+                public string _Secundaria { get; set; }
+                public string _Secnivel2 { get; set; }
+                public decimal _Porcentaje { get; set; }
+            }
         }
 
         #region Niveles
@@ -410,6 +514,26 @@ namespace brinoria.contabilidad
             public dynamic _DatosOrdenante
             {
                 get { return _Entidad; }
+            }
+
+            /// <summary>
+            /// Cuentas bancarias (BANCOS) de la empresa activa que llevan esta cuenta contable.
+            /// Written from its caller, the bank account deletion.
+            /// </summary>
+            public DataTable _Bancos
+            {
+                get
+                {
+                    DataTable ldtBancos = new DataTable();
+                    List<DB.QueryParams> llParametros = new List<DB.QueryParams>
+                    {
+                        new DB.QueryParams("@empresa", Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")), SqlDbType.VarChar),
+                        new DB.QueryParams("@cuenta", _Codigo, SqlDbType.VarChar)
+                    };
+                    DB.SQLExecParams("SELECT * FROM " + DB.SQLDatabase("GESTION", "BANCOS") +
+                                     " WHERE empresa = @empresa AND cuenta = @cuenta", ref ldtBancos, llParametros);
+                    return ldtBancos;
+                }
             }
         }
 
