@@ -322,7 +322,7 @@ namespace brinoria.contabilidad
                     // In the specific-days mode, a day number in the list matches that calendar
                     // day. "Último" matches the last day of the month, for example the 28th or
                     // 29th of February. A day such as 31 never fires in shorter months.
-                    if (_TipoMensual == TipoPeriodicidadMensual.ewDias)
+                    if (_TipoMensual == TipoPeriodicidadMensual.Dias)
                     {
                         if (_MensualmenteDias.Contains(toDateTime.Day.ToString()))
                         {
@@ -445,7 +445,7 @@ namespace brinoria.contabilidad
                         {
                             if (_MensualmenteMeses != null && _MensualmenteMeses.Count() > 0)
                             {
-                                if (_TipoMensual == TipoPeriodicidadMensual.ewDias)
+                                if (_TipoMensual == TipoPeriodicidadMensual.Dias)
                                 {
                                     if (_MensualmenteDias != null && _MensualmenteDias.Count() > 0)
                                     {
