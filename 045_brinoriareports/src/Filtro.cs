@@ -16,7 +16,18 @@ namespace brinoria.reports
         {
             Normal,
             Especial,
-            Query // written from the callers
+            Query, // written from the callers
+            // Written from the callers: captions and values they add for the report to print,
+            // which it reads as "Filtro.<key>" fields, as it does the Especial ones.
+            Money = Especial,
+            enumerado = Especial,
+            String = Especial,
+            STRING = Especial,
+            Text = Especial,
+            Other = Especial,
+            Tendencia = Especial,
+            TRANSLATABLE_5 = Especial,
+            Equal = Especial
         }
 
         public enum TypeActionFilter

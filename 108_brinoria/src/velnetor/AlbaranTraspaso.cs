@@ -793,6 +793,39 @@ namespace velnetor {
 					return _oArticulo._Stock._Total_Existencias;
 				}
 
+				// _Add, _Validar_Articulo and _Validar_Stock written from IDocStockLinea and the stock
+				// document lines (DocumentStockLinea), for a transfer line: stock leaves the origin
+				// warehouse.
+				public void _Add(string tcArticulo, decimal tnUnidades = 0.0m, string tcTalla = "", string tcColor = "", decimal tnCajas = 0.0m, decimal tnPeso = 0.0m) {
+					_Articulo = tcArticulo;
+					_Talla = tcTalla;
+					_Color = tcColor;
+					_Unidades = tnUnidades;
+					_Cajas = tnCajas;
+					_Peso = tnPeso;
+				}
+
+				public bool _Validar_Articulo(ref decimal tnUnidades, ref decimal tnPeso, ref decimal tnUniCaja, ref bool tlEsCodigoBarras, ref string tcNombreArticulo, string tcCodigoCandidato = "", int tnLineaExcluir = 0) {
+					string lcMensaje = _oArticulo._Buscar_Articulo(ref tnUnidades, ref tnPeso, ref tnUniCaja, ref tlEsCodigoBarras, ref tcNombreArticulo, this, tcCodigoCandidato);
+					if (!string.IsNullOrWhiteSpace(lcMensaje)) {
+						brinoria.functions.FUNCTIONS._MessageBox(lcMensaje, "Albarán de traspaso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						return false;
+					}
+					return true;
+				}
+
+				public bool _Validar_Stock(decimal tnUnidadesAnt, decimal tnUnidadesAct, string tcMensaje = "") {
+					// Articles flagged "stock" are not controlled, as in the stock documents.
+					if (string.IsNullOrWhiteSpace(_Articulo) || Convert.ToBoolean(_oArticulo._Campo("stock"))) {
+						return true;
+					}
+					if (tnUnidadesAct > 0 && _Obtener_Stock(_Parent._Parent._Almorig) + tnUnidadesAnt - tnUnidadesAct < 0) {
+						brinoria.functions.FUNCTIONS._MessageBox("No hay stock disponible para el artículo " + _Articulo + "." + Environment.NewLine + tcMensaje, "Control stock", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						return false;
+					}
+					return true;
+				}
+
 
 			}
 		}

@@ -25,12 +25,7 @@ namespace velnetor
 			}
 		}
 
-		void IProgresoObserver<ProgresoProceso>.OnNext(ProgresoProceso loProgreso)
-		{
-			// Progress from an inner process is turned into an alert using its resource locator,
-			// weight and comment.
-			_AddAlertRecurso(loProgreso.RecursoLocalizadorSemantico, loProgreso.PesoOperacion, loProgreso.ComentarioRecurso);
-		}
+		// OnNext is DocumentStock.cs's, which passes the progress on to the subscribers.
 
 		bool _RecalcularProgreso = false;
 		public IDisposable Subscribe(IProgresoObserver<ProgresoProceso> toObservador)

@@ -107,7 +107,7 @@ namespace brinoria.botones
                 // Only IVA lines that carry VAT data with a VAT type supply the account; if none
                 // match, tcCuenta stays empty and the query filters on an empty account.
                 var lofiltro = _Asiento._Lineas.Where(iva => iva._DatosIva != null &&
-                iva._TipoLinea == enumTipoLinea.ntlLineaIVA &&
+                iva._TipoLinea == brinoria.contabilidad.eTipoCuenta.IVARepercutido &&
                 !String.IsNullOrWhiteSpace(iva._DatosIva._TipoIva));
 
                 if ((lofiltro != null) && (lofiltro.Count() > 0))

@@ -171,7 +171,7 @@ namespace brinoria.botones
                 return;
             }
 
-            var lIVAPERLineIvas = _Asiento._Lineas.Where(iva => (iva._DatosIva != null) && (iva._TipoLinea == eTipoCuenta.IVAPercibido) && (!string.IsNullOrWhiteSpace(iva._DatosIva._TipoIva)));
+            var lIVAPERLineIvas = _Asiento._Lineas.Where(iva => (iva._DatosIva != null) && (iva._TipoLinea == eTipoCuenta.IVARepercutido) && (!string.IsNullOrWhiteSpace(iva._DatosIva._TipoIva)));
             if ((lIVAPERLineIvas != null) && (lIVAPERLineIvas.Count() > 0))
             {
                 loLinea = lIVAPERLineIvas.First();

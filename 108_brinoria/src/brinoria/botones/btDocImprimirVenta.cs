@@ -49,7 +49,7 @@ namespace brinoria.botones
         {
             Boolean _Resultado = true;
 
-            if (ExtensionesFUNCTIONS.__Abrir_Formulario_En(this).Equals(brinoria.servicios.eFormularioPosición.Aplicación))
+            if (ExtensionesFUNCTIONS.__Abrir_Formulario_En(this) == brinoria.interficies.FORMULARIO.NET)
             {
                 _Resultado = _Documento._Print();
             }

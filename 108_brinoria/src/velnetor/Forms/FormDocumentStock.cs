@@ -98,14 +98,13 @@ namespace velnetor.Forms
 
         #region Inicializacion y Cierre
         // CONSTRUCTORES
+        // The controls come from FormBaseDocumento, whose constructor builds them.
         public FormDocumentStock()
         {
-            InitializeComponent();
             _SetNombreColumnas();
         }
         public FormDocumentStock(object toDocumento)
         {
-            InitializeComponent();
             _SetNombreColumnas();
         }
         protected override void OnShown(EventArgs e)
@@ -122,7 +121,7 @@ namespace velnetor.Forms
                 // executable. A new document starts on the number field, and an existing one
                 // starts in the lines grid.
                 this.mantegridLinies._MostrarBrowMante = true;
-                if (this._EstadoDocumento == brinoria.desktop.formularis.edoDocumento.Nuevo)
+                if (this._EstadoDocumento == EstadosDocumento.EntrandoNuevo)
                     this._Pasar_Foco_Numero();
                 else
                     this.mantegridLinies._Grid.Focus();

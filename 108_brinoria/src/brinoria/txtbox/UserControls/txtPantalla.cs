@@ -44,11 +44,9 @@ namespace brinoria.txtbox.UserControls
             // Screens are keyed by NOMBRE, up to 20 characters, and an empty value is accepted.
             _Len = 20;
             _Expandir = false;
-            // When the active database is SUAP_50, COMUNES is used instead. Any other active
-            // database is used as the key as it is.
-            _Database = S50Database.COMUNES[(SdkDBGestor.BBDDActiva(false) == SdkDBGestor.BBDDSDK.SUAP_50 ? SdkDBGestor.BBDDSDK.COMUNES : SdkDBGestor.BBDDActiva(false))];
+            _Database = "COMUNES";
             // Screens are read from the MODULOS table of that database.
-            _Tabla = S50Tabla.MODULOS[_Database];
+            _Tabla = "MODULOS";
             _Nombre = "DESCRIPCIO";
 
             // Screens have no maintenance window.
@@ -65,7 +63,7 @@ namespace brinoria.txtbox.UserControls
             DataTable exes = new DataTable();            
             // Reads the names of the modules flagged both active and installed. This query runs
             // each time the properties are loaded.
-            DB.SQLExec(string.Format("select nombre from {0} where activo = 1 and instalado = 1", DB.SQLDatabase(S50Database.COMUNES[(SdkDBGestor.BBDDActiva(false) == SdkDBGestor.BBDDSDK.SUAP_50 ? SdkDBGestor.BBDDSDK.COMUNES : SdkDBGestor.BBDDActiva(false))], S50Tabla.MODULOS[_Database])), ref exes);
+            DB.SQLExec(string.Format("select nombre from {0} where activo = 1 and instalado = 1", DB.SQLDatabase(_Database, _Tabla)), ref exes);
             // The list shows the fixed program sections plus every active, installed module, as
             // one IN list on exe. With module rows A and B it ends "..., 'VENTAS', 'A', 'B')".
             string filtro = "exe in ('ARTICULOS', 'CARTERA', 'COMPRAS', 'CONTABILIDAD', 'FACTURACION', 'GENERAL', 'GESTION', 'HERRAMIENTAS', 'MANTENIMIENTOS', 'PREVISIONES', 'SINCRONIZACIÓN', 'STOCK', 'VENTAS'";
@@ -79,8 +77,7 @@ namespace brinoria.txtbox.UserControls
             filtro = filtro + ")";
             _Browser_Condicion = filtro;
             _Browser_Tabla = _Tabla;
-            // Column titles are joined with _TFS rather than a comma.
-            _Browser_Titulos_Campos = "Código" + EW_GLOBAL._TFS + "Nombre";
+            _Browser_Titulos_Campos = "Código,Nombre";
             _Browser_Titulo = "Listado de pantallas";
 
             _TooltipBrowser = "Consultar pantallas ";
