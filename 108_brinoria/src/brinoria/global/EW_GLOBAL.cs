@@ -475,6 +475,13 @@ namespace brinoria.@global
             return _diccionarioGlobal != null && _diccionarioGlobal.ContainsKey(nombrevar);
         }
 
+        // Written from the callers (Empresa): names of global variables, passed to _GetVariable.
+        public const string wc_any = "wc_any";
+        public const string wc_iniservidor = "wc_iniservidor";
+        public const string wc_pathinicio = "wc_pathinicio";
+        public const string wc_ctacobroefec = "wc_ctacobroefec";
+        public const string wl_ConceptosFacturables = "wl_ConceptosFacturables";
+
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
         public static object _GetVariable(string nombrevar)
         {
