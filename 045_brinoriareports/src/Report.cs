@@ -108,6 +108,13 @@ namespace brinoria.reports
             Destination, DestinationPdf, DestinationExcelEw, DestinationExcelOpenXml, DestinationApplication,
             PreViewReportServerPdf, PreViewExcel, FaxReport, FilePreview,
             ReportExportPDFDB, ReportSendMail, ReportSendMailDB, ReportExportHTMLPreviewDB,
+            // written from the callers (the manufacturing documents and other printing screens)
+            Acrobat, CSV, CSVPrint, CSVWithTitle, CSVcomma, CancelarImpresion, Document, Editar,
+            Excel8, ExcelXLSX, ExportCSV, ExportCSV_NoAbrir, ExportExcelXLSX, ExportExcelXML,
+            ExportHtml, ExportToExcel, ExportTxt, ExportXml, HTML, Html, Imprimir,
+            ImprimirExportarExcel, InvoicedSync, Mail, Odt, Pdf, Preview, PreviewReport,
+            PrintDocument, PrintPdf, Printer, Rtf, SageReportARCHIVO, Screen, TXT, TextFile,
+            ViewHtml, VistaPreliminar, Word, XLSX, XML, Xml,
             none = 99
         }
 
@@ -121,7 +128,9 @@ namespace brinoria.reports
             InformePersonalizado = 5,
             Pagare = 6,
             // written from the callers
-            Tabular, ewReportsFiles, Lista
+            Tabular, ewReportsFiles, Lista,
+            CrystalReport, EtiquetaEnvio, FastReport, Ficha, HojaReparto, Normal, RDLC,
+            Report_Ent_Pagares, Reports, SageReports, StandardReport, diferido, txt
         }
 
         public enum TipoVerticalHorizontal : int

@@ -30,6 +30,28 @@ namespace brinoria.ewbase
             Sincronizando,
             NoRestore,
             EditorCancelada,
+            // Written from their callers in the accounting, company, user and communications
+            // screens, which test for these states.
+            Inicio,
+            Navegando,
+            NoDefinido,
+            NoSeSabe,
+            Ninguno,
+            Nada,
+            Bloqueado,
+            Borrado,
+            Cancelado,
+            Modificado,
+            Consultando,
+            ConsultandoDesdeVentanaAuxiliar,
+            MostrandoRegistroSoloLectura,
+            MANTE_ACTUAL,
+            MANTE_VISUALIZANDO,
+            MANTE_NUEVO,
+            MANTE_EDITANDO,
+            insert,
+            update,
+            selected,
         }
 
         /// <summary>

@@ -19,8 +19,8 @@ namespace sage._50.Forms
             this.talnoVanBrowser1 = new brinoria.objetos.WebView();
             this.ewlabel1 = new brinoria.objetos.ewlabel();
             this.ewcomboboxActualizaciones = new brinoria.objetos.ewcombobox();
-            this.ewLinea1 = new brinoria.perfiles.ewLinea();
-            this.ewLinea2 = new brinoria.perfiles.ewLinea();
+            this.ewLinea1 = new brinoria.objetos.ewLine();
+            this.ewLinea2 = new brinoria.objetos.ewLine();
             this.ewcheckboxAceptada = new brinoria.objetos.ewcheckbox();
             ((System.ComponentModel.ISupportInitialize)(this._oErrorProvider)).BeginInit();
             this.SuspendLayout();
@@ -140,8 +140,8 @@ namespace sage._50.Forms
         private brinoria.objetos.WebView talnoVanBrowser1;
         private brinoria.objetos.ewlabel ewlabel1;
         private brinoria.objetos.ewcombobox ewcomboboxActualizaciones;
-        private brinoria.perfiles.ewLinea ewLinea1;
-        private brinoria.perfiles.ewLinea ewLinea2;
+        private brinoria.objetos.ewLine ewLinea1;
+        private brinoria.objetos.ewLine ewLinea2;
         private brinoria.objetos.ewcheckbox ewcheckboxAceptada;
     }
 }
