@@ -108,7 +108,7 @@ namespace brinoria.objetos
 				string lcSQL = string.Empty;
 				// Only rows of the chart type are listed. Other report types in the same table are
 				// excluded by the TIPO condition.
-				lcSQL = "Select nombre from " + _dataAccess.SQLDatabase("COMUNES", "listados") + " WHERE TIPO = " + ((int)eTipoListado.TIPO_GRAFICA).ToString();
+				lcSQL = "Select nombre from " + _dataAccess.SQLDatabase("COMUNES", "listados") + " WHERE TIPO = " + ((int)brinoria.listados.Clases.Listados._TipoListadoTabla.Grafica).ToString();
 				DataTable ldtListados = new DataTable();
 				DataTable noUse = new DataTable();
 
@@ -116,7 +116,7 @@ namespace brinoria.objetos
 				{
 					// Entries from add-ons are merged into the same table before sorting, so they
 					// appear in alphabetical order alongside the built-in charts.
-					AddonsController.Instance.Commands.MergeListados(noUse, ldtListados, (int)eTipoListado.TIPO_GRAFICA, _dataAccess);
+					AddonsController.Instance.Commands.MergeListados(noUse, ldtListados, (int)brinoria.listados.Clases.Listados._TipoListadoTabla.Grafica, _dataAccess);
 					
 					DataView dv = ldtListados.DefaultView;
 					dv.Sort = "nombre asc";
@@ -518,7 +518,7 @@ namespace brinoria.objetos
 			{
 				// The chart's current look is passed as JSON so the preview in the panel matches
 				// the widget.
-				this._WidgetConfig = new ListadosDesktopConfig(eTipoListado.TIPO_GRAFICA, _AplicarIvaIncluido, _oChart._ToJson(), _DivisaConfiguracion, this);
+				this._WidgetConfig = new ListadosDesktopConfig((int)brinoria.listados.Clases.Listados._TipoListadoTabla.Grafica, _AplicarIvaIncluido, _oChart._ToJson(), _DivisaConfiguracion, this);
 
 				if (!string.IsNullOrWhiteSpace(this._Pantalla))
 				{

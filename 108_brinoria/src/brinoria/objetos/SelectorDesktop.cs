@@ -1,4 +1,5 @@
 using brinoria.objetos.Widgets;
+using sage._50.Forms;
 namespace brinoria.objetos
 {
     using System;

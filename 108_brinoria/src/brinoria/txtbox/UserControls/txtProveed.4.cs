@@ -65,5 +65,16 @@ namespace brinoria.txtbox.UserControls
             }
         }
 
+        // Written from its callers (the documents-by-supplier screen): reads and sets the supplier
+        // code shown in the box.
+        public string txt_Texto()
+        {
+            return _Codigo;
+        }
+
+        public void txt_Texto(string tcTexto)
+        {
+            _Codigo = tcTexto;
+        }
     }
 }
