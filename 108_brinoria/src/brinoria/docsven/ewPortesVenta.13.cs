@@ -41,7 +41,7 @@ namespace brinoria.docsven
 
             // Deposits are always excluded, but quotes only when _DocumentoRef's header is marked
             // future.
-            if (_oDocVentaRef != null && (_oDocVentaRef._TipoDocumento == eTipoDocumento.DepositoVenta || (_oDocVentaRef._TipoDocumento == eTipoDocumento.PresupuestoVenta && _DocumentoRef._Cabecera._Futuro)))
+            if (_oDocVentaRef != null && (_oDocVentaRef._TipoDocumento == eTipoDocumento.DepositoVenta || (_oDocVentaRef._TipoDocumento == eTipoDocumento.PresupuestoVenta && _oDocVentaRef._Cabecera._Futuro)))
                 return false;
             return true;
         }

@@ -20,7 +20,7 @@ namespace brinoria.docsven
             DateTime dFec = dtFecha.Value.Date;
             if (ewCkRepetir.Checked || chContabilizarFactura.Checked)
             {
-                if (!_ValidContabilizarCerrado(_Documento, Convert.ToDateTime(dFec)))
+                if (!_Documento._ValidContabilizarCerrado(Convert.ToDateTime(dFec)))
                 {
                     dtFecha.Focus();
                     return false;

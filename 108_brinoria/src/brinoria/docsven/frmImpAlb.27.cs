@@ -196,7 +196,7 @@ namespace brinoria.docsven
                 txtImpresora1._ReadOnly = false;
             }
 
-            if (_nTipoReportDocPrint == (int)_eModelo.albventares)
+            if (_nTipoReportDocPrint == (int)DocPrintVenta.TipoImpresionReport.Factura)
             {
                 if (lImprimirCabeceras)
                 {
@@ -250,7 +250,7 @@ namespace brinoria.docsven
                     chImprimirSeriesFac.Enabled = true;
                     chImprimirLotesFac.Enabled = true; ;
                     chImprimirCabecera.Checked = false;
-                    if (_nTipoReportDocPrint == (int)_eModelo.albventares || _Documento._TipoDocumento == eTipoDocumento.Factura)
+                    if (_nTipoReportDocPrint == (int)DocPrintVenta.TipoImpresionReport.Factura || _Documento._TipoDocumento == eTipoDocumento.Factura)
                     {
                         if (cmbOrdenar.SelectedIndex > 0)
                             cmbOrdenar.SelectedIndex = 0;
@@ -265,7 +265,7 @@ namespace brinoria.docsven
                     chImprimirSeriesFac.Checked = false;
                     chImprimirLotesFac.Enabled = false;
                     chImprimirLotesFac.Checked = false;
-                    if (_nTipoReportDocPrint == (int)_eModelo.albventares || _Documento._TipoDocumento == eTipoDocumento.Factura)
+                    if (_nTipoReportDocPrint == (int)DocPrintVenta.TipoImpresionReport.Factura || _Documento._TipoDocumento == eTipoDocumento.Factura)
                     {
                         if (cmbOrdenar.SelectedIndex > 0)
                             cmbOrdenar.SelectedIndex = 0;

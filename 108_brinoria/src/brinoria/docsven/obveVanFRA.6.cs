@@ -367,10 +367,10 @@ namespace brinoria.docsven
             lcNumeroAnt = tdtDatos.Rows[0]["numero"].ToString();
             // Distinct letra/numero pairs across the rows. Its count decides whether other notes
             // need deleting.
-            var albaranes = tdtDatos.AsEnumerable().GroupBy(item => new vf<string, string>(
-                    item.Field<string>("letra"),
-                    item.Field<string>("numero")))
-                        .Select(g => new vf<string, string>(g.Key.letra, g.Key.numero)).__CopyToDataTable();
+            var albaranes = tdtDatos.AsEnumerable().GroupBy(item => new {
+                    letra = item.Field<string>("letra"),
+                    numero = item.Field<string>("numero") })
+                        .Select(g => new { g.Key.letra, g.Key.numero }).__CopyToDataTable();
 
             obveVanTPV ocAlbaran = new obveVanTPV();
             ocAlbaran._Load(_Empresa, lcNumeroAnt, lcLetraAnt, "GESTION");

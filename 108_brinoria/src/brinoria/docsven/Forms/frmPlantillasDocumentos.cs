@@ -234,7 +234,7 @@ namespace brinoria.docsven.Forms
             DB.SQLExec("SELECT CAJAS, UNIDADES, PESO " +
                        " FROM " + DB.SQLDatabase("GESTION", "PLANCLIART") +
                        " WHERE Plantilla = " + DB.SQLString(lineaPlantilla._Plantilla) +
-                       " AND Cliente = " + DB.SQLString(_oPlantilla._Documento._Cabecera._Cliente) +
+                       " AND Cliente = " + DB.SQLString(((dynamic)_oPlantilla._Documento)._Cabecera._Cliente) +
                        " AND Articulo = " + DB.SQLString(lineaPlantilla._Articulo) +
                        " AND Talla = " + DB.SQLString(lineaPlantilla._Talla) +
                        " AND Color = " + DB.SQLString(lineaPlantilla._Color), ref ldt);

@@ -40,7 +40,7 @@ namespace brinoria.docsven.UserControls
         private ewbutton ewbtnPlanificaciones;
         protected Mantegrid mantePlanificacion;
         private ewPanelTitulo ewPanelTituloPlanificacion;
-        private ewLinea ewLinea1;
+        private ewLine ewLinea1;
         private ewbutton ewbtnEliminarDoc;
         #endregion
 
@@ -601,7 +601,7 @@ namespace brinoria.docsven.UserControls
                     paramFiltros.Add(GetFiltro("Fecha", frm._CheckedRows.Select(f => Convert.ToDateTime(f["FECHA"]).ToShortDateString()).Distinct().ToList()));
                     paramFiltros.Add(GetFiltro("PlantillasDocumentos", frm._CheckedRows.Select(f => Convert.ToString(f["PLANTILLA"])).Distinct().ToList()));
 
-                    filtros = paramFiltros.Select(f => new vu<string, object>(f.Item1, f.Item2)).ToDictionary(f => f.Item1, f => f.Item2)._SerializeDictionary2XML();
+                    filtros = FUNCTIONS._SerializeDictionary2XML(paramFiltros.Select(f => new { f.Item1, f.Item2 }).ToDictionary(f => f.Item1, f => f.Item2));
 
                     // The document type comes from the planning line with the highest _Linea that
                     // has a document type description; if none has one, tipoDocu stays 0.
@@ -624,10 +624,10 @@ namespace brinoria.docsven.UserControls
                             tipoDocu--;
                     }
 
-                    _parRepDataSource = new Dictionary<string, object>
+                    _parRepDataSource = FUNCTIONS._SerializeDictionary2XML(new Dictionary<string, object>
                     {
                         { "nPresupuestosPedid", tipoDocu }
-                    }._SerializeDictionary2XML();
+                    });
                 }
 
 
@@ -1009,7 +1009,7 @@ namespace brinoria.docsven.UserControls
             this.ewbtnPlanificaciones = new ewbutton();
             this.ewPanelTituloPlanificacion = new ewPanelTitulo();
             this.mantePlanificacion = new Mantegrid();
-            this.ewLinea1 = new ewLinea();
+            this.ewLinea1 = new ewLine();
             this.ewbtnEliminarDoc = new ewbutton();
             this.ewPanelTituloPlanificacion.SuspendLayout();
             this.SuspendLayout();

@@ -31,7 +31,7 @@ public partial class PortesDoc : UserControl, IObjetoDocumento
 			titulo = titulo + " (" + Divisa._ObtenerSimboloDivisa(_loDivMonedaEmpresa._Codigo) + ") ";
 		}
 		// Documents that are already posted count as read-only.
-		bool soloLectura = _oDocVentaRef._Solo_Lectura || !string.IsNullOrWhiteSpace(_Documento._Asi);
+		bool soloLectura = _oDocVentaRef._Solo_Lectura || !string.IsNullOrWhiteSpace(_oDocVentaRef._Asi);
 		int imporPortesWidth = ((!divisaDistinta) ? 180 : 160);
 		// The company-currency column is locked when a second currency is shown, so the amount is
 		// typed only in the document currency. Both columns share one width, 160 instead of 180,

@@ -12,6 +12,17 @@ namespace brinoria.listados.Listados
 {
    public class Depositos : DocumentosVenta
     {
+        /// <summary>
+        /// Values of the options nTodosPendientesTr and nNoservidosServido (written from their
+        /// callers): 0 all, 1 the ones still pending, 2 the ones already transferred.
+        /// </summary>
+        public enum DepositosTodosOpciones
+        {
+            Todos = 0,
+            PendientesServir = 1,
+            PendientesTraspasar = 2
+        }
+
         #region Atributos Listados.
 
         /// <summary>
