@@ -164,7 +164,7 @@ namespace brinoria.docsven {
             ewPanelSelectorPlantilla.Visible = _lSage50;
             // The template type must be set before _LoadLastUserAction, because the saved printer
             // and template are looked up by that type.
-            printTemplateSelector._TiposReport = chImprimirFormatoTicket.Checked ? ITipos.Templates.FacturaVenta_FormatoTiket : ITipos.Templates.FacturaVenta;
+            printTemplateSelector._TiposReport = chImprimirFormatoTicket.Checked ? Convert.ToInt32(brinoria.enumerations.TiposReport.Ticket) : Convert.ToInt32(brinoria.enumerations.TiposReport.Factuven);
             printTemplateSelector._CodigoIdioma = _cIdiomaPred;
             // Runs after _Opciones_Defecto so the ticket format and language already reflect the
             // defaults when the user's last printer is restored.
@@ -559,7 +559,7 @@ namespace brinoria.docsven {
         private void chImprimirFormatoTicket_CheckedChanged(object sender, EventArgs e) {
             // Switching ticket format changes the template type, so the last used printer and
             // template are reloaded for the new type.
-            printTemplateSelector._TiposReport = chImprimirFormatoTicket.Checked ? ITipos.Templates.FacturaVenta_FormatoTiket : ITipos.Templates.FacturaVenta;
+            printTemplateSelector._TiposReport = chImprimirFormatoTicket.Checked ? Convert.ToInt32(brinoria.enumerations.TiposReport.Ticket) : Convert.ToInt32(brinoria.enumerations.TiposReport.Factuven);
             _LoadLastUserAction();
         }
 

@@ -21,7 +21,7 @@ namespace brinoria.docsven.Forms {
 
             // The fiscal-year check runs before anything else and stops validation at once; any
             // message for it comes from the helper, not this method.
-            if (FUNCTIONS._Fecha_FueraEjercicio(this.ewFecha.Value, true, true, ClsFechaControlEjercicio.Documento, out cMensaje)) {
+            if (FUNCTIONS._Fecha_FueraEjercicio(this.ewFecha.Value, true, true, 0, out cMensaje)) {
                 return false;
             }
 
