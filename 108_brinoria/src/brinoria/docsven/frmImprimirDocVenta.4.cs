@@ -6,7 +6,6 @@ using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.printer.interficies;
 using Newtonsoft.Json;
 using brinoria.interficies;
 using brinoria.formul.UserControls;
