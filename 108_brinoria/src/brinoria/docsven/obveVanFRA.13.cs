@@ -454,7 +454,7 @@ namespace brinoria.docsven
 
 		private void _Addons_AvisoProcesoFacturacionVentas(bool tlInicioProceso)
 		{
-			CallaBex.S50.Addons.AddonsController.Instance.Commands.SetTipoProceso(tlInicioProceso ? ProcesosEnEjecucion.FacturacionVentas : ProcesosEnEjecucion.FinFacturacionVentas);
+			CallaBex.S50.Addons.AddonsController.Instance.Commands.SetTipoProceso(tlInicioProceso ? ProcesosEnEjecucion.FacturacionVentas : ProcesosEnEjecucion.NoDeclarado);
 		}
 		/// <summary>
 		/// tlstAlbaranes Albaranes que van a incorporarse en una nueva factura.

@@ -297,9 +297,9 @@ namespace brinoria.docsven
 		{
 			bool llreturn = true;
 
-			// Only the sub-panel mode opens the dialog; any other mode returns true without
+			// Only mode 2 (the sub-panel mode, as in Docsven.17) opens the dialog; any other mode returns true without
 			// showing anything.
-			if (tnAbrirEn == (int)AbrirEn.SubPanel)
+			if (tnAbrirEn == 2)
 			{
 				var loFormImpAlb = new frmImpAlb(this, frmImpAlb.CargaTipoFormulario.SegunDocumento);
 

@@ -278,14 +278,14 @@ namespace brinoria.docsven
                 if (!string.IsNullOrWhiteSpace(loDetalle._TipoIva))
                 {
                     oTipoIVA._Codigo = loDetalle._TipoIva;
-                    if (oTipoIVA._Tipo == articulo.TipoIVA.TipoImpuesto.Exento ||
+                    if (oTipoIVA._IVA_Exento ||
                         oTipoIVA._Tipo == articulo.TipoIVA.TipoImpuesto.IPSI)
                     {
                         tlstTiposIva.Add(oTipoIVA._Codigo);
                         lnConteoTipoIvaORecargo++;
                     }
 
-                    if (oTipoIVA._Tipo != articulo.TipoIVA.TipoImpuesto.Exento &&
+                    if (!oTipoIVA._IVA_Exento &&
                         oTipoIVA._Tipo != articulo.TipoIVA.TipoImpuesto.IPSI)
                     {
                         tlstTiposIva.Add(oTipoIVA._Codigo);
