@@ -52,5 +52,15 @@ namespace brinoria.docscompra
         Lote,
         Garantia,
         Rappel,
+        // Added at the end from the callers (brinoria.lote.Clases.LoteDocCompraDeposito._Show),
+        // so the values above keep their numbers.
+        Cantidad,
+        Descuento,
+        Descuentol,
+        IvaIncluido,
+        Activo_Fijo,
+        Activo_Descripcion,
+        CosteMercancia,
+        LoteActivo,
     }
 }

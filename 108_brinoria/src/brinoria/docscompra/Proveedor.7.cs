@@ -567,7 +567,7 @@ namespace brinoria.docscompra
                                 // An invalid day/month, or a start later than the current end,
                                 // only sets the main form's error message and returns. The
                                 // previous value is kept.
-                                if (value._CheckDayMonthDate())
+                                if (FUNCTIONS._CheckDayMonthDate(value))
                                 {
                                     // The range is only checked when an end date already exists.
                                     // Otherwise any valid day/month is accepted.
@@ -611,7 +611,7 @@ namespace brinoria.docscompra
                         {
                             if (value != _cFinal)
                             {
-                                if (value._CheckDayMonthDate())
+                                if (FUNCTIONS._CheckDayMonthDate(value))
                                 {
                                     // The order check runs only if a start date exists.
                                     if (!String.IsNullOrWhiteSpace(_Inicio))
@@ -678,7 +678,7 @@ namespace brinoria.docscompra
                         tcFecha1 = tcFecha1.Trim(); ;
                         tcFecha2 = tcFecha2.Trim();
 
-                        if (tcFecha1._CheckDayMonthDate())
+                        if (FUNCTIONS._CheckDayMonthDate(tcFecha1))
                         {
                             try
                             {

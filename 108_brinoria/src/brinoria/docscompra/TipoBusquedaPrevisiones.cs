@@ -14,5 +14,11 @@ namespace brinoria.docscompra
         Remesas,
         Pagares,
         Agrupaciones,
+        // Added from the caller (frmPrevisionPago.btDocAceptar1_Click): the modes in which
+        // accepting only records the checked forecasts.
+        VisualizarPago,
+        VisualizarRecibo,
+        AplazarPrevision,
+        ConsolidacionManualEfectosRecibidos,
     }
 }

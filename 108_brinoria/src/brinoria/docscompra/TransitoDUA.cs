@@ -550,7 +550,7 @@ namespace brinoria.docscompra
                 return true;
             }
 
-            foreach (var linea in transitoDUADetalleDUA)
+            foreach (TransitoDUADetalle.Linia linea in transitoDUADetalleDUA)
             {
                 if (!string.IsNullOrWhiteSpace(linea._Tipo_Iva) && linea._Rec100 != 0)
                 {
@@ -568,7 +568,7 @@ namespace brinoria.docscompra
                 }
             }
 
-            foreach (var linea in transitoDUADetalleTransitario)
+            foreach (TransitoDUADetalle.Linia linea in transitoDUADetalleTransitario)
             {
                 if (!string.IsNullOrWhiteSpace(linea._Tipo_Iva) && linea._Rec100 != 0)
                 {
@@ -1110,7 +1110,7 @@ namespace brinoria.docscompra
         /// </summary>
         private bool ComprobarIGICExentos()
         {
-            foreach(var linea in this.transitoDUADetalleDUA)
+            foreach(TransitoDUADetalle.Linia linea in this.transitoDUADetalleDUA)
             {
                 if(!string.IsNullOrWhiteSpace(linea._Tipo_Iva))
                 {

@@ -27,7 +27,7 @@ namespace brinoria.docscompra
 		{
 			switch (_TipoFormBusqueda)
 			{
-				case TipoBusquedaPrevisiones.Normal:
+				case TipoBusquedaPrevisiones.Busqueda:
 					{
                         // Generating payments is refused in a consolidated company.
                         if (!_lEmpresaNormal)

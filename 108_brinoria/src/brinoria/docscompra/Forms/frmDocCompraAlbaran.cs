@@ -49,7 +49,7 @@ namespace brinoria.docscompra.Forms
             _Documento._Navegacion._Tabla += " INNER JOIN " + DB.SQLDatabase("GESTION", "D_ALBCOM") + " D on C.EMPRESA=D.EMPRESA AND C.NUMERO=D.NUMERO AND C.PROVEEDOR=d.PROVEEDOR ";
             _lGestion = false;
             _Pantalla = "albacom";
-            _Modulo = 2;
+            _Modulo = "2";
             // The profile load result is kept in _lOk, and tnCodigo 0 means no specific note is
             // opened.
             _lOk = frm_Perfil_Load(tnCodigo);

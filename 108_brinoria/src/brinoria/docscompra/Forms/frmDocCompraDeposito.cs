@@ -52,7 +52,7 @@ namespace brinoria.docscompra.Forms
                 + " D on C.EMPRESA=D.EMPRESA AND C.NUMERO=D.NUMERO ";
             _lGestion = false;      // Por defecto
             _Pantalla = "depocom";  // Codigo de pantalla en tabla de pantallas
-            _Modulo = 2;      // Codigo de Modulo de la pantalla
+            _Modulo = "2";      // Codigo de Modulo de la pantalla
             // This runs last because the profile load reads the screen code, module and navigation
             // settings assigned above.
             _lOk = frm_Perfil_Load(tnCodigo);

@@ -71,7 +71,7 @@ namespace brinoria.docscompra.Forms
 
 			_lGestion = false;
 			_Pantalla = "factucom";
-			_Modulo = 2;
+			_Modulo = "2";
 
 			// The profile load result is kept so that _Init refuses to open the form when the load
 			// failed. _Abriendo exposes the same value.

@@ -102,7 +102,7 @@ namespace brinoria.docscompra.Forms
             _lGestion = false;
 
             _Pantalla = "pedicom";
-            _Modulo = 2;
+            _Modulo = "2";
 
             // Profile loading runs last, after navigation, screen name and module are set. Its
             // result is kept in _lOk.

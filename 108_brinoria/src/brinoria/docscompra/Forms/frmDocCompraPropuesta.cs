@@ -102,7 +102,7 @@ namespace brinoria.docscompra.Forms
             // called right after with the same form state.
             _lGestion = false;
             _Pantalla = "precom";
-            _Modulo = 2;
+            _Modulo = "2";
             // The result is kept so later code can tell whether initialization failed.
             _lOk = frm_Perfil_Load(tnCodigo);
         }

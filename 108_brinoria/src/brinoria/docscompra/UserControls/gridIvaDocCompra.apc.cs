@@ -42,14 +42,14 @@ namespace brinoria.docscompra.UserControls
             // Para optimizar no raspo con las function de
             // detalle, porque se me quedaba freo.
             // --------------------------------------------------
-            DataTable query = _oDocumento._Pie._Calcular_Iva(ref totalBase,
+            DataTable query = ((dynamic)_oDocumento)._Pie._Calcular_Iva(ref totalBase,
                                             ref totalIva,
                                             ref totalRecargo,
                                             ref totalGrupoIva,
                                             ref totalIrpf);
             if (_Mostrar_Importes())
             {
-                _Grid.DataSource = query;
+                ((brinoria.objetos.ewgrid)_Grid).DataSource = query;
             }
             else
             {
@@ -57,17 +57,17 @@ namespace brinoria.docscompra.UserControls
                 // Si el usuario no tiene permisos para ver los importes, en la grid
                 // siempre ponemos el DataTable clonado sin importes.
                 // --------------------------------------------------------------------------------
-                _Grid.DataSource = query.Clone();
+                ((brinoria.objetos.ewgrid)_Grid).DataSource = query.Clone();
             }
             // ---------------------------------------------------------
             // Formateamos las columnas.
             // ---------------------------------------------------------
             string sMascara;
-            if (_oDocumento._Cabecera._oDivisa != null && !String.IsNullOrWhiteSpace(_oDocumento._Cabecera._oDivisa._Codigo))
+            if (((dynamic)_oDocumento)._Cabecera._oDivisa != null && !String.IsNullOrWhiteSpace(((dynamic)_oDocumento)._Cabecera._oDivisa._Codigo))
             {
                 // The document currency's grand-total mask drives the format of every cell, so
                 // bases, tax and surcharge show with the same decimals as the document total.
-                sMascara = Convert.ToString(_oDocumento._Cabecera._oDivisa._Campo("GRANTOTAL")).Trim();
+                sMascara = Convert.ToString(((dynamic)_oDocumento)._Cabecera._oDivisa._Campo("GRANTOTAL")).Trim();
             }
             else
             {
@@ -76,7 +76,7 @@ namespace brinoria.docscompra.UserControls
                 sMascara = "999,999,999.99";
             }
             ewMascara oCajaMascara = new ewMascara(sMascara);
-            _Grid.DefaultCellStyle.Format = oCajaMascara._Mascara_Net;
+            ((brinoria.objetos.ewgrid)_Grid).DefaultCellStyle.Format = oCajaMascara._Mascara_Net;
             // Porcentaje de iva
 			sMascara = Convert.ToString(EW_GLOBAL._GetMascara(KeyDiccionarioMascara.wc_tpc));
 			if (String.IsNullOrWhiteSpace(sMascara))
@@ -85,12 +85,12 @@ namespace brinoria.docscompra.UserControls
 				sMascara = "9,999.99";
 			}
             ewMascara oPorcenIvaCajaMascara = new ewMascara(sMascara);
-			_Grid.Columns["ColPrcIva"].DefaultCellStyle.Format = oPorcenIvaCajaMascara._Mascara_Net;
+			((brinoria.objetos.ewgrid)_Grid).Columns["ColPrcIva"].DefaultCellStyle.Format = oPorcenIvaCajaMascara._Mascara_Net;
 
 
             // Unlike the tax rate, the surcharge mask has no fallback when unset.
             ewMascara oRecargoCajaMascara = new ewMascara(KeyDiccionarioMascara.wc_tpcrec);
-            _Grid.Columns["ColPrcRec"].DefaultCellStyle.Format = oRecargoCajaMascara._Mascara_Net;
+            ((brinoria.objetos.ewgrid)_Grid).Columns["ColPrcRec"].DefaultCellStyle.Format = oRecargoCajaMascara._Mascara_Net;
         }
         // --------------------------------------------------------------------------------------------
         // --------------------------------------------------------------------------------------------
@@ -125,8 +125,8 @@ namespace brinoria.docscompra.UserControls
             {
                 // The grid owns the table it shows, whether the full one or the empty clone, so it
                 // is released here and the data source cleared before base disposal.
-                FUNCTIONS._DisposeDatatable(_Grid.DataSource);
-                _Grid.DataSource = null;
+                FUNCTIONS._DisposeDatatable(((brinoria.objetos.ewgrid)_Grid).DataSource as DataTable);
+                ((brinoria.objetos.ewgrid)_Grid).DataSource = null;
             }
             disposed = true;
             base.Dispose(disposing);

@@ -268,7 +268,7 @@ namespace brinoria.lote.Clases
 										  unidades = item.Field<decimal>("unidades"),
 										  peso = item.Field<decimal>("peso"),
 										  fecha = item.Field<DateTime>("fecha"),
-									  }).CopyToDataTable();
+									  }).__CopyToDataTable();
 
 			if (_oDataTable != null)
 			{
