@@ -6,7 +6,7 @@ namespace brinoria.docscompra
 {
     partial class DocsCompra
     {
-        public partial class ewDocCompra<_TipoDocCompraCab, _TipoDocCompraLin, _TipoDocCompraPie> : ewDocumento<_TipoDocCompraCab, _TipoDocCompraLin, _TipoDocCompraPie, CampsDocCompra, CampsDocCompraCab, CampsDocCompraLin, CampsDocCompraPie>, IDocCompra<_TipoDocCompraCab, _TipoDocCompraLin, _TipoDocCompraPie>, IDocumentoTipado, IDocumentoImprimible, ISageReportsFilterProvider, ISageReportsDataProvider, ISageReportsEditDataProvider, IDocumentoImprimibleVFP where _TipoDocCompraCab : IDocCompraCab where _TipoDocCompraLin : IDocCompraLin where _TipoDocCompraPie : IDocCompraPie
+        public partial class ewDocCompra<_TipoDocCompraCab, _TipoDocCompraLin, _TipoDocCompraPie> : IDocCompra<_TipoDocCompraCab, _TipoDocCompraLin, _TipoDocCompraPie>, IDocumentoTipado, IDocumentoImprimible, ISageReportsFilterProvider, ISageReportsDataProvider, ISageReportsEditDataProvider, IDocumentoImprimibleVFP where _TipoDocCompraCab : IDocCompraCab where _TipoDocCompraLin : IDocCompraLin where _TipoDocCompraPie : IDocCompraPie
         {
             public delegate void _Event_Camps_Cab_Change_After_Handler(CampsDocCompraCab teCampo, ewCampo toewCampo);
             /// <summary>

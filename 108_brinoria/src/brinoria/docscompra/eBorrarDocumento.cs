@@ -4,6 +4,10 @@ namespace brinoria.docscompra
     {
         Nada,
         Linia,
-        Todo
+        Todo,
+        // Added from the caller (ewDocCompraLinALBARAN._Delete_After): a whole line deleted, with
+        // or without telling the user.
+        TotalLin,
+        TotalLinSinMensaje
     }
 }

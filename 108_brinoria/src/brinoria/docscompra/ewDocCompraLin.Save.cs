@@ -122,7 +122,7 @@ namespace brinoria.docscompra
                 return lcNumero.Length > 10 ? lcNumero.Substring(lcNumero.Length - 10, 10) : lcNumero;
             }
 
-            private static KeyValuePair<string, QueryParams> _SaveParam(string tcColumna, object toValor, SqlDbType teTipo)
+            protected internal static KeyValuePair<string, QueryParams> _SaveParam(string tcColumna, object toValor, SqlDbType teTipo)
             {
                 string lcValor = toValor is DateTime ldFecha ? ldFecha.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)
                                : Convert.ToString(toValor, CultureInfo.InvariantCulture);

@@ -148,7 +148,7 @@ namespace brinoria.docscompra
                 {
                     // Clears the supplier reference held in the document for the old article, size
                     // and colour, at line level.
-                    this._Referpro_Documento_Update(this._oDocumentoRef._oProveedor._Cabecera, ewCampo1, teBorradoDocumento: eBorrarDocumento.Linia, tcTalla: tcTalla, tcColor: tcColor);
+                    this._Referpro_Documento_Update(this._oDocumentoRef._Cabecera._oProveedor, ewCampo1, teBorradoDocumento: eBorrarDocumento.Linia, tcTalla: tcTalla, tcColor: tcColor);
                 }
             }
         }
@@ -167,7 +167,7 @@ namespace brinoria.docscompra
                 base._Talla = value;
                 if (string.IsNullOrWhiteSpace(ewCampo1) == false && ewCampo1 != this._cTalla._NewVal.ToString())
                 {
-                    this._Referpro_Documento_Update(this._oDocumentoRef._oProveedor._Cabecera, this._Articulo, teBorradoDocumento: eBorrarDocumento.Linia, tcTalla: ewCampo1, tcColor: this._Color);
+                    this._Referpro_Documento_Update(this._oDocumentoRef._Cabecera._oProveedor, this._Articulo, teBorradoDocumento: eBorrarDocumento.Linia, tcTalla: ewCampo1, tcColor: this._Color);
                 }
             }
         }
@@ -186,7 +186,7 @@ namespace brinoria.docscompra
                 base._Color = value;
                 if (string.IsNullOrWhiteSpace(ewCampo1) == false && ewCampo1 != this._cColor._NewVal.ToString())
                 {
-                    this._Referpro_Documento_Update(this._oDocumentoRef._oProveedor._Cabecera, this._Articulo, teBorradoDocumento: eBorrarDocumento.Linia, tcTalla: this._Talla, tcColor: ewCampo1);
+                    this._Referpro_Documento_Update(this._oDocumentoRef._Cabecera._oProveedor, this._Articulo, teBorradoDocumento: eBorrarDocumento.Linia, tcTalla: this._Talla, tcColor: ewCampo1);
                 }
             }
         }

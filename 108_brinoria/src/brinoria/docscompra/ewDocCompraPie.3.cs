@@ -11,7 +11,7 @@ using Sage.ConnectedServicesHub.Control.Common;
 
 namespace brinoria.docscompra
 {
-    public partial class DocsCompra : dlgEditDocCompra
+    public partial class DocsCompra
     {
         #region Clase interna Pie
         public partial class ewDocCompraPie : IDocCompraPie, ISageReportsFilterProvider, IGetPropiedades

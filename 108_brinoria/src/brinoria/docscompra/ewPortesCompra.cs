@@ -52,7 +52,7 @@ namespace brinoria.docscompra
                 string _cCodigoReal = "";				
                 // The incoming code goes through _Punto_Por_Ceros before use, so the stored code
                 // is always the normalised form.
-                _cCodigoReal = _Punto_Por_Ceros(value, Convert.ToInt32(0));
+                _cCodigoReal = brinoria.functions.FUNCTIONS._Punto_Por_Ceros(value, Convert.ToInt32(0));
                 // The existing Proveedor object is reused and only its code is changed, and only
                 // when the normalised code differs.
                 if (_oProveedor == null)

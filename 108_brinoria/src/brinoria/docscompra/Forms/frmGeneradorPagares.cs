@@ -461,7 +461,7 @@ namespace brinoria.docscompra.Forms
 
             // When grouped by forecast, the same codes are re-selected. Otherwise the rows grouped
             // under the new bank are selected.
-            if (_Listado._TipoAgrupacion == GeneradorPagares.EnumTipoAgrupacion.PorPrevision)
+            if (_Listado._TipoAgrupacion == GeneradorPagares.TipoAgrupacion.Previsiones)
             {
                 _oPagares.ForEach(delegate (InfoPagares f) { f._Seleccionado = loCodigoPagaresSeleccionados.Contains(f._Codigo); });
             }

@@ -257,7 +257,7 @@ namespace brinoria.docscompra.UserControls
             string sIbanCta = (Convert.ToString(toDicBancoActualizado["iban"]) + Convert.ToString(toDicBancoActualizado["cuentaiban"])).Trim();
             string sIbanCtaGrid = "";
 
-            foreach(ewMante.ewMantePK beDatoBancario in _oProveedor._TRelDatosBancarios._Items)
+            foreach(ILinTRel beDatoBancario in _oProveedor._TRelDatosBancarios._Items)
             {
                 if (((Proveedor.DatosBancarios.DatoBancario) beDatoBancario)._Linia != tnLiniaActualizada)
                 {
