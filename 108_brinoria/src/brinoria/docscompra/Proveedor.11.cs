@@ -101,7 +101,7 @@ namespace brinoria.docscompra
                     return false;
 
                 // Facturo la entrega
-                return base.FacturarConIVA(toEntrega, toEntregasImpresion);
+                return this.FacturarConIVA(toEntrega, toEntregasImpresion);
             }
 
             /// <summary>
@@ -223,7 +223,7 @@ namespace brinoria.docscompra
                     return false;
 
                 // Facturo la entrega
-                bool lbResultado = base.FacturarContabilizar(toEntrega, tdFechaAsiento, tcBanco);
+                bool lbResultado = this.FacturarContabilizar(toEntrega, tdFechaAsiento, tcBanco);
                 // On success the delivery collection is reloaded so the posted entry and invoice
                 // fields are read back.
                 if (lbResultado)
