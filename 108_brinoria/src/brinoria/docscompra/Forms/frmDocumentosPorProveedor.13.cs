@@ -22,9 +22,24 @@ namespace brinoria.docscompra.Forms
         protected virtual Listados _Refrescar_Datos_Cargar_Opciones_Listado(Listados toList = null)
         {
             //entrada para heredados
-            // The supplier and the status options are added by the caller (ProveedorUnico filter)
-            // and by each derived form, so only a fresh listado is returned here.
-            if (toList == null) toList = GetListadosInstance();
+            if (toList == null) toList = Listado_Refrescar_Datos;
+            //
+            if (fAssist.Datasets.existeDataRow(getRowChargedData()) == true)
+            {
+                // These options are only added when a data row is loaded; with no row the listado
+                // is returned without supplier or status options.
+                toList._Opciones.Add("cSector", getRowChargedData().Dat_Sect.Trim());
+                // Both ends of the range use the loaded supplier, so the report covers exactly one
+                // supplier.
+                toList._Opciones.Add("cProveedDesde", getRowChargedData().Dat_Prov.Trim());
+                toList._Opciones.Add("cProveedHasta", getRowChargedData().Dat_Prov.Trim());
+                // Option 2 maps to true and option 1 to false; option 3 (any part) also maps to
+                // true, so it reaches the report the same as option 2.
+                toList._Opciones.Add("lTraspasados", rbTrasp2.Checked ? true : rbTrasp1.Checked ? false : true);    //rbTrasp3
+                toList._Opciones.Add("lCancelados", rbCancel2.Checked ? true : rbCancel1.Checked ? false : true);  //rbCancel3
+                toList._Opciones.Add("lFacturados", rbFactur2.Checked ? true : rbFactur1.Checked ? false : true);   //rbFactur3
+
+            }
             return toList;
         }
 
@@ -36,8 +51,10 @@ namespace brinoria.docscompra.Forms
         protected virtual Listados _Refrescar_Detalle_Cargar_Opciones_Listado(Listados toList = null)
         {
             //entrada para heredados
-            if (toList == null) toList = GetListadosInstance(false);
+            if (toList == null) toList = DetalleDoc1.ListadoSacarPantalla();
             //
+            if (!(fAssist.Datasets.existeDataRow(getRowChargedData()) == true)) return null;
+            toList._Opciones.Add("cSector", getRowChargedData().Dat_Sect.Trim());
             toList._Opciones.Add("lMostrarlineas", true);
             return toList;
         }
