@@ -492,12 +492,14 @@ namespace brinoria.docscompra
         private bool EsFacturaDTS(int tnTipo)
         {
             DataTable ldtFactura = new System.Data.DataTable();
+            // The marks are the fixed-width asi values of notes brought over from the earlier program or posted
+            // outside, as the sales invoice's EsFacturaDTS (obveVanFRA.12.cs) compares them.
             string lcSQL = @"Select c.proveedor, c.numero "
-                           + " From " + DB.SQLDatabase(DatabaseName._Gestion, "c_albcom") + " c "
+                           + " From " + DB.SQLDatabase("GESTION", "c_albcom") + " c "
                            + " Where c.empresa = " + DB.SQLString(_Empresa)
                            + " And c.factura = " + DB.SQLString(_Cabecera._Factura)
                            + " And c.proveedor = " + DB.SQLString(_Cabecera._Proveedor)
-                           + @" And (c.asi=" + DB.SQLString(ewGlobal.ASI_FACTUPLUS) + @" or c.asi=" + DB.SQLString(EW_GLOBAL._GetGlobal(EW_GLOBAL.Globales.ssc_Plantilla_Asiento_Desconocido)) + @") ";
+                           + @" And (c.asi=" + DB.SQLString("FACTURAPLUS         ") + @" or c.asi=" + DB.SQLString("CONTABILIZADA       ") + @") ";
 
             // Returns true for any tnTipo when a delivery note with this invoice and supplier has
             // one of the two entry templates. An error message is set only for types 1 and 2.
