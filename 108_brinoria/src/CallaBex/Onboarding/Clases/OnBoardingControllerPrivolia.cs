@@ -10,7 +10,7 @@ using Newtonsoft.Json;
 
 namespace CallaBex.Onboarding.Clases
 {
-    public partial class OnBoardingControllerPrivolia
+    public partial class OnBoardingControllerSage50
     {
         /// <summary>
         /// Builds the guide header from the rows of tdtInf that belong to tnIdGuia; returns null
@@ -224,7 +224,7 @@ namespace CallaBex.Onboarding.Clases
                 set { eNoticiaEstado = value; }
             }
 
-            private MostrarFormaciones eMostrarFormaciones = MostrarFormaciones.NoNoticias;
+            private MostrarFormaciones eMostrarFormaciones = MostrarFormaciones.No;
             public MostrarFormaciones _MostrarFormaciones
             {
                 get { return eMostrarFormaciones; }
@@ -321,19 +321,19 @@ namespace CallaBex.Onboarding.Clases
 
         /// <summary>
         /// Per-user news preferences; unlike the per-screen class, the default news state here is
-        /// Nuevas.
+        /// NoLeido.
         /// </summary>
         [Serializable]
         internal class PropiedadesUsuario : IDisposable
         {
-            private EstadoNoticia eNoticiaEstado = EstadoNoticia.Nuevas;
+            private EstadoNoticia eNoticiaEstado = EstadoNoticia.NoLeido;
             public EstadoNoticia _NoticiaEstado
             {
                 get { return eNoticiaEstado; }
                 set { eNoticiaEstado = value; }
             }
 
-            private MostrarFormaciones eMostrarFormaciones = MostrarFormaciones.NoNoticias;
+            private MostrarFormaciones eMostrarFormaciones = MostrarFormaciones.No;
             public MostrarFormaciones _MostrarFormaciones
             {
                 get { return eMostrarFormaciones; }

@@ -22,7 +22,6 @@ using brinoria.objetos.Widgets;
 using CallaBex.S50.Addons;
 using QueryParams = brinoria.db.DB.QueryParams;
 using brinoria.nortatro.UserControls;
-using static CallaBex.Onboarding.Clases.OnBoardingControllerPrivolia;
 
 namespace CallaBex.Onboarding.Clases
 {
@@ -324,13 +323,13 @@ namespace CallaBex.Onboarding.Clases
             // Only ratings and read or cancel marks update the local notification. A positive
             // rating or an accept sets VISTO to true; a negative rating or a cancel sets it to
             // false.
-            if (toAccionNoticia == AccionNoticia.UpdateValoracionPositiva || toAccionNoticia == AccionNoticia.UpdateValoracionNegativa || toAccionNoticia == AccionNoticia.MarcarLeidoAceptar || toAccionNoticia == AccionNoticia.MarcarLeidoCancelar)
+            if (toAccionNoticia == AccionNoticia.Like || toAccionNoticia == AccionNoticia.Dislike || toAccionNoticia == AccionNoticia.Read || toAccionNoticia == AccionNoticia.NotRead)
             {
                 if (!toNoticia._EsUrlHttp() && toNoticia._Url.Contains("IDNOTIFICA="))
                 {
                     string lcId = toNoticia._Url.Substring(toNoticia._Url.IndexOf("IDNOTIFICA=") + "IDNOTIFICA=".Length).Trim();
                     string lcDb = toNoticia._Url.Contains(";") ? toNoticia._Url.Substring(0, toNoticia._Url.IndexOf(";")) : DB.DbComunes;
-                    bool lbVisto = toAccionNoticia == AccionNoticia.UpdateValoracionPositiva || toAccionNoticia == AccionNoticia.MarcarLeidoAceptar;
+                    bool lbVisto = toAccionNoticia == AccionNoticia.Like || toAccionNoticia == AccionNoticia.Read;
 
                     List<QueryParams> loParams = new List<QueryParams>();
                     loParams.Add(new QueryParams("@id", lcId, SqlDbType.NVarChar));
@@ -497,7 +496,7 @@ namespace CallaBex.Onboarding.Clases
         private INodo NodoServicioSoporte(ICategoria toCategoria, string tcDescripcion, string tcToolTipText, Bitmap toBitmap, string tcUrl)
         {
             IAccion toAccion = new Accion();
-            toAccion._Tipo = AccionTipo.Url;
+            toAccion._Tipo = (int)eAccion.Web;
             toAccion._Documento = tcUrl;
 
             Nodo tonodo = new Nodo();

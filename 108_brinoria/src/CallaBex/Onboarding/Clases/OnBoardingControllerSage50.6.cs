@@ -20,10 +20,10 @@ namespace CallaBex.Onboarding.Clases{
             tdFecha = null;
             // Each missing dictionary entry becomes an empty list, so later counts and loops need
             // no null checks.
-            List<INoticia> ltsNoticias = tdicInf.ContainsKey(TipoInformacion.Noticias) ? (List<INoticia>)tdicInf[TipoInformacion.Noticias] : new List<INoticia>();
+            List<INoticia> ltsNoticias = tdicInf.ContainsKey(TipoInformacion.Noticia) ? (List<INoticia>)tdicInf[TipoInformacion.Noticia] : new List<INoticia>();
             List<INoticiaCategoria> ltsNoticiaCategorias = tdicInf.ContainsKey(TipoInformacion.NoticiaCategoria) ? (List<INoticiaCategoria>)tdicInf[TipoInformacion.NoticiaCategoria] : new List<INoticiaCategoria>();
             List<INoticiaGuia> ltsNoticiaGuias = tdicInf.ContainsKey(TipoInformacion.NoticiaGuia) ? (List<INoticiaGuia>)tdicInf[TipoInformacion.NoticiaGuia] : new List<INoticiaGuia>();
-            List<INoticiaGuiaPasos> ltsNoticiaGuiaPasos = tdicInf.ContainsKey(TipoInformacion.NoticiaGuiaPaso) ? (List<INoticiaGuiaPasos>)tdicInf[TipoInformacion.NoticiaGuiaPaso] : new List<INoticiaGuiaPasos>();
+            List<INoticiaGuiaPasos> ltsNoticiaGuiaPasos = tdicInf.ContainsKey(TipoInformacion.NoticiaGuiaPasos) ? (List<INoticiaGuiaPasos>)tdicInf[TipoInformacion.NoticiaGuiaPasos] : new List<INoticiaGuiaPasos>();
 
             ltsNoticias.ForEach(delegate (INoticia noticia)
             {

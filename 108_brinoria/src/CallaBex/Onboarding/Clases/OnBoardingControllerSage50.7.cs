@@ -8,7 +8,6 @@ using System.Web.Script.Serialization;
 using brinoria.global;
 using System.Windows.Forms;
 using System.Web;
-using static CallaBex.Onboarding.Clases.OnBoardingControllerPrivolia;
 
 namespace CallaBex.Onboarding.Clases
 {
@@ -393,13 +392,13 @@ namespace CallaBex.Onboarding.Clases
                 var drPantalla = ldtInf.AsEnumerable().Where(r => r.Field<string>("idkey").Trim() == tcPantalla.ToUpper()).FirstOrDefault();
                 var drPantallaNoticias = ldtInf.AsEnumerable().Where(r => r.Field<string>("idkey").Trim() == tcPantallaNoticias.ToUpper()).FirstOrDefault();
 
-                toAyudaContextual._PresentacionAyuda = drPantalla != null && Convert.ToBoolean(drPantalla["visible"]) ? Presentacion.Presentar : Presentacion.NoPresentar;
+                toAyudaContextual._PresentacionAyuda = drPantalla != null && Convert.ToBoolean(drPantalla["visible"]) ? Presentacion.Si : Presentacion.No;
 
                 // Even when the user hid the help panel, it is shown again while unread new items
                 // remain, so _NoticiasNuevasPendientesLeer must be set before this method runs.
-                if(toAyudaContextual._PresentacionAyuda == Presentacion.NoPresentar && toAyudaContextual._NoticiasNuevasPendientesLeer > 0)
+                if(toAyudaContextual._PresentacionAyuda == Presentacion.No && toAyudaContextual._NoticiasNuevasPendientesLeer > 0)
                 {
-                    toAyudaContextual._PresentacionAyuda = Presentacion.Presentar;
+                    toAyudaContextual._PresentacionAyuda = Presentacion.Si;
                 }
 
                 CargarPropiedades(drPantalla != null ? Convert.ToString(drPantalla["propied"]) : "", drPantallaNoticias != null ? Convert.ToString(drPantallaNoticias["propied"]) : "", toAyudaContextual, tdicInf);
@@ -412,7 +411,7 @@ namespace CallaBex.Onboarding.Clases
             else
             {
                 // este else no pasa nunca porque la clase base me marca visible a true cuando no haya propiedades
-                toAyudaContextual._PresentacionAyuda = Presentacion.NoPresentar;
+                toAyudaContextual._PresentacionAyuda = Presentacion.No;
                 toAyudaContextual._Top = 0;
                 toAyudaContextual._Left = 0;
             }
@@ -443,9 +442,9 @@ namespace CallaBex.Onboarding.Clases
             if (_lNoticiasActivadas && _dicNotCatPant.ContainsKey(toAyudaContextual._PantallaNoticias) && !string.IsNullOrWhiteSpace(tcNoticias)) // solo Entramos si es una pantalla con noticias
             {
                 oPropUsrAyuda = _javaScriptSerializer.Deserialize<PropiedadesUsrHelp>(tcNoticias);
-                // A saved "Sin_Leer" state is not kept for the screen. The user-wide state
+                // A saved "NoLeido" state is not kept for the screen. The user-wide state
                 // replaces it.
-                if (oPropUsrAyuda._NoticiaEstado == EstadoNoticia.Sin_Leer)
+                if (oPropUsrAyuda._NoticiaEstado == EstadoNoticia.NoLeido)
                     oPropUsrAyuda._NoticiaEstado = _oNotCatUsr._EstadoNoticia;
                 _dicNotCatPant[toAyudaContextual._PantallaNoticias]._EstadoNoticia = oPropUsrAyuda._NoticiaEstado;
                 MarcarCategoriasNoticias(oPropUsrAyuda, _dicNotCatPant[toAyudaContextual._PantallaNoticias]);
@@ -487,9 +486,9 @@ namespace CallaBex.Onboarding.Clases
                 lstDetallUsrHelp = _javaScriptSerializer.Deserialize<List<DetalleUsrHelp>>(tcDetalle);
                 // The detail list is applied only when categories were loaded into tdicInf. News
                 // are marked whether or not help details exist.
-                if (lstDetallUsrHelp.Count > 0 && tdicInf.ContainsKey(TipoInformacion.Categorias))
+                if (lstDetallUsrHelp.Count > 0 && tdicInf.ContainsKey(TipoInformacion.Categoria))
                 {
-                    List<ICategoria> _Cats = (List<ICategoria>)tdicInf[TipoInformacion.Categorias];
+                    List<ICategoria> _Cats = (List<ICategoria>)tdicInf[TipoInformacion.Categoria];
                     foreach (var _idcat in _Cats)
                     {
                         foreach (var _nodo in _idcat._Nodos)

@@ -7,7 +7,6 @@ using brinoria.ewbase.Clases;
 using Newtonsoft;
 using System.Web.Script.Serialization;
 using CallaBex.Onboarding.Interfaces;
-using static CallaBex.Onboarding.Clases.OnBoardingControllerPrivolia;
 
 namespace CallaBex.Onboarding.Clases
 {
@@ -124,7 +123,7 @@ namespace CallaBex.Onboarding.Clases
             // VISIBLE is written as false only for NO_MOSTRAR_AYUDA_NI_NOTICIA; every other
             // presentation value stores true.
             string lcFrase = "UPDATE " + brinoria.db.DB.SQLDatabase("COMUNES", "USRHELP") + @"
-                                SET VISIBLE = " + (toAyudaContextual._PresentacionAyuda == Presentacion.NO_MOSTRAR_AYUDA_NI_NOTICIA ? brinoria.db.DB.SQLFalse() : brinoria.db.DB.SQLTrue()) + @", 
+                                SET VISIBLE = " + (toAyudaContextual._PresentacionAyuda == Presentacion.No ? brinoria.db.DB.SQLFalse() : brinoria.db.DB.SQLTrue()) + @", 
                                     PROPIED = @propied, 
                                     DETALLE = @detalle,
                                     MODIFIED = GETDATE()    
@@ -138,7 +137,7 @@ namespace CallaBex.Onboarding.Clases
                                     Values(
                                         @idkey,
                                         @usuario, 
-                                        " + (toAyudaContextual._PresentacionAyuda == Presentacion.NO_MOSTRAR_AYUDA_NI_NOTICIA ? brinoria.db.DB.SQLFalse() : brinoria.db.DB.SQLTrue()) + @",
+                                        " + (toAyudaContextual._PresentacionAyuda == Presentacion.No ? brinoria.db.DB.SQLFalse() : brinoria.db.DB.SQLTrue()) + @",
                                         @propied,
                                         @detalle
                                         )";
@@ -150,7 +149,7 @@ namespace CallaBex.Onboarding.Clases
             }
 
             // The web service is told about the hidden help only after the local save succeeded.
-            if (lbGrabado && toAyudaContextual._PresentacionAyuda == Presentacion.NO_MOSTRAR_AYUDA_NI_NOTICIA)
+            if (lbGrabado && toAyudaContextual._PresentacionAyuda == Presentacion.No)
             {
                 _WebService("no_mostrar", toAyudaContextual._Pantalla, "");
             }

@@ -14,7 +14,6 @@ using System.IO;
 using System.Linq;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
-using static CallaBex.Onboarding.Clases.OnBoardingControllerPrivolia;
 
 namespace CallaBex.Onboarding.Clases
 {
@@ -179,7 +178,7 @@ namespace CallaBex.Onboarding.Clases
             }
 
             List<ICategoria> loCategorias = LoadCategorias(tcPantalla);
-            if (loCategorias != null) tdicInf.Add(TipoInformacion.INF_CATEGORIAS, loCategorias);
+            if (loCategorias != null) tdicInf.Add(TipoInformacion.Categoria, loCategorias);
 
             // The three news steps run in this order: screen news first, then the user's
             // categories, then the screen's categories.
@@ -269,7 +268,7 @@ namespace CallaBex.Onboarding.Clases
                 NoticiasPantalla0Leidas(toAyudaContextual);
 
                 INoticiaCategoriasConfiguracion loNoticiaCats = null;
-                if (toAyudaContextual._ConfiguracionAyuda == eConfiguracionAyuda.PantallaActual)
+                if (toAyudaContextual._ConfiguracionAyuda == eConfiguracionAyuda.Pantalla)
                 {
                     loNoticiaCats = toAyudaContextual._NoticiaCategoriasPorPantalla;
                 }
@@ -290,8 +289,8 @@ namespace CallaBex.Onboarding.Clases
                         lladd = !oNot._FechaLeida.HasValue && !oNot._Remember;
                     }
                     else if (loNoticiaCats._EstadoNoticia == EstadoNoticia.Todas ||
-                        (loNoticiaCats._EstadoNoticia == EstadoNoticia.Leidas && oNot._FechaLeida.HasValue) ||
-                        (loNoticiaCats._EstadoNoticia == EstadoNoticia.NoLeidas && !oNot._FechaLeida.HasValue))
+                        (loNoticiaCats._EstadoNoticia == EstadoNoticia.Leido && oNot._FechaLeida.HasValue) ||
+                        (loNoticiaCats._EstadoNoticia == EstadoNoticia.NoLeido && !oNot._FechaLeida.HasValue))
                     {
                         lladd = AddSegunFormacionTematica(toAyudaContextual, oNot);
                     }
@@ -502,7 +501,7 @@ namespace CallaBex.Onboarding.Clases
             loParams.Add(new DB.QueryParams("@usuario", _Usuario, SqlDbType.Char));
 
             String lcSql = $@"UPDATE {DB.SQLDatabase("COMUNES", "USRHELP")}
-                                SET VISIBLE = {(toAyudaContextual._PresentacionAyuda == Presentacion.Off ? DB.SQLFalse() : DB.SQLTrue())}, 
+                                SET VISIBLE = {(toAyudaContextual._PresentacionAyuda == Presentacion.No ? DB.SQLFalse() : DB.SQLTrue())}, 
                                     PROPIED = @propied, 
                                     NOTICIAS = @noticias,
                                     MODIFIED = GETDATE()    
@@ -518,7 +517,7 @@ namespace CallaBex.Onboarding.Clases
                                     Values(
                                         @idkey,
                                         @usuario, 
-                                        {(toAyudaContextual._PresentacionAyuda == Presentacion.Off ? DB.SQLFalse() : DB.SQLTrue())},
+                                        {(toAyudaContextual._PresentacionAyuda == Presentacion.No ? DB.SQLFalse() : DB.SQLTrue())},
                                         @propied,
                                         @noticias
                                         )";
@@ -597,7 +596,7 @@ namespace CallaBex.Onboarding.Clases
             loParams.Add(new DB.QueryParams("@usuario", _Usuario, SqlDbType.Char));
 
             String lcSql = $@"UPDATE {DB.SQLDatabase("COMUNES", "USRHELP")}
-                                    SET VISIBLE = {(toAyudaContextual._PresentacionAyuda == Presentacion.Off ? DB.SQLFalse() : DB.SQLTrue())},
+                                    SET VISIBLE = {(toAyudaContextual._PresentacionAyuda == Presentacion.No ? DB.SQLFalse() : DB.SQLTrue())},
                                         PROPIED = @propied,
                                         MODIFIED = GETDATE()    
                                     WHERE UPPER(IDKEY) = @idkey
@@ -610,7 +609,7 @@ namespace CallaBex.Onboarding.Clases
                                     Values(
                                         @idkey,
                                         @usuario,
-                                        {(toAyudaContextual._PresentacionAyuda == Presentacion.Off ? DB.SQLFalse() : DB.SQLTrue())},
+                                        {(toAyudaContextual._PresentacionAyuda == Presentacion.No ? DB.SQLFalse() : DB.SQLTrue())},
                                         @propied
                                          )";
 

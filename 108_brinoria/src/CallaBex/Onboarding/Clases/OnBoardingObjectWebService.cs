@@ -32,13 +32,13 @@ namespace CallaBex.Onboarding.Clases
             _Id = toNodo._Id;
             switch (toNodo._Accion._Tipo)
             {
-                case AccionNodoTipo.Video:
+                case (int)eAccion.Video:
                     _Accion = "video";
                     break;
-                case AccionNodoTipo.Url:
+                case (int)eAccion.Web:
                     _Accion = "url";
                     break;
-                case AccionNodoTipo.Pantalla:
+                case (int)eAccion.Pantalla:
                     _Accion = "pantalla";
                     break;
                 // Any other action type leaves _Accion empty.
@@ -54,7 +54,7 @@ namespace CallaBex.Onboarding.Clases
                 return;
 
             _Id = toNoticia._Id;
-            if (toNoticia._TipoNoticia == FormatoNoticia.Noticia)
+            if (toNoticia._TipoNoticia == FormatoNoticia.Notificacion)
                 _Accion = "Noticia";
             else
                 _Accion = "Walkthrough";
@@ -83,28 +83,28 @@ namespace CallaBex.Onboarding.Clases
                 _Accion = "Dislike";
                 return;
             }
-            if (toAccionNoticia == AccionNoticia.Remember)
+            if (toAccionNoticia == AccionNoticia.RememberLater)
             {
                 _Accion = "Remember";
                 return;
             }
-            if (toAccionNoticia == AccionNoticia.Read || toAccionNoticia == AccionNoticia.No_Verse_Mas)
+            if (toAccionNoticia == AccionNoticia.Read || toAccionNoticia == AccionNoticia.Dismiss)
             {
                 _Accion = "Read";
                 return;
             }
-            // Leida and Pasada are both reported as NotRead.
-            if (toAccionNoticia == AccionNoticia.Leida || toAccionNoticia == AccionNoticia.Pasada)
+            // NoticiaVista and NoticiaNoVista are both reported as NotRead.
+            if (toAccionNoticia == AccionNoticia.NoticiaVista || toAccionNoticia == AccionNoticia.NoticiaNoVista)
             {
                 _Accion = "NotRead";
                 return;
             }
-            if (toAccionNoticia == AccionNoticia.Completada)
+            if (toAccionNoticia == AccionNoticia.Completa)
             {
                 _Accion = "Complete";
                 return;
             }
-            if (toAccionNoticia == AccionNoticia.Marcar_como_leidas)
+            if (toAccionNoticia == AccionNoticia.ReadMassive)
             {
                 _Accion = "ReadMassive";
                 return;

@@ -70,15 +70,15 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 formReport._ShowDialog();
                 if (formReport.DialogResult == DialogResult.OK)
                 {
-                    oDocPrint._Vista_Preliminar = formReport._Action == Report.ReportAction.Preview;
+                    oDocPrint._Vista_Preliminar = formReport._Action == Report.ReportAction.preview;
                     oDocPrint._Ruta_Fichero = formReport._FilePath;
                     oDocPrint._Numero_Copias = formReport._PrinterCopies;
                     oDocPrint._Printer = formReport._Printer;
                     // Export is set only outside edit mode and only for actions that are not
                     // email, PDF, print-to-PDF, preview or document. Those actions produce their
                     // own output.
-                    oDocPrint._Exportar = formReport._EditMode == false ? !(formReport._Action == Report.ReportAction.Email || formReport._Action == Report.ReportAction.Pdf || formReport._Action == Report.ReportAction.PrintPdf ||
-                                                                            formReport._Action == Report.ReportAction.Preview || formReport._Action == Report.ReportAction.Document) : false;
+                    oDocPrint._Exportar = formReport._EditMode == false ? !(formReport._Action == Report.ReportAction.Email || formReport._Action == Report.ReportAction.pdf || formReport._Action == Report.ReportAction.PrintPdf ||
+                                                                            formReport._Action == Report.ReportAction.preview || formReport._Action == Report.ReportAction.prn) : false;
                     oDocPrint._EditMode = formReport._EditMode;
                     oDocPrint._FieldRandomBackColor = formReport._FieldRandomBackColor;
                     oDocPrint._ObtenerConfigurarionOpcionesImpresionMultiple();
@@ -88,12 +88,12 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                     switch (formReport._Action)
                     {
                         case Report.ReportAction.Export: nFormato_exportacion = DocPrint.eFormato_exportacion.Excel; break;
-                        case Report.ReportAction.XLSX: nFormato_exportacion = DocPrint.eFormato_exportacion.Excel_xlsx; break;
-                        case Report.ReportAction.HTML: nFormato_exportacion = DocPrint.eFormato_exportacion.Html; break;
-                        case Report.ReportAction.XML: nFormato_exportacion = DocPrint.eFormato_exportacion.Xml; break;
-                        case Report.ReportAction.TXT: nFormato_exportacion = DocPrint.eFormato_exportacion.txt; break;
-                        case Report.ReportAction.CSV:
-                        case Report.ReportAction.CSVPrint: nFormato_exportacion = DocPrint.eFormato_exportacion.CSV; break;
+                        case Report.ReportAction.xlsx: nFormato_exportacion = DocPrint.eFormato_exportacion.Excel_xlsx; break;
+                        case Report.ReportAction.html: nFormato_exportacion = DocPrint.eFormato_exportacion.Html; break;
+                        case Report.ReportAction.xml: nFormato_exportacion = DocPrint.eFormato_exportacion.Xml; break;
+                        case Report.ReportAction.txt: nFormato_exportacion = DocPrint.eFormato_exportacion.txt; break;
+                        case Report.ReportAction.csv:
+                        case Report.ReportAction.delimited: nFormato_exportacion = DocPrint.eFormato_exportacion.CSV; break;
                     };
                     oDocPrint._Formato_exportacion = nFormato_exportacion;
 

@@ -83,7 +83,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 if (lfrmReportAction.DialogResult == DialogResult.OK)
                 {
                     // Opciones genéricas
-                    loDocPrint._Vista_Preliminar = lfrmReportAction._Action == Report.ReportAction.Preview;
+                    loDocPrint._Vista_Preliminar = lfrmReportAction._Action == Report.ReportAction.preview;
 
                     // Fichero
                     loDocPrint._Ruta_Fichero = lfrmReportAction._FilePath;
@@ -93,7 +93,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                     loDocPrint._Printer = lfrmReportAction._Printer;
 
                     // Exportaciones
-                    loDocPrint._Exportar = !lfrmReportAction._EditMode && lfrmReportAction._Action != Report.ReportAction.Word && lfrmReportAction._Action != Report.ReportAction.Rtf && lfrmReportAction._Action != Report.ReportAction.Odt && lfrmReportAction._Action != Report.ReportAction.Preview && lfrmReportAction._Action != Report.ReportAction.Mail;
+                    loDocPrint._Exportar = !lfrmReportAction._EditMode && lfrmReportAction._Action != Report.ReportAction.Word && lfrmReportAction._Action != Report.ReportAction.rtf && lfrmReportAction._Action != Report.ReportAction.Odt && lfrmReportAction._Action != Report.ReportAction.preview && lfrmReportAction._Action != Report.ReportAction.Email;
 
                     loDocPrint._EditMode = lfrmReportAction._EditMode;
                     loDocPrint._FieldRandomBackColor = lfrmReportAction._FieldRandomBackColor;
@@ -103,30 +103,30 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                     DocPrint.eFormato_exportacion leFormatoExportacion = DocPrint.eFormato_exportacion.Pdf;
                     switch (lfrmReportAction._Action)
                     {
-                        case Report.ReportAction.Excel8:
+                        case Report.ReportAction.xls:
                             leFormatoExportacion = DocPrint.eFormato_exportacion.Excel;
                             break;
                         case Report.ReportAction.Excel:
                             leFormatoExportacion = DocPrint.eFormato_exportacion.Excel_xlsx;
                             break;
-                        case Report.ReportAction.Html:
+                        case Report.ReportAction.html:
                             leFormatoExportacion = DocPrint.eFormato_exportacion.Html;
                             break;
-                        case Report.ReportAction.Xml:
+                        case Report.ReportAction.xml:
                             leFormatoExportacion = DocPrint.eFormato_exportacion.Xml;
                             break;
-                        case Report.ReportAction.TextFile:
+                        case Report.ReportAction.txt:
                             leFormatoExportacion = DocPrint.eFormato_exportacion.txt;
                             break;
-                        case Report.ReportAction.CSV:
-                        case Report.ReportAction.CSVcomma:
+                        case Report.ReportAction.csv:
+                        case Report.ReportAction.delimited:
                             leFormatoExportacion = DocPrint.eFormato_exportacion.CSV;
                             break;
 
                         //for Pdf documents there is no needed specify the tipo exportacion
-                        case Report.ReportAction.Pdf:
-                        case Report.ReportAction.Screen:
-                        case Report.ReportAction.Printer:
+                        case Report.ReportAction.pdf:
+                        case Report.ReportAction.preview:
+                        case Report.ReportAction.prn:
                             break;
                     }
                     loDocPrint._Formato_exportacion = leFormatoExportacion;
@@ -163,7 +163,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                             break;
                         }
                     }
-                    FilterReport loFilter = new FilterReport("Nombre", "", FilterReportBase.TypeFilter.STRING);
+                    FilterReport loFilter = new FilterReport("Nombre", "", FilterReportBase.TypeFilter.Especial);
                     // _cAdicional carries the document-level summary, for example "NAME,  SERIES:
                     // S1, S2,  LOTS:L1 (date)", when serial and batch printing are switched on.
                     loFilter._Value = _cAdicional;
@@ -508,7 +508,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 
                         // The value is formatted using the attribute's format string. A null value
                         // becomes an empty string so the filter always has text.
-                        FilterReport filtro = new FilterReport(key, value == null ? "" : Convert.ToString(_FormatValue(value, laAttr._FormatString)), FilterReport.TypeFilter.STRING);
+                        FilterReport filtro = new FilterReport(key, value == null ? "" : Convert.ToString(_FormatValue(value, laAttr._FormatString)), FilterReport.TypeFilter.Especial);
                         filtro._Description = description;
                         ldicFiltros.Add(key, filtro);
                     }

@@ -768,7 +768,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 {
                     if (report._ReportData.Rows.Count > 0)
                     {
-                        loDocPrint._Vista_Preliminar = (_form._Action == Report.ReportAction.PreviewReport);
+                        loDocPrint._Vista_Preliminar = (_form._Action == Report.ReportAction.preview);
                         loDocPrint._Ruta_Fichero = _form._FilePath;
                         loDocPrint._Numero_Copias = _form._PrinterCopies;
                         loDocPrint._Printer = _form._Printer;
@@ -776,10 +776,10 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                         // Excel, HTML and CSV. Printing, preview, XML, TXT and file actions are
                         // excluded, and so is edit mode.
                         loDocPrint._Exportar = ((!_form._EditMode) &&
-                                                (_form._Action != Report.ReportAction.PrintDocument) &&
-                                                (_form._Action != Report.ReportAction.ExportXml) &&
-                                                (_form._Action != Report.ReportAction.ExportTxt) &&
-                                                (_form._Action != Report.ReportAction.PreviewReport) &&
+                                                (_form._Action != Report.ReportAction.prn) &&
+                                                (_form._Action != Report.ReportAction.xml) &&
+                                                (_form._Action != Report.ReportAction.txt) &&
+                                                (_form._Action != Report.ReportAction.preview) &&
                                                 (_form._Action != Report.ReportAction.SageReportARCHIVO));
 
                         loDocPrint._EditMode = _form._EditMode;
@@ -791,28 +791,28 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 
                         switch (_form._Action)
                         {
-                            case Report.ReportAction.ExportExcelXML:
+                            case Report.ReportAction.xls:
                                 tFormato = eFormato_exportacion.Excel;
                                 break;
-                            case Report.ReportAction.ExportExcelXLSX:
+                            case Report.ReportAction.xlsx:
                                 tFormato = eFormato_exportacion.Excel_xlsx;
                                 break;
-                            case Report.ReportAction.ExportHtml:
+                            case Report.ReportAction.html:
                                 tFormato = eFormato_exportacion.Html;
                                 break;
-                            case Report.ReportAction.ExportXml:
+                            case Report.ReportAction.xml:
                                 tFormato = eFormato_exportacion.Xml;
                                 break;
-                            case Report.ReportAction.ExportTxt:
+                            case Report.ReportAction.txt:
                                 tFormato = eFormato_exportacion.txt;
                                 break;
-                            case Report.ReportAction.ExportCSV:
-                            case Report.ReportAction.ExportCSV_NoAbrir:
+                            case Report.ReportAction.csv:
+                            case Report.ReportAction.delimited:
                                 tFormato = eFormato_exportacion.CSV;
                                 break;
-                            case Report.ReportAction.PreviewReport:
+                            case Report.ReportAction.preview:
                                 break;
-                            case Report.ReportAction.PrintDocument:
+                            case Report.ReportAction.prn:
                                 break;
                             case Report.ReportAction.SageReportARCHIVO:
                                 break;
@@ -953,7 +953,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                             filters.Remove(name);
                         }
 
-                        FilterReport loFilter = new FilterReport(name, (aValue == null) ? "" : Convert.ToString(this._FormatValue(aValue, ((ReportProperty)attr)._FormatString)), FilterReportBase.TypeFilter.Other);
+                        FilterReport loFilter = new FilterReport(name, (aValue == null) ? "" : Convert.ToString(this._FormatValue(aValue, ((ReportProperty)attr)._FormatString)), FilterReportBase.TypeFilter.Especial);
                         loFilter._Description = title;
                         filters.Add(name, loFilter);
                     }
