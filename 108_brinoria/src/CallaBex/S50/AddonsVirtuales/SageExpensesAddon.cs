@@ -43,9 +43,9 @@ namespace CallaBex.S50.AddonsVirtuales
             // again on each call.
             base.Visible = this.ReadVariable();
             base.Instalado = true;
-            base.Tipo = TipoModuloVirtual.Addon;
-            base.Solucion = TipoSolucionModuloVirtual.Application;
-            base.SmallProf = TipoSmallProf.ApplicationSifactelsense;
+            base.Tipo = (int)TipoModuloVirtual.Addon;
+            base.Solucion = (int)TipoSolucionModuloVirtual.Application;
+            base.SmallProf = (int)TipoSmallProf.ApplicationSifactelsense;
             this.Descripcion = "Gestionar la integración de la aplicación web Sage Expenses";
             this.Observaciones = "Permite la integración de la aplicación web Sage Expenses.";
         }

@@ -18,6 +18,7 @@ using System.Net.NetworkInformation;
 using System.IO;
 using brinoria.usuario;
 using brinoria.functions;
+using CallaBex.S50.NuevoEjercicio.Properties;
 
 /// <summary>
 /// Configuración del grupo de empresas

@@ -94,7 +94,7 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
         }
         public override void _NavegarDocumento(IDocDetalle toDetalle)
         {
-            new PagareCobro { _Empresa = toDetalle._empresa, _Pagare = toDetalle._pagare, _Cliente = toDetalle._cliente }._Show();
+            new brinoria.contabilidad.PagareCobro { _Empresa = toDetalle._empresa, _Pagare = toDetalle._pagare, _Cliente = toDetalle._cliente }._Show();
         }
         /// <summary>
         /// Copies each listed table. A failed copy returns false before the source delete, so the

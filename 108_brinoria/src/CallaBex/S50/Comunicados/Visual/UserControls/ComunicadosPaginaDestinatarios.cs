@@ -218,7 +218,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
             // code. While editing, the user's current choices are kept.
             if (llTipoDestToMostrarComboPorDefecto && !string.IsNullOrWhiteSpace(_oComunicado._Codigo))
             {
-                if (_oComunicado._Estado == ewMante._EstadosMantenimiento.NoDefinido || _oComunicado._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
+                if (_oComunicado._Estado == ewMante._EstadosMantenimiento.SinRegistro || _oComunicado._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
                 {
                     // Reloading the first-level list replaces the combo's DataSource, which can
                     // move the bound _DestinoEnvio1 to another row. The value is saved first and
@@ -232,7 +232,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
 
             if (llTipoDestToMostrarComboPorEligeirCargo && !string.IsNullOrWhiteSpace(_oComunicado._Codigo))
             {
-                if (_oComunicado._Estado == ewMante._EstadosMantenimiento.NoDefinido || _oComunicado._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
+                if (_oComunicado._Estado == ewMante._EstadosMantenimiento.SinRegistro || _oComunicado._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
                 {
                     // Same save-and-restore as for the first level. Here the saved value is the
                     // text of the position or address type, because the second combo's ValueMember

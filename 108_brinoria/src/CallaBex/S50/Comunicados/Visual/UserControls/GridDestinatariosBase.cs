@@ -156,8 +156,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
 			base._BloquearControles(llReadOnlyPaginas);
 			switch (this._ewMante._Estado)
             {
-				case ewMante._EstadosMantenimiento.NoDefinido:
-				case ewMante._EstadosMantenimiento.Navegando:
+				case ewMante._EstadosMantenimiento.SinRegistro:
 					break;
 				case ewMante._EstadosMantenimiento.EditandoRegistro:
 					this.ewcomboTipoDestinatarios.Enabled = (!llReadOnlyPaginas);

@@ -120,7 +120,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
 
         #region MÉTODOS PRIVADOS
         /// <summary>
-        /// This returns true only while editing or entering a new record. Consulting states and any
+        /// This returns true only while editing or entering a new record. Showing, waiting and any
         /// other state yield false.
         /// </summary>
         private bool GetEnabled()
@@ -128,8 +128,8 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
             bool enabled = false;
             switch (this._ewMante._Estado)
             {
-                case ewMante._EstadosMantenimiento.Consultando:
-                case ewMante._EstadosMantenimiento.ConsultandoDesdeVentanaAuxiliar:
+                case ewMante._EstadosMantenimiento.MostrandoRegistro:
+                case ewMante._EstadosMantenimiento.EsperandoCodigo:
                     enabled = false;
                     break;
                 case ewMante._EstadosMantenimiento.EditandoRegistro:

@@ -14,7 +14,6 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using static brinoria.@global.Diccionarios.KeyDiccionarioAutoGeneracion;
 
 namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 {
@@ -826,7 +825,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 private AlbaranProduccionDetalle loParent;
 
                 private int _privateLinea;
-                [ReportPropertyAttribute("Linea", "", "Línea")]
+                [DocumentoBase.ReportProperty("Linea", "", "Línea")]
                 public int _Linea
                 {
                     get { return _privateLinea; }
