@@ -154,7 +154,7 @@ namespace CallaBex.S50.Modelos
                                                             f._ProximoEnvio == loLibroFila._ProximoEnvio &&
                                                             (loLibroFila._EstadoAEAT == EstadoAEATModelos.Aceptada || loLibroFila._EstadoAEAT == EstadoAEATModelos.AceptadaConErrores ?
                                                                 (f._EstadoAEAT == EstadoAEATModelos.Aceptada || f._EstadoAEAT == EstadoAEATModelos.AceptadaConErrores) : 
-                                                                (f._EstadoAEAT == EstadoAEATModelos.NoEnviada || f._EstadoAEAT == EstadoAEATModelos.Rechazada)) ). ToList();
+                                                                (f._EstadoAEAT == EstadoAEATModelos.Pendiente || f._EstadoAEAT == EstadoAEATModelos.Rechazada)) ). ToList();
                 // A single match is the row itself, so its selection is left unchanged. With more
                 // matches, the whole group is deselected.
                 if (loDatosIVAConcepto.Count > 1)
@@ -365,7 +365,7 @@ namespace CallaBex.S50.Modelos
         /// <returns></returns>
         public virtual bool _EsVerde(IDatosIVA toFila)
         {
-            if (toFila._SIIEstado == (int)SIIDatosEstado.Correcto)
+            if (toFila._SIIEstado == (int)EstadoAEATModelos.Aceptada)
             {
                 toFila._Color = System.Drawing.Color.Green;
                 return true;
@@ -382,7 +382,7 @@ namespace CallaBex.S50.Modelos
         /// <returns></returns>
         public virtual bool _EsNaranja(IDatosIVA toFila)
         {
-            if (toFila._SIIEstado == (int)SIIDatosEstado.Incorrecto)
+            if (toFila._SIIEstado == (int)EstadoAEATModelos.AceptadaConErrores)
             {
                 toFila._Color = System.Drawing.Color.Orange;
                 return true;
@@ -420,12 +420,12 @@ namespace CallaBex.S50.Modelos
         {
             // A not-accepted row is always red. A not-sent row is red only when its weekday
             // allowance has run out.
-            if (toFila._SIIEstado == (int)SIIDatosEstado.NoAceptado)
+            if (toFila._SIIEstado == (int)EstadoAEATModelos.Rechazada)
             {
                 toFila._Color = System.Drawing.Color.Red;
                 return true;
             }
-            else if (toFila._SIIEstado == (int)SIIDatosEstado.NoEnviado)
+            else if (toFila._SIIEstado == (int)EstadoAEATModelos.Pendiente)
             {
                 // revisamos los días que pueden pasar desde la operación, y los que han pasado desde la expedición:
                 int lnOperacionHastaHoy = (Convert.ToDateTime(toFila._FechaExpedicion).Date - DateTime.Now.Date).Days;
@@ -492,7 +492,7 @@ namespace CallaBex.S50.Modelos
         {
             // These states overlap with _EsRojo. Both set _Color, so the call made last decides
             // the colour.
-            if (toFila._SIIEstado == (int)SIIDatosEstado.NoEnviado || toFila._SIIEstado == (int)SIIDatosEstado.NoAceptado)
+            if (toFila._SIIEstado == (int)EstadoAEATModelos.Pendiente || toFila._SIIEstado == (int)EstadoAEATModelos.Rechazada)
             {
                 toFila._Color = System.Drawing.Color.Black;
                 return true;

@@ -72,7 +72,7 @@ namespace CallaBex.S50.Modelos
         private decimal _nRegularizacionDeduccionEfectuada = 0.0M;
         private bool _lSeleccion = false;
         private TipoIdentificacionFiscal _eTipoIdentificacion = TipoIdentificacionFiscal.NIF;
-        private TipoOperacionAsientosSeguros _eTipoOperacionAsientosSeguros = TipoOperacionAsientosSeguros.NULO;
+        private TipoOperacionAsientosSeguros _eTipoOperacionAsientosSeguros = TipoOperacionAsientosSeguros.Op0;
         private string _cTipoDocumento = string.Empty;
         private TipoEnvioModelos _eTipoEnvio = 0;
         private string _cTipoOperacion = string.Empty;

@@ -151,7 +151,7 @@ namespace CallaBex.S50.Modelos
             }
             if (this._IVAExento != null && this._IVAExento.Count() > 0)
             {
-                this._IVAExento.Where(iva => iva._Tipo == (int)TipoIVA.RECIBIDAS && this._FiltrarRegistros(iva)).ToList().ForEach(exen => { lstRecibidas.Add(exen); });
+                this._IVAExento.Where(iva => iva._Tipo == 1 && this._FiltrarRegistros(iva)).ToList().ForEach(exen => { lstRecibidas.Add(exen); });
             }
             if (this._BajasIVASoportado != null && this._BajasIVASoportado.Count() > 0)
             {
@@ -162,7 +162,7 @@ namespace CallaBex.S50.Modelos
                 // A cancelled exempt record is added only when no cancelled deductible record has
                 // the same company, supplier code and trimmed invoice number. This keeps a
                 // cancelled invoice from appearing twice when it has both kinds of lines.
-                this._BajasIVAExento.Where(iva => iva._Tipo == (int)TipoIVA.RECIBIDAS &&
+                this._BajasIVAExento.Where(iva => iva._Tipo == 1 &&
                                        (this._BajasIVASoportado == null || this._BajasIVASoportado.Where(x => x._Empresa == iva._Empresa && x._Codigo == iva._Codigo && x._Factura.Trim() == iva._Factura.Trim()).Count() == 0)
                                        && this._FiltrarRegistros(iva)).ToList().ForEach(exen => { lstRecibidas.Add(exen); });
             }

@@ -13,6 +13,9 @@ namespace CallaBex.S50.Modelos.Clases
         [Description("Gastos")]
         Gastos,
         [Description("Adquisición de bienes de inversión")]
-        AdquisicionBienesInversion
+        AdquisicionBienesInversion,
+        // written from its callers: the key of a row that has none (LibroFilaBase)
+        [Description("")]
+        Nada
     }
 }

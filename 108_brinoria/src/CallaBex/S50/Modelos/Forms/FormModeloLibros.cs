@@ -1614,7 +1614,7 @@ namespace CallaBex.S50.Modelos.Forms
 			{
 				return (toLibroFila._EstadoAEAT == EstadoAEATModelos.Aceptada || toLibroFila._EstadoAEAT == EstadoAEATModelos.AceptadaConErrores);
 			}
-			return (toLibroFila._EstadoAEAT == EstadoAEATModelos.Sede || toLibroFila._EstadoAEAT == EstadoAEATModelos.Rechazada);
+			return (toLibroFila._EstadoAEAT == EstadoAEATModelos.Pendiente || toLibroFila._EstadoAEAT == EstadoAEATModelos.Rechazada);
 		}
 		
 		private void Grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)

@@ -22,6 +22,7 @@ using System.Text.RegularExpressions;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
+using ProcessBar = brinoria.formul.Classes.ProcessBar;
 
 #endregion Using
 
@@ -725,13 +726,13 @@ namespace CallaBex.S50.S50Update.Classes
                 SaveInfo(lcError.Replace(Environment.NewLine, " "));
                 if (Environment.UserInteractive)
                 {
-                    if (_oProcessBar?.Form == null)
+                    if (_oProcessBar?._FormProcessBar == null)
                     {
                         MessageBox.Show(lcError, "Atención", MessageBoxButtons.OK, toIcon);
                     }
                     else
                     {
-                        MessageBox.Show(_oProcessBar?.Form, lcError, "Atención", MessageBoxButtons.OK, toIcon);
+                        MessageBox.Show(_oProcessBar?._FormProcessBar, lcError, "Atención", MessageBoxButtons.OK, toIcon);
                     }
                 }
                 return true;

@@ -61,8 +61,8 @@ namespace CallaBex.S50.Modelos.DataAccess.Clases
         }
         public bool ConsultaCobrosEnMetalico(ref DataTable tdtDatos, string tcEjercicio, string tcPantalla)
         {
-            // "SII" selects issued invoices; any other screen name selects received ones.
-            tdtDatos = CONTABILIDAD._CobrosEnMetalico(tcPantalla == "SII" ? TipoConsultaMetalico.Emitidas : TipoConsultaMetalico.Recibidas, tcEjercicio);
+            // "SII" selects the SII query; any other screen name selects the BATUZ one.
+            tdtDatos = CONTABILIDAD._CobrosEnMetalico(tcPantalla == "SII" ? TipoConsultaMetalico.SII : TipoConsultaMetalico.BATUZ, tcEjercicio);
             // Success means only that a table came back, not that it has rows.
             return (tdtDatos != null);
         }
