@@ -360,10 +360,10 @@ namespace CallaBex.S50.SageExpenses.Negocio
 
 		private string ObtenerClientIdCloudId()
 		{
-			Auth0CalleVanlientOptions.SageIDEnvironment environment = Auth0CalleVanlientOptions.SageIDEnvironment.SageId;
+			Auth0CalleVanlientOptions.SageIDEnvironment environment = Auth0CalleVanlientOptions.SageIDEnvironment.Pre_Prod;
 			if (CloudIDSage50.Instance.UseProductionServer())
 			{
-				environment = Auth0CalleVanlientOptions.SageIDEnvironment.SageIdProduction;
+				environment = Auth0CalleVanlientOptions.SageIDEnvironment.Production;
 			}
 
 			var options = new Auth0CalleVanlientOptions(environment);

@@ -455,7 +455,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
             }
             else
             {
-                return new Auth0CalleVanlientOptions(Auth0CalleVanlientOptions.SageIDEnvironment.Sandbox).ClientId.Trim();
+                return new Auth0CalleVanlientOptions(Auth0CalleVanlientOptions.SageIDEnvironment.Pre_Prod).ClientId.Trim();
             }
         }
 

@@ -732,9 +732,9 @@ namespace CallaBex.S50.TalteTix.Negocio
 
         private string ObtenerClientIdCloudId()
         {
-            // Testing is the default. Production is used only when CloudIDSage50 reports that the
+            // Pre_Prod is the default. Production is used only when CloudIDSage50 reports that the
             // production server is in use.
-            var environment = Auth0CalleVanlientOptions.SageIDEnvironment.Testing;
+            var environment = Auth0CalleVanlientOptions.SageIDEnvironment.Pre_Prod;
             if (CloudIDSage50.Instance.UseProductionServer())
             {
                 environment = Auth0CalleVanlientOptions.SageIDEnvironment.Production;

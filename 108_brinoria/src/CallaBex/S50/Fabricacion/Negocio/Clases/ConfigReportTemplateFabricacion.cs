@@ -96,25 +96,25 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
             {
                 case 12:
                     loDocumento = new AlbaranProduccion();
-                    loTipoDocumento = new TipoDocumento(TipoDocumento.eTipoDocumento.AlbaranProducción);
+                    loTipoDocumento = new TipoDocumento(TipoDocumento.eTipoDocumento.Albprod);
                     break;
                 case 14:
                     // Types 12 and 14 share the same document class and differ only in the
                     // TipoDocumento attached to the report.
                     loDocumento = new AlbaranProduccion();
-                    loTipoDocumento = new TipoDocumento(TipoDocumento.eTipoDocumento.AlbaranProdPartes);
+                    loTipoDocumento = new TipoDocumento(TipoDocumento.eTipoDocumento.Albprodp);
                     break;
                 case 17:
                     loDocumento = new AlbaranTransformacion();
-                    loTipoDocumento = new TipoDocumento(TipoDocumento.eTipoDocumento.AlbaranTransfor);
+                    loTipoDocumento = new TipoDocumento(TipoDocumento.eTipoDocumento.Albtrans);
                     break;
                 case 18:
                     loDocumento = new AlbaranTransformacion();
-                    loTipoDocumento = new TipoDocumento(TipoDocumento.eTipoDocumento.AlbaranTransPartes);
+                    loTipoDocumento = new TipoDocumento(TipoDocumento.eTipoDocumento.Albtransp);
                     break;
                 case 13:
                     loDocumento = new PartesCostes();
-                    loTipoDocumento = new TipoDocumento(TipoDocumento.eTipoDocumento.PartesDeCostes);
+                    loTipoDocumento = new TipoDocumento(TipoDocumento.eTipoDocumento.Partcost);
                     break;
             }
 

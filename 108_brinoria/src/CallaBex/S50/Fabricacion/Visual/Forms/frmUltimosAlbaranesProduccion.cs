@@ -189,7 +189,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
             string[] ejers = new string[this._ldtEjers.Rows.Count + 1];
             foreach (DataRow row in this._ldtEjers.Rows)
             {
-                ejers[i] = row[CallaBex.S50.Fabricacion.Negocio.SchemaConstantes.FSchemaEjercicios.Ejercicio].ToString().Trim();
+                ejers[i] = row["any"].ToString().Trim();
                 i++;
             }
             ejers[i] = "Todos";

@@ -403,7 +403,7 @@ namespace CallaBex.S50.Fabricacion.Visual.UserControls
 			this.txtReportSelectorAlbaTransPartes._Codigo = "";
 			this.txtReportSelectorAlbaTransPartes._MostrarMante = true;
 			this.txtReportSelectorAlbaTransPartes._ReportTemplates = null;
-			this.txtReportSelectorAlbaTransPartes._TipoReport = ((brinoria.ewbase.UserControls.txtReportSelector.Informe)(18));
+			this.txtReportSelectorAlbaTransPartes._TipoReport = 18;
 			this.txtReportSelectorAlbaTransPartes._ValorVacio = false;
 			this.txtReportSelectorAlbaTransPartes.Font = new System.Drawing.Font("Segoe UI", 9.5F);
 			this.txtReportSelectorAlbaTransPartes.Location = new System.Drawing.Point(625, 142);
@@ -417,7 +417,7 @@ namespace CallaBex.S50.Fabricacion.Visual.UserControls
 			this.txtReportSelectorAlbaTrans._Codigo = "";
 			this.txtReportSelectorAlbaTrans._MostrarMante = true;
 			this.txtReportSelectorAlbaTrans._ReportTemplates = null;
-			this.txtReportSelectorAlbaTrans._TipoReport = ((brinoria.ewbase.UserControls.txtReportSelector.Informe)(17));
+			this.txtReportSelectorAlbaTrans._TipoReport = 17;
 			this.txtReportSelectorAlbaTrans._ValorVacio = false;
 			this.txtReportSelectorAlbaTrans.Font = new System.Drawing.Font("Segoe UI", 9.5F);
 			this.txtReportSelectorAlbaTrans.Location = new System.Drawing.Point(625, 110);
@@ -531,7 +531,7 @@ namespace CallaBex.S50.Fabricacion.Visual.UserControls
 			this.txtReportSelectorAlbaProdPartes._Codigo = "";
 			this.txtReportSelectorAlbaProdPartes._MostrarMante = true;
 			this.txtReportSelectorAlbaProdPartes._ReportTemplates = null;
-			this.txtReportSelectorAlbaProdPartes._TipoReport = ((brinoria.ewbase.UserControls.txtReportSelector.Informe)(14));
+			this.txtReportSelectorAlbaProdPartes._TipoReport = 14;
 			this.txtReportSelectorAlbaProdPartes._ValorVacio = false;
 			this.txtReportSelectorAlbaProdPartes.Font = new System.Drawing.Font("Segoe UI", 9.5F);
 			this.txtReportSelectorAlbaProdPartes.Location = new System.Drawing.Point(129, 142);
@@ -590,7 +590,7 @@ namespace CallaBex.S50.Fabricacion.Visual.UserControls
 			this.txtReportSelectorAlbaProd._Codigo = "";
 			this.txtReportSelectorAlbaProd._MostrarMante = true;
 			this.txtReportSelectorAlbaProd._ReportTemplates = null;
-			this.txtReportSelectorAlbaProd._TipoReport = ((brinoria.ewbase.UserControls.txtReportSelector.Informe)(12));
+			this.txtReportSelectorAlbaProd._TipoReport = 12;
 			this.txtReportSelectorAlbaProd._ValorVacio = false;
 			this.txtReportSelectorAlbaProd.Font = new System.Drawing.Font("Segoe UI", 9.5F);
 			this.txtReportSelectorAlbaProd.Location = new System.Drawing.Point(129, 110);
@@ -712,7 +712,7 @@ namespace CallaBex.S50.Fabricacion.Visual.UserControls
 			this.txtReportSelectorPartesCostes._Codigo = "";
 			this.txtReportSelectorPartesCostes._MostrarMante = true;
 			this.txtReportSelectorPartesCostes._ReportTemplates = null;
-			this.txtReportSelectorPartesCostes._TipoReport = ((brinoria.ewbase.UserControls.txtReportSelector.Informe)(13));
+			this.txtReportSelectorPartesCostes._TipoReport = 13;
 			this.txtReportSelectorPartesCostes._ValorVacio = false;
 			this.txtReportSelectorPartesCostes.Font = new System.Drawing.Font("Segoe UI", 9.5F);
 			this.txtReportSelectorPartesCostes.Location = new System.Drawing.Point(182, 196);
