@@ -467,7 +467,7 @@ namespace CallaBex.S50.Modelos
             // drops the rows that have no CIF.
             if (ldtRegistroIRPFDeducible != null && ldtRegistroIRPFDeducible.Rows.Count > 0)
             {
-                _RevisarNIFS(ref ldtRegistroIRPFDeducible);
+                _RevisarNIFS(ref ldtRegistroIRPFDeducible, false);
                 _DataTableToDetalleRegistrosFiscales(ldtRegistroIRPFDeducible, false);
                 ValidarNIFS();
                 

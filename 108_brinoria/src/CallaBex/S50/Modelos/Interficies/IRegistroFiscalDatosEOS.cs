@@ -6,5 +6,6 @@ namespace CallaBex.S50.Modelos.Interficies
     public interface IRegistroFiscalDatosEOS
     {
         int _Tipo { get; set; }
+        decimal _BaseImpDe { get; set; }
     }
 }

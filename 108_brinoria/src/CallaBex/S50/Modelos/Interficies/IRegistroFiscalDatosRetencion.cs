@@ -10,5 +10,6 @@ namespace CallaBex.S50.Modelos.Interficies
         int _Modo { get; set; }
         string _GrupoContribuyente { get; set; }
         eOperacionRetencion _OperacionRetencion { get; set; }
+        decimal _Retencion { get; set; }
     }
 }
