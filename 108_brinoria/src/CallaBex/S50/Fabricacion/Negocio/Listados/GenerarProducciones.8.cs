@@ -68,7 +68,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
                 // Every remaining row has a currency other than the default, so its cost goes
                 // through the currency conversion. The arguments pass the default currency and the
                 // global currency code.
-                r["costemon"] = _Convertir_Importe_Moneda(typeof(brinoria.ewbase.Divisa), Convert.ToDecimal(r["coste"]), _lcMonedaDefecto, brinoria.@global.EW_GLOBAL._Moneda._Codigo);
+                r["costemon"] = brinoria.functions.FUNCTIONS._Convertir_Importe_Moneda(typeof(brinoria.ewbase.Divisa), Convert.ToDecimal(r["coste"]), _lcMonedaDefecto, brinoria.@global.EW_GLOBAL._Moneda._Codigo, 0);
             }
             ldtRef2.AcceptChanges();
 
