@@ -442,7 +442,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
 
                 // The dotted shorthand is expanded to zeros before cutting to the code length.
                 // Without this, a typed code with a point would not match clientes.codigo.
-                lcClaveCodigo = CallaBex.S50.Comunicados.Mantenimiento.ComunicadosM.Z_PonerPuntoPorCeros(lcClaveCodigo, false);
+                lcClaveCodigo = FUNCTIONS._Punto_Por_Ceros(lcClaveCodigo);
 
                 // Codes longer than the configured digit length are cut to it, which matches the
                 // LEFT(dest.clave, n) join in _Load. Shorter codes are used as they are and then
