@@ -81,7 +81,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                 // The reply type is taken from the first row only. It is Alta when the row's
                 // _SIITeSig is 1 or its next send is Alta, and Actualizacion otherwise, and it
                 // applies to every line in the reply.
-                Clases.TipoEnvioModelos lcTipo = ((((DatosIVABase)toFilas[0])._SIITeSig == 1) || (toFilas[0]._ProximoEnvio == Clases.TipoEnvioModelos.Alta) ? Clases.TipoEnvioModelos.Alta : Clases.TipoEnvioModelos.Actualizacion);
+                Clases.TipoEnvioModelos lcTipo = ((((DatosIVABase)toFilas[0])._SIITeSig == 1) || (toFilas[0]._ProximoEnvio == Clases.TipoEnvioModelos.Alta) ? Clases.TipoEnvioModelos.Alta : Clases.TipoEnvioModelos.Modificacion);
                 string tcClaveTerritorial = toFilas[0]._Territorio;
 
                 for (int nContadorRespuesta = 0; nContadorRespuesta < toRespuestaSII.RespuestaFacturaLinea.Count; nContadorRespuesta++)

@@ -390,14 +390,14 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
         private void GenerarBienesCabecera(ref IAltaBienesInversion toAltasBien, ILibroFila toFila)
         {
             // A next-send value of 0 is treated as a first submission, so rows with no send type
-            // set go out as Alta; any other value other than Alta becomes Modificacion.
+            // set go out as Alta (A0); any other value other than Alta becomes a modification (A1).
             if (toFila._ProximoEnvio == Clases.TipoEnvioModelos.Alta || (int)toFila._ProximoEnvio == 0)
             {
-                toAltasBien.Cabecera.TipoComunicacion = CallaBex.SII.Interfaces.Enum.ClaveTipoComunicacionType.Alta;
+                toAltasBien.Cabecera.TipoComunicacion = CallaBex.SII.Interfaces.Enum.ClaveTipoComunicacionType.A0;
             }
             else
             {
-                toAltasBien.Cabecera.TipoComunicacion = CallaBex.SII.Interfaces.Enum.ClaveTipoComunicacionType.Modificacion;
+                toAltasBien.Cabecera.TipoComunicacion = CallaBex.SII.Interfaces.Enum.ClaveTipoComunicacionType.A1;
             }
 
             toAltasBien.Cabecera.IDVersionSii = _VersionSII;

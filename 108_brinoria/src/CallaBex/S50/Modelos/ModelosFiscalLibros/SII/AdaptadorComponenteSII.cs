@@ -610,11 +610,10 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
             object computerVar;
             switch (_nTerritorio)
             {
-                // Both Estatal and Resto de España use the same state service classes as the
+                // The common territory (Estatal) uses the same state service classes as the
                 // default branch. The version only chooses between the V_1_1 namespace and the
                 // older classes.
-                case (int)TipoTerritorio.Estatal: // Estatal
-                case (int)TipoTerritorio.RESTO_DE_ESPAÑA: // Resto Estatal
+                case (int)TipoTerritorio.TerritorioComun: // Estatal
 
                     //Peticion 148442
                     if (_VersionSII == VersionSiiType.Item11)
@@ -627,7 +626,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                     }
                     break;
 
-                case (int)TipoTerritorio.Alava: // Alava
+                case (int)TipoTerritorio.Araba: // Alava
                     if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.Forales.SiiServicesArabaSage50();
@@ -638,7 +637,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                     }
                     break;
 
-                case (int)TipoTerritorio.Guipuzcoa: // Guipuzkoa
+                case (int)TipoTerritorio.Guipuzkoa: // Guipuzkoa
                     //Peticion 148442
                     if (_VersionSII == VersionSiiType.Item11)
                     {
@@ -651,7 +650,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 
                     break;
 
-                case (int)TipoTerritorio.Vizcaya: // Bizkaia
+                case (int)TipoTerritorio.Bizkaia: // Bizkaia
                     //Peticion 148442
                     if (_VersionSII == VersionSiiType.Item11)
                     {
@@ -691,7 +690,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
             object computerVar;
             switch (_nTerritorio)
             {
-                case (int)TipoTerritorio.Estatal: // Estatal
+                case (int)TipoTerritorio.TerritorioComun: // Estatal
                     //Peticion 148442
                     if (_VersionSII == VersionSiiType.Item11)
                     {
@@ -703,7 +702,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                     }
                     break;
 
-                case (int)TipoTerritorio.Alava: // Alava
+                case (int)TipoTerritorio.Araba: // Alava
                     if (_VersionSII == VersionSiiType.Item11)
                     {
                         computerVar = new CallaBex.SII.S50c.V_1_1.Forales.SiiServicesSoapArabaSage50();
@@ -714,7 +713,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                     }
                     break;
 
-                case (int)TipoTerritorio.Guipuzcoa: // Guipuzkoa
+                case (int)TipoTerritorio.Guipuzkoa: // Guipuzkoa
                     //Peticion 148442
                     if (_VersionSII == VersionSiiType.Item11)
                     {
@@ -726,7 +725,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                     }
                     break;
 
-                case (int)TipoTerritorio.Vizcaya: // Bizkaia
+                case (int)TipoTerritorio.Bizkaia: // Bizkaia
                     //Peticion 148442
                     if (_VersionSII == VersionSiiType.Item11)
                     {
@@ -735,18 +734,6 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                     else
                     {
                         computerVar = new CallaBex.SII.S50c.Forales.SiiServicesSoapBizkaiaSage50();
-                    }
-                    break;
-
-                case (int)TipoTerritorio.RESTO_DE_ESPAÑA: // Resto Estatal
-                    //Peticion 148442
-                    if (_VersionSII == VersionSiiType.Item11)
-                    {
-                        computerVar = new CallaBex.SII.S50c.V_1_1.SiiServicesSoapSage50();
-                    }
-                    else
-                    {
-                        computerVar = new CallaBex.SII.S50c.SiiServicesSoapSage50();
                     }
                     break;
 
