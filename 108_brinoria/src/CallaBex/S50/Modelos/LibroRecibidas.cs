@@ -561,7 +561,7 @@ namespace CallaBex.S50.Modelos
         /// Lines are grouped by order, invoice and supplier code, and rows with a blank invoice or
         /// code are skipped. Dates take the latest value, while amounts are summed. For example,
         /// base 100 plus 50, VAT 21 plus 10.5 and no surcharge give a total of 181.5.
-        /// CopyToDataTable requires a DataRow sequence.
+        /// The table's columns are the grouped fields, by name.
         /// </summary>
         protected DataTable agruparRegistrosPorFactura(List<ILibroFila> tstFilas)
         {
@@ -579,7 +579,7 @@ namespace CallaBex.S50.Modelos
                                 _IVA = factura.Sum(max => max._IVA),
                                 _Recargo = factura.Sum(max => max._Recargo),
                                 _Total = factura.Sum(max => max._Base) + factura.Sum(max => max._IVA) + factura.Sum(max => max._Recargo)
-                            }).CopyToDataTable();
+                            }).__CopyToDataTable();
         }
         /// <summary>
         /// Only the first matching row is used, and 0 is returned when the invoice and account are
