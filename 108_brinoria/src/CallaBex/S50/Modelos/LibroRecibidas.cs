@@ -151,7 +151,7 @@ namespace CallaBex.S50.Modelos
             }
             if (this._IVAExento != null && this._IVAExento.Count() > 0)
             {
-                this._IVAExento.Where(iva => iva._Tipo == (int)TipoIVA.RECIBIDAS && this._FiltrarRegistros(iva)).ToList().ForEach(exen => { lstRecibidas.Add(exen); });
+                this._IVAExento.Where(iva => iva._Tipo == 1 && this._FiltrarRegistros(iva)).ToList().ForEach(exen => { lstRecibidas.Add(exen); });
             }
             if (this._BajasIVASoportado != null && this._BajasIVASoportado.Count() > 0)
             {
@@ -162,7 +162,7 @@ namespace CallaBex.S50.Modelos
                 // A cancelled exempt record is added only when no cancelled deductible record has
                 // the same company, supplier code and trimmed invoice number. This keeps a
                 // cancelled invoice from appearing twice when it has both kinds of lines.
-                this._BajasIVAExento.Where(iva => iva._Tipo == (int)TipoIVA.RECIBIDAS &&
+                this._BajasIVAExento.Where(iva => iva._Tipo == 1 &&
                                        (this._BajasIVASoportado == null || this._BajasIVASoportado.Where(x => x._Empresa == iva._Empresa && x._Codigo == iva._Codigo && x._Factura.Trim() == iva._Factura.Trim()).Count() == 0)
                                        && this._FiltrarRegistros(iva)).ToList().ForEach(exen => { lstRecibidas.Add(exen); });
             }
@@ -561,7 +561,7 @@ namespace CallaBex.S50.Modelos
         /// Lines are grouped by order, invoice and supplier code, and rows with a blank invoice or
         /// code are skipped. Dates take the latest value, while amounts are summed. For example,
         /// base 100 plus 50, VAT 21 plus 10.5 and no surcharge give a total of 181.5.
-        /// CopyToDataTable requires a DataRow sequence.
+        /// The table's columns are the grouped fields, by name.
         /// </summary>
         protected DataTable agruparRegistrosPorFactura(List<ILibroFila> tstFilas)
         {
@@ -579,7 +579,7 @@ namespace CallaBex.S50.Modelos
                                 _IVA = factura.Sum(max => max._IVA),
                                 _Recargo = factura.Sum(max => max._Recargo),
                                 _Total = factura.Sum(max => max._Base) + factura.Sum(max => max._IVA) + factura.Sum(max => max._Recargo)
-                            }).CopyToDataTable();
+                            }).__CopyToDataTable();
         }
         /// <summary>
         /// Only the first matching row is used, and 0 is returned when the invoice and account are
