@@ -1,5 +1,6 @@
-// Written from its caller (frmUltimasComprasProveedor.cmbEjercicios_SelectedIndexChanged does
-// new Ejercici(year + "|" + group) and reads _Campo("PERIODOINI") and _Campo("PERIODOFIN")): one
+// Written from its callers (frmUltimasComprasProveedor, frmUltimasVentasCliente and the
+// last-delivery-note forms do new Ejercici(year + "|" + group) and read _Campo("PERIODOINI") and
+// _Campo("PERIODOFIN")): one
 // row of the group's EJERCICI table (the COMU<group> database, as the other readers of that table
 // name it), keyed by "year|group".
 using System;
@@ -7,7 +8,7 @@ using System.Collections.Generic;
 using System.Data;
 using brinoria.db;
 
-namespace brinoria.docscompra
+namespace brinoria.ewbase.Clases
 {
     /// <summary>
     /// Ejercicio de un grupo de empresas (tabla EJERCICI).
