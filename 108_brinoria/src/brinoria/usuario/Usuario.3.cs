@@ -55,7 +55,7 @@ namespace brinoria.usuario
             // one was picked. Cancelling or picking the same year leaves llCambioAny false.
             if (!string.IsNullOrEmpty(cañoSeleccionado) && cañoSeleccionado != Convert.ToString(Ew.@global.EW_GLOBAL._GetVariable("wc_any")))
             {
-                if (loProgress != null) loProgress._ProgressDesktop(mnMax: 5000);
+                if (loProgress != null) loProgress._ProgressDesktop(5000);
 
                 // The global year, the default management connection and the dictionaries are
                 // changed first, so the EMPRESA lookup below reads the new year's management
@@ -72,9 +72,9 @@ namespace brinoria.usuario
                 // another company, with the progress bar hidden while the dialog is open.
                 if (string.IsNullOrWhiteSpace(lcNombreEmpresaDelARchivoDeEjercicio))
                 {
-                    if (loProgress != null) loProgress._ProgressDesktop(mnMax: 0);
+                    if (loProgress != null) loProgress._ProgressDesktop(0);
                     _This._Show_Empresas();
-                    if (loProgress != null) loProgress._ProgressDesktop(mnMax: 5000);
+                    if (loProgress != null) loProgress._ProgressDesktop(5000);
 
                     // If the company is unchanged after the dialog (for example, it was
                     // cancelled), the year, connection and dictionaries are restored to cboo, the
@@ -104,7 +104,7 @@ namespace brinoria.usuario
             }
 
             // The progress bar is reset on every path, including when nothing changed.
-            if(loProgress != null) loProgress._ProgressDesktop(mnMax: 0);
+            if(loProgress != null) loProgress._ProgressDesktop(0);
 
             return llCambioAny;
         }

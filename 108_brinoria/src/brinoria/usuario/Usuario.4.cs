@@ -459,7 +459,7 @@ namespace brinoria.usuario
                     {
                         var opcesp = Convert.ToString(row["OPCESP"]);
                         // A true ACCESO value grants modify rights; false removes access.
-                        var acceso = Convert.ToBoolean(row["ACCESO"]) ? _TiposAccesosPantalla.Modificar : _TiposAccesosPantalla.Ninguno;
+                        var acceso = Convert.ToBoolean(row["ACCESO"]) ? _TiposAccesosPantalla.Completo : _TiposAccesosPantalla.Denegado;
                         string usuario = Convert.ToString(row["USUARIO"]).TrimEnd(new char[] { });
                         // The group's access object is reused for every row, so its CodigoUsuario
                         // is overwritten each time. The caller's object is changed as well.

@@ -1,7 +1,6 @@
 using brinoria.@global;
 using brinoria.listados.Clases;
 using brinoria.objetos;
-using brinoria.usuario.AccesoAPI.Providers.Clases;
 
 using System;
 using System.Collections;

@@ -474,7 +474,7 @@ namespace brinoria.usuario
 
 		public override bool _Save_Before()
 		{
-			if (this._LinkForm && this._Estado == cEstadoGrabar.EG_NUEVO)
+			if (this._LinkForm && this._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
 			{
 				// Only new users created from the form are checked. The code must be made only of
 				// ASCII letters and digits, and an invalid code is cleared so the user has to type

@@ -179,10 +179,22 @@ namespace brinoria.usuario
             // linking form was shown.
             if (_FaceB2B_Activo() && EsCarenciaCuentaSage())
             {
-                _MessageBox("A partir del 19 de febrero de 2026 se ha desactivado el acceso a FacturaE, Contasimple y grabación de facturas.\n" +
+                FUNCTIONS._MessageBox("A partir del 19 de febrero de 2026 se ha desactivado el acceso a FacturaE, Contasimple y grabación de facturas.\n" +
                 "Por favor para poder acceder a estos servicios por favor sincroniza Sage 50 con tu Cuenta Sage.\n\n" +
                 "Para cualquier duda puedes ponerte en contacto con tu distribuidor, o bien a través de nuestro servicio de atención al cliente en el siguiente enlace (https://soporte.example/helpdesk/tickets/new) o el +34 900 000 000..", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK, true, "");
             }                           
+        }
+
+        // Written from the caller above: the electronic-invoice module (FACEB2B) is active, and
+        // the current user has no Cuenta Sage linked.
+        private static bool _FaceB2B_Activo()
+        {
+            return EW_GLOBAL._ModuloActivo("FACEB2B");
+        }
+
+        private static bool EsCarenciaCuentaSage()
+        {
+            return string.IsNullOrWhiteSpace(_This._IdUsuario) || string.IsNullOrWhiteSpace(_This.ObtenerCuentaSage(_This._IdUsuario));
         }
 
         private void formularioAyudaUnificacionConfiguraCuentaSage(bool empezarDespuesVisible, int diasRestantes)
@@ -208,7 +220,7 @@ namespace brinoria.usuario
             //Solo S50 deberá comprobar todos los grupos
             UnificacionUsuarios unificacionUsuarios = new UnificacionUsuarios();
             // Groups not yet updated are checked before the unification data is validated.
-            unificacionUsuarios.ComprobarGruposNoActualizados(_CodigoUsuarioSupervisor);
+            unificacionUsuarios.ComprobarGruposNoActualizados(_CodigoUsuarioSupervisor, false);
 
             DesunificacionUsuarios desunificacion = new DesunificacionUsuarios(this);
             

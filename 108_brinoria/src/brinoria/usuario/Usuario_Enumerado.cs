@@ -7,6 +7,14 @@ using brinoria.perfiles;
 namespace brinoria.usuario
 {
     /// <summary>
+    /// Written from its callers (frmUsuarioMante): the role of a user in the company. Empresa is
+    /// the combo's 0, the entry with no function chosen.
+    /// </summary>
+    public enum Rol
+    {
+        Empresa = 0
+    }
+    /// <summary>
     /// Professional role assigned to a user.
     /// </summary>
     public enum eTipoUsuario

@@ -628,7 +628,7 @@ namespace brinoria.perfiles.Forms
 									ldtUsuarios_Perfiles_Filtrados.Columns.Add(new DataColumn("Resolucion", typeof(string)));
 									//--
 									tapdRows = ldtUsuarios_Perfiles.Select("(ancho <= " + Convert.ToString(lnAnchoMonitor) + " and alto <= " + Convert.ToString(lnAltoMonitor) + ") or escalable = true", "nombre");
-									Pasar_DataRow_To_Datatable(tapdRows, ref ldtUsuarios_Perfiles_Filtrados);
+									brinoria.functions.FUNCTIONS.Pasar_DataRow_To_Datatable(tapdRows, ref ldtUsuarios_Perfiles_Filtrados);
 									tofrmPerfilSeleccion._DataTable = ldtUsuarios_Perfiles_Filtrados;
 									tofrmPerfilSeleccion._ShowDialog();
 									// Cancelling hides this form and closes the integration before

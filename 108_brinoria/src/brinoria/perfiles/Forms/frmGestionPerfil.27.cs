@@ -725,7 +725,7 @@ namespace brinoria.perfiles.Forms
 
             // Only defaults the form does not place itself are published to PROFILES.
             DataRow[] ldrTemp = _dtValores_Defecto_Perfil.Select("Incluido = false");
-            Pasar_DataRow_To_Datatable(ldrTemp, ref dtTemp);
+            brinoria.functions.FUNCTIONS.Pasar_DataRow_To_Datatable(ldrTemp, ref dtTemp);
             PROFILES.dtDefecto = dtTemp.Copy();
             ldrTemp = null;
         }

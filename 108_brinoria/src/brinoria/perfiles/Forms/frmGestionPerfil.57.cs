@@ -89,7 +89,7 @@ namespace brinoria.perfiles.Forms
                 // An empty filter keeps every row and the sort puts them in on-screen order
                 // (DisplayIndex) rather than the order of the grid's Columns collection.
                 DataRow[] laColumnas_Ordenada = ldtColumnas.Select(string.Empty, ("DisplayIndex"));
-                Pasar_DataRow_To_Datatable(laColumnas_Ordenada, ref ldtColumnas_Ordenado);
+                brinoria.functions.FUNCTIONS.Pasar_DataRow_To_Datatable(laColumnas_Ordenada, ref ldtColumnas_Ordenado);
 
                 if ((tcTipo == "Ver_Propiedades_Preparar_GridArtDoc"))
                 {

@@ -38,7 +38,7 @@ namespace brinoria.perfiles.Forms
 			DataRow[] aTeclasUsadas = _dtPerfil.Select("TeclaRapida <> '" + TeclasRapidas.ninguna.ToString() + "' AND Nombre_Objeto <> '" + _ctrObjeto_Propiedades.Name + "'");
 			PROFILES.dtTeclasRapidasUsadas = _dtPerfil.Clone();
 			PROFILES._Tipodoc = _Tipodoc;
-			Pasar_DataRow_To_Datatable(aTeclasUsadas, ref PROFILES.dtTeclasRapidasUsadas);
+			brinoria.functions.FUNCTIONS.Pasar_DataRow_To_Datatable(aTeclasUsadas, ref PROFILES.dtTeclasRapidasUsadas);
 
 			EWPropiedades ewpropiedades = new EWPropiedades();
 			// The dialog opens again each time the user accepts with _Aplicar_cambios set, so

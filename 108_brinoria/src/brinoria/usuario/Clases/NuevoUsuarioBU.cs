@@ -800,7 +800,7 @@ namespace brinoria.usuario.Clases
                     {
                         this.LogProceso("No ha sido posible copiar la foto seleccionada al servidor.");
                         // A failed copy is logged but does not stop the registration.
-                        ex.Registrar_Error();
+                        DB.Registrar_Error(ex);
                     }
                 }
             }
@@ -939,7 +939,7 @@ namespace brinoria.usuario.Clases
                         catch (Exception exInvitacion)
                         {
                             LogProceso($"Error al crear invitación SXP para usuario {entry.Key.CodigoUsuario} en empresa {entry.Key.CodigoEmpresa}: {exInvitacion.Message}");
-                            exInvitacion.Registrar_Error();
+                            DB.Registrar_Error(exInvitacion);
                         }
                     }
 
@@ -985,7 +985,7 @@ namespace brinoria.usuario.Clases
                                 catch (Exception exInvitacion)
                                 {
                                     LogProceso($"Error al crear invitación SXP para usuario {this.Codigo} en empresa {daDestino.CodigoEmpresa}: {exInvitacion.Message}");
-                                    exInvitacion.Registrar_Error();
+                                    DB.Registrar_Error(exInvitacion);
                                 }
                             }
                         }
@@ -1108,7 +1108,7 @@ namespace brinoria.usuario.Clases
             }
             catch (Exception ex)
             {
-                ex.Registrar_Error();
+                DB.Registrar_Error(ex);
                 DB.SQLRollback();
             }
 
@@ -1455,7 +1455,7 @@ namespace brinoria.usuario.Clases
             }
             catch (Exception ex)
             {
-                ex.Registrar_Error();
+                DB.Registrar_Error(ex);
             }
         }
 
@@ -1464,7 +1464,7 @@ namespace brinoria.usuario.Clases
         /// </summary>
         private string FicheroDeLog_ObtenerRuta()
         {
-            string rutaServidor = Convert.ToString(EW_GLOBAL._GetVariable("wc_iniservidor"))._AddBS();
+            string rutaServidor = FUNCTIONS._AddBS(Convert.ToString(EW_GLOBAL._GetVariable("wc_iniservidor")));
             // One file per user code and day, so later runs on the same day add to the same file;
             // for example, log_alta_usuario_JUAN_ plus today's date as yyyyMMdd plus .txt.
             string nombreFichero = $"log_alta_usuario_{this.Codigo}_{DateTime.Today:yyyyMMdd}.txt";

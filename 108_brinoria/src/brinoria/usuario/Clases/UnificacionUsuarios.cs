@@ -355,9 +355,9 @@ namespace brinoria.usuario.Clases
 
             DataTable lotOpc = new DataTable();
             DB.SQLExec(@"select o.codigo,o.nombre,o.variable,coalesce(p.estado,cast(0 as bit)) as estado, o.condicion, o.checksum, o.[default] as defecto 
-                            from " + DB.SQLDatabaseReal("COMU" + tcGrupo, DB.Tableopcflag.R()) +
+                            from " + DB.SQLDatabaseReal("COMU" + tcGrupo, "opcflag") +
                         @" o 
-                            left join " + DB.SQLDatabase("COMU" + tcGrupo, DB.Tableopcemp.R()) +
+                            left join " + DB.SQLDatabase("COMU" + tcGrupo, "opcemp") +
                         @" p on o.codigo=p.tipo_opc 
                             where o.variable = 'WL_STRONGPWD'", ref lotOpc);
             if (lotOpc != null && lotOpc.Rows.Count > 0 && Convert.ToBoolean(lotOpc.Rows[0]["estado"]))
@@ -1179,15 +1179,15 @@ namespace brinoria.usuario.Clases
             DataTable loUltEjerc = new DataTable();
             DataTable loCodPost = new DataTable();
             // The postal code table used is the one of the fiscal year marked as default.
-            DB.SQLExec("SELECT conexion FROM " + DB.SQLDatabaseReal("COMU" + tcGrupo, DB.Tableejercici.R()) + " WHERE predet = 1", ref loUltEjerc);
+            DB.SQLExec("SELECT conexion FROM " + DB.SQLDatabaseReal("COMU" + tcGrupo, "ejercici") + " WHERE predet = 1", ref loUltEjerc);
 
             if (loUltEjerc != null && loUltEjerc.Rows.Count > 0)
             {
-                DB.SQLExec("SELECT codigo FROM " + DB.SQLDatabaseReal(Convert.ToString(loUltEjerc.Rows[0]["conexion"]).Trim(), DB.Tablecodpos.R()) + " WHERE codigo = " + DB.SQLString(toConfig._CodPostal), ref loCodPost);
+                DB.SQLExec("SELECT codigo FROM " + DB.SQLDatabaseReal(Convert.ToString(loUltEjerc.Rows[0]["conexion"]).Trim(), "codpos") + " WHERE codigo = " + DB.SQLString(toConfig._CodPostal), ref loCodPost);
 
                 if (loCodPost != null && loCodPost.Rows.Count == 0)
                 {
-                    DB.SQLExec("INSERT INTO " + DB.SQLDatabaseReal(Convert.ToString(loUltEjerc.Rows[0]["conexion"]).Trim(), DB.Tablecodpos.R()) + " (codigo, linea, poblacion, provincia) VALUES ( " +
+                    DB.SQLExec("INSERT INTO " + DB.SQLDatabaseReal(Convert.ToString(loUltEjerc.Rows[0]["conexion"]).Trim(), "codpos") + " (codigo, linea, poblacion, provincia) VALUES ( " +
                                     DB.SQLString(toConfig._CodPostal) + ", " + DB.SQLString("00000") + ", " + DB.SQLString(toConfig._Poblacion) + ", " + DB.SQLString(toConfig._Provincia) + ")");
                 }
             }
@@ -1203,7 +1203,7 @@ namespace brinoria.usuario.Clases
             DataTable loUsuario = new DataTable();
             if (DB.SQLExec(@"
                             select empresa, estado from " +
-                        DB.SQLDatabaseReal("COMU" + tcGrupo, DB.Tableopcemp.R()) +
+                        DB.SQLDatabaseReal("COMU" + tcGrupo, "opcemp") +
                         @" 
                             where tipo_opc = " + tnCodigo.ToString(),
                         ref loUsuario) && loUsuario != null && loUsuario.Rows.Count > 0 &&

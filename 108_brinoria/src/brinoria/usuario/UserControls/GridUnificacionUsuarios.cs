@@ -2,7 +2,7 @@ using brinoria.db;
 using brinoria.functions;
 using brinoria.objetos;
 using static brinoria.objetos.UserControls.Mantegrid;
-using brinoria.tablas;
+
 using brinoria.usuario.Clases;
 using System;
 using System.ComponentModel;
@@ -311,7 +311,7 @@ namespace brinoria.usuario.UserControls
             // WHERE 1 = 2 returns no rows, only the column layout. The grid can therefore bind to
             // an empty table with the right columns before GetData is called.
             DB.SQLExec(" SELECT cast(0 as bit) AS SEL, '' AS GRUPO, '' AS CODIGO, '' AS NOMBRE, '' AS CONTRASENA, '' AS PASSWORD " +
-                            " FROM " + DB.SQLDatabase(Tablas.COMUNES, Tablas.USUARIOS) + " WHERE 1 = 2 ", ref _dt);
+                            " FROM " + DB.SQLDatabase("COMUNES", "USUARIOS") + " WHERE 1 = 2 ", ref _dt);
 
             DefinicionColumnasGrid();
             EnlazarEventos();
