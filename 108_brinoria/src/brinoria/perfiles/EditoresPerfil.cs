@@ -54,4 +54,34 @@ namespace brinoria.perfiles
             return value;
         }
     }
+    /// <summary>Classifications of the till's articles (frmClasificacionArticulos).</summary>
+    public class tipoClasificaciones : UITypeEditor
+    {
+        public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
+        {
+            return UITypeEditorEditStyle.Modal;
+        }
+
+        public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
+        {
+            using (brinoria.tpv.Forms.frmClasificacionArticulos loForm = new brinoria.tpv.Forms.frmClasificacionArticulos())
+                loForm.ShowDialog();
+            return value;
+        }
+    }
+
+    /// <summary>Article of the quick-sale button: the code typed is looked up among the articles.</summary>
+    public class tipo_ArticuloIn : UITypeEditor
+    {
+        public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
+        {
+            return UITypeEditorEditStyle.Modal;
+        }
+
+        public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
+        {
+            string lcArticulo = new brinoria.articulo.Articulo()._Buscar_Articulo(Convert.ToString(value));
+            return string.IsNullOrWhiteSpace(lcArticulo) ? value : lcArticulo;
+        }
+    }
 }

@@ -181,8 +181,8 @@ namespace brinoria.usuario.DataAccess
                     // keeps smallprof 0, 1 and 2. Otherwise its solucion must equal 1. Field<int>
                     // throws if the column is DBNull, which is why the query COALESCEs smallprof
                     // and solucion.
-                    IEnumerable<DataRow> matchingRows = tbTemp.AsEnumerable().Where(myRow => myRow.Field<int>("tipo") == (int)CONFIGURACIONES.Favoritos.TIPOS.Record._AppS50 ||
-                                                            (myRow.Field<int>("tipo") == (int)CONFIGURACIONES.Favoritos.TIPOS.Record._Contabilidad &&
+                    IEnumerable<DataRow> matchingRows = tbTemp.AsEnumerable().Where(myRow => myRow.Field<int>("tipo") == (int)brinoria.usuario.Usuario.Favorito.TipoFavorito.Carpeta ||
+                                                            (myRow.Field<int>("tipo") == (int)brinoria.usuario.Usuario.Favorito.TipoFavorito.Pantalla &&
                                                             (lnAsesorContable > 0 ? myRow.Field<int>("smallprof") <= lnAsesorContable : myRow.Field<int>("solucion") == 1)));
 
                     // Se añaden los registros coincidentes a loFavoritos
