@@ -8,18 +8,20 @@ using brinoria.db;
 
 namespace brinoria.perfiles
 {
+    /// <summary>An entry of the profiles drop-down: the profile's code and name (frmGestionPerfil reads it).</summary>
+    public class KEY_perfiles
+    {
+        public int Codigo;
+        public string Nombre = string.Empty;
+
+        public override string ToString()
+        {
+            return Nombre;
+        }
+    }
+
     public class ewComboboxPerfil : brinoria.objetos.ewcombobox
     {
-        private class PerfilItem
-        {
-            public int Codigo;
-            public string Nombre = string.Empty;
-
-            public override string ToString()
-            {
-                return Nombre;
-            }
-        }
 
         /// <summary>Document type whose profiles are listed.</summary>
         public int _Tipodoc { get; set; }
@@ -30,9 +32,9 @@ namespace brinoria.perfiles
         /// <summary>Index of the profile chosen last, to go back to it.</summary>
         public int _Ultimo_Indice { get; set; }
 
-        public int _Codigo => (SelectedItem as PerfilItem)?.Codigo ?? 0;
+        public int _Codigo => (SelectedItem as KEY_perfiles)?.Codigo ?? 0;
 
-        public string _Nombre => (SelectedItem as PerfilItem)?.Nombre ?? string.Empty;
+        public string _Nombre => (SelectedItem as KEY_perfiles)?.Nombre ?? string.Empty;
 
         /// <summary>
         /// Reloads the profiles of _Tipodoc and chooses tnCodigo. With tlVacio the list starts with
@@ -54,15 +56,15 @@ namespace brinoria.perfiles
             BeginUpdate();
             Items.Clear();
             if (tlVacio)
-                Items.Add(new PerfilItem());
+                Items.Add(new KEY_perfiles());
             foreach (DataRow loRow in ldtPerfiles.Rows)
-                Items.Add(new PerfilItem() { Codigo = Convert.ToInt32(loRow["codigo"]), Nombre = Convert.ToString(loRow["nombre"]).Trim() });
+                Items.Add(new KEY_perfiles() { Codigo = Convert.ToInt32(loRow["codigo"]), Nombre = Convert.ToString(loRow["nombre"]).Trim() });
             EndUpdate();
 
             int lnIndice = Items.Count > 0 ? 0 : -1;
             for (int i = 0; i < Items.Count; i++)
             {
-                if (((PerfilItem)Items[i]).Codigo == tnCodigo)
+                if (((KEY_perfiles)Items[i]).Codigo == tnCodigo)
                 {
                     lnIndice = i;
                     break;
@@ -75,7 +77,7 @@ namespace brinoria.perfiles
         /// <summary>Chooses the empty entry (no profile chosen when the list has none).</summary>
         public void _Perfil_Vacio()
         {
-            SelectedIndex = Items.Count > 0 && ((PerfilItem)Items[0]).Codigo == 0 ? 0 : -1;
+            SelectedIndex = Items.Count > 0 && ((KEY_perfiles)Items[0]).Codigo == 0 ? 0 : -1;
         }
 
         /// <summary>Goes back to the profile chosen last.</summary>

@@ -1,0 +1,179 @@
+// Written from its callers (the other pieces of frmGestionPerfil and ewPanel): members of the
+// profile designer that no piece holds. The selection of a control is kept on its panel_Perfil
+// (ewPanel._Seleccionado), whose OnPaint draws or removes the selection frame; the profile layout
+// is kept as the XML of its DataTables (header and detail, see Guardar_Perfil and Cargar_Perfil).
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace brinoria.perfiles.Forms
+{
+    public partial class frmGestionPerfil
+    {
+        /// <summary>True when the last value is one of the values before it.</summary>
+        private static bool _in(params string[] taValores)
+        {
+            return taValores.Length > 1 && taValores.Take(taValores.Length - 1).Contains(taValores[taValores.Length - 1]);
+        }
+
+        /// <summary>The table as XML; with tlEsquema the schema goes with it, so the column types come back.</summary>
+        private string Datatable_2_Xml_String(DataTable tdtTabla, bool tlEsquema)
+        {
+            if (tdtTabla == null)
+                return string.Empty;
+            if (string.IsNullOrEmpty(tdtTabla.TableName))
+                tdtTabla.TableName = "Perfil";
+            using (StringWriter loWriter = new StringWriter())
+            {
+                tdtTabla.WriteXml(loWriter, tlEsquema ? XmlWriteMode.WriteSchema : XmlWriteMode.IgnoreSchema);
+                return loWriter.ToString();
+            }
+        }
+
+        /// <summary>
+        /// Reads into tdtTabla the table held in tcXml, passing it through the file tcFichero (the
+        /// temporary file the caller has for it). A text that is no table leaves tdtTabla empty.
+        /// </summary>
+        protected internal void Pasar_Xml_To_Datatable(string tcFichero, string tcXml, ref DataTable tdtTabla)
+        {
+            tdtTabla = new DataTable();
+            if (!String_To_File(tcFichero, tcXml))
+                return;
+            try
+            {
+                DataSet loDatos = new DataSet();
+                loDatos.ReadXml(tcFichero);
+                if (loDatos.Tables.Count > 0)
+                    tdtTabla = loDatos.Tables[0];
+            }
+            catch (Exception loEx)
+            {
+                brinoria.db.DB.Registrar_Error(loEx);
+            }
+            finally
+            {
+                File.Delete(tcFichero);
+            }
+        }
+
+        /// <summary>Writes tcTexto to the file tcFichero; false when it could not be written.</summary>
+        private bool String_To_File(string tcFichero, string tcTexto)
+        {
+            try
+            {
+                File.WriteAllText(tcFichero, tcTexto ?? string.Empty);
+                return true;
+            }
+            catch (Exception loEx)
+            {
+                brinoria.db.DB.Registrar_Error(loEx);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Class of the document's own control of the kind tcTipo ("grid": the article grid,
+        /// "numero": the document number) for the document type being designed: the purchase
+        /// documents use the purchase controls, the others the sales ones.
+        /// </summary>
+        protected internal string Devolver_Clase_Documento(string tcTipo)
+        {
+            bool llCompras = _Tipodoc >= (int)_Tipipo_Documento_Perfil.AlbaranComp;
+            switch (tcTipo)
+            {
+                case "grid":
+                    return llCompras ? "gridArtDocCompra" : "gridArtDocVenta";
+                case "numero":
+                    return llCompras ? "txtNumDocCompra" : "txtNumDocVen";
+                default:
+                    return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// True when the control is selected on the designer. tcSeleccionar "SI" selects it and
+        /// "NO" unselects it first (the frame is drawn by _Dibujar_ControlSeleccionado_*).
+        /// </summary>
+        protected internal bool Control_Seleccionado(Control toControl, string tcSeleccionar = "")
+        {
+            ewPanel loPanel = toControl == null ? null : _Devolver_Panel_Del_Control(toControl);
+            if (loPanel == null)
+                return false;
+            if (tcSeleccionar == "SI")
+                loPanel._Seleccionado = true;
+            else if (tcSeleccionar == "NO")
+                loPanel._Seleccionado = false;
+            return loPanel._Seleccionado;
+        }
+
+        /// <summary>Takes the selection frame off the control, which is no longer selected.</summary>
+        public void _Dibujar_ControlSeleccionado_Sin_MarcoSeleccion(Control toControl)
+        {
+            ewPanel loPanel = toControl == null ? null : _Devolver_Panel_Del_Control(toControl);
+            if (loPanel == null)
+                return;
+            loPanel._Seleccionado = false;
+            loPanel.Refresh();
+        }
+
+        /// <summary>Draws the selection frame of the control again at its bounds, when it is selected.</summary>
+        public void _Dibujar_ControlSeleccionado_Con_MarcoSeleccion(Control toControl)
+        {
+            ewPanel loPanel = toControl == null ? null : _Devolver_Panel_Del_Control(toControl);
+            if (loPanel == null || !loPanel._Seleccionado)
+                return;
+            loPanel.Actualizar_Posicion_Rectangulos_Seleccion_Control();
+            loPanel.Refresh();
+        }
+
+        /// <summary>Empties the selection: the selected controls and toControl lose their frames.</summary>
+        protected internal void Deseleccionar_Controles_Seleccionados(Control toControl)
+        {
+            foreach (Control loControl in _Lista_Controles_Seleccionados.ToList())
+                _Dibujar_ControlSeleccionado_Sin_MarcoSeleccion(loControl);
+            _Lista_Controles_Seleccionados.Clear();
+            if (Control_Seleccionado(toControl))
+                _Dibujar_ControlSeleccionado_Sin_MarcoSeleccion(toControl);
+        }
+
+        /// <summary>Date controls (all of them date pickers): their text is the value, never a caption.</summary>
+        private static bool Es_Control_Fecha(Control toControl)
+        {
+            return toControl is DateTimePicker;
+        }
+
+        /// <summary>The drawing classes (line and rectangle).</summary>
+        private static bool Es_Clase_Dibujo(string tcClase)
+        {
+            return tcClase == "ewLinea" || tcClase == "ewRectangulo";
+        }
+
+        /// <summary>The label classes, those Ver_Propiedades shows with the label property sheet.</summary>
+        private static bool Es_Clase_Label(string tcClase)
+        {
+            switch (tcClase)
+            {
+                case "ewlabel":
+                case "lblFacturable":
+                case "EtiquetaDocEnviadoCli":
+                case "EtiquetaMayEnviado":
+                case "lblTotalPuntoVerde":
+                case "lblRetencion":
+                case "lblEntregasParciales":
+                case "lblPendienteContabilizar":
+                case "lblOperario":
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>"Mostrar rejilla de diseño": shows or hides the design grid.</summary>
+        private void chkRejilla_CheckedChanged(object sender, EventArgs e)
+        {
+            rsRejilla.Visible = chkRejilla.Checked;
+        }
+    }
+}
