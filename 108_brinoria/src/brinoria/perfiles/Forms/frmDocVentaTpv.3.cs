@@ -118,7 +118,7 @@ namespace brinoria.perfiles.Forms
             }
             else
             {
-                dynamic lLinea = _FindLinea(_Documento, toPintarLinia);
+                dynamic lLinea = _Documento._FindLinea(toPintarLinia);
                 // The line's position in _Documento._Lineas is used as the grid row index, so rows
                 // and document lines must stay in the same order.
                 toPintarLinia = _Documento._Lineas.IndexOf(lLinea);

@@ -1167,7 +1167,7 @@ namespace brinoria.perfiles.Forms
                 {
                     // The live-screen F2 line control is kept in a field for later use by the line
                     // logic, and it starts hidden.
-                    _oLineaGridPerfilesF2 = lbControlNuevo;
+                    _oLineaGridPerfilesF2 = (ewLineaGridPerfiles)lbControlNuevo;
                     lbControlNuevo.Visible = false;
                 }
 

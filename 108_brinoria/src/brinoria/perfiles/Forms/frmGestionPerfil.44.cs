@@ -50,7 +50,7 @@ namespace brinoria.perfiles.Forms
         /// <summary>
         /// The cast throws if the object being edited is not a ctStocks.
         /// </summary>
-        private void Ver_Propiedades_Preparar_ctcStocks(string tcTipo, EWPropiedades.Perfil.ctStocks tCtrlctStocks_Propiedades)
+        private void Ver_Propiedades_Preparar_ctcStocks(string tcTipo, EWPropiedades_Perfil_ctStocks tCtrlctStocks_Propiedades)
         {
             brinoria.formul.UserControls.ctStocks vPropiedades = (brinoria.formul.UserControls.ctStocks)this._ctrObjeto_Propiedades;
 

@@ -138,7 +138,7 @@ namespace brinoria.perfiles.Forms
         {
             // Returns null for an empty or blank field name and for a name missing from the
             // defaults, so callers cannot tell a missing entry from one stored as null.
-            object oValor = new object();
+            string oValor = string.Empty;
             if (string.IsNullOrWhiteSpace(tcCampo))
             {
                 oValor = null;

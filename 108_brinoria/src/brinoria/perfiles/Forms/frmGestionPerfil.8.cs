@@ -106,7 +106,7 @@ namespace brinoria.perfiles.Forms
             catch (System.Exception oError)
             {
                 if (MensajesError())
-                    _MessageBox(_Documento, "Se ha producido la siguiente incidencia en la ejecución del método Refresh del control " + toControl.Name + ": " + System.Environment.NewLine + System.Environment.NewLine + oError.Message, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                    _MessageBox("Se ha producido la siguiente incidencia en la ejecución del método Refresh del control " + toControl.Name + ": " + System.Environment.NewLine + System.Environment.NewLine + oError.Message, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, DialogResult.OK);
             }
         }
         /// <summary>

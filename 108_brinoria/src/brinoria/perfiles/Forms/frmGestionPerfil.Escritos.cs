@@ -170,6 +170,18 @@ namespace brinoria.perfiles.Forms
             }
         }
 
+        /// <summary>Button controls (the program's buttons are all Buttons).</summary>
+        private bool Es_Control_Boton(Control toControl)
+        {
+            return toControl is Button;
+        }
+
+        /// <summary>The separator of the option menus.</summary>
+        private bool Es_Clase_Separador(string tcClase)
+        {
+            return tcClase == "ewSeparadorPerfil";
+        }
+
         /// <summary>"Mostrar rejilla de diseño": shows or hides the design grid.</summary>
         private void chkRejilla_CheckedChanged(object sender, EventArgs e)
         {
