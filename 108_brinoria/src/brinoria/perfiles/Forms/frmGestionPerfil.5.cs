@@ -34,7 +34,7 @@ namespace brinoria.perfiles.Forms
 
             if (_lSage50)
             {
-                if (_NivelAcceso == _TiposAccesosPantalla.Acceso_Ninguno)
+                if (_NivelAcceso == _TiposAccesosPantalla.Denegado)
                 {
                     // 26/10/2011 -> Si el usuario no tiene acceso a la opción de menú desde
                     // la que se ha lanzado el formulario, no se sigue cargando el perfil

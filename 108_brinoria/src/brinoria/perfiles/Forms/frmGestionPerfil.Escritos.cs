@@ -182,6 +182,41 @@ namespace brinoria.perfiles.Forms
             return tcClase == "ewSeparadorPerfil";
         }
 
+        /// <summary>Border of the _Tipos_BorderStyle name a profile stores (anything else: none).</summary>
+        private static BorderStyle Devolver_Estilo_Del_Borde(string tcBorde)
+        {
+            switch (Convert.ToString(tcBorde).Trim())
+            {
+                case nameof(_Tipos_BorderStyle.Sencillo):
+                    return BorderStyle.FixedSingle;
+                case nameof(_Tipos_BorderStyle.Tridimensional):
+                    return BorderStyle.Fixed3D;
+                default:
+                    return BorderStyle.None;
+            }
+        }
+
+        /// <summary>Look of the tabs of the _Tipos_Estilos_Paginas name a profile stores (anything else: normal).</summary>
+        private static TabAppearance Devolver_Estilo_Paginas(string tcEstilo)
+        {
+            switch (Convert.ToString(tcEstilo).Trim())
+            {
+                case nameof(_Tipos_Estilos_Paginas.Botones):
+                    return TabAppearance.Buttons;
+                case nameof(_Tipos_Estilos_Paginas.Flotante):
+                    return TabAppearance.FlatButtons;
+                default:
+                    return TabAppearance.Normal;
+            }
+        }
+
+        /// <summary>Alignment of the _Tipos_Alineaciones name a profile stores for a button (anything else: centred).</summary>
+        private static _Tipos_Alineaciones Devolver_Alineacion_Boton(string tcAlineacion)
+        {
+            _Tipos_Alineaciones leAlineacion;
+            return Enum.TryParse(Convert.ToString(tcAlineacion).Trim(), out leAlineacion) ? leAlineacion : _Tipos_Alineaciones.Centrado;
+        }
+
         /// <summary>"Mostrar rejilla de diseño": shows or hides the design grid.</summary>
         private void chkRejilla_CheckedChanged(object sender, EventArgs e)
         {
