@@ -12,6 +12,28 @@ namespace brinoria.perfiles.Forms
 {
     public partial class frmGestionPerfil
     {
+        /// <summary>
+        /// States of the profile being designed (_nEstado) that the pieces name: saved (4, "estado
+        /// guardado") and, above it, saved with changes pending. Elements are added only from
+        /// Guardado on, so a changed profile stays above it; 1 is a new, empty profile and 3 one not
+        /// stored yet.
+        /// </summary>
+        protected internal enum _Estados
+        {
+            Guardado = 4,
+            Modificado = 5
+        }
+
+        /// <summary>
+        /// Sets the state of the profile being designed; a profile can be deleted once there is one
+        /// (any state after the new, empty one).
+        /// </summary>
+        private void Cambiar_Estado_Perfil(int tnEstado, bool tlNuevo)
+        {
+            _nEstado = tnEstado;
+            cmdBorrar.Enabled = _nEstado > 1;
+        }
+
         /// <summary>True when the last value is one of the values before it.</summary>
         private static bool _in(params string[] taValores)
         {
@@ -118,12 +140,13 @@ namespace brinoria.perfiles.Forms
             loPanel.Refresh();
         }
 
-        /// <summary>Draws the selection frame of the control again at its bounds, when it is selected.</summary>
+        /// <summary>Draws the selection frame of the control at its present bounds.</summary>
         public void _Dibujar_ControlSeleccionado_Con_MarcoSeleccion(Control toControl)
         {
             ewPanel loPanel = toControl == null ? null : _Devolver_Panel_Del_Control(toControl);
-            if (loPanel == null || !loPanel._Seleccionado)
+            if (loPanel == null)
                 return;
+            loPanel._Seleccionado = true;
             loPanel.Actualizar_Posicion_Rectangulos_Seleccion_Control();
             loPanel.Refresh();
         }
@@ -215,6 +238,79 @@ namespace brinoria.perfiles.Forms
         {
             _Tipos_Alineaciones leAlineacion;
             return Enum.TryParse(Convert.ToString(tcAlineacion).Trim(), out leAlineacion) ? leAlineacion : _Tipos_Alineaciones.Centrado;
+        }
+
+        /// <summary>
+        /// A control the profile requires (Obligatorio) cannot be deleted; with tlMensaje the user is
+        /// told so.
+        /// </summary>
+        private bool Podemos_Borrar_Control(string tcNombre_Objeto, bool tlMensaje = true)
+        {
+            if (_dtPerfil == null || !_dtPerfil.Columns.Contains("Obligatorio"))
+                return true;
+            DataRow[] laFilas = _dtPerfil.Select("Nombre_Objeto = '" + Convert.ToString(tcNombre_Objeto).Replace("'", "''") + "' AND Obligatorio = true");
+            if (laFilas.Length == 0)
+                return true;
+            if (tlMensaje)
+                _MessageBox("El control es obligatorio en el perfil y no se puede eliminar.", "Perfiles", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+            return false;
+        }
+
+        /// <summary>Takes the control out of the tab-order list.</summary>
+        private void Eliminar_Elemento_Lista_Tabulacion(string tcTipo, string tcNombre_Objeto)
+        {
+            _listElementos_Orden?.RemoveAll(e => e._Nombre_Objeto == tcNombre_Objeto);
+        }
+
+        /// <summary>Binds the tab-order list box again, so it shows the list as it is now.</summary>
+        private void Reasignar_DataSource_listBoxOrden(string tcTipo, bool tlDefinir_Menu)
+        {
+            listBoxOrden.DataSource = null;
+            listBoxOrden.DataSource = _listElementos_Orden;
+            listBoxOrden.Refresh();
+        }
+
+        /// <summary>Refreshes the designer once the current events are done (TimerRefrescoPerfil_Tick, a one-shot timer).</summary>
+        private void TimerRefrescoPerfil()
+        {
+            Timer loTimer = new Timer();
+            loTimer.Interval = 100;
+            loTimer.Tick += TimerRefrescoPerfil_Tick;
+            loTimer.Start();
+        }
+
+        /// <summary>Adds a control that is not selected to the selection (as the menu option "Seleccionar").</summary>
+        private void _Seleccionar_Control_NoSeleccionado(Control toControl)
+        {
+            Opcion_Menu("Seleccionar", toControl.Name);
+        }
+
+        /// <summary>Keeps the control inside its container: moved back in where it lies beyond an edge.</summary>
+        private void Control_Limites_Pantalla(Control toControl)
+        {
+            Control loPadre = toControl.Parent ?? this;
+            int lnX = Math.Max(0, Math.Min(toControl.Left, loPadre.ClientSize.Width - toControl.Width));
+            int lnY = Math.Max(0, Math.Min(toControl.Top, loPadre.ClientSize.Height - toControl.Height));
+            if (lnX != toControl.Left || lnY != toControl.Top)
+                toControl.Location = new System.Drawing.Point(lnX, lnY);
+        }
+
+        /// <summary>
+        /// The designer's own controls on the form, which are not profile objects: its tools panel,
+        /// the design grid, the selection frame (ewPanel's PanelSel) and the drag rectangle.
+        /// </summary>
+        protected internal bool Objeto_Propio_Gestion_Perfil(string tcNombre)
+        {
+            switch (tcNombre)
+            {
+                case "ewPanelPerfil":
+                case "shapeContainerRejilla":
+                case "PanelSel":
+                case "Panel_Seleccion":
+                    return true;
+                default:
+                    return false;
+            }
         }
 
         /// <summary>"Mostrar rejilla de diseño": shows or hides the design grid.</summary>
