@@ -26,7 +26,8 @@ namespace brinoria.perfiles.Forms
 
         /// <summary>
         /// Sets the state of the profile being designed; a profile can be deleted once there is one
-        /// (any state after the new, empty one).
+        /// (any state after the new, empty one). The callers' second argument (true only when the
+        /// profile goes back to new) changes nothing here.
         /// </summary>
         private void Cambiar_Estado_Perfil(int tnEstado, bool tlNuevo)
         {
@@ -167,10 +168,10 @@ namespace brinoria.perfiles.Forms
             return toControl is DateTimePicker;
         }
 
-        /// <summary>The drawing classes (line and rectangle).</summary>
+        /// <summary>The drawing classes (horizontal and vertical line, rectangle).</summary>
         private static bool Es_Clase_Dibujo(string tcClase)
         {
-            return tcClase == "ewLinea" || tcClase == "ewRectangulo";
+            return tcClase == "ewLinea" || tcClase == "ewLinea_Vertical" || tcClase == "ewRectangulo";
         }
 
         /// <summary>The label classes, those Ver_Propiedades shows with the label property sheet.</summary>
