@@ -1,0 +1,46 @@
+// Canarias (IGIC) copy of 071's (Gipuzkoa 1.1) src/XmlSerializers/AgenciasViajes/Respuesta/AltaRespuestaAgenciasViajesXmlSerializer.cs, with this web reference's namespaces.
+using CallaBex.SII.Domain.Services.Mappers;
+using CallaBex.SII.Domain.XmlSerializers;
+using CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.Mappers.AgenciasViajes.Respuesta;
+using CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatributaria.www.optrascendtribu;
+using CallaBex.SII.Interfaces;
+using CallaBex.SII.Interfaces.Entities.OperacionTributaria.AgenciasViaje.Alta.Respuesta;
+using CallaBex.SII.Interfaces.Services;
+using CallaBex.SII.Interfaces.Services.XmlSerializer;
+
+namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.XmlSerializers.AgenciasViajes.Respuesta
+{
+
+    /// <summary>
+    /// Converts the service's response to a registration into IRespuestaAltaAgenciasViajes. It has
+    /// no constructor taking a serialization service.
+    /// </summary>
+    public class AltaRespuestaAgenciasViajesXmlSerializer : XmlSerializer<IRespuestaAltaAgenciasViajes, RespuestaLRAgenciasViajesType>, IAltaRespuestaAgenciasViajesXmlSerializer
+    {
+        #region Constructors
+
+        /// <summary>
+        /// Constructor por defecto.
+        /// </summary>
+        public AltaRespuestaAgenciasViajesXmlSerializer(ISiiConfig config)
+        {
+            // The response mapper is built from config, so responses are read under the same
+            // configuration as requests.
+            Mapper = new AgenciasViajesAltaRespuestaMapper(config);
+        }
+
+
+        /// <summary>
+        /// Constructor con parámetros.
+        /// </summary>
+        /// <param name="mapper">servicio de mapeado</param>
+        public AltaRespuestaAgenciasViajesXmlSerializer(MapperBase<IRespuestaAltaAgenciasViajes, RespuestaLRAgenciasViajesType> mapper)
+            : base(new Domain.Services.Serializer.SerializeToXmlService(), mapper)
+        {
+            // Same instance as the one passed to the base constructor.
+            Mapper = mapper;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,569 @@
+// Canarias (IGIC) copy of 071's (Gipuzkoa 1.1) src/eus/gipuzkoa/egoitza/bienesinversion/bienesinversion.cs, with this web reference's namespaces; the messages take their header (Cabecera) from a base of SuministroInformacion.xsd.
+// <generated-service-types/>
+// Types of this web reference that the mappers and the repositories name and the first commit
+// lacks; written in the form the web-reference generator gives them, with only the members the
+// mappers use. Enumerations shared with the domain come from CallaBex.SII.Interfaces.Enum; the
+// version is the service's own.
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+using CallaBex.SII.Interfaces.Enum;
+
+namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatributaria.www.bienesinversion
+{
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    [XmlRoot("BajaLRBienesInversion", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd", IsNullable = false)]
+    public partial class BajaLRBienesInversion : SuministroInformacionBaja
+    {
+        [XmlElement("RegistroLRBajaBienesInversion")]
+        public LRBajaBienesInversionType[] RegistroLRBajaBienesInversion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class BienDeInversionType
+    {
+        public string FechaInicioUtilizacion { get; set; }
+
+        public string IdentificacionBien { get; set; }
+
+        public string IdentificacionEntrega { get; set; }
+
+        public string ProrrataAnualDefinitiva { get; set; }
+
+        public string RegularizacionAnualDeduccion { get; set; }
+
+        public string RegularizacionDeduccionEfectuada { get; set; }
+
+        public string NumRegistroAcuerdoFacturacion { get; set; }
+
+        public string RefExterna { get; set; }
+
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class CabeceraConsultaSii
+    {
+        public VersionSiiType IDVersionSii { get; set; }
+
+        public PersonaFisicaJuridicaUnicaESType Titular { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class CabeceraSii
+    {
+        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
+
+        public VersionSiiType IDVersionSii { get; set; }
+
+        public PersonaFisicaJuridicaESType Titular { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class CabeceraSiiBaja
+    {
+        public VersionSiiType IDVersionSii { get; set; }
+
+        public PersonaFisicaJuridicaESType Titular { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class ClavePaginacionBienType
+    {
+        public string FechaExpedicionFacturaEmisor { get; set; }
+
+        public string NumSerieFacturaEmisor { get; set; }
+
+        public ClavePaginacionBienTypeIDEmisorFactura IDEmisorFactura { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class ClavePaginacionBienTypeIDEmisorFactura
+    {
+        public string NombreRazon { get; set; }
+
+        [XmlElement("IDOtro", typeof(IDOtroType))]
+        [XmlElement("NIF", typeof(string))]
+        public object Item { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class DatosPresentacion2Type
+    {
+        public string CSV { get; set; }
+
+        public string NIFPresentador { get; set; }
+
+        public string TimestampPresentacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class DatosPresentacionType
+    {
+        public string NIFPresentador { get; set; }
+
+        public string TimestampPresentacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    public partial class EstadoFactura2Type
+    {
+        public string CodigoErrorRegistro { get; set; }
+
+        public string DescripcionErrorRegistro { get; set; }
+
+        public EstadoRegistroSIIType EstadoRegistro { get; set; }
+
+        public string TimestampUltimaModificacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class IDFacturaComunitariaType
+    {
+        public string NumSerieFacturaEmisor { get; set; }
+
+        public string FechaExpedicionFacturaEmisor { get; set; }
+
+        public IDFacturaComunitariaTypeIDEmisorFactura IDEmisorFactura { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class IDFacturaComunitariaTypeIDEmisorFactura
+    {
+        public string NombreRazon { get; set; }
+
+        [XmlElement("IDOtro", typeof(IDOtroType))]
+        [XmlElement("NIF", typeof(string))]
+        public object Item { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class IDFacturaConsulta1Type
+    {
+        public string FechaExpedicionFacturaEmisor { get; set; }
+
+        public string NumSerieFacturaEmisor { get; set; }
+
+        public IDFacturaConsulta1TypeIDEmisorFactura IDEmisorFactura { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class IDFacturaConsulta1TypeIDEmisorFactura
+    {
+        public string NombreRazon { get; set; }
+
+        [XmlElement("IDOtro", typeof(IDOtroType))]
+        [XmlElement("NIF", typeof(string))]
+        public object Item { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class IDOtroType
+    {
+        public CountryType2 CodigoPais { get; set; }
+
+        public string ID { get; set; }
+
+        public PersonaFisicaJuridicaIDTypeType IDType { get; set; }
+
+        [XmlIgnore]
+        public bool CodigoPaisSpecified { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    public partial class LRBajaBienesInversionType
+    {
+        public string IdentificacionBien { get; set; }
+
+        public string RefExterna { get; set; }
+
+        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+
+        public IDFacturaComunitariaType IDFactura { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    public partial class LRBienesInversionType
+    {
+        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+
+        public IDFacturaComunitariaType IDFactura { get; set; }
+
+        public BienDeInversionType BienesInversion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    [XmlRoot("ConsultaLRBienesInversion", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd", IsNullable = false)]
+    public partial class LRConsultaBienesInversionType : ConsultaInformacion
+    {
+        public LRFiltroBienInversionType FiltroConsulta { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    public partial class LRFiltroBienInversionType
+    {
+        public string IdentificacionBien { get; set; }
+
+        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+
+        public IDFacturaConsulta1Type IDFactura { get; set; }
+
+        public RangoFechaPresentacionType FechaPresentacion { get; set; }
+
+        public FacturaModificadaType FacturaModificada { get; set; }
+
+        public ClavePaginacionBienType ClavePaginacion { get; set; }
+
+        [XmlIgnore]
+        public bool FacturaModificadaSpecified { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class PersonaFisicaJuridicaESType
+    {
+        public string NIF { get; set; }
+
+        public string NIFRepresentante { get; set; }
+
+        public string NombreRazon { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class PersonaFisicaJuridicaUnicaESType
+    {
+        public string NIF { get; set; }
+
+        public string NombreRazon { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class RangoFechaPresentacionType
+    {
+        public string Desde { get; set; }
+
+        public string Hasta { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RegistroDuplicadoType
+    {
+        public EstadoRegistroSIIType EstadoRegistro { get; set; }
+
+        public string CodigoErrorRegistro { get; set; }
+
+        public string DescripcionErrorRegistro { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    public partial class RegistroRespuestaConsultaBienesType
+    {
+        public IDFacturaComunitariaType IDFactura { get; set; }
+
+        public BienDeInversionType DatosBienInversion { get; set; }
+
+        public DatosPresentacion2Type DatosPresentacion { get; set; }
+
+        public EstadoFactura2Type EstadoFactura { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class RegistroSiiPeriodoLiquidacion
+    {
+        public string Ejercicio { get; set; }
+
+        public TipoPeriodoType Periodo { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaBienBajaType
+    {
+        public string IdentificacionBien { get; set; }
+
+        public EstadoRegistroType EstadoRegistro { get; set; }
+
+        public string CodigoErrorRegistro { get; set; }
+
+        public string DescripcionErrorRegistro { get; set; }
+
+        public string CSV { get; set; }
+
+        public string RefExterna { get; set; }
+
+        public RespuestaBienBajaTypePeriodoLiquidacion PeriodoLiquidacion { get; set; }
+
+        public IDFacturaComunitariaType IDFactura { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaBienBajaTypePeriodoLiquidacion
+    {
+        public string Ejercicio { get; set; }
+
+        public TipoPeriodoType Periodo { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaBienType
+    {
+        public string IdentificacionBien { get; set; }
+
+        public EstadoRegistroType EstadoRegistro { get; set; }
+
+        public string CodigoErrorRegistro { get; set; }
+
+        public string DescripcionErrorRegistro { get; set; }
+
+        public string CSV { get; set; }
+
+        public string RefExterna { get; set; }
+
+        public RegistroDuplicadoType RegistroDuplicado { get; set; }
+
+        public RespuestaBienTypePeriodoLiquidacion PeriodoLiquidacion { get; set; }
+
+        public IDFacturaComunitariaType IDFactura { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaBienTypePeriodoLiquidacion
+    {
+        public string Ejercicio { get; set; }
+
+        public TipoPeriodoType Periodo { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    [XmlRoot("RespuestaConsultaLRBienesInversion", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd", IsNullable = false)]
+    public partial class RespuestaConsultaLRBienesInversionType : ConsultaInformacion
+    {
+        public IndicadorPaginacionType IndicadorPaginacion { get; set; }
+
+        public ResultadoConsultaType ResultadoConsulta { get; set; }
+
+        public RespuestaConsultaLRFacturasTypePeriodoLiquidacion PeriodoLiquidacion { get; set; }
+
+        [XmlElement("RegistroRespuestaConsultaLRBienesInversion")]
+        public RegistroRespuestaConsultaBienesType[] RegistroRespuestaConsultaLRBienesInversion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    public partial class RespuestaConsultaLRFacturasTypePeriodoLiquidacion
+    {
+        public string Ejercicio { get; set; }
+
+        public TipoPeriodoType Periodo { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    [XmlRoot("RespuestaLRBajaBienesInversion", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd", IsNullable = false)]
+    public partial class RespuestaLRBajaBienesInversionType : SuministroInformacionBaja
+    {
+        public string CSV { get; set; }
+
+        public EstadoEnvioType EstadoEnvio { get; set; }
+
+        public DatosPresentacionType DatosPresentacion { get; set; }
+
+        [XmlElement("RespuestaLinea")]
+        public RespuestaBienBajaType[] RespuestaLinea { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    [XmlRoot("RespuestaLRBienesInversion", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd", IsNullable = false)]
+    public partial class RespuestaLRBienesInversionType : SuministroInformacion
+    {
+        public string CSV { get; set; }
+
+        public EstadoEnvioType EstadoEnvio { get; set; }
+
+        public DatosPresentacionType DatosPresentacion { get; set; }
+
+        [XmlElement("RespuestaLinea")]
+        public RespuestaBienType[] RespuestaLinea { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class SuministroInformacion
+    {
+        public CabeceraSii Cabecera { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    [XmlRoot("SuministroLRBienesInversion", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd", IsNullable = false)]
+    public partial class SuministroLRBienesInversion : SuministroInformacion
+    {
+        [XmlElement("RegistroLRBienesInversion")]
+        public LRBienesInversionType[] RegistroLRBienesInversion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    [XmlRoot("SuministroLRModificacionBienesInversion", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd", IsNullable = false)]
+    public partial class SuministroLRModificacionBienesInversion
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public enum VersionSiiType
+    {
+        [XmlEnum("0.6")]
+        Item06,
+
+        [XmlEnum("0.7")]
+        Item07,
+
+        [XmlEnum("1.0")]
+        Item10,
+
+        [XmlEnum("1.1")]
+        Item11,
+
+    }
+}

@@ -1,0 +1,270 @@
+// Canarias (IGIC) copy of 071's (Gipuzkoa 1.1) src/eus/gipuzkoa/egoitza/cobrosemitidas/cobrosemitidas.cs, with this web reference's namespaces; the messages take their header (Cabecera) from a base of SuministroInformacion.xsd.
+// <generated-service-types/>
+// Types of this web reference that the mappers and the repositories name and the first commit
+// lacks; written in the form the web-reference generator gives them, with only the members the
+// mappers use. Enumerations shared with the domain come from CallaBex.SII.Interfaces.Enum; the
+// version is the service's own.
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+using CallaBex.SII.Interfaces.Enum;
+
+namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatributaria.www.cobrosemitidas
+{
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class CabeceraConsultaSii
+    {
+        public VersionSiiType IDVersionSii { get; set; }
+
+        public PersonaFisicaJuridicaUnicaESType Titular { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class CabeceraSiiCobrosPagos
+    {
+        public VersionSiiType IDVersionSii { get; set; }
+
+        public PersonaFisicaJuridicaESType Titular { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    [XmlRoot("ConsultaCobros", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd", IsNullable = false)]
+    public partial class ConsultaCobrosType : ConsultaInformacion
+    {
+        public LRFiltroCobrosType FiltroConsultaCobros { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    public partial class DatosPagoCobroType
+    {
+        public string Fecha { get; set; }
+
+        public string Importe { get; set; }
+
+        public MedioPagoType Medio { get; set; }
+
+        public string Cuenta_O_Medio { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class DatosPresentacion2Type
+    {
+        public string CSV { get; set; }
+
+        public string NIFPresentador { get; set; }
+
+        public string TimestampPresentacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class DatosPresentacionType
+    {
+        public string NIFPresentador { get; set; }
+
+        public string TimestampPresentacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class IDFacturaExpedidaBCType
+    {
+        public string NumSerieFacturaEmisor { get; set; }
+
+        public string FechaExpedicionFacturaEmisor { get; set; }
+
+        public IDFacturaExpedidaBCTypeIDEmisorFactura IDEmisorFactura { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class IDFacturaExpedidaBCTypeIDEmisorFactura
+    {
+        public string NIF { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    public partial class LRCobrosEmitidasType
+    {
+        public IDFacturaExpedidaBCType IDFactura { get; set; }
+
+        [XmlElement("Cobros")]
+        public DatosPagoCobroType[] Cobros { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    public partial class LRFiltroCobrosType
+    {
+        public IDFacturaExpedidaBCType IDFactura { get; set; }
+
+        public double ClavePaginacion { get; set; }
+
+        [XmlIgnore]
+        public bool ClavePaginacionSpecified { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class PersonaFisicaJuridicaESType
+    {
+        public string NIF { get; set; }
+
+        public string NIFRepresentante { get; set; }
+
+        public string NombreRazon { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class PersonaFisicaJuridicaUnicaESType
+    {
+        public string NIF { get; set; }
+
+        public string NombreRazon { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    public partial class RegistroRespuestaConsultaCobrosType
+    {
+        public DatosPagoCobroType DatosCobro { get; set; }
+
+        public DatosPresentacion2Type DatosPresentacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    [XmlRoot("RespuestaConsultaCobros", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd", IsNullable = false)]
+    public partial class RespuestaConsultaCobrosType : ConsultaInformacion
+    {
+        public IndicadorPaginacionType IndicadorPaginacion { get; set; }
+
+        public ResultadoConsultaType ResultadoConsulta { get; set; }
+
+        public IDFacturaExpedidaBCType IDFactura { get; set; }
+
+        public double ClavePaginacion { get; set; }
+
+        [XmlElement("RegistroRespuestaConsultaCobros")]
+        public RegistroRespuestaConsultaCobrosType[] RegistroRespuestaConsultaCobros { get; set; }
+
+        [XmlIgnore]
+        public bool ClavePaginacionSpecified { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaExpedidaCobroType
+    {
+        public EstadoRegistroType EstadoRegistro { get; set; }
+
+        public string CodigoErrorRegistro { get; set; }
+
+        public string DescripcionErrorRegistro { get; set; }
+
+        public IDFacturaExpedidaBCType IDFactura { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    [XmlRoot("RespuestaLRCobrosEmitidas", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd", IsNullable = false)]
+    public partial class RespuestaLRCobrosEmitidasType : SuministroInformacionCobrosPagos
+    {
+        public string CSV { get; set; }
+
+        public EstadoEnvioType EstadoEnvio { get; set; }
+
+        public DatosPresentacionType DatosPresentacion { get; set; }
+
+        [XmlElement("RespuestaLinea")]
+        public RespuestaExpedidaCobroType[] RespuestaLinea { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    [XmlRoot("SuministroLRCobrosEmitidas", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd", IsNullable = false)]
+    public partial class SuministroLRCobrosEmitidas : SuministroInformacionCobrosPagos
+    {
+        [XmlElement("RegistroLRCobros")]
+        public LRCobrosEmitidasType[] RegistroLRCobros { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public enum VersionSiiType
+    {
+        [XmlEnum("0.6")]
+        Item06,
+
+        [XmlEnum("0.7")]
+        Item07,
+
+        [XmlEnum("1.0")]
+        Item10,
+
+        [XmlEnum("1.1")]
+        Item11,
+
+    }
+}

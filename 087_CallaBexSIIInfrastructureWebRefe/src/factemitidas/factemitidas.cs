@@ -1,0 +1,948 @@
+// Canarias (IGIC) copy of 071's (Gipuzkoa 1.1) src/eus/gipuzkoa/egoitza/factemitidas/factemitidas.cs, with this web reference's namespaces; the messages take their header (Cabecera) from a base of SuministroInformacion.xsd.
+// <generated-service-types/>
+// Types of this web reference that the mappers and the repositories name and the first commit
+// lacks; written in the form the web-reference generator gives them, with only the members the
+// mappers use. Enumerations shared with the domain come from CallaBex.SII.Interfaces.Enum; the
+// version is the service's own.
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+using CallaBex.SII.Interfaces.Enum;
+
+namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatributaria.www.factemitidas
+{
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    [XmlRoot("BajaLRFacturasEmitidas", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd", IsNullable = false)]
+    public partial class BajaLRFacturasEmitidas : SuministroInformacionBaja
+    {
+        [XmlElement("RegistroLRBajaExpedidas")]
+        public LRBajaExpedidasType[] RegistroLRBajaExpedidas { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class CabeceraConsultaSii
+    {
+        public VersionSiiType IDVersionSii { get; set; }
+
+        public PersonaFisicaJuridicaUnicaESType Titular { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class CabeceraSii
+    {
+        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
+
+        public VersionSiiType IDVersionSii { get; set; }
+
+        public PersonaFisicaJuridicaESType Titular { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class CabeceraSiiBaja
+    {
+        public VersionSiiType IDVersionSii { get; set; }
+
+        public PersonaFisicaJuridicaESType Titular { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class ContraparteConsultaType
+    {
+        public string NombreRazon { get; set; }
+
+        [XmlElement("IDOtro", typeof(IDOtroType))]
+        [XmlElement("NIF", typeof(string))]
+        public object Item { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    public partial class DatosDescuadreContraparteType
+    {
+        public string SumBaseImponibleISP { get; set; }
+
+        public string SumBaseImponible { get; set; }
+
+        public string SumCuota { get; set; }
+
+        public string SumCuotaRecargoEquivalencia { get; set; }
+
+        public string ImporteTotal { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class DatosInmuebleType
+    {
+        public string ReferenciaCatastral { get; set; }
+
+        public SituacionInmuebleType SituacionInmueble { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class DatosPresentacion2Type
+    {
+        public string CSV { get; set; }
+
+        public string NIFPresentador { get; set; }
+
+        public string TimestampPresentacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class DatosPresentacionType
+    {
+        public string NIFPresentador { get; set; }
+
+        public string TimestampPresentacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class DesgloseRectificacionType
+    {
+        public string BaseRectificada { get; set; }
+
+        public string CuotaRecargoRectificado { get; set; }
+
+        public string CuotaRectificada { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class DetalleExentaType
+    {
+        public string BaseImponible { get; set; }
+
+        public CausaExencionType CausaExencion { get; set; }
+
+        [XmlIgnore]
+        public bool CausaExencionSpecified { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class DetalleIVAEmitidaPrestacionType
+    {
+        public string BaseImponible { get; set; }
+
+        public string TipoImpositivo { get; set; }
+
+        public string CuotaRepercutida { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class DetalleIVAEmitidaType
+    {
+        public string BaseImponible { get; set; }
+
+        public string CuotaRecargoEquivalencia { get; set; }
+
+        public string CuotaRepercutida { get; set; }
+
+        public string TipoImpositivo { get; set; }
+
+        public string TipoRecargoEquivalencia { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    public partial class EstadoFacturaType
+    {
+        public string TimestampEstadoCuadre { get; set; }
+
+        public string TimestampUltimaModificacion { get; set; }
+
+        public EstadoRegistroSIIType EstadoRegistro { get; set; }
+
+        public string CodigoErrorRegistro { get; set; }
+
+        public string DescripcionErrorRegistro { get; set; }
+
+        public EstadoCuadreType EstadoCuadre { get; set; }
+
+        [XmlIgnore]
+        public bool EstadoCuadreSpecified { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class FacturaExpedidaType
+    {
+        public string ImporteTransmisionInmueblesSujetoAIVA { get; set; }
+
+        public string BaseImponibleACoste { get; set; }
+
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendencia { get; set; }
+
+        public string DescripcionOperacion { get; set; }
+
+        public string FechaOperacion { get; set; }
+
+        public string ImporteTotal { get; set; }
+
+        public ClaveTipoFacturaType TipoFactura { get; set; }
+
+        public string NumRegistroAcuerdoFacturacion { get; set; }
+
+        public string RefExterna { get; set; }
+
+        public RegPrevioGGEEoREDEMEoCompetenciaType RegPrevioGGEEoREDEMEoCompetencia { get; set; }
+
+        public EmitidaPorTercerosType FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGas { get; set; }
+
+        public MacrodatoType Macrodato { get; set; }
+
+        public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
+
+        public CompletaSinDestinatarioType FacturaSinIdentifDestinatarioAritculo61d { get; set; }
+
+        public HidrocarburosExtraidosDepositoType HidrocarburosExtraidosDeposito { get; set; }
+
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public CuponType Cupon { get; set; }
+
+        [XmlElement("DatosInmueble")]
+        public DatosInmuebleType[] DatosInmueble { get; set; }
+
+        public EmitidaPorTercerosType EmitidaPorTercerosODestinatario { get; set; }
+
+        public FacturaExpedidaTypeTipoDesglose TipoDesglose { get; set; }
+
+        public VariosDestinatariosType VariosDestinatarios { get; set; }
+
+        [XmlElement("FacturasAgrupadas")]
+        public IDFacturaARType[] FacturasAgrupadas { get; set; }
+
+        [XmlElement("FacturasRectificadas")]
+        public IDFacturaARType[] FacturasRectificadas { get; set; }
+
+        public DesgloseRectificacionType ImporteRectificacion { get; set; }
+
+        public ClaveTipoRectificativaType TipoRectificativa { get; set; }
+
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional1 { get; set; }
+
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional2 { get; set; }
+
+        [XmlIgnore]
+        public bool FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGasSpecified { get; set; }
+
+        [XmlIgnore]
+        public bool MacrodatoSpecified { get; set; }
+
+        [XmlIgnore]
+        public bool FacturaSimplificadaArticulos72_73Specified { get; set; }
+
+        [XmlIgnore]
+        public bool FacturaSinIdentifDestinatarioAritculo61dSpecified { get; set; }
+
+        [XmlIgnore]
+        public bool HidrocarburosExtraidosDepositoSpecified { get; set; }
+
+        [XmlIgnore]
+        public bool RegPrevioGGEEoREDEMEoCompetenciaSpecified { get; set; }
+
+        [XmlIgnore]
+        public bool CuponSpecified { get; set; }
+
+        [XmlIgnore]
+        public bool EmitidaPorTercerosODestinatarioSpecified { get; set; }
+
+        [XmlIgnore]
+        public bool VariosDestinatariosSpecified { get; set; }
+
+        [XmlIgnore]
+        public bool TipoRectificativaSpecified { get; set; }
+
+        [XmlIgnore]
+        public bool ClaveRegimenEspecialOTrascendenciaAdicional1Specified { get; set; }
+
+        [XmlIgnore]
+        public bool ClaveRegimenEspecialOTrascendenciaAdicional2Specified { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class FacturaExpedidaTypeTipoDesglose
+    {
+        [XmlElement("DesgloseTipoOperacion", typeof(TipoConDesgloseType))]
+        [XmlElement("DesgloseFactura", typeof(TipoSinDesgloseType))]
+        public object Item { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class FacturaRespuestaExpedidaType
+    {
+        public string ImporteTransmisionInmueblesSujetoAIVA { get; set; }
+
+        public FacturaARType Cobros { get; set; }
+
+        public ClaveTipoFacturaType TipoFactura { get; set; }
+
+        public string FechaOperacion { get; set; }
+
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendencia { get; set; }
+
+        public string NumRegistroAcuerdoFacturacion { get; set; }
+
+        public string ImporteTotal { get; set; }
+
+        public string BaseImponibleACoste { get; set; }
+
+        public string DescripcionOperacion { get; set; }
+
+        public string RefExterna { get; set; }
+
+        public RegPrevioGGEEoREDEMEoCompetenciaType RegPrevioGGEEoREDEMEoCompetencia { get; set; }
+
+        public EmitidaPorTercerosType FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGas { get; set; }
+
+        public MacrodatoType Macrodato { get; set; }
+
+        public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
+
+        public CompletaSinDestinatarioType FacturaSinIdentifDestinatarioAritculo61d { get; set; }
+
+        public HidrocarburosExtraidosDepositoType HidrocarburosExtraidosDeposito { get; set; }
+
+        [XmlElement("DatosInmueble")]
+        public DatosInmuebleType[] DatosInmueble { get; set; }
+
+        public EmitidaPorTercerosType EmitidaPorTercerosODestinatario { get; set; }
+
+        public VariosDestinatariosType VariosDestinatarios { get; set; }
+
+        public CuponType Cupon { get; set; }
+
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public FacturaRespuestaExpedidaTypeTipoDesglose TipoDesglose { get; set; }
+
+        public ClaveTipoRectificativaType TipoRectificativa { get; set; }
+
+        [XmlElement("FacturasAgrupadas")]
+        public IDFacturaARType[] FacturasAgrupadas { get; set; }
+
+        [XmlElement("FacturasRectificadas")]
+        public IDFacturaARType[] FacturasRectificadas { get; set; }
+
+        public DesgloseRectificacionType ImporteRectificacion { get; set; }
+
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional1 { get; set; }
+
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional2 { get; set; }
+
+        [XmlIgnore]
+        public bool EmitidaPorTercerosODestinatarioSpecified { get; set; }
+
+        [XmlIgnore]
+        public bool VariosDestinatariosSpecified { get; set; }
+
+        [XmlIgnore]
+        public bool CuponSpecified { get; set; }
+
+        [XmlIgnore]
+        public bool TipoRectificativaSpecified { get; set; }
+
+        [XmlIgnore]
+        public bool ClaveRegimenEspecialOTrascendenciaAdicional1Specified { get; set; }
+
+        [XmlIgnore]
+        public bool ClaveRegimenEspecialOTrascendenciaAdicional2Specified { get; set; }
+
+        [XmlIgnore]
+        public bool FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGasSpecified { get; set; }
+
+        [XmlIgnore]
+        public bool MacrodatoSpecified { get; set; }
+
+        [XmlIgnore]
+        public bool FacturaSimplificadaArticulos72_73Specified { get; set; }
+
+        [XmlIgnore]
+        public bool FacturaSinIdentifDestinatarioAritculo61dSpecified { get; set; }
+
+        [XmlIgnore]
+        public bool HidrocarburosExtraidosDepositoSpecified { get; set; }
+
+        [XmlIgnore]
+        public bool RegPrevioGGEEoREDEMEoCompetenciaSpecified { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class FacturaRespuestaExpedidaTypeTipoDesglose
+    {
+        [XmlElement("DesgloseTipoOperacion", typeof(TipoConDesgloseType))]
+        [XmlElement("DesgloseFactura", typeof(TipoSinDesgloseType))]
+        public object Item { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class IDFacturaARType
+    {
+        public string FechaExpedicionFacturaEmisor { get; set; }
+
+        public string NumSerieFacturaEmisor { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class IDFacturaConsulta2Type
+    {
+        public string FechaExpedicionFacturaEmisor { get; set; }
+
+        public string NumSerieFacturaEmisor { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class IDFacturaExpedidaBCType
+    {
+        public string NumSerieFacturaEmisor { get; set; }
+
+        public string FechaExpedicionFacturaEmisor { get; set; }
+
+        public IDFacturaExpedidaBCTypeIDEmisorFactura IDEmisorFactura { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class IDFacturaExpedidaBCTypeIDEmisorFactura
+    {
+        public string NIF { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class IDFacturaExpedidaType
+    {
+        public string NumSerieFacturaEmisor { get; set; }
+
+        public string NumSerieFacturaEmisorResumenFin { get; set; }
+
+        public string FechaExpedicionFacturaEmisor { get; set; }
+
+        public IDFacturaExpedidaTypeIDEmisorFactura IDEmisorFactura { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class IDFacturaExpedidaTypeIDEmisorFactura
+    {
+        public string NIF { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class IDOtroType
+    {
+        public CountryType2 CodigoPais { get; set; }
+
+        public string ID { get; set; }
+
+        public PersonaFisicaJuridicaIDTypeType IDType { get; set; }
+
+        [XmlIgnore]
+        public bool CodigoPaisSpecified { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    public partial class LRBajaExpedidasType
+    {
+        public string RefExterna { get; set; }
+
+        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+
+        public IDFacturaExpedidaBCType IDFactura { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    [XmlRoot("ConsultaLREmitidas", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd", IsNullable = false)]
+    public partial class LRConsultaEmitidasType : ConsultaInformacion
+    {
+        public LRFiltroEmitidasType FiltroConsulta { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    public partial class LRfacturasEmitidasType
+    {
+        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+
+        public IDFacturaExpedidaType IDFactura { get; set; }
+
+        public FacturaExpedidaType FacturaExpedida { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    public partial class LRFiltroEmitidasType
+    {
+        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+
+        public RangoFechaPresentacionType FechaCuadre { get; set; }
+
+        public IDFacturaConsulta2Type IDFactura { get; set; }
+
+        public ContraparteConsultaType Contraparte { get; set; }
+
+        public RangoFechaPresentacionType FechaPresentacion { get; set; }
+
+        public FacturaModificadaType FacturaModificada { get; set; }
+
+        public EstadoCuadreType EstadoCuadre { get; set; }
+
+        public IDFacturaExpedidaBCType ClavePaginacion { get; set; }
+
+        [XmlIgnore]
+        public bool FacturaModificadaSpecified { get; set; }
+
+        [XmlIgnore]
+        public bool EstadoCuadreSpecified { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class NoSujetaType
+    {
+        public string ImportePorArticulos7_14_Otros { get; set; }
+
+        public string ImporteTAIReglasLocalizacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class PersonaFisicaJuridicaESType
+    {
+        public string NIF { get; set; }
+
+        public string NIFRepresentante { get; set; }
+
+        public string NombreRazon { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class PersonaFisicaJuridicaType
+    {
+        public string NIFRepresentante { get; set; }
+
+        public string NombreRazon { get; set; }
+
+        [XmlElement("IDOtro", typeof(IDOtroType))]
+        [XmlElement("NIF", typeof(string))]
+        public object Item { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class PersonaFisicaJuridicaUnicaESType
+    {
+        public string NIF { get; set; }
+
+        public string NombreRazon { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class RangoFechaPresentacionType
+    {
+        public string Desde { get; set; }
+
+        public string Hasta { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RegistroDuplicadoType
+    {
+        public EstadoRegistroSIIType EstadoRegistro { get; set; }
+
+        public string CodigoErrorRegistro { get; set; }
+
+        public string DescripcionErrorRegistro { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    public partial class RegistroRespuestaConsultaEmitidasType
+    {
+        public IDFacturaExpedidaType IDFactura { get; set; }
+
+        public FacturaRespuestaExpedidaType DatosFacturaEmitida { get; set; }
+
+        public DatosPresentacion2Type DatosPresentacion { get; set; }
+
+        public EstadoFacturaType EstadoFactura { get; set; }
+
+        public DatosDescuadreContraparteType DatosDescuadreContraparte { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class RegistroSiiPeriodoLiquidacion
+    {
+        public string Ejercicio { get; set; }
+
+        public TipoPeriodoType Periodo { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    [XmlRoot("RespuestaConsultaLRFacturasEmitidas", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd", IsNullable = false)]
+    public partial class RespuestaConsultaLRFacturasEmitidasType : ConsultaInformacion
+    {
+        public IndicadorPaginacionType IndicadorPaginacion { get; set; }
+
+        public ResultadoConsultaType ResultadoConsulta { get; set; }
+
+        public RespuestaConsultaLRFacturasTypePeriodoLiquidacion PeriodoLiquidacion { get; set; }
+
+        [XmlElement("RegistroRespuestaConsultaLRFacturasEmitidas")]
+        public RegistroRespuestaConsultaEmitidasType[] RegistroRespuestaConsultaLRFacturasEmitidas { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    public partial class RespuestaConsultaLRFacturasTypePeriodoLiquidacion
+    {
+        public string Ejercicio { get; set; }
+
+        public TipoPeriodoType Periodo { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaExpedidaBajaType
+    {
+        public EstadoRegistroType EstadoRegistro { get; set; }
+
+        public string CodigoErrorRegistro { get; set; }
+
+        public string DescripcionErrorRegistro { get; set; }
+
+        public string CSV { get; set; }
+
+        public string RefExterna { get; set; }
+
+        public IDFacturaExpedidaType IDFactura { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaExpedidaType
+    {
+        public EstadoRegistroType EstadoRegistro { get; set; }
+
+        public string CodigoErrorRegistro { get; set; }
+
+        public string DescripcionErrorRegistro { get; set; }
+
+        public string CSV { get; set; }
+
+        public string RefExterna { get; set; }
+
+        public RegistroDuplicadoType RegistroDuplicado { get; set; }
+
+        public IDFacturaExpedidaType IDFactura { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    [XmlRoot("RespuestaLRBajaFEmitidas", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd", IsNullable = false)]
+    public partial class RespuestaLRBajaFEmitidasType : SuministroInformacionBaja
+    {
+        public string CSV { get; set; }
+
+        public EstadoEnvioType EstadoEnvio { get; set; }
+
+        public DatosPresentacionType DatosPresentacion { get; set; }
+
+        [XmlElement("RespuestaLinea")]
+        public RespuestaExpedidaBajaType[] RespuestaLinea { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    [XmlRoot("RespuestaLRFEmitidas", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd", IsNullable = false)]
+    public partial class RespuestaLRFEmitidasType : SuministroInformacion
+    {
+        public string CSV { get; set; }
+
+        public EstadoEnvioType EstadoEnvio { get; set; }
+
+        public DatosPresentacionType DatosPresentacion { get; set; }
+
+        [XmlElement("RespuestaLinea")]
+        public RespuestaExpedidaType[] RespuestaLinea { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class SujetaPrestacionType
+    {
+        [XmlElement("Exenta")]
+        public DetalleExentaType[] Exenta { get; set; }
+
+        public SujetaPrestacionTypeNoExenta NoExenta { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class SujetaPrestacionTypeNoExenta
+    {
+        public TipoOperacionSujetaNoExentaType TipoNoExenta { get; set; }
+
+        [XmlElement("DesgloseIVA")]
+        public DetalleIVAEmitidaPrestacionType[] DesgloseIVA { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class SujetaType
+    {
+        [XmlElement("Exenta")]
+        public DetalleExentaType[] Exenta { get; set; }
+
+        public SujetaTypeNoExenta NoExenta { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class SujetaTypeNoExenta
+    {
+        public TipoOperacionSujetaNoExentaType TipoNoExenta { get; set; }
+
+        [XmlElement("DesgloseIVA")]
+        public DetalleIVAEmitidaType[] DesgloseIVA { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    [XmlRoot("SuministroLRFacturasEmitidas", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd", IsNullable = false)]
+    public partial class SuministroLRFacturasEmitidas : SuministroInformacion
+    {
+        [XmlElement("RegistroLRFacturasEmitidas")]
+        public LRfacturasEmitidasType[] RegistroLRFacturasEmitidas { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class TipoConDesgloseType
+    {
+        public TipoSinDesgloseType Entrega { get; set; }
+
+        public TipoSinDesglosePrestacionType PrestacionServicios { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class TipoSinDesglosePrestacionType
+    {
+        public NoSujetaType NoSujeta { get; set; }
+
+        public SujetaPrestacionType Sujeta { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class TipoSinDesgloseType
+    {
+        public NoSujetaType NoSujeta { get; set; }
+
+        public SujetaType Sujeta { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public enum VersionSiiType
+    {
+        [XmlEnum("0.6")]
+        Item06,
+
+        [XmlEnum("0.7")]
+        Item07,
+
+        [XmlEnum("1.0")]
+        Item10,
+
+        [XmlEnum("1.1")]
+        Item11,
+
+    }
+}

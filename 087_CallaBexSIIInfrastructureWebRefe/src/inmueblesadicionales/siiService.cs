@@ -1,0 +1,43 @@
+// Canarias (IGIC) copy of 071's (Gipuzkoa 1.1) src/eus/gipuzkoa/egoitza/inmueblesadicionales/siiService.cs, with this web reference's namespaces; each message parameter names its element.
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Web.Services;
+using System.Web.Services.Description;
+using System.Web.Services.Protocols;
+using System.Xml.Serialization;
+using CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.Properties;
+
+namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatributaria.www.inmueblesadicionales
+{
+    // The SOAP client of this web reference, in the form the web-reference generator gives it, with
+    // the operations the proxies call; the address comes from the settings unless the repository
+    // sets one.
+    [GeneratedCode("System.Web.Services", "4.7.2612.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [WebServiceBinding(Name = "siiBinding", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class siiService : SoapHttpClientProtocol
+    {
+        public siiService()
+        {
+            this.Url = Settings.Default.CallaBex_SII_Infrastructure_WebReferences_V_1_1_Canarias_es_agenciatributaria_www_inmueblesadicionales_siiService;
+        }
+
+        [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
+        [return: XmlElement("RespuestaLRInmueblesAdicionales", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+        public RespuestaLRInmueblesType SuministroLRInmueblesAdicionales([XmlElement("SuministroLRInmueblesAdicionales", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")] SuministroLRInmueblesAdicionales suministroLRInmueblesAdicionales)
+        {
+            object[] results = this.Invoke("SuministroLRInmueblesAdicionales", new object[] { suministroLRInmueblesAdicionales });
+            return ((RespuestaLRInmueblesType)(results[0]));
+        }
+
+        [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
+        [return: XmlElement("RespuestaConsultaInmueblesAdicionales", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+        public RespuestaConsultaInmueblesAdicionalesType ConsultaLRInmueblesAdicionales([XmlElement("ConsultaInmueblesAdicionales", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")] ConsultaInmueblesAdicionalesType consultaInmueblesAdicionalesType)
+        {
+            object[] results = this.Invoke("ConsultaLRInmueblesAdicionales", new object[] { consultaInmueblesAdicionalesType });
+            return ((RespuestaConsultaInmueblesAdicionalesType)(results[0]));
+        }
+    }
+}

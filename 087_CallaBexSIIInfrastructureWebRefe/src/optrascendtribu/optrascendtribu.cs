@@ -1,0 +1,1233 @@
+// Canarias (IGIC) copy of 071's (Gipuzkoa 1.1) src/eus/gipuzkoa/egoitza/optrascendtribu/optrascendtribu.cs, with this web reference's namespaces; the messages take their header (Cabecera) from a base of SuministroInformacion.xsd.
+// <generated-service-types/>
+// Types of this web reference that the mappers and the repositories name and the first commit
+// lacks; written in the form the web-reference generator gives them, with only the members the
+// mappers use. Enumerations shared with the domain come from CallaBex.SII.Interfaces.Enum; the
+// version is the service's own.
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+using CallaBex.SII.Interfaces.Enum;
+
+namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatributaria.www.optrascendtribu
+{
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    [XmlRoot("BajaLRAgenciasViajes", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd", IsNullable = false)]
+    public partial class BajaLRAgenciasViajes : SuministroInformacionBaja
+    {
+        [XmlElement("RegistroLRBajaAgenciasViajes")]
+        public LRBajaAgenciasViajesType[] RegistroLRBajaAgenciasViajes { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    [XmlRoot("BajaLRCobrosMetalico", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd", IsNullable = false)]
+    public partial class BajaLRCobrosMetalico : SuministroInformacionBaja
+    {
+        [XmlElement("RegistroLRBajaCobrosMetalico")]
+        public LRBajaCobrosMetalicoType[] RegistroLRBajaCobrosMetalico { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    [XmlRoot("BajaLROperacionesSeguros", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd", IsNullable = false)]
+    public partial class BajaLROperacionesSeguros : SuministroInformacionBaja
+    {
+        [XmlElement("RegistroLRBajaOperacionesSeguros")]
+        public LRBajaRegistroLROperacionesSegurosType[] RegistroLRBajaOperacionesSeguros { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class CabeceraSii
+    {
+        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
+
+        public VersionSiiType IDVersionSii { get; set; }
+
+        public PersonaFisicaJuridicaESType Titular { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class CabeceraSiiBaja
+    {
+        public VersionSiiType IDVersionSii { get; set; }
+
+        public PersonaFisicaJuridicaESType Titular { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class CompletaSinDestinatarioType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    [XmlRoot("ConsultaCobros", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd", IsNullable = false)]
+    public partial class ConsultaCobrosType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    public partial class ConsultaInmueblesAdicionalesType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    [XmlRoot("ConsultaPagos", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd", IsNullable = false)]
+    public partial class ConsultaPagosType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class ContraparteConsultaType
+    {
+        public string NombreRazon { get; set; }
+
+        [XmlElement("IDOtro", typeof(IDOtroType))]
+        [XmlElement("NIF", typeof(string))]
+        public object Item { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class CuponType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    public partial class DatosAgenciasViajesType
+    {
+        public string ImporteTotal { get; set; }
+
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class DatosInmuebleType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class DatosPresentacion2Type
+    {
+        public string CSV { get; set; }
+
+        public string NIFPresentador { get; set; }
+
+        public string TimestampPresentacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class DatosPresentacionType
+    {
+        public string NIFPresentador { get; set; }
+
+        public string TimestampPresentacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class EmitidaPorTercerosType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class EstadoCuadreType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    public partial class EstadoFactura2Type
+    {
+        public string TimestampUltimaModificacion { get; set; }
+
+        public string CodigoErrorRegistro { get; set; }
+
+        public string DescripcionErrorRegistro { get; set; }
+
+        public EstadoRegistroSIIType EstadoRegistro { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [XmlType(TypeName = "EstadoRegistroSIIType", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    public enum EstadoRegistroSIIType1
+    {
+        Correcta,
+
+        AceptadaConErrores,
+
+        Anulada,
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class FacturaARType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class FacturaRespuestaType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class IDOtroType
+    {
+        public CountryType2 CodigoPais { get; set; }
+
+        public string ID { get; set; }
+
+        public PersonaFisicaJuridicaIDTypeType IDType { get; set; }
+
+        [XmlIgnore]
+        public bool CodigoPaisSpecified { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class IndicadorPaginacionType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    public partial class LRAgenciasViajesType
+    {
+        public string ImporteTotal { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+
+        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    public partial class LRBajaAgenciasViajesType
+    {
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    public partial class LRBajaCobrosMetalicoType
+    {
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    public partial class LRBajaRegistroLROperacionesSegurosType
+    {
+        public ClaveOperacionType ClaveOperacion { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    public partial class LRCobrosMetalicoType
+    {
+        public string ImporteTotal { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+
+        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    [XmlRoot("ConsultaLRAgenciasViajes", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd", IsNullable = false)]
+    public partial class LRConsultaAgenciasViajesType : ConsultaInformacion
+    {
+        public LRFiltroAgenciasViajesType FiltroConsulta { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    [XmlRoot("ConsultaLRBienesInversion", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd", IsNullable = false)]
+    public partial class LRConsultaBienesInversionType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    [XmlRoot("ConsultaLRCobrosMetalico", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd", IsNullable = false)]
+    public partial class LRConsultaCobrosMetalicoType : ConsultaInformacion
+    {
+        public LRFiltroCobrosMetalicoType FiltroConsulta { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    [XmlRoot("ConsultaLRDetOperIntracomunitarias", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd", IsNullable = false)]
+    public partial class LRConsultaDetOperIntracomunitariasType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    [XmlRoot("ConsultaLREmitidas", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd", IsNullable = false)]
+    public partial class LRConsultaEmitidasType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    [XmlRoot("ConsultaLRLROperacionesSeguros", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd", IsNullable = false)]
+    public partial class LRConsultaLROperacionesSegurosType : ConsultaInformacion
+    {
+        public LRFiltroOperacionesSegurosType FiltroConsulta { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    [XmlRoot("ConsultaLRRecibidas", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd", IsNullable = false)]
+    public partial class LRConsultaRecibidasType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    public partial class LRFiltroAgenciasViajesType
+    {
+        public ContraparteConsultaType Contraparte { get; set; }
+
+        public LRFiltroAgenciasViajesTypeClavePaginacion ClavePaginacion { get; set; }
+
+        public FacturaModificadaType RegistroModificado { get; set; }
+
+        public RangoFechaPresentacionType FechaPresentacion { get; set; }
+
+        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+
+        [XmlIgnore]
+        public bool RegistroModificadoSpecified { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    public partial class LRFiltroAgenciasViajesTypeClavePaginacion
+    {
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    public partial class LRFiltroCobrosMetalicoType
+    {
+        public ContraparteConsultaType Contraparte { get; set; }
+
+        public LRFiltroCobrosMetalicoTypeClavePaginacion ClavePaginacion { get; set; }
+
+        public FacturaModificadaType CobroModificado { get; set; }
+
+        public RangoFechaPresentacionType FechaPresentacion { get; set; }
+
+        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+
+        [XmlIgnore]
+        public bool CobroModificadoSpecified { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    public partial class LRFiltroCobrosMetalicoTypeClavePaginacion
+    {
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    public partial class LRFiltroOperacionesSegurosType
+    {
+        public ClaveOperacionType ClaveOperacion { get; set; }
+
+        public ContraparteConsultaType Contraparte { get; set; }
+
+        public LRFiltroOperacionesSegurosTypeClavePaginacion ClavePaginacion { get; set; }
+
+        public FacturaModificadaType OperacionModificada { get; set; }
+
+        public RangoFechaPresentacionType FechaPresentacion { get; set; }
+
+        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+
+        [XmlIgnore]
+        public bool ClaveOperacionSpecified { get; set; }
+
+        [XmlIgnore]
+        public bool OperacionModificadaSpecified { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/ConsultaLR.xsd")]
+    public partial class LRFiltroOperacionesSegurosTypeClavePaginacion
+    {
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    public partial class LROperacionesSegurosType
+    {
+        public string ImporteTotal { get; set; }
+
+        public ClaveOperacionType ClaveOperacion { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class PersonaFisicaJuridicaESType
+    {
+        public string NIF { get; set; }
+
+        public string NIFRepresentante { get; set; }
+
+        public string NombreRazon { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class PersonaFisicaJuridicaType
+    {
+        public string NIFRepresentante { get; set; }
+
+        public string NombreRazon { get; set; }
+
+        [XmlElement("IDOtro", typeof(IDOtroType))]
+        [XmlElement("NIF", typeof(string))]
+        public object Item { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class PersonaFisicaJuridicaUnicaESType
+    {
+        public string NIF { get; set; }
+
+        public string NombreRazon { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class RangoFechaPresentacionType
+    {
+        public string Desde { get; set; }
+
+        public string Hasta { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RegistroDuplicadoType
+    {
+        public EstadoRegistroSIIType EstadoRegistro { get; set; }
+
+        public string CodigoErrorRegistro { get; set; }
+
+        public string DescripcionErrorRegistro { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    public partial class RegistroRespuestaConsultaAgenciasViajesType
+    {
+        public DatosAgenciasViajesType DatosAgenciasViajes { get; set; }
+
+        public DatosPresentacion2Type DatosPresentacion { get; set; }
+
+        public EstadoFactura2Type EstadoAgenciasViajes { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    public partial class RegistroRespuestaConsultaCobrosMetalicoType
+    {
+        public RespuestaCobrosMetalicoType DatosCobroMetalico { get; set; }
+
+        public DatosPresentacion2Type DatosPresentacion { get; set; }
+
+        public EstadoFactura2Type EstadoCobroMetalico { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    public partial class RegistroRespuestaConsultaInmueblesAdicionalesType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    public partial class RegistroRespuestaConsultaOperacionesSegurosType
+    {
+        public RespuestaOperacionesSegurosType1 DatosOperacionesSeguros { get; set; }
+
+        public DatosPresentacion2Type DatosPresentacion { get; set; }
+
+        public EstadoFactura2Type EstadoOperacionesSeguros { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    public partial class RegistroRespuestaConsultaPagosType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class RegistroSiiPeriodoLiquidacion
+    {
+        public string Ejercicio { get; set; }
+
+        public TipoPeriodoType Periodo { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaAgenciasViajesBajaType
+    {
+        public string CSV { get; set; }
+
+        public string CodigoErrorRegistro { get; set; }
+
+        public string DescripcionErrorRegistro { get; set; }
+
+        public EstadoRegistroType EstadoRegistro { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public RespuestaAgenciasViajesBajaTypePeriodoLiquidacion PeriodoLiquidacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaAgenciasViajesBajaTypePeriodoLiquidacion
+    {
+        public string Ejercicio { get; set; }
+
+        public TipoPeriodoType Periodo { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaAgenciasViajesType
+    {
+        public string CSV { get; set; }
+
+        public string CodigoErrorRegistro { get; set; }
+
+        public string DescripcionErrorRegistro { get; set; }
+
+        public EstadoRegistroType EstadoRegistro { get; set; }
+
+        public RegistroDuplicadoType RegistroDuplicado { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public RespuestaAgenciasViajesTypePeriodoLiquidacion PeriodoLiquidacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaAgenciasViajesTypePeriodoLiquidacion
+    {
+        public string Ejercicio { get; set; }
+
+        public TipoPeriodoType Periodo { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaCobrosMetalicoType
+    {
+        public string ImporteTotal { get; set; }
+
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    [XmlRoot("RespuestaConsultaCobros", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd", IsNullable = false)]
+    public partial class RespuestaConsultaCobrosType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    [XmlRoot("RespuestaConsultaLRAgenciasViajes", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd", IsNullable = false)]
+    public partial class RespuestaConsultaLRAgenciasViajesType : ConsultaInformacion
+    {
+        public global::CallaBex.SII.Interfaces.Enum.IndicadorPaginacionType IndicadorPaginacion { get; set; }
+
+        public global::CallaBex.SII.Interfaces.Enum.ResultadoConsultaType ResultadoConsulta { get; set; }
+
+        [XmlElement("RegistroRespuestaConsultaLRAgenciasViajes")]
+        public RegistroRespuestaConsultaAgenciasViajesType[] RegistroRespuestaConsultaLRAgenciasViajes { get; set; }
+
+        public RespuestaConsultaLRFacturasTypePeriodoLiquidacion PeriodoLiquidacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    [XmlRoot("RespuestaConsultaLRBienesInversion", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd", IsNullable = false)]
+    public partial class RespuestaConsultaLRBienesInversionType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    [XmlRoot("RespuestaConsultaLRCobrosMetalico", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd", IsNullable = false)]
+    public partial class RespuestaConsultaLRCobrosMetalicoType : ConsultaInformacion
+    {
+        public global::CallaBex.SII.Interfaces.Enum.IndicadorPaginacionType IndicadorPaginacion { get; set; }
+
+        public global::CallaBex.SII.Interfaces.Enum.ResultadoConsultaType ResultadoConsulta { get; set; }
+
+        [XmlElement("RegistroRespuestaConsultaLRCobrosMetalico")]
+        public RegistroRespuestaConsultaCobrosMetalicoType[] RegistroRespuestaConsultaLRCobrosMetalico { get; set; }
+
+        public RespuestaConsultaLRFacturasTypePeriodoLiquidacion PeriodoLiquidacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    [XmlRoot("RespuestaConsultaLRDetOperIntracomunitarias", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd", IsNullable = false)]
+    public partial class RespuestaConsultaLRDetOperIntracomunitariasType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    [XmlRoot("RespuestaConsultaLRFacturasEmitidas", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd", IsNullable = false)]
+    public partial class RespuestaConsultaLRFacturasEmitidasType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    [XmlRoot("RespuestaConsultaLRFacturasRecibidas", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd", IsNullable = false)]
+    public partial class RespuestaConsultaLRFacturasRecibidasType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    [XmlRoot("RespuestaConsultaLRFacturas", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd", IsNullable = false)]
+    public partial class RespuestaConsultaLRFacturasType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    public partial class RespuestaConsultaLRFacturasTypePeriodoLiquidacion
+    {
+        public string Ejercicio { get; set; }
+
+        public TipoPeriodoType Periodo { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd")]
+    [XmlRoot("RespuestaConsultaLROperacionesSeguros", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaConsultaLR.xsd", IsNullable = false)]
+    public partial class RespuestaConsultaLROperacionesSegurosType : ConsultaInformacion
+    {
+        public global::CallaBex.SII.Interfaces.Enum.IndicadorPaginacionType IndicadorPaginacion { get; set; }
+
+        public global::CallaBex.SII.Interfaces.Enum.ResultadoConsultaType ResultadoConsulta { get; set; }
+
+        [XmlElement("RegistroRespuestaConsultaLROperacionesSeguros")]
+        public RegistroRespuestaConsultaOperacionesSegurosType[] RegistroRespuestaConsultaLROperacionesSeguros { get; set; }
+
+        public RespuestaConsultaLRFacturasTypePeriodoLiquidacion PeriodoLiquidacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    [XmlRoot("RespuestaLRAgenciasViajes", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd", IsNullable = false)]
+    public partial class RespuestaLRAgenciasViajesType : SuministroInformacion
+    {
+        public string CSV { get; set; }
+
+        public EstadoEnvioType EstadoEnvio { get; set; }
+
+        public DatosPresentacionType DatosPresentacion { get; set; }
+
+        [XmlElement("RespuestaLinea")]
+        public RespuestaAgenciasViajesType[] RespuestaLinea { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    [XmlRoot("RespuestaLRBajaAgenciasViajes", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd", IsNullable = false)]
+    public partial class RespuestaLRBajaAgenciasViajesType : SuministroInformacionBaja
+    {
+        public string CSV { get; set; }
+
+        public EstadoEnvioType EstadoEnvio { get; set; }
+
+        public DatosPresentacionType DatosPresentacion { get; set; }
+
+        [XmlElement("RespuestaLinea")]
+        public RespuestaAgenciasViajesBajaType[] RespuestaLinea { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    [XmlRoot("RespuestaLRBajaIMetalico", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd", IsNullable = false)]
+    public partial class RespuestaLRBajaIMetalicoType : SuministroInformacionBaja
+    {
+        public string CSV { get; set; }
+
+        public EstadoEnvioType EstadoEnvio { get; set; }
+
+        public DatosPresentacionType DatosPresentacion { get; set; }
+
+        [XmlElement("RespuestaLinea")]
+        public RespuestaMetalicoBajaType[] RespuestaLinea { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    [XmlRoot("RespuestaLRBajaOperacionesSeguros", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd", IsNullable = false)]
+    public partial class RespuestaLRBajaOperacionesSegurosType : SuministroInformacionBaja
+    {
+        public string CSV { get; set; }
+
+        public EstadoEnvioType EstadoEnvio { get; set; }
+
+        public DatosPresentacionType DatosPresentacion { get; set; }
+
+        [XmlElement("RespuestaLinea")]
+        public RespuestaOperacionesSegurosBajaType[] RespuestaLinea { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    [XmlRoot("RespuestaLRIMetalico", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd", IsNullable = false)]
+    public partial class RespuestaLRIMetalicoType : SuministroInformacion
+    {
+        public string CSV { get; set; }
+
+        public EstadoEnvioType EstadoEnvio { get; set; }
+
+        public DatosPresentacionType DatosPresentacion { get; set; }
+
+        [XmlElement("RespuestaLinea")]
+        public RespuestaMetalicoType[] RespuestaLinea { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    [XmlRoot("RespuestaLROperacionesSeguros", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd", IsNullable = false)]
+    public partial class RespuestaLROperacionesSegurosType : SuministroInformacion
+    {
+        public string CSV { get; set; }
+
+        public EstadoEnvioType EstadoEnvio { get; set; }
+
+        public DatosPresentacionType DatosPresentacion { get; set; }
+
+        [XmlElement("RespuestaLinea")]
+        public RespuestaOperacionesSegurosType[] RespuestaLinea { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaMetalicoBajaType
+    {
+        public string CSV { get; set; }
+
+        public string CodigoErrorRegistro { get; set; }
+
+        public string DescripcionErrorRegistro { get; set; }
+
+        public EstadoRegistroType EstadoRegistro { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public RespuestaMetalicoBajaTypePeriodoLiquidacion PeriodoLiquidacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaMetalicoBajaTypePeriodoLiquidacion
+    {
+        public string Ejercicio { get; set; }
+
+        public TipoPeriodoType Periodo { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaMetalicoType
+    {
+        public string CSV { get; set; }
+
+        public string CodigoErrorRegistro { get; set; }
+
+        public string DescripcionErrorRegistro { get; set; }
+
+        public EstadoRegistroType EstadoRegistro { get; set; }
+
+        public RegistroDuplicadoType RegistroDuplicado { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public RespuestaMetalicoTypePeriodoLiquidacion PeriodoLiquidacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaMetalicoTypePeriodoLiquidacion
+    {
+        public string Ejercicio { get; set; }
+
+        public TipoPeriodoType Periodo { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaOperacionesSegurosBajaType
+    {
+        public string CSV { get; set; }
+
+        public string CodigoErrorRegistro { get; set; }
+
+        public string DescripcionErrorRegistro { get; set; }
+
+        public EstadoRegistroType EstadoRegistro { get; set; }
+
+        public ClaveOperacionType ClaveOperacion { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public RespuestaOperacionesSegurosBajaTypePeriodoLiquidacion PeriodoLiquidacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaOperacionesSegurosBajaTypePeriodoLiquidacion
+    {
+        public string Ejercicio { get; set; }
+
+        public TipoPeriodoType Periodo { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaOperacionesSegurosType
+    {
+        public string CSV { get; set; }
+
+        public string CodigoErrorRegistro { get; set; }
+
+        public string DescripcionErrorRegistro { get; set; }
+
+        public EstadoRegistroType EstadoRegistro { get; set; }
+
+        public ClaveOperacionType ClaveOperacion { get; set; }
+
+        public RegistroDuplicadoType RegistroDuplicado { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public RespuestaOperacionesSegurosTypePeriodoLiquidacion PeriodoLiquidacion { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaOperacionesSegurosType1
+    {
+        public string ImporteTotal { get; set; }
+
+        public ClaveOperacionType ClaveOperacion { get; set; }
+
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/RespuestaSuministro.xsd")]
+    public partial class RespuestaOperacionesSegurosTypePeriodoLiquidacion
+    {
+        public string Ejercicio { get; set; }
+
+        public TipoPeriodoType Periodo { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class ResultadoConsultaType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    [XmlRoot("SuministroLRAgenciasViajes", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd", IsNullable = false)]
+    public partial class SuministroLRAgenciasViajes : SuministroInformacion
+    {
+        [XmlElement("RegistroLRAgenciasViajes")]
+        public LRAgenciasViajesType[] RegistroLRAgenciasViajes { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    [XmlRoot("SuministroLRCobrosMetalico", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd", IsNullable = false)]
+    public partial class SuministroLRCobrosMetalico : SuministroInformacion
+    {
+        [XmlElement("RegistroLRCobrosMetalico")]
+        public LRCobrosMetalicoType[] RegistroLRCobrosMetalico { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd")]
+    [XmlRoot("SuministroLROperacionesSeguros", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroLR.xsd", IsNullable = false)]
+    public partial class SuministroLROperacionesSeguros : SuministroInformacion
+    {
+        [XmlElement("RegistroLROperacionesSeguros")]
+        public LROperacionesSegurosType[] RegistroLROperacionesSeguros { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class TipoConDesgloseType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class TipoSinDesgloseType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public partial class VariosDestinatariosType
+    {
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/igic/ws/SuministroInformacion.xsd")]
+    public enum VersionSiiType
+    {
+        [XmlEnum("0.6")]
+        Item06,
+
+        [XmlEnum("0.7")]
+        Item07,
+
+        [XmlEnum("1.0")]
+        Item10,
+
+        [XmlEnum("1.1")]
+        Item11,
+
+    }
+}
