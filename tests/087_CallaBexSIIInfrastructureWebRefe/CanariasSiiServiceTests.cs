@@ -9,6 +9,9 @@ using System.Text;
 using System.Threading;
 using CallaBex.SII;
 using CallaBex.SII.Interfaces.Entities.Factura.FacturasEmitidas.Alta;
+using CallaBex.SII.Interfaces.Entities.Factura.FacturasEmitidas.Alta.Respuesta;
+using CallaBex.SII.Interfaces.Entities.PagosCobros.PagosRecibidas.Alta;
+using CallaBex.SII.Interfaces.Entities.PagosCobros.PagosRecibidas.Alta.Respuesta;
 using CallaBex.SII.Interfaces.Enum;
 using CallaBex.SII.S50c.V_1_1.Forales;
 using Xunit;
@@ -71,8 +74,12 @@ namespace Tests.CallaBexSIIInfrastructureWebReferencesCanarias
             "<siiR:EstadoRegistro>Incorrecto</siiR:EstadoRegistro><siiR:CodigoErrorRegistro>1104</siiR:CodigoErrorRegistro></siiR:RespuestaLinea>" +
             "</siiR:RespuestaLRFacturasEmitidas></env:Body></env:Envelope>";
 
-        [Fact]
-        public void AltaFacturasEmitidas_PostsTheIssuedInvoicesBookToTheConfiguredService_AndReadsTheReply()
+        /// <summary>
+        /// Points the library's settings file at a one-call server on this machine, sets the
+        /// Canarias service up as the core program does (thumbprint of a certificate in the user's
+        /// store) and runs the call; gives the request the server got.
+        /// </summary>
+        private static string Post(string reply, string endpointKey, Action<SiiServicesCanariasSage50> call)
         {
             string configFile = typeof(SiiServices).Assembly.Location + ".config";
             var certificate = new X509Certificate2(PfxPath(), "test", X509KeyStorageFlags.Exportable | X509KeyStorageFlags.PersistKeySet);
@@ -81,50 +88,18 @@ namespace Tests.CallaBexSIIInfrastructureWebReferencesCanarias
             store.Add(certificate);
             try
             {
-                using (var server = new SoapServer(Reply))
+                using (var server = new SoapServer(reply))
                 {
                     File.WriteAllText(configFile,
                         "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><appSettings>" +
-                        "<add key=\"EndpointSuministroFactEmitidas\" value=\"" + server.Url + "\" />" +
+                        "<add key=\"" + endpointKey + "\" value=\"" + server.Url + "\" />" +
                         "<add key=\"FindCertificationOnlyValid\" value=\"false\" />" +
                         "<add key=\"TraceMode\" value=\"Off\" />" +
                         "</appSettings></configuration>");
-
-                    // As the core program does for Canarias (version 1.0 in the header).
                     var sii = new SiiServicesCanariasSage50();
                     sii.InitializeConfig(certificate.Thumbprint, null);
-
-                    IAltaFacturasEmitidas alta = sii.CreateAltaFacturasEmitidas();
-                    alta.Cabecera.IDVersionSii = VersionSiiType.Item10;
-                    alta.Cabecera.TipoComunicacion = ClaveTipoComunicacionType.A0;
-                    alta.Cabecera.Titular.NIF = "B35000000";
-                    alta.Cabecera.Titular.NombreRazon = "ISLAS SL";
-                    foreach (string numSerie in new[] { "C-24/0001", "C-24/0002" })
-                    {
-                        var factura = alta.FacturasEmitidas.Create();
-                        factura.PeriodoImpositivo.Ejercicio = "2024";
-                        factura.PeriodoImpositivo.Periodo = TipoPeriodoType.Item03;
-                        factura.IDFactura.NumSerieFacturaEmisor = numSerie;
-                        factura.IDFactura.FechaExpedicionFacturaEmisor = "02-03-2024";
-                        factura.IDFactura.IDEmisorFactura.NIF = "B35000000";
-                        factura.FacturaEmitidaDetalle.ImporteTotal = "107.00";
-                        factura.FacturaEmitidaDetalle.Contraparte.NIF = "A35000000";
-                        factura.FacturaEmitidaDetalle.Contraparte.NombreRazon = "CLIENTE CANARIO SA";
-                        alta.FacturasEmitidas.Add(factura);
-                    }
-
-                    var respuesta = sii.AltaFacturasEmitidas(alta);
-
-                    Assert.Contains("SuministroLRFacturasEmitidas", server.Request);
-                    Assert.Contains(Ws + "SuministroLR.xsd", server.Request);
-                    Assert.Contains(">C-24/0001<", server.Request);
-                    Assert.Contains(">C-24/0002<", server.Request);
-                    Assert.Contains(">CLIENTE CANARIO SA<", server.Request);
-                    Assert.Contains(">1.0<", server.Request);
-                    Assert.Equal("CSV-IGIC-1", respuesta.CSV);
-                    Assert.Equal(EstadoEnvioType.ParcialmenteCorrecto, respuesta.EstadoEnvio);
-                    var linea = Assert.Single(respuesta.RespuestaFacturaLinea.ToList());
-                    Assert.Equal("1104", linea.CodigoErrorRegistro);
+                    call(sii);
+                    return server.Request;
                 }
             }
             finally
@@ -133,6 +108,76 @@ namespace Tests.CallaBexSIIInfrastructureWebReferencesCanarias
                 store.Remove(certificate);
                 store.Close();
             }
+        }
+
+        [Fact]
+        public void AltaFacturasEmitidas_PostsTheIssuedInvoicesBookToTheConfiguredService_AndReadsTheReply()
+        {
+            IRespuestaAltaFacturasEmitidas respuesta = null;
+            string request = Post(Reply, "EndpointSuministroFactEmitidas", sii =>
+            {
+                // As the core program does for Canarias (version 1.0 in the header).
+                IAltaFacturasEmitidas alta = sii.CreateAltaFacturasEmitidas();
+                alta.Cabecera.IDVersionSii = VersionSiiType.Item10;
+                alta.Cabecera.TipoComunicacion = ClaveTipoComunicacionType.A0;
+                alta.Cabecera.Titular.NIF = "B35000000";
+                alta.Cabecera.Titular.NombreRazon = "ISLAS SL";
+                foreach (string numSerie in new[] { "C-24/0001", "C-24/0002" })
+                {
+                    var factura = alta.FacturasEmitidas.Create();
+                    factura.PeriodoImpositivo.Ejercicio = "2024";
+                    factura.PeriodoImpositivo.Periodo = TipoPeriodoType.Item03;
+                    factura.IDFactura.NumSerieFacturaEmisor = numSerie;
+                    factura.IDFactura.FechaExpedicionFacturaEmisor = "02-03-2024";
+                    factura.IDFactura.IDEmisorFactura.NIF = "B35000000";
+                    factura.FacturaEmitidaDetalle.ImporteTotal = "107.00";
+                    factura.FacturaEmitidaDetalle.Contraparte.NIF = "A35000000";
+                    factura.FacturaEmitidaDetalle.Contraparte.NombreRazon = "CLIENTE CANARIO SA";
+                    alta.FacturasEmitidas.Add(factura);
+                }
+                respuesta = sii.AltaFacturasEmitidas(alta);
+            });
+
+            Assert.Contains("<SuministroLRFacturasEmitidas xmlns=\"" + Ws + "SuministroLR.xsd\"><Cabecera xmlns=\"" + Ws + "SuministroInformacion.xsd\">", request);
+            Assert.Contains(">C-24/0001<", request);
+            Assert.Contains(">C-24/0002<", request);
+            Assert.Contains(">CLIENTE CANARIO SA<", request);
+            Assert.Contains(">1.0<", request);
+            Assert.Equal("CSV-IGIC-1", respuesta.CSV);
+            Assert.Equal(EstadoEnvioType.ParcialmenteCorrecto, respuesta.EstadoEnvio);
+            var linea = Assert.Single(respuesta.RespuestaFacturaLinea.ToList());
+            Assert.Equal("1104", linea.CodigoErrorRegistro);
+        }
+
+        [Fact]
+        public void AltaPagosRecibidas_PostsThePaymentsOfAReceivedInvoice()
+        {
+            const string reply =
+                "<?xml version=\"1.0\" encoding=\"UTF-8\"?><env:Envelope xmlns:env=\"http://schemas.xmlsoap.org/soap/envelope/\"><env:Body>" +
+                "<siiR:RespuestaLRPagosRecibidas xmlns:siiR=\"" + Ws + "RespuestaSuministro.xsd\"><siiR:CSV>CSV-PAG</siiR:CSV>" +
+                "<siiR:EstadoEnvio>Correcto</siiR:EstadoEnvio></siiR:RespuestaLRPagosRecibidas></env:Body></env:Envelope>";
+            IRespuestaPagosRecibidas respuesta = null;
+            string request = Post(reply, "EndpointSuministroPagosRecibidas", sii =>
+            {
+                IPagosRecibidas alta = sii.CreateAltaPagosRecibidas();
+                alta.Cabecera.IDVersionSii = VersionSiiType.Item10;
+                alta.Cabecera.Titular.NIF = "B35000000";
+                var registro = alta.RegistroPagos.Create();
+                registro.IdFactura.NumSerieFacturaEmisor = "P-24/0007";
+                registro.IdFactura.IDEmisorFactura.NIF = "A35000000";
+                var pago = registro.Pagos.Create();
+                pago.Fecha = "09-03-2024";
+                pago.Importe = "53.50";
+                registro.Pagos.Add(pago);
+                alta.RegistroPagos.Add(registro);
+                respuesta = sii.AltaPagosRecibidas(alta);
+            });
+
+            Assert.Contains("<SuministroLRPagosRecibidas xmlns=\"" + Ws + "SuministroLR.xsd\">", request);
+            Assert.Contains(">P-24/0007<", request);
+            Assert.Contains(">53.50<", request);
+            Assert.Equal("CSV-PAG", respuesta.CSV);
+            Assert.Equal(EstadoEnvioType.Correcto, respuesta.EstadoEnvio);
         }
     }
 }
