@@ -101,5 +101,17 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Properties
                 return ((string)(this["CallaBex_SII_Infrastructure_WebReferences_V_1_1_Gipuzkoa_eus_gipuzkoa_egoitza_inmueblesadicionales_siiService"]));
             }
         }
+
+        [ApplicationScopedSetting]
+        [DebuggerNonUserCode]
+        [SpecialSetting(SpecialSetting.WebServiceUrl)]
+        [DefaultSettingValue("https://sii.egoitza.gipuzkoa.eus/JBS/HACI/SSII-FACT/ws/fr/SiiFactPAGV1SOAP")]
+        public string CallaBex_SII_Infrastructure_WebReferences_V_1_1_Gipuzkoa_eus_gipuzkoa_egoitza_pagosrecibidas_siiService
+        {
+            get
+            {
+                return ((string)(this["CallaBex_SII_Infrastructure_WebReferences_V_1_1_Gipuzkoa_eus_gipuzkoa_egoitza_pagosrecibidas_siiService"]));
+            }
+        }
     }
 }

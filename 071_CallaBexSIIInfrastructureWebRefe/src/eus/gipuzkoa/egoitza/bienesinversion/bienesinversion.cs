@@ -18,11 +18,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(AnonymousType = true, Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     [XmlRoot("BajaLRBienesInversion", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd", IsNullable = false)]
-    public partial class BajaLRBienesInversion
+    public partial class BajaLRBienesInversion : SuministroInformacionBaja
     {
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraSiiBaja Cabecera { get; set; }
-
         [XmlElement("RegistroLRBajaBienesInversion")]
         public LRBajaBienesInversionType[] RegistroLRBajaBienesInversion { get; set; }
     }
@@ -270,11 +267,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
     [XmlRoot("ConsultaLRBienesInversion", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd", IsNullable = false)]
-    public partial class LRConsultaBienesInversionType
+    public partial class LRConsultaBienesInversionType : ConsultaInformacion
     {
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraConsultaSii Cabecera { get; set; }
-
         public LRFiltroBienInversionType FiltroConsulta { get; set; }
     }
 
@@ -461,14 +455,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
     [XmlRoot("RespuestaConsultaLRBienesInversion", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd", IsNullable = false)]
-    public partial class RespuestaConsultaLRBienesInversionType
+    public partial class RespuestaConsultaLRBienesInversionType : ConsultaInformacion
     {
         public IndicadorPaginacionType IndicadorPaginacion { get; set; }
 
         public ResultadoConsultaType ResultadoConsulta { get; set; }
-
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraConsultaSii Cabecera { get; set; }
 
         public RespuestaConsultaLRFacturasTypePeriodoLiquidacion PeriodoLiquidacion { get; set; }
 
@@ -494,14 +485,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
     [XmlRoot("RespuestaLRBajaBienesInversion", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd", IsNullable = false)]
-    public partial class RespuestaLRBajaBienesInversionType
+    public partial class RespuestaLRBajaBienesInversionType : SuministroInformacionBaja
     {
         public string CSV { get; set; }
 
         public EstadoEnvioType EstadoEnvio { get; set; }
-
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraSiiBaja Cabecera { get; set; }
 
         public DatosPresentacionType DatosPresentacion { get; set; }
 
@@ -515,14 +503,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
     [XmlRoot("RespuestaLRBienesInversion", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd", IsNullable = false)]
-    public partial class RespuestaLRBienesInversionType
+    public partial class RespuestaLRBienesInversionType : SuministroInformacion
     {
         public string CSV { get; set; }
 
         public EstadoEnvioType EstadoEnvio { get; set; }
-
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraSii Cabecera { get; set; }
 
         public DatosPresentacionType DatosPresentacion { get; set; }
 
@@ -537,6 +522,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class SuministroInformacion
     {
+        public CabeceraSii Cabecera { get; set; }
     }
 
     [Serializable]
@@ -545,11 +531,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(AnonymousType = true, Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     [XmlRoot("SuministroLRBienesInversion", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd", IsNullable = false)]
-    public partial class SuministroLRBienesInversion
+    public partial class SuministroLRBienesInversion : SuministroInformacion
     {
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraSii Cabecera { get; set; }
-
         [XmlElement("RegistroLRBienesInversion")]
         public LRBienesInversionType[] RegistroLRBienesInversion { get; set; }
     }
@@ -581,5 +564,25 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
         [XmlEnum("1.1")]
         Item11,
 
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class ConsultaInformacion
+    {
+        public CabeceraConsultaSii Cabecera { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class SuministroInformacionBaja
+    {
+        public CabeceraSiiBaja Cabecera { get; set; }
     }
 }

@@ -25,7 +25,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRBienesInversion", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLRBienesInversionType SuministroLRBienesInversion([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRBienesInversion suministroLRBienesInversion)
+        public RespuestaLRBienesInversionType SuministroLRBienesInversion([XmlElement("SuministroLRBienesInversion", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRBienesInversion suministroLRBienesInversion)
         {
             object[] results = this.Invoke("SuministroLRBienesInversion", new object[] { suministroLRBienesInversion });
             return ((RespuestaLRBienesInversionType)(results[0]));
@@ -33,7 +33,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRBajaBienesInversion", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLRBajaBienesInversionType AnulacionLRBienesInversion([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] BajaLRBienesInversion bajaLRBienesInversion)
+        public RespuestaLRBajaBienesInversionType AnulacionLRBienesInversion([XmlElement("BajaLRBienesInversion", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] BajaLRBienesInversion bajaLRBienesInversion)
         {
             object[] results = this.Invoke("AnulacionLRBienesInversion", new object[] { bajaLRBienesInversion });
             return ((RespuestaLRBajaBienesInversionType)(results[0]));
@@ -41,7 +41,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaConsultaLRBienesInversion", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
-        public RespuestaConsultaLRBienesInversionType ConsultaLRBienesInversion([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaBienesInversionType lRConsultaBienesInversionType)
+        public RespuestaConsultaLRBienesInversionType ConsultaLRBienesInversion([XmlElement("ConsultaLRBienesInversion", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaBienesInversionType lRConsultaBienesInversionType)
         {
             object[] results = this.Invoke("ConsultaLRBienesInversion", new object[] { lRConsultaBienesInversionType });
             return ((RespuestaConsultaLRBienesInversionType)(results[0]));

@@ -42,11 +42,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
     [XmlRoot("ConsultaCobros", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd", IsNullable = false)]
-    public partial class ConsultaCobrosType
+    public partial class ConsultaCobrosType : ConsultaInformacion
     {
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraConsultaSii Cabecera { get; set; }
-
         public LRFiltroCobrosType FiltroConsultaCobros { get; set; }
     }
 
@@ -188,14 +185,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
     [XmlRoot("RespuestaConsultaCobros", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd", IsNullable = false)]
-    public partial class RespuestaConsultaCobrosType
+    public partial class RespuestaConsultaCobrosType : ConsultaInformacion
     {
         public IndicadorPaginacionType IndicadorPaginacion { get; set; }
 
         public ResultadoConsultaType ResultadoConsulta { get; set; }
-
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraConsultaSii Cabecera { get; set; }
 
         public IDFacturaExpedidaBCType IDFactura { get; set; }
 
@@ -230,14 +224,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
     [XmlRoot("RespuestaLRCobrosEmitidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd", IsNullable = false)]
-    public partial class RespuestaLRCobrosEmitidasType
+    public partial class RespuestaLRCobrosEmitidasType : SuministroInformacionCobrosPagos
     {
         public string CSV { get; set; }
 
         public EstadoEnvioType EstadoEnvio { get; set; }
-
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraSiiCobrosPagos Cabecera { get; set; }
 
         public DatosPresentacionType DatosPresentacion { get; set; }
 
@@ -251,11 +242,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(AnonymousType = true, Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     [XmlRoot("SuministroLRCobrosEmitidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd", IsNullable = false)]
-    public partial class SuministroLRCobrosEmitidas
+    public partial class SuministroLRCobrosEmitidas : SuministroInformacionCobrosPagos
     {
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraSiiCobrosPagos Cabecera { get; set; }
-
         [XmlElement("RegistroLRCobros")]
         public LRCobrosEmitidasType[] RegistroLRCobros { get; set; }
     }
@@ -277,5 +265,25 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
         [XmlEnum("1.1")]
         Item11,
 
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class ConsultaInformacion
+    {
+        public CabeceraConsultaSii Cabecera { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class SuministroInformacionCobrosPagos
+    {
+        public CabeceraSiiCobrosPagos Cabecera { get; set; }
     }
 }

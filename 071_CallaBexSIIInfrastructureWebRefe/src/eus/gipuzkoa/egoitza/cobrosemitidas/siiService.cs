@@ -25,7 +25,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRCobrosEmitidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLRCobrosEmitidasType SuministroLRCobrosEmitidas([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRCobrosEmitidas suministroLRCobrosEmitidas)
+        public RespuestaLRCobrosEmitidasType SuministroLRCobrosEmitidas([XmlElement("SuministroLRCobrosEmitidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRCobrosEmitidas suministroLRCobrosEmitidas)
         {
             object[] results = this.Invoke("SuministroLRCobrosEmitidas", new object[] { suministroLRCobrosEmitidas });
             return ((RespuestaLRCobrosEmitidasType)(results[0]));
@@ -33,7 +33,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaConsultaCobros", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
-        public RespuestaConsultaCobrosType ConsultaLRCobrosEmitidas([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] ConsultaCobrosType consultaCobrosType)
+        public RespuestaConsultaCobrosType ConsultaLRCobrosEmitidas([XmlElement("ConsultaCobros", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] ConsultaCobrosType consultaCobrosType)
         {
             object[] results = this.Invoke("ConsultaLRCobrosEmitidas", new object[] { consultaCobrosType });
             return ((RespuestaConsultaCobrosType)(results[0]));

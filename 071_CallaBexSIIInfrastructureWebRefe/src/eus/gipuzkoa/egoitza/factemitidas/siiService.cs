@@ -25,7 +25,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRFacturasEmitidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLRFEmitidasType SuministroLRFacturasEmitidas([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRFacturasEmitidas suministroLRFacturasEmitidas)
+        public RespuestaLRFEmitidasType SuministroLRFacturasEmitidas([XmlElement("SuministroLRFacturasEmitidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRFacturasEmitidas suministroLRFacturasEmitidas)
         {
             object[] results = this.Invoke("SuministroLRFacturasEmitidas", new object[] { suministroLRFacturasEmitidas });
             return ((RespuestaLRFEmitidasType)(results[0]));
@@ -33,7 +33,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRBajaFacturasEmitidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLRBajaFEmitidasType AnulacionLRFacturasEmitidas([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] BajaLRFacturasEmitidas bajaLRFacturasEmitidas)
+        public RespuestaLRBajaFEmitidasType AnulacionLRFacturasEmitidas([XmlElement("BajaLRFacturasEmitidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] BajaLRFacturasEmitidas bajaLRFacturasEmitidas)
         {
             object[] results = this.Invoke("AnulacionLRFacturasEmitidas", new object[] { bajaLRFacturasEmitidas });
             return ((RespuestaLRBajaFEmitidasType)(results[0]));
@@ -41,7 +41,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaConsultaLRFacturasEmitidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
-        public RespuestaConsultaLRFacturasEmitidasType ConsultaLRFacturasEmitidas([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaEmitidasType lRConsultaEmitidasType)
+        public RespuestaConsultaLRFacturasEmitidasType ConsultaLRFacturasEmitidas([XmlElement("ConsultaLREmitidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaEmitidasType lRConsultaEmitidasType)
         {
             object[] results = this.Invoke("ConsultaLRFacturasEmitidas", new object[] { lRConsultaEmitidasType });
             return ((RespuestaConsultaLRFacturasEmitidasType)(results[0]));

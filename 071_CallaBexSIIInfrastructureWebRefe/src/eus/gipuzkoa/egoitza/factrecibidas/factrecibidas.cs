@@ -18,11 +18,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(AnonymousType = true, Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     [XmlRoot("BajaLRFacturasRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd", IsNullable = false)]
-    public partial class BajaLRFacturasRecibidas
+    public partial class BajaLRFacturasRecibidas : SuministroInformacionBaja
     {
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraSiiBaja Cabecera { get; set; }
-
         [XmlElement("RegistroLRBajaRecibidas")]
         public LRBajaRecibidasType[] RegistroLRBajaRecibidas { get; set; }
     }
@@ -481,11 +478,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
     [XmlRoot("ConsultaLRRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd", IsNullable = false)]
-    public partial class LRConsultaRecibidasType
+    public partial class LRConsultaRecibidasType : ConsultaInformacion
     {
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraConsultaSii Cabecera { get; set; }
-
         public LRFiltroRecibidasType FiltroConsulta { get; set; }
     }
 
@@ -635,14 +629,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
     [XmlRoot("RespuestaConsultaLRFacturasRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd", IsNullable = false)]
-    public partial class RespuestaConsultaLRFacturasRecibidasType
+    public partial class RespuestaConsultaLRFacturasRecibidasType : ConsultaInformacion
     {
         public IndicadorPaginacionType IndicadorPaginacion { get; set; }
 
         public ResultadoConsultaType ResultadoConsulta { get; set; }
-
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraConsultaSii Cabecera { get; set; }
 
         public RespuestaConsultaLRFacturasTypePeriodoLiquidacion PeriodoLiquidacion { get; set; }
 
@@ -668,14 +659,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
     [XmlRoot("RespuestaLRBajaFRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd", IsNullable = false)]
-    public partial class RespuestaLRBajaFRecibidasType
+    public partial class RespuestaLRBajaFRecibidasType : SuministroInformacionBaja
     {
         public string CSV { get; set; }
 
         public EstadoEnvioType EstadoEnvio { get; set; }
-
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraSiiBaja Cabecera { get; set; }
 
         public DatosPresentacionType DatosPresentacion { get; set; }
 
@@ -689,14 +677,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
     [XmlRoot("RespuestaLRFRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd", IsNullable = false)]
-    public partial class RespuestaLRFRecibidasType
+    public partial class RespuestaLRFRecibidasType : SuministroInformacion
     {
         public string CSV { get; set; }
 
         public EstadoEnvioType EstadoEnvio { get; set; }
-
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraSii Cabecera { get; set; }
 
         public DatosPresentacionType DatosPresentacion { get; set; }
 
@@ -752,11 +737,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(AnonymousType = true, Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     [XmlRoot("SuministroLRFacturasRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd", IsNullable = false)]
-    public partial class SuministroLRFacturasRecibidas
+    public partial class SuministroLRFacturasRecibidas : SuministroInformacion
     {
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraSii Cabecera { get; set; }
-
         [XmlElement("RegistroLRFacturasRecibidas")]
         public LRFacturasRecibidasType[] RegistroLRFacturasRecibidas { get; set; }
     }
@@ -778,5 +760,35 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
         [XmlEnum("1.1")]
         Item11,
 
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class ConsultaInformacion
+    {
+        public CabeceraConsultaSii Cabecera { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class SuministroInformacion
+    {
+        public CabeceraSii Cabecera { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class SuministroInformacionBaja
+    {
+        public CabeceraSiiBaja Cabecera { get; set; }
     }
 }

@@ -25,7 +25,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRFacturasRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLRFRecibidasType SuministroLRFacturasRecibidas([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRFacturasRecibidas suministroLRFacturasRecibidas)
+        public RespuestaLRFRecibidasType SuministroLRFacturasRecibidas([XmlElement("SuministroLRFacturasRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRFacturasRecibidas suministroLRFacturasRecibidas)
         {
             object[] results = this.Invoke("SuministroLRFacturasRecibidas", new object[] { suministroLRFacturasRecibidas });
             return ((RespuestaLRFRecibidasType)(results[0]));
@@ -33,7 +33,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRBajaFacturasRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLRBajaFRecibidasType AnulacionLRFacturasRecibidas([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] BajaLRFacturasRecibidas bajaLRFacturasRecibidas)
+        public RespuestaLRBajaFRecibidasType AnulacionLRFacturasRecibidas([XmlElement("BajaLRFacturasRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] BajaLRFacturasRecibidas bajaLRFacturasRecibidas)
         {
             object[] results = this.Invoke("AnulacionLRFacturasRecibidas", new object[] { bajaLRFacturasRecibidas });
             return ((RespuestaLRBajaFRecibidasType)(results[0]));
@@ -41,7 +41,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaConsultaLRFacturasRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
-        public RespuestaConsultaLRFacturasRecibidasType ConsultaLRFacturasRecibidas([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaRecibidasType lRConsultaRecibidasType)
+        public RespuestaConsultaLRFacturasRecibidasType ConsultaLRFacturasRecibidas([XmlElement("ConsultaLRRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaRecibidasType lRConsultaRecibidasType)
         {
             object[] results = this.Invoke("ConsultaLRFacturasRecibidas", new object[] { lRConsultaRecibidasType });
             return ((RespuestaConsultaLRFacturasRecibidasType)(results[0]));

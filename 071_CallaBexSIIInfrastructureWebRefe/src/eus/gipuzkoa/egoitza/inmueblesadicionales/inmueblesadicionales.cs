@@ -68,11 +68,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
-    public partial class ConsultaInmueblesAdicionalesType
+    public partial class ConsultaInmueblesAdicionalesType : ConsultaInformacion
     {
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraConsultaSii Cabecera { get; set; }
-
         public LRFiltroInmueblesAdicionalesType FiltroConsultaInmueblesAdicionales { get; set; }
     }
 
@@ -474,12 +471,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
     [XmlRoot("RespuestaConsultaInmueblesAdicionales", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd", IsNullable = false)]
-    public partial class RespuestaConsultaInmueblesAdicionalesType
+    public partial class RespuestaConsultaInmueblesAdicionalesType : ConsultaInformacion
     {
         public ResultadoConsultaType ResultadoConsulta { get; set; }
-
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraConsultaSii Cabecera { get; set; }
 
         public IDFacturaExpedidaBCType IDFactura { get; set; }
 
@@ -509,14 +503,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
     [XmlRoot("RespuestaLRInmuebles", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd", IsNullable = false)]
-    public partial class RespuestaLRInmueblesType
+    public partial class RespuestaLRInmueblesType : SuministroInformacionCobrosPagos
     {
         public string CSV { get; set; }
 
         public EstadoEnvioType EstadoEnvio { get; set; }
-
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraSiiCobrosPagos Cabecera { get; set; }
 
         public DatosPresentacionType DatosPresentacion { get; set; }
 
@@ -539,11 +530,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(AnonymousType = true, Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     [XmlRoot("SuministroLRInmueblesAdicionales", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd", IsNullable = false)]
-    public partial class SuministroLRInmueblesAdicionales
+    public partial class SuministroLRInmueblesAdicionales : SuministroInformacionCobrosPagos
     {
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraSiiCobrosPagos Cabecera { get; set; }
-
         [XmlElement("RegistroLRInmueblesAdicionales")]
         public LRInmueblesType[] RegistroLRInmueblesAdicionales { get; set; }
     }
@@ -601,5 +589,25 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
         [XmlEnum("1.1")]
         Item11,
 
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class ConsultaInformacion
+    {
+        public CabeceraConsultaSii Cabecera { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class SuministroInformacionCobrosPagos
+    {
+        public CabeceraSiiCobrosPagos Cabecera { get; set; }
     }
 }

@@ -25,7 +25,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRInmueblesAdicionales", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLRInmueblesType SuministroLRInmueblesAdicionales([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRInmueblesAdicionales suministroLRInmueblesAdicionales)
+        public RespuestaLRInmueblesType SuministroLRInmueblesAdicionales([XmlElement("SuministroLRInmueblesAdicionales", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRInmueblesAdicionales suministroLRInmueblesAdicionales)
         {
             object[] results = this.Invoke("SuministroLRInmueblesAdicionales", new object[] { suministroLRInmueblesAdicionales });
             return ((RespuestaLRInmueblesType)(results[0]));

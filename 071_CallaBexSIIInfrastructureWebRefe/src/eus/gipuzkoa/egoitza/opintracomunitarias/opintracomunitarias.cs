@@ -18,11 +18,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(AnonymousType = true, Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     [XmlRoot("BajaLRDetOperacionIntracomunitaria", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd", IsNullable = false)]
-    public partial class BajaLRDetOperacionIntracomunitaria
+    public partial class BajaLRDetOperacionIntracomunitaria : SuministroInformacionBaja
     {
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraSiiBaja Cabecera { get; set; }
-
         [XmlElement("RegistroLRBajaDetOperacionIntracomunitaria")]
         public LRBajaOperacionIntracomunitariaType[] RegistroLRBajaDetOperacionIntracomunitaria { get; set; }
     }
@@ -200,11 +197,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
     [XmlRoot("ConsultaLRDetOperIntracomunitarias", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd", IsNullable = false)]
-    public partial class LRConsultaDetOperIntracomunitariasType
+    public partial class LRConsultaDetOperIntracomunitariasType : ConsultaInformacion
     {
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraConsultaSii Cabecera { get; set; }
-
         public LRFiltroDetOperIntracomunitariasType FiltroConsulta { get; set; }
     }
 
@@ -422,14 +416,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
     [XmlRoot("RespuestaConsultaLRDetOperIntracomunitarias", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd", IsNullable = false)]
-    public partial class RespuestaConsultaLRDetOperIntracomunitariasType
+    public partial class RespuestaConsultaLRDetOperIntracomunitariasType : ConsultaInformacion
     {
         public IndicadorPaginacionType IndicadorPaginacion { get; set; }
 
         public ResultadoConsultaType ResultadoConsulta { get; set; }
-
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraConsultaSii Cabecera { get; set; }
 
         public RespuestaConsultaLRFacturasTypePeriodoLiquidacion PeriodoLiquidacion { get; set; }
 
@@ -467,14 +458,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
     [XmlRoot("RespuestaLRBajaOComunitarias", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd", IsNullable = false)]
-    public partial class RespuestaLRBajaOComunitariasType
+    public partial class RespuestaLRBajaOComunitariasType : SuministroInformacionBaja
     {
         public string CSV { get; set; }
 
         public EstadoEnvioType EstadoEnvio { get; set; }
-
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraSiiBaja Cabecera { get; set; }
 
         public DatosPresentacionType DatosPresentacion { get; set; }
 
@@ -488,14 +476,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
     [XmlRoot("RespuestaLROComunitarias", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd", IsNullable = false)]
-    public partial class RespuestaLROComunitariasType
+    public partial class RespuestaLROComunitariasType : SuministroInformacion
     {
         public string CSV { get; set; }
 
         public EstadoEnvioType EstadoEnvio { get; set; }
-
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraSii Cabecera { get; set; }
 
         public DatosPresentacionType DatosPresentacion { get; set; }
 
@@ -509,11 +494,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DesignerCategory("code")]
     [XmlType(AnonymousType = true, Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     [XmlRoot("SuministroLRDetOperacionIntracomunitaria", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd", IsNullable = false)]
-    public partial class SuministroLRDetOperacionIntracomunitaria
+    public partial class SuministroLRDetOperacionIntracomunitaria : SuministroInformacion
     {
-        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-        public CabeceraSii Cabecera { get; set; }
-
         [XmlElement("RegistroLRDetOperacionIntracomunitaria")]
         public LROperacionIntracomunitariaType[] RegistroLRDetOperacionIntracomunitaria { get; set; }
     }
@@ -535,5 +517,35 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
         [XmlEnum("1.1")]
         Item11,
 
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class ConsultaInformacion
+    {
+        public CabeceraConsultaSii Cabecera { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class SuministroInformacion
+    {
+        public CabeceraSii Cabecera { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class SuministroInformacionBaja
+    {
+        public CabeceraSiiBaja Cabecera { get; set; }
     }
 }

@@ -25,7 +25,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRDetOperacionIntracomunitaria", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLROComunitariasType SuministroLRDetOperacionIntracomunitaria([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRDetOperacionIntracomunitaria suministroLRDetOperacionIntracomunitaria)
+        public RespuestaLROComunitariasType SuministroLRDetOperacionIntracomunitaria([XmlElement("SuministroLRDetOperacionIntracomunitaria", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRDetOperacionIntracomunitaria suministroLRDetOperacionIntracomunitaria)
         {
             object[] results = this.Invoke("SuministroLRDetOperacionIntracomunitaria", new object[] { suministroLRDetOperacionIntracomunitaria });
             return ((RespuestaLROComunitariasType)(results[0]));
@@ -33,7 +33,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRBajaDetOperacionIntracomunitaria", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLRBajaOComunitariasType AnulacionLRDetOperacionIntracomunitaria([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] BajaLRDetOperacionIntracomunitaria bajaLRDetOperacionIntracomunitaria)
+        public RespuestaLRBajaOComunitariasType AnulacionLRDetOperacionIntracomunitaria([XmlElement("BajaLRDetOperacionIntracomunitaria", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] BajaLRDetOperacionIntracomunitaria bajaLRDetOperacionIntracomunitaria)
         {
             object[] results = this.Invoke("AnulacionLRDetOperacionIntracomunitaria", new object[] { bajaLRDetOperacionIntracomunitaria });
             return ((RespuestaLRBajaOComunitariasType)(results[0]));
@@ -41,7 +41,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaConsultaLRDetOperIntracomunitarias", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
-        public RespuestaConsultaLRDetOperIntracomunitariasType ConsultaLRDetOperacionIntracomunitaria([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaDetOperIntracomunitariasType lRConsultaDetOperIntracomunitariasType)
+        public RespuestaConsultaLRDetOperIntracomunitariasType ConsultaLRDetOperacionIntracomunitaria([XmlElement("ConsultaLRDetOperIntracomunitarias", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaDetOperIntracomunitariasType lRConsultaDetOperIntracomunitariasType)
         {
             object[] results = this.Invoke("ConsultaLRDetOperacionIntracomunitaria", new object[] { lRConsultaDetOperIntracomunitariasType });
             return ((RespuestaConsultaLRDetOperIntracomunitariasType)(results[0]));

@@ -25,7 +25,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRCobrosMetalico", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLRIMetalicoType SuministroLRCobrosMetalico([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRCobrosMetalico suministroLRCobrosMetalico)
+        public RespuestaLRIMetalicoType SuministroLRCobrosMetalico([XmlElement("SuministroLRCobrosMetalico", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRCobrosMetalico suministroLRCobrosMetalico)
         {
             object[] results = this.Invoke("SuministroLRCobrosMetalico", new object[] { suministroLRCobrosMetalico });
             return ((RespuestaLRIMetalicoType)(results[0]));
@@ -33,7 +33,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRBajaCobrosMetalico", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLRBajaIMetalicoType AnulacionLRCobrosMetalico([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] BajaLRCobrosMetalico bajaLRCobrosMetalico)
+        public RespuestaLRBajaIMetalicoType AnulacionLRCobrosMetalico([XmlElement("BajaLRCobrosMetalico", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] BajaLRCobrosMetalico bajaLRCobrosMetalico)
         {
             object[] results = this.Invoke("AnulacionLRCobrosMetalico", new object[] { bajaLRCobrosMetalico });
             return ((RespuestaLRBajaIMetalicoType)(results[0]));
@@ -41,7 +41,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaConsultaLRCobrosMetalico", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
-        public RespuestaConsultaLRCobrosMetalicoType ConsultaLRCobrosMetalico([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaCobrosMetalicoType lRConsultaCobrosMetalicoType)
+        public RespuestaConsultaLRCobrosMetalicoType ConsultaLRCobrosMetalico([XmlElement("ConsultaLRCobrosMetalico", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaCobrosMetalicoType lRConsultaCobrosMetalicoType)
         {
             object[] results = this.Invoke("ConsultaLRCobrosMetalico", new object[] { lRConsultaCobrosMetalicoType });
             return ((RespuestaConsultaLRCobrosMetalicoType)(results[0]));
@@ -49,7 +49,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRAgenciasViajes", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLRAgenciasViajesType SuministroLRAgenciasViajes([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRAgenciasViajes suministroLRAgenciasViajes)
+        public RespuestaLRAgenciasViajesType SuministroLRAgenciasViajes([XmlElement("SuministroLRAgenciasViajes", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRAgenciasViajes suministroLRAgenciasViajes)
         {
             object[] results = this.Invoke("SuministroLRAgenciasViajes", new object[] { suministroLRAgenciasViajes });
             return ((RespuestaLRAgenciasViajesType)(results[0]));
@@ -57,7 +57,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRBajaAgenciasViajes", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLRBajaAgenciasViajesType AnulacionLRAgenciasViajes([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] BajaLRAgenciasViajes bajaLRAgenciasViajes)
+        public RespuestaLRBajaAgenciasViajesType AnulacionLRAgenciasViajes([XmlElement("BajaLRAgenciasViajes", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] BajaLRAgenciasViajes bajaLRAgenciasViajes)
         {
             object[] results = this.Invoke("AnulacionLRAgenciasViajes", new object[] { bajaLRAgenciasViajes });
             return ((RespuestaLRBajaAgenciasViajesType)(results[0]));
@@ -65,10 +65,34 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaConsultaLRAgenciasViajes", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
-        public RespuestaConsultaLRAgenciasViajesType ConsultaLRAgenciasViajes([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaAgenciasViajesType lRConsultaAgenciasViajesType)
+        public RespuestaConsultaLRAgenciasViajesType ConsultaLRAgenciasViajes([XmlElement("ConsultaLRAgenciasViajes", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaAgenciasViajesType lRConsultaAgenciasViajesType)
         {
             object[] results = this.Invoke("ConsultaLRAgenciasViajes", new object[] { lRConsultaAgenciasViajesType });
             return ((RespuestaConsultaLRAgenciasViajesType)(results[0]));
+        }
+
+        [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
+        [return: XmlElement("RespuestaLROperacionesSeguros", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
+        public RespuestaLROperacionesSegurosType SuministroLROperacionesSeguros([XmlElement("SuministroLROperacionesSeguros", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLROperacionesSeguros suministroLROperacionesSeguros)
+        {
+            object[] results = this.Invoke("SuministroLROperacionesSeguros", new object[] { suministroLROperacionesSeguros });
+            return ((RespuestaLROperacionesSegurosType)(results[0]));
+        }
+
+        [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
+        [return: XmlElement("RespuestaLRBajaOperacionesSeguros", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
+        public RespuestaLRBajaOperacionesSegurosType AnulacionLROperacionesSeguros([XmlElement("BajaLROperacionesSeguros", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] BajaLROperacionesSeguros bajaLROperacionesSeguros)
+        {
+            object[] results = this.Invoke("AnulacionLROperacionesSeguros", new object[] { bajaLROperacionesSeguros });
+            return ((RespuestaLRBajaOperacionesSegurosType)(results[0]));
+        }
+
+        [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
+        [return: XmlElement("RespuestaConsultaLROperacionesSeguros", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
+        public RespuestaConsultaLROperacionesSegurosType ConsultaLROperacionesSeguros([XmlElement("ConsultaLRLROperacionesSeguros", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaLROperacionesSegurosType lRConsultaLROperacionesSegurosType)
+        {
+            object[] results = this.Invoke("ConsultaLROperacionesSeguros", new object[] { lRConsultaLROperacionesSegurosType });
+            return ((RespuestaConsultaLROperacionesSegurosType)(results[0]));
         }
     }
 }
