@@ -15,9 +15,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.WsProxy
 
         protected virtual Territory Territory => Territory.Aeat;
 
-        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
+        protected override XmlWriter MessageWriter(XmlWriter writer)
         {
-            return Territory.Writer(base.GetWriterForMessage(message, bufferSize));
+            return Territory.Writer(writer);
         }
 
         protected override XmlReader GetReaderForMessage(SoapClientMessage message, int bufferSize)
@@ -35,9 +35,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.WsProxy
 
         protected virtual Territory Territory => Territory.Aeat;
 
-        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
+        protected override XmlWriter MessageWriter(XmlWriter writer)
         {
-            return Territory.Writer(base.GetWriterForMessage(message, bufferSize));
+            return Territory.Writer(writer);
         }
 
         protected override XmlReader GetReaderForMessage(SoapClientMessage message, int bufferSize)
@@ -55,9 +55,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.WsProxy
 
         protected virtual Territory Territory => Territory.Aeat;
 
-        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
+        protected override XmlWriter MessageWriter(XmlWriter writer)
         {
-            return Territory.Writer(base.GetWriterForMessage(message, bufferSize));
+            return Territory.Writer(writer);
         }
 
         protected override XmlReader GetReaderForMessage(SoapClientMessage message, int bufferSize)
@@ -75,9 +75,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.WsProxy
 
         protected virtual Territory Territory => Territory.Aeat;
 
-        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
+        protected override XmlWriter MessageWriter(XmlWriter writer)
         {
-            return Territory.Writer(base.GetWriterForMessage(message, bufferSize));
+            return Territory.Writer(writer);
         }
 
         protected override XmlReader GetReaderForMessage(SoapClientMessage message, int bufferSize)
@@ -95,9 +95,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.WsProxy
 
         protected virtual Territory Territory => Territory.Aeat;
 
-        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
+        protected override XmlWriter MessageWriter(XmlWriter writer)
         {
-            return Territory.Writer(base.GetWriterForMessage(message, bufferSize));
+            return Territory.Writer(writer);
         }
 
         protected override XmlReader GetReaderForMessage(SoapClientMessage message, int bufferSize)
@@ -115,9 +115,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.WsProxy
 
         protected virtual Territory Territory => Territory.Aeat;
 
-        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
+        protected override XmlWriter MessageWriter(XmlWriter writer)
         {
-            return Territory.Writer(base.GetWriterForMessage(message, bufferSize));
+            return Territory.Writer(writer);
         }
 
         protected override XmlReader GetReaderForMessage(SoapClientMessage message, int bufferSize)
@@ -135,9 +135,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.WsProxy
 
         protected virtual Territory Territory => Territory.Aeat;
 
-        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
+        protected override XmlWriter MessageWriter(XmlWriter writer)
         {
-            return Territory.Writer(base.GetWriterForMessage(message, bufferSize));
+            return Territory.Writer(writer);
         }
 
         protected override XmlReader GetReaderForMessage(SoapClientMessage message, int bufferSize)
@@ -155,9 +155,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.WsProxy
 
         protected virtual Territory Territory => Territory.Aeat;
 
-        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
+        protected override XmlWriter MessageWriter(XmlWriter writer)
         {
-            return Territory.Writer(base.GetWriterForMessage(message, bufferSize));
+            return Territory.Writer(writer);
         }
 
         protected override XmlReader GetReaderForMessage(SoapClientMessage message, int bufferSize)
@@ -175,9 +175,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.WsProxy
 
         protected virtual Territory Territory => Territory.Aeat;
 
-        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
+        protected override XmlWriter MessageWriter(XmlWriter writer)
         {
-            return Territory.Writer(base.GetWriterForMessage(message, bufferSize));
+            return Territory.Writer(writer);
         }
 
         protected override XmlReader GetReaderForMessage(SoapClientMessage message, int bufferSize)
@@ -195,9 +195,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.WsProxy
 
         protected virtual Territory Territory => Territory.Aeat;
 
-        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
+        protected override XmlWriter MessageWriter(XmlWriter writer)
         {
-            return Territory.Writer(base.GetWriterForMessage(message, bufferSize));
+            return Territory.Writer(writer);
         }
 
         protected override XmlReader GetReaderForMessage(SoapClientMessage message, int bufferSize)

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Web.Services;
 using System.Web.Services.Description;
 using System.Web.Services.Protocols;
+using System.Xml;
 using System.Xml.Serialization;
 using CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Properties;
 
@@ -45,6 +46,20 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
         {
             object[] results = this.Invoke("ConsultaLRDetOperacionIntracomunitaria", new object[] { lRConsultaDetOperIntracomunitariasType });
             return ((RespuestaConsultaLRDetOperIntracomunitariasType)(results[0]));
+        }
+
+        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
+        {
+            return MessageWriter(base.GetWriterForMessage(message, bufferSize));
+        }
+
+        /// <summary>
+        /// The writer a request goes through, before any copy of it is kept; a proxy that sends
+        /// these messages for another tax agency puts that agency's namespaces on it.
+        /// </summary>
+        protected virtual XmlWriter MessageWriter(XmlWriter writer)
+        {
+            return writer;
         }
     }
 }
