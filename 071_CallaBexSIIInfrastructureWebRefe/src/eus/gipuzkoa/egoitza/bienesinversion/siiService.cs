@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Web.Services;
 using System.Web.Services.Description;
 using System.Web.Services.Protocols;
+using System.Xml;
 using System.Xml.Serialization;
 using CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Properties;
 
@@ -25,7 +26,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRBienesInversion", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLRBienesInversionType SuministroLRBienesInversion([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRBienesInversion suministroLRBienesInversion)
+        public RespuestaLRBienesInversionType SuministroLRBienesInversion([XmlElement("SuministroLRBienesInversion", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRBienesInversion suministroLRBienesInversion)
         {
             object[] results = this.Invoke("SuministroLRBienesInversion", new object[] { suministroLRBienesInversion });
             return ((RespuestaLRBienesInversionType)(results[0]));
@@ -33,7 +34,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRBajaBienesInversion", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLRBajaBienesInversionType AnulacionLRBienesInversion([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] BajaLRBienesInversion bajaLRBienesInversion)
+        public RespuestaLRBajaBienesInversionType AnulacionLRBienesInversion([XmlElement("BajaLRBienesInversion", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] BajaLRBienesInversion bajaLRBienesInversion)
         {
             object[] results = this.Invoke("AnulacionLRBienesInversion", new object[] { bajaLRBienesInversion });
             return ((RespuestaLRBajaBienesInversionType)(results[0]));
@@ -41,10 +42,24 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaConsultaLRBienesInversion", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
-        public RespuestaConsultaLRBienesInversionType ConsultaLRBienesInversion([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaBienesInversionType lRConsultaBienesInversionType)
+        public RespuestaConsultaLRBienesInversionType ConsultaLRBienesInversion([XmlElement("ConsultaLRBienesInversion", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaBienesInversionType lRConsultaBienesInversionType)
         {
             object[] results = this.Invoke("ConsultaLRBienesInversion", new object[] { lRConsultaBienesInversionType });
             return ((RespuestaConsultaLRBienesInversionType)(results[0]));
+        }
+
+        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
+        {
+            return MessageWriter(base.GetWriterForMessage(message, bufferSize));
+        }
+
+        /// <summary>
+        /// The writer a request goes through, before any copy of it is kept; a proxy that sends
+        /// these messages for another tax agency puts that agency's namespaces on it.
+        /// </summary>
+        protected virtual XmlWriter MessageWriter(XmlWriter writer)
+        {
+            return writer;
         }
     }
 }

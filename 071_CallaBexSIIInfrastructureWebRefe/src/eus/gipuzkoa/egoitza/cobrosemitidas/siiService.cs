@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Web.Services;
 using System.Web.Services.Description;
 using System.Web.Services.Protocols;
+using System.Xml;
 using System.Xml.Serialization;
 using CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Properties;
 
@@ -25,7 +26,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRCobrosEmitidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLRCobrosEmitidasType SuministroLRCobrosEmitidas([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRCobrosEmitidas suministroLRCobrosEmitidas)
+        public RespuestaLRCobrosEmitidasType SuministroLRCobrosEmitidas([XmlElement("SuministroLRCobrosEmitidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRCobrosEmitidas suministroLRCobrosEmitidas)
         {
             object[] results = this.Invoke("SuministroLRCobrosEmitidas", new object[] { suministroLRCobrosEmitidas });
             return ((RespuestaLRCobrosEmitidasType)(results[0]));
@@ -33,10 +34,24 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaConsultaCobros", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
-        public RespuestaConsultaCobrosType ConsultaLRCobrosEmitidas([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] ConsultaCobrosType consultaCobrosType)
+        public RespuestaConsultaCobrosType ConsultaLRCobrosEmitidas([XmlElement("ConsultaCobros", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] ConsultaCobrosType consultaCobrosType)
         {
             object[] results = this.Invoke("ConsultaLRCobrosEmitidas", new object[] { consultaCobrosType });
             return ((RespuestaConsultaCobrosType)(results[0]));
+        }
+
+        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
+        {
+            return MessageWriter(base.GetWriterForMessage(message, bufferSize));
+        }
+
+        /// <summary>
+        /// The writer a request goes through, before any copy of it is kept; a proxy that sends
+        /// these messages for another tax agency puts that agency's namespaces on it.
+        /// </summary>
+        protected virtual XmlWriter MessageWriter(XmlWriter writer)
+        {
+            return writer;
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Web.Services;
 using System.Web.Services.Description;
 using System.Web.Services.Protocols;
+using System.Xml;
 using System.Xml.Serialization;
 using CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Properties;
 
@@ -25,7 +26,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRFacturasRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLRFRecibidasType SuministroLRFacturasRecibidas([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRFacturasRecibidas suministroLRFacturasRecibidas)
+        public RespuestaLRFRecibidasType SuministroLRFacturasRecibidas([XmlElement("SuministroLRFacturasRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRFacturasRecibidas suministroLRFacturasRecibidas)
         {
             object[] results = this.Invoke("SuministroLRFacturasRecibidas", new object[] { suministroLRFacturasRecibidas });
             return ((RespuestaLRFRecibidasType)(results[0]));
@@ -33,7 +34,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRBajaFacturasRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLRBajaFRecibidasType AnulacionLRFacturasRecibidas([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] BajaLRFacturasRecibidas bajaLRFacturasRecibidas)
+        public RespuestaLRBajaFRecibidasType AnulacionLRFacturasRecibidas([XmlElement("BajaLRFacturasRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] BajaLRFacturasRecibidas bajaLRFacturasRecibidas)
         {
             object[] results = this.Invoke("AnulacionLRFacturasRecibidas", new object[] { bajaLRFacturasRecibidas });
             return ((RespuestaLRBajaFRecibidasType)(results[0]));
@@ -41,10 +42,24 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaConsultaLRFacturasRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
-        public RespuestaConsultaLRFacturasRecibidasType ConsultaLRFacturasRecibidas([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaRecibidasType lRConsultaRecibidasType)
+        public RespuestaConsultaLRFacturasRecibidasType ConsultaLRFacturasRecibidas([XmlElement("ConsultaLRRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaRecibidasType lRConsultaRecibidasType)
         {
             object[] results = this.Invoke("ConsultaLRFacturasRecibidas", new object[] { lRConsultaRecibidasType });
             return ((RespuestaConsultaLRFacturasRecibidasType)(results[0]));
+        }
+
+        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
+        {
+            return MessageWriter(base.GetWriterForMessage(message, bufferSize));
+        }
+
+        /// <summary>
+        /// The writer a request goes through, before any copy of it is kept; a proxy that sends
+        /// these messages for another tax agency puts that agency's namespaces on it.
+        /// </summary>
+        protected virtual XmlWriter MessageWriter(XmlWriter writer)
+        {
+            return writer;
         }
     }
 }

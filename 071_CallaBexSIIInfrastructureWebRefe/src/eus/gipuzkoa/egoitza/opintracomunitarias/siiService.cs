@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Web.Services;
 using System.Web.Services.Description;
 using System.Web.Services.Protocols;
+using System.Xml;
 using System.Xml.Serialization;
 using CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Properties;
 
@@ -25,7 +26,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRDetOperacionIntracomunitaria", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLROComunitariasType SuministroLRDetOperacionIntracomunitaria([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRDetOperacionIntracomunitaria suministroLRDetOperacionIntracomunitaria)
+        public RespuestaLROComunitariasType SuministroLRDetOperacionIntracomunitaria([XmlElement("SuministroLRDetOperacionIntracomunitaria", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] SuministroLRDetOperacionIntracomunitaria suministroLRDetOperacionIntracomunitaria)
         {
             object[] results = this.Invoke("SuministroLRDetOperacionIntracomunitaria", new object[] { suministroLRDetOperacionIntracomunitaria });
             return ((RespuestaLROComunitariasType)(results[0]));
@@ -33,7 +34,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaLRBajaDetOperacionIntracomunitaria", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
-        public RespuestaLRBajaOComunitariasType AnulacionLRDetOperacionIntracomunitaria([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] BajaLRDetOperacionIntracomunitaria bajaLRDetOperacionIntracomunitaria)
+        public RespuestaLRBajaOComunitariasType AnulacionLRDetOperacionIntracomunitaria([XmlElement("BajaLRDetOperacionIntracomunitaria", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")] BajaLRDetOperacionIntracomunitaria bajaLRDetOperacionIntracomunitaria)
         {
             object[] results = this.Invoke("AnulacionLRDetOperacionIntracomunitaria", new object[] { bajaLRDetOperacionIntracomunitaria });
             return ((RespuestaLRBajaOComunitariasType)(results[0]));
@@ -41,10 +42,24 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaConsultaLRDetOperIntracomunitarias", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
-        public RespuestaConsultaLRDetOperIntracomunitariasType ConsultaLRDetOperacionIntracomunitaria([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaDetOperIntracomunitariasType lRConsultaDetOperIntracomunitariasType)
+        public RespuestaConsultaLRDetOperIntracomunitariasType ConsultaLRDetOperacionIntracomunitaria([XmlElement("ConsultaLRDetOperIntracomunitarias", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaDetOperIntracomunitariasType lRConsultaDetOperIntracomunitariasType)
         {
             object[] results = this.Invoke("ConsultaLRDetOperacionIntracomunitaria", new object[] { lRConsultaDetOperIntracomunitariasType });
             return ((RespuestaConsultaLRDetOperIntracomunitariasType)(results[0]));
+        }
+
+        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
+        {
+            return MessageWriter(base.GetWriterForMessage(message, bufferSize));
+        }
+
+        /// <summary>
+        /// The writer a request goes through, before any copy of it is kept; a proxy that sends
+        /// these messages for another tax agency puts that agency's namespaces on it.
+        /// </summary>
+        protected virtual XmlWriter MessageWriter(XmlWriter writer)
+        {
+            return writer;
         }
     }
 }
