@@ -624,6 +624,24 @@ namespace sage._50.Forms
             DimensionesBarraSuperior();
         }
 
+        /// <summary>
+        /// While the desktop is edited (KeyPreview is on then) the Delete key removes the selected
+        /// widgets, as the "Eliminar" option of their menu does; Escape is handled in
+        /// frmPrincipal_Keypress. Keys typed in a text box are left to it.
+        /// </summary>
+        private void FrmPrincipal_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        {
+            Control loFoco = this.ActiveControl;
+            while (loFoco is ContainerControl && ((ContainerControl)loFoco).ActiveControl != null)
+                loFoco = ((ContainerControl)loFoco).ActiveControl;
+            if (!_lEdicion || e.KeyCode != Keys.Delete || loFoco is TextBoxBase)
+                return;
+
+            foreach (UserElementoDesktop loElemento in _Lista_Controles_Seleccionados.OfType<UserElementoDesktop>().ToList())
+                _AccionControlador(AccionesControlador.Delete, GetWidgetUserControl(loElemento));
+            e.Handled = true;
+        }
+
         protected override void OnClosed(EventArgs e)
         {
             base.OnClosed(e);

@@ -118,7 +118,7 @@ namespace sage._50.Forms
             
             RevisarMensajeLicenciaPruebas();
 
-            ewPictureTitulo.Image = (Image)Properties.Resources.logo_verde_asistentes_24;
+            ewPictureTitulo.Image = brinoria.images.Properties.Resources.logo_verde_asistentes_32;
 
             String lcTipoVersion = VersionNumber._Sage50ProductVersionType;
             if (!String.IsNullOrWhiteSpace(lcTipoVersion))
