@@ -230,6 +230,44 @@ namespace brinoria.ewbase
             }
 
             _BorrarCarpeta(lcTemporal);
+            _Notificar();
+        }
+
+        /// <summary>
+        /// Las copias automáticas locales avisan del resultado por correo a _CopiaPara y _CopiaCC,
+        /// si el grupo tiene activado el envío de notificaciones con su servidor SMTP. (Las Local +
+        /// Cloud las notifica el propio servicio, que recibe los correos en la configuración del
+        /// grupo.)
+        /// </summary>
+        private void _Notificar()
+        {
+            if (!_Automatico || _TipoCopia == (int)BackupConfig.TipoCloud.LocalCloud || string.IsNullOrWhiteSpace(_CopiaPara))
+                return;
+            GrupoEmpresa loGrupo = new GrupoEmpresa(_Grupo);
+            // 0 es la conexión SMTP; las cuentas Microsoft y Google (1 y 2) no se usan aquí.
+            if (!loGrupo._EnvioNotificaciones || loGrupo._TipoConexion != 0)
+                return;
+
+            SendMail loMail = new SendMail
+            {
+                _EnvioDirecto = true,
+                _ShowEmailForm = false,
+                _ConfigDirectEmail = new Dictionary<string, object>
+                {
+                    { "servidor", loGrupo._Smtp }, { "email", loGrupo._EmailFrom }, { "puerto", loGrupo._Port },
+                    { "ssl", loGrupo._CifradoSSL }, { "usuario", loGrupo._RequiereAutenticacion ? loGrupo._UserMail : "" },
+                    { "password", loGrupo._RequiereAutenticacion ? loGrupo._ClaveMail : "" }
+                },
+                _Subject = "Copia de seguridad del grupo de empresas " + _Grupo + (string.IsNullOrWhiteSpace(_ErrorMessage) ? "" : " con errores"),
+                _Body = string.IsNullOrWhiteSpace(_ErrorMessage)
+                    ? "La copia de seguridad del grupo de empresas " + _Grupo + " se ha realizado con éxito en " + _FicheroCopia + "."
+                    : "La copia de seguridad del grupo de empresas " + _Grupo + " ha finalizado con errores: " + _ErrorMessage
+            };
+            loMail._StringToEmails(_CopiaPara);
+            foreach (string lcCopia in (_CopiaCC ?? "").Split(';').Where(c => !string.IsNullOrWhiteSpace(c)))
+                loMail._AddEmailCC(lcCopia.Trim());
+            if (!loMail._Send())
+                DB.Registrar_Error(new Exception("No se ha podido enviar la notificación de la copia de seguridad (" + loMail._Error_Message + ")."));
         }
 
         /// <summary>
