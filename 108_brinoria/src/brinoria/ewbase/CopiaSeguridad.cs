@@ -30,7 +30,8 @@ namespace brinoria.ewbase
     /// electrónicas) y el fichero metadatos.json con las propiedades públicas de este objeto, que
     /// es lo que lee la restauración.</para>
     /// <para>Los .bak se escriben en la carpeta "copiaseg" del servidor, porque los escribe el
-    /// propio SQL Server.</para>
+    /// propio SQL Server. Las copias automáticas conservan en la ruta las _NumCopias últimas del
+    /// grupo y avisan del resultado por correo; las Local + Cloud se envían además al servicio.</para>
     /// </summary>
     public class CopiaSeguridad
     {
@@ -443,8 +444,9 @@ namespace brinoria.ewbase
             }
 
             string lcUsuario, lcPassword;
+            bool llConexionSa;
             _DatosConexion(out lcUsuario, out lcPassword);
-            if (!_ConectarAdministrador(lcUsuario))
+            if (!_ConectarAdministrador(lcUsuario, out llConexionSa))
             {
                 _FinRestauracion("No se ha podido conectar con un usuario administrador de SQL Server. No se continúa con la restauración.");
                 return;
@@ -507,7 +509,9 @@ namespace brinoria.ewbase
             }
             finally
             {
-                CallaBex.S50.NuevoEjercicio.Clases.Functions._ConectarUsuarioSA(lcUsuario, lcPassword);
+                // Se vuelve a la conexión del usuario.
+                if (llConexionSa)
+                    CallaBex.S50.NuevoEjercicio.Clases.Functions._ConectarUsuarioSA(lcUsuario, lcPassword);
             }
 
             if (_LinkForm && !_RestauracionMultiple)
@@ -521,11 +525,13 @@ namespace brinoria.ewbase
         /// El usuario "sage50" de la instalación restaura con su conexión. Con otro, hace falta el
         /// usuario sa: con la clave que tenga guardada el formulario, sin clave, o con la que se pida.
         /// </summary>
-        private bool _ConectarAdministrador(string tcUsuario)
+        private bool _ConectarAdministrador(string tcUsuario, out bool tlConexionSa)
         {
+            tlConexionSa = false;
             if ((tcUsuario ?? "").Trim().ToLower() == "sage50")
                 return true;
 
+            tlConexionSa = true;
             string lcClave = "";
             _ClaveSqlServer?.Invoke(0, ref lcClave);
             if (CallaBex.S50.NuevoEjercicio.Clases.Functions._ConectarUsuarioSA("sa", lcClave ?? ""))
@@ -546,6 +552,7 @@ namespace brinoria.ewbase
             }
 
             _ClaveSqlServer?.Invoke(2, ref lcClave);
+            tlConexionSa = false;
             return false;
         }
 
