@@ -1,6 +1,7 @@
 // Written from its callers (S50UpdateLibrary): the log of the program's own update, the update
 // library's file log whose info messages a handler may rewrite before they are written (the
-// library adds each copied file's version to its "Copiando fichero" lines).
+// library adds each copied file's version to its "Copiando fichero" lines), and that tells the admin
+// console's update each message written and the last error.
 using System;
 using System.IO;
 using CallaBex.S50.Update.Classes;
@@ -15,6 +16,18 @@ namespace CallaBex.S50.S50Update.Classes
         /// Raised with each info message before it is written; handlers may change the text.
         /// </summary>
         public event InfoMessageBefore OnInfoMessageBefore;
+
+        public delegate void InfoMessage(string tcMessage);
+
+        /// <summary>
+        /// Raised with each info message as it is written.
+        /// </summary>
+        public event InfoMessage OnInfoMessage;
+
+        /// <summary>
+        /// The text of the last error written, empty while none.
+        /// </summary>
+        public string _LastError = string.Empty;
 
         private readonly UpdateLog _oLog = new UpdateLog();
 
@@ -62,10 +75,12 @@ namespace CallaBex.S50.S50Update.Classes
         {
             OnInfoMessageBefore?.Invoke(ref text);
             _oLog.SaveInfo(text);
+            OnInfoMessage?.Invoke(text);
         }
 
         public void SaveError(string text, Exception ex = null)
         {
+            _LastError = text;
             _oLog.SaveError(text, ex);
         }
     }
