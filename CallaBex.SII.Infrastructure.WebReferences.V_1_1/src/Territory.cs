@@ -30,7 +30,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1
         }
 
         /// <summary>The agency's address of a service, from Gipuzkoa's.</summary>
-        public string Url(string gipuzkoaUrl)
+        public virtual string Url(string gipuzkoaUrl)
         {
             return gipuzkoaUrl.Replace(GipuzkoaHost, _host);
         }

@@ -1,9 +1,14 @@
-// Canarias (IGIC) copy of 071's (Gipuzkoa 1.1) src/eus/gipuzkoa/egoitza/pagosrecibidas/ReferenceTypes.cs, with this web reference's namespaces.
 // Types of this web reference that its generated classes name and the first commit lacks;
 // written from those classes, with only what they use (they are field types there).
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatributaria.www.pagosrecibidas {
 
     public partial class ClavePaginacionBienTypeIDEmisorFactura {
+    }
+
+    public enum CompletaSinDestinatarioType {
+    }
+
+    public enum CuponType {
     }
 
     public partial class DatosDescuadreContraparteType {
@@ -12,10 +17,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatri
     public partial class DatosInmuebleType {
     }
 
+    public partial class DatosPresentacion2Type {
+    }
+
     public partial class DetalleArticulo25Type {
     }
 
+    public enum EmitidaPorTercerosType {
+    }
+
     public partial class EstadoFacturaType {
+    }
+
+    public partial class FacturaARType {
     }
 
     public partial class FacturaRespuestaEType {
@@ -28,5 +42,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatri
     }
 
     public partial class PersonaFisicaJuridicaType {
+    }
+
+    public enum VariosDestinatariosType {
     }
 }
