@@ -1723,7 +1723,7 @@ namespace brinoria.contabilidad
                     }
                     else
                     {
-                        brinoria.formul.Forms.frmDuplicarMante f = new brinoria.formul.Forms.frmDuplicarMante(this._AsientoPredefinido, "Asiento predefinido", typeof(brinoria.txtbox.UserControls.txtPredefinido), this._AsientoPredefinido._Codigo, true);
+                        brinoria.formul.Forms.frmDuplicarMante f = new brinoria.formul.Forms.frmDuplicarMante(this._AsientoPredefinido, "Asiento predefinido", typeof(brinoria.txtbox.UserControls.txtAsientoPredefinido), this._AsientoPredefinido._Codigo, true);
                         f._ShowDialog();
                         if (System.Windows.Forms.DialogResult.Yes == f.DialogResult)
                         {

@@ -11,7 +11,10 @@ namespace brinoria.formul
     /// <summary>
     /// BajaSuscripcion is a fourth access level next to read-only and full access.
     /// </summary>
-    public enum _TiposAccesosPantalla { Denegado, SoloLectura, Completo, BajaSuscripcion };
+    public enum _TiposAccesosPantalla { Denegado, SoloLectura, Completo, BajaSuscripcion,
+        // Names of another version that callers use (obveVanFRA, frmGestionPerfil, Usuario): no
+        // access and modify access.
+        Acceso = Denegado, Acceso_Ninguno = Denegado, Ninguno = Denegado, Modificar = Completo };
     /// <summary>
     /// Indeterminado is 0, the default when no read-only reason is set.
     /// </summary>

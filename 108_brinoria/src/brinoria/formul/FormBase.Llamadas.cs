@@ -1,4 +1,5 @@
-// Written from its callers (the other pieces of FormBase): the members they call that no piece
+// Written from its callers (the other pieces of FormBase, and the buttons and screens that open a
+// document by its keys): the members they call that no piece
 // holds: the desktop shortcut with the screen's values, the calendar entry, the usability
 // settings and the notifications panel that follows the form.
 using brinoria.ewbase.Forms;
@@ -24,6 +25,16 @@ namespace brinoria.formul
             ModuloIncluido = 1,
             ModuloExtensionContratable = 2,
             ModuloExtensionPersonalizada = 3
+        }
+
+        /// <summary>
+        /// Loads the document of company, number and series (the supplier for purchases; blank when
+        /// not given) into the screen's document object, as the screens that open a document by
+        /// its keys do before _ShowDialog.
+        /// </summary>
+        public virtual bool _Load(dynamic toDocumento, string tcEmpresa, string tcNumero, string tcLetra = "")
+        {
+            return toDocumento._Load(tcEmpresa, tcNumero, tcLetra);
         }
 
         /// <summary>

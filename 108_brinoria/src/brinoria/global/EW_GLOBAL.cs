@@ -57,6 +57,7 @@ namespace brinoria.@global
             EssentialSoloConta = 12, // 0x0000000C
             AsesorContable = 20, // 0x00000014
             Torbetro = 30, // 0x0000001E
+            DEMO = 40,
             Unknown = -1, // 0xFFFFFFFF
         }
 
@@ -1511,5 +1512,50 @@ namespace brinoria.@global
         public static DataTable _dtTableListados = new DataTable();
         public static DataTable _dtTableFormsNet = new DataTable();
         public static EstadoActualizacion _Sage50Actualizado = EstadoActualizacion.SinEstado;
+
+        // Written from their callers (Empresa, frmLegalizacionLibros, frmGruposEmp, EInvoiceFeature,
+        // LoteTraspasoPedVenta).
+        /// <summary>
+        /// True when the menu options are read from the current management database; false makes
+        /// the reader switch to the zallavia database first.
+        /// </summary>
+        public static bool lBDGestionEW = false;
+
+        /// <summary>
+        /// Secondary-form marker: empty when the form runs as the program's main window.
+        /// </summary>
+        public static string _wf_secund = "";
+
+        /// <summary>
+        /// Set when running for the Android book-legalisation client: forms open in a fixed window.
+        /// </summary>
+        public static bool _Lib_Android = false;
+
+        /// <summary>
+        /// Module the program works with (config.ini section [MODULO_S50]).
+        /// </summary>
+        public enum eModulos
+        {
+            Contabilidad,
+        }
+
+        public static eModulos __Modulo_S50 { get; set; }
+
+        /// <summary>
+        /// Edition numbers of _Solucion (LogicaGestionComercial.GetValorParaSolucion): 1 is
+        /// accounting only.
+        /// </summary>
+        public enum SolucionEs
+        {
+            SoloConta = 1,
+        }
+
+        /// <summary>
+        /// Debug trace of a process step and the statement it runs.
+        /// </summary>
+        public static void _Trace(string tcOrigen, string tcTexto)
+        {
+            Debug.WriteLine(tcOrigen + ": " + tcTexto);
+        }
     }
 }

@@ -18,6 +18,11 @@ namespace brinoria.interficies
 
         DateTime _Fecha { get; }
 
+        /// <summary>
+        /// Line of the entry the split belongs to.
+        /// </summary>
+        int _Linea { get; }
+
         decimal _ImporteNA2 { get; set; }
         decimal _ImporteDivNA2 { get; set; }
         /// <summary>

@@ -105,7 +105,7 @@ namespace brinoria.docsven.UserControls
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(txtFacturaDoc));
 			this.ewtablelayoutpanel1 = new ewtablelayoutpanel();
-			this.cmbFacturaDocSerie = new txtComboSerieDocumentoFacturaVenta();
+			this.cmbFacturaDocSerie = new txtComboSerieDocumentosVenta();
 			this.txtFacturaDocNum = new ewtextbox();
 			this.ewtablelayoutpanel1.SuspendLayout();
 			this.SuspendLayout();

@@ -27,7 +27,7 @@ namespace brinoria.docsven.UserControls
         private IContainer components;
         private objetos.ewtablelayoutpanel ewtablelayoutpanel1;
         public objetos.ewtextbox txtFacturaDocNum;
-        public txtbox.UserControls.txtComboSerieDocumentoFacturaVenta cmbFacturaDocSerie;
+        public txtbox.UserControls.txtComboSerieDocumentosVenta cmbFacturaDocSerie;
 
         [Category("Varios_Apariencia")]
         [DefaultValue(true)]
