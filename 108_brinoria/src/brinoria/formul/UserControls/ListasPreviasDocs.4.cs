@@ -105,7 +105,7 @@ namespace brinoria.formul.UserControls
                     toBoton._Documento = toDoc;
                     toBoton.Enabled = true;
                     toBoton.PerformClick();
-                    _DescargarDatos(toBoton._Documento);
+                    toBoton._Documento._DescargarDatos();
                     Refresco();
                 }
             }
