@@ -104,7 +104,7 @@ namespace brinoria.perfiles.Forms
 						}
 						catch (Exception ex)
 						{
-							bool flag6 = base.MensajesError();
+							bool flag6 = this.MensajesError();
 							if (flag6)
 							{
 								this._Documento._MessageBox("Se ha producido la siguiente incidencia en la asignación de '_txtNumero' del control " + control.Name + ": " + Environment.NewLine + Environment.NewLine + ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, DialogResult.OK);
@@ -123,7 +123,7 @@ namespace brinoria.perfiles.Forms
 						}
 						catch (Exception ex2)
 						{
-							bool flag8 = base.MensajesError();
+							bool flag8 = this.MensajesError();
 							if (flag8)
 							{
 								this._Documento._MessageBox("Se ha producido la siguiente incidencia en la asignación de '_GridArt' del control " + control2.Name + ": " + Environment.NewLine + Environment.NewLine + ex2.Message, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, DialogResult.OK);

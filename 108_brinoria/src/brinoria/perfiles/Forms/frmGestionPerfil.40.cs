@@ -58,8 +58,8 @@ namespace brinoria.perfiles.Forms
             bool tlVisible;
 
             // ¿Prop. Visibles? 
-            // Solo es visible en formularios de tipo Innovacion cuando la clase es tabulable
-            tlVisible = _TipoFormulario == TipoDeFormulario.Innovacion &&
+            // Solo es visible en formularios normales (no táctiles) cuando la clase es tabulable
+            tlVisible = _TipoFormulario == brinoria.formul._TiposFormulario.Normal &&
                         Es_Clase_Tabulable(tcTipo);
 
             joy = new EWPropiedades_Perfil_Boton();
