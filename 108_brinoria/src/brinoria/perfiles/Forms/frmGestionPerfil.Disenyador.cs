@@ -280,7 +280,7 @@ namespace brinoria.perfiles.Forms
 
         /// <summary>
         /// Left button: selects the control (Ctrl adds it to or takes it out of the selection) and
-        /// starts moving the selection. Right button: the control's menu.
+        /// starts moving the selection.
         /// </summary>
         private void Control_MouseDown(object sender, MouseEventArgs e)
         {
@@ -289,11 +289,6 @@ namespace brinoria.perfiles.Forms
             Control loControl = Devolver_Control_Evento(sender);
             if (!CanSeleccion(loControl, "Control_MouseDown"))
                 return;
-            if (e.Button == MouseButtons.Right)
-            {
-                Definir_Menu_Control(loControl, true);
-                return;
-            }
             if (e.Button != MouseButtons.Left)
                 return;
             bool llSeleccionado = Control_Seleccionado(Devolver_Nombre_Clase(loControl) == "ewtabcontrol" ? loControl.Controls[0] : loControl);
@@ -358,11 +353,19 @@ namespace brinoria.perfiles.Forms
             Controlar_OrdenZ();
         }
 
-        /// <summary>Outside design mode a right click on a control opens its options; in design mode the form's menu logic applies.</summary>
+        /// <summary>
+        /// A right click opens the control's menu: in design mode Definir_Menu_Control attaches it
+        /// to the control the click landed on (its panel_Perfil stands for the element), so the
+        /// same click shows it; on an option button outside design mode it shows its options.
+        /// </summary>
         private void Control_MouseClick(object sender, MouseEventArgs e)
         {
-            if (!_lGestion && e.Button == MouseButtons.Right && sender is Control)
-                Definir_Menu_Control(Devolver_Control_Evento(sender), true);
+            if (e.Button != MouseButtons.Right || !(sender is Control))
+                return;
+            if (_lGestion && _nEstado <= 0)
+                return;
+            _lMoviendo_Controles = false;
+            Definir_Menu_Control(sender, true);
         }
 
         /// <summary>A double click on a control opens its properties.</summary>
@@ -512,9 +515,12 @@ namespace brinoria.perfiles.Forms
 
         /// <summary>
         /// Places on the form the element toClsElemento (or _clsElemento, as Preparar_Clase left
-        /// it): the control is created, put in its container (its tab page, or the form), its row
-        /// added to _dtPerfil and, when it is tabbable, it joins the tab-order list. When loading a
-        /// profile the element keeps its name; a new one gets the next free name of its class.
+        /// it): the control is created, put in its container (its tab page, or the form) and its
+        /// row added to _dtPerfil. While a profile loads (tcTipo "Cargar_Perfil", maybe on several
+        /// threads) the element keeps its name, the form's controls are gathered in _oListControl
+        /// (AddControlsListToForm adds them at the end) and the tab-order list is built afterwards
+        /// by Cargar_Perfil. A new element gets the next free name of its class and, when it is
+        /// tabbable, the last place in the tab order of its container.
         /// </summary>
         private void Nuevo_Control(string tcTipo, string tcNombre, string tcClase, clsElementos toClsElemento)
         {
@@ -528,7 +534,9 @@ namespace brinoria.perfiles.Forms
                     loElemento._Clase = tcClase;
                 Buscar_Nombre_Siguiente_Objeto(tcTipo, loElemento._Nombre_Objeto, loElemento);
                 loElemento._Tabulable = Es_Clase_Tabulable(loElemento._Clase);
-                loElemento._Tabulacion = loElemento._Tabulable;
+                loElemento._Tabulacion = loElemento._Tabulable && string.IsNullOrWhiteSpace(loElemento._Menu);
+                if (loElemento._Tabulacion)
+                    loElemento._TabIndex = 1000;
                 if (string.IsNullOrWhiteSpace(loElemento._Defecto))
                     Nuevo_Control_Asignar_Valor_Defecto_Nuevo(loElemento._Clase, loElemento);
             }
@@ -541,26 +549,32 @@ namespace brinoria.perfiles.Forms
             if (!string.IsNullOrWhiteSpace(loElemento._Padre) && loElemento._Padre != Name)
             {
                 Control loPadre = Devolver_Control_Del_Perfil(loElemento._Padre);
-                if (loPadre is TabControl && ((TabControl)loPadre).TabCount > 0)
-                    loPadre = ((TabControl)loPadre).TabPages[0];
                 if (loPadre != null)
                     loContenedor = loPadre;
             }
-            if (Devolver_Nombre_Clase(loControl) == "ewTabPage" && loContenedor is TabControl)
-                ((TabControl)loContenedor).TabPages.Add((TabPage)loControl);
+            if (loControl is TabPage && loContenedor is TabControl)
+                lock (loContenedor)
+                    ((TabControl)loContenedor).TabPages.Add((TabPage)loControl);
+            else if (llCargando && _lParalelismo && loContenedor == this && _oListControl != null)
+                lock (_oListControl)
+                    _oListControl.Add(loControl);
             else
-                loContenedor.Controls.Add(loControl);
-            if (_lGestion)
-                loControl.BringToFront();
+                lock (loContenedor)
+                    loContenedor.Controls.Add(loControl);
 
             Nuevo_Control_Actualizar_Datatable_Perfil(tcTipo, loControl, loElemento._Tabulable, Es_Control_Boton(loControl), loElemento);
-            if (loElemento._Tabulable && (llCargando ? loElemento._Tabulacion : true) && !string.IsNullOrWhiteSpace(loElemento._Nombre))
-                Incluir_Elemento_Lista_Tabulacion(tcTipo, loControl.Name, loElemento._Clase, loElemento._Nombre, loElemento._Obligatorio);
             _oControl_Ultimo = loControl;
 
             if (!llCargando)
             {
+                loControl.BringToFront();
                 Control_Limites_Pantalla(loControl);
+                if (loElemento._Tabulacion)
+                {
+                    if (string.IsNullOrWhiteSpace(loElemento._Padre))
+                        Incluir_Elemento_Lista_Tabulacion(tcTipo, loControl.Name, loElemento._Clase, loElemento._Nombre, loElemento._Obligatorio);
+                    Actualizar_Ordenacion_Tabulacion("Nuevo_Control", loElemento._Padre, false, "Tabulacion");
+                }
                 Marcar_Cambios_Pendientes();
             }
         }
@@ -580,7 +594,6 @@ namespace brinoria.perfiles.Forms
                 loPagina._Nombre = Buscar_Nombre_Pagina_TabControl(tcTipo, lnPagina, tcTipo == "Ver_Propiedades_Actualizar_TabControl");
                 loPagina._Texto = loPagina._Nombre;
                 loPagina._Nombre_Objeto = tcNombre_TabControl + "_Pagina";
-                Buscar_Nombre_Siguiente_Objeto("Nueva_Pagina_TabControl", loPagina._Nombre_Objeto, loPagina);
                 Nuevo_Control("Nueva_Pagina_TabControl", "", "", loPagina);
                 if (_oControl_Ultimo is TabPage)
                     _oControl_Ultimo.Text = loPagina._Texto;
@@ -620,7 +633,9 @@ namespace brinoria.perfiles.Forms
                 && _MessageBox("¿ Está seguro de eliminar el control seleccionado ?", "Perfiles", MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                 return;
             Control loControl = Devolver_Control_Del_Perfil(tcNombre_Objeto);
-            // The controls inside it (an option button's options, a page's controls) go with it.
+            // The controls inside it (an option button's options, a page's controls) go with it,
+            // but those the profile requires are put back on the form first.
+            Pasar_Controles_Obligatorios_Al_Formulario("Borrar_Control", tcNombre_Objeto);
             foreach (DataRow loHijo in _dtPerfil.Select("Padre = '" + tcNombre_Objeto.Replace("'", "''") + "' OR Menu = '" + tcNombre_Objeto.Replace("'", "''") + "'"))
                 Borrar_Control(Convert.ToString(loHijo["Nombre_Objeto"]), "Borrar_Hijos", false);
             foreach (DataRow loFila in _dtPerfil.Select("Nombre_Objeto = '" + tcNombre_Objeto.Replace("'", "''") + "'"))
@@ -643,15 +658,17 @@ namespace brinoria.perfiles.Forms
             }
         }
 
-        /// <summary>Deletes the page tcNombre_Pagina of a tab control; the last page takes the whole tab control with it.</summary>
+        /// <summary>
+        /// "Eliminar grupo de páginas": a tab control is named by one of its pages (as it is kept in
+        /// the selection); the tab control goes, with its pages and the controls on them.
+        /// </summary>
         private void Borrar_Control_TabControl(string tcNombre_Pagina)
         {
             Control loPagina = Devolver_Control_Del_Perfil(tcNombre_Pagina);
-            TabControl loTabControl = loPagina?.Parent as TabControl;
-            if (loTabControl != null && loTabControl.TabCount <= 1)
-                Borrar_Control(loTabControl.Name, "", true);
-            else
-                Borrar_Control(tcNombre_Pagina, "", true);
+            if (loPagina == null)
+                return;
+            Control loTabControl = loPagina is TabPage && loPagina.Parent is TabControl ? loPagina.Parent : loPagina;
+            Borrar_Control(loTabControl.Name, "Borrar_TabControl", true);
         }
 
         /// <summary>
@@ -1169,7 +1186,7 @@ namespace brinoria.perfiles.Forms
             int lnPaginas = Convert.ToInt32(tCtrlPropiedades._Paginas);
             if (lnPaginas > toTabControl.TabCount)
                 Nueva_Pagina_TabControl("Ver_Propiedades_Actualizar_TabControl", toTabControl.Name, toTabControl.TabCount + 1, lnPaginas);
-            toTabControl.Appearance = Devolver_Estilo_Paginas(Convert.ToString(tCtrlPropiedades._Estilo_Paginas));
+            Asignar_Estilo_Paginas_TabControl(toTabControl, Convert.ToString(tCtrlPropiedades._Estilo_Paginas), 0, toTabControl.TabCount);
             TabPage loSeleccionada = toTabControl.TabPages[tcPagina];
             if (loSeleccionada != null)
                 toTabControl.SelectedTab = loSeleccionada;
