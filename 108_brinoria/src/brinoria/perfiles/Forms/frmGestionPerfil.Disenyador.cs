@@ -26,8 +26,16 @@ namespace brinoria.perfiles.Forms
         /// <summary>Start of the rubber-band selection drawn on the empty form.</summary>
         private Point _pointInicioSeleccion;
 
+        /// <summary>
+        /// The state every profile form starts from (its screens call this before their own
+        /// InitializeComponent): the element being placed, the profile queries and whether the
+        /// program runs as Sage 50 (wl_sage50), as the other profile screens read it.
+        /// </summary>
         public frmGestionPerfil()
         {
+            _clsElemento = new clsElementos();
+            _ClsPerfiles = new ewGestion_Perfiles();
+            _lSage50 = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_sage50"));
         }
 
         /// <summary>The profile designer of the screen tcPantalla ("albatpv", "pediven" ...), as the menu opens it.</summary>
@@ -968,9 +976,8 @@ namespace brinoria.perfiles.Forms
         /// </summary>
         private void Ver_Propiedades_Preparar_Base(string tcTipo, dynamic tCtrlBase_Propiedades, string tcDescripcion, bool tlTabulable, DataRow[] tdrObjeto_Actual, bool tlFuente)
         {
+            // The same control Ver_Propiedades_Actualizar_Base writes the values back to.
             Control loControl = (Control)_ctrObjeto_Propiedades;
-            if (tcTipo == "ewTabPage" && loControl.Parent != null)
-                loControl = loControl.Parent;
             tCtrlBase_Propiedades._Nombre = tcDescripcion;
             tCtrlBase_Propiedades._X = loControl.Left;
             tCtrlBase_Propiedades._Y = loControl.Top;
