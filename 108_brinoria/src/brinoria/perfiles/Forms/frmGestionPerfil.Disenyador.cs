@@ -23,6 +23,14 @@ namespace brinoria.perfiles.Forms
         protected internal Point prevLeftClick;
         /// <summary>True while the left button, pressed on a selected control, drags the selection.</summary>
         private bool _lMoviendo_Controles;
+        /// <summary>True once the drag that is going on has moved the selection.</summary>
+        private bool _lControles_Movidos;
+        /// <summary>
+        /// Last mouse position a resize step took (in the frame panel PanelSel) and how far that
+        /// step moved the frame panel: the next step's position comes from the moved panel.
+        /// </summary>
+        private Point _oUltimoPuntoRedimension;
+        private Size _oDesplazamientoPanelSel;
         /// <summary>Start of the rubber-band selection drawn on the empty form.</summary>
         private Point _pointInicioSeleccion;
 
@@ -182,8 +190,8 @@ namespace brinoria.perfiles.Forms
 
         /// <summary>
         /// Design mode: the arrows move the selected controls one pixel (with Shift they resize
-        /// them), Ctrl+C, Ctrl+X and Ctrl+V copy, cut and paste. On a document: Ctrl+Shift+D
-        /// unlocks a document in use.
+        /// them), Ctrl+C, Ctrl+X and Ctrl+V copy (a label), cut and paste as the menus do. On a
+        /// document: Ctrl+Shift+D unlocks a document in use.
         /// </summary>
         private void _FrmGestionPerfil_KeyDown(object sender, KeyEventArgs e)
         {
@@ -196,7 +204,11 @@ namespace brinoria.perfiles.Forms
             if (ActiveControl is TextBoxBase || ActiveControl is ListBox || ActiveControl is TreeView)
                 return;
             Control loPrimero = _Lista_Controles_Seleccionados.Count > 0 ? _Lista_Controles_Seleccionados[0] : null;
-            if (e.Control && loPrimero != null && (e.KeyCode == Keys.C || e.KeyCode == Keys.X))
+            // As the control's menu offers them: only labels are copied, a group of pages is not
+            // cut, and a cut or a paste works with one control selected at most.
+            if (e.Control && loPrimero != null && _Lista_Controles_Seleccionados.Count == 1
+                && ((e.KeyCode == Keys.C && Devolver_Nombre_Clase(loPrimero) == "ewlabel")
+                    || (e.KeyCode == Keys.X && Devolver_Nombre_Clase(loPrimero) != "ewTabPage")))
             {
                 Opcion_Menu(e.KeyCode == Keys.C ? "Copiar" : "Cortar", Control_A_Mover(loPrimero).Name);
                 e.Handled = true;
@@ -204,7 +216,7 @@ namespace brinoria.perfiles.Forms
             }
             if (e.Control && e.KeyCode == Keys.V)
             {
-                if (_oControl_Cortar != null)
+                if (_oControl_Cortar != null && _Lista_Controles_Seleccionados.Count <= 1)
                     Opcion_Menu_Pegar_Control("_FrmGestionPerfil_KeyDown");
                 else if (_oControl_Copiar != null)
                     Opcion_Menu_Copiar_Control("_FrmGestionPerfil_KeyDown");
@@ -314,6 +326,7 @@ namespace brinoria.perfiles.Forms
             _ctrObjeto_Propiedades = loControl;
             prevLeftClick = e.Location;
             _lMoviendo_Controles = true;
+            _lControles_Movidos = false;
         }
 
         /// <summary>A left drag moves every selected control by the distance the mouse travelled.</summary>
@@ -343,6 +356,7 @@ namespace brinoria.perfiles.Forms
                 Control_Limites_Pantalla(loMover);
                 _Dibujar_ControlSeleccionado_Con_MarcoSeleccion(loControl);
             }
+            _lControles_Movidos = true;
             Marcar_Cambios_Pendientes();
         }
 
@@ -351,8 +365,9 @@ namespace brinoria.perfiles.Forms
         {
             if (!_lGestion)
                 return;
-            bool llMovido = _lMoviendo_Controles && e.Location != prevLeftClick;
+            bool llMovido = _lMoviendo_Controles && _lControles_Movidos;
             _lMoviendo_Controles = false;
+            _lControles_Movidos = false;
             if (!llMovido || e.Button != MouseButtons.Left)
                 return;
             Control loControl = Devolver_Control_Evento(sender);
@@ -423,6 +438,15 @@ namespace brinoria.perfiles.Forms
             Control loControl = Control_A_Mover(loControl_Redimensionado);
             int lnX = tnX - prevLeftClick.X;
             int lnY = tnY - prevLeftClick.Y;
+            // Still the same drag (ewPanel keeps the last position in prevLeftClick): the frame
+            // panel the positions are measured in has moved with the control's left or top edge.
+            if (prevLeftClick == _oUltimoPuntoRedimension)
+            {
+                lnX += _oDesplazamientoPanelSel.Width;
+                lnY += _oDesplazamientoPanelSel.Height;
+            }
+            _oUltimoPuntoRedimension = new Point(tnX, tnY);
+            _oDesplazamientoPanelSel = Size.Empty;
             Rectangle loRect = loControl.Bounds;
             switch (nTipoRedimensionadoControl)
             {
@@ -462,7 +486,10 @@ namespace brinoria.perfiles.Forms
             {
                 loPanel.Actualizar_Posicion_Rectangulos_Seleccion_Control();
                 if (loPanel._PanelSelRef != null)
+                {
+                    _oDesplazamientoPanelSel = new Size(loPanel._oRectPanelSel.X - loPanel._PanelSelRef.Left, loPanel._oRectPanelSel.Y - loPanel._PanelSelRef.Top);
                     loPanel._PanelSelRef.Bounds = loPanel._oRectPanelSel;
+                }
             }
             Marcar_Cambios_Pendientes();
         }
