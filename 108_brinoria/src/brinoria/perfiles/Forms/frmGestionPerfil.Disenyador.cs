@@ -984,12 +984,17 @@ namespace brinoria.perfiles.Forms
             return tlVisible;
         }
 
-        /// <summary>Shows or hides the column of the article grid.</summary>
+        /// <summary>
+        /// Shows or hides the column of the article grid as the profile says: purchase grids
+        /// through their own routine, sales grids directly (as Actualizar_Ordenacion_Visibilidad_Columna_Grid).
+        /// </summary>
         private void Presentamos_Columnas_Grid(string tcTipo, dynamic toGridArtDoc, string tcNombre_Columna, bool tlVisible)
         {
             if (toGridArtDoc == null || !toGridArtDoc._Grid.Columns.Contains(tcNombre_Columna))
                 return;
-            if (toGridArtDoc._Grid.Columns[tcNombre_Columna].Visible != tlVisible)
+            if (_lCompras)
+                Actualizar_Ordenacion_Visibilidad_Columna_Grid_Compras(tcNombre_Columna, tlVisible, toGridArtDoc);
+            else if (toGridArtDoc._Grid.Columns[tcNombre_Columna].Visible != tlVisible)
                 toGridArtDoc._Grid.Columns[tcNombre_Columna].Visible = tlVisible;
         }
 
@@ -1129,34 +1134,39 @@ namespace brinoria.perfiles.Forms
             ((Control)_ctrObjeto_Propiedades).Refresh();
         }
 
-        /// <summary>Writes back the row height and column layout the grid sheet edits.</summary>
+        /// <summary>
+        /// Writes back what the grid sheet edits: the row height, the scroll bars and the columns
+        /// (PROFILES.dtColumnas, as the sheet's editors leave it: in their new order, shown when
+        /// selected); the column layout is then stored in the profile row as Guardar_Perfil does.
+        /// </summary>
         private void Ver_Propiedades_Actualizar_GridArtDoc(string tcTipo, dynamic toCtrlPropiedades_gridArtDoc, dynamic toGrid, DataTable tdtOrden)
         {
             if (toGrid == null)
                 return;
-            DataRow[] laFilas = _dtPerfil.Select("Nombre_Objeto = '" + Convert.ToString(toGrid.Name).Replace("'", "''") + "'");
             int lnFilas = toCtrlPropiedades_gridArtDoc._Alto_Filas;
             if (lnFilas > 0 && toGrid._Alto_Filas != lnFilas)
                 toGrid._Alto_Filas = lnFilas;
             toGrid._Grid._ewGridScrollBars = toCtrlPropiedades_gridArtDoc._TipoScrollBars;
-            DataTable ldtTitulos = toCtrlPropiedades_gridArtDoc._Opciones as DataTable ?? tdtOrden;
-            if (ldtTitulos != null && ldtTitulos.Columns.Contains("Nombre_Columna"))
+            DataTable ldtColumnas = PROFILES.dtColumnas;
+            if (ldtColumnas != null && ldtColumnas.Columns.Contains("Nombre_Columna"))
             {
+                string lcVisible = ldtColumnas.Columns.Contains("Seleccion") ? "Seleccion" : "Visible";
                 int lnIndice = 0;
-                string[] laNada = new string[0];
-                foreach (DataRow loColumna in ldtTitulos.Rows)
+                foreach (DataRow loColumna in ldtColumnas.Rows)
                 {
                     string lcColumna = Convert.ToString(loColumna["Nombre_Columna"]);
-                    bool llVisible = ldtTitulos.Columns.Contains("Visible") && Convert.ToBoolean(loColumna["Visible"]);
-                    Actualizar_Ordenacion_Visibilidad_Columna_Grid(tcTipo, toGrid, lcColumna, Revisar_Visibilidad_Columna(lcColumna, llVisible), ref lnIndice, laNada);
-                    lnIndice++;
+                    bool llVisible = loColumna[lcVisible] != DBNull.Value && Convert.ToBoolean(loColumna[lcVisible]);
+                    string[] laPropiedades = { lcColumna, lnIndice.ToString(), llVisible.ToString(), loColumna.Table.Columns.Contains("Ancho") && loColumna["Ancho"] != DBNull.Value ? Convert.ToString(loColumna["Ancho"]) : "0" };
+                    Actualizar_Ordenacion_Visibilidad_Columna_Grid(tcTipo, toGrid, lcColumna, Revisar_Visibilidad_Columna(lcColumna, llVisible), ref lnIndice, laPropiedades);
                 }
             }
+            DataRow[] laFilas = _dtPerfil.Select("Nombre_Objeto = '" + Convert.ToString(toGrid.Name).Replace("'", "''") + "'");
             if (laFilas.Length > 0)
             {
                 laFilas[0]["Alto_Filas"] = lnFilas;
                 laFilas[0]["TipoScrollBars"] = Convert.ToString(toCtrlPropiedades_gridArtDoc._TipoScrollBars);
             }
+            Buscar_Ordenacion_Visibilidad_Columnas("Ver_Propiedades_Actualizar_GridArtDoc", toGrid, ref tdtOrden);
         }
 
         /// <summary>
@@ -1184,7 +1194,7 @@ namespace brinoria.perfiles.Forms
 
         /// <summary>
         /// Applies what the tab control's sheet edited: the page titles and order, pages marked to
-        /// delete, new pages up to the number asked for, and the look of the tabs; the page that was
+        /// delete, the number of pages asked for, and the look of the tabs; the page that was
         /// selected stays selected.
         /// </summary>
         private void Ver_Propiedades_Actualizar_TabControl(string tcTipo, dynamic tCtrlPropiedades, ewtabcontrol toTabControl, int tnIndice, string tcPagina)
@@ -1218,6 +1228,9 @@ namespace brinoria.perfiles.Forms
                 }
             }
             int lnPaginas = Convert.ToInt32(tCtrlPropiedades._Paginas);
+            // Fewer pages asked for: the last ones go (the sheet took their titles out already).
+            for (int lnUltima = toTabControl.TabCount - 1; lnPaginas >= 1 && lnUltima >= lnPaginas; lnUltima--)
+                Borrar_Control(toTabControl.TabPages[lnUltima].Name, "Borrar_Hijos", false);
             if (lnPaginas > toTabControl.TabCount)
                 Nueva_Pagina_TabControl("Ver_Propiedades_Actualizar_TabControl", toTabControl.Name, toTabControl.TabCount + 1, lnPaginas);
             Asignar_Estilo_Paginas_TabControl(toTabControl, Convert.ToString(tCtrlPropiedades._Estilo_Paginas), 0, toTabControl.TabCount);
