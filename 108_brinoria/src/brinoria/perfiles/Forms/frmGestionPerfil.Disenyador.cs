@@ -35,12 +35,14 @@ namespace brinoria.perfiles.Forms
         private Point _pointInicioSeleccion;
 
         /// <summary>
-        /// The state every profile form starts from (its screens call this before their own
-        /// InitializeComponent): the element being placed, the profile queries and whether the
-        /// program runs as Sage 50 (wl_sage50), as the other profile screens read it.
+        /// The form every profile screen starts from (their own InitializeComponent only adjusts
+        /// it, e.g. the size of cmbPerfil): the designer's controls, the element being placed, the
+        /// profile queries and whether the program runs as Sage 50 (wl_sage50), as the other
+        /// profile screens read it.
         /// </summary>
         public frmGestionPerfil()
         {
+            InitializeComponent();
             _clsElemento = new clsElementos();
             _ClsPerfiles = new ewGestion_Perfiles();
             _lSage50 = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_sage50"));
@@ -49,7 +51,6 @@ namespace brinoria.perfiles.Forms
         /// <summary>The profile designer of the screen tcPantalla ("albatpv", "pediven" ...), as the menu opens it.</summary>
         public frmGestionPerfil(string tcPantalla) : this()
         {
-            InitializeComponent();
             _Pantalla = tcPantalla;
             _lGestion = true;
             frm_Perfil_Load(0);
