@@ -2160,6 +2160,41 @@ namespace brinoria.images.Properties {
             }
         }
 
+        public static System.Drawing.Bitmap paste_16 {
+            get {
+                object obj = ResourceManager.GetObject("paste_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Form_Propiedades_16x16 {
+            get {
+                object obj = ResourceManager.GetObject("Form_Propiedades_16x16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap design_sales_16 {
+            get {
+                object obj = ResourceManager.GetObject("design_sales_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap design_orders_16 {
+            get {
+                object obj = ResourceManager.GetObject("design_orders_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap design_invoices_16 {
+            get {
+                object obj = ResourceManager.GetObject("design_invoices_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
         public static System.Drawing.Bitmap logo_verde_asistentes_32 {
             get {
                 object obj = ResourceManager.GetObject("logo_verde_asistentes_32", resourceCulture);
