@@ -452,7 +452,7 @@ namespace brinoria.contabilidad
 
             if (loAsientoLinea != null)
             {
-                frmSIIAdicionalesIva loForm = new frmSIIAdicionalesIva();
+                frmSIIAdicionales loForm = new frmSIIAdicionales();
                 
                 if (loForm != null)
                 {
@@ -481,7 +481,7 @@ namespace brinoria.contabilidad
             {
                 // The dialog is given the entry's first line, not the exempt line that was found.
                 interficies.IAsientosLinea loLinex = _Lineas[0];
-                frmSIIAdicionalesIvaExento loForm = new frmSIIAdicionalesIvaExento();
+                frmSIIAdicionales loForm = new frmSIIAdicionales();
                 
                 if (loForm != null)
                 {

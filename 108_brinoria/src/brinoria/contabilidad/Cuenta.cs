@@ -412,7 +412,7 @@ namespace brinoria.contabilidad
         /// CuentaBancaria, o la propia cuenta para las de remuneraciones y deudas) cuyos datos de
         /// domicilio, facturación y banco muestra el mantenimiento de cuentas.
         /// </summary>
-        public class DatosRelacionadosCuenta
+        public partial class DatosRelacionadosCuenta
         {
             internal readonly string _Codigo;
             private readonly Cuenta _oCuenta;

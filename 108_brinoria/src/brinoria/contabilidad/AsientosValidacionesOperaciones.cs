@@ -1,0 +1,56 @@
+// Written from its callers: Asientos.ValidarOperaciones (sets _Documento to the entry and
+// _Operacion, calls _Valid() and joins _Incidencias into the error) and the invoice posting pages
+// of DatosFacturaContabilizacion (same, with _Valid(datos) passing the series and the issue and
+// operation dates shown on screen), which dispose it with the entry or the page. The tree holds no
+// rule tied to an operation type for these checks, so none is applied here: the validator keeps
+// the contract (incidences cleared on each call, valid when there are none) for the rules to be
+// added to ValidarOperacion.
+using System;
+using System.Collections.Generic;
+using brinoria.interficies;
+
+namespace brinoria.contabilidad
+{
+    public class AsientosValidacionesOperaciones : IAsientosValidacionesOperaciones, IDisposable
+    {
+        private readonly List<string> _lstIncidencias = new List<string>();
+
+        /// <summary>Asiento (o documento) cuya operación se valida.</summary>
+        public object _Documento { get; set; }
+
+        /// <summary>Operación especial del asiento.</summary>
+        public eOperacionesAsientos _Operacion { get; set; }
+
+        /// <summary>Incidencias de la última validación.</summary>
+        public List<string> _Incidencias
+        {
+            get { return _lstIncidencias; }
+        }
+
+        public bool _Valid()
+        {
+            return _Valid(new Dictionary<string, object>());
+        }
+
+        /// <summary>
+        /// Valida la operación con los datos del documento que muestra la pantalla ("serie",
+        /// "fechaEmision", "fechaOperacion").
+        /// </summary>
+        public bool _Valid(Dictionary<string, object> toDatosDocumento)
+        {
+            _lstIncidencias.Clear();
+            ValidarOperacion(toDatosDocumento ?? new Dictionary<string, object>());
+            return _lstIncidencias.Count == 0;
+        }
+
+        private void ValidarOperacion(Dictionary<string, object> toDatosDocumento)
+        {
+        }
+
+        public void Dispose()
+        {
+            _lstIncidencias.Clear();
+            _Documento = null;
+        }
+    }
+}

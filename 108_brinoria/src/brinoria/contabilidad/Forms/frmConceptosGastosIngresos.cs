@@ -1,0 +1,122 @@
+// Written from its caller, ConceptoGastosIngresos, which names this type as its maintenance form
+// (_FormManteBaseType). Built like frmConceptosComunes: the code and name of the base
+// maintenance form.
+using brinoria.formul.Forms;
+
+namespace brinoria.contabilidad.Forms
+{
+    public class frmConceptosGastosIngresos : FormMante
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        #region Constructores
+
+        public frmConceptosGastosIngresos()
+        {
+            InitializeComponent();
+        }
+
+        #endregion
+
+        #region _Binding
+
+        /// <summary>
+        /// Adds no bindings of its own. All fields come from the base maintenance form.
+        /// </summary>
+        protected override void _Binding()
+        {
+            base._Binding();
+        }
+        #endregion
+
+        /// <summary>
+        /// Bloqueamos campos que no pueden ser editados nunca
+        /// </summary>
+        protected override void _BloquearControles()
+        {
+            base._BloquearControles();
+        }
+
+        #region Diseñador
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.ewtcCodigoNombre.SuspendLayout();
+            this.tabPageCodigoNombre.SuspendLayout();
+            this.ewtcPaginas.SuspendLayout();
+            this._oToolStripContainer.SuspendLayout();
+            this.ewPanelTituloLineaDetalles.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this._oErrorProvider)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // _btBrowser
+            // 
+            this._btBrowser._PropiedadesDeEstilos._AplicarEstilos = false;
+            this._btBrowser._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
+            this._btBrowser._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
+            this._btBrowser.FlatAppearance.BorderSize = 0;
+            // 
+            // ewtextboxNombre
+            // 
+            this.ewtextboxNombre._PropiedadesDeEstilos._ColorBorderError = System.Drawing.Color.FromArgb(199, 56, 79);
+            this.ewtextboxNombre._PropiedadesDeEstilos._ColorBorderFocus = System.Drawing.Color.FromArgb(255, 181, 0);
+            // 
+            // ewtextboxCodigo
+            // 
+            this.ewtextboxCodigo._PropiedadesDeEstilos._ColorBorderError = System.Drawing.Color.FromArgb(199, 56, 79);
+            this.ewtextboxCodigo._PropiedadesDeEstilos._ColorBorderFocus = System.Drawing.Color.FromArgb(255, 181, 0);
+            // 
+            // ewtcCodigoNombre
+            // 
+            this.ewtcCodigoNombre._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
+            this.ewtcCodigoNombre._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
+            // 
+            // ewtcPaginas
+            // 
+            this.ewtcPaginas._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
+            this.ewtcPaginas._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
+            this.ewtcPaginas.Size = new System.Drawing.Size(637, 229);
+            // 
+            // tpGeneral
+            // 
+            this.tpGeneral.Size = new System.Drawing.Size(629, 197);
+            // 
+            // _oToolStripContainer
+            // 
+            this._oToolStripContainer.ContentPanel.Size = new System.Drawing.Size(637, 401);
+            // 
+            // ewPanelTituloLineaDetalles
+            // 
+            this.ewPanelTituloLineaDetalles._Panel.Size = new System.Drawing.Size(623, 17);
+            // 
+            // frmConceptosGastosIngresos
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(637, 434);
+            this.Name = "frmConceptosGastosIngresos";
+            this.Text = "Mantenimiento de conceptos de gastos e ingresos";
+            this.Controls.SetChildIndex(this._oToolStripContainer, 0);
+            this.ewtcCodigoNombre.ResumeLayout(false);
+            this.tabPageCodigoNombre.ResumeLayout(false);
+            this.tabPageCodigoNombre.PerformLayout();
+            this.ewtcPaginas.ResumeLayout(false);
+            this._oToolStripContainer.ResumeLayout(false);
+            this._oToolStripContainer.PerformLayout();
+            this.ewPanelTituloLineaDetalles.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this._oErrorProvider)).EndInit();
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+    }
+}
