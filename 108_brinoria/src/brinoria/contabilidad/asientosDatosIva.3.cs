@@ -180,9 +180,7 @@ namespace brinoria.contabilidad
             }
             FUNCTIONS._DisposeDatatable(oDtbModtipo);
 
-            int nOperacion = _oAsientoLinea._oAsiento._Operacion;
-            // A bank-date payment operation counts as domestic current whatever the supplier type.
-            if (n_ctc_sii_f == (int)eProveedorTipo.NACIONAL && _Comunitari == false || nOperacion == (int)eTipoOperacion.PagamentBancData)
+            if (n_ctc_sii_f == (int)eProveedorTipo.NACIONAL && _Comunitari == false)
             {
                 nRet = eTipoOperacionRecibidasSII.NacionalesCorrientes;
             }

@@ -4,6 +4,23 @@ namespace brinoria.contabilidad {
 
         public object _Sender { get; set; }
 
+        /// <summary>
+        /// Values of _TipoMensaje read by the holder page: 2 recomputes the flags of the list named
+        /// by _TipoComprobacionCapitalVoto from the indirect share and warns when none has one.
+        /// Written from the chain pages, which ask for that check before adding a row.
+        /// </summary>
+        public enum EnumMensajes
+        {
+            MensajeAviso_AccionDirecta = 2
+        }
+
+        /// <summary>Values of _TipoComprobacionCapitalVoto: 1 capital list, 2 voting-rights list.</summary>
+        public enum EnumTipoCapitalVoto
+        {
+            Capital = 1,
+            Voto = 2
+        }
+
         public int _TipoMensaje = 1;
 
         /// <summary>

@@ -841,7 +841,7 @@ namespace brinoria.contabilidad
                     return false;
                 }
 
-                if (_oAsientoBind._Operacion != eTipoOperacion.Ninguna && _oAsientoBind._Operacion != eTipoOperacion.Exportacion)
+                if (_oAsientoBind._Operacion != 0)
                 {
                     _MessageBox("Existe una factura contabilizada con un tipo de operación." + Environment.NewLine + Environment.NewLine + "Para contabilizar una nueva factura es necesario un nuevo asiento.", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return false;

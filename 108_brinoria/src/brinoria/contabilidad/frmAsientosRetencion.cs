@@ -620,7 +620,7 @@ namespace brinoria.contabilidad
                     _MessageBox(((AsientosLinea)_oAsientoLineaBind)._cMensajeBloqueoMultifactura, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
                     return false;
                 }
-                if (_oAsientoBind._Operacion != eOperacion.Normal && _oAsientoBind._Operacion != eOperacion.Factura_Complementaria)
+                if (_oAsientoBind._Operacion != 0)
                 {
                     _MessageBox("Existe una factura contabilizada con un tipo de operación." + Environment.NewLine + Environment.NewLine +
                                 "Para contabilizar una nueva factura es necesario un nuevo asiento.",

@@ -512,7 +512,7 @@ namespace brinoria.contabilidad
             // and gets the focus.
             if (DCCOVID._SolicitudERTE == DepositoCuentas_COVID.ERTE.SI)
             {
-                if (DCCOVID._MotivoERTE == DepositoCuentas.COVID.ERTE.MOTIVO.seleccionar)
+                if (DCCOVID._MotivoERTE == DepositoCuentas_COVID.Motivado.Vacio)
                 {
                     if (ewtcPaginas.SelectedTab.Name != "tpCovid")
                         ewtcPaginas.SelectedTab = tpCovid;
@@ -522,7 +522,7 @@ namespace brinoria.contabilidad
                         ((objetos.ewcombobox)Control).Focus();
                     return false;
                 }
-                else if (DCCOVID._DeterminadoERTE == DepositoCuentas.COVID.ERTE.DETERMINADO.seleccionar)
+                else if (DCCOVID._DeterminadoERTE == DepositoCuentas_COVID.Determinado.Vacio)
                 {
                     if (ewtcPaginas.SelectedTab.Name != "tpCovid")
                         ewtcPaginas.SelectedTab = tpCovid;
@@ -1978,7 +1978,8 @@ namespace brinoria.contabilidad
                                 ((DepositoCuentas)this._ewMante)._DepositoCuentas_InsP._EFE = false;
                                 ((DepositoCuentas)this._ewMante)._DepositoCuentas_InsP._Infgestion = false;
                                 ((DepositoCuentas)this._ewMante)._DepositoCuentas_InsP._ISPXP = false;
-                                ((DepositoCuentas)this._ewMante)._DepositoCuentas_InsP._PRESISPXP = (int)DepositoCuentas.PresIndSinActividad.Normal_Abreviado;
+                                // 2, as DepositoCuentas._SaveDepositoCuentasDatosInstD stores for every case but a Normal report with type-10 attachments.
+                                ((DepositoCuentas)this._ewMante)._DepositoCuentas_InsP._PRESISPXP = 2;
                                 // For non-Normal types the instance data is cleared as well, after
                                 // the instance flags have been switched off.
                                 odDeposito.ForzarBorradoInstD();

@@ -127,8 +127,8 @@ namespace brinoria.contabilidad.UserControls
 		private void MtgDetalleIntervinientes__Row_New_Before(ref bool tlOk, bool tlInsert = false)
 		{
 			ComprobacionDatosTitularFisica25 comprobacion = new ComprobacionDatosTitularFisica25(this);
-			comprobacion._TipoMensaje = ComprobacionDatosTitularFisica25.TipoMensaje.Confirmacion;
-			comprobacion._TipoComprobacionCapitalVoto = ComprobacionDatosTitularFisica25.TipoComprobacionDatosCapitalVoto.Solo_Capital;
+			comprobacion._TipoMensaje = (int)ComprobacionDatosTitularFisica25.EnumMensajes.MensajeAviso_AccionDirecta;
+			comprobacion._TipoComprobacionCapitalVoto = (int)ComprobacionDatosTitularFisica25.EnumTipoCapitalVoto.Capital;
 
 			((frmDepositoCuentas)this._oForm)._lisObservadoresComprobacionDatosTitularFisica25.ForEach(loEle => loEle.OnNext(comprobacion));
 
