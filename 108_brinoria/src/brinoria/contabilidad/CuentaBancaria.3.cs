@@ -536,7 +536,7 @@ namespace brinoria.contabilidad
         public override bool _Save_Before()
         {
             bool lcResult = base._Save_Before();
-            if (this._Estado != _estado.normal)
+            if (this._Estado != _EstadosMantenimiento.MostrandoRegistro)
             {
                 // Trim treats a value of only spaces as blank.
                 if (string.IsNullOrEmpty(_Cuenta.Trim()))

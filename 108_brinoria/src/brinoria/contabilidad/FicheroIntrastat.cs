@@ -28,6 +28,13 @@ namespace brinoria.contabilidad
             public const int Exportacion = 1;
             public const int Importacion = 2;
         }
+        /// <summary>
+        /// Values of the "tipo" column of the Intrastat lines (FicIntrastat): 'V' for a sales
+        /// delivery note, 'C' for a purchase one. Written from frmListImportExport, which opens
+        /// the document of the line by them.
+        /// </summary>
+        public const string TipoVenta = "V";
+        public const string TipoCompra = "C";
 
 
         protected string lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));

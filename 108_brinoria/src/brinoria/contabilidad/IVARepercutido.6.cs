@@ -487,9 +487,9 @@ namespace brinoria.contabilidad
                 lDicTemp.Add("ejercicioasiento", "@Ejercicio asiento");
                 // Adds a filter that matches the lTPV column to the global _lTPV value; it is
                 // applied only in the standard layout.
-                _AddFilterReport(cColumn: "lTPV",
-                cValue: Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("_lTPV")).ToString(),
-                eTypeFilter: FilterReportBase.TypeFilter.Equal);
+                _AddFilterReport("lTPV",
+                Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("_lTPV")).ToString(),
+                FilterReportBase.TypeFilter.Equal);
             }
             base._SetColumnCaptions(lDicTemp);
         }

@@ -95,7 +95,7 @@ namespace brinoria.contabilidad
                         {
                             DataTable listDtIvaNoCj = new DataTable();
                             // IVA no criterio de ese asiento
-                            if (ConsultarIVA_Impl(ref listDtIvaNoCj, () => new string[] { ejercicio }, () => GenerarWhereDesdeDatosIvaCJ(listaAsis), true) && listDtIvaNoCj.Rows.Count > 0)
+                            if (ConsultarIVA_Impl(ref listDtIvaNoCj, () => new string[] { ejercicio }, () => GenerarWhereDesdeDatosIvaCJ(listaAsis)) && listDtIvaNoCj.Rows.Count > 0)
                             {
                                 tdtResult.Merge(listDtIvaNoCj);
                             }
@@ -105,7 +105,7 @@ namespace brinoria.contabilidad
                             {
                                 // IVA exentos de ese asiento
                                 DataTable listExentosIvaNoCJ = new DataTable();
-                                if (ConsultarIVAExento_Impl(ref tdtResult, () => new string[] { ejercicio }, () => GenerarWhereDesdeDatosIvaCJ(listaAsis), true) && listExentosIvaNoCJ.Rows.Count > 0)
+                                if (ConsultarIVAExento_Impl(ref tdtResult, () => new string[] { ejercicio }, () => GenerarWhereDesdeDatosIvaCJ(listaAsis)) && listExentosIvaNoCJ.Rows.Count > 0)
                                 {
                                     tdtResult.Merge(listExentosIvaNoCJ);
                                 }
@@ -122,7 +122,7 @@ namespace brinoria.contabilidad
                             {
                                 DataTable listDtIvaNoCj = new DataTable();
                                 // IVA no criterio de la factura del asiento (criterio de caja) del ejercicio anterior
-                                if (ConsultarIVA_Impl(ref listDtIvaNoCj, () => new string[] { Convert.ToString(Convert.ToInt32(ejercicio) - 1) }, () => GenerarWhereDesdeDatosIvaCJ(listFact), true) && listDtIvaNoCj.Rows.Count > 0)
+                                if (ConsultarIVA_Impl(ref listDtIvaNoCj, () => new string[] { Convert.ToString(Convert.ToInt32(ejercicio) - 1) }, () => GenerarWhereDesdeDatosIvaCJ(listFact)) && listDtIvaNoCj.Rows.Count > 0)
                                 {
                                     tdtResult.Merge(listDtIvaNoCj);
                                 }
@@ -130,7 +130,7 @@ namespace brinoria.contabilidad
                                 {
                                     // IVA exentos de la factura del asiento (criterio de caja) del ejercicio anterior
                                     DataTable listExentosIvaNoCJ = new DataTable();
-                                    if (ConsultarIVAExento_Impl(ref tdtResult, () => new string[] { Convert.ToString(Convert.ToInt32(ejercicio) - 1) }, () => GenerarWhereDesdeDatosIvaCJ(listFact), true) && listExentosIvaNoCJ.Rows.Count > 0)
+                                    if (ConsultarIVAExento_Impl(ref tdtResult, () => new string[] { Convert.ToString(Convert.ToInt32(ejercicio) - 1) }, () => GenerarWhereDesdeDatosIvaCJ(listFact)) && listExentosIvaNoCJ.Rows.Count > 0)
                                     {
                                         tdtResult.Merge(listExentosIvaNoCJ);
                                     }

@@ -117,7 +117,7 @@ namespace brinoria.contabilidad
             // The second pass covers both REBU variants and only rows with a positive rate. It
             // merges every row that shares the same invoice and the same rate into the first such
             // row seen.
-            lrFilasREBU = ldtResult.AsEnumerable().Cast<DataRow>().Where(row => row["operacion"] != null && row["operacion"] != DBNull.Value && (Convert.ToInt32(row["operacion"]) == (int)eOperacionesAsientos.REBU || Convert.ToInt32(row["operacion"]) == (int)eOperacionesAsientos.REBUAgenciasViaje) && Convert.ToDecimal(row["tpciva"]) > 0 && (row["clavepago"] == null || row["clavepago"] == DBNull.Value || String.IsNullOrWhiteSpace(Convert.ToString(row["clavepago"])))).ToList();
+            lrFilasREBU = ldtResult.AsEnumerable().Cast<DataRow>().Where(row => row["operacion"] != null && row["operacion"] != DBNull.Value && (Convert.ToInt32(row["operacion"]) == (int)eOperacionesAsientos.REBU || Convert.ToInt32(row["operacion"]) == (int)eOperacionesAsientos.REAV) && Convert.ToDecimal(row["tpciva"]) > 0 && (row["clavepago"] == null || row["clavepago"] == DBNull.Value || String.IsNullOrWhiteSpace(Convert.ToString(row["clavepago"])))).ToList();
             if (lrFilasREBU.Any())
             {
                 Dictionary<String, DataRow> keyValues = new Dictionary<String, DataRow>();

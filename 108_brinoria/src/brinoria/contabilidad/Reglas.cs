@@ -169,7 +169,7 @@ namespace brinoria.contabilidad
             Boolean llOk = base._Save_Before();
 
             // Rules still in the INICIAL state skip all field and duplicate checks.
-            if (_Estado != enumEstado.INICIAL)
+            if (_Estado != _EstadosMantenimiento.EsperandoCodigo)
             {
                 // Required-field checks run before the duplicate query so that an incomplete rule
                 // reports the missing field instead.

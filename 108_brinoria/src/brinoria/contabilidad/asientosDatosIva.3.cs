@@ -180,6 +180,7 @@ namespace brinoria.contabilidad
             }
             FUNCTIONS._DisposeDatatable(oDtbModtipo);
 
+            int nOperacion = _oAsientoLinea._oAsiento._Operacion;
             if (n_ctc_sii_f == (int)eProveedorTipo.NACIONAL && _Comunitari == false)
             {
                 nRet = eTipoOperacionRecibidasSII.NacionalesCorrientes;
