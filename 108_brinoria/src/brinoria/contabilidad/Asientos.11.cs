@@ -586,7 +586,7 @@ namespace brinoria.contabilidad
       if (!string.IsNullOrWhiteSpace(toArticulo._Codigo))
       {
         //3-Cta Artículo
-        if (toArticulo._Tipo == (int)eTipoArticulo.Servicio)
+        if (toArticulo._Tipo == (int)brinoria.articulo.Articulo.eTiposArticulo.ConceptoFacturable)
         {
           loCta = tcContraLinea;
         }

@@ -589,7 +589,7 @@ namespace brinoria.contabilidad
                 llSII = false;
             }
 
-            bool llDTS = tlComprobarSoloLecturaSII ? (_DTS == (int)IntegracionDTS.usingSII) : false;
+            bool llDTS = tlComprobarSoloLecturaSII ? (_DTS == 2) : false;
 
             // A closed month is ignored only when _lSoloLecturaDisabled is set.
             bool llMesCerrado = _lSoloLecturaDisabled ? false : FUNCTIONS._Comprovar_Mes_Cerrado(_Fecha);

@@ -1045,7 +1045,7 @@ namespace brinoria.contabilidad
                     lcMensajeTipo = "multifactura";
                 }
 
-                if (((Asientos)_oAsiento)._DTS == (int)eTipoDTS.Desglose)
+                if (((Asientos)_oAsiento)._DTS == 2)
                 {
                     lcMensajeTipo = "multioperación";
                 }
