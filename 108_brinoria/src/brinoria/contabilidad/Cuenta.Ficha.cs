@@ -3,8 +3,9 @@
 // withholding and the payment method of accounts 465 and debt accounts, the Office sync box),
 // frmCopiarPlanDesde (copy of an analytic plan from another account), the account tree
 // tvCuentasContables (accounts of a level 4) and both forms' PropertyChanged subscriptions, which
-// show the account's _Error_Message. Codes are built as AsientoPredefinido builds its own, with
-// the shared GeneradorCodigosMantenimientos.
+// show the account's _Error_Message, and the customer and supplier saves, which hand their tax
+// identification type to the account (_DatosFiscales, kept in MODIDFIS). Codes are built as
+// AsientoPredefinido builds its own, with the shared GeneradorCodigosMantenimientos.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -207,6 +208,80 @@ namespace brinoria.contabilidad
             }
             _oSecundarias = null;
             return true;
+        }
+
+        private DatosFiscalesCuenta _oDatosFiscales;
+
+        /// <summary>
+        /// Tipo de identificación fiscal de la cuenta (MODIDFIS), que el cliente y el proveedor
+        /// pasan a su cuenta al guardarse. Se lee al usarlo y se guarda con la cuenta.
+        /// </summary>
+        public DatosFiscalesCuenta _DatosFiscales
+        {
+            get
+            {
+                if (_oDatosFiscales == null || _oDatosFiscales._Cuenta != (_Codigo ?? string.Empty).Trim())
+                    _oDatosFiscales = new DatosFiscalesCuenta((_Codigo ?? string.Empty).Trim());
+                return _oDatosFiscales;
+            }
+        }
+
+        public override void _Save_After(bool tlOk)
+        {
+            base._Save_After(tlOk);
+            if (tlOk && _oDatosFiscales != null && _oDatosFiscales._Modificado && !string.IsNullOrWhiteSpace(_Codigo))
+                _oDatosFiscales._Save((_Codigo ?? string.Empty).Trim());
+        }
+
+        /// <summary>Datos fiscales de una cuenta: su fila de MODIDFIS (CUENTA, ID_FISCAL).</summary>
+        public class DatosFiscalesCuenta
+        {
+            private TipoIdentificacionFiscal _eTipoIdentificacionFiscal = TipoIdentificacionFiscal.Vacio;
+
+            internal string _Cuenta { get; }
+
+            internal bool _Modificado { get; private set; }
+
+            public DatosFiscalesCuenta(string tcCuenta)
+            {
+                _Cuenta = tcCuenta;
+                if (string.IsNullOrWhiteSpace(tcCuenta))
+                    return;
+                DataTable ldtDatos = new DataTable();
+                List<DB.QueryParams> llParametros = new List<DB.QueryParams> { new DB.QueryParams("@cuenta", tcCuenta, SqlDbType.VarChar) };
+                if (DB.SQLExecParams("SELECT ID_FISCAL FROM " + DB.SQLDatabase("GESTION", "MODIDFIS") + " WHERE CUENTA = @cuenta", ref ldtDatos, llParametros)
+                    && ldtDatos.Rows.Count > 0 && ldtDatos.Rows[0]["ID_FISCAL"] != DBNull.Value)
+                    _eTipoIdentificacionFiscal = (TipoIdentificacionFiscal)Convert.ToInt32(ldtDatos.Rows[0]["ID_FISCAL"]);
+            }
+
+            public TipoIdentificacionFiscal _TipoIdentificacionFiscal
+            {
+                get { return _eTipoIdentificacionFiscal; }
+                set
+                {
+                    if (value != _eTipoIdentificacionFiscal)
+                        _Modificado = true;
+                    _eTipoIdentificacionFiscal = value;
+                }
+            }
+
+            /// <summary>Replaces the account's row; an empty type leaves it without one.</summary>
+            internal bool _Save(string tcCuenta)
+            {
+                List<DB.QueryParams> llParametros = new List<DB.QueryParams>
+                {
+                    new DB.QueryParams("@cuenta", tcCuenta, SqlDbType.VarChar),
+                    new DB.QueryParams("@idfiscal", Convert.ToString((int)_eTipoIdentificacionFiscal), SqlDbType.Int)
+                };
+                string lcTabla = DB.SQLDatabase("GESTION", "MODIDFIS");
+                string lcSql = "DELETE FROM " + lcTabla + " WHERE CUENTA = @cuenta; ";
+                if (_eTipoIdentificacionFiscal != TipoIdentificacionFiscal.Vacio)
+                    lcSql += "INSERT INTO " + lcTabla + " (CUENTA, ID_FISCAL) VALUES (@cuenta, @idfiscal)";
+                bool llOk = DB.SQLExecParams(lcSql, llParametros);
+                if (llOk)
+                    _Modificado = false;
+                return llOk;
+            }
         }
 
         public partial class DatosRelacionadosCuenta

@@ -33,7 +33,7 @@ namespace brinoria.contabilidad
             }
 
 			//si no es un alta en el asiento o la factura no buscar referencia catastral ni actualizarla si ya esta buscada
-			if( (_DatosGenerales._Operacion != EnumRegistroAE.Nuevo) && (_DatosGenerales._Operacion != EnumRegistroAE.Modificado) ) { return false; }
+			if( (_DatosGenerales._Operacion != 0) && (_DatosGenerales._Operacion != (int)eOperacionesAsientos.Arrendamientos) ) { return false; }
 
 			// Si el asiento tiene alguna entrega no se les añadira una referencia catastral automáticamente.
 			if (_oAsiento != null && ((Asientos)_oAsiento)._ExisteEntrega()) { return false; }
@@ -115,14 +115,14 @@ namespace brinoria.contabilidad
 			// Sólo comprobamos el tipo de operación cuando  la asignación es automática
 			if (_oAsiento != null && _AsignacionAutomatica.GetValueOrDefault(true))
             {
-				// With automatic assignment, the entry's operation type must still be valid as a
-				// modification, or no reference is added.
-				if (!((Asientos)_oAsiento)._ValidacionTipoOperacion((int)EnumRegistroAE.Modificado, out var lcMensaje)){ return false; }
+				// With automatic assignment, the entry must accept the rental operation, the one
+				// cadastral references belong to, or no reference is added.
+				if (!((Asientos)_oAsiento)._ValidacionTipoOperacion((int)eOperacionesAsientos.Arrendamientos, out var lcMensaje)){ return false; }
 			}
 
 			if ((dynamic)_oFactura != null && _AsignacionAutomatica.GetValueOrDefault(true) && !((dynamic)_oFactura)._ValidacionTipoOperacionFactura(false)) { return false; }
 
-			if (_DatosReferenciasCatastrales != null && !_ValidacionTipoOperacion((int)EnumRegistroAE.Modificado, _DatosReferenciasCatastrales, out var lcMensaje3)) { return false; }
+			if (_DatosReferenciasCatastrales != null && !_ValidacionTipoOperacion((int)eOperacionesAsientos.Arrendamientos, _DatosReferenciasCatastrales, out var lcMensaje3)) { return false; }
 
 			// The new reference is attached to the invoice when there is one, otherwise to the
 			// entry.
@@ -138,9 +138,9 @@ namespace brinoria.contabilidad
 			}
 
 
-			// The data is marked as modified before saving, so the next call goes through the
-			// operation check at the start again.
-			_DatosGenerales._Operacion = EnumRegistroAE.Modificado;
+			// The operation becomes the rental one before saving, so the next call goes through
+			// the operation check at the start again.
+			_DatosGenerales._Operacion = (int)eOperacionesAsientos.Arrendamientos;
 			_Save();
 
 			return true;
