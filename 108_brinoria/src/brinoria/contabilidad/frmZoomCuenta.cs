@@ -20,7 +20,6 @@ namespace brinoria.contabilidad
         public frmZoomCuenta()
         {
             InitializeComponent();
-            _Pantalla = "ZOOMCUENTA";
             _MostrarCrearAccesoDirecto = false;
             _MostrarAccesoFavoritos = false;
         }

@@ -25,7 +25,6 @@ namespace brinoria.contabilidad.Form
         {
             _oAsientoApertura = toAsientoApertura;
             InitializeComponent();
-            _Pantalla = "ASIAPERTURA";
             _MostrarCrearAccesoDirecto = false;
             _MostrarAccesoFavoritos = false;
 
