@@ -20,6 +20,12 @@ namespace brinoria.docscompra
         protected internal string _cAlbaranVenta = string.Empty;
         
         protected internal bool _lTraspasarLinea;
+
+        /// <summary>
+        /// Written from its caller (formul/frmTraspaso.cs): the customer code of the line, the
+        /// value of _Cliente under the name the transfer screen reads.
+        /// </summary>
+        public string _CodigoCliente { get { return _Cliente; } }
         
         public ewDocCompraLinALBARAN()
         {

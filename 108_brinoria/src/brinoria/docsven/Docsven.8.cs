@@ -21,38 +21,14 @@ namespace brinoria.docsven
             where _TipoDocPie : IDocVentaPie
         {
             /// <summary>
-            /// Picks the delivery-note conversion settings for the requested target document type.
-            /// The parameter defaults to a regular delivery note. Any destination other than the
-            /// three handled below returns null, so callers must check the result before using it.
+            /// Delivery-note conversion settings for the requested target document type. The
+            /// sales documents that can be transferred (order, quote, deposit) override it; any
+            /// other returns null, as the purchase documents' base does, so callers must check
+            /// the result before using it.
             /// </summary>
             public virtual ConfiguradorTraspasoAlbaran _Obtener_Config_Traspaso_DocDestino(ConfiguradorTraspasoAlbaran._DestinosTraspaso teDestinoTraspaso = ConfiguradorTraspasoAlbaran._DestinosTraspaso.albaran)
             {
-                ConfiguradorTraspasoAlbaran lConfigTraspasoAlb = null;
-                switch (teDestinoTraspaso)
-                {
-                    case ConfiguradorTraspasoAlbaran._DestinosTraspaso.albaran:
-                        lConfigTraspasoAlb = new ConfiguradorTraspasoAlbaranVEN()
-                        {
-                            DestinoTraspasoAlbaranVEN = (TipoDocumentoVentas)iewtsVenta
-                        };
-                        break;
-                    case ConfiguradorTraspasoAlbaran._DestinosTraspaso.AlbaranRectificativo:
-                        lConfigTraspasoAlb = new ConfiguradorTraspasoAlbaranVENRectificativo()
-                        {
-                            DestinoTraspasoAlbaranVEN = (TipoDocumentoVentas)iewtsVenta
-                        };
-                        break;
-                    case ConfiguradorTraspasoAlbaran._DestinosTraspaso.Presupuesto:
-                        lConfigTraspasoAlb = new ConfiguradorTraspasoAlbaranVENPresupuesto()
-                        {
-                            DestinoTraspasoAlbaranVEN = (TipoDocumentoVentas)iewtsVenta
-                        };
-                        break;
-                    // Unhandled destinations leave the configurator as null instead of throwing.
-                    default:
-                        break;
-                }
-                return lConfigTraspasoAlb;
+                return null;
             }
 
 

@@ -37,6 +37,7 @@ namespace brinoria.docsven
         /// <summary>
         /// Autofactura is last. Much of the code handling purchase invoices applies to it too.
         /// </summary>
-        Autofactura // Tiene el mismo comportamiento (en muchos aspectos) que las facturas de compra
+        Autofactura, // Tiene el mismo comportamiento (en muchos aspectos) que las facturas de compra
+        FacturaSimplificadaCompra // Written from its caller (btBrowDocsCompra): a simplified purchase invoice, listed like FacturaCompra
     }
 }

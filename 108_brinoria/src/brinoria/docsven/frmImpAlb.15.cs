@@ -89,7 +89,7 @@ namespace brinoria.docsven
             }
             else
             {
-                this.ewComboActionAfter.SelectedValue = this._lImprimirFactura ? TipoAccion.ImprimirYCobrar : TipoAccion.Imprimir;
+                this.ewComboActionAfter.SelectedValue = this._lImprimirFactura ? TipoAccion.Imprimir : TipoAccion.Nada;
                 this.chContabilizarFactura.Checked = this._llContabilizarFactura;
                 // Outside invoices, e-invoice is offered only when the company uses it, the
                 // customer prints e-invoices and invoices are being posted; all three must hold.

@@ -51,5 +51,17 @@ namespace brinoria.docsven
 			[Description("Email")]
 			Email
 		}
+
+		/// <summary>
+		/// Written from its caller (cmbImprimirAgrupado_SelectedIndexChanged): the ids of the rows of
+		/// the grouped-printing combo (frmImpAlb.12.cs): 0 by article, 1 by family, 2 by delivery
+		/// note, which is the grouping that leaves out series and lots.
+		/// </summary>
+		private enum eTipoAgrupadoVentasImprimir
+		{
+			Sin_agrupar = 0,
+			Agrupado = 1,
+			Agrupado_Plantilla = 2
+		}
     }
 }

@@ -12,8 +12,8 @@ namespace brinoria.docsven
             get => _cSIIFraMod;
             set
             {
-                // A null or empty value is stored as the original invoice type, so a value set
-                // through this property is never empty.
+                // A null value is stored as the blank of an invoice issued under its own
+                // number.
                 if (string.IsNullOrEmpty(value))
                     value = TiposSIIFra.Original;
                 _cSIIFraMod = value;

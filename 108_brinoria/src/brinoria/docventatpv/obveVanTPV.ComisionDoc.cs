@@ -1,6 +1,8 @@
-// Written from its callers (obveVanTPV.cs, docsven/obveVanFRA.cs): the constructor that builds
-// a line's commission entry; it takes the line and the article, description and sale price
-// that ComisionDoc exposes.
+// Written from its callers (obveVanTPV.cs, docsven/obveVanFRA.cs, formul/Forms/frmDocVentaComisiones.cs):
+// the constructor that builds a line's commission entry and the values the commissions screen
+// shows and edits. The entry takes the line's article, description, price, commission amount
+// (_ImpCom) and percentage (_Comision), cost and account; the profit percentage is the line
+// amount against its cost. An edit in the screen's grid goes back to the line.
 namespace brinoria.docventatpv
 {
     public partial class obveVanTPV
@@ -13,7 +15,20 @@ namespace brinoria.docventatpv
                 _cArticulo = toLinea._Articulo;
                 _cDefinicion = toLinea._Definicion;
                 _dPVP = toLinea._Precio;
+                _dPrecio = toLinea._Precio;
+                _dComision = toLinea._ImpCom;
+                _dComisionTPC = toLinea._Comision;
+                _dCoste = toLinea._Coste;
+                _cCuenta = toLinea._Cuenta;
+                _dBeneficioTPC = brinoria.functions.FUNCTIONS._TPCBeneficioVenta(toLinea._Importe, toLinea._Unidades * toLinea._Coste);
             }
+
+            public decimal _Precio { get { return _dPrecio; } set { _dPrecio = value; _oLinea._Precio = value; } }
+            public decimal _Comision { get { return _dComision; } set { _dComision = value; _oLinea._ImpCom = value; } }
+            public decimal _ComisionTPC { get { return _dComisionTPC; } set { _dComisionTPC = value; _oLinea._Comision = value; } }
+            public decimal _BeneficioTPC { get { return _dBeneficioTPC; } }
+            public decimal _Coste { get { return _dCoste; } set { _dCoste = value; _oLinea._Coste = value; } }
+            public string _Cuenta { get { return _cCuenta; } set { _cCuenta = value; _oLinea._Cuenta = value; } }
         }
     }
 }

@@ -43,4 +43,14 @@ namespace brinoria.tpv
         Subtotal = 1,
         Total = 2
     }
+    /// <summary>
+    /// Written from its callers (contabilidad/Asientos.Methods.60.cs): the value of column tipo
+    /// of TPV.TIKETS for a till collection of an invoice due (4) and a till payment of an
+    /// invoice due (6), as the cash count reads them (ArqueoTpv).
+    /// </summary>
+    public enum clsTikets_Tipo
+    {
+        Cobro = 4,
+        Pago = 6
+    }
 }

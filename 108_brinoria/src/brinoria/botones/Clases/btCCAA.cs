@@ -106,7 +106,7 @@ namespace brinoria.botones.Clases
 
             // The form receives the whole document, so any centres assigned there belong to this
             // invoice.
-            frmCentrosAdministrativosFactura loForm = new frmCentrosAdministrativosFactura(_Documento);
+            frmCentrosAdministrativosEFactura loForm = new frmCentrosAdministrativosEFactura(_Documento);
             loForm._ShowDialog();
         }
 

@@ -17,6 +17,18 @@ namespace brinoria.listados.Listados
 {
     public class Tarifas : Clases.Listados
     {
+        /// <summary>
+        /// Written from its caller (PreciosArticulo.cs): how a rate works out its prices, the value
+        /// of column COSTE of GESTION.TARIFAS (Tarifa._ModoCalculo), in that order from 0.
+        /// </summary>
+        public enum classCoste
+        {
+            Manual,
+            Precio,
+            Incremento_porcentaje,
+            Incremento_valor
+        }
+
         public Tarifas()
         {
             _Pantalla = "TARIFAS";

@@ -10,6 +10,8 @@ namespace brinoria.listados.Listados {
     /// whether the report is being printed.
     /// </summary>
     public class VentasClientesAgrupado : brinoria.listados.Clases.Listados {
+        // Written from its caller (_DataTable): the name of the listing's table in the dataset.
+        private const string wsTabla = "VentasClientesAgrupado";
 
         public override DataTable _DataTable() {
             DataTable _DataTable = new DataTable();

@@ -8,6 +8,8 @@ namespace brinoria.listados.Listados {
     // Listado de detalle de los albaranes a los clientes, datos de producto.
     // ---------------------------------------------------------------------
     public class VentasClientesDetalle : VentasDetalle {
+        // Written from its caller (_DataTable): the name of the listing's table in the dataset.
+        private const string wsTabla = "VentasClientesDetalle";
         /// <summary>
         /// This adds the d.escandal column to the select list. When false, a line break keeps the
         /// comma layout valid before the currency expression.

@@ -1,0 +1,19 @@
+// Written from its callers (obveVanDEPOSITO.2.cs): the document type codes the deposit's
+// transfer reads under Factura.TipoDoc. They are the codes of column TIPO_DOC of C_ALBVEN
+// (1 ticket, 2 delivery note, 3 invoiced) that obveVanTPV sets, and a delivery-note source is the
+// 2 that To_Documento_Cabecera_Destino (obveVanDEPOSITO.4.cs) checks.
+namespace brinoria.docsven
+{
+    public partial class obveVanDEPOSITO
+    {
+        private static class Factura
+        {
+            public enum TipoDoc
+            {
+                Ticket = 1,
+                Albaran = 2,
+                Factura = 3
+            }
+        }
+    }
+}
