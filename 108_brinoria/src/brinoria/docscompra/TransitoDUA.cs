@@ -892,12 +892,12 @@ namespace brinoria.docscompra
                     if (_Exento)
                     {
                         // * Es exento
-                        asientoDUA._Operacion = (int)oTiposOperacionAsientos.eEXENTO;
+                        asientoDUA._Operacion = (int)eOperacionesAsientos.ImportacionExentaArt25;
                     }
                     else 
                     {
                         //* No es exento   
-                        asientoDUA._Operacion = (int)oTiposOperacionAsientos.eImportacionBienes;
+                        asientoDUA._Operacion = (int)eOperacionesAsientos.DUA;
                     }
                     
                     //cambiar el único debe por la cuenta de tránsito.

@@ -58,6 +58,7 @@ namespace brinoria.docsven
             decimal _PuntoVerde { get; set; }
             decimal _Coste_Lineal { get; }
             string _Escandal { get; set; }
+            int _GuiDeviSer { get; set; }
             int _TipoPrec { get; set; }
             bool _ControlBorradoInterno { get; set; }
             string _Agrupacion { get; set; }

@@ -57,8 +57,9 @@ namespace brinoria.docsven
                     SubscripcionEventos();
                 }
 
-                // The certificate row is hidden for every edition except Dynamyx.
-                if (EW_GLOBAL._SaborCallevan != Variables.Sabores.Dynamyx)
+                // The certificate row is hidden for every edition except Dynamyx, which
+                // EW_GLOBAL.SaboresCallevan of this version does not list, so it is compared by name.
+                if (EW_GLOBAL._SaborCallevan.ToString() != "Dynamyx")
                 {
                     ewlabelCertificado.Visible = false;
                     ewtextboxCertificado.Visible = false;

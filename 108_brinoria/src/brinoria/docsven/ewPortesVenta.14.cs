@@ -4,7 +4,6 @@ using brinoria.formul;
 using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria.docsven.Forms;
-using brinoria.listados.Listados;
 
 namespace brinoria.docsven
 {

@@ -1240,7 +1240,7 @@ namespace brinoria.docsven
             this.printTemplateSelector._EditMode = false;
             this.printTemplateSelector._EsOpcionalConfigUser = false;
             this.printTemplateSelector._PermitirConfigUser = true;
-            this.printTemplateSelector._TiposReport = brinoria.formul.DoFormularios.TiposReport.TodosLocales;
+            this.printTemplateSelector._TiposReport = 0;
             this.printTemplateSelector._ToolTip = "";
             this.printTemplateSelector._UsuarioPermiteConfigUser = false;
             this.printTemplateSelector._ValorVacio = false;

@@ -347,7 +347,7 @@ namespace brinoria.docsven
             // 
             // ewImpresionMasivaMail
             // 
-            this.ewImpresionMasivaMail._Accion = brinoria.formul.Forms.FormPrintDialog._TipoAcciones.NoDefinida;
+            this.ewImpresionMasivaMail._Accion = 0;
             this.ewImpresionMasivaMail._Automatico = false;
             this.ewImpresionMasivaMail._MarcarImpreso = false;
             this.ewImpresionMasivaMail._RutaExportacion = "";

@@ -124,7 +124,7 @@ namespace brinoria.docsven
             this.printTemplateSelector._EditMode = false;
             this.printTemplateSelector._EsOpcionalConfigUser = false;
             this.printTemplateSelector._PermitirConfigUser = true;
-            this.printTemplateSelector._TiposReport = default(brinoria.enumerations.ewPrintejection_Report_PositionType);
+            this.printTemplateSelector._TiposReport = (int)brinoria.enumerations.TiposReport.SinDefinir;
             this.printTemplateSelector._ToolTip = "";
             this.printTemplateSelector._UsuarioPermiteConfigUser = false;
             this.printTemplateSelector._ValorVacio = false;
@@ -1246,20 +1246,20 @@ namespace brinoria.docsven
                 _ActivarImpresionFactura();
                 OpcionesImpresion();
                 printTemplateSelector._TiposReport = toPrintFra._FacturaAutomatica
-                    ? brinoria.enumerations.ewPrintejection_Report_PositionType.AlbaranEnFichero
-                    : brinoria.enumerations.ewPrintejection_Report_PositionType.Invoice;
+                    ? (int)brinoria.enumerations.TiposReport.Factuven
+                    : (int)brinoria.enumerations.TiposReport.Albaven;
             }
             else if (_TipoImpresion == TipoOpcionesImpresion.Factura)
             {
-                printTemplateSelector._TiposReport = brinoria.enumerations.ewPrintejection_Report_PositionType.AlbaranEnFichero;
+                printTemplateSelector._TiposReport = (int)brinoria.enumerations.TiposReport.Factuven;
             }
             else if (_TipoImpresion == TipoOpcionesImpresion.EntregaCliente)
             {
-                printTemplateSelector._TiposReport = brinoria.enumerations.ewPrintejection_Report_PositionType.AlbaranEnFichero;
+                printTemplateSelector._TiposReport = (int)brinoria.enumerations.TiposReport.Factuven;
             }
             else if (_TipoImpresion == TipoOpcionesImpresion.EntregaProveedor)
             {
-                printTemplateSelector._TiposReport = brinoria.enumerations.ewPrintejection_Report_PositionType.PedidoEnFichero;
+                printTemplateSelector._TiposReport = (int)brinoria.enumerations.TiposReport.Factucom;
             }
 
             if (!string.IsNullOrEmpty(_PrintFra._Printer))
@@ -1796,8 +1796,8 @@ namespace brinoria.docsven
         private void chImprimirFormatoTicket_CheckedChanged(object sender, EventArgs e)
         {
             printTemplateSelector._TiposReport = chImprimirFormatoTicket.Checked
-                ? brinoria.enumerations.ewPrintejection_Report_PositionType.FacturaSimplificada
-                : brinoria.enumerations.ewPrintejection_Report_PositionType.AlbaranEnFichero;
+                ? (int)brinoria.enumerations.TiposReport.Ticket
+                : (int)brinoria.enumerations.TiposReport.Factuven;
             _LoadLastUserAction();
         }
 

@@ -67,6 +67,7 @@ namespace brinoria.serie.ClasesTest
         public decimal _PuntoVerde { get; set; }
         public decimal _Coste_Lineal { get; }
         public string _Escandal { get; set; }
+        public int _GuiDeviSer { get; set; }
         public int _TipoPrec { get; set; }
         public bool _ControlBorradoInterno { get; set; }
         public string _Agrupacion { get; set; }
