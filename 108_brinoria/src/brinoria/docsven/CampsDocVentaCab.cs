@@ -38,5 +38,7 @@ namespace brinoria.docsven
         TraspasadoEjercicio,
         ClientePotencial,
         Canal,
+        // Written from its caller (lote/Clases/LoteDocVentaDeposito.12.cs): the document series.
+        Serie,
     }
 }

@@ -65,5 +65,11 @@ namespace brinoria.docsven
         FaltaEntregar,
         Reservado,
         Entregado,
+        // Written from their callers (lote/Clases/brinoria.lote.cLoteDocVenta.cs,
+        // LoteDocVentaDeposito.12.cs): line fields the lot assignment reacts to.
+        Series,
+        PrecioVentaFinal,
+        PorcentajeDescuentoMaixmoA,
+        Notas,
     }
 }

@@ -38,7 +38,7 @@ namespace brinoria.lote.Clases
             switch (teCampo)
             {
                 case brinoria.docsven.CampsDocVentaLin.Series:
-                case brinoria.docsven.CampsDocVentaLin.Cantidad:
+                case brinoria.docsven.CampsDocVentaLin.Unidades:
                 case brinoria.docsven.CampsDocVentaLin.Peso:
                 case brinoria.docsven.CampsDocVentaLin.PrecioVentaFinal:
                 case brinoria.docsven.CampsDocVentaLin.PorcentajeDescuentoMaixmoA:
