@@ -1,9 +1,9 @@
 // Written from its callers (docsven/Clases/btFacturaElectronica.cs,
-// docsven/Forms/frmDatosFraElectronicaDoc.cs), modelled on frmCentrosAdministrativosCliente beside
-// it: the dialog that edits the administrative centres of an electronic invoice, either those of a
-// sales invoice (saved with the invoice's centres on accept, reloaded on cancel; _ExistenCambios
-// tells whether they changed) or the customer's centres kept in memory by the e-invoice data
-// screen.
+// docsven/Forms/frmDatosFraElectronicaDoc.cs, botones/Clases/btCCAA.cs), modelled on
+// frmCentrosAdministrativosCliente beside it: the dialog that edits, in memory, the administrative
+// centres of an electronic invoice, either those of a sales invoice (_ExistenCambios tells whether
+// they changed; the invoice saves them with itself or when its e-invoice is made again) or the
+// customer's centres kept in memory by the e-invoice data screen.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -28,7 +28,7 @@ namespace brinoria.cliente.Forms
 		private PaginaCentrosAdministrativos paginaCentrosAdministrativos;
 
 		/// <summary>
-		/// True when the invoice's centres were changed and saved by this dialog.
+		/// True when the invoice's centres were changed in this dialog.
 		/// </summary>
 		public bool _ExistenCambios => _lExistenCambios;
 
@@ -100,23 +100,13 @@ namespace brinoria.cliente.Forms
 		private void btDocAceptar1_Click(object sender, EventArgs e)
 		{
 			if (_oCentrosFactura != null)
-			{
 				_lExistenCambios = _oCentrosFactura._HayCambios(_lstCentrosIniciales);
-				_oCentrosFactura._Save(false);
-			}
-			else if (_oCentrosCliente != null)
-			{
-				_oCentrosCliente._Save();
-			}
 			DialogResult = DialogResult.OK;
 			Close();
 		}
 
 		private void btDocCancelar1_Click(object sender, EventArgs e)
 		{
-			// The invoice's centres go back to what is stored.
-			if (_oCentrosFactura != null)
-				_oCentrosFactura._Load();
 			DialogResult = DialogResult.Cancel;
 			Close();
 		}
