@@ -12,8 +12,8 @@ namespace brinoria.docsven
 
         private void Devolucion_Unidades_Cajas_Depositos(decimal tnUnidades = 0, decimal tnCajas = 0)
         {
-            // Only invoice references return deposit stock; other document types leave the note
-            // untouched.
+            // Only a line that points at a deposit-note line returns deposit stock; other origins
+            // leave the note untouched.
             if (_Doc != Doc_Ref.Factura)
                 return;
 
