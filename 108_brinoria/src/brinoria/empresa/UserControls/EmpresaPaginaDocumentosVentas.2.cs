@@ -3,9 +3,13 @@ using System.Data;
 using System.Timers;
 using System.Windows.Forms;
 using brinoria.empresa.Forms;
+using brinoria.REF;
 using brinoria.interficies;
 using brinoria.objetos.UserControls;
 using brinoria.objetos;
+using brinoria.select;
+using brinoria.bd;
+using brinoria.libreria;
 using brinoria.ewbase;
 using System.Drawing.Drawing2D;
 using Microsoft.VisualBasic;
@@ -15,17 +19,8 @@ using brinoria.formul.UserControls;
 
 namespace brinoria.empresa.UserControls
 {
-    // Sales invoicing page of the company screen (frmEmpresa's tabFacturacionVentas), the twin of
-    // EmpresaPaginaFacturacionCompras; it came under the name of the sales documents page, which
-    // EmpresaPaginaDocumentosVentas.cs holds.
-    public partial class EmpresaPaginaFacturacionVentas : PaginaManteBase, ITabMante, IObserver<CambiosPgOpciones>, IObserver<CambiosPgDocumentosGeneral>, IObserver<RealizarAccionEnPagina>
+    public partial class EmpresaPaginaDocumentosVentas : PaginaManteBase, ITabMante, IObserver<CambiosPgOpciones>, IObserver<CambiosPgDocumentosGeneral>, IObserver<RealizarAccionEnPagina>
     {
-        // Written from its callers, as on the sibling pages: the company the page edits.
-        public Empresa _oEmpresa
-        {
-            get { return (Empresa)_ewMante; }
-        }
-
         public void OnCompleted()
         {
         }
@@ -113,7 +108,7 @@ namespace brinoria.empresa.UserControls
             }
         }
 
-        public EmpresaPaginaFacturacionVentas()
+        public EmpresaPaginaDocumentosVentas()
         {
             // Llamada necesaria para el diseñador.
             InitializeComponent();
@@ -123,7 +118,7 @@ namespace brinoria.empresa.UserControls
         /// 26/05/2016
         /// Constructor con parámetros
         /// </summary>
-        public EmpresaPaginaFacturacionVentas(ewMante toEmpresa, FormBase loForm = null)
+        public EmpresaPaginaDocumentosVentas(ewMante toEmpresa, FormBase loForm = null)
         {
             // Llamada necesaria para el diseñador.
             InitializeComponent();

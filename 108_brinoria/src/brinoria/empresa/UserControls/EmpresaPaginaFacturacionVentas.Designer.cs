@@ -1,6 +1,7 @@
-// Written from its callers: the designer part of EmpresaPaginaFacturacionVentas
-// (EmpresaPaginaDocumentosVentas.2.cs), holding the controls that piece uses, laid out as in its
-// twin EmpresaPaginaFacturacionCompras.
+// Written from its callers: the designer part of EmpresaPaginaFacturacionVentas, holding the
+// controls of the sales invoicing settings that the Empresa class holds (the left-out
+// EmpresaPaginaDocumentosVentas.2.cs and frmEmpresaFactuCert's ewcheckboxContave/ewcheckboxAdiFactVe),
+// laid out as in its twin EmpresaPaginaFacturacionCompras.
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -15,11 +16,10 @@ namespace brinoria.empresa.UserControls
         private ewToolTip ewToolTipCfg;
         private ewpanel ewpanelFacturacionVentas;
         private ewPanelTitulo ewPanelTituloFactVentasVarios;
-        private ewlabel ewlabelCalcularVencimientos;
-        private ewcombobox cmbCalcularVencimientosFecha;
+        private ewcheckbox chVencimPorOperacion;
         private ewcheckbox ewcheckboxAvisosSIIC;
-        private ewcheckbox ewcheckboxFialALZadarra;
-        private ewcheckbox ewcheckboxContaco;
+        private ewcheckbox ewcheckboxContave;
+        private ewcheckbox ewcheckboxAdiFactVe;
 
         protected override void Dispose(bool disposing)
         {
@@ -34,11 +34,10 @@ namespace brinoria.empresa.UserControls
         {
             this.ewpanelFacturacionVentas = new ewpanel();
             this.ewPanelTituloFactVentasVarios = new ewPanelTitulo();
-            this.ewlabelCalcularVencimientos = new ewlabel();
-            this.cmbCalcularVencimientosFecha = new ewcombobox();
+            this.chVencimPorOperacion = new ewcheckbox();
             this.ewcheckboxAvisosSIIC = new ewcheckbox();
-            this.ewcheckboxFialALZadarra = new ewcheckbox();
-            this.ewcheckboxContaco = new ewcheckbox();
+            this.ewcheckboxContave = new ewcheckbox();
+            this.ewcheckboxAdiFactVe = new ewcheckbox();
             this.ewToolTipCfg = new ewToolTip();
             this.ewpanelFacturacionVentas.SuspendLayout();
             this.SuspendLayout();
@@ -46,11 +45,10 @@ namespace brinoria.empresa.UserControls
             // ewpanelFacturacionVentas
             // 
             this.ewpanelFacturacionVentas.Controls.Add(this.ewPanelTituloFactVentasVarios);
-            this.ewpanelFacturacionVentas.Controls.Add(this.ewlabelCalcularVencimientos);
-            this.ewpanelFacturacionVentas.Controls.Add(this.cmbCalcularVencimientosFecha);
+            this.ewpanelFacturacionVentas.Controls.Add(this.chVencimPorOperacion);
             this.ewpanelFacturacionVentas.Controls.Add(this.ewcheckboxAvisosSIIC);
-            this.ewpanelFacturacionVentas.Controls.Add(this.ewcheckboxFialALZadarra);
-            this.ewpanelFacturacionVentas.Controls.Add(this.ewcheckboxContaco);
+            this.ewpanelFacturacionVentas.Controls.Add(this.ewcheckboxContave);
+            this.ewpanelFacturacionVentas.Controls.Add(this.ewcheckboxAdiFactVe);
             this.ewpanelFacturacionVentas.Dock = DockStyle.Fill;
             this.ewpanelFacturacionVentas.Font = new Font("Segoe UI", 9.5F);
             this.ewpanelFacturacionVentas.Location = new Point(3, 3);
@@ -69,21 +67,15 @@ namespace brinoria.empresa.UserControls
             this.ewPanelTituloFactVentasVarios.TabIndex = 10;
             this.ewPanelTituloFactVentasVarios.TabStop = false;
             // 
-            // ewlabelCalcularVencimientos
+            // chVencimPorOperacion
             // 
-            this.ewlabelCalcularVencimientos.AutoSize = true;
-            this.ewlabelCalcularVencimientos.Location = new Point(27, 34);
-            this.ewlabelCalcularVencimientos.Name = "ewlabelCalcularVencimientos";
-            this.ewlabelCalcularVencimientos.Size = new Size(210, 17);
-            this.ewlabelCalcularVencimientos.TabIndex = 14;
-            this.ewlabelCalcularVencimientos.Text = "Calcular vencimientos según fecha:";
-            // 
-            // cmbCalcularVencimientosFecha
-            // 
-            this.cmbCalcularVencimientosFecha.Location = new Point(243, 30);
-            this.cmbCalcularVencimientosFecha.Name = "cmbCalcularVencimientosFecha";
-            this.cmbCalcularVencimientosFecha.Size = new Size(141, 24);
-            this.cmbCalcularVencimientosFecha.TabIndex = 15;
+            this.chVencimPorOperacion.AutoSize = true;
+            this.chVencimPorOperacion.Location = new Point(30, 34);
+            this.chVencimPorOperacion.Name = "chVencimPorOperacion";
+            this.chVencimPorOperacion.Size = new Size(250, 21);
+            this.chVencimPorOperacion.TabIndex = 15;
+            this.chVencimPorOperacion.Text = "Vencimientos por fecha de operación";
+            this.chVencimPorOperacion.UseVisualStyleBackColor = true;
             // 
             // ewcheckboxAvisosSIIC
             // 
@@ -95,25 +87,25 @@ namespace brinoria.empresa.UserControls
             this.ewcheckboxAvisosSIIC.Text = "Avisos de periodos de facturación";
             this.ewcheckboxAvisosSIIC.UseVisualStyleBackColor = true;
             // 
-            // ewcheckboxFialALZadarra (bound to Empresa._FacturacioDes; its caption is not known
-            // from the callers)
+            // ewcheckboxContave
             // 
-            this.ewcheckboxFialALZadarra.AutoSize = true;
-            this.ewcheckboxFialALZadarra.Location = new Point(30, 91);
-            this.ewcheckboxFialALZadarra.Name = "ewcheckboxFialALZadarra";
-            this.ewcheckboxFialALZadarra.Size = new Size(227, 21);
-            this.ewcheckboxFialALZadarra.TabIndex = 17;
-            this.ewcheckboxFialALZadarra.UseVisualStyleBackColor = true;
+            this.ewcheckboxContave.AutoSize = true;
+            this.ewcheckboxContave.Location = new Point(30, 91);
+            this.ewcheckboxContave.Name = "ewcheckboxContave";
+            this.ewcheckboxContave.Size = new Size(324, 21);
+            this.ewcheckboxContave.TabIndex = 17;
+            this.ewcheckboxContave.Text = "Contabilizar automáticamente al facturar albaranes";
+            this.ewcheckboxContave.UseVisualStyleBackColor = true;
             // 
-            // ewcheckboxContaco
+            // ewcheckboxAdiFactVe
             // 
-            this.ewcheckboxContaco.AutoSize = true;
-            this.ewcheckboxContaco.Location = new Point(30, 118);
-            this.ewcheckboxContaco.Name = "ewcheckboxContaco";
-            this.ewcheckboxContaco.Size = new Size(324, 21);
-            this.ewcheckboxContaco.TabIndex = 18;
-            this.ewcheckboxContaco.Text = "Contabilizar automáticamente al facturar albaranes";
-            this.ewcheckboxContaco.UseVisualStyleBackColor = true;
+            this.ewcheckboxAdiFactVe.AutoSize = true;
+            this.ewcheckboxAdiFactVe.Location = new Point(30, 118);
+            this.ewcheckboxAdiFactVe.Name = "ewcheckboxAdiFactVe";
+            this.ewcheckboxAdiFactVe.Size = new Size(324, 21);
+            this.ewcheckboxAdiFactVe.TabIndex = 18;
+            this.ewcheckboxAdiFactVe.Text = "Datos adicionales al facturar albaranes";
+            this.ewcheckboxAdiFactVe.UseVisualStyleBackColor = true;
             // 
             // EmpresaPaginaFacturacionVentas
             // 
