@@ -207,13 +207,13 @@ namespace CallaBex.S50.Fabricacion.Negocio.Mantes
                 {
                     // Both the control and its grid must be assigned before the calls below,
                     // because _Load and _Configurar_Documento read them.
-                    extensionMante.usercontrolTabManteBase = ((frmAlbaranProduccion)this._formMante).manteProduccionPartes;
+                    extensionMante.usercontrolTabManteBase = ((frmAlbaranProduccion)_formMante).manteProduccionPartes;
 
                     extensionMante.ManteTRelproduccionPartes._Grid = extensionMante.usercontrolTabManteBase.Controls["mantegridPartes"];
 
                     // On insert the tab is always locked. Otherwise the lock follows the
                     // document's finished or transferred state, the same rule _Load applies.
-                    if (((frmAlbaranProduccion)this._formMante)._EstadoDocumento != FormDocument.EstadoPrograma.eInsercio)
+                    if (((frmAlbaranProduccion)_formMante)._EstadoDocumento != brinoria.formul.EstadosDocumento.EntrandoNuevo)
                     {
                         if ((_formMante._Documento._Acabado) || (_formMante._Documento._Traspasado))
                         {

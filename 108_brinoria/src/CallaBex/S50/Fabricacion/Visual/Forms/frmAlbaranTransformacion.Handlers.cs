@@ -1,0 +1,54 @@
+// Written from its callers: the handlers the form's designer and _SubscripcionEventos wire (the
+// form's Shown, the cost-parts tab's Enter, the number box's KeyPress and the New button),
+// in the way the manufacturing cost-parts form (frmPartesCostes) and FormBaseDocumento handle them.
+using System;
+using System.Windows.Forms;
+using brinoria.formul;
+
+namespace CallaBex.S50.Fabricacion.Visual.Forms
+{
+    public partial class frmAlbaranTransformacion
+    {
+        private void frmAlbaranesTransformacion_Shown(object sender, EventArgs e)
+        {
+            ewtextboxNumero.Focus();
+        }
+
+        /// <summary>
+        /// On entering the cost-parts tab its lock follows the note again, with the rule its
+        /// extension applies on load: locked while entering a new note or once the note is
+        /// finished or transferred.
+        /// </summary>
+        private void tabPagePartes_Enter(object sender, EventArgs e)
+        {
+            if (albaranTransformacion == null)
+            {
+                return;
+            }
+
+            manteTransformacionPartes._BloquearControles(_EstadoDocumento == EstadosDocumento.EntrandoNuevo || albaranTransformacion._Acabado || albaranTransformacion._Traspasado);
+        }
+
+        /// <summary>
+        /// Enter in the number box loads the note with that number.
+        /// </summary>
+        private void ewtextboxNumero_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == (char)13 && !ewtextboxNumero.ReadOnly)
+            {
+                e.Handled = true;
+                Documento._Numero = ewtextboxNumero.Text;
+                _Cargar_Documento();
+            }
+        }
+
+        /// <summary>
+        /// FormBaseDocumento's own handler of the New button creates the note; this one puts the
+        /// cursor in the number box.
+        /// </summary>
+        private void btNuevo_Click(object sender, EventArgs e)
+        {
+            ewtextboxNumero.Focus();
+        }
+    }
+}
