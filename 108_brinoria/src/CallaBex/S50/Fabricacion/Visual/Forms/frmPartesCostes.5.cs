@@ -235,7 +235,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
         {       
             // Nothing is filled in while the sheet is only being viewed, so viewing never changes
             // cells.
-            if (_EstadoDocumento != CallaBex.S50.Fabricacion.Negocio.Enumeraciones.EstadoDocumento.Consulta)
+            if (_EstadoDocumento != brinoria.formul.EstadosDocumento.DocumentoBloqueado)
             {
                 int lnIndiceFila = mantegridLinies._Grid.CurrentCell.RowIndex;
 
