@@ -38,7 +38,7 @@ namespace CallaBex.S50.Addons
 		/// <example>
 		/// CallaBex.S50.Addons.CargarExtensionesMarcarPendientesFacturacionCommand command = (CallaBex.S50.Addons.CargarExtensionesMarcarPendientesFacturacionCommand)this.Addons.GetCommand("CargarExtensionesMarcarPendientesFacturacion");
 		/// </example>
-		public object Execute(ICommand command, params object[] parameters)
+		public object Execute(Command command, params object[] parameters)
 		{
 			// Renames the passed command, not this one, so a name like "CargarExtensiones" becomes
 			// "TCargarExtensiones". An existing "T" is kept, so repeated calls don't stack
@@ -50,7 +50,7 @@ namespace CallaBex.S50.Addons
 			if (Condition(parameters)) {
 				command.OnCommandStart += (object sender, System.EventArgs e) => this.CommandStart(parameters);
 				command.OnCommandEnd += (object sender, System.EventArgs e) => this.CommandEnd(parameters);
-				return oAddons.Execute(command, parameters);
+				return command.Execute(parameters);
 			} else {
 				// When the guard fails the caller still gets a value, by default null.
 				return Return(parameters);
