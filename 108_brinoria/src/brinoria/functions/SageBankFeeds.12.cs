@@ -70,7 +70,7 @@ namespace brinoria.functions
     /// <summary>
     /// Logger that discards every message at every level.
     /// </summary>
-    public class SageBankFeedsLogger : BankFeed.Logger.ILogger
+    public class SageBankFeedsLogger : ILogger
     {
         public void Debug(string msg)
         {
@@ -92,7 +92,7 @@ namespace brinoria.functions
     /// Keeps the bank-feed signing key encrypted in a database variable shared by the current
     /// company group.
     /// </summary>
-    public class SageBankFeedsKeyStorage : BankFeed.Configuration.IKeyStorage
+    public class SageBankFeedsKeyStorage : IKeyStorage
     {
         private string SIGNINGKEY_VARNAME = "wc_sbfsigningkey";
 

@@ -33,7 +33,7 @@ namespace brinoria.objetos
                 {
                     // Only this document type binds to the invoice date instead; other types keep
                     // the default "_Fecha" field.
-                    if (_oDocumento._TipoDocumento == eTipoDocumento.Space)
+                    if (_oDocumento._TipoDocumento == eTipoDocumento.FacturaVenta)
                         _cCampoBinding = "_FechaFac";
                 }
             }

@@ -156,7 +156,7 @@ namespace brinoria.ewbase.UserControls
                 Control loCheckTicket = ((FormBase)loForm)._FindControl("chFormatoTicket");
                 if (loCheckTicket != null && ((ewcheckbox)loCheckTicket).Checked)
                 {
-                    _TiposReport = (Int32)ReportTemplatesBase.Tipos.Plantilla_TICKET;
+                    _TiposReport = (Int32)brinoria.enumerations.TiposReport.Ticket;
                 }
             }
 

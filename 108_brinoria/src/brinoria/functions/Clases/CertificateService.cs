@@ -160,11 +160,11 @@ namespace brinoria.functions.Clases
                     // ones.
                     if (FUNCTIONS._EntornoFaceB2B() == brinoria.@global.eEntornos.Pre)
                     {
-                        certificate2Bytes = brinoria.functions.Properties.Resources.SAGESPAIN_PF_PRUEBAS;
+                        certificate2Bytes = brinoria.functions.Properties.Resources.MELDALIN_PF_PRUEBAS;
                     }
                     else
                     {
-                        certificate2Bytes = brinoria.functions.Properties.Resources.SAGESPAIN_SHA1;
+                        certificate2Bytes = brinoria.functions.Properties.Resources.MELDALIN_SHA1;
                     }
                     break;
 
@@ -172,11 +172,11 @@ namespace brinoria.functions.Clases
 
                     if (FUNCTIONS._EntornoFaceB2B() == brinoria.@global.eEntornos.Pre)
                     {
-                        certificate2Bytes = brinoria.functions.Properties.Resources.SAGESPAIN_PF_PRUEBAS;
+                        certificate2Bytes = brinoria.functions.Properties.Resources.MELDALIN_PF_PRUEBAS;
                     }
                     else
                     {
-                        certificate2Bytes = brinoria.functions.Properties.Resources.SAGESPAIN;
+                        certificate2Bytes = brinoria.functions.Properties.Resources.MELDALIN;
                     }
                     break;
 
