@@ -138,7 +138,7 @@ namespace brinoria.formul {
                     break;
             }
         }
-        private void btNuevo_Click(object sender, EventArgs e) {
+        protected void btNuevo_Click(object sender, EventArgs e) {
             _Nuevo_Documento();
             _EstadoReadOnlyDocumento();
         }

@@ -629,7 +629,7 @@ namespace brinoria.txtbox.UserControls
                             break;
                         case _Tipos_Reports.Pagare:
                             loForm = new docscompra.PagarePago();
-                            ((docscompra.DocPrintPagarePago)loForm._DocPrint)._TipoImpresion = (_TipoReportPath == Report.TipoReport.Pagare) ? docscompra.DocPrintPagarePago.TipoImpresion.Pagare : docscompra.DocPrintPagarePago.TipoImpresion.Previsiones;
+                            ((docscompra.DocPrintPagarePago)loForm._DocPrint)._TipoImpresion = (_TipoReportPath == Report.TipoReport.Pagare) ? docscompra.DocPrintPagarePago.TipoImpresion.PagareEntidad : docscompra.DocPrintPagarePago.TipoImpresion.CartaPagareStandar;
                             break;
                         default:
                             break;
