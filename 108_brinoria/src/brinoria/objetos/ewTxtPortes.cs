@@ -276,7 +276,7 @@ namespace brinoria.objetos
 			// object and changes it in place. If the dialog ends with anything other than OK, the
 			// clone is put back through the _Portes setter, which also calls _Refresh.
 			brinoria.interficies.IPortes oPortes = this._Portes._Clonar(this._Documento);
-			brinoria.listados.Listados.Portes oFormulario = new brinoria.listados.Listados.Portes(this._Portes, this._Documento);
+			brinoria.docsven.Forms.Portes oFormulario = new brinoria.docsven.Forms.Portes(this._Portes, this._Documento);
 			oFormulario._Titulo = this._cTitulo;
 			oFormulario._MostrarDocOrigen = false;
 			oFormulario._ShowDialog();

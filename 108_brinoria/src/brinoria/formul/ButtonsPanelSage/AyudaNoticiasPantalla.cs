@@ -38,7 +38,7 @@ namespace brinoria.formul.ButtonsPanelSage
 				this._oUserPagesOnBoarding._Load();
 			}
 			_Parent._Expand(_oUserPagesOnBoarding, 400);
-			_oUserPagesOnBoarding._Expand();
+			_oUserPagesOnBoarding._CollapseAyuda(false);
 #endif
 			return true;
 		}
