@@ -10,7 +10,7 @@ using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.global;
 using brinoria.interficies;
-using CallaBex.S50.SageExpenses.DataAccess;
+using CallaBex.S50.LanteLix.DataAccess;
 
 namespace brinoria.articulo
 {
@@ -28,7 +28,7 @@ namespace brinoria.articulo
         /// A new data-access instance is created on every access. It is not held.
         /// </summary>
         [ExcludeFromCodeCoverage]
-        private ISageExpensesTiposIvaDA _dataAccessTiposIvaExpenses { get { return new SageExpensesTiposIvaDA(); } }
+        private ILanteLixTiposIvaDA _dataAccessTiposIvaExpenses { get { return new LanteLixTiposIvaDA(); } }
         #region PROPIEDADES
 
         /// <summary>

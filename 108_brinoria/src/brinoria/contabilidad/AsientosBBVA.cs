@@ -212,9 +212,9 @@ namespace brinoria.contabilidad
             {
                 Int32 lnNumFacturas = 0;
 
-                // Only charge entries are counted; any other movement type never counts as
+                // Only normal entries are counted; any other movement type never counts as
                 // multi-invoice.
-                if (_TipoMovimientoAsiento == eTipoOperacionAsiento.Cargo)
+                if (_TipoMovimientoAsiento == eTipoMovimientoAsiento.Normal)
                 {
                     // Lines with blank invoice numbers are skipped and repeats counted once, so
                     // two lines on the same invoice give 1 and the result is false.

@@ -107,8 +107,8 @@ namespace brinoria.docscompra
                     // Direct cast: throws InvalidCastException if the host form is not a
                     // frmGestionPerfil.
                     frmGestionPerfil oForm2 = (frmGestionPerfil)oForm;
-                    // The chRecc control is refreshed only on modification forms.
-                    if (oForm2._TipoFormulario == TipoDocumento.Modificacion)
+                    // The chRecc control is refreshed only on a form running a document, not in the profile designer.
+                    if (!oForm2._lGestion)
                     {
                         var controles = oForm2.Controls.Find("chRecc", true);
                         if (controles.Length > 0)

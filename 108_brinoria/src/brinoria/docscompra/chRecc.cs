@@ -116,7 +116,7 @@ namespace brinoria.docscompra
                         // Hard cast: if the parent form is not a frmGestionPerfil this throws
                         // InvalidCastException.
                         perfiles.Forms.frmGestionPerfil formularioDeGestion = (perfiles.Forms.frmGestionPerfil)frmPadre;
-                        if (formularioDeGestion._TipoFormulario == perfiles.Forms.eTipoDeFormulario.Gestion)
+                        if (!formularioDeGestion._lGestion)
                         {
                             Control[] ctrlCasilla = formularioDeGestion.Controls.Find("chIsp", true);
                             if (ctrlCasilla.Length > 0)

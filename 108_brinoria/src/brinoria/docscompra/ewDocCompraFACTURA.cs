@@ -62,7 +62,7 @@ namespace brinoria.docscompra
         private bool _lPresentarFacturaCEE = false;
 
         // Indica para el generador de asientos el origen de los vencimientos para el metodo HacerGirosFactura
-        public AsientosFacturasGenerador.FechaOrigenGenVencim _FechaOrigenGenVencim = AsientosFacturasGenerador.FechaOrigenGenVencim.PrevisionUnica;
+        public AsientosFacturasGenerador.FechaOrigenGenVencim _FechaOrigenGenVencim = AsientosFacturasGenerador.FechaOrigenGenVencim.NoDeterminado;
         
         // indica si afecta a las bases
         public bool _ProrrataRegEspAplicar;

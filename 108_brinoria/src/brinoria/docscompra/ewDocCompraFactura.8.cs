@@ -129,8 +129,8 @@ namespace brinoria.docscompra
 				// Any dialog value other than 1, 2 or 3 falls back to the invoice date as the
 				// origin for due dates.
 				_FechaOrigenGenVencim = loFrmVenci._TipoVencimientos == 1 ? FechaOrigenGenVencim.FechaFactura :
-										loFrmVenci._TipoVencimientos == 2 ? FechaOrigenGenVencim.FechaVencimiento :
-										loFrmVenci._TipoVencimientos == 3 ? FechaOrigenGenVencim.FechaAutoCalcFechaFactura :
+										loFrmVenci._TipoVencimientos == 2 ? FechaOrigenGenVencim.FechaAsiento :
+										loFrmVenci._TipoVencimientos == 3 ? FechaOrigenGenVencim.FechaOperacion :
 										FechaOrigenGenVencim.FechaFactura;
 				_ProrrataRegEspAplicar = loFrmVenci._ProrrataRegEspAplicar;
 				_ProrrataRegEspOperNoDeducible = loFrmVenci._ProrrataRegEspOperNoDeducible;

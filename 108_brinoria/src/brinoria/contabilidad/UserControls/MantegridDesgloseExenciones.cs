@@ -144,7 +144,7 @@ namespace brinoria.contabilidad.UserControls
                 {
                     // The first normal VAT line with a VAT type becomes the bound line. If there
                     // is none, the previous bound line is left as it was.
-                    IEnumerable<IAsientosLinea> loLineas = _oAsientoBind._Lineas.Where(iva => iva._EsIva && iva._DatosIva != null && iva._TipoLinea == eTipoLineaAsiento.Normal && !string.IsNullOrWhiteSpace(iva._DatosIva._TipoIva));
+                    IEnumerable<IAsientosLinea> loLineas = _oAsientoBind._Lineas.Where(iva => iva._EsIva && iva._DatosIva != null && iva._TipoLinea == eTipoCuenta.Defecto && !string.IsNullOrWhiteSpace(iva._DatosIva._TipoIva));
                     if(loLineas != null && loLineas.Count() > 0)
                     {
                         _oAsientoLineaBind = loLineas.First();

@@ -1291,7 +1291,7 @@ namespace brinoria.contabilidad.UserControls
             {
                 // The automatic answer key is chosen by generator type, with one key per dialog
                 // and generator type.
-                String gid = ((frmAsientosFacturasGenerador)f)._AsientosFacturasGenerador._TipoGenerador == AsientosFacturasGenerador.TiposGenerador.Linea ? "02778754-1DD8-47FA-AB40-4D7B55D022C9" : "FFF7A754-2198-465C-865C-BEA1076B4924"; 
+                String gid = ((frmAsientosFacturasGenerador)f)._AsientosFacturasGenerador._TipoGenerador == AsientosFacturasGenerador.TipoGenerador.FacturasCompra ? "02778754-1DD8-47FA-AB40-4D7B55D022C9" : "FFF7A754-2198-465C-865C-BEA1076B4924"; 
 
                 liResult = FUNCTIONS._MessageBox(FUNCTIONS._MessageBoxAutomatico(f.__ObtenerPantalla(), gid),
                                                  (FormBase)_Grid.FindForm(), "¿Seguro que desea borrar la línea seleccionada?", MessageBoxButtons.YesNo,
@@ -1497,7 +1497,7 @@ namespace brinoria.contabilidad.UserControls
             System.Windows.Forms.Form f = _Grid.FindForm();
             if (f is frmAsientosFacturasGenerador)
             {
-                String gid = ((frmAsientosFacturasGenerador)_Grid.FindForm())._AsientosFacturasGenerador._TipoGenerador == AsientosFacturasGenerador.TiposGenerador.Linea ? "1A31C661-D7C1-4832-811E-96CC58FBCD2E" : "C4708BDA-576C-4CF1-9F94-456802ED0640";
+                String gid = ((frmAsientosFacturasGenerador)_Grid.FindForm())._AsientosFacturasGenerador._TipoGenerador == AsientosFacturasGenerador.TipoGenerador.FacturasCompra ? "1A31C661-D7C1-4832-811E-96CC58FBCD2E" : "C4708BDA-576C-4CF1-9F94-456802ED0640";
 
                 liResult = FUNCTIONS._MessageBox(FUNCTIONS._MessageBoxAutomatico(f.__ObtenerPantalla(), gid),                                                 
                                                  (FormBase)_Grid.FindForm(), "¿Seguro que desea borrar todos los registros de los niveles analíticos?",
@@ -1999,7 +1999,7 @@ namespace brinoria.contabilidad.UserControls
                 System.Windows.Forms.Form f = _Grid.FindForm();
                 if (f is frmAsientosFacturasGenerador)
                 {
-                    String gid = ((frmAsientosFacturasGenerador)_Grid.FindForm())._AsientosFacturasGenerador._TipoGenerador == AsientosFacturasGenerador.TiposGenerador.Linea ? "FF34719B-548F-425D-93B1-3A954A994EDA" : "DF0CA987-6B17-4069-87DD-0D6F284B1196";
+                    String gid = ((frmAsientosFacturasGenerador)_Grid.FindForm())._AsientosFacturasGenerador._TipoGenerador == AsientosFacturasGenerador.TipoGenerador.FacturasCompra ? "FF34719B-548F-425D-93B1-3A954A994EDA" : "DF0CA987-6B17-4069-87DD-0D6F284B1196";
 
                     liBoton = FUNCTIONS._MessageBox(FUNCTIONS._MessageBoxAutomatico(f.__ObtenerPantalla(), gid),                                                 
                                                     (FormBase)_Grid.FindForm(), lcMsgBoxTxt,

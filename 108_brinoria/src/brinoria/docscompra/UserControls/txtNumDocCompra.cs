@@ -258,7 +258,7 @@ namespace brinoria.docscompra.UserControls
                     // frmGestionPerfil.
                     brinoria.perfiles.Forms.frmGestionPerfil _oFormPerfil = (brinoria.perfiles.Forms.frmGestionPerfil)_FormularioActual;
 
-                    if (_oFormPerfil._TipoFormulario == brinoria.perfiles.Forms.eTipoFormularioPerfil.AlbaranCompra)
+                    if (_oFormPerfil._Pantalla == "albacom")
                     {
                         System.Windows.Forms.Control[] _oColeccion = _oFormPerfil.Controls.Find("gridArtDocCompra", true);
                         if (_oColeccion.Length > 0)
@@ -439,7 +439,7 @@ namespace brinoria.docscompra.UserControls
             {
                 brinoria.perfiles.Forms.frmGestionPerfil _oFormPerfil = (brinoria.perfiles.Forms.frmGestionPerfil)_FormularioActual;
 
-                if (_oFormPerfil._TipoFormulario == brinoria.perfiles.Forms.eTipoFormularioPerfil.AlbaranCompra)
+                if (_oFormPerfil._Pantalla == "albacom")
                 {
                     System.Windows.Forms.Control[] _oColeccion = _oFormPerfil.Controls.Find("txtProveedorDocCompra", true);
                     if (_oColeccion.Length > 0)
@@ -465,7 +465,7 @@ namespace brinoria.docscompra.UserControls
             {
                 brinoria.perfiles.Forms.frmGestionPerfil _oFormPerfil = (brinoria.perfiles.Forms.frmGestionPerfil)_FormularioActual;
 
-                if (_oFormPerfil._TipoFormulario == brinoria.perfiles.Forms.eTipoFormularioPerfil.AlbaranCompra)
+                if (_oFormPerfil._Pantalla == "albacom")
                 {
                     System.Windows.Forms.Control[] _oColeccion = _oFormPerfil.Controls.Find("txtNumFacCompra", true);
                     if (_oColeccion.Length > 0)

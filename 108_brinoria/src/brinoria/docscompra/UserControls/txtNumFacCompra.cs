@@ -207,7 +207,7 @@ namespace brinoria.docscompra.UserControls
             {
                 // The cast throws if the control sits on a form of another type.
                 var oFormGestion = (brinoria.perfiles.Forms.frmGestionPerfil)oForm;
-                if (oFormGestion._TipoFormulario == brinoria.perfiles.Forms.frmGestionPerfil.tipoformulario.Editar_Documento)
+                if (!oFormGestion._lGestion)
                 {
                     Control[] oControl = oFormGestion.Controls.Find("txtProveedorDocCompra", true);
                     if (oControl.Length > 0)
