@@ -19,7 +19,7 @@ namespace brinoria.docventatpv
             var ok = true;
             Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_cliport"));
 
-            if (_Tipo_Doc != ewTipoDoc.DFP)
+            if (_Tipo_Doc != 1)
             {
                 // The customer's own finance surcharge takes precedence; only a zero value falls
                 // back to the surcharge of the customer's payment method.
@@ -39,7 +39,7 @@ namespace brinoria.docventatpv
                 _oDocVentaRef._Pie._RecFinan = recargo;
             }
 
-            if (_Tipo_Doc != ewTipoDoc.DFP && (toClienteNuevo._Es_Contado() || toClienteNuevo._Codigo == _lcClivarios))
+            if (_Tipo_Doc != 1 && (toClienteNuevo._Es_Contado() || toClienteNuevo._Codigo == _lcClivarios))
             {
                 // The cash-customer details form opens whenever TPV is inactive; under TPV it
                 // opens only when wl_fichacli is set.
