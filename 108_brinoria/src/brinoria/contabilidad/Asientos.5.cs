@@ -143,7 +143,7 @@ namespace brinoria.contabilidad
                     var leOperacionAsiento = (eOperacionesAsientos)Enum.Parse(typeof(eOperacionesAsientos), lcOperacion);
 
                     //Si el tipo de iva es Inmovil tiene "CONTROL DE IVA EN CUENTA POR GESTION DE CLIENTES A EXENTO = SÍ" y no es una Sentencia Judicial o Tiquets
-                    if (lbInmovil && lbControlIvaExentoPago && _Operacion != (int)eOperacionesAsientos.OPERACION_SENTENCIA_JUDICIAL && _Operacion != (int)eOperacionesAsientos.OPERACION_TIQUET)
+                    if (lbInmovil && lbControlIvaExentoPago && _Operacion != (int)eOperacionesAsientos.OPERACION_SENTENCIA_JUDICIAL && _Operacion != (int)eOperacionesAsientos.FacturaResumenTickets)
                     {
                         bEsExento = true;
                     }
