@@ -1,3 +1,4 @@
+using Sage.ConnectedServicesHub.Control.Common;
 
 namespace CallaBex.S50.ServConnected.Clases
 {
