@@ -274,6 +274,124 @@ namespace CallaBex.S50.Modelos
             return lbResult;
         }
 
+        /// <summary>
+        /// Función encargada de consultar los registros de BAJA IVA Exento. Written from its caller
+        /// (_DatosBajasIVAExen) on the model of ConsultaBajasIvaReper: an exempt invoice is reported
+        /// as deleted when its latest history line (ivaexesii, joined as ih) falls in the date range,
+        /// its state is neither 3 nor 8, and no exempt book entry (iva_exen) with the same trimmed
+        /// number and account exists for the company. The dates go as parameters.
+        /// </summary>
+        private bool ConsultaBajasIvaExen()
+        {
+            StringBuilder lcComandoSQL = new StringBuilder();
+            bool lbResult = false;
+            _dtBajasIVAExen = new DataTable();
+
+            DatosCamposTablas(InformacionModelos.BajasIvaExento, out string lcCampos, out string lcInnerJoins, out string lcFiltrosAdicionales);
+
+            FiltrosAdicionales("ih.factura", "ih.cuenta", out string lcFiltrosManuales);
+
+            lcComandoSQL.Append($@"
+                        SELECT ih.empresa, replicate(' ',10-datalength(ltrim(rtrim(ih.factura))))+ltrim(rtrim(ih.factura)) as factura, ih.cuenta, 
+                        max(ih.fechafra) as fecha, 
+                        max(ih.estado) as siiestado, 
+                        max(ih.tipoenvio) as siitipenv, 
+                        max(cast(ih.intracom as int)) as intracom, 
+                        max(ih.siiframod) as siiframod, 
+                        max(ih.siinumini) as siinumini, 
+                        max(ih.siinumfin) as siinumfin, 
+                        max(coalesce(ih.mayus,0)) as siihistmayus,
+                        max(ih.fechaoper) AS fechaoper,
+                        max(ih.guid_id) AS guid_id,
+                        {DB.SQLIif("max(ih.tipoenvio)=3 and max(ih.estado)=1", "'Factura eliminada del sistema. Ya se ha notificado la baja.'", "'Factura eliminada del sistema. En el próximo envío se notificará de la baja.'")} as incidencia, 
+                        cast(1 as bit) as ivaexen,
+                        max(coalesce(coalesce(cli.cif, pro.cif),'')) as cif,
+                        max(coalesce(coalesce(cli.nombre, pro.nombre),'')) as nombre,
+                        max(coalesce(coalesce(cli.nombre2, pro.nombre2),'')) as nombre2,
+                        max(coalesce(coalesce(cli.direccion, pro.direccion),'')) as direccion,
+                        max(coalesce(coalesce(cli.codpost, pro.codpost),'')) as codpost,
+                        max(coalesce(coalesce(cli.poblacion, pro.poblacion),'')) as poblacion,
+                        max(coalesce(coalesce(cli.provincia, pro.provincia),'')) as provincia,
+                        MAX(coalesce(coalesce(cli.pais,pro.pais),'')) as cod_pais, MAX(coalesce(coalesce(pais_cli.letra,pais_pro.letra),'')) as letra_pais, 
+                        MAX(coalesce(coalesce(pais_cli.nombre,pais_pro.nombre),'')) as pais,
+                        MAX(coalesce(coalesce(cli.comunitari,pro.comunitari), 1)) as comunitario_c,  
+                        MAX({DB.SQLIif("cli.contado = 1", "1", "0")}) AS contado,
+                        MAX(coalesce(pro.comunitari,1)) as comunitario_pro, 
+                        MAX(cast(ih.intracom as int)) as comunitario,
+                        MAX(coalesce(coalesce(cliidfis.id_fiscal, proidfis.id_fiscal), 1)) as idfiscal,
+                        cast(1 as bit) as siinofact,
+                        {DB.SQLIif("max(ih.tipoenvio)=3 and max(ih.estado)=1", "4", "3")} as siitesig,   
+                        cast(1 as int) as siidoidec, 
+                        cast(1 as int) as siidoiope    
+                        {lcCampos} 
+                        FROM 
+                        {lcInnerJoins}  
+                        LEFT JOIN {DB.SQLDatabase("gestion", "iva_exen")} iva on iva.empresa = ih.empresa and ltrim(rtrim(iva.factura))=ltrim(rtrim(ih.factura)) and iva.cuenta=ih.cuenta
+                        LEFT JOIN {DB.SQLDatabase("gestion", "clientes")} cli ON ih.cuenta = cli.codigo
+                        LEFT JOIN {DB.SQLDatabase("comunes", "paises")} pais_cli ON pais_cli.codigo = cli.pais 
+                        LEFT JOIN {DB.SQLDatabase("gestion", "proveed")} pro ON ih.cuenta = pro.codigo
+                        LEFT JOIN {DB.SQLDatabase("comunes", "paises")} pais_pro ON pais_pro.codigo = pro.pais 
+                        LEFT JOIN {DB.SQLDatabase("gestion", "modidfis")} cliidfis on cli.codigo = cliidfis.cuenta  
+                        LEFT JOIN {DB.SQLDatabase("gestion", "modidfis")} proidfis on pro.codigo = proidfis.cuenta  
+                        WHERE {EW_GLOBAL._Consolida("ih.Empresa")}
+                        and ih.fechafra >= @fechamin AND ih.fechafra <= @fechamax 
+                        and ih.estado != 3 and ih.estado != 8 and iva.factura is null 
+                        {lcFiltrosAdicionales} {lcFiltrosManuales} 
+                        GROUP BY ih.empresa, ih.factura, ih.cuenta  
+                        ORDER BY empresa, factura, cuenta");
+
+            var loParametros = new System.Collections.Generic.List<DB.QueryParams>
+            {
+                new DB.QueryParams("@fechamin", _ConfiguracionFiltros._FechaMin.ToString("yyyy-MM-dd HH:mm:ss"), SqlDbType.DateTime),
+                new DB.QueryParams("@fechamax", _ConfiguracionFiltros._FechaMax.ToString("yyyy-MM-dd HH:mm:ss"), SqlDbType.DateTime)
+            };
+            lbResult = _modeloFiscalLibrosBaseDA.ConsultaBajasIVAExen(lcComandoSQL.ToString(), ref _dtBajasIVAExen, _EjerciciosConsulta(), _Pantalla, loParametros);
+
+            CapturarDatosTestingDataTable(MethodBase.GetCurrentMethod().Name, _dtBajasIVAExen);
+
+            return lbResult;
+        }
+
+        /// <summary>
+        /// Función encargada de consultar los estados ya enviados de las operaciones de seguros.
+        /// Written from its caller (_DatosEstadosOperacionesSeguros, read by LibroOperacionesSeguros)
+        /// on the model of ConsultaDatosHistorialMetalico: the latest line of the annual history
+        /// (siianual, type SEG) of this year for each company, account and operation key. The
+        /// columns operacion and siinofact are there for the book to fill. The year goes as a
+        /// parameter.
+        /// </summary>
+        private bool ConsultarDatosOperacionesSeguros()
+        {
+            _dtDatosHistorialOperacionesSeguros = new DataTable();
+
+            string lcSQL = $@"SELECT his.empresa, his.cuenta, his.claveop, coalesce(cli.cif, pro.cif) as cif, coalesce(cli.nombre, pro.nombre) as nombre, 
+                            coalesce(cli.nombre2, pro.nombre2) as nombre2, his.fecha As fecha_envio, his.estado AS siiestado, his.tipoenv AS siitipenv, 
+                            his.periodo AS ejercicio, his.motivo AS incidencia, his.importe, his.guid_id, cast(0 as int) as operacion, cast(0 as bit) as siinofact,
+                            coalesce(idfis.id_fiscal,1) as idfiscal, coalesce(coalesce(cli.pais, pro.pais),'') as cod_pais, 
+                            coalesce(coalesce(pais_cli.letra, pais_pro.letra),'') as letra_pais, coalesce(coalesce(pais_cli.nombre, pais_pro.nombre),'') as pais
+                            FROM {DB.SQLDatabase("COMUNES", "siianual")} his 
+                                INNER JOIN
+                                (
+                                    SELECT empresa, cuenta, claveop, MAX(periodo) AS periodo, MAX(linea) As linea
+                                    FROM {DB.SQLDatabase("COMUNES", "siianual")} 
+                                    WHERE {EW_GLOBAL._Consolida("empresa")} AND periodo = @periodo AND tipo = 'SEG'
+                                    GROUP BY empresa, tipo, periodo, cuenta, claveop
+                                ) AS linmax
+                                ON his.empresa = linmax.empresa AND his.periodo = linmax.periodo AND his.cuenta = linmax.cuenta AND his.claveop = linmax.claveop AND his.linea = linmax.linea
+                                LEFT JOIN {DB.SQLDatabase("GESTION", "clientes")} cli ON cli.codigo = his.cuenta
+                                LEFT JOIN {DB.SQLDatabase("GESTION", "proveed")} pro ON pro.codigo = his.cuenta
+                                LEFT JOIN {DB.SQLDatabase("GESTION", "modidfis")} idfis On idfis.cuenta = his.cuenta
+                                LEFT JOIN {DB.SQLDatabase("COMUNES", "paises")} pais_cli ON pais_cli.codigo = cli.pais
+                                LEFT JOIN {DB.SQLDatabase("COMUNES", "paises")} pais_pro ON pais_pro.codigo = pro.pais
+                                WHERE {EW_GLOBAL._Consolida("his.empresa")} AND his.periodo = @periodo AND his.tipo = 'SEG'";
+
+            var loParametros = new System.Collections.Generic.List<DB.QueryParams>
+            {
+                new DB.QueryParams("@periodo", _cAny, SqlDbType.NVarChar)
+            };
+            return _modeloFiscalLibrosBaseDA.ConsultaDatosHistorialOperacionesSeguros(lcSQL, ref _dtDatosHistorialOperacionesSeguros, _Pantalla, loParametros);
+        }
+
         #endregion Métodos
         #endregion Configuracion filtros
     }

@@ -39,9 +39,9 @@ namespace CallaBex.S50.Modelos.DataAccess.Clases
         {
             return DB.SQLExecEjer(tcConsulta, ref tdtDatos, tcEjercicios);
         }
-        public bool ConsultaBajasIVAExen(string tcConsulta, ref DataTable tdtDatos, string[] tcEjercicios, string tcPantalla)
+        public bool ConsultaBajasIVAExen(string tcConsulta, ref DataTable tdtDatos, string[] tcEjercicios, string tcPantalla, System.Collections.Generic.List<DB.QueryParams> toParametros)
         {
-            return DB.SQLExecEjer(tcConsulta, ref tdtDatos, tcEjercicios);
+            return DB.SQLExecEjerParams(tcConsulta, ref tdtDatos, tcEjercicios, toParametros);
         }
         public bool ConsultaCobrosRECC(string tcConsulta, ref DataTable tdtDatos, string[] tcEjercicios, string tcPantalla)
         {
@@ -71,6 +71,11 @@ namespace CallaBex.S50.Modelos.DataAccess.Clases
             // These two queries use plain SQLExec with no fiscal year list, so the caller's SQL
             // has to name its own database and year.
             return DB.SQLExec(tcConsulta, ref tdtDatos, 0, false);
+        }
+        public bool ConsultaDatosHistorialOperacionesSeguros(string tcConsulta, ref DataTable tdtDatos, string tcPantalla, System.Collections.Generic.List<DB.QueryParams> toParametros)
+        {
+            // Like the cash-payment history, the SQL names its own databases and year.
+            return DB.SQLExecParams(tcConsulta, ref tdtDatos, toParametros);
         }
         public bool ConsultaBienesInversion(string tcConsulta, ref DataTable tdtDatos, string tcPantalla)
         {

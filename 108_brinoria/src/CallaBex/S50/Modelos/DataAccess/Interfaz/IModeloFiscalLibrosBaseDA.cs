@@ -88,12 +88,14 @@ namespace CallaBex.S50.Modelos.DataAccess.Interfaz
         /// <param name="tdtDatos">DataTable con los datos de las bajas del IVA exento.</param>
         /// <param name="tcEjercicios">Array con los ejercicios a consultar.</param>
         /// <param name="tcPantalla">Texto de Id de referencia de la pantalla.</param>
+        /// <param name="toParametros">Valores de la consulta (fechas del periodo).</param>
         /// <returns>True o false en función de si se carga</returns>
         bool ConsultaBajasIVAExen(
             string tcConsulta,
             ref DataTable tdtDatos,
             string[] tcEjercicios,
-            string tcPantalla);
+            string tcPantalla,
+            System.Collections.Generic.List<brinoria.db.DB.QueryParams> toParametros);
 
         /// <summary>
         /// Método que realiza la consulta de los suministros de cobros.
@@ -174,6 +176,20 @@ namespace CallaBex.S50.Modelos.DataAccess.Interfaz
             string tcConsulta,
             ref DataTable tdtDatos,
             string tcPantalla);
+
+        /// <summary>
+        /// Método que realiza la consulta del historial de estados de las operaciones de seguros.
+        /// </summary>
+        /// <param name="tcConsulta">Consulta sql.</param>
+        /// <param name="tdtDatos">DataTable con los estados enviados.</param>
+        /// <param name="tcPantalla">Texto de Id de referencia de la pantalla.</param>
+        /// <param name="toParametros">Valores de la consulta.</param>
+        /// <returns>True o false en función de si se carga</returns>
+        bool ConsultaDatosHistorialOperacionesSeguros(
+            string tcConsulta,
+            ref DataTable tdtDatos,
+            string tcPantalla,
+            System.Collections.Generic.List<brinoria.db.DB.QueryParams> toParametros);
 
         /// <summary>
         /// Método que realiza la consulta de los bienes de inversión.
