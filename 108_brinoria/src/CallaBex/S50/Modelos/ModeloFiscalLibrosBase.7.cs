@@ -392,6 +392,68 @@ namespace CallaBex.S50.Modelos
             return _modeloFiscalLibrosBaseDA.ConsultaDatosHistorialOperacionesSeguros(lcSQL, ref _dtDatosHistorialOperacionesSeguros, _Pantalla, loParametros);
         }
 
+        /// <summary>
+        /// Función encargada de consultar los bienes de inversión del ejercicio. Written from its
+        /// caller (_DatosBienesInversion, read by LibroBienesInversion) on the model of the
+        /// capital-goods cancellations of the certified-invoice add-on: the goods (partinve, joined
+        /// as ap) that have a regularisation entry (asicierre) for this year and no delivery
+        /// before it, with the fields and the annual history (siianual, type BIE) that
+        /// DatosCamposTablas adds for the book. The year and dates go as parameters.
+        /// </summary>
+        private bool ConsultaBienesInversion()
+        {
+            StringBuilder lcComandoSQL = new StringBuilder();
+            _dtBienesInversion = new DataTable();
+
+            DatosCamposTablas(InformacionModelos.BienesInversion, out string lcCampos, out string lcInnerJoins, out string lcFiltrosAdicionales);
+
+            FiltrosAdicionales("ap.facturacom", "ap.proveedor", out string lcFiltrosManuales);
+
+            lcComandoSQL.Append($@"
+                    SELECT ap.empresa, aa.ejercicio as ejercicio, ap.referencia as referencia_partinve, ap.cuenta as cuenta_partinve, 
+                        ap.fecha as fecha_partinve, ap.importe as importe, ap.inici_amor as fecha_inicio, ap.adquisicion as adquisicion, 
+                        ap.operacion as fecha_operacion, ap.facturacom as factura, ap.proveedor as cuenta, ca.fecha as fecha_expe_com, 
+                        ap.bimpocom as bimpocom, ap.cuota_sop as cuota_sop, ap.cuota_dedu as cuota_dedu, ap.porcen_pro as porcen_pro, 
+                        ap.entrega as entrega, ap.bimpoven as bimpoven, ap.cuota_rep as cuota_rep, ap.sujexenta as sujexenta, 
+                        ap.catastral as catastral, ap.asicompra as asicompra, ap.tipo_iva as tipo_iva, ap.siiautoriz as siiautoriz, 
+                        ap.siinifsuc as siinifsuc, ap.siirazsuc as siirazsuc, ap.porcen_pro AS proanudef, ap.facturaven as identrega, 
+                        ap.referencia as refbien, ap.guid_id as guid_id, ap.mot_baja as motivo_baja, 
+                        re.referencia as refcatastral, 
+                        CAST(0.0 as Decimal(13, 2)) as regdedefe, CAST(0.0 as Decimal(3, 0)) as porcen_pro_ini,
+                        {DB.SQLIif("ap.FACTURAVEN=''", "coalesce(a.debe + a.haber, CAST(0.0 as Decimal(13, 2)))", "0")} as reganuded,
+                        aa.asi AS asi, coalesce(a.numero, 0) AS asiento,
+                        {DB.SQLAlltrim("coalesce(pa.letra,'ES')")} AS letra_pais, coalesce(m.id_fiscal, 1) AS idfiscal, ap.claveidbie AS idbien,
+                        p.cif as cif, p.nombre as nombre, p.nombre2 as nombre2, p.comunitari as comunitario_pro, t.tipo AS iva_tipo
+                        {lcCampos}
+                    FROM {DB.SQLDatabase("AMORTIZA", "partinve")} ap 
+                        INNER JOIN {DB.SQLDatabase("AMORTIZA", "asicierre")} aa ON ap.empresa = aa.empresa and ap.cuenta = aa.cuenta and ap.referencia = aa.referencia and aa.ejercicio = @ejercicio
+                        LEFT JOIN {DB.SQLDatabase("GESTION", "asientos")} a on aa.empresa = a.empresa and aa.asi = a.asi   
+                        LEFT JOIN {DB.SQLDatabase("GESTION", "c_albcom")} ca on ap.empresa = ca.empresa and ap.facturacom = ca.factura and ap.proveedor = ca.proveedor
+                        LEFT JOIN {DB.SQLDatabase("GESTION", "tipo_iva")} t on ap.tipo_iva = t.codigo
+                        LEFT JOIN {DB.SQLDatabase("GESTION", "proveed")} p on ap.proveedor = p.codigo
+                        LEFT JOIN {DB.SQLDatabase("GESTION", "modidfis")} m on p.codigo = m.cuenta
+                        LEFT JOIN {DB.SQLDatabase("COMUNES", "paises")} pa on p.pais = pa.codigo       
+                        LEFT JOIN {DB.SQLDatabase("COMUNES", "modrefec")} re on ap.catastral = re.codigo     
+                        {lcInnerJoins}
+                    WHERE {EW_GLOBAL._Consolida("ap.empresa", false, false, "")}
+                        and (ap.facturaven = '' or ap.entrega is null or (ap.entrega >= @entregaini and ap.entrega <= @entregafin))
+                        {lcFiltrosAdicionales} {lcFiltrosManuales}
+                    ORDER BY ap.referencia, ap.cuenta
+                    ");
+
+            var loParametros = new System.Collections.Generic.List<DB.QueryParams>
+            {
+                new DB.QueryParams("@ejercicio", _cAny, SqlDbType.NVarChar),
+                new DB.QueryParams("@entregaini", new DateTime(_ConfiguracionFiltros._FechaMin.Year, 1, 1).ToString("yyyy-MM-dd HH:mm:ss"), SqlDbType.DateTime),
+                new DB.QueryParams("@entregafin", new DateTime(_ConfiguracionFiltros._FechaMax.Year, 12, 31).ToString("yyyy-MM-dd HH:mm:ss"), SqlDbType.DateTime)
+            };
+            bool lbResult = _modeloFiscalLibrosBaseDA.ConsultaBienesInversion(lcComandoSQL.ToString(), ref _dtBienesInversion, _Pantalla, loParametros);
+
+            CapturarDatosTestingDataTable(MethodBase.GetCurrentMethod().Name, _dtBienesInversion);
+
+            return lbResult;
+        }
+
         #endregion Métodos
         #endregion Configuracion filtros
     }

@@ -77,9 +77,9 @@ namespace CallaBex.S50.Modelos.DataAccess.Clases
             // Like the cash-payment history, the SQL names its own databases and year.
             return DB.SQLExecParams(tcConsulta, ref tdtDatos, toParametros);
         }
-        public bool ConsultaBienesInversion(string tcConsulta, ref DataTable tdtDatos, string tcPantalla)
+        public bool ConsultaBienesInversion(string tcConsulta, ref DataTable tdtDatos, string tcPantalla, System.Collections.Generic.List<DB.QueryParams> toParametros)
         {
-            return DB.SQLExec(tcConsulta, ref tdtDatos, 0, false);
+            return DB.SQLExecParams(tcConsulta, ref tdtDatos, toParametros);
         }
         public bool ConsultaEOS(string tcConsulta, ref DataTable tdtDatos, string[] tcEjercicios, string tcPantalla)
         {

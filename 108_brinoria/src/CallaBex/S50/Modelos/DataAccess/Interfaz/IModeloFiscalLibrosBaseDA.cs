@@ -197,11 +197,13 @@ namespace CallaBex.S50.Modelos.DataAccess.Interfaz
         /// <param name="tcConsulta">Consulta sql.</param>
         /// <param name="tdtDatos">DataTable con los datos de las bienes de inversión.</param>
         /// <param name="tcPantalla">Texto de Id de referencia de la pantalla.</param>
+        /// <param name="toParametros">Valores de la consulta (ejercicio y fechas).</param>
         /// <returns>True o false en función de si se carga</returns>
         bool ConsultaBienesInversion(
             string tcConsulta,
             ref DataTable tdtDatos,
-            string tcPantalla);
+            string tcPantalla,
+            System.Collections.Generic.List<brinoria.db.DB.QueryParams> toParametros);
 
         /// <summary>
         /// Método que realiza la consulta del IVA exento/IVA de las operaciones EOS.
