@@ -39,9 +39,9 @@ namespace CallaBex.S50.Modelos.DataAccess.Clases
         {
             return DB.SQLExecEjer(tcConsulta, ref tdtDatos, tcEjercicios);
         }
-        public bool ConsultaBajasIVAExen(string tcConsulta, ref DataTable tdtDatos, string[] tcEjercicios, string tcPantalla)
+        public bool ConsultaBajasIVAExen(string tcConsulta, ref DataTable tdtDatos, string[] tcEjercicios, string tcPantalla, System.Collections.Generic.List<DB.QueryParams> toParametros)
         {
-            return DB.SQLExecEjer(tcConsulta, ref tdtDatos, tcEjercicios);
+            return DB.SQLExecEjerParams(tcConsulta, ref tdtDatos, tcEjercicios, toParametros);
         }
         public bool ConsultaCobrosRECC(string tcConsulta, ref DataTable tdtDatos, string[] tcEjercicios, string tcPantalla)
         {
@@ -72,9 +72,14 @@ namespace CallaBex.S50.Modelos.DataAccess.Clases
             // has to name its own database and year.
             return DB.SQLExec(tcConsulta, ref tdtDatos, 0, false);
         }
-        public bool ConsultaBienesInversion(string tcConsulta, ref DataTable tdtDatos, string tcPantalla)
+        public bool ConsultaDatosHistorialOperacionesSeguros(string tcConsulta, ref DataTable tdtDatos, string tcPantalla, System.Collections.Generic.List<DB.QueryParams> toParametros)
         {
-            return DB.SQLExec(tcConsulta, ref tdtDatos, 0, false);
+            // Like the cash-payment history, the SQL names its own databases and year.
+            return DB.SQLExecParams(tcConsulta, ref tdtDatos, toParametros);
+        }
+        public bool ConsultaBienesInversion(string tcConsulta, ref DataTable tdtDatos, string tcPantalla, System.Collections.Generic.List<DB.QueryParams> toParametros)
+        {
+            return DB.SQLExecParams(tcConsulta, ref tdtDatos, toParametros);
         }
         public bool ConsultaEOS(string tcConsulta, ref DataTable tdtDatos, string[] tcEjercicios, string tcPantalla)
         {
