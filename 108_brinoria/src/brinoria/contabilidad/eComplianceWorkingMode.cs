@@ -8,6 +8,10 @@ namespace brinoria.contabilidad
     /// </summary>
     public enum eComplianceWorkingMode
     {
+        /// <summary>
+        /// Not worked out yet: the fiscal model's cached mode starts here.
+        /// </summary>
+        NoDefinida = -1,
         [Description("Entorno PreDebug")]
         PreDebug,
         [Description("Entorno Debug")]

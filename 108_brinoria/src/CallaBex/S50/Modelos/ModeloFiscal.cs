@@ -80,7 +80,7 @@ namespace CallaBex.S50.Modelos
         private int _nPeriodo = 1;
         private Dictionary<string, object> _dictResultadoDeclaracion = new Dictionary<string, object>();
         private List<IValidacionRegistroModelo> _lstErrores = new List<IValidacionRegistroModelo>();
-        private brinoria.contabilidad.eComplianceWorkingMode _oComplianceWorkingMode;
+        private brinoria.contabilidad.eComplianceWorkingMode _oComplianceWorkingMode = brinoria.contabilidad.eComplianceWorkingMode.NoDefinida;
 
         #region _StateModelo
         public delegate void _StateModelo_Handler(brinoria.contabilidad.eComplianceStates toComplianceActions);
