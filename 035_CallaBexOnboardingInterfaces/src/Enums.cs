@@ -28,7 +28,8 @@ namespace CallaBex.Onboarding.Interfaces
         RecordarUnaHora =2 ,    // Recordarme pasada una hora
         RecordarDosHoras =3,    // Recordarme dentro de dos horas
         RecordarMañana =4,      // Recordarme mañana
-        ConfigManual =5         // Ir directamente a la configuracion manual de recordatorio
+        ConfigManual =5,        // Ir directamente a la configuracion manual de recordatorio
+        MarcarLeida =6          // Marcar la noticia como leída
     }
 
     public enum eRememberPantalla

@@ -2,7 +2,7 @@ using System.ComponentModel;
 
 namespace CallaBex.Onboarding.Interfaces
 {
-    public enum AccionNoticia { Dismiss, Show, NoticiaVista, NoticiaNoVista, Like, Dislike, RememberLater, Read, NotRead, Completa, ReadMassive }
+    public enum AccionNoticia { Dismiss, Show, NoticiaVista, NoticiaNoVista, Like, Dislike, RememberLater, Read, NotRead, Completa, ReadMassive, ArchivarNoticia, BorrarNoticia }
     /// <summary>
     /// The numbers are fixed; Todas means no filter and SinConfigurar means no choice has been
     /// saved yet.

@@ -607,13 +607,17 @@ namespace brinoria.enumerations
     }
 
     /// <summary>
-    /// Values run from 1 to 3, and 0 is not a member.
+    /// Values run from 1 to 7, and 0 is not a member.
     /// </summary>
     public enum eTipoAsistenteUnificacion
     {
         AsistenteUnificacion = 1,
         AltaCuentaSageFromLogin,
-        AltaCuentaSageFromUsuario
+        AltaCuentaSageFromUsuario,
+        AsistenteUnificacionModificarUsuario,
+        AsistenteUnificacionNuevoUsuario,
+        AsistenteUnificacionCuentaSage,
+        AsistenteUnificacionClaveSage
     }
 
     /// <summary>

@@ -205,7 +205,7 @@ namespace brinoria.objetos
 
                 // Only entries whose operation is non-subject or tax without IGIC, and which carry
                 // at least one non-exempt IGIC VAT line, are excluded from reporting.
-                if (oAsiento != null && oAsiento._Operacion == (int)sage.EnumResx.RegimenFiscal.EnumOperaciones.OperacionesNoSojetasOImpSinIGIC && oAsiento._LineasIVA != null 
+                if (oAsiento != null && oAsiento._Operacion == (int)brinoria.contabilidad.eOperacionesAsientos.IPSI_IGIC && oAsiento._LineasIVA != null 
                     && oAsiento._LineasIVA.Count > 0)
                     lResult = oAsiento._LineasIVA.Where(lin => ((brinoria.contabilidad.AsientosDatosIva)lin)._oTipoIva._Tipo == brinoria.articulo.TipoIVA.TipoImpuesto.IGIC && ((brinoria.contabilidad.AsientosDatosIva)lin)._oTipoIva._IVA_Exento == false).Count() > 0;
             }

@@ -179,8 +179,8 @@ namespace velnetor.Forms
                 string tsMensaje = tdgvCurrentCel.OwningColumn.Name;
 
                 // Article search and maintenance are available only on the article column, and
-                // never while the document is read-only or in delete state.
-                btBrowArticulo.Enabled = !(_EstadoDocumento == EnumEstadoDocumento.ACG_BORRAR) && !(_ReadOnly) && (tsMensaje == NombreColumnas.Articulo.ToString());
+                // never while the document is read-only or there is no document (as after a delete).
+                btBrowArticulo.Enabled = !(_EstadoDocumento == EstadosDocumento.NoHayDocumento) && !(_ReadOnly) && (tsMensaje == NombreColumnas.Articulo.ToString());
                 btManteArticulo.Enabled = btBrowArticulo.Enabled;
             }
         }

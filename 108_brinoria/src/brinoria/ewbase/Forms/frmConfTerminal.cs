@@ -28,8 +28,9 @@ namespace brinoria.ewbase.Forms
             ewbuttonQuitarPrinter.Image = brinoria.images.Properties.Resources.trash_16;
             ewbuttonDownload64.Image = brinoria.images.Properties.Resources.icon_download_16;
 
-            // The signature-scanning panel is hidden in every Callevan flavour other than None.
-            if (ewGlobal._SaborCallevan != Sage50Flavors.None)
+            // The signature-scanning panel is hidden in every Callevan flavour other than Unknown
+            // (no product type).
+            if (ewGlobal._SaborCallevan != ewGlobal.SaboresCallevan.Unknown)
             {
                 panelEscaneoFirma.Visible = false;
             }
