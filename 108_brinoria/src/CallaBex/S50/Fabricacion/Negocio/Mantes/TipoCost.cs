@@ -43,14 +43,14 @@ namespace CallaBex.S50.Fabricacion.Negocio.Mantes
 
         
         /// <summary>
-        /// Skipped when the state is B; any other state needs a non-blank section before base
+        /// Skipped when the record is being deleted; any other state needs a non-blank section before base
         /// validation runs.
         /// </summary>
         public override bool _Save_Before()
         {
             Boolean llOk = true;
 
-            if (this._Estado != brinoria.ewbase.EM_ESTADO.B)
+            if (this._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Borrado)
             {
                 if (this._Seccion.Trim() == "")
                 {

@@ -45,7 +45,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Mantes
         {
             Boolean llOk = true;
 
-            if (this._Estado != brinoria.ewbase.EM_ESTADO.B)
+            if (this._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Borrado)
             {
                 llOk = llOk && base._Save_Before();              
             }
