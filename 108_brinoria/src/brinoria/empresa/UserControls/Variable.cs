@@ -8,6 +8,11 @@ namespace brinoria.empresa.UserControls
         /// Trabajar con series de facturas (option 9020, as the purchase and accounting counter
         /// pages and the company form read it): invoice counters go by series.
         /// </summary>
-        lgn_FacDes = 9020
+        lgn_FacDes = 9020,
+        /// <summary>
+        /// Trabajar con depósitos (option 12245, as the purchase counters page, the sales
+        /// documents page and the reports page read it): the deposit counters are shown.
+        /// </summary>
+        gnn_FacDepComp = 12245
     }
 }
