@@ -2,7 +2,9 @@
 // whose schema locations name each tax agency's XML namespaces, and from the addresses part 108 gives
 // each agency's services.
 using System.IO;
+using System.Text;
 using System.Xml;
+using CallaBex.SII.Interfaces.Services;
 
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1
 {
@@ -55,6 +57,44 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1
                 Normalization = true,
                 XmlResolver = null
             };
+        }
+
+        /// <summary>The SOAP files of a serializer written under the agency's namespaces and read back as Gipuzkoa's.</summary>
+        public ISerializeToXmlService Serializer(ISerializeToXmlService service)
+        {
+            return new NamespaceService(service, this);
+        }
+
+        private sealed class NamespaceService : ISerializeToXmlService
+        {
+            private readonly ISerializeToXmlService _service;
+            private readonly Territory _territory;
+
+            public NamespaceService(ISerializeToXmlService service, Territory territory)
+            {
+                _service = service;
+                _territory = territory;
+            }
+
+            private string Write(string xml) { return xml?.Replace(GipuzkoaNamespaces, _territory._namespaces); }
+
+            public string SerializeToXml(object entity) { return Write(_service.SerializeToXml(entity)); }
+
+            public bool SerializeToXml(object entity, string path)
+            {
+                bool done = _service.SerializeToXml(entity, path);
+                if (File.Exists(path))
+                    File.WriteAllText(path, Write(File.ReadAllText(path)), new UTF8Encoding());
+                return done;
+            }
+
+            public object DeserializeFromXml(object entity, string xmlOrPathfile)
+            {
+                string xml = IsPathFile(xmlOrPathfile) ? File.ReadAllText(xmlOrPathfile) : xmlOrPathfile;
+                return _service.DeserializeFromXml(entity, xml.Replace(_territory._namespaces, GipuzkoaNamespaces));
+            }
+
+            public bool IsPathFile(string xmlOrPathfile) { return _service.IsPathFile(xmlOrPathfile); }
         }
 
         /// <summary>Writes through another writer, with one base of namespaces put for another.</summary>

@@ -138,6 +138,58 @@ namespace Tests.CallaBexSIIS50cV11
             }
         }
 
+        /// <summary>The SOAP file 108 writes of the book (AltaFacturasEmitidasXmlSoap), under the agency's names.</summary>
+        [Fact]
+        public void StateAgency_WritesTheIssuedInvoicesSoapFile_UnderItsNamespaces()
+        {
+            const string ns = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/";
+            var service = new CallaBex.SII.S50c.V_1_1.SiiServicesSoapSage50();
+            File.WriteAllText(ConfigFile,
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><appSettings>" +
+                "<add key=\"TraceMode\" value=\"Off\" />" +
+                "</appSettings></configuration>");
+            try
+            {
+                service.Initialize();
+            }
+            finally
+            {
+                File.Delete(ConfigFile);
+            }
+
+            var alta = service.CreateAltaFacturasEmitidas();
+            alta.Cabecera.IDVersionSii = VersionSiiType.Item11;
+            alta.Cabecera.TipoComunicacion = ClaveTipoComunicacionType.A0;
+            alta.Cabecera.Titular.NIF = "B20000000";
+            alta.Cabecera.Titular.NombreRazon = "EMPRESA SL";
+            var factura = alta.FacturasEmitidas.Create();
+            factura.PeriodoImpositivo.Ejercicio = "2018";
+            factura.PeriodoImpositivo.Periodo = TipoPeriodoType.Item07;
+            factura.IDFactura.NumSerieFacturaEmisor = "E-18/0001";
+            factura.IDFactura.FechaExpedicionFacturaEmisor = "01-07-2018";
+            factura.IDFactura.IDEmisorFactura.NIF = "B20000000";
+            factura.FacturaEmitidaDetalle.ImporteTotal = "121.00";
+            factura.FacturaEmitidaDetalle.Contraparte.NIF = "A20000000";
+            factura.FacturaEmitidaDetalle.Contraparte.NombreRazon = "CLIENTE SA";
+            alta.FacturasEmitidas.Add(factura);
+
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                service.AltaFacturasEmitidasXmlSoap(alta, path);
+                string xml = File.ReadAllText(path);
+
+                Assert.Contains(ns + "SuministroLR.xsd", xml);
+                Assert.Contains(ns + "SuministroInformacion.xsd", xml);
+                Assert.DoesNotContain("gipuzkoa", xml);
+                Assert.Contains(">E-18/0001<", xml);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
         [Fact]
         public void StateAgency_PostsTheIssuedInvoicesBook_AndReadsTheAnswer()
         {

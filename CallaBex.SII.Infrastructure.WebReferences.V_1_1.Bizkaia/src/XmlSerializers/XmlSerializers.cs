@@ -2,12 +2,17 @@
 // SiiServicesSerializerLocator): the messages of SII 1.1 are the same for every tax agency, so each one is
 // the one of the state agency's 1.1 plug-in, under Bizkaia's names (see its proxies).
 using CallaBex.SII.Interfaces;
+using CallaBex.SII.Interfaces.Services;
 
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Bizkaia.XmlSerializers
 {
     public class AltaAgenciasViajesXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.AltaAgenciasViajesXmlSerializer
     {
         public AltaAgenciasViajesXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public AltaAgenciasViajesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
         {
         }
     }
@@ -17,11 +22,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Bizkaia.XmlSerializers
         public BajaAgenciasViajesXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public BajaAgenciasViajesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
+        {
+        }
     }
 
     public class ConsultaAgenciasViajesXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.ConsultaAgenciasViajesXmlSerializer
     {
         public ConsultaAgenciasViajesXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaAgenciasViajesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
         {
         }
     }
@@ -52,6 +65,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Bizkaia.XmlSerializers
         public AltaBienesInversionXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaBienesInversionXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
+        {
+        }
     }
 
     public class BajaBienesInversionXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.BajaBienesInversionXmlSerializer
@@ -59,11 +76,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Bizkaia.XmlSerializers
         public BajaBienesInversionXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public BajaBienesInversionXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
+        {
+        }
     }
 
     public class ConsultaBienesInversionXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.ConsultaBienesInversionXmlSerializer
     {
         public ConsultaBienesInversionXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaBienesInversionXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
         {
         }
     }
@@ -94,11 +119,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Bizkaia.XmlSerializers
         public AltaCobrosEmitidasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaCobrosEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
+        {
+        }
     }
 
     public class ConsultaCobrosEmitidasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.ConsultaCobrosEmitidasXmlSerializer
     {
         public ConsultaCobrosEmitidasXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaCobrosEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
         {
         }
     }
@@ -122,6 +155,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Bizkaia.XmlSerializers
         public AltaCobrosMetalicosXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaCobrosMetalicosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
+        {
+        }
     }
 
     public class BajaCobrosMetalicosXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.BajaCobrosMetalicosXmlSerializer
@@ -129,11 +166,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Bizkaia.XmlSerializers
         public BajaCobrosMetalicosXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public BajaCobrosMetalicosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
+        {
+        }
     }
 
     public class ConsultaCobrosMetalicosXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.ConsultaCobrosMetalicosXmlSerializer
     {
         public ConsultaCobrosMetalicosXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaCobrosMetalicosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
         {
         }
     }
@@ -164,6 +209,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Bizkaia.XmlSerializers
         public AltaFacturasEmitidasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaFacturasEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
+        {
+        }
     }
 
     public class BajaFacturasEmitidasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.BajaFacturasEmitidasXmlSerializer
@@ -171,11 +220,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Bizkaia.XmlSerializers
         public BajaFacturasEmitidasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public BajaFacturasEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
+        {
+        }
     }
 
     public class ConsultaFacturasEmitidasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.ConsultaFacturasEmitidasXmlSerializer
     {
         public ConsultaFacturasEmitidasXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaFacturasEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
         {
         }
     }
@@ -206,6 +263,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Bizkaia.XmlSerializers
         public AltaFacturasRecibidasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaFacturasRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
+        {
+        }
     }
 
     public class BajaFacturasRecibidasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.BajaFacturasRecibidasXmlSerializer
@@ -213,11 +274,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Bizkaia.XmlSerializers
         public BajaFacturasRecibidasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public BajaFacturasRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
+        {
+        }
     }
 
     public class ConsultaFacturasRecibidasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.ConsultaFacturasRecibidasXmlSerializer
     {
         public ConsultaFacturasRecibidasXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaFacturasRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
         {
         }
     }
@@ -248,11 +317,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Bizkaia.XmlSerializers
         public AltaInmueblesAdicionalesXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaInmueblesAdicionalesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
+        {
+        }
     }
 
     public class ConsultaInmueblesAdicionalesXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.ConsultaInmueblesAdicionalesXmlSerializer
     {
         public ConsultaInmueblesAdicionalesXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaInmueblesAdicionalesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
         {
         }
     }
@@ -276,6 +353,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Bizkaia.XmlSerializers
         public AltaIntracomunitariasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaIntracomunitariasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
+        {
+        }
     }
 
     public class BajaIntracomunitariasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.BajaIntracomunitariasXmlSerializer
@@ -283,11 +364,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Bizkaia.XmlSerializers
         public BajaIntracomunitariasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public BajaIntracomunitariasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
+        {
+        }
     }
 
     public class ConsultaIntracomunitariasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.ConsultaIntracomunitariasXmlSerializer
     {
         public ConsultaIntracomunitariasXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaIntracomunitariasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
         {
         }
     }
@@ -318,6 +407,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Bizkaia.XmlSerializers
         public AltaOperacionesSegurosXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaOperacionesSegurosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
+        {
+        }
     }
 
     public class BajaOperacionesSegurosXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.BajaOperacionesSegurosXmlSerializer
@@ -325,11 +418,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Bizkaia.XmlSerializers
         public BajaOperacionesSegurosXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public BajaOperacionesSegurosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
+        {
+        }
     }
 
     public class ConsultaOperacionesSegurosXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.ConsultaOperacionesSegurosXmlSerializer
     {
         public ConsultaOperacionesSegurosXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaOperacionesSegurosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
         {
         }
     }
@@ -360,11 +461,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Bizkaia.XmlSerializers
         public AltaPagosRecibidasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaPagosRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
+        {
+        }
     }
 
     public class ConsultaPagosRecibidasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.ConsultaPagosRecibidasXmlSerializer
     {
         public ConsultaPagosRecibidasXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaPagosRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Bizkaia)
         {
         }
     }

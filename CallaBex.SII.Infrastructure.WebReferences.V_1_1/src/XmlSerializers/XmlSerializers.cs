@@ -2,12 +2,21 @@
 // SiiServicesSerializerLocator): the messages of SII 1.1 are the same for every tax agency, so each one is
 // the one of part 071 (Gipuzkoa 1.1), which holds them, under the state agency's names (see Territory).
 using CallaBex.SII.Interfaces;
+using CallaBex.SII.Interfaces.Services;
 
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers
 {
     public class AltaAgenciasViajesXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.XmlSerializers.AgenciasViajes.AltaAgenciasViajesXmlSerializer
     {
         public AltaAgenciasViajesXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public AltaAgenciasViajesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected AltaAgenciasViajesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
         {
         }
     }
@@ -17,11 +26,27 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers
         public BajaAgenciasViajesXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public BajaAgenciasViajesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected BajaAgenciasViajesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
+        {
+        }
     }
 
     public class ConsultaAgenciasViajesXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.XmlSerializers.AgenciasViajes.ConsultaAgenciasViajesXmlSerializer
     {
         public ConsultaAgenciasViajesXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaAgenciasViajesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected ConsultaAgenciasViajesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
         {
         }
     }
@@ -52,6 +77,14 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers
         public AltaBienesInversionXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaBienesInversionXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected AltaBienesInversionXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
+        {
+        }
     }
 
     public class BajaBienesInversionXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.XmlSerializers.BienesInversion.BajaBienesInversionXmlSerializer
@@ -59,11 +92,27 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers
         public BajaBienesInversionXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public BajaBienesInversionXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected BajaBienesInversionXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
+        {
+        }
     }
 
     public class ConsultaBienesInversionXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.XmlSerializers.BienesInversion.ConsultaBienesInversionXmlSerializer
     {
         public ConsultaBienesInversionXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaBienesInversionXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected ConsultaBienesInversionXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
         {
         }
     }
@@ -94,11 +143,27 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers
         public AltaCobrosEmitidasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaCobrosEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected AltaCobrosEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
+        {
+        }
     }
 
     public class ConsultaCobrosEmitidasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.XmlSerializers.CobrosEmitidas.ConsultaCobrosEmitidasXmlSerializer
     {
         public ConsultaCobrosEmitidasXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaCobrosEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected ConsultaCobrosEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
         {
         }
     }
@@ -122,6 +187,14 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers
         public AltaCobrosMetalicosXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaCobrosMetalicosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected AltaCobrosMetalicosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
+        {
+        }
     }
 
     public class BajaCobrosMetalicosXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.XmlSerializers.CobrosMetalicos.BajaCobrosMetalicosXmlSerializer
@@ -129,11 +202,27 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers
         public BajaCobrosMetalicosXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public BajaCobrosMetalicosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected BajaCobrosMetalicosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
+        {
+        }
     }
 
     public class ConsultaCobrosMetalicosXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.XmlSerializers.CobrosMetalicos.ConsultaCobrosMetalicosXmlSerializer
     {
         public ConsultaCobrosMetalicosXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaCobrosMetalicosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected ConsultaCobrosMetalicosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
         {
         }
     }
@@ -164,6 +253,14 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers
         public AltaFacturasEmitidasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaFacturasEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected AltaFacturasEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
+        {
+        }
     }
 
     public class BajaFacturasEmitidasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.XmlSerializers.Facturas.FacturasEmitidas.BajaFacturasEmitidasXmlSerializer
@@ -171,11 +268,27 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers
         public BajaFacturasEmitidasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public BajaFacturasEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected BajaFacturasEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
+        {
+        }
     }
 
     public class ConsultaFacturasEmitidasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.XmlSerializers.Facturas.FacturasEmitidas.ConsultaFacturasEmitidasXmlSerializer
     {
         public ConsultaFacturasEmitidasXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaFacturasEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected ConsultaFacturasEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
         {
         }
     }
@@ -206,6 +319,14 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers
         public AltaFacturasRecibidasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaFacturasRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected AltaFacturasRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
+        {
+        }
     }
 
     public class BajaFacturasRecibidasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.XmlSerializers.Facturas.FacturasRecibidas.BajaFacturasRecibidasXmlSerializer
@@ -213,11 +334,27 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers
         public BajaFacturasRecibidasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public BajaFacturasRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected BajaFacturasRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
+        {
+        }
     }
 
     public class ConsultaFacturasRecibidasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.XmlSerializers.Facturas.FacturasRecibidas.ConsultaFacturasRecibidasXmlSerializer
     {
         public ConsultaFacturasRecibidasXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaFacturasRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected ConsultaFacturasRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
         {
         }
     }
@@ -248,11 +385,27 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers
         public AltaInmueblesAdicionalesXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaInmueblesAdicionalesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected AltaInmueblesAdicionalesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
+        {
+        }
     }
 
     public class ConsultaInmueblesAdicionalesXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.XmlSerializers.InmueblesAdicionales.ConsultaInmueblesAdicionalesXmlSerializer
     {
         public ConsultaInmueblesAdicionalesXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaInmueblesAdicionalesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected ConsultaInmueblesAdicionalesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
         {
         }
     }
@@ -276,6 +429,14 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers
         public AltaIntracomunitariasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaIntracomunitariasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected AltaIntracomunitariasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
+        {
+        }
     }
 
     public class BajaIntracomunitariasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.XmlSerializers.Intracomunitarias.BajaIntracomunitariasXmlSerializer
@@ -283,11 +444,27 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers
         public BajaIntracomunitariasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public BajaIntracomunitariasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected BajaIntracomunitariasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
+        {
+        }
     }
 
     public class ConsultaIntracomunitariasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.XmlSerializers.Intracomunitarias.ConsultaIntracomunitariasXmlSerializer
     {
         public ConsultaIntracomunitariasXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaIntracomunitariasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected ConsultaIntracomunitariasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
         {
         }
     }
@@ -318,6 +495,14 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers
         public AltaOperacionesSegurosXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaOperacionesSegurosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected AltaOperacionesSegurosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
+        {
+        }
     }
 
     public class BajaOperacionesSegurosXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.XmlSerializers.OperacionesSeguros.BajaOperacionesSegurosXmlSerializer
@@ -325,11 +510,27 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers
         public BajaOperacionesSegurosXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public BajaOperacionesSegurosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected BajaOperacionesSegurosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
+        {
+        }
     }
 
     public class ConsultaOperacionesSegurosXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.XmlSerializers.OperacionesSeguros.ConsultaOperacionesSegurosXmlSerializer
     {
         public ConsultaOperacionesSegurosXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaOperacionesSegurosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected ConsultaOperacionesSegurosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
         {
         }
     }
@@ -360,11 +561,27 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers
         public AltaPagosRecibidasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaPagosRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected AltaPagosRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
+        {
+        }
     }
 
     public class ConsultaPagosRecibidasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.XmlSerializers.PagosRecibidas.ConsultaPagosRecibidasXmlSerializer
     {
         public ConsultaPagosRecibidasXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaPagosRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : this(serializeToXmlService, config, Territory.Aeat)
+        {
+        }
+
+        protected ConsultaPagosRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config, Territory territory) : base(territory.Serializer(serializeToXmlService), config)
         {
         }
     }

@@ -3,12 +3,17 @@
 // the one of the state agency's 1.1 plug-in, under Canarias's names (see its proxies).
 // Canarias has no intra-community or insurance services: the locator asks for them up to plain 1.1 only.
 using CallaBex.SII.Interfaces;
+using CallaBex.SII.Interfaces.Services;
 
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.XmlSerializers
 {
     public class AltaAgenciasViajesXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.AltaAgenciasViajesXmlSerializer
     {
         public AltaAgenciasViajesXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public AltaAgenciasViajesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
         {
         }
     }
@@ -18,11 +23,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.XmlSerializer
         public BajaAgenciasViajesXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public BajaAgenciasViajesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
+        {
+        }
     }
 
     public class ConsultaAgenciasViajesXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.ConsultaAgenciasViajesXmlSerializer
     {
         public ConsultaAgenciasViajesXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaAgenciasViajesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
         {
         }
     }
@@ -53,6 +66,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.XmlSerializer
         public AltaBienesInversionXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaBienesInversionXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
+        {
+        }
     }
 
     public class BajaBienesInversionXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.BajaBienesInversionXmlSerializer
@@ -60,11 +77,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.XmlSerializer
         public BajaBienesInversionXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public BajaBienesInversionXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
+        {
+        }
     }
 
     public class ConsultaBienesInversionXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.ConsultaBienesInversionXmlSerializer
     {
         public ConsultaBienesInversionXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaBienesInversionXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
         {
         }
     }
@@ -95,11 +120,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.XmlSerializer
         public AltaCobrosEmitidasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaCobrosEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
+        {
+        }
     }
 
     public class ConsultaCobrosEmitidasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.ConsultaCobrosEmitidasXmlSerializer
     {
         public ConsultaCobrosEmitidasXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaCobrosEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
         {
         }
     }
@@ -123,6 +156,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.XmlSerializer
         public AltaCobrosMetalicosXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaCobrosMetalicosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
+        {
+        }
     }
 
     public class BajaCobrosMetalicosXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.BajaCobrosMetalicosXmlSerializer
@@ -130,11 +167,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.XmlSerializer
         public BajaCobrosMetalicosXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public BajaCobrosMetalicosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
+        {
+        }
     }
 
     public class ConsultaCobrosMetalicosXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.ConsultaCobrosMetalicosXmlSerializer
     {
         public ConsultaCobrosMetalicosXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaCobrosMetalicosXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
         {
         }
     }
@@ -165,6 +210,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.XmlSerializer
         public AltaFacturasEmitidasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaFacturasEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
+        {
+        }
     }
 
     public class BajaFacturasEmitidasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.BajaFacturasEmitidasXmlSerializer
@@ -172,11 +221,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.XmlSerializer
         public BajaFacturasEmitidasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public BajaFacturasEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
+        {
+        }
     }
 
     public class ConsultaFacturasEmitidasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.ConsultaFacturasEmitidasXmlSerializer
     {
         public ConsultaFacturasEmitidasXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaFacturasEmitidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
         {
         }
     }
@@ -207,6 +264,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.XmlSerializer
         public AltaFacturasRecibidasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaFacturasRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
+        {
+        }
     }
 
     public class BajaFacturasRecibidasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.BajaFacturasRecibidasXmlSerializer
@@ -214,11 +275,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.XmlSerializer
         public BajaFacturasRecibidasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public BajaFacturasRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
+        {
+        }
     }
 
     public class ConsultaFacturasRecibidasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.ConsultaFacturasRecibidasXmlSerializer
     {
         public ConsultaFacturasRecibidasXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaFacturasRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
         {
         }
     }
@@ -249,11 +318,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.XmlSerializer
         public AltaInmueblesAdicionalesXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaInmueblesAdicionalesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
+        {
+        }
     }
 
     public class ConsultaInmueblesAdicionalesXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.ConsultaInmueblesAdicionalesXmlSerializer
     {
         public ConsultaInmueblesAdicionalesXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaInmueblesAdicionalesXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
         {
         }
     }
@@ -277,11 +354,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.XmlSerializer
         public AltaPagosRecibidasXmlSerializer(ISiiConfig config) : base(config)
         {
         }
+
+        public AltaPagosRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
+        {
+        }
     }
 
     public class ConsultaPagosRecibidasXmlSerializer : CallaBex.SII.Infrastructure.WebReferences.V_1_1.XmlSerializers.ConsultaPagosRecibidasXmlSerializer
     {
         public ConsultaPagosRecibidasXmlSerializer(ISiiConfig config) : base(config)
+        {
+        }
+
+        public ConsultaPagosRecibidasXmlSerializer(ISerializeToXmlService serializeToXmlService, ISiiConfig config) : base(serializeToXmlService, config, Foral.Canarias)
         {
         }
     }
