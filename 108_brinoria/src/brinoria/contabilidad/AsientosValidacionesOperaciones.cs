@@ -1,10 +1,9 @@
 // Written from its callers: Asientos.ValidarOperaciones (sets _Documento to the entry and
 // _Operacion, calls _Valid() and joins _Incidencias into the error) and the invoice posting pages
 // of DatosFacturaContabilizacion (same, with _Valid(datos) passing the series and the issue and
-// operation dates shown on screen), which dispose it with the entry or the page. The tree holds no
-// rule tied to an operation type for these checks, so none is applied here: the validator keeps
-// the contract (incidences cleared on each call, valid when there are none) for the rules to be
-// added to ValidarOperacion.
+// operation dates shown on screen), which dispose it with the entry or the page. The rules tied to
+// an operation type are the entry's own (Asientos._ValidacionTipoOperacion); each rejection is an
+// incidence.
 using System;
 using System.Collections.Generic;
 using brinoria.interficies;
@@ -45,6 +44,12 @@ namespace brinoria.contabilidad
 
         private void ValidarOperacion(Dictionary<string, object> toDatosDocumento)
         {
+            Asientos loAsiento = _Documento as Asientos;
+            string lcMensaje;
+            if (loAsiento != null && !loAsiento._ValidacionTipoOperacion((int)_Operacion, out lcMensaje))
+            {
+                _lstIncidencias.Add(string.IsNullOrWhiteSpace(lcMensaje) ? "El tipo de operación no es válido para el asiento." : lcMensaje);
+            }
         }
 
         public void Dispose()
