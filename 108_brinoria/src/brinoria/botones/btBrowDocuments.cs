@@ -142,11 +142,12 @@ namespace brinoria.botones
 
             // Comprobamos la posición, y en caso de estar en alta e intentar navegar por la lista, nos quedamos en este popup, 
             // para que el usuario pueda ir directamente a modificar el documento que tenga abierto
-            if ((_ClickFrom != MoveDirection.First) && !llDocEsValido)
+            if ((_ClickFrom != ClickFrom.MouseClick) && !llDocEsValido)
             {
-                // Moving through the list from an unsaved document is blocked. Only a click coming
-                // from MoveDirection.First gets past this check without validation of the open
-                // document.
+                // On a document that already has a number, only a click straight from the mouse
+                // (ClickFrom.MouseClick, the first click source, which the form puts back after a
+                // function key's PerformClick) goes on to the validation below; a click raised by
+                // a key is dropped.
                 tlOk = false;
             }
             else

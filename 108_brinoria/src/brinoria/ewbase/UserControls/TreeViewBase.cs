@@ -15,7 +15,6 @@ using brinoria.ewbase.Forms;
 using brinoria.formul;
 using brinoria.formul.Clases;
 using brinoria.functions;
-using static brinoria.formul.Clases.GoogleMapsConfig;
 
 namespace brinoria.ewbase.UserControls
 {
@@ -36,6 +35,18 @@ namespace brinoria.ewbase.UserControls
             ConValor = 2,
             [Description("Mostrar todo")]
             Todo = 3,
+        }
+
+        /// <summary>
+        /// Codes of INodoTreeView._TipoCampo (the "tipocampo" column of the template lines) that
+        /// choose the value editor. Written from its callers in this class: Booleano and Lista
+        /// fields are edited in the combo box, every other code (0, the value of nodes that never
+        /// set it, as the electronic-invoice templates) in the free text box.
+        /// </summary>
+        public static class TipoCampo
+        {
+            public const int Booleano = 1;
+            public const int Lista = 2;
         }
 
         #region Propiedades

@@ -124,6 +124,23 @@ namespace brinoria.formul.Forms
         }
 
         /// <summary>
+        /// Written from its caller (btDocAceptar1_Click), the counterpart of Borrar_Campo_Traspaso:
+        /// before any target document is built, each line marked for transfer gets in its Traspaso
+        /// field the units it transfers. A line with a nonzero Traspaso is cloned into the target
+        /// with its pending quantities (_Traspasar_Unidades, _Traspasar_Cajas) instead of all its
+        /// units, and the serial-number screens cap their count by it; the origin documents put it
+        /// back to 0 once the line is transferred.
+        /// </summary>
+        private void AjustarDatosTraspaso()
+        {
+            foreach (object loLinea in _oDocumento._Lineas)
+            {
+                if (loLinea is ILineaTraspasable loTraspasable && loTraspasable._TraspasarLinea)
+                    loTraspasable._Traspaso = loTraspasable._Traspasar_Unidades;
+            }
+        }
+
+        /// <summary>
         /// Bloquear controles de la pantalla que en función del documento destino deban estar bloqueados.
         /// </summary>
         /// <param name="tlBloquear">Mantener el control bloqueado true/false</param>
