@@ -102,6 +102,21 @@ namespace brinoria.db
             public const int HastaCerrarPrograma = int.MaxValue;
         }
 
+        /// <summary>
+        /// Escrita desde sus llamadores (existencias de lotes): ajustes de la estructura de datos
+        /// con que trabajan las consultas.
+        /// </summary>
+        public static class SQLconfiguracion
+        {
+            /// <summary>
+            /// Distinto de 0 cuando la base de datos lleva el enlace de depósitos del modelo 122
+            /// (ltdepco.ASI y D_ALBCOM.DOC, DOC_NUM y DOC_LIN): las consultas de lotes restan
+            /// entonces lo que ya cuenta el depósito. Las demás consultas de lotes del programa
+            /// leen ese enlace siempre, así que vale 1.
+            /// </summary>
+            public static int _nModelo122 = 1;
+        }
+
         public enum DBTimeOut { Default = 0 }
         public enum SQLType { T_Texto, T_Numero, T_Fecha, T_Logico }
         public enum SQLStringType { Normal, IfNullIsEmpty }

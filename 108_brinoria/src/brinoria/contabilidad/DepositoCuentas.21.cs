@@ -91,6 +91,17 @@ namespace brinoria.contabilidad
             [Description("Generado")]
             Generado=5
         }
+
+        /// <summary>
+        /// Written from its callers (the third-party services page): states of _EstadoDeposito
+        /// beside those of Estado (1 to 5). Baja is 0, the value _EstadoDeposito gives when the
+        /// record holds no ESTADO: a deposit with no state on file, whose fields all stay locked.
+        /// </summary>
+        public enum _EstadosDeposito
+        {
+            [Description("Baja")]
+            Baja = 0
+        }
         #endregion
     }
 }

@@ -3,7 +3,7 @@ namespace brinoria.contabilidad
     using System.ComponentModel;
 
     /// <summary>
-    /// Special journal-entry operations. The values start at 2 and run unbroken to 0x2a = 42,
+    /// Special journal-entry operations. The values start at 2 and run unbroken to 44,
     /// whether written in decimal or in hex. For example, 0x12 is 18, 20 is written in decimal and
     /// 0x15 is 21.
     /// </summary>
@@ -100,6 +100,19 @@ namespace brinoria.contabilidad
         /// which is for the Canary Islands.
         /// </summary>
         [Description("Factura importación sin DUA")]
-        ImportacionSinDUATerrComun = 0x2a
+        ImportacionSinDUATerrComun = 0x2a,
+        /// <summary>
+        /// Entry of a court ruling: an invested-asset VAT type is not turned exempt for it (Asientos
+        /// base exempt). The next free number, 43, keeps the codes unbroken from 0 (see
+        /// ApuntesContables.sGetTypeName).
+        /// </summary>
+        [Description("Sentencia judicial")]
+        OPERACION_SENTENCIA_JUDICIAL = 43,
+        /// <summary>
+        /// Registration of a professional's income-tax (IRPF) entry: no VAT operation, so the income
+        /// book gives it no operation label. Next free number, 44.
+        /// </summary>
+        [Description("Registro IRPF profesionales")]
+        RegIRPFProf = 44
     }
 }

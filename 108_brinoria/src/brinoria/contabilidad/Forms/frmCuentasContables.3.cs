@@ -188,8 +188,9 @@ namespace brinoria.contabilidad.Forms
                 else if (global.EW_GLOBAL._CtasGastosEOS.Contains(cTipoLargo) || lEsConceptoEntregaProveedor)
                 {
                     lblConcepto.Text = "Concepto de gasto:";
-                    // Supplier delivery accounts show the e-invoice concepts instead of goods and
-                    // services, whatever their first digit.
+                    // Supplier advance-payment accounts show the advance-payment concepts
+                    // (EFactura, that is Entregas) instead of goods and services, whatever their
+                    // first digit.
                     txtConcepto._TipoConceptosMostrar = lEsConceptoEntregaProveedor ? txtConceptoGastoIngreso.TipoConceptosMostrar.EFactura : txtConceptoGastoIngreso.TipoConceptosMostrar.BienesServicios;
                     txtConceptoIRPF._TipoConceptosIRPFMostrar = txtConceptoIRPF.TipoConceptosIRPFMostrar.Gastos;
                     txtConcepto._ReadOnly = txtConceptoIRPF._ReadOnly = ewtextboxNombre.ReadOnly;

@@ -57,6 +57,23 @@ namespace brinoria.txtbox.UserControls
                         _Browser_Titulo = "Listado de conceptos de bienes";
                         _TooltipBrowser = "Consultar conceptos de bienes";
                         break;
+
+                    // Expense accounts other than fixed assets: the expense group, as the same
+                    // branch of frmNivel3 shows with Gastos.
+                    case TipoConceptosMostrar.BienesServicios:
+                        _Browser_Condicion = "tipogrupo = " + DB.SQLString(Convert.ToInt16(contabilidad.TipoGastoIngreso.Gastos));
+                        _Browser_Titulo = "Listado de conceptos de bienes y servicios";
+                        _TooltipBrowser = "Consultar conceptos de bienes y servicios";
+                        break;
+
+                    // Advance-payment accounts of suppliers and of customers both take this value,
+                    // and no concept group of their own exists (TIPOGRUPO holds only Gastos,
+                    // Ingresos and Bienes), so every concept is offered.
+                    case TipoConceptosMostrar.Entregas:
+                        _Browser_Condicion = "";
+                        _Browser_Titulo = "Listado de conceptos de entregas a cuenta";
+                        _TooltipBrowser = "Consultar conceptos de entregas a cuenta";
+                        break;
                 }
             }
         }
@@ -106,6 +123,12 @@ namespace brinoria.txtbox.UserControls
             Ingresos = 2,
             [Description("Bienes")]
             Bienes = 3,
+            [Description("Entregas")]
+            Entregas = 4,
+            [Description("Bienes y servicios")]
+            BienesServicios = 5,
+            /// <summary>Name the account form gives Entregas (advance-payment accounts).</summary>
+            EFactura = Entregas,
         }
     }
 }
