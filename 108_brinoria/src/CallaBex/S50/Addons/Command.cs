@@ -20,6 +20,32 @@ namespace CallaBex.S50.Addons
 			// blocks execution.
 			oAddons = addons as AddonsManager;
 		}
+		/// <summary>
+		/// Written from its caller (Condition): the command runs while it is enabled. Every command
+		/// starts enabled.
+		/// </summary>
+		protected bool Enable { get; set; } = true;
+
+		/// <summary>
+		/// Written from its caller (Condition): the program's configuration has reached the add-ons
+		/// manager, that is the dependencies the start hands to AddonsManager._CargarAddOns.
+		/// </summary>
+		protected bool _CalleVanonfig_IsPresent()
+		{
+			return oAddons != null && oAddons.oFunctions != null;
+		}
+
+		/// <summary>
+		/// Written from its caller (Condition): the add-ons' place of configuration exists, the
+		/// libraries folder from which AddonsManager loads each add-on with its files. Without it no
+		/// add-on can be loaded, so there is nothing to run.
+		/// </summary>
+		protected bool CheckAddonsConfigFileExists()
+		{
+			string lcPath = oAddons?.oFunctions?.GetSage50PathLibrerias?.Invoke();
+			return !string.IsNullOrWhiteSpace(lcPath) && System.IO.Directory.Exists(lcPath);
+		}
+
 		protected virtual List<KeyValuePair<string, object>> Addons {
 			get
 			{

@@ -142,18 +142,13 @@ namespace CallaBex.S50.Modelos
                 List<System.Reflection.PropertyInfo> llstPropertys = _Filas.Count > 0 ? _Filas.First().GetType().GetProperties().ToList() : new List<System.Reflection.PropertyInfo>();
                 _Filas.ToList().ForEach(f =>
                 {
-                    f._SetValorColoresPersonalizados(_Columnas);
                     // One empty row is added per row of _Filas before any column exists, so row i
                     // of the table always matches _Filas[i] when the columns are filled.
                     loDt.Rows.Add(loDt.NewRow());
                 });
-                // A column is included when it is visible, or when it is marked only for
-                // spreadsheet export and the action is an export.
-                foreach (ILibroColumnaDef lcDef in _Columnas.Where(lc => {
-                    var loParam1 = lc._Propiedad.__Visible(lc._Visible);
-                    var loParam2 = lc._Propiedad.SoloParaExportaAExcel();
-                    return loParam1 || (loParam2 && lbExcel);
-                }).ToList())
+                // A column is included when it is printable (_ColumnaImprimible), for printing and
+                // for the spreadsheet export alike.
+                foreach (ILibroColumnaDef lcDef in _Columnas.Where(lc => lc._ColumnaImprimible).ToList())
                 {
                     string lcPropertyName = (lcDef._Propiedad == CamposModelos.Personalizado) ? lcDef._PropiedadNombrePersonalizado.Trim() : lcDef._Propiedad.__Codigo();
                     System.Reflection.PropertyInfo loPropInfo = llstPropertys.Where(p => p.Name == lcPropertyName).FirstOrDefault();

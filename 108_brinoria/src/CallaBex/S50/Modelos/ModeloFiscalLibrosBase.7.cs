@@ -454,6 +454,54 @@ namespace CallaBex.S50.Modelos
             return lbResult;
         }
 
+        /// <summary>
+        /// Función encargada de consultar las determinadas operaciones intracomunitarias. Written
+        /// from its caller (_DatosDetOperIntracomunitarias): the book of those operations
+        /// (LibroDetOperIntracomunitarias) draws on the input and output VAT records, so this takes
+        /// the period's records of both that are community operations (comunitario = 1) from the
+        /// queries of those tables (ConsultaIVASoportado, ConsultaIVARepercutido), in one table.
+        /// </summary>
+        private bool ConsultaDetOperIntracomunitarias()
+        {
+            _dtDetOperIntracomunitarias = new DataTable();
+            bool lbResult = false;
+
+            foreach (DataTable ldtIVA in new[] { _DatosIVASopor, _DatosIVARepercutido })
+            {
+                if (ldtIVA == null || !ldtIVA.Columns.Contains("comunitario"))
+                {
+                    continue;
+                }
+
+                // The two queries give some columns of the same name in other types, so the
+                // joined table holds its values as objects, read as the rows of each query are.
+                foreach (DataColumn loCol in ldtIVA.Columns)
+                {
+                    if (!_dtDetOperIntracomunitarias.Columns.Contains(loCol.ColumnName))
+                    {
+                        _dtDetOperIntracomunitarias.Columns.Add(loCol.ColumnName, typeof(object));
+                    }
+                }
+                foreach (DataRow loRow in ldtIVA.Rows)
+                {
+                    if (loRow["comunitario"] != DBNull.Value && Convert.ToInt32(loRow["comunitario"]) == 1)
+                    {
+                        DataRow loFila = _dtDetOperIntracomunitarias.NewRow();
+                        foreach (DataColumn loCol in ldtIVA.Columns)
+                        {
+                            loFila[loCol.ColumnName] = loRow[loCol];
+                        }
+                        _dtDetOperIntracomunitarias.Rows.Add(loFila);
+                    }
+                }
+                lbResult = true;
+            }
+
+            CapturarDatosTestingDataTable(MethodBase.GetCurrentMethod().Name, _dtDetOperIntracomunitarias);
+
+            return lbResult;
+        }
+
         #endregion Métodos
         #endregion Configuracion filtros
     }

@@ -76,6 +76,21 @@ namespace CallaBex.S50.NuevoEjercicio
         }
 
         /// <summary>
+        /// Written from its callers (NuevoEjercicio's counter steps): the start modes held in
+        /// Contador._Contador (GrupoEmpConfig.Contadores.TiposInicioContador) whose new value is
+        /// written into the new year's counters. eInterno is "start from 0": for "albacom", which
+        /// only accepts 0 or "continue from last year", it resets CONTPROV. The other two are the
+        /// modes that give a fresh number, start of period and custom value; "continue from last
+        /// year" keeps the counter as it is and has no name here.
+        /// </summary>
+        public enum eContador
+        {
+            eInterno = (int)GrupoEmpConfig.Contadores.TiposInicioContador.Comenzar0,
+            eFacturacion = (int)GrupoEmpConfig.Contadores.TiposInicioContador.InicioPeriodo,
+            eFacturacionExterno = (int)GrupoEmpConfig.Contadores.TiposInicioContador.Manual
+        }
+
+        /// <summary>
         ///  Datos de configuración comunes al asistente.
         /// </summary>
         public static GrupoEmpConfig _GrupoEmpConfig;

@@ -166,6 +166,21 @@ namespace brinoria.listados.Listados
             }
         }
 
+        /// <summary>
+        /// Written from its caller (the expense import, which opens this listing on the
+        /// communications that ended with incidents): the positions of the status checklist built
+        /// in _SetDefaultValues, the keys of _ListaTipoEstadosConfiguracion. CULMINADOS_ERRORES is
+        /// "Procesada con incidencias", TERMINADOS "Procesada correctamente", PENDIENTES "En cola
+        /// para sincronizar"; ERRORES takes the one left, "Sincronizando los datos".
+        /// </summary>
+        public enum FiltroEstados
+        {
+            PENDIENTES = 0,
+            ERRORES = 1,
+            TERMINADOS = 2,
+            CULMINADOS_ERRORES = 3
+        }
+
         public Dictionary<int, bool> _ListaTipoEstadosConfiguracion { get; set; } = new Dictionary<int, bool>();
 
         public override void _SetColumnMasks()

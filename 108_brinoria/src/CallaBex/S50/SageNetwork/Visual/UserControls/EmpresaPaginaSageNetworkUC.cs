@@ -735,6 +735,23 @@ namespace CallaBex.S50.SageNetwork.Visual.UserControls
             _AbrirSageConnectWeb();
         }
 
+        /// <summary>
+        /// Written from its caller (the "Automatizar cobros" button of the connected panel; the
+        /// menu's "Sage Connect" entry names the same action): opens the service's web in the
+        /// browser, at the start page that SageNetworkDesktopBrowser shows a company linked to the
+        /// service, once an internet connection is there, as the other pages of the service do.
+        /// </summary>
+        private void _AbrirSageConnectWeb()
+        {
+            if (!InternetOk())
+            {
+                _MessageBox( "No se ha detectado conexión a internet." + Environment.NewLine + Environment.NewLine + "Reinténtelo más tarde." , "Automatizar cobros" );
+                return;
+            }
+
+            System.Diagnostics.Process.Start( SageNetworkDesktopBrowser.URLCONECTADA );
+        }
+
         private void btAccesosUsuario_Click( object sender , EventArgs e )
         {
             Negocio.GestionarAccesosUsuario();
