@@ -32,5 +32,16 @@ namespace CallaBex.SII.Interfaces.Enum
         
         /// <remarks/>
         E6,
+        
+        /// <remarks/>
+        E8,
+        
+        /// <summary>Canarias cause code 7: E8, other exemptions.</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        NoExenta = E8,
+        
+        /// <summary>Starting value of the accumulated causes: E6, other exemptions, the default of ObtenerCausaSujetaExenta.</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        OtrosInversionSujetoPasivo = E6,
     }
 }

@@ -29,5 +29,9 @@ namespace CallaBex.SII.Interfaces.Enum
         
         /// <remarks/>
         A6,
+        
+        /// <summary>Communication type 02, sent by the additional-properties message.</summary>
+        [System.Xml.Serialization.XmlEnumAttribute("02")]
+        Item02,
     }
 }

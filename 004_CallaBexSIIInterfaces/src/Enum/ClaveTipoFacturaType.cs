@@ -50,5 +50,9 @@ namespace CallaBex.SII.Interfaces.Enum
         
         /// <remarks/>
         LC,
+        
+        /// <summary>Received, operation 29: identified by its 412 voucher, so sent as F6, accounting voucher.</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        AC = F6,
     }
 }

@@ -98,5 +98,9 @@ namespace CallaBex.SII.Interfaces.Enum
         
         /// <remarks/>
         SK,
+        
+        /// <summary>Default when no country letters are given, as ObtenerCodigoPais defaults to ES.</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        Item10 = ES,
     }
 }

@@ -38,5 +38,9 @@ namespace CallaBex.SII.Interfaces.Enum
         /// <remarks/>
         [System.Xml.Serialization.XmlEnumAttribute("07")]
         Item07,
+        
+        /// <summary>No identity document kind; only compared with, never sent.</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        NotSpecified,
     }
 }

@@ -34,5 +34,13 @@ namespace CallaBex.SII.Interfaces.Enum
         /// <remarks/>
         [System.Xml.Serialization.XmlEnumAttribute("5")]
         Item5,
+        
+        /// <summary>Code 1, real estate: the only kind that carries the document block.</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        Inmuebles = Item1,
+        
+        /// <summary>Written so by the issued-invoice caller; the same kind as Inmuebles, code 1.</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        Item0 = Item1,
     }
 }

@@ -26,5 +26,13 @@ namespace CallaBex.SII.Interfaces.Enum
         /// <remarks/>
         [System.Xml.Serialization.XmlEnumAttribute("3")]
         Item3,
+        
+        /// <summary>Code 1, notarial deed: the only kind that carries protocol and notary.</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        Escritura = Item1,
+        
+        /// <summary>Written so by the issued-invoice caller; the same kind as Escritura, code 1.</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        Item0 = Item1,
     }
 }

@@ -290,7 +290,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
         {
             CausaExencionType loCausa = CausaExencionType.E6;
             short lnCausa = Convert.ToInt16(toCausa);
-            // Territory 5 uses its own table, where code 7 means not exempt and 5 and 6 map one to
+            // Territory 5 uses its own table, where code 7 is E8 (other exemptions) and 5 and 6 map one to
             // one. Elsewhere codes 4 and 5 both become E4, 6 becomes E5, and 7 or any unknown code
             // becomes E6.
             if (_nTerritorio == 5)
