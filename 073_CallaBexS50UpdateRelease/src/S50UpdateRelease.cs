@@ -5,16 +5,12 @@ namespace CallaBex.S50UpdateRelease
     using System.Data;
     using System.Linq;
     using System.Text;
-    using CallaBex.S50.GrupoEmp;
     using CallaBex.S50.S50Update;
     using CallaBex.S50.S50Update.Classes;
     using CallaBex.S50.Update.Classes;
     using brinoria.db;
     using brinoria.functions;
     using brinoria.functions.Clases;
-    using brinoria.generic.Controles;
-    using brinoria.generic.Controles.Application;
-    using brinoria.generic.ConfiguracionesGenerales;
 
     /// <summary>
     /// This is the release upgrade step. Each private pair of methods does one job: a wrapper loops
@@ -50,7 +46,7 @@ namespace CallaBex.S50UpdateRelease
             string msgerr = "";
             // This fills _GruposEmp from the group list; result and msgerr are not checked
             // afterwards.
-            GrupoempTools._Obtener_Numero_Grupos(ref result, ref msgerr, ref this._GruposEmp);
+            GrupoempTools._Obtener_Numero_Grupos(out result, out msgerr, out this._GruposEmp);
 
             foreach (string item in this._GruposEmp)
             {
@@ -161,7 +157,7 @@ namespace CallaBex.S50UpdateRelease
                 // aux is reset before each statement so that a statement reporting no count adds
                 // nothing stale to contador.
                 aux = 0;
-                DB.SQLExec(strUpdate, ref aux);
+                DB.SQLExec(strUpdate, out aux);
                 contador += aux;
             }
 
@@ -192,7 +188,7 @@ namespace CallaBex.S50UpdateRelease
                            and proaplicar=1 and pronodeduc=0", conexion, DB.SQLString(empresa), DB.SQLString(cuenta), DB.SQLString(numfra), DB.SQLString(tipo_iva), conexion, siiestado, siitipenv, DB.SQLString(empresa), DB.SQLString(cuenta), DB.SQLString(numfra), DB.SQLString(tipo_iva));
 
                 aux = 0;
-                DB.SQLExec(strUpdate, ref aux);
+                DB.SQLExec(strUpdate, out aux);
                 contador += aux;
             }
 
@@ -229,7 +225,7 @@ namespace CallaBex.S50UpdateRelease
                 // old path is gone.
                 DB.SQLExec("UPDATE " + DB.SQLDatabaseReal(tcDB, "USRDESKTOP") + @" 
                                   SET [DESKTOP] = REPLACE(cast(DESKTOP as varchar(max)), '" + DesktopPathFrom + "', '" + DesktopPathTo + @"')   
-                                where ID >= 1000", ref numeroUpdates);
+                                where ID >= 1000", out numeroUpdates);
                 this._Log.SaveInfo(String.Format("En el comunes {0} se han actualizado {1} registros", tcDB, numeroUpdates));
             }
 
@@ -245,7 +241,7 @@ namespace CallaBex.S50UpdateRelease
             string tcMsgErr = "";
             if (this._GruposEmp == null || this._GruposEmp.Count == 0)
             {
-                GrupoempTools._Obtener_Numero_Grupos(ref tcResult, ref tcMsgErr, ref this._GruposEmp);
+                GrupoempTools._Obtener_Numero_Grupos(out tcResult, out tcMsgErr, out this._GruposEmp);
             }
         }
         private void CrearCampoFileCheckSNSincLog()
@@ -254,7 +250,7 @@ namespace CallaBex.S50UpdateRelease
 
             string result = "";
             string msgerr = "";
-            GrupoempTools._Obtener_Numero_Grupos(ref result, ref msgerr, ref this._GruposEmp);
+            GrupoempTools._Obtener_Numero_Grupos(out result, out msgerr, out this._GruposEmp);
 
             foreach (string item in this._GruposEmp)
             {
@@ -298,7 +294,7 @@ namespace CallaBex.S50UpdateRelease
 
             string result = "";
             string msgerr = "";
-            GrupoempTools._Obtener_Numero_Grupos(ref result, ref msgerr, ref this._GruposEmp);
+            GrupoempTools._Obtener_Numero_Grupos(out result, out msgerr, out this._GruposEmp);
 
             foreach (string item in this._GruposEmp)
             {
@@ -401,7 +397,7 @@ namespace CallaBex.S50UpdateRelease
 
             string result = "";
             string msgerr = "";
-            GrupoempTools._Obtener_Numero_Grupos(ref result, ref msgerr, ref this._GruposEmp);
+            GrupoempTools._Obtener_Numero_Grupos(out result, out msgerr, out this._GruposEmp);
 
             foreach (string item in this._GruposEmp)
             {
@@ -438,7 +434,7 @@ namespace CallaBex.S50UpdateRelease
 
             string result = "";
             string msgerr = "";
-            GrupoempTools._Obtener_Numero_Grupos(ref result, ref msgerr, ref this._GruposEmp);
+            GrupoempTools._Obtener_Numero_Grupos(out result, out msgerr, out this._GruposEmp);
 
             foreach (string item in this._GruposEmp)
             {
@@ -493,7 +489,7 @@ namespace CallaBex.S50UpdateRelease
 
             string result = "";
             string msgerr = "";
-            GrupoempTools._Obtener_Numero_Grupos(ref result, ref msgerr, ref this._GruposEmp);
+            GrupoempTools._Obtener_Numero_Grupos(out result, out msgerr, out this._GruposEmp);
 
             foreach (string item in this._GruposEmp)
             {
@@ -533,7 +529,7 @@ namespace CallaBex.S50UpdateRelease
 
             string result = "";
             string msgerr = "";
-            GrupoempTools._Obtener_Numero_Grupos(ref result, ref msgerr, ref this._GruposEmp);
+            GrupoempTools._Obtener_Numero_Grupos(out result, out msgerr, out this._GruposEmp);
 
             foreach (string item in this._GruposEmp)
             {
@@ -570,7 +566,7 @@ namespace CallaBex.S50UpdateRelease
 
             string result = "";
             string msgerr = "";
-            GrupoempTools._Obtener_Numero_Grupos(ref result, ref msgerr, ref this._GruposEmp);
+            GrupoempTools._Obtener_Numero_Grupos(out result, out msgerr, out this._GruposEmp);
 
             foreach (string item in this._GruposEmp)
             {
@@ -617,7 +613,7 @@ namespace CallaBex.S50UpdateRelease
 
             string result = "";
             string msgerr = "";
-            GrupoempTools._Obtener_Numero_Grupos(ref result, ref msgerr, ref this._GruposEmp);
+            GrupoempTools._Obtener_Numero_Grupos(out result, out msgerr, out this._GruposEmp);
 
             foreach (string item in this._GruposEmp)
             {
@@ -767,7 +763,7 @@ namespace CallaBex.S50UpdateRelease
 
             string result = "";
             string msgerr = "";
-            GrupoempTools._Obtener_Numero_Grupos(ref result, ref msgerr, ref this._GruposEmp);
+            GrupoempTools._Obtener_Numero_Grupos(out result, out msgerr, out this._GruposEmp);
 
             foreach (string item in this._GruposEmp)
             {
@@ -843,7 +839,7 @@ namespace CallaBex.S50UpdateRelease
 
             string result = "";
             string msgerr = "";
-            GrupoempTools._Obtener_Numero_Grupos(ref result, ref msgerr, ref this._GruposEmp);
+            GrupoempTools._Obtener_Numero_Grupos(out result, out msgerr, out this._GruposEmp);
 
             foreach (string item in this._GruposEmp)
             {
@@ -894,7 +890,7 @@ namespace CallaBex.S50UpdateRelease
 
             string result = "";
             string msgerr = "";
-            GrupoempTools._Obtener_Numero_Grupos(ref result, ref msgerr, ref this._GruposEmp);
+            GrupoempTools._Obtener_Numero_Grupos(out result, out msgerr, out this._GruposEmp);
 
             foreach (string item in this._GruposEmp)
             {
@@ -924,7 +920,7 @@ namespace CallaBex.S50UpdateRelease
 
             string result = "";
             string msgerr = "";
-            GrupoempTools._Obtener_Numero_Grupos(ref result, ref msgerr, ref this._GruposEmp);
+            GrupoempTools._Obtener_Numero_Grupos(out result, out msgerr, out this._GruposEmp);
 
             foreach (string item in this._GruposEmp)
             {
@@ -990,7 +986,7 @@ namespace CallaBex.S50UpdateRelease
 
             string result = "";
             string msgerr = "";
-            GrupoempTools._Obtener_Numero_Grupos(ref result, ref msgerr, ref this._GruposEmp);
+            GrupoempTools._Obtener_Numero_Grupos(out result, out msgerr, out this._GruposEmp);
 
             // The result of each group is not checked, so one group failing does not stop the
             // rest.
@@ -1026,7 +1022,7 @@ namespace CallaBex.S50UpdateRelease
                    (int)SistemasAddons.Desde_2020, (int)SistemasAddons.Desde_2016_2019, DB.SQLFalse()));
                 if (strSQL.Length > 0)
                 {
-                    bRdo = DB.SQLExec(strSQL.ToString(), ref nRegistros);
+                    bRdo = DB.SQLExec(strSQL.ToString(), out nRegistros);
                 }
                 if (!bRdo)
                 {
@@ -1074,7 +1070,7 @@ namespace CallaBex.S50UpdateRelease
 
             string result = "";
             string msgerr = "";
-            GrupoempTools._Obtener_Numero_Grupos(ref result, ref msgerr, ref this._GruposEmp);
+            GrupoempTools._Obtener_Numero_Grupos(out result, out msgerr, out this._GruposEmp);
 
             foreach (string item in this._GruposEmp)
             {
@@ -1119,7 +1115,7 @@ namespace CallaBex.S50UpdateRelease
 
             string result = "";
             string msgerr = "";
-            GrupoempTools._Obtener_Numero_Grupos(ref result, ref msgerr, ref this._GruposEmp);
+            GrupoempTools._Obtener_Numero_Grupos(out result, out msgerr, out this._GruposEmp);
 
             foreach (string item in this._GruposEmp)
             {
@@ -1212,7 +1208,7 @@ namespace CallaBex.S50UpdateRelease
 
             string result = "";
             string msgerr = "";
-            GrupoempTools._Obtener_Numero_Grupos(ref result, ref msgerr, ref this._GruposEmp);
+            GrupoempTools._Obtener_Numero_Grupos(out result, out msgerr, out this._GruposEmp);
 
             foreach (string item in this._GruposEmp)
             {
