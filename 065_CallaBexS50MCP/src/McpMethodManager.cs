@@ -6,6 +6,7 @@ using System.Text.Json;
 using ModelContextProtocol.Server;
 using CallaBex.S50.MCPLogic.Negocio;
 using CallaBex.S50.MCPLogic.DataAccess;
+using CallaBex.S50.MCPLogic.DTO;
 
 namespace CallaBex.S50.MCP
 {
