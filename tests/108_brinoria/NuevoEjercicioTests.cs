@@ -28,6 +28,7 @@ namespace Tests.Brinoria
             brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_iniservidor", lcServidor);
 
             var loResultado = VentanaPrograma.Abrir(() => loMain.Invoke(null, null));
+            System.IO.Directory.Delete(lcServidor, true);
             VentanaPrograma.Escribir(_oSalida, loResultado);
 
             // The wizard's window is built (its base wizard and form); its own set-up then loads the
