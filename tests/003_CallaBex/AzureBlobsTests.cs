@@ -12,6 +12,9 @@ using Xunit;
 
 namespace Tests.CallaBexAzureBlobs
 {
+    // sage.50 (108) declares a JWT of its own in the global namespace, which would win over the using.
+    using JWT = CallaBex.S50.Update.Classes.JWT;
+
     /// <summary>
     /// A web service on 127.0.0.1: each request is logged as "METHOD path|Authorization|body" and
     /// answered by the handler's status and body.

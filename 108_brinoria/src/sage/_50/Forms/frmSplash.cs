@@ -1,20 +1,18 @@
 using System;
-using System.Threading;
 using System.Windows.Forms;
 using brinoria.formul.Classes;
 
 namespace sage._50.Forms
 {
     /// <summary>
-    /// Pantalla de carga. Al mostrarse lanza la carga de la aplicación (main_s50._main_Sage_50) en
-    /// un hilo propio y enseña su progreso. Program espera mientras _IsBusy y lee después _Result.
+    /// Pantalla de carga. Al mostrarse hace la carga de la aplicación (main_s50._main_Sage_50) en
+    /// su propio hilo y enseña su progreso. Program espera mientras _IsBusy y lee después _Result.
     /// </summary>
     public partial class frmSplash : Form
     {
         private volatile bool _lIsBusy = false;
         private volatile bool _lResult = false;
         private bool _lCargaIniciada = false;
-        private Thread _oHiloCarga;
 
         /// <summary>
         /// Con true se muestra el detalle de cada paso de la carga (config.ini [SPLASH_INFO]).
@@ -78,16 +76,9 @@ namespace sage._50.Forms
             _lIsBusy = true;
             main_s50._OnReportProgress += main_s50_OnReportProgress;
 
-            // Hilo STA: la carga puede abrir diálogos (contraseña SQL, avisos).
-            _oHiloCarga = new Thread(_HiloCarga);
-            _oHiloCarga.Name = "frmSplash_Carga";
-            _oHiloCarga.IsBackground = true;
-            _oHiloCarga.SetApartmentState(ApartmentState.STA);
-            _oHiloCarga.Start();
-        }
-
-        private void _HiloCarga()
-        {
+            // En el hilo de la pantalla: la carga abre diálogos modales (contraseña SQL, avisos), y un
+            // modal de otro hilo deshabilita esta pantalla desde ese hilo, lo que Program no permite
+            // (CheckForIllegalCrossThreadCalls).
             bool lbOk = false;
             try
             {
@@ -111,14 +102,10 @@ namespace sage._50.Forms
             if (e == null || this.IsDisposed || !this.IsHandleCreated)
                 return;
 
-            try
-            {
-                this.BeginInvoke(new Action<InfoProgresBar>(_MostrarProgreso), e);
-            }
-            catch (InvalidOperationException)
-            {
-                // La pantalla se ha cerrado mientras la carga seguía.
-            }
+            // La carga va en el hilo de la pantalla, que no atiende mensajes hasta que acaba: el paso
+            // se pinta ya.
+            _MostrarProgreso(e);
+            this.Refresh();
         }
 
         private void _MostrarProgreso(InfoProgresBar toInfo)
