@@ -12,7 +12,7 @@ using Z = brinoria.functions.FUNCTIONS;
 
 namespace gardenix.sociedad
 {
-    public class sociedad : brinoria.ewbase.Modulo, brinoria.interficies.IModuloDepositoCuentas
+    public class sociedad : brinoria.nortatro.Modulo, brinoria.interficies.IModuloDepositoCuentas
     {
         public override string Firma { get; set; }
         public bool _BajaSuscripcion

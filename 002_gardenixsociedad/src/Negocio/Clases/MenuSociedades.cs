@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using brinoria.formul;
 using brinoria.objetos;
-using brinoria.objetos.Menu50;
+using static brinoria.objetos.Menu50;
 
 namespace gardenix.sociedad.Negocio.Clases
 {

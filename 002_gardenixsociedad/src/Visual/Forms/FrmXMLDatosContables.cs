@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.report;
+using ew = brinoria;
 using brinoria.db;
 using brinoria.contabilidad;
 using gardenix.sociedad.Negocio.Clases;

@@ -509,7 +509,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.ewPanelTitulo2.Name = "ewPanelTitulo2";
       this.ewPanelTitulo2.Size = new Size(1062, 27);
       this.ewPanelTitulo2.TabIndex = 594;
-      this.ewlabel22._Localizacion = LocalizacionOpcion.Si;
+      this.ewlabel22._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabel22.AutoSize = true;
       this.ewlabel22.Font = new Font("Segoe UI", 9.5f);
       this.ewlabel22.Location = new Point(638, 325);
@@ -614,7 +614,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.txt01002.Size = new Size(57, 24);
       this.txt01002.TabIndex = 559;
       this.txt01002.Text = "01002";
-      this.ewlabel24._Localizacion = LocalizacionOpcion.Si;
+      this.ewlabel24._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabel24.AutoSize = true;
       this.ewlabel24.Font = new Font("Segoe UI", 9.5f);
       this.ewlabel24.Location = new Point(50, 523);
@@ -659,7 +659,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.txtImp00152.ThousandsSeparator = true;
       this.txtImp00152.Value = new Decimal(new int[4]);
       this.txtImp00152.Enter += new EventHandler(this.numericupdown_Enter);
-      this.ewlabel25._Localizacion = LocalizacionOpcion.Si;
+      this.ewlabel25._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabel25.AutoSize = true;
       this.ewlabel25.Font = new Font("Segoe UI", 9.5f);
       this.ewlabel25.Location = new Point(643, 493);
@@ -727,7 +727,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.txtImp00242.ThousandsSeparator = true;
       this.txtImp00242.Value = new Decimal(new int[4]);
       this.txtImp00242.Enter += new EventHandler(this.numericupdown_Enter);
-      this.ewlabel23._Localizacion = LocalizacionOpcion.Si;
+      this.ewlabel23._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabel23.AutoSize = true;
       this.ewlabel23.Font = new Font("Segoe UI", 9.5f);
       this.ewlabel23.Location = new Point(49, 325);
@@ -758,7 +758,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.txt00242.Size = new Size(57, 24);
       this.txt00242.TabIndex = 583;
       this.txt00242.Text = "00242";
-      this.ewlabel20._Localizacion = LocalizacionOpcion.Si;
+      this.ewlabel20._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabel20.AutoSize = true;
       this.ewlabel20.Font = new Font("Segoe UI", 9.5f);
       this.ewlabel20.Location = new Point(637, 295);
@@ -909,7 +909,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.txt00169.Size = new Size(57, 24);
       this.txt00169.TabIndex = 575;
       this.txt00169.Text = "00169";
-      this.ewlabel26._Localizacion = LocalizacionOpcion.Si;
+      this.ewlabel26._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabel26.AutoSize = true;
       this.ewlabel26.Font = new Font("Segoe UI", 9.5f);
       this.ewlabel26.Location = new Point(49, 493);
@@ -954,7 +954,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.txtImp00151.ThousandsSeparator = true;
       this.txtImp00151.Value = new Decimal(new int[4]);
       this.txtImp00151.Enter += new EventHandler(this.numericupdown_Enter);
-      this.ewlabel27._Localizacion = LocalizacionOpcion.Si;
+      this.ewlabel27._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabel27.AutoSize = true;
       this.ewlabel27.Font = new Font("Segoe UI", 9.5f);
       this.ewlabel27.Location = new Point(643, 463);

@@ -1,6 +1,4 @@
 using brinoria.interficies;
-using brinoria.layout;
-using brinoria.messaging;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,18 +1,9 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using gardenix.visual.mensajes;
-using gardenix.visual.resources;
-using gardenix.visual.utils;
-using gardenix.visual.utils.TabModificada;
-using sage.iscasillas;
-using sage.iscasillas.almacenadatos;
-using sage.iscasillas.helpers;
 using brinoria;
-using brinoria.controles;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.traducciones;
 
 namespace gardenix.sociedad.Visual.UserControls
 {

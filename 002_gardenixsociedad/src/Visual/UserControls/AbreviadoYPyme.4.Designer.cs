@@ -1,4 +1,3 @@
-using brinoria.controles;
 using brinoria.interficies;
 using System;
 using System.ComponentModel;
@@ -109,7 +108,7 @@ namespace gardenix.sociedad.Visual.UserControls
             txt00317.Size = new Size(57, 24);
             txt00317.TabIndex = 403;
             txt00317.Text = "00317";
-            ewlabel83._Localizacion = LocalizacionOpcion.abreviado_pyme;
+            ewlabel83._Localizacion = LocalizacionOpcion.Bottom;
             ewlabel83.Font = new Font("Segoe UI", 9.5f);
             ewlabel83.Location = new Point(651, 266);
             ewlabel83.Name = "ewlabel83";
@@ -181,7 +180,7 @@ namespace gardenix.sociedad.Visual.UserControls
             txt00316.Size = new Size(57, 24);
             txt00316.TabIndex = 402;
             txt00316.Text = "00316";
-            ewlabel85._Localizacion = LocalizacionOpcion.abreviado_pyme;
+            ewlabel85._Localizacion = LocalizacionOpcion.Bottom;
             ewlabel85.Font = new Font("Segoe UI", 9.5f);
             ewlabel85.Location = new Point(651, 225);
             ewlabel85.Name = "ewlabel85";
@@ -253,7 +252,7 @@ namespace gardenix.sociedad.Visual.UserControls
             txt00315.Size = new Size(57, 24);
             txt00315.TabIndex = 401;
             txt00315.Text = "00315";
-            ewParent27._Localizacion = LocalizacionOpcion.abreviado_pyme;
+            ewParent27._Localizacion = LocalizacionOpcion.Bottom;
             ewParent27.Font = new Font("Segoe UI", 9.5f);
             ewParent27.ForeColor = SystemColors.ControlDark;
             ewParent27.Location = new Point(621, 202);
@@ -326,7 +325,7 @@ namespace gardenix.sociedad.Visual.UserControls
             txt00314.Size = new Size(57, 24);
             txt00314.TabIndex = 400;
             txt00314.Text = "00314";
-            ewParent26._Localizacion = LocalizacionOpcion.abreviado_pyme;
+            ewParent26._Localizacion = LocalizacionOpcion.Bottom;
             ewParent26.Font = new Font("Segoe UI", 9.5f);
             ewParent26.ForeColor = SystemColors.ControlDark;
             ewParent26.Location = new Point(573, 165);
@@ -465,7 +464,7 @@ namespace gardenix.sociedad.Visual.UserControls
             txt00308.Size = new Size(57, 24);
             txt00308.TabIndex = 383;
             txt00308.Text = "00308";
-            ewlabel69._Localizacion = LocalizacionOpcion.abreviado_pyme;
+            ewlabel69._Localizacion = LocalizacionOpcion.Bottom;
             ewlabel69.Font = new Font("Segoe UI", 9.5f);
             ewlabel69.ForeColor = SystemColors.ControlText;
             ewlabel69.Location = new Point(621, 137);
@@ -538,7 +537,7 @@ namespace gardenix.sociedad.Visual.UserControls
             txt00307.Size = new Size(57, 24);
             txt00307.TabIndex = 382;
             txt00307.Text = "00307";
-            ewlabel71._Localizacion = LocalizacionOpcion.abreviado_pyme;
+            ewlabel71._Localizacion = LocalizacionOpcion.Bottom;
             ewlabel71.Font = new Font("Segoe UI", 9.5f);
             ewlabel71.ForeColor = SystemColors.ControlText;
             ewlabel71.Location = new Point(622, 107);
@@ -611,7 +610,7 @@ namespace gardenix.sociedad.Visual.UserControls
             txt00306.Size = new Size(57, 24);
             txt00306.TabIndex = 381;
             txt00306.Text = "00306";
-            ewParent25._Localizacion = LocalizacionOpcion.abreviado_pyme;
+            ewParent25._Localizacion = LocalizacionOpcion.Bottom;
             ewParent25.Font = new Font("Segoe UI", 9.5f);
             ewParent25.ForeColor = SystemColors.ControlDark;
             ewParent25.Location = new Point(573, 38);
@@ -684,7 +683,7 @@ namespace gardenix.sociedad.Visual.UserControls
             txt00305.Size = new Size(57, 24);
             txt00305.TabIndex = 380;
             txt00305.Text = "00305";
-            ewlabel75._Localizacion = LocalizacionOpcion.abreviado_pyme;
+            ewlabel75._Localizacion = LocalizacionOpcion.Bottom;
             ewlabel75.Font = new Font("Segoe UI", 9.5f);
             ewlabel75.ForeColor = SystemColors.ControlText;
             ewlabel75.Location = new Point(622, 77);
@@ -757,7 +756,7 @@ namespace gardenix.sociedad.Visual.UserControls
             txt00304.Size = new Size(57, 24);
             txt00304.TabIndex = 367;
             txt00304.Text = "00304";
-            ewParent24._Localizacion = LocalizacionOpcion.abreviado_pyme;
+            ewParent24._Localizacion = LocalizacionOpcion.Bottom;
             ewParent24.Font = new Font("Segoe UI", 9.5f);
             ewParent24.ForeColor = SystemColors.ControlDark;
             ewParent24.Location = new Point(22, 524);
@@ -830,7 +829,7 @@ namespace gardenix.sociedad.Visual.UserControls
             txt00303.Size = new Size(57, 24);
             txt00303.TabIndex = 366;
             txt00303.Text = "00303";
-            ewlabel79._Localizacion = LocalizacionOpcion.abreviado_pyme;
+            ewlabel79._Localizacion = LocalizacionOpcion.Bottom;
             ewlabel79.Font = new Font("Segoe UI", 9.5f);
             ewlabel79.Location = new Point(46, 496);
             ewlabel79.Name = "ewlabel79";
@@ -902,7 +901,7 @@ namespace gardenix.sociedad.Visual.UserControls
             txt00302.Size = new Size(57, 24);
             txt00302.TabIndex = 365;
             txt00302.Text = "00302";
-            ewlabel81._Localizacion = LocalizacionOpcion.abreviado_pyme;
+            ewlabel81._Localizacion = LocalizacionOpcion.Bottom;
             ewlabel81.Font = new Font("Segoe UI", 9.5f);
             ewlabel81.ForeColor = SystemColors.ControlText;
             ewlabel81.Location = new Point(46, 454);
@@ -975,7 +974,7 @@ namespace gardenix.sociedad.Visual.UserControls
             txt00301.Size = new Size(57, 24);
             txt00301.TabIndex = 364;
             txt00301.Text = "00301";
-            ewParent23._Localizacion = LocalizacionOpcion.abreviado_pyme;
+            ewParent23._Localizacion = LocalizacionOpcion.Bottom;
             ewParent23.Font = new Font("Segoe UI", 9.5f);
             ewParent23.ForeColor = SystemColors.ControlDark;
             ewParent23.Location = new Point(23, 412);
@@ -1048,7 +1047,7 @@ namespace gardenix.sociedad.Visual.UserControls
             txt00300.Size = new Size(57, 24);
             txt00300.TabIndex = 363;
             txt00300.Text = "00300";
-            ewlabel84._Localizacion = LocalizacionOpcion.abreviado_pyme;
+            ewlabel84._Localizacion = LocalizacionOpcion.Bottom;
             ewlabel84.Font = new Font("Segoe UI", 9.5f);
             ewlabel84.Location = new Point(46, 385);
             ewlabel84.Name = "ewlabel84";
@@ -1120,7 +1119,7 @@ namespace gardenix.sociedad.Visual.UserControls
             txt00299.Size = new Size(57, 24);
             txt00299.TabIndex = 362;
             txt00299.Text = "00299";
-            ewlabel86._Localizacion = LocalizacionOpcion.abreviado_pyme;
+            ewlabel86._Localizacion = LocalizacionOpcion.Bottom;
             ewlabel86.Font = new Font("Segoe UI", 9.5f);
             ewlabel86.Location = new Point(46, 352);
             ewlabel86.Name = "ewlabel86";

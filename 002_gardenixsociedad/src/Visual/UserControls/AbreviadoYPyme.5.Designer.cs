@@ -60,7 +60,7 @@ namespace gardenix.sociedad.Visual.UserControls
             //
             // ewParent22
             //
-            this.ewParent22._Localizacion = brinoria.interficies.LocalizacionOpcion.Si;
+            this.ewParent22._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewParent22.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewParent22.ForeColor = System.Drawing.SystemColors.ControlDark;
             this.ewParent22.Location = new System.Drawing.Point(23, 322);
@@ -139,7 +139,7 @@ namespace gardenix.sociedad.Visual.UserControls
             //
             // ewParent21
             // 
-            this.ewParent21._Localizacion = brinoria.interficies.LocalizacionOpcion.Si;
+            this.ewParent21._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewParent21.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewParent21.ForeColor = System.Drawing.SystemColors.ControlDark;
             this.ewParent21.Location = new System.Drawing.Point(8, 292);
@@ -150,7 +150,7 @@ namespace gardenix.sociedad.Visual.UserControls
             //
             // ewParent20
             //
-            this.ewParent20._Localizacion = brinoria.interficies.LocalizacionOpcion.Si;
+            this.ewParent20._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewParent20.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewParent20.ForeColor = System.Drawing.SystemColors.ControlDark;
             this.ewParent20.Location = new System.Drawing.Point(22, 245);
@@ -229,7 +229,7 @@ namespace gardenix.sociedad.Visual.UserControls
             //
             // ewlabel35
             //
-            this.ewlabel35._Localizacion = brinoria.interficies.LocalizacionOpcion.Si;
+            this.ewlabel35._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel35.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel35.Location = new System.Drawing.Point(48, 221);
             this.ewlabel35.Name = "ewlabel35";
@@ -307,7 +307,7 @@ namespace gardenix.sociedad.Visual.UserControls
             //
             // ewlabel36
             //
-            this.ewlabel36._Localizacion = brinoria.interficies.LocalizacionOpcion.Si;
+            this.ewlabel36._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel36.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel36.Location = new System.Drawing.Point(48, 189);
             this.ewlabel36.Name = "ewlabel36";
@@ -385,7 +385,7 @@ namespace gardenix.sociedad.Visual.UserControls
             //
             // ewParent19
             // 
-            this.ewParent19._Localizacion = brinoria.interficies.LocalizacionOpcion.Si;
+            this.ewParent19._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewParent19.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewParent19.ForeColor = System.Drawing.SystemColors.ControlDark;
             this.ewParent19.Location = new System.Drawing.Point(22, 160);
@@ -464,7 +464,7 @@ namespace gardenix.sociedad.Visual.UserControls
             //
             // ewlabel40
             //
-            this.ewlabel40._Localizacion = brinoria.interficies.LocalizacionOpcion.Si;
+            this.ewlabel40._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel40.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel40.Location = new System.Drawing.Point(48, 129);
             this.ewlabel40.Name = "ewlabel40";
@@ -542,7 +542,7 @@ namespace gardenix.sociedad.Visual.UserControls
             //
             // ewlabel42
             //
-            this.ewlabel42._Localizacion = brinoria.interficies.LocalizacionOpcion.Si;
+            this.ewlabel42._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel42.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel42.Location = new System.Drawing.Point(48, 99);
             this.ewlabel42.Name = "ewlabel42";
@@ -620,7 +620,7 @@ namespace gardenix.sociedad.Visual.UserControls
             //
             // ewParent18
             //
-            this.ewParent18._Localizacion = brinoria.interficies.LocalizacionOpcion.Si;
+            this.ewParent18._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewParent18.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewParent18.ForeColor = System.Drawing.SystemColors.ControlDark;
             this.ewParent18.Location = new System.Drawing.Point(22, 70);
@@ -699,7 +699,7 @@ namespace gardenix.sociedad.Visual.UserControls
             //
             // ewParent17
             //
-            this.ewParent17._Localizacion = brinoria.interficies.LocalizacionOpcion.Si;
+            this.ewParent17._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewParent17.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewParent17.ForeColor = System.Drawing.SystemColors.ControlDark;
             this.ewParent17.Location = new System.Drawing.Point(8, 40);
@@ -778,7 +778,7 @@ namespace gardenix.sociedad.Visual.UserControls
             //
             // ewlabel90
             // 
-            this.ewlabel90._Localizacion = brinoria.interficies.LocalizacionOpcion.Si;
+            this.ewlabel90._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel90.AutoSize = true;
             this.ewlabel90.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel90.Location = new System.Drawing.Point(1034, 12);
@@ -789,7 +789,7 @@ namespace gardenix.sociedad.Visual.UserControls
             //
             // ewlabel91
             // 
-            this.ewlabel91._Localizacion = brinoria.interficies.LocalizacionOpcion.Si;
+            this.ewlabel91._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel91.AutoSize = true;
             this.ewlabel91.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel91.Location = new System.Drawing.Point(950, 12);
@@ -800,7 +800,7 @@ namespace gardenix.sociedad.Visual.UserControls
             //
             // ewlabel92
             // 
-            this.ewlabel92._Localizacion = brinoria.interficies.LocalizacionOpcion.Si;
+            this.ewlabel92._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel92.AutoSize = true;
             this.ewlabel92.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel92.Location = new System.Drawing.Point(444, 12);
@@ -811,7 +811,7 @@ namespace gardenix.sociedad.Visual.UserControls
             //
             // ewlabel93
             // 
-            this.ewlabel93._Localizacion = brinoria.interficies.LocalizacionOpcion.Si;
+            this.ewlabel93._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel93.AutoSize = true;
             this.ewlabel93.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel93.Location = new System.Drawing.Point(360, 12);

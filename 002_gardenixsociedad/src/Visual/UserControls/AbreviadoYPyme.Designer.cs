@@ -44,7 +44,7 @@ namespace gardenix.sociedad.Visual.UserControls
             this.txtImp00241.Value = new decimal(new int[] { 0, 0, 0, 0 });
             this.txtImp00241.Enter += new System.EventHandler(this.numericupdown_Enter);
             
-            this.ewlabel21._Localizacion = brinoria.interficies.LocalizacionOpcion.SAGE50;
+            this.ewlabel21._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel21.AutoSize = true;
             this.ewlabel21.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel21.Location = new System.Drawing.Point(48, 295);
@@ -76,7 +76,7 @@ namespace gardenix.sociedad.Visual.UserControls
             this.txt00241.Size = new System.Drawing.Size(57, 24);
             this.txt00241.TabIndex = 581;
             this.txt00241.Text = "00241";
-            this.ewParent7._Localizacion = brinoria.interficies.LocalizacionOpcion.SAGE50;
+            this.ewParent7._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewParent7.AutoSize = true;
             this.ewParent7.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewParent7.ForeColor = System.Drawing.SystemColors.ControlDark;
@@ -184,7 +184,7 @@ namespace gardenix.sociedad.Visual.UserControls
             this.txt00168.Size = new System.Drawing.Size(57, 24);
             this.txt00168.TabIndex = 573;
             this.txt00168.Text = "00168";
-            this.ewlabel28._Localizacion = brinoria.interficies.LocalizacionOpcion.SAGE50;
+            this.ewlabel28._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel28.AutoSize = true;
             this.ewlabel28.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel28.Location = new System.Drawing.Point(49, 463);
@@ -218,7 +218,7 @@ namespace gardenix.sociedad.Visual.UserControls
             this.txtImp00150.ThousandsSeparator = true;
             this.txtImp00150.Value = new decimal(new int[] { 0, 0, 0, 0 });
             this.txtImp00150.Enter += new System.EventHandler(this.numericupdown_Enter);
-            this.ewParent8._Localizacion = brinoria.interficies.LocalizacionOpcion.SAGE50;
+            this.ewParent8._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewParent8.AutoSize = true;
             this.ewParent8.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewParent8.ForeColor = System.Drawing.SystemColors.ControlDark;
@@ -251,7 +251,7 @@ namespace gardenix.sociedad.Visual.UserControls
             this.txt00150.Size = new System.Drawing.Size(57, 24);
             this.txt00150.TabIndex = 547;
             this.txt00150.Text = "00150";
-            this.ewlabel30._Localizacion = brinoria.interficies.LocalizacionOpcion.SAGE50;
+            this.ewlabel30._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel30.AutoSize = true;
             this.ewlabel30.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel30.Location = new System.Drawing.Point(955, 402);
@@ -259,7 +259,7 @@ namespace gardenix.sociedad.Visual.UserControls
             this.ewlabel30.Size = new System.Drawing.Size(54, 17);
             this.ewlabel30.TabIndex = 614;
             this.ewlabel30.Text = "Importe";
-            this.ewParent3._Localizacion = brinoria.interficies.LocalizacionOpcion.SAGE50;
+            this.ewParent3._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewParent3.AutoSize = true;
             this.ewParent3.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewParent3.ForeColor = System.Drawing.SystemColors.ControlDark;
@@ -268,7 +268,7 @@ namespace gardenix.sociedad.Visual.UserControls
             this.ewParent3.Size = new System.Drawing.Size(280, 17);
             this.ewParent3.TabIndex = 591;
             this.ewParent3.Text = "Clientes por ventas y prestaciones de servicios";
-            this.ewlabel31._Localizacion = brinoria.interficies.LocalizacionOpcion.SAGE50;
+            this.ewlabel31._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel31.AutoSize = true;
             this.ewlabel31.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel31.Location = new System.Drawing.Point(871, 402);
@@ -276,7 +276,7 @@ namespace gardenix.sociedad.Visual.UserControls
             this.ewlabel31.Size = new System.Drawing.Size(59, 17);
             this.ewlabel31.TabIndex = 613;
             this.ewlabel31.Text = "Casilla IS";
-            this.ewlabel16._Localizacion = brinoria.interficies.LocalizacionOpcion.SAGE50;
+            this.ewlabel16._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel16.AutoSize = true;
             this.ewlabel16.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel16.Location = new System.Drawing.Point(638, 238);
@@ -284,7 +284,7 @@ namespace gardenix.sociedad.Visual.UserControls
             this.ewlabel16.Size = new System.Drawing.Size(44, 17);
             this.ewlabel16.TabIndex = 608;
             this.ewlabel16.Text = "Resto:";
-            this.ewlabel32._Localizacion = brinoria.interficies.LocalizacionOpcion.SAGE50;
+            this.ewlabel32._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel32.AutoSize = true;
             this.ewlabel32.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel32.Location = new System.Drawing.Point(501, 402);
@@ -318,7 +318,7 @@ namespace gardenix.sociedad.Visual.UserControls
             this.txtImp00167.ThousandsSeparator = true;
             this.txtImp00167.Value = new decimal(new int[] { 0, 0, 0, 0 });
             this.txtImp00167.Enter += new System.EventHandler(this.numericupdown_Enter);
-            this.ewlabel33._Localizacion = brinoria.interficies.LocalizacionOpcion.SAGE50;
+            this.ewlabel33._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel33.AutoSize = true;
             this.ewlabel33.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel33.Location = new System.Drawing.Point(417, 402);
@@ -474,7 +474,7 @@ namespace gardenix.sociedad.Visual.UserControls
             this.txtImp00191.ThousandsSeparator = true;
             this.txtImp00191.Value = new decimal(new int[] { 0, 0, 0, 0 });
             this.txtImp00191.Enter += new System.EventHandler(this.numericupdown_Enter);
-            this.ewlabel17._Localizacion = brinoria.interficies.LocalizacionOpcion.SAGE50;
+            this.ewlabel17._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel17.AutoSize = true;
             this.ewlabel17.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel17.Location = new System.Drawing.Point(49, 235);
@@ -506,7 +506,7 @@ namespace gardenix.sociedad.Visual.UserControls
             this.txt00191.Size = new System.Drawing.Size(57, 24);
             this.txt00191.TabIndex = 553;
             this.txt00191.Text = "00191";
-            this.ewlabel14._Localizacion = brinoria.interficies.LocalizacionOpcion.SAGE50;
+            this.ewlabel14._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel14.AutoSize = true;
             this.ewlabel14.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel14.Location = new System.Drawing.Point(638, 212);
@@ -514,7 +514,7 @@ namespace gardenix.sociedad.Visual.UserControls
             this.ewlabel14.Size = new System.Drawing.Size(173, 17);
             this.ewlabel14.TabIndex = 607;
             this.ewlabel14.Text = "Instrumentos de patrimonio:";
-            this.ewParent4._Localizacion = brinoria.interficies.LocalizacionOpcion.SAGE50;
+            this.ewParent4._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewParent4.AutoSize = true;
             this.ewParent4.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewParent4.ForeColor = System.Drawing.SystemColors.ControlDark;
@@ -623,7 +623,7 @@ namespace gardenix.sociedad.Visual.UserControls
             this.txt00127.Size = new System.Drawing.Size(57, 24);
             this.txt00127.TabIndex = 543;
             this.txt00127.Text = "00127";
-            this.ewlabel15._Localizacion = brinoria.interficies.LocalizacionOpcion.SAGE50;
+            this.ewlabel15._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel15.AutoSize = true;
             this.ewlabel15.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel15.Location = new System.Drawing.Point(49, 205);
@@ -631,7 +631,7 @@ namespace gardenix.sociedad.Visual.UserControls
             this.ewlabel15.Size = new System.Drawing.Size(173, 17);
             this.ewlabel15.TabIndex = 589;
             this.ewlabel15.Text = "Instrumentos de patrimonio:";
-            this.ewParent6._Localizacion = brinoria.interficies.LocalizacionOpcion.SAGE50;
+            this.ewParent6._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewParent6.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewParent6.ForeColor = System.Drawing.SystemColors.ControlDark;
             this.ewParent6.Location = new System.Drawing.Point(613, 168);
@@ -739,7 +739,7 @@ namespace gardenix.sociedad.Visual.UserControls
             this.txt00126.Size = new System.Drawing.Size(57, 24);
             this.txt00126.TabIndex = 541;
             this.txt00126.Text = "00126";
-            this.ewParent2._Localizacion = brinoria.interficies.LocalizacionOpcion.SAGE50;
+            this.ewParent2._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewParent2.AutoSize = true;
             this.ewParent2.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewParent2.ForeColor = System.Drawing.SystemColors.ControlDark;
@@ -748,7 +748,7 @@ namespace gardenix.sociedad.Visual.UserControls
             this.ewParent2.Size = new System.Drawing.Size(221, 17);
             this.ewParent2.TabIndex = 588;
             this.ewParent2.Text = "Inversiones financieras a largo plazo";
-            this.ewlabel10._Localizacion = brinoria.interficies.LocalizacionOpcion.SAGE50;
+            this.ewlabel10._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel10.AutoSize = true;
             this.ewlabel10.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel10.Location = new System.Drawing.Point(638, 145);
@@ -856,7 +856,7 @@ namespace gardenix.sociedad.Visual.UserControls
             this.txt00125.Size = new System.Drawing.Size(57, 24);
             this.txt00125.TabIndex = 537;
             this.txt00125.Text = "00125";
-            this.ewlabel11._Localizacion = brinoria.interficies.LocalizacionOpcion.SAGE50;
+            this.ewlabel11._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel11.AutoSize = true;
             this.ewlabel11.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel11.Location = new System.Drawing.Point(49, 145);
@@ -864,7 +864,7 @@ namespace gardenix.sociedad.Visual.UserControls
             this.ewlabel11.Size = new System.Drawing.Size(44, 17);
             this.ewlabel11.TabIndex = 587;
             this.ewlabel11.Text = "Resto:";
-            this.ewlabel8._Localizacion = brinoria.interficies.LocalizacionOpcion.SAGE50;
+            this.ewlabel8._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel8.AutoSize = true;
             this.ewlabel8.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel8.Location = new System.Drawing.Point(638, 115);

@@ -771,7 +771,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel104
             // 
-            this.ewlabel104._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel104._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel104.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel104.Location = new System.Drawing.Point(606, 231);
             this.ewlabel104.Name = "ewlabel104";
@@ -781,7 +781,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel106
             // 
-            this.ewlabel106._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel106._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel106.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel106.Location = new System.Drawing.Point(606, 202);
             this.ewlabel106.Name = "ewlabel106";
@@ -791,7 +791,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel108
             // 
-            this.ewlabel108._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel108._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel108.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel108.Location = new System.Drawing.Point(606, 159);
             this.ewlabel108.Name = "ewlabel108";
@@ -802,7 +802,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel110
             // 
-            this.ewlabel110._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel110._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel110.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel110.Location = new System.Drawing.Point(606, 131);
             this.ewlabel110.Name = "ewlabel110";
@@ -812,7 +812,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel112
             // 
-            this.ewlabel112._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel112._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel112.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel112.Location = new System.Drawing.Point(606, 99);
             this.ewlabel112.Name = "ewlabel112";
@@ -822,7 +822,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel114
             // 
-            this.ewlabel114._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel114._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel114.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel114.Location = new System.Drawing.Point(606, 69);
             this.ewlabel114.Name = "ewlabel114";
@@ -832,7 +832,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel15N
             // 
-            this.ewlabel15N._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel15N._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel15N.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel15N.ForeColor = System.Drawing.SystemColors.ControlDark;
             this.ewlabel15N.Location = new System.Drawing.Point(579, 39);
@@ -844,7 +844,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel1
             // 
-            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel1.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel1.Location = new System.Drawing.Point(609, 362);
             this.ewlabel1.Name = "ewlabel1";
@@ -854,7 +854,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel2
             // 
-            this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel2.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel2.Location = new System.Drawing.Point(609, 332);
             this.ewlabel2.Name = "ewlabel2";
@@ -864,7 +864,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel3
             // 
-            this.ewlabel3._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel3._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel3.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel3.ForeColor = System.Drawing.SystemColors.ControlDark;
             this.ewlabel3.Location = new System.Drawing.Point(582, 302);
@@ -876,7 +876,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel14N
             // 
-            this.ewlabel14N._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel14N._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel14N.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel14N.ForeColor = System.Drawing.SystemColors.ControlDark;
             this.ewlabel14N.Location = new System.Drawing.Point(48, 499);
@@ -887,7 +887,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel97
             // 
-            this.ewlabel97._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel97._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel97.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel97.Location = new System.Drawing.Point(77, 477);
             this.ewlabel97.Name = "ewlabel97";
@@ -897,7 +897,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel98
             // 
-            this.ewlabel98._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel98._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel98.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel98.Location = new System.Drawing.Point(77, 447);
             this.ewlabel98.Name = "ewlabel98";
@@ -907,7 +907,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel13N
             // 
-            this.ewlabel13N._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel13N._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel13N.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel13N.ForeColor = System.Drawing.SystemColors.ControlDark;
             this.ewlabel13N.Location = new System.Drawing.Point(48, 405);
@@ -918,7 +918,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel12N
             // 
-            this.ewlabel12N._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel12N._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel12N.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel12N.ForeColor = System.Drawing.SystemColors.ControlDark;
             this.ewlabel12N.Location = new System.Drawing.Point(23, 378);
@@ -929,7 +929,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel11N
             // 
-            this.ewlabel11N._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel11N._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel11N.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel11N.ForeColor = System.Drawing.SystemColors.ControlDark;
             this.ewlabel11N.Location = new System.Drawing.Point(48, 324);
@@ -940,7 +940,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel10N
             // 
-            this.ewlabel10N._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel10N._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel10N.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel10N.ForeColor = System.Drawing.SystemColors.ControlDark;
             this.ewlabel10N.Location = new System.Drawing.Point(47, 285);
@@ -951,7 +951,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel105
             // 
-            this.ewlabel105._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel105._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel105.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel105.Location = new System.Drawing.Point(71, 243);
             this.ewlabel105.Name = "ewlabel105";
@@ -961,7 +961,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel107
             // 
-            this.ewlabel107._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel107._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel107.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel107.Location = new System.Drawing.Point(71, 198);
             this.ewlabel107.Name = "ewlabel107";
@@ -971,7 +971,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel9N
             // 
-            this.ewlabel9N._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel9N._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel9N.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel9N.ForeColor = System.Drawing.SystemColors.ControlDark;
             this.ewlabel9N.Location = new System.Drawing.Point(48, 159);
@@ -982,7 +982,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel111
             // 
-            this.ewlabel111._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel111._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel111.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel111.Location = new System.Drawing.Point(71, 132);
             this.ewlabel111.Name = "ewlabel111";
@@ -992,7 +992,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel113
             // 
-            this.ewlabel113._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel113._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel113.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel113.Location = new System.Drawing.Point(71, 99);
             this.ewlabel113.Name = "ewlabel113";
@@ -1002,7 +1002,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel8N
             // 
-            this.ewlabel8N._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel8N._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel8N.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel8N.ForeColor = System.Drawing.SystemColors.ControlDark;
             this.ewlabel8N.Location = new System.Drawing.Point(48, 69);
@@ -1013,7 +1013,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel117
             // 
-            this.ewlabel117._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel117._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel117.AutoSize = true;
             this.ewlabel117.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel117.Location = new System.Drawing.Point(1003, 16);
@@ -1024,7 +1024,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel118
             // 
-            this.ewlabel118._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel118._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel118.AutoSize = true;
             this.ewlabel118.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel118.Location = new System.Drawing.Point(919, 16);
@@ -1035,7 +1035,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel119
             // 
-            this.ewlabel119._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel119._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel119.AutoSize = true;
             this.ewlabel119.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel119.Location = new System.Drawing.Point(444, 12);
@@ -1046,7 +1046,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel120
             // 
-            this.ewlabel120._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel120._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel120.AutoSize = true;
             this.ewlabel120.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel120.Location = new System.Drawing.Point(360, 12);
@@ -1057,7 +1057,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel7N
             // 
-            this.ewlabel7N._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel7N._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel7N.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel7N.ForeColor = System.Drawing.SystemColors.ControlDark;
             this.ewlabel7N.Location = new System.Drawing.Point(23, 39);
@@ -1115,7 +1115,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel19N
             // 
-            this.ewlabel19N._Localizacion = brinoria.interficies.LocalizacionOpcion.Cuadros_de_dialogo;
+            this.ewlabel19N._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel19N.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel19N.ForeColor = System.Drawing.SystemColors.ControlDark;
         }

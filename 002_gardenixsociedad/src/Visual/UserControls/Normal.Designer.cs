@@ -480,7 +480,7 @@ namespace gardenix.sociedad.Visual.UserControls
       // 
       // ewlabel7
       // 
-      this.ewlabel7._Localizacion = brinoria.interficies.LocalizacionOpcion.Left_TopAlign;
+      this.ewlabel7._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
       this.ewlabel7.AutoSize = true;
       this.ewlabel7.Font = new System.Drawing.Font("Segoe UI", 9.5F);
       this.ewlabel7.Location = new System.Drawing.Point(493, 498);
@@ -557,7 +557,7 @@ namespace gardenix.sociedad.Visual.UserControls
       // 
       // ewlabel12
       // 
-      this.ewlabel12._Localizacion = brinoria.interficies.LocalizacionOpcion.Left_TopAlign;
+      this.ewlabel12._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
       this.ewlabel12.AutoSize = true;
       this.ewlabel12.Font = new System.Drawing.Font("Segoe UI", 9.5F);
       this.ewlabel12.Location = new System.Drawing.Point(493, 468);
@@ -634,7 +634,7 @@ namespace gardenix.sociedad.Visual.UserControls
       // 
       // ewlabel6N
       // 
-      this.ewlabel6N._Localizacion = brinoria.interficies.LocalizacionOpcion.Left_TopAlign;
+      this.ewlabel6N._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
       this.ewlabel6N.AutoSize = true;
       this.ewlabel6N.Font = new System.Drawing.Font("Segoe UI", 9.5F);
       this.ewlabel6N.ForeColor = System.Drawing.SystemColors.ControlDark;
@@ -778,7 +778,7 @@ namespace gardenix.sociedad.Visual.UserControls
       // 
       // ewlabel6
       // 
-      this.ewlabel6._Localizacion = brinoria.interficies.LocalizacionOpcion.Left_TopAlign;
+      this.ewlabel6._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
       this.ewlabel6.AutoSize = true;
       this.ewlabel6.Font = new System.Drawing.Font("Segoe UI", 9.5F);
       this.ewlabel6.Location = new System.Drawing.Point(36, 499);
@@ -855,7 +855,7 @@ namespace gardenix.sociedad.Visual.UserControls
       // 
       // ewlabel13
       // 
-      this.ewlabel13._Localizacion = brinoria.interficies.LocalizacionOpcion.Left_TopAlign;
+      this.ewlabel13._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
       this.ewlabel13.AutoSize = true;
       this.ewlabel13.Font = new System.Drawing.Font("Segoe UI", 9.5F);
       this.ewlabel13.Location = new System.Drawing.Point(35, 469);
@@ -951,7 +951,7 @@ namespace gardenix.sociedad.Visual.UserControls
       // 
       // ewlabel18
       // 
-      this.ewlabel18._Localizacion = brinoria.interficies.LocalizacionOpcion.Left_TopAlign;
+      this.ewlabel18._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
       this.ewlabel18.AutoSize = true;
       this.ewlabel18.Font = new System.Drawing.Font("Segoe UI", 9.5F);
       this.ewlabel18.Location = new System.Drawing.Point(35, 437);
@@ -962,7 +962,7 @@ namespace gardenix.sociedad.Visual.UserControls
       // 
       // ewlabel19
       // 
-      this.ewlabel19._Localizacion = brinoria.interficies.LocalizacionOpcion.Left_TopAlign;
+      this.ewlabel19._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
       this.ewlabel19.AutoSize = true;
       this.ewlabel19.Font = new System.Drawing.Font("Segoe UI", 9.5F);
       this.ewlabel19.Location = new System.Drawing.Point(493, 407);

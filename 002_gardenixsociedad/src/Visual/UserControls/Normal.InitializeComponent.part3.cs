@@ -1,8 +1,5 @@
 using brinoria.db;
-using brinoria.descriptor;
 using brinoria.interficies;
-using brinoria.visual;
-using brinoria.visual.controls;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -32,7 +29,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel1N
             // 
-            ewlabel1N._Localizacion = LocalizacionOpcion.EnAmbasCondiciones;
+            ewlabel1N._Localizacion = LocalizacionOpcion.Bottom;
             ewlabel1N.AutoSize = true;
             ewlabel1N.Font = new Font("Segoe UI", 9.5f);
             ewlabel1N.ForeColor = SystemColors.ControlDark;
@@ -155,7 +152,7 @@ namespace gardenix.sociedad.Visual.UserControls
             // 
             // ewlabel102
             // 
-            ewlabel102._Localizacion = LocalizacionOpcion.EnAmbasCondiciones;
+            ewlabel102._Localizacion = LocalizacionOpcion.Bottom;
             ewlabel102.Font = new Font("Segoe UI", 9.5f);
             ewlabel102.Location = new Point(606, 259);
             ewlabel102.Name = "ewlabel102";
