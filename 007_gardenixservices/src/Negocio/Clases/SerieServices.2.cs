@@ -8,7 +8,7 @@ namespace gardenix.services.Negocio.Clases
     /// <summary>
     /// Clase de herencia de SERIES en Sage 200C.
     /// </summary>
-    public class SerieServices : Serie
+    public partial class SerieServices : Serie
     {
         #region Métodos públicos
 

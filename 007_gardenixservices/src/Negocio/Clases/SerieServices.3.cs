@@ -9,7 +9,7 @@ using System.Data.SqlClient;
 
 namespace gardenix.services.Negocio.Clases
 {
-    public class SerieServices : Serie
+    public partial class SerieServices : Serie
     {
         /// <summary>
         /// Copies the serials of a service delivery note into the target sales line as one SQL

@@ -6,7 +6,7 @@ using System.Reflection;
 
 namespace gardenix.services.Negocio.Clases
 {
-    public  class SerieServices: brinoria.serie.Serie
+    public partial class SerieServices: brinoria.serie.Serie
     {
         protected override string ObtenerQueryVenser(eOperacionesVenser teOperacion, string tcPosicionLista = "")
         {

@@ -6,7 +6,7 @@ using brinoria.db;
 
 namespace gardenix.services.Negocio.Clases
 {
-    public class SerieServices : Serie
+    public partial class SerieServices : Serie
     {
         /// <summary>
         /// Metodo para obtener la query que saca el Numero de serie venser

@@ -12,10 +12,6 @@ namespace gardenix.services.Negocio.Clases
 {
     public partial class SerieServices : Serie
     {
-        public SerieServices()
-        {
-        }
-
         /// <summary>
         /// Función interna que inserta en la tabla de repercusiones, si es MODELO Va con la misma serie, y si es serie Va en blanco
         /// </summary>

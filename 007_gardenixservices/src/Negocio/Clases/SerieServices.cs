@@ -15,7 +15,7 @@ namespace gardenix.services.Negocio.Clases
     /// Serial handling for service documents: entries are stored in the SERSER table of the
     /// SERVICES database and joined with purchase costs from COMUNES.
     /// </summary>
-    public class SerieServices : Serie
+    public partial class SerieServices : Serie
     {
         public string cliente= "";
         public SerieServices()

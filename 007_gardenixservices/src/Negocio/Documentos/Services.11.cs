@@ -13,9 +13,7 @@ namespace gardenix.services.Negocio.Documentos
 {
     public partial class Services : DocumentoBase, IDocumentoDatosCliente, IGestionDocumental
     {
-        private int _precioSegun;
-        private int _NumeroDeColumnasDeDto;
-        public string _Articulo { get; set; }
+        // _precioSegun, _NumeroDeColumnasDeDto and _Articulo stand, fuller, in Services.cs.
 
         /// <summary>
         /// Finds the price, discounts and tax type a line for item._Articulo would get, by adding a

@@ -19,16 +19,8 @@ namespace gardenix.services.Negocio.Documentos
     /// </summary>
     public partial class Services : DocumentoBase, IDocumentoDatosCliente, IGestionDocumental
     {
-		// Campos establecidos por el programador.
-
-		public string _Empresa { get; set; }
-		public string _Articulo { get; set; }
-		public string _PresuvenLetra { get; set; }
-		public string _Presuven { get; set; }
-		public string _PresuvenEjer { get; set; }
-		public string _PresuvenDesglosado { get; set; }
-		public ServiceMateriales _oMateriales;
-		public bool _Solo_Lectura_disabled { get; set; }
+		// Campos establecidos por el programador: _Empresa, _Articulo, _PresuvenLetra, _Presuven, _PresuvenEjer,
+		// _PresuvenDesglosado, _oMateriales and _Solo_Lectura_disabled stand, fuller, in Services.cs, Services.2.cs and Services.7.cs.
 
 
 

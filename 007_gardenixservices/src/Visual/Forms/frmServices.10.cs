@@ -11,24 +11,9 @@ using gardenix.services.Negocio.Documentos;
 
 namespace gardenix.services.Visual.Forms
 {
-    public class frmServices : brinoria.formul.FormBaseDocumento
+    public partial class frmServices : brinoria.formul.FormBaseDocumento
     {
-        public Services services;
-        private ewtextbox ewtextboxNumero;
-        private ewtabcontrol ewTabPrincipal;
-        private TabPage ewTabPageGeneral;
-        private ewgrid ewgridResumenPorTipoCoste;
-        private ewtextbox ewtextboxIngreso;
-        private ewtextbox ewtextboxCoste;
-        private ewtextbox ewtextboxBeneficio;
-        private txtSerie txtSerie;
-        private string _clienteAnt;
-        private string _tec_outAnt;
-        #region ControlesVisuales Designer
-
-        public dynamic Documento { get; set; }
-
-        #endregion ControlesVisuales
+        // The fields and Documento this piece names stand in frmServices.cs, frmServices.2.cs and frmServices.3.cs.
         public void _Refrescar_ewgridResumenPorTipoCoste()
         {
             ewgrid g = ewgridResumenPorTipoCoste;

@@ -59,7 +59,6 @@ namespace gardenix.services.Visual.Forms
         private bool _bCambiandoArticulo = false;
         #endregion
 
-        private System.ComponentModel.IContainer components;
         private ewlabel ewlabelServicio;
         private ewtextbox ewtextboxNumero;
         private brinoria.docsven.UserControls.txtClienteDocVen txtClienteDocVen1;
