@@ -5,6 +5,37 @@ namespace gardenix.services.Visual.Forms
 
 public partial class frmGenerarAlbaran : brinoria.formul.Forms.FormDialog
 {
+	// The designer's field list, written from the controls InitializeComponent creates (the first commit lacks it).
+	private brinoria.objetos.UserControls.ewPanelTitulo ewPanelTitulo1;
+	private brinoria.objetos.ewFlowLayoutPanel ewFlowLayoutPanel1;
+	private brinoria.objetos.ewlabel ewlabelRelacionarPor;
+	private brinoria.objetos.ewcombobox ewcomboboxRelacionarPor;
+	private brinoria.objetos.ewlabel ewlabelSerie;
+	private brinoria.txtbox.UserControls.txtSerie txtSerie;
+	private brinoria.objetos.ewlabel ewlabelClienteDefecto;
+	private brinoria.txtbox.UserControls.txtCliente txtClienteDefecto;
+	private brinoria.objetos.ewlabel ewlabelVendedor;
+	private brinoria.txtbox.UserControls.txtVendedor txtVendedorDefecto;
+	private brinoria.objetos.ewlabel lblAlmacen;
+	private brinoria.txtbox.UserControls.txtAlmacen txtAlmacen;
+	private brinoria.objetos.ewlabel ewlabelFPago;
+	private brinoria.txtbox.UserControls.txtFormaPagoVentas txtFormaPagoVentas;
+	private brinoria.objetos.ewlabel ewlabelOperario;
+	private brinoria.txtbox.UserControls.txtOperario txtOperario1;
+	private brinoria.objetos.ewlabel ewlabelObra;
+	private brinoria.txtbox.UserControls.txtObraVentas txtObra;
+	private brinoria.objetos.ewlabel ewlabelPrecioSegun;
+	private brinoria.objetos.ewcombobox ewcomboboxPrecioSegun;
+	private brinoria.objetos.ewlabel ewlabelAccion;
+	private brinoria.objetos.ewcombobox ewcomboboxAccion;
+	private brinoria.objetos.ewcheckbox ewcheckboxContabilizar;
+	private brinoria.objetos.ewcheckbox checkBoxVisualizarDocumento;
+	private brinoria.objetos.ewlabel ewlabelDocumentoVinculado;
+	private brinoria.objetos.ewpictureinfo ewpictureinfo1;
+	// Its type depends on the document type InitializeComponent is given (txtAlbaranDoc or txtFacturaDoc).
+	private dynamic txtDocumentoVinculado;
+	private brinoria.botones.btBrowDocsVenta btBrowDocsVentaVinculado;
+
 	private void InitializeComponent()
 	{
 		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(gardenix.services.Visual.Forms.frmGenerarAlbaran));
