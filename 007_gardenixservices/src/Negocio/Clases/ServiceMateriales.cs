@@ -1087,14 +1087,14 @@ namespace gardenix.services.Negocio.Clases
 
             #region Campos en claves
             ewCampoTRel loEjercicio;
-            loEjercicio = _AddCampoTRel("_Ejercicio", "Ejercicio", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loEjercicio = _AddCampoTRel("_Ejercicio", "Ejercicio", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loEjercicio._Editable = true;
             loEjercicio._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
             loEjercicio._Error_Validar_Dato = "Ha introducido un valor que no se ha encontrado en su mantenimiento origen.";
             loEjercicio._ExpandirPunto = false;
             loEjercicio._FormatString = "";
             loEjercicio._PermiteDuplicados = true;
-            loEjercicio._TipoColumna = gridColumnsTypes.ColTypeChar;
+            loEjercicio._TipoColumna = gridColumnsTypes.Texto;
             loEjercicio._Titulo = "EJERCICIO";
             loEjercicio._Updatable = true;
             loEjercicio._Validar_Asignar_Cargando = false;
@@ -1106,14 +1106,14 @@ namespace gardenix.services.Negocio.Clases
             loEjercicio._Visible = false;
 
             ewCampoTRel loEmpresa;
-            loEmpresa = _AddCampoTRel("_Empresa", "Empresa", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loEmpresa = _AddCampoTRel("_Empresa", "Empresa", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loEmpresa._Editable = true;
             loEmpresa._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
             loEmpresa._Error_Validar_Dato = "Ha introducido un valor que no se ha encontrado en su mantenimiento origen.";
             loEmpresa._ExpandirPunto = false;
             loEmpresa._FormatString = "";
             loEmpresa._PermiteDuplicados = true;
-            loEmpresa._TipoColumna = gridColumnsTypes.ColTypeChar;
+            loEmpresa._TipoColumna = gridColumnsTypes.Texto;
             loEmpresa._Titulo = "EMPRESA";
             loEmpresa._Updatable = true;
             loEmpresa._Validar_Asignar_Cargando = false;
@@ -1125,14 +1125,14 @@ namespace gardenix.services.Negocio.Clases
             loEmpresa._Visible = false;
 
             ewCampoTRel loNumero;
-            loNumero = _AddCampoTRel("_Numero", "Numero", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loNumero = _AddCampoTRel("_Numero", "Numero", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loNumero._Editable = true;
             loNumero._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
             loNumero._Error_Validar_Dato = "Ha introducido un valor que no se ha encontrado en su mantenimiento origen.";
             loNumero._ExpandirPunto = false;
             loNumero._FormatString = "";
             loNumero._PermiteDuplicados = true;
-            loNumero._TipoColumna = gridColumnsTypes.ColTypeChar;
+            loNumero._TipoColumna = gridColumnsTypes.Texto;
             loNumero._Titulo = "NUMERO";
             loNumero._Updatable = true;
             loNumero._Validar_Asignar_Cargando = false;
@@ -1144,7 +1144,7 @@ namespace gardenix.services.Negocio.Clases
             loNumero._Visible = false;
 
             ewCampoTRel loLetra;
-            loLetra = _AddCampoTRel("_Letra", "Letra", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loLetra = _AddCampoTRel("_Letra", "Letra", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loLetra._AnchoColumna = System.Convert.ToDecimal(7);
             loLetra._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             loLetra._Editable = true;
@@ -1153,7 +1153,7 @@ namespace gardenix.services.Negocio.Clases
             loLetra._ExpandirPunto = false;
             loLetra._FormatString = "";
             loLetra._PermiteDuplicados = true;
-            loLetra._TipoColumna = gridColumnsTypes.ColTypeChar;
+            loLetra._TipoColumna = gridColumnsTypes.Texto;
             loLetra._Titulo = "LETRA";
             loLetra._Updatable = true;
             loLetra._Validar_Asignar_Cargando = false;
@@ -1165,14 +1165,14 @@ namespace gardenix.services.Negocio.Clases
             loLetra._Visible = false;
 
             ewCampoTRel loLinea;
-            loLinea = _AddCampoTRel("_Linea", "Linea", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loLinea = _AddCampoTRel("_Linea", "Linea", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loLinea._Editable = true;
             loLinea._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
             loLinea._Error_Validar_Dato = "Ha introducido un valor que no se ha encontrado en su mantenimiento origen.";
             loLinea._ExpandirPunto = false;
             loLinea._FormatString = "";
             loLinea._PermiteDuplicados = true;
-            loLinea._TipoColumna = gridColumnsTypes.ColTypeInt;
+            loLinea._TipoColumna = gridColumnsTypes.Entero;
             loLinea._Titulo = "LINEA";
             loLinea._Updatable = true;
             loLinea._Validar_Asignar_Cargando = false;
@@ -1188,7 +1188,7 @@ namespace gardenix.services.Negocio.Clases
             #region Campos que se usan tanto en pedidos como en albaranes de venta
 
             ewCampoTRel loArticulo;
-            loArticulo = _AddCampoTRel("_Articulo", "Articulo", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loArticulo = _AddCampoTRel("_Articulo", "Articulo", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loArticulo._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
             loArticulo._Editable = true;
             loArticulo._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
@@ -1196,7 +1196,7 @@ namespace gardenix.services.Negocio.Clases
             loArticulo._ExpandirPunto = false;
             loArticulo._FormatString = "";
             loArticulo._PermiteDuplicados = true;
-            loArticulo._TipoColumna = gridColumnsTypes.ColTypeChar;
+            loArticulo._TipoColumna = gridColumnsTypes.Texto;
             loArticulo._Titulo = "Articulo";
             loArticulo._Updatable = true;
             loArticulo._Validar_Asignar_Cargando = true;
@@ -1212,7 +1212,7 @@ namespace gardenix.services.Negocio.Clases
             loArticulo._Mante = new brinoria.botones.btManteArticulos();
 
             ewCampoTRel loNombre;
-            loNombre = _AddCampoTRel("_Nombre", "Nombre", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loNombre = _AddCampoTRel("_Nombre", "Nombre", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loNombre._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             loNombre._Editable = true;
             loNombre._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
@@ -1220,7 +1220,7 @@ namespace gardenix.services.Negocio.Clases
             loNombre._ExpandirPunto = false;
             loNombre._FormatString = "";
             loNombre._PermiteDuplicados = true;
-            loNombre._TipoColumna = gridColumnsTypes.ColTypeChar;
+            loNombre._TipoColumna = gridColumnsTypes.Texto;
             loNombre._Titulo = "Nombre";
             loNombre._Updatable = true;
             loNombre._Validar_Asignar_Cargando = false;
@@ -1232,7 +1232,7 @@ namespace gardenix.services.Negocio.Clases
             loNombre._Visible = true;
 
             ewCampoTRel loUnidades;
-            loUnidades = _AddCampoTRel("_Unidades", "Unidades", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loUnidades = _AddCampoTRel("_Unidades", "Unidades", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loUnidades._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
             loUnidades._Editable = true;
             loUnidades._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
@@ -1240,7 +1240,7 @@ namespace gardenix.services.Negocio.Clases
             loUnidades._ExpandirPunto = false;
             loUnidades._FormatString = "";
             loUnidades._PermiteDuplicados = true;
-            loUnidades._TipoColumna = gridColumnsTypes.ColTypeNumeric;
+            loUnidades._TipoColumna = gridColumnsTypes.Número;
             loUnidades._Titulo = "Unidades";
             loUnidades._Updatable = true;
             loUnidades._Validar_Asignar_Cargando = false;
@@ -1253,14 +1253,14 @@ namespace gardenix.services.Negocio.Clases
             loUnidades._Mascara = _oMascaraUnidades;
 
             ewCampoTRel loCoste2;
-            loCoste2 = _AddCampoTRel("_Coste", "Coste", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loCoste2 = _AddCampoTRel("_Coste", "Coste", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loCoste2._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
             // The cost can be edited only when the services configuration allows it.
             loCoste2._Editable = SERVICES._ServicesConfig._PermitirModificarCosteMaterial;
             loCoste2._ExpandirPunto = false;
             loCoste2._FormatString = "";
             loCoste2._PermiteDuplicados = true;
-            loCoste2._TipoColumna = gridColumnsTypes.ColTypeNumeric;
+            loCoste2._TipoColumna = gridColumnsTypes.Número;
             loCoste2._Titulo = "Coste";
             loCoste2._Updatable = true;
             loCoste2._Validar_Asignar_Cargando = false;
@@ -1273,13 +1273,13 @@ namespace gardenix.services.Negocio.Clases
             loCoste2._Mascara = _oMascaraImporte;
 
             ewCampoTRel loPrecio2;
-            loPrecio2 = _AddCampoTRel("_Precio", "Precio", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loPrecio2 = _AddCampoTRel("_Precio", "Precio", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loPrecio2._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
             loPrecio2._Editable = true;
             loPrecio2._ExpandirPunto = false;
             loPrecio2._FormatString = "";
             loPrecio2._PermiteDuplicados = true;
-            loPrecio2._TipoColumna = gridColumnsTypes.ColTypeNumeric;
+            loPrecio2._TipoColumna = gridColumnsTypes.Número;
             loPrecio2._Titulo = "Precio";
             loPrecio2._Updatable = true;
             loPrecio2._Validar_Asignar_Cargando = false;
@@ -1292,13 +1292,13 @@ namespace gardenix.services.Negocio.Clases
             loPrecio2._Mascara = _oMascaraPrecio;
 
             ewCampoTRel loDto1_2;
-            loDto1_2 = _AddCampoTRel("_Dto1", "Dto1", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loDto1_2 = _AddCampoTRel("_Dto1", "Dto1", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loDto1_2._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
             loDto1_2._Editable = true;
             loDto1_2._ExpandirPunto = false;
             loDto1_2._FormatString = "";
             loDto1_2._PermiteDuplicados = true;
-            loDto1_2._TipoColumna = gridColumnsTypes.ColTypeNumeric;
+            loDto1_2._TipoColumna = gridColumnsTypes.Número;
             loDto1_2._Titulo = "Dto1";
             loDto1_2._Updatable = true;
             loDto1_2._Validar_Asignar_Cargando = false;
@@ -1311,13 +1311,13 @@ namespace gardenix.services.Negocio.Clases
             loDto1_2._Mascara = _oMascaraPorcent;
 
             ewCampoTRel loDto2_2;
-            loDto2_2 = _AddCampoTRel("_Dto2", "Dto2", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loDto2_2 = _AddCampoTRel("_Dto2", "Dto2", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loDto2_2._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
             loDto2_2._Editable = true;
             loDto2_2._ExpandirPunto = false;
             loDto2_2._FormatString = "";
             loDto2_2._PermiteDuplicados = true;
-            loDto2_2._TipoColumna = gridColumnsTypes.ColTypeNumeric;
+            loDto2_2._TipoColumna = gridColumnsTypes.Número;
             loDto2_2._Titulo = "Dto2";
             loDto2_2._Updatable = true;
             loDto2_2._Validar_Asignar_Cargando = false;
@@ -1330,13 +1330,13 @@ namespace gardenix.services.Negocio.Clases
             loDto2_2._Mascara = _oMascaraPorcent;
 
             ewCampoTRel loImporte2;
-            loImporte2 = _AddCampoTRel("_Importe", "Importe", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loImporte2 = _AddCampoTRel("_Importe", "Importe", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loImporte2._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
             loImporte2._Editable = true;
             loImporte2._ExpandirPunto = false;
             loImporte2._FormatString = "";
             loImporte2._PermiteDuplicados = true;
-            loImporte2._TipoColumna = gridColumnsTypes.ColTypeNumeric;
+            loImporte2._TipoColumna = gridColumnsTypes.Número;
             loImporte2._Titulo = "Importe";
             loImporte2._Updatable = true;
             loImporte2._Validar_Asignar_Cargando = false;
@@ -1350,7 +1350,7 @@ namespace gardenix.services.Negocio.Clases
 
 
             ewCampoTRel loFecha2;
-            loFecha2 = _AddCampoTRel("_Fecha", "Fecha", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loFecha2 = _AddCampoTRel("_Fecha", "Fecha", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loFecha2._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
             loFecha2._Editable = true;
             loFecha2._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
@@ -1358,7 +1358,7 @@ namespace gardenix.services.Negocio.Clases
             loFecha2._ExpandirPunto = false;
             loFecha2._FormatString = "";
             loFecha2._PermiteDuplicados = true;
-            loFecha2._TipoColumna = gridColumnsTypes.ColTypeDate;
+            loFecha2._TipoColumna = gridColumnsTypes.Fecha;
             loFecha2._Titulo = "Fecha";
             loFecha2._Updatable = true;
             loFecha2._Validar_Asignar_Cargando = false;
@@ -1374,7 +1374,7 @@ namespace gardenix.services.Negocio.Clases
             #region Campos de traspaso a albaran de venta
 
             ewCampoTRel loAlbTemp_let2;
-            loAlbTemp_let2 = _AddCampoTRel("_Alb_let", "Alb_let", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loAlbTemp_let2 = _AddCampoTRel("_Alb_let", "Alb_let", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loAlbTemp_let2._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
             loAlbTemp_let2._Editable = false;
             loAlbTemp_let2._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
@@ -1382,7 +1382,7 @@ namespace gardenix.services.Negocio.Clases
             loAlbTemp_let2._ExpandirPunto = false;
             loAlbTemp_let2._FormatString = "";
             loAlbTemp_let2._PermiteDuplicados = true;
-            loAlbTemp_let2._TipoColumna = gridColumnsTypes.ColTypeChar;
+            loAlbTemp_let2._TipoColumna = gridColumnsTypes.Texto;
             loAlbTemp_let2._Titulo = "Letra";
             loAlbTemp_let2._Updatable = true;
             loAlbTemp_let2._Validar_Asignar_Cargando = false;
@@ -1394,7 +1394,7 @@ namespace gardenix.services.Negocio.Clases
             loAlbTemp_let2._Visible = false;
 
             ewCampoTRel loAlbaran2;
-            loAlbaran2 = _AddCampoTRel("_Albaran", "Albaran", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loAlbaran2 = _AddCampoTRel("_Albaran", "Albaran", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loAlbaran2._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
             loAlbaran2._Editable = false;
             loAlbaran2._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
@@ -1402,7 +1402,7 @@ namespace gardenix.services.Negocio.Clases
             loAlbaran2._ExpandirPunto = false;
             loAlbaran2._FormatString = "";
             loAlbaran2._PermiteDuplicados = true;
-            loAlbaran2._TipoColumna = gridColumnsTypes.ColTypeChar;
+            loAlbaran2._TipoColumna = gridColumnsTypes.Texto;
             loAlbaran2._Titulo = "Número";
             loAlbaran2._Updatable = true;
             loAlbaran2._Validar_Asignar_Cargando = true;
@@ -1418,7 +1418,7 @@ namespace gardenix.services.Negocio.Clases
             ewCampoTRel loPruebaNuevaClaveAlb_let2;
             // The 17-character width matches the series + number + "/" + year layout built by the
             // _CodigoAlbaran setter.
-            loPruebaNuevaClaveAlb_let2 = _AddCampoTRel("_CodigoAlbaran", "", true, true, true, "Alb. Venta", gridColumnsTypes.ColTypeChar, "", System.Convert.ToDecimal(17), null, "");
+            loPruebaNuevaClaveAlb_let2 = _AddCampoTRel("_CodigoAlbaran", "", true, true, true, "Alb. Venta", gridColumnsTypes.Texto, "", System.Convert.ToDecimal(17), null, "");
             loPruebaNuevaClaveAlb_let2._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
             loPruebaNuevaClaveAlb_let2._Editable = true;
             loPruebaNuevaClaveAlb_let2._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
@@ -1441,14 +1441,14 @@ namespace gardenix.services.Negocio.Clases
             loPruebaNuevaClaveAlb_let2._Mante = new brinoria.botones.btMante();
 
             ewCampoTRel loAlb_ejer2;
-            loAlb_ejer2 = _AddCampoTRel("_Alb_ejer", "Alb_ejer", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loAlb_ejer2 = _AddCampoTRel("_Alb_ejer", "Alb_ejer", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loAlb_ejer2._Editable = false;
             loAlb_ejer2._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
             loAlb_ejer2._Error_Validar_Dato = "Ha introducido un valor que no se ha encontrado en su mantenimiento origen.";
             loAlb_ejer2._ExpandirPunto = false;
             loAlb_ejer2._FormatString = "";
             loAlb_ejer2._PermiteDuplicados = true;
-            loAlb_ejer2._TipoColumna = gridColumnsTypes.ColTypeChar;
+            loAlb_ejer2._TipoColumna = gridColumnsTypes.Texto;
             loAlb_ejer2._Titulo = "Ejercicio Alb.V.";
             loAlb_ejer2._Updatable = true;
             loAlb_ejer2._Validar_Asignar_Cargando = false;
@@ -1463,7 +1463,7 @@ namespace gardenix.services.Negocio.Clases
 
             #region Campos que se actualizan en el albarán regularizador en caso necesario
             ewCampoTRel loAlbReg;
-            loAlbReg = _AddCampoTRel("_AlbReg", "Albreg", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loAlbReg = _AddCampoTRel("_AlbReg", "Albreg", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loAlbReg._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
             loAlbReg._Editable = false;
             loAlbReg._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
@@ -1471,7 +1471,7 @@ namespace gardenix.services.Negocio.Clases
             loAlbReg._ExpandirPunto = false;
             loAlbReg._FormatString = "";
             loAlbReg._PermiteDuplicados = true;
-            loAlbReg._TipoColumna = gridColumnsTypes.ColTypeChar;
+            loAlbReg._TipoColumna = gridColumnsTypes.Texto;
             loAlbReg._Titulo = "Alb. regulación";
             loAlbReg._Updatable = true;
             loAlbReg._Validar_Asignar_Cargando = true;
@@ -1484,14 +1484,14 @@ namespace gardenix.services.Negocio.Clases
             loAlbReg._Mante = new brinoria.botones.btMante();
 
             ewCampoTRel loAlbReg_lin;
-            loAlbReg_lin = _AddCampoTRel("_AlbReg_lin", "AlbReg_lin", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loAlbReg_lin = _AddCampoTRel("_AlbReg_lin", "AlbReg_lin", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loAlbReg_lin._Editable = false;
             loAlbReg_lin._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
             loAlbReg_lin._Error_Validar_Dato = "Ha introducido un valor que no se ha encontrado en su mantenimiento origen.";
             loAlbReg_lin._ExpandirPunto = false;
             loAlbReg_lin._FormatString = "";
             loAlbReg_lin._PermiteDuplicados = true;
-            loAlbReg_lin._TipoColumna = gridColumnsTypes.ColTypeChar;
+            loAlbReg_lin._TipoColumna = gridColumnsTypes.Texto;
             loAlbReg_lin._Titulo = "Num. Linea Alb. reg.";
             loAlbReg_lin._Updatable = true;
             loAlbReg_lin._Validar_Asignar_Cargando = true;
@@ -1503,14 +1503,14 @@ namespace gardenix.services.Negocio.Clases
             loAlbReg_lin._Visible = false;
 
             ewCampoTRel loAlbReg_eje;
-            loAlbReg_eje = _AddCampoTRel("_AlbReg_eje", "AlbReg_eje", true, true, true, "", gridColumnsTypes.ColTypeChar, null, System.Convert.ToDecimal(0), null, "");
+            loAlbReg_eje = _AddCampoTRel("_AlbReg_eje", "AlbReg_eje", true, true, true, "", gridColumnsTypes.Texto, null, System.Convert.ToDecimal(0), null, "");
             loAlbReg_eje._Editable = false;
             loAlbReg_eje._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
             loAlbReg_eje._Error_Validar_Dato = "Ha introducido un valor que no se ha encontrado en su mantenimiento origen.";
             loAlbReg_eje._ExpandirPunto = false;
             loAlbReg_eje._FormatString = "";
             loAlbReg_eje._PermiteDuplicados = true;
-            loAlbReg_eje._TipoColumna = gridColumnsTypes.ColTypeChar;
+            loAlbReg_eje._TipoColumna = gridColumnsTypes.Texto;
             loAlbReg_eje._Titulo = "Ejercicio Alb. reg.";
             loAlbReg_eje._Updatable = true;
             loAlbReg_eje._Validar_Asignar_Cargando = true;

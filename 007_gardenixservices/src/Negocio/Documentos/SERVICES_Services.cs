@@ -152,7 +152,7 @@ namespace gardenix.services.Negocio.Documentos
 
                 #region CAMPOS ServicesDetalle
 
-                ewCampoTRel campo = base._AddCampoTRel("_Ejercicio", "Ejercicio", true, true, true, "", gridColumnsTypes.Text, null, Decimal.Zero, null, "");
+                ewCampoTRel campo = base._AddCampoTRel("_Ejercicio", "Ejercicio", true, true, true, "", gridColumnsTypes.Texto, null, Decimal.Zero, null, "");
                 campo._AnchoColumna = 7;
                 campo._Editable = true;
                 campo._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
@@ -160,7 +160,7 @@ namespace gardenix.services.Negocio.Documentos
                 campo._ExpandirPunto = false;
                 campo._FormatString = "";
                 campo._PermiteDuplicados = true;
-                campo._TipoColumna = gridColumnsTypes.Text;
+                campo._TipoColumna = gridColumnsTypes.Texto;
                 campo._Titulo = "EJERCICIO";
                 campo._Updatable = true;
                 campo._Validar_Asignar_Cargando = false;
@@ -171,7 +171,7 @@ namespace gardenix.services.Negocio.Documentos
                 campo._Validar_Dato_Tabla = "";
                 campo._Visible = false;
 
-                campo = base._AddCampoTRel("_Empresa", "Empresa", true, true, true, "", gridColumnsTypes.Text, null, Decimal.Zero, null, "");
+                campo = base._AddCampoTRel("_Empresa", "Empresa", true, true, true, "", gridColumnsTypes.Texto, null, Decimal.Zero, null, "");
                 campo._AnchoColumna = 7;
                 campo._Editable = true;
                 campo._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
@@ -179,7 +179,7 @@ namespace gardenix.services.Negocio.Documentos
                 campo._ExpandirPunto = false;
                 campo._FormatString = "";
                 campo._PermiteDuplicados = true;
-                campo._TipoColumna = gridColumnsTypes.Text;
+                campo._TipoColumna = gridColumnsTypes.Texto;
                 campo._Titulo = "EMPRESA";
                 campo._Updatable = true;
                 campo._Validar_Asignar_Cargando = false;
@@ -190,7 +190,7 @@ namespace gardenix.services.Negocio.Documentos
                 campo._Validar_Dato_Tabla = "";
                 campo._Visible = false;
 
-                campo = base._AddCampoTRel("_Numero", "Numero", true, true, true, "", gridColumnsTypes.Text, null, Decimal.Zero, null, "");
+                campo = base._AddCampoTRel("_Numero", "Numero", true, true, true, "", gridColumnsTypes.Texto, null, Decimal.Zero, null, "");
                 campo._AnchoColumna = 7;
                 campo._Editable = true;
                 campo._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
@@ -198,7 +198,7 @@ namespace gardenix.services.Negocio.Documentos
                 campo._ExpandirPunto = false;
                 campo._FormatString = "";
                 campo._PermiteDuplicados = true;
-                campo._TipoColumna = gridColumnsTypes.Text;
+                campo._TipoColumna = gridColumnsTypes.Texto;
                 campo._Titulo = "NUMERO";
                 campo._Updatable = true;
                 campo._Validar_Asignar_Cargando = false;
@@ -209,7 +209,7 @@ namespace gardenix.services.Negocio.Documentos
                 campo._Validar_Dato_Tabla = "";
                 campo._Visible = false;
 
-                campo = base._AddCampoTRel("_Letra", "Letra", true, true, true, "", gridColumnsTypes.Text, null, Decimal.Zero, null, "");
+                campo = base._AddCampoTRel("_Letra", "Letra", true, true, true, "", gridColumnsTypes.Texto, null, Decimal.Zero, null, "");
                 campo._AnchoColumna = 7;
                 campo._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
                 campo._Editable = true;
@@ -218,7 +218,7 @@ namespace gardenix.services.Negocio.Documentos
                 campo._ExpandirPunto = false;
                 campo._FormatString = "";
                 campo._PermiteDuplicados = true;
-                campo._TipoColumna = gridColumnsTypes.Text;
+                campo._TipoColumna = gridColumnsTypes.Texto;
                 campo._Titulo = "LETRA";
                 campo._Updatable = true;
                 campo._Validar_Asignar_Cargando = false;
@@ -229,7 +229,7 @@ namespace gardenix.services.Negocio.Documentos
                 campo._Validar_Dato_Tabla = "";
                 campo._Visible = false;
 
-                campo = base._AddCampoTRel("_Linea", "Linea", true, true, true, "", gridColumnsTypes.Text, null, Decimal.Zero, null, "");
+                campo = base._AddCampoTRel("_Linea", "Linea", true, true, true, "", gridColumnsTypes.Texto, null, Decimal.Zero, null, "");
                 campo._AnchoColumna = 7;
                 campo._Editable = true;
                 campo._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
@@ -237,7 +237,7 @@ namespace gardenix.services.Negocio.Documentos
                 campo._ExpandirPunto = false;
                 campo._FormatString = "";
                 campo._PermiteDuplicados = true;
-                campo._TipoColumna = gridColumnsTypes.Integer;
+                campo._TipoColumna = gridColumnsTypes.Entero;
                 campo._Titulo = "LINEA";
                 campo._Updatable = true;
                 campo._Validar_Asignar_Cargando = false;
@@ -248,7 +248,7 @@ namespace gardenix.services.Negocio.Documentos
                 campo._Validar_Dato_Tabla = "";
                 campo._Visible = false;
 
-                campo = base._AddCampoTRel("_Fecha", "Fecha", true, true, true, "", gridColumnsTypes.Text, null, Decimal.Zero, null, "");
+                campo = base._AddCampoTRel("_Fecha", "Fecha", true, true, true, "", gridColumnsTypes.Texto, null, Decimal.Zero, null, "");
                 campo._AnchoColumna = System.Convert.ToDecimal(6.5);
                 campo._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.DisplayedCells;
                 campo._Editable = true;
@@ -257,7 +257,7 @@ namespace gardenix.services.Negocio.Documentos
                 campo._ExpandirPunto = false;
                 campo._FormatString = "";
                 campo._PermiteDuplicados = true;
-                campo._TipoColumna = gridColumnsTypes.Date;
+                campo._TipoColumna = gridColumnsTypes.Fecha;
                 campo._Titulo = "Fecha";
                 campo._Updatable = true;
                 campo._Validar_Asignar_Cargando = false;
@@ -268,13 +268,13 @@ namespace gardenix.services.Negocio.Documentos
                 campo._Validar_Dato_Tabla = "";
                 campo._Visible = true;
 
-                campo = base._AddCampoTRel("_Tecnico", "Tecnico", true, true, true, "", gridColumnsTypes.Text, null, Decimal.Zero, null, "");
+                campo = base._AddCampoTRel("_Tecnico", "Tecnico", true, true, true, "", gridColumnsTypes.Texto, null, Decimal.Zero, null, "");
                 campo._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.DisplayedCells;
                 campo._Editable = true;
                 campo._ExpandirPunto = false;
                 campo._FormatString = "";
                 campo._PermiteDuplicados = true;
-                campo._TipoColumna = gridColumnsTypes.Text;
+                campo._TipoColumna = gridColumnsTypes.Texto;
                 campo._Updatable = true;
                 // The technician code is validated against Tecnicos in the SERVICES database, and
                 // its Nombre is copied into _NombreTecnico, also when loading.
@@ -294,15 +294,15 @@ namespace gardenix.services.Negocio.Documentos
                 campo._Relleno = '0';
                 campo._Error_Validar_Dato = "Ha introducido un valor que no se ha encontrado en su mantenimiento origen.";
                 campo._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
-                base._AddCampoTRel("_NombreTecnico", "", Claves, Relacion, _Llave_Busqueda, _NombreCampo_Dato, gridColumnsTypes.Text, null, Decimal.Zero, null, "")._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.Fill;
+                base._AddCampoTRel("_NombreTecnico", "", Claves, Relacion, _Llave_Busqueda, _NombreCampo_Dato, gridColumnsTypes.Texto, null, Decimal.Zero, null, "")._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.Fill;
 
-                campo = base._AddCampoTRel("_Tipogasto", "Tipogasto", true, true, true, "", gridColumnsTypes.Text, null, Decimal.Zero, null, "");
+                campo = base._AddCampoTRel("_Tipogasto", "Tipogasto", true, true, true, "", gridColumnsTypes.Texto, null, Decimal.Zero, null, "");
                 campo._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.DisplayedCells;
                 campo._Editable = true;
                 campo._ExpandirPunto = false;
                 campo._FormatString = "";
                 campo._PermiteDuplicados = true;
-                campo._TipoColumna = gridColumnsTypes.Text;
+                campo._TipoColumna = gridColumnsTypes.Texto;
                 campo._Updatable = true;
                 campo._Validar_Dato_BaseDatos = "SERVICES";
                 // The two target columns match the two source fields in order: Nombre goes to
@@ -320,10 +320,10 @@ namespace gardenix.services.Negocio.Documentos
                 campo._Relleno = '0';
                 campo._Error_Validar_Dato = "Ha introducido un valor que no se ha encontrado en su mantenimiento origen.";
                 campo._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
-                base._AddCampoTRel("_NombreTipoGasto", "", Claves, Relacion, _Llave_Busqueda, _NombreCampo_Dato, gridColumnsTypes.Text, null, Decimal.Zero, null, "")._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.Fill;
+                base._AddCampoTRel("_NombreTipoGasto", "", Claves, Relacion, _Llave_Busqueda, _NombreCampo_Dato, gridColumnsTypes.Texto, null, Decimal.Zero, null, "")._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.Fill;
 
-                base._AddCampoTRel("_Facturable", "Facturable", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Facturable", gridColumnsTypes.CheckBox, null, 5, null, "");
-                campo = base._AddCampoTRel("_Coste", "Coste", true, true, true, "", gridColumnsTypes.Text, null, Decimal.Zero, null, "");
+                base._AddCampoTRel("_Facturable", "Facturable", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Facturable", gridColumnsTypes.Lógico, null, 5, null, "");
+                campo = base._AddCampoTRel("_Coste", "Coste", true, true, true, "", gridColumnsTypes.Texto, null, Decimal.Zero, null, "");
                 campo._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.DisplayedCells;
                 // Whether the unit cost can be typed over depends on the add-on configuration;
                 // otherwise it only comes from the technician and type of cost.
@@ -331,7 +331,7 @@ namespace gardenix.services.Negocio.Documentos
                 campo._ExpandirPunto = false;
                 campo._FormatString = "";
                 campo._PermiteDuplicados = true;
-                campo._TipoColumna = gridColumnsTypes.Number;
+                campo._TipoColumna = gridColumnsTypes.Número;
                 campo._Updatable = true;
                 campo._Validar_Asignar_Cargando = false;
                 campo._Validar_Dato_BaseDatos = "";
@@ -346,12 +346,12 @@ namespace gardenix.services.Negocio.Documentos
                 campo._Mascara = _oMascaraPrecio;
 
 
-                campo = base._AddCampoTRel("_Hora_Ini", "Hora_Ini", true, true, true, "", gridColumnsTypes.Text, null, Decimal.Zero, null, "");
+                campo = base._AddCampoTRel("_Hora_Ini", "Hora_Ini", true, true, true, "", gridColumnsTypes.Texto, null, Decimal.Zero, null, "");
                 campo._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.DisplayedCells;
                 campo._Editable = true;
                 campo._ExpandirPunto = false;
                 campo._PermiteDuplicados = true;
-                campo._TipoColumna = gridColumnsTypes.Time;
+                campo._TipoColumna = gridColumnsTypes.Texto;
                 campo._Updatable = true;
                 campo._Validar_Asignar_Cargando = false;
                 campo._Validar_Dato_BaseDatos = "";
@@ -367,12 +367,12 @@ namespace gardenix.services.Negocio.Documentos
                 // _Configurar_Grid also applies to the cell format.
                 campo._FormatString = "99:99";
 
-                campo = base._AddCampoTRel("_Hora_Fin", "Hora_Fin", true, true, true, "", gridColumnsTypes.Text, null, Decimal.Zero, null, "");
+                campo = base._AddCampoTRel("_Hora_Fin", "Hora_Fin", true, true, true, "", gridColumnsTypes.Texto, null, Decimal.Zero, null, "");
                 campo._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.DisplayedCells;
                 campo._Editable = true;
                 campo._ExpandirPunto = false;
                 campo._PermiteDuplicados = true;
-                campo._TipoColumna = gridColumnsTypes.Time;
+                campo._TipoColumna = gridColumnsTypes.Texto;
                 campo._Updatable = true;
                 campo._Validar_Asignar_Cargando = false;
                 campo._Validar_Dato_BaseDatos = "";
@@ -386,13 +386,13 @@ namespace gardenix.services.Negocio.Documentos
                 campo._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
                 campo._FormatString = "99:99";
 
-                campo = base._AddCampoTRel("_Unidades", "Unidades", true, true, true, "", gridColumnsTypes.Text, null, Decimal.Zero, null, "");
+                campo = base._AddCampoTRel("_Unidades", "Unidades", true, true, true, "", gridColumnsTypes.Texto, null, Decimal.Zero, null, "");
                 campo._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.DisplayedCells;
                 campo._Editable = true;
                 campo._ExpandirPunto = false;
                 campo._FormatString = "";
                 campo._PermiteDuplicados = true;
-                campo._TipoColumna = gridColumnsTypes.Number;
+                campo._TipoColumna = gridColumnsTypes.Número;
                 campo._Updatable = true;
                 campo._Validar_Asignar_Cargando = false;
                 campo._Validar_Dato_BaseDatos = "";
@@ -406,13 +406,13 @@ namespace gardenix.services.Negocio.Documentos
                 campo._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
                 campo._Mascara = _oMascaraUnidades;
 
-                campo = base._AddCampoTRel("_Tiempo", "Tiempo", true, true, true, "", gridColumnsTypes.Text, null, Decimal.Zero, null, "");
+                campo = base._AddCampoTRel("_Tiempo", "Tiempo", true, true, true, "", gridColumnsTypes.Texto, null, Decimal.Zero, null, "");
                 campo._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.DisplayedCells;
                 campo._Editable = true;
                 campo._ExpandirPunto = false;
                 campo._FormatString = "";
                 campo._PermiteDuplicados = true;
-                campo._TipoColumna = gridColumnsTypes.Number;
+                campo._TipoColumna = gridColumnsTypes.Número;
                 campo._Updatable = true;
                 campo._Validar_Asignar_Cargando = false;
                 campo._Validar_Dato_BaseDatos = "";
@@ -427,12 +427,12 @@ namespace gardenix.services.Negocio.Documentos
                 // Time is stored and updated but kept hidden from the grid.
                 campo._Visible = false;
 
-                campo = base._AddCampoTRel("_CosteTotal", "CosteTotal", true, true, true, "", gridColumnsTypes.Text, null, Decimal.Zero, null, "");
+                campo = base._AddCampoTRel("_CosteTotal", "CosteTotal", true, true, true, "", gridColumnsTypes.Texto, null, Decimal.Zero, null, "");
                 campo._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.DisplayedCells;
                 campo._ExpandirPunto = false;
                 campo._FormatString = "";
                 campo._PermiteDuplicados = true;
-                campo._TipoColumna = gridColumnsTypes.Number;
+                campo._TipoColumna = gridColumnsTypes.Número;
                 campo._Updatable = true;
                 campo._Validar_Asignar_Cargando = false;
                 campo._Validar_Dato_BaseDatos = "";
@@ -448,13 +448,13 @@ namespace gardenix.services.Negocio.Documentos
                 // The total is never edited directly; it is derived from units and unit cost.
                 campo._Editable = false;
 
-                campo = base._AddCampoTRel("_Notas", "Notas", true, true, true, "", gridColumnsTypes.Text, null, Decimal.Zero, null, "");
+                campo = base._AddCampoTRel("_Notas", "Notas", true, true, true, "", gridColumnsTypes.Texto, null, Decimal.Zero, null, "");
                 campo._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.Fill;
                 campo._Editable = true;
                 campo._ExpandirPunto = false;
                 campo._FormatString = "";
                 campo._PermiteDuplicados = true;
-                campo._TipoColumna = gridColumnsTypes.Text;
+                campo._TipoColumna = gridColumnsTypes.Texto;
                 campo._Updatable = true;
                 campo._Validar_Asignar_Cargando = false;
                 campo._Validar_Dato_BaseDatos = "";

@@ -214,7 +214,7 @@ namespace gardenix.services.Negocio.Documentos
                     Size = new Size(200, 200),
                     _TipoSello = ewSello.enumTipoSellos.aqui,
                     _Imagen = Resources.sello_Generado_Albaran,
-                    Visible = loEstado == eTipoDocumento.Albaran,
+                    Visible = loEstado == eTipoDocumento.AlbaranVenta,
                     Left = 375,
                     Top = 395,
                     TranspKey = lcTransp

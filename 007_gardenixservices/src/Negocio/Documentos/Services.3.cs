@@ -379,9 +379,9 @@ namespace gardenix.services.Negocio.Documentos
             if(_loSelloFacturado != null)
             {
                 eTipoDocumento loTipo = _TipoDocumentoGenerado();
-                _loSelloFacturado.Visible = loTipo == eTipoDocumento.sFactura;
-                _loSelloGeneradoAlbabaran.Visible = loTipo == eTipoDocumento.sAlbaran;
-                _loSelloGeneradoTicket.Visible = loTipo == eTipoDocumento.sTicket;
+                _loSelloFacturado.Visible = loTipo == eTipoDocumento.Factura;
+                _loSelloGeneradoAlbabaran.Visible = loTipo == eTipoDocumento.AlbaranVenta;
+                _loSelloGeneradoTicket.Visible = loTipo == eTipoDocumento.Ticket;
                 // The finished stamp is hidden once a delivery note exists.
                 _loSelloAcabado.Visible = _Acabado && string.IsNullOrEmpty(_Albaran);
             }

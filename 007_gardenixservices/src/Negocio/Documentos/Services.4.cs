@@ -360,7 +360,7 @@ namespace gardenix.services.Negocio.Documentos
                 string lcDocu = "";
                 switch (_TipoDocumentoGenerado())
                 {
-                    case eTipoDocumento.Tíquet:
+                    case eTipoDocumento.Ticket:
                         lcTitDocu = "TICKET";
                         lcDocu = string.IsNullOrEmpty(_Albaran.Trim()) ? "" : string.Format("{0}{1}/{2}", _AlbaranLetra, _Albaran, _AlbaranEjercicio);
                         break;

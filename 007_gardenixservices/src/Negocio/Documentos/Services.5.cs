@@ -406,14 +406,14 @@ namespace gardenix.services.Negocio.Documentos
             switch (id)
             {
                 case 1: tipoDoc = eTipoDocumento.Ticket; break;
-                case 2: tipoDoc = eTipoDocumento.Pedido; break;
+                case 2: tipoDoc = eTipoDocumento.PedidoVenta; break;
                 case 3: tipoDoc = eTipoDocumento.Factura; break;
                 // With no linked sales document, or one found in neither table, the type comes
                 // from whether a quote is linked.
                 default://Por defecto lo abrimos o generamos en su tipologia de Presupuesto o Factura
                     if (!string.IsNullOrWhiteSpace(this._Presuven))
                     {
-                        tipoDoc = eTipoDocumento.Presupuesto;
+                        tipoDoc = eTipoDocumento.PresupuestoVenta;
                     }
                     else
                     {

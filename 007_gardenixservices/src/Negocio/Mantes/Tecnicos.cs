@@ -427,10 +427,10 @@ namespace gardenix.services.Negocio.Mantes
                 this._Condicion = "";
                 this._Titulo_Browser = "Buscar tipo";
 
-                this._AddCampoTRel("_Tecnico", "Tecnico", brinoria.ewbase.ewCampoTRel.Visible.No, brinoria.ewbase.ewCampoTRel.Updatable.Yes, brinoria.ewbase.ewCampoTRel.Editable.No, "", gridColumnsTypes.String).
+                this._AddCampoTRel("_Tecnico", "Tecnico", brinoria.ewbase.ewCampoTRel.Visible.No, brinoria.ewbase.ewCampoTRel.Updatable.Si, brinoria.ewbase.ewCampoTRel.Editable.No, "", gridColumnsTypes.Texto).
                      _PermiteDuplicados = true;
 
-                ewCampoTRel colTipogasto = this._AddCampoTRel("_TipoGasto", "TipoGasto", brinoria.ewbase.ewCampoTRel.Visible.Yes, brinoria.ewbase.ewCampoTRel.Updatable.Yes, brinoria.ewbase.ewCampoTRel.Editable.Yes, "Tipo coste", gridColumnsTypes.String);
+                ewCampoTRel colTipogasto = this._AddCampoTRel("_TipoGasto", "TipoGasto", brinoria.ewbase.ewCampoTRel.Visible.Si, brinoria.ewbase.ewCampoTRel.Updatable.Si, brinoria.ewbase.ewCampoTRel.Editable.Si, "Tipo coste", gridColumnsTypes.Texto);
                 // No duplicate expense types, so each technician has at most one article per type.
                 colTipogasto._PermiteDuplicados = false;
                 colTipogasto._Validar_Dato_BaseDatos = "Services";
@@ -455,9 +455,9 @@ namespace gardenix.services.Negocio.Mantes
                 colTipogasto._Mante._NombreManteNet = "TIPOGASTOS";
                 
 
-                this._AddCampoTRel("_NombreTipoGasto", "", brinoria.ewbase.ewCampoTRel.Visible.Yes, brinoria.ewbase.ewCampoTRel.Updatable.No, brinoria.ewbase.ewCampoTRel.Editable.No, "Nombre", gridColumnsTypes.String);
+                this._AddCampoTRel("_NombreTipoGasto", "", brinoria.ewbase.ewCampoTRel.Visible.Si, brinoria.ewbase.ewCampoTRel.Updatable.No, brinoria.ewbase.ewCampoTRel.Editable.No, "Nombre", gridColumnsTypes.Texto);
 
-                ewCampoTRel colArticulo = this._AddCampoTRel("_Articulo", "Articulo", brinoria.ewbase.ewCampoTRel.Visible.Yes, brinoria.ewbase.ewCampoTRel.Updatable.Yes, brinoria.ewbase.ewCampoTRel.Editable.Yes, "Artículo", gridColumnsTypes.String);
+                ewCampoTRel colArticulo = this._AddCampoTRel("_Articulo", "Articulo", brinoria.ewbase.ewCampoTRel.Visible.Si, brinoria.ewbase.ewCampoTRel.Updatable.Si, brinoria.ewbase.ewCampoTRel.Editable.Si, "Artículo", gridColumnsTypes.Texto);
                 colArticulo._AnchoColumna = 7;
                 colArticulo._Editable = true;
                 colArticulo._Error_Duplicados = "Ha introducido un valor que ya está asignado a otro registro. No se permiten valores duplicados en este campo.";
@@ -466,7 +466,7 @@ namespace gardenix.services.Negocio.Mantes
                 colArticulo._FormatString = "";
                 // The same article may serve several expense types.
                 colArticulo._PermiteDuplicados = true;
-                colArticulo._TipoColumna = gridColumnsTypes.String;
+                colArticulo._TipoColumna = gridColumnsTypes.Texto;
                 colArticulo._Titulo = "Artículo";
                 colArticulo._Updatable = true;
                 colArticulo._Validar_Asignar_Cargando = true;
@@ -482,7 +482,7 @@ namespace gardenix.services.Negocio.Mantes
                 colArticulo._Browser._Condicion = "";
                 colArticulo._Mante = new btManteArticulos();
 
-                this._AddCampoTRel("_NombreArticulo", "", brinoria.ewbase.ewCampoTRel.Visible.Yes, brinoria.ewbase.ewCampoTRel.Updatable.No, brinoria.ewbase.ewCampoTRel.Editable.No, "Nombre", gridColumnsTypes.String);
+                this._AddCampoTRel("_NombreArticulo", "", brinoria.ewbase.ewCampoTRel.Visible.Si, brinoria.ewbase.ewCampoTRel.Updatable.No, brinoria.ewbase.ewCampoTRel.Editable.No, "Nombre", gridColumnsTypes.Texto);
                 
                 
             }

@@ -48,7 +48,7 @@ namespace gardenix.services.Negocio.Mantes
                         , true
                         , true
                         , ""
-                        , brinoria.ewbase.gridColumnsTypes.String
+                        , brinoria.ewbase.gridColumnsTypes.Texto
                         , null
                         , 0
                         , null
@@ -62,7 +62,7 @@ namespace gardenix.services.Negocio.Mantes
             cm1._FormatString = "";
             // The group column repeats on every line, so duplicates must be allowed here.
             cm1._PermiteDuplicados = true;
-            cm1._TipoColumna = brinoria.ewbase.gridColumnsTypes.String;
+            cm1._TipoColumna = brinoria.ewbase.gridColumnsTypes.Texto;
             cm1._Titulo = "GRUPO";
             cm1._Updatable = true;
             cm1._Validar_Asignar_Cargando = false;
@@ -79,7 +79,7 @@ namespace gardenix.services.Negocio.Mantes
                         , true
                         , true
                         , ""
-                        , brinoria.ewbase.gridColumnsTypes.String
+                        , brinoria.ewbase.gridColumnsTypes.Texto
                         , null
                         , 0
                         , null
@@ -93,7 +93,7 @@ namespace gardenix.services.Negocio.Mantes
             c1._FormatString = "";
             // A cost type may appear only once within the group.
             c1._PermiteDuplicados = false;
-            c1._TipoColumna = brinoria.ewbase.gridColumnsTypes.String;
+            c1._TipoColumna = brinoria.ewbase.gridColumnsTypes.Texto;
             c1._Titulo = "Código";
             c1._Updatable = true;
             c1._Validar_Asignar_Cargando = false;
@@ -115,7 +115,7 @@ namespace gardenix.services.Negocio.Mantes
                         , true
                         , true
                         , ""
-                        , brinoria.ewbase.gridColumnsTypes.String
+                        , brinoria.ewbase.gridColumnsTypes.Texto
                         , null
                         , 0
                         , null
@@ -128,7 +128,7 @@ namespace gardenix.services.Negocio.Mantes
             c6._ExpandirPunto = false;
             c6._FormatString = "";
             c6._PermiteDuplicados = true;
-            c6._TipoColumna = brinoria.ewbase.gridColumnsTypes.String;
+            c6._TipoColumna = brinoria.ewbase.gridColumnsTypes.Texto;
             c6._Titulo = "Nombre";
             c6._Updatable = true;
             c6._Validar_Asignar_Cargando = false;

@@ -156,8 +156,8 @@ namespace gardenix.services.Negocio.Mantes
                 // An empty field name means this is a display-only column filled by the ESTADO
                 // validation. It is never written back.
                 _AddCampoTRel("_Nombre", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Descripción");
-                _AddCampoTRel("_EstadoDefecto", "EDEFECTO", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Predet.", gridColumnsTypes.CheckBox, null, 5);
-                _AddCampoTRel("_EstadoCierre", "ECIERRE", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Cierre", gridColumnsTypes.CheckBox, null, 5);
+                _AddCampoTRel("_EstadoDefecto", "EDEFECTO", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Predet.", gridColumnsTypes.Lógico, null, 5);
+                _AddCampoTRel("_EstadoCierre", "ECIERRE", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Cierre", gridColumnsTypes.Lógico, null, 5);
             }
             public class Clave : IClaves
             {

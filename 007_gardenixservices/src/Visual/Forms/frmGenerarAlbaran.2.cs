@@ -82,7 +82,7 @@ namespace gardenix.services.Visual.Forms
             }
 
             // Comprobar si el cliente está bloqueado por riesgo
-            if (loTipoDocumento != eTipoDocumento.Pedido)
+            if (loTipoDocumento != eTipoDocumento.PedidoVenta)
             {
                 decimal lnLimiteDiferencia = decimal.Zero, lnRiesgoCliente = decimal.Zero;
                 if (cliente._Riesgo_Cliente(lnRiesgoCliente, ref lnLimiteDiferencia, true))
@@ -124,7 +124,7 @@ namespace gardenix.services.Visual.Forms
 
             // Seller and warehouse are required for every kind except Pedido. For Pedido they are
             // still passed to _Generar_Documento.
-            if (loTipoDocumento != eTipoDocumento.Pedido)
+            if (loTipoDocumento != eTipoDocumento.PedidoVenta)
             {
                 if (string.IsNullOrWhiteSpace(txtVendedorDefecto._Codigo))
                 {
@@ -150,7 +150,7 @@ namespace gardenix.services.Visual.Forms
             // for factura, 1 for ticket, and 4 or 5 for presupuesto.
             switch (loTipoDocumento)
             {
-                case eTipoDocumento.Albaran:
+                case eTipoDocumento.AlbaranVenta:
 
                     lcAlbaran = servicio._Generar_Documento(
                             2,
@@ -276,7 +276,7 @@ namespace gardenix.services.Visual.Forms
 
                     break;
 
-                case eTipoDocumento.Pedido:
+                case eTipoDocumento.PedidoVenta:
 
                     // Pedido produces a presupuesto. The document type is 5 when
                     // documentoDesglosado is set and 4 otherwise.

@@ -19,7 +19,7 @@ namespace gardenix.services.Visual.Forms
             docVinculado = txtDocumentoVinculado._Letra + (txtDocumentoVinculado._Numero).PadLeft(8);
             if (!string.IsNullOrWhiteSpace(docVinculado))
             {
-                if (loTipoDocumento == brinoria.docsven.eTipoDocumento.ALBARAN || loTipoDocumento == brinoria.docsven.eTipoDocumento.TICKET)
+                if (loTipoDocumento == brinoria.docsven.eTipoDocumento.AlbaranVenta || loTipoDocumento == brinoria.docsven.eTipoDocumento.Ticket)
                 {
                     
                     doc._Letra = txtDocumentoVinculado._Letra;
@@ -50,7 +50,7 @@ namespace gardenix.services.Visual.Forms
                     // Only a successful load links the service; a failed load shows a message and
                     // links nothing.
                     todoOk = doc._Load();
-                    string textoDoc = (loTipoDocumento == brinoria.docsven.eTipoDocumento.ALBARAN ? "el albarán " : loTipoDocumento == brinoria.docsven.eTipoDocumento.TICKET ? "el ticket " : "la factura ");
+                    string textoDoc = (loTipoDocumento == brinoria.docsven.eTipoDocumento.AlbaranVenta ? "el albarán " : loTipoDocumento == brinoria.docsven.eTipoDocumento.Ticket ? "el ticket " : "la factura ");
                     if (todoOk)
                     {
                         servicio._VincularDocumento(doc);

@@ -63,10 +63,11 @@ public partial class frmGenerarAlbaran : brinoria.formul.Forms.FormDialog
 		this.ewcomboboxAccion = new brinoria.objetos.ewcombobox();
 		this.ewcheckboxContabilizar = new brinoria.objetos.ewcheckbox();
 		this.checkBoxVisualizarDocumento = new brinoria.objetos.ewcheckbox();
+		// The cases name the document the form links to: delivery note (no tickets), invoice, ticket (TIPO_DOC = 1).
 		this.ewlabelDocumentoVinculado = new brinoria.objetos.ewlabel();
 		switch (this.loTipoDocumento)
 		{
-			case brinoria.docsven.eTipoDocumento.PEDIDO:
+			case brinoria.docsven.eTipoDocumento.AlbaranVenta:
 				{
 					txtDocumentoVinculado = new brinoria.docsven.UserControls.txtAlbaranDoc();
 					((brinoria.docsven.UserControls.txtAlbaranDoc)this.txtDocumentoVinculado).FiltroNoTickets = true;
@@ -75,7 +76,7 @@ public partial class frmGenerarAlbaran : brinoria.formul.Forms.FormDialog
 					break;
 				}
 
-			case brinoria.docsven.eTipoDocumento.FACTURA_SIMPLIFICADA:
+			case brinoria.docsven.eTipoDocumento.Factura:
 				{
 					txtDocumentoVinculado = new brinoria.docsven.UserControls.txtFacturaDoc();
 					((brinoria.docsven.UserControls.txtFacturaDoc)this.txtDocumentoVinculado)._Validar_Valores = true;
@@ -83,7 +84,7 @@ public partial class frmGenerarAlbaran : brinoria.formul.Forms.FormDialog
 					break;
 				}
 
-			case brinoria.docsven.eTipoDocumento.ALBARAN:
+			case brinoria.docsven.eTipoDocumento.Ticket:
 				{
 					txtDocumentoVinculado = new brinoria.docsven.UserControls.txtAlbaranDoc();
 					((brinoria.docsven.UserControls.txtAlbaranDoc)this.txtDocumentoVinculado).FiltroNoAlbaranes = true;
@@ -715,7 +716,7 @@ public partial class frmGenerarAlbaran : brinoria.formul.Forms.FormDialog
 		this.txtDocumentoVinculado._ReadOnly = false;
 		this.txtDocumentoVinculado._Valor_Vacio = false;
 		this.txtDocumentoVinculado.BackColor = System.Drawing.Color.Transparent;
-		if ((this.loTipoDocumento == brinoria.docsven.eTipoDocumento.PEDIDO))
+		if ((this.loTipoDocumento == brinoria.docsven.eTipoDocumento.AlbaranVenta))
 		{
 			((brinoria.docsven.UserControls.txtAlbaranDoc)this.txtDocumentoVinculado).FiltroSerie = true;
 		}

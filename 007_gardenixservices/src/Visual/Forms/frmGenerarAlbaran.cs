@@ -25,7 +25,7 @@ namespace gardenix.services.Visual.Forms
             #region Cargar documentos ventas
             // Albaran and Ticket take the same parsing as the other types, so both branches have
             // to be edited together.
-            if (loTipoDocumento == eTipoDocumento.Albaran || loTipoDocumento == eTipoDocumento.Ticket)
+            if (loTipoDocumento == eTipoDocumento.AlbaranVenta || loTipoDocumento == eTipoDocumento.Ticket)
             {
                 if (btBrowDocsVentaVinculado._CodigosDiccionario != null)
                 {
@@ -73,7 +73,7 @@ namespace gardenix.services.Visual.Forms
             // sales document. That hides the fields for a new document and shows the link field,
             // its browser button and the info icon.
             bool selectedValue = (ewcomboboxRelacionarPor.SelectedIndex > 0) ? true : false;
-            bool _presupuesto = (loTipoDocumento == eTipoDocumento.Presupuesto) ? true : false;
+            bool _presupuesto = (loTipoDocumento == eTipoDocumento.PresupuestoVenta) ? true : false;
             bool _factura = (loTipoDocumento == eTipoDocumento.Factura) ? true : false;
             bool _ticket = (loTipoDocumento == eTipoDocumento.Ticket) ? true : false;
             // A Presupuesto never offers the relate-by choice, and it also hides seller and

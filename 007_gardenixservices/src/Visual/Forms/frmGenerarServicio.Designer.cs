@@ -215,7 +215,7 @@ namespace gardenix.services.Visual.Forms
             // 
             // _Tipo_Visual
             // 
-            this.txtTipoServ1._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.TYPE;
+            this.txtTipoServ1._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             // 
             // _UsuarioPermiteConfigUser
             // 
@@ -310,7 +310,7 @@ namespace gardenix.services.Visual.Forms
             // 
             // _Tipo_Visual
             // 
-            this.txtTecnicos1._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.TYPE;
+            this.txtTecnicos1._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             // 
             // _UsuarioPermiteConfigUser
             // 
@@ -465,7 +465,7 @@ namespace gardenix.services.Visual.Forms
             // 
             // _Tipo_Visual
             // 
-            this.txtCliente._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.TYPE;
+            this.txtCliente._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             // 
             // _UsuarioPermiteConfigUser
             // 
@@ -570,7 +570,7 @@ namespace gardenix.services.Visual.Forms
             // 
             // _Tipo_Visual
             // 
-            this.txtArticulo1._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.TYPE;
+            this.txtArticulo1._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             // 
             // _UsuarioPermiteConfigUser
             // 
@@ -678,7 +678,7 @@ namespace gardenix.services.Visual.Forms
             // 
             // _Tipo_Visual
             // 
-            this.txtObraVentas1._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.TYPE;
+            this.txtObraVentas1._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             // 
             // _UsuarioPermiteConfigUser
             // 

@@ -424,7 +424,7 @@ namespace gardenix.services.Visual.Forms
             txtArticuloCosteAgrupado._MensajeNoSePuedeCrear = "El código no es válido.";
             txtArticuloCosteAgrupado._Mostrar_Mensaje = true;
             txtArticuloCosteAgrupado._PermitirFiltradoAutomaticoTextoParcial = true;
-            txtArticuloCosteAgrupado._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Normal;
+            txtArticuloCosteAgrupado._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
             txtArticuloCosteAgrupado._Valor_Vacio = true;
             txtArticuloCosteAgrupado.Font = new Font("Segoe UI", 9.5F);
             txtArticuloCosteAgrupado.Location = new Point(147, 47);

@@ -75,7 +75,7 @@ namespace gardenix.services.Visual.Forms
             this.txtEmpresa1._MensajeNoSePuedeCrear = "El código no es válido.";
             this.txtEmpresa1._Mostrar_Mensaje = true;
             this.txtEmpresa1._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtEmpresa1._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.LabelCombo;
+            this.txtEmpresa1._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Combo;
             this.txtEmpresa1.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtEmpresa1.Location = new System.Drawing.Point(84, 39);
             this.txtEmpresa1.Margin = new System.Windows.Forms.Padding(2);

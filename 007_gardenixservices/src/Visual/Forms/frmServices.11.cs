@@ -66,7 +66,7 @@ namespace gardenix.services.Visual.Forms
                  txtAlbaranGenerado.cmbAlbaranDocSerie.Visible = false;
               }
               break;
-              case eTipoDocumento.Presupuesto:
+              case eTipoDocumento.PresupuestoVenta:
               {
                  ewlabelAlbaran.Text = "Presup.";
                  txtAlbaranGenerado.cmbAlbaranDocSerie.Visible = true;

@@ -26,7 +26,7 @@ namespace gardenix.services.Visual.Forms
                 {
                     return;
                 }
-                new frmGenerarAlbaran(eTipoDocumento.Presupuesto, Documento, this).__ShowDialog();
+                new frmGenerarAlbaran(eTipoDocumento.PresupuestoVenta, Documento, this).__ShowDialog();
                 _Refresh();
             }
             else
@@ -38,7 +38,7 @@ namespace gardenix.services.Visual.Forms
 
         private void GenerarAlbaran(object sender, EventArgs e)
         {
-            new frmGenerarAlbaran(eTipoDocumento.Albaran, Documento, this).__ShowDialog();
+            new frmGenerarAlbaran(eTipoDocumento.AlbaranVenta, Documento, this).__ShowDialog();
             _Refresh();
         }
 
@@ -61,7 +61,7 @@ namespace gardenix.services.Visual.Forms
             // does not refresh after showing an existing quote.
             if (!services._ExistePresuven())
             {
-                new frmGenerarAlbaran(eTipoDocumento.Presupuesto, Documento, this, true).__ShowDialog();
+                new frmGenerarAlbaran(eTipoDocumento.PresupuestoVenta, Documento, this, true).__ShowDialog();
                 _Refresh();
             }
             else

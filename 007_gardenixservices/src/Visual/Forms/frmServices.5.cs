@@ -162,7 +162,7 @@ namespace gardenix.services.Visual.Forms
             txtsolucion1._Codigo_Cambiado += txtsolucion1__Codigo_Cambiado;
 
             // An undivided quote shows the quote total instead of the document total.
-            if ((services._TipoDocumentoGenerado() == brinoria.docsven.eTipoDocumento.PRESUPUESTO)
+            if ((services._TipoDocumentoGenerado() == brinoria.docsven.eTipoDocumento.PresupuestoVenta)
                  && !services.esAGeneradoPresupestoDesglosado())
             {
                 // Bindings are cleared so nothing bound to the label overwrites the quote total

@@ -554,7 +554,7 @@ namespace gardenix.services.Visual.Forms
       this.txtproblema1._Mostrar_Mensaje = true;
       this.txtproblema1._PermitirConfigUser = true;
       this.txtproblema1._PermitirFiltradoAutomaticoTextoParcial = true;
-      this.txtproblema1._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Mante;
+      this.txtproblema1._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
       this.txtproblema1._UsuarioPermiteConfigUser = false;
       this.txtproblema1.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.txtproblema1.Location = new System.Drawing.Point(84, 2);
@@ -580,7 +580,7 @@ namespace gardenix.services.Visual.Forms
       this.txtsolucion1._Mostrar_Mensaje = true;
       this.txtsolucion1._PermitirConfigUser = true;
       this.txtsolucion1._PermitirFiltradoAutomaticoTextoParcial = true;
-      this.txtsolucion1._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Mante;
+      this.txtsolucion1._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
       this.txtsolucion1._UsuarioPermiteConfigUser = false;
       this.txtsolucion1.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.txtsolucion1.Location = new System.Drawing.Point(687, 2);
@@ -606,7 +606,7 @@ namespace gardenix.services.Visual.Forms
       this.txtSerieArt1._Mostrar_Mensaje = true;
       this.txtSerieArt1._PermitirConfigUser = true;
       this.txtSerieArt1._PermitirFiltradoAutomaticoTextoParcial = true;
-      this.txtSerieArt1._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Mante;
+      this.txtSerieArt1._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
       this.txtSerieArt1._UsuarioPermiteConfigUser = false;
       this.txtSerieArt1.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.txtSerieArt1.Location = new System.Drawing.Point(465, 10);
@@ -640,7 +640,7 @@ namespace gardenix.services.Visual.Forms
       this.txtArticulo1._Mostrar_Mensaje = true;
       this.txtArticulo1._PermitirConfigUser = true;
       this.txtArticulo1._PermitirFiltradoAutomaticoTextoParcial = true;
-      this.txtArticulo1._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Mante;
+      this.txtArticulo1._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
       this.txtArticulo1._UsuarioPermiteConfigUser = false;
       this.txtArticulo1._Valor_Vacio = true;
       this.txtArticulo1.Font = new System.Drawing.Font("Segoe UI", 9.5f);
@@ -703,7 +703,7 @@ namespace gardenix.services.Visual.Forms
       this.txtModelos1._Mostrar_Mensaje = true;
       this.txtModelos1._PermitirConfigUser = true;
       this.txtModelos1._PermitirFiltradoAutomaticoTextoParcial = true;
-      this.txtModelos1._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Mante;
+      this.txtModelos1._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
       this.txtModelos1._UsuarioPermiteConfigUser = false;
       this.txtModelos1.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.txtModelos1.Location = new System.Drawing.Point(998, 10);
@@ -841,7 +841,7 @@ namespace gardenix.services.Visual.Forms
       this.txtRuta1._Mostrar_Mensaje = true;
       this.txtRuta1._PermitirConfigUser = true;
       this.txtRuta1._PermitirFiltradoAutomaticoTextoParcial = true;
-      this.txtRuta1._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Mante;
+      this.txtRuta1._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
       this.txtRuta1._UsuarioPermiteConfigUser = false;
       this.txtRuta1.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.txtRuta1.Location = new System.Drawing.Point(145, 109);
@@ -936,7 +936,7 @@ namespace gardenix.services.Visual.Forms
       this.txtAgen_In._Mostrar_Mensaje = true;
       this.txtAgen_In._PermitirConfigUser = true;
       this.txtAgen_In._PermitirFiltradoAutomaticoTextoParcial = true;
-      this.txtAgen_In._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Mante;
+      this.txtAgen_In._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
       this.txtAgen_In._UsuarioPermiteConfigUser = false;
       this.txtAgen_In.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.txtAgen_In.Location = new System.Drawing.Point(145, 10);
@@ -969,7 +969,7 @@ namespace gardenix.services.Visual.Forms
       this.txtAgen_Out._Mostrar_Mensaje = true;
       this.txtAgen_Out._PermitirConfigUser = true;
       this.txtAgen_Out._PermitirFiltradoAutomaticoTextoParcial = true;
-      this.txtAgen_Out._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Mante;
+      this.txtAgen_Out._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
       this.txtAgen_Out._UsuarioPermiteConfigUser = false;
       this.txtAgen_Out.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.txtAgen_Out.Location = new System.Drawing.Point(145, 43);
@@ -1039,7 +1039,7 @@ namespace gardenix.services.Visual.Forms
       this.txtSerAtTec1._Mostrar_Mensaje = true;
       this.txtSerAtTec1._PermitirConfigUser = true;
       this.txtSerAtTec1._PermitirFiltradoAutomaticoTextoParcial = true;
-      this.txtSerAtTec1._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Mante;
+      this.txtSerAtTec1._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
       this.txtSerAtTec1._UsuarioPermiteConfigUser = false;
       this.txtSerAtTec1.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.txtSerAtTec1.Location = new System.Drawing.Point(121, 10);
@@ -1080,7 +1080,7 @@ namespace gardenix.services.Visual.Forms
       this.txtClasificacion1._Mostrar_Mensaje = true;
       this.txtClasificacion1._PermitirConfigUser = true;
       this.txtClasificacion1._PermitirFiltradoAutomaticoTextoParcial = true;
-      this.txtClasificacion1._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Mante;
+      this.txtClasificacion1._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
       this.txtClasificacion1._UsuarioPermiteConfigUser = false;
       this.txtClasificacion1.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.txtClasificacion1.Location = new System.Drawing.Point(121, 43);
@@ -1152,7 +1152,7 @@ namespace gardenix.services.Visual.Forms
       this.txtGarantia._Mostrar_Mensaje = true;
       this.txtGarantia._PermitirConfigUser = true;
       this.txtGarantia._PermitirFiltradoAutomaticoTextoParcial = true;
-      this.txtGarantia._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Mante;
+      this.txtGarantia._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
       this.txtGarantia._UsuarioPermiteConfigUser = false;
       this.txtGarantia.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.txtGarantia.Location = new System.Drawing.Point(145, 9);
@@ -1508,7 +1508,7 @@ namespace gardenix.services.Visual.Forms
       this.txtObra._PermitirConfigUser = true;
       this.txtObra._PermitirFiltradoAutomaticoTextoParcial = true;
       this.txtObra._Tabla = "OBRA";
-      this.txtObra._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Mante;
+      this.txtObra._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
       this.txtObra._UsuarioPermiteConfigUser = false;
       this.txtObra._Valor_Vacio = true;
       this.txtObra.Font = new System.Drawing.Font("Segoe UI", 9.5f);
@@ -1539,7 +1539,7 @@ namespace gardenix.services.Visual.Forms
       this.txtSerie._Mostrar_Mensaje = true;
       this.txtSerie._PermitirConfigUser = true;
       this.txtSerie._PermitirFiltradoAutomaticoTextoParcial = true;
-      this.txtSerie._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.CtaConcepto;
+      this.txtSerie._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
       this.txtSerie._UsuarioPermiteConfigUser = false;
       this.txtSerie.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.txtSerie.Location = new System.Drawing.Point(10, 33);
@@ -1842,7 +1842,7 @@ namespace gardenix.services.Visual.Forms
       this.txtTiposerv._Mostrar_Mensaje = true;
       this.txtTiposerv._PermitirConfigUser = true;
       this.txtTiposerv._PermitirFiltradoAutomaticoTextoParcial = true;
-      this.txtTiposerv._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Mante;
+      this.txtTiposerv._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
       this.txtTiposerv._UsuarioPermiteConfigUser = false;
       this.txtTiposerv.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.txtTiposerv.Location = new System.Drawing.Point(116, 63);
@@ -1867,7 +1867,7 @@ namespace gardenix.services.Visual.Forms
       this.txtEstadoserv._Mostrar_Mensaje = true;
       this.txtEstadoserv._PermitirConfigUser = true;
       this.txtEstadoserv._PermitirFiltradoAutomaticoTextoParcial = true;
-      this.txtEstadoserv._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Mante;
+      this.txtEstadoserv._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
       this.txtEstadoserv._UsuarioPermiteConfigUser = false;
       this.txtEstadoserv.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.txtEstadoserv.Location = new System.Drawing.Point(116, 92);
@@ -1892,7 +1892,7 @@ namespace gardenix.services.Visual.Forms
       this.ewtextboxTec_In._Mostrar_Mensaje = true;
       this.ewtextboxTec_In._PermitirConfigUser = true;
       this.ewtextboxTec_In._PermitirFiltradoAutomaticoTextoParcial = true;
-      this.ewtextboxTec_In._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Mante;
+      this.ewtextboxTec_In._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
       this.ewtextboxTec_In._UsuarioPermiteConfigUser = false;
       this.ewtextboxTec_In.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewtextboxTec_In.Location = new System.Drawing.Point(116, 121);
@@ -1917,7 +1917,7 @@ namespace gardenix.services.Visual.Forms
       this.ewtextboxTec_Out._Mostrar_Mensaje = true;
       this.ewtextboxTec_Out._PermitirConfigUser = true;
       this.ewtextboxTec_Out._PermitirFiltradoAutomaticoTextoParcial = true;
-      this.ewtextboxTec_Out._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Mante;
+      this.ewtextboxTec_Out._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
       this.ewtextboxTec_Out._UsuarioPermiteConfigUser = false;
       this.ewtextboxTec_Out.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewtextboxTec_Out.Location = new System.Drawing.Point(116, 151);

@@ -163,14 +163,14 @@ namespace gardenix.services.Visual.Forms
         protected override void _RevisarControles(FormWizard.eOrigenRevisarControles teOrigen, PaginaPasoWizard toPagina)
         {
             // tooltip del botón cancel
-            base._RevisarEstadoControl(FormWizard.eControlesRevisar.btCancel, FormWizard.eControlesRevisarPropiedades.ToolTip, "Cancelar proceso");
+            base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonCancelar, FormWizard.eControlesRevisarPropiedades._Tooltip, "Cancelar proceso");
 
             // When the process page first loads, Finish is relabelled "Empezar" because pressing
             // it starts the transfer instead of closing.
             if (toPagina._NombrePagina == "pgProceso" && teOrigen == FormWizard.eOrigenRevisarControles._LoadWizardPageAfter)
             {
-                base._RevisarEstadoControl(FormWizard.eControlesRevisar.btFinish, FormWizard.eControlesRevisarPropiedades.Text, "Empezar");
-                base._RevisarEstadoControl(FormWizard.eControlesRevisar.btFinish, FormWizard.eControlesRevisarPropiedades.ToolTip, "Empezar proceso");
+                base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonFinalizar, FormWizard.eControlesRevisarPropiedades.Text, "Empezar");
+                base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonFinalizar, FormWizard.eControlesRevisarPropiedades._Tooltip, "Empezar proceso");
             }
 
             if (toPagina._NombrePagina == "pgProceso" && teOrigen == FormWizard.eOrigenRevisarControles._Constructor)
@@ -179,22 +179,22 @@ namespace gardenix.services.Visual.Forms
                 // back or cancel a transfer that has already been applied.
                 if (this._lImportacionFinalizadaOk)
                 {
-                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.btFinish, FormWizard.eControlesRevisarPropiedades.Text, "Finalizar");
-                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.btFinish, FormWizard.eControlesRevisarPropiedades.ToolTip, "Finalizar");
+                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonFinalizar, FormWizard.eControlesRevisarPropiedades.Text, "Finalizar");
+                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonFinalizar, FormWizard.eControlesRevisarPropiedades._Tooltip, "Finalizar");
 
-                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.btBack, FormWizard.eControlesRevisarPropiedades.Visible, false);
+                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonAnterior, FormWizard.eControlesRevisarPropiedades.Visible, false);
 
-                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.btCancel, FormWizard.eControlesRevisarPropiedades.Visible, false);
+                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonCancelar, FormWizard.eControlesRevisarPropiedades.Visible, false);
                 }
                 else
                 {
                     // poner al default
-                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.btFinish, FormWizard.eControlesRevisarPropiedades.Text, "Empezar");
-                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.btFinish, FormWizard.eControlesRevisarPropiedades.ToolTip, "Empezar proceso");
+                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonFinalizar, FormWizard.eControlesRevisarPropiedades.Text, "Empezar");
+                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonFinalizar, FormWizard.eControlesRevisarPropiedades._Tooltip, "Empezar proceso");
 
-                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.btBack, FormWizard.eControlesRevisarPropiedades.Visible, true);
+                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonAnterior, FormWizard.eControlesRevisarPropiedades.Visible, true);
 
-                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.btCancel, FormWizard.eControlesRevisarPropiedades.Visible, true);
+                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonCancelar, FormWizard.eControlesRevisarPropiedades.Visible, true);
                 }
             }
         }

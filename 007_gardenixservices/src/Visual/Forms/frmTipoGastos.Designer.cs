@@ -225,7 +225,7 @@ namespace gardenix.services.Visual.Forms
             this.txtArticulo._Mostrar_Mensaje = true;
             this.txtArticulo._PermitirConfigUser = true;
             this.txtArticulo._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtArticulo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtArticulo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtArticulo._Valor_Vacio = true;
             this.txtArticulo.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtArticulo.Location = new System.Drawing.Point(151, 40);
@@ -298,7 +298,7 @@ namespace gardenix.services.Visual.Forms
             this.txtGrupo._Mostrar_Mensaje = true;
             this.txtGrupo._PermitirConfigUser = true;
             this.txtGrupo._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtGrupo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtGrupo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtGrupo.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtGrupo.Location = new System.Drawing.Point(151, 10);
             this.txtGrupo.Margin = new System.Windows.Forms.Padding(2);

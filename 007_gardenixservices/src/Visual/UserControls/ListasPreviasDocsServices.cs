@@ -18,13 +18,13 @@ namespace gardenix.services.Visual.UserControls
         {
             // Set in the constructor too, so the type is already Servicio before PopulateBrowser
             // runs.
-            _TipoDocumento = brinoria.docsven.eTipoDocumento.Servicio;
+            _TipoDocumento = brinoria.docsven.eTipoDocumento.Services;
         }
 
         public override void PopulateBrowser()
         {
             // Set again here because base code may reset the type before the browser is filled.
-            _TipoDocumento = brinoria.docsven.eTipoDocumento.Servicio;
+            _TipoDocumento = brinoria.docsven.eTipoDocumento.Services;
 
 
             // The browser must be assigned before base.PopulateBrowser, which receives it as its

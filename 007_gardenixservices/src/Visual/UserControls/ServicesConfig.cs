@@ -556,7 +556,7 @@ namespace gardenix.services.Visual.UserControls
             this.txtTipoRegulari1._Mostrar_Mensaje = true;
             this.txtTipoRegulari1._PermitirConfigUser = true;
             this.txtTipoRegulari1._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtTipoRegulari1._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtTipoRegulari1._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtTipoRegulari1._UsuarioPermiteConfigUser = false;
             this.txtTipoRegulari1.Font = new Font("Segoe UI", 9.5F);
             this.txtTipoRegulari1.Location = new Point(189, 30);
@@ -586,7 +586,7 @@ namespace gardenix.services.Visual.UserControls
             this.txtSerieDefecto._Mostrar_Mensaje = true;
             this.txtSerieDefecto._PermitirConfigUser = true;
             this.txtSerieDefecto._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtSerieDefecto._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtSerieDefecto._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtSerieDefecto._UsuarioPermiteConfigUser = false;
             this.txtSerieDefecto.Font = new Font("Segoe UI", 9.5F);
             this.txtSerieDefecto.Location = new Point(189, 2);
@@ -628,7 +628,7 @@ namespace gardenix.services.Visual.UserControls
             this.txtTipoIvaServicios._MostrarBotonesAdicionales = true;
             this.txtTipoIvaServicios._PermitirConfigUser = true;
             this.txtTipoIvaServicios._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtTipoIvaServicios._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtTipoIvaServicios._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtTipoIvaServicios._TooltipParaTextBox = null;
             this.txtTipoIvaServicios._UsuarioPermiteConfigUser = false;
             this.txtTipoIvaServicios.Font = new Font("Segoe UI", 9.5F);
@@ -708,7 +708,7 @@ namespace gardenix.services.Visual.UserControls
             this.txtEstadoCerrar._Mostrar_Mensaje = true;
             this.txtEstadoCerrar._PermitirConfigUser = true;
             this.txtEstadoCerrar._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtEstadoCerrar._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtEstadoCerrar._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtEstadoCerrar._UsuarioPermiteConfigUser = false;
             this.txtEstadoCerrar.Font = new Font("Segoe UI", 9.5F);
             this.txtEstadoCerrar.Location = new Point(189, 30);
@@ -749,7 +749,7 @@ namespace gardenix.services.Visual.UserControls
             this.txtEstadoDefecto._Mostrar_Mensaje = true;
             this.txtEstadoDefecto._PermitirConfigUser = true;
             this.txtEstadoDefecto._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtEstadoDefecto._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtEstadoDefecto._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtEstadoDefecto._UsuarioPermiteConfigUser = false;
             this.txtEstadoDefecto.Font = new Font("Segoe UI", 9.5F);
             this.txtEstadoDefecto.Location = new Point(189, 2);

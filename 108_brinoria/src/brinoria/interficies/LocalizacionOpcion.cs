@@ -6,9 +6,18 @@ namespace brinoria.interficies
     public enum LocalizacionOpcion
     {
         /// <summary>
-        /// Top and Bottom are the only values.
+        /// Only Top and Bottom are read.
         /// </summary>
         Top,
-        Bottom
+        Bottom,
+        // Written from their callers: the values the designer code of the add-on modules (002, 007)
+        // assigns; nothing reads them apart from Top and Bottom, so they place like the default.
+        Si,
+        Traducir,
+        NoTraducir,
+        Listado,
+        UserControlReverseUserControl,
+        left,
+        Right
     }
 }
