@@ -1,11 +1,6 @@
 using brinoria.db;
 using brinoria.ewbase.DataAccess;
-using brinoria.ewbase.Entities;
-using brinoria.ewbase.Utils;
-using brinoria.ewsage50Lib;
-using brinoria.forms;
 using brinoria.interficies;
-using brinoria.sdkDatabase;
 using gardenix.services.DataAccess.Interfaz;
 using gardenix.services.Properties;
 

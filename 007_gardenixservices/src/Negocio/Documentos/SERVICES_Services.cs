@@ -1,26 +1,17 @@
 using System;
 using System.Runtime.CompilerServices;
-using brinoria.context;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docventasbase;
-using brinoria.docventasbase.Functions;
 using brinoria.docventatpv;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.main;
 using brinoria.objetos.UserControls;
 using brinoria.usuario;
-using brinoria.webContext;
 using gardenix.services.Visual.UserControls;
 using System.Windows.Forms;
-using gardenix.services.Funciones;
-using brinoria.info;
-using brinoria.ewbase.reportes;
-using brinoria.exceptions;
 
 namespace gardenix.services.Negocio.Documentos
 {

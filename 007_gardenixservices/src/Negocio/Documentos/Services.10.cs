@@ -10,7 +10,6 @@ using System.Windows;
 using brinoria.interficies;
 
 using gardenix.services.Negocio.Mantes;
-using System.Windows.Controls;
 using brinoria.reports;
 using brinoria.serie;
 

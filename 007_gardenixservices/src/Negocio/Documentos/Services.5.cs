@@ -20,13 +20,11 @@ using brinoria.docsven;
 using brinoria.docventatpv;
 
 using gardenix.services.Visual.Forms;
-using gardenix.services.Visual.Forms.Mantes;
 using gardenix.services.Negocio.Mantes;
 using brinoria.reports;
 using brinoria.cliente;
 using brinoria.docsven.Forms;
 using brinoria.perfiles.Forms;
-using brinoria.docsven.Mantes;
 using gardenix.services.Negocio.Clases;
 
 namespace gardenix.services.Negocio.Documentos

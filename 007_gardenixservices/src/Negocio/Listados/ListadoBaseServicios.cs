@@ -1,7 +1,6 @@
 using gardenix.services.Negocio.Clases;
 using brinoria.botones.Clases;
 using brinoria.db;
-using brinoria.empresas.Clases;
 using brinoria.enumerations;
 using brinoria.functions;
 using brinoria.global;
@@ -10,7 +9,6 @@ using brinoria.listados.Clases;
 using brinoria.objetos;
 using brinoria.txtbox.Clases;
 using brinoria.txtbox.UserControls;
-using brinoria.ventanadesk.Clases;
 using System;
 using System.Collections.Generic;
 using System.Data;

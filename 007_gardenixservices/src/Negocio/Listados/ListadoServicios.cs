@@ -1,10 +1,8 @@
 using brinoria.db;
-using brinoria.@delegate;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.listados.Clases;
 using brinoria.objetos;
-using brinoria.Prop;
 using brinoria.serie;
 using brinoria.serie.Forms;
 using brinoria.txtbox.UserControls;

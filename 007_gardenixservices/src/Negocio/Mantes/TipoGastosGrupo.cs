@@ -2,7 +2,6 @@ using System;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.cadenas;
 using gardenix.services.Visual.UserControls;
 
 namespace gardenix.services.Negocio.Mantes

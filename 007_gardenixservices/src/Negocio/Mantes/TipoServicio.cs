@@ -9,7 +9,6 @@ namespace gardenix.services.Negocio.Mantes
     using brinoria.listados;
     using brinoria.listados.Clases;
     using brinoria.reports;
-    using brinoria.reports.Classes;
     using Visual.Forms;
     using System;
     using System.Collections.Generic;

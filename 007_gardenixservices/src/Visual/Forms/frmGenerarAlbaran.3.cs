@@ -27,20 +27,20 @@ namespace gardenix.services.Visual.Forms
             bool resultado = true;
             string errorInexistente = "El albaran entrado no existe";
             string errorVacio = "El albaran entrado no puede quedar vacio";
-            // The FV texts are set before the switch as well, so any document type not listed
+            // The albarán texts are set before the switch as well, so any document type not listed
             // still gets the albarán messages.
             switch (loTipoDocumento)
             {
                 default:
-                case eTipoDocumento.FV:
+                case eTipoDocumento.AlbaranVenta:
                     errorInexistente = "El albaran entrado no existe";
                     errorVacio = "El albaran entrado no puede quedar vacio";
                     break;
-                case eTipoDocumento.FC:
+                case eTipoDocumento.Factura:
                     errorInexistente = "La factura entrada no existe";
                     errorVacio = "La factura entrada no puede quedar vacia";
                     break;
-                case eTipoDocumento.FVT:
+                case eTipoDocumento.Ticket:
                     errorInexistente = "El ticket entrado no existe";
                     errorVacio = "El ticket entrado no puede quedar vacio";
                     break;
@@ -58,9 +58,9 @@ namespace gardenix.services.Visual.Forms
             {
                 bool lbEncontrado = false;
                 string lsCliente = "";
-                // FV and FVT documents are loaded through the TPV sales class, and every other
+                // Delivery notes and tickets are loaded through the TPV sales class, and every other
                 // type through the invoice class.
-                if (loTipoDocumento == eTipoDocumento.FV || loTipoDocumento == eTipoDocumento.FVT)
+                if (loTipoDocumento == eTipoDocumento.AlbaranVenta || loTipoDocumento == eTipoDocumento.Ticket)
                 {
                     obveVanTPV loDocVenta = new obveVanTPV() { _Empresa = EW_GLOBAL._GetVariable("wc_empresa").ToString().Trim() };
                     loDocVenta._Letra = txtDocumentoVinculado._Letra;

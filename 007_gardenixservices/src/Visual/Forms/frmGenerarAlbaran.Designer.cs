@@ -734,7 +734,7 @@ public partial class frmGenerarAlbaran : brinoria.formul.Forms.FormDialog
 		this.btBrowDocsVentaVinculado._PropiedadesDeEstilos._AplicarEstilos = false;
 		this.btBrowDocsVentaVinculado._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))));
 		this.btBrowDocsVentaVinculado._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))));
-		this.btBrowDocsVentaVinculado._TeclaFuncion = brinoria.formul.TeclasFuncion.Key_F5;
+		this.btBrowDocsVentaVinculado._TeclaFuncion = brinoria.formul.TeclasFuncion.F5;
 		this.btBrowDocsVentaVinculado._Tooltip = "";
 		this.btBrowDocsVentaVinculado.FlatAppearance.BorderSize = 0;
 		this.btBrowDocsVentaVinculado.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
