@@ -45,7 +45,7 @@ namespace gardenix.services.Negocio.Clases
         {
             // Any other call clears the stored row. This keeps the View button from opening a
             // service from an earlier selection.
-            if (sender is AlbaranVentaBrowserExtension && method == "_CurrentCellChanged" && tipoexecute == TipoExecute.EXECUTE)
+            if (sender is AlbaranVentaBrowserExtension && method == "_CurrentCellChanged" && tipoexecute == TipoExecute.After)
             {
                 CurrentCellChangedEventArgs = (_CurrentCellChangedEventArgs)e;
                 if (CurrentCellChangedEventArgs._TipoDoc == brinoria.docsven.datosdocumentos.Doc.Tipo.SERVICIO)

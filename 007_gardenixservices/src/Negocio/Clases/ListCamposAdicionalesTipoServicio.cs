@@ -69,7 +69,7 @@ namespace gardenix.services.Negocio.Clases
             {
                 // Only a field in the Nuevo state fills in existing documents; for any other state
                 // nothing is inserted and the method still returns true.
-                if (toCampoAdicional._Estado == ewMante._EstadosMantenimiento.Nuevo)
+                if (toCampoAdicional._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
                 {
                     lcCampo = DB.SQLString(toCampoAdicional._Codigo);
                     lcSql = new StringBuilder();

@@ -55,7 +55,7 @@ namespace gardenix.services.Negocio.Documentos
             bool retorno = base._Save(tbForzarGuardarLineas);
             // Runs only in the AFTER pass and only when the base save succeeded, so the service
             // totals come from the note as it was stored.
-            if (retorno && base._eBeforeAfter == brinoria.interficies.TipoExecute.AFTER)
+            if (retorno && base._eBeforeAfter == brinoria.interficies.TipoExecute.After)
             {
                 int iAux = 0;
                 // Company + letter + number, concatenated with no separator, is compared against
@@ -80,7 +80,7 @@ namespace gardenix.services.Negocio.Documentos
             // This is read before the null check on _Documento in the next condition.
             bool bSoloLecturaDisabled = this._Documento._Solo_Lectura_disabled;
 
-            if (retorno && this._Documento != null && base._eBeforeAfter == brinoria.interficies.TipoExecute.AFTER)
+            if (retorno && this._Documento != null && base._eBeforeAfter == brinoria.interficies.TipoExecute.After)
             {
                 string sNumeroFact = this._Documento._Empresa + this._Documento._Letra + this._Documento._Numero;
                 string sEjercicio = this._Documento._Cabecera._Ejercicio;
@@ -106,7 +106,7 @@ namespace gardenix.services.Negocio.Documentos
 
             // The clean-up runs in the REDO_AFTER pass, once the lock check in the AFTER pass has
             // let the delete go ahead.
-            if (retorno && this._Documento != null && base._eBeforeAfter == brinoria.interficies.TipoExecute.REDO_AFTER)
+            if (retorno && this._Documento != null && base._eBeforeAfter == brinoria.interficies.TipoExecute.After)
             {
                 int iAux = 0;
                 string sNumeroFact = this._Documento._Empresa + this._Documento._Letra + this._Documento._Numero;

@@ -192,7 +192,7 @@ namespace gardenix.services.Negocio.Documentos
             bool tlHecho = base._Load(tcEmpresa, tcNumero, tcLetra);
 
             // Stamps are refreshed only after the document has loaded.
-            if(tlHecho && this._eBeforeAfter == TipoExecute._After)
+            if(tlHecho && this._eBeforeAfter == TipoExecute.After)
             {
                 ConfigurarSellos();
             }
@@ -205,7 +205,7 @@ namespace gardenix.services.Negocio.Documentos
 
             // Stamps are hidden in the After phase, so they do not stay on screen after the quote
             // is left.
-            if(this._eBeforeAfter == TipoExecute._After)
+            if(this._eBeforeAfter == TipoExecute.After)
             {
                 OcultarSellos();
             }
@@ -219,7 +219,7 @@ namespace gardenix.services.Negocio.Documentos
 
             // Runs only in the Before phase and only if the base save succeeded, so the order's
             // totals follow the quote being saved.
-            if (tlHecho && this._eBeforeAfter == TipoExecute._Before)
+            if (tlHecho && this._eBeforeAfter == TipoExecute.Before)
             {
                 int tnNumFilasAfectadas = 0;
 
@@ -255,7 +255,7 @@ namespace gardenix.services.Negocio.Documentos
             // unlink below is skipped.
             string idServicio = "";
 
-            if(this._eBeforeAfter == TipoExecute._Before)
+            if(this._eBeforeAfter == TipoExecute.Before)
             {
                 string tcNumero = "";
                 string tcLetra = "";
@@ -282,7 +282,7 @@ namespace gardenix.services.Negocio.Documentos
             }
 
             // After deletion there is no quote left, so the stamps are hidden.
-            if(this._eBeforeAfter == TipoExecute._After)
+            if(this._eBeforeAfter == TipoExecute.After)
             {
                 OcultarSellos();
             }

@@ -392,7 +392,7 @@ namespace gardenix.services.Negocio.Documentos
         {
             bool mlResultado = base._Save_Before();
             // A full header check is done only for documents that already exist, not for new ones.
-            if (_Estado != ewMante._EstadosMantenimiento.Nuevo)
+            if (_Estado != ewMante._EstadosMantenimiento.EntrandoNuevo)
                 mlResultado = mlResultado && _Cabecera_Plena(true);
                 
             return mlResultado;

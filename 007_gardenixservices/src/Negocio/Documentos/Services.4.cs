@@ -76,13 +76,13 @@ namespace gardenix.services.Negocio.Documentos
                 {
                     if (_Report._ReportData.Rows.Count > 0)
                     {
-                        _CT_DocPrintServices._Vista_Preliminar = (_Frm._Action == Report.ReportAction.PrintPreview);
+                        _CT_DocPrintServices._Vista_Preliminar = (_Frm._Action == Report.ReportAction.Preview);
                         lcDocumentName = _CT_DocPrintServices._Ruta_Fichero = _Frm._FilePath;
                         _CT_DocPrintServices._Numero_Copias = Convert.ToInt32(_Frm._PrinterCopies);
                         // This comes out true only when the dialog is not in edit mode and the
                         // action is none of PrintPreview, Excel, Pdf, Printer or Export. In
                         // practice that leaves Word, Mail and any other action.
-                        _CT_DocPrintServices._Exportar = !_Frm._EditMode & (_Frm._Action != Report.ReportAction.PrintPreview & _Frm._Action != Report.ReportAction.Excel & _Frm._Action != Report.ReportAction.Pdf & _Frm._Action != Report.ReportAction.Printer) & _Frm._Action != Report.ReportAction.Export;
+                        _CT_DocPrintServices._Exportar = !_Frm._EditMode & (_Frm._Action != Report.ReportAction.Preview & _Frm._Action != Report.ReportAction.Excel & _Frm._Action != Report.ReportAction.Pdf & _Frm._Action != Report.ReportAction.Printer) & _Frm._Action != Report.ReportAction.Export;
                         _CT_DocPrintServices._EditMode = _Frm._EditMode;
                         _CT_DocPrintServices._FieldRandomBackColor = _Frm._FieldRandomBackColor;
                         DocPrint.eFormato_exportacion _Formato_Exportación = DocPrint.eFormato_exportacion.Papel;
@@ -96,23 +96,23 @@ namespace gardenix.services.Negocio.Documentos
                                 _Formato_Exportación = DocPrint.eFormato_exportacion.Exportar;
                                 break;
                             case Report.ReportAction.Pdf:
-                                _Formato_Exportación = DocPrint.eFormato_exportacion.PDF;
+                                _Formato_Exportación = DocPrint.eFormato_exportacion.Pdf;
                                 break;
                             case Report.ReportAction.Printer: // Si es directa a impresora la mantengo en Papel
                                  break;
-                            case Report.ReportAction.PrintPreview:
+                            case Report.ReportAction.Preview:
                                 // The preview is sent through the Txt format rather than through
                                 // Papel.
-                                _Formato_Exportación = DocPrint.eFormato_exportacion.Txt;
+                                _Formato_Exportación = DocPrint.eFormato_exportacion.txt;
                                 break;
                             case Report.ReportAction.Word:
                                 _Formato_Exportación = DocPrint.eFormato_exportacion.Word;
                                 break;
                             case Report.ReportAction.Mail:// Si es EMAIL lo dejo en PDF que es lo que pasará finalmente cuando llegué a imprimir()
-                                _Formato_Exportación = DocPrint.eFormato_exportacion.PDF;
+                                _Formato_Exportación = DocPrint.eFormato_exportacion.Pdf;
                                 break;
                             default:
-                                _Formato_Exportación = DocPrint.eFormato_exportacion.PDF;
+                                _Formato_Exportación = DocPrint.eFormato_exportacion.Pdf;
                                 break;
                         }
 

@@ -87,7 +87,7 @@ namespace gardenix.services.Negocio.Documentos
                 oDocPr._Exportar = true;
                 oDocPr._EditMode = false;
                 oDocPr._FieldRandomBackColor = false;
-                oDocPr._Formato_exportacion = DocPrint.eFormato_exportacion.PDF;
+                oDocPr._Formato_exportacion = DocPrint.eFormato_exportacion.Pdf;
 
                 // First throws if the template list has no report type with this code.
                 oDocPr._TipoReport = r._ConfigReportTemplates._ListadoTiposReport.Where(a => a._Codigo == lnTipoReport).First();

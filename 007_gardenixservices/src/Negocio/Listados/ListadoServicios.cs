@@ -117,11 +117,11 @@ namespace gardenix.services.Negocio.Listados
         {
 
             //******** FILTROS FECHA ********
-            string cFiltroFecha = _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fechas, "", "CAST(Serv.fecha as date)", Listados._Operador_Condicional.AND);
+            string cFiltroFecha = _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fechas, "", "CAST(Serv.fecha as date)", Listados._Operador_Condicional.And);
             // The "1" and "2" suffixes select the second and third date-range controls, applied to
             // the estimated date and the end date.
-            string cFiltroFecha1 = _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fechas + "1", "", "CAST(Serv.fech_previ as date)", Listados._Operador_Condicional.AND);
-            string cFiltroFecha2 = _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fechas + "2", "", "CAST(Serv.fech_end as date)", Listados._Operador_Condicional.AND);
+            string cFiltroFecha1 = _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fechas + "1", "", "CAST(Serv.fech_previ as date)", Listados._Operador_Condicional.And);
+            string cFiltroFecha2 = _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fechas + "2", "", "CAST(Serv.fech_end as date)", Listados._Operador_Condicional.And);
             //******** FILTROS STRING ********
             string cFiltroCliente = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Cliente, "Serv", "cliente");
             string cFiltroRutaCliente = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Ruta, "Serv", "ruta");

@@ -45,7 +45,7 @@ namespace gardenix.services.Negocio.Mantes
 		public override bool _Delete()
 		{
 			bool flag = true;
-			if (_eBeforeAfter == TipoExecute.EN_ANTES)
+			if (_eBeforeAfter == TipoExecute.Before)
 			{
 				// Single quotes are doubled because the code is concatenated into the SQL literal;
 				// a null code becomes an empty string and matches only blank letters.

@@ -61,7 +61,7 @@ namespace gardenix.services.Negocio.Mantes
 		{
 			bool flag = true;
 			string text = string.Empty;
-			if (flag && _eBeforeAfter == TipoExecute.EN_ANTES)
+			if (flag && _eBeforeAfter == TipoExecute.Before)
 			{
 				DataTable tbRegistros = new DataTable();
 				string cAgencia = (_Mante._Codigo ?? string.Empty).Replace("'", "''");

@@ -58,8 +58,8 @@ namespace gardenix.services.Visual.Forms
                     break;
                 // Editing states: modifying, new, and repeated new or modify from a selection.
                 // Both groups currently add nothing beyond the base behaviour.
-                case brinoria.ewbase.ewMante._EstadosMantenimiento.Modificando:
-                case brinoria.ewbase.ewMante._EstadosMantenimiento.Nuevo:
+                case brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro:
+                case brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo:
                 case brinoria.ewbase.ewMante._EstadosMantenimiento.SeleRepetirNuevo:
                 case brinoria.ewbase.ewMante._EstadosMantenimiento.SeleRepetirModificacion:
                     // aquí añada todos los controles propios del formulario

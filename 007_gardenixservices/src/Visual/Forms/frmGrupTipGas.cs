@@ -181,8 +181,8 @@ namespace gardenix.services.Visual.Forms
                     break;
 
                 //Si está añadiendo o editando permitir editar el mant.
-                case ewMante._EstadosMantenimiento.Editando:
-                case ewMante._EstadosMantenimiento.Anadiendo:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
                     _bBloquearControles = false;
                     break;
 

@@ -181,7 +181,7 @@ namespace gardenix.services.Visual.Forms
 
             // Moving is allowed only while a saved service is simply being viewed; any edit or new
             // state on either the document or the maintenance object blocks it.
-            var enEdicion = (_EstadoDocumento != EstadosDocumento.Visualizando || _ewMante._Estado != ewMante._EstadosMantenimiento.Mostrando);
+            var enEdicion = (_EstadoDocumento != EstadosDocumento.Visualizando || _ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro);
             if ((enEdicion || string.IsNullOrWhiteSpace(_oDocumento._Codigo)))
             {
                 FUNCTIONS._MessageBox("Para traspasar hay que mostrar algun servicio.",
@@ -213,7 +213,7 @@ namespace gardenix.services.Visual.Forms
                     _oDocumento._New();
                     New();
 
-                    _EstadoDocumento = EstadosDocumento.Nuevo;
+                    _EstadoDocumento = EstadosDocumento.EntrandoNuevo;
                     _ewMante._Estado = ewMante._EstadosMantenimiento.Ninguno;
                     _Binding();
                     _Bloquear_Controles();

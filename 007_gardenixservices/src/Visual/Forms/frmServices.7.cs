@@ -18,7 +18,7 @@ namespace gardenix.services.Visual.Forms
         {            
             // Fields stay editable only while the document is new and the form is not read-only; a
             // finished service (_Acabado) locks them as well, even on a new document.
-            bool llBlock = ((base._EstadoDocumento != EstadosDocumento.Nuevo) || (this._ReadOnly));
+            bool llBlock = ((base._EstadoDocumento != EstadosDocumento.EntrandoNuevo) || (this._ReadOnly));
 
             txtClienteDocVen1._ReadOnly = (llBlock || services._Acabado);
             txtCli._ReadOnly = (llBlock || services._Acabado);
@@ -28,7 +28,7 @@ namespace gardenix.services.Visual.Forms
         {            
             // Same rule as the customer fields, so warranty, agencies, route, technician and
             // classification lock together with the customer.
-            bool llBlock = ((base._EstadoDocumento != EstadosDocumento.Nuevo) || (this._ReadOnly));
+            bool llBlock = ((base._EstadoDocumento != EstadosDocumento.EntrandoNuevo) || (this._ReadOnly));
 
             txtGarantia._ReadOnly = (llBlock || services._Acabado);
             txtAgen_In._ReadOnly = (llBlock || services._Acabado);

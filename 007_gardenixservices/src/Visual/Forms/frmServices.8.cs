@@ -45,7 +45,7 @@ namespace gardenix.services.Visual.Forms
             {
                 // A document still being created is left through the exit button rather than the
                 // abandon checks.
-                if (_EstadoDocumento == brinoria.formul.EstadosDocumento.Creacion)
+                if (_EstadoDocumento == brinoria.formul.EstadosDocumento.EntrandoNuevo)
                 {
                     btSalir.PerformClick();
                 }

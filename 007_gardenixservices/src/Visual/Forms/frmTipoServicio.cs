@@ -270,8 +270,8 @@ namespace gardenix.services.Visual.Forms
                 case ewMante._EstadosMantenimiento.EntrandoNuevo:
                     lReadOnly = false;
                     break;
-                case ewMante._EstadosMantenimiento.SinDatos:
-                case ewMante._EstadosMantenimiento.MostrandoDatos:
+                case ewMante._EstadosMantenimiento.SinRegistro:
+                case ewMante._EstadosMantenimiento.MostrandoRegistro:
                     lReadOnly = true;
                     break;
             }
