@@ -19,7 +19,7 @@ namespace gardenix.services
         /// </summary>
         public static gardenix.services.Negocio.Clases.ServicesConfig _ServicesConfig
         {
-            get { return EW_GLOBAL._Empresa != null ? EW_GLOBAL._Empresa._Addons[_NombreAddOn] : null; }
+            get { return EW_GLOBAL._Empresa != null ? (gardenix.services.Negocio.Clases.ServicesConfig)EW_GLOBAL._Empresa._Addons[_NombreAddOn] : null; }
         }
 
         public static bool HayTPV()

@@ -85,7 +85,7 @@ namespace gardenix.services.Negocio.Clases
         /// </summary>
         public bool _PermitirAnularServicios
         {
-            get { return Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_usuario")) == "SUPERVISOR" ? true : this._PermitirAnularServiciosTabla; }
+            get { return Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_usuario")) == "SUPERVISOR" ? true : this._PermitirAnularServiciosTabla; }
         }
 
 
@@ -100,7 +100,7 @@ namespace gardenix.services.Negocio.Clases
         /// </summary>
         public bool _PermitirModificarCosteMaterial
         {
-            get { return Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_usuario")) == "SUPERVISOR" ? true : this._PermitirModificarCosteMaterialTabla; }
+            get { return Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_usuario")) == "SUPERVISOR" ? true : this._PermitirModificarCosteMaterialTabla; }
         }
 
 
@@ -116,7 +116,7 @@ namespace gardenix.services.Negocio.Clases
         /// </summary>
         public bool _PermitirModificarCosteTecnico
         {
-            get { return Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_usuario")) == "SUPERVISOR" ? true : this._PermitirModificarCosteTecnicoTabla; }
+            get { return Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_usuario")) == "SUPERVISOR" ? true : this._PermitirModificarCosteTecnicoTabla; }
         }
 
 
@@ -164,7 +164,7 @@ namespace gardenix.services.Negocio.Clases
         /// </summary>
         public bool _ColumnaPrecioMaterial
         {
-            get { return Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_usuario")) == "SUPERVISOR" ? true : this._ColumnaPrecioMaterialTabla; }
+            get { return Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_usuario")) == "SUPERVISOR" ? true : this._ColumnaPrecioMaterialTabla; }
         }
 
 
@@ -333,7 +333,7 @@ namespace gardenix.services.Negocio.Clases
 
             // With no maintenance form, the company comes from the session variable; otherwise it
             // is the code of the company being maintained.
-            _cEmpresa = _Mante == null ? Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_empresa")) : _Mante._Codigo;
+            _cEmpresa = _Mante == null ? Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_empresa")) : _Mante._Codigo;
 
             if (!string.IsNullOrWhiteSpace(_cEmpresa))
             {
@@ -485,7 +485,7 @@ namespace gardenix.services.Negocio.Clases
 
             base._Delete();
 
-            _cEmpresa = _Mante == null ? Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_empresa")) : _Mante._Codigo;
+            _cEmpresa = _Mante == null ? Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_empresa")) : _Mante._Codigo;
 
             // Company data is removed only in the After phase, once the base delete has run. The
             // counters, templates and cached row are cleared only if the SQL delete succeeds.
@@ -513,7 +513,7 @@ namespace gardenix.services.Negocio.Clases
             // that the properties edit.
             if (_eBeforeAfter == brinoria.interficies.TipoExecute.After)
             {
-                _cEmpresa = _Mante == null ? Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_empresa")) : _Mante._Codigo;
+                _cEmpresa = _Mante == null ? Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_empresa")) : _Mante._Codigo;
 
                 brinoria.db.DB.SQLExec(string.Format
                         (

@@ -60,7 +60,7 @@ namespace gardenix.services.Negocio.Documentos
         /// _Mensaje_Error and the given default result is returned, so callers without a form do
         /// not block.
         /// </summary>
-        public new DialogResult _MessageBox(string tcMensaje, MessageBoxButtons toBotones, MessageBoxIcon toIcono, MessageBoxDefaultButton toBotonDefecto, DialogResult toResultadoDefecte)
+        public new DialogResult _MessageBox(string tcMensaje, MessageBoxButtons toBotones, MessageBoxIcon toIcono, MessageBoxDefaultButton toBotonDefecto = MessageBoxDefaultButton.Button1, DialogResult toResultadoDefecte = DialogResult.None)
         {
             DialogResult result = DialogResult.None;
             string lcTitulo = "";
@@ -518,6 +518,14 @@ namespace gardenix.services.Negocio.Documentos
                 private decimal _privateCosteTotal;
 
                 private ServicesDetalle loParent;
+
+                /// <summary>
+                /// Written from ILinTRel, which the line grid calls: a technician line counts as filled when it names a technician.
+                /// </summary>
+                public bool Fila_Plena()
+                {
+                    return !string.IsNullOrWhiteSpace(this._Tecnico);
+                }
 
                 [ReportProperty("SageReportsGroup", "", "SageReportsGroup")]
                 public string _SageReportsGroup

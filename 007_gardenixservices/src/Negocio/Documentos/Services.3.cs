@@ -522,6 +522,9 @@ namespace gardenix.services.Negocio.Documentos
             }
         }
 
+        // The print object _DocPrint creates on first read (the first commit names it and declares it nowhere).
+        private IDocPrint _oDocPrint;
+
         public override IDocPrint _DocPrint
         {
             get

@@ -14,7 +14,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using static brinoria.formul.Forms.FormBase;
+using static brinoria.formul.FormBase;
 
 namespace gardenix.services.Negocio.Listados
 {

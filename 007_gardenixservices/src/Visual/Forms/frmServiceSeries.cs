@@ -344,7 +344,7 @@ namespace gardenix.services.Visual.Forms
             this.mantegrid1._Grid.AutoGenerateColumns = false;
             this.mantegrid1._RecuadroVisible = false;
 
-            using (var loPosicion = new ewDataGridViewTextBoxColumn())
+            using (var loPosicion = new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn())
             {
                 loPosicion.Name = "_Posicion";
                 loPosicion.HeaderText = "Número";
@@ -359,7 +359,7 @@ namespace gardenix.services.Visual.Forms
                 this.mantegrid1._Grid.Columns.Add(loPosicion);
             }
 
-            using (var loSeries = new ewDataGridViewTextBoxColumn())
+            using (var loSeries = new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn())
             {
                 loSeries.Name = "_Codigo";
                 loSeries.HeaderText = "Series";
@@ -373,7 +373,7 @@ namespace gardenix.services.Visual.Forms
                 this.mantegrid1._Grid.Columns.Add(loSeries);
             }
 
-            using (var loCoste = new ewDataGridViewTextBoxColumn())
+            using (var loCoste = new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn())
             {
                 loCoste.Name = "_Coste";
                 loCoste.HeaderText = "Coste";
