@@ -25,7 +25,7 @@ namespace gardenix.services.Negocio.Clases
 
             switch (teOperacion)
             {
-                case eOperacionesVenser.Insert:
+                case eOperacionesVenser.Insertar:
                     // A blank position means the NUMERO value comes from
                     // ObtenerQuery_Numero_Venser(); a given position is quoted as a string literal
                     // instead.
@@ -54,7 +54,7 @@ namespace gardenix.services.Negocio.Clases
                                 (_Modelo ? DB.SQLTrue() : DB.SQLFalse()) + ")";
                     break;
 
-                case eOperacionesVenser.Delete:
+                case eOperacionesVenser.Borrar:
                     lcRetorno =
                       "DELETE FROM " + DB.SQLDatabase("SERVICES", "SERSER") + "  " +
                      "WHERE EMPRESA = " + DB.SQLString(_oDocLin._Empresa.ToString().Trim()) +
@@ -69,7 +69,7 @@ namespace gardenix.services.Negocio.Clases
                         lcRetorno = lcRetorno + " AND MODELO = " + DB.SQLTrue();
                     break;
 
-                case eOperacionesVenser.Update:
+                case eOperacionesVenser.Actualizar:
                     if (string.IsNullOrWhiteSpace(tcPosicionLista))
                         tcPosicionLista = ObtenerQuery_Numero_Venser();
                     else

@@ -59,7 +59,7 @@ namespace gardenix.services.Negocio.Clases
                 // leads to the warning.
                 if (_ConsultarVenser(toLinea as IDocumentoLineaExtensiones, ref dt_venser, false, _Serie) && dt_venser.Rows.Count < 2)
                 {
-                    lcQuery += ObtenerQueryVenser(eOperacionesVenser.Add);
+                    lcQuery += ObtenerQueryVenser(eOperacionesVenser.Insertar);
                 }
                 else
                 {
@@ -117,7 +117,7 @@ namespace gardenix.services.Negocio.Clases
 
                 // Unlike the add, cancelling does not check how many times the serial appears on
                 // the document.
-                lcSql += ObtenerQueryVenser(eOperacionesVenser.Delete);
+                lcSql += ObtenerQueryVenser(eOperacionesVenser.Borrar);
 
                 lcQuery += lcSql;
             }
@@ -166,7 +166,7 @@ namespace gardenix.services.Negocio.Clases
                 lbReturn = false;
             }
 
-            lcQuery += ObtenerQueryVenser(eOperacionesVenser.Update, tcNumero);
+            lcQuery += ObtenerQueryVenser(eOperacionesVenser.Actualizar, tcNumero);
             lbReturn = lbReturn && DB.SQLExec(lcQuery);
 
             return lbReturn;

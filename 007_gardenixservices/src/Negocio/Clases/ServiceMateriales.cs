@@ -34,13 +34,13 @@ namespace gardenix.services.Negocio.Clases
         public delegate void _Error_Validar_serv_mat_Handler(string tcErrorMessage);
 
 
-        public static ewMascara _oMascaraImporte = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.Importe));
-        public  static ewMascara _oMascaraImport = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.Dinero));
+        public static ewMascara _oMascaraImporte = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_total));
+        public  static ewMascara _oMascaraImport = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_total));
 
-        private static ewMascara _oMascaraPrecio = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.Precio));
-        private static ewMascara _oMascaraPorcent = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.Porcentaje));
-        private static ewMascara _oMascaraUnidades = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.Unidades));
-        private static ewMascara _oMascaraPeso = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.Peso));
+        private static ewMascara _oMascaraPrecio = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_precioven));
+        private static ewMascara _oMascaraPorcent = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_tpc));
+        private static ewMascara _oMascaraUnidades = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_unidades));
+        private static ewMascara _oMascaraPeso = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_mascarapeso));
 
 
         private Documentos.Services loDocService;

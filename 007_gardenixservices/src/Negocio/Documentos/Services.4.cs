@@ -85,7 +85,7 @@ namespace gardenix.services.Negocio.Documentos
                         _CT_DocPrintServices._Exportar = !_Frm._EditMode & (_Frm._Action != Report.ReportAction.Preview & _Frm._Action != Report.ReportAction.Excel & _Frm._Action != Report.ReportAction.Pdf & _Frm._Action != Report.ReportAction.Printer) & _Frm._Action != Report.ReportAction.Export;
                         _CT_DocPrintServices._EditMode = _Frm._EditMode;
                         _CT_DocPrintServices._FieldRandomBackColor = _Frm._FieldRandomBackColor;
-                        DocPrint.eFormato_exportacion _Formato_Exportación = DocPrint.eFormato_exportacion.Papel;
+                        DocPrint.eFormato_exportacion _Formato_Exportación = DocPrint.eFormato_exportacion.Ninguno;
                         
                         switch (_Frm._Action)
                         {

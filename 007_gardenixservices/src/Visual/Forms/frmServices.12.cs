@@ -181,7 +181,7 @@ namespace gardenix.services.Visual.Forms
 
             // Moving is allowed only while a saved service is simply being viewed; any edit or new
             // state on either the document or the maintenance object blocks it.
-            var enEdicion = (_EstadoDocumento != EstadosDocumento.Visualizando || _ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro);
+            var enEdicion = (_EstadoDocumento != EstadosDocumento.HayDocumento || _ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro);
             if ((enEdicion || string.IsNullOrWhiteSpace(_oDocumento._Codigo)))
             {
                 FUNCTIONS._MessageBox("Para traspasar hay que mostrar algun servicio.",

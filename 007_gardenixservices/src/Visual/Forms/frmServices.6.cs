@@ -134,7 +134,7 @@ namespace gardenix.services.Visual.Forms {
 
             // Fields lock when the form is not editing, the form is read-only, or the document is
             // read-only.
-            bloqueado = base._EstadoDocumento != EstadosDocumento.Editando || this._ReadOnly || valido;
+            bloqueado = base._EstadoDocumento != EstadosDocumento.HayDocumento || this._ReadOnly || valido;
             this.Refresh();
 
             mantegridLinies._ReadOnly = bloqueado || services._Acabado;

@@ -47,7 +47,7 @@ namespace gardenix.services.Visual.Forms
             // Acciones
             switch (base._EstadoDocumento)
             {
-                case EstadosDocumento.Borrado:
+                case EstadosDocumento.NoHayDocumento:
                     // Only a completed deletion resets the screen; if the user declines the prompt
                     // the state is not Borrado and the form is left as it is.
                     PreparaPantallaNuevoDoc();

@@ -50,14 +50,14 @@ namespace gardenix.services.Visual.Forms
 
             // The abandon check is skipped when only viewing or when the caller passes anything
             // other than 1. A refusal to abandon leaves the form unchanged.
-            if (_abandonar == 1 && _EstadoDocumento != EstadosDocumento.VISUALIZAR && !_oDocumento._Abandonar_Documento())
+            if (_abandonar == 1 && _EstadoDocumento != EstadosDocumento.HayDocumento && !_oDocumento._Abandonar_Documento())
             {
                 return;
             }
 
             // The state is set before binding so controls are bound and locked for the loading
             // state.
-            _EstadoDocumento = EstadosDocumento.CARGAR;
+            _EstadoDocumento = EstadosDocumento.HayDocumento;
             _Binding();
 
             _Bloquear_Controles();
