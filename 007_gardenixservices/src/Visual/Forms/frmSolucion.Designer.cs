@@ -40,16 +40,16 @@ namespace gardenix.services.Visual.Forms
             base._BloquearControles();
             switch (_ewMante._Estado)
             {
-                case ewMante._EstadosMantenimiento.EW_EST_MANTE_INICIO:
+                case ewMante._EstadosMantenimiento.EsperandoCodigo:
                     ewtextboxSolucion.ReadOnly = true;
                     break;
-                case ewMante._EstadosMantenimiento.EW_EST_MANTE_QUERY:
+                case ewMante._EstadosMantenimiento.MostrandoRegistro:
                     ewtextboxSolucion.ReadOnly = true;
                     break;
-                case ewMante._EstadosMantenimiento.EW_EST_MANTE_ALTA:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
                     ewtextboxSolucion.ReadOnly = false;
                     break;
-                case ewMante._EstadosMantenimiento.EW_EST_MANTE_MODI:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
                     ewtextboxSolucion.ReadOnly = false;
                     break;
                 default:
