@@ -18,7 +18,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
-using ServiceMateriales;
+using static gardenix.services.Negocio.Clases.ServiceMateriales;
 using Services = gardenix.services.Negocio.Documentos.Services;
 using System.Windows.Forms;
 using gardenix.services.Negocio.Documentos;

@@ -12,7 +12,7 @@ namespace gardenix.services.Negocio.Clases
         /// line, emitting the stock movement, the serial history and the REGUSER rows as one SQL
         /// batch.
         /// </summary>
-        public bool _Traspasar_Serie_AAlbarán(global::ServiceMateriales.Linia fromLinea, global::velnetor.StockAlbRegulari.ArticuloStockAlbRegulari toLinea = null)
+        public bool _Traspasar_Serie_AAlbarán(gardenix.services.Negocio.Clases.ServiceMateriales.Linia fromLinea, global::velnetor.StockAlbRegulari.ArticuloStockAlbRegulari toLinea = null)
         {
             string script = string.Empty;
 

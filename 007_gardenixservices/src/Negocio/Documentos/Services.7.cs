@@ -37,7 +37,7 @@ namespace gardenix.services.Negocio.Documentos
         /// </summary>
         /// <param name="lMensaje">Indica si se informa el mensaje de error</param>
         /// <returns>True si la cabecera es válida</returns>
-        public bool _Cabecera_Minima(bool lMensaje)
+        public bool _Cabecera_Minima(bool lMensaje = true)
         {
             bool llResul = true;
 

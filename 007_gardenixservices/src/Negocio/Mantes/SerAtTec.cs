@@ -157,7 +157,7 @@ namespace gardenix.services.Negocio.Mantes
 
             // Looks for services in C_SERVICIOS that reference this provider through the SAT
             // column.
-            SQL = DB.SQLDatabase(DataBase: "SERVICES", sqlTable: "C_SERVICIOS");
+            SQL = DB.SQLDatabase(tcDatabase: "SERVICES", tcTabla: "C_SERVICIOS");
             SQL = $"SELECT COUNT(*) AS registros, Max(NUMERO) FROM {SQL} " +
                             $" WHERE SAT = '" + (this._Codigo ?? string.Empty).Replace("'", "''") + "'";
             // The aggregate query returns at most one row: the count and the highest service

@@ -164,7 +164,7 @@ namespace gardenix.services.Negocio.Mantes
             string SQL, Tecnicos = string.Empty;
 
             // First check: service lines in D_SERVICIOS whose TIPOGASTO column uses this code.
-            SQL = DB.SQLDatabase(DataBase: "SERVICES", sqlTable: "D_SERVICIOS");
+            SQL = DB.SQLDatabase(tcDatabase: "SERVICES", tcTabla: "D_SERVICIOS");
             SQL = $"SELECT COUNT(*) AS registros, Max(NUMERO) FROM {SQL} " +
                             $" WHERE TIPOGASTO = '" + (this._Codigo ?? string.Empty).Replace("'", "''") + "'";
             DB.SQLExec(SQL, ref dtValores);
@@ -201,7 +201,7 @@ namespace gardenix.services.Negocio.Mantes
 
                 // Second check: technician assignments in TEC_ART. The same DataTable is passed
                 // again by ref to receive the new result.
-                SQL = DB.SQLDatabase(DataBase: "SERVICES", sqlTable: "TEC_ART");
+                SQL = DB.SQLDatabase(tcDatabase: "SERVICES", tcTabla: "TEC_ART");
                 SQL = $"SELECT COUNT(*) AS registros, Max(TECNICO) FROM {SQL} " +
                                 $" WHERE TIPOGASTO = '" + (this._Codigo ?? string.Empty).Replace("'", "''") + "'";
                 DB.SQLExec(SQL, ref dtValores);

@@ -104,10 +104,12 @@ namespace gardenix.services.Visual.Forms
         {
             this.txtTiposerv._Mante_Click_After += TxtTiposerv__Mante_Click_After;
             this.txtEstadoserv._Browser_Click_Before += TxtEstadoserv__Browser_Click_Before;
-            this.services._oMateriales._Grid._F5_BeforeClick += services._oMateriales.mantegrid__F5_BeforeClick;
-            this.services._oMateriales._Grid._Grid.CellValueChanged += services__oMateriales_Grid_CellValueChanged;
-            this.services._oMateriales._Grid._Grid.CellEndEdit += services__oMateriales_Grid_CellEndEdit;
-            this.services._oMateriales._Grid._Grid.RowsRemoved += services__oMateriales_Grid_RowsRemoved;
+            // _Grid is dynamic in the core: the materials grid is a Mantegrid, named so the events can be bound.
+            brinoria.objetos.UserControls.Mantegrid loGridMateriales = this.services._oMateriales._Grid;
+            loGridMateriales._F5_BeforeClick += services._oMateriales.mantegrid__F5_BeforeClick;
+            loGridMateriales._Grid.CellValueChanged += services__oMateriales_Grid_CellValueChanged;
+            loGridMateriales._Grid.CellEndEdit += services__oMateriales_Grid_CellEndEdit;
+            loGridMateriales._Grid.RowsRemoved += services__oMateriales_Grid_RowsRemoved;
             this._AddonPrepararMenu(this._oMenuOpciones);
             AbrirCerrarServicio();
             _RefrescarLabelAlbaran();

@@ -74,7 +74,7 @@ namespace brinoria.perfiles.Forms
         protected internal bool _lPerfilS50;
         protected internal bool _lCargando_Perfil;
         protected internal bool _lCargando_PerfilParalelo;
-        protected internal bool _Mantener_Ejecucion;
+        public bool _Mantener_Ejecucion;
         protected internal bool _lMinimized;
         protected internal bool _lBackGroundWorker;
         protected internal bool _lAplicarEstilos;
