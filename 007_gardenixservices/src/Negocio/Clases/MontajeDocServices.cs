@@ -395,8 +395,8 @@ namespace gardenix.services.Negocio.Clases
             bool lbResult = true;
 
             // Montaje de modelos
-            tcSqlQuery += ObtenerQueryCompras(eOperacionesCompras.UpdateCabeceraServicio, fromDocum._Modelo, toEmpresa, toNumero, fromDocum._Letra);
-            tcSqlQuery += ObtenerQueryHisserie(eOperacionesHisserie.AddServiceCabecera, toEmpresa, toNumero + fromDocum._Letra, Convert.ToDecimal(0), "", "*CABECERA*");
+            tcSqlQuery += ObtenerQueryCompras(eOperacionesCompras.SERVICE_cabecera_Alta, fromDocum._Modelo, toEmpresa, toNumero, fromDocum._Letra);
+            tcSqlQuery += ObtenerQueryHisserie(eOperacionesHisserie.SERVICE_cabecera_Alta, toEmpresa, toNumero + fromDocum._Letra, Convert.ToDecimal(0), "", "*CABECERA*");
 
             if (lbResult)
             {

@@ -52,7 +52,7 @@ namespace gardenix.services.Negocio.Clases
             // Number and letter are joined before padding, so the letter ends up inside the
             // 10-character pad: "123" + "A" becomes "      123A", unlike line queries where the
             // letter follows the padded number.
-            myQuery += ObtenerQueryHisserie(eOperacionesHisserie.ServiceModelo, tcEmpresa, tcNumero + tcLetra, 0, "", "", false);
+            myQuery += ObtenerQueryHisserie(eOperacionesHisserie.SERVICE_cabecera_AltaModelo, tcEmpresa, tcNumero + tcLetra, 0, "", "", false);
             return myQuery;
         }
 
@@ -78,7 +78,7 @@ namespace gardenix.services.Negocio.Clases
             string myQuery = "";
             // Logged as movement "B" with sale price 0 but the current cost, the counterpart of
             // the "A" entry written when the model entered the service.
-            myQuery += ObtenerQueryHisserie(eOperacionesHisserie.CancelarServiceModelo, tcEmpresa, tcNumero + tcLetra, 0, "", "", false);
+            myQuery += ObtenerQueryHisserie(eOperacionesHisserie.SERVICE_cabecera_BajaModelo, tcEmpresa, tcNumero + tcLetra, 0, "", "", false);
             return myQuery;
         }
 
@@ -96,7 +96,7 @@ namespace gardenix.services.Negocio.Clases
 
             switch (teOperacion)
             {
-                case eOperacionesCompras.Sustituir_Modelo:
+                case eOperacionesCompras.SERVICE_cabecera_Alta:
                     // Marks the model as sold: state 6, access "N", document number padded to 10
                     // then the letter, e.g. "123"+"A" gives "       123A".
                     lcQuery = "UPDATE " + DB.SQLDatabase("COMUNES", "MODELO")
@@ -110,7 +110,7 @@ namespace gardenix.services.Negocio.Clases
                             + "WHERE CODIGO = " + DB.SQLString(base._Serie);
                     break;
 
-                case eOperacionesCompras.Dessustituir_Modelo:
+                case eOperacionesCompras.SERVICE_cabecera_Baja:
                     // Returning the model puts it back to state 1 with access "S" and clears the
                     // customer name, but keeps the customer code and leaves VENTA and NUM_VENT as
                     // they were.
@@ -140,7 +140,7 @@ namespace gardenix.services.Negocio.Clases
             decimal lnVenta = 0;
             switch (teOperacion)
             {
-                case eOperacionesHisserie.ServiceModelo:
+                case eOperacionesHisserie.SERVICE_cabecera_AltaModelo:
                     lcDocumento = "SERVICEMODELO";
                     lcMovimiento = "A";
                     // Only the entry case honours a caller-supplied cost; cancellation always
@@ -154,7 +154,7 @@ namespace gardenix.services.Negocio.Clases
                     lcHisserie = QueryInsertarHisserieServices(lcDocumento, lcMovimiento, lnCoste, lnVenta, lcObserva, false, tcEmpresa, lcNumero);                    
                     break;
 
-                case eOperacionesHisserie.CancelarServiceModelo:
+                case eOperacionesHisserie.SERVICE_cabecera_BajaModelo:
                     lcDocumento = "SERVICEMODELO";
                     lcMovimiento = "B";
                     lnCoste = _Coste();
@@ -163,7 +163,7 @@ namespace gardenix.services.Negocio.Clases
                     lcHisserie = QueryInsertarHisserieServices(lcDocumento, lcMovimiento, lnCoste, lnVenta, lcObserva, false, tcEmpresa, lcNumero);
                     break;
 
-                case eOperacionesHisserie.MovTraspasoEmpresa:
+                case eOperacionesHisserie.Traspaso_Empresa:
                     // Only the header-level call (document "*CABECERA*") writes a transfer entry;
                     // any other document text yields an empty query, so nothing is logged per
                     // line.
@@ -257,7 +257,7 @@ namespace gardenix.services.Negocio.Clases
                 lbReturn = false;
             }
 
-            myQuery += ObtenerQueryVenser(eOperacionesVenser.ActualizarPosicionServices, tcNumero);
+            myQuery += ObtenerQueryVenser(eOperacionesVenser.Actualizar, tcNumero);
             lbReturn = lbReturn && DB.SQLExec(myQuery);
             return lbReturn;
 

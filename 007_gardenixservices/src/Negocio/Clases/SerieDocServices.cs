@@ -500,10 +500,10 @@ namespace gardenix.services.Negocio.Clases
             // The purchase record, history, per-line serials and finally SERSER are moved to the
             // target company and number. The SERSER update is appended to the same batch and sent
             // in a single execution.
-            lcSql += ((Serie)this).ObtenerQueryCompras(eOperacionesCompras.MODIFICA,
+            lcSql += ObtenerQueryCompras(eOperacionesCompras.Cambiar_Documento,
                 fromDocum._Serie, toEmpresa, toNumero, fromDocum._Letra);
 
-            lcSql += ObtenerQueryHisserie(eOperacionesHisserie.MOD_SER_EMP, toEmpresa, toNumero + fromDocum._Letra,
+            lcSql += ObtenerQueryHisserie(eOperacionesHisserie.Traspaso_Empresa, toEmpresa, toNumero + fromDocum._Letra,
                 Convert.ToDecimal(0), "", "*CABECERA*", false);
 
             foreach (Linia item in fromDocum._Materiales)

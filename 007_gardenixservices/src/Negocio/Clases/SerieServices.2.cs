@@ -31,8 +31,8 @@ namespace gardenix.services.Negocio.Clases
                 _oDocLin = toLinea;
             }
 
-            sSQL += ObtenerQueryCompras(eOperacionesCompras.Issued);
-            sSQL += ObtenerQueryHisserie(eOperacionesHisserie.Issued);
+            sSQL += ObtenerQueryCompras(eOperacionesCompras.SERVICE_Traspaso_ToAlbaran);
+            sSQL += ObtenerQueryHisserie(eOperacionesHisserie.SERVICE_Traspaso_ToAlbaran);
             sSQL += "INSERT INTO " + DB.SQLDatabase("GESTION", "VENSER") + "  (EMPRESA, ALBARAN,ARTICULO,LINEA,SERIE,VISTA,NUMERO,MODELO,LETRA,UBICA,LOTE,FECHALOG) Select EMPRESA,";
 
             // The delivery-note number is trimmed and left-padded to ten characters, so 123 is

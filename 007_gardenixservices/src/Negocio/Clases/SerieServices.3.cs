@@ -28,9 +28,9 @@ namespace gardenix.services.Negocio.Clases
             }
 
             oSerieClass = string.Empty;
-            oSerieClass += ObtenerQueryCompras(eOperacionesCompras.conLaSerieActual);
+            oSerieClass += ObtenerQueryCompras(eOperacionesCompras.SERVICE_Traspaso_ToAlbaran);
 
-            oSerieClass += ObtenerQueryHisserie(eOperacionesHisserie.AAlbañar, "", "", 0, "", "", false);
+            oSerieClass += ObtenerQueryHisserie(eOperacionesHisserie.SERVICE_Traspaso_ToAlbaran, "", "", 0, "", "", false);
 
             // The purchase and serial-history queries come first in the same string, so all three
             // statements run in a single SQLExec call.

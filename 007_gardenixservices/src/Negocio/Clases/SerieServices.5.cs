@@ -16,7 +16,7 @@ namespace gardenix.services.Negocio.Clases
 
             switch (teOperacion)
             {
-                case eOperacionesVenser.ModificarImplante:
+                case eOperacionesVenser.Actualizar:
                     lcResultado = "UPDATE " + DB.SQLDatabase("SERVICES", "SERSER") +
                                   "  SET EMPRESA = " + DB.SQLString(toEmpresa._NewVal.ToString()) +
                                   ", ALBARAN = " + DB.SQLString(toNumero._NewVal.ToString()) +

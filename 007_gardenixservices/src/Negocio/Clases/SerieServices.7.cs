@@ -23,18 +23,18 @@ namespace gardenix.services.Negocio.Clases
 
             switch (teOperacion)
             {
-                case eOperacionesCompras.eCambiaCliente:
+                case eOperacionesCompras.Modificacion_Cliente:
                     lcQuery = "UPDATE " + DB.SQLDatabase("COMUNES", "COMPRAS") + "  SET BAJA = '', CLIENTE= " +
                               DB.SQLString(cliente) + ", USUARIO= " + DB.SQLString(base._NombreUsuarioToLog()) +
                               " WHERE SERIE = " + DB.SQLString(_Serie);
                     break;
-                case eOperacionesCompras.eBajaSerieCompra:
+                case eOperacionesCompras.SERVICE_cabecera_Alta:
                     lcQuery = "UPDATE " + DB.SQLDatabase("COMUNES", "COMPRAS") +
                               "  SET BAJA = 'S', CLIENTE= " + DB.SQLString(cliente) +
                               ", USUARIO= " + DB.SQLString(base._NombreUsuarioToLog()) +
                               " WHERE SERIE = " + DB.SQLString(_Serie);
                     break;
-                case eOperacionesCompras.eBajaSerieVenta:
+                case eOperacionesCompras.SERVICE_Traspaso_ToAlbaran:
                     // This case dereferences _oDocLin directly, so it requires a document line
                     // even though the earlier reads tolerate null.
                     lcQuery = "UPDATE " + DB.SQLDatabase("COMUNES", "COMPRAS") +

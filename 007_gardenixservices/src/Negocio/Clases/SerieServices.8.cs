@@ -41,7 +41,7 @@ namespace gardenix.services.Negocio.Clases
 
             switch (teOperacion)
             {
-                case eOperacionesHisserie.tmxAsignaSerieServimateriales:
+                case eOperacionesHisserie.SERVICE_material_Alta:
                     lcTipopro = "SERVICEMATERIAL";
                     lcTipodoc = "B";
                     lnCostepar = _Coste();
@@ -52,7 +52,7 @@ namespace gardenix.services.Negocio.Clases
                     lcObserva = Convert.ToInt32(_oDocLin._Unidades) >= 0 ? "Serie usada en el material de un servicio" : "Reasignar la serie";
                     lcFormula = QueryInsertarHisserie(lcTipopro, lcTipodoc, lnCostepar, lnPrecePar, lcObserva, false, tcEmpresa, lcNumero);
                     break;
-                case eOperacionesHisserie.tmxAnulaSerieServimateriales:
+                case eOperacionesHisserie.SERVICE_material_Baja:
                     lcTipopro = "SERVICEMATERIAL";
                     lcTipodoc = "A";
                     lnCostepar = _Coste();
@@ -61,7 +61,7 @@ namespace gardenix.services.Negocio.Clases
                     lcFormula = QueryInsertarHisserie(lcTipopro, lcTipodoc, lnCostepar, lnPrecePar, lcObserva, false, tcEmpresa, lcNumero);
 
                     break;
-                case eOperacionesHisserie.tmxAsignaSerieServicios:
+                case eOperacionesHisserie.SERVICE_cabecera_Baja:
                     lcTipopro = "SERVICE";
                     lcTipodoc = "B";
                     lnCostepar = _Coste();
@@ -70,14 +70,14 @@ namespace gardenix.services.Negocio.Clases
                     // one.
                     lcFormula = QueryInsertarHisserieServices(lcTipopro, lcTipodoc, lnCostepar, lnPrecePar, lcObserva, false, tcEmpresa, lcNumero);
                     break;
-                case eOperacionesHisserie.tmxAnulaSerieServicios:
+                case eOperacionesHisserie.SERVICE_cabecera_Alta:
                     lcTipopro = "SERVICE";
                     lcTipodoc = "A";
                     lnCostepar = _Coste();
                     lcObserva = "Serie entrada en un servicio";
                     lcFormula = QueryInsertarHisserieServices(lcTipopro, lcTipodoc, lnCostepar, lnPrecePar, lcObserva, false, tcEmpresa, lcNumero);
                     break;
-                case eOperacionesHisserie.tmxTraspaEmpreSerieService:
+                case eOperacionesHisserie.Traspaso_Empresa:
                     // The "*CABECERA*" marker selects the job header instead of a material line,
                     // which decides both the history type and the insert query.
                     if (tcDocumento == "*CABECERA*")
@@ -100,7 +100,7 @@ namespace gardenix.services.Negocio.Clases
                         lcFormula = QueryInsertarHisserie(lcTipopro, lcTipodoc, lnCostepar, lnPrecePar, lcObserva, false, tcEmpresa, lcNumero);
                     }
                     break;
-                case eOperacionesHisserie.tmxTraspaDocumeSerieService:
+                case eOperacionesHisserie.SERVICE_Traspaso_ToAlbaran:
                     lcTipopro = "VENTA";
                     lcTipodoc = "M";
                     lnCostepar = _Coste();

@@ -91,7 +91,7 @@ namespace gardenix.services.Negocio.Clases
 
             // Number and letter are joined into one document key for the history entry; with the
             // defaults all three values are empty strings. No cost is recorded.
-            lcQuery += ObtenerQueryHisserie(eOperacionesHisserie.AddService, tcEmpresa, tcNumero + tcLetra, Decimal.Zero);
+            lcQuery += ObtenerQueryHisserie(eOperacionesHisserie.SERVICE_cabecera_Alta, tcEmpresa, tcNumero + tcLetra, Decimal.Zero);
 
             return lcQuery;
         }
@@ -145,7 +145,7 @@ namespace gardenix.services.Negocio.Clases
 
             // Mirrors the header add, using the same joined number and letter key so the delete
             // matches the same history entry.
-            lcQuery += ObtenerQueryHisserie(eOperacionesHisserie.DeleteService, tcEmpresa, tcNumero + tcLetra, Decimal.Zero);
+            lcQuery += ObtenerQueryHisserie(eOperacionesHisserie.SERVICE_cabecera_Baja, tcEmpresa, tcNumero + tcLetra, Decimal.Zero);
 
             return lcQuery;
         }
@@ -249,7 +249,7 @@ namespace gardenix.services.Negocio.Clases
 
             // Builds a purchase entry for the current serial in the target company and document
             // number; a line passed in replaces the current one first.
-            lcQuery += ObtenerQueryCompras(eOperacionesCompras.Create, _Serie, toEmpresa, toNumero);
+            lcQuery += ObtenerQueryCompras(eOperacionesCompras.SERVICE_cabecera_Alta, _Serie, toEmpresa, toNumero);
 
             return DB.SQLExec(lcQuery);
         }

@@ -23,13 +23,13 @@ namespace gardenix.services.Negocio.Clases
             // positive branch.
             if (toLinea._Unidades >= 0)
             {
-                script += serieDoc.ObtenerQueryCompras_public(brinoria.serie.eOperacionesCompras.Regularizacio_Positiva);
-                script += ObtenerQueryHisserie(brinoria.serie.eOperacionesHisserie.vRegularizacionAlbaranP, 0, "", "", false);
+                script += serieDoc.ObtenerQueryCompras_public(brinoria.serie.eOperacionesCompras.REGULARISER_Alta);
+                script += ObtenerQueryHisserie(brinoria.serie.eOperacionesHisserie.Stock_Crear_Regularizacion, 0, "", "", false);
             }
             else
             {
-                script += serieDoc.ObtenerQueryCompras_public(brinoria.serie.eOperacionesCompras.Regularizacio_Negativa);
-                script += ObtenerQueryHisserie(brinoria.serie.eOperacionesHisserie.vRegularizacionAlbaranN, 0, "", "", false);
+                script += serieDoc.ObtenerQueryCompras_public(brinoria.serie.eOperacionesCompras.REGULARISER_Baja);
+                script += ObtenerQueryHisserie(brinoria.serie.eOperacionesHisserie.Stock_Crear_Regularizacion_Negativa, 0, "", "", false);
             }
 
             // Every SERSER row that matches this serial, note number and letter is copied. The
