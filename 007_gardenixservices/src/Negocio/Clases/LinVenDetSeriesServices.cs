@@ -65,7 +65,7 @@ namespace gardenix.services.Negocio.Clases {
                     // the whole load restarts; if renumbering fails the row is kept with position
                     // 0.
                     if (!int.TryParse(loRow["NUMERO"].ToString().Trim(), out posicion)) {
-                        if (_oInstacia._ActualizarPosicionTabla(numero_serie: num_serie, pCAM_LINSERIE: _oLineaDocumento)) {
+                        if (_oInstacia._ActualizarPosicionTabla(num_serie, _oLineaDocumento)) {
                             return _Load(toLineaDoc, tlAutomatico, tlPedido, tlAbono);
                         }
                     }

@@ -69,7 +69,7 @@ namespace gardenix.services.Negocio.Documentos
                 DB.SQLExec("UPDATE " + DB.SQLDatabase(_DataBase, _Tabla) + " SET TOTINGRESO = " + sTotalIngresos + ",  BENEFICIO = " + sTotalIngresos +
                         "  - SUMACOSTOT, " +
                         "  TOTDOCUM = " + sTotalDocumento +
-                        " WHERE ALB_EJER + EMPRESA + ALB_LET + ALBARAN  = SUBSTRING(" + DB.SQLString(sEjercicio, 0, ' ', false) + ", 1, 4) + " + DB.SQLString(sNumeroFact, 0, ' ', false) + " ", ref iAux);
+                        " WHERE ALB_EJER + EMPRESA + ALB_LET + ALBARAN  = SUBSTRING(" + DB.SQLString(sEjercicio, 0, ' ', false) + ", 1, 4) + " + DB.SQLString(sNumeroFact, 0, ' ', false) + " ", out iAux);
             }
 
             return retorno;
@@ -172,12 +172,12 @@ namespace gardenix.services.Negocio.Documentos
                 DB.SQLExec("UPDATE " + DB.SQLDatabase(_DataBase, _Tabla) +
                     " SET ALB_EJER = '', ALB_LET = '' , ALBARAN = '' , TOTINGRESO = " + DB.SQLString(dTotalIng, 0, ' ', false) + ", BENEFICIO = " + DB.SQLString(dBene, 0, ' ', false) + ",  " +
                     " TOTDOCUM = " + DB.SQLString(dTotalDoc, 0, ' ', false) + " " +
-                    " WHERE ALB_EJER + EMPRESA + ALB_LET + ALBARAN  = SUBSTRING(" + DB.SQLString(sEjercicio, 0, ' ', false) + ", 1, 4) + " + DB.SQLString(sNumeroFact, 0, ' ', false) + " ", ref iAux);
+                    " WHERE ALB_EJER + EMPRESA + ALB_LET + ALBARAN  = SUBSTRING(" + DB.SQLString(sEjercicio, 0, ' ', false) + ", 1, 4) + " + DB.SQLString(sNumeroFact, 0, ' ', false) + " ", out iAux);
                 // Also clears the note link on SERV_MAT rows, using the same key match as the
                 // service table.
                 DB.SQLExec("UPDATE " + DB.SQLDatabase(_DataBase, "SERV_MAT") +
                     " SET ALB_EJER = '', ALB_LET = '' , ALBARAN = ''  " +
-                    " WHERE ALB_EJER + EMPRESA + ALB_LET + ALBARAN  = SUBSTRING(" + DB.SQLString(sEjercicio, 0, ' ', false) + ", 1, 4) + " + DB.SQLString(sNumeroFact, 0, ' ', false) + " ", ref iAux);
+                    " WHERE ALB_EJER + EMPRESA + ALB_LET + ALBARAN  = SUBSTRING(" + DB.SQLString(sEjercicio, 0, ' ', false) + ", 1, 4) + " + DB.SQLString(sNumeroFact, 0, ' ', false) + " ", out iAux);
             }
             return retorno;
         }

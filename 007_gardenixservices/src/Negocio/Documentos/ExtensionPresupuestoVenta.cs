@@ -242,7 +242,7 @@ namespace gardenix.services.Negocio.Documentos
                         , DB.SQLString(tDoc._Pie._TotalImporte)
                         , DB.SQLString(tcKey));
 
-                DB.SQLExec(tcSql, ref tnNumFilasAfectadas);
+                DB.SQLExec(tcSql, out tnNumFilasAfectadas);
             }
 
             return tlHecho;

@@ -631,7 +631,7 @@ namespace gardenix.services.Negocio.Documentos
                                 // overwrites a valid one. On false, the out value holds the
                                 // validated code and the name column has been filled from the
                                 // Tecnicos table.
-                                if (this.loParent.CamposTRel_Validar_Valor("_Tecnico", value, this, ref NombreTecnico))
+                                if (this.loParent.CamposTRel_Validar_Valor(this.loParent._ListDefCampos["_Tecnico"], value, this, out NombreTecnico))
                                 {
                                     value = this._Tecnico;
                                     this._NombreTecnico = lcNombreTecnico;
@@ -681,7 +681,7 @@ namespace gardenix.services.Negocio.Documentos
                                 // description and billable flag are restored, because the
                                 // validator may already have overwritten them from the tipogastos
                                 // table.
-                                if (this.loParent.CamposTRel_Validar_Valor("_Tipogasto", value, this, ref lvRetorno))
+                                if (this.loParent.CamposTRel_Validar_Valor(this.loParent._ListDefCampos["_Tipogasto"], value, this, out lvRetorno))
                                 {
                                     value = this._Tipogasto;
                                     this._NombreTipoGasto = lcDescripTipocoste;

@@ -216,7 +216,7 @@ namespace gardenix.services.Negocio.Documentos
             int ejercicio = string.IsNullOrEmpty(_Ejercicio) ? 0 : Convert.ToInt32(_Ejercicio);
 
             DB.SQLExecEjer(string.Format("SELECT IMPORTE FROM {0} WHERE EMPRESA = {1} AND LETRA = {2} AND NUMERO = {3}",
-                    DB.SQLDatabase("GESTION", "C_ALBVEN"), DB.SQLString(_Empresa.Trim()), DB.SQLString(_AlbaranLetra.Trim()), DB.SQLString(numerodocu)), ref dt, ejercicio);
+                    DB.SQLDatabase("GESTION", "C_ALBVEN"), DB.SQLString(_Empresa.Trim()), DB.SQLString(_AlbaranLetra.Trim()), DB.SQLString(numerodocu)), ref dt, ejercicio.ToString());
 
             if (dt != null && dt.Rows.Count != 0)
             {

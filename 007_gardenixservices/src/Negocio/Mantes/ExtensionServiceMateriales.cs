@@ -189,7 +189,7 @@ namespace gardenix.services.Negocio.Mantes
                 // failure the && stops calling it for the remaining lines.
                 foreach (ServiceMateriales.Linia loLin in ManteTRelserv_mat._Items)
                 {
-                    liResultado = liResultado &&loLin.__Delete_Extendido();
+                    liResultado = liResultado &&loLin.__Delete_Extendido(false);
                 }
             }
             
