@@ -121,7 +121,7 @@ namespace gardenix.services.Visual.UserControls
                 {
                     // The current order is released before its keys are overwritten with the
                     // selected row.
-                    _Abandonar_Documento(_Documento);
+                    _Documento._Abandonar_Documento();
                     _Documento._Letra = _CodigosDiccionario["LETRA"].ToString();
                     _Documento._Numero = _CodigosDiccionario["NUMERO"].ToString();
                     var findForm = FindForm();

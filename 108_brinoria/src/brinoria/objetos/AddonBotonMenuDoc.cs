@@ -1,3 +1,5 @@
+using System;
+using System.Windows.Forms;
 using brinoria.interficies;
 
 namespace brinoria.objetos
@@ -17,5 +19,20 @@ namespace brinoria.objetos
 
         /// <summary>The current document (or maintenance) the form hands to the button.</summary>
         public object _Documento { get; set; }
+
+        /// <summary>
+        /// Written from the add-on buttons that fill it (007 services, 024 factucert): the button's
+        /// own options, shown where the user clicked when the form's menu option clicks the button.
+        /// </summary>
+        public ContextMenuStrip _OpcionesMenu { get; } = new ContextMenuStrip();
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (_OpcionesMenu.Items.Count > 0)
+            {
+                _OpcionesMenu.Show(Cursor.Position);
+            }
+        }
     }
 }
