@@ -130,7 +130,7 @@ namespace gardenix.services.Negocio.Mantes
         {
             // The checks are skipped while browsing; in any other state a group and a billable
             // item are both required before saving.
-            if (_Estado != _EstadosMantenimiento.Browsing)
+            if (_Estado != _EstadosMantenimiento.Navegando)
             {
                 if (string.IsNullOrWhiteSpace(_Grupo))
                 {

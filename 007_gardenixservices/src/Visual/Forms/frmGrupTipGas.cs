@@ -69,7 +69,7 @@ namespace gardenix.services.Visual.Forms
         {
             // A form that was waiting for the record lock reloads when it regains focus, to pick
             // up the lock state.
-            if (_ewMante._Estado == ewMante._EstadosMantenimiento.EsperandoBloqueo)
+            if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistroSoloLectura)
                 _ewMante._Load();
         }
 
@@ -176,7 +176,7 @@ namespace gardenix.services.Visual.Forms
             {
                 //Si el mant esta bloqueado o empezando a editar no permitir editar el mant.
                 case ewMante._EstadosMantenimiento.Bloqueado:
-                case ewMante._EstadosMantenimiento.EsperandoBloqueo:
+                case ewMante._EstadosMantenimiento.MostrandoRegistroSoloLectura:
                     _bBloquearControles = true;
                     break;
 

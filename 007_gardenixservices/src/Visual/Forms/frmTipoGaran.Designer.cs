@@ -39,12 +39,12 @@ namespace gardenix.services.Visual.Forms
             bool readonlyMode;
             switch (_ewMante._Estado)
             {
-                case ewMante._EstadosMantenimiento._LECTURA:
-                case ewMante._EstadosMantenimiento._ABIERTA_POR_OTRO:
+                case ewMante._EstadosMantenimiento.MostrandoRegistro:
+                case ewMante._EstadosMantenimiento.Bloqueado:
                     readonlyMode = true;
                     break;
-                case ewMante._EstadosMantenimiento._INSERCION:
-                case ewMante._EstadosMantenimiento._EDICION:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
                     readonlyMode = false;
                     break;
                 default:

@@ -87,12 +87,12 @@ namespace gardenix.services.Visual.Forms
             // them editable, so a new state value falls through to editable.
             switch (_ewMante._Estado)
             {
-                case _EstadosMantenimiento.Consulta:
-                case _EstadosMantenimiento.SoloConsulta:
+                case _EstadosMantenimiento.MostrandoRegistro:
+                case _EstadosMantenimiento.MostrandoRegistroSoloLectura:
                     _bBloquearControles = true;
                     break;
-                case _EstadosMantenimiento.AltaPendiente:
-                case _EstadosMantenimiento.CambiosPendientes:
+                case _EstadosMantenimiento.EntrandoNuevo:
+                case _EstadosMantenimiento.EditandoRegistro:
                     _bBloquearControles = false;
                     break;
                 default:

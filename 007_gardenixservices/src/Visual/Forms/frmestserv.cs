@@ -51,7 +51,7 @@ namespace gardenix.services.Visual.Forms
             {
                 // Read-only states: viewing a record or a selection.
                 case brinoria.ewbase.ewMante._EstadosMantenimiento.Consultando:
-                case brinoria.ewbase.ewMante._EstadosMantenimiento.SeleVisualizando:
+                case brinoria.ewbase.ewMante._EstadosMantenimiento.MostrandoRegistroSoloLectura:
                     // aquí añada todos los controles propios del formulario
                     // o de usuario que por este estado haya que deshabilitar
                     // ejemplo: ewinclu,ewminclu
@@ -60,8 +60,8 @@ namespace gardenix.services.Visual.Forms
                 // Both groups currently add nothing beyond the base behaviour.
                 case brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro:
                 case brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo:
-                case brinoria.ewbase.ewMante._EstadosMantenimiento.SeleRepetirNuevo:
-                case brinoria.ewbase.ewMante._EstadosMantenimiento.SeleRepetirModificacion:
+                case brinoria.ewbase.ewMante._EstadosMantenimiento.MANTE_NUEVO:
+                case brinoria.ewbase.ewMante._EstadosMantenimiento.MANTE_EDITANDO:
                     // aquí añada todos los controles propios del formulario
                     // o de usuario que por este estado haya que deshabilitar
                     // ejemplo: ewinclu,ewminclu

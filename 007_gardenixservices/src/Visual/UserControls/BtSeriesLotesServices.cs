@@ -110,11 +110,11 @@ namespace gardenix.services.Visual.UserControls
                 //comprobar si es serie o lote
                 if (this._LineaDocumento._UsaSeries)
                 {
-                    eTipoLinea = eTipoExtension.Serie;
+                    eTipoLinea = eTipoExtension.series;
                 }
                 else if (this._LineaDocumento._UsaLotes)
                 {
-                    eTipoLinea = eTipoExtension.Lote;
+                    eTipoLinea = eTipoExtension.lotes;
                 }
             }
             return eTipoLinea;
