@@ -30,7 +30,7 @@ namespace gardenix.services.Negocio.Clases
         {
             string tcMensajeError = string.Empty;
             VentasExtendidasServices loVentasExtendidas = new VentasExtendidasServices(toLinea);
-            return loVentasExtendidas._Show(toLinea, CampsDocVentaLin.LA_Unidades, toValue, null, ref tcMensajeError);
+            return loVentasExtendidas._Show(toLinea, CampsDocVentaLin.Unidades, toValue, null, ref tcMensajeError);
         }
 
         public static bool __Gestion_Delegada_Ext_Articulo_Before_Check(this IDocVentaLin toLinea, CampsDocVentaLin teCampo, object toValue, ref string tcMensajeError)

@@ -274,7 +274,7 @@ namespace gardenix.services.Negocio.Clases
 
         public bool _Operacion_Permitida(IDocVentaLin toLinea, CampsDocVentaLin teCampo, object toValue, ref string tcMensajeRespuesta)
         {
-            if (teCampo == CampsDocVentaLin.LA_Articulo)
+            if (teCampo == CampsDocVentaLin.Articulo)
             {
                 // The item code cannot change once serials are in use; setting the same code again
                 // is allowed.
@@ -297,7 +297,7 @@ namespace gardenix.services.Negocio.Clases
         {
             bool lbRespuesta = false;
 
-            if (teCampo == CampsDocVentaLin.LA_Unidades)
+            if (teCampo == CampsDocVentaLin.Unidades)
             {
                 LinVenDet<LinVenDetSeriesMontajes> lmSeries = new LinVenDet<LinVenDetSeriesMontajes>();
                 lmSeries._Lineas = toLinea;

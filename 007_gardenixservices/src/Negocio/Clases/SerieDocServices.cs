@@ -369,7 +369,7 @@ namespace gardenix.services.Negocio.Clases
 
         public bool _Operacion_Permitida(IDocVentaLin toLinea, CampsDocVentaLin teCampo, Object toValue, ref string tcMensajeRespuesta)
         {
-            if (teCampo == CampsDocVentaLin.ARTICULO && String.Compare(toLinea._Articulo, (string)toValue) != 0)
+            if (teCampo == CampsDocVentaLin.Articulo && String.Compare(toLinea._Articulo, (string)toValue) != 0)
             {
                 tcMensajeRespuesta = "No se permite modificar el articulo, trabaja con series. " + Environment.NewLine
                                 + "Pruebe a borrar el articulo e introducir uno de nuevo.";
@@ -393,7 +393,7 @@ namespace gardenix.services.Negocio.Clases
         {
             bool llEsVentasExt = false;
 
-            if (teCampo == CampsDocVentaLin.UNIDADES)
+            if (teCampo == CampsDocVentaLin.Unidades)
             {
                 LinVenDetServices<LinVenDetSeriesServices> loVentana;
 
@@ -431,13 +431,13 @@ namespace gardenix.services.Negocio.Clases
         {
             bool llOk = true;
             //Servicios
-            if (teCampo == CampsDocVentaCab.FECHA)
+            if (teCampo == CampsDocVentaCab.Fecha)
             {
                 // Date and account changes are applied through the first line only. An empty line
                 // list passes null on to the update.
                 return _Actualizar_Fecha_Venta(toLineas.FirstOrDefault());
             }
-            else if (teCampo == CampsDocVentaCab.CUENTADOCUMENTO)
+            else if (teCampo == CampsDocVentaCab.Cliente)
             {
                 return _ActualizarCliente(toLineas.FirstOrDefault());
             }

@@ -923,7 +923,7 @@ namespace gardenix.services.Negocio.Clases
             private bool _ValorCorrectoArticulo(string value)
             {
                 string lcErrText = "";
-                bool lbAllowed = ExtensionesVentasExtServices.__Gestion_Delegada_Ext_Articulo_Before_Check(this, CampsDocVentaLin.TR___Articulo, value, ref lcErrText);
+                bool lbAllowed = ExtensionesVentasExtServices.__Gestion_Delegada_Ext_Articulo_Before_Check(this, CampsDocVentaLin.Articulo, value, ref lcErrText);
                 if (!string.IsNullOrWhiteSpace(this._Articulo) && string.Compare(this._Articulo, value) != 0)
                 {
                     lbAllowed = false;

@@ -202,7 +202,7 @@ namespace gardenix.services.Negocio.Documentos
                     Size = new Size(200, 200),
                     _TipoSello = ewSello.enumTipoSellos.aqui,
                     _Imagen = Resources.sello_facturado,
-                    Visible = loEstado == eTipoDocumento.Facturado,
+                    Visible = loEstado == eTipoDocumento.Factura,
                     Left = 375,
                     Top = 395,
                     TranspKey = lcTransp

@@ -327,7 +327,7 @@ namespace gardenix.services.Negocio.Documentos
             string formapago = toParam["formapago"].ToString();
             string operario = toParam["operario"].ToString();
             // This value is read but not used below.
-            int iLongCampoCommen = Convert.ToInt32(DiccionarioFactory.GetDiccionarioLenCampos().GetValue(KeyDiccionarioLenCampos.COMMEN));
+            int iLongCampoCommen = Convert.ToInt32(DiccionarioFactory.GetDiccionarioLenCampos().GetValue(KeyDiccionarioLenCampos.wn_notas));
 
             //---- New para Presuven
             obveVanPRESUP loPresu = new obveVanPRESUP();

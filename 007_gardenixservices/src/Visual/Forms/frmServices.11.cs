@@ -118,7 +118,7 @@ namespace gardenix.services.Visual.Forms
             _clienteAnt = this.services._Cliente;
             _tec_outAnt = this.services._TecnicoDestino;
             this.btImprimir.Paint += BtImprimir_Paint;
-            txtSerieArt1._Len = Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.FthSnPrdLen));
+            txtSerieArt1._Len = Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_serie));
             txtSerieArt1._Mostrar_Mante = true;
             txtSerieArt1._Mante_Click_Before += TxtSerieArt1__Mante_Click_Before;
             txtModelos1._Mostrar_Mante = false;

@@ -22,7 +22,7 @@ namespace gardenix.services.Visual.Forms
             bool bTieneAlbaran = !string.IsNullOrEmpty(Documento._Albaran);
             brinoria.docventatpv.obveVanTPV _Factura = null;
 
-            eTipoDocumento _eTipoDestinoFactura = eTipoDocumento.eAnulado_TPV_Total;
+            eTipoDocumento _eTipoDestinoFactura = eTipoDocumento.Indeterminado;
             string CadenaMensaje = "";
             string _SerieYNumeroAlbaran = "";
             Services _Services = (Services)Documento;
@@ -48,13 +48,13 @@ namespace gardenix.services.Visual.Forms
                 _SerieYNumeroAlbaran = txtAlbaranGenerado._Letra + txtAlbaranGenerado._Numero;
                 switch (_eTipoDestinoFactura)
                 {
-                    case eTipoDocumento.eAlbaran_TPV:
+                    case eTipoDocumento.AlbaranVenta:
                         CadenaMensaje = "el albarán número " + _SerieYNumeroAlbaran + " asociado";
                         break;
-                    case eTipoDocumento.eFactura_TPV:
+                    case eTipoDocumento.Factura:
                         CadenaMensaje = "la factura número " + _SerieYNumeroAlbaran + " asociada";
                         break;
-                    case eTipoDocumento.eTicket_TPV:
+                    case eTipoDocumento.Ticket:
                         CadenaMensaje = "el ticket número " + _SerieYNumeroAlbaran + " asociado";
                         break;
                     default:
@@ -101,21 +101,21 @@ namespace gardenix.services.Visual.Forms
 
                         switch (_eTipoDestinoFactura)
                         {
-                            case eTipoDocumento.eAlbaran_TPV:
+                            case eTipoDocumento.AlbaranVenta:
                                 lRespuesta = _Services._Generar_Documento(Convert.ToInt32(2), _Factura._Letra, _Factura._Cabecera._Cliente, _Factura._Cabecera._Vendedor, _Factura._Cabecera._Almacen, _Factura._Cabecera._Obra, _Factura._Cabecera._Fecha, _Factura._Cabecera._Env_cli, _Factura._Cabecera._FormaPago, _Factura._Cabecera._Operario, ref sErrorGeneracion, null, false, 0, false, 0, false);
                                 if (!String.IsNullOrWhiteSpace(lRespuesta) && String.IsNullOrWhiteSpace(sErrorGeneracion))
                                     FUNCTIONS._MessageBox("Se ha actualizado el albarán nº " + lRespuesta.ToString(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                                 else
                                     FUNCTIONS._MessageBox("El Albarán no se ha podido actualizar. " + sErrorGeneracion.ToString(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                                 break;
-                            case eTipoDocumento.eFactura_TPV:
+                            case eTipoDocumento.Factura:
                                 lRespuesta = _Services._Generar_Documento(Convert.ToInt32(3), _Factura._Letra, _Factura._Cabecera._Cliente, _Factura._Cabecera._Vendedor, _Factura._Cabecera._Almacen, _Factura._Cabecera._Obra, _Factura._Cabecera._Fecha, _Factura._Cabecera._Env_cli, _Factura._Cabecera._FormaPago, _Factura._Cabecera._Operario, ref sErrorGeneracion, null, true, 0, false, 0, false);
                                 if (!String.IsNullOrWhiteSpace(lRespuesta) && String.IsNullOrWhiteSpace(sErrorGeneracion))
                                     FUNCTIONS._MessageBox("Se ha actualizado la factura nº " + lRespuesta.ToString() + " ", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                                 else
                                     FUNCTIONS._MessageBox("La factura no se ha podido actualizar. " + sErrorGeneracion.ToString(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                                 break;
-                            case eTipoDocumento.eTicket_TPV:
+                            case eTipoDocumento.Ticket:
                                 lRespuesta = _Services._Generar_Documento(Convert.ToInt32(1), _Factura._Letra, _Factura._Cabecera._Cliente, _Factura._Cabecera._Vendedor, _Factura._Cabecera._Almacen, _Factura._Cabecera._Obra, _Factura._Cabecera._Fecha, _Factura._Cabecera._Env_cli, _Factura._Cabecera._FormaPago, _Factura._Cabecera._Operario, ref sErrorGeneracion, null, false, 0, false, 0, false);
                                 if (!String.IsNullOrWhiteSpace(lRespuesta) && String.IsNullOrWhiteSpace(sErrorGeneracion))
                                     FUNCTIONS._MessageBox("Se ha actualizado el ticket nº " + lRespuesta.ToString(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information, System.Windows.Forms.MessageBoxDefaultButton.Button1);
@@ -138,11 +138,11 @@ namespace gardenix.services.Visual.Forms
                     // a linked delivery note, that happens only while the form or the service is
                     // loading, and in that case this branch is skipped. So unlinking applies only
                     // when the service itself reports that type.
-                    if (_eTipoDestinoFactura == eTipoDocumento.eAnulado_TPV_Total)
+                    if (_eTipoDestinoFactura == eTipoDocumento.Indeterminado)
                     {
                         _Documento._DesAsociarDocumentoVenta();
                     }
-                    else if (_eTipoDestinoFactura == eTipoDocumento.eFactura_TPV && !string.IsNullOrWhiteSpace(_Factura._Asi))
+                    else if (_eTipoDestinoFactura == eTipoDocumento.Factura && !string.IsNullOrWhiteSpace(_Factura._Asi))
                     {
                         FUNCTIONS._MessageBox("No es posible abrir el servicio ya que está asociado a un documento de venta contabilizado.");
                         bAbrirCerrarServicio = false;

@@ -26,7 +26,7 @@ namespace gardenix.services.Visual.UserControls
             _Clave = "codigo";
             // The code length comes from the dictionary entry for CODvendedor rather than a fixed
             // number, so technician codes follow whatever length is configured for that key.
-            _Len = System.Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.CODvendedor));
+            _Len = System.Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_vendedor));
             _Expandir = false;
 
             // The lookup table and the search grid both read from the SERVICES database, and both
