@@ -93,7 +93,7 @@ namespace gardenix.services.Negocio.Clases
 
                 _Report = new ReportTPV(_Services._ReportBase, string.Format("{0}.report", tcFichero), _dtReport, null, _dtFiltros);
                 _Report._Path = _GetReportPath();
-                _Report._TipoReport = ReportTPV.TipoReport.User;
+                _Report._TipoReport = ReportTPV.TipoReport.InformePersonalizado;
 
                 // The report file is set on the new path object because _GetReportPath returns a
                 // fresh instance on each call.

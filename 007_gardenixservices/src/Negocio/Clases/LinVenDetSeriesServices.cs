@@ -18,14 +18,14 @@ namespace gardenix.services.Negocio.Clases {
         public override eTipoFuncionamiento DeterminarModoFuncionamiento() {
             // Service lines always run in warranty mode and query through SerieDocServices,
             // whatever the line.
-            eTipoFuncionamiento tnModoOp = eTipoFuncionamiento.IN_FC_SAT_AB_GARANTIA;
+            eTipoFuncionamiento tnModoOp = eTipoFuncionamiento.Services;
             _oInstacia = new SerieDocServices();
             return tnModoOp;
 
         }
 
         public LinVenDetSeriesServices() {
-            _oModoOperacion = eTipoFuncionamiento.IN_FC_SAT_AB_GARANTIA;
+            _oModoOperacion = eTipoFuncionamiento.Services;
         }
 
         internal LinVenDetSeriesServices(IDocumentLinea toDocLin, string tcNumeroSerie, int tnPosicion) {
@@ -65,7 +65,7 @@ namespace gardenix.services.Negocio.Clases {
                     // the whole load restarts; if renumbering fails the row is kept with position
                     // 0.
                     if (!int.TryParse(loRow["NUMERO"].ToString().Trim(), out posicion)) {
-                        if (_oInstacia._ActualizarPosicionTabla(num_serie, _oLineaDocumento)) {
+                        if (_oInstacia._ActualizarPosicionTabla(num_serie, "", _oLineaDocumento)) {
                             return _Load(toLineaDoc, tlAutomatico, tlPedido, tlAbono);
                         }
                     }
@@ -102,7 +102,7 @@ namespace gardenix.services.Negocio.Clases {
             int max = Math.Abs(Convert.ToInt32(_oLineaDocumento._Unidades));
             int tnTraspaso = 0;
             if (_oLineaDocumento is ILineaTraspasable) {
-                if (_oModoOperacion == eTipoFuncionamiento.OUT_FC_SAT || _oModoOperacion == eTipoFuncionamiento.OUT_AC_SAT) {
+                if (_oModoOperacion == eTipoFuncionamiento.DocumentoVenta || _oModoOperacion == eTipoFuncionamiento.DepositoVenta) {
                     tnTraspaso = Math.Abs(Convert.ToInt32(((ILineaTraspasable)_oLineaDocumento)._Traspaso));
                     // For outgoing service modes only the units not yet served count, further
                     // capped by the transfer quantity when that is non-zero and smaller. Example:
@@ -113,7 +113,7 @@ namespace gardenix.services.Negocio.Clases {
                         max = tnTraspaso;
                     } 
 
-                    if (_oModoOperacion == eTipoFuncionamiento.OUT_FC_SAT && loLisSeries.Count > 0) {
+                    if (_oModoOperacion == eTipoFuncionamiento.DocumentoVenta && loLisSeries.Count > 0) {
                         // The line's warranty follows the first stored serial.
                         _Garantia = loLisSeries.FirstOrDefault()._Garantia;
                     }

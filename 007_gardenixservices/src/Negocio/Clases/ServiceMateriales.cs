@@ -311,7 +311,7 @@ namespace gardenix.services.Negocio.Clases
 
                             //comprueba el articulo en la base de datos
                             bool llOferta = false;
-                            eTipoCodigoBarras leTipoCodigoDeBarras = eTipoCodigoBarras.Ninguno;
+                            eTipoCodigoBarras leTipoCodigoDeBarras = eTipoCodigoBarras.Normal;
                             decimal vnUnidades = this._Unidades;
                             decimal vnPeso = this._Peso;
                             decimal vnCajas = this._Cajas;

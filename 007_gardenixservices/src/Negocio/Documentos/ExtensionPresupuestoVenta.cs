@@ -390,7 +390,7 @@ namespace gardenix.services.Negocio.Documentos
                 {
                     Name = "_loSelloAcabado",
                     Size = new Size(200, 200),
-                    _TipoSello = ewSello.enumTipoSellos.SelloImagenContinuo,
+                    _TipoSello = ewSello.enumTipoSellos.Imagen,
                     _Imagen = brinoria.images.Properties.Resources.sello_Servicio_Abierto
                 };
 
@@ -406,7 +406,7 @@ namespace gardenix.services.Negocio.Documentos
                 {
                     Name = "_loSelloAcabado",
                     Size = new Size(200, 200),
-                    _TipoSello = ewSello.enumTipoSellos.SelloImagenContinuo,
+                    _TipoSello = ewSello.enumTipoSellos.Imagen,
                     _Imagen = brinoria.images.Properties.Resources.sello_Servicio_Cerrado
                 };
 

@@ -200,7 +200,7 @@ namespace gardenix.services.Negocio.Documentos
                 {
                     Name = "_loSelloFacturado",
                     Size = new Size(200, 200),
-                    _TipoSello = ewSello.enumTipoSellos.aqui,
+                    _TipoSello = ewSello.enumTipoSellos.Imagen,
                     _Imagen = Resources.sello_facturado,
                     Visible = loEstado == eTipoDocumento.Factura,
                     Left = 375,
@@ -212,7 +212,7 @@ namespace gardenix.services.Negocio.Documentos
                 {
                     Name = "_loSelloGeneradoAlbabaran",
                     Size = new Size(200, 200),
-                    _TipoSello = ewSello.enumTipoSellos.aqui,
+                    _TipoSello = ewSello.enumTipoSellos.Imagen,
                     _Imagen = Resources.sello_Generado_Albaran,
                     Visible = loEstado == eTipoDocumento.AlbaranVenta,
                     Left = 375,
@@ -224,7 +224,7 @@ namespace gardenix.services.Negocio.Documentos
                 {
                     Name = "_loSelloGeneradoTicket",
                     Size = new Size(200, 200),
-                    _TipoSello = ewSello.enumTipoSellos.aqui,
+                    _TipoSello = ewSello.enumTipoSellos.Imagen,
                     _Imagen = Resources.sello_Generado_Ticket,
                     Visible = loEstado == eTipoDocumento.Ticket,
                     Left = 375,
@@ -236,7 +236,7 @@ namespace gardenix.services.Negocio.Documentos
                 {
                     Name = "_loSelloAcabado",
                     Size = new Size(200, 200),
-                    _TipoSello = ewSello.enumTipoSellos.aqui,
+                    _TipoSello = ewSello.enumTipoSellos.Imagen,
                     _Imagen = Resources.sello_Acabado,
                     Visible = _Acabado && string.IsNullOrEmpty(_Albaran),
                     Left = 375,

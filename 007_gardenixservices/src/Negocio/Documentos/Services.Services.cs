@@ -72,7 +72,7 @@ namespace gardenix.services.Negocio.Documentos
                                 ExpresionesRegulares loEr = new ExpresionesRegulares();
                                 // A lone ":" is an empty mask and counts as valid, so it clears
                                 // the time instead of raising an error.
-                                Boolean lbValida = value.Trim() == ":" || String.IsNullOrWhiteSpace(value) || loEr._Validate(FormatoExpresionRegular.Time, value);
+                                Boolean lbValida = value.Trim() == ":" || String.IsNullOrWhiteSpace(value) || loEr._Validate(FormatoExpresionRegular.Hora, value);
 
                                 if (value.Trim() == ":")
                                 {
@@ -149,7 +149,7 @@ namespace gardenix.services.Negocio.Documentos
                                     value = value.PadRight(5, '0');
                                 }
                                 ExpresionesRegulares loEr = new ExpresionesRegulares();
-                                Boolean lbValida = value.Trim() == ":" || String.IsNullOrWhiteSpace(value) || loEr._Validate(FormatoExpresionRegular.Time, value);
+                                Boolean lbValida = value.Trim() == ":" || String.IsNullOrWhiteSpace(value) || loEr._Validate(FormatoExpresionRegular.Hora, value);
                                 if (value.Trim() == ":")
                                 {
                                     value = "";

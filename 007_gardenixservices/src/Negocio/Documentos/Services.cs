@@ -842,7 +842,7 @@ namespace gardenix.services.Negocio.Documentos
                     // When the stored warranty date is null, the new one is written without
                     // asking. Otherwise the user must confirm, and No is the default button, so
                     // pressing Enter keeps the existing date.
-                    if (loTipoGarantia != null && ((value2 != DBNull.Value && value2 == null) || base._MessageBox("La fecha garantía esta rellena,\n¿Desea actualizarla según fecha fin y tipo garantía?", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2, DialogResult.Yes) == DialogResult.Yes))
+                    if (loTipoGarantia != null && ((value2 != DBNull.Value && value2 == null) || _MessageBox("La fecha garantía esta rellena,\n¿Desea actualizarla según fecha fin y tipo garantía?", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2, DialogResult.Yes) == DialogResult.Yes))
                     {
                         // The warranty date is the finish date plus the warranty type's days. For
                         // example, finished on 10 March with a 30-day type gives 9 April, keeping

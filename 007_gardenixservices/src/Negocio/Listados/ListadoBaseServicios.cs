@@ -384,7 +384,7 @@ namespace gardenix.services.Negocio.Listados
                     {
                         // Values are passed in the order company, letter, number, year. Only the
                         // number is trimmed.
-                        this._Navegar(brinoria.listados.Clases.Listados.Pantalla.Albaran, new List<string>() {
+                        this._Navegar(brinoria.listados.Clases.Listados.Pantalla.AlbaVen, new List<string>() {
                             Convert.ToString(trRow["empresa"]),
                             Convert.ToString(trRow["alb_let"]),
                             lcAlbaran,

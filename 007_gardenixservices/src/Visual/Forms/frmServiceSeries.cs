@@ -195,7 +195,7 @@ namespace gardenix.services.Visual.Forms
             this.prepararaFormulario_DefinirColumnas();
 
             // Activar el modo táctil si el formulario está en modo tablet
-            Boolean llTactil = this._TipoFormulario == brinoria.formul._TiposFormulario.Tablet;
+            Boolean llTactil = this._TipoFormulario == brinoria.formul._TiposFormulario.Tactil;
 
             // Según el estado, actualizar el modo de introducción del código
             this.ewtxtserieini._Tactil = llTactil;

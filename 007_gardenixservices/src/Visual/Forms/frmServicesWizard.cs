@@ -167,13 +167,13 @@ namespace gardenix.services.Visual.Forms
 
             // When the process page first loads, Finish is relabelled "Empezar" because pressing
             // it starts the transfer instead of closing.
-            if (toPagina._NombrePagina == "pgProceso" && teOrigen == FormWizard.eOrigenRevisarControles._LoadWizardPageAfter)
+            if (toPagina._NombrePagina == "pgProceso" && teOrigen == FormWizard.eOrigenRevisarControles.SiguienteFinOk)
             {
                 base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonFinalizar, FormWizard.eControlesRevisarPropiedades.Text, "Empezar");
                 base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonFinalizar, FormWizard.eControlesRevisarPropiedades._Tooltip, "Empezar proceso");
             }
 
-            if (toPagina._NombrePagina == "pgProceso" && teOrigen == FormWizard.eOrigenRevisarControles._Constructor)
+            if (toPagina._NombrePagina == "pgProceso" && teOrigen == FormWizard.eOrigenRevisarControles.FinalizarFinOk)
             {
                 // After a successful transfer only Finish remains visible, so the user cannot go
                 // back or cancel a transfer that has already been applied.
@@ -322,7 +322,7 @@ namespace gardenix.services.Visual.Forms
                 if (_lImportacionFinalizadaOk)
                 {
                     // Marks the process step as correct in the step list only on success.
-                    this._ListaPaginas[base._PaginaActiva]._Paso._Estado = PasoWizard.Estado.Correcto;
+                    this._ListaPaginas[base._PaginaActiva]._Paso._Estado = PasoWizard.Estado.Terminado;
                     _oPagProceso._Estado("final");
                 }
                 else

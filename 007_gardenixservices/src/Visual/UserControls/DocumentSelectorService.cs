@@ -120,7 +120,7 @@ namespace gardenix.services.Visual.UserControls
 			ewComboTipos.ValueMember = "_Codigo";
 			ewComboTipos.DisplayMember = "_Descripcion";
 
-			if (_TipoImpresion == DocPrintService.TipoImpresion.Reporte)
+			if (_TipoImpresion == DocPrintService.TipoImpresion.Normal)
 			{
 				ewPanelEtiquetas.Visible = false;
 
