@@ -36,18 +36,18 @@ namespace gardenix.services.Negocio.Listados
 
             String lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
 
-            string filtraFecha = _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fijo);
+            string filtraFecha = _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha);
             // The second date range compares only the date part of the end date, so an order
             // finished late on the last day of the range still falls inside it.
-            string filtraFecha1 = _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fijo + "1", "", "CAST(Serv.fech_end as date)");
+            string filtraFecha1 = _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha + "1", "", "CAST(Serv.fech_end as date)");
             string filtrotec_in = _Filtro_String(_Filtros, "tec_in", "Serv", "tec_in");
             // The technician filter applies to the technician on each cost line, while the
             // "tec_in" filter above applies to the header of the service order.
             string filtrotecnico = _Filtro_String(_Filtros, "tec_out1", "LinServ", "tecnico");
-            string filtroclientes = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.rClientes_Desde_Hasta, "Serv", "cliente");
-            string filtrorutas = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.rRuta_Desde_Hasta, "Serv", "ruta");
+            string filtroclientes = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cliente, "Serv", "cliente");
+            string filtrorutas = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Ruta, "Serv", "ruta");
             string filtrotiposerv = _Filtro_String(_Filtros, "tiposerv", "Serv", "tiposerv");
-            string filtroobras = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.rObras_Desde_Hasta, "Serv", "obra");
+            string filtroobras = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Obra, "Serv", "obra");
             string filtrogrupogastos = _Filtro_String(_Filtros, "grupogastos", "TipG", "grupo");
             string filtrotipogasto = _Filtro_String(_Filtros, "tipogasto", "TipG", "codigo");
             string filtroestserv = _Filtro_String(_Filtros, "estserv", "Serv", "estadoserv");
@@ -58,12 +58,12 @@ namespace gardenix.services.Negocio.Listados
             string FiltroFacturable = (_Opcion_Entero("nSiNoTodoscombo1") > 1) ? "" : string.Format(" AND LinServ.facturable = {0} ", (_Opcion_Entero("nSiNoTodoscombo1") == 0) ? "1" : "0");
             string FiltroProblema = _FiltroText("cEntradadetexto", "problema");
             string FiltroSolucion = _FiltroText("cEntradadetexto1", "solucion");
-            string filtroarticulo = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.rArticulo_Desde_Hasta, "Serv", "articulo");
+            string filtroarticulo = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "Serv", "articulo");
             // Family, subfamily and brand filter the article of the order through the "art" join,
             // so they add nothing when the order has no article.
-            filtroarticulo += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.rFamilia_Desde_Hasta, "art", "familia");
-            filtroarticulo += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.rSubfamilia_Desde_Hasta, "art", "subfamilia");
-            filtroarticulo += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.rMarca_Desde_Hasta, "art", "marca");
+            filtroarticulo += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia, "art", "familia");
+            filtroarticulo += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Subfamilia, "art", "subfamilia");
+            filtroarticulo += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca, "art", "marca");
 
             // "nombretitulovacio" is an empty column that serves as the title field when grouping
             // by service order, since that grouping has no name of its own.

@@ -156,18 +156,18 @@ namespace gardenix.services.Negocio.Listados
 
         public override string _GetSQL()
         {
-            string lsFechaEntrada = _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Auto_1, "", "CAST(Serv.fecha as date)");
-            string lsFechaSalida = _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Auto_1 + "1", "", "CAST(Serv.fech_end as date)");
-            string lsFechaPrevista = _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Auto_1 + "1", "", "CAST(Serv.fech_previ as date)");
+            string lsFechaEntrada = _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "", "CAST(Serv.fecha as date)");
+            string lsFechaSalida = _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha + "1", "", "CAST(Serv.fech_end as date)");
+            string lsFechaPrevista = _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha + "1", "", "CAST(Serv.fech_previ as date)");
 
             string lsTecnicoIn = _Filtro_String(_Filtros, "tec_in", "Serv", "tec_in");
             string lsTecnicoOut = _Filtro_String(_Filtros, "tec_out1", "Serv", "tec_out");
 
-            string lsCliente = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Campo_2, "Serv", "cliente");
+            string lsCliente = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cliente, "Serv", "cliente");
 
-            string lsRuta = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Campo_7, "Serv", "ruta");
+            string lsRuta = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Ruta, "Serv", "ruta");
             string lsTipoServicio = _Filtro_String(_Filtros, "tiposerv", "Serv", "tiposerv");
-            string lsObra = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Campo_16, "Serv", "obra");
+            string lsObra = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Obra, "Serv", "obra");
 
             string lsEstado = _Filtro_String(_Filtros, "estserv", "Serv", "estadoserv");
 
@@ -181,10 +181,10 @@ namespace gardenix.services.Negocio.Listados
             string lsTituloProblema = _FiltroText("cEntradadetexto", "problema");
             string lsTituloSolucion = _FiltroText("cEntradadetexto1", "solucion");
 
-            string lsArticulo = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Campo_10, "Serv", "articulo");
-            lsArticulo += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Campo_14, "art", "familia");
-            lsArticulo += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Campo_14, "art", "subfamilia");
-            lsArticulo += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Campo_14, "art", "marca");
+            string lsArticulo = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "Serv", "articulo");
+            lsArticulo += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia, "art", "familia");
+            lsArticulo += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Subfamilia, "art", "subfamilia");
+            lsArticulo += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca, "art", "marca");
             string columns = "";
             // Ejercicio is right-trimmed before concatenation so that codigo has no padding inside
             // it. The key parts are also returned one by one, because sorting and the header

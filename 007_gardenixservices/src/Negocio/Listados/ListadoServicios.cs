@@ -117,15 +117,15 @@ namespace gardenix.services.Negocio.Listados
         {
 
             //******** FILTROS FECHA ********
-            string cFiltroFecha = _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fechas, "", "CAST(Serv.fecha as date)", Listados._Operador_Condicional.And);
+            string cFiltroFecha = _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fecha, "", "CAST(Serv.fecha as date)", Listados._Operador_Condicional.And);
             // The "1" and "2" suffixes select the second and third date-range controls, applied to
             // the estimated date and the end date.
-            string cFiltroFecha1 = _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fechas + "1", "", "CAST(Serv.fech_previ as date)", Listados._Operador_Condicional.And);
-            string cFiltroFecha2 = _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fechas + "2", "", "CAST(Serv.fech_end as date)", Listados._Operador_Condicional.And);
+            string cFiltroFecha1 = _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fecha + "1", "", "CAST(Serv.fech_previ as date)", Listados._Operador_Condicional.And);
+            string cFiltroFecha2 = _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fecha + "2", "", "CAST(Serv.fech_end as date)", Listados._Operador_Condicional.And);
             //******** FILTROS STRING ********
             string cFiltroCliente = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Cliente, "Serv", "cliente");
             string cFiltroRutaCliente = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Ruta, "Serv", "ruta");
-            string cFiltroSerie = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Serie, "Serv", "serie");
+            string cFiltroSerie = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.SerieDocumento, "Serv", "serie");
             // These filters use literal keys that must match the filter control names on the form.
             string cFiltroModelo = _Filtro_String(_Filtros, "montajes", "Serv", "modelo");
             string cFiltroTipoServ = _Filtro_String(_Filtros, "tiposerv", "Serv", "tiposerv");

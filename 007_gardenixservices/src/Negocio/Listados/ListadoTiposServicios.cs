@@ -123,15 +123,15 @@ namespace gardenix.services.Negocio.Listados
 
             //FILTROS 'WHERE'
             string filtros = string.Format("WHERE {0} ", EW_GLOBAL._Consolida("serv.EMPRESA"));
-            filtros += _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fijo, "serv", "fecha");
+            filtros += _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "serv", "fecha");
             // Here the end date is compared with its full value, without a date-only cast.
             filtros += _Filtro_Fecha(_Filtros, "Fecha1", "serv", "fech_end");
-            filtros += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.rClientes_Desde_Hasta, "serv", "cliente");
+            filtros += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cliente, "serv", "cliente");
 
             filtros += _Filtro_String(_Filtros, "tiposerv", "serv", "tiposerv");
             filtros += _Filtro_String(_Filtros, "estserv", "serv", "estadoserv");
 
-            filtros += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.rObras_Desde_Hasta, "serv", "obra");
+            filtros += _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Obra, "serv", "obra");
 
             // "acabado" has no table prefix. It resolves only while no joined table has a column
             // with that name.
