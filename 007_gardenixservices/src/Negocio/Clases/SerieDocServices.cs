@@ -632,7 +632,7 @@ namespace gardenix.services.Negocio.Clases
         {
             String lcMensaje = String.Empty;
             bool? tlDisponible;
-            if (!ExtensionesOperacionesExtendidas.__Suscripcion_Valida(toLinea as obveVanLinTPV, eTipoExtension.Services, out lcMensaje))
+            if (!ExtensionesOperacionesExtendidas.__Suscripcion_Valida(toLinea as obveVanLinTPV, eTipoExtension.series, ref lcMensaje))
             {
                 FUNCTIONS._MessageBox(lcMensaje, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // An invalid subscription resets the line to zero units silently before returning.

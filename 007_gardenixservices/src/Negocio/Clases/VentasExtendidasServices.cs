@@ -27,17 +27,17 @@ namespace gardenix.services.Negocio.Clases
         }
 
         /// <summary>
-        /// Only delivery notes get the serial handler; returns and all other kinds leave it null.
+        /// Only the series extension gets the services serial handler; the other kinds keep the base one.
         /// </summary>
         public VentasExtendidasServices(eTipoExtension teTipoExtension, IDocVentaCab toCabecera) :
             base(teTipoExtension, toCabecera)
         {
             switch (teTipoExtension)
             {
-                case eTipoExtension.ALBVEN:
+                case eTipoExtension.series:
                     this._oInstancia = new SerieDocServices();
                     break;
-                case eTipoExtension.DEVVEN:
+                case eTipoExtension.lotes:
                     break;
                 default:
                     break;

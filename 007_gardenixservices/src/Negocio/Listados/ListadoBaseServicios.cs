@@ -46,7 +46,7 @@ namespace gardenix.services.Negocio.Listados
         /// </summary>
         public override AgrupacionFiltro _AgrupacionFiltroArticulo
         {
-            get { return AgrupacionFiltro.PorFiltros; }
+            get { return AgrupacionFiltro.Agrupado; }
         }
 
         /// <summary>
@@ -412,7 +412,7 @@ namespace gardenix.services.Negocio.Listados
 
             // Filtrado por tipo de servicio
             string lcCodigoTipoServicio =
-                (_Valor_Filtro_Existe("tiposervUnico") && !string.IsNullOrEmpty(Convert.ToString(_Filtros["tiposervUnico"]).Trim()))
+                (_Filtros.ContainsKey("tiposervUnico") && !string.IsNullOrEmpty(Convert.ToString(_Filtros["tiposervUnico"]).Trim()))
               ? Convert.ToString(_Filtros["tiposervUnico"]).Trim()
               : string.Empty;
 

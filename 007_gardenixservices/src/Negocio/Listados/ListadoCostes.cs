@@ -36,7 +36,7 @@ namespace gardenix.services.Negocio.Listados
 
             String lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
 
-            string filtraFecha = _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha);
+            string filtraFecha = _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "", "CAST(Serv.fecha as date)");
             // The second date range compares only the date part of the end date, so an order
             // finished late on the last day of the range still falls inside it.
             string filtraFecha1 = _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha + "1", "", "CAST(Serv.fech_end as date)");
@@ -148,7 +148,7 @@ namespace gardenix.services.Negocio.Listados
             // service number otherwise.
             loTituloColum = (_Opcion_Entero("nTecnicoNdeservici") == 0) ? "Técnico" : "Nº de servicio";
             loDt.Add("titulo", loTituloColum);
-            _AddFilterReport("NombreAgrup", loTituloColum, FilterReportBase.TypeFilter.Column);
+            _AddFilterReport("NombreAgrup", loTituloColum, FilterReportBase.TypeFilter.Normal);
             loDt.Add("servicio", "Nº de servicio");
             loDt.Add("fecent", "Fecha");
             loDt.Add("fecfin", "Fecha de fin");
@@ -254,11 +254,11 @@ namespace gardenix.services.Negocio.Listados
                 ldtTable = ldtTable.DefaultView.ToTable();
                 ldtTable = ldtTable
                     .__Agrupar(
-                    lcListCampos: lcListCampos,
-                    lcListCamposConTitulo: lcListCamposConTitulo,
-                    lcListTotales: lcTotales,
-                    lbInsertarSaltoAgrupador: true,
-                    lcColumnaParaTitularFilaTotal: "titulo", lbBorrarCabecerasEntreAgrupadores: false);
+                    tcCodigoAgrupa: lcListCampos,
+                    tcNombreAgrupa: lcListCamposConTitulo,
+                    tcCampoTotaliza: lcTotales,
+                    tbTotalizar: true,
+                    tcColumnaTitulo: "titulo");
 
                 // After grouping, heading rows carry "bold" = true. The client, key and date of
                 // the first detail row that follows are copied onto the last heading row seen.

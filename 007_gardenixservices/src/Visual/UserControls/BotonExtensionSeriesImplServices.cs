@@ -17,9 +17,9 @@ namespace gardenix.services.Visual.UserControls
     /// </summary>
     public class BotonExtensionSeriesImplServices : BotonExtensionSeriesImpl
     {
-        public BotonExtensionSeriesImplServices() : base(eTipoExtension.extensionServices) { }
+        public BotonExtensionSeriesImplServices() : base(eTipoExtension.series) { }
 
-        public BotonExtensionSeriesImplServices(object toDocumento) : base(eTipoExtension.extensionServices) { }
+        public BotonExtensionSeriesImplServices(object toDocumento) : base(eTipoExtension.series) { }
 
         protected override int AsignarSeries(dynamic toLinea, decimal tnOldUnidades = 0, Boolean tlAutomatico = false)
         {

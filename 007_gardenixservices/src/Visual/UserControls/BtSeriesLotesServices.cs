@@ -98,7 +98,7 @@ namespace gardenix.services.Visual.UserControls
         protected override eTipoExtension determinarTipoDeLinea()
         {
             //por defecto determinamos que la línea en la que estamos trabajando no es ni serie ni lote.
-            eTipoExtension eTipoLinea = eTipoExtension.None;
+            eTipoExtension eTipoLinea = eTipoExtension.ninguna;
             if (this._LineaDocumento != null)
             {
                 // Purchase lines with no VAT type are header lines and are never treated as serial
