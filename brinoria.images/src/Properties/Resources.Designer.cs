@@ -2160,6 +2160,34 @@ namespace brinoria.images.Properties {
             }
         }
 
+        public static System.Drawing.Bitmap sello_Generado_Albaran {
+            get {
+                object obj = ResourceManager.GetObject("sello_Generado_Albaran", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap sello_Generado_Ticket {
+            get {
+                object obj = ResourceManager.GetObject("sello_Generado_Ticket", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap sello_Acabado {
+            get {
+                object obj = ResourceManager.GetObject("sello_Acabado", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Undo_16x16 {
+            get {
+                object obj = ResourceManager.GetObject("Undo_16x16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
         public static System.Drawing.Bitmap paste_16 {
             get {
                 object obj = ResourceManager.GetObject("paste_16", resourceCulture);

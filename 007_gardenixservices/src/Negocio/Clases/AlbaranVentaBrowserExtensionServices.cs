@@ -14,6 +14,9 @@ namespace gardenix.services.Negocio.Clases
     public class AlbaranVentaBrowserExtensionServices
     {
         _CurrentCellChangedEventArgs CurrentCellChangedEventArgs;
+        // Origin type of a delivery-note line generated from a service (the services document sets _Doc = 9);
+        // the first commit names it datosdocumentos.Doc.Tipo.SERVICIO, which no file holds.
+        private const int TipoDocServicio = 9;
         ewbutton ewbuttonVerDocumento;
         ewlabel ewlabelTipoDocOrigen;
         ewlabel ewlabelNumDocOrigen;
@@ -48,7 +51,7 @@ namespace gardenix.services.Negocio.Clases
             if (sender is AlbaranVentaBrowserExtension && method == "_CurrentCellChanged" && tipoexecute == TipoExecute.After)
             {
                 CurrentCellChangedEventArgs = (_CurrentCellChangedEventArgs)e;
-                if (CurrentCellChangedEventArgs._TipoDoc == brinoria.docsven.datosdocumentos.Doc.Tipo.SERVICIO)
+                if (CurrentCellChangedEventArgs._TipoDoc == TipoDocServicio)
                 {
                     if (ewlabelNumDocOrigen != null)
                     {
@@ -68,7 +71,7 @@ namespace gardenix.services.Negocio.Clases
 
         private void EwbuttonVerDocumento_Click(object sender, EventArgs e)
         {
-            if (CurrentCellChangedEventArgs != null && CurrentCellChangedEventArgs._TipoDoc == brinoria.docsven.datosdocumentos.Doc.Tipo.SERVICIO)
+            if (CurrentCellChangedEventArgs != null && CurrentCellChangedEventArgs._TipoDoc == TipoDocServicio)
             {
                 Services loService = new Services();
                 // _Doc_Num holds the ten-character number first, followed by the letter. It must

@@ -110,7 +110,7 @@ namespace gardenix.services.Negocio.Clases
 		/// <summary>
 		/// The default constructor selects services from C_SERVICIOS, matched on CODIGO.
 		/// </summary>
-		public FiltroCamposAdicionalesServicios() : base(ModoCampos.Seleccion, "SERVICES", "C_SERVICIOS", "CODIGO", "CLIENTES")
+		public FiltroCamposAdicionalesServicios() : base(ModoCampos.clientes, "SERVICES", "C_SERVICIOS", "CODIGO", "CLIENTES")
 		{
 
 		}

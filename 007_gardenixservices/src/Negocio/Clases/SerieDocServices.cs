@@ -126,7 +126,7 @@ namespace gardenix.services.Negocio.Clases
         public bool _ConsultarDatos(IDocumentLinea toLinea, ref DataTable tdtDatos)
         {
             bool llOk = false;
-            llOk = _ConsultarVenser(toLinea, ref tdtDatos);
+            llOk = _ConsultarVenser(toLinea as IDocumentoLineaExtensiones, ref tdtDatos);
             return llOk;
         }
 
@@ -326,7 +326,7 @@ namespace gardenix.services.Negocio.Clases
             if (toLinea == null)
                 return llOk;
 
-            llOk = (_ConsultarVenser(toLinea, ref ldt));
+            llOk = (_ConsultarVenser(toLinea as IDocumentoLineaExtensiones, ref ldt));
             if (llOk)
             {
                 if (ldt.Rows.Count > 0)
@@ -364,7 +364,7 @@ namespace gardenix.services.Negocio.Clases
 
         public bool _Obtener_Detalle(IDocVentaLin toLinea, ref DataTable tdtResultados)
         {
-            return _ConsultarVenser(toLinea, ref tdtResultados);
+            return _ConsultarVenser(toLinea as IDocumentoLineaExtensiones, ref tdtResultados);
         }
 
         public bool _Operacion_Permitida(IDocVentaLin toLinea, CampsDocVentaLin teCampo, Object toValue, ref string tcMensajeRespuesta)

@@ -23,7 +23,7 @@ namespace gardenix.services.Negocio.Documentos
         /// </summary>
         public void _Generar_Lineas_Campo_Memo(string memo, dynamic toDocumento, ref Int32 lnRec)
         {
-            int len = EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.ewDocVta_Linea_Memo);
+            int len = EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_nombrearticulo);
             dynamic eDV;
             if (toDocumento is obveVanPRESUP)
                 eDV = new obveVanLinPresup_Services(toDocumento);

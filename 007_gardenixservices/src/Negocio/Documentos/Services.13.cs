@@ -44,7 +44,7 @@ namespace gardenix.services.Negocio.Documentos
             if (string.IsNullOrWhiteSpace(loLinDestino._Articulo))
             {
                 loLinDestino._Definicion = toLinea._Nombre;
-                ArticuloSinCodificar CsArticuloSinCodificar = new ArticuloSinCodificar("", (toDocumento._Cabecera._Cliente), (toDocumento._Cabecera._Obra._Cabecera));
+                ArticuloSinCodificar CsArticuloSinCodificar = new ArticuloSinCodificar((toDocumento._Cabecera._Cliente), (toDocumento._Cabecera._Obra._Cabecera));
                 loLinDestino._TipoIva = CsArticuloSinCodificar._TipoIva;
 
             }

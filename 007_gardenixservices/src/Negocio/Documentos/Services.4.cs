@@ -93,7 +93,8 @@ namespace gardenix.services.Negocio.Documentos
                                 _Formato_Exportación = DocPrint.eFormato_exportacion.Excel;
                                 break;
                             case Report.ReportAction.Export:
-                                _Formato_Exportación = DocPrint.eFormato_exportacion.Exportar;
+                                // The core has no export or Word format: the export goes by _Exportar and the dialog, like paper.
+                                _Formato_Exportación = DocPrint.eFormato_exportacion.Ninguno;
                                 break;
                             case Report.ReportAction.Pdf:
                                 _Formato_Exportación = DocPrint.eFormato_exportacion.Pdf;
@@ -106,7 +107,7 @@ namespace gardenix.services.Negocio.Documentos
                                 _Formato_Exportación = DocPrint.eFormato_exportacion.txt;
                                 break;
                             case Report.ReportAction.Word:
-                                _Formato_Exportación = DocPrint.eFormato_exportacion.Word;
+                                _Formato_Exportación = DocPrint.eFormato_exportacion.Ninguno;
                                 break;
                             case Report.ReportAction.Mail:// Si es EMAIL lo dejo en PDF que es lo que pasará finalmente cuando llegué a imprimir()
                                 _Formato_Exportación = DocPrint.eFormato_exportacion.Pdf;

@@ -404,7 +404,7 @@ namespace gardenix.services.Negocio.Documentos
             switch (id)
             {
                 case 1: tipoDoc = eTipoDocumento.Ticket; break;
-                case 2: tipoDoc = eTipoDocumento.PedidoVenta; break;
+                case 2: tipoDoc = eTipoDocumento.AlbaranVenta; break;
                 case 3: tipoDoc = eTipoDocumento.Factura; break;
                 // With no linked sales document, or one found in neither table, the type comes
                 // from whether a quote is linked.
@@ -415,7 +415,7 @@ namespace gardenix.services.Negocio.Documentos
                     }
                     else
                     {
-                        tipoDoc = eTipoDocumento.ContratoFuturo;
+                        tipoDoc = eTipoDocumento.Indeterminado;
                     }
                     break;
             }

@@ -82,7 +82,7 @@ namespace gardenix.services.Visual.Forms
             }
 
             // Comprobar si el cliente está bloqueado por riesgo
-            if (loTipoDocumento != eTipoDocumento.PedidoVenta)
+            if (loTipoDocumento != eTipoDocumento.PresupuestoVenta)
             {
                 decimal lnLimiteDiferencia = decimal.Zero, lnRiesgoCliente = decimal.Zero;
                 if (cliente._Riesgo_Cliente(lnRiesgoCliente, ref lnLimiteDiferencia, true))
@@ -124,7 +124,7 @@ namespace gardenix.services.Visual.Forms
 
             // Seller and warehouse are required for every kind except Pedido. For Pedido they are
             // still passed to _Generar_Documento.
-            if (loTipoDocumento != eTipoDocumento.PedidoVenta)
+            if (loTipoDocumento != eTipoDocumento.PresupuestoVenta)
             {
                 if (string.IsNullOrWhiteSpace(txtVendedorDefecto._Codigo))
                 {
@@ -276,7 +276,7 @@ namespace gardenix.services.Visual.Forms
 
                     break;
 
-                case eTipoDocumento.PedidoVenta:
+                case eTipoDocumento.PresupuestoVenta:
 
                     // Pedido produces a presupuesto. The document type is 5 when
                     // documentoDesglosado is set and 4 otherwise.

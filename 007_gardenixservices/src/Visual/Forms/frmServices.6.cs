@@ -19,12 +19,12 @@ namespace gardenix.services.Visual.Forms {
         /// binds to the document's own delivery-note fields.
         /// </summary>
         private void _BindingDocumentoasociado() {
-            if (services._TipoDocumentoGenerado() == eTipoDocumento.AlbaranVenta) {
+            if (services._TipoDocumentoGenerado() == eTipoDocumento.Factura) {
                 // Bindings are cleared first so a binding left from an earlier refresh cannot
                 // overwrite the value set by hand.
                 this.txtAlbaranGenerado.DataBindings.Clear();
                 this.txtAlbaranGenerado._Numero = Documento.numeroFactura();
-            } else if (services._TipoDocumentoGenerado() == eTipoDocumento.PedidoVenta) {
+            } else if (services._TipoDocumentoGenerado() == eTipoDocumento.PresupuestoVenta) {
                 this.txtAlbaranGenerado.DataBindings.Clear();
                 this.txtAlbaranGenerado._Letra = services._PresuvenLetra;
                 this.txtAlbaranGenerado._Numero = services._Presuven;
@@ -46,7 +46,7 @@ namespace gardenix.services.Visual.Forms {
 
             // The year follows the same rule: taken from the service record for an order, bound to
             // the document's delivery-note year otherwise.
-            if (services._TipoDocumentoGenerado() == eTipoDocumento.PedidoVenta) {
+            if (services._TipoDocumentoGenerado() == eTipoDocumento.PresupuestoVenta) {
                 this.ewtextboxEjercicioAlbaran.DataBindings.Clear();
                 this.ewtextboxEjercicioAlbaran.Text = services._PresuvenEjer;
             } else {

@@ -72,8 +72,8 @@ namespace gardenix.services.Visual.Forms {
                   // Assembly items only take series colours on delivery notes and invoices;
                   // elsewhere they are painted with the original colour.
                   if (llCompletarSerie && loLinia._oArticulo._EsMontaje) {
-                     if (this._Documento._TipoDocumento != eTipoDocumento.AlbaraDocCli &&
-                         this._Documento._TipoDocumento != eTipoDocumento.FacturaDocCli) {
+                     if (this._Documento._TipoDocumento != eTipoDocumento.AlbaranVenta &&
+                         this._Documento._TipoDocumento != eTipoDocumento.Factura) {
                         llCompletarSerie = false;
                      }
                   }

@@ -65,7 +65,7 @@ namespace gardenix.services.Visual.UserControls
 
                 // Cost is recalculated for sales documents and article records, even when the form
                 // was not shown.
-                if (lnClonandoLinea || getDocumento()._TipoDocumentoGeneral == eTipoDocumentoGeneral.FichaArticulos)
+                if (lnClonandoLinea || getDocumento()._TipoDocumentoGeneral == eTipoDocumentoGeneral.Otros)
                 {
                     toLinea._Recalcular_Coste();
                 }

@@ -21,6 +21,17 @@ namespace brinoria.formul.Forms
         /// </summary>
         public DateTime _Fecha { get; set; }
 
+        /// <summary>
+        /// Written from its caller frmServices (007): the customer of the new document; when given it
+        /// is prefilled instead of the source document's.
+        /// </summary>
+        public string _Cliente { get; set; }
+
+        /// <summary>
+        /// Written from the same caller: false hides the customer conditions and prices checkboxes.
+        /// </summary>
+        public bool _VisualizarCheckBoxCliente { get; set; } = true;
+
         public frmDuplicarDocumento()
         {
             InitializeComponent();
@@ -33,9 +44,13 @@ namespace brinoria.formul.Forms
         {
             base.OnShown(e);
 
-            // Prefills the customer with the source document's own customer.
-            if (this._oDocumento != null)
+            // Prefills the customer with the given one, else the source document's own customer.
+            if (!string.IsNullOrWhiteSpace(_Cliente))
+                txtCliente1._Codigo = _Cliente;
+            else if (this._oDocumento != null)
                 txtCliente1._Codigo = _oDocumento._Cabecera._Cliente;
+            ewcheckboxCondicionesCliente.Visible = _VisualizarCheckBoxCliente;
+            ewcheckboxPreciosCliente.Visible = _VisualizarCheckBoxCliente;
         }
 
         private void btDocAceptar1_Click(object sender, EventArgs e)
