@@ -1,10 +1,9 @@
-extern alias sage50;
 using System;
 using System.IO;
 using System.Reflection;
 using System.Threading;
-using sage50::brinoria.interficies;
-using sage50::CallaBex.S50.Addons;
+using brinoria.interficies;
+using CallaBex.S50.Addons;
 using Xunit;
 
 namespace Tests.GardenixServices
@@ -20,7 +19,7 @@ namespace Tests.GardenixServices
         public GardenixServicesLoaderTests()
         {
             // What the program registers at start (main_s50), the add-on manager's type registrar among it.
-            new sage50::sage._50.Clases.RegisterTypesSage50().RegisterTypes();
+            new sage._50.Clases.RegisterTypesSage50().RegisterTypes();
             Directory.CreateDirectory(_cLibrerias);
             File.Copy(typeof(gardenix.services.services).Assembly.Location, Path.Combine(_cLibrerias, "gardenix.services.dll"));
         }
@@ -105,6 +104,53 @@ namespace Tests.GardenixServices
             var loServices = new gardenix.services.services();
 
             Assert.Null(loServices._GetListaPrevia("brinoria.cliente.Forms.frmClientes", typeof(object), "clientes"));
+        }
+    }
+
+    /// <summary>The services screen and the module's maintenance screens, under Xvfb.</summary>
+    public class GardenixServicesPantallasTests
+    {
+        private static Exception EnHiloUI(Action toAccion)
+        {
+            Exception loError = null;
+            var loHilo = new Thread(() =>
+            {
+                try { toAccion(); }
+                catch (Exception ex) { loError = ex; }
+            });
+            loHilo.SetApartmentState(ApartmentState.STA);
+            loHilo.Start();
+            loHilo.Join();
+            return loError;
+        }
+
+        [Fact]
+        public void LaPantallaDeSolucionesSeAbre()
+        {
+            Exception loError = EnHiloUI(() =>
+            {
+                using (var loForm = new gardenix.services.Visual.Forms.frmSolucion())
+                {
+                    loForm.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    Assert.True(loForm.Visible);
+                    loForm.Close();
+                }
+            });
+            Assert.Null(loError);
+        }
+
+        [Fact]
+        public void LaPaginaDeConfiguracionDelAddonSeCrea()
+        {
+            Exception loError = EnHiloUI(() =>
+            {
+                using (var loConfig = new gardenix.services.Visual.UserControls.ServicesConfig())
+                {
+                    Assert.NotNull(loConfig);
+                }
+            });
+            Assert.Null(loError);
         }
     }
 }
