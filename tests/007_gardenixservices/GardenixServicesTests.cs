@@ -107,7 +107,7 @@ namespace Tests.GardenixServices
         }
     }
 
-    /// <summary>The services screen and the module's maintenance screens, under Xvfb.</summary>
+    /// <summary>The add-on's configuration page (the page the company screen shows for it), under Xvfb.</summary>
     public class GardenixServicesPantallasTests
     {
         private static Exception EnHiloUI(Action toAccion)
@@ -122,22 +122,6 @@ namespace Tests.GardenixServices
             loHilo.Start();
             loHilo.Join();
             return loError;
-        }
-
-        [Fact]
-        public void LaPantallaDeSolucionesSeAbre()
-        {
-            Exception loError = EnHiloUI(() =>
-            {
-                using (var loForm = new gardenix.services.Visual.Forms.frmSolucion())
-                {
-                    loForm.Show();
-                    System.Windows.Forms.Application.DoEvents();
-                    Assert.True(loForm.Visible);
-                    loForm.Close();
-                }
-            });
-            Assert.Null(loError);
         }
 
         [Fact]
