@@ -274,7 +274,7 @@ namespace gardenix.services.Negocio.Clases
 
         public bool _Operacion_Permitida(IDocVentaLin toLinea, CampsDocVentaLin teCampo, object toValue, ref string tcMensajeRespuesta)
         {
-            if (teCampo == CampsDocVentaLin.LA_Articulo)
+            if (teCampo == CampsDocVentaLin.Articulo)
             {
                 // The item code cannot change once serials are in use; setting the same code again
                 // is allowed.
@@ -297,7 +297,7 @@ namespace gardenix.services.Negocio.Clases
         {
             bool lbRespuesta = false;
 
-            if (teCampo == CampsDocVentaLin.LA_Unidades)
+            if (teCampo == CampsDocVentaLin.Unidades)
             {
                 LinVenDet<LinVenDetSeriesMontajes> lmSeries = new LinVenDet<LinVenDetSeriesMontajes>();
                 lmSeries._Lineas = toLinea;
@@ -395,8 +395,8 @@ namespace gardenix.services.Negocio.Clases
             bool lbResult = true;
 
             // Montaje de modelos
-            tcSqlQuery += ObtenerQueryCompras(eOperacionesCompras.UpdateCabeceraServicio, fromDocum._Modelo, toEmpresa, toNumero, fromDocum._Letra);
-            tcSqlQuery += ObtenerQueryHisserie(eOperacionesHisserie.AddServiceCabecera, toEmpresa, toNumero + fromDocum._Letra, Convert.ToDecimal(0), "", "*CABECERA*");
+            tcSqlQuery += ObtenerQueryCompras(eOperacionesCompras.SERVICE_cabecera_Alta, fromDocum._Modelo, toEmpresa, toNumero, fromDocum._Letra);
+            tcSqlQuery += ObtenerQueryHisserie(eOperacionesHisserie.SERVICE_cabecera_Alta, toEmpresa, toNumero + fromDocum._Letra, Convert.ToDecimal(0), "", "*CABECERA*");
 
             if (lbResult)
             {

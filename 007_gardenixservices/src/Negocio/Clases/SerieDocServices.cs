@@ -1,7 +1,6 @@
 using gardenix.services.Visual.Forms;
 using gardenix.services.Visual.UserControls;
 using brinoria.db;
-using brinoria.displayShortcut;
 using brinoria.docsven;
 using static brinoria.docsven.Docsven;
 using brinoria.docventatpv;
@@ -9,12 +8,9 @@ using brinoria.enumerations;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.functions;
-using brinoria.functions.Models;
 using brinoria.interficies;
 using brinoria.serie;
-using brinoria.serie.TpvSeriesModels;
 using velnetor;
-using brinoria.udt;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -22,7 +18,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
-using ServiceMateriales;
+using static gardenix.services.Negocio.Clases.ServiceMateriales;
 using Services = gardenix.services.Negocio.Documentos.Services;
 using System.Windows.Forms;
 using gardenix.services.Negocio.Documentos;
@@ -130,7 +126,7 @@ namespace gardenix.services.Negocio.Clases
         public bool _ConsultarDatos(IDocumentLinea toLinea, ref DataTable tdtDatos)
         {
             bool llOk = false;
-            llOk = _ConsultarVenser(toLinea, ref tdtDatos);
+            llOk = _ConsultarVenser(toLinea as IDocumentoLineaExtensiones, ref tdtDatos);
             return llOk;
         }
 
@@ -330,7 +326,7 @@ namespace gardenix.services.Negocio.Clases
             if (toLinea == null)
                 return llOk;
 
-            llOk = (_ConsultarVenser(toLinea, ref ldt));
+            llOk = (_ConsultarVenser(toLinea as IDocumentoLineaExtensiones, ref ldt));
             if (llOk)
             {
                 if (ldt.Rows.Count > 0)
@@ -368,12 +364,12 @@ namespace gardenix.services.Negocio.Clases
 
         public bool _Obtener_Detalle(IDocVentaLin toLinea, ref DataTable tdtResultados)
         {
-            return _ConsultarVenser(toLinea, ref tdtResultados);
+            return _ConsultarVenser(toLinea as IDocumentoLineaExtensiones, ref tdtResultados);
         }
 
         public bool _Operacion_Permitida(IDocVentaLin toLinea, CampsDocVentaLin teCampo, Object toValue, ref string tcMensajeRespuesta)
         {
-            if (teCampo == CampsDocVentaLin.ARTICULO && String.Compare(toLinea._Articulo, (string)toValue) != 0)
+            if (teCampo == CampsDocVentaLin.Articulo && String.Compare(toLinea._Articulo, (string)toValue) != 0)
             {
                 tcMensajeRespuesta = "No se permite modificar el articulo, trabaja con series. " + Environment.NewLine
                                 + "Pruebe a borrar el articulo e introducir uno de nuevo.";
@@ -397,7 +393,7 @@ namespace gardenix.services.Negocio.Clases
         {
             bool llEsVentasExt = false;
 
-            if (teCampo == CampsDocVentaLin.UNIDADES)
+            if (teCampo == CampsDocVentaLin.Unidades)
             {
                 LinVenDetServices<LinVenDetSeriesServices> loVentana;
 
@@ -435,13 +431,13 @@ namespace gardenix.services.Negocio.Clases
         {
             bool llOk = true;
             //Servicios
-            if (teCampo == CampsDocVentaCab.FECHA)
+            if (teCampo == CampsDocVentaCab.Fecha)
             {
                 // Date and account changes are applied through the first line only. An empty line
                 // list passes null on to the update.
                 return _Actualizar_Fecha_Venta(toLineas.FirstOrDefault());
             }
-            else if (teCampo == CampsDocVentaCab.CUENTADOCUMENTO)
+            else if (teCampo == CampsDocVentaCab.Cliente)
             {
                 return _ActualizarCliente(toLineas.FirstOrDefault());
             }
@@ -504,10 +500,10 @@ namespace gardenix.services.Negocio.Clases
             // The purchase record, history, per-line serials and finally SERSER are moved to the
             // target company and number. The SERSER update is appended to the same batch and sent
             // in a single execution.
-            lcSql += ((Serie)this).ObtenerQueryCompras(eOperacionesCompras.MODIFICA,
+            lcSql += ObtenerQueryCompras(eOperacionesCompras.Cambiar_Documento,
                 fromDocum._Serie, toEmpresa, toNumero, fromDocum._Letra);
 
-            lcSql += ObtenerQueryHisserie(eOperacionesHisserie.MOD_SER_EMP, toEmpresa, toNumero + fromDocum._Letra,
+            lcSql += ObtenerQueryHisserie(eOperacionesHisserie.Traspaso_Empresa, toEmpresa, toNumero + fromDocum._Letra,
                 Convert.ToDecimal(0), "", "*CABECERA*", false);
 
             foreach (Linia item in fromDocum._Materiales)
@@ -636,7 +632,7 @@ namespace gardenix.services.Negocio.Clases
         {
             String lcMensaje = String.Empty;
             bool? tlDisponible;
-            if (!ExtensionesOperacionesExtendidas.__Suscripcion_Valida(toLinea as obveVanLinTPV, eTipoExtension.Services, out lcMensaje))
+            if (!ExtensionesOperacionesExtendidas.__Suscripcion_Valida(toLinea as obveVanLinTPV, eTipoExtension.series, ref lcMensaje))
             {
                 FUNCTIONS._MessageBox(lcMensaje, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // An invalid subscription resets the line to zero units silently before returning.

@@ -15,7 +15,7 @@ namespace gardenix.services.Negocio.Clases
     /// Serial handling for service documents: entries are stored in the SERSER table of the
     /// SERVICES database and joined with purchase costs from COMUNES.
     /// </summary>
-    public class SerieServices : Serie
+    public partial class SerieServices : Serie
     {
         public string cliente= "";
         public SerieServices()
@@ -59,7 +59,7 @@ namespace gardenix.services.Negocio.Clases
                 // leads to the warning.
                 if (_ConsultarVenser(toLinea as IDocumentoLineaExtensiones, ref dt_venser, false, _Serie) && dt_venser.Rows.Count < 2)
                 {
-                    lcQuery += ObtenerQueryVenser(eOperacionesVenser.Add);
+                    lcQuery += ObtenerQueryVenser(eOperacionesVenser.Insertar);
                 }
                 else
                 {
@@ -91,7 +91,7 @@ namespace gardenix.services.Negocio.Clases
 
             // Number and letter are joined into one document key for the history entry; with the
             // defaults all three values are empty strings. No cost is recorded.
-            lcQuery += ObtenerQueryHisserie(eOperacionesHisserie.AddService, tcEmpresa, tcNumero + tcLetra, Decimal.Zero);
+            lcQuery += ObtenerQueryHisserie(eOperacionesHisserie.SERVICE_cabecera_Alta, tcEmpresa, tcNumero + tcLetra, Decimal.Zero);
 
             return lcQuery;
         }
@@ -117,7 +117,7 @@ namespace gardenix.services.Negocio.Clases
 
                 // Unlike the add, cancelling does not check how many times the serial appears on
                 // the document.
-                lcSql += ObtenerQueryVenser(eOperacionesVenser.Delete);
+                lcSql += ObtenerQueryVenser(eOperacionesVenser.Borrar);
 
                 lcQuery += lcSql;
             }
@@ -145,7 +145,7 @@ namespace gardenix.services.Negocio.Clases
 
             // Mirrors the header add, using the same joined number and letter key so the delete
             // matches the same history entry.
-            lcQuery += ObtenerQueryHisserie(eOperacionesHisserie.DeleteService, tcEmpresa, tcNumero + tcLetra, Decimal.Zero);
+            lcQuery += ObtenerQueryHisserie(eOperacionesHisserie.SERVICE_cabecera_Baja, tcEmpresa, tcNumero + tcLetra, Decimal.Zero);
 
             return lcQuery;
         }
@@ -166,7 +166,7 @@ namespace gardenix.services.Negocio.Clases
                 lbReturn = false;
             }
 
-            lcQuery += ObtenerQueryVenser(eOperacionesVenser.Update, tcNumero);
+            lcQuery += ObtenerQueryVenser(eOperacionesVenser.Actualizar, tcNumero);
             lbReturn = lbReturn && DB.SQLExec(lcQuery);
 
             return lbReturn;
@@ -249,7 +249,7 @@ namespace gardenix.services.Negocio.Clases
 
             // Builds a purchase entry for the current serial in the target company and document
             // number; a line passed in replaces the current one first.
-            lcQuery += ObtenerQueryCompras(eOperacionesCompras.Create, _Serie, toEmpresa, toNumero);
+            lcQuery += ObtenerQueryCompras(eOperacionesCompras.SERVICE_cabecera_Alta, _Serie, toEmpresa, toNumero);
 
             return DB.SQLExec(lcQuery);
         }

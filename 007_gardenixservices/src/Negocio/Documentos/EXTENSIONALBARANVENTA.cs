@@ -55,7 +55,7 @@ namespace gardenix.services.Negocio.Documentos
             bool retorno = base._Save(tbForzarGuardarLineas);
             // Runs only in the AFTER pass and only when the base save succeeded, so the service
             // totals come from the note as it was stored.
-            if (retorno && base._eBeforeAfter == brinoria.interficies.TipoExecute.AFTER)
+            if (retorno && base._eBeforeAfter == brinoria.interficies.TipoExecute.After)
             {
                 int iAux = 0;
                 // Company + letter + number, concatenated with no separator, is compared against
@@ -69,7 +69,7 @@ namespace gardenix.services.Negocio.Documentos
                 DB.SQLExec("UPDATE " + DB.SQLDatabase(_DataBase, _Tabla) + " SET TOTINGRESO = " + sTotalIngresos + ",  BENEFICIO = " + sTotalIngresos +
                         "  - SUMACOSTOT, " +
                         "  TOTDOCUM = " + sTotalDocumento +
-                        " WHERE ALB_EJER + EMPRESA + ALB_LET + ALBARAN  = SUBSTRING(" + DB.SQLString(sEjercicio, 0, ' ', false) + ", 1, 4) + " + DB.SQLString(sNumeroFact, 0, ' ', false) + " ", ref iAux);
+                        " WHERE ALB_EJER + EMPRESA + ALB_LET + ALBARAN  = SUBSTRING(" + DB.SQLString(sEjercicio, 0, ' ', false) + ", 1, 4) + " + DB.SQLString(sNumeroFact, 0, ' ', false) + " ", out iAux);
             }
 
             return retorno;
@@ -80,7 +80,7 @@ namespace gardenix.services.Negocio.Documentos
             // This is read before the null check on _Documento in the next condition.
             bool bSoloLecturaDisabled = this._Documento._Solo_Lectura_disabled;
 
-            if (retorno && this._Documento != null && base._eBeforeAfter == brinoria.interficies.TipoExecute.AFTER)
+            if (retorno && this._Documento != null && base._eBeforeAfter == brinoria.interficies.TipoExecute.After)
             {
                 string sNumeroFact = this._Documento._Empresa + this._Documento._Letra + this._Documento._Numero;
                 string sEjercicio = this._Documento._Cabecera._Ejercicio;
@@ -106,7 +106,7 @@ namespace gardenix.services.Negocio.Documentos
 
             // The clean-up runs in the REDO_AFTER pass, once the lock check in the AFTER pass has
             // let the delete go ahead.
-            if (retorno && this._Documento != null && base._eBeforeAfter == brinoria.interficies.TipoExecute.REDO_AFTER)
+            if (retorno && this._Documento != null && base._eBeforeAfter == brinoria.interficies.TipoExecute.After)
             {
                 int iAux = 0;
                 string sNumeroFact = this._Documento._Empresa + this._Documento._Letra + this._Documento._Numero;
@@ -172,12 +172,12 @@ namespace gardenix.services.Negocio.Documentos
                 DB.SQLExec("UPDATE " + DB.SQLDatabase(_DataBase, _Tabla) +
                     " SET ALB_EJER = '', ALB_LET = '' , ALBARAN = '' , TOTINGRESO = " + DB.SQLString(dTotalIng, 0, ' ', false) + ", BENEFICIO = " + DB.SQLString(dBene, 0, ' ', false) + ",  " +
                     " TOTDOCUM = " + DB.SQLString(dTotalDoc, 0, ' ', false) + " " +
-                    " WHERE ALB_EJER + EMPRESA + ALB_LET + ALBARAN  = SUBSTRING(" + DB.SQLString(sEjercicio, 0, ' ', false) + ", 1, 4) + " + DB.SQLString(sNumeroFact, 0, ' ', false) + " ", ref iAux);
+                    " WHERE ALB_EJER + EMPRESA + ALB_LET + ALBARAN  = SUBSTRING(" + DB.SQLString(sEjercicio, 0, ' ', false) + ", 1, 4) + " + DB.SQLString(sNumeroFact, 0, ' ', false) + " ", out iAux);
                 // Also clears the note link on SERV_MAT rows, using the same key match as the
                 // service table.
                 DB.SQLExec("UPDATE " + DB.SQLDatabase(_DataBase, "SERV_MAT") +
                     " SET ALB_EJER = '', ALB_LET = '' , ALBARAN = ''  " +
-                    " WHERE ALB_EJER + EMPRESA + ALB_LET + ALBARAN  = SUBSTRING(" + DB.SQLString(sEjercicio, 0, ' ', false) + ", 1, 4) + " + DB.SQLString(sNumeroFact, 0, ' ', false) + " ", ref iAux);
+                    " WHERE ALB_EJER + EMPRESA + ALB_LET + ALBARAN  = SUBSTRING(" + DB.SQLString(sEjercicio, 0, ' ', false) + ", 1, 4) + " + DB.SQLString(sNumeroFact, 0, ' ', false) + " ", out iAux);
             }
             return retorno;
         }

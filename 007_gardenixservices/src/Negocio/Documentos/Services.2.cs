@@ -200,9 +200,9 @@ namespace gardenix.services.Negocio.Documentos
                 {
                     Name = "_loSelloFacturado",
                     Size = new Size(200, 200),
-                    _TipoSello = ewSello.enumTipoSellos.aqui,
+                    _TipoSello = ewSello.enumTipoSellos.Imagen,
                     _Imagen = Resources.sello_facturado,
-                    Visible = loEstado == eTipoDocumento.Facturado,
+                    Visible = loEstado == eTipoDocumento.Factura,
                     Left = 375,
                     Top = 395,
                     TranspKey = lcTransp
@@ -212,9 +212,9 @@ namespace gardenix.services.Negocio.Documentos
                 {
                     Name = "_loSelloGeneradoAlbabaran",
                     Size = new Size(200, 200),
-                    _TipoSello = ewSello.enumTipoSellos.aqui,
+                    _TipoSello = ewSello.enumTipoSellos.Imagen,
                     _Imagen = Resources.sello_Generado_Albaran,
-                    Visible = loEstado == eTipoDocumento.Albaran,
+                    Visible = loEstado == eTipoDocumento.AlbaranVenta,
                     Left = 375,
                     Top = 395,
                     TranspKey = lcTransp
@@ -224,7 +224,7 @@ namespace gardenix.services.Negocio.Documentos
                 {
                     Name = "_loSelloGeneradoTicket",
                     Size = new Size(200, 200),
-                    _TipoSello = ewSello.enumTipoSellos.aqui,
+                    _TipoSello = ewSello.enumTipoSellos.Imagen,
                     _Imagen = Resources.sello_Generado_Ticket,
                     Visible = loEstado == eTipoDocumento.Ticket,
                     Left = 375,
@@ -236,7 +236,7 @@ namespace gardenix.services.Negocio.Documentos
                 {
                     Name = "_loSelloAcabado",
                     Size = new Size(200, 200),
-                    _TipoSello = ewSello.enumTipoSellos.aqui,
+                    _TipoSello = ewSello.enumTipoSellos.Imagen,
                     _Imagen = Resources.sello_Acabado,
                     Visible = _Acabado && string.IsNullOrEmpty(_Albaran),
                     Left = 375,

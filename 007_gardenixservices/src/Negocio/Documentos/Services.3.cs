@@ -379,9 +379,9 @@ namespace gardenix.services.Negocio.Documentos
             if(_loSelloFacturado != null)
             {
                 eTipoDocumento loTipo = _TipoDocumentoGenerado();
-                _loSelloFacturado.Visible = loTipo == eTipoDocumento.sFactura;
-                _loSelloGeneradoAlbabaran.Visible = loTipo == eTipoDocumento.sAlbaran;
-                _loSelloGeneradoTicket.Visible = loTipo == eTipoDocumento.sTicket;
+                _loSelloFacturado.Visible = loTipo == eTipoDocumento.Factura;
+                _loSelloGeneradoAlbabaran.Visible = loTipo == eTipoDocumento.AlbaranVenta;
+                _loSelloGeneradoTicket.Visible = loTipo == eTipoDocumento.Ticket;
                 // The finished stamp is hidden once a delivery note exists.
                 _loSelloAcabado.Visible = _Acabado && string.IsNullOrEmpty(_Albaran);
             }
@@ -392,7 +392,7 @@ namespace gardenix.services.Negocio.Documentos
         {
             bool mlResultado = base._Save_Before();
             // A full header check is done only for documents that already exist, not for new ones.
-            if (_Estado != ewMante._EstadosMantenimiento.Nuevo)
+            if (_Estado != ewMante._EstadosMantenimiento.EntrandoNuevo)
                 mlResultado = mlResultado && _Cabecera_Plena(true);
                 
             return mlResultado;
@@ -521,6 +521,9 @@ namespace gardenix.services.Negocio.Documentos
                 base._ReportTitlePreview = value;
             }
         }
+
+        // The print object _DocPrint creates on first read (the first commit names it and declares it nowhere).
+        private IDocPrint _oDocPrint;
 
         public override IDocPrint _DocPrint
         {

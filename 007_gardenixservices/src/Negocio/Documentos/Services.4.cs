@@ -76,16 +76,16 @@ namespace gardenix.services.Negocio.Documentos
                 {
                     if (_Report._ReportData.Rows.Count > 0)
                     {
-                        _CT_DocPrintServices._Vista_Preliminar = (_Frm._Action == Report.ReportAction.PrintPreview);
+                        _CT_DocPrintServices._Vista_Preliminar = (_Frm._Action == Report.ReportAction.Preview);
                         lcDocumentName = _CT_DocPrintServices._Ruta_Fichero = _Frm._FilePath;
                         _CT_DocPrintServices._Numero_Copias = Convert.ToInt32(_Frm._PrinterCopies);
                         // This comes out true only when the dialog is not in edit mode and the
                         // action is none of PrintPreview, Excel, Pdf, Printer or Export. In
                         // practice that leaves Word, Mail and any other action.
-                        _CT_DocPrintServices._Exportar = !_Frm._EditMode & (_Frm._Action != Report.ReportAction.PrintPreview & _Frm._Action != Report.ReportAction.Excel & _Frm._Action != Report.ReportAction.Pdf & _Frm._Action != Report.ReportAction.Printer) & _Frm._Action != Report.ReportAction.Export;
+                        _CT_DocPrintServices._Exportar = !_Frm._EditMode & (_Frm._Action != Report.ReportAction.Preview & _Frm._Action != Report.ReportAction.Excel & _Frm._Action != Report.ReportAction.Pdf & _Frm._Action != Report.ReportAction.Printer) & _Frm._Action != Report.ReportAction.Export;
                         _CT_DocPrintServices._EditMode = _Frm._EditMode;
                         _CT_DocPrintServices._FieldRandomBackColor = _Frm._FieldRandomBackColor;
-                        DocPrint.eFormato_exportacion _Formato_Exportación = DocPrint.eFormato_exportacion.Papel;
+                        DocPrint.eFormato_exportacion _Formato_Exportación = DocPrint.eFormato_exportacion.Ninguno;
                         
                         switch (_Frm._Action)
                         {
@@ -93,26 +93,27 @@ namespace gardenix.services.Negocio.Documentos
                                 _Formato_Exportación = DocPrint.eFormato_exportacion.Excel;
                                 break;
                             case Report.ReportAction.Export:
-                                _Formato_Exportación = DocPrint.eFormato_exportacion.Exportar;
+                                // The core has no export or Word format: the export goes by _Exportar and the dialog, like paper.
+                                _Formato_Exportación = DocPrint.eFormato_exportacion.Ninguno;
                                 break;
                             case Report.ReportAction.Pdf:
-                                _Formato_Exportación = DocPrint.eFormato_exportacion.PDF;
+                                _Formato_Exportación = DocPrint.eFormato_exportacion.Pdf;
                                 break;
                             case Report.ReportAction.Printer: // Si es directa a impresora la mantengo en Papel
                                  break;
-                            case Report.ReportAction.PrintPreview:
+                            case Report.ReportAction.Preview:
                                 // The preview is sent through the Txt format rather than through
                                 // Papel.
-                                _Formato_Exportación = DocPrint.eFormato_exportacion.Txt;
+                                _Formato_Exportación = DocPrint.eFormato_exportacion.txt;
                                 break;
                             case Report.ReportAction.Word:
-                                _Formato_Exportación = DocPrint.eFormato_exportacion.Word;
+                                _Formato_Exportación = DocPrint.eFormato_exportacion.Ninguno;
                                 break;
                             case Report.ReportAction.Mail:// Si es EMAIL lo dejo en PDF que es lo que pasará finalmente cuando llegué a imprimir()
-                                _Formato_Exportación = DocPrint.eFormato_exportacion.PDF;
+                                _Formato_Exportación = DocPrint.eFormato_exportacion.Pdf;
                                 break;
                             default:
-                                _Formato_Exportación = DocPrint.eFormato_exportacion.PDF;
+                                _Formato_Exportación = DocPrint.eFormato_exportacion.Pdf;
                                 break;
                         }
 
@@ -360,7 +361,7 @@ namespace gardenix.services.Negocio.Documentos
                 string lcDocu = "";
                 switch (_TipoDocumentoGenerado())
                 {
-                    case eTipoDocumento.Tíquet:
+                    case eTipoDocumento.Ticket:
                         lcTitDocu = "TICKET";
                         lcDocu = string.IsNullOrEmpty(_Albaran.Trim()) ? "" : string.Format("{0}{1}/{2}", _AlbaranLetra, _Albaran, _AlbaranEjercicio);
                         break;

@@ -20,13 +20,11 @@ using brinoria.docsven;
 using brinoria.docventatpv;
 
 using gardenix.services.Visual.Forms;
-using gardenix.services.Visual.Forms.Mantes;
 using gardenix.services.Negocio.Mantes;
 using brinoria.reports;
 using brinoria.cliente;
 using brinoria.docsven.Forms;
 using brinoria.perfiles.Forms;
-using brinoria.docsven.Mantes;
 using gardenix.services.Negocio.Clases;
 
 namespace gardenix.services.Negocio.Documentos
@@ -89,7 +87,7 @@ namespace gardenix.services.Negocio.Documentos
                 oDocPr._Exportar = true;
                 oDocPr._EditMode = false;
                 oDocPr._FieldRandomBackColor = false;
-                oDocPr._Formato_exportacion = DocPrint.eFormato_exportacion.PDF;
+                oDocPr._Formato_exportacion = DocPrint.eFormato_exportacion.Pdf;
 
                 // First throws if the template list has no report type with this code.
                 oDocPr._TipoReport = r._ConfigReportTemplates._ListadoTiposReport.Where(a => a._Codigo == lnTipoReport).First();
@@ -218,7 +216,7 @@ namespace gardenix.services.Negocio.Documentos
             int ejercicio = string.IsNullOrEmpty(_Ejercicio) ? 0 : Convert.ToInt32(_Ejercicio);
 
             DB.SQLExecEjer(string.Format("SELECT IMPORTE FROM {0} WHERE EMPRESA = {1} AND LETRA = {2} AND NUMERO = {3}",
-                    DB.SQLDatabase("GESTION", "C_ALBVEN"), DB.SQLString(_Empresa.Trim()), DB.SQLString(_AlbaranLetra.Trim()), DB.SQLString(numerodocu)), ref dt, ejercicio);
+                    DB.SQLDatabase("GESTION", "C_ALBVEN"), DB.SQLString(_Empresa.Trim()), DB.SQLString(_AlbaranLetra.Trim()), DB.SQLString(numerodocu)), ref dt, ejercicio.ToString());
 
             if (dt != null && dt.Rows.Count != 0)
             {
@@ -406,18 +404,18 @@ namespace gardenix.services.Negocio.Documentos
             switch (id)
             {
                 case 1: tipoDoc = eTipoDocumento.Ticket; break;
-                case 2: tipoDoc = eTipoDocumento.Pedido; break;
+                case 2: tipoDoc = eTipoDocumento.AlbaranVenta; break;
                 case 3: tipoDoc = eTipoDocumento.Factura; break;
                 // With no linked sales document, or one found in neither table, the type comes
                 // from whether a quote is linked.
                 default://Por defecto lo abrimos o generamos en su tipologia de Presupuesto o Factura
                     if (!string.IsNullOrWhiteSpace(this._Presuven))
                     {
-                        tipoDoc = eTipoDocumento.Presupuesto;
+                        tipoDoc = eTipoDocumento.PresupuestoVenta;
                     }
                     else
                     {
-                        tipoDoc = eTipoDocumento.ContratoFuturo;
+                        tipoDoc = eTipoDocumento.Indeterminado;
                     }
                     break;
             }

@@ -37,7 +37,7 @@ namespace gardenix.services.Negocio.Documentos
         /// </summary>
         /// <param name="lMensaje">Indica si se informa el mensaje de error</param>
         /// <returns>True si la cabecera es válida</returns>
-        public bool _Cabecera_Minima(bool lMensaje)
+        public bool _Cabecera_Minima(bool lMensaje = true)
         {
             bool llResul = true;
 
@@ -327,7 +327,7 @@ namespace gardenix.services.Negocio.Documentos
             string formapago = toParam["formapago"].ToString();
             string operario = toParam["operario"].ToString();
             // This value is read but not used below.
-            int iLongCampoCommen = Convert.ToInt32(DiccionarioFactory.GetDiccionarioLenCampos().GetValue(KeyDiccionarioLenCampos.COMMEN));
+            int iLongCampoCommen = Convert.ToInt32(DiccionarioFactory.GetDiccionarioLenCampos().GetValue(KeyDiccionarioLenCampos.wn_notas));
 
             //---- New para Presuven
             obveVanPRESUP loPresu = new obveVanPRESUP();

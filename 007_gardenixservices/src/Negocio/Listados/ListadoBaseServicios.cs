@@ -1,7 +1,6 @@
 using gardenix.services.Negocio.Clases;
 using brinoria.botones.Clases;
 using brinoria.db;
-using brinoria.empresas.Clases;
 using brinoria.enumerations;
 using brinoria.functions;
 using brinoria.global;
@@ -10,13 +9,12 @@ using brinoria.listados.Clases;
 using brinoria.objetos;
 using brinoria.txtbox.Clases;
 using brinoria.txtbox.UserControls;
-using brinoria.ventanadesk.Clases;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using static brinoria.formul.Forms.FormBase;
+using static brinoria.formul.FormBase;
 
 namespace gardenix.services.Negocio.Listados
 {
@@ -48,7 +46,7 @@ namespace gardenix.services.Negocio.Listados
         /// </summary>
         public override AgrupacionFiltro _AgrupacionFiltroArticulo
         {
-            get { return AgrupacionFiltro.PorFiltros; }
+            get { return AgrupacionFiltro.Agrupado; }
         }
 
         /// <summary>
@@ -386,7 +384,7 @@ namespace gardenix.services.Negocio.Listados
                     {
                         // Values are passed in the order company, letter, number, year. Only the
                         // number is trimmed.
-                        this._Navegar(brinoria.listados.Clases.Listados.Pantalla.Albaran, new List<string>() {
+                        this._Navegar(brinoria.listados.Clases.Listados.Pantalla.AlbaVen, new List<string>() {
                             Convert.ToString(trRow["empresa"]),
                             Convert.ToString(trRow["alb_let"]),
                             lcAlbaran,
@@ -414,7 +412,7 @@ namespace gardenix.services.Negocio.Listados
 
             // Filtrado por tipo de servicio
             string lcCodigoTipoServicio =
-                (_Valor_Filtro_Existe("tiposervUnico") && !string.IsNullOrEmpty(Convert.ToString(_Filtros["tiposervUnico"]).Trim()))
+                (_Filtros.ContainsKey("tiposervUnico") && !string.IsNullOrEmpty(Convert.ToString(_Filtros["tiposervUnico"]).Trim()))
               ? Convert.ToString(_Filtros["tiposervUnico"]).Trim()
               : string.Empty;
 

@@ -9,7 +9,6 @@ namespace gardenix.services.Negocio.Mantes
     using brinoria.listados;
     using brinoria.listados.Clases;
     using brinoria.reports;
-    using brinoria.reports.Classes;
     using Visual.Forms;
     using System;
     using System.Collections.Generic;
@@ -156,8 +155,8 @@ namespace gardenix.services.Negocio.Mantes
                 // An empty field name means this is a display-only column filled by the ESTADO
                 // validation. It is never written back.
                 _AddCampoTRel("_Nombre", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Descripción");
-                _AddCampoTRel("_EstadoDefecto", "EDEFECTO", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Predet.", gridColumnsTypes.CheckBox, null, 5);
-                _AddCampoTRel("_EstadoCierre", "ECIERRE", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Cierre", gridColumnsTypes.CheckBox, null, 5);
+                _AddCampoTRel("_EstadoDefecto", "EDEFECTO", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Predet.", gridColumnsTypes.Lógico, null, 5);
+                _AddCampoTRel("_EstadoCierre", "ECIERRE", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Cierre", gridColumnsTypes.Lógico, null, 5);
             }
             public class Clave : IClaves
             {

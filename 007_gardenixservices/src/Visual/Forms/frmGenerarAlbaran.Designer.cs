@@ -5,6 +5,37 @@ namespace gardenix.services.Visual.Forms
 
 public partial class frmGenerarAlbaran : brinoria.formul.Forms.FormDialog
 {
+	// The designer's field list, written from the controls InitializeComponent creates (the first commit lacks it).
+	private brinoria.objetos.UserControls.ewPanelTitulo ewPanelTitulo1;
+	private brinoria.objetos.ewFlowLayoutPanel ewFlowLayoutPanel1;
+	private brinoria.objetos.ewlabel ewlabelRelacionarPor;
+	private brinoria.objetos.ewcombobox ewcomboboxRelacionarPor;
+	private brinoria.objetos.ewlabel ewlabelSerie;
+	private brinoria.txtbox.UserControls.txtSerie txtSerie;
+	private brinoria.objetos.ewlabel ewlabelClienteDefecto;
+	private brinoria.txtbox.UserControls.txtCliente txtClienteDefecto;
+	private brinoria.objetos.ewlabel ewlabelVendedor;
+	private brinoria.txtbox.UserControls.txtVendedor txtVendedorDefecto;
+	private brinoria.objetos.ewlabel lblAlmacen;
+	private brinoria.txtbox.UserControls.txtAlmacen txtAlmacen;
+	private brinoria.objetos.ewlabel ewlabelFPago;
+	private brinoria.txtbox.UserControls.txtFormaPagoVentas txtFormaPagoVentas;
+	private brinoria.objetos.ewlabel ewlabelOperario;
+	private brinoria.txtbox.UserControls.txtOperario txtOperario1;
+	private brinoria.objetos.ewlabel ewlabelObra;
+	private brinoria.txtbox.UserControls.txtObraVentas txtObra;
+	private brinoria.objetos.ewlabel ewlabelPrecioSegun;
+	private brinoria.objetos.ewcombobox ewcomboboxPrecioSegun;
+	private brinoria.objetos.ewlabel ewlabelAccion;
+	private brinoria.objetos.ewcombobox ewcomboboxAccion;
+	private brinoria.objetos.ewcheckbox ewcheckboxContabilizar;
+	private brinoria.objetos.ewcheckbox checkBoxVisualizarDocumento;
+	private brinoria.objetos.ewlabel ewlabelDocumentoVinculado;
+	private brinoria.objetos.ewpictureinfo ewpictureinfo1;
+	// Its type depends on the document type InitializeComponent is given (txtAlbaranDoc or txtFacturaDoc).
+	private dynamic txtDocumentoVinculado;
+	private brinoria.botones.btBrowDocsVenta btBrowDocsVentaVinculado;
+
 	private void InitializeComponent()
 	{
 		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(gardenix.services.Visual.Forms.frmGenerarAlbaran));
@@ -32,10 +63,11 @@ public partial class frmGenerarAlbaran : brinoria.formul.Forms.FormDialog
 		this.ewcomboboxAccion = new brinoria.objetos.ewcombobox();
 		this.ewcheckboxContabilizar = new brinoria.objetos.ewcheckbox();
 		this.checkBoxVisualizarDocumento = new brinoria.objetos.ewcheckbox();
+		// The cases name the document the form links to: delivery note (no tickets), invoice, ticket (TIPO_DOC = 1).
 		this.ewlabelDocumentoVinculado = new brinoria.objetos.ewlabel();
 		switch (this.loTipoDocumento)
 		{
-			case brinoria.docsven.eTipoDocumento.PEDIDO:
+			case brinoria.docsven.eTipoDocumento.AlbaranVenta:
 				{
 					txtDocumentoVinculado = new brinoria.docsven.UserControls.txtAlbaranDoc();
 					((brinoria.docsven.UserControls.txtAlbaranDoc)this.txtDocumentoVinculado).FiltroNoTickets = true;
@@ -44,7 +76,7 @@ public partial class frmGenerarAlbaran : brinoria.formul.Forms.FormDialog
 					break;
 				}
 
-			case brinoria.docsven.eTipoDocumento.FACTURA_SIMPLIFICADA:
+			case brinoria.docsven.eTipoDocumento.Factura:
 				{
 					txtDocumentoVinculado = new brinoria.docsven.UserControls.txtFacturaDoc();
 					((brinoria.docsven.UserControls.txtFacturaDoc)this.txtDocumentoVinculado)._Validar_Valores = true;
@@ -52,7 +84,7 @@ public partial class frmGenerarAlbaran : brinoria.formul.Forms.FormDialog
 					break;
 				}
 
-			case brinoria.docsven.eTipoDocumento.ALBARAN:
+			case brinoria.docsven.eTipoDocumento.Ticket:
 				{
 					txtDocumentoVinculado = new brinoria.docsven.UserControls.txtAlbaranDoc();
 					((brinoria.docsven.UserControls.txtAlbaranDoc)this.txtDocumentoVinculado).FiltroNoAlbaranes = true;
@@ -684,7 +716,7 @@ public partial class frmGenerarAlbaran : brinoria.formul.Forms.FormDialog
 		this.txtDocumentoVinculado._ReadOnly = false;
 		this.txtDocumentoVinculado._Valor_Vacio = false;
 		this.txtDocumentoVinculado.BackColor = System.Drawing.Color.Transparent;
-		if ((this.loTipoDocumento == brinoria.docsven.eTipoDocumento.PEDIDO))
+		if ((this.loTipoDocumento == brinoria.docsven.eTipoDocumento.AlbaranVenta))
 		{
 			((brinoria.docsven.UserControls.txtAlbaranDoc)this.txtDocumentoVinculado).FiltroSerie = true;
 		}
@@ -702,7 +734,7 @@ public partial class frmGenerarAlbaran : brinoria.formul.Forms.FormDialog
 		this.btBrowDocsVentaVinculado._PropiedadesDeEstilos._AplicarEstilos = false;
 		this.btBrowDocsVentaVinculado._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))));
 		this.btBrowDocsVentaVinculado._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))));
-		this.btBrowDocsVentaVinculado._TeclaFuncion = brinoria.formul.TeclasFuncion.Key_F5;
+		this.btBrowDocsVentaVinculado._TeclaFuncion = brinoria.formul.TeclasFuncion.F5;
 		this.btBrowDocsVentaVinculado._Tooltip = "";
 		this.btBrowDocsVentaVinculado.FlatAppearance.BorderSize = 0;
 		this.btBrowDocsVentaVinculado.FlatStyle = System.Windows.Forms.FlatStyle.Flat;

@@ -69,7 +69,7 @@ namespace gardenix.services.Visual.Forms
         {
             // A form that was waiting for the record lock reloads when it regains focus, to pick
             // up the lock state.
-            if (_ewMante._Estado == ewMante._EstadosMantenimiento.EsperandoBloqueo)
+            if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistroSoloLectura)
                 _ewMante._Load();
         }
 
@@ -176,13 +176,13 @@ namespace gardenix.services.Visual.Forms
             {
                 //Si el mant esta bloqueado o empezando a editar no permitir editar el mant.
                 case ewMante._EstadosMantenimiento.Bloqueado:
-                case ewMante._EstadosMantenimiento.EsperandoBloqueo:
+                case ewMante._EstadosMantenimiento.MostrandoRegistroSoloLectura:
                     _bBloquearControles = true;
                     break;
 
                 //Si está añadiendo o editando permitir editar el mant.
-                case ewMante._EstadosMantenimiento.Editando:
-                case ewMante._EstadosMantenimiento.Anadiendo:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
                     _bBloquearControles = false;
                     break;
 
@@ -424,7 +424,7 @@ namespace gardenix.services.Visual.Forms
             txtArticuloCosteAgrupado._MensajeNoSePuedeCrear = "El código no es válido.";
             txtArticuloCosteAgrupado._Mostrar_Mensaje = true;
             txtArticuloCosteAgrupado._PermitirFiltradoAutomaticoTextoParcial = true;
-            txtArticuloCosteAgrupado._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Normal;
+            txtArticuloCosteAgrupado._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
             txtArticuloCosteAgrupado._Valor_Vacio = true;
             txtArticuloCosteAgrupado.Font = new Font("Segoe UI", 9.5F);
             txtArticuloCosteAgrupado.Location = new Point(147, 47);

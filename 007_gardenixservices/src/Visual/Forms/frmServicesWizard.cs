@@ -163,38 +163,38 @@ namespace gardenix.services.Visual.Forms
         protected override void _RevisarControles(FormWizard.eOrigenRevisarControles teOrigen, PaginaPasoWizard toPagina)
         {
             // tooltip del botón cancel
-            base._RevisarEstadoControl(FormWizard.eControlesRevisar.btCancel, FormWizard.eControlesRevisarPropiedades.ToolTip, "Cancelar proceso");
+            base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonCancelar, FormWizard.eControlesRevisarPropiedades._Tooltip, "Cancelar proceso");
 
             // When the process page first loads, Finish is relabelled "Empezar" because pressing
             // it starts the transfer instead of closing.
-            if (toPagina._NombrePagina == "pgProceso" && teOrigen == FormWizard.eOrigenRevisarControles._LoadWizardPageAfter)
+            if (toPagina._NombrePagina == "pgProceso" && teOrigen == FormWizard.eOrigenRevisarControles.SiguienteFinOk)
             {
-                base._RevisarEstadoControl(FormWizard.eControlesRevisar.btFinish, FormWizard.eControlesRevisarPropiedades.Text, "Empezar");
-                base._RevisarEstadoControl(FormWizard.eControlesRevisar.btFinish, FormWizard.eControlesRevisarPropiedades.ToolTip, "Empezar proceso");
+                base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonFinalizar, FormWizard.eControlesRevisarPropiedades.Text, "Empezar");
+                base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonFinalizar, FormWizard.eControlesRevisarPropiedades._Tooltip, "Empezar proceso");
             }
 
-            if (toPagina._NombrePagina == "pgProceso" && teOrigen == FormWizard.eOrigenRevisarControles._Constructor)
+            if (toPagina._NombrePagina == "pgProceso" && teOrigen == FormWizard.eOrigenRevisarControles.FinalizarFinOk)
             {
                 // After a successful transfer only Finish remains visible, so the user cannot go
                 // back or cancel a transfer that has already been applied.
                 if (this._lImportacionFinalizadaOk)
                 {
-                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.btFinish, FormWizard.eControlesRevisarPropiedades.Text, "Finalizar");
-                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.btFinish, FormWizard.eControlesRevisarPropiedades.ToolTip, "Finalizar");
+                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonFinalizar, FormWizard.eControlesRevisarPropiedades.Text, "Finalizar");
+                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonFinalizar, FormWizard.eControlesRevisarPropiedades._Tooltip, "Finalizar");
 
-                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.btBack, FormWizard.eControlesRevisarPropiedades.Visible, false);
+                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonAnterior, FormWizard.eControlesRevisarPropiedades.Visible, false);
 
-                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.btCancel, FormWizard.eControlesRevisarPropiedades.Visible, false);
+                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonCancelar, FormWizard.eControlesRevisarPropiedades.Visible, false);
                 }
                 else
                 {
                     // poner al default
-                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.btFinish, FormWizard.eControlesRevisarPropiedades.Text, "Empezar");
-                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.btFinish, FormWizard.eControlesRevisarPropiedades.ToolTip, "Empezar proceso");
+                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonFinalizar, FormWizard.eControlesRevisarPropiedades.Text, "Empezar");
+                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonFinalizar, FormWizard.eControlesRevisarPropiedades._Tooltip, "Empezar proceso");
 
-                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.btBack, FormWizard.eControlesRevisarPropiedades.Visible, true);
+                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonAnterior, FormWizard.eControlesRevisarPropiedades.Visible, true);
 
-                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.btCancel, FormWizard.eControlesRevisarPropiedades.Visible, true);
+                    base._RevisarEstadoControl(FormWizard.eControlesRevisar.BotonCancelar, FormWizard.eControlesRevisarPropiedades.Visible, true);
                 }
             }
         }
@@ -322,7 +322,7 @@ namespace gardenix.services.Visual.Forms
                 if (_lImportacionFinalizadaOk)
                 {
                     // Marks the process step as correct in the step list only on success.
-                    this._ListaPaginas[base._PaginaActiva]._Paso._Estado = PasoWizard.Estado.Correcto;
+                    this._ListaPaginas[base._PaginaActiva]._Paso._Estado = PasoWizard.Estado.Terminado;
                     _oPagProceso._Estado("final");
                 }
                 else

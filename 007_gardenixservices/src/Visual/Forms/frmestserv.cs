@@ -51,17 +51,17 @@ namespace gardenix.services.Visual.Forms
             {
                 // Read-only states: viewing a record or a selection.
                 case brinoria.ewbase.ewMante._EstadosMantenimiento.Consultando:
-                case brinoria.ewbase.ewMante._EstadosMantenimiento.SeleVisualizando:
+                case brinoria.ewbase.ewMante._EstadosMantenimiento.MostrandoRegistroSoloLectura:
                     // aquí añada todos los controles propios del formulario
                     // o de usuario que por este estado haya que deshabilitar
                     // ejemplo: ewinclu,ewminclu
                     break;
                 // Editing states: modifying, new, and repeated new or modify from a selection.
                 // Both groups currently add nothing beyond the base behaviour.
-                case brinoria.ewbase.ewMante._EstadosMantenimiento.Modificando:
-                case brinoria.ewbase.ewMante._EstadosMantenimiento.Nuevo:
-                case brinoria.ewbase.ewMante._EstadosMantenimiento.SeleRepetirNuevo:
-                case brinoria.ewbase.ewMante._EstadosMantenimiento.SeleRepetirModificacion:
+                case brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro:
+                case brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo:
+                case brinoria.ewbase.ewMante._EstadosMantenimiento.MANTE_NUEVO:
+                case brinoria.ewbase.ewMante._EstadosMantenimiento.MANTE_EDITANDO:
                     // aquí añada todos los controles propios del formulario
                     // o de usuario que por este estado haya que deshabilitar
                     // ejemplo: ewinclu,ewminclu
