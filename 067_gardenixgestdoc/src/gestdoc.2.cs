@@ -26,7 +26,7 @@ using gardenix.gestdoc.Negocio.Interfices;
 
 namespace gardenix.gestdoc
 {
-public partial class gestdoc : brinoria.ewbase.Modulo, brinoria.interficies.IRgpdGestdocOperationProvider
+public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IRgpdGestdocOperationProvider
 {
     /// <summary>
     /// Set when the company maintenance extension is created and read later in _BindForm for

@@ -14,7 +14,7 @@ using brinoria.listados.Clases;
 
 namespace gardenix.gestdoc
 {
-public partial class gestdoc : brinoria.ewbase.Modulo, brinoria.interficies.IRgpdGestdocOperationProvider
+public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IRgpdGestdocOperationProvider
 {
     /// <summary>
     /// Log file path shared by every instance. While it is empty, _SaveLog writes nothing, so each

@@ -37,7 +37,7 @@ namespace gardenix.gestdoc.Visual.UserControls
                 {
                     // The current status text is kept so the status bar can be put back once the
                     // save ends, whatever its result.
-                    string cMensajeEstado = ((TipoListView)ewmenuDocumento.Tag == TipoListView.Docs) ? ewTsLblEstadoDocs.Text : ewTsLblEstadoFiltros.Text;
+                    string cMensajeEstado = ((TipoListView)ewmenuDocumento.Tag == TipoListView.Documentos) ? ewTsLblEstadoDocs.Text : ewTsLblEstadoFiltros.Text;
                     barraEstadoOperacionDocCarpBefore((TipoListView)ewmenuDocumento.Tag, oDoc, OperacionDocCarp.GuardarCambios);
                     // The save runs between the Before and After status calls, so the bar shows
                     // the save in progress only while it runs.
@@ -62,7 +62,7 @@ namespace gardenix.gestdoc.Visual.UserControls
                     ListViewItem item = null;
                     // The item is taken from the list named by the menu Tag, the same list whose
                     // active ID was used to load the document.
-                    if ((TipoListView)ewmenuDocumento.Tag == TipoListView.Docs)
+                    if ((TipoListView)ewmenuDocumento.Tag == TipoListView.Documentos)
                         item = ewListViewGestDoc.SelectedItems[0];
                     else
                         item = ewListViewFiltros.SelectedItems[0];
@@ -381,7 +381,7 @@ namespace gardenix.gestdoc.Visual.UserControls
         private void imgLstListViewCargarImagenes(TipoListView toTipoListView, ewListView toListView, int tnTamanyo)
         {
             // iniciamos la imagelist large que queremos cargar, indicamos tamaño deseado
-            if (toTipoListView == TipoListView.Docs)
+            if (toTipoListView == TipoListView.Documentos)
             {
                 imgLstListViewDocsLarge = new ImageList();
                 imgLstListViewDocsLarge.ImageSize = new Size(tnTamanyo, tnTamanyo);
@@ -412,7 +412,7 @@ namespace gardenix.gestdoc.Visual.UserControls
                         else
                             imLargeImage = brinoria.images.Properties.Resources.folder_64;
                         // Imagen de 48 o 64 px establecida, la añadimos a la imagelist de large images
-                        if (toTipoListView == TipoListView.Docs)
+                        if (toTipoListView == TipoListView.Documentos)
                             imgLstListViewDocsLarge.Images.Add("carpeta32", imLargeImage);
                         else
                             imgLstListViewFiltrosLarge.Images.Add("carpeta32", imLargeImage);
@@ -428,7 +428,7 @@ namespace gardenix.gestdoc.Visual.UserControls
                 if (lnFolderIndex >= 0)
                 {
                     // Imagen de carpeta, la añadimos a la imagelist de large images
-                    if (toTipoListView == TipoListView.Docs)
+                    if (toTipoListView == TipoListView.Documentos)
                         imgLstListViewDocsLarge.Images.Add("carpeta32", imLargeImage);
                     else
                         imgLstListViewFiltrosLarge.Images.Add("carpeta32", imLargeImage);
@@ -439,7 +439,7 @@ namespace gardenix.gestdoc.Visual.UserControls
                     // Añadimos al final de la imagelist de large images, las images de la lista actual
                     // aunque no cumplan con el tamaño indicado como parámetro como norma general, y el usuario
                     // esté parametrizando un tamaño de 48px, para mantener la extensión personalizada y gestdoc
-                    if (toTipoListView == TipoListView.Docs)
+                    if (toTipoListView == TipoListView.Documentos)
                         imgLstListViewDocsLarge.Images.Add(imLargeImage);
                     else
                         imgLstListViewFiltrosLarge.Images.Add(imLargeImage);
@@ -447,13 +447,13 @@ namespace gardenix.gestdoc.Visual.UserControls
                 i++;
             }
             // Dejamos la imagelist large con opciones de resolución ajustadas a 32 bits
-            if (toTipoListView == TipoListView.Docs)
+            if (toTipoListView == TipoListView.Documentos)
                 imgLstListViewDocsLarge.ColorDepth = ColorDepth.Depth32Bit;
             else
                 imgLstListViewFiltrosLarge.ColorDepth = ColorDepth.Depth32Bit;
 
             // calculamos si es DocsView o FiltrosView y aplicamos a dicho ListView        
-            toListView.LargeImageList = (toTipoListView == TipoListView.Docs) ? imgLstListViewDocsLarge : imgLstListViewFiltrosLarge;
+            toListView.LargeImageList = (toTipoListView == TipoListView.Documentos) ? imgLstListViewDocsLarge : imgLstListViewFiltrosLarge;
             // The list has just been replaced, so the colour depth is set again on the instance
             // the view now uses.
             toListView.LargeImageList.ColorDepth = ColorDepth.Depth32Bit;
@@ -461,7 +461,7 @@ namespace gardenix.gestdoc.Visual.UserControls
 
         private void ewTsVistaDetalles_Click(object sender, EventArgs e, TipoListView toTipoListView)
         {
-            if (toTipoListView == TipoListView.Docs)
+            if (toTipoListView == TipoListView.Documentos)
                 this._VistaDocsEstilo = EstiloVista.Detalles;
             else
                 this._VistaFiltrosEstilo = EstiloVista.Detalles;
@@ -471,7 +471,7 @@ namespace gardenix.gestdoc.Visual.UserControls
 
         private void ewTsVistaMosaico_Click(object sender, EventArgs e, TipoListView toTipoListView)
         {
-            if (toTipoListView == TipoListView.Docs)
+            if (toTipoListView == TipoListView.Documentos)
                 this._VistaDocsEstilo = EstiloVista.Mosaico;
             else
                 this._VistaFiltrosEstilo = EstiloVista.Mosaico;
@@ -481,7 +481,7 @@ namespace gardenix.gestdoc.Visual.UserControls
 
         private void ewTsVistaIconosPequeños_Click(object sender, EventArgs e, TipoListView toTipoListView)
         {
-            if (toTipoListView == TipoListView.Docs)
+            if (toTipoListView == TipoListView.Documentos)
                 this._VistaDocsEstilo = EstiloVista.IconosPequenos;
             else
                 this._VistaFiltrosEstilo = EstiloVista.IconosPequenos;
@@ -491,7 +491,7 @@ namespace gardenix.gestdoc.Visual.UserControls
 
         private void ewTsVistaIconosMedianos_Click(object sender, EventArgs e, TipoListView toTipoListView)
         {
-            if (toTipoListView == TipoListView.Docs)
+            if (toTipoListView == TipoListView.Documentos)
                 this._VistaDocsEstilo = EstiloVista.IconosMedianos;
             else
                 this._VistaFiltrosEstilo = EstiloVista.IconosMedianos;
@@ -501,7 +501,7 @@ namespace gardenix.gestdoc.Visual.UserControls
 
         private void ewTsVistaIconosGrandes_Click(object sender, EventArgs e, TipoListView toTipoListView)
         {
-            if (toTipoListView == TipoListView.Docs)
+            if (toTipoListView == TipoListView.Documentos)
                 this._VistaDocsEstilo = EstiloVista.IconosGrandes;
             else
                 this._VistaFiltrosEstilo = EstiloVista.IconosGrandes;
@@ -509,13 +509,13 @@ namespace gardenix.gestdoc.Visual.UserControls
             guardarEstiloVistaUser(toTipoListView, EstiloVista.IconosGrandes);
 
             // Only the filters view is repainted here after switching to large icons.
-            if (toTipoListView != TipoListView.Docs)
+            if (toTipoListView != TipoListView.Documentos)
                 ewListViewFiltros.Refresh();
         }
 
         private void ewTsVistaIconosMuyGrandes_Click(object sender, EventArgs e, TipoListView toTipoListView)
         {
-            if (toTipoListView == TipoListView.Docs)
+            if (toTipoListView == TipoListView.Documentos)
                 this._VistaDocsEstilo = EstiloVista.IconosMuyGrandes;
             else
                 this._VistaFiltrosEstilo = EstiloVista.IconosMuyGrandes;
@@ -525,7 +525,7 @@ namespace gardenix.gestdoc.Visual.UserControls
 
         private void ewTsVistaLista_Click(object sender, EventArgs e, TipoListView toTipoListView)
         {
-            if (toTipoListView == TipoListView.Docs)
+            if (toTipoListView == TipoListView.Documentos)
                 this._VistaDocsEstilo = EstiloVista.Lista;
             else
                 this._VistaFiltrosEstilo = EstiloVista.Lista;

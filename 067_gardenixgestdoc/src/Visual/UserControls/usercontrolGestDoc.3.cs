@@ -16,47 +16,6 @@ namespace gardenix.gestdoc.Visual.UserControls
 {
     public partial class usercontrolGestDoc : UserControl
     {
-        #region Variables y Enumerados
-
-        private int idCarpetaActiva;
-        private int idListViewDocsItemActivo;
-        private int idListViewFiltrosItemActivo;
-        private usercontrolGestDoc.TipoItemListView tipoListViewItemActivo;
-
-        private ewstatusstrip ewstatusstripEstadoDocs;
-        private ewTreeView ArbolGestDoc;
-        private ewListView ewListViewGestDoc;
-        private ImageList imgLstListViewDocsLarge;
-        private ImageList imgLstListViewDocsSmall;
-        private ewcontextmenustrip ewmenuCarpetaEnArbol;
-        private ewcontextmenustrip ewmenuDocumento;
-        private ToolStripProgressBar tsProgressBarDocs1;
-        private ewcontextmenustrip ewmenuCarpetaEnListView;
-        private ToolStripProgressBar tsProgressBarDocs2;
-        private ewstatusstrip ewstatusstripEstadoFiltros;
-        private ToolStripProgressBar tsProgressBarFiltros;
-        private ewListView ewListViewFiltros;
-        private ewbutton ewbtBuscarDocs;
-
-        private int _nLongMaxNombreCarpeta;
-
-        /// <summary>
-        /// Lista de nodos visitados para la recuperación de la navegación con el botón de navegación Atrás.
-        /// </summary>
-        private List<TreeNode> lstNodosVisitados;
-
-        /// <summary>
-        /// Índice del array de nodos visitado que nos indica el actual despues de 
-        /// recuperar por ejemplo con el botón de navegación Atrás. 
-        /// </summary>
-        private int _nIndiceNodosVisitados;
-
-        /// <summary>
-        /// Estilo de vista de los documentos de la carpeta seleccionada en el árbol
-        /// </summary>
-        public EstiloVista _VistaDocsEstilo { get; set; }
-
-        #endregion
 
         #region Métodos
 

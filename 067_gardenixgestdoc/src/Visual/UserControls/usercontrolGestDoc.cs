@@ -38,63 +38,6 @@ namespace gardenix.gestdoc.Visual.UserControls
     /// <date>Fecha de creación: 28/08/2014</date>
     public partial class usercontrolGestDoc : UserControl
     {
-        #region CONTROLES
-
-        private System.ComponentModel.IContainer components;
-        private ewtabcontrol ewtcGestionDoc;
-        private ewToolStripContainer ewToolStripCntGestDoc;
-        private ewstatusstrip ewstatusstripEstadoDocs;
-        private ewsplitcontainer ewsplitcntGestDoc;
-        private ewTreeView ArbolGestDoc;
-        private ewListView ewListViewGestDoc;
-        private ewtoolstrip ewtoolstripVistaDocs;
-        private ewToolStripLabel ewTsLblTipoVistaDocs;
-        private ToolStripButton ewTsVistaIconosGrandesDocs;
-        private ToolStripButton ewTsVistaIconosPequenosDocs;
-        private ToolStripButton ewTsVistaDetallesDocs;
-        private ToolStripButton ewTsVistaListaDocs;
-        private ToolStripButton ewTsVistaMosaicoDocs;
-        private ewtoolstrip ewtoolstripNavegacion;
-        private ToolStripButton ewTsAtras;
-        private ToolStripButton ewTsAdelante;
-        private ImageList imgLstArbol;
-        private ImageList imgLstListViewDocsLarge;
-        private ImageList imgLstListViewDocsSmall;
-        private ewcontextmenustrip ewmenuCarpetaEnArbol;
-        private ewcontextmenustrip ewmenuDocumento;
-        private ToolStripProgressBar tsProgressBarDocs1;
-        private ToolStripButton ewTsVistaIconosMedianosDocs;
-        private ewcontextmenustrip ewmenuZonaListViewNoOcupada;
-        private ewTabPage tpArchivos;
-        private ewTabPage tpFiltros;
-        private ewcontextmenustrip ewmenuCarpetaEnListView;
-        private ToolStripButton ewTsVistaIconosMuyGrandesDocs;
-        private ToolStripProgressBar tsProgressBarDocs2;
-        private ewToolStripContainer ewToolStripCntFiltros;
-        private ewstatusstrip ewstatusstripEstadoFiltros;
-        private ToolStripProgressBar tsProgressBarFiltros;
-        private ewsplitcontainer ewsplitcntFiltros;
-        private ewListView ewListViewFiltros;
-        private ewtoolstrip ewtoolstripVistaFiltros;
-        private ewToolStripLabel ewTsLblTipoVistaFiltros;
-        private ToolStripButton ewTsVistaDetallesFiltros;
-        private ToolStripButton ewTsVistaMosaicoFiltros;
-        private ToolStripButton ewTsVistaIconosPequenosFiltros;
-        private ToolStripButton ewTsVistaIconosMedianosFiltros;
-        private ToolStripButton ewTsVistaIconosGrandesFiltros;
-        private ToolStripButton ewTsVistaIconosMuyGrandesFiltros;
-        private ToolStripButton ewTsVistaListaFiltros;
-        private ImageList imgLstListViewFiltrosLarge;
-        private ImageList imgLstListViewFiltrosSmall;
-        private ewpanel ewpanelFiltros;
-        private ewbutton ewbtBuscarDocs;
-        private FiltrosGestdoc filtrosGestdoc;
-        private ewToolStripStatusLabel ewTsLblEstadoFiltros;
-        private ewToolStripStatusLabel ewTsLblEstadoDocs;
-        private TransparentPanel _oPanel;
-        private ImageList imageList1;
-
-        #endregion
 
         #region PROPIEDADES DISEÑO
 
