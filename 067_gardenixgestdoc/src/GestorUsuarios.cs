@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using brinoria.functions;
 using brinoria.objetos;
 using brinoria.db;
-using brinoria.errores;
-using brinoria.mensajes;
 using gardenix.gestdoc.Negocio.Interfices;
 using gardenix.gestdoc.Negocio.Clases;
 using System.Linq;

@@ -10,7 +10,6 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Web.Script.Serialization;
 using brinoria.objetos.UserControls;
-using brinoria.interficies.Editores;
 using brinoria.objetos;
 using brinoria.functions;
 

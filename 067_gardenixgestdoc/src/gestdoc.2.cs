@@ -19,8 +19,6 @@ using brinoria.docscompra;
 using System.Collections.Generic;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.ewbase.Estadistica;
-using brinoria.ewbase.Estadistica.Consultas;
 using brinoria.listados.Clases;
 using gardenix.gestdoc.Negocio.Interfices;
 

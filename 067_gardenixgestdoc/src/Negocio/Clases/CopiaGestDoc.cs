@@ -1,7 +1,6 @@
 using brinoria.db;
 using brinoria.functions;
 using brinoria.objetos;
-using brinoria.paneles;
 using System;
 using System.IO;
 using System.Windows.Forms;

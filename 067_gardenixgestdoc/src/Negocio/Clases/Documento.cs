@@ -15,7 +15,6 @@ using brinoria.functions;
 using brinoria.functions.Clases;
 using brinoria.interficies;
 using brinoria.@global;
-using brinoria.exportxml;
 
 namespace gardenix.gestdoc.Negocio.Clases
 {

@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using Microsoft.Win32;
 using System.Drawing;
-using brinoria.@interface;
 using brinoria.enumerations;
 using brinoria.global;
 using brinoria.db;

@@ -1,14 +1,11 @@
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.entidad;
 using brinoria.@global;
 using brinoria.functions;
 using brinoria.interficies;
 using System.Windows.Forms;
-using brinoria.tipos;
 using System.Linq;
 using brinoria.formul;
-using brinoria.variables;
 using gardenix.gestdoc.Visual.UserControls;
 using CallaBex.S50.Addons;
 

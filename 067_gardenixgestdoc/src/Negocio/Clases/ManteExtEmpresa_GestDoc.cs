@@ -1,11 +1,9 @@
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.entidad;
 using brinoria.@global;
 using brinoria.functions;
 using brinoria.interficies;
 using System.Windows.Forms;
-using brinoria.tipos;
 
 namespace gardenix.gestdoc.Negocio.Clases
 {

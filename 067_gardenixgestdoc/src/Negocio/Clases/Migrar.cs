@@ -12,7 +12,6 @@ using brinoria.functions;
 using brinoria.global;
 using brinoria.netvfp;
 using brinoria.usuario;
-using brinoria.zip;
 
 namespace gardenix.gestdoc.Negocio.Clases
 {

@@ -1,8 +1,6 @@
 using brinoria.db;
-using brinoria.frasesql;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.stddef;
 
 namespace gardenix.gestdoc.Visual.Forms
 {

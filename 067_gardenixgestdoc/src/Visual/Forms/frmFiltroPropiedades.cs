@@ -1,5 +1,4 @@
 using gardenix.gestdoc.Negocio.Mantes;
-using brinoria.@enum;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.formul;

@@ -1,4 +1,3 @@
-using gardenix.gestdoc.Funciones;
 using gardenix.gestdoc.Negocio.Clases;
 using gardenix.gestdoc.Negocio.Interfices;
 using brinoria.functions;

@@ -1,5 +1,4 @@
 using brinoria;
-using brinoria.@enum;
 using brinoria.functions;
 using brinoria.formul;
 using brinoria.formul.Forms;

@@ -1,18 +1,11 @@
-using brinoria.libreria.AccesoDatos;
 
 
-using brinoria.items;
-using brinoria.objetos.GridPlus;
 using brinoria.formul;
-using brinoria.lists;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.functions;
-using brinoria.libreria.Imagenes;
 using System.Windows.Forms;
-using brinoria.libreria;
-using brinoria.functions.Comun;
 
 
 namespace gardenix.gestdoc.Visual.UserControls

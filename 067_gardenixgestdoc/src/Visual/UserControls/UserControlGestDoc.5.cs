@@ -5,8 +5,6 @@ using brinoria.functions;
 using brinoria.global;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.Utils;
-using brinoria.wizard;
 using System;
 using System.Collections.Generic;
 using System.Data;

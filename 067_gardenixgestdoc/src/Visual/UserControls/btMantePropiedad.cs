@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using gardenix.gestdoc.Visual.UserControls;
-using brinoria.@enum;
 using brinoria.functions;
-using brinoria.preferencias;
 
 namespace gardenix.gestdoc.Visual.UserControls
 {

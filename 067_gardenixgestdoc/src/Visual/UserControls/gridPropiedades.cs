@@ -1,17 +1,8 @@
-using brinoria.dades;
-using brinoria.funcions;
 using brinoria.global;
 using brinoria.objetos;
-using brinoria.objetos.UserControsSAGE50;
 using gardenix.gestdoc;
-using gardenix.gestdoc.Controller;
-using gardenix.gestdoc.Controller.Interficies;
 using gardenix.gestdoc.Negocio.Clases;
 using gardenix.gestdoc.Negocio.Interfices;
-using gardenix.gestdoc.Negocio.Logica;
-using gardenix.gestdoc.Visual.DataSources;
-using gardenix.gestdoc.Visual.View;
-using sage.interficies.vistas;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

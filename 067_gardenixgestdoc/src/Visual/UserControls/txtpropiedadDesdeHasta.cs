@@ -1,4 +1,3 @@
-using brinoria.@enum;
 using brinoria.txtbox.Clases;
 using brinoria.txtbox.UserControls;
 

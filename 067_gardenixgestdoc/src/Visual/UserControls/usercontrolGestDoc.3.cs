@@ -6,7 +6,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using gardenix.gestdoc.Negocio.Clases;
-using brinoria.DB;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.global;

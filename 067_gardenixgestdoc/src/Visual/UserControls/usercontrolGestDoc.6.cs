@@ -7,16 +7,12 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.functions;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.Exceptions;
 using System.Diagnostics;
 using brinoria.objetos;
 using brinoria.db;
-using brinoria.webapi;
 using gardenix.gestdoc.Negocio.Clases;
 using brinoria;
 using brinoria.formul;
-using gardenix.gestdoc.Visual.Clases;
-using gardenix.gestdoc.Visual.Dialogos;
 
 namespace gardenix.gestdoc.Visual.UserControls
 {

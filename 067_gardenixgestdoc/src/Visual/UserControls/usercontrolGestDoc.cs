@@ -7,16 +7,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.db;
-using brinoria.scannerfunctions;
 using brinoria.functions;
-using brinoria.filestreams;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using System.Resources;
 using System.Windows.Forms.VisualStyles;
 using System.Web;
 using brinoria.formul;
-using brinoria.seguridad;
 using System.Xml.XPath;
 
 namespace gardenix.gestdoc.Visual.UserControls
