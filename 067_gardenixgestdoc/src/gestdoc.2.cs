@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using brinoria.formul;
 using brinoria.ewbase;
 using brinoria.objetos;
-using static brinoria.@global.Diccionarios;
+using brinoria.@global.Diccionarios;
 using brinoria.formul.Forms;
 using gardenix.gestdoc.Negocio.Clases;
 using gardenix.gestdoc.Visual.UserControls;

@@ -6,6 +6,7 @@ using brinoria.db;
 using brinoria.functions;
 using System.Data;
 using brinoria.usuario;
+using IUsuario = gardenix.gestdoc.Negocio.Interfices.IUsuario;
 
 namespace gardenix.gestdoc.Negocio.Clases
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using brinoria.ewbase;
 using brinoria.tools;
 using brinoria.@global;
-using Zip;
 using brinoria.db;
 using System.Data.SqlClient;
 using gardenix.gestdoc.Visual.UserControls;

@@ -177,8 +177,8 @@ namespace gardenix.gestdoc.Visual.UserControls
         /// editing state, then user permissions. The first failure shows its message and returns
         /// false, so the user sees only one reason.
         /// </summary>
-        private bool documentoOperacionesEscrituraPermitidas(int tnIdDocumento, bool tlExigirNadieEditando, 
-                                                             bool tlExigirEditandoMismoUsuario)
+        private bool documentoOperacionesEscrituraPermitidas(int tnIdDocumento, bool tlExigirNadieEditando = false, 
+                                                             bool tlExigirEditandoMismoUsuario = false)
         {
             // sólo si está suscrito
             if (_oGestDoc._BajaSuscripcion)
