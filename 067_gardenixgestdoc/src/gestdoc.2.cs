@@ -264,7 +264,7 @@ public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IR
         if (tcExecute == TipoExecute.BeforeUpdate)
         {
             string lcDesktopWithWidgetGestDoc = string.Empty;
-            if (FUNCTIONS.EscritoriosConWidget("WidgetGestDoc", ref lcDesktopWithWidgetGestDoc))
+            if (FUNCTIONS.EscritoriosConWidget("WidgetGestDoc", out lcDesktopWithWidgetGestDoc))
             {
                 FUNCTIONS._MessageBox("Se han encontrado escritorios con el widget de gestión documental." +
                     " Para poder desinstalar el Add-on hay que eliminar los widgets de los escritorios: " + Environment.NewLine + lcDesktopWithWidgetGestDoc, "Gestión documental",

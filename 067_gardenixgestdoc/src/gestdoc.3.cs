@@ -28,7 +28,7 @@ public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IR
     /// </summary>
     public bool _ClonarDocumento(string tcDocumentoOrigen, string tcNewDocumento,
         String tcLetra = "",
-        eTipoDocumento teTipoDocumento = eTipoDocumento.EW_FACTUVENTA,
+        eTipoDocumento teTipoDocumento = eTipoDocumento.Factura,
         bool tlDeleteOldDocumento = false)
     {
         base._Error_Message = String.Empty;
@@ -36,8 +36,8 @@ public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IR
         // returns false without touching the log.
         switch (teTipoDocumento)
         {
-            case eTipoDocumento.EW_A_VENTA:
-            case eTipoDocumento.EW_FACTUVENTA:
+            case eTipoDocumento.Ticket:
+            case eTipoDocumento.Factura:
                 bool tlOk = true;
                 if (AperturaRutaLogs("ActualizarDocumento"))
                 {
@@ -47,7 +47,7 @@ public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IR
                     // For tickets the C_ALBVEN description is replaced so that log lines say
                     // "Ticket". The replacement stays in the dictionary for the rest of this
                     // instance's life.
-                    if (teTipoDocumento == eTipoDocumento.EW_A_VENTA)
+                    if (teTipoDocumento == eTipoDocumento.Ticket)
                     {
                         if (_dictDescripcionEnlacesClaves.ContainsKey("C_ALBVEN"))
                         {
@@ -59,7 +59,7 @@ public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IR
                     if (ldtDocsFactura != null && ldtDocsFactura.Rows.Count > 0)
                     {
                         String mensaje = "Actualización de la gestión documental ";
-                        if (teTipoDocumento == eTipoDocumento.EW_A_VENTA)
+                        if (teTipoDocumento == eTipoDocumento.Ticket)
                         {
                             _SaveLog(mensaje + "del ticket " + tcDocumentoOrigen.Trim() + ".", true);
                         }
@@ -98,7 +98,7 @@ public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IR
     {
         if (tlOk)
         {
-            if (teTipoDocumento == eTipoDocumento.EW_A_VENTA)
+            if (teTipoDocumento == eTipoDocumento.Ticket)
             {
                 _SaveLog("Se ha traspasado la gestión documental del ticket " + tcDocumentoOrigen.Trim() + " al ticket " + tcNewDocumento.Trim() + ".", true);
             }
@@ -110,7 +110,7 @@ public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IR
         else
         {
             String lcMensaje = String.Empty;
-            if (teTipoDocumento == eTipoDocumento.EW_A_VENTA)
+            if (teTipoDocumento == eTipoDocumento.Ticket)
             {
                 lcMensaje = "Se ha producido un error al traspasar la gestión documental del ticket " + tcDocumentoOrigen.Trim() + "." + Environment.NewLine + tcError;
             }
@@ -191,7 +191,7 @@ public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IR
         string tcValorNew = String.Empty;
         // Every type other than a sales invoice is looked up as a sales delivery note table, which
         // is where tickets are linked.
-        String lcTabla = teTipoDocumento == eTipoDocumento.EW_FACTUVENTA ? "FACTURAVENTA" : "C_ALBVEN";
+        String lcTabla = teTipoDocumento == eTipoDocumento.Factura ? "FACTURAVENTA" : "C_ALBVEN";
         ValorClavesDocumentosClonar(tcDocumentoOrigen, tcNewDocumento, tcLetra, teTipoDocumento, ref tcValor, ref tcValorNew);
         DB.SQLExec("SELECT de.iddoc, de.enlace, e.tabla, de.valor AS clave, de.ejercicio, " + Environment.NewLine
                          + DB.SQLString(lcEjercicio) + " AS origen, " + DB.SQLString(lcEjercicio)
@@ -213,7 +213,7 @@ public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IR
     private void ValorClavesDocumentosClonar(string tcDocumentoOrigen, string tcNewDocumento, String tcLetra, eTipoDocumento teTipoDocumento, ref string tcValor, ref string tcValorNew) 
     {
         String lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
-        if (teTipoDocumento == eTipoDocumento.EW_FACTUVENTA)
+        if (teTipoDocumento == eTipoDocumento.Factura)
         {
             if (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_factser")) || Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_serfact")))
             {
@@ -385,7 +385,7 @@ public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IR
     /// Read once when the instance is created, so a later change to the purchase invoice field
     /// length is not seen by this instance.
     /// </summary>
-    int _nLongFactCompra = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.facturacompra));
+    int _nLongFactCompra = Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_factcompra));
 
     /// <summary>
     /// Reorders and pads an apertura key into the layout stored in the link table. It returns an
