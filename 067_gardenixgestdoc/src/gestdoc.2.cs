@@ -261,7 +261,7 @@ public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IR
     public override bool _Desinstalar(TipoExecute tcExecute)
     {
         bool tlOk = true;
-        if (tcExecute == TipoExecute.BeforeUpdate)
+        if (tcExecute == TipoExecute.Before)
         {
             string lcDesktopWithWidgetGestDoc = string.Empty;
             if (FUNCTIONS.EscritoriosConWidget("WidgetGestDoc", out lcDesktopWithWidgetGestDoc))

@@ -29,7 +29,7 @@ namespace gardenix.gestdoc.Negocio.Clases
         {
             // Runs only outside the before phase, so the list is read once the document state is
             // settled.
-            if (this._eBeforeAfter == brinoria.interficies.TipoExecute.BeforeExecute) { return; }
+            if (this._eBeforeAfter == brinoria.interficies.TipoExecute.Before) { return; }
             // Calls from _Refresh are ignored once a reload has happened; calls from _Load always
             // pass.
             if (tlRefresh && !this._lRefresh) { return; }
@@ -61,7 +61,7 @@ namespace gardenix.gestdoc.Negocio.Clases
         {
             Boolean lrBoolAbandonar = base._Abandonar_Documento(tbNoValidarDocumento, tlSalirDocumento);
             // Si ha acabado de abandonar el documento y el buton GestDoc existe actualiza las comprovacions de documentos en el content (comprobaciones en el after)
-            if ((this._eBeforeAfter == brinoria.interficies.TipoExecute.AfterExecute) & (lrBoolAbandonar) & (this._oButtonDocumentoGestDoc != null))
+            if ((this._eBeforeAfter == brinoria.interficies.TipoExecute.After) & (lrBoolAbandonar) & (this._oButtonDocumentoGestDoc != null))
             {
                 this._oButtonDocumentoGestDoc._DocumentosGestionDocumental(true);
             }
@@ -72,7 +72,7 @@ namespace gardenix.gestdoc.Negocio.Clases
         {
             // Attached files are removed only in the after phase and only for a document with a
             // number, and before base._Delete runs.
-            if (this._eBeforeAfter == brinoria.interficies.TipoExecute.AfterExecute)
+            if (this._eBeforeAfter == brinoria.interficies.TipoExecute.After)
             {
                 if (!string.IsNullOrWhiteSpace((string)this._Documento._Numero))
                 {

@@ -109,7 +109,7 @@ namespace gardenix.gestdoc.Negocio.Clases
 
             if (_Mante != null)
             {
-                if (string.IsNullOrEmpty(_Mante._Codigo) || _eBeforeAfter == TipoExecute.ewAfter)
+                if (string.IsNullOrEmpty(_Mante._Codigo) || _eBeforeAfter == TipoExecute.After)
                 {
                     _DocumentosGestionDocumental();
                 }
@@ -126,7 +126,7 @@ namespace gardenix.gestdoc.Negocio.Clases
         {
             string cEjercicio = string.Empty;
 
-            if (_Mante != null && _eBeforeAfter == TipoExecute.ewAfter)
+            if (_Mante != null && _eBeforeAfter == TipoExecute.After)
             {
                 cEjercicio = _Mante._Codigo;
             }

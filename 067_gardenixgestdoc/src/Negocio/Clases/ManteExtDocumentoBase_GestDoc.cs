@@ -50,7 +50,7 @@ namespace gardenix.gestdoc.Negocio.Clases
 
             if (_Mante != null)
             {
-                if (string.IsNullOrEmpty(_Mante._Codigo) || _eBeforeAfter == brinoria.interficies.TipoExecute.ewAfter)
+                if (string.IsNullOrEmpty(_Mante._Codigo) || _eBeforeAfter == brinoria.interficies.TipoExecute.After)
                 {
                     _DocumentosGestionDocumental();
                 }
@@ -65,7 +65,7 @@ namespace gardenix.gestdoc.Negocio.Clases
 
             // Reading the code first keeps it available for cleanup even if the delete clears the
             // record.
-            if (_Mante != null && _eBeforeAfter == brinoria.interficies.TipoExecute.ewAfter)
+            if (_Mante != null && _eBeforeAfter == brinoria.interficies.TipoExecute.After)
             {
                 cEjercicio = _Mante._Codigo;
             }

@@ -36,7 +36,7 @@ namespace gardenix.gestdoc.Negocio.Clases
         {
             // Settings are saved only in the after phase; in the before phase the save never
             // blocks.
-            if (_eBeforeAfter == TipoExecute.ewAfter)
+            if (_eBeforeAfter == TipoExecute.After)
             {
 
                 bool lReturn = true;
@@ -72,7 +72,7 @@ namespace gardenix.gestdoc.Negocio.Clases
 
         public override bool _Load()
         {
-            if (_eBeforeAfter == TipoExecute.ewAfter)
+            if (_eBeforeAfter == TipoExecute.After)
             {
                 // The add-on object is refreshed before its settings reload, so they are read
                 // against the current company.

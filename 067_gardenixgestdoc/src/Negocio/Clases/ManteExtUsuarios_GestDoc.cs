@@ -17,7 +17,7 @@ namespace gardenix.gestdoc.Negocio.Clases
         {
             string cMonitor = string.Empty;
 
-            if (_Mante != null && _eBeforeAfter == brinoria.interficies.TipoExecute.ewAfter)
+            if (_Mante != null && _eBeforeAfter == brinoria.interficies.TipoExecute.After)
             {
                 // The user code is taken before the delete so the permission rows can still be
                 // matched afterwards.

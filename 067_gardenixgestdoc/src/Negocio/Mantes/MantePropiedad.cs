@@ -227,11 +227,11 @@ namespace gardenix.gestdoc.Negocio.Mantes
 				this._Condicion = "";
 				this._OrdenarPor = "LINEA";
 				this._Titulo_Browser = "Buscar Linea";
-				this._AddCampoTRel("_Codigo", "Codigo", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Yes, ewCampoTRel.Editable.No,
+				this._AddCampoTRel("_Codigo", "Codigo", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No,
 					"", gridColumnsTypes.Texto, null, decimal.Zero, null, "");
-				this._AddCampoTRel("_Linea", "Linea", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Yes, ewCampoTRel.Editable.No,
+				this._AddCampoTRel("_Linea", "Linea", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No,
 					"", gridColumnsTypes.Texto, null, decimal.Zero, null, "");
-				this._AddCampoTRel("_Texto", "Texto", ewCampoTRel.Visible.Yes, ewCampoTRel.Updatable.Yes, ewCampoTRel.Editable.Yes,
+				this._AddCampoTRel("_Texto", "Texto", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si,
 					"Campo", gridColumnsTypes.Texto, null, decimal.Zero, null, "");
 			}
 

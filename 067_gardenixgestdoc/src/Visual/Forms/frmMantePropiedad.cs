@@ -116,15 +116,15 @@ namespace gardenix.gestdoc.Visual.Forms
 			bool bBloquear = false;
 			switch (_ewMante._Estado)
 			{
-				case brinoria.ewbase.ewMante._EstadosMantenimiento.Editing: bBloquear = true; break;
-				case brinoria.ewbase.ewMante._EstadosMantenimiento.Append:  bBloquear = true;  break;
-				case brinoria.ewbase.ewMante._EstadosMantenimiento.New:
-				case brinoria.ewbase.ewMante._EstadosMantenimiento.Edit:    bBloquear = false; break;
+				case brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro: bBloquear = true; break;
+				case brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo:  bBloquear = true;  break;
+				case brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo:
+				case brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro:    bBloquear = false; break;
 			}
 
 			// The type can only be chosen while creating a property. An existing property keeps
 			// its type.
-			cmbTipo.Enabled        = (_ewMante._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.New);
+			cmbTipo.Enabled        = (_ewMante._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo);
 			txtMascara.ReadOnly    = bBloquear;
 			mantegridLista._ReadOnly = bBloquear;
 		}

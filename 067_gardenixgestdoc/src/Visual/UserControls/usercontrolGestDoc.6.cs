@@ -280,7 +280,7 @@ namespace gardenix.gestdoc.Visual.UserControls
                     // This cast throws if the hosting form is not a FormBase; the catch below then
                     // returns false.
                     FormBase loForm = (FormBase)(object)loParent;
-                    if (loForm._NivelAcceso == _TiposAccesosPantalla.Solo_lectura)
+                    if (loForm._NivelAcceso == _TiposAccesosPantalla.SoloLectura)
                     {
                         llRetorno = true;
                     }
