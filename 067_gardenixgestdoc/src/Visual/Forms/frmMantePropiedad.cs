@@ -116,8 +116,8 @@ namespace gardenix.gestdoc.Visual.Forms
 			bool bBloquear = false;
 			switch (_ewMante._Estado)
 			{
-				case brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro: bBloquear = true; break;
-				case brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo:  bBloquear = true;  break;
+				case brinoria.ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro: bBloquear = true; break;
+				case brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo:  bBloquear = true;  break;
 				case brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo:
 				case brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro:    bBloquear = false; break;
 			}
