@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using brinoria.formul;
 using brinoria.ewbase;
 using brinoria.objetos;
-using static brinoria.@global.Diccionarios;
+using brinoria.@global.Diccionarios;
 using brinoria.formul.Forms;
 using gardenix.gestdoc.Negocio.Clases;
 using gardenix.gestdoc.Visual.UserControls;
@@ -19,14 +19,12 @@ using brinoria.docscompra;
 using System.Collections.Generic;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.ewbase.Estadistica;
-using brinoria.ewbase.Estadistica.Consultas;
 using brinoria.listados.Clases;
 using gardenix.gestdoc.Negocio.Interfices;
 
 namespace gardenix.gestdoc
 {
-public partial class gestdoc : brinoria.ewbase.Modulo, brinoria.interficies.IRgpdGestdocOperationProvider
+public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IRgpdGestdocOperationProvider
 {
     /// <summary>
     /// Set when the company maintenance extension is created and read later in _BindForm for
@@ -263,10 +261,10 @@ public partial class gestdoc : brinoria.ewbase.Modulo, brinoria.interficies.IRgp
     public override bool _Desinstalar(TipoExecute tcExecute)
     {
         bool tlOk = true;
-        if (tcExecute == TipoExecute.BeforeUpdate)
+        if (tcExecute == TipoExecute.Before)
         {
             string lcDesktopWithWidgetGestDoc = string.Empty;
-            if (FUNCTIONS.EscritoriosConWidget("WidgetGestDoc", ref lcDesktopWithWidgetGestDoc))
+            if (FUNCTIONS.EscritoriosConWidget("WidgetGestDoc", out lcDesktopWithWidgetGestDoc))
             {
                 FUNCTIONS._MessageBox("Se han encontrado escritorios con el widget de gestión documental." +
                     " Para poder desinstalar el Add-on hay que eliminar los widgets de los escritorios: " + Environment.NewLine + lcDesktopWithWidgetGestDoc, "Gestión documental",

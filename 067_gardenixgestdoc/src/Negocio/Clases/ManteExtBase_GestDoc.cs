@@ -1,14 +1,11 @@
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.entidad;
 using brinoria.@global;
 using brinoria.functions;
 using brinoria.interficies;
 using System.Windows.Forms;
-using brinoria.tipos;
 using System.Linq;
 using brinoria.formul;
-using brinoria.variables;
 using gardenix.gestdoc.Visual.UserControls;
 using CallaBex.S50.Addons;
 
@@ -112,7 +109,7 @@ namespace gardenix.gestdoc.Negocio.Clases
 
             if (_Mante != null)
             {
-                if (string.IsNullOrEmpty(_Mante._Codigo) || _eBeforeAfter == TipoExecute.ewAfter)
+                if (string.IsNullOrEmpty(_Mante._Codigo) || _eBeforeAfter == TipoExecute.After)
                 {
                     _DocumentosGestionDocumental();
                 }
@@ -129,7 +126,7 @@ namespace gardenix.gestdoc.Negocio.Clases
         {
             string cEjercicio = string.Empty;
 
-            if (_Mante != null && _eBeforeAfter == TipoExecute.ewAfter)
+            if (_Mante != null && _eBeforeAfter == TipoExecute.After)
             {
                 cEjercicio = _Mante._Codigo;
             }

@@ -1,11 +1,9 @@
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.entidad;
 using brinoria.@global;
 using brinoria.functions;
 using brinoria.interficies;
 using System.Windows.Forms;
-using brinoria.tipos;
 
 namespace gardenix.gestdoc.Negocio.Clases
 {
@@ -38,7 +36,7 @@ namespace gardenix.gestdoc.Negocio.Clases
         {
             // Settings are saved only in the after phase; in the before phase the save never
             // blocks.
-            if (_eBeforeAfter == TipoExecute.ewAfter)
+            if (_eBeforeAfter == TipoExecute.After)
             {
 
                 bool lReturn = true;
@@ -74,7 +72,7 @@ namespace gardenix.gestdoc.Negocio.Clases
 
         public override bool _Load()
         {
-            if (_eBeforeAfter == TipoExecute.ewAfter)
+            if (_eBeforeAfter == TipoExecute.After)
             {
                 // The add-on object is refreshed before its settings reload, so they are read
                 // against the current company.

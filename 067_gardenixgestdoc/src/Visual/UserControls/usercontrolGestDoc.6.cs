@@ -7,16 +7,12 @@ using System.Linq;
 using System.Windows.Forms;
 using brinoria.functions;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.Exceptions;
 using System.Diagnostics;
 using brinoria.objetos;
 using brinoria.db;
-using brinoria.webapi;
 using gardenix.gestdoc.Negocio.Clases;
 using brinoria;
 using brinoria.formul;
-using gardenix.gestdoc.Visual.Clases;
-using gardenix.gestdoc.Visual.Dialogos;
 
 namespace gardenix.gestdoc.Visual.UserControls
 {
@@ -181,8 +177,8 @@ namespace gardenix.gestdoc.Visual.UserControls
         /// editing state, then user permissions. The first failure shows its message and returns
         /// false, so the user sees only one reason.
         /// </summary>
-        private bool documentoOperacionesEscrituraPermitidas(int tnIdDocumento, bool tlExigirNadieEditando, 
-                                                             bool tlExigirEditandoMismoUsuario)
+        private bool documentoOperacionesEscrituraPermitidas(int tnIdDocumento, bool tlExigirNadieEditando = false, 
+                                                             bool tlExigirEditandoMismoUsuario = false)
         {
             // sólo si está suscrito
             if (_oGestDoc._BajaSuscripcion)
@@ -284,7 +280,7 @@ namespace gardenix.gestdoc.Visual.UserControls
                     // This cast throws if the hosting form is not a FormBase; the catch below then
                     // returns false.
                     FormBase loForm = (FormBase)(object)loParent;
-                    if (loForm._NivelAcceso == _TiposAccesosPantalla.Solo_lectura)
+                    if (loForm._NivelAcceso == _TiposAccesosPantalla.SoloLectura)
                     {
                         llRetorno = true;
                     }
