@@ -87,7 +87,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             string WHERE = string.Empty;
             WHERE += this._Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca, "ARTICULO", "marca");
             WHERE += this._Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia, "ARTICULO", "familia");
-            WHERE += this._Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.SubFamilia, "ARTICULO", "subfamilia");
+            WHERE += this._Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Subfamilia, "ARTICULO", "subfamilia");
             WHERE += this._Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "ARTICULO", "codigo");
 
 

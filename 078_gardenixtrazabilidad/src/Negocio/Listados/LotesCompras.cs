@@ -189,9 +189,9 @@ namespace gardenix.trazabilidad.Negocio.Listados
             lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Proveedor, "c", "proveedor");
             lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen, "c", "almacen");
             lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Articulo, "d", "articulo");
-            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.familia, "a", "familia", brinoria.listados.Clases.Listados._Operador_Condicional.AND, true);
-            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.subfamilia, "a", "subfamilia", brinoria.listados.Clases.Listados._Operador_Condicional.AND, true);
-            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.marca, "a", "marca", brinoria.listados.Clases.Listados._Operador_Condicional.AND, true);
+            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Familia, "a", "familia", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Subfamilia, "a", "subfamilia", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
+            lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Marca, "a", "marca", brinoria.listados.Clases.Listados._Operador_Condicional.And, true);
             lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Talla, "d", "talla");
             lcWhere = lcWhere + base._Filtro_String((Dictionary<string, object>)base._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Color, "d", "color");
             // Filter fragments are appended in order to the WHERE clause after the company

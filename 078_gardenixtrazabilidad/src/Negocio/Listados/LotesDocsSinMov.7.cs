@@ -473,7 +473,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                     case "AC":
                         // Purchase delivery notes are identified by company, number and supplier,
                         // and the supplier is held in cuenta.
-                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.ALBACOM, new List<string> { lcEmpresa, lcNumero, lcCuenta }, null);
+                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.AlbaCom, new List<string> { lcEmpresa, lcNumero, lcCuenta }, null);
                         break;
                     case "AV":
                         _Navegar(brinoria.listados.Clases.Listados.Pantalla.ALBVENT, new List<string> { lcEmpresa, lcNumero, lcLetra }, null);

@@ -231,25 +231,25 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
             _cFiltro = string.Empty;
 
-            _cFiltro += _Filtro_Fecha((Dictionary<string, object>)_Filtros, _Tipo_Filtro_Fecha.FECHA, "c", "fecha");
+            _cFiltro += _Filtro_Fecha((Dictionary<string, object>)_Filtros, _Tipo_Filtro_Fecha.Fecha, "c", "fecha");
 
-            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.ARTICULO, "c", "articulo");
+            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Articulo, "c", "articulo");
 
-            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.FAMILIA, "a", "familia");
-            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.MARCA, "a", "marca");
-            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.SUBFAMILIA, "a", "subfamilia");
+            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Familia, "a", "familia");
+            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Marca, "a", "marca");
+            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Subfamilia, "a", "subfamilia");
 
-            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.LOTE, "c", "lote");
-            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.TALLA, "c", "talla");
-            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.COLOR, "c", "color");
+            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Lote, "c", "lote");
+            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Talla, "c", "talla");
+            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Color, "c", "color");
 
             // The expiry filter applies only when lots use expiry dates.
             if (!_oLotesConfig._Sin_Caducidad)
             {
-                _cFiltro += _Filtro_Fecha((Dictionary<string, object>)_Filtros, _Tipo_Filtro_Fecha.CADUCIDAD, "c", "caducidad");
+                _cFiltro += _Filtro_Fecha((Dictionary<string, object>)_Filtros, _Tipo_Filtro_Fecha.Caducidad, "c", "caducidad");
             }
 
-            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.ALMACEN, "c", "almacen");
+            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Almacen, "c", "almacen");
 
             // This must run before the source queries, because it sets which of them are called.
             EvaluarFiltroPorTipoDocumentos();
@@ -632,7 +632,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                 " INNER JOIN " + brinoria.db.DB.SQLDatabase("", "PROVEED") + " p ON c.proveedor=p.codigo" +
                 " INNER JOIN " + brinoria.db.DB.SQLDatabase("", "ARTICULO") + " a ON c.articulo=a.codigo" +
                 " WHERE " + brinoria.@global.EW_GLOBAL._Consolida("c.Empresa") + _cFiltro +
-                _Filtro_String((Dictionary<string, object>)this._Filtros, _Tipo_Filtro_String.PROVEEDOR, "c", "proveedor") +
+                _Filtro_String((Dictionary<string, object>)this._Filtros, _Tipo_Filtro_String.Proveedor, "c", "proveedor") +
                 " AND (c.unidades<>0 or c.peso<>0) ",
                 ref dtTemp, _Ejercicios);
             _dtDades = _Acumular(_dtDades, dtTemp);
@@ -660,7 +660,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                 " INNER JOIN " + brinoria.db.DB.SQLDatabase("", "CLIENTES") + " p ON d.cliente=p.codigo" +
                 " INNER JOIN " + brinoria.db.DB.SQLDatabase("", "ARTICULO") + " a ON c.articulo=a.codigo" +
                 @" WHERE " + brinoria.@global.EW_GLOBAL._Consolida("c.Empresa") + _cFiltro +
-                _Filtro_String((Dictionary<string, object>)this._Filtros, _Tipo_Filtro_String.CLIENTE, "d", "cliente") +
+                _Filtro_String((Dictionary<string, object>)this._Filtros, _Tipo_Filtro_String.Cliente, "d", "cliente") +
                 " AND (c.unidades<>0 or c.peso<>0) ",
                 ref dtTemp, _Ejercicios);
             _dtDades = _Acumular(_dtDades, dtTemp);
@@ -747,7 +747,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                 " INNER JOIN " + brinoria.db.DB.SQLDatabase("", "PROVEED") + " p ON c.proveedor=p.codigo" +
                 " INNER JOIN " + brinoria.db.DB.SQLDatabase("", "ARTICULO") + " a ON c.articulo=a.codigo" +
                 @" WHERE " + brinoria.@global.EW_GLOBAL._Consolida("c.Empresa") + _cFiltro +
-                _Filtro_String((Dictionary<string, object>)this._Filtros, _Tipo_Filtro_String.PROVEEDOR, "c", "proveedor") +
+                _Filtro_String((Dictionary<string, object>)this._Filtros, _Tipo_Filtro_String.Proveedor, "c", "proveedor") +
                 " AND (c.unidades<>0 or c.peso<>0) AND c.traspas=0 ",
                 ref dtTemp, _Ejercicios);
             _dtDades = _Acumular(_dtDades, dtTemp);
@@ -775,7 +775,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                 " INNER JOIN " + brinoria.db.DB.SQLDatabase("", "CLIENTES") + " p ON d.cliente=p.codigo" +
                 " INNER JOIN " + brinoria.db.DB.SQLDatabase("", "ARTICULO") + " a ON c.articulo=a.codigo" +
                 @" WHERE " + brinoria.@global.EW_GLOBAL._Consolida("c.Empresa") + _cFiltro +
-                _Filtro_String((Dictionary<string, object>)this._Filtros, _Tipo_Filtro_String.CLIENTE, "d", "cliente") +
+                _Filtro_String((Dictionary<string, object>)this._Filtros, _Tipo_Filtro_String.Cliente, "d", "cliente") +
                 " AND (c.unidades<>0 or c.peso<>0) AND c.traspas=0 ",
                 ref dtTemp, _Ejercicios);
             _dtDades = _Acumular(_dtDades, dtTemp);
@@ -1035,21 +1035,21 @@ namespace gardenix.trazabilidad.Negocio.Listados
             // The cut-off is strict, so movements on the start date itself are not in the opening
             // stock.
             cFiltro += " AND lt.fecha < " + brinoria.db.DB.SQLString(tdFechaIni);
-            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.ALMACEN, "lt", "almacen");
-            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.ARTICULO, "lt", "articulo");
+            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Almacen, "lt", "almacen");
+            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Articulo, "lt", "articulo");
             // Family, subfamily and brand filter through the article table and pass true as an
             // extra argument, unlike the lot-table fields.
-            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.FAMILIA, "a", "familia", _Operador_Condicional.AND, true);
-            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.SUBFAMILIA, "a", "subfamilia", _Operador_Condicional.AND, true);
-            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.MARCA, "a", "marca", _Operador_Condicional.AND, true);
-            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.LOTE, "lt", "lote");
+            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Familia, "a", "familia", _Operador_Condicional.And, true);
+            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Subfamilia, "a", "subfamilia", _Operador_Condicional.And, true);
+            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Marca, "a", "marca", _Operador_Condicional.And, true);
+            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Lote, "lt", "lote");
             if (!_oLotesConfig._Sin_Caducidad)
             {
-                cFiltro += _Filtro_Fecha((Dictionary<string, object>)_Filtros, _Tipo_Filtro_Fecha.CADUCIDAD, "lt", "caducidad");
+                cFiltro += _Filtro_Fecha((Dictionary<string, object>)_Filtros, _Tipo_Filtro_Fecha.Caducidad, "lt", "caducidad");
             }
 
-            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.TALLA, "lt", "talla");
-            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.COLOR, "lt", "color");
+            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Talla, "lt", "talla");
+            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Color, "lt", "color");
             DataTable dtStockLote = new Lote()._Stocklote(cFiltro);
             // The stock table is sorted only when it has rows. The prior-stock grouping depends on
             // this order.
@@ -1077,8 +1077,8 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
             // At least one of article or lot must be filtered. This limits the size of the
             // queries.
-            if ((string.IsNullOrWhiteSpace(_Filtro_String((Dictionary<string, object>)this._Filtros, _Tipo_Filtro_String.ARTICULO, "c", "articulo"))) &&
-               (String.IsNullOrWhiteSpace(_Filtro_String((Dictionary<string, object>)this._Filtros, _Tipo_Filtro_String.LOTE, "c", "lote"))))
+            if ((string.IsNullOrWhiteSpace(_Filtro_String((Dictionary<string, object>)this._Filtros, _Tipo_Filtro_String.Articulo, "c", "articulo"))) &&
+               (String.IsNullOrWhiteSpace(_Filtro_String((Dictionary<string, object>)this._Filtros, _Tipo_Filtro_String.Lote, "c", "lote"))))
             {
                 _Error_Message = $@"Debe especificar el código de artículo y/o {_oLotesConfig._Definicion.ToLower()}";
                 return false;

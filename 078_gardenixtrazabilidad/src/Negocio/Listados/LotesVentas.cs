@@ -277,19 +277,19 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
             bool lAgrupado = _Opcion_Logico("lAgrupado", false);
 
-            lcSQLFilter += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.FechaAlbaran, "c", "fecha", _Operador_Condicional.AND)
-                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Cliente, "c", "cliente", _Operador_Condicional.AND, false)
-                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Serie, "c", "letra", _Operador_Condicional.AND, false)
-                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Almacen, "c", "almacen", _Operador_Condicional.AND, false)
+            lcSQLFilter += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.FechaAlbaran, "c", "fecha", _Operador_Condicional.And)
+                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Cliente, "c", "cliente", _Operador_Condicional.And, false)
+                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Serie, "c", "letra", _Operador_Condicional.And, false)
+                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Almacen, "c", "almacen", _Operador_Condicional.And, false)
 
-                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Articulo, "d", "articulo", _Operador_Condicional.AND, false)
-                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Familia, "a", "familia", _Operador_Condicional.AND, true)
-                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.SubFamilia, "a", "subfamilia", _Operador_Condicional.AND, true)
-                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Marca, "a", "marca", _Operador_Condicional.AND, true)
+                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Articulo, "d", "articulo", _Operador_Condicional.And, false)
+                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Familia, "a", "familia", _Operador_Condicional.And, true)
+                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Subfamilia, "a", "subfamilia", _Operador_Condicional.And, true)
+                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Marca, "a", "marca", _Operador_Condicional.And, true)
 
-                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Talla, "d", "talla", _Operador_Condicional.AND, false)
-                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Color, "d", "color", _Operador_Condicional.AND, false)
-                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Lote, "lt", "lote", _Operador_Condicional.AND, false)
+                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Talla, "d", "talla", _Operador_Condicional.And, false)
+                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Color, "d", "color", _Operador_Condicional.And, false)
+                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Lote, "lt", "lote", _Operador_Condicional.And, false)
                         + _Filtro_Cliente_Delegacion("cli");
 
             string lcDivisa = _DivisaConfig.ObtenerFiltroDivisa("divisa", "c");
@@ -572,11 +572,11 @@ namespace gardenix.trazabilidad.Negocio.Listados
             // reason as in the breakdowns.
             if (_DivisaConfig._DivisaTodas)
             {
-                ldtDatosCabecera = ldtDatosCabecera.__Totalizar(clsTotalizar, 1, "TOTAL", _Operacion_Calculo.SUMA);
+                ldtDatosCabecera = ldtDatosCabecera.__Totalizar(clsTotalizar, 1, "TOTAL", _Operacion_Calculo.Suma);
             }
             else
             {
-                ldtDatosCabecera = ldtDatosCabecera.__Totalizar(clsTotalizarDivisa, 1, "TOTAL", _Operacion_Calculo.SUMA);
+                ldtDatosCabecera = ldtDatosCabecera.__Totalizar(clsTotalizarDivisa, 1, "TOTAL", _Operacion_Calculo.Suma);
             }
 
             return ldtDatosCabecera;
@@ -632,11 +632,11 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
             if (_DivisaConfig._DivisaTodas)
             {
-                ldtDatosCabecera = ldtDatosCabecera.__Totalizar(clsTotalizar, 1, "TOTAL", _Operacion_Calculo.SUMA);
+                ldtDatosCabecera = ldtDatosCabecera.__Totalizar(clsTotalizar, 1, "TOTAL", _Operacion_Calculo.Suma);
             }
             else
             {
-                ldtDatosCabecera = ldtDatosCabecera.__Totalizar(clsTotalizarDivisa, 1, "TOTAL", _Operacion_Calculo.SUMA);
+                ldtDatosCabecera = ldtDatosCabecera.__Totalizar(clsTotalizarDivisa, 1, "TOTAL", _Operacion_Calculo.Suma);
             }
 
             return ldtDatosCabecera;
@@ -692,11 +692,11 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
             if (_DivisaConfig._DivisaTodas)
             {
-                ldtDatosCabecera = ldtDatosCabecera.__Totalizar(clsTotalizar, 1, "TOTAL", _Operacion_Calculo.SUMA);
+                ldtDatosCabecera = ldtDatosCabecera.__Totalizar(clsTotalizar, 1, "TOTAL", _Operacion_Calculo.Suma);
             }
             else
             {
-                ldtDatosCabecera = ldtDatosCabecera.__Totalizar(clsTotalizarDivisa, 1, "TOTAL", _Operacion_Calculo.SUMA);
+                ldtDatosCabecera = ldtDatosCabecera.__Totalizar(clsTotalizarDivisa, 1, "TOTAL", _Operacion_Calculo.Suma);
             }
 
             return ldtDatosCabecera;

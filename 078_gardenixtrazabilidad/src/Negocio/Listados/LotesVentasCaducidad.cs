@@ -66,7 +66,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
 			{
 				// Only one button is offered. It opens the sales delivery note of the selected
 				// row.
-				return new Dictionary<string, string>() { { Pantalla.Albaven.ToString(), "&Ver documento" } };
+				return new Dictionary<string, string>() { { Pantalla.AlbaVen.ToString(), "&Ver documento" } };
 			}
 
 			set
@@ -88,7 +88,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
 				return;
 
 			string cEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
-			if (tcKeyNavigate == Pantalla.Albaven.ToString())
+			if (tcKeyNavigate == Pantalla.AlbaVen.ToString())
 			{
 				string cDocumento = Convert.ToString(trRow["documento"]);
 				string cSerie = Convert.ToString(trRow["serie"]);
@@ -96,7 +96,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
 				if (!String.IsNullOrWhiteSpace(cEmpresa) && !String.IsNullOrWhiteSpace(cDocumento))
 				{
 					// Key order is company, number, series.
-					_Navegar(Pantalla.Albaven, new List<string> { cEmpresa, cDocumento, cSerie });
+					_Navegar(Pantalla.AlbaVen, new List<string> { cEmpresa, cDocumento, cSerie });
 				}
 			}
 		}
@@ -173,7 +173,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
 			cWhereLoteVenta += _Filtro_String(_Filtros, _Tipo_Filtro_String.Articulo, "lt", "articulo");
 			// Family, subfamily and brand filter on the ARTICULO join, not on the lot table.
 			cWhereLoteVenta += _Filtro_String(_Filtros, _Tipo_Filtro_String.Familia, "a", "familia", _Operador_Condicional.And, true);
-			cWhereLoteVenta += _Filtro_String(_Filtros, _Tipo_Filtro_String.SubFamilia, "a", "subfamilia", _Operador_Condicional.And, true);
+			cWhereLoteVenta += _Filtro_String(_Filtros, _Tipo_Filtro_String.Subfamilia, "a", "subfamilia", _Operador_Condicional.And, true);
 			cWhereLoteVenta += _Filtro_String(_Filtros, _Tipo_Filtro_String.Marca, "a", "marca", _Operador_Condicional.And, true);
 
 			string cQuery = " SELECT lt.numero as documento, lt.letra as serie, lt.articulo, a.nombre as nombre_articulo, " +
