@@ -21,6 +21,19 @@ namespace gardenix.trazabilidad.Negocio.Listados
         private Boolean _lExcluirRelacionados;
 
         private DataTable _dtDades;
+        // Class variables the listing's pieces read, declared as the sibling listings declare them
+        // (LotesArticuloAgrupado, LotesMovimientos, ManteExtEmpresa_Trazabilidad).
+        private bool _lTorbetro = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_torbetro"));
+        private LotesConfig _oLotesConfig = (LotesConfig)EW_GLOBAL._GetVariable("wo_lotesconfig");
+        private string _cAny = Convert.ToString(EW_GLOBAL._GetVariable("wc_any"));
+        private string _cFiltro = string.Empty;
+        private string _cLote = string.Empty;
+        private string _cArticulo = string.Empty;
+        private int _nLotes;
+        private readonly int _nDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+        private readonly int _nArticulo = Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_articulo));
+        private readonly int _nTalla = Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_talla));
+        private readonly int _nColor = Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_color));
 
         /// <summary>Campos del select inicial</summary>
         public override List<string> _ReportColumns

@@ -20,7 +20,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
         /// Account code length, used to pad the empty account column to the same width as real
         /// accounts.
         /// </summary>
-        readonly int _nDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.CUENTA));
+        readonly int _nDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
         bool _lMostrarbeneficio = false;
         private brinoria.ewbase.ewMascara _oMascaraPorcent = new brinoria.ewbase.ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.MASCARA_PORCENTAJE));
         private int _nOrden = 0;
