@@ -71,7 +71,7 @@ namespace gardenix.trazabilidad
           _oConfiguracion = new gardenix.trazabilidad.Negocio.Clases.Configtrazabilidad();
           // _oExtensionManteEmpresa is only set by _Extension("empresa"), so reading
           // _Configuracion before that extension is requested throws a null reference here.
-          _oConfiguracion._ewMante = _oExtensionManteEmpresa._Mante;
+          _oConfiguracion._ewMante = (ewMante)_oExtensionManteEmpresa._Mante;
 
           //Si el load devuelve false
           if (!_Configuracion._Load())
@@ -143,7 +143,7 @@ namespace gardenix.trazabilidad
               loTabPage.Text = _Nombre2.Trim();
               // Rebinds the configuration to the latest company maintenance, because the cached
               // configuration may hold the mante from an earlier company form.
-              _Configuracion._ewMante = _oExtensionManteEmpresa._Mante;
+              _Configuracion._ewMante = (ewMante)_oExtensionManteEmpresa._Mante;
               _Configuracion._Visible = true;
 
               //Añadimos el User Control de la clase Configuración

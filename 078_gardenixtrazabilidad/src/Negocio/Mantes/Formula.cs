@@ -689,10 +689,10 @@ namespace gardenix.trazabilidad.Negocio.Mantes
                 this._Condicion = "";
 
                 // Estructura de campos
-                this._AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Yes, ewCampoTRel.Editable.No);
-                this._AddCampoTRel("_Formula", "Formula", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Yes, ewCampoTRel.Editable.No);
-                this._AddCampoTRel("_Linia", "Linia", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Yes, ewCampoTRel.Editable.No);
-                ewCampoTRel campo = this._AddCampoTRel("_Articulo", "Articulo", ewCampoTRel.Visible.Yes, ewCampoTRel.Updatable.Yes, ewCampoTRel.Editable.Yes, "Artículo");
+                this._AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No);
+                this._AddCampoTRel("_Formula", "Formula", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No);
+                this._AddCampoTRel("_Linia", "Linia", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No);
+                ewCampoTRel campo = this._AddCampoTRel("_Articulo", "Articulo", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Artículo");
                 {
                     // The same article cannot appear on two lines, and an entered article must
                     // exist in Gestion.Articulo. Its Nombre and Cost_ult1 are copied into the
@@ -712,19 +712,19 @@ namespace gardenix.trazabilidad.Negocio.Mantes
                     campo._Mante = new brinoria.botones.btManteArticulos();
                 }
 
-                this.AddCampoTRel("Nombre", "_Nombre", "Nombre", gridColumnsTypes.String, DataGridViewAutoSizeColumnMode.AllCells);
+                this.AddCampoTRel("Nombre", "_Nombre", "Nombre", gridColumnsTypes.Texto, DataGridViewAutoSizeColumnMode.AllCells);
                 var maskTotal = new ewMascara();
                 ewMascara maskMaxima = null;
                 brinoria.ewbase.Divisa._obtenerMascarasMaximas(ref maskTotal, ref maskMaxima, "");
                 var maskd0 = new ewMascara((brinoria.@global.Diccionarios.KeyDiccionarioMascara)4);
-                this._AddCampoTRel("_Cantidad", "Cantidad", ewCampoTRel.Visible.Yes, ewCampoTRel.Updatable.Yes, ewCampoTRel.Editable.Yes, "Cantidad", gridColumnsTypes.Number, maskd0);
-                this._AddCampoTRel("_Tipo", "Tipo", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Yes, ewCampoTRel.Editable.No, "Tipo");
+                this._AddCampoTRel("_Cantidad", "Cantidad", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Cantidad", gridColumnsTypes.Número, maskd0);
+                this._AddCampoTRel("_Tipo", "Tipo", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "Tipo");
                 List<object> values = new List<object> { "Porcentaje", "Unidades" };
                 // The visible type is a combo with "Porcentaje" and "Unidades" mapped onto the
                 // one-character _Tipo.
                 this._AddCampoTRel("_TipoDescripcion", "", DataGridViewAutoSizeColumnMode.DisplayedCells, true, false, true, "Tipo", gridColumnsTypes.ComboBoxStaticValue, null, values);
-                this._AddCampoTRel("_Cost_ult1", "Cost_ult1", ewCampoTRel.Visible.Yes, ewCampoTRel.Updatable.Yes, ewCampoTRel.Editable.No, "Último coste", gridColumnsTypes.Number, maskTotal);
-                this._AddCampoTRel("_Importe", "Importe", ewCampoTRel.Visible.Yes, ewCampoTRel.Updatable.Yes, ewCampoTRel.Editable.No, "Importe", gridColumnsTypes.Number, maskTotal);
+                this._AddCampoTRel("_Cost_ult1", "Cost_ult1", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "Último coste", gridColumnsTypes.Número, maskTotal);
+                this._AddCampoTRel("_Importe", "Importe", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "Importe", gridColumnsTypes.Número, maskTotal);
             }
 
             private void AddCampoTRel(string tcCampo, string tcPropiedad, string tcTitulo, gridColumnsTypes toTipoColumna, DataGridViewAutoSizeColumnMode teModo = DataGridViewAutoSizeColumnMode.AllCells)
