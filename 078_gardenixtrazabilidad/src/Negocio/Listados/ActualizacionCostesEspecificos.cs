@@ -1388,7 +1388,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                         // previous mode is restored after the call.
                         if (_oArticulo._Stock._TipoCalculo != Stock.TipoCalculo.CosteUltimo) { _oArticulo._Stock._TipoCalculo = Stock.TipoCalculo.Stock; }
 
-                        _nCoste = _oArticulo._Coste_Ultimo(ref _nCstoue, tcAlmacen, _dFecha, "", true);
+                        _nCoste = _oArticulo._Coste_Ultimo(out _nCstoue, tcAlmacen, _dFecha, "", true);
 
                         // Restablecemos el tipo de cálculo original.
                         _oArticulo._Stock._TipoCalculo = _nTpCalcAux;

@@ -664,7 +664,7 @@ namespace gardenix.trazabilidad.Negocio.Mantes
                     var a = new brinoria.articulo.Articulo(l._Articulo);
                     // The current last cost of the article is compared with the stored one, and a
                     // line is updated only when they differ.
-                    c = a._Coste_Ultimo(ref costeAnterior);
+                    c = a._Coste_Ultimo(out costeAnterior);
                     costeAnterior = l._Cost_ult1;
 
                     if (costeAnterior.Equals(c))
@@ -715,7 +715,7 @@ namespace gardenix.trazabilidad.Negocio.Mantes
                 this.AddCampoTRel("Nombre", "_Nombre", "Nombre", gridColumnsTypes.Texto, DataGridViewAutoSizeColumnMode.AllCells);
                 var maskTotal = new ewMascara();
                 ewMascara maskMaxima = null;
-                brinoria.ewbase.Divisa._obtenerMascarasMaximas(ref maskTotal, ref maskMaxima, "");
+                brinoria.ewbase.Divisa._obtenerMascarasMaximas(out maskTotal, out maskMaxima, "");
                 var maskd0 = new ewMascara((brinoria.@global.Diccionarios.KeyDiccionarioMascara)4);
                 this._AddCampoTRel("_Cantidad", "Cantidad", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Cantidad", gridColumnsTypes.Número, maskd0);
                 this._AddCampoTRel("_Tipo", "Tipo", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "Tipo");

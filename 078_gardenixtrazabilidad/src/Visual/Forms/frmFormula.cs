@@ -19,6 +19,7 @@ using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.reports;
 using brinoria.txtbox.UserControls;
+using btImprimir = brinoria.botones.Clases.btImprimir;
 
 namespace gardenix.trazabilidad.Visual.Forms;
 
