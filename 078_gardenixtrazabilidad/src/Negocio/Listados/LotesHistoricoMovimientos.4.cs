@@ -62,7 +62,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
             // The grouped rows are turned into a table so they can be sorted and enumerated again
             // as DataRows.
-            DataTable tdtProducE = grouped.CopyToDataTable();
+            DataTable tdtProducE = grouped.__CopyToDataTable();
 
             // Sorting and then calling ToTable gives a new table whose rows are physically in
             // company and order-number order. Union below keeps the first-seen order, so this
@@ -108,7 +108,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
                  });
 
-            DataTable tdtProducE1 = grouped1.CopyToDataTable();
+            DataTable tdtProducE1 = grouped1.__CopyToDataTable();
 
             tdtProducE1.DefaultView.Sort = "empresa ASC, numero ASC "; ;
             tdtProducE1 = tdtProducE1.DefaultView.ToTable();
@@ -151,7 +151,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
                  });
 
-            DataTable tdtProducS = grouped2.CopyToDataTable();
+            DataTable tdtProducS = grouped2.__CopyToDataTable();
 
             tdtProducS.DefaultView.Sort = "empresa ASC, numero ASC "; ;
             tdtProducS = tdtProducS.DefaultView.ToTable();
@@ -192,7 +192,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
                  });
 
-            DataTable tdtProducS1 = grouped3.CopyToDataTable();
+            DataTable tdtProducS1 = grouped3.__CopyToDataTable();
 
             tdtProducS1.DefaultView.Sort = "empresa ASC, numero ASC "; ;
             tdtProducS1 = tdtProducS1.DefaultView.ToTable();
@@ -254,13 +254,13 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
             // The produced list is always materialised. The consumed list is appended only when it
             // yields at least one row.
-            DataTable listcurprodE = combined.CopyToDataTable();
+            DataTable listcurprodE = combined.__CopyToDataTable();
 
             // combined1 is a lazy query. Count() runs the whole chain once, and CopyToDataTable
             // runs it again.
             if (combined1 != null && combined1.Count() > 0)
             {
-                DataTable listcurprodS = combined1.CopyToDataTable();
+                DataTable listcurprodS = combined1.__CopyToDataTable();
                 // Appends the consumed combinations to the produced table through the ref
                 // parameter, so listcurprodE may be replaced by the joined table. Rows already
                 // present in the produced list are not removed by the Union step, since that step
