@@ -7,14 +7,12 @@ using System.Data;
 using brinoria.listados;
 using brinoria.formul;
 using brinoria.db;
-using brinoria.listados.Extensibility;
 using brinoria.listados.Clases;
 using gardenix.imexasi.Negocio.Mantes;
 using gardenix.imexasi.Negocio.Clases;
 using gardenix.imexasi.Visual.UserControls;
 using gardenix.imexasi.Visual;
 using brinoria.contabilidad;
-using brinoria.usermanage;
 using brinoria.@global;
 
 namespace gardenix.imexasi

@@ -1,7 +1,6 @@
 using System;
 using gardenix.imexasi.Negocio.Clases;
 using brinoria.@global;
-using brinoria.@static;
 using CallaBex.S50.Addons;
 
 namespace gardenix.imexasi

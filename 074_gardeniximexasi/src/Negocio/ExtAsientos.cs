@@ -9,7 +9,7 @@ using System.Text;
 namespace gardenix.imexasi.Negocio
 {
 
-    public class ExtAsientos : ew.ewbase._ExtensionAsientos
+    public class ExtAsientos : brinoria.ewbase._ExtensionAsientos
     {
 
         private List<string> _oAsis = new List<string>();

@@ -1,16 +1,12 @@
 using System;
 using System.Collections.Generic;
-using gardenix.imexasi.ExtensionMethods;
 using gardenix.imexasi.Negocio.Enums;
 using gardenix.imexasi.Negocio.Interficies;
 using brinoria.empresa;
-using brinoria.iva;
 using brinoria.contabilidad;
 using System.Linq;
 using System.Security.Permissions;
-using brinoria.LIB;
 using brinoria.contabilidad.Procesos;
-using brinoria.icontrols;
 using brinoria.db;
 using brinoria.contabilidad.Clases;
 using brinoria.interficies;

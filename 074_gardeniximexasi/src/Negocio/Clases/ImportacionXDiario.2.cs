@@ -10,7 +10,6 @@ using brinoria.contabilidad;
 using brinoria.functions;
 using brinoria.cliente;
 using gardenix.imexasi.Negocio.Enums;
-using gardenix.imexasi.Negocio.Extensions;
 using gardenix.imexasi.Negocio.Interficies;
 
 using brinoria.docscompra;

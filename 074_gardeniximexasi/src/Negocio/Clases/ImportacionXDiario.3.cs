@@ -5,23 +5,12 @@ using System.Linq;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.general;
-using brinoria.utiles;
-using brinoria.exp;
-using brinoria.exp.clases;
-using brinoria.contabilidad.detalleContabilidad;
 using brinoria.@global;
-using brinoria.nif20;
-using brinoria.db.ORM.Queries;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using gardenix.imexasi.Negocio.Interficies;
 using gardenix.imexasi.Negocio.Enums;
 using gardenix.imexasi.Negocio.Clases;
-using gardenix.imexasi.Negocio.Factories;
-using gardenix.imexasi.Negocio.Datos;
-using brinoria.Enumerados;
-using brinoria.configuracion;
 
 namespace gardenix.imexasi.Negocio.Clases
 {

@@ -1,27 +1,15 @@
 using Newtonsoft.Json;
-using gardenix.imexasi.Clases;
-using gardenix.imexasi.Clases.Importacion;
-using gardenix.imexasi.Comun.Clases;
-using gardenix.imexasi.Negocio.Clases.Importacion.Extensiones;
-using gardenix.imexasi.Negocio.Comun.Extensiones;
 using gardenix.imexasi.Negocio.Enums;
 using gardenix.imexasi.Negocio.Interficies;
-using gardenix.imexasi.Perifericos;
 using brinoria.articulo;
 using brinoria.cliente;
-using brinoria.comun;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.interficies;
-using brinoria.proveedores;
-using brinoria.utilidades;
 using System;
 using System.Data;
 using System.Linq;
-using gardenix.imexasi.Negocio.Clases.Importacion.Estrategia;
 using System.ComponentModel;
-using gardenix.imexasi.Negocio.Clases.Importacion;
-using gardenix.imexasi.Negocio.Clases.Importacion.Extensiones.StaticsExtensions;
 
 namespace gardenix.imexasi.Negocio.Clases
 {

@@ -9,7 +9,6 @@ using brinoria.empresa;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.ewbase;
-using gardenix.imexasi.Negocio.Util;
 using gardenix.imexasi.Negocio.Interficies;
 
 namespace gardenix.imexasi.Negocio.Clases

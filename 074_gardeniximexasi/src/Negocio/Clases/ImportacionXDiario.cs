@@ -1,9 +1,6 @@
 using Newtonsoft.Json;
 using gardenix.imexasi.Negocio.Enums;
 using gardenix.imexasi.Negocio.Interficies;
-using gardenix.imexasi.Negocio.VersionFt;
-using brinoria.classes;
-using brinoria.diccionarios;
 using brinoria.formul.Classes;
 using brinoria.global;
 using System;

@@ -4,15 +4,11 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using brinoria.cliente;
-using gardenix.imexasi.Negocio.Convertidores;
 using gardenix.imexasi.Negocio.Enums;
 using gardenix.imexasi.Negocio.Interficies;
-using brinoria.comun;
-using brinoria.common.controls;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.functions;
-using brinoria.text;
 
 namespace gardenix.imexasi.Negocio.Clases
 {

@@ -8,7 +8,7 @@ namespace gardenix.imexasi.Visual.Forms
     {
         #region Variables locales
 
-        private string _cNameProd = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_nameproducto"));
+        private string _cNameProd = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_nameproducto"));
         private string _cIVA = string.Empty;
 
         private string _RutaExportacion = String.Empty;
@@ -61,7 +61,7 @@ namespace gardenix.imexasi.Visual.Forms
             // Skipped in the designer, where global variables and bindings are not available.
             if (!base.DesignMode)
             {
-                this.buttonFolder.Image = ew.images.Properties.Resources.open_folder_review_16;
+                this.buttonFolder.Image = brinoria.images.Properties.Resources.open_folder_review_16;
                 this.buttonFolder._PropiedadesDeEstilos._AplicarEstilos = false;
                 this.buttonFolder.FlatStyle = FlatStyle.Flat;
                 this.buttonFolder.FlatAppearance.BorderSize = 0;
@@ -89,8 +89,8 @@ namespace gardenix.imexasi.Visual.Forms
         {
             // Tax name and product name come from global variables and are inserted into the notes
             // text; they may be empty strings if the variables are unset.
-            _cIVA = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_iva"));
-            string _cNameProducto = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_nameproducto"));
+            _cIVA = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_iva"));
+            string _cNameProducto = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_nameproducto"));
             string cInformacion = "Comprobaciones:" + Environment.NewLine
                 + " - Revisar la configuración en " + _cNameProducto + " de los Tipos de " + _cIVA + " y Tipos de retención y configuración de modelos fiscales."
                 + Environment.NewLine + Environment.NewLine + "Adaptación de asientos en el fichero para que sea importable en ContaPlus:" + Environment.NewLine

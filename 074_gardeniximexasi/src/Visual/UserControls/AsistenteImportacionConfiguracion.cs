@@ -7,7 +7,6 @@ using gardenix.imexasi.Negocio.Enums;
 using gardenix.imexasi.Negocio.Interficies;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.mantes;
 using brinoria.objetos;
 
 namespace gardenix.imexasi.Visual.UserControls;

@@ -1,17 +1,12 @@
 using gardenix.imexasi.Negocio.Clases;
 using gardenix.imexasi.Negocio.Enums;
-using gardenix.imexasi.Negocio.Extensiones;
-using gardenix.imexasi.Negocio.Funciones;
 using gardenix.imexasi.Negocio.Interficies;
-using brinoria.@base;
 using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.images.Properties;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.objetos.Herramientas;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

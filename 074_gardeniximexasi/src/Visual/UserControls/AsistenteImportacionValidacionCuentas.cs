@@ -10,7 +10,6 @@ using gardenix.imexasi.Negocio.Interficies;
 using gardenix.imexasi.Negocio.Enums;
 using brinoria.images.Properties;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
 using ewbase = brinoria.ewbase;
 using global =  brinoria.global;
 
