@@ -7,6 +7,7 @@ using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.interficies;
 using gardenix.imexasi.Negocio.Enums;
+using TipoValidacion = gardenix.imexasi.Negocio.Enums.TipoValidacion;
 using gardenix.imexasi.Negocio.Interficies;
 using System;
 using System.ComponentModel;
