@@ -9,6 +9,7 @@ using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.interficies;
+using brinoria.nortatro;
 using System;
 using System.Collections.Generic;
 using System.Data;
