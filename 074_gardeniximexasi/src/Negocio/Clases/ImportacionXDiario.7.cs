@@ -1,7 +1,6 @@
 namespace gardenix.imexasi.Negocio.Clases
 {
     #region , 
-    using gardenix.imexasi.Enums;
     using gardenix.imexasi.Negocio.Enums;
     using gardenix.imexasi.Negocio.Interficies;
     using brinoria.cliente;
@@ -22,7 +21,6 @@ namespace gardenix.imexasi.Negocio.Clases
     using brinoria.formul.Forms;
     using brinoria.listados.Clases;
     using brinoria.@global;
-    using brinoria.ewbase.Misc;
     using System.Text;
     #endregion
 

@@ -187,7 +187,7 @@ namespace gardenix.imexasi.Negocio.Clases
             {
                 _cVersionSage50 = System.Convert.ToString(EW_GLOBAL._GetVariable("wc_versionexe"));
                 // The module version is blank when the IMEXASI add-on is not loaded.
-                _cVersionProcesoImportacion = CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.IsLoaded("IMEXASI") ? ((Modulo)CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon("IMEXASI"))._Version : "";
+                _cVersionProcesoImportacion = CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.IsLoaded("IMEXASI") ? ((brinoria.nortatro.Modulo)CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon("IMEXASI"))._Version : "";
             }
         }
 

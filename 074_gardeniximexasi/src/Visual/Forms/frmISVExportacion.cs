@@ -163,7 +163,7 @@ namespace gardenix.imexasi.Visual.Forms
 
         private void RevisarRutaExportacion()
         {
-            addons.imexasi.Negocio.Clases.imexasiConfig oConfigImexasi = new Negocio.Clases.imexasiConfig();
+            gardenix.imexasi.Negocio.Clases.imexasiConfig oConfigImexasi = new Negocio.Clases.imexasiConfig();
             oConfigImexasi._Load();
 
             // Compares trimmed values because the getter trims; the settings are saved only when
