@@ -82,7 +82,7 @@ namespace gardenix.imexasi.Negocio.Clases
         $"LETRADEF = {_cLetraDef.Trim().SQLString()}, " +
         $"LETRAREDEF = {_cLetraRectiDef.Trim().SQLString()}, " +
         $"ADAP_ASIC = {_lAdap_AsiC.SQLString()} " +
-        $" WHERE  EMPRESA = {_lcEmpresa.SQLString()} ", ref liCont);
+        $" WHERE  EMPRESA = {_lcEmpresa.SQLString()} ", out liCont);
       if (lResult && liCont <= 0)
       {
         // EMPRESA comes from the captured company, not from _Empresa, so setting that property
@@ -97,7 +97,7 @@ namespace gardenix.imexasi.Negocio.Clases
         $"{_cLetraDef.Trim().SQLString()}, " +
         $"{_cLetraRectiDef.Trim().SQLString()}, " +
         $"{_lAdap_AsiC.SQLString()}  " +
-        $" )", ref liCont);
+        $" )", out liCont);
       }
       return lResult;
     }
