@@ -14,6 +14,9 @@ using Xunit;
 
 namespace Tests.BrinoriaStart
 {
+    // The stand-in library Criptografia (stubs/) is a namespace of that name, which would win over the using above.
+    using Criptografia = brinoria.functions.Clases.Criptografia;
+
     public class BrinoriaStartCriptografiaTests
     {
         [Fact]

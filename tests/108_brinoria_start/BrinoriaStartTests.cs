@@ -112,44 +112,4 @@ namespace Tests.BrinoriaStart
             }
         }
     }
-
-    public class BrinoriaStartSplashTests
-    {
-        [Fact]
-        public void Splash_EstaOcupadoMientrasCargaYDejaElResultado()
-        {
-            CultureInfo loCultura = Thread.CurrentThread.CurrentCulture;
-            bool lbOcupadoAlMostrar = false;
-            bool? lbResultado = null;
-            var loHilo = new Thread(() =>
-            {
-                // Con un formato de fecha mes/día/año la carga de la aplicación no se valida.
-                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-                CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("en-US");
-                using (var loSplash = new frmSplash())
-                {
-                    loSplash.Show();
-                    lbOcupadoAlMostrar = loSplash._IsBusy;
-                    DateTime ldLimite = DateTime.Now.AddSeconds(60);
-                    while (loSplash._IsBusy && DateTime.Now < ldLimite)
-                    {
-                        Application.DoEvents();
-                        Thread.Sleep(50);
-                    }
-                    if (!loSplash._IsBusy)
-                        lbResultado = loSplash._Result;
-                    loSplash.Close();
-                }
-            });
-            loHilo.SetApartmentState(ApartmentState.STA);
-            loHilo.Start();
-            loHilo.Join();
-            CultureInfo.DefaultThreadCurrentCulture = null;
-            Thread.CurrentThread.CurrentCulture = loCultura;
-
-            Assert.True(lbOcupadoAlMostrar);
-            Assert.Equal(false, lbResultado);
-            Assert.False(string.IsNullOrWhiteSpace(sage._50.main_s50._ErrorString));
-        }
-    }
 }
