@@ -6,7 +6,7 @@ using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.util.logicaewutil;
+using brinoria.nortatro;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,5 @@
 using System;
 using brinoria.reports;
-using brinoria.xdatos;
 using brinoria.docsven;
 using brinoria.docventatpv;
 using System.Windows.Forms;

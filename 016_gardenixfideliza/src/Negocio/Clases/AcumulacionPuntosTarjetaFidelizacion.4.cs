@@ -1,16 +1,9 @@
 using System;
-using brinoria.AutoMap;
 using brinoria.@global;
 using brinoria.formul;
 using brinoria.db;
-using brinoria.lib;
 using System.Windows.Forms;
-using brinoria.escaparate;
-using brinoria.Forms;
-using brinoria.CabeceraDetalle;
-using gardenix.fideliza.StaticWeb;
 using gardenix.fideliza;
-using gardenix.fideliza_Entities.Tables;
 
 namespace gardenix.fideliza.Negocio.Clases
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data;
 using brinoria.db;
-using Sage.CA.SBS.ERP.Sage50;
 using CallaBex.S50.Addons;
 using gardenix.fideliza.Visual.Forms;
 using brinoria.formul;
@@ -11,7 +10,7 @@ namespace gardenix.fideliza.Negocio.Clases
 {
     public partial class AcumulacionPuntosTarjetaFidelizacion
     {
-        public fideliza _ofideliza;
+        public gardenix.fideliza.fideliza _ofideliza;
         public FormBase _FormAssociat;
         private object _oDocumento;
         private decimal _nValor_Punto;
@@ -53,7 +52,7 @@ namespace gardenix.fideliza.Negocio.Clases
             {
                 // Direct cast, so an add-on registered under this name with another type throws
                 // InvalidCastException here.
-                _ofideliza = (fideliza)_oAddIn;
+                _ofideliza = (gardenix.fideliza.fideliza)_oAddIn;
                 if(_ofideliza._FidelizaWS == null)
                 {
                     _Error_Message = "Revise los datos de la configuración del módulo.";

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using brinoria.db;
-using brinoria.enums;
 
 namespace gardenix.fideliza.Negocio.Clases
 {

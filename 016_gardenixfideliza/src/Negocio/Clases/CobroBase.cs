@@ -7,7 +7,6 @@ using brinoria.db;
 using brinoria.formul;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.tablas;
 
 namespace gardenix.fideliza.Negocio.Clases
 {
@@ -131,7 +130,7 @@ namespace gardenix.fideliza.Negocio.Clases
             object oBase = CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon(FIDELIZA._NombreAddOn);
             if (oBase != null)
             {
-                _ofideliza = (fideliza)oBase;
+                _ofideliza = (gardenix.fideliza.fideliza)oBase;
             }
         }
 

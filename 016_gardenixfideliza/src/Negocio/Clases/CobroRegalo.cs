@@ -1,4 +1,5 @@
 using brinoria.docsven;
+using ew = brinoria;
 using brinoria.tpv.Clases;
 using brinoria.tpv.Forms;
 using System;

@@ -18,7 +18,7 @@ namespace gardenix.fideliza.Negocio.Clases
     public class Configfideliza
     {
         public gardenix.fideliza.Visual.UserControls.Configfideliza _Visual;
-        public fideliza _ofideliza;
+        public gardenix.fideliza.fideliza _ofideliza;
         /// <summary>
         /// The parameterless constructor does not set up _Visual or the grids; those exist only
         /// after _Visible is set to true and _ewMante is assigned.
@@ -29,7 +29,7 @@ namespace gardenix.fideliza.Negocio.Clases
 
 
             // _ofideliza stays null if no loyalty object is returned.
-            fideliza fideliza = FIDELIZA._Get_Objeto_Fideliza();
+            gardenix.fideliza.fideliza fideliza = FIDELIZA._Get_Objeto_Fideliza();
 
             if (fideliza != null)
             {

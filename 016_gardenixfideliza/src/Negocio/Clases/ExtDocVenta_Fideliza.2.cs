@@ -1,16 +1,9 @@
 using System;
 using System.Data.Common;
-using Sage.Contab;
-using Sage.CA.SBI;
-using sage.classLib;
 using brinoria.db;
 using brinoria.ewbase;
 using gardenix.fideliza;
 using System.Windows.Forms;
-using sage.cr;
-using sage.classLib.businessRules.docCommon;
-using sage.classLib.commonWinUI.screenSequencer;
-using brinoria.win.clsEditoresDef;
 using brinoria.reports;
 using gardenix.fideliza.Negocio.Clases;
 

@@ -1,4 +1,4 @@
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.ewbase;
 using brinoria.interficies;

@@ -1,6 +1,5 @@
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.excepciones;
 using brinoria.interficies;
 using brinoria.@global;
 using System;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria.ewbase;
-using brinoria.herramientas;
-using brinoria.imprimir;
 using brinoria.@global;
 
 namespace gardenix.fideliza.Negocio.Clases

@@ -1,14 +1,12 @@
 using CallaBex.S50;
 using CallaBex.S50.Addons;
-using gardenix.fideliza.Negocio.wsFideliza;
 using brinoria.botones;
 using brinoria.docsven;
-using brinoria.docsven.UserControls.gridArtDocVenta;
+using static brinoria.docsven.UserControls.gridArtDocVenta;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.tablas.ArticulosPromociones;
 using brinoria.tpv;
 using brinoria.txtbox.UserControls;
 using System;
@@ -19,7 +17,7 @@ namespace gardenix.fideliza.Negocio.Clases
 {
     public partial class ExtDocVenta_Fideliza : brinoria.ewbase._ExtensionDocVentaDocumento
     {
-        public fideliza _ofideliza = null;
+        public gardenix.fideliza.fideliza _ofideliza = null;
         brinoria.db._Vista V_CAB_AV = null;
         /// <summary>
         /// The year is read once, when the extension is built, and both the view filter and the
@@ -40,7 +38,7 @@ namespace gardenix.fideliza.Negocio.Clases
 
             if (_addon != null)
             {
-                _ofideliza = (fideliza)_addon;
+                _ofideliza = (gardenix.fideliza.fideliza)_addon;
             }
             else
             {

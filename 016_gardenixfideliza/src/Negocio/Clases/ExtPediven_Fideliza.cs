@@ -1,6 +1,6 @@
 using Microsoft.CSharp.RuntimeBinder;
-using gardenix.fideliza.Negocio.Procesos;
 using brinoria.@global;
+using ew = brinoria;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
@@ -10,7 +10,7 @@ namespace gardenix.fideliza.Negocio.Clases
   [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
   public class ExtPediven_Fideliza : ew.ewbase._ExtensionDocVentaDocumento
   {
-    public fideliza _ofideliza;
+    public gardenix.fideliza.fideliza _ofideliza;
     public string _Error_Message = "";
 
     public ExtPediven_Fideliza()
@@ -19,7 +19,7 @@ namespace gardenix.fideliza.Negocio.Clases
       object lAddon = CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon(FIDELIZA._NombreAddOn);
       if (lAddon != null)
       {
-        _ofideliza = (fideliza)lAddon;
+        _ofideliza = (gardenix.fideliza.fideliza)lAddon;
       }
       else
       {

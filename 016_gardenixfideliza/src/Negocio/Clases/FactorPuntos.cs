@@ -8,14 +8,13 @@ using CallaBex.S50.Addons;
 using System.Collections.Generic;
 using brinoria.@global;
 using brinoria.ewbase;
-using brinoria.print;
 using brinoria.functions;
 
 namespace gardenix.fideliza.Negocio.Clases
 {
     public class FactorPuntos : ewMante
     {
-		public fideliza _ofideliza;
+		public gardenix.fideliza.fideliza _ofideliza;
         public class FactorPuntosLinea
         {
             #region "Propiedades"
@@ -432,7 +431,7 @@ namespace gardenix.fideliza.Negocio.Clases
         private void _Carga_Inicial()
         {
             object lo_Addon = AddonsController.Instance.AddonsManager.GetAddon(FIDELIZA._NombreAddOn);
-            if (lo_Addon != null) _ofideliza = (fideliza)lo_Addon;
+            if (lo_Addon != null) _ofideliza = (gardenix.fideliza.fideliza)lo_Addon;
         }
 
         public bool _Save()

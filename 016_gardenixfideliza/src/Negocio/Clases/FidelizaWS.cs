@@ -280,11 +280,11 @@ namespace gardenix.fideliza.Negocio.Clases
             int lnTienda = 0;
 
             var ContPrin = CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon(FIDELIZA._NombreAddOn);
-            addons.fideliza.fideliza vContprinComunes = null;
+            gardenix.fideliza.fideliza vContprinComunes = null;
 
             if (ContPrin != null)
             {
-                vContprinComunes = (addons.fideliza.fideliza)ContPrin;
+                vContprinComunes = (gardenix.fideliza.fideliza)ContPrin;
             }
 
             if (_bMultiTienda)

@@ -1,8 +1,8 @@
 using brinoria.interficies;
+using brinoria.ewbase;
 using brinoria.formul.Forms;
 using System.Windows.Forms;
 using gardenix.fideliza;
-using brinoria.mante;
 using gardenix.fideliza.Visual.UserControls;
 
 namespace gardenix.fideliza.Negocio.Clases

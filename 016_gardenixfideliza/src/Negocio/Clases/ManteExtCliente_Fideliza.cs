@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.mante;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.formul.Forms;
@@ -23,7 +22,7 @@ namespace gardenix.fideliza.Negocio.Clases
     {
         ewMante _ewMante = null;
         FormMante _oFormMante = null;
-        public fideliza _ofideliza = null;
+        public gardenix.fideliza.fideliza _ofideliza = null;
         private string _cCliente = string.Empty;
         private string _cTarjetaPrincipal = string.Empty;
         public TarjetaCliente _TarjetaCliente;
@@ -56,7 +55,7 @@ namespace gardenix.fideliza.Negocio.Clases
         {
             object raModule = CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon(FIDELIZA._NombreAddOn);
             if (raModule != null)
-                _ofideliza = (fideliza)raModule;
+                _ofideliza = (gardenix.fideliza.fideliza)raModule;
         }
 
         public override bool _Load()

@@ -1,12 +1,10 @@
 using brinoria.db;
-using brinoria.mante;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.formul.Forms;
 using gardenix.fideliza;
 using brinoria.formul;
 using brinoria.objetos;
-using brinoria.mensaje;
 using brinoria.@global;
 using System.Windows.Forms;
 
@@ -17,13 +15,13 @@ namespace gardenix.fideliza.Negocio.Clases
     /// </summary>
     public class ManteExtEmpresa_Fideliza : _ExtensionMante
     {
-        public fideliza _ofideliza = null;
+        public gardenix.fideliza.fideliza _ofideliza = null;
         string _cAny = EW_GLOBAL._GetVariable("wc_any").ToString();
         public ManteExtEmpresa_Fideliza()
         {
             object raModule = CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon(FIDELIZA._NombreAddOn);
             if (raModule != null)
-                _ofideliza = (fideliza)raModule;
+                _ofideliza = (gardenix.fideliza.fideliza)raModule;
             else
                 base._Error_Message = "Revise los datos de la configuración del módulo.";
         }

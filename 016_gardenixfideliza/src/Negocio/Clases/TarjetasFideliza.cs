@@ -13,7 +13,7 @@ namespace gardenix.fideliza.Negocio.Clases
     {
         
         #region Propiedades
-        public fideliza _ofideliza;
+        public gardenix.fideliza.fideliza _ofideliza;
         /// <summary>
         /// Kept dynamic because _Load and _Save read _Numero, _Letra and _Empresa from whatever
         /// document type is assigned.
@@ -62,7 +62,7 @@ namespace gardenix.fideliza.Negocio.Clases
             var oFideliza = AddonsController.Instance.AddonsManager.GetAddon(FIDELIZA._NombreAddOn);
             if (oFideliza != null)
             {
-                this._ofideliza = (fideliza)oFideliza;
+                this._ofideliza = (gardenix.fideliza.fideliza)oFideliza;
             }
         }
         #endregion

@@ -1,13 +1,9 @@
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.file;
-using brinoria.formul.defs;
 using brinoria.@global;
 using brinoria.objetos;
 using brinoria.formul;
 using brinoria.interficies;
-using brinoria.mante;
-using brinoria.busform;
 
 namespace gardenix.fideliza.Negocio.Clases
 {

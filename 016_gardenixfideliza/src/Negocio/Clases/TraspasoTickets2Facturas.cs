@@ -2,7 +2,6 @@ using System;
 using brinoria.objetos;
 using brinoria.formul;
 using System.Windows.Forms;
-using brinoria.formul.defs;
 using brinoria.@global;
 using brinoria.db;
 
@@ -13,7 +12,7 @@ namespace gardenix.fideliza.Negocio.Clases
     /// </summary>
     public class TraspasoTickets2Facturas
     {
-        private fideliza _oFideliza = FIDELIZA._Get_Objeto_Fideliza();
+        private gardenix.fideliza.fideliza _oFideliza = FIDELIZA._Get_Objeto_Fideliza();
         string _cAny = EW_GLOBAL._GetVariable("wc_any").ToString();
         string _cEmpresa = EW_GLOBAL._GetVariable("wc_empresa").ToString();
         FormBase _oForm;

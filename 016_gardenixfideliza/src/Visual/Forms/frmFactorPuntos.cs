@@ -10,7 +10,6 @@ using brinoria.cliente;
 using brinoria.@global;
 using brinoria.ewbase;
 using gardenix.fideliza.Negocio.Clases;
-using brinoria.simula;
 using brinoria.objetos.UserControls;
 using System.Data.SqlClient;
 

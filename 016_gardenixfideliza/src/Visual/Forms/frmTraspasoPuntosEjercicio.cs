@@ -1,5 +1,5 @@
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.formul.Forms;
 using brinoria.@global;
 using System;

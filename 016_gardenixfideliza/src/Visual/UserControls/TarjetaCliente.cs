@@ -1,13 +1,11 @@
-using gardenix.fideliza.Negocio.Adaptador;
 using gardenix.fideliza.Negocio.Clases;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.fautoexec;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,7 +1,6 @@
-using gardenix.fideliza.Itheris;
 using gardenix.fideliza.Negocio.Clases;
 using brinoria.db;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.global;
 using System;
