@@ -151,7 +151,7 @@ namespace gardenix.fideliza.Negocio.Clases
                 _Tipo = 1;
                 // Runs before the unsettled rows are read, so those rows are read after this
                 // update.
-                _ofideliza._FidelizaFuncs._ActualizarCobTarjetaFidSiFactuCert(_Empresa, _Numero, _Letra, _Ejercicio,eTipoDocumento.FacturaSimplificada);
+                _ofideliza._FidelizaFuncs._ActualizarCobTarjetaFidSiFactuCert(_Empresa, _Numero, _Letra, _Ejercicio,eTipoDocumento.Factura);
 
                 DataTable Lo_Tabla_Tmp = new DataTable();
                 DB.SQLExec("SELECT TARJETA, LINEA, PUNTOS, IMPORTE FROM " + DB.SQLDatabase(_ofideliza._AliasDB, _Tabla) + " WHERE EJERCICIO = " +

@@ -191,7 +191,7 @@ namespace gardenix.fideliza.Negocio.Clases
                    _Numero,
                    _Letra,
                    _Ejercicio,
-                   eTipoDocumento.eFactura);
+                   eTipoDocumento.Factura);
 
                     bool llOk = true;
                     string loCad = string.Empty;

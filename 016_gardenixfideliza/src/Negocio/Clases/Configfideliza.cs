@@ -437,10 +437,10 @@ namespace gardenix.fideliza.Negocio.Clases
                 this._DataBase = "Tuefid";
                 this._Tabla = "Multitiend";
                 this._Condicion = "";
-                this._AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.S, ewCampoTRel.Editable.NO);
-                var loField = this._AddCampoTRel("_Codigo", "Codigo", ewCampoTRel.Visible.SI, ewCampoTRel.Updatable.S, ewCampoTRel.Editable.SI, "Código",
-                                       gridColumnsTypes.Numeric, new ewMascara("999"));
-                loField = this._AddCampoTRel("_Letra", "Letra", ewCampoTRel.Visible.SI, ewCampoTRel.Updatable.S, ewCampoTRel.Editable.SI, "Serie");
+                this._AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No);
+                var loField = this._AddCampoTRel("_Codigo", "Codigo", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Código",
+                                       gridColumnsTypes.Número, new ewMascara("999"));
+                loField = this._AddCampoTRel("_Letra", "Letra", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Serie");
                 // The same series cannot be given to two stores.
                 loField._PermiteDuplicados = false;
                 loField._Validar_Dato_BaseDatos = "Comunes";
@@ -451,30 +451,30 @@ namespace gardenix.fideliza.Negocio.Clases
                 loField._Validar_Dato_CampoTRel_Asignar = "_Nombre";
                 // The name has no column of its own and is not saved; it is filled from the
                 // letters table when the series is validated.
-                this._AddCampoTRel("_Nombre", "", ewCampoTRel.Visible.SI, ewCampoTRel.Updatable.NO, ewCampoTRel.Editable.NO, "Nombre");
-                this._AddCampoTRel("_Linea", "Linea", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.S, ewCampoTRel.Editable.NO);
-                this._AddCampoTRel("_Cliname", "Cliname", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.S, ewCampoTRel.Editable.NO);
+                this._AddCampoTRel("_Nombre", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Nombre");
+                this._AddCampoTRel("_Linea", "Linea", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No);
+                this._AddCampoTRel("_Cliname", "Cliname", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No);
 
                 // Optional columns are mapped only if they exist in this table, so databases
                 // without them still load and save.
                 if (DB.SQLExisteCampo(this._DataBase, this._Tabla, "Com_estado"))
                 {
-                    this._AddCampoTRel("_Com_estado", "Com_estado", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.S, ewCampoTRel.Editable.NO);
+                    this._AddCampoTRel("_Com_estado", "Com_estado", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No);
                 }
 
                 if (DB.SQLExisteCampo(this._DataBase, this._Tabla, "Com_fecha"))
                 {
-                    this._AddCampoTRel("_Com_fecha", "Com_fecha", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.S, ewCampoTRel.Editable.NO);
+                    this._AddCampoTRel("_Com_fecha", "Com_fecha", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No);
                 }
 
                 if (DB.SQLExisteCampo(this._DataBase, this._Tabla, "Com_ini"))
                 {
-                    this._AddCampoTRel("_Com_ini", "Com_ini", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.S, ewCampoTRel.Editable.NO);
+                    this._AddCampoTRel("_Com_ini", "Com_ini", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No);
                 }
 
                 if (DB.SQLExisteCampo(this._DataBase, this._Tabla, "Sucursal"))
                 {
-                    this._AddCampoTRel("_Sucursal", "Sucursal", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.S, ewCampoTRel.Editable.NO);
+                    this._AddCampoTRel("_Sucursal", "Sucursal", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No);
                 }
 
             }
@@ -680,9 +680,9 @@ namespace gardenix.fideliza.Negocio.Clases
                 this._DataBase = "Tuefid";
                 this._Tabla = "Art_reg";
                 this._Condicion = "";
-                this._AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.S, ewCampoTRel.Editable.NO);
+                this._AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No);
 
-                var lofield = this._AddCampoTRel("_Articulo", "Articulo", ewCampoTRel.Visible.SI, ewCampoTRel.Updatable.S, ewCampoTRel.Editable.SI, "Artículo");
+                var lofield = this._AddCampoTRel("_Articulo", "Articulo", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Artículo");
                     // Repeats are allowed at the field level because the same article can appear
                     // under several price lists.
                     lofield._PermiteDuplicados = true;
@@ -693,9 +693,9 @@ namespace gardenix.fideliza.Negocio.Clases
                     lofield._Validar_Asignar_Cargando = true;
                     lofield._Validar_Dato_CampoTRel_Asignar = "_Nombre";
 
-                this._AddCampoTRel("_Nombre", "", ewCampoTRel.Visible.SI, ewCampoTRel.Updatable.NO, ewCampoTRel.Editable.NO, "Nombre");
+                this._AddCampoTRel("_Nombre", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Nombre");
 
-                    lofield = this._AddCampoTRel("_Tarifa", "Tarifa", ewCampoTRel.Visible.SI, ewCampoTRel.Updatable.S, ewCampoTRel.Editable.SI, "Tarifa");
+                    lofield = this._AddCampoTRel("_Tarifa", "Tarifa", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Tarifa");
                     lofield._PermiteDuplicados = true;
                     lofield._Validar_Dato_BaseDatos = "Gestion";
                     lofield._Validar_Dato_Tabla = "Tarifas";
@@ -705,22 +705,22 @@ namespace gardenix.fideliza.Negocio.Clases
 
                 if (DB.SQLExisteCampo(this._DataBase, this._Tabla, "Com_estado"))
                 {
-                    this._AddCampoTRel("_Com_estado", "Com_estado", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.S, ewCampoTRel.Editable.NO);
+                    this._AddCampoTRel("_Com_estado", "Com_estado", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No);
                 }
 
                 if (DB.SQLExisteCampo(this._DataBase, this._Tabla, "Com_fecha"))
                 {
-                    this._AddCampoTRel("_Com_fecha", "Com_fecha", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.S, ewCampoTRel.Editable.NO);
+                    this._AddCampoTRel("_Com_fecha", "Com_fecha", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No);
                 }
 
                 if (DB.SQLExisteCampo(this._DataBase, this._Tabla, "Com_ini"))
                 {
-                    this._AddCampoTRel("_Com_ini", "Com_ini", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.S, ewCampoTRel.Editable.NO);
+                    this._AddCampoTRel("_Com_ini", "Com_ini", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No);
                 }
 
                 if (DB.SQLExisteCampo(this._DataBase, this._Tabla, "Sucursal"))
                 {
-                    this._AddCampoTRel("_Sucursal", "Sucursal", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.S, ewCampoTRel.Editable.NO);
+                    this._AddCampoTRel("_Sucursal", "Sucursal", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No);
                 }
 
             }

@@ -19,7 +19,7 @@ namespace gardenix.fideliza.Negocio.Clases
             //Si no está configurado no continuamos
             if (!Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_puntos"))) return true;
             //Si estamos ejecutando después, no hacemos nada
-            if (_eBeforeAfter == TipoExecute.AFTER) return true;
+            if (_eBeforeAfter == TipoExecute.After) return true;
 
             //Guardamos como siempre
             Boolean lbReturn = base._Save(false);
@@ -37,7 +37,7 @@ namespace gardenix.fideliza.Negocio.Clases
         public override bool _New(string tcEmpresa, string tcNumero = "", string tcLetra = "")
         {
             //Si estamos ejecutando después, no hacemos nada
-            if (_eBeforeAfter == TipoExecute.AFTER) return true;
+            if (_eBeforeAfter == TipoExecute.After) return true;
 
             //Añadimos como siempre
             Boolean lbReturn = base._New(tcEmpresa, tcNumero, tcLetra);

@@ -11,10 +11,8 @@ namespace gardenix.fideliza.Negocio.Clases
     /// Sales delivery note extension that, on delete, warns about linked gift cards and loyalty
     /// points, then reverses them on the loyalty web service.
     /// </summary>
-    public class ExtDocVenta_Fideliza : brinoria.ewbase._ExtensionDocVentaDocumento
+    public partial class ExtDocVenta_Fideliza : brinoria.ewbase._ExtensionDocVentaDocumento
     {
-        public gardenix.fideliza.fideliza _ofideliza;
-        private brinoria.db._Vista V_CAB_AV;
 
 public override bool _Delete() {
             bool resultado = true;

@@ -29,7 +29,7 @@ namespace gardenix.fideliza.Negocio.Clases
     public override bool _To_Documento(Dictionary<string, object> toParams, dynamic toDocumentoDestino, bool tbEsNou)
     {
       // Targets other than delivery notes are always accepted without checks.
-      if (toDocumentoDestino._TipoDocumento != ew.docsven.eTipoDocumento.delivery_note) return true;
+      if (toDocumentoDestino._TipoDocumento != ew.docsven.eTipoDocumento.AlbaranVenta) return true;
 
       _Error_Message = "";
       if (toDocumentoDestino == null)
@@ -38,7 +38,7 @@ namespace gardenix.fideliza.Negocio.Clases
         return false;
       }
 
-      if (_eBeforeAfter == ew.interficies.TipoExecute.before)
+      if (_eBeforeAfter == ew.interficies.TipoExecute.Before)
       {
         if (!string.IsNullOrWhiteSpace(toDocumentoDestino._Asi))
         {
@@ -96,7 +96,7 @@ namespace gardenix.fideliza.Negocio.Clases
       }
 
       // In the after phase the key is stored only when point accumulation is configured.
-      if (_eBeforeAfter == ew.interficies.TipoExecute.after && _ofideliza._Configuracion._AcumularPuntos)
+      if (_eBeforeAfter == ew.interficies.TipoExecute.After && _ofideliza._Configuracion._AcumularPuntos)
       {
         // The key is company, number and letter joined with no separator, so it must be split by
         // their fixed widths.

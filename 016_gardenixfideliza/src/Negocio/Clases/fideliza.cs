@@ -907,7 +907,7 @@ namespace gardenix.fideliza.Negocio.Clases
 		{
 			try
 			{
-				if (!(toTipo == eTipoDocumento.FC && AddonsController.Instance.AddonsManager.IsLoaded("FACTUCERT") &&
+				if (!(toTipo == eTipoDocumento.Factura && AddonsController.Instance.AddonsManager.IsLoaded("FACTUCERT") &&
 					(bool)(((Dictionary<string, object>)AddonsController.Instance.AddonsManager.GetAddons())["FACTUCERT"] as dynamic).FactucertActivo()))
 					return true;
 
@@ -959,7 +959,7 @@ namespace gardenix.fideliza.Negocio.Clases
 
 			bool _bRetorno = false;
 
-			if ((AddonsController.Instance.AddonsManager.IsLoaded("FACTUCERT") && toTipo == eTipoDocumento.FC))
+			if ((AddonsController.Instance.AddonsManager.IsLoaded("FACTUCERT") && toTipo == eTipoDocumento.Factura))
 			{
 				DataTable _dtDatosFactucert = new DataTable();
 				DB.SQLExec(" SELECT * FROM " + DB.SQLDatabase("FACTUCERT", "FCREGCERT") +
@@ -1014,7 +1014,7 @@ namespace gardenix.fideliza.Negocio.Clases
 
 			bool _bRetorno = false;
 
-			if ((AddonsController.Instance.AddonsManager.IsLoaded("FACTUCERT") && toTipo == eTipoDocumento.FC))
+			if ((AddonsController.Instance.AddonsManager.IsLoaded("FACTUCERT") && toTipo == eTipoDocumento.Factura))
 			{
 				DataTable _dtDatosFactucert = new DataTable();
 				DB.SQLExec(" SELECT * FROM " + DB.SQLDatabase("FACTUCERT", "FCREGCERT") +

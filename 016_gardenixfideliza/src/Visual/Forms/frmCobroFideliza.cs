@@ -807,7 +807,7 @@ namespace gardenix.fideliza.Visual.Forms
             {
                 loColumna.DataPropertyName = loColumna.Name;
             }
-            ewgridTarjetas._Tactil = _TipoFormulario == global::brinoria.formul._TiposFormulario._FormularioTactil;
+            ewgridTarjetas._Tactil = _TipoFormulario == global::brinoria.formul._TiposFormulario.Tactil;
             
             #endregion
 

@@ -494,7 +494,7 @@ namespace gardenix.fideliza.Visual.Forms
                 column.DataPropertyName = column.Name;
             // Touch mode follows the form type and decides whether ewgridTarjetas__CellClick opens
             // the keypads.
-            this.ewgridTarjetas._Tactil = base._TipoFormulario == _TiposFormulario.TACTIL;
+            this.ewgridTarjetas._Tactil = base._TipoFormulario == _TiposFormulario.Tactil;
             ((Control)this.ewgridTarjetas).Refresh();
             this.ActiveControl = (Control)this.ewgridTarjetas;
         }

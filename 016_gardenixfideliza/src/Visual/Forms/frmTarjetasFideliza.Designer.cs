@@ -248,7 +248,7 @@ namespace gardenix.fideliza.Visual.Forms
             this.txtPaises._Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtPaises._ListaTodosCodigos = ((System.Collections.Generic.List<string>)(resources.GetObject("txtPaises._ListaTodosCodigos")));
             this.txtPaises._Mostrar_Mensaje = true;
-            this.txtPaises._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Caja_codigo_nombre;
+            this.txtPaises._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtPaises.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtPaises.Location = new System.Drawing.Point(174, 324);
             this.txtPaises.Margin = new System.Windows.Forms.Padding(2);
@@ -285,7 +285,7 @@ namespace gardenix.fideliza.Visual.Forms
             this.txtCodPos._Nombre = "NOMBRE";
             this.txtCodPos._Relleno = '0';
             this.txtCodPos._Tabla = "CODPOS";
-            this.txtCodPos._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Caja_codigo_nombre;
+            this.txtCodPos._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtCodPos._Valor_Vacio = true;
             this.txtCodPos.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtCodPos.Location = new System.Drawing.Point(174, 214);

@@ -327,11 +327,11 @@ namespace gardenix.fideliza.Visual.UserControls
 			if (_Negocio._MultiplesTiendas)
 			{
 				spCodigoTienda.ReadOnly = true;
-				mtgTiendas._ReadOnly = _ewMante._Estado != ewMante._EstadosMantenimiento.Insertar && !(_ewMante._Estado == ewMante._EstadosMantenimiento.Modificar);
+				mtgTiendas._ReadOnly = _ewMante._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && !(_ewMante._Estado == ewMante._EstadosMantenimiento.EditandoRegistro);
 			}
 			else
 			{
-				spCodigoTienda.ReadOnly = _ewMante._Estado != ewMante._EstadosMantenimiento.Insertar && !(_ewMante._Estado == ewMante._EstadosMantenimiento.Modificar);
+				spCodigoTienda.ReadOnly = _ewMante._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && !(_ewMante._Estado == ewMante._EstadosMantenimiento.EditandoRegistro);
 				mtgTiendas._ReadOnly = true;
 			}
 		}
@@ -860,7 +860,7 @@ namespace gardenix.fideliza.Visual.UserControls
 			txtFcobFid._MensajeNoSePuedeCrear = "El código no es válido.";
 			txtFcobFid._Mostrar_Mensaje = true;
 			txtFcobFid._PermitirFiltradoAutomaticoTextoParcial = true;
-			txtFcobFid._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.ComboDesplegable;
+			txtFcobFid._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Combo;
 			txtFcobFid.Font = new System.Drawing.Font("Segoe UI", 9.5F);
 			txtFcobFid.Location = new System.Drawing.Point(277, 2);
 			txtFcobFid.Margin = new System.Windows.Forms.Padding(2);
@@ -897,7 +897,7 @@ namespace gardenix.fideliza.Visual.UserControls
 			txtFcobReg._MensajeNoSePuedeCrear = "El código no es válido.";
 			txtFcobReg._Mostrar_Mensaje = true;
 			txtFcobReg._PermitirFiltradoAutomaticoTextoParcial = true;
-			txtFcobReg._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.ComboDesplegable;
+			txtFcobReg._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Combo;
 			txtFcobReg.Font = new System.Drawing.Font("Segoe UI", 9.5F);
 			txtFcobReg.Location = new System.Drawing.Point(277, 2);
 			txtFcobReg.Margin = new System.Windows.Forms.Padding(2);

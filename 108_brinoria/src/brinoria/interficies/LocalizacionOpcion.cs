@@ -18,6 +18,8 @@ namespace brinoria.interficies
         Listado,
         UserControlReverseUserControl,
         left,
-        Right
+        Right,
+        // 016 (the loyalty add-on's configuration page) assigns this one.
+        Seguridad
     }
 }
