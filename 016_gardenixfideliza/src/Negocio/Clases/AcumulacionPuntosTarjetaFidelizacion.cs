@@ -66,7 +66,7 @@ namespace gardenix.fideliza.Negocio.Clases
             }          
         }
 
-        public object _Documento
+        public dynamic _Documento
         {
             get
             {

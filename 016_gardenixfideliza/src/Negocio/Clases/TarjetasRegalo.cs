@@ -1,3 +1,4 @@
+using Diccionarios = brinoria.@global.Diccionarios;
 using System;
 using System.Windows.Forms;
 using gardenix.fideliza;
@@ -140,7 +141,7 @@ namespace gardenix.fideliza.Negocio.Clases
         // tax and no surcharge gives 121 * 100 / 121 = 100. The customer's equivalence surcharge
         // counts only when wl_RecIvaInc is set.
         decimal tnCantidad = tnImporte * 100M / (100M + num1 + (flag ? num3 : 0M));
-        ewMascara ewMascara = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.rl_unidades));
+        ewMascara ewMascara = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_unidades));
         ewMascara.Redondeo(tnCantidad);
         this._DocLinea._Unidades = tlPositivo ? 1 : -1;
         if (tlIvaInc)

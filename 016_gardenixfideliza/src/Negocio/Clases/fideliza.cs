@@ -1,3 +1,4 @@
+using Diccionarios = brinoria.@global.Diccionarios;
 using System;
 using System.Data;
 using System.Windows.Forms;
@@ -815,7 +816,7 @@ namespace gardenix.fideliza.Negocio.Clases
 				return true;
 			}
 
-			ewMascara _mPrecio = new ewMascara(Convert.ToString(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.Ddto)));
+			ewMascara _mPrecio = new ewMascara(Convert.ToString(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_precioven)));
 			FUNCTIONS._MessageBox("ACUMULACIÓN: POR CADA 1 € = " + _nPuntos.ToString(_mPrecio._Mascara_Net) + (_nPuntos == 1 ? " PUNTO " : " PUNTOS ") + _ofideliza._FidelizaWS._NombreSistema.ToUpper() + Environment.NewLine + Environment.NewLine + "LIQUIDACIÓN: POR CADA 1 PUNTO " + _ofideliza._FidelizaWS._NombreSistema.ToUpper() + " = " + _npuntosAImporte.ToString(_mPrecio._Mascara_Net) + " € ", "Probar URL", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
 			return true;
 

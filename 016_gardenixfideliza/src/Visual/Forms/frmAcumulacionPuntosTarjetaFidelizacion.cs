@@ -101,8 +101,8 @@ namespace gardenix.fideliza.Visual.Forms
                 return;
             }
 
-            ewMascara mu = new ewMascara(EW_GLOBAL._GetMascara(KeyDiccionarioMascara.Normal));
-            ewMascara np = new ewMascara(EW_GLOBAL._GetMascara(KeyDiccionarioMascara.Puntos));
+            ewMascara mu = new ewMascara(EW_GLOBAL._GetMascara(KeyDiccionarioMascara.wc_unidades));
+            ewMascara np = new ewMascara(EW_GLOBAL._GetMascara(KeyDiccionarioMascara.wc_unidades));
 
             btDocAceptar1.Enabled = true;
 

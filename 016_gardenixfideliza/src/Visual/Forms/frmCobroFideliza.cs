@@ -30,7 +30,7 @@ namespace gardenix.fideliza.Visual.Forms
         #region Variables Privadas
 
         List<CurTarjetas> _oCurTarjetas = new List<CurTarjetas>();
-        ewMascara _oMascaraImporte = new ewMascara(brinoria.@global.EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara._Importes));
+        ewMascara _oMascaraImporte = new ewMascara(brinoria.@global.EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_total));
 
         #endregion
 

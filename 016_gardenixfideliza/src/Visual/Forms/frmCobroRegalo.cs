@@ -416,7 +416,7 @@ namespace gardenix.fideliza.Visual.Forms
 
         private void _ConfigurarGrid()
         {
-            ewMascara ewMascara = new ewMascara(EW_GLOBAL._GetMascara(KeyDiccionarioMascara.IMPORTES));
+            ewMascara ewMascara = new ewMascara(EW_GLOBAL._GetMascara(KeyDiccionarioMascara.wc_total));
 
             ((DataGridView)this.ewgridTarjetas._Grid).Columns.Clear();
             ((DataGridView)this.ewgridTarjetas._Grid).AutoGenerateColumns = false;

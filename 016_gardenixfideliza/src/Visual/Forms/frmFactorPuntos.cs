@@ -1,3 +1,4 @@
+using Diccionarios = brinoria.@global.Diccionarios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -559,13 +560,13 @@ namespace gardenix.fideliza.Visual.Forms
             int lnFormWidth = this.mantegrid1._Grid.Width;
             // Maximum code lengths come from the global field-length settings. They limit typing
             // in each target column and size some of them.
-            int lLenFamilia = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.familia);
-            int lLenSubfamilia = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.subfamilia);
-            int lLenMarca = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.marca);
-            int lLenArticulo = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.articulo);
-            int lLenCodigoCliente = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.codigocliente);
-            int lLenActividad = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.actividad);
-            int lLenTarifa = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.tarifa);
+            int lLenFamilia = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_familia);
+            int lLenSubfamilia = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_subfamilia);
+            int lLenMarca = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_marcas);
+            int lLenArticulo = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_articulo);
+            int lLenCodigoCliente = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos);
+            int lLenActividad = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_actividad);
+            int lLenTarifa = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_tarifas);
 
             // Width of one "A" in the grid font, used as a character unit. At 7 pixels per letter,
             // lnColWidth is 8 × 7 = 56 pixels for the factor and points columns.
@@ -575,8 +576,8 @@ namespace gardenix.fideliza.Visual.Forms
             // This mask and lMascaraCantidad are built here, but only lMascaraImporte is applied
             // below.
             ewMascara lMascaraUnidades = new ewMascara(@"999");
-            lMascaraImporte = new ewMascara(Convert.ToString(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.MascaraPrecio)));
-            lMascaraCantidad = new ewMascara(Convert.ToString(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.MascaraCantidadesUnidades)));
+            lMascaraImporte = new ewMascara(Convert.ToString(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_precioven)));
+            lMascaraCantidad = new ewMascara(Convert.ToString(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_unidades)));
 
             using (Mantegrid.ewDataGridViewTextBoxColumn coActividad = new Mantegrid.ewDataGridViewTextBoxColumn())
             {

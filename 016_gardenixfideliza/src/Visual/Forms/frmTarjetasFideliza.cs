@@ -1,3 +1,4 @@
+using Diccionarios = brinoria.@global.Diccionarios;
 using System;
 using System.Windows.Forms;
 using brinoria.cliente;
@@ -50,7 +51,7 @@ namespace gardenix.fideliza.Visual.Forms
             this.txtCodPos._Codigo_Cambiado += this.txtCodPos__Codigo_Cambiado;
             this.txtCodPos._CodigoDiccionario_Establecido += this.txtCodPos__CodigoDiccionario_Establecido;
 
-            ewMascara _mascara_puntos = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.B_Importe));
+            ewMascara _mascara_puntos = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_total));
             // The points value is formatted with the amount mask, and the singular word is used
             // only when it equals exactly 1.
             this.lblAviso.Text = "Por cada 1 € = " + this._oTarjetasFideliza._Valor_Punto.ToString(_mascara_puntos._Mascara_Net) +

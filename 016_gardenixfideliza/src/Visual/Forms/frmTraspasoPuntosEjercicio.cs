@@ -73,7 +73,7 @@ namespace gardenix.fideliza.Visual.Forms
                 this.ewgridAlbaranes.Columns["colTarjeta"].DataPropertyName = "Tarjetafid";
 
                 // Alineación y mascaras
-                var Mascara = new ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.MASCARA_IMPORTE));
+                var Mascara = new ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_total));
                 // The cast assumes colImporte is still a DataGridViewNumericUpDownColumn in the
                 // designer; any other column type throws here.
                 DataGridViewNumericUpDownColumn columnTotal = (DataGridViewNumericUpDownColumn)this.ewgridAlbaranes.Columns["colImporte"];
