@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.db;
 using CallaBex.S50.Addons;
-using fi = brinoria.images.ImageManager;
 
 
 namespace gardenix.fideliza.Negocio.Clases

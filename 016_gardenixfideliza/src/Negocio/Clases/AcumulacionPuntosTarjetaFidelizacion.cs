@@ -46,8 +46,8 @@ namespace gardenix.fideliza.Negocio.Clases
         /// </summary>
         public AcumulacionPuntosTarjetaFidelizacion()
         {
-            AddonsManager _om = AddonsController.Instance.AddonsManager;
-            IAddon _oAddIn = _om.GetAddon(FIDELIZA._NombreAddOn);
+            IAddonsManager _om = AddonsController.Instance.AddonsManager;
+            object _oAddIn = _om.GetAddon(FIDELIZA._NombreAddOn);
             if(_oAddIn != null)
             {
                 // Direct cast, so an add-on registered under this name with another type throws

@@ -13,13 +13,13 @@ namespace gardenix.fideliza.Negocio.Clases
 			obveVanLinTPV _lin = ((obveVanLinTPV)tolinea);
 
 
-			if (_eBeforeAfter == TipoExecute.BeforeComputeDocument)
+			if (_eBeforeAfter == TipoExecute.Before)
 			{
 				// Saved before the compute so the line's points can be restored after it.
 				_nPuntosLinea = _lin._Puntos;
 			}
 
-			if (_eBeforeAfter == TipoExecute.AfterComputeDocument)
+			if (_eBeforeAfter == TipoExecute.After)
 			{
 				// Without a header record or a loyalty card, the line keeps no points.
 				if (V_CAB_AV._Reccount == 0 || string.IsNullOrWhiteSpace(V_CAB_AV._Value("TARJETAFID", "")))

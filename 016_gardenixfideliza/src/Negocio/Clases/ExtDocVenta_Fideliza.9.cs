@@ -35,7 +35,7 @@ namespace gardenix.fideliza.Negocio.Clases
             );
             if (linea != null)
             {
-                if (_eBeforeAfter == TipoExecute._Before)
+                if (_eBeforeAfter == TipoExecute.Before)
                 {
                     string sTarjeta = linea._TarjetaReg.Trim();
                     if (!string.IsNullOrWhiteSpace(sTarjeta))
@@ -51,7 +51,7 @@ namespace gardenix.fideliza.Negocio.Clases
                             sMsg = "La línea de venta que desea borrar tiene una tarjeta de regalo asociada que ya ha realizado operaciones." + Environment.NewLine + "La tarjeta de regalo no se borrará de la web de fidelización.";
                         else
                             sMsg = "La línea de venta que desea borrar tiene una tarjeta de regalo asociada." + Environment.NewLine + "Se borrará la tarjeta de regalo de la web de fidelización.";
-                        _MessageBox(_Documento, sMsg, MessageBoxButtons.OK, MessageBoxIcon.Warning,
+                        brinoria.functions.FUNCTIONS._MessageBox(_Documento, sMsg, MessageBoxButtons.OK, MessageBoxIcon.Warning,
                                             MessageBoxDefaultButton.Button1, DialogResult.OK);
                     }
                 }

@@ -34,7 +34,7 @@ namespace gardenix.fideliza.Negocio.Clases
 
         public ExtDocVenta_Fideliza()
         {
-            Addon _addon = AddonsController.Instance.AddonsManager.GetAddon(FIDELIZA._NombreAddOn);
+            object _addon = AddonsController.Instance.AddonsManager.GetAddon(FIDELIZA._NombreAddOn);
 
             if (_addon != null)
             {
@@ -71,7 +71,7 @@ namespace gardenix.fideliza.Negocio.Clases
             // Only lines of that year match the document's lines.
             _Condicion = "Ejercicio = " + SQLString(_cAny);
 
-            _TipoUpdate = TiposUpdate.TCompleta;
+            _TipoUpdate = TiposUpdate.DeleteInsert;
 
             _AddPropiedad(@"_Ejercicio", @"Ejercicio");
             _AddPropiedad(@"_ImpPromo", @"ImpPromo");
@@ -140,7 +140,7 @@ namespace gardenix.fideliza.Negocio.Clases
             // line held before the change.
             string cArticuloAnt = ((dynamic)_ocell.OwningRow.DataBoundItem)._Articulo;
 
-            if (_ocell.OwningColumn.Name == NomColsArtDocVenta.colCodigoArt.ToString())
+            if (_ocell.OwningColumn.Name == NomColsArtDocVenta.Articulo.ToString())
             {
                 // The previous article code is kept in the cell Tag so later handling can compare
                 // it with the newly typed one.
@@ -149,17 +149,17 @@ namespace gardenix.fideliza.Negocio.Clases
 
             // The gift check uses the article from before the edit and the tariff from the
             // document header.
-            if ((_ocell.OwningColumn.Name == NomColsArtDocVenta.colPrecio.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colPrecioRecomendado.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colCantidad.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colUnidades.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colDto.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colImporteDto.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colImporteNeto.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colANTC_UV.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colPuntosArt.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colIndice.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colCajas.ToString())
+            if ((_ocell.OwningColumn.Name == NomColsArtDocVenta.Precio.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Precio.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Unidades.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Unidades.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Dto1.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Dto1.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Importe.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Unidades.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Puntos.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Cajas.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Cajas.ToString())
                 && _ofideliza._FidelizaFuncs._Es_Articulo_Regalo(cArticuloAnt, _Documento._Cabecera._Tarifa))
             {
                 // Gift lines keep their price, quantity, discount, points and box values, so any
@@ -175,17 +175,17 @@ namespace gardenix.fideliza.Negocio.Clases
 
             DataGridViewCell _ocell = ((ewgrid)sender).CurrentCell;
 
-            if (_ocell.OwningColumn.Name == NomColsArtDocVenta.colPrecio.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colPrecioRecomendado.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colCantidad.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colUnidades.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colDto.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colImporteDto.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colImporteNeto.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colANTC_UV.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colPuntosArt.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colIndice.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colCajas.ToString())
+            if (_ocell.OwningColumn.Name == NomColsArtDocVenta.Precio.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Precio.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Unidades.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Unidades.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Dto1.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Dto1.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Importe.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Unidades.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Puntos.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Cajas.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Cajas.ToString())
             {
 
             }
@@ -211,13 +211,13 @@ namespace gardenix.fideliza.Negocio.Clases
             // Only article and unit changes matter here, and every other field is ignored.
             switch (teCampo)
             {
-                case CampsDocVentaLin.ARTI:
+                case CampsDocVentaLin.Articulo:
                     // The line is passed as dynamic, so the overload is chosen at run time from
                     // its actual type.
                     _Articulo_Change((dynamic)toLinia, toewCampo);
                     break;
 
-                case CampsDocVentaLin.UNIDADES:
+                case CampsDocVentaLin.Unidades:
                     _Unidades_Change((dynamic)toLinia, toewCampo);
                     break;
 

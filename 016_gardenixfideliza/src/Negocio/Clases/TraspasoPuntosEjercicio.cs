@@ -59,7 +59,7 @@ namespace gardenix.fideliza.Negocio.Clases
 
             // Obtener ejercicio.
             string ejercicio = string.Empty;
-            string ejerciciobbdd = _GetVariable("wc_any").ToString();
+            string ejerciciobbdd = brinoria.@global.EW_GLOBAL._GetVariable("wc_any").ToString();
             // The previous year is the current year minus one, for example "2024" gives 2023.
             // Convert.ToInt16 throws if wc_any is not numeric.
             int ex = Convert.ToInt16(ejerciciobbdd) - 1;
@@ -94,7 +94,7 @@ namespace gardenix.fideliza.Negocio.Clases
                              " LEFT JOIN " + SQLDatabase("GESTION","MONEDA") + " AS m "+ 
                                    " ON C_ALBVEN.DIVISA = m.codigo"+
                         " WHERE CAB_AV.EJERCICIO = " + SQLString(ex.ToString(), 0, ' ', false) +
-                        "       AND CAB_AV.EMPRESA = " + SQLString(_GetVariable("wc_empresa").ToString(), 0, ' ', false) +
+                        "       AND CAB_AV.EMPRESA = " + SQLString(brinoria.@global.EW_GLOBAL._GetVariable("wc_empresa").ToString(), 0, ' ', false) +
                         " AND RIGHT(CAB_AV.NUMERO, 1) <> 'T' "+
                         " AND CAB_AV.TIPO = 1 " +
                         " AND CAB_AV.TARJETAFID <> '' " +
@@ -143,7 +143,7 @@ namespace gardenix.fideliza.Negocio.Clases
                         " FROM " + DB.SQLDatabase("GESTION", "C_ALBVEN") + " C_ALBVEN " +
                              " INNER JOIN " + DB.SQLDatabase("TUEFID", "CAB_AV") + " CAB_AV ON CAB_AV.EMPRESA = C_ALBVEN.EMPRESA AND CAB_AV.NUMERO = C_ALBVEN.NUMERO AND CAB_AV.LETRA = C_ALBVEN.LETRA " +
                         " WHERE CAB_AV.EJERCICIO = " + SQLString(ejerciciobbdd, 0, ' ', false) +
-                        "       AND CAB_AV.EMPRESA = " + SQLString(_GetVariable("wc_empresa").ToString(), 0, ' ', false) +
+                        "       AND CAB_AV.EMPRESA = " + SQLString(brinoria.@global.EW_GLOBAL._GetVariable("wc_empresa").ToString(), 0, ' ', false) +
                         " AND RIGHT(CAB_AV.NUMERO, 1) <> 'T' " +
                         " AND CAB_AV.TIPO = 1 " +
                         " AND CAB_AV.TARJETAFID <> '' " +
@@ -189,8 +189,8 @@ namespace gardenix.fideliza.Negocio.Clases
         {
             gardenix.fideliza.fideliza loFideliza = FIDELIZA._Get_Objeto_Fideliza();
 
-            string ejercicio = _GetVariable("wc_any").ToString();
-            string empresa = _GetVariable("wc_empresa").ToString();
+            string ejercicio = brinoria.@global.EW_GLOBAL._GetVariable("wc_any").ToString();
+            string empresa = brinoria.@global.EW_GLOBAL._GetVariable("wc_empresa").ToString();
 
             // Year the points belong to, one below the current year.
             string ejercicioAfidelizar = Convert.ToString(Convert.ToInt16(ejercicio) - 1);

@@ -115,7 +115,7 @@ namespace gardenix.fideliza.Visual.Forms
 
             #endregion
             // With read-only access, the grid cannot be edited.
-            if (_NivelAcceso == _TiposAccesosPantalla._ACCESO_CONSULTA)
+            if (_NivelAcceso == _TiposAccesosPantalla.SoloLectura)
             {
                 mantegrid1._ReadOnly = true;
             }

@@ -276,7 +276,7 @@ namespace gardenix.fideliza.Visual.Forms
                 Int32 _Puntos = 0;
                 // When the stored card's points can't be read, Activar is turned off so an unknown
                 // card can't be activated from here.
-                if (!this._oTarjetasFideliza._PuntosTarjetaFideliza(this.ewtxtCodigo.Text, out _Puntos))
+                if (!this._oTarjetasFideliza._PuntosTarjetaFideliza(this.ewtxtCodigo.Text, ref _Puntos))
                     this.cmdActivar.Enabled = false;
             }
 
@@ -352,7 +352,7 @@ namespace gardenix.fideliza.Visual.Forms
                     this.ewtxtCodigo.Text = "";
                     return;
                 }
-                if (this._oTarjetasFideliza._PuntosTarjetaFideliza(this.ewtxtCodigo.Text, out _Puntos))
+                if (this._oTarjetasFideliza._PuntosTarjetaFideliza(this.ewtxtCodigo.Text, ref _Puntos))
                 {
                     this._oTarjetasFideliza._CargarDatosTarjeta(this.ewtxtCodigo.Text);
                     this._AsignarDatosControles();

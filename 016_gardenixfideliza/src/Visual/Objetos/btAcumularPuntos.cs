@@ -72,7 +72,7 @@ namespace gardenix.fideliza.Visual.Objetos
 				}
 			}
 			// Validation shows its own messages, so a failed check returns silently.
-			if (!new Validar((dynamic)_Documento)._Validar_Documento(MessageBoxString.TITULO_VALIDAR_CABECERA))
+			if (!new Validar((dynamic)_Documento)._Validar_Documento(MessageBoxString.NoHayDocumento))
 			{
 				return;
 			}
