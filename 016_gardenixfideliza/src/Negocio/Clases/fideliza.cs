@@ -75,7 +75,7 @@ namespace gardenix.fideliza.Negocio.Clases
 			DataTable _xDtFactPorSub = oFidelizaFuncsDA.GetLineasFacturacionPorSubFamilia(_xTabla, _xExterna, _xExterna2);
 			DBfunctions.SQLUnionDatatable(ref _xDtFacturacion, _xDtFactPorSub);
 
-			DataTable _xDtFactPorMarca = oFidelizaFuncsDA.GetLineasFacturacionPorFamilias(_xTabla, _xExterna, _xExterna2);
+			DataTable _xDtFactPorMarca = oFidelizaFuncsDA.GetLineasFacturacionPorMarcas(_xTabla, _xExterna, _xExterna2);
 			DBfunctions.SQLUnionDatatable(ref _xDtFacturacion, _xDtFactPorMarca);
 
 			DataTable _xDtFactPorSuFa = oFidelizaFuncsDA.GetLineasFacturacionPorFamiliaYSubfamilia(_xTabla, _xExterna, _xExterna2);
