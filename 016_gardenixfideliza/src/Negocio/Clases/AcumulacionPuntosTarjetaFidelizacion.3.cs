@@ -1,13 +1,11 @@
 using System;
 using brinoria.reports;
-using brinoria.xdatos;
 using brinoria.docsven;
 using brinoria.docventatpv;
 using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.db;
 using CallaBex.S50.Addons;
-using fi = brinoria.images.ImageManager;
 
 
 namespace gardenix.fideliza.Negocio.Clases

@@ -1,4 +1,5 @@
 using brinoria.docsven;
+using ew = brinoria;
 using brinoria.tpv.Clases;
 using brinoria.tpv.Forms;
 using System;
@@ -190,7 +191,7 @@ namespace gardenix.fideliza.Negocio.Clases
                    _Numero,
                    _Letra,
                    _Ejercicio,
-                   eTipoDocumento.eFactura);
+                   eTipoDocumento.Factura);
 
                     bool llOk = true;
                     string loCad = string.Empty;

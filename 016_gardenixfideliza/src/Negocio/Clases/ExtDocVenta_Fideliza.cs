@@ -1,14 +1,12 @@
 using CallaBex.S50;
 using CallaBex.S50.Addons;
-using gardenix.fideliza.Negocio.wsFideliza;
 using brinoria.botones;
 using brinoria.docsven;
-using brinoria.docsven.UserControls.gridArtDocVenta;
+using static brinoria.docsven.UserControls.gridArtDocVenta;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.tablas.ArticulosPromociones;
 using brinoria.tpv;
 using brinoria.txtbox.UserControls;
 using System;
@@ -19,7 +17,7 @@ namespace gardenix.fideliza.Negocio.Clases
 {
     public partial class ExtDocVenta_Fideliza : brinoria.ewbase._ExtensionDocVentaDocumento
     {
-        public fideliza _ofideliza = null;
+        public gardenix.fideliza.fideliza _ofideliza = null;
         brinoria.db._Vista V_CAB_AV = null;
         /// <summary>
         /// The year is read once, when the extension is built, and both the view filter and the
@@ -36,11 +34,11 @@ namespace gardenix.fideliza.Negocio.Clases
 
         public ExtDocVenta_Fideliza()
         {
-            Addon _addon = AddonsController.Instance.AddonsManager.GetAddon(FIDELIZA._NombreAddOn);
+            object _addon = AddonsController.Instance.AddonsManager.GetAddon(FIDELIZA._NombreAddOn);
 
             if (_addon != null)
             {
-                _ofideliza = (fideliza)_addon;
+                _ofideliza = (gardenix.fideliza.fideliza)_addon;
             }
             else
             {
@@ -73,7 +71,7 @@ namespace gardenix.fideliza.Negocio.Clases
             // Only lines of that year match the document's lines.
             _Condicion = "Ejercicio = " + SQLString(_cAny);
 
-            _TipoUpdate = TiposUpdate.TCompleta;
+            _TipoUpdate = TiposUpdate.DeleteInsert;
 
             _AddPropiedad(@"_Ejercicio", @"Ejercicio");
             _AddPropiedad(@"_ImpPromo", @"ImpPromo");
@@ -142,7 +140,7 @@ namespace gardenix.fideliza.Negocio.Clases
             // line held before the change.
             string cArticuloAnt = ((dynamic)_ocell.OwningRow.DataBoundItem)._Articulo;
 
-            if (_ocell.OwningColumn.Name == NomColsArtDocVenta.colCodigoArt.ToString())
+            if (_ocell.OwningColumn.Name == NomColsArtDocVenta.Articulo.ToString())
             {
                 // The previous article code is kept in the cell Tag so later handling can compare
                 // it with the newly typed one.
@@ -151,17 +149,17 @@ namespace gardenix.fideliza.Negocio.Clases
 
             // The gift check uses the article from before the edit and the tariff from the
             // document header.
-            if ((_ocell.OwningColumn.Name == NomColsArtDocVenta.colPrecio.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colPrecioRecomendado.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colCantidad.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colUnidades.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colDto.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colImporteDto.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colImporteNeto.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colANTC_UV.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colPuntosArt.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colIndice.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colCajas.ToString())
+            if ((_ocell.OwningColumn.Name == NomColsArtDocVenta.Precio.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Precio.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Unidades.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Unidades.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Dto1.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Dto1.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Importe.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Unidades.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Puntos.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Cajas.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Cajas.ToString())
                 && _ofideliza._FidelizaFuncs._Es_Articulo_Regalo(cArticuloAnt, _Documento._Cabecera._Tarifa))
             {
                 // Gift lines keep their price, quantity, discount, points and box values, so any
@@ -177,17 +175,17 @@ namespace gardenix.fideliza.Negocio.Clases
 
             DataGridViewCell _ocell = ((ewgrid)sender).CurrentCell;
 
-            if (_ocell.OwningColumn.Name == NomColsArtDocVenta.colPrecio.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colPrecioRecomendado.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colCantidad.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colUnidades.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colDto.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colImporteDto.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colImporteNeto.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colANTC_UV.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colPuntosArt.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colIndice.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.colCajas.ToString())
+            if (_ocell.OwningColumn.Name == NomColsArtDocVenta.Precio.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Precio.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Unidades.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Unidades.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Dto1.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Dto1.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Importe.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Unidades.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Puntos.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Cajas.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Cajas.ToString())
             {
 
             }
@@ -213,13 +211,13 @@ namespace gardenix.fideliza.Negocio.Clases
             // Only article and unit changes matter here, and every other field is ignored.
             switch (teCampo)
             {
-                case CampsDocVentaLin.ARTI:
+                case CampsDocVentaLin.Articulo:
                     // The line is passed as dynamic, so the overload is chosen at run time from
                     // its actual type.
                     _Articulo_Change((dynamic)toLinia, toewCampo);
                     break;
 
-                case CampsDocVentaLin.UNIDADES:
+                case CampsDocVentaLin.Unidades:
                     _Unidades_Change((dynamic)toLinia, toewCampo);
                     break;
 

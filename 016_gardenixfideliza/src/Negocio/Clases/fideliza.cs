@@ -1,3 +1,4 @@
+using Diccionarios = brinoria.@global.Diccionarios;
 using System;
 using System.Data;
 using System.Windows.Forms;
@@ -74,7 +75,7 @@ namespace gardenix.fideliza.Negocio.Clases
 			DataTable _xDtFactPorSub = oFidelizaFuncsDA.GetLineasFacturacionPorSubFamilia(_xTabla, _xExterna, _xExterna2);
 			DBfunctions.SQLUnionDatatable(ref _xDtFacturacion, _xDtFactPorSub);
 
-			DataTable _xDtFactPorMarca = oFidelizaFuncsDA.GetLineasFacturacionPorFamilias(_xTabla, _xExterna, _xExterna2);
+			DataTable _xDtFactPorMarca = oFidelizaFuncsDA.GetLineasFacturacionPorMarcas(_xTabla, _xExterna, _xExterna2);
 			DBfunctions.SQLUnionDatatable(ref _xDtFacturacion, _xDtFactPorMarca);
 
 			DataTable _xDtFactPorSuFa = oFidelizaFuncsDA.GetLineasFacturacionPorFamiliaYSubfamilia(_xTabla, _xExterna, _xExterna2);
@@ -815,7 +816,7 @@ namespace gardenix.fideliza.Negocio.Clases
 				return true;
 			}
 
-			ewMascara _mPrecio = new ewMascara(Convert.ToString(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.Ddto)));
+			ewMascara _mPrecio = new ewMascara(Convert.ToString(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_precioven)));
 			FUNCTIONS._MessageBox("ACUMULACIÓN: POR CADA 1 € = " + _nPuntos.ToString(_mPrecio._Mascara_Net) + (_nPuntos == 1 ? " PUNTO " : " PUNTOS ") + _ofideliza._FidelizaWS._NombreSistema.ToUpper() + Environment.NewLine + Environment.NewLine + "LIQUIDACIÓN: POR CADA 1 PUNTO " + _ofideliza._FidelizaWS._NombreSistema.ToUpper() + " = " + _npuntosAImporte.ToString(_mPrecio._Mascara_Net) + " € ", "Probar URL", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
 			return true;
 
@@ -907,7 +908,7 @@ namespace gardenix.fideliza.Negocio.Clases
 		{
 			try
 			{
-				if (!(toTipo == eTipoDocumento.FC && AddonsController.Instance.AddonsManager.IsLoaded("FACTUCERT") &&
+				if (!(toTipo == eTipoDocumento.Factura && AddonsController.Instance.AddonsManager.IsLoaded("FACTUCERT") &&
 					(bool)(((Dictionary<string, object>)AddonsController.Instance.AddonsManager.GetAddons())["FACTUCERT"] as dynamic).FactucertActivo()))
 					return true;
 
@@ -959,7 +960,7 @@ namespace gardenix.fideliza.Negocio.Clases
 
 			bool _bRetorno = false;
 
-			if ((AddonsController.Instance.AddonsManager.IsLoaded("FACTUCERT") && toTipo == eTipoDocumento.FC))
+			if ((AddonsController.Instance.AddonsManager.IsLoaded("FACTUCERT") && toTipo == eTipoDocumento.Factura))
 			{
 				DataTable _dtDatosFactucert = new DataTable();
 				DB.SQLExec(" SELECT * FROM " + DB.SQLDatabase("FACTUCERT", "FCREGCERT") +
@@ -1014,7 +1015,7 @@ namespace gardenix.fideliza.Negocio.Clases
 
 			bool _bRetorno = false;
 
-			if ((AddonsController.Instance.AddonsManager.IsLoaded("FACTUCERT") && toTipo == eTipoDocumento.FC))
+			if ((AddonsController.Instance.AddonsManager.IsLoaded("FACTUCERT") && toTipo == eTipoDocumento.Factura))
 			{
 				DataTable _dtDatosFactucert = new DataTable();
 				DB.SQLExec(" SELECT * FROM " + DB.SQLDatabase("FACTUCERT", "FCREGCERT") +

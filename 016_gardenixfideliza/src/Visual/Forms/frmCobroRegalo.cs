@@ -416,7 +416,7 @@ namespace gardenix.fideliza.Visual.Forms
 
         private void _ConfigurarGrid()
         {
-            ewMascara ewMascara = new ewMascara(EW_GLOBAL._GetMascara(KeyDiccionarioMascara.IMPORTES));
+            ewMascara ewMascara = new ewMascara(EW_GLOBAL._GetMascara(KeyDiccionarioMascara.wc_total));
 
             ((DataGridView)this.ewgridTarjetas._Grid).Columns.Clear();
             ((DataGridView)this.ewgridTarjetas._Grid).AutoGenerateColumns = false;
@@ -494,7 +494,7 @@ namespace gardenix.fideliza.Visual.Forms
                 column.DataPropertyName = column.Name;
             // Touch mode follows the form type and decides whether ewgridTarjetas__CellClick opens
             // the keypads.
-            this.ewgridTarjetas._Tactil = base._TipoFormulario == _TiposFormulario.TACTIL;
+            this.ewgridTarjetas._Tactil = base._TipoFormulario == _TiposFormulario.Tactil;
             ((Control)this.ewgridTarjetas).Refresh();
             this.ActiveControl = (Control)this.ewgridTarjetas;
         }
