@@ -1,6 +1,5 @@
 using gardenix.amortiza.DataAccess.Interfaz;
 using brinoria.@global.DependencyInjection;
-using brinoria.@global.Interfaces;
 using brinoria.interficies;
 using CallaBex.S50.Addons;
 

@@ -7,8 +7,6 @@ using System;
 using System.Collections.Generic;
 using gardenix.amortiza.DataAccess.Interfaz;
 using System.Diagnostics.CodeAnalysis;
-using brinoria.ewbase.Logger;
-using brinoria.ewbase.Share.Clases;
 using brinoria.functions;
 
 namespace gardenix.amortiza.DataAccess.Clases

@@ -6,7 +6,6 @@ using System.Data;
 using System.Linq;
 using brinoria.interficies;
 using gardenix.amortiza.DataAccess.Interfaz;
-using brinoria.dbase;
 
 namespace gardenix.amortiza.DataAccess.Clases
 {

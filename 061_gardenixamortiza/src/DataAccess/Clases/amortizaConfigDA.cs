@@ -5,7 +5,6 @@ using System.Data;
 using System.Collections.Generic;
 using gardenix.amortiza.DataAccess.Interfaz;
 using System.Diagnostics.CodeAnalysis;
-using brinoria.ewbase.Share.Clases;
 
 namespace gardenix.amortiza.DataAccess.Clases
 {

@@ -1,7 +1,6 @@
 using brinoria.articulo;
 using brinoria.contabilidad;
 using brinoria.contabilidad.Clases;
-using brinoria.exceptions;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.global;

@@ -1,17 +1,10 @@
 using System;
 using System.Data.Common;
 
-using Sage.CA.SBS.ERP.Sage50.Revalorizacion.TablasAuxiliares;
-using Sage.CA.SBS.ERP.Sage50.Revalorizacion.Clases;
 using gardenix.amortiza.Negocio.Mantes;
-using gardenix.amortiza.Negocio.TiposDatos;
-using Sage.CA.SBS.ERP.Sage50.Revalorizacion.SBS_s;
-using Sage.CA.SBS.ERP.Sage50.Revalorizacion.Formularios;
 using gardenix.amortiza.DataAccess;
-using gardenix.amortiza.Negocio.Excepciones;
 using gardenix.amortiza.DataAccess.Interfaz;
 using gardenix.amortiza.Negocio.Interficies;
-using gardenix.amortiza.Comun;
 using System.Windows.Forms;
 using gardenix.amortiza.Negocio.Clases;
 using System.Globalization;

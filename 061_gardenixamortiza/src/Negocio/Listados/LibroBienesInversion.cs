@@ -11,17 +11,11 @@ using brinoria.formul;
 using brinoria.interficies;
 using brinoria.listados.Clases;
 using brinoria.db;
-using brinoria.formbase;
-using brinoria.header.Clases;
 using brinoria.objetos;
 using brinoria.empresa;
-using brinoria.tablas;
 using brinoria.reports;
-using brinoria.preferences;
 using brinoria.contabilidad;
-using brinoria.contadores;
 using brinoria.@global;
-using brinoria.layout;
 
 namespace gardenix.amortiza.Negocio.Listados {
     public class LibroBienesInversion: IVA {

@@ -1,6 +1,5 @@
 using CallaBex.S50.ValidationsAttribute;
 using brinoria.@global;
-using brinoria.classes.Controls.Filtro;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.formul;
@@ -9,10 +8,6 @@ using brinoria.functions;
 using brinoria.interficies;
 using brinoria.listados.Clases;
 using brinoria.objetos;
-using brinoria.objetos.Controls;
-using brinoria.objetos.Controls.FilterControls.Interface;
-using brinoria.objetos.UserControls.Mantegrid;
-using brinoria.ventanas.dialogos;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,14 +1,11 @@
 using gardenix.amortiza.DataAccess.Clases;
 using gardenix.amortiza.DataAccess.Interfaz;
 using gardenix.amortiza.Negocio.Clases;
-using gardenix.amortiza.Negocio.Contenedor;
-using gardenix.amortiza.Negocio.Helpers;
 using gardenix.amortiza.Negocio.Interficies;
 using gardenix.amortiza.Visual.Forms;
 using brinoria.contabilidad;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.utilidades;
 using System;
 using System.Collections.Generic;
 using System.Data;

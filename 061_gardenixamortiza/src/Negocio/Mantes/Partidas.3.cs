@@ -1,14 +1,8 @@
 using gardenix.amortiza.Negocio.Clases;
-using brinoria.controles;
 using brinoria.formul;
 using brinoria.functions;
-using brinoria.matematica;
-using brinoria.types;
 using brinoria.db;
-using brinoria.report;
-using brinoria.SQLHelpers;
 using brinoria.@global;
-using brinoria.base2;
 using brinoria.ewbase;
 using brinoria.contabilidad;
 using System;

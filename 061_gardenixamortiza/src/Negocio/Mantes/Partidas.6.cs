@@ -1,36 +1,15 @@
 using System;
 using System.Linq;
-using brinoria.server;
 using brinoria.global;
 using brinoria.objetos.UserControls;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.excepciones;
 using brinoria.functions;
-using brinoria.objetos.biblioteca;
-using brinoria.imagenes.biblioteca;
 using System.Windows.Forms;
-using brinoria.lenguaje;
-using brinoria.debugger;
 using brinoria.objetos;
-using brinoria.interficies.biblioteca;
-using brinoria.compartir;
-using brinoria.informes;
-using brinoria.terceros;
 using brinoria.contabilidad;
-using brinoria.info;
 using System.Data;
-using brinoria.sql;
-using brinoria.@enum.factory;
 using CallaBex.S50.ValidationsAttribute;
-using brinoria.proyectos;
-using brinoria.objetos.VistasMante;
-using brinoria.ewparams;
-using brinoria.presentaciondatos;
-using gardenix.amortiza.Negocio.Vistas;
-using gardenix.amortiza.Negocio.Informes;
-using brinoria.extensiones;
-using brinoria.terceros.fabricas;
 
 namespace gardenix.amortiza.Negocio.Mantes
 {

@@ -10,7 +10,6 @@ using brinoria.@db;
 using brinoria.@global;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.pw.clases;
 using gardenix.amortiza.DataAccess.Interfaz;
 
 namespace gardenix.amortiza.Negocio.Mantes

@@ -8,7 +8,6 @@ using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.@string;
 using gardenix.amortiza.DataAccess.Interfaz;
 namespace gardenix.amortiza.Negocio.Mantes
 {

@@ -5,15 +5,8 @@ using brinoria.contabilidad;
 using brinoria.ewbase;
 using static brinoria.functions.FUNCTIONS;
 using static brinoria.@global.EW_GLOBAL;
-using static brinoria.numeros.NUMERICS;
-using static brinoria.objetos._OBJETOS;
-using static brinoria.consts.CONSTANTES;
-using static brinoria.idiomas.IDIOMAS;
-using brinoria.configuracion;
 using brinoria.interficies;
 using System.Windows.Forms;
-using brinoria.multiempresa;
-using brinoria.validador;
 
 namespace gardenix.amortiza.Negocio.Mantes
 {

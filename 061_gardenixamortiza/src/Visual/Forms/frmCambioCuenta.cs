@@ -1,4 +1,3 @@
-using brinoria.config;
 using brinoria.db;
 using brinoria.functions;
 using System;

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using gardenix.amortiza.Negocio.Mantes;
-using brinoria.bd;
-using brinoria.datos;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.formul.UserControls;
@@ -11,7 +9,6 @@ using Unity;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.interficies;
-using sage.Dominio.DiccionarioDatos.DatosMaestros;
 
 namespace gardenix.amortiza.Visual.UserControls
 {

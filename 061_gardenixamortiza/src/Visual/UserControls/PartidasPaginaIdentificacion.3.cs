@@ -1,4 +1,3 @@
-using brinoria.formul.UserControls.PropiedadesEventArgs;
 using brinoria.interficies;
 using brinoria.objetos;
 

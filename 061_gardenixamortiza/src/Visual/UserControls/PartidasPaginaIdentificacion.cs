@@ -1,8 +1,5 @@
 using gardenix.amortiza.Negocio.Mantes;
-using brinoria.docscompra.Negocio;
-using brinoria.docsven.Negocio;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.txtbox.UserControls;
 using System;
 using System.Collections.Generic;

@@ -1,16 +1,11 @@
 using brinoria.formul.UserControls;
 using brinoria.interficies;
 using brinoria.ewbase;
-using brinoria.objetos.Form;
-using brinoria.comun.ObjetoSageCompuesto;
 using brinoria.formul;
 using System.ComponentModel;
 using brinoria.db;
-using brinoria.comun.Entidades;
-using brinoria.s50.Entidades.Selector;
 using System.Drawing;
 using System.Windows.Forms;
-using brinoria.s50;
 
 namespace gardenix.amortiza.Visual.UserControls
 {

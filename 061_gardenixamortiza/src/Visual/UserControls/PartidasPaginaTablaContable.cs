@@ -14,9 +14,8 @@ using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
 using static brinoria.@global.EW_GLOBAL;
-using static brinoria.@global.Diccionarios;
+using brinoria.@global.Diccionarios;
 
 namespace gardenix.amortiza.Visual.UserControls
 {

@@ -5,7 +5,6 @@ using gardenix.amortiza;
 using gardenix.amortiza.Negocio.Clases;
 using gardenix.amortiza.Negocio.Mantes;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
 using brinoria.@global;
 using System;
 using System.Collections.Generic;

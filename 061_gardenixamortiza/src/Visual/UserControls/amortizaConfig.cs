@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using brinoria.botones;
 using brinoria.@global;
 using brinoria.ewbase;
-using brinoria.formularios.interficies;
-using brinoria.helpsage;
 using brinoria.interficies;
 using brinoria.objetos;
 

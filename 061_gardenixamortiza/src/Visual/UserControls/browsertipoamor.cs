@@ -1,22 +1,9 @@
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using brinoria.@base;
-using brinoria.bd;
-using brinoria.tipos;
-using brinoria.bd.@interface;
-using brinoria.visform;
-using brinoria.mensajes;
-using brinoria.mensajes.@interface;
-using brinoria.menu;
-using brinoria.arlib;
 using brinoria.txtbox.UserControls;
 using brinoria.ewbase;
 using brinoria.botones;
-using brinoria.menu.@interface;
 using brinoria.@global;
-using brinoria.principal.@interface;
-using brinoria.www;
-using brinoria.visbase;
 using brinoria.objetos;
 
 namespace gardenix.amortiza.Visual.UserControls
