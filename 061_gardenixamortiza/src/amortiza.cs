@@ -14,6 +14,7 @@ using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.reports;
 using CallaBex.S50.Addons;
+using brinoria.nortatro;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -8,7 +8,7 @@ namespace gardenix.amortiza.Negocio.Clases
     /// Extension hooked into journal entry deletion; it only acts in the After phase, so the
     /// closing entry is removed once the entry itself is gone.
     /// </summary>
-    public class ExtAsientos : ew.ewbase._ExtensionAsientos
+    public class ExtAsientos : brinoria.ewbase._ExtensionAsientos
     {
         IExtAsientosDA _extAsientosDA;
 
@@ -25,7 +25,7 @@ namespace gardenix.amortiza.Negocio.Clases
         {
             // Needs a document with a number and at least one line, because the entry id is read
             // from the first line; any other case reports success.
-            if (_eBeforeAfter == ew.interficies.TipoExecute.After && _Documento != null && !string.IsNullOrEmpty(Convert.ToString(_Documento._Numero)) && _Documento._Lineas.Count > 0)
+            if (_eBeforeAfter == brinoria.interficies.TipoExecute.After && _Documento != null && !string.IsNullOrEmpty(Convert.ToString(_Documento._Numero)) && _Documento._Lineas.Count > 0)
             {
                 return _extAsientosDA.EliminarAsientoCierre(_Documento._Lineas[0]._Asi);
             }

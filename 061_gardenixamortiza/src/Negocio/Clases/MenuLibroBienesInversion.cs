@@ -112,7 +112,7 @@ namespace gardenix.amortiza.Negocio.Clases
         {
             // Opening the register means running the listing button with the LBIENINV listing
             // name.
-            ew.botones.Clases.btListados loListados = new ew.botones.Clases.btListados()
+            brinoria.botones.Clases.btListados loListados = new brinoria.botones.Clases.btListados()
             {
                 _NombreListado = "LBIENINV"
             };

@@ -18,7 +18,7 @@ namespace gardenix.amortiza.Negocio.Mantes
     {
         #region [Miembros IGridPlanesAnaliticos]
 
-        private void CargarSecundariasLineaAsiento(ew.contabilidad.AsientosLinea toLineaAsiento, string tcPlanContable, string tcPlanContableOld)
+        private void CargarSecundariasLineaAsiento(brinoria.contabilidad.AsientosLinea toLineaAsiento, string tcPlanContable, string tcPlanContableOld)
         {
 
             //Elimina todas las secundarias y vira a crearla de nuevo
@@ -44,7 +44,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                                                 .Where(sec => sec.Field<string>("plancont") == tcPlanContable)
                                                 .ToList())
             {
-                ew.contabilidad.AsientosDatosSecundarias loSecundaria = new ew.contabilidad.AsientosDatosSecundarias(toLineaAsiento, ldrSecundaria);
+                brinoria.contabilidad.AsientosDatosSecundarias loSecundaria = new brinoria.contabilidad.AsientosDatosSecundarias(toLineaAsiento, ldrSecundaria);
                 laDatosSecundarias.Add(loSecundaria);
             }
 
@@ -186,7 +186,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                                                 }
 
                                                 //Borrar asientos
-                                                ew.contabilidad.Asientos oAsiento = new ew.contabilidad.Asientos(lc_Asi);
+                                                brinoria.contabilidad.Asientos oAsiento = new brinoria.contabilidad.Asientos(lc_Asi);
                                                 // The debit total has to be read before the entry is
                                                 // deleted, because it is the amount reversed for the
                                                 // disposal month.
@@ -240,7 +240,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                                     lc_Asi = this.GetPropertiesString(i, 0, Clases.TablaAmortizacion.Contable);
                                     if (!string.IsNullOrEmpty(lc_Asi.ToString().Trim()))
                                     {
-                                        ew.contabilidad.Asientos loGuardaAsi = new ew.contabilidad.Asientos(lc_Asi);
+                                        brinoria.contabilidad.Asientos loGuardaAsi = new brinoria.contabilidad.Asientos(lc_Asi);
                                         loGuardaAsi._Delete();
                                     }
                                     this.SetPropertiesString(i, 0, "", Clases.TablaAmortizacion.Contable);
