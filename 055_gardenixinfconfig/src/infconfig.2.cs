@@ -5,13 +5,12 @@ using brinoria.ewbase;
 using System.Data;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.textos;
 using gardenix.infconfig.Negocio.Clases;
 
 
 namespace gardenix.infconfig
 {
-    public class infconfig : Modulo
+    public class infconfig : brinoria.nortatro.Modulo
     {
         public infconfig()
         {

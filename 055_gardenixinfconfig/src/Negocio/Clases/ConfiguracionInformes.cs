@@ -3,8 +3,6 @@ using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using brinoria.db;
-using brinoria.mensajes;
-using brinoria.transact;
 using brinoria.@global;
 using brinoria.functions;
 using System.Data;
@@ -423,11 +421,11 @@ namespace gardenix.infconfig.Negocio.Clases
                 _DataBase = "INFORAUT";
                 _Tabla = "iaemadef";
                 _Condicion = "";
-                _AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible._False_, ewCampoTRel.Updatable._True_, ewCampoTRel.Editable._False_, "", gridColumnsTypes.gcGen, null, 0, null);
-                _AddCampoTRel("_Grupo", "Grupo", ewCampoTRel.Visible._False_, ewCampoTRel.Updatable._True_, ewCampoTRel.Editable._False_, "", gridColumnsTypes.gcGen, null, 0, null);
-                _AddCampoTRel("_Definicion", "Definicion", ewCampoTRel.Visible._True_, ewCampoTRel.Updatable._True_, ewCampoTRel.Editable._True_, "Definición", gridColumnsTypes.gcGen, null, 0, null);
-                _AddCampoTRel("_Email", "Email", ewCampoTRel.Visible._True_, ewCampoTRel.Updatable._True_, ewCampoTRel.Editable._True_, "Email", gridColumnsTypes.gcGen, null, 0, null);
-                _AddCampoTRel("_Linea", "Linea", ewCampoTRel.Visible._False_, ewCampoTRel.Updatable._True_, ewCampoTRel.Editable._False_, "", gridColumnsTypes.gcGen, null, 0, null);
+                _AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "", gridColumnsTypes.Texto, null, 0, null);
+                _AddCampoTRel("_Grupo", "Grupo", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "", gridColumnsTypes.Texto, null, 0, null);
+                _AddCampoTRel("_Definicion", "Definicion", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Definición", gridColumnsTypes.Texto, null, 0, null);
+                _AddCampoTRel("_Email", "Email", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Email", gridColumnsTypes.Texto, null, 0, null);
+                _AddCampoTRel("_Linea", "Linea", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "", gridColumnsTypes.Texto, null, 0, null);
 
 
             }
@@ -568,11 +566,11 @@ namespace gardenix.infconfig.Negocio.Clases
                 _DataBase = "INFORAUT";
                 _Tabla = "opcemp";
                 _Condicion = "";
-                _AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible._False_, ewCampoTRel.Updatable._True_, ewCampoTRel.Editable._False_, "", gridColumnsTypes.gcGen, null, 0, null);
-                _AddCampoTRel("_Definicion", "", ewCampoTRel.Visible._True_, ewCampoTRel.Updatable._False_, ewCampoTRel.Editable._False_, "Opción", gridColumnsTypes.gcGen, null, 0, null);
-                _AddCampoTRel("_Estado", "Estado", ewCampoTRel.Visible._True_, ewCampoTRel.Updatable._True_, ewCampoTRel.Editable._True_, "Estado", gridColumnsTypes.gcBool, null, 0, null);
-                _AddCampoTRel("_Tipo_Opc", "Tipo_Opc", ewCampoTRel.Visible._False_, ewCampoTRel.Updatable._True_, ewCampoTRel.Editable._False_, "", gridColumnsTypes.gcGen, null, 0, null);
-                _AddCampoTRel("_Pregunta", "", ewCampoTRel.Visible._False_, ewCampoTRel.Updatable._False_, ewCampoTRel.Editable._False_, "", gridColumnsTypes.gcGen, null, 0, null);
+                _AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "", gridColumnsTypes.Texto, null, 0, null);
+                _AddCampoTRel("_Definicion", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Opción", gridColumnsTypes.Texto, null, 0, null);
+                _AddCampoTRel("_Estado", "Estado", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Estado", gridColumnsTypes.Lógico, null, 0, null);
+                _AddCampoTRel("_Tipo_Opc", "Tipo_Opc", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "", gridColumnsTypes.Texto, null, 0, null);
+                _AddCampoTRel("_Pregunta", "", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "", gridColumnsTypes.Texto, null, 0, null);
             }
             public class Clave : IClaves
             {

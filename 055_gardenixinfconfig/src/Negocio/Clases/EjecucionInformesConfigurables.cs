@@ -65,7 +65,7 @@ namespace gardenix.infconfig.Negocio.Clases
                 DataRow loPantalla = null;
                 foreach (DataRow loRow in loConfig.Rows)
                 {
-                    if (Convert.ToInt32(loRow["exporta"]) == (Int32)Informe_Tipo.PROCESO)
+                    if (Convert.ToInt32(loRow["exporta"]) == (Int32)InformesConfigurables.TiposExportacionInformesConfigurables.Proceso)
                         loPantalla = FUNCTIONS._GetProceso(loRow["pantalla"].ToString());
                     else
                         loPantalla = FUNCTIONS._GetListado(loRow["pantalla"].ToString());
@@ -354,7 +354,7 @@ namespace gardenix.infconfig.Negocio.Clases
             if (tlForzarProceso || (ldProgramacion != null && toDate.Date.CompareTo(ldProgramacion.Value.Date) == 0))
             {
                 _LogProceso.Add("Ejecución del informe para la fecha \"" + toDate.ToString("dd/MM/yyyy") + "\".");
-                if (Usuario._This._Acceso(toRow["pantalla"].ToString()) == _TiposAccesosPantalla.ACCESO_PERMITIDO)
+                if (Usuario._This._Acceso(toRow["pantalla"].ToString()) == _TiposAccesosPantalla.Completo)
                 {
                     _LogProceso.Add("Inicio del envío del informe.");
                     if (!loInforme._Procesar(toDate, tlForzarProceso))

@@ -56,20 +56,20 @@ namespace gardenix.infconfig.Negocio.Clases
                 this._AddCampoTRel("_Descrip", "Descrip", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "Descripción");
 
                 this._AddCampoTRel("_ValorIni", "Valor_ini", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Valor inicial",
-                    gridColumnsTypes.ComboBox, null, 10, InformesConfigurables._ListaComboFechaIni);
+                    gridColumnsTypes.Combo, null, 10, InformesConfigurables._ListaComboFechaIni);
                 // Width 8 for the signed amount added to the rule, in days or months depending on
                 // the type column.
-                this._AddCampoTRel("_DesIni", "Des_ini", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "+/-", gridColumnsTypes.NormalControl, null,
+                this._AddCampoTRel("_DesIni", "Des_ini", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "+/-", gridColumnsTypes.Texto, null,
                     8);
                 this._AddCampoTRel("_TipoIni", "Tipo_ini", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Tipo",
-                    gridColumnsTypes.ComboBox, null, 5, InformesConfigurables._ListaTipos);
+                    gridColumnsTypes.Combo, null, 5, InformesConfigurables._ListaTipos);
 
                 this._AddCampoTRel("_ValorFin", "Valor_fin", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Valor final",
-                    gridColumnsTypes.ComboBox, null, 10, InformesConfigurables._ListaComboFechaFin);
-                this._AddCampoTRel("_DesFin", "Des_fin", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "+/-", gridColumnsTypes.NormalControl, null,
+                    gridColumnsTypes.Combo, null, 10, InformesConfigurables._ListaComboFechaFin);
+                this._AddCampoTRel("_DesFin", "Des_fin", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "+/-", gridColumnsTypes.Texto, null,
                     8);
                 this._AddCampoTRel("_TipoFin", "Tipo_fin", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Tipo",
-                    gridColumnsTypes.ComboBox, null, 5, InformesConfigurables._ListaTipos);
+                    gridColumnsTypes.Combo, null, 5, InformesConfigurables._ListaTipos);
 
                 // The stored default day and month, or "today". Hidden, and only read when the
                 // rule is "Fecha listado".
@@ -77,7 +77,7 @@ namespace gardenix.infconfig.Negocio.Clases
                 this._AddCampoTRel("_ObjFin", "Obj_fin", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "");
 
                 this._AddCampoTRel("_Todos", "Todos", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Todos",
-                    gridColumnsTypes.CheckboxControl);
+                    gridColumnsTypes.Lógico);
             }
 
             public class Clave : IClaves

@@ -456,7 +456,7 @@ namespace gardenix.infconfig.Negocio.Clases
         public void _NewInformePantalla(string tcPantalla = "", string tcConfig = "", DataTable toFiltrosFecha = null, bool tlEsProceso = false)
         {
             _ForzarShowDialog = true;
-            this._Estado = ewMante._EstadosMantenimiento.Nuevo;
+            this._Estado = ewMante._EstadosMantenimiento.EntrandoNuevo;
             base._New();
             this._Codigo = this._NuevoCodigoInforme();
             this._Sage50 = true;
@@ -492,7 +492,7 @@ namespace gardenix.infconfig.Negocio.Clases
             {
                 // An existing report with no stored date filters is left without any. Filters are
                 // only seeded for new reports or for reports that already have some.
-                if (this._Estado != ewMante._EstadosMantenimiento.Nuevo && _TRelFiltrosFechas._Items.Count <= 0)
+                if (this._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && _TRelFiltrosFechas._Items.Count <= 0)
                     return;
 
                 bool llAñadir = false;
@@ -557,7 +557,7 @@ namespace gardenix.infconfig.Negocio.Clases
         {
             ewMante._EstadosMantenimiento lnEstado;
             lnEstado = this._Estado;
-            this._Estado = ewMante._EstadosMantenimiento.Modificar;
+            this._Estado = ewMante._EstadosMantenimiento.EditandoRegistro;
             this.Correcto = tnEstado;
 
             bool llReturn = _Save();
@@ -571,7 +571,7 @@ namespace gardenix.infconfig.Negocio.Clases
         public bool _Procesar(DateTime toDate, bool tlForzar = false)
         {
             _EstadosMantenimiento loEstado = this._Estado;
-            this._Estado = _EstadosMantenimiento.Modificar;
+            this._Estado = _EstadosMantenimiento.EditandoRegistro;
 
             bool llActivoForzado = false;
             try
@@ -658,6 +658,21 @@ namespace gardenix.infconfig.Negocio.Clases
         {
             if (toForm._Listado != null)
                 toForm._Listado._LoadDefaultConfig();
+        }
+
+        /// <summary>
+        /// Written from its callers: applies the stored currency setting (the listing's own JSON
+        /// form of DivisaConfiguracion) to the listing and its currency option, as FormListado does
+        /// for a saved search. Blank leaves the listing's currency as it is.
+        /// </summary>
+        private void _RefrescarDivisa(FormListado toForm, string tcDivisa)
+        {
+            if (toForm._Listado != null && !string.IsNullOrWhiteSpace(tcDivisa))
+            {
+                toForm._Listado._DivisaConfig._FromJson(tcDivisa);
+                if (toForm._Opciones.ContainsKey("cmbdivisa") && toForm._Opciones["cmbdivisa"] is brinoria.txtbox.txtDivisaBase)
+                    ((brinoria.txtbox.txtDivisaBase)toForm._Opciones["cmbdivisa"])._Codigo = toForm._Listado._DivisaConfig._DivisaEspecifica ? toForm._Listado._DivisaConfig._DivisaCodigo : string.Empty;
+            }
         }
 
         private void _RefrescarAplicarIva(FormListado toForm, bool tlAplicarIva)
@@ -1015,21 +1030,21 @@ namespace gardenix.infconfig.Negocio.Clases
                 if (Excel || Pdf || Html || Txt || Xml || Csv)
                 {
                     // PDF is the fallback when no other file flag is set.
-                    Listados.ExportType loExportar = Listados.ExportType.PDF;
+                    Listados.ExportType loExportar = Listados.ExportType.pdf;
                     if (Xml)
-                        loExportar = Listados.ExportType.XML;
+                        loExportar = Listados.ExportType.xml;
                     else if (Html)
-                        loExportar = Listados.ExportType.HTML;
+                        loExportar = Listados.ExportType.html;
                     else if (Excel)
-                        loExportar = Listados.ExportType.EXCEL;
+                        loExportar = Listados.ExportType.xls;
                     else if (Txt)
-                        loExportar = Listados.ExportType.TXT;
+                        loExportar = Listados.ExportType.txt;
                     else if (Csv)
-                        loExportar = Listados.ExportType.CSV;
+                        loExportar = Listados.ExportType.csv;
 
                     {
                         // The extension is the enum member name, for example
-                        // "Ventas_20240503_090530.EXCEL".
+                        // "Ventas_20240503_090530.xls".
                         string lcExtension = loExportar.ToString();
                         lcRutaLocalSalida += "." + lcExtension;
                         loListado._Listado._ConvertVisualFiltersOptionsToObjects(loListado._Filtros, loListado._Opciones);
@@ -1110,7 +1125,7 @@ namespace gardenix.infconfig.Negocio.Clases
                         {
                             var lcAction = loListado._Listado._NavigateButtonsActions.Where(f => f._Key == _Accion).FirstOrDefault();
                             var lcNameAction = (lcAction != null) ? lcAction._Name : _Accion;
-                            if (loListado._Listado._ActionExecute(_Accion, ref lcResultMessage))
+                            if (loListado._Listado._ActionExecute(_Accion, out lcResultMessage))
                             {
                                 loSendMail._Body += "<br><br>Acción (" + lcNameAction + ") ejecutada correctamente. " + lcResultMessage;
                             }
@@ -1330,7 +1345,7 @@ namespace gardenix.infconfig.Negocio.Clases
             {
                 ewMante._EstadosMantenimiento lnEstado;
                 lnEstado = this._Estado;
-                this._Estado = ewMante._EstadosMantenimiento.Modificar;
+                this._Estado = ewMante._EstadosMantenimiento.EditandoRegistro;
                 this.Correcto = tnEstado;
                 llCorrecto = base._Save();
                 this._Estado = lnEstado;
@@ -1401,7 +1416,7 @@ namespace gardenix.infconfig.Negocio.Clases
         private bool _Validar()
         {
             string lcMensaje = string.Empty;
-            if (this._Estado == ewMante._EstadosMantenimiento.Nuevo || this._Estado == ewMante._EstadosMantenimiento.Modificar)
+            if (this._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo || this._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
             {
                 if (string.IsNullOrWhiteSpace(this._Nombre))
                     lcMensaje += (!string.IsNullOrWhiteSpace(lcMensaje) ? Environment.NewLine : "") + "Es obligatorio cumplimentar el campo nombre.";
@@ -1456,7 +1471,7 @@ namespace gardenix.infconfig.Negocio.Clases
                 }
                 return true;
             }
-            else if (this._Estado == ewMante._EstadosMantenimiento.Borrar && !string.IsNullOrWhiteSpace(this._Codigo) && !string.IsNullOrWhiteSpace(this.Pantalla))
+            else if (this._Estado == ewMante._EstadosMantenimiento.Borrado && !string.IsNullOrWhiteSpace(this._Codigo) && !string.IsNullOrWhiteSpace(this.Pantalla))
             {
                 return true;
             }

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using brinoria.objetos.Menu50;
+using static brinoria.objetos.Menu50;
 
 namespace gardenix.infconfig.Negocio.Clases
 {

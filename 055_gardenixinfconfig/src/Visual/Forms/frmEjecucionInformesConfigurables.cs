@@ -11,7 +11,7 @@ using brinoria.@global;
 using brinoria.functions;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.txtbox.UserControls;
 using brinoria.usuario;
 using CallaBex.S50.Addons;
@@ -173,7 +173,7 @@ namespace gardenix.infconfig.Visual.Forms
             // Scheduled runs have no user at the screen, so errors go to a notification instead of
             // a message box.
             if (_Automatico)
-                Notifica._This._Add("Ejecución de informes configurables", "Add-on de \"Informes configurables\"", lcError, "", "", "", NotificaIconos.nic_Error, false, "", false, false, Usuario._This._Codigo, false, "", false);
+                Notifica._This._Add("Ejecución de informes configurables", "Add-on de \"Informes configurables\"", lcError, "", "", "", NotificaIconos.error, false, "", false, false, Usuario._This._Codigo, false, "", false);
             else
                 _MessageBox(lcError, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK);
 
@@ -466,7 +466,7 @@ namespace gardenix.infconfig.Visual.Forms
                 }
                 else
                 {
-                    Notifica._This._Add("Ejecución de informes configurables", "Se han procesado los informes correctamente", "Relación de informes configurables generados : " + Environment.NewLine + informes, "", "", "", NotificaIconos.nic_Information, false, "", false, false, Usuario._This._Codigo, false, "", false);
+                    Notifica._This._Add("Ejecución de informes configurables", "Se han procesado los informes correctamente", "Relación de informes configurables generados : " + Environment.NewLine + informes, "", "", "", NotificaIconos.info, false, "", false, false, Usuario._This._Codigo, false, "", false);
                 }
             }
             else
@@ -487,9 +487,9 @@ namespace gardenix.infconfig.Visual.Forms
                 {
                     if (informesGen)
                     {
-                        Notifica._This._Add("Generación de informes configurables automáticos", "Se han generado los informes configurables correctamente", "Relación de informes configurables generados : " + Environment.NewLine + informes, "", "", "", NotificaIconos.nic_Information, false, "", false, false, Usuario._This._Codigo, false, "", false);
+                        Notifica._This._Add("Generación de informes configurables automáticos", "Se han generado los informes configurables correctamente", "Relación de informes configurables generados : " + Environment.NewLine + informes, "", "", "", NotificaIconos.info, false, "", false, false, Usuario._This._Codigo, false, "", false);
                     }
-                    Notifica._This._Add("Ejecución de informes configurables", "Se ha producido algun error procesando los informes", errores, "", "", "", NotificaIconos.nic_Error, false, "", false, false, Usuario._This._Codigo, false, "", false);
+                    Notifica._This._Add("Ejecución de informes configurables", "Se ha producido algun error procesando los informes", errores, "", "", "", NotificaIconos.error, false, "", false, false, Usuario._This._Codigo, false, "", false);
                 }
                 // Only errors are cleared; _InformesGenerados is not cleared here, so the
                 // generated list can keep entries from earlier runs on this form.

@@ -468,7 +468,7 @@ namespace gardenix.infconfig.Visual.Forms
 			oTareaActual._Configuracion = (_ewMante as Negocio.InformesConfigurables)._Programacion;
 
 			// Si estamos en modo nuevo, cambiamos a off
-			if (_ewMante._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.ConsultaNuevo)
+			if (_ewMante._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo)
 				oTareaActual._Habilitado = false;
 
 			//Seteamos la tarea y la pintamos
@@ -807,7 +807,7 @@ namespace gardenix.infconfig.Visual.Forms
 						break;
 
 					case "ejecucionInformesConfigurables":
-						formul.Forms.FormFiltro frm = new frmEjecucionInformesConfigurables();
+						formul.Forms.FormSalir frm = new frmEjecucionInformesConfigurables();
 						frm._ShowDialog();
 						break;
 

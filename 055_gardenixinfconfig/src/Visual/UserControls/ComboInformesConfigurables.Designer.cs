@@ -30,7 +30,7 @@ namespace gardenix.infconfig.Visual.UserControls
             this.ewcombobox1._EditMode = false;
             this.ewcombobox1._ErrorValidation = false;
             this.ewcombobox1._EsOpcionalConfigUser = false;
-            this.ewcombobox1._Localizacion = brinoria.interficies.LocalizacionOpcion.Opciones;
+            this.ewcombobox1._Localizacion = brinoria.interficies.LocalizacionOpcion.Listado;
             this.ewcombobox1._PermitirConfigUser = true;
             this.ewcombobox1._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = System.Drawing.SystemColors.Window;
             this.ewcombobox1._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = System.Drawing.SystemColors.ControlText;
@@ -50,7 +50,7 @@ namespace gardenix.infconfig.Visual.UserControls
             // 
             // ewbutton1
             // 
-            this.ewbutton1._Localizacion = brinoria.interficies.LocalizacionOpcion.Opciones;
+            this.ewbutton1._Localizacion = brinoria.interficies.LocalizacionOpcion.Listado;
             this.ewbutton1._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
             this.ewbutton1._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
             this.ewbutton1._Tooltip = "";

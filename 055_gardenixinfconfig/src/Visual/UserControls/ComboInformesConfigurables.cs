@@ -27,7 +27,7 @@ namespace gardenix.infconfig.Visual.UserControls
         private InformesConfigurables _Negocio;
         private ewcontextmenustrip _MenuOpciones;
 
-        private _TiposAccesosPantalla _TipoAcceso = _TiposAccesosPantalla.LecturaEscritura;
+        private _TiposAccesosPantalla _TipoAcceso = _TiposAccesosPantalla.Completo;
         private bool _llCargarPredet = false;
         private bool _OnShownFlag = false;
 
@@ -244,7 +244,7 @@ namespace gardenix.infconfig.Visual.UserControls
             }
 
             string lcValue = ewcombobox1.SelectedValue.ToString();
-            bool lbLecturaescritura = _TipoAcceso == _TiposAccesosPantalla.LecturaEscritura;
+            bool lbLecturaescritura = _TipoAcceso == _TiposAccesosPantalla.Completo;
 
             // The originals may still be missing if this runs before the first visible pass stored
             // them.
@@ -260,7 +260,7 @@ namespace gardenix.infconfig.Visual.UserControls
             if ((sender as ewcombobox).Text != _lcValPredetString && !string.IsNullOrWhiteSpace(lcValue))
             {
                 _MenuOpciones.Items["ia_save"].Enabled = lbLecturaescritura;
-                _MenuOpciones.Items["ia_prop"].Enabled = lbLecturaescritura || _TipoAcceso == _TiposAccesosPantalla.Modificacion;
+                _MenuOpciones.Items["ia_prop"].Enabled = lbLecturaescritura || _TipoAcceso == _TiposAccesosPantalla.Modificar;
                 _LoadFiltrosOpciones(lcValue);
             }
             else
@@ -366,6 +366,38 @@ namespace gardenix.infconfig.Visual.UserControls
             }
         }
 
+
+        /// <summary>
+        /// Written from its callers: applies the stored currency setting (the listing's own JSON
+        /// form of DivisaConfiguracion) to the listing and its currency option, as FormListado does
+        /// for a saved search. Blank leaves the listing's currency as it is.
+        /// </summary>
+        private void _RefrescarDivisa(FormListado toForm, string tcDivisa)
+        {
+            if (toForm._Listado != null && !string.IsNullOrWhiteSpace(tcDivisa))
+            {
+                toForm._Listado._DivisaConfig._FromJson(tcDivisa);
+                if (toForm._Opciones.ContainsKey("cmbdivisa") && toForm._Opciones["cmbdivisa"] is brinoria.txtbox.txtDivisaBase)
+                    ((brinoria.txtbox.txtDivisaBase)toForm._Opciones["cmbdivisa"])._Codigo = toForm._Listado._DivisaConfig._DivisaEspecifica ? toForm._Listado._DivisaConfig._DivisaCodigo : string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// Written from its callers: the listing's filters and options in the form the add-on stores
+        /// in IAOPCFORM.CONFIG and _ParseFiltrosOpciones reads (filters||options||currency||VAT).
+        /// With tlLeerPantalla the values on screen are read into the listing first.
+        /// </summary>
+        private string _GetFiltrosOpciones(bool tlLeerPantalla)
+        {
+            string lcFiltros = "";
+            string lcOpciones = "";
+            if (_Parent == null || _Parent._Listado == null)
+                return "";
+            if (tlLeerPantalla)
+                _Parent._Listado._ReadDataBindings(_Parent._Filtros, _Parent._Opciones);
+            _Parent._Listado._SerializeFiltrosOpciones(ref lcFiltros, ref lcOpciones);
+            return lcFiltros + "||" + lcOpciones + "||" + _Parent._Listado._DivisaConfig._ToJson() + "||" + _Parent._Listado._AplicarIVAIncluido;
+        }
 
         private void _RefrescarAplicarIva(FormListado toForm, bool tlAplicarIva = false)
         {
@@ -572,9 +604,9 @@ namespace gardenix.infconfig.Visual.UserControls
 
                 // In this branch the properties form opens in Consulta state. With Modificacion
                 // access it keeps its own initial state.
-                if (_TipoAcceso == _TiposAccesosPantalla.LecturaEscritura)
+                if (_TipoAcceso == _TiposAccesosPantalla.Completo)
                 {
-                    loForm._Estado = ewMante._EstadosMantenimiento.Consulta;
+                    loForm._Estado = ewMante._EstadosMantenimiento.Consultando;
                 }
 
                 loForm._FiltrosFechas = _GetFiltrosFecha();

@@ -336,7 +336,7 @@ namespace gardenix.infconfig.Visual.UserControls
       // 
       // lblRutaExp
       // 
-      lblRutaExp._Localizacion = brinoria.interficies.LocalizacionOpcion.Izquierda;
+      lblRutaExp._Localizacion = brinoria.interficies.LocalizacionOpcion.left;
       lblRutaExp.AutoSize = true;
       lblRutaExp.Font = new System.Drawing.Font("Segoe UI", 9.5F);
       lblRutaExp.Location = new System.Drawing.Point(5, 112);
@@ -347,7 +347,7 @@ namespace gardenix.infconfig.Visual.UserControls
       // 
       // lblImpresora
       // 
-      lblImpresora._Localizacion = brinoria.interficies.LocalizacionOpcion.Izquierda;
+      lblImpresora._Localizacion = brinoria.interficies.LocalizacionOpcion.left;
       lblImpresora.AutoSize = true;
       lblImpresora.Font = new System.Drawing.Font("Segoe UI", 9.5F);
       lblImpresora.Location = new System.Drawing.Point(5, 74);
@@ -358,7 +358,7 @@ namespace gardenix.infconfig.Visual.UserControls
       // 
       // lblListados
       // 
-      lblListados._Localizacion = brinoria.interficies.LocalizacionOpcion.Izquierda;
+      lblListados._Localizacion = brinoria.interficies.LocalizacionOpcion.left;
       lblListados.AutoSize = true;
       lblListados.Font = new System.Drawing.Font("Segoe UI", 9.5F);
       lblListados.Location = new System.Drawing.Point(5, 41);
@@ -369,7 +369,7 @@ namespace gardenix.infconfig.Visual.UserControls
       // 
       // lblProcesos
       // 
-      lblProcesos._Localizacion = brinoria.interficies.LocalizacionOpcion.Izquierda;
+      lblProcesos._Localizacion = brinoria.interficies.LocalizacionOpcion.left;
       lblProcesos.AutoSize = true;
       lblProcesos.Font = new System.Drawing.Font("Segoe UI", 9.5F);
       lblProcesos.Location = new System.Drawing.Point(293, 41);
@@ -380,7 +380,7 @@ namespace gardenix.infconfig.Visual.UserControls
       // 
       // lblminutos2
       // 
-      lblminutos2._Localizacion = brinoria.interficies.LocalizacionOpcion.Izquierda;
+      lblminutos2._Localizacion = brinoria.interficies.LocalizacionOpcion.left;
       lblminutos2.AutoSize = true;
       lblminutos2.Font = new System.Drawing.Font("Segoe UI", 9.5F);
       lblminutos2.Location = new System.Drawing.Point(448, 41);
@@ -391,7 +391,7 @@ namespace gardenix.infconfig.Visual.UserControls
       // 
       // lblMinutos1
       // 
-      lblMinutos1._Localizacion = brinoria.interficies.LocalizacionOpcion.Izquierda;
+      lblMinutos1._Localizacion = brinoria.interficies.LocalizacionOpcion.left;
       lblMinutos1.AutoSize = true;
       lblMinutos1.Font = new System.Drawing.Font("Segoe UI", 9.5F);
       lblMinutos1.Location = new System.Drawing.Point(204, 41);
@@ -731,7 +731,7 @@ namespace gardenix.infconfig.Visual.UserControls
       // 
       // lblExplicacion
       // 
-      this.lblExplicacion._Localizacion = brinoria.interficies.LocalizacionOpcion.Izquierda;
+      this.lblExplicacion._Localizacion = brinoria.interficies.LocalizacionOpcion.left;
       this.lblExplicacion.AutoSize = true;
       this.lblExplicacion.Font = new System.Drawing.Font("Segoe UI", 9.5F);
       this.lblExplicacion.Location = new System.Drawing.Point(3, 106);
