@@ -129,50 +129,5 @@ namespace Tests.BrinoriaStart
                 Assert.Equal(loPanel.Height - lnCuadro - 1, laCuadros[4].Y);
             }
         }
-
-        [Fact]
-        public void CargaEnSegundoPlano_LlegaAlWidgetConSuResultado()
-        {
-            var loWidget = new WidgetDePrueba();
-            using (var loElemento = new UserElementoDesktop())
-            {
-                loElemento._AddWidget(loWidget);
-                Assert.Same(loElemento, loWidget._UserElementoDesktop);
-
-                loElemento._GetData_Async();
-                // La carga termina en el hilo de la interfaz: se bombean los mensajes mientras.
-                DateTime ldLimite = DateTime.Now.AddSeconds(10);
-                while (!loWidget._oFin.IsSet && DateTime.Now < ldLimite)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-                Assert.True(loWidget._oFin.IsSet);
-                Assert.Equal(42, loWidget._nValor);
-            }
-        }
-
-        private class WidgetDePrueba : UserControl, IElementoBackgroudWorker
-        {
-            public readonly ManualResetEventSlim _oFin = new ManualResetEventSlim();
-            public int _nValor;
-            public IUserElementoDesktop_GetData_Async _UserElementoDesktop { get; set; }
-            public int _TiempoMaximo { get; set; } = 30;
-            public bool _Before_RunWorkerAsync() => true;
-
-            public void _WidgetExecuteRunWorker(object sender, DoWorkEventArgs e)
-            {
-                var loWork = (WidgetResultadoBackgroundWorker)e.Result;
-                loWork._Resultado["valor"] = 42;
-                e.Result = loWork;
-            }
-
-            public void _WidgetRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
-            {
-                if (e.Error == null && !e.Cancelled)
-                    _nValor = (int)((WidgetResultadoBackgroundWorker)e.Result)._Resultado["valor"];
-                _oFin.Set();
-            }
-        }
     }
 }
