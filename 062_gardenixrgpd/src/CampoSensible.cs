@@ -2,7 +2,7 @@ namespace gardenix.rgpd
 {
   using System;
   using System.Data;
-  using ew.interficies;
+  using brinoria.interficies;
 
   /// <summary>
   /// Holds one sensitive-field definition for an entity. Every string starts empty rather than

@@ -1,9 +1,9 @@
 namespace gardenix.rgpd
 {
-  using ew.db;
-  using ew.formul.Forms;
-  using ew.interficies;
-  using ew.objetos;
+  using brinoria.db;
+  using brinoria.formul.Forms;
+  using brinoria.interficies;
+  using brinoria.objetos;
   using Negocio.Clases;
   using Negocio.Mantes;
   using System;
@@ -25,7 +25,7 @@ namespace gardenix.rgpd
 
     public abstract object _Extension(string tcKey);
     public abstract object _Extension(string _key, IMante _mantePrincipal);
-    public abstract void _BindForm(string _nombreForm, ew.formul.FormBase _formBase);
+    public abstract void _BindForm(string _nombreForm, brinoria.formul.FormBase _formBase);
   }
 
   class EstadoRGPDActivo : EstadoRGPD
@@ -106,7 +106,7 @@ namespace gardenix.rgpd
       return loRetorno;
     }
 
-    public override void _BindForm(string _nombreForm, ew.formul.FormBase _formBase)
+    public override void _BindForm(string _nombreForm, brinoria.formul.FormBase _formBase)
     {
       _nombreForm = _nombreForm.ToLower().Trim();
       //Por razones implícitas en la creación, el flujo no va pasando de FormMante a Frm* si
@@ -188,7 +188,7 @@ namespace gardenix.rgpd
       return null;
     }
 
-    public override void _BindForm(string _nombreForm, ew.formul.FormBase _formBase)
+    public override void _BindForm(string _nombreForm, brinoria.formul.FormBase _formBase)
     {
     }
   }

@@ -10,12 +10,12 @@ namespace gardenix.rgpd
   using System.Web.UI.HtmlControls;
   using System.Windows.Forms;
 
-  using ew.db;
-  using ew.formul;
-  using ew.@global;
-  using ew.functions;
-  using ew.interficies;
-  using ew.utilidades;
+  using brinoria.db;
+  using brinoria.formul;
+  using brinoria.@global;
+  using brinoria.functions;
+  using brinoria.interficies;
+  using brinoria.utilidades;
 
   using CallaBex.S50.Addons;
 
