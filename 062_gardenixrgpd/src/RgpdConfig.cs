@@ -15,7 +15,6 @@ namespace gardenix.rgpd
   using brinoria.@global;
   using brinoria.functions;
   using brinoria.interficies;
-  using brinoria.utilidades;
 
   using CallaBex.S50.Addons;
 

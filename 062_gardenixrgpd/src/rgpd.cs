@@ -5,6 +5,7 @@ using brinoria.interficies;
 using brinoria.formul;
 using brinoria.txtbox.UserControls;
 using CallaBex.S50.Addons;
+using brinoria.nortatro;
 using gardenix.rgpd.Negocio.Clases;
 using brinoria.db;
 using System.Data;

@@ -4,7 +4,7 @@ using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.listados.Clases;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.txtbox.UserControls;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using System.Linq;
 using CallaBex.S50.Comunicados.Negocio.Clases;
 using CallaBex.S50.Comunicados.Visual.Forms;
 using gardenix.rgpd.Negocio.Mantes;
-using brinoria.core.Extensions;
 using brinoria.empresa;
 using brinoria.@global;
 using brinoria.interficies;

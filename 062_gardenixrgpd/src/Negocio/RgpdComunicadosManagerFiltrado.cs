@@ -1,6 +1,5 @@
 using CallaBex.S50.Comunicados.Negocio.Clases;
 using CallaBex.S50.Comunicados.Visual.Forms;
-using brinoria.core.Extensions;
 using brinoria.empresa;
 using brinoria.@global;
 using brinoria.interficies;

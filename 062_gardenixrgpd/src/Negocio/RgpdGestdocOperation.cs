@@ -1,6 +1,5 @@
 namespace gardenix.rgpd.Negocio;
 
-using brinoria.@base;
 using System;
 using brinoria.interficies;
 using gardenix.rgpd.Negocio.Mantes;

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using brinoria.core.Extensions;
 
 namespace gardenix.rgpd.Negocio {
     /// <summary>

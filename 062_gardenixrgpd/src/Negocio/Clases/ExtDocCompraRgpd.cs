@@ -5,7 +5,6 @@ using brinoria.docscompra.UserControls;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.tools;
-using brinoria.ventas;
 using System;
 using System.Drawing;
 

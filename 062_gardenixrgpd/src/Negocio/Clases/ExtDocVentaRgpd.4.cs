@@ -6,12 +6,6 @@ using gardenix.rgpd.UIWindows.Formularios;
 using gardenix.rgpd.Vistas.Dialogos.Controles.SearchControles;
 using brinoria.docsven;
 using brinoria.ewbase;
-using brinoria.maestros;
-using brinoria.sgsis;
-using brinoria.tgasto;
-using brinoria.tiposiva;
-using brinoria.tpspure;
-using brinoria.txtblquear;
 
 namespace gardenix.rgpd.Negocio.Clases
 {

@@ -4,15 +4,8 @@ using sage.Database;
 
 using brinoria.ewbase;
 using brinoria.docsven;
-using brinoria.variables;
 
-using core = brinoria.core;
 
-using c = brinoria.core.constantes;
-using brinoria.database;
-using brinoria.docscomunes;
-using brinoria.dbutilidades;
-using brinoria.edocventa;
 
 namespace gardenix.rgpd.Negocio.Clases
 {

@@ -1,5 +1,3 @@
-using brinoria.bsql;
-using brinoria.custom;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.ewbase;

@@ -9,7 +9,6 @@ using brinoria.formul.Forms;
 using brinoria.interficies;
 using System;
 using System.Windows.Forms;
-using brinoria.varios;
 using brinoria.db.Transaccionales;
 
 using gardenix.rgpd.Properties;
@@ -18,7 +17,6 @@ using gardenix.rgpd.Visual.Validaciones;
 using brinoria.images;
 
 
-using brinoria.validaciones;
 
 namespace gardenix.rgpd.Negocio.Mantes;
 

@@ -7,7 +7,6 @@ using gardenix.rgpd.Negocio.Mantes;
 using brinoria.formul;
 using brinoria.interficies;
 using System.Windows.Forms;
-using brinoria.controles;
 
 namespace gardenix.rgpd.Negocio.Mantes;
 

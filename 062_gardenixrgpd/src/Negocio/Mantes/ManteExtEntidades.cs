@@ -8,7 +8,6 @@ using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.queryhelper.QueryHelpers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

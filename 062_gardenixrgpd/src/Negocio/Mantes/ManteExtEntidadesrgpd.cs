@@ -1,4 +1,3 @@
-using brinoria.validaciones;
 using brinoria.ewbase;
 using brinoria.db;
 using brinoria.formul.Forms;

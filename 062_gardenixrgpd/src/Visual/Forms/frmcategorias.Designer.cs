@@ -1,5 +1,4 @@
 using brinoria.db;
-using brinoria.diccionarios;
 using brinoria.formul.Forms;
 using brinoria.objetos;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
 using brinoria.objetos;
-using brinoria.utility;
 using gardenix.rgpd.Negocio;
 using System;
 using System.ComponentModel;

@@ -1,7 +1,6 @@
 using gardenix.rgpd.Negocio.Clases;
 using gardenix.rgpd.Negocio.Interfaces;
 using brinoria.botones;
-using brinoria.mante;
 using System;
 using System.ComponentModel;
 

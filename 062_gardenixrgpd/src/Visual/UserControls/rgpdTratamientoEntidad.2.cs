@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
 using gardenix.rgpd.Datos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.objetos.ImageObjects;

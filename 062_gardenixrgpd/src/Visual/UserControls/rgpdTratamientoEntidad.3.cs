@@ -7,7 +7,6 @@ using System.Diagnostics;
 using brinoria.objetos;
 using brinoria.interficies;
 using gardenix.rgpd.Acciones.Clases;
-using brinoria.botonesEW;
 using gardenix.rgpd.Negocio.Mantes;
 using brinoria.botones.Clases;
 using brinoria.listados.Clases;

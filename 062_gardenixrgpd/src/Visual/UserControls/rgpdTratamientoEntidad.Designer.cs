@@ -46,7 +46,7 @@ namespace gardenix.rgpd.Visual.UserControls
             this.TituloUsoConsentimiento = new brinoria.objetos.UserControls.ewPanelTitulo();
             this._oTableConsentimientoRecibido = new brinoria.objetos.ewtablelayoutpanel();
             this._oFechaConsentimiento = new brinoria.objetos.ewdate();
-            this.gestdocRgpdFileIDFCONS = new gardenix.rgpd.Visual.GestdocRgpdFile();
+            this.gestdocRgpdFileIDFCONS = new gardenix.rgpd.Visual.UserControls.GestdocRgpdFile();
             this.TituloConsentimientoRecibido = new brinoria.objetos.UserControls.ewPanelTitulo();
             this.lblFechaRecepcionConsentimiento = new brinoria.objetos.ewlabel();
             this._oTableUsoDatos = new brinoria.objetos.ewtablelayoutpanel();
@@ -55,18 +55,18 @@ namespace gardenix.rgpd.Visual.UserControls
             this.TituloSolicitudConsentimiento = new brinoria.objetos.UserControls.ewPanelTitulo();
             this._oTableSolicitudConsentimiento = new brinoria.objetos.ewtablelayoutpanel();
             this.lblFechaSolicitudConsentimiento = new brinoria.objetos.ewlabel();
-            this.gestdocRgpdFileIDFSOL = new gardenix.rgpd.Visual.GestdocRgpdFile();
+            this.gestdocRgpdFileIDFSOL = new gardenix.rgpd.Visual.UserControls.GestdocRgpdFile();
             this.tpSupresion = new System.Windows.Forms.TabPage();
             this._oTableSupresionPrincipal = new brinoria.objetos.ewtablelayoutpanel();
             this.TituloSolicitudSupresion = new brinoria.objetos.UserControls.ewPanelTitulo();
             this._oTableSupresion = new brinoria.objetos.ewtablelayoutpanel();
             this.chkNoEnviarComunicados = new brinoria.objetos.ewcheckbox();
-            this.gestdocRgpdFileIDFRECSO = new gardenix.rgpd.Visual.GestdocRgpdFile();
-            this.gestdocRgpdFileIDFSOLSU = new gardenix.rgpd.Visual.GestdocRgpdFile();
+            this.gestdocRgpdFileIDFRECSO = new gardenix.rgpd.Visual.UserControls.GestdocRgpdFile();
+            this.gestdocRgpdFileIDFSOLSU = new gardenix.rgpd.Visual.UserControls.GestdocRgpdFile();
             this.lblFechaAcuseReciboSolicitudSupresion = new brinoria.objetos.ewlabel();
             this._oFechaAcuseReciboSolicitudSupresion = new brinoria.objetos.ewdate();
             this._oPanelMotivoSupresion = new brinoria.objetos.ewpanel();
-            this.FiltroMotivoSupresion = new gardenix.rgpd.Visual.txtmotisupr();
+            this.FiltroMotivoSupresion = new gardenix.rgpd.Visual.UserControls.txtmotisupr();
             this._oTableAnonimizacion = new brinoria.objetos.ewtablelayoutpanel();
             this._oFechaPropuestaAnonimizacion = new brinoria.objetos.ewdate();
             this.lblFechaPropuestaAnonimizacion = new brinoria.objetos.ewlabel();
@@ -75,8 +75,8 @@ namespace gardenix.rgpd.Visual.UserControls
             this.tpPortabilidad = new System.Windows.Forms.TabPage();
             this._oTablePortabilidadPpal = new brinoria.objetos.ewtablelayoutpanel();
             this._oTableDerechoAcceso = new brinoria.objetos.ewtablelayoutpanel();
-            this.gestdocRgpdFileIDFCONAC = new gardenix.rgpd.Visual.GestdocRgpdFile();
-            this.gestdocRgpdFileIDFSOLAC = new gardenix.rgpd.Visual.GestdocRgpdFile();
+            this.gestdocRgpdFileIDFCONAC = new gardenix.rgpd.Visual.UserControls.GestdocRgpdFile();
+            this.gestdocRgpdFileIDFSOLAC = new gardenix.rgpd.Visual.UserControls.GestdocRgpdFile();
             this._oFechaSolicitudAcceso = new brinoria.objetos.ewdate();
             this.lblFechaSolicitudAcceso = new brinoria.objetos.ewlabel();
             this.lblFechaEmisionAcceso = new brinoria.objetos.ewlabel();
@@ -84,11 +84,11 @@ namespace gardenix.rgpd.Visual.UserControls
             this.TituloSolicitudAcceso = new brinoria.objetos.UserControls.ewPanelTitulo();
             this.TituloPortabilidad = new brinoria.objetos.UserControls.ewPanelTitulo();
             this._oTableEmisionPortabilidad = new brinoria.objetos.ewtablelayoutpanel();
-            this.gestdocRgpdFileIDFEMIPO = new gardenix.rgpd.Visual.GestdocRgpdFile();
+            this.gestdocRgpdFileIDFEMIPO = new gardenix.rgpd.Visual.UserControls.GestdocRgpdFile();
             this._oTableSolicitudPortabilidad = new brinoria.objetos.ewtablelayoutpanel();
             this.lblFechaSolicitudPortabilidad = new brinoria.objetos.ewlabel();
             this._oFechaSolicitudPortabilidad = new brinoria.objetos.ewdate();
-            this.gestdocRgpdFileIDFPORTA = new gardenix.rgpd.Visual.GestdocRgpdFile();
+            this.gestdocRgpdFileIDFPORTA = new gardenix.rgpd.Visual.UserControls.GestdocRgpdFile();
             this.tpInformes = new System.Windows.Forms.TabPage();
             this._oTableRegistroActividad = new brinoria.objetos.ewtablelayoutpanel();
             this.TituloRegistroActividad = new brinoria.objetos.UserControls.ewPanelTitulo();
@@ -98,10 +98,10 @@ namespace gardenix.rgpd.Visual.UserControls
             this._oPanelCodigo = new brinoria.objetos.ewpanel();
             this._oPanelEntidad = new brinoria.objetos.ewpanel();
             this.lblEntidad = new brinoria.objetos.ewlabel();
-            this.FiltroEntidad = new gardenix.rgpd.Visual.txtentidad_c();
+            this.FiltroEntidad = new gardenix.rgpd.Visual.UserControls.txtentidad_c();
             this.ewlabelCODIGOrgpd = new brinoria.objetos.ewlabel();
-            this.gestdocRgpdFileConsentimiento = new gardenix.rgpd.Visual.GestdocRgpdFile();
-            this.FiltroTxtentidad_c = new gardenix.rgpd.Visual.txtentidad_c();
+            this.gestdocRgpdFileConsentimiento = new gardenix.rgpd.Visual.UserControls.GestdocRgpdFile();
+            this.FiltroTxtentidad_c = new gardenix.rgpd.Visual.UserControls.txtentidad_c();
             this.tpTratamientoEntidad.SuspendLayout();
             this.tpDatosPersonales.SuspendLayout();
             this._oTableTratamiento.SuspendLayout();
@@ -747,7 +747,7 @@ namespace gardenix.rgpd.Visual.UserControls
             // gestdocRgpdFileIDFCONS
             // 
             this.gestdocRgpdFileIDFCONS._IdFichero = 0;
-            this.gestdocRgpdFileIDFCONS._ModoFuncionamiento = gardenix.rgpd.Visual.eTipoFichero.ConcesionConsentimiento;
+            this.gestdocRgpdFileIDFCONS._ModoFuncionamiento = gardenix.rgpd.Visual.UserControls.eTipoFichero.ConcesionConsentimiento;
             this.gestdocRgpdFileIDFCONS._ReadOnly = false;
             this.gestdocRgpdFileIDFCONS.AutoSize = true;
             this.gestdocRgpdFileIDFCONS.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -911,7 +911,7 @@ namespace gardenix.rgpd.Visual.UserControls
             // gestdocRgpdFileIDFSOL
             // 
             this.gestdocRgpdFileIDFSOL._IdFichero = 0;
-            this.gestdocRgpdFileIDFSOL._ModoFuncionamiento = gardenix.rgpd.Visual.eTipoFichero.SolicitudConsentimiento;
+            this.gestdocRgpdFileIDFSOL._ModoFuncionamiento = gardenix.rgpd.Visual.UserControls.eTipoFichero.SolicitudConsentimiento;
             this.gestdocRgpdFileIDFSOL._ReadOnly = false;
             this.gestdocRgpdFileIDFSOL.AutoSize = true;
             this.gestdocRgpdFileIDFSOL.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -1023,7 +1023,7 @@ namespace gardenix.rgpd.Visual.UserControls
             // gestdocRgpdFileIDFRECSO
             // 
             this.gestdocRgpdFileIDFRECSO._IdFichero = 0;
-            this.gestdocRgpdFileIDFRECSO._ModoFuncionamiento = gardenix.rgpd.Visual.eTipoFichero.ComunicadoRecepcionSolicitudSupresion;
+            this.gestdocRgpdFileIDFRECSO._ModoFuncionamiento = gardenix.rgpd.Visual.UserControls.eTipoFichero.ComunicadoRecepcionSolicitudSupresion;
             this.gestdocRgpdFileIDFRECSO._ReadOnly = false;
             this.gestdocRgpdFileIDFRECSO.AutoSize = true;
             this.gestdocRgpdFileIDFRECSO.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -1036,7 +1036,7 @@ namespace gardenix.rgpd.Visual.UserControls
             // gestdocRgpdFileIDFSOLSU
             // 
             this.gestdocRgpdFileIDFSOLSU._IdFichero = 0;
-            this.gestdocRgpdFileIDFSOLSU._ModoFuncionamiento = gardenix.rgpd.Visual.eTipoFichero.SupresionConsentimiento;
+            this.gestdocRgpdFileIDFSOLSU._ModoFuncionamiento = gardenix.rgpd.Visual.UserControls.eTipoFichero.SupresionConsentimiento;
             this.gestdocRgpdFileIDFSOLSU._ReadOnly = false;
             this.gestdocRgpdFileIDFSOLSU.AutoSize = true;
             this.gestdocRgpdFileIDFSOLSU.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -1259,7 +1259,7 @@ namespace gardenix.rgpd.Visual.UserControls
             // gestdocRgpdFileIDFCONAC
             // 
             this.gestdocRgpdFileIDFCONAC._IdFichero = 0;
-            this.gestdocRgpdFileIDFCONAC._ModoFuncionamiento = gardenix.rgpd.Visual.eTipoFichero.DerechoAcceso;
+            this.gestdocRgpdFileIDFCONAC._ModoFuncionamiento = gardenix.rgpd.Visual.UserControls.eTipoFichero.DerechoAcceso;
             this.gestdocRgpdFileIDFCONAC._ReadOnly = false;
             this.gestdocRgpdFileIDFCONAC.AutoSize = true;
             this.gestdocRgpdFileIDFCONAC.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -1272,7 +1272,7 @@ namespace gardenix.rgpd.Visual.UserControls
             // gestdocRgpdFileIDFSOLAC
             // 
             this.gestdocRgpdFileIDFSOLAC._IdFichero = 0;
-            this.gestdocRgpdFileIDFSOLAC._ModoFuncionamiento = gardenix.rgpd.Visual.eTipoFichero.SolicitudAcceso;
+            this.gestdocRgpdFileIDFSOLAC._ModoFuncionamiento = gardenix.rgpd.Visual.UserControls.eTipoFichero.SolicitudAcceso;
             this.gestdocRgpdFileIDFSOLAC._ReadOnly = false;
             this.gestdocRgpdFileIDFSOLAC.AutoSize = true;
             this.gestdocRgpdFileIDFSOLAC.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -1389,7 +1389,7 @@ namespace gardenix.rgpd.Visual.UserControls
             // gestdocRgpdFileIDFEMIPO
             // 
             this.gestdocRgpdFileIDFEMIPO._IdFichero = 0;
-            this.gestdocRgpdFileIDFEMIPO._ModoFuncionamiento = gardenix.rgpd.Visual.eTipoFichero.ComunicadoEmisionProtabilidad;
+            this.gestdocRgpdFileIDFEMIPO._ModoFuncionamiento = gardenix.rgpd.Visual.UserControls.eTipoFichero.ComunicadoEmisionProtabilidad;
             this.gestdocRgpdFileIDFEMIPO._ReadOnly = false;
             this.gestdocRgpdFileIDFEMIPO.AutoSize = true;
             this.gestdocRgpdFileIDFEMIPO.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -1447,7 +1447,7 @@ namespace gardenix.rgpd.Visual.UserControls
             // gestdocRgpdFileIDFPORTA
             // 
             this.gestdocRgpdFileIDFPORTA._IdFichero = 0;
-            this.gestdocRgpdFileIDFPORTA._ModoFuncionamiento = gardenix.rgpd.Visual.eTipoFichero.SolicitudPortabilidad;
+            this.gestdocRgpdFileIDFPORTA._ModoFuncionamiento = gardenix.rgpd.Visual.UserControls.eTipoFichero.SolicitudPortabilidad;
             this.gestdocRgpdFileIDFPORTA._ReadOnly = false;
             this.gestdocRgpdFileIDFPORTA.AutoSize = true;
             this.gestdocRgpdFileIDFPORTA.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -1626,7 +1626,7 @@ namespace gardenix.rgpd.Visual.UserControls
             // gestdocRgpdFileConsentimiento
             // 
             this.gestdocRgpdFileConsentimiento._IdFichero = 0;
-            this.gestdocRgpdFileConsentimiento._ModoFuncionamiento = gardenix.rgpd.Visual.eTipoFichero.SolicitudConsentimiento;
+            this.gestdocRgpdFileConsentimiento._ModoFuncionamiento = gardenix.rgpd.Visual.UserControls.eTipoFichero.SolicitudConsentimiento;
             this.gestdocRgpdFileConsentimiento._ReadOnly = false;
             this.gestdocRgpdFileConsentimiento.AutoSize = true;
             this.gestdocRgpdFileConsentimiento.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;

@@ -11,17 +11,13 @@ namespace gardenix.rgpd.Visual.UserControls
     using gardenix.rgpd.Negocio.Interficies;
     using gardenix.rgpd.Negocio.Mantes;
     using gardenix.rgpd.Negocio.Procesos;
-    using brinoria.base_datos;
-    using brinoria.bibliotecas;
     using brinoria.db;
     using brinoria.ewbase;
     using brinoria.interficies;
     using brinoria.objetos;
     using brinoria.objetos.UserControls;
-    using brinoria.objetos.UserControls.Mantegrid;
+    using static brinoria.objetos.UserControls.Mantegrid;
     using brinoria.objetos.enterprise;
-    using brinoria.types.Estadisticas;
-    using brinoria.types.Interfaces;
     using brinoria.txtbox;
     using brinoria.txtbox.UserControls;
 
