@@ -11,7 +11,6 @@ using brinoria.objetos;
 using brinoria.txtbox;
 using brinoria.txtbox.Clases;
 using brinoria.txtbox.UserControls;
-using brinoria.listados.Visual;
 using Diccionariocontroles = System.Collections.Generic.Dictionary<string, object>;
 using gardenix.rgpd.Negocio.Clases;
 using gardenix.rgpd.Visual.UserControls;

@@ -1,5 +1,4 @@
 using Sage.CA.SBS.ERP.Sage50.General.Interfaces;
-using gardenix.rgpd.Constantes;
 using brinoria.docscompra;
 using brinoria.docscompra.UserControls;
 using brinoria.ewbase;

@@ -1,9 +1,5 @@
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using gardenix.rgpd.Negocio.Clases.Utilidades;
-using gardenix.rgpd.Negocio.Modelo.ORM_Devel;
-using gardenix.rgpd.UIWindows.Formularios;
-using gardenix.rgpd.Vistas.Dialogos.Controles.SearchControles;
 using brinoria.docsven;
 using brinoria.ewbase;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using sage.Database;
 
 using brinoria.ewbase;
 using brinoria.docsven;

@@ -1,4 +1,3 @@
-using gardenix.rgpd.Negocio.Tools;
 
 namespace gardenix.rgpd.Negocio.Interficies
 {

@@ -3,17 +3,12 @@ using brinoria.ewbase;
 using brinoria.functions;
 using gardenix.rgpd.Negocio.Clases;
 using gardenix.rgpd.Negocio.Mantes;
-using gardenix.rgpd.Negocio.Clases.Interficies;
 using gardenix.rgpd.Visual.UserControls;
 using brinoria.formul.Forms;
 using brinoria.interficies;
 using System;
 using System.Windows.Forms;
-using brinoria.db.Transaccionales;
 
-using gardenix.rgpd.Properties;
-using gardenix.rgpd.Negocio.Tablas;
-using gardenix.rgpd.Visual.Validaciones;
 using brinoria.images;
 
 

@@ -6,9 +6,7 @@ using brinoria.interficies;
 using System.Data;
 
 using gardenix.rgpd.Negocio.Clases;
-using gardenix.rgpd.Negocio.Tablas;
 using gardenix.rgpd.Negocio.Mantes;
-using gardenix.rgpd.Negocio.Clases.Interficies;
 using gardenix.rgpd.Visual.UserControls;
 
 namespace gardenix.rgpd.Negocio.Mantes;

@@ -1,5 +1,4 @@
 using gardenix.rgpd.Negocio.Clases;
-using gardenix.rgpd.Negocio.Interfaces;
 using brinoria.botones;
 using System;
 using System.ComponentModel;

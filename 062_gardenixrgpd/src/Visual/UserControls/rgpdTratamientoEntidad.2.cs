@@ -2,11 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
-using gardenix.rgpd.Datos;
 using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.ewbase;
 using brinoria.formul;
-using brinoria.objetos.ImageObjects;
 
 namespace gardenix.rgpd.Visual.UserControls
 {

@@ -6,12 +6,10 @@ using System.Diagnostics;
 
 using brinoria.objetos;
 using brinoria.interficies;
-using gardenix.rgpd.Acciones.Clases;
 using gardenix.rgpd.Negocio.Mantes;
 using brinoria.botones.Clases;
 using brinoria.listados.Clases;
 using brinoria.objetos.UserControls;
-using gardenix.rgpd.RgpdTratamiento.Clases;
 
 namespace gardenix.rgpd.Visual.UserControls
 {

@@ -7,17 +7,14 @@ namespace gardenix.rgpd.Visual.UserControls
     using System.Linq;
     using System.Windows.Forms;
     using gardenix.rgpd.Negocio;
-    using gardenix.rgpd.Negocio.Entidades;
     using gardenix.rgpd.Negocio.Interficies;
     using gardenix.rgpd.Negocio.Mantes;
-    using gardenix.rgpd.Negocio.Procesos;
     using brinoria.db;
     using brinoria.ewbase;
     using brinoria.interficies;
     using brinoria.objetos;
     using brinoria.objetos.UserControls;
     using static brinoria.objetos.UserControls.Mantegrid;
-    using brinoria.objetos.enterprise;
     using brinoria.txtbox;
     using brinoria.txtbox.UserControls;
 
