@@ -1,11 +1,9 @@
 using Sage.CA.SBS.ERP.Sage50.General.Interfaces;
-using gardenix.rgpd.Constantes;
 using brinoria.docscompra;
 using brinoria.docscompra.UserControls;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.tools;
-using brinoria.ventas;
 using System;
 using System.Drawing;
 

@@ -1,17 +1,7 @@
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using gardenix.rgpd.Negocio.Clases.Utilidades;
-using gardenix.rgpd.Negocio.Modelo.ORM_Devel;
-using gardenix.rgpd.UIWindows.Formularios;
-using gardenix.rgpd.Vistas.Dialogos.Controles.SearchControles;
 using brinoria.docsven;
 using brinoria.ewbase;
-using brinoria.maestros;
-using brinoria.sgsis;
-using brinoria.tgasto;
-using brinoria.tiposiva;
-using brinoria.tpspure;
-using brinoria.txtblquear;
 
 namespace gardenix.rgpd.Negocio.Clases
 {

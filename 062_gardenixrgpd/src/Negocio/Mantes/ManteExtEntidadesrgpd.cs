@@ -1,4 +1,3 @@
-using brinoria.validaciones;
 using brinoria.ewbase;
 using brinoria.db;
 using brinoria.formul.Forms;
@@ -7,9 +6,7 @@ using brinoria.interficies;
 using System.Data;
 
 using gardenix.rgpd.Negocio.Clases;
-using gardenix.rgpd.Negocio.Tablas;
 using gardenix.rgpd.Negocio.Mantes;
-using gardenix.rgpd.Negocio.Clases.Interficies;
 using gardenix.rgpd.Visual.UserControls;
 
 namespace gardenix.rgpd.Negocio.Mantes;

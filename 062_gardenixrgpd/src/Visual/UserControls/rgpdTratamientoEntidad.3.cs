@@ -6,13 +6,10 @@ using System.Diagnostics;
 
 using brinoria.objetos;
 using brinoria.interficies;
-using gardenix.rgpd.Acciones.Clases;
-using brinoria.botonesEW;
 using gardenix.rgpd.Negocio.Mantes;
 using brinoria.botones.Clases;
 using brinoria.listados.Clases;
 using brinoria.objetos.UserControls;
-using gardenix.rgpd.RgpdTratamiento.Clases;
 
 namespace gardenix.rgpd.Visual.UserControls
 {
