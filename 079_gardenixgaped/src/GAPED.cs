@@ -1,11 +1,10 @@
 using gardenix.gaped.Negocio;
 using gardenix.gaped.Negocio.Clases;
-using gardenix.gaped.Negocio.Fachadas;
 using gardenix.gaped.Negocio.Interficies;
 using brinoria.db;
 using brinoria.docscompra;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.functions;
 using brinoria.interficies;
 using System;

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using gardenix.gaped.Negocio.Clases;
 using gardenix.gaped.Visual.UserControls;
 using brinoria.db;
+using brinoria.nortatro;
 
 namespace gardenix.gaped
 {

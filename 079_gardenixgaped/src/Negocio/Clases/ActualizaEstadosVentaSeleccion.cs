@@ -1,5 +1,5 @@
 using brinoria.articulo;
-using brinoria.articulo.Articulo;
+using static brinoria.articulo.Articulo;
 using brinoria.listados.Clases;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-using brinoria.articulo.Articulo.Referencias;
+using static brinoria.articulo.Articulo.Referencias;
 using brinoria.db;
 using brinoria.interficies;
 using System;

@@ -1,4 +1,4 @@
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docsven;
 using System;
 using brinoria.db;

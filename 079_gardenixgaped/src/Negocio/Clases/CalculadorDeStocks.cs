@@ -2,7 +2,6 @@ using gardenix.gaped;
 using gardenix.gaped.Negocio.Enums;
 using gardenix.gaped.Negocio.Interficies;
 using brinoria.articulo;
-using brinoria.docventa;
 using brinoria.ewbase;
 using System;
 

@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 
 using gardenix.gaped.Negocio.Interficies;
-using brinoria.menu;
-using brinoria.documento;
 using brinoria.interficies;
 using brinoria.articulo;
 using velnetor;
-using brinoria.commondb;
-using brinoria.db_mat_valoracion;
 using brinoria.ewbase;
 using System.Data;
 

@@ -4,14 +4,11 @@ using System.Data;
 using System.Linq;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Albaranes;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.ewbase;
 using brinoria.global;
 using brinoria.interficies;
-using brinoria.lineasdoc;
 using velnetor;
-using brinoria.utilidades;
 
 namespace gardenix.gaped.Negocio.Clases
 {

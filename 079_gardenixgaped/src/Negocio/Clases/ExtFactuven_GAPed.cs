@@ -3,16 +3,11 @@ using System.Data;
 using System.Runtime;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
-using brinoria.docsven.Facturas;
+using static brinoria.docsven.Docsven;
 using brinoria.ewbase;
 using brinoria.global;
 using brinoria.interficies;
-using brinoria.services;
-using brinoria.utilidades;
-using brinoria.dbio;
 using System.Windows.Forms;
-using brinoria.docsven.Albaranes;
 
 namespace gardenix.gaped.Negocio.Clases
 {

@@ -4,7 +4,6 @@ using brinoria.docsven;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using System.Windows.Forms;
-using brinoria.interfaces.NET;
 
 namespace gardenix.gaped.Negocio.Clases
 {

@@ -7,23 +7,16 @@ using System.Windows.Forms;
 
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.ewbase.Utils;
 using brinoria.functions;
 using brinoria.interficies;
 
-using brinoria.almacen.Negocio.Clases;
-using brinoria.empresa.Persons.Clases;
-using brinoria.almacen.Almacen;
-using brinoria.common.language;
-using brinoria.versiones_bd;
 
-using brinoria.docsven.Formularios;
 using brinoria.docsven.Clases;
 using brinoria.docsven;
 
 using Newtonsoft.Json;
-using brinoria.docsven.Docsven;
-using brinoria.articulo.Articulo.Escandallos;
+using static brinoria.docsven.Docsven;
+using static brinoria.articulo.Articulo.Escandallos;
 
 #region gardenix.gaped.Negocio.Clases
 namespace gardenix.gaped.Negocio.Clases

@@ -1,5 +1,4 @@
 using brinoria.db;
-using brinoria.ewbase._objects;
 using brinoria.ewbase.Clases;
 using brinoria.functions;
 using brinoria.@global;

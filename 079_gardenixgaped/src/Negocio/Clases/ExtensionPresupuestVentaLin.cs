@@ -1,5 +1,5 @@
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.ewbase;
 using System;
 using System.Data;

@@ -3,7 +3,7 @@ using gardenix.gaped.Negocio.Enums;
 using gardenix.gaped.Negocio.Interficies;
 using gardenix.gaped.Visual.Forms;
 using brinoria.articulo;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.interficies;
 using System;
 using System.Collections.Generic;

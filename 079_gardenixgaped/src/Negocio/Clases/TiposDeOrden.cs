@@ -1,5 +1,5 @@
 using gardenix.gaped.Negocio.Interficies;
-using brinoria.articulo.Articulo.Referencias;
+using static brinoria.articulo.Articulo.Referencias;
 using System;
 using System.Collections.Generic;
 using System.Linq;

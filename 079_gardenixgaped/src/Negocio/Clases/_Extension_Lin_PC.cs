@@ -334,7 +334,7 @@ namespace gardenix.gaped.Negocio.Clases
                 obveVanPED pedVenta = null;
                 // The sales order is looked up with this line's company plus the stored order
                 // number and letter, and its line is found by the trimmed relation.
-                ExtPediven_GAPed pedVenta_Ext = Negocio.Clases.GAPED._GetPedVentaExt(_LineaDocumento._Empresa, _Pdv_Num_d_pedicoes, _Pdv_Let_d_pedicoes, ref pedVenta);
+                ExtPediven_GAPed pedVenta_Ext = GAPED._GetPedVentaExt(_LineaDocumento._Empresa, _Pdv_Num_d_pedicoes, _Pdv_Let_d_pedicoes, ref pedVenta);
                 if (pedVenta_Ext != null)
                 {
                     lin_PV_ext = pedVenta_Ext._GetLineaByRelacion(_Relacion_d_pedicoes.Trim());

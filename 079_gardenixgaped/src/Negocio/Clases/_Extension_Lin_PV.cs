@@ -10,6 +10,7 @@ using brinoria.articulo;
 using brinoria.db;
 using brinoria.docscompra;
 using brinoria.docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.interficies;

@@ -2,7 +2,6 @@ using System;
 using gardenix.gaped.Negocio.Clases;
 using gardenix.gaped.Negocio.Interficies;
 using brinoria.articulo;
-using sage.GAPED;
 
 namespace gardenix.gaped.Negocio.Estados
 {

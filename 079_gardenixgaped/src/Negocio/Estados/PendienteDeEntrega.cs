@@ -1,13 +1,11 @@
 using System;
 using System.Windows.Forms;
 using gardenix.gaped.Negocio.Clases;
-using gardenix.gaped.Negocio.Efectos;
 using gardenix.gaped.Negocio.Interficies;
 using brinoria.articulo;
 using brinoria.docscompra;
 using brinoria.docsven;
 using brinoria.ewbase;
-using sage.GAPED;
 
 namespace gardenix.gaped.Negocio.Estados
 {

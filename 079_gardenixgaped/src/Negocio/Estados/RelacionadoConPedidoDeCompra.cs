@@ -3,7 +3,7 @@ using gardenix.gaped.Negocio.Interficies;
 using brinoria.db;
 using brinoria.docscompra;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.interficies;
 using System;
 using System.Windows.Forms;

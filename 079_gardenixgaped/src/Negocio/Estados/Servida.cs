@@ -1,7 +1,7 @@
 using gardenix.gaped.Negocio.Clases;
 using gardenix.gaped.Negocio.Interficies;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.interficies;
 
 namespace gardenix.gaped.Negocio.Estados

@@ -2,7 +2,7 @@ using gardenix.gaped.Negocio.Clases;
 using gardenix.gaped.Negocio.Interficies;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.ewbase;
 using brinoria.@global;
 using System;

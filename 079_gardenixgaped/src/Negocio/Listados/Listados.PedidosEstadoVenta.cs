@@ -1,10 +1,7 @@
-using gardenix.gaped.Datos.Interfaces;
-using gardenix.gaped.Negocio.Clases.Conectores;
-using gardenix.gaped.Negocio.Entidades;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.listados.Clases;
-using brinoria.listados.Clases.Listados;
+using static brinoria.listados.Clases.Listados;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -5,7 +5,6 @@ using brinoria.functions;
 using brinoria.listados.Clases;
 using brinoria.listados.Listados;
 using brinoria.objetos;
-using brinoria.pgen;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -3,7 +3,7 @@ using gardenix.gaped.Negocio.Clases;
 using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -3,7 +3,7 @@ using gardenix.gaped.Negocio.Enums;
 using brinoria.empresa;
 using brinoria.formul.Forms;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.txtbox.UserControls;
 using System;
 using System.Collections.Generic;

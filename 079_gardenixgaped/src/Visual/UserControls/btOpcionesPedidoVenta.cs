@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.ewbase;
-using brinoria.funciones;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.interficies;
@@ -11,18 +10,14 @@ using brinoria.objetos;
 using brinoria.docsven;
 using gardenix.gaped.Negocio.Clases;
 using gardenix.gaped.Negocio.Interficies;
-using brinoria.campos;
 using System.ComponentModel;
 using brinoria.db;
 using gardenix.gaped.Visual.Forms;
 using brinoria.docsven.Forms;
-using brinoria.formularios;
 using gardenix.gaped.Negocio.Enums;
 using brinoria.perfiles;
-using gardenix.gaped.Visual.LinSimuladas;
 using brinoria.docscompra;
 using brinoria.docscompra.Forms;
-using brinoria.report;
 
 namespace gardenix.gaped.Visual.UserControls
 {
