@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using brinoria.contabilidad;
 using brinoria.db;
+using brinoria.docsven;
 using static brinoria.docsven.Docsven;
 using brinoria.ewbase;
 using brinoria.global;

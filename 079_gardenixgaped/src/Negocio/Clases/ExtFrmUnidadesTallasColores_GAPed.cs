@@ -1,4 +1,4 @@
-using Gardenix.gaped;
+using gardenix.gaped;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.formul;

@@ -22,7 +22,7 @@ using static brinoria.articulo.Articulo.Escandallos;
 namespace gardenix.gaped.Negocio.Clases
 {
     #region ExtPresuven_GAPed
-    public class ExtPresuven_GAPed : ewbase._ExtensionDocVentaDocumento
+    public class ExtPresuven_GAPed : brinoria.ewbase._ExtensionDocVentaDocumento
     {
         #region Variables
         private bool _bTraspasandoDocumento = false;

@@ -11,6 +11,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ew = brinoria;
 
 namespace gardenix.gaped.Visual.Forms
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using brinoria.@global;
+using ew = brinoria;
 
 //TDU: VISUAL: formulario frmSelectorProveedor - Selector de proveedor para relacionar con pedido de compra.
 namespace gardenix.gaped.Visual.Forms

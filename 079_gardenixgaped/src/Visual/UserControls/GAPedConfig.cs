@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using ew = brinoria;
 
 namespace gardenix.gaped.Visual.UserControls
 {
