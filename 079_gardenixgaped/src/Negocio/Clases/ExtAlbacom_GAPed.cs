@@ -20,7 +20,7 @@ namespace gardenix.gaped.Negocio.Clases
         public override bool _Delete_Linea(IDocumentLinea toLineaDocumento){
             // Acts only in the before-delete phase; the after phase always succeeds without doing
             // anything.
-            if (base._eBeforeAfter == TipoExecute.AFTER) return true;
+            if (base._eBeforeAfter == TipoExecute.After) return true;
             bool lb_pParams = true;
             ewDocCompraLinALBARAN toLineaAlbaran = (ewDocCompraLinALBARAN)toLineaDocumento;
 

@@ -58,7 +58,7 @@ namespace gardenix.gaped.Negocio.Clases
                 int cLinia = loLinea._Doc_Lin;
                 // Runs only in the after-execution pass, so the order is changed only once the
                 // delivery line is gone.
-                if (_eBeforeAfter != TipoExecute.teBeforeExec)
+                if (_eBeforeAfter != TipoExecute.Before)
                 {
                     // recuperamos el pedido y actualizamos el estado de la línea y las servidas a 0.
                     _Extension_Lin_PV _lextPV = GAPED._GetPedVentaExtLin(cEmpresa, cSerie, cNumero, cLinia, ref pedidoventa);
@@ -111,7 +111,7 @@ namespace gardenix.gaped.Negocio.Clases
 
             // The before pass creates the list that _Delete_Linea fills; the after pass saves the
             // order and then recalculates each line.
-            if (_eBeforeAfter == TipoExecute.teBeforeExec)
+            if (_eBeforeAfter == TipoExecute.Before)
             {
                 list_Extension_Lin_PV = new List<_Extension_Lin_PV>();
             }

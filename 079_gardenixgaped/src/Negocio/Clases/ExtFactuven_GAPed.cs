@@ -24,7 +24,7 @@ namespace gardenix.gaped.Negocio.Clases
             obveVanFRA loFactura = (obveVanFRA)_Documento;
             // The order lines are read in the before pass, while the delivery notes still point to
             // this invoice; in the after pass the link may already be gone.
-            if (_eBeforeAfter == TipoExecute.teBeforeExec)
+            if (_eBeforeAfter == TipoExecute.Before)
             {
                 // The invoice reference is stored as letter followed by number, the same form held
                 // in c_albven.factura.

@@ -280,7 +280,7 @@ public class ExtPedicom_GAPed : _ExtensionDocCompraDocumento
         // In the before phase, the only thing checked is that the target is not a deposit
         // document. The error text goes into toParams under "mensajeerror", replacing any text
         // already stored there.
-        if (this._eBeforeAfter == TipoExecute.Antes)
+        if (this._eBeforeAfter == TipoExecute.Before)
         {
             // Si el destino es un documento de tipo depósito
             if (toDocumentoDestino is ewDocCompraDEPOSITO)
@@ -558,7 +558,7 @@ public class ExtPedicom_GAPed : _ExtensionDocCompraDocumento
         {
             string msg;
 
-            if (this._eBeforeAfter == TipoExecute.Antes)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 DataTable ldt = this._PrepararDataTableSeleccionar();
                 List<_Extension_Lin_PC> loListLinP = new List<_Extension_Lin_PC>();
@@ -680,7 +680,7 @@ public class ExtPedicom_GAPed : _ExtensionDocCompraDocumento
         {
             _Extension_Lin_PC loLinRelComp = (_Extension_Lin_PC)this._Get_Linea_Ext(toLineaDocumento);
 
-            if (this._eBeforeAfter == TipoExecute.Antes)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 DataTable ldt = this._PrepararDataTableSeleccionar();
                 List<_Extension_Lin_PC> listaLin = new List<_Extension_Lin_PC>();
@@ -863,7 +863,7 @@ public class ExtPedicom_GAPed : _ExtensionDocCompraDocumento
         {
             // In the before phase, the user is only asked to confirm. The actual unlinking and
             // saving happen in the after phase, so the two calls must come in that order.
-            if (this._eBeforeAfter == TipoExecute.Antes)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 string msgD = "";
                 string msgF = "";

@@ -385,7 +385,7 @@ namespace gardenix.gaped.Negocio.Clases
             bool rslt = base._Save();
             // After the save completes, the flag raised by _DesenlazarLinea is lowered so later
             // state changes are no longer treated as link removals.
-            if (_eBeforeAfter == TipoExecute.Aft)
+            if (_eBeforeAfter == TipoExecute.After)
                 _Estado._borrandoRelacion = false;
 
             return rslt;
@@ -932,7 +932,7 @@ namespace gardenix.gaped.Negocio.Clases
             bool resultado = true;
 
             // Antes porque después no tenemos unidades en la linea añadida, ahora algo útil Después
-            if (_eBeforeAfter == TipoExecute.Bef)
+            if (_eBeforeAfter == TipoExecute.Before)
             {
                 // During a transfer the hook stops here and the base insertion is skipped.
                 if (_Traspasando)
@@ -1119,7 +1119,7 @@ namespace gardenix.gaped.Negocio.Clases
             bool resultado = true;
 
             obveVanLinPED lineapedido = (obveVanLinPED)_LineaDocumento;
-            if (_eBeforeAfter == TipoExecute.Aft) // after base code
+            if (_eBeforeAfter == TipoExecute.After) // after base code
             {
                 // Marks that the gifts were handled, so the before-step does not run again for
                 // this line.

@@ -9,6 +9,8 @@ namespace gardenix.gaped.Negocio.Estados
     /// </summary>
     public class Facturada : EstadoDeLinea
     {
+        // The state's code, as GestorDeEstados reads it (written from its callers).
+        public const string CODIGO = "FA";
         public Facturada() : base("FA", "Facturada")
         {
         }

@@ -11,6 +11,8 @@ namespace gardenix.gaped.Negocio.Estados
     /// </summary>
     public class PedirAlProveedor : EstadoDeLinea
     {
+        // The state's code, as GestorDeEstados reads it (written from its callers).
+        public const string CODIGO = "PP";
         public PedirAlProveedor() : base("PP", "Perdir a proveedor")
         {
         }

@@ -15,6 +15,8 @@ namespace gardenix.gaped.Negocio.Estados
     /// </summary>
     public class PendienteDeEntrega : EstadoDeLinea
     {
+        // The state's code, as GestorDeEstados reads it (written from its callers).
+        public const string CODIGO = "PE";
         public PendienteDeEntrega() : base("PE", "Pendiente de entrega")
         {
         }

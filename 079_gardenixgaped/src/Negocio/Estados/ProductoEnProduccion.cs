@@ -11,6 +11,8 @@ namespace gardenix.gaped.Negocio.Estados
     /// </summary>
     public class ProductoEnProduccion : EstadoDeLinea
     {
+        // The state's code, as GestorDeEstados reads it (written from its callers).
+        public const string CODIGO = "PR";
         public ProductoEnProduccion() : base("PR", "Producto en producción")
         {
         }

@@ -16,6 +16,8 @@ namespace gardenix.gaped.Negocio.Estados
   /// </summary>
   public class RelacionadoConPedidoDeCompra : EstadoDeLinea
   {
+    // The state's code, as GestorDeEstados reads it (written from its callers).
+    public const string CODIGO = "PC";
     public RelacionadoConPedidoDeCompra() : base("PC", "Relacionado con pedido de compra") { }
 
     public RelacionadoConPedidoDeCompra(Mantes.estados  estado) : base(estado) { }

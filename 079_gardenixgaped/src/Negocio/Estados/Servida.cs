@@ -12,6 +12,8 @@ namespace gardenix.gaped.Negocio.Estados
   /// </summary>
   public class Servida : EstadoDeLinea
   {
+    // The state's code, as GestorDeEstados reads it (written from its callers).
+    public const string CODIGO = "SV";
     public Servida() : base("SV", "Servida") { }
     public Servida(Mantes.estados estado) : base(estado) { }
 

@@ -15,6 +15,8 @@ namespace gardenix.gaped.Negocio.Estados
   /// </summary>
   public class StockDisponible : EstadoDeLinea
   {
+    // The state's code, as GestorDeEstados reads it (written from its callers).
+    public const string CODIGO = "DI";
     public StockDisponible() : base("DI", "Stock disponible") { }
 
     public StockDisponible(Mantes.estados estado) : base(estado) { }

@@ -11,6 +11,8 @@ namespace gardenix.gaped.Negocio.Estados
   /// </summary>
   public class StockReservado : EstadoDeLinea
   {
+    // The state's code, as GestorDeEstados reads it (written from its callers).
+    public const string CODIGO = "RE";
     public StockReservado() : base("RE", "Stock reservado") { }
     public StockReservado(Mantes.estados estado) : base(estado) { }
   }
