@@ -1,10 +1,9 @@
-using Gardenix.gaped;
+using gardenix.gaped;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using System.Windows.Forms;
-using brinoria.interfaces.NET;
 
 namespace gardenix.gaped.Negocio.Clases
 {

@@ -2,7 +2,6 @@ using System;
 using gardenix.gaped.Negocio.Clases;
 using gardenix.gaped.Negocio.Interficies;
 using brinoria.ewbase;
-using sage.GAPED;
 
 namespace gardenix.gaped.Negocio.Estados
 {
@@ -12,6 +11,8 @@ namespace gardenix.gaped.Negocio.Estados
     /// </summary>
     public class ProductoEnProduccion : EstadoDeLinea
     {
+        // The state's code, as GestorDeEstados reads it (written from its callers).
+        public const string CODIGO = "PR";
         public ProductoEnProduccion() : base("PR", "Producto en producción")
         {
         }

@@ -1,7 +1,7 @@
 using gardenix.gaped.Negocio.Clases;
 using gardenix.gaped.Negocio.Interficies;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.db;
 using brinoria.interficies;
 using System;
@@ -15,6 +15,8 @@ namespace gardenix.gaped.Negocio.Estados
   /// </summary>
   public class StockDisponible : EstadoDeLinea
   {
+    // The state's code, as GestorDeEstados reads it (written from its callers).
+    public const string CODIGO = "DI";
     public StockDisponible() : base("DI", "Stock disponible") { }
 
     public StockDisponible(Mantes.estados estado) : base(estado) { }

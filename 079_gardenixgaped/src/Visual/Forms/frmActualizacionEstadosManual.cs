@@ -3,7 +3,7 @@ using gardenix.gaped.Negocio.Clases;
 using brinoria.@global;
 using brinoria.ewbase;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,6 +11,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ew = brinoria;
 
 namespace gardenix.gaped.Visual.Forms
 {

@@ -3,12 +3,13 @@ using gardenix.gaped.Negocio.Enums;
 using brinoria.empresa;
 using brinoria.formul.Forms;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.txtbox.UserControls;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using ew = brinoria;
 
 namespace gardenix.gaped.Visual.UserControls
 {
