@@ -39,44 +39,44 @@ namespace gardenix.gaped.Negocio.Clases
         public string _Ejercici_d_pedicoes
         {
             get { return ejercicio; }
-            set { _SetValue(ref ejercicio, value); }
+            set { _SetValue(ref ejercicio, value, nameof(_Ejercici_d_pedicoes)); }
         }
         public string _Empresa_d_pedicoes
         {
             get { return empresa; }
-            set { _SetValue(ref empresa, value); }
+            set { _SetValue(ref empresa, value, nameof(_Empresa_d_pedicoes)); }
         }
         public string _Numero_d_pedicoes
         {
             get { return numero; }
-            set { _SetValue(ref numero, value); }
+            set { _SetValue(ref numero, value, nameof(_Numero_d_pedicoes)); }
         }
         public int _Linia_d_pedicoes
         {
             get { return linia; }
-            set { _SetValue(ref linia, value); }
+            set { _SetValue(ref linia, value, nameof(_Linia_d_pedicoes)); }
         }
         public string _Articulo_d_pedicoes
         {
             get { return articulo; }
-            set { _SetValue(ref articulo, value); }
+            set { _SetValue(ref articulo, value, nameof(_Articulo_d_pedicoes)); }
         }
         public string _Pdv_Num_d_pedicoes
         {
             get { return pdv_num; }
-            set { _SetValue(ref pdv_num, value); }
+            set { _SetValue(ref pdv_num, value, nameof(_Pdv_Num_d_pedicoes)); }
         }
         public string _Pdv_Let_d_pedicoes
         {
             get { return pdv_let; }
-            set { _SetValue(ref pdv_let, value); }
+            set { _SetValue(ref pdv_let, value, nameof(_Pdv_Let_d_pedicoes)); }
         }
         public string _Pdv_Cli_d_pedicoes
         {
             get { return pdv_cli; }
             set 
             {
-                _SetValue(ref pdv_cli, value); 
+                _SetValue(ref pdv_cli, value, nameof(_Pdv_Cli_d_pedicoes)); 
                 // The client is copied to the document line and saved only when it differs. This
                 // avoids a save when the value did not change, including when the change event
                 // feeds it back.
@@ -90,22 +90,22 @@ namespace gardenix.gaped.Negocio.Clases
         public string _Pdv_Cli_Nombre_d_pedicoes
         {
             get { return pdv_cli_nombre; }
-            set { _SetValue(ref pdv_cli_nombre, value); }
+            set { _SetValue(ref pdv_cli_nombre, value, nameof(_Pdv_Cli_Nombre_d_pedicoes)); }
         }
         public string _Ejer_Rel_d_pedicoes
         {
             get { return ejer_rel; }
-            set { _SetValue(ref ejer_rel, value); }
+            set { _SetValue(ref ejer_rel, value, nameof(_Ejer_Rel_d_pedicoes)); }
         }
         public string _Relacion_d_pedicoes
         {
             get { return relacion; }
-            set { _SetValue(ref relacion, value); }
+            set { _SetValue(ref relacion, value, nameof(_Relacion_d_pedicoes)); }
         }
         public string _Almacen_d_pedicoes
         {
             get { return almacen; }
-            set { _SetValue(ref almacen, value); }
+            set { _SetValue(ref almacen, value, nameof(_Almacen_d_pedicoes)); }
         }
 
 

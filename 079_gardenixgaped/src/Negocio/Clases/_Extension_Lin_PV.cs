@@ -52,34 +52,34 @@ namespace gardenix.gaped.Negocio.Clases
         public string _Ejercici_d_pedivees
         {
             get => ejercicio;
-            set { _SetValue(ref ejercicio, value); }
+            set { _SetValue(ref ejercicio, value, nameof(_Ejercici_d_pedivees)); }
         }
 
         private string empresa = "";
         public string _Empresa_d_pedivees
         {
             get => empresa;
-            set { _SetValue(ref empresa, value); }
+            set { _SetValue(ref empresa, value, nameof(_Empresa_d_pedivees)); }
         }
 
         private string numero = "";
         public string _Numero_d_pedivees
         {
             get => numero;
-            set { _SetValue(ref numero, value); }
+            set { _SetValue(ref numero, value, nameof(_Numero_d_pedivees)); }
         }
 
         private string letra = "";
         public string _Letra_d_pedivees
         {
             get => letra;
-            set { _SetValue(ref letra, value); }
+            set { _SetValue(ref letra, value, nameof(_Letra_d_pedivees)); }
         }
 
         public int _Linia_d_pedivees
         {
             get => linia;
-            set { _SetValue(ref linia, value); }
+            set { _SetValue(ref linia, value, nameof(_Linia_d_pedivees)); }
         }
 
         public bool _Sel_d_pedivees
@@ -90,7 +90,7 @@ namespace gardenix.gaped.Negocio.Clases
                 // Selection is only kept while the line is in state "PP"; in any other state the
                 // stored flag is left unchanged.
                 if (_Estado_d_pedivees == "PP")
-                    _SetValue(ref sel, value);
+                    _SetValue(ref sel, value, nameof(_Sel_d_pedivees));
                 else
                     value = false;
             }
@@ -100,7 +100,7 @@ namespace gardenix.gaped.Negocio.Clases
         public string _Articulo_d_pedivees
         {
             get => articulo;
-            set { _SetValue(ref articulo, value); }
+            set { _SetValue(ref articulo, value, nameof(_Articulo_d_pedivees)); }
         }
 
         public decimal _Unidades_d_pedivees
@@ -115,7 +115,7 @@ namespace gardenix.gaped.Negocio.Clases
             get => estado;
             set
             {
-                _SetValue(ref estado, value);
+                _SetValue(ref estado, value, nameof(_Estado_d_pedivees));
 
                 // While the document is loading, the state manager is set straight from the stored
                 // code instead of being recalculated.
@@ -128,21 +128,21 @@ namespace gardenix.gaped.Negocio.Clases
         public string _Rel_Num_d_pedivees
         {
             get => rel_num;
-            set { _SetValue(ref rel_num, value); }
+            set { _SetValue(ref rel_num, value, nameof(_Rel_Num_d_pedivees)); }
         }
 
         private string ejer_rel = "";
         public string _Ejer_Rel_d_pedivees
         {
             get => ejer_rel;
-            set { _SetValue(ref ejer_rel, value); }
+            set { _SetValue(ref ejer_rel, value, nameof(_Ejer_Rel_d_pedivees)); }
         }
 
         private string pdc_pro = "";
         public string _Pdc_Pro_d_pedivees
         {
             get => pdc_pro;
-            set { _SetValue(ref pdc_pro, value); }
+            set { _SetValue(ref pdc_pro, value, nameof(_Pdc_Pro_d_pedivees)); }
         }
         public Proveedor _PdcProveedor //si tenemos problemas, necesitamos el proveedor del último enlace
         {
@@ -158,14 +158,14 @@ namespace gardenix.gaped.Negocio.Clases
         public string _Relacion_d_pedivees
         {
             get => relacion;
-            set { _SetValue(ref relacion, value); }
+            set { _SetValue(ref relacion, value, nameof(_Relacion_d_pedivees)); }
         }
 
         private string almacen = "";
         public string _Almacen_d_pedivees
         {
             get => almacen;
-            set { _SetValue(ref almacen, value); }
+            set { _SetValue(ref almacen, value, nameof(_Almacen_d_pedivees)); }
         }
 
         private string lastEscandallId = string.Empty;
