@@ -118,14 +118,14 @@ public class ExtPedicom_GAPed : _ExtensionDocCompraDocumento
 
         this._AddPropiedad("_Articulo_d_pedicoes", "Articulo");
         this._AddPropiedad("_Pdv_Let_d_pedicoes", "Pdv_Let")._ColumnaGrid = new DefColumna()
-        { _Header = "Serie", _NoPararEnColumna = true, _PosicionColumna = -1, _ReadOnly = true, _TipoColumna = _TiposColumnaGrid.CampoTexto, _Visible = true, _Width = 4 };
+        { _Header = "Serie", _NoPararEnColumna = true, _PosicionColumna = -1, _ReadOnly = true, _TipoColumna = _TiposColumnaGrid.Texto, _Visible = true, _Width = 4 };
         this._AddPropiedad("_Pdv_Num_d_pedicoes", "Pdv_Num")._ColumnaGrid = new DefColumna()
-        { _Header = "P. venta", _NoPararEnColumna = true, _PosicionColumna = -1, _ReadOnly = true, _TipoColumna = _TiposColumnaGrid.CampoTexto, _Visible = true, _Width = 8 };
+        { _Header = "P. venta", _NoPararEnColumna = true, _PosicionColumna = -1, _ReadOnly = true, _TipoColumna = _TiposColumnaGrid.Texto, _Visible = true, _Width = 8 };
 
         #region "Configuración PC"
         var propCli = this._AddPropiedad("_Pdv_Cli_d_pedicoes", "Pdv_Cli");
         propCli._ColumnaGrid = new DefColumna()
-        { _Header = "Cliente", _NoPararEnColumna = true, _PosicionColumna = -1, _ReadOnly = true, _TipoColumna = _TiposColumnaGrid.CampoTexto, _Visible = !this._ClienteLinea, _Width = 8 };
+        { _Header = "Cliente", _NoPararEnColumna = true, _PosicionColumna = -1, _ReadOnly = true, _TipoColumna = _TiposColumnaGrid.Texto, _Visible = !this._ClienteLinea, _Width = 8 };
         propCli._Validar_Asignar_Cargando = true;
         propCli._Validar_Dato_BaseDatos = "GESTION";
         propCli._Validar_Dato_Campos = "Nombre";
@@ -137,7 +137,7 @@ public class ExtPedicom_GAPed : _ExtensionDocCompraDocumento
         // Pdv_Cli validation set up above.
         var propClinom = this._AddPropiedad("_Pdv_Cli_Nombre_d_pedicoes", "");
         propClinom._ColumnaGrid = new DefColumna()
-        { _Header = "Nombre cliente", _NoPararEnColumna = true, _PosicionColumna = -1, _ReadOnly = true, _TipoColumna = _TiposColumnaGrid.CampoTexto, _Visible = !this._ClienteLinea, _Width = 12 };
+        { _Header = "Nombre cliente", _NoPararEnColumna = true, _PosicionColumna = -1, _ReadOnly = true, _TipoColumna = _TiposColumnaGrid.Texto, _Visible = !this._ClienteLinea, _Width = 12 };
         #endregion
 
         // Datos para PC

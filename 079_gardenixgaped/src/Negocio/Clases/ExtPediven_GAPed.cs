@@ -53,7 +53,7 @@ namespace gardenix.gaped.Negocio.Clases
             _CampoLetra = "Letra";
             _CampoLinea = "Linia";
             _Condicion = "Ejercici = " + DB.SQLString(wc_any);
-            _TipoUpdate = TiposUpdate.Delete_insert;
+            _TipoUpdate = TiposUpdate.DeleteInsert;
             _ExtensionDocsDocumentoLineaType = typeof (_Extension_Lin_PV);
             _AddPropiedad("_Ejercici_d_pedivees", "Ejercici");
             _AddPropiedad("_Empresa_d_pedivees", "Empresa")._Updatable = false;
@@ -67,7 +67,7 @@ namespace gardenix.gaped.Negocio.Clases
                 _NoPararEnColumna = true,
                 _PosicionColumna = 4,
                 _ReadOnly = false,
-                _TipoColumna = _TiposColumnaGrid._CheckBoxColumn,
+                _TipoColumna = _TiposColumnaGrid.Lógico,
                 _Visible = true,
                 _Width = 3
             };
@@ -78,7 +78,7 @@ namespace gardenix.gaped.Negocio.Clases
                 _NoPararEnColumna = true,
                 _PosicionColumna = 5,
                 _ReadOnly = true,
-                _TipoColumna = _TiposColumnaGrid._TextBoxColumn,
+                _TipoColumna = _TiposColumnaGrid.Texto,
                 _Visible = true,
                 _Width = 3
             };
@@ -89,7 +89,7 @@ namespace gardenix.gaped.Negocio.Clases
                 _NoPararEnColumna = true,
                 _PosicionColumna = -1,
                 _ReadOnly = true,
-                _TipoColumna = _TiposColumnaGrid._TextBoxColumn,
+                _TipoColumna = _TiposColumnaGrid.Texto,
                 _Visible = true,
                 _Width = 10
             };
@@ -100,7 +100,7 @@ namespace gardenix.gaped.Negocio.Clases
                 _NoPararEnColumna = true,
                 _PosicionColumna = -1,
                 _ReadOnly = true,
-                _TipoColumna = _TiposColumnaGrid._TextBoxColumn,
+                _TipoColumna = _TiposColumnaGrid.Texto,
                 _Visible = true,
                 _Width = 10
             };

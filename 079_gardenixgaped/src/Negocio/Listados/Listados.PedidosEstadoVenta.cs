@@ -391,7 +391,7 @@ namespace gardenix.gaped.Negocio.Listados
                              " left join " + DB.SQLDatabase("gaped", "estados") + " est " +
                              " on est.codigo = d.estado " +
                              " where ejercici = " + DB.SQLString(lcAny) + " " +
-                             base._Filtro_String(_Filtros, _Tipo_Filtro_String._Proveedor, "d", "pdc_pro") +
+                             base._Filtro_String(_Filtros, _Tipo_Filtro_String.Proveedor, "d", "pdc_pro") +
                              base._Filtro_String(_Filtros, "estados", "d", "estado") +
 
                              " order by ejercici,empresa,numero,letra";
@@ -508,7 +508,7 @@ namespace gardenix.gaped.Negocio.Listados
                 // These fragments use the joined column names without a table alias. This lets
                 // them run as a DataTable.Select expression on the in-memory result.
                 var lcFiltroFinal = base._Filtro_String(_Filtros, "estados", "", "estados_estado");
-                lcFiltroFinal = lcFiltroFinal + base._Filtro_String(_Filtros, _Tipo_Filtro_String._Proveedor, "", "estados_proveedor");
+                lcFiltroFinal = lcFiltroFinal + base._Filtro_String(_Filtros, _Tipo_Filtro_String.Proveedor, "", "estados_proveedor");
 
 
 

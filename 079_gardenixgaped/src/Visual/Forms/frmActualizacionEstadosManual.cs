@@ -36,8 +36,8 @@ namespace gardenix.gaped.Visual.Forms
         private ew.botones.btManteArticulos btManteArticulos1;
         internal ActualizaEstadosVentaSeleccion Negocio { get; set; }
         private Color _oColorBarraSeparacion = Color.DimGray;
-        private ewMascara _oMascaraUnidades = new ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.Unidades));
-        private ewMascara _oMascaraPeso = new ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.Peso));
+        private ewMascara _oMascaraUnidades = new ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_unidades));
+        private ewMascara _oMascaraPeso = new ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_mascarapeso));
         private bool _TrabajaConTyC = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_color"));
         private bool _TrabajaConPeso = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_Peso"));
         private bool _TrabajaConCajas = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_Cajas"));

@@ -48,19 +48,19 @@ namespace gardenix.gaped.Visual.Forms
             switch (_ewMante._Estado)
             {
                 // In the Inicial state, no record is being added or changed.
-                case ewMante._EstadosMantenimiento.Inicial:
+                case ewMante._EstadosMantenimiento.Inicio:
                     bReadOnly = true;
                     break;
 
-                case ewMante._EstadosMantenimiento.Añadiendo:
-                case ewMante._EstadosMantenimiento.Cambiando:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
                     bReadOnly = false;
                     break;
 
                 default:
                     // Fallback for any other state: read-only only when the state's enum value is
                     // below Añadiendo. States that sort at or after Añadiendo stay editable.
-                    bReadOnly = _ewMante._Estado < ewMante._EstadosMantenimiento.Añadiendo;
+                    bReadOnly = _ewMante._Estado < ewMante._EstadosMantenimiento.EntrandoNuevo;
                     break;
             }
 

@@ -159,7 +159,7 @@ namespace gardenix.gaped.Visual.UserControls
             ewGridPrioridades.AutoGenerateColumns = false;
             ewGridPrioridades.ScrollBars = ScrollBars.None;
             ewGridPrioridades.DataBindingComplete += DataGridViewBindingCompleteEventHandler;
-            ewGridPrioridades._ewGridScrollBars = ewgrid.ewGridScrollBars.None;
+            ewGridPrioridades._ewGridScrollBars = ewgrid.ewGridScrollBars.Ninguna;
             ewGridPrioridades.AllowUserToResizeRows = false;
 
             #endregion Grid prioridades
