@@ -241,7 +241,7 @@ namespace gardenix.gaped.Negocio.Listados
                     String Letra = Convert.ToString(trRow["letra"]);
 
                     if (!String.IsNullOrWhiteSpace(Empresa) && !String.IsNullOrWhiteSpace(Numero))
-                        _Navegar(Pantalla.Pedidos_Venta, new List<string> { Empresa, Numero, Letra});
+                        _Navegar(Pantalla.Pediven, new List<string> { Empresa, Numero, Letra});
 
                     break;
 
@@ -251,7 +251,7 @@ namespace gardenix.gaped.Negocio.Listados
  
 
                     if (!String.IsNullOrWhiteSpace(Empresa) && !String.IsNullOrWhiteSpace(NumeroPedidoCompra))
-                        _Navegar(Pantalla.Pedidos_Compra, new List<string> { Empresa, NumeroPedidoCompra });
+                        _Navegar(Pantalla.Pedicom, new List<string> { Empresa, NumeroPedidoCompra });
 
                     break;
 
@@ -262,7 +262,7 @@ namespace gardenix.gaped.Negocio.Listados
                     String Articulo = Convert.ToString(trRow["articulo"]);
 
                     if (!String.IsNullOrWhiteSpace(Articulo))
-                        _Navegar(Pantalla.Ficha_Articulo, new List<string> { Articulo });
+                        _Navegar(Pantalla.Articulo, new List<string> { Articulo });
 
                     break;
                 case "Cliente":
@@ -270,14 +270,14 @@ namespace gardenix.gaped.Negocio.Listados
                     string Codigo = Convert.ToString(trRow["cliente"]);
 
                     if (!String.IsNullOrWhiteSpace(Codigo))
-                        _Navegar(Pantalla.Ficha_Cliente, new List<string> { Codigo });
+                        _Navegar(Pantalla.Clientes, new List<string> { Codigo });
                     break;
                 case "Proveedor":
 
                     var CodigoProveedor = Convert.ToString(trRow["estados_proveedor"]);
 
                     if (!String.IsNullOrWhiteSpace(CodigoProveedor))
-                        _Navegar(Pantalla.Ficha_Proveedor, new List<string> { CodigoProveedor });
+                        _Navegar(Pantalla.Proveedores, new List<string> { CodigoProveedor });
                     break;
             }
 

@@ -265,7 +265,7 @@ namespace gardenix.gaped.Negocio.Listados
                 string lcLetra = Convert.ToString(trRow["estados_pediven_letra"]);
                 if (string.IsNullOrWhiteSpace(lcEmpresa) == false && string.IsNullOrWhiteSpace(lcNumero) == false)
                 {
-                    _Navegar(brinoria.listados.Clases.Listados.Pantalla._85_Pedken, new List<string>() { lcEmpresa, lcNumero, lcLetra });
+                    _Navegar(brinoria.listados.Clases.Listados.Pantalla.Pediven, new List<string>() { lcEmpresa, lcNumero, lcLetra });
                 }
             }
             else if (tcKeyNavigate == "Pedicom")
@@ -273,7 +273,7 @@ namespace gardenix.gaped.Negocio.Listados
                 string lcDocumento = Convert.ToString(trRow["documento"]);
                 if (string.IsNullOrWhiteSpace(lcEmpresa) == false && string.IsNullOrWhiteSpace(lcDocumento) == false)
                 {
-                    _Navegar(brinoria.listados.Clases.Listados.Pantalla._137_Pedicom, new List<string>() { lcEmpresa, lcDocumento });
+                    _Navegar(brinoria.listados.Clases.Listados.Pantalla.Pedicom, new List<string>() { lcEmpresa, lcDocumento });
                 }
             }
             else if (tcKeyNavigate == "Articulo")
@@ -281,7 +281,7 @@ namespace gardenix.gaped.Negocio.Listados
                 string lcArticulo = Convert.ToString(trRow["articulo"]);
                 if (string.IsNullOrWhiteSpace(lcArticulo) == false)
                 {
-                    _Navegar(brinoria.listados.Clases.Listados.Pantalla._61_Articulos, new List<string>() { lcArticulo });
+                    _Navegar(brinoria.listados.Clases.Listados.Pantalla.Articulo, new List<string>() { lcArticulo });
                 }
             }
             else if (tcKeyNavigate == "Cliente")
@@ -289,7 +289,7 @@ namespace gardenix.gaped.Negocio.Listados
                 string lcCliente = Convert.ToString(trRow["estados_cliente"]);
                 if (string.IsNullOrWhiteSpace(lcCliente) == false)
                 {
-                    _Navegar(brinoria.listados.Clases.Listados.Pantalla._60_Clientes, new List<string>() { lcCliente });
+                    _Navegar(brinoria.listados.Clases.Listados.Pantalla.Clientes, new List<string>() { lcCliente });
                 }
             }
             else if (tcKeyNavigate == "Proveedor")
@@ -297,7 +297,7 @@ namespace gardenix.gaped.Negocio.Listados
                 string lcProveedor = Convert.ToString(trRow["proveedor"]);
                 if (string.IsNullOrWhiteSpace(lcProveedor) == false)
                 {
-                    _Navegar(brinoria.listados.Clases.Listados.Pantalla._145_Proveedores, new List<string>() { lcProveedor });
+                    _Navegar(brinoria.listados.Clases.Listados.Pantalla.Proveedores, new List<string>() { lcProveedor });
                 }
             }
         }
