@@ -138,7 +138,7 @@ namespace gardenix.gaped.Negocio.Clases
             if (_PermitirModificarUnidadesCajasPeso == false && !String.IsNullOrWhiteSpace(_Relacion_d_pedicoes))
             {
                 string msg = "No es posible modificar las unidades/cajas/peso de líneas relacionadas con pedidos de venta. Puede crear otra línea con la diferencia.";
-                _Documento._MessageBox(msg, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                ((dynamic)_Documento)._MessageBox(msg, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK);
                 // Both the field's new value and the line's units are restored, so neither the
                 // pending change nor the line object keeps the rejected amount.
                 unidades._NewVal = unidades._OldVal;
@@ -155,7 +155,7 @@ namespace gardenix.gaped.Negocio.Clases
             if (_PermitirModificarUnidadesCajasPeso == false && !String.IsNullOrWhiteSpace(_Relacion_d_pedicoes))
             {
                 string msg = "No es posible modificar las unidades/cajas/peso de líneas relacionadas con pedidos de venta. Puede crear otra línea con la diferencia.";
-                _Documento._MessageBox(msg, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                ((dynamic)_Documento)._MessageBox(msg, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK);
                 cajas._NewVal = cajas._OldVal;
                 _LineaDocumento._Cajas = Convert.ToDecimal(cajas._OldVal);
             }
@@ -220,7 +220,7 @@ namespace gardenix.gaped.Negocio.Clases
         public ewDocCompraLinPEDIDO _Duplicar_Linia_Pedido(decimal unitats)
         {
             ewDocCompraLinPEDIDO oActual = (ewDocCompraLinPEDIDO)_LineaDocumento;
-            ewDocCompraLinPEDIDO oNEW = oActual.DocCompra._AddLinea();
+            ewDocCompraLinPEDIDO oNEW = ((dynamic)oActual.DocCompra)._AddLinea();
             oNEW._Clonar(oActual);
 
             // Boxes are recomputed only for items sold by the box whose source line already had
@@ -238,7 +238,7 @@ namespace gardenix.gaped.Negocio.Clases
             oNEW._Unidades = unitats;
             // The whole document is saved before the user tag is written, because the tag is
             // written straight to the table and needs the new line's row to exist.
-            base._Documento._Save();
+            ((dynamic)base._Documento)._Save();
 
             // The extension of the new line may be missing; in that case the line is returned
             // without the user tag.
@@ -290,7 +290,7 @@ namespace gardenix.gaped.Negocio.Clases
                     " AND LINIA = {4} ",
                     DB.SQLDatabase("GAPED", "d_pedicoes"),
                     DB.SQLString(EW_GLOBAL._GetVariable("wc_any"), 0),
-                    DB.SQLString(_Documento._Empresa, 0), DB.SQLString(_Documento._Numero, 0),
+                    DB.SQLString(((dynamic)_Documento)._Empresa, 0), DB.SQLString(((dynamic)_Documento)._Numero, 0),
                     _LineaDocumento._Linea);
 
             return DB.SQLExec(SQL);

@@ -422,14 +422,14 @@ namespace gardenix.gaped.Negocio.Clases
         public obveVanLinPED _Duplicar_Linia_Pedido(decimal unitats, bool nocalcularestado = false)
         {
             // Form refresh is held off during the duplication and restored before returning.
-            bool tlForceRefresh = _Documento._RefreshForm;
-            _Documento._RefreshForm = false;
+            bool tlForceRefresh = ((dynamic)_Documento)._RefreshForm;
+            ((dynamic)_Documento)._RefreshForm = false;
 
             bool bAddLinea = false;
-            if (_Documento._Cabecera._Traspasado)
+            if (((dynamic)_Documento)._Cabecera._Traspasado)
             {
-                _Documento._Solo_Lectura_disabled = true;
-                _Documento._Cabecera._Traspasado = false;
+                ((dynamic)_Documento)._Solo_Lectura_disabled = true;
+                ((dynamic)_Documento)._Cabecera._Traspasado = false;
             }
 
             obveVanLinPED liniaped = (obveVanLinPED)_LineaDocumento;
@@ -564,7 +564,7 @@ namespace gardenix.gaped.Negocio.Clases
                     {
                         // The matching component of the source bundle is found by article, to
                         // carry over its link and prices.
-                        var lines = ((BindingList<obveVanLinPED>)_Documento._Lineas).Where(lin => ((obveVanLin)lin)._Escandal.Trim() == escandalcomplinia.Trim() && ((obveVanLin)lin)._Articulo.Trim() == ((obveVanLin)item)._Articulo);
+                        var lines = ((BindingList<obveVanLinPED>)((dynamic)_Documento)._Lineas).Where(lin => ((obveVanLin)lin)._Escandal.Trim() == escandalcomplinia.Trim() && ((obveVanLin)lin)._Articulo.Trim() == ((obveVanLin)item)._Articulo);
 
                         if (lines.Count() > 0 && ((obveVanLin)lines.First())._Doc == 3)
                         {
@@ -594,11 +594,11 @@ namespace gardenix.gaped.Negocio.Clases
                 }
             }
             // Actualizar Documento
-            _Documento._Save();
+            ((dynamic)_Documento)._Save();
 
             // Guardar ID del Usuario y Código de Vendedor
             liniaduplicadaExt._AsignarUsuarioGAPedLinea();
-            _Documento._RefreshForm = tlForceRefresh;
+            ((dynamic)_Documento)._RefreshForm = tlForceRefresh;
 
             // The parent is told about the line only when it was added, not when an existing one
             // was reused.
@@ -1025,7 +1025,7 @@ namespace gardenix.gaped.Negocio.Clases
                         string lcTalla = Convert.ToString(r["talla"]).Trim();
                         string lcColor = Convert.ToString(r["color"]).Trim();
 
-                        var comps = ((BindingList<obveVanLinPED>)_Documento._Lineas).Where(lin => ((obveVanLin)lin)._Escandal.Trim() == escandalcomplin &&
+                        var comps = ((BindingList<obveVanLinPED>)((dynamic)_Documento)._Lineas).Where(lin => ((obveVanLin)lin)._Escandal.Trim() == escandalcomplin &&
                             ((obveVanLin)lin)._Articulo.Trim() == lcArtcomp);
 
                         if (comps.Any())

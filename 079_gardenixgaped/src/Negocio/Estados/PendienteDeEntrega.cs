@@ -44,7 +44,7 @@ namespace gardenix.gaped.Negocio.Estados
             // otherwise the earlier answer is reused and no dialog is shown.
             if (linea._RealizarAccion == null)
             {
-                DialogResult respuesta = linea._Documento._MessageBox(
+                DialogResult respuesta = ((dynamic)linea._Documento)._MessageBox(
                     "La línea " + linea._LineaDocumento._Linea.ToString() + " está relacionada con el pedido de compra " + linea._Rel_Num_d_pedivees.Trim() + " enviado al proveedor (PE)." +
                     Environment.NewLine + "¿Desea borrar el pediddo de compra?",
                     MessageBoxButtons.YesNo,

@@ -36,7 +36,7 @@ namespace gardenix.gaped.Negocio.Estados
             // answer is used without asking again.
             if (linea._RealizarAccion == null)
             {
-                System.Windows.Forms.DialogResult respuesta = linea._Documento._MessageBox(
+                System.Windows.Forms.DialogResult respuesta = ((dynamic)linea._Documento)._MessageBox(
                     "La línea " + linea._LineaDocumento._Linea.ToString() + " está en el albarán de producción " + linea._Rel_Num_d_pedivees.Trim() + @" (PR)." +
                     Environment.NewLine + "¿Desea borrar el albarán de producción?",
                     System.Windows.Forms.MessageBoxButtons.YesNo,

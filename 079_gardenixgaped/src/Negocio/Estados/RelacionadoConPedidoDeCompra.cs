@@ -34,7 +34,7 @@ namespace gardenix.gaped.Negocio.Estados
       {
         // With no preset action the user is asked. Only a Yes answer deletes the purchase order
         // line. Any other answer keeps it and removes only the link.
-        resultDialog = (DialogResult)linea._Documento._MessageBox("La línea " + linea._LineaDocumento._Linea.ToString() + " está relacionada con el pedido de compra " + linea._Rel_Num_d_pedivees.Trim() + " (PC)." + Environment.NewLine + "¿Desea borrar el pediddo de compra?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.OK) == DialogResult.Yes;
+        resultDialog = (DialogResult)((dynamic)linea._Documento)._MessageBox("La línea " + linea._LineaDocumento._Linea.ToString() + " está relacionada con el pedido de compra " + linea._Rel_Num_d_pedivees.Trim() + " (PC)." + Environment.NewLine + "¿Desea borrar el pediddo de compra?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.OK) == DialogResult.Yes;
       }
       else
       {

@@ -111,7 +111,7 @@ namespace gardenix.gaped.Negocio.Estados
       // is removed either way.
       if (!linea._RealizarAccion.HasValue && !string.IsNullOrWhiteSpace(linea._Rel_Num_d_pedivees))
       {
-        linea._Documento._MessageBox(message, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK);
+        ((dynamic)linea._Documento)._MessageBox(message, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK);
       }
       linea._DesenlazarLinea();
       return resultado;

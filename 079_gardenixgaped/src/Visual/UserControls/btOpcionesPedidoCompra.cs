@@ -107,22 +107,22 @@ namespace gardenix.gaped.Visual.UserControls
                     // Saving before reading the line extension means the linked sales order fields
                     // are read after the save has run, and the purchase order is persisted before
                     // another form takes focus.
-                    _Documento._Save();
+                    ((dynamic)_Documento)._Save();
                     IDocumentLinea _Linea = (IDocumentLinea)_Grid.CurrentRow.DataBoundItem;
                     // The direct cast throws InvalidCastException if the add-on returns a line
                     // extension of another type; there is no null guard on the result either.
-                    _Extension_Lin_PC _Linea_ExtPC = (_Extension_Lin_PC)_Documento._Addons[GAPED._NombreAddOn]._Get_Linea_Ext(_Linea);
+                    _Extension_Lin_PC _Linea_ExtPC = (_Extension_Lin_PC)((dynamic)_Documento)._Addons[GAPED._NombreAddOn]._Get_Linea_Ext(_Linea);
                     // Only the number is checked; the letter (series) is passed as is, so an empty
                     // letter with a number still triggers the load.
                     if (!string.IsNullOrWhiteSpace(_Linea_ExtPC._Pdv_Num_d_pedicoes))
                     {
                         frmDocVentaPed _frm = new frmDocVentaPed();
                         _frm._Mantener_Ejecucion = true;
-                        _frm._Documento._Load(_Documento._Empresa, _Linea_ExtPC._Pdv_Num_d_pedicoes, _Linea_ExtPC._Pdv_Let_d_pedicoes);
+                        _frm._Documento._Load(((dynamic)_Documento)._Empresa, _Linea_ExtPC._Pdv_Num_d_pedicoes, _Linea_ExtPC._Pdv_Let_d_pedicoes);
                         _frm._Show();
                         // Refreshes the purchase order form after opening the sales order, so
                         // values changed by the save are shown.
-                        _Documento._Refrescar_Form();
+                        ((dynamic)_Documento)._Refrescar_Form();
                     }
                     else
                     {
@@ -141,7 +141,7 @@ namespace gardenix.gaped.Visual.UserControls
             Boolean _Devolver = true;
             String _Error = "";
             //----------------------------------------------------------------
-            if (_Documento._Documento_Vacio() == true)
+            if (((dynamic)_Documento)._Documento_Vacio() == true)
             {
                 _Error = "No hay ningún documento cargado";
                 _Devolver = false;
@@ -177,7 +177,7 @@ namespace gardenix.gaped.Visual.UserControls
         /// <summary>
         /// Propiedad _Grid
         /// </summary>
-        private ewgrid _Grid => _Documento != null && _Documento._Addons[GAPED._NombreAddOn] is ExtPedicom_GAPed && _Documento._Addons[GAPED._NombreAddOn]._Mantegrid != null && _Documento._Addons[GAPED._NombreAddOn]._Mantegrid._Grid is ewgrid ? (ewgrid)_Documento._Addons[GAPED._NombreAddOn]._Mantegrid._Grid : null;
+        private ewgrid _Grid => _Documento != null && ((dynamic)_Documento)._Addons[GAPED._NombreAddOn] is ExtPedicom_GAPed && ((dynamic)_Documento)._Addons[GAPED._NombreAddOn]._Mantegrid != null && ((dynamic)_Documento)._Addons[GAPED._NombreAddOn]._Mantegrid._Grid is ewgrid ? (ewgrid)((dynamic)_Documento)._Addons[GAPED._NombreAddOn]._Mantegrid._Grid : null;
 
         private IContainer components;
     }

@@ -58,11 +58,11 @@ namespace gardenix.gaped.Visual.UserControls
 				// or it has no grid. The option handlers read CurrentRow from this, so the grid
 				// has to be present by the time they run.
 				if (_Documento != null &&
-					_Documento._Addons[GAPED._NombreAddOn] is ExtPediven_GAPed &&
-					_Documento._Addons[GAPED._NombreAddOn]._Mantegrid != null &&
-					_Documento._Addons[GAPED._NombreAddOn]._Mantegrid._Grid is ewgrid)
+					((dynamic)_Documento)._Addons[GAPED._NombreAddOn] is ExtPediven_GAPed &&
+					((dynamic)_Documento)._Addons[GAPED._NombreAddOn]._Mantegrid != null &&
+					((dynamic)_Documento)._Addons[GAPED._NombreAddOn]._Mantegrid._Grid is ewgrid)
 				{
-					return _Documento._Addons[GAPED._NombreAddOn]._Mantegrid._Grid;
+					return ((dynamic)_Documento)._Addons[GAPED._NombreAddOn]._Mantegrid._Grid;
 				}
 				return null;
 			}
@@ -164,7 +164,7 @@ namespace gardenix.gaped.Visual.UserControls
                         }
                         break;
                     case Opcion.ComprobarEstadoTodasLineas:
-                        _ComprobarEstadoLinea(new List<IDocumentLinea>(_Documento._Lineas));
+                        _ComprobarEstadoLinea(new List<IDocumentLinea>(((dynamic)_Documento)._Lineas));
 
                         break;
                     case Opcion.DeshacerRelacionPedidoCompra:
@@ -188,7 +188,7 @@ namespace gardenix.gaped.Visual.UserControls
                     case Opcion.RelacionarPedidoCompra:
                         // The document is saved before linking, so the purchase-order relation
                         // works from stored lines.
-                        _Documento._Save();
+                        ((dynamic)_Documento)._Save();
 
                         List<IDocumentLinea> tdListLineas = ObtenerLineasSeleccionadas();
 
@@ -222,12 +222,12 @@ namespace gardenix.gaped.Visual.UserControls
                         {
                             if (_Grid.CurrentRow != null && _Grid.CurrentRow.DataBoundItem is IDocumentLinea)
                             {
-                                _Documento._Save();
+                                ((dynamic)_Documento)._Save();
                                 IDocumentLinea toLin = (IDocumentLinea)_Grid.CurrentRow.DataBoundItem;
                                 // The purchase-order number and the supplier are taken from the
                                 // line extension's relation fields, and the order is loaded in the
                                 // line's company.
-                                _Extension_Lin_PV toLinExt = (_Extension_Lin_PV)_Documento._Addons[GAPED._NombreAddOn]._Get_Linea_Ext(toLin);
+                                _Extension_Lin_PV toLinExt = (_Extension_Lin_PV)((dynamic)_Documento)._Addons[GAPED._NombreAddOn]._Get_Linea_Ext(toLin);
                                 if (!string.IsNullOrEmpty(toLinExt._Relacion_d_pedivees))
                                 {
                                     frmDocCompraPedido toDocCompra = new frmDocCompraPedido();
@@ -236,7 +236,7 @@ namespace gardenix.gaped.Visual.UserControls
                                     toDocCompra._Show();
                                     // The sales form is refreshed after the purchase order is
                                     // shown, so any state changes show on the grid.
-                                    _Documento._Refrescar_Form();
+                                    ((dynamic)_Documento)._Refrescar_Form();
                                 }
                                 else
                                     FUNCTIONS._MessageBox("La línea no tienen ningún pedido de compra relacionado", Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, null);
@@ -263,7 +263,7 @@ namespace gardenix.gaped.Visual.UserControls
         {
             string mensaje = ""; 
 
-            _Extension_Lin_PV loLinExt = (_Extension_Lin_PV)_Documento._Addons[GAPED._NombreAddOn]._Get_Linea_Ext(linPed);
+            _Extension_Lin_PV loLinExt = (_Extension_Lin_PV)((dynamic)_Documento)._Addons[GAPED._NombreAddOn]._Get_Linea_Ext(linPed);
 
             string lcAsiescandal = linPed._Escandal.Trim();
 
@@ -293,7 +293,7 @@ namespace gardenix.gaped.Visual.UserControls
             // and only that line is unlinked.
             if (!lcAsiescandal.Contains("LIN"))
             {
-                foreach (obveVanLinPED loLinPed in _Documento._Lineas)
+                foreach (obveVanLinPED loLinPed in ((dynamic)_Documento)._Lineas)
                 {
                     if (loLinPed._Escandal.Trim() == lcAsiescandal + "LIN")
                     {
@@ -312,7 +312,7 @@ namespace gardenix.gaped.Visual.UserControls
 
             // The save comes after the message, so the user is told about the change before the
             // document is written.
-            _Documento._Save();
+            ((dynamic)_Documento)._Save();
         }
 
         /// <summary>
@@ -404,7 +404,7 @@ namespace gardenix.gaped.Visual.UserControls
 
         private void RelacionarPedidoCompra_Linea(IDocumentLinea linea)
         {
-            _Extension_Lin_PV loLinExt = (_Extension_Lin_PV)_Documento._Addons[GAPED._NombreAddOn]._Get_Linea_Ext(linea);
+            _Extension_Lin_PV loLinExt = (_Extension_Lin_PV)((dynamic)_Documento)._Addons[GAPED._NombreAddOn]._Get_Linea_Ext(linea);
 
             IResultadoCambioEstado loResultado = loLinExt._Estado._CambiarEstadoA_RelacionadoConPedidoDeCompra(loLinExt);
             if (!loResultado.Resultado && !string.IsNullOrWhiteSpace(loResultado.Motivo))
@@ -613,7 +613,7 @@ namespace gardenix.gaped.Visual.UserControls
 
                 foreach (IDocumentLinea loLinea in toListLineas)
                 {
-                    _Extension_Lin_PV loLinExt = (_Extension_Lin_PV)_Documento._Addons[GAPED._NombreAddOn]._Get_Linea_Ext(loLinea);
+                    _Extension_Lin_PV loLinExt = (_Extension_Lin_PV)((dynamic)_Documento)._Addons[GAPED._NombreAddOn]._Get_Linea_Ext(loLinea);
 
                     // Both strings are reset for each line so that one line's reason never carries
                     // over to the next.
@@ -688,12 +688,12 @@ namespace gardenix.gaped.Visual.UserControls
             bool lbIsOk = true;
             string lcError = "";
             //Check si hay un documento cargado
-            if (_Documento._Documento_Vacio())
+            if (((dynamic)_Documento)._Documento_Vacio())
             {
                 lcError = "No hay ningún documento cargado";
                 lbIsOk = false;
             }
-            else if (_Documento._Solo_Lectura && loOpcion != Opcion.VerPedidoCompra)
+            else if (((dynamic)_Documento)._Solo_Lectura && loOpcion != Opcion.VerPedidoCompra)
             {
                 lcError = "El documento no se puede modificar";
                 lbIsOk = false;
@@ -702,7 +702,7 @@ namespace gardenix.gaped.Visual.UserControls
             {
 
                 if (
-					(_Documento._Cabecera._Cancelado || _Documento._Cabecera._Traspasado) &&
+					(((dynamic)_Documento)._Cabecera._Cancelado || ((dynamic)_Documento)._Cabecera._Traspasado) &&
                     loOpcion != Opcion.VerPedidoCompra
                     )
                 {
@@ -710,7 +710,7 @@ namespace gardenix.gaped.Visual.UserControls
 
                     // The state word is placed into the message; the leading space in "
                     // traspasado" is part of that text.
-                    lcError = string.Format(lcMssTraspasados, _Documento._Cabecera._Cancelado ? "cancelado" : " traspasado");
+                    lcError = string.Format(lcMssTraspasados, ((dynamic)_Documento)._Cabecera._Cancelado ? "cancelado" : " traspasado");
 
                     lbIsOk = false;
                 }
