@@ -68,8 +68,8 @@ namespace gardenix.gaped.Negocio.Clases
                         // served quantities can be saved.
                         pedidoventa._Cabecera._Traspasado = false;
                         pedidoventa._Solo_Lectura_disabled = true;
-                        _lextPV._LineaDocumento._Servidas = 0;
-                        _lextPV._LineaDocumento._CajaServ = 0;
+                        ((dynamic)_lextPV._LineaDocumento)._Servidas = 0;
+                        ((dynamic)_lextPV._LineaDocumento)._CajaServ = 0;
 
                         // The list is non-null only while the whole note is being deleted: the
                         // state is cleared now and the recalculation is left to _Delete, so it
@@ -142,13 +142,13 @@ namespace gardenix.gaped.Negocio.Clases
                             continue;  // saltamos las que forma parte de una compuesta para que se recalcule en el pricipal y no aplicar descuentos específicos a los escandollos individualmente.
                         // Discounts are saved and restored because the recalculation would
                         // otherwise overwrite them.
-                        decimal nDto1 = _lextPV._LineaDocumento._Dto1;
-                        decimal nDto2 = _lextPV._LineaDocumento._Dto2;
-                        _lextPV._LineaDocumento.DocVenta.OmitirMensajes = true;  // Anulamos los mensajes de información.
+                        decimal nDto1 = ((dynamic)_lextPV._LineaDocumento)._Dto1;
+                        decimal nDto2 = ((dynamic)_lextPV._LineaDocumento)._Dto2;
+                        ((dynamic)_lextPV._LineaDocumento).DocVenta.OmitirMensajes = true;  // Anulamos los mensajes de información.
                         _lextPV._RecalcularEstado(false);
-                        _lextPV._LineaDocumento._Dto1 = nDto1;
-                        _lextPV._LineaDocumento._Dto2 = nDto2;
-                        _lextPV._LineaDocumento.DocVenta.OmitirMensajes = false;  // Activamos los mensajes de información.
+                        ((dynamic)_lextPV._LineaDocumento)._Dto1 = nDto1;
+                        ((dynamic)_lextPV._LineaDocumento)._Dto2 = nDto2;
+                        ((dynamic)_lextPV._LineaDocumento).DocVenta.OmitirMensajes = false;  // Activamos los mensajes de información.
                     }
                     list_Extension_Lin_PV = null;
                 }

@@ -482,7 +482,7 @@ public class ExtPedicom_GAPed : _ExtensionDocCompraDocumento
                     loLin._Estado_d_pedivees = loLin._Estado.CodigoEstado;
 
                     // Guardamos el estado de pedido de venta
-                    loLin._LineaDocumento._Save();
+                    ((dynamic)loLin._LineaDocumento)._Save();
                 }
             }
         }
@@ -632,7 +632,7 @@ public class ExtPedicom_GAPed : _ExtensionDocCompraDocumento
                         loTempExt._Estado._borrandoRelacion = true;
                         loTempExt._Estado_d_pedivees = loTempExt._Estado._Calcular_Estado().Codigo;
                         loTempExt._Estado._borrandoRelacion = false;
-                        loTempExt._LineaDocumento._Save();
+                        ((dynamic)loTempExt._LineaDocumento)._Save();
                     }
                 }
             }
@@ -658,7 +658,7 @@ public class ExtPedicom_GAPed : _ExtensionDocCompraDocumento
             if (lLinV != null)
             {
                 lLinV._Estado_d_pedivees = lLinV._Estado._CambiarEstadoA("PE").Codigo;
-                lLinV._LineaDocumento._Save();
+                ((dynamic)lLinV._LineaDocumento)._Save();
             }
         }
 
@@ -883,7 +883,7 @@ public class ExtPedicom_GAPed : _ExtensionDocCompraDocumento
                 {
                     c._DesenlazarLineaPedidoVenta();
                     c._DesenlazarLinea();
-                    c._LineaDocumento._Save();
+                    ((dynamic)c._LineaDocumento)._Save();
                 }
             }
         }

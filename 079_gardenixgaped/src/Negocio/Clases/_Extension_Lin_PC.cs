@@ -80,10 +80,10 @@ namespace gardenix.gaped.Negocio.Clases
                 // The client is copied to the document line and saved only when it differs. This
                 // avoids a save when the value did not change, including when the change event
                 // feeds it back.
-                if (_LineaDocumento._Cliente != pdv_cli)
+                if (((dynamic)_LineaDocumento)._Cliente != pdv_cli)
                 {
-                    _LineaDocumento._Cliente = pdv_cli;
-                    _LineaDocumento._Save();
+                    ((dynamic)_LineaDocumento)._Cliente = pdv_cli;
+                    ((dynamic)_LineaDocumento)._Save();
                 }
             }
         }
@@ -130,7 +130,7 @@ namespace gardenix.gaped.Negocio.Clases
         {
             // For items sold by the box with a nonzero box count, units follow from boxes, so the
             // lock is enforced in the box handler instead.
-            if (_LineaDocumento._oArticulo._Con_Cajas && _LineaDocumento._Cajas != 0)
+            if (((dynamic)_LineaDocumento)._oArticulo._Con_Cajas && ((dynamic)_LineaDocumento)._Cajas != 0)
                 return;
 
             // A blank or whitespace-only relation means the line is not linked; only linked lines
@@ -157,7 +157,7 @@ namespace gardenix.gaped.Negocio.Clases
                 string msg = "No es posible modificar las unidades/cajas/peso de líneas relacionadas con pedidos de venta. Puede crear otra línea con la diferencia.";
                 ((dynamic)_Documento)._MessageBox(msg, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK);
                 cajas._NewVal = cajas._OldVal;
-                _LineaDocumento._Cajas = Convert.ToDecimal(cajas._OldVal);
+                ((dynamic)_LineaDocumento)._Cajas = Convert.ToDecimal(cajas._OldVal);
             }
         }
 
@@ -316,7 +316,7 @@ namespace gardenix.gaped.Negocio.Clases
                 lin_PV._Estado._SetEstadoPorCodigo("");
                 lin_PV._Estado_d_pedivees = lin_PV._Estado._Calcular_Estado().Codigo;
                 //Aquí no seamos tacaños y guardamos las lineas del pedido venta sin mirar si hay error.
-                ok = lin_PV._LineaDocumento._Save();
+                ok = ((dynamic)lin_PV._LineaDocumento)._Save();
             }
             return ok;
         }

@@ -172,7 +172,7 @@ namespace gardenix.gaped.Visual.UserControls
                         if (_Grid.CurrentRow != null && _Grid.CurrentRow.DataBoundItem is IDocumentLinea)
                         {
                             IDocumentLinea toLin = (IDocumentLinea)_Grid.CurrentRow.DataBoundItem;
-                            ExtPediven_GAPed toExt = GAPED._GetPedVentaExt(_Documento);
+                            ExtPediven_GAPed toExt = GAPED._GetPedVentaExt((obveVanPED)_Documento);
                             List<IDocumentLinea> todLineas = new List<IDocumentLinea>() { toLin };
                             // The extension can cancel the option by returning true; in that case
                             // neither the action nor the After hook runs.
@@ -194,7 +194,7 @@ namespace gardenix.gaped.Visual.UserControls
 
                         if (tdListLineas.Any())
                         {
-                            ExtPediven_GAPed toExt = GAPED._GetPedVentaExt(_Documento);
+                            ExtPediven_GAPed toExt = GAPED._GetPedVentaExt((obveVanPED)_Documento);
                             if (toExt._BotonOpcionesClickBefore(loOpcion, tdListLineas))
                                 return;
 
@@ -449,7 +449,7 @@ namespace gardenix.gaped.Visual.UserControls
                             // The document extension unlinks the purchase-order side first. The
                             // sale line's own link and state are cleared only when that succeeds,
                             // so the two sides are not left out of step.
-                            if (GAPED._GetPedVentaExt(loLinExt._Documento)._DesenlazarLineaPedidoCompra(new List<_Extension_Lin_PV>() { loLinExt }))
+                            if (GAPED._GetPedVentaExt((obveVanPED)loLinExt._Documento)._DesenlazarLineaPedidoCompra(new List<_Extension_Lin_PV>() { loLinExt }))
                             {
                                 loLinExt._DesenlazarLinea();
 
