@@ -10,6 +10,7 @@ using System.Linq;
 using System.Windows.Forms;
 using gardenix.gaped.Negocio.Clases;
 using gardenix.gaped.Visual.UserControls;
+using LineaSeparacion = gardenix.services.Visual.UserControls.LineaSeparacion;
 using brinoria.db;
 using brinoria.nortatro;
 

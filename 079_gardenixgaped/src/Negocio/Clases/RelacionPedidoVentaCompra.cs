@@ -1,4 +1,4 @@
-using GAPedConfig.ConfigRelaciones;
+using ConfigRelacion = gardenix.gaped.Negocio.Clases.GAPedConfig.ConfigRelaciones.ConfigRelacion;
 using gardenix.gaped.Negocio.Enums;
 using gardenix.gaped.Negocio.Interficies;
 using gardenix.gaped.Visual.Forms;
