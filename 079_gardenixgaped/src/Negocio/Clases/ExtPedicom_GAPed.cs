@@ -169,7 +169,7 @@ public class ExtPedicom_GAPed : _ExtensionDocCompraDocumento
 
         switch (teCampo)
         {
-            case CampsDocCompraLin.Articul:
+            case CampsDocCompraLin.Articulo:
                 loLinExt._Articulo_Change(toewCampo);
                 break;
 
@@ -185,11 +185,11 @@ public class ExtPedicom_GAPed : _ExtensionDocCompraDocumento
                 loLinExt._Cajas_Change(toewCampo);
                 break;
 
-            case CampsDocCompraLin.Unidade:
+            case CampsDocCompraLin.Unidades:
                 loLinExt._Unidades_Change(toewCampo);
                 break;
 
-            case CampsDocCompraLin.Client:
+            case CampsDocCompraLin.Cliente:
                 // Customer changes are forwarded only when the customer is entered on the line.
                 if (this._ClienteLinea)
                 {

@@ -716,7 +716,7 @@ namespace gardenix.gaped.Visual.Forms
             this.txtAlmacenCmb._Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtAlmacenCmb._ListaTodosCodigos = ((System.Collections.Generic.List<string>)(resources.GetObject("txtAlmacenCmb._ListaTodosCodigos")));
             this.txtAlmacenCmb._Mostrar_Mensaje = true;
-            this.txtAlmacenCmb._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Codigo_desc;
+            this.txtAlmacenCmb._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtAlmacenCmb.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtAlmacenCmb.Location = new System.Drawing.Point(68, 6);
             this.txtAlmacenCmb.Margin = new System.Windows.Forms.Padding(2);

@@ -163,7 +163,7 @@ namespace gardenix.gaped.Visual.Forms
                 ((System.Collections.Generic.List<string>) (resources.GetObject("txtArticulo._ListaTodosCodigos")));
             this.txtArticulo._Mostrar_Browser = false;
             this.txtArticulo._Mostrar_Mensaje = true;
-            this.txtArticulo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Codigo;
+            this.txtArticulo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtArticulo._Valor_Vacio = true;
             this.txtArticulo.AutoSize = true;
             this.txtArticulo.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -201,7 +201,7 @@ namespace gardenix.gaped.Visual.Forms
                 ((System.Collections.Generic.List<string>) (resources.GetObject("txtTalla._ListaTodosCodigos")));
             this.txtTalla._Mostrar_Browser = false;
             this.txtTalla._Mostrar_Mensaje = true;
-            this.txtTalla._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Codigo;
+            this.txtTalla._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtTalla.AutoSize = true;
             this.txtTalla.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.txtTalla.AutoValidate = System.Windows.Forms.AutoValidate.EnableAllowFocusChange;
@@ -249,7 +249,7 @@ namespace gardenix.gaped.Visual.Forms
                 ((System.Collections.Generic.List<string>) (resources.GetObject("txtColor._ListaTodosCodigos")));
             this.txtColor._Mostrar_Browser = false;
             this.txtColor._Mostrar_Mensaje = true;
-            this.txtColor._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Codigo;
+            this.txtColor._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtColor.AutoSize = true;
             this.txtColor.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtColor.Location = new System.Drawing.Point(50, 7);
