@@ -145,7 +145,7 @@ namespace gardenix.gaped.Negocio.Clases
                         {
                             // Sets the selection cell to true and then calls _Desmarcar_Linea on
                             // it, leaving the row unselected before it is made read-only.
-                            ewgridDetalle.CurrentCell = row.Cells[NomColsLinea.COL_DOM_SEL.ToString()];
+                            ewgridDetalle.CurrentCell = row.Cells[NomColsLinea._TraspasarLinea.ToString()];
                             ewgridDetalle.CurrentCell.Value = true;
                             frmtraspaso._Desmarcar_Linea(row.Index);
                             Deshabilitar_Manteng = row.ReadOnly = true;

@@ -85,7 +85,7 @@ namespace gardenix.gaped.Negocio.Clases
                             // line is unselected and made read-only.
                             if (extPediven_GAPed._ConvertirEnVenta && !ewDocExt_Linea._ConvertirEnVenta)
                             {
-                                row.DataGridView.CurrentCell = row.Cells[NomColsLinea.COL_DOM_SEL.ToString()];
+                                row.DataGridView.CurrentCell = row.Cells[NomColsLinea._TraspasarLinea.ToString()];
                                 row.DataGridView.CurrentCell.Value = true;
                                 frmtraspaso._Desmarcar_Linea(row.Index);
                                 row.ReadOnly = true;
@@ -94,7 +94,7 @@ namespace gardenix.gaped.Negocio.Clases
                             // only for kit components.
                             if (!row.ReadOnly)
                             {
-                                row.Cells[NomColsLinea.COL_UNIDADES.ToString()].ReadOnly = ewDocExt_Linea._EsComponenteEscandallo();//2022-02-16 No se podrá modificar las unidades de artículos de componentes de escandallo
+                                row.Cells[NomColsLinea._Unidades.ToString()].ReadOnly = ewDocExt_Linea._EsComponenteEscandallo();//2022-02-16 No se podrá modificar las unidades de artículos de componentes de escandallo
                             }
                         }
                     }
@@ -168,7 +168,7 @@ namespace gardenix.gaped.Negocio.Clases
                 {
                     if (ewDocExt_Linea._EsComponenteEscandallo())
                     {
-                        ewgridDetalle.CurrentRow.Cells[NomColsLinea.COL_UNIDADES.ToString()].ReadOnly = true;
+                        ewgridDetalle.CurrentRow.Cells[NomColsLinea._Unidades.ToString()].ReadOnly = true;
                     }
                 }
             }

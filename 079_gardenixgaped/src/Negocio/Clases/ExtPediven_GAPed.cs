@@ -875,7 +875,7 @@ namespace gardenix.gaped.Negocio.Clases
                             // Only the first condition for a state counts, so the list should hold
                             // one condition per state.
                             var condicion = valido.First();
-                            if(condicion._TipoRelacion==Condicion.TipoRelacion.SinImportar 
+                            if(condicion._TipoRelacion==Condicion.TipoRelacion.Indiferente 
                                 || (condicion._TipoRelacion == Condicion.TipoRelacion.Relacionado && !string.IsNullOrEmpty(loLinExt._Relacion_d_pedivees.Trim()))
                                 || (condicion._TipoRelacion == Condicion.TipoRelacion.SinRelacionar && string.IsNullOrEmpty(loLinExt._Relacion_d_pedivees.Trim()))) //Tiene estado válido y relación válida
                             {

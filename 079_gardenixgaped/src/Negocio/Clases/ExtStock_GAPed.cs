@@ -52,7 +52,7 @@ namespace gardenix.gaped.Negocio.Clases
                             // case-insensitively. It links each sales order line (alias d) to its
                             // status row for the current year in wc_any. Because it is an inner
                             // join, lines without a status row drop out of the count.
-                            sConsulta = sConsulta.Substring(0, posWhere) + " inner join " + "GAPED".SQLDatabase("d_pedivees") + " g on g.empresa = d.empresa and g.numero = d.numero and g.letra = d.letra and g.linia = d.linia and g.ejercici = " + EW_GLOBAL._GetVariable("wc_any").ToString().SQLString() + " " + sConsulta.Substring(posWhere);
+                            sConsulta = sConsulta.Substring(0, posWhere) + " inner join " + DB.SQLDatabase("GAPED", "d_pedivees") + " g on g.empresa = d.empresa and g.numero = d.numero and g.letra = d.letra and g.linia = d.linia and g.ejercici = " + EW_GLOBAL._GetVariable("wc_any").ToString().SQLString() + " " + sConsulta.Substring(posWhere);
                             posWhere = sConsulta.IndexOf("group by", System.StringComparison.OrdinalIgnoreCase);
                             if (posWhere > -1)
                             {
@@ -104,7 +104,7 @@ namespace gardenix.gaped.Negocio.Clases
                         int posWhere = sConsulta.IndexOf("where", System.StringComparison.OrdinalIgnoreCase);
                         if (posWhere > -1)
                         {
-                            sConsulta = sConsulta.Substring(0, posWhere) + " inner join " + "GAPED".SQLDatabase("d_pedivees") + " g on g.empresa = d.empresa and g.numero = d.numero and g.letra = d.letra and g.linia = d.linia and g.ejercici = " + EW_GLOBAL._GetVariable("wc_any").ToString().SQLString() + " " + sConsulta.Substring(posWhere);
+                            sConsulta = sConsulta.Substring(0, posWhere) + " inner join " + DB.SQLDatabase("GAPED", "d_pedivees") + " g on g.empresa = d.empresa and g.numero = d.numero and g.letra = d.letra and g.linia = d.linia and g.ejercici = " + EW_GLOBAL._GetVariable("wc_any").ToString().SQLString() + " " + sConsulta.Substring(posWhere);
                             posWhere = sConsulta.IndexOf("group by", System.StringComparison.OrdinalIgnoreCase);
                             if (posWhere > -1)
                             {
