@@ -125,7 +125,7 @@ namespace gardenix.gaped.Negocio.Estados
 
             // Localizamos la línea de pedido de compra
             ewDocCompraPEDIDO documentoDeCompra = null;
-            var linPedCompra = linea._GetPedCompraExtLin(ref documentoDeCompra);
+            var linPedCompra = GAPED._GetPedCompraExtLin(linea, ref documentoDeCompra);
 
             // Comprobamos si hay línea relacionada
             if (linPedCompra == null)

@@ -446,7 +446,7 @@ namespace gardenix.gaped.Visual.Forms
         /// Runs before the order opens and passes the company, number and series of a detail line
         /// to the button. Setting tlOk to false cancels navigation when no lines are shown.
         /// </summary>
-        private void EventoNavegarPedido__Click_Before(ref bool tlOk)
+        private void EventoNavegarPedido__Click_Before(object sender, ref bool tlOk)
         {
             if (gridDetalle != null && gridDetalle.Rows.Count > 0)
             {
