@@ -324,7 +324,7 @@ namespace gardenix.gaped
 
             try
             {
-                if (llRespuesta && tcExecute == TipoExecute.Install)
+                if (llRespuesta && tcExecute == TipoExecute.After)
                 {
                     // An empty company code makes ActivarOpcflag write the option for every
                     // company in EMPRESA, with the value false.

@@ -37,7 +37,7 @@ namespace gardenix.gaped.Negocio.Clases
 
         ewDocCompraALBARAN ewDocCompraALB;
         List<ewDocCompraLinALBARAN> _obLineasNoTraspasadas;
-        internal int _lnLenCuenta = System.Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.Cuenta));
+        internal int _lnLenCuenta = System.Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
 
         private void CapturarTraspaso(FormBase formBase)
         {

@@ -27,7 +27,7 @@ namespace gardenix.gaped.Negocio.Clases
         brinoria.objetos.ewgrid ewgridDetalle;
         ExtPedicom_GAPed extPedicom_GAPed;
         ewDocCompraPEDIDO ewDocCompraPED;
-        internal int _lnLenCuenta = System.Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.Cuenta));
+        internal int _lnLenCuenta = System.Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
         public ExtFrmTraspasoPCompra_GAPed(FormBase formBase)
         {            
             this.frmtraspaso = (frmTraspaso)formBase;

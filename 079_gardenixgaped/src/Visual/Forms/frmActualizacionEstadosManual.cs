@@ -65,7 +65,7 @@ namespace gardenix.gaped.Visual.Forms
         }
         private void ConfigurarBotones()
         {
-            btNavegarPedido1._TipoDocumentoGeneral = eTipoDocumentoGeneral.Pedido;
+            btNavegarPedido1._TipoDocumentoGeneral = eTipoDocumentoGeneral.Ventas;
             btNavegarPedido1._Click_Before += EventoNavegarPedido__Click_Before;
 
             btManteArticulos1.FlatStyle = FlatStyle.Standard;
@@ -765,7 +765,7 @@ namespace gardenix.gaped.Visual.Forms
             // btNavegarPedido1
             // 
             this.btNavegarPedido1._Letra = "  ";
-            this.btNavegarPedido1._TipoDocumentoGeneral = brinoria.@global.eTipoDocumentoGeneral.Pedido;
+            this.btNavegarPedido1._TipoDocumentoGeneral = brinoria.@global.eTipoDocumentoGeneral.Ventas;
             this.btNavegarPedido1._Tooltip = "";
             this.btNavegarPedido1.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.btNavegarPedido1.Location = new System.Drawing.Point(135, 10);
