@@ -300,7 +300,7 @@ namespace gardenix.gaped.Negocio.Clases
                     {
                         // When the breakdown happens before printing, the components lose their
                         // VAT type and their state so they do not count in stock.
-                        if (_oArticulo._TipoDesglose == Articulo.TipoDesglose.DesgloseAntesDeImprimir)
+                        if (_oArticulo._TipoDesglose == Articulo.TipoDesglose.NoControlarStock)
                         {
                             ((obveVanLin)lin)._TipoIva = "";
                             linea._Estado._SetEstadoPorCodigo("");

@@ -87,7 +87,7 @@ namespace gardenix.gaped.Negocio.Estados
             var localizador = new LocalizadorPedidosCompra();
 
             // Comprobar que el tipo de artículo no sea SERVICIO
-            if (linea._oArticulo._TipoArticulo == Articulo.TipoArticulo.Servicio)
+            if (linea._oArticulo._TipoArticulo == Articulo.TipoArticulo.Ventas)
             {
                 // Service articles are sale-only, so the locator is never called for them.
                 resultado = new ResultadoCambioEstado()
