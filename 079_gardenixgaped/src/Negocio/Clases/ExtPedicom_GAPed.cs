@@ -105,7 +105,7 @@ public class ExtPedicom_GAPed : _ExtensionDocCompraDocumento
         // Extension rows are filtered by the year read when the object was created, not by the
         // year of the document.
         this._Condicion = "Ejercici = " + DB.SQLString(this.wc_any);
-        this._TipoUpdate = TiposUpdate.Automatico;
+        this._TipoUpdate = TiposUpdate.Update;
 
         this._ExtensionDocsDocumentoLineaType = typeof(_Extension_Lin_PC);
 
