@@ -31,7 +31,7 @@ namespace gardenix.rgpd.Negocio.Clases
         public override Boolean _CodigoCambiado(CampsDocCompraCab teCampo, ewCampo teValor)
         {
             // Acts only after the supplier field has taken a changed value, not before validation.
-            if (this._eBeforeAfter == TipoExecute.eAfter
+            if (this._eBeforeAfter == TipoExecute.After
                 && teCampo == CampsDocCompraCab.TT_PROV_CAB
                 && teValor._Changed())
                 AvisoEntidadDocumento();
@@ -45,8 +45,8 @@ namespace gardenix.rgpd.Negocio.Clases
 
             // Before abandoning, the warning is reset only for an editable, empty document. After
             // abandoning, it is always reset.
-            if (llOk && ((this._eBeforeAfter == TipoExecute.eBefore && !base._Documento._Solo_Lectura && base._Documento._Documento_Vacio())
-                || this._eBeforeAfter == TipoExecute.eAfter))
+            if (llOk && ((this._eBeforeAfter == TipoExecute.Before && !base._Documento._Solo_Lectura && base._Documento._Documento_Vacio())
+                || this._eBeforeAfter == TipoExecute.After))
                 AvisoEntidadDocumento(true);
 
             return llOk;
@@ -55,7 +55,7 @@ namespace gardenix.rgpd.Negocio.Clases
         public override Boolean _Delete()
         {
             // After deletion, the warning is reset only if the document had a number.
-            if (this._eBeforeAfter == TipoExecute.eAfter
+            if (this._eBeforeAfter == TipoExecute.After
                 && !string.IsNullOrWhiteSpace(base._Documento._Numero))
                 AvisoEntidadDocumento(true);
 

@@ -550,7 +550,7 @@ namespace gardenix.rgpd.Negocio.Clases
 
             // CODENT and linea are kept as columns but hidden with zero width, because they are
             // set in code, not by the user.
-            campo = _AddCampoTRel( "_CODENT","CODENT" , true , true , true , "" , gridColumnsTypes.General , null , 0 , null ,"");
+            campo = _AddCampoTRel( "_CODENT","CODENT" , true , true , true , "" , gridColumnsTypes.Texto , null , 0 , null ,"");
             campo._AnchoColumna = 0;
             campo._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             campo._Editable = true;
@@ -559,7 +559,7 @@ namespace gardenix.rgpd.Negocio.Clases
             campo._ExpandirPunto = false;
             campo._FormatString = "";
             campo._PermiteDuplicados = true;
-            campo._TipoColumna = gridColumnsTypes.General;
+            campo._TipoColumna = gridColumnsTypes.Texto;
             campo._Titulo = "CODENT";
             campo._Updatable = true;
             campo._Validar_Asignar_Cargando = false;
@@ -570,7 +570,7 @@ namespace gardenix.rgpd.Negocio.Clases
             campo._Validar_Dato_Tabla = "";
             campo._Visible = false;
 
-            campo = _AddCampoTRel( "_linea","linea" , true , true , true , "" , gridColumnsTypes.General , null , 0 , null ,"");
+            campo = _AddCampoTRel( "_linea","linea" , true , true , true , "" , gridColumnsTypes.Texto , null , 0 , null ,"");
             campo._AnchoColumna = 0;
             campo._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             campo._Editable = true;
@@ -579,7 +579,7 @@ namespace gardenix.rgpd.Negocio.Clases
             campo._ExpandirPunto = false;
             campo._FormatString = "";
             campo._PermiteDuplicados = true;
-            campo._TipoColumna = gridColumnsTypes.Int;
+            campo._TipoColumna = gridColumnsTypes.Entero;
             campo._Titulo = "linea";
             campo._Updatable = true;
             campo._Validar_Asignar_Cargando = false;
@@ -590,7 +590,7 @@ namespace gardenix.rgpd.Negocio.Clases
             campo._Validar_Dato_Tabla = "";
             campo._Visible = false;
 
-            campo = _AddCampoTRel( "_BBDD","BBDD" , true , true , true , "" , gridColumnsTypes.General , null , 0 , null ,"");
+            campo = _AddCampoTRel( "_BBDD","BBDD" , true , true , true , "" , gridColumnsTypes.Texto , null , 0 , null ,"");
             campo._AnchoColumna = 0;
             campo._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
             campo._Editable = true;
@@ -599,7 +599,7 @@ namespace gardenix.rgpd.Negocio.Clases
             campo._ExpandirPunto = false;
             campo._FormatString = "";
             campo._PermiteDuplicados = true;
-            campo._TipoColumna = gridColumnsTypes.General;
+            campo._TipoColumna = gridColumnsTypes.Texto;
             campo._Titulo = "Base de datos";
             campo._Updatable = true;
             campo._Validar_Asignar_Cargando = false;
@@ -610,7 +610,7 @@ namespace gardenix.rgpd.Negocio.Clases
             campo._Validar_Dato_Tabla = "";
             campo._Visible = true;
 
-            campo = _AddCampoTRel( "_TABLA","TABLA" , true , true , true , "" , gridColumnsTypes.General , null , 0 , null ,"");
+            campo = _AddCampoTRel( "_TABLA","TABLA" , true , true , true , "" , gridColumnsTypes.Texto , null , 0 , null ,"");
             campo._AnchoColumna = 0;
             campo._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
             campo._Editable = true;
@@ -619,7 +619,7 @@ namespace gardenix.rgpd.Negocio.Clases
             campo._ExpandirPunto = false;
             campo._FormatString = "";
             campo._PermiteDuplicados = true;
-            campo._TipoColumna = gridColumnsTypes.General;
+            campo._TipoColumna = gridColumnsTypes.Texto;
             campo._Titulo = "Tabla";
             campo._Updatable = true;
             campo._Validar_Asignar_Cargando = false;
@@ -630,7 +630,7 @@ namespace gardenix.rgpd.Negocio.Clases
             campo._Validar_Dato_Tabla = "";
             campo._Visible = true;
 
-            campo = _AddCampoTRel( "_CAMPO","CAMPO" , true , true , true , "" , gridColumnsTypes.General , null , 0 , null ,"");
+            campo = _AddCampoTRel( "_CAMPO","CAMPO" , true , true , true , "" , gridColumnsTypes.Texto , null , 0 , null ,"");
             campo._AnchoColumna = 0;
             campo._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
             campo._Editable = true;
@@ -639,7 +639,7 @@ namespace gardenix.rgpd.Negocio.Clases
             campo._ExpandirPunto = false;
             campo._FormatString = "";
             campo._PermiteDuplicados = true;
-            campo._TipoColumna = gridColumnsTypes.General;
+            campo._TipoColumna = gridColumnsTypes.Texto;
             campo._Titulo = "Campo";
             campo._Updatable = true;
             campo._Validar_Asignar_Cargando = false;
@@ -650,7 +650,7 @@ namespace gardenix.rgpd.Negocio.Clases
             campo._Validar_Dato_Tabla = "";
             campo._Visible = true;
 
-            campo = _AddCampoTRel( "_NOMBRE","NOMBRE" , true , true , true , "" , gridColumnsTypes.General , null , 0 , null ,"");
+            campo = _AddCampoTRel( "_NOMBRE","NOMBRE" , true , true , true , "" , gridColumnsTypes.Texto , null , 0 , null ,"");
             campo._AnchoColumna = 0;
             campo._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             campo._MinimumWidth = 100;
@@ -660,7 +660,7 @@ namespace gardenix.rgpd.Negocio.Clases
             campo._ExpandirPunto = false;
             campo._FormatString = "";
             campo._PermiteDuplicados = true;
-            campo._TipoColumna = gridColumnsTypes.General;
+            campo._TipoColumna = gridColumnsTypes.Texto;
             campo._Titulo = "Nombre";
             campo._Updatable = true;
             campo._Validar_Asignar_Cargando = false;
@@ -674,7 +674,7 @@ namespace gardenix.rgpd.Negocio.Clases
             // Validated against tratamientos.Codigo in RGPD. The matching Nombre is copied into
             // _NOMBRETRATA, and validation also runs while loading, which is how the name is
             // filled for stored lines.
-            campo = _AddCampoTRel( "_CODTRATA","CODTRATA" , true , true , true , "" , gridColumnsTypes.General , null , 0 , null ,"");
+            campo = _AddCampoTRel( "_CODTRATA","CODTRATA" , true , true , true , "" , gridColumnsTypes.Texto , null , 0 , null ,"");
             campo._AnchoColumna = 0;
             campo._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
             campo._Editable = true;
@@ -683,7 +683,7 @@ namespace gardenix.rgpd.Negocio.Clases
             campo._ExpandirPunto = false;
             campo._FormatString = "";
             campo._PermiteDuplicados = true;
-            campo._TipoColumna = gridColumnsTypes.General;
+            campo._TipoColumna = gridColumnsTypes.Texto;
             campo._Titulo = "Tratamiento";
             campo._Updatable = true;
             campo._Validar_Asignar_Cargando = true;
@@ -707,7 +707,7 @@ namespace gardenix.rgpd.Negocio.Clases
 
             // An empty database column makes this a display-only column fed by the lookup above,
             // so it is neither editable nor updatable.
-            campo = _AddCampoTRel( "_NOMBRETRATA" ,"" , true , true , true , "" , gridColumnsTypes.General , null , 0 , null ,"");
+            campo = _AddCampoTRel( "_NOMBRETRATA" ,"" , true , true , true , "" , gridColumnsTypes.Texto , null , 0 , null ,"");
             campo._AnchoColumna = 0;
             campo._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
             campo._Editable = false;
@@ -716,7 +716,7 @@ namespace gardenix.rgpd.Negocio.Clases
             campo._ExpandirPunto = false;
             campo._FormatString = "";
             campo._PermiteDuplicados = true;
-            campo._TipoColumna = gridColumnsTypes.General;
+            campo._TipoColumna = gridColumnsTypes.Texto;
             campo._Titulo = "Nombre tratamiento";
             campo._Updatable = false;
             campo._Validar_Asignar_Cargando = false;
@@ -729,7 +729,7 @@ namespace gardenix.rgpd.Negocio.Clases
 
             // Validated against categorias.Codigo in RGPD. Its Nombre is copied into _NOMBRECATEG,
             // and this also happens while loading.
-            campo = _AddCampoTRel( "_CODCATEG","CODCATEG" , true , true , true , "" , gridColumnsTypes.General , null , 0 , null ,"");
+            campo = _AddCampoTRel( "_CODCATEG","CODCATEG" , true , true , true , "" , gridColumnsTypes.Texto , null , 0 , null ,"");
             campo._AnchoColumna = 0;
             campo._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
             campo._Editable = true;
@@ -738,7 +738,7 @@ namespace gardenix.rgpd.Negocio.Clases
             campo._ExpandirPunto = false;
             campo._FormatString = "";
             campo._PermiteDuplicados = true;
-            campo._TipoColumna = gridColumnsTypes.General;
+            campo._TipoColumna = gridColumnsTypes.Texto;
             campo._Titulo = "Categoría";
             campo._Updatable = true;
             campo._Validar_Asignar_Cargando = true;
@@ -760,7 +760,7 @@ namespace gardenix.rgpd.Negocio.Clases
             campo._Mante = new btMante();
             campo._Mante._NombreManteNet = "RGPDCATEGORIAS";
 
-            campo = _AddCampoTRel( "_NOMBRECATEG" ,"" , true , true , true , "" , gridColumnsTypes.General , null , 0 , null ,"");
+            campo = _AddCampoTRel( "_NOMBRECATEG" ,"" , true , true , true , "" , gridColumnsTypes.Texto , null , 0 , null ,"");
             campo._AnchoColumna = 0;
             campo._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
             campo._Editable = false;
@@ -769,7 +769,7 @@ namespace gardenix.rgpd.Negocio.Clases
             campo._ExpandirPunto = false;
             campo._FormatString = "";
             campo._PermiteDuplicados = true;
-            campo._TipoColumna = gridColumnsTypes.General;
+            campo._TipoColumna = gridColumnsTypes.Texto;
             campo._Titulo = "Nombre categoría";
             campo._Updatable = false;
             campo._Validar_Asignar_Cargando = false;
@@ -780,7 +780,7 @@ namespace gardenix.rgpd.Negocio.Clases
             campo._Validar_Dato_Tabla = "";
             campo._Visible = true;
 
-            campo = _AddCampoTRel( "_PORTABLE","PORTABLE" , true , true , true , "" , gridColumnsTypes.General , null , 0 , null ,"");
+            campo = _AddCampoTRel( "_PORTABLE","PORTABLE" , true , true , true , "" , gridColumnsTypes.Texto , null , 0 , null ,"");
             campo._AnchoColumna = 0;
             campo._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
             campo._Editable = true;
@@ -789,7 +789,7 @@ namespace gardenix.rgpd.Negocio.Clases
             campo._ExpandirPunto = false;
             campo._FormatString = "";
             campo._PermiteDuplicados = true;
-            campo._TipoColumna = gridColumnsTypes.Check;
+            campo._TipoColumna = gridColumnsTypes.Lógico;
             campo._Titulo = "Portable";
             campo._Updatable = true;
             campo._Validar_Asignar_Cargando = false;
@@ -802,7 +802,7 @@ namespace gardenix.rgpd.Negocio.Clases
 
             // The system flag is hidden from the grid and only changes through code: it is set by
             // BuscarCrearCampoSensible and cleared by Linia._Save.
-            campo = _AddCampoTRel( "_REGBASE50","REGBASE50" , true , true , true , "" , gridColumnsTypes.General , null , 0 , null ,"");
+            campo = _AddCampoTRel( "_REGBASE50","REGBASE50" , true , true , true , "" , gridColumnsTypes.Texto , null , 0 , null ,"");
             campo._AnchoColumna = 7;
             campo._AutoModeSizeColumna = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             campo._Editable = true;
@@ -811,7 +811,7 @@ namespace gardenix.rgpd.Negocio.Clases
             campo._ExpandirPunto = false;
             campo._FormatString = "";
             campo._PermiteDuplicados = true;
-            campo._TipoColumna = gridColumnsTypes.Check;
+            campo._TipoColumna = gridColumnsTypes.Lógico;
             campo._Titulo = "Regbase50";
             campo._Updatable = true;
             campo._Validar_Asignar_Cargando = false;
