@@ -215,7 +215,7 @@ public class AutorizacionesTratamiento : RGPDListadoBase
         }
 
         var sand = this._Filtro_Fecha(
-            this._Filtros, _Tipo_Filtro_Fecha.DateTime, "tra", "fauttrat");
+            this._Filtros, "DateTime", "tra", "fauttrat");
 
         // 0 applies the date filter to the authorisation date. 1 keeps only rows with no
         // authorisation date. 2 keeps rows with no date plus rows inside the date range.
@@ -249,7 +249,7 @@ public class AutorizacionesTratamiento : RGPDListadoBase
         }
 
         var sand = this._Filtro_Fecha(
-            this._Filtros, _Tipo_Filtro_Fecha.DateTime, "tra", "flimcon");
+            this._Filtros, "DateTime", "tra", "flimcon");
         // Current means authorised with either no limit date or a limit date inside the filter.
         // Not current is the exact negation of that condition, so each row falls into one of the
         // two.
@@ -276,7 +276,7 @@ public class AutorizacionesTratamiento : RGPDListadoBase
     private string OpcionesAutorizado()
     {
         var vfand = this._Filtro_Fecha(
-            this._Filtros, _Tipo_Filtro_Fecha.DateTime, "tra", "fauttrat");
+            this._Filtros, "DateTime", "tra", "fauttrat");
 
         var vlSql = "";
 

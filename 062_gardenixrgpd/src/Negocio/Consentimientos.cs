@@ -86,7 +86,7 @@ namespace gardenix.rgpd.Negocio
                         sqlLeft = ", tra.FSOLICIT "; //Se devuelven todos los que tienen fSolicit no a null
                         sqlLeftWhere = " AND tra.FSOLICIT is not null";
                         sqlTraFil = "AND tra.TRATAMIE = 1";
-                        where += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Rango_partido, "tra", "FSOLICIT");
+                        where += _Filtro_Fecha(_Filtros, "Rango_partido", "tra", "FSOLICIT");
                         break;
                     case 4: // No recibida
                         estadoCaption = "'No recibida'";
@@ -98,7 +98,7 @@ namespace gardenix.rgpd.Negocio
                         estadoCaption = "'Recibida'";
                         sqlLeft = ", tra.FCONSENT "; //Se devuelven todos los que tienen fconsent no a null
                         sqlLeftWhere = " AND tra.FCONSENT is not null";
-                        where += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Rango_partido, "tra", "FCONSENT");
+                        where += _Filtro_Fecha(_Filtros, "Rango_partido", "tra", "FCONSENT");
                         sqlTraFil = "AND tra.TRATAMIE = 1";
                         break;
                     default: // Todos
@@ -127,10 +127,10 @@ namespace gardenix.rgpd.Negocio
                         switch(intEstado2)
                         {
                             case 1:
-                                where += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Rango_partido, "tra", "FSOLICIT");
+                                where += _Filtro_Fecha(_Filtros, "Rango_partido", "tra", "FSOLICIT");
                                 break;
                             case 2:
-                                where += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Rango_partido, "tra", "FCONSENT");
+                                where += _Filtro_Fecha(_Filtros, "Rango_partido", "tra", "FCONSENT");
                                 break;
                         }
                         break;

@@ -161,7 +161,7 @@ namespace gardenix.rgpd.Negocio
 
             // The date range is only applied to rows that have a date: case 0 uses it alone, case
             // 2 keeps the undated rows as well.
-            string strFiltroFecha = _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Rango_partido, "tra", "fsolacce");
+            string strFiltroFecha = _Filtro_Fecha(_Filtros, "Rango_partido", "tra", "fsolacce");
             
             int isino = _Opcion_Entero("nSiNoTodascombo");
 
@@ -194,7 +194,7 @@ namespace gardenix.rgpd.Negocio
 
             // Same scheme as SolicitudRecibidas, applied to the reply date fconacce and its own
             // combo.
-            string strFiltroFecha = _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Rango_partido, "tra", "fconacce");
+            string strFiltroFecha = _Filtro_Fecha(_Filtros, "Rango_partido", "tra", "fconacce");
             
             int isino = _Opcion_Entero("nSiNoTodascombo1");
 

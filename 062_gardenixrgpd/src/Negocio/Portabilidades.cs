@@ -84,7 +84,7 @@ namespace gardenix.rgpd.Negocio
                         sqlEstado = "'Solicitada'";
                         columnSql = ", tra.FSOLPORT ";
                         sqlFiltroEstado = " AND tra.FSOLPORT is not null ";
-                        sqlFiltrosFechaUno = this._Filtro_Fecha(this._Filtros, _Tipo_Filtro_Fecha.fecha, "tra", "FSOLPORT");
+                        sqlFiltrosFechaUno = this._Filtro_Fecha(this._Filtros, "fecha", "tra", "FSOLPORT");
                         break;
                     case 3:
                         sqlEstado = "'No emitida'";
@@ -95,7 +95,7 @@ namespace gardenix.rgpd.Negocio
                         sqlEstado = "'Emitida'";
                         columnSql = ", tra.FEMIPORT ";
                         sqlFiltroEstado = " AND tra.FEMIPORT is not null ";
-                        sqlFiltrosFechaUno = this._Filtro_Fecha(this._Filtros, _Tipo_Filtro_Fecha.fecha, "tra", "FEMIPORT");
+                        sqlFiltrosFechaUno = this._Filtro_Fecha(this._Filtros, "fecha", "tra", "FEMIPORT");
                         break;
                     default:
                         columnSql = ", tra.FSOLPORT, tra.FEMIPORT";
@@ -118,10 +118,10 @@ namespace gardenix.rgpd.Negocio
                         switch (opcionFiltroFechaSolicitud)
                         {
                             case 1:
-                                sqlFiltrosFechaUno = this._Filtro_Fecha(this._Filtros, _Tipo_Filtro_Fecha.fecha, "tra", "FSOLPORT");
+                                sqlFiltrosFechaUno = this._Filtro_Fecha(this._Filtros, "fecha", "tra", "FSOLPORT");
                                 break;
                             case 2:
-                                sqlFiltrosFechaUno = this._Filtro_Fecha(this._Filtros, _Tipo_Filtro_Fecha.fecha, "tra", "FEMIPORT");
+                                sqlFiltrosFechaUno = this._Filtro_Fecha(this._Filtros, "fecha", "tra", "FEMIPORT");
                                 break;
                         }
 

@@ -40,7 +40,7 @@ namespace gardenix.rgpd.Negocio
 			{
 				loCodLabelManteEntidad = loEntidad.InstanciarFiltro();
                 
-				lcWhere += base._Filtro_Fecha(this._Filtros, _Tipo_Filtro_Fecha._Desde, "l", "fecha");
+				lcWhere += base._Filtro_Fecha(this._Filtros, "_Desde", "l", "fecha");
 				lcWhere += base._Filtro_String(this._Filtros, "entidad_c", "l", "entidad");
 				lcWhere += base._Filtro_String(this._Filtros, "entidadvalor", "ent", "codigo");
 

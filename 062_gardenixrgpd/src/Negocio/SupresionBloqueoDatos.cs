@@ -213,7 +213,7 @@ namespace gardenix.rgpd.Negocio
             {
                 return "";
             }
-            var lcCondicionFecha = _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Rango, "tra", "fsolsupr");
+            var lcCondicionFecha = _Filtro_Fecha(_Filtros, "Rango", "tra", "fsolsupr");
             var lnOpcion = _Opcion_Entero("nRecibidaNorecibid");
 
             string lcCondicion = "";
@@ -247,7 +247,7 @@ namespace gardenix.rgpd.Negocio
             {
                 return "";
             }
-            var lcCondicionFecha = _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Rango, "tra", "frecsols");
+            var lcCondicionFecha = _Filtro_Fecha(_Filtros, "Rango", "tra", "frecsols");
             var lnOpcion = _Opcion_Entero("nEmitidoNoemitidoT");
 
             string lcCondicion = "";
@@ -278,7 +278,7 @@ namespace gardenix.rgpd.Negocio
             {
                 return "";
             }
-            var lcCondicionFecha = _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Rango, "tra", "fbloqini");
+            var lcCondicionFecha = _Filtro_Fecha(_Filtros, "Rango", "tra", "fbloqini");
             var lnOpcion = _Opcion_Entero("nSiNoTodoscombo");
 
             string lcCondicion = "";

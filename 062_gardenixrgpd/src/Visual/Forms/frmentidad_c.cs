@@ -71,13 +71,13 @@ namespace gardenix.rgpd.Visual.Forms
             // state, including ones not listed, leaves them open.
             switch (_ewMante._Estado)
             {
-                case ewMante._EstadosMantenimiento.Consultar:
-                case ewMante._EstadosMantenimiento.Modificar:   
+                case ewMante._EstadosMantenimiento.Consultando:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:   
 
                     bloqueado = false;
                     break;
 
-                case ewMante._EstadosMantenimiento.Nuevo:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
                 case ewMante._EstadosMantenimiento.PendienteDeCancelar:
 
                     bloqueado = true;

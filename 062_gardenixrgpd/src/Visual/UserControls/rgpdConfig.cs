@@ -777,7 +777,7 @@ namespace gardenix.rgpd.Visual.UserControls
             this.ewtextboxPaisrgpd._Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewtextboxPaisrgpd._ListaTodosCodigos = ((System.Collections.Generic.List<string>)(resources.GetObject("ewtextboxPaisrgpd._ListaTodosCodigos")));
             this.ewtextboxPaisrgpd._Mostrar_Mensaje = true;
-            this.ewtextboxPaisrgpd._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.normal;
+            this.ewtextboxPaisrgpd._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.ewtextboxPaisrgpd.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewtextboxPaisrgpd.Location = new System.Drawing.Point(106, 134);
             this.ewtextboxPaisrgpd.Margin = new System.Windows.Forms.Padding(2);
@@ -796,7 +796,7 @@ namespace gardenix.rgpd.Visual.UserControls
             this.ewtextboxCodpostrgpd._Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewtextboxCodpostrgpd._ListaTodosCodigos = ((System.Collections.Generic.List<string>)(resources.GetObject("ewtextboxCodpostrgpd._ListaTodosCodigos")));
             this.ewtextboxCodpostrgpd._Mostrar_Mensaje = true;
-            this.ewtextboxCodpostrgpd._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.normal;
+            this.ewtextboxCodpostrgpd._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.ewtextboxCodpostrgpd.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewtextboxCodpostrgpd.Location = new System.Drawing.Point(106, 44);
             this.ewtextboxCodpostrgpd.Margin = new System.Windows.Forms.Padding(2);
@@ -1156,7 +1156,7 @@ namespace gardenix.rgpd.Visual.UserControls
             this.txtPlantillaRecogidaDatos._Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtPlantillaRecogidaDatos._ListaTodosCodigos = ((System.Collections.Generic.List<string>)(resources.GetObject("txtPlantillaRecogidaDatos._ListaTodosCodigos")));
             this.txtPlantillaRecogidaDatos._Mostrar_Mensaje = true;
-            this.txtPlantillaRecogidaDatos._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.normal;
+            this.txtPlantillaRecogidaDatos._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtPlantillaRecogidaDatos.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtPlantillaRecogidaDatos.Location = new System.Drawing.Point(15, 43);
             this.txtPlantillaRecogidaDatos.Margin = new System.Windows.Forms.Padding(5, 2, 2, 2);
@@ -1185,7 +1185,7 @@ namespace gardenix.rgpd.Visual.UserControls
             this.txtPlantillaPortabilidad._Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtPlantillaPortabilidad._ListaTodosCodigos = ((System.Collections.Generic.List<string>)(resources.GetObject("txtPlantillaPortabilidad._ListaTodosCodigos")));
             this.txtPlantillaPortabilidad._Mostrar_Mensaje = true;
-            this.txtPlantillaPortabilidad._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.normal;
+            this.txtPlantillaPortabilidad._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtPlantillaPortabilidad.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtPlantillaPortabilidad.Location = new System.Drawing.Point(15, 151);
             this.txtPlantillaPortabilidad.Margin = new System.Windows.Forms.Padding(5, 2, 2, 2);
@@ -1214,7 +1214,7 @@ namespace gardenix.rgpd.Visual.UserControls
             this.txtPlantillaAcceso._Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtPlantillaAcceso._ListaTodosCodigos = ((System.Collections.Generic.List<string>)(resources.GetObject("txtPlantillaAcceso._ListaTodosCodigos")));
             this.txtPlantillaAcceso._Mostrar_Mensaje = true;
-            this.txtPlantillaAcceso._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.normal;
+            this.txtPlantillaAcceso._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtPlantillaAcceso.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtPlantillaAcceso.Location = new System.Drawing.Point(15, 97);
             this.txtPlantillaAcceso.Margin = new System.Windows.Forms.Padding(5, 2, 2, 2);
@@ -1243,7 +1243,7 @@ namespace gardenix.rgpd.Visual.UserControls
             this.txtPlantillaSupresion._Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtPlantillaSupresion._ListaTodosCodigos = ((System.Collections.Generic.List<string>)(resources.GetObject("txtPlantillaSupresion._ListaTodosCodigos")));
             this.txtPlantillaSupresion._Mostrar_Mensaje = true;
-            this.txtPlantillaSupresion._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.normal;
+            this.txtPlantillaSupresion._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtPlantillaSupresion.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtPlantillaSupresion.Location = new System.Drawing.Point(15, 205);
             this.txtPlantillaSupresion.Margin = new System.Windows.Forms.Padding(5, 2, 2, 2);

@@ -846,7 +846,7 @@ namespace gardenix.rgpd.Visual.UserControls
             this.txtorigenDatos._MensajeNoSePuedeCrear = "El código no es válido.";
             this.txtorigenDatos._Mostrar_Mensaje = true;
             this.txtorigenDatos._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtorigenDatos._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.SoloCodigo;
+            this.txtorigenDatos._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtorigenDatos.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.txtorigenDatos.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -1099,7 +1099,7 @@ namespace gardenix.rgpd.Visual.UserControls
             this.FiltroMotivoSupresion._MensajeNoSePuedeCrear = "El código no es válido.";
             this.FiltroMotivoSupresion._Mostrar_Mensaje = true;
             this.FiltroMotivoSupresion._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.FiltroMotivoSupresion._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.SoloCodigo;
+            this.FiltroMotivoSupresion._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.FiltroMotivoSupresion.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.FiltroMotivoSupresion.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -1605,7 +1605,7 @@ namespace gardenix.rgpd.Visual.UserControls
             this.FiltroEntidad._MensajeNoSePuedeCrear = "El código no es válido.";
             this.FiltroEntidad._Mostrar_Mensaje = true;
             this.FiltroEntidad._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.FiltroEntidad._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.SoloCodigo;
+            this.FiltroEntidad._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.FiltroEntidad.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.FiltroEntidad.Location = new System.Drawing.Point(120, 2);
             this.FiltroEntidad.Margin = new System.Windows.Forms.Padding(2);
@@ -1649,7 +1649,7 @@ namespace gardenix.rgpd.Visual.UserControls
             this.FiltroTxtentidad_c._MensajeNoSePuedeCrear = "El código no es válido.";
             this.FiltroTxtentidad_c._Mostrar_Mensaje = true;
             this.FiltroTxtentidad_c._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.FiltroTxtentidad_c._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.SoloCodigo;
+            this.FiltroTxtentidad_c._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.FiltroTxtentidad_c.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.FiltroTxtentidad_c.Location = new System.Drawing.Point(2, 2);
             this.FiltroTxtentidad_c.Margin = new System.Windows.Forms.Padding(2);

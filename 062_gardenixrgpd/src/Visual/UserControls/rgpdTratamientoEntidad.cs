@@ -234,8 +234,8 @@ namespace gardenix.rgpd.Visual.UserControls
             _oTablePpal.AutoScroll = true;
 
             //Desactivamos el popup de codigo origen datos
-            txtorigenDatos._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Desplegable;
-            FiltroMotivoSupresion._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Desplegable;
+            txtorigenDatos._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Combo;
+            FiltroMotivoSupresion._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Combo;
             // The refresh handlers are attached only at run time, since they read _RgpdEntidad,
             // which has no extension to read in the designer.
             if (!(this.DesignMode))
@@ -435,7 +435,7 @@ namespace gardenix.rgpd.Visual.UserControls
             _oFiltroCodigo._Font = new System.Drawing.Font("Segoe UI", 9.5F);
             _oFiltroCodigo._Mostrar_Mensaje = true;
 
-            _oFiltroCodigo._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Desplegable;
+            _oFiltroCodigo._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Combo;
             _oFiltroCodigo.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             _oFiltroCodigo.Location = new System.Drawing.Point(120, 2);
             _oFiltroCodigo.Margin = new System.Windows.Forms.Padding(2);
