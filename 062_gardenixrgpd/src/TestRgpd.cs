@@ -2,7 +2,6 @@ using gardenix.rgpd.Negocio;
 using gardenix.rgpd.Negocio.Interficies;
 using brinoria.interficies;
 using CallaBex.S50.Addons;
-using CallaBex.S50.Addons.Interficies;
 using System.Collections.Generic;
 
 namespace gardenix.rgpd

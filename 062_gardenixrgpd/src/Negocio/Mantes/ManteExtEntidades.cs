@@ -273,7 +273,7 @@ namespace gardenix.rgpd.Negocio.Mantes
             _privateCODIGO = tcCodigoInstancia;
             this._eBeforeAfter = TipoExecute.eTarget;
 
-            gardenix.rgpd.Negocio.Clases.entidad_c o = new Clases.entidad_c(_privateCODENT);
+            gardenix.rgpd.Negocio.Mantes.entidad_c o = new Mantes.entidad_c(_privateCODENT);
             this._Mante = o._ObtenerInstanciaNegocio();
             if (this._Mante != null)
             {

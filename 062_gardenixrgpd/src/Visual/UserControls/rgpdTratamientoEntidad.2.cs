@@ -233,7 +233,7 @@ namespace gardenix.rgpd.Visual.UserControls
 
             // Data is reloaded and rebound only in the Normal state. In Modificar or Nuevo this
             // step is skipped, so values being edited are not replaced by the stored ones.
-            if (_RgpdEntidad != null && _RgpdEntidad._Mante != null && _RgpdEntidad._Mante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
+            if (_RgpdEntidad != null && _RgpdEntidad._Mante != null && ((ewMante)_RgpdEntidad._Mante)._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
             {
                 _RgpdEntidad._DescargarDatos();
                 this._Binding();
@@ -520,7 +520,7 @@ namespace gardenix.rgpd.Visual.UserControls
         /// </summary>
         private bool estadeReadOnlyDelMantenimiento()
         {
-            return _RgpdEntidad._Mante._ReadOnly;
+            return ((ewMante)_RgpdEntidad._Mante)._ReadOnly;
         }
 
         /// <summary>
@@ -533,7 +533,7 @@ namespace gardenix.rgpd.Visual.UserControls
                 return false;
             
             // Assumes _Mante is set whenever the entity exists.
-            return _RgpdEntidad._Mante._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || _RgpdEntidad._Mante._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo;
+            return ((ewMante)_RgpdEntidad._Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || ((ewMante)_RgpdEntidad._Mante)._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo;
         }
     }
 }
