@@ -141,7 +141,7 @@ namespace gardenix.rgpd.Negocio
 
                     // Warning means at least one instance got no file; the details hold one line
                     // per missing instance.
-                    loResult._Estado = lbHayErrores ? Interficies.eResultadoProceso.Warning : Interficies.eResultadoProceso.Ok;
+                    loResult._Estado = lbHayErrores ? Interficies.eResultadoProceso.CompletadoConErrores : Interficies.eResultadoProceso.CompletadoCorrectamente;
                     loResult._DetallesDelProceso = lcErrorMsj;
                 }
                 else

@@ -17,7 +17,7 @@ namespace gardenix.rgpd.Negocio.Clases
         private bool CodigoClienteDocumento(out CampsDocVentaCab teCampo)
         {
             // Every document type except quotes uses the regular customer field.
-            if (_Documento._TipoDocumento != eTipoDocumento.PRESUPUESTO)
+            if (_Documento._TipoDocumento != eTipoDocumento.PresupuestoVenta)
             {
                 teCampo = CampsDocVentaCab._oCliente;
                 return !string.IsNullOrWhiteSpace(_Documento._Cabecera._Cliente) && _Documento._Cabecera._oCliente != null;
