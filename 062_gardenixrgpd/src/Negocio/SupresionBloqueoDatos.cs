@@ -10,6 +10,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using brinoria.@global;
+using gardenix.rgpd.Negocio.Clases;
 
 namespace gardenix.rgpd.Negocio
 {
