@@ -32,7 +32,7 @@ namespace gardenix.rgpd.Negocio.Clases
         {
             // Acts only after the supplier field has taken a changed value, not before validation.
             if (this._eBeforeAfter == TipoExecute.After
-                && teCampo == CampsDocCompraCab.TT_PROV_CAB
+                && teCampo == CampsDocCompraCab.Proveedor
                 && teValor._Changed())
                 AvisoEntidadDocumento();
 

@@ -27,7 +27,7 @@ namespace gardenix.rgpd.Negocio.Clases
 				{
 					_llVacio = string.IsNullOrEmpty(_cClienteDocumento);
 
-					if (_leCampoCab == CampsDocVentaCab.CabTercero_Cliente)
+					if (_leCampoCab == CampsDocVentaCab.Cliente)
 					{
 						// Records whether the code is unchanged before it is overwritten; the
 						// order matters for the refresh flag.
