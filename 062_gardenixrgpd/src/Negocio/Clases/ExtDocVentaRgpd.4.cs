@@ -19,18 +19,18 @@ namespace gardenix.rgpd.Negocio.Clases
             // Every document type except quotes uses the regular customer field.
             if (_Documento._TipoDocumento != eTipoDocumento.PresupuestoVenta)
             {
-                teCampo = CampsDocVentaCab._oCliente;
+                teCampo = CampsDocVentaCab.Cliente;
                 return !string.IsNullOrWhiteSpace(_Documento._Cabecera._Cliente) && _Documento._Cabecera._oCliente != null;
             }
             else if (!_Documento._Cabecera._Futuro)
             {
-                teCampo = CampsDocVentaCab._oCliente;
+                teCampo = CampsDocVentaCab.Cliente;
                 return !string.IsNullOrWhiteSpace(_Documento._Cabecera._Cliente) && _Documento._Cabecera._oCliente != null;
             }
             else
             {
                 // Only quotes marked _Futuro use the prospective customer fields.
-                teCampo = CampsDocVentaCab._Futuro_Cliente;
+                teCampo = CampsDocVentaCab.ClientePotencial;
                 return !string.IsNullOrWhiteSpace(_Documento._Cabecera._Futuro_Cliente) && _Documento._Cabecera._oFuturo_Cliente != null;
             }
         }

@@ -28,11 +28,11 @@ namespace gardenix.rgpd.Negocio.Clases
 
         public override bool _CodigoCambiado(CampsDocVentaCab teCampo, ewCampo teValor)
         {
-            // Reacts only in the After pass, and only when the customer or delivery customer code
+            // Reacts only in the After pass, and only when the customer or prospective customer code
             // actually changed.
             if (this._eBeforeAfter == TipoExecute.After)
             {
-                if ((teCampo == CampsDocVentaCab.AbPersonaCodigo_) || (teCampo == CampsDocVentaCab.AbPersonaCodigo_Entrega_))
+                if ((teCampo == CampsDocVentaCab.Cliente) || (teCampo == CampsDocVentaCab.ClientePotencial))
                 {
                     if (teValor._Changed())
                     {

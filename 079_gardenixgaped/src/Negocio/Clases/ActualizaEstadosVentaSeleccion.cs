@@ -236,11 +236,11 @@ namespace gardenix.gaped.Negocio.Clases
             // taken as of today.
             if (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_OptmStock")))
             {
-               articulo._Stock._TipoCalculo = velnetor.Stock.TipoCalculo.CalculoOptimizado;
+               articulo._Stock._TipoCalculo = velnetor.Stock.TipoCalculo.Stocks2;
             }
             else
             {
-               articulo._Stock._TipoCalculo = velnetor.Stock.TipoCalculo.CalculoNormal;
+               articulo._Stock._TipoCalculo = velnetor.Stock.TipoCalculo.Stocks;
             }
 
             articulo._Stock._Talla = this.Talla;

@@ -31,9 +31,9 @@ namespace gardenix.gaped.Negocio.Clases
 
             //Seteamos la fecha para donde queremos calcular el STOCK
             if (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_OptmStock"))) {
-                toArticulo._Stock._TipoCalculo = Stock.TipoCalculo.TOOLSTOCK_MANUAL;
+                toArticulo._Stock._TipoCalculo = Stock.TipoCalculo.Stocks2;
             } else {
-                toArticulo._Stock._TipoCalculo = Stock.TipoCalculo.REAL;
+                toArticulo._Stock._TipoCalculo = Stock.TipoCalculo.Stocks;
             }
             toArticulo._Stock._Talla = toLinea._Talla;
             toArticulo._Stock._Color = toLinea._Color;

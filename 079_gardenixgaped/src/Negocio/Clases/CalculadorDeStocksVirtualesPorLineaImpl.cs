@@ -67,12 +67,12 @@ namespace gardenix.gaped.Negocio.Clases
                 Stock.TipoCalculo ActualTipoCalculo = toArticulo._Stock._TipoCalculo;
 
 
-                // The global setting decides whether this branch also uses a snapshot; it does not
-                // depend on UsarSnapshot.
+                // The global setting picks the optimised or the full calculation, as 108's Stock
+                // does; it does not depend on UsarSnapshot.
                 if(Convert.ToBoolean( brinoria.global.EW_GLOBAL._GetVariable("wl_OptmStock")))
-                    toArticulo._Stock._TipoCalculo = Stock.TipoCalculo.Snapshot;
+                    toArticulo._Stock._TipoCalculo = Stock.TipoCalculo.Stocks2;
                 else
-                    toArticulo._Stock._TipoCalculo = Stock.TipoCalculo.Calculo;
+                    toArticulo._Stock._TipoCalculo = Stock.TipoCalculo.Stocks;
 
                 toArticulo._Stock._Talla = toLinea._Talla;
                 toArticulo._Stock._Color = toLinea._Color;

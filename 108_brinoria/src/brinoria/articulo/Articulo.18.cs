@@ -77,7 +77,14 @@ namespace brinoria.articulo
             [Description("Venta, compra y producción")]
             VentasCompras = 3,
             [Description("Solo producción")]
-            Produccion = 4
+            Produccion = 4,
+            // Written from their callers in 079 (the order-linking kit kinds).
+            [Description("Fórmula")]
+            Formula = 5,
+            [Description("Desglose")]
+            Desglose = 6,
+            [Description("Línea de pedido")]
+            LineaPedido = 7
         };
 
         // Constantes para el tipo de costes en componentes de escandallos

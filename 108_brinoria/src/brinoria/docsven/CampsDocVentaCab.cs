@@ -40,5 +40,8 @@ namespace brinoria.docsven
         Canal,
         // Written from its caller (lote/Clases/LoteDocVentaDeposito.12.cs): the document series.
         Serie,
+        // Written from their caller in 079 (ExtPediven_GAPed): the service and validity dates.
+        F_SERVICIO,
+        F_VALIDEZ,
     }
 }

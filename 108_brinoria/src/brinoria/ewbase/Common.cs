@@ -7,7 +7,7 @@ namespace brinoria.ewbase
     /// <summary>
     /// NoDeclarado is 0, so it is the value when no process has been set.
     /// </summary>
-    public enum ProcesosEnEjecucion { NoDeclarado, FacturacionVentas, FacturacionCompras };
+    public enum ProcesosEnEjecucion { NoDeclarado, FacturacionVentas, FacturacionCompras, PuntoDeVenta, Supervision };
     public enum ColumManteTRel { Articulo, Cliente, Moneda, CPostal, Pais, Actividad }
 
     /// <summary>

@@ -52,6 +52,10 @@ namespace brinoria.ewbase
             insert,
             update,
             selected,
+            // Written from their callers in 062 (the RGPD screens).
+            sinInicializar,
+            PendienteDeCancelar,
+            Todo,
         }
 
         /// <summary>

@@ -392,7 +392,9 @@ namespace brinoria.listados.Clases
             PlantillasDocumentos,
             PlantillasDocumentosGenerados,
             PlantillasDocumentosAvisosIncidencias,
-            Comunicaciones
+            Comunicaciones,
+            // Written from its caller in 062 (RGPDListadoBase).
+            Manejador
         }
 
         public enum TiposConfiguraciones : int

@@ -165,6 +165,9 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
         Impreso = 3,
         [Description("Seleccionar")]
         Seleccionar = 4,
+        // Written from its caller in 062 (RgpdComunicadosManager).
+        [Description("Multiformato")]
+        Multiformato = 5,
     }
     public enum TipoExpresion
     {
