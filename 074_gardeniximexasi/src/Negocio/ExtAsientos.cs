@@ -20,7 +20,7 @@ namespace gardenix.imexasi.Negocio
         /// <returns></returns>
         public override bool _Load()
         {
-            if (this._eBeforeAfter == TipoExecute.AssentamentAfter)
+            if (this._eBeforeAfter == TipoExecute.After)
             {
                 if (_Documento != null && !string.IsNullOrEmpty(Convert.ToString(_Documento._Numero)))
                 {
@@ -38,7 +38,7 @@ namespace gardenix.imexasi.Negocio
 
             // Nothing is deleted unless an entry was loaded after-phase and its lines referred to
             // at least one entry number.
-            if (this._eBeforeAfter == TipoExecute.AssentamentAfter
+            if (this._eBeforeAfter == TipoExecute.After
                 && _Documento != null 
                 && !string.IsNullOrEmpty(Convert.ToString(_Documento._Numero))
                 && _oAsis.Count > 0)
@@ -56,7 +56,7 @@ namespace gardenix.imexasi.Negocio
 
         public override bool _DescargarDatos()
         {
-            if (this._eBeforeAfter == TipoExecute.AssentamentAfter)
+            if (this._eBeforeAfter == TipoExecute.After)
             {
                 // Cleared here so a later delete cannot act on numbers from an earlier entry.
                 _oAsis.Clear();

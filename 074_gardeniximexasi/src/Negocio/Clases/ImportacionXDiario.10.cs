@@ -11,6 +11,7 @@ using brinoria.db;
 using brinoria.contabilidad.Clases;
 using brinoria.interficies;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 using static brinoria.empresa.Empresa;
 namespace gardenix.imexasi.Negocio.Clases
 {
@@ -34,13 +35,13 @@ namespace gardenix.imexasi.Negocio.Clases
             /// Formatting mask built once from the global percentage mask, so every check in this
             /// instance uses the same format.
             /// </summary>
-            private brinoria.ewbase.ewMascara _oMascaraPorcent = new brinoria.ewbase.ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.Porcentaje));
+            private brinoria.ewbase.ewMascara _oMascaraPorcent = new brinoria.ewbase.ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_tpc));
             /// <summary>
             /// Field widths are read when the instance is created; a later change to the global
             /// settings is not picked up by an existing Validaciones.
             /// </summary>
-            private int _nLenCuentas = System.Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.CCOD));
-            private int _nLenNumFraIVASopor = System.Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.NUMFRAIVA));
+            private int _nLenCuentas = System.Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+            private int _nLenNumFraIVASopor = System.Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_factcompra));
             /// <summary>
             /// Width of NUMFRA in GESTION.IVAREPER, read from the database itself rather than from
             /// the global width table used for the purchase side.

@@ -43,7 +43,7 @@ namespace gardenix.imexasi.Negocio.Clases
                             loCliente._RetencionTipo = tcCodigoRetencion;
                             // Mode true sets the invoice base to total, otherwise to the income
                             // tax only.
-                            loCliente._RetencionBaseFactura = tlModo_Ret ? Cliente.TipoRetencion.Total : Cliente.TipoRetencion.SoloIRPF;
+                            loCliente._RetencionBaseFactura = tlModo_Ret ? Cliente.TipoRetencion.SobreFactura : Cliente.TipoRetencion.SobreBase;
                             loCliente._Save();
                         }
                     }
@@ -60,7 +60,7 @@ namespace gardenix.imexasi.Negocio.Clases
                         {
                             loProveedor._RetencionFiscal = true;
                             loProveedor._RetencionTipo = tcCodigoRetencion;
-                            loProveedor._RetencionBaseFactura = tlModo_Ret ? Proveedor.TipoRetencion.Total : Proveedor.TipoRetencion.SoloIRPF;
+                            loProveedor._RetencionBaseFactura = tlModo_Ret ? Proveedor.TipoRetencion.SobreFactura : Proveedor.TipoRetencion.SobreBase;
                             loProveedor._Save();
                         }
                     }
@@ -129,7 +129,7 @@ namespace gardenix.imexasi.Negocio.Clases
                 if (loTabla.Rows.Count > 0)
                 {
                     _dictTiposIvaNoSujetos = loTabla.AsEnumerable()
-                        .ToDictionary(row => Convert.ToString(row[DBCampos._g_TiposIva._codigo]), row => row);
+                        .ToDictionary(row => Convert.ToString(row["codigo"]), row => row);
                 }
                 FUNCTIONS._DisposeDatatable(loTabla);
             }
@@ -323,8 +323,8 @@ namespace gardenix.imexasi.Negocio.Clases
             // A handler returning false skips this entry silently, with nothing logged unless it
             // supplied a message.
             if (!Evento_OnBefore_GenerarAsiento(loAsi)) { return; }
-            Asientos loAsiento = new Asientos(eTipoOrigenAsiento.Integracion);
-            loAsiento._New(eTipoOrigenAsiento.Integracion);
+            Asientos loAsiento = new Asientos(eTipoOrigenAsiento.Defecto);
+            loAsiento._New(eTipoOrigenAsiento.Defecto);
             loAsiento._Numero = loAsiento._ObtenerNumeroAsiento();
             loAsiento._Fecha = loAsi.First()._Fecha;
             AsignarDivisaAsiento(loAsi, loAsiento);
@@ -376,7 +376,7 @@ namespace gardenix.imexasi.Negocio.Clases
             loAsiento._SaltarComprobacionSII = true;
             // Invoice and refund entries must carry an invoice GUID; one is created only when none
             // was set while importing lines.
-            if (loAsiento._TipoAsiento == eTipoAsiento.AsientoFactura || loAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaDevolucion)
+            if (loAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaVenta || loAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaCompra)
             {
                 if (string.IsNullOrWhiteSpace(loAsiento._GuidFactura))
                 {
@@ -398,7 +398,7 @@ namespace gardenix.imexasi.Negocio.Clases
                 // is on; a forecast failure is logged but the entry stays posted.
                 if (_oConfiguracionImportacion._CrearPrevisionesAsientosFacturas)
                 {
-                    if (loAsiento._TipoAsiento == eTipoAsiento.AsientoFactura || loAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaDevolucion)
+                    if (loAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaVenta || loAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaCompra)
                     {
                         if (!loAsiento._GenerarPrevisiones())
                         {

@@ -126,7 +126,7 @@ namespace gardenix.imexasi.Negocio.Clases
                         lcRef = loLineaAsiento.First()._Documento;
 
                         // An invoice value of "0" is treated as no invoice.
-                        if (toAsiento._TipoAsiento == eTipoAsiento.Compra && !string.IsNullOrWhiteSpace(loLineaAsiento.First()._Factura) && loLineaAsiento.First()._Factura.Trim() != "0")
+                        if (toAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaCompra && !string.IsNullOrWhiteSpace(loLineaAsiento.First()._Factura) && loLineaAsiento.First()._Factura.Trim() != "0")
                         {
                             String lcFactura = loLineaAsiento.First()._SerieFactura.Trim() + loLineaAsiento.First()._Factura.Trim();
 
@@ -138,7 +138,7 @@ namespace gardenix.imexasi.Negocio.Clases
                                 lcRef = lcRef.Trim() + (!string.IsNullOrWhiteSpace(lcRef) ? "/" : "") + lcFactura;
                             }
                         }
-                        else if (toAsiento._TipoAsiento == eTipoAsiento.Venta && !string.IsNullOrWhiteSpace(loLineaAsiento.First()._Factura) && loLineaAsiento.First()._Factura.Trim() != "0")
+                        else if (toAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaVenta && !string.IsNullOrWhiteSpace(loLineaAsiento.First()._Factura) && loLineaAsiento.First()._Factura.Trim() != "0")
                         {
                             ILineaAsiento loILineaAsiento = loLineaAsiento.First();
 
@@ -194,7 +194,7 @@ namespace gardenix.imexasi.Negocio.Clases
             }
             Boolean llLineasActivas = true;
             Boolean llTieneLineaIVA = false;
-            if (toAsiento._TipoAsiento == eTipoAsiento.Compra || toAsiento._TipoAsiento == eTipoAsiento.Venta)
+            if (toAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaCompra || toAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaVenta)
             {
                 List<IAsientosLinea> loLineasIVA = toAsiento._Lineas.Where(a => this.EsIVASoportado(a) || this.EsIVARepercutido(a)).ToList();
                 foreach (IAsientosLinea loLineaAsientoIva in loLineasIVA)
@@ -275,11 +275,11 @@ namespace gardenix.imexasi.Negocio.Clases
             // Lines with a special account skip VAT and withholding handling.
             if (!tlConCuentaEspecial)
             {
-                if (loNuevaLinea._TipoLinea == eTipoCuenta.Repercutido || loNuevaLinea._TipoLinea == eTipoCuenta.Soportado)
+                if (loNuevaLinea._TipoLinea == eTipoCuenta.IVARepercutido || loNuevaLinea._TipoLinea == eTipoCuenta.IVASoportado)
                 { //Cuentas de IVA.
                     LineaAsientoIVA(toAsiento, (AsientosLinea)loNuevaLinea, toLinea);
                 }
-                else if (loNuevaLinea._TipoLinea == eTipoCuenta.RetIrpf || loNuevaLinea._TipoLinea == eTipoCuenta.RetMinPago)
+                else if (loNuevaLinea._TipoLinea == eTipoCuenta.RetencionRepercutida || loNuevaLinea._TipoLinea == eTipoCuenta.RetencionSoportada)
                 { //Cuentas de retención.
                     LineaAsientoRetenciones(toAsiento, (AsientosLinea)loNuevaLinea, toLinea);
 
@@ -349,9 +349,9 @@ namespace gardenix.imexasi.Negocio.Clases
         private Boolean EsIVA(IAsientosLinea toAsientoLinea)
         {
             eTipoCuenta leTipo = this.EsIVATipoCuenta(toAsientoLinea);
-            if (leTipo != eTipoCuenta.Repercutido)
+            if (leTipo != eTipoCuenta.IVARepercutido)
             {
-                return leTipo == eTipoCuenta.Soportado;
+                return leTipo == eTipoCuenta.IVASoportado;
             }
             else
             {
@@ -360,11 +360,11 @@ namespace gardenix.imexasi.Negocio.Clases
         }
         private Boolean EsIVARepercutido(IAsientosLinea toAsientoLinea)
         {
-            return this.EsIVATipoCuenta(toAsientoLinea) == eTipoCuenta.Repercutido;
+            return this.EsIVATipoCuenta(toAsientoLinea) == eTipoCuenta.IVARepercutido;
         }
         private Boolean EsIVASoportado(IAsientosLinea toAsientoLinea)
         {
-            return this.EsIVATipoCuenta(toAsientoLinea) == eTipoCuenta.Soportado;
+            return this.EsIVATipoCuenta(toAsientoLinea) == eTipoCuenta.IVASoportado;
         }
         /// <summary>
         /// Special accounts are classified by their account code, others by the line type.
@@ -372,7 +372,7 @@ namespace gardenix.imexasi.Negocio.Clases
         private eTipoCuenta EsIVATipoCuenta(IAsientosLinea toAsientoLinea)
         {
             eTipoCuenta toTipoCuenta = toAsientoLinea._TipoLinea;
-            if (toAsientoLinea._TipoLinea == eTipoCuenta.Especial)
+            if (toAsientoLinea._TipoLinea == eTipoCuenta.Defecto)
             {
                 toTipoCuenta = CONTABILIDAD._Tipo_Cuenta(toAsientoLinea._Cuenta, 0);
             }

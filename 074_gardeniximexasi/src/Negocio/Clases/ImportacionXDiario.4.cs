@@ -48,13 +48,13 @@ namespace gardenix.imexasi.Negocio.Clases
                     ". La contrapartida no está informada.", Negocio.Enums.TipoValidacion.Aviso);
             }
 
-            if (loAsientoLinea._TipoLinea == eTipoCuenta.eTipoProveedores)
+            if (loAsientoLinea._TipoLinea == eTipoCuenta.IVASoportado)
             {
                 // Only supplier lines get a registration date. If the file has none, the company
                 // setting decides: IVAFecha uses the entry date, anything else uses the current
                 // time.
                 DateTime ldFechaRegImp = !FechaValida(toLinea._FechaRegistro)
-                    ? _eTipoFechaRegistro == Empresa.TipoFechaRegistro.IVAFecha ? toLinea._Fecha : DateTime.Now
+                    ? _eTipoFechaRegistro == Empresa.TipoFechaRegistro.FechaAsiento ? toLinea._Fecha : DateTime.Now
                     : toLinea._FechaRegistro;
                 loAsientoLinea._DatosIva._FechaRegistro = ldFechaRegImp;
             }
@@ -70,7 +70,7 @@ namespace gardenix.imexasi.Negocio.Clases
                 {
                     // Third-party data is only kept for domestic customers. For any other customer
                     // type both values are cleared and a warning is logged.
-                    if (loAsientoLinea._DatosIva._oCliente._TipoCliente != Cliente.TipoCliente.eClienteNacional)
+                    if (loAsientoLinea._DatosIva._oCliente._TipoCliente != Cliente.TipoCliente.Nacional)
                     {
                         lcTerNifUnif = string.Empty;
                         lcTerNomUnif = string.Empty;
@@ -108,7 +108,7 @@ namespace gardenix.imexasi.Negocio.Clases
                 }
                 else
                 {
-                    if (loAsientoLinea._DatosIva._oProveedor._TipoProveedor != Proveedor.TipoProveedor.eProvNacional)
+                    if (loAsientoLinea._DatosIva._oProveedor._TipoProveedor != Proveedor.TipoProveedor.Nacional)
                     {
                         lcTerNifUnif = string.Empty;
                         lcTerNomUnif = string.Empty;
@@ -119,7 +119,7 @@ namespace gardenix.imexasi.Negocio.Clases
                             Negocio.Enums.TipoValidacion.Aviso);
                     }
                     else if (loAsientoLinea._DatosIva._oProveedor._TipoProveedor ==
-                             Proveedor.TipoProveedor.eProvNacional)
+                             Proveedor.TipoProveedor.Nacional)
                     {
                         // A supplier whose own NIF equals the file NIF needs no third-party data,
                         // so both values are dropped.
@@ -162,7 +162,7 @@ namespace gardenix.imexasi.Negocio.Clases
             {
                 // The grouped invoice range (first and last number) is only stored for customer
                 // lines. On any other line the range is dropped and a warning is logged.
-                if (loAsientoLinea._TipoLinea == eTipoCuenta.eTipoClientes)
+                if (loAsientoLinea._TipoLinea == eTipoCuenta.IVARepercutido)
                 {
                     loAsientoLinea._DatosIva._DatosSII._SIINumIni = toLinea._NumIniAgrup;
                     loAsientoLinea._DatosIva._DatosSII._SIINumFin = toLinea._NumFinAgrup;
@@ -190,9 +190,9 @@ namespace gardenix.imexasi.Negocio.Clases
             // Sign rule: on a customer line whose debit exceeds its credit, or a supplier line
             // whose credit exceeds its debit, a positive base from the file is made negative. A
             // base that is already negative is never flipped back.
-            if (((loAsientoLinea._TipoLinea == eTipoCuenta.eTipoClientes)
+            if (((loAsientoLinea._TipoLinea == eTipoCuenta.IVARepercutido)
                       && (loAsientoLinea._Haber - loAsientoLinea._Debe < 0))
-                  || ((loAsientoLinea._TipoLinea == eTipoCuenta.eTipoProveedores)
+                  || ((loAsientoLinea._TipoLinea == eTipoCuenta.IVASoportado)
                       && (loAsientoLinea._Debe - loAsientoLinea._Haber < 0)))
             {
                 if (toLinea._BaseImporte > 0)
@@ -369,7 +369,7 @@ namespace gardenix.imexasi.Negocio.Clases
                 // Reached when DatosRectificacionFacturaInexistente could not build a row and set
                 // it to null.
                 llDatosInexistentes = false;
-                string lcInformacionCliProv = (toAsientoLinea._TipoLinea == eTipoCuenta.eTipoProveedores
+                string lcInformacionCliProv = (toAsientoLinea._TipoLinea == eTipoCuenta.IVASoportado
                     ? "Proveedor: "
                     : "Cliente: ") + lcCodigoCliProv;
                 EscribirLog(
@@ -539,7 +539,7 @@ namespace gardenix.imexasi.Negocio.Clases
 
             lcSerie = toLinea._SerieFacturaRectificada.Trim();
             lcFacturaNum = toLinea._NumeroFacturaRectificada.Trim();
-            if (toAsientoLinea._TipoLinea == eTipoCuenta.eTipoProveedores)
+            if (toAsientoLinea._TipoLinea == eTipoCuenta.IVASoportado)
             {
                 // Supplier numbers are right-aligned to the purchase invoice length. The external
                 // number wins. Series plus number is used only when no external number is given.
@@ -604,7 +604,7 @@ namespace gardenix.imexasi.Negocio.Clases
             string lcMotivo = string.Empty;
             // Purchase entries use the purchase code table. Every other entry type uses the sales
             // table.
-            if (toAsiento._TipoAsiento == eTipoAsiento.eFacturaCompra)
+            if (toAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaCompra)
             {
                 lcMotivo = ObtenerMotivoRectificacionCompras(toTipoFacturaRectificada);
             }
@@ -677,8 +677,8 @@ namespace gardenix.imexasi.Negocio.Clases
         private void LineaAsientoRetenciones(Asientos toAsiento, IAsientosLinea loAsientoLinea, LineaAsiento toLinea)
         {
             // Only creditor and debtor lines carry withholding data.
-            if (loAsientoLinea._TipoLinea != eTipoCuenta.eTipoAcreedores &&
-                loAsientoLinea._TipoLinea != eTipoCuenta.eTipoDeudores)
+            if (loAsientoLinea._TipoLinea != eTipoCuenta.RetencionRepercutida &&
+                loAsientoLinea._TipoLinea != eTipoCuenta.RetencionSoportada)
             {
                 return;
             }
@@ -689,7 +689,7 @@ namespace gardenix.imexasi.Negocio.Clases
             // The IRPF key applies only to creditor lines. An empty key or "0" keeps the current
             // one.
             if (!string.IsNullOrWhiteSpace(toLinea._ClaveIRPF) && toLinea._ClaveIRPF != "0" &&
-                loAsientoLinea._TipoLinea == eTipoCuenta.eTipoAcreedores)
+                loAsientoLinea._TipoLinea == eTipoCuenta.RetencionRepercutida)
             {
                 loAsientoLinea._DatosRetencion._Clave = toLinea._ClaveIRPF;
             }
@@ -697,7 +697,7 @@ namespace gardenix.imexasi.Negocio.Clases
             // Creditor lines match the account against CTA_RE_REP, debtor lines against
             // CTA_RE_SOP. Only the first matching type is used.
             IEnumerable<IGestionTipoRetencion> lstGestionRetenciones = _lstRetenciones.Where(a =>
-                loAsientoLinea._TipoLinea == eTipoCuenta.eTipoAcreedores
+                loAsientoLinea._TipoLinea == eTipoCuenta.RetencionRepercutida
                     ? a._CTA_RE_REP == loAsientoLinea._Cuenta : a._CTA_RE_SOP == loAsientoLinea._Cuenta);
 
             if (lstGestionRetenciones != null && lstGestionRetenciones.Count() > 0)
@@ -724,8 +724,8 @@ namespace gardenix.imexasi.Negocio.Clases
 
             // Same sign rule as for VAT: a positive base becomes negative when the line's balance
             // runs against its normal side.
-            if (((loAsientoLinea._TipoLinea == eTipoCuenta.eTipoDeudores)
-                  && (loAsientoLinea._Debe - loAsientoLinea._Haber < 0)) || ((loAsientoLinea._TipoLinea == eTipoCuenta.eTipoAcreedores) && (loAsientoLinea._Haber - loAsientoLinea._Debe < 0)))
+            if (((loAsientoLinea._TipoLinea == eTipoCuenta.RetencionSoportada)
+                  && (loAsientoLinea._Debe - loAsientoLinea._Haber < 0)) || ((loAsientoLinea._TipoLinea == eTipoCuenta.RetencionRepercutida) && (loAsientoLinea._Haber - loAsientoLinea._Debe < 0)))
             {
                 if (toLinea._BaseImporte > 0)
                 {

@@ -14,6 +14,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -72,7 +73,7 @@ namespace gardenix.imexasi.Negocio.Clases
                     if (!lContinua && _lTodacuen && ConfiguracionImportacion._ImportarAnaliticaAsientos == ImportarAnaliticaAsientos.SoloCuentasGrupos67)
                     {
                         Cuenta.Secundarias lstCuentasSecundarias = ((Cuenta)toAsientoLinea._oCuenta)._Secundarias;
-                        lContinua = lstCuentasSecundarias != null && lstCuentasSecundarias.Count<ILinTRel>() > 0;
+                        lContinua = lstCuentasSecundarias != null && lstCuentasSecundarias._Items.Count > 0;
                     }
                 }
 
@@ -250,7 +251,7 @@ namespace gardenix.imexasi.Negocio.Clases
                 return;
 
             eTipoCuenta ltipo = CONTABILIDAD._Tipo_Cuenta(tcCuenta);
-            if (ltipo != eTipoCuenta.Cuenta_IVA_Repercutido && ltipo != eTipoCuenta.Cuenta_IVA_Soportado)
+            if (ltipo != eTipoCuenta.IVARepercutido && ltipo != eTipoCuenta.IVASoportado)
                 return;
 
             if (toLinea._PorcenRec != 0)
@@ -296,10 +297,10 @@ namespace gardenix.imexasi.Negocio.Clases
             TipoValidacion lTipo = TipoValidacion.Ok;
             switch (toMensaje._Tipo)
             {
-                case TipoMensaje.Aviso:
+                case TipoMensaje.Warning:
                     lTipo = TipoValidacion.Aviso;
                     break;
-                case TipoMensaje.Confirmar:
+                case TipoMensaje.Info:
                     break;
                 case TipoMensaje.Error:
                     lTipo = TipoValidacion.Error;
@@ -318,7 +319,7 @@ namespace gardenix.imexasi.Negocio.Clases
         {
             // The minimum length comes from the configured account length. Shorter codes are
             // rejected instead of being padded.
-            int lnLencuen =Convert.ToInt16(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.CUENTAS));
+            int lnLencuen =Convert.ToInt16(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
 
             List<ILineaCuenta> lstCuentas = tlstCuentas.Where(c => !(c._Validacion == TipoValidacion.Error)).ToList();
             foreach (ILineaCuenta cuenta in lstCuentas)
@@ -368,7 +369,7 @@ namespace gardenix.imexasi.Negocio.Clases
             {
                 lcCif = toCuenta._CIFNEW.Trim();
                 if (!string.IsNullOrWhiteSpace(lcCif) &&
-                    lcCif.Length > Convert.ToInt16(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.PERSONA_CIF)))
+                    lcCif.Length > Convert.ToInt16(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_cif)))
                     lcCif = "";
                 if (string.IsNullOrWhiteSpace(lcCif))
                     lcCif = toCuenta._CIF.Trim();
@@ -380,7 +381,7 @@ namespace gardenix.imexasi.Negocio.Clases
             }
             else if (!string.IsNullOrWhiteSpace(toCuenta._TipoIVA))
             {
-                if (ltipo == eTipoCuenta.Cuenta_IVA_Repercutido || ltipo == eTipoCuenta.Cuenta_IVA_Soportado)
+                if (ltipo == eTipoCuenta.IVARepercutido || ltipo == eTipoCuenta.IVASoportado)
                     toCuenCont._TipoIVA = toCuenta._TipoIVA;
                 else EscribirLog("En la cuenta " + toCuenta._Codigo + " no se informará el campo tipoiva ya que no se trata de una cuenta de " + Convert.ToString(EW_GLOBAL._GetVariable("wc_iva")), TipoValidacion.Aviso);
             }
@@ -723,13 +724,13 @@ namespace gardenix.imexasi.Negocio.Clases
         /// </summary>
         private void AsignarDatosSII(ILineaAsiento toLinea, IAsientosLinea toAsientosLinea, Asientos toAsiento)
         {
-            if (toAsiento._TipoAsiento == eTipoAsiento.Factura_Venta ||
-                (toAsiento._TipoAsiento == eTipoAsiento.Varios && (EsIVARepercutido(toAsientosLinea) || toAsientosLinea._TipoLinea == eTipoCuenta.Cuenta_Cliente)))
+            if (toAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaVenta ||
+                (toAsiento._TipoAsiento == eTipoAsiento.AsientoDefecto && (EsIVARepercutido(toAsientosLinea) || FUNCTIONS._Es_Cliente(toAsientosLinea._Cuenta))))
             {
                 AsignarDatosSIIFacturaVenta((LineaAsiento)toLinea, toAsientosLinea, toAsiento);
             }
-            else if (toAsiento._TipoAsiento == eTipoAsiento.Factura_Compra ||
-                (toAsiento._TipoAsiento == eTipoAsiento.Varios && (EsIVASoportado(toAsientosLinea) || toAsientosLinea._TipoLinea == eTipoCuenta.Cuenta_Proveedor)))
+            else if (toAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaCompra ||
+                (toAsiento._TipoAsiento == eTipoAsiento.AsientoDefecto && (EsIVASoportado(toAsientosLinea) || FUNCTIONS._Es_Proveedor(toAsientosLinea._Cuenta))))
             {
                 AsignarDatosSIIFacturaCompra((LineaAsiento)toLinea, toAsientosLinea, toAsiento);
             }

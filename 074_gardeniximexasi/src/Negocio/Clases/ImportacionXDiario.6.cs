@@ -96,7 +96,7 @@ namespace gardenix.imexasi.Negocio.Clases
 
             // Canary Islands tax types store the exemption cause in a separate field from the
             // mainland one.
-            if (((AsientosDatosIva)toAsientosLinea._DatosIva)._oTipoIva._Tipo == TipoIVA.TipoImpuesto.Canarias)
+            if (((AsientosDatosIva)toAsientosLinea._DatosIva)._oTipoIva._Tipo == TipoIVA.TipoImpuesto.IGIC)
                 toAsiento._DatosSII._SIICausaExencionCanarias = lnCausa;
             else
                 toAsiento._DatosSII._SIICausaExencion = lnCausa;
@@ -177,7 +177,7 @@ namespace gardenix.imexasi.Negocio.Clases
         {
             // Applies to exempt VAT, or to a Canary Islands customer on a services tax type whose
             // rate is 0.1.
-            if (((AsientosDatosIva)toAsientosLinea._DatosIva)._oTipoIva._IVA_Exento || (toAsientosLinea._DatosIva._oCliente._TipoCliente == Cliente.TipoCliente.Canarias && ((AsientosDatosIva)toAsientosLinea._DatosIva)._oTipoIva._IVA_Servicios && ((AsientosDatosIva)toAsientosLinea._DatosIva)._oTipoIva._IVA == 0.1m))
+            if (((AsientosDatosIva)toAsientosLinea._DatosIva)._oTipoIva._IVA_Exento || (toAsientosLinea._DatosIva._oCliente._TipoCliente == Cliente.TipoCliente.Extracomunitario && ((AsientosDatosIva)toAsientosLinea._DatosIva)._oTipoIva._IVA_Servicios && ((AsientosDatosIva)toAsientosLinea._DatosIva)._oTipoIva._IVA == 0.1m))
             {
                 if (!toLinea._SIITAI) //No artículo 7 del RD1619/2012
                     toAsiento._DatosSII._SIICausaNoSujeta = 1;
@@ -262,13 +262,13 @@ namespace gardenix.imexasi.Negocio.Clases
         {
             // Sales numbering is checked first, so a General entry line matching both sales and
             // purchase rules is numbered as a sale.
-            if (toAsiento._TipoAsiento == eTipoAsiento.Venta || (toAsiento._TipoAsiento == eTipoAsiento.General && (EsIVARepercutido(toAsientosLinea) || toAsientosLinea._TipoLinea == eTipoCuenta.Cliente)))
+            if (toAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaVenta || (toAsiento._TipoAsiento == eTipoAsiento.AsientoDefecto && (EsIVARepercutido(toAsientosLinea) || brinoria.functions.FUNCTIONS._Es_Cliente(toAsientosLinea._Cuenta))))
             {
                 AsignarNumeroFacturaVenta((LineaAsiento)toLinea, toAsientosLinea, toAsiento);
                 return;
             }
 
-            if (toAsiento._TipoAsiento == eTipoAsiento.Compra || (toAsiento._TipoAsiento == eTipoAsiento.General && (EsIVASoportado(toAsientosLinea) || toAsientosLinea._TipoLinea == eTipoCuenta.Proveedor)))
+            if (toAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaCompra || (toAsiento._TipoAsiento == eTipoAsiento.AsientoDefecto && (EsIVASoportado(toAsientosLinea) || brinoria.functions.FUNCTIONS._Es_Proveedor(toAsientosLinea._Cuenta))))
             {
                 // A purchase entry with no supplier account in its first position forces
                 // _lSaveIVA. That makes every following line go through purchase numbering, even
@@ -284,7 +284,7 @@ namespace gardenix.imexasi.Negocio.Clases
         private void AsignarNumeroFacturaCompra(LineaAsiento toLinea, IAsientosLinea toAsientosLinea, Asientos toAsiento)
         {
             // Only received-invoice or supplier lines get a number, unless _lSaveIVA has been set.
-            if (toAsientosLinea._TipoLinea == eTipoCuenta.Facrecib || toAsientosLinea._TipoLinea == eTipoCuenta.Proveedor || _lSaveIVA)
+            if (toAsientosLinea._TipoLinea == eTipoCuenta.IVASoportado || brinoria.functions.FUNCTIONS._Es_Proveedor(toAsientosLinea._Cuenta) || _lSaveIVA)
             {
                 // A number already fixed for this entry by an earlier line takes priority over
                 // every other source.
@@ -308,7 +308,7 @@ namespace gardenix.imexasi.Negocio.Clases
                         // when it is longer.
                         toAsientosLinea._Factura = toLinea._Documento.Trim().PadLeft(_nLongFactCompra);
                     }
-                    else if (toLinea._oDatosAsiento._TipoAsiento != AsientoFactura.General)
+                    else if (toLinea._oDatosAsiento._TipoAsiento != AsientoFactura.SinFactura)
                     {
                         string lcNumero = ObtenerNuevoNumeroFacturaCompra(toAsientosLinea, toLinea);
                         if (!string.IsNullOrWhiteSpace(lcNumero))
@@ -382,7 +382,7 @@ namespace gardenix.imexasi.Negocio.Clases
                         ActualizarDatosAsientoNumeroFactura(toLinea, lcNumero);
                     }
                 }
-                else if (toLinea._oDatosAsiento._TipoAsiento != AsientoFactura.General)
+                else if (toLinea._oDatosAsiento._TipoAsiento != AsientoFactura.SinFactura)
                 {
                     string lcNumero = ObtenerNuevoNumeroFacturaVenta(toAsientosLinea, toLinea, rectificativa);
                     if (!string.IsNullOrWhiteSpace(lcNumero))
@@ -409,7 +409,7 @@ namespace gardenix.imexasi.Negocio.Clases
             // _Documento is trimmed without a null check, so it must not be null here.
             string lcDocumento = toLinea._Documento.Trim();
 
-            if (toAsientosLinea._TipoLinea == eTipoCuenta.Faccemi && !string.IsNullOrWhiteSpace(toLinea._FacturaExterna))
+            if (toAsientosLinea._TipoLinea == eTipoCuenta.IVARepercutido && !string.IsNullOrWhiteSpace(toLinea._FacturaExterna))
                 toAsientosLinea._DatosIva._SIIFraMod = toLinea._FacturaExterna.Trim();
 
             if (!string.IsNullOrWhiteSpace(toLinea._Factura) && !string.IsNullOrWhiteSpace(lcDocumento))
@@ -422,7 +422,7 @@ namespace gardenix.imexasi.Negocio.Clases
 
         private bool EsRectificativaVentas(IAsientosLinea toLin, ILineaAsiento toILineaAsiento)
         {
-            return toLin._TipoLinea == eTipoCuenta.Faccemi && toILineaAsiento._TipoOperacion == "D" && toILineaAsiento._Rectificada;
+            return toLin._TipoLinea == eTipoCuenta.IVARepercutido && toILineaAsiento._TipoOperacion == "D" && toILineaAsiento._Rectificada;
         }
 
         private void ActualizarDatosAsientoNumeroFactura(ILineaAsiento toLinea, string tcNumero)

@@ -457,7 +457,7 @@ namespace gardenix.imexasi.Negocio.Clases
                     while (loSeleccionar.ShowDialog() == System.Windows.Forms.DialogResult.OK
                         && loSeleccionar._DataRowSelect != null)
                     {
-                        new Asientos(Convert.ToString(loSeleccionar._DataRowSelect["ASI"]), eTipoOrigenAsiento.eTOA_Ninguno)._Show();
+                        new Asientos(Convert.ToString(loSeleccionar._DataRowSelect["ASI"]), eTipoOrigenAsiento.Defecto)._Show();
                     }
                 }
             }

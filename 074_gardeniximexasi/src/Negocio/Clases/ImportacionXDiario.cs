@@ -3,6 +3,7 @@ using gardenix.imexasi.Negocio.Enums;
 using gardenix.imexasi.Negocio.Interficies;
 using brinoria.formul.Classes;
 using brinoria.global;
+using Diccionarios = brinoria.@global.Diccionarios;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -302,7 +303,7 @@ namespace gardenix.imexasi.Negocio.Clases
 
             // This is the field length used for purchase invoice numbers, taken from the
             // field-length dictionary.
-            this._nLongFactCompra = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Wc_ExtraUbica));
+            this._nLongFactCompra = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_factcompra));
 
             this._lAnalitica = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_secundar"));
             this._llSecuRepAutoPorcen = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_distsec")); // se utiliza en las subcuentas de centro de costes

@@ -8,7 +8,7 @@ using brinoria.db;
 using brinoria.functions;
 using brinoria.ewbase;
 using brinoria.@global;
-using static brinoria.@global.Diccionarios;
+using brinoria.@global.Diccionarios;
 
 namespace gardenix.imexasi.Negocio.Clases
 {
@@ -19,7 +19,7 @@ namespace gardenix.imexasi.Negocio.Clases
         /// <summary>
         /// Full account length used to pad a bare prefix when no account exists under it yet.
         /// </summary>
-        private int _nDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos._Cuenta));
+        private int _nDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.wn_digitos));
         /// <summary>
         /// Last number handed out for each prefix during this run.
         /// </summary>

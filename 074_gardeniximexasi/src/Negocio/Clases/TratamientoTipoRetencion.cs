@@ -170,7 +170,7 @@ namespace gardenix.imexasi.Negocio.Clases
             string lcCodigo = this._TipoObtenerSiguienteCodigo();
             if (!string.IsNullOrWhiteSpace(lcCodigo))
             {
-                using (brinoria.cliente.TipoRetencion oTipoRetencion = new brinoria.cliente.TipoRetencion())
+                using (brinoria.contabilidad.TipoRetencion oTipoRetencion = new brinoria.contabilidad.TipoRetencion())
                 {
                     oTipoRetencion._Codigo = lcCodigo;
                     decimal lnPorcen = 0;
@@ -210,7 +210,7 @@ namespace gardenix.imexasi.Negocio.Clases
                 (from cuentasAsiento in this._oImportacionXDiario._Asientos.AsEnumerable().OrderBy(cuentasAsiento => cuentasAsiento._ContraPartidaIVA)
                  where !string.IsNullOrWhiteSpace(cuentasAsiento._ContraPartidaIVA) && cuentasAsiento._ContraPartidaIVA != "0"
                  && cuentasAsiento._ClaveIRPF != "0" && cuentasAsiento._ClaveIRPF != "00" && cuentasAsiento._ClaveIRPF != ""
-                 group cuentasAsiento by new w<string, decimal>(cuentasAsiento._Cuenta, cuentasAsiento._PorcenIVA) into agrucuentaAsiento
+                 group cuentasAsiento by new { cuentasAsiento._Cuenta, cuentasAsiento._PorcenIVA } into agrucuentaAsiento
                  select
                      new LineaAsiento
                      {

@@ -8,6 +8,7 @@ using brinoria.db;
 using brinoria.ewbase;
 using brinoria.functions;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 using brinoria.interficies;
 
 namespace gardenix.imexasi.Negocio.Clases
@@ -33,8 +34,8 @@ namespace gardenix.imexasi.Negocio.Clases
                         laMensajes.Add(lcMensaje);
 
                     // Tax-rate, document and SII checks apply only to invoice entries, never to
-                    // AsientoFactura.Otros.
-                    if (toAsientoFactura != AsientoFactura.Otros)
+                    // AsientoFactura.SinFactura.
+                    if (toAsientoFactura != AsientoFactura.SinFactura)
                     {
                         //TPCIVA
                         lcMensaje = _ValidaTPCIVA(loLin);
@@ -83,7 +84,7 @@ namespace gardenix.imexasi.Negocio.Clases
                     if (!string.IsNullOrEmpty(lcMensaje))
                         laMensajes.Add(lcMensaje);
 
-                    if (toAsientoFactura != AsientoFactura.Otros)
+                    if (toAsientoFactura != AsientoFactura.SinFactura)
                     {
                         lcMensaje = _ValidaNumeroFactura(loLin, toAsientoFactura);
                         if (!string.IsNullOrEmpty(lcMensaje))
@@ -432,7 +433,7 @@ namespace gardenix.imexasi.Negocio.Clases
             {
                 int iCuentaLength = 0;
 
-                lenCuentas = Convert.ToInt16(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.plan1_resumen));
+                lenCuentas = Convert.ToInt16(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
 
                 foreach (LineaCuenta loCuenta in _oImportacionaXDiario._Cuentas)
                 {
@@ -571,9 +572,9 @@ namespace gardenix.imexasi.Negocio.Clases
             {
                 bool lRet = true;
 
-                lenCuentas = Convert.ToInt16(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.plan1_resumen));
-                lenSecundarias = Convert.ToInt16(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.plan1sec_resumen));
-                lenCif = Convert.ToInt16(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.pro_cif));    // NIFs ampliado, EW_GLOBAL._Lencif no indica la longitud, es tema de validación del NIF mx
+                lenCuentas = Convert.ToInt16(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+                lenSecundarias = Convert.ToInt16(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_secundarias));
+                lenCif = Convert.ToInt16(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_cif));    // NIFs ampliado, EW_GLOBAL._Lencif no indica la longitud, es tema de validación del NIF mx
 
                 this._IncidenciasCuentas.Clear();
 

@@ -69,11 +69,11 @@ namespace gardenix.imexasi.Negocio.Listados
       string SQL_Ruta_RT_OBS = string.Format(@"{0} as IMP_RT_OBS ", DB.SQLIif("RTRIM(IMP_RT_OBS) <> '' ", string.Format("'{0}' + IMP_RT_OBS ", ruta.Replace("'", "''")), "''"));
       // ID_PRO and LOG are selected but not listed in _ReportColumns: deleting entries needs
       // ID_PRO and the log viewer needs LOG, so removing them breaks both actions.
-      s = string.Format(@"SELECT {1} as IMP_RESULT, FECHA, EJERCICIO, {2}, {3}, {4}, NUM_CTA, NUM_ASI, ID_PRO, LOG FROM {0} h ", "IMEXASI".SQLDatabase("HIST_ISV"), DB.SQLCase("IMP_RESULT", resultado, "''"), SQL_Ruta_RT_CTA, SQL_Ruta_RT_ASI, SQL_Ruta_RT_OBS);
+      s = string.Format(@"SELECT {1} as IMP_RESULT, FECHA, EJERCICIO, {2}, {3}, {4}, NUM_CTA, NUM_ASI, ID_PRO, LOG FROM {0} h ", DB.SQLDatabase("IMEXASI", "HIST_ISV"), DB.SQLCase("IMP_RESULT", resultado, "''"), SQL_Ruta_RT_CTA, SQL_Ruta_RT_ASI, SQL_Ruta_RT_OBS);
       // Only rows with TIPO = 1 are listed, limited to the companies the consolidation setting
       // covers.
       s += string.Format(" WHERE h.TIPO = 1 AND {0} ", brinoria.@global.EW_GLOBAL._Consolida("h.EMPRESA", false, false, ""));
-      s += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Periodo, "h", "FECHA");
+      s += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "h", "FECHA");
       if (_Ejercicios.Count() > 0)
       {
         // Fiscal years are joined into the SQL unquoted, so each entry must already be a valid SQL
@@ -265,7 +265,7 @@ namespace gardenix.imexasi.Negocio.Listados
           // inspected; Salir or no selection ends the loop.
           while ((System.Windows.Forms.DialogResult.OK == frmSeleccionar.ShowDialog()) && frmSeleccionar._DataRowSelect != default)
           {
-            var loTemp = new Asientos(Convert.ToString(frmSeleccionar._DataRowSelect["ASI"]), eTipoOrigenAsiento.Normal);
+            var loTemp = new Asientos(Convert.ToString(frmSeleccionar._DataRowSelect["ASI"]), eTipoOrigenAsiento.Defecto);
             loTemp._Show();
           }
           _Error_Message = "";
@@ -314,8 +314,8 @@ namespace gardenix.imexasi.Negocio.Listados
     private List<string> _GetAsis(string tcIdProceso, string tcEjercicio)
     {
       DataTable ldt = new DataTable();
-      DB.SQLExec($@"SELECT h.ASI FROM {"IMEXASI".SQLDatabase("HIST_ASI")} h " +
-        $@"INNER JOIN {"GESTION".SQLDatabase("ASIENTOS")} a ON a.ASI = h.ASI " +
+      DB.SQLExec($@"SELECT h.ASI FROM {DB.SQLDatabase("IMEXASI", "HIST_ASI")} h " +
+        $@"INNER JOIN {DB.SQLDatabase("GESTION", "ASIENTOS")} a ON a.ASI = h.ASI " +
         $@"WHERE h.ID_PRO = {tcIdProceso.SQLString()} ORDER BY a.CREATED desc", ref ldt);
       return ldt.AsEnumerable().Select(loRow => Convert.ToString(loRow["ASI"])).ToList();
     }

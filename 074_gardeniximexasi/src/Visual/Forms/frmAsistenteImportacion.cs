@@ -176,11 +176,11 @@ namespace gardenix.imexasi.Visual.Forms
                 // The step after the files page is the configuration step. It only applies to
                 // journal entries, so without an entry file it is marked as not applicable and the
                 // wizard skips it.
-                _ListaPaginas[_PaginaActiva + 1]._Paso._Estado = PasoWizard.Estado.NoProcede;
+                _ListaPaginas[_PaginaActiva + 1]._Paso._Estado = PasoWizard.Estado.Saltar;
             }
             else
             {
-                _ListaPaginas[_PaginaActiva + 1]._Paso._Estado = PasoWizard.Estado.Inicial;
+                _ListaPaginas[_PaginaActiva + 1]._Paso._Estado = PasoWizard.Estado.Pendiente;
             }
 
             // A new importer is built on every save of the files page, so going back and choosing
@@ -289,11 +289,11 @@ namespace gardenix.imexasi.Visual.Forms
                 {
                     if (!_lExisteValidacion)
                     {
-                        poPagina._Paso._Estado = PasoWizard.Estado.Ok;
+                        poPagina._Paso._Estado = PasoWizard.Estado.Terminado;
                     }
                     else
                     {
-                        poPagina._Paso._Estado = PasoWizard.Estado.Inicial;
+                        poPagina._Paso._Estado = PasoWizard.Estado.Pendiente;
                     }
 
                     lbOk = false;
@@ -375,11 +375,11 @@ namespace gardenix.imexasi.Visual.Forms
             _lExisteValidacion = IncidenciasFicheros();
             if (!_lExisteValidacion)
             {
-                _ListaPaginas[_PaginaActiva + 1]._Paso._Estado = PasoWizard.Estado.Ok;
+                _ListaPaginas[_PaginaActiva + 1]._Paso._Estado = PasoWizard.Estado.Terminado;
             }
             else
             {
-                _ListaPaginas[_PaginaActiva + 1]._Paso._Estado = PasoWizard.Estado.Inicial;
+                _ListaPaginas[_PaginaActiva + 1]._Paso._Estado = PasoWizard.Estado.Pendiente;
             }
 
             // Both later pages are reset so they reload with the data read again here.
@@ -468,9 +468,9 @@ namespace gardenix.imexasi.Visual.Forms
                             "¿Desea que el proceso de importación borre los asientos generados el día " + ldUltimaFecha.ToShortDateString() + "?";
 
                 Dictionary<eBotonesMessagebox, string> lo_DicBotones = new Dictionary<eBotonesMessagebox, string>();
-                lo_DicBotones.Add(eBotonesMessagebox.Btn1, "Sí");
-                lo_DicBotones.Add(eBotonesMessagebox.Btn2, "No");
-                lo_DicBotones.Add(eBotonesMessagebox.Btn3, "Cancelar proceso");
+                lo_DicBotones.Add(eBotonesMessagebox.Yes, "Sí");
+                lo_DicBotones.Add(eBotonesMessagebox.No, "No");
+                lo_DicBotones.Add(eBotonesMessagebox.Cancel, "Cancelar proceso");
 
                 DialogResult loRespuesta = _MessageBox(lcMensaje, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question,
                                                        MessageBoxDefaultButton.Button3, DialogResult.Cancel, lo_DicBotones);
@@ -523,29 +523,29 @@ namespace gardenix.imexasi.Visual.Forms
         {
             if (toPagina._NombrePagina == "pgImportacion")
             {
-                if (teOrigen == eOrigenRevisarControles.Cargar)
+                if (teOrigen == eOrigenRevisarControles.SiguienteFinOk)
                 {
-                    _RevisarEstadoControl(eControlesRevisar.Boton3, eControlesRevisarPropiedades.Text, "Empezar");
-                    _RevisarEstadoControl(eControlesRevisar.Boton3, eControlesRevisarPropiedades.AccessibleName, "Empezar importación");
+                    _RevisarEstadoControl(eControlesRevisar.BotonFinalizar, eControlesRevisarPropiedades.Text, "Empezar");
+                    _RevisarEstadoControl(eControlesRevisar.BotonFinalizar, eControlesRevisarPropiedades.AccessibleName, "Empezar importación");
                 }
 
-                if (teOrigen == eOrigenRevisarControles.Inicio)
+                if (teOrigen == eOrigenRevisarControles.FinalizarFinOk)
                 {
                     // After a successful import, Back and Cancel are hidden so the finished import
                     // cannot be run again or undone from here.
                     if (_lImportacionFinalizadaOk)
                     {
-                        _RevisarEstadoControl(eControlesRevisar.Boton3, eControlesRevisarPropiedades.Text, "Finalizar");
-                        _RevisarEstadoControl(eControlesRevisar.Boton3, eControlesRevisarPropiedades.AccessibleName, "Finalizar");
-                        _RevisarEstadoControl(eControlesRevisar.Anterior, eControlesRevisarPropiedades.NoProcede, false);
-                        _RevisarEstadoControl(eControlesRevisar.Cancelar, eControlesRevisarPropiedades.NoProcede, false);
+                        _RevisarEstadoControl(eControlesRevisar.BotonFinalizar, eControlesRevisarPropiedades.Text, "Finalizar");
+                        _RevisarEstadoControl(eControlesRevisar.BotonFinalizar, eControlesRevisarPropiedades.AccessibleName, "Finalizar");
+                        _RevisarEstadoControl(eControlesRevisar.BotonAnterior, eControlesRevisarPropiedades.Visible, false);
+                        _RevisarEstadoControl(eControlesRevisar.BotonCancelar, eControlesRevisarPropiedades.Visible, false);
                     }
                     else
                     {
-                        _RevisarEstadoControl(eControlesRevisar.Boton3, eControlesRevisarPropiedades.Text, "Empezar");
-                        _RevisarEstadoControl(eControlesRevisar.Boton3, eControlesRevisarPropiedades.AccessibleName, "Empezar importación");
-                        _RevisarEstadoControl(eControlesRevisar.Anterior, eControlesRevisarPropiedades.NoProcede, true);
-                        _RevisarEstadoControl(eControlesRevisar.Cancelar, eControlesRevisarPropiedades.NoProcede, true);
+                        _RevisarEstadoControl(eControlesRevisar.BotonFinalizar, eControlesRevisarPropiedades.Text, "Empezar");
+                        _RevisarEstadoControl(eControlesRevisar.BotonFinalizar, eControlesRevisarPropiedades.AccessibleName, "Empezar importación");
+                        _RevisarEstadoControl(eControlesRevisar.BotonAnterior, eControlesRevisarPropiedades.Visible, true);
+                        _RevisarEstadoControl(eControlesRevisar.BotonCancelar, eControlesRevisarPropiedades.Visible, true);
                     }
                 }
             }
@@ -705,7 +705,7 @@ namespace gardenix.imexasi.Visual.Forms
                 }
                 if (_lImportacionFinalizadaOk)
                 {
-                    _ListaPaginas[_PaginaActiva]._Paso._Estado = PasoWizard.Estado.Correcto;
+                    _ListaPaginas[_PaginaActiva]._Paso._Estado = PasoWizard.Estado.Terminado;
                 }
 
                 _oPagImportacion._Estado("final");

@@ -95,7 +95,7 @@ namespace gardenix.imexasi.Visual.Forms
             // 
             // buttonFolder
             // 
-            this.buttonFolder._Localizacion = brinoria.interficies.LocalizacionOpcion.TOP_Left;
+            this.buttonFolder._Localizacion = brinoria.interficies.LocalizacionOpcion.Top;
             this.buttonFolder._PropiedadesDeEstilos._AplicarEstilos = false;
             this.buttonFolder._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))));
             this.buttonFolder._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))));

@@ -175,7 +175,7 @@ namespace gardenix.imexasi.Visual.UserControls
 			this.txtDivisaAsientos._Mostrar_Mensaje = true;
 			this.txtDivisaAsientos._PermitirConfigUser = true;
 			this.txtDivisaAsientos._PermitirFiltradoAutomaticoTextoParcial = true;
-			this.txtDivisaAsientos._Tipo_Visual = global::brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Default;
+			this.txtDivisaAsientos._Tipo_Visual = global::brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
 			this.txtDivisaAsientos._UsuarioPermiteConfigUser = false;
 			this.txtDivisaAsientos._Valor_Vacio = true;
 			this.txtDivisaAsientos.Font = new global::System.Drawing.Font("Segoe UI", 9.5f);
@@ -184,7 +184,7 @@ namespace gardenix.imexasi.Visual.UserControls
 			this.txtDivisaAsientos.Name = "txtDivisaAsientos";
 			this.txtDivisaAsientos.Size = new global::System.Drawing.Size(298, 25);
 			this.txtDivisaAsientos.TabIndex = 5;
-			this.ewlabel1._Localizacion = global::brinoria.interficies.LocalizacionOpcion.IZQUIERDA;
+			this.ewlabel1._Localizacion = global::brinoria.interficies.LocalizacionOpcion.left;
 			this.ewlabel1.AutoSize = true;
 			this.ewlabel1.Font = new global::System.Drawing.Font("Segoe UI", 9.5f);
 			this.ewlabel1.Location = new global::System.Drawing.Point(18, 30);
@@ -192,7 +192,7 @@ namespace gardenix.imexasi.Visual.UserControls
 			this.ewlabel1.Size = new global::System.Drawing.Size(493, 17);
 			this.ewlabel1.TabIndex = 4;
 			this.ewlabel1.Text = "Divisa para asientos que no tengan informada divisa y tampoco la cuenta asociada";
-			this.lblImportarAnalitica._Localizacion = global::brinoria.interficies.LocalizacionOpcion.IZQUIERDA;
+			this.lblImportarAnalitica._Localizacion = global::brinoria.interficies.LocalizacionOpcion.left;
 			this.lblImportarAnalitica.AutoSize = true;
 			this.lblImportarAnalitica.Font = new global::System.Drawing.Font("Segoe UI", 9.5f);
 			this.lblImportarAnalitica.Location = new global::System.Drawing.Point(18, 56);
@@ -205,7 +205,7 @@ namespace gardenix.imexasi.Visual.UserControls
 			this.cmbImportarAnalitica._EditMode = false;
 			this.cmbImportarAnalitica._ErrorValidation = false;
 			this.cmbImportarAnalitica._EsOpcionalConfigUser = false;
-			this.cmbImportarAnalitica._Localizacion = global::brinoria.interficies.LocalizacionOpcion.IZQUIERDA;
+			this.cmbImportarAnalitica._Localizacion = global::brinoria.interficies.LocalizacionOpcion.left;
 			this.cmbImportarAnalitica._PermitirConfigUser = true;
 			this.cmbImportarAnalitica._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = global::System.Drawing.SystemColors.Window;
 			this.cmbImportarAnalitica._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = global::System.Drawing.SystemColors.ControlText;
@@ -225,7 +225,7 @@ namespace gardenix.imexasi.Visual.UserControls
 			this.cmbAsignarPlanes._EditMode = false;
 			this.cmbAsignarPlanes._ErrorValidation = false;
 			this.cmbAsignarPlanes._EsOpcionalConfigUser = false;
-			this.cmbAsignarPlanes._Localizacion = global::brinoria.interficies.LocalizacionOpcion.IZQUIERDA;
+			this.cmbAsignarPlanes._Localizacion = global::brinoria.interficies.LocalizacionOpcion.left;
 			this.cmbAsignarPlanes._PermitirConfigUser = true;
 			this.cmbAsignarPlanes._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = global::System.Drawing.SystemColors.Window;
 			this.cmbAsignarPlanes._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = global::System.Drawing.SystemColors.ControlText;
@@ -240,7 +240,7 @@ namespace gardenix.imexasi.Visual.UserControls
 			this.cmbAsignarPlanes.Size = new global::System.Drawing.Size(461, 24);
 			this.cmbAsignarPlanes.TabIndex = 11;
 			this.cmbAsignarPlanes.SelectedIndexChanged += new global::System.EventHandler(this.cmbAsignarPlanes_SelectedIndexChanged);
-			this.lblAsingarPlanes._Localizacion = global::brinoria.interficies.LocalizacionOpcion.IZQUIERDA;
+			this.lblAsingarPlanes._Localizacion = global::brinoria.interficies.LocalizacionOpcion.left;
 			this.lblAsingarPlanes.AutoSize = true;
 			this.lblAsingarPlanes.Font = new global::System.Drawing.Font("Segoe UI", 9.5f);
 			this.lblAsingarPlanes.Location = new global::System.Drawing.Point(18, 103);
@@ -322,7 +322,7 @@ namespace gardenix.imexasi.Visual.UserControls
 			this.txtSerieRectiDefecto._Mostrar_Mensaje = true;
 			this.txtSerieRectiDefecto._PermitirConfigUser = true;
 			this.txtSerieRectiDefecto._PermitirFiltradoAutomaticoTextoParcial = true;
-			this.txtSerieRectiDefecto._Tipo_Visual = global::brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Default;
+			this.txtSerieRectiDefecto._Tipo_Visual = global::brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
 			this.txtSerieRectiDefecto._UsuarioPermiteConfigUser = false;
 			this.txtSerieRectiDefecto.Anchor = (global::System.Windows.Forms.AnchorStyles.Top | global::System.Windows.Forms.AnchorStyles.Left | global::System.Windows.Forms.AnchorStyles.Right);
 			this.txtSerieRectiDefecto.Font = new global::System.Drawing.Font("Segoe UI", 9.5f);
@@ -331,7 +331,7 @@ namespace gardenix.imexasi.Visual.UserControls
 			this.txtSerieRectiDefecto.Name = "txtSerieRectiDefecto";
 			this.txtSerieRectiDefecto.Size = new global::System.Drawing.Size(352, 25);
 			this.txtSerieRectiDefecto.TabIndex = 10;
-			this.ewlabel2._Localizacion = global::brinoria.interficies.LocalizacionOpcion.IZQUIERDA;
+			this.ewlabel2._Localizacion = global::brinoria.interficies.LocalizacionOpcion.left;
 			this.ewlabel2.Font = new global::System.Drawing.Font("Segoe UI", 9.5f);
 			this.ewlabel2.Location = new global::System.Drawing.Point(34, 100);
 			this.ewlabel2.Name = "ewlabel2";
@@ -356,7 +356,7 @@ namespace gardenix.imexasi.Visual.UserControls
 			this.txtSerieDefecto._Mostrar_Mensaje = true;
 			this.txtSerieDefecto._PermitirConfigUser = true;
 			this.txtSerieDefecto._PermitirFiltradoAutomaticoTextoParcial = true;
-			this.txtSerieDefecto._Tipo_Visual = global::brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Default;
+			this.txtSerieDefecto._Tipo_Visual = global::brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
 			this.txtSerieDefecto._UsuarioPermiteConfigUser = false;
 			this.txtSerieDefecto.Anchor = (global::System.Windows.Forms.AnchorStyles.Top | global::System.Windows.Forms.AnchorStyles.Left | global::System.Windows.Forms.AnchorStyles.Right);
 			this.txtSerieDefecto.Font = new global::System.Drawing.Font("Segoe UI", 9.5f);
@@ -365,14 +365,14 @@ namespace gardenix.imexasi.Visual.UserControls
 			this.txtSerieDefecto.Name = "txtSerieDefecto";
 			this.txtSerieDefecto.Size = new global::System.Drawing.Size(352, 25);
 			this.txtSerieDefecto.TabIndex = 8;
-			this.ewlabelSerie2._Localizacion = global::brinoria.interficies.LocalizacionOpcion.IZQUIERDA;
+			this.ewlabelSerie2._Localizacion = global::brinoria.interficies.LocalizacionOpcion.left;
 			this.ewlabelSerie2.Font = new global::System.Drawing.Font("Segoe UI", 9.5f);
 			this.ewlabelSerie2.Location = new global::System.Drawing.Point(34, 71);
 			this.ewlabelSerie2.Name = "ewlabelSerie2";
 			this.ewlabelSerie2.Size = new global::System.Drawing.Size(269, 21);
 			this.ewlabelSerie2.TabIndex = 7;
 			this.ewlabelSerie2.Text = "Serie factura para asignar contador interno:";
-			this.ewlabelSerie1._Localizacion = global::brinoria.interficies.LocalizacionOpcion.IZQUIERDA;
+			this.ewlabelSerie1._Localizacion = global::brinoria.interficies.LocalizacionOpcion.left;
 			this.ewlabelSerie1.Font = new global::System.Drawing.Font("Segoe UI", 9.5f);
 			this.ewlabelSerie1.Location = new global::System.Drawing.Point(18, 27);
 			this.ewlabelSerie1.Name = "ewlabelSerie1";

@@ -2,10 +2,12 @@ using gardenix.imexasi.Negocio.Clases;
 using gardenix.imexasi.Negocio.Enums;
 using gardenix.imexasi.Negocio.Interficies;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 using brinoria.ewbase;
 using brinoria.images.Properties;
 using brinoria.interficies;
 using brinoria.objetos;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.objetos.UserControls;
 using System;
 using System.Collections.Generic;
@@ -23,7 +25,7 @@ namespace gardenix.imexasi.Visual.UserControls
 
         private BindingList<IncidenciaAsiento> _oAsientos;
         private ImportacionXDiario _oImportaXDiario;
-        private ewMascara _oMascaraImporte = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.Mascara_6));
+        private ewMascara _oMascaraImporte = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_total));
         private bool _lTodosRegistrosErroneos = false;
         private string _cIva = Convert.ToString(EW_GLOBAL._GetVariable("wc_iva")).Trim();
         private string _cTitulo = "";
@@ -353,7 +355,7 @@ namespace gardenix.imexasi.Visual.UserControls
             // 
             // lblRegistros
             // 
-            this.lblRegistros._Localizacion = LocalizacionOpcion.No;
+            this.lblRegistros._Localizacion = LocalizacionOpcion.left;
             this.lblRegistros.AutoSize = true;
             this.lblRegistros.Dock = System.Windows.Forms.DockStyle.Right;
             this.lblRegistros.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -365,7 +367,7 @@ namespace gardenix.imexasi.Visual.UserControls
             // 
             // lblIncidencia
             // 
-            this.lblIncidencia._Localizacion = LocalizacionOpcion.No;
+            this.lblIncidencia._Localizacion = LocalizacionOpcion.left;
             this.lblIncidencia.AutoSize = true;
             this.lblIncidencia.Dock = System.Windows.Forms.DockStyle.Left;
             this.lblIncidencia.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

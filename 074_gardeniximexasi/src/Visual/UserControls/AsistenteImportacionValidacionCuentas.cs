@@ -10,6 +10,7 @@ using gardenix.imexasi.Negocio.Interficies;
 using gardenix.imexasi.Negocio.Enums;
 using brinoria.images.Properties;
 using brinoria.objetos;
+using static brinoria.objetos.UserControls.Mantegrid;
 using ewbase = brinoria.ewbase;
 using global =  brinoria.global;
 
@@ -17,7 +18,7 @@ namespace gardenix.imexasi.Visual.UserControls
 {
     public partial class AsistenteImportacionValidacionCuentas : UserControl
     {
-        ewbase.ewMascara _oMascaraImporte = new ewbase.ewMascara(global.EW_GLOBAL._GetMascara(global.Diccionarios.KeyDiccionarioMascara.Importe));
+        ewbase.ewMascara _oMascaraImporte = new ewbase.ewMascara(global.EW_GLOBAL._GetMascara(global.Diccionarios.KeyDiccionarioMascara.wc_total));
         BindingList<IncidenciaLineaCuenta> _oCuentas;
         ImportacionXDiario _oImportaXDiario;
 

@@ -240,7 +240,7 @@ namespace gardenix.imexasi.Visual.UserControls
             {
                 // While a record is being modified, the tab is kept even if the account no longer
                 // qualifies. Otherwise the page would vanish during editing.
-                if (_ewMante._Estado != ewMante._EstadosMantenimiento.Modificar)
+                if (_ewMante._Estado != ewMante._EstadosMantenimiento.EditandoRegistro)
                 {
                     if (ewTabGeneral.TabPages.Contains(ewTabGeneralIvaIrpf))
                     {
@@ -412,11 +412,10 @@ namespace gardenix.imexasi.Visual.UserControls
                 return tlEnabled;
             switch (_ewMante._Estado)
             {
-                case ewMante._EstadosMantenimiento.Alta_Normal:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
                     tlEnabled = false;
                     break;
-                case ewMante._EstadosMantenimiento.Alta_Duplicado:
-                case ewMante._EstadosMantenimiento.Modificar:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
                     tlEnabled = true;
                     break;
             }

@@ -140,6 +140,44 @@ namespace brinoria.contabilidad
             get { return Convert.ToString(_Campo("OBSERVACIO")); }
             set { _Campo("OBSERVACIO", value); }
         }
+
+        // Written from their callers in 074 (the import add-on's account tab imexasiCUENTAS and its
+        // account import): the VAT type, surcharge and IRPF key of a VAT or withholding account.
+        public string _TipoIVA
+        {
+            get { return Convert.ToString(_Campo("TIPOIVA")); }
+            set { _Campo("TIPOIVA", value); }
+        }
+
+        public bool _Recargo
+        {
+            get { return Convert.ToBoolean(_Campo("RECARGO")); }
+            set { _Campo("RECARGO", value); }
+        }
+
+        public int _ClaveIRPF
+        {
+            get { return Convert.ToInt32(_Campo("CLAVEIRPF")); }
+            set { _Campo("CLAVEIRPF", value); }
+        }
+
+        /// <summary>
+        /// Written from its caller in 074 (new VAT and withholding accounts): the highest numeric
+        /// account code under the prefix, as Cliente._MaxCodigo gives it for customers; empty when
+        /// there is none.
+        /// </summary>
+        public string _MaxCodigo(string tcPrefijo)
+        {
+            DataTable ldtCuentas = new DataTable();
+            List<DB.QueryParams> llParametros = new List<DB.QueryParams>
+            {
+                new DB.QueryParams("@prefijo", (tcPrefijo ?? string.Empty).Trim() + "%", SqlDbType.VarChar)
+            };
+            DB.SQLExecParams("SELECT MAX(codigo) AS maximo FROM " + DB.SQLDatabase("GESTION", "CUENTAS") +
+                             " WHERE codigo NOT LIKE '%[^0-9]%' AND codigo LIKE @prefijo", ref ldtCuentas, llParametros);
+            string lcReturn = ldtCuentas != null && ldtCuentas.Rows.Count > 0 ? Convert.ToString(ldtCuentas.Rows[0]["maximo"]) : "";
+            return lcReturn;
+        }
         #endregion
 
         /// <summary>

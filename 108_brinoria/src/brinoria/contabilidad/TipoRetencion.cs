@@ -61,6 +61,20 @@ namespace brinoria.contabilidad
             set { _Campo("CTA_RE_SOP", value); }
         }
 
+        // Written from their caller in 074 (TratamientoTipoRetencion, which creates the withholding
+        // types an import needs): the taxpayer group (G_CONTRI) and the GUID, as TipoIVA keeps it.
+        public string _G_Contri
+        {
+            get { return Convert.ToString(_Campo("G_CONTRI")); }
+            set { _Campo("G_CONTRI", value); }
+        }
+
+        public string _Guid
+        {
+            get { return Convert.ToString(_Campo("GUID")); }
+            set { _Campo("GUID", value); }
+        }
+
         /// <summary>
         /// Tipos de retención que tienen la cuenta como cuenta de retenciones repercutidas o soportadas.
         /// </summary>

@@ -816,7 +816,10 @@ namespace brinoria.ewbase.Forms
             Enabled,
             Visible,
             Text,
-            _Tooltip
+            _Tooltip,
+            // Written from its callers in 074 (frmAsistenteImportacion): the buttons' accessible
+            // name, set by reflection like the others.
+            AccessibleName
         }
 
         protected internal void _RevisarEstadoControl(eControlesRevisar teControl, eControlesRevisarPropiedades tePropiedad, object toValor)
