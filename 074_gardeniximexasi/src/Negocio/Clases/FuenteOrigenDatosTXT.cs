@@ -954,10 +954,12 @@ namespace gardenix.imexasi.Negocio.Clases
             if (lnLongitudLinea >= 1412)
             {
                 loDicCamposLinea.Add("tipofacrt", tcLinea.Substring(1410, 2).Trim());
+                loDicCamposLinea.Add("siitipofact", tcLinea.Substring(1410, 2).Trim());
             }
             else
             {
                 loDicCamposLinea.Add("tipofacrt", new string(' ', 2));
+                loDicCamposLinea.Add("siitipofact", new string(' ', 2));
             }
             
             if (lnLongitudLinea >= 1452)
