@@ -165,6 +165,27 @@ namespace Tests.GardenixImexasi
         }
 
         [Fact]
+        public void ElFicheroDeSubcuentasSeLeeConSusDatos()
+        {
+            // Account layout: code (12), name (40), tax id (15) ... the tax id type at column 382.
+            string lcLinea = new string(' ', 400);
+            lcLinea = Campo(lcLinea, 0, "4300001".PadRight(12));
+            lcLinea = Campo(lcLinea, 12, "CLIENTE UNO SL".PadRight(40));
+            lcLinea = Campo(lcLinea, 52, "B12345678".PadRight(15));
+            lcLinea = Campo(lcLinea, 382, "1");
+
+            var loFuente = new FuenteOrigenDatosTXT();
+            List<ILineaCuenta> loCuentas = loFuente._LoadFicheroCuentas(Fichero(lcLinea));
+
+            Assert.Equal("", loFuente._Mensaje_Error);
+            Assert.Empty(loFuente._ErroresImportacion);
+            ILineaCuenta loCuenta = Assert.Single(loCuentas);
+            Assert.Equal("4300001", loCuenta._Codigo.Trim());
+            Assert.Equal("CLIENTE UNO SL", loCuenta._Nombre);
+            Assert.Equal("B12345678", loCuenta._CIF);
+        }
+
+        [Fact]
         public void UnaSubcuentaNoValida_MarcaLaLineaConErrorYLoGuardaPorLinea()
         {
             var loFuente = new FuenteOrigenDatosTXT();
