@@ -186,6 +186,17 @@ namespace Tests.GardenixImexasi
         }
 
         [Fact]
+        public void ElDiarioSeReconoceComoTal_YNoComoFicheroDeObservaciones()
+        {
+            var loFuente = new FuenteOrigenDatosTXT();
+            string lcFichero = Fichero(LineaAsiento("4", "20240401", "4300001", "VENTA", "10.00", "0.00"));
+
+            Assert.Equal(TipoFicheroEstructura.DiarioCPlus, loFuente._TipoFicheroEstructura(lcFichero, TipoFichero.Asientos));
+            Assert.Equal(TipoFicheroEstructura.Desconocido, loFuente._TipoFicheroEstructura(lcFichero, TipoFichero.Observaciones));
+            Assert.Contains("corresponde a línea de fichero de asientos", loFuente._Mensaje_Error);
+        }
+
+        [Fact]
         public void UnaSubcuentaNoValida_MarcaLaLineaConErrorYLoGuardaPorLinea()
         {
             var loFuente = new FuenteOrigenDatosTXT();
