@@ -243,6 +243,59 @@ namespace Tests.GardenixGaped
     }
 
     /// <summary>
+    /// The add-on's stock extension (gaped._ExtensionStock, which 108's Stock takes for each add-on):
+    /// the sales orders that count against available stock are only the lines in state DI of the
+    /// warehouse being asked about. Stock hands it the text of its query; running it needs SQL Server.
+    /// </summary>
+    public class GardenixGapedStockTests : IDisposable
+    {
+        private readonly Dictionary<string, string> _oAliasDB = brinoria.db.DB._oAliasDB;
+
+        private const string _cConsulta = "SELECT d.articulo, SUM(d.unidades - d.servidas) AS pendiente FROM [2024AB].dbo.d_pedive d" +
+            " INNER JOIN [2024AB].dbo.c_pedive c ON c.empresa = d.empresa AND c.numero = d.numero AND c.letra = d.letra" +
+            " WHERE d.articulo = 'TORNILLO' GROUP BY d.articulo";
+
+        public GardenixGapedStockTests()
+        {
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_any", "2024");
+            brinoria.db.DB._oAliasDB = new Dictionary<string, string> { { "GAPED", "[GAPED01].dbo." } };
+        }
+
+        public void Dispose()
+        {
+            brinoria.db.DB._oAliasDB = _oAliasDB;
+        }
+
+        [Fact]
+        public void LosPedidosDeVentaQueReservan_SonLasLineasDIDelAlmacen()
+        {
+            var loExtension = (gardenix.gaped.Negocio.Clases.ExtStock_GAPed)new gardenix.gaped.gaped()._ExtensionStock();
+            loExtension._AlmacenDisponible = "00";
+
+            string lcConsulta = _cConsulta;
+            loExtension._ConsultarPedVenta(TipoExecute.After, ref lcConsulta);
+
+            Assert.Equal("SELECT d.articulo, SUM(d.unidades - d.servidas) AS pendiente FROM [2024AB].dbo.d_pedive d" +
+                " INNER JOIN [2024AB].dbo.c_pedive c ON c.empresa = d.empresa AND c.numero = d.numero AND c.letra = d.letra " +
+                " inner join [GAPED01].dbo.d_pedivees g on g.empresa = d.empresa and g.numero = d.numero and g.letra = d.letra and g.linia = d.linia and g.ejercici = '2024' " +
+                "WHERE d.articulo = 'TORNILLO'  and (g.estado = 'DI')  and c.almacen = '00'  and d.unidades > 0  and d.servidas = 0 GROUP BY d.articulo", lcConsulta);
+        }
+
+        [Fact]
+        public void SinAlmacen_OAntesDeConstruirla_LaConsultaNoCambia()
+        {
+            var loExtension = new gardenix.gaped.Negocio.Clases.ExtStock_GAPed();
+            string lcConsulta = _cConsulta;
+            loExtension._ConsultarPedVenta(TipoExecute.After, ref lcConsulta);
+            Assert.Equal(_cConsulta, lcConsulta);
+
+            loExtension._AlmacenDisponible = "00";
+            loExtension._ConsultarPedVenta(TipoExecute.Before, ref lcConsulta);
+            Assert.Equal(_cConsulta, lcConsulta);
+        }
+    }
+
+    /// <summary>
     /// The manual review of order line states (process ActualizaEstadosVenta with manual selection):
     /// the lines the process read, with their GAPED states, grouped by article for the user to pick.
     /// </summary>
@@ -427,6 +480,26 @@ namespace Tests.GardenixGaped
                     var loGrid = (DataGridView)loPagina.Controls.Find("ewGridPrioridades", true)[0];
                     Assert.Equal(new[] { "Orden", "Tipo", "Proveedor" }, loGrid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name).ToArray());
                     loForm.Close();
+                }
+            });
+            Assert.Null(loError);
+        }
+
+        /// <summary>
+        /// The options button that gaped._BindForm puts on the sales order screen.
+        /// </summary>
+        [Fact]
+        public void ElBotonDeOpcionesDelPedidoDeVenta_OfreceSusOpciones()
+        {
+            Exception loError = EnHiloUI(() =>
+            {
+                new gardenix.gaped.gaped()._Extension("empresa", null);
+                using (var loVenta = new gardenix.gaped.Visual.UserControls.btOpcionesPedidoVenta())
+                {
+                    Assert.Equal(new[] { "ComprobarEstadoLinea", "ComprobarEstadoTodasLineas", "CambiarEstadoAPP", "-",
+                                         "DeshacerRelacionPedidoCompra", "RelacionarPedidoCompra", "-", "VerPedidoCompra" },
+                        loVenta._OpcionesMenu.Items.Cast<ToolStripItem>().Select(i => i is ToolStripSeparator ? "-" : i.Name).ToArray());
+                    Assert.Equal("Relacionar con pedido de compra", loVenta._OpcionesMenu.Items["RelacionarPedidoCompra"].Text);
                 }
             });
             Assert.Null(loError);
