@@ -36,6 +36,7 @@ namespace Tests.GardenixGaped
 
         public void Dispose()
         {
+            AddonsController.Instance.AddonsManager = null;
             try { Directory.Delete(Path.GetDirectoryName(_cLibrerias), true); } catch (IOException) { }
         }
 
@@ -91,6 +92,31 @@ namespace Tests.GardenixGaped
             Assert.Contains("Librería no encontrada", lcError);
             Assert.Empty(loManager.GetAddons());
         }
+        /// <summary>
+        /// With the add-on installed, 108's process that generates sales documents from others
+        /// (GENDOCPLA) takes the add-on's check: it refuses to generate orders, and lets the other
+        /// kinds pass.
+        /// </summary>
+        [Fact]
+        public void ConElAddonInstalado_ElProcesoDeGenerarDocumentosNoGeneraPedidos()
+        {
+            EW_GLOBAL.ValorEnClave_VarGlob("wo_lotesconfig", new LotesConfig());
+            var loManager = new AddonsManager();
+            IModulo loModulo = CargarNuevoAddon(loManager, _cLibrerias, out string lcError);
+            AddonsController.Instance.AddonsManager = loManager;
+
+            IFiltrosOpcionesProcesos loProceso = loModulo._BindFormProceso("GENDOCPLA");
+            var loTipo = new brinoria.objetos.ewcombobox();
+            loTipo.Items.AddRange(new object[] { "Albaranes", "Pedidos" });
+            var ldicOpciones = new Dictionary<string, object> { { "cmbPresupuestosPedid", loTipo } };
+
+            loTipo.SelectedItem = "Pedidos";
+            Assert.False(loProceso._Aceptar(null, ldicOpciones));
+            Assert.Equal("Tiene instalado el add-on de Gestión avanzada de pedidos. Imposible generar pedidos.", loProceso._ErrorMessage);
+
+            loTipo.SelectedItem = "Albaranes";
+            Assert.True(loProceso._Aceptar(null, ldicOpciones));
+        }
     }
 
     /// <summary>The add-on's entry class hands the core's documents and processes their order-management extensions.</summary>
@@ -118,7 +144,6 @@ namespace Tests.GardenixGaped
             Assert.IsType<gardenix.gaped.Negocio.Clases.ExtAlbaven_GAPed>(loGaped._Extension("albaranventa"));
             Assert.IsType<gardenix.gaped.Negocio.Clases.ExtFactuComGAPed>(loGaped._Extension("FacturaCompra"));
             Assert.IsType<gardenix.gaped.Negocio.Clases.ExtStock_GAPed>(loGaped._ExtensionStock());
-            Assert.IsType<gardenix.gaped.Negocio.Procesos.PersonalizacionGenerarDocumentosVentaGAPED>(loGaped._BindFormProceso(" gendocpla "));
             Assert.Null(loGaped._BindFormProceso("OTRO"));
         }
 
