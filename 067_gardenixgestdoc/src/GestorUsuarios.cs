@@ -87,7 +87,7 @@ namespace gardenix.gestdoc
             Usuario loUsuario = new Usuario(_oObjetoGestDoc);
             loUsuario._Usuario = loCodigoUsuario;
             // New users get the level that grants full access without a GestDoc profile.
-            loUsuario._Nivel = Usuario.NivelUsuarios.AccesoCompletoSinPerfiles;
+            loUsuario._Nivel = (int)eTipoAcceso.Completo;
             loUsuario._Save();
           }
         }

@@ -518,9 +518,9 @@ public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IR
     }
     private void BindFormBaseDocumentos(FormBase toForm, ButtonDocumentoGestDoc toButtonDocumentoGestDoc)
     {
-        if (toButtonDocumentoGestDoc._Documento._FormDocumento == null)
+        if (((dynamic)toButtonDocumentoGestDoc._Documento)._FormDocumento == null)
         {
-            toButtonDocumentoGestDoc._Documento._FormDocumento = toForm;
+            ((dynamic)toButtonDocumentoGestDoc._Documento)._FormDocumento = toForm;
         }
         toButtonDocumentoGestDoc._DocumentosGestionDocumental(false);
     }

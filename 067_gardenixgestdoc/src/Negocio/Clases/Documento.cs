@@ -332,7 +332,7 @@ namespace gardenix.gestdoc.Negocio.Clases
         /// </summary>
         private void EncriptacionConfiguracion()
         {
-            _bEncripta = _oGestDoc._Configuracion._TipoEncriptacion == eNivelEncrypt.Documention;
+            _bEncripta = (eNivelEncrypt)_oGestDoc._Configuracion._TipoEncriptacion == eNivelEncrypt.Documention;
         }
 
         #region Enlaces

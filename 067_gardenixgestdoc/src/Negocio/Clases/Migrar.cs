@@ -12,13 +12,14 @@ using brinoria.functions;
 using brinoria.global;
 using brinoria.netvfp;
 using brinoria.usuario;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace gardenix.gestdoc.Negocio.Clases
 {
     public class Migrar 
     {
         
-        private Usuario _oUsuario;
+        private brinoria.usuario.Usuario _oUsuario;
         
         private frmMigrar _oFrmMigrar;
         private string _tcRuta = string.Empty;
@@ -947,7 +948,7 @@ namespace gardenix.gestdoc.Negocio.Clases
                 return lcMensaje;
             }
 
-            _oUsuario = new Usuario(Convert.ToString(EW_GLOBAL._GetVariable("wc_usuario")));
+            _oUsuario = new brinoria.usuario.Usuario(Convert.ToString(EW_GLOBAL._GetVariable("wc_usuario")));
             if (_oUsuario._Codigo != "SUPERVISOR")
             {
                 lcMensaje = "Solamente el usuario 'SUPERVISOR' puede ejecutar este proceso.";
@@ -1267,9 +1268,9 @@ namespace gardenix.gestdoc.Negocio.Clases
         /// These lengths and the series flag are read once, when the object is constructed, from
         /// the current company's settings.
         /// </summary>
-        private int _nLongFactCompra = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.LONGFACTCOMPRA));
-        private int _nDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.DIGITOS));
-        private int _nLenAlmacen = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.LENALMACEN));
+        private int _nLongFactCompra = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_factcompra));
+        private int _nDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+        private int _nLenAlmacen = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_almacen));
         private bool _SeriesFac = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_Serfact"));
 
         /// <summary>

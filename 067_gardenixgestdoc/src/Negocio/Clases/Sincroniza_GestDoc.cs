@@ -26,7 +26,7 @@ namespace gardenix.gestdoc.Negocio.Clases
         private string _cTs = String.Empty;
         private string _cRutaDocsOneDrive = String.Empty;
         private string _cGrupo = String.Empty;
-        private TipoConexion _oTipoConexionServicio = TipoConexion.LocalServicioOffice365;
+        private TipoConexion _oTipoConexionServicio = TipoConexion.O365;
 
         protected internal string _Grupo
         {
@@ -56,7 +56,7 @@ namespace gardenix.gestdoc.Negocio.Clases
         /// </summary>
         private void ConstructorPrivado()
         {
-            _oFileDialog365 = EW_GLOBAL.O365Factory._NewFileDialog365(_oTipoConexionServicio, TipoOneDrive.Negocio);
+            _oFileDialog365 = EW_GLOBAL.O365Factory._NewFileDialog365(_oTipoConexionServicio, TipoOneDrive.GestionDocumental);
             _cTs = Convert.ToString(EW_GLOBAL._GetVariable("wc_keycopy"));
             _cRutaDocumentos = FunctionsGestDoc._DirectorioGestDoc("Sincro");
             _cGrupo = FUNCTIONS._Grupo_Actual();
@@ -111,7 +111,7 @@ namespace gardenix.gestdoc.Negocio.Clases
             string lcName = tcName;
             if (tlDocumento)
             {
-                if (_oTipoConexionServicio == TipoConexion.LocalServicioOffice365)
+                if (_oTipoConexionServicio == TipoConexion.O365)
                 {
                     Regex lrRegex = new Regex("[ ]", RegexOptions.Compiled);
                     lcName = lrRegex.Replace(lcName, "_");
@@ -122,7 +122,7 @@ namespace gardenix.gestdoc.Negocio.Clases
                 Regex lrRegex = new Regex("[.]", RegexOptions.Compiled);
                 lcName = lrRegex.Replace(lcName, " ");
             }
-            if (_oTipoConexionServicio == TipoConexion.LocalServicioOffice365)
+            if (_oTipoConexionServicio == TipoConexion.O365)
             {
                 lcName = TratarNombresRegex(lcName);
             }

@@ -1,4 +1,5 @@
 using gardenix.gestdoc.Negocio.Mantes;
+using TipoDatoPropiedad = gardenix.gestdoc.Negocio.Clases.eTipoPropiedad;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.formul;

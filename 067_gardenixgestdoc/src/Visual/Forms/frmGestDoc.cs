@@ -55,7 +55,7 @@ namespace gardenix.gestdoc.Visual.Forms
             // bracket. This needs _oGestDoc, which is only assigned outside design mode.
             this.Text = "Gestión documental " +
                 (!string.IsNullOrWhiteSpace(tcDescripDocEnlace) ? "(" + tcDescripDocEnlace + ") " : "") +
-                (this._NivelAcceso == brinoria.formul._TiposAccesosPantalla.NivelAcceso1 ? "(Sólo lectura) " : "") +
+                (this._NivelAcceso == brinoria.formul._TiposAccesosPantalla.SoloLectura ? "(Sólo lectura) " : "") +
                 (_oGestDoc._BajaSuscripcion ? "(Baja subscripción)" : "");
         }
 
@@ -90,7 +90,7 @@ namespace gardenix.gestdoc.Visual.Forms
                 // title reads _BajaSuscripcion from this object.
                 _oGestDoc = GESTDOC._Get_Objeto_GestDoc(false);
                 this.Text = "Gestión documental" +
-                    (this._NivelAcceso == brinoria.formul._TiposAccesosPantalla.NivelAcceso1 ? "(Sólo lectura) " : "") +
+                    (this._NivelAcceso == brinoria.formul._TiposAccesosPantalla.SoloLectura ? "(Sólo lectura) " : "") +
                     (_oGestDoc._BajaSuscripcion ? " (Baja subscripción)" : "");
             }
         }

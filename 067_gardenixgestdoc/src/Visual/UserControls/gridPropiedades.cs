@@ -10,6 +10,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.objetos.UserControls;
+using ServiceGestDoc = gardenix.gestdoc.Negocio.Clases;
 
 namespace gardenix.gestdoc.Visual.UserControls
 {
