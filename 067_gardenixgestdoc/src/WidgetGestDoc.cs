@@ -397,7 +397,7 @@ namespace gardenix.gestdoc
 
       if (_dictLoading.ContainsKey("Propiedades"))
       {
-        FiltroDocumentosPanel loPropiedades = toFiltrosGestDoc._FiltrosPropiedades[0];
+        FiltroDocumentos loPropiedades = toFiltrosGestDoc._FiltrosPropiedades[0];
         string lcPropiedades = Convert.ToString(_dictLoading["Propiedades"]);
 
         // A null result from the JSON keeps the current property selections.

@@ -21,6 +21,7 @@ using brinoria.functions;
 using brinoria.interficies;
 using brinoria.listados.Clases;
 using gardenix.gestdoc.Negocio.Interfices;
+using gestdocConfig = gardenix.gestdoc.Negocio.Clases.gestdocConfig;
 
 namespace gardenix.gestdoc
 {

@@ -1677,6 +1677,34 @@ namespace brinoria.images.Properties {
             }
         }
 
+        public static System.Drawing.Bitmap icon_books_16 {
+            get {
+                object obj = ResourceManager.GetObject("icon_books_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap icon_books_32 {
+            get {
+                object obj = ResourceManager.GetObject("icon_books_32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap icon_books_documents_16 {
+            get {
+                object obj = ResourceManager.GetObject("icon_books_documents_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap icon_books_documents_32 {
+            get {
+                object obj = ResourceManager.GetObject("icon_books_documents_32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
         public static System.Drawing.Bitmap icon_certificate {
             get {
                 object obj = ResourceManager.GetObject("icon_certificate", resourceCulture);

@@ -1941,7 +1941,7 @@ namespace gardenix.gestdoc.Negocio.Clases
                     , RestoreDateTimeOnExtract = true
                 };
 
-                loZip.Extract(lcDirTo);
+                loZip.Extract(lcDirTo, (byte)ICSharpCode.SharpZipLib.Zip.FastZip.Overwrite.Always, string.Empty, string.Empty);
                 if (!File.Exists(tcFilePathDestino))
                 {
                     lbOk = false;
@@ -2121,7 +2121,7 @@ namespace gardenix.gestdoc.Negocio.Clases
                 SageZip zip = new SageZip
                 {
                     FileName = lcPathDestino,
-                    CompressionFolderInfo = CompressionFolderInfo.None
+                    CompressionFolderInfo = CompressionFolderInfo.DontSavePath
                 };
 
                 zip.AddFile(lcPathDestinoCopia);
@@ -3019,7 +3019,7 @@ namespace gardenix.gestdoc.Negocio.Clases
                     try
                     {
                         toDocumento._Load();
-                        if (leTipoDocumento == eTipoDocumentoGestDoc.Documento)
+                        if (leTipoDocumento == eTipoDocumentoGestDoc.Venta || leTipoDocumento == eTipoDocumentoGestDoc.Compra || leTipoDocumento == eTipoDocumentoGestDoc.FacturaCompra || leTipoDocumento == eTipoDocumentoGestDoc.Stock)
                         {
                             if (toDocumento._Lineas.Count == 0)
                             {

@@ -166,6 +166,13 @@ namespace gardenix.gestdoc.Negocio.Clases
             return true;
         }
 
+        /// <summary>Descarga avanzando la barra de progreso indicada (carpetas y documentos anidados).</summary>
+        public bool _Download(string tcPathDestino, ToolStripProgressBar toewProgressbar)
+        {
+            if (toewProgressbar != null) { _oProgressbar = toewProgressbar; }
+            return _Download(tcPathDestino);
+        }
+
         /// <summary>Descarta los cambios: recarga lo guardado, o vacía el objeto nuevo.</summary>
         public virtual bool _Cancel()
         {

@@ -7,7 +7,9 @@ namespace brinoria.ewbase
     /// <summary>
     /// NoDeclarado is 0, so it is the value when no process has been set.
     /// </summary>
-    public enum ProcesosEnEjecucion { NoDeclarado, FacturacionVentas, FacturacionCompras, PuntoDeVenta, Supervision };
+    public enum ProcesosEnEjecucion { NoDeclarado, FacturacionVentas, FacturacionCompras, PuntoDeVenta, Supervision,
+        // Written from their callers in 067 (gestdoc.2.cs): an import and any other background process.
+        PROCESO_IMPORT, PROCESO_OTRO };
     public enum ColumManteTRel { Articulo, Cliente, Moneda, CPostal, Pais, Actividad }
 
     /// <summary>

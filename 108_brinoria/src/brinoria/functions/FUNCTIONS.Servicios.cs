@@ -299,7 +299,7 @@ namespace brinoria.functions
         /// <summary>Borra los documentos de gestión documental del registro borrado.</summary>
         public static void _DeleteGestionDocumental(object toDocumento)
         {
-            _GestionDocumental(toDocumento, "_DeleteGestionDocumental");
+            _GestionDocumental(toDocumento, "_DeleteDocumentos");
         }
 
         /// <summary>Habilita la gestión documental del registro en su formulario.</summary>

@@ -53,6 +53,10 @@ namespace brinoria.perfiles.Forms
 
         private DataTable _dtPerfil = null;
 
+        // Written from its callers in 067 (gestdoc.2.cs): the objects of the profile being designed
+        // (Nombre_Objeto, X, Y, Ancho, Alto).
+        public DataTable _ObjetosPerfil() { return _dtPerfil; }
+
         /// <summary>
         /// Restacks the designer surface after a control is added, moved, or removed. Passing no
         /// control counts as a removal, so every overlap check is treated as a hit.
