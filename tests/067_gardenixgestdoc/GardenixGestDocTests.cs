@@ -37,6 +37,7 @@ namespace Tests.GardenixGestDoc
                 {
                     new sage._50.Clases.RegisterTypesSage50().RegisterTypes();
                     Directory.CreateDirectory(_Librerias);
+                    AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { Directory.Delete(_cRaiz, true); } catch (IOException) { } };
                     File.Copy(typeof(gardenix.gestdoc.gestdoc).Assembly.Location, Path.Combine(_Librerias, "gardenix.gestdoc.dll"), true);
                     _oModulo = CargarNuevoAddon((AddonsManager)AddonsController.Instance.AddonsManager, _Librerias, out _cError);
                 }
