@@ -21,6 +21,7 @@ using brinoria.functions;
 using brinoria.interficies;
 using brinoria.listados.Clases;
 using gardenix.gestdoc.Negocio.Interfices;
+using gestdocConfig = gardenix.gestdoc.Negocio.Clases.gestdocConfig;
 
 namespace gardenix.gestdoc
 {
@@ -518,9 +519,9 @@ public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IR
     }
     private void BindFormBaseDocumentos(FormBase toForm, ButtonDocumentoGestDoc toButtonDocumentoGestDoc)
     {
-        if (toButtonDocumentoGestDoc._Documento._FormDocumento == null)
+        if (((dynamic)toButtonDocumentoGestDoc._Documento)._FormDocumento == null)
         {
-            toButtonDocumentoGestDoc._Documento._FormDocumento = toForm;
+            ((dynamic)toButtonDocumentoGestDoc._Documento)._FormDocumento = toForm;
         }
         toButtonDocumentoGestDoc._DocumentosGestionDocumental(false);
     }
