@@ -1,8 +1,5 @@
 using gardenix.factucert.Negocio.Enums;
 using gardenix.factucert.Negocio.Interficies;
-using brinoria.ctes;
-using brinoria.dbacces;
-using brinoria.wssage;
 using CallaBex.TicketBAI;
 using System;
 using System.Collections.Generic;

@@ -8,33 +8,18 @@ using System.Text;
 
 using CallaBex.ERP.SignXAdES;
 
-using gardenix.factucert.Negocio.Clases.TbaiModels.DetallesDesgloseTbai.V1_2;
 using gardenix.factucert.Negocio.Interficies;
 
-using brinoria.addonsLib;
-using brinoria.apps;
 using brinoria.contabilidad;
 using brinoria.db;
-using brinoria.db.codes;
-using brinoria.db.queries;
 using brinoria.docsven;
-using brinoria.docsven.Config;
-using brinoria.docsven.Ventas;
 using brinoria.docventatpv;
 using brinoria.empresa;
-using brinoria.paises;
-using brinoria.shared;
-using brinoria.tbai;
-using brinoria.tbai.Datos;
-using brinoria.tbai.Negocio.Interficies;
 
 using CallaBex.TicketBAI;
 using CallaBex.TicketBAI.Entities.ComModel.Invoice.V1_0;
-using CallaBex.TicketBAI.Entities.Model.Response.Signature_V1_2;
-using CallaBex.TicketBAI.Enums;
 using CallaBex.TicketBAI.Interfaces.Entities.ComModel;
 using CallaBex.TicketBAI.Interfaces.Entities.ComModel.Invoice.V1_0;
-using CallaBex.TicketBAI.Interfaces.Entities.Model.Response;
 
 
 using StringBuilder = System.Text.StringBuilder;

@@ -1,12 +1,10 @@
 using Newtonsoft.Json;
 using gardenix.factucert.Negocio.Interficies;
-using gardenix.factucert.Negocio.Util;
 using brinoria.contabilidad;
 using brinoria.docscompra;
 using brinoria.docventatpv;
 using brinoria.functions;
 using CallaBex.TicketBAI.Entities;
-using CallaBex.TicketBAI.Entities.XML;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -1,16 +1,10 @@
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
 using gardenix.factucert.Negocio.Interficies;
-using brinoria.@const;
 using brinoria.@global;
 using brinoria.empresa;
 using brinoria.functions;
-using brinoria.print;
-using brinoria.terminal;
-using brinoria.utils;
-using sage.os.rss;
 using CallaBex.Verifactu.Entities.ComModel.V1_0;
-using CallaBex.Verifactu.Entities.Common;
 using CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0;
 using System;
 using System.Collections;

@@ -1,12 +1,6 @@
 using CallaBex.Verifactu.Entities;
 using CallaBex.Verifactu.Entities.ComModel.V1_0;
-using CallaBex.Verifactu.Entities.Invoice;
-using CallaBex.Verifactu.Entities.ProcessResult;
-using CallaBex.Verifactu.Interfaces.Entities.AEATModel;
 using CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0;
-using CallaBex.Verifactu.Interfaces.Entities.ComResponse;
-using CallaBex.Verifactu.Interfaces.Entities.Pagination;
-using CallaBex.Verifactu.Interfaces.Enums;
 using gardenix.factucert.DataAccess.Dto;
 using gardenix.factucert.DataAccess.Interfaz;
 using gardenix.factucert.Negocio.Interficies;

@@ -1,6 +1,5 @@
 using CallaBex.Verifactu.Entities;
 using CallaBex.Verifactu.Entities.ComModel.V1_0;
-using CallaBex.Verifactu.Entities.Responses;
 using CallaBex.Verifactu.Interfaces;
 using CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0;
 using brinoria.contabilidad;
@@ -9,10 +8,7 @@ using brinoria.docsven;
 using brinoria.docventatpv;
 using brinoria.@global;
 using brinoria.functions;
-using brinoria.lang;
-using brinoria.plenum;
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Negocio.Clases.ModelosPersonalizados;
 using gardenix.factucert.Negocio.Enums;
 using gardenix.factucert.Negocio.Interficies;
 using System;

@@ -1,11 +1,7 @@
-using gardenix.factucert.Negocio.Utils;
 using gardenix.factucert.Visual.Forms;
-using brinoria.cc.baseDatos;
 using brinoria.db;
-using brinoria.fwk;
 using brinoria.global;
 using brinoria.interficies;
-using brinoria.objetos.ImpressionOld;
 using brinoria.docsven;
 using System.Windows.Forms;
 using brinoria.reports;

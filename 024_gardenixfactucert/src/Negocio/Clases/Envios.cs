@@ -12,20 +12,15 @@ using brinoria.objetos;
 using brinoria.@global;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.interficies.FFunc;
-using brinoria.periodes;
 using brinoria.formul;
 using brinoria.formul.Forms;
-using brinoria.formul.Tipos;
 using brinoria.db;
 using brinoria.usuario;
 
-using gardenix.factucert.Negocio.Clases.DetalleEnvios;
 using gardenix.factucert.DataAccess.Clases;
 using gardenix.factucert.DataAccess.Interfaz;
 using gardenix.factucert.Visual.Forms;
 using gardenix.factucert.DataAccess.Dto;
-using gardenix.factucert.DataAccess.Dto.AeatWSTipos;
 using gardenix.factucert.Negocio.Enums;
 
 namespace gardenix.factucert.Negocio.Clases

@@ -5,7 +5,6 @@ using System.Linq;
 using gardenix.factucert.DataAccess.Clases;
 using gardenix.factucert.DataAccess.Interfaz;
 using gardenix.factucert.Negocio.Documentos;
-using brinoria.ew_data;
 using brinoria.functions.Clases;
 using brinoria.global;
 using brinoria.usuario;

@@ -1,21 +1,16 @@
 #region Usings
 
 using gardenix.factucert.DataAccess.Clases;
-using gardenix.factucert.JsonModels.ModelsCom;
 using brinoria.@global;
-using brinoria.blob;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.docventatpv;
 using brinoria.empresa;
-using brinoria.excel;
 using brinoria.formul.Forms;
 using brinoria.functions;
-using brinoria.ivaComunitario;
 using brinoria.objetos;
 using brinoria.reports;
-using brinoria.tablaMant;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -26,18 +21,9 @@ using System.Windows.Forms;
 using static gardenix.factucert.FACTUCERT;
 using static brinoria.globalConst.WCGLOBALS;
 
-using gardenix.factucert.BusinessModel.Clases;
-using gardenix.factucert.BusinessModel.Enums;
-using gardenix.factucert.FilesProcess.Clases;
-using gardenix.factucert.JsonModels.ModelsGipu;
-using gardenix.factucert.JsonModels.ModelsBiz;
-using gardenix.factucert.ModelsSii.ModelsCom;
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.Service.Clases;
 using gardenix.factucert.Visual.Forms;
 using brinoria.ewbase;
-using brinoria.comunes;
-using brinoria.usuarios;
 using EW = brinoria.ewbase;
 using System.Security;
 

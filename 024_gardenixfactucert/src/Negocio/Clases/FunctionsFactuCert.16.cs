@@ -9,21 +9,15 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.functions;
-using gardenix.factucert.Negocio.Proxies;
 using brinoria.@global;
-using brinoria.string_extension;
 using brinoria.listados.Clases;
 using brinoria.txtbox.UserControls;
 using gardenix.factucert.Visual.UserControls;
-using gardenix.factucert._utilidades.Clases;
 using brinoria.images;
-using CallaBex.Verifactu.Interfaces.Proxies;
 using Newtonsoft.Json;
 using System.Diagnostics.CodeAnalysis;
 using Newtonsoft.Json.Linq;
-using gardenix.factucert._rest.Clases;
 using System.Xml.Serialization;
-using CallaBex.TicketBAI.Interfaces.Proxies;
 using static gardenix.factucert.Negocio.Clases.FactuCertTools;
 
 namespace gardenix.factucert.Negocio.Clases

@@ -1,18 +1,12 @@
 namespace gardenix.factucert.Negocio.Clases
 {
     using gardenix.factucert.Negocio.Documentos;
-    using sage.common._DesignToolsShared;
     using brinoria.contabilidad;
-    using brinoria.docaccmodels;
     using brinoria.docsven;
     using brinoria.docventatpv;
-    using brinoria.documentogasto;
-    using brinoria.emisorwiz;
     using brinoria.formul;
     using brinoria.interficies;
-    using brinoria.modulos;
     using brinoria.objetos.UserControls;
-    using brinoria.sql;
     using System;
     using System.Diagnostics.CodeAnalysis;
     using System.Windows.Forms;

@@ -2,18 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using gardenix.common.api.Transacciones;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
 using gardenix.factucert.Negocio.Interficies;
-using brinoria.common.values;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.windows;
 using brinoria.@global;
-using brinoria.common.valid;
 
 namespace gardenix.factucert.Negocio.Documentos
 {

@@ -5,16 +5,8 @@ using CallaBex.S50.Modelos.enumerados;
 using CallaBex.S50.Modelos.ModelosFiscalLibros;
 using CallaBex.S50.Modelos.Interficies;
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Negocio.Clases.Extinvoice;
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.Negocio.Libros;
-using gardenix.factucert.Negocio.ModelosEconomicos;
 using gardenix.factucert.Negocio.ModelosFiscalLibros;
-using gardenix.factucert.Negocio.Rentas;
-using gardenix.factucert.Negocio.TBAI.RespuestaTBAI;
-using gardenix.factucert.Utilidades;
-using gardenix.factucert.Utilidades.CertificadaTerceros;
-using gardenix.factucert.Visual.Formularios.FormBase;
 using gardenix.factucert.Visual.UserControls;
 using brinoria.contabilidad;
 using brinoria.db;
@@ -29,6 +21,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows.Forms;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 
 namespace gardenix.factucert.Negocio.Documentos
 {

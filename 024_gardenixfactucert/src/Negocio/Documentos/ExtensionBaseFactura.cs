@@ -1,18 +1,13 @@
-using brinoria.@base;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.docscom;
 using brinoria.docsven;
 using brinoria.empresa;
 using brinoria.interficies;
-using brinoria.modulos;
 using brinoria.reports;
 using brinoria.objetos;
-using brinoria.libs;
-using brinoria.docs;
 using brinoria.functions;
 using brinoria.ewbase;
 using brinoria.db;
@@ -20,18 +15,11 @@ using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Interficies;
 using gardenix.factucert.Visual;
 using gardenix.factucert.Visual.UserControls;
-using brinoria.images.DesktopResource;
-using brinoria.reports.Interfaces;
-using brinoria.reports.Compatibility;
 using brinoria.@global;
-using BrinoRia.ERPBootstrap;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.Window;
-using CallaBex.Verifactu.Interfaces.ErrorHandling;
 using System.Data.SqlClient;
 using CallaBex.Verifactu.Interfaces;
-using gardenix.factucert.Negocio.Utilidades;
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.Negocio.Utilidades.SageUtils;
 
 namespace gardenix.factucert.Negocio.Documentos
 {

@@ -14,6 +14,8 @@ using brinoria.db;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Visual.UserControls;
 using brinoria.ewbase.UserControls;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
 #endregion
 
 namespace gardenix.factucert.Negocio.Mantes

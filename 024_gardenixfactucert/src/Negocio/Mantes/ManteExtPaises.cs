@@ -4,17 +4,8 @@ using brinoria.interficies;
 using System;
 using System.Windows.Forms;
 using brinoria.@global;
-using brinoria.mantes;
-using brinoria.controls;
-using brinoria.windows;
-using brinoria.cursores;
-using brinoria.database;
-using brinoria.clases;
 using static brinoria.ewbase.ewMante;
-using brinoria.dbbase;
-using brinoria.utils;
 using brinoria.tools;
-using brinoria.dataio;
 using static brinoria.mantes.mntPaises;
 using gardenix.factucert.Negocio.Clases;
 

@@ -18,6 +18,7 @@ using gardenix.factucert.Negocio.Enums;
 using ComModel240 = CallaBex.Batuz.Interfaces240.Entities.ComModel.Common;
 using ComEntities240 = CallaBex.Batuz.Entities.ComModel._240.Common;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 
 namespace gardenix.factucert.Negocio.ModelosFiscalLibros
 {

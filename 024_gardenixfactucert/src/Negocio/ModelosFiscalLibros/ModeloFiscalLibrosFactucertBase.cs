@@ -1,16 +1,12 @@
 using gardenix.factucert.DataAccess.Interfaz;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.Negocio.Interface;
-using brinoria.beans;
 using brinoria.db;
-using brinoria.dbbase;
 using brinoria.@global;
 using System;
 using System.Linq;
 using CallaBex.S50.Modelos;
 using CallaBex.S50.Modelos.Clases;
-using CallaBex.S50.Modelos.Enums;
 using CallaBex.S50.Modelos.Forms;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos.ModelosFiscalLibros;
@@ -21,7 +17,6 @@ using System.Text;
 using System.IO;
 using System.Reflection;
 using System.Xml.Linq;
-using CallaBex.S50.Funciones;
 using brinoria.functions;
 using gardenix.factucert.Negocio.ModelosFiscalLibros._240;
 

@@ -18,6 +18,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using brinoria.functions.Clases;
+using Criptografia = CallaBex.Verifactu.Tools.Criptografia;
 
 namespace gardenix.factucert.Negocio.Procesos
 {

@@ -22,6 +22,7 @@ using gardenix.factucert.Negocio.Enums;
 using brinoria.interficies;
 using UserControls = brinoria.txtbox.UserControls;
 using brinoria.functions.Clases;
+using Criptografia = CallaBex.Verifactu.Tools.Criptografia;
 
 namespace gardenix.factucert.Negocio.Procesos
 {

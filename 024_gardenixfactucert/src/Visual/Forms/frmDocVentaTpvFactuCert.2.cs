@@ -10,29 +10,23 @@ using gardenix.factucert.Negocio.Clases;
 using brinoria.perfiles;
 using brinoria.perfiles.Forms;
 
-using brinoria.controles;
 
 using brinoria.txtbox.Clases;
 
 using brinoria.functions;
 using brinoria.@global;
 
-using brinoria.excepciones;
-using brinoria.vistas;
-using brinoria.procesos;
 using brinoria.contabilidad;
-using brinoria.dbObjetos;
 using brinoria.botones;
 
-using brinoria.interlan;
 
-using brinoria.zoom.Forms;
 using brinoria.tpv;
 using brinoria.txtbox;
 using System.Runtime.Remoting.Lifetime;
 using gardenix.factucert.Negocio.Documentos;
 using gardenix.factucert.Negocio.Interficies;
 using gardenix.factucert.Negocio.Enums;
+using btContabilizarFactura = brinoria.docsven.btContabilizarFactura;
 
 namespace gardenix.factucert.Visual.Forms
 {

@@ -12,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using gardenix.services.Visual.UserControls;
 
 namespace gardenix.factucert.Visual.Forms
 {
@@ -43,7 +42,7 @@ namespace gardenix.factucert.Visual.Forms
             _oFrmDocVentaTpv = toFormBase as brinoria.perfiles.Forms.frmDocVentaTpv;
 
             // Delivery-note forms get neither the certification options nor the series check.
-            if (!(toFormBase is ew.docsven.Forms.frmDocVentaAlbaran))
+            if (!(toFormBase is brinoria.docsven.Forms.frmDocVentaAlbaran))
             {
                 string text = "Datos certificación " +
                     (toFormBase is brinoria.docsven.Forms.frmDocVentaFra ? "factura" : "factura/ticket");

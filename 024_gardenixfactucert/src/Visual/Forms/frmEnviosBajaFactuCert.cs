@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using gardenix.factucert.DataAccess.Dto;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace gardenix.factucert.Visual.Forms
 {

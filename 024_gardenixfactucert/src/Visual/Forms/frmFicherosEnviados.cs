@@ -8,6 +8,7 @@ using brinoria.images.Properties;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using CallaBex.S50.Modelos.Forms;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace gardenix.factucert.Visual.Forms
 {

@@ -1,15 +1,13 @@
-using brinoria.agentes;
 using brinoria.db;
 using brinoria.formul.Forms;
-using brinoria.libreriaPrincipal.Utilidades;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.utilidades;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace gardenix.factucert.Visual.Forms
 {

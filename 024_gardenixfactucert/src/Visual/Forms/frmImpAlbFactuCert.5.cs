@@ -12,8 +12,6 @@ using brinoria.functions;
 using brinoria.objetos;
 using brinoria.contabilidad;
 
-using gardenix.factucert.Visual.Controles;
-using gardenix.factucert.Visual.Clases;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Documentos;
 using gardenix.factucert.Negocio.Interficies;

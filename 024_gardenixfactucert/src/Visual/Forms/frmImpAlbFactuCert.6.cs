@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using brinoria.docsven.Forms;
 using brinoria.formul;
 using gardenix.factucert.Negocio.Clases;
-using brinoria.utilidad;
 using gardenix.factucert.Visual.Forms;
 using brinoria.objetos;
 using brinoria.perfiles;

@@ -1,26 +1,20 @@
 using brinoria.contabilidad.UserControls;
 using brinoria.docsven;
 using brinoria.docsven.Forms;
-using brinoria.import;
 using brinoria.objetos;
-using brinoria.utilidades;
 using brinoria.botones;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Negocio.Recursos;
 using static brinoria.docsven.Docsven;
 using brinoria.interficies;
 using gardenix.factucert.Visual.UserControls;
-using brinoria.decimales;
 using brinoria.formul;
 using brinoria.txtbox.UserControls;
 using brinoria.txtbox;
 using gardenix.factucert.Negocio.Documentos;
 using gardenix.factucert.Negocio.Enums;
-using brinoria.tablas;
-using brinoria.verifactu;
 
 
 namespace gardenix.factucert.Visual.Forms

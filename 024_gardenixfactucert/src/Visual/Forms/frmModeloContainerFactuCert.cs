@@ -1,10 +1,8 @@
 using brinoria.formul;
 using brinoria.interficies;
-using brinoria.libs;
 using CallaBex.S50.Modelos;
 using CallaBex.S50.Modelos.Forms;
 using CallaBex.S50.Modelos.Interficies;
-using CallaBex.S50.Modelos.Objetos;
 using CallaBex.S50.Modelos.UserControls;
 using System;
 using System.Collections.Generic;

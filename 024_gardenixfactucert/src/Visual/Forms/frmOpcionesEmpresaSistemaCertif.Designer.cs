@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.formul;
+using System;
 
 namespace gardenix.factucert.Visual.Forms
 {

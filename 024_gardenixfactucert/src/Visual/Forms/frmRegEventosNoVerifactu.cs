@@ -1,5 +1,4 @@
 using brinoria.botones.Clases;
-using brinoria.controles;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.functions;
@@ -18,6 +17,7 @@ using gardenix.factucert.DataAccess.Dto;
 using CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0;
 using brinoria.db;
 using System.Collections.Generic;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 
 namespace gardenix.factucert.Visual.Forms

@@ -4,7 +4,6 @@ using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.objetos.Extensions;
 using brinoria.objetos.UserControls;
 using brinoria.functions;
 using CallaBex.S50.Modelos.Clases;
@@ -16,6 +15,7 @@ using System.Drawing;
 using System.Linq;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace gardenix.factucert.Visual.Forms
 {

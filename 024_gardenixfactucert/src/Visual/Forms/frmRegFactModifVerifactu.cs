@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using brinoria.db;
 using brinoria.ewbase.DataAccess;
 using gardenix.factucert.Negocio.Clases;
+using static brinoria.objetos.UserControls.Mantegrid;
 namespace gardenix.factucert.Visual.Forms
 {
     /// <summary>

@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace gardenix.factucert.Visual.UserControls
 {

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace gardenix.factucert.Visual.UserControls
 {

@@ -1,7 +1,6 @@
 using gardenix.factucert.DataAccess.Dto;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Visual.Forms;
-using brinoria.controles;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;

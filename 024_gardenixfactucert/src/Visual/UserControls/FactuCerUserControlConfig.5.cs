@@ -10,7 +10,6 @@ using brinoria.botones;
 using brinoria.botones.UserControls;
 using brinoria.db;
 using brinoria.empresa;
-using brinoria.empresa.Extended;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.formul;
@@ -18,8 +17,6 @@ using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.replace;
-using brinoria.replace.DataKeys;
 using brinoria.txtbox.UserControls;
 
 #endregion

@@ -4,11 +4,7 @@ using System.Drawing;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 
-using gardenix.factucert.Base;
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Negocio.Clases.FactuCert;
-using gardenix.factucert.Utils.Constants;
-using brinoria.cfg;
 using brinoria.empresa;
 using brinoria.ewbase;
 using brinoria.objetos;

@@ -8,8 +8,6 @@ using brinoria.ewbase;
 using brinoria.objetos;
 using brinoria.perfiles.Forms;
 using brinoria.functions;
-using brinoria.styles;
-using brinoria.utilidades;
 using CallaBex.S50.Modelos.Forms;
 using System;
 using System.Collections.Generic;
@@ -18,6 +16,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace gardenix.factucert.Visual.UserControls
 {

@@ -1,14 +1,8 @@
-using gardenix.factucert.Modelo.FACTUCERT;
 using gardenix.factucert.Negocio.Documentos;
-using gardenix.factucert.Visual.Formularios;
 using brinoria.db;
-using brinoria.entitati.intrari;
 using brinoria.@global;
-using brinoria.metadata;
 using brinoria.objetos;
-using brinoria.table;
 using brinoria.functions;
-using sage.Verifactu;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,17 +1,11 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using brinoria.cache;
-using brinoria.communications;
 using brinoria.contabilidad;
 using brinoria.db;
-using brinoria.exceptions;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.locales;
-using brinoria.menus;
 using brinoria.objetos;
-using brinoria.types;
 using System;
 using System.Collections.Generic;
 using System.Data;

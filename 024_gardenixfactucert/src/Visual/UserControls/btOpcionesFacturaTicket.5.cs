@@ -1,12 +1,7 @@
 using System;
-using brinoria.datos;
 using brinoria.functions;
-using brinoria.menus;
 using brinoria.objetos;
 using brinoria.perfiles.Forms;
-using brinoria.tablas;
-using brinoria.vars;
-using brinoria.Facturacion.Datos;
 
 namespace gardenix.factucert.Visual.UserControls
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace gardenix.factucert.Visual.UserControls
 {
 
-    public partial class btOpcionesFacturaTicket : ew.objetos.AddonBotonMenuDoc
+    public partial class btOpcionesFacturaTicket : brinoria.objetos.AddonBotonMenuDoc
     {
         /// <summary>
         /// Checks that the chosen entry holds exactly one sales invoice that loads, and, unless

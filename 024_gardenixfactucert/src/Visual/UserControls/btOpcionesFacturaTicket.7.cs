@@ -10,21 +10,12 @@ using CallaBex.ERP.SignXAdES.Interface;
 using CallaBex.ERP.SignXAdES;
 
 using brinoria.formul;
-using Sage.Verifactu.Interfaces;
 using CallaBex.Verifactu;
 using brinoria.objetos;
 using brinoria.interficies;
-using brinoria.db.clases.Batuz;
-using gardenix.factucert.Logica;
 using gardenix.factucert.Visual.UserControls;
 using gardenix.factucert.Visual.Forms;
-using gardenix.factucert.Clases.Excepciones;
-using gardenix.factucert.Logica.Sage_Entity.Cuentas;
 using brinoria.perfiles.Forms;
-using brinoria.perfiles.S50;
-using brinoria.socios;
-using Sage.Verifactu.Interfaces.SII;
-using brinoria.lang;
 
 namespace gardenix.factucert.Visual.UserControls
 {

@@ -1,6 +1,5 @@
 using gardenix.factucert.Negocio.Documentos;
 using gardenix.factucert.Negocio.Enums;
-using brinoria.asientos;
 using brinoria.contabilidad;
 using brinoria.formul;
 using brinoria.functions;

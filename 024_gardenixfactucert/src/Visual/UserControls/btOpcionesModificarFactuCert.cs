@@ -6,17 +6,12 @@ using System.ComponentModel;
 
 using brinoria.functions;
 using brinoria.formul;
-using brinoria.classes;
 using brinoria.contabilidad;
 using brinoria.reports;
 using brinoria.global;
-using brinoria.comun;
 using brinoria.db;
-using brinoria.ddl;
-using brinoria.@base;
 
 using brinoria.interficies;
-using brinoria.Clases;
 using gardenix.factucert.Negocio.Documentos;
 using gardenix.factucert.Negocio.Clases;
 

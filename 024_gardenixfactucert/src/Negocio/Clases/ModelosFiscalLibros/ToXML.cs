@@ -17,6 +17,10 @@ using System.Runtime.CompilerServices;
 using System.Xml;
 using static brinoria.db.DB;
 using CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0;
+using OperacionEnum = CallaBex.Batuz.Interfaces.Entities.OperacionEnum;
+using SituacionInmuebleEnum = CallaBex.Batuz.Interfaces.Entities.SituacionInmuebleEnum;
+using CapituloModelo140Enum = CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum;
+using SubcapituloModelo140Enum = CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum;
 
 namespace gardenix.factucert.Negocio.Clases.ModelosFiscalLibros
 {

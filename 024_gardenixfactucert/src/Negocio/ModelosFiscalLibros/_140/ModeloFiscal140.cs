@@ -1,6 +1,11 @@
 using brinoria.db;
 using CallaBex.S50.Modelos;
 using CallaBex.S50.Modelos._140;
+using LibroDetOperIntracomunitarias = CallaBex.S50.Modelos._140.LibroDetOperIntracomunitarias;
+using LibroBienesInversion = CallaBex.S50.Modelos._140.LibroBienesInversion;
+using LibroCobrosRECC = CallaBex.S50.Modelos._140.LibroCobrosRECC;
+using LibroPagosRECC = CallaBex.S50.Modelos._140.LibroPagosRECC;
+using LibroCobrosEnMetalico = CallaBex.S50.Modelos._140.LibroCobrosEnMetalico;
 
 namespace gardenix.factucert.Negocio.ModelosFiscalLibros._140
 {

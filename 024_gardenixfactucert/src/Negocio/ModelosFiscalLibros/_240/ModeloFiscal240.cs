@@ -2,6 +2,13 @@ using gardenix.factucert.Negocio.Enums;
 using CallaBex.S50.Modelos;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos._240;
+using LibroRecibidas = CallaBex.S50.Modelos._240.LibroRecibidas;
+using LibroDetOperIntracomunitarias = CallaBex.S50.Modelos._240.LibroDetOperIntracomunitarias;
+using LibroCobrosRECC = CallaBex.S50.Modelos._240.LibroCobrosRECC;
+using LibroPagosRECC = CallaBex.S50.Modelos._240.LibroPagosRECC;
+using LibroBienesInversion = CallaBex.S50.Modelos._240.LibroBienesInversion;
+using LibroOperacionesSeguros = CallaBex.S50.Modelos._240.LibroOperacionesSeguros;
+using LibroCobrosEnMetalico = CallaBex.S50.Modelos._240.LibroCobrosEnMetalico;
 
 namespace gardenix.factucert.Negocio.ModelosFiscalLibros._240
 {

@@ -16,6 +16,7 @@ using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.enumerados;
 using gardenix.factucert.Negocio.ModelosFiscalLibros;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 
 
 namespace CallaBex.S50.Modelos._140

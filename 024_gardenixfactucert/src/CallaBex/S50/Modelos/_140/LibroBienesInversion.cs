@@ -1,3 +1,4 @@
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 namespace CallaBex.S50.Modelos._140
 {
     using CallaBex.Batuz.Entities.ComModel._140.Invoice;
@@ -6,7 +7,6 @@ namespace CallaBex.S50.Modelos._140
     using gardenix.factucert.Negocio;
     using CallaBex.S50.Modelos.Clases;
     using CallaBex.S50.Modelos.enumerados;
-    using CallaBex.S50.Modelos.Functions;
     using CallaBex.S50.Modelos.Interficies;
     using CallaBex.S50.Modelos.ModelosFiscalLibros;
     using brinoria.db;

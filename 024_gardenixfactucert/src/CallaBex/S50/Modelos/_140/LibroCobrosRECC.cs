@@ -11,6 +11,9 @@ using CallaBex.Batuz.Interfaces140.Entities.ComModel.Invoice;
 using CallaBex.S50.Modelos.enumerados;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0;
+using OperacionEnum = CallaBex.Batuz.Interfaces.Entities.OperacionEnum;
+using CapituloModelo140Enum = CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum;
+using SubcapituloModelo140Enum = CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum;
 
 namespace CallaBex.S50.Modelos._140
 {

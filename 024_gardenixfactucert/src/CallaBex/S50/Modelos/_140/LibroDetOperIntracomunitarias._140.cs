@@ -1,15 +1,8 @@
 using brinoria.contabilidad;
-using brinoria.editores;
 using brinoria.empresa;
-using brinoria.empresa._EmpresaLicencias;
-using brinoria.exceptions;
 using brinoria.functions;
-using brinoria.functions.dll;
 using brinoria.@global;
-using brinoria.recordset;
 using CallaBex.S50.Modelos.Clases;
-using CallaBex.S50.Modelos.Configuracion;
-using CallaBex.S50.Modelos.Controles;
 using CallaBex.S50.Modelos.enumerados;
 using CallaBex.S50.Modelos.Interficies;
 using brinoria.db;

@@ -18,12 +18,8 @@ using CallaBex.Batuz.Interfaces140.Entities.ComModel.Invoice;
 using gardenix.factucert;
 using gardenix.factucert.Negocio.ModelosFiscalLibros;
 using gardenix.factucert.Negocio.Interficies;
-using gardenix.factucert.Negocio.Modelos.Models._140.LibrosIVA.Facturas;
-using gardenix.factucert.Negocio.Modelos.Models._140.LibrosIVA.FacturasEmitidas;
 using CallaBex.Batuz.Interfaces140.Entities.ComModel.Common;
 using CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation;
-using gardenix.factucert.Configuracion;
-using gardenix.factucert.Helpers;
 
 namespace CallaBex.S50.Modelos._140
 {

@@ -25,6 +25,7 @@ using brinoria.functions;
 using Unity;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
 using brinoria.usuario;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 
 
 namespace CallaBex.S50.Modelos._140

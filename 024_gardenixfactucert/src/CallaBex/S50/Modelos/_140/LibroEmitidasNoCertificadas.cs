@@ -1,4 +1,3 @@
-using Helpers_Batuz;
 using gardenix.factucert.Negocio.Clases.ModelosFiscalLibros;
 using gardenix.factucert.Negocio.Interficies;
 using gardenix.factucert.Negocio.ModelosFiscalLibros;

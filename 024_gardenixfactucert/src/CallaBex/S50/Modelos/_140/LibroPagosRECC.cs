@@ -15,6 +15,10 @@ using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos.enumerados;
 using gardenix.factucert.Negocio.Clases.ModelosFiscalLibros;
 using CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0;
+using ConceptoEnum = CallaBex.Batuz.Interfaces.Entities.ConceptoEnum;
+using OperacionEnum = CallaBex.Batuz.Interfaces.Entities.OperacionEnum;
+using CapituloModelo140Enum = CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum;
+using SubcapituloModelo140Enum = CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum;
 
 namespace CallaBex.S50.Modelos._140
 {

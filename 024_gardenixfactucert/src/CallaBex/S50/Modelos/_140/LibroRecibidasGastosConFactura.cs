@@ -9,7 +9,6 @@ using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.enumerados;
 using CallaBex.S50.Modelos.Interficies;
 using brinoria.contabilidad;
-using brinoria.siio;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

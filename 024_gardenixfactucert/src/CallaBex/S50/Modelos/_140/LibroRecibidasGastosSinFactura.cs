@@ -17,8 +17,6 @@ using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.interfaces.iFA;
-using brinoria.interfaces.iFA.Outputs;
 using brinoria.objetos;
 using brinoria.usuario;
 using System;
@@ -29,6 +27,11 @@ using System.Linq;
 using static CallaBex.S50.Modelos.Funciones.Funciones;
 using CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
+using ConceptoEnum = CallaBex.Batuz.Interfaces.Entities.ConceptoEnum;
+using OperacionEnum = CallaBex.Batuz.Interfaces.Entities.OperacionEnum;
+using CapituloModelo140Enum = CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum;
+using SubcapituloModelo140Enum = CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum;
 
 namespace CallaBex.S50.Modelos._140
 {

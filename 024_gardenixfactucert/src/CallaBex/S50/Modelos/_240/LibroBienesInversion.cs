@@ -20,6 +20,7 @@ using brinoria.@global;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel.Common;
 using CallaBex.Batuz.Interfaces.Entities;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 
 
 namespace CallaBex.S50.Modelos._240

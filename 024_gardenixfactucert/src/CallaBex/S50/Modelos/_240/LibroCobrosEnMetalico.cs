@@ -13,14 +13,11 @@ using CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice;
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.enumerados;
 using CallaBex.S50.Modelos.Interficies;
-using CallaBex.S50.Modelos.Libros.MetaInfo;
 using brinoria.db;
-using brinoria.excepciones;
 using brinoria.global;
-using brinoria.siempre;
 using brinoria.usuario;
-using brinoria.utilidades;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 namespace CallaBex.S50.Modelos._240
 {
     public class LibroCobrosEnMetalico : CallaBex.S50.Modelos.LibroCobrosEnMetalico

@@ -2,7 +2,6 @@ using Newtonsoft.Json.Linq;
 using gardenix.factucert;
 using CallaBex.S50.Modelos;
 using CallaBex.S50.Modelos.Clases;
-using CallaBex.S50.Modelos.ConfigurationModelos;
 using CallaBex.S50.Modelos.Interficies;
 using gardenix.factucert.Negocio.ModelosFiscalLibros;
 using System;
@@ -17,13 +16,11 @@ using CallaBex.S50.Modelos.ModelosFiscalLibros;
 using brinoria;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.report;
-using brinoria.paginavisual;
 using brinoria.db;
 using brinoria.usuario;
-using brinoria.form;
 using CallaBex.S50.Modelos.enumerados;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 
 namespace CallaBex.S50.Modelos._240
 {

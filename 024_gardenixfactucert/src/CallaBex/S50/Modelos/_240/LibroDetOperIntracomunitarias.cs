@@ -21,6 +21,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 
 namespace CallaBex.S50.Modelos._240
 {

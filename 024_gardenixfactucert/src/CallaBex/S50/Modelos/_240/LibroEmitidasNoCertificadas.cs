@@ -10,7 +10,6 @@ using CallaBex.Batuz.Interfaces.Entities;
 using brinoria.contabilidad;
 using gardenix.factucert.Negocio.Interficies;
 using System;
-using brinoria.enumerador;
 using Unity;
 using CallaBex.S50.Modelos.enumerados;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel.Common;
@@ -27,6 +26,7 @@ using CallaBex.Batuz.Interfaces240.Entities.ComModel.Annulation;
 using CallaBex.Batuz.Entities.ComModel._240.Annulation;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 
 namespace CallaBex.S50.Modelos._240
 {

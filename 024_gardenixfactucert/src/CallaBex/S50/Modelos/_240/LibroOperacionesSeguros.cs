@@ -5,72 +5,39 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Text;
-using Sage.CA.SDK;
-using Sage.CA.SDK.UI;
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.enumerados;
 using CallaBex.S50.Modelos.ModelosFiscalLibros;
 using System.Windows.Forms;
 using CallaBex.S50.Modelos.Interficies;
-using CallaBex.S50.Clases;
 
-using brinoria.database;
 using brinoria.@global;
 using brinoria.db;
-using sage.sid;
-using sage.sid.threading;
 using brinoria.contabilidad;
 using brinoria.functions;
-using brinoria.typedef;
-using brinoria.wndfiltros.Clases;
-using sage._400.colgrplib;
-using brinoria.strings;
-using brinoria.code;
-using brinoria.account;
-using brinoria.compresion;
-using brinoria.customers;
-using brinoria.licencias;
-using brinoria.pais;
-using brinoria.suppliers;
-using brinoria.smtp;
-using brinoria.correo;
-using brinoria.smtp.config;
 using Sage.Reporting;
 using brinoria.listados;
 using brinoria.listados.Clases;
 
 
 using brinoria.files;
-using CallaBex.S50.Modelos.ui.binding;
-using brinoria.dataset.globalClasses;
 using CallaBex.S50.Modelos;
-using CallaBex.S50.Modelos.Clases.clasesEjecucion;
-using CallaBex.S50.Modelos.Clases.XML;
-using CallaBex.S50.Modelos.Herencia;
-using STLS_IMPRESION.sii;
 
 using CallaBex.Batuz.Entities.ComModel;
 using CallaBex.Batuz.Entities.ComModel._240;
 using CallaBex.Batuz.Entities.ComModel._240.Annulation;
 using CallaBex.Batuz.Entities.ComModel._240.Common;
 using CallaBex.Batuz.Entities.ComModel._240.Invoice;
-using CallaBex.Batuz.Entities.ComModel.ConsultaCertificado;
-using CallaBex.Batuz.Entities.ComModel.ConsultaFacturas;
-using CallaBex.Batuz.Entities.ComModel.DatosCertificado;
-using CallaBex.Batuz.Entities.ComModel.GenerarCertificado;
-using CallaBex.Batuz.Entities.ComModel.GenerarCertificado.Response;
-using CallaBex.Batuz.Entities.ComModel.Login;
 using CallaBex.Batuz.Interfaces.Entities;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel.Common;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel.Annulation;
-using CallaBex.S50.Modelos.Clases.Historial;
 
 using gardenix.factucert.Negocio.Clases.ModelosFiscalLibros;
 using gardenix.factucert.Negocio.ModelosFiscalLibros;
 
-using CallaBex.Verifactu.ModelsXsd;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 
 namespace CallaBex.S50.Modelos._240
 {

@@ -18,6 +18,7 @@ using brinoria.db;
 using brinoria.global;
 using System.IO;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 #endregion
 
 namespace CallaBex.S50.Modelos._240

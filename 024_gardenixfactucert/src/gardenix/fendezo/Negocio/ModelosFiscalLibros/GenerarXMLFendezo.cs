@@ -8,7 +8,6 @@ using brinoria.empresa;
 using brinoria.enumerations;
 using brinoria.functions;
 using brinoria.@global;
-using gardenix.fendezo.Negocio.Enums;
 using CallaBex.S50.Addons;
 using CallaBex.S50.Modelos;
 using CallaBex.S50.Modelos.Clases;
@@ -17,6 +16,7 @@ using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos.ModelosFiscalLibros;
 using CallaBex.S50.Modelos._140;
 using gardenix.factucert.Negocio.Enums;
+using LibroBienesInversion = CallaBex.S50.Modelos._140.LibroBienesInversion;
 
 namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
 {
