@@ -1021,7 +1021,7 @@ namespace gardenix.factucert
                         // The SII and NoObligada branches do not save _FactuCertConfig or clear
                         // the exit fields here, and any exception in them is swallowed, so the
                         // method still returns true.
-                        case (int)SistemasFacturacionCertificada.SII:
+                        case (int)NuevoSistema_Baja.SII:
                             try
                             {
                                 Empresa oEmpresa = (Empresa)EW_GLOBAL._Empresa;
@@ -1037,7 +1037,7 @@ namespace gardenix.factucert
                             {
                             }
                             break;
-                        case (int)SistemasFacturacionCertificada.NoObligada:
+                        case (int)NuevoSistema_Baja.NoObligado:
                             try
                             {
                                 Empresa oEmpresa = (Empresa)EW_GLOBAL._Empresa;
@@ -1187,7 +1187,7 @@ namespace gardenix.factucert
                                                 "Los documentos se enviarán automáticamente a la AEAT.",
                                                 "Facturación certificada", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         break;
-                    case (int)SistemasFacturacionCertificada.SII:
+                    case (int)NuevoSistema_Baja.SII:
                         try
                         {
                             Empresa oEmpresa = (Empresa)EW_GLOBAL._Empresa;
@@ -1203,7 +1203,7 @@ namespace gardenix.factucert
                         {
                         }
                         break;
-                    case (int)SistemasFacturacionCertificada.NoObligada:
+                    case (int)NuevoSistema_Baja.NoObligado:
                         try
                         {
                             Empresa oEmpresa = (Empresa)EW_GLOBAL._Empresa;
@@ -1370,7 +1370,7 @@ namespace gardenix.factucert
             {
                 if (_ArticuloSage == "ASF50TBAI" && !SistemaFactucertDeBaja("ASF50TBAI"))
                 {
-                    InstalarAddon(TipoExecute.AfterCreated);
+                    InstalarAddon(TipoExecute.After);
                 }
             }
             else
@@ -1753,7 +1753,7 @@ namespace gardenix.factucert
         /// </summary>
         private bool InstalarAddon(TipoExecute tcExecute)
         {
-            if (tcExecute == TipoExecute.BeforeCreate)
+            if (tcExecute == TipoExecute.Before)
             {
                 if (String.IsNullOrWhiteSpace(this._ArticuloSage))
                 {
@@ -1765,7 +1765,7 @@ namespace gardenix.factucert
                     return true;
                 }
             }
-            else if (tcExecute == TipoExecute.AfterCreated)
+            else if (tcExecute == TipoExecute.After)
             {
                 // Manual series (opera_aj) are added as not certified and existing ones are left
                 // alone, so running this again is harmless.
@@ -1945,7 +1945,7 @@ namespace gardenix.factucert
         private bool DesinstalarAddon(TipoExecute tcExecute)
         {
             bool retorno = true;
-            if (tcExecute == TipoExecute.BeforeCreate)
+            if (tcExecute == TipoExecute.Before)
             {
                 if (String.IsNullOrWhiteSpace(this._ArticuloSage))
                 {
@@ -2073,10 +2073,10 @@ namespace gardenix.factucert
             _NoMessageInstal = true;
             _ArticuloSage = "ASF50VERIFACTU";
 
-            bool lsw = _Instalar(TipoExecute.BeforeCreate);
+            bool lsw = _Instalar(TipoExecute.Before);
             if (lsw)
             {
-                lsw = _Instalar(TipoExecute.AfterCreated);
+                lsw = _Instalar(TipoExecute.After);
             }
 
             if (lsw)
@@ -2123,7 +2123,7 @@ namespace gardenix.factucert
             {
                 _Codigo = oConfTerminal._Codigo,
                 _N_Serie = FUNCTIONS._GetTerminalSerialNumber().Trim(),
-                _eBeforeAfter = TipoExecute.BeforeCreate
+                _eBeforeAfter = TipoExecute.Before
             }._Save();
 
             FACTUCERT._EliminarRegistrosDuplicadosTablaFCTERM();
@@ -2436,7 +2436,7 @@ namespace gardenix.factucert
         {
             // The commercial management change is undone only after the uninstall has gone
             // through, and only if it was switched on by the DTS process.
-            if (tcExecute == TipoExecute.AfterCreated)
+            if (tcExecute == TipoExecute.After)
             {
                 DesactivarGestionComercial();
             }
@@ -2446,7 +2446,7 @@ namespace gardenix.factucert
         {
             this._Error_Message = "";
             int sabor = Convert.ToInt32(EW_GLOBAL._GetVariable("wn_AsesorContable"));
-            if (tcExecute == TipoExecute.BeforeCreate)
+            if (tcExecute == TipoExecute.Before)
             {
                 string tcVarSaborSII = "wl_ConceptosFacturables";
                 if (sabor > 0 && !Convert.ToBoolean(EW_GLOBAL._GetVariable(tcVarSaborSII)))

@@ -26,7 +26,7 @@ namespace gardenix.factucert.Procesos
                 r = FunctionsFactuCert._ValidarBloqueoCertificacion(_lTicket, ref mens);
                 if (!r)
                 {
-                    _NewResult(r, mens, TipoMensaje.Advertencia);
+                    _NewResult(r, mens, TipoMensaje.Warning);
                 }
             }
 
@@ -34,7 +34,7 @@ namespace gardenix.factucert.Procesos
             {
                 // On success the description is recorded as the message, still with the
                 // Advertencia type.
-                _NewResult(r, _Descripcion, TipoMensaje.Advertencia);
+                _NewResult(r, _Descripcion, TipoMensaje.Warning);
             }
 
             return r;

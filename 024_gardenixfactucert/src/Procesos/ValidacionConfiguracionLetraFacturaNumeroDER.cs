@@ -34,7 +34,7 @@ namespace gardenix.factucert.Procesos
             {
                 string msg;
                 var mensaje = string.Empty;
-                TipoMensaje tipoMsg = TipoMensaje.Advertencia;
+                TipoMensaje tipoMsg = TipoMensaje.Warning;
 
                 int operacion = 0;
 

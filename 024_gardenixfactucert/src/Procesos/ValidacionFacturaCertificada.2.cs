@@ -45,7 +45,7 @@ namespace gardenix.factucert.Procesos
         {
             // A passing result always takes the validation's own description as an Aviso and
             // ignores the message and type given; only a failure keeps them.
-            _oResult = new Mensaje() { _Descripcion =  tlOk ? _Descripcion : tcMensajeError, _Tipo = tlOk ? brinoria.enumerations.TipoMensaje.Aviso : toTipoMensaje };
+            _oResult = new Mensaje() { _Descripcion =  tlOk ? _Descripcion : tcMensajeError, _Tipo = tlOk ? brinoria.enumerations.TipoMensaje.Warning : toTipoMensaje };
         }
         
     }

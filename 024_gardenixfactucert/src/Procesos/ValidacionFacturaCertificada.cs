@@ -55,7 +55,7 @@ namespace gardenix.factucert.Procesos
                         }
                     }
                 }
-                tipoMensaje = TipoMensaje.Normal;
+                tipoMensaje = TipoMensaje.Info;
                 if (!lResult)
                 {
                     tipoMensaje = TipoMensaje.Error;
@@ -129,7 +129,7 @@ namespace gardenix.factucert.Procesos
 
                 }
                 // A failure here is reported as an alert, not as an error.
-                tipoMensaje = (lResult ? TipoMensaje.Normal : TipoMensaje.Alerta);
+                tipoMensaje = (lResult ? TipoMensaje.Info : TipoMensaje.Warning);
                 if (!lResult)
                 {
                     string cTipoDocumento = _lTicket ? "El ticket" : "La factura";
@@ -352,19 +352,19 @@ namespace gardenix.factucert.Procesos
             #region COMPROBACIÓN DE LA FECHA DE CERTIFICACIÓN
             DateTime dFechaMax = DateTime.Now.Date;
             string cMensaje = string.Empty;
-            TipoMensaje tipoMensaje = TipoMensaje.Normal;
+            TipoMensaje tipoMensaje = TipoMensaje.Info;
             // The helper fills in the message and its type. The lines below only adjust them.
             lResult = FunctionsFactuCert._ValidarFechaDocumentos(_lTicket, _cBorrador, _cDocumento, _dFechaDocumento, _cAlbaranes, out dFechaMax, out cMensaje, out tipoMensaje);
 
             // En caso de error, verificar si solo ese al obtener la fecha de expedición del tiket y el usuario solo debe de ser informado
-            if (!_lWarningsValidarFechaTicket && !lResult && tipoMensaje == TipoMensaje.Alerta) { lResult = true; tipoMensaje = TipoMensaje.Normal; }
+            if (!_lWarningsValidarFechaTicket && !lResult && tipoMensaje == TipoMensaje.Warning) { lResult = true; tipoMensaje = TipoMensaje.Info; }
             // A failure that comes back with a Normal type is raised to Error, so that the prefix
             // on the next line is added and the caller sees it as blocking.
-            if (!lResult && tipoMensaje == TipoMensaje.Normal) { tipoMensaje = TipoMensaje.Error; }
+            if (!lResult && tipoMensaje == TipoMensaje.Info) { tipoMensaje = TipoMensaje.Error; }
             if (tipoMensaje == TipoMensaje.Error) { cMensaje = $"No se puede certificar el documento.{Environment.NewLine}{Environment.NewLine}{cMensaje}"; }
             // The title is only replaced for alerts. Errors keep whatever title the base class
             // already holds.
-            if (tipoMensaje == TipoMensaje.Alerta) { _Titulo = $"Antes de certificar, compruebe que es correcta la fecha {(_lTicket ? "del ticket" : "de expedición de la factura")}."; }
+            if (tipoMensaje == TipoMensaje.Warning) { _Titulo = $"Antes de certificar, compruebe que es correcta la fecha {(_lTicket ? "del ticket" : "de expedición de la factura")}."; }
 
             _NewResult(lResult, cMensaje, tipoMensaje);
 
@@ -400,12 +400,12 @@ namespace gardenix.factucert.Procesos
             #region COMPROBACIÓN DE LA FECHA DE CERTIFICACIÓN
             DateTime dFechaMax = DateTime.Now.Date;
             string cMensaje = string.Empty;
-            TipoMensaje tipoMensaje = TipoMensaje.Normal;
+            TipoMensaje tipoMensaje = TipoMensaje.Info;
             string cAlbarn = FunctionsFactuCert._AlbaranesFactura(_oAsientosFacturasGenerador);
             // The delivery notes linked to the invoice are passed along with its number and date.
             lResult = FunctionsFactuCert._ValidarFechaFactura(_cBorrador, _oAsientosFacturasGenerador._Factura, _oAsientosFacturasGenerador._Fecha_Factura, cAlbarn, out dFechaMax, out cMensaje, out tipoMensaje);
 
-            if (!lResult && tipoMensaje == TipoMensaje.Normal) { tipoMensaje = TipoMensaje.Error; }
+            if (!lResult && tipoMensaje == TipoMensaje.Info) { tipoMensaje = TipoMensaje.Error; }
             // Only error messages get this prefix. Alerts are passed on as the helper returned
             // them.
             if (tipoMensaje == TipoMensaje.Error) { cMensaje = "No se puede certificar la factura: " + cMensaje; }
@@ -448,7 +448,7 @@ namespace gardenix.factucert.Procesos
             // Only the date parts are compared, so an invoice dated today passes and one dated
             // tomorrow fails, whatever the time of day.
             lResult = DateTime.Now.Date >= _oAsientosFacturasGenerador._Fecha_Factura.Date;
-            TipoMensaje tipoMensaje = lResult ? TipoMensaje.Normal : TipoMensaje.Error;
+            TipoMensaje tipoMensaje = lResult ? TipoMensaje.Info : TipoMensaje.Error;
 
             // The same text is passed on success. The type and the result tell the two cases
             // apart.
@@ -662,7 +662,7 @@ namespace gardenix.factucert.Procesos
             DateTime dFechaHoy = DateTime.Now.Date;
             // The ticket date must equal today exactly. Earlier dates fail as well as later ones.
             lResult = (_oDocumento._Fecha == dFechaHoy);
-            TipoMensaje tipoMensaje = lResult ? TipoMensaje.Normal : TipoMensaje.Error;
+            TipoMensaje tipoMensaje = lResult ? TipoMensaje.Info : TipoMensaje.Error;
             // The message is built and passed even on success. Only the result and the type mark
             // the outcome.
             string cMensajeError = "Imposible usar la fecha indicada." + Environment.NewLine + Environment.NewLine +
@@ -701,12 +701,12 @@ namespace gardenix.factucert.Procesos
             }
             DateTime dFechaMax = DateTime.Now.Date;
             string cMensaje = string.Empty;
-            TipoMensaje tipoMensaje = TipoMensaje.Normal;
+            TipoMensaje tipoMensaje = TipoMensaje.Info;
             // The date checked is the header date. The class above uses _Fecha instead.
             lResult = FunctionsFactuCert._ValidarFechaTicket(_oDocumento._Numero, _oDocumento._Letra, _oDocumento._Cabecera._Fecha, out dFechaMax, out cMensaje, out tipoMensaje);
 
             // A failure with a Normal type is raised to Error, so that the prefix below is added.
-            if (!lResult && tipoMensaje == TipoMensaje.Normal) { tipoMensaje = TipoMensaje.Error; }
+            if (!lResult && tipoMensaje == TipoMensaje.Info) { tipoMensaje = TipoMensaje.Error; }
             if (tipoMensaje == TipoMensaje.Error) { cMensaje = "No se puede certificar el ticket: " + cMensaje; }
 
             _NewResult(lResult, cMensaje, tipoMensaje);
@@ -738,7 +738,7 @@ namespace gardenix.factucert.Procesos
                 return lResult;
             }
             string cMensaje = "";
-            TipoMensaje tipoMensaje = TipoMensaje.Normal;
+            TipoMensaje tipoMensaje = TipoMensaje.Info;
             // The helper supplies the message. The type is raised to Error only on failure.
             lResult = FunctionsFactuCert._ValidarFechaCertificacionSistema(_oDocumento._Cabecera._Fecha, out cMensaje);
             if (!lResult) { tipoMensaje = TipoMensaje.Error; }

@@ -33,7 +33,7 @@ namespace gardenix.factucert.Procesos
             if (FunctionsFactuCert._ConfigurarCertificadoDelDispositivo(out var cMensaje, lVerifactu))
                 result = false;
 
-            _NewResult(result, cMensaje, TipoMensaje.Advertencia);
+            _NewResult(result, cMensaje, TipoMensaje.Warning);
 
             return result;
         }

@@ -64,7 +64,7 @@ namespace gardenix.factucert.Procesos
                 return true;
             }
 
-            var tipoMensaje = TipoMensaje.Informacion;
+            var tipoMensaje = TipoMensaje.Info;
 
             var valorCampo = Convert.ToString(row["pais"]);
             var idFiscalCliente = Convert.ToInt32(row["id_fiscal"]);
@@ -94,7 +94,7 @@ namespace gardenix.factucert.Procesos
             // before the EU checks run.
             if (esPaisEs && idFiscalCliente != 0 && idFiscalCliente != 1 && idFiscalCliente != 3 && idFiscalCliente != 7)
             {
-                tipoMensaje = TipoMensaje.Advertencia;
+                tipoMensaje = TipoMensaje.Warning;
                 mensaje = "El país del cliente es España y su identificación fiscal no es NIF, Pasaporte o No censado.";
                 _NewResult(false, mensaje, tipoMensaje);
                 return false;
@@ -105,7 +105,7 @@ namespace gardenix.factucert.Procesos
                 // Outside Spain, ID types 0 and 1 are rejected.
                 if (idFiscalCliente == 0 || idFiscalCliente == 1)
                 {
-                    tipoMensaje = TipoMensaje.Advertencia;
+                    tipoMensaje = TipoMensaje.Warning;
                     mensaje = "El país del cliente es distinto a España y su identificación fiscal es NIF.";
                     _NewResult(false, mensaje, tipoMensaje);
                     return false;
@@ -120,7 +120,7 @@ namespace gardenix.factucert.Procesos
 
                 if (siicanosu != 2 && !esRegimenEspecialNoUe)
                 {
-                    tipoMensaje = TipoMensaje.Advertencia;
+                    tipoMensaje = TipoMensaje.Warning;
                     mensaje = "El país del cliente es de la unión europea y su identificación fiscal no es NIF/IVA.";
 
                     _NewResult(false, mensaje, tipoMensaje);
@@ -136,7 +136,7 @@ namespace gardenix.factucert.Procesos
                 {
                     if ((cif.Substring(0, 2)).ToUpper() != "GB" && (cif.Substring(0, 2)).ToUpper() != "XI")
                     {
-                        tipoMensaje = TipoMensaje.Advertencia;
+                        tipoMensaje = TipoMensaje.Warning;
                         mensaje = "El país del cliente es Reino Unido y su CIF no comienza por GB o XI.";
 
                         _NewResult(false, mensaje, tipoMensaje);
@@ -152,7 +152,7 @@ namespace gardenix.factucert.Procesos
                     // Greek VAT numbers must start with "EL", not "GR".
                     if ((cif.Substring(0, 2)).ToUpper() != "EL")
                     {
-                        tipoMensaje = TipoMensaje.Advertencia;
+                        tipoMensaje = TipoMensaje.Warning;
                         mensaje = "El país del cliente es Grecia y su CIF no comienza por EL.";
 
                         _NewResult(false, mensaje, tipoMensaje);

@@ -36,7 +36,7 @@ namespace gardenix.factucert.Procesos
             if (!string.IsNullOrWhiteSpace(_cBorrador))
             {
                 var mensaje = string.Empty;
-                TipoMensaje tipoMsg = TipoMensaje.Advertencia;
+                TipoMensaje tipoMsg = TipoMensaje.Warning;
 
                 if (_dtDatosFactura != null && _dtDatosFactura.Rows.Count > 0)
                 {

@@ -118,7 +118,7 @@ namespace gardenix.factucert.Negocio.Clases
         {
             CerticationFileEventArgs oEventArgs = new CerticationFileEventArgs(
                 docPendiente.Letra + docPendiente.Numero, nombreFichero,
-                mensaje, brinoria.enumerations.TipoMensaje._Aviso);
+                mensaje, brinoria.enumerations.TipoMensaje.Warning);
             this._CertifiedFileNotFound?.Invoke(oEventArgs);
         }
 
@@ -126,7 +126,7 @@ namespace gardenix.factucert.Negocio.Clases
         {
             CerticationFileEventArgs oEventArgs = new CerticationFileEventArgs(
                 docPendiente.Letra + docPendiente.Numero, nombreFichero,
-                mensaje, brinoria.enumerations.TipoMensaje._Aviso);
+                mensaje, brinoria.enumerations.TipoMensaje.Warning);
             this._FileRejected?.Invoke(oEventArgs);
         }
 
@@ -333,11 +333,11 @@ namespace gardenix.factucert.Negocio.Clases
                 {
                     if (ssf.Tipo == 1) // Aviso
                     {
-                        LanzarEvento_ServicioNoDisponible(ssf.Mensaje, brinoria.enumerations.TipoMensaje._Aviso);
+                        LanzarEvento_ServicioNoDisponible(ssf.Mensaje, brinoria.enumerations.TipoMensaje.Warning);
                     }
                     else if (ssf.Tipo == 2) // Error bloqueo
                     {
-                        LanzarEvento_ServicioNoDisponible(ssf.Mensaje, brinoria.enumerations.TipoMensaje._Error);
+                        LanzarEvento_ServicioNoDisponible(ssf.Mensaje, brinoria.enumerations.TipoMensaje.Error);
                         return false;
                     }
                 }

@@ -476,7 +476,7 @@ namespace gardenix.factucert.Negocio.Clases
                     // Clave
                     _AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI_SOLO_CREACION, "");
                     ewCampoTRel loCheck = _AddCampoTRel("_Predet", "Predet", ewCampoTRel.Visible.SI, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI, "Predet.");
-                    loCheck._TipoColumna = gridColumnsTypes.Checkbox;
+                    loCheck._TipoColumna = gridColumnsTypes.Lógico;
                     loCheck._AnchoColumna = 5;
 
                     ewCampoTRel loCampo = _AddCampoTRel("_Codigo", "Codigo", ewCampoTRel.Visible.SI, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI, "Cód. Autorización");
@@ -632,7 +632,7 @@ namespace gardenix.factucert.Negocio.Clases
                     _AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI_SOLO_CREACION, "");
                     _AddCampoTRel("_Tipo", "Tipo", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI_SOLO_CREACION, "");
                     ewCampoTRel loCheck = _AddCampoTRel("_Predet", "Predet", ewCampoTRel.Visible.SI, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI, "Predet.");
-                    loCheck._TipoColumna = gridColumnsTypes.Checkbox;
+                    loCheck._TipoColumna = gridColumnsTypes.Lógico;
                     loCheck._AnchoColumna = 5;
 
                     ewCampoTRel loCampo = _AddCampoTRel("_Codigo", "Codigo", ewCampoTRel.Visible.SI, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI, "Código Acuerdo");
@@ -1277,7 +1277,7 @@ namespace gardenix.factucert.Negocio.Clases
         {
             bool lbRetorno = base._Load();
 
-            if (lbRetorno && this._eBeforeAfter == TipoExecute.AFTER)
+            if (lbRetorno && this._eBeforeAfter == TipoExecute.After)
             {
                 // Every field is reset before reading, so values left from a previous company
                 // never survive when a column is null.
@@ -1410,7 +1410,7 @@ namespace gardenix.factucert.Negocio.Clases
         {
             bool lbRetorno = base._New(tcCodigo);
 
-            if (lbRetorno && this._eBeforeAfter == TipoExecute.AFTER)
+            if (lbRetorno && this._eBeforeAfter == TipoExecute.After)
             {
                 _Fec_Alta = DateTime.Today;
                 _Sistema = 0;
@@ -1447,7 +1447,7 @@ namespace gardenix.factucert.Negocio.Clases
         public override bool _Save()
         {
 
-            if (this._eBeforeAfter == TipoExecute.BEFORE)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 if (!Comprobaciones_SaveBefore())
                 {
@@ -1457,7 +1457,7 @@ namespace gardenix.factucert.Negocio.Clases
             // Validation runs in two phases: the BEFORE pass only asks the form's pre-save checks,
             // the AFTER pass runs the full business rules; either returning false aborts before
             // base._Save is reached.
-            if (this._eBeforeAfter == TipoExecute.AFTER)
+            if (this._eBeforeAfter == TipoExecute.After)
             {
                 if (!Comprobaciones_Save())
                 {
@@ -1467,7 +1467,7 @@ namespace gardenix.factucert.Negocio.Clases
 
             bool lbRetorno = base._Save();
 
-            if (lbRetorno && this._eBeforeAfter == TipoExecute.AFTER)
+            if (lbRetorno && this._eBeforeAfter == TipoExecute.After)
             {
                 if (!string.IsNullOrEmpty(_Empresa))
                 {
@@ -1671,7 +1671,7 @@ namespace gardenix.factucert.Negocio.Clases
             // The models row is deleted only when the base delete succeeded; cfg_addon and
             // fc_cont_br are removed only in the AFTER pass.
             lbRetorno = lbRetorno && _ConfigFactuCertModelo._Delete();
-            if (lbRetorno && this._eBeforeAfter == TipoExecute.AFTER)
+            if (lbRetorno && this._eBeforeAfter == TipoExecute.After)
             {
                 string tcSql = "Delete From " + DB.SQLDatabase(this._DataBase, this._Tabla) + " " + this.GetWhereClause();
 
@@ -1842,14 +1842,14 @@ namespace gardenix.factucert.Negocio.Clases
                 bool lbActivarBBDD = (cfg_addonresult.Rows.Count == 0) ? false : Convert.ToBoolean(cfg_addonresult.Rows[0]["activar"]);
                 if (!lbActivarBBDD) nSistemaBBDD = 0;
 
-                if (nSistemaBBDD == Convert.ToInt32(SistemasFacturacionCertificada.FacturacionCertificadaNoVerifactu))
+                if (nSistemaBBDD == Convert.ToInt32(SistemasFacturacionCertificada.Requerido))
                 {
                     // NO VERI*FACTU deregistration event 02 fires only when the stored row was
                     // active on system NO VERI*FACTU and the new values change the system or
                     // deactivate it.
                     if (lbActivarBBDD)
                     {
-                        if (this._Sistema != Convert.ToInt32(SistemasFacturacionCertificada.FacturacionCertificadaNoVerifactu) || !this._Activar)
+                        if (this._Sistema != Convert.ToInt32(SistemasFacturacionCertificada.Requerido) || !this._Activar)
                         {
                             bool lbCreado = GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Evento_02_Baja_de_sistema_no_Verifactu, new Dictionary<string, object>(), this._Empresa);
 
@@ -1909,9 +1909,9 @@ namespace gardenix.factucert.Negocio.Clases
 
                 // This is true when the stored row was not active NO VERI*FACTU and the new values
                 // are active NO VERI*FACTU; the caller then creates event 01 after saving.
-                if (nSistemaBBDD != Convert.ToInt32(SistemasFacturacionCertificada.FacturacionCertificadaNoVerifactu) || !lbActivarBBDD)
+                if (nSistemaBBDD != Convert.ToInt32(SistemasFacturacionCertificada.Requerido) || !lbActivarBBDD)
                 {
-                    if (this._Sistema == Convert.ToInt32(SistemasFacturacionCertificada.FacturacionCertificadaNoVerifactu) && this._Activar)
+                    if (this._Sistema == Convert.ToInt32(SistemasFacturacionCertificada.Requerido) && this._Activar)
                     {
                         retorno = true;
 

@@ -69,12 +69,12 @@ namespace gardenix.factucert.Negocio.Clases
          _Titulo_Browser = "Buscar ContadoresSerie_ext";
 
          // Campos claves
-         _AddCampoTRel("_Empresa_ContadoresSerie_ext", "Empresa", false, false, false, "", gridColumnsTypes.TextBox, null, 0, null, "");
-         _AddCampoTRel("_Codigo_ContadoresSerie_ext", "Codigo", false, false, false, "", gridColumnsTypes.TextBox, null, 0, null, "");
+         _AddCampoTRel("_Empresa_ContadoresSerie_ext", "Empresa", false, false, false, "", gridColumnsTypes.Texto, null, 0, null, "");
+         _AddCampoTRel("_Codigo_ContadoresSerie_ext", "Codigo", false, false, false, "", gridColumnsTypes.Texto, null, 0, null, "");
 
          // Display-only column. It cannot be edited or updated, and its value comes from fcletras
          // on load.
-         _NoCertificable_ContadoresSerie_ext = _AddCampoTRel("_NoCertificable_ContadoresSerie_ext", "", true, true, true, "", gridColumnsTypes.TextBox, null, 0, null, "");
+         _NoCertificable_ContadoresSerie_ext = _AddCampoTRel("_NoCertificable_ContadoresSerie_ext", "", true, true, true, "", gridColumnsTypes.Texto, null, 0, null, "");
          _NoCertificable_ContadoresSerie_ext._AnchoColumna = 7;
          _NoCertificable_ContadoresSerie_ext._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
          _NoCertificable_ContadoresSerie_ext._Editable = false;
@@ -83,7 +83,7 @@ namespace gardenix.factucert.Negocio.Clases
          _NoCertificable_ContadoresSerie_ext._ExpandirPunto = false;
          _NoCertificable_ContadoresSerie_ext._FormatString = "";
          _NoCertificable_ContadoresSerie_ext._PermiteDuplicados = true;
-         _NoCertificable_ContadoresSerie_ext._TipoColumna = gridColumnsTypes.CheckBox;
+         _NoCertificable_ContadoresSerie_ext._TipoColumna = gridColumnsTypes.Lógico;
          _NoCertificable_ContadoresSerie_ext._Titulo = "No Certificable";
          _NoCertificable_ContadoresSerie_ext._Updatable = false;
          _NoCertificable_ContadoresSerie_ext._Validar_Asignar_Cargando = false;
@@ -107,7 +107,7 @@ namespace gardenix.factucert.Negocio.Clases
       /// </summary>
       private void AddCampoTreLCertificadaTerceros()
       {
-        _NoCertificable_ContadoresSerie_ext = _AddCampoTRel(MTRELTERCEROS, "", true, true, true, "", gridColumnsTypes.TextBox, null, 0, null, "");
+        _NoCertificable_ContadoresSerie_ext = _AddCampoTRel(MTRELTERCEROS, "", true, true, true, "", gridColumnsTypes.Texto, null, 0, null, "");
         _NoCertificable_ContadoresSerie_ext._AnchoColumna = 14;
         _NoCertificable_ContadoresSerie_ext._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
         _NoCertificable_ContadoresSerie_ext._Editable = false;
@@ -116,7 +116,7 @@ namespace gardenix.factucert.Negocio.Clases
         _NoCertificable_ContadoresSerie_ext._ExpandirPunto = false;
         _NoCertificable_ContadoresSerie_ext._FormatString = "";
         _NoCertificable_ContadoresSerie_ext._PermiteDuplicados = true;
-        _NoCertificable_ContadoresSerie_ext._TipoColumna = gridColumnsTypes.CheckBox;
+        _NoCertificable_ContadoresSerie_ext._TipoColumna = gridColumnsTypes.Lógico;
         _NoCertificable_ContadoresSerie_ext._Titulo = "Certificada y enviada por terceros";
         _NoCertificable_ContadoresSerie_ext._Updatable = false;
         _NoCertificable_ContadoresSerie_ext._Validar_Asignar_Cargando = false;

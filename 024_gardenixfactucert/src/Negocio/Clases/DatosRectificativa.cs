@@ -408,20 +408,20 @@ namespace gardenix.factucert.Negocio.Clases
                 _Condicion = "";
                 _Titulo_Browser = "Buscar tickets a rectificar";
 
-                _AddCampoTRel("_Empresa", "EMPRESA", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "", gridColumnsTypes.tString, null, 0, null);
-                _AddCampoTRel("_Ticket", "TICKET", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "", gridColumnsTypes.tString, null, 0, null);
-                _AddCampoTRel("_Linia", "LINEA", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "", gridColumnsTypes.tMascara, null, 0, null);
-                _AddCampoTRel("_Letra", "LETRA", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "", gridColumnsTypes.tMascara, null, 0, null);
-                _AddCampoTRel("_Ejercicio", "EJERCICIO", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Ejercicio", gridColumnsTypes.tString, null, 4, null);
-                _AddCampoTRel("_EjerRect", "EJER_RECT", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Ejercicio", gridColumnsTypes.tString, null, 4, null);
+                _AddCampoTRel("_Empresa", "EMPRESA", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "", gridColumnsTypes.Texto, null, 0, null);
+                _AddCampoTRel("_Ticket", "TICKET", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "", gridColumnsTypes.Texto, null, 0, null);
+                _AddCampoTRel("_Linia", "LINEA", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "", gridColumnsTypes.TextoFormateado, null, 0, null);
+                _AddCampoTRel("_Letra", "LETRA", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "", gridColumnsTypes.TextoFormateado, null, 0, null);
+                _AddCampoTRel("_Ejercicio", "EJERCICIO", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Ejercicio", gridColumnsTypes.Texto, null, 4, null);
+                _AddCampoTRel("_EjerRect", "EJER_RECT", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Ejercicio", gridColumnsTypes.Texto, null, 4, null);
 
                 // The series and ticket columns share one browser, which allows multiple
                 // selection, so several originals can be picked at once.
-                ewCampoTRel loCampoLetra = _AddCampoTRel("_LetraRect", "LETRA_RECT", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Serie", gridColumnsTypes.tString, null, 0, null);
+                ewCampoTRel loCampoLetra = _AddCampoTRel("_LetraRect", "LETRA_RECT", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Serie", gridColumnsTypes.Texto, null, 0, null);
                 loCampoLetra._Browser = _GetBrowser;
                 loCampoLetra._AnchoColumna = 3;
 
-                ewCampoTRel loCampoTicket = _AddCampoTRel("_TicketRect", "TICKET_RECT", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Ticket", gridColumnsTypes.tString, null, 0, null);
+                ewCampoTRel loCampoTicket = _AddCampoTRel("_TicketRect", "TICKET_RECT", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Ticket", gridColumnsTypes.Texto, null, 0, null);
                 loCampoTicket._Validar_Dato_BaseDatos = "FACTUCERT";
                 loCampoTicket._Validar_Dato_Tabla = "D_TICKERECT";
                 loCampoTicket._Validar_Dato_Clave = "TICKET_RECT";
@@ -433,10 +433,10 @@ namespace gardenix.factucert.Negocio.Clases
                 loCampoTicket._Browser = _GetBrowser;
                 loCampoTicket._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.Fill;
 
-                _AddCampoTRel("_Fecha", "FECHA", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Fecha", gridColumnsTypes.gridDate, null, 5, null);
-                _AddCampoTRel("_BaseIva", "BASE_IVA", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Base IVA", gridColumnsTypes.tMascara, new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.Importes), 4, null);
-                _AddCampoTRel("_Iva", "IVA", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Cuota IVA", gridColumnsTypes.tMascara, new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.Importes), 4, null);
-                _AddCampoTRel("_Recargo", "RECARGO", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Recargo IVA", gridColumnsTypes.tMascara, new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.Importes), 4, null);
+                _AddCampoTRel("_Fecha", "FECHA", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Fecha", gridColumnsTypes.Fecha, null, 5, null);
+                _AddCampoTRel("_BaseIva", "BASE_IVA", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Base IVA", gridColumnsTypes.TextoFormateado, new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.Importes), 4, null);
+                _AddCampoTRel("_Iva", "IVA", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Cuota IVA", gridColumnsTypes.TextoFormateado, new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.Importes), 4, null);
+                _AddCampoTRel("_Recargo", "RECARGO", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Recargo IVA", gridColumnsTypes.TextoFormateado, new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.Importes), 4, null);
             }
 
             private void Evento_ErrorAlValidarValor(string tcErrorMessage)

@@ -1068,7 +1068,7 @@ namespace gardenix.factucert.Negocio.Clases
         _Titulo_Browser = "Buscar ENVIO";
 
         // CAMPOS DE TRABAJO
-        ewCampoTRel lField = _AddCampoTRel("_IdEnv", "Id_env", true, true, true, "", gridColumnsTypes.String, null, 0, null, "");
+        ewCampoTRel lField = _AddCampoTRel("_IdEnv", "Id_env", true, true, true, "", gridColumnsTypes.Texto, null, 0, null, "");
         lField._AnchoColumna = 6;
         lField._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
         lField._Editable = true;
@@ -1079,7 +1079,7 @@ namespace gardenix.factucert.Negocio.Clases
         // Duplicates are allowed in the key columns; uniqueness of imported records is enforced by
         // ExisteGuidId instead.
         lField._PermiteDuplicados = true;
-        lField._TipoColumna = gridColumnsTypes.String;
+        lField._TipoColumna = gridColumnsTypes.Texto;
         lField._Titulo = "GUID_ENV";
         lField._Updatable = true;
         lField._Validar_Asignar_Cargando = false;
@@ -1090,7 +1090,7 @@ namespace gardenix.factucert.Negocio.Clases
         lField._Validar_Dato_Tabla = "";
         lField._Visible = false;
 
-        ewCampoTRel lField1 = _AddCampoTRel("_IdReg", "Id_reg", true, true, true, "", gridColumnsTypes.String, null, 0, null);
+        ewCampoTRel lField1 = _AddCampoTRel("_IdReg", "Id_reg", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
         lField1._AnchoColumna = 7;
         lField1._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
         lField1._Editable = true;
@@ -1099,7 +1099,7 @@ namespace gardenix.factucert.Negocio.Clases
         lField1._ExpandirPunto = false;
         lField1._FormatString = "";
         lField1._PermiteDuplicados = true;
-        lField1._TipoColumna = gridColumnsTypes.String;
+        lField1._TipoColumna = gridColumnsTypes.Texto;
         lField1._Titulo = "GUID_REG";
         lField1._Updatable = true;
         lField1._Validar_Asignar_Cargando = false;
@@ -1110,7 +1110,7 @@ namespace gardenix.factucert.Negocio.Clases
         lField1._Validar_Dato_Tabla = "";
         lField1._Visible = false;
 
-        ewCampoTRel lField16 = _AddCampoTRel("_Usuario", "Usuario", true, true, true, "", gridColumnsTypes.String, null, 0, null);
+        ewCampoTRel lField16 = _AddCampoTRel("_Usuario", "Usuario", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
         lField16._AnchoColumna = 7;
         lField16._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
         lField16._Editable = true;
@@ -1119,7 +1119,7 @@ namespace gardenix.factucert.Negocio.Clases
         lField16._ExpandirPunto = false;
         lField16._FormatString = "";
         lField16._PermiteDuplicados = true;
-        lField16._TipoColumna = gridColumnsTypes.String;
+        lField16._TipoColumna = gridColumnsTypes.Texto;
         lField16._Titulo = "USUARIO";
         lField16._Updatable = true;
         lField16._Validar_Asignar_Cargando = false;
@@ -1130,7 +1130,7 @@ namespace gardenix.factucert.Negocio.Clases
         lField16._Validar_Dato_Tabla = "";
         lField16._Visible = false;
 
-        ewCampoTRel lField2 = _AddCampoTRel("_Estado", "Estado", true, true, true, "", gridColumnsTypes.String, null, 0, null);
+        ewCampoTRel lField2 = _AddCampoTRel("_Estado", "Estado", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
         lField2._AnchoColumna = 6;
         lField2._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
         lField2._Editable = false;
@@ -1139,7 +1139,7 @@ namespace gardenix.factucert.Negocio.Clases
         lField2._ExpandirPunto = false;
         lField2._FormatString = "";
         lField2._PermiteDuplicados = true;
-        lField2._TipoColumna = gridColumnsTypes.String;
+        lField2._TipoColumna = gridColumnsTypes.Texto;
         lField2._Titulo = "Estado";
         lField2._Updatable = true;
         lField2._Validar_Asignar_Cargando = false;
@@ -1151,11 +1151,11 @@ namespace gardenix.factucert.Negocio.Clases
         lField2._Visible = false;
 
         // Display-only column computed from _Estado. It is neither saved nor editable.
-        ewCampoTRel lField4 = _AddCampoTRel("_EstadoCombo", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Estado", gridColumnsTypes.String, null, 0, null, "");
+        ewCampoTRel lField4 = _AddCampoTRel("_EstadoCombo", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Estado", gridColumnsTypes.Texto, null, 0, null, "");
         lField4._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
         lField4._AnchoColumna = 6;
 
-        ewCampoTRel lField3 = _AddCampoTRel("_Incidencia", "Incidencia", true, true, true, "", gridColumnsTypes.String, null, 0, null);
+        ewCampoTRel lField3 = _AddCampoTRel("_Incidencia", "Incidencia", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
         lField3._AnchoColumna = 7;
         lField3._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
         lField3._Editable = false;
@@ -1164,7 +1164,7 @@ namespace gardenix.factucert.Negocio.Clases
         lField3._ExpandirPunto = false;
         lField3._FormatString = "";
         lField3._PermiteDuplicados = true;
-        lField3._TipoColumna = gridColumnsTypes.String;
+        lField3._TipoColumna = gridColumnsTypes.Texto;
         lField3._Titulo = "Incidencia";
         lField3._Updatable = true;
         lField3._Validar_Asignar_Cargando = false;
@@ -1176,20 +1176,20 @@ namespace gardenix.factucert.Negocio.Clases
         lField3._Visible = true;
 
 
-        ewCampoTRel lField7 = _AddCampoTRel("_TipoRegistro", "", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Tipo registro", gridColumnsTypes.String, null, 20);
+        ewCampoTRel lField7 = _AddCampoTRel("_TipoRegistro", "", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Tipo registro", gridColumnsTypes.Texto, null, 20);
         lField7._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
 
-        ewCampoTRel lField5 = _AddCampoTRel("_TipoRegistroCombo", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Tipo registro", gridColumnsTypes.String, null, 0, null, "");
+        ewCampoTRel lField5 = _AddCampoTRel("_TipoRegistroCombo", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Tipo registro", gridColumnsTypes.Texto, null, 0, null, "");
         lField5._AnchoColumna = 8;
         lField5._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
 
-        ewCampoTRel lField6 = _AddCampoTRel("_Factura", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Número", gridColumnsTypes.String, null, 7);
+        ewCampoTRel lField6 = _AddCampoTRel("_Factura", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Número", gridColumnsTypes.Texto, null, 7);
         lField6._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
 
-        ewCampoTRel lField9 = _AddCampoTRel("_FraExpedicion", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Fra expedición", gridColumnsTypes.String, null, 8);
+        ewCampoTRel lField9 = _AddCampoTRel("_FraExpedicion", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Fra expedición", gridColumnsTypes.Texto, null, 8);
         lField9._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
 
-        ewCampoTRel lField8 = _AddCampoTRel("_FechaReg", "", true, true, true, "", gridColumnsTypes.String, null, 0, null);
+        ewCampoTRel lField8 = _AddCampoTRel("_FechaReg", "", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
         lField8._AnchoColumna = 8;
         lField8._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
         lField8._Editable = false;
@@ -1198,7 +1198,7 @@ namespace gardenix.factucert.Negocio.Clases
         lField8._ExpandirPunto = false;
         lField8._FormatString = "";
         lField8._PermiteDuplicados = true;
-        lField8._TipoColumna = gridColumnsTypes.DateTime;
+        lField8._TipoColumna = gridColumnsTypes.Fecha;
         lField8._Titulo = "Fecha registro";
         lField8._Updatable = false;
         lField8._Validar_Asignar_Cargando = false;
@@ -1209,7 +1209,7 @@ namespace gardenix.factucert.Negocio.Clases
         lField8._Validar_Dato_Tabla = "";
         lField8._Visible = true;
 
-        ewCampoTRel lField10 = _AddCampoTRel("_HoraReg", "", true, true, true, "", gridColumnsTypes.String, null, 0, null);
+        ewCampoTRel lField10 = _AddCampoTRel("_HoraReg", "", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
         lField10._AnchoColumna = 6;
         lField10._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
         lField10._Editable = false;
@@ -1218,7 +1218,7 @@ namespace gardenix.factucert.Negocio.Clases
         lField10._ExpandirPunto = false;
         lField10._FormatString = "";
         lField10._PermiteDuplicados = true;
-        lField10._TipoColumna = gridColumnsTypes.String;
+        lField10._TipoColumna = gridColumnsTypes.Texto;
         lField10._Titulo = "Hora";
         lField10._Updatable = false;
         lField10._Validar_Asignar_Cargando = false;
@@ -1229,10 +1229,10 @@ namespace gardenix.factucert.Negocio.Clases
         lField10._Validar_Dato_Tabla = "";
         lField10._Visible = true;
 
-        ewCampoTRel lField11 = _AddCampoTRel("_CodigoCliente", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Código", gridColumnsTypes.String, null, 5);
+        ewCampoTRel lField11 = _AddCampoTRel("_CodigoCliente", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Código", gridColumnsTypes.Texto, null, 5);
         lField11._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
 
-        ewCampoTRel lField12 = _AddCampoTRel("_NombreCliente", "", true, true, true, "", gridColumnsTypes.String, null, 0, null);
+        ewCampoTRel lField12 = _AddCampoTRel("_NombreCliente", "", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
         lField12._AnchoColumna = 0;
         lField12._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.Fill;
         lField12._Editable = false;
@@ -1241,7 +1241,7 @@ namespace gardenix.factucert.Negocio.Clases
         lField12._ExpandirPunto = false;
         lField12._FormatString = "";
         lField12._PermiteDuplicados = true;
-        lField12._TipoColumna = gridColumnsTypes.String;
+        lField12._TipoColumna = gridColumnsTypes.Texto;
         lField12._Titulo = "Nombre";
         lField12._Updatable = false;
         lField12._Validar_Asignar_Cargando = false;
@@ -1252,7 +1252,7 @@ namespace gardenix.factucert.Negocio.Clases
         lField12._Validar_Dato_Tabla = "";
         lField12._Visible = true;
 
-        ewCampoTRel lField13 = _AddCampoTRel("_Importe", "", true, true, true, "", gridColumnsTypes.String, null, 0, null);
+        ewCampoTRel lField13 = _AddCampoTRel("_Importe", "", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
         lField13._AnchoColumna = 6;
         lField13._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
         lField13._Editable = false;
@@ -1261,7 +1261,7 @@ namespace gardenix.factucert.Negocio.Clases
         lField13._ExpandirPunto = false;
         lField13._FormatString = "";
         lField13._PermiteDuplicados = true;
-        lField13._TipoColumna = gridColumnsTypes.Double;
+        lField13._TipoColumna = gridColumnsTypes.Número;
         lField13._Titulo = "Importe";
         lField13._Updatable = false;
         lField13._Validar_Asignar_Cargando = false;
@@ -1273,10 +1273,10 @@ namespace gardenix.factucert.Negocio.Clases
         lField13._Visible = true;
         lField13._Mascara = mascaraGranTotal;
 
-        ewCampoTRel lField18 = _AddCampoTRel("_Divisa", "", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Divisa", gridColumnsTypes.String, null, 7);
+        ewCampoTRel lField18 = _AddCampoTRel("_Divisa", "", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Divisa", gridColumnsTypes.Texto, null, 7);
         lField18._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
 
-        ewCampoTRel lField17 = _AddCampoTRel("_DivisaTexto", "", true, true, true, "", gridColumnsTypes.String, null, 0, null);
+        ewCampoTRel lField17 = _AddCampoTRel("_DivisaTexto", "", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
         lField17._AnchoColumna = 4;
         lField17._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
         lField17._Editable = false;
@@ -1285,7 +1285,7 @@ namespace gardenix.factucert.Negocio.Clases
         lField17._ExpandirPunto = false;
         lField17._FormatString = "";
         lField17._PermiteDuplicados = true;
-        lField17._TipoColumna = gridColumnsTypes.String;
+        lField17._TipoColumna = gridColumnsTypes.Texto;
         lField17._Titulo = "Divisa";
         lField17._Updatable = false;
         lField17._Validar_Asignar_Cargando = false;
@@ -1296,7 +1296,7 @@ namespace gardenix.factucert.Negocio.Clases
         lField17._Validar_Dato_Tabla = "";
         lField17._Visible = true;
 
-        ewCampoTRel lField14 = _AddCampoTRel("_ImporteDivisa", "", true, true, true, "", gridColumnsTypes.String, null, 0, null);
+        ewCampoTRel lField14 = _AddCampoTRel("_ImporteDivisa", "", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
         lField14._AnchoColumna = 8;
         lField14._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
         lField14._Editable = false;
@@ -1305,7 +1305,7 @@ namespace gardenix.factucert.Negocio.Clases
         lField14._ExpandirPunto = false;
         lField14._FormatString = "";
         lField14._PermiteDuplicados = true;
-        lField14._TipoColumna = gridColumnsTypes.Double;
+        lField14._TipoColumna = gridColumnsTypes.Número;
         lField14._Titulo = "Importe Divisa";
         lField14._Updatable = false;
         lField14._Validar_Asignar_Cargando = false;

@@ -119,7 +119,7 @@ namespace gardenix.factucert.Negocio.Clases
                 tdFechaValida = Convert.ToDateTime(lstDataRow[0]["fecha"]);
                 tcMensaje = ValidarFechaDocumentosMensajeFecha(tlTicket, tcBorrador, tcDocumento, tdFecha, tdFechaValida, tcAlbaranes,
                                                    Convert.ToBoolean(lstDataRow[0]["esfactura"]));
-                toTipoMensaje = TipoMensaje.Fatal;
+                toTipoMensaje = TipoMensaje.Error;
             }
 
             // Obtenemos la fecha maxima que exista en una factura no certificada
@@ -154,7 +154,7 @@ namespace gardenix.factucert.Negocio.Clases
             {
                 tdFechaValida = Convert.ToDateTime(lstDataRow[0]["fecha"]);
                 tcMensaje = ValidarFechaDocumentoMensajeFecha(tcBorrador, tdFecha, tdFechaValida, tcAlbaranes, tlTickets);
-                toTipoMensaje = TipoMensaje.Fatal;
+                toTipoMensaje = TipoMensaje.Error;
             }
 
             // Obtener la factura mayor con la misma serie a la fecha de la factura que se certifica
@@ -167,7 +167,7 @@ namespace gardenix.factucert.Negocio.Clases
                 {
                     tdFechaValida = Convert.ToDateTime(lstDataRow[0]["fecha"]);
                     tcMensaje = ValidarFechaDocumentoMensajeFecha(tcBorrador, tdFecha, tdFechaValida, tcAlbaranes, tlTickets);
-                    toTipoMensaje = TipoMensaje.Fatal;
+                    toTipoMensaje = TipoMensaje.Error;
                 }
             }
 

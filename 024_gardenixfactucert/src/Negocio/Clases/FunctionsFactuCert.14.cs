@@ -42,13 +42,13 @@ namespace gardenix.factucert.Negocio.Clases
                 // The names are swapped against their contents: tstErrores holds the warnings
                 // (TipoAviso) and tstInicidencias holds the errors (TipoError). Keep this in mind
                 // when changing either filter.
-                var tstErrores = tstValidaciones.Where(r => r._Result._Tipo == TipoMensaje.TipoAviso).ToList();
-                var tstInicidencias = tstValidaciones.Where(r => r._Result._Tipo == TipoMensaje.TipoError).ToList();
+                var tstErrores = tstValidaciones.Where(r => r._Result._Tipo == TipoMensaje.Warning).ToList();
+                var tstInicidencias = tstValidaciones.Where(r => r._Result._Tipo == TipoMensaje.Error).ToList();
 
                 var llTieneErrores = tstInicidencias.Count > 0;
                 if (llTieneErrores)
                 {
-                    tstInicidencias.Where(r => r._Result._Tipo == TipoMensaje.TipoError).ToList().ForEach(r => ConcatIncidenciasErrores(ref lcMensaje, r._Result._Descripcion));
+                    tstInicidencias.Where(r => r._Result._Tipo == TipoMensaje.Error).ToList().ForEach(r => ConcatIncidenciasErrores(ref lcMensaje, r._Result._Descripcion));
                 }
 
                 // The Yes/No question appears only when there are warnings, no errors, and the
@@ -56,7 +56,7 @@ namespace gardenix.factucert.Negocio.Clases
                 // false. Answering Yes keeps it true.
                 if (!llTieneErrores && tstErrores.Count > 0 && !tlBefore)
                 {
-                    tstErrores.Where(r => r._Result._Tipo == TipoMensaje.TipoAviso).ToList().ForEach(r => ConcatIncidenciasErrores(ref lcMensaje, r._Result._Descripcion));
+                    tstErrores.Where(r => r._Result._Tipo == TipoMensaje.Warning).ToList().ForEach(r => ConcatIncidenciasErrores(ref lcMensaje, r._Result._Descripcion));
                     
                     lcMensaje += Environment.NewLine + "¿Desea continuar?";
 
@@ -111,10 +111,10 @@ namespace gardenix.factucert.Negocio.Clases
             // true.
             if (tstValidaciones.Count > 0)
             {
-                var tstIncidenciasErrores = tstValidaciones.Where(r => r._Result._Tipo == TipoMensaje.TipoError).ToList();
+                var tstIncidenciasErrores = tstValidaciones.Where(r => r._Result._Tipo == TipoMensaje.Error).ToList();
                 if (tstIncidenciasErrores.Count > 0)
                 {
-                    tstIncidenciasErrores.Where(r => r._Result._Tipo == TipoMensaje.TipoError).ToList().ForEach(r => ConcatIncidenciasErrores(ref lcMensaje, r._Result._Descripcion));
+                    tstIncidenciasErrores.Where(r => r._Result._Tipo == TipoMensaje.Error).ToList().ForEach(r => ConcatIncidenciasErrores(ref lcMensaje, r._Result._Descripcion));
                     
                     if (!string.IsNullOrWhiteSpace(lcMensaje))
                     {

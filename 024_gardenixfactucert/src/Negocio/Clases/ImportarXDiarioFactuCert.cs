@@ -463,7 +463,7 @@ namespace gardenix.factucert.Negocio.Clases
                     return false;
                 }
 
-                EscribirLog("Se ha importado la factura certificada por terceros " + resFacts._Factura.Trim() + " con el número " + lcClipro, TipoMensaje.Informacion);
+                EscribirLog("Se ha importado la factura certificada por terceros " + resFacts._Factura.Trim() + " con el número " + lcClipro, TipoMensaje.Info);
             }
 
             return true;
@@ -503,15 +503,15 @@ namespace gardenix.factucert.Negocio.Clases
             // This concatenation only affects the log text; the lines have already received the
             // number without the series.
             lcFacturaNum = lcSerie + lcFacturaNum;
-            EscribirLog("Se ha importado la factura con serie certificada por terceros enviada " + lcFactOrdImport.Trim() + " con el número " + lcFacturaNum, TipoMensaje.Informacion);
+            EscribirLog("Se ha importado la factura con serie certificada por terceros enviada " + lcFactOrdImport.Trim() + " con el número " + lcFacturaNum, TipoMensaje.Info);
             return true;
         }
 
 
-        private void EscribirLog(string tcMensaje, TipoMensaje toTipoMensaje = TipoMensaje.Informacion)
+        private void EscribirLog(string tcMensaje, TipoMensaje toTipoMensaje = TipoMensaje.Info)
         {
             // _Tipo is always Informacion, whatever toTipoMensaje says.
-            Mensaje loDatosLog = new Mensaje() { _Descripcion = tcMensaje, _Tipo = TipoMensaje.Informacion };
+            Mensaje loDatosLog = new Mensaje() { _Descripcion = tcMensaje, _Tipo = TipoMensaje.Info };
             // Logging is skipped when no importer object has been passed in through toParams.
             if(_oImportacionXDiario != null)
             {
@@ -574,7 +574,7 @@ namespace gardenix.factucert.Negocio.Clases
                     if (CrearRegistroFCTickets(oTix, lcSerie, lcNum, lcBorrador, lcClienteContado, lcCnombre))
                     {
                         lnIdentificador += 1;
-                        EscribirLog("Se ha importado el ticket certificado por terceros " + oTix._Ticket.Trim() + " con el número " + lcCertif, TipoMensaje.Informacion);
+                        EscribirLog("Se ha importado el ticket certificado por terceros " + oTix._Ticket.Trim() + " con el número " + lcCertif, TipoMensaje.Info);
                         loISV_Tickets._AddTicket(lcNumeroTicketDevuelto, lcCertif);
                     }
                     else
@@ -590,7 +590,7 @@ namespace gardenix.factucert.Negocio.Clases
                     }
                 }
                 string lcPlural = lnIdentificador > 1 ? "s" : "";
-                EscribirLog(String.Format("Se han importado {0} ticket{1} certificado{2} por terceros", lnIdentificador, lcPlural, lcPlural), TipoMensaje.Informacion);
+                EscribirLog(String.Format("Se han importado {0} ticket{1} certificado{2} por terceros", lnIdentificador, lcPlural, lcPlural), TipoMensaje.Info);
                 // This insert runs once after every ticket has been handled. Its result is
                 // ignored, and any exception is swallowed inside, so a failure here is not
                 // reported.

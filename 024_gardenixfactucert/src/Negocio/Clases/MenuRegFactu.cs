@@ -69,7 +69,7 @@ namespace gardenix.factucert.Negocio.Clases
             }
 
             // The modifications entry appears only for VERIFACTU and NOVERIFACTU.
-            if (FACTUCERT._FactuCertConfig._Sistema == (int)Enums.SistemasFacturacionCertificada.VERIFACTU || FACTUCERT._FactuCertConfig._Sistema == (int)Enums.SistemasFacturacionCertificada.NOVERIFACTU)
+            if (FACTUCERT._FactuCertConfig._Sistema == (int)Enums.SistemasFacturacionCertificada.VeriFactu || FACTUCERT._FactuCertConfig._Sistema == (int)Enums.SistemasFacturacionCertificada.Requerido)
             {
                 if (!loFactCertif.DropDownItems.ContainsKey(TEXTOMENU))
                 {
@@ -84,7 +84,7 @@ namespace gardenix.factucert.Negocio.Clases
                 }
             }
             // The event-records entry appears only for NOVERIFACTU.
-            if (FACTUCERT._FactuCertConfig._Sistema == (int)Enums.SistemasFacturacionCertificada.NOVERIFACTU)
+            if (FACTUCERT._FactuCertConfig._Sistema == (int)Enums.SistemasFacturacionCertificada.Requerido)
             {
                 ToolStripMenuItem loListados = new ToolStripMenuItem() { Text = "Registros de eventos", TextAlign = ContentAlignment.MiddleCenter, Alignment = ToolStripItemAlignment.Left };
                 loListados.Click += new EventHandler(loMenuRegEventos_Click);
@@ -98,7 +98,7 @@ namespace gardenix.factucert.Negocio.Clases
 
             // The submission, pending and verification entries all require VERIFACTU or
             // NOVERIFACTU.
-            if (FACTUCERT._FactuCertConfig._Sistema == (int)Enums.SistemasFacturacionCertificada.VERIFACTU || FACTUCERT._FactuCertConfig._Sistema == (int)Enums.SistemasFacturacionCertificada.NOVERIFACTU)
+            if (FACTUCERT._FactuCertConfig._Sistema == (int)Enums.SistemasFacturacionCertificada.VeriFactu || FACTUCERT._FactuCertConfig._Sistema == (int)Enums.SistemasFacturacionCertificada.Requerido)
             {
                 if (!loFactCertif.DropDownItems.ContainsKey(GetTitulo()))
                 {
@@ -115,7 +115,7 @@ namespace gardenix.factucert.Negocio.Clases
                 }
 
                 // The pending-documents entry is added only under VERIFACTU.
-                if (FACTUCERT._FactuCertConfig._Sistema == (int)Enums.SistemasFacturacionCertificada.VERIFACTU)
+                if (FACTUCERT._FactuCertConfig._Sistema == (int)Enums.SistemasFacturacionCertificada.VeriFactu)
                 {
                     if (!loFactCertif.DropDownItems.ContainsKey("Documentos pendientes de envío"))
                     {
@@ -169,7 +169,7 @@ namespace gardenix.factucert.Negocio.Clases
         /// </summary>
         private void loMenuRegEnvio_Click(object sender, EventArgs e)
         {
-            if (FACTUCERT._FactuCertConfig._Sistema != (int)Enums.SistemasFacturacionCertificada.NOVERIFACTU && !ExistenDocumentos())
+            if (FACTUCERT._FactuCertConfig._Sistema != (int)Enums.SistemasFacturacionCertificada.Requerido && !ExistenDocumentos())
                 return;
             string labelWidget = "ENVIOSNOVERIFACTU";
             WidgetsNavigateClass loNavigate = new WidgetsNavigateClass();

@@ -30,9 +30,9 @@ namespace gardenix.factucert.Negocio.Clases
 			_Tabla = "entre_cl_ext";
             _Condicion = "";
             _Titulo_Browser = "Buscar entre_cl_ext";
-            _AddCampoTRel("_Empresa_entre_cl_ext", "Empresa", false, true, true, "", gridColumnsTypes.Varchar, null, 0, null, "");
-            _AddCampoTRel("_Cliente_entre_cl_ext", "Cliente", false, true, true, "", gridColumnsTypes.Varchar, null, 0, null, "");
-            _AddCampoTRel("_Linia_entre_cl_ext", "Linia", false, true, true, "", gridColumnsTypes.Varchar, null, 0, null, "");
+            _AddCampoTRel("_Empresa_entre_cl_ext", "Empresa", false, true, true, "", gridColumnsTypes.Texto, null, 0, null, "");
+            _AddCampoTRel("_Cliente_entre_cl_ext", "Cliente", false, true, true, "", gridColumnsTypes.Texto, null, 0, null, "");
+            _AddCampoTRel("_Linia_entre_cl_ext", "Linia", false, true, true, "", gridColumnsTypes.Texto, null, 0, null, "");
             
         }
 

@@ -54,7 +54,7 @@ namespace gardenix.factucert.Negocio.Clases
             
             // Función: _AddCampoTRel
             // Descripción: Agrega un campo al objeto fc_cont_br
-            ewCampoTRel bEWFA = _AddCampoTRel("_Ejercicio","Ejercicio",   true, true, true, "", gridColumnsTypes.String, null,  0);
+            ewCampoTRel bEWFA = _AddCampoTRel("_Ejercicio","Ejercicio",   true, true, true, "", gridColumnsTypes.Texto, null,  0);
             bEWFA._AnchoColumna =  7 ;
             bEWFA._AutoModeSizeColumna =  System.Windows.Forms.DataGridViewAutoSizeColumnMode.None ;
             bEWFA._Editable =   true ;
@@ -63,7 +63,7 @@ namespace gardenix.factucert.Negocio.Clases
             bEWFA._ExpandirPunto =   false ;
             bEWFA._FormatString =  "" ;
             bEWFA._PermiteDuplicados =  true ;
-            bEWFA._TipoColumna =  gridColumnsTypes.String ;
+            bEWFA._TipoColumna =  gridColumnsTypes.Texto ;
             bEWFA._Titulo =  "EJERCICIO" ;
             bEWFA._Updatable =   true ;
             bEWFA._Validar_Asignar_Cargando =   false ;
@@ -75,7 +75,7 @@ namespace gardenix.factucert.Negocio.Clases
             bEWFA._Visible =  false ;
             // Función: _AddCampoTRel
             // Descripción: Agrega un campo al objeto fc_cont_br
-            ewCampoTRel bEWFB = _AddCampoTRel("_Empresa","Empresa",   true, true, true, "", gridColumnsTypes.String, null,  0);
+            ewCampoTRel bEWFB = _AddCampoTRel("_Empresa","Empresa",   true, true, true, "", gridColumnsTypes.Texto, null,  0);
             bEWFB._AnchoColumna =  7 ;
             bEWFB._AutoModeSizeColumna =  System.Windows.Forms.DataGridViewAutoSizeColumnMode.None ;
             bEWFB._Editable =   true ;
@@ -84,7 +84,7 @@ namespace gardenix.factucert.Negocio.Clases
             bEWFB._ExpandirPunto =   false ;
             bEWFB._FormatString =  "" ;
             bEWFB._PermiteDuplicados =  true ;
-            bEWFB._TipoColumna =  gridColumnsTypes.String ;
+            bEWFB._TipoColumna =  gridColumnsTypes.Texto ;
             bEWFB._Titulo =  "EMPRESA" ;
             bEWFB._Updatable =   true ;
             bEWFB._Validar_Asignar_Cargando =   false ;
@@ -96,7 +96,7 @@ namespace gardenix.factucert.Negocio.Clases
             bEWFB._Visible =  false ;
             // Función: _AddCampoTRel
             // Descripción: Agrega un campo al objeto fc_cont_br
-            ewCampoTRel bEWFC = _AddCampoTRel("_Sistema","Sistema",   true, true, true, "", gridColumnsTypes.String, null,  0);
+            ewCampoTRel bEWFC = _AddCampoTRel("_Sistema","Sistema",   true, true, true, "", gridColumnsTypes.Texto, null,  0);
             bEWFC._AnchoColumna =  7 ;
             bEWFC._AutoModeSizeColumna =  System.Windows.Forms.DataGridViewAutoSizeColumnMode.None ;
             bEWFC._Editable =   true ;
@@ -107,7 +107,7 @@ namespace gardenix.factucert.Negocio.Clases
             bEWFC._PermiteDuplicados =  true ;
             // The column is Int32 while the field is declared as String; the grid uses
             // _TipoColumna.
-            bEWFC._TipoColumna =  gridColumnsTypes.Int32 ;
+            bEWFC._TipoColumna =  gridColumnsTypes.Entero ;
             bEWFC._Titulo =  "SISTEMA" ;
             bEWFC._Updatable =   true ;
             bEWFC._Validar_Asignar_Cargando =   false ;
@@ -119,7 +119,7 @@ namespace gardenix.factucert.Negocio.Clases
             bEWFC._Visible =  false ;
             // Función: _AddCampoTRel
             // Descripción: Agrega un campo al objeto fc_cont_br
-            ewCampoTRel bEWFD = _AddCampoTRel("_Territorio","Territorio",   true, true, true, "", gridColumnsTypes.String, null,  0);
+            ewCampoTRel bEWFD = _AddCampoTRel("_Territorio","Territorio",   true, true, true, "", gridColumnsTypes.Texto, null,  0);
             bEWFD._AnchoColumna =  7 ;
             bEWFD._AutoModeSizeColumna =  System.Windows.Forms.DataGridViewAutoSizeColumnMode.None ;
             bEWFD._Editable =   true ;
@@ -128,7 +128,7 @@ namespace gardenix.factucert.Negocio.Clases
             bEWFD._ExpandirPunto =   false ;
             bEWFD._FormatString =  "" ;
             bEWFD._PermiteDuplicados =  true ;
-            bEWFD._TipoColumna =  gridColumnsTypes.Int32 ;
+            bEWFD._TipoColumna =  gridColumnsTypes.Entero ;
             bEWFD._Titulo =  "TERRITORIO" ;
             bEWFD._Updatable =   true ;
             bEWFD._Validar_Asignar_Cargando =   false ;
@@ -140,7 +140,7 @@ namespace gardenix.factucert.Negocio.Clases
             bEWFD._Visible =  false ;
             // Función: _AddCampoTRel
             // Descripción: Agrega un campo al objeto fc_cont_br
-            ewCampoTRel bEWFE = _AddCampoTRel("_Tipodoc","Tipodoc",   true, true, true, "", gridColumnsTypes.String, null,  0);
+            ewCampoTRel bEWFE = _AddCampoTRel("_Tipodoc","Tipodoc",   true, true, true, "", gridColumnsTypes.Texto, null,  0);
             bEWFE._AnchoColumna =  7 ;
             bEWFE._AutoModeSizeColumna =  System.Windows.Forms.DataGridViewAutoSizeColumnMode.None ;
             bEWFE._Editable =   true ;
@@ -149,7 +149,7 @@ namespace gardenix.factucert.Negocio.Clases
             bEWFE._ExpandirPunto =   false ;
             bEWFE._FormatString =  "" ;
             bEWFE._PermiteDuplicados =  true ;
-            bEWFE._TipoColumna =  gridColumnsTypes.Int32 ;
+            bEWFE._TipoColumna =  gridColumnsTypes.Entero ;
             bEWFE._Titulo =  "TIPODOC" ;
             bEWFE._Updatable =   true ;
             bEWFE._Validar_Asignar_Cargando =   false ;
@@ -161,7 +161,7 @@ namespace gardenix.factucert.Negocio.Clases
             bEWFE._Visible =  false ;
             // Función: _AddCampoTRel
             // Descripción: Agrega un campo al objeto fc_cont_br
-            ewCampoTRel bEWFF = _AddCampoTRel("_Serie","Serie",   true, true, true, "", gridColumnsTypes.String, null,  0);
+            ewCampoTRel bEWFF = _AddCampoTRel("_Serie","Serie",   true, true, true, "", gridColumnsTypes.Texto, null,  0);
             bEWFF._AnchoColumna =  4 ;
             bEWFF._AutoModeSizeColumna =  System.Windows.Forms.DataGridViewAutoSizeColumnMode.None ;
             bEWFF._Editable =   true ;
@@ -170,7 +170,7 @@ namespace gardenix.factucert.Negocio.Clases
             bEWFF._ExpandirPunto =   false ;
             bEWFF._FormatString =  "" ;
             bEWFF._PermiteDuplicados =  true ;
-            bEWFF._TipoColumna =  gridColumnsTypes.String ;
+            bEWFF._TipoColumna =  gridColumnsTypes.Texto ;
             bEWFF._Titulo =  "Serie" ;
             bEWFF._Updatable =   true ;
             bEWFF._Validar_Asignar_Cargando =   false ;
@@ -194,7 +194,7 @@ namespace gardenix.factucert.Negocio.Clases
             bEWFF._Mante._NombreManteNet =  "LETRAS" ;
             // Función: _AddCampoTRel
             // Descripción: Agrega un campo al objeto fc_cont_br
-            ewCampoTRel bEWFG = _AddCampoTRel("_Nomserie","",   true, true, true, "", gridColumnsTypes.String, null,  0);
+            ewCampoTRel bEWFG = _AddCampoTRel("_Nomserie","",   true, true, true, "", gridColumnsTypes.Texto, null,  0);
             bEWFG._AnchoColumna =  25 ;
             bEWFG._AutoModeSizeColumna =  System.Windows.Forms.DataGridViewAutoSizeColumnMode.None ;
             bEWFG._Editable =   false ;
@@ -203,7 +203,7 @@ namespace gardenix.factucert.Negocio.Clases
             bEWFG._ExpandirPunto =   false ;
             bEWFG._FormatString =  "" ;
             bEWFG._PermiteDuplicados =  true ;
-            bEWFG._TipoColumna =  gridColumnsTypes.String ;
+            bEWFG._TipoColumna =  gridColumnsTypes.Texto ;
             bEWFG._Titulo =  "Nombre" ;
             bEWFG._Updatable =   false ;
             bEWFG._Validar_Asignar_Cargando =   false ;
@@ -215,7 +215,7 @@ namespace gardenix.factucert.Negocio.Clases
             bEWFG._Visible =  true ;
             // Función: _AddCampoTRel
             // Descripción: Agrega un campo al objeto fc_cont_br
-            ewCampoTRel bEWFH = _AddCampoTRel("_Contador","Contador",   true, true, true, "", gridColumnsTypes.String, null, 0 );
+            ewCampoTRel bEWFH = _AddCampoTRel("_Contador","Contador",   true, true, true, "", gridColumnsTypes.Texto, null, 0 );
             bEWFH._AnchoColumna =  7 ;
             bEWFH._AutoModeSizeColumna =  System.Windows.Forms.DataGridViewAutoSizeColumnMode.None ;
             bEWFH._Editable =   true ;
@@ -224,7 +224,7 @@ namespace gardenix.factucert.Negocio.Clases
             bEWFH._ExpandirPunto =   false ;
             bEWFH._FormatString =  "" ;
             bEWFH._PermiteDuplicados =  true ;
-            bEWFH._TipoColumna =  gridColumnsTypes.Decimal ;
+            bEWFH._TipoColumna =  gridColumnsTypes.Número ;
             bEWFH._Titulo =  "Facturas" ;
             bEWFH._Updatable =   true ;
             bEWFH._Validar_Asignar_Cargando =   false ;
@@ -242,7 +242,7 @@ namespace gardenix.factucert.Negocio.Clases
 
             // Función: _AddCampoTRel
             // Descripción: Agrega un campo al objeto fc_cont_br
-            ewCampoTRel bEWFI = _AddCampoTRel("_ContadorTPV","ContadorTPV",   true, true, true, "", gridColumnsTypes.String, null, 0 );
+            ewCampoTRel bEWFI = _AddCampoTRel("_ContadorTPV","ContadorTPV",   true, true, true, "", gridColumnsTypes.Texto, null, 0 );
             bEWFI._AnchoColumna =  7 ;
             bEWFI._AutoModeSizeColumna =  System.Windows.Forms.DataGridViewAutoSizeColumnMode.None ;
             bEWFI._Editable =   true ;
@@ -251,7 +251,7 @@ namespace gardenix.factucert.Negocio.Clases
             bEWFI._ExpandirPunto =   false ;
             bEWFI._FormatString =  "" ;
             bEWFI._PermiteDuplicados =  true ;
-            bEWFI._TipoColumna =  gridColumnsTypes.Decimal ;
+            bEWFI._TipoColumna =  gridColumnsTypes.Número ;
             bEWFI._Titulo =  "Tickets" ;
             // Not updatable because the ticket counter is saved through the extra Tipodoc 6 record
             // built in _Save, not as a column of the invoice record.

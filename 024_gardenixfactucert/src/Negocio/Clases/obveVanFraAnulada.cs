@@ -485,7 +485,7 @@ namespace gardenix.factucert.Negocio.Clases
                 // and only outside VeriFactu.
                 if (_oExtAsiento._ModEstado > 0)
                 {
-                    _oExtAsiento._ModEstado = CallaBex.S50.Modelos.Clases.EstadoAEATModelos.NoModelizado;
+                    _oExtAsiento._ModEstado = CallaBex.S50.Modelos.Clases.EstadoAEATModelos.Nada;
                     _oExtAsiento._TipoEnvio = CallaBex.S50.Modelos.Clases.TipoEnvioModelos.NoEnviado;
                 }
 

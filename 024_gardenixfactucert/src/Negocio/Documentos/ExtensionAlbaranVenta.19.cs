@@ -32,7 +32,7 @@ namespace gardenix.factucert.Negocio.Documentos
         public override bool _Load(string tcEmpresa, string tcNumero, string tcLetra = "")
         {
             bool lb = base._Load(tcEmpresa, tcNumero, tcLetra);
-            if (lb && _eBeforeAfter == brinoria.interficies.TipoExecute.So_Alter)
+            if (lb && _eBeforeAfter == brinoria.interficies.TipoExecute.After)
             {
                 // A change in company, number, letter, invoice or _Asi makes this key differ and
                 // triggers a refresh.

@@ -26,7 +26,7 @@ namespace gardenix.factucert.Negocio.Documentos
             FechaOriginal = Convert.ToDateTime(_dtFechaInicio);
 
             //Si la fecha original es anterior a la fecha de alta de la facturación certificada y se ha cambiado a una posterior
-            if (_eBeforeAfter == TipoExecute.CtesteAfter &&
+            if (_eBeforeAfter == TipoExecute.After &&
                                 FechaOriginal != DateTime.MinValue &&
                                     FechaOriginal != _Documento._Fecha &&
                                         !FunctionsFactuCert.FechaFacturaPosterior(FechaOriginal) &&
@@ -46,19 +46,19 @@ namespace gardenix.factucert.Negocio.Documentos
             }
 
             //Si esta marcado el cliente como VeriFactu se revisan los datos adicionales de VeriFactu
-            if (_Abandonar_Documento && _eBeforeAfter == TipoExecute.CtesteAfter && _VeriFactu)
+            if (_Abandonar_Documento && _eBeforeAfter == TipoExecute.After && _VeriFactu)
                 RevisarDatosAdicionalesVeriFactu();
 
             // Extra data is deleted only after the base call, when the document has no lines and
             // is TicketBAI; otherwise it is only unloaded below.
             Boolean lBorrarDatos = _Abandonar_Documento &&
-                                        _eBeforeAfter == TipoExecute.CtesteAfter &&
+                                        _eBeforeAfter == TipoExecute.After &&
                                             _Documento._Lineas.Count == 0 &&
                                                 _IsDocumentTBAI();
 
             // Cleanup runs on every successful before pass, and on the after pass only when
             // lBorrarDatos is true.
-            if (_Abandonar_Documento && (_eBeforeAfter == TipoExecute.CtesteBefore || lBorrarDatos))
+            if (_Abandonar_Documento && (_eBeforeAfter == TipoExecute.Before || lBorrarDatos))
             {
                 // Invoice extra data is unloaded first; the field is nulled further down whichever
                 // branch runs.

@@ -15,7 +15,7 @@ namespace gardenix.factucert.Negocio.Documentos
         {
             bool audit = true;
             // Acts only after the save, for document type 1 with a number and series letter set.
-            if (_eBeforeAfter == brinoria.interficies.TipoExecute.AFTER && _Documento._Cabecera._Tipo_Doc == 1 &&
+            if (_eBeforeAfter == brinoria.interficies.TipoExecute.After && _Documento._Cabecera._Tipo_Doc == 1 &&
                 !string.IsNullOrWhiteSpace(_Documento._Numero) && !string.IsNullOrWhiteSpace(_Documento._Letra))
             {
 

@@ -423,7 +423,7 @@ namespace gardenix.factucert.Negocio.Documentos
             {
                 // Caches are dropped in AFTER so the status is rebuilt from the entry just loaded
                 // rather than from a previous one.
-                if (_eBeforeAfter == TipoExecute.AFTER)
+                if (_eBeforeAfter == TipoExecute.After)
                 {
                     _oDtIvaDot = null;
                     _oDtLinEOS = null;
@@ -453,7 +453,7 @@ namespace gardenix.factucert.Negocio.Documentos
                 ActualizarHistorial(true);
                 // Pending certification data are removed only after the delete has gone through,
                 // and only for invoices not yet sent or not certifiable.
-                if (_eBeforeAfter == TipoExecute.AFTER && (EsCertificadaTercerosNoEnviada() || EsFacturaVentaNoCertificable()))
+                if (_eBeforeAfter == TipoExecute.After && (EsCertificadaTercerosNoEnviada() || EsFacturaVentaNoCertificable()))
                 {
                     _EliminarDatosCertificadaTercerosNoEnviada();
                 }
@@ -519,7 +519,7 @@ namespace gardenix.factucert.Negocio.Documentos
         {
             // Read-only is only assessed in the AFTER phase and can be switched off through
             // _NoValidarSoloLectura.
-            if (_eBeforeAfter == TipoExecute.AFTER && !_NoValidarSoloLectura)
+            if (_eBeforeAfter == TipoExecute.After && !_NoValidarSoloLectura)
             {
                 if (esAsientoOperacionSeguro() || esAsientoArrendamientoLocalNegocio() || EsAsientoFacturaVenta() || (EsAsientoFacturaCompra() && !EsAsientoFacturaNominas()) || (EsAsientoCobroPagoRECC() || EsAsientoDetOperIntracomunitarias() || EsIngresoSinFactura() || EsGastoSinFactura() || EsRegularizacionBien()))
                 {
@@ -547,14 +547,14 @@ namespace gardenix.factucert.Negocio.Documentos
 
         public override bool _Asiento_SoloLectura_Modificable()
         {
-            if (_eBeforeAfter == TipoExecute.AFTER && EsAsientoFacturaVentaCertificada()) { return true; }
+            if (_eBeforeAfter == TipoExecute.After && EsAsientoFacturaVentaCertificada()) { return true; }
             return false;
         }
 
         public override bool _DescargarDatos()
         {
             bool lbReturn = base._DescargarDatos();
-            if (lbReturn && _eBeforeAfter == TipoExecute.AFTER)
+            if (lbReturn && _eBeforeAfter == TipoExecute.After)
             {
                 // The stamps are hidden before the cached data are dropped, so the next entry does
                 // not show them.
@@ -563,7 +563,7 @@ namespace gardenix.factucert.Negocio.Documentos
                     _oDatosAdi = null;
                     SelloCertificada(false, false, null);
                 }
-                _ModEstado = EstadoAEATModelos.SinEnviar;
+                _ModEstado = EstadoAEATModelos.Pendiente;
                 _TipoEnvio = TipoEnvioModelos.Desconocido;
                 _Actualizar = eActualizar.Pendiente;
                 // A line-modification permission lasts for one entry only; it also re-enables the
@@ -669,7 +669,7 @@ namespace gardenix.factucert.Negocio.Documentos
         private bool LoadEstado()
         {
             _CuentaAsiento = string.Empty;
-            _ModEstado = EstadoAEATModelos.SinEnviar;
+            _ModEstado = EstadoAEATModelos.Pendiente;
             _TipoEnvio = TipoEnvioModelos.Desconocido;
             if (_Libro == null)
             {
@@ -682,12 +682,12 @@ namespace gardenix.factucert.Negocio.Documentos
             if (EsFacturaVentaCertificadaTerceros())
             {
                 _CuentaAsiento = GetCuenta();
-                _ModEstado = EstadoAEATModelos.EnviadoCorrecto;
+                _ModEstado = EstadoAEATModelos.Aceptada;
                 _TipoEnvio = TipoEnvioModelos.CertificadaTerceros;
             }
             else if (EsFacturaVentaIVAExcludio())
             {
-                _ModEstado = EstadoAEATModelos.CorrectoEnAEAT;
+                _ModEstado = EstadoAEATModelos.Aceptada;
                 _TipoEnvio = TipoEnvioModelos.CertificadaTerceros;
             }
             else
@@ -816,7 +816,7 @@ namespace gardenix.factucert.Negocio.Documentos
 
         private bool EsAsientoFacturaVentaCertTercerosNoEnvPendiente()
         {
-            return _oDatosAdicionales != null && _oDatosAdicionales._CertificadaTercerosNoEnviada && _ModEstado == EstadoAEATModelos.SinEnviar;
+            return _oDatosAdicionales != null && _oDatosAdicionales._CertificadaTercerosNoEnviada && _ModEstado == EstadoAEATModelos.Pendiente;
         }
 
         private bool EsEntrega()
@@ -1078,7 +1078,7 @@ namespace gardenix.factucert.Negocio.Documentos
         {
             // Only decides while still Pending, so a second BEFORE call in the same cycle keeps
             // the first decision.
-            if (_eBeforeAfter == TipoExecute.BEFORE && _Actualizar == eActualizar.Pendiente)
+            if (_eBeforeAfter == TipoExecute.Before && _Actualizar == eActualizar.Pendiente)
             {
                 _Actualizar = (EsAsientoDetOperIntracomunitarias() || EsGastoSinFactura() || EsIngresoSinFactura() || EsRegularizacionBien() ||
                               (!tlDelete && (EsCobroRECC() || EsPagoRECC())) || //Si es eliminación no se actualiza
@@ -1086,7 +1086,7 @@ namespace gardenix.factucert.Negocio.Documentos
             }
             // Resets to No at the end so the history is written at most once per Pending cycle;
             // _DescargarDatos sets it back to Pending.
-            if (_eBeforeAfter == TipoExecute.AFTER && _Actualizar == eActualizar.Si)
+            if (_eBeforeAfter == TipoExecute.After && _Actualizar == eActualizar.Si)
             {
                 if (_Libro != null && _Libro._Filas.Count() > 0)
                 {
@@ -1094,9 +1094,9 @@ namespace gardenix.factucert.Negocio.Documentos
                     // Only entries with a status other than SinEnviar or status 3 record a
                     // deletion in the history; the status is reset first so each response built
                     // below carries SinEnviar and EliminacionFactura.
-                    if (_ModEstado != EstadoAEATModelos.SinEnviar && _ModEstado != (EstadoAEATModelos)3)
+                    if (_ModEstado != EstadoAEATModelos.Pendiente && _ModEstado != (EstadoAEATModelos)3)
                     {
-                        _ModEstado = EstadoAEATModelos.SinEnviar;
+                        _ModEstado = EstadoAEATModelos.Pendiente;
                         _TipoEnvio = TipoEnvioModelos.EliminacionFactura;
                         foreach (IRespuestaFactura oFila in GetRespuestas())
                         {

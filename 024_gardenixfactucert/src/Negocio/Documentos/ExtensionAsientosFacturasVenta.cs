@@ -638,7 +638,7 @@ namespace gardenix.factucert.Negocio.Documentos
 			if (tlstValidaciones.Count > 0)
 			{
 				// Si hay errores individuales mostrarlos.
-				List<IValidacionFacturaCertificada> lstErrores = tlstValidaciones.Where(r => r._Result._Tipo == brinoria.enumerations.TipoMensaje.error).ToList();
+				List<IValidacionFacturaCertificada> lstErrores = tlstValidaciones.Where(r => r._Result._Tipo == brinoria.enumerations.TipoMensaje.Error).ToList();
 
 				if (lstErrores.Count != 0)
 				{
@@ -648,7 +648,7 @@ namespace gardenix.factucert.Negocio.Documentos
 				else
 				{
 					// Mostrar las alertas si hay.
-					List<IValidacionFacturaCertificada> lstAdAlertas = tlstValidaciones.Where(r => r._Result._Tipo == brinoria.enumerations.TipoMensaje.advertencia).ToList();
+					List<IValidacionFacturaCertificada> lstAdAlertas = tlstValidaciones.Where(r => r._Result._Tipo == brinoria.enumerations.TipoMensaje.Warning).ToList();
 					if (lstAdAlertas.Count > 0)
 					{
 						// Without a linked form, warnings are accepted silently. The calling form
@@ -723,7 +723,7 @@ namespace gardenix.factucert.Negocio.Documentos
 			// Guardamos los mensajes que obtenemos
 			string lcMensaje = string.Empty;
 
-			List<IValidacionFacturaCertificada> lstErrores = tlstValidaciones.Where(r => r._Result._Tipo == brinoria.enumerations.TipoMensaje.error).ToList();
+			List<IValidacionFacturaCertificada> lstErrores = tlstValidaciones.Where(r => r._Result._Tipo == brinoria.enumerations.TipoMensaje.Error).ToList();
 			if (lstErrores.Count != 0)
 			{
 				// Cadena de errores simple, sin cabecera.
@@ -1181,7 +1181,7 @@ namespace gardenix.factucert.Negocio.Documentos
 			// Certification runs only in the phase before posting. Series that are not certified,
 			// or that are certified by third parties, and a disabled module all let posting
 			// continue unchanged.
-			if (this._eBeforeAfter != TipoExecute.Despues)
+			if (this._eBeforeAfter != TipoExecute.After)
 			{
 				if (this._EsNoCertificable)
 				{
@@ -1233,7 +1233,7 @@ namespace gardenix.factucert.Negocio.Documentos
 
 		public override void _Actualizar_Factura_Albaranes()
 		{
-			if (this._eBeforeAfter != TipoExecute.Despues)
+			if (this._eBeforeAfter != TipoExecute.After)
 			{
 				if (FACTUCERT.SeConsideraActivadaFacturacionCertificada())
 				{

@@ -88,7 +88,7 @@ namespace gardenix.factucert.Negocio.Documentos
             var lbReturn = base._Abandonar_Documento(tbNoValidarDocumento, tlSalirDocumento);
             if (lbReturn == true)
             {
-                if (this._eBeforeAfter == TipoExecute.AFTER)
+                if (this._eBeforeAfter == TipoExecute.After)
                     FunctionsFactuCert._RevisarSello(_Mantegrid, _oSelloFactCertEnv, _oSelloFactCertNoEnv, _oSelloFactCertIncidEnv, _oSelloFactCertRechaz, _oSelloFactCertificada, _oSelloCertificadaEnviadaConAvisos);
             } 
 
@@ -334,7 +334,7 @@ namespace gardenix.factucert.Negocio.Documentos
                             liResult.Add("wc_VERIFACTU", "");
                             break;
                         case SistemasFacturacionCertificada.VeriFactu:
-                        case SistemasFacturacionCertificada.NoVeriFactu:
+                        case SistemasFacturacionCertificada.Requerido:
                             //Filtros VeriFactu
                             oFilter = new CertificadaFilter(this._DatosAdicionales._TipoCert);
                             oFilter._PointGenerator = new VerticalPointGenerator();
@@ -438,7 +438,7 @@ namespace gardenix.factucert.Negocio.Documentos
         {
             string lcNumero = "";
 
-            if (this._eBeforeAfter == TipoExecute.BEFORE)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 if (!_Documento._Existe(_Documento._Empresa, _Documento._Numero, _Documento._Letra))
                 {

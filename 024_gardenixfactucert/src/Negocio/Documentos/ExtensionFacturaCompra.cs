@@ -240,7 +240,7 @@ namespace gardenix.factucert.Negocio.Documentos
         {
             Boolean lResultado = base._Load(tcEmpresa, tcNumero, tcProveedor);
 
-            if (lResultado && _eBeforeAfter == TipoExecute.AfterLoad)
+            if (lResultado && _eBeforeAfter == TipoExecute.After)
             {
                 // The key joins company, number, supplier and entry. For example, "01" + "123" +
                 // "P1" + "45" gives "0112345". The AEAT status is only re-read from the entry
@@ -255,7 +255,7 @@ namespace gardenix.factucert.Negocio.Documentos
                     }
                     else
                     {
-                        _ModEstado = CallaBex.S50.Modelos.Clases.EstadoAEATModelos.Ninguno;
+                        _ModEstado = CallaBex.S50.Modelos.Clases.EstadoAEATModelos.Nada;
                         _TipoEnvio = CallaBex.S50.Modelos.Clases.TipoEnvioModelos.Ninguno;
                     }
                     _cKey = tcEmpresa + tcNumero + tcProveedor + _Documento._Asi;

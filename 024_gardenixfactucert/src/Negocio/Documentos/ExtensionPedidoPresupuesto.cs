@@ -18,7 +18,7 @@ namespace gardenix.factucert.Negocio.Documentos
         {
             if (!FACTUCERT.SeConsideraActivadaFacturacionCertificada()) return true;
             // The check runs only in the before phase, so a refusal can still stop the conversion.
-            if (_eBeforeAfter == TipoExecute.e_After) return true;
+            if (_eBeforeAfter == TipoExecute.After) return true;
             if (tbEsNou) return true;                                   //  Es un nuevo registro
             // Only certified tickets block the conversion; any other destination, or a ticket
             // whose data is missing or uncertified, lets it proceed.

@@ -144,7 +144,7 @@ namespace gardenix.factucert.Negocio.Mantes
 			bool lOk = base._Load();
 			// The extension is called before and after the main maintenance; the extra row is read
 			// only after, once the key of the main record is known.
-			if (lOk && this._eBeforeAfter == TipoExecute.EXECUTE_DESPUES)
+			if (lOk && this._eBeforeAfter == TipoExecute.After)
 			{
 				// Reset first so that a customer with no fcclientes row shows empty series and not
 				// the values of the previously loaded customer.
@@ -185,7 +185,7 @@ namespace gardenix.factucert.Negocio.Mantes
         {
             bool lOk = base._New(tcCodigo);
 
-            if (lOk && this._eBeforeAfter == TipoExecute.EXECUTE_DESPUES)
+            if (lOk && this._eBeforeAfter == TipoExecute.After)
             {
                 // A new customer starts with both series empty, and the tab is unlocked so they
                 // can be typed.
@@ -207,7 +207,7 @@ namespace gardenix.factucert.Negocio.Mantes
 
             // The warning runs only before the base save and only when an existing customer is
             // modified, so the reverted values are the ones saved.
-            if (this._eBeforeAfter == TipoExecute.EXECUTE_ANTES && ((ewMante)this._Mante)._Estado == ewMante._EstadosMantenimiento.EM_MODIFICAR)
+            if (this._eBeforeAfter == TipoExecute.Before && ((ewMante)this._Mante)._Estado == ewMante._EstadosMantenimiento.EM_MODIFICAR)
             {
                 Cliente _cliAñadido = (Cliente)this._Mante;
                 // Checked only when the customer already has delivery notes and the company has
@@ -265,7 +265,7 @@ namespace gardenix.factucert.Negocio.Mantes
             // The base save must run first so the customer exists before its fcclientes row is
             // written.
             bool lOk = base._Save();
-            if (lOk && this._eBeforeAfter == TipoExecute.EXECUTE_DESPUES)
+            if (lOk && this._eBeforeAfter == TipoExecute.After)
             {
                 string lsWhere = GetWhereClause();
 
@@ -301,7 +301,7 @@ namespace gardenix.factucert.Negocio.Mantes
 
             lOk = base._Delete();
 
-            if (lOk && this._eBeforeAfter == TipoExecute.EXECUTE_DESPUES)
+            if (lOk && this._eBeforeAfter == TipoExecute.After)
             {
                 string lsWhere = GetWhereClause();
                 // Runs after the base delete, relying on the where clause already built from the

@@ -910,13 +910,13 @@ namespace gardenix.factucert.Negocio.Mantes
                 // The terminal column is hidden and is the filter key. Name, NIF and the
                 // certificate combo are display-only and are not written to the table.
                 _AddCampoTRel("_Terminal", "Terminal", false);
-                _AddCampoTRel("_Empresa", "empresa", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "Código", gridColumnsTypes.Character, null, 4);
-                _AddCampoTRel("_Nombre", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Nombre", gridColumnsTypes.Character, null, 10);
-                _AddCampoTRel("_cif", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "NIF", gridColumnsTypes.Character, null, 5);
+                _AddCampoTRel("_Empresa", "empresa", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "Código", gridColumnsTypes.Texto, null, 4);
+                _AddCampoTRel("_Nombre", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Nombre", gridColumnsTypes.Texto, null, 10);
+                _AddCampoTRel("_cif", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "NIF", gridColumnsTypes.Texto, null, 5);
                 // The combo items come from _getCertificados, which also fills _dictCertificados.
                 // The name/issuer lookups in _CertificadoNombreEmisor and _NombreEmisorCertificado
                 // rely on this call having run during construction.
-                var certificado = _AddCampoTRel("_Certificado", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.Si, "Certificado", gridColumnsTypes.ComboBox, 200, 0, _getCertificados());
+                var certificado = _AddCampoTRel("_Certificado", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.Si, "Certificado", gridColumnsTypes.Combo, 200, 0, _getCertificados());
                 certificado._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.Fill;
 
                 _AddCampoTRel("_Crtf_nom", "crtf_nom", false, true, false, "Cert. crtffac");
@@ -925,7 +925,7 @@ namespace gardenix.factucert.Negocio.Mantes
                 _AddCampoTRel("_Guid_Id", "Guid_id", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "");
                 _AddCampoTRel("_Created", "Created", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "");
                 _AddCampoTRel("_Modified", "Modified", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "");
-                var _lSello = _AddCampoTRel("_Sello", "sello", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Sello", gridColumnsTypes.CheckBox);
+                var _lSello = _AddCampoTRel("_Sello", "sello", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Sello", gridColumnsTypes.Lógico);
                 _lSello._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.AllCells;
             }
 
@@ -1455,12 +1455,12 @@ namespace gardenix.factucert.Negocio.Mantes
                 // Terminal is the hidden filter. Name, NIF and Certificado are not updatable,
                 // while crtf_nomve/crtf_facve and sello are stored.
                 _AddCampoTRel("_Terminal", "Terminal", false);
-                _AddCampoTRel("_Empresa", "empresa", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "Código", gridColumnsTypes.Character, null, 4);
-                _AddCampoTRel("_Nombre", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Nombre", gridColumnsTypes.Character, null, 10);
-                _AddCampoTRel("_cif", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "NIF", gridColumnsTypes.Character, null, 5);
+                _AddCampoTRel("_Empresa", "empresa", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "Código", gridColumnsTypes.Texto, null, 4);
+                _AddCampoTRel("_Nombre", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Nombre", gridColumnsTypes.Texto, null, 10);
+                _AddCampoTRel("_cif", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "NIF", gridColumnsTypes.Texto, null, 5);
                 // _getCertificados fills _dictCertificados here. Every later certificate lookup in
                 // this class depends on it.
-                var certificado = _AddCampoTRel("_Certificado", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.Si, "Certificado", gridColumnsTypes.ComboBox, 200, 0, _getCertificados());
+                var certificado = _AddCampoTRel("_Certificado", "", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.Si, "Certificado", gridColumnsTypes.Combo, 200, 0, _getCertificados());
                 certificado._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.Fill;
 
                 _AddCampoTRel("_Crtf_nomve", "crtf_nomve", false, true, false, "Cert. crtfnomve");
@@ -1469,7 +1469,7 @@ namespace gardenix.factucert.Negocio.Mantes
                 _AddCampoTRel("_Guid_Id", "Guid_id", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "");
                 _AddCampoTRel("_Created", "Created", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "");
                 _AddCampoTRel("_Modified", "Modified", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "");
-                var _lSello = _AddCampoTRel("_Sello", "sello", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Sello", gridColumnsTypes.CheckBox);
+                var _lSello = _AddCampoTRel("_Sello", "sello", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Sello", gridColumnsTypes.Lógico);
                 _lSello._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.AllCells;
             }
 

@@ -111,8 +111,8 @@ namespace gardenix.factucert.Negocio.Mantes
             string nombreAddon = FACTUCERT._NombreAddOn;
             // TicketBAI keeps its series name and prefix in different columns from the other
             // systems, so the column pair is chosen from the system.
-            string columnaSerieFact = ConfigFactuCert._Sistema == (int)SistemasFacturacionCertificada.TicketBAI ? "crtf_nom" : "crtf_nomve";
-            string columnaPrefijoSerieFact = ConfigFactuCert._Sistema == (int)SistemasFacturacionCertificada.TicketBAI ? "crtf_fac" : "crtf_facve";
+            string columnaSerieFact = ConfigFactuCert._Sistema == (int)SistemasFacturacionCertificada.TicketBai ? "crtf_nom" : "crtf_nomve";
+            string columnaPrefijoSerieFact = ConfigFactuCert._Sistema == (int)SistemasFacturacionCertificada.TicketBai ? "crtf_fac" : "crtf_facve";
             Dictionary<string, object> column;
             bool validate;
             bool isNverifactu = ConfigFactuCert._Sistema == (int)SistemasFacturacionCertificada.Requerido;
@@ -265,7 +265,7 @@ namespace gardenix.factucert.Negocio.Mantes
 
             // The invoice-number length check only warns and never blocks the save, so only the
             // 140/240 model check decides the result here.
-            if (ConfigFactuCert._Activar && ConfigFactuCert._Sistema == (int)SistemasFacturacionCertificada.TicketBAI && ConfigFactuCert._Territorio == (int)Territorio.BIZKAIA)
+            if (ConfigFactuCert._Activar && ConfigFactuCert._Sistema == (int)SistemasFacturacionCertificada.TicketBai && ConfigFactuCert._Territorio == (int)Territorio.BIZKAIA)
             {
 
                 Revisar_Longitud_Campo_FacturaCompra();
@@ -620,7 +620,7 @@ namespace gardenix.factucert.Negocio.Mantes
         {
             string lblPVC = "Modelo 303/390/SII";
 
-            if (ConfigFactuCert._Activar && ConfigFactuCert._Sistema == (int)SistemasFacturacionCertificada.TicketBAI)
+            if (ConfigFactuCert._Activar && ConfigFactuCert._Sistema == (int)SistemasFacturacionCertificada.TicketBai)
             {
                 lblPVC = "Modelo TB/303/390/SI";
             }

@@ -42,7 +42,7 @@ namespace gardenix.factucert.Negocio.Procesos
                 {
                     _oOpciones = new List<IEwOpcion>();
 
-                    _oOpciones.Add(new ewlabel { Text = "Crear factura:", _Localizacion = LocalizacionOpcion.Ninguna });
+                    _oOpciones.Add(new ewlabel { Text = "Crear factura:", _Localizacion = LocalizacionOpcion.Bottom });
                     _oOpciones.Add(createComboTipoFacturas());
                 }
 
@@ -286,7 +286,7 @@ namespace gardenix.factucert.Negocio.Procesos
                 }
             }
 
-            oOpcion._Localizacion = LocalizacionOpcion.Ninguna;
+            oOpcion._Localizacion = LocalizacionOpcion.Bottom;
             // DropDownList keeps the user from typing a value that is not one of the listed
             // descriptions.
             oOpcion.DropDownStyle = ComboBoxStyle.DropDownList;

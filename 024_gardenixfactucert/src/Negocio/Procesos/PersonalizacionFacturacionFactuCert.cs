@@ -29,7 +29,7 @@ namespace gardenix.factucert.Negocio.Procesos
                     _oOpciones.Add(new ewlabel
                     {
                         Text = "Crear factura:",
-                        _Localizacion = brinoria.interficies.LocalizacionOpcion.EnDatosBusqueda
+                        _Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom
                     });
                     // The combo goes right after its label so both appear together in the
                     // search-data area.
@@ -65,7 +65,7 @@ namespace gardenix.factucert.Negocio.Procesos
                 }
             }
 
-            loComboTipoDocCrearFactura._Localizacion = brinoria.interficies.LocalizacionOpcion.EnDatosBusqueda;
+            loComboTipoDocCrearFactura._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             loComboTipoDocCrearFactura.DropDownStyle = ComboBoxStyle.DropDownList;
             // This name is the key that _Aceptar uses to find the combo in the option controls.
             loComboTipoDocCrearFactura.Name = "ewtipofacturacrear";

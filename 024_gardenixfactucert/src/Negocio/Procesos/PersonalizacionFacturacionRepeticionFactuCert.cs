@@ -73,7 +73,7 @@ namespace gardenix.factucert.Negocio.Procesos
                 if (_oOpciones == null)
                 {
                     _oOpciones = new List<IEwOpcion>();
-                    _oOpciones.Add(new ewlabel() { Text = "Tipo facturas:", _Localizacion = LocalizacionOpcion.Izquierda });
+                    _oOpciones.Add(new ewlabel() { Text = "Tipo facturas:", _Localizacion = LocalizacionOpcion.Bottom });
                     _oOpciones.Add(_CreateComboTipoFacturas());
                 }
                 return _oOpciones;
@@ -93,7 +93,7 @@ namespace gardenix.factucert.Negocio.Procesos
                     loCombobox.Items.Add(ltipoFacturaEnumerable._GetEnumDescription());
             }
 
-            loCombobox._Localizacion = LocalizacionOpcion.Izquierda;
+            loCombobox._Localizacion = LocalizacionOpcion.Bottom;
             loCombobox.DropDownStyle = ComboBoxStyle.DropDownList;
             loCombobox.Name = "ewtipofacturacrear";
             loCombobox.Size = new System.Drawing.Size(280, 25);

@@ -179,7 +179,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewLabel1
             // 
-            this.ewLabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizacion;
+            this.ewLabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLabel1.AutoSize = true;
             this.ewLabel1.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLabel1.Location = new System.Drawing.Point(117, 17);
@@ -192,7 +192,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewLabel2
             // 
-            this.ewLabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizacion;
+            this.ewLabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLabel2.AutoSize = true;
             this.ewLabel2.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLabel2.Location = new System.Drawing.Point(117, 56);
@@ -204,7 +204,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelVeriFactu
             // 
-            this.ewlabelVeriFactu._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizacion;
+            this.ewlabelVeriFactu._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelVeriFactu.AutoSize = true;
             this.ewlabelVeriFactu.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelVeriFactu.Location = new System.Drawing.Point(140, 85);
@@ -215,7 +215,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelNoVeriFactu
             // 
-            this.ewlabelNoVeriFactu._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizacion;
+            this.ewlabelNoVeriFactu._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelNoVeriFactu.AutoSize = true;
             this.ewlabelNoVeriFactu.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelNoVeriFactu.Location = new System.Drawing.Point(140, 148);
@@ -226,7 +226,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewLabel3
             // 
-            this.ewLabel3._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizacion;
+            this.ewLabel3._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLabel3.AutoSize = true;
             this.ewLabel3.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLabel3.Location = new System.Drawing.Point(117, 128);
@@ -239,7 +239,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewLabel4
             // 
-            this.ewLabel4._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizacion;
+            this.ewLabel4._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLabel4.AutoSize = true;
             this.ewLabel4.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLabel4.Location = new System.Drawing.Point(117, 168);
@@ -264,7 +264,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel5
             // 
-            this.ewlabel5._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizacion;
+            this.ewlabel5._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel5.AutoSize = true;
             this.ewlabel5.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel5.Location = new System.Drawing.Point(117, 224);
@@ -276,7 +276,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel6
             // 
-            this.ewlabel6._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizacion;
+            this.ewlabel6._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel6.AutoSize = true;
             this.ewlabel6.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel6.Location = new System.Drawing.Point(119, 310);

@@ -219,7 +219,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewLabel1
             // 
-            this.ewLabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.RHDos;
+            this.ewLabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLabel1.AutoSize = true;
             this.ewLabel1.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLabel1.Location = new System.Drawing.Point(18, 28);
@@ -256,7 +256,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelNombreFabricante
             // 
-            this.ewlabelNombreFabricante._Localizacion = brinoria.interficies.LocalizacionOpcion.RHDos;
+            this.ewlabelNombreFabricante._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelNombreFabricante.AutoSize = true;
             this.ewlabelNombreFabricante.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelNombreFabricante.Location = new System.Drawing.Point(30, 74);
@@ -267,7 +267,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelNIF
             // 
-            this.ewlabelNIF._Localizacion = brinoria.interficies.LocalizacionOpcion.RHDos;
+            this.ewlabelNIF._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelNIF.AutoSize = true;
             this.ewlabelNIF.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelNIF.Location = new System.Drawing.Point(30, 104);

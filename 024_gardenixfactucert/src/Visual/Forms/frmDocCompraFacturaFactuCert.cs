@@ -45,7 +45,7 @@ namespace gardenix.factucert.Visual.Forms
                         if (loDoc._Addons[FACTUCERT._NombreAddOn] is ExtensionFacturaCompra)
                         {
                             // Invoices still in QSinEnviar keep the standard warning.
-                            if (((ExtensionFacturaCompra)loDoc._Addons[FACTUCERT._NombreAddOn])._ModEstado != EstadoAEATModelos.QSinEnviar)
+                            if (((ExtensionFacturaCompra)loDoc._Addons[FACTUCERT._NombreAddOn])._ModEstado != EstadoAEATModelos.Pendiente)
                             {
                                 toParam._Mensaje = lcMensaje;
                             }

@@ -284,7 +284,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewLabel1
             // 
-            this.ewLabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.e_PorDefecto;
+            this.ewLabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLabel1.AutoSize = true;
             this.ewLabel1.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLabel1.Location = new System.Drawing.Point(13, 40);
@@ -295,7 +295,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel2
             // 
-            this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.e_PorDefecto;
+            this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel2.AutoSize = true;
             this.ewlabel2.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel2.Location = new System.Drawing.Point(13, 63);
@@ -307,7 +307,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel3
             // 
-            this.ewlabel3._Localizacion = brinoria.interficies.LocalizacionOpcion.e_PorDefecto;
+            this.ewlabel3._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel3.AutoSize = true;
             this.ewlabel3.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel3.Location = new System.Drawing.Point(13, 86);

@@ -1278,7 +1278,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelNum
             // 
-            this.ewlabelNum._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicion;
+            this.ewlabelNum._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelNum.AutoSize = true;
             this.ewlabelNum.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelNum.Location = new System.Drawing.Point(11, 31);
@@ -1289,7 +1289,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelTerm
             // 
-            this.ewlabelTerm._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicion;
+            this.ewlabelTerm._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelTerm.AutoSize = true;
             this.ewlabelTerm.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelTerm.Location = new System.Drawing.Point(229, 31);
@@ -1325,7 +1325,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // btOpciones
             // 
-            this.btOpciones._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicion;
+            this.btOpciones._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.btOpciones._PropiedadesDeEstilos._AplicarEstilos = false;
             this.btOpciones._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))));
             this.btOpciones._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))));
@@ -1371,7 +1371,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelReq
             // 
-            this.ewlabelReq._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicion;
+            this.ewlabelReq._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelReq.AutoSize = true;
             this.ewlabelReq.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelReq.Location = new System.Drawing.Point(11, 70);
@@ -1382,7 +1382,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelFechaEnv
             // 
-            this.ewlabelFechaEnv._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicion;
+            this.ewlabelFechaEnv._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelFechaEnv.AutoSize = true;
             this.ewlabelFechaEnv.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelFechaEnv.Location = new System.Drawing.Point(521, 31);
@@ -1408,7 +1408,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // lblEnviosDetalle
             // 
-            this.lblEnviosDetalle._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicion;
+            this.lblEnviosDetalle._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lblEnviosDetalle._PropiedadesDeEstilos._ColorFuente = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(127)))), ((int)(((byte)(100)))));
             this.lblEnviosDetalle.AutoSize = true;
             this.lblEnviosDetalle.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -1420,7 +1420,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewbtBuscar
             // 
-            this.ewbtBuscar._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicion;
+            this.ewbtBuscar._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewbtBuscar._PropiedadesDeEstilos._AplicarEstilos = false;
             this.ewbtBuscar._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))));
             this.ewbtBuscar._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))));
@@ -1439,7 +1439,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // lblRegistrosNum
             // 
-            this.lblRegistrosNum._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicion;
+            this.lblRegistrosNum._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lblRegistrosNum.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.lblRegistrosNum.AutoSize = true;
             this.lblRegistrosNum.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -1451,7 +1451,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // btVerIncidencia
             // 
-            this.btVerIncidencia._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicion;
+            this.btVerIncidencia._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.btVerIncidencia._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))));
             this.btVerIncidencia._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))));
             this.btVerIncidencia._Tooltip = "";
@@ -1467,7 +1467,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // lblEnviosCap
             // 
-            this.lblEnviosCap._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicion;
+            this.lblEnviosCap._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lblEnviosCap._PropiedadesDeEstilos._ColorFuente = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(127)))), ((int)(((byte)(100)))));
             this.lblEnviosCap.AutoSize = true;
             this.lblEnviosCap.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -1497,7 +1497,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // lblRegistros
             // 
-            this.lblRegistros._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicion;
+            this.lblRegistros._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lblRegistros.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.lblRegistros.AutoSize = true;
             this.lblRegistros.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -1509,7 +1509,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewLabelCabEstado
             // 
-            this.ewLabelCabEstado._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicion;
+            this.ewLabelCabEstado._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLabelCabEstado.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.ewLabelCabEstado.AutoSize = true;
             this.ewLabelCabEstado.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -1521,7 +1521,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // BtEnvio
             // 
-            this.BtEnvio._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicion;
+            this.BtEnvio._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.BtEnvio._PropiedadesDeEstilos._AplicarEstilos = false;
             this.BtEnvio._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))));
             this.BtEnvio._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))));
@@ -1543,7 +1543,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // lblEnvioPre
             // 
-            this.lblEnvioPre._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicion;
+            this.lblEnvioPre._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lblEnvioPre._PropiedadesDeEstilos._ColorFuente = System.Drawing.Color.Red;
             this.lblEnvioPre.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.lblEnvioPre.AutoSize = true;
@@ -1559,7 +1559,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // BtFicherosEnviados
             // 
-            this.BtFicherosEnviados._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicion;
+            this.BtFicherosEnviados._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.BtFicherosEnviados._PropiedadesDeEstilos._AplicarEstilos = false;
             this.BtFicherosEnviados._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))));
             this.BtFicherosEnviados._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))));
@@ -1586,7 +1586,7 @@ namespace gardenix.factucert.Visual.Forms
             this.cmbTerminal._EditMode = false;
             this.cmbTerminal._ErrorValidation = false;
             this.cmbTerminal._EsOpcionalConfigUser = false;
-            this.cmbTerminal._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicion;
+            this.cmbTerminal._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.cmbTerminal._PermitirConfigUser = true;
             this.cmbTerminal._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = System.Drawing.SystemColors.Window;
             this.cmbTerminal._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = System.Drawing.SystemColors.ControlText;

@@ -488,7 +488,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewbtRegistrosFacturacion
             // 
-            this.ewbtRegistrosFacturacion._Localizacion = brinoria.interficies.LocalizacionOpcion.IZQ;
+            this.ewbtRegistrosFacturacion._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewbtRegistrosFacturacion._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))));
             this.ewbtRegistrosFacturacion._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))));
             this.ewbtRegistrosFacturacion._Tooltip = "";

@@ -222,7 +222,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewLblReiniciarSage50
             // 
-            this.ewLblReiniciarSage50._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicionar_Z_Axis;
+            this.ewLblReiniciarSage50._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLblReiniciarSage50.AutoSize = true;
             this.ewLblReiniciarSage50.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLblReiniciarSage50.Location = new System.Drawing.Point(117, 248);
@@ -235,7 +235,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewLabel1
             // 
-            this.ewLabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicionar_Z_Axis;
+            this.ewLabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLabel1.AutoSize = true;
             this.ewLabel1.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLabel1.Location = new System.Drawing.Point(117, 17);
@@ -247,7 +247,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewLabel2
             // 
-            this.ewLabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicionar_Z_Axis;
+            this.ewLabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLabel2.AutoSize = true;
             this.ewLabel2.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLabel2.Location = new System.Drawing.Point(117, 52);
@@ -260,7 +260,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelVeriFactu
             // 
-            this.ewlabelVeriFactu._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicionar_Z_Axis;
+            this.ewlabelVeriFactu._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelVeriFactu.AutoSize = true;
             this.ewlabelVeriFactu.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelVeriFactu.Location = new System.Drawing.Point(140, 85);
@@ -271,7 +271,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelNoVeriFactu
             // 
-            this.ewlabelNoVeriFactu._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicionar_Z_Axis;
+            this.ewlabelNoVeriFactu._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelNoVeriFactu.AutoSize = true;
             this.ewlabelNoVeriFactu.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelNoVeriFactu.Location = new System.Drawing.Point(140, 148);
@@ -282,7 +282,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewLabel3
             // 
-            this.ewLabel3._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicionar_Z_Axis;
+            this.ewLabel3._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLabel3.AutoSize = true;
             this.ewLabel3.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLabel3.Location = new System.Drawing.Point(117, 104);
@@ -295,7 +295,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewLabel4
             // 
-            this.ewLabel4._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicionar_Z_Axis;
+            this.ewLabel4._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLabel4.AutoSize = true;
             this.ewLabel4.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLabel4.Location = new System.Drawing.Point(117, 156);
@@ -308,7 +308,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewLabel5
             // 
-            this.ewLabel5._Localizacion = brinoria.interficies.LocalizacionOpcion.Posicionar_Z_Axis;
+            this.ewLabel5._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLabel5.AutoSize = true;
             this.ewLabel5.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLabel5.Location = new System.Drawing.Point(117, 208);

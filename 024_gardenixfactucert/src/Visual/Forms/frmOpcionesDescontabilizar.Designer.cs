@@ -63,7 +63,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlblCompras
             // 
-            ewlblCompras._Localizacion = brinoria.interficies.LocalizacionOpcion.Ingles;
+            ewlblCompras._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlblCompras.AutoSize = true;
             ewlblCompras.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlblCompras.Location = new System.Drawing.Point(117, 17);
@@ -75,7 +75,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel7
             // 
-            ewlabel7._Localizacion = brinoria.interficies.LocalizacionOpcion.Ingles;
+            ewlabel7._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlabel7.AutoSize = true;
             ewlabel7.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlabel7.Location = new System.Drawing.Point(117, 74);
@@ -87,7 +87,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel8
             // 
-            ewlabel8._Localizacion = brinoria.interficies.LocalizacionOpcion.Ingles;
+            ewlabel8._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlabel8.AutoSize = true;
             ewlabel8.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlabel8.Location = new System.Drawing.Point(117, 144);
@@ -99,7 +99,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel9
             // 
-            ewlabel9._Localizacion = brinoria.interficies.LocalizacionOpcion.Ingles;
+            ewlabel9._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlabel9.AutoSize = true;
             ewlabel9.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlabel9.Location = new System.Drawing.Point(117, 214);
@@ -111,7 +111,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel10
             // 
-            ewlabel10._Localizacion = brinoria.interficies.LocalizacionOpcion.Ingles;
+            ewlabel10._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlabel10.AutoSize = true;
             ewlabel10.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlabel10.Location = new System.Drawing.Point(117, 284);
@@ -123,7 +123,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // btAnular
             // 
-            btAnular._Localizacion = brinoria.interficies.LocalizacionOpcion.Ingles;
+            btAnular._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             btAnular._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
             btAnular._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
             btAnular._Tooltip = "";
@@ -138,7 +138,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // btAnularBorrador
             // 
-            btAnularBorrador._Localizacion = brinoria.interficies.LocalizacionOpcion.Ingles;
+            btAnularBorrador._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             btAnularBorrador._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
             btAnularBorrador._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
             btAnularBorrador._Tooltip = "";
@@ -153,7 +153,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // btAbonoRectif
             // 
-            btAbonoRectif._Localizacion = brinoria.interficies.LocalizacionOpcion.Ingles;
+            btAbonoRectif._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             btAbonoRectif._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
             btAbonoRectif._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
             btAbonoRectif._Tooltip = "";
@@ -168,7 +168,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // btCancelar
             // 
-            btCancelar._Localizacion = brinoria.interficies.LocalizacionOpcion.Ingles;
+            btCancelar._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             btCancelar._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
             btCancelar._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
             btCancelar._Tooltip = "";

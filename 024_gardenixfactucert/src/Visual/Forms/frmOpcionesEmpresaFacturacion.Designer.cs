@@ -51,7 +51,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // btCancelar
             // 
-            this.btCancelar._Localizacion = brinoria.interficies.LocalizacionOpcion.Miscelanea;
+            this.btCancelar._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.btCancelar._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))));
             this.btCancelar._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))));
             this.btCancelar._Tooltip = "";
@@ -67,7 +67,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // btRequerido
             // 
-            this.btRequerido._Localizacion = brinoria.interficies.LocalizacionOpcion.Miscelanea;
+            this.btRequerido._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.btRequerido._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))));
             this.btRequerido._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))));
             this.btRequerido._Tooltip = "";
@@ -82,7 +82,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // btVerifactu
             // 
-            this.btVerifactu._Localizacion = brinoria.interficies.LocalizacionOpcion.Miscelanea;
+            this.btVerifactu._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.btVerifactu._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))));
             this.btVerifactu._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))));
             this.btVerifactu._Tooltip = "";
@@ -98,7 +98,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // btTicketbai
             // 
-            this.btTicketbai._Localizacion = brinoria.interficies.LocalizacionOpcion.Miscelanea;
+            this.btTicketbai._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.btTicketbai._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))));
             this.btTicketbai._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))));
             this.btTicketbai._Tooltip = "";
@@ -125,7 +125,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel10
             // 
-            this.ewlabel10._Localizacion = brinoria.interficies.LocalizacionOpcion.Miscelanea;
+            this.ewlabel10._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel10.AutoSize = true;
             this.ewlabel10.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel10.Location = new System.Drawing.Point(114, 430);
@@ -137,7 +137,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelNoVeriFactu
             // 
-            this.ewlabelNoVeriFactu._Localizacion = brinoria.interficies.LocalizacionOpcion.Miscelanea;
+            this.ewlabelNoVeriFactu._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelNoVeriFactu.AutoSize = true;
             this.ewlabelNoVeriFactu.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.ewlabelNoVeriFactu.Location = new System.Drawing.Point(127, 280);
@@ -149,7 +149,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelVeriFactu
             // 
-            this.ewlabelVeriFactu._Localizacion = brinoria.interficies.LocalizacionOpcion.Miscelanea;
+            this.ewlabelVeriFactu._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelVeriFactu.AutoSize = true;
             this.ewlabelVeriFactu.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.ewlabelVeriFactu.Location = new System.Drawing.Point(127, 181);
@@ -161,7 +161,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel2
             // 
-            this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Miscelanea;
+            this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel2.AutoSize = true;
             this.ewlabel2.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel2.Location = new System.Drawing.Point(114, 57);
@@ -174,7 +174,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelTicketBAI
             // 
-            this.ewlabelTicketBAI._Localizacion = brinoria.interficies.LocalizacionOpcion.Miscelanea;
+            this.ewlabelTicketBAI._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelTicketBAI.AutoSize = true;
             this.ewlabelTicketBAI.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.ewlabelTicketBAI.Location = new System.Drawing.Point(127, 108);
@@ -186,7 +186,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelNoVeriFactu_2
             // 
-            this.ewlabelNoVeriFactu_2._Localizacion = brinoria.interficies.LocalizacionOpcion.Miscelanea;
+            this.ewlabelNoVeriFactu_2._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelNoVeriFactu_2.AutoSize = true;
             this.ewlabelNoVeriFactu_2.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelNoVeriFactu_2.Location = new System.Drawing.Point(143, 297);
@@ -198,7 +198,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelVeriFactu_2
             // 
-            this.ewlabelVeriFactu_2._Localizacion = brinoria.interficies.LocalizacionOpcion.Miscelanea;
+            this.ewlabelVeriFactu_2._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelVeriFactu_2.AutoSize = true;
             this.ewlabelVeriFactu_2.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelVeriFactu_2.Location = new System.Drawing.Point(143, 200);
@@ -210,7 +210,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelSistemaEntorno
             // 
-            this.ewlabelSistemaEntorno._Localizacion = brinoria.interficies.LocalizacionOpcion.Miscelanea;
+            this.ewlabelSistemaEntorno._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelSistemaEntorno.AutoSize = true;
             this.ewlabelSistemaEntorno.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelSistemaEntorno.Location = new System.Drawing.Point(114, 3);
@@ -223,7 +223,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlblConfiguracion
             // 
-            this.ewlblConfiguracion._Localizacion = brinoria.interficies.LocalizacionOpcion.Miscelanea;
+            this.ewlblConfiguracion._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlblConfiguracion.AutoSize = true;
             this.ewlblConfiguracion.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlblConfiguracion.Location = new System.Drawing.Point(114, 29);
@@ -235,7 +235,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelTicketBAI_2
             // 
-            this.ewlabelTicketBAI_2._Localizacion = brinoria.interficies.LocalizacionOpcion.Miscelanea;
+            this.ewlabelTicketBAI_2._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelTicketBAI_2.AutoSize = true;
             this.ewlabelTicketBAI_2.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelTicketBAI_2.Location = new System.Drawing.Point(201, 108);
@@ -247,7 +247,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel1
             // 
-            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Miscelanea;
+            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel1.AutoSize = true;
             this.ewlabel1.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel1.Location = new System.Drawing.Point(114, 134);

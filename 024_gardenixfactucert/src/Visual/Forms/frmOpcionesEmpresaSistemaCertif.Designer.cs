@@ -65,7 +65,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // btCancelar
             // 
-            this.btCancelar._Localizacion = brinoria.interficies.LocalizacionOpcion.AceptarCancelarEspecialLaRioja;
+            this.btCancelar._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.btCancelar._PropiedadesDeEstilos._ColorUnderlineEntering = Color.FromArgb(88, 192, 163);
             this.btCancelar._PropiedadesDeEstilos._ColorUnderlineSelected = Color.FromArgb(0, 130, 0);
             this.btCancelar._Tooltip = "";
@@ -81,7 +81,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // btRequerido
             // 
-            this.btRequerido._Localizacion = brinoria.interficies.LocalizacionOpcion.AceptarCancelarEspecialLaRioja;
+            this.btRequerido._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.btRequerido._PropiedadesDeEstilos._ColorUnderlineEntering = Color.FromArgb(88, 192, 163);
             this.btRequerido._PropiedadesDeEstilos._ColorUnderlineSelected = Color.FromArgb(0, 130, 0);
             this.btRequerido._Tooltip = "";
@@ -96,7 +96,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // btVerifactu
             // 
-            this.btVerifactu._Localizacion = brinoria.interficies.LocalizacionOpcion.AceptarCancelarEspecialLaRioja;
+            this.btVerifactu._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.btVerifactu._PropiedadesDeEstilos._ColorUnderlineEntering = Color.FromArgb(88, 192, 163);
             this.btVerifactu._PropiedadesDeEstilos._ColorUnderlineSelected = Color.FromArgb(0, 130, 0);
             this.btVerifactu._Tooltip = "";
@@ -123,7 +123,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelActivar
             // 
-            this.ewlabelActivar._Localizacion = brinoria.interficies.LocalizacionOpcion.AceptarCancelarEspecialLaRioja;
+            this.ewlabelActivar._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelActivar.AutoSize = true;
             this.ewlabelActivar.Font = new Font("Segoe UI", 9.5F);
             this.ewlabelActivar.Location = new Point(125, 326);
@@ -135,7 +135,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelSistemaEntorno
             // 
-            this.ewlabelSistemaEntorno._Localizacion = brinoria.interficies.LocalizacionOpcion.AceptarCancelarEspecialLaRioja;
+            this.ewlabelSistemaEntorno._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelSistemaEntorno.AutoSize = true;
             this.ewlabelSistemaEntorno.Font = new Font("Segoe UI", 9.5F);
             this.ewlabelSistemaEntorno.Location = new Point(118, 3);
@@ -148,7 +148,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlblConfiguracion
             // 
-            this.ewlblConfiguracion._Localizacion = brinoria.interficies.LocalizacionOpcion.AceptarCancelarEspecialLaRioja;
+            this.ewlblConfiguracion._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlblConfiguracion.AutoSize = true;
             this.ewlblConfiguracion.Font = new Font("Segoe UI", 9.5F);
             this.ewlblConfiguracion.Location = new Point(125, 24);
@@ -160,7 +160,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelVeriFactu_2
             // 
-            this.ewlabelVeriFactu_2._Localizacion = brinoria.interficies.LocalizacionOpcion.AceptarCancelarEspecialLaRioja;
+            this.ewlabelVeriFactu_2._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelVeriFactu_2.AutoSize = true;
             this.ewlabelVeriFactu_2.Font = new Font("Segoe UI", 9.5F);
             this.ewlabelVeriFactu_2.Location = new Point(149, 83);
@@ -172,7 +172,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelNoVeriFactu_2
             // 
-            this.ewlabelNoVeriFactu_2._Localizacion = brinoria.interficies.LocalizacionOpcion.AceptarCancelarEspecialLaRioja;
+            this.ewlabelNoVeriFactu_2._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelNoVeriFactu_2.AutoSize = true;
             this.ewlabelNoVeriFactu_2.Font = new Font("Segoe UI", 9.5F);
             this.ewlabelNoVeriFactu_2.Location = new Point(149, 189);
@@ -184,7 +184,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelVeriFactu
             // 
-            this.ewlabelVeriFactu._Localizacion = brinoria.interficies.LocalizacionOpcion.AceptarCancelarEspecialLaRioja;
+            this.ewlabelVeriFactu._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelVeriFactu.AutoSize = true;
             this.ewlabelVeriFactu.Font = new Font("Segoe UI", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             this.ewlabelVeriFactu.Location = new Point(133, 62);
@@ -196,7 +196,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabelNoVeriFactu
             // 
-            this.ewlabelNoVeriFactu._Localizacion = brinoria.interficies.LocalizacionOpcion.AceptarCancelarEspecialLaRioja;
+            this.ewlabelNoVeriFactu._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelNoVeriFactu.AutoSize = true;
             this.ewlabelNoVeriFactu.Font = new Font("Segoe UI", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             this.ewlabelNoVeriFactu.Location = new Point(133, 168);

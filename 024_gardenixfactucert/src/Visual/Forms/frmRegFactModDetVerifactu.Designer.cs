@@ -185,7 +185,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel5
             // 
-            this.ewlabel5._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizar;
+            this.ewlabel5._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel5.AutoSize = true;
             this.ewlabel5.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel5.Location = new System.Drawing.Point(603, 40);
@@ -321,7 +321,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel3
             // 
-            this.ewlabel3._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizar;
+            this.ewlabel3._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel3.AutoSize = true;
             this.ewlabel3.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel3.Location = new System.Drawing.Point(8, 40);
@@ -332,7 +332,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel1
             // 
-            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizar;
+            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel1.AutoSize = true;
             this.ewlabel1.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel1.Location = new System.Drawing.Point(875, 8);
@@ -343,7 +343,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // lblTipo
             // 
-            this.lblTipo._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizar;
+            this.lblTipo._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lblTipo.AutoSize = true;
             this.lblTipo.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.lblTipo.Location = new System.Drawing.Point(8, 8);
@@ -354,7 +354,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel2
             // 
-            this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizar;
+            this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel2.AutoSize = true;
             this.ewlabel2.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel2.Location = new System.Drawing.Point(309, 8);
@@ -365,7 +365,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel4
             // 
-            this.ewlabel4._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizar;
+            this.ewlabel4._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel4.AutoSize = true;
             this.ewlabel4.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel4.Location = new System.Drawing.Point(603, 8);
@@ -376,7 +376,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // btVerRegCert
             // 
-            this.btVerRegCert._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizar;
+            this.btVerRegCert._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.btVerRegCert._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
             this.btVerRegCert._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
             this.btVerRegCert._Tooltip = "Refrescar datos de registro de eventos";

@@ -162,7 +162,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // btVerDetalle
             // 
-            this.btVerDetalle._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.btVerDetalle._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.btVerDetalle._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
             this.btVerDetalle._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
             this.btVerDetalle._Tooltip = "Consultar detalle modificación";
@@ -285,7 +285,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // lblCliente
             // 
-            this.lblCliente._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.lblCliente._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lblCliente.AutoSize = true;
             this.lblCliente.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.lblCliente.Location = new System.Drawing.Point(8, 6);
@@ -296,7 +296,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel2
             // 
-            this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel2.AutoSize = true;
             this.ewlabel2.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel2.Location = new System.Drawing.Point(168, 6);
@@ -307,7 +307,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel4
             // 
-            this.ewlabel4._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.ewlabel4._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel4.AutoSize = true;
             this.ewlabel4.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel4.Location = new System.Drawing.Point(571, 6);
@@ -332,7 +332,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // lblDesde
             // 
-            this.lblDesde._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.lblDesde._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lblDesde.AutoSize = true;
             this.lblDesde.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.lblDesde.Location = new System.Drawing.Point(168, 6);
@@ -354,7 +354,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // lblHasta
             // 
-            this.lblHasta._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.lblHasta._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lblHasta.AutoSize = true;
             this.lblHasta.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.lblHasta.Location = new System.Drawing.Point(571, 6);
@@ -376,7 +376,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewLblFechas
             // 
-            this.ewLblFechas._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.ewLblFechas._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLblFechas.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLblFechas.Location = new System.Drawing.Point(8, 6);
             this.ewLblFechas.Name = "ewLblFechas";
@@ -418,7 +418,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // lblFacturaFin
             // 
-            this.lblFacturaFin._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.lblFacturaFin._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lblFacturaFin.AutoSize = true;
             this.lblFacturaFin.Font = new System.Drawing.Font("Arial", 9.5F);
             this.lblFacturaFin.Location = new System.Drawing.Point(571, 8);
@@ -448,7 +448,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // lblFacturaIni
             // 
-            this.lblFacturaIni._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.lblFacturaIni._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lblFacturaIni.AutoSize = true;
             this.lblFacturaIni.Font = new System.Drawing.Font("Arial", 9.5F);
             this.lblFacturaIni.Location = new System.Drawing.Point(168, 8);
@@ -459,7 +459,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // lblDocumento
             // 
-            this.lblDocumento._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.lblDocumento._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lblDocumento.AutoSize = true;
             this.lblDocumento.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.lblDocumento.Location = new System.Drawing.Point(8, 6);
@@ -483,7 +483,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel5
             // 
-            this.ewlabel5._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.ewlabel5._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel5.AutoSize = true;
             this.ewlabel5.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel5.Location = new System.Drawing.Point(168, 6);
@@ -505,7 +505,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel6
             // 
-            this.ewlabel6._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.ewlabel6._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel6.AutoSize = true;
             this.ewlabel6.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel6.Location = new System.Drawing.Point(571, 6);
@@ -527,7 +527,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // lblFechaDoc
             // 
-            this.lblFechaDoc._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.lblFechaDoc._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lblFechaDoc.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.lblFechaDoc.Location = new System.Drawing.Point(8, 6);
             this.lblFechaDoc.Name = "lblFechaDoc";
@@ -604,7 +604,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel7
             // 
-            this.ewlabel7._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.ewlabel7._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel7.AutoSize = true;
             this.ewlabel7.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel7.Location = new System.Drawing.Point(168, 6);
@@ -615,7 +615,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel8
             // 
-            this.ewlabel8._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.ewlabel8._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel8.AutoSize = true;
             this.ewlabel8.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel8.Location = new System.Drawing.Point(571, 6);
@@ -626,7 +626,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // lblImporte
             // 
-            this.lblImporte._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.lblImporte._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lblImporte.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.lblImporte.Location = new System.Drawing.Point(8, 6);
             this.lblImporte.Name = "lblImporte";
@@ -708,7 +708,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel9
             // 
-            this.ewlabel9._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.ewlabel9._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel9.AutoSize = true;
             this.ewlabel9.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel9.Location = new System.Drawing.Point(168, 6);
@@ -719,7 +719,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // ewlabel10
             // 
-            this.ewlabel10._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.ewlabel10._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel10.AutoSize = true;
             this.ewlabel10.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel10.Location = new System.Drawing.Point(571, 6);
@@ -730,7 +730,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // lblNumDoc
             // 
-            this.lblNumDoc._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.lblNumDoc._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lblNumDoc.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.lblNumDoc.Location = new System.Drawing.Point(8, 6);
             this.lblNumDoc.Name = "lblNumDoc";
@@ -757,7 +757,7 @@ namespace gardenix.factucert.Visual.Forms
             this.cmbTipoRegistro._EditMode = false;
             this.cmbTipoRegistro._ErrorValidation = false;
             this.cmbTipoRegistro._EsOpcionalConfigUser = false;
-            this.cmbTipoRegistro._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.cmbTipoRegistro._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.cmbTipoRegistro._PermitirConfigUser = true;
             this.cmbTipoRegistro._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = System.Drawing.SystemColors.Window;
             this.cmbTipoRegistro._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = System.Drawing.SystemColors.ControlText;
@@ -805,7 +805,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // lblDivisa
             // 
-            this.lblDivisa._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.lblDivisa._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lblDivisa.AutoSize = true;
             this.lblDivisa.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.lblDivisa.Location = new System.Drawing.Point(571, 6);
@@ -816,7 +816,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // lblTipoRegistro
             // 
-            this.lblTipoRegistro._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.lblTipoRegistro._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lblTipoRegistro.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.lblTipoRegistro.Location = new System.Drawing.Point(8, 6);
             this.lblTipoRegistro.Name = "lblTipoRegistro";
@@ -844,7 +844,7 @@ namespace gardenix.factucert.Visual.Forms
             // 
             // btRefrescar
             // 
-            this.btRefrescar._Localizacion = brinoria.interficies.LocalizacionOpcion.Ninguna;
+            this.btRefrescar._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.btRefrescar._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
             this.btRefrescar._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
             this.btRefrescar._Tooltip = "Refrescar datos de registro de eventos";

@@ -387,7 +387,7 @@ namespace gardenix.factucert.Visual.Forms
                 // Once the entry's model state is anything other than PendienteEnvio, Accept
                 // becomes "Modificar". On click, the state goes back to pending with a
                 // modification send type.
-                if (_oExtensionAsientos != null && _oExtensionAsientos._ModEstado != CallaBex.S50.Modelos.Clases.EstadoAEATModelos.PendienteEnvio)
+                if (_oExtensionAsientos != null && _oExtensionAsientos._ModEstado != CallaBex.S50.Modelos.Clases.EstadoAEATModelos.Pendiente)
                 {
                     _oButtonAceptar.Text = "&Modificar";
                     _oButtonAceptar.OnClickAfter += _oButtonAceptar_OnClickAfterModelos;
@@ -428,9 +428,9 @@ namespace gardenix.factucert.Visual.Forms
 
         private void _oButtonAceptar_OnClickAfterModelos(object sender, EventArgs e)
         {
-            if(_oExtensionAsientos != null && _oExtensionAsientos._ModEstado != CallaBex.S50.Modelos.Clases.EstadoAEATModelos.PendienteEnvio)
+            if(_oExtensionAsientos != null && _oExtensionAsientos._ModEstado != CallaBex.S50.Modelos.Clases.EstadoAEATModelos.Pendiente)
             {
-                _oExtensionAsientos._ModEstado = CallaBex.S50.Modelos.Clases.EstadoAEATModelos.PendienteEnvio;
+                _oExtensionAsientos._ModEstado = CallaBex.S50.Modelos.Clases.EstadoAEATModelos.Pendiente;
                 _oExtensionAsientos._TipoEnvio = CallaBex.S50.Modelos.Clases.TipoEnvioModelos.Modificacion;
                 _oExtensionAsientos._SaveEstado();
             }

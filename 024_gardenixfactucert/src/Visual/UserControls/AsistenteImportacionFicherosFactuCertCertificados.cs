@@ -506,7 +506,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabel1
             // 
-            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.No;
+            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel1.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel1.Location = new System.Drawing.Point(8, 60);
             this.ewlabel1.Name = "ewlabel1";
@@ -516,7 +516,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabel2
             // 
-            this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.No;
+            this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel2.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel2.Location = new System.Drawing.Point(8, 182);
             this.ewlabel2.Name = "ewlabel2";
@@ -526,7 +526,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabel3
             // 
-            this.ewlabel3._Localizacion = brinoria.interficies.LocalizacionOpcion.No;
+            this.ewlabel3._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel3.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel3.Location = new System.Drawing.Point(25, 211);
             this.ewlabel3.Name = "ewlabel3";
@@ -582,7 +582,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabel5
             // 
-            this.ewlabel5._Localizacion = brinoria.interficies.LocalizacionOpcion.No;
+            this.ewlabel5._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel5.AutoSize = true;
             this.ewlabel5.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel5.Location = new System.Drawing.Point(25, 149);
@@ -593,7 +593,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabel4
             // 
-            this.ewlabel4._Localizacion = brinoria.interficies.LocalizacionOpcion.No;
+            this.ewlabel4._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel4.AutoSize = true;
             this.ewlabel4.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel4.Location = new System.Drawing.Point(25, 110);
@@ -695,7 +695,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabel6
             // 
-            this.ewlabel6._Localizacion = brinoria.interficies.LocalizacionOpcion.No;
+            this.ewlabel6._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel6.AutoSize = true;
             this.ewlabel6.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel6.Location = new System.Drawing.Point(25, 149);
@@ -706,7 +706,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabel7
             // 
-            this.ewlabel7._Localizacion = brinoria.interficies.LocalizacionOpcion.No;
+            this.ewlabel7._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel7.AutoSize = true;
             this.ewlabel7.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel7.Location = new System.Drawing.Point(25, 110);
@@ -761,7 +761,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabel8
             // 
-            this.ewlabel8._Localizacion = brinoria.interficies.LocalizacionOpcion.No;
+            this.ewlabel8._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel8.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel8.Location = new System.Drawing.Point(25, 211);
             this.ewlabel8.Name = "ewlabel8";
@@ -792,7 +792,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabel9
             // 
-            this.ewlabel9._Localizacion = brinoria.interficies.LocalizacionOpcion.No;
+            this.ewlabel9._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel9.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel9.Location = new System.Drawing.Point(8, 182);
             this.ewlabel9.Name = "ewlabel9";
@@ -813,7 +813,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabel10
             // 
-            this.ewlabel10._Localizacion = brinoria.interficies.LocalizacionOpcion.No;
+            this.ewlabel10._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel10.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel10.Location = new System.Drawing.Point(8, 60);
             this.ewlabel10.Name = "ewlabel10";

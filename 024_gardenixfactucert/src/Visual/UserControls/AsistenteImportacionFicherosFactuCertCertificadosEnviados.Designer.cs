@@ -83,7 +83,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabel1
             // 
-            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.El_Control_No_Se_Localiza;
+            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel1.Font = new System.Drawing.Font("Segoe UI", 9.5f);
             this.ewlabel1.Location = new System.Drawing.Point(8, 34);
             this.ewlabel1.Name = "ewlabel1";
@@ -140,7 +140,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabel5
             // 
-            this.ewlabel5._Localizacion = brinoria.interficies.LocalizacionOpcion.El_Control_No_Se_Localiza;
+            this.ewlabel5._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel5.AutoSize = true;
             this.ewlabel5.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel5.Location = new System.Drawing.Point(25, 123);
@@ -151,7 +151,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabel4
             // 
-            this.ewlabel4._Localizacion = brinoria.interficies.LocalizacionOpcion.El_Control_No_Se_Localiza;
+            this.ewlabel4._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel4.AutoSize = true;
             this.ewlabel4.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel4.Location = new System.Drawing.Point(25, 84);

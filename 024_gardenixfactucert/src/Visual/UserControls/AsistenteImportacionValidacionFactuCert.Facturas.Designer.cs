@@ -166,7 +166,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// btVerDatosAsiento
 			// 
-			this.btVerDatosAsiento._Localizacion = brinoria.interficies.LocalizacionOpcion.Librerias;
+			this.btVerDatosAsiento._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.btVerDatosAsiento._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))));
 			this.btVerDatosAsiento._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))));
 			this.btVerDatosAsiento._Tooltip = "";
@@ -182,7 +182,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// lblIncidencia
 			// 
-			this.lblIncidencia._Localizacion = brinoria.interficies.LocalizacionOpcion.Librerias;
+			this.lblIncidencia._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.lblIncidencia.AutoSize = true;
 			this.lblIncidencia.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblIncidencia.Location = new System.Drawing.Point(24, 1);
@@ -195,7 +195,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabel1
 			// 
-			this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Librerias;
+			this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabel1.AutoSize = true;
 			this.ewlabel1.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.ewlabel1.Location = new System.Drawing.Point(5, 24);
@@ -208,7 +208,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabel2
 			// 
-			this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Librerias;
+			this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabel2.AutoSize = true;
 			this.ewlabel2.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.ewlabel2.Location = new System.Drawing.Point(5, 54);
@@ -232,7 +232,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabel3
 			// 
-			this.ewlabel3._Localizacion = brinoria.interficies.LocalizacionOpcion.Librerias;
+			this.ewlabel3._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabel3.AutoSize = true;
 			this.ewlabel3.Font = new System.Drawing.Font("Segoe UI", 9.5F);
 			this.ewlabel3.Location = new System.Drawing.Point(3, 5);
@@ -248,7 +248,7 @@ namespace gardenix.factucert.Visual.UserControls
 			this.ewComboMostrar._EditMode = false;
 			this.ewComboMostrar._ErrorValidation = false;
 			this.ewComboMostrar._EsOpcionalConfigUser = false;
-			this.ewComboMostrar._Localizacion = brinoria.interficies.LocalizacionOpcion.Librerias;
+			this.ewComboMostrar._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewComboMostrar._PermitirConfigUser = true;
 			this.ewComboMostrar._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = System.Drawing.SystemColors.Window;
 			this.ewComboMostrar._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = System.Drawing.SystemColors.ControlText;

@@ -143,7 +143,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // lblIncidencia
             // 
-            this.lblIncidencia._Localizacion = brinoria.interficies.LocalizacionOpcion.No;
+            this.lblIncidencia._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.lblIncidencia.AutoSize = true;
             this.lblIncidencia.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblIncidencia.Location = new System.Drawing.Point(24, 1);
@@ -156,7 +156,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabel1
             // 
-            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.No;
+            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel1.AutoSize = true;
             this.ewlabel1.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.ewlabel1.Location = new System.Drawing.Point(5, 24);
@@ -180,7 +180,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabel3
             // 
-            this.ewlabel3._Localizacion = brinoria.interficies.LocalizacionOpcion.No;
+            this.ewlabel3._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel3.AutoSize = true;
             this.ewlabel3.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel3.Location = new System.Drawing.Point(3, 5);
@@ -196,7 +196,7 @@ namespace gardenix.factucert.Visual.UserControls
             this.ewComboMostrar._EditMode = false;
             this.ewComboMostrar._ErrorValidation = false;
             this.ewComboMostrar._EsOpcionalConfigUser = false;
-            this.ewComboMostrar._Localizacion = brinoria.interficies.LocalizacionOpcion.No;
+            this.ewComboMostrar._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewComboMostrar._PermitirConfigUser = true;
             this.ewComboMostrar._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = System.Drawing.SystemColors.Window;
             this.ewComboMostrar._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = System.Drawing.SystemColors.ControlText;

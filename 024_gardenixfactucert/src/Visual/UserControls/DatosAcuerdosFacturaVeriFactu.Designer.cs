@@ -59,7 +59,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabelAcuerdoFacturacion
             // 
-            this.ewlabelAcuerdoFacturacion._Localizacion = brinoria.interficies.LocalizacionOpcion.Comun;
+            this.ewlabelAcuerdoFacturacion._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelAcuerdoFacturacion.AutoSize = true;
             this.ewlabelAcuerdoFacturacion.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelAcuerdoFacturacion.Location = new System.Drawing.Point(6, 6);
@@ -75,7 +75,7 @@ namespace gardenix.factucert.Visual.UserControls
             this.ewcmbAcuerdoFacturacion._EditMode = false;
             this.ewcmbAcuerdoFacturacion._ErrorValidation = false;
             this.ewcmbAcuerdoFacturacion._EsOpcionalConfigUser = false;
-            this.ewcmbAcuerdoFacturacion._Localizacion = brinoria.interficies.LocalizacionOpcion.Comun;
+            this.ewcmbAcuerdoFacturacion._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewcmbAcuerdoFacturacion._PermitirConfigUser = true;
             this.ewcmbAcuerdoFacturacion._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = System.Drawing.SystemColors.Window;
             this.ewcmbAcuerdoFacturacion._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = System.Drawing.SystemColors.ControlText;
@@ -103,7 +103,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabelAcuerdoSistemaInformatico
             // 
-            this.ewlabelAcuerdoSistemaInformatico._Localizacion = brinoria.interficies.LocalizacionOpcion.Comun;
+            this.ewlabelAcuerdoSistemaInformatico._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelAcuerdoSistemaInformatico.AutoSize = true;
             this.ewlabelAcuerdoSistemaInformatico.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelAcuerdoSistemaInformatico.Location = new System.Drawing.Point(6, 7);
@@ -119,7 +119,7 @@ namespace gardenix.factucert.Visual.UserControls
             this.ewcmbAcuerdoSistemaInformatico._EditMode = false;
             this.ewcmbAcuerdoSistemaInformatico._ErrorValidation = false;
             this.ewcmbAcuerdoSistemaInformatico._EsOpcionalConfigUser = false;
-            this.ewcmbAcuerdoSistemaInformatico._Localizacion = brinoria.interficies.LocalizacionOpcion.Comun;
+            this.ewcmbAcuerdoSistemaInformatico._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewcmbAcuerdoSistemaInformatico._PermitirConfigUser = true;
             this.ewcmbAcuerdoSistemaInformatico._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = System.Drawing.SystemColors.Window;
             this.ewcmbAcuerdoSistemaInformatico._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = System.Drawing.SystemColors.ControlText;

@@ -560,7 +560,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewbuttonGetSerialNumber
             // 
-            ewbuttonGetSerialNumber._Localizacion = LocalizacionOpcion.Derecha;
+            ewbuttonGetSerialNumber._Localizacion = LocalizacionOpcion.Bottom;
             ewbuttonGetSerialNumber._PropiedadesDeEstilos._ColorUnderlineEntering = Color.FromArgb(88, 192, 163);
             ewbuttonGetSerialNumber._PropiedadesDeEstilos._ColorUnderlineSelected = Color.FromArgb(0, 130, 0);
             ewbuttonGetSerialNumber._Tooltip = "Obtiene el número de serie del terminal";
@@ -648,7 +648,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabelModelo
             // 
-            ewlabelModelo._Localizacion = LocalizacionOpcion.Derecha;
+            ewlabelModelo._Localizacion = LocalizacionOpcion.Bottom;
             ewlabelModelo.AutoSize = true;
             ewlabelModelo.Font = new Font("Segoe UI", 9.5F);
             ewlabelModelo.Location = new Point(8, 100);
@@ -659,7 +659,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabelNombreFabricante
             // 
-            ewlabelNombreFabricante._Localizacion = LocalizacionOpcion.Derecha;
+            ewlabelNombreFabricante._Localizacion = LocalizacionOpcion.Bottom;
             ewlabelNombreFabricante.AutoSize = true;
             ewlabelNombreFabricante.Font = new Font("Segoe UI", 9.5F);
             ewlabelNombreFabricante.Location = new Point(8, 70);
@@ -670,7 +670,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabelNumeroSerie
             // 
-            ewlabelNumeroSerie._Localizacion = LocalizacionOpcion.Derecha;
+            ewlabelNumeroSerie._Localizacion = LocalizacionOpcion.Bottom;
             ewlabelNumeroSerie.AutoSize = true;
             ewlabelNumeroSerie.Font = new Font("Segoe UI", 9.5F);
             ewlabelNumeroSerie.Location = new Point(8, 40);
@@ -793,7 +793,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabelVersionSoftware
             // 
-            ewlabelVersionSoftware._Localizacion = LocalizacionOpcion.Derecha;
+            ewlabelVersionSoftware._Localizacion = LocalizacionOpcion.Bottom;
             ewlabelVersionSoftware.AutoSize = true;
             ewlabelVersionSoftware.Font = new Font("Segoe UI", 9.5F);
             ewlabelVersionSoftware.Location = new Point(3, 6);
@@ -815,7 +815,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabelVersionSoftwareVerifactu
             // 
-            ewlabelVersionSoftwareVerifactu._Localizacion = LocalizacionOpcion.Derecha;
+            ewlabelVersionSoftwareVerifactu._Localizacion = LocalizacionOpcion.Bottom;
             ewlabelVersionSoftwareVerifactu.AutoSize = true;
             ewlabelVersionSoftwareVerifactu.Font = new Font("Segoe UI", 9.5F);
             ewlabelVersionSoftwareVerifactu.Location = new Point(3, 6);
@@ -826,7 +826,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabelNIF
             // 
-            ewlabelNIF._Localizacion = LocalizacionOpcion.Derecha;
+            ewlabelNIF._Localizacion = LocalizacionOpcion.Bottom;
             ewlabelNIF.AutoSize = true;
             ewlabelNIF.Font = new Font("Segoe UI", 9.5F);
             ewlabelNIF.Location = new Point(465, 40);
@@ -912,7 +912,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabelNombreSoftware
             // 
-            ewlabelNombreSoftware._Localizacion = LocalizacionOpcion.Derecha;
+            ewlabelNombreSoftware._Localizacion = LocalizacionOpcion.Bottom;
             ewlabelNombreSoftware.AutoSize = true;
             ewlabelNombreSoftware.Font = new Font("Segoe UI", 9.5F);
             ewlabelNombreSoftware.Location = new Point(8, 70);
@@ -923,7 +923,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabelEmpresaDesarrolladora
             // 
-            ewlabelEmpresaDesarrolladora._Localizacion = LocalizacionOpcion.Derecha;
+            ewlabelEmpresaDesarrolladora._Localizacion = LocalizacionOpcion.Bottom;
             ewlabelEmpresaDesarrolladora.AutoSize = true;
             ewlabelEmpresaDesarrolladora.Font = new Font("Segoe UI", 9.5F);
             ewlabelEmpresaDesarrolladora.Location = new Point(8, 40);
@@ -1091,7 +1091,7 @@ namespace gardenix.factucert.Visual.UserControls
             ewcomboBoxCertificadoDispositivo._EditMode = false;
             ewcomboBoxCertificadoDispositivo._ErrorValidation = false;
             ewcomboBoxCertificadoDispositivo._EsOpcionalConfigUser = false;
-            ewcomboBoxCertificadoDispositivo._Localizacion = LocalizacionOpcion.Derecha;
+            ewcomboBoxCertificadoDispositivo._Localizacion = LocalizacionOpcion.Bottom;
             ewcomboBoxCertificadoDispositivo._PermitirConfigUser = true;
             ewcomboBoxCertificadoDispositivo._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = SystemColors.Window;
             ewcomboBoxCertificadoDispositivo._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = SystemColors.ControlText;

@@ -111,7 +111,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblTipoEventoAnterior
             // 
-            ewlblTipoEventoAnterior._Localizacion = LocalizacionOpcion.REFERENCIA;
+            ewlblTipoEventoAnterior._Localizacion = LocalizacionOpcion.Bottom;
             ewlblTipoEventoAnterior.AutoSize = true;
             ewlblTipoEventoAnterior.Font = new Font("Segoe UI", 9.5F);
             ewlblTipoEventoAnterior.Location = new Point(4, 8);
@@ -162,7 +162,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblFechaRegistroAnterior
             // 
-            ewlblFechaRegistroAnterior._Localizacion = LocalizacionOpcion.REFERENCIA;
+            ewlblFechaRegistroAnterior._Localizacion = LocalizacionOpcion.Bottom;
             ewlblFechaRegistroAnterior.AutoSize = true;
             ewlblFechaRegistroAnterior.Font = new Font("Segoe UI", 9.5F);
             ewlblFechaRegistroAnterior.Location = new Point(4, 6);
@@ -197,7 +197,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // btVerEventoAnterior
             // 
-            btVerEventoAnterior._Localizacion = LocalizacionOpcion.REFERENCIA;
+            btVerEventoAnterior._Localizacion = LocalizacionOpcion.Bottom;
             btVerEventoAnterior._PropiedadesDeEstilos._ColorUnderlineEntering = Color.FromArgb(88, 192, 163);
             btVerEventoAnterior._PropiedadesDeEstilos._ColorUnderlineSelected = Color.FromArgb(0, 130, 0);
             btVerEventoAnterior._Tooltip = "Ver evento anterior";
@@ -223,7 +223,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblHuellaAnterior
             // 
-            ewlblHuellaAnterior._Localizacion = LocalizacionOpcion.REFERENCIA;
+            ewlblHuellaAnterior._Localizacion = LocalizacionOpcion.Bottom;
             ewlblHuellaAnterior.AutoSize = true;
             ewlblHuellaAnterior.Font = new Font("Segoe UI", 9.5F);
             ewlblHuellaAnterior.Location = new Point(4, 5);
@@ -273,7 +273,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblFirmaAnterior
             // 
-            ewlblFirmaAnterior._Localizacion = LocalizacionOpcion.REFERENCIA;
+            ewlblFirmaAnterior._Localizacion = LocalizacionOpcion.Bottom;
             ewlblFirmaAnterior.AutoSize = true;
             ewlblFirmaAnterior.Font = new Font("Segoe UI", 9.5F);
             ewlblFirmaAnterior.Location = new Point(4, 5);
@@ -355,7 +355,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblTipoEventoPosterior
             // 
-            ewlblTipoEventoPosterior._Localizacion = LocalizacionOpcion.REFERENCIA;
+            ewlblTipoEventoPosterior._Localizacion = LocalizacionOpcion.Bottom;
             ewlblTipoEventoPosterior.AutoSize = true;
             ewlblTipoEventoPosterior.Font = new Font("Segoe UI", 9.5F);
             ewlblTipoEventoPosterior.Location = new Point(4, 8);
@@ -406,7 +406,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblFechaRegistroPosterior
             // 
-            ewlblFechaRegistroPosterior._Localizacion = LocalizacionOpcion.REFERENCIA;
+            ewlblFechaRegistroPosterior._Localizacion = LocalizacionOpcion.Bottom;
             ewlblFechaRegistroPosterior.AutoSize = true;
             ewlblFechaRegistroPosterior.Font = new Font("Segoe UI", 9.5F);
             ewlblFechaRegistroPosterior.Location = new Point(4, 6);
@@ -442,7 +442,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // btVerEventoPosterior
             // 
-            btVerEventoPosterior._Localizacion = LocalizacionOpcion.REFERENCIA;
+            btVerEventoPosterior._Localizacion = LocalizacionOpcion.Bottom;
             btVerEventoPosterior._PropiedadesDeEstilos._ColorUnderlineEntering = Color.FromArgb(88, 192, 163);
             btVerEventoPosterior._PropiedadesDeEstilos._ColorUnderlineSelected = Color.FromArgb(0, 130, 0);
             btVerEventoPosterior._Tooltip = "Ver evento posterior";
@@ -468,7 +468,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblHuellaPosterior
             // 
-            ewlblHuellaPosterior._Localizacion = LocalizacionOpcion.REFERENCIA;
+            ewlblHuellaPosterior._Localizacion = LocalizacionOpcion.Bottom;
             ewlblHuellaPosterior.AutoSize = true;
             ewlblHuellaPosterior.Font = new Font("Segoe UI", 9.5F);
             ewlblHuellaPosterior.Location = new Point(4, 5);
@@ -518,7 +518,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblFirmaPosterior
             // 
-            ewlblFirmaPosterior._Localizacion = LocalizacionOpcion.REFERENCIA;
+            ewlblFirmaPosterior._Localizacion = LocalizacionOpcion.Bottom;
             ewlblFirmaPosterior.AutoSize = true;
             ewlblFirmaPosterior.Font = new Font("Segoe UI", 9.5F);
             ewlblFirmaPosterior.Location = new Point(4, 5);

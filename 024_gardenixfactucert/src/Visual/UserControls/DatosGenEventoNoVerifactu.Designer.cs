@@ -111,7 +111,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblTipoEvento
             // 
-            this.ewlblTipoEvento._Localizacion = brinoria.interficies.LocalizacionOpcion.vertical;
+            this.ewlblTipoEvento._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlblTipoEvento.AutoSize = true;
             this.ewlblTipoEvento.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlblTipoEvento.Location = new System.Drawing.Point(5, 8);
@@ -163,7 +163,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblFechaRegistro
             // 
-            this.ewlblFechaRegistro._Localizacion = brinoria.interficies.LocalizacionOpcion.vertical;
+            this.ewlblFechaRegistro._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlblFechaRegistro.AutoSize = true;
             this.ewlblFechaRegistro.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlblFechaRegistro.Location = new System.Drawing.Point(5, 6);
@@ -212,7 +212,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblTerminal
             // 
-            this.ewlblTerminal._Localizacion = brinoria.interficies.LocalizacionOpcion.vertical;
+            this.ewlblTerminal._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlblTerminal.AutoSize = true;
             this.ewlblTerminal.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlblTerminal.Location = new System.Drawing.Point(5, 6);
@@ -260,7 +260,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblHuella
             // 
-            this.ewlblHuella._Localizacion = brinoria.interficies.LocalizacionOpcion.vertical;
+            this.ewlblHuella._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlblHuella.AutoSize = true;
             this.ewlblHuella.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlblHuella.Location = new System.Drawing.Point(5, 5);
@@ -312,7 +312,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblFirma
             // 
-            this.ewlblFirma._Localizacion = brinoria.interficies.LocalizacionOpcion.vertical;
+            this.ewlblFirma._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlblFirma.AutoSize = true;
             this.ewlblFirma.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlblFirma.Location = new System.Drawing.Point(5, 5);

@@ -96,7 +96,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabelBase
             // 
-            this.ewlabelBase._Localizacion = brinoria.interficies.LocalizacionOpcion.True;
+            this.ewlabelBase._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelBase.AutoSize = true;
             this.ewlabelBase.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelBase.Location = new System.Drawing.Point(12, 223);

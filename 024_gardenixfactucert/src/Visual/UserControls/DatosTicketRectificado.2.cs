@@ -158,7 +158,7 @@ namespace gardenix.factucert.Visual.UserControls
                         if (lo.Value is _ExtensionDocVentaDocumento)
                         {
                             _ExtensionDocVentaDocumento _loAddOn = lo.Value;
-                            _loAddOn._eBeforeAfter = TipoExecute.kAfter;
+                            _loAddOn._eBeforeAfter = TipoExecute.After;
                             // The same oDatosIvaRecti is passed by ref to every extension, so each
                             // one starts from the result of the previous one.
                             _loAddOn._DatosRectificativaAbono(ref oDatosIvaRecti, ldtIva);

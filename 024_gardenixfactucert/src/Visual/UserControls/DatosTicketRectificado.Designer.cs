@@ -117,7 +117,7 @@ namespace gardenix.factucert.Visual.UserControls {
             // 
             // ewlblFecha
             // 
-            this.ewlblFecha._Localizacion = brinoria.interficies.LocalizacionOpcion.__Auto;
+            this.ewlblFecha._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlblFecha.AutoSize = true;
             this.ewlblFecha.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlblFecha.Location = new System.Drawing.Point(7, 9);
@@ -154,7 +154,7 @@ namespace gardenix.factucert.Visual.UserControls {
             // 
             // ewlabel1
             // 
-            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.__Auto;
+            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel1.AutoSize = true;
             this.ewlabel1.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel1.Location = new System.Drawing.Point(7, 9);
@@ -192,7 +192,7 @@ namespace gardenix.factucert.Visual.UserControls {
             // 
             // ewlabelRecargoDivisa
             // 
-            this.ewlabelRecargoDivisa._Localizacion = brinoria.interficies.LocalizacionOpcion.__Auto;
+            this.ewlabelRecargoDivisa._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelRecargoDivisa.AutoSize = true;
             this.ewlabelRecargoDivisa.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelRecargoDivisa.Location = new System.Drawing.Point(261, 10);
@@ -231,7 +231,7 @@ namespace gardenix.factucert.Visual.UserControls {
             // 
             // ewlabelRecargo
             // 
-            this.ewlabelRecargo._Localizacion = brinoria.interficies.LocalizacionOpcion.__Auto;
+            this.ewlabelRecargo._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelRecargo.AutoSize = true;
             this.ewlabelRecargo.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelRecargo.Location = new System.Drawing.Point(7, 6);
@@ -255,7 +255,7 @@ namespace gardenix.factucert.Visual.UserControls {
             // 
             // ewlabelIVADivisa
             // 
-            this.ewlabelIVADivisa._Localizacion = brinoria.interficies.LocalizacionOpcion.__Auto;
+            this.ewlabelIVADivisa._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelIVADivisa.AutoSize = true;
             this.ewlabelIVADivisa.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelIVADivisa.Location = new System.Drawing.Point(260, 10);
@@ -294,7 +294,7 @@ namespace gardenix.factucert.Visual.UserControls {
             // 
             // ewlabelIVA
             // 
-            this.ewlabelIVA._Localizacion = brinoria.interficies.LocalizacionOpcion.__Auto;
+            this.ewlabelIVA._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelIVA.AutoSize = true;
             this.ewlabelIVA.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelIVA.Location = new System.Drawing.Point(7, 8);
@@ -318,7 +318,7 @@ namespace gardenix.factucert.Visual.UserControls {
             // 
             // ewllbBaseDivisa
             // 
-            this.ewllbBaseDivisa._Localizacion = brinoria.interficies.LocalizacionOpcion.__Auto;
+            this.ewllbBaseDivisa._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewllbBaseDivisa.AutoSize = true;
             this.ewllbBaseDivisa.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewllbBaseDivisa.Location = new System.Drawing.Point(261, 10);
@@ -357,7 +357,7 @@ namespace gardenix.factucert.Visual.UserControls {
             // 
             // ewllbBase
             // 
-            this.ewllbBase._Localizacion = brinoria.interficies.LocalizacionOpcion.__Auto;
+            this.ewllbBase._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewllbBase.AutoSize = true;
             this.ewllbBase.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewllbBase.Location = new System.Drawing.Point(7, 8);
@@ -420,7 +420,7 @@ namespace gardenix.factucert.Visual.UserControls {
             this.btBrowTicketsRecti._ColumnasMultiLine = null;
             this.btBrowTicketsRecti._GestionarValoresPreseleccionados = true;
             this.btBrowTicketsRecti._GroupBy = null;
-            this.btBrowTicketsRecti._Localizacion = brinoria.interficies.LocalizacionOpcion.__Auto;
+            this.btBrowTicketsRecti._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.btBrowTicketsRecti._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))));
             this.btBrowTicketsRecti._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))));
             this.btBrowTicketsRecti._Titulo = "Listado de tickets";
@@ -454,7 +454,7 @@ namespace gardenix.factucert.Visual.UserControls {
             // 
             // ewlabelFactura
             // 
-            this.ewlabelFactura._Localizacion = brinoria.interficies.LocalizacionOpcion.__Auto;
+            this.ewlabelFactura._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelFactura.AutoSize = true;
             this.ewlabelFactura.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelFactura.Location = new System.Drawing.Point(7, 10);
@@ -647,7 +647,7 @@ namespace gardenix.factucert.Visual.UserControls {
             // 
             // ewNoExiste
             // 
-            this.ewNoExiste._Localizacion = brinoria.interficies.LocalizacionOpcion.__Auto;
+            this.ewNoExiste._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewNoExiste.AutoSize = true;
             this.ewNoExiste.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewNoExiste.Location = new System.Drawing.Point(38, 8);
@@ -658,7 +658,7 @@ namespace gardenix.factucert.Visual.UserControls {
             // 
             // ewLeyendaNoExiste
             // 
-            this.ewLeyendaNoExiste._Localizacion = brinoria.interficies.LocalizacionOpcion.__Auto;
+            this.ewLeyendaNoExiste._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLeyendaNoExiste.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.ewLeyendaNoExiste.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLeyendaNoExiste.Location = new System.Drawing.Point(12, 6);
@@ -685,7 +685,7 @@ namespace gardenix.factucert.Visual.UserControls {
             this.ewComboARectificar._EditMode = false;
             this.ewComboARectificar._ErrorValidation = false;
             this.ewComboARectificar._EsOpcionalConfigUser = false;
-            this.ewComboARectificar._Localizacion = brinoria.interficies.LocalizacionOpcion.__Auto;
+            this.ewComboARectificar._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewComboARectificar._PermitirConfigUser = true;
             this.ewComboARectificar._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = System.Drawing.SystemColors.Window;
             this.ewComboARectificar._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = System.Drawing.SystemColors.ControlText;
@@ -703,7 +703,7 @@ namespace gardenix.factucert.Visual.UserControls {
             // 
             // ewlabelARectificar
             // 
-            this.ewlabelARectificar._Localizacion = brinoria.interficies.LocalizacionOpcion.__Auto;
+            this.ewlabelARectificar._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelARectificar.AutoSize = true;
             this.ewlabelARectificar.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelARectificar.Location = new System.Drawing.Point(17, 7);

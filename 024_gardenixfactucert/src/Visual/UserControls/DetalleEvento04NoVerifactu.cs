@@ -153,7 +153,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewLblTipoAnomalia
             // 
-            this.ewLblTipoAnomalia._Localizacion = brinoria.interficies.LocalizacionOpcion.Interna;
+            this.ewLblTipoAnomalia._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLblTipoAnomalia.AutoSize = true;
             this.ewLblTipoAnomalia.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLblTipoAnomalia.Location = new System.Drawing.Point(21, 8);
@@ -189,7 +189,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblNifEmisor
             // 
-            this.ewlblNifEmisor._Localizacion = brinoria.interficies.LocalizacionOpcion.Interna;
+            this.ewlblNifEmisor._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlblNifEmisor.AutoSize = true;
             this.ewlblNifEmisor.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlblNifEmisor.Location = new System.Drawing.Point(21, 60);
@@ -224,7 +224,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewLblFactura
             // 
-            this.ewLblFactura._Localizacion = brinoria.interficies.LocalizacionOpcion.Interna;
+            this.ewLblFactura._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLblFactura.AutoSize = true;
             this.ewLblFactura.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLblFactura.Location = new System.Drawing.Point(21, 93);
@@ -259,7 +259,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewLblFechaExpedicion
             // 
-            this.ewLblFechaExpedicion._Localizacion = brinoria.interficies.LocalizacionOpcion.Interna;
+            this.ewLblFechaExpedicion._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLblFechaExpedicion.AutoSize = true;
             this.ewLblFechaExpedicion.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLblFechaExpedicion.Location = new System.Drawing.Point(21, 126);

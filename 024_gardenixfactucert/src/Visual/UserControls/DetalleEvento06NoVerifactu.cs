@@ -160,7 +160,7 @@ namespace gardenix.factucert.Visual.UserControls
             //
             // ewLblTipoAnomalia
             //
-            ewLblTipoAnomalia._Localizacion = brinoria.interficies.LocalizacionOpcion.Conservar;
+            ewLblTipoAnomalia._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewLblTipoAnomalia.AutoSize = true;
             ewLblTipoAnomalia.Font = new Font("Segoe UI", 9.5F);
             ewLblTipoAnomalia.Location = new Point(21, 8);
@@ -196,7 +196,7 @@ namespace gardenix.factucert.Visual.UserControls
             //
             // ewlblTipoEvento
             //
-            ewlblTipoEvento._Localizacion = brinoria.interficies.LocalizacionOpcion.Conservar;
+            ewlblTipoEvento._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlblTipoEvento.AutoSize = true;
             ewlblTipoEvento.Font = new Font("Segoe UI", 9.5F);
             ewlblTipoEvento.Location = new Point(21, 58);
@@ -232,7 +232,7 @@ namespace gardenix.factucert.Visual.UserControls
             //
             // ewLblHuella
             //
-            ewLblHuella._Localizacion = brinoria.interficies.LocalizacionOpcion.Conservar;
+            ewLblHuella._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewLblHuella.AutoSize = true;
             ewLblHuella.Font = new Font("Segoe UI", 9.5F);
             ewLblHuella.Location = new Point(21, 142);
@@ -268,7 +268,7 @@ namespace gardenix.factucert.Visual.UserControls
             //
             // ewLblFechaRegistro
             //
-            ewLblFechaRegistro._Localizacion = brinoria.interficies.LocalizacionOpcion.Conservar;
+            ewLblFechaRegistro._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewLblFechaRegistro.AutoSize = true;
             ewLblFechaRegistro.Font = new Font("Segoe UI", 9.5F);
             ewLblFechaRegistro.Location = new Point(21, 111);

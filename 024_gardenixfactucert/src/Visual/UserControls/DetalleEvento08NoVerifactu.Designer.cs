@@ -130,7 +130,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblFechaHoraInicio
             // 
-            ewlblFechaHoraInicio._Localizacion = brinoria.interficies.LocalizacionOpcion.DB_L;
+            ewlblFechaHoraInicio._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlblFechaHoraInicio.AutoSize = true;
             ewlblFechaHoraInicio.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlblFechaHoraInicio.Location = new System.Drawing.Point(21, 14);
@@ -165,7 +165,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewLblFechaHoraFin
             // 
-            ewLblFechaHoraFin._Localizacion = brinoria.interficies.LocalizacionOpcion.DB_L;
+            ewLblFechaHoraFin._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewLblFechaHoraFin.AutoSize = true;
             ewLblFechaHoraFin.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewLblFechaHoraFin.Location = new System.Drawing.Point(21, 45);
@@ -200,7 +200,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewLblRegFacturaInicial
             // 
-            ewLblRegFacturaInicial._Localizacion = brinoria.interficies.LocalizacionOpcion.DB_L;
+            ewLblRegFacturaInicial._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewLblRegFacturaInicial.AutoSize = true;
             ewLblRegFacturaInicial.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewLblRegFacturaInicial.Location = new System.Drawing.Point(23, 84);
@@ -211,7 +211,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblNifEmisorFacturaInicial
             // 
-            ewlblNifEmisorFacturaInicial._Localizacion = brinoria.interficies.LocalizacionOpcion.DB_L;
+            ewlblNifEmisorFacturaInicial._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlblNifEmisorFacturaInicial.AutoSize = true;
             ewlblNifEmisorFacturaInicial.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlblNifEmisorFacturaInicial.Location = new System.Drawing.Point(53, 112);
@@ -246,7 +246,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblFacturaFacturaInicial
             // 
-            ewlblFacturaFacturaInicial._Localizacion = brinoria.interficies.LocalizacionOpcion.DB_L;
+            ewlblFacturaFacturaInicial._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlblFacturaFacturaInicial.AutoSize = true;
             ewlblFacturaFacturaInicial.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlblFacturaFacturaInicial.Location = new System.Drawing.Point(53, 143);
@@ -281,7 +281,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewLblFechaExpedicionFacturaInicial
             // 
-            ewLblFechaExpedicionFacturaInicial._Localizacion = brinoria.interficies.LocalizacionOpcion.DB_L;
+            ewLblFechaExpedicionFacturaInicial._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewLblFechaExpedicionFacturaInicial.AutoSize = true;
             ewLblFechaExpedicionFacturaInicial.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewLblFechaExpedicionFacturaInicial.Location = new System.Drawing.Point(307, 143);
@@ -316,7 +316,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewLblHuellaFacturaInicial
             // 
-            ewLblHuellaFacturaInicial._Localizacion = brinoria.interficies.LocalizacionOpcion.DB_L;
+            ewLblHuellaFacturaInicial._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewLblHuellaFacturaInicial.AutoSize = true;
             ewLblHuellaFacturaInicial.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewLblHuellaFacturaInicial.Location = new System.Drawing.Point(53, 172);
@@ -352,7 +352,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblRegistroFacturaFinal
             // 
-            ewlblRegistroFacturaFinal._Localizacion = brinoria.interficies.LocalizacionOpcion.DB_L;
+            ewlblRegistroFacturaFinal._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlblRegistroFacturaFinal.AutoSize = true;
             ewlblRegistroFacturaFinal.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlblRegistroFacturaFinal.Location = new System.Drawing.Point(23, 224);
@@ -387,7 +387,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblNifEmisorFacturaFinal
             // 
-            ewlblNifEmisorFacturaFinal._Localizacion = brinoria.interficies.LocalizacionOpcion.DB_L;
+            ewlblNifEmisorFacturaFinal._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlblNifEmisorFacturaFinal.AutoSize = true;
             ewlblNifEmisorFacturaFinal.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlblNifEmisorFacturaFinal.Location = new System.Drawing.Point(53, 251);
@@ -398,7 +398,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblFacturaFacturaFinal
             // 
-            ewlblFacturaFacturaFinal._Localizacion = brinoria.interficies.LocalizacionOpcion.DB_L;
+            ewlblFacturaFacturaFinal._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlblFacturaFacturaFinal.AutoSize = true;
             ewlblFacturaFacturaFinal.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlblFacturaFacturaFinal.Location = new System.Drawing.Point(53, 282);
@@ -433,7 +433,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblFechaExpedicionFacturaFinal
             // 
-            ewlblFechaExpedicionFacturaFinal._Localizacion = brinoria.interficies.LocalizacionOpcion.DB_L;
+            ewlblFechaExpedicionFacturaFinal._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlblFechaExpedicionFacturaFinal.AutoSize = true;
             ewlblFechaExpedicionFacturaFinal.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlblFechaExpedicionFacturaFinal.Location = new System.Drawing.Point(309, 282);
@@ -468,7 +468,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblHuellaFacturaFinal
             // 
-            ewlblHuellaFacturaFinal._Localizacion = brinoria.interficies.LocalizacionOpcion.DB_L;
+            ewlblHuellaFacturaFinal._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlblHuellaFacturaFinal.AutoSize = true;
             ewlblHuellaFacturaFinal.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlblHuellaFacturaFinal.Location = new System.Drawing.Point(53, 312);
@@ -504,7 +504,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblNumRegistrosAlta
             // 
-            ewlblNumRegistrosAlta._Localizacion = brinoria.interficies.LocalizacionOpcion.DB_L;
+            ewlblNumRegistrosAlta._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlblNumRegistrosAlta.AutoSize = true;
             ewlblNumRegistrosAlta.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlblNumRegistrosAlta.Location = new System.Drawing.Point(23, 370);
@@ -540,7 +540,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblCuotaTotal
             // 
-            ewlblCuotaTotal._Localizacion = brinoria.interficies.LocalizacionOpcion.DB_L;
+            ewlblCuotaTotal._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlblCuotaTotal.AutoSize = true;
             ewlblCuotaTotal.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlblCuotaTotal.Location = new System.Drawing.Point(23, 404);
@@ -576,7 +576,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblImporteTotal
             // 
-            ewlblImporteTotal._Localizacion = brinoria.interficies.LocalizacionOpcion.DB_L;
+            ewlblImporteTotal._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlblImporteTotal.AutoSize = true;
             ewlblImporteTotal.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlblImporteTotal.Location = new System.Drawing.Point(23, 438);
@@ -612,7 +612,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblNumRegistrosAnulación
             // 
-            ewlblNumRegistrosAnulación._Localizacion = brinoria.interficies.LocalizacionOpcion.DB_L;
+            ewlblNumRegistrosAnulación._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlblNumRegistrosAnulación.AutoSize = true;
             ewlblNumRegistrosAnulación.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlblNumRegistrosAnulación.Location = new System.Drawing.Point(23, 472);
@@ -648,7 +648,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblRegistrosConservados
             // 
-            ewlblRegistrosConservados._Localizacion = brinoria.interficies.LocalizacionOpcion.DB_L;
+            ewlblRegistrosConservados._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             ewlblRegistrosConservados.AutoSize = true;
             ewlblRegistrosConservados.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlblRegistrosConservados.Location = new System.Drawing.Point(23, 506);

@@ -134,7 +134,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblNumEventos
             // 
-            this.ewlblNumEventos._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Fijo));
+            this.ewlblNumEventos._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Bottom));
             this.ewlblNumEventos.AutoSize = true;
             this.ewlblNumEventos.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlblNumEventos.Location = new System.Drawing.Point(23, 411);
@@ -169,7 +169,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblRegistrosConservados
             // 
-            this.ewlblRegistrosConservados._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Fijo));
+            this.ewlblRegistrosConservados._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Bottom));
             this.ewlblRegistrosConservados.AutoSize = true;
             this.ewlblRegistrosConservados.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlblRegistrosConservados.Location = new System.Drawing.Point(23, 445);
@@ -204,7 +204,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblFechaEventoFinal
             // 
-            this.ewlblFechaEventoFinal._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Fijo));
+            this.ewlblFechaEventoFinal._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Bottom));
             this.ewlblFechaEventoFinal.AutoSize = true;
             this.ewlblFechaEventoFinal.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlblFechaEventoFinal.Location = new System.Drawing.Point(53, 322);
@@ -239,7 +239,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblTipoEventoFinal
             // 
-            this.ewlblTipoEventoFinal._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Fijo));
+            this.ewlblTipoEventoFinal._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Bottom));
             this.ewlblTipoEventoFinal.AutoSize = true;
             this.ewlblTipoEventoFinal.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlblTipoEventoFinal.Location = new System.Drawing.Point(53, 268);
@@ -275,7 +275,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblHuellaEventoFinal
             // 
-            this.ewlblHuellaEventoFinal._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Fijo));
+            this.ewlblHuellaEventoFinal._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Bottom));
             this.ewlblHuellaEventoFinal.AutoSize = true;
             this.ewlblHuellaEventoFinal.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlblHuellaEventoFinal.Location = new System.Drawing.Point(53, 354);
@@ -311,7 +311,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblRegistroEventoFinal
             // 
-            this.ewlblRegistroEventoFinal._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Fijo));
+            this.ewlblRegistroEventoFinal._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Bottom));
             this.ewlblRegistroEventoFinal.AutoSize = true;
             this.ewlblRegistroEventoFinal.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlblRegistroEventoFinal.Location = new System.Drawing.Point(23, 242);
@@ -322,7 +322,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewLblFechaEventoInicial
             // 
-            this.ewLblFechaEventoInicial._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Fijo));
+            this.ewLblFechaEventoInicial._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Bottom));
             this.ewLblFechaEventoInicial.AutoSize = true;
             this.ewLblFechaEventoInicial.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLblFechaEventoInicial.Location = new System.Drawing.Point(53, 159);
@@ -357,7 +357,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblTipoEventoInicial
             // 
-            this.ewlblTipoEventoInicial._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Fijo));
+            this.ewlblTipoEventoInicial._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Bottom));
             this.ewlblTipoEventoInicial.AutoSize = true;
             this.ewlblTipoEventoInicial.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlblTipoEventoInicial.Location = new System.Drawing.Point(53, 108);
@@ -393,7 +393,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewLblHuellaEventoInicial
             // 
-            this.ewLblHuellaEventoInicial._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Fijo));
+            this.ewLblHuellaEventoInicial._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Bottom));
             this.ewLblHuellaEventoInicial.AutoSize = true;
             this.ewLblHuellaEventoInicial.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLblHuellaEventoInicial.Location = new System.Drawing.Point(53, 189);
@@ -429,7 +429,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblFechaHoraInicio
             // 
-            this.ewlblFechaHoraInicio._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Fijo));
+            this.ewlblFechaHoraInicio._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Bottom));
             this.ewlblFechaHoraInicio.AutoSize = true;
             this.ewlblFechaHoraInicio.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlblFechaHoraInicio.Location = new System.Drawing.Point(21, 14);
@@ -464,7 +464,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewLblFechaHoraFin
             // 
-            this.ewLblFechaHoraFin._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Fijo));
+            this.ewLblFechaHoraFin._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Bottom));
             this.ewLblFechaHoraFin.AutoSize = true;
             this.ewLblFechaHoraFin.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLblFechaHoraFin.Location = new System.Drawing.Point(21, 45);
@@ -499,7 +499,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewLblRegEventoInicial
             // 
-            this.ewLblRegEventoInicial._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Fijo));
+            this.ewLblRegEventoInicial._Localizacion = ((brinoria.interficies.LocalizacionOpcion)(brinoria.interficies.LocalizacionOpcion.Bottom));
             this.ewLblRegEventoInicial.AutoSize = true;
             this.ewLblRegEventoInicial.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLblRegEventoInicial.Location = new System.Drawing.Point(21, 78);

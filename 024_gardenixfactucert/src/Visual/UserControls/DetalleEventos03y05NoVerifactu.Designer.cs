@@ -96,7 +96,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewLblIntegridadHuellas
             // 
-            this.ewLblIntegridadHuellas._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizar;
+            this.ewLblIntegridadHuellas._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLblIntegridadHuellas.AutoSize = true;
             this.ewLblIntegridadHuellas.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLblIntegridadHuellas.Location = new System.Drawing.Point(21, 11);
@@ -131,7 +131,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewLblNumRegIntegridadHuellas
             // 
-            this.ewLblNumRegIntegridadHuellas._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizar;
+            this.ewLblNumRegIntegridadHuellas._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLblNumRegIntegridadHuellas.AutoSize = true;
             this.ewLblNumRegIntegridadHuellas.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLblNumRegIntegridadHuellas.Location = new System.Drawing.Point(287, 11);
@@ -167,7 +167,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlblIntegridadFirmas
             // 
-            this.ewlblIntegridadFirmas._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizar;
+            this.ewlblIntegridadFirmas._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlblIntegridadFirmas.AutoSize = true;
             this.ewlblIntegridadFirmas.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlblIntegridadFirmas.Location = new System.Drawing.Point(21, 47);
@@ -202,7 +202,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewLblNumRegIntegridadFirmas
             // 
-            this.ewLblNumRegIntegridadFirmas._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizar;
+            this.ewLblNumRegIntegridadFirmas._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLblNumRegIntegridadFirmas.AutoSize = true;
             this.ewLblNumRegIntegridadFirmas.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLblNumRegIntegridadFirmas.Location = new System.Drawing.Point(287, 47);
@@ -238,7 +238,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewLblTrazabilidadCadena
             // 
-            this.ewLblTrazabilidadCadena._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizar;
+            this.ewLblTrazabilidadCadena._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLblTrazabilidadCadena.AutoSize = true;
             this.ewLblTrazabilidadCadena.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLblTrazabilidadCadena.Location = new System.Drawing.Point(21, 84);
@@ -273,7 +273,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewLblNumRegTrazabilidadCadena
             // 
-            this.ewLblNumRegTrazabilidadCadena._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizar;
+            this.ewLblNumRegTrazabilidadCadena._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLblNumRegTrazabilidadCadena.AutoSize = true;
             this.ewLblNumRegTrazabilidadCadena.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLblNumRegTrazabilidadCadena.Location = new System.Drawing.Point(287, 84);
@@ -309,7 +309,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewLblTrazabilidadFechas
             // 
-            this.ewLblTrazabilidadFechas._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizar;
+            this.ewLblTrazabilidadFechas._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLblTrazabilidadFechas.AutoSize = true;
             this.ewLblTrazabilidadFechas.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLblTrazabilidadFechas.Location = new System.Drawing.Point(21, 121);
@@ -344,7 +344,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewLblNumRegTrazabilidadFechas
             // 
-            this.ewLblNumRegTrazabilidadFechas._Localizacion = brinoria.interficies.LocalizacionOpcion.Localizar;
+            this.ewLblNumRegTrazabilidadFechas._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewLblNumRegTrazabilidadFechas.AutoSize = true;
             this.ewLblNumRegTrazabilidadFechas.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewLblNumRegTrazabilidadFechas.Location = new System.Drawing.Point(287, 121);

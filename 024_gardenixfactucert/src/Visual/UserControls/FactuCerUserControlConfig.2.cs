@@ -71,8 +71,8 @@ namespace gardenix.factucert.Visual.UserControls
             ewcheckboxNo_Certticketbai.Enabled = !tlReadOnly && _FactuCertActivadoAhoraOAFuturo;
             // Territory and device choice are fixed under the verifiable system alone, so these
             // stay disabled whenever that system is selected.
-            ewcomboboxTerritorio.Enabled = !tlReadOnly && _FactuCertActivadoAhoraOAFuturo && (_FactuCerConfig._Sistema != (int)SistemasFacturacionCertificada.VERIFACTU);
-            ewcheckboxEncDipositivo.Enabled = !tlReadOnly && _FactuCertActivadoAhoraOAFuturo && (_FactuCerConfig._Sistema != (int)SistemasFacturacionCertificada.VERIFACTU);
+            ewcomboboxTerritorio.Enabled = !tlReadOnly && _FactuCertActivadoAhoraOAFuturo && (_FactuCerConfig._Sistema != (int)SistemasFacturacionCertificada.VeriFactu);
+            ewcheckboxEncDipositivo.Enabled = !tlReadOnly && _FactuCertActivadoAhoraOAFuturo && (_FactuCerConfig._Sistema != (int)SistemasFacturacionCertificada.VeriFactu);
             Empresa loEmpresa = _FactuCerConfig._Mante;
 
             // The VAT-ledger exclusion applies only while the company is registered in the ledger
@@ -106,17 +106,17 @@ namespace gardenix.factucert.Visual.UserControls
             }
             // The system registration date is shown for both verifiable modes but is always
             // disabled below.
-            ewlabelFec_Altsis.Visible = _FactuCertActivadoAhoraOAFuturo && ((_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTU) || (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTUoNOVERIFACTU));
-            ewdatetimeFec_Altsis.Visible = _FactuCertActivadoAhoraOAFuturo && ((_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTU) || (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTUoNOVERIFACTU));
+            ewlabelFec_Altsis.Visible = _FactuCertActivadoAhoraOAFuturo && ((_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu) || (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido));
+            ewdatetimeFec_Altsis.Visible = _FactuCertActivadoAhoraOAFuturo && ((_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu) || (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido));
             // These deregistration controls need an immediate activation; a future activation
             // alone does not show them.
-            ewbuttonHistorico.Visible = _FactuCerConfig._Activar && ((_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTU) || (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTUoNOVERIFACTU));
-            ewcheckboxBajave.Visible = _FactuCerConfig._Activar && _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTU;
-            ewdatetimeFec_Bajave.Visible = _FactuCerConfig._Activar && _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTU;
+            ewbuttonHistorico.Visible = _FactuCerConfig._Activar && ((_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu) || (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido));
+            ewcheckboxBajave.Visible = _FactuCerConfig._Activar && _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu;
+            ewdatetimeFec_Bajave.Visible = _FactuCerConfig._Activar && _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu;
             // The deregistration button appears for both verifiable modes but never for TicketBAI.
             ewbuttonBajave.Visible = _FactuCerConfig._Activar && _FactuCerConfig._Sistema != (int)SistemasFacturacionCertificada.TicketBai;
-            ewcheckboxBajaNV.Visible = _FactuCerConfig._Activar && _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTUoNOVERIFACTU;
-            ewdatetimeFec_BajaNV.Visible = _FactuCerConfig._Activar && _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTUoNOVERIFACTU;
+            ewcheckboxBajaNV.Visible = _FactuCerConfig._Activar && _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido;
+            ewdatetimeFec_BajaNV.Visible = _FactuCerConfig._Activar && _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido;
             // A company being activated in this session, either new or edited from inactive to
             // active, cannot be deregistered yet, so every deregistration control is hidden even
             // though the lines above may have shown them.
@@ -241,7 +241,7 @@ namespace gardenix.factucert.Visual.UserControls
                                 _FactuCerConfig._Territorio == Convert.ToInt32(TerritoriosFactuCert.Alava) ||
                                 _FactuCerConfig._Territorio == Convert.ToInt32(TerritoriosFactuCert.Comun));
 
-            bool activado = (_FactuCerConfig._Activar || _FactuCerConfig._ActivarAFuturo) && ((_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTU) || (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTUoNOVERIFACTU));
+            bool activado = (_FactuCerConfig._Activar || _FactuCerConfig._ActivarAFuturo) && ((_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu) || (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido));
 
             // They are hidden whenever a verifiable system is active or pending, whatever the
             // territory.
@@ -268,7 +268,7 @@ namespace gardenix.factucert.Visual.UserControls
             {
                 sistema = _FactuCerConfig._Sistema;
             }
-            if (sistema == (int)SistemasFacturacionCertificada.VERIFACTU)
+            if (sistema == (int)SistemasFacturacionCertificada.VeriFactu)
             {
                 ewPanelTituloCertificado._Titulo = "Certificado para presentación";
                 ewPanelTituloEnvioAutomatico._Titulo = "Envío automático de documentos certificados";
@@ -278,7 +278,7 @@ namespace gardenix.factucert.Visual.UserControls
                 ewPanelTituloCertificado._Titulo = "Certificado para firma y presentación";
                 ewPanelTituloEnvioAutomatico._Titulo = "Envío automático de documentos certificados";
             }
-            else if (sistema == (int)SistemasFacturacionCertificada.VERIFACTUoNOVERIFACTU)
+            else if (sistema == (int)SistemasFacturacionCertificada.Requerido)
             {
                 ewPanelTituloCertificado._Titulo = "Certificado para presentación";
                 ewPanelTituloEnvioAutomatico._Titulo = "Envío requerido por la administración de documentos certificados";
@@ -372,7 +372,7 @@ namespace gardenix.factucert.Visual.UserControls
             if (ExtensionMante._Mante is Empresa)
             {
                 //Verificable
-                bool lbVerificable = _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTU || _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTUoNOVERIFACTU;
+                bool lbVerificable = _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu || _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido;
                 bool lbTicketbai = _FactuCerConfig._Sistema == Convert.ToInt32(SistemasFacturacionCertificada.TicketBai);
 
                 // The models tab depends on the TicketBAI system and the Vizcaya territory given

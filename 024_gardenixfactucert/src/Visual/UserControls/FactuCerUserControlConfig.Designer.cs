@@ -230,7 +230,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// btEstadoEnvioBaja
 			// 
-			this.btEstadoEnvioBaja._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.btEstadoEnvioBaja._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.btEstadoEnvioBaja._PropiedadesDeEstilos._AplicarEstilos = false;
 			this.btEstadoEnvioBaja._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
 			this.btEstadoEnvioBaja._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
@@ -258,7 +258,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewbuttonHistorico
 			// 
-			this.ewbuttonHistorico._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewbuttonHistorico._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewbuttonHistorico._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
 			this.ewbuttonHistorico._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
 			this.ewbuttonHistorico._Tooltip = "";
@@ -316,7 +316,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelFec_Altsis
 			// 
-			this.ewlabelFec_Altsis._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelFec_Altsis._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabelFec_Altsis.AutoSize = true;
 			this.ewlabelFec_Altsis.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelFec_Altsis.Location = new Point(5, 147);
@@ -405,7 +405,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewbuttonEncDipositivoInfo
 			// 
-			this.ewbuttonEncDipositivoInfo._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewbuttonEncDipositivoInfo._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewbuttonEncDipositivoInfo._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
 			this.ewbuttonEncDipositivoInfo._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
 			this.ewbuttonEncDipositivoInfo._Tooltip = "";
@@ -447,7 +447,7 @@ namespace gardenix.factucert.Visual.UserControls
 			this.ewcomboboxTipo_Doc._EditMode = false;
 			this.ewcomboboxTipo_Doc._ErrorValidation = false;
 			this.ewcomboboxTipo_Doc._EsOpcionalConfigUser = false;
-			this.ewcomboboxTipo_Doc._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewcomboboxTipo_Doc._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewcomboboxTipo_Doc._PermitirConfigUser = true;
 			this.ewcomboboxTipo_Doc._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = SystemColors.Window;
 			this.ewcomboboxTipo_Doc._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = SystemColors.ControlText;
@@ -469,7 +469,7 @@ namespace gardenix.factucert.Visual.UserControls
 			this.ewcomboboxTerritorio._EditMode = false;
 			this.ewcomboboxTerritorio._ErrorValidation = false;
 			this.ewcomboboxTerritorio._EsOpcionalConfigUser = false;
-			this.ewcomboboxTerritorio._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewcomboboxTerritorio._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewcomboboxTerritorio._PermitirConfigUser = true;
 			this.ewcomboboxTerritorio._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = SystemColors.Window;
 			this.ewcomboboxTerritorio._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = SystemColors.ControlText;
@@ -492,7 +492,7 @@ namespace gardenix.factucert.Visual.UserControls
 			this.ewcomboboxSistema._EditMode = false;
 			this.ewcomboboxSistema._ErrorValidation = false;
 			this.ewcomboboxSistema._EsOpcionalConfigUser = false;
-			this.ewcomboboxSistema._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewcomboboxSistema._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewcomboboxSistema._PermitirConfigUser = true;
 			this.ewcomboboxSistema._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = SystemColors.Window;
 			this.ewcomboboxSistema._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = SystemColors.ControlText;
@@ -510,7 +510,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelLetra_Nc
 			// 
-			this.ewlabelLetra_Nc._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelLetra_Nc._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabelLetra_Nc.AutoSize = true;
 			this.ewlabelLetra_Nc.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelLetra_Nc.Location = new Point(5, 299);
@@ -522,7 +522,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelTipo_Doc
 			// 
-			this.ewlabelTipo_Doc._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelTipo_Doc._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabelTipo_Doc.AutoSize = true;
 			this.ewlabelTipo_Doc.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelTipo_Doc.Location = new Point(5, 239);
@@ -534,7 +534,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelFec_Alta
 			// 
-			this.ewlabelFec_Alta._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelFec_Alta._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabelFec_Alta.AutoSize = true;
 			this.ewlabelFec_Alta.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelFec_Alta.Location = new Point(5, 63);
@@ -580,7 +580,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelSistema
 			// 
-			this.ewlabelSistema._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelSistema._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabelSistema.AutoSize = true;
 			this.ewlabelSistema.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelSistema.Location = new Point(5, 91);
@@ -592,7 +592,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelTerritorio
 			// 
-			this.ewlabelTerritorio._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelTerritorio._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabelTerritorio.AutoSize = true;
 			this.ewlabelTerritorio.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelTerritorio.Location = new Point(5, 119);
@@ -660,7 +660,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelSistema_Baja
 			// 
-			this.ewlabelSistema_Baja._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelSistema_Baja._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabelSistema_Baja.AutoSize = true;
 			this.ewlabelSistema_Baja.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelSistema_Baja.Location = new Point(5, 208);
@@ -677,7 +677,7 @@ namespace gardenix.factucert.Visual.UserControls
 			this.ewcomboboxSistema_Baja._EditMode = false;
 			this.ewcomboboxSistema_Baja._ErrorValidation = false;
 			this.ewcomboboxSistema_Baja._EsOpcionalConfigUser = false;
-			this.ewcomboboxSistema_Baja._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewcomboboxSistema_Baja._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewcomboboxSistema_Baja._PermitirConfigUser = true;
 			this.ewcomboboxSistema_Baja._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = SystemColors.Window;
 			this.ewcomboboxSistema_Baja._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = SystemColors.ControlText;
@@ -793,7 +793,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// btManteDatosRepre
 			// 
-			this.btManteDatosRepre._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.btManteDatosRepre._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.btManteDatosRepre._PropiedadesDeEstilos._AplicarEstilos = false;
 			this.btManteDatosRepre._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
 			this.btManteDatosRepre._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
@@ -861,7 +861,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelFec_Ini
 			// 
-			this.ewlabelFec_Ini._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelFec_Ini._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabelFec_Ini.Anchor = AnchorStyles.Left;
 			this.ewlabelFec_Ini.AutoSize = true;
 			this.ewlabelFec_Ini.Font = new Font("Segoe UI", 9.5F);
@@ -938,7 +938,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelEntornoEnvio
 			// 
-			this.ewlabelEntornoEnvio._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelEntornoEnvio._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabelEntornoEnvio.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelEntornoEnvio.Location = new Point(4, 5);
 			this.ewlabelEntornoEnvio.Margin = new Padding(0);
@@ -955,7 +955,7 @@ namespace gardenix.factucert.Visual.UserControls
 			this.ewcomboboxEntornoEnvio._EditMode = false;
 			this.ewcomboboxEntornoEnvio._ErrorValidation = false;
 			this.ewcomboboxEntornoEnvio._EsOpcionalConfigUser = false;
-			this.ewcomboboxEntornoEnvio._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewcomboboxEntornoEnvio._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewcomboboxEntornoEnvio._PermitirConfigUser = true;
 			this.ewcomboboxEntornoEnvio._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = SystemColors.Window;
 			this.ewcomboboxEntornoEnvio._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = SystemColors.ControlText;
@@ -1022,7 +1022,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelFre_Env
 			// 
-			this.ewlabelFre_Env._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelFre_Env._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabelFre_Env.Anchor = AnchorStyles.Left;
 			this.ewlabelFre_Env.AutoSize = true;
 			this.ewlabelFre_Env.Font = new Font("Segoe UI", 9.5F);
@@ -1040,7 +1040,7 @@ namespace gardenix.factucert.Visual.UserControls
 			this.ewcomboboxFre_Env._EditMode = false;
 			this.ewcomboboxFre_Env._ErrorValidation = false;
 			this.ewcomboboxFre_Env._EsOpcionalConfigUser = false;
-			this.ewcomboboxFre_Env._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewcomboboxFre_Env._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewcomboboxFre_Env._PermitirConfigUser = true;
 			this.ewcomboboxFre_Env._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = SystemColors.Window;
 			this.ewcomboboxFre_Env._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = SystemColors.ControlText;
@@ -1098,7 +1098,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabel1
 			// 
-			this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabel1.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabel1.Location = new Point(5, 165);
 			this.ewlabel1.Margin = new Padding(0);
@@ -1109,7 +1109,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// btManteConfTerminal1
 			// 
-			this.btManteConfTerminal1._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.btManteConfTerminal1._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.btManteConfTerminal1._PropiedadesDeEstilos._AplicarEstilos = false;
 			this.btManteConfTerminal1._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
 			this.btManteConfTerminal1._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
@@ -1190,7 +1190,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelWarning
 			// 
-			this.ewlabelWarning._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelWarning._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabelWarning.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelWarning.Location = new Point(53, 4);
 			this.ewlabelWarning.Name = "ewlabelWarning";
@@ -1332,7 +1332,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelSoftwareNIF
 			// 
-			this.ewlabelSoftwareNIF._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelSoftwareNIF._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabelSoftwareNIF.AutoSize = true;
 			this.ewlabelSoftwareNIF.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelSoftwareNIF.Location = new Point(451, 84);
@@ -1393,7 +1393,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelSoftwareNumero
 			// 
-			this.ewlabelSoftwareNumero._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelSoftwareNumero._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabelSoftwareNumero.AutoSize = true;
 			this.ewlabelSoftwareNumero.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelSoftwareNumero.Location = new Point(7, 204);
@@ -1404,7 +1404,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelSoftwareIdentificacion
 			// 
-			this.ewlabelSoftwareIdentificacion._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelSoftwareIdentificacion._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabelSoftwareIdentificacion.AutoSize = true;
 			this.ewlabelSoftwareIdentificacion.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelSoftwareIdentificacion.Location = new Point(7, 174);
@@ -1415,7 +1415,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelSoftwareDatos
 			// 
-			this.ewlabelSoftwareDatos._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelSoftwareDatos._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabelSoftwareDatos.AutoSize = true;
 			this.ewlabelSoftwareDatos.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelSoftwareDatos.Location = new Point(7, 41);
@@ -1501,7 +1501,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelSoftwareVersion
 			// 
-			this.ewlabelSoftwareVersion._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelSoftwareVersion._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabelSoftwareVersion.AutoSize = true;
 			this.ewlabelSoftwareVersion.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelSoftwareVersion.Location = new Point(7, 144);
@@ -1512,7 +1512,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelSoftwareNombre
 			// 
-			this.ewlabelSoftwareNombre._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelSoftwareNombre._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabelSoftwareNombre.AutoSize = true;
 			this.ewlabelSoftwareNombre.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelSoftwareNombre.Location = new Point(7, 114);
@@ -1523,7 +1523,7 @@ namespace gardenix.factucert.Visual.UserControls
 			// 
 			// ewlabelSoftwareEmpresa
 			// 
-			this.ewlabelSoftwareEmpresa._Localizacion = brinoria.interficies.LocalizacionOpcion.Automatico;
+			this.ewlabelSoftwareEmpresa._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
 			this.ewlabelSoftwareEmpresa.AutoSize = true;
 			this.ewlabelSoftwareEmpresa.Font = new Font("Segoe UI", 9.5F);
 			this.ewlabelSoftwareEmpresa.Location = new Point(7, 84);

@@ -236,7 +236,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabelMotivoticketbai
             // 
-            this.ewlabelMotivoticketbai._Localizacion = LocalizacionOpcion.Textos;
+            this.ewlabelMotivoticketbai._Localizacion = LocalizacionOpcion.Bottom;
             this.ewlabelMotivoticketbai.AutoSize = true;
             this.ewlabelMotivoticketbai.Font = new Font("Segoe UI", 9.5F);
             this.ewlabelMotivoticketbai.Location = new Point(16, 49);

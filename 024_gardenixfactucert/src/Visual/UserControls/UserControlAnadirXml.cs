@@ -482,7 +482,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewbtAnadirXML
             // 
-            this.ewbtAnadirXML._Localizacion = brinoria.interficies.LocalizacionOpcion.Todas;
+            this.ewbtAnadirXML._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewbtAnadirXML._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
             this.ewbtAnadirXML._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
             this.ewbtAnadirXML._Tooltip = "";
@@ -497,7 +497,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewbtConvertir
             // 
-            this.ewbtConvertir._Localizacion = brinoria.interficies.LocalizacionOpcion.Todas;
+            this.ewbtConvertir._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewbtConvertir._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
             this.ewbtConvertir._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
             this.ewbtConvertir._Tooltip = "";
@@ -512,7 +512,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabelFichero
             // 
-            this.ewlabelFichero._Localizacion = brinoria.interficies.LocalizacionOpcion.Todas;
+            this.ewlabelFichero._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabelFichero.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabelFichero.Location = new System.Drawing.Point(0, 0);
             this.ewlabelFichero.Name = "ewlabelFichero";

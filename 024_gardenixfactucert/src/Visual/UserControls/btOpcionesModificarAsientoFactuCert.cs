@@ -208,19 +208,19 @@ namespace gardenix.factucert.Visual.UserControls
             {
                 // Confirmed or rejected entries are always switched to resend through
                 // SiiFactuCert, whatever their previous send type.
-                if (_oExtAsientos._ModEstado == EstadoAEATModelos.Confirmado || _oExtAsientos._ModEstado == EstadoAEATModelos.Rechazado)
+                if (_oExtAsientos._ModEstado == EstadoAEATModelos.Aceptada || _oExtAsientos._ModEstado == EstadoAEATModelos.Rechazada)
                 {
                     _oExtAsientos._ModEstado = EstadoAEATModelos.Modificadas;
                     _oExtAsientos._TipoEnvio = TipoEnvioModelos.SiiFactuCert;
                     lbSiModificado = true;
                 }
-                else if (_oExtAsientos._ModEstado == EstadoAEATModelos.Correctas && _oExtAsientos._TipoEnvio == TipoEnvioModelos.FicheroVerifactu)
+                else if (_oExtAsientos._ModEstado == EstadoAEATModelos.Aceptada && _oExtAsientos._TipoEnvio == TipoEnvioModelos.FicheroVerifactu)
                 {
                     _oExtAsientos._ModEstado = EstadoAEATModelos.Modificadas;
                     _oExtAsientos._TipoEnvio = TipoEnvioModelos.FicheroVerifactu;
                     lbSiModificado = true;
                 }
-                else if (_oExtAsientos._ModEstado == EstadoAEATModelos.Correctas && _oExtAsientos._TipoEnvio == TipoEnvioModelos.SiiFactuCert)
+                else if (_oExtAsientos._ModEstado == EstadoAEATModelos.Aceptada && _oExtAsientos._TipoEnvio == TipoEnvioModelos.SiiFactuCert)
                 {
                     _oExtAsientos._ModEstado = EstadoAEATModelos.Modificadas;
                     _oExtAsientos._TipoEnvio = TipoEnvioModelos.SiiFactuCert;

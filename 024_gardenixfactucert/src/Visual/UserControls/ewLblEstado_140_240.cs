@@ -86,27 +86,27 @@ namespace gardenix.factucert.Visual.UserControls
                 // hides the control.
                 switch (enumEstado)
                 {
-                    case EstadoAEATModelos.Incorrecto:
+                    case EstadoAEATModelos.Rechazada:
                         this.ewlabelEstado.Text = "Rechazada " + this._cModelo;
                         this.BackColor = this.ewlabelEstado.BackColor = cColorRojo;
                         this.Visible = true;
                         return;
-                    case EstadoAEATModelos.Pendiente_envio:
+                    case EstadoAEATModelos.Pendiente:
                         this.ewlabelEstado.Text = "Pendiente de envío  " + this._cModelo;
                         this.BackColor = this.ewlabelEstado.BackColor = cColorRojo;
                         this.Visible = true;
                         return;
-                    case EstadoAEATModelos.Correcto:
+                    case EstadoAEATModelos.Aceptada:
                         this.ewlabelEstado.Text = "Aceptada " + this._cModelo;
                         this.BackColor = this.ewlabelEstado.BackColor = cColorVerde;
                         this.Visible = true;
                         return;
-                    case EstadoAEATModelos.Aceptado_con_Errores:
+                    case EstadoAEATModelos.AceptadaConErrores:
                         this.ewlabelEstado.Text = "Aceptada con errores " + this._cModelo;
                         this.BackColor = this.ewlabelEstado.BackColor = cColorNaranja;
                         this.Visible = true;
                         return;
-                    case EstadoAEATModelos.Enviado_por_terceros:
+                    case EstadoAEATModelos.EnviadaTerceros:
                         // This is the only state that does not append the model name.
                         this.ewlabelEstado.Text = "Enviada por terceros";
                         this.BackColor = this.ewlabelEstado.BackColor = cColorVerde;

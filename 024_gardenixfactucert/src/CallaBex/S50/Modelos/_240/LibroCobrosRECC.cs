@@ -249,7 +249,7 @@ namespace CallaBex.S50.Modelos._240
                 // A collection counts as filed only when an Alta comes back Correcto. In that case
                 // ABONO is written as true and FECHAABONO gets the current time. In every other
                 // case FECHAABONO is null.
-                Boolean llEnviado = toResp._Estado == EstadoAEATModelos.Correcto && toResp._Envio == TipoEnvioModelos.Alta;
+                Boolean llEnviado = toResp._Estado == EstadoAEATModelos.Aceptada && toResp._Envio == TipoEnvioModelos.Alta;
                 DateTime? ldEnviado = null;
                 if (llEnviado)
                 {
@@ -384,8 +384,8 @@ namespace CallaBex.S50.Modelos._240
                             join fact in dt.AsEnumerable() on new { Factura = (loFila._Factura).TrimEnd(), Ejercicio = Convert.ToInt32(loFila._Ejercicio), Cuenta = loFila._Codigo } equals
                                 new { Factura = Convert.ToString(fact["FACTURA"]).TrimEnd(), Ejercicio = Convert.ToInt32(fact["EJERCICIO"]), Cuenta = Convert.ToString(fact["CUENTA"]) } into g
                             from fact in g.DefaultIfEmpty()
-                            where fact == null || Convert.ToInt32(fact["ESTADO"]) != Convert.ToInt32(EstadoAEATModelos.AceptadoConErrores) &&
-                              !(Convert.ToInt32(fact["ESTADO"]) == Convert.ToInt32(EstadoAEATModelos.AEATCorrecto))
+                            where fact == null || Convert.ToInt32(fact["ESTADO"]) != Convert.ToInt32(EstadoAEATModelos.AceptadaConErrores) &&
+                              !(Convert.ToInt32(fact["ESTADO"]) == Convert.ToInt32(EstadoAEATModelos.Aceptada))
                             select loFila;
                 if (query.Count() > 0)
                 {

@@ -921,7 +921,7 @@ namespace CallaBex.S50.Modelos._240
             curRespuesta._Libro = this;
             curRespuesta._FechaPresentacion = DateTime.Now;
             curRespuesta._Factura = loFilas._Factura;
-            curRespuesta._Estado = EstadoAEATModelos.NoEnviado;
+            curRespuesta._Estado = EstadoAEATModelos.Pendiente;
             curRespuesta._Error._Descripcion = descripcion;
             loRespuesta.Add(curRespuesta);
         }

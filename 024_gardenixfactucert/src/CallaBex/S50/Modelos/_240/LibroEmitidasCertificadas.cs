@@ -459,8 +459,8 @@ namespace CallaBex.S50.Modelos._240
             IRespuestaFactura respuesta = new RespuestaFacturaBase
             {
                 _Cuenta = toLibroFila._Codigo,
-                _Envio = toLibroFila._EstadoAEAT == EstadoAEATModelos.Rechazado ? TipoEnvioModelos.Alta : TipoEnvioModelos.NoDefinido,
-                _Estado = EstadoAEATModelos.NoDefinido,
+                _Envio = toLibroFila._EstadoAEAT == EstadoAEATModelos.Rechazada ? TipoEnvioModelos.Alta : TipoEnvioModelos.NoDefinido,
+                _Estado = EstadoAEATModelos.Nada,
                 _Factura = toLibroFila._Factura,
                 _Libro = this
             };
@@ -488,7 +488,7 @@ namespace CallaBex.S50.Modelos._240
             int lnEstado = 0;
             switch (toResp._Estado)
             {
-                case EstadoAEATModelos.Rechazado:
+                case EstadoAEATModelos.Rechazada:
                     lnEstado = 5;
                     break;
                 // An annulment response is stored as status 6 and then rewritten to Rechazado on
@@ -496,7 +496,7 @@ namespace CallaBex.S50.Modelos._240
                 // any later use of the same response all see Rechazado.
                 case EstadoAEATModelos.Anulada:
                     lnEstado = 6;
-                    toResp._Estado = EstadoAEATModelos.Rechazado;
+                    toResp._Estado = EstadoAEATModelos.Rechazada;
                     // Annulments leave the anulado column untouched. Only real Rechazado/Aceptado
                     // responses set it.
                     lbAnular = false;
@@ -511,7 +511,7 @@ namespace CallaBex.S50.Modelos._240
             DatosIVAFactucert loFacturaCert = (DatosIVAFactucert)_FilaIdentificadorFactura(toResp, true).FirstOrDefault();
             // Rows with a NoDefinido or other state only go through the helper. The certified
             // document tables are left unchanged.
-            if (toResp._Estado == EstadoAEATModelos.Rechazado || toResp._Estado == EstadoAEATModelos.Aceptado)
+            if (toResp._Estado == EstadoAEATModelos.Rechazada || toResp._Estado == EstadoAEATModelos.Aceptada)
             {
                 if (loFacturaCert != null)
                 {
@@ -564,7 +564,7 @@ namespace CallaBex.S50.Modelos._240
                 // and 12 otherwise. Anything else gives 17 for annulment sends and 7 otherwise.
                 switch (toResp._Estado)
                 {
-                    case EstadoAEATModelos.Rechazado:
+                    case EstadoAEATModelos.Rechazada:
                         lntipo = toResp._Envio == TipoEnvioModelos.Bajas ? 16 : 6;
                         break;
                     case EstadoAEATModelos.Anulada:
@@ -579,7 +579,7 @@ namespace CallaBex.S50.Modelos._240
                 // Rejected and Anulada responses take the error description. Anything else is
                 // recorded as "Enviada y aceptada". _Error is dereferenced for every response, so
                 // it must never be null.
-                string lcError = toResp._Estado == EstadoAEATModelos.Rechazado ? toResp._Error._Descripcion.Trim()
+                string lcError = toResp._Estado == EstadoAEATModelos.Rechazada ? toResp._Error._Descripcion.Trim()
                                     : toResp._Estado == EstadoAEATModelos.Anulada ? toResp._Error._Descripcion.Trim() : "Enviada y aceptada";
                 // The certification-specific description, when present, takes priority over the
                 // general one for the register motive.
@@ -608,7 +608,7 @@ namespace CallaBex.S50.Modelos._240
                 ;");
                 // The certification register entry is skipped only for an annulment send whose
                 // state is still NoDefinido. Every other response adds a line.
-                if (toResp._Envio != TipoEnvioModelos.Bajas || toResp._Estado != EstadoAEATModelos.NoDefinido)
+                if (toResp._Envio != TipoEnvioModelos.Bajas || toResp._Estado != EstadoAEATModelos.Nada)
                 {
                     tcEstado.Append(@"
                                     INSERT INTO " + DB.SQLDatabase("FACTUCERT", "FCREGCERT") + @"
@@ -652,7 +652,7 @@ namespace CallaBex.S50.Modelos._240
                                                     ejercicio = Convert.ToInt32(fact["EJERCICIO"]),
                                                     cuenta = Convert.ToString(fact["CUENTA"]) } into g
                                          from fact in g.DefaultIfEmpty()
-                                         where fact == null || Convert.ToInt32(fact["ESTADO"]) != Convert.ToInt32(EstadoAEATModelos.Aceptado)
+                                         where fact == null || Convert.ToInt32(fact["ESTADO"]) != Convert.ToInt32(EstadoAEATModelos.Aceptada)
                                          select loFila;
                 foreach (DatosIVAFactucert loFactura in loFacturasAnuladas)
                 {
@@ -674,7 +674,7 @@ namespace CallaBex.S50.Modelos._240
                     if (loFichero != null)
                     {
                         loRespuesta.Add(loFichero);
-                        loFichero._Estado = EstadoAEATModelos.Rechazado;
+                        loFichero._Estado = EstadoAEATModelos.Rechazada;
                         // Deselecting the row keeps base._ValidarXML from including it in the file
                         // being generated.
                         loFactura._Seleccion = false;
@@ -854,7 +854,7 @@ namespace CallaBex.S50.Modelos._240
         private void OnClickNavegarDatosAdicionalesFra(ILibroFila toLibroFila)
         {
             string fcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
-            if (toLibroFila._EstadoAEAT == EstadoAEATModelos.Rechazado)
+            if (toLibroFila._EstadoAEAT == EstadoAEATModelos.Rechazada)
             {
                 FUNCTIONS._MessageBox("El estado de la factura " + toLibroFila._Factura + " es rechazada, no se puede navegar a los datos adicionales.", "Datos adicionales factura",
                                            MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, null);

@@ -1141,7 +1141,7 @@ namespace CallaBex.S50.Modelos._240
 			loRespuestaBase._Factura = loFilas._Factura;
 			// Responses built here are always marked as rejected declarations, carrying the given
 			// description.
-			loRespuestaBase._Estado = EstadoAEATModelos.RechazadaDeclaracion;
+			loRespuestaBase._Estado = EstadoAEATModelos.Rechazada;
 			loRespuestaBase._Error._Descripcion = descripcion;
 			loRespuesta.Add((IRespuestaFactura)loRespuestaBase);
 		}

@@ -69,7 +69,7 @@ namespace CallaBex.S50.Modelos._240
         {
             // Only the ERROR state marks a row red. Other states keep their colour and return
             // false.
-            if (toFila._SIIEstado == (int)EstadoAEATModelos.ERROR)
+            if (toFila._SIIEstado == (int)EstadoAEATModelos.Rechazada)
             {
                 toFila._Color = System.Drawing.Color.Red;
                 return true;
@@ -326,7 +326,7 @@ namespace CallaBex.S50.Modelos._240
                 // The flag is true only for a successful query (CONSULTA) answer. It is stored in
                 // the ABONO column, and in that case FECHAABONO gets the current time; otherwise
                 // FECHAABONO is null.
-                bool error = (toResp._Estado == EstadoAEATModelos.OK && toResp._Envio == TipoEnvioModelos.CONSULTA);
+                bool error = (toResp._Estado == EstadoAEATModelos.Aceptada && toResp._Envio == TipoEnvioModelos.CONSULTA);
 
                 DateTime? fechaAbono = null;
                 if (error) { fechaAbono = DateTime.Now; }
@@ -532,7 +532,7 @@ namespace CallaBex.S50.Modelos._240
                 // PENDIENTE_ENVIO_AEAT nor CORRECTO_CON_DATOS_INFORMATIVOS.
                 foreach (var item in _Filas.Where(f => f._Seleccion)
                                         .GroupJoin(datos.AsEnumerable(), loFila => new { FACTURA = loFila._Factura.TrimEnd(), EJERCICIO = Convert.ToString(loFila._Ejercicio), CUENTA = loFila._Codigo }, fact => new { FACTURA = Convert.ToString(fact["FACTURA"]).TrimEnd(), EJERCICIO = Convert.ToString(fact["EJERCICIO"]), CUENTA = Convert.ToString(fact["CUENTA"]) }, (loFila, g) => new { loFila, g }).SelectMany(a => a.g.DefaultIfEmpty(), (a, fact) => new { a, fact })
-                                        .Where(a => a.fact == null || Convert.ToInt32(a.fact["ESTADO"]) != Convert.ToInt32(EstadoAEATModelos.PENDIENTE_ENVIO_AEAT) && !(Convert.ToInt32(a.fact["ESTADO"]) == Convert.ToInt32(EstadoAEATModelos.CORRECTO_CON_DATOS_INFORMATIVOS))).Select(a => a.a.loFila))
+                                        .Where(a => a.fact == null || Convert.ToInt32(a.fact["ESTADO"]) != Convert.ToInt32(EstadoAEATModelos.Pendiente) && !(Convert.ToInt32(a.fact["ESTADO"]) == Convert.ToInt32(EstadoAEATModelos.AceptadaConErrores))).Select(a => a.a.loFila))
                 {
                     var lstDocumentosNoEnviado = new CallaBex.S50.Modelos.ModelosFiscalLibros.RespuestaFacturaBase();
 

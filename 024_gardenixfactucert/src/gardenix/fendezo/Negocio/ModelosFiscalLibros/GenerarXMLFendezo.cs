@@ -314,7 +314,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
             String mensaje = String.Format("\r\nModelo --> {0} \r\nNombre del libro --> {1}_{3} \r\nRuta XML --> {5} \r\nFacturas --> {2} \r\nRespuesta --> {4}",
                     _ModeloFiscal._Modelo, _Libro._Libro.Trim(), cFacturaRegistro, key, processMsgError, rutaFichero);
 
-            ((global::fendezo)CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon("FENDEZO")).Log(TipoMensaje.Informacion,
+            ((global::fendezo)CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon("FENDEZO")).Log(TipoMensaje.Info,
                                                                                                         mensaje,
                                                                                                         "_Envio Modelo_" + _ModeloFiscal._Modelo + "_" + key + "_" + cIdentificador);
 
@@ -343,12 +343,12 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                     // it was sent with a message, it is PENDIENTE. When it was not sent, or not
                     // generated, it is INCORRECTO, so XML that is only generated is always
                     // reported as INCORRECTO here.
-                    teEstado = enviadoXML ? String.IsNullOrWhiteSpace(processMsgError) ? EstadoAEATModelos.CORRECTO : EstadoAEATModelos.PENDIENTE : EstadoAEATModelos.INCORRECTO;
+                    teEstado = enviadoXML ? String.IsNullOrWhiteSpace(processMsgError) ? EstadoAEATModelos.Aceptada : EstadoAEATModelos.Pendiente : EstadoAEATModelos.Rechazada;
                 }
                 else
                 {
-                    teEstado = des_Error.Value[1].Trim().ToUpper() == "CORRECTO" ? EstadoAEATModelos.CORRECTO :
-                        (des_Error.Value[1].Trim().ToUpper() == "INCORRECTO" ? EstadoAEATModelos.INCORRECTO : EstadoAEATModelos.PENDIENTE);
+                    teEstado = des_Error.Value[1].Trim().ToUpper() == "CORRECTO" ? EstadoAEATModelos.Aceptada :
+                        (des_Error.Value[1].Trim().ToUpper() == "INCORRECTO" ? EstadoAEATModelos.Rechazada : EstadoAEATModelos.Pendiente);
                 }
                 foreach (RespuestaFacturaBase toRespuesta in crearRespuestas(lcCodigoError, des_Error, teEstado, rutaFichero))
                 {
@@ -418,7 +418,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                     var mensaje = String.Format("\r\nModelo --> {0} \r\nNombre del libro --> {1}_{3} \r\nRuta XML --> {5} \r\nFacturas --> {2} \r\nRespuesta --> {4}",
                             _ModeloFiscal._Modelo, _Libro._Libro.Trim(), cFacturaRegistro, key, processMsgError, rutaFichero);
 
-                    ((global::fendezo)CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon("FENDEZO")).Log(TipoMensaje.Informacion,
+                    ((global::fendezo)CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon("FENDEZO")).Log(TipoMensaje.Info,
                                                                                         mensaje,
                                                                                         "_Envio Modelo_" + _ModeloFiscal._Modelo + "_" + key + "_" + cIdentificador);
                 }
@@ -437,13 +437,13 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                     EstadoAEATModelos teEstado;
                     if (String.IsNullOrWhiteSpace(des_Error.Key[1]))
                     {
-                        teEstado = enviadoXML ? String.IsNullOrWhiteSpace(processMsgError) ? EstadoAEATModelos.CORRECTO : EstadoAEATModelos.PENDIENTE : EstadoAEATModelos.INCORRECTO;
+                        teEstado = enviadoXML ? String.IsNullOrWhiteSpace(processMsgError) ? EstadoAEATModelos.Aceptada : EstadoAEATModelos.Pendiente : EstadoAEATModelos.Rechazada;
 
                     }
                     else
                     {
-                        teEstado = des_Error.Value[1].Trim().ToUpper() == "CORRECTO" ? EstadoAEATModelos.CORRECTO :
-                            (des_Error.Value[1].Trim().ToUpper() == "INCORRECTO" ? EstadoAEATModelos.INCORRECTO : EstadoAEATModelos.PENDIENTE);
+                        teEstado = des_Error.Value[1].Trim().ToUpper() == "CORRECTO" ? EstadoAEATModelos.Aceptada :
+                            (des_Error.Value[1].Trim().ToUpper() == "INCORRECTO" ? EstadoAEATModelos.Rechazada : EstadoAEATModelos.Pendiente);
                     }
                     foreach (RespuestaFacturaBase toRespuesta in crearRespuestas(lcCodigoError, des_Error, teEstado, rutaFichero))
                     {
@@ -462,7 +462,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                 {
                     RespuestaFacturaBase loRespuestaFactura = new RespuestaFacturaBase();
                     loRespuestaFactura._Envio = this.tipoEnvioModelos;
-                    loRespuestaFactura._Estado = EstadoAEATModelos.INCORRECTO;
+                    loRespuestaFactura._Estado = EstadoAEATModelos.Rechazada;
                     loRespuestaFactura._Error._Descripcion = "ERROR GENERAL PROVOCADO. REVISA TU CONFIG.INI EL TAG [ENVIO_TICKETBAI]";
                     respuestas.Add(loRespuestaFactura);
                     enviadoXML = false;
@@ -472,7 +472,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                     //generamos una respuesta positiva, ya que deseamos que el envío sea OK
                     RespuestaFacturaBase loRespuestaFactura = new RespuestaFacturaBase();
                     loRespuestaFactura._Envio = this.tipoEnvioModelos;
-                    loRespuestaFactura._Estado = EstadoAEATModelos.CORRECTO;
+                    loRespuestaFactura._Estado = EstadoAEATModelos.Aceptada;
                     loRespuestaFactura._Error._Descripcion = "";
                     respuestas.Add(loRespuestaFactura);
                     enviadoXML = true;
@@ -725,7 +725,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
             {
                 RespuestaGeneral = crearRespuestas("", 
                     new KeyValuePair<string[], string[]>(new string[] { "", "" }, new string[] { "", "" }),
-                    EstadoAEATModelos.CORRECTO, "")[0];
+                    EstadoAEATModelos.Aceptada, "")[0];
             }
             int lnLineas = 0;
             if (RespuestaGeneral != null)
