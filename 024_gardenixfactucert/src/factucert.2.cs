@@ -1674,8 +1674,8 @@ namespace gardenix.factucert
                 bool tlDontWantToWait = false;
                 string tcMessageAsk = "Está en ejecución el envío de documentos certificados." + Environment.NewLine + "Si se para el proceso, quedarán documentos sin enviar." + Environment.NewLine + Environment.NewLine + "¿Qué desea hacer?";
                 Dictionary<eBotonesMessagebox, string> loClases = new Dictionary<eBotonesMessagebox, string>();
-                loClases.Add(eBotonesMessagebox.Button1, "Enviar");
-                loClases.Add(eBotonesMessagebox.Button2, "Parar");
+                loClases.Add(eBotonesMessagebox.Yes, "Enviar");
+                loClases.Add(eBotonesMessagebox.No, "Parar");
 
                 // "Enviar" (Yes) asks the process to stop and waits for it; "Parar" (No) only
                 // waits, and only then is nothing counted afterwards.
@@ -1867,9 +1867,9 @@ namespace gardenix.factucert
                 if (ldFechaActivacion.Year == 2026)
                 {
                     Dictionary<eBotonesMessagebox, string> loClases = new Dictionary<eBotonesMessagebox, string>();
-                    loClases.Add(eBotonesMessagebox.Button1, "Mantener");
-                    loClases.Add(eBotonesMessagebox.Button2, "Posponer");
-                    loClases.Add(eBotonesMessagebox.Button3, "Cancelar");
+                    loClases.Add(eBotonesMessagebox.Yes, "Mantener");
+                    loClases.Add(eBotonesMessagebox.No, "Posponer");
+                    loClases.Add(eBotonesMessagebox.Cancel, "Cancelar");
 
                     string lcSistema = ((SistemasFacturacionCertificada)FACTUCERT._FactuCertConfig._Sistema).__GetDescription();
                     // Companies move to 01/01/2027 and others to 01/07/2027; Convert.ToDateTime

@@ -142,13 +142,13 @@ namespace gardenix.factucert.Negocio.Clases
                         }
                     }
 
-                    rechazoPrevio = RechazoPrevioEnum.Ninguno;
+                    rechazoPrevio = RechazoPrevioEnum.N;
                     return false;
                 }
             }
 
             // Reached for a null or empty list, or when the newest row is not Verifactu.
-            rechazoPrevio = RechazoPrevioEnum.Ninguno;
+            rechazoPrevio = RechazoPrevioEnum.N;
             return false;
 
         }
@@ -179,7 +179,7 @@ namespace gardenix.factucert.Negocio.Clases
                 case 3:
                 case 4:
                     {
-                        rechazoPrevio = RechazoPrevioEnum.Ninguno;
+                        rechazoPrevio = RechazoPrevioEnum.N;
                         rechazoPrevioRequerido = true;
                         break;
                     }
@@ -191,7 +191,7 @@ namespace gardenix.factucert.Negocio.Clases
                     }
                 default:
                     {
-                        rechazoPrevio = RechazoPrevioEnum.Ninguno;
+                        rechazoPrevio = RechazoPrevioEnum.N;
                         rechazoPrevioRequerido = false;
                         break;
                     }

@@ -2356,7 +2356,7 @@ namespace gardenix.factucert.Negocio.Clases
                             {
                                 // detectamos si aún hay que enviar documentos en VERI*FACTU y no hay globales pendientes de envío, si es así se impedira 
                                 // cambiar al TicketBAI-VERI*FACTU
-                                if (((Empresa)(this._Mante))._Estado == Empresa._EstadosMantenimiento.CONSULTAR)
+                                if (((Empresa)(this._Mante))._Estado == Empresa._EstadosMantenimiento.Consultando)
                                 {
                                     if (FACTUCERT._GetExitenRegistros(_Empresa) && FACTUCERT._GetNoRegistrosCertificados(_Empresa))
                                     {

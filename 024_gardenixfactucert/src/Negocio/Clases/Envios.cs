@@ -497,7 +497,7 @@ namespace gardenix.factucert.Negocio.Clases
     {
       // Runs only while the maintenance form is visible and in edit or new mode. _LinkForm is read
       // for the effect of its getter and its value is discarded.
-      if (_FormMante != null && _FormMante.Visible && (_Estado == ewMante._EstadosMantenimiento.Editar || _Estado == ewMante._EstadosMantenimiento.Nuevo))
+      if (_FormMante != null && _FormMante.Visible && (_Estado == ewMante._EstadosMantenimiento.EditandoRegistro || _Estado == ewMante._EstadosMantenimiento.EntrandoNuevo))
       {
         _ = _LinkForm;
       }
@@ -571,7 +571,7 @@ namespace gardenix.factucert.Negocio.Clases
       // While a new or edited batch has no request text, or has no lines and saving empty batches
       // was not asked for, nothing is written. The call still reports success so the caller does
       // not treat it as an error.
-      if (_Estado == ewMante._EstadosMantenimiento.EntrandoNuevo || _Estado == ewMante._EstadosMantenimiento.Editar)
+      if (_Estado == ewMante._EstadosMantenimiento.EntrandoNuevo || _Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
       {
         if (string.IsNullOrWhiteSpace(_Requerimiento) || (!grabarSiDocumento_Vacio && _Documento_Vacio()))
         {

@@ -254,7 +254,7 @@ namespace gardenix.factucert.Negocio.Clases
                     // true, the count key is required.
                     if (Convert.ToBoolean(dicParametrosEvento["RealizadoProcesoSobreIntegridadHuellasRegFacturacion"]))
                     {
-                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.RealizadoProcesoSobreIntegridadHuellasRegFacturacion = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.Si;
+                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.RealizadoProcesoSobreIntegridadHuellasRegFacturacion = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.S;
                         // Counts go through Convert.ToInt32 and back to text, so a value such as
                         // 12.0 or "12" becomes "12". A value above Int32.MaxValue throws
                         // OverflowException.
@@ -262,37 +262,37 @@ namespace gardenix.factucert.Negocio.Clases
                     }
                     else
                     {
-                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.RealizadoProcesoSobreIntegridadHuellasRegFacturacion = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.No;
+                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.RealizadoProcesoSobreIntegridadHuellasRegFacturacion = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.N;
                         toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.NumeroDeRegistrosFacturacionProcesadosSobreIntegridadHuellas = "0";
                     }
                     if (Convert.ToBoolean(dicParametrosEvento["RealizadoProcesoSobreIntegridadFirmasRegFacturacion"]))
                     {
-                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.RealizadoProcesoSobreIntegridadFirmasRegFacturacion = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.Si;
+                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.RealizadoProcesoSobreIntegridadFirmasRegFacturacion = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.S;
                         toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.NumeroDeRegistrosFacturacionProcesadosSobreIntegridadFirmas = Convert.ToInt32(dicParametrosEvento["NumeroDeRegistrosFacturacionProcesadosSobreIntegridadFirmas"]).ToString();
                     }
                     else
                     {
-                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.RealizadoProcesoSobreIntegridadFirmasRegFacturacion = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.No;
+                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.RealizadoProcesoSobreIntegridadFirmasRegFacturacion = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.N;
                         toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.NumeroDeRegistrosFacturacionProcesadosSobreIntegridadFirmas = "0";
                     }
                     if (Convert.ToBoolean(dicParametrosEvento["RealizadoProcesoSobreTrazabilidadCadenaRegFacturacion"]))
                     {
-                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.RealizadoProcesoSobreTrazabilidadCadenaRegFacturacion = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.Si;
+                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.RealizadoProcesoSobreTrazabilidadCadenaRegFacturacion = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.S;
                         toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.NumeroDeRegistrosFacturacionProcesadosSobreTrazabilidadCadena = Convert.ToInt32(dicParametrosEvento["NumeroDeRegistrosFacturacionProcesadosSobreTrazabilidadCadena"]).ToString();
                     }
                     else
                     {
-                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.RealizadoProcesoSobreTrazabilidadCadenaRegFacturacion = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.No;
+                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.RealizadoProcesoSobreTrazabilidadCadenaRegFacturacion = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.N;
                         toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.NumeroDeRegistrosFacturacionProcesadosSobreTrazabilidadCadena = "0";
                     }
                     if (Convert.ToBoolean(dicParametrosEvento["RealizadoProcesoSobreTrazabilidadFechasRegFacturacion"]))
                     {
-                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.RealizadoProcesoSobreTrazabilidadFechasRegFacturacion = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.Si;
+                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.RealizadoProcesoSobreTrazabilidadFechasRegFacturacion = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.S;
                         toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.NumeroDeRegistrosFacturacionProcesadosSobreTrazabilidadFechas = Convert.ToInt32(dicParametrosEvento["NumeroDeRegistrosFacturacionProcesadosSobreTrazabilidadFechas"]).ToString();
                     }
                     else
                     {
-                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.RealizadoProcesoSobreTrazabilidadFechasRegFacturacion = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.No;
+                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.RealizadoProcesoSobreTrazabilidadFechasRegFacturacion = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.N;
                         toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.NumeroDeRegistrosFacturacionProcesadosSobreTrazabilidadFechas = "0";
                     }
                     break;
@@ -321,42 +321,42 @@ namespace gardenix.factucert.Negocio.Clases
                     // and skips its count key.
                     if (Convert.ToBoolean(dicParametrosEvento["RealizadoProcesoSobreIntegridadHuellasRegEvento"]))
                     {
-                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.RealizadoProcesoSobreIntegridadHuellasRegEvento = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.Si;
+                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.RealizadoProcesoSobreIntegridadHuellasRegEvento = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.S;
                         toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.NumeroDeRegistrosEventoProcesadosSobreIntegridadHuellas = Convert.ToInt32(dicParametrosEvento["NumeroDeRegistrosEventoProcesadosSobreIntegridadHuellas"]).ToString();
                     }
                     else
                     {
-                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.RealizadoProcesoSobreIntegridadHuellasRegEvento = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.No;
+                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.RealizadoProcesoSobreIntegridadHuellasRegEvento = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.N;
                         toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.NumeroDeRegistrosEventoProcesadosSobreIntegridadHuellas = "0";
                     }
                     if (Convert.ToBoolean(dicParametrosEvento["RealizadoProcesoSobreIntegridadFirmasRegEvento"]))
                     {
-                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.RealizadoProcesoSobreIntegridadFirmasRegEvento = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.Si;
+                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.RealizadoProcesoSobreIntegridadFirmasRegEvento = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.S;
                         toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.NumeroDeRegistrosEventoProcesadosSobreIntegridadFirmas = Convert.ToInt32(dicParametrosEvento["NumeroDeRegistrosEventoProcesadosSobreIntegridadFirmas"]).ToString();
                     }
                     else
                     {
-                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.RealizadoProcesoSobreIntegridadFirmasRegEvento = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.No;
+                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.RealizadoProcesoSobreIntegridadFirmasRegEvento = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.N;
                         toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.NumeroDeRegistrosEventoProcesadosSobreIntegridadFirmas = "0";
                     }
                     if (Convert.ToBoolean(dicParametrosEvento["RealizadoProcesoSobreTrazabilidadCadenaRegEvento"]))
                     {
-                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.RealizadoProcesoSobreTrazabilidadCadenaRegEvento = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.Si;
+                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.RealizadoProcesoSobreTrazabilidadCadenaRegEvento = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.S;
                         toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.NumeroDeRegistrosEventoProcesadosSobreTrazabilidadCadena = Convert.ToInt32(dicParametrosEvento["NumeroDeRegistrosEventoProcesadosSobreTrazabilidadCadena"]).ToString();
                     }
                     else
                     {
-                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.RealizadoProcesoSobreTrazabilidadCadenaRegEvento = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.No;
+                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.RealizadoProcesoSobreTrazabilidadCadenaRegEvento = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.N;
                         toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.NumeroDeRegistrosEventoProcesadosSobreTrazabilidadCadena = "0";
                     }
                     if (Convert.ToBoolean(dicParametrosEvento["RealizadoProcesoSobreTrazabilidadFechasRegEvento"]))
                     {
-                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.RealizadoProcesoSobreTrazabilidadFechasRegEvento = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.Si;
+                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.RealizadoProcesoSobreTrazabilidadFechasRegEvento = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.S;
                         toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.NumeroDeRegistrosEventoProcesadosSobreTrazabilidadFechas = Convert.ToInt32(dicParametrosEvento["NumeroDeRegistrosEventoProcesadosSobreTrazabilidadFechas"]).ToString();
                     }
                     else
                     {
-                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.RealizadoProcesoSobreTrazabilidadFechasRegEvento = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.No;
+                        toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.RealizadoProcesoSobreTrazabilidadFechasRegEvento = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.N;
                         toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.NumeroDeRegistrosEventoProcesadosSobreTrazabilidadFechas = "0";
                     }
                     break;
@@ -409,7 +409,7 @@ namespace gardenix.factucert.Negocio.Clases
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_ExportacionRegFacturacionPeriodo.SumaImporteTotalAlta = Convert.ToDecimal(dicParametrosEvento["SumaImporteTotalAlta"]).ToString("0.00", CultureInfo.InvariantCulture);
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_ExportacionRegFacturacionPeriodo.NumeroDeRegistrosFacturacionAnulacionExportados = Convert.ToInt32(dicParametrosEvento["NumeroDeRegistrosFacturacionAnulacionExportados"]).ToString();
                     // Exported records are always declared as still kept.
-                    toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_ExportacionRegFacturacionPeriodo.RegistrosFacturacionExportadosDejanDeConservarse = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.No;
+                    toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_ExportacionRegFacturacionPeriodo.RegistrosFacturacionExportadosDejanDeConservarse = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.N;
                     break;
                 case TipoEventoEnum.ExportacionRegistroEventoPeriodo:   //B8
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento = new DatosPropiosEventoCom();
@@ -442,7 +442,7 @@ namespace gardenix.factucert.Negocio.Clases
                     // The count key here is NumeroDeEventoExportados, which differs from the name
                     // of the property it fills.
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_ExportacionRegEventoPeriodo.NumeroDeRegEventoExportados = Convert.ToInt32(dicParametrosEvento["NumeroDeEventoExportados"]).ToString();
-                    toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_ExportacionRegEventoPeriodo.RegEventoExportadosDejanDeConservarse = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.No;
+                    toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_ExportacionRegEventoPeriodo.RegEventoExportadosDejanDeConservarse = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.N;
                     break;
                 case TipoEventoEnum.ResumenEventosInternosAEAT:     //B9
 

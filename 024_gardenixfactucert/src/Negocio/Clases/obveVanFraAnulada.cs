@@ -486,7 +486,7 @@ namespace gardenix.factucert.Negocio.Clases
                 if (_oExtAsiento._ModEstado > 0)
                 {
                     _oExtAsiento._ModEstado = CallaBex.S50.Modelos.Clases.EstadoAEATModelos.Nada;
-                    _oExtAsiento._TipoEnvio = CallaBex.S50.Modelos.Clases.TipoEnvioModelos.NoEnviado;
+                    _oExtAsiento._TipoEnvio = CallaBex.S50.Modelos.Clases.TipoEnvioModelos.Pendiente;
                 }
 
                 // This only clears the caller's reference, since the parameter is by ref. The

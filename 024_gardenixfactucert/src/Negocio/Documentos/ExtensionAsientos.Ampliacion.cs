@@ -130,7 +130,7 @@ namespace gardenix.factucert.Negocio.Documentos
                     _oDtIvaRecc = new DataTable();
                     // Sales and purchase entries never query the REC tables; the table stays empty
                     // and the entry counts as neither a collection nor a payment.
-                    if (_Documento._Tipo == "0" && oAsientos._TipoAsiento != eTipoAsiento.VENTA && oAsientos._TipoAsiento != eTipoAsiento.COMPRAS)
+                    if (_Documento._Tipo == "0" && oAsientos._TipoAsiento != eTipoAsiento.AsientoFacturaVenta && oAsientos._TipoAsiento != eTipoAsiento.AsientoFacturaCompra)
                     {
                         string lcFiltro = string.Empty;
 
@@ -564,7 +564,7 @@ namespace gardenix.factucert.Negocio.Documentos
                     SelloCertificada(false, false, null);
                 }
                 _ModEstado = EstadoAEATModelos.Pendiente;
-                _TipoEnvio = TipoEnvioModelos.Desconocido;
+                _TipoEnvio = TipoEnvioModelos.Nada;
                 _Actualizar = eActualizar.Pendiente;
                 // A line-modification permission lasts for one entry only; it also re-enables the
                 // read-only check.
@@ -670,7 +670,7 @@ namespace gardenix.factucert.Negocio.Documentos
         {
             _CuentaAsiento = string.Empty;
             _ModEstado = EstadoAEATModelos.Pendiente;
-            _TipoEnvio = TipoEnvioModelos.Desconocido;
+            _TipoEnvio = TipoEnvioModelos.Nada;
             if (_Libro == null)
             {
                 return false;
@@ -828,12 +828,12 @@ namespace gardenix.factucert.Negocio.Documentos
         {
             // Only entries with at most one invoice and a non-blank number count as a sales
             // invoice.
-            return _Documento != null && (_Documento as Asientos)._TipoAsiento == eTipoAsiento.VENTA && (_Documento as Asientos)._Facturas.Count <= 1 && !string.IsNullOrWhiteSpace(_Documento._Factura);
+            return _Documento != null && (_Documento as Asientos)._TipoAsiento == eTipoAsiento.AsientoFacturaVenta && (_Documento as Asientos)._Facturas.Count <= 1 && !string.IsNullOrWhiteSpace(_Documento._Factura);
         }
 
         private bool EsAsientoFacturaCompra()
         {
-            return _Documento != null && (_Documento as Asientos)._TipoAsiento == eTipoAsiento.COMPRAS && (_Documento as Asientos)._Facturas.Count <= 1 && !string.IsNullOrWhiteSpace(_Documento._Factura);
+            return _Documento != null && (_Documento as Asientos)._TipoAsiento == eTipoAsiento.AsientoFacturaCompra && (_Documento as Asientos)._Facturas.Count <= 1 && !string.IsNullOrWhiteSpace(_Documento._Factura);
         }
 
         private bool EsAsientoFacturaNominas()
@@ -1082,7 +1082,7 @@ namespace gardenix.factucert.Negocio.Documentos
             {
                 _Actualizar = (EsAsientoDetOperIntracomunitarias() || EsGastoSinFactura() || EsIngresoSinFactura() || EsRegularizacionBien() ||
                               (!tlDelete && (EsCobroRECC() || EsPagoRECC())) || //Si es eliminación no se actualiza
-                              (FACTUCERT._FactuCertConfig._Territorio == 3 && ((_Documento as Asientos)._TipoAsiento == eTipoAsiento.VENTA || (_Documento as Asientos)._TipoAsiento == eTipoAsiento.COMPRAS))) ? eActualizar.Si : eActualizar.No;
+                              (FACTUCERT._FactuCertConfig._Territorio == 3 && ((_Documento as Asientos)._TipoAsiento == eTipoAsiento.AsientoFacturaVenta || (_Documento as Asientos)._TipoAsiento == eTipoAsiento.AsientoFacturaCompra))) ? eActualizar.Si : eActualizar.No;
             }
             // Resets to No at the end so the history is written at most once per Pending cycle;
             // _DescargarDatos sets it back to Pending.
@@ -1097,7 +1097,7 @@ namespace gardenix.factucert.Negocio.Documentos
                     if (_ModEstado != EstadoAEATModelos.Pendiente && _ModEstado != (EstadoAEATModelos)3)
                     {
                         _ModEstado = EstadoAEATModelos.Pendiente;
-                        _TipoEnvio = TipoEnvioModelos.EliminacionFactura;
+                        _TipoEnvio = TipoEnvioModelos.Baja;
                         foreach (IRespuestaFactura oFila in GetRespuestas())
                         {
                             // Keeps the first response so the state deletion below refers to the

@@ -768,7 +768,7 @@ namespace gardenix.factucert.Negocio.Documentos
 				int lnContador = 0;
 
 				brinoria.enumerations.eTipoContadorDocumentos lenTipoDocumento =
-					brinoria.enumerations.eTipoContadorDocumentos.Factura;
+					brinoria.enumerations.eTipoContadorDocumentos.Facturas;
 				try
 				{
 					// With series numbering the number is split into a 2-character series and an
@@ -783,13 +783,13 @@ namespace gardenix.factucert.Negocio.Documentos
 						lcFactura = this._Documento._Factura;
 					}
 
-					lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.Factura;
+					lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.Facturas;
 					if (llUtilizarSeriesFacturas && llUtilizarRelSeriesDoc)
 					{
 						// Ticket utilizado sólo en la versión con series.
 						if (lcFactura.Substring(lcFactura.Length - 1, 1).ToString() == "T")
 						{
-							lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.TiqueteVenta;
+							lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.Tickets;
 						}
 					}
 					else
@@ -798,18 +798,18 @@ namespace gardenix.factucert.Negocio.Documentos
 						// de la factura normal.
 						if (lcFactura.Trim().Substring(0, 1) == "R")
 						{
-							lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.FacturaRectificativaVenta;
+							lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.FacturasRectificativas;
 						}
 						else if (lcFactura.Trim().Substring(0, 1) == "T")
 						{
-							lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.TiqueteVenta;
+							lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.Tickets;
 						}
 					}
 
 					// Counter values are read before and after the rollback only for ordinary
 					// invoices, and only to log whether the rollback worked. Failures while
 					// reading are ignored on purpose.
-					if (lenTipoDocumento == brinoria.enumerations.eTipoContadorDocumentos.Factura)
+					if (lenTipoDocumento == brinoria.enumerations.eTipoContadorDocumentos.Facturas)
 					{
 						// Obtener el nº de contador.
 						DataTable ltbDatos = new DataTable();
@@ -848,7 +848,7 @@ namespace gardenix.factucert.Negocio.Documentos
 				// Retrocede los contadores de numeración de facturas.
 				CONTABILIDAD._Resta_Numero_Factura_Venta(this._cEmpresa, this._Documento._Factura);
 
-				if (lenTipoDocumento == brinoria.enumerations.eTipoContadorDocumentos.Factura)
+				if (lenTipoDocumento == brinoria.enumerations.eTipoContadorDocumentos.Facturas)
 				{
 					try
 					{

@@ -256,7 +256,7 @@ namespace gardenix.factucert.Negocio.Documentos
                     else
                     {
                         _ModEstado = CallaBex.S50.Modelos.Clases.EstadoAEATModelos.Nada;
-                        _TipoEnvio = CallaBex.S50.Modelos.Clases.TipoEnvioModelos.Ninguno;
+                        _TipoEnvio = CallaBex.S50.Modelos.Clases.TipoEnvioModelos.Nada;
                     }
                     _cKey = tcEmpresa + tcNumero + tcProveedor + _Documento._Asi;
                 }

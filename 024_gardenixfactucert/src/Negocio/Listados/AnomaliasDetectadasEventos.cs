@@ -142,7 +142,7 @@ namespace gardenix.factucert.Negocio.Listados
                         " WHERE a.guid_emp = @guid_emp " + Environment.NewLine +
                         " AND a.tipoevento = @tipoevento " + Environment.NewLine +
                         " AND a.terminal = @terminal " + Environment.NewLine +
-                        this._Filtro_Fecha(this._Filtros, _Tipo_Filtro_Fecha.FiltroNormal, "a", "created", _Operador_Condicional.And);
+                        this._Filtro_Fecha(this._Filtros, _Tipo_Filtro_Fecha.Fecha, "a", "created", _Operador_Condicional.And);
 
             DB.SQLExecParams(tcQuery, ref t_Acumulado, listaParams);
 

@@ -278,7 +278,7 @@ namespace gardenix.factucert.Negocio.Listados
                     " WHERE b.guid_emp = @guid_emp " + Environment.NewLine +
                     " AND a.tipoevento = @tipoevento " + Environment.NewLine +
                     " AND a.terminal = @terminal " + Environment.NewLine +
-                    base._Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.MES_AÑO, "a", "created");
+                    base._Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "a", "created");
 
             DB.SQLExecParams(lcSql, ref _TableReturn, _params);
 

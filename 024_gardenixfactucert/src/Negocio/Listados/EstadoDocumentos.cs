@@ -805,7 +805,7 @@ namespace gardenix.factucert.Negocio.Listados
                                              @" FROM " + DB.SQLDatabase( "GESTION", "IVAREPER" ) + @" TABLAIVA
 								LEFT JOIN " + DB.SQLDatabase( "GESTION", "MONEDA" ) + @" m  ON TABLAIVA.divisa = m.codigo 
 								LEFT JOIN " + DB.SQLDatabase( "GESTION", "CUENTAS" ) + @" c  ON TABLAIVA.CUENTA = c.codigo 
-                                                WHERE " + EW_GLOBAL._Consolida( "Empresa" ) + " " + this._Filtro_String( this._Filtros, _Tipo_Filtro_String.Cliente, "TABLAIVA", "cuenta", _Operador_Condicional.ninguno, false ) + @"
+                                                WHERE " + EW_GLOBAL._Consolida( "Empresa" ) + " " + this._Filtro_String( this._Filtros, _Tipo_Filtro_String.Cliente, "TABLAIVA", "cuenta", _Operador_Condicional.None, false ) + @"
                                              UNION ALL 
                                              SELECT TABLAIVA.empresa, TABLAIVA.factura, TABLAIVA.siiframod, TABLAIVA.IMPORTEDIV, ASIENTOS.DIVISA,m.SIMBOLO, m.ABREV,
 								TABLAIVA.CUENTA, TABLAIVA.FECHA, c.NOMBRE " +
@@ -813,7 +813,7 @@ namespace gardenix.factucert.Negocio.Listados
                                                 LEFT JOIN " + DB.SQLDatabase( "GESTION", "ASIENTOS" ) + @" ASIENTOS  ON TABLAIVA.ASI = ASIENTOS.ASI 
                                                 LEFT JOIN " + DB.SQLDatabase( "GESTION", "MONEDA" ) + @" m  ON ASIENTOS.divisa = m.codigo 
 								LEFT JOIN " + DB.SQLDatabase("GESTION", "CUENTAS") + @" c  ON TABLAIVA.CUENTA = c.codigo 
-                                                WHERE " + EW_GLOBAL._Consolida( "TABLAIVA.Empresa" ) + " " + this._Filtro_String( this._Filtros, _Tipo_Filtro_String.Cliente, "TABLAIVA", "cuenta", _Operador_Condicional.ninguno, false ) + @"
+                                                WHERE " + EW_GLOBAL._Consolida( "TABLAIVA.Empresa" ) + " " + this._Filtro_String( this._Filtros, _Tipo_Filtro_String.Cliente, "TABLAIVA", "cuenta", _Operador_Condicional.None, false ) + @"
                                              ) Datos   
                                             GROUP BY Datos.EMPRESA, Datos.factura, Datos.SIIFRAMOD
                                       ) DatosIva ON fac.empresa = DatosIva.empresa and fac.numero = DatosIva.factura" + Environment.NewLine;
@@ -824,7 +824,7 @@ namespace gardenix.factucert.Negocio.Listados
 
          // The date filter is tested on the delivery-note date. The DatosIva date is used as an
          // alternative for imported invoices.
-         lcSentencia = this.FiltradoContemplandoDatosDisponiblesCertificadasPorTerceros( "fac", this._Filtro_Fecha( this._Filtros, _Tipo_Filtro_Fecha.Fecha_de_factura, "calbven", "fecha_fac", _Operador_Condicional.And ), this._Filtro_Fecha( this._Filtros, _Tipo_Filtro_Fecha.Fecha_de_factura, "DatosIva", "fecha", _Operador_Condicional.And ) );
+         lcSentencia = this.FiltradoContemplandoDatosDisponiblesCertificadasPorTerceros( "fac", this._Filtro_Fecha( this._Filtros, _Tipo_Filtro_Fecha.FechaFac, "calbven", "fecha_fac", _Operador_Condicional.And ), this._Filtro_Fecha( this._Filtros, _Tipo_Filtro_Fecha.FechaFac, "DatosIva", "fecha", _Operador_Condicional.And ) );
 
          lcSentencia += this._getFiltroDocumentos( "fac", "borrador" );
          lcSentencia += this._getFiltroDocumentos( "fac", "numero" );
@@ -837,7 +837,7 @@ namespace gardenix.factucert.Negocio.Listados
          {
             // The customer filter is applied to the final customer when clifinal is filled, and to
             // the customer otherwise.
-            string lcFiltroConsideraCliFinal = "( (calbven.clifinal = ''  " + this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Cliente, "calbven", "cliente", _Operador_Condicional.ninguno, false) + ") OR   (calbven.clifinal != '' " + this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Cliente, "calbven", "clifinal", _Operador_Condicional.ninguno, false) + ") ) ";
+            string lcFiltroConsideraCliFinal = "( (calbven.clifinal = ''  " + this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Cliente, "calbven", "cliente", _Operador_Condicional.None, false) + ") OR   (calbven.clifinal != '' " + this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Cliente, "calbven", "clifinal", _Operador_Condicional.None, false) + ") ) ";
             lcSentencia += this.FiltradoContemplandoDatosDisponiblesCertificadasPorTerceros( "fac", lcFiltroConsideraCliFinal, this._Filtro_String( this._Filtros, _Tipo_Filtro_String.Cliente, "DatosIva", "cuenta", _Operador_Condicional.And, false ) );
          }
 
@@ -980,10 +980,10 @@ namespace gardenix.factucert.Negocio.Listados
                   " LEFT JOIN " + DB.SQLDatabase( "GESTION", "CLIENTES" ) + " AS cli ON cli.codigo = anfactuven.cliente " + Environment.NewLine +
                   " LEFT JOIN " + DB.SQLDatabase( "GESTION", "MONEDA" ) + " m  ON anfactuven.divisa = m.codigo " + Environment.NewLine;
 
-         lcSelectFacturas += " LEFT JOIN (SELECT Datos.empresa, Datos.factura, Datos.siiframod \r\n                                       FROM (SELECT empresa, numfra as factura, siiframod \r\n                                                FROM " + DB.SQLDatabase("GESTION", "IVAREPER") + " \r\n                                                WHERE " + EW_GLOBAL._Consolida("Empresa") + " " + this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Cliente, "", "cuenta", _Operador_Condicional.ninguno, false) + @"
+         lcSelectFacturas += " LEFT JOIN (SELECT Datos.empresa, Datos.factura, Datos.siiframod \r\n                                       FROM (SELECT empresa, numfra as factura, siiframod \r\n                                                FROM " + DB.SQLDatabase("GESTION", "IVAREPER") + " \r\n                                                WHERE " + EW_GLOBAL._Consolida("Empresa") + " " + this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Cliente, "", "cuenta", _Operador_Condicional.None, false) + @"
                                              UNION ALL 
                                              SELECT empresa, factura, siiframod 
-                                                FROM " + DB.SQLDatabase("GESTION", "IVA_EXEN") + " \r\n                                                WHERE " + EW_GLOBAL._Consolida("Empresa") + " " + this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Cliente, "", "cuenta", _Operador_Condicional.ninguno, false) + @"
+                                                FROM " + DB.SQLDatabase("GESTION", "IVA_EXEN") + " \r\n                                                WHERE " + EW_GLOBAL._Consolida("Empresa") + " " + this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Cliente, "", "cuenta", _Operador_Condicional.None, false) + @"
                                              ) Datos   
                                             GROUP BY Datos.EMPRESA, Datos.factura, Datos.SIIFRAMOD
                                       ) DatosIva ON fac.empresa = DatosIva.empresa and fac.numero = DatosIva.factura and fac.ejercicio = " + DB.SQLString(this._lcAny) + @" " + Environment.NewLine;
@@ -993,7 +993,7 @@ namespace gardenix.factucert.Negocio.Listados
 
          // Cancelled invoices are filtered by the date part of the stored time, not by the invoice
          // date.
-         lcSentencia = this._Filtro_Fecha( this._Filtros, _Tipo_Filtro_Fecha.Fecha_de_factura, "", ( !FACTUCERT._FactuCertConfig._SistemaCertificacionVeriFactu ? "cast(fac.hora as date)" : "cast(anfactuven.hora as date)" ), _Operador_Condicional.ninguno );
+         lcSentencia = this._Filtro_Fecha( this._Filtros, _Tipo_Filtro_Fecha.FechaFac, "", ( !FACTUCERT._FactuCertConfig._SistemaCertificacionVeriFactu ? "cast(fac.hora as date)" : "cast(anfactuven.hora as date)" ), _Operador_Condicional.None );
 
          lcSentencia += this._getFiltroDocumentos( "fac", "borrador" );
          lcSentencia += this._getFiltroDocumentos( "fac", "numero" );
@@ -1138,14 +1138,14 @@ namespace gardenix.factucert.Negocio.Listados
                  " LEFT JOIN " + DB.SQLDatabase( "GESTION", "MONEDA" ) + " m  ON calbven.divisa = m.codigo " + Environment.NewLine;
          lcSelectTickets += " WHERE " + EW_GLOBAL._Consolida( "tic.empresa" );
 
-         lcSentenciaTicket = this._Filtro_Fecha( this._Filtros, _Tipo_Filtro_Fecha.Fecha_de_factura, "calbven", "fecha", _Operador_Condicional.ninguno );
+         lcSentenciaTicket = this._Filtro_Fecha( this._Filtros, _Tipo_Filtro_Fecha.FechaFac, "calbven", "fecha", _Operador_Condicional.None );
          lcSentenciaTicket += this._getFiltroDocumentos( "tic", "borrador" );
          lcSentenciaTicket += this._getFiltroDocumentos( "tic", "numero" );
 
          // The customer filter looks at the final customer when there is one. With IMEXASI,
          // imported tickets always pass.
-         lcSentenciaTicket += "AND ( (calbven.clifinal = '' " + this._Filtro_String( this._Filtros, _Tipo_Filtro_String.Cliente, "calbven", "cliente", _Operador_Condicional.ninguno, false ) +
-                 ") OR  " + "(calbven.clifinal != '' " + this._Filtro_String( this._Filtros, _Tipo_Filtro_String.Cliente, "calbven", "clifinal", _Operador_Condicional.ninguno, false ) + ") " +
+         lcSentenciaTicket += "AND ( (calbven.clifinal = '' " + this._Filtro_String( this._Filtros, _Tipo_Filtro_String.Cliente, "calbven", "cliente", _Operador_Condicional.None, false ) +
+                 ") OR  " + "(calbven.clifinal != '' " + this._Filtro_String( this._Filtros, _Tipo_Filtro_String.Cliente, "calbven", "clifinal", _Operador_Condicional.None, false ) + ") " +
                  ( this._Imexasi.Equals( true ) ? " OR( tic.TER_NO_ENV = 1 ) " : "" ) + ") ";
 
          lcSentenciaTicket += this.FiltradoContemplandoDatosDisponiblesCertificadasPorTerceros( "tic", this._Filtro_String( this._Filtros, _Tipo_Filtro_String.Vendedor, "calbven", "vendedor", _Operador_Condicional.And, false ) );
@@ -1365,7 +1365,7 @@ namespace gardenix.factucert.Negocio.Listados
                      // work.
                      if( !this._Filtros.ContainsKey( lcPrefijo + "Unico" ) || Convert.ToString( this._Filtros[ lcPrefijo + "Unico" ] ).Length != 10 || !String.IsNullOrWhiteSpace( Convert.ToString( this._Filtros[ lcPrefijo + "Unico" ] ).Substring( 2 ).Trim() ) )
                      {
-                        lcCondicion += this._Filtro_String( this._Filtros, lcPrefijo, tcAlias, tcNumeroBorrador, _Operador_Condicional.ninguno, false );
+                        lcCondicion += this._Filtro_String( this._Filtros, lcPrefijo, tcAlias, tcNumeroBorrador, _Operador_Condicional.None, false );
                      }
                   }
                   if( this._Filtros.ContainsKey( "LetraUnico" ) )
@@ -1407,7 +1407,7 @@ namespace gardenix.factucert.Negocio.Listados
                }
                else
                {
-                  lcCondicion += this._Filtro_String( this._Filtros, lcPrefijo, tcAlias, tcNumeroBorrador, _Operador_Condicional.ninguno, false );
+                  lcCondicion += this._Filtro_String( this._Filtros, lcPrefijo, tcAlias, tcNumeroBorrador, _Operador_Condicional.None, false );
                }
                break;
             case "tic":
@@ -1477,7 +1477,7 @@ namespace gardenix.factucert.Negocio.Listados
                }
                else
                {
-                  lcCondicion += this._Filtro_String( this._Filtros, lcPrefijo, tcAlias, tcNumeroBorrador, _Operador_Condicional.ninguno, false );
+                  lcCondicion += this._Filtro_String( this._Filtros, lcPrefijo, tcAlias, tcNumeroBorrador, _Operador_Condicional.None, false );
                }
                break;
             default:

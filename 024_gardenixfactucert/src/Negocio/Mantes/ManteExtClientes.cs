@@ -207,7 +207,7 @@ namespace gardenix.factucert.Negocio.Mantes
 
             // The warning runs only before the base save and only when an existing customer is
             // modified, so the reverted values are the ones saved.
-            if (this._eBeforeAfter == TipoExecute.Before && ((ewMante)this._Mante)._Estado == ewMante._EstadosMantenimiento.EM_MODIFICAR)
+            if (this._eBeforeAfter == TipoExecute.Before && ((ewMante)this._Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
             {
                 Cliente _cliAñadido = (Cliente)this._Mante;
                 // Checked only when the customer already has delivery notes and the company has

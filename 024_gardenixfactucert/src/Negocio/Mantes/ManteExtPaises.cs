@@ -63,7 +63,7 @@ namespace gardenix.factucert.Negocio.Mantes
 
             // The check runs only when editing an existing country, since a new one cannot appear
             // in certified documents yet.
-            if (((ewMante)_Mante)._Estado == _EstadosMantenimiento.Modificando)
+            if (((ewMante)_Mante)._Estado == _EstadosMantenimiento.EditandoRegistro)
             {
                 if (FunctionsFactuCert._HayRegistrosCertificados(_tcEmpresa, 2, ref _lCertificados))
                 {

@@ -80,7 +80,7 @@ namespace gardenix.factucert.Negocio.Mantes
                     // Clearing the code and state abandons the new record; focus goes back to the
                     // invoice number so another can be entered.
                     _prevCobro._Codigo = "";
-                    _prevCobro._Estado = ewMante._EstadosMantenimiento.EM_DESCONOCIDO;
+                    _prevCobro._Estado = ewMante._EstadosMantenimiento.NoDefinido;
                     if (_prevCobro._FormMante != null)
                     {
                         FormBase _form = _prevCobro._FormMante;

@@ -174,7 +174,7 @@ namespace gardenix.factucert.Negocio.Mantes
 
             // Environment changes are compared against the stored config, which does not exist yet
             // for a new company.
-            if (ManteEmpresa._Estado != ewMante._EstadosMantenimiento.Add)
+            if (ManteEmpresa._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo)
             {
                 Dictionary<string, object> column = DB.SQLREGValor("cfg_addon", "empresa", ManteEmpresa._Codigo, FACTUCERT._NombreAddOn);
 

@@ -167,7 +167,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Número Dispositivo",
                 _TituloImpresion = "Nº Dispositivo",
-                _Tipo = TipoColumnaModelos.Texto,
+                _Tipo = TipoColumnaModelos.Text,
                 _Propiedad = CamposModelos.LibFactucert,
                 _PropiedadNombrePersonalizado = "_NumeroDispositivo",
                 _Readonly = true
@@ -180,7 +180,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Epígrafe",
-                _Tipo = TipoColumnaModelos.Texto,
+                _Tipo = TipoColumnaModelos.Text,
                 _Propiedad = CamposModelos.LibFactucert,
                 _PropiedadNombrePersonalizado = "_Epigrafe",
                 _Readonly = true
@@ -194,7 +194,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Número Documento",
                 _TituloImpresion = "Documento",
-                _Tipo = TipoColumnaModelos.Texto,
+                _Tipo = TipoColumnaModelos.Text,
                 _Propiedad = CamposModelos.LibFactucert,
                 _PropiedadNombrePersonalizado = "_NumeroDocumento",
                 _Readonly = true
@@ -207,7 +207,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Concepto",
-                _Tipo = TipoColumnaModelos.Texto,
+                _Tipo = TipoColumnaModelos.Text,
                 _Propiedad = CamposModelos.LibFactucert,
                 _PropiedadNombrePersonalizado = "_Concepto",
                 _AutoSize = true,
@@ -221,7 +221,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Línea",
-                _Tipo = TipoColumnaModelos.Numerico,
+                _Tipo = TipoColumnaModelos.Numerica,
                 _Propiedad = CamposModelos.LibFactucert,
                 _PropiedadNombrePersonalizado = "_Linea",
                 _Readonly = true
@@ -234,7 +234,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Asiento",
-                _Tipo = TipoColumnaModelos.Texto,
+                _Tipo = TipoColumnaModelos.Text,
                 _Propiedad = CamposModelos.LibFactucert,
                 _PropiedadNombrePersonalizado = "_Asiento",
                 _Readonly = true
@@ -247,7 +247,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Referencia catastral",
-                _Tipo = TipoColumnaModelos.Texto,
+                _Tipo = TipoColumnaModelos.Text,
                 _Propiedad = CamposModelos.LibFactucert,
                 _PropiedadNombrePersonalizado = "_ReferenciaCatastral",
                 _Width = 160,
@@ -260,7 +260,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Descripción ingreso",
-                _Tipo = TipoColumnaModelos.Texto,
+                _Tipo = TipoColumnaModelos.Text,
                 _Propiedad = CamposModelos.LibFactucert,
                 _PropiedadNombrePersonalizado = "_DescripcionCuentaEOS",
                 _AutoSize = true,
@@ -293,7 +293,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Hora Expedición",
-                _Tipo = TipoColumnaModelos.Texto,
+                _Tipo = TipoColumnaModelos.Text,
                 _Propiedad = CamposModelos.LibFactucert,
                 _PropiedadNombrePersonalizado = "_HoraExpedicion",
                 _Readonly = true
@@ -336,7 +336,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Plazo operación intracomunitaria",
-                _Tipo = TipoColumnaModelos.Numerico,
+                _Tipo = TipoColumnaModelos.Numerica,
                 _Propiedad = CamposModelos.LibFactucert,
                 _PropiedadNombrePersonalizado = "_PlazoOperacionIntra",
                 _Readonly = false
@@ -349,7 +349,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Trimestre 1",
-                _Tipo = TipoColumnaModelos.Base,
+                _Tipo = TipoColumnaModelos.Numerica,
                 _Propiedad = CamposModelos.LibFactucert,
                 _PropiedadNombrePersonalizado = "_Trimestre1",
                 _Readonly = true
@@ -361,7 +361,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Trimestre 2",
-                _Tipo = TipoColumnaModelos.Base,
+                _Tipo = TipoColumnaModelos.Numerica,
                 _Propiedad = CamposModelos.LibFactucert,
                 _PropiedadNombrePersonalizado = "_Trimestre2",
                 _Readonly = true
@@ -373,7 +373,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Trimestre 3",
-                _Tipo = TipoColumnaModelos.Base,
+                _Tipo = TipoColumnaModelos.Numerica,
                 _Propiedad = CamposModelos.LibFactucert,
                 _PropiedadNombrePersonalizado = "_Trimestre3",
                 _Readonly = true
@@ -385,7 +385,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Trimestre 4",
-                _Tipo = TipoColumnaModelos.Base,
+                _Tipo = TipoColumnaModelos.Numerica,
                 _Propiedad = CamposModelos.LibFactucert,
                 _PropiedadNombrePersonalizado = "_Trimestre4",
                 _Readonly = true
@@ -398,7 +398,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Tipo Bien",
-                _Tipo = TipoColumnaModelos.Texto,
+                _Tipo = TipoColumnaModelos.Text,
                 _Propiedad = CamposModelos.LibFactucert,
                 _PropiedadNombrePersonalizado = "_TipoBienTexto",
                 _AutoSize = true,
@@ -412,7 +412,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Motivo baja",
-                _Tipo = TipoColumnaModelos.Texto,
+                _Tipo = TipoColumnaModelos.Text,
                 _Propiedad = CamposModelos.LibFactucert,
                 _PropiedadNombrePersonalizado = "_MotivoBajaBienTexto",
                 _AutoSize = true,
@@ -443,7 +443,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Título",
-                _Tipo = TipoColumnaModelos.Texto,
+                _Tipo = TipoColumnaModelos.Text,
                 _Propiedad = CamposModelos.LibFactucert,
                 _PropiedadNombrePersonalizado = "_TituloPosesionBienTexto",
                 _Readonly = true,

@@ -238,7 +238,7 @@ namespace gardenix.factucert.Negocio.Procesos
                             if (toControlsOpciones.ContainsKey("ewdate"))
                             {
                                 ewdate ltxtFechaVto = toControlsOpciones["ewdate"] as ewdate;
-                                ltxtFechaVto.SetCustomFormat(ewdatetimebase.TypeFormat.Shortdate);
+                                ltxtFechaVto.SetCustomFormat(ewdatetimebase.TypeFormat.DATE);
                                 ltxtFechaVto.Value = DateTime.Today.Date;
                                 ltxtFechaVto.Enabled = true;
                             }
@@ -258,7 +258,7 @@ namespace gardenix.factucert.Negocio.Procesos
                             if (toControlsOpciones.ContainsKey("ewdate"))
                             {
                                 ewdate ltxtFechaVto = toControlsOpciones["ewdate"] as ewdate;
-                                ltxtFechaVto.SetCustomFormat(ewdatetimebase.TypeFormat.Shortdate);
+                                ltxtFechaVto.SetCustomFormat(ewdatetimebase.TypeFormat.DATE);
                                 ltxtFechaVto.Value = DateTime.Today.Date;
                                 ltxtFechaVto.Enabled = false;
                             }

@@ -85,10 +85,10 @@ namespace gardenix.factucert.Negocio.Procesos
 
             // The 'Hasta' filter is tried first and the single date filter as fallback; with
             // neither, a concrete range is demanded.
-            _Filtros.TryGetValue($"{(brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.ewfhasta)}Hasta", out _valorFiltro);
+            _Filtros.TryGetValue($"{(brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha)}Hasta", out _valorFiltro);
             if (_valorFiltro == null)
             {
-                _Filtros.TryGetValue($"{(brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.ewfhasta)}Unico", out _valorFiltro);   
+                _Filtros.TryGetValue($"{(brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha)}Unico", out _valorFiltro);   
             }
             
             if (_valorFiltro != null)

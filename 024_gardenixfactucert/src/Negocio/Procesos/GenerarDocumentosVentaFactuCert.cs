@@ -145,7 +145,7 @@ namespace gardenix.factucert.Negocio.Procesos
 					if (toControlsOpciones.ContainsKey("ewdatefecha"))
 					{
 						brinoria.objetos.ewdate obj = toControlsOpciones["ewdatefecha"] as brinoria.objetos.ewdate;
-						obj.SetCustomFormat(brinoria.objetos.ewdatetimebase.TypeFormat.Date);
+						obj.SetCustomFormat(brinoria.objetos.ewdatetimebase.TypeFormat.DATE);
 						obj.Value = DateTime.Today.Date;
 					}
 				}
@@ -441,7 +441,7 @@ namespace gardenix.factucert.Negocio.Procesos
 			if (toControlsOpciones.ContainsKey("ewdatefecha"))
 			{
 				brinoria.objetos.ewdate obj = toControlsOpciones["ewdatefecha"] as brinoria.objetos.ewdate;
-				obj.SetCustomFormat(brinoria.objetos.ewdatetimebase.TypeFormat.Date);
+				obj.SetCustomFormat(brinoria.objetos.ewdatetimebase.TypeFormat.DATE);
 				obj.Value = DateTime.Today.Date;
 				obj.Enabled = enabled;
 			}

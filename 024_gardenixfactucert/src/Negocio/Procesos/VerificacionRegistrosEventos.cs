@@ -46,7 +46,7 @@ namespace gardenix.factucert.Negocio.Procesos
       // ejecutar
 
       DataTable tdtTable = new DataTable();
-      lcFiltroFecha = _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Normal, "", "fechareg");
+      lcFiltroFecha = _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "", "fechareg");
       lcFiltroTerm = _Filtro_String(_Filtros, _Tipo_Filtro_String.Ltrim, "", "terminal");
 
       lcWhrEmpresa = " AND GUID_EMP = " + DB.SQLString(((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._Guid_Id.TrimEnd());

@@ -56,13 +56,13 @@ namespace gardenix.factucert.Negocio.Procesos
 
             DataTable ldtResult = new DataTable();
 
-            lcFiltroFe = _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.fecha,
-                                            string.Empty, "cast(fechareg as date)", brinoria.listados.Clases.Listados._Operador_Condicional.Setencia_WHERE_AND);
+            lcFiltroFe = _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha,
+                                            string.Empty, "cast(fechareg as date)", brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             lcFiltroTerm = _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Desde_Hasta, string.Empty, "terminal",
-                                    brinoria.listados.Clases.Listados._Operador_Condicional.Setencia_WHERE_AND, false);
+                                    brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
 
-            lcFiltroTipoRe = _Filtro_Decimal(_Filtros, "TipoDocuCert", string.Empty, "tiporeg", brinoria.listados.Clases.Listados._Operador_Condicional.Setencia_WHERE_AND);
+            lcFiltroTipoRe = _Filtro_Decimal(_Filtros, "TipoDocuCert", string.Empty, "tiporeg", brinoria.listados.Clases.Listados._Operador_Condicional.And);
 
             lcSQL = lcSQL + @" SELECT guid_id, id_fc, numero, LETRA, totaldoc, CREATED, CIF_EMP, SERIENUMFI, FECHAEXPED, CAST(ENCADENA as varchar(8000)) as ENCADENA, TIPOFACTUR, IMPORTETOT, TIPOREG, CAST(HUELLA as varchar(8000)) as HUELLA, cuotatotal, fechareg, xml_ce, CAST(firma as varchar(8000)) as firma  FROM " +
                             DB.SQLDatabase(FACTUCERT._NombreAddOn, "ESTVERICER") +
@@ -1006,11 +1006,11 @@ namespace gardenix.factucert.Negocio.Procesos
                         if (tlTicket)
                         {
                             lcSQL = lcSQL + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Etiqueta, string.Empty, "letra + SUBSTRING(numero,3,10)",
-                                                    brinoria.listados.Clases.Listados._Operador_Condicional.Setencia_WHERE_AND, false);
+                                                    brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
                         }
                         else
                         {
-                            lcSQL = lcSQL + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Etiqueta, string.Empty, "numero", brinoria.listados.Clases.Listados._Operador_Condicional.Setencia_WHERE_AND, false);
+                            lcSQL = lcSQL + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Etiqueta, string.Empty, "numero", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
                         }
                     }
                 }
@@ -1084,11 +1084,11 @@ namespace gardenix.factucert.Negocio.Procesos
                 if (tlTicket)
                 {
                     lcSQL = lcSQL + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Etiqueta, string.Empty, "letra + SUBSTRING(numero,3,10)",
-                        brinoria.listados.Clases.Listados._Operador_Condicional.Setencia_WHERE_AND, false);
+                        brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
                 }
                 else
                 {
-                    lcSQL = lcSQL + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Etiqueta, string.Empty, "numero", brinoria.listados.Clases.Listados._Operador_Condicional.Setencia_WHERE_AND, false);
+                    lcSQL = lcSQL + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Etiqueta, string.Empty, "numero", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
                 }
 
             }

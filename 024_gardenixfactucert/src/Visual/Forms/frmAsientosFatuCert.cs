@@ -492,7 +492,7 @@ namespace gardenix.factucert.Visual.Forms
             }
             
             //TipoAsiento Facturas de Compra
-            if (toAsiento._TipoAsiento == eTipoAsiento.Compra && _Addons._ModEstado != EstadoAEATModelos.NoProcesado)
+            if (toAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaCompra && _Addons._ModEstado != EstadoAEATModelos.NoProcesado)
             {
                 MessageBoxFacturaCompra(ref toParam);
                 _lModEstado = true;
@@ -500,7 +500,7 @@ namespace gardenix.factucert.Visual.Forms
             }
 
             //TipoAsiento Facturas de Ventas
-            if (toAsiento._TipoAsiento == eTipoAsiento.Ventas)
+            if (toAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaVenta)
             {
                 if (_Addons._ModEstado != EstadoAEATModelos.NoProcesado)
                 {
@@ -529,7 +529,7 @@ namespace gardenix.factucert.Visual.Forms
             var _ModeloEstado = ((ExtensionAsientos)toAsiento._Addons[FACTUCERT._NombreAddOn])._ModEstado;
 
             //TipoAsiento Facturas de Compra
-            if (toAsiento._TipoAsiento == eTipoAsiento.Compra)
+            if (toAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaCompra)
             {
                 if (_ModeloEstado != EstadoAEATModelos.NoProcesado)
                 {
@@ -540,7 +540,7 @@ namespace gardenix.factucert.Visual.Forms
             }
 
             //TipoAsiento Facturas de Ventas
-            if (toAsiento._TipoAsiento == eTipoAsiento.Ventas)
+            if (toAsiento._TipoAsiento == eTipoAsiento.AsientoFacturaVenta)
             {
                 if (_ModeloEstado != EstadoAEATModelos.NoProcesado)
                 {

@@ -93,7 +93,7 @@ namespace gardenix.factucert.Visual.Forms
             {
                 // Combo types check existence against the custom source, so it is cleared to test
                 // against the full list and then restored.
-                if (txtserierectificativa._Tipo_Visual == ewtxtcodlabel._Tipos_Visuales.Combo || txtserierectificativa._Tipo_Visual == ewtxtcodlabel._Tipos_Visuales.ComboAmpliable)
+                if (txtserierectificativa._Tipo_Visual == ewtxtcodlabel._Tipos_Visuales.Combo || txtserierectificativa._Tipo_Visual == ewtxtcodlabel._Tipos_Visuales.Combo)
                 {
                     txtserierectificativa._Browser_Datatable_Personalizado = null;
                     tlOk = txtserierectificativa._Existe_Codigo(ref tcValorCandidato);

@@ -113,7 +113,7 @@ namespace gardenix.factucert.Visual.Forms
         /// <param name="e"></param>
         private void EwdtFechaActivacion_ValueChanged(object sender, EventArgs e)
         {
-            (sender as brinoria.objetos.ewdatetime).SetCustomFormat(brinoria.objetos.ewdatetimebase.TypeFormat.FormatYYYYMMDD);
+            (sender as brinoria.objetos.ewdatetime).SetCustomFormat(brinoria.objetos.ewdatetimebase.TypeFormat.DATE);
             (sender as brinoria.objetos.ewdatetime).Width = 115;
         }
         #endregion

@@ -579,8 +579,8 @@ namespace gardenix.factucert.Visual.Forms
                     string cDecission = $"Está en ejecución el envío de documentos certificados." + Environment.NewLine + $"Si se para el proceso, quedarán documentos sin enviar." + Environment.NewLine + Environment.NewLine + "¿Que desea hacer?";
 
                     Dictionary<eBotonesMessagebox, string> LstOpciones = new Dictionary<eBotonesMessagebox, string>();
-                    LstOpciones.Add(eBotonesMessagebox.Button1, "Enviar");
-                    LstOpciones.Add(eBotonesMessagebox.Button2, "Parar");
+                    LstOpciones.Add(eBotonesMessagebox.Yes, "Enviar");
+                    LstOpciones.Add(eBotonesMessagebox.No, "Parar");
 
                     DialogResult lRespuesta = brinoria.functions.FUNCTIONS._MessageBox(cDecission, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, LstOpciones, null);
 

@@ -663,7 +663,7 @@ namespace gardenix.factucert.Visual.Forms
             this.txtPaisCliente._Mostrar_Mensaje = true;
             this.txtPaisCliente._PermitirConfigUser = true;
             this.txtPaisCliente._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtPaisCliente._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtPaisCliente._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtPaisCliente._UsuarioPermiteConfigUser = false;
             this.txtPaisCliente.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtPaisCliente.Location = new System.Drawing.Point(118, 160);
@@ -1095,7 +1095,7 @@ namespace gardenix.factucert.Visual.Forms
             this.txtCliente._Mostrar_Mensaje = false;
             this.txtCliente._PermitirConfigUser = true;
             this.txtCliente._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtCliente._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtCliente._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtCliente._UsuarioPermiteConfigUser = false;
             this.txtCliente.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtCliente.Location = new System.Drawing.Point(849, 52);

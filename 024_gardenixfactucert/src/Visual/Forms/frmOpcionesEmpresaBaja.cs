@@ -149,7 +149,7 @@ namespace gardenix.factucert.Visual.Forms
         /// </summary>
         private void ewdateFechaBaja_ValueChanged(object sender, EventArgs e)
         {
-            (sender as brinoria.objetos.ewdatetime).SetCustomFormat(brinoria.objetos.ewdatetimebase.TypeFormat.ddMMyyyy);
+            (sender as brinoria.objetos.ewdatetime).SetCustomFormat(brinoria.objetos.ewdatetimebase.TypeFormat.DATE);
             (sender as brinoria.objetos.ewdatetime).Width = 105;
         }
 

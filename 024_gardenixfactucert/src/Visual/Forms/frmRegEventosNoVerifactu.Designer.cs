@@ -244,7 +244,7 @@ namespace gardenix.factucert.Visual.Forms
             this.txtPeriodo._Mostrar_Mensaje = true;
             this.txtPeriodo._PermitirConfigUser = true;
             this.txtPeriodo._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtPeriodo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtPeriodo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtPeriodo._UsuarioPermiteConfigUser = false;
             this.txtPeriodo.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));

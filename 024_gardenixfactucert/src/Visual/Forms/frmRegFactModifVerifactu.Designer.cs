@@ -243,7 +243,7 @@ namespace gardenix.factucert.Visual.Forms
             this.txtClienteFin._Mostrar_Mensaje = true;
             this.txtClienteFin._PermitirConfigUser = true;
             this.txtClienteFin._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtClienteFin._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtClienteFin._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtClienteFin._UsuarioPermiteConfigUser = false;
             this.txtClienteFin.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtClienteFin.Location = new System.Drawing.Point(623, 2);
@@ -274,7 +274,7 @@ namespace gardenix.factucert.Visual.Forms
             this.txtCliente._Mostrar_Mensaje = true;
             this.txtCliente._PermitirConfigUser = true;
             this.txtCliente._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtCliente._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtCliente._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtCliente._UsuarioPermiteConfigUser = false;
             this.txtCliente.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtCliente.Location = new System.Drawing.Point(225, 2);

@@ -1860,7 +1860,7 @@ namespace gardenix.factucert.Visual.Forms
             this.txtPeriodoHasta._Mostrar_Mensaje = true;
             this.txtPeriodoHasta._PermitirConfigUser = true;
             this.txtPeriodoHasta._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtPeriodoHasta._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtPeriodoHasta._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtPeriodoHasta._UsuarioPermiteConfigUser = false;
             this.txtPeriodoHasta.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.txtPeriodoHasta.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -1917,7 +1917,7 @@ namespace gardenix.factucert.Visual.Forms
             this.txtPeriodo._Mostrar_Mensaje = true;
             this.txtPeriodo._PermitirConfigUser = true;
             this.txtPeriodo._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtPeriodo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtPeriodo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtPeriodo._UsuarioPermiteConfigUser = false;
             this.txtPeriodo.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.txtPeriodo.Font = new System.Drawing.Font("Segoe UI", 9.5F);

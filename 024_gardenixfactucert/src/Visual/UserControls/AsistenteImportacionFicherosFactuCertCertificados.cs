@@ -571,7 +571,7 @@ namespace gardenix.factucert.Visual.UserControls
             this.txtSerieCertRectiTercerosNoEnv._Mostrar_Mensaje = true;
             this.txtSerieCertRectiTercerosNoEnv._PermitirConfigUser = true;
             this.txtSerieCertRectiTercerosNoEnv._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtSerieCertRectiTercerosNoEnv._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtSerieCertRectiTercerosNoEnv._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtSerieCertRectiTercerosNoEnv._UsuarioPermiteConfigUser = false;
             this.txtSerieCertRectiTercerosNoEnv.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtSerieCertRectiTercerosNoEnv.Location = new System.Drawing.Point(196, 145);
@@ -621,7 +621,7 @@ namespace gardenix.factucert.Visual.UserControls
             this.txtSerieCertTercerosNoEnv._Mostrar_Mensaje = true;
             this.txtSerieCertTercerosNoEnv._PermitirConfigUser = true;
             this.txtSerieCertTercerosNoEnv._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtSerieCertTercerosNoEnv._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtSerieCertTercerosNoEnv._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtSerieCertTercerosNoEnv._UsuarioPermiteConfigUser = false;
             this.txtSerieCertTercerosNoEnv.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtSerieCertTercerosNoEnv.Location = new System.Drawing.Point(196, 108);
@@ -684,7 +684,7 @@ namespace gardenix.factucert.Visual.UserControls
             this.txtSerieCertRectiTercerosNoEnvTicket._Mostrar_Mensaje = true;
             this.txtSerieCertRectiTercerosNoEnvTicket._PermitirConfigUser = true;
             this.txtSerieCertRectiTercerosNoEnvTicket._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtSerieCertRectiTercerosNoEnvTicket._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtSerieCertRectiTercerosNoEnvTicket._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtSerieCertRectiTercerosNoEnvTicket._UsuarioPermiteConfigUser = false;
             this.txtSerieCertRectiTercerosNoEnvTicket.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtSerieCertRectiTercerosNoEnvTicket.Location = new System.Drawing.Point(196, 145);
@@ -734,7 +734,7 @@ namespace gardenix.factucert.Visual.UserControls
             this.txtSerieCertTercerosNoEnvTicket._Mostrar_Mensaje = true;
             this.txtSerieCertTercerosNoEnvTicket._PermitirConfigUser = true;
             this.txtSerieCertTercerosNoEnvTicket._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtSerieCertTercerosNoEnvTicket._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtSerieCertTercerosNoEnvTicket._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtSerieCertTercerosNoEnvTicket._UsuarioPermiteConfigUser = false;
             this.txtSerieCertTercerosNoEnvTicket.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtSerieCertTercerosNoEnvTicket.Location = new System.Drawing.Point(196, 108);

@@ -129,7 +129,7 @@ namespace gardenix.factucert.Visual.UserControls
             this.txtSerieCertRectiTercerosEnv._Mostrar_Mensaje = true;
             this.txtSerieCertRectiTercerosEnv._PermitirConfigUser = true;
             this.txtSerieCertRectiTercerosEnv._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtSerieCertRectiTercerosEnv._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Auto;
+            this.txtSerieCertRectiTercerosEnv._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtSerieCertRectiTercerosEnv._UsuarioPermiteConfigUser = false;
             this.txtSerieCertRectiTercerosEnv.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtSerieCertRectiTercerosEnv.Location = new System.Drawing.Point(196, 119);
@@ -181,7 +181,7 @@ namespace gardenix.factucert.Visual.UserControls
             this.txtSerieCertTercerosEnv._Mostrar_Mensaje = true;
             this.txtSerieCertTercerosEnv._PermitirConfigUser = true;
             this.txtSerieCertTercerosEnv._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtSerieCertTercerosEnv._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Auto;
+            this.txtSerieCertTercerosEnv._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtSerieCertTercerosEnv._UsuarioPermiteConfigUser = false;
             this.txtSerieCertTercerosEnv.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtSerieCertTercerosEnv.Location = new System.Drawing.Point(196, 82);

@@ -386,7 +386,7 @@ namespace gardenix.factucert.Visual.UserControls
         private void _RevisarFecha(ewdatetime toewDate, bool tlEdicion, bool tlEnabled = false)
         {
             if (tlEdicion)
-                toewDate.SetCustomFormat(ewdatetimebase.TypeFormat.Date);
+                toewDate.SetCustomFormat(ewdatetimebase.TypeFormat.DATE);
             else
                 toewDate.SetCustomFormatEmpty();
 

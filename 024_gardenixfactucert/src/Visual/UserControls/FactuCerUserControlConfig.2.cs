@@ -20,7 +20,7 @@ namespace gardenix.factucert.Visual.UserControls
         {
             // Outside new or edit mode the flags must not change, because changing the date while
             // loading or browsing a record would alter the stored activation.
-            if (_FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.Nuevo && _FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.Editar)
+            if (_FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && _FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.EditandoRegistro)
             {
                 return;
             }
@@ -94,7 +94,7 @@ namespace gardenix.factucert.Visual.UserControls
                 {
                     if (_FactuCertActivadoAhoraOAFuturo && _FactuCerConfig._SII)
                     {
-                        ewdatetimeNoIncSiiFactCertDesde.SetCustomFormat(ewdatetime.TypeFormat.fmtFechaCorta);
+                        ewdatetimeNoIncSiiFactCertDesde.SetCustomFormat(ewdatetime.TypeFormat.DATE);
                     }
                     else
                     {
@@ -120,8 +120,8 @@ namespace gardenix.factucert.Visual.UserControls
             // A company being activated in this session, either new or edited from inactive to
             // active, cannot be deregistered yet, so every deregistration control is hidden even
             // though the lines above may have shown them.
-            if ((_FactuCerConfig._Mante._Estado == ewMante._EstadosMantenimiento.Nuevo && _FactuCerConfig._Activar) ||
-                (_FactuCerConfig._Mante._Estado == ewMante._EstadosMantenimiento.Editar && _FactuCerConfig._Activar && _valorActivadoAnterior == false))
+            if ((_FactuCerConfig._Mante._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo && _FactuCerConfig._Activar) ||
+                (_FactuCerConfig._Mante._Estado == ewMante._EstadosMantenimiento.EditandoRegistro && _FactuCerConfig._Activar && _valorActivadoAnterior == false))
             {
                 ewcheckboxBajave.Visible = false;
                 ewdatetimeFec_Bajave.Visible = false;
@@ -187,8 +187,8 @@ namespace gardenix.factucert.Visual.UserControls
 
             // Certificate options depend on the maintenance state directly, not on tlReadOnly,
             // which was overwritten above.
-            bool isNotEditionState = _FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.Nuevo &&
-                                     _FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.Editar;
+            bool isNotEditionState = _FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo &&
+                                     _FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.EditandoRegistro;
 
             ewcheckboxCert_Emp.Enabled = !isNotEditionState && _FactuCertActivadoAhoraOAFuturo;
             btInfoCert_Emp.Enabled = !isNotEditionState && _FactuCertActivadoAhoraOAFuturo;
@@ -458,7 +458,7 @@ namespace gardenix.factucert.Visual.UserControls
                 }
                 // Outside edit mode the first tab is selected again, because the tab that was
                 // selected may have just been removed.
-                if (((EmpresaBase)loEmp)._Estado != ewMante._EstadosMantenimiento.Editar)
+                if (((EmpresaBase)loEmp)._Estado != ewMante._EstadosMantenimiento.EditandoRegistro)
                 {
                     ewtabcontrolConfig.SelectedTab = ewtabcontrolConfig.TabPages[0];
                 }

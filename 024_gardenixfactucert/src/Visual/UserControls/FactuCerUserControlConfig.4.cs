@@ -232,7 +232,7 @@ namespace gardenix.factucert.Visual.UserControls
                 return;
             }
             Empresa lCurrEmpre = (Empresa)_FactuCerConfig._Mante;
-            if (lCurrEmpre._Estado != ewMante._EstadosMantenimiento.Nuevo && lCurrEmpre._Estado != ewMante._EstadosMantenimiento.Modificar)
+            if (lCurrEmpre._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && lCurrEmpre._Estado != ewMante._EstadosMantenimiento.EditandoRegistro)
             {
                 return;
             }
@@ -545,7 +545,7 @@ namespace gardenix.factucert.Visual.UserControls
                 Empresa lCurrEmpre = (Empresa)_FactuCerConfig._Mante;
                 // The device-chaining option is enabled only for system 1 with active
                 // certification. The record must also be outside the Nuevo and Modificar states.
-                Boolean lbNuevaModificacionPendiente = lCurrEmpre._Estado != ewMante._EstadosMantenimiento.Modificar && lCurrEmpre._Estado != ewMante._EstadosMantenimiento.Nuevo;
+                Boolean lbNuevaModificacionPendiente = lCurrEmpre._Estado != ewMante._EstadosMantenimiento.EditandoRegistro && lCurrEmpre._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo;
                 this.ewcheckboxEncDipositivo.Enabled = !lbNuevaModificacionPendiente && _FactuCerConfig._Sistema == 1 && _FactuCerConfig._Activar;
                 InicializarTabs(_FactuCerConfig._Territorio);
             }

@@ -62,7 +62,7 @@ namespace gardenix.factucert.Visual.UserControls
       if (_ewcheckbox.Checked)
       {
         ewdatetimeNoIncSiiFactCertDesde.Enabled = true;
-        ewdatetimeNoIncSiiFactCertDesde.SetCustomFormat(ewdatetimebase.TypeFormat.ddMMyyyy);
+        ewdatetimeNoIncSiiFactCertDesde.SetCustomFormat(ewdatetimebase.TypeFormat.DATE);
 
         // The default start date is today. For TicketBai outside Guipuzcoa, it is instead a fixed
         // date.
@@ -351,7 +351,7 @@ namespace gardenix.factucert.Visual.UserControls
                   _FactuCerConfig._SII = true;
                   _FactuCerConfig._FechaSII = new DateTime(2022, 12, 01);
                   ewdatetimeNoIncSiiFactCertDesde.Enabled = true;
-                  ewdatetimeNoIncSiiFactCertDesde.SetCustomFormat(ewdatetimebase.TypeFormat.ddMMyyyy);
+                  ewdatetimeNoIncSiiFactCertDesde.SetCustomFormat(ewdatetimebase.TypeFormat.DATE);
 
                   // Actualizar el control en su binding:
                   if (this.ewdatetimeNoIncSiiFactCertDesde.DataBindings.Count > 0)
@@ -423,7 +423,7 @@ namespace gardenix.factucert.Visual.UserControls
           Empresa _Empresa = (Empresa)(_FactuCerConfig._Mante);
           // A new company already in SII (and not deregistered), with no model chosen yet,
           // defaults to model option 2 and the SII deadline.
-          if (_Empresa._Estado == ewMante._EstadosMantenimiento.Nuevo && _Empresa._SII && !_Empresa._SIIBaja && _FactuCertActivadoAhoraOAFuturo &&
+          if (_Empresa._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo && _Empresa._SII && !_Empresa._SIIBaja && _FactuCertActivadoAhoraOAFuturo &&
               _FactuCerConfig._Territorio == (int)TerritoriosFactuCert.Vizcaya && String.IsNullOrWhiteSpace(_FactuCerConfig._ConfigFactuCertModelo._Modelo))
           {
             _FactuCerConfig._ConfigFactuCertModelo._ModeloPresentar = 2;

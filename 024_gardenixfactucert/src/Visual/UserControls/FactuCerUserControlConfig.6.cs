@@ -257,7 +257,7 @@ namespace gardenix.factucert.Visual.UserControls
         /// </summary>
         private Boolean ComprobarCambioCombo()
         {
-            if (((Empresa)((_ExtensionMante)_FactuCerConfig)._Mante)._Estado == ewMante._EstadosMantenimiento.Edicion)
+            if (((Empresa)((_ExtensionMante)_FactuCerConfig)._Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
             {
                 if (ewcomboboxSistema.SelectedValue is int lintValorOriginalTicketBAI)
                 {
@@ -328,7 +328,7 @@ namespace gardenix.factucert.Visual.UserControls
                             Boolean isEnMantenimiento;
                             // Adviser filing can be enabled only while the company record is in
                             // edit or new state.
-                            isEnMantenimiento = ((Empresa)((_ExtensionMante)_FactuCerConfig)._Mante)._Estado == ewMante._EstadosMantenimiento.Edicion || ((Empresa)((_ExtensionMante)_FactuCerConfig)._Mante)._Estado == ewMante._EstadosMantenimiento.Nuevo;
+                            isEnMantenimiento = ((Empresa)((_ExtensionMante)_FactuCerConfig)._Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || ((Empresa)((_ExtensionMante)_FactuCerConfig)._Mante)._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo;
                             ewcheckboxPresent_Ase.Enabled = isEnMantenimiento;
                             // The acceptance is stored as JSON in _Contrato, for example
                             // {"AceptadoUsoCertificadoSageSerie":true} plus any other
@@ -386,7 +386,7 @@ namespace gardenix.factucert.Visual.UserControls
 
             // The representative form is read-only unless the company record is being edited or
             // created.
-            frmDatosRepresentante _frmDatosRepre = new frmDatosRepresentante(this._FactuCerConfig) { _ReadOnly = !(((Empresa)((_ExtensionMante)_FactuCerConfig)._Mante)._Estado == ewMante._EstadosMantenimiento.Edicion || ((Empresa)((_ExtensionMante)_FactuCerConfig)._Mante)._Estado == ewMante._EstadosMantenimiento.Nuevo) };
+            frmDatosRepresentante _frmDatosRepre = new frmDatosRepresentante(this._FactuCerConfig) { _ReadOnly = !(((Empresa)((_ExtensionMante)_FactuCerConfig)._Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || ((Empresa)((_ExtensionMante)_FactuCerConfig)._Mante)._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo) };
             _frmDatosRepre._ShowDialog();
         }
 

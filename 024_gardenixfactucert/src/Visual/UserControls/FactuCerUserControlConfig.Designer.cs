@@ -1584,7 +1584,7 @@ namespace gardenix.factucert.Visual.UserControls
 			this.txtLetra_Ncticketbai._SQL_Personalizado = "Select letras.codigo, letras.nombre, fcletras.no_cert From letras Left Join fcletras o" +
     "n letras.codigo = fcletras.letra Where fcletras.no_cert = 1 Order by letras.codi" +
     "go";
-			this.txtLetra_Ncticketbai._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Visible;
+			this.txtLetra_Ncticketbai._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
 			this.txtLetra_Ncticketbai._UsuarioPermiteConfigUser = false;
 			this.txtLetra_Ncticketbai.Font = new Font("Segoe UI", 9.5F);
 			this.txtLetra_Ncticketbai.Location = new Point(174, 295);

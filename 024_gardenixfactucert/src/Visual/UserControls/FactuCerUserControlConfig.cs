@@ -534,7 +534,7 @@ namespace gardenix.factucert.Visual.UserControls
             // When editing a company that is marked as deregistered (either kind), all controls
             // are locked. Only the checked baja box is then re-enabled, so the only change left is
             // unmarking the deregistration.
-            if (oEmpresa._Estado == ewMante._EstadosMantenimiento._En_Modificación)
+            if (oEmpresa._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
             {
                 if (ewcheckboxBajave.Checked || ewcheckboxBajaNV.Checked)
                 {

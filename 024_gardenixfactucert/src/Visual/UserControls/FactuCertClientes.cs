@@ -116,7 +116,7 @@ namespace gardenix.factucert.Visual.UserControls
             this.txtSerie._Mostrar_Mensaje = true;
             this.txtSerie._PermitirConfigUser = true;
             this.txtSerie._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtSerie._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Simple;
+            this.txtSerie._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtSerie._UsuarioPermiteConfigUser = false;
             this.txtSerie.Font = new Font("Segoe UI", 9.5F);
             this.txtSerie.Location = new Point(304, 51);
@@ -147,7 +147,7 @@ namespace gardenix.factucert.Visual.UserControls
             this.txtSerieRectif._Mostrar_Mensaje = true;
             this.txtSerieRectif._PermitirConfigUser = true;
             this.txtSerieRectif._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtSerieRectif._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Simple;
+            this.txtSerieRectif._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtSerieRectif._UsuarioPermiteConfigUser = false;
             this.txtSerieRectif.Font = new Font("Segoe UI", 9.5F);
             this.txtSerieRectif.Location = new Point(304, 85);
@@ -208,7 +208,7 @@ namespace gardenix.factucert.Visual.UserControls
 
             // The custom browser table is cleared so _Existe_Codigo checks against all series,
             // then restored to the list for this field.
-            if (tcontrol._Tipo_Visual == ewtxtcodlabel._Tipos_Visuales.Simple || tcontrol._Tipo_Visual == ewtxtcodlabel._Tipos_Visuales.Basico)
+            if (tcontrol._Tipo_Visual == ewtxtcodlabel._Tipos_Visuales.Estandar || tcontrol._Tipo_Visual == ewtxtcodlabel._Tipos_Visuales.Estandar)
             {
                 tcontrol._Browser_Datatable_Personalizado = null;
                 tlOk = tcontrol._Existe_Codigo(ref tcValorCandidato);

@@ -141,11 +141,11 @@ namespace gardenix.factucert.Visual.UserControls
 					Dictionary<eBotonesMessagebox, string> values = new Dictionary<eBotonesMessagebox, string>
 					{
 						{
-							eBotonesMessagebox.Botón1,
+							eBotonesMessagebox.Yes,
 							"Diagnosticar"
 						},
 						{
-							eBotonesMessagebox.Botón2,
+							eBotonesMessagebox.No,
 							"Cancelar"
 						}
 					};

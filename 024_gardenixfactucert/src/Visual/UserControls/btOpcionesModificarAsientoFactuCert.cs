@@ -46,17 +46,17 @@ namespace gardenix.factucert.Visual.UserControls
         private bool ValidTipoFactura()
         {
             var lbResultado = false;
-            if ((_Documento != null) && (eTipoAsiento.Compra == ((Asientos)_Documento)._TipoAsiento || eTipoAsiento.Venta == ((Asientos)_Documento)._TipoAsiento))
+            if ((_Documento != null) && (eTipoAsiento.AsientoFacturaCompra == ((Asientos)_Documento)._TipoAsiento || eTipoAsiento.AsientoFacturaVenta == ((Asientos)_Documento)._TipoAsiento))
             {
                 // Purchase and sales entries are cast straight from the add-on dictionary with no
                 // key check, so a missing key throws here, unlike the guarded lookup in
                 // EsGastoIngresoSinFactura.
                 _oExtAsientos = (ExtensionAsientos)((Dictionary<string, object>)((Asientos)_Documento)._Addons)[FACTUCERT._NombreAddOn];
-                if (eTipoAsiento.Compra == ((Asientos)_Documento)._TipoAsiento)
+                if (eTipoAsiento.AsientoFacturaCompra == ((Asientos)_Documento)._TipoAsiento)
                 {
                     lbResultado = AsientosFacturaCompra();
                 }
-                else if (eTipoAsiento.Venta == ((Asientos)_Documento)._TipoAsiento)
+                else if (eTipoAsiento.AsientoFacturaVenta == ((Asientos)_Documento)._TipoAsiento)
                 {
                     lbResultado = AsientosFacturaVenta();
                 }

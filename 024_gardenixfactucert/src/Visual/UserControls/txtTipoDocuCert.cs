@@ -110,7 +110,7 @@ namespace gardenix.factucert.Visual.UserControls
                         if (_ReadOnly)
                         {
                             //  Si está en modo visual será porque está rellenando el errorprovider
-                            if (_Tipo_Visual == _Tipos_Visuales.Visual)
+                            if (_Tipo_Visual == _Tipos_Visuales.Estandar)
                                 _ErrorProviderText = string.Format(_Mensaje_No_Existe, tcCodigo);
 
                             //  En modo solo lectura se da por correcto aunque no exista el código

@@ -153,7 +153,7 @@ namespace CallaBex.S50.Modelos._140
                     }
                     else
                     {
-                        DuplicarFila(loFila, TipoEnvioModelos.Correccion, SubcapituloBien.Alta, ref llstFilasModi);
+                        DuplicarFila(loFila, TipoEnvioModelos.Modificacion, SubcapituloBien.Alta, ref llstFilasModi);
                     }
                     llstFilasRegu.Add(loFila);
                     continue;
@@ -356,10 +356,10 @@ namespace CallaBex.S50.Modelos._140
                 case TipoEnvioModelos.Alta:
                     toTipoOperacionLibro = TipoOperacionLibro.Alta;
                     break;
-                case TipoEnvioModelos.Correccion:
+                case TipoEnvioModelos.Modificacion:
                     toTipoOperacionLibro = TipoOperacionLibro.Modificacion;
                     break;
-                case TipoEnvioModelos.Modificada:
+                case TipoEnvioModelos.Modificacion:
                     toTipoOperacionLibro = TipoOperacionLibro.Baja;
                     break;
             }
@@ -619,12 +619,12 @@ namespace CallaBex.S50.Modelos._140
                 else if (lbFilaConAsiento && (toFila._SIIEstado == 1 || toFila._SIIEstado == 2))
                 {
                     loFila._SubcapituloBien = SubcapituloBien.Regularizacion;
-                    toFila._ProximoEnvio = TipoEnvioModelos.Correccion;
+                    toFila._ProximoEnvio = TipoEnvioModelos.Modificacion;
                 }
                 else
                 {
                     loFila._SubcapituloBien = SubcapituloBien.Alta;
-                    toFila._ProximoEnvio = (toFila._SIIEstado == 0 || toFila._SIIEstado == 3) ? TipoEnvioModelos.Alta : TipoEnvioModelos.Correccion;
+                    toFila._ProximoEnvio = (toFila._SIIEstado == 0 || toFila._SIIEstado == 3) ? TipoEnvioModelos.Alta : TipoEnvioModelos.Modificacion;
                 }
             }
             // This later step overrides the send type picked above for every row that is not a
@@ -640,7 +640,7 @@ namespace CallaBex.S50.Modelos._140
                 else
                 {
                     var lbAltaExiste = ExisteAltaSubcapitulo(loFila, loFila._SubcapituloBien);
-                    toFila._ProximoEnvio = lbAltaExiste ? TipoEnvioModelos.Correccion : TipoEnvioModelos.Alta;
+                    toFila._ProximoEnvio = lbAltaExiste ? TipoEnvioModelos.Modificacion : TipoEnvioModelos.Alta;
                 }
             }
         }

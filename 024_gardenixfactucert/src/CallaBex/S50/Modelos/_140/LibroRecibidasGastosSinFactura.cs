@@ -145,7 +145,7 @@ namespace CallaBex.S50.Modelos._140
             base._DatosActualizarEstado(toResp, ref tcEstado);
             // Only an initial send records the line number in LINEOS. The IF NOT EXISTS guard
             // keeps a resend from adding the same identifier twice.
-            if (toResp._Envio == TipoEnvioModelos.Inicial)
+            if (toResp._Envio == TipoEnvioModelos.Alta)
             {
                 foreach (DatosIVAFactucert liva in _FilaIdentificadorFactura(toResp, true))
                 {

@@ -459,7 +459,7 @@ namespace CallaBex.S50.Modelos._240
             IRespuestaFactura respuesta = new RespuestaFacturaBase
             {
                 _Cuenta = toLibroFila._Codigo,
-                _Envio = toLibroFila._EstadoAEAT == EstadoAEATModelos.Rechazada ? TipoEnvioModelos.Alta : TipoEnvioModelos.NoDefinido,
+                _Envio = toLibroFila._EstadoAEAT == EstadoAEATModelos.Rechazada ? TipoEnvioModelos.Alta : TipoEnvioModelos.Nada,
                 _Estado = EstadoAEATModelos.Nada,
                 _Factura = toLibroFila._Factura,
                 _Libro = this
@@ -517,7 +517,7 @@ namespace CallaBex.S50.Modelos._240
                 {
                     // Annulment sends (Bajas) mark the document as anulado = 2. Every other
                     // accepted or rejected send resets it to 0.
-                    int tnanulado = toResp._Envio == TipoEnvioModelos.Bajas ? 2 : 0;
+                    int tnanulado = toResp._Envio == TipoEnvioModelos.Baja ? 2 : 0;
                     string lcUpdateAnulado = lbAnular ? " , anulado = " + DB.SQLString(tnanulado) : "";
                     // Tickets (register type "T") are keyed by letra + numero in FCTICKETS.
                     // Invoices are keyed by numero alone in FCFACTUVEN.
@@ -565,7 +565,7 @@ namespace CallaBex.S50.Modelos._240
                 switch (toResp._Estado)
                 {
                     case EstadoAEATModelos.Rechazada:
-                        lntipo = toResp._Envio == TipoEnvioModelos.Bajas ? 16 : 6;
+                        lntipo = toResp._Envio == TipoEnvioModelos.Baja ? 16 : 6;
                         break;
                     case EstadoAEATModelos.Anulada:
                         lntipo = loFacturaCert._Origen == InformacionModelos.LibroFacturasAnuladas ? 21 : 12;
@@ -573,7 +573,7 @@ namespace CallaBex.S50.Modelos._240
                         lnmodestado = 3;
                         break;
                     default:
-                        lntipo = toResp._Envio == TipoEnvioModelos.Bajas ? 17 : 7;
+                        lntipo = toResp._Envio == TipoEnvioModelos.Baja ? 17 : 7;
                         break;
                 }
                 // Rejected and Anulada responses take the error description. Anything else is
@@ -608,7 +608,7 @@ namespace CallaBex.S50.Modelos._240
                 ;");
                 // The certification register entry is skipped only for an annulment send whose
                 // state is still NoDefinido. Every other response adds a line.
-                if (toResp._Envio != TipoEnvioModelos.Bajas || toResp._Estado != EstadoAEATModelos.Nada)
+                if (toResp._Envio != TipoEnvioModelos.Baja || toResp._Estado != EstadoAEATModelos.Nada)
                 {
                     tcEstado.Append(@"
                                     INSERT INTO " + DB.SQLDatabase("FACTUCERT", "FCREGCERT") + @"

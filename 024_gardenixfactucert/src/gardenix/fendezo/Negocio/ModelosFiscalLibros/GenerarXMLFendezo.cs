@@ -168,16 +168,16 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
             TipoEnvioModelos teTipoEnvioModelos = default(TipoEnvioModelos);
 			switch (tipoOperacionLibro) {
 			case TipoOperacionLibro.A00:
-				teTipoEnvioModelos = TipoEnvioModelos.A00;
+				teTipoEnvioModelos = TipoEnvioModelos.Alta;
 				break;
 			case TipoOperacionLibro.A0P:
-				teTipoEnvioModelos = TipoEnvioModelos.A00;
+				teTipoEnvioModelos = TipoEnvioModelos.Alta;
 				break;
 			case TipoOperacionLibro.COM:
-				teTipoEnvioModelos = TipoEnvioModelos.M00;
+				teTipoEnvioModelos = TipoEnvioModelos.Modificacion;
 				break;
 			case TipoOperacionLibro.MCOM:
-				teTipoEnvioModelos = TipoEnvioModelos.M00;
+				teTipoEnvioModelos = TipoEnvioModelos.Modificacion;
 				break;
 			case TipoOperacionLibro.COMPLET:
 				teTipoEnvioModelos = TipoEnvioModelos.COMPLETAR;
@@ -736,7 +736,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                         // Lines waiting to be completed also take a general response of type ALTA.
                         if (toFila._ProximoEnvio == RespuestaGeneral._Envio ||
                             (toFila._ProximoEnvio == TipoEnvioModelos.COMPLETAR &&
-                             RespuestaGeneral._Envio == TipoEnvioModelos.ALTA))
+                             RespuestaGeneral._Envio == TipoEnvioModelos.Alta))
                         {
                             lnLineas++;
                             RespuestaFacturaBase toRespuesta = new RespuestaFacturaBase()
