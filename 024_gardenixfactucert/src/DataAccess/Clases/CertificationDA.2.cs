@@ -13,7 +13,7 @@ using System.Linq;
 
 namespace gardenix.factucert.DataAccess.Clases
 {
-    public class CertificationDA : BaseDA, ICertificationDA
+    public partial class CertificationDA : BaseDA, ICertificationDA
     {
         public RegistroModocertDTO ObtenerRegistroModocert(string codigoEmpresa, string numfra, string ejercicio)
         {

@@ -13,7 +13,7 @@ using brinoria.interficies;
 namespace gardenix.factucert.DataAccess.Clases
 {
     /// <summary>   Certification data access.  </summary>
-    public class CertificationDA : BaseDA , ICertificationDA
+    public partial class CertificationDA : BaseDA , ICertificationDA
     {       
         /// <summary>
         /// Indica si debemos certificar los registros antiguos de la aplicacion. 

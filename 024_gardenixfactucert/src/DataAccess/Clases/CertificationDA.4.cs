@@ -16,7 +16,7 @@ using System.Data.Common;
 
 namespace gardenix.factucert.DataAccess.Clases
 {
-    public class CertificationDA : BaseDA, gardenix.factucert.DataAccess.Interfaz.ICertificationDA
+    public partial class CertificationDA : BaseDA, gardenix.factucert.DataAccess.Interfaz.ICertificationDA
     {
         /// <summary>
         /// Returns the event that comes after the given one in time, or null when there is none or

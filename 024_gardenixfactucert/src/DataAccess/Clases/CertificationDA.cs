@@ -12,7 +12,7 @@ using System.Threading;
 
 namespace gardenix.factucert.DataAccess.Clases
 {
-	public class CertificationDA : BaseDA, ICertificationDA
+	public partial class CertificationDA : BaseDA, ICertificationDA
 	{
 		private const int MaxLockMinutes = 180;
 

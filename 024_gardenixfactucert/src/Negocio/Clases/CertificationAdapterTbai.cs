@@ -16,17 +16,6 @@ namespace gardenix.factucert.Negocio.Clases
     public partial class CertificationAdapterTbai : CertificationAdapter, ICertificationManager, IDisposable
     {
         // TICKET_BAI_MODIFICACION
-        private enum TipoDesglose
-        {
-            /// <summary>
-            /// The numeric values are fixed, so reordering the members does not change what each
-            /// one stands for.
-            /// </summary>
-            DetalleIvaInverso = 2,
-            DetalleIva = 1,
-            NoSujeta = 0
-        }
-
         protected override string NombreComponente
         {
             get { return "TBAI"; }

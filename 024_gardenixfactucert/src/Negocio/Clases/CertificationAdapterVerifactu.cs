@@ -23,7 +23,7 @@ using static gardenix.factucert.Negocio.Clases.ExportadorFactuCertXML;
 
 namespace gardenix.factucert.Negocio.Clases
 {
-    public class CertificationAdapterVerifactu : CertificationAdapter, ICertificationManager, IDisposable
+    public partial class CertificationAdapterVerifactu : CertificationAdapter, ICertificationManager, IDisposable
     {
         /// <summary>
         /// Number format passed to the base class for the amounts that go into the records.

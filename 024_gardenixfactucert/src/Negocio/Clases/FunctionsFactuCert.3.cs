@@ -11,7 +11,7 @@ using gardenix.factucert.Negocio.Enums;
 
 namespace gardenix.factucert.Negocio.Clases
 {
-    public static class FunctionsFactuCert
+    public static partial class FunctionsFactuCert
     {
         /// <summary>
         /// Comprueba si certificado verifactu no está delclarado en el terminal del que se emite la factura

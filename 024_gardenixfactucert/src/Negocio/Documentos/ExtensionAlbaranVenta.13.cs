@@ -9,7 +9,7 @@ namespace gardenix.factucert.Negocio.Documentos
     /// Delivery-note extension that carries a renumbering over to the service records linked to the
     /// note.
     /// </summary>
-    public class ExtensionAlbaranVenta : ExtensionBaseAlbaran
+    public partial class ExtensionAlbaranVenta : ExtensionBaseAlbaran
     {
         /// <summary>
         /// Appends SQL to toSql without running it; the caller executes it. Nothing is appended

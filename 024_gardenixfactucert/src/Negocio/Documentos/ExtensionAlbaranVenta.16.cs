@@ -5,7 +5,7 @@ namespace gardenix.factucert.Negocio.Documentos
     /// <summary>
     /// Clase para los albaranes de ventas
     /// </summary>
-    public class ExtensionAlbaranVenta : ExtensionBaseAlbaran
+    public partial class ExtensionAlbaranVenta : ExtensionBaseAlbaran
     {
         /// <summary>
         /// Builds the WHERE clause that locates this delivery note, matching company, fiscal year

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace gardenix.factucert.Negocio.Documentos
 {
-    public class ExtensionAlbaranVenta : ExtensionBaseAlbaran
+    public partial class ExtensionAlbaranVenta : ExtensionBaseAlbaran
     {
 
         #region "Métodos Privados"

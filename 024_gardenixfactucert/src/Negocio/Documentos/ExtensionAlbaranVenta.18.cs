@@ -4,7 +4,7 @@ using gardenix.factucert.Negocio.Enums;
 
 namespace gardenix.factucert.Negocio.Documentos
 {
-    public class ExtensionAlbaranVenta: ExtensionBaseAlbaran
+    public partial class ExtensionAlbaranVenta: ExtensionBaseAlbaran
     {
         #region Métodos Públicos
         public override Boolean _CambiarNumeroDocumento(String tcOldNumero, String tcNewNumero)

@@ -15,7 +15,7 @@ using brinoria.functions;
 
 namespace gardenix.factucert.Negocio.Documentos
 {
-    public class ExtensionAlbaranVenta : ExtensionBaseAlbaran
+    public partial class ExtensionAlbaranVenta : ExtensionBaseAlbaran
     {
         #region Ticket Certificado
 

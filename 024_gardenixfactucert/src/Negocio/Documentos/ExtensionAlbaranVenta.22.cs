@@ -7,7 +7,7 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace gardenix.factucert.Negocio.Documentos
 {
-    public class ExtensionAlbaranVenta : ExtensionBaseAlbaran
+    public partial class ExtensionAlbaranVenta : ExtensionBaseAlbaran
     {
 
         [ExcludeFromCodeCoverage]

@@ -13,26 +13,14 @@ using brinoria.@global;
 
 namespace gardenix.factucert.Negocio.Documentos
 {
-	public class ExtensionAlbaranVenta : ExtensionBaseAlbaran
+	public partial class ExtensionAlbaranVenta : ExtensionBaseAlbaran
 	{
 		#region _Atributos
 
-		protected string _cEmpresa = "";
 
 		#endregion
 
 		#region _Propiedades
-
-		public override DatosAdicionalesBase _DatosAdicionales
-		{
-			// Each read returns a new instance, so values set on it are not kept between reads.
-			get { return new DatosAdicionalesFacturarAlbaran(); }
-		}
-
-		protected internal DatosAdicionalesBase _DatosAdicionalesFactura
-		{
-			get { return new DatosAdicionalesFacturaVenta(); }
-		}
 
 		#endregion
 

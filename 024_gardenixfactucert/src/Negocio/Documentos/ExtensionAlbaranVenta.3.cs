@@ -8,7 +8,7 @@ using brinoria.functions;
 
 namespace gardenix.factucert.Negocio.Documentos
 {
-    public class ExtensionAlbaranVenta : ExtensionBaseAlbaran
+    public partial class ExtensionAlbaranVenta : ExtensionBaseAlbaran
     {
         /// <summary>
         /// Builds the VAT breakdown of a TPV ticket as JSON, with one row per tax type used on its

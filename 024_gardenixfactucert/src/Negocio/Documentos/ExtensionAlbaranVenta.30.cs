@@ -9,7 +9,7 @@ using System.Data;
 
 namespace gardenix.factucert.Negocio.Documentos
 {
-	public class ExtensionAlbaranVenta : ExtensionBaseAlbaran
+	public partial class ExtensionAlbaranVenta : ExtensionBaseAlbaran
 	{
 		public bool _CertificarTicket(DatosTicketExento toUCDatosExento, DatosTicketNoSujeto toUCDatosNoSujeto, DatosTicketRectificado toUCDatosRecti)
 		{

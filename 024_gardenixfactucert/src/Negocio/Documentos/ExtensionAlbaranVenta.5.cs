@@ -14,7 +14,7 @@ namespace gardenix.factucert.Negocio.Documentos
     /// <summary>
     /// Sales delivery note extension that finishes certification of notes issued as till tickets.
     /// </summary>
-    public class ExtensionAlbaranVenta : ExtensionBaseAlbaran
+    public partial class ExtensionAlbaranVenta : ExtensionBaseAlbaran
     {
 
         private bool FinalizarCertificacion(bool tlGuardar, dynamic toDocumento, obveVanTPV toTicket, ref string tcMensaje, ref TipoRegistroCertif toTipoReg)

@@ -4,7 +4,6 @@ namespace gardenix.factucert.Visual.Forms
 {
     public partial class frmDocVentaTpvFactuCert : frmBaseFactuCert
     {
-        private brinoria.botones.btDocBorrar _oButtonBorrar;
         /// <summary>
         /// Handler for the delete button's invalidate hook; setting tlCancel to true stops the
         /// delete, which happens only for a ticket being paid that ValidTicketCertificado rejects

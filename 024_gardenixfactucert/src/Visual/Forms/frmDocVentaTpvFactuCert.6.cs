@@ -9,11 +9,6 @@ namespace gardenix.factucert.Visual.Forms
     public partial class frmDocVentaTpvFactuCert : frmBaseFactuCert
     {
         /// <summary>
-        /// Delete button of the form; its _Documento is the sales document these checks read.
-        /// </summary>
-        btDocBorrar _oButtonBorrar;
-
-        /// <summary>
         /// Cancels the invoice action for a numbered delivery note unless this is ticket collection
         /// or the certified invoice check passes.
         /// </summary>

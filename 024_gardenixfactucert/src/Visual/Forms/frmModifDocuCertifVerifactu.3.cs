@@ -25,7 +25,6 @@ namespace gardenix.factucert.Visual.Forms
     {
         #region Atributos y propiedades
 
-        ewtextbox txtNumero;
 
         #endregion
 
