@@ -1008,7 +1008,7 @@ namespace gardenix.factucert
                             FACTUCERT.MarcarEmpresaNoObligada();
 
                             //Empresa cambia a NO VERIFACTU
-                            GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.CambioEstadoVerifactu_Abandono, new Dictionary<string, object>(), FACTUCERT._FactuCertConfig._Empresa);
+                            GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item02, new Dictionary<string, object>(), FACTUCERT._FactuCertConfig._Empresa);
                             crearEvento10();
 
                             FACTUCERT._enviosBaja._EnviosBajaEliminar(FACTUCERT._FactuCertConfig);
@@ -1152,7 +1152,7 @@ namespace gardenix.factucert
                         }
 
                         // The events are written before the bulk update of pending records.
-                        GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.CambioEstadoVerifactu_Uso, new Dictionary<string, object>(), FACTUCERT._FactuCertConfig._Empresa);
+                        GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item01, new Dictionary<string, object>(), FACTUCERT._FactuCertConfig._Empresa);
                         crearEvento10();
 
                         // After the switch, non-VeriFactu records (tipo_cert 1) still in estado 0
@@ -1194,7 +1194,7 @@ namespace gardenix.factucert
                             if (!oEmpresa._SII)
                             {
                                 FunctionsFactuCert._UpdateSII_ModConfi();
-                                GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.CambioEstadoVerifactu_Uso, new Dictionary<string, object>(), FACTUCERT._FactuCertConfig._Empresa);
+                                GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item01, new Dictionary<string, object>(), FACTUCERT._FactuCertConfig._Empresa);
                                 crearEvento10();
                                 FUNCTIONS._MessageBox("Baja del sistema de certificación: " + _TituloTBaiVeriFactu + "." + Environment.NewLine + "A partir de este momento la empresa estará acogida al SII.", "Facturación certificada", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             }
@@ -1209,7 +1209,7 @@ namespace gardenix.factucert
                             Empresa oEmpresa = (Empresa)EW_GLOBAL._Empresa;
                             if (!oEmpresa._NoObligada)
                             {
-                                GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.CambioEstadoVerifactu_Uso, new Dictionary<string, object>(), FACTUCERT._FactuCertConfig._Empresa);
+                                GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item01, new Dictionary<string, object>(), FACTUCERT._FactuCertConfig._Empresa);
                                 crearEvento10();
 
                                 FACTUCERT.MarcarEmpresaObligada();

@@ -499,11 +499,11 @@ namespace gardenix.factucert.Negocio.Clases
             // For the two anomaly event types, the anomaly type is appended to the name. The cast
             // expects the event's own data to be of the matching anomaly class; any other type
             // throws InvalidCastException.
-            if (eventoCom.TipoEvento == CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.TipoEventoEnum.DeteccionDeAnomaliasAfectanRegistrosDeFacturacion)
+            if (eventoCom.TipoEvento == CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.TipoEventoEnum.Item04)
             {
                 sTipoAnomalia = FunctionsFactuCert.ConvertirTipoAnomaliaEnumEnXmlEnumCadena(((DeteccionAnomaliasRegFacturacionCom)eventoCom.DatosPropiosEvento.Item).TipoAnomalia);
             }
-            if (eventoCom.TipoEvento == CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.TipoEventoEnum.DeteccionDeAnomaliasAfectanRegistrosDeEvento)
+            if (eventoCom.TipoEvento == CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.TipoEventoEnum.Item06)
             {
                 sTipoAnomalia = FunctionsFactuCert.ConvertirTipoAnomaliaEnumEnXmlEnumCadena(((DeteccionAnomaliasRegEventoCom)eventoCom.DatosPropiosEvento.Item).TipoAnomalia);
             }

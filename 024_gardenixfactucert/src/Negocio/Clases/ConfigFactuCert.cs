@@ -1851,7 +1851,7 @@ namespace gardenix.factucert.Negocio.Clases
                     {
                         if (this._Sistema != Convert.ToInt32(SistemasFacturacionCertificada.Requerido) || !this._Activar)
                         {
-                            bool lbCreado = GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Evento_02_Baja_de_sistema_no_Verifactu, new Dictionary<string, object>(), this._Empresa);
+                            bool lbCreado = GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item02, new Dictionary<string, object>(), this._Empresa);
 
                             if (!lbCreado)
                             {
@@ -1968,7 +1968,7 @@ namespace gardenix.factucert.Negocio.Clases
                 otherData.Add("cif", empresa._CifTC);
             }
 
-            bool lbCreado = GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Evento_01_Alta_de_sistema_no_Verifactu, new Dictionary<string, object>(), this._Empresa, otherData);
+            bool lbCreado = GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item01, new Dictionary<string, object>(), this._Empresa, otherData);
 
             if (!lbCreado)
             {

@@ -130,7 +130,7 @@ namespace gardenix.factucert.Negocio.Clases
 
                 // A failure in one company is reported to the user and the loop goes on with the
                 // others. It does not make Restauracion return false.
-                if (!GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.EV_07_RESTAURACION_BACKUP, new Dictionary<string, object>(), lcEmpCodigo))
+                if (!GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item07, new Dictionary<string, object>(), lcEmpCodigo))
                 {
                     FUNCTIONS._Notificacion("Copia de seguridad", "Restauración de " + FACTUCERT._Get_Objeto_Modulo()._Nombre2, "No se pudo generar correctamente en la empresa " + lcEmpCodigo + " el evento NO VERIFACTU 07 Restauración de copia de seguridad. Mensaje de error: " + GeneradorEventosNoVerifactu._MensajeError);
                 }

@@ -53,17 +53,17 @@ namespace gardenix.factucert.Negocio.Clases
             bool bCrearEvento = crearEvento(teCodigoEvento, dicParametrosEvento, tcEmpresa, dicDatosFiscales);
 
             // Los eventos de anomalías no vuelven a lanzar el proceso de detección de anomalías:
-            if (teCodigoEvento != TipoEventoEnum.LanzamientoProcesoDeteccionAnomaliasRegFacturacion
-                && teCodigoEvento != TipoEventoEnum.DeteccionAnomaliasRegistroFacturacion
-                && teCodigoEvento != TipoEventoEnum.LanzamientoProcesoDeteccionAnomaliasRegEvento
-                && teCodigoEvento != TipoEventoEnum.DeteccionAnomaliasRegEvento)
+            if (teCodigoEvento != TipoEventoEnum.Item03
+                && teCodigoEvento != TipoEventoEnum.Item04
+                && teCodigoEvento != TipoEventoEnum.Item05
+                && teCodigoEvento != TipoEventoEnum.Item06)
             {
                 // These three event types pass their company and fiscal data to the detection
                 // process through static fields on FACTUCERT; all other types leave those fields
                 // as they are.
-                if (teCodigoEvento == TipoEventoEnum.InicioFuncionamientoNoVerifactu
-                    || teCodigoEvento == TipoEventoEnum.FinFuncionamientoNoVerifactu
-                    || teCodigoEvento == TipoEventoEnum.ResumenEventosInternosAEAT)
+                if (teCodigoEvento == TipoEventoEnum.Item01
+                    || teCodigoEvento == TipoEventoEnum.Item02
+                    || teCodigoEvento == TipoEventoEnum.Item10)
                 {
                     FACTUCERT._Empresa_Eventos_01_02 = tcEmpresa;
                     FACTUCERT._Empresa_Eventos_01_02_DatosFiscales = dicDatosFiscales;
@@ -175,10 +175,10 @@ namespace gardenix.factucert.Negocio.Clases
         private static void IniciarTimerSoloSiNoActivo(TipoEventoEnum teCodigoEvento)
         {
             if (
-                teCodigoEvento == TipoEventoEnum.LanzamientoProcesoDeteccionAnomaliasRegFacturacion
-                || teCodigoEvento == TipoEventoEnum.LanzamientoProcesoDeteccionAnomaliasRegEvento
-                || teCodigoEvento == TipoEventoEnum.ExportacionRegistroFacturacionPeriodo
-                || teCodigoEvento == TipoEventoEnum.ExportacionRegistroEventoPeriodo
+                teCodigoEvento == TipoEventoEnum.Item03
+                || teCodigoEvento == TipoEventoEnum.Item05
+                || teCodigoEvento == TipoEventoEnum.Item08
+                || teCodigoEvento == TipoEventoEnum.Item09
                 )
             {
                 FACTUCERT._Get_Objeto_Modulo().IniciarTimerSoloSiNoActivo(booNoCambiarEtiquetaACPausado: false);
@@ -246,7 +246,7 @@ namespace gardenix.factucert.Negocio.Clases
 
             switch (teCodigoEvento)
             {
-                case TipoEventoEnum.LanzamientoProcesoDeteccionAnomaliasRegFacturacion: //A0
+                case TipoEventoEnum.Item03: //A0
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento = new CallaBex.Verifactu.Entities.ComModel.V1_0.DatosPropiosEventoCom();
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion = new CallaBex.Verifactu.Entities.ComModel.V1_0.LanzamientoProcesoDeteccionAnomaliasRegFacturacionCom();
                     // When a process flag is false, its count is forced to "0" and the matching
@@ -296,7 +296,7 @@ namespace gardenix.factucert.Negocio.Clases
                         toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegFacturacion.NumeroDeRegistrosFacturacionProcesadosSobreTrazabilidadFechas = "0";
                     }
                     break;
-                case TipoEventoEnum.DeteccionAnomaliasRegistroFacturacion:  //A1
+                case TipoEventoEnum.Item04:  //A1
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento = new CallaBex.Verifactu.Entities.ComModel.V1_0.DatosPropiosEventoCom();
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_DeteccionAnomaliasRegFacturacion = new CallaBex.Verifactu.Entities.ComModel.V1_0.DeteccionAnomaliasRegFacturacionCom();
                     // This is an unboxing cast, so the boxed value must be a TipoAnomaliaEnum or
@@ -314,7 +314,7 @@ namespace gardenix.factucert.Negocio.Clases
                     // GUID.
                     toParamGenXmlEvento._Guid_Reg = dicParametrosEvento["EstVeriCer_Guid_Id"].ToString();
                     break;
-                case TipoEventoEnum.LanzamientoProcesoDeteccionAnomaliasRegEvento:  //B0
+                case TipoEventoEnum.Item05:  //B0
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento = new CallaBex.Verifactu.Entities.ComModel.V1_0.DatosPropiosEventoCom();
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento = new CallaBex.Verifactu.Entities.ComModel.V1_0.LanzamientoProcesoDeteccionAnomaliasRegEventoCom();
                     // Same pattern as the invoicing-record launch event: a false flag writes "0"
@@ -360,7 +360,7 @@ namespace gardenix.factucert.Negocio.Clases
                         toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_LanzamientoProcesoDeteccionAnomaliasRegEvento.NumeroDeRegistrosEventoProcesadosSobreTrazabilidadFechas = "0";
                     }
                     break;
-                case TipoEventoEnum.DeteccionAnomaliasRegEvento:    //B1
+                case TipoEventoEnum.Item06:    //B1
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento = new CallaBex.Verifactu.Entities.ComModel.V1_0.DatosPropiosEventoCom();
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_DeteccionAnomaliasRegEvento = new CallaBex.Verifactu.Entities.ComModel.V1_0.DeteccionAnomaliasRegEventoCom();
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_DeteccionAnomaliasRegEvento.TipoAnomalia = (TipoAnomaliaEnum)dicParametrosEvento["TipoAnomalia"];
@@ -373,7 +373,7 @@ namespace gardenix.factucert.Negocio.Clases
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_DeteccionAnomaliasRegEvento.RegEventoAnomalo.FechaHoraHusoEvento = DateTime.SpecifyKind(Convert.ToDateTime(dicParametrosEvento["FechaHoraHusoEvento"]), DateTimeKind.Local);
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_DeteccionAnomaliasRegEvento.RegEventoAnomalo.HuellaEvento = dicParametrosEvento["HuellaEvento"].ToString();
                     break;
-                case TipoEventoEnum.ExportacionRegistroFacturacionPeriodo:  //A7
+                case TipoEventoEnum.Item08:  //A7
                     // Both rows must be DataRow instances holding an ev_guid_id column. Their
                     // certification records are loaded by that GUID for the issuer, issue date and
                     // fingerprint, while the invoice number comes from the row's letranumero
@@ -411,7 +411,7 @@ namespace gardenix.factucert.Negocio.Clases
                     // Exported records are always declared as still kept.
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_ExportacionRegFacturacionPeriodo.RegistrosFacturacionExportadosDejanDeConservarse = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.N;
                     break;
-                case TipoEventoEnum.ExportacionRegistroEventoPeriodo:   //B8
+                case TipoEventoEnum.Item09:   //B8
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento = new DatosPropiosEventoCom();
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_ExportacionRegEventoPeriodo = new ExportacionRegEventoPeriodoCom();
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_ExportacionRegEventoPeriodo.FechaHoraHusoInicioPeriodoExport = DateTime.SpecifyKind(Convert.ToDateTime(dicParametrosEvento["FechaInicial"]), DateTimeKind.Local);
@@ -444,7 +444,7 @@ namespace gardenix.factucert.Negocio.Clases
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_ExportacionRegEventoPeriodo.NumeroDeRegEventoExportados = Convert.ToInt32(dicParametrosEvento["NumeroDeEventoExportados"]).ToString();
                     toParamGenXmlEvento._EventoCom.DatosPropiosEvento.Item_ExportacionRegEventoPeriodo.RegEventoExportadosDejanDeConservarse = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SiNoEnum.N;
                     break;
-                case TipoEventoEnum.ResumenEventosInternosAEAT:     //B9
+                case TipoEventoEnum.Item10:     //B9
 
                     // The value of the wc_terminal variable goes to the data-access queries as
                     // their second argument.
@@ -493,7 +493,7 @@ namespace gardenix.factucert.Negocio.Clases
                     else   // si no hay eventos
                     {
                         TipoEventoAgrCom _row = new TipoEventoAgrCom();
-                        _row.TipoEvento = TipoEventoEnum.ResumenEventosInternosAEAT;
+                        _row.TipoEvento = TipoEventoEnum.Item10;
                         _row.NumeroDeEventos = "0";
                         liEventosDelPeriodo.Add(_row);
                     }

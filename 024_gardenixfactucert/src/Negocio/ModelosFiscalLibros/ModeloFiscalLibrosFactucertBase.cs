@@ -392,7 +392,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                                         $"and l.modelo = '{_Modelo}' AND e.ID is null " +
                                         $") l ON ih.EMPRESA = l.EMPRESA AND ih.MODELO = l.MODELO AND ih.EJERCICIO = l.EJER AND ih.EOSLIN = l.LINEA AND ih.CUENTA = l.CUENTA AND ih.EOSTIPO = l.TIPO AND ih.FECHASI = l.FECHA AND ih.MODIAE = l.MODIAE ");
 
-                _PersonalizacionDatosRefresh(InformacionModelos.EOSBajas, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.BajasEOS, loDatos);
             }
         }
 
@@ -458,7 +458,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             switch (toTipo)
             {
                 case InformacionModelos.IVARepercutido:
-                case InformacionModelos.IVARepercutidoExento:
+                case InformacionModelos.IvaExento:
                     toDatos._Campos.Add($"max(coalesce(suplidos.suplido, 0,'')) as _suplido");
                     toDatos._Campos.Add($"max(coalesce(suplidos.importe_suplido, 0,'')) as _importe_suplido");
 
@@ -546,9 +546,9 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
 
                 _CamposTablasOperacionesSeguros(loDatos, "asiento");
 
-                _CamposTablasSuplidos(InformacionModelos.IVARepercutidoExento, loDatos);
+                _CamposTablasSuplidos(InformacionModelos.IvaExento, loDatos);
 
-                _PersonalizacionDatosRefresh(InformacionModelos.IVARepercutidoExento, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.IvaExento, loDatos);
             }
         }
 
@@ -587,7 +587,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                 loDatos._TablaJoins.Add($"LEFT JOIN {DB.SQLDatabase(FACTUCERT._NombreAddOn, "estivacjre")} estrecc " +
                                         $"ON estrecc.modelo = {DB.SQLString(_Modelo)} and icj.empresa = estrecc.empresa AND icj.guid_id = estrecc.id");
 
-                _PersonalizacionDatosRefresh(InformacionModelos.COBROSRECC, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.CobrosRECC, loDatos);
             }
 
             using (var loDatos = new DatosAddCamposBase())
@@ -604,7 +604,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                 loDatos._Where.Add($"AND icj.modelo = {DB.SQLString(_Modelo)} AND icj.ejercicio = '@EJERCICIO'");
                 loDatos._Group.Add($",icj.fechacobpa");
 
-                _PersonalizacionDatosRefresh(InformacionModelos.COBROSRECCBAJA, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.AbonosCobrosRECC, loDatos);
             }
 
         }
@@ -654,7 +654,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
 
                 loDatos._TablaJoins.Add($"LEFT JOIN [multiples_ejercicios].dbo.eos e ON e.empresa = linmaxeos.empresa AND e.asi = linmaxeos.asi ");
 
-                _PersonalizacionDatosRefresh(InformacionModelos.PAGOSRECC, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.PagosRECC, loDatos);
             }
 
             using (var loDatos = new DatosAddCamposBase())
@@ -670,7 +670,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                 loDatos._Where.Add($"AND icj.modelo = {DB.SQLString(_Modelo)} AND icj.ejercicio = '@EJERCICIO'");
                 loDatos._Group.Add($",icj.fechacobpa");
 
-                _PersonalizacionDatosRefresh(InformacionModelos.PAGOSRECCBAJA, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.AbonosPagosRECC, loDatos);
             }
         }
 
@@ -690,7 +690,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                          $"\r\n                hisiva.factura = hisivamax.factura and hisiva.cuenta = hisivamax.cuenta and hisiva.linea = hisivamax.linea and hisiva.exento = 0) as ih");
                 loDatos._Where.Add(" and ih.exento = 0");
 
-                _PersonalizacionDatosRefresh(InformacionModelos.IVARepercutidoBaja, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.BajasIvaRepercutido, loDatos);
 
             }
         }
@@ -711,7 +711,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                          $"\r\n                hisiva.factura = hisivamax.factura and hisiva.cuenta = hisivamax.cuenta and hisiva.linea = hisivamax.linea and hisiva.exento = 0) as ih");
                 loDatos._Where.Add(" and ih.exento = 0");
 
-                _PersonalizacionDatosRefresh(InformacionModelos.IVASoportadoBaja, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.BajasIvaSoportado, loDatos);
 
             }
         }
@@ -747,7 +747,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                          $"\r\n                ON hisiva2.modelo = hisivamax2.modelo and hisiva2.ejercicio = hisivamax2.ejercicio and hisiva2.empresa = hisivamax2.empresa and " +
                          $"\r\n                hisiva2.factura = hisivamax2.factura and hisiva2.cuenta = hisivamax2.cuenta and hisiva2.linea = hisivamax2.linea and hisiva2.exento = 1) as ih");
 
-                _PersonalizacionDatosRefresh(InformacionModelos.IVARepercutidoExentoBaja, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.BajasIvaExento, loDatos);
             }
         }
 
@@ -780,7 +780,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                 loDatos._TablaJoins.Add($"LEFT JOIN {DB.SQLDatabase(FACTUCERT._NombreAddOn, "HISANUAL")} ih" + Environment.NewLine +
                                             $"                    ON CONVERT(VARCHAR, ih.PERIODO, 4) = estbien.ejercicio and estbien.modelo = ih.modelo and estbien.empresa = ih.empresa and estbien.guid_hist = ih.guid_id");
 
-                _PersonalizacionDatosRefresh(InformacionModelos.BIENES, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.BienesInversion, loDatos);
 
             }
         }

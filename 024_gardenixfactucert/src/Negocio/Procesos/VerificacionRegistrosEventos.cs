@@ -221,7 +221,7 @@ namespace gardenix.factucert.Negocio.Procesos
 
       // The event that marks the start of the process is logged before any check runs. If it
       // cannot be created, the whole verification is abandoned and treated as having anomalies.
-      if (!GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.VeriFactuRecord_05, ldicOpcionesEventoIniciaProceso, _lcEmpresa, FACTUCERT._Empresa_Eventos_01_02_DatosFiscales))
+      if (!GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item05, ldicOpcionesEventoIniciaProceso, _lcEmpresa, FACTUCERT._Empresa_Eventos_01_02_DatosFiscales))
       {
         FUNCTIONS._MessageBox("No se pudo generar correctamente el evento NO VERIFACTU 05 LANZAMIENTO PROCESO DETECCION ANOMALIAS REGISTRO EVENTOS." + Environment.NewLine + Environment.NewLine + "Mensaje de error: " + Environment.NewLine + Environment.NewLine + GeneradorEventosNoVerifactu._MensajeError, "Atención", MessageBoxButtons.OK, MessageBoxIcon.Stop);
         return false;
@@ -796,7 +796,7 @@ namespace gardenix.factucert.Negocio.Procesos
       // generated events get distinct timestamps. Keep this in mind because it adds one second of
       // delay for every anomaly found.
       System.Threading.Thread.Sleep(1000);
-      if (!GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.VeriFactuRecord_06, dicValoresEventos, _lcEmpresa, null))
+      if (!GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item06, dicValoresEventos, _lcEmpresa, null))
       {
         FUNCTIONS._MessageBox("No se pudo generar correctamente el evento NO VERIFACTU 06 DETECCION ANOMALIAS REGISTRO EVENTOS." + Environment.NewLine + Environment.NewLine + "Mensaje de error: " + Environment.NewLine + Environment.NewLine + GeneradorEventosNoVerifactu._MensajeError, "Atención", MessageBoxButtons.OK, MessageBoxIcon.Stop);
         return false;

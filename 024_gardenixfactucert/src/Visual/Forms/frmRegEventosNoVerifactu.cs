@@ -546,7 +546,7 @@ namespace gardenix.factucert.Visual.Forms
                         // The event receives the range the user picked, the first and last rows
                         // and the copy count. A failure is shown to the user, but the files
                         // already copied are kept.
-                        if (!GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Event09_ExportarRegistroDeEventos, loArgumentos))
+                        if (!GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item09, loArgumentos))
                         {
                             FUNCTIONS._MessageBox("No se pudo generar correctamente el evento NO VERIFACTU 09 Exportación de registros de eventos." + System.Environment.NewLine + System.Environment.NewLine
                                 + "Mensaje de error: " + System.Environment.NewLine + System.Environment.NewLine + GeneradorEventosNoVerifactu._MensajeError,

@@ -1227,7 +1227,7 @@ namespace gardenix.factucert.Visual.UserControls
 					
 					// The export event is created only after all files were copied, and it carries
 					// the date range, the boundary rows, both counts and both totals.
-					if (!GeneradorEventosNoVerifactu._CrearEvento(CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.TipoEventoEnum._08_ExportacionDeRegistrosDeFacturacion, lDatosEvento))
+					if (!GeneradorEventosNoVerifactu._CrearEvento(CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.TipoEventoEnum.Item08, lDatosEvento))
                     {
                         FUNCTIONS._MessageBox(
                                 "No se pudo generar correctamente el evento NO VERIFACTU 08 Exportación de registros de facturación."

@@ -133,7 +133,7 @@ namespace CallaBex.S50.Modelos._140
 		{
 			if (((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosEOS != null && ((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosEOS.Rows.Count > 0)
 			{
-				_AddLista(InformacionModelos.LibroIngresosSinFactura, ChangeData(((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosEOS));
+				_AddLista(InformacionModelos.EOS, ChangeData(((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosEOS));
 			}
 		}
 

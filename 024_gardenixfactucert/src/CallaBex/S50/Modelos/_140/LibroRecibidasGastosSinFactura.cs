@@ -275,7 +275,7 @@ namespace CallaBex.S50.Modelos._140
         {
             if (((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosEOS != null && ((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosEOS.Rows.Count > 0)
             {
-                _AddLista(InformacionModelos.TipoLibrosEspeciales, ChangeData(((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosEOS));
+                _AddLista(InformacionModelos.EOS, ChangeData(((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosEOS));
             }
         }
 

@@ -417,7 +417,7 @@ namespace CallaBex.S50.Modelos._240
         {
             if (((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosCobrosRECC != null && ((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosCobrosRECC.Rows.Count > 0)
             {
-                base._AddLista(InformacionModelos.CobrosRecibosCobrosPendiente, ((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosCobrosRECC);
+                base._AddLista(InformacionModelos.CobrosRECC, ((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosCobrosRECC);
             }
         }
         #endregion

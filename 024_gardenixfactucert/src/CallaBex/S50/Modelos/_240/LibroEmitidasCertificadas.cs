@@ -243,7 +243,7 @@ namespace CallaBex.S50.Modelos._240
                 _oModeloFiscalCert._DatosFactucert != null && _oModeloFiscalCert._DatosFactucert.Rows.Count > 0)
             {
                 DataTable oLista = UnirDatos(_oModeloFiscalCert._DatosIVARepercutido);
-                _AddLista(InformacionModelos.LibroFacturasEmitidas, oLista);
+                _AddLista(InformacionModelos.IVARepercutido, oLista);
             }
         }
         protected override void _AddBajasIVARepercutido()

@@ -407,7 +407,7 @@ namespace CallaBex.S50.Modelos._240
                 DataTable tdtHistorial = UnirDatos(_oModeloFiscalCert._DatosIVAExento);
 
                 //Añadimos las líneas a la lista para mostrar en el libro
-                base._AddLista(teTipoLista: InformacionModelos.IVAExento, dtDatos: tdtHistorial);
+                base._AddLista(teTipoLista: InformacionModelos.IvaExento, dtDatos: tdtHistorial);
             }
         }
         /// <summary>
@@ -418,7 +418,7 @@ namespace CallaBex.S50.Modelos._240
             if (_oModeloFiscalCert._DatosBajasIVAReper != null && _oModeloFiscalCert._DatosBajasIVAReper.Rows.Count > 0)
             {
                 //Añadimos las líneas a la lista para mostrar en el libro
-                base._AddLista(teTipoLista: InformacionModelos.BajasIVARepercutido, 
+                base._AddLista(teTipoLista: InformacionModelos.BajasIvaRepercutido, 
                     dtDatos: _oModeloFiscalCert._DatosBajasIVAReper
                         .AsEnumerable().Where(row => row.Field<int>("comunitario") == 0).__CopyToDataTable());
             }
@@ -431,7 +431,7 @@ namespace CallaBex.S50.Modelos._240
             if (_oModeloFiscalCert._DatosBajasIVAExen != null && _oModeloFiscalCert._DatosBajasIVAExen.Rows.Count > 0)
             {
                 //Añadimos las líneas a la lista para mostrar en el libro
-                base._AddLista(teTipoLista: InformacionModelos.BajasIVAExento,
+                base._AddLista(teTipoLista: InformacionModelos.BajasIvaExento,
                     dtDatos: _oModeloFiscalCert._DatosBajasIVAExen
                         .AsEnumerable().Where(row => row.Field<int>("comunitario") == 0).__CopyToDataTable());
             }

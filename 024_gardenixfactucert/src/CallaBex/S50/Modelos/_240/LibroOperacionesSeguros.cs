@@ -57,7 +57,7 @@ namespace CallaBex.S50.Modelos._240
 					_lstBajasOperacionesSeguros = new List<IDatosIVA>();
 					if (_oModeloFiscalCert._DatosBajasOperacionesSeguros != null && _oModeloFiscalCert._DatosBajasOperacionesSeguros.Rows.Count > 0)
 					{
-						_oModeloFiscalCert._DatosBajasOperacionesSeguros.AsEnumerable().ToList().ForEach((iva) => _lstBajasOperacionesSeguros.Add(_AddDatosIVABase(InformacionModelos.BajasRepercutido, iva)));
+						_oModeloFiscalCert._DatosBajasOperacionesSeguros.AsEnumerable().ToList().ForEach((iva) => _lstBajasOperacionesSeguros.Add(_AddDatosIVABase(InformacionModelos.BajasIvaRepercutido, iva)));
 					}
 				}
 				return _lstBajasOperacionesSeguros;
@@ -519,7 +519,7 @@ namespace CallaBex.S50.Modelos._240
 					_oModeloFiscalCert._DatosIVARepercutido.Columns.Add("orden", typeof(decimal), "0");
 				}
 				DataTable ldt = UnirDatos(_oModeloFiscalCert._DatosIVARepercutido);
-				base._AddLista(InformacionModelos.Repercutido, ldt);
+				base._AddLista(InformacionModelos.IVARepercutido, ldt);
 			}
 		}
 
@@ -529,7 +529,7 @@ namespace CallaBex.S50.Modelos._240
 			{
 				DataTable ldt = UnirDatos(_oModeloFiscalCert._DatosIVASopor);
 				
-				base._AddLista(InformacionModelos.Soportado, ldt);
+				base._AddLista(InformacionModelos.IVASoportado, ldt);
 			}
 		}
 
@@ -545,7 +545,7 @@ namespace CallaBex.S50.Modelos._240
 				DataTable ldt = UnirDatos(_oModeloFiscalCert._DatosIVAExento);
 
 			
-				base._AddLista(InformacionModelos.Exento, ldt);
+				base._AddLista(InformacionModelos.IvaExento, ldt);
 			}
 		}
 
@@ -556,7 +556,7 @@ namespace CallaBex.S50.Modelos._240
 
 				DataTable ldt = _oModeloFiscalCert._DatosBajasIVASopor.AsEnumerable().__CopyToDataTable();
 			
-				base._AddLista(InformacionModelos.BajasSoportado, ldt);
+				base._AddLista(InformacionModelos.BajasIvaSoportado, ldt);
 			}
 		}
 
@@ -566,7 +566,7 @@ namespace CallaBex.S50.Modelos._240
 			{
 				DataTable ldt = _oModeloFiscalCert._DatosBajasIVAReper.AsEnumerable().__CopyToDataTable();
 
-				base._AddLista(InformacionModelos.BajasRepercutido, ldt);
+				base._AddLista(InformacionModelos.BajasIvaRepercutido, ldt);
 			}
 		}
 
@@ -576,7 +576,7 @@ namespace CallaBex.S50.Modelos._240
 			{
 				DataTable ldt = _oModeloFiscalCert._DatosBajasIVAExen.AsEnumerable().__CopyToDataTable();
 				
-				base._AddLista(InformacionModelos.BajasExento, ldt);
+				base._AddLista(InformacionModelos.BajasIvaExento, ldt);
 			}
 		}
 
