@@ -15,14 +15,14 @@ namespace gardenix.factucert.Negocio.Documentos
         new private string TablaSql()
         {
             // Factura selects FCTICKETS; every other type selects FCFACTUVEN.
-            return _Documento._TipoDocumento == eTipoDocumento.cTipoDocFactura ? ("FCTICKETS") : ("FCFACTUVEN");
+            return _Documento._TipoDocumento == eTipoDocumento.Ticket ? ("FCTICKETS") : ("FCFACTUVEN");
         }
 
         #endregion
 
         protected override bool _IsDocumentTBAI()
         {
-            return _Documento?._TipoDocumento == eTipoDocumento.cTipoDocFactura;
+            return _Documento?._TipoDocumento == eTipoDocumento.Ticket;
         }
     }
 }

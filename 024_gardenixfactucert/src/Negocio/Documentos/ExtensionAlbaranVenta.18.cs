@@ -117,7 +117,7 @@ namespace gardenix.factucert.Negocio.Documentos
                     // Only delivery notes append the SQL text, after the "#@;;@#" separator, to
                     // the returned message; tickets return just the error text, since the SQL
                     // already went to the certification record and log.
-                    _Mensaje_Error = lcError + (_Documento._TipoDocumento == brinoria.docsven.eTipoDocumento.Albaran ? "#@;;@#" + lcSQL : "");
+                    _Mensaje_Error = lcError + (_Documento._TipoDocumento == brinoria.docsven.eTipoDocumento.AlbaranVenta ? "#@;;@#" + lcSQL : "");
                 }
                 else
                 {

@@ -15,7 +15,7 @@ namespace gardenix.factucert.Negocio.Documentos
             if (_oDatosAdicionalesFactura != null)
                 if (!string.IsNullOrWhiteSpace(_Documento._Cabecera._Factura) && _oDatosAdicionalesFactura._TipoCert == TipoDocCrearFactura.Certificada)
                     return true;
-                else if (_Documento is obveVanTPV && ((obveVanTPV)_Documento)._TipoDocumento == brinoria.docsven.eTipoDocumento.AlbaranDirecto && _IsTicketCERTIFICADO())
+                else if (_Documento is obveVanTPV && ((obveVanTPV)_Documento)._TipoDocumento == brinoria.docsven.eTipoDocumento.AlbaranVenta && _IsTicketCERTIFICADO())
                     return true;
             return false;
         }

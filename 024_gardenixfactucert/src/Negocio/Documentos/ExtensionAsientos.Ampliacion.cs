@@ -321,7 +321,7 @@ namespace gardenix.factucert.Negocio.Documentos
                                 _TipoDocumentoCertificar = TipoDocumentoCertificar.Ticket
                         });
                     _oStamps.Add(new Stamp{
-                            _Control = new SelloTickCertificadoIncidenciaEnvio(),
+                            _Control = new SelloTickCertificadoTercerosIncidenciaEnvio(),
                             _States = new List<int>{
                                 (int)ESTADO_RESPUESTA.INCIDENCIA_ENVIO},
                                 _TipoDocCrearFactura = TipoDocCrearFactura.CertificadaTerceros,

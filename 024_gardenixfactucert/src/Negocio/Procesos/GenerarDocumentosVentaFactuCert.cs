@@ -69,7 +69,7 @@ namespace gardenix.factucert.Negocio.Procesos
 		{
 			// Only certified sales invoices that are also posted go through the module's automatic
 			// change check; a false result from it stops the process.
-			if (_TipoDocumento == eTipoDocumento.facturasDeVenta && _ContabilizarFactura && _TipoFacturaSeleccionada == TipoDocCrearFactura.Certificada)
+			if (_TipoDocumento == eTipoDocumento.FacturaVenta && _ContabilizarFactura && _TipoFacturaSeleccionada == TipoDocCrearFactura.Certificada)
 			{
 				FACTUCERT._Get_Objeto_Modulo()._CambioAutomatico(ref lbOk);
 				if (!lbOk)
@@ -124,7 +124,7 @@ namespace gardenix.factucert.Negocio.Procesos
 			_oComboTipoFactura.Tag = "1";
 			_oComboTipoFactura.SelectedIndex = num;
 			_oComboTipoFactura.Tag = null;
-			if (_TipoDocumento != eTipoDocumento.facturasDeVenta)
+			if (_TipoDocumento != eTipoDocumento.FacturaVenta)
 			{
 				_oComboTipoFactura.Enabled = false;
 				return;
@@ -159,7 +159,7 @@ namespace gardenix.factucert.Negocio.Procesos
 
 		public override string _SerieCreacionDocumento(Cliente toCliente, string tcCliente)
 		{
-			if (_TipoDocumento == eTipoDocumento.facturasDeVenta && !TrabajaSeriesFacturas)
+			if (_TipoDocumento == eTipoDocumento.FacturaVenta && !TrabajaSeriesFacturas)
 			{
 				// Two spaces serve as the series when sales invoices are not split by series.
 				return new string(' ', 2);
@@ -197,7 +197,7 @@ namespace gardenix.factucert.Negocio.Procesos
 			// The error grid and the anomaly listing apply only to posted certified sales
 			// invoices. The listing receives the time this object was created, which bounds the
 			// anomalies it shows.
-			if (_TipoDocumento == eTipoDocumento.facturasDeVenta && _ContabilizarFactura && _TipoFacturaSeleccionada == TipoDocCrearFactura.Certificada)
+			if (_TipoDocumento == eTipoDocumento.FacturaVenta && _ContabilizarFactura && _TipoFacturaSeleccionada == TipoDocCrearFactura.Certificada)
 			{
 				if (_dtErroresContabilizacionFacturas.Rows.Count > 0)
 				{
@@ -228,7 +228,7 @@ namespace gardenix.factucert.Negocio.Procesos
 			{
 				return false;
 			}
-			if (_TipoDocumento != eTipoDocumento.facturasDeVenta)
+			if (_TipoDocumento != eTipoDocumento.FacturaVenta)
 			{
 				return true;
 			}
@@ -295,7 +295,7 @@ namespace gardenix.factucert.Negocio.Procesos
 			base.accionesPreProceso();
 			// Everything below runs only for certified sales invoices, matching the guard in
 			// accionesPostProceso so that flags and handlers are set and reset in pairs.
-			if (_TipoDocumento != eTipoDocumento.facturasDeVenta || _TipoFacturaSeleccionada != TipoDocCrearFactura.Certificada)
+			if (_TipoDocumento != eTipoDocumento.FacturaVenta || _TipoFacturaSeleccionada != TipoDocCrearFactura.Certificada)
 			{
 				return;
 			}
@@ -322,7 +322,7 @@ namespace gardenix.factucert.Negocio.Procesos
 			string lcFacturasRechazadas = string.Empty;
 			string lcFacturasFalloEnvio = string.Empty;
 			base.accionesPostProceso();
-			if (_TipoDocumento != eTipoDocumento.facturasDeVenta || _TipoFacturaSeleccionada != TipoDocCrearFactura.Certificada)
+			if (_TipoDocumento != eTipoDocumento.FacturaVenta || _TipoFacturaSeleccionada != TipoDocCrearFactura.Certificada)
 			{
 				return;
 			}
@@ -506,7 +506,7 @@ namespace gardenix.factucert.Negocio.Procesos
 			{
 				return;
 			}
-			if (_TipoDocumento != eTipoDocumento.facturasDeVenta)
+			if (_TipoDocumento != eTipoDocumento.FacturaVenta)
 			{
 				return;
 			}
@@ -588,7 +588,7 @@ namespace gardenix.factucert.Negocio.Procesos
 
 		private void _oTxtSerie__Browser_Click_After(bool tlAceptar)
 		{
-			if (_TipoDocumento != eTipoDocumento.facturasDeVenta)
+			if (_TipoDocumento != eTipoDocumento.FacturaVenta)
 			{
 				return;
 			}
@@ -597,7 +597,7 @@ namespace gardenix.factucert.Negocio.Procesos
 
 		private void _oTxtSerie__Mante_Click_After()
 		{
-			if (_TipoDocumento != eTipoDocumento.facturasDeVenta)
+			if (_TipoDocumento != eTipoDocumento.FacturaVenta)
 			{
 				return;
 			}
@@ -606,7 +606,7 @@ namespace gardenix.factucert.Negocio.Procesos
 
 		private void _oTxtSerie__Codigo_Cambiado_Validated(object sender, bool tlOk)
 		{
-			if (_TipoDocumento != eTipoDocumento.facturasDeVenta)
+			if (_TipoDocumento != eTipoDocumento.FacturaVenta)
 			{
 				return;
 			}
@@ -615,7 +615,7 @@ namespace gardenix.factucert.Negocio.Procesos
 
 		private void _oTxtSerie__Codigo_Cambiado_Before_Extended(object sender, string tcValorCandidato, ref bool tlOk)
 		{
-			if (_TipoDocumento != eTipoDocumento.facturasDeVenta)
+			if (_TipoDocumento != eTipoDocumento.FacturaVenta)
 			{
 				return;
 			}
@@ -624,7 +624,7 @@ namespace gardenix.factucert.Negocio.Procesos
 
 		private string _oTxtSerie__Refrescar_Descripcion_Personalizada(string tcDescripcion)
 		{
-			if (_TipoDocumento != eTipoDocumento.facturasDeVenta)
+			if (_TipoDocumento != eTipoDocumento.FacturaVenta)
 			{
 				return tcDescripcion;
 			}
@@ -646,7 +646,7 @@ namespace gardenix.factucert.Negocio.Procesos
 
 		private void refreshDataAfter()
 		{
-			if (_TipoDocumento != eTipoDocumento.facturasDeVenta)
+			if (_TipoDocumento != eTipoDocumento.FacturaVenta)
 			{
 				return;
 			}
@@ -670,7 +670,7 @@ namespace gardenix.factucert.Negocio.Procesos
 
 		private bool validateCodigoSerie(string tcValorCandidato, bool tlShowError = true)
 		{
-			if (_TipoDocumento != eTipoDocumento.facturasDeVenta)
+			if (_TipoDocumento != eTipoDocumento.FacturaVenta)
 			{
 				return true;
 			}

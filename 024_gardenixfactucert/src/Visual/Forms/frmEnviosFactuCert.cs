@@ -1485,7 +1485,7 @@ namespace gardenix.factucert.Visual.Forms
             this.ewSelloEnviado._MarcoSelloTextoAncho = 0;
             this.ewSelloEnviado._MarcoSelloTextoMostrar = false;
             this.ewSelloEnviado._Modo_Diseño = false;
-            this.ewSelloEnviado._TipoSello = brinoria.objetos.UserControls.ewSello.enumTipoSellos.Personalizable;
+            this.ewSelloEnviado._TipoSello = brinoria.objetos.UserControls.ewSello.enumTipoSellos.Imagen;
             this.ewSelloEnviado.BackColor = System.Drawing.Color.Transparent;
             this.ewSelloEnviado.GlassColor = System.Drawing.Color.Transparent;
             this.ewSelloEnviado.Location = new System.Drawing.Point(389, 300);

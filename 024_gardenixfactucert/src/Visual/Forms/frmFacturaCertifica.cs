@@ -64,7 +64,7 @@ namespace gardenix.factucert.Visual.Forms
             {
                 if (_oDocumento != null)
                 {
-                    if (_oDocumento._TipoDocumento == eTipoDocumento.TicketsSimplificados)
+                    if (_oDocumento._TipoDocumento == eTipoDocumento.Ticket)
                     {
                         this.Text = "Datos de certificación del ticket";
                     }

@@ -42,7 +42,7 @@ namespace gardenix.factucert.Visual.Forms
                 EventosDocumento(loDocumento);
 
                 // A sales delivery note with an invalid certification date keeps the dialog open.
-                if (loDocumento != null && loDocumento._TipoDocumento == eTipoDocumento.kfALAlbaranVenta && !ValidarCertificacionAlbaranFecha(loDocumento))
+                if (loDocumento != null && loDocumento._TipoDocumento == eTipoDocumento.AlbaranVenta && !ValidarCertificacionAlbaranFecha(loDocumento))
                 {
                     tlCancel = true;
                     return;
@@ -50,7 +50,7 @@ namespace gardenix.factucert.Visual.Forms
 
                 // Only sales invoices go on to the certified-invoicing checks. Every other
                 // document type, or no document at all, closes with Accept.
-                if (loDocumento == null || loDocumento._TipoDocumento != eTipoDocumento.kfFacturaVenta)
+                if (loDocumento == null || loDocumento._TipoDocumento != eTipoDocumento.FacturaVenta)
                 {
                     _lSalidaConAceptar = true;
                     return;

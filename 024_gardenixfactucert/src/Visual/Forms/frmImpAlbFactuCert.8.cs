@@ -218,7 +218,7 @@ namespace gardenix.factucert.Visual.Forms
                 _oDatosCertifica = loDatosCertifica;
                 // For anything but an invoice, printing is allowed only while the data are not
                 // certified yet.
-                if (loDoc._TipoDocumento != eTipoDocumento._FRA)
+                if (loDoc._TipoDocumento != eTipoDocumento.FacturaVenta)
                 {
                     loFormImpAlb._PermitirImpresionFactura = !loDatosCertifica._IsCertificada;
                 }

@@ -108,8 +108,8 @@ namespace gardenix.factucert.Visual.UserControls
 
             // Tickets take the series letter straight from _Letra. Every other document carries
             // the letter inside the draft string and has it split out below.
-            Boolean lCaracterSerieEspecial = _Documento._TipoDocumento == eTipoDocumento.eTDOC_TICKET;
-            Boolean lTPV = _Documento._TipoDocumento == eTipoDocumento.eTDOC_FACTURA;
+            Boolean lCaracterSerieEspecial = _Documento._TipoDocumento == eTipoDocumento.Ticket;
+            Boolean lTPV = _Documento._TipoDocumento == eTipoDocumento.FacturaVenta;
 
             // A TPV sale that is an invoice keeps its certification data in
             // _DatosAdicionalesFactura. Every other document uses _DatosAdicionales.
@@ -204,7 +204,7 @@ namespace gardenix.factucert.Visual.UserControls
         /// </summary>
         private void ConfigurarControles()
 		{
-			if (_Documento._TipoDocumento == eTipoDocumento.eTDOC_TICKET)
+			if (_Documento._TipoDocumento == eTipoDocumento.Ticket)
 			{
 				ewPanelTituloDocumento._Titulo = "Información del ticket";
 				ewlabelFactura.Text = "Ticket:";

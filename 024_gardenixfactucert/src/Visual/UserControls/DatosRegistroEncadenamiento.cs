@@ -97,7 +97,7 @@ namespace gardenix.factucert.Visual.UserControls
 
             // A TPV invoice keeps its chain data in the invoice-specific additional data. Every
             // other document uses the general additional data.
-            if (_Documento._TipoDocumento == eTipoDocumento.FA && _oDocumento is obveVanTPV)
+            if (_Documento._TipoDocumento == eTipoDocumento.FacturaVenta && _oDocumento is obveVanTPV)
                 this._oDatos = _Documento._Addons["FACTUCERT"]._DatosAdicionalesFactura;
             else
                 this._oDatos = _Documento._Addons["FACTUCERT"]._DatosAdicionales;

@@ -138,14 +138,14 @@ namespace gardenix.factucert.Visual.UserControls
             bool tlRes = false;
 
             if (this._oForm != null && this._oForm is brinoria.perfiles.Forms.frmGestionPerfil && 
-                this._Documento._TipoDocumento == brinoria.docsven.eTipoDocumento.catFactura)
+                this._Documento._TipoDocumento == brinoria.docsven.eTipoDocumento.FacturaVenta)
             {
                 brinoria.perfiles.Forms.frmGestionPerfil toForm = (brinoria.perfiles.Forms.frmGestionPerfil)this._oForm;
                 // Inside the profile form, only an invoice that is not the "albaven" screen of an
                 // S50 profile counts as a ticket payment.
                 tlRes = toForm != null && (!toForm._PerfilS50 || toForm._Pantalla != "albaven");
             }
-            else if (this._oForm == null && this._Documento._TipoDocumento == brinoria.docsven.eTipoDocumento.catFactura)
+            else if (this._oForm == null && this._Documento._TipoDocumento == brinoria.docsven.eTipoDocumento.FacturaVenta)
             {
                 tlRes = true;
             }

@@ -38,7 +38,7 @@ namespace gardenix.factucert.Visual.UserControls
             // The real size is 200x200. InitializeComponent would set 161x150, but it is never
             // called here.
             this.Size = new System.Drawing.Size(200, 200);
-            base._TipoSello = enumTipoSellos.FE;
+            base._TipoSello = enumTipoSellos.Imagen;
             // The image is chosen once, at construction. For a demo company the test stamp is
             // used, so a control built before the company changes keeps the old image.
             base._Imagen =
@@ -105,7 +105,7 @@ namespace gardenix.factucert.Visual.UserControls
             Name = "SelloTickCertifEnv";
             this.Size = new System.Drawing.Size(200, 200);
             // The stamp type is FE, the same as on the invoice stamp.
-            base._TipoSello = enumTipoSellos.FE;
+            base._TipoSello = enumTipoSellos.Imagen;
             base._Imagen =
                 FunctionsFactuCert._EsEmpresaDemo("") ?
                 Properties.Resources.sello_TickCertifEnvPruebas :
@@ -169,7 +169,7 @@ namespace gardenix.factucert.Visual.UserControls
         {
             Name = "SelloAnuladaEnv";
             this.Size = new System.Drawing.Size(200, 200);
-            base._TipoSello = enumTipoSellos.FE;
+            base._TipoSello = enumTipoSellos.Imagen;
             base._Imagen =
                 FunctionsFactuCert._EsEmpresaDemo("") ?
                 Properties.Resources.sello_AnuladaEnvPruebas :

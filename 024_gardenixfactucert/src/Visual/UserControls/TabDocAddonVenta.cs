@@ -71,7 +71,7 @@ namespace gardenix.factucert.Visual.UserControls
                 if (tipoDoc == eTipoDocumento.Factura)
                     _oExtensionDocumentoVenta = (ExtensionFacturaVenta)((obveVanFRA)_Documento)._Addons[FACTUCERT._NombreAddOn];
 
-                else if (tipoDoc == eTipoDocumento.Albaran || tipoDoc == eTipoDocumento.FacturaSimplificadaAlbaran || tipoDoc == eTipoDocumento.Directo)
+                else if (tipoDoc == eTipoDocumento.AlbaranVenta || tipoDoc == eTipoDocumento.FacturaSimplificadaAlbaran || tipoDoc == eTipoDocumento.AlbaranVenta)
                     _oExtensionDocumentoVenta = (ExtensionAlbaranVenta)((obveVanTPV)_Documento)._Addons[FACTUCERT._NombreAddOn];
 
                 // The lookup button is refreshed before Bindings gives it the current document.
@@ -123,7 +123,7 @@ namespace gardenix.factucert.Visual.UserControls
             if (FACTUCERT._FactuCertConfig._Activar &&
                (FACTUCERT._FactuCertConfig._Territorio == (int)eTerritorio.Nacional || FACTUCERT._FactuCertConfig._Territorio == (int)eTerritorio.Extranjero)
                && (_Documento._TipoDocumento == eTipoDocumento.FacturaSimplificadaAlbaran ||
-               _Documento._TipoDocumento == eTipoDocumento.Factura || _Documento._TipoDocumento == eTipoDocumento.Albaran))
+               _Documento._TipoDocumento == eTipoDocumento.Factura || _Documento._TipoDocumento == eTipoDocumento.AlbaranVenta))
             {
 
                 DatosAdicionalesBase _DatosAdicionales = null;
@@ -175,7 +175,7 @@ namespace gardenix.factucert.Visual.UserControls
                     {
                         switch (tipoDoc)
                         {
-                            case eTipoDocumento.Albaran:
+                            case eTipoDocumento.AlbaranVenta:
                                 // A delivery note can be amended only when it has ticket extra
                                 // data; otherwise the user must issue a credit note or corrective
                                 // document instead.
@@ -254,7 +254,7 @@ namespace gardenix.factucert.Visual.UserControls
                     // Delivery notes keep the series in its own field, so the number is never
                     // split here; the other ticket types split a 10-character number the same way
                     // as invoices.
-                    if (toeTipoDocumento == eTipoDocumento.Albaran)
+                    if (toeTipoDocumento == eTipoDocumento.AlbaranVenta)
                         sNumSerie = ExtensionAlbaranVenta._LetraBorrador;
 
                     else if (sNumFactura.Trim().Length == 10)

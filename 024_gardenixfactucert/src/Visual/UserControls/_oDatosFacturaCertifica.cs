@@ -92,7 +92,7 @@ namespace gardenix.factucert.Visual.UserControls
             ewcomboboxSistema.__SetEnumSource(typeof(SistemasFacturacionCertificada));
             ewcomboboxTerritorio.__SetEnumSource(typeof(TerritoriosFactuCert));
 
-            if (this._Documento._TipoDocumento == eTipoDocumento.VentaTPV)
+            if (this._Documento._TipoDocumento == eTipoDocumento.Ticket)
             {
                 this.ewPanelTituloInformacionFactura._Titulo = "Información del ticket";
                 this.ewlabelFactura.Text = "Ticket:";
@@ -197,7 +197,7 @@ namespace gardenix.factucert.Visual.UserControls
 
             // A till ticket fills number and series by hand instead of binding, so later edits in
             // txtFactura are not written back to loDatos.
-            if (_Documento._TipoDocumento == eTipoDocumento.VentaTPV && _oDocumento is obveVanTPV)
+            if (_Documento._TipoDocumento == eTipoDocumento.Ticket && _oDocumento is obveVanTPV)
             {
                 txtFactura._Numero = loDatos._Numero;
                 txtFactura._Letra = loDatos._Letra;

@@ -81,7 +81,7 @@ namespace gardenix.factucert.Visual.UserControls
 
         private void DefinirTextos()
         {
-            if (_Documento._TipoDocumento == eTipoDocumento.Albaran)
+            if (_Documento._TipoDocumento == eTipoDocumento.AlbaranVenta)
             {
                 ewPanelTituloInformacionFactura._Titulo = "Información del ticket";
                 ewlabelFactura.Text = "Ticket:";
@@ -244,7 +244,7 @@ namespace gardenix.factucert.Visual.UserControls
 
             // Tickets set number and letter directly instead of binding to _Factura, so the
             // control keeps the ticket's letter.
-            if (_Documento._TipoDocumento == eTipoDocumento.Albaran && _oDocumento is obveVanTPV)
+            if (_Documento._TipoDocumento == eTipoDocumento.AlbaranVenta && _oDocumento is obveVanTPV)
             {
                 txtFactura._Numero = loDatos._Numero;
                 txtFactura._Letra = loDatos._Letra;

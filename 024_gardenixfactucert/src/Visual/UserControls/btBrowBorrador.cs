@@ -22,7 +22,7 @@ namespace gardenix.factucert.Visual.UserControls
         private string _cAny = string.Empty;
         private string _cEmpresa = string.Empty;
         private txtSelTipoDoc _otxtSelTipoDoc = null;
-        private eTipoDocumento _eTipoDocumento = eTipoDocumento.Ninguno;
+        private eTipoDocumento _eTipoDocumento = eTipoDocumento.Indeterminado;
 
         public btBrowBorrador() : base()
         {
@@ -67,7 +67,7 @@ namespace gardenix.factucert.Visual.UserControls
 
                 if (DocumentoTicket())
                 {
-                    leTipoDocumento = eTipoDocumento.Tpv;
+                    leTipoDocumento = eTipoDocumento.Ticket;
                 }
                 else
                 {
@@ -128,7 +128,7 @@ namespace gardenix.factucert.Visual.UserControls
 
         private bool DocumentoTicket()
         {
-            bool lbTicket = (_eTipoDocumento == eTipoDocumento.Tpv);
+            bool lbTicket = (_eTipoDocumento == eTipoDocumento.Ticket);
 
             if (!lbTicket)
             {

@@ -15,7 +15,7 @@ namespace gardenix.factucert.Visual.UserControls
         {
             // The base class is given a sales document type only so it can populate; the rows
             // listed here come from the submissions table, whatever document type they hold.
-            _TipoDocumento = brinoria.docsven.eTipoDocumento.DOCUMENTOS_SV;  // en esta tabla hay varios tipos de doc pero no nos importa. Nos vale con este
+            _TipoDocumento = brinoria.docsven.eTipoDocumento.DocumentoBase;  // en esta tabla hay varios tipos de doc pero no nos importa. Nos vale con este
             base._PopulateBrowser();
             // Status descriptions are read once so the CASE below shows the same text as the enum;
             // estado 0 to 5 map to these six in order, any other value shows blank.

@@ -14,7 +14,7 @@ namespace gardenix.factucert.Visual.UserControls
 
         protected override void _PopulateBrowser()
         {
-            _TipoDocumento = brinoria.docsven.eTipoDocumento.DOCUMENTOS_SV;
+            _TipoDocumento = brinoria.docsven.eTipoDocumento.DocumentoBase;
             base._PopulateBrowser();
 
             _Titulo = "Facturas anuladas";
