@@ -1484,8 +1484,8 @@ namespace gardenix.factucert
 
             // Pending documents are counted only for Guipuzcoa and Vizcaya. Any other territory
             // returns 0.
-            if (_FactuCertConfig._Territorio != (int)SistemasTerritoriales.Guipuzcoa &&
-                _FactuCertConfig._Territorio != (int)SistemasTerritoriales.Vizcaya)
+            if (_FactuCertConfig._Territorio != (int)TerritoriosFactuCert.Guipuzcoa &&
+                _FactuCertConfig._Territorio != (int)TerritoriosFactuCert.Vizcaya)
             {
                 return docs;
             }
@@ -1543,8 +1543,8 @@ namespace gardenix.factucert
             string filtroemp = "";
             DataTable dt = new DataTable();
 
-            if (_FactuCertConfig._Territorio != (int)SistemasTerritoriales.Guipuzcoa &&
-                _FactuCertConfig._Territorio != (int)SistemasTerritoriales.Vizcaya)
+            if (_FactuCertConfig._Territorio != (int)TerritoriosFactuCert.Guipuzcoa &&
+                _FactuCertConfig._Territorio != (int)TerritoriosFactuCert.Vizcaya)
             {
                 return dt;
             }
@@ -1639,8 +1639,8 @@ namespace gardenix.factucert
 
             if (tlFiltrarTipoCert)
             {
-                condemp += ((!string.IsNullOrWhiteSpace(condemp)) ? " and " : "") + $" TIPO_CERT = {DB.SQLString((int)TipoRegistroFactura.Factura)} ";
-                condfac += ((!string.IsNullOrWhiteSpace(condfac)) ? " and " : "") + $" TIPO_CERT = {DB.SQLString((int)TipoRegistroFactura.Factura)} ";
+                condemp += ((!string.IsNullOrWhiteSpace(condemp)) ? " and " : "") + $" TIPO_CERT = {DB.SQLString((int)TipoRegistroFactuCert.Factura)} ";
+                condfac += ((!string.IsNullOrWhiteSpace(condfac)) ? " and " : "") + $" TIPO_CERT = {DB.SQLString((int)TipoRegistroFactuCert.Factura)} ";
             }
 
             if (!string.IsNullOrWhiteSpace(tcSerie))
@@ -2577,8 +2577,8 @@ namespace gardenix.factucert
             if (_FactuCertConfig._Sistema.Equals((int)SistemasFacturacionCertificada.TicketBai))
             {
                 if (!territorio50.Equals((int)SistemasTerritoriales.Otros) &&
-                    !territorio50.Equals((int)SistemasTerritoriales.Vizcaya) &&
-                    !territorio50.Equals((int)SistemasTerritoriales.Guipuzcoa))
+                    !territorio50.Equals((int)TerritoriosFactuCert.Vizcaya) &&
+                    !territorio50.Equals((int)TerritoriosFactuCert.Guipuzcoa))
                 {
                     throw new NotSupportedException(string.Format("Territorio no soportado {0} con sistema {1}", territorio50, _FactuCertConfig._Sistema));
                 }

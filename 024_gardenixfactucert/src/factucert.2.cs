@@ -1551,7 +1551,7 @@ namespace gardenix.factucert
             if (FactucertActivo())
             {
                 string lcManualAuto = FunctionsFactuCert._GetEntorno();
-                DataTable dtDocs = FunctionsFactuCert._DocumentosCertificadosPendientesEnvio(tnEntornoEnvio: lcManualAuto == "PRE" ? ((int)TipoEntorno.Pruebas) : ((int)TipoEntorno.Produccion), tbEsColaHttps: null);
+                DataTable dtDocs = FunctionsFactuCert._DocumentosCertificadosPendientesEnvio(tnEntornoEnvio: lcManualAuto == "PRE" ? ((int)TipoEnvio.PRE) : ((int)TipoEnvio.PRO), tbEsColaHttps: null);
                 if (dtDocs != null && dtDocs.Rows.Count > 0)
                 {
 

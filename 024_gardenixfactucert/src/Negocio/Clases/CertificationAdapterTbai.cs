@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using gardenix.fendezo.Negocio.Clases;
+using gardenix.factucert.Negocio.Enums;
 
 namespace gardenix.factucert.Negocio.Clases
 {
@@ -74,9 +75,9 @@ namespace gardenix.factucert.Negocio.Clases
         {
             // TICKET_BAI_MODIFICACION
             if (
-                !territorio50.Equals((int)TerritorioTBai.Araba) &&
-                !territorio50.Equals((int)TerritorioTBai.Bizkaia) &&
-                !territorio50.Equals((int)TerritorioTBai.Gipuzkoa)
+                !territorio50.Equals((int)TerritoriosFactuCert.Alava) &&
+                !territorio50.Equals((int)TerritoriosFactuCert.Vizcaya) &&
+                !territorio50.Equals((int)TerritoriosFactuCert.Guipuzcoa)
                 )
                 throw new NotSupportedException($"Territorio no soportado {territorio50} para TicketBai");
 
@@ -278,7 +279,7 @@ namespace gardenix.factucert.Negocio.Clases
                 // For "Cantidad", "Descuento" and "ImporteTotal", Bizkaia gets the two-decimal
                 // TicketBAI mask and Araba and Gipuzkoa get eight decimals; e.g. 1.23456789
                 // formats as "1.23" for Bizkaia and "1.23456789" elsewhere.
-                mascara = territorio50.Equals((int)TerritorioTBai.Bizkaia) ? _mascaraParaTicketBAI : _mascara8decimales;
+                mascara = territorio50.Equals((int)TerritoriosFactuCert.Vizcaya) ? _mascaraParaTicketBAI : _mascara8decimales;
             }
             return mascara;
         }

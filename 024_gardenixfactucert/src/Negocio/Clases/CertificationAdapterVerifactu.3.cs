@@ -186,7 +186,7 @@ namespace gardenix.factucert.Negocio.Clases
                                 }
 
                                 CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.ICabeceraRemisionVoluntariaCom cabeceraRemisionVoluntaria = null;
-                                if (FACTUCERT._FactuCertConfig._Sistema.Equals((int)SistemaElegido.Verifactu))
+                                if (FACTUCERT._FactuCertConfig._Sistema.Equals((int)SistemasFacturacionCertificada.VeriFactu))
                                 {
                                     // The remission header flags an incident with S when any
                                     // document in the group was issued without a technician or hit
@@ -666,7 +666,7 @@ namespace gardenix.factucert.Negocio.Clases
                 }
 
                 // Actualizar fecha fin de envíos antiguos
-                if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemaElegido.Verifactu)
+                if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu)
                 {
                     ValidarFechaBajaEnviada();
                 }

@@ -478,7 +478,7 @@ namespace gardenix.factucert.Negocio.Clases
 
             // The name is terminal-ddMMyyyy-HHmmss, then a space, then _NV.xml for the
             // no-Verifactu system or _V.xml otherwise.
-            string fichero = idTerminal + "-" + fechaDocFicheroConsigo + "-" + hora + " " + (FACTUCERT._FactuCertConfig._Sistema == (int)Sistemas.VeriFactuNoVerifactu ? "_NV.xml" : "_V.xml");
+            string fichero = idTerminal + "-" + fechaDocFicheroConsigo + "-" + hora + " " + (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido ? "_NV.xml" : "_V.xml");
 
             string fullPath = Path.Combine(path, fichero);
 
@@ -613,7 +613,7 @@ namespace gardenix.factucert.Negocio.Clases
                     TracePatternDateTime = "{LOCAL}dd/MM/yyyy HH:mm:ss.fff",
                     TraceRollSizeKB = "10000", //kb
 
-                    FirmarDocumento = (sistemaFacturacionForzado.Equals((int)Sistemas.VeriFactuNoVerifactu)), //true signa el documento en el propio sistema, tiene que estar bien el certificado
+                    FirmarDocumento = (sistemaFacturacionForzado.Equals((int)SistemasFacturacionCertificada.Requerido)), //true signa el documento en el propio sistema, tiene que estar bien el certificado
                     UsarCertificadoInterno = FACTUCERT._FactuCertConfig._CertSage,
                 };
                 appConfig.SigPolicyId_Identifier = GetSigPolicyId_Identifier(ConvertirTerritorioDe200A50(territorio200));
@@ -774,7 +774,7 @@ namespace gardenix.factucert.Negocio.Clases
         {
             // The no-Verifactu system never sends records, so true here means "nothing to do", not
             // "started".
-            if (FACTUCERT._FactuCertConfig._Sistema == (int)Sistemas.VeriFactuNoVerifactu)
+            if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido)
             {
                 // En un sistema no Verifactu no se mandan los registros
                 return true;

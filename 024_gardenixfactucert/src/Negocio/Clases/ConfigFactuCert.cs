@@ -1790,14 +1790,14 @@ namespace gardenix.factucert.Negocio.Clases
               "  WHERE empresa = " + DB.SQLString(this._Empresa) +
               "  AND sistema = " + DB.SQLString(FACTUCERT._eSistemaFacturacionCertificada.VeriFactu) +
               "  AND tipo_cert = " + DB.SQLString(FACTUCERT._eTipoCertifica.Certificado) +
-              "  AND (estado != " + DB.SQLString((int)FACTUCERTWS._EstadoRegistrosVeriFactu.Correcto) +
-              "  And estado != " + DB.SQLString((int)FACTUCERTWS._EstadoRegistrosVeriFactu.CorrectoConErrores) + ")" +
+              "  AND (estado != " + DB.SQLString((int)EstadoFactuCert.Aceptada) +
+              "  And estado != " + DB.SQLString((int)EstadoFactuCert.AceptadaAvisos) + ")" +
               "  UNION ALL  SELECT empresa FROM " + DB.SQLDatabase(this._DataBase, FACTUCERT._NombreRegistrosTickets) +
               "  WHERE empresa = " + DB.SQLString(this._Empresa) +
               "  AND sistema = " + DB.SQLString(FACTUCERT._eSistemaFacturacionCertificada.VeriFactu) +
               "  AND tipo_cert = " + DB.SQLString(FACTUCERT._eTipoCertifica.Certificado) +
-              "  AND (estado != " + DB.SQLString((int)FACTUCERTWS._EstadoRegistrosVeriFactu.Correcto) +
-              "  And estado != " + DB.SQLString((int)FACTUCERTWS._EstadoRegistrosVeriFactu.CorrectoConErrores) + ") "
+              "  AND (estado != " + DB.SQLString((int)EstadoFactuCert.Aceptada) +
+              "  And estado != " + DB.SQLString((int)EstadoFactuCert.AceptadaAvisos) + ") "
               , ref loTable);
             return loTable != null && loTable.Rows.Count == 0;
         }

@@ -245,7 +245,7 @@ namespace gardenix.factucert.Negocio.Clases
             string lcEntorno = _GetEntorno();
             // The environment is taken from the add-on settings: "PRE" lists test sends, and
             // anything else lists production.
-            docscert = _DocumentosCertificadosPendientesEnvio( "" , "" , ( lcEntorno == "PRE" ? (Int32)EnumTipoEnvio.Pruebas : (Int32)EnumTipoEnvio.Produccion ) , inlcluirSinFichero: _FactuCertConfig._SistemaCertificacionVeriFactu );
+            docscert = _DocumentosCertificadosPendientesEnvio( "" , "" , ( lcEntorno == "PRE" ? (Int32)TipoEnvio.PRE : (Int32)TipoEnvio.PRO ) , inlcluirSinFichero: _FactuCertConfig._SistemaCertificacionVeriFactu );
             llAutomatico = false;
          }
 

@@ -12,6 +12,7 @@ using brinoria.perfiles;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Visual.UserControls;
 using CallaBex.S50.Modelos.Clases;
+using gardenix.factucert.Negocio.Enums;
 
 namespace gardenix.factucert.Visual.Forms
 {
@@ -236,8 +237,8 @@ namespace gardenix.factucert.Visual.Forms
 
                     // The pending-send entry appears for TBAI, and for VERIFACTU only in the
                     // ESP_SII or ESP_ANTICIPADO territories.
-                    if (FACTUCERT._FactuCertConfig._Sistema == SistemaCertificacion.TBAI
-                        || (FACTUCERT._FactuCertConfig._Sistema == SistemaCertificacion.VERIFACTU
+                    if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.TicketBai
+                        || (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu
                             && (FACTUCERT._FactuCertConfig._Territorio == Territorio.ESP_SII
                                 || FACTUCERT._FactuCertConfig._Territorio == Territorio.ESP_ANTICIPADO)))
                     {
@@ -254,7 +255,7 @@ namespace gardenix.factucert.Visual.Forms
 
                     // The two record-verification reports are offered only for TBAI and
                     // ANTICIPADO.
-                    if (FACTUCERT._FactuCertConfig._Sistema == SistemaCertificacion.TBAI || FACTUCERT._FactuCertConfig._Sistema == SistemaCertificacion.ANTICIPADO)
+                    if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.TicketBai || FACTUCERT._FactuCertConfig._Sistema == SistemaCertificacion.ANTICIPADO)
                     {
                         liIndiceMenu++;
                         _oMenu.Items.Add("Verificación de registros de facturación NO VERI*FACTU");

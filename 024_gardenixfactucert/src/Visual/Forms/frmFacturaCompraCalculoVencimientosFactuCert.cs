@@ -13,6 +13,7 @@ using brinoria.txtbox.UserControls;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
+using gardenix.factucert.Negocio.Enums;
 
 namespace gardenix.factucert.Visual.Forms
 {
@@ -167,7 +168,7 @@ namespace gardenix.factucert.Visual.Forms
                         return;
                     }
                 }
-                else if (FACTUCERT._FactuCertConfig._Sistema == SistemaCertFactuCert.SistemaVERIFACTU)
+                else if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu)
                 {
                     // Under VERI*FACTU only a non-certifiable series is accepted, whatever the
                     // supplier's certification setting.

@@ -55,7 +55,7 @@ namespace gardenix.factucert.Visual.Forms
         {
             _FactuCerConfig = oFactuCerConfig;
 
-            if (_FactuCerConfig._Sistema == (int)Sistema.Verifactu)
+            if (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu)
             {
                 // VERI*FACTU starts on 31/12 of the current year, so the default already passes
                 // the rule that from 2027 only a 31/12 date is accepted.
@@ -105,12 +105,12 @@ namespace gardenix.factucert.Visual.Forms
         /// </summary>
         private void MostrarTexto()
         {
-            this.Text = "Baja en  " + Convert.ToString(_FactuCerConfig._Sistema == (int)Sistema.Verifactu ? "VERI*FACTU" : "NO VERI*FACTU");
+            this.Text = "Baja en  " + Convert.ToString(_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu ? "VERI*FACTU" : "NO VERI*FACTU");
             // The same title is reused in the error messages of btSi_Click, so it must be set
             // before any validation runs.
-            this._TituloVeriFactu = _FactuCerConfig._Sistema == (int)Sistema.Verifactu ? "VERI*FACTU" : "NO VERI*FACTU";//Esto sale tambien en los mensajes al final.
+            this._TituloVeriFactu = _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu ? "VERI*FACTU" : "NO VERI*FACTU";//Esto sale tambien en los mensajes al final.
 
-            if (_FactuCerConfig._Sistema == (int)Sistema.Verifactu)
+            if (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu)
             { 
                 panelVerifactu.Visible = true;
                 panelNoVerifactu.Visible = false;
@@ -171,11 +171,11 @@ namespace gardenix.factucert.Visual.Forms
                 if (value._GetEnumDescription() != NuevoSistema_Baja.TicketBai._GetEnumDescription())
                 {
                     //No se ofrece como nuevo sistema el mismo del que se da de baja
-                    if (_FactuCerConfig._Sistema == (int)Sistema.NoVerifactu && value == NuevoSistema_Baja.Requerido)
+                    if (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido && value == NuevoSistema_Baja.Requerido)
                     {
                         continue;
                     }
-                    if (_FactuCerConfig._Sistema == (int)Sistema.Verifactu && value == NuevoSistema_Baja.VeriFactu)
+                    if (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu && value == NuevoSistema_Baja.VeriFactu)
                     {
                         continue;
                     }
@@ -227,7 +227,7 @@ namespace gardenix.factucert.Visual.Forms
                 this.DialogResult = System.Windows.Forms.DialogResult.None;
                 return;
             }
-            if (_FactuCerConfig._Sistema == (int)Sistema.Verifactu)
+            if (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu)
             {
                 FunctionsExtraidasAddons._ObtenerFechaObligadoEnvioAPROenVerifactu(FunctionsExtraidasAddons._ObtenerTipoEmpresaPorCif(FunctionsExtraidasAddons._ObtenerCifEmpresa()));//Establece fecha obligacion en la config.
 
@@ -276,12 +276,12 @@ namespace gardenix.factucert.Visual.Forms
             }
             // Each system has its own date and flag fields, so only the pair for the current
             // system is written.
-            if (_FactuCerConfig._Sistema == (int)Sistema.NoVerifactu)
+            if (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido)
             {
                 this._FactuCerConfig._Fec_Baja_NV = this.ewdateFechaBaja.Value.Date;
                 _FactuCerConfig._BajaNV = true;
             }
-            if (_FactuCerConfig._Sistema == (int)Sistema.Verifactu)
+            if (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu)
             {
                 this._FactuCerConfig._Fec_Baja_Verifactu = this.ewdateFechaBaja.Value.Date;
                 _FactuCerConfig._Baja = true;

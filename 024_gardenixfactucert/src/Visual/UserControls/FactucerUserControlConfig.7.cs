@@ -8,6 +8,7 @@ using gardenix.factucert.Negocio.Clases;
 using brinoria.empresa;
 using brinoria.ewbase;
 using brinoria.objetos;
+using gardenix.factucert.Negocio.Enums;
 
 namespace gardenix.factucert.Visual.UserControls
 {
@@ -24,7 +25,7 @@ namespace gardenix.factucert.Visual.UserControls
             string tooltiptext = string.Empty;
             // Short-circuit order matters: the pending-submission query runs, and fills bitmap and
             // tooltiptext, only after the three cheap config checks pass.
-            if (_FactuCerConfig._Activar && _FactuCerConfig._Sistema == (int)TiposSistemas.VERIFACTU
+            if (_FactuCerConfig._Activar && _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu
                 && _FactuCerConfig._Baja && _enviosBaja._ExistenEnviosBaja(((Empresa)_FactuCerConfig._Mante)._Codigo, ref bitmap, ref tooltiptext))
             {
                 btEstadoEnvioBaja.Visible = true;

@@ -19,6 +19,7 @@ using brinoria.formul;
 using System.Data.Common;
 using CallaBex.TicketBAI.Interfaces;
 using System.Linq.Expressions;
+using gardenix.factucert.Negocio.Enums;
 
 namespace gardenix.factucert.Visual.UserControls
 {
@@ -94,8 +95,8 @@ namespace gardenix.factucert.Visual.UserControls
 
             // The pending-send entry appears only under VERIFACTU, or under TBAI when the
             // territory is Guipúzcoa or Álava. Other TBAI territories and SII get no entry.
-            if (FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.VERIFACTU ||
-                (FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.TBAI && (FACTUCERT._FactuCertConfig._Territorio == Em_Territorio.GUIPUZCOA || FACTUCERT._FactuCertConfig._Territorio == Em_Territorio.ALAVA)))
+            if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu ||
+                (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.TicketBai && (FACTUCERT._FactuCertConfig._Territorio == (int)TerritoriosFactuCert.Guipuzcoa || FACTUCERT._FactuCertConfig._Territorio == (int)TerritoriosFactuCert.Alava)))
             {
                 ToolStripItem oEwtoolstripDocCertificadosPendientesEnvio = _OpcionesMenu.Items.Add("Documentos certificados pendientes de envío");
                 oEwtoolstripDocCertificadosPendientesEnvio.Name = "ewtoolstripDocCertificadosPendientesEnvio";
@@ -106,7 +107,7 @@ namespace gardenix.factucert.Visual.UserControls
             }
 
             // Verification reports are offered only under VERIFACTU or SII.
-            if (FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.VERIFACTU || FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.SII)
+            if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu || FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.SII)
             {
                 ToolStripItem oEwtoolstripDocVerificacionRegistrosFacturacion = _OpcionesMenu.Items.Add("Verificación de registros de facturación NO VERI*FACTU");
                 oEwtoolstripDocVerificacionRegistrosFacturacion.Name = "ewtoolstripDocVerificacionRegistrosFacturacion";
@@ -146,8 +147,8 @@ namespace gardenix.factucert.Visual.UserControls
             oEwtoolstripDatosCertificaFactura.Click += new System.EventHandler(this.ewtoolstripDatosCertificaFactura_Click);
             _OpcionesMenu.Items.Add(oEwtoolstripDatosCertificaFactura);
 
-            if (FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.VERIFACTU ||
-                (FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.TBAI && (FACTUCERT._FactuCertConfig._Territorio == Em_Territorio.GUIPUZCOA || FACTUCERT._FactuCertConfig._Territorio == Em_Territorio.ALAVA)))
+            if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu ||
+                (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.TicketBai && (FACTUCERT._FactuCertConfig._Territorio == (int)TerritoriosFactuCert.Guipuzcoa || FACTUCERT._FactuCertConfig._Territorio == (int)TerritoriosFactuCert.Alava)))
             {
                 ToolStripItem oEwtoolstripDocCertificadosPendientesEnvio = _OpcionesMenu.Items.Add("Documentos certificados pendientes de envío");
                 oEwtoolstripDocCertificadosPendientesEnvio.Name = "ewtoolstripDocCertificadosPendientesEnvio";
@@ -167,7 +168,7 @@ namespace gardenix.factucert.Visual.UserControls
 
             // Modify and the record-modification entries share the VERIFACTU/SII condition with
             // the verification reports.
-            if (FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.VERIFACTU || FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.SII)
+            if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu || FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.SII)
             {
                 ToolStripItem oEwtoolstripModifFacturaCertif = _OpcionesMenu.Items.Add("Modificar factura certificada");
                 oEwtoolstripModifFacturaCertif.Name = "ewtoolstripModificarFacturaFactucert";
