@@ -591,8 +591,8 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                 {
                     teLibroFilaMostrar = _Libro._Filas.Where(f =>
                     f._Seleccion &&
-                     (((DatosIVAFendezo)f)._EnvioSerieFactura.Trim()
-                         + ((DatosIVAFendezo)f)._EnvioNumFactura.Trim().PadLeft(8)).TrimEnd()
+                     (((DatosIVAFactucert)f)._EnvioSerieFactura.Trim()
+                         + ((DatosIVAFactucert)f)._EnvioNumFactura.Trim().PadLeft(8)).TrimEnd()
                          == des_Error.Key[1].TrimEnd());
                 }
                 else
@@ -600,8 +600,8 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                     // For third-party NIFs, the NIF is prepended to both sides before comparing.
                     teLibroFilaMostrar = _Libro._Filas.Where(f =>
                     f._Seleccion &&
-                     ((LibroFilaBase)(DatosIVAFendezo)f)._NIF.Trim() + ((DatosIVAFendezo)f)._EnvioSerieFactura.Trim()
-                                + ((DatosIVAFendezo)f)._EnvioNumFactura.Trim().PadLeft(8)
+                     ((LibroFilaBase)(DatosIVAFactucert)f)._NIF.Trim() + ((DatosIVAFactucert)f)._EnvioSerieFactura.Trim()
+                                + ((DatosIVAFactucert)f)._EnvioNumFactura.Trim().PadLeft(8)
                          == des_Error.Key[0].Trim() + des_Error.Key[1].TrimEnd());
                 }
                 // Where is never null, so this branch only runs in the asset-book path when the
@@ -655,7 +655,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                         _lEsLibroBienes140
                         ? toFilaMostrar._FechaInicio
                         : toFilaMostrar._FechaExpedicion);
-                    r._MasInformacion = ObtenerMasInformacionSubcapitulo(((DatosIVAFendezo)toFilaMostrar)._SubcapituloBien);
+                    r._MasInformacion = ObtenerMasInformacionSubcapitulo(((DatosIVAFactucert)toFilaMostrar)._SubcapituloBien);
                     r._RutaFichero = tcRutaFicheroRespuesta;
                     r._Fichero = tcNombreFicheroRespuesta;
                     laRespuestas.Add(r);
@@ -683,14 +683,14 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
             teLibroFilaMostrar = _Libro._Filas.Where(f =>
                         f._Seleccion &&
                         f._ProximoEnvio == tipoEnvioModelos &&
-                        ((DatosIVAFendezo)f)._SubcapituloBien == subcapituloBien &&
-                        ((LibroFilaBase)((DatosIVAFendezo)f))._IdentificacionBien.Trim()
+                        ((DatosIVAFactucert)f)._SubcapituloBien == subcapituloBien &&
+                        ((LibroFilaBase)((DatosIVAFactucert)f))._IdentificacionBien.Trim()
                         == tcIdBien.TrimEnd());
             teLibroFilaMostrarExtra= ((LibroBienesInversion)_Libro)._FilasExtra.Where(f =>
                         f._Seleccion &&
                         f._ProximoEnvio == tipoEnvioModelos &&
-                        ((DatosIVAFendezo)f)._SubcapituloBien == subcapituloBien &&
-                        ((LibroFilaBase)((DatosIVAFendezo)f))._IdentificacionBien.Trim()
+                        ((DatosIVAFactucert)f)._SubcapituloBien == subcapituloBien &&
+                        ((LibroFilaBase)((DatosIVAFactucert)f))._IdentificacionBien.Trim()
                         == tcIdBien.TrimEnd());
             if (teLibroFilaMostrar!=null && teLibroFilaMostrar.Count()>0)
             {
@@ -754,7 +754,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                                 _FechaPresentacion = System.DateTime.Now,
                                 _Libro = _Libro,
                                 _NIF = toFila._NIF,
-                                _MasInformacion = ObtenerMasInformacionSubcapitulo(((DatosIVAFendezo)toFila)._SubcapituloBien),
+                                _MasInformacion = ObtenerMasInformacionSubcapitulo(((DatosIVAFactucert)toFila)._SubcapituloBien),
                                 _Fichero = RespuestaGeneral._Fichero,
                                 _RutaFichero = RespuestaGeneral._RutaFichero
                             };
@@ -820,11 +820,11 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
         {
             List<ILibroFila> toLibrosFila = _Libro._Filas.Where(f =>
                 f._Seleccion &&
-                ((DatosIVAFendezo)f)._SubcapituloBien == subcapituloBien &&
+                ((DatosIVAFactucert)f)._SubcapituloBien == subcapituloBien &&
                 (f._ProximoEnvio == tipoEnvioModelos || f._ProximoEnvio == TipoEnvioModelos.COMPLETAR)).ToList();
             List<ILibroFila> toLibrosFilaExtra = ((LibroBienesInversion)_Libro)._FilasExtra.Where(f =>
                f._Seleccion &&
-               ((DatosIVAFendezo)f)._SubcapituloBien == subcapituloBien &&
+               ((DatosIVAFactucert)f)._SubcapituloBien == subcapituloBien &&
                (f._ProximoEnvio == tipoEnvioModelos || f._ProximoEnvio == TipoEnvioModelos.COMPLETAR)).ToList();
             if(toLibrosFila!=null && toLibrosFila.Count>0)
                 {
