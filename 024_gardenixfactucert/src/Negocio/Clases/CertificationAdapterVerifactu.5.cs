@@ -11,7 +11,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using static gardenix.factucert.DataAccess.DetalleFactuVen;
 using CallaBex.Verifactu.Entities.ComModel.V1_0;
 using CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0;
 using System.Diagnostics.CodeAnalysis;

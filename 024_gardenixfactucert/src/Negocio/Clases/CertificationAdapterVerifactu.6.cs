@@ -16,10 +16,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net.NetworkInformation;
-using static gardenix.factucert.FECHAR.view.guiFECHARRESULTADOBASE;
-using static gardenix.factucert.FECHAR.view.guiFECHARRESULTADOIRPF;
 
-using static gardenix.factucert.Negocio.CertUri;
 using gardenix.fendezo.Negocio.Clases;
 
 namespace gardenix.factucert.Negocio.Clases

@@ -46,11 +46,11 @@ namespace gardenix.factucert.Negocio.Clases
                 }
                 // With TicketBai only regions 1 to 3 are allowed, and with VeriFactu only 4. Any
                 // other system skips this check.
-                if (FACTUCERT._FactuCertConfig._Sistema.Equals((int)Enums.Sistema.TicketBai) && (!territorio50.Equals(1) && !territorio50.Equals(2) && !territorio50.Equals(3)))
+                if (FACTUCERT._FactuCertConfig._Sistema.Equals((int)Enums.SistemasFacturacionCertificada.TicketBai) && (!territorio50.Equals(1) && !territorio50.Equals(2) && !territorio50.Equals(3)))
                 {
                     throw new NotSupportedException(string.Format("Territorio no soportado {0} con sistema {1}", territorio50, FACTUCERT._FactuCertConfig._Sistema));
                 }
-                else if (FACTUCERT._FactuCertConfig._Sistema.Equals((int)Enums.Sistema.VeriFactu) && (!territorio50.Equals(4)))
+                else if (FACTUCERT._FactuCertConfig._Sistema.Equals((int)Enums.SistemasFacturacionCertificada.VeriFactu) && (!territorio50.Equals(4)))
                 {
                     throw new NotSupportedException(string.Format("Territorio no soportado {0} con sistema {1}", territorio50, FACTUCERT._FactuCertConfig._Sistema));
                 }

@@ -19,7 +19,6 @@ using System.Web.Script.Serialization;
 using System.Windows.Forms;
 
 using static gardenix.factucert.FACTUCERT;
-using static brinoria.globalConst.WCGLOBALS;
 
 using gardenix.factucert.Negocio.Enums;
 using gardenix.factucert.Visual.Forms;

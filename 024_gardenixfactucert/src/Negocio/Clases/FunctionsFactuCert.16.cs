@@ -18,7 +18,6 @@ using Newtonsoft.Json;
 using System.Diagnostics.CodeAnalysis;
 using Newtonsoft.Json.Linq;
 using System.Xml.Serialization;
-using static gardenix.factucert.Negocio.Clases.FactuCertTools;
 
 namespace gardenix.factucert.Negocio.Clases
 {

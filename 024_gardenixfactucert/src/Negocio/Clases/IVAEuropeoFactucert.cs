@@ -12,6 +12,7 @@ using gardenix.factucert.Visual.Forms;
 using brinoria.contabilidad;
 using brinoria.txtbox.UserControls;
 using brinoria.contabilidad.UserControls;
+using gardenix.factucert.Negocio.Enums;
 
 namespace gardenix.factucert.Negocio.Clases
 {
@@ -93,8 +94,8 @@ namespace gardenix.factucert.Negocio.Clases
                 return null;
             }
         }
-        private bool _lTicketBai => (FACTUCERT._FactuCertConfig._Sistema == CallaBex.TicketBAI.Negocio.Constantes.Sistema.TicketBai);
-        private bool _lTerritorioVizcaya => _lTicketBai && (FACTUCERT._FactuCertConfig._Territorio == CallaBex.TicketBAI.Negocio.Constantes.Territorio.Vizcaya);
+        private bool _lTicketBai => (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.TicketBai);
+        private bool _lTerritorioVizcaya => _lTicketBai && (FACTUCERT._FactuCertConfig._Territorio == (int)TerritoriosFactuCert.Vizcaya);
         /// <summary>
         /// The certified flag is loaded lazily, and only for journal entries. Convert.ToBoolean on
         /// a null bool? gives false, so other cases read as not certified.
@@ -265,8 +266,8 @@ namespace gardenix.factucert.Negocio.Clases
             }
             // Vizcaya is excluded because OperacionIVAEuropeoTerritorio accepts it whatever the
             // series.
-            if ((FACTUCERT._FactuCertConfig._Sistema == CallaBex.TicketBAI.Negocio.Constantes.Sistema.TicketBai) &&
-                (FACTUCERT._FactuCertConfig._Territorio != CallaBex.TicketBAI.Negocio.Constantes.Territorio.Vizcaya))
+            if ((FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.TicketBai) &&
+                (FACTUCERT._FactuCertConfig._Territorio != (int)TerritoriosFactuCert.Vizcaya))
             {
                 if (_lCausaNoSujetaAntes && !_lSerieCertificada && _lAddedOperacionNOSujetaTAI && _oewComboBoxCausaOperacionNoSujeta != null)
                 {
@@ -617,20 +618,20 @@ namespace gardenix.factucert.Negocio.Clases
         private bool OperacionIVAEuropeoTerritorio()
         {
             bool lOk = false;
-            if (FACTUCERT._FactuCertConfig._Sistema == CallaBex.TicketBAI.Negocio.Constantes.Sistema.TicketBai)
+            if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.TicketBai)
             {
                 switch (FACTUCERT._FactuCertConfig._Territorio)
                 {
-                    case CallaBex.TicketBAI.Negocio.Constantes.Territorio.Gipuzkoa:
+                    case (int)TerritoriosFactuCert.Guipuzcoa:
                         // In Gipuzkoa and Alava, either the series must be certifiable or the
                         // journal entry's invoice must be certified. Other territories and systems
                         // never qualify.
                         lOk = (_lSerieCertificada || _lAsientoFacturaCertificada);
                         break;
-                    case CallaBex.TicketBAI.Negocio.Constantes.Territorio.Alava:
+                    case (int)TerritoriosFactuCert.Alava:
                         lOk = (_lSerieCertificada || _lAsientoFacturaCertificada);
                         break;
-                    case CallaBex.TicketBAI.Negocio.Constantes.Territorio.Vizcaya:
+                    case (int)TerritoriosFactuCert.Vizcaya:
                         lOk = true;
                         break;
                 }

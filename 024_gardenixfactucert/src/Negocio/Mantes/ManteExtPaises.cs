@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using brinoria.@global;
 using static brinoria.ewbase.ewMante;
 using brinoria.tools;
-using static brinoria.mantes.mntPaises;
 using gardenix.factucert.Negocio.Clases;
 
 namespace gardenix.factucert.Negocio.Mantes

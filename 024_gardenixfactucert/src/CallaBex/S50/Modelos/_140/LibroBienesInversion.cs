@@ -1,4 +1,3 @@
-using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 namespace CallaBex.S50.Modelos._140
 {
     using CallaBex.Batuz.Entities.ComModel._140.Invoice;
@@ -21,6 +20,7 @@ namespace CallaBex.S50.Modelos._140
     using brinoria.@global;
     using gardenix.factucert.Negocio.Enums;
     using CallaBex.SII.Interfaces.Entities.Respuesta;
+    using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 
     public class LibroBienesInversion : _240.LibroBienesInversion
     {

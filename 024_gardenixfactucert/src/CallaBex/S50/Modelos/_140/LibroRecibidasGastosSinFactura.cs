@@ -24,7 +24,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
-using static CallaBex.S50.Modelos.Funciones.Funciones;
 using CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
 using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
