@@ -2548,10 +2548,10 @@ namespace gardenix.factucert
                 return null;
             }
 
-            lstContadores.Add(new AperturaContador(_Nombre2, "Borradores de factura de venta", eTipoContadorApertura.Inicializar, true, "FC_CONT_BR", "contador", "Fact. Certificada", _Nombre, eTipoContadorDocumentos.BorradorFacturaVenta, 5));
+            lstContadores.Add(new AperturaContador(_Nombre2, "Borradores de factura de venta", eTipoContadorApertura.ComenzarDesde0, true, "FC_CONT_BR", "contador", "Fact. Certificada", _Nombre, eTipoContadorDocumentos.BorradorFacturaVenta, 5));
             if (EW_GLOBAL._ModuloActivo("TPV"))
             {
-                lstContadores.Add(new AperturaContador(_Nombre2, "Borradores de tickets", eTipoContadorApertura.Inicializar, true, "FC_CONT_BR", "contador", "Fact. Certificada", _Nombre, eTipoContadorDocumentos.BorradorTicket, 6));
+                lstContadores.Add(new AperturaContador(_Nombre2, "Borradores de tickets", eTipoContadorApertura.ComenzarDesde0, true, "FC_CONT_BR", "contador", "Fact. Certificada", _Nombre, eTipoContadorDocumentos.BorradorTicket, 6));
             }
             return lstContadores;
         }

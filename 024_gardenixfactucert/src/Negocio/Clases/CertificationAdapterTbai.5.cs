@@ -296,8 +296,8 @@ namespace gardenix.factucert.Negocio.Clases
                         config.CertificateThumbprint = CertificatePassword.ToString();
                     }
 
-                    config.VersionXAd = VersionXAd.VXAd_1_4_1;
-                    config.CertificateStore = CertificateStore.Personal;
+                    config.VersionXAd = VersionXAd.v1_3;
+                    config.CertificateStore = CertificateStore.CurrentUser_My;
                     config.SignatureAlgorithm = SignatureAlgorithm.Sha256;
                 }
 

@@ -578,19 +578,19 @@ namespace gardenix.factucert.Negocio.Clases
                     {
                         switch (linea.RegistroDuplicado.EstadoRegistro)
                         {
-                            case EstadoRegistroSFEnum.EstadoRegistroSFCorrecto:
+                            case EstadoRegistroSFEnum.Correcta:
                                 tipoRegCert = TipoRegistroCertif.EnviadoAceptado;
                                 // The mapping is accepted to management state 3 and validity 1,
                                 // accepted with errors to 4 and 2, and rejected to 5 and 3.
                                 estadoDocGestion = 3;
                                 validity = 1;
                                 break;
-                            case EstadoRegistroSFEnum.EstadoRegistroSFAceptadoConErrores:
+                            case EstadoRegistroSFEnum.AceptadaConErrores:
                                 tipoRegCert = TipoRegistroCertif.EnviadoAceptadoAvisos;
                                 estadoDocGestion = 4;
                                 validity = 2;
                                 break;
-                            case EstadoRegistroSFEnum.EstadoRegistroSFIncorrecto:
+                            case EstadoRegistroSFEnum.Incorrecta:
                                 tipoRegCert = TipoRegistroCertif.EnviadoRechazado;
                                 estadoDocGestion = 5;
                                 validity = 3;
@@ -605,17 +605,17 @@ namespace gardenix.factucert.Negocio.Clases
                     {
                         switch (linea.EstadoRegistro)
                         {
-                            case EstadoRegistroEnum.EstadoRegistroCorrecto:
+                            case EstadoRegistroEnum.Correcto:
                                 tipoRegCert = TipoRegistroCertif.EnviadoAceptado;
                                 estadoDocGestion = 3;
                                 validity = 1;
                                 break;
-                            case EstadoRegistroEnum.EstadoRegistroAceptadoConErrores:
+                            case EstadoRegistroEnum.AceptadoConErrores:
                                 tipoRegCert = TipoRegistroCertif.EnviadoAceptadoAvisos;
                                 estadoDocGestion = 4;
                                 validity = 2;
                                 break;
-                            case EstadoRegistroEnum.EstadoRegistroIncorrecto:
+                            case EstadoRegistroEnum.Incorrecto:
                                 tipoRegCert = TipoRegistroCertif.EnviadoRechazado;
                                 estadoDocGestion = 5;
                                 validity = 3;

@@ -43,16 +43,16 @@ namespace gardenix.factucert.Negocio.Clases
             switch (tipoIva)
             {
                 case 0:
-                    return ImpuestoEnum.IVA;
+                    return ImpuestoEnum.Item01;
 
                 case 1:
-                    return ImpuestoEnum.IGIC;
+                    return ImpuestoEnum.Item03;
 
                 case 2:
-                    return ImpuestoEnum.IPSI;
+                    return ImpuestoEnum.Item02;
 
                 default:
-                    return ImpuestoEnum.IVA;
+                    return ImpuestoEnum.Item01;
             }
         }
 
@@ -608,10 +608,10 @@ namespace gardenix.factucert.Negocio.Clases
 
         private bool TipoFacturaAptoParaS2(string tipoIva, ClaveTipoFacturaEnum tipoFactura)
         {
-            var esValido = tipoFactura == ClaveTipoFacturaEnum.Factura
+            var esValido = tipoFactura == ClaveTipoFacturaEnum.F1
                 || tipoFactura == ClaveTipoFacturaEnum.FacturaResumen
-                || tipoFactura == ClaveTipoFacturaEnum.Rectificativa
-                || tipoFactura == ClaveTipoFacturaEnum.RectificativaSimplificada
+                || tipoFactura == ClaveTipoFacturaEnum.R1
+                || tipoFactura == ClaveTipoFacturaEnum.R5
                 || tipoFactura == ClaveTipoFacturaEnum.RectificativaSustitutiva;
 
             // Besides an allowed invoice type, the VAT type must also qualify for form 303.

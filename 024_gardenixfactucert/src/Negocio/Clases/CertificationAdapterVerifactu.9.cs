@@ -31,17 +31,17 @@ namespace gardenix.factucert.Negocio.Clases
             {
                 case 1:
                 case 2:
-                    return PersonaFisicaJuridicaIDTypeEnum.NIF;
+                    return PersonaFisicaJuridicaIDTypeEnum.Item02;
                 case 3:
-                    return PersonaFisicaJuridicaIDTypeEnum.IDOtro;
+                    return PersonaFisicaJuridicaIDTypeEnum.Item03;
                 case 5:
-                    return PersonaFisicaJuridicaIDTypeEnum.no_censado;
+                    return PersonaFisicaJuridicaIDTypeEnum.Item05;
                 case 4:
-                    return PersonaFisicaJuridicaIDTypeEnum.NIE;
+                    return PersonaFisicaJuridicaIDTypeEnum.Item04;
                 case 6:
-                    return PersonaFisicaJuridicaIDTypeEnum.Pasaporte;
+                    return PersonaFisicaJuridicaIDTypeEnum.Item06;
                 case 7:
-                    return PersonaFisicaJuridicaIDTypeEnum.IDEscritoOrganismoFinanciero;
+                    return PersonaFisicaJuridicaIDTypeEnum.Item07;
                 default:
                     throw new NotSupportedException(string.Format("Tipo documento {0} no contemplado", tipoIdFiscal50));
             }

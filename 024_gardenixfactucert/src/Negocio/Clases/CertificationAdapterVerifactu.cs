@@ -638,8 +638,8 @@ namespace gardenix.factucert.Negocio.Clases
                         appConfig.CertificateThumbprint = CertificatePassword.ToString();
                     }
 
-                    appConfig.VersionXAd = CallaBex.Verifactu.Interfaces.Entities.VersionXAd.XAdES13SHA256;
-                    appConfig.CertificateStore = CallaBex.Verifactu.Interfaces.Entities.CertificateStore.Personal;
+                    appConfig.VersionXAd = CallaBex.Verifactu.Interfaces.Entities.VersionXAd.v1_3;
+                    appConfig.CertificateStore = CallaBex.Verifactu.Interfaces.Entities.CertificateStore.CurrentUser_My;
                     appConfig.SignatureAlgorithm = CallaBex.Verifactu.Interfaces.Entities.SignatureAlgorithm.RSA;
                 }
 
@@ -666,8 +666,8 @@ namespace gardenix.factucert.Negocio.Clases
                         appConfig.CertificateThumbprint = CertificatePassword.ToString();
                     }
 
-                    appConfig.VersionXAd = CallaBex.Verifactu.Interfaces.Entities.VersionXAd.XAdES13SHA256;
-                    appConfig.CertificateStore = CallaBex.Verifactu.Interfaces.Entities.CertificateStore.Personal;
+                    appConfig.VersionXAd = CallaBex.Verifactu.Interfaces.Entities.VersionXAd.v1_3;
+                    appConfig.CertificateStore = CallaBex.Verifactu.Interfaces.Entities.CertificateStore.CurrentUser_My;
                     appConfig.SignatureAlgorithm = CallaBex.Verifactu.Interfaces.Entities.SignatureAlgorithm.RSA;
                 }
             }

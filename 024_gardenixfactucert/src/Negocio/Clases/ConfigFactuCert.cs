@@ -474,12 +474,12 @@ namespace gardenix.factucert.Negocio.Clases
                     _Condicion = "";
 
                     // Clave
-                    _AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI_SOLO_CREACION, "");
-                    ewCampoTRel loCheck = _AddCampoTRel("_Predet", "Predet", ewCampoTRel.Visible.SI, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI, "Predet.");
+                    _AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "");
+                    ewCampoTRel loCheck = _AddCampoTRel("_Predet", "Predet", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Predet.");
                     loCheck._TipoColumna = gridColumnsTypes.Lógico;
                     loCheck._AnchoColumna = 5;
 
-                    ewCampoTRel loCampo = _AddCampoTRel("_Codigo", "Codigo", ewCampoTRel.Visible.SI, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI, "Cód. Autorización");
+                    ewCampoTRel loCampo = _AddCampoTRel("_Codigo", "Codigo", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Cód. Autorización");
                     loCampo._PermiteDuplicados = false;
                     loCampo._Error_Duplicados = "Este código de autorización ya se ha entrado previamente." + Environment.NewLine + "No se permiten códigos de autorización duplicados.";
                     loCampo._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.Fill;
@@ -629,13 +629,13 @@ namespace gardenix.factucert.Negocio.Clases
                     _Condicion = "";
 
                     // Clave
-                    _AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI_SOLO_CREACION, "");
-                    _AddCampoTRel("_Tipo", "Tipo", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI_SOLO_CREACION, "");
-                    ewCampoTRel loCheck = _AddCampoTRel("_Predet", "Predet", ewCampoTRel.Visible.SI, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI, "Predet.");
+                    _AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "");
+                    _AddCampoTRel("_Tipo", "Tipo", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "");
+                    ewCampoTRel loCheck = _AddCampoTRel("_Predet", "Predet", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Predet.");
                     loCheck._TipoColumna = gridColumnsTypes.Lógico;
                     loCheck._AnchoColumna = 5;
 
-                    ewCampoTRel loCampo = _AddCampoTRel("_Codigo", "Codigo", ewCampoTRel.Visible.SI, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI, "Código Acuerdo");
+                    ewCampoTRel loCampo = _AddCampoTRel("_Codigo", "Codigo", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Código Acuerdo");
                     loCampo._PermiteDuplicados = false;
                     loCampo._Error_Duplicados = "Este código de acuerdo ya se ha entrado previamente." + Environment.NewLine + "No se permiten códigos de acuerdo duplicados.";
                     loCampo._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.Fill;
@@ -2700,7 +2700,7 @@ namespace gardenix.factucert.Negocio.Clases
                             return;
                         }
 
-                        if (teLogMovimiento == eLogTipoMovimiento.Alta)
+                        if (teLogMovimiento == eLogTipoMovimiento.Nuevo)
                         {                               
                             FACTUCERT._CrearRegistroCertificacion(((obveVanTPV)toEntidad)._Empresa, ((obveVanTPV)toEntidad)._Cabecera._Ejercicio, ((obveVanTPV)toEntidad)._Letra, ((obveVanTPV)toEntidad)._Numero,
                                 ((obveVanTPV)toEntidad)._Numero, TipoDocumentoCertificar.Ticket, TipoRegistroCertif.AltaDocumentoBorrador, "Alta de documento con estado borrador");
@@ -2730,7 +2730,7 @@ namespace gardenix.factucert.Negocio.Clases
                             return;
                        }
 
-                       if (teLogMovimiento == eLogTipoMovimiento.Alta)                      
+                       if (teLogMovimiento == eLogTipoMovimiento.Nuevo)                      
                        {                                                                               
                             FACTUCERT._CrearRegistroCertificacion(((obveVanFRA)toEntidad)._Empresa, ((obveVanFRA)toEntidad)._Cabecera._Ejercicio, "", ((obveVanFRA)toEntidad)._Cabecera._Factura,
                                 ((obveVanFRA)toEntidad)._Cabecera._Factura, TipoDocumentoCertificar.Factura, TipoRegistroCertif.AltaDocumentoBorrador, "Alta de documento con estado borrador");                            

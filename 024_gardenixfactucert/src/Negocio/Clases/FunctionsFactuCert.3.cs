@@ -96,7 +96,7 @@ namespace gardenix.factucert.Negocio.Clases
                 enumSistemCert == SistemasCertificacionInstalados.TicketBaiYVerifactu)
             {
                 if (FACTUCERT._FactuCertConfig._SistemaCertificacionVeriFactu)
-                    return FACTUCERT._FactuCertConfig._Territorio == (int)TerritoriosFactuCert.Espana;
+                    return FACTUCERT._FactuCertConfig._Territorio == (int)TerritoriosFactuCert.Comun;
             }
 
             return false;

@@ -166,7 +166,7 @@ namespace gardenix.factucert.Negocio.Documentos
             // self-invoice provider is VERIFACTU. Any other combination returns true, so the
             // purchase carries on without certification records.
             if (!((FACTUCERT._FactuCertConfig._Sistema == 2)
-                && (oProveedorSistCert == SistemaCertificacionProveedor.VERIFACTU)))
+                && (oProveedorSistCert == SistemaCertificacionProveedor.CertificadaVeriFactuNoVerifactu)))
             {
                 return true;
             }

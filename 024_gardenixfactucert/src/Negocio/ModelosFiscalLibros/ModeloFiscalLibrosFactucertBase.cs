@@ -1520,9 +1520,9 @@ $"                        AND ah.periodo = {DB.SQLString(_cAny)}");
         {
             // Any environment value other than "PRE" selects production.
             if (FunctionsFactuCert._GetEntorno() == "PRE")
-                _Entorno = CallaBex.S50.Modelos.Clases.eEntornosModelos.PreProduccion;
+                _Entorno = CallaBex.S50.Modelos.Clases.eEntornosModelos.EnvioPre;
             else
-                _Entorno = CallaBex.S50.Modelos.Clases.eEntornosModelos.Produccion;
+                _Entorno = CallaBex.S50.Modelos.Clases.eEntornosModelos.EnvioPro;
         }
 
         /// <summary>

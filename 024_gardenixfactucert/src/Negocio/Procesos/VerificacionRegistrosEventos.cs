@@ -315,7 +315,7 @@ namespace gardenix.factucert.Negocio.Procesos
         if (!comprobacionIntegridadHuellas(row))
         {
           ldicValoresEventos.Clear();
-          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.X01_Anomalia_Integridad_De_Huellas);
+          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.Item01);
           ldicValoresEventos.Add("TipoEvento", row["TIPOEVENTO"].ToString().TrimEnd());
           ldicValoresEventos.Add("FechaHoraHusoEvento", Convert.ToDateTime(row["FECHAREG"]));
           ldicValoresEventos.Add("HuellaEvento", row["HUELLA"].ToString().TrimEnd());
@@ -446,7 +446,7 @@ namespace gardenix.factucert.Negocio.Procesos
         if (!comprobacionIntegridadFirmas(row))
         {
           ldicValoresEventos.Clear();
-          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.X02_Anomalia_Integridad_De_Firmas);
+          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.Item02);
           ldicValoresEventos.Add("TipoEvento", row["TIPOEVENTO"].ToString().TrimEnd());
           ldicValoresEventos.Add("FechaHoraHusoEvento", Convert.ToDateTime(row["FECHAREG"]));
           ldicValoresEventos.Add("HuellaEvento", row["HUELLA"].ToString().TrimEnd());
@@ -591,7 +591,7 @@ namespace gardenix.factucert.Negocio.Procesos
         if (!comprobacionTrazabilidadCadena1(loRow, loRowAnterior))
         {
           ldicValoresEventos.Clear();
-          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.X03_Anomalia_Trazabilidad_De_Cadena);
+          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.Item03);
           ldicValoresEventos.Add("TipoEvento", loRow["TIPOEVENTO"].ToString().TrimEnd());
           ldicValoresEventos.Add("FechaHoraHusoEvento", Convert.ToDateTime(loRow["FECHAREG"]));
           ldicValoresEventos.Add("HuellaEvento", loRow["HUELLA"].ToString().TrimEnd());
@@ -604,7 +604,7 @@ namespace gardenix.factucert.Negocio.Procesos
         if (!comprobacionTrazabilidadCadena4(loRow, loRowAnterior))
         {
           ldicValoresEventos.Clear();
-          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.X07_Anomalia_Trazabilidad_De_Cadena_Direccion_Contraria);
+          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.Item07);
           ldicValoresEventos.Add("TipoEvento", loRow["TIPOEVENTO"].ToString().TrimEnd());
           ldicValoresEventos.Add("FechaHoraHusoEvento", Convert.ToDateTime(loRow["FECHAREG"]));
           ldicValoresEventos.Add("HuellaEvento", loRow["HUELLA"].ToString().TrimEnd());
@@ -630,7 +630,7 @@ namespace gardenix.factucert.Negocio.Procesos
         if (!comprobacionTrazabilidadCadena2(loRow, loRowAnterior))
         {
           ldicValoresEventos.Clear();
-          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.X04_Anomalia_Trazabilidad_De_Cadena_Direccion_Contraria);
+          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.Item04);
           ldicValoresEventos.Add("TipoEvento", loRow["TIPOEVENTO"].ToString().TrimEnd());
           ldicValoresEventos.Add("FechaHoraHusoEvento", Convert.ToDateTime(loRow["FECHAREG"]));
           ldicValoresEventos.Add("HuellaEvento", loRow["HUELLA"].ToString().TrimEnd());
@@ -643,7 +643,7 @@ namespace gardenix.factucert.Negocio.Procesos
         if (!comprobacionTrazabilidadCadena3(loRow, loRowAnterior))
         {
           ldicValoresEventos.Clear();
-          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.X06_Anomalia_Trazabilidad_Encadenado);
+          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.Item06);
           ldicValoresEventos.Add("TipoEvento", loRow["TIPOEVENTO"].ToString().TrimEnd());
           ldicValoresEventos.Add("FechaHoraHusoEvento", Convert.ToDateTime(loRow["FECHAREG"]));
           ldicValoresEventos.Add("HuellaEvento", loRow["HUELLA"].ToString().TrimEnd());
@@ -728,7 +728,7 @@ namespace gardenix.factucert.Negocio.Procesos
         if (!comprobacionTrazabilidadFechas1(loRow, loRowAnterior))
         {
           ldicValoresEventos.Clear();
-          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.X10_Anomalia_Trazabilidad_De_Fechas);
+          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.Item10);
           ldicValoresEventos.Add("TipoEvento", loRow["TIPOEVENTO"].ToString().TrimEnd());
           ldicValoresEventos.Add("FechaHoraHusoEvento", Convert.ToDateTime(loRow["FECHAREG"]));
           ldicValoresEventos.Add("HuellaEvento", loRow["HUELLA"].ToString().TrimEnd());
@@ -740,7 +740,7 @@ namespace gardenix.factucert.Negocio.Procesos
         if (!comprobacionTrazabilidadFechas3(loRow))
         {
           ldicValoresEventos.Clear();
-          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.X12_Anomalia_Trazabilidad_De_Fechas_Anomalo_En_Futuro);
+          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.Item12);
           ldicValoresEventos.Add("TipoEvento", loRow["TIPOEVENTO"].ToString().TrimEnd());
           ldicValoresEventos.Add("FechaHoraHusoEvento", Convert.ToDateTime(loRow["FECHAREG"]));
           ldicValoresEventos.Add("HuellaEvento", loRow["HUELLA"].ToString().TrimEnd());
@@ -769,7 +769,7 @@ namespace gardenix.factucert.Negocio.Procesos
         if (!comprobacionTrazabilidadFechas2(loRow, loRowAnterior))
         {
           ldicValoresEventos.Clear();
-          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.X11_Anomalia_Trazabilidad_De_Fechas_Direccion_Contraria);
+          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.Item11);
           ldicValoresEventos.Add("TipoEvento", loRow["TIPOEVENTO"].ToString().TrimEnd());
           ldicValoresEventos.Add("FechaHoraHusoEvento", Convert.ToDateTime(loRow["FECHAREG"]));
           ldicValoresEventos.Add("HuellaEvento", loRow["HUELLA"].ToString().TrimEnd());

@@ -192,10 +192,10 @@ namespace gardenix.factucert.Visual.Forms
                                 // The invoice's send type maps to "PRO" for Produccion and to
                                 // "PRE" for anything else. A void is only allowed when the
                                 // environment configured now matches that value.
-                                string strTipoEnvioFactura = ((ExtensionFacturaVenta)((dynamic)oFactura)._Addons[FACTUCERT._NombreAddOn])._DatosAdicionales._TipoEnvio == (int)TipoEnvio.Produccion ? "PRO" : "PRE";
+                                string strTipoEnvioFactura = ((ExtensionFacturaVenta)((dynamic)oFactura)._Addons[FACTUCERT._NombreAddOn])._DatosAdicionales._TipoEnvio == (int)TipoEnvio.PRO ? "PRO" : "PRE";
                                 if (strTipoEnvioFactura != strEntornoEnvioConfigurado)
                                 {
-                                    string strTipoEnvio = FUNCTIONS._GetEnumDescription((TipoEnvio)(strTipoEnvioFactura == "PRE" ? TipoEnvio.Preproduccion : TipoEnvio.Produccion));
+                                    string strTipoEnvio = FUNCTIONS._GetEnumDescription((TipoEnvio)(strTipoEnvioFactura == "PRE" ? TipoEnvio.PRE : TipoEnvio.PRO));
                                     _oForm._MessageBox($"La factura que desea anular se ha enviado a '{strTipoEnvio}'.{Environment.NewLine}{Environment.NewLine}" +
                                         $"Para poder anular la factura tendrá que cambiar el entorno de envío configurado en Empresa/Add-ons/Facturación certificada a '{strTipoEnvio}'.",
                                         MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -58,7 +58,7 @@ namespace gardenix.factucert.Visual.Forms
             // that still has no invoice number; otherwise the host form's own locking stands.
             if (_oFormEntregas != null &&
                 _oFormEntregas._Documento != null &&
-                this._oFormEntregas._NivelAcceso == _TiposAccesosPantalla.Edicion &&
+                this._oFormEntregas._NivelAcceso == _TiposAccesosPantalla.Completo &&
                 this.IsTicketCertificadoSinFactura(this._oFormEntregas._Documento))
             {
                 object ctrl = this._oFormEntregas._FindControl("ewbuttonBorrarEntregas");

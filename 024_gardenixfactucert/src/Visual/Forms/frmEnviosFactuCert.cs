@@ -315,7 +315,7 @@ namespace gardenix.factucert.Visual.Forms
             tlOk = (_EstadoDocumento != EstadosDocumento.Consulta) && _EstadoDocumento != EstadosDocumento.Modificacio;
             if (!tlOk)
             {
-                tlOk = (_oDocumento._Solo_Lectura || (_NivelAcceso != _TiposAccesosPantalla.Total));
+                tlOk = (_oDocumento._Solo_Lectura || (_NivelAcceso != _TiposAccesosPantalla.Completo));
             }
             return tlOk;
         }
@@ -334,7 +334,7 @@ namespace gardenix.factucert.Visual.Forms
                 FUNCTIONS._MessageBox("Para poder continuar debe haber un número de envío en pantalla.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, null);
                 return;
             }
-            if (_NivelAcceso != _TiposAccesosPantalla.Total)
+            if (_NivelAcceso != _TiposAccesosPantalla.Completo)
             {
                 FUNCTIONS._MessageBox("No es posible borrar el envío debido a que el usuario activo tiene acceso a esta pantalla sólamente en modo 'Sólo lectura'.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, null);
                 return;
@@ -750,7 +750,7 @@ namespace gardenix.factucert.Visual.Forms
                 return;
 
             // Mirem que tingui permisos de manteniment per si posa un número que no existeix i forçar EE
-            if (string.IsNullOrWhiteSpace(txtNumero.Text) && _NivelAcceso != _TiposAccesosPantalla.Total)
+            if (string.IsNullOrWhiteSpace(txtNumero.Text) && _NivelAcceso != _TiposAccesosPantalla.Completo)
             {
                 base._MessageBox("No dispone de permisos para crear envíos.", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK);
                 return;

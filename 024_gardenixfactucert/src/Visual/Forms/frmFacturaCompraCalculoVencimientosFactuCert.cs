@@ -148,7 +148,7 @@ namespace gardenix.factucert.Visual.Forms
                 // one. The two checks are mutually exclusive, so at most one message is shown.
                 if (FACTUCERT._FactuCertConfig._Sistema == SistemaCertFactuCert.SistemaESPANOL)
                 {
-                    if (oSistCertProveedor == SistemaCertificacionProveedor.Certificado && FACTUCERT.SerieNoCertificada(_txtSerieAutoFactura._Codigo))
+                    if (oSistCertProveedor == SistemaCertificacionProveedor.CertificadaVeriFactuNoVerifactu && FACTUCERT.SerieNoCertificada(_txtSerieAutoFactura._Codigo))
                     {
                         FUNCTIONS._MessageBox("Imposible contabilizar la factura creando una autofactura." + Environment.NewLine + Environment.NewLine +
                             "Según sistema de certificación de la empresa y del proveedor ha de crear una autofactura certificada." + Environment.NewLine + Environment.NewLine +
@@ -158,7 +158,7 @@ namespace gardenix.factucert.Visual.Forms
                         return;
                     }
 
-                    if (oSistCertProveedor != SistemaCertificacionProveedor.Certificado && !FACTUCERT.SerieNoCertificada(_txtSerieAutoFactura._Codigo))
+                    if (oSistCertProveedor != SistemaCertificacionProveedor.CertificadaVeriFactuNoVerifactu && !FACTUCERT.SerieNoCertificada(_txtSerieAutoFactura._Codigo))
                     {
                         FUNCTIONS._MessageBox("Imposible contabilizar la factura creando una autofactura." + Environment.NewLine + Environment.NewLine +
                             "Según sistema de certificación de la empresa y del proveedor ha de crear una autofactura NO certificada." + Environment.NewLine + Environment.NewLine +

@@ -271,7 +271,7 @@ namespace gardenix.factucert.Visual.UserControls
           // Any territory other than SII or Vizcaya sends at certification time.
           ewradiobuttonEnviarAlCertificar.Checked = true;
           if ((int)ewcomboboxTerritorio.SelectedValue == (int)TerritoriosFactuCert.Guipuzcoa ||
-              (int)ewcomboboxTerritorio.SelectedValue == (int)TerritoriosFactuCert.Araba
+              (int)ewcomboboxTerritorio.SelectedValue == (int)TerritoriosFactuCert.Alava
               || _FactuCerConfig._Sistema == (int)SistemasCertificacionInstalados.VeriFactu)
           {
             ewpanelEntorno.Visible = true;

@@ -979,7 +979,7 @@ namespace gardenix.factucert.Visual.UserControls
             var lcMensaje1 = "<ul>" + Environment.NewLine;
                 // The Bizkaia-only items are left out when the territory is Araba or VeriFactu.
                 // The general items are always added.
-                if (FACTUCERT._FactuCertConfig._Territorio != (int)TerritoriosFactuCert.Araba && FACTUCERT._FactuCertConfig._Territorio != (int)TerritoriosFactuCert.Veri_Factu)
+                if (FACTUCERT._FactuCertConfig._Territorio != (int)TerritoriosFactuCert.Alava && FACTUCERT._FactuCertConfig._Territorio != (int)TerritoriosFactuCert.Comun)
                 {
                     lcMensaje1 += $"<li><strong>Certificada por terceros no enviada</strong>: Marca este check para poder importar documentos certificados por otra aplicación utilizando el Add-on Importación/Exportación de asientos si tu territorio es Bizkaia. El proceso de importación asignará un contador interno con esta serie, importando el número de factura certificada como número factura expedición.</li>\r\n                             " +
                             $"<li><strong>Certificada por terceros enviada</strong>: Marca este check para poder registrar en contabilidad facturas de venta certificadas y ya enviadas por otra aplicación si tu territorio es Bizkaia.</li>";

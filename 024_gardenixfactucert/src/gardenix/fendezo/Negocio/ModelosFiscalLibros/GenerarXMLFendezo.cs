@@ -83,8 +83,8 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                 TraceRollSizeKB = "10000",
                 Certificate = FENDEZO._FendeZoConfig._ConfigFendeZoModelo._CNom,
                 CertificateThumbprint = "",
-                VersionXAd = VersionXAd.V132,
-                CertificateStore = CallaBex.Batuz.Interfaces.Entities.CertificateStore.LocalMachine
+                VersionXAd = VersionXAd.A_1_3,
+                CertificateStore = CallaBex.Batuz.Interfaces.Entities.CertificateStore.Local
             };
             if (!String.IsNullOrWhiteSpace(config.TraceFile))
             {
@@ -154,7 +154,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
 		}
         private void Entorno(ILibro toLibro)
         {
-            if (toLibro._Entorno == eEntornosModelos.Pruebas)
+            if (toLibro._Entorno == eEntornosModelos.EnvioPre)
                 _cHost = "https://pruesarrerak.bizkaia.eus/N3B4000M/aurkezpena";
             else
                 _cHost = "https://sarrerak.bizkaia.eus/N3B4000M/aurkezpena";
