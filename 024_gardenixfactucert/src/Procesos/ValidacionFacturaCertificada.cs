@@ -354,7 +354,7 @@ namespace gardenix.factucert.Procesos
             string cMensaje = string.Empty;
             TipoMensaje tipoMensaje = TipoMensaje.Info;
             // The helper fills in the message and its type. The lines below only adjust them.
-            lResult = FunctionsFactuCert._ValidarFechaDocumentos(_lTicket, _cBorrador, _cDocumento, _dFechaDocumento, _cAlbaranes, out dFechaMax, out cMensaje, out tipoMensaje);
+            lResult = FunctionsFactuCert._ValidarFechaDocumentos(_lTicket, _cBorrador, _cDocumento, _dFechaDocumento, _cAlbaranes, ref dFechaMax, ref cMensaje, ref tipoMensaje);
 
             // En caso de error, verificar si solo ese al obtener la fecha de expedición del tiket y el usuario solo debe de ser informado
             if (!_lWarningsValidarFechaTicket && !lResult && tipoMensaje == TipoMensaje.Warning) { lResult = true; tipoMensaje = TipoMensaje.Info; }
@@ -403,7 +403,7 @@ namespace gardenix.factucert.Procesos
             TipoMensaje tipoMensaje = TipoMensaje.Info;
             string cAlbarn = FunctionsFactuCert._AlbaranesFactura(_oAsientosFacturasGenerador);
             // The delivery notes linked to the invoice are passed along with its number and date.
-            lResult = FunctionsFactuCert._ValidarFechaFactura(_cBorrador, _oAsientosFacturasGenerador._Factura, _oAsientosFacturasGenerador._Fecha_Factura, cAlbarn, out dFechaMax, out cMensaje, out tipoMensaje);
+            lResult = FunctionsFactuCert._ValidarFechaFactura(_cBorrador, _oAsientosFacturasGenerador._Factura, _oAsientosFacturasGenerador._Fecha_Factura, cAlbarn, ref dFechaMax, ref cMensaje, ref tipoMensaje);
 
             if (!lResult && tipoMensaje == TipoMensaje.Info) { tipoMensaje = TipoMensaje.Error; }
             // Only error messages get this prefix. Alerts are passed on as the helper returned
@@ -703,7 +703,7 @@ namespace gardenix.factucert.Procesos
             string cMensaje = string.Empty;
             TipoMensaje tipoMensaje = TipoMensaje.Info;
             // The date checked is the header date. The class above uses _Fecha instead.
-            lResult = FunctionsFactuCert._ValidarFechaTicket(_oDocumento._Numero, _oDocumento._Letra, _oDocumento._Cabecera._Fecha, out dFechaMax, out cMensaje, out tipoMensaje);
+            lResult = FunctionsFactuCert._ValidarFechaTicket(_oDocumento._Numero, _oDocumento._Letra, _oDocumento._Cabecera._Fecha, ref dFechaMax, ref cMensaje, ref tipoMensaje);
 
             // A failure with a Normal type is raised to Error, so that the prefix below is added.
             if (!lResult && tipoMensaje == TipoMensaje.Info) { tipoMensaje = TipoMensaje.Error; }
@@ -740,7 +740,7 @@ namespace gardenix.factucert.Procesos
             string cMensaje = "";
             TipoMensaje tipoMensaje = TipoMensaje.Info;
             // The helper supplies the message. The type is raised to Error only on failure.
-            lResult = FunctionsFactuCert._ValidarFechaCertificacionSistema(_oDocumento._Cabecera._Fecha, out cMensaje);
+            lResult = FunctionsFactuCert._ValidarFechaCertificacionSistema(_oDocumento._Cabecera._Fecha, ref cMensaje);
             if (!lResult) { tipoMensaje = TipoMensaje.Error; }
 
             _NewResult(lResult, cMensaje, tipoMensaje);

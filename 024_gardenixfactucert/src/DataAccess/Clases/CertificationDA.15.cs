@@ -81,7 +81,7 @@ namespace gardenix.factucert.DataAccess.Clases
 
                 DataTable ldtAuto = new DataTable();
                 llOk = base.SQLExecParams("select guid_id from " + base.SQLDatabase("factucert", "autofactur")
-                                        + " where empresa=@empresa and ejercicio=@ejercicio and factura=@numero AND IDFCFACTU=@idfc ", out ldtAuto, loqParametros, 0, false);
+                                        + " where empresa=@empresa and ejercicio=@ejercicio and factura=@numero AND IDFCFACTU=@idfc ", ref ldtAuto, loqParametros, 0, false);
                 // When the self-invoice is registered in FACTUCERT!AUTOFACTUR, its guid_id from
                 // that table replaces the sale invoice GUID as @idfc. The line lookup and the
                 // insert then both key on it. If no row is found, the GUID of the loaded
@@ -102,7 +102,7 @@ namespace gardenix.factucert.DataAccess.Clases
                 // The result is grouped by empresa, ejercicio and id_fc, so it holds at most one
                 // row: the highest line already stored for this self-invoice.
                 llOk = base.SQLExecParams("select empresa, ejercicio, id_fc, max(linea) as maxlin from " + base.SQLDatabase("factucert", "estvericer")
-                                        + " where empresa=@empresa and ejercicio=@ejercicio and id_fc=@idfc and numero=@numero group by empresa, ejercicio, id_fc", out ldtLinea, loqParametros, 0, false);
+                                        + " where empresa=@empresa and ejercicio=@ejercicio and id_fc=@idfc and numero=@numero group by empresa, ejercicio, id_fc", ref ldtLinea, loqParametros, 0, false);
 
                 // The new line number follows the highest existing one. If lines 1 and 2 exist,
                 // the new line is 3. If none exist, it starts at 1. The query and the insert must
@@ -257,7 +257,7 @@ namespace gardenix.factucert.DataAccess.Clases
                 lcSQL = "SELECT NO_CERT FROM " + base.SQLDatabase("FACTUCERT", "FCLETRAS") + " WHERE LETRA=@letra ";
 
                 DataTable ldtLetrasCert = new DataTable();
-                llOk = base.SQLExecParams(lcSQL, out ldtLetrasCert, loqParametros, 0, false);
+                llOk = base.SQLExecParams(lcSQL, ref ldtLetrasCert, loqParametros, 0, false);
 
                 if (llOk && ldtLetrasCert != null && ldtLetrasCert.Rows.Count > 0)
                 {
@@ -301,7 +301,7 @@ namespace gardenix.factucert.DataAccess.Clases
                               where " + lCondicionEmpresa + " AND " + lCondicionFactura + " AND " + lCondicionEjercicio;
 
             DataTable ldtAutofactura = new DataTable();
-            base.SQLExecParams(sql, out ldtAutofactura, loqParametros, 0, false);
+            base.SQLExecParams(sql, ref ldtAutofactura, loqParametros, 0, false);
             bool llOk = ldtAutofactura != null && ldtAutofactura.Rows.Count > 0;
 
             FUNCTIONS._DisposeDatatable(ldtAutofactura);
@@ -332,7 +332,7 @@ namespace gardenix.factucert.DataAccess.Clases
                                    " union all select distinct ev2.terminal from " + base.SQLDatabase("FACTUCERT", "ESTVERICER") + " ev2" +
                                    " inner join " + base.SQLDatabase("FACTUCERT", "FCTICKETS") + " fct on ev2.empresa=fct.empresa and ev2.ejercicio=fct.ejercicio and ev2.numero=fct.numero and ev2.letra=fct.letra" +
                                    " where ev2.empresa=@empresa and ev2.tipoenvio=@tipoenvio and ev2.sistema=2 and ev2.tiporeg=4 and ev2.fechaexped is not null" +
-                                   " and ev2.ejercicio!='' and ev2.numero!='' and ev2.letra!='') t order by terminal", out ldtTerminales, loqParametros, 0, false);
+                                   " and ev2.ejercicio!='' and ev2.numero!='' and ev2.letra!='') t order by terminal", ref ldtTerminales, loqParametros, 0, false);
 
             // Null terminals are dropped, and values are trimmed because the columns are
             // fixed-width char.
@@ -368,7 +368,7 @@ namespace gardenix.factucert.DataAccess.Clases
                            " order by ev.fechareg desc, ev.ejercicio desc, ev.empresa desc, ev.numero desc";
 
             tdtDatosFactura = new DataTable();
-            _ = base.SQLExecParams(lcSql, out tdtDatosFactura, loqParametros, 0, false);
+            _ = base.SQLExecParams(lcSql, ref tdtDatosFactura, loqParametros, 0, false);
 
             return tdtDatosFactura != null && tdtDatosFactura.Rows.Count > 0;
         }
@@ -393,7 +393,7 @@ namespace gardenix.factucert.DataAccess.Clases
                            " order by ev.fechareg desc, ev.ejercicio desc, ev.empresa desc, ev.numero desc";
 
             tdtDatosTicket = new DataTable();
-            _ = base.SQLExecParams(lcSql, out tdtDatosTicket, loqParametros, 0, false);
+            _ = base.SQLExecParams(lcSql, ref tdtDatosTicket, loqParametros, 0, false);
 
             // The out table is always created, so the caller receives an empty table rather than
             // null when nothing matches.

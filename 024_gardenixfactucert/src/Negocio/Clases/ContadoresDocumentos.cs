@@ -172,14 +172,14 @@ namespace gardenix.factucert.Negocio.Clases
                            UPDATE " + DB.SQLDatabase(FACTUCERT._NombreAddOn, "fc_cont_br") + @"
                            SET contador = contador + 1, modified = " + DB.SQLString(DateTime.Now) + @"
                            WHERE ejercicio = " + DB.SQLString(tcEjercicio) + "  and empresa = " + DB.SQLString(tcEmpresa) + @"
-                                 AND serie = " + DB.SQLString(tcSerie, 2) + " and tipodoc = " + DB.SQLString(tnTipoDoc) + "", ref ln);
+                                 AND serie = " + DB.SQLString(tcSerie, 2) + " and tipodoc = " + DB.SQLString(tnTipoDoc) + "", out ln);
             // When no row was updated, the counter does not exist yet, so it is created starting
             // at 1. The first number handed out is therefore 1.
             if (ln == 0)
             {
                 llok = DB.SQLExec("INSERT INTO " + DB.SQLDatabase(FACTUCERT._NombreAddOn, "fc_cont_br") +
                  Environment.NewLine + " (ejercicio, empresa , serie, tipodoc, contador, sistema, territorio) " + Environment.NewLine +
-                 " VALUES(" + DB.SQLString(tcEjercicio) + "," + DB.SQLString(tcEmpresa) + "," + DB.SQLString(tcSerie, 2) + ", " + DB.SQLString(tnTipoDoc) + "," + DB.SQLString(1) + ", 0, 0) ", ref ln);
+                 " VALUES(" + DB.SQLString(tcEjercicio) + "," + DB.SQLString(tcEmpresa) + "," + DB.SQLString(tcSerie, 2) + ", " + DB.SQLString(tnTipoDoc) + "," + DB.SQLString(1) + ", 0, 0) ", out ln);
             }
             return llok;
         }

@@ -248,7 +248,7 @@ namespace gardenix.factucert.Negocio.Clases
             bool Ok = DB.SQLExec("UPDATE " + DB.SQLDatabase(FACTUCERT._NombreAddOn, "FCFACTUVEN") + " " + Environment.NewLine +
                                  "SET " + _UpdateFields() + ", MODAUTORIZ=" + DB.SQLString(_ModAutoriz) +
                                  " , MODAUTORIF=" + DB.SQLString(_ModAutorif) + " " + Environment.NewLine +
-                                 Where(true), ref tnRows);
+                                 Where(true), out tnRows);
 
             if (!Ok)
             {

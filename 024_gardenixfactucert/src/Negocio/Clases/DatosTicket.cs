@@ -357,7 +357,7 @@ namespace gardenix.factucert.Negocio.Clases
             // This works as an upsert. The UPDATE runs first, and zero affected rows means no
             // FCTICKETS row exists yet, so lbModificar then triggers the INSERT below. A failed
             // UPDATE also leaves zero rows and so still tries the INSERT.
-            lbRetorno = brinoria.db.DB.SQLExec(Update(), ref lnAfectados);
+            lbRetorno = brinoria.db.DB.SQLExec(Update(), out lnAfectados);
             lbModificar = lnAfectados == 0;
             if (!lbRetorno)
             {
@@ -379,7 +379,7 @@ namespace gardenix.factucert.Negocio.Clases
                                                     " WHERE empresa = " + brinoria.db.DB.SQLString(_Empresa, 0, ' ', false) + Environment.NewLine +
                                                     " AND ejercicio = " + brinoria.db.DB.SQLString(_Ejercicio, 0, ' ', false) + Environment.NewLine +
                                                     " AND numero = " + brinoria.db.DB.SQLString(_NumeroUpdate(), 0, ' ', false) + Environment.NewLine +
-                                                    " AND letra = " + brinoria.db.DB.SQLString(_Letra, 0, ' ', false), ref lnAfectados);
+                                                    " AND letra = " + brinoria.db.DB.SQLString(_Letra, 0, ' ', false), out lnAfectados);
                         lbGuardarEstver = lnAfectados == 0;
                         if (!lbRetorno)
                         {

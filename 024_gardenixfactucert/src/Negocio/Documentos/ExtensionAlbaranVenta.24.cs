@@ -40,7 +40,7 @@ namespace gardenix.factucert.Negocio.Documentos
                                                    " AND empresa = " + DB.SQLString(oDocumento._Empresa) +
                                                    " AND numero = " + DB.SQLString(strNumeroBorrador + "".PadRight(10)) +
                                                    " AND letra = " + DB.SQLString(oDocumento._Letra) +
-                                                   " AND tipo = " + DB.SQLString(1), ref contSQL);
+                                                   " AND tipo = " + DB.SQLString(1), out contSQL);
                     }
                 }
             }

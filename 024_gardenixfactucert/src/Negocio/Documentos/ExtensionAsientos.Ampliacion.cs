@@ -906,7 +906,7 @@ namespace gardenix.factucert.Negocio.Documentos
             if (EsAsientoFacturaVenta())
             {
                 // True only when the state query returns 0 and reports a non-zero SII state.
-                tlEnviarSII = (_Documento as Asientos)._EstadoSII(ref tnEstadoSII) == 0 && tnEstadoSII != 0;
+                tlEnviarSII = (_Documento as Asientos)._EstadoSII(out tnEstadoSII) == 0 && tnEstadoSII != 0;
             }
             return tlEnviarSII;
         }

@@ -277,7 +277,7 @@ namespace gardenix.factucert.Negocio.Mantes
                             " + lsWhere;
 
                 int liReg = 0;
-                lOk = DB.SQLExec(sql, ref liReg);
+                lOk = DB.SQLExec(sql, out liReg);
 
                 // An update that touched no row means the customer has no fcclientes row yet, so
                 // one is inserted; this makes the save an upsert.

@@ -743,15 +743,15 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
         }
 
         // accesos a los métodos protegidos de estado
-        protected internal void _DatosBorrarEstadoFactucer(CallaBex.SII.Interfaces.Entities.Respuesta.IRespuestaFactura toResp, ref StringBuilder tcEstado)
+        protected internal void _DatosBorrarEstadoFactucer(CallaBex.S50.Modelos.Interficies.IRespuestaFactura toResp, ref StringBuilder tcEstado)
         {
             _DatosBorrarEstado(toResp, ref tcEstado);
         }
-        protected internal void _DatosActualizarAdicionalesFactucer(CallaBex.SII.Interfaces.Entities.Respuesta.IRespuestaFactura toResp, ref StringBuilder tcEstado)
+        protected internal void _DatosActualizarAdicionalesFactucer(CallaBex.S50.Modelos.Interficies.IRespuestaFactura toResp, ref StringBuilder tcEstado)
         {
             _DatosActualizarAdicionales(toResp, ref tcEstado);
         }
-        protected internal void _DatosActualizarEstadoFactucer(CallaBex.SII.Interfaces.Entities.Respuesta.IRespuestaFactura toResp, ref StringBuilder tcEstado)
+        protected internal void _DatosActualizarEstadoFactucer(CallaBex.S50.Modelos.Interficies.IRespuestaFactura toResp, ref StringBuilder tcEstado)
         {
             _DatosActualizarEstado(toResp, ref tcEstado);
         }

@@ -1541,7 +1541,7 @@ $"                        AND ah.periodo = {DB.SQLString(_cAny)}");
                            AND {_cCampoBloqueoBloqueo} = ''";
 
 
-            return DB.SQLExec(lc_SQL, ref liFilasAfectadas) && liFilasAfectadas > 0;
+            return DB.SQLExec(lc_SQL, out liFilasAfectadas) && liFilasAfectadas > 0;
         }
 
         /// <summary>

@@ -186,7 +186,7 @@ namespace gardenix.factucert.Visual.Forms
 
                                 // An invoice date outside the fiscal year blocks an accounting
                                 // series. The reason is written into lcMensajeEjercicio.
-                                if (bIsSerieContable && brinoria.functions.FUNCTIONS._Fecha_FueraEjercicio(_dtFechaFactura.Value, true, true, 1, ref lcMensajeEjercicio))
+                                if (bIsSerieContable && brinoria.functions.FUNCTIONS._Fecha_FueraEjercicio(_dtFechaFactura.Value, true, true, 1, out lcMensajeEjercicio))
                                 {
                                     tlCancel = true;
                                     return;

@@ -216,7 +216,7 @@ namespace gardenix.factucert.Visual.Forms
                         " WHERE empresa = " + DB.SQLString(cEmpresa) + " " + Environment.NewLine +
                         " " + "AND id_pro = " + DB.SQLString(cId_pro) + " ");
 
-            bool llOk = DB.SQLExec(cSQL.ToString(), ref lnRetorno);
+            bool llOk = DB.SQLExec(cSQL.ToString(), out lnRetorno);
 
             cSQL = null;
             return llOk;
@@ -258,7 +258,7 @@ namespace gardenix.factucert.Visual.Forms
 
             // This replaces the result accumulated in the loop with the result of executing an
             // empty query.
-            llOk = DB.SQLExec(cSQL.ToString(), ref lnRetorno);
+            llOk = DB.SQLExec(cSQL.ToString(), out lnRetorno);
             return llOk;
         }
 
@@ -285,7 +285,7 @@ namespace gardenix.factucert.Visual.Forms
                         Environment.NewLine +
                         "AND numero = " + DB.SQLString(tcNumero) + " ");
 
-            return DB.SQLExec(cSQL.ToString(), ref lnRetorno);
+            return DB.SQLExec(cSQL.ToString(), out lnRetorno);
         }
 
 

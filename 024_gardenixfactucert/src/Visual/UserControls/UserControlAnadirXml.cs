@@ -340,7 +340,7 @@ namespace gardenix.factucert.Visual.UserControls
             }
 
             // The copy overwrites an existing file at the target path.
-            if (!FUNCTIONS._CopyFile(_FicheroXml, lsRutaXml, true, ref lsError))
+            if (!FUNCTIONS._CopyFile(_FicheroXml, lsRutaXml, true, out lsError))
             {
                 FUNCTIONS._MessageBox("No se ha podido copiar el fichero (" + lsError + ").");
                 return false;
