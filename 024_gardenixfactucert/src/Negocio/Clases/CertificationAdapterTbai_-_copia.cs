@@ -186,9 +186,9 @@ namespace gardenix.factucert.Negocio.Clases
                         {
                             ticket.Factura.CabeceraFactura.FacturaRectificativa.ImporteRectificacionSustitutiva = new ImporteRectificacionSustitutivaTypeCom
                             {
-                                BaseRectificada = bases.ToString(this._mascaraParaTicketBAI).Trim(),
-                                CuotaRectificada = cuotas.ToString(this._mascaraParaTicketBAI).Trim(),
-                                CuotaRecargoRectificada = recargos.ToString(this._mascaraParaTicketBAI).Trim()
+                                BaseRectificada = bases.ToString(_mascaraParaTicketBAI).Trim(),
+                                CuotaRectificada = cuotas.ToString(_mascaraParaTicketBAI).Trim(),
+                                CuotaRecargoRectificada = recargos.ToString(_mascaraParaTicketBAI).Trim()
                             };
                         }
 
@@ -201,9 +201,9 @@ namespace gardenix.factucert.Negocio.Clases
                         {
                             ticket.Factura.CabeceraFactura.FacturaRectificativa.ImporteRectificacionSustitutiva = new ImporteRectificacionSustitutivaTypeCom
                             {
-                                BaseRectificada = esSustitucionExplicita ? Convert.ToDecimal((rowTiquet["TBORIBAS"])).ToString(this._mascaraParaTicketBAI).Trim() : "",
-                                CuotaRectificada = esSustitucionExplicita ? Convert.ToDecimal((rowTiquet["TBORIIVA"])).ToString(this._mascaraParaTicketBAI).Trim() : "",
-                                CuotaRecargoRectificada = esSustitucionExplicita ? Convert.ToDecimal((rowTiquet["TBORIREC"])).ToString(this._mascaraParaTicketBAI).Trim() : ""
+                                BaseRectificada = esSustitucionExplicita ? Convert.ToDecimal((rowTiquet["TBORIBAS"])).ToString(_mascaraParaTicketBAI).Trim() : "",
+                                CuotaRectificada = esSustitucionExplicita ? Convert.ToDecimal((rowTiquet["TBORIIVA"])).ToString(_mascaraParaTicketBAI).Trim() : "",
+                                CuotaRecargoRectificada = esSustitucionExplicita ? Convert.ToDecimal((rowTiquet["TBORIREC"])).ToString(_mascaraParaTicketBAI).Trim() : ""
                             };
                         }
 
@@ -234,7 +234,7 @@ namespace gardenix.factucert.Negocio.Clases
                 ticket.Factura.DatosFactura = new DatosFacturaTypeCom
                 {
                     DescripcionFactura = "N/FRA " + datosTicket._Letra.Trim() + datosTicket._Numero.Trim() + " " + destinatario.ApellidosNombreRazonSocial.Trim(),
-                    ImporteTotalFactura = this.GetImporteTotalFacturaTickets(datosTicket).ToString(this._mascaraParaTicketBAI)
+                    ImporteTotalFactura = this.GetImporteTotalFacturaTickets(datosTicket).ToString(_mascaraParaTicketBAI)
                 };
 
                 this.GenerateTrace("ExportadorFactuCertXML.GenerateTicketBaiDataTicketsInternal: Generando las líneas a partir de los Albaranes", "");
@@ -256,8 +256,8 @@ namespace gardenix.factucert.Negocio.Clases
                     {
                         IDDetalleFacturaTypeCom lineaFactura = new IDDetalleFacturaTypeCom();
                         lineaFactura.DescripcionDetalle = linAlbaran._Definicion.Trim();
-                        lineaFactura.ImporteUnitario = linAlbaran._Precio.ToString(this._mascara8decimales);
-                        lineaFactura.ImporteTotal = linAlbaran._ImporteIva.ToString(this.GetMascaraEspecificaPorTerritorio("ImporteTotal", this._mascaraParaTicketBAI));
+                        lineaFactura.ImporteUnitario = linAlbaran._Precio.ToString(_mascara8decimales);
+                        lineaFactura.ImporteTotal = linAlbaran._ImporteIva.ToString(this.GetMascaraEspecificaPorTerritorio("ImporteTotal", _mascaraParaTicketBAI));
                         decimal cantidad;
                         // The quantity depends on the line's price type. Types 0 and 2 use weight
                         // when it is non-zero, otherwise units. Type 1 uses boxes. Type 3 divides
@@ -278,12 +278,12 @@ namespace gardenix.factucert.Negocio.Clases
                             default:
                                 throw new NotSupportedException("El tipo de precio de la línea no está soportado");
                         }
-                        lineaFactura.Cantidad = cantidad.ToString(this.GetMascaraEspecificaPorTerritorio("Cantidad", this._mascaraParaTicketBAI));
+                        lineaFactura.Cantidad = cantidad.ToString(this.GetMascaraEspecificaPorTerritorio("Cantidad", _mascaraParaTicketBAI));
                         // The discount is derived as quantity times price minus the line amount.
                         // For example, 3 units at 10.00 with an amount of 27.00 give a discount of
                         // 3.00. A negative result means the line amount is larger than quantity
                         // times price.
-                        lineaFactura.Descuento = (cantidad * linAlbaran._Precio - linAlbaran._Importe).ToString(this.GetMascaraEspecificaPorTerritorio("Descuento", this._mascaraParaTicketBAI));
+                        lineaFactura.Descuento = (cantidad * linAlbaran._Precio - linAlbaran._Importe).ToString(this.GetMascaraEspecificaPorTerritorio("Descuento", _mascaraParaTicketBAI));
                         ticket.Factura.DatosFactura.AddDetalleFactura(lineaFactura);
 
                         if (isPuntoVerde)
@@ -297,8 +297,8 @@ namespace gardenix.factucert.Negocio.Clases
 
                                 IDDetalleFacturaTypeCom lineaFacturaPuntoVerde = new IDDetalleFacturaTypeCom();
                                 lineaFacturaPuntoVerde.DescripcionDetalle = DescripcionPuntoVerde;
-                                lineaFacturaPuntoVerde.Cantidad = 1.ToString(this._mascara8decimales);
-                                lineaFacturaPuntoVerde.ImporteUnitario = linAlbaran._PuntoVerde.ToString(this._mascara8decimales);
+                                lineaFacturaPuntoVerde.Cantidad = 1.ToString(_mascara8decimales);
+                                lineaFacturaPuntoVerde.ImporteUnitario = linAlbaran._PuntoVerde.ToString(_mascara8decimales);
 
                                 TipoIVA tipoIva = new TipoIVA
                                 {
@@ -318,7 +318,7 @@ namespace gardenix.factucert.Negocio.Clases
                                     importeConIva += linAlbaran._PuntoVerde * pcRec / 100;
                                 }
 
-                                lineaFacturaPuntoVerde.ImporteTotal = importeConIva.ToString(this.GetMascaraEspecificaPorTerritorio("ImporteTotal", this._mascaraParaTicketBAI));
+                                lineaFacturaPuntoVerde.ImporteTotal = importeConIva.ToString(this.GetMascaraEspecificaPorTerritorio("ImporteTotal", _mascaraParaTicketBAI));
 
                                 ticket.Factura.DatosFactura.AddDetalleFactura(lineaFacturaPuntoVerde);
 
@@ -375,12 +375,12 @@ namespace gardenix.factucert.Negocio.Clases
                 // The six lists are read from the same IVA JSON and are used side by side with the
                 // same index fil. They must therefore have the same length and order, or the
                 // indexing below goes out of range or mixes rows.
-                List<string> bId_IVA = this.GetAllSimpleValuesFromJSON(rowTiquet["IVA"].ToString(), "_Codigo", this._mascaraParaTicketBAI);
-                List<string> bId_Base = this.GetAllSimpleValuesFromJSON(rowTiquet["IVA"].ToString(), "_Base", this._mascaraParaTicketBAI);
-                List<string> bId_PrcIva = this.GetAllSimpleValuesFromJSON(rowTiquet["IVA"].ToString(), "_PrcIva", this._mascaraParaTicketBAI);
-                List<string> bId_ImpIva = this.GetAllSimpleValuesFromJSON(rowTiquet["IVA"].ToString(), "_ImpIva", this._mascaraParaTicketBAI);
-                List<string> bId_PrcRec = this.GetAllSimpleValuesFromJSON(rowTiquet["IVA"].ToString(), "_PrcRec", this._mascaraParaTicketBAI);
-                List<string> bId_ImpRec = this.GetAllSimpleValuesFromJSON(rowTiquet["IVA"].ToString(), "_ImpRec", this._mascaraParaTicketBAI);
+                List<string> bId_IVA = this.GetAllSimpleValuesFromJSON(rowTiquet["IVA"].ToString(), "_Codigo", _mascaraParaTicketBAI);
+                List<string> bId_Base = this.GetAllSimpleValuesFromJSON(rowTiquet["IVA"].ToString(), "_Base", _mascaraParaTicketBAI);
+                List<string> bId_PrcIva = this.GetAllSimpleValuesFromJSON(rowTiquet["IVA"].ToString(), "_PrcIva", _mascaraParaTicketBAI);
+                List<string> bId_ImpIva = this.GetAllSimpleValuesFromJSON(rowTiquet["IVA"].ToString(), "_ImpIva", _mascaraParaTicketBAI);
+                List<string> bId_PrcRec = this.GetAllSimpleValuesFromJSON(rowTiquet["IVA"].ToString(), "_PrcRec", _mascaraParaTicketBAI);
+                List<string> bId_ImpRec = this.GetAllSimpleValuesFromJSON(rowTiquet["IVA"].ToString(), "_ImpRec", _mascaraParaTicketBAI);
 
                 nifCliente = "";
                 // Any error while normalising the customer's tax ID is ignored and leaves

@@ -39,9 +39,9 @@ namespace gardenix.factucert.Negocio.Clases
         /// </summary>
         public static bool _EsUltimaFacturaModificada(string tcEmpresa, string tcEjercicio, string tcFactura, string tcIdFc)
         {
-            List<DB.QueryParams> lcEsUltimaFacturaModificadaParametrosSQL = new List<DB.QueryParams> {                              new DB.QueryParams("@empresa", tcEmpresa),
-                                                                                                        new DB.QueryParams("@ejercicio", tcEjercicio),
-                                                                                                        new DB.QueryParams("@numero", tcFactura),
+            List<DB.QueryParams> lcEsUltimaFacturaModificadaParametrosSQL = new List<DB.QueryParams> {                              new DB.QueryParams("@empresa", tcEmpresa, SqlDbType.Char),
+                                                                                                        new DB.QueryParams("@ejercicio", tcEjercicio, SqlDbType.Char),
+                                                                                                        new DB.QueryParams("@numero", tcFactura, SqlDbType.Char),
                                                                                                        };
 
             // Only rows with tiporeg = 1 are read, and the ordering by numero then linea decides
@@ -66,9 +66,9 @@ namespace gardenix.factucert.Negocio.Clases
         /// </summary>
         public static bool _EsFacturaModificada(string tcEmpresa, string tcEjercicio, string tcFactura)
         {
-            List<DB.QueryParams> lcEsFacturaModificadaParametrosSQL = new List<DB.QueryParams> {                              new DB.QueryParams("@empresa", tcEmpresa),
-                                                                                                new DB.QueryParams("@ejercicio", tcEjercicio),
-                                                                                                new DB.QueryParams("@numero", tcFactura),
+            List<DB.QueryParams> lcEsFacturaModificadaParametrosSQL = new List<DB.QueryParams> {                              new DB.QueryParams("@empresa", tcEmpresa, SqlDbType.Char),
+                                                                                                new DB.QueryParams("@ejercicio", tcEjercicio, SqlDbType.Char),
+                                                                                                new DB.QueryParams("@numero", tcFactura, SqlDbType.Char),
                                                                                                };
 
             var lcEsFacturaModificadaSQL = $@"SELECT modificado
@@ -149,9 +149,9 @@ namespace gardenix.factucert.Negocio.Clases
         {
             var lcEsFacturaAnuladaParametrosSQL = new List<DB.QueryParams>();
 
-            lcEsFacturaAnuladaParametrosSQL.Add(new DB.QueryParams("@empresa", tcEmpresa)); var lcEsFacturaAnuladaSQLWhere01 = "f.empresa = @empresa";
-            lcEsFacturaAnuladaParametrosSQL.Add(new DB.QueryParams("@factura", tcFactura)); var lcEsFacturaAnuladaSQLWhere02 = "f.numero = @factura";
-            lcEsFacturaAnuladaParametrosSQL.Add(new DB.QueryParams("@ejercicio", tcEjercicio)); var lcEsFacturaAnuladaSQLWhere03 = "f.ejercicio = @ejercicio";
+            lcEsFacturaAnuladaParametrosSQL.Add(new DB.QueryParams("@empresa", tcEmpresa, SqlDbType.Char)); var lcEsFacturaAnuladaSQLWhere01 = "f.empresa = @empresa";
+            lcEsFacturaAnuladaParametrosSQL.Add(new DB.QueryParams("@factura", tcFactura, SqlDbType.Char)); var lcEsFacturaAnuladaSQLWhere02 = "f.numero = @factura";
+            lcEsFacturaAnuladaParametrosSQL.Add(new DB.QueryParams("@ejercicio", tcEjercicio, SqlDbType.Char)); var lcEsFacturaAnuladaSQLWhere03 = "f.ejercicio = @ejercicio";
 
             // The invoice must have a matching ANFACTUVEN row and anulado equal to 1 or 2; a flag
             // without that row does not count as cancelled.
