@@ -157,14 +157,14 @@ namespace gardenix.factucert.Negocio.Documentos
 
 		#region Atributos
 
-		protected string _cAny = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_any"));
-		protected string _cEmpresa = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_empresa"));
+		protected string _cAny = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_any"));
+		protected string _cEmpresa = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_empresa"));
 		protected string _Borrador { get; set; } = string.Empty;
 		protected string _TBAI { get; set; } = string.Empty;
 		protected string _QRTBAI { get; set; } = string.Empty;
 		protected string _HusoHora { get; set; } = string.Empty;
 		protected string _QRVERIFAC { get; set; } = string.Empty;
-		protected string _Terminal { get; set; } = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_terminal"));
+		protected string _Terminal { get; set; } = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_terminal"));
 		protected string _Firma { get; set; } = string.Empty;
 		protected string _NumSerieFactura { get; set; } = string.Empty;
 		protected string _FechaOperacion { get; set; } = string.Empty;
@@ -759,8 +759,8 @@ namespace gardenix.factucert.Negocio.Documentos
 			{
 				// Si la generación del nº de factura certificado utilizará en la numeración
 				// un formato con serie.
-				bool llUtilizarSeriesFacturas = Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_Factser"));
-				bool llUtilizarRelSeriesDoc = Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_Serfact"));
+				bool llUtilizarSeriesFacturas = Convert.ToBoolean(brinoria.@global.EW_GLOBAL._GetVariable("wl_Factser"));
+				bool llUtilizarRelSeriesDoc = Convert.ToBoolean(brinoria.@global.EW_GLOBAL._GetVariable("wl_Serfact"));
 
 				string lcSerieFactura = string.Empty;
 				string lcFactura = string.Empty;
@@ -953,7 +953,7 @@ namespace gardenix.factucert.Negocio.Documentos
 				lADAlbaran._Numero = this._Documento._Factura;
 			}
 
-			lADAlbaran._Usuario = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_usuario")) + "_NET";
+			lADAlbaran._Usuario = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario")) + "_NET";
 			lADAlbaran._Borrador = string.Empty;
 			lADAlbaran._TipoCert = TipoDocCrearFactura.NoCertificada;
 			lADAlbaran._Estado = 0;
@@ -1010,7 +1010,7 @@ namespace gardenix.factucert.Negocio.Documentos
 				lADAlbaran._Numero = this._Documento._Factura;
 			}
 
-			lADAlbaran._Usuario = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_usuario")) + "_NET";
+			lADAlbaran._Usuario = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario")) + "_NET";
 			lADAlbaran._TipoCert = TipoDocCrearFactura.Certificada;
 			lADAlbaran._Estado = 1;
 			// Si no hay hora de certificación, se utiliza la fecha actual.
@@ -1049,10 +1049,10 @@ namespace gardenix.factucert.Negocio.Documentos
 			IDivisaOperable loDocumentoDivisa = (IDivisaOperable)this._Documento;
 			// Amounts are stored in the company currency. Foreign-currency documents are converted
 			// at the document's exchange rate.
-			if (!string.IsNullOrWhiteSpace(loDocumentoDivisa._Divisa) && loDocumentoDivisa._Divisa != ew.global.EW_GLOBAL._Moneda._Codigo)
+			if (!string.IsNullOrWhiteSpace(loDocumentoDivisa._Divisa) && loDocumentoDivisa._Divisa != brinoria.@global.EW_GLOBAL._Moneda._Codigo)
 			{
-				lADAlbaran._Base = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(this._Documento._TotalBaseAntesPP, loDocumentoDivisa._Divisa, ew.global.EW_GLOBAL._Moneda._Codigo, loDocumentoDivisa._Cambio);
-				lADAlbaran._TotalDocumento = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(this._Documento._TotalFacturaAsiento, loDocumentoDivisa._Divisa, ew.global.EW_GLOBAL._Moneda._Codigo, loDocumentoDivisa._Cambio);
+				lADAlbaran._Base = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(this._Documento._TotalBaseAntesPP, loDocumentoDivisa._Divisa, brinoria.@global.EW_GLOBAL._Moneda._Codigo, loDocumentoDivisa._Cambio);
+				lADAlbaran._TotalDocumento = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(this._Documento._TotalFacturaAsiento, loDocumentoDivisa._Divisa, brinoria.@global.EW_GLOBAL._Moneda._Codigo, loDocumentoDivisa._Cambio);
 			}
 			else
 			{
@@ -1105,7 +1105,7 @@ namespace gardenix.factucert.Negocio.Documentos
 				lADAlbaran._Numero = this._Borrador;
 			}
 
-			lADAlbaran._Usuario = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_usuario")) + "_NET";
+			lADAlbaran._Usuario = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario")) + "_NET";
 			lADAlbaran._Borrador = this._Borrador;
 			lADAlbaran._TipoCert = TipoDocCrearFactura.Borrador;
 			lADAlbaran._Estado = 0;
@@ -1238,7 +1238,7 @@ namespace gardenix.factucert.Negocio.Documentos
 				if (FACTUCERT.SeConsideraActivadaFacturacionCertificada())
 				{
 					// Facturación de tickets generada desde una prueba de diagnóstico: se deja constancia en los albaranes.
-					if (System.Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_facttick_sin_validaciones")))
+					if (System.Convert.ToBoolean(brinoria.@global.EW_GLOBAL._GetVariable("wl_facttick_sin_validaciones")))
 					{
 						string lcObservacio = "Facturación de tickets generada desde una prueba de diagnóstico.";
 

@@ -7,6 +7,7 @@ using System;
 using System.Windows.Forms;
 using brinoria.functions;
 using System.Linq;
+using static gardenix.factucert.FACTUCERT;
 
 namespace gardenix.factucert.Visual.Forms
 {
