@@ -434,9 +434,9 @@ namespace gardenix.factucert.Negocio.Clases
                 loCampoTicket._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.Fill;
 
                 _AddCampoTRel("_Fecha", "FECHA", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Fecha", gridColumnsTypes.Fecha, null, 5, null);
-                _AddCampoTRel("_BaseIva", "BASE_IVA", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Base IVA", gridColumnsTypes.TextoFormateado, new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.Importes), 4, null);
-                _AddCampoTRel("_Iva", "IVA", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Cuota IVA", gridColumnsTypes.TextoFormateado, new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.Importes), 4, null);
-                _AddCampoTRel("_Recargo", "RECARGO", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Recargo IVA", gridColumnsTypes.TextoFormateado, new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.Importes), 4, null);
+                _AddCampoTRel("_BaseIva", "BASE_IVA", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Base IVA", gridColumnsTypes.TextoFormateado, new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_total), 4, null);
+                _AddCampoTRel("_Iva", "IVA", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Cuota IVA", gridColumnsTypes.TextoFormateado, new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_total), 4, null);
+                _AddCampoTRel("_Recargo", "RECARGO", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Recargo IVA", gridColumnsTypes.TextoFormateado, new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_total), 4, null);
             }
 
             private void Evento_ErrorAlValidarValor(string tcErrorMessage)

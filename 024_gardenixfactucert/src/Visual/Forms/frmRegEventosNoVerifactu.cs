@@ -27,7 +27,7 @@ namespace gardenix.factucert.Visual.Forms
 
         private string _cRutaRaizFicherosXml = string.Empty;
         private string _cTerminal = string.Empty;
-        ewMascara _oMascaraImporte = new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.PRECIO_T8);
+        ewMascara _oMascaraImporte = new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_precioven);
         /// <summary>
         /// Company, year and period values are read once when the form is constructed. Changes made
         /// to the globals later do not reach an open form.

@@ -43,7 +43,7 @@ namespace gardenix.factucert.Visual.Forms
         /// </summary>
         private enum EstadoAdministracion { [System.ComponentModel.Description("Pendiente")] Pendiente = 0, [System.ComponentModel.Description("Aceptada")] Aceptada = 1, [System.ComponentModel.Description("Aceptada con errores")] AceptadaConErrores = 2, [System.ComponentModel.Description("Rechazada")] Rechazada = 3 };
 
-        private brinoria.ewbase.ewMascara _oMascaraImporte = new brinoria.ewbase.ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.MascaraImportes);
+        private brinoria.ewbase.ewMascara _oMascaraImporte = new brinoria.ewbase.ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_total);
 
         // Variables globales
         private string _lcAny = Convert.ToString(EW_GLOBAL._GetVariable("wc_any"));

@@ -363,7 +363,7 @@ namespace gardenix.factucert.Visual.Forms
                 // Arrendamiento is used as the default so that an empty or "0" code counts as the
                 // one permitted operation. Enum.Parse would throw for a code that does not match
                 // any eOperacionesAsientos name or value.
-                eOperacionesAsientos loTipoOperacionEnum = eOperacionesAsientos.ArrendamientoLocalesSeparadoNegocio;
+                eOperacionesAsientos loTipoOperacionEnum = eOperacionesAsientos.Arrendamientos;
                 if (!string.IsNullOrWhiteSpace(lcTipoOperacion) && lcTipoOperacion != "0")
                 {
                     loTipoOperacionEnum = (eOperacionesAsientos)Enum.Parse(typeof(eOperacionesAsientos), lcTipoOperacion);
@@ -372,7 +372,7 @@ namespace gardenix.factucert.Visual.Forms
                 // Any other operation type that is already stored is locked. Only an empty code or
                 // the lease type can still be edited, and the change validator below restricts it
                 // to those values.
-                if (!string.IsNullOrWhiteSpace(lcTipoOperacion) && lcTipoOperacion != "0" && loTipoOperacionEnum != eOperacionesAsientos.ArrendamientoLocalesSeparadoNegocio)
+                if (!string.IsNullOrWhiteSpace(lcTipoOperacion) && lcTipoOperacion != "0" && loTipoOperacionEnum != eOperacionesAsientos.Arrendamientos)
                 {
                     _txtTipoOperacion.Enabled = false;
                 }
@@ -566,7 +566,7 @@ namespace gardenix.factucert.Visual.Forms
             string lcTipoOperacion = tcValorCandidato;
             // The candidate code is rejected unless it is empty, "0" or the lease type. Setting
             // tlOk to false keeps the previous code.
-            if (!string.IsNullOrWhiteSpace(lcTipoOperacion) && lcTipoOperacion != "0" && (eOperacionesAsientos)Enum.Parse(typeof(eOperacionesAsientos), lcTipoOperacion) != eOperacionesAsientos.ArrendamientoLocalesSeparadoNegocio)
+            if (!string.IsNullOrWhiteSpace(lcTipoOperacion) && lcTipoOperacion != "0" && (eOperacionesAsientos)Enum.Parse(typeof(eOperacionesAsientos), lcTipoOperacion) != eOperacionesAsientos.Arrendamientos)
             {
                 FUNCTIONS._MessageBox("Solamente se puede escoger 'Arrendamiento locales de negocio' o dejar vacío.", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, DialogResult.OK, true, "");
                 tlOk = false;

@@ -306,7 +306,7 @@ namespace gardenix.factucert.Visual.UserControls
 
         private void AsignarImporte()
         {
-            this.txtTotal.Text = this.mtgDesgloseExenciones._ImporteBasesDocumento.ToString(new brinoria.ewbase.ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.Importes_documento)._Mascara_Net);
+            this.txtTotal.Text = this.mtgDesgloseExenciones._ImporteBasesDocumento.ToString(new brinoria.ewbase.ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_total)._Mascara_Net);
         }
 
         #region object events

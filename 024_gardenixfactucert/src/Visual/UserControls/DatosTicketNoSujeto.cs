@@ -303,7 +303,7 @@ namespace gardenix.factucert.Visual.UserControls
         private void AsignarImporte()
         {
             // Shows the document's total of bases using the application's amount mask.
-            this.txtTotal.Text = mtgDesgloseNoSujeto._ImporteBasesDocumento.ToString(new brinoria.ewbase.ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.IMPORTES)._Mascara_Net);
+            this.txtTotal.Text = mtgDesgloseNoSujeto._ImporteBasesDocumento.ToString(new brinoria.ewbase.ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_total)._Mascara_Net);
         }
 
         private void _Grid_CurrentCellChanged(object sender, EventArgs e)

@@ -27,7 +27,7 @@ namespace gardenix.factucert.Visual.UserControls
         private bool _bFlag = false;
         private bool _bBinding;
         private Keys _oLastKey = Keys.None;
-        private ewMascara _oMascaraImport = new ewMascara(KeyDiccionarioMascara.IMPORTE_SIN_MONEDA);
+        private ewMascara _oMascaraImport = new ewMascara(KeyDiccionarioMascara.wc_total);
         private bool _lPrimerBinding = true;
         public int _MaxFacturasRectificativas { get; set; } = 100;
 

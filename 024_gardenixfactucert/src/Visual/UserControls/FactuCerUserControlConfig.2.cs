@@ -20,7 +20,7 @@ namespace gardenix.factucert.Visual.UserControls
         {
             // Outside new or edit mode the flags must not change, because changing the date while
             // loading or browsing a record would alter the stored activation.
-            if (_FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && _FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.EditandoRegistro)
+            if (((ewMante)_FactuCerConfig._Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((ewMante)_FactuCerConfig._Mante)._Estado != ewMante._EstadosMantenimiento.EditandoRegistro)
             {
                 return;
             }
@@ -73,7 +73,7 @@ namespace gardenix.factucert.Visual.UserControls
             // stay disabled whenever that system is selected.
             ewcomboboxTerritorio.Enabled = !tlReadOnly && _FactuCertActivadoAhoraOAFuturo && (_FactuCerConfig._Sistema != (int)SistemasFacturacionCertificada.VeriFactu);
             ewcheckboxEncDipositivo.Enabled = !tlReadOnly && _FactuCertActivadoAhoraOAFuturo && (_FactuCerConfig._Sistema != (int)SistemasFacturacionCertificada.VeriFactu);
-            Empresa loEmpresa = _FactuCerConfig._Mante;
+            Empresa loEmpresa = (Empresa)_FactuCerConfig._Mante;
 
             // The VAT-ledger exclusion applies only while the company is registered in the ledger
             // and not deregistered, and only for Guipuzcoa, Alava or the common territory.
@@ -120,8 +120,8 @@ namespace gardenix.factucert.Visual.UserControls
             // A company being activated in this session, either new or edited from inactive to
             // active, cannot be deregistered yet, so every deregistration control is hidden even
             // though the lines above may have shown them.
-            if ((_FactuCerConfig._Mante._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo && _FactuCerConfig._Activar) ||
-                (_FactuCerConfig._Mante._Estado == ewMante._EstadosMantenimiento.EditandoRegistro && _FactuCerConfig._Activar && _valorActivadoAnterior == false))
+            if ((((ewMante)_FactuCerConfig._Mante)._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo && _FactuCerConfig._Activar) ||
+                (((ewMante)_FactuCerConfig._Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro && _FactuCerConfig._Activar && _valorActivadoAnterior == false))
             {
                 ewcheckboxBajave.Visible = false;
                 ewdatetimeFec_Bajave.Visible = false;
@@ -187,8 +187,8 @@ namespace gardenix.factucert.Visual.UserControls
 
             // Certificate options depend on the maintenance state directly, not on tlReadOnly,
             // which was overwritten above.
-            bool isNotEditionState = _FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo &&
-                                     _FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.EditandoRegistro;
+            bool isNotEditionState = ((ewMante)_FactuCerConfig._Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo &&
+                                     ((ewMante)_FactuCerConfig._Mante)._Estado != ewMante._EstadosMantenimiento.EditandoRegistro;
 
             ewcheckboxCert_Emp.Enabled = !isNotEditionState && _FactuCertActivadoAhoraOAFuturo;
             btInfoCert_Emp.Enabled = !isNotEditionState && _FactuCertActivadoAhoraOAFuturo;
@@ -234,7 +234,7 @@ namespace gardenix.factucert.Visual.UserControls
         }
         private void VisibilidadControlesSII()
         {
-            Empresa loEmpresa = _FactuCerConfig._Mante;
+            Empresa loEmpresa = (Empresa)_FactuCerConfig._Mante;
             // The exclusion controls are only relevant for a company that is in the VAT ledger and
             // not deregistered, in Guipuzcoa, Alava or the common territory.
             bool sii = loEmpresa._SII && !loEmpresa._SIIBaja && ((_FactuCerConfig._Territorio == Convert.ToInt32(TerritoriosFactuCert.Guipuzcoa)) ||
@@ -361,7 +361,7 @@ namespace gardenix.factucert.Visual.UserControls
             Empresa loEmp;
             if (loEmpresa == null)
             {
-                loEmp = _FactuCerConfig._Mante;
+                loEmp = (Empresa)_FactuCerConfig._Mante;
             }
             else
             {

@@ -26,7 +26,7 @@ namespace gardenix.factucert.Visual.UserControls
       bool lbGipuzkoa = tnSistema == Convert.ToInt32(SistemasFacturacionCertificada.TicketBai) && _FactuCerConfig._Territorio == Convert.ToInt32(TerritoriosFactuCert.Vizcaya);
       // The panel counts as read-only whenever it is neither inserting nor modifying, so browsing
       // or any other maintenance state locks the editable controls below.
-      bool lbReadOnly = _FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && _FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.EditandoRegistro;
+      bool lbReadOnly = ((ewMante)_FactuCerConfig._Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((ewMante)_FactuCerConfig._Mante)._Estado != ewMante._EstadosMantenimiento.EditandoRegistro;
 
       // Fec_Altsis
       ewlabelFec_Altsis.Visible = _FactuCertActivadoAhoraOAFuturo && lbVisible;
@@ -47,8 +47,8 @@ namespace gardenix.factucert.Visual.UserControls
       ewdatetimeFec_BajaNV.Visible = _FactuCerConfig._Activar && _FactuCerConfig._Sistema == 3;
 
       // Si estamos dando de alta o se acaba de activar al modificar
-      if ((_FactuCerConfig._Mante._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo && _FactuCerConfig._Activar) ||
-        (_FactuCerConfig._Mante._Estado == ewMante._EstadosMantenimiento.EditandoRegistro && _FactuCerConfig._Activar && !_valorActivadoAnterior))
+      if ((((ewMante)_FactuCerConfig._Mante)._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo && _FactuCerConfig._Activar) ||
+        (((ewMante)_FactuCerConfig._Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro && _FactuCerConfig._Activar && !_valorActivadoAnterior))
       {
         ewcheckboxBajave.Visible = false;
         ewdatetimeFec_Bajave.Visible = false;
@@ -123,7 +123,7 @@ namespace gardenix.factucert.Visual.UserControls
 
         // The first tab is forced to be selected except while modifying. That way a user editing a
         // record keeps the tab they were on when this refresh runs.
-        if (_FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.EditandoRegistro)
+        if (((ewMante)_FactuCerConfig._Mante)._Estado != ewMante._EstadosMantenimiento.EditandoRegistro)
         {
           ewtabcontrolConfig.SelectedTab = ewtabcontrolConfig.TabPages[0];
         }
@@ -140,7 +140,7 @@ namespace gardenix.factucert.Visual.UserControls
           ewtabcontrolConfig.TabPages.Add(tabPageModelos);
         }
 
-        if (_FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.EditandoRegistro)
+        if (((ewMante)_FactuCerConfig._Mante)._Estado != ewMante._EstadosMantenimiento.EditandoRegistro)
         {
           ewtabcontrolConfig.SelectedTab = ewtabcontrolConfig.TabPages[0];
         }

@@ -223,7 +223,7 @@ namespace gardenix.factucert.Visual.UserControls
     /// </summary>
     private void ewcomboboxTerritorio_SelectedIndexChanged(object sender, EventArgs e)
     {
-      if (!_FactuCerConfig._Mante._IsLoading && ewcomboboxTerritorio.SelectedValue is int)
+      if (!((ewMante)_FactuCerConfig._Mante)._IsLoading && ewcomboboxTerritorio.SelectedValue is int)
       {
         // For the SII territory under TicketBai, the SII exclusion controls and the
         // send-environment panel are disabled or hidden, and the model tab is locked.

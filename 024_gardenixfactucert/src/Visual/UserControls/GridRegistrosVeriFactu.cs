@@ -89,7 +89,7 @@ namespace gardenix.factucert.Visual.UserControls
         public ewgrid _ewgridDatos { get { return ewgridDatos; } }
 
         public DataTable _dt = new DataTable();
-        private ewMascara _oMascaraImporte = new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.Campos);
+        private ewMascara _oMascaraImporte = new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_total);
 
         public System.Drawing.Color ColorAceptadas { get; set; }
         public System.Drawing.Color ColorAceptErrores { get; set; }

@@ -119,7 +119,7 @@ namespace gardenix.factucert.Visual.UserControls
             Boolean valid = false;
             // While the config maintenance is loading, or when the code is blank, nothing is
             // checked and no message appears.
-            if (FACTUCERT._FactuCertConfig._Mante._IsLoading || String.IsNullOrWhiteSpace(codigo))
+            if (((ewMante)FACTUCERT._FactuCertConfig._Mante)._IsLoading || String.IsNullOrWhiteSpace(codigo))
                 return true;
 
             DataTable ldtSeries = FACTUCERT._GetSeriesCertificadas(_lTercerosNoEnviadas);

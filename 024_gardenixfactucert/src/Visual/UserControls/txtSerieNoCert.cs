@@ -103,7 +103,7 @@ namespace gardenix.factucert.Visual.UserControls
             Boolean valid = false;
             // This reads _ConfigFactuCert, so the property must be set before a non-blank code is
             // validated, or this line throws.
-            if (_ConfigFactuCert._Mante._IsLoading || String.IsNullOrWhiteSpace(codigo))
+            if (((ewMante)_ConfigFactuCert._Mante)._IsLoading || String.IsNullOrWhiteSpace(codigo))
                 return true;
 
             DataTable ldtSeries = FACTUCERT._GetSeriesNoCertificadas();

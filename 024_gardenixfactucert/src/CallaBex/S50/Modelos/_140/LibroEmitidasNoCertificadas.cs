@@ -51,7 +51,7 @@ namespace CallaBex.S50.Modelos._140
       _ColumnaEstadoAEAT();
       _ColumnaIncidencia();
       _ColumnaProximoEnvio();
-      _ColumnaFactura(TipoFactura.Emitida);
+      _ColumnaFactura(TipoFactura.FacturaVenta);
       _ColumnaNumeroFacturaExpedicion();
       _oLibroFactuCert?._ColumnaEpigrafe();
       _ColumnaDescripcionOperacion();

@@ -68,7 +68,7 @@ namespace CallaBex.S50.Modelos._140
             _ColumnaEstadoAEAT();
             _ColumnaIncidencia();
             _ColumnaProximoEnvio();
-            _ColumnaFactura(TipoFactura.Recibidas);
+            _ColumnaFactura(TipoFactura.FacturaCompra);
             _ColumnaOrden();
             _oLibroFactuCert._ColumnaEpigrafe();
             _ColumnaDescripcionOperacion();

@@ -103,7 +103,7 @@ namespace CallaBex.S50.Modelos._240
             base._ColumnaEstadoAEAT();
             base._ColumnaIncidencia();
             base._ColumnaProximoEnvio();
-            base._ColumnaFactura(TipoFactura.GASTOS);
+            base._ColumnaFactura(TipoFactura.FacturaCompra);
             base._ColumnaNumeroFacturaExpedicion();
             _lstColumnas[_lstColumnas.Count - 1]._Readonly = false;
             base._ColumnaAutorizacion();

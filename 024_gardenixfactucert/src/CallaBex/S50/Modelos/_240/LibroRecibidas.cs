@@ -99,7 +99,7 @@ namespace CallaBex.S50.Modelos._240
             _ColumnaIncidencia();
             _ColumnaProximoEnvio();
             _ColumnaOrden();
-            _ColumnaFactura(TipoFactura.Recibida);
+            _ColumnaFactura(TipoFactura.FacturaCompra);
             _ColumnaAutorizacion();
             _ColumnaDescripcionOperacion();
             _ColumnaFechaExpedicion();
