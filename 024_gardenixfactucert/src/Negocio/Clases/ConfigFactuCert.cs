@@ -1788,14 +1788,14 @@ namespace gardenix.factucert.Negocio.Clases
 
             DB.SQLExec(" SELECT empresa FROM " + DB.SQLDatabase(this._DataBase, FACTUCERT._NombreRegistrosVeriFactu) +
               "  WHERE empresa = " + DB.SQLString(this._Empresa) +
-              "  AND sistema = " + DB.SQLString(FACTUCERT._eSistemaFacturacionCertificada.VeriFactu) +
-              "  AND tipo_cert = " + DB.SQLString(FACTUCERT._eTipoCertifica.Certificado) +
+              "  AND sistema = " + DB.SQLString(SistemasCertificacionInstalados.VeriFactu) +
+              "  AND tipo_cert = " + DB.SQLString(TiposDocFactuCert.Certificadas) +
               "  AND (estado != " + DB.SQLString((int)EstadoFactuCert.Aceptada) +
               "  And estado != " + DB.SQLString((int)EstadoFactuCert.AceptadaAvisos) + ")" +
               "  UNION ALL  SELECT empresa FROM " + DB.SQLDatabase(this._DataBase, FACTUCERT._NombreRegistrosTickets) +
               "  WHERE empresa = " + DB.SQLString(this._Empresa) +
-              "  AND sistema = " + DB.SQLString(FACTUCERT._eSistemaFacturacionCertificada.VeriFactu) +
-              "  AND tipo_cert = " + DB.SQLString(FACTUCERT._eTipoCertifica.Certificado) +
+              "  AND sistema = " + DB.SQLString(SistemasCertificacionInstalados.VeriFactu) +
+              "  AND tipo_cert = " + DB.SQLString(TiposDocFactuCert.Certificadas) +
               "  AND (estado != " + DB.SQLString((int)EstadoFactuCert.Aceptada) +
               "  And estado != " + DB.SQLString((int)EstadoFactuCert.AceptadaAvisos) + ") "
               , ref loTable);
@@ -2007,7 +2007,7 @@ namespace gardenix.factucert.Negocio.Clases
                 // Switching from VERI*FACTU to TicketBAI+VERI*FACTU writes two history rows, a
                 // deregistration change dated with the VERI*FACTU deregistration date and a
                 // registration change dated with the VERI*FACTU registration date.
-                if (nSistemaActual == (int)FACTUCERT._eSistemaFacturacionCertificada.VeriFactu && _Sistema == (int)FACTUCERT._eSistemaFacturacionCertificada.TicketBaiYVerifactu)
+                if (nSistemaActual == (int)SistemasCertificacionInstalados.VeriFactu && _Sistema == (int)SistemasCertificacionInstalados.TicketBaiYVerifactu)
                 {
                     DB.SQLExec("Insert Into " + DB.SQLDatabase(this._DataBase, "HISCAMBIO") + " (Usuario, Empresa, Fecha_Camb, Cambio, Fecha) "
                      + "Values (" + DB.SQLString(Convert.ToString(EW_GLOBAL._GetVariable("wc_usuario")) + "_NET") + ", " + DB.SQLString(this._Empresa) + ", "
@@ -2052,7 +2052,7 @@ namespace gardenix.factucert.Negocio.Clases
                 // Switching from TicketBAI+VERI*FACTU back to VERI*FACTU records the change dated
                 // now, plus a registration row carrying the stored FEC_ALTSIS, or null when it is
                 // empty.
-                if (nSistemaActual == (int)FACTUCERT._eSistemaFacturacionCertificada.TicketBaiYVerifactu && _Sistema == (int)FACTUCERT._eSistemaFacturacionCertificada.VeriFactu)
+                if (nSistemaActual == (int)SistemasCertificacionInstalados.TicketBaiYVerifactu && _Sistema == (int)SistemasCertificacionInstalados.VeriFactu)
                 {
                     object objValor = DB.SQLValor("CFG_ADDON", "EMPRESA", this._Empresa, "FEC_ALTSIS", this._DataBase);
                     DateTime? lFechaAltaVerifactu = null;
@@ -2209,15 +2209,15 @@ namespace gardenix.factucert.Negocio.Clases
                         {
                             if (FACTUCERT._GetFacturasCertificadas(_Empresa, " sistema = " + DB.SQLString(Convert.ToInt32(cfg_addonresult.Rows[0]["Sistema"]), 0)) > 0)
                             {
-                                if (Convert.ToInt32(cfg_addonresult.Rows[0]["Sistema"]) == Convert.ToInt32(FACTUCERT._eSistemaFacturacionCertificada.TicketBai))
+                                if (Convert.ToInt32(cfg_addonresult.Rows[0]["Sistema"]) == Convert.ToInt32(SistemasCertificacionInstalados.TicketBai))
                                 {
                                     this._Error_Message = "No se puede modificar el sistema de facturación certificada: " + this._TituloTicketBai + " porque se han emitido documentos usando este sistema.";
                                 }
-                                if (System.Convert.ToInt32(cfg_addonresult.Rows[0]["Sistema"]) == Convert.ToInt32(FACTUCERT._eSistemaFacturacionCertificada.VeriFactu))
+                                if (System.Convert.ToInt32(cfg_addonresult.Rows[0]["Sistema"]) == Convert.ToInt32(SistemasCertificacionInstalados.VeriFactu))
                                 {
                                     this._Error_Message = "No se puede modificar el sistema de facturación certificada: " + this._TituloVeriFactu + " porque se han emitido documentos usando este sistema.";
                                 }
-                                if (System.Convert.ToInt32(cfg_addonresult.Rows[0]["Sistema"]) == Convert.ToInt32(FACTUCERT._eSistemaFacturacionCertificada.TicketBaiYVerifactu))
+                                if (System.Convert.ToInt32(cfg_addonresult.Rows[0]["Sistema"]) == Convert.ToInt32(SistemasCertificacionInstalados.TicketBaiYVerifactu))
                                 {
                                     this._Error_Message = "No se puede modificar el sistema de facturación certificada: " + this._TituloTBaiVeriFactu + " porque se han emitido documentos usando este sistema.";
                                 }
@@ -2333,7 +2333,7 @@ namespace gardenix.factucert.Negocio.Clases
                         {
                             if (bPriMin)
                             {
-                                if (_Sistema == (int)FACTUCERT._eSistemaFacturacionCertificada.VeriFactu || _Sistema == (int)FACTUCERT._eSistemaFacturacionCertificada.TicketBaiYVerifactu)
+                                if (_Sistema == (int)SistemasCertificacionInstalados.VeriFactu || _Sistema == (int)SistemasCertificacionInstalados.TicketBaiYVerifactu)
                                 {
                                     _Activar = false;
                                     _ActivarAFuturo = true;
@@ -2350,7 +2350,7 @@ namespace gardenix.factucert.Negocio.Clases
                         // A VERI*FACTU to TicketBAI+VERI*FACTU switch needs the deregistration
                         // already sent (FEC_ENVBAJ set) and, when it was sent this year or later,
                         // all VERI*FACTU records delivered.
-                        if (_Sistema == (int)FACTUCERT._eSistemaFacturacionCertificada.TicketBaiYVerifactu && Convert.ToInt32(cfg_addonresult.Rows[0]["Sistema"]) == (int)FACTUCERT._eSistemaFacturacionCertificada.VeriFactu && _Activar && !_ActivarAFuturo)
+                        if (_Sistema == (int)SistemasCertificacionInstalados.TicketBaiYVerifactu && Convert.ToInt32(cfg_addonresult.Rows[0]["Sistema"]) == (int)SistemasCertificacionInstalados.VeriFactu && _Activar && !_ActivarAFuturo)
                         {
                             if (cfg_addonresult.Rows[0]["fec_envbaj"] != DBNull.Value)
                             {
@@ -2458,7 +2458,7 @@ namespace gardenix.factucert.Negocio.Clases
                                 // seguramente a ejercicio actual o otros. Lo que no permitiríamos sería que las facturas estuvieran certificadas pero no asignan
                                 // los datos certificados a este addon
 
-                                string lcWhereDatos = " TIPO_CERT = " + DB.SQLString((int)FACTUCERT._eTipoCertifica.Borrador, 0) + " ";
+                                string lcWhereDatos = " TIPO_CERT = " + DB.SQLString((int)TiposDocFactuCert.Borrador, 0) + " ";
 
                                 // AND binds tighter than OR, so this matches draft documents, or
                                 // sales documents whose series and number appear in CUOFRA.
