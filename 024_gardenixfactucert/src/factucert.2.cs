@@ -1743,9 +1743,9 @@ namespace gardenix.factucert
             Dictionary<string, object> toDictAddons = FACTUCERT._ConsultaVariableAddons("CERTIFICACION");
             if (toDictAddons.ContainsKey(_ArticuloSage))
             {
-                return TipoAccionTarjetaAddon.Desinstalar;
+                return TipoAccionTarjetaAddon.Desactivar;
             }
-            return TipoAccionTarjetaAddon.Instalar;
+            return TipoAccionTarjetaAddon.Activar;
         }
         /// <summary>
         /// BeforeCreate only checks that an article is set; the actual install of the variable
@@ -2568,7 +2568,7 @@ namespace gardenix.factucert
 
             // At year opening only sales invoices and tickets are checked, and only for companies
             // whose config was found and that are not active on TicketBAI.
-            List<IDocDetalle> lstDocumentos = lstDetalle.Where(d => d._clave == eTipoDato.FacturaVenta || d._clave == eTipoDato.Ticket).ToList();
+            List<IDocDetalle> lstDocumentos = lstDetalle.Where(d => d._clave == eTipoDato.FacturaVenta || d._clave == eTipoDato.Tickets).ToList();
             if (lstDocumentos == null || lstDocumentos.Count == 0)
             {
                 return loResult;
@@ -2591,7 +2591,7 @@ namespace gardenix.factucert
 
                 if (!loConfig._Activar || loConfig._Sistema != (int)SistemasFacturacionCertificada.TicketBai)
                 {
-                    if (loDoc._clave == eTipoDato.Ticket)
+                    if (loDoc._clave == eTipoDato.Tickets)
                     {
                         // A document number ending in B is a draft counter: it is blocked when the
                         // date is not yet certified, since the next year cannot certify it.
@@ -3574,7 +3574,7 @@ namespace gardenix.factucert
 
             foreach (IAperturaDocSeleccionar loDoc in lstDocs)
             {
-                if (((IDocDetalle)loDoc)._clave == eTipoDato.Ticket)
+                if (((IDocDetalle)loDoc)._clave == eTipoDato.Tickets)
                 {
                     tcListDocTickets.Add(loDoc._TextoDocumento);
                 }

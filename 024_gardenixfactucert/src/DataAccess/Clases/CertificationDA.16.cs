@@ -347,7 +347,7 @@ namespace gardenix.factucert.DataAccess.Clases
             lcWheresFechasFactu = "cast(ev.fechareg as date) >= @fechainicial and cast(ev.fechareg as date) <= @fechafinal";
 
             // On tab 1 no state filter is applied at all, whatever state is asked for.
-            if (eEstado != EstadoEnvio.Todas
+            if (eEstado != EstadoEnvio.Todos
                 && indicePestanaActiva != 1)
             {
                 if (eEstado == EstadoEnvio.Enviados)

@@ -469,7 +469,7 @@ namespace gardenix.factucert.Negocio.Clases
 
         protected string GetSendURL(string territorio, bool anulacion, DateTime documentDate, int sistemaFacturacionForzado = -1)
         {
-            URLType nTipoUrl = anulacion ? URLType.Cancel_URL : URLType.Send_URL;
+            URLType nTipoUrl = anulacion ? URLType.Anullation_URL : URLType.Send_URL;
 
             // A Sage-issued certificate or a seal-type terminal certificate uses the
             // custom-certificate URL for sends and cancellations alike, overriding the cancel URL.

@@ -50,7 +50,7 @@ namespace gardenix.factucert.Negocio.Clases
 			docventa._Load(EW_GLOBAL._Empresa._Codigo, factura);
 			RegistroModFactura registromod = new RegistroModFactura();
 			registromod._Documento = (brinoria.docsven.obveVanFRA)docventa;
-			registromod._ModifDocuCertifVerifactu = registromod._GetModifDocuCertifVerifactu(Enums.TipoDocumentoCertificar.FRA, tcEjercicio, EW_GLOBAL._Empresa._Codigo, factura);
+			registromod._ModifDocuCertifVerifactu = registromod._GetModifDocuCertifVerifactu(Enums.TipoDocumentoCertificar.Factura, tcEjercicio, EW_GLOBAL._Empresa._Codigo, factura);
 			registromod._ModifDocuCertifVerifactuDatosIniciales = new ModifDocuCertifVerifactu();
 			// The unmodified certification data is kept as a separate clone before the description
 			// is overwritten. This gives the correction both the initial and the modified state to
@@ -82,7 +82,7 @@ namespace gardenix.factucert.Negocio.Clases
 			docventa._Load(EW_GLOBAL._Empresa._Codigo, numero,letra);
 			RegistroModFactura registromod = new RegistroModFactura();
 			registromod._Documento = (brinoria.docventatpv.obveVanTPV)docventa;
-			registromod._ModifDocuCertifVerifactu = registromod._GetModifDocuCertifVerifactu(Enums.TipoDocumentoCertificar.TICKET, tcEjercicio, EW_GLOBAL._Empresa._Codigo, numero,letra);
+			registromod._ModifDocuCertifVerifactu = registromod._GetModifDocuCertifVerifactu(Enums.TipoDocumentoCertificar.Ticket, tcEjercicio, EW_GLOBAL._Empresa._Codigo, numero,letra);
 			registromod._ModifDocuCertifVerifactuDatosIniciales = new ModifDocuCertifVerifactu();
 			registromod._ModifDocuCertifVerifactuDatosIniciales._Clonar(registromod._ModifDocuCertifVerifactu);
 			registromod._ModifDocuCertifVerifactu.Descripcion_Factura = "COMUNICACIÓN BAJA";

@@ -581,7 +581,7 @@ namespace gardenix.factucert.Negocio.Clases
             if (_lDocumento)
             {
                 // For documents, a customer of type CLI_ESPANNA counts as domestic.
-                lOk = (_ofrmImpAlb._GetDocumento._Cabecera._oCliente._TipoCliente == brinoria.cliente.Cliente.TipoCliente.CLI_ESPANNA);
+                lOk = (_ofrmImpAlb._GetDocumento._Cabecera._oCliente._TipoCliente == brinoria.cliente.Cliente.TipoCliente.Nacional);
             }
             else
             if (_lAsiento)

@@ -198,7 +198,7 @@ namespace gardenix.factucert.Visual.Forms
         {
             // Only VAT lines of credit or debit type count here; exempt lines are looked at only
             // when no such line exists.
-            IEnumerable<IAsientosLinea> enumerable = toAsiento._Lineas.Where((IAsientosLinea lin) => lin._EsIva && lin._DatosIva != null && (lin._DatosIva._eTipoIVA == eTipoCuenta.eCrédito || lin._DatosIva._eTipoIVA == eTipoCuenta.eDébito));
+            IEnumerable<IAsientosLinea> enumerable = toAsiento._Lineas.Where((IAsientosLinea lin) => lin._EsIva && lin._DatosIva != null && (lin._DatosIva._eTipoIVA == eTipoCuenta.IVASoportado || lin._DatosIva._eTipoIVA == eTipoCuenta.IVARepercutido));
             if (enumerable != null && enumerable.Count() > 0)
             {
                 IEnumerable<IAsientosLinea> enumerable2 = enumerable.Where((IAsientosLinea lin) => lin._DatosIva._DatosSII._SIIEstado > 0);

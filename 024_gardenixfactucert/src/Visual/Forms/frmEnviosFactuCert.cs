@@ -610,7 +610,7 @@ namespace gardenix.factucert.Visual.Forms
             string lcMensaje = "Es obligatorio cumplementar el campo: Requerimiento.";
             if (_oErrorProvider == null)
             {
-                _oErrorProvider = new ewErrorProvider(ewErrorProvider.ProviderIcon.ewEP_Parpadeo);
+                _oErrorProvider = new ewErrorProvider(ewErrorProvider.ProviderIcon.Aviso);
             }
             _oErrorProvider.BlinkStyle = ErrorBlinkStyle.NeverBlink;
             _oErrorProvider.SetIconAlignment(toControl, ErrorIconAlignment.MiddleRight);

@@ -104,7 +104,7 @@ namespace gardenix.factucert.Visual.Forms
 
         private Cliente.TipoCliente ObtenerTipoCliente(ref bool tlNifN)
         {
-            Cliente.TipoCliente eTipoCliente = Cliente.TipoCliente.clNacional;
+            Cliente.TipoCliente eTipoCliente = Cliente.TipoCliente.Nacional;
             tlNifN = false;
 
             // With no document loaded the customer defaults to national and tlNifN stays false.

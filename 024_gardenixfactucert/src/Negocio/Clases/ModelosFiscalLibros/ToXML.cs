@@ -438,10 +438,10 @@ namespace gardenix.factucert.Negocio.Clases.ModelosFiscalLibros
             TipoCompraGastoBienEnum oReturn = TipoCompraGastoBienEnum.CorrienteBienesYServicios;
             switch (teModClave)
             {
-                case TipoCompraClave.CorrientedeBienesyServiciosQueNOSeanInversionesEnLosComprendidosEnLaClave05QueSeanBienesGasto:
+                case TipoCompraClave.Gastos:
                     oReturn = TipoCompraGastoBienEnum.CorrienteBienesYServicios;
                     break;
-                case TipoCompraClave.CorrientedeBienesyServiciosQueNOSeanInversionesEnLosComprendidosEnLaClave05QueSeanBienesCorriente:
+                case TipoCompraClave.CompraBienesCorrientes:
                     oReturn = TipoCompraGastoBienEnum.BienesDeInversion;
                     break;
                 case TipoCompraClave.InversiondelSujetoPasivo:

@@ -662,7 +662,7 @@ namespace CallaBex.S50.Modelos._240
 
             if (!loFila._SIIFRegis.HasValue || lnFechaRegistro == DateTime.MinValue)
             {
-                if (lcFechaRegistroEnvio == Empresa.TipoFechaRegistro.FECHA_CREACION_REGISTRO)
+                if (lcFechaRegistroEnvio == Empresa.TipoFechaRegistro.FechaGrabacion)
                     lnFechaRegistroEnvio = Convert.ToDateTime(loFila._FechaCreacion);
                 else
                     lnFechaRegistroEnvio = Convert.ToDateTime(loFila._FechaAsiento);
