@@ -2639,7 +2639,7 @@ namespace gardenix.factucert
 
             if (FACTUCERT._Factura != null)
             {
-                lbContabilizarFactura = FACTUCERT._Factura._ContabilizarFactura != null && Convert.ToBoolean(FACTUCERT._Factura._ContabilizarFactura);
+                lbContabilizarFactura = ((dynamic)FACTUCERT._Factura)._ContabilizarFactura != null && Convert.ToBoolean(((dynamic)FACTUCERT._Factura)._ContabilizarFactura);
             }
 
             if (teTipoEjecucion == TipoExecute.Before)

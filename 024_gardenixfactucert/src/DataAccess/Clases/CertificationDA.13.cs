@@ -134,7 +134,7 @@ namespace gardenix.factucert.DataAccess.Clases
                 loLisVariablesSql.Add(new QueryParams("@guid_emp", lcGuidEmpresa, SqlDbType.Char));
                 // The NIF is normalized before it is stored, so rows for the same company compare
                 // equal regardless of how the caller formatted it.
-                loLisVariablesSql.Add(new QueryParams("@cif_emp", tcNifEmp.NormalizarCaracteresNif(), SqlDbType.Char));
+                loLisVariablesSql.Add(new QueryParams("@cif_emp", brinoria.functions.FUNCTIONS.NormalizarCaracteresNif(tcNifEmp), SqlDbType.Char));
                 loLisVariablesSql.Add(new QueryParams("@xml_ce", lcNombreFichero, SqlDbType.Char));
                 // The registration timestamp comes from the DTO time. It is written day first and
                 // keeps seconds, so rows added within the same minute still differ.
@@ -288,7 +288,7 @@ namespace gardenix.factucert.DataAccess.Clases
                 loLisVariablesSql.Add(new QueryParams("@tipoenvio", toObjModoCertDTO._TipoEnvio.ToString().Trim(), SqlDbType.Int));
                 loLisVariablesSql.Add(new QueryParams("@terminal", toObjModoCertDTO._Terminal, SqlDbType.Char));
                 loLisVariablesSql.Add(new QueryParams("@guid_emp", lcGuidEmpresa, SqlDbType.Char));
-                loLisVariablesSql.Add(new QueryParams("@cif_emp", tcNifEmp.NormalizarCaracteresNif(), SqlDbType.Char));
+                loLisVariablesSql.Add(new QueryParams("@cif_emp", brinoria.functions.FUNCTIONS.NormalizarCaracteresNif(tcNifEmp), SqlDbType.Char));
                 loLisVariablesSql.Add(new QueryParams("@xml_ce", lcNombreFichero, SqlDbType.Char));
                 loLisVariablesSql.Add(new QueryParams("@fechareg", Convert.ToDateTime(toObjModoCertDTO._Hora).ToString("dd/MM/yyyy HH:mm:ss"), SqlDbType.DateTime));
                 loLisVariablesSql.Add(new QueryParams("@husohora", lcInformeHusoHora, SqlDbType.Char));

@@ -396,7 +396,7 @@ namespace gardenix.factucert.Negocio.Clases
                     }
                     else if (_lDocumentoFacturaDirecta)
                     {
-                        cFactura = _ofrmSIIAdicionalesFra._Documento._Cabecera._Factura;
+                        cFactura = ((dynamic)_ofrmSIIAdicionalesFra._Documento)._Cabecera._Factura;
                     }
                 }
                 if (!string.IsNullOrWhiteSpace(cFactura))
@@ -525,8 +525,8 @@ namespace gardenix.factucert.Negocio.Clases
                 if (_lDocumentoFacturaDirecta && _otxtOperacion != null && !string.IsNullOrWhiteSpace(_otxtOperacion._Codigo))
                 {
                     tnOperacion = Convert.ToInt32(_otxtOperacion._Codigo);
-                    EsSerieCertificable(_ofrmSIIAdicionalesFra._Documento._Letra);
-                    if (!EsMovimiento2024OPosterior((DateTime)_ofrmSIIAdicionalesFra._Documento._Cabecera._FechaFac))
+                    EsSerieCertificable(((dynamic)_ofrmSIIAdicionalesFra._Documento)._Letra);
+                    if (!EsMovimiento2024OPosterior((DateTime)((dynamic)_ofrmSIIAdicionalesFra._Documento)._Cabecera._FechaFac))
                     {
                         return false;
                     }
@@ -581,7 +581,7 @@ namespace gardenix.factucert.Negocio.Clases
             if (_lDocumento)
             {
                 // For documents, a customer of type CLI_ESPANNA counts as domestic.
-                lOk = (_ofrmImpAlb._GetDocumento._Cabecera._oCliente._TipoCliente == brinoria.cliente.Cliente.TipoCliente.Nacional);
+                lOk = (((dynamic)_ofrmImpAlb._GetDocumento)._Cabecera._oCliente._TipoCliente == brinoria.cliente.Cliente.TipoCliente.Nacional);
             }
             else
             if (_lAsiento)
@@ -643,13 +643,13 @@ namespace gardenix.factucert.Negocio.Clases
             bool lOk = false;
             if (_lDocumento)
             {
-                var oLineasIVANoSujeto = (_ofrmImpAlb._GetDocumento._Lineas as IEnumerable<IDocVentaLin>).Where((IDocVentaLin lin) => EsIVANoSujeto(lin._TipoIva)).ToList();
+                var oLineasIVANoSujeto = (((dynamic)_ofrmImpAlb._GetDocumento)._Lineas as IEnumerable<IDocVentaLin>).Where((IDocVentaLin lin) => EsIVANoSujeto(lin._TipoIva)).ToList();
                 lOk = (oLineasIVANoSujeto != null && oLineasIVANoSujeto.Count > 0);
             }
             else
             if (_lDocumentoFacturaDirecta)
             {
-                var oLineasIVA = (_ofrmSIIAdicionalesFra._Documento._Lineas as IEnumerable<IDocVentaLin>).Where((IDocVentaLin lin) => EsIVANoSujeto(lin._TipoIva)).ToList();
+                var oLineasIVA = (((dynamic)_ofrmSIIAdicionalesFra._Documento)._Lineas as IEnumerable<IDocVentaLin>).Where((IDocVentaLin lin) => EsIVANoSujeto(lin._TipoIva)).ToList();
                 lOk = (oLineasIVA != null && oLineasIVA.Count > 0);
             }
             else
@@ -665,13 +665,13 @@ namespace gardenix.factucert.Negocio.Clases
             bool lOk = false;
             if (_lDocumento)
             {
-                var oLineasIVANoSujeto = (_ofrmImpAlb._GetDocumento._Lineas as IEnumerable<IDocVentaLin>).Where((IDocVentaLin lin) => EsIVANoSujetoConPorcentaje(lin._TipoIva)).ToList();
+                var oLineasIVANoSujeto = (((dynamic)_ofrmImpAlb._GetDocumento)._Lineas as IEnumerable<IDocVentaLin>).Where((IDocVentaLin lin) => EsIVANoSujetoConPorcentaje(lin._TipoIva)).ToList();
                 lOk = (oLineasIVANoSujeto != null && oLineasIVANoSujeto.Count > 0);
             }
             else
             if (_lDocumentoFacturaDirecta)
             {
-                var oLineasIVA = (_ofrmSIIAdicionalesFra._Documento._Lineas as IEnumerable<IDocVentaLin>).Where((IDocVentaLin lin) => EsIVANoSujetoConPorcentaje(lin._TipoIva)).ToList();
+                var oLineasIVA = (((dynamic)_ofrmSIIAdicionalesFra._Documento)._Lineas as IEnumerable<IDocVentaLin>).Where((IDocVentaLin lin) => EsIVANoSujetoConPorcentaje(lin._TipoIva)).ToList();
                 lOk = (oLineasIVA != null && oLineasIVA.Count > 0);
             }
             else

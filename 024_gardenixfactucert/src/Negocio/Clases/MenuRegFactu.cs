@@ -11,6 +11,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using brinoria.objetos;
 
 namespace gardenix.factucert.Negocio.Clases
 {

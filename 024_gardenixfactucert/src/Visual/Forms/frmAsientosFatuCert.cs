@@ -86,7 +86,7 @@ namespace gardenix.factucert.Visual.Forms
             // For certified sales invoices from third parties, operation types 5, 14 and 30 are
             // refused. A value that does not parse becomes 0, which has no message and is
             // therefore allowed.
-            if ((frmAsientos._Asiento._Addons[FACTUCERT._NombreAddOn] as ExtensionAsientos)._EsFacturaVentaCertificadaTerceros())
+            if ((((dynamic)frmAsientos._Asiento)._Addons[FACTUCERT._NombreAddOn] as ExtensionAsientos)._EsFacturaVentaCertificadaTerceros())
             {
                 string _cMensaje = "";
                 int _TipoOperacion;
@@ -135,7 +135,7 @@ namespace gardenix.factucert.Visual.Forms
 
                 if (!toContextMenuStrip.Items.ContainsKey(_cNombreToolStrip))
                 {
-                    if((frmAsientos._Asiento._Addons[FACTUCERT._NombreAddOn] as ExtensionAsientos)._EsAsientoFacturaVentaCertificada())
+                    if((((dynamic)frmAsientos._Asiento)._Addons[FACTUCERT._NombreAddOn] as ExtensionAsientos)._EsAsientoFacturaVentaCertificada())
                     {
                         // _lSeparado records that a separator was already added, so the second
                         // option does not add another one.
@@ -199,7 +199,7 @@ namespace gardenix.factucert.Visual.Forms
 
             if (_Resultado == DialogResult.Yes)
             {
-                ExtensionAsientos toExtensionAsientos = (ExtensionAsientos)frmAsientos._Asiento._Addons[FACTUCERT._NombreAddOn];
+                ExtensionAsientos toExtensionAsientos = (ExtensionAsientos)((dynamic)frmAsientos._Asiento)._Addons[FACTUCERT._NombreAddOn];
 
                 ((Asientos)toExtensionAsientos._Documento)._SaltarComprobacionSII = true;
                 toExtensionAsientos._NoValidarSoloLectura = true;
@@ -219,7 +219,7 @@ namespace gardenix.factucert.Visual.Forms
         {
             tcErrorMessage = string.Empty;
             string _cMessage = string.Empty;
-            if (!(frmAsientos._Asiento._Addons[FACTUCERT._NombreAddOn] as ExtensionAsientos)._PermitirModificarLinea)
+            if (!(((dynamic)frmAsientos._Asiento)._Addons[FACTUCERT._NombreAddOn] as ExtensionAsientos)._PermitirModificarLinea)
             {
                 return;
             }
@@ -292,7 +292,7 @@ namespace gardenix.factucert.Visual.Forms
         private void mantegridLinies__Row_Delete_Before(DataGridViewRow tdgvRowDelete, ref bool tlOk)
         {
             string _cMessage = string.Empty;
-            var _Addons = (gardenix.factucert.Negocio.Documentos.ExtensionAsientos)frmAsientos._Asiento._Addons[FACTUCERT._NombreAddOn];
+            var _Addons = (gardenix.factucert.Negocio.Documentos.ExtensionAsientos)((dynamic)frmAsientos._Asiento)._Addons[FACTUCERT._NombreAddOn];
             if (_Addons != null && _Addons._PermitirModificarLinea)
             {
                 if (tdgvRowDelete != null && tdgvRowDelete.DataBoundItem is IAsientosLinea)
@@ -315,7 +315,7 @@ namespace gardenix.factucert.Visual.Forms
         {
             if (!tlDesactivar)
             {
-                var _AddonsAsiento = frmAsientos._Asiento._Addons[FACTUCERT._NombreAddOn] as ExtensionAsientos;
+                var _AddonsAsiento = ((dynamic)frmAsientos._Asiento)._Addons[FACTUCERT._NombreAddOn] as ExtensionAsientos;
                 tlDesactivar = (_AddonsAsiento != null && _AddonsAsiento._PermitirModificarLinea);
             }
 
@@ -327,7 +327,7 @@ namespace gardenix.factucert.Visual.Forms
                 DesactivarControl("mensajeAsiento");
                 DesactivarControl("gridIvaAsientos");
                 DesactivarControl("divisaDocumentos");
-                frmAsientos._Asiento._PropuestaAutomatica = false;
+                ((dynamic)frmAsientos._Asiento)._PropuestaAutomatica = false;
             }
         }
 
@@ -382,7 +382,7 @@ namespace gardenix.factucert.Visual.Forms
             //se queda "No procesado" y ya no se pueden modificar datos reales de certificación.
             bool _lModeloActualizado = true;
             bool _lModificado = false;
-            var _AddonsAsiento = (ExtensionAsientos)(frmAsientos._Asiento._Addons[FACTUCERT._NombreAddOn]);
+            var _AddonsAsiento = (ExtensionAsientos)(((dynamic)frmAsientos._Asiento)._Addons[FACTUCERT._NombreAddOn]);
             
 
             switch (_eMsgAsientos)
@@ -439,7 +439,7 @@ namespace gardenix.factucert.Visual.Forms
                     {
                         // When the company has no SII, the SII check is skipped so the modified
                         // entry can be saved.
-                        frmAsientos._Asiento._SaltarComprobacionSII = true;
+                        ((dynamic)frmAsientos._Asiento)._SaltarComprobacionSII = true;
                     }
                    
                     // Read-only validation is lifted in every case except a delete dialog answered
@@ -477,7 +477,7 @@ namespace gardenix.factucert.Visual.Forms
             _lModEstado = false;
             _eMsgAsientos = eMsgAsientos.BorrarAsiento;
             Asientos toAsiento = (Asientos)frmAsientos._Asiento;
-            ExtensionAsientos _Addons = (frmAsientos._Asiento._Addons[FACTUCERT._NombreAddOn] as ExtensionAsientos);
+            ExtensionAsientos _Addons = (((dynamic)frmAsientos._Asiento)._Addons[FACTUCERT._NombreAddOn] as ExtensionAsientos);
 
             //El asiento esta marcado en el modelo
             if (_Addons._ModEstado != EstadoAEATModelos.NoProcesado)
@@ -635,7 +635,7 @@ namespace gardenix.factucert.Visual.Forms
 
             if (frmAsientos != null && frmAsientos._Asiento != null)
             {
-                ExtensionAsientos _AddonsAsiento = frmAsientos._Asiento._Addons[FACTUCERT._NombreAddOn] as ExtensionAsientos;
+                ExtensionAsientos _AddonsAsiento = ((dynamic)frmAsientos._Asiento)._Addons[FACTUCERT._NombreAddOn] as ExtensionAsientos;
                 if (_AddonsAsiento != null && _AddonsAsiento._Documento != null)
                 {
                     ((Asientos)_AddonsAsiento._Documento)._EventCamposLinChange -= FrmAsientosFatuCert__EventCamposLinChange;

@@ -93,7 +93,7 @@ namespace gardenix.factucert.Visual.Forms
 
                     // R5 (a rectification of simplified invoices) is refused together with the
                     // invoice-issued-by-recipient flag.
-                    if (lDatosRectificativa && _oDatosFacturaRectificativaImp._DatosRectificativa._SIIMotivo == "R5" && oDatosFacturaContabilizacionImp._DatosAdicionalesFactura._DatosGenerales._SIITercero)
+                    if (lDatosRectificativa && ((dynamic)_oDatosFacturaRectificativaImp)._DatosRectificativa._SIIMotivo == "R5" && oDatosFacturaContabilizacionImp._DatosAdicionalesFactura._DatosGenerales._SIITercero)
                     {
                         FUNCTIONS._MessageBox("Imposible contabilizar la factura." + Environment.NewLine + "Ha seleccionado la opción de Factura emitida por destinatario y el motivo de rectificación es: R5: Rectificativa de factura simplificadas." + Environment.NewLine + "El motivo de la rectificación ha de ser distinto a R5: Rectificativa de factura simplificadas.", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK, true, "");
                         tlCancel = true;
@@ -108,7 +108,7 @@ namespace gardenix.factucert.Visual.Forms
 
                     if (lDatosRectificativa)
                     {
-                        loDocumento._DatosAdicionalesFactura._DatosRectificativa._Clonar(_oDatosFacturaRectificativaImp._DatosRectificativa);
+                        loDocumento._DatosAdicionalesFactura._DatosRectificativa._Clonar(((dynamic)_oDatosFacturaRectificativaImp)._DatosRectificativa);
                     }
 
                     if (lContabilizarConDescuentos || lDatosRectificativa)

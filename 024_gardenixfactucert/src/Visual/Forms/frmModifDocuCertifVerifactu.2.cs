@@ -161,8 +161,8 @@ namespace gardenix.factucert.Visual.Forms
             string operacion = string.Empty;
 
             //Si tenemos datos adicionales con la operación, la cogemos de ahí.
-            if (_Negocio._Documento._DatosAdicionalesFactura != null)
-                operacion = Convert.ToString(_Negocio._Documento._DatosAdicionalesFactura._DatosGenerales._Operacion);
+            if (((dynamic)_Negocio._Documento)._DatosAdicionalesFactura != null)
+                operacion = Convert.ToString(((dynamic)_Negocio._Documento)._DatosAdicionalesFactura._DatosGenerales._Operacion);
 
             if (string.IsNullOrWhiteSpace(operacion))
                 operacion = "0";

@@ -353,15 +353,15 @@ namespace gardenix.factucert.Visual.Forms
             }
            
             // Cargo los datos en el HEADER
-            ((ExtensionFacturaVenta)_Negocio._Documento._Addons[FACTUCERT._NombreAddOn])._CertificarModificacionFactura(_Negocio, true);
+            ((ExtensionFacturaVenta)((dynamic)_Negocio._Documento)._Addons[FACTUCERT._NombreAddOn])._CertificarModificacionFactura(_Negocio, true);
 
             // Descargo y vuelvo a cargar los datos de la factura
-            string empresa = _Negocio._Documento._Empresa;
-            string letra = _Negocio._Documento._Letra;
-            string numero = _Negocio._Documento._Numero;
+            string empresa = ((dynamic)_Negocio._Documento)._Empresa;
+            string letra = ((dynamic)_Negocio._Documento)._Letra;
+            string numero = ((dynamic)_Negocio._Documento)._Numero;
             // Unload and reload, so the open invoice shows the data saved by the new
             // certification.
-            _Negocio._Documento._DescargarDatos();
+            ((dynamic)_Negocio._Documento)._DescargarDatos();
             ((obveVanFRA)_Negocio._Documento)._Load(empresa, numero, letra, "GESTION");
         }
 

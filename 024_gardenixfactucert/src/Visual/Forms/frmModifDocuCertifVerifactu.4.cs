@@ -111,9 +111,9 @@ namespace gardenix.factucert.Visual.Forms
             if (_Negocio._Documento != null)
             {
 
-                eTipoCliente = _Negocio._Documento._Cabecera._oCliente._TipoCliente;
+                eTipoCliente = ((dynamic)_Negocio._Documento)._Cabecera._oCliente._TipoCliente;
 
-                string lcNif = _Negocio._Documento._Cabecera._oCliente._NIF;
+                string lcNif = ((dynamic)_Negocio._Documento)._Cabecera._oCliente._NIF;
                 //En el NIF de los clientes extranjeros puede aparece tanto 'W' como 'N' en función de si está en España o no
                 if (lcNif.StartsWith("N") || lcNif.StartsWith("W"))
                 { tlNifN = true; }

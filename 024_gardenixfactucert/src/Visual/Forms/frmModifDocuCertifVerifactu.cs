@@ -186,7 +186,7 @@ namespace gardenix.factucert.Visual.Forms {
                 if (PaginaOperativaOperacionExenta(oTipo)) { lMostrarPaginaCausasExentas = true; }
             });
 
-            string lcSerieFac = _Negocio._Documento._Cabecera._Factura;
+            string lcSerieFac = ((dynamic)_Negocio._Documento)._Cabecera._Factura;
             if (!string.IsNullOrWhiteSpace(lcSerieFac)) {
                 // A series counts as corrective only if its trimmed code is shorter than 10
                 // characters and starts with "R"; e.g. "R1" qualifies, "FR1" and a 10-character
@@ -197,8 +197,8 @@ namespace gardenix.factucert.Visual.Forms {
                 // document's letter decides instead, so both routes can mark the invoice as
                 // corrective.
                 if (!lSerie_R && _lSerFac) {
-                    using (brinoria.docsven.Letras oLetras = new brinoria.docsven.Letras(_Negocio._Documento._Letra)) {
-                        lSerie_R = oLetras._EsRectificativa(_Negocio._Documento._Empresa);
+                    using (brinoria.docsven.Letras oLetras = new brinoria.docsven.Letras(((dynamic)_Negocio._Documento)._Letra)) {
+                        lSerie_R = oLetras._EsRectificativa(((dynamic)_Negocio._Documento)._Empresa);
                     }
                 }
 
@@ -220,7 +220,7 @@ namespace gardenix.factucert.Visual.Forms {
         private List<string> ObtenerTiposIVAS() {
             List<string> listIVAS = new List<string>();
             if (_Negocio._Documento != null) {
-                (_Negocio._Documento._Lineas as IEnumerable<IDocVentaLin>).Where(lin => !string.IsNullOrWhiteSpace(lin._TipoIva)).Select(f => f._TipoIva).Distinct().ToList().ForEach(i => { listIVAS.Add(i); });
+                (((dynamic)_Negocio._Documento)._Lineas as IEnumerable<IDocVentaLin>).Where(lin => !string.IsNullOrWhiteSpace(lin._TipoIva)).Select(f => f._TipoIva).Distinct().ToList().ForEach(i => { listIVAS.Add(i); });
             }
             return listIVAS;
         }

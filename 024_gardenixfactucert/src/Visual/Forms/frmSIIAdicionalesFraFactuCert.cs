@@ -189,7 +189,7 @@ namespace gardenix.factucert.Visual.Forms
             // certified.
             if (loFormAdicionalesFra._Documento != null && loFormAdicionalesFra._Documento is obveVanFRA)
             {
-                llActualizaSoloLectura = (bool)loFormAdicionalesFra._Documento._Solo_Lectura;
+                llActualizaSoloLectura = (bool)((dynamic)loFormAdicionalesFra._Documento)._Solo_Lectura;
             }
             else
             {

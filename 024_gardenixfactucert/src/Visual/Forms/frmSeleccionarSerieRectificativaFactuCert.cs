@@ -77,7 +77,7 @@ namespace gardenix.factucert.Visual.Forms
             // the message names the group required by the original series.
             if (string.IsNullOrWhiteSpace(this.txtSerieRecti._Codigo))
             {
-                FUNCTIONS._MessageBox("La serie de la factura abono seleccionada no es válida, tiene que ser una serie " + (FACTUCERT.SerieNoCertificada(this._oFormMiClase._Documento._Letra) ? "no certificable." : "certificable."), "Abono factura", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                FUNCTIONS._MessageBox("La serie de la factura abono seleccionada no es válida, tiene que ser una serie " + (FACTUCERT.SerieNoCertificada(((dynamic)this._oFormMiClase._Documento)._Letra) ? "no certificable." : "certificable."), "Abono factura", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 tlCancel = true;
 
                 return;
@@ -97,7 +97,7 @@ namespace gardenix.factucert.Visual.Forms
             if (this._oFormMiClase._Documento != null)
             {
                 // Si la serie del documento es no certificada la serie rectificativa tiene que ser no certificada.
-                string lcLetraDoc = this._oFormMiClase._Documento._Letra;
+                string lcLetraDoc = ((dynamic)this._oFormMiClase._Documento)._Letra;
                 // A series counts as "non-certified" here when it is either not certified or
                 // certified by third parties; the candidate must fall in the same group as the
                 // original document's series. An empty candidate passes this check, so the accept
@@ -131,10 +131,10 @@ namespace gardenix.factucert.Visual.Forms
 
             if (this._oFormMiClase._Documento != null)
             {
-                Cliente loCli = this._oFormMiClase._Documento._Cabecera._oCliente;
+                Cliente loCli = ((dynamic)this._oFormMiClase._Documento)._Cabecera._oCliente;
 
                 // Seleccionar serie rectificativa por defecto de las configuraciones de los modulos de ventas
-                string lcLetraDoc = this._oFormMiClase._Documento._Letra;
+                string lcLetraDoc = ((dynamic)this._oFormMiClase._Documento)._Letra;
                 if (FACTUCERT.SerieNoCertificada(lcLetraDoc))
                 {
                     // The customer's add-on extension holds a dedicated default credit series for

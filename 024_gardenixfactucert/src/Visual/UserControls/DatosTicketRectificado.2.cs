@@ -173,7 +173,7 @@ namespace gardenix.factucert.Visual.UserControls
                     {
                         // A failing extension is reported under its key and the loop moves on to
                         // the next one.
-                        _oDocumento._Addons_Messagebox(lo.Key, "_AddonsDatosTicketRectificativaAbono", ex.Message);
+                        ((dynamic)_oDocumento)._Addons_Messagebox(lo.Key, "_AddonsDatosTicketRectificativaAbono", ex.Message);
                     }
                 }
             }

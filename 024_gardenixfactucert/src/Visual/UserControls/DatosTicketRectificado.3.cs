@@ -25,7 +25,7 @@ namespace gardenix.factucert.Visual.UserControls
             tcNumero = tcNumero.Trim().PadLeft(8, ' ');
 
             var loTicket = new obveVanTPV();
-            if (loTicket._Load(_oDocumento._Empresa, tcNumero, tcLetra, tcEjercicio))
+            if (loTicket._Load(((dynamic)_oDocumento)._Empresa, tcNumero, tcLetra, tcEjercicio))
             {
                 _DatosTicket._DatosRectificativa._EjercicioRecti = tcEjercicio;
                 _DatosTicket._DatosRectificativa._FechaRecti = loTicket._Fecha;

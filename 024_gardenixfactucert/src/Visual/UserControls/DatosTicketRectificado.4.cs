@@ -17,12 +17,12 @@ namespace gardenix.factucert.Visual.UserControls
         public bool Save()
         {
             bool resultado = true;
-            if (_Documento != null && _DatosTicket != null && !string.IsNullOrWhiteSpace(_Documento._Numero))
+            if (_Documento != null && _DatosTicket != null && !string.IsNullOrWhiteSpace(((dynamic)_Documento)._Numero))
             {
                 DatosRectificativa _DatosRectificativa_Nueva = null;
                 // Carry-over applies to a draft whose number differs from the document's, or to a
                 // certified ticket with the same number in state 5 or 6.
-                bool llTraspasarRectificativa = (_Documento._Numero != _DatosTicket._Numero && _DatosTicket._TipoCert == TipoDocCrearFactura.Borrador) || (_Documento._Numero == _DatosTicket._Numero && _DatosTicket._TipoCert == TipoDocCrearFactura.Certificada && (_DatosTicket._Estado == 5 || _DatosTicket._Estado == 6));
+                bool llTraspasarRectificativa = (((dynamic)_Documento)._Numero != _DatosTicket._Numero && _DatosTicket._TipoCert == TipoDocCrearFactura.Borrador) || (((dynamic)_Documento)._Numero == _DatosTicket._Numero && _DatosTicket._TipoCert == TipoDocCrearFactura.Certificada && (_DatosTicket._Estado == 5 || _DatosTicket._Estado == 6));
                 if (llTraspasarRectificativa)
                 {
                     // Pushes the combo's pending selection into its bound source first, so the
@@ -35,7 +35,7 @@ namespace gardenix.factucert.Visual.UserControls
                     // and would otherwise replace the corrective link.
                     _DatosRectificativa_Nueva = new DatosRectificativa();
                     _DatosRectificativa_Nueva._Clonar(_DatosTicket._DatosRectificativa);
-                    _DatosRectificativa_Nueva._ChangeNumTicket(_Documento._Numero);
+                    _DatosRectificativa_Nueva._ChangeNumTicket(((dynamic)_Documento)._Numero);
                 }
                 _DatosTicket._Load(_Documento);
                 if (llTraspasarRectificativa)

@@ -32,7 +32,7 @@ namespace gardenix.factucert.Visual.UserControls
 
             // Rows are built only for series that are certified; for any other series the table
             // comes back with no columns and no rows.
-            if (!FACTUCERT.SerieNoCertificada(_oDocumento._Letra))
+            if (!FACTUCERT.SerieNoCertificada(((dynamic)_oDocumento)._Letra))
             {
                 // A selected value of 2 is the "several tickets" type, as the row comment below
                 // records. Amounts are then the totals of the grid rows rather than the
@@ -64,8 +64,8 @@ namespace gardenix.factucert.Visual.UserControls
                     dtDatos.Columns.Add(new DataColumn("tboritip", System.Type.GetType("System.String")));
 
                     DataRow dr = dtDatos.NewRow();
-                    dr["factura"] = _oDocumento._Numero;
-                    dr["letra"] = _oDocumento._Letra;
+                    dr["factura"] = ((dynamic)_oDocumento)._Numero;
+                    dr["letra"] = ((dynamic)_oDocumento)._Letra;
                     dr["siioritip"] = "S"; //Documento
                     dr["siiorican"] = Convert.ToInt16(ewComboARectificar.SelectedValue); //Tipo de rectificación: 1 - Única, 2 - Acumulacion
                     dr["siioribas"] = decBase;

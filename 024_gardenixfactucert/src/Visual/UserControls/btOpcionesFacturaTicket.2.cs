@@ -45,9 +45,9 @@ namespace gardenix.factucert.Visual.UserControls
                 // Only a sales invoice extension under FACTUCERT can be certified; any other
                 // extension means the screen is a ticket or the point of sale, so the text names
                 // which.
-                if (this._Documento._Addons["FACTUCERT"] is ExtensionFacturaVenta)
+                if (((dynamic)this._Documento)._Addons["FACTUCERT"] is ExtensionFacturaVenta)
                 {
-                    continuarEmpresa = ((ExtensionFacturaVenta)this._Documento._Addons["FACTUCERT"])._IsFacturaCERTIFICADA();
+                    continuarEmpresa = ((ExtensionFacturaVenta)((dynamic)this._Documento)._Addons["FACTUCERT"])._IsFacturaCERTIFICADA();
                 }
                 else
                 {
@@ -80,9 +80,9 @@ namespace gardenix.factucert.Visual.UserControls
             if (continuarEmpresa)
             {
                 List<DB.QueryParams> parametros = new List<DB.QueryParams>();
-                parametros.Add(new DB.QueryParams("@empresa", this._Documento._Empresa, System.Data.SqlDbType.Char));
+                parametros.Add(new DB.QueryParams("@empresa", ((dynamic)this._Documento)._Empresa, System.Data.SqlDbType.Char));
                 parametros.Add(new DB.QueryParams("@ejercicio", Convert.ToString(EW_GLOBAL._GetVariable("wc_any")), System.Data.SqlDbType.Char));
-                parametros.Add(new DB.QueryParams("@factura", this._Documento._Cabecera._Factura, System.Data.SqlDbType.Char));
+                parametros.Add(new DB.QueryParams("@factura", ((dynamic)this._Documento)._Cabecera._Factura, System.Data.SqlDbType.Char));
 
                 // Invoices with MODIFICADO>0 in MODOCERT have already been modified; that decides
                 // which signature record must exist below.

@@ -32,8 +32,8 @@ namespace gardenix.factucert.Visual.UserControls
 
             // > Parámetros de la consulta de la factura
             List<DB.QueryParams> lcParamsTabla = new List<DB.QueryParams>();
-            lcParamsTabla.Add(new DB.QueryParams("@empresa", this._Documento._Empresa, SqlDbType.Char));
-            lcParamsTabla.Add(new DB.QueryParams("@factura", this._Documento._Cabecera._Factura, SqlDbType.Char));
+            lcParamsTabla.Add(new DB.QueryParams("@empresa", ((dynamic)this._Documento)._Empresa, SqlDbType.Char));
+            lcParamsTabla.Add(new DB.QueryParams("@factura", ((dynamic)this._Documento)._Cabecera._Factura, SqlDbType.Char));
             // The fiscal year comes from the global wc_any, so the lookup matches invoices of the
             // session's current year only.
             lcParamsTabla.Add(new DB.QueryParams("@ejercicio", Convert.ToString(EW_GLOBAL._GetVariable("wc_any")), SqlDbType.Char));

@@ -19,7 +19,7 @@ namespace gardenix.factucert.Visual.UserControls
             // A missing document or a blank number is rejected before any date or type is read, so
             // the else branch can use _Documento safely.
             if (_Documento == null
-                || string.IsNullOrWhiteSpace(_Documento._Numero))
+                || string.IsNullOrWhiteSpace(((dynamic)_Documento)._Numero))
             {
                 // There is no default case, so an unlisted origin shows no warning but still
                 // returns false.
@@ -45,7 +45,7 @@ namespace gardenix.factucert.Visual.UserControls
                 // Invoices are dated by the header invoice date and every other document by its
                 // own date. This value is compared against the activation date in both the ticket
                 // branch and the invoice branch.
-                DateTime dFecha = (_Documento is obveVanFRA) ? _Documento._Cabecera._FechaFac : _Documento._Fecha;
+                DateTime dFecha = (_Documento is obveVanFRA) ? ((dynamic)_Documento)._Cabecera._FechaFac : ((dynamic)_Documento)._Fecha;
                 // Tickets are tested before delivery notes, so a document that counts as a ticket
                 // payment never reaches the delivery-note rejection.
                 if (EsCobroTicket())
@@ -88,7 +88,7 @@ namespace gardenix.factucert.Visual.UserControls
                         // not used. If the series passes, the method goes on to accept the ticket.
                         if (tnOrigen == (int)Enumerados.enumOrigen.VD_Certificado)
                         {
-                            if (CheckSerieNoCertificada(_Documento._Letra))
+                            if (CheckSerieNoCertificada(((dynamic)_Documento)._Letra))
                                 return false;
                         }
                         else if (tnOrigen == (int)Enumerados.enumOrigen.VD_Anulacion)
@@ -184,7 +184,7 @@ namespace gardenix.factucert.Visual.UserControls
                             // As in the ticket branch, certification data for an invoice only
                             // requires a certified series. ValidFacturaCertificada is not called
                             // for this origin.
-                            if (CheckSerieNoCertificada(_Documento._Letra))
+                            if (CheckSerieNoCertificada(((dynamic)_Documento)._Letra))
                                 return false;
                         }
                         else

@@ -14,27 +14,27 @@ namespace gardenix.factucert.Visual.UserControls
         /// </summary>
         private bool VerificarDocumentoAsiento()
         {
-            if (this._Documento._Numero == 0)
+            if (((dynamic)this._Documento)._Numero == 0)
             {
                 FUNCTIONS._MessageBox("Para mostrar los datos de la certificación debe escoger un documento.", "Datos certificación", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 return false;
             }
-            if (this._Documento._Facturas.Count == 0)
+            if (((dynamic)this._Documento)._Facturas.Count == 0)
             {
                 FUNCTIONS._MessageBox("Este asiento no tiene facturas.", "Datos certificación", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 return false;
             }
             // Certification data belongs to one invoice, so an entry with several gives no single
             // invoice to show.
-            if (this._Documento._Facturas.Count > 1)
+            if (((dynamic)this._Documento)._Facturas.Count > 1)
             {
                 FUNCTIONS._MessageBox("Este asiento contiene más de una factura, no se puede acceder a los datos de certificación.", "Datos certificación", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 return false;
             }
             obveVanFRA docVentaFRA1 = new obveVanFRA();
-            if (!docVentaFRA1._Load(this._Documento._Empresa, this._Documento._Factura))
+            if (!docVentaFRA1._Load(((dynamic)this._Documento)._Empresa, ((dynamic)this._Documento)._Factura))
             {
-                FUNCTIONS._MessageBox("No se ha podido cargar la factura " + this._Documento._factura + ".", "Datos certificación", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                FUNCTIONS._MessageBox("No se ha podido cargar la factura " + ((dynamic)this._Documento)._factura + ".", "Datos certificación", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 return false;
             }
             // With VeriFactu on, the invoice is kept even when it was never certified.

@@ -113,13 +113,13 @@ namespace gardenix.factucert.Visual.UserControls
         {
             bool _resultado = false;
             if (_oForm != null && _oForm is frmGestionPerfil &&
-                (this._Documento._TipoDocumento == eTipoDocumento.Ticket))
+                (((dynamic)this._Documento)._TipoDocumento == eTipoDocumento.Ticket))
             {
                 var _formPerfil = _oForm as frmGestionPerfil;
                 if (_formPerfil != null && !(_formPerfil._PerfilS50 && _formPerfil._Pantalla == "albaven"))
                     _resultado = true;
             }
-            else if (_oForm == null && (this._Documento._TipoDocumento == eTipoDocumento.Ticket))
+            else if (_oForm == null && (((dynamic)this._Documento)._TipoDocumento == eTipoDocumento.Ticket))
             {
                 _resultado = true;
             }
@@ -133,13 +133,13 @@ namespace gardenix.factucert.Visual.UserControls
         {
             bool _resultado = false;
             if (_oForm != null && _oForm is frmGestionPerfil &&
-                (this._Documento._TipoDocumento == eTipoDocumento.AlbaranVenta))
+                (((dynamic)this._Documento)._TipoDocumento == eTipoDocumento.AlbaranVenta))
             {
                 var _formPerfil = _oForm as frmGestionPerfil;
                 if (_formPerfil != null && !(_formPerfil._PerfilS50 && _formPerfil._Pantalla == "albaven"))
                     _resultado = true;
             }
-            else if (_oForm == null && (this._Documento._TipoDocumento == eTipoDocumento.AlbaranVenta))
+            else if (_oForm == null && (((dynamic)this._Documento)._TipoDocumento == eTipoDocumento.AlbaranVenta))
             {
                 _resultado = true;
             }

@@ -295,20 +295,20 @@ namespace gardenix.factucert.Visual.UserControls
 
             // Key values are read before the document is abandoned, so the reload below uses the
             // keys of the document that was edited.
-            string cEmpresa = _Documento._Empresa;
-            string cLetra = _Documento._Letra;
-            string cNumero = _Documento._Numero;
+            string cEmpresa = ((dynamic)_Documento)._Empresa;
+            string cLetra = ((dynamic)_Documento)._Letra;
+            string cNumero = ((dynamic)_Documento)._Numero;
 
             // Abandon runs only for a document that has a number. For one without a number, the
             // reload is attempted directly.
-            if (!string.IsNullOrWhiteSpace(_Documento._Numero))
+            if (!string.IsNullOrWhiteSpace(((dynamic)_Documento)._Numero))
             {
-                _Documento._Abandonar_Documento(true);
+                ((dynamic)_Documento)._Abandonar_Documento(true);
             }
 
             // Reloads so the screen shows the document as stored after the modification. Note the
             // argument order: number comes before letter.
-            _Documento._Load(cEmpresa, cNumero, cLetra);
+            ((dynamic)_Documento)._Load(cEmpresa, cNumero, cLetra);
         }
 
         private void ewtoolstripModifRegFacturacion_Click(object sender, System.EventArgs e)

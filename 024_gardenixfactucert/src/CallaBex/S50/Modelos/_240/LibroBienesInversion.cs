@@ -211,7 +211,7 @@ namespace CallaBex.S50.Modelos._240
             loBienInversionCom.OtraInformacionTrascendenciaTributaria.EntidadSucedida = new EntidadSucedidaCom()
             {
               NombreRazon = loDatosIVA._SIIRazSuc.Trim(),
-              NIF = loDatosIVA._SIINifSuc.Trim().NormalizarCaracteresNif()
+              NIF = brinoria.functions.FUNCTIONS.NormalizarCaracteresNif(loDatosIVA._SIINifSuc.Trim())
             };
           }
         }
