@@ -168,7 +168,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                 _Titulo = "Número Dispositivo",
                 _TituloImpresion = "Nº Dispositivo",
                 _Tipo = TipoColumnaModelos.Text,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_NumeroDispositivo",
                 _Readonly = true
             };
@@ -181,7 +181,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Epígrafe",
                 _Tipo = TipoColumnaModelos.Text,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_Epigrafe",
                 _Readonly = true
             };
@@ -195,7 +195,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                 _Titulo = "Número Documento",
                 _TituloImpresion = "Documento",
                 _Tipo = TipoColumnaModelos.Text,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_NumeroDocumento",
                 _Readonly = true
             };
@@ -208,7 +208,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Concepto",
                 _Tipo = TipoColumnaModelos.Text,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_Concepto",
                 _AutoSize = true,
                 _Readonly = true
@@ -222,7 +222,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Línea",
                 _Tipo = TipoColumnaModelos.Numerica,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_Linea",
                 _Readonly = true
             };
@@ -235,7 +235,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Asiento",
                 _Tipo = TipoColumnaModelos.Text,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_Asiento",
                 _Readonly = true
             };
@@ -248,7 +248,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Referencia catastral",
                 _Tipo = TipoColumnaModelos.Text,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_ReferenciaCatastral",
                 _Width = 160,
                 _Readonly = true
@@ -261,7 +261,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Descripción ingreso",
                 _Tipo = TipoColumnaModelos.Text,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_DescripcionCuentaEOS",
                 _AutoSize = true,
                 _Readonly = true
@@ -280,7 +280,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Situación del inmueble",
                 _Tipo = TipoColumnaModelos.SubTabla,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_SituacionInmueble",
                 _PosiblesValores = oLibCol3,
                 _Width = 150,
@@ -294,7 +294,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Hora Expedición",
                 _Tipo = TipoColumnaModelos.Text,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_HoraExpedicion",
                 _Readonly = true
             };
@@ -323,7 +323,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Tipo operación asientos",
                 _Tipo = TipoColumnaModelos.SubTabla,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_TipoOperacionAsientoSeguros",
                 _PosiblesValores = oLibCol3,
                 _Readonly = true
@@ -337,7 +337,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Plazo operación intracomunitaria",
                 _Tipo = TipoColumnaModelos.Numerica,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_PlazoOperacionIntra",
                 _Readonly = false
             };
@@ -350,7 +350,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Trimestre 1",
                 _Tipo = TipoColumnaModelos.Numerica,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_Trimestre1",
                 _Readonly = true
             };
@@ -362,7 +362,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Trimestre 2",
                 _Tipo = TipoColumnaModelos.Numerica,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_Trimestre2",
                 _Readonly = true
             };
@@ -374,7 +374,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Trimestre 3",
                 _Tipo = TipoColumnaModelos.Numerica,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_Trimestre3",
                 _Readonly = true
             };
@@ -386,7 +386,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Trimestre 4",
                 _Tipo = TipoColumnaModelos.Numerica,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_Trimestre4",
                 _Readonly = true
             };
@@ -399,7 +399,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Tipo Bien",
                 _Tipo = TipoColumnaModelos.Text,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_TipoBienTexto",
                 _AutoSize = true,
                 _Readonly = true
@@ -413,7 +413,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Motivo baja",
                 _Tipo = TipoColumnaModelos.Text,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_MotivoBajaBienTexto",
                 _AutoSize = true,
                 _Readonly = true
@@ -430,7 +430,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Subcapítulo",
                 _Tipo = TipoColumnaModelos.SubTabla,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_SubcapituloBien",
                 _PosiblesValores = oLibCol3,
                 _Readonly = true
@@ -444,7 +444,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Título",
                 _Tipo = TipoColumnaModelos.Text,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_TituloPosesionBienTexto",
                 _Readonly = true,
             };
@@ -459,7 +459,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "* Subcapítulo",
                 _Tipo = TipoColumnaModelos.SubTabla,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_SubcapituloBien",
                 _PosiblesValores = oLibCol3,
                 _Readonly = false,

@@ -634,7 +634,7 @@ namespace CallaBex.S50.Modelos._140
 			{
                 _Titulo = "Tipo Ingreso",
                 _Tipo = TipoColumnaModelos.ModeloAgenciaTributaria,
-                _Propiedad = CamposModelos.USR_tipoIngreso,   
+                _Propiedad = CamposModelos.TipoIngreso,   
                 _Readonly = true
 			};
 			_AddColumna(loColumna);
@@ -646,7 +646,7 @@ namespace CallaBex.S50.Modelos._140
         /// </summary>
         public override void _OnCellValueChangedCopiarValores(ILibroColumnaDef toColumn, ILibroFila toLibroFila)
         {
-			if(toColumn._Propiedad == CamposModelos.DAT_31_58)
+			if(toColumn._Propiedad == CamposModelos.Seleccion)
 			{
 				_GetFilasByAsiento(toLibroFila).ForEach(f => { f._Seleccion = toLibroFila._Seleccion; });
 			}

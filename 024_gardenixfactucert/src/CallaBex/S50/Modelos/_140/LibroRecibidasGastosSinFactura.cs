@@ -458,7 +458,7 @@ namespace CallaBex.S50.Modelos._140
 
         public override void _OnCellValueChangedCopiarValores(ILibroColumnaDef toColumn, ILibroFila toLibroFila)
         {
-            if (toColumn._Propiedad == CamposModelos.SeleccionFila)
+            if (toColumn._Propiedad == CamposModelos.Seleccion)
             {
                 // Selecting or unselecting one line applies the same value to every line of the
                 // same entry.

@@ -72,7 +72,7 @@ namespace CallaBex.S50.Modelos._240
 
         public override void _OnChange(ILibroColumnaDef toColumn, ILibroFila toLibroFila)
         {
-            var lcCol = toColumn._Propiedad == CamposModelos.ADICIONAL ? toColumn._PropiedadNombrePersonalizado : CamposModeloExtensions.__Codigo(toColumn._Propiedad);
+            var lcCol = toColumn._Propiedad == CamposModelos.Personalizado ? toColumn._PropiedadNombrePersonalizado : CamposModeloExtensions.__Codigo(toColumn._Propiedad);
             if (lcCol == "_TipoOperacionIntra")
             {
                 // Every row of the same invoice, account and exercise shares one intra-community

@@ -323,13 +323,13 @@ namespace CallaBex.S50.Modelos._240
                     //Validaciones propias de este modelo
                     switch (toColumn._Propiedad)
                     {
-                        case CamposModelos.CausaOperacionSujetaEspecifico:
-                        case CamposModelos.CausaOperacionNoSujetaEspecifico:
+                        case CamposModelos.CausaOperacionSujeta:
+                        case CamposModelos.CausaOperacionNoSujeta:
                             // Sujeta and NoSujeta causes can only be edited when the operation
                             // text matches the national or the community wording exactly, after
                             // trimming. The error message names only the national wording.
-                            string lcOperacion = (toColumn._Propiedad == CamposModelos.CausaOperacionSujetaEspecifico) ? "Nacional sujeta exenta" : "Nacional no sujeta";
-                            string lcOperacionComunitaria = (toColumn._Propiedad == CamposModelos.CausaOperacionSujetaEspecifico) ? "Comunitaria sujeta exenta" : "Comunitaria no sujeta";
+                            string lcOperacion = (toColumn._Propiedad == CamposModelos.CausaOperacionSujeta) ? "Nacional sujeta exenta" : "Nacional no sujeta";
+                            string lcOperacionComunitaria = (toColumn._Propiedad == CamposModelos.CausaOperacionSujeta) ? "Comunitaria sujeta exenta" : "Comunitaria no sujeta";
                             if (toLibroFila._TipoOperacion.Trim() != lcOperacion && toLibroFila._TipoOperacion.Trim() != lcOperacionComunitaria)
                             {
                                 _cMensaje_Error = "No se puede modificar si el tipo de operación no es \""
@@ -1594,7 +1594,7 @@ namespace CallaBex.S50.Modelos._240
             // If the column appears more than once, only the last definition gets the list of
             // values. Without the column, nothing changes.
             ILibroColumnaDef loCol = _lstColumnas.
-                Where(r => r._Propiedad == CamposModelos.CausaOperacionNoSujetaEspecifico).AsEnumerable().LastOrDefault();
+                Where(r => r._Propiedad == CamposModelos.CausaOperacionNoSujeta).AsEnumerable().LastOrDefault();
 
             if (loCol != null)
             {

@@ -141,7 +141,7 @@ namespace CallaBex.S50.Modelos._240
 
 		public override void _OnChange(ILibroColumnaDef toColumn, ILibroFila toLibroFila)
 		{
-			string lcNombre = toColumn._Propiedad == CamposModelos._PropiedadPersonalizada ? toColumn._PropiedadNombrePersonalizado : toColumn._Propiedad.__Codigo();
+			string lcNombre = toColumn._Propiedad == CamposModelos.Personalizado ? toColumn._PropiedadNombrePersonalizado : toColumn._Propiedad.__Codigo();
 
 			return;
 		}

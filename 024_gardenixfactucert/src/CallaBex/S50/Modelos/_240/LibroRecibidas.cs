@@ -106,7 +106,7 @@ namespace CallaBex.S50.Modelos._240
             _ColumnaFechaOperacion();
             _ColumnaFechaAsiento();
             _ColumnaCodigo();
-            _CambiarTitulosCampos(CamposModelos.Proveedor, "Proveedor");
+            _CambiarTitulosCampos(CamposModelos.NombreRazonSocial, "Proveedor");
             _ColumnaTipoIdentificacion();
             _ColumnaNIF();
             _ColumnaNombreRazonSocial();
