@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using brinoria.docsven;
 using brinoria.functions;
+using gardenix.factucert.Negocio.Enums;
 
 namespace gardenix.factucert.Visual.UserControls
 {
