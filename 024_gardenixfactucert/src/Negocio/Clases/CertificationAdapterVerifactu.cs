@@ -221,7 +221,7 @@ namespace gardenix.factucert.Negocio.Clases
 
                     GeneratedXMLFile = GetXMLFileNameForInvoiceOrTicket(datosFactura._Factura, fechaHoraFacturaCalculada);
 
-                    List<gardenix.factucert.Negocio.Clases.ModelosPersonalizados.DatosDeDocumento> listaDatosDoc = new List<gardenix.factucert.Negocio.Clases.ModelosPersonalizados.DatosDeDocumento>();
+                    List<DatosDeDocumento> listaDatosDoc = new List<DatosDeDocumento>();
                     listaDatosAlbaranes.ForEach((doc) =>
                     {
                         listaDatosDoc.Add(new DatosDeDocumento(doc));
@@ -314,7 +314,7 @@ namespace gardenix.factucert.Negocio.Clases
                     }
                     GeneratedXMLFile = GetXMLFileNameForInvoiceOrTicket(numFactura, fechaHoraFacturaCalculada);
 
-                    List<gardenix.factucert.Negocio.Clases.ModelosPersonalizados.DatosDeDocumento> listaDatosDoc = new List<gardenix.factucert.Negocio.Clases.ModelosPersonalizados.DatosDeDocumento>();
+                    List<DatosDeDocumento> listaDatosDoc = new List<DatosDeDocumento>();
                     listaDatosAlbaranes.ForEach((doc) =>
                     {
                         listaDatosDoc.Add(new DatosDeDocumento(doc));
