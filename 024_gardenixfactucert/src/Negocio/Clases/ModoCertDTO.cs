@@ -1,7 +1,7 @@
 using gardenix.factucert.DataAccess.Clases;
 using gardenix.factucert.DataAccess.Interfaz;
 using System;
-using static brinoria.listados.Listados.PlanificacionesHistoricos;
+using TipoDocumento = gardenix.factucert.Negocio.Enums.TipoDocumentoCertificar;
 
 namespace gardenix.factucert.Negocio.Clases
 {
