@@ -57,7 +57,7 @@ namespace gardenix.factucert.Negocio.Clases
 			llResultado = _DatosModifTicket._ActualizarCambiosFacturaTicket(TipoDocumentoCertificar.Ticket,
 				_DatosModifTicket._ModifDocuCertifVerifactuDatosIniciales, _DatosModifTicket._ModifDocuCertifVerifactu);
 
-			obveVanTPV TPVdocumento = _DatosModifTicket._Documento;
+			obveVanTPV TPVdocumento = (obveVanTPV)_DatosModifTicket._Documento;
 			ExtensionAlbaranVenta oExtensionAlbaranVenta = (ExtensionAlbaranVenta)((Dictionary<string, object>) TPVdocumento._Addons)[FACTUCERT._NombreAddOn];
 			
 			// Cleared so that an error shown after XML generation comes only from this run.
@@ -208,7 +208,7 @@ namespace gardenix.factucert.Negocio.Clases
 		}
 
 		private bool actualizarRegistroFcTickets() {
-			obveVanTPV TPVdocumento = _DatosModifTicket._Documento;
+			obveVanTPV TPVdocumento = (obveVanTPV)_DatosModifTicket._Documento;
 			string lcMensajeError = String.Empty;
 			bool lResultadoCorrecto = true;
 
@@ -236,7 +236,7 @@ namespace gardenix.factucert.Negocio.Clases
 		}
 
 		private void crearRegistroFcRegCert(bool tlXmlGeneradoOk, string tcMensajeError = "") {
-			obveVanTPV TPVdocumento = _DatosModifTicket._Documento;
+			obveVanTPV TPVdocumento = (obveVanTPV)_DatosModifTicket._Documento;
 			// _NumeroBorrador is stored as the creator reference of the registry entry.
 			string lcWhocres = ((ExtensionAlbaranVenta)((Dictionary<string, object>)TPVdocumento._Addons)["FACTUCERT"])._NumeroBorrador;
 
@@ -253,7 +253,7 @@ namespace gardenix.factucert.Negocio.Clases
 		}
 
 		private bool crearRegistroEstVericer(int tnModificacion, DatosDevueltosCertificacionVerifactu toDatosDevueltosCertifModifFraVerifactu, out int tnLineaEstVericer) {
-			obveVanTPV TPVdocumento = _DatosModifTicket._Documento;
+			obveVanTPV TPVdocumento = (obveVanTPV)_DatosModifTicket._Documento;
 			bool llResultado = true;
 			string lcMensajeError = string.Empty;
 			tnLineaEstVericer = 0;
@@ -288,7 +288,7 @@ namespace gardenix.factucert.Negocio.Clases
 		}
 
 		private ModoCertDTO crearRegistroModoCert(DatosDevueltosCertificacionVerifactu toDatosDevueltosCertifModifFraVerifactu, string terminal) {
-			obveVanTPV TPVdocumento = _DatosModifTicket._Documento;
+			obveVanTPV TPVdocumento = (obveVanTPV)_DatosModifTicket._Documento;
 			// The modification number starts at 0. It becomes positive only after a successful
 			// save and reload, and callers use it as the success flag.
 			ModoCertDTO oModoCertDto = new ModoCertDTO(2, _cAny, _cEmpresa, TPVdocumento._Numero, TPVdocumento._Letra, 0);
@@ -379,13 +379,13 @@ namespace gardenix.factucert.Negocio.Clases
 		}
 
 		private bool eliminarRegistroModoCert(int tnModificacion) {
-			obveVanTPV TPVdocumento = _DatosModifTicket._Documento;
+			obveVanTPV TPVdocumento = (obveVanTPV)_DatosModifTicket._Documento;
 			return _DatosModifTicket._EliminarRegistroModoCert(2, _cAny, _cEmpresa, TPVdocumento._Numero,
 				TPVdocumento._Letra, tnModificacion);
 		}
 
 		private bool eliminarRegistroEstVeriCer(string tcId_Fc, int tnLineaEstVericer) {
-			obveVanTPV TPVdocumento = _DatosModifTicket._Documento;
+			obveVanTPV TPVdocumento = (obveVanTPV)_DatosModifTicket._Documento;
 			return _DatosModifTicket._EliminarRegistroEstVericer(_cAny, _cEmpresa, TPVdocumento._Numero,
 				TPVdocumento._Letra, tcId_Fc, tnLineaEstVericer);
 		}

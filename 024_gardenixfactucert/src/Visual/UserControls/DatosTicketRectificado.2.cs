@@ -233,7 +233,7 @@ namespace gardenix.factucert.Visual.UserControls
             }
             if (_oDocumento != null)
             {
-                btBrowTicketsRecti._Documento = _oDocumento;
+                btBrowTicketsRecti._Documento = (obveVanTPV)_oDocumento;
                 // The lookup covers tickets from the current exercise and the five before it.
                 btBrowTicketsRecti._NumeroEjerciciosAtras = 5;
                 ldtTicket = btBrowTicketsRecti._ObtenerResultados();

@@ -108,7 +108,7 @@ namespace gardenix.factucert.Visual.UserControls
 
             if (btBrowTicketsRecti._Documento == null)
             {
-                btBrowTicketsRecti._Documento = _oDocumento;
+                btBrowTicketsRecti._Documento = (obveVanTPV)_oDocumento;
             }
 
             // An empty correction type defaults to "I" before binding, so the type box never binds
@@ -129,7 +129,7 @@ namespace gardenix.factucert.Visual.UserControls
 
 
             VariosTicketsOrigen variosOrigen = _oDatosTicket._DatosRectificativa._VariasFacturasOrigen;
-            variosOrigen._GetBrowser._Documento = _oDocumento;
+            variosOrigen._GetBrowser._Documento = (obveVanTPV)_oDocumento;
 
             // The grid is attached to the origin list only once. Later bindings reuse the same
             // grid so its rows are kept.
