@@ -44,7 +44,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
         {
             if (_generadorXml == null)
             {
-                _generadorXml = new GenerarXMLFactucert(this);
+                _generadorXml = new gardenix.fendezo.Negocio.ModelosFiscalLibros.GenerarXMLFendezo(this);
             }
         }
 

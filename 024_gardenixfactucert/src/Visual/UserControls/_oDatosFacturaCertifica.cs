@@ -152,7 +152,7 @@ namespace gardenix.factucert.Visual.UserControls
         private System.Drawing.Image GenerarImagenQr(string tcText)
         {
             GenCodigoBarras loQr = new GenCodigoBarras();
-            loQr._TipoCodigo = Sage.Reporting.Model.BarcodeSymbology.BarCodeQRCode;
+            loQr._TipoCodigo = Sage.Reporting.Engine.Model.BarcodeSymbology.QRCode;
             loQr._Texto = tcText;
             return loQr._Generar();
         }

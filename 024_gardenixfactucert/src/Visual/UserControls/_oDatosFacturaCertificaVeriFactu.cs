@@ -163,7 +163,7 @@ namespace gardenix.factucert.Visual.UserControls
         {
             var loBarcode = new brinoria.ewbase.Clases.GenCodigoBarras
             {
-                _TipoCodigo = Sage.Reporting.Model.BarcodeSymbology.QRCode,
+                _TipoCodigo = Sage.Reporting.Engine.Model.BarcodeSymbology.QRCode,
                 _Texto = tcText
             };
             return loBarcode._Generar();

@@ -8,6 +8,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using gardenix.factucert.Negocio.Clases;
+using gardenix.factucert;
 
 namespace gardenix.fendezo.Negocio.Clases
 {
@@ -27,13 +28,13 @@ namespace gardenix.fendezo.Negocio.Clases
                 // entry is not consulted for them.
                 if (_Documento is obveVanFraAnulada)
                 {
-                    modEstado = _Documento._Addons[FENDEZO._NombreAddOn]._ModEstado;
+                    modEstado = _Documento._Addons[FACTUCERT._NombreAddOn]._ModEstado;
                 }
                 else if (!string.IsNullOrEmpty(_Documento._Asi.Trim()) && _Documento._oAsiento is IAsientos)
                 {
                     // Used only when an entry code is set and the entry object implements
                     // IAsientos; otherwise modEstado stays null and that null is passed on.
-                    modEstado = _Documento._oAsiento._Addons[FENDEZO._NombreAddOn]._ModEstado;
+                    modEstado = _Documento._oAsiento._Addons[FACTUCERT._NombreAddOn]._ModEstado;
                 }
 
                 _EstableceLabelEstado(modEstado);

@@ -17,6 +17,7 @@ using CallaBex.S50.Modelos.ModelosFiscalLibros;
 using CallaBex.S50.Modelos._140;
 using gardenix.factucert.Negocio.Enums;
 using LibroBienesInversion = CallaBex.S50.Modelos._140.LibroBienesInversion;
+using gardenix.factucert;
 
 namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
 {
@@ -81,7 +82,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                 TraceMode = "All",
                 TracePatternDateTime = "{LOCAL}dd/MM/yyyy HH:mm:ss.fff",
                 TraceRollSizeKB = "10000",
-                Certificate = FENDEZO._FendeZoConfig._ConfigFendeZoModelo._CNom,
+                Certificate = FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._CNom,
                 CertificateThumbprint = "",
                 VersionXAd = VersionXAd.A_1_3,
                 CertificateStore = CallaBex.Batuz.Interfaces.Entities.CertificateStore.Local
@@ -845,7 +846,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
             String lcGrupo = brinoria.functions.FUNCTIONS._Grupo_Actual();
             String lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")).Trim();
 
-            return FENDEZO._FendeZoConfig._ConfigFendeZoModelo._RutaExportacion.Trim() + "\\" + lcGrupo + "\\" + lcEmpresa + "\\" + _ModeloFiscal._Modelo.Trim() + "\\" + "files";
+            return FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._RutaExportacion.Trim() + "\\" + lcGrupo + "\\" + lcEmpresa + "\\" + _ModeloFiscal._Modelo.Trim() + "\\" + "files";
         }
         /// <summary>
         /// The log path is the same root as the XML output, ending in "resp".
@@ -855,7 +856,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
             String lcGrupo = brinoria.functions.FUNCTIONS._Grupo_Actual();
             String lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")).Trim();
 
-            return FENDEZO._FendeZoConfig._ConfigFendeZoModelo._RutaExportacion.Trim() + "\\" + lcGrupo + "\\" + lcEmpresa + "\\" + _ModeloFiscal._Modelo.Trim() + "\\" + "resp";
+            return FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._RutaExportacion.Trim() + "\\" + lcGrupo + "\\" + lcEmpresa + "\\" + _ModeloFiscal._Modelo.Trim() + "\\" + "resp";
         }
     }
 }
