@@ -747,8 +747,8 @@ namespace gardenix.factucert
             {
                 switch (toTipoCrearFactura)
                 {
-                    case TipoDocCrearFactura.Albaran:
-                    case TipoDocCrearFactura.Pedido:
+                    case TipoDocCrearFactura.Borrador:
+                    case TipoDocCrearFactura.Certificada:
                         if (!noCert)
                         {
                             letra = toLetra;
@@ -764,7 +764,7 @@ namespace gardenix.factucert
                         break;
                     // In the Desconocido case, a non-certifiable series is kept. Otherwise the
                     // client's default due series is used, then the configured _Letra_Nc.
-                    case TipoDocCrearFactura.Desconocido:
+                    case TipoDocCrearFactura.NoCertificada:
                         if (noCert)
                         {
                             letra = toLetra;
@@ -784,8 +784,8 @@ namespace gardenix.factucert
             {
                 switch (toTipoCrearFactura)
                 {
-                    case TipoDocCrearFactura.Albaran:
-                    case TipoDocCrearFactura.Pedido:
+                    case TipoDocCrearFactura.Borrador:
+                    case TipoDocCrearFactura.Certificada:
                         if (!noCert)
                         {
                             letra = toLetra;
@@ -812,7 +812,7 @@ namespace gardenix.factucert
 
                         }
                         break;
-                    case TipoDocCrearFactura.Desconocido:
+                    case TipoDocCrearFactura.NoCertificada:
                         if (noCert)
                         {
                             letra = toLetra;

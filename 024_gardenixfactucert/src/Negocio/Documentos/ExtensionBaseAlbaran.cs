@@ -336,7 +336,7 @@ namespace gardenix.factucert.Negocio.Documentos
                         oDic.Add("wc_QRtributario", "");
                         oDic.Add("wc_VERIFACTU", "");
                         break;
-                    case SistemasFacturacionCertificada.TicketBai:
+                    case SistemasFacturacionCertificada.Requerido:
                     case SistemasFacturacionCertificada.VeriFactu:
                         // The QR label, QR and VeriFactu label for Bizkaia and VeriFactu all go
                         // before the report header.

@@ -264,7 +264,7 @@ namespace gardenix.factucert.Visual.Forms
                     // never evaluated for a Certificada document.
                     return;
                 }
-                else if (tipoDoc == TipoDocCrearFactura.Normal && !serie_no_certificada)
+                else if (tipoDoc == TipoDocCrearFactura.NoCertificada && !serie_no_certificada)
                 {
                     if (!(_oForm is frmFechaFacturaVenta formFechaFacturaVenta && formFechaFacturaVenta._IsLoading))
                     {

@@ -359,7 +359,7 @@ namespace CallaBex.S50.Modelos._140
                 case TipoEnvioModelos.Modificacion:
                     toTipoOperacionLibro = TipoOperacionLibro.Modificacion;
                     break;
-                case TipoEnvioModelos.Modificacion:
+                case TipoEnvioModelos.Baja:
                     toTipoOperacionLibro = TipoOperacionLibro.Baja;
                     break;
             }
