@@ -43,9 +43,9 @@ namespace gardenix.factucert.Procesos
 
         protected internal void _NewResult(bool tlOk, string tcMensajeError, brinoria.enumerations.TipoMensaje toTipoMensaje = brinoria.enumerations.TipoMensaje.Error)
         {
-            // A passing result always takes the validation's own description as an Aviso and
+            // A passing result always takes the validation's own description as Info and
             // ignores the message and type given; only a failure keeps them.
-            _oResult = new Mensaje() { _Descripcion =  tlOk ? _Descripcion : tcMensajeError, _Tipo = tlOk ? brinoria.enumerations.TipoMensaje.Warning : toTipoMensaje };
+            _oResult = new Mensaje() { _Descripcion =  tlOk ? _Descripcion : tcMensajeError, _Tipo = tlOk ? brinoria.enumerations.TipoMensaje.Info : toTipoMensaje };
         }
         
     }
