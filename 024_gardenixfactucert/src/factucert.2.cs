@@ -1008,7 +1008,7 @@ namespace gardenix.factucert
                             FACTUCERT.MarcarEmpresaNoObligada();
 
                             //Empresa cambia a NO VERIFACTU
-                            GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.CambioEstadoVerifactu_Abandono, new Dictionary<string, object>(), FACTUCERT._FactuCertConfig._Empresa);
+                            GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item02, new Dictionary<string, object>(), FACTUCERT._FactuCertConfig._Empresa);
                             crearEvento10();
 
                             FACTUCERT._enviosBaja._EnviosBajaEliminar(FACTUCERT._FactuCertConfig);
@@ -1021,7 +1021,7 @@ namespace gardenix.factucert
                         // The SII and NoObligada branches do not save _FactuCertConfig or clear
                         // the exit fields here, and any exception in them is swallowed, so the
                         // method still returns true.
-                        case (int)SistemasFacturacionCertificada.SII:
+                        case (int)NuevoSistema_Baja.SII:
                             try
                             {
                                 Empresa oEmpresa = (Empresa)EW_GLOBAL._Empresa;
@@ -1037,7 +1037,7 @@ namespace gardenix.factucert
                             {
                             }
                             break;
-                        case (int)SistemasFacturacionCertificada.NoObligada:
+                        case (int)NuevoSistema_Baja.NoObligado:
                             try
                             {
                                 Empresa oEmpresa = (Empresa)EW_GLOBAL._Empresa;
@@ -1152,7 +1152,7 @@ namespace gardenix.factucert
                         }
 
                         // The events are written before the bulk update of pending records.
-                        GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.CambioEstadoVerifactu_Uso, new Dictionary<string, object>(), FACTUCERT._FactuCertConfig._Empresa);
+                        GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item01, new Dictionary<string, object>(), FACTUCERT._FactuCertConfig._Empresa);
                         crearEvento10();
 
                         // After the switch, non-VeriFactu records (tipo_cert 1) still in estado 0
@@ -1187,14 +1187,14 @@ namespace gardenix.factucert
                                                 "Los documentos se enviarán automáticamente a la AEAT.",
                                                 "Facturación certificada", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         break;
-                    case (int)SistemasFacturacionCertificada.SII:
+                    case (int)NuevoSistema_Baja.SII:
                         try
                         {
                             Empresa oEmpresa = (Empresa)EW_GLOBAL._Empresa;
                             if (!oEmpresa._SII)
                             {
                                 FunctionsFactuCert._UpdateSII_ModConfi();
-                                GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.CambioEstadoVerifactu_Uso, new Dictionary<string, object>(), FACTUCERT._FactuCertConfig._Empresa);
+                                GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item01, new Dictionary<string, object>(), FACTUCERT._FactuCertConfig._Empresa);
                                 crearEvento10();
                                 FUNCTIONS._MessageBox("Baja del sistema de certificación: " + _TituloTBaiVeriFactu + "." + Environment.NewLine + "A partir de este momento la empresa estará acogida al SII.", "Facturación certificada", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             }
@@ -1203,13 +1203,13 @@ namespace gardenix.factucert
                         {
                         }
                         break;
-                    case (int)SistemasFacturacionCertificada.NoObligada:
+                    case (int)NuevoSistema_Baja.NoObligado:
                         try
                         {
                             Empresa oEmpresa = (Empresa)EW_GLOBAL._Empresa;
                             if (!oEmpresa._NoObligada)
                             {
-                                GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.CambioEstadoVerifactu_Uso, new Dictionary<string, object>(), FACTUCERT._FactuCertConfig._Empresa);
+                                GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item01, new Dictionary<string, object>(), FACTUCERT._FactuCertConfig._Empresa);
                                 crearEvento10();
 
                                 FACTUCERT.MarcarEmpresaObligada();
@@ -1370,7 +1370,7 @@ namespace gardenix.factucert
             {
                 if (_ArticuloSage == "ASF50TBAI" && !SistemaFactucertDeBaja("ASF50TBAI"))
                 {
-                    InstalarAddon(TipoExecute.AfterCreated);
+                    InstalarAddon(TipoExecute.After);
                 }
             }
             else
@@ -1551,7 +1551,7 @@ namespace gardenix.factucert
             if (FactucertActivo())
             {
                 string lcManualAuto = FunctionsFactuCert._GetEntorno();
-                DataTable dtDocs = FunctionsFactuCert._DocumentosCertificadosPendientesEnvio(tnEntornoEnvio: lcManualAuto == "PRE" ? ((int)TipoEntorno.Pruebas) : ((int)TipoEntorno.Produccion), tbEsColaHttps: null);
+                DataTable dtDocs = FunctionsFactuCert._DocumentosCertificadosPendientesEnvio(tnEntornoEnvio: lcManualAuto == "PRE" ? ((int)TipoEnvio.PRE) : ((int)TipoEnvio.PRO), tbEsColaHttps: null);
                 if (dtDocs != null && dtDocs.Rows.Count > 0)
                 {
 
@@ -1674,8 +1674,8 @@ namespace gardenix.factucert
                 bool tlDontWantToWait = false;
                 string tcMessageAsk = "Está en ejecución el envío de documentos certificados." + Environment.NewLine + "Si se para el proceso, quedarán documentos sin enviar." + Environment.NewLine + Environment.NewLine + "¿Qué desea hacer?";
                 Dictionary<eBotonesMessagebox, string> loClases = new Dictionary<eBotonesMessagebox, string>();
-                loClases.Add(eBotonesMessagebox.Button1, "Enviar");
-                loClases.Add(eBotonesMessagebox.Button2, "Parar");
+                loClases.Add(eBotonesMessagebox.Yes, "Enviar");
+                loClases.Add(eBotonesMessagebox.No, "Parar");
 
                 // "Enviar" (Yes) asks the process to stop and waits for it; "Parar" (No) only
                 // waits, and only then is nothing counted afterwards.
@@ -1743,9 +1743,9 @@ namespace gardenix.factucert
             Dictionary<string, object> toDictAddons = FACTUCERT._ConsultaVariableAddons("CERTIFICACION");
             if (toDictAddons.ContainsKey(_ArticuloSage))
             {
-                return TipoAccionTarjetaAddon.Desinstalar;
+                return TipoAccionTarjetaAddon.Desactivar;
             }
-            return TipoAccionTarjetaAddon.Instalar;
+            return TipoAccionTarjetaAddon.Activar;
         }
         /// <summary>
         /// BeforeCreate only checks that an article is set; the actual install of the variable
@@ -1753,7 +1753,7 @@ namespace gardenix.factucert
         /// </summary>
         private bool InstalarAddon(TipoExecute tcExecute)
         {
-            if (tcExecute == TipoExecute.BeforeCreate)
+            if (tcExecute == TipoExecute.Before)
             {
                 if (String.IsNullOrWhiteSpace(this._ArticuloSage))
                 {
@@ -1765,7 +1765,7 @@ namespace gardenix.factucert
                     return true;
                 }
             }
-            else if (tcExecute == TipoExecute.AfterCreated)
+            else if (tcExecute == TipoExecute.After)
             {
                 // Manual series (opera_aj) are added as not certified and existing ones are left
                 // alone, so running this again is harmless.
@@ -1867,9 +1867,9 @@ namespace gardenix.factucert
                 if (ldFechaActivacion.Year == 2026)
                 {
                     Dictionary<eBotonesMessagebox, string> loClases = new Dictionary<eBotonesMessagebox, string>();
-                    loClases.Add(eBotonesMessagebox.Button1, "Mantener");
-                    loClases.Add(eBotonesMessagebox.Button2, "Posponer");
-                    loClases.Add(eBotonesMessagebox.Button3, "Cancelar");
+                    loClases.Add(eBotonesMessagebox.Yes, "Mantener");
+                    loClases.Add(eBotonesMessagebox.No, "Posponer");
+                    loClases.Add(eBotonesMessagebox.Cancel, "Cancelar");
 
                     string lcSistema = ((SistemasFacturacionCertificada)FACTUCERT._FactuCertConfig._Sistema).__GetDescription();
                     // Companies move to 01/01/2027 and others to 01/07/2027; Convert.ToDateTime
@@ -1945,7 +1945,7 @@ namespace gardenix.factucert
         private bool DesinstalarAddon(TipoExecute tcExecute)
         {
             bool retorno = true;
-            if (tcExecute == TipoExecute.BeforeCreate)
+            if (tcExecute == TipoExecute.Before)
             {
                 if (String.IsNullOrWhiteSpace(this._ArticuloSage))
                 {
@@ -2073,10 +2073,10 @@ namespace gardenix.factucert
             _NoMessageInstal = true;
             _ArticuloSage = "ASF50VERIFACTU";
 
-            bool lsw = _Instalar(TipoExecute.BeforeCreate);
+            bool lsw = _Instalar(TipoExecute.Before);
             if (lsw)
             {
-                lsw = _Instalar(TipoExecute.AfterCreated);
+                lsw = _Instalar(TipoExecute.After);
             }
 
             if (lsw)
@@ -2123,7 +2123,7 @@ namespace gardenix.factucert
             {
                 _Codigo = oConfTerminal._Codigo,
                 _N_Serie = FUNCTIONS._GetTerminalSerialNumber().Trim(),
-                _eBeforeAfter = TipoExecute.BeforeCreate
+                _eBeforeAfter = TipoExecute.Before
             }._Save();
 
             FACTUCERT._EliminarRegistrosDuplicadosTablaFCTERM();
@@ -2436,7 +2436,7 @@ namespace gardenix.factucert
         {
             // The commercial management change is undone only after the uninstall has gone
             // through, and only if it was switched on by the DTS process.
-            if (tcExecute == TipoExecute.AfterCreated)
+            if (tcExecute == TipoExecute.After)
             {
                 DesactivarGestionComercial();
             }
@@ -2446,7 +2446,7 @@ namespace gardenix.factucert
         {
             this._Error_Message = "";
             int sabor = Convert.ToInt32(EW_GLOBAL._GetVariable("wn_AsesorContable"));
-            if (tcExecute == TipoExecute.BeforeCreate)
+            if (tcExecute == TipoExecute.Before)
             {
                 string tcVarSaborSII = "wl_ConceptosFacturables";
                 if (sabor > 0 && !Convert.ToBoolean(EW_GLOBAL._GetVariable(tcVarSaborSII)))
@@ -2548,10 +2548,10 @@ namespace gardenix.factucert
                 return null;
             }
 
-            lstContadores.Add(new AperturaContador(_Nombre2, "Borradores de factura de venta", eTipoContadorApertura.Inicializar, true, "FC_CONT_BR", "contador", "Fact. Certificada", _Nombre, eTipoContadorDocumentos.BorradorFacturaVenta, 5));
+            lstContadores.Add(new AperturaContador(_Nombre2, "Borradores de factura de venta", eTipoContadorApertura.ComenzarDesde0, true, "FC_CONT_BR", "contador", "Fact. Certificada", _Nombre, eTipoContadorDocumentos.BorradorFacturaVenta, 5));
             if (EW_GLOBAL._ModuloActivo("TPV"))
             {
-                lstContadores.Add(new AperturaContador(_Nombre2, "Borradores de tickets", eTipoContadorApertura.Inicializar, true, "FC_CONT_BR", "contador", "Fact. Certificada", _Nombre, eTipoContadorDocumentos.BorradorTicket, 6));
+                lstContadores.Add(new AperturaContador(_Nombre2, "Borradores de tickets", eTipoContadorApertura.ComenzarDesde0, true, "FC_CONT_BR", "contador", "Fact. Certificada", _Nombre, eTipoContadorDocumentos.BorradorTicket, 6));
             }
             return lstContadores;
         }
@@ -2568,7 +2568,7 @@ namespace gardenix.factucert
 
             // At year opening only sales invoices and tickets are checked, and only for companies
             // whose config was found and that are not active on TicketBAI.
-            List<IDocDetalle> lstDocumentos = lstDetalle.Where(d => d._clave == eTipoDato.FacturaVenta || d._clave == eTipoDato.Ticket).ToList();
+            List<IDocDetalle> lstDocumentos = lstDetalle.Where(d => d._clave == eTipoDato.FacturaVenta || d._clave == eTipoDato.Tickets).ToList();
             if (lstDocumentos == null || lstDocumentos.Count == 0)
             {
                 return loResult;
@@ -2591,7 +2591,7 @@ namespace gardenix.factucert
 
                 if (!loConfig._Activar || loConfig._Sistema != (int)SistemasFacturacionCertificada.TicketBai)
                 {
-                    if (loDoc._clave == eTipoDato.Ticket)
+                    if (loDoc._clave == eTipoDato.Tickets)
                     {
                         // A document number ending in B is a draft counter: it is blocked when the
                         // date is not yet certified, since the next year cannot certify it.
@@ -2639,7 +2639,7 @@ namespace gardenix.factucert
 
             if (FACTUCERT._Factura != null)
             {
-                lbContabilizarFactura = FACTUCERT._Factura._ContabilizarFactura != null && Convert.ToBoolean(FACTUCERT._Factura._ContabilizarFactura);
+                lbContabilizarFactura = ((dynamic)FACTUCERT._Factura)._ContabilizarFactura != null && Convert.ToBoolean(((dynamic)FACTUCERT._Factura)._ContabilizarFactura);
             }
 
             if (teTipoEjecucion == TipoExecute.Before)
@@ -3574,7 +3574,7 @@ namespace gardenix.factucert
 
             foreach (IAperturaDocSeleccionar loDoc in lstDocs)
             {
-                if (((IDocDetalle)loDoc)._clave == eTipoDato.Ticket)
+                if (((IDocDetalle)loDoc)._clave == eTipoDato.Tickets)
                 {
                     tcListDocTickets.Add(loDoc._TextoDocumento);
                 }

@@ -1,22 +1,13 @@
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
 using gardenix.factucert.Negocio.Interficies;
-using gardenix.factucert.Negocio.Model;
-using sage.business.secscriptobjects;
-using brinoria.agent;
 using brinoria.empresa;
 using brinoria.enumerations;
 using brinoria.ewbase;
-using brinoria.ewconnection;
-using brinoria.ewobjects;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.sesion;
 using CallaBex.Verifactu;
-using CallaBex.Verifactu.Entities.ComModel.Interfases;
 using CallaBex.Verifactu.Entities.ComModel.V1_0;
-using CallaBex.Verifactu.Entities.ComModel.V1_0.Bean;
-using CallaBex.Verifactu.Entities.ComModel.V1_0.Expression;
 using CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0;
 using System;
 using System.Collections.Generic;
@@ -195,7 +186,7 @@ namespace gardenix.factucert.Negocio.Clases
                                 }
 
                                 CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.ICabeceraRemisionVoluntariaCom cabeceraRemisionVoluntaria = null;
-                                if (FACTUCERT._FactuCertConfig._Sistema.Equals((int)SistemaElegido.Verifactu))
+                                if (FACTUCERT._FactuCertConfig._Sistema.Equals((int)SistemasFacturacionCertificada.VeriFactu))
                                 {
                                     // The remission header flags an incident with S when any
                                     // document in the group was issued without a technician or hit
@@ -587,19 +578,19 @@ namespace gardenix.factucert.Negocio.Clases
                     {
                         switch (linea.RegistroDuplicado.EstadoRegistro)
                         {
-                            case EstadoRegistroSFEnum.EstadoRegistroSFCorrecto:
+                            case EstadoRegistroSFEnum.Correcta:
                                 tipoRegCert = TipoRegistroCertif.EnviadoAceptado;
                                 // The mapping is accepted to management state 3 and validity 1,
                                 // accepted with errors to 4 and 2, and rejected to 5 and 3.
                                 estadoDocGestion = 3;
                                 validity = 1;
                                 break;
-                            case EstadoRegistroSFEnum.EstadoRegistroSFAceptadoConErrores:
+                            case EstadoRegistroSFEnum.AceptadaConErrores:
                                 tipoRegCert = TipoRegistroCertif.EnviadoAceptadoAvisos;
                                 estadoDocGestion = 4;
                                 validity = 2;
                                 break;
-                            case EstadoRegistroSFEnum.EstadoRegistroSFIncorrecto:
+                            case EstadoRegistroSFEnum.Incorrecta:
                                 tipoRegCert = TipoRegistroCertif.EnviadoRechazado;
                                 estadoDocGestion = 5;
                                 validity = 3;
@@ -614,17 +605,17 @@ namespace gardenix.factucert.Negocio.Clases
                     {
                         switch (linea.EstadoRegistro)
                         {
-                            case EstadoRegistroEnum.EstadoRegistroCorrecto:
+                            case EstadoRegistroEnum.Correcto:
                                 tipoRegCert = TipoRegistroCertif.EnviadoAceptado;
                                 estadoDocGestion = 3;
                                 validity = 1;
                                 break;
-                            case EstadoRegistroEnum.EstadoRegistroAceptadoConErrores:
+                            case EstadoRegistroEnum.AceptadoConErrores:
                                 tipoRegCert = TipoRegistroCertif.EnviadoAceptadoAvisos;
                                 estadoDocGestion = 4;
                                 validity = 2;
                                 break;
-                            case EstadoRegistroEnum.EstadoRegistroIncorrecto:
+                            case EstadoRegistroEnum.Incorrecto:
                                 tipoRegCert = TipoRegistroCertif.EnviadoRechazado;
                                 estadoDocGestion = 5;
                                 validity = 3;
@@ -675,7 +666,7 @@ namespace gardenix.factucert.Negocio.Clases
                 }
 
                 // Actualizar fecha fin de envíos antiguos
-                if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemaElegido.Verifactu)
+                if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu)
                 {
                     ValidarFechaBajaEnviada();
                 }

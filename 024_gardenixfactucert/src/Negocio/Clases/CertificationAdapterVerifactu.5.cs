@@ -1,28 +1,9 @@
 #region Using Directives
 using Newtonsoft.Json;
-using gardenix.factucert.AccesoDatos;
 using gardenix.factucert.DataAccess.Dto;
-using gardenix.factucert.Logica;
-using gardenix.factucert.Transversales;
-using gardenix.factucert.Vistas;
-using gardenix.factucert.Vistas.Dtos;
-using gardenix.factucert.Vistas.Dtos.Externos;
-using gardenix.factucert.Vistas.Dtos.Externos.Detalle;
-using sage.al200.felib;
 using brinoria.contabilidad;
-using brinoria.datos;
 using brinoria.@global;
-using brinoria.@object;
-using Sage.Reporting.Controller;
 using Sage.Reporting.Model;
-using Sage.Reporting.Model.DataSourceParameters;
-using Sage.Reporting.ReportBuilderWrapper;
-using Sage.Reporting.ReportBuilderWrapper.DataSources;
-using Sage.Reporting.ReportBuilderWrapper.Parameters;
-using Sage.Reporting.ReportBuilderWrapper.Render;
-using sage.si200;
-using sage.si200.constantes;
-using Sage.XadeS;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -30,7 +11,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using static gardenix.factucert.DataAccess.DetalleFactuVen;
 using CallaBex.Verifactu.Entities.ComModel.V1_0;
 using CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0;
 using System.Diagnostics.CodeAnalysis;

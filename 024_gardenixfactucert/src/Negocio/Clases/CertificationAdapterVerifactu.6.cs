@@ -1,24 +1,12 @@
-using FACTUCERT;
-using FACTURACIONCERO;
 using Newtonsoft.Json;
 using gardenix.factucert.DataAccess.Dto;
-using gardenix.factucert.FECHAR.view;
 using gardenix.factucert.Negocio.Interficies;
 using brinoria.db;
 using brinoria.empresa;
 using brinoria.ewbase;
-using brinoria.factuvarios;
-using brinoria.factuvarios.componentes;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.introdato;
-using brinoria.introdato.DialogProperties;
-using brinoria.introdato.Editor4B;
-using brinoria.losnumeros;
-using brinoria.losnumeros.componentes;
 using brinoria.reports;
-using brinoria.vcobros;
-using brinoria.verifactu;
 using CallaBex.Verifactu.Entities;
 using CallaBex.Verifactu.Entities.ComModel.V1_0;
 using CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0;
@@ -28,10 +16,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net.NetworkInformation;
-using static gardenix.factucert.FECHAR.view.guiFECHARRESULTADOBASE;
-using static gardenix.factucert.FECHAR.view.guiFECHARRESULTADOIRPF;
 
-using static gardenix.factucert.Negocio.CertUri;
 using gardenix.fendezo.Negocio.Clases;
 
 namespace gardenix.factucert.Negocio.Clases
@@ -58,16 +43,16 @@ namespace gardenix.factucert.Negocio.Clases
             switch (tipoIva)
             {
                 case 0:
-                    return ImpuestoEnum.IVA;
+                    return ImpuestoEnum.Item01;
 
                 case 1:
-                    return ImpuestoEnum.IGIC;
+                    return ImpuestoEnum.Item03;
 
                 case 2:
-                    return ImpuestoEnum.IPSI;
+                    return ImpuestoEnum.Item02;
 
                 default:
-                    return ImpuestoEnum.IVA;
+                    return ImpuestoEnum.Item01;
             }
         }
 
@@ -154,13 +139,13 @@ namespace gardenix.factucert.Negocio.Clases
                         }
                     }
 
-                    rechazoPrevio = RechazoPrevioEnum.Ninguno;
+                    rechazoPrevio = RechazoPrevioEnum.N;
                     return false;
                 }
             }
 
             // Reached for a null or empty list, or when the newest row is not Verifactu.
-            rechazoPrevio = RechazoPrevioEnum.Ninguno;
+            rechazoPrevio = RechazoPrevioEnum.N;
             return false;
 
         }
@@ -191,7 +176,7 @@ namespace gardenix.factucert.Negocio.Clases
                 case 3:
                 case 4:
                     {
-                        rechazoPrevio = RechazoPrevioEnum.Ninguno;
+                        rechazoPrevio = RechazoPrevioEnum.N;
                         rechazoPrevioRequerido = true;
                         break;
                     }
@@ -203,7 +188,7 @@ namespace gardenix.factucert.Negocio.Clases
                     }
                 default:
                     {
-                        rechazoPrevio = RechazoPrevioEnum.Ninguno;
+                        rechazoPrevio = RechazoPrevioEnum.N;
                         rechazoPrevioRequerido = false;
                         break;
                     }
@@ -623,10 +608,10 @@ namespace gardenix.factucert.Negocio.Clases
 
         private bool TipoFacturaAptoParaS2(string tipoIva, ClaveTipoFacturaEnum tipoFactura)
         {
-            var esValido = tipoFactura == ClaveTipoFacturaEnum.Factura
+            var esValido = tipoFactura == ClaveTipoFacturaEnum.F1
                 || tipoFactura == ClaveTipoFacturaEnum.FacturaResumen
-                || tipoFactura == ClaveTipoFacturaEnum.Rectificativa
-                || tipoFactura == ClaveTipoFacturaEnum.RectificativaSimplificada
+                || tipoFactura == ClaveTipoFacturaEnum.R1
+                || tipoFactura == ClaveTipoFacturaEnum.R5
                 || tipoFactura == ClaveTipoFacturaEnum.RectificativaSustitutiva;
 
             // Besides an allowed invoice type, the VAT type must also qualify for form 303.

@@ -1,12 +1,6 @@
 using CallaBex.Verifactu.Entities;
 using CallaBex.Verifactu.Entities.ComModel.V1_0;
-using CallaBex.Verifactu.Entities.Invoice;
-using CallaBex.Verifactu.Entities.ProcessResult;
-using CallaBex.Verifactu.Interfaces.Entities.AEATModel;
 using CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0;
-using CallaBex.Verifactu.Interfaces.Entities.ComResponse;
-using CallaBex.Verifactu.Interfaces.Entities.Pagination;
-using CallaBex.Verifactu.Interfaces.Enums;
 using gardenix.factucert.DataAccess.Dto;
 using gardenix.factucert.DataAccess.Interfaz;
 using gardenix.factucert.Negocio.Interficies;
@@ -37,17 +31,17 @@ namespace gardenix.factucert.Negocio.Clases
             {
                 case 1:
                 case 2:
-                    return PersonaFisicaJuridicaIDTypeEnum.NIF;
+                    return PersonaFisicaJuridicaIDTypeEnum.Item02;
                 case 3:
-                    return PersonaFisicaJuridicaIDTypeEnum.IDOtro;
+                    return PersonaFisicaJuridicaIDTypeEnum.Item03;
                 case 5:
-                    return PersonaFisicaJuridicaIDTypeEnum.no_censado;
+                    return PersonaFisicaJuridicaIDTypeEnum.Item05;
                 case 4:
-                    return PersonaFisicaJuridicaIDTypeEnum.NIE;
+                    return PersonaFisicaJuridicaIDTypeEnum.Item04;
                 case 6:
-                    return PersonaFisicaJuridicaIDTypeEnum.Pasaporte;
+                    return PersonaFisicaJuridicaIDTypeEnum.Item06;
                 case 7:
-                    return PersonaFisicaJuridicaIDTypeEnum.IDEscritoOrganismoFinanciero;
+                    return PersonaFisicaJuridicaIDTypeEnum.Item07;
                 default:
                     throw new NotSupportedException(string.Format("Tipo documento {0} no contemplado", tipoIdFiscal50));
             }

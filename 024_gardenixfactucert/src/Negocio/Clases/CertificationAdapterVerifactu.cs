@@ -1,6 +1,5 @@
 using CallaBex.Verifactu.Entities;
 using CallaBex.Verifactu.Entities.ComModel.V1_0;
-using CallaBex.Verifactu.Entities.Responses;
 using CallaBex.Verifactu.Interfaces;
 using CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0;
 using brinoria.contabilidad;
@@ -9,10 +8,7 @@ using brinoria.docsven;
 using brinoria.docventatpv;
 using brinoria.@global;
 using brinoria.functions;
-using brinoria.lang;
-using brinoria.plenum;
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Negocio.Clases.ModelosPersonalizados;
 using gardenix.factucert.Negocio.Enums;
 using gardenix.factucert.Negocio.Interficies;
 using System;
@@ -27,7 +23,7 @@ using static gardenix.factucert.Negocio.Clases.ExportadorFactuCertXML;
 
 namespace gardenix.factucert.Negocio.Clases
 {
-    public class CertificationAdapterVerifactu : CertificationAdapter, ICertificationManager, IDisposable
+    public partial class CertificationAdapterVerifactu : CertificationAdapter, ICertificationManager, IDisposable
     {
         /// <summary>
         /// Number format passed to the base class for the amounts that go into the records.
@@ -225,7 +221,7 @@ namespace gardenix.factucert.Negocio.Clases
 
                     GeneratedXMLFile = GetXMLFileNameForInvoiceOrTicket(datosFactura._Factura, fechaHoraFacturaCalculada);
 
-                    List<gardenix.factucert.Negocio.Clases.ModelosPersonalizados.DatosDeDocumento> listaDatosDoc = new List<gardenix.factucert.Negocio.Clases.ModelosPersonalizados.DatosDeDocumento>();
+                    List<DatosDeDocumento> listaDatosDoc = new List<DatosDeDocumento>();
                     listaDatosAlbaranes.ForEach((doc) =>
                     {
                         listaDatosDoc.Add(new DatosDeDocumento(doc));
@@ -318,7 +314,7 @@ namespace gardenix.factucert.Negocio.Clases
                     }
                     GeneratedXMLFile = GetXMLFileNameForInvoiceOrTicket(numFactura, fechaHoraFacturaCalculada);
 
-                    List<gardenix.factucert.Negocio.Clases.ModelosPersonalizados.DatosDeDocumento> listaDatosDoc = new List<gardenix.factucert.Negocio.Clases.ModelosPersonalizados.DatosDeDocumento>();
+                    List<DatosDeDocumento> listaDatosDoc = new List<DatosDeDocumento>();
                     listaDatosAlbaranes.ForEach((doc) =>
                     {
                         listaDatosDoc.Add(new DatosDeDocumento(doc));
@@ -482,7 +478,7 @@ namespace gardenix.factucert.Negocio.Clases
 
             // The name is terminal-ddMMyyyy-HHmmss, then a space, then _NV.xml for the
             // no-Verifactu system or _V.xml otherwise.
-            string fichero = idTerminal + "-" + fechaDocFicheroConsigo + "-" + hora + " " + (FACTUCERT._FactuCertConfig._Sistema == (int)Sistemas.VeriFactuNoVerifactu ? "_NV.xml" : "_V.xml");
+            string fichero = idTerminal + "-" + fechaDocFicheroConsigo + "-" + hora + " " + (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido ? "_NV.xml" : "_V.xml");
 
             string fullPath = Path.Combine(path, fichero);
 
@@ -503,11 +499,11 @@ namespace gardenix.factucert.Negocio.Clases
             // For the two anomaly event types, the anomaly type is appended to the name. The cast
             // expects the event's own data to be of the matching anomaly class; any other type
             // throws InvalidCastException.
-            if (eventoCom.TipoEvento == CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.TipoEventoEnum.DeteccionDeAnomaliasAfectanRegistrosDeFacturacion)
+            if (eventoCom.TipoEvento == CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.TipoEventoEnum.Item04)
             {
                 sTipoAnomalia = FunctionsFactuCert.ConvertirTipoAnomaliaEnumEnXmlEnumCadena(((DeteccionAnomaliasRegFacturacionCom)eventoCom.DatosPropiosEvento.Item).TipoAnomalia);
             }
-            if (eventoCom.TipoEvento == CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.TipoEventoEnum.DeteccionDeAnomaliasAfectanRegistrosDeEvento)
+            if (eventoCom.TipoEvento == CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.TipoEventoEnum.Item06)
             {
                 sTipoAnomalia = FunctionsFactuCert.ConvertirTipoAnomaliaEnumEnXmlEnumCadena(((DeteccionAnomaliasRegEventoCom)eventoCom.DatosPropiosEvento.Item).TipoAnomalia);
             }
@@ -617,7 +613,7 @@ namespace gardenix.factucert.Negocio.Clases
                     TracePatternDateTime = "{LOCAL}dd/MM/yyyy HH:mm:ss.fff",
                     TraceRollSizeKB = "10000", //kb
 
-                    FirmarDocumento = (sistemaFacturacionForzado.Equals((int)Sistemas.VeriFactuNoVerifactu)), //true signa el documento en el propio sistema, tiene que estar bien el certificado
+                    FirmarDocumento = (sistemaFacturacionForzado.Equals((int)SistemasFacturacionCertificada.Requerido)), //true signa el documento en el propio sistema, tiene que estar bien el certificado
                     UsarCertificadoInterno = FACTUCERT._FactuCertConfig._CertSage,
                 };
                 appConfig.SigPolicyId_Identifier = GetSigPolicyId_Identifier(ConvertirTerritorioDe200A50(territorio200));
@@ -642,8 +638,8 @@ namespace gardenix.factucert.Negocio.Clases
                         appConfig.CertificateThumbprint = CertificatePassword.ToString();
                     }
 
-                    appConfig.VersionXAd = CallaBex.Verifactu.Interfaces.Entities.VersionXAd.XAdES13SHA256;
-                    appConfig.CertificateStore = CallaBex.Verifactu.Interfaces.Entities.CertificateStore.Personal;
+                    appConfig.VersionXAd = CallaBex.Verifactu.Interfaces.Entities.VersionXAd.v1_3;
+                    appConfig.CertificateStore = CallaBex.Verifactu.Interfaces.Entities.CertificateStore.CurrentUser_My;
                     appConfig.SignatureAlgorithm = CallaBex.Verifactu.Interfaces.Entities.SignatureAlgorithm.RSA;
                 }
 
@@ -670,8 +666,8 @@ namespace gardenix.factucert.Negocio.Clases
                         appConfig.CertificateThumbprint = CertificatePassword.ToString();
                     }
 
-                    appConfig.VersionXAd = CallaBex.Verifactu.Interfaces.Entities.VersionXAd.XAdES13SHA256;
-                    appConfig.CertificateStore = CallaBex.Verifactu.Interfaces.Entities.CertificateStore.Personal;
+                    appConfig.VersionXAd = CallaBex.Verifactu.Interfaces.Entities.VersionXAd.v1_3;
+                    appConfig.CertificateStore = CallaBex.Verifactu.Interfaces.Entities.CertificateStore.CurrentUser_My;
                     appConfig.SignatureAlgorithm = CallaBex.Verifactu.Interfaces.Entities.SignatureAlgorithm.RSA;
                 }
             }
@@ -778,7 +774,7 @@ namespace gardenix.factucert.Negocio.Clases
         {
             // The no-Verifactu system never sends records, so true here means "nothing to do", not
             // "started".
-            if (FACTUCERT._FactuCertConfig._Sistema == (int)Sistemas.VeriFactuNoVerifactu)
+            if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido)
             {
                 // En un sistema no Verifactu no se mandan los registros
                 return true;

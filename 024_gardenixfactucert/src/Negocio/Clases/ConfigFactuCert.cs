@@ -474,12 +474,12 @@ namespace gardenix.factucert.Negocio.Clases
                     _Condicion = "";
 
                     // Clave
-                    _AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI_SOLO_CREACION, "");
-                    ewCampoTRel loCheck = _AddCampoTRel("_Predet", "Predet", ewCampoTRel.Visible.SI, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI, "Predet.");
-                    loCheck._TipoColumna = gridColumnsTypes.Checkbox;
+                    _AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "");
+                    ewCampoTRel loCheck = _AddCampoTRel("_Predet", "Predet", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Predet.");
+                    loCheck._TipoColumna = gridColumnsTypes.Lógico;
                     loCheck._AnchoColumna = 5;
 
-                    ewCampoTRel loCampo = _AddCampoTRel("_Codigo", "Codigo", ewCampoTRel.Visible.SI, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI, "Cód. Autorización");
+                    ewCampoTRel loCampo = _AddCampoTRel("_Codigo", "Codigo", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Cód. Autorización");
                     loCampo._PermiteDuplicados = false;
                     loCampo._Error_Duplicados = "Este código de autorización ya se ha entrado previamente." + Environment.NewLine + "No se permiten códigos de autorización duplicados.";
                     loCampo._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.Fill;
@@ -629,13 +629,13 @@ namespace gardenix.factucert.Negocio.Clases
                     _Condicion = "";
 
                     // Clave
-                    _AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI_SOLO_CREACION, "");
-                    _AddCampoTRel("_Tipo", "Tipo", ewCampoTRel.Visible.NO, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI_SOLO_CREACION, "");
-                    ewCampoTRel loCheck = _AddCampoTRel("_Predet", "Predet", ewCampoTRel.Visible.SI, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI, "Predet.");
-                    loCheck._TipoColumna = gridColumnsTypes.Checkbox;
+                    _AddCampoTRel("_Empresa", "Empresa", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "");
+                    _AddCampoTRel("_Tipo", "Tipo", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "");
+                    ewCampoTRel loCheck = _AddCampoTRel("_Predet", "Predet", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Predet.");
+                    loCheck._TipoColumna = gridColumnsTypes.Lógico;
                     loCheck._AnchoColumna = 5;
 
-                    ewCampoTRel loCampo = _AddCampoTRel("_Codigo", "Codigo", ewCampoTRel.Visible.SI, ewCampoTRel.Updatable.SI, ewCampoTRel.Editable.SI, "Código Acuerdo");
+                    ewCampoTRel loCampo = _AddCampoTRel("_Codigo", "Codigo", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "Código Acuerdo");
                     loCampo._PermiteDuplicados = false;
                     loCampo._Error_Duplicados = "Este código de acuerdo ya se ha entrado previamente." + Environment.NewLine + "No se permiten códigos de acuerdo duplicados.";
                     loCampo._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.Fill;
@@ -1277,7 +1277,7 @@ namespace gardenix.factucert.Negocio.Clases
         {
             bool lbRetorno = base._Load();
 
-            if (lbRetorno && this._eBeforeAfter == TipoExecute.AFTER)
+            if (lbRetorno && this._eBeforeAfter == TipoExecute.After)
             {
                 // Every field is reset before reading, so values left from a previous company
                 // never survive when a column is null.
@@ -1410,7 +1410,7 @@ namespace gardenix.factucert.Negocio.Clases
         {
             bool lbRetorno = base._New(tcCodigo);
 
-            if (lbRetorno && this._eBeforeAfter == TipoExecute.AFTER)
+            if (lbRetorno && this._eBeforeAfter == TipoExecute.After)
             {
                 _Fec_Alta = DateTime.Today;
                 _Sistema = 0;
@@ -1447,7 +1447,7 @@ namespace gardenix.factucert.Negocio.Clases
         public override bool _Save()
         {
 
-            if (this._eBeforeAfter == TipoExecute.BEFORE)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 if (!Comprobaciones_SaveBefore())
                 {
@@ -1457,7 +1457,7 @@ namespace gardenix.factucert.Negocio.Clases
             // Validation runs in two phases: the BEFORE pass only asks the form's pre-save checks,
             // the AFTER pass runs the full business rules; either returning false aborts before
             // base._Save is reached.
-            if (this._eBeforeAfter == TipoExecute.AFTER)
+            if (this._eBeforeAfter == TipoExecute.After)
             {
                 if (!Comprobaciones_Save())
                 {
@@ -1467,7 +1467,7 @@ namespace gardenix.factucert.Negocio.Clases
 
             bool lbRetorno = base._Save();
 
-            if (lbRetorno && this._eBeforeAfter == TipoExecute.AFTER)
+            if (lbRetorno && this._eBeforeAfter == TipoExecute.After)
             {
                 if (!string.IsNullOrEmpty(_Empresa))
                 {
@@ -1671,7 +1671,7 @@ namespace gardenix.factucert.Negocio.Clases
             // The models row is deleted only when the base delete succeeded; cfg_addon and
             // fc_cont_br are removed only in the AFTER pass.
             lbRetorno = lbRetorno && _ConfigFactuCertModelo._Delete();
-            if (lbRetorno && this._eBeforeAfter == TipoExecute.AFTER)
+            if (lbRetorno && this._eBeforeAfter == TipoExecute.After)
             {
                 string tcSql = "Delete From " + DB.SQLDatabase(this._DataBase, this._Tabla) + " " + this.GetWhereClause();
 
@@ -1788,16 +1788,16 @@ namespace gardenix.factucert.Negocio.Clases
 
             DB.SQLExec(" SELECT empresa FROM " + DB.SQLDatabase(this._DataBase, FACTUCERT._NombreRegistrosVeriFactu) +
               "  WHERE empresa = " + DB.SQLString(this._Empresa) +
-              "  AND sistema = " + DB.SQLString(FACTUCERT._eSistemaFacturacionCertificada.VeriFactu) +
-              "  AND tipo_cert = " + DB.SQLString(FACTUCERT._eTipoCertifica.Certificado) +
-              "  AND (estado != " + DB.SQLString((int)FACTUCERTWS._EstadoRegistrosVeriFactu.Correcto) +
-              "  And estado != " + DB.SQLString((int)FACTUCERTWS._EstadoRegistrosVeriFactu.CorrectoConErrores) + ")" +
+              "  AND sistema = " + DB.SQLString(SistemasCertificacionInstalados.VeriFactu) +
+              "  AND tipo_cert = " + DB.SQLString(TiposDocFactuCert.Certificadas) +
+              "  AND (estado != " + DB.SQLString((int)EstadoFactuCert.Aceptada) +
+              "  And estado != " + DB.SQLString((int)EstadoFactuCert.AceptadaAvisos) + ")" +
               "  UNION ALL  SELECT empresa FROM " + DB.SQLDatabase(this._DataBase, FACTUCERT._NombreRegistrosTickets) +
               "  WHERE empresa = " + DB.SQLString(this._Empresa) +
-              "  AND sistema = " + DB.SQLString(FACTUCERT._eSistemaFacturacionCertificada.VeriFactu) +
-              "  AND tipo_cert = " + DB.SQLString(FACTUCERT._eTipoCertifica.Certificado) +
-              "  AND (estado != " + DB.SQLString((int)FACTUCERTWS._EstadoRegistrosVeriFactu.Correcto) +
-              "  And estado != " + DB.SQLString((int)FACTUCERTWS._EstadoRegistrosVeriFactu.CorrectoConErrores) + ") "
+              "  AND sistema = " + DB.SQLString(SistemasCertificacionInstalados.VeriFactu) +
+              "  AND tipo_cert = " + DB.SQLString(TiposDocFactuCert.Certificadas) +
+              "  AND (estado != " + DB.SQLString((int)EstadoFactuCert.Aceptada) +
+              "  And estado != " + DB.SQLString((int)EstadoFactuCert.AceptadaAvisos) + ") "
               , ref loTable);
             return loTable != null && loTable.Rows.Count == 0;
         }
@@ -1842,16 +1842,16 @@ namespace gardenix.factucert.Negocio.Clases
                 bool lbActivarBBDD = (cfg_addonresult.Rows.Count == 0) ? false : Convert.ToBoolean(cfg_addonresult.Rows[0]["activar"]);
                 if (!lbActivarBBDD) nSistemaBBDD = 0;
 
-                if (nSistemaBBDD == Convert.ToInt32(SistemasFacturacionCertificada.FacturacionCertificadaNoVerifactu))
+                if (nSistemaBBDD == Convert.ToInt32(SistemasFacturacionCertificada.Requerido))
                 {
                     // NO VERI*FACTU deregistration event 02 fires only when the stored row was
                     // active on system NO VERI*FACTU and the new values change the system or
                     // deactivate it.
                     if (lbActivarBBDD)
                     {
-                        if (this._Sistema != Convert.ToInt32(SistemasFacturacionCertificada.FacturacionCertificadaNoVerifactu) || !this._Activar)
+                        if (this._Sistema != Convert.ToInt32(SistemasFacturacionCertificada.Requerido) || !this._Activar)
                         {
-                            bool lbCreado = GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Evento_02_Baja_de_sistema_no_Verifactu, new Dictionary<string, object>(), this._Empresa);
+                            bool lbCreado = GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item02, new Dictionary<string, object>(), this._Empresa);
 
                             if (!lbCreado)
                             {
@@ -1909,9 +1909,9 @@ namespace gardenix.factucert.Negocio.Clases
 
                 // This is true when the stored row was not active NO VERI*FACTU and the new values
                 // are active NO VERI*FACTU; the caller then creates event 01 after saving.
-                if (nSistemaBBDD != Convert.ToInt32(SistemasFacturacionCertificada.FacturacionCertificadaNoVerifactu) || !lbActivarBBDD)
+                if (nSistemaBBDD != Convert.ToInt32(SistemasFacturacionCertificada.Requerido) || !lbActivarBBDD)
                 {
-                    if (this._Sistema == Convert.ToInt32(SistemasFacturacionCertificada.FacturacionCertificadaNoVerifactu) && this._Activar)
+                    if (this._Sistema == Convert.ToInt32(SistemasFacturacionCertificada.Requerido) && this._Activar)
                     {
                         retorno = true;
 
@@ -1968,7 +1968,7 @@ namespace gardenix.factucert.Negocio.Clases
                 otherData.Add("cif", empresa._CifTC);
             }
 
-            bool lbCreado = GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Evento_01_Alta_de_sistema_no_Verifactu, new Dictionary<string, object>(), this._Empresa, otherData);
+            bool lbCreado = GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item01, new Dictionary<string, object>(), this._Empresa, otherData);
 
             if (!lbCreado)
             {
@@ -2007,7 +2007,7 @@ namespace gardenix.factucert.Negocio.Clases
                 // Switching from VERI*FACTU to TicketBAI+VERI*FACTU writes two history rows, a
                 // deregistration change dated with the VERI*FACTU deregistration date and a
                 // registration change dated with the VERI*FACTU registration date.
-                if (nSistemaActual == (int)FACTUCERT._eSistemaFacturacionCertificada.VeriFactu && _Sistema == (int)FACTUCERT._eSistemaFacturacionCertificada.TicketBaiYVerifactu)
+                if (nSistemaActual == (int)SistemasCertificacionInstalados.VeriFactu && _Sistema == (int)SistemasCertificacionInstalados.TicketBaiYVerifactu)
                 {
                     DB.SQLExec("Insert Into " + DB.SQLDatabase(this._DataBase, "HISCAMBIO") + " (Usuario, Empresa, Fecha_Camb, Cambio, Fecha) "
                      + "Values (" + DB.SQLString(Convert.ToString(EW_GLOBAL._GetVariable("wc_usuario")) + "_NET") + ", " + DB.SQLString(this._Empresa) + ", "
@@ -2052,7 +2052,7 @@ namespace gardenix.factucert.Negocio.Clases
                 // Switching from TicketBAI+VERI*FACTU back to VERI*FACTU records the change dated
                 // now, plus a registration row carrying the stored FEC_ALTSIS, or null when it is
                 // empty.
-                if (nSistemaActual == (int)FACTUCERT._eSistemaFacturacionCertificada.TicketBaiYVerifactu && _Sistema == (int)FACTUCERT._eSistemaFacturacionCertificada.VeriFactu)
+                if (nSistemaActual == (int)SistemasCertificacionInstalados.TicketBaiYVerifactu && _Sistema == (int)SistemasCertificacionInstalados.VeriFactu)
                 {
                     object objValor = DB.SQLValor("CFG_ADDON", "EMPRESA", this._Empresa, "FEC_ALTSIS", this._DataBase);
                     DateTime? lFechaAltaVerifactu = null;
@@ -2209,15 +2209,15 @@ namespace gardenix.factucert.Negocio.Clases
                         {
                             if (FACTUCERT._GetFacturasCertificadas(_Empresa, " sistema = " + DB.SQLString(Convert.ToInt32(cfg_addonresult.Rows[0]["Sistema"]), 0)) > 0)
                             {
-                                if (Convert.ToInt32(cfg_addonresult.Rows[0]["Sistema"]) == Convert.ToInt32(FACTUCERT._eSistemaFacturacionCertificada.TicketBai))
+                                if (Convert.ToInt32(cfg_addonresult.Rows[0]["Sistema"]) == Convert.ToInt32(SistemasCertificacionInstalados.TicketBai))
                                 {
                                     this._Error_Message = "No se puede modificar el sistema de facturación certificada: " + this._TituloTicketBai + " porque se han emitido documentos usando este sistema.";
                                 }
-                                if (System.Convert.ToInt32(cfg_addonresult.Rows[0]["Sistema"]) == Convert.ToInt32(FACTUCERT._eSistemaFacturacionCertificada.VeriFactu))
+                                if (System.Convert.ToInt32(cfg_addonresult.Rows[0]["Sistema"]) == Convert.ToInt32(SistemasCertificacionInstalados.VeriFactu))
                                 {
                                     this._Error_Message = "No se puede modificar el sistema de facturación certificada: " + this._TituloVeriFactu + " porque se han emitido documentos usando este sistema.";
                                 }
-                                if (System.Convert.ToInt32(cfg_addonresult.Rows[0]["Sistema"]) == Convert.ToInt32(FACTUCERT._eSistemaFacturacionCertificada.TicketBaiYVerifactu))
+                                if (System.Convert.ToInt32(cfg_addonresult.Rows[0]["Sistema"]) == Convert.ToInt32(SistemasCertificacionInstalados.TicketBaiYVerifactu))
                                 {
                                     this._Error_Message = "No se puede modificar el sistema de facturación certificada: " + this._TituloTBaiVeriFactu + " porque se han emitido documentos usando este sistema.";
                                 }
@@ -2333,7 +2333,7 @@ namespace gardenix.factucert.Negocio.Clases
                         {
                             if (bPriMin)
                             {
-                                if (_Sistema == (int)FACTUCERT._eSistemaFacturacionCertificada.VeriFactu || _Sistema == (int)FACTUCERT._eSistemaFacturacionCertificada.TicketBaiYVerifactu)
+                                if (_Sistema == (int)SistemasCertificacionInstalados.VeriFactu || _Sistema == (int)SistemasCertificacionInstalados.TicketBaiYVerifactu)
                                 {
                                     _Activar = false;
                                     _ActivarAFuturo = true;
@@ -2350,13 +2350,13 @@ namespace gardenix.factucert.Negocio.Clases
                         // A VERI*FACTU to TicketBAI+VERI*FACTU switch needs the deregistration
                         // already sent (FEC_ENVBAJ set) and, when it was sent this year or later,
                         // all VERI*FACTU records delivered.
-                        if (_Sistema == (int)FACTUCERT._eSistemaFacturacionCertificada.TicketBaiYVerifactu && Convert.ToInt32(cfg_addonresult.Rows[0]["Sistema"]) == (int)FACTUCERT._eSistemaFacturacionCertificada.VeriFactu && _Activar && !_ActivarAFuturo)
+                        if (_Sistema == (int)SistemasCertificacionInstalados.TicketBaiYVerifactu && Convert.ToInt32(cfg_addonresult.Rows[0]["Sistema"]) == (int)SistemasCertificacionInstalados.VeriFactu && _Activar && !_ActivarAFuturo)
                         {
                             if (cfg_addonresult.Rows[0]["fec_envbaj"] != DBNull.Value)
                             {
                                 // detectamos si aún hay que enviar documentos en VERI*FACTU y no hay globales pendientes de envío, si es así se impedira 
                                 // cambiar al TicketBAI-VERI*FACTU
-                                if (((Empresa)(this._Mante))._Estado == Empresa._EstadosMantenimiento.CONSULTAR)
+                                if (((Empresa)(this._Mante))._Estado == Empresa._EstadosMantenimiento.Consultando)
                                 {
                                     if (FACTUCERT._GetExitenRegistros(_Empresa) && FACTUCERT._GetNoRegistrosCertificados(_Empresa))
                                     {
@@ -2458,7 +2458,7 @@ namespace gardenix.factucert.Negocio.Clases
                                 // seguramente a ejercicio actual o otros. Lo que no permitiríamos sería que las facturas estuvieran certificadas pero no asignan
                                 // los datos certificados a este addon
 
-                                string lcWhereDatos = " TIPO_CERT = " + DB.SQLString((int)FACTUCERT._eTipoCertifica.Borrador, 0) + " ";
+                                string lcWhereDatos = " TIPO_CERT = " + DB.SQLString((int)TiposDocFactuCert.Borrador, 0) + " ";
 
                                 // AND binds tighter than OR, so this matches draft documents, or
                                 // sales documents whose series and number appear in CUOFRA.
@@ -2700,7 +2700,7 @@ namespace gardenix.factucert.Negocio.Clases
                             return;
                         }
 
-                        if (teLogMovimiento == eLogTipoMovimiento.Alta)
+                        if (teLogMovimiento == eLogTipoMovimiento.Nuevo)
                         {                               
                             FACTUCERT._CrearRegistroCertificacion(((obveVanTPV)toEntidad)._Empresa, ((obveVanTPV)toEntidad)._Cabecera._Ejercicio, ((obveVanTPV)toEntidad)._Letra, ((obveVanTPV)toEntidad)._Numero,
                                 ((obveVanTPV)toEntidad)._Numero, TipoDocumentoCertificar.Ticket, TipoRegistroCertif.AltaDocumentoBorrador, "Alta de documento con estado borrador");
@@ -2730,7 +2730,7 @@ namespace gardenix.factucert.Negocio.Clases
                             return;
                        }
 
-                       if (teLogMovimiento == eLogTipoMovimiento.Alta)                      
+                       if (teLogMovimiento == eLogTipoMovimiento.Nuevo)                      
                        {                                                                               
                             FACTUCERT._CrearRegistroCertificacion(((obveVanFRA)toEntidad)._Empresa, ((obveVanFRA)toEntidad)._Cabecera._Ejercicio, "", ((obveVanFRA)toEntidad)._Cabecera._Factura,
                                 ((obveVanFRA)toEntidad)._Cabecera._Factura, TipoDocumentoCertificar.Factura, TipoRegistroCertif.AltaDocumentoBorrador, "Alta de documento con estado borrador");                            

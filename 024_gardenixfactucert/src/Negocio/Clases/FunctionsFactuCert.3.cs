@@ -11,7 +11,7 @@ using gardenix.factucert.Negocio.Enums;
 
 namespace gardenix.factucert.Negocio.Clases
 {
-    public static class FunctionsFactuCert
+    public static partial class FunctionsFactuCert
     {
         /// <summary>
         /// Comprueba si certificado verifactu no está delclarado en el terminal del que se emite la factura
@@ -39,9 +39,9 @@ namespace gardenix.factucert.Negocio.Clases
         /// </summary>
         public static bool _EsUltimaFacturaModificada(string tcEmpresa, string tcEjercicio, string tcFactura, string tcIdFc)
         {
-            List<DB.QueryParams> lcEsUltimaFacturaModificadaParametrosSQL = new List<DB.QueryParams> {                              new DB.QueryParams("@empresa", tcEmpresa),
-                                                                                                        new DB.QueryParams("@ejercicio", tcEjercicio),
-                                                                                                        new DB.QueryParams("@numero", tcFactura),
+            List<DB.QueryParams> lcEsUltimaFacturaModificadaParametrosSQL = new List<DB.QueryParams> {                              new DB.QueryParams("@empresa", tcEmpresa, SqlDbType.Char),
+                                                                                                        new DB.QueryParams("@ejercicio", tcEjercicio, SqlDbType.Char),
+                                                                                                        new DB.QueryParams("@numero", tcFactura, SqlDbType.Char),
                                                                                                        };
 
             // Only rows with tiporeg = 1 are read, and the ordering by numero then linea decides
@@ -66,9 +66,9 @@ namespace gardenix.factucert.Negocio.Clases
         /// </summary>
         public static bool _EsFacturaModificada(string tcEmpresa, string tcEjercicio, string tcFactura)
         {
-            List<DB.QueryParams> lcEsFacturaModificadaParametrosSQL = new List<DB.QueryParams> {                              new DB.QueryParams("@empresa", tcEmpresa),
-                                                                                                new DB.QueryParams("@ejercicio", tcEjercicio),
-                                                                                                new DB.QueryParams("@numero", tcFactura),
+            List<DB.QueryParams> lcEsFacturaModificadaParametrosSQL = new List<DB.QueryParams> {                              new DB.QueryParams("@empresa", tcEmpresa, SqlDbType.Char),
+                                                                                                new DB.QueryParams("@ejercicio", tcEjercicio, SqlDbType.Char),
+                                                                                                new DB.QueryParams("@numero", tcFactura, SqlDbType.Char),
                                                                                                };
 
             var lcEsFacturaModificadaSQL = $@"SELECT modificado
@@ -96,7 +96,7 @@ namespace gardenix.factucert.Negocio.Clases
                 enumSistemCert == SistemasCertificacionInstalados.TicketBaiYVerifactu)
             {
                 if (FACTUCERT._FactuCertConfig._SistemaCertificacionVeriFactu)
-                    return FACTUCERT._FactuCertConfig._Territorio == (int)TerritoriosFactuCert.Espana;
+                    return FACTUCERT._FactuCertConfig._Territorio == (int)TerritoriosFactuCert.Comun;
             }
 
             return false;
@@ -149,9 +149,9 @@ namespace gardenix.factucert.Negocio.Clases
         {
             var lcEsFacturaAnuladaParametrosSQL = new List<DB.QueryParams>();
 
-            lcEsFacturaAnuladaParametrosSQL.Add(new DB.QueryParams("@empresa", tcEmpresa)); var lcEsFacturaAnuladaSQLWhere01 = "f.empresa = @empresa";
-            lcEsFacturaAnuladaParametrosSQL.Add(new DB.QueryParams("@factura", tcFactura)); var lcEsFacturaAnuladaSQLWhere02 = "f.numero = @factura";
-            lcEsFacturaAnuladaParametrosSQL.Add(new DB.QueryParams("@ejercicio", tcEjercicio)); var lcEsFacturaAnuladaSQLWhere03 = "f.ejercicio = @ejercicio";
+            lcEsFacturaAnuladaParametrosSQL.Add(new DB.QueryParams("@empresa", tcEmpresa, SqlDbType.Char)); var lcEsFacturaAnuladaSQLWhere01 = "f.empresa = @empresa";
+            lcEsFacturaAnuladaParametrosSQL.Add(new DB.QueryParams("@factura", tcFactura, SqlDbType.Char)); var lcEsFacturaAnuladaSQLWhere02 = "f.numero = @factura";
+            lcEsFacturaAnuladaParametrosSQL.Add(new DB.QueryParams("@ejercicio", tcEjercicio, SqlDbType.Char)); var lcEsFacturaAnuladaSQLWhere03 = "f.ejercicio = @ejercicio";
 
             // The invoice must have a matching ANFACTUVEN row and anulado equal to 1 or 2; a flag
             // without that row does not count as cancelled.

@@ -485,8 +485,8 @@ namespace gardenix.factucert.Negocio.Clases
                 // and only outside VeriFactu.
                 if (_oExtAsiento._ModEstado > 0)
                 {
-                    _oExtAsiento._ModEstado = CallaBex.S50.Modelos.Clases.EstadoAEATModelos.NoModelizado;
-                    _oExtAsiento._TipoEnvio = CallaBex.S50.Modelos.Clases.TipoEnvioModelos.NoEnviado;
+                    _oExtAsiento._ModEstado = CallaBex.S50.Modelos.Clases.EstadoAEATModelos.Nada;
+                    _oExtAsiento._TipoEnvio = CallaBex.S50.Modelos.Clases.TipoEnvioModelos.Pendiente;
                 }
 
                 // This only clears the caller's reference, since the parameter is by ref. The

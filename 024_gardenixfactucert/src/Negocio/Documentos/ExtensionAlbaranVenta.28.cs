@@ -2,41 +2,25 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using gardenix.common.api.Transacciones;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
 using gardenix.factucert.Negocio.Interficies;
-using brinoria.common.values;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.windows;
 using brinoria.@global;
-using brinoria.common.valid;
 
 namespace gardenix.factucert.Negocio.Documentos
 {
-	public class ExtensionAlbaranVenta : ExtensionBaseAlbaran
+	public partial class ExtensionAlbaranVenta : ExtensionBaseAlbaran
 	{
 		#region _Atributos
 
-		protected string _cEmpresa = "";
 
 		#endregion
 
 		#region _Propiedades
-
-		public override DatosAdicionalesBase _DatosAdicionales
-		{
-			// Each read returns a new instance, so values set on it are not kept between reads.
-			get { return new DatosAdicionalesFacturarAlbaran(); }
-		}
-
-		protected internal DatosAdicionalesBase _DatosAdicionalesFactura
-		{
-			get { return new DatosAdicionalesFacturaVenta(); }
-		}
 
 		#endregion
 

@@ -5,16 +5,8 @@ using CallaBex.S50.Modelos.enumerados;
 using CallaBex.S50.Modelos.ModelosFiscalLibros;
 using CallaBex.S50.Modelos.Interficies;
 using gardenix.factucert.Negocio.Clases;
-using gardenix.factucert.Negocio.Clases.Extinvoice;
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.Negocio.Libros;
-using gardenix.factucert.Negocio.ModelosEconomicos;
 using gardenix.factucert.Negocio.ModelosFiscalLibros;
-using gardenix.factucert.Negocio.Rentas;
-using gardenix.factucert.Negocio.TBAI.RespuestaTBAI;
-using gardenix.factucert.Utilidades;
-using gardenix.factucert.Utilidades.CertificadaTerceros;
-using gardenix.factucert.Visual.Formularios.FormBase;
 using gardenix.factucert.Visual.UserControls;
 using brinoria.contabilidad;
 using brinoria.db;
@@ -29,6 +21,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows.Forms;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 
 namespace gardenix.factucert.Negocio.Documentos
 {
@@ -137,7 +130,7 @@ namespace gardenix.factucert.Negocio.Documentos
                     _oDtIvaRecc = new DataTable();
                     // Sales and purchase entries never query the REC tables; the table stays empty
                     // and the entry counts as neither a collection nor a payment.
-                    if (_Documento._Tipo == "0" && oAsientos._TipoAsiento != eTipoAsiento.VENTA && oAsientos._TipoAsiento != eTipoAsiento.COMPRAS)
+                    if (_Documento._Tipo == "0" && oAsientos._TipoAsiento != eTipoAsiento.AsientoFacturaVenta && oAsientos._TipoAsiento != eTipoAsiento.AsientoFacturaCompra)
                     {
                         string lcFiltro = string.Empty;
 
@@ -328,7 +321,7 @@ namespace gardenix.factucert.Negocio.Documentos
                                 _TipoDocumentoCertificar = TipoDocumentoCertificar.Ticket
                         });
                     _oStamps.Add(new Stamp{
-                            _Control = new SelloTickCertificadoIncidenciaEnvio(),
+                            _Control = new SelloTickCertificadoTercerosIncidenciaEnvio(),
                             _States = new List<int>{
                                 (int)ESTADO_RESPUESTA.INCIDENCIA_ENVIO},
                                 _TipoDocCrearFactura = TipoDocCrearFactura.CertificadaTerceros,
@@ -430,7 +423,7 @@ namespace gardenix.factucert.Negocio.Documentos
             {
                 // Caches are dropped in AFTER so the status is rebuilt from the entry just loaded
                 // rather than from a previous one.
-                if (_eBeforeAfter == TipoExecute.AFTER)
+                if (_eBeforeAfter == TipoExecute.After)
                 {
                     _oDtIvaDot = null;
                     _oDtLinEOS = null;
@@ -460,7 +453,7 @@ namespace gardenix.factucert.Negocio.Documentos
                 ActualizarHistorial(true);
                 // Pending certification data are removed only after the delete has gone through,
                 // and only for invoices not yet sent or not certifiable.
-                if (_eBeforeAfter == TipoExecute.AFTER && (EsCertificadaTercerosNoEnviada() || EsFacturaVentaNoCertificable()))
+                if (_eBeforeAfter == TipoExecute.After && (EsCertificadaTercerosNoEnviada() || EsFacturaVentaNoCertificable()))
                 {
                     _EliminarDatosCertificadaTercerosNoEnviada();
                 }
@@ -526,7 +519,7 @@ namespace gardenix.factucert.Negocio.Documentos
         {
             // Read-only is only assessed in the AFTER phase and can be switched off through
             // _NoValidarSoloLectura.
-            if (_eBeforeAfter == TipoExecute.AFTER && !_NoValidarSoloLectura)
+            if (_eBeforeAfter == TipoExecute.After && !_NoValidarSoloLectura)
             {
                 if (esAsientoOperacionSeguro() || esAsientoArrendamientoLocalNegocio() || EsAsientoFacturaVenta() || (EsAsientoFacturaCompra() && !EsAsientoFacturaNominas()) || (EsAsientoCobroPagoRECC() || EsAsientoDetOperIntracomunitarias() || EsIngresoSinFactura() || EsGastoSinFactura() || EsRegularizacionBien()))
                 {
@@ -554,14 +547,14 @@ namespace gardenix.factucert.Negocio.Documentos
 
         public override bool _Asiento_SoloLectura_Modificable()
         {
-            if (_eBeforeAfter == TipoExecute.AFTER && EsAsientoFacturaVentaCertificada()) { return true; }
+            if (_eBeforeAfter == TipoExecute.After && EsAsientoFacturaVentaCertificada()) { return true; }
             return false;
         }
 
         public override bool _DescargarDatos()
         {
             bool lbReturn = base._DescargarDatos();
-            if (lbReturn && _eBeforeAfter == TipoExecute.AFTER)
+            if (lbReturn && _eBeforeAfter == TipoExecute.After)
             {
                 // The stamps are hidden before the cached data are dropped, so the next entry does
                 // not show them.
@@ -570,8 +563,8 @@ namespace gardenix.factucert.Negocio.Documentos
                     _oDatosAdi = null;
                     SelloCertificada(false, false, null);
                 }
-                _ModEstado = EstadoAEATModelos.SinEnviar;
-                _TipoEnvio = TipoEnvioModelos.Desconocido;
+                _ModEstado = EstadoAEATModelos.Pendiente;
+                _TipoEnvio = TipoEnvioModelos.Nada;
                 _Actualizar = eActualizar.Pendiente;
                 // A line-modification permission lasts for one entry only; it also re-enables the
                 // read-only check.
@@ -676,8 +669,8 @@ namespace gardenix.factucert.Negocio.Documentos
         private bool LoadEstado()
         {
             _CuentaAsiento = string.Empty;
-            _ModEstado = EstadoAEATModelos.SinEnviar;
-            _TipoEnvio = TipoEnvioModelos.Desconocido;
+            _ModEstado = EstadoAEATModelos.Pendiente;
+            _TipoEnvio = TipoEnvioModelos.Nada;
             if (_Libro == null)
             {
                 return false;
@@ -689,12 +682,12 @@ namespace gardenix.factucert.Negocio.Documentos
             if (EsFacturaVentaCertificadaTerceros())
             {
                 _CuentaAsiento = GetCuenta();
-                _ModEstado = EstadoAEATModelos.EnviadoCorrecto;
+                _ModEstado = EstadoAEATModelos.Aceptada;
                 _TipoEnvio = TipoEnvioModelos.CertificadaTerceros;
             }
             else if (EsFacturaVentaIVAExcludio())
             {
-                _ModEstado = EstadoAEATModelos.CorrectoEnAEAT;
+                _ModEstado = EstadoAEATModelos.Aceptada;
                 _TipoEnvio = TipoEnvioModelos.CertificadaTerceros;
             }
             else
@@ -823,7 +816,7 @@ namespace gardenix.factucert.Negocio.Documentos
 
         private bool EsAsientoFacturaVentaCertTercerosNoEnvPendiente()
         {
-            return _oDatosAdicionales != null && _oDatosAdicionales._CertificadaTercerosNoEnviada && _ModEstado == EstadoAEATModelos.SinEnviar;
+            return _oDatosAdicionales != null && _oDatosAdicionales._CertificadaTercerosNoEnviada && _ModEstado == EstadoAEATModelos.Pendiente;
         }
 
         private bool EsEntrega()
@@ -835,12 +828,12 @@ namespace gardenix.factucert.Negocio.Documentos
         {
             // Only entries with at most one invoice and a non-blank number count as a sales
             // invoice.
-            return _Documento != null && (_Documento as Asientos)._TipoAsiento == eTipoAsiento.VENTA && (_Documento as Asientos)._Facturas.Count <= 1 && !string.IsNullOrWhiteSpace(_Documento._Factura);
+            return _Documento != null && (_Documento as Asientos)._TipoAsiento == eTipoAsiento.AsientoFacturaVenta && (_Documento as Asientos)._Facturas.Count <= 1 && !string.IsNullOrWhiteSpace(_Documento._Factura);
         }
 
         private bool EsAsientoFacturaCompra()
         {
-            return _Documento != null && (_Documento as Asientos)._TipoAsiento == eTipoAsiento.COMPRAS && (_Documento as Asientos)._Facturas.Count <= 1 && !string.IsNullOrWhiteSpace(_Documento._Factura);
+            return _Documento != null && (_Documento as Asientos)._TipoAsiento == eTipoAsiento.AsientoFacturaCompra && (_Documento as Asientos)._Facturas.Count <= 1 && !string.IsNullOrWhiteSpace(_Documento._Factura);
         }
 
         private bool EsAsientoFacturaNominas()
@@ -913,7 +906,7 @@ namespace gardenix.factucert.Negocio.Documentos
             if (EsAsientoFacturaVenta())
             {
                 // True only when the state query returns 0 and reports a non-zero SII state.
-                tlEnviarSII = (_Documento as Asientos)._EstadoSII(ref tnEstadoSII) == 0 && tnEstadoSII != 0;
+                tlEnviarSII = (_Documento as Asientos)._EstadoSII(out tnEstadoSII) == 0 && tnEstadoSII != 0;
             }
             return tlEnviarSII;
         }
@@ -1085,15 +1078,15 @@ namespace gardenix.factucert.Negocio.Documentos
         {
             // Only decides while still Pending, so a second BEFORE call in the same cycle keeps
             // the first decision.
-            if (_eBeforeAfter == TipoExecute.BEFORE && _Actualizar == eActualizar.Pendiente)
+            if (_eBeforeAfter == TipoExecute.Before && _Actualizar == eActualizar.Pendiente)
             {
                 _Actualizar = (EsAsientoDetOperIntracomunitarias() || EsGastoSinFactura() || EsIngresoSinFactura() || EsRegularizacionBien() ||
                               (!tlDelete && (EsCobroRECC() || EsPagoRECC())) || //Si es eliminación no se actualiza
-                              (FACTUCERT._FactuCertConfig._Territorio == 3 && ((_Documento as Asientos)._TipoAsiento == eTipoAsiento.VENTA || (_Documento as Asientos)._TipoAsiento == eTipoAsiento.COMPRAS))) ? eActualizar.Si : eActualizar.No;
+                              (FACTUCERT._FactuCertConfig._Territorio == 3 && ((_Documento as Asientos)._TipoAsiento == eTipoAsiento.AsientoFacturaVenta || (_Documento as Asientos)._TipoAsiento == eTipoAsiento.AsientoFacturaCompra))) ? eActualizar.Si : eActualizar.No;
             }
             // Resets to No at the end so the history is written at most once per Pending cycle;
             // _DescargarDatos sets it back to Pending.
-            if (_eBeforeAfter == TipoExecute.AFTER && _Actualizar == eActualizar.Si)
+            if (_eBeforeAfter == TipoExecute.After && _Actualizar == eActualizar.Si)
             {
                 if (_Libro != null && _Libro._Filas.Count() > 0)
                 {
@@ -1101,10 +1094,10 @@ namespace gardenix.factucert.Negocio.Documentos
                     // Only entries with a status other than SinEnviar or status 3 record a
                     // deletion in the history; the status is reset first so each response built
                     // below carries SinEnviar and EliminacionFactura.
-                    if (_ModEstado != EstadoAEATModelos.SinEnviar && _ModEstado != (EstadoAEATModelos)3)
+                    if (_ModEstado != EstadoAEATModelos.Pendiente && _ModEstado != (EstadoAEATModelos)3)
                     {
-                        _ModEstado = EstadoAEATModelos.SinEnviar;
-                        _TipoEnvio = TipoEnvioModelos.EliminacionFactura;
+                        _ModEstado = EstadoAEATModelos.Pendiente;
+                        _TipoEnvio = TipoEnvioModelos.Baja;
                         foreach (IRespuestaFactura oFila in GetRespuestas())
                         {
                             // Keeps the first response so the state deletion below refers to the

@@ -157,14 +157,14 @@ namespace gardenix.factucert.Negocio.Documentos
 
 		#region Atributos
 
-		protected string _cAny = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_any"));
-		protected string _cEmpresa = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_empresa"));
+		protected string _cAny = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_any"));
+		protected string _cEmpresa = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_empresa"));
 		protected string _Borrador { get; set; } = string.Empty;
 		protected string _TBAI { get; set; } = string.Empty;
 		protected string _QRTBAI { get; set; } = string.Empty;
 		protected string _HusoHora { get; set; } = string.Empty;
 		protected string _QRVERIFAC { get; set; } = string.Empty;
-		protected string _Terminal { get; set; } = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_terminal"));
+		protected string _Terminal { get; set; } = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_terminal"));
 		protected string _Firma { get; set; } = string.Empty;
 		protected string _NumSerieFactura { get; set; } = string.Empty;
 		protected string _FechaOperacion { get; set; } = string.Empty;
@@ -638,7 +638,7 @@ namespace gardenix.factucert.Negocio.Documentos
 			if (tlstValidaciones.Count > 0)
 			{
 				// Si hay errores individuales mostrarlos.
-				List<IValidacionFacturaCertificada> lstErrores = tlstValidaciones.Where(r => r._Result._Tipo == brinoria.enumerations.TipoMensaje.error).ToList();
+				List<IValidacionFacturaCertificada> lstErrores = tlstValidaciones.Where(r => r._Result._Tipo == brinoria.enumerations.TipoMensaje.Error).ToList();
 
 				if (lstErrores.Count != 0)
 				{
@@ -648,7 +648,7 @@ namespace gardenix.factucert.Negocio.Documentos
 				else
 				{
 					// Mostrar las alertas si hay.
-					List<IValidacionFacturaCertificada> lstAdAlertas = tlstValidaciones.Where(r => r._Result._Tipo == brinoria.enumerations.TipoMensaje.advertencia).ToList();
+					List<IValidacionFacturaCertificada> lstAdAlertas = tlstValidaciones.Where(r => r._Result._Tipo == brinoria.enumerations.TipoMensaje.Warning).ToList();
 					if (lstAdAlertas.Count > 0)
 					{
 						// Without a linked form, warnings are accepted silently. The calling form
@@ -723,7 +723,7 @@ namespace gardenix.factucert.Negocio.Documentos
 			// Guardamos los mensajes que obtenemos
 			string lcMensaje = string.Empty;
 
-			List<IValidacionFacturaCertificada> lstErrores = tlstValidaciones.Where(r => r._Result._Tipo == brinoria.enumerations.TipoMensaje.error).ToList();
+			List<IValidacionFacturaCertificada> lstErrores = tlstValidaciones.Where(r => r._Result._Tipo == brinoria.enumerations.TipoMensaje.Error).ToList();
 			if (lstErrores.Count != 0)
 			{
 				// Cadena de errores simple, sin cabecera.
@@ -759,8 +759,8 @@ namespace gardenix.factucert.Negocio.Documentos
 			{
 				// Si la generación del nº de factura certificado utilizará en la numeración
 				// un formato con serie.
-				bool llUtilizarSeriesFacturas = Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_Factser"));
-				bool llUtilizarRelSeriesDoc = Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_Serfact"));
+				bool llUtilizarSeriesFacturas = Convert.ToBoolean(brinoria.@global.EW_GLOBAL._GetVariable("wl_Factser"));
+				bool llUtilizarRelSeriesDoc = Convert.ToBoolean(brinoria.@global.EW_GLOBAL._GetVariable("wl_Serfact"));
 
 				string lcSerieFactura = string.Empty;
 				string lcFactura = string.Empty;
@@ -768,7 +768,7 @@ namespace gardenix.factucert.Negocio.Documentos
 				int lnContador = 0;
 
 				brinoria.enumerations.eTipoContadorDocumentos lenTipoDocumento =
-					brinoria.enumerations.eTipoContadorDocumentos.Factura;
+					brinoria.enumerations.eTipoContadorDocumentos.Facturas;
 				try
 				{
 					// With series numbering the number is split into a 2-character series and an
@@ -783,13 +783,13 @@ namespace gardenix.factucert.Negocio.Documentos
 						lcFactura = this._Documento._Factura;
 					}
 
-					lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.Factura;
+					lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.Facturas;
 					if (llUtilizarSeriesFacturas && llUtilizarRelSeriesDoc)
 					{
 						// Ticket utilizado sólo en la versión con series.
 						if (lcFactura.Substring(lcFactura.Length - 1, 1).ToString() == "T")
 						{
-							lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.TiqueteVenta;
+							lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.Tickets;
 						}
 					}
 					else
@@ -798,18 +798,18 @@ namespace gardenix.factucert.Negocio.Documentos
 						// de la factura normal.
 						if (lcFactura.Trim().Substring(0, 1) == "R")
 						{
-							lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.FacturaRectificativaVenta;
+							lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.FacturasRectificativas;
 						}
 						else if (lcFactura.Trim().Substring(0, 1) == "T")
 						{
-							lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.TiqueteVenta;
+							lenTipoDocumento = brinoria.enumerations.eTipoContadorDocumentos.Tickets;
 						}
 					}
 
 					// Counter values are read before and after the rollback only for ordinary
 					// invoices, and only to log whether the rollback worked. Failures while
 					// reading are ignored on purpose.
-					if (lenTipoDocumento == brinoria.enumerations.eTipoContadorDocumentos.Factura)
+					if (lenTipoDocumento == brinoria.enumerations.eTipoContadorDocumentos.Facturas)
 					{
 						// Obtener el nº de contador.
 						DataTable ltbDatos = new DataTable();
@@ -848,7 +848,7 @@ namespace gardenix.factucert.Negocio.Documentos
 				// Retrocede los contadores de numeración de facturas.
 				CONTABILIDAD._Resta_Numero_Factura_Venta(this._cEmpresa, this._Documento._Factura);
 
-				if (lenTipoDocumento == brinoria.enumerations.eTipoContadorDocumentos.Factura)
+				if (lenTipoDocumento == brinoria.enumerations.eTipoContadorDocumentos.Facturas)
 				{
 					try
 					{
@@ -953,7 +953,7 @@ namespace gardenix.factucert.Negocio.Documentos
 				lADAlbaran._Numero = this._Documento._Factura;
 			}
 
-			lADAlbaran._Usuario = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_usuario")) + "_NET";
+			lADAlbaran._Usuario = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario")) + "_NET";
 			lADAlbaran._Borrador = string.Empty;
 			lADAlbaran._TipoCert = TipoDocCrearFactura.NoCertificada;
 			lADAlbaran._Estado = 0;
@@ -1010,7 +1010,7 @@ namespace gardenix.factucert.Negocio.Documentos
 				lADAlbaran._Numero = this._Documento._Factura;
 			}
 
-			lADAlbaran._Usuario = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_usuario")) + "_NET";
+			lADAlbaran._Usuario = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario")) + "_NET";
 			lADAlbaran._TipoCert = TipoDocCrearFactura.Certificada;
 			lADAlbaran._Estado = 1;
 			// Si no hay hora de certificación, se utiliza la fecha actual.
@@ -1049,10 +1049,10 @@ namespace gardenix.factucert.Negocio.Documentos
 			IDivisaOperable loDocumentoDivisa = (IDivisaOperable)this._Documento;
 			// Amounts are stored in the company currency. Foreign-currency documents are converted
 			// at the document's exchange rate.
-			if (!string.IsNullOrWhiteSpace(loDocumentoDivisa._Divisa) && loDocumentoDivisa._Divisa != ew.global.EW_GLOBAL._Moneda._Codigo)
+			if (!string.IsNullOrWhiteSpace(loDocumentoDivisa._Divisa) && loDocumentoDivisa._Divisa != brinoria.@global.EW_GLOBAL._Moneda._Codigo)
 			{
-				lADAlbaran._Base = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(this._Documento._TotalBaseAntesPP, loDocumentoDivisa._Divisa, ew.global.EW_GLOBAL._Moneda._Codigo, loDocumentoDivisa._Cambio);
-				lADAlbaran._TotalDocumento = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(this._Documento._TotalFacturaAsiento, loDocumentoDivisa._Divisa, ew.global.EW_GLOBAL._Moneda._Codigo, loDocumentoDivisa._Cambio);
+				lADAlbaran._Base = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(this._Documento._TotalBaseAntesPP, loDocumentoDivisa._Divisa, brinoria.@global.EW_GLOBAL._Moneda._Codigo, loDocumentoDivisa._Cambio);
+				lADAlbaran._TotalDocumento = brinoria.ewbase.Divisa._Convertir_Importe_Moneda(this._Documento._TotalFacturaAsiento, loDocumentoDivisa._Divisa, brinoria.@global.EW_GLOBAL._Moneda._Codigo, loDocumentoDivisa._Cambio);
 			}
 			else
 			{
@@ -1105,7 +1105,7 @@ namespace gardenix.factucert.Negocio.Documentos
 				lADAlbaran._Numero = this._Borrador;
 			}
 
-			lADAlbaran._Usuario = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_usuario")) + "_NET";
+			lADAlbaran._Usuario = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario")) + "_NET";
 			lADAlbaran._Borrador = this._Borrador;
 			lADAlbaran._TipoCert = TipoDocCrearFactura.Borrador;
 			lADAlbaran._Estado = 0;
@@ -1181,7 +1181,7 @@ namespace gardenix.factucert.Negocio.Documentos
 			// Certification runs only in the phase before posting. Series that are not certified,
 			// or that are certified by third parties, and a disabled module all let posting
 			// continue unchanged.
-			if (this._eBeforeAfter != TipoExecute.Despues)
+			if (this._eBeforeAfter != TipoExecute.After)
 			{
 				if (this._EsNoCertificable)
 				{
@@ -1233,12 +1233,12 @@ namespace gardenix.factucert.Negocio.Documentos
 
 		public override void _Actualizar_Factura_Albaranes()
 		{
-			if (this._eBeforeAfter != TipoExecute.Despues)
+			if (this._eBeforeAfter != TipoExecute.After)
 			{
 				if (FACTUCERT.SeConsideraActivadaFacturacionCertificada())
 				{
 					// Facturación de tickets generada desde una prueba de diagnóstico: se deja constancia en los albaranes.
-					if (System.Convert.ToBoolean(ew.global.EW_GLOBAL._GetVariable("wl_facttick_sin_validaciones")))
+					if (System.Convert.ToBoolean(brinoria.@global.EW_GLOBAL._GetVariable("wl_facttick_sin_validaciones")))
 					{
 						string lcObservacio = "Facturación de tickets generada desde una prueba de diagnóstico.";
 

@@ -4,18 +4,8 @@ using brinoria.interficies;
 using System;
 using System.Windows.Forms;
 using brinoria.@global;
-using brinoria.mantes;
-using brinoria.controls;
-using brinoria.windows;
-using brinoria.cursores;
-using brinoria.database;
-using brinoria.clases;
 using static brinoria.ewbase.ewMante;
-using brinoria.dbbase;
-using brinoria.utils;
 using brinoria.tools;
-using brinoria.dataio;
-using static brinoria.mantes.mntPaises;
 using gardenix.factucert.Negocio.Clases;
 
 namespace gardenix.factucert.Negocio.Mantes
@@ -72,7 +62,7 @@ namespace gardenix.factucert.Negocio.Mantes
 
             // The check runs only when editing an existing country, since a new one cannot appear
             // in certified documents yet.
-            if (((ewMante)_Mante)._Estado == _EstadosMantenimiento.Modificando)
+            if (((ewMante)_Mante)._Estado == _EstadosMantenimiento.EditandoRegistro)
             {
                 if (FunctionsFactuCert._HayRegistrosCertificados(_tcEmpresa, 2, ref _lCertificados))
                 {

@@ -18,6 +18,7 @@ using gardenix.factucert.Negocio.Enums;
 using ComModel240 = CallaBex.Batuz.Interfaces240.Entities.ComModel.Common;
 using ComEntities240 = CallaBex.Batuz.Entities.ComModel._240.Common;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 
 namespace gardenix.factucert.Negocio.ModelosFiscalLibros
 {
@@ -166,8 +167,8 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Número Dispositivo",
                 _TituloImpresion = "Nº Dispositivo",
-                _Tipo = TipoColumnaModelos.Texto,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Tipo = TipoColumnaModelos.Text,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_NumeroDispositivo",
                 _Readonly = true
             };
@@ -179,8 +180,8 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Epígrafe",
-                _Tipo = TipoColumnaModelos.Texto,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Tipo = TipoColumnaModelos.Text,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_Epigrafe",
                 _Readonly = true
             };
@@ -193,8 +194,8 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Número Documento",
                 _TituloImpresion = "Documento",
-                _Tipo = TipoColumnaModelos.Texto,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Tipo = TipoColumnaModelos.Text,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_NumeroDocumento",
                 _Readonly = true
             };
@@ -206,8 +207,8 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Concepto",
-                _Tipo = TipoColumnaModelos.Texto,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Tipo = TipoColumnaModelos.Text,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_Concepto",
                 _AutoSize = true,
                 _Readonly = true
@@ -220,8 +221,8 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Línea",
-                _Tipo = TipoColumnaModelos.Numerico,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Tipo = TipoColumnaModelos.Numerica,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_Linea",
                 _Readonly = true
             };
@@ -233,8 +234,8 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Asiento",
-                _Tipo = TipoColumnaModelos.Texto,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Tipo = TipoColumnaModelos.Text,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_Asiento",
                 _Readonly = true
             };
@@ -246,8 +247,8 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Referencia catastral",
-                _Tipo = TipoColumnaModelos.Texto,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Tipo = TipoColumnaModelos.Text,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_ReferenciaCatastral",
                 _Width = 160,
                 _Readonly = true
@@ -259,8 +260,8 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Descripción ingreso",
-                _Tipo = TipoColumnaModelos.Texto,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Tipo = TipoColumnaModelos.Text,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_DescripcionCuentaEOS",
                 _AutoSize = true,
                 _Readonly = true
@@ -279,7 +280,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Situación del inmueble",
                 _Tipo = TipoColumnaModelos.SubTabla,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_SituacionInmueble",
                 _PosiblesValores = oLibCol3,
                 _Width = 150,
@@ -292,8 +293,8 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Hora Expedición",
-                _Tipo = TipoColumnaModelos.Texto,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Tipo = TipoColumnaModelos.Text,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_HoraExpedicion",
                 _Readonly = true
             };
@@ -322,7 +323,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Tipo operación asientos",
                 _Tipo = TipoColumnaModelos.SubTabla,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_TipoOperacionAsientoSeguros",
                 _PosiblesValores = oLibCol3,
                 _Readonly = true
@@ -335,8 +336,8 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Plazo operación intracomunitaria",
-                _Tipo = TipoColumnaModelos.Numerico,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Tipo = TipoColumnaModelos.Numerica,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_PlazoOperacionIntra",
                 _Readonly = false
             };
@@ -348,8 +349,8 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Trimestre 1",
-                _Tipo = TipoColumnaModelos.Base,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Tipo = TipoColumnaModelos.Numerica,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_Trimestre1",
                 _Readonly = true
             };
@@ -360,8 +361,8 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Trimestre 2",
-                _Tipo = TipoColumnaModelos.Base,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Tipo = TipoColumnaModelos.Numerica,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_Trimestre2",
                 _Readonly = true
             };
@@ -372,8 +373,8 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Trimestre 3",
-                _Tipo = TipoColumnaModelos.Base,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Tipo = TipoColumnaModelos.Numerica,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_Trimestre3",
                 _Readonly = true
             };
@@ -384,8 +385,8 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Trimestre 4",
-                _Tipo = TipoColumnaModelos.Base,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Tipo = TipoColumnaModelos.Numerica,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_Trimestre4",
                 _Readonly = true
             };
@@ -397,8 +398,8 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Tipo Bien",
-                _Tipo = TipoColumnaModelos.Texto,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Tipo = TipoColumnaModelos.Text,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_TipoBienTexto",
                 _AutoSize = true,
                 _Readonly = true
@@ -411,8 +412,8 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Motivo baja",
-                _Tipo = TipoColumnaModelos.Texto,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Tipo = TipoColumnaModelos.Text,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_MotivoBajaBienTexto",
                 _AutoSize = true,
                 _Readonly = true
@@ -429,7 +430,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "Subcapítulo",
                 _Tipo = TipoColumnaModelos.SubTabla,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_SubcapituloBien",
                 _PosiblesValores = oLibCol3,
                 _Readonly = true
@@ -442,8 +443,8 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {
                 _Titulo = "Título",
-                _Tipo = TipoColumnaModelos.Texto,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Tipo = TipoColumnaModelos.Text,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_TituloPosesionBienTexto",
                 _Readonly = true,
             };
@@ -458,7 +459,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             {
                 _Titulo = "* Subcapítulo",
                 _Tipo = TipoColumnaModelos.SubTabla,
-                _Propiedad = CamposModelos.LibFactucert,
+                _Propiedad = CamposModelos.Personalizado,
                 _PropiedadNombrePersonalizado = "_SubcapituloBien",
                 _PosiblesValores = oLibCol3,
                 _Readonly = false,
@@ -742,15 +743,15 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
         }
 
         // accesos a los métodos protegidos de estado
-        protected internal void _DatosBorrarEstadoFactucer(CallaBex.SII.Interfaces.Entities.Respuesta.IRespuestaFactura toResp, ref StringBuilder tcEstado)
+        protected internal void _DatosBorrarEstadoFactucer(CallaBex.S50.Modelos.Interficies.IRespuestaFactura toResp, ref StringBuilder tcEstado)
         {
             _DatosBorrarEstado(toResp, ref tcEstado);
         }
-        protected internal void _DatosActualizarAdicionalesFactucer(CallaBex.SII.Interfaces.Entities.Respuesta.IRespuestaFactura toResp, ref StringBuilder tcEstado)
+        protected internal void _DatosActualizarAdicionalesFactucer(CallaBex.S50.Modelos.Interficies.IRespuestaFactura toResp, ref StringBuilder tcEstado)
         {
             _DatosActualizarAdicionales(toResp, ref tcEstado);
         }
-        protected internal void _DatosActualizarEstadoFactucer(CallaBex.SII.Interfaces.Entities.Respuesta.IRespuestaFactura toResp, ref StringBuilder tcEstado)
+        protected internal void _DatosActualizarEstadoFactucer(CallaBex.S50.Modelos.Interficies.IRespuestaFactura toResp, ref StringBuilder tcEstado)
         {
             _DatosActualizarEstado(toResp, ref tcEstado);
         }

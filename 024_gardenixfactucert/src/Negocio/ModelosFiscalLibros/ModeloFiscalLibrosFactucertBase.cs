@@ -1,16 +1,12 @@
 using gardenix.factucert.DataAccess.Interfaz;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
-using gardenix.factucert.Negocio.Interface;
-using brinoria.beans;
 using brinoria.db;
-using brinoria.dbbase;
 using brinoria.@global;
 using System;
 using System.Linq;
 using CallaBex.S50.Modelos;
 using CallaBex.S50.Modelos.Clases;
-using CallaBex.S50.Modelos.Enums;
 using CallaBex.S50.Modelos.Forms;
 using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos.ModelosFiscalLibros;
@@ -21,7 +17,6 @@ using System.Text;
 using System.IO;
 using System.Reflection;
 using System.Xml.Linq;
-using CallaBex.S50.Funciones;
 using brinoria.functions;
 using gardenix.factucert.Negocio.ModelosFiscalLibros._240;
 
@@ -49,7 +44,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
         {
             if (_generadorXml == null)
             {
-                _generadorXml = new GenerarXMLFactucert(this);
+                _generadorXml = new gardenix.fendezo.Negocio.ModelosFiscalLibros.GenerarXMLFendezo(this);
             }
         }
 
@@ -397,7 +392,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                                         $"and l.modelo = '{_Modelo}' AND e.ID is null " +
                                         $") l ON ih.EMPRESA = l.EMPRESA AND ih.MODELO = l.MODELO AND ih.EJERCICIO = l.EJER AND ih.EOSLIN = l.LINEA AND ih.CUENTA = l.CUENTA AND ih.EOSTIPO = l.TIPO AND ih.FECHASI = l.FECHA AND ih.MODIAE = l.MODIAE ");
 
-                _PersonalizacionDatosRefresh(InformacionModelos.EOSBajas, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.BajasEOS, loDatos);
             }
         }
 
@@ -463,7 +458,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             switch (toTipo)
             {
                 case InformacionModelos.IVARepercutido:
-                case InformacionModelos.IVARepercutidoExento:
+                case InformacionModelos.IvaExento:
                     toDatos._Campos.Add($"max(coalesce(suplidos.suplido, 0,'')) as _suplido");
                     toDatos._Campos.Add($"max(coalesce(suplidos.importe_suplido, 0,'')) as _importe_suplido");
 
@@ -551,9 +546,9 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
 
                 _CamposTablasOperacionesSeguros(loDatos, "asiento");
 
-                _CamposTablasSuplidos(InformacionModelos.IVARepercutidoExento, loDatos);
+                _CamposTablasSuplidos(InformacionModelos.IvaExento, loDatos);
 
-                _PersonalizacionDatosRefresh(InformacionModelos.IVARepercutidoExento, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.IvaExento, loDatos);
             }
         }
 
@@ -592,7 +587,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                 loDatos._TablaJoins.Add($"LEFT JOIN {DB.SQLDatabase(FACTUCERT._NombreAddOn, "estivacjre")} estrecc " +
                                         $"ON estrecc.modelo = {DB.SQLString(_Modelo)} and icj.empresa = estrecc.empresa AND icj.guid_id = estrecc.id");
 
-                _PersonalizacionDatosRefresh(InformacionModelos.COBROSRECC, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.CobrosRECC, loDatos);
             }
 
             using (var loDatos = new DatosAddCamposBase())
@@ -609,7 +604,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                 loDatos._Where.Add($"AND icj.modelo = {DB.SQLString(_Modelo)} AND icj.ejercicio = '@EJERCICIO'");
                 loDatos._Group.Add($",icj.fechacobpa");
 
-                _PersonalizacionDatosRefresh(InformacionModelos.COBROSRECCBAJA, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.AbonosCobrosRECC, loDatos);
             }
 
         }
@@ -659,7 +654,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
 
                 loDatos._TablaJoins.Add($"LEFT JOIN [multiples_ejercicios].dbo.eos e ON e.empresa = linmaxeos.empresa AND e.asi = linmaxeos.asi ");
 
-                _PersonalizacionDatosRefresh(InformacionModelos.PAGOSRECC, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.PagosRECC, loDatos);
             }
 
             using (var loDatos = new DatosAddCamposBase())
@@ -675,7 +670,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                 loDatos._Where.Add($"AND icj.modelo = {DB.SQLString(_Modelo)} AND icj.ejercicio = '@EJERCICIO'");
                 loDatos._Group.Add($",icj.fechacobpa");
 
-                _PersonalizacionDatosRefresh(InformacionModelos.PAGOSRECCBAJA, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.AbonosPagosRECC, loDatos);
             }
         }
 
@@ -695,7 +690,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                          $"\r\n                hisiva.factura = hisivamax.factura and hisiva.cuenta = hisivamax.cuenta and hisiva.linea = hisivamax.linea and hisiva.exento = 0) as ih");
                 loDatos._Where.Add(" and ih.exento = 0");
 
-                _PersonalizacionDatosRefresh(InformacionModelos.IVARepercutidoBaja, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.BajasIvaRepercutido, loDatos);
 
             }
         }
@@ -716,7 +711,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                          $"\r\n                hisiva.factura = hisivamax.factura and hisiva.cuenta = hisivamax.cuenta and hisiva.linea = hisivamax.linea and hisiva.exento = 0) as ih");
                 loDatos._Where.Add(" and ih.exento = 0");
 
-                _PersonalizacionDatosRefresh(InformacionModelos.IVASoportadoBaja, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.BajasIvaSoportado, loDatos);
 
             }
         }
@@ -752,7 +747,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                          $"\r\n                ON hisiva2.modelo = hisivamax2.modelo and hisiva2.ejercicio = hisivamax2.ejercicio and hisiva2.empresa = hisivamax2.empresa and " +
                          $"\r\n                hisiva2.factura = hisivamax2.factura and hisiva2.cuenta = hisivamax2.cuenta and hisiva2.linea = hisivamax2.linea and hisiva2.exento = 1) as ih");
 
-                _PersonalizacionDatosRefresh(InformacionModelos.IVARepercutidoExentoBaja, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.BajasIvaExento, loDatos);
             }
         }
 
@@ -785,7 +780,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                 loDatos._TablaJoins.Add($"LEFT JOIN {DB.SQLDatabase(FACTUCERT._NombreAddOn, "HISANUAL")} ih" + Environment.NewLine +
                                             $"                    ON CONVERT(VARCHAR, ih.PERIODO, 4) = estbien.ejercicio and estbien.modelo = ih.modelo and estbien.empresa = ih.empresa and estbien.guid_hist = ih.guid_id");
 
-                _PersonalizacionDatosRefresh(InformacionModelos.BIENES, loDatos);
+                _PersonalizacionDatosRefresh(InformacionModelos.BienesInversion, loDatos);
 
             }
         }
@@ -1525,9 +1520,9 @@ $"                        AND ah.periodo = {DB.SQLString(_cAny)}");
         {
             // Any environment value other than "PRE" selects production.
             if (FunctionsFactuCert._GetEntorno() == "PRE")
-                _Entorno = CallaBex.S50.Modelos.Clases.eEntornosModelos.PreProduccion;
+                _Entorno = CallaBex.S50.Modelos.Clases.eEntornosModelos.EnvioPre;
             else
-                _Entorno = CallaBex.S50.Modelos.Clases.eEntornosModelos.Produccion;
+                _Entorno = CallaBex.S50.Modelos.Clases.eEntornosModelos.EnvioPro;
         }
 
         /// <summary>
@@ -1546,7 +1541,7 @@ $"                        AND ah.periodo = {DB.SQLString(_cAny)}");
                            AND {_cCampoBloqueoBloqueo} = ''";
 
 
-            return DB.SQLExec(lc_SQL, ref liFilasAfectadas) && liFilasAfectadas > 0;
+            return DB.SQLExec(lc_SQL, out liFilasAfectadas) && liFilasAfectadas > 0;
         }
 
         /// <summary>

@@ -18,6 +18,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using brinoria.functions.Clases;
+using Criptografia = CallaBex.Verifactu.Tools.Criptografia;
 
 namespace gardenix.factucert.Negocio.Procesos
 {
@@ -45,7 +46,7 @@ namespace gardenix.factucert.Negocio.Procesos
       // ejecutar
 
       DataTable tdtTable = new DataTable();
-      lcFiltroFecha = _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Normal, "", "fechareg");
+      lcFiltroFecha = _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "", "fechareg");
       lcFiltroTerm = _Filtro_String(_Filtros, _Tipo_Filtro_String.Ltrim, "", "terminal");
 
       lcWhrEmpresa = " AND GUID_EMP = " + DB.SQLString(((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._Guid_Id.TrimEnd());
@@ -220,7 +221,7 @@ namespace gardenix.factucert.Negocio.Procesos
 
       // The event that marks the start of the process is logged before any check runs. If it
       // cannot be created, the whole verification is abandoned and treated as having anomalies.
-      if (!GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.VeriFactuRecord_05, ldicOpcionesEventoIniciaProceso, _lcEmpresa, FACTUCERT._Empresa_Eventos_01_02_DatosFiscales))
+      if (!GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item05, ldicOpcionesEventoIniciaProceso, _lcEmpresa, FACTUCERT._Empresa_Eventos_01_02_DatosFiscales))
       {
         FUNCTIONS._MessageBox("No se pudo generar correctamente el evento NO VERIFACTU 05 LANZAMIENTO PROCESO DETECCION ANOMALIAS REGISTRO EVENTOS." + Environment.NewLine + Environment.NewLine + "Mensaje de error: " + Environment.NewLine + Environment.NewLine + GeneradorEventosNoVerifactu._MensajeError, "Atención", MessageBoxButtons.OK, MessageBoxIcon.Stop);
         return false;
@@ -314,7 +315,7 @@ namespace gardenix.factucert.Negocio.Procesos
         if (!comprobacionIntegridadHuellas(row))
         {
           ldicValoresEventos.Clear();
-          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.X01_Anomalia_Integridad_De_Huellas);
+          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.Item01);
           ldicValoresEventos.Add("TipoEvento", row["TIPOEVENTO"].ToString().TrimEnd());
           ldicValoresEventos.Add("FechaHoraHusoEvento", Convert.ToDateTime(row["FECHAREG"]));
           ldicValoresEventos.Add("HuellaEvento", row["HUELLA"].ToString().TrimEnd());
@@ -445,7 +446,7 @@ namespace gardenix.factucert.Negocio.Procesos
         if (!comprobacionIntegridadFirmas(row))
         {
           ldicValoresEventos.Clear();
-          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.X02_Anomalia_Integridad_De_Firmas);
+          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.Item02);
           ldicValoresEventos.Add("TipoEvento", row["TIPOEVENTO"].ToString().TrimEnd());
           ldicValoresEventos.Add("FechaHoraHusoEvento", Convert.ToDateTime(row["FECHAREG"]));
           ldicValoresEventos.Add("HuellaEvento", row["HUELLA"].ToString().TrimEnd());
@@ -590,7 +591,7 @@ namespace gardenix.factucert.Negocio.Procesos
         if (!comprobacionTrazabilidadCadena1(loRow, loRowAnterior))
         {
           ldicValoresEventos.Clear();
-          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.X03_Anomalia_Trazabilidad_De_Cadena);
+          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.Item03);
           ldicValoresEventos.Add("TipoEvento", loRow["TIPOEVENTO"].ToString().TrimEnd());
           ldicValoresEventos.Add("FechaHoraHusoEvento", Convert.ToDateTime(loRow["FECHAREG"]));
           ldicValoresEventos.Add("HuellaEvento", loRow["HUELLA"].ToString().TrimEnd());
@@ -603,7 +604,7 @@ namespace gardenix.factucert.Negocio.Procesos
         if (!comprobacionTrazabilidadCadena4(loRow, loRowAnterior))
         {
           ldicValoresEventos.Clear();
-          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.X07_Anomalia_Trazabilidad_De_Cadena_Direccion_Contraria);
+          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.Item07);
           ldicValoresEventos.Add("TipoEvento", loRow["TIPOEVENTO"].ToString().TrimEnd());
           ldicValoresEventos.Add("FechaHoraHusoEvento", Convert.ToDateTime(loRow["FECHAREG"]));
           ldicValoresEventos.Add("HuellaEvento", loRow["HUELLA"].ToString().TrimEnd());
@@ -629,7 +630,7 @@ namespace gardenix.factucert.Negocio.Procesos
         if (!comprobacionTrazabilidadCadena2(loRow, loRowAnterior))
         {
           ldicValoresEventos.Clear();
-          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.X04_Anomalia_Trazabilidad_De_Cadena_Direccion_Contraria);
+          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.Item04);
           ldicValoresEventos.Add("TipoEvento", loRow["TIPOEVENTO"].ToString().TrimEnd());
           ldicValoresEventos.Add("FechaHoraHusoEvento", Convert.ToDateTime(loRow["FECHAREG"]));
           ldicValoresEventos.Add("HuellaEvento", loRow["HUELLA"].ToString().TrimEnd());
@@ -642,7 +643,7 @@ namespace gardenix.factucert.Negocio.Procesos
         if (!comprobacionTrazabilidadCadena3(loRow, loRowAnterior))
         {
           ldicValoresEventos.Clear();
-          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.X06_Anomalia_Trazabilidad_Encadenado);
+          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.Item06);
           ldicValoresEventos.Add("TipoEvento", loRow["TIPOEVENTO"].ToString().TrimEnd());
           ldicValoresEventos.Add("FechaHoraHusoEvento", Convert.ToDateTime(loRow["FECHAREG"]));
           ldicValoresEventos.Add("HuellaEvento", loRow["HUELLA"].ToString().TrimEnd());
@@ -727,7 +728,7 @@ namespace gardenix.factucert.Negocio.Procesos
         if (!comprobacionTrazabilidadFechas1(loRow, loRowAnterior))
         {
           ldicValoresEventos.Clear();
-          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.X10_Anomalia_Trazabilidad_De_Fechas);
+          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.Item10);
           ldicValoresEventos.Add("TipoEvento", loRow["TIPOEVENTO"].ToString().TrimEnd());
           ldicValoresEventos.Add("FechaHoraHusoEvento", Convert.ToDateTime(loRow["FECHAREG"]));
           ldicValoresEventos.Add("HuellaEvento", loRow["HUELLA"].ToString().TrimEnd());
@@ -739,7 +740,7 @@ namespace gardenix.factucert.Negocio.Procesos
         if (!comprobacionTrazabilidadFechas3(loRow))
         {
           ldicValoresEventos.Clear();
-          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.X12_Anomalia_Trazabilidad_De_Fechas_Anomalo_En_Futuro);
+          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.Item12);
           ldicValoresEventos.Add("TipoEvento", loRow["TIPOEVENTO"].ToString().TrimEnd());
           ldicValoresEventos.Add("FechaHoraHusoEvento", Convert.ToDateTime(loRow["FECHAREG"]));
           ldicValoresEventos.Add("HuellaEvento", loRow["HUELLA"].ToString().TrimEnd());
@@ -768,7 +769,7 @@ namespace gardenix.factucert.Negocio.Procesos
         if (!comprobacionTrazabilidadFechas2(loRow, loRowAnterior))
         {
           ldicValoresEventos.Clear();
-          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.X11_Anomalia_Trazabilidad_De_Fechas_Direccion_Contraria);
+          ldicValoresEventos.Add("TipoAnomalia", TipoAnomaliaEnum.Item11);
           ldicValoresEventos.Add("TipoEvento", loRow["TIPOEVENTO"].ToString().TrimEnd());
           ldicValoresEventos.Add("FechaHoraHusoEvento", Convert.ToDateTime(loRow["FECHAREG"]));
           ldicValoresEventos.Add("HuellaEvento", loRow["HUELLA"].ToString().TrimEnd());
@@ -795,7 +796,7 @@ namespace gardenix.factucert.Negocio.Procesos
       // generated events get distinct timestamps. Keep this in mind because it adds one second of
       // delay for every anomaly found.
       System.Threading.Thread.Sleep(1000);
-      if (!GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.VeriFactuRecord_06, dicValoresEventos, _lcEmpresa, null))
+      if (!GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item06, dicValoresEventos, _lcEmpresa, null))
       {
         FUNCTIONS._MessageBox("No se pudo generar correctamente el evento NO VERIFACTU 06 DETECCION ANOMALIAS REGISTRO EVENTOS." + Environment.NewLine + Environment.NewLine + "Mensaje de error: " + Environment.NewLine + Environment.NewLine + GeneradorEventosNoVerifactu._MensajeError, "Atención", MessageBoxButtons.OK, MessageBoxIcon.Stop);
         return false;

@@ -10,29 +10,23 @@ using gardenix.factucert.Negocio.Clases;
 using brinoria.perfiles;
 using brinoria.perfiles.Forms;
 
-using brinoria.controles;
 
 using brinoria.txtbox.Clases;
 
 using brinoria.functions;
 using brinoria.@global;
 
-using brinoria.excepciones;
-using brinoria.vistas;
-using brinoria.procesos;
 using brinoria.contabilidad;
-using brinoria.dbObjetos;
 using brinoria.botones;
 
-using brinoria.interlan;
 
-using brinoria.zoom.Forms;
 using brinoria.tpv;
 using brinoria.txtbox;
 using System.Runtime.Remoting.Lifetime;
 using gardenix.factucert.Negocio.Documentos;
 using gardenix.factucert.Negocio.Interficies;
 using gardenix.factucert.Negocio.Enums;
+using btContabilizarFactura = brinoria.docsven.btContabilizarFactura;
 
 namespace gardenix.factucert.Visual.Forms
 {
@@ -198,10 +192,10 @@ namespace gardenix.factucert.Visual.Forms
                                 // The invoice's send type maps to "PRO" for Produccion and to
                                 // "PRE" for anything else. A void is only allowed when the
                                 // environment configured now matches that value.
-                                string strTipoEnvioFactura = ((ExtensionFacturaVenta)((dynamic)oFactura)._Addons[FACTUCERT._NombreAddOn])._DatosAdicionales._TipoEnvio == (int)TipoEnvio.Produccion ? "PRO" : "PRE";
+                                string strTipoEnvioFactura = ((ExtensionFacturaVenta)((dynamic)oFactura)._Addons[FACTUCERT._NombreAddOn])._DatosAdicionales._TipoEnvio == (int)TipoEnvio.PRO ? "PRO" : "PRE";
                                 if (strTipoEnvioFactura != strEntornoEnvioConfigurado)
                                 {
-                                    string strTipoEnvio = FUNCTIONS._GetEnumDescription((TipoEnvio)(strTipoEnvioFactura == "PRE" ? TipoEnvio.Preproduccion : TipoEnvio.Produccion));
+                                    string strTipoEnvio = FUNCTIONS._GetEnumDescription((TipoEnvio)(strTipoEnvioFactura == "PRE" ? TipoEnvio.PRE : TipoEnvio.PRO));
                                     _oForm._MessageBox($"La factura que desea anular se ha enviado a '{strTipoEnvio}'.{Environment.NewLine}{Environment.NewLine}" +
                                         $"Para poder anular la factura tendrá que cambiar el entorno de envío configurado en Empresa/Add-ons/Facturación certificada a '{strTipoEnvio}'.",
                                         MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -1,26 +1,19 @@
-using gardenix.factucert.Visual.Objects;
-using gardenix.factucert.Visual.Objects.Compras.Factura;
-using brinoria.batuz;
 using brinoria.botones;
 using brinoria.cliente;
-using brinoria.clientepartida.DocsCompra;
 using brinoria.contabilidad;
-using brinoria.contabilidad.Compras;
 using brinoria.docscompra;
 using brinoria.docscompra.Forms;
 using static brinoria.docscompra.Proveedor;
-using brinoria.forms;
-using brinoria.forms_w;
 using brinoria.functions;
 using brinoria.global;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.parametros.Enumeradores;
 using brinoria.txtbox;
 using brinoria.txtbox.UserControls;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
+using gardenix.factucert.Negocio.Enums;
 
 namespace gardenix.factucert.Visual.Forms
 {
@@ -155,7 +148,7 @@ namespace gardenix.factucert.Visual.Forms
                 // one. The two checks are mutually exclusive, so at most one message is shown.
                 if (FACTUCERT._FactuCertConfig._Sistema == SistemaCertFactuCert.SistemaESPANOL)
                 {
-                    if (oSistCertProveedor == SistemaCertificacionProveedor.Certificado && FACTUCERT.SerieNoCertificada(_txtSerieAutoFactura._Codigo))
+                    if (oSistCertProveedor == SistemaCertificacionProveedor.CertificadaVeriFactuNoVerifactu && FACTUCERT.SerieNoCertificada(_txtSerieAutoFactura._Codigo))
                     {
                         FUNCTIONS._MessageBox("Imposible contabilizar la factura creando una autofactura." + Environment.NewLine + Environment.NewLine +
                             "Según sistema de certificación de la empresa y del proveedor ha de crear una autofactura certificada." + Environment.NewLine + Environment.NewLine +
@@ -165,7 +158,7 @@ namespace gardenix.factucert.Visual.Forms
                         return;
                     }
 
-                    if (oSistCertProveedor != SistemaCertificacionProveedor.Certificado && !FACTUCERT.SerieNoCertificada(_txtSerieAutoFactura._Codigo))
+                    if (oSistCertProveedor != SistemaCertificacionProveedor.CertificadaVeriFactuNoVerifactu && !FACTUCERT.SerieNoCertificada(_txtSerieAutoFactura._Codigo))
                     {
                         FUNCTIONS._MessageBox("Imposible contabilizar la factura creando una autofactura." + Environment.NewLine + Environment.NewLine +
                             "Según sistema de certificación de la empresa y del proveedor ha de crear una autofactura NO certificada." + Environment.NewLine + Environment.NewLine +
@@ -175,7 +168,7 @@ namespace gardenix.factucert.Visual.Forms
                         return;
                     }
                 }
-                else if (FACTUCERT._FactuCertConfig._Sistema == SistemaCertFactuCert.SistemaVERIFACTU)
+                else if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu)
                 {
                     // Under VERI*FACTU only a non-certifiable series is accepted, whatever the
                     // supplier's certification setting.

@@ -12,8 +12,6 @@ using brinoria.functions;
 using brinoria.objetos;
 using brinoria.contabilidad;
 
-using gardenix.factucert.Visual.Controles;
-using gardenix.factucert.Visual.Clases;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Documentos;
 using gardenix.factucert.Negocio.Interficies;
@@ -44,7 +42,7 @@ namespace gardenix.factucert.Visual.Forms
                 EventosDocumento(loDocumento);
 
                 // A sales delivery note with an invalid certification date keeps the dialog open.
-                if (loDocumento != null && loDocumento._TipoDocumento == eTipoDocumento.kfALAlbaranVenta && !ValidarCertificacionAlbaranFecha(loDocumento))
+                if (loDocumento != null && loDocumento._TipoDocumento == eTipoDocumento.AlbaranVenta && !ValidarCertificacionAlbaranFecha(loDocumento))
                 {
                     tlCancel = true;
                     return;
@@ -52,7 +50,7 @@ namespace gardenix.factucert.Visual.Forms
 
                 // Only sales invoices go on to the certified-invoicing checks. Every other
                 // document type, or no document at all, closes with Accept.
-                if (loDocumento == null || loDocumento._TipoDocumento != eTipoDocumento.kfFacturaVenta)
+                if (loDocumento == null || loDocumento._TipoDocumento != eTipoDocumento.FacturaVenta)
                 {
                     _lSalidaConAceptar = true;
                     return;
@@ -95,7 +93,7 @@ namespace gardenix.factucert.Visual.Forms
 
                     // R5 (a rectification of simplified invoices) is refused together with the
                     // invoice-issued-by-recipient flag.
-                    if (lDatosRectificativa && _oDatosFacturaRectificativaImp._DatosRectificativa._SIIMotivo == "R5" && oDatosFacturaContabilizacionImp._DatosAdicionalesFactura._DatosGenerales._SIITercero)
+                    if (lDatosRectificativa && ((dynamic)_oDatosFacturaRectificativaImp)._DatosRectificativa._SIIMotivo == "R5" && oDatosFacturaContabilizacionImp._DatosAdicionalesFactura._DatosGenerales._SIITercero)
                     {
                         FUNCTIONS._MessageBox("Imposible contabilizar la factura." + Environment.NewLine + "Ha seleccionado la opción de Factura emitida por destinatario y el motivo de rectificación es: R5: Rectificativa de factura simplificadas." + Environment.NewLine + "El motivo de la rectificación ha de ser distinto a R5: Rectificativa de factura simplificadas.", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK, true, "");
                         tlCancel = true;
@@ -110,7 +108,7 @@ namespace gardenix.factucert.Visual.Forms
 
                     if (lDatosRectificativa)
                     {
-                        loDocumento._DatosAdicionalesFactura._DatosRectificativa._Clonar(_oDatosFacturaRectificativaImp._DatosRectificativa);
+                        loDocumento._DatosAdicionalesFactura._DatosRectificativa._Clonar(((dynamic)_oDatosFacturaRectificativaImp)._DatosRectificativa);
                     }
 
                     if (lContabilizarConDescuentos || lDatosRectificativa)
@@ -188,7 +186,7 @@ namespace gardenix.factucert.Visual.Forms
 
                                 // An invoice date outside the fiscal year blocks an accounting
                                 // series. The reason is written into lcMensajeEjercicio.
-                                if (bIsSerieContable && brinoria.functions.FUNCTIONS._Fecha_FueraEjercicio(_dtFechaFactura.Value, true, true, 1, ref lcMensajeEjercicio))
+                                if (bIsSerieContable && brinoria.functions.FUNCTIONS._Fecha_FueraEjercicio(_dtFechaFactura.Value, true, true, 1, out lcMensajeEjercicio))
                                 {
                                     tlCancel = true;
                                     return;

@@ -6,12 +6,10 @@ using brinoria.docsven;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.functions;
-using gardenix.factucert.Rest.VeriFactu;
 using brinoria.contabilidad;
 using brinoria.docventatpv;
 using brinoria.interficies;
 using gardenix.factucert.Visual.UserControls;
-using CallaBex.Verifactu.Interfaces.Fichero;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Documentos;
 using gardenix.factucert.Negocio.Enums;
@@ -220,7 +218,7 @@ namespace gardenix.factucert.Visual.Forms
                 _oDatosCertifica = loDatosCertifica;
                 // For anything but an invoice, printing is allowed only while the data are not
                 // certified yet.
-                if (loDoc._TipoDocumento != eTipoDocumento._FRA)
+                if (loDoc._TipoDocumento != eTipoDocumento.FacturaVenta)
                 {
                     loFormImpAlb._PermitirImpresionFactura = !loDatosCertifica._IsCertificada;
                 }

@@ -1,5 +1,4 @@
 using brinoria.botones.Clases;
-using brinoria.controles;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.functions;
@@ -18,6 +17,7 @@ using gardenix.factucert.DataAccess.Dto;
 using CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0;
 using brinoria.db;
 using System.Collections.Generic;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 
 namespace gardenix.factucert.Visual.Forms
@@ -27,7 +27,7 @@ namespace gardenix.factucert.Visual.Forms
 
         private string _cRutaRaizFicherosXml = string.Empty;
         private string _cTerminal = string.Empty;
-        ewMascara _oMascaraImporte = new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.PRECIO_T8);
+        ewMascara _oMascaraImporte = new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_precioven);
         /// <summary>
         /// Company, year and period values are read once when the form is constructed. Changes made
         /// to the globals later do not reach an open form.
@@ -546,7 +546,7 @@ namespace gardenix.factucert.Visual.Forms
                         // The event receives the range the user picked, the first and last rows
                         // and the copy count. A failure is shown to the user, but the files
                         // already copied are kept.
-                        if (!GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Event09_ExportarRegistroDeEventos, loArgumentos))
+                        if (!GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item09, loArgumentos))
                         {
                             FUNCTIONS._MessageBox("No se pudo generar correctamente el evento NO VERIFACTU 09 Exportación de registros de eventos." + System.Environment.NewLine + System.Environment.NewLine
                                 + "Mensaje de error: " + System.Environment.NewLine + System.Environment.NewLine + GeneradorEventosNoVerifactu._MensajeError,

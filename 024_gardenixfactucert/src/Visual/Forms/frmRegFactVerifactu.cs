@@ -43,7 +43,7 @@ namespace gardenix.factucert.Visual.Forms
         /// </summary>
         private enum EstadoAdministracion { [System.ComponentModel.Description("Pendiente")] Pendiente = 0, [System.ComponentModel.Description("Aceptada")] Aceptada = 1, [System.ComponentModel.Description("Aceptada con errores")] AceptadaConErrores = 2, [System.ComponentModel.Description("Rechazada")] Rechazada = 3 };
 
-        private brinoria.ewbase.ewMascara _oMascaraImporte = new brinoria.ewbase.ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.MascaraImportes);
+        private brinoria.ewbase.ewMascara _oMascaraImporte = new brinoria.ewbase.ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_total);
 
         // Variables globales
         private string _lcAny = Convert.ToString(EW_GLOBAL._GetVariable("wc_any"));
@@ -1860,7 +1860,7 @@ namespace gardenix.factucert.Visual.Forms
             this.txtPeriodoHasta._Mostrar_Mensaje = true;
             this.txtPeriodoHasta._PermitirConfigUser = true;
             this.txtPeriodoHasta._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtPeriodoHasta._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtPeriodoHasta._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtPeriodoHasta._UsuarioPermiteConfigUser = false;
             this.txtPeriodoHasta.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.txtPeriodoHasta.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -1917,7 +1917,7 @@ namespace gardenix.factucert.Visual.Forms
             this.txtPeriodo._Mostrar_Mensaje = true;
             this.txtPeriodo._PermitirConfigUser = true;
             this.txtPeriodo._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtPeriodo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtPeriodo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtPeriodo._UsuarioPermiteConfigUser = false;
             this.txtPeriodo.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.txtPeriodo.Font = new System.Drawing.Font("Segoe UI", 9.5F);

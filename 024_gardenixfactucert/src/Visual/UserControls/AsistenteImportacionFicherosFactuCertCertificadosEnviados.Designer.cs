@@ -83,7 +83,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabel1
             // 
-            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.El_Control_No_Se_Localiza;
+            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel1.Font = new System.Drawing.Font("Segoe UI", 9.5f);
             this.ewlabel1.Location = new System.Drawing.Point(8, 34);
             this.ewlabel1.Name = "ewlabel1";
@@ -129,7 +129,7 @@ namespace gardenix.factucert.Visual.UserControls
             this.txtSerieCertRectiTercerosEnv._Mostrar_Mensaje = true;
             this.txtSerieCertRectiTercerosEnv._PermitirConfigUser = true;
             this.txtSerieCertRectiTercerosEnv._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtSerieCertRectiTercerosEnv._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Auto;
+            this.txtSerieCertRectiTercerosEnv._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtSerieCertRectiTercerosEnv._UsuarioPermiteConfigUser = false;
             this.txtSerieCertRectiTercerosEnv.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtSerieCertRectiTercerosEnv.Location = new System.Drawing.Point(196, 119);
@@ -140,7 +140,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabel5
             // 
-            this.ewlabel5._Localizacion = brinoria.interficies.LocalizacionOpcion.El_Control_No_Se_Localiza;
+            this.ewlabel5._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel5.AutoSize = true;
             this.ewlabel5.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel5.Location = new System.Drawing.Point(25, 123);
@@ -151,7 +151,7 @@ namespace gardenix.factucert.Visual.UserControls
             // 
             // ewlabel4
             // 
-            this.ewlabel4._Localizacion = brinoria.interficies.LocalizacionOpcion.El_Control_No_Se_Localiza;
+            this.ewlabel4._Localizacion = brinoria.interficies.LocalizacionOpcion.Bottom;
             this.ewlabel4.AutoSize = true;
             this.ewlabel4.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel4.Location = new System.Drawing.Point(25, 84);
@@ -181,7 +181,7 @@ namespace gardenix.factucert.Visual.UserControls
             this.txtSerieCertTercerosEnv._Mostrar_Mensaje = true;
             this.txtSerieCertTercerosEnv._PermitirConfigUser = true;
             this.txtSerieCertTercerosEnv._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtSerieCertTercerosEnv._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Auto;
+            this.txtSerieCertTercerosEnv._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtSerieCertTercerosEnv._UsuarioPermiteConfigUser = false;
             this.txtSerieCertTercerosEnv.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtSerieCertTercerosEnv.Location = new System.Drawing.Point(196, 82);

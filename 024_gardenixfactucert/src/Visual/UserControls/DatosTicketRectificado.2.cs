@@ -158,7 +158,7 @@ namespace gardenix.factucert.Visual.UserControls
                         if (lo.Value is _ExtensionDocVentaDocumento)
                         {
                             _ExtensionDocVentaDocumento _loAddOn = lo.Value;
-                            _loAddOn._eBeforeAfter = TipoExecute.kAfter;
+                            _loAddOn._eBeforeAfter = TipoExecute.After;
                             // The same oDatosIvaRecti is passed by ref to every extension, so each
                             // one starts from the result of the previous one.
                             _loAddOn._DatosRectificativaAbono(ref oDatosIvaRecti, ldtIva);
@@ -173,7 +173,7 @@ namespace gardenix.factucert.Visual.UserControls
                     {
                         // A failing extension is reported under its key and the loop moves on to
                         // the next one.
-                        _oDocumento._Addons_Messagebox(lo.Key, "_AddonsDatosTicketRectificativaAbono", ex.Message);
+                        ((dynamic)_oDocumento)._Addons_Messagebox(lo.Key, "_AddonsDatosTicketRectificativaAbono", ex.Message);
                     }
                 }
             }
@@ -233,7 +233,7 @@ namespace gardenix.factucert.Visual.UserControls
             }
             if (_oDocumento != null)
             {
-                btBrowTicketsRecti._Documento = _oDocumento;
+                btBrowTicketsRecti._Documento = (obveVanTPV)_oDocumento;
                 // The lookup covers tickets from the current exercise and the five before it.
                 btBrowTicketsRecti._NumeroEjerciciosAtras = 5;
                 ldtTicket = btBrowTicketsRecti._ObtenerResultados();

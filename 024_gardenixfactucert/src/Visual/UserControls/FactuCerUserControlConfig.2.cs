@@ -1,18 +1,11 @@
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
 using brinoria.botones.UserControls;
-using brinoria.combos.UserControls;
-using brinoria.combos.UserControlsBase;
-using brinoria.database.DataBase;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.empresa;
-using brinoria.folder;
-using brinoria.internetpages;
-using brinoria.librerias;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.resources;
 using brinoria.txtbox.UserControls;
 using System;
 using System.Windows.Forms;
@@ -27,7 +20,7 @@ namespace gardenix.factucert.Visual.UserControls
         {
             // Outside new or edit mode the flags must not change, because changing the date while
             // loading or browsing a record would alter the stored activation.
-            if (_FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.Nuevo && _FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.Editar)
+            if (((ewMante)_FactuCerConfig._Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((ewMante)_FactuCerConfig._Mante)._Estado != ewMante._EstadosMantenimiento.EditandoRegistro)
             {
                 return;
             }
@@ -78,9 +71,9 @@ namespace gardenix.factucert.Visual.UserControls
             ewcheckboxNo_Certticketbai.Enabled = !tlReadOnly && _FactuCertActivadoAhoraOAFuturo;
             // Territory and device choice are fixed under the verifiable system alone, so these
             // stay disabled whenever that system is selected.
-            ewcomboboxTerritorio.Enabled = !tlReadOnly && _FactuCertActivadoAhoraOAFuturo && (_FactuCerConfig._Sistema != (int)SistemasFacturacionCertificada.VERIFACTU);
-            ewcheckboxEncDipositivo.Enabled = !tlReadOnly && _FactuCertActivadoAhoraOAFuturo && (_FactuCerConfig._Sistema != (int)SistemasFacturacionCertificada.VERIFACTU);
-            Empresa loEmpresa = _FactuCerConfig._Mante;
+            ewcomboboxTerritorio.Enabled = !tlReadOnly && _FactuCertActivadoAhoraOAFuturo && (_FactuCerConfig._Sistema != (int)SistemasFacturacionCertificada.VeriFactu);
+            ewcheckboxEncDipositivo.Enabled = !tlReadOnly && _FactuCertActivadoAhoraOAFuturo && (_FactuCerConfig._Sistema != (int)SistemasFacturacionCertificada.VeriFactu);
+            Empresa loEmpresa = (Empresa)_FactuCerConfig._Mante;
 
             // The VAT-ledger exclusion applies only while the company is registered in the ledger
             // and not deregistered, and only for Guipuzcoa, Alava or the common territory.
@@ -101,7 +94,7 @@ namespace gardenix.factucert.Visual.UserControls
                 {
                     if (_FactuCertActivadoAhoraOAFuturo && _FactuCerConfig._SII)
                     {
-                        ewdatetimeNoIncSiiFactCertDesde.SetCustomFormat(ewdatetime.TypeFormat.fmtFechaCorta);
+                        ewdatetimeNoIncSiiFactCertDesde.SetCustomFormat(ewdatetime.TypeFormat.DATE);
                     }
                     else
                     {
@@ -113,22 +106,22 @@ namespace gardenix.factucert.Visual.UserControls
             }
             // The system registration date is shown for both verifiable modes but is always
             // disabled below.
-            ewlabelFec_Altsis.Visible = _FactuCertActivadoAhoraOAFuturo && ((_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTU) || (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTUoNOVERIFACTU));
-            ewdatetimeFec_Altsis.Visible = _FactuCertActivadoAhoraOAFuturo && ((_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTU) || (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTUoNOVERIFACTU));
+            ewlabelFec_Altsis.Visible = _FactuCertActivadoAhoraOAFuturo && ((_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu) || (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido));
+            ewdatetimeFec_Altsis.Visible = _FactuCertActivadoAhoraOAFuturo && ((_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu) || (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido));
             // These deregistration controls need an immediate activation; a future activation
             // alone does not show them.
-            ewbuttonHistorico.Visible = _FactuCerConfig._Activar && ((_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTU) || (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTUoNOVERIFACTU));
-            ewcheckboxBajave.Visible = _FactuCerConfig._Activar && _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTU;
-            ewdatetimeFec_Bajave.Visible = _FactuCerConfig._Activar && _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTU;
+            ewbuttonHistorico.Visible = _FactuCerConfig._Activar && ((_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu) || (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido));
+            ewcheckboxBajave.Visible = _FactuCerConfig._Activar && _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu;
+            ewdatetimeFec_Bajave.Visible = _FactuCerConfig._Activar && _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu;
             // The deregistration button appears for both verifiable modes but never for TicketBAI.
             ewbuttonBajave.Visible = _FactuCerConfig._Activar && _FactuCerConfig._Sistema != (int)SistemasFacturacionCertificada.TicketBai;
-            ewcheckboxBajaNV.Visible = _FactuCerConfig._Activar && _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTUoNOVERIFACTU;
-            ewdatetimeFec_BajaNV.Visible = _FactuCerConfig._Activar && _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTUoNOVERIFACTU;
+            ewcheckboxBajaNV.Visible = _FactuCerConfig._Activar && _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido;
+            ewdatetimeFec_BajaNV.Visible = _FactuCerConfig._Activar && _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido;
             // A company being activated in this session, either new or edited from inactive to
             // active, cannot be deregistered yet, so every deregistration control is hidden even
             // though the lines above may have shown them.
-            if ((_FactuCerConfig._Mante._Estado == ewMante._EstadosMantenimiento.Nuevo && _FactuCerConfig._Activar) ||
-                (_FactuCerConfig._Mante._Estado == ewMante._EstadosMantenimiento.Editar && _FactuCerConfig._Activar && _valorActivadoAnterior == false))
+            if ((((ewMante)_FactuCerConfig._Mante)._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo && _FactuCerConfig._Activar) ||
+                (((ewMante)_FactuCerConfig._Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro && _FactuCerConfig._Activar && _valorActivadoAnterior == false))
             {
                 ewcheckboxBajave.Visible = false;
                 ewdatetimeFec_Bajave.Visible = false;
@@ -194,8 +187,8 @@ namespace gardenix.factucert.Visual.UserControls
 
             // Certificate options depend on the maintenance state directly, not on tlReadOnly,
             // which was overwritten above.
-            bool isNotEditionState = _FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.Nuevo &&
-                                     _FactuCerConfig._Mante._Estado != ewMante._EstadosMantenimiento.Editar;
+            bool isNotEditionState = ((ewMante)_FactuCerConfig._Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo &&
+                                     ((ewMante)_FactuCerConfig._Mante)._Estado != ewMante._EstadosMantenimiento.EditandoRegistro;
 
             ewcheckboxCert_Emp.Enabled = !isNotEditionState && _FactuCertActivadoAhoraOAFuturo;
             btInfoCert_Emp.Enabled = !isNotEditionState && _FactuCertActivadoAhoraOAFuturo;
@@ -241,14 +234,14 @@ namespace gardenix.factucert.Visual.UserControls
         }
         private void VisibilidadControlesSII()
         {
-            Empresa loEmpresa = _FactuCerConfig._Mante;
+            Empresa loEmpresa = (Empresa)_FactuCerConfig._Mante;
             // The exclusion controls are only relevant for a company that is in the VAT ledger and
             // not deregistered, in Guipuzcoa, Alava or the common territory.
             bool sii = loEmpresa._SII && !loEmpresa._SIIBaja && ((_FactuCerConfig._Territorio == Convert.ToInt32(TerritoriosFactuCert.Guipuzcoa)) ||
                                 _FactuCerConfig._Territorio == Convert.ToInt32(TerritoriosFactuCert.Alava) ||
                                 _FactuCerConfig._Territorio == Convert.ToInt32(TerritoriosFactuCert.Comun));
 
-            bool activado = (_FactuCerConfig._Activar || _FactuCerConfig._ActivarAFuturo) && ((_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTU) || (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTUoNOVERIFACTU));
+            bool activado = (_FactuCerConfig._Activar || _FactuCerConfig._ActivarAFuturo) && ((_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu) || (_FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido));
 
             // They are hidden whenever a verifiable system is active or pending, whatever the
             // territory.
@@ -275,7 +268,7 @@ namespace gardenix.factucert.Visual.UserControls
             {
                 sistema = _FactuCerConfig._Sistema;
             }
-            if (sistema == (int)SistemasFacturacionCertificada.VERIFACTU)
+            if (sistema == (int)SistemasFacturacionCertificada.VeriFactu)
             {
                 ewPanelTituloCertificado._Titulo = "Certificado para presentación";
                 ewPanelTituloEnvioAutomatico._Titulo = "Envío automático de documentos certificados";
@@ -285,7 +278,7 @@ namespace gardenix.factucert.Visual.UserControls
                 ewPanelTituloCertificado._Titulo = "Certificado para firma y presentación";
                 ewPanelTituloEnvioAutomatico._Titulo = "Envío automático de documentos certificados";
             }
-            else if (sistema == (int)SistemasFacturacionCertificada.VERIFACTUoNOVERIFACTU)
+            else if (sistema == (int)SistemasFacturacionCertificada.Requerido)
             {
                 ewPanelTituloCertificado._Titulo = "Certificado para presentación";
                 ewPanelTituloEnvioAutomatico._Titulo = "Envío requerido por la administración de documentos certificados";
@@ -368,7 +361,7 @@ namespace gardenix.factucert.Visual.UserControls
             Empresa loEmp;
             if (loEmpresa == null)
             {
-                loEmp = _FactuCerConfig._Mante;
+                loEmp = (Empresa)_FactuCerConfig._Mante;
             }
             else
             {
@@ -379,7 +372,7 @@ namespace gardenix.factucert.Visual.UserControls
             if (ExtensionMante._Mante is Empresa)
             {
                 //Verificable
-                bool lbVerificable = _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTU || _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VERIFACTUoNOVERIFACTU;
+                bool lbVerificable = _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu || _FactuCerConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido;
                 bool lbTicketbai = _FactuCerConfig._Sistema == Convert.ToInt32(SistemasFacturacionCertificada.TicketBai);
 
                 // The models tab depends on the TicketBAI system and the Vizcaya territory given
@@ -465,7 +458,7 @@ namespace gardenix.factucert.Visual.UserControls
                 }
                 // Outside edit mode the first tab is selected again, because the tab that was
                 // selected may have just been removed.
-                if (((EmpresaBase)loEmp)._Estado != ewMante._EstadosMantenimiento.Editar)
+                if (((brinoria.empresa.Empresa)loEmp)._Estado != ewMante._EstadosMantenimiento.EditandoRegistro)
                 {
                     ewtabcontrolConfig.SelectedTab = ewtabcontrolConfig.TabPages[0];
                 }

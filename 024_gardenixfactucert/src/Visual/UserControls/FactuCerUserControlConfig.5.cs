@@ -10,7 +10,6 @@ using brinoria.botones;
 using brinoria.botones.UserControls;
 using brinoria.db;
 using brinoria.empresa;
-using brinoria.empresa.Extended;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.formul;
@@ -18,8 +17,6 @@ using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.objetos;
-using brinoria.replace;
-using brinoria.replace.DataKeys;
 using brinoria.txtbox.UserControls;
 
 #endregion
@@ -65,7 +62,7 @@ namespace gardenix.factucert.Visual.UserControls
       if (_ewcheckbox.Checked)
       {
         ewdatetimeNoIncSiiFactCertDesde.Enabled = true;
-        ewdatetimeNoIncSiiFactCertDesde.SetCustomFormat(ewdatetimebase.TypeFormat.ddMMyyyy);
+        ewdatetimeNoIncSiiFactCertDesde.SetCustomFormat(ewdatetimebase.TypeFormat.DATE);
 
         // The default start date is today. For TicketBai outside Guipuzcoa, it is instead a fixed
         // date.
@@ -226,7 +223,7 @@ namespace gardenix.factucert.Visual.UserControls
     /// </summary>
     private void ewcomboboxTerritorio_SelectedIndexChanged(object sender, EventArgs e)
     {
-      if (!_FactuCerConfig._Mante._IsLoading && ewcomboboxTerritorio.SelectedValue is int)
+      if (!((ewMante)_FactuCerConfig._Mante)._IsLoading && ewcomboboxTerritorio.SelectedValue is int)
       {
         // For the SII territory under TicketBai, the SII exclusion controls and the
         // send-environment panel are disabled or hidden, and the model tab is locked.
@@ -274,7 +271,7 @@ namespace gardenix.factucert.Visual.UserControls
           // Any territory other than SII or Vizcaya sends at certification time.
           ewradiobuttonEnviarAlCertificar.Checked = true;
           if ((int)ewcomboboxTerritorio.SelectedValue == (int)TerritoriosFactuCert.Guipuzcoa ||
-              (int)ewcomboboxTerritorio.SelectedValue == (int)TerritoriosFactuCert.Araba
+              (int)ewcomboboxTerritorio.SelectedValue == (int)TerritoriosFactuCert.Alava
               || _FactuCerConfig._Sistema == (int)SistemasCertificacionInstalados.VeriFactu)
           {
             ewpanelEntorno.Visible = true;
@@ -354,7 +351,7 @@ namespace gardenix.factucert.Visual.UserControls
                   _FactuCerConfig._SII = true;
                   _FactuCerConfig._FechaSII = new DateTime(2022, 12, 01);
                   ewdatetimeNoIncSiiFactCertDesde.Enabled = true;
-                  ewdatetimeNoIncSiiFactCertDesde.SetCustomFormat(ewdatetimebase.TypeFormat.ddMMyyyy);
+                  ewdatetimeNoIncSiiFactCertDesde.SetCustomFormat(ewdatetimebase.TypeFormat.DATE);
 
                   // Actualizar el control en su binding:
                   if (this.ewdatetimeNoIncSiiFactCertDesde.DataBindings.Count > 0)
@@ -426,7 +423,7 @@ namespace gardenix.factucert.Visual.UserControls
           Empresa _Empresa = (Empresa)(_FactuCerConfig._Mante);
           // A new company already in SII (and not deregistered), with no model chosen yet,
           // defaults to model option 2 and the SII deadline.
-          if (_Empresa._Estado == ewMante._EstadosMantenimiento.Nuevo && _Empresa._SII && !_Empresa._SIIBaja && _FactuCertActivadoAhoraOAFuturo &&
+          if (_Empresa._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo && _Empresa._SII && !_Empresa._SIIBaja && _FactuCertActivadoAhoraOAFuturo &&
               _FactuCerConfig._Territorio == (int)TerritoriosFactuCert.Vizcaya && String.IsNullOrWhiteSpace(_FactuCerConfig._ConfigFactuCertModelo._Modelo))
           {
             _FactuCerConfig._ConfigFactuCertModelo._ModeloPresentar = 2;

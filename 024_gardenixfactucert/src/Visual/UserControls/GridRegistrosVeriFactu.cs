@@ -8,8 +8,6 @@ using brinoria.ewbase;
 using brinoria.objetos;
 using brinoria.perfiles.Forms;
 using brinoria.functions;
-using brinoria.styles;
-using brinoria.utilidades;
 using CallaBex.S50.Modelos.Forms;
 using System;
 using System.Collections.Generic;
@@ -18,6 +16,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace gardenix.factucert.Visual.UserControls
 {
@@ -90,7 +89,7 @@ namespace gardenix.factucert.Visual.UserControls
         public ewgrid _ewgridDatos { get { return ewgridDatos; } }
 
         public DataTable _dt = new DataTable();
-        private ewMascara _oMascaraImporte = new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.Campos);
+        private ewMascara _oMascaraImporte = new ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_total);
 
         public System.Drawing.Color ColorAceptadas { get; set; }
         public System.Drawing.Color ColorAceptErrores { get; set; }
@@ -1228,7 +1227,7 @@ namespace gardenix.factucert.Visual.UserControls
 					
 					// The export event is created only after all files were copied, and it carries
 					// the date range, the boundary rows, both counts and both totals.
-					if (!GeneradorEventosNoVerifactu._CrearEvento(CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.TipoEventoEnum._08_ExportacionDeRegistrosDeFacturacion, lDatosEvento))
+					if (!GeneradorEventosNoVerifactu._CrearEvento(CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.TipoEventoEnum.Item08, lDatosEvento))
                     {
                         FUNCTIONS._MessageBox(
                                 "No se pudo generar correctamente el evento NO VERIFACTU 08 Exportación de registros de facturación."

@@ -10,21 +10,12 @@ using CallaBex.ERP.SignXAdES.Interface;
 using CallaBex.ERP.SignXAdES;
 
 using brinoria.formul;
-using Sage.Verifactu.Interfaces;
 using CallaBex.Verifactu;
 using brinoria.objetos;
 using brinoria.interficies;
-using brinoria.db.clases.Batuz;
-using gardenix.factucert.Logica;
 using gardenix.factucert.Visual.UserControls;
 using gardenix.factucert.Visual.Forms;
-using gardenix.factucert.Clases.Excepciones;
-using gardenix.factucert.Logica.Sage_Entity.Cuentas;
 using brinoria.perfiles.Forms;
-using brinoria.perfiles.S50;
-using brinoria.socios;
-using Sage.Verifactu.Interfaces.SII;
-using brinoria.lang;
 
 namespace gardenix.factucert.Visual.UserControls
 {
@@ -122,13 +113,13 @@ namespace gardenix.factucert.Visual.UserControls
         {
             bool _resultado = false;
             if (_oForm != null && _oForm is frmGestionPerfil &&
-                (this._Documento._TipoDocumento == eTipoDocumento.TPV_Ticket))
+                (((dynamic)this._Documento)._TipoDocumento == eTipoDocumento.Ticket))
             {
                 var _formPerfil = _oForm as frmGestionPerfil;
                 if (_formPerfil != null && !(_formPerfil._PerfilS50 && _formPerfil._Pantalla == "albaven"))
                     _resultado = true;
             }
-            else if (_oForm == null && (this._Documento._TipoDocumento == eTipoDocumento.TPV_Ticket))
+            else if (_oForm == null && (((dynamic)this._Documento)._TipoDocumento == eTipoDocumento.Ticket))
             {
                 _resultado = true;
             }
@@ -142,13 +133,13 @@ namespace gardenix.factucert.Visual.UserControls
         {
             bool _resultado = false;
             if (_oForm != null && _oForm is frmGestionPerfil &&
-                (this._Documento._TipoDocumento == eTipoDocumento.TPV_Albaran))
+                (((dynamic)this._Documento)._TipoDocumento == eTipoDocumento.AlbaranVenta))
             {
                 var _formPerfil = _oForm as frmGestionPerfil;
                 if (_formPerfil != null && !(_formPerfil._PerfilS50 && _formPerfil._Pantalla == "albaven"))
                     _resultado = true;
             }
-            else if (_oForm == null && (this._Documento._TipoDocumento == eTipoDocumento.TPV_Albaran))
+            else if (_oForm == null && (((dynamic)this._Documento)._TipoDocumento == eTipoDocumento.AlbaranVenta))
             {
                 _resultado = true;
             }

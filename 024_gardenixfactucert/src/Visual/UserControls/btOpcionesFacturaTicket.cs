@@ -1,30 +1,10 @@
 using CallaBex.S50.Addons;
-using CallaBex.ERP.Forms;
 using CallaBex.ERP.SignXAdES;
 using CallaBex.Verifactu;
-using CallaBex.Verifactu.Interfaces.Clases;
-using CallaBex.Verifactu.Interfaces.Enums;
-using CallaBex.TicketBAI.Interfaces.Enums;
-using CallaBex.TicketBAI.Interfaces.Clases;
-using Sage.ERP.Data;
-using Sage.ERP.Data.Domain;
-using Sage.ERP.Data.Domain.Common;
-using Sage.ERP.Data.Domain.Mantenimientos;
-using CallaBex.ERP.Data.Domain.Ventas;
 using Sage.Reporting.Model;
-using gardenix.factucert.Batuz.Clases;
-using gardenix.factucert.BindingSources;
-using gardenix.factucert.Classes;
-using gardenix.factucert.DGI.Cliente;
-using gardenix.factucert.DGI.Datos.Entity;
-using gardenix.factucert.DGI.LibroFacturas;
-using gardenix.factucert.DGI.Reportes;
-using gardenix.factucert.DGI.TBAI;
-using gardenix.factucert.DGI.Verifactu;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Visual.Forms;
 using brinoria.botones.Clases;
-using brinoria.captura;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
@@ -35,20 +15,11 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Sage.ERP.Data.Domain.Tesoreria;
 using brinoria.formul;
-using Sage.ERP.Data.Domain.Genericos;
 using System.Data.Common;
-using Sage.Data.Common;
-using gardenix.factucert.CL.Interfaces;
-using gardenix.factucert.CL.Reportes;
-using CallaBex.Verifactu.Interfaces.Clases.Mapping;
-using FactuCertEntityData.Entity;
-using CallaBex.Verifactu.Interfaces.Clases.Mapping;
-using CallaBex.LibrosIVA.Interfaces;
 using CallaBex.TicketBAI.Interfaces;
-using CallaBex.TicketBAI.Interfaces.Interfaces;
 using System.Linq.Expressions;
+using gardenix.factucert.Negocio.Enums;
 
 namespace gardenix.factucert.Visual.UserControls
 {
@@ -124,8 +95,8 @@ namespace gardenix.factucert.Visual.UserControls
 
             // The pending-send entry appears only under VERIFACTU, or under TBAI when the
             // territory is Guipúzcoa or Álava. Other TBAI territories and SII get no entry.
-            if (FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.VERIFACTU ||
-                (FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.TBAI && (FACTUCERT._FactuCertConfig._Territorio == Em_Territorio.GUIPUZCOA || FACTUCERT._FactuCertConfig._Territorio == Em_Territorio.ALAVA)))
+            if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu ||
+                (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.TicketBai && (FACTUCERT._FactuCertConfig._Territorio == (int)TerritoriosFactuCert.Guipuzcoa || FACTUCERT._FactuCertConfig._Territorio == (int)TerritoriosFactuCert.Alava)))
             {
                 ToolStripItem oEwtoolstripDocCertificadosPendientesEnvio = _OpcionesMenu.Items.Add("Documentos certificados pendientes de envío");
                 oEwtoolstripDocCertificadosPendientesEnvio.Name = "ewtoolstripDocCertificadosPendientesEnvio";
@@ -136,7 +107,7 @@ namespace gardenix.factucert.Visual.UserControls
             }
 
             // Verification reports are offered only under VERIFACTU or SII.
-            if (FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.VERIFACTU || FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.SII)
+            if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu || FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.SII)
             {
                 ToolStripItem oEwtoolstripDocVerificacionRegistrosFacturacion = _OpcionesMenu.Items.Add("Verificación de registros de facturación NO VERI*FACTU");
                 oEwtoolstripDocVerificacionRegistrosFacturacion.Name = "ewtoolstripDocVerificacionRegistrosFacturacion";
@@ -176,8 +147,8 @@ namespace gardenix.factucert.Visual.UserControls
             oEwtoolstripDatosCertificaFactura.Click += new System.EventHandler(this.ewtoolstripDatosCertificaFactura_Click);
             _OpcionesMenu.Items.Add(oEwtoolstripDatosCertificaFactura);
 
-            if (FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.VERIFACTU ||
-                (FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.TBAI && (FACTUCERT._FactuCertConfig._Territorio == Em_Territorio.GUIPUZCOA || FACTUCERT._FactuCertConfig._Territorio == Em_Territorio.ALAVA)))
+            if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu ||
+                (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.TicketBai && (FACTUCERT._FactuCertConfig._Territorio == (int)TerritoriosFactuCert.Guipuzcoa || FACTUCERT._FactuCertConfig._Territorio == (int)TerritoriosFactuCert.Alava)))
             {
                 ToolStripItem oEwtoolstripDocCertificadosPendientesEnvio = _OpcionesMenu.Items.Add("Documentos certificados pendientes de envío");
                 oEwtoolstripDocCertificadosPendientesEnvio.Name = "ewtoolstripDocCertificadosPendientesEnvio";
@@ -197,7 +168,7 @@ namespace gardenix.factucert.Visual.UserControls
 
             // Modify and the record-modification entries share the VERIFACTU/SII condition with
             // the verification reports.
-            if (FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.VERIFACTU || FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.SII)
+            if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu || FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.SII)
             {
                 ToolStripItem oEwtoolstripModifFacturaCertif = _OpcionesMenu.Items.Add("Modificar factura certificada");
                 oEwtoolstripModifFacturaCertif.Name = "ewtoolstripModificarFacturaFactucert";
@@ -324,20 +295,20 @@ namespace gardenix.factucert.Visual.UserControls
 
             // Key values are read before the document is abandoned, so the reload below uses the
             // keys of the document that was edited.
-            string cEmpresa = _Documento._Empresa;
-            string cLetra = _Documento._Letra;
-            string cNumero = _Documento._Numero;
+            string cEmpresa = ((dynamic)_Documento)._Empresa;
+            string cLetra = ((dynamic)_Documento)._Letra;
+            string cNumero = ((dynamic)_Documento)._Numero;
 
             // Abandon runs only for a document that has a number. For one without a number, the
             // reload is attempted directly.
-            if (!string.IsNullOrWhiteSpace(_Documento._Numero))
+            if (!string.IsNullOrWhiteSpace(((dynamic)_Documento)._Numero))
             {
-                _Documento._Abandonar_Documento(true);
+                ((dynamic)_Documento)._Abandonar_Documento(true);
             }
 
             // Reloads so the screen shows the document as stored after the modification. Note the
             // argument order: number comes before letter.
-            _Documento._Load(cEmpresa, cNumero, cLetra);
+            ((dynamic)_Documento)._Load(cEmpresa, cNumero, cLetra);
         }
 
         private void ewtoolstripModifRegFacturacion_Click(object sender, System.EventArgs e)

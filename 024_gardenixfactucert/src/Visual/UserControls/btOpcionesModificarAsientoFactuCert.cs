@@ -1,6 +1,5 @@
 using gardenix.factucert.Negocio.Documentos;
 using gardenix.factucert.Negocio.Enums;
-using brinoria.asientos;
 using brinoria.contabilidad;
 using brinoria.formul;
 using brinoria.functions;
@@ -47,17 +46,17 @@ namespace gardenix.factucert.Visual.UserControls
         private bool ValidTipoFactura()
         {
             var lbResultado = false;
-            if ((_Documento != null) && (eTipoAsiento.Compra == ((Asientos)_Documento)._TipoAsiento || eTipoAsiento.Venta == ((Asientos)_Documento)._TipoAsiento))
+            if ((_Documento != null) && (eTipoAsiento.AsientoFacturaCompra == ((Asientos)_Documento)._TipoAsiento || eTipoAsiento.AsientoFacturaVenta == ((Asientos)_Documento)._TipoAsiento))
             {
                 // Purchase and sales entries are cast straight from the add-on dictionary with no
                 // key check, so a missing key throws here, unlike the guarded lookup in
                 // EsGastoIngresoSinFactura.
                 _oExtAsientos = (ExtensionAsientos)((Dictionary<string, object>)((Asientos)_Documento)._Addons)[FACTUCERT._NombreAddOn];
-                if (eTipoAsiento.Compra == ((Asientos)_Documento)._TipoAsiento)
+                if (eTipoAsiento.AsientoFacturaCompra == ((Asientos)_Documento)._TipoAsiento)
                 {
                     lbResultado = AsientosFacturaCompra();
                 }
-                else if (eTipoAsiento.Venta == ((Asientos)_Documento)._TipoAsiento)
+                else if (eTipoAsiento.AsientoFacturaVenta == ((Asientos)_Documento)._TipoAsiento)
                 {
                     lbResultado = AsientosFacturaVenta();
                 }
@@ -209,19 +208,19 @@ namespace gardenix.factucert.Visual.UserControls
             {
                 // Confirmed or rejected entries are always switched to resend through
                 // SiiFactuCert, whatever their previous send type.
-                if (_oExtAsientos._ModEstado == EstadoAEATModelos.Confirmado || _oExtAsientos._ModEstado == EstadoAEATModelos.Rechazado)
+                if (_oExtAsientos._ModEstado == EstadoAEATModelos.Aceptada || _oExtAsientos._ModEstado == EstadoAEATModelos.Rechazada)
                 {
                     _oExtAsientos._ModEstado = EstadoAEATModelos.Modificadas;
                     _oExtAsientos._TipoEnvio = TipoEnvioModelos.SiiFactuCert;
                     lbSiModificado = true;
                 }
-                else if (_oExtAsientos._ModEstado == EstadoAEATModelos.Correctas && _oExtAsientos._TipoEnvio == TipoEnvioModelos.FicheroVerifactu)
+                else if (_oExtAsientos._ModEstado == EstadoAEATModelos.Aceptada && _oExtAsientos._TipoEnvio == TipoEnvioModelos.FicheroVerifactu)
                 {
                     _oExtAsientos._ModEstado = EstadoAEATModelos.Modificadas;
                     _oExtAsientos._TipoEnvio = TipoEnvioModelos.FicheroVerifactu;
                     lbSiModificado = true;
                 }
-                else if (_oExtAsientos._ModEstado == EstadoAEATModelos.Correctas && _oExtAsientos._TipoEnvio == TipoEnvioModelos.SiiFactuCert)
+                else if (_oExtAsientos._ModEstado == EstadoAEATModelos.Aceptada && _oExtAsientos._TipoEnvio == TipoEnvioModelos.SiiFactuCert)
                 {
                     _oExtAsientos._ModEstado = EstadoAEATModelos.Modificadas;
                     _oExtAsientos._TipoEnvio = TipoEnvioModelos.SiiFactuCert;

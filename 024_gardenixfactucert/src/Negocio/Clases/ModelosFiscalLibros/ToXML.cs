@@ -17,6 +17,10 @@ using System.Runtime.CompilerServices;
 using System.Xml;
 using static brinoria.db.DB;
 using CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0;
+using OperacionEnum = CallaBex.Batuz.Interfaces.Entities.OperacionEnum;
+using SituacionInmuebleEnum = CallaBex.Batuz.Interfaces.Entities.SituacionInmuebleEnum;
+using CapituloModelo140Enum = CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum;
+using SubcapituloModelo140Enum = CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum;
 
 namespace gardenix.factucert.Negocio.Clases.ModelosFiscalLibros
 {
@@ -434,10 +438,10 @@ namespace gardenix.factucert.Negocio.Clases.ModelosFiscalLibros
             TipoCompraGastoBienEnum oReturn = TipoCompraGastoBienEnum.CorrienteBienesYServicios;
             switch (teModClave)
             {
-                case TipoCompraClave.CorrientedeBienesyServiciosQueNOSeanInversionesEnLosComprendidosEnLaClave05QueSeanBienesGasto:
+                case TipoCompraClave.Gastos:
                     oReturn = TipoCompraGastoBienEnum.CorrienteBienesYServicios;
                     break;
-                case TipoCompraClave.CorrientedeBienesyServiciosQueNOSeanInversionesEnLosComprendidosEnLaClave05QueSeanBienesCorriente:
+                case TipoCompraClave.CompraBienesCorrientes:
                     oReturn = TipoCompraGastoBienEnum.BienesDeInversion;
                     break;
                 case TipoCompraClave.InversiondelSujetoPasivo:

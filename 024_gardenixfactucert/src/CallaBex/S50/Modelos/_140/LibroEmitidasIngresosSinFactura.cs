@@ -25,6 +25,7 @@ using brinoria.functions;
 using Unity;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
 using brinoria.usuario;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 
 
 namespace CallaBex.S50.Modelos._140
@@ -132,7 +133,7 @@ namespace CallaBex.S50.Modelos._140
 		{
 			if (((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosEOS != null && ((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosEOS.Rows.Count > 0)
 			{
-				_AddLista(InformacionModelos.LibroIngresosSinFactura, ChangeData(((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosEOS));
+				_AddLista(InformacionModelos.EOS, ChangeData(((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosEOS));
 			}
 		}
 
@@ -633,7 +634,7 @@ namespace CallaBex.S50.Modelos._140
 			{
                 _Titulo = "Tipo Ingreso",
                 _Tipo = TipoColumnaModelos.ModeloAgenciaTributaria,
-                _Propiedad = CamposModelos.USR_tipoIngreso,   
+                _Propiedad = CamposModelos.TipoIngreso,   
                 _Readonly = true
 			};
 			_AddColumna(loColumna);
@@ -645,7 +646,7 @@ namespace CallaBex.S50.Modelos._140
         /// </summary>
         public override void _OnCellValueChangedCopiarValores(ILibroColumnaDef toColumn, ILibroFila toLibroFila)
         {
-			if(toColumn._Propiedad == CamposModelos.DAT_31_58)
+			if(toColumn._Propiedad == CamposModelos.Seleccion)
 			{
 				_GetFilasByAsiento(toLibroFila).ForEach(f => { f._Seleccion = toLibroFila._Seleccion; });
 			}

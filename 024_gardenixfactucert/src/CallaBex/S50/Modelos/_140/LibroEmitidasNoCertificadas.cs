@@ -1,4 +1,3 @@
-using Helpers_Batuz;
 using gardenix.factucert.Negocio.Clases.ModelosFiscalLibros;
 using gardenix.factucert.Negocio.Interficies;
 using gardenix.factucert.Negocio.ModelosFiscalLibros;
@@ -52,7 +51,7 @@ namespace CallaBex.S50.Modelos._140
       _ColumnaEstadoAEAT();
       _ColumnaIncidencia();
       _ColumnaProximoEnvio();
-      _ColumnaFactura(TipoFactura.Emitida);
+      _ColumnaFactura(TipoFactura.FacturaVenta);
       _ColumnaNumeroFacturaExpedicion();
       _oLibroFactuCert?._ColumnaEpigrafe();
       _ColumnaDescripcionOperacion();

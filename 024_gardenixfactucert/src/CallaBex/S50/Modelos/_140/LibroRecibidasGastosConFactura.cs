@@ -9,7 +9,6 @@ using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.enumerados;
 using CallaBex.S50.Modelos.Interficies;
 using brinoria.contabilidad;
-using brinoria.siio;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -69,7 +68,7 @@ namespace CallaBex.S50.Modelos._140
             _ColumnaEstadoAEAT();
             _ColumnaIncidencia();
             _ColumnaProximoEnvio();
-            _ColumnaFactura(TipoFactura.Recibidas);
+            _ColumnaFactura(TipoFactura.FacturaCompra);
             _ColumnaOrden();
             _oLibroFactuCert._ColumnaEpigrafe();
             _ColumnaDescripcionOperacion();

@@ -17,8 +17,6 @@ using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.interfaces.iFA;
-using brinoria.interfaces.iFA.Outputs;
 using brinoria.objetos;
 using brinoria.usuario;
 using System;
@@ -26,9 +24,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
-using static CallaBex.S50.Modelos.Funciones.Funciones;
 using CallaBex.Batuz.Entities.XSDGenerated._140.Annulation.V1_0_0;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
+using ConceptoEnum = CallaBex.Batuz.Interfaces.Entities.ConceptoEnum;
+using OperacionEnum = CallaBex.Batuz.Interfaces.Entities.OperacionEnum;
+using CapituloModelo140Enum = CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum;
+using SubcapituloModelo140Enum = CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum;
 
 namespace CallaBex.S50.Modelos._140
 {
@@ -142,7 +144,7 @@ namespace CallaBex.S50.Modelos._140
             base._DatosActualizarEstado(toResp, ref tcEstado);
             // Only an initial send records the line number in LINEOS. The IF NOT EXISTS guard
             // keeps a resend from adding the same identifier twice.
-            if (toResp._Envio == TipoEnvioModelos.Inicial)
+            if (toResp._Envio == TipoEnvioModelos.Alta)
             {
                 foreach (DatosIVAFactucert liva in _FilaIdentificadorFactura(toResp, true))
                 {
@@ -272,7 +274,7 @@ namespace CallaBex.S50.Modelos._140
         {
             if (((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosEOS != null && ((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosEOS.Rows.Count > 0)
             {
-                _AddLista(InformacionModelos.TipoLibrosEspeciales, ChangeData(((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosEOS));
+                _AddLista(InformacionModelos.EOS, ChangeData(((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosEOS));
             }
         }
 
@@ -456,7 +458,7 @@ namespace CallaBex.S50.Modelos._140
 
         public override void _OnCellValueChangedCopiarValores(ILibroColumnaDef toColumn, ILibroFila toLibroFila)
         {
-            if (toColumn._Propiedad == CamposModelos.SeleccionFila)
+            if (toColumn._Propiedad == CamposModelos.Seleccion)
             {
                 // Selecting or unselecting one line applies the same value to every line of the
                 // same entry.

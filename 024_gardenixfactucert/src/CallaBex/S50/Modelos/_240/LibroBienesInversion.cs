@@ -20,6 +20,7 @@ using brinoria.@global;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel.Common;
 using CallaBex.Batuz.Interfaces.Entities;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 
 
 namespace CallaBex.S50.Modelos._240
@@ -210,7 +211,7 @@ namespace CallaBex.S50.Modelos._240
             loBienInversionCom.OtraInformacionTrascendenciaTributaria.EntidadSucedida = new EntidadSucedidaCom()
             {
               NombreRazon = loDatosIVA._SIIRazSuc.Trim(),
-              NIF = loDatosIVA._SIINifSuc.Trim().NormalizarCaracteresNif()
+              NIF = brinoria.functions.FUNCTIONS.NormalizarCaracteresNif(loDatosIVA._SIINifSuc.Trim())
             };
           }
         }

@@ -2,7 +2,6 @@ using Newtonsoft.Json.Linq;
 using gardenix.factucert;
 using CallaBex.S50.Modelos;
 using CallaBex.S50.Modelos.Clases;
-using CallaBex.S50.Modelos.ConfigurationModelos;
 using CallaBex.S50.Modelos.Interficies;
 using gardenix.factucert.Negocio.ModelosFiscalLibros;
 using System;
@@ -17,13 +16,11 @@ using CallaBex.S50.Modelos.ModelosFiscalLibros;
 using brinoria;
 using brinoria.functions;
 using brinoria.@global;
-using brinoria.report;
-using brinoria.paginavisual;
 using brinoria.db;
 using brinoria.usuario;
-using brinoria.form;
 using CallaBex.S50.Modelos.enumerados;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 
 namespace CallaBex.S50.Modelos._240
 {
@@ -252,7 +249,7 @@ namespace CallaBex.S50.Modelos._240
                 // A collection counts as filed only when an Alta comes back Correcto. In that case
                 // ABONO is written as true and FECHAABONO gets the current time. In every other
                 // case FECHAABONO is null.
-                Boolean llEnviado = toResp._Estado == EstadoAEATModelos.Correcto && toResp._Envio == TipoEnvioModelos.Alta;
+                Boolean llEnviado = toResp._Estado == EstadoAEATModelos.Aceptada && toResp._Envio == TipoEnvioModelos.Alta;
                 DateTime? ldEnviado = null;
                 if (llEnviado)
                 {
@@ -387,8 +384,8 @@ namespace CallaBex.S50.Modelos._240
                             join fact in dt.AsEnumerable() on new { Factura = (loFila._Factura).TrimEnd(), Ejercicio = Convert.ToInt32(loFila._Ejercicio), Cuenta = loFila._Codigo } equals
                                 new { Factura = Convert.ToString(fact["FACTURA"]).TrimEnd(), Ejercicio = Convert.ToInt32(fact["EJERCICIO"]), Cuenta = Convert.ToString(fact["CUENTA"]) } into g
                             from fact in g.DefaultIfEmpty()
-                            where fact == null || Convert.ToInt32(fact["ESTADO"]) != Convert.ToInt32(EstadoAEATModelos.AceptadoConErrores) &&
-                              !(Convert.ToInt32(fact["ESTADO"]) == Convert.ToInt32(EstadoAEATModelos.AEATCorrecto))
+                            where fact == null || Convert.ToInt32(fact["ESTADO"]) != Convert.ToInt32(EstadoAEATModelos.AceptadaConErrores) &&
+                              !(Convert.ToInt32(fact["ESTADO"]) == Convert.ToInt32(EstadoAEATModelos.Aceptada))
                             select loFila;
                 if (query.Count() > 0)
                 {
@@ -420,7 +417,7 @@ namespace CallaBex.S50.Modelos._240
         {
             if (((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosCobrosRECC != null && ((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosCobrosRECC.Rows.Count > 0)
             {
-                base._AddLista(InformacionModelos.CobrosRecibosCobrosPendiente, ((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosCobrosRECC);
+                base._AddLista(InformacionModelos.CobrosRECC, ((ModeloFiscalLibrosBase)_oModeloFiscalLibros)._DatosCobrosRECC);
             }
         }
         #endregion

@@ -21,6 +21,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 
 namespace CallaBex.S50.Modelos._240
 {
@@ -71,7 +72,7 @@ namespace CallaBex.S50.Modelos._240
 
         public override void _OnChange(ILibroColumnaDef toColumn, ILibroFila toLibroFila)
         {
-            var lcCol = toColumn._Propiedad == CamposModelos.ADICIONAL ? toColumn._PropiedadNombrePersonalizado : CamposModeloExtensions.__Codigo(toColumn._Propiedad);
+            var lcCol = toColumn._Propiedad == CamposModelos.Personalizado ? toColumn._PropiedadNombrePersonalizado : CamposModeloExtensions.__Codigo(toColumn._Propiedad);
             if (lcCol == "_TipoOperacionIntra")
             {
                 // Every row of the same invoice, account and exercise shares one intra-community
@@ -102,7 +103,7 @@ namespace CallaBex.S50.Modelos._240
             base._ColumnaEstadoAEAT();
             base._ColumnaIncidencia();
             base._ColumnaProximoEnvio();
-            base._ColumnaFactura(TipoFactura.GASTOS);
+            base._ColumnaFactura(TipoFactura.FacturaCompra);
             base._ColumnaNumeroFacturaExpedicion();
             _lstColumnas[_lstColumnas.Count - 1]._Readonly = false;
             base._ColumnaAutorizacion();
@@ -920,7 +921,7 @@ namespace CallaBex.S50.Modelos._240
             curRespuesta._Libro = this;
             curRespuesta._FechaPresentacion = DateTime.Now;
             curRespuesta._Factura = loFilas._Factura;
-            curRespuesta._Estado = EstadoAEATModelos.NoEnviado;
+            curRespuesta._Estado = EstadoAEATModelos.Pendiente;
             curRespuesta._Error._Descripcion = descripcion;
             loRespuesta.Add(curRespuesta);
         }

@@ -10,7 +10,6 @@ using CallaBex.Batuz.Interfaces.Entities;
 using brinoria.contabilidad;
 using gardenix.factucert.Negocio.Interficies;
 using System;
-using brinoria.enumerador;
 using Unity;
 using CallaBex.S50.Modelos.enumerados;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel.Common;
@@ -27,6 +26,7 @@ using CallaBex.Batuz.Interfaces240.Entities.ComModel.Annulation;
 using CallaBex.Batuz.Entities.ComModel._240.Annulation;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 
 namespace CallaBex.S50.Modelos._240
 {
@@ -323,13 +323,13 @@ namespace CallaBex.S50.Modelos._240
                     //Validaciones propias de este modelo
                     switch (toColumn._Propiedad)
                     {
-                        case CamposModelos.CausaOperacionSujetaEspecifico:
-                        case CamposModelos.CausaOperacionNoSujetaEspecifico:
+                        case CamposModelos.CausaOperacionSujeta:
+                        case CamposModelos.CausaOperacionNoSujeta:
                             // Sujeta and NoSujeta causes can only be edited when the operation
                             // text matches the national or the community wording exactly, after
                             // trimming. The error message names only the national wording.
-                            string lcOperacion = (toColumn._Propiedad == CamposModelos.CausaOperacionSujetaEspecifico) ? "Nacional sujeta exenta" : "Nacional no sujeta";
-                            string lcOperacionComunitaria = (toColumn._Propiedad == CamposModelos.CausaOperacionSujetaEspecifico) ? "Comunitaria sujeta exenta" : "Comunitaria no sujeta";
+                            string lcOperacion = (toColumn._Propiedad == CamposModelos.CausaOperacionSujeta) ? "Nacional sujeta exenta" : "Nacional no sujeta";
+                            string lcOperacionComunitaria = (toColumn._Propiedad == CamposModelos.CausaOperacionSujeta) ? "Comunitaria sujeta exenta" : "Comunitaria no sujeta";
                             if (toLibroFila._TipoOperacion.Trim() != lcOperacion && toLibroFila._TipoOperacion.Trim() != lcOperacionComunitaria)
                             {
                                 _cMensaje_Error = "No se puede modificar si el tipo de operación no es \""
@@ -407,7 +407,7 @@ namespace CallaBex.S50.Modelos._240
                 DataTable tdtHistorial = UnirDatos(_oModeloFiscalCert._DatosIVAExento);
 
                 //Añadimos las líneas a la lista para mostrar en el libro
-                base._AddLista(teTipoLista: InformacionModelos.IVAExento, dtDatos: tdtHistorial);
+                base._AddLista(teTipoLista: InformacionModelos.IvaExento, dtDatos: tdtHistorial);
             }
         }
         /// <summary>
@@ -418,7 +418,7 @@ namespace CallaBex.S50.Modelos._240
             if (_oModeloFiscalCert._DatosBajasIVAReper != null && _oModeloFiscalCert._DatosBajasIVAReper.Rows.Count > 0)
             {
                 //Añadimos las líneas a la lista para mostrar en el libro
-                base._AddLista(teTipoLista: InformacionModelos.BajasIVARepercutido, 
+                base._AddLista(teTipoLista: InformacionModelos.BajasIvaRepercutido, 
                     dtDatos: _oModeloFiscalCert._DatosBajasIVAReper
                         .AsEnumerable().Where(row => row.Field<int>("comunitario") == 0).__CopyToDataTable());
             }
@@ -431,7 +431,7 @@ namespace CallaBex.S50.Modelos._240
             if (_oModeloFiscalCert._DatosBajasIVAExen != null && _oModeloFiscalCert._DatosBajasIVAExen.Rows.Count > 0)
             {
                 //Añadimos las líneas a la lista para mostrar en el libro
-                base._AddLista(teTipoLista: InformacionModelos.BajasIVAExento,
+                base._AddLista(teTipoLista: InformacionModelos.BajasIvaExento,
                     dtDatos: _oModeloFiscalCert._DatosBajasIVAExen
                         .AsEnumerable().Where(row => row.Field<int>("comunitario") == 0).__CopyToDataTable());
             }
@@ -1594,7 +1594,7 @@ namespace CallaBex.S50.Modelos._240
             // If the column appears more than once, only the last definition gets the list of
             // values. Without the column, nothing changes.
             ILibroColumnaDef loCol = _lstColumnas.
-                Where(r => r._Propiedad == CamposModelos.CausaOperacionNoSujetaEspecifico).AsEnumerable().LastOrDefault();
+                Where(r => r._Propiedad == CamposModelos.CausaOperacionNoSujeta).AsEnumerable().LastOrDefault();
 
             if (loCol != null)
             {

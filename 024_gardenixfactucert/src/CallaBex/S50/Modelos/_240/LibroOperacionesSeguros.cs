@@ -5,72 +5,39 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Text;
-using Sage.CA.SDK;
-using Sage.CA.SDK.UI;
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.enumerados;
 using CallaBex.S50.Modelos.ModelosFiscalLibros;
 using System.Windows.Forms;
 using CallaBex.S50.Modelos.Interficies;
-using CallaBex.S50.Clases;
 
-using brinoria.database;
 using brinoria.@global;
 using brinoria.db;
-using sage.sid;
-using sage.sid.threading;
 using brinoria.contabilidad;
 using brinoria.functions;
-using brinoria.typedef;
-using brinoria.wndfiltros.Clases;
-using sage._400.colgrplib;
-using brinoria.strings;
-using brinoria.code;
-using brinoria.account;
-using brinoria.compresion;
-using brinoria.customers;
-using brinoria.licencias;
-using brinoria.pais;
-using brinoria.suppliers;
-using brinoria.smtp;
-using brinoria.correo;
-using brinoria.smtp.config;
 using Sage.Reporting;
 using brinoria.listados;
 using brinoria.listados.Clases;
 
 
 using brinoria.files;
-using CallaBex.S50.Modelos.ui.binding;
-using brinoria.dataset.globalClasses;
 using CallaBex.S50.Modelos;
-using CallaBex.S50.Modelos.Clases.clasesEjecucion;
-using CallaBex.S50.Modelos.Clases.XML;
-using CallaBex.S50.Modelos.Herencia;
-using STLS_IMPRESION.sii;
 
 using CallaBex.Batuz.Entities.ComModel;
 using CallaBex.Batuz.Entities.ComModel._240;
 using CallaBex.Batuz.Entities.ComModel._240.Annulation;
 using CallaBex.Batuz.Entities.ComModel._240.Common;
 using CallaBex.Batuz.Entities.ComModel._240.Invoice;
-using CallaBex.Batuz.Entities.ComModel.ConsultaCertificado;
-using CallaBex.Batuz.Entities.ComModel.ConsultaFacturas;
-using CallaBex.Batuz.Entities.ComModel.DatosCertificado;
-using CallaBex.Batuz.Entities.ComModel.GenerarCertificado;
-using CallaBex.Batuz.Entities.ComModel.GenerarCertificado.Response;
-using CallaBex.Batuz.Entities.ComModel.Login;
 using CallaBex.Batuz.Interfaces.Entities;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel.Common;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice;
 using CallaBex.Batuz.Interfaces240.Entities.ComModel.Annulation;
-using CallaBex.S50.Modelos.Clases.Historial;
 
 using gardenix.factucert.Negocio.Clases.ModelosFiscalLibros;
 using gardenix.factucert.Negocio.ModelosFiscalLibros;
 
-using CallaBex.Verifactu.ModelsXsd;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 
 namespace CallaBex.S50.Modelos._240
 {
@@ -90,7 +57,7 @@ namespace CallaBex.S50.Modelos._240
 					_lstBajasOperacionesSeguros = new List<IDatosIVA>();
 					if (_oModeloFiscalCert._DatosBajasOperacionesSeguros != null && _oModeloFiscalCert._DatosBajasOperacionesSeguros.Rows.Count > 0)
 					{
-						_oModeloFiscalCert._DatosBajasOperacionesSeguros.AsEnumerable().ToList().ForEach((iva) => _lstBajasOperacionesSeguros.Add(_AddDatosIVABase(InformacionModelos.BajasRepercutido, iva)));
+						_oModeloFiscalCert._DatosBajasOperacionesSeguros.AsEnumerable().ToList().ForEach((iva) => _lstBajasOperacionesSeguros.Add(_AddDatosIVABase(InformacionModelos.BajasIvaRepercutido, iva)));
 					}
 				}
 				return _lstBajasOperacionesSeguros;
@@ -174,7 +141,7 @@ namespace CallaBex.S50.Modelos._240
 
 		public override void _OnChange(ILibroColumnaDef toColumn, ILibroFila toLibroFila)
 		{
-			string lcNombre = toColumn._Propiedad == CamposModelos._PropiedadPersonalizada ? toColumn._PropiedadNombrePersonalizado : toColumn._Propiedad.__Codigo();
+			string lcNombre = toColumn._Propiedad == CamposModelos.Personalizado ? toColumn._PropiedadNombrePersonalizado : toColumn._Propiedad.__Codigo();
 
 			return;
 		}
@@ -552,7 +519,7 @@ namespace CallaBex.S50.Modelos._240
 					_oModeloFiscalCert._DatosIVARepercutido.Columns.Add("orden", typeof(decimal), "0");
 				}
 				DataTable ldt = UnirDatos(_oModeloFiscalCert._DatosIVARepercutido);
-				base._AddLista(InformacionModelos.Repercutido, ldt);
+				base._AddLista(InformacionModelos.IVARepercutido, ldt);
 			}
 		}
 
@@ -562,7 +529,7 @@ namespace CallaBex.S50.Modelos._240
 			{
 				DataTable ldt = UnirDatos(_oModeloFiscalCert._DatosIVASopor);
 				
-				base._AddLista(InformacionModelos.Soportado, ldt);
+				base._AddLista(InformacionModelos.IVASoportado, ldt);
 			}
 		}
 
@@ -578,7 +545,7 @@ namespace CallaBex.S50.Modelos._240
 				DataTable ldt = UnirDatos(_oModeloFiscalCert._DatosIVAExento);
 
 			
-				base._AddLista(InformacionModelos.Exento, ldt);
+				base._AddLista(InformacionModelos.IvaExento, ldt);
 			}
 		}
 
@@ -589,7 +556,7 @@ namespace CallaBex.S50.Modelos._240
 
 				DataTable ldt = _oModeloFiscalCert._DatosBajasIVASopor.AsEnumerable().__CopyToDataTable();
 			
-				base._AddLista(InformacionModelos.BajasSoportado, ldt);
+				base._AddLista(InformacionModelos.BajasIvaSoportado, ldt);
 			}
 		}
 
@@ -599,7 +566,7 @@ namespace CallaBex.S50.Modelos._240
 			{
 				DataTable ldt = _oModeloFiscalCert._DatosBajasIVAReper.AsEnumerable().__CopyToDataTable();
 
-				base._AddLista(InformacionModelos.BajasRepercutido, ldt);
+				base._AddLista(InformacionModelos.BajasIvaRepercutido, ldt);
 			}
 		}
 
@@ -609,7 +576,7 @@ namespace CallaBex.S50.Modelos._240
 			{
 				DataTable ldt = _oModeloFiscalCert._DatosBajasIVAExen.AsEnumerable().__CopyToDataTable();
 				
-				base._AddLista(InformacionModelos.BajasExento, ldt);
+				base._AddLista(InformacionModelos.BajasIvaExento, ldt);
 			}
 		}
 
@@ -1174,7 +1141,7 @@ namespace CallaBex.S50.Modelos._240
 			loRespuestaBase._Factura = loFilas._Factura;
 			// Responses built here are always marked as rejected declarations, carrying the given
 			// description.
-			loRespuestaBase._Estado = EstadoAEATModelos.RechazadaDeclaracion;
+			loRespuestaBase._Estado = EstadoAEATModelos.Rechazada;
 			loRespuestaBase._Error._Descripcion = descripcion;
 			loRespuesta.Add((IRespuestaFactura)loRespuestaBase);
 		}

@@ -22,6 +22,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using CallaBex.SII.Interfaces.Entities.Respuesta;
+using IRespuestaFactura = CallaBex.S50.Modelos.Interficies.IRespuestaFactura;
 
 namespace CallaBex.S50.Modelos._240
 {
@@ -98,14 +99,14 @@ namespace CallaBex.S50.Modelos._240
             _ColumnaIncidencia();
             _ColumnaProximoEnvio();
             _ColumnaOrden();
-            _ColumnaFactura(TipoFactura.Recibida);
+            _ColumnaFactura(TipoFactura.FacturaCompra);
             _ColumnaAutorizacion();
             _ColumnaDescripcionOperacion();
             _ColumnaFechaExpedicion();
             _ColumnaFechaOperacion();
             _ColumnaFechaAsiento();
             _ColumnaCodigo();
-            _CambiarTitulosCampos(CamposModelos.Proveedor, "Proveedor");
+            _CambiarTitulosCampos(CamposModelos.NombreRazonSocial, "Proveedor");
             _ColumnaTipoIdentificacion();
             _ColumnaNIF();
             _ColumnaNombreRazonSocial();
@@ -661,7 +662,7 @@ namespace CallaBex.S50.Modelos._240
 
             if (!loFila._SIIFRegis.HasValue || lnFechaRegistro == DateTime.MinValue)
             {
-                if (lcFechaRegistroEnvio == Empresa.TipoFechaRegistro.FECHA_CREACION_REGISTRO)
+                if (lcFechaRegistroEnvio == Empresa.TipoFechaRegistro.FechaGrabacion)
                     lnFechaRegistroEnvio = Convert.ToDateTime(loFila._FechaCreacion);
                 else
                     lnFechaRegistroEnvio = Convert.ToDateTime(loFila._FechaAsiento);

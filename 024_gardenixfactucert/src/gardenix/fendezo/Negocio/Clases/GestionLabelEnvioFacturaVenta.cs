@@ -2,25 +2,13 @@ using brinoria.db;
 using brinoria.formul;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.hooks.facturasVenta;
 using brinoria.reports;
-using brinoria.reports.services;
-using brinoria.tablas;
-using callaBex.Verifactu;
-using callaBex.Verifactu.FicherosIntercambio.Response;
-using callabex.verifactu.interfaces;
-using callabex.verifactu.interfaces.FicherosIntercambio.Response;
 using gardenix.fendezo.Negocio.Clases;
-using gardenix.fendezo.Negocio.Properties;
-using brinoria.objetos.@base;
-using brinoria.objetos.hooks.@base;
-using brinoria.styles;
-using brinoria.system.enumeradores;
-using brinoria.system.extensiones;
 using System;
 using System.Linq;
 using System.Windows.Forms;
 using gardenix.factucert.Negocio.Clases;
+using gardenix.factucert;
 
 namespace gardenix.fendezo.Negocio.Clases
 {
@@ -40,13 +28,13 @@ namespace gardenix.fendezo.Negocio.Clases
                 // entry is not consulted for them.
                 if (_Documento is obveVanFraAnulada)
                 {
-                    modEstado = _Documento._Addons[FENDEZO._NombreAddOn]._ModEstado;
+                    modEstado = _Documento._Addons[FACTUCERT._NombreAddOn]._ModEstado;
                 }
                 else if (!string.IsNullOrEmpty(_Documento._Asi.Trim()) && _Documento._oAsiento is IAsientos)
                 {
                     // Used only when an entry code is set and the entry object implements
                     // IAsientos; otherwise modEstado stays null and that null is passed on.
-                    modEstado = _Documento._oAsiento._Addons[FENDEZO._NombreAddOn]._ModEstado;
+                    modEstado = _Documento._oAsiento._Addons[FACTUCERT._NombreAddOn]._ModEstado;
                 }
 
                 _EstableceLabelEstado(modEstado);

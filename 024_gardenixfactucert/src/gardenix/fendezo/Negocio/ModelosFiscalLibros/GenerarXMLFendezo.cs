@@ -8,7 +8,6 @@ using brinoria.empresa;
 using brinoria.enumerations;
 using brinoria.functions;
 using brinoria.@global;
-using gardenix.fendezo.Negocio.Enums;
 using CallaBex.S50.Addons;
 using CallaBex.S50.Modelos;
 using CallaBex.S50.Modelos.Clases;
@@ -17,6 +16,8 @@ using CallaBex.S50.Modelos.Interficies;
 using CallaBex.S50.Modelos.ModelosFiscalLibros;
 using CallaBex.S50.Modelos._140;
 using gardenix.factucert.Negocio.Enums;
+using LibroBienesInversion = CallaBex.S50.Modelos._140.LibroBienesInversion;
+using gardenix.factucert;
 
 namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
 {
@@ -81,10 +82,10 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                 TraceMode = "All",
                 TracePatternDateTime = "{LOCAL}dd/MM/yyyy HH:mm:ss.fff",
                 TraceRollSizeKB = "10000",
-                Certificate = FENDEZO._FendeZoConfig._ConfigFendeZoModelo._CNom,
+                Certificate = FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._CNom,
                 CertificateThumbprint = "",
-                VersionXAd = VersionXAd.V132,
-                CertificateStore = CallaBex.Batuz.Interfaces.Entities.CertificateStore.LocalMachine
+                VersionXAd = VersionXAd.A_1_3,
+                CertificateStore = CallaBex.Batuz.Interfaces.Entities.CertificateStore.Local
             };
             if (!String.IsNullOrWhiteSpace(config.TraceFile))
             {
@@ -154,7 +155,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
 		}
         private void Entorno(ILibro toLibro)
         {
-            if (toLibro._Entorno == eEntornosModelos.Pruebas)
+            if (toLibro._Entorno == eEntornosModelos.EnvioPre)
                 _cHost = "https://pruesarrerak.bizkaia.eus/N3B4000M/aurkezpena";
             else
                 _cHost = "https://sarrerak.bizkaia.eus/N3B4000M/aurkezpena";
@@ -168,16 +169,16 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
             TipoEnvioModelos teTipoEnvioModelos = default(TipoEnvioModelos);
 			switch (tipoOperacionLibro) {
 			case TipoOperacionLibro.A00:
-				teTipoEnvioModelos = TipoEnvioModelos.A00;
+				teTipoEnvioModelos = TipoEnvioModelos.Alta;
 				break;
 			case TipoOperacionLibro.A0P:
-				teTipoEnvioModelos = TipoEnvioModelos.A00;
+				teTipoEnvioModelos = TipoEnvioModelos.Alta;
 				break;
 			case TipoOperacionLibro.COM:
-				teTipoEnvioModelos = TipoEnvioModelos.M00;
+				teTipoEnvioModelos = TipoEnvioModelos.Modificacion;
 				break;
 			case TipoOperacionLibro.MCOM:
-				teTipoEnvioModelos = TipoEnvioModelos.M00;
+				teTipoEnvioModelos = TipoEnvioModelos.Modificacion;
 				break;
 			case TipoOperacionLibro.COMPLET:
 				teTipoEnvioModelos = TipoEnvioModelos.COMPLETAR;
@@ -314,7 +315,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
             String mensaje = String.Format("\r\nModelo --> {0} \r\nNombre del libro --> {1}_{3} \r\nRuta XML --> {5} \r\nFacturas --> {2} \r\nRespuesta --> {4}",
                     _ModeloFiscal._Modelo, _Libro._Libro.Trim(), cFacturaRegistro, key, processMsgError, rutaFichero);
 
-            ((global::fendezo)CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon("FENDEZO")).Log(TipoMensaje.Informacion,
+            ((global::fendezo)CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon("FENDEZO")).Log(TipoMensaje.Info,
                                                                                                         mensaje,
                                                                                                         "_Envio Modelo_" + _ModeloFiscal._Modelo + "_" + key + "_" + cIdentificador);
 
@@ -343,12 +344,12 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                     // it was sent with a message, it is PENDIENTE. When it was not sent, or not
                     // generated, it is INCORRECTO, so XML that is only generated is always
                     // reported as INCORRECTO here.
-                    teEstado = enviadoXML ? String.IsNullOrWhiteSpace(processMsgError) ? EstadoAEATModelos.CORRECTO : EstadoAEATModelos.PENDIENTE : EstadoAEATModelos.INCORRECTO;
+                    teEstado = enviadoXML ? String.IsNullOrWhiteSpace(processMsgError) ? EstadoAEATModelos.Aceptada : EstadoAEATModelos.Pendiente : EstadoAEATModelos.Rechazada;
                 }
                 else
                 {
-                    teEstado = des_Error.Value[1].Trim().ToUpper() == "CORRECTO" ? EstadoAEATModelos.CORRECTO :
-                        (des_Error.Value[1].Trim().ToUpper() == "INCORRECTO" ? EstadoAEATModelos.INCORRECTO : EstadoAEATModelos.PENDIENTE);
+                    teEstado = des_Error.Value[1].Trim().ToUpper() == "CORRECTO" ? EstadoAEATModelos.Aceptada :
+                        (des_Error.Value[1].Trim().ToUpper() == "INCORRECTO" ? EstadoAEATModelos.Rechazada : EstadoAEATModelos.Pendiente);
                 }
                 foreach (RespuestaFacturaBase toRespuesta in crearRespuestas(lcCodigoError, des_Error, teEstado, rutaFichero))
                 {
@@ -418,7 +419,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                     var mensaje = String.Format("\r\nModelo --> {0} \r\nNombre del libro --> {1}_{3} \r\nRuta XML --> {5} \r\nFacturas --> {2} \r\nRespuesta --> {4}",
                             _ModeloFiscal._Modelo, _Libro._Libro.Trim(), cFacturaRegistro, key, processMsgError, rutaFichero);
 
-                    ((global::fendezo)CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon("FENDEZO")).Log(TipoMensaje.Informacion,
+                    ((global::fendezo)CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon("FENDEZO")).Log(TipoMensaje.Info,
                                                                                         mensaje,
                                                                                         "_Envio Modelo_" + _ModeloFiscal._Modelo + "_" + key + "_" + cIdentificador);
                 }
@@ -437,13 +438,13 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                     EstadoAEATModelos teEstado;
                     if (String.IsNullOrWhiteSpace(des_Error.Key[1]))
                     {
-                        teEstado = enviadoXML ? String.IsNullOrWhiteSpace(processMsgError) ? EstadoAEATModelos.CORRECTO : EstadoAEATModelos.PENDIENTE : EstadoAEATModelos.INCORRECTO;
+                        teEstado = enviadoXML ? String.IsNullOrWhiteSpace(processMsgError) ? EstadoAEATModelos.Aceptada : EstadoAEATModelos.Pendiente : EstadoAEATModelos.Rechazada;
 
                     }
                     else
                     {
-                        teEstado = des_Error.Value[1].Trim().ToUpper() == "CORRECTO" ? EstadoAEATModelos.CORRECTO :
-                            (des_Error.Value[1].Trim().ToUpper() == "INCORRECTO" ? EstadoAEATModelos.INCORRECTO : EstadoAEATModelos.PENDIENTE);
+                        teEstado = des_Error.Value[1].Trim().ToUpper() == "CORRECTO" ? EstadoAEATModelos.Aceptada :
+                            (des_Error.Value[1].Trim().ToUpper() == "INCORRECTO" ? EstadoAEATModelos.Rechazada : EstadoAEATModelos.Pendiente);
                     }
                     foreach (RespuestaFacturaBase toRespuesta in crearRespuestas(lcCodigoError, des_Error, teEstado, rutaFichero))
                     {
@@ -462,7 +463,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                 {
                     RespuestaFacturaBase loRespuestaFactura = new RespuestaFacturaBase();
                     loRespuestaFactura._Envio = this.tipoEnvioModelos;
-                    loRespuestaFactura._Estado = EstadoAEATModelos.INCORRECTO;
+                    loRespuestaFactura._Estado = EstadoAEATModelos.Rechazada;
                     loRespuestaFactura._Error._Descripcion = "ERROR GENERAL PROVOCADO. REVISA TU CONFIG.INI EL TAG [ENVIO_TICKETBAI]";
                     respuestas.Add(loRespuestaFactura);
                     enviadoXML = false;
@@ -472,7 +473,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                     //generamos una respuesta positiva, ya que deseamos que el envío sea OK
                     RespuestaFacturaBase loRespuestaFactura = new RespuestaFacturaBase();
                     loRespuestaFactura._Envio = this.tipoEnvioModelos;
-                    loRespuestaFactura._Estado = EstadoAEATModelos.CORRECTO;
+                    loRespuestaFactura._Estado = EstadoAEATModelos.Aceptada;
                     loRespuestaFactura._Error._Descripcion = "";
                     respuestas.Add(loRespuestaFactura);
                     enviadoXML = true;
@@ -591,8 +592,8 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                 {
                     teLibroFilaMostrar = _Libro._Filas.Where(f =>
                     f._Seleccion &&
-                     (((DatosIVAFendezo)f)._EnvioSerieFactura.Trim()
-                         + ((DatosIVAFendezo)f)._EnvioNumFactura.Trim().PadLeft(8)).TrimEnd()
+                     (((DatosIVAFactucert)f)._EnvioSerieFactura.Trim()
+                         + ((DatosIVAFactucert)f)._EnvioNumFactura.Trim().PadLeft(8)).TrimEnd()
                          == des_Error.Key[1].TrimEnd());
                 }
                 else
@@ -600,8 +601,8 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                     // For third-party NIFs, the NIF is prepended to both sides before comparing.
                     teLibroFilaMostrar = _Libro._Filas.Where(f =>
                     f._Seleccion &&
-                     ((LibroFilaBase)(DatosIVAFendezo)f)._NIF.Trim() + ((DatosIVAFendezo)f)._EnvioSerieFactura.Trim()
-                                + ((DatosIVAFendezo)f)._EnvioNumFactura.Trim().PadLeft(8)
+                     ((LibroFilaBase)(DatosIVAFactucert)f)._NIF.Trim() + ((DatosIVAFactucert)f)._EnvioSerieFactura.Trim()
+                                + ((DatosIVAFactucert)f)._EnvioNumFactura.Trim().PadLeft(8)
                          == des_Error.Key[0].Trim() + des_Error.Key[1].TrimEnd());
                 }
                 // Where is never null, so this branch only runs in the asset-book path when the
@@ -655,7 +656,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                         _lEsLibroBienes140
                         ? toFilaMostrar._FechaInicio
                         : toFilaMostrar._FechaExpedicion);
-                    r._MasInformacion = ObtenerMasInformacionSubcapitulo(((DatosIVAFendezo)toFilaMostrar)._SubcapituloBien);
+                    r._MasInformacion = ObtenerMasInformacionSubcapitulo(((DatosIVAFactucert)toFilaMostrar)._SubcapituloBien);
                     r._RutaFichero = tcRutaFicheroRespuesta;
                     r._Fichero = tcNombreFicheroRespuesta;
                     laRespuestas.Add(r);
@@ -683,14 +684,14 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
             teLibroFilaMostrar = _Libro._Filas.Where(f =>
                         f._Seleccion &&
                         f._ProximoEnvio == tipoEnvioModelos &&
-                        ((DatosIVAFendezo)f)._SubcapituloBien == subcapituloBien &&
-                        ((LibroFilaBase)((DatosIVAFendezo)f))._IdentificacionBien.Trim()
+                        ((DatosIVAFactucert)f)._SubcapituloBien == subcapituloBien &&
+                        ((LibroFilaBase)((DatosIVAFactucert)f))._IdentificacionBien.Trim()
                         == tcIdBien.TrimEnd());
             teLibroFilaMostrarExtra= ((LibroBienesInversion)_Libro)._FilasExtra.Where(f =>
                         f._Seleccion &&
                         f._ProximoEnvio == tipoEnvioModelos &&
-                        ((DatosIVAFendezo)f)._SubcapituloBien == subcapituloBien &&
-                        ((LibroFilaBase)((DatosIVAFendezo)f))._IdentificacionBien.Trim()
+                        ((DatosIVAFactucert)f)._SubcapituloBien == subcapituloBien &&
+                        ((LibroFilaBase)((DatosIVAFactucert)f))._IdentificacionBien.Trim()
                         == tcIdBien.TrimEnd());
             if (teLibroFilaMostrar!=null && teLibroFilaMostrar.Count()>0)
             {
@@ -725,7 +726,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
             {
                 RespuestaGeneral = crearRespuestas("", 
                     new KeyValuePair<string[], string[]>(new string[] { "", "" }, new string[] { "", "" }),
-                    EstadoAEATModelos.CORRECTO, "")[0];
+                    EstadoAEATModelos.Aceptada, "")[0];
             }
             int lnLineas = 0;
             if (RespuestaGeneral != null)
@@ -736,7 +737,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                         // Lines waiting to be completed also take a general response of type ALTA.
                         if (toFila._ProximoEnvio == RespuestaGeneral._Envio ||
                             (toFila._ProximoEnvio == TipoEnvioModelos.COMPLETAR &&
-                             RespuestaGeneral._Envio == TipoEnvioModelos.ALTA))
+                             RespuestaGeneral._Envio == TipoEnvioModelos.Alta))
                         {
                             lnLineas++;
                             RespuestaFacturaBase toRespuesta = new RespuestaFacturaBase()
@@ -754,7 +755,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                                 _FechaPresentacion = System.DateTime.Now,
                                 _Libro = _Libro,
                                 _NIF = toFila._NIF,
-                                _MasInformacion = ObtenerMasInformacionSubcapitulo(((DatosIVAFendezo)toFila)._SubcapituloBien),
+                                _MasInformacion = ObtenerMasInformacionSubcapitulo(((DatosIVAFactucert)toFila)._SubcapituloBien),
                                 _Fichero = RespuestaGeneral._Fichero,
                                 _RutaFichero = RespuestaGeneral._RutaFichero
                             };
@@ -820,11 +821,11 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
         {
             List<ILibroFila> toLibrosFila = _Libro._Filas.Where(f =>
                 f._Seleccion &&
-                ((DatosIVAFendezo)f)._SubcapituloBien == subcapituloBien &&
+                ((DatosIVAFactucert)f)._SubcapituloBien == subcapituloBien &&
                 (f._ProximoEnvio == tipoEnvioModelos || f._ProximoEnvio == TipoEnvioModelos.COMPLETAR)).ToList();
             List<ILibroFila> toLibrosFilaExtra = ((LibroBienesInversion)_Libro)._FilasExtra.Where(f =>
                f._Seleccion &&
-               ((DatosIVAFendezo)f)._SubcapituloBien == subcapituloBien &&
+               ((DatosIVAFactucert)f)._SubcapituloBien == subcapituloBien &&
                (f._ProximoEnvio == tipoEnvioModelos || f._ProximoEnvio == TipoEnvioModelos.COMPLETAR)).ToList();
             if(toLibrosFila!=null && toLibrosFila.Count>0)
                 {
@@ -845,7 +846,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
             String lcGrupo = brinoria.functions.FUNCTIONS._Grupo_Actual();
             String lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")).Trim();
 
-            return FENDEZO._FendeZoConfig._ConfigFendeZoModelo._RutaExportacion.Trim() + "\\" + lcGrupo + "\\" + lcEmpresa + "\\" + _ModeloFiscal._Modelo.Trim() + "\\" + "files";
+            return FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._RutaExportacion.Trim() + "\\" + lcGrupo + "\\" + lcEmpresa + "\\" + _ModeloFiscal._Modelo.Trim() + "\\" + "files";
         }
         /// <summary>
         /// The log path is the same root as the XML output, ending in "resp".
@@ -855,7 +856,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
             String lcGrupo = brinoria.functions.FUNCTIONS._Grupo_Actual();
             String lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")).Trim();
 
-            return FENDEZO._FendeZoConfig._ConfigFendeZoModelo._RutaExportacion.Trim() + "\\" + lcGrupo + "\\" + lcEmpresa + "\\" + _ModeloFiscal._Modelo.Trim() + "\\" + "resp";
+            return FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._RutaExportacion.Trim() + "\\" + lcGrupo + "\\" + lcEmpresa + "\\" + _ModeloFiscal._Modelo.Trim() + "\\" + "resp";
         }
     }
 }
