@@ -27,7 +27,7 @@ namespace gardenix.trazabilidad.Negocio.Clases
             // Restricts the extension rows to the session year, so lines from other years are not
             // read.
             this._Condicion = "Ejercicio = " + DB.SQLString(_cEjercicio); //obliga a que mire el ejercicio actual
-            this._TipoUpdate = TiposUpdate.NOUT;
+            this._TipoUpdate = TiposUpdate.Update;
 
             this._AddPropiedad("_Ejercicio", "Ejercicio");
 
@@ -37,7 +37,7 @@ namespace gardenix.trazabilidad.Negocio.Clases
                 withBlock._ColumnaGrid._Header = "Objeto de tratamiento";
                 withBlock._ColumnaGrid._NoPararEnColumna = false;
                 withBlock._ColumnaGrid._ReadOnly = false;
-                withBlock._ColumnaGrid._TipoColumna = _TiposColumnaGrid.TxtSinBonton;
+                withBlock._ColumnaGrid._TipoColumna = _TiposColumnaGrid.Texto;
                 withBlock._ColumnaGrid._MaxInputLength = 80;
                 withBlock._ColumnaGrid._Visible = true;
             }

@@ -34,7 +34,7 @@ namespace gardenix.trazabilidad.Negocio.Clases
 
         public override bool _Save()
         {
-            if (_eBeforeAfter == TipoExecute.Execute)
+            if (_eBeforeAfter == TipoExecute.After)
             {
                 return _otrazabilidad._Configuracion._Save();
             }
@@ -43,7 +43,7 @@ namespace gardenix.trazabilidad.Negocio.Clases
 
         public override bool _Load()
         {
-            if (_eBeforeAfter == TipoExecute.Execute)
+            if (_eBeforeAfter == TipoExecute.After)
             {
                 return _otrazabilidad._Configuracion._Load();
             }

@@ -193,7 +193,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                 String _idArticulo = Convert.ToString(trRow["articulo"]);
                 if (!String.IsNullOrWhiteSpace(_idArticulo))
                 {
-                    _Navegar(brinoria.listados.Clases.Listados.Pantalla.Articulos, new List<string>() { _idArticulo });
+                    _Navegar(brinoria.listados.Clases.Listados.Pantalla.Articulo, new List<string>() { _idArticulo });
                 }
             }
         }
@@ -1056,9 +1056,9 @@ namespace gardenix.trazabilidad.Negocio.Listados
             // Filtros por intervalo.
             _cFiltro += _Filtro_String(_Filtros, _Tipo_Filtro_String.Almacen, "lt", "almacen");
             _cFiltro += _Filtro_String(_Filtros, _Tipo_Filtro_String.Articulo, "lt", "articulo");
-            _cFiltro += _Filtro_String(_Filtros, _Tipo_Filtro_String.Familia, "a", "familia", VALIDA_CLIENTE_DEFAULT: true);
-            _cFiltro += _Filtro_String(_Filtros, _Tipo_Filtro_String.Sub_Familia, "a", "subfamilia", VALIDA_CLIENTE_DEFAULT: true);
-            _cFiltro += _Filtro_String(_Filtros, _Tipo_Filtro_String.Marca, "a", "marca", VALIDA_CLIENTE_DEFAULT: true);
+            _cFiltro += _Filtro_String(_Filtros, _Tipo_Filtro_String.Familia, "a", "familia");
+            _cFiltro += _Filtro_String(_Filtros, _Tipo_Filtro_String.Subfamilia, "a", "subfamilia");
+            _cFiltro += _Filtro_String(_Filtros, _Tipo_Filtro_String.Marca, "a", "marca");
             _cFiltro += _Filtro_String(_Filtros, _Tipo_Filtro_String.Lote, "lt", "lote");
             _cFiltro += _Filtro_String(_Filtros, _Tipo_Filtro_String.Talla, "lt", "talla");
             _cFiltro += _Filtro_String(_Filtros, _Tipo_Filtro_String.Color, "lt", "color");
@@ -1158,7 +1158,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                     // Incluimos el nombre del artículo.
                     _dr_lote["nombre_articulo"] = cDescripcArt;
                 }
-                _dtResultado = _dtResultado.__Agrupar("articulo", "nombre_articulo");
+                _dtResultado = _dtResultado.__Agrupar("articulo", "nombre_articulo", new List<string>(), false, true, true);
 
                 foreach (DataRow _dr_lote in _dtResultado.Rows)
                 {
@@ -1386,7 +1386,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                         Stock.TipoCalculo _nTpCalcAux = _oArticulo._Stock._TipoCalculo;
                         // Forces the Stock calculation unless the article uses last cost. The
                         // previous mode is restored after the call.
-                        if (_oArticulo._Stock._TipoCalculo != Stock.TipoCalculo.CosteUltimo) { _oArticulo._Stock._TipoCalculo = Stock.TipoCalculo.Stock; }
+                        if (_oArticulo._Stock._TipoCalculo != Stock.TipoCalculo.CosteUltimo) { _oArticulo._Stock._TipoCalculo = Stock.TipoCalculo.Stocks; }
 
                         _nCoste = _oArticulo._Coste_Ultimo(out _nCstoue, tcAlmacen, _dFecha, "", true);
 
@@ -1399,7 +1399,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                     {
                         
                         Stock.TipoCalculo _nTpCalcAux = _oArticulo._Stock._TipoCalculo;
-                        if (_oArticulo._Stock._TipoCalculo != Stock.TipoCalculo.CosteUltimo) { _oArticulo._Stock._TipoCalculo = Stock.TipoCalculo.Stock; }
+                        if (_oArticulo._Stock._TipoCalculo != Stock.TipoCalculo.CosteUltimo) { _oArticulo._Stock._TipoCalculo = Stock.TipoCalculo.Stocks; }
                         _nCoste = _oArticulo._Coste_Medio_stock(tcAlmacen, _dFecha);
                         _oArticulo._Stock._TipoCalculo = _nTpCalcAux;
                     }
@@ -1408,7 +1408,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                     using (Articulo _oArticulo = new Articulo(tcArticulo, tcTalla, tcColor)){
                         Stock.TipoCalculo _nTpCalcAux = _oArticulo._Stock._TipoCalculo;
                         
-                        if (_oArticulo._Stock._TipoCalculo != Stock.TipoCalculo.CosteUltimo) { _oArticulo._Stock._TipoCalculo = Stock.TipoCalculo.Stock; }
+                        if (_oArticulo._Stock._TipoCalculo != Stock.TipoCalculo.CosteUltimo) { _oArticulo._Stock._TipoCalculo = Stock.TipoCalculo.Stocks; }
                         
                         _nCoste = _oArticulo._Coste_Medio_Compra(tcAlmacen, _dFecha);
                         _oArticulo._Stock._TipoCalculo = _nTpCalcAux;

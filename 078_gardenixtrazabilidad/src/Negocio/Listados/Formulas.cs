@@ -111,12 +111,8 @@ namespace gardenix.trazabilidad.Negocio.Listados
                            "ORDER BY C_FORMUL.ARTICULO, D_FORMUL.LINIA ", out dt) && dt.Rows.Count > 0)
             {
 
-                // Groups by article and sums "importe", adding bold rows for the group headers.
-                dt = dt._Agrupar(A_Campos: new List<string> { "articulo" },
-                                   A_OrdenarPor: new List<string> { "articulo" },
-                                   _lCamposSumar: new List<string> { "importe" },
-                                   _bSortDescending: true,
-                                   _lCamposNegritas: new List<string> { "articulo" }, bAgruparPorNegrita: false);
+                // Groups by article and sums "importe", adding bold rows for the group headers and totals.
+                dt = dt.__Agrupar("articulo", "articulo", new List<string> { "importe" });
 
                 // Bold rows are the group rows added by the grouping, identified through the
                 // "bold" field.

@@ -76,17 +76,17 @@ namespace gardenix.trazabilidad.Negocio.Listados
 		{
 			// Option 0 keeps lots with stock; option 1 keeps only lots whose units and weight both
 			// sum to zero. Any other value skips grouping and returns the raw rows sorted.
-			int _nConStockStock0Todos = this._Opcion_Entero(tcKey: "nConStockStock0Todos", tnDefault: 0);
+			int _nConStockStock0Todos = this._Opcion_Entero("nConStockStock0Todos", 0);
 
 			this._dtDades = null;
 			// The filter text is appended to, not reset, so calling this method twice on the same
 			// instance repeats each condition.
-			this._cFiltro += this._Filtro_String(tdcFiltros: this._Filtros, tne_Tipo: _Tipo_Filtro_String.Codigo, tcFiltro: "lt", tcField: "articulo");
-			this._cFiltro += this._Filtro_String(tdcFiltros: this._Filtros, tne_Tipo: _Tipo_Filtro_String.Almacen, tcFiltro: "lt", tcField: "almacen");
-			this._cFiltro += this._Filtro_Fecha(tdcFiltros: this._Filtros, tne_Tipo: _Tipo_Filtro_Fecha.Fecha, tcFiltro: "lt", tcField: "fecha");
+			this._cFiltro += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Articulo, "lt", "articulo");
+			this._cFiltro += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Almacen, "lt", "almacen");
+			this._cFiltro += this._Filtro_Fecha(this._Filtros, _Tipo_Filtro_Fecha.Fecha, "lt", "fecha");
 
 			Lote _oLote = new Lote();
-			this._dtDades = _oLote._Stocklote(tcFiltro: _cFiltro, tnTipoValoracion: default(Stock.TipoValoracion));
+			this._dtDades = _oLote._Stocklote(_cFiltro, default(Stock.TipoValoracion));
 
 			this._Filtrar_Unidades(tnParametro: _nConStockStock0Todos);
 

@@ -75,19 +75,19 @@ namespace gardenix.trazabilidad.Negocio.Listados
         {
             // This option is read but not used by this report, which always returns every
             // movement.
-            int _nConStockStock0Todos = this._Opcion_Entero(tcKey: "nConStockStock0Todos", tnDefault: 0);
+            int _nConStockStock0Todos = this._Opcion_Entero("nConStockStock0Todos", 0);
             this._dtDades = null;
             // Unlike the grouped report, this one can also filter by lot, size and colour. The
             // filter text is appended to, so a second call repeats each condition.
-            this._cFiltro += this._Filtro_String(tdcFiltros: this._Filtros, tne_Tipo: _Tipo_Filtro_String.Codigo, tcFiltro: "lt", tcField: "articulo");
-            this._cFiltro += this._Filtro_String(tdcFiltros: this._Filtros, tne_Tipo: _Tipo_Filtro_String.Lote, tcFiltro: "lt", tcField: "lote");
-            this._cFiltro += this._Filtro_String(tdcFiltros: this._Filtros, tne_Tipo: _Tipo_Filtro_String.Talla, tcFiltro: "lt", tcField: "talla");
-            this._cFiltro += this._Filtro_String(tdcFiltros: this._Filtros, tne_Tipo: _Tipo_Filtro_String.Color, tcFiltro: "lt", tcField: "color");
-            this._cFiltro += this._Filtro_String(tdcFiltros: this._Filtros, tne_Tipo: _Tipo_Filtro_String.Almacen, tcFiltro: "lt", tcField: "almacen");
-            this._cFiltro += this._Filtro_Fecha(tdcFiltros: this._Filtros, tne_Tipo: _Tipo_Filtro_Fecha.Fecha, tcFiltro: "lt", tcField: "fecha");
+            this._cFiltro += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Articulo, "lt", "articulo");
+            this._cFiltro += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Lote, "lt", "lote");
+            this._cFiltro += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Talla, "lt", "talla");
+            this._cFiltro += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Color, "lt", "color");
+            this._cFiltro += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Almacen, "lt", "almacen");
+            this._cFiltro += this._Filtro_Fecha(this._Filtros, _Tipo_Filtro_Fecha.Fecha, "lt", "fecha");
 
             Lote _oLote = new Lote();
-            this._dtDades = _oLote._Cuenta_Corriente_Lotes(tcFiltro: _cFiltro);
+            this._dtDades = _oLote._Cuenta_Corriente_Lotes(_cFiltro);
 
             return this._dtDades;
         }

@@ -290,15 +290,15 @@ namespace gardenix.trazabilidad.Negocio.Listados
             // to a005 even when fewer fields are active. Active fields are registered again below
             // with their description.
             this._AddFilterReport("TituloCampoAdi_a001", "",
-                FilterReportBase.TypeFilter.CampoAdicional);
+                FilterReportBase.TypeFilter.Especial);
             this._AddFilterReport("TituloCampoAdi_a002", "",
-                FilterReportBase.TypeFilter.CampoAdicional);
+                FilterReportBase.TypeFilter.Especial);
             this._AddFilterReport("TituloCampoAdi_a003", "",
-                FilterReportBase.TypeFilter.CampoAdicional);
+                FilterReportBase.TypeFilter.Especial);
             this._AddFilterReport("TituloCampoAdi_a004", "",
-                FilterReportBase.TypeFilter.CampoAdicional);
+                FilterReportBase.TypeFilter.Especial);
             this._AddFilterReport("TituloCampoAdi_a005", "",
-                FilterReportBase.TypeFilter.CampoAdicional);
+                FilterReportBase.TypeFilter.Especial);
 
             // Each active additional field adds a column caption and a report title.
             // Dictionary.Add throws if a code repeats one of the fixed keys above.
@@ -308,7 +308,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                 string lcTexto = loFiltro.ObtenerDescripcionParaColumna();
                 dicDatos.Add(lcCodigo, lcTexto);
                 this._AddFilterReport($"TituloCampoAdi_{lcCodigo}", lcTexto,
-                    FilterReportBase.TypeFilter.CampoAdicional);
+                    FilterReportBase.TypeFilter.Especial);
             }
             base._SetColumnCaptions(dicDatos);
         }
@@ -375,19 +375,19 @@ namespace gardenix.trazabilidad.Negocio.Listados
         private DateTime ldPeriodoIni              = Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodoini"));
         private DateTime ldPeriodoFin              = Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodofin"));
         private int lnAlmacen                      = Convert.ToInt32(EW_GLOBAL
-            ._GetLenCampo(KeyDiccionarioLenCampos.articulo_almacen_largo_nuevo));
+            ._GetLenCampo(KeyDiccionarioLenCampos.wn_almacen));
         private int lnMarca                        = Convert.ToInt32(EW_GLOBAL
-            ._GetLenCampo(KeyDiccionarioLenCampos.articulo_marca_largo_nuevo));
+            ._GetLenCampo(KeyDiccionarioLenCampos.wn_marcas));
         private int lnFamilia                      = Convert.ToInt32(EW_GLOBAL
-            ._GetLenCampo(KeyDiccionarioLenCampos.articulo_familia_largo_nuevo));
+            ._GetLenCampo(KeyDiccionarioLenCampos.wn_familia));
         private int lnSubfamilia                   = Convert.ToInt32(EW_GLOBAL
-            ._GetLenCampo(KeyDiccionarioLenCampos.articulo_subfamilia_largo_nuevo));
+            ._GetLenCampo(KeyDiccionarioLenCampos.wn_subfamilia));
         private int lnArticulo                     = Convert.ToInt32(EW_GLOBAL
-            ._GetLenCampo(KeyDiccionarioLenCampos.articulo_codigo_largo_nuevo));
+            ._GetLenCampo(KeyDiccionarioLenCampos.wn_articulo));
         private int lnTalla                        = Convert.ToInt32(EW_GLOBAL
-            ._GetLenCampo(KeyDiccionarioLenCampos.articulo_talla_largo_nuevo));
+            ._GetLenCampo(KeyDiccionarioLenCampos.wn_talla));
         private int lnColor                        = Convert.ToInt32(EW_GLOBAL
-            ._GetLenCampo(KeyDiccionarioLenCampos.articulo_color_largo_nuevo));
+            ._GetLenCampo(KeyDiccionarioLenCampos.wn_color));
         private int lnLote                         = DB.SQLAnchuraCampo("LOTES", "artlotes", "lote");
         private string _cDef                       = string.Empty;
         private ewcombobox loCmbFiltrarFecha = new ewcombobox();
@@ -484,14 +484,14 @@ AND lt.empresa = d.empresa " +
 
                 // Each helper returns a condition fragment appended to the WHERE clause, or
                 // presumably nothing when the filter is not set.
-                lcFiltro += this._Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.d_fecha, "c", "fecha");
-                lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.ProveedorUnico, "c", "proveedor");
+                lcFiltro += this._Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "c", "fecha");
+                lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.Proveedor, "c", "proveedor");
 
-                lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.MarcaUnico, "a", "marca");
-                lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.FamiliaUnica, "a", "familia");
-                lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.SubFamiliaUnica, "a", "subfamilia");
+                lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.Marca, "a", "marca");
+                lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.Familia, "a", "familia");
+                lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.Subfamilia, "a", "subfamilia");
 
-                lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.ArticuloUnico, "d", "articulo");
+                lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.Articulo, "d", "articulo");
                 lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.Lote, "lt", "lote");
 
                 lcSQL += lcFiltro;
@@ -515,10 +515,10 @@ AND lt.empresa = d.empresa " +
             }
             else
             {
-                lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.ArticuloUnico, "lt", "articulo");
-                lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.MarcaUnico, "a", "marca");
-                lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.FamiliaUnica, "a", "familia");
-                lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.SubFamiliaUnica, "a", "subfamilia");
+                lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.Articulo, "lt", "articulo");
+                lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.Marca, "a", "marca");
+                lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.Familia, "a", "familia");
+                lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.Subfamilia, "a", "subfamilia");
                 lcFiltro += this._Filtro_String(_Filtros, _Tipo_Filtro_String.Lote, "lt", "lote");
 
                 // Discontinued articles (BAJA=0 keeps active ones) are excluded from the lot
@@ -526,7 +526,7 @@ AND lt.empresa = d.empresa " +
                 string lcFiltroSinArticulos = lcFiltro + " AND a.BAJA=0";
 
                 var loar = new Lote();
-                dtResult = loar._Inventa_Lotes(lcFiltroSinArticulos, Lote.InventaLotesTipo.AlbaranesDeCompra);
+                dtResult = loar._Inventa_Lotes(lcFiltroSinArticulos, Lote.InventaLotesTipo._Todos);
                 var view = dtResult.DefaultView;
                 // Without the purchase option, order 1 sorts by article and every other order
                 // sorts by lot, both descending.
@@ -681,7 +681,7 @@ AND lt.empresa = d.empresa " +
                     {
                         // Without the purchase option, grouping is by article, with
                         // nombre_articulo as the header description.
-                        dtResult = dtResult.__Agrupar("articulo", "nombre_articulo");
+                        dtResult = dtResult.__Agrupar("articulo", "nombre_articulo", new List<string>(), false, true, true);
                         foreach (DataRow dr in dtResult.Rows)
                         {
                             // Header rows (bold) keep only the text after " - " in their title.

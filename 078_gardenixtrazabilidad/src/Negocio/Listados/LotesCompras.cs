@@ -101,7 +101,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                     string proveedorAlb = Convert.ToString(trRow["proveedor"]);
                     if (!string.IsNullOrWhiteSpace(lcEmpresa) && !string.IsNullOrWhiteSpace(documentoAlb) && !string.IsNullOrWhiteSpace(proveedorAlb))
                     {
-                        this._Navegar(Pantalla.frmCompAlbCom, new List<string> { lcEmpresa, documentoAlb, proveedorAlb });
+                        this._Navegar(Pantalla.AlbaCom, new List<string> { lcEmpresa, documentoAlb, proveedorAlb });
                     }
                     break;
             }

@@ -55,7 +55,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                 informe_ventas += this._cFiltro;
                 // Almacenes
                 informe_ventas += this._Filtro_String(this._Filtros,
-                    brinoria.listados.Clases.Listados._Tipo_Filtro_String.Multiple,
+                    brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen,
                     "c", "almacen");
             }
 
@@ -181,7 +181,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                 informe_compras += this._cFiltro;
                 // Almacenes
                 informe_compras += this._Filtro_String(this._Filtros,
-                    brinoria.listados.Clases.Listados._Tipo_Filtro_String.Multiple,
+                    brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen,
                     "c", "almacen");
             }
 

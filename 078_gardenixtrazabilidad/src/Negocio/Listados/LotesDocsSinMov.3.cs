@@ -53,7 +53,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             {
                 lSql += _cFiltro;
                 // For transfers, the warehouse filter applies to the origin warehouse, almorig.
-                lSql += _Filtro_String(_Filtros, _Tipo_Filtro_String.ListaValores, "c", "almorig");
+                lSql += _Filtro_String(_Filtros, _Tipo_Filtro_String.Almacen, "c", "almorig");
             }
 
             DB.SQLExec(lSql, ref lDtDades);
@@ -167,7 +167,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             {
                 lSql += _cFiltro;
                 // Adjustment notes have a single warehouse column, so the filter uses almacen.
-                lSql += _Filtro_String(_Filtros, _Tipo_Filtro_String.ListaValores, "c", "almacen");
+                lSql += _Filtro_String(_Filtros, _Tipo_Filtro_String.Almacen, "c", "almacen");
             }
 
             DB.SQLExec(lSql, ref lDtDades);

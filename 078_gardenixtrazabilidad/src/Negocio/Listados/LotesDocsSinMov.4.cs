@@ -4,7 +4,6 @@ using System.Linq;
 using brinoria.listados.Clases;
 using brinoria.listados;
 using brinoria.db;
-using brinoria.SQLQueryRunner;
 using brinoria.@global;
 
 namespace gardenix.trazabilidad.Negocio.Listados
@@ -50,14 +49,14 @@ namespace gardenix.trazabilidad.Negocio.Listados
 						
 						// The warehouse filter targets alias "c", the header warehouse. Exact
 						// matching is used with no wildcards.
-						_cSQL += base._Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.CODIGO_SIN_COMODINES, "c", "almacen", brinoria.listados.Clases.Listados._Operador_Condicional.IGUAL);
+						_cSQL += base._Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen, "c", "almacen", brinoria.listados.Clases.Listados._Operador_Condicional.And);
 					}
 					
 					
 					//PARCHE PARA QUE NO DE ERROR CON SQLSERVER
 					_cSQL = _cSQL.Replace("d.articulo", "c.articulo");
 					
-					DB.SQLExec(_cSQL, ref _dtCursor, (int)QueryRunner.TiposIndicePorDefecto.AUTO, false);
+					DB.SQLExec(_cSQL, ref _dtCursor);
 
 					//filtra por los documentos que no tienen el consumo por lote realizado y tienen una cantidad superior a 0: documentos sin movimiento					
 					if (_dtCursor.Rows.Count == 0)
@@ -175,10 +174,10 @@ namespace gardenix.trazabilidad.Negocio.Listados
 					}else{
 						_cSQL += _cFiltro;
 						// Here the warehouse filter uses the line warehouse "d.almacen".
-						_cSQL += base._Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.CODIGO_SIN_COMODINES, "d", "almacen", brinoria.listados.Clases.Listados._Operador_Condicional.IGUAL);
+						_cSQL += base._Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen, "d", "almacen", brinoria.listados.Clases.Listados._Operador_Condicional.And);
 					}
 					
-					DB.SQLExec(_cSQL, ref _dtCursor, (int)QueryRunner.TiposIndicePorDefecto.AUTO, false);
+					DB.SQLExec(_cSQL, ref _dtCursor);
 
 					//filtra por los documentos que no tienen el consumo por lote realizado y tienen una cantidad superior a 0: documentos sin movimiento					
 					if (_dtCursor.Rows.Count == 0)

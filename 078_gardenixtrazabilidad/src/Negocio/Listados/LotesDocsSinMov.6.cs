@@ -55,7 +55,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             else
             {
                 cursor += this._cFiltro;
-                cursor += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Listado_Lleno, "c", "almacen");
+                cursor += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Almacen, "c", "almacen");
             }
 
             // The shared filters name the item column with the alias d, but this query only has c,
@@ -177,7 +177,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             else
             {
                 cursor += this._cFiltro;
-                cursor += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Listado_Lleno, "c", "almacen");
+                cursor += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Almacen, "c", "almacen");
                 // Here the alias rewrite only runs when filters were appended; the empty query has
                 // no d alias.
                 cursor = cursor.Replace("d.articulo", "c.articulo");

@@ -8,7 +8,6 @@ using System.Data.SqlTypes;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.listados.Clases;
-using gardenix.generales.Negocio.Controles;
 
 namespace gardenix.trazabilidad.Negocio.Listados
 {
@@ -92,10 +91,10 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
                 _cSql += _cFiltro;  // Filtro general de los terminales de tienda
                 // Adds the user's warehouse filter to the document header's almacen column.
-                _cSql += _Filtro_String((Dictionary<string, object>)_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Igual, "c", "almacen");
+                _cSql += _Filtro_String((Dictionary<string, object>)_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen, "c", "almacen");
             }
 
-            DB.SQLExec(_cSql, ref _dtTemp, WEB_ECOMMERCE.DONT_SEND);
+            DB.SQLExec(_cSql, ref _dtTemp);
 
             ////////////////////////
             if (_dtTemp.Rows.Count == 0) // Si el Datatable esta vacio, crea uno nuevo
@@ -222,10 +221,10 @@ namespace gardenix.trazabilidad.Negocio.Listados
                 _cSql += " AND c.traspasado = 0 AND (d.unidades - d.servidas) > 0 ";
 
                 _cSql += _cFiltro;  // Filtro general de los terminales de tienda
-                _cSql += _Filtro_String((Dictionary<string, object>)_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Igual, "c", "almacen");
+                _cSql += _Filtro_String((Dictionary<string, object>)_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen, "c", "almacen");
             }
             
-            DB.SQLExec(_cSql, ref _dtTemp, WEB_ECOMMERCE.DONT_SEND);
+            DB.SQLExec(_cSql, ref _dtTemp);
 
 
             ////////////////////////
@@ -433,7 +432,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             string lcArticulo = Convert.ToString(trRow["articulo"]);
 
             if (!String.IsNullOrWhiteSpace(lcArticulo)) 
-                _Navegar(brinoria.listados.Clases.Listados.Pantalla.ARTFAM, new List<string>() { lcArticulo }, null);
+                _Navegar(brinoria.listados.Clases.Listados.Pantalla.Articulo, new List<string>() { lcArticulo }, null);
 
         }
 
@@ -476,49 +475,49 @@ namespace gardenix.trazabilidad.Negocio.Listados
                         _Navegar(brinoria.listados.Clases.Listados.Pantalla.AlbaCom, new List<string> { lcEmpresa, lcNumero, lcCuenta }, null);
                         break;
                     case "AV":
-                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.ALBVENT, new List<string> { lcEmpresa, lcNumero, lcLetra }, null);
+                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.AlbaVen, new List<string> { lcEmpresa, lcNumero, lcLetra }, null);
                         break;
                     case "AT":
-                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.ALBTRAN, new List<string> { lcNumero }, null);
+                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.AlbaTras, new List<string> { lcNumero }, null);
                         break;
                     case "AR":
-                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.ALBREGL, new List<string> { lcNumero }, null);
+                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.AlbaRegu, new List<string> { lcNumero }, null);
                         break;
                     // Identified by number, warehouse and date. The date is passed as the text
                     // form of the row's value.
                     case "R":
-                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.REGELEM, new List<string> { lcNumero, lcAlmacen, lcFecha }, null);
+                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.Regulari, new List<string> { lcNumero, lcAlmacen, lcFecha }, null);
                         break;
                     case "SI":
-                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.STINI, new List<string> { lcAlmacen, lcFecha }, null);
+                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.StockInicial, new List<string> { lcAlmacen, lcFecha }, null);
                         break;
                     case "FP":
-                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.FCOMPROD, new List<string> { lcNumero }, null);
+                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.Produccion, new List<string> { lcNumero }, null);
                         break;
                     case "AP":
-                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.DCOMPROD, new List<string> { lcNumero }, null);
+                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.Produccion, new List<string> { lcNumero }, null);
                         break;
                     case "FT":
-                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.FCOMTRAN, new List<string> { lcNumero }, null);
+                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.Transformacion, new List<string> { lcNumero }, null);
                         break;
                     // Tickets open in the sales delivery note screen, using the same key as AV.
                     case "TI":
-                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.ALBVENT, new List<string> { lcEmpresa, lcNumero , lcLetra}, null);
+                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.AlbaVen, new List<string> { lcEmpresa, lcNumero , lcLetra}, null);
                         break;
                     // Purchase deposits carry no letter, so only company and number are passed.
                     case "DC":
-                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.DEPCOMPRA, new List<string> { lcEmpresa, lcNumero }, null);
+                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.DepoCom, new List<string> { lcEmpresa, lcNumero }, null);
                         break;
                     case "DV":
-                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.DEPVENTA, new List<string> { lcEmpresa, lcNumero, lcLetra }, null);
+                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.Depositos, new List<string> { lcEmpresa, lcNumero, lcLetra }, null);
                         break;
                     case "EP":
                     case "SP":
-                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.EMOPERM, new List<string> { lcNumero }, null);
+                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.Produccion, new List<string> { lcNumero }, null);
                         break;
                     case "ET":
                     case "ST":
-                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.MOVTRAN, new List<string> { lcNumero }, null);
+                        _Navegar(brinoria.listados.Clases.Listados.Pantalla.Transformacion, new List<string> { lcNumero }, null);
                         break;
                 }
             }

@@ -115,11 +115,11 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
             //Filtros
             _cFiltro = string.Empty;
-            _cFiltro += this._Filtro_Fecha(this._Filtros, Listados._Tipo_Filtro_Fecha.RangoSimpleObligatorio, "c", "fecha", Listados._Operador_Condicional.And);
-            _cFiltro += this._Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.RangoSimple, "d", "articulo", Listados._Operador_Condicional.And, false);
-            _cFiltro += this._Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Familias, "a", "familia", Listados._Operador_Condicional.And, true);
-            _cFiltro += this._Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Subfamilias, "a", "subfamilia", Listados._Operador_Condicional.And, true);
-            _cFiltro += this._Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Marcas, "a", "marca", Listados._Operador_Condicional.And, true);
+            _cFiltro += this._Filtro_Fecha(this._Filtros, Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha", Listados._Operador_Condicional.And);
+            _cFiltro += this._Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Articulo, "d", "articulo", Listados._Operador_Condicional.And, false);
+            _cFiltro += this._Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Familia, "a", "familia", Listados._Operador_Condicional.And, true);
+            _cFiltro += this._Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Subfamilia, "a", "subfamilia", Listados._Operador_Condicional.And, true);
+            _cFiltro += this._Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Marca, "a", "marca", Listados._Operador_Condicional.And, true);
 
             base._AddFilterReport("TituloCuenta", _lTorbetro ? "Cliente" : "Cuenta", FilterReportBase.TypeFilter.Text);
 
@@ -305,7 +305,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             else
             {
                 cSQL += _cFiltro;
-                cSQL += this._Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Almacenes, "c", "almacen", Listados._Operador_Condicional.And, false);
+                cSQL += this._Filtro_String(this._Filtros, Listados._Tipo_Filtro_String.Almacen, "c", "almacen", Listados._Operador_Condicional.And, false);
             }
 
             DB.SQLExec(cSQL, ref tdtSinMov);

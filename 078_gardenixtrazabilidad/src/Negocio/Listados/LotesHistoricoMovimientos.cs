@@ -77,14 +77,14 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
             if (_lTorbetro)
             {
-                _AddFilterReport(uid: "DefCliente", titulo: "Cliente", tipoFiltro: TypeFilter.Lista);
+                _AddFilterReport("DefCliente", "Cliente", FilterReportBase.TypeFilter.Especial);
             }
             else
             {
-                _AddFilterReport(uid: "DefCliente", titulo: "Prov/Cli", tipoFiltro: TypeFilter.Lista);
+                _AddFilterReport("DefCliente", "Prov/Cli", FilterReportBase.TypeFilter.Especial);
             }
-            _AddFilterReport(uid: "DefTitulo", titulo: "Búsqueda por artículo y " + _oLotesConfig._Definicion.ToLower(), tipoFiltro: TypeFilter.Lista);
-            _AddFilterReport(uid: "DefLote", titulo: Char.ToUpper(_oLotesConfig._Definicion.First()) + _oLotesConfig._Definicion.Substring(1).ToLower().Trim(), tipoFiltro: TypeFilter.Lista);
+            _AddFilterReport("DefTitulo", "Búsqueda por artículo y " + _oLotesConfig._Definicion.ToLower(), FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("DefLote", Char.ToUpper(_oLotesConfig._Definicion.First()) + _oLotesConfig._Definicion.Substring(1).ToLower().Trim(), FilterReportBase.TypeFilter.Especial);
 
             base._SetColumnCaptions(ldtTranslate);
         }
@@ -124,38 +124,38 @@ namespace gardenix.trazabilidad.Negocio.Listados
                         // account, while sales use company, number and series letter, which is why
                         // the parameters differ by type.
                         case "AC":
-                            _Navegar(Pantalla.AlbaranCompra, new List<string> { cEmpresa, cCodigo, cCodCli });
+                            _Navegar(Pantalla.AlbaCom, new List<string> { cEmpresa, cCodigo, cCodCli });
                             break;
                         case "AV":
-                            _Navegar(Pantalla.AlbaranVenta, new List<string> { cEmpresa, cCodigo, cLetra });
+                            _Navegar(Pantalla.AlbaVen, new List<string> { cEmpresa, cCodigo, cLetra });
                             break;
                         case "AT":
-                            _Navegar(Pantalla.AlbaranTraspaso, new List<string> { cCodigo });
+                            _Navegar(Pantalla.AlbaTras, new List<string> { cCodigo });
                             break;
                         case "AR":
-                            _Navegar(Pantalla.RegularizacionAlbaran, new List<string> { cCodigo });
+                            _Navegar(Pantalla.AlbaRegu, new List<string> { cCodigo });
                             break;
                         case "RE":
-                            _Navegar(Pantalla.Regularizacion, new List<string> { cCodigo, cAlmacen, cFecha });
+                            _Navegar(Pantalla.Regulari, new List<string> { cCodigo, cAlmacen, cFecha });
                             break;
                         case "SI":
-                            _Navegar(Pantalla.Inventario, new List<string> { cAlmacen, cFecha });
+                            _Navegar(Pantalla.StockInicial, new List<string> { cAlmacen, cFecha });
                             break;
                         // Entries and outputs of one production, or of one transformation, share a
                         // document, so both codes open the same screen.
                         case "EP":
                         case "SP":
-                            _Navegar(Pantalla.ProduccionEntrada, new List<string> { cCodigo });
+                            _Navegar(Pantalla.Produccion, new List<string> { cCodigo });
                             break;
                         case "ET":
                         case "ST":
-                            _Navegar(Pantalla.TransformacionesEntrada, new List<string> { cCodigo });
+                            _Navegar(Pantalla.Transformacion, new List<string> { cCodigo });
                             break;
                         case "DC":
-                            _Navegar(Pantalla.DepositoCompra, new List<string> { cEmpresa, cCodigo });
+                            _Navegar(Pantalla.DepoCom, new List<string> { cEmpresa, cCodigo });
                             break;
                         case "DV":
-                            _Navegar(Pantalla.DepositoVenta, new List<string> { cEmpresa, cCodigo, cLetra });
+                            _Navegar(Pantalla.Depositos, new List<string> { cEmpresa, cCodigo, cLetra });
                             break;
                     }
                 };
@@ -243,11 +243,11 @@ namespace gardenix.trazabilidad.Negocio.Listados
             _cArticulo = string.Empty;
             // The date filter is "up to", with no lower bound, so the history always starts at the
             // first movement of the lot.
-            _cFiltro += _Filtro_Fecha(tldFiltros: _Filtros, tipoFiltro: _Tipo_Filtro_Fecha.Hasta, tcTipoDocumento: "c", tcCampoFecha: "fecha");
-            _cFiltro += _Filtro_String(tldFiltros: _Filtros, tipoFiltro: _Tipo_Filtro_String.eSalidaListaArticulo, tcTipoDocumento: "c", tcCampoString: "articulo");
-            _cFiltro += _Filtro_String(tldFiltros: _Filtros, tipoFiltro: _Tipo_Filtro_String.eSalidaListaLote, tcTipoDocumento: "c", tcCampoString: "lote");
-            _cFiltro += _Filtro_String(tldFiltros: _Filtros, tipoFiltro: _Tipo_Filtro_String.eSalidaListaTalla, tcTipoDocumento: "c", tcCampoString: "talla");
-            _cFiltro += _Filtro_String(tldFiltros: _Filtros, tipoFiltro: _Tipo_Filtro_String.eSalidaListaColor, tcTipoDocumento: "c", tcCampoString: "color");
+            _cFiltro += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "c", "fecha");
+            _cFiltro += _Filtro_String(_Filtros, _Tipo_Filtro_String.Articulo, "c", "articulo");
+            _cFiltro += _Filtro_String(_Filtros, _Tipo_Filtro_String.Lote, "c", "lote");
+            _cFiltro += _Filtro_String(_Filtros, _Tipo_Filtro_String.Talla, "c", "talla");
+            _cFiltro += _Filtro_String(_Filtros, _Tipo_Filtro_String.Color, "c", "color");
 
             // LoteUnico and ArticuloUnico only feed the red highlighting in AnalisisResultados;
             // the SQL filter itself comes from the list filters above.
@@ -605,8 +605,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             // no longer exists.
             cSql = cSql + " ON c.articulo=a.codigo WHERE " + EW_GLOBAL._Consolida("c.Empresa") + _cFiltro;
 
-            // nSegundos 0 is passed as the command timeout for this query.
-            DB.SQLExec(cSql, ref ldtCurTemp, nSegundos: 0);
+            DB.SQLExec(cSql, ref ldtCurTemp);
             return ldtCurTemp;
         }
         /// <summary>Datos de los albaranes de compra segun filtro</summary>
@@ -627,7 +626,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             cSql = cSql + " INNER JOIN " + DB.SQLDatabase("GESTION", "ARTICULO") + " a ";
             cSql = cSql + " ON l.articulo=a.codigo WHERE " + EW_GLOBAL._Consolida("l.Empresa") + tcWhere;
 
-            DB.SQLExec(cSql, ref ldtCurTemp, nSegundos: 0);
+            DB.SQLExec(cSql, ref ldtCurTemp);
 
             return _Acumular(tdtDataTable, ldtCurTemp);
         }
@@ -650,7 +649,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             cSql = cSql + " INNER JOIN " + DB.SQLDatabase("GESTION", "ARTICULO") + " a ";
             cSql = cSql + " ON c.articulo=a.codigo WHERE " + EW_GLOBAL._Consolida("c.Empresa") + _cFiltro;
 
-            DB.SQLExec(cSql, ref ldtCurTemp, nSegundos: 0);
+            DB.SQLExec(cSql, ref ldtCurTemp);
 
             return ldtCurTemp;
         }
@@ -669,7 +668,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             cSql = cSql + " INNER JOIN " + DB.SQLDatabase("GESTION", "ARTICULO") + " a ";
             cSql = cSql + " ON c.articulo=a.codigo WHERE " + EW_GLOBAL._Consolida("c.Empresa") + _cFiltro;
 
-            DB.SQLExec(cSql, ref ldtCurTemp, nSegundos: 0);
+            DB.SQLExec(cSql, ref ldtCurTemp);
 
             return ldtCurTemp;
         }

@@ -131,11 +131,11 @@ namespace gardenix.trazabilidad.Negocio.Listados
             }
 
             //FILTROS COMPLEMENTARIOS
-            _cFiltro += ((base._Filtro_String(_Filtros, _Tipo_Filtro_String.Texto, "lt", "articulo", _Operador_Condicional.Igual, false)));
-            _cFiltro += ((base._Filtro_String(_Filtros, _Tipo_Filtro_String.CodigoTablaAlfanumerico, "a", "familia", _Operador_Condicional.Igual, true)));
-            _cFiltro += ((base._Filtro_String(_Filtros, _Tipo_Filtro_String.CodigoMultiple, "a", "subfamilia", _Operador_Condicional.Igual, true)));
-            _cFiltro += ((base._Filtro_String(_Filtros, _Tipo_Filtro_String.CodigoTablaEmpresaAlfanumerico, "a", "marca", _Operador_Condicional.Igual, true)));
-            _cFiltro += ((base._Filtro_String(_Filtros, _Tipo_Filtro_String.TextoMultiple, "lt", "lote", _Operador_Condicional.Igual, false)));
+            _cFiltro += ((base._Filtro_String(_Filtros, _Tipo_Filtro_String.Articulo, "lt", "articulo", _Operador_Condicional.And, false)));
+            _cFiltro += ((base._Filtro_String(_Filtros, _Tipo_Filtro_String.Familia, "a", "familia", _Operador_Condicional.And, true)));
+            _cFiltro += ((base._Filtro_String(_Filtros, _Tipo_Filtro_String.Subfamilia, "a", "subfamilia", _Operador_Condicional.And, true)));
+            _cFiltro += ((base._Filtro_String(_Filtros, _Tipo_Filtro_String.Marca, "a", "marca", _Operador_Condicional.And, true)));
+            _cFiltro += ((base._Filtro_String(_Filtros, _Tipo_Filtro_String.Lote, "lt", "lote", _Operador_Condicional.And, false)));
 
             _lCaducidad = !_oLotesConfig._Sin_Caducidad;
 
@@ -143,14 +143,14 @@ namespace gardenix.trazabilidad.Negocio.Listados
             // otherwise that filter control is hidden and ignored here.
             if (_lCaducidad)
             {
-                _cFiltro += ((base._Filtro_Fecha(_Filtros, "Fecha1", "lt", "caducidad", _Operador_Condicional.Igual)));
+                _cFiltro += ((base._Filtro_Fecha(_Filtros, "Fecha1", "lt", "caducidad", _Operador_Condicional.And)));
             }
 
-            _cFiltro += ((base._Filtro_String(_Filtros, _Tipo_Filtro_String.CodigoTablaNumerico, "lt", "almacen", _Operador_Condicional.Igual, false)));
+            _cFiltro += ((base._Filtro_String(_Filtros, _Tipo_Filtro_String.Almacen, "lt", "almacen", _Operador_Condicional.And, false)));
 
             // _cFiltro is rebuilt from empty on every run, so earlier filters never carry over;
             // stock is valued at average cost.
-            _dtDades = _oLote._Stocklote(_cFiltro, Stock.TipoValoracion.Media, null);
+            _dtDades = _oLote._Stocklote(_cFiltro, Stock.TipoValoracion.IncluyendoDepositos, null);
 
             // Only groups whose summed units or summed weight is below zero are kept, so a batch
             // with negative units but positive weight still appears.
@@ -253,10 +253,10 @@ namespace gardenix.trazabilidad.Negocio.Listados
         {
             base._SetColumnCaptions(tldTranslate);
 
-            base._AddFilterReport("DefTitulo", "Inventario por " + this._oLotesConfig._Definicion.ToLower(), brinoria.reports.FilterReportBase.TypeFilter.Line);
+            base._AddFilterReport("DefTitulo", "Inventario por " + this._oLotesConfig._Definicion.ToLower(), brinoria.reports.FilterReportBase.TypeFilter.Especial);
             // The batch label is the configured name with its first letter upper case and the rest
             // lower case; an empty name would make First() throw.
-            base._AddFilterReport("DefLote", this._oLotesConfig._Definicion.First().ToString().ToUpper() + this._oLotesConfig._Definicion.Substring(1).ToLower().Trim(), brinoria.reports.FilterReportBase.TypeFilter.Line);
+            base._AddFilterReport("DefLote", this._oLotesConfig._Definicion.First().ToString().ToUpper() + this._oLotesConfig._Definicion.Substring(1).ToLower().Trim(), brinoria.reports.FilterReportBase.TypeFilter.Especial);
         }
 
         public override void _SetDefaultValues(Dictionary<string, dynamic> toControlsFiltros = null, Dictionary<string, dynamic> toControlsOpciones = null)

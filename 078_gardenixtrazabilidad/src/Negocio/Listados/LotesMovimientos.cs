@@ -22,7 +22,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
         /// </summary>
         readonly int _nDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
         bool _lMostrarbeneficio = false;
-        private brinoria.ewbase.ewMascara _oMascaraPorcent = new brinoria.ewbase.ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.MASCARA_PORCENTAJE));
+        private brinoria.ewbase.ewMascara _oMascaraPorcent = new brinoria.ewbase.ewMascara(EW_GLOBAL._GetMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_tpc));
         private int _nOrden = 0;
         private string _cFiltro = string.Empty;
         bool _todoTipoDeDocumento = false;
@@ -86,10 +86,10 @@ namespace gardenix.trazabilidad.Negocio.Listados
                 { "ent_importe", "Importe entradas" },
                 { "sal_importe", "Importe salidas" }
             };
-            _AddFilterReport("DefCliente", "Prov/Cli", brinoria.reports.FilterReportBase.TypeFilter.LIST);
-            _AddFilterReport("DefTitulo", $@"Búsqueda por artículo y {_oLotesConfig._Definicion.ToLower()}", brinoria.reports.FilterReportBase.TypeFilter.LIST);
+            _AddFilterReport("DefCliente", "Prov/Cli", brinoria.reports.FilterReportBase.TypeFilter.Especial);
+            _AddFilterReport("DefTitulo", $@"Búsqueda por artículo y {_oLotesConfig._Definicion.ToLower()}", brinoria.reports.FilterReportBase.TypeFilter.Especial);
             // The lot term's first letter is upper case and the rest lower case.
-            _AddFilterReport("DefLote", $@"{_oLotesConfig._Definicion.First().ToString().ToUpper()}{_oLotesConfig._Definicion.Substring(1).ToLower().Trim()}", brinoria.reports.FilterReportBase.TypeFilter.LIST);
+            _AddFilterReport("DefLote", $@"{_oLotesConfig._Definicion.First().ToString().ToUpper()}{_oLotesConfig._Definicion.Substring(1).ToLower().Trim()}", brinoria.reports.FilterReportBase.TypeFilter.Especial);
             base._SetColumnCaptions(tldTranslate2);
         }
 
@@ -137,7 +137,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                     codigoArticulo = Convert.ToString(trRow["articulo"]);
                     if (!string.IsNullOrWhiteSpace(codigoArticulo))
                     {
-                        _Navegar(Pantalla.PantallaArticulos, new List<string> { codigoArticulo });
+                        _Navegar(Pantalla.Articulo, new List<string> { codigoArticulo });
                     }
                     break;
                 case "Documento":
@@ -157,36 +157,36 @@ namespace gardenix.trazabilidad.Negocio.Listados
                             // Each document type passes the keys its screen expects. Purchases use
                             // the supplier account, while sales and sale deposits use the series.
                             case "AC":
-                                _Navegar(Pantalla.PantallaCompras, new List<string> { codigoEmpresa, numDocumento, cuenta });
+                                _Navegar(Pantalla.AlbaCom, new List<string> { codigoEmpresa, numDocumento, cuenta });
                                 break;
                             case "AV":
-                                _Navegar(Pantalla.PantallaVentas, new List<string> { codigoEmpresa, numDocumento, letraDocumento });
+                                _Navegar(Pantalla.AlbaVen, new List<string> { codigoEmpresa, numDocumento, letraDocumento });
                                 break;
                             case "AT":
-                                _Navegar(Pantalla.PantallaRegularizacion, new List<string> { numDocumento });
+                                _Navegar(Pantalla.AlbaTras, new List<string> { numDocumento });
                                 break;
                             case "AR":
-                                _Navegar(Pantalla.PantallaRegularizacionAlbaran, new List<string> { numDocumento });
+                                _Navegar(Pantalla.AlbaRegu, new List<string> { numDocumento });
                                 break;
                             case "RE":
-                                _Navegar(Pantalla.PantallaRegularizacionStocks, new List<string> { numDocumento, almacen, fecha });
+                                _Navegar(Pantalla.Regulari, new List<string> { numDocumento, almacen, fecha });
                                 break;
                             case "SI":
-                                _Navegar(Pantalla.PantallaInventario, new List<string> { almacen, fecha });
+                                _Navegar(Pantalla.StockInicial, new List<string> { almacen, fecha });
                                 break;
                             case "PC":
                             case "PD":
-                                _Navegar(Pantalla.PantallaProduccion, new List<string> { numDocumento });
+                                _Navegar(Pantalla.Produccion, new List<string> { numDocumento });
                                 break;
                             case "TC":
                             case "TD":
-                                _Navegar(Pantalla.PantallaTransformacion, new List<string> { numDocumento });
+                                _Navegar(Pantalla.Transformacion, new List<string> { numDocumento });
                                 break;
                             case "DC":
-                                _Navegar(Pantalla.PantallaCompraDeposito, new List<string> { codigoEmpresa, numDocumento });
+                                _Navegar(Pantalla.DepoCom, new List<string> { codigoEmpresa, numDocumento });
                                 break;
                             case "DV":
-                                _Navegar(Pantalla.PantallaVentaDeposito, new List<string> { codigoEmpresa, numDocumento, letraDocumento });
+                                _Navegar(Pantalla.Depositos, new List<string> { codigoEmpresa, numDocumento, letraDocumento });
                                 break;
                             default:
                                 break;
@@ -263,52 +263,52 @@ namespace gardenix.trazabilidad.Negocio.Listados
                 _Stock_Anterior();
             }
 
-            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.Compra))
+            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.AlbaranesDeCompra))
             {
                 _Compra();
             }
 
-            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.CompraDeposito))
+            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.DepositosDeCompra))
             {
                 _Compra_Deposito();
             }
 
-            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.ProduccionEntrada))
+            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.EntradasDeProduccion))
             {
                 _Produccion_Entrada();
             }
 
-            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.ProduccionSalida))
+            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.SalidasDeProduccion))
             {
                 _Produccion_Salida();
             }
 
-            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.TransformacionSalida))
+            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.SalidasDeTransformacion))
             {
                 _Transformacion_Salida();
             }
 
-            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.TransformacionEntrada))
+            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.EntradasDeTransformacion))
             {
                 _Transformacion_Entrada();
             }
 
-            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.Venta))
+            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.AlbaranesDeVenta))
             {
                 _Venta();
             }
 
-            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.VentaDeposito))
+            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.DepositosDeVenta))
             {
                 _Venta_Deposito();
             }
 
-            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.RegularizacionInventario))
+            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.InventariosDeRegularizacion))
             {
                 _Regularizacion_Inventario();
             }
 
-            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.RegularizacionAlbaran))
+            if (_todoTipoDeDocumento || _tiposDeDocumentosPermitidos.Contains(brinoria.enumerations.eTipoDocumentoMovStock.AlbaranesDeRegularizacion))
             {
                 _Regularizacion_Albaran();
             }

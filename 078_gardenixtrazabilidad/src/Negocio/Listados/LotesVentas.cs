@@ -213,7 +213,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                 // The delivery note is opened by company, number and series; the series may be
                 // blank.
                 if (!String.IsNullOrWhiteSpace(lcEmpresa) && !String.IsNullOrWhiteSpace(lcDocumento))
-                    _Navegar(Pantalla.Venalb, new List<string> {lcEmpresa, lcDocumento, lcSerie});
+                    _Navegar(Pantalla.AlbaVen, new List<string> {lcEmpresa, lcDocumento, lcSerie});
             }
         }
 
@@ -277,9 +277,9 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
             bool lAgrupado = _Opcion_Logico("lAgrupado", false);
 
-            lcSQLFilter += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.FechaAlbaran, "c", "fecha", _Operador_Condicional.And)
+            lcSQLFilter += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "c", "fecha", _Operador_Condicional.And)
                         + _Filtro_String(_Filtros, _Tipo_Filtro_String.Cliente, "c", "cliente", _Operador_Condicional.And, false)
-                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.Serie, "c", "letra", _Operador_Condicional.And, false)
+                        + _Filtro_String(_Filtros, _Tipo_Filtro_String.SerieDocumento, "c", "letra", _Operador_Condicional.And, false)
                         + _Filtro_String(_Filtros, _Tipo_Filtro_String.Almacen, "c", "almacen", _Operador_Condicional.And, false)
 
                         + _Filtro_String(_Filtros, _Tipo_Filtro_String.Articulo, "d", "articulo", _Operador_Condicional.And, false)

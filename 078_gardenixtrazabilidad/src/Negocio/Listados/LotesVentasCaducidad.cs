@@ -114,7 +114,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
 			// _cDef is set in _DataTable. If it is empty here, First() throws, so this must run
 			// after the data has loaded.
-			_AddFilterReport("DefLote", _cDef.First().ToString().ToUpper() + _cDef.Substring(1).ToLower().Trim(), FilterReportBase.TypeFilter.TypeList);
+			_AddFilterReport("DefLote", _cDef.First().ToString().ToUpper() + _cDef.Substring(1).ToLower().Trim(), FilterReportBase.TypeFilter.Especial);
 			base._SetColumnCaptions(ldTranslate);
 		}
 
@@ -168,7 +168,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
 			// The same WHERE fragment is reused for the inventory query, so the aliases "lt" and
 			// "a" must also hold there.
-			cWhereLoteVenta += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.On_Empresa, "lt", "fecha");
+			cWhereLoteVenta += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "lt", "fecha");
 			cWhereLoteVenta += _Filtro_String(_Filtros, _Tipo_Filtro_String.Almacen, "lt", "almacen");
 			cWhereLoteVenta += _Filtro_String(_Filtros, _Tipo_Filtro_String.Articulo, "lt", "articulo");
 			// Family, subfamily and brand filter on the ARTICULO join, not on the lot table.

@@ -145,7 +145,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             };
             // The batch filter caption is formatted again from _cDef, so _SetDefaultValues has to
             // run first.
-            _AddFilterReport("DefLote", _cDef.First().ToString().ToUpper() + _cDef.Substring(1).ToLower().Trim(), FilterReportBase.TypeFilter.TextBox);
+            _AddFilterReport("DefLote", _cDef.First().ToString().ToUpper() + _cDef.Substring(1).ToLower().Trim(), FilterReportBase.TypeFilter.Especial);
             base._SetColumnCaptions(ltlTranslate);
         }
 
@@ -202,13 +202,13 @@ namespace gardenix.trazabilidad.Negocio.Listados
                 case "Articulo":
                     if (!string.IsNullOrWhiteSpace(tcArticulo))
                     {
-                        base._Navegar(Pantalla.ArticulosEdicion, new List<string>() { tcArticulo }, null);
+                        base._Navegar(Pantalla.Articulo, new List<string>() { tcArticulo }, null);
                     }
                     break;
                 case "Lotes":
                     if (!string.IsNullOrWhiteSpace(tcArticulo))
                     {
-                        base._Navegar(Pantalla.ConsultaLote, new List<string>() { tcArticulo, lcAlmacen }, null);
+                        base._Navegar(Pantalla.FrmLotesArticulo, new List<string>() { tcArticulo, lcAlmacen }, null);
                     }
                     break;
             }
@@ -305,9 +305,9 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
             string lcFiltro = string.Empty +
                 base._Filtro_String(_Filtros, _Tipo_Filtro_String.Articulo, "lt", "articulo") +
-                base._Filtro_String(_Filtros, _Tipo_Filtro_String.ArticuloMarca, "a", "marca") +
-                base._Filtro_String(_Filtros, _Tipo_Filtro_String.ArticuloFamilia, "a", "familia") +
-                base._Filtro_String(_Filtros, _Tipo_Filtro_String.ArticuloSubfamilia, "a", "subfamilia") +
+                base._Filtro_String(_Filtros, _Tipo_Filtro_String.Marca, "a", "marca") +
+                base._Filtro_String(_Filtros, _Tipo_Filtro_String.Familia, "a", "familia") +
+                base._Filtro_String(_Filtros, _Tipo_Filtro_String.Subfamilia, "a", "subfamilia") +
                 base._Filtro_String(_Filtros, _Tipo_Filtro_String.Talla, "lt", "talla") +
                 base._Filtro_String(_Filtros, _Tipo_Filtro_String.Color, "lt", "color") +
                 " AND a.BAJA = 0 AND a.STOCK = 0 ";
@@ -324,7 +324,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             // weight-only or weightless leftovers.
             if (!loChUnidades0Peso.Checked && !loChPeso0Unidades.Checked && !loChUnidadesNegativo.Checked && !loChPesoNegativo.Checked && !loChLotesCaducados.Checked)
             {
-                ldtLotes = loLotes._Inventa_Lotes(lcFiltro, Lote.InventaLotesTipo.ConstruyendoRapido);
+                ldtLotes = loLotes._Inventa_Lotes(lcFiltro, Lote.InventaLotesTipo._Positivo);
                 if (_lTrabajaConPeso && ldtLotes != null && ldtLotes.Rows.Count > 0)
                 {
                     // When working with weight, batches that have weight but no units are removed
@@ -357,7 +357,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             {
                 // Any ticked anomaly box switches to the ConPedidos inventory mode instead of the
                 // fast one.
-                ldtLotes = loLotes._Inventa_Lotes(lcFiltro, brinoria.lote.Clases.Lote.InventaLotesTipo.ConPedidos);
+                ldtLotes = loLotes._Inventa_Lotes(lcFiltro, brinoria.lote.Clases.Lote.InventaLotesTipo._Todos);
                 if (_lTrabajaConPeso && loChPeso0Unidades.Checked && ldtLotes != null && ldtLotes.Rows.Count > 0)
                 {
                     if (ldtArtPeso != null && ldtArtPeso.Rows.Count > 0)

@@ -22,7 +22,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
         string lcPeriodo = Convert.ToString(EW_GLOBAL._GetVariable("wc_any"));
         private bool _lAnual;
         private bool _lIncluirAlbaranes;
-        int _nLongCuenta = EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.GCODIGO);
+        int _nLongCuenta = EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos);
         DataTable _dtDades;
         bool _lTorbetro = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_torbetro"));
         bool _lPeso = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_Peso"));
@@ -75,7 +75,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                                  };
             int desde = _Opcion_Entero("nSpinner");
 
-            _AddFilterReport("PagInicial", desde.ToString(), FilterReportBase.TypeFilter.Numeric);
+            _AddFilterReport("PagInicial", desde.ToString(), FilterReportBase.TypeFilter.Especial);
             base._SetColumnCaptions(ldCaptions);
 
 
@@ -140,10 +140,10 @@ namespace gardenix.trazabilidad.Negocio.Listados
             // The annual queries filter on the lot table date (alias l); the detailed queries
             // filter on the document line date (alias d).
             if (_lAnual)
-                _cFiltro += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Datetime, "l", "fecha", _Operador_Condicional.And);
+                _cFiltro += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "l", "fecha", _Operador_Condicional.And);
             else
-                _cFiltro += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Datetime, "d", "fecha", _Operador_Condicional.And);
-            _cFiltro += _Filtro_String(_Filtros, _Tipo_Filtro_String.CodigoAlmacen, "l", "almacen", _Operador_Condicional.And, false);
+                _cFiltro += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "d", "fecha", _Operador_Condicional.And);
+            _cFiltro += _Filtro_String(_Filtros, _Tipo_Filtro_String.Almacen, "l", "almacen", _Operador_Condicional.And, false);
 
             #region Fito-Albaranes
             if (_lAnual)
@@ -442,7 +442,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
             if (dades.Rows.Count > 0)
             {
-                String cFiltroCat = _Filtro_String(_Filtros, _Tipo_Filtro_String.CategoriaGenerico, "al", "categoria", _Operador_Condicional.And, false);
+                String cFiltroCat = _Filtro_String(_Filtros, _Tipo_Filtro_String.CategoriaLote, "al", "categoria", _Operador_Condicional.And, false);
                 if (!String.IsNullOrEmpty(cFiltroCat))
                 {
                     DB.SQLExec(
@@ -494,7 +494,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             var datosArticulos = new DataTable();
             var datosMovimientResum = new DataTable();
 
-            datosMovimientResum = oLote._Inventa_Lotes("", Lote.InventaLotesTipo.Nacho);
+            datosMovimientResum = oLote._Inventa_Lotes("", Lote.InventaLotesTipo._Todos);
 
             DB.SQLExec(
                        " SELECT al.articulo " +
@@ -554,12 +554,12 @@ namespace gardenix.trazabilidad.Negocio.Listados
             String lcTipo = String.Empty;
             if (tlNegativo)
             {
-                lcAux += _Filtro_String(_Filtros, _Tipo_Filtro_String.CodigoAlmacen, "l", "almdest", _Operador_Condicional.And, false);
+                lcAux += _Filtro_String(_Filtros, _Tipo_Filtro_String.Almacen, "l", "almdest", _Operador_Condicional.And, false);
                 lcTipo = "'CES'";
             }
             else
             {
-                lcAux += _Filtro_String(_Filtros, _Tipo_Filtro_String.CodigoAlmacen, "l", "almorig", _Operador_Condicional.And, false); ;
+                lcAux += _Filtro_String(_Filtros, _Tipo_Filtro_String.Almacen, "l", "almorig", _Operador_Condicional.And, false); ;
                 lcTipo = "'ADQ'";
             }
             // With weights on, the lot share of the line is turned into weight. For example, a lot
@@ -1073,7 +1073,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
             if (!String.IsNullOrWhiteSpace(articulo))
             {
-                _Navegar(Pantalla.Articulos, new List<String> { articulo });
+                _Navegar(Pantalla.Articulo, new List<String> { articulo });
             }
         }
         private void navigateDocumento(DataRow trRow)
@@ -1094,13 +1094,13 @@ namespace gardenix.trazabilidad.Negocio.Listados
                         // AC documents pass the number padded with two spaces, as built in
                         // albaranesCompra, together with the supplier code taken from the cliente
                         // column.
-                        _Navegar(Pantalla.Factura_AC, new List<String> { lcEmpresa, lcFactura, lcCliente });
+                        _Navegar(Pantalla.FactuCom, new List<String> { lcEmpresa, lcFactura, lcCliente });
                         return;
                     case "AV":
                         // AV documents carry number and series in one field built as c.numero +
                         // c.letra; the first 10 characters are taken as the number and the rest as
                         // the series, so a value shorter than 10 characters throws here.
-                        _Navegar(Pantalla.Factura, new List<String> { lcEmpresa, lcFactura.Substring(0, 10), lcFactura.Substring(10) });
+                        _Navegar(Pantalla.Factuven, new List<String> { lcEmpresa, lcFactura.Substring(0, 10), lcFactura.Substring(10) });
                         return;
                     default:
                         return;

@@ -272,7 +272,7 @@ namespace gardenix.trazabilidad.Negocio.Mantes
                 {
                     var m = ("El código de artículo destino para crear la fórmula no existe. No se puede iniciar el proceso de copiado.");
                     // Se devuelve un resultado para mostrar un mensaje de error en frmDuplicar
-                    return new ResultadoDuplicacion(false, m);
+                    return ResultadoDuplicacion.Fallida(m);
                 }
 
                 // A bare article code becomes "EMPRESA|ARTICULO" using the current company, which
@@ -722,7 +722,7 @@ namespace gardenix.trazabilidad.Negocio.Mantes
                 List<object> values = new List<object> { "Porcentaje", "Unidades" };
                 // The visible type is a combo with "Porcentaje" and "Unidades" mapped onto the
                 // one-character _Tipo.
-                this._AddCampoTRel("_TipoDescripcion", "", DataGridViewAutoSizeColumnMode.DisplayedCells, true, false, true, "Tipo", gridColumnsTypes.ComboBoxStaticValue, null, values);
+                this._AddCampoTRel("_TipoDescripcion", "", DataGridViewAutoSizeColumnMode.DisplayedCells, true, false, true, "Tipo", gridColumnsTypes.Combo, null, values);
                 this._AddCampoTRel("_Cost_ult1", "Cost_ult1", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "Último coste", gridColumnsTypes.Número, maskTotal);
                 this._AddCampoTRel("_Importe", "Importe", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.No, "Importe", gridColumnsTypes.Número, maskTotal);
             }

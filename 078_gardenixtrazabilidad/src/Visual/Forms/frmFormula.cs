@@ -172,7 +172,7 @@ public class frmFormula : FormMante
     {
         // A formula still being created has no stored origin to copy from, so duplication is
         // refused.
-        if (_ewMante._Estado == ewMante._EstadosMantenimiento.nuevo)
+        if (_ewMante._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
         {
             FUNCTIONS._MessageBox("El código de la fórmula origen no existe. " +
                                   "Para poder duplicar una fórmula debe existir la fórmula origen",
@@ -407,7 +407,7 @@ public class frmFormula : FormMante
         bool EnEdicion = MantenimientoEnEdicion();
         mgLineasDeFormula._ReadOnly = !(EnEdicion);
         // The article is the formula's key, so it is editable only while a code is being entered.
-        txtArticulo._ReadOnly = (_ewMante._Estado != ewMante._EstadosMantenimiento.EntrandoCodigo);
+        txtArticulo._ReadOnly = (_ewMante._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo);
         txtNombre.ReadOnly = (!EnEdicion);
     }
 
@@ -592,8 +592,8 @@ public class frmFormula : FormMante
 
     private bool MantenimientoEnEdicion()
     {
-        return (_ewMante != null) && ( (_ewMante._Estado == ewMante._EstadosMantenimiento.alta) ||
-                                       (_ewMante._Estado == ewMante._EstadosMantenimiento.nuevo) );
+        return (_ewMante != null) && ( (_ewMante._Estado == ewMante._EstadosMantenimiento.MANTE_NUEVO) ||
+                                       (_ewMante._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo) );
     }
 
     #endregion
@@ -650,7 +650,7 @@ public class frmFormula : FormMante
             this._btBrowser._PropiedadesDeEstilos._AplicarEstilos = false;
             this._btBrowser._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))));
             this._btBrowser._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))));
-            this._btBrowser._UsarExtensiones = brinoria.enumerations.eUsarExtensionesBrowser.AutomaticoSegunStyle;
+            this._btBrowser._UsarExtensiones = brinoria.enumerations.eUsarExtensionesBrowser.Default;
             this._btBrowser.FlatAppearance.BorderSize = 0;
             // 
             // ewtextboxNombre
@@ -771,7 +771,7 @@ public class frmFormula : FormMante
             // 
             // lblSimbolo
             // 
-            this.lblSimbolo._Localizacion = brinoria.interficies.LocalizacionOpcion.NoSeLocaliza;
+            this.lblSimbolo._Localizacion = brinoria.interficies.LocalizacionOpcion.NoTraducir;
             this.lblSimbolo.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.lblSimbolo.AutoSize = true;
             this.lblSimbolo.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -783,7 +783,7 @@ public class frmFormula : FormMante
             // 
             // lblTotapPorcentaje
             // 
-            this.lblTotapPorcentaje._Localizacion = brinoria.interficies.LocalizacionOpcion.NoSeLocaliza;
+            this.lblTotapPorcentaje._Localizacion = brinoria.interficies.LocalizacionOpcion.NoTraducir;
             this.lblTotapPorcentaje.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.lblTotapPorcentaje.AutoSize = true;
             this.lblTotapPorcentaje.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -830,7 +830,7 @@ public class frmFormula : FormMante
             // 
             // lblTotalImporte
             // 
-            this.lblTotalImporte._Localizacion = brinoria.interficies.LocalizacionOpcion.NoSeLocaliza;
+            this.lblTotalImporte._Localizacion = brinoria.interficies.LocalizacionOpcion.NoTraducir;
             this.lblTotalImporte.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.lblTotalImporte.AutoSize = true;
             this.lblTotalImporte.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -842,7 +842,7 @@ public class frmFormula : FormMante
             // 
             // lblArticulo
             // 
-            this.lblArticulo._Localizacion = brinoria.interficies.LocalizacionOpcion.NoSeLocaliza;
+            this.lblArticulo._Localizacion = brinoria.interficies.LocalizacionOpcion.NoTraducir;
             this.lblArticulo.AutoSize = true;
             this.lblArticulo.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.lblArticulo.Location = new System.Drawing.Point(36, 17);
@@ -853,7 +853,7 @@ public class frmFormula : FormMante
             // 
             // lblNombre
             // 
-            this.lblNombre._Localizacion = brinoria.interficies.LocalizacionOpcion.NoSeLocaliza;
+            this.lblNombre._Localizacion = brinoria.interficies.LocalizacionOpcion.NoTraducir;
             this.lblNombre.AutoSize = true;
             this.lblNombre.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.lblNombre.Location = new System.Drawing.Point(36, 48);
@@ -884,7 +884,7 @@ public class frmFormula : FormMante
             this.txtArticulo._Mostrar_Mensaje = true;
             this.txtArticulo._PermitirConfigUser = true;
             this.txtArticulo._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtArticulo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.TextBox;
+            this.txtArticulo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtArticulo._UsuarioPermiteConfigUser = false;
             this.txtArticulo._Valor_Vacio = true;
             this.txtArticulo.Font = new System.Drawing.Font("Segoe UI", 9.5F);

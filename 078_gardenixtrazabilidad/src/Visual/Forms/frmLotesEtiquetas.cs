@@ -142,8 +142,8 @@ namespace gardenix.trazabilidad.Visual.Forms
                     }
                     ldrNew["Precio"] = loArticulo._Precio(DateTime.Now, this.txtTarifa._Codigo, chkIvaIncluido.Checked);
                     // The price column is overwritten with the same price as text formatted by the
-                    // DecimalSap mask; without a rate or with the checkbox off it is 0.
-                    ldrNew["Precio"] = Convert.ToDecimal(ldrNew["Precio"]).ToString(EW_GLOBAL._GetMascaraNet(EW_GLOBAL.Diccionarios.KeyDiccionarioMascara.DecimalSap));
+                    // sale price mask; without a rate or with the checkbox off it is 0.
+                    ldrNew["Precio"] = Convert.ToDecimal(ldrNew["Precio"]).ToString(EW_GLOBAL._GetMascaraNet(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_precioven));
                 }
                 else
                 {
@@ -283,7 +283,7 @@ namespace gardenix.trazabilidad.Visual.Forms
             this.btImprimir1._Report = "";
             this.btImprimir1._SetFieldRandomBackColor = false;
             this.btImprimir1._TipoEtiqueta = null;
-            this.btImprimir1._TipoReport = brinoria.reports.Report.TipoReport.Report;
+            this.btImprimir1._TipoReport = brinoria.reports.Report.TipoReport.Etiqueta;
             this.btImprimir1._Title = "Etiquetas de artículos";
             this.btImprimir1._Tooltip = "";
             this.btImprimir1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
@@ -349,7 +349,7 @@ namespace gardenix.trazabilidad.Visual.Forms
             this.txtArticulo._Mostrar_Mensaje = true;
             this.txtArticulo._Nombre = "NOMBRE";
             this.txtArticulo._Tabla = "ARTICULO";
-            this.txtArticulo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Codigo;
+            this.txtArticulo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtArticulo._Valor_Vacio = true;
             this.txtArticulo.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtArticulo.Location = new System.Drawing.Point(99, 15);
@@ -476,7 +476,7 @@ namespace gardenix.trazabilidad.Visual.Forms
             this.txtTarifa._Nombre = "NOMBRE";
             this.txtTarifa._Relleno = '0';
             this.txtTarifa._Tabla = "TARIFAS";
-            this.txtTarifa._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Codigo;
+            this.txtTarifa._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtTarifa._Valor_Vacio = true;
             this.txtTarifa.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtTarifa.Location = new System.Drawing.Point(90, 30);

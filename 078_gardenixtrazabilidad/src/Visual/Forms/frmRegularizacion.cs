@@ -308,7 +308,7 @@ namespace gardenix.trazabilidad.Visual.Forms
             // 
             // ewlabel4
             // 
-            this.ewlabel4._Localizacion = brinoria.interficies.LocalizacionOpcion.InicializacionComponentes;
+            this.ewlabel4._Localizacion = brinoria.interficies.LocalizacionOpcion.Traducir;
             this.ewlabel4.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel4.Location = new System.Drawing.Point(3, 38);
             this.ewlabel4.Name = "ewlabel4";
@@ -319,7 +319,7 @@ namespace gardenix.trazabilidad.Visual.Forms
             // 
             // lblTarifa
             // 
-            this.lblTarifa._Localizacion = brinoria.interficies.LocalizacionOpcion.InicializacionComponentes;
+            this.lblTarifa._Localizacion = brinoria.interficies.LocalizacionOpcion.Traducir;
             this.lblTarifa.AutoSize = true;
             this.lblTarifa.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.lblTarifa.Location = new System.Drawing.Point(40, 125);
@@ -392,7 +392,7 @@ namespace gardenix.trazabilidad.Visual.Forms
             this.txtTipoRegulari._PermitirFiltradoAutomaticoTextoParcial = true;
             this.txtTipoRegulari._Relleno = '0';
             this.txtTipoRegulari._Tabla = "tipo_reg";
-            this.txtTipoRegulari._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Camposdisplay;
+            this.txtTipoRegulari._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtTipoRegulari._UsuarioPermiteConfigUser = false;
             this.txtTipoRegulari.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtTipoRegulari.Location = new System.Drawing.Point(101, 160);
@@ -414,7 +414,7 @@ namespace gardenix.trazabilidad.Visual.Forms
             // 
             // ewlabel2
             // 
-            this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.InicializacionComponentes;
+            this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Traducir;
             this.ewlabel2.AutoSize = true;
             this.ewlabel2.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel2.Location = new System.Drawing.Point(40, 162);
@@ -425,7 +425,7 @@ namespace gardenix.trazabilidad.Visual.Forms
             // 
             // ewlabel1
             // 
-            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.InicializacionComponentes;
+            this.ewlabel1._Localizacion = brinoria.interficies.LocalizacionOpcion.Traducir;
             this.ewlabel1.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.ewlabel1.Location = new System.Drawing.Point(3, 92);
             this.ewlabel1.Name = "ewlabel1";

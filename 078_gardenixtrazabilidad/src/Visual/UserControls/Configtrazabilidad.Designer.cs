@@ -300,7 +300,7 @@ namespace gardenix.trazabilidad.Visual.UserControls
             ewcmbAscDesc._EditMode = false;
             ewcmbAscDesc._ErrorValidation = false;
             ewcmbAscDesc._EsOpcionalConfigUser = false;
-            ewcmbAscDesc._Localizacion = brinoria.interficies.LocalizacionOpcion.izquierda;
+            ewcmbAscDesc._Localizacion = brinoria.interficies.LocalizacionOpcion.left;
             ewcmbAscDesc._PermitirConfigUser = true;
             ewcmbAscDesc._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = System.Drawing.SystemColors.Window;
             ewcmbAscDesc._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = System.Drawing.SystemColors.ControlText;
@@ -316,7 +316,7 @@ namespace gardenix.trazabilidad.Visual.UserControls
             // 
             // ewlblOrden
             // 
-            ewlblOrden._Localizacion = brinoria.interficies.LocalizacionOpcion.izquierda;
+            ewlblOrden._Localizacion = brinoria.interficies.LocalizacionOpcion.left;
             ewlblOrden.AutoSize = true;
             ewlblOrden.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlblOrden.ForeColor = System.Drawing.SystemColors.ControlText;
@@ -333,7 +333,7 @@ namespace gardenix.trazabilidad.Visual.UserControls
             ewcmbOrden._EditMode = false;
             ewcmbOrden._ErrorValidation = false;
             ewcmbOrden._EsOpcionalConfigUser = false;
-            ewcmbOrden._Localizacion = brinoria.interficies.LocalizacionOpcion.izquierda;
+            ewcmbOrden._Localizacion = brinoria.interficies.LocalizacionOpcion.left;
             ewcmbOrden._PermitirConfigUser = true;
             ewcmbOrden._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = System.Drawing.SystemColors.Window;
             ewcmbOrden._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = System.Drawing.SystemColors.ControlText;
@@ -618,7 +618,7 @@ namespace gardenix.trazabilidad.Visual.UserControls
             // 
             // ewlblTitulo
             // 
-            ewlblTitulo._Localizacion = brinoria.interficies.LocalizacionOpcion.izquierda;
+            ewlblTitulo._Localizacion = brinoria.interficies.LocalizacionOpcion.left;
             ewlblTitulo.AutoSize = true;
             ewlblTitulo.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlblTitulo.Location = new System.Drawing.Point(15, 5);
@@ -813,7 +813,7 @@ namespace gardenix.trazabilidad.Visual.UserControls
             // 
             // ewbtnCodificacion
             // 
-            ewbtnCodificacion._Localizacion = brinoria.interficies.LocalizacionOpcion.izquierda;
+            ewbtnCodificacion._Localizacion = brinoria.interficies.LocalizacionOpcion.left;
             ewbtnCodificacion._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
             ewbtnCodificacion._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
             ewbtnCodificacion._Tooltip = "";
@@ -831,7 +831,7 @@ namespace gardenix.trazabilidad.Visual.UserControls
             ewcmbCodificacion._EditMode = false;
             ewcmbCodificacion._ErrorValidation = false;
             ewcmbCodificacion._EsOpcionalConfigUser = false;
-            ewcmbCodificacion._Localizacion = brinoria.interficies.LocalizacionOpcion.izquierda;
+            ewcmbCodificacion._Localizacion = brinoria.interficies.LocalizacionOpcion.left;
             ewcmbCodificacion._PermitirConfigUser = true;
             ewcmbCodificacion._PropiedadesDeEstilos._ColorFondoTextBoxAsociado = System.Drawing.SystemColors.Window;
             ewcmbCodificacion._PropiedadesDeEstilos._ColorFunteTextBoxAsociado = System.Drawing.SystemColors.ControlText;
@@ -898,7 +898,7 @@ namespace gardenix.trazabilidad.Visual.UserControls
             // 
             // ewlblCodificacion
             // 
-            ewlblCodificacion._Localizacion = brinoria.interficies.LocalizacionOpcion.izquierda;
+            ewlblCodificacion._Localizacion = brinoria.interficies.LocalizacionOpcion.left;
             ewlblCodificacion.AutoSize = true;
             ewlblCodificacion.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlblCodificacion.Location = new System.Drawing.Point(12, 5);
@@ -2143,7 +2143,7 @@ namespace gardenix.trazabilidad.Visual.UserControls
             txtTipoRegulari._Mostrar_Mensaje = true;
             txtTipoRegulari._PermitirConfigUser = true;
             txtTipoRegulari._PermitirFiltradoAutomaticoTextoParcial = true;
-            txtTipoRegulari._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Codigo_y_Descripcion;
+            txtTipoRegulari._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             txtTipoRegulari._UsuarioPermiteConfigUser = false;
             txtTipoRegulari.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             txtTipoRegulari.Location = new System.Drawing.Point(173, 2);
@@ -2154,7 +2154,7 @@ namespace gardenix.trazabilidad.Visual.UserControls
             // 
             // ewlblTipoRegulari
             // 
-            ewlblTipoRegulari._Localizacion = brinoria.interficies.LocalizacionOpcion.izquierda;
+            ewlblTipoRegulari._Localizacion = brinoria.interficies.LocalizacionOpcion.left;
             ewlblTipoRegulari.AutoSize = true;
             ewlblTipoRegulari.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             ewlblTipoRegulari.Location = new System.Drawing.Point(9, 6);

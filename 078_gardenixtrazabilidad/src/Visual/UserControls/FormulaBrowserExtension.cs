@@ -20,7 +20,7 @@ namespace gardenix.trazabilidad.Visual.UserControls
 		/// Read from the global company variable when the panel is built. Replaced by the row's
 		/// EMPRESA whenever the browser rows carry that column.
 		/// </summary>
-		private string empresaActual = ew.global.EW_GLOBAL._GetVariable("wc_empresa").ToString();
+		private string empresaActual = brinoria.@global.EW_GLOBAL._GetVariable("wc_empresa").ToString();
 		private string formulaSeleccionada = "";
 
 		private DataRow previousRow;
@@ -109,8 +109,8 @@ namespace gardenix.trazabilidad.Visual.UserControls
 
 			// Cantidad uses the integer price mask, while last cost and amount use the euro mask.
 			// Both format and range come from the same mask.
-			brinoria.ewbase.ewMascara mascDecimal = new brinoria.ewbase.ewMascara(ew.global.Diccionarios.KeyDiccionarioMascara.Precio_Euros);
-			brinoria.ewbase.ewMascara mascEntero = new brinoria.ewbase.ewMascara(ew.global.Diccionarios.KeyDiccionarioMascara.Precio_Entero);
+			brinoria.ewbase.ewMascara mascDecimal = new brinoria.ewbase.ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_precioven);
+			brinoria.ewbase.ewMascara mascEntero = new brinoria.ewbase.ewMascara(brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_unidades);
 
 			gridComponentes.Columns.Add(new brinoria.objetos.UserControls.Mantegrid.DataGridViewNumericUpDownColumn
 			{
@@ -274,7 +274,7 @@ namespace gardenix.trazabilidad.Visual.UserControls
 			gridComponentes.RowHeadersVisible = false;
 			gridComponentes.Size = new Size(748, 119);
 			gridComponentes.TabIndex = 10;
-			lblComponente._Localizacion = brinoria.interficies.LocalizacionOpcion.ArribaCentrada;
+			lblComponente._Localizacion = brinoria.interficies.LocalizacionOpcion.Top;
 			lblComponente.AutoSize = true;
 			lblComponente.Font = new Font("Segoe UI", 9.5F);
 			lblComponente.Location = new Point(6, 6);
