@@ -41,7 +41,10 @@ namespace velnetor
             /// <summary>
             /// Devuelve una tabla en la cual contendrá el desestock por movimientos - Estructura Estadístico Anual por Modelos (Movimientos + Stock) 
             /// </summary>
-            ModelosAgrupado = 9
+            ModelosAgrupado = 9,
+            // Written from its callers in 078 (ActualizacionCostesEspecificos.cs): the last-cost kind,
+            // which those callers keep instead of forcing Stocks.
+            CosteUltimo = 10
 
         }
         public enum TipoValoracion
