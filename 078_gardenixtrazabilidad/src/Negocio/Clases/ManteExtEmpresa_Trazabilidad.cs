@@ -7,7 +7,7 @@ namespace gardenix.trazabilidad.Negocio.Clases
 {
     /// <summary>
     /// Forwards the company record's load and save to the add-on's configuration, only during the
-    /// Execute phase.
+    /// After phase.
     /// </summary>
     public class ManteExtEmpresa_Trazabilidad : _ExtensionMante
     {
@@ -26,7 +26,7 @@ namespace gardenix.trazabilidad.Negocio.Clases
             }
             else
             {
-                // When the add-on is missing, _otrazabilidad stays null and a later Execute-phase
+                // When the add-on is missing, _otrazabilidad stays null and a later After-phase
                 // load or save throws.
                 _Error_Message = "Revise los datos de la configuración del módulo.";
             }

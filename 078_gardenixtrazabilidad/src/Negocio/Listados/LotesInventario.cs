@@ -149,7 +149,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             _cFiltro += ((base._Filtro_String(_Filtros, _Tipo_Filtro_String.Almacen, "lt", "almacen", _Operador_Condicional.And, false)));
 
             // _cFiltro is rebuilt from empty on every run, so earlier filters never carry over;
-            // stock is valued at average cost.
+            // the stock counts deposits too, as 108's lot stock does by default.
             _dtDades = _oLote._Stocklote(_cFiltro, Stock.TipoValoracion.IncluyendoDepositos, null);
 
             // Only groups whose summed units or summed weight is below zero are kept, so a batch

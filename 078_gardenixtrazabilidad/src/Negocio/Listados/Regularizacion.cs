@@ -319,7 +319,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             DataTable ldtArtPeso = new DataTable();
             DB.SQLExec($"SELECT codigo, nombre, peso  FROM {DB.SQLDatabase("GESTION", "ARTICULO")}", ref ldtArtPeso);
 
-            // With no anomaly box ticked, the fast inventory mode is used. Rows that look
+            // With no anomaly box ticked, the inventory of lots with positive stock is used. Rows that look
             // incomplete for weight-tracked stock are then dropped, so the plain listing shows no
             // weight-only or weightless leftovers.
             if (!loChUnidades0Peso.Checked && !loChPeso0Unidades.Checked && !loChUnidadesNegativo.Checked && !loChPesoNegativo.Checked && !loChLotesCaducados.Checked)
@@ -355,8 +355,8 @@ namespace gardenix.trazabilidad.Negocio.Listados
             }
             else
             {
-                // Any ticked anomaly box switches to the ConPedidos inventory mode instead of the
-                // fast one.
+                // Any ticked anomaly box switches to the inventory of every lot instead of the
+                // positive one.
                 ldtLotes = loLotes._Inventa_Lotes(lcFiltro, brinoria.lote.Clases.Lote.InventaLotesTipo._Todos);
                 if (_lTrabajaConPeso && loChPeso0Unidades.Checked && ldtLotes != null && ldtLotes.Rows.Count > 0)
                 {
