@@ -303,6 +303,33 @@ namespace Tests.GardenixTrazabilidad
         }
     }
 
+    /// <summary>The formula maintenance (Negocio.Mantes.Formula): each component line costs its share of the formula.</summary>
+    public class GardenixTrazabilidadFormulaTests
+    {
+        [Fact]
+        public void CadaLineaCuestaSuCantidadPorElUltimoCoste_EnUnidadesOEnPorcentaje()
+        {
+            var loLineas = new gardenix.trazabilidad.Negocio.Mantes.Formula.LineasFormula();
+            var loUnidades = new gardenix.trazabilidad.Negocio.Mantes.Formula.LineasFormula.LineaDeFormula { _Articulo = "A1", _Cost_ult1 = 8m, _Parent = loLineas };
+            var loPorcentaje = new gardenix.trazabilidad.Negocio.Mantes.Formula.LineasFormula.LineaDeFormula { _Articulo = "A2", _Cost_ult1 = 8m, _Parent = loLineas };
+
+            loUnidades._TipoDescripcion = "Unidades";
+            loUnidades._Cantidad = 3m;
+            loPorcentaje._Cantidad = 25m;
+
+            Assert.Equal(24m, loUnidades._Importe);
+            Assert.Equal(2m, loPorcentaje._Importe);
+
+            // A new last cost of the article reprices the line.
+            loPorcentaje.AplicarNuevoUltimoCoste(12m);
+            Assert.Equal(3m, loPorcentaje._Importe);
+
+            // Without a quantity the line costs nothing.
+            loUnidades._Cantidad = 0m;
+            Assert.Equal(0m, loUnidades._Importe);
+        }
+    }
+
     /// <summary>The add-on's screens, under Xvfb.</summary>
     public class GardenixTrazabilidadPantallasTests
     {
