@@ -379,5 +379,18 @@ namespace Tests.GardenixTrazabilidad
             });
             Assert.Null(loError);
         }
+
+        [Fact]
+        public void ElPanelDeComponentesDelBuscadorDeFormulasSeCrea()
+        {
+            Exception loError = EnHiloUI(() =>
+            {
+                using (var loPanel = new gardenix.trazabilidad.Visual.UserControls.FormulaBrowserExtension())
+                {
+                    Assert.NotNull(loPanel);
+                }
+            });
+            Assert.Null(loError);
+        }
     }
 }
