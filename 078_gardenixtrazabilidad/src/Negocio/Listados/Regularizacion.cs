@@ -145,7 +145,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             };
             // The batch filter caption is formatted again from _cDef, so _SetDefaultValues has to
             // run first.
-            _AddFilterReport("DefLote", _cDef.First().ToString().ToUpper() + _cDef.Substring(1).ToLower().Trim(), FilterReportBase.TypeFilter.TextBox);
+            _AddFilterReport("DefLote", _cDef.First().ToString().ToUpper() + _cDef.Substring(1).ToLower().Trim(), FilterReportBase.TypeFilter.Especial);
             base._SetColumnCaptions(ltlTranslate);
         }
 
@@ -202,13 +202,13 @@ namespace gardenix.trazabilidad.Negocio.Listados
                 case "Articulo":
                     if (!string.IsNullOrWhiteSpace(tcArticulo))
                     {
-                        base._Navegar(Pantalla.ArticulosEdicion, new List<string>() { tcArticulo }, null);
+                        base._Navegar(Pantalla.Articulo, new List<string>() { tcArticulo }, null);
                     }
                     break;
                 case "Lotes":
                     if (!string.IsNullOrWhiteSpace(tcArticulo))
                     {
-                        base._Navegar(Pantalla.ConsultaLote, new List<string>() { tcArticulo, lcAlmacen }, null);
+                        base._Navegar(Pantalla.FrmLotesArticulo, new List<string>() { tcArticulo, lcAlmacen }, null);
                     }
                     break;
             }
@@ -305,9 +305,9 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
             string lcFiltro = string.Empty +
                 base._Filtro_String(_Filtros, _Tipo_Filtro_String.Articulo, "lt", "articulo") +
-                base._Filtro_String(_Filtros, _Tipo_Filtro_String.ArticuloMarca, "a", "marca") +
-                base._Filtro_String(_Filtros, _Tipo_Filtro_String.ArticuloFamilia, "a", "familia") +
-                base._Filtro_String(_Filtros, _Tipo_Filtro_String.ArticuloSubfamilia, "a", "subfamilia") +
+                base._Filtro_String(_Filtros, _Tipo_Filtro_String.Marca, "a", "marca") +
+                base._Filtro_String(_Filtros, _Tipo_Filtro_String.Familia, "a", "familia") +
+                base._Filtro_String(_Filtros, _Tipo_Filtro_String.Subfamilia, "a", "subfamilia") +
                 base._Filtro_String(_Filtros, _Tipo_Filtro_String.Talla, "lt", "talla") +
                 base._Filtro_String(_Filtros, _Tipo_Filtro_String.Color, "lt", "color") +
                 " AND a.BAJA = 0 AND a.STOCK = 0 ";
@@ -319,12 +319,12 @@ namespace gardenix.trazabilidad.Negocio.Listados
             DataTable ldtArtPeso = new DataTable();
             DB.SQLExec($"SELECT codigo, nombre, peso  FROM {DB.SQLDatabase("GESTION", "ARTICULO")}", ref ldtArtPeso);
 
-            // With no anomaly box ticked, the fast inventory mode is used. Rows that look
+            // With no anomaly box ticked, the inventory of lots with positive stock is used. Rows that look
             // incomplete for weight-tracked stock are then dropped, so the plain listing shows no
             // weight-only or weightless leftovers.
             if (!loChUnidades0Peso.Checked && !loChPeso0Unidades.Checked && !loChUnidadesNegativo.Checked && !loChPesoNegativo.Checked && !loChLotesCaducados.Checked)
             {
-                ldtLotes = loLotes._Inventa_Lotes(lcFiltro, Lote.InventaLotesTipo.ConstruyendoRapido);
+                ldtLotes = loLotes._Inventa_Lotes(lcFiltro, Lote.InventaLotesTipo._Positivo);
                 if (_lTrabajaConPeso && ldtLotes != null && ldtLotes.Rows.Count > 0)
                 {
                     // When working with weight, batches that have weight but no units are removed
@@ -355,9 +355,9 @@ namespace gardenix.trazabilidad.Negocio.Listados
             }
             else
             {
-                // Any ticked anomaly box switches to the ConPedidos inventory mode instead of the
-                // fast one.
-                ldtLotes = loLotes._Inventa_Lotes(lcFiltro, brinoria.lote.Clases.Lote.InventaLotesTipo.ConPedidos);
+                // Any ticked anomaly box switches to the inventory of every lot instead of the
+                // positive one.
+                ldtLotes = loLotes._Inventa_Lotes(lcFiltro, brinoria.lote.Clases.Lote.InventaLotesTipo._Todos);
                 if (_lTrabajaConPeso && loChPeso0Unidades.Checked && ldtLotes != null && ldtLotes.Rows.Count > 0)
                 {
                     if (ldtArtPeso != null && ldtArtPeso.Rows.Count > 0)
