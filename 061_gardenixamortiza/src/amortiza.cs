@@ -122,7 +122,7 @@ namespace gardenix.amortiza
 
             toPartidaInv._Asi_Compra = desdeAsientos._AsiCompra;
             // Marks the record as a default-values addition before saving.
-            toPartidaInv._Estado = ewMante._EstadosMantenimiento.AddingXDefecto;
+            toPartidaInv._Estado = ewMante._EstadosMantenimiento.EntrandoNuevo;
 
             if (toPartidaInv._Save())
             {

@@ -51,7 +51,7 @@ namespace gardenix.amortiza.DataAccess.Clases
             List<IQueryParams> lParamPeriodos = new List<IQueryParams>
             {
                 new QueryParams("@empresa", tcEmpresa, SqlDbType.Char),
-                new QueryParams("@fecha",  this.SQLString(tdFechaAsiento,false), SqlDbType.DateTime)
+                new QueryParams("@fecha",  this.SQLString(tdFechaAsiento, 0, ' ', false), SqlDbType.DateTime)
             };
 
             // MIN(periodo) over periods ending on or after the entry date gives the VAT period
@@ -128,12 +128,12 @@ namespace gardenix.amortiza.DataAccess.Clases
         {
             List<IQueryParams> lParamActualizarPartida = new List<IQueryParams>
             {
-                new QueryParams("@porcenPro", this.SQLString((object) tnProrrataDefinitivo, false), SqlDbType.Decimal),
+                new QueryParams("@porcenPro", this.SQLString((object) tnProrrataDefinitivo, 0, ' ', false), SqlDbType.Decimal),
                 new QueryParams("@empresa", tcEmpresa, SqlDbType.Char),
                 new QueryParams("@cuenta", tcCuenta, SqlDbType.Char),
                 new QueryParams("@referencia", tcReferencia, SqlDbType.Char),
-                new QueryParams("@periodoIni", this.SQLString(tdPeriodoIni, false), SqlDbType.DateTime),
-                new QueryParams("@periodoFin", this.SQLString(tdPeriodoFin, false), SqlDbType.DateTime)
+                new QueryParams("@periodoIni", this.SQLString(tdPeriodoIni, 0, ' ', false), SqlDbType.DateTime),
+                new QueryParams("@periodoFin", this.SQLString(tdPeriodoFin, 0, ' ', false), SqlDbType.DateTime)
             };
 
             // Every purchase line of the asset acquired inside the period, both ends inclusive,
@@ -180,8 +180,8 @@ namespace gardenix.amortiza.DataAccess.Clases
 
             List<IQueryParams> lParamDatosCalculo = new List<IQueryParams>();
             lParamDatosCalculo.Add(new QueryParams("@empresa", tcEmpresa, SqlDbType.Char));
-            lParamDatosCalculo.Add(new QueryParams("@fechaIni", this.SQLString(tdFechaIni, false), SqlDbType.DateTime));
-            lParamDatosCalculo.Add(new QueryParams("@fechaFin", this.SQLString(tdFechaFin, false), SqlDbType.DateTime));
+            lParamDatosCalculo.Add(new QueryParams("@fechaIni", this.SQLString(tdFechaIni, 0, ' ', false), SqlDbType.DateTime));
+            lParamDatosCalculo.Add(new QueryParams("@fechaFin", this.SQLString(tdFechaFin, 0, ' ', false), SqlDbType.DateTime));
             // The zero and empty constant columns (seleccionar, ejeractual, asicierre, eliminar,
             // recargo) are placeholders the caller fills in on the returned table. The opening
             // parenthesis around bajainmo is closed below.
@@ -251,7 +251,7 @@ namespace gardenix.amortiza.DataAccess.Clases
             List<IQueryParams> lParamPorcentajes = new List<IQueryParams>
             {
                 new QueryParams("@empresa", tcEmpresa, SqlDbType.Char),
-                new QueryParams("@fecha",  this.SQLString(tdFecha,false), SqlDbType.DateTime),
+                new QueryParams("@fecha",  this.SQLString(tdFecha, 0, ' ', false), SqlDbType.DateTime),
             };
 
             // Newest first by date, then time, so row 0 is the percentage in force on the given
@@ -266,7 +266,7 @@ namespace gardenix.amortiza.DataAccess.Clases
         {
             List<IQueryParams> lParamActualizarEmpresa = new List<IQueryParams>
             {
-                new QueryParams("@prtprc", this.SQLString((object) tnProrrataDefinitivo, false), SqlDbType.Decimal),
+                new QueryParams("@prtprc", this.SQLString((object) tnProrrataDefinitivo, 0, ' ', false), SqlDbType.Decimal),
                 new QueryParams("@empresa", tcEmpresa, SqlDbType.Char)
             };
 
@@ -281,14 +281,14 @@ namespace gardenix.amortiza.DataAccess.Clases
             {
                 new QueryParams("@empresa", tcEmpresa, SqlDbType.Char),
                 new QueryParams("@ejercicio", tcAny, SqlDbType.Char),
-                new QueryParams("@fecha",  this.SQLString(tdFecha,false), SqlDbType.DateTime),
+                new QueryParams("@fecha",  this.SQLString(tdFecha, 0, ' ', false), SqlDbType.DateTime),
                 new QueryParams("@hora", tcHora, SqlDbType.Char),
-                new QueryParams("@aplprorrat", this.SQLString(tlAplicarAnterior, false), SqlDbType.Bit),
-                new QueryParams("@finprorrat", (tdFinProrrat.HasValue) ? this.SQLString(tdFinProrrat.Value, false) : "NULL", SqlDbType.DateTime),
-                new QueryParams("@bajprorrat", this.SQLString(tlBajaAnterior, false), SqlDbType.Bit),
-                new QueryParams("@ffiprorrat", (tdFfiProrrat.HasValue) ? this.SQLString(tdFfiProrrat.Value, false) : "NULL", SqlDbType.DateTime),
-                new QueryParams("@tipprorrat", this.SQLString( tnTipoProrrata, false), SqlDbType.Int),
-                new QueryParams("@prcprorrat", this.SQLString( tnProrrataDefinitivo, false), SqlDbType.Decimal),
+                new QueryParams("@aplprorrat", this.SQLString(tlAplicarAnterior, 0, ' ', false), SqlDbType.Bit),
+                new QueryParams("@finprorrat", (tdFinProrrat.HasValue) ? this.SQLString(tdFinProrrat.Value, 0, ' ', false) : "NULL", SqlDbType.DateTime),
+                new QueryParams("@bajprorrat", this.SQLString(tlBajaAnterior, 0, ' ', false), SqlDbType.Bit),
+                new QueryParams("@ffiprorrat", (tdFfiProrrat.HasValue) ? this.SQLString(tdFfiProrrat.Value, 0, ' ', false) : "NULL", SqlDbType.DateTime),
+                new QueryParams("@tipprorrat", this.SQLString( tnTipoProrrata, 0, ' ', false), SqlDbType.Int),
+                new QueryParams("@prcprorrat", this.SQLString( tnProrrataDefinitivo, 0, ' ', false), SqlDbType.Decimal),
                 new QueryParams("@regula", "2", SqlDbType.Char)
             };
 

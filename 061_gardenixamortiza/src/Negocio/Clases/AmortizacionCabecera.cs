@@ -34,7 +34,7 @@ namespace gardenix.amortiza.Negocio.Clases
         protected int _nPeriodoActualCuotasAsentadas = 0;
         protected decimal _nAmortizadoTotal = 0, _nFijo = 0, _nDiaIni = 0, _nDiaFin = 0;
 
-        protected ewMascara _oMascaraImporte = new ewMascara(EW_GLOBAL._GetMascara(KeyDiccionarioMascara.Importe));
+        protected ewMascara _oMascaraImporte = new ewMascara(EW_GLOBAL._GetMascara(KeyDiccionarioMascara.wc_total));
 
         protected DateTime _ld_periodoini = Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodoini"));
 
@@ -328,7 +328,7 @@ namespace gardenix.amortiza.Negocio.Clases
                     {
                         string lcMessage = $"El porcentaje {TablaAmortizacion} para la cuenta {PartidaInventario._Cuenta} con referencia {PartidaInventario._Referencia} es cero.";
 
-                        lcMessage._MessageBox("Partidas de inventario", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                        FUNCTIONS._MessageBox(lcMessage, "Partidas de inventario", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                         _ErrorMessage = lcMessage;
                     }
 
@@ -345,8 +345,8 @@ namespace gardenix.amortiza.Negocio.Clases
                         break;
                     case TipoCalculoCuota.NoEstablecido:
                     default:
-                        _ldlgResult = $"Se va a calcular para la cuenta {PartidaInventario._Cuenta} con referencia {PartidaInventario._Referencia} la nueva cuota {TablaAmortizacion.ToString().ToLower()}, si desea que el cálculo se realice a partir del valor neto pendiente de contabilizar pulse SI, si desea que dicho cálculo se realice a partir del importe de la partida de inventario pulse NO." .
-                            _MessageBox("Partidas de inventario", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+                        _ldlgResult = FUNCTIONS._MessageBox($"Se va a calcular para la cuenta {PartidaInventario._Cuenta} con referencia {PartidaInventario._Referencia} la nueva cuota {TablaAmortizacion.ToString().ToLower()}, si desea que el cálculo se realice a partir del valor neto pendiente de contabilizar pulse SI, si desea que dicho cálculo se realice a partir del importe de la partida de inventario pulse NO.",
+                            "Partidas de inventario", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                         break;
                 }
 
@@ -361,7 +361,7 @@ namespace gardenix.amortiza.Negocio.Clases
                         if (TipoCalculoCuota == TipoCalculoCuota.NoEstablecido)
                         {
                             string lcMessage = $"El número de cuotas totales para la cuenta {PartidaInventario._Cuenta} con referencia {PartidaInventario._Referencia} es inferior al número de cuotas amortizadas.";
-                            lcMessage._MessageBox("Partidas de inventario", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                            FUNCTIONS._MessageBox(lcMessage, "Partidas de inventario", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                             _ErrorMessage = lcMessage;
                         }
                         return false;

@@ -343,7 +343,7 @@ namespace gardenix.amortiza.Negocio.Clases
                     {
                         foreach (DataRow linea in ldtAsientos.Rows)
                         {
-                            listaDeAsientos.Add(new Asientos(Convert.ToString(linea["asi"]), eTipoOrigenAsiento.ManualSolo));
+                            listaDeAsientos.Add(new Asientos(Convert.ToString(linea["asi"]), eTipoOrigenAsiento.EntradaAsientos));
                         }
                     }
                 }
@@ -453,11 +453,11 @@ namespace gardenix.amortiza.Negocio.Clases
 
             //Creo el asiento
             loAsientoActual = new Asientos();
-            loAsientoActual._New(eTipoOrigenAsiento.ManualSolo);
+            loAsientoActual._New(eTipoOrigenAsiento.EntradaAsientos);
             // Type 0 is posted as VAT pro-rata regularisation with entry type "6". Any other type
             // is posted as IGIC with type "7".
-            loAsientoActual._Tipo_mov = (tnTipo == 0 ? (int)eTipoMovimiento.RegularizacionProrrataIVA :
-                (int)eTipoMovimiento.RegularizacionProrrataIGIC);
+            loAsientoActual._Tipo_mov = (tnTipo == 0 ? (int)eTipoMovimientoAsiento.RegularizacionProrrataIVA :
+                (int)eTipoMovimientoAsiento.RegularizacionProrrataIGIC);
             loAsientoActual._Tipo = tnTipo == 0 ? "6" : "7";
             loAsientoActual._Fecha = _FechaAsiento;
 

@@ -14,6 +14,8 @@ namespace gardenix.amortiza.Negocio.Clases
 {
     public class MetodoAmortizacionDecreciente : AmortizacionCabecera
     {
+        // Written from its callers below: the monthly instalment of the year being spread.
+        private decimal _nImporteTmp = 0;
 
         public MetodoAmortizacionDecreciente()
         {

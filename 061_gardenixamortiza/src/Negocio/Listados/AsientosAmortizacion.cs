@@ -174,8 +174,8 @@ namespace gardenix.amortiza.Negocio.Listados
 
             // Aplicación de filtros añadidos mediante campos del fichero.
             string mcConditions = string.Empty;
-            mcConditions += _Filtro_String(_Filtros, _Tipo_Filtro_String.Identificador, "p", "cuenta");
-            mcConditions += _Filtro_String(_Filtros, _Tipo_Filtro_String.Codigo, "p", "referencia");
+            mcConditions += _Filtro_String(_Filtros, "Identificador", "p", "cuenta");
+            mcConditions += _Filtro_String(_Filtros, "Codigo", "p", "referencia");
             #endregion
 
             DataTable lrDatasIn = new DataTable();
@@ -862,10 +862,10 @@ namespace gardenix.amortiza.Negocio.Listados
                 if (wlisPlanContables.Count() == 0)
                 {
                     brinoria.contabilidad.Cuenta wcls = new brinoria.contabilidad.Cuenta(tcGastos);
-                    wlisPlanContables = wcls._Lista_Planes();
+                    wlisPlanContables = brinoria.contabilidad.CONTABILIDAD._CuentaContable_ListaPlanes(tcGastos);
 
                     wcls = new brinoria.contabilidad.Cuenta(tcAcumulada);
-                    wlisPlanContabCta = wcls._Lista_Planes();
+                    wlisPlanContabCta = brinoria.contabilidad.CONTABILIDAD._CuentaContable_ListaPlanes(tcAcumulada);
                 }
             }
 
@@ -1018,7 +1018,7 @@ namespace gardenix.amortiza.Negocio.Listados
                 string lcAsiento = Convert.ToString(trRow["asiento"]).TrimEnd();
                 if (!String.IsNullOrWhiteSpace(_cEmpresa) && !String.IsNullOrWhiteSpace(lcAsiento))
                 {
-                    _Navegar(Pantalla.Asientos_general, new List<string> { this._cEmpresa, lcAsiento});
+                    _Navegar(Pantalla.Asientos, new List<string> { this._cEmpresa, lcAsiento});
                 }
             }
         }

@@ -33,7 +33,7 @@ namespace gardenix.amortiza.Negocio.Listados
             dtbExternal.Columns.Add("porfisc", typeof(Decimal));
             // The filter is built against the "cuenta" field of alias "p", so it must match the
             // alias used in the FROM clause below.
-            string cWhereEspecial = this._Filtro_String((Dictionary<string, object>)this._Filtros, Listados._Tipo_Filtro_String.LIKE, "p", "cuenta");
+            string cWhereEspecial = this._Filtro_String((Dictionary<string, object>)this._Filtros, "LIKE", "p", "cuenta");
             // With no account filter the list defaults to accounts starting with "2"; any account
             // filter replaces this default entirely rather than narrowing it.
             if (string.IsNullOrEmpty(cWhereEspecial))            

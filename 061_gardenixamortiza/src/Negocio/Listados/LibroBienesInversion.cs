@@ -128,8 +128,8 @@ namespace gardenix.amortiza.Negocio.Listados {
             get {
                 // Filled once and cached in the base list.
                 if (this._oInformaciones.Count == 0) {
-                    this._oInformaciones.Add(new InformacionListado(EXPLICACION_EXPORTACION, TipoInformacionListado.Informacion, MessageBoxIcon.Information));
-                    this._oInformaciones.Add(new InformacionListado(EXPLICACION_EXPORTACION, TipoInformacionListado.Advertencia, MessageBoxIcon.Information));
+                    this._oInformaciones.Add(new InformacionListado(EXPLICACION_EXPORTACION, TipoInformacionListado.Imprimir, MessageBoxIcon.Information));
+                    this._oInformaciones.Add(new InformacionListado(EXPLICACION_EXPORTACION, TipoInformacionListado.Exportar, MessageBoxIcon.Information));
                 }
                 return this._oInformaciones;
             }
@@ -253,7 +253,7 @@ namespace gardenix.amortiza.Negocio.Listados {
 
             base._SetColumnCaptions(tldTranslate);
 
-            this._AddFilterReport("Titulo", string.Format("{0} de {1}", Convert.ToString(this._PropiedadesListado[2]).Trim(), this._eTipoListado.__GetDescription()), FilterReportBase.TypeFilter.Header);
+            this._AddFilterReport("Titulo", string.Format("{0} de {1}", Convert.ToString(this._PropiedadesListado[2]).Trim(), this._eTipoListado.__GetDescription()), FilterReportBase.TypeFilter.Especial);
         }
 
         public override void _SetColumnWidth(Dictionary<string, int> tldTranslate = null) {
@@ -633,16 +633,16 @@ namespace gardenix.amortiza.Negocio.Listados {
             string cFiltroConcepIrpf = "";
 
             // Comprobamos si han usado algún filtro de cta ref
-            this._cFiltros = base._Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.CUENTA, "p", "cuenta", brinoria.listados.Clases.Listados._Operador_Condicional.OperadorAND, false);
-            this._cFiltros += base._Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.EXPEDIENTE, "p", "referencia", brinoria.listados.Clases.Listados._Operador_Condicional.OperadorAND, false);
+            this._cFiltros = base._Filtro_String(this._Filtros, "CUENTA", "p", "cuenta", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+            this._cFiltros += base._Filtro_String(this._Filtros, "EXPEDIENTE", "p", "referencia", brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
 
             // Comprobamos si han usado algún filtro tipo de iva
-            cFiltroTipoIva = base._Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.TIPO_IVA, "c", "congasing", brinoria.listados.Clases.Listados._Operador_Condicional.Ninguno, false);
-            cFiltroTipoIva += base._Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.TIPO_IVA, "n", "congasing", brinoria.listados.Clases.Listados._Operador_Condicional.OperadorOR, false);
+            cFiltroTipoIva = base._Filtro_String(this._Filtros, "TIPO_IVA", "c", "congasing", brinoria.listados.Clases.Listados._Operador_Condicional.None, false);
+            cFiltroTipoIva += base._Filtro_String(this._Filtros, "TIPO_IVA", "n", "congasing", brinoria.listados.Clases.Listados._Operador_Condicional.Or, false);
 
             // Comprobamos si han usado algún filtro de concepto irpf
-            cFiltroConcepIrpf = base._Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.CONCEPTOIRPF, "c", "conirpf", brinoria.listados.Clases.Listados._Operador_Condicional.Ninguno, false);
-            cFiltroConcepIrpf += base._Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.CONCEPTOIRPF, "n", "conirpf", brinoria.listados.Clases.Listados._Operador_Condicional.OperadorOR, false);
+            cFiltroConcepIrpf = base._Filtro_String(this._Filtros, "CONCEPTOIRPF", "c", "conirpf", brinoria.listados.Clases.Listados._Operador_Condicional.None, false);
+            cFiltroConcepIrpf += base._Filtro_String(this._Filtros, "CONCEPTOIRPF", "n", "conirpf", brinoria.listados.Clases.Listados._Operador_Condicional.Or, false);
 
             if (string.IsNullOrWhiteSpace(cFiltroTipoIva) == false) {
                 // Hay filtro de tipo IVA

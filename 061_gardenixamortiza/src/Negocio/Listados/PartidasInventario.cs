@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace gardenix.amortiza.Negocio.Listados
 {
@@ -68,7 +69,7 @@ namespace gardenix.amortiza.Negocio.Listados
             lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
 
             String lcsql = string.Empty;
-            String lcWhere = _Filtro_String(_Filtros, _Tipo_Filtro_String.CuentaContable, "p", "cuenta", _Operador_Condicional.AND, false);
+            String lcWhere = _Filtro_String(_Filtros, "CuentaContable", "p", "cuenta", _Operador_Condicional.And, false);
             // When no account filter is given, only accounts starting with 2 are listed.
             if (string.IsNullOrEmpty(lcWhere)) lcWhere = " AND p.cuenta like '2%' ";
 
@@ -77,13 +78,13 @@ namespace gardenix.amortiza.Negocio.Listados
             switch (this.loCmbFechas.SelectedIndex)
             {
                 case 0:
-                    lcWhere += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Definido, "p", "fecha");
+                    lcWhere += _Filtro_Fecha(_Filtros, "Definido", "p", "fecha");
                     break;
                 case 1:
-                    lcWhere += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Definido, "p", "bajainmo");
+                    lcWhere += _Filtro_Fecha(_Filtros, "Definido", "p", "bajainmo");
                     break;
                 case 2:
-                    lcWhere += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Definido, "p", "fin_amor");
+                    lcWhere += _Filtro_Fecha(_Filtros, "Definido", "p", "fin_amor");
                     break;
             }
 
@@ -99,7 +100,7 @@ namespace gardenix.amortiza.Negocio.Listados
                     break;
             }
 
-            lcWhere += _Filtro_String(_Filtros, _Tipo_Filtro_String.Referencia, "p", "referencia", _Operador_Condicional.AND, false);
+            lcWhere += _Filtro_String(_Filtros, _Tipo_Filtro_String.Referencia, "p", "referencia", _Operador_Condicional.And, false);
 
             switch (this.loCmbAmortiza.SelectedIndex)
             {
@@ -311,15 +312,15 @@ namespace gardenix.amortiza.Negocio.Listados
             // One temporary table is reused by all three queries and cleared between them.
             DataTable dtTemporal = new DataTable();
 
-            string lcWhereCon = _Filtro_String(_Filtros, _Tipo_Filtro_String.CuentaPC, "pi", "plancont", _Operador_Condicional.AND, false);
+            string lcWhereCon = _Filtro_String(_Filtros, "CuentaPC", "pi", "plancont", _Operador_Condicional.And, false);
             // The plan-account filter with no value yields this exact empty-equality clause; it is
             // dropped so that an unset filter does not restrict the plan.
             if (lcWhereCon == " And pi.plancont = ''")
                 lcWhereCon = "";
             string lcWhereSec1 = string.Empty;
             string lcWhereSec2 = string.Empty;
-            lcWhereSec1 = _Filtro_String(_Filtros, _Tipo_Filtro_String.valor_1, "pi", "secun", _Operador_Condicional.AND, false);
-            lcWhereSec2 = _Filtro_String(_Filtros, _Tipo_Filtro_String.valor_2, "pi", "secnivel2", _Operador_Condicional.AND, false);
+            lcWhereSec1 = _Filtro_String(_Filtros, "valor_1", "pi", "secun", _Operador_Condicional.And, false);
+            lcWhereSec2 = _Filtro_String(_Filtros, "valor_2", "pi", "secnivel2", _Operador_Condicional.And, false);
             // An empty level-1 filter comes back as an empty-equality clause; it is dropped, and
             // the flag recording this later adds an exclusion of items that do have a level-1
             // code.

@@ -138,16 +138,16 @@ namespace gardenix.amortiza.Negocio.Listados
             _lIncluirDetalleAnalitico = _Opcion_Logico("lIncluirdetalleanal");
 
             string lcFiltroGlobal = string.Empty;
-            lcFiltroGlobal += _Filtro_String(_Filtros, _Tipo_Filtro_String.Entidad, "p", "cuenta");
+            lcFiltroGlobal += _Filtro_String(_Filtros, "Entidad", "p", "cuenta");
             lcFiltroGlobal += _Filtro_String(_Filtros, _Tipo_Filtro_String.Cuenta, "p", "referencia");
 
             // Analytic filters refer to the pi alias, which exists only when the PI_SECUN join
             // below is added under this same condition.
             if (_lUsarSecundariasFlag && _lIncluirDetalleAnalitico)
             {
-                lcFiltroGlobal += _Filtro_String(_Filtros, _Tipo_Filtro_String.Analitica1, "pi", "plancont");
-                lcFiltroGlobal += _Filtro_String(_Filtros, _Tipo_Filtro_String.Analitica2, "pi", "secun");
-                lcFiltroGlobal += _Filtro_String(_Filtros, _Tipo_Filtro_String.Analitica3, "pi", "secnivel2");
+                lcFiltroGlobal += _Filtro_String(_Filtros, "Analitica1", "pi", "plancont");
+                lcFiltroGlobal += _Filtro_String(_Filtros, "Analitica2", "pi", "secun");
+                lcFiltroGlobal += _Filtro_String(_Filtros, "Analitica3", "pi", "secnivel2");
             }
 
             if (_lUsarSecundariasFlag && _lIncluirDetalleAnalitico)
@@ -289,7 +289,7 @@ lcGroupByAnalitico);
             {
                 // For subtotal rows, the level-3 name is shown in concepto so the group label
                 // appears in a visible column.
-                ldtReporting = ldtReporting.__Agrupar("nivel3", "nombre_nivel3", new List<string>() { "importe" }, _lTotalizar: true, _lSaltoPagina: true);
+                ldtReporting = ldtReporting.__Agrupar("nivel3", "nombre_nivel3", new List<string>() { "importe" }, tbTotalizar: true);
 
                 foreach (DataRow dr in ldtReporting.Rows)
                 {
@@ -301,7 +301,7 @@ lcGroupByAnalitico);
             }
             else
             {
-                ldtReporting.__Totalizar(new List<string>() { "importe" }, _nNivel_Agrupar: 5);
+                ldtReporting.__Totalizar(new List<string>() { "importe" });
             }
 
             return ldtReporting;

@@ -54,15 +54,15 @@ namespace gardenix.amortiza.Negocio.Listados
 			this.incluirPardidas = (IncluirPardidas)this._Opcion_Entero("nAltaBajaTodascomb");
 
 			string lcFiltros = "";
-			lcFiltros += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Valoressinconcepto, "p", "cuenta");
-			lcFiltros += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.NumeroReferencia, "p", "referencia");
+			lcFiltros += this._Filtro_String(this._Filtros, "Valoressinconcepto", "p", "cuenta");
+			lcFiltros += this._Filtro_String(this._Filtros, "NumeroReferencia", "p", "referencia");
 			// The analytic filters refer to alias "pi", which only exists in queries that join
 			// PI_SECUN.
 			if (this.usarSecundariasFlag && this.lIncluirDetalleAnal)
 			{
-				lcFiltros += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Plandecuentas, "pi", "plancont");
-				lcFiltros += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.SecundariaGrupo1, "pi", "secun");
-				lcFiltros += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Secundariagrupon2, "pi", "secnivel2");
+				lcFiltros += this._Filtro_String(this._Filtros, "Plandecuentas", "pi", "plancont");
+				lcFiltros += this._Filtro_String(this._Filtros, "SecundariaGrupo1", "pi", "secun");
+				lcFiltros += this._Filtro_String(this._Filtros, "Secundariagrupon2", "pi", "secnivel2");
 			}
 			// Obtener primer mes de movimientos de amortización
 			this.nMesIni = ldFechaIniPeriodo.Month;

@@ -39,13 +39,13 @@ namespace gardenix.amortiza.Negocio.Mantes
             this.analiticasPorPartida = global::brinoria.@global.EW_GLOBAL._Empresa._GetOpcEmp("37001", Convert.ToString(global::brinoria.@global.EW_GLOBAL._GetVariable("wc_empresa")));
             this._ld_periodoini = Convert.ToDateTime(global::brinoria.@global.EW_GLOBAL._GetVariable("wd_periodoini"));
             this._ld_periodofin = Convert.ToDateTime(global::brinoria.@global.EW_GLOBAL._GetVariable("wd_periodofin"));
-            this._oMascaraImporte = new global::brinoria.ewbase.ewMascara(global::brinoria.@global.EW_GLOBAL._GetMascara(global::brinoria.@global.Diccionarios.KeyDiccionarioMascara.MascarasCodigos));
+            this._oMascaraImporte = new global::brinoria.ewbase.ewMascara(global::brinoria.@global.EW_GLOBAL._GetMascara(global::brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_total));
 
             _cNombre = "NOMBRE";
             ldOldFechaInicial = DateTime.Today;
 
             this._partidasDA = partidasDA ?? new PartidasDA();
-            this._nLongCuenta = global::brinoria.@global.EW_GLOBAL._GetLenCampo(global::brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.LenCampoCuenta);
+            this._nLongCuenta = global::brinoria.@global.EW_GLOBAL._GetLenCampo(global::brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos);
             Establecer_Clave();
             if (partidasDA != null)
             {
@@ -69,13 +69,13 @@ namespace gardenix.amortiza.Negocio.Mantes
             this.analiticasPorPartida = global::brinoria.@global.EW_GLOBAL._Empresa._GetOpcEmp("37001", Convert.ToString(global::brinoria.@global.EW_GLOBAL._GetVariable("wc_empresa")));
             this._ld_periodoini = Convert.ToDateTime(global::brinoria.@global.EW_GLOBAL._GetVariable("wd_periodoini"));
             this._ld_periodofin = Convert.ToDateTime(global::brinoria.@global.EW_GLOBAL._GetVariable("wd_periodofin"));
-            this._oMascaraImporte = new global::brinoria.ewbase.ewMascara(global::brinoria.@global.EW_GLOBAL._GetMascara(global::brinoria.@global.Diccionarios.KeyDiccionarioMascara.MascarasCodigos));
+            this._oMascaraImporte = new global::brinoria.ewbase.ewMascara(global::brinoria.@global.EW_GLOBAL._GetMascara(global::brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_total));
 
             _cNombre = "NOMBRE";
             ldOldFechaInicial = DateTime.Today;
 
             this._partidasDA = global::brinoria.@global.DependencyInjection.DependencyInjector.Instance.Retrieve<IPartidasDA>();
-            this._nLongCuenta = global::brinoria.@global.EW_GLOBAL._GetLenCampo(global::brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.LenCampoCuenta);
+            this._nLongCuenta = global::brinoria.@global.EW_GLOBAL._GetLenCampo(global::brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos);
             Establecer_Clave();
             this._Empresa = _lcEmpresa;
             this._Cuenta = tcCuenta;
@@ -97,12 +97,12 @@ namespace gardenix.amortiza.Negocio.Mantes
             this.analiticasPorPartida = global::brinoria.@global.EW_GLOBAL._Empresa._GetOpcEmp("37001", Convert.ToString(global::brinoria.@global.EW_GLOBAL._GetVariable("wc_empresa")));
             this._ld_periodoini = Convert.ToDateTime(global::brinoria.@global.EW_GLOBAL._GetVariable("wd_periodoini"));
             this._ld_periodofin = Convert.ToDateTime(global::brinoria.@global.EW_GLOBAL._GetVariable("wd_periodofin"));
-            this._oMascaraImporte = new global::brinoria.ewbase.ewMascara(global::brinoria.@global.EW_GLOBAL._GetMascara(global::brinoria.@global.Diccionarios.KeyDiccionarioMascara.MascarasCodigos));
+            this._oMascaraImporte = new global::brinoria.ewbase.ewMascara(global::brinoria.@global.EW_GLOBAL._GetMascara(global::brinoria.@global.Diccionarios.KeyDiccionarioMascara.wc_total));
 
             _cNombre = "NOMBRE";
             ldOldFechaInicial = DateTime.Today;
 
-            this._nLongCuenta = global::brinoria.@global.EW_GLOBAL._GetLenCampo(global::brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.LenCampoCuenta);
+            this._nLongCuenta = global::brinoria.@global.EW_GLOBAL._GetLenCampo(global::brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos);
             Establecer_Clave();
             this._Empresa = _lcEmpresa;
             this._Cuenta = Convert.ToString(loRow["cuenta"]);
@@ -266,7 +266,7 @@ namespace gardenix.amortiza.Negocio.Mantes
 
             if (base._Save())
             {
-                if (base._Estado != ewMante._EstadosMantenimiento.estado_mante_browser)
+                if (base._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
                 {
                     if (_Amortizable == false)
                     {

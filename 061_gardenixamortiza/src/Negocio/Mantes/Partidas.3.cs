@@ -227,9 +227,9 @@ namespace gardenix.amortiza.Negocio.Mantes
                             SetPropertiesBool(i, j, true, TablaAmortizacion.Fiscal);
                         }
                     }
-                    // Under Modifica_Valor the column 0 flag of each row is also set, marking the
+                    // Under an annual plan the column 0 flag of each row is also set, marking the
                     // whole year as processed.
-                    if (this._Tipo_Amortizacion == (Int32)eTipoAmortizacion.Modifica_Valor)
+                    if (this._Tipo_Amortizacion == (Int32)TipoAmortizacion.Anual)
                     {
                         SetPropertiesBool(i, 0, true, TablaAmortizacion.Fiscal);
                     }
@@ -271,7 +271,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                                     // Only months of the write-off year get their own entry.
                                     // Unposted months of earlier years are charged to the plan but
                                     // not posted.
-                                    if (Convert.ToInt32(_PlanAmortizacionContable[i]._Periodo) == tnEjercicio && j < tnMes && _Tipo_Amortizacion == (int)eTipoAmortizacion.Genera_Asiento)
+                                    if (Convert.ToInt32(_PlanAmortizacionContable[i]._Periodo) == tnEjercicio && j < tnMes && _Tipo_Amortizacion == (int)TipoAmortizacion.Mensual)
                                     {
                                         DataRow dr = loTableAsientos.NewRow();
                                         dr["Indice"] = i;
@@ -293,7 +293,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                                 lnimporte = this._oMascaraImporte.Redondeo(lnimporte * tnPorcentaje);
                                 this.CuotaAmortizar(lnimporte, TablaAmortizacion.Contable);
                                 lnAmortizado += lnimporte;
-                                if (_Tipo_Amortizacion == (int)eTipoAmortizacion.Genera_Asiento)
+                                if (_Tipo_Amortizacion == (int)TipoAmortizacion.Mensual)
                                 {
                                     DataRow dr = loTableAsientos.NewRow();
                                     dr["Indice"] = i;
@@ -310,7 +310,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                             SetPropertiesBool(i, j, true, TablaAmortizacion.Contable);
                             // Later months are not depreciated, but under Genera_Asiento they are
                             // recorded as Tipo 2 so they point at the write-off entry.
-                            if (_Tipo_Amortizacion == (int)eTipoAmortizacion.Genera_Asiento)
+                            if (_Tipo_Amortizacion == (int)TipoAmortizacion.Mensual)
                             {
                                 DataRow dr = loTableAsientos.NewRow();
                                 dr["Indice"] = i;
@@ -322,9 +322,9 @@ namespace gardenix.amortiza.Negocio.Mantes
                             }
                         }
                     }
-                    // Modifica_Valor posts one row per year in column 0. The current year becomes
+                    // An annual plan posts one row per year in column 0. The current year becomes
                     // Tipo 1, and later years become Tipo 2.
-                    if (_Tipo_Amortizacion == (int)eTipoAmortizacion.Modifica_Valor)
+                    if (_Tipo_Amortizacion == (int)TipoAmortizacion.Anual)
                     {
                         SetPropertiesBool(i, 0, true, TablaAmortizacion.Contable);
                         if (Convert.ToInt32(_PlanAmortizacionContable[i]._Periodo) == tnEjercicio)
@@ -440,8 +440,8 @@ namespace gardenix.amortiza.Negocio.Mantes
                                 // credit accounts are used instead.
                                 if (lstPlanesCostes.Count() == 0)
                                 {
-                                    lstPlanesCostes = new Cuenta(this._CuentaDotacionAmortizacion)._Lista_Planes();
-                                    lstPlanesBajaCuenta = new Cuenta(this._CuentaAmortizacionAcumulada)._Lista_Planes();
+                                    lstPlanesCostes = CONTABILIDAD._CuentaContable_ListaPlanes(this._CuentaDotacionAmortizacion);
+                                    lstPlanesBajaCuenta = CONTABILIDAD._CuentaContable_ListaPlanes(this._CuentaAmortizacionAcumulada);
                                 }
                             }
                             //gasto y comienzo del asiento de cargo
@@ -574,8 +574,8 @@ namespace gardenix.amortiza.Negocio.Mantes
                         // asset line still uses the item plans.
                         if (lstPlanesBaja.Count() == 0)
                         {
-                            lstPlanesBajaCuenta = new Cuenta(this._CuentaAmortizacionAcumulada)._Lista_Planes();
-                            lstPlanesBaja = new Cuenta(this._CuentaPerdidaInmovilizado)._Lista_Planes();
+                            lstPlanesBajaCuenta = CONTABILIDAD._CuentaContable_ListaPlanes(this._CuentaAmortizacionAcumulada);
+                            lstPlanesBaja = CONTABILIDAD._CuentaContable_ListaPlanes(this._CuentaPerdidaInmovilizado);
                             lstPlanesModCuenta = _Lista_Planes();
                         }
 

@@ -192,7 +192,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                 bool lbValidarNivel2 = !Convert.ToBoolean(EW_GLOBAL._GetVariable("Wl_Secunico"));
                 // The first-level percentage is shown only outside the analytic code layout, with
                 // percentages on and the second level in use; it is read-only and not stored.
-                this._AddCampoTRel("_Porcentaje1", "", (!Sage200 && lbMostrarPorcentaje && lbValidarNivel2) ? ewCampoTRel.Visible.Si : ewCampoTRel.Visible.No, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "%C.NA1", gridColumnsTypes.gcDecimal, new ewMascara("999.99"))
+                this._AddCampoTRel("_Porcentaje1", "", (!Sage200 && lbMostrarPorcentaje && lbValidarNivel2) ? ewCampoTRel.Visible.Si : ewCampoTRel.Visible.No, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "%C.NA1", gridColumnsTypes.Número, new ewMascara("999.99"))
                     ._Mascara._Rango_Min = new decimal(0.00);
 
                 ewCampoTRel oCampoNivel2 = this._AddCampoTRel("_Secnivel2", "Secnivel2", lbValidarNivel2 ? ewCampoTRel.Visible.Si : ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, "C.NA2");
@@ -214,7 +214,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                 this._AddCampoTRel("_NomAnalit", "", Sage200 ? ewCampoTRel.Visible.Si : ewCampoTRel.Visible.No, ewCampoTRel.Updatable.No, ewCampoTRel.Editable.No, "Nombre");
                 // The percentage header follows the deepest level shown; the mask allows up to
                 // 999.99 with a minimum of zero, so no check limits the total to 100.
-                this._AddCampoTRel("_Porcentaje", "Porcen", lbMostrarPorcentaje ? ewCampoTRel.Visible.Si : ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, Sage200 ? "%Código analítico" : (lbValidarNivel2 ? "%C.NA2" : "%C.NA1"), gridColumnsTypes.gcDecimal, new ewMascara("999.99"))
+                this._AddCampoTRel("_Porcentaje", "Porcen", lbMostrarPorcentaje ? ewCampoTRel.Visible.Si : ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si, ewCampoTRel.Editable.Si, Sage200 ? "%Código analítico" : (lbValidarNivel2 ? "%C.NA2" : "%C.NA1"), gridColumnsTypes.Número, new ewMascara("999.99"))
                     ._Mascara._Rango_Min = new decimal(0.00);
             }
             #endregion

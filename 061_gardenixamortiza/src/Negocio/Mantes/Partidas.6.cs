@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using brinoria.objetos;
 using brinoria.contabilidad;
 using System.Data;
+using ReadOnly = System.ComponentModel.ReadOnlyAttribute;
 using CallaBex.S50.ValidationsAttribute;
 
 namespace gardenix.amortiza.Negocio.Mantes
@@ -56,7 +57,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                                 // previous account is kept. When imputing by code with no previous
                                 // account, the second level and its name are cleared so they do
                                 // not stay without a first level.
-                                if (loParent.CamposTRel_Validar_Valor("_Secundaria", value, this, ref ValorValidacion))
+                                if (loParent.CamposTRel_Validar_Valor("_Secundaria", value, this, out ValorValidacion))
                                 {
                                     //Restauramos el valor anterior
                                     value = _cSecnivel1;
@@ -67,7 +68,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                                         _cNombre2 = string.Empty;
                                     }
                                 }
-                                else if (oCuenta._NivelCuenta != CuentaSecundaria.NivelCuenta.NIVEL1)
+                                else if (oCuenta._NivelCuenta != CuentaSecundaria.NivelCuenta.Nivel1)
                                 {
                                     //Restauramos el valor anterior
                                     value = _cSecnivel1;
@@ -75,7 +76,7 @@ namespace gardenix.amortiza.Negocio.Mantes
 
                                     _Nombre = _Nombre_Anterior;
                                 }
-                                else if (_lSoloNivelesDefinidos && !loParent._bIsLoading && !string.IsNullOrWhiteSpace(value) && !CONTABILIDAD._ExisteNivelAnaliticoPlan(_Plancont, CuentaSecundaria.NivelCuenta.NIVEL1, value))
+                                else if (_lSoloNivelesDefinidos && !loParent._bIsLoading && !string.IsNullOrWhiteSpace(value) && !CONTABILIDAD._ExisteNivelAnaliticoPlan(_Plancont, CuentaSecundaria.NivelCuenta.Nivel1, value))
                                 {
                                     //Restauramos el valor anterior
                                     value = _cSecnivel1;

@@ -125,7 +125,7 @@ namespace gardenix.amortiza.Negocio.Mantes
         }
 
         [FieldName("BAJAINMO")]
-        [CallaBex.S50.ValidationsAttribute.Compare(CallaBex.S50.ValidationsAttribute.CompareAttribute.OperatorType.GreaterThanOrEqual, "_Fecha", ErrorMessage = "La fecha de baja tiene que ser mayor o igual que la fecha de alta de amortización")]
+        [CallaBex.S50.ValidationsAttribute.Compare(CallaBex.S50.ValidationsAttribute.CompareAttribute.OperatorType.GreatherOrEqualThan, "_Fecha", ErrorMessage = "La fecha de baja tiene que ser mayor o igual que la fecha de alta de amortización")]
         public DateTime? _Fecha_Baja_Amortizacion
         {
             get

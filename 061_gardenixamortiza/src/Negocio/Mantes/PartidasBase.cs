@@ -373,7 +373,7 @@ namespace gardenix.amortiza.Negocio.Mantes
 
         public override void _New(string tcCodigo = "")
         {
-            this._Metodo_Amortizacion = (int)gardenix.amortiza.Negocio.Clases.MetodoAmortizacion.Especial;
+            this._Metodo_Amortizacion = (int)gardenix.amortiza.Negocio.Clases.MetodoAmortizacion.Lineal;
             this._Tipo_Amortizacion = (int)gardenix.amortiza.Negocio.Clases.TipoAmortizacion.Anual;
             this._Fecha = DateTime.Today;
             this._Fecha_Inicio_Amortizacion = DateTime.Today;

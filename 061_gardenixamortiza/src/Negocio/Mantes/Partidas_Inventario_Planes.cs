@@ -16,24 +16,8 @@ namespace gardenix.amortiza.Negocio.Mantes
         {
             public partial class PartidaInventarioPlan : ILinTRel, INivelAnaliticoTRel
             {
-                private PartidasInventarioPlanes loParent;
-
-                private readonly bool _lSoloNivelesDefinidos;
-                private string _cNombre;
-
-                private string _cSecnivel1;
-                private string _cSecnivel2;
-
-                private string _cNombre2;
-                private string _cPlancont;
-                private string _cNombrePlan;
-
-                private string _cCodAnalit;
-                private string _cNomAnalit;
-
-                public String _Empresa { get; set; }
-                public String _Secundaria { get; set; }
-                public object _Parent { get; set; }
+                // loParent, the backing fields, _Empresa, _Secundaria and _Parent stand once in the fuller
+                // pieces: Partidas_InventarioPlanes.cs, Partidas.6.cs and Partidas.7.cs.
 
                 public String _Secnivel2 {
                     get { return _cSecnivel2; }
@@ -61,7 +45,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                                 var cAnalitOriginal = this._Nombre2;
 
                               
-                                if (loParent.CamposTRel_Validar_Valor("_Secnivel2", value, this, ref nuevoValor))
+                                if (loParent.CamposTRel_Validar_Valor("_Secnivel2", value, this, out nuevoValor))
                                 {
                                     value = this._cSecnivel2;
 
@@ -72,7 +56,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                                     }
 
                                 }                                
-                                else if (loCuentaSec._NivelCuenta != CuentaSecundaria.NivelCuenta.NIVEL2)
+                                else if (loCuentaSec._NivelCuenta != CuentaSecundaria.NivelCuenta.Nivel2)
                                 {
                                     value = this._cSecnivel2;
 
@@ -87,7 +71,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                                     this._Nombre2 = cAnalitOriginal;
                                 }
                                 //Comprueba si el valor introducido de secundaria existe en el plan sin pulsar intro
-                                else if (_lSoloNivelesDefinidos && !loParent._bIsLoading && !string.IsNullOrWhiteSpace(value) && !(CONTABILIDAD._ExisteNivelAnaliticoPlan(_Plancont, CuentaSecundaria.NivelCuenta.NIVEL2, value)))
+                                else if (_lSoloNivelesDefinidos && !loParent._bIsLoading && !string.IsNullOrWhiteSpace(value) && !(CONTABILIDAD._ExisteNivelAnaliticoPlan(_Plancont, CuentaSecundaria.NivelCuenta.Nivel2, value)))
                                 {
                                     loParent._ManteGrid._Show_Error_Message((((dynamic)brinoria.@global.EW_GLOBAL._Empresa)._ImputarPor == 0 ? "El código" : "El nivel ") + value + " introducido no está definido en el plan analítico " + _Plancont.Trim() + ".");
                                     value = this._cSecnivel2;
@@ -141,7 +125,7 @@ namespace gardenix.amortiza.Negocio.Mantes
 
                                 string cNombrePlanOriginal = this._NombrePlan;
 
-                                if (loParent.CamposTRel_Validar_Valor("_Plancont", value, this, ref nuevoValor))
+                                if (loParent.CamposTRel_Validar_Valor("_Plancont", value, this, out nuevoValor))
                                 {
                                     value = this._cPlancont;
                                     this._NombrePlan = cNombrePlanOriginal;

@@ -106,7 +106,7 @@ namespace gardenix.amortiza.Negocio.Mantes
         public override bool _Save_Before()
         {
             // A record in any state other than _Nada_ needs Years above 0.
-            if (this._Estado != _EstadosMantenimiento._Nada_ && this._Anyos == 0)
+            if (this._Estado != _EstadosMantenimiento.Nada && this._Anyos == 0)
             {
                 _Error_Message = "El valor del campo 'Años' ha de ser mayor de 0";
                 return false;

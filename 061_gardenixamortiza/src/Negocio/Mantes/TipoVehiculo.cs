@@ -104,7 +104,7 @@ namespace gardenix.amortiza.Negocio.Mantes
             bool tlTodoBien = true;
 
             // In the _Nada_ state the base checks are skipped and the save is allowed.
-            if (_Estado != _EstadosMantenimiento._Nada_)
+            if (_Estado != _EstadosMantenimiento.Nada)
             {
                 tlTodoBien = tlTodoBien && base._Save_Before();
             }

@@ -32,7 +32,7 @@ namespace gardenix.amortiza.Negocio.Validations
             else
             {
                 //Si estamos editando y el valor de ClaveIdBien es correcto no hacemos nada
-                if (loPartida._Estado == ewMante._EstadosMantenimiento.Modificacion
+                if (loPartida._Estado == ewMante._EstadosMantenimiento.EditandoRegistro
                     && loPartida._ChangeClaveIdBien == false)
                 {
                     return ValidationResult.Success;

@@ -89,7 +89,7 @@ namespace gardenix.amortiza.Visual.Forms
             this.txtCuenta._Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtCuenta._ListaTodosCodigos = ((System.Collections.Generic.List<string>)(resources.GetObject("txtCuenta._ListaTodosCodigos")));
             this.txtCuenta._Mostrar_Mensaje = true;
-            this.txtCuenta._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Maximo;
+            this.txtCuenta._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtCuenta.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtCuenta.Location = new System.Drawing.Point(106, 37);
             this.txtCuenta.Margin = new System.Windows.Forms.Padding(2);

@@ -19,6 +19,7 @@ using gardenix.amortiza.Visual.UserControls;
 using brinoria.db;
 using brinoria.enumerations;
 using brinoria.articulo;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 
 namespace gardenix.amortiza.Visual.Forms
@@ -179,16 +180,16 @@ namespace gardenix.amortiza.Visual.Forms
             // both. Any other state leaves everything unlocked.
             switch (_ewMante._Estado)
             {
-                case ewMante._EstadosMantenimiento.Nuevo:
-                case ewMante._EstadosMantenimiento.Lookup:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
+                case ewMante._EstadosMantenimiento.MostrandoRegistro:
                     lbBloquearCabeceraMante = true;
                     lbBloquearCuerpoMante = false;
                     break;
-                case ewMante._EstadosMantenimiento.None:
+                case ewMante._EstadosMantenimiento.EsperandoCodigo:
                     lbBloquearCabeceraMante = false;
                     lbBloquearCuerpoMante = true;
                     break;
-                case ewMante._EstadosMantenimiento.Edicion:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
                     lbBloquearCabeceraMante = true;
                     lbBloquearCuerpoMante = true;
                     break;
@@ -253,7 +254,7 @@ namespace gardenix.amortiza.Visual.Forms
         {
             // In the None state, F4 on the account or reference field is cancelled when the page
             // buttons exist.
-            if (keyData == Keys.F4 && _ewMante._Estado == ewMante._EstadosMantenimiento.None)
+            if (keyData == Keys.F4 && _ewMante._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (this._FindControl("ewButtonPaginas0") != null)
                 {
@@ -756,12 +757,12 @@ namespace gardenix.amortiza.Visual.Forms
                     {
                         // The table pages stay disabled for a new item, since it has no stored
                         // plan yet.
-                        ctr.Enabled = _ewMante._Estado == ewMante._EstadosMantenimiento.Nuevo ? false : true;
+                        ctr.Enabled = _ewMante._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo ? false : true;
                     }
                     ctr = this._FindControl("ewButtonPaginas2");
                     if (ctr != null)
                     {
-                        ctr.Enabled = _ewMante._Estado == ewMante._EstadosMantenimiento.Nuevo ? false : true;
+                        ctr.Enabled = _ewMante._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo ? false : true;
                     }
                     ctr = this._FindControl("ewButtonPaginas3");
                     if (ctr != null)
@@ -820,12 +821,12 @@ namespace gardenix.amortiza.Visual.Forms
             // in _PrepararMenu.
             if (loItemContabilizer != null && loItemFiscal != null && loItemRevisarTablas != null && loItemCambioCuenta != null && loItemDeshacerBaja != null)
             {
-                if (_ewMante._Estado == ewMante._EstadosMantenimiento.Lookup)
+                if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
                 {
                     loItemContabilizer.Enabled = loItemFiscal.Enabled = loItemRevisarTablas.Enabled = false;
                     loItemCambioCuenta.Enabled = loItemDeshacerBaja.Enabled = false;
                 }
-                else if (_ewMante._Estado != ewMante._EstadosMantenimiento.Nuevo)
+                else if (_ewMante._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo)
                 {
                     // Once a write-off date exists, only "undo write-off" can be enabled. Table
                     // review and account change require no write-off date.
@@ -1145,7 +1146,7 @@ namespace gardenix.amortiza.Visual.Forms
             this._btBrowser._PropiedadesDeEstilos._AplicarEstilos = false;
             this._btBrowser._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(((int)(((byte)(88)))), ((int)(((byte)(192)))), ((int)(((byte)(163)))));
             this._btBrowser._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(130)))), ((int)(((byte)(0)))));
-            this._btBrowser._UsarExtensiones = brinoria.enumerations.eUsarExtensionesBrowser.DesactivarYEjecutarToolStripMante;
+            this._btBrowser._UsarExtensiones = brinoria.enumerations.eUsarExtensionesBrowser.No;
             this._btBrowser.FlatAppearance.BorderSize = 0;
             // 
             // ewtextboxNombre
@@ -1248,7 +1249,7 @@ namespace gardenix.amortiza.Visual.Forms
             this.ewSelloBaja._MarcoSelloTextoAncho = 0;
             this.ewSelloBaja._MarcoSelloTextoMostrar = false;
             this.ewSelloBaja._Modo_Diseño = false;
-            this.ewSelloBaja._TipoSello = brinoria.objetos.UserControls.ewSello.enumTipoSellos.NINGUNO;
+            this.ewSelloBaja._TipoSello = brinoria.objetos.UserControls.ewSello.enumTipoSellos.Imagen;
             this.ewSelloBaja.BackColor = System.Drawing.Color.Transparent;
             this.ewSelloBaja.GlassColor = System.Drawing.Color.Transparent;
             this.ewSelloBaja.Location = new System.Drawing.Point(241, 311);
@@ -1277,7 +1278,7 @@ namespace gardenix.amortiza.Visual.Forms
             this.lblObserva.Size = new System.Drawing.Size(378, 78);
             this.lblObserva.TabIndex = 6;
             this.lblObserva.Text = "Observaciones";
-            this.lblObserva._Localizacion = brinoria.interficies.LocalizacionOpcion.Derecha;
+            this.lblObserva._Localizacion = brinoria.interficies.LocalizacionOpcion.Right;
             this.lblObserva._CanChangeStyle = true;
             // 
             // txtImporte
@@ -1318,7 +1319,7 @@ namespace gardenix.amortiza.Visual.Forms
             this.ewlabel2.Size = new System.Drawing.Size(57, 17);
             this.ewlabel2.TabIndex = 4;
             this.ewlabel2.Text = "Importe:";
-            this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Derecha;
+            this.ewlabel2._Localizacion = brinoria.interficies.LocalizacionOpcion.Right;
             // 
             // ewlabelCuenta
             // 
@@ -1330,7 +1331,7 @@ namespace gardenix.amortiza.Visual.Forms
             this.ewlabelCuenta.Size = new System.Drawing.Size(89, 17);
             this.ewlabelCuenta.TabIndex = 0;
             this.ewlabelCuenta.Text = "Cuenta activo:";
-            this.ewlabelCuenta._Localizacion = brinoria.interficies.LocalizacionOpcion.Derecha;
+            this.ewlabelCuenta._Localizacion = brinoria.interficies.LocalizacionOpcion.Right;
             // 
             // ewlabelReferencia
             // 
@@ -1342,7 +1343,7 @@ namespace gardenix.amortiza.Visual.Forms
             this.ewlabelReferencia.Size = new System.Drawing.Size(72, 17);
             this.ewlabelReferencia.TabIndex = 2;
             this.ewlabelReferencia.Text = "Referencia:";
-            this.ewlabelReferencia._Localizacion = brinoria.interficies.LocalizacionOpcion.Derecha;
+            this.ewlabelReferencia._Localizacion = brinoria.interficies.LocalizacionOpcion.Right;
             // 
             // txtCuenta
             // 
@@ -1375,7 +1376,7 @@ namespace gardenix.amortiza.Visual.Forms
             this.txtCuenta._PermitirFiltradoAutomaticoTextoParcial = true;
             this.txtCuenta._Relleno = '0';
             this.txtCuenta._Tabla = "CUENTAS";
-            this.txtCuenta._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Basico;
+            this.txtCuenta._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtCuenta._Valor_Vacio = true;
             this.txtCuenta._Expandir = true;
             this.txtCuenta.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -1487,7 +1488,7 @@ namespace gardenix.amortiza.Visual.Forms
             this.ewlabelClaveBien.Size = new System.Drawing.Size(173, 17);
             this.ewlabelClaveBien.TabIndex = 6;
             this.ewlabelClaveBien.Text = "Clave identificación del bien:";
-            this.ewlabelClaveBien._Localizacion = brinoria.interficies.LocalizacionOpcion.Derecha;
+            this.ewlabelClaveBien._Localizacion = brinoria.interficies.LocalizacionOpcion.Right;
             // 
             // frmPartidas
             // 
@@ -1515,7 +1516,7 @@ namespace gardenix.amortiza.Visual.Forms
 
         }
 
-        ewMascara _oMascaraImport = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.ImportSinDecimales));
+        ewMascara _oMascaraImport = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_total));
         /// <summary>
         /// Level 2 appears in the analytic notice only when wl_secunico is false.
         /// </summary>

@@ -8,6 +8,7 @@ using brinoria.objetos;
 using brinoria.ewbase;
 using gardenix.amortiza.Negocio.Mantes;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 #endregion
 
 namespace gardenix.amortiza.Visual.Forms
@@ -23,8 +24,8 @@ namespace gardenix.amortiza.Visual.Forms
 
             // Both spinners take their decimal places from the global numeric mask, so the
             // accounting and tax percentages show the same precision as other numeric fields.
-            ewMascara vMascara = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.Numerico));
-            ewMascara vMascaraFiscal = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.Numerico));
+            ewMascara vMascara = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_tpc));
+            ewMascara vMascaraFiscal = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_tpc));
 
             ewnumericupdownPorcentaje.DecimalPlaces = vMascara._Num_Decimales;
             ewnumericupdownFiscal.DecimalPlaces = vMascaraFiscal._Num_Decimales;
@@ -101,14 +102,14 @@ namespace gardenix.amortiza.Visual.Forms
 
             switch (_ewMante._Estado)
             {
-                case ewMante._EstadosMantenimiento.Modificacion:
-                case ewMante._EstadosMantenimiento.Alta:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
                     {
                         lEstado = false;
                         break;
                     }
-                case ewMante._EstadosMantenimiento.EntradaDatos:
-                case ewMante._EstadosMantenimiento.Baja:
+                case ewMante._EstadosMantenimiento.EsperandoCodigo:
+                case ewMante._EstadosMantenimiento.Borrado:
                     {
                         lEstado = true;
                         break;

@@ -317,7 +317,7 @@ namespace gardenix.amortiza.Visual.UserControls
             this.txtCuentaAjustesNegativos._MensajeNoSePuedeCrear = "El código no es válido.";
             this.txtCuentaAjustesNegativos._Mostrar_Mensaje = true;
             this.txtCuentaAjustesNegativos._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtCuentaAjustesNegativos._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Automatico;
+            this.txtCuentaAjustesNegativos._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtCuentaAjustesNegativos.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtCuentaAjustesNegativos.Location = new System.Drawing.Point(175, 117);
             this.txtCuentaAjustesNegativos.Margin = new System.Windows.Forms.Padding(2);
@@ -350,7 +350,7 @@ namespace gardenix.amortiza.Visual.UserControls
             this.txtCuentaAjustesPositivos._MensajeNoSePuedeCrear = "El código no es válido.";
             this.txtCuentaAjustesPositivos._Mostrar_Mensaje = true;
             this.txtCuentaAjustesPositivos._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtCuentaAjustesPositivos._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Automatico;
+            this.txtCuentaAjustesPositivos._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtCuentaAjustesPositivos.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtCuentaAjustesPositivos.Location = new System.Drawing.Point(175, 81);
             this.txtCuentaAjustesPositivos.Margin = new System.Windows.Forms.Padding(2);

@@ -6,6 +6,7 @@ using gardenix.amortiza.Negocio.Clases;
 using gardenix.amortiza.Negocio.Mantes;
 using brinoria.ewbase;
 using brinoria.@global;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace gardenix.amortiza.Visual.UserControls
 {
@@ -22,8 +23,8 @@ namespace gardenix.amortiza.Visual.UserControls
 
         #region Miembros
 
-        private ewMascara _oMascaraTotal = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.Coste));
-        private ewMascara _oMascaraPorcent = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.Porcentaje));
+        private ewMascara _oMascaraTotal = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_total));
+        private ewMascara _oMascaraPorcent = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_tpc));
 
         private bool _llRefrescar = false;
         private bool _llReadOnly = false;

@@ -48,7 +48,7 @@ namespace gardenix.amortiza.Visual.UserControls
 
         /// <summary>
         /// Item order is the stored value: both combos bind SelectedIndex, so "No amortizable" must
-        /// stay at index 0 to match _TiposTipoAmortizacion.No_Amortizable. The method combo starts
+        /// stay at index 0 to match TipoAmortizacion.NoAmortizable. The method combo starts
         /// with a blank entry, so index 1 is Lineal.
         /// </summary>
         void constructorVarios()
@@ -106,24 +106,24 @@ namespace gardenix.amortiza.Visual.UserControls
             cmbTipo.Enabled = (llReadOnlyPaginas == false && 
                 ((Partidas)_ewMante)._Total_Contable == 0);
 
-            cmbMetodo.Enabled = (_ewMante._Estado == ewMante._EstadosMantenimiento.Modificacion);
+            cmbMetodo.Enabled = (_ewMante._Estado == ewMante._EstadosMantenimiento.EditandoRegistro);
 
             txtContablePorcentaje.Enabled = (llReadOnlyPaginas == false && 
-                ((Partidas)_ewMante)._Metodo_Amortizacion == (short)Partidas._TiposMetodoAmortizacion.Lineal && 
+                ((Partidas)_ewMante)._Metodo_Amortizacion == (short)gardenix.amortiza.Negocio.Clases.MetodoAmortizacion.Lineal && 
                 ((Partidas)_ewMante)._Tipo_Amortizacion > 0);
             
             txtFiscalPorcentaje.Enabled = (llReadOnlyPaginas == false && 
-                ((Partidas)_ewMante)._Metodo_Amortizacion == (short)Partidas._TiposMetodoAmortizacion.Lineal && 
+                ((Partidas)_ewMante)._Metodo_Amortizacion == (short)gardenix.amortiza.Negocio.Clases.MetodoAmortizacion.Lineal && 
                 ((Partidas)_ewMante)._Tipo_Amortizacion > 0);
 
             txtFechaInicio.Enabled = (llReadOnlyPaginas == false &&  
-                ((Partidas)_ewMante)._Total_Contable == 0 && ((Partidas)_ewMante)._Metodo_Amortizacion == (short)Partidas._TiposMetodoAmortizacion.Lineal);
+                ((Partidas)_ewMante)._Total_Contable == 0 && ((Partidas)_ewMante)._Metodo_Amortizacion == (short)gardenix.amortiza.Negocio.Clases.MetodoAmortizacion.Lineal);
 
             txtFechaAlta.Enabled = (llReadOnlyPaginas == false &&
-                ((Partidas)_ewMante)._Total_Contable == 0 && ((Partidas)_ewMante)._Metodo_Amortizacion == (short)Partidas._TiposMetodoAmortizacion.Lineal);
+                ((Partidas)_ewMante)._Total_Contable == 0 && ((Partidas)_ewMante)._Metodo_Amortizacion == (short)gardenix.amortiza.Negocio.Clases.MetodoAmortizacion.Lineal);
 
             txtFechaBaja.Enabled = (llReadOnlyPaginas == false && 
-                (_ewMante._Estado != ewMante._EstadosMantenimiento.Modificacion));
+                (_ewMante._Estado != ewMante._EstadosMantenimiento.EditandoRegistro));
 
             // End date, depreciated and pending amounts are display-only.
             txtFechaFinal.Enabled = false;  //--> no es introducible!!
@@ -146,7 +146,7 @@ namespace gardenix.amortiza.Visual.UserControls
             // Pickers are checked before binding so they hold a date. A MinValue date, or a start
             // date on an item with no code yet, is shown blank through the empty custom format
             // rather than as the minimum date.
-            if (_ewMante._Estado != ewMante._EstadosMantenimiento.Consulta)
+            if (_ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro)
             {
                 if (!txtFechaInicio.Checked)
                 {
@@ -172,7 +172,7 @@ namespace gardenix.amortiza.Visual.UserControls
                 }
                 else
                 {
-                    txtFechaInicio.SetCustomFormat(ewdatetimebase.TypeFormat.Año_Mes_Dia);
+                    txtFechaInicio.SetCustomFormat(ewdatetimebase.TypeFormat.DATE);
                 }
 
                 bindearControlPropiedadMante(txtFechaFinal, _ewMante, "Text", "_Fecha_Final_Amortizacion");
@@ -182,7 +182,7 @@ namespace gardenix.amortiza.Visual.UserControls
                 }
                 else
                 {
-                    txtFechaFinal.SetCustomFormat(ewdatetimebase.TypeFormat.Año_Mes_Dia);
+                    txtFechaFinal.SetCustomFormat(ewdatetimebase.TypeFormat.DATE);
                 }
 
                 bindearControlPropiedadMante(txtFechaAlta, _ewMante, "Text", "_Fecha");
@@ -192,7 +192,7 @@ namespace gardenix.amortiza.Visual.UserControls
                 }
                 else
                 {
-                    txtFechaAlta.SetCustomFormat(ewdatetimebase.TypeFormat.Año_Mes_Dia);
+                    txtFechaAlta.SetCustomFormat(ewdatetimebase.TypeFormat.DATE);
                 }
 
                 bindearControlPropiedadMante(txtFechaBaja, _ewMante, "Text", "_Fecha_Baja_Amortizacion");
@@ -202,7 +202,7 @@ namespace gardenix.amortiza.Visual.UserControls
                 }
                 else
                 {
-                    txtFechaBaja.SetCustomFormat(ewdatetimebase.TypeFormat.Año_Mes_Dia);
+                    txtFechaBaja.SetCustomFormat(ewdatetimebase.TypeFormat.DATE);
                 }
             }
 
@@ -221,7 +221,7 @@ namespace gardenix.amortiza.Visual.UserControls
             // The reason is enabled only when a disposal date exists, and the error is shown
             // immediately. In other states it stays disabled until TxtFechaBaja_Validated enables
             // it.
-            if (_ewMante._Estado == ewMante._EstadosMantenimiento.Consulta)
+            if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
             {
                 txtMotivoBaja.Enabled = par._Fecha_Baja_Amortizacion != null && par._Fecha_Baja_Amortizacion != DateTime.MinValue;
                 _ValidaMotivoBaja();
@@ -257,7 +257,7 @@ namespace gardenix.amortiza.Visual.UserControls
                 // Changing to a years method while editing resets both values to 0, so a
                 // percentage such as 20.00 is not kept as 20 years. Entity and control are both
                 // set so they stay in step.
-                if (_ewMante._Estado == ewMante._EstadosMantenimiento.Modificacion)
+                if (_ewMante._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
                 {
                     ((Partidas)_ewMante)._Porcentaje_Contable = 0;
                     ((Partidas)_ewMante)._Porcentaje_Fiscal = 0;
@@ -269,11 +269,11 @@ namespace gardenix.amortiza.Visual.UserControls
 
         void cmbTipo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (_ewMante._Estado == ewMante._EstadosMantenimiento.Modificacion || _ewMante._Estado == ewMante._EstadosMantenimiento.Consulta)
+            if (_ewMante._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || _ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
             {
                 // Only in Modificacion or Consulta. A non-depreciable item keeps both values at 0
                 // and cannot edit them.
-                if (cmbTipo.SelectedIndex == (int)Partidas._TiposTipoAmortizacion.No_Amortizable)
+                if (cmbTipo.SelectedIndex == (int)gardenix.amortiza.Negocio.Clases.TipoAmortizacion.NoAmortizable)
                 {
                     txtContablePorcentaje.Enabled = false;
                     txtFiscalPorcentaje.Enabled = false;

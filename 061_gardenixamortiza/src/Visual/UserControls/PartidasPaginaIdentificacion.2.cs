@@ -49,7 +49,7 @@ namespace gardenix.amortiza.Visual.UserControls
         {
             // Amounts are only recalculated while the record is being modified and a tax type is
             // set. Otherwise the stored tax amounts stay as they are.
-            if (!string.IsNullOrWhiteSpace(this.txtTipoIva._Codigo) && this._ewMante._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.Modificar)
+            if (!string.IsNullOrWhiteSpace(this.txtTipoIva._Codigo) && this._ewMante._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro)
             {
                 bool llDeducible = true;
                 // llDeducible is passed by ref so the calculation can mark the tax type as not
@@ -211,7 +211,7 @@ namespace gardenix.amortiza.Visual.UserControls
                         string lcEjercicio = System.Convert.ToString(loFacturas.First()["ejercicio"]);
                         System.Collections.Generic.Dictionary<string, object> loDatosFactura = ((gardenix.amortiza.Negocio.Mantes.Partidas)(this._ewMante))._DatosAsientoVentaEjer(lcEjercicio, lcFactura, lcCliente);
                         if (loDatosFactura is not null && loDatosFactura.Count > 0 &&
-                            this._ewMante._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.Modificar)
+                            this._ewMante._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro)
                         {
                             llCargado = this.CargarFacturaVenta(loDatosFactura);
                         }
@@ -257,7 +257,7 @@ namespace gardenix.amortiza.Visual.UserControls
                         lcEjercicio = System.Convert.ToString(loFacturas.First()["ejercicio"]);
                         System.Collections.Generic.Dictionary<string, object> loDatosFactura = ((gardenix.amortiza.Negocio.Mantes.Partidas)(this._ewMante))._DatosAsientoCompraEjer(lcEjercicio, lcFactura, lcProveedor);
                         if (loDatosFactura is not null && loDatosFactura.Count > 0 &&
-                            this._ewMante._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.Modificar)
+                            this._ewMante._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro)
                         {
                             llCargado = this.CargarFacturaCompra(loDatosFactura);
                         }

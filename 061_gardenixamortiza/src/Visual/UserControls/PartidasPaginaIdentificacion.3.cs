@@ -266,7 +266,7 @@ namespace gardenix.amortiza.Visual.UserControls
             this.txtTitulo._Mostrar_Mensaje = true;
             this.txtTitulo._PermitirConfigUser = true;
             this.txtTitulo._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtTitulo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtTitulo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtTitulo._UsuarioPermiteConfigUser = false;
             this.txtTitulo.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtTitulo.Location = new System.Drawing.Point(239, 2);
@@ -317,7 +317,7 @@ namespace gardenix.amortiza.Visual.UserControls
             this.txtTipoBien._Mostrar_Mensaje = true;
             this.txtTipoBien._PermitirConfigUser = true;
             this.txtTipoBien._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtTipoBien._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtTipoBien._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtTipoBien._UsuarioPermiteConfigUser = false;
             this.txtTipoBien.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtTipoBien.Location = new System.Drawing.Point(239, 2);
@@ -368,7 +368,7 @@ namespace gardenix.amortiza.Visual.UserControls
             this.txtTipoVehiculo._Mostrar_Mensaje = true;
             this.txtTipoVehiculo._PermitirConfigUser = true;
             this.txtTipoVehiculo._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtTipoVehiculo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtTipoVehiculo._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtTipoVehiculo._UsuarioPermiteConfigUser = false;
             this.txtTipoVehiculo.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtTipoVehiculo.Location = new System.Drawing.Point(239, 2);
@@ -605,7 +605,7 @@ namespace gardenix.amortiza.Visual.UserControls
             this.txtReferenciaCatastral._Mostrar_Mensaje = true;
             this.txtReferenciaCatastral._PermitirConfigUser = true;
             this.txtReferenciaCatastral._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtReferenciaCatastral._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtReferenciaCatastral._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtReferenciaCatastral._UsuarioPermiteConfigUser = false;
             this.txtReferenciaCatastral.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtReferenciaCatastral.Location = new System.Drawing.Point(239, 2);
@@ -957,7 +957,7 @@ namespace gardenix.amortiza.Visual.UserControls
             this.txtTipoIva._MostrarBotonesAdicionales = true;
             this.txtTipoIva._PermitirConfigUser = true;
             this.txtTipoIva._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtTipoIva._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtTipoIva._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtTipoIva._TooltipParaTextBox = null;
             this.txtTipoIva._UsuarioPermiteConfigUser = false;
             this.txtTipoIva.Font = new System.Drawing.Font("Segoe UI", 9.5F);
@@ -1115,7 +1115,7 @@ namespace gardenix.amortiza.Visual.UserControls
             this.txtProveedor._Mostrar_Mensaje = true;
             this.txtProveedor._PermitirConfigUser = true;
             this.txtProveedor._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtProveedor._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtProveedor._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtProveedor._UsuarioPermiteConfigUser = false;
             this.txtProveedor.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtProveedor.Location = new System.Drawing.Point(155, 7);
@@ -1291,7 +1291,7 @@ namespace gardenix.amortiza.Visual.UserControls
             this.txtClienteVenta._Mostrar_Mensaje = true;
             this.txtClienteVenta._PermitirConfigUser = true;
             this.txtClienteVenta._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtClienteVenta._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtClienteVenta._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtClienteVenta._UsuarioPermiteConfigUser = false;
             this.txtClienteVenta.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtClienteVenta.Location = new System.Drawing.Point(155, 8);

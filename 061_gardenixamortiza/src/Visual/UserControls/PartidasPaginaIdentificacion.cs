@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace gardenix.amortiza.Visual.UserControls
 {
@@ -235,15 +236,15 @@ namespace gardenix.amortiza.Visual.UserControls
 			// Sale data stays editable on a record in Baja state only through the flag passed in.
 			// A record in Baja state always has its sale fields locked, even when the pages
 			// themselves are editable.
-			btBrowFacturasVenta.Enabled = (!llReadOnlyPaginas && (_ewMante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Baja));
-			txtFechaEntrega.Enabled = (!llReadOnlyPaginas && (_ewMante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Baja));
+			btBrowFacturasVenta.Enabled = (!llReadOnlyPaginas && (_ewMante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Borrado));
+			txtFechaEntrega.Enabled = (!llReadOnlyPaginas && (_ewMante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Borrado));
 
-			txtClienteVenta._ReadOnly = llReadOnlyPaginas || _ewMante._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.Baja;
-			txtFacturaVenta._ReadOnly = llReadOnlyPaginas || _ewMante._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.Baja;
-			txtBaseImponibleVenta._ReadOnly = llReadOnlyPaginas || _ewMante._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.Baja;
-			txtCuotaRepercutida._ReadOnly = llReadOnlyPaginas || _ewMante._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.Baja;
+			txtClienteVenta._ReadOnly = llReadOnlyPaginas || _ewMante._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.Borrado;
+			txtFacturaVenta._ReadOnly = llReadOnlyPaginas || _ewMante._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.Borrado;
+			txtBaseImponibleVenta._ReadOnly = llReadOnlyPaginas || _ewMante._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.Borrado;
+			txtCuotaRepercutida._ReadOnly = llReadOnlyPaginas || _ewMante._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.Borrado;
 
-			cmbIdentificacion.Enabled = (!llReadOnlyPaginas && (_ewMante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Baja));
+			cmbIdentificacion.Enabled = (!llReadOnlyPaginas && (_ewMante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Borrado));
 			// The sale pro-rata percentage is always read-only, whatever the lock state.
 			txtPorcentajeProrrataVenta._ReadOnly = true;
 		}

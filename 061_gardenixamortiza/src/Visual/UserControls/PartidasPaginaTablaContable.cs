@@ -16,6 +16,8 @@ using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using static brinoria.@global.EW_GLOBAL;
 using brinoria.@global.Diccionarios;
+using brinoria.formul;
+using static brinoria.objetos.UserControls.Mantegrid;
 
 namespace gardenix.amortiza.Visual.UserControls
 {
@@ -31,7 +33,7 @@ namespace gardenix.amortiza.Visual.UserControls
         private bool _lRecursiu;
 
         private readonly List<string> _lisDesplazamientoDefiniciones = AMORTIZA._Get_Objeto_Amortiza().DesplazamientoDefiniciones;
-        private readonly ewMascara _oMascaraImporte = new ewMascara(_GetMascara(KeyDiccionarioMascara.Importe));
+        private readonly ewMascara _oMascaraImporte = new ewMascara(_GetMascara(KeyDiccionarioMascara.wc_total));
         private readonly string _lcAny = Convert.ToString(_GetVariable("wc_any"));
 
         #endregion

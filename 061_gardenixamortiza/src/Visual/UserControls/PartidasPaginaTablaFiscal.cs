@@ -11,6 +11,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using static brinoria.objetos.UserControls.Mantegrid;
+using Diccionarios = brinoria.@global.Diccionarios;
 
 namespace gardenix.amortiza.Visual.UserControls
 {
