@@ -19,6 +19,12 @@ namespace Tests.GardenixAmortiza
         {
             // What the program registers at start (main_s50), the add-on manager's type registrar among it.
             new sage._50.Clases.RegisterTypesSage50().RegisterTypes();
+            // The add-ons load once a company and year are open: the module reads the year and the
+            // start of its period as it is created.
+            brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_empresa", "01");
+            brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_any", "2024");
+            brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wd_periodoini", new DateTime(2024, 1, 1));
+            brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wd_periodofin", new DateTime(2024, 12, 31));
             Directory.CreateDirectory(_cLibrerias);
             File.Copy(typeof(gardenix.amortiza.amortiza).Assembly.Location, Path.Combine(_cLibrerias, "gardenix.amortiza.dll"));
         }
