@@ -77,3 +77,130 @@ namespace Tests.GardenixAmortiza
         }
     }
 }
+
+namespace Tests.GardenixAmortiza
+{
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Text.RegularExpressions;
+    using brinoria.db;
+    using brinoria.@global;
+    using gardenix.amortiza.DataAccess.Clases;
+    using gardenix.amortiza.Negocio.Clases;
+    using gardenix.amortiza.Negocio.Interficies;
+    using gardenix.amortiza.Negocio.Mantes;
+
+    /// <summary>
+    /// The depreciation plan of an inventory item, computed by the module's methods from an item
+    /// made here. Its data access (MetodoAmortizaDA) goes through brinoria.db.DB, the program's way
+    /// to SQL Server: each statement is captured and cancelled at DB._SQLEXEC_Before, so the plan
+    /// is read from the rows the module writes.
+    /// </summary>
+    public class GardenixAmortizaPlanTests : IDisposable
+    {
+        private readonly List<string> _lstSql = new List<string>();
+        private readonly Dictionary<string, string> _oAliasAnterior = DB._oAliasDB;
+        private readonly brinoria.empresa.Empresa _oEmpresaAnterior = EW_GLOBAL._Empresa;
+
+        public GardenixAmortizaPlanTests()
+        {
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_empresa", "01");
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_any", "2024");
+            EW_GLOBAL.ValorEnClave_VarGlob("wd_periodoini", new DateTime(2024, 1, 1));
+            EW_GLOBAL.ValorEnClave_VarGlob("wd_periodofin", new DateTime(2024, 12, 31));
+            EW_GLOBAL.ValorEnClave_VarGlob("wl_secundar", false);
+            EW_GLOBAL.ValorEnClave_VarGlob("wl_normal", true);
+            EW_GLOBAL.ValorEnClave_VarGlob("wa_consolid", new[] { "01" });
+            DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024AB].dbo." }, { "COMUNES", "[COMU0001].dbo." }, { "AMORTIZA", "[AMOR01].dbo." } };
+            DB._SQLEXEC_Before += Capturar;
+            // The company the program has open.
+            EW_GLOBAL._Empresa = new brinoria.empresa.Empresa("01");
+        }
+
+        public void Dispose()
+        {
+            DB._SQLEXEC_Before -= Capturar;
+            DB._oAliasDB = _oAliasAnterior;
+            EW_GLOBAL._Empresa = _oEmpresaAnterior;
+        }
+
+        private void Capturar(ref string tcSql, ref bool tlOk)
+        {
+            _lstSql.Add(tcSql);
+            tlOk = false;
+        }
+
+        private static Partidas Partida(decimal tnImporte, decimal tnPorcentaje, DateTime tdInicio)
+        {
+            var loPartida = new Partidas();
+            loPartida._Cuenta = "2160000001";
+            loPartida._Referencia = "0000000001";
+            loPartida._Importe = tnImporte;
+            loPartida._Porcentaje_Contable = tnPorcentaje;
+            loPartida._Fecha_Inicio_Amortizacion = tdInicio;
+            loPartida._Tipo_Amortizacion = (int)TipoAmortizacion.Mensual;
+            return loPartida;
+        }
+
+        /// <summary>The rows of the book table written, as the list of values of each INSERT.</summary>
+        private List<string[]> FilasTablaContable()
+        {
+            return _lstSql.Where(s => s.StartsWith("INSERT INTO [AMOR01].dbo.Tabla_Am", StringComparison.OrdinalIgnoreCase))
+                .Select(s => Regex.Match(s, @"VALUES \(@Empresa, @Cuenta, @Referencia, @Ejercicio, @Periodo, (.*)\)$").Groups[1].Value
+                    .Split(',').Select(v => v.Trim()).ToArray())
+                .ToList();
+        }
+
+        [Fact]
+        public void LinealMensual_RepartePorAnyosYMeses()
+        {
+            IMetodoAmortizacion loMetodo = new MetodoAmortizacionLineal(Partida(1200m, 10m, new DateTime(2024, 1, 1)), new MetodoAmortizaDA());
+
+            Assert.True(loMetodo.GenerarPlanAmortizacion(TablaAmortizacion.Contable));
+
+            // 10% a year of 1200: ten years of 120, each month 10.
+            List<string[]> laFilas = FilasTablaContable();
+            Assert.Equal(10, laFilas.Count);
+            Assert.All(laFilas, f => Assert.Equal("120", f[0]));
+            Assert.All(laFilas, f => Assert.All(f.Skip(1).Take(12), m => Assert.Equal("10", m)));
+        }
+        [Fact]
+        public void LinealEmpezandoAMitadDeAnyo_ElPrimerAnyoSoloLosMesesQueQuedanYElUltimoElResto()
+        {
+            IMetodoAmortizacion loMetodo = new MetodoAmortizacionLineal(Partida(1200m, 10m, new DateTime(2024, 7, 1)), new MetodoAmortizaDA());
+
+            loMetodo.GenerarPlanAmortizacion(TablaAmortizacion.Contable);
+
+            // July to December of the first year (60), nine full years (120), and the remaining
+            // 60 in an eleventh year: the plan always adds up to the item's amount.
+            List<string[]> laFilas = FilasTablaContable();
+            Assert.Equal(new[] { "60", "120", "120", "120", "120", "120", "120", "120", "120", "120", "60" }, laFilas.Select(f => f[0]).ToArray());
+            Assert.Equal(new[] { "0", "0", "0", "0", "0", "0", "10", "10", "10", "10", "10", "10" }, laFilas[0].Skip(1).Take(12).ToArray());
+        }
+
+        [Fact]
+        public void SinPorcentaje_NoHayPlanYLaPartidaQuedaPendienteEntera()
+        {
+            Partidas loPartida = Partida(1200m, 0m, new DateTime(2024, 1, 1));
+            IMetodoAmortizacion loMetodo = new MetodoAmortizacionLineal(loPartida, new MetodoAmortizaDA());
+
+            Assert.False(loMetodo.GenerarPlanAmortizacion(TablaAmortizacion.Contable));
+
+            Assert.Empty(FilasTablaContable());
+            Assert.Contains(_lstSql, s => s.StartsWith("DELETE FROM [AMOR01].dbo.Tabla_Am", StringComparison.OrdinalIgnoreCase));
+            Assert.Equal(1200m, loPartida._Pendiente_Contable);
+            Assert.Equal(0m, loPartida._Total_Contable);
+        }
+        [Fact]
+        public void ElRecalculoDeUnaPartida_BuscaSoloEsaCuentaYReferencia()
+        {
+            // The job the import of inventory items (033) calls; here it stops at the SELECT of
+            // the items, which the missing server returns empty.
+            Assert.True(gardenix.amortiza.amortiza.RecalculoAmortizaciones("2160000001", "0000000001", 2));
+
+            string lcSelect = Assert.Single(_lstSql, s => s.Contains("[AMOR01].dbo.partinve"));
+            Assert.Contains("p.cuenta = '2160000001'", lcSelect);
+            Assert.Contains("p.referencia = '0000000001'", lcSelect);
+        }
+    }
+}

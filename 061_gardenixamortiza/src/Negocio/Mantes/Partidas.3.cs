@@ -250,7 +250,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                 loTableAsientos.Columns.Add("Tipo", typeof(Int32));
                 for (int i = 0; i < this._PlanAmortizacionContable.Count; i++)
                 {
-                    // Reset for each row because, under Modifica_Valor, lnAmortizado becomes the
+                    // Reset for each row because, under an annual plan, lnAmortizado becomes the
                     // amount of that year's single row.
                     lnAmortizado = 0;
                     for (int j = 1; j <= 12; j++)
@@ -308,7 +308,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                         else if (llRealizado == false && lnimporte != decimal.Zero)
                         {
                             SetPropertiesBool(i, j, true, TablaAmortizacion.Contable);
-                            // Later months are not depreciated, but under Genera_Asiento they are
+                            // Later months are not depreciated, but under a monthly plan they are
                             // recorded as Tipo 2 so they point at the write-off entry.
                             if (_Tipo_Amortizacion == (int)TipoAmortizacion.Mensual)
                             {
@@ -390,7 +390,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                     {
                         // Reverses the earlier mapping from plan column back to calendar month.
                         // For example, column 11 with an offset of 3 gives 14 rem 12 = 2. Column 0
-                        // (Modifica_Valor) with an offset of 0 gives 0, which becomes 12.
+                        // (annual) with an offset of 0 gives 0, which becomes 12.
                         Math.DivRem(Convert.ToInt32(dr["Mes"]) + this._nDesplazamientoInicial, 12, out int d);
 
                         lnmes = d == 0 ? 12 : d;
