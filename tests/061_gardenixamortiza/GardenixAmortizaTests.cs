@@ -204,3 +204,53 @@ namespace Tests.GardenixAmortiza
         }
     }
 }
+
+namespace Tests.GardenixAmortiza
+{
+    using System.Threading;
+    using System.Windows.Forms;
+
+    /// <summary>The add-on's configuration page (the page the company screen shows for it), under Xvfb.</summary>
+    public class GardenixAmortizaPantallasTests
+    {
+        private static Exception EnHiloUI(Action toAccion)
+        {
+            Exception loError = null;
+            var loHilo = new Thread(() =>
+            {
+                try { toAccion(); }
+                catch (Exception ex) { loError = ex; }
+            });
+            loHilo.SetApartmentState(ApartmentState.STA);
+            loHilo.Start();
+            loHilo.Join();
+            return loError;
+        }
+
+        [Fact]
+        public void LaPaginaDeConfiguracion_EnSoloLecturaNoDejaCambiarPrefijoNiContador()
+        {
+            // The decimal point and separator the program has set at start, which its numeric boxes read.
+            brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_point", ",");
+            brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_separator", ".");
+            Exception loError = EnHiloUI(() =>
+            {
+                using (var loConfig = new gardenix.amortiza.Visual.UserControls.amortizaConfig())
+                {
+                    Control loPrefijo = loConfig.Controls.Find("ewtxtPrefijo", true)[0];
+                    // The counter is a numeric box, whose Enabled is its read-only state.
+                    var loContador = (brinoria.objetos.ewnumericupdown)loConfig.Controls.Find("ewtxtContador", true)[0];
+
+                    loConfig._BloquearControles(true);
+                    Assert.False(loPrefijo.Enabled);
+                    Assert.False(loContador.Enabled);
+
+                    loConfig._BloquearControles(false);
+                    Assert.True(loPrefijo.Enabled);
+                    Assert.True(loContador.Enabled);
+                }
+            });
+            Assert.Null(loError);
+        }
+    }
+}
