@@ -176,12 +176,12 @@ namespace gardenix.amortiza.Visual.Forms
             bool lbBloquearCabeceraMante = false;
             bool lbBloquearCuerpoMante = false;
 
-            // New and Lookup lock only the key fields. None locks the body, and Edicion locks
-            // both. Any other state leaves everything unlocked.
+            // New and read-only lookup lock only the key fields. Waiting for a code locks the body, and
+            // an existing record (shown or being edited) locks both. Any other state leaves everything unlocked.
             switch (_ewMante._Estado)
             {
                 case ewMante._EstadosMantenimiento.EntrandoNuevo:
-                case ewMante._EstadosMantenimiento.MostrandoRegistro:
+                case ewMante._EstadosMantenimiento.MostrandoRegistroSoloLectura:
                     lbBloquearCabeceraMante = true;
                     lbBloquearCuerpoMante = false;
                     break;
@@ -189,6 +189,7 @@ namespace gardenix.amortiza.Visual.Forms
                     lbBloquearCabeceraMante = false;
                     lbBloquearCuerpoMante = true;
                     break;
+                case ewMante._EstadosMantenimiento.MostrandoRegistro:
                 case ewMante._EstadosMantenimiento.EditandoRegistro:
                     lbBloquearCabeceraMante = true;
                     lbBloquearCuerpoMante = true;
@@ -821,7 +822,7 @@ namespace gardenix.amortiza.Visual.Forms
             // in _PrepararMenu.
             if (loItemContabilizer != null && loItemFiscal != null && loItemRevisarTablas != null && loItemCambioCuenta != null && loItemDeshacerBaja != null)
             {
-                if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
+                if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistroSoloLectura)
                 {
                     loItemContabilizer.Enabled = loItemFiscal.Enabled = loItemRevisarTablas.Enabled = false;
                     loItemCambioCuenta.Enabled = loItemDeshacerBaja.Enabled = false;
