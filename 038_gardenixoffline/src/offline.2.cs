@@ -20,7 +20,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Unity;
-using IControl = brinoria.interficies.IControl;
 using IFormBase = brinoria.interficies.IFormBase;
 
 namespace gardenix.offline

@@ -2,10 +2,8 @@
 
 using gardenix.offline.DataAccess.Repository;
 using gardenix.offline.DataAccess.UnitOfWork;
-using gardenix.offline.GestionConfiguracion.MenuConfiguracion.Registros;
 using gardenix.offline.Negocio.Clases;
-using gardenix.offline.Negocio.Clases.OfflineConfig;
-using gardenix.offline.Negocio.Enums;
+using static gardenix.offline.Negocio.Clases.OfflineConfig;
 using brinoria.interficies;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 #region USING
 
-using gardenix.offline.Negocio.Enums;
 using brinoria.interficies;
 
 #endregion USING

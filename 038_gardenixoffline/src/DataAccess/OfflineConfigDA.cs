@@ -1,12 +1,9 @@
 using gardenix.offline.DataAccess.Repository;
 using gardenix.offline.DataAccess.UnitOfWork;
 using gardenix.offline.DataAccess.Model;
-using gardenix.offline.Front.CommonForms.Domain.Sistem;
-using gardenix.offline.Negocio.Clases.OfflineConfig;
+using static gardenix.offline.Negocio.Clases.OfflineConfig;
 using brinoria.db;
 using brinoria.ewbase.DataAccess;
-using brinoria.images.Core.Localization;
-using brinoria.interficies.DataAccess;
 using brinoria.@global;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ namespace gardenix.offline.DataAccess.Clases
     using brinoria.@global.DependencyInjection;
     using brinoria.interficies;
     using gardenix.offline.Negocio.Clases;
-    using gardenix.offline.Negocio.Interfaz;
     using System;
     using System.Collections.Generic;
     using System.Linq;

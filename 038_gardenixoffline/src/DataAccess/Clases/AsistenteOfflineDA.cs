@@ -6,20 +6,13 @@ using System.Windows.Forms;
 
 using sage;
 using brinoria.db;
-using sage.s50;
-using sage.s50.ui.FuncionesComunes;
-using sage.s50.ui.EnumGlobales;
-using brinoria.DAServices.ADO;
 using brinoria.functions;
-using brinoria.log;
-using brinoria.exceptions;
 using brinoria.ewbase.DataAccess;
 using brinoria.interficies;
 using gardenix.offline.DataAccess.Interfaz;
 using gardenix.offline.DataAccess.Repository;
 using gardenix.offline.Negocio.Clases;
 using gardenix.offline.Negocio.Mantes;
-using gardenix.offline.RecibirDocs;
 
 
 

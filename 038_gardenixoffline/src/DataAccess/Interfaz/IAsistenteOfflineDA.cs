@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data;
 
 using brinoria.interficies;
-using gardenix.offline.GestionConfiguracion.MenuConfiguracion.Registros;
 
 #endregion USING
 

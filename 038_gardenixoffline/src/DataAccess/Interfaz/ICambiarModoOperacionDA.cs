@@ -1,7 +1,6 @@
 using CallaBex.S50.DataAccess.Repository;
 using CallaBex.S50.DataAccess.UnitOfWorks;
 using gardenix.offline.DataAccess.UnitOfWork;
-using gardenix.offline.GestionConfiguracion.CambiarModoOperacion.View;
 using brinoria.interficies;
 using System.Collections.Generic;
 

@@ -1,3 +1,4 @@
+using ew = brinoria;
 namespace gardenix.offline.Negocio.Clases
 {
     using System;
@@ -12,13 +13,10 @@ namespace gardenix.offline.Negocio.Clases
     using System.Text;
 
     using CallaBex.S50.DataAccess;
-    using CallaBex.S50.IU.WPF.WPFComponents;
 
     using Newtonsoft.Json;
 
     using gardenix.offline.DataAccess.Repository;
-    using gardenix.offline.helpers;
-    using sage.erp.@base.wizard.wRespBasica;
     using gardenix.offline.DataAccess.Dto;
     using brinoria.db;
     using brinoria.ewbase;
@@ -27,14 +25,8 @@ namespace gardenix.offline.Negocio.Clases
     using System.Xml.Linq;
     using System.IO.Compression;
     using Sage.Zip;
-    using gardenix.offline.Negocio.FrmDocumentosCertificados;
-    using sage.app.comun.bbdd.documentos;
-    using brinoria.@base.wizard;
     using brinoria.ewbase.Clases;
-    using brinoria.@base.runtime;
-    using brinoria.log;
     using CallaBex.S50.DataAccess.Helpers;
-    using brinoria.@base.rpp.Presentacion;
 
     internal partial class OfflineUploader : OfflineUpAndDown
     {

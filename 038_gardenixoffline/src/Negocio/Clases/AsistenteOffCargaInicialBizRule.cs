@@ -1,7 +1,6 @@
 using gardenix.offline.DataAccess.Dto;
 using gardenix.offline.DataAccess.UnitOfWork;
 using brinoria.@global.DependencyInjection;
-using brinoria.window;
 using System.Collections.Generic;
 using System.Data;
 

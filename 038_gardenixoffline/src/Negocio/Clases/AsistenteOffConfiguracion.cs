@@ -1,12 +1,5 @@
-using brinoria.grid.Helpers;
-using brinoria.grid.Model;
 using brinoria.@global;
-using brinoria.@base;
-using gardenix.offline.Negocio.Enumeradores;
 using gardenix.offline.Negocio.Interficies;
-using gardenix.offline.Presentacion.Controles;
-using brinoria.businessrule.Model;
-using brinoria.utilidades;
 
 namespace gardenix.offline.Negocio.Clases
 {

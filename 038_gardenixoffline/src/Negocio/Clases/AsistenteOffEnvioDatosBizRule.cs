@@ -1,14 +1,9 @@
 using gardenix.offline.DataAccess.Dto;
 using gardenix.offline.DataAccess.Model;
 using gardenix.offline.DataAccess.UnitOfWork;
-using gardenix.offline.Helpers;
-using gardenix.offline.Log;
 using brinoria.@global.DependencyInjection;
-using brinoria.constants;
 using brinoria.db;
-using brinoria.file;
 using brinoria.@global;
-using brinoria.window;
 using System;
 using System.Collections.Generic;
 using System.Data;

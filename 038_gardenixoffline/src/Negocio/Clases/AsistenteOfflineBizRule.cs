@@ -1,4 +1,3 @@
-using gardenix.offline.Core.Utils;
 using gardenix.offline.DataAccess;
 using gardenix.offline.DataAccess.Dto;
 using gardenix.offline.DataAccess.Interfaz;
@@ -12,6 +11,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
+using ew = brinoria;
 
 namespace gardenix.offline.Negocio.Clases
 {

@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using ew = brinoria;
 
 namespace gardenix.offline.Negocio.Clases
 {

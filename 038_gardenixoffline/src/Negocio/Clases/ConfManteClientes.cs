@@ -1,24 +1,23 @@
 using gardenix.offline.DataAccess.Model;
 using brinoria.@global.DependencyInjection;
 using brinoria.@global;
-using Sage.Zip.Pkzip;
 using Sage.Zip;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using brinoria.cliente;
-using brinoria.cliente.Cliente.ContacTelefs;
-using brinoria.cliente.Cliente.DatosBancarios;
-using brinoria.cliente.Cliente.Direcciones;
-using brinoria.cliente.Cliente.Giros;
-using brinoria.cliente.Cliente.Vacaciones;
-using brinoria.cliente.Cliente.Descuentos;
-using brinoria.cliente.Cliente.Actividades;
+using static brinoria.cliente.Cliente.ContacTelefs;
+using static brinoria.cliente.Cliente.DatosBancarios;
+using static brinoria.cliente.Cliente.Direcciones;
+using static brinoria.cliente.Cliente.Giros;
+using static brinoria.cliente.Cliente.Vacaciones;
+using static brinoria.cliente.Cliente.Descuentos;
+using static brinoria.cliente.Cliente.Actividades;
 using brinoria.ewbase;
-using brinoria.cliente.Cuotas;
-using brinoria.ewbase.EntregasFactura;
-using brinoria.cliente.Cliente.MandatosCliente;
+using static brinoria.cliente.Cuotas;
+using static brinoria.ewbase.EntregasFactura;
+using static brinoria.cliente.Cliente.MandatosCliente;
 
 namespace gardenix.offline.Negocio.Clases
 {

@@ -1,6 +1,6 @@
 using brinoria.@global;
 using brinoria.@global.DependencyInjection;
-using brinoria.ewbase.EntregasFactura;
+using static brinoria.ewbase.EntregasFactura;
 using brinoria.ewbase;
 using brinoria.docscompra;
 using brinoria.interficies;

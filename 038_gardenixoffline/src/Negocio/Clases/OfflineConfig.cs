@@ -13,7 +13,6 @@ using brinoria.db.Clases;
 using brinoria.ewbase;
 using brinoria.functions.Clases;
 using brinoria.@global;
-using brinoria.miempresa.Clases;
 
 namespace gardenix.offline.Negocio.Clases
 {

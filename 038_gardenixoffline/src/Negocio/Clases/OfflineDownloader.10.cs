@@ -1,13 +1,10 @@
 using Microsoft.Win32.TaskScheduler;
 using Newtonsoft.Json;
-using gardenix.offline.Clases;
 using gardenix.offline.DataAccess.Dto;
 using gardenix.offline.DataAccess.Repository;
-using gardenix.offline.Model;
 using gardenix.offline.Negocio.Mantes;
 using brinoria.db;
 using brinoria.functions;
-using brinoria.integra.Utilidades;
 using System;
 using System.Collections.Generic;
 using System.Data;

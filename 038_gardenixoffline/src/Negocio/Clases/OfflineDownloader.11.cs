@@ -10,22 +10,9 @@ using System.Text;
 using gardenix.offline.DataAccess.Dto;
 using gardenix.offline.DataAccess.Repository;
 using gardenix.offline.Negocio.Mantes;
-using gardenix.offline.Negocio.Mantes.Entidades;
-using gardenix.offline.Negocio.Mantes.Entidades.EOIS;
-using gardenix.offline.Negocio.Mantes.Entidades.IMAGENES;
-using brinoria.data;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.ewenum;
 using brinoria.@global;
-using brinoria.integraPyme.bloqueos;
-using brinoria.integraPyme.Integracion;
-using brinoria.path;
-using brinoria.posbanca.connectors;
-using brinoria.posbanca.gestion;
-using brinoria.posbanca.gestion.datos;
-using brinoria.util;
-using Entidad = gardenix.offline.Negocio.Mantes.Entidades.Entidad;
 
 namespace gardenix.offline.Negocio.Clases
 {

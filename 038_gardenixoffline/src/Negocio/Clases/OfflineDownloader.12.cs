@@ -9,10 +9,8 @@ namespace gardenix.offline.Negocio.Clases
     using gardenix.offline.DataAccess.Model;
     using gardenix.offline.DataAccess.UnitOfWork;
     using gardenix.offline.Negocio;
-    using brinoria.comunes.ET.Encriptador;
     using brinoria.@global;
     using brinoria.@global.DependencyInjection;
-    using clsOfflineUtils = gardenix.offline.Negocio.Clases.OfflineUtils;
 
     internal partial class OfflineDownloader : OfflineUpAndDown
     {

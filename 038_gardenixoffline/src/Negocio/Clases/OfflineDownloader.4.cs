@@ -1,7 +1,3 @@
-using gardenix.communications.common;
-using gardenix.communications.common.DataAccess.Dto;
-using gardenix.communications.common.DataAccess.Repository;
-using gardenix.communications.common.Exceptions.DataAccess;
 using gardenix.offline.DataAccess.Dto;
 using gardenix.offline.DataAccess.Repository;
 using brinoria.db;

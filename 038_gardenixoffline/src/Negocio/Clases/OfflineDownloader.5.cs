@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using gardenix.offline.DataAccess.Repository;
-using gardenix.offline.Negocio.Clases.Comunicacion;
 using brinoria.db;
 
 namespace gardenix.offline.Negocio.Clases

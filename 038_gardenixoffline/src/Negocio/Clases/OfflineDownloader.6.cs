@@ -1,10 +1,5 @@
 using Microsoft.Win32.TaskScheduler;
 using Newtonsoft.Json;
-using gardenix.offline.Common.Objects;
-using gardenix.offline.Extensiones;
-using gardenix.offline.Synchronizers;
-using gardenix.offline.Synchronizers.M50;
-using gardenix.offline.Synchronizers.T16;
 using brinoria.db;
 using System.Diagnostics.CodeAnalysis;
 using System.Management;

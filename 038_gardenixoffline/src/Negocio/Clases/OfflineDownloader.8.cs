@@ -7,8 +7,6 @@ using gardenix.offline.DataAccess;
 using gardenix.offline.DataAccess.Dto;
 using gardenix.offline.DataAccess.Model;
 using gardenix.offline.DataAccess.Repository;
-using gardenix.offline.Negocio.Services;
-using callaBex.Modelo50.Negocio.Utils;
 
 namespace gardenix.offline.Negocio.Clases
 {

@@ -5,9 +5,7 @@ namespace gardenix.offline.Negocio.Clases
     using System.Collections.Generic;
     using System.Data;
     using CallaBex.S50.Addons;
-    using brinoria.comunes.DR.DataAccess.Repository;
     using brinoria.@global;
-    using static gardenix.offline.DataAccess.Repository.NavisionMigratorOffRepository;
 
     /// <summary>
     /// Snapshot of the installed version, fiscal year, period dates and add-on modules, taken from

@@ -13,41 +13,21 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 
 using brinoria.db;
-using brinoria.interficies.DataAccess.Queries;
 using brinoria.@global;
 using brinoria.@global.DependencyInjection;
-using brinoria.ewbase.BusinessRules.BO;
-using brinoria.ewbase.BusinessRules.Filtros;
 using brinoria.ewbase.Clases;
-using brinoria.ewbase.Clases.Misc;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.interficies.DataAccess;
-using brinoria.interficies.Dto;
-using brinoria.interficies.UnitOfWork;
-using brinoria.lib.CompactEDIa3erp.Enums;
-using brinoria.lib.EncryptNameFiles;
-using brinoria.logic.BusinessRules.BO;
-using brinoria.logic.BusinessRules.Estandar;
-using brinoria.Transfer;
 
 using CallaBex.S50.Addons;
-using Sage.Zip.Factory;
 
 using gardenix.offline.DataAccess.Dto;
 using gardenix.offline.DataAccess.Repository;
 using gardenix.offline.DataAccess.UnitOfWork;
 
-using gardenix.offline.Negocio.BusinessRules;
-using gardenix.offline.Negocio.MigracionDatos;
-using brinoria.ewbase.BusinessRules;
-using brinoria.ewbase.BusinessRules.BO.Motor;
 using Microsoft.Win32;
-using brinoria.ewbase.BusinessRules.Datos;
 using System.Text;
 using gardenix.offline.Negocio.Interficies;
-using gardenix.offline.Negocio.Update;
-using brinoria.interficies.Integration.Bases;
 
 
 

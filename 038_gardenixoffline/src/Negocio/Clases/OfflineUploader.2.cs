@@ -9,23 +9,14 @@ using System;
 using System.Data;
 using System.IO;
 
-using brinoria.localizacion;
 
 using gardenix.offline;
 using gardenix.offline.DataAccess.Dto;
-using gardenix.offline.DataAccess.Entities;
 using gardenix.offline.DataAccess.Repository;
-using brinoria.coll;
 using brinoria.db;
-using brinoria.exceptions;
 using brinoria.files;
 using brinoria.@global;
-using brinoria.globalized;
 using brinoria.images;
-using brinoria.sql;
-using brinoria.strings;
-using brinoria.util;
-using brinoria.var;
 namespace gardenix.offline.Negocio.Clases
 {
     /// <summary>

@@ -1,9 +1,6 @@
 using Sage.Zip;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.logs;
-using brinoria.session;
-using brinoria.utils;
 using System.Collections.Generic;
 using System.Data;
 using System.Security.Cryptography;

@@ -1,5 +1,4 @@
 using gardenix.offline.DataAccess.Repository;
-using gardenix.offline.Negocio.Interfaces;
 using brinoria.db;
 using brinoria.@global;
 using System;

@@ -5,7 +5,6 @@ using System.Linq;
 
 using gardenix.offline.DataAccess.Dto;
 using gardenix.offline.DataAccess.Repository;
-using gardenix.offline.Negocio.Proxies;
 using brinoria.db;
 using brinoria.global;
 

@@ -1,16 +1,5 @@
-using brinoria.controller;
 using brinoria.db;
 using brinoria.@global;
-using brinoria.globales2;
-using brinoria.globales2.Controles;
-using brinoria.logica;
-using brinoria.logica.Debugging;
-using brinoria.logica.Debugging.Registrador;
-using brinoria.logica.Debugging.Registrador.Manejadores;
-using brinoria.logica.Devolvedor;
-using brinoria.logica.Interfaz;
-using brinoria.logica.IoC;
-using brinoria.seguridad.Encryption;
 using gardenix.offline.DataAccess.Repository;
 using System;
 using System.Collections.Generic;
@@ -20,10 +9,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Runtime.Remoting.Contexts;
-using brinoria.seguridad.Licencias.ObjetosLicencia;
-using brinoria.seguridad.Licencias.Interface;
-using brinoria.seguridad.Licencias;
-using brinoria.seguridad.Licencias.Enums;
 
 namespace gardenix.offline.Negocio.Clases
 {

@@ -1,14 +1,9 @@
 using gardenix.offline.DataAccess.Dto;
 using gardenix.offline.DataAccess.Repository;
 using gardenix.offline.DataAccess.UnitOfWork;
-using brinoria.@base;
-using brinoria.@base.controles.@base;
 using brinoria.db;
 using brinoria.@global;
 using brinoria.@global.DependencyInjection;
-using brinoria.@global.Representaciones;
-using brinoria.@global.Representaciones.Controles.Dynamic;
-using brinoria.@global.Representaciones.Static;
 using brinoria.functions;
 using brinoria.images;
 using brinoria.images.Clases;

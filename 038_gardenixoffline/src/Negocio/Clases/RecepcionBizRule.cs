@@ -1,11 +1,9 @@
 using System;
 using System.Windows;
-using System.Windows.Controls;
 using Microsoft.Win32;
 
 using brinoria.@global;
 using brinoria.@global.DependencyInjection;
-using brinoria.wizards;
 using brinoria.ewbase;
 
 using gardenix.offline.DataAccess.Dto;

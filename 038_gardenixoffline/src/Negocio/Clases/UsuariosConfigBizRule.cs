@@ -1,4 +1,3 @@
-using brinoria.ewutils;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -9,14 +9,12 @@ using System.Windows.Forms;
 using Microsoft.Win32.TaskScheduler;
 using Newtonsoft.Json;
 using brinoria.db;
-using brinoria.Diccionario;
 using brinoria.interficies;
-using brinoria.json;
-using brinoria.Classes;
 using Sage.Zip;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using gardenix.offline.Visual.Forms;
+using ew = brinoria;
 
 namespace gardenix.offline.Negocio.Clases
 {

@@ -5,7 +5,6 @@ using gardenix.offline.DataAccess;
 using gardenix.offline.DataAccess.Repository;
 using brinoria.db;
 using brinoria.functions;
-using brinoria.forms;
 
 namespace gardenix.offline.Negocio.Clases
 {

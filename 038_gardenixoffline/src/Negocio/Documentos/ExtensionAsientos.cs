@@ -14,7 +14,6 @@ using gardenix.offline.DataAccess;
 using gardenix.offline.Negocio.Clases;
 using brinoria.@global;
 using brinoria.@global.DependencyInjection;
-using SINDEX;
 
 namespace gardenix.offline.Negocio.Documentos
 {

@@ -1,14 +1,10 @@
-using brinoria.ayudas;
-using brinoria.ayudas.DataAccess;
 using brinoria.docscompra;
-using brinoria.docscompra.DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
-using brinoria.formularios;
 using brinoria.@global;
 using brinoria.@global.DependencyInjection;
 using brinoria.interficies;
-using brinoria.tablas;
 using gardenix.offline.Negocio.Clases;
 using System.Linq;
 using System.Collections.Generic;

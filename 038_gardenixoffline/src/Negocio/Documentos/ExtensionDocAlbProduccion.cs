@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
-using System.Windows.Controls;
 
 namespace gardenix.offline.Negocio.Documentos
 {

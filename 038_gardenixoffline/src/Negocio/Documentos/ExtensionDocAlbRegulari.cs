@@ -1,7 +1,6 @@
 using gardenix.offline.Negocio.Clases;
 using gardenix.offline.DataAccess;
 using brinoria.ewbase;
-using brinoria.images.Code;
 using brinoria.global;
 using brinoria.global.DependencyInjection;
 using brinoria.interficies;

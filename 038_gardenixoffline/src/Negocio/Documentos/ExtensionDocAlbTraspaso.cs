@@ -8,10 +8,9 @@ using gardenix.offline.Negocio.Clases;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.@global.DependencyInjection;
-using brinoria.@global.Helpers;
 using brinoria.interficies;
 using velnetor;
-using velnetor.StockAlbTraspaso;
+using static velnetor.StockAlbTraspaso;
 
 namespace gardenix.offline.Negocio.Documentos
 {

@@ -1,10 +1,8 @@
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.ewbase.Classes;
-using brinoria.prjweb;
 using brinoria.@global;
 using brinoria.@global.DependencyInjection;
 using System;

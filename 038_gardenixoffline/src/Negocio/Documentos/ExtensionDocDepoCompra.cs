@@ -1,12 +1,10 @@
 using brinoria.docscompra;
-using brinoria.docscompra.DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.@global.DependencyInjection;
 using brinoria.interficies;
-using brinoria.Prj;
 using System.Collections.Generic;
-using brinoria.ewbase.Classes;
 using gardenix.offline.Negocio.Clases;
 
 namespace gardenix.offline.Negocio.Documentos

@@ -1,11 +1,10 @@
 using brinoria.docscompra;
-using brinoria.docscompra.DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.docventatpv;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.@global;
 using brinoria.@global.DependencyInjection;
-using brinoria.Prj;
 using System;
 using System.Collections.Generic;
 using System.Data;

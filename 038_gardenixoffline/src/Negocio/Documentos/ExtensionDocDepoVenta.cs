@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 using brinoria.interficies;
 using brinoria.ewbase;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docsven;
 using gardenix.offline.Negocio.Clases;
 using brinoria.@global;

@@ -1,14 +1,10 @@
 using gardenix.offline.DataAccess;
 using gardenix.offline.Negocio.Clases;
 using brinoria.ewbase;
-using brinoria.db.db._Sql;
-using brinoria.db.db._Sql._Select;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
-using brinoria.exceptions;
+using static brinoria.docsven.Docsven;
 using brinoria.@global;
 using brinoria.@global.DependencyInjection;
-using brinoria.@global.DependencyInjection.Unity;
 using brinoria.interficies;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using brinoria.ewdata;
 using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.@global;
@@ -6,7 +5,7 @@ using gardenix.offline.DataAccess;
 using gardenix.offline.Negocio.Clases;
 using gardenix.offline.Negocio.Mantes;
 using CallaBex.S50.Fabricacion.Negocio.Documentos;
-using CallaBex.S50.Fabricacion.Negocio.Documentos.PartesCostes;
+using static CallaBex.S50.Fabricacion.Negocio.Documentos.PartesCostes;
 using System;
 using System.Collections.Generic;
 

@@ -1,6 +1,6 @@
 using brinoria.interficies;
 using brinoria.ewbase;
-using brinoria.docscompra.DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.docscompra;
 using System.Collections.Generic;
 using gardenix.offline.Negocio.Clases;

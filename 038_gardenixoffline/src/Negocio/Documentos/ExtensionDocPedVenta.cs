@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using gardenix.offline.Negocio.Clases;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.@global.DependencyInjection;

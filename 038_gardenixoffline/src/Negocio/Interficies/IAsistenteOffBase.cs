@@ -1,6 +1,5 @@
 #region USING
 
-using brinoria.clases;
 
 #endregion USING
 

@@ -1,13 +1,7 @@
 using brinoria.@global;
 using brinoria.@global.DependencyInjection;
 using gardenix.offline.DataAccess;
-using gardenix.offline.MiniFormulario.Almacen;
-using gardenix.offline.MiniFormulario.Clientes;
-using gardenix.offline.MiniFormulario.CondicionesComerciales;
-using gardenix.offline.MiniFormulario.Empresa;
-using gardenix.offline.MiniFormulario.Ventas;
 using brinoria.interficies;
-using brinoria.presentacion.mantes;
 using gardenix.offline.Negocio.Documentos;
 
 namespace gardenix.offline.Negocio.Mantes

@@ -4,12 +4,10 @@ using gardenix.offline.Negocio.Clases;
 using gardenix.offline.DataAccess;
 using brinoria.interficies;
 using brinoria.cliente;
-using brinoria.agente;
 using brinoria.@global;
 using brinoria.empresa;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.obra.SortidesObra;
 
 namespace gardenix.offline.Negocio.Mantes
 {

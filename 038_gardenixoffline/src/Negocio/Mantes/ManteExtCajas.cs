@@ -4,15 +4,11 @@ using gardenix.offline.Negocio.Clases;
 using gardenix.offline.DataAccess;
 using brinoria.interficies;
 using brinoria.cliente;
-using brinoria.agente;
 using brinoria.@global;
 using brinoria.empresa;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.obra.SortidesObra;
-using brinoria.tipos;
 using System.Net.NetworkInformation;
-using brinoria.exec;
 using brinoria.tpv;
 
 namespace gardenix.offline.Negocio.Mantes

@@ -1,11 +1,9 @@
 using gardenix.offline.DataAccess;
 using gardenix.offline.Negocio.Clases;
-using gardenix.offline.Negocio.Modulos;
 using brinoria.cliente;
 using brinoria.empresa;
 using brinoria.enumerations;
 using brinoria.ewbase;
-using brinoria.errores;
 using brinoria.@global;
 using brinoria.interficies;
 

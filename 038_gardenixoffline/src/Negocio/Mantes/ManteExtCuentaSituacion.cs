@@ -1,9 +1,7 @@
 using brinoria.contabilidad;
 using brinoria.ewbase;
 using brinoria.functions;
-using brinoria.ewforms;
 using brinoria.interficies;
-using gardenix.offline.Negocio.Tablas;
 using System.Collections.Generic;
 using gardenix.offline.DataAccess;
 

@@ -1,10 +1,8 @@
 using brinoria.contabilidad;
 using brinoria.ewbase;
 using brinoria.functions;
-using brinoria.ewforms;
 using brinoria.interficies;
-using gardenix.offline.Negocio.Clases.OfflineConfig;
-using gardenix.offline.Negocio.Tablas;
+using static gardenix.offline.Negocio.Clases.OfflineConfig;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,5 @@
-using gardenix.offline.Data;
 using gardenix.offline.DataAccess;
 using gardenix.offline.Negocio.Clases;
-using gardenix.offline.Negocio.DTO;
 using brinoria.contabilidad;
 using brinoria.ewbase;
 using brinoria.interficies;

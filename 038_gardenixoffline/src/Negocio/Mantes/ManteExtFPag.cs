@@ -3,6 +3,7 @@ using gardenix.offline.DataAccess;
 using OfflineConfig = gardenix.offline.Negocio.Clases.OfflineConfig;
 using System.Collections.Generic;
 using System.ComponentModel;
+using ew = brinoria;
 
 namespace gardenix.offline.Negocio.Mantes
 {

@@ -2,7 +2,6 @@ using gardenix.offline.DataAccess;
 using gardenix.offline.Negocio.Clases;
 using brinoria;
 using brinoria.@global;
-using brinoria.util;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -4,7 +4,6 @@ using brinoria;
 using brinoria.articulo;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.util;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

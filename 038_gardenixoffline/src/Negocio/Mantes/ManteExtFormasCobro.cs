@@ -1,9 +1,6 @@
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.module;
 using brinoria.tpv;
-using sage.usr;
-using sage.zip;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Data.SqlClient;

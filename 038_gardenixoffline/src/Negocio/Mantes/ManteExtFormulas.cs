@@ -1,17 +1,7 @@
 using CallaBex.S50.Addons;
-using CallaBex.S50.Controls.DButils;
-using CallaBex.S50.Data.Queries;
 using CallaBex.S50.DataAccess;
-using brinoria.Controls.Design;
-using brinoria.controls.Framework.Core.Settings;
-using brinoria.data;
-using brinoria.Debug;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.module;
-using brinoria.mpchar;
-using brinoria.Renderer;
-using sage.x50;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using gardenix.offline.DataAccess;
 using OfflineConfig = gardenix.offline.Negocio.Clases.OfflineConfig;
+using ew = brinoria;
 
 namespace gardenix.offline.Negocio.Mantes
 {

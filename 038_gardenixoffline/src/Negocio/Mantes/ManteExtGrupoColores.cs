@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using gardenix.offline.DataAccess;
 using OfflineConfig = gardenix.offline.Negocio.Clases.OfflineConfig;
 using System.Linq;
+using ew = brinoria;
 
 
 namespace gardenix.offline.Negocio.Mantes

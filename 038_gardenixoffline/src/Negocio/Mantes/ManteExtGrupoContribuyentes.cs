@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using brinoria.contabilidad;
 using gardenix.offline.DataAccess;
+using ew = brinoria;
 
 namespace gardenix.offline.Negocio.Mantes
 {

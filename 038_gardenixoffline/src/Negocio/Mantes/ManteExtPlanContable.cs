@@ -1,5 +1,5 @@
 using gardenix.offline.DataAccess;
-using gardenix.offline.Negocio.Clases.OfflineConfig;
+using static gardenix.offline.Negocio.Clases.OfflineConfig;
 using brinoria.contabilidad;
 using brinoria.ewbase;
 using brinoria.interficies;

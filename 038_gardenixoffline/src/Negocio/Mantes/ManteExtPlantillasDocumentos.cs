@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using gardenix.offline.DataAccess;
-using gardenix.offline.Negocio.Clases.OfflineConfig;
+using static gardenix.offline.Negocio.Clases.OfflineConfig;
 using brinoria.docsven;
 using brinoria.ewbase;
 using brinoria.interficies;

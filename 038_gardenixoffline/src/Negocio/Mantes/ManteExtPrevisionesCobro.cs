@@ -3,7 +3,6 @@ using brinoria.cliente;
 using brinoria.interficies;
 using brinoria.global;
 using brinoria.global.DependencyInjection;
-using brinoria.utils;
 using gardenix.offline.Negocio.Clases;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using gardenix.offline.Negocio.Clases;
 using System.Collections.Generic;
 using System;
 using System.Data;
-using brinoria.utils;
 using System.Windows.Forms;
 
 namespace gardenix.offline.Negocio.Mantes

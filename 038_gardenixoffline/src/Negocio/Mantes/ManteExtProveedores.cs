@@ -6,7 +6,6 @@ using brinoria.ewbase;
 using brinoria.interficies;
 using brinoria.global;
 using brinoria.global.DependencyInjection;
-using brinoria.utils;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

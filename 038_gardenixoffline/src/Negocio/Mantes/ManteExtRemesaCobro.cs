@@ -1,16 +1,11 @@
-using Sage.DataAccess.Repository;
 using brinoria.db;
-using brinoria.lenguaje;
 using brinoria.interficies;
 using brinoria.ewbase;
-using Sage.DataAccess.Query;
 using gardenix.offline.DataAccess;
-using gardenix.offline.Entidades;
 using CallaBex.S50.DataAccess;
 using CallaBex.S50.DataAccess.Util;
 using brinoria.images;
-using brinoria.contabilidad.CuentaCorriente;
-using brinoria.contabilidad.RemesaBancariaCobro;
+using static brinoria.contabilidad.RemesaBancariaCobro;
 
 namespace gardenix.offline.Negocio.Mantes
 {

@@ -1,5 +1,4 @@
 using gardenix.offline.Negocio.Clases;
-using brinoria.am.admin;
 using brinoria.global.DependencyInjection;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using brinoria.@global;
-using brinoria.@lib;
-using sage.general.@logic;
 
 namespace gardenix.offline.Negocio.Mantes
 {

@@ -1,6 +1,5 @@
 using gardenix.offline.DataAccess;
 using gardenix.offline.Negocio.Mantes;
-using brinoria.@base;
 using brinoria.cliente;
 using brinoria.empresa;
 using brinoria.ewbase;

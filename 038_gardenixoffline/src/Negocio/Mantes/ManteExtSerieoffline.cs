@@ -1,6 +1,5 @@
 using gardenix.offline.DataAccess;
 using gardenix.offline.Negocio.Mantes;
-using brinoria.@base;
 using brinoria.docsven;
 using brinoria.empresa;
 using brinoria.ewbase;

@@ -2,7 +2,6 @@ using brinoria.docsven;
 using brinoria.interficies;
 using gardenix.offline.DataAccess;
 using gardenix.offline.Negocio.Clases;
-using gardenix.offline.Negocio.DTO;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,4 @@
-using gardenix.offline.Data;
 using gardenix.offline.DataAccess;
-using gardenix.offline.Negocio.DTO;
 using brinoria.articulo;
 using brinoria.ewbase;
 using brinoria.global;

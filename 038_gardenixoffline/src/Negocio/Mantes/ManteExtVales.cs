@@ -1,8 +1,5 @@
 using gardenix.offline.DataAccess;
-using gardenix.offline.Generics;
-using brinoria.base_;
 using brinoria.interficies;
-using brinoria.stock;
 using brinoria.tpv;
 using System.Collections.Generic;
 

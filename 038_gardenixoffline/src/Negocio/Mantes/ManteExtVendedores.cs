@@ -1,5 +1,4 @@
 using gardenix.offline.DataAccess;
-using brinoria.base_;
 using brinoria.cliente;
 using brinoria.db;
 using brinoria.ewbase;

@@ -1,14 +1,11 @@
 using brinoria.botones;
-using brinoria.botones._Interfaces;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.ewbase.Attributes;
-using brinoria.ewbase.DocumentoBase;
+using static brinoria.ewbase.DocumentoBase;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.interficies.events;
-using brinoria.tables;
 using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;

@@ -1,6 +1,5 @@
 using CallaBex.S50.NuevoEjercicio;
 using CallaBex.S50.NuevoEjercicio.Clases;
-using CallaBex.S50.NuevoEjercicio.Datos;
 using gardenix.offline.Negocio.Clases;
 using brinoria.@global;
 using brinoria.db;

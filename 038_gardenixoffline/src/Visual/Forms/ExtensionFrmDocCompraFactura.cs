@@ -3,7 +3,7 @@ using brinoria.formul;
 using brinoria.objetos;
 using brinoria.interficies;
 using brinoria.docscompra;
-using brinoria.docscompra.DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.docscompra.Forms;
 using brinoria.functions;
 using brinoria.perfiles.Forms;

@@ -1,5 +1,5 @@
 using brinoria.docscompra;
-using brinoria.docscompra.DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.docscompra.Forms;
 using brinoria.formul;
 using brinoria.functions;

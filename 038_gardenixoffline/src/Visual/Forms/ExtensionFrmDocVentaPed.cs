@@ -6,7 +6,7 @@ namespace gardenix.offline.Visual.Forms
     using System.Windows.Forms;
 
     using brinoria.docsven;
-    using brinoria.docsven.Docsven;
+    using static brinoria.docsven.Docsven;
     using brinoria.docsven.Forms;
     using brinoria.formul;
     using brinoria.formul.Forms;

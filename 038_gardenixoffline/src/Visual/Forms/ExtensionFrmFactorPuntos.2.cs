@@ -1,16 +1,7 @@
 using System;
 using System.Collections.Generic;
-using CallaBex.Util.Grid.Functions;
-using CallaBex.Util.Grid.Extenders;
-using CallaBex.Util.Grid.Enums;
-using CallaBex.Util.Grid.CustomControls;
-using CallaBex.Util.Grid.CustomClasses;
-using CallaBex.Util.Grid.Interfaces;
 using brinoria.functions;
 using gardenix.offline.Negocio.Clases;
-using gardenix.offline.BD;
-using gardenix.offline.Modelos;
-using callaBex.Util.Grid;
 
 namespace gardenix.offline.Visual.Forms
 {

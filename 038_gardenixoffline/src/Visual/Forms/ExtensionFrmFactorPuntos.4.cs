@@ -2,7 +2,7 @@ using brinoria.@global.DependencyInjection;
 using brinoria.functions;
 using System;
 using System.Windows.Forms;
-using gardenix.offline.Negocio.Clases.OfflineConfig;
+using static gardenix.offline.Negocio.Clases.OfflineConfig;
 using gardenix.offline.Negocio.Mantes;
 
 namespace gardenix.offline.Visual.Forms

@@ -1,17 +1,11 @@
 using System;
 using System.Windows;
 using System.Collections.Generic;
-using System.Windows.Controls;
 using System.Windows.Forms;
-using brinoria.objetos.Mensa;
 using brinoria.@global;
-using gardenix.offline.Visual.Resumen;
 using gardenix.offline.Negocio.Mantes;
 using gardenix.offline.Negocio.Clases;
 using brinoria.objetos.UserControls;
-using brinoria.motor.Busquedasyotros;
-using gardenix.offline.Negocio.STCSWeb;
-using brinoria.objetos.Botonera;
 using System.Data.Common;
 
 namespace gardenix.offline.Visual.Forms

@@ -1,5 +1,4 @@
 using brinoria.contabilidad;
-using brinoria.db.Entities;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.global;

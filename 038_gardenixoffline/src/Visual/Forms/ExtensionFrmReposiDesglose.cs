@@ -8,10 +8,8 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
 using brinoria.objetos.UserControls;
-using brinoria.tpv.Mantes;
 using gardenix.offline.Negocio.Mantes;
 using Unity;
-using brinoria.tpv.Helpers;
 using brinoria.functions;
 
 namespace gardenix.offline.Visual.Forms

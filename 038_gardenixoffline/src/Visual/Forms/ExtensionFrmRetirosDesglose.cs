@@ -11,8 +11,6 @@ using System.Collections.Generic;
 using brinoria.objetos.UserControls;
 using System.Drawing;
 using Unity;
-using brinoria.tpv.Mantes;
-using brinoria.tpv.Helpers;
 
 
 namespace gardenix.offline.Visual.Forms

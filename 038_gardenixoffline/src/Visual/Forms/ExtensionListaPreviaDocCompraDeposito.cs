@@ -2,12 +2,10 @@ using System;
 using Microsoft.CSharp.RuntimeBinder;
 using brinoria.db;
 using brinoria.docscompra;
-using brinoria.docscompra.DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.docscompra.UserControls;
 using brinoria.formul.Forms;
 using brinoria.interficies;
-using brinoria.interficies.Composicion;
-using brinoria.interficies.Composicion.Delegados;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 

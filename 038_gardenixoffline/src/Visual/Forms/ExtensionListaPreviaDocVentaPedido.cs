@@ -1,6 +1,6 @@
 using gardenix.offline.Negocio.Documentos;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docsven.UserControls;
 using brinoria.formul;
 using brinoria.formul.Forms;

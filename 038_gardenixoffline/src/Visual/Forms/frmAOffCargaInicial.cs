@@ -1,5 +1,4 @@
 using gardenix.offline.Negocio.Clases;
-using gardenix.offline.Negocio.Clases.Contexts;
 using gardenix.offline.Visual.UserControls;
 using brinoria.ewbase.Clases;
 using brinoria.ewbase.Forms;

@@ -1,6 +1,5 @@
 using gardenix.offline.DataAccess.UnitOfWork;
 using gardenix.offline.Negocio.Clases;
-using gardenix.offline.Negocio.Clases.Contexts;
 using gardenix.offline.Visual.UserControls;
 using brinoria.ewbase.Clases;
 using brinoria.ewbase.Forms;

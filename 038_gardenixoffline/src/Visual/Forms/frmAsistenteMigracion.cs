@@ -3,7 +3,6 @@ using gardenix.offline.Visual.UserControls;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.ewbase.Forms;
-using brinoria.ewbase.Validations;
 using brinoria.formul;
 using brinoria.objetos;
 using System;

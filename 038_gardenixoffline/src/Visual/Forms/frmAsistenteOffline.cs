@@ -5,7 +5,6 @@ using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.ewbase.Forms;
 using brinoria.ewbase.UserControls;
-using brinoria.ewbase.Validations;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.@global;

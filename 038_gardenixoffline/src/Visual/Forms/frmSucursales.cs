@@ -4,7 +4,6 @@ using brinoria.@global;
 using System.Windows.Forms;
 using System.Linq;
 using brinoria.ewbase;
-using brinoria.util;
 using gardenix.offline.Negocio.Mantes;
 using brinoria.interficies;
 using brinoria.objetos;

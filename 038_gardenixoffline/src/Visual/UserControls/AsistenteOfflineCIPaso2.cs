@@ -9,7 +9,6 @@ using brinoria.ewbase.UserControls;
 using brinoria.ewbase.Clases;
 using brinoria.formul.UserControls;
 using gardenix.offline.Negocio.Clases;
-using brinoria.objetos.ewtab;
 
 namespace gardenix.offline.Visual.UserControls
 

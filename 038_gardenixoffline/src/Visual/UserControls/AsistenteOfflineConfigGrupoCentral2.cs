@@ -1,17 +1,15 @@
 using gardenix.offline.DataAccess.Dto;
 using gardenix.offline.DataAccess.UnitOfWork;
 using gardenix.offline.Negocio.Clases;
-using gardenix.offline.Negocio.Excepciones;
 using gardenix.offline.Negocio.Mantes;
 using gardenix.offline.Visual.Forms;
 using brinoria.botones;
-using brinoria.button;
 using brinoria.formul.Forms;
 using brinoria.@global.DependencyInjection;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,20 +1,9 @@
-using LibProcesos;
-using gardenix.offline.Conts;
 using gardenix.offline.DataAccess;
 using gardenix.offline.DataAccess.Dto;
-using gardenix.offline.DataAccess.Generadores;
-using gardenix.offline.DataAccess.Generadores.Enums;
 using gardenix.offline.Negocio.Clases;
-using brinoria.comandos;
 using brinoria.db;
-using brinoria.espera;
-using brinoria.interficies.Entidades;
-using brinoria.log;
-using brinoria.meta;
 using brinoria.objetos;
-using brinoria.objetos.DataGridViewDatePickerColumn;
 using brinoria.objetos.UserControls;
-using brinoria.sistema.resources;
 
 using System;
 using System.Collections.Generic;

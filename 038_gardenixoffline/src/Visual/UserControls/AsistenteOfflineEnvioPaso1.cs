@@ -10,10 +10,7 @@ using brinoria.objetos;
 using brinoria.txtbox;
 using brinoria.formul;
 using gardenix.offline.Negocio.Clases;
-using brinoria.bizglobal.negocio.Clases;
-using gardenix.offline.Visual.Marketing;
 using brinoria.txtbox.UserControls;
-using gardenix.offline.Negocio.Controllers;
 
 namespace gardenix.offline.Visual.UserControls
 {

@@ -10,9 +10,8 @@ using gardenix.offline.Negocio.Clases;
 using brinoria.formul.UserControls;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.global;
-using brinoria.helper;
 using brinoria.db;
 using brinoria.formul;
 

@@ -1,11 +1,11 @@
 using gardenix.offline.Negocio.Clases;
 using brinoria.objetos;
-using brinoria.repository.Sql;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using ew = brinoria;
 
 namespace gardenix.offline.Visual.UserControls
 {

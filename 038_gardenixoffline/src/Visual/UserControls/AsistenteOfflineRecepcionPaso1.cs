@@ -1,10 +1,7 @@
 using gardenix.offline.Negocio.Clases;
 using brinoria.objetos;
-using brinoria.objetos.Botones;
 using brinoria.objetos.UserControls;
-using brinoria.txtbox.Calendario;
 using brinoria.txtbox.UserControls;
-using callabex.s50.interficies;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

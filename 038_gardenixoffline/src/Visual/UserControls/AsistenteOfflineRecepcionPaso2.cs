@@ -1,8 +1,6 @@
 using gardenix.offline.Negocio.Clases;
-using brinoria.environment;
 using brinoria.formul.Forms;
 using brinoria.interficies;
-using brinoria.util;
 using System;
 using System.Data;
 using System.Drawing;

@@ -1,6 +1,5 @@
 using brinoria.functions;
 using brinoria.objetos.UserControls;
-using brinoria.formul.FormMant;
 using brinoria.interficies;
 using System.Windows.Forms;
 using System;

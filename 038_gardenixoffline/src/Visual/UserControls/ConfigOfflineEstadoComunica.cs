@@ -3,11 +3,8 @@ using System.Windows.Forms;
 using gardenix.offline.Negocio.Clases;
 using brinoria.botones;
 using brinoria.botones.Clases;
-using brinoria.comun;
-using brinoria.datos;
 using brinoria.formul.UserControls;
 using brinoria.listados.Clases;
-using brinoria.msj;
 using brinoria.objetos;
 using brinoria.interficies;
 

@@ -3,8 +3,6 @@ using brinoria.formul.UserControls;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.sistemaConfUser;
-using brinoria.sistemaConfUser.enums;
 using brinoria.txtbox.UserControls;
 using System;
 using System.Collections.Generic;

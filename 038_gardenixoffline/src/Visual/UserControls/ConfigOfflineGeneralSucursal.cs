@@ -1,5 +1,4 @@
 using gardenix.offline.Negocio.Clases;
-using brinoria.@base;
 using brinoria.botones;
 using brinoria.@global;
 using brinoria.interficies;

@@ -9,7 +9,6 @@ using brinoria.@global;
 using brinoria.@global.DependencyInjection;
 using brinoria.objetos.UserControls;
 using brinoria.botones;
-using brinoria.sqls;
 using brinoria.formul;
 using brinoria.interficies;
 using brinoria.listados.Clases;

@@ -4,8 +4,6 @@
     using gardenix.offline.Negocio.Clases;
     using brinoria.@global.DependencyInjection;
     using brinoria.ewbase;
-    using brinoria.error;
-    using brinoria.talnoVan;
     using brinoria.functions;
     using brinoria.@global;
     using brinoria.interficies;

@@ -1,6 +1,5 @@
 using gardenix.offline.Negocio.Clases;
 using gardenix.offline.Negocio.Mantes;
-using brinoria.bd.acceso;
 using brinoria.db;
 using brinoria.global;
 using brinoria.global.DependencyInjection;

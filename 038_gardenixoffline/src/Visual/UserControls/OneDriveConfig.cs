@@ -1,13 +1,10 @@
 using brinoria.interficies;
-using brinoria.objetos.o365;
-using brinoria.structs;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using brinoria.enumerations;
 using brinoria.@global;
 
-using brinoria.objetos.o365.OneDrive;
 using gardenix.offline.Negocio;
 using gardenix.offline.Negocio.Mantes;
 using brinoria.@global.DependencyInjection;

@@ -8,7 +8,6 @@ using brinoria.objetos;
 using gardenix.offline.Negocio.Clases;
 using brinoria.@global;
 using gardenix.offline.DataAccess.Repository;
-using gardenix.offline.Properties;
 
 namespace gardenix.offline.Visual.UserControls
 {

@@ -1,11 +1,9 @@
 using gardenix.offline.Negocio.Clases;
 using gardenix.offline.DataAccess.Model;
 using gardenix.offline.DataAccess.UnitOfWork;
-using gardenix.offline.Visual.Businesses;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.ewbase.UserControls;
-using brinoria.ewcontroles.MessageBox4;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.objetos;

@@ -2,6 +2,7 @@ using brinoria.objetos;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ew = brinoria;
 
 namespace gardenix.offline.Visual.UserControls
 {

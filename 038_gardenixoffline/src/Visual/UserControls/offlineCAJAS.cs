@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using brinoria.empresa;
 using brinoria.formul;
-using brinoria.funcion;
 using brinoria.global;
 using brinoria.interficies;
 using gardenix.offline.Negocio;

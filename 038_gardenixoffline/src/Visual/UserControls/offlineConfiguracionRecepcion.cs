@@ -8,7 +8,6 @@ using brinoria.objetos.UserControls;
 using brinoria.functions;
 using System;
 using brinoria.txtbox.UserControls;
-using brinoria.data;
 using gardenix.offline.Negocio.Clases;
 using brinoria.objetos.Clases;
 using gardenix.offline.DataAccess.Repository;

@@ -6,11 +6,9 @@ using System.Windows.Forms;
 using Microsoft.CSharp.RuntimeBinder;
 using gardenix.offline.Negocio.Clases;
 using gardenix.offline.Negocio.Mantes;
-using brinoria.@base.Utils;
 using brinoria.@global;
 using brinoria.@global.DependencyInjection;
 using brinoria.botones.UserControls;
-using brinoria.cache;
 using brinoria.db;
 using brinoria.empresa;
 using brinoria.ewbase;
@@ -18,11 +16,8 @@ using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.formul.UserControls;
 using brinoria.interficies;
-using brinoria.log;
 using brinoria.objetos;
-using brinoria.objetos.Tables.Serie;
 using brinoria.objetos.UserControls;
-using brinoria.tablaNames;
 
 namespace gardenix.offline.Visual.UserControls
 {

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using brinoria.interficies;
-using brinoria.interficies.Interfaces.Mante;
 using brinoria.db;
 using brinoria.objetos;
 using gardenix.offline.Negocio.Mantes;

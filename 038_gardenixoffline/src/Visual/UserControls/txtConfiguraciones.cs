@@ -1,9 +1,7 @@
 using brinoria.db;
 using static brinoria.@global.EW_GLOBAL;
-using brinoria.@global.Validaciones.UserControls;
 using brinoria.txtbox.UserControls;
 using brinoria.txtbox;
-using brinoria.interficies.Interfaces;
 
 namespace gardenix.offline.Visual.UserControls
 {
