@@ -15,16 +15,16 @@ namespace gardenix.offline
         /// Returns null when the add-on manager has no add-on registered under _NombreAddOn;
         /// callers that dereference the result must have the add-on loaded.
         /// </summary>
-        public static addons.offline.offline _Get_Objeto_Offline()
+        public static gardenix.offline.offline _Get_Objeto_Offline()
         {
-            addons.offline.offline offline_ = null;
+            gardenix.offline.offline offline_ = null;
 
             Object obj = AddonsController.Instance.AddonsManager.GetAddon(OFFLINE._NombreAddOn);
             if (obj != null)
             {
                 // A direct cast, so a registered object of another type throws
                 // InvalidCastException rather than returning null.
-                offline_ = (addons.offline.offline)obj;
+                offline_ = (gardenix.offline.offline)obj;
             }
             return offline_;
         }

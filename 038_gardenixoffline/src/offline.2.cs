@@ -375,7 +375,7 @@ namespace gardenix.offline
 
             // Non-short-circuit &, so both sides are evaluated. Adjustments run only when the base
             // install succeeded and the install is run from the configurator.
-            if (ok & tcExecute == TipoExecute.Configurador)
+            if (ok & tcExecute == TipoExecute.After)
             {
                 _offlineDA.AjustesProcesoInstalacionNet();
                 _offlineDA.UpdateOrdenCargaTo100();

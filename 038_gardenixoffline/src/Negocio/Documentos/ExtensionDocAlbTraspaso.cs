@@ -51,7 +51,7 @@ namespace gardenix.offline.Negocio.Documentos
 
             // Control flags are computed only in the after phase of a successful load; every later
             // decision in save and delete relies on them.
-            if (result && _eBeforeAfter == TipoExecute.Despues)
+            if (result && _eBeforeAfter == TipoExecute.After)
             {
                 // Both control-table checks are evaluated against this single locale code.
                 var listLocales = new List<string> { "62"};
@@ -125,7 +125,7 @@ namespace gardenix.offline.Negocio.Documentos
 
             // In the before phase nothing has been deleted yet, so no replication record is
             // written.
-            if (_eBeforeAfter == TipoExecute.Antes)
+            if (_eBeforeAfter == TipoExecute.Before)
             {
                 return true;
             }
@@ -168,7 +168,7 @@ namespace gardenix.offline.Negocio.Documentos
 
             var result = base._Delete_Linea(toLineaDocumento);
 
-            if (_eBeforeAfter == TipoExecute.Antes)
+            if (_eBeforeAfter == TipoExecute.Before)
             {
                 return true;
             }
@@ -194,7 +194,7 @@ namespace gardenix.offline.Negocio.Documentos
         public override bool _Validar_Solo_Lectura()
         {
             // Read-only is reported only in the after phase, using the flag set at load.
-            return _eBeforeAfter == TipoExecute.Despues && bSoloLectura;
+            return _eBeforeAfter == TipoExecute.After && bSoloLectura;
         }
         #endregion
 
@@ -217,7 +217,7 @@ namespace gardenix.offline.Negocio.Documentos
 
         private void GestionarLotes(ArticuloStockAlbTraspaso toLinia)
         {
-            if (_eBeforeAfter == TipoExecute.Antes)
+            if (_eBeforeAfter == TipoExecute.Before)
             {
                 var lotesOriginalesLocales = new List<string>();
 
@@ -270,7 +270,7 @@ namespace gardenix.offline.Negocio.Documentos
 
         private void GestionarSeries(ArticuloStockAlbTraspaso toLinia)
         {
-            if (_eBeforeAfter == TipoExecute.Antes)
+            if (_eBeforeAfter == TipoExecute.Before)
             {
                 var seriesOriginalesLocales = new List<string>();
 

@@ -83,7 +83,7 @@ namespace gardenix.offline.Negocio.Documentos
             {
                 // The before pass does nothing here. Read-only state and snapshots are set up only
                 // after the base load has filled _Documento.
-                if (this._eBeforeAfter == TipoExecute.eBefore)
+                if (this._eBeforeAfter == TipoExecute.Before)
                 {
                     return true;
                 }
@@ -148,7 +148,7 @@ namespace gardenix.offline.Negocio.Documentos
             // The read-only flag is cleared on both passes, so the next loaded document starts
             // editable unless its own load sets it again.
             this.bSoloLectura = false;
-            if (base._eBeforeAfter == TipoExecute.eAfter)
+            if (base._eBeforeAfter == TipoExecute.After)
             {
                 this._offlineConfig._RecalcularRiesgoClienteOffline((_Documento as obveVanTPV)._Empresa, (_Documento as obveVanTPV)._Cabecera._Cliente);
             }
@@ -161,7 +161,7 @@ namespace gardenix.offline.Negocio.Documentos
             this._TipoBorrado = 2;
             bool RETURN = base._Delete();
 
-            if (this._eBeforeAfter == TipoExecute.eBefore)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 return true;
             }
@@ -248,7 +248,7 @@ namespace gardenix.offline.Negocio.Documentos
                 }
             }
 
-            if (_eBeforeAfter == TipoExecute.eBefore)
+            if (_eBeforeAfter == TipoExecute.Before)
             {
                 return true;
             }
@@ -288,7 +288,7 @@ namespace gardenix.offline.Negocio.Documentos
         {
             bool result = base._Save(tbForzarGuardarLineas);
 
-            if (this._eBeforeAfter == TipoExecute.eBefore)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 return true;
             }
@@ -308,7 +308,7 @@ namespace gardenix.offline.Negocio.Documentos
         {
             // The note is read-only only in the after pass and only when the load found a
             // higher-priority site.
-            return (_eBeforeAfter == TipoExecute.eAfter && _bSoloLectura);
+            return (_eBeforeAfter == TipoExecute.After && _bSoloLectura);
         }
 
         #region Gestión Series y Lotes
@@ -318,7 +318,7 @@ namespace gardenix.offline.Negocio.Documentos
         /// </summary>
         private void GestionarLotes()
         {
-            if (this._eBeforeAfter == TipoExecute.eBefore)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 this.lisPropiedades.Clear();
                 // The line is read by _LineaReal here, but the filter below uses _Linea.
@@ -369,7 +369,7 @@ namespace gardenix.offline.Negocio.Documentos
         /// </summary>
         private void GestionarSeries()
         {
-            if (this._eBeforeAfter == TipoExecute.eBefore)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 this.lisPropiedades.Clear();
                 foreach (DataRow dr in this._extensionDocVentaLineaDA.GetSeries(this.cEjercicio, this._LineaDocumento._Empresa, this._LineaDocumento._Numero, this._LineaDocumento._Letra, this._LineaDocumento._LineaReal, gardenix.offline.DataAccess.Documento.AlbaranVenta).Rows)

@@ -79,7 +79,7 @@ namespace gardenix.offline.Negocio.Documentos
             // This extension runs both before and after the save. The before pass captures the
             // current lots and the after pass compares against them, so the two must run in that
             // order for the same line.
-            if(this._eBeforeAfter == TipoExecute.AfterExecution)
+            if(this._eBeforeAfter == TipoExecute.After)
             {
                 // With no lots captured before the save there is nothing that could have been
                 // removed, so the database is not queried again.
@@ -125,7 +125,7 @@ namespace gardenix.offline.Negocio.Documentos
 
         private void GestionarSeries()
         {
-            if(this._eBeforeAfter == TipoExecute.AfterExecution)
+            if(this._eBeforeAfter == TipoExecute.After)
             {
                 if(lisPropiedades.Count > 0)
                 {

@@ -76,12 +76,12 @@ namespace gardenix.offline.Negocio.Documentos {
 
             // The invoice being generated is published in the Before pass and cleared in the After
             // pass, so it is visible only while invoicing runs.
-            if ((_Documento != null) && (_eBeforeAfter == TipoExecute.For_Before)) {
+            if ((_Documento != null) && (_eBeforeAfter == TipoExecute.Before)) {
                 OFFLINE._Factura = _Documento;
             }
             // La anulación de la factura se hace en _delete
             // para poder controlar la creación de documentos en anulación
-            if (_eBeforeAfter == TipoExecute.For_After) {
+            if (_eBeforeAfter == TipoExecute.After) {
                 OFFLINE._Factura = null;
             }
             return true;
@@ -180,7 +180,7 @@ namespace gardenix.offline.Negocio.Documentos {
 
             // The Before pass of the header delete queues nothing; the header delete, control row
             // removal and risk recalculation happen only in the After pass.
-            if (_eBeforeAfter == TipoExecute.For_Before)
+            if (_eBeforeAfter == TipoExecute.Before)
             {
                 return true;
             }
@@ -280,7 +280,7 @@ namespace gardenix.offline.Negocio.Documentos {
 
             // The Before pass only collects data; the line delete is queued after the base delete
             // has run.
-            if (_eBeforeAfter == TipoExecute.For_Before)
+            if (_eBeforeAfter == TipoExecute.Before)
             {
                 return true;
             }
@@ -307,7 +307,7 @@ namespace gardenix.offline.Negocio.Documentos {
 
             bool lbCorrecto = base._Save(tbForzarGuardarLineas);
 
-            if (_eBeforeAfter == TipoExecute.For_Before)
+            if (_eBeforeAfter == TipoExecute.Before)
             {
                 return true;
             }
@@ -328,7 +328,7 @@ namespace gardenix.offline.Negocio.Documentos {
 
             // The risk recalculation runs in the After pass, once the document and any documents
             // it generates are final.
-            if (_eBeforeAfter == TipoExecute.For_After)
+            if (_eBeforeAfter == TipoExecute.After)
             {
                 //Ejecutar el método para recalcular el riego del cliente aqui, al ser un método que se ejecuta al final da igual que genere los documentos siguientes.
                 _offlineConfig._RecalcularRiesgoClienteOffline((_Documento as obveVanFRA)._Empresa, (_Documento as obveVanFRA)._Cabecera._Cliente);
@@ -339,7 +339,7 @@ namespace gardenix.offline.Negocio.Documentos {
 
         public override bool _Validar_Solo_Lectura() {
 
-            if ((_eBeforeAfter == TipoExecute.For_After) && (_bSoloLectura))
+            if ((_eBeforeAfter == TipoExecute.After) && (_bSoloLectura))
             {
                 return true;
             }
@@ -355,7 +355,7 @@ namespace gardenix.offline.Negocio.Documentos {
             // Lots must be read in the Before pass, while the line still exists in the database;
             // in the After pass the rows are already gone and only the list kept here can say what
             // to queue.
-            if (_eBeforeAfter == TipoExecute.For_Before)
+            if (_eBeforeAfter == TipoExecute.Before)
             {
                 lisPropiedades.Clear();
                 foreach (DataRow dRow in _extensionDocVentaLineaDA.GetLotes(cEjercicio, _LineaDocumento._Empresa, _LineaDocumento._Numero, _LineaDocumento._Letra, _LineaDocumento._LineaReal, Documento.AlbaranVenta).Rows)
@@ -397,7 +397,7 @@ namespace gardenix.offline.Negocio.Documentos {
             // Same two-pass pattern as lots; lisPropiedades is shared, so a line with both lots
             // and series relies on lots being queued in its After pass before series clears the
             // list in the next Before pass.
-            if (_eBeforeAfter == TipoExecute.For_Before)
+            if (_eBeforeAfter == TipoExecute.Before)
             {
                 lisPropiedades.Clear();
                 foreach (DataRow dRow in _extensionDocVentaLineaDA.GetSeries(cEjercicio, _LineaDocumento._Empresa, _LineaDocumento._Numero, _LineaDocumento._Letra, _LineaDocumento._LineaReal, Documento.AlbaranVenta).Rows)

@@ -47,7 +47,7 @@ namespace gardenix.offline.Negocio.Documentos
 			bool flag = base._Load(toDicKey);
 			// Control flags are only worked out after the base load has succeeded, so a failed
 			// load leaves the earlier flags as they were.
-			if (flag && _eBeforeAfter == TipoExecute.AFTER)
+			if (flag && _eBeforeAfter == TipoExecute.After)
 			{
 				List<string> list = new List<string>
 				{
@@ -119,7 +119,7 @@ namespace gardenix.offline.Negocio.Documentos
 			_TipoBorrado = 2;
 			bool flag = base._Delete();
 			// Nothing is logged in the BEFORE phase; the header has not been deleted yet.
-			if (_eBeforeAfter == TipoExecute.BEFORE)
+			if (_eBeforeAfter == TipoExecute.Before)
 			{
 				return true;
 			}
@@ -167,7 +167,7 @@ namespace gardenix.offline.Negocio.Documentos
 		public override bool _Delete_Linea(IDocumentLinea toLineaDocumento)
 		{
 			bool flag = base._Delete_Linea(toLineaDocumento);
-			if (_eBeforeAfter == TipoExecute.BEFORE)
+			if (_eBeforeAfter == TipoExecute.Before)
 			{
 				return true;
 			}
@@ -252,7 +252,7 @@ namespace gardenix.offline.Negocio.Documentos
 		{
 			// Read-only is reported only in the AFTER phase, so BEFORE processing is never
 			// blocked.
-			return _eBeforeAfter == TipoExecute.AFTER && _bSoloLectura;
+			return _eBeforeAfter == TipoExecute.After && _bSoloLectura;
 		}
 
 		/// <summary>
@@ -276,7 +276,7 @@ namespace gardenix.offline.Negocio.Documentos
 
 		private void GestionarLotes(ArticuloStockINI toLinia)
 		{
-			if (_eBeforeAfter == TipoExecute.BEFORE)
+			if (_eBeforeAfter == TipoExecute.Before)
 			{
 				List<string> list = new List<string>();
 				// A line with no snapshot entry had no lots at load time, so there is nothing to
@@ -315,7 +315,7 @@ namespace gardenix.offline.Negocio.Documentos
 
 		private void GestionarSeries(ArticuloStockINI toLinia)
 		{
-			if (_eBeforeAfter == TipoExecute.BEFORE)
+			if (_eBeforeAfter == TipoExecute.Before)
 			{
 				List<string> list = new List<string>();
 				// A line without a snapshot entry had no serials at load time, so nothing is

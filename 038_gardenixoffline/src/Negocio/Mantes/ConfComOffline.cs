@@ -510,7 +510,7 @@ namespace gardenix.offline.Negocio.Mantes
             }
             // Branch selection, priorities and the scheduled task are only refreshed for inserts
             // and edits, and only after the base save succeeds.
-            if (_Estado == _EstadosMantenimiento.Nuevo || _Estado == _EstadosMantenimiento.Modificar)
+            if (_Estado == _EstadosMantenimiento.EntrandoNuevo || _Estado == _EstadosMantenimiento.EditandoRegistro)
             {
                 _offlineUnitOfWork.SucurconfRepository.Update(_Sucursales, _IdConf);
                 _offlineUnitOfWork.SaveChanges();
@@ -738,7 +738,7 @@ namespace gardenix.offline.Negocio.Mantes
         private void ActualizarPrioridades()
         {
             IList<TabnetconfDto> tabnetconfs = _offlineUnitOfWork.TabnetconfRepository.GetTabnetConfsGroupBy();
-            if (_Estado == _EstadosMantenimiento.Modificar)
+            if (_Estado == _EstadosMantenimiento.EditandoRegistro)
             {
                 // When editing, each row's SELENVIAR flag is cleared before priorities are
                 // recomputed.

@@ -36,7 +36,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // Only after the main load has succeeded; before then the record code is not yet
             // known.
-            if (result && this._eBeforeAfter == TipoExecute.teAFTER)
+            if (result && this._eBeforeAfter == TipoExecute.After)
             {
                 Dictionary<string,string> filtros = new Dictionary<string, string>
                 {
@@ -57,7 +57,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // New or view-only records have nothing stored, so the delete hooks are skipped and
             // true is returned.
-            if (((Actividad)this._Mante)._Estado != ewMante._EstadosMantenimiento.teNuevo && ((Actividad)this._Mante)._Estado != ewMante._EstadosMantenimiento.teVista)
+            if (((Actividad)this._Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((Actividad)this._Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // Caches the record on first call so both the before and after phases see the same
                 // object.
@@ -67,7 +67,7 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     // Replication work happens in the before phase only, while the control row
                     // still exists.
-                    if (this._eBeforeAfter == TipoExecute.teBEFORE)
+                    if (this._eBeforeAfter == TipoExecute.Before)
                     {
                         if (_offlineConfig.CondicionControlMantenimiento(idTabrel))
                         {

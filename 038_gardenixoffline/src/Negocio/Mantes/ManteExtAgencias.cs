@@ -36,7 +36,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // Only after the main load has succeeded, so the agency code is available for the
             // filter.
-            if (result && this._eBeforeAfter == TipoExecute.teAFTER)
+            if (result && this._eBeforeAfter == TipoExecute.After)
             {
                 Dictionary<string, string> filtros = new Dictionary<string, string>
                 {
@@ -55,7 +55,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // New or view-only agencies were never stored, so the delete hooks are skipped and
             // true is returned.
-            if (((Agencia)this._Mante)._Estado != ewMante._EstadosMantenimiento.teNuevo && ((Agencia)this._Mante)._Estado != ewMante._EstadosMantenimiento.teVista)
+            if (((Agencia)this._Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((Agencia)this._Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oAgencia == null) { oAgencia = (Agencia)this._Mante; }
                 result = base._Delete();
@@ -63,7 +63,7 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     // Replication work runs only in the before phase, while the control row can
                     // still be checked.
-                    if (this._eBeforeAfter == TipoExecute.teBEFORE)
+                    if (this._eBeforeAfter == TipoExecute.Before)
                     {
                         if (_offlineConfig.CondicionControlMantenimiento(idTabrel))
                         {

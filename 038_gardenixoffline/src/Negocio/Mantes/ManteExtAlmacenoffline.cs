@@ -55,7 +55,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
             bool result = base._Load();
 
-            if (result && this._eBeforeAfter == TipoExecute.teAFTER)
+            if (result && this._eBeforeAfter == TipoExecute.After)
             {
                 Dictionary<string, string> filtros = new Dictionary<string, string>
                 {
@@ -65,7 +65,7 @@ namespace gardenix.offline.Negocio.Mantes
                 SoloLecturaOffline(new List<string>() { _manteExtGenericoDA.SQLString(idTabrel) }, tablaExtendida, filtros);
 
                 //Comprobamos los datos secundarios borrados con Control de Borrados
-                if (((Almacen)this._Mante)._Estado == ewMante._EstadosMantenimiento.teBaja && bSoloLectura == false && _offlineConfig.CondicionControlMantenimiento(idTabrel) == true)
+                if (((Almacen)this._Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro && bSoloLectura == false && _offlineConfig.CondicionControlMantenimiento(idTabrel) == true)
                 {
                     ControlBorradosOffline(new List<string>() { _manteExtGenericoDA.SQLString(idTabrel) }, tablaExtendida, filtros);
                     if (bControlBorrados == true)
@@ -98,7 +98,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // In the before phase the plans are not yet saved, so the comparison waits for the
             // after phase.
-            if (this._eBeforeAfter == TipoExecute.teBEFORE)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 return true;
             }
@@ -117,7 +117,7 @@ namespace gardenix.offline.Negocio.Mantes
             // before phase, and both phases refuse.
             if (_manteExtGenericoDA.ExisteEnSucurAlm(this._Mante._Codigo))
             {
-                if (this._eBeforeAfter == TipoExecute.teBEFORE)
+                if (this._eBeforeAfter == TipoExecute.Before)
                 {
                     this._Error_Message = "No se puede eliminar el almacén porque está incluido en configuración de una sucursal, si quiere eliminar el almacén debe desasignar el almacén en la sucursal correspondiente";
                 }
@@ -126,13 +126,13 @@ namespace gardenix.offline.Negocio.Mantes
             // The branch link is removed before the record's own delete hooks run.
             bool result = _manteExtGenericoDA.DeleteFromSucurAlm(this._Mante._Codigo);
 
-            if (((Almacen)this._Mante)._Estado != ewMante._EstadosMantenimiento.teNuevo && ((Almacen)this._Mante)._Estado != ewMante._EstadosMantenimiento.teVista)
+            if (((Almacen)this._Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((Almacen)this._Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oAlmacen == null) { oAlmacen = (Almacen)this._Mante; }
                 result = base._Delete();
                 if (!String.IsNullOrEmpty(oAlmacen._Codigo))
                 {
-                    if (this._eBeforeAfter == TipoExecute.teBEFORE)
+                    if (this._eBeforeAfter == TipoExecute.Before)
                     {
                         if (_offlineConfig.CondicionControlMantenimiento(idTabrel))
                         {

@@ -85,7 +85,7 @@ namespace gardenix.offline.Negocio.Mantes
         /// </summary>
         public override bool _DesArquear()
         {
-            if (this._eBeforeAfter == TipoExecute.teAFTER)
+            if (this._eBeforeAfter == TipoExecute.After)
             {
                 _extensionArqueosDA.ActualizarControlReposiciones(this.reposicionesOriginales);
                 _extensionArqueosDA.ActualizarControlRetiros(this.retirosOriginales);

@@ -161,7 +161,7 @@ namespace gardenix.offline.Negocio.Mantes
             var lResultDeleteData = ControlBorradosArticulosSucursal();
             var lResult = lResultDeleteData;
 
-            if(_Mante._Estado != ewMante._EstadosMantenimiento.eAltaDesdeConsulta && _Mante._Estado != ewMante._EstadosMantenimiento.eAltaDesdeBorrado) 
+            if(((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo) 
             {
                 if (oArticulo is null)
                 {

@@ -38,7 +38,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
             bool result = base._Load();
 
-            if (result && this._eBeforeAfter == TipoExecute.teAFTER && bTPVExtra)
+            if (result && this._eBeforeAfter == TipoExecute.After && bTPVExtra)
             {
                 // Registers are not filtered by year, unlike the other maintenance records.
                 Dictionary<string, string> filtros = new Dictionary<string, string>
@@ -56,7 +56,7 @@ namespace gardenix.offline.Negocio.Mantes
             // phase and both phases return false.
             if (_manteExtGenericoDA.ExisteEnSucurCaja(this._Mante._Codigo))
             {
-                if (this._eBeforeAfter == TipoExecute.teBEFORE)
+                if (this._eBeforeAfter == TipoExecute.Before)
                 {
                     this._Error_Message = "No se puede eliminar la caja porque está incluida en configuración de una sucursal, si quiere eliminar la caja debe desasignar la caja en la sucursal correspondiente";
                 }
@@ -64,13 +64,13 @@ namespace gardenix.offline.Negocio.Mantes
             }
             bool result = _manteExtGenericoDA.DeleteFromSucurCaja(this._Mante._Codigo);
 
-            if (((CajaVenta)this._Mante)._Estado != ewMante._EstadosMantenimiento.teNuevo && ((CajaVenta)this._Mante)._Estado != ewMante._EstadosMantenimiento.teVista)
+            if (((CajaVenta)this._Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((CajaVenta)this._Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oCaja == null) { oCaja = (CajaVenta)this._Mante; }
                 result = base._Delete();
                 if (!String.IsNullOrEmpty(oCaja._Codigo))
                 {
-                    if (this._eBeforeAfter == TipoExecute.teBEFORE)
+                    if (this._eBeforeAfter == TipoExecute.Before)
                     {
                         if (_offlineConfig.CondicionControlMantenimiento(idTabrel))
                         {

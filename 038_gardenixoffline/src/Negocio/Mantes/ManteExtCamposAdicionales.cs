@@ -44,7 +44,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Load()
         {
             bool bLoad = base._Load();
-            if (bLoad && _eBeforeAfter == TipoExecute.Execute_Run_After)
+            if (bLoad && _eBeforeAfter == TipoExecute.After)
             {
                 Dictionary<string, string> identificadorNew = new Dictionary<string, string>() { { "ejercicio", _manteExtGenericoDA.SQLString(cEjercicio) }, { "codigo", _manteExtGenericoDA.SQLString(_Mante._Codigo) } };
                 // The exercise-keyed control check always runs; the lots check below is added only
@@ -65,7 +65,7 @@ namespace gardenix.offline.Negocio.Mantes
             bool bDelete = true;
             // New or copied records were never saved, so there is nothing to queue or clear; they
             // report success.
-            if (_Mante._Estado != ewMante._EstadosMantenimiento.Nuevo && _Mante._Estado != ewMante._EstadosMantenimiento.Copiar)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oCampoAdicional == null)
                 {
@@ -75,7 +75,7 @@ namespace gardenix.offline.Negocio.Mantes
 
                 if (!string.IsNullOrEmpty(oCampoAdicional._Codigo))
                 {
-                    if (_eBeforeAfter == TipoExecute.Execute_Run_Before)
+                    if (_eBeforeAfter == TipoExecute.Before)
                     {
                         // Lots fields are keyed by code alone, so the exercise is left empty for
                         // the lots table.

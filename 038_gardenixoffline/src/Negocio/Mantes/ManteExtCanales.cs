@@ -39,7 +39,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Load()
         {
             bool bLoad = base._Load();
-            if (bLoad && _eBeforeAfter == TipoExecute.Execute_Run_After)
+            if (bLoad && _eBeforeAfter == TipoExecute.After)
             {
                 Dictionary<string, string> identificador = new Dictionary<string, string>() { { "codigo", _manteExtGenericoDA.SQLString(_Mante._Codigo) }, { "empresa", _manteExtGenericoDA.SQLString(cEmpresa) } };
                 SoloLecturaOffline(new List<string>() { _manteExtGenericoDA.SQLString(idTabrel) }, tablaExtendida, identificador);
@@ -49,7 +49,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Delete()
         {
             bool bDelete = true;
-            if (_Mante._Estado != ewMante._EstadosMantenimiento.Nuevo && _Mante._Estado != ewMante._EstadosMantenimiento.Copiar)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oCanal == null)
                 {
@@ -58,7 +58,7 @@ namespace gardenix.offline.Negocio.Mantes
                 bDelete = base._Delete();
                 if (!string.IsNullOrEmpty(oCanal._Codigo))
                 {
-                    if (_eBeforeAfter == TipoExecute.Execute_Run_Before && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if (_eBeforeAfter == TipoExecute.Before && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
 
                         // Control lookup uses the company column instead of the exercise.

@@ -54,14 +54,14 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Load()
         {
             bool bLoad = base._Load();
-            if (bLoad && _eBeforeAfter == TipoExecute.Execute_Run_After && bTPVExtra)
+            if (bLoad && _eBeforeAfter == TipoExecute.After && bTPVExtra)
             {
 
                 Dictionary<string, string> identificador = new Dictionary<string, string>() {  { "codigo", _manteExtGenericoDA.SQLString(_Mante._Codigo) } };
                 SoloLecturaOffline(new List<string>() { _manteExtGenericoDA.SQLString(idTabrel) }, tablaExtendida, identificador);
                 // The item snapshot is only taken when the screen opens in delete/edit-removal
                 // state and is not read-only.
-                if(_Mante._Estado == ewMante._EstadosMantenimiento.Borrar)
+                if(((brinoria.ewbase.ewMante)_Mante)._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
                 {
                     articulos.Clear();
                     // The field now refers to the record's own list, so the Clear above empties
@@ -93,7 +93,7 @@ namespace gardenix.offline.Negocio.Mantes
             bool bSave = base._Save();
             // Removals are only worked out after the base save, when the final item list is in
             // place.
-            if (_eBeforeAfter == TipoExecute.Execute_Run_Before)
+            if (_eBeforeAfter == TipoExecute.Before)
             {
                 return true;
             }
@@ -110,7 +110,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Delete()
         {
             bool bDelete = true;
-            if (_Mante._Estado != ewMante._EstadosMantenimiento.Nuevo && _Mante._Estado != ewMante._EstadosMantenimiento.Copiar)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oClasificacion == null)
                 {
@@ -119,7 +119,7 @@ namespace gardenix.offline.Negocio.Mantes
                 bDelete = base._Delete();
                 if (!string.IsNullOrEmpty(oClasificacion._Codigo))
                 {
-                    if (_eBeforeAfter == TipoExecute.Execute_Run_Before && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if (_eBeforeAfter == TipoExecute.Before && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
                         if (_offlineConfig.RevisarTablaControlManten(tablaExtendida, oClasificacion._Codigo, "", "", ""))
                         {

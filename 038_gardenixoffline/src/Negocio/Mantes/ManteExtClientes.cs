@@ -73,9 +73,9 @@ namespace gardenix.offline.Negocio.Mantes
             #region if para cuando Estado Eliminar o Eliminar Previo Limpiar Conexiones OFfline state none...
             // Modify state is excluded, so an ordinary edit runs no base save and no risk
             // recalculation here.
-            if (_Mante._Estado != ewMante._EstadosMantenimiento.eAltaDesdeConsulta
-                && _Mante._Estado != ewMante._EstadosMantenimiento.eAltaDesdeBorrado
-                && _Mante._Estado != ewMante._EstadosMantenimiento.eModificar)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo
+                && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo
+                && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.SinRegistro)
             {
                 if (oCliente is null)
                 {
@@ -109,7 +109,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
             var lResult = true;
             #region if para cuando Estado Eliminar o Eliminar Previo Limpiar Conexiones OFfline state none...
-            if (_Mante._Estado != ewMante._EstadosMantenimiento.eAltaDesdeConsulta && _Mante._Estado != ewMante._EstadosMantenimiento.eAltaDesdeBorrado)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oCliente is null)
                 {

@@ -39,7 +39,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Load()
         {
             bool bLoad = base._Load();
-            if (bLoad && _eBeforeAfter == TipoExecute.Execute_Run_After && bTallasYColores)
+            if (bLoad && _eBeforeAfter == TipoExecute.After && bTallasYColores)
             {
                 Dictionary<string, string> identificadorMaestraColor = new Dictionary<string, string>() { { "codigo", _manteExtGenericoDA.SQLString(_Mante._Codigo) } };
                 SoloLecturaOffline(new List<string>() { _manteExtGenericoDA.SQLString(idTabrel) }, tablaExtendida, identificadorMaestraColor);
@@ -49,7 +49,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Delete()
         {
             bool bDelete = true;
-            if (_Mante._Estado != ewMante._EstadosMantenimiento.Nuevo && _Mante._Estado != ewMante._EstadosMantenimiento.Copiar)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oColor == null)
                 {
@@ -60,7 +60,7 @@ namespace gardenix.offline.Negocio.Mantes
                 // result.
                 if (!string.IsNullOrEmpty(oColor._Codigo))
                 {
-                    if (_eBeforeAfter == TipoExecute.Execute_Run_Before && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if (_eBeforeAfter == TipoExecute.Before && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
                         // Colours are keyed by code alone, without exercise or company.
                         if (_offlineConfig.RevisarTablaControlManten(tablaExtendida, oColor._Codigo, "", "", ""))

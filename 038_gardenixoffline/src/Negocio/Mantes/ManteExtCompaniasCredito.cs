@@ -36,7 +36,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Load()
         {
             bool bLoad = base._Load();
-            if (bLoad && _eBeforeAfter == TipoExecute.Execute_Run_After)
+            if (bLoad && _eBeforeAfter == TipoExecute.After)
             {
                 Dictionary<string, string> identificador = new Dictionary<string, string>() { { "ejercicio", _manteExtGenericoDA.SQLString(cEjercicio) }, { "codigo", _manteExtGenericoDA.SQLString(_Mante._Codigo) } };
                 SoloLecturaOffline(new List<string>() { _manteExtGenericoDA.SQLString(idTabrel) }, tablaExtendida, identificador);
@@ -46,7 +46,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Delete()
         {
             bool bDelete = true;
-            if (_Mante._Estado != ewMante._EstadosMantenimiento.Nuevo && _Mante._Estado != ewMante._EstadosMantenimiento.Copiar)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oCompaniaCredito == null)
                 {
@@ -56,7 +56,7 @@ namespace gardenix.offline.Negocio.Mantes
                 bDelete = base._Delete();
                 if (!string.IsNullOrEmpty(oCompaniaCredito._Codigo))
                 {
-                    if (_eBeforeAfter == TipoExecute.Execute_Run_Before && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if (_eBeforeAfter == TipoExecute.Before && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
                         // A delete is queued for the client group only if this code has a control
                         // entry for the exercise.

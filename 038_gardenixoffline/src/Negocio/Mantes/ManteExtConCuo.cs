@@ -42,7 +42,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
             bool borrar = true;
             // Adding or already-deleted records are ignored and report success.
-            if (((ConceptoCuota)this._Mante)._Estado != _EstadosMantenimiento.Adding && ((ConceptoCuota)this._Mante)._Estado != _EstadosMantenimiento.Deleted)
+            if (((ConceptoCuota)this._Mante)._Estado != _EstadosMantenimiento.EntrandoNuevo && ((ConceptoCuota)this._Mante)._Estado != _EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oConceptoCuota == null)
                 {
@@ -57,7 +57,7 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     // The sync entry is written only after commit and only when maintenance
                     // control is on for this table id.
-                    if (_eBeforeAfter == TipoExecute.AfterCommitted && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if (_eBeforeAfter == TipoExecute.After && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
                         // The deletion is queued only if a control row exists, and the control row
                         // is cleared afterwards in both cases.

@@ -45,7 +45,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // Adding or already-deleted records are skipped and report success; the record is cast
             // on every access rather than cached.
-            if (((ConceptoMandato)this._Mante)._Estado != _EstadosMantenimiento.Adding && ((ConceptoMandato)this._Mante)._Estado != _EstadosMantenimiento.Deleted)
+            if (((ConceptoMandato)this._Mante)._Estado != _EstadosMantenimiento.EntrandoNuevo && ((ConceptoMandato)this._Mante)._Estado != _EstadosMantenimiento.EsperandoCodigo)
             {
                 borrar = base._Delete();
 
@@ -55,7 +55,7 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     // Logging runs only after commit and only when maintenance control is active
                     // for this table id.
-                    if (_eBeforeAfter == TipoExecute.AfterCommitted && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if (_eBeforeAfter == TipoExecute.After && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
                         // The deletion is queued only if a control row exists; the control row is
                         // removed regardless.

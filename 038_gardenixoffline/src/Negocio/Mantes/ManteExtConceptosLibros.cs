@@ -36,7 +36,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Load()
         {
             bool bLoad = base._Load();
-            if (bLoad && _eBeforeAfter == TipoExecute.Execute_Run_After)
+            if (bLoad && _eBeforeAfter == TipoExecute.After)
             {
                 // Read-only check uses exercise plus both concept columns as the key.
                 Dictionary<string, string> identificador = new Dictionary<string, string>() { { "ejercicio", _manteExtGenericoDA.SQLString(cEjercicio) }, { "conirpf",_manteExtGenericoDA.SQLString( _Mante._ConIRPF)}, { "congasing", _manteExtGenericoDA.SQLString(_Mante._ConGasIng) } };
@@ -47,7 +47,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Delete()
         {
             bool bDelete = true;
-            if (_Mante._Estado != ewMante._EstadosMantenimiento.Nuevo && _Mante._Estado != ewMante._EstadosMantenimiento.Copiar)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oConceptoIRPF == null)
                 {
@@ -56,7 +56,7 @@ namespace gardenix.offline.Negocio.Mantes
                 bDelete = base._Delete();
                 if (!string.IsNullOrEmpty(oConceptoIRPF._Codigo))
                 {
-                    if (_eBeforeAfter == TipoExecute.Execute_Run_Before && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if (_eBeforeAfter == TipoExecute.Before && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
                         // The same three-column key is used for the lookup and the removal of the
                         // control entry.

@@ -44,7 +44,7 @@ namespace gardenix.offline.Negocio.Mantes
             bool borrar = true;
             // Records still being added or already deleted are skipped and report success, since
             // they leave nothing to log.
-            if (((ConceptoSuplido)this._Mante)._Estado != _EstadosMantenimiento.Adding && ((ConceptoSuplido)this._Mante)._Estado != _EstadosMantenimiento.Deleted)
+            if (((ConceptoSuplido)this._Mante)._Estado != _EstadosMantenimiento.EntrandoNuevo && ((ConceptoSuplido)this._Mante)._Estado != _EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oConceptoSuplido == null)
                 {
@@ -59,7 +59,7 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     // Logging happens only in the after-committed pass, so a rolled-back delete
                     // writes no sync entry.
-                    if (_eBeforeAfter == TipoExecute.AfterCommitted && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if (_eBeforeAfter == TipoExecute.After && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
                         // The deletion is queued only when the record has a control row; that row
                         // is removed afterwards either way.

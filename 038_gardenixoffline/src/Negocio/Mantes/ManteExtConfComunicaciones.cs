@@ -31,7 +31,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
             bool borrar = true;
             // Records being added or already deleted are skipped and report success.
-            if (((ConfComOffline)this._Mante)._Estado != _EstadosMantenimiento.Adding && ((ConfComOffline)this._Mante)._Estado != _EstadosMantenimiento.Deleted)
+            if (((ConfComOffline)this._Mante)._Estado != _EstadosMantenimiento.EntrandoNuevo && ((ConfComOffline)this._Mante)._Estado != _EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oConfCom == null)
                 {
@@ -44,7 +44,7 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     // Unlike the concept screens, nothing is checked against a control table:
                     // every committed delete with a code is queued.
-                    if (_eBeforeAfter == TipoExecute.AfterCommitted)
+                    if (_eBeforeAfter == TipoExecute.After)
                     {
                             // The sync filter uses the numeric idconf, not the code, and formats
                             // it in without quoting.

@@ -54,7 +54,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
             bool ret = true;
 
-            if (((CuentaSituacion)_Mante)._Estado != ewMante._EstadosMantenimiento.Nuevo && ((CuentaSituacion)_Mante)._Estado != ewMante._EstadosMantenimiento.Ver)
+            if (((CuentaSituacion)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((CuentaSituacion)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oCuentaSituacion == null)
                 {

@@ -80,7 +80,7 @@ namespace gardenix.offline.Negocio.Mantes
                 // Snapshots are taken only when editing an account that is not read-only and is
                 // under maintenance control; otherwise the lists stay empty and save queues
                 // nothing.
-                if (((Cuenta)_Mante)._Estado == ewMante._EstadosMantenimiento.Editar && !bSoloLectura && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                if (((Cuenta)_Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro && !bSoloLectura && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                 {
                     // This sets bControlBorrados. When it is false, no snapshot is taken and the
                     // save handlers skip their delete orders.
@@ -171,7 +171,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // A record that is new or only being viewed has nothing stored to delete, so the base
             // delete is skipped and success is reported.
-            if (((Cuenta)_Mante)._Estado != ewMante._EstadosMantenimiento.Nuevo && ((Cuenta)_Mante)._Estado != ewMante._EstadosMantenimiento.Ver)
+            if (((Cuenta)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((Cuenta)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 ret = base._Delete();
 

@@ -33,7 +33,7 @@ namespace gardenix.offline.Negocio.Mantes
             if (lLoad)
             {
                 //---------- OFFLINE ----------//
-                if (this._eBeforeAfter == TipoExecute.After_Execute)
+                if (this._eBeforeAfter == TipoExecute.After)
                 {
                     Dictionary<string, string> filtrosWhere = new Dictionary<string, string>
                     {
@@ -54,7 +54,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // Records still being created or duplicated do not exist centrally yet, so nothing is
             // queued and the method reports success.
-            if (((CuentaBancaria)this._Mante)._Estado != ewMante._EstadosMantenimiento.emptyDuplicando && ((CuentaBancaria)this._Mante)._Estado != ewMante._EstadosMantenimiento.emptyCreando)
+            if (((CuentaBancaria)this._Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((CuentaBancaria)this._Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (this.oCuentaBancaria == null)
                 {
@@ -68,7 +68,7 @@ namespace gardenix.offline.Negocio.Mantes
                 if (!string.IsNullOrEmpty(this.oCuentaBancaria._Codigo))
                 {
                     //---------- OFFLINE ----------//
-                    if (this._eBeforeAfter == TipoExecute.Before_Execute)
+                    if (this._eBeforeAfter == TipoExecute.Before)
                     {
                         // Deletions are only tracked when control is enabled for this table id;
                         // otherwise the base delete result is returned with no offline work.

@@ -31,7 +31,7 @@ namespace gardenix.offline.Negocio.Mantes
             bool load = base._Load();
             // Only after the base load succeeds: the record's code is read from the loaded voucher
             // definition, and the lock check runs once per load.
-            if (load && this._eBeforeAfter == TipoExecute.Execute_After && bTPVExtra)
+            if (load && this._eBeforeAfter == TipoExecute.After && bTPVExtra)
             {
                 Dictionary<string, string> filtros = new Dictionary<string, string>
                 {
@@ -47,7 +47,7 @@ namespace gardenix.offline.Negocio.Mantes
             bool res = true;
             // Modified or consulted records are skipped and report success, so only a real
             // deletion is recorded for later synchronisation.
-            if (bTPVExtra && (((tpv.DefVales)_Mante)._Estado != ewMante._EstadosMantenimiento.Modificado && ((tpv.DefVales)_Mante)._Estado != ewMante._EstadosMantenimiento.Consultado))
+            if (bTPVExtra && (((tpv.DefVales)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((tpv.DefVales)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo))
             {
                 res = base._Delete();
                 // With an empty code there is nothing to match in the control table; true is
@@ -56,7 +56,7 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     // Runs before the base deletion takes effect, while the record and its control
                     // row still exist.
-                    if (this._eBeforeAfter == TipoExecute.Execute_Before && _offlineConfig.CondicionControlMantenimiento(this.idTabrel))
+                    if (this._eBeforeAfter == TipoExecute.Before && _offlineConfig.CondicionControlMantenimiento(this.idTabrel))
                     {
                         // A deletion is queued only when the control table holds the code; the
                         // control row is removed either way.

@@ -24,7 +24,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Load()
         {
             bool load = base._Load();
-            if (load && this._eBeforeAfter == TipoExecute.Execute_After)
+            if (load && this._eBeforeAfter == TipoExecute.After)
             {
                 Dictionary<string, string> filtros = new Dictionary<string, string>
                 {
@@ -38,7 +38,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Delete()
         {
             bool res = true;
-            if (((Divisa)_Mante)._Estado != ewMante._EstadosMantenimiento.Modificado && ((Divisa)_Mante)._Estado != ewMante._EstadosMantenimiento.Consultado)
+            if (((Divisa)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((Divisa)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // The cast record is cached on first use and reused by later calls on this
                 // instance.
@@ -51,7 +51,7 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     // Recorded only in the before phase and only when the control condition for
                     // this table holds.
-                    if (this._eBeforeAfter == TipoExecute.Execute_Before && _offlineConfig.CondicionControlMantenimiento(this.idTabrel))
+                    if (this._eBeforeAfter == TipoExecute.Before && _offlineConfig.CondicionControlMantenimiento(this.idTabrel))
                     {
                         // The year filter matches the one used on load, so only this year's
                         // control row is checked and removed.

@@ -24,7 +24,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Load()
         {
             bool load = base._Load();
-            if (load && this._eBeforeAfter == TipoExecute.Execute_After)
+            if (load && this._eBeforeAfter == TipoExecute.After)
             {
                 Dictionary<string, string> filtros = new Dictionary<string, string>
                 {
@@ -37,7 +37,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Delete()
         {
             bool res = true;
-            if (((Empleado)_Mante)._Estado != ewMante._EstadosMantenimiento.Modificado && ((Empleado)_Mante)._Estado != ewMante._EstadosMantenimiento.Consultado)
+            if (((Empleado)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((Empleado)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oEmpleado == null)
                 {
@@ -47,7 +47,7 @@ namespace gardenix.offline.Negocio.Mantes
                 // An empty code skips recording and returns true regardless of the base result.
                 if (!string.IsNullOrEmpty(oEmpleado._Codigo))
                 {
-                    if (this._eBeforeAfter == TipoExecute.Execute_Before && _offlineConfig.CondicionControlMantenimiento(this.idTabrel))
+                    if (this._eBeforeAfter == TipoExecute.Before && _offlineConfig.CondicionControlMantenimiento(this.idTabrel))
                     {
                         // The deletion is queued only if a control row exists; the control row
                         // itself is always removed here.

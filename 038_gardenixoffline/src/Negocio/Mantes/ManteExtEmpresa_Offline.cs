@@ -25,7 +25,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Load()
         {
             bool load = base._Load();
-            if (load && this._eBeforeAfter == TipoExecute.Execute_After)
+            if (load && this._eBeforeAfter == TipoExecute.After)
             {
                 // Snapshot of the register guids at load time; the save later compares against it.
                 if (((empresa.Empresa)_Mante)._Addons.ContainsKey("TUEFID"))
@@ -48,7 +48,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
             bool bGuardado = base._Save();
             // Only the after phase compares snapshots; before, the save is not complete yet.
-            if (this._eBeforeAfter == TipoExecute.Execute_Before)
+            if (this._eBeforeAfter == TipoExecute.Before)
                 return true;
             
             if (((empresa.Empresa)_Mante)._Addons.ContainsKey("TUEFID"))

@@ -25,7 +25,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Load()
         {
             bool load = base._Load();
-            if (load && this._eBeforeAfter == TipoExecute.Execute_After)
+            if (load && this._eBeforeAfter == TipoExecute.After)
             {
                 Dictionary<string, string> filtros = new Dictionary<string, string>
                 {
@@ -41,7 +41,7 @@ namespace gardenix.offline.Negocio.Mantes
             bool res = true;
             // Modified or consulted states are not deletions and return true without recording
             // anything.
-            if (((EntidadBancaria)_Mante)._Estado != ewMante._EstadosMantenimiento.Modificado && ((EntidadBancaria)_Mante)._Estado != ewMante._EstadosMantenimiento.Consultado)
+            if (((EntidadBancaria)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((EntidadBancaria)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // The cast record is cached on first use and reused by later calls on this
                 // instance.
@@ -52,7 +52,7 @@ namespace gardenix.offline.Negocio.Mantes
                 res = base._Delete();
                 if (!string.IsNullOrEmpty(oEntidadBancaria._Codigo))
                 {
-                    if (this._eBeforeAfter == TipoExecute.Execute_Before && _offlineConfig.CondicionControlMantenimiento(this.idTabrel))
+                    if (this._eBeforeAfter == TipoExecute.Before && _offlineConfig.CondicionControlMantenimiento(this.idTabrel))
                     {
                         // The year passed here must match the load filter for the same control row
                         // to be found.

@@ -60,12 +60,12 @@ namespace gardenix.offline.Negocio.Mantes
             bool bLoad = base._Load();
             // Read-only and delete-control checks run only after the base load has filled the
             // record, because the key uses its code and the current exercise.
-            if (bLoad && base._eBeforeAfter == ew.interficies.TipoExecute.AFTER)
+            if (bLoad && base._eBeforeAfter == ew.interficies.TipoExecute.After)
             {
                 Dictionary<string, string> aDiccionarioClave = new Dictionary<string, string>() { { "ejercicio", _manteExtGenericoDA.SQLString(this.cEjercicio) }, { "codigo", _manteExtGenericoDA.SQLString(((ew.cliente.FormaDePago)this._Mante)._Codigo) } };
                 SoloLecturaOffline(new List<string>() { _manteExtGenericoDA.SQLString(idTabrel) }, tablaExtendida, aDiccionarioClave);
 
-                if (((brinoria.cliente.FormaDePago)this._Mante)._Estado == ew.ewbase.ewMante._EstadosMantenimiento.EDICION_MODIFICACION)
+                if (((brinoria.cliente.FormaDePago)this._Mante)._Estado == ew.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro)
                 {
                     giros.Clear();
                     // The list is replaced by the main screen's collection, so the Clear above
@@ -99,7 +99,7 @@ namespace gardenix.offline.Negocio.Mantes
             bool lSave = base._Save();
             // In the BEFORE phase the lines have not been posted yet, so nothing is queued and
             // saving is allowed to continue.
-            if (base._eBeforeAfter == ew.interficies.TipoExecute.BEFORE)
+            if (base._eBeforeAfter == ew.interficies.TipoExecute.Before)
             {
                 return true;
             }
@@ -129,8 +129,8 @@ namespace gardenix.offline.Negocio.Mantes
 
             // New and read-only records were never synchronized or may not be changed here, so
             // Delete returns true without queuing anything.
-            if (((brinoria.cliente.FormaDePago)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.NUEVO
-                && ((brinoria.cliente.FormaDePago)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.SOLO_LECTURA)
+            if (((brinoria.cliente.FormaDePago)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo
+                && ((brinoria.cliente.FormaDePago)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (this.oFormaDePago == null)
                 {
@@ -143,7 +143,7 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     // Delete instructions are queued in the BEFORE phase, while the record and its
                     // control row still exist.
-                    if (base._eBeforeAfter == ew.interficies.TipoExecute.BEFORE)
+                    if (base._eBeforeAfter == ew.interficies.TipoExecute.Before)
                     {
                         if (_offlineConfig.CondicionControlMantenimiento(idTabrel))
                         {

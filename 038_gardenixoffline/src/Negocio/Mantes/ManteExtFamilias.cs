@@ -31,7 +31,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Load()
         {
             bool load = base._Load();
-            if (load && this._eBeforeAfter == TipoExecute.Execute_After)
+            if (load && this._eBeforeAfter == TipoExecute.After)
             {
                 Dictionary<string, string> filtros = new Dictionary<string, string>
                 {
@@ -42,7 +42,7 @@ namespace gardenix.offline.Negocio.Mantes
 
                 // Discount tracking starts only when the record is opened for editing and is not
                 // locked offline.
-                if (((Familia)_Mante)._Estado == ewMante._EstadosMantenimiento.Modificado)
+                if (((Familia)_Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
                 {
                     if (!this.bSoloLectura && _offlineConfig.CondicionControlMantenimiento(this.idTabrel))
                     {
@@ -74,7 +74,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Save()
         {
             bool bGuardado = base._Save();
-            if (this._eBeforeAfter == TipoExecute.Execute_Before)
+            if (this._eBeforeAfter == TipoExecute.Before)
                 return true;
 
             // Controlamos los descuentos que se han borrado durante la edición
@@ -92,7 +92,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
             bool res=true;
             // Modified or consulted states return true without recording.
-            if (((Familia)_Mante)._Estado != ewMante._EstadosMantenimiento.Modificado && ((Familia)_Mante)._Estado != ewMante._EstadosMantenimiento.Consultado)
+            if (((Familia)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((Familia)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oFamilia == null)
                 {
@@ -102,7 +102,7 @@ namespace gardenix.offline.Negocio.Mantes
                 if (!string.IsNullOrEmpty(oFamilia._Codigo))
                 {
                     // Family deletions are queued under the ARTICULO group, not MANTENIMIENTOS.
-                    if (this._eBeforeAfter == TipoExecute.Execute_Before && _offlineConfig.CondicionControlMantenimiento(this.idTabrel))
+                    if (this._eBeforeAfter == TipoExecute.Before && _offlineConfig.CondicionControlMantenimiento(this.idTabrel))
                     {
                         if (_offlineConfig.RevisarTablaControlManten(this.tablaExtendida, oFamilia._Codigo, cEjercicio, "", ""))
                             _offlineConfig.InsertDeleteNet("ARTICULO", oFamilia._DataBase, oFamilia._Tabla, 1, cEjercicio,

@@ -64,8 +64,8 @@ namespace gardenix.offline.Negocio.Mantes
             var result = true;
             // New records and records opened for viewing only have nothing stored to delete, so
             // they return true without calling the base delete.
-            if (_Mante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.NuevoReg
-                && _Mante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Consulta)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo
+                && ((brinoria.ewbase.ewMante)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oFormaCobro == null)
                 {

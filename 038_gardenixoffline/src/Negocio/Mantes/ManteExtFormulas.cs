@@ -64,7 +64,7 @@ namespace gardenix.offline.Negocio.Mantes
 
                 // Line tracking only applies when an existing formula is being edited and can be
                 // written to.
-                if (((brinoria.interficies.IFormula)_Mante)._Estado == ewMante._EstadosMantenimiento.Modificacion && !bSoloLectura)
+                if (((brinoria.interficies.IFormula)_Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro && !bSoloLectura)
                 {
                     if (_offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
@@ -106,8 +106,8 @@ namespace gardenix.offline.Negocio.Mantes
             var result = true;
             // New records and records opened for viewing only have nothing stored to delete, so
             // they return true without calling the base delete.
-            if (_Mante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.NuevoReg
-                && _Mante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Consulta)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo
+                && ((brinoria.ewbase.ewMante)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {                
                 result = base._Delete();
                 if (!string.IsNullOrEmpty(((brinoria.interficies.IFormula)_Mante)._Articulo))

@@ -41,7 +41,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Load()
         {
             bool bLoad = base._Load();
-            if (bLoad && base._eBeforeAfter == ew.interficies.TipoExecute.AFTER)
+            if (bLoad && base._eBeforeAfter == ew.interficies.TipoExecute.After)
             {
                 Dictionary<string, string> aDiccionarioClave = new Dictionary<string, string>() { { "ejercicio", _manteExtGenericoDA.SQLString(this.cEjercicio) }, { "codigo", _manteExtGenericoDA.SQLString(((ew.cliente.FuturoCliente)this._Mante)._Codigo) } };
                 // Only the read-only state is set here; this screen has no child lines to track
@@ -60,8 +60,8 @@ namespace gardenix.offline.Negocio.Mantes
         {
             bool lDelete = true;
 
-            if (((brinoria.cliente.FuturoCliente)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.NUEVO
-                && ((brinoria.cliente.FuturoCliente)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.SOLO_LECTURA)
+            if (((brinoria.cliente.FuturoCliente)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo
+                && ((brinoria.cliente.FuturoCliente)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (this.oFuturoCliente == null)
                 {
@@ -74,7 +74,7 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     // Queuing happens in the BEFORE phase so the control row can still be
                     // consulted before the base record is removed.
-                    if (base._eBeforeAfter == ew.interficies.TipoExecute.BEFORE)
+                    if (base._eBeforeAfter == ew.interficies.TipoExecute.Before)
                     {
                         if (_offlineConfig.CondicionControlMantenimiento(idTabrel))
                         {

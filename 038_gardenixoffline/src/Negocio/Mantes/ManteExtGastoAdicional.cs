@@ -29,7 +29,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Load()
         {
             bool bLoad = base._Load();
-            if (bLoad && base._eBeforeAfter == ew.interficies.TipoExecute.AFTER)
+            if (bLoad && base._eBeforeAfter == ew.interficies.TipoExecute.After)
             {
                 // The key combines the current exercise and the quoted code, so read-only state is
                 // resolved per exercise.
@@ -49,8 +49,8 @@ namespace gardenix.offline.Negocio.Mantes
             bool lDelete = true;
 
             // New or read-only records skip queuing and always report success.
-            if (((brinoria.docscompra.GastoAdicional)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.NUEVO
-                && ((brinoria.docscompra.GastoAdicional)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.SOLO_LECTURA)
+            if (((brinoria.docscompra.GastoAdicional)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo
+                && ((brinoria.docscompra.GastoAdicional)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (this.oGastoAdicional == null)
                 {
@@ -64,7 +64,7 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     // Queued only in the BEFORE phase, while the control row can still be
                     // consulted.
-                    if (base._eBeforeAfter == ew.interficies.TipoExecute.BEFORE)
+                    if (base._eBeforeAfter == ew.interficies.TipoExecute.Before)
                     {
                         if (_offlineConfig.CondicionControlMantenimiento(idTabrel))
                         {

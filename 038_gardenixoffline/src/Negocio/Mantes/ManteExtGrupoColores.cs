@@ -55,7 +55,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Load()
         {
             bool bLoad = base._Load();
-            if (bLoad && base._eBeforeAfter == ew.interficies.TipoExecute.AFTER)
+            if (bLoad && base._eBeforeAfter == ew.interficies.TipoExecute.After)
             {
                 if (bTallasYColores)
                 {
@@ -63,7 +63,7 @@ namespace gardenix.offline.Negocio.Mantes
                     // control table is not split by exercise.
                     Dictionary<string, string> dDic = new Dictionary<string, string>() { { "codigo", _manteExtGenericoDA.SQLString(((ew.articulo.GrupoColor)this._Mante)._Codigo) } };
                     SoloLecturaOffline(new List<string>() { _manteExtGenericoDA.SQLString(idTabrel) }, tablaExtendida, dDic);
-                    if (((brinoria.articulo.GrupoColor)this._Mante)._Estado == ew.ewbase.ewMante._EstadosMantenimiento.EDICION_MODIFICACION && !bSoloLectura && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if (((brinoria.articulo.GrupoColor)this._Mante)._Estado == ew.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro && !bSoloLectura && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
                         ControlBorradosOffline(new List<string>() { _manteExtGenericoDA.SQLString(idTabrel) }, tablaExtendida, dDic);
                         if (bControlBorrados)
@@ -94,7 +94,7 @@ namespace gardenix.offline.Negocio.Mantes
             if (bTallasYColores)
             {
                 // In the BEFORE phase the colours are not posted yet, so nothing is queued.
-                if (base._eBeforeAfter == ew.interficies.TipoExecute.BEFORE)
+                if (base._eBeforeAfter == ew.interficies.TipoExecute.Before)
                 {
                     return true;
                 }
@@ -115,7 +115,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Delete()
         {
             bool lDelete = true;
-            if (((brinoria.articulo.GrupoColor)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.NUEVO && ((brinoria.articulo.GrupoColor)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.SOLO_LECTURA)
+            if (((brinoria.articulo.GrupoColor)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.articulo.GrupoColor)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (this.oGrupoColor == null)
                 {
@@ -127,7 +127,7 @@ namespace gardenix.offline.Negocio.Mantes
                 // Se comprueba que exista el código de la cabecera
                 if (!string.IsNullOrEmpty(this.oGrupoColor._Codigo))
                 {
-                    if (base._eBeforeAfter == ew.interficies.TipoExecute.BEFORE)
+                    if (base._eBeforeAfter == ew.interficies.TipoExecute.Before)
                     {
                         if (_offlineConfig.CondicionControlMantenimiento(idTabrel))
                         {

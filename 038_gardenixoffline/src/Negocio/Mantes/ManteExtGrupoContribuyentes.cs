@@ -38,7 +38,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Load()
         {
             bool bLoad = base._Load();
-            if (bLoad && base._eBeforeAfter == ew.interficies.TipoExecute.AFTER)
+            if (bLoad && base._eBeforeAfter == ew.interficies.TipoExecute.After)
             {
                 // Contributor groups are keyed only by code, with no exercise, in the control
                 // table.
@@ -58,8 +58,8 @@ namespace gardenix.offline.Negocio.Mantes
             bool lDelete = true;
 
             // New or read-only records skip queuing and return true.
-            if (((brinoria.contabilidad.GrupoContribuyentes)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.NUEVO
-                && ((brinoria.contabilidad.GrupoContribuyentes)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.SOLO_LECTURA)
+            if (((brinoria.contabilidad.GrupoContribuyentes)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo
+                && ((brinoria.contabilidad.GrupoContribuyentes)this._Mante)._Estado != ew.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (this.oGrupoContribuyente == null)
                 {
@@ -70,7 +70,7 @@ namespace gardenix.offline.Negocio.Mantes
 
                 if (!string.IsNullOrEmpty(this.oGrupoContribuyente._Codigo))
                 {
-                    if (base._eBeforeAfter == ew.interficies.TipoExecute.BEFORE)
+                    if (base._eBeforeAfter == ew.interficies.TipoExecute.Before)
                     {
                         if (_offlineConfig.CondicionControlMantenimiento(idTabrel))
                         {

@@ -64,7 +64,7 @@ namespace gardenix.offline.Negocio.Mantes
                 // Existing sizes are noted only for a record read from the database, writable
                 // offline and under deletion control, so the save can detect sizes removed during
                 // the edit.
-                if (((GrupoTalla)_Mante)._Estado == ewMante._EstadosMantenimiento.Leido && !this.bSoloLectura && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                if (((GrupoTalla)_Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro && !this.bSoloLectura && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                 {
                     ControlBorradosOffline(parametros, tablaExtendida, dic_params);
 
@@ -112,7 +112,7 @@ namespace gardenix.offline.Negocio.Mantes
             bool bResultado = true;
 
             // New or already deleted groups have nothing replicated to remove.
-            if (bTallasYColores && ((GrupoTalla)_Mante)._Estado != ewMante._EstadosMantenimiento.Nuevo && ((GrupoTalla)_Mante)._Estado != ewMante._EstadosMantenimiento.Borrado)
+            if (bTallasYColores && ((GrupoTalla)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((GrupoTalla)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (this.oGrupoTalla == null)
                 {

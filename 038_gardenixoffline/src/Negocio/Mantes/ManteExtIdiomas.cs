@@ -61,7 +61,7 @@ namespace gardenix.offline.Negocio.Mantes
             bool bResultado = true;
 
             // New or already deleted records have nothing replicated to remove.
-            if (((Idiomas)_Mante)._Estado != ewMante._EstadosMantenimiento.Nuevo && ((Idiomas)_Mante)._Estado != ewMante._EstadosMantenimiento.Borrado)
+            if (((Idiomas)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((Idiomas)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (this.oIdioma == null)
                 {

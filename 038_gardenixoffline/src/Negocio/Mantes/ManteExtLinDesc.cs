@@ -58,7 +58,7 @@ namespace gardenix.offline.Negocio.Mantes
                 #region Control Borrados
                 // Existing lines are noted only for a record read from the database, so a new
                 // record never produces line deletes.
-                if (((LineaDescuento)_Mante)._Estado == ewMante._EstadosMantenimiento.Leido)
+                if (((LineaDescuento)_Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
                 {
                     descuentos.Clear();
                     // Takes the record's own list rather than a copy, so this field follows later
@@ -107,7 +107,7 @@ namespace gardenix.offline.Negocio.Mantes
             bool bResultado = true;
 
             // New or already deleted records have nothing replicated to remove.
-            if (((LineaDescuento)_Mante)._Estado != ewMante._EstadosMantenimiento.Nuevo && ((LineaDescuento)_Mante)._Estado != ewMante._EstadosMantenimiento.Borrado)
+            if (((LineaDescuento)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((LineaDescuento)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (this.oLinea == null)
                 {

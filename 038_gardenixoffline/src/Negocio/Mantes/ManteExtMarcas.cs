@@ -60,7 +60,7 @@ namespace gardenix.offline.Negocio.Mantes
             bool bResultado = true;
 
             // New or already deleted brands have nothing replicated to remove.
-            if (((Marca)_Mante)._Estado != ewMante._EstadosMantenimiento.Nuevo && ((Marca)_Mante)._Estado != ewMante._EstadosMantenimiento.Borrado)
+            if (((Marca)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((Marca)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (this.oMarca == null)
                 {

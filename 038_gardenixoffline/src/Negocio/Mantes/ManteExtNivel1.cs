@@ -41,7 +41,7 @@ namespace gardenix.offline.Negocio.Mantes
             bool bload = base._Load();
             // Only after the base load, and only when it succeeded, so the code read is the loaded
             // record's and not the previous one.
-            if (bload && _eBeforeAfter == TipoExecute.AFTER)
+            if (bload && _eBeforeAfter == TipoExecute.After)
             {
                 // Control rows are keyed by exercise and code, both quoted as SQL literals.
                 Dictionary<string, string> campos = new Dictionary<string, string>
@@ -68,7 +68,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // New records and records already in offline edit have no control row to release, so
             // they skip the offline steps and report success.
-            if (_Mante._Estado != ewbase.ewMante._EstadosMantenimiento.NUEVO && _Mante._Estado != ewbase.ewMante._EstadosMantenimiento.EDICION_OFFLINE)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oNivel1 == null)
                 {
@@ -82,7 +82,7 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     // Offline bookkeeping happens only in the BEFORE phase, so it is done once per
                     // delete and while the record still exists.
-                    if ((_eBeforeAfter == TipoExecute.BEFORE) && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if ((_eBeforeAfter == TipoExecute.Before) && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
                         // A delete is queued for the network only when the record is still listed
                         // in the control table; the control row is removed either way.

@@ -35,7 +35,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
             bool bload = base._Load();
             // Runs only after a successful base load, so the code used is the one just loaded.
-            if (bload && _eBeforeAfter == TipoExecute.AFTER)
+            if (bload && _eBeforeAfter == TipoExecute.After)
             {
                 Dictionary<string, string> campos = new Dictionary<string, string>
                 {
@@ -61,7 +61,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // New and offline-edit records are left out of the offline bookkeeping and the delete
             // reports success.
-            if (_Mante._Estado != ewbase.ewMante._EstadosMantenimiento.NUEVO && _Mante._Estado != ewbase.ewMante._EstadosMantenimiento.EDICION_OFFLINE)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oNivel4 == null)
                 {
@@ -75,7 +75,7 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     // Only the BEFORE phase queues and clears, which keeps the work to one pass
                     // per delete.
-                    if ((_eBeforeAfter == TipoExecute.BEFORE) && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if ((_eBeforeAfter == TipoExecute.Before) && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
                         // Queue the network delete only if a control row exists; the control row
                         // is dropped in both cases.

@@ -60,7 +60,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Load()
         {
             bool bload = base._Load();
-            if (bload && _eBeforeAfter == TipoExecute.AFTER)
+            if (bload && _eBeforeAfter == TipoExecute.After)
             {
                 Dictionary<string, string> campos = new Dictionary<string, string>
                 {
@@ -93,7 +93,7 @@ namespace gardenix.offline.Negocio.Mantes
             bool bdelete = true;
 
 
-            if (_Mante._Estado != ewbase.ewMante._EstadosMantenimiento.NUEVO && _Mante._Estado != ewbase.ewMante._EstadosMantenimiento.EDICION_OFFLINE)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oNivelAnalitico == null)
                 {
@@ -107,7 +107,7 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     // Only the BEFORE phase queues and clears; the control row is removed even
                     // when no network delete is queued.
-                    if ((_eBeforeAfter == TipoExecute.BEFORE) && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if ((_eBeforeAfter == TipoExecute.Before) && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
                         if (_offlineConfig.RevisarTablaControlManten(tablaExtendida, oNivelAnalitico._Codigo, cEjercicio))
                         {

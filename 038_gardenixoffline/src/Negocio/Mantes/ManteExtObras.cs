@@ -33,7 +33,7 @@ namespace gardenix.offline.Negocio.Mantes
             bool bload = base._Load();
             // Runs only after a successful base load; the key has no exercise because jobs are not
             // tied to one.
-            if (bload && _eBeforeAfter == TipoExecute.AFTER)
+            if (bload && _eBeforeAfter == TipoExecute.After)
             {
                 Dictionary<string, string> campos = new Dictionary<string, string>
                 {
@@ -57,7 +57,7 @@ namespace gardenix.offline.Negocio.Mantes
             bool bdelete = true;
 
 
-            if (_Mante._Estado != ewbase.ewMante._EstadosMantenimiento.NUEVO && _Mante._Estado != ewbase.ewMante._EstadosMantenimiento.EDICION_OFFLINE)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oObra == null)
                 {
@@ -69,7 +69,7 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     // Only the BEFORE phase does the offline work. The control check and removal
                     // use the code alone, while the queued delete still carries the exercise.
-                    if ((_eBeforeAfter == TipoExecute.BEFORE) && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if ((_eBeforeAfter == TipoExecute.Before) && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
                         if (_offlineConfig.RevisarTablaControlManten(tablaExtendida, oObra._Codigo))
                         {

@@ -33,7 +33,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
             bool bload = base._Load();
             // Runs only after a successful base load, so the code used is the one just loaded.
-            if (bload && _eBeforeAfter == TipoExecute.AFTER)
+            if (bload && _eBeforeAfter == TipoExecute.After)
             {
                 Dictionary<string, string> campos = new Dictionary<string, string>
                 {
@@ -60,7 +60,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // New and offline-edit records skip the offline bookkeeping and the delete reports
             // success.
-            if (_Mante._Estado != ewbase.ewMante._EstadosMantenimiento.NUEVO && _Mante._Estado != ewbase.ewMante._EstadosMantenimiento.EDICION_OFFLINE)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oOperacion == null)
                 {
@@ -72,7 +72,7 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     // Only the BEFORE phase queues and clears; the control row is removed even
                     // when no network delete is queued.
-                    if ((_eBeforeAfter == TipoExecute.BEFORE) && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if ((_eBeforeAfter == TipoExecute.Before) && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
                         if (_offlineConfig.RevisarTablaControlManten(tablaExtendida, oOperacion._Codigo, cEjercicio))
                         {

@@ -27,7 +27,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
             // Only in the AFTER phase, so the risk reflects the note once it is stored or removed;
             // it runs before the base call, not depending on its result.
-            if (_eBeforeAfter == TipoExecute.AFTER)
+            if (_eBeforeAfter == TipoExecute.After)
             {
                 _offlineConfig._RecalcularRiesgoClienteOffline(((PagareCobro)this._Mante)._Empresa, ((PagareCobro)this._Mante)._Cliente);
 
@@ -43,7 +43,7 @@ namespace gardenix.offline.Negocio.Mantes
         /// </summary>
         public override bool _Save()
         {
-            if (_eBeforeAfter == TipoExecute.AFTER)
+            if (_eBeforeAfter == TipoExecute.After)
             {
                 _offlineConfig._RecalcularRiesgoClienteOffline(((PagareCobro)this._Mante)._Empresa, ((PagareCobro)this._Mante)._Cliente);
 

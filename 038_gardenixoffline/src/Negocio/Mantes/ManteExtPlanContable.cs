@@ -68,7 +68,7 @@ namespace gardenix.offline.Negocio.Mantes
 
                 // Deletion tracking is only prepared when an existing plan is opened for
                 // modification, not for new records.
-                if (((PlanContable)_Mante)._Estado == ewMante._EstadosMantenimiento.Modify)
+                if (((PlanContable)_Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
                 {
                     if (!bSoloLectura && this._offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
@@ -120,7 +120,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
             var res = true;
             // States Delete and BrowseModify skip all handling and report success.
-            if (((PlanContable)_Mante)._Estado != ewMante._EstadosMantenimiento.Delete && ((PlanContable)_Mante)._Estado != ewMante._EstadosMantenimiento.BrowseModify)
+            if (((PlanContable)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((PlanContable)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // The plan is captured on the first call and reused on later calls, so both phases
                 // work on the same object.

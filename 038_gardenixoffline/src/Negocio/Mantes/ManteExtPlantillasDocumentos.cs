@@ -59,7 +59,7 @@ namespace gardenix.offline.Negocio.Mantes
                 // Deletion tracking runs only when the record is opened for viewing, is not locked
                 // read-only, and the offline config enables control for table id 440. In any other
                 // case the snapshots stay empty or stale.
-                if (_Mante._Estado == ewMante._EstadosMantenimiento.emConsultar && !this.bSoloLectura && this._offlineConfig.CondicionControlMantenimiento(idTabrel))
+                if (((brinoria.ewbase.ewMante)_Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro && !this.bSoloLectura && this._offlineConfig.CondicionControlMantenimiento(idTabrel))
                 {
                     ControlBorradosOffline(new List<string> { _manteExtGenericoDA.SQLString(idTabrel) }, tablaExtendida, dicWhereMante);
 
@@ -131,7 +131,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
             // Delete handling is skipped while the record is being modified or directly inserted,
             // and true is returned so the host carries on.
-            if (((PlantillasVenta)_Mante)._Estado != ewMante._EstadosMantenimiento.emModificar && ((PlantillasVenta)_Mante)._Estado != ewMante._EstadosMantenimiento.emAltaDirecta)
+            if (((PlantillasVenta)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((PlantillasVenta)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // The template is cached the first time, so the Before and After phases both read
                 // the same instance.

@@ -41,7 +41,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // The read-only check runs only in the after-modify phase and only when the base load
             // succeeded. A failed load returns false without touching the control table.
-            if (returnValue && this._eBeforeAfter == TipoExecute.AFTERMODIFY)
+            if (returnValue && this._eBeforeAfter == TipoExecute.After)
             {
                 Dictionary<string, string> filtros = new Dictionary<string, string>
                 {
@@ -64,7 +64,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // Records still initializing or about to be inserted never reached the database, so
             // there is nothing to delete there and the method returns true.
-            if (((PlantillasFactElec)this._Mante)._Estado != ewMante._EstadosMantenimiento.INITIALIZE && ((PlantillasFactElec)this._Mante)._Estado != ewMante._EstadosMantenimiento.BEINSERTED)
+            if (((PlantillasFactElec)this._Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((PlantillasFactElec)this._Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
 
                 if (this.oPlantillaFacturaElectronica == null) { this.oPlantillaFacturaElectronica = (PlantillasFactElec)base._Mante; }
@@ -76,7 +76,7 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     // Queuing and clearing happen only in the BEFORE phase, while the record still
                     // exists and while maintenance control is active for relation 365.
-                    if (this._eBeforeAfter == TipoExecute.BEFORE && this._offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if (this._eBeforeAfter == TipoExecute.Before && this._offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
                         if (this._offlineConfig.RevisarTablaControlManten(this.tablaExtendida, this.oPlantillaFacturaElectronica._Codigo, "", "empresa", this.cEmpresa))
                         {

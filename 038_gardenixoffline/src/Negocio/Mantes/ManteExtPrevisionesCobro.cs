@@ -46,7 +46,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Load()
         {
             bool rNoError = base._Load();
-            if (rNoError && this._eBeforeAfter == TipoExecute.AFTERMODIFY)
+            if (rNoError && this._eBeforeAfter == TipoExecute.After)
             {
 
                 Dictionary<string, string> filtros = new Dictionary<string, string>
@@ -87,7 +87,7 @@ namespace gardenix.offline.Negocio.Mantes
             bool returnValue = true;
 
 
-            if (((PrevisionCobro)this._Mante)._Estado != ewMante._EstadosMantenimiento.INITIALIZE && ((PrevisionCobro)this._Mante)._Estado != ewMante._EstadosMantenimiento.BEINSERTED)
+            if (((PrevisionCobro)this._Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((PrevisionCobro)this._Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
 
                 if (this.oPrevisionCobro == null) { this.oPrevisionCobro = (PrevisionCobro)base._Mante; }
@@ -95,7 +95,7 @@ namespace gardenix.offline.Negocio.Mantes
 
                 // Unlike the maintenance extensions, this work runs only outside the BEFORE phase.
                 // The BEFORE pass returns true without queuing anything.
-                if (this._eBeforeAfter == TipoExecute.BEFORE)
+                if (this._eBeforeAfter == TipoExecute.Before)
                 {
                     return true;
                 }
@@ -181,7 +181,7 @@ namespace gardenix.offline.Negocio.Mantes
 
         public override bool _Save()
         {
-            if (this._eBeforeAfter == TipoExecute.AFTERMODIFY)
+            if (this._eBeforeAfter == TipoExecute.After)
             {
                 // Risk is recalculated before the base save runs, using the values currently held
                 // by the forecast.
@@ -194,7 +194,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override void _Clonar(PrevisionCobro toPrevision, string tcEmpresa, int tnEjercicio, string tcFactura, int tnOrden, int tnImpagado, int tnPendiente)
         {
             base._Clonar(toPrevision, tcEmpresa, tnEjercicio, tcFactura, tnOrden, tnImpagado, tnPendiente);
-            if (this._eBeforeAfter == TipoExecute.AFTERMODIFY)
+            if (this._eBeforeAfter == TipoExecute.After)
             {
                 this.GestionarAltas(tcEmpresa, tnEjercicio, tcFactura, tnOrden, tnImpagado, tnPendiente);
             }
@@ -203,7 +203,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override void _New(string tcCliente, string tcEmpresa, string tcFactura, int tnOrden, int tnImpagado, int tnPendiente, decimal tnImporte, DateTime tdEmision, DateTime tdVencim, string tcMoneda, int tnNum_Banco, DateTime? tdFecha_Oper, string tcVendedor, string tcFpago, string tcMandato, bool tlRecc, int tnPeriodo, string tcCobrador, decimal tnCambio, decimal tnImporteDiv, string tcImpreso, string tcImpago, string tcConcepto)
         {
             base._New(tcCliente, tcEmpresa, tcFactura, tnOrden, tnImpagado, tnPendiente, tnImporte, tdEmision, tdVencim, tcMoneda, tnNum_Banco, tdFecha_Oper, tcVendedor, tcFpago, tcMandato, tlRecc, tnPeriodo, tcCobrador, tnCambio, tnImporteDiv, tcImpreso, tcImpago, tcConcepto);
-            if (this._eBeforeAfter == TipoExecute.AFTERMODIFY)
+            if (this._eBeforeAfter == TipoExecute.After)
             {
                 this.GestionarAltas(tcEmpresa, tnPeriodo, tcFactura, tnOrden, tnImpagado, tnPendiente);
             }
@@ -214,7 +214,7 @@ namespace gardenix.offline.Negocio.Mantes
         /// </summary>
         public override bool _Validar_Solo_Lectura()
         {
-            if (this._eBeforeAfter == TipoExecute.AFTERMODIFY)
+            if (this._eBeforeAfter == TipoExecute.After)
             {
                 return bSoloLectura;
             }

@@ -46,7 +46,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Load()
         {
             bool rNoError = base._Load();
-            if (rNoError && this._eBeforeAfter == TipoExecute.AFTERMODIFY)
+            if (rNoError && this._eBeforeAfter == TipoExecute.After)
             {
                 Dictionary<string, string> filtros = new Dictionary<string, string>
                 {
@@ -80,7 +80,7 @@ namespace gardenix.offline.Negocio.Mantes
             bool returnValue = true;
 
 
-            if (((PrevisionPago)this._Mante)._Estado != ewMante._EstadosMantenimiento.INITIALIZE && ((PrevisionPago)this._Mante)._Estado != ewMante._EstadosMantenimiento.BEINSERTED)
+            if (((PrevisionPago)this._Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((PrevisionPago)this._Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
 
                 if (this.oPrevisionPago == null) { this.oPrevisionPago = (PrevisionPago)base._Mante; }
@@ -88,7 +88,7 @@ namespace gardenix.offline.Negocio.Mantes
 
                 // The BEFORE pass returns true early, so all queuing and cleanup happen in the
                 // later phase.
-                if (this._eBeforeAfter == TipoExecute.BEFORE)
+                if (this._eBeforeAfter == TipoExecute.Before)
                 {
                     return true;
                 }
@@ -169,7 +169,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override void _New(string tcProveedor, string tcEmpresa, string tcFactura, int tnOrden, int tnPendiente, decimal tnImporte, DateTime tdEmision, DateTime tdVencim, string tcMoneda, int tnNum_Banco, string tcBanco, DateTime? tdFecha_Oper, string tcFpago, bool tlRecc, int tnPeriodo, decimal tnCambio, decimal tnImporteDiv, string lcConcepto)
         {
             base._New(tcProveedor, tcEmpresa, tcFactura, tnOrden, tnPendiente, tnImporte, tdEmision, tdVencim, tcMoneda, tnNum_Banco, tcBanco, tdFecha_Oper, tcFpago, tlRecc, tnPeriodo, tnCambio, tnImporteDiv, lcConcepto);
-            if (this._eBeforeAfter == TipoExecute.AFTERMODIFY)
+            if (this._eBeforeAfter == TipoExecute.After)
             {
                 // The instalment number tnOrden is stored as numereb, and the issue date is part
                 // of the key.
@@ -179,7 +179,7 @@ namespace gardenix.offline.Negocio.Mantes
 
         public override bool _Validar_Solo_Lectura()
         {
-            if (this._eBeforeAfter == TipoExecute.AFTERMODIFY)
+            if (this._eBeforeAfter == TipoExecute.After)
             {
                 return bSoloLectura;
             }

@@ -51,7 +51,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Load()
         {
             bool rNoError = base._Load();
-            if (rNoError && this._eBeforeAfter == TipoExecute.AFTERMODIFY)
+            if (rNoError && this._eBeforeAfter == TipoExecute.After)
             {
                 Dictionary<string, string> filtros = new Dictionary<string, string>
                 {
@@ -98,12 +98,12 @@ namespace gardenix.offline.Negocio.Mantes
 
             // Initial records are captured before saving so that removed details can be compared
             // in the after-modify pass.
-            if (this._eBeforeAfter == TipoExecute.BEFORE)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 this.cnf.RegistrosIniciales();
             }
 
-            if (this._eBeforeAfter == TipoExecute.AFTERMODIFY)
+            if (this._eBeforeAfter == TipoExecute.After)
             {
                 this.cnf.ComprobacionesEliminacionDetalles();
                 // The base save runs only in the after-modify phase. Other phases return true.
@@ -117,7 +117,7 @@ namespace gardenix.offline.Negocio.Mantes
             bool returnValue = true;
 
 
-            if (((Proveedor)this._Mante)._Estado != ewMante._EstadosMantenimiento.INITIALIZE && ((Proveedor)this._Mante)._Estado != ewMante._EstadosMantenimiento.BEINSERTED)
+            if (((Proveedor)this._Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((Proveedor)this._Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
 
                 if (this.oProveedor == null) { this.oProveedor = (Proveedor)base._Mante; }
@@ -126,7 +126,7 @@ namespace gardenix.offline.Negocio.Mantes
                 // An empty code returns true even if the base delete failed.
                 if (!string.IsNullOrEmpty(this.oProveedor._Codigo))
                 {
-                    if (this._eBeforeAfter == TipoExecute.BEFORE && this._offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if (this._eBeforeAfter == TipoExecute.Before && this._offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
                         if (this._offlineConfig.RevisarTablaControlManten(this.tablaExtendida, this.oProveedor._Codigo, this.cEjercicio, "", ""))
                         {

@@ -42,7 +42,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
             bool returnValue = base._Load();
 
-            if (returnValue && this._eBeforeAfter == TipoExecute.AFTERMODIFY)
+            if (returnValue && this._eBeforeAfter == TipoExecute.After)
             {
                 Dictionary<string, string> filtros = new Dictionary<string, string>
                 {
@@ -66,7 +66,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // Records still initializing or about to be inserted need no remote delete, so the
             // method returns true.
-            if (((RefCatastral)this._Mante)._Estado != ewMante._EstadosMantenimiento.INITIALIZE && ((RefCatastral)this._Mante)._Estado != ewMante._EstadosMantenimiento.BEINSERTED)
+            if (((RefCatastral)this._Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((RefCatastral)this._Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
 
                 if (this.oReferenciaCatastral == null) { this.oReferenciaCatastral = (RefCatastral)base._Mante; }
@@ -76,7 +76,7 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     // The queue and control cleanup run in the BEFORE phase while maintenance
                     // control for relation 416 is active.
-                    if (this._eBeforeAfter == TipoExecute.BEFORE && this._offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if (this._eBeforeAfter == TipoExecute.Before && this._offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
                         if (this._offlineConfig.RevisarTablaControlManten(this.tablaExtendida, this.oReferenciaCatastral._Codigo, "", "", ""))
                         {

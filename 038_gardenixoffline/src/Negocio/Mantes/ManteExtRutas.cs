@@ -54,7 +54,7 @@ namespace gardenix.offline.Negocio.Mantes
 
                 // The zone snapshot is taken only in consult state, so it reflects the stored
                 // route and not edits in progress.
-                if (_Mante._Estado == ewMante._EstadosMantenimiento.eConsultar)
+                if (((brinoria.ewbase.ewMante)_Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
                 {
                     zonas.Clear();
                     zonas = ((Ruta)_Mante)._ZonasRuta._Items;
@@ -103,7 +103,7 @@ namespace gardenix.offline.Negocio.Mantes
             var lResult = true;
             // A new record started from a consult or a delete was never synchronized, so there is
             // nothing to mark as deleted.
-            if (_Mante._Estado != ewMante._EstadosMantenimiento.eAltaDesdeConsulta && _Mante._Estado != ewMante._EstadosMantenimiento.eAltaDesdeBorrado)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oRuta is null)
                 {

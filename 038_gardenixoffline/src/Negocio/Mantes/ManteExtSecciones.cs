@@ -62,7 +62,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Delete()
         {
             var lResult = true;
-            if (_Mante._Estado != ewMante._EstadosMantenimiento.eAltaDesdeConsulta && _Mante._Estado != ewMante._EstadosMantenimiento.eAltaDesdeBorrado)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oSeccion is null)
                 {

@@ -69,7 +69,7 @@ namespace gardenix.offline.Negocio.Mantes
             var deleteData = _manteExtGenericoDA.DeleteFromSucurLet(_Mante._Codigo);
 
             var lResult = deleteData;
-            if (_Mante._Estado != ewMante._EstadosMantenimiento.eAltaDesdeConsulta && _Mante._Estado != ewMante._EstadosMantenimiento.eAltaDesdeBorrado)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oLetra is null)
                 {

@@ -48,7 +48,7 @@ namespace gardenix.offline.Negocio.Mantes
             if (lLoad)
             {
                 //---------- OFFLINE ----------//
-                if (this._eBeforeAfter == TipoExecute.After_Execute)
+                if (this._eBeforeAfter == TipoExecute.After)
                 {
                     Dictionary<string, string> filtrosWhere = new Dictionary<string, string>
                     {
@@ -86,7 +86,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // All offline work on save happens after execution, once the edited line collections
             // are final.
-            if (this._eBeforeAfter == TipoExecute.Before_Execute)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 return true;
             }
@@ -121,7 +121,7 @@ namespace gardenix.offline.Negocio.Mantes
             if (!string.IsNullOrEmpty(((DocPedInt)this._Mante)._Numero))
             {
                 //---------- OFFLINE ----------//
-                if (this._eBeforeAfter == TipoExecute.Before_Execute)
+                if (this._eBeforeAfter == TipoExecute.Before)
                 {
                     if (this._offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {

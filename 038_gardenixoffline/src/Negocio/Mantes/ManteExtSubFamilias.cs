@@ -40,7 +40,7 @@ namespace gardenix.offline.Negocio.Mantes
             if (lLoad)
             {
                 //---------- OFFLINE ----------//
-                if (this._eBeforeAfter == TipoExecute.After_Execute)
+                if (this._eBeforeAfter == TipoExecute.After)
                 {
                     Dictionary<string, string> filtrosWhere = new Dictionary<string, string>
                     {
@@ -50,7 +50,7 @@ namespace gardenix.offline.Negocio.Mantes
                     this.SoloLecturaOffline(new List<string> { _manteExtGenericoDA.SQLString(idTabrel) }, this.tablaExtendida, filtrosWhere);
 
                     //INICIO BORRADOS
-                    if (((Subfamilia)this._Mante)._Estado == ewMante._EstadosMantenimiento.emptyModificando && this.bSoloLectura == false)
+                    if (((Subfamilia)this._Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro && this.bSoloLectura == false)
                     {
                         if (_offlineConfig.CondicionControlMantenimiento(idTabrel))
                         {
@@ -81,7 +81,7 @@ namespace gardenix.offline.Negocio.Mantes
             // in both phases.
             bool lSave = base._Save();
 
-            if (this._eBeforeAfter == TipoExecute.Before_Execute)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 return true;
             }
@@ -100,7 +100,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
             bool lDelete = true;
 
-            if (((Subfamilia)this._Mante)._Estado != ewMante._EstadosMantenimiento.emptyDuplicando && ((Subfamilia)this._Mante)._Estado != ewMante._EstadosMantenimiento.emptyCreando)
+            if (((Subfamilia)this._Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((Subfamilia)this._Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (this.oSubFamilia == null)
                 {
@@ -112,7 +112,7 @@ namespace gardenix.offline.Negocio.Mantes
                 if (!string.IsNullOrEmpty(this.oSubFamilia._Codigo))
                 {
                     //---------- OFFLINE ----------//
-                    if (this._eBeforeAfter == TipoExecute.Before_Execute)
+                    if (this._eBeforeAfter == TipoExecute.Before)
                     {
                         if (this._offlineConfig.CondicionControlMantenimiento(idTabrel))
                         {

@@ -41,7 +41,7 @@ namespace gardenix.offline.Negocio.Mantes
             if (lLoad)
             {
                 //---------- OFFLINE ----------//
-                if (this._eBeforeAfter == TipoExecute.After_Execute)
+                if (this._eBeforeAfter == TipoExecute.After)
                 {
                     // When sizes and colours are off, no read-only check runs, and the record can
                     // be edited as usual.
@@ -66,7 +66,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // A size still being created or duplicated has no central row to delete, so the method
             // returns true without queuing anything.
-            if (((Talla)this._Mante)._Estado != ewMante._EstadosMantenimiento.emptyDuplicando && ((Talla)this._Mante)._Estado != ewMante._EstadosMantenimiento.emptyCreando)
+            if (((Talla)this._Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((Talla)this._Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (this.oTalla == null)
                 {
@@ -78,7 +78,7 @@ namespace gardenix.offline.Negocio.Mantes
                 if (!string.IsNullOrEmpty(this.oTalla._Codigo))
                 {
                     //---------- OFFLINE ----------//
-                    if (this._eBeforeAfter == TipoExecute.Before_Execute)
+                    if (this._eBeforeAfter == TipoExecute.Before)
                     {
                         if (this._offlineConfig.CondicionControlMantenimiento(idTabrel))
                         {

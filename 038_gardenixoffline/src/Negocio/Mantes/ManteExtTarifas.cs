@@ -22,13 +22,13 @@ namespace gardenix.offline.Negocio.Mantes
         /// Used when attached to a live screen; the chained constructor sets up data access first,
         /// then the screen is stored.
         /// </summary>
-        public ManteExtTarifas(brinoria.interficies.IMante _mantePrincipal, addons.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA)
+        public ManteExtTarifas(brinoria.interficies.IMante _mantePrincipal, gardenix.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA)
             : this(manteExtGenericoDA)
         {
             _Mante = _mantePrincipal;
         }
 
-        public ManteExtTarifas(addons.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA) : base(manteExtGenericoDA)
+        public ManteExtTarifas(gardenix.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA) : base(manteExtGenericoDA)
         {
         }
         public override Boolean _Load()
@@ -56,7 +56,7 @@ namespace gardenix.offline.Negocio.Mantes
             Boolean b = true;
             // Records still loading or never saved are skipped and true is returned, so nothing is
             // logged for them.
-            if (((brinoria.ewbase.ewMante)(brinoria.articulo.Tarifa)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Load && ((brinoria.ewbase.ewMante)(brinoria.articulo.Tarifa)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.New)
+            if (((brinoria.ewbase.ewMante)(brinoria.articulo.Tarifa)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.ewbase.ewMante)(brinoria.articulo.Tarifa)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // The record is cached on first call so the Before and After passes both see the
                 // same object.

@@ -14,13 +14,13 @@ namespace gardenix.offline.Negocio.Mantes
         private readonly int idTabrel = 105;
         brinoria.articulo.FormulasTCP oFormulaTCP;
 
-        public ManteExtTcps(brinoria.interficies.IMante _mantePrincipal, addons.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA)
+        public ManteExtTcps(brinoria.interficies.IMante _mantePrincipal, gardenix.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA)
             : this(manteExtGenericoDA)
         {
             _Mante = _mantePrincipal;
         }
 
-        public ManteExtTcps(addons.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA) : base(manteExtGenericoDA)
+        public ManteExtTcps(gardenix.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA) : base(manteExtGenericoDA)
         {
         }
         public override Boolean _Load()
@@ -45,8 +45,8 @@ namespace gardenix.offline.Negocio.Mantes
         {
             Boolean b = true;
             // Records in Load or New state are ignored and true is returned.
-            if (((brinoria.ewbase.ewMante)(brinoria.articulo.FormulasTCP)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Load &&
-                ((brinoria.ewbase.ewMante)(brinoria.articulo.FormulasTCP)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.New)
+            if (((brinoria.ewbase.ewMante)(brinoria.articulo.FormulasTCP)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo &&
+                ((brinoria.ewbase.ewMante)(brinoria.articulo.FormulasTCP)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // Cached so both passes use the same record.
                 if (oFormulaTCP == null)

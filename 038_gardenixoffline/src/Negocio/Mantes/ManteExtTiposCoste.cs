@@ -15,13 +15,13 @@ namespace gardenix.offline.Negocio.Mantes
         private readonly int idTabrel = 389;
         TipoCost oTipoCoste;
 
-        public ManteExtTiposCoste(brinoria.interficies.IMante _mantePrincipal, addons.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA)
+        public ManteExtTiposCoste(brinoria.interficies.IMante _mantePrincipal, gardenix.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA)
             : this(manteExtGenericoDA)
         {
             _Mante = _mantePrincipal;
         }
 
-        public ManteExtTiposCoste(addons.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA) : base(manteExtGenericoDA)
+        public ManteExtTiposCoste(gardenix.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA) : base(manteExtGenericoDA)
         {
         }
         public override Boolean _Load()
@@ -46,8 +46,8 @@ namespace gardenix.offline.Negocio.Mantes
         {
             Boolean b = true;
             // Unsaved or still-loading records skip all logging and report success.
-            if (((brinoria.ewbase.ewMante)(TipoCost)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Load &&
-                ((brinoria.ewbase.ewMante)(TipoCost)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.New)
+            if (((brinoria.ewbase.ewMante)(TipoCost)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo &&
+                ((brinoria.ewbase.ewMante)(TipoCost)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // Cached so the Before and After passes share one record.
                 if (oTipoCoste == null)

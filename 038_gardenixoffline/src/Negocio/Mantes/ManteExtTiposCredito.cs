@@ -14,13 +14,13 @@ namespace gardenix.offline.Negocio.Mantes
         private readonly int idTabrel = 364;
         brinoria.cliente.TipoCreditoCaucion oTipoCredito;
 
-        public ManteExtTiposCredito(brinoria.interficies.IMante _mantePrincipal, addons.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA)
+        public ManteExtTiposCredito(brinoria.interficies.IMante _mantePrincipal, gardenix.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA)
             : this(manteExtGenericoDA)
         {
             _Mante = _mantePrincipal;
         }
 
-        public ManteExtTiposCredito(addons.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA) : base(manteExtGenericoDA)
+        public ManteExtTiposCredito(gardenix.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA) : base(manteExtGenericoDA)
         {
         }
         public override Boolean _Load()
@@ -45,8 +45,8 @@ namespace gardenix.offline.Negocio.Mantes
         {
             Boolean b = true;
             // Records in Load or New state skip logging entirely and the method returns true.
-            if (((brinoria.ewbase.ewMante)(brinoria.cliente.TipoCreditoCaucion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Load &&
-                ((brinoria.ewbase.ewMante)(brinoria.cliente.TipoCreditoCaucion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.New)
+            if (((brinoria.ewbase.ewMante)(brinoria.cliente.TipoCreditoCaucion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo &&
+                ((brinoria.ewbase.ewMante)(brinoria.cliente.TipoCreditoCaucion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // Cached on the first call so both passes work on the same record.
                 if (oTipoCredito == null)

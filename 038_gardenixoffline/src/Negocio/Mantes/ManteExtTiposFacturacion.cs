@@ -14,13 +14,13 @@ namespace gardenix.offline.Negocio.Mantes
         private readonly int idTabrel = 121;
         brinoria.cliente.TipoFacturacion oTipoFacturacion;
 
-        public ManteExtTiposFacturacion(brinoria.interficies.IMante _mantePrincipal, addons.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA)
+        public ManteExtTiposFacturacion(brinoria.interficies.IMante _mantePrincipal, gardenix.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA)
             : this(manteExtGenericoDA)
         {
             _Mante = _mantePrincipal;
         }
 
-        public ManteExtTiposFacturacion(addons.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA) : base(manteExtGenericoDA)
+        public ManteExtTiposFacturacion(gardenix.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA) : base(manteExtGenericoDA)
         {
         }
         public override Boolean _Load()
@@ -45,8 +45,8 @@ namespace gardenix.offline.Negocio.Mantes
         {
             Boolean b = true;
             // Unsaved or loading records are skipped and true is returned without logging.
-            if (((brinoria.ewbase.ewMante)(brinoria.cliente.TipoFacturacion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Load &&
-                ((brinoria.ewbase.ewMante)(brinoria.cliente.TipoFacturacion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.New)
+            if (((brinoria.ewbase.ewMante)(brinoria.cliente.TipoFacturacion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo &&
+                ((brinoria.ewbase.ewMante)(brinoria.cliente.TipoFacturacion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // Cached so the Before and After passes see the same record.
                 if (oTipoFacturacion == null)

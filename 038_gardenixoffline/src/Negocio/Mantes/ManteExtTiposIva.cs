@@ -15,13 +15,13 @@ namespace gardenix.offline.Negocio.Mantes
         private readonly int idTabrel = 86;
         brinoria.articulo.TipoIVA oTipoIVA;
 
-        public ManteExtTiposIva(brinoria.interficies.IMante _mantePrincipal, addons.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA)
+        public ManteExtTiposIva(brinoria.interficies.IMante _mantePrincipal, gardenix.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA)
             : this(manteExtGenericoDA)
         {
             _Mante = _mantePrincipal;
         }
 
-        public ManteExtTiposIva(addons.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA) : base(manteExtGenericoDA)
+        public ManteExtTiposIva(gardenix.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA) : base(manteExtGenericoDA)
         {
         }
         public override Boolean _Load()
@@ -46,8 +46,8 @@ namespace gardenix.offline.Negocio.Mantes
         {
             Boolean b = true;
             // Records in Load or New state are ignored; the method returns true for them.
-            if (((brinoria.ewbase.ewMante)(brinoria.articulo.TipoIVA)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Load &&
-                ((brinoria.ewbase.ewMante)(brinoria.articulo.TipoIVA)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.New)
+            if (((brinoria.ewbase.ewMante)(brinoria.articulo.TipoIVA)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo &&
+                ((brinoria.ewbase.ewMante)(brinoria.articulo.TipoIVA)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // Cached so both passes use the same record instance.
                 if (oTipoIVA == null)

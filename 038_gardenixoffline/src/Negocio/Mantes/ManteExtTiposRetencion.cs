@@ -15,13 +15,13 @@ namespace gardenix.offline.Negocio.Mantes
         private readonly int idTabrel = 122;
         brinoria.cliente.TipoRetencion oTipoRetencion;
 
-        public ManteExtTiposRetencion(brinoria.interficies.IMante _mantePrincipal, addons.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA)
+        public ManteExtTiposRetencion(brinoria.interficies.IMante _mantePrincipal, gardenix.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA)
             : this(manteExtGenericoDA)
         {
             _Mante = _mantePrincipal;
         }
 
-        public ManteExtTiposRetencion(addons.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA) : base(manteExtGenericoDA)
+        public ManteExtTiposRetencion(gardenix.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA) : base(manteExtGenericoDA)
         {
         }
         public override Boolean _Load()
@@ -46,8 +46,8 @@ namespace gardenix.offline.Negocio.Mantes
         {
             Boolean b = true;
             // Unsaved or loading records skip all logging and return true.
-            if (((brinoria.ewbase.ewMante)(brinoria.cliente.TipoRetencion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Load &&
-                ((brinoria.ewbase.ewMante)(brinoria.cliente.TipoRetencion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.New)
+            if (((brinoria.ewbase.ewMante)(brinoria.cliente.TipoRetencion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo &&
+                ((brinoria.ewbase.ewMante)(brinoria.cliente.TipoRetencion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // Cached so the Before and After passes see the same record.
                 if (oTipoRetencion == null)

@@ -44,8 +44,8 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Delete()
         {
             bool bResultado = true;
-            if (((ewMante)(Vales)_Mante)._Estado != ewMante._EstadosMantenimiento.ESTADO_CONSULTA 
-                && ((ewMante)(Vales)_Mante)._Estado != ewMante._EstadosMantenimiento.ESTADO_INICIAL)
+            if (((ewMante)(Vales)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo 
+                && ((ewMante)(Vales)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
 
                 bResultado = base._Delete();

@@ -47,7 +47,7 @@ namespace gardenix.offline.Negocio.Mantes
 
                 SoloLecturaOffline(new List<string>() { DB.SQLString(idTabrel) }, tablaExtendida, dicValores);
 
-                if (((ewMante)(Vendedor)_Mante)._Estado == ewMante._EstadosMantenimiento.ESTADO_MODIFICACION)
+                if (((ewMante)(Vendedor)_Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
                 {
                     // Clears the list that was bound before the reference is swapped for the
                     // salesperson's own commission collection.
@@ -100,8 +100,8 @@ namespace gardenix.offline.Negocio.Mantes
             bool bResultado = true;
             // Browsing or initial states hold no loaded record to delete, so the method returns
             // true without acting.
-            if (((ewMante)(Vendedor)_Mante)._Estado != ewMante._EstadosMantenimiento.ESTADO_CONSULTA 
-                && ((ewMante)(Vendedor)_Mante)._Estado != ewMante._EstadosMantenimiento.ESTADO_INICIAL)
+            if (((ewMante)(Vendedor)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo 
+                && ((ewMante)(Vendedor)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oVendedor == null)
                     oVendedor = (Vendedor)_Mante;

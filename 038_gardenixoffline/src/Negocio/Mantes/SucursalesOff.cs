@@ -355,7 +355,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // In Consulta state a missing series or warehouse does not block the save; the message
             // is neither shown nor returned as a failure.
-            if (!string.IsNullOrEmpty(tcMensajeError) && _Estado != _EstadosMantenimiento.Consulta)
+            if (!string.IsNullOrEmpty(tcMensajeError) && _Estado != _EstadosMantenimiento.MostrandoRegistro)
             {
                 FUNCTIONS._MessageBox(tcMensajeError, "Atención", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
@@ -371,7 +371,7 @@ namespace gardenix.offline.Negocio.Mantes
                 if (arts != null && arts.Rows.Count > 0 && Convert.ToInt64(arts.Rows[0]["num"]) == 0)
                 {
                     tcMensajeError = "No ha definido que artículos va a enviar a la sucursal, seleccione los artículos a enviar para poder guardar datos.";
-                    if (!string.IsNullOrEmpty(tcMensajeError) && _Estado != _EstadosMantenimiento.Consulta)
+                    if (!string.IsNullOrEmpty(tcMensajeError) && _Estado != _EstadosMantenimiento.MostrandoRegistro)
                     {
                         FUNCTIONS._MessageBox(tcMensajeError, "Atención", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return false;
@@ -385,7 +385,7 @@ namespace gardenix.offline.Negocio.Mantes
             
             // The setup registration runs even when base._Save returned false, as long as the
             // state is not Consulta.
-            if (this._Estado != _EstadosMantenimiento.Consulta) 
+            if (this._Estado != _EstadosMantenimiento.MostrandoRegistro) 
             {
                 revisarSucurConf();
             }

@@ -155,7 +155,7 @@ namespace gardenix.offline.Visual.Forms
             }
             else
             {
-                if (_Negocio._Estado == ewMante._EstadosMantenimiento.EDITAR || _Negocio._Estado == ewMante._EstadosMantenimiento.NUEVO && _Negocio._IdConf == 0)
+                if (_Negocio._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || _Negocio._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo && _Negocio._IdConf == 0)
                 {
                     ftpConfigUC._Binding();
                 }
@@ -311,18 +311,18 @@ namespace gardenix.offline.Visual.Forms
             // state keeps the false set just above.
             switch (_Negocio._Estado)
             {
-                case ewMante._EstadosMantenimiento.CONSULTAR:
+                case ewMante._EstadosMantenimiento.MostrandoRegistro:
                     {
                         _lReadOnly = true;
                         break;
                     }
-                case ewMante._EstadosMantenimiento.ELIMINAR:
+                case ewMante._EstadosMantenimiento.EsperandoCodigo:
                     {
                         _lReadOnly = true;
                         break;
                     }
-                case ewMante._EstadosMantenimiento.NUEVO:
-                case ewMante._EstadosMantenimiento.EDITAR:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
 
                     _lReadOnly = false;
                     break;
@@ -500,8 +500,8 @@ namespace gardenix.offline.Visual.Forms
 
             // This catches NUEVO or EDITAR states reached without going through _Nuevo or _Editar,
             // and cancels them for non-administrators.
-            if (teEstado == ewMante._EstadosMantenimiento.NUEVO ||
-                teEstado == ewMante._EstadosMantenimiento.EDITAR)
+            if (teEstado == ewMante._EstadosMantenimiento.EntrandoNuevo ||
+                teEstado == ewMante._EstadosMantenimiento.EditandoRegistro)
             {
                 if (!FUNCTIONS.IsAdministrator())
                 {

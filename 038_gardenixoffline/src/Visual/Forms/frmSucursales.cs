@@ -181,8 +181,8 @@ namespace gardenix.offline.Visual.Forms
             // built here.
             bindingPagina(ewtcPaginas.TabPages[0]);
 
-            if (_ewMante._Estado == ewMante._EstadosMantenimiento.Nuevo
-                || _ewMante._Estado == ewMante._EstadosMantenimiento.Modificar)
+            if (_ewMante._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo
+                || _ewMante._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
             {
                 creacionDinamicaContenidoPagina();
                 cargaDinamicaContenidoPagina();
@@ -223,16 +223,16 @@ namespace gardenix.offline.Visual.Forms
             bool llBloquear = false;
             switch (_ewMante._Estado)
             {
-                case ewMante._EstadosMantenimiento.Eliminar:
-                case ewMante._EstadosMantenimiento.Modificar:
+                case ewMante._EstadosMantenimiento.EsperandoCodigo:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
                     llBloquear = false;
                     break;
 
-                case ewMante._EstadosMantenimiento.Navegar:
+                case ewMante._EstadosMantenimiento.MostrandoRegistro:
                     llBloquear = true;
                     break;
 
-                case ewMante._EstadosMantenimiento.Nuevo:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
                     llBloquear = true;
                     break;
             }

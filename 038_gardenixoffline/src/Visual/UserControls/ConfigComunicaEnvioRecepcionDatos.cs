@@ -143,7 +143,7 @@ namespace gardenix.offline.Visual.UserControls
         /// </summary>
         private void RellenarDatos(IOfflineUnitOfWork offlineUnitOfWork, bool tlEnvio)
         {
-            var llSeleccionarTodos = !this._Negocio._Estado.Equals(ewMante._EstadosMantenimiento.MODIFICAR);
+            var llSeleccionarTodos = !this._Negocio._Estado.Equals(ewMante._EstadosMantenimiento.EditandoRegistro);
 
             var llPanelNuevo = true;
 

@@ -91,8 +91,8 @@ namespace gardenix.offline.Visual.UserControls
             var lewMante = (ewMante)extensionMante._Mante;
             // Saving happens only when the record is in neither Consulta nor Modificacion state.
             // In those two states nothing is written and the method returns true.
-            if ((lewMante._Estado != ewMante._EstadosMantenimiento.Consulta) &&
-                (lewMante._Estado != ewMante._EstadosMantenimiento.Modificacion))
+            if ((lewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro) &&
+                (lewMante._Estado != ewMante._EstadosMantenimiento.EditandoRegistro))
             {
                 // When TIPOOFFLINE is neither CENTRAL nor SUCURSAL, both flags are false and this
                 // goes to the branch panel.
@@ -226,8 +226,8 @@ namespace gardenix.offline.Visual.UserControls
             var lewMante = (ewMante)extensionMante._Mante;
 
             // Fields are editable only in Alta or Modificacion. Every other state locks them.
-            if (lewMante._Estado == ewMante._EstadosMantenimiento.Alta ||
-                lewMante._Estado == ewMante._EstadosMantenimiento.Modificacion)
+            if (lewMante._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo ||
+                lewMante._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
             {
                 _lReadOnly = false;
             }

@@ -389,7 +389,7 @@ public class ConfiguracionPeriodicidadEnvioRecepcionUC : UserControl
     {
         // While the business object is loading or being queried, the mail-setup check is skipped
         // so that stored values are accepted as they are.
-        if (_Negocio._Estado != ewMante._EstadosMantenimiento.Cargando_consultando)
+        if (_Negocio._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro)
         {
             // The communication settings are loaded fresh on every change. This way, edits made
             // elsewhere in the mail setup are picked up without reopening this panel.
@@ -423,7 +423,7 @@ public class ConfiguracionPeriodicidadEnvioRecepcionUC : UserControl
     private void chkNotificacionRecepcion_CheckedChanged(object sender, EventArgs e)
     {
         // This follows the same loading rule as the send notification.
-        if (_Negocio._Estado != ewMante._EstadosMantenimiento.Cargando_consultando)
+        if (_Negocio._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro)
         {
             ConfigComunicaBizRule configComunicaBizRule = new ConfigComunicaBizRule();
             configComunicaBizRule._Load();
