@@ -11,6 +11,7 @@ using brinoria.cliente.Clases;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.functions.Clases.DiccionariosLoader;
+using DependencyInjection = brinoria.global.DependencyInjection;
 
 namespace gardenix.offline.Negocio.Clases
 {

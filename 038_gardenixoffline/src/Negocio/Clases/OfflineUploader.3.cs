@@ -12,7 +12,7 @@ using System.Linq;
 namespace gardenix.offline.Negocio.Clases
 {
     [ExcludeFromCodeCoverage]
-    class OfflineUploader : OfflineUpAndDown
+    partial class OfflineUploader : OfflineUpAndDown
     {
         /*
          * Tratamiento de envío especial = se tratan de forma especial las tablas que en la secundaria no están relacionadas con nadie.

@@ -8,7 +8,7 @@ using gardenix.offline.DataAccess.Repository;
 namespace gardenix.offline.Negocio.Clases
 {
     [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
-    internal class OfflineUploader : OfflineUpAndDown
+    internal partial class OfflineUploader : OfflineUpAndDown
     {
         /// <summary>
         /// Builds a readable log entry for one table written to the communications file and inserts

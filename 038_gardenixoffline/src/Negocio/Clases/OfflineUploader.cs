@@ -18,7 +18,7 @@ using System.Text;
 namespace gardenix.offline.Negocio.Clases
 {
     [ExcludeFromCodeCoverage]
-    internal class OfflineUploader : OfflineUpAndDown
+    internal partial class OfflineUploader : OfflineUpAndDown
     {
         internal static bool Upload_Control_Files(int nTipoCom, bool isCentral, int tnIdConf)
         {

@@ -6,6 +6,7 @@ using static brinoria.docsven.Docsven;
 using brinoria.docsven;
 using gardenix.offline.Negocio.Clases;
 using brinoria.@global;
+using DependencyInjection = brinoria.global.DependencyInjection;
 
 namespace gardenix.offline.Negocio.Documentos
 {

@@ -5,6 +5,7 @@ using brinoria.docscompra;
 using System.Collections.Generic;
 using gardenix.offline.Negocio.Clases;
 using brinoria.@global;
+using DependencyInjection = brinoria.global.DependencyInjection;
 
 namespace gardenix.offline.Negocio.Documentos
 {

@@ -10,6 +10,7 @@ using static velnetor.StockInventario;
 using System.Data;
 using brinoria.@global;
 using brinoria.ewbase;
+using DependencyInjection = brinoria.global.DependencyInjection;
 
 namespace gardenix.offline.Negocio.Documentos
 {

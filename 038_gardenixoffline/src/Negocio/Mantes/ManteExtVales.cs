@@ -2,6 +2,7 @@ using gardenix.offline.DataAccess;
 using brinoria.interficies;
 using brinoria.tpv;
 using System.Collections.Generic;
+using brinoria.ewbase;
 
 namespace gardenix.offline.Negocio.Mantes
 {

@@ -517,7 +517,7 @@ namespace gardenix.offline.Negocio.Mantes
                 this._Titulo_Browser = "Buscar serie";
 
                 //Campo que hace referencia a la base:
-                ewCampoTRel ocTmp = this._AddCampoTRel("_Linia", "Linia", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ewCampoTRel ocTmp = this._AddCampoTRel("_Linia", "Linia", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 7;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -527,7 +527,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = false;
-                    ocTmp._TipoColumna = gridColumnsTypes.Numeric;
+                    ocTmp._TipoColumna = gridColumnsTypes.Número;
                     ocTmp._Titulo = "Linia";
                     ocTmp._Updatable = true;
                     ocTmp._Validar_Asignar_Cargando = false;
@@ -539,7 +539,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._Visible = false;
                 }
 
-                ocTmp = this._AddCampoTRel("_Sucursal", "Sucursal", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ocTmp = this._AddCampoTRel("_Sucursal", "Sucursal", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 7;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -549,7 +549,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = true;
-                    ocTmp._TipoColumna = gridColumnsTypes.Text;
+                    ocTmp._TipoColumna = gridColumnsTypes.Texto;
                     ocTmp._Titulo = "Sucursal";
                     ocTmp._Updatable = true;
                     ocTmp._Validar_Asignar_Cargando = false; ;
@@ -561,7 +561,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._Visible = false;
                 }
 
-                ocTmp = this._AddCampoTRel("_Letra", "Letra", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ocTmp = this._AddCampoTRel("_Letra", "Letra", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 7;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -571,7 +571,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = false;
-                    ocTmp._TipoColumna = gridColumnsTypes.Text;
+                    ocTmp._TipoColumna = gridColumnsTypes.Texto;
                     ocTmp._Titulo = "Código";
                     ocTmp._Updatable = true;
                     ocTmp._Validar_Dato_BaseDatos = "COMUNES";
@@ -597,7 +597,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._Mante._NombreManteNet = "LETRAS";
                 }
 
-                ocTmp = this._AddCampoTRel("_Nombre", "", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ocTmp = this._AddCampoTRel("_Nombre", "", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 50;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -607,7 +607,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = true;
-                    ocTmp._TipoColumna = gridColumnsTypes.Text;
+                    ocTmp._TipoColumna = gridColumnsTypes.Texto;
                     ocTmp._Titulo = "Nombre";
                     ocTmp._Updatable = false;
                     ocTmp._Validar_Asignar_Cargando = false;
@@ -872,7 +872,7 @@ namespace gardenix.offline.Negocio.Mantes
                 this._Titulo_Browser = "Buscar almacén";
 
                 //Campo que hace referencia a la base:
-                ewCampoTRel ocTmp = this._AddCampoTRel("_Sucursal", "Sucursal", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ewCampoTRel ocTmp = this._AddCampoTRel("_Sucursal", "Sucursal", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 7;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -882,7 +882,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = false;
-                    ocTmp._TipoColumna = gridColumnsTypes.Text;
+                    ocTmp._TipoColumna = gridColumnsTypes.Texto;
                     ocTmp._Titulo = "Sucursal";
                     ocTmp._Updatable = true;
                     ocTmp._Validar_Asignar_Cargando = false; ;
@@ -894,7 +894,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._Visible = false;
                 }
 
-                ocTmp = this._AddCampoTRel("_Linia", "Linia", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ocTmp = this._AddCampoTRel("_Linia", "Linia", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 7;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -904,7 +904,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = true;
-                    ocTmp._TipoColumna = gridColumnsTypes.Numeric;
+                    ocTmp._TipoColumna = gridColumnsTypes.Número;
                     ocTmp._Titulo = "Linia";
                     ocTmp._Updatable = true;
                     ocTmp._Validar_Asignar_Cargando = false; ;
@@ -915,7 +915,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._Validar_Dato_Tabla = "";
                     ocTmp._Visible = false;
                 }
-                ocTmp = this._AddCampoTRel("_Almacen", "Almacen", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ocTmp = this._AddCampoTRel("_Almacen", "Almacen", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 7;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -925,7 +925,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = true;
-                    ocTmp._TipoColumna = gridColumnsTypes.Text;
+                    ocTmp._TipoColumna = gridColumnsTypes.Texto;
                     ocTmp._Titulo = "Código";
                     ocTmp._Updatable = true;
                     ocTmp._Visible = true;
@@ -949,7 +949,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._Mante._NombreManteNet = "ALMACEN";
                 }
 
-                ocTmp = this._AddCampoTRel("_Nombre", "", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ocTmp = this._AddCampoTRel("_Nombre", "", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 50;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.Fill;
@@ -959,7 +959,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = true;
-                    ocTmp._TipoColumna = gridColumnsTypes.Text;
+                    ocTmp._TipoColumna = gridColumnsTypes.Texto;
                     ocTmp._Titulo = "Nombre";
                     ocTmp._Updatable = false;
                     ocTmp._Validar_Asignar_Cargando = false;
@@ -1192,7 +1192,7 @@ namespace gardenix.offline.Negocio.Mantes
                 this._Titulo_Browser = "Buscar caja";
 
                 //Campo que hace referencia a la base:
-                ewCampoTRel ocTmp = this._AddCampoTRel("_Sucursal", "Sucursal", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ewCampoTRel ocTmp = this._AddCampoTRel("_Sucursal", "Sucursal", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 7;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -1202,7 +1202,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = false;
-                    ocTmp._TipoColumna = gridColumnsTypes.Text;
+                    ocTmp._TipoColumna = gridColumnsTypes.Texto;
                     ocTmp._Titulo = "Sucursal";
                     ocTmp._Updatable = true;
                     ocTmp._Validar_Asignar_Cargando = false; ;
@@ -1214,7 +1214,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._Visible = false;
                 }
 
-                ocTmp = this._AddCampoTRel("_Linia", "Linia", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ocTmp = this._AddCampoTRel("_Linia", "Linia", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 7;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -1224,7 +1224,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = true;
-                    ocTmp._TipoColumna = gridColumnsTypes.Numeric;
+                    ocTmp._TipoColumna = gridColumnsTypes.Número;
                     ocTmp._Titulo = "Linia";
                     ocTmp._Updatable = true;
                     ocTmp._Validar_Asignar_Cargando = false; ;
@@ -1235,7 +1235,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._Validar_Dato_Tabla = "";
                     ocTmp._Visible = false;
                 }
-                ocTmp = this._AddCampoTRel("_Caja", "Caja", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ocTmp = this._AddCampoTRel("_Caja", "Caja", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 7;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -1245,7 +1245,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = true;
-                    ocTmp._TipoColumna = gridColumnsTypes.Text;
+                    ocTmp._TipoColumna = gridColumnsTypes.Texto;
                     ocTmp._Titulo = "Código";
                     ocTmp._Updatable = true;
                     ocTmp._Visible = true;
@@ -1269,7 +1269,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._Mante._NombreManteNet = "CAJAS_TPV";
                 }
 
-                ocTmp = this._AddCampoTRel("_Nombre", "", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ocTmp = this._AddCampoTRel("_Nombre", "", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 50;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.Fill;
@@ -1279,7 +1279,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = true;
-                    ocTmp._TipoColumna = gridColumnsTypes.Text;
+                    ocTmp._TipoColumna = gridColumnsTypes.Texto;
                     ocTmp._Titulo = "Nombre";
                     ocTmp._Updatable = false;
                     ocTmp._Validar_Asignar_Cargando = false;

@@ -12,6 +12,7 @@ using System;
 using System.Windows.Forms;
 
 using static CallaBex.S50.NuevoEjercicio.Clases.Functions;
+using DependencyInjection = brinoria.global.DependencyInjection;
 
 namespace gardenix.offline.Visual.Forms
 {

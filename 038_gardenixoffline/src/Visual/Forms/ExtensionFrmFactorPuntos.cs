@@ -7,6 +7,7 @@ using gardenix.offline.Negocio.Mantes;
 using gardenix.offline.Negocio.Clases;
 using brinoria.objetos.UserControls;
 using System.Data.Common;
+using DependencyInjection = brinoria.global.DependencyInjection;
 
 namespace gardenix.offline.Visual.Forms
 {
@@ -16,7 +17,7 @@ namespace gardenix.offline.Visual.Forms
         #region Atributos
 
         private brinoria.formul.Forms.FormDialog _oFormFactorPuntos = null;
-        private object _oFormFactorPuntosAuxiliar = null;
+        private dynamic _oFormFactorPuntosAuxiliar = null;
         private ManteExtFactorPuntos factorPuntos;
         /// <summary>
         /// Resolved once from the dependency injector when the extension is created, not on each

@@ -9,6 +9,7 @@ using System.ComponentModel;
 using brinoria.formul;
 using Unity;
 using gardenix.offline.DataAccess;
+using DependencyInjection = brinoria.global.DependencyInjection;
 
 namespace gardenix.offline.Visual.Forms
 {

@@ -11,6 +11,7 @@ using brinoria.objetos.UserControls;
 using gardenix.offline.Negocio.Mantes;
 using Unity;
 using brinoria.functions;
+using DependencyInjection = brinoria.global.DependencyInjection;
 
 namespace gardenix.offline.Visual.Forms
 {

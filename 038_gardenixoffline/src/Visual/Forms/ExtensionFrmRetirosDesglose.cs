@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using brinoria.objetos.UserControls;
 using System.Drawing;
 using Unity;
+using DependencyInjection = brinoria.global.DependencyInjection;
 
 
 namespace gardenix.offline.Visual.Forms

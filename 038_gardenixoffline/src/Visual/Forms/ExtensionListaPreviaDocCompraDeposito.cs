@@ -8,6 +8,7 @@ using brinoria.formul.Forms;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
+using brinoria.formul;
 
 namespace gardenix.offline.Visual.Forms
 {

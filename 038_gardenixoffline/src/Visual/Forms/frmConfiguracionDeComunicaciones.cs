@@ -18,6 +18,7 @@ using brinoria.images.Properties;
 
 using brinoria.@global;
 using brinoria.ewbase;
+using Resources = gardenix.offline.Properties.Resources;
 
 namespace gardenix.offline.Visual.Forms
 {

@@ -8,6 +8,8 @@ using brinoria.objetos;
 using gardenix.offline.Negocio.Clases;
 using brinoria.@global;
 using gardenix.offline.DataAccess.Repository;
+using DependencyInjection = brinoria.global.DependencyInjection;
+using gardenix.offline.Properties;
 
 namespace gardenix.offline.Visual.UserControls
 {
