@@ -21,6 +21,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Unity;
 using IFormBase = brinoria.interficies.IFormBase;
+using brinoria.nortatro;
 
 namespace gardenix.offline
 {
@@ -399,7 +400,7 @@ namespace gardenix.offline
 
                 // Automatic mode creates the new fiscal year; otherwise data is transferred into
                 // it.
-                if (Config._Tipo == Config.eModo.Automatica)
+                if (Config._Tipo == Config.eModo.Nuevo)
                 {
                     lRespuesta = _apertura.CrearEjercicio(tcEjerAnt, tcEjerActual);
                 }
@@ -466,7 +467,7 @@ namespace gardenix.offline
 
             // For the communications configuration editor, opening is blocked unless the group is
             // typed CENTRAL or SUCURSAL. Every other case defers to the base validation.
-            if (tipoNavegacion == TiposNavegacionPantalla.NavegacionFicha)
+            if (tipoNavegacion == TiposNavegacionPantalla.mantenimiento)
             {
                 if (tcNombreFormulario == "CONFCOMU")
                 {

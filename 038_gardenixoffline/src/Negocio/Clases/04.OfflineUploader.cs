@@ -122,7 +122,7 @@ namespace gardenix.offline.Negocio.Clases
                     using (var registroComunicaciones = new gardenix.offline.Negocio.Listados.RegistroComunicaciones(datos._Log_ComoffID))
                     {
                         tmpPathFile = Path.Combine(tmpPathFile, registroComunicaciones._NombreFicheroExportar);
-                        registroComunicaciones._Exportar(ew.listados.Clases.Listados.ExportType.PDF_Files, tmpPathFile, false, "REG_COMU");
+                        registroComunicaciones._Exportar(ew.listados.Clases.Listados.ExportType.pdf, tmpPathFile, false, "REG_COMU");
                         lsedSendMail._AddAttachment(tmpPathFile + ".pdf");
                     }
                 }

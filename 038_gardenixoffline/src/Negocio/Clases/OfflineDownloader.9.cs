@@ -477,7 +477,7 @@ namespace gardenix.offline.Negocio.Clases {
                         lcNameFileAttach = Path.Combine(lcNameFileAttach, loForm._NombreFicheroExportar);
                         // The export receives the path without extension and the attachment adds
                         // ".pdf", so both must use the same base name.
-                        loForm._Exportar(brinoria.listados.Clases.Listados.ExportType.PDF, lcNameFileAttach, false, "REG_COMU");
+                        loForm._Exportar(brinoria.listados.Clases.Listados.ExportType.pdf, lcNameFileAttach, false, "REG_COMU");
                         loMail._AddAttachment(lcNameFileAttach + ".pdf");
                     }
                 } catch (Exception) {

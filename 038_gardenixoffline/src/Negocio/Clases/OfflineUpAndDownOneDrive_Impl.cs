@@ -10,7 +10,7 @@ namespace gardenix.offline.Negocio.Clases
 {
     internal class OfflineUpAndDownOneDrive_Impl : IOfflineUpAndDown
     {
-        readonly TipoConexion _oTipoConexionServicio = TipoConexion.ConexionOneDrive;
+        readonly TipoConexion _oTipoConexionServicio = TipoConexion.OneDrive;
 
         private IFileDialog365  _oFileDialog365 = null;
 
@@ -19,7 +19,7 @@ namespace gardenix.offline.Negocio.Clases
             EW_GLOBAL.ValorEnClave_VarGlob("wn_offlineIdConf365", idConf);
 
             IO365Factory loOutlook365 = DependencyInjector.Instance.Retrieve<IO365Factory>();
-            _oFileDialog365 = loOutlook365._NewFileDialog365(_oTipoConexionServicio, TipoOneDrive.ComercialOneDrive);
+            _oFileDialog365 = loOutlook365._NewFileDialog365(_oTipoConexionServicio, TipoOneDrive.ComunicacionesOffline);
         }
 
         public bool Comprobar_Conexion(FtpUserData toFtpUserData, bool lbAsistConfSig)

@@ -41,21 +41,21 @@ namespace gardenix.offline.Negocio.Clases
                 // Configuration deletions are selected from the configuration date, not from the
                 // start of the send window, so the window start is swapped for these calls.
                 datos._FechaInicial = datos._FechaConf;
-                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!MULTCONF", dicDt, null);
-                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!TABNETCONF", dicDt, null);
+                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!MULTCONF", dicDt, default(RegistroTabRel));
+                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!TABNETCONF", dicDt, default(RegistroTabRel));
 
                 // The users table is only included for send type 1 when user priority is
                 // requested.
                 if (datos._TipoCom == 1 && prioridadUsuarios)
                 {
-                    Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "COMUNES!USUARIOS", dicDt, null);
+                    Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "COMUNES!USUARIOS", dicDt, default(RegistroTabRel));
                 }
 
-                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURCONF", dicDt, null);
-                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURLET", dicDt, null);
-                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURALM", dicDt, null);
-                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURCAJA", dicDt, null);
-                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURART", dicDt, null);
+                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURCONF", dicDt, default(RegistroTabRel));
+                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURLET", dicDt, default(RegistroTabRel));
+                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURALM", dicDt, default(RegistroTabRel));
+                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURCAJA", dicDt, default(RegistroTabRel));
+                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURART", dicDt, default(RegistroTabRel));
                 // Puts back the original window start, because the same datos object is used for
                 // the rest of the send and later steps filter on _FechaInicial.
                 datos._FechaInicial = ldFechaInicialOriginal;

@@ -160,9 +160,9 @@ namespace gardenix.offline.Negocio.Clases
                 user._Load();
 
                 // Asegurarse que sageSystem puede ejecutar la pestaña
-                if (user._Acceso(tarea.Pantalla, true) !=_TiposAccesosPantalla.paCambios)
+                if (user._Acceso(tarea.Pantalla, true) !=_TiposAccesosPantalla.Completo)
                 {
-                    user._Acceso_Pantalla(tarea.Pantalla, _TiposAccesosPantalla.paCambios, true, EW_GLOBAL._GetVariable("wc_empresa").ToString().Trim());
+                    user._Acceso_Pantalla(tarea.Pantalla, _TiposAccesosPantalla.Completo, true, EW_GLOBAL._GetVariable("wc_empresa").ToString().Trim());
                 }
 
                 // If loading left no code, a fresh instance of the same user is used instead.

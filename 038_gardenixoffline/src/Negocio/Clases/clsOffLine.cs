@@ -218,7 +218,7 @@ namespace gardenix.offline.Negocio.Clases
                 
                 SageZip ZIP = new SageZip();
                 ZIP.Password = "<zip-password>";
-                ZIP.CompressionFolderInfo = CompressionFolderInfo.IncludeDirectory;
+                ZIP.CompressionFolderInfo = CompressionFolderInfo.SaveRelativePath;
 
                 if (!esFichero)
                 {

@@ -84,22 +84,22 @@ namespace gardenix.offline.Negocio.Documentos
                 }
 
                 // Control en caso de asientos de venta, compra
-                if (((Asientos)_Documento)._TipoAsiento == eTipoAsiento.Ventas)
+                if (((Asientos)_Documento)._TipoAsiento == eTipoAsiento.AsientoFacturaVenta)
                 {
                     _ControlBorradosDocumentos = false;
                     if (_offlineConfig.CondicionControlDocumentos(new List<string>() { _offlineConfig.SQLString(288) }))
                         _ControlBorradosDocumentos = _offlineConfig.RevisarTablaControl("CTRL_FACV", _Documento._Empresa, _Documento._Factura);
                 }
 
-                if (((Asientos)_Documento)._TipoAsiento == eTipoAsiento.Compras)
+                if (((Asientos)_Documento)._TipoAsiento == eTipoAsiento.AsientoFacturaCompra)
                 {
                     _ControlBorradosDocumentos = false;
                     if (_offlineConfig.CondicionControlDocumentos(new List<string>() { _offlineConfig.SQLString(289) }))
                         _ControlBorradosDocumentos = _offlineConfig.RevisarTablaControl("CTRL_FACC", _Documento._Empresa, _Documento._Factura, "Proveedor", _Documento._Proveedor);
                 }
 
-                if (((Asientos)_Documento)._TipoAsiento != eTipoAsiento.Compras 
-                    && ((Asientos)_Documento)._TipoAsiento != eTipoAsiento.Ventas)
+                if (((Asientos)_Documento)._TipoAsiento != eTipoAsiento.AsientoFacturaCompra 
+                    && ((Asientos)_Documento)._TipoAsiento != eTipoAsiento.AsientoFacturaVenta)
                 {
                     // For entries that are neither sales nor purchases, the flag set from the
                     // entry control table is dropped when the condition for this relation id does
@@ -161,9 +161,9 @@ namespace gardenix.offline.Negocio.Documentos
                 // both flags are then cleared so the next block does not log the same lines twice.
                 if (_ControlBorradosDocumentos && _Documento != null && !string.IsNullOrEmpty(Convert.ToString(_Documento._Numero)) && _Documento._Lineas.Count > 0)
                 {
-                    if (((Asientos)_Documento)._TipoAsiento == eTipoAsiento.Ventas || ((Asientos)_Documento)._TipoAsiento == eTipoAsiento.Compras)
+                    if (((Asientos)_Documento)._TipoAsiento == eTipoAsiento.AsientoFacturaVenta || ((Asientos)_Documento)._TipoAsiento == eTipoAsiento.AsientoFacturaCompra)
                     {
-                        if (((Asientos)_Documento)._TipoAsiento == eTipoAsiento.Ventas)
+                        if (((Asientos)_Documento)._TipoAsiento == eTipoAsiento.AsientoFacturaVenta)
                             ControlBorradoFacturasVenta();
                         else
                             ControlBorradoFacturasCompra();
@@ -234,10 +234,10 @@ namespace gardenix.offline.Negocio.Documentos
 
             if (OFFLINE._Factura != null)
             {
-                switch (OFFLINE._Factura._TipoDocumento)
+                switch ((eTipoDocumento)((dynamic)OFFLINE._Factura)._TipoDocumento)
                 {
-                    case eTipoDocumento.Facturas: { dicTablarel.Add(68, "FACTURAS"); dicTablarel.Add(113, "CLIENTES"); dicTablarel.Add(301, "TPVCONARQUEO"); dicTablarel.Add(326, "TPVSINARQUEO"); break; }
-                    case eTipoDocumento.AbonoVentas: { dicTablarel.Add(216, "FACTURAC"); break; }
+                    case eTipoDocumento.FacturaVenta: { dicTablarel.Add(68, "FACTURAS"); dicTablarel.Add(113, "CLIENTES"); dicTablarel.Add(301, "TPVCONARQUEO"); dicTablarel.Add(326, "TPVSINARQUEO"); break; }
+                    case eTipoDocumento.FacturaCompra: { dicTablarel.Add(216, "FACTURAC"); break; }
                     default:
                         dicTablarel.Add(5, "C_ALBVEN");
                         dicTablarel.Add(68, "FACTURAS");

@@ -88,7 +88,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // Shift-based counts pass "9" and every other type passes "98"; _ControlBorrados uses
             // the same mapping.
-            if (tipoArqueo == TipoArqueo.POR_TURNOS)
+            if (tipoArqueo == TipoArqueo.Arqueados)
             {
                 minRptId = "9";
             }
@@ -104,7 +104,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
             var minRptId = string.Empty;
 
-            if (tipoArqueo == TipoArqueo.POR_TURNOS)
+            if (tipoArqueo == TipoArqueo.Arqueados)
             {
                 minRptId = "9";
             }

@@ -93,7 +93,7 @@ namespace gardenix.offline.Negocio.Mantes
         public bool _ControlPrioridad(TipoArqueo tipoArqueo)
         {
             string cod_control = String.Empty;
-            if (tipoArqueo == TipoArqueo.QDDiario)
+            if (tipoArqueo == TipoArqueo.Arqueados)
             {
                 cod_control = "77";
             }
@@ -113,7 +113,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
 
             string cod_control = String.Empty;
-            if (tipoArqueo == TipoArqueo.QDDiario)
+            if (tipoArqueo == TipoArqueo.Arqueados)
             {
                 cod_control = "74";
             }

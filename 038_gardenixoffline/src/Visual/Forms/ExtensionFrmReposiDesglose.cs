@@ -84,12 +84,12 @@ namespace gardenix.offline.Visual.Forms
                 ["empresa"] = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")),
                 ["caja"] = _oFormReposicionDesglose._Reposicion._Caja,
                 ["moneda"] = Convert.ToString(currentRow.
-                        Cells[frmReposiDesglose.NomColsReposicion.Moneda.ToString()].Value),
+                        Cells[frmReposiDesglose.NomColsReposicion._Moneda.ToString()].Value),
                 ["operario"] = Convert.ToString(currentRow.
-                        Cells[frmReposiDesglose.NomColsReposicion.Operario.ToString()].Value),
+                        Cells[frmReposiDesglose.NomColsReposicion._Operario.ToString()].Value),
                 ["fecha"] = _oFormReposicionDesglose._Reposicion._Fecha,
                 ["linea"] = Convert.ToInt32(currentRow.
-                        Cells[frmReposiDesglose.NomColsReposicion.Linea.ToString()].Value)
+                        Cells[frmReposiDesglose.NomColsReposicion._Linea.ToString()].Value)
             };
 
             if (reposiciones._ControlPrioridad(tAplicarValidacion))
@@ -133,12 +133,12 @@ namespace gardenix.offline.Visual.Forms
                 ["empresa"] = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")),
                 ["caja"] = _oFormReposicionDesglose._Reposicion._Caja,
                 ["moneda"] = Convert.ToString(tdgvRowDelete.
-                    Cells[frmReposiDesglose.NomColsReposicion.Moneda.ToString()].Value),
+                    Cells[frmReposiDesglose.NomColsReposicion._Moneda.ToString()].Value),
                 ["operario"] = Convert.ToString(tdgvRowDelete.
-                    Cells[frmReposiDesglose.NomColsReposicion.Operario.ToString()].Value),
+                    Cells[frmReposiDesglose.NomColsReposicion._Operario.ToString()].Value),
                 ["fecha"] = _oFormReposicionDesglose._Reposicion._Fecha,
                 ["linea"] = Convert.ToInt32(tdgvRowDelete.
-                    Cells[frmReposiDesglose.NomColsReposicion.Linea.ToString()].Value)
+                    Cells[frmReposiDesglose.NomColsReposicion._Linea.ToString()].Value)
             };
 
             // Lines not yet sent are never blocked or recorded, whatever the priority and deletion

@@ -82,10 +82,10 @@ namespace gardenix.offline.Visual.Forms
                 ["empresa"] = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")),
                 ["caja"] = _oFormRetirosDesglose._Retiro._Caja,
                 ["operario"] = Convert.ToString(currentRow.
-                    Cells[frmRetirosDesglose.NomColsRetiro.Operario.ToString()].Value),
+                    Cells[frmRetirosDesglose.NomColsRetiro._Operario.ToString()].Value),
                 ["fecha"] = _oFormRetirosDesglose._Retiro._Fecha,
                 ["linea"] = Convert.ToInt32(currentRow.
-                    Cells[frmRetirosDesglose.NomColsRetiro.Linea.ToString()].Value),
+                    Cells[frmRetirosDesglose.NomColsRetiro._Linea.ToString()].Value),
             };
 
             if (retiros._ControlPrioridad(tAplicarValidacion))
@@ -132,10 +132,10 @@ namespace gardenix.offline.Visual.Forms
                     ["empresa"] = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")),
                     ["caja"] = _oFormRetirosDesglose._Retiro._Caja,
                     ["operario"] = Convert.ToString(tdgvRowDelete.
-                        Cells[frmRetirosDesglose.NomColsRetiro.Operario.ToString()].Value),
+                        Cells[frmRetirosDesglose.NomColsRetiro._Operario.ToString()].Value),
                     ["fecha"] = _oFormRetirosDesglose._Retiro._Fecha,
                     ["linea"] = Convert.ToInt32(tdgvRowDelete.
-                        Cells[frmRetirosDesglose.NomColsRetiro.Linea.ToString()].Value)
+                        Cells[frmRetirosDesglose.NomColsRetiro._Linea.ToString()].Value)
                 };
                 if (retiros._ControlPrioridad(tAplicarValidacion))
                 {

@@ -262,13 +262,13 @@ namespace gardenix.offline.Visual.Forms
             {
                 if (toPagina._NombrePagina == "pgProceso")
                 {
-                    if (teOrigen == FormWizard.eOrigenRevisarControles._LoadWizardPage)
+                    if (teOrigen == FormWizard.eOrigenRevisarControles.SiguienteFinOk)
                         this._Finalizar.Text = "&Ejecutar";
-                    else if (teOrigen == FormWizard.eOrigenRevisarControles._Anterior)
+                    else if (teOrigen == FormWizard.eOrigenRevisarControles.AnteriorFin)
                         this._Finalizar.Text = "&Ejecutar";
                 }
                 base._RevisarControles(teOrigen, toPagina);
-                if (_NivelAcceso == _TiposAccesosPantalla._ACCESO_SOLODISPLAY)
+                if (_NivelAcceso == _TiposAccesosPantalla.SoloLectura)
                 {
                     this._Anterior.Enabled = false;
                     this._Siguiente.Enabled = false;

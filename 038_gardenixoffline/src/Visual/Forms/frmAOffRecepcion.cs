@@ -245,11 +245,11 @@ namespace gardenix.offline.Visual.Forms
             {
                 if (toPagina._NombrePagina == "pgProceso")
                 {
-                    if (teOrigen == FormWizard.eOrigenRevisarControles.ActivePage)
+                    if (teOrigen == FormWizard.eOrigenRevisarControles.SiguienteFinOk)
                     {
                         this._Finalizar.Text = "&Ejecutar";
                     }
-                    else if (teOrigen == FormWizard.eOrigenRevisarControles.Inices)
+                    else if (teOrigen == FormWizard.eOrigenRevisarControles.AnteriorFin)
                     {
                         this._Finalizar.Text = "&Ejecutar";
                     }
@@ -257,7 +257,7 @@ namespace gardenix.offline.Visual.Forms
                 // This runs only on the real finish, after _BeforeFinalizar has cleared
                 // _FinalizarSinSalir. It does not run on the first press that executes the
                 // process.
-                if (!this._FinalizarSinSalir && teOrigen.Equals(FormWizard.eOrigenRevisarControles.Final))
+                if (!this._FinalizarSinSalir && teOrigen.Equals(FormWizard.eOrigenRevisarControles.FinalizarFinOk))
                 {
                     //  Si es una ejecución en modo de configuración inicial, debemos reiniciar la aplicación para que los cambios surtan efecto (hay tablas que quedan guardadas en caché para mejorar velocidad y hasta que no se entre de nuevo 
                     //  en la aplicación no se hacen efectivos algunos cambios).

@@ -148,7 +148,7 @@ namespace gardenix.offline.Visual.Forms
         {
             if (toPagina != null)
             {
-                if (teOrigen.Equals(eOrigenRevisarControles.CerrarFormulario))
+                if (teOrigen.Equals(eOrigenRevisarControles.FinalizarFinOk))
                 {
                     // Closing from any page other than migration exits the whole application.
                     if (!(toPagina._NombrePagina.Equals("pgMigracion")))
@@ -171,7 +171,7 @@ namespace gardenix.offline.Visual.Forms
 
                     // With no access level both navigation buttons stay disabled after the base
                     // checks.
-                    if (_NivelAcceso == _TiposAccesosPantalla.taNinguno)
+                    if (_NivelAcceso == _TiposAccesosPantalla.Denegado)
                     {
                         _Anterior.Enabled = false;
                         _Siguiente.Enabled = false;

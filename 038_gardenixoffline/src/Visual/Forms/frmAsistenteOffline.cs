@@ -219,22 +219,22 @@ namespace gardenix.offline.Visual.Forms
                 case "pgBienvenida":
                     // Every page checks controls against the first page entry, not against the
                     // page just loaded.
-                    _RevisarControles(eOrigenRevisarControles.CargarPagina, _ListaPaginas[0]);
+                    _RevisarControles(eOrigenRevisarControles.SiguienteFinOk, _ListaPaginas[0]);
                     break;
                 case "pgModoOperacion":
-                    _RevisarControles(eOrigenRevisarControles.CargarPagina, _ListaPaginas[0]);
+                    _RevisarControles(eOrigenRevisarControles.SiguienteFinOk, _ListaPaginas[0]);
                     break;
                 case "pgConexiones":
-                    _RevisarControles(eOrigenRevisarControles.CargarPagina, _ListaPaginas[0]);
+                    _RevisarControles(eOrigenRevisarControles.SiguienteFinOk, _ListaPaginas[0]);
                     break;
                 case "pgGrupo":
-                    _RevisarControles(eOrigenRevisarControles.CargarPagina, _ListaPaginas[0]);
+                    _RevisarControles(eOrigenRevisarControles.SiguienteFinOk, _ListaPaginas[0]);
                     break;
                 case "pgComunicaciones":
-                    _RevisarControles(eOrigenRevisarControles.CargarPagina, _ListaPaginas[0]);
+                    _RevisarControles(eOrigenRevisarControles.SiguienteFinOk, _ListaPaginas[0]);
                     break;
                 case "pgResumen":
-                    _RevisarControles(eOrigenRevisarControles.CargarPagina, _ListaPaginas[0]);
+                    _RevisarControles(eOrigenRevisarControles.SiguienteFinOk, _ListaPaginas[0]);
                     break;
             }
             return llRetorno;
@@ -341,18 +341,18 @@ namespace gardenix.offline.Visual.Forms
         {
             if (toPagina._NombrePagina == "pgResumen")
             {
-                if (teOrigen == eOrigenRevisarControles.MostrarPagina)
+                if (teOrigen == eOrigenRevisarControles.SiguienteFinOk)
                 {
                     this._Finalizar.Text = "&Ejecutar";
                 }
-                else if (teOrigen == eOrigenRevisarControles.BotonSiguiente)
+                else if (teOrigen == eOrigenRevisarControles.AnteriorFin)
                 {
                     this._Finalizar.Text = "&Ejecutar";
                 }
             }
 
             // Closing the form exits the whole application, not just this wizard.
-            if (teOrigen.Equals(eOrigenRevisarControles.CerrarFormulario))
+            if (teOrigen.Equals(eOrigenRevisarControles.FinalizarFinOk))
             {
                 FUNCTIONS._CerrarAplicacion();
             }

@@ -60,7 +60,7 @@ namespace gardenix.offline.Visual.UserControls
             this.txtSerieCentral._Mostrar_Mensaje = true;
             this.txtSerieCentral._PermitirConfigUser = true;
             this.txtSerieCentral._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtSerieCentral._Tipo_Visual = brinoria.txtbox.UserControls.txtSerie._Tipos_Visuales.Dspl_LabelCode_Combo_Description;
+            this.txtSerieCentral._Tipo_Visual = brinoria.txtbox.UserControls.txtSerie._Tipos_Visuales.Combo;
             this.txtSerieCentral._UsuarioPermiteConfigUser = false;
             this.txtSerieCentral.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtSerieCentral.Location = new System.Drawing.Point(245, 100);

@@ -263,7 +263,7 @@ namespace gardenix.offline.Visual.UserControls
             this.txtConfiguraciones._Mostrar_Mensaje = true;
             this.txtConfiguraciones._PermitirConfigUser = true;
             this.txtConfiguraciones._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtConfiguraciones._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Nuevo;
+            this.txtConfiguraciones._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtConfiguraciones._UsuarioPermiteConfigUser = false;
             this.txtConfiguraciones.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtConfiguraciones.Location = new System.Drawing.Point(37, 100);

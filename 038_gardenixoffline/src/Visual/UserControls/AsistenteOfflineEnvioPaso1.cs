@@ -55,7 +55,7 @@ namespace gardenix.offline.Visual.UserControls
         {
             InitializeComponent();
             prepararEnvioImagenes();
-            _TiposAccesosPantalla = _TiposAccesosPantalla.CONSULTA;
+            _TiposAccesosPantalla = _TiposAccesosPantalla.SoloLectura;
         }
 
         public _TiposAccesosPantalla _TiposAccesosPantalla;

@@ -169,7 +169,7 @@ namespace gardenix.offline.Visual.UserControls
             this.txtConfiguraciones._Mostrar_Mensaje = true;
             this.txtConfiguraciones._PermitirConfigUser = true;
             this.txtConfiguraciones._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtConfiguraciones._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estilo2;
+            this.txtConfiguraciones._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtConfiguraciones._UsuarioPermiteConfigUser = false;
             this.txtConfiguraciones.Font = new Font("Segoe UI", 9.5F);
             this.txtConfiguraciones.Location = new Point(39, 102);

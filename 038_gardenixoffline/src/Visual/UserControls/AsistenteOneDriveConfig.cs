@@ -50,8 +50,8 @@ namespace gardenix.offline.Visual.UserControls
             // fails only when the line runs.
             this.ControlO365Login = oOneDriveLogin;
             this.ControlO365Login._Empresa = "";
-            this.ControlO365Login._Tipo = TipoConexion.SOLO_ONEDRIVE;
-            this.ControlO365Login._TipoOneDrive = TipoOneDrive.SOLO_EMPRESA;
+            this.ControlO365Login._Tipo = TipoConexion.OneDrive;
+            this.ControlO365Login._TipoOneDrive = TipoOneDrive.ComunicacionesOffline;
             // The company help page is set here; _Binding replaces it with the normal one.
             this.ControlO365Login._WebInfo = brinoria.global.EW_GLOBAL._GetVariable("wc_DescargasSage50").ToString() + "help/onedrive_empresa.html";
 

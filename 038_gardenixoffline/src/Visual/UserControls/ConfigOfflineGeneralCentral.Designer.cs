@@ -73,7 +73,7 @@ namespace gardenix.offline.Visual.UserControls
             this.txtSerie._Mostrar_Mensaje = true;
             this.txtSerie._PermitirConfigUser = true;
             this.txtSerie._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtSerie._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtSerie._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtSerie._UsuarioPermiteConfigUser = false;
             this.txtSerie.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtSerie.Location = new System.Drawing.Point(240, 39);

@@ -87,8 +87,8 @@ namespace gardenix.offline.Visual.UserControls
 
             // Rellenadas
             ControlO365Login._Empresa = "";
-            ControlO365Login._Tipo = TipoConexion.ES_ONEDRIVE;
-            ControlO365Login._TipoOneDrive = TipoOneDrive.CONSUMIDORES;
+            ControlO365Login._Tipo = TipoConexion.OneDrive;
+            ControlO365Login._TipoOneDrive = TipoOneDrive.ComunicacionesOffline;
             ControlO365Login._WebInfo = EW_GLOBAL._GetVariable("wc_DescargasSage50").ToString() + @"help/onedrive_empresa.html";
 
             return oOneDriveLogin;
@@ -155,7 +155,7 @@ namespace gardenix.offline.Visual.UserControls
         public bool ProbarConfiguracion()
         {
             var root_path = "od:\\UnitTestBorrar\\";
-            var file_obj = EW_GLOBAL.O365Factory._NewFileDialog365(TipoConexion.ES_ONEDRIVE, TipoOneDrive.CONSUMIDORES);
+            var file_obj = EW_GLOBAL.O365Factory._NewFileDialog365(TipoConexion.OneDrive, TipoOneDrive.ComunicacionesOffline);
 
             // A leftover test folder from an earlier run is removed first so the create step
             // starts from an empty path.
