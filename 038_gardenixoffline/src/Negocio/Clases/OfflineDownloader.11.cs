@@ -725,7 +725,7 @@ namespace gardenix.offline.Negocio.Clases
                         logDto.TipoDato = tipoDatoDel;
                         if (n > 0)
                         {
-                            logDto.Resultado = (byte)Enums.InfoLogOfflineResultado.INFORMATIVO;
+                            logDto.Resultado = (byte)LogCarga.Trazabilidad;
                             logDto.Detalle = "Se han eliminado " + n + " registros en la tabla " + tabla +
                                 " en el grupo destino. " + Environment.NewLine +
                                 "Dichas eliminaciones se corresponden con datos eliminados en el grupo de empresa origen de los datos recibidos.";
@@ -733,7 +733,7 @@ namespace gardenix.offline.Negocio.Clases
                         }
                         else
                         {
-                            logDto.Resultado = (byte)Enums.InfoLogOfflineResultado.ADVERTENCIA;
+                            logDto.Resultado = (byte)LogCarga.Advertencia;
                             logDto.Detalle = "No se han podido eliminar registros en la tabla " + tabla + " porque no existían " +
                                 "los datos a eliminar en el grupo de empresa destino de la recepción de datos. " + Environment.NewLine +
                                 "Dichas eliminaciones se corresponden con datos eliminados en el grupo de empresa origen de los datos recibidos.";
@@ -744,7 +744,7 @@ namespace gardenix.offline.Negocio.Clases
                     {
                         Log_comoffDto logDto = logRepository.GetDto(datos);
                         logDto.TipoDato = tipoDatoDel;
-                        logDto.Resultado = (byte)Enums.InfoLogOfflineResultado.ERROR;
+                        logDto.Resultado = (byte)LogCarga.Fatal;
                         logDto.Detalle = "Se ha producido un error en la gestión de la tabla Deletenet. Se descartará este registro. Excepción: " + ex.Message;
                         logRepository.Insert(logDto);
                     }
@@ -763,7 +763,7 @@ namespace gardenix.offline.Negocio.Clases
                 {
                     Log_comoffDto logDto = logRepository.GetDto(datos);
                     logDto.TipoDato = tipoDatoDel;
-                    logDto.Resultado = (byte)Enums.InfoLogOfflineResultado.ERROR;
+                    logDto.Resultado = (byte)LogCarga.Fatal;
                     logDto.Detalle = "Se ha producido un error de validación de checksum de seguridad en la tabla Deletenet. Se descartará este registro. Excepción: " + ex.Message;
                     logRepository.Insert(logDto);
                 }
@@ -773,7 +773,7 @@ namespace gardenix.offline.Negocio.Clases
             {
                 Log_comoffDto logDto = logRepository.GetDto(datos);
                 logDto.TipoDato = tipoDatoDel;
-                logDto.Resultado = (byte)Enums.InfoLogOfflineResultado.INFORMATIVO;
+                logDto.Resultado = (byte)LogCarga.Trazabilidad;
                 logDto.Detalle = "Eliminadas las siguientes tareas programadas de configuraciones de comunicaciones: ";
                 
                 foreach (string mst in tareasBorradas)

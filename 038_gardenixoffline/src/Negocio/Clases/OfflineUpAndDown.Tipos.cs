@@ -1,5 +1,5 @@
 // Written from its callers in 038 (OfflineUpAndDown.Definicion_Tipo_Imagen, the image and log steps
-// of OfflineUploader): the image kinds of the IMAGENES table and the result codes of the
+// of OfflineUploader and OfflineDownloader): the image kinds of the IMAGENES table and the result codes of the
 // communications log.
 namespace gardenix.offline.Negocio.Clases
 {
@@ -25,11 +25,12 @@ namespace gardenix.offline.Negocio.Clases
 
 		/// <summary>
 		/// LOG_COMOFF.RESULTADO as the communications log lists it (1 correct, 2 with warnings,
-		/// 3 error).
+		/// 3 error); the receiving steps of OfflineDownloader write all three.
 		/// </summary>
 		internal enum LogCarga
 		{
 			Trazabilidad = 1,
+			Advertencia = 2,
 			Fatal = 3
 		}
 	}

@@ -181,8 +181,8 @@ namespace gardenix.offline.Negocio.Documentos
                 // how the columns are stored. For example, number "123" becomes "       123" if
                 // the padding is on the left.
                 string txtIn = " Where empresa = " + this._extensionDocAlbVentaDA.SQLString((_Documento as obveVanTPV)._Empresa)
-                       + " and numero = " + this._extensionDocAlbVentaDA.SQLString(num, size: 10, filler: ' ', noFillCase: true)
-                       + " and letra = " + this._extensionDocAlbVentaDA.SQLString((_Documento as obveVanTPV)._Letra, size: 2);
+                       + " and numero = " + this._extensionDocAlbVentaDA.SQLString(num, tnLongitud: 10, tcRelleno: ' ', tlIzquierda: true)
+                       + " and letra = " + this._extensionDocAlbVentaDA.SQLString((_Documento as obveVanTPV)._Letra, tnLongitud: 2);
 
                 // A direct invoice is replicated under the invoice and both TPV tables. The TPV
                 // tables are used only when the TPV module is active. A plain note uses C_ALBVEN
@@ -262,8 +262,8 @@ namespace gardenix.offline.Negocio.Documentos
                 }
 
                 string txtIn = " Where empresa = " + this._extensionDocAlbVentaDA.SQLString(toLineaDocumento._Empresa)
-                       + " and numero = " + this._extensionDocAlbVentaDA.SQLString(num, size: 10, filler: ' ', noFillCase: true)
-                       + " and letra = " + this._extensionDocAlbVentaDA.SQLString(toLineaDocumento._Letra, size: 2)
+                       + " and numero = " + this._extensionDocAlbVentaDA.SQLString(num, tnLongitud: 10, tcRelleno: ' ', tlIzquierda: true)
+                       + " and letra = " + this._extensionDocAlbVentaDA.SQLString(toLineaDocumento._Letra, tnLongitud: 2)
                        + " and linia = " + this._extensionDocAlbVentaDA.SQLString(toLineaDocumento._Linea);
 
                 if (OFFLINE._VieneDeFacturaDirecta)
@@ -459,7 +459,7 @@ namespace gardenix.offline.Negocio.Documentos
                         foreach (string tabla in tablas)
                         {
                             txtIn = " Where empresa = " + this._extensionDocAlbVentaDA.SQLString(txtEmpresa)
-                                          + " and factura = " + this._extensionDocAlbVentaDA.SQLString(num, size: 10, filler: ' ', noFillCase: true)
+                                          + " and factura = " + this._extensionDocAlbVentaDA.SQLString(num, tnLongitud: 10, tcRelleno: ' ', tlIzquierda: true)
                                           + " and ejercicio = " + this._extensionDocAlbVentaDA.SQLString(this.cEjercicio)
                                           + " and linea = " + this._extensionDocAlbVentaDA.SQLString(linea);
 
@@ -515,8 +515,8 @@ namespace gardenix.offline.Negocio.Documentos
                         foreach (string tabla in tablas)
                         {
                             txtIn = " Where empresa = " + this._extensionDocAlbVentaDA.SQLString(txtEmpresa)
-                                          + " and numero = " + this._extensionDocAlbVentaDA.SQLString(num, size: 10, filler: ' ', noFillCase: true)
-                                          + " and letra = " + this._extensionDocAlbVentaDA.SQLString(txtLetra, size: 2)
+                                          + " and numero = " + this._extensionDocAlbVentaDA.SQLString(num, tnLongitud: 10, tcRelleno: ' ', tlIzquierda: true)
+                                          + " and letra = " + this._extensionDocAlbVentaDA.SQLString(txtLetra, tnLongitud: 2)
                                           + " and ejercicio = " + this._extensionDocAlbVentaDA.SQLString(this.cEjercicio)
                                           + " and linea = " + this._extensionDocAlbVentaDA.SQLString(linea);
 
@@ -591,8 +591,8 @@ namespace gardenix.offline.Negocio.Documentos
                 if (!_GirosActuales.Contains(_Giro))
                 {
                     txtIn = " Where empresa = " + _extensionDocAlbVentaDA.SQLString((_Documento as obveVanTPV)._Empresa)
-                          + " and numero = " + _extensionDocAlbVentaDA.SQLString(num, size: 10, filler: ' ', noFillCase: true)
-                          + " and letra = " + _extensionDocAlbVentaDA.SQLString((_Documento as obveVanTPV)._Letra, size: 2)
+                          + " and numero = " + _extensionDocAlbVentaDA.SQLString(num, tnLongitud: 10, tcRelleno: ' ', tlIzquierda: true)
+                          + " and letra = " + _extensionDocAlbVentaDA.SQLString((_Documento as obveVanTPV)._Letra, tnLongitud: 2)
                           + " and giro = " + _extensionDocAlbVentaDA.SQLString(_Giro._Giro);
 
                     _offlineConfig.InsertDeleteNet(this._DeleteNetID, txtTabla, "GESTION", "ALB_FPAG", this._TipoBorrado, liOrden, this.cEjercicio, txtIn);
@@ -635,8 +635,8 @@ namespace gardenix.offline.Negocio.Documentos
                 if (!lisRefalbcliActuales.Contains(_IdRefAlbCli))
                 {
                     txtIn = " Where empresa = " + _extensionDocAlbVentaDA.SQLString((_Documento as obveVanTPV)._Empresa)
-                          + " and numero = " + _extensionDocAlbVentaDA.SQLString(num, size: 10, filler: ' ', noFillCase: true)
-                          + " and letra = " + _extensionDocAlbVentaDA.SQLString((_Documento as obveVanTPV)._Letra, size: 2)
+                          + " and numero = " + _extensionDocAlbVentaDA.SQLString(num, tnLongitud: 10, tcRelleno: ' ', tlIzquierda: true)
+                          + " and letra = " + _extensionDocAlbVentaDA.SQLString((_Documento as obveVanTPV)._Letra, tnLongitud: 2)
                           + " and linia = " + _extensionDocAlbVentaDA.SQLString(_IdRefAlbCli);
 
                     _offlineConfig.InsertDeleteNet(this._DeleteNetID, txtTabla, "GESTION", "REFALBCLI", this._TipoBorrado, liOrden, this.cEjercicio, txtIn);

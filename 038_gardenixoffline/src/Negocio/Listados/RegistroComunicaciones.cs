@@ -14,7 +14,7 @@ using brinoria.formul;
 
 namespace gardenix.offline.Negocio.Listados
 {
-	public class RegistroComunicaciones : Clases.Listados
+	public class RegistroComunicaciones : brinoria.listados.Clases.Listados
 	{
         private readonly string _cEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")).Trim();
         private readonly string _cAny = Convert.ToString(EW_GLOBAL._GetVariable("wc_any")).Trim();

@@ -3,6 +3,7 @@ using brinoria.interficies;
 using brinoria.cliente;
 using brinoria.global;
 using System.Collections.Generic;
+using static brinoria.ewbase.ewMante;
 
 namespace gardenix.offline.Negocio.Mantes
 {

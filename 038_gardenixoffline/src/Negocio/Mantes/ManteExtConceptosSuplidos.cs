@@ -2,6 +2,7 @@ using gardenix.offline.DataAccess;
 using brinoria.interficies;
 using brinoria.articulo;
 using System.Collections.Generic;
+using static brinoria.ewbase.ewMante;
 
 namespace gardenix.offline.Negocio.Mantes
 {

@@ -1,6 +1,7 @@
 using gardenix.offline.DataAccess;
 using brinoria.interficies;
 using brinoria.cliente;
+using static brinoria.ewbase.ewMante;
 
 namespace gardenix.offline.Negocio.Mantes
 {

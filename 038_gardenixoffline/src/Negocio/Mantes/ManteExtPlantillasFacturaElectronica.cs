@@ -80,7 +80,7 @@ namespace gardenix.offline.Negocio.Mantes
                     {
                         if (this._offlineConfig.RevisarTablaControlManten(this.tablaExtendida, this.oPlantillaFacturaElectronica._Codigo, "", "empresa", this.cEmpresa))
                         {
-                            this._offlineConfig.InsertDeleteNet("CLIENTES", this.oPlantillaFacturaElectronica._DataBase, this.oPlantillaFacturaElectronica._Tabla, (int)TipoEjecucion.DELETE, this.cEjercicio,
+                            this._offlineConfig.InsertDeleteNet("CLIENTES", this.oPlantillaFacturaElectronica._DataBase, this.oPlantillaFacturaElectronica._Tabla, 1, this.cEjercicio,
                                                                 " where empresa = " + this._manteExtGenericoDA.SQLString(this.oPlantillaFacturaElectronica._Empresa) +
                                                                 " AND codigo = " + this._manteExtGenericoDA.SQLString(this.oPlantillaFacturaElectronica._Codigo));
                         }

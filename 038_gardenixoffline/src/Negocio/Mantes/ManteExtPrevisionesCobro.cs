@@ -142,7 +142,7 @@ namespace gardenix.offline.Negocio.Mantes
                         }
 
                         // INSERT DELETE NET
-                        this._offlineConfig.InsertDeleteNet(this._DeleteNetID, cTabla, this.oPrevisionCobro._DataBase, this.oPrevisionCobro._Tabla, (int)TipoEjecucion.DELETE, this.cEjercicio, cWhere);
+                        this._offlineConfig.InsertDeleteNet(this._DeleteNetID, cTabla, this.oPrevisionCobro._DataBase, this.oPrevisionCobro._Tabla, 1, this.cEjercicio, cWhere);
                     }
 
                     if (!string.IsNullOrEmpty(this.oPrevisionCobro._Codigo))

@@ -131,7 +131,7 @@ namespace gardenix.offline.Negocio.Mantes
                         }
 
                         // INSERT DELETE NET
-                        this._offlineConfig.InsertDeleteNet(this._DeleteNetID, cTabla, this.oPrevisionPago._DataBase, this.oPrevisionPago._Tabla, (int)TipoEjecucion.DELETE, this.cEjercicio, cWhere);
+                        this._offlineConfig.InsertDeleteNet(this._DeleteNetID, cTabla, this.oPrevisionPago._DataBase, this.oPrevisionPago._Tabla, 1, this.cEjercicio, cWhere);
                     }
 
                     if (!string.IsNullOrEmpty(this.oPrevisionPago._Codigo))

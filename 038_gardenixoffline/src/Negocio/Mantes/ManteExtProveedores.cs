@@ -130,7 +130,7 @@ namespace gardenix.offline.Negocio.Mantes
                     {
                         if (this._offlineConfig.RevisarTablaControlManten(this.tablaExtendida, this.oProveedor._Codigo, this.cEjercicio, "", ""))
                         {
-                            this._offlineConfig.InsertDeleteNet("PROVEED", this.oProveedor._DataBase, this.oProveedor._Tabla, (int)TipoEjecucion.DELETE, this.cEjercicio,
+                            this._offlineConfig.InsertDeleteNet("PROVEED", this.oProveedor._DataBase, this.oProveedor._Tabla, 1, this.cEjercicio,
                                                                 " Where codigo = " + this._manteExtGenericoDA.SQLString(this.oProveedor._Codigo));
                         }
 

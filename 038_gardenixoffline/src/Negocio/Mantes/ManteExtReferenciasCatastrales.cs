@@ -80,7 +80,7 @@ namespace gardenix.offline.Negocio.Mantes
                     {
                         if (this._offlineConfig.RevisarTablaControlManten(this.tablaExtendida, this.oReferenciaCatastral._Codigo, "", "", ""))
                         {
-                            this._offlineConfig.InsertDeleteNet("MANTENIMIENTOS", this.oReferenciaCatastral._DataBase, this.oReferenciaCatastral._Tabla, (int)TipoEjecucion.DELETE, this.cEjercicio,
+                            this._offlineConfig.InsertDeleteNet("MANTENIMIENTOS", this.oReferenciaCatastral._DataBase, this.oReferenciaCatastral._Tabla, 1, this.cEjercicio,
                                                                 " where codigo = " + this._manteExtGenericoDA.SQLString(this.oReferenciaCatastral._Codigo));
                         }
 

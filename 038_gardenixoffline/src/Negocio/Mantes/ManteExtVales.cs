@@ -86,8 +86,8 @@ namespace gardenix.offline.Negocio.Mantes
                             // point-of-sale table.
                             if (_offlineConfig.RevisarTablaControl(tablaExtendida, dicValores))
                             {
-                                _offlineConfig.InsertDeleteNet(SageTablas.TPVCONARQUEO.ToString(), ((Vales)_Mante)._DataBase, ((Vales)_Mante)._Tabla, 2, cEjercicio, where);
-                                _offlineConfig.InsertDeleteNet(SageTablas.TPVSINARQUEO.ToString(), ((Vales)_Mante)._DataBase, ((Vales)_Mante)._Tabla, 2, cEjercicio, where);
+                                _offlineConfig.InsertDeleteNet("TPVCONARQUEO", ((Vales)_Mante)._DataBase, ((Vales)_Mante)._Tabla, 2, cEjercicio, where);
+                                _offlineConfig.InsertDeleteNet("TPVSINARQUEO", ((Vales)_Mante)._DataBase, ((Vales)_Mante)._Tabla, 2, cEjercicio, where);
                             }
                             revisarEliminado = true;
                         }

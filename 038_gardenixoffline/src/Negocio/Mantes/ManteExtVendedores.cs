@@ -117,7 +117,7 @@ namespace gardenix.offline.Negocio.Mantes
                         // the control row is removed either way.
                         if (_offlineConfig.RevisarTablaControlManten(tablaExtendida, oVendedor._Codigo, cEjercicio, "", ""))
                         {
-                            _offlineConfig.InsertDeleteNet(SageTablas.CLIENTES.ToString(), oVendedor._DataBase, oVendedor._Tabla, 1, cEjercicio, " where codigo = " + DB.SQLString(oVendedor._Codigo));
+                            _offlineConfig.InsertDeleteNet("CLIENTES", oVendedor._DataBase, oVendedor._Tabla, 1, cEjercicio, " where codigo = " + DB.SQLString(oVendedor._Codigo));
                         }
                         _offlineConfig.DeleteTablaControlManten(tablaExtendida, oVendedor._Codigo, "", cEjercicio, "", "");
                     }
@@ -135,7 +135,7 @@ namespace gardenix.offline.Negocio.Mantes
             // gives two entries with orders n and n+1.
             if (bControlBorrados)
             {
-                string tipoTabla = SageTablas.CLIENTES.ToString();
+                string tipoTabla = "CLIENTES";
                 string rndId = _offlineConfig.GenerarRandomId();
                 int nOrden = _offlineConfig.GetNewOrdenDeleteNet(tipoTabla);
                 foreach (int linea in listaComisiones)
@@ -143,7 +143,7 @@ namespace gardenix.offline.Negocio.Mantes
                     if (!idsComisiones.Contains(linea))
                     {
                         string where = $" WHERE linea = {linea} AND vendedor = {DB.SQLString(oVendedor._Codigo)}";
-                        _offlineConfig.InsertDeleteNet(rndId, tipoTabla, SageTablas.COMUNES.ToString(), "ART_COMI", 0, nOrden, cEjercicio, where);
+                        _offlineConfig.InsertDeleteNet(rndId, tipoTabla, "COMUNES", "ART_COMI", 0, nOrden, cEjercicio, where);
                         nOrden++;
                     }
                 }
