@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CallaBex.S50.DataAccess.Repository;
 using CallaBex.S50.DataAccess;
-using CallaBex.S50.DataAccess.Schema;
-using CallaBex.S50.DataAccess.Repository.Dynamic;
 using System.Data.Entity;
 using System.Collections;
 using gardenix.offline.DataAccess.Model;

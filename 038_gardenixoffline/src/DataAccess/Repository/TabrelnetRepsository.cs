@@ -4,8 +4,6 @@ using System.Linq;
 using System.Data;
 using CallaBex.S50.DataAccess.Repository;
 using CallaBex.S50.DataAccess;
-using CallaBex.S50.DataAccess.Schema;
-using CallaBex.S50.DataAccess.Repository.Dynamic;
 using System.Data.Entity;
 using System.Collections;
 using gardenix.offline.DataAccess.Model;

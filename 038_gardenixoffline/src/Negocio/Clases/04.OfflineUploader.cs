@@ -26,7 +26,6 @@ namespace gardenix.offline.Negocio.Clases
     using System.IO.Compression;
     using Sage.Zip;
     using brinoria.ewbase.Clases;
-    using CallaBex.S50.DataAccess.Helpers;
 
     internal partial class OfflineUploader : OfflineUpAndDown
     {

@@ -247,7 +247,7 @@ namespace gardenix.offline.Negocio.Clases
                             // The series, the third part, is trimmed and left-padded to the
                             // configured SERIE length so the key matches the stored value; with a
                             // length of 2, "A " becomes " A".
-                            ldrParte["clave"] = lcClaves[0] + "|" + lcClaves[1] + "|" + lcClaves[2].Trim().PadLeft(Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.LenSERIE)));
+                            ldrParte["clave"] = lcClaves[0] + "|" + lcClaves[1] + "|" + lcClaves[2].Trim().PadLeft(Convert.ToInt32(EW_GLOBAL._GetLenCampo(brinoria.global.Diccionarios.KeyDiccionarioLenCampos.wn_serie)));
                         }
                     }
                     break;

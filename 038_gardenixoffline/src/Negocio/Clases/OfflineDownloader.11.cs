@@ -109,7 +109,7 @@ namespace gardenix.offline.Negocio.Clases
                                 sqlBorrado += " DELETE FROM " + DB.SQLDatabase("LOTES", "COSTELOT") + sql + " AND EJERCICIO = '" + ejercicio + "' ;";
                                 
                                 sql = row.Field<string>("sql").TrimEnd();
-                                sql = sql.Replace("codigo", "LEFT(codigo," + EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Articulo) + ")");
+                                sql = sql.Replace("codigo", "LEFT(codigo," + EW_GLOBAL._GetLenCampo(brinoria.global.Diccionarios.KeyDiccionarioLenCampos.wn_articulo) + ")");
                                 sqlBorrado += " DELETE FROM " + DB.SQLDatabase("LOTES", "MULTICAM") + sql + " AND FICHERO = 'ARTLOTES' ;";
                             }
                             

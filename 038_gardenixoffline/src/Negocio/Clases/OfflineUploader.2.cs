@@ -146,7 +146,7 @@ namespace gardenix.offline.Negocio.Clases
                 {
                     var logDto = logRepository.GetDto(datosResultado);
                     logDto.TipoDato = "01";
-                    logDto.Resultado = (int)EnumResultado.Error;
+                    logDto.Resultado = (int)LogCarga.Fatal;
                     logDto.Detalle = "Error al leer la configuración de la variable " + EnumVariables.BACKUP_RECEP;
                     logRepository.Insert(logDto);
                 }
@@ -456,7 +456,7 @@ namespace gardenix.offline.Negocio.Clases
             {
                 Log_comoffDto logDtoError = logRepository.GetDto(datos);
                 logDtoError.TipoDato = cTipoLog;
-                logDtoError.Resultado = (int)EnumResultado.Debug;
+                logDtoError.Resultado = (int)LogCarga.Trazabilidad;
                 logDtoError.Detalle = "No existe la base de datos " + registro._DBSecundaria + ".";
                 logRepository.Insert(logDtoError);
                 return;
@@ -574,8 +574,8 @@ namespace gardenix.offline.Negocio.Clases
             // inverted, so each side only sends deletions for the tables it has priority over.
             bool tlPrioridadxGrupo = datos._IsCentral ? Convert.ToBoolean(registro._Prioridad) : !Convert.ToBoolean(registro._Prioridad);
             // With send type 2 every table with priority gets its deletions managed; with send
-            // type 1 only the groups DeleteHijos and DeleteMaestros do.
-            if (tlPrioridadxGrupo && (datos._TipoCom == 2 || (datos._TipoCom == 1 && (registro._IdGrupo == (int)EnumGruposEnvio.DeleteHijos || registro._IdGrupo == (int)EnumGruposEnvio.DeleteMaestros))))
+            // type 1 only the groups 3 and 4 (deletions of child and master tables) do.
+            if (tlPrioridadxGrupo && (datos._TipoCom == 2 || (datos._TipoCom == 1 && (registro._IdGrupo == 3 || registro._IdGrupo == 4))))
             {
                 Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, registro._Nombre, dicDt, registro);
             }

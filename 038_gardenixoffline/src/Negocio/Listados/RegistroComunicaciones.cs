@@ -211,10 +211,10 @@ namespace gardenix.offline.Negocio.Listados
                 _Filtros["FechaHasta"] = _Filtros["FechaHasta"]?.ToString() + " 23:59:59";
             }
 
-            _cFiltros = _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.entre, "l", "fecha", _Operador_Condicional.and);
-            var lcFiltrodescr = _Filtro_String(_Filtros, _Tipo_Filtro_String.entre, "l", "multconf", _Operador_Condicional.and, false);
-            var lcFiltrosucur = _Filtro_String(_Filtros, _Tipo_Filtro_String.multiseleccion, "l", "sucursal", _Operador_Condicional.and, false);
-            var lcFiltroTipodat = _Filtro_String(_Filtros, _Tipo_Filtro_String.tipodato, "l", "tipodato", _Operador_Condicional.and, false);
+            _cFiltros = _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "l", "fecha", _Operador_Condicional.And);
+            var lcFiltrodescr = _Filtro_String(_Filtros, "multconf", "l", "multconf", _Operador_Condicional.And, false);
+            var lcFiltrosucur = _Filtro_String(_Filtros, "sucursal", "l", "sucursal", _Operador_Condicional.And, false);
+            var lcFiltroTipodat = _Filtro_String(_Filtros, "tipodato", "l", "tipodato", _Operador_Condicional.And, false);
 
             if (!string.IsNullOrWhiteSpace(lcFiltrodescr))
             {

@@ -82,7 +82,7 @@ namespace gardenix.offline.Negocio.Mantes
                         {
                             // The deletion is queued only while the record still exists, in the
                             // Before phase.
-                            _offlineConfig.InsertDeleteNet("MANTENIMIENTOS", oFormaCobro._DataBase, oFormaCobro._Tabla, (int)DeleteNet.Registros, cEjercicio, " where codigo = " +
+                            _offlineConfig.InsertDeleteNet("MANTENIMIENTOS", oFormaCobro._DataBase, oFormaCobro._Tabla, 1, cEjercicio, " where codigo = " +
                                     _manteExtGenericoDA.SQLString(oFormaCobro._Codigo));
                         }
                         // The control row is removed even when no deletion was queued, so the code

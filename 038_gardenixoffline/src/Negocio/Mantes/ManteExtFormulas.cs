@@ -123,7 +123,7 @@ namespace gardenix.offline.Negocio.Mantes
                         {
                             // The formula code is the article code, so the condition filters on
                             // formula = article within the company.
-                            _offlineConfig.InsertDeleteNet("ARTICULO", ((brinoria.interficies.IFormula)_Mante)._DataBase, ((brinoria.interficies.IFormula)_Mante)._Tabla, (int)DeleteNet.Registros, cEjercicio, " where empresa = " +
+                            _offlineConfig.InsertDeleteNet("ARTICULO", ((brinoria.interficies.IFormula)_Mante)._DataBase, ((brinoria.interficies.IFormula)_Mante)._Tabla, 1, cEjercicio, " where empresa = " +
                                 _manteExtGenericoDA.SQLString(((brinoria.interficies.IFormula)_Mante)._Empresa) +
                                 " AND formula = " + _manteExtGenericoDA.SQLString(((brinoria.interficies.IFormula)_Mante)._Articulo));
                         }

@@ -1,6 +1,7 @@
 using brinoria.cliente;
 using brinoria.interficies;
 using gardenix.offline.DataAccess;
+using brinoria.contabilidad;
 
 namespace gardenix.offline.Negocio.Mantes
 {

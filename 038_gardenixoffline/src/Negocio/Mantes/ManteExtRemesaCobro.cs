@@ -3,7 +3,6 @@ using brinoria.interficies;
 using brinoria.ewbase;
 using gardenix.offline.DataAccess;
 using CallaBex.S50.DataAccess;
-using CallaBex.S50.DataAccess.Util;
 using brinoria.images;
 using static brinoria.contabilidad.RemesaBancariaCobro;
 

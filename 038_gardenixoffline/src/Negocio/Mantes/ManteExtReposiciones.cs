@@ -65,8 +65,8 @@ namespace gardenix.offline.Negocio.Mantes
                 // check returns true for this record.
                 if (_offlineConfig.RevisarTablaControl(tablaExtendida, filtros))
                 {
-                    _offlineConfig.InsertDeleteNet(acTrabajo: "TPVCONARQUEO", gCanal: "TPV", gNumCaja: "REPOSI", lAccion: (int)AdmDocuments.TypeOffline.DELETE, AnyEje: cEjercicio, condicion: querySelectN);
-                    _offlineConfig.InsertDeleteNet(acTrabajo: "TPVSINNARQUEO", gCanal: "TPV", gNumCaja: "REPOSI", lAccion: (int)AdmDocuments.TypeOffline.DELETE, AnyEje: cEjercicio, condicion: querySelectN);
+                    _offlineConfig.InsertDeleteNet(claveTab: "TPVCONARQUEO", baseDatos: "TPV", tabla: "REPOSI", tipo: 2, ejercicio: cEjercicio, where: querySelectN);
+                    _offlineConfig.InsertDeleteNet(claveTab: "TPVSINARQUEO", baseDatos: "TPV", tabla: "REPOSI", tipo: 2, ejercicio: cEjercicio, where: querySelectN);
                 }
 
                 // Control entries are cleared for every record, whether or not a delete was

@@ -13,7 +13,7 @@ namespace gardenix.offline.Negocio.Mantes
 
         private readonly string tablaExtendida = "CTRL_TPRET";
         private readonly int idTabrel = 122;
-        brinoria.cliente.TipoRetencion oTipoRetencion;
+        brinoria.contabilidad.TipoRetencion oTipoRetencion;
 
         public ManteExtTiposRetencion(brinoria.interficies.IMante _mantePrincipal, gardenix.offline.DataAccess.IManteExtGenericoDA manteExtGenericoDA)
             : this(manteExtGenericoDA)
@@ -34,7 +34,7 @@ namespace gardenix.offline.Negocio.Mantes
                 var mapTabla = new Dictionary<string, string>
                     {
                         {"ejercicio", _manteExtGenericoDA.SQLString(cEjercicio)},
-                        {"codigo", _manteExtGenericoDA.SQLString(((brinoria.cliente.TipoRetencion)_Mante)._Codigo)}
+                        {"codigo", _manteExtGenericoDA.SQLString(((brinoria.contabilidad.TipoRetencion)_Mante)._Codigo)}
                     };
                 SoloLecturaOffline(new List<string> { _manteExtGenericoDA.SQLString(idTabrel) }, tablaExtendida, mapTabla);
             }
@@ -46,12 +46,12 @@ namespace gardenix.offline.Negocio.Mantes
         {
             Boolean b = true;
             // Unsaved or loading records skip all logging and return true.
-            if (((brinoria.ewbase.ewMante)(brinoria.cliente.TipoRetencion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo &&
-                ((brinoria.ewbase.ewMante)(brinoria.cliente.TipoRetencion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
+            if (((brinoria.ewbase.ewMante)(brinoria.contabilidad.TipoRetencion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo &&
+                ((brinoria.ewbase.ewMante)(brinoria.contabilidad.TipoRetencion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // Cached so the Before and After passes see the same record.
                 if (oTipoRetencion == null)
-                    oTipoRetencion = (brinoria.cliente.TipoRetencion)_Mante;
+                    oTipoRetencion = (brinoria.contabilidad.TipoRetencion)_Mante;
                 // This is the value returned; the logging steps do not change it.
                 b = base._Delete();
                 if (!string.IsNullOrEmpty(oTipoRetencion._Codigo))

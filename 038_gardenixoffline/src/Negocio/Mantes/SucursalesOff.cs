@@ -641,7 +641,7 @@ namespace gardenix.offline.Negocio.Mantes
                 String tcComand = EW_GLOBAL._GetVariable("wc_any").ToString();
                 // The row is identified by branch and line number.
                 String tcWhere = " Where sucursal = " + DB.SQLString(toItem._Sucursal) + " and linia = " + DB.SQLString(toItem._Linia);
-                _offlineConfig.InsertDeleteNet("OFFLINE", "OFFLINE", "SUCURLET", (int)_MarcaNet.Delete, tcComand, tcWhere);
+                _offlineConfig.InsertDeleteNet("OFFLINE", "OFFLINE", "SUCURLET", 1, tcComand, tcWhere);
                 return base._DeleteItem(toItem);
             }
 
@@ -989,7 +989,7 @@ namespace gardenix.offline.Negocio.Mantes
             {
                 String tcComand = EW_GLOBAL._GetVariable("wc_any").ToString();
                 String tcWhere = " Where sucursal = " + DB.SQLString(toItem._Sucursal) + " and linia = " + DB.SQLString(toItem._Linia);
-                _offlineConfig.InsertDeleteNet("OFFLINE", "OFFLINE", "SUCURALM", (int)_MarcaNet.Delete, tcComand, tcWhere);
+                _offlineConfig.InsertDeleteNet("OFFLINE", "OFFLINE", "SUCURALM", 1, tcComand, tcWhere);
                 return base._DeleteItem(toItem);
             }
 
@@ -1309,7 +1309,7 @@ namespace gardenix.offline.Negocio.Mantes
             {
                 String tcComand = EW_GLOBAL._GetVariable("wc_any").ToString();
                 String tcWhere = " Where sucursal = " + DB.SQLString(toItem._Sucursal) + " and linia = " + DB.SQLString(toItem._Linia);
-                _offlineConfig.InsertDeleteNet("OFFLINE", "OFFLINE", "SUCURCAJA", (int)_MarcaNet.Delete, tcComand, tcWhere);
+                _offlineConfig.InsertDeleteNet("OFFLINE", "OFFLINE", "SUCURCAJA", 1, tcComand, tcWhere);
                 return base._DeleteItem(toItem);
             }
 
