@@ -892,7 +892,7 @@ namespace gardenix.offline.DataAccess.Clases
 
                                         // Update first and insert only when no row matched idconf,
                                         // so a repeated import does not add a second MULTCONF row.
-                                        DB.SQLExec(lcSqlCmd,ref rows);
+                                        DB.SQLExec(lcSqlCmd,out rows);
 
                                         if (rows == 0)
                                         {

@@ -21,7 +21,7 @@ namespace gardenix.offline.DataAccess.Repository
 		/// </summary>
 		public int NextId()
 		{
-			var maxId = (from o in _dbSet select o.IDCONF).Max();
+			var maxId = (from o in _dbSet select (int?)o.IDCONF).Max();
 			return maxId.GetValueOrDefault() + 1;
 		}
 		/// <summary>

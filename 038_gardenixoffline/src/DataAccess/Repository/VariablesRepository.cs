@@ -294,7 +294,7 @@ namespace gardenix.offline.DataAccess.Repository
             int ASigueIds = 10;
             int maxId = 0;
             // An empty table gives null from Max, which becomes 0, so the first id is 10.
-            maxId = _dbSet.Max(x => x.ID) ?? 0;
+            maxId = _dbSet.Max(x => (int?)x.ID) ?? 0;
             maxId = Math.Max(maxId, this.maxUsedNewId);
             this.maxUsedNewId = maxId + ASigueIds;
             return this.maxUsedNewId;

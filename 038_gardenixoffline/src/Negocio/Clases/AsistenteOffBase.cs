@@ -769,7 +769,7 @@ namespace gardenix.offline.Negocio.Clases
                 i++;
             }
 
-            string inCondition = "({0})".FormatStr(concat.ToString());
+            string inCondition = string.Format("({0})", concat.ToString());
 
             return _asistenteOfflineDA.GetClaves(inCondition, where);
         }

@@ -55,7 +55,7 @@ namespace gardenix.offline.Negocio.Clases
 		public bool Download_Control_Files()
 		{
 			OfflineUpAndDown._offBase = this;
-			return  OfflineDownloader.Download_Control_Files(IdConf);
+			return  OfflineDownloader.Download_Control_Files(IdConf, CodigoSucursal);
 		}
 
 
@@ -125,11 +125,11 @@ namespace gardenix.offline.Negocio.Clases
         }
 
         /// <summary>
-        /// Always reports with the DownAnterior type, whatever kind of receive actually ran.
+        /// Always reports with the receive type (3), whatever kind of receive actually ran.
         /// </summary>
         public void MostrarResultado(string mensaje, int nResult, string tcIdlog, int tnIdConf)
         {
-            OfflineUpAndDown.MostrarResultado(mensaje, nResult, (int)clsOfflineUtils.UpDwTipo.DownAnterior, this.IsCentral, tcIdlog, tnIdConf);
+            OfflineUpAndDown.MostrarResultado(mensaje, nResult, 3, this.IsCentral, tcIdlog, tnIdConf);
         }
 
     }

@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using ew = brinoria;
+using gardenix.offline.DataAccess.Model;
 
 namespace gardenix.offline.Negocio.Clases
 {
@@ -379,7 +380,7 @@ namespace gardenix.offline.Negocio.Clases
                 // skipped.
                 resultado = resultado && OfflineUploader.Upload_Offline_Files(
                     null, DateTime.MinValue, DateTime.MinValue, DateTime.MaxValue,
-                    codigoSucursal, enviarImagenes, esUltimoEnvioAlCambiarmodoOp: false, isConsole: false, idConfiguracion, false, prioridadesEnvioSucursal);  
+                    codigoSucursal, enviarImagenes, tlAnterior: false, isCentral: false, idConfiguracion, false, prioridadesEnvioSucursal);  
             }
 
             return resultado;

@@ -248,7 +248,7 @@ namespace gardenix.offline.Negocio.Clases
                                     (tipo == 2 ? tipo == 0 ? "" : ", HORA_REC = ''" : " , HORA_REC = " + DB.SQLString(lcHoraEnvio)) +
                                     " , REC_STOCK = " + DB.SQLString(dataRow["REC_STOCK"]) + lcWhere +
                                     Environment.NewLine,
-                        ref rows);
+                        out rows);
 
                         if (rows == 0)
                         {
@@ -397,7 +397,7 @@ namespace gardenix.offline.Negocio.Clases
                                    " Update " + lcTablaBBDD + " Set IDCONF = " + DB.SQLString(dataRow["IDCONF"]) +
                                                                 " , SELENVIAR = " + DB.SQLString(dataRow["SELRECIBIR"]) +
                                                                 " , SELRECIBIR = " + DB.SQLString(dataRow["SELENVIAR"]) + lcWhere,
-                        ref rowaffect);
+                        out rowaffect);
 
                         if (rowaffect == 0)
                         {

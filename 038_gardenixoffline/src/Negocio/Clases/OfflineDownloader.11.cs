@@ -719,7 +719,7 @@ namespace gardenix.offline.Negocio.Clases
 
                     try
                     {
-                        DB.SQLExec(sqlBorrado, ref n);
+                        DB.SQLExec(sqlBorrado, out n);
                         
                         Log_comoffDto logDto = logRepository.GetDto(datos);
                         logDto.TipoDato = tipoDatoDel;

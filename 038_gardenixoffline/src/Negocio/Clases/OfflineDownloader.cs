@@ -73,28 +73,28 @@ namespace gardenix.offline.Negocio.Clases
       _PorcenProgreso = IncrementarBarraProgreso();
 
       DataTable sucursalM = GetTablaOffline("OFFLINE", "SUCURALM", FormatoExportacion.XML, datos, logRepository);
-      InsertarTablaBaseDatosBulk(sucursalM, "OFFLINE", "SUCURALM");
+      InsertarTablaBaseDatosBulk(sucursalM, "OFFLINE", "SUCURALM", false, true);
 
       _TextStepDetalle = "Recibiendo fichero sucurlet.xml";
       _TextStepProgreso = _TextStepDetalle;
       _PorcenProgreso = IncrementarBarraProgreso();
 
       DataTable sucurlet = GetTablaOffline("OFFLINE", "SUCURLET", FormatoExportacion.XML, datos, logRepository);
-      InsertarTablaBaseDatosBulk(sucurlet, "OFFLINE", "SUCURLET");
+      InsertarTablaBaseDatosBulk(sucurlet, "OFFLINE", "SUCURLET", false, true);
 
       _TextStepDetalle = "Recibiendo fichero sucurcaja.xml";
       _TextStepProgreso = _TextStepDetalle;
       _PorcenProgreso = IncrementarBarraProgreso();
 
       DataTable sucurcaja = GetTablaOffline("OFFLINE", "SUCURCAJA", FormatoExportacion.XML, datos, logRepository);
-      InsertarTablaBaseDatosBulk(sucurcaja, "OFFLINE", "SUCURCAJA");
+      InsertarTablaBaseDatosBulk(sucurcaja, "OFFLINE", "SUCURCAJA", false, true);
 
       _TextStepDetalle = "Recibiendo fichero sucursales.xml";
       _TextStepProgreso = _TextStepDetalle;
       _PorcenProgreso = IncrementarBarraProgreso();
 
       DataTable sucursales = GetTablaOffline("OFFLINE", "SUCURSALES", FormatoExportacion.XML, datos, logRepository);
-      InsertarTablaBaseDatosBulk(sucursales, "OFFLINE", "SUCURSALES");
+      InsertarTablaBaseDatosBulk(sucursales, "OFFLINE", "SUCURSALES", false, true);
 
       // VARIABLES is read here so that ULTIMOLOG is already stored before any data file is
       // processed.
@@ -130,7 +130,7 @@ namespace gardenix.offline.Negocio.Clases
         {
           if (offvar.Field<string>("VARIABLE").Trim() == "ULTIMOLOG")
           {
-            _offlineConfig.InsertOrUpdateVariable(EnumVariables.ULTIMOLOG, offvar.Field<string>("VALOR").Trim());
+            _offlineConfig.InsertOrUpdateVariable(EnumVariables.ULTIMOLOG, offvar.Field<string>("VALOR").Trim(), "C");
             try
             {
               // A value that is not an integer, such as "abc", falls back to 6. The raw text has

@@ -54,7 +54,7 @@ namespace gardenix.offline.Negocio.Clases
 		internal static string _cAny { get; } = EW_GLOBAL._GetVariable("wc_any").ToString();
 		internal static string _cEmpresa { get; } = EW_GLOBAL._GetVariable("wc_empresa").ToString();
 		internal static string _cCaja { get; } = EW_GLOBAL._GetVariable("wc_cajatpv").ToString();
-		internal static string _cIdLog { get; } = String.Empty;
+		internal static string _cIdLog { get; set; } = String.Empty;
 		internal static string _cTempFolderName { get; set; } = "";
 		internal static string _cTempFileName { get; set; } = "";
 		internal static string _cRaizDataBaseTemporal { get; set; } = "";
@@ -68,7 +68,7 @@ namespace gardenix.offline.Negocio.Clases
 		internal const OfflineUpAndDown.FormatoExportacion _formatoExportacionPredeterminado = OfflineUpAndDown.FormatoExportacion.XML;
 		private static OfflineInfoConfig _oInfoConfig = null;
 		private static readonly Dictionary<int, Lazy<IOfflineUpAndDown>> _dicImplementaciones = new Dictionary<int, Lazy<IOfflineUpAndDown>>();
-		internal static OfflineConfig _offlineConfig { get; } = DependencyInjector.Instance.Retrieve<OfflineConfig>();
+		internal static OfflineConfig _offlineConfig { get; set; } = DependencyInjector.Instance.Retrieve<OfflineConfig>();
 		public static int IdConf { get; set; } = 0;
 
 		protected internal static event _Mostrar_Progreso _Mostrar_Progreso_Async;
@@ -523,7 +523,7 @@ namespace gardenix.offline.Negocio.Clases
 			//Descargamos el fichero okfiles
 			if (!File.Exists(Path.Combine(TempFolderName, tcFiltro)))
 			{
-				UploadManager.Descargar_Fichero(TempFolderName, tcFiltro, lcSucursal, datos._IdConf, sobreescribir: true);
+				UploadManager.Descargar_Fichero(TempFolderName, tcFiltro, lcSucursal, datos._IdConf, deleteSource: true);
 			}
 			return true;
 		}
@@ -544,7 +544,7 @@ namespace gardenix.offline.Negocio.Clases
 			{
 				// Returning false here means the connection was lost, and the caller should stop
 				// processing this table.
-				if (!UploadManager.Descargar_Fichero(TempFolderName, tcFiltro, lcSucursal, datos._IdConf))
+				if (!UploadManager.Descargar_Fichero(TempFolderName, tcFiltro, lcSucursal, datos._IdConf, false))
 				{
 					//Si se ha peridido la conexion para la tabla lo indicamos con el aviso tlBreak=True
 					return (false);
@@ -573,7 +573,7 @@ namespace gardenix.offline.Negocio.Clases
 			{
 				// A zip is downloaded, but the existence check is on the unzipped file. Unless
 				// Descargar_Fichero extracts it, a first call returns null.
-				if (!UploadManager.Descargar_Fichero(TempFolderName, nombreTabla + "." + formatoExportacion.ToString() + ".zip", lcSucursal, datos._IdConf, sobreescribir: true))
+				if (!UploadManager.Descargar_Fichero(TempFolderName, nombreTabla + "." + formatoExportacion.ToString() + ".zip", lcSucursal, datos._IdConf, deleteSource: true))
 				{
 					//Si se ha peridido la conexion para la tabla lo indicamos con el aviso tlBreak=True
 					return (null);

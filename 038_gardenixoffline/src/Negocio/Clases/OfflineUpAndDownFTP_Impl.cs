@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using Sage.Zip;
 using System.Windows;
 using brinoria.db;
+using System.Windows.Forms;
 
 namespace gardenix.offline.Negocio.Clases
 {

@@ -7,7 +7,6 @@ using gardenix.offline.DataAccess.Repository;
 
 namespace gardenix.offline.Negocio.Clases
 {
-    [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
     internal partial class OfflineUploader : OfflineUpAndDown
     {
         /// <summary>

@@ -17,7 +17,6 @@ using System.Text;
 
 namespace gardenix.offline.Negocio.Clases
 {
-    [ExcludeFromCodeCoverage]
     internal partial class OfflineUploader : OfflineUpAndDown
     {
         internal static bool Upload_Control_Files(int nTipoCom, bool isCentral, int tnIdConf)

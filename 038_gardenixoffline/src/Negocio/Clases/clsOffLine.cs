@@ -303,7 +303,7 @@ namespace gardenix.offline.Negocio.Clases
                     zip.Password = "<zip-password>";
                     zip.RestoreDateTimeOnExtract = true;
 
-                    zip.Extract(tcNombreCarpetaOut, ExtractSaveSettings.OverwriteAll, "", ""); // Extraer archivos descomprimidos en la carpeta destino
+                    zip.Extract(tcNombreCarpetaOut, (byte)ICSharpCode.SharpZipLib.Zip.FastZip.Overwrite.Always, "", ""); // Extraer archivos descomprimidos en la carpeta destino
                 }
                 catch (Exception ex)
                 {

@@ -466,7 +466,7 @@ namespace gardenix.offline.Negocio.Clases
                     if (DB.SQLDatabaseExist(modulo["nombre"].ToString().Trim()))
                     {
                         DB.SQLExec("SELECT clave, db, fichero, nombre, 0 AS ancho, cast(1 as bit) as borrar FROM " +
-                            DB.SQLDatabase(modulo["nombre"].ToString().Trim(), "CONFIG") + " WHERE principal = 1", ref laModulos, true);
+                            DB.SQLDatabase(modulo["nombre"].ToString().Trim(), "CONFIG") + " WHERE principal = 1", ref laModulos, 0, true);
                     }
                 }
             }

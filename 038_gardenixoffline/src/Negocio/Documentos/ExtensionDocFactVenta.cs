@@ -5,7 +5,6 @@ using System.Linq;
 using gardenix.offline.Negocio.Clases;
 using brinoria.@global;
 using brinoria.docsven;
-using brinoria.docsven.Docsven.PaymentsInstructions;
 using static brinoria.docsven.Docsven.ReferenciasCliente;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;

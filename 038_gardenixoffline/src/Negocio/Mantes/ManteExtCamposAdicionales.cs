@@ -50,7 +50,7 @@ namespace gardenix.offline.Negocio.Mantes
                 // The exercise-keyed control check always runs; the lots check below is added only
                 // when the lots module is active and this field uses lots.
                 SoloLecturaOffline(new List<string>() { "17" }, "CTRL_MCAM", identificadorNew);
-                if (_lLotes && _Mante._Lotes)
+                if (_lLotes && ((CamposAdicionales)_Mante)._Lotes)
                 {
                     identificadorNew = new Dictionary<string, string>() { { "codigo", _manteExtGenericoDA.SQLString(_Mante._Codigo) } };
                     SoloLecturaOffline(new List<string>() { "199" }, "CTRL_MCAML", identificadorNew);
@@ -79,9 +79,9 @@ namespace gardenix.offline.Negocio.Mantes
                     {
                         // Lots fields are keyed by code alone, so the exercise is left empty for
                         // the lots table.
-                        string tablaControlManten = _lLotes && _Mante._Lotes ? "ctrl_mcaml" : "ctrl_mcam";
-                        int idTabrel = _lLotes && _Mante._Lotes ? 199 : 17;
-                        string ejercicio = _lLotes && _Mante._Lotes ? string.Empty : cEjercicio;
+                        string tablaControlManten = _lLotes && ((CamposAdicionales)_Mante)._Lotes ? "ctrl_mcaml" : "ctrl_mcam";
+                        int idTabrel = _lLotes && ((CamposAdicionales)_Mante)._Lotes ? 199 : 17;
+                        string ejercicio = _lLotes && ((CamposAdicionales)_Mante)._Lotes ? string.Empty : cEjercicio;
                         if (_offlineConfig.CondicionControlMantenimiento(idTabrel))
                         {
                             if (_offlineConfig.RevisarTablaControlManten(tablaControlManten, oCampoAdicional._Codigo, ejercicio, "", ""))

@@ -61,12 +61,12 @@ namespace gardenix.offline.Negocio.Mantes
                 SoloLecturaOffline(new List<string>() { _manteExtGenericoDA.SQLString(idTabrel) }, tablaExtendida, identificador);
                 // The item snapshot is only taken when the screen opens in delete/edit-removal
                 // state and is not read-only.
-                if(((brinoria.ewbase.ewMante)_Mante)._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
+                if(((brinoria.ewbase.ewMante)_Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
                 {
                     articulos.Clear();
                     // The field now refers to the record's own list, so the Clear above empties
                     // the previous list instead of this one.
-                    articulos = _Mante._Articulos;
+                    articulos = ((ClasificacionArticulos)_Mante)._Articulos;
                     if (!bSoloLectura && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
 

@@ -39,7 +39,7 @@ namespace gardenix.offline.Negocio.Mantes
             if (bLoad && _eBeforeAfter == TipoExecute.After)
             {
                 // Read-only check uses exercise plus both concept columns as the key.
-                Dictionary<string, string> identificador = new Dictionary<string, string>() { { "ejercicio", _manteExtGenericoDA.SQLString(cEjercicio) }, { "conirpf",_manteExtGenericoDA.SQLString( _Mante._ConIRPF)}, { "congasing", _manteExtGenericoDA.SQLString(_Mante._ConGasIng) } };
+                Dictionary<string, string> identificador = new Dictionary<string, string>() { { "ejercicio", _manteExtGenericoDA.SQLString(cEjercicio) }, { "conirpf",_manteExtGenericoDA.SQLString( ((ConceptoIRPF)_Mante)._ConIRPF)}, { "congasing", _manteExtGenericoDA.SQLString(((ConceptoIRPF)_Mante)._ConGasIng) } };
                 SoloLecturaOffline(new List<string>() { _manteExtGenericoDA.SQLString(idTabrel) }, tablaExtendida, identificador);
             }
             return bLoad;
@@ -60,7 +60,7 @@ namespace gardenix.offline.Negocio.Mantes
                     {
                         // The same three-column key is used for the lookup and the removal of the
                         // control entry.
-                        Dictionary<string, object> identificador = new Dictionary<string, object>() { { "ejercicio", cEjercicio }, { "conirpf", _Mante._ConIRPF }, { "congasing", _Mante._ConGasIng } };
+                        Dictionary<string, object> identificador = new Dictionary<string, object>() { { "ejercicio", cEjercicio }, { "conirpf", ((ConceptoIRPF)_Mante)._ConIRPF }, { "congasing", ((ConceptoIRPF)_Mante)._ConGasIng } };
                         if (_offlineConfig.RevisarTablaControl(tablaExtendida, identificador))
                         {
                             // The queued delete matches on both concept columns; the exercise is

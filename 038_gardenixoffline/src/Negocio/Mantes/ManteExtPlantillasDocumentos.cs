@@ -6,7 +6,6 @@ using static gardenix.offline.Negocio.Clases.OfflineConfig;
 using brinoria.docsven;
 using brinoria.ewbase;
 using brinoria.interficies;
-using static gardenix.offline.Negocio.Clases.OfflineConfig.OfflineConfig;
 
 namespace gardenix.offline.Negocio.Mantes
 {

@@ -10,7 +10,7 @@ namespace gardenix.offline.Negocio.Mantes
 
         private readonly string cEjercicio = EW_GLOBAL._GetVariable("wc_any").ToString();
 
-        private Clases.OfflineConfig _offlineConfig = Brinoria.@global.DependencyInjection.DependencyInjector
+        private Clases.OfflineConfig _offlineConfig = brinoria.@global.DependencyInjection.DependencyInjector
             .Instance.Retrieve<Clases.OfflineConfig>();
         
         public bool _Delete(List<Dictionary<string, object>> listaBorrados)

@@ -252,11 +252,11 @@ namespace gardenix.offline.Visual.Forms
             if (EW_GLOBAL._ModuloActivo("tpv"))
             {
                 bool incompatibleEnvios = false;
-                Dictionary<int, string> claves = configComunicaEnvioAddons.GetClaves();
+                Dictionary<int, string> claves = configComunicaEnvioAddons.GetClaves(true);
                 if (claves.ContainsKey(6) && claves.ContainsKey(95)) incompatibleEnvios = true;
 
                 bool incompatibleRecepciones = false;
-                Dictionary<int, string> claves2 = configComunicaRecepcionAddons.GetClaves();
+                Dictionary<int, string> claves2 = configComunicaRecepcionAddons.GetClaves(true);
                 if (claves2.ContainsKey(6) && claves2.ContainsKey(95)) incompatibleRecepciones = true;
 
                 if (incompatibleEnvios || incompatibleRecepciones)

@@ -169,7 +169,7 @@ namespace gardenix.offline.Visual.UserControls
 		{
 			bool success = true;
 			this.Negocio.Ejecutar(_ShowMessage);
-			if (!this.Negocio.PasoMigracionCompletado())
+			if (!this.Negocio.PasoMigracionCompletado(_ShowMessage))
 			{
 				success = false;
 			}
@@ -204,7 +204,7 @@ namespace gardenix.offline.Visual.UserControls
 
 			// Checked even when the user declined, so a migration completed earlier still locks
 			// the button and the back navigation.
-			if (this.Negocio.PasoMigracionCompletado())
+			if (this.Negocio.PasoMigracionCompletado(_ShowMessage))
 			{
 				btMigrarAddon.Enabled = false;
 				DeshabilitarAnterior();

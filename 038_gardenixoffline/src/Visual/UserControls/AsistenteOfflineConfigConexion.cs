@@ -266,7 +266,7 @@ namespace gardenix.offline.Visual.UserControls
     {
       // A null first argument and true are passed unchanged, and the callback receives progress
       // text from the download.
-      return this._negocioOffline.Download_UnZip_File((string) null, true, callback);
+      return this._negocioOffline.Download_UnZip_File(null, true, callback);
     }
 
     private void chkUseSSL_CheckedChanged(object sender, EventArgs e)

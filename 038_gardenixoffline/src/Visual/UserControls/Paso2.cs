@@ -214,7 +214,7 @@ namespace gardenix.offline.Visual.UserControls
         /// </summary>
         public void Init()
         {
-            grupos = _offlineUnitOfWork.GruposRepository.GetGrupos();
+            grupos = _offlineUnitOfWork.GruposRepository.GetGrupos(0);
 
             flowLayoutPanel1.Controls.Clear();
             DataTable datosConf = new DataTable();

@@ -40,7 +40,7 @@ namespace gardenix.offline.Visual.UserControls
         {
             DataTable tbResultado = new DataTable();
             // Each row shows "codigo - nombre" but keeps codigo as the value returned by Codigo.
-            DB.SQLExec("Select codigo, nombre, codigo + ' - ' + nombre as completo  from " + DB.SQLDatabase(OFFLINE._Aplicacion, "MULTCONF"), ref tbResultado);
+            DB.SQLExec("Select codigo, nombre, codigo + ' - ' + nombre as completo  from " + DB.SQLDatabase(OFFLINE._NombreAddOn, "MULTCONF"), ref tbResultado);
             ewcombobox.DataSource = tbResultado;
 
             ewcombobox.DisplayMember = "completo";
