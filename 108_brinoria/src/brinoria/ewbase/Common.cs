@@ -7,7 +7,10 @@ namespace brinoria.ewbase
     /// <summary>
     /// NoDeclarado is 0, so it is the value when no process has been set.
     /// </summary>
-    public enum ProcesosEnEjecucion { NoDeclarado, FacturacionVentas, FacturacionCompras, PuntoDeVenta, Supervision };
+    public enum ProcesosEnEjecucion { NoDeclarado, FacturacionVentas, FacturacionCompras, PuntoDeVenta, Supervision,
+        // Written from their callers in 038 (RegisterTypesAddon, ExtensionDocFactory): the journal
+        // entry processes the offline add-on extends (posting, renumbering, already posted).
+        Contabilizar, Renumerar, Contabilizado };
     public enum ColumManteTRel { Articulo, Cliente, Moneda, CPostal, Pais, Actividad }
 
     /// <summary>

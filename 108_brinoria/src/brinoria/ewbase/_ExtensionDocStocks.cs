@@ -25,7 +25,9 @@ namespace brinoria.ewbase
         public virtual brinoria.interficies.TipoExecute _eBeforeAfter { get { return _leBeforeAfter; } set { _leBeforeAfter = value; } }
         public virtual string _Error_Message { get { return this._cError_Message; } set { this._cError_Message = value; } }
 
-        public virtual Object _Documento
+        // dynamic as in _ExtensionDocumento: the stock-document extensions of the add-ons (038) read
+        // the document's fields through it.
+        public virtual dynamic _Documento
         {
             get { return _oDocumento; }
 

@@ -20,6 +20,29 @@ namespace brinoria.interficies
         left,
         Right,
         // 016 (the loyalty add-on's configuration page) assigns this one.
-        Seguridad
+        Seguridad,
+        // Written from their callers in 038 (the offline add-on's screens and wizard pages), which
+        // assign these in designer code.
+        Actual,
+        Ano,
+        Area,
+        Arriba,
+        BD,
+        Escritorio,
+        GeneracionCodigoBarras,
+        INFORMATICA,
+        Interno,
+        Localizar,
+        ManualPosition,
+        NULL,
+        NoLlegaNada,
+        NoLocalizable,
+        No_Aplica,
+        System,
+        Todos,
+        TraducePropertyName,
+        desplegar_izquierda,
+        izda,
+        sage
     }
 }

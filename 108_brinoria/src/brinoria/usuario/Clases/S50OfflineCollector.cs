@@ -19,6 +19,10 @@ namespace brinoria.usuario.Clases
         public string _Grupo { set; get; }
         public int _Tipo { set; get; }
 
+        // Written from its callers in 038 (offline._Load): the kind of offline installation sent
+        // as _Tipo (the offlineNet flag, 1 for the .NET communications).
+        public enum TipoInstalacion { CORE = 0, NET = 1 }
+
         public S50OfflineCollector()
         {
             _ErrorMessage = "Se ha producido error al enviar datos del add-on de Offline en .NET";
