@@ -339,11 +339,11 @@ namespace gardenix.offline
             // reported as CORE.
             if (solicitado == "NET")
             {
-                _S50InfoCollector._Tipo = S50OfflineCollector.TipoInstalacion.NET;
+                _S50InfoCollector._Tipo = (int)S50OfflineCollector.TipoInstalacion.NET;
             }
             else
             {
-                _S50InfoCollector._Tipo = S50OfflineCollector.TipoInstalacion.CORE;
+                _S50InfoCollector._Tipo = (int)S50OfflineCollector.TipoInstalacion.CORE;
             }
             _S50InfoCollector.EnviarDatos();
 

@@ -424,7 +424,7 @@ GrabarFinalizado:
                        $@" OUTPUT {cCamposInner} " +
                        $@" FROM  [{cDBNombreReal}].dbo.[{cTablaSecun}] a " +
                        $@" INNER JOIN [{_cRaizDataBaseTemporal}{cDBSecun}].dbo.[{cTablaOriginal}] b ON {cIndicesSecun}";
-                DB.SQLExec(cSql, ref dtt, dbgNumReg: 0);
+                DB.SQLExec(cSql, ref dtt, tnNumeroRegistros: 0);
                 if (dtt != null && dtt.Rows.Count > 0)
                 {
                     RegistroDatosRecepcion(datos, registro, dtt, cTablaSecun, cDBSecun, false, logRepository);
@@ -490,7 +490,7 @@ GrabarFinalizado:
             DataTable dt = new DataTable();
             // Reading the rows first avoids an empty INSERT and gives the rows to log.
             cSql = $@"SELECT {cCampos} FROM [{_cRaizDataBaseTemporal}{cDBSecun}].dbo.[{cTablaInsert}] ";
-            DB.SQLExec(cSql, ref dt, dbgNumReg: 0);
+            DB.SQLExec(cSql, ref dt, tnNumeroRegistros: 0);
             if (dt != null && dt.Rows.Count > 0)
             {
                 cSql = $@"INSERT INTO [{cDBNombreReal}].dbo.[{cTablaSecun}] ({cCampos}) SELECT {cCampos} FROM [{_cRaizDataBaseTemporal}{cDBSecun}].dbo.[{cTablaInsert}] ";

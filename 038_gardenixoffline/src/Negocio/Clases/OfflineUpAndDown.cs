@@ -763,7 +763,7 @@ namespace gardenix.offline.Negocio.Clases
 								// For the LOTES.MULTICAM temporary table, the temporary field is
 								// cut to the configured lot length before it is compared with the
 								// main field.
-								lcResultado = lcResultado + lcPrimerCampoStandard + "A." + ((DataRow)lFila).Field<string>("campo").Trim() + " = LEFT(B." + ((DataRow)brFilaRelacionTabla[0]).Field<string>("campo").Trim() + "," + EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos._LOTE) + ")";
+								lcResultado = lcResultado + lcPrimerCampoStandard + "A." + ((DataRow)lFila).Field<string>("campo").Trim() + " = LEFT(B." + ((DataRow)brFilaRelacionTabla[0]).Field<string>("campo").Trim() + "," + ((brinoria.@global.LotesConfig)EW_GLOBAL._GetVariable("wo_lotesconfig"))._wn_Lote + ")";
 							}
 							//En caso contrario sería un comportamiento a seguir estándar
 							else

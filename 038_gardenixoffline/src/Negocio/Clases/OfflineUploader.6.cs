@@ -149,7 +149,7 @@ namespace gardenix.offline.Negocio.Clases
                 DataTable ldtDatos = new DataTable();
                 foreach (var tabla in llEnviaParc)
                 {
-                    OfflineUpAndDown.ComprobarTablaTemporalSQL(registro, "GESTION", tabla, "");
+                    ComprobarTablaTemporalSQL(registro, "GESTION", tabla, "");
 
                     // Any table other than D_PROD is treated as sales (type 2). This value is also
                     // part of the target name, for example _PARTES1_D_PARTES plus the suffix for
@@ -191,7 +191,7 @@ namespace gardenix.offline.Negocio.Clases
 
                             // Both the control table update and the CTRL_PARCO upsert run only for
                             // line rows, never for headers.
-                            OfflineUpAndDown.Actualizar_Tabla_Control(ldtDatos, "GESTION!D_PARTES", "CTRL_PARCO", registro._ID, datos);
+                            Actualizar_Tabla_Control(ldtDatos, "GESTION!D_PARTES", "CTRL_PARCO", registro._ID, datos);
                             // The current fiscal year is part of the control key, so the same line
                             // in another year gets a separate control row.
                             var lcEjercicio = EW_GLOBAL._GetVariable("wc_any").ToString();
@@ -217,7 +217,7 @@ namespace gardenix.offline.Negocio.Clases
 
                                 // Runs once per row even though its arguments never change inside
                                 // the loop.
-                                OfflineUpAndDown.ComprobarTablaTemporalSQL(registro, "OFFLINE", "CTRL_PARCO", "");
+                                ComprobarTablaTemporalSQL(registro, "OFFLINE", "CTRL_PARCO", "");
 
                                 // Upsert keyed on EMPRESA, NUMERO, LINIA and EJERCICIO. Each line
                                 // row is sent as its own statement.

@@ -74,7 +74,7 @@ namespace gardenix.offline.Negocio.Mantes
                             // Keeps the line numbers present at load time. On save they are
                             // compared with the final lines to find the removed ones.
                             listaLineasFormula.Clear();
-                            foreach (var linea in ((brinoria.interficies.IFormula)_Mante).Lineas._Items)
+                            foreach (var linea in ((dynamic)((brinoria.interficies.IFormula)_Mante).Lineas)._Items)
                             {
                                 listaLineasFormula.Add(linea._Linia);
                             }
@@ -177,7 +177,7 @@ namespace gardenix.offline.Negocio.Mantes
         private List<int> GetLineasFinales()
         {
             var lista = new List<int>();
-            foreach (var linea in ((brinoria.interficies.IFormula)_Mante).Lineas._Items)
+            foreach (var linea in ((dynamic)((brinoria.interficies.IFormula)_Mante).Lineas)._Items)
             {
                 lista.Add(linea._Linia);
             }

@@ -13,7 +13,7 @@ namespace CallaBex.S50.DataAccess.Repository
     /// </summary>
     public interface IRepository<TEntity> where TEntity : class
     {
-        IQueryable<TEntity> Get(Expression<Func<TEntity, bool>> filter = null);
+        IEnumerable<TEntity> Get(Expression<Func<TEntity, bool>> filter = null);
         IQueryable<TEntity> Find(Expression<Func<TEntity, bool>> predicate);
         IQueryable<TEntity> Queryable();
         TEntity GetByPk(params object[] keyValues);

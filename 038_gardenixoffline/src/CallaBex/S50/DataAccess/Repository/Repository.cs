@@ -28,9 +28,13 @@ namespace CallaBex.S50.DataAccess.Repository
             get { return _context; }
         }
 
-        public virtual IQueryable<TEntity> Get(Expression<Func<TEntity, bool>> filter = null)
+        /// <summary>
+        /// The filter runs in the database; the rows come back as an in-memory sequence, so callers
+        /// may go on with any lambda (TabrelnetRepository.GetById).
+        /// </summary>
+        public virtual IEnumerable<TEntity> Get(Expression<Func<TEntity, bool>> filter = null)
         {
-            return filter == null ? _dbSet : _dbSet.Where(filter);
+            return (filter == null ? _dbSet : _dbSet.Where(filter)).AsEnumerable();
         }
 
         public virtual IQueryable<TEntity> Find(Expression<Func<TEntity, bool>> predicate)
