@@ -141,9 +141,9 @@ namespace gardenix.offline.Visual.Forms
                     Cells[frmReposiDesglose.NomColsReposicion._Linea.ToString()].Value)
             };
 
-            // Lines not yet sent are never blocked or recorded, whatever the priority and deletion
-            // settings.
-            var lfEnviado = Convert.ToBoolean(tdgvRowDelete.Cells[frmReposiDesglose.NomColsReposicion.Enviado.ToString()].Value);
+            // Lines not yet stored (still new, _Nova) cannot have been sent: they are never blocked or
+            // recorded, whatever the priority and deletion settings.
+            var lfEnviado = !((brinoria.tpv.ReposicionLinea)tdgvRowDelete.DataBoundItem)._Nova;
             if (lfEnviado)
             {
                 if (reposiciones._ControlPrioridad(tAplicarValidacion))

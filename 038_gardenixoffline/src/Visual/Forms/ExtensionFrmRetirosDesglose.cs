@@ -122,9 +122,9 @@ namespace gardenix.offline.Visual.Forms
                 tAplicarValidacion = TipoArqueo.Arqueados;
             }
             
-            // Lines not yet sent are never blocked or recorded, so the key is built only for sent
-            // lines.
-            var lfEnviado = Convert.ToBoolean(tdgvRowDelete.Cells[frmRetirosDesglose.NomColsRetiro.Enviado.ToString()].Value);
+            // Lines not yet stored (still new, _Nova) cannot have been sent: they are never blocked or
+            // recorded, so the key is built only for stored lines.
+            var lfEnviado = !((brinoria.tpv.RetirosLinea)tdgvRowDelete.DataBoundItem)._Nova;
             if (lfEnviado)
             {
                 var lineaRetiro = new Dictionary<string, object>()
