@@ -121,4 +121,124 @@ namespace Tests.GardenixOffline
             Assert.IsType<gardenix.offline.Negocio.Mantes.ManteExtCaracteristicas>(loOffline._Extension("CARAC", null));
         }
     }
+
+    /// <summary>
+    /// A maintenance screen's offline extension: after the record loads it asks the control table
+    /// whether the record belongs to the other site and keeps the screen read-only if so.
+    /// </summary>
+    public class GardenixOfflineSoloLecturaTests
+    {
+        /// <summary>The control-table queries of the extension, answered here instead of by SQL Server.</summary>
+        private class ControlDePrueba : brinoria.ewbase.DataAccess.BaseDA, gardenix.offline.DataAccess.IManteExtGenericoDA
+        {
+            public bool SoloLectura;
+            public string Tabla;
+            public System.Collections.Generic.List<string> IdTabrel;
+            public System.Collections.Generic.Dictionary<string, string> Claves;
+            public bool? EsCentral;
+
+            public bool IsSoloLectura(System.Collections.Generic.List<string> toIdTabrel, string tcTablaCtrl, System.Collections.Generic.Dictionary<string, string> toDiccionarioClaves, bool bEsCentral)
+            {
+                IdTabrel = toIdTabrel; Tabla = tcTablaCtrl; Claves = toDiccionarioClaves; EsCentral = bEsCentral;
+                return SoloLectura;
+            }
+
+            public bool IsControlBorrado(System.Collections.Generic.List<string> toIdTabrel, string tcTablaCtrl, System.Collections.Generic.Dictionary<string, string> toDiccionarioClaves, bool bEsCentral) => false;
+            public bool DeleteFromSucurArt(string codigo) => throw new NotSupportedException();
+            public bool DeleteFromSucurAlm(string codigo) => throw new NotSupportedException();
+            public bool DeleteFromSucurLet(string codigo) => throw new NotSupportedException();
+            public bool DeleteFromSucurCaja(string codigo) => throw new NotSupportedException();
+            public bool ExisteEnSucurAlm(string codigo) => throw new NotSupportedException();
+            public bool ExisteEnSucurLet(string codigo) => throw new NotSupportedException();
+            public bool ExisteEnSucurCaja(string codigo) => throw new NotSupportedException();
+        }
+
+        public GardenixOfflineSoloLecturaTests()
+        {
+            new sage._50.Clases.RegisterTypesSage50().RegisterTypes();
+            new gardenix.offline.RegisterTypesAddon().RegisterTypes();
+            brinoria.global.EW_GLOBAL.ValorEnClave_VarGlob("wc_any", "2024");
+        }
+
+        private static gardenix.offline.Negocio.Mantes.ManteExtCaracteristicas Extension(ControlDePrueba toControl, TipoExecute teCuando)
+        {
+            var loCaracteristica = new brinoria.articulo.Caracteristica("C1");
+            return new gardenix.offline.Negocio.Mantes.ManteExtCaracteristicas(loCaracteristica, toControl) { _eBeforeAfter = teCuando };
+        }
+
+        [Fact]
+        public void TrasCargar_UnRegistroDeLaOtraSedeQuedaDeSoloLectura()
+        {
+            var loControl = new ControlDePrueba { SoloLectura = true };
+            var loExtension = Extension(loControl, TipoExecute.After);
+
+            Assert.True(loExtension._Load());
+
+            Assert.True(loExtension._Validar_Solo_Lectura());
+            Assert.Equal("CTRL_CARAC", loControl.Tabla);
+            Assert.Equal(new[] { "12" }, loControl.IdTabrel);
+            Assert.Equal("'C1'", loControl.Claves["codigo"].Trim());
+            // Without SQL Server the OFFLINE variables read empty: the site counts as a branch.
+            Assert.False(loControl.EsCentral);
+        }
+
+        [Fact]
+        public void CadaCargaVuelveAPreguntar_YAntesDeCargarNoSeConsulta()
+        {
+            var loControl = new ControlDePrueba { SoloLectura = true };
+            var loExtension = Extension(loControl, TipoExecute.After);
+            loExtension._Load();
+
+            loControl.SoloLectura = false;
+            loExtension._Load();
+            Assert.False(loExtension._Validar_Solo_Lectura());
+
+            var loAntes = new ControlDePrueba { SoloLectura = true };
+            var loExtensionAntes = Extension(loAntes, TipoExecute.Before);
+            loExtensionAntes._Load();
+            Assert.False(loExtensionAntes._Validar_Solo_Lectura());
+            Assert.Null(loAntes.Tabla);
+        }
+    }
+
+    /// <summary>The send and receive schedule panel of the communications configuration, under Xvfb.</summary>
+    public class GardenixOfflinePantallasTests
+    {
+        private static Exception EnHiloUI(Action toAccion)
+        {
+            Exception loError = null;
+            var loHilo = new Thread(() =>
+            {
+                try { toAccion(); }
+                catch (Exception ex) { loError = ex; }
+            });
+            loHilo.SetApartmentState(ApartmentState.STA);
+            loHilo.Start();
+            loHilo.Join();
+            return loError;
+        }
+
+        [Fact]
+        public void EnUnaSucursal_ElPanelDePeriodicidadOcultaLoQueSoloConfiguraLaCentral()
+        {
+            new sage._50.Clases.RegisterTypesSage50().RegisterTypes();
+            new gardenix.offline.RegisterTypesAddon().RegisterTypes();
+            Exception loError = EnHiloUI(() =>
+            {
+                using (var loForm = new System.Windows.Forms.Form())
+                using (var loPanel = new gardenix.offline.Visual.UserControls.ConfiguracionPeriodicidadEnvioRecepcionUC())
+                {
+                    loForm.Controls.Add(loPanel);
+                    loForm.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    // Without SQL Server TIPOOFFLINE reads empty, which is not "CENTRAL": branch mode.
+                    Assert.True(loPanel.Visible);
+                    Assert.False(loPanel.Controls.Find("gridSucursales", true)[0].Visible);
+                    Assert.False(loPanel.Controls.Find("chkRecalculoStock", true)[0].Visible);
+                    loForm.Close();
+                }
+            });
+            Assert.Null(loError);
+        }
+    }
 }
