@@ -240,5 +240,34 @@ namespace Tests.GardenixOffline
             });
             Assert.Null(loError);
         }
+    
+        [Fact]
+        public void LaConexion_ConOneDriveSeBloqueanLosDatosDelFtpYConFtpSeDesbloquean()
+        {
+            new sage._50.Clases.RegisterTypesSage50().RegisterTypes();
+            brinoria.global.EW_GLOBAL.ValorEnClave_VarGlob("wc_point", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+            brinoria.global.EW_GLOBAL.ValorEnClave_VarGlob("wc_separator", System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator);
+            Exception loError = EnHiloUI(() =>
+            {
+                using (var loForm = new System.Windows.Forms.Form())
+                using (var loConexion = new gardenix.offline.Visual.UserControls.FtpConfigUC())
+                {
+                    loForm.Controls.Add(loConexion);
+                    loForm.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    var loFtp = (System.Windows.Forms.RadioButton)loConexion.Controls.Find("ewradiobutton1", true)[0];
+                    var loOneDrive = (System.Windows.Forms.RadioButton)loConexion.Controls.Find("ewradiobutton2", true)[0];
+                    var loServidor = (System.Windows.Forms.TextBoxBase)loConexion.Controls.Find("txtServidor", true)[0];
+
+                    loOneDrive.Checked = true;
+                    Assert.True(loServidor.ReadOnly);
+
+                    loFtp.Checked = true;
+                    Assert.False(loServidor.ReadOnly);
+                    loForm.Close();
+                }
+            });
+            Assert.Null(loError);
+        }
     }
 }
