@@ -270,4 +270,122 @@ namespace Tests.GardenixOffline
             Assert.Null(loError);
         }
     }
+
+    /// <summary>
+    /// Deleting a record on a maintenance screen: the offline extension queues the deletion in
+    /// OFFLINE!DELETENET for the other sites when the record has a control row, and removes the
+    /// control row.
+    /// </summary>
+    public class GardenixOfflineBorradosTests : IDisposable
+    {
+        /// <summary>The OFFLINE database of the configuration, answered here instead of by SQL Server.</summary>
+        private class ConfiguracionDePrueba : brinoria.ewbase.DataAccess.BaseDA, gardenix.offline.DataAccess.IOfflineConfigDA
+        {
+            public bool HayFilaDeControl;
+            public System.Collections.Generic.Dictionary<string, string> ClavesRevisadas;
+            public System.Collections.Generic.List<string> Borrados = new System.Collections.Generic.List<string>();
+            public System.Collections.Generic.List<string> ControlesQuitados = new System.Collections.Generic.List<string>();
+
+            public string GetValorVariable(gardenix.offline.DataAccess.Repository.EnumVariables variable, int idConf = 0) => "";
+            public bool CondicionControlMantenimiento(int idTabRel) => idTabRel == 12;
+            public bool RevisarTablaControl(string tcTablaCtrl, System.Collections.Generic.Dictionary<string, string> toDiccionarioClaves)
+            {
+                ClavesRevisadas = toDiccionarioClaves;
+                return HayFilaDeControl && tcTablaCtrl == "CTRL_CARAC";
+            }
+            public int GetNewOrdenDeleteNet(string claveTab) => 7;
+            public gardenix.offline.DataAccess.Model.deletenet InsertDeleteNet(string id, string claveTab, string baseDatos, string tabla, int tipo, int orden, string ejercicio, string where, string checksun)
+            {
+                Borrados.Add(claveTab + "|" + baseDatos + "!" + tabla + "|" + tipo + "|" + orden + "|" + ejercicio + "|" + where.Trim());
+                return new gardenix.offline.DataAccess.Model.deletenet();
+            }
+            public bool DeleteTablaControlManten(string tabla, string valorCodigo, string campoCodigo = "codigo", string ejercicio = "", string campo3 = "", string valor3 = "")
+            {
+                ControlesQuitados.Add(tabla + "|" + campoCodigo + "=" + valorCodigo + "|" + ejercicio);
+                return true;
+            }
+
+            public void InsertOrUpdateVariable(gardenix.offline.DataAccess.Repository.EnumVariables variable, string valor, string tipo, int idconf = 0) => throw new NotSupportedException();
+            public bool ComprobarConfigCentralSucursal() => throw new NotSupportedException();
+            public bool ComprobarSiCentralSucursal(string lcCentralSucursal) => throw new NotSupportedException();
+            public System.Data.DataTable GetVariablesPorCodigoONombre() => throw new NotSupportedException();
+            public bool CondicionControlDocumentos(System.Collections.Generic.List<string> lisTabrels) => throw new NotSupportedException();
+            public bool CondicionPrioridadDocumentos(System.Collections.Generic.List<string> lisTabrels) => throw new NotSupportedException();
+            public System.Data.DataTable GetRegistrosTablaControl(string tcTabla, string tcEmpresa, string tcNumero, string tcCampo3, string tcValor3, bool seleccionarIdTabrel = false) => throw new NotSupportedException();
+            public System.Data.DataTable GetRegistrosTablaControl(string tcTabla, System.Collections.Generic.Dictionary<string, string> toDiccionarioClaves, bool seleccionarIdTabrel = false) => throw new NotSupportedException();
+            public bool RevisarTablaControl(string tcTablaCtrl, System.Collections.Generic.Dictionary<string, object> toDiccionarioClaves) => throw new NotSupportedException();
+            public System.Data.DataTable Find(string tcTablaCtrl, System.Collections.Generic.Dictionary<string, object> toDiccionarioClaves) => throw new NotSupportedException();
+            public bool InsertTablaControl(string tcTablaCtrl, System.Collections.Generic.Dictionary<string, object> toDiccionarioDatos) => throw new NotSupportedException();
+            public bool DeleteTablaControlManten(string tabla, System.Collections.Generic.List<gardenix.offline.Negocio.Clases.OfflineConfig.CamposFiltro> listaCamposFiltro) => throw new NotSupportedException();
+            public bool DeleteTablaControlManten(string tabla, System.Collections.Generic.Dictionary<string, object> toDiccionarioClaves) => throw new NotSupportedException();
+            public System.Data.DataTable GetOriginals(string bd, string table, string keys, string cWhere) => throw new NotSupportedException();
+            public System.Collections.Generic.List<string> ObtenerAlmacenesSucursal(string tcSucursal) => throw new NotSupportedException();
+            public System.Collections.Generic.List<string> ObtenerSeriesSucursal(string tcSucursal) => throw new NotSupportedException();
+            public System.Collections.Generic.List<string> ObtenerCajasSucursal(string tcSucursal) => throw new NotSupportedException();
+            public string ConstruirFiltroAlmacen(string tcFiltrePrincipal, string lcSucursal, System.Collections.Generic.List<string> listAlmacenesSucursal, string lcTabla) => throw new NotSupportedException();
+            public string ConstruirFiltroLetra(string tcFiltrePrincipal, string lcSucursal, System.Collections.Generic.List<string> listLetrasSucursal) => throw new NotSupportedException();
+            public string ConstruirFiltroCaja(string tcFiltrePrincipal, string lcSucursal, System.Collections.Generic.List<string> listCajasSucursal) => throw new NotSupportedException();
+            public void ActualizarTablaActRiesgo(string tcEmpresa, string tcCliente) => throw new NotSupportedException();
+            public void GuardarConfigSMTP(string tcConfig) => throw new NotSupportedException();
+            public string ObtenerConfigSMTP() => throw new NotSupportedException();
+            public void GuardarTipoConexion(string tipoConexion) => throw new NotSupportedException();
+            public string ObtenerTipoConexion() => throw new NotSupportedException();
+            public void Dispose() { }
+        }
+
+        private readonly ConfiguracionDePrueba _oConfiguracion = new ConfiguracionDePrueba();
+
+        public GardenixOfflineBorradosTests()
+        {
+            new sage._50.Clases.RegisterTypesSage50().RegisterTypes();
+            new gardenix.offline.RegisterTypesAddon().RegisterTypes();
+            brinoria.global.EW_GLOBAL.ValorEnClave_VarGlob("wc_any", "2024");
+            brinoria.global.DependencyInjection.DependencyInjector.Instance.InjectStub(new gardenix.offline.Negocio.Clases.OfflineConfig(_oConfiguracion));
+        }
+
+        public void Dispose()
+        {
+            // Back to the configuration the add-on builds over the OFFLINE database.
+            brinoria.global.DependencyInjection.DependencyInjector.Instance.Register<gardenix.offline.Negocio.Clases.OfflineConfig>(
+                new Unity.Injection.InjectionConstructor());
+        }
+
+        private static gardenix.offline.Negocio.Mantes.ManteExtCaracteristicas Extension(brinoria.ewbase.ewMante._EstadosMantenimiento teEstado)
+        {
+            var loCaracteristica = new brinoria.articulo.Caracteristica("C1") { _Estado = teEstado };
+            return new gardenix.offline.Negocio.Mantes.ManteExtCaracteristicas(loCaracteristica, new gardenix.offline.DataAccess.ManteExtGenericoDA()) { _eBeforeAfter = TipoExecute.Before };
+        }
+
+        [Fact]
+        public void AlBorrarUnRegistroConFilaDeControl_SeEncolaSuBorradoYSeQuitaLaFila()
+        {
+            _oConfiguracion.HayFilaDeControl = true;
+            var loExtension = Extension(brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro);
+
+            Assert.True(loExtension._Delete());
+
+            Assert.Equal("C1", _oConfiguracion.ClavesRevisadas["codigo"]);
+            Assert.Equal("2024", _oConfiguracion.ClavesRevisadas["ejercicio"]);
+            var loBorrado = Assert.Single(_oConfiguracion.Borrados);
+            Assert.StartsWith("ARTICULO|", loBorrado);
+            Assert.EndsWith("|1|7|2024|where codigo = 'C1'", loBorrado);
+            Assert.Equal(new[] { "CTRL_CARAC|codigo=C1|2024" }, _oConfiguracion.ControlesQuitados);
+        }
+
+        [Fact]
+        public void SinFilaDeControl_NoSeEncolaNada_YUnRegistroNuevoNiSeMira()
+        {
+            var loExtension = Extension(brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro);
+            Assert.True(loExtension._Delete());
+            Assert.Empty(_oConfiguracion.Borrados);
+            Assert.Single(_oConfiguracion.ControlesQuitados);
+
+            _oConfiguracion.ControlesQuitados.Clear();
+            _oConfiguracion.ClavesRevisadas = null;
+            var loNuevo = Extension(brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo);
+            Assert.True(loNuevo._Delete());
+            Assert.Null(_oConfiguracion.ClavesRevisadas);
+            Assert.Empty(_oConfiguracion.ControlesQuitados);
+        }
+    }
 }
