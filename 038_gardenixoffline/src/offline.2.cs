@@ -20,8 +20,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Unity;
-using IControl = brinoria.interficies.IControl;
 using IFormBase = brinoria.interficies.IFormBase;
+using brinoria.nortatro;
 
 namespace gardenix.offline
 {
@@ -339,11 +339,11 @@ namespace gardenix.offline
             // reported as CORE.
             if (solicitado == "NET")
             {
-                _S50InfoCollector._Tipo = S50OfflineCollector.TipoInstalacion.NET;
+                _S50InfoCollector._Tipo = (int)S50OfflineCollector.TipoInstalacion.NET;
             }
             else
             {
-                _S50InfoCollector._Tipo = S50OfflineCollector.TipoInstalacion.CORE;
+                _S50InfoCollector._Tipo = (int)S50OfflineCollector.TipoInstalacion.CORE;
             }
             _S50InfoCollector.EnviarDatos();
 
@@ -376,7 +376,7 @@ namespace gardenix.offline
 
             // Non-short-circuit &, so both sides are evaluated. Adjustments run only when the base
             // install succeeded and the install is run from the configurator.
-            if (ok & tcExecute == TipoExecute.Configurador)
+            if (ok & tcExecute == TipoExecute.After)
             {
                 _offlineDA.AjustesProcesoInstalacionNet();
                 _offlineDA.UpdateOrdenCargaTo100();
@@ -400,7 +400,7 @@ namespace gardenix.offline
 
                 // Automatic mode creates the new fiscal year; otherwise data is transferred into
                 // it.
-                if (Config._Tipo == Config.eModo.Automatica)
+                if (Config._Tipo == Config.eModo.Nuevo)
                 {
                     lRespuesta = _apertura.CrearEjercicio(tcEjerAnt, tcEjerActual);
                 }
@@ -467,7 +467,7 @@ namespace gardenix.offline
 
             // For the communications configuration editor, opening is blocked unless the group is
             // typed CENTRAL or SUCURSAL. Every other case defers to the base validation.
-            if (tipoNavegacion == TiposNavegacionPantalla.NavegacionFicha)
+            if (tipoNavegacion == TiposNavegacionPantalla.mantenimiento)
             {
                 if (tcNombreFormulario == "CONFCOMU")
                 {

@@ -1,24 +1,12 @@
-using brinoria.@base;
-using brinoria.businessrule.Model;
-using brinoria.constants;
 using brinoria.db;
 using brinoria.formul;
 using brinoria.@global;
-using brinoria.usuarios.business;
-using brinoria.usuarios.Model.Constantes;
 using brinoria.functions;
-using brinoria.utilidades;
-using gardenix.offline.Negocio.Enumeradores;
 using gardenix.offline.Negocio.Interficies;
-using gardenix.offline.Helpers;
 using gardenix.offline.DataAccess.Interfaz;
-using gardenix.offline.DataAccess.Helpers;
 using gardenix.offline.DataAccess.Dto;
 using gardenix.offline.DataAccess.UnitOfWork;
 using brinoria.@global.DependencyInjection;
-using brinoria.file;
-using brinoria.usuarios.Model.Clases;
-using brinoria.window;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -781,7 +769,7 @@ namespace gardenix.offline.Negocio.Clases
                 i++;
             }
 
-            string inCondition = "({0})".FormatStr(concat.ToString());
+            string inCondition = string.Format("({0})", concat.ToString());
 
             return _asistenteOfflineDA.GetClaves(inCondition, where);
         }

@@ -12,6 +12,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using ew = brinoria;
+using gardenix.offline.DataAccess.Model;
 
 namespace gardenix.offline.Negocio.Clases
 {
@@ -378,7 +380,7 @@ namespace gardenix.offline.Negocio.Clases
                 // skipped.
                 resultado = resultado && OfflineUploader.Upload_Offline_Files(
                     null, DateTime.MinValue, DateTime.MinValue, DateTime.MaxValue,
-                    codigoSucursal, enviarImagenes, esUltimoEnvioAlCambiarmodoOp: false, isConsole: false, idConfiguracion, false, prioridadesEnvioSucursal);  
+                    codigoSucursal, enviarImagenes, tlAnterior: false, isCentral: false, idConfiguracion, false, prioridadesEnvioSucursal);  
             }
 
             return resultado;

@@ -10,22 +10,9 @@ using System.Text;
 using gardenix.offline.DataAccess.Dto;
 using gardenix.offline.DataAccess.Repository;
 using gardenix.offline.Negocio.Mantes;
-using gardenix.offline.Negocio.Mantes.Entidades;
-using gardenix.offline.Negocio.Mantes.Entidades.EOIS;
-using gardenix.offline.Negocio.Mantes.Entidades.IMAGENES;
-using brinoria.data;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.ewenum;
 using brinoria.@global;
-using brinoria.integraPyme.bloqueos;
-using brinoria.integraPyme.Integracion;
-using brinoria.path;
-using brinoria.posbanca.connectors;
-using brinoria.posbanca.gestion;
-using brinoria.posbanca.gestion.datos;
-using brinoria.util;
-using Entidad = gardenix.offline.Negocio.Mantes.Entidades.Entidad;
 
 namespace gardenix.offline.Negocio.Clases
 {
@@ -122,7 +109,7 @@ namespace gardenix.offline.Negocio.Clases
                                 sqlBorrado += " DELETE FROM " + DB.SQLDatabase("LOTES", "COSTELOT") + sql + " AND EJERCICIO = '" + ejercicio + "' ;";
                                 
                                 sql = row.Field<string>("sql").TrimEnd();
-                                sql = sql.Replace("codigo", "LEFT(codigo," + EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Articulo) + ")");
+                                sql = sql.Replace("codigo", "LEFT(codigo," + EW_GLOBAL._GetLenCampo(brinoria.global.Diccionarios.KeyDiccionarioLenCampos.wn_articulo) + ")");
                                 sqlBorrado += " DELETE FROM " + DB.SQLDatabase("LOTES", "MULTICAM") + sql + " AND FICHERO = 'ARTLOTES' ;";
                             }
                             
@@ -732,13 +719,13 @@ namespace gardenix.offline.Negocio.Clases
 
                     try
                     {
-                        DB.SQLExec(sqlBorrado, ref n);
+                        DB.SQLExec(sqlBorrado, out n);
                         
                         Log_comoffDto logDto = logRepository.GetDto(datos);
                         logDto.TipoDato = tipoDatoDel;
                         if (n > 0)
                         {
-                            logDto.Resultado = (byte)Enums.InfoLogOfflineResultado.INFORMATIVO;
+                            logDto.Resultado = (byte)LogCarga.Trazabilidad;
                             logDto.Detalle = "Se han eliminado " + n + " registros en la tabla " + tabla +
                                 " en el grupo destino. " + Environment.NewLine +
                                 "Dichas eliminaciones se corresponden con datos eliminados en el grupo de empresa origen de los datos recibidos.";
@@ -746,7 +733,7 @@ namespace gardenix.offline.Negocio.Clases
                         }
                         else
                         {
-                            logDto.Resultado = (byte)Enums.InfoLogOfflineResultado.ADVERTENCIA;
+                            logDto.Resultado = (byte)LogCarga.Advertencia;
                             logDto.Detalle = "No se han podido eliminar registros en la tabla " + tabla + " porque no existían " +
                                 "los datos a eliminar en el grupo de empresa destino de la recepción de datos. " + Environment.NewLine +
                                 "Dichas eliminaciones se corresponden con datos eliminados en el grupo de empresa origen de los datos recibidos.";
@@ -757,7 +744,7 @@ namespace gardenix.offline.Negocio.Clases
                     {
                         Log_comoffDto logDto = logRepository.GetDto(datos);
                         logDto.TipoDato = tipoDatoDel;
-                        logDto.Resultado = (byte)Enums.InfoLogOfflineResultado.ERROR;
+                        logDto.Resultado = (byte)LogCarga.Fatal;
                         logDto.Detalle = "Se ha producido un error en la gestión de la tabla Deletenet. Se descartará este registro. Excepción: " + ex.Message;
                         logRepository.Insert(logDto);
                     }
@@ -776,7 +763,7 @@ namespace gardenix.offline.Negocio.Clases
                 {
                     Log_comoffDto logDto = logRepository.GetDto(datos);
                     logDto.TipoDato = tipoDatoDel;
-                    logDto.Resultado = (byte)Enums.InfoLogOfflineResultado.ERROR;
+                    logDto.Resultado = (byte)LogCarga.Fatal;
                     logDto.Detalle = "Se ha producido un error de validación de checksum de seguridad en la tabla Deletenet. Se descartará este registro. Excepción: " + ex.Message;
                     logRepository.Insert(logDto);
                 }
@@ -786,7 +773,7 @@ namespace gardenix.offline.Negocio.Clases
             {
                 Log_comoffDto logDto = logRepository.GetDto(datos);
                 logDto.TipoDato = tipoDatoDel;
-                logDto.Resultado = (byte)Enums.InfoLogOfflineResultado.INFORMATIVO;
+                logDto.Resultado = (byte)LogCarga.Trazabilidad;
                 logDto.Detalle = "Eliminadas las siguientes tareas programadas de configuraciones de comunicaciones: ";
                 
                 foreach (string mst in tareasBorradas)

@@ -5,18 +5,12 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using sage._50;
-using brinoria.cnvbd;
 using brinoria.db;
-using brinoria.dbext;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.files;
-using brinoria.formembedded;
 using brinoria.functions;
 using brinoria.listados.Clases;
-using brinoria.sys;
-using brinoria.whitelabel;
-using sage.Zip;
 using gardenix.offline.DataAccess;
 using gardenix.offline.DataAccess.Repository;
 using gardenix.offline.DataAccess.Dto;
@@ -483,7 +477,7 @@ namespace gardenix.offline.Negocio.Clases {
                         lcNameFileAttach = Path.Combine(lcNameFileAttach, loForm._NombreFicheroExportar);
                         // The export receives the path without extension and the attachment adds
                         // ".pdf", so both must use the same base name.
-                        loForm._Exportar(brinoria.listados.Clases.Listados.ExportType.PDF, lcNameFileAttach, false, "REG_COMU");
+                        loForm._Exportar(brinoria.listados.Clases.Listados.ExportType.pdf, lcNameFileAttach, false, "REG_COMU");
                         loMail._AddAttachment(lcNameFileAttach + ".pdf");
                     }
                 } catch (Exception) {

@@ -13,41 +13,21 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 
 using brinoria.db;
-using brinoria.interficies.DataAccess.Queries;
 using brinoria.@global;
 using brinoria.@global.DependencyInjection;
-using brinoria.ewbase.BusinessRules.BO;
-using brinoria.ewbase.BusinessRules.Filtros;
 using brinoria.ewbase.Clases;
-using brinoria.ewbase.Clases.Misc;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.interficies.DataAccess;
-using brinoria.interficies.Dto;
-using brinoria.interficies.UnitOfWork;
-using brinoria.lib.CompactEDIa3erp.Enums;
-using brinoria.lib.EncryptNameFiles;
-using brinoria.logic.BusinessRules.BO;
-using brinoria.logic.BusinessRules.Estandar;
-using brinoria.Transfer;
 
 using CallaBex.S50.Addons;
-using Sage.Zip.Factory;
 
 using gardenix.offline.DataAccess.Dto;
 using gardenix.offline.DataAccess.Repository;
 using gardenix.offline.DataAccess.UnitOfWork;
 
-using gardenix.offline.Negocio.BusinessRules;
-using gardenix.offline.Negocio.MigracionDatos;
-using brinoria.ewbase.BusinessRules;
-using brinoria.ewbase.BusinessRules.BO.Motor;
 using Microsoft.Win32;
-using brinoria.ewbase.BusinessRules.Datos;
 using System.Text;
 using gardenix.offline.Negocio.Interficies;
-using gardenix.offline.Negocio.Update;
-using brinoria.interficies.Integration.Bases;
 
 
 
@@ -74,7 +54,7 @@ namespace gardenix.offline.Negocio.Clases
 		internal static string _cAny { get; } = EW_GLOBAL._GetVariable("wc_any").ToString();
 		internal static string _cEmpresa { get; } = EW_GLOBAL._GetVariable("wc_empresa").ToString();
 		internal static string _cCaja { get; } = EW_GLOBAL._GetVariable("wc_cajatpv").ToString();
-		internal static string _cIdLog { get; } = String.Empty;
+		internal static string _cIdLog { get; set; } = String.Empty;
 		internal static string _cTempFolderName { get; set; } = "";
 		internal static string _cTempFileName { get; set; } = "";
 		internal static string _cRaizDataBaseTemporal { get; set; } = "";
@@ -88,7 +68,7 @@ namespace gardenix.offline.Negocio.Clases
 		internal const OfflineUpAndDown.FormatoExportacion _formatoExportacionPredeterminado = OfflineUpAndDown.FormatoExportacion.XML;
 		private static OfflineInfoConfig _oInfoConfig = null;
 		private static readonly Dictionary<int, Lazy<IOfflineUpAndDown>> _dicImplementaciones = new Dictionary<int, Lazy<IOfflineUpAndDown>>();
-		internal static OfflineConfig _offlineConfig { get; } = DependencyInjector.Instance.Retrieve<OfflineConfig>();
+		internal static OfflineConfig _offlineConfig { get; set; } = DependencyInjector.Instance.Retrieve<OfflineConfig>();
 		public static int IdConf { get; set; } = 0;
 
 		protected internal static event _Mostrar_Progreso _Mostrar_Progreso_Async;
@@ -543,7 +523,7 @@ namespace gardenix.offline.Negocio.Clases
 			//Descargamos el fichero okfiles
 			if (!File.Exists(Path.Combine(TempFolderName, tcFiltro)))
 			{
-				UploadManager.Descargar_Fichero(TempFolderName, tcFiltro, lcSucursal, datos._IdConf, sobreescribir: true);
+				UploadManager.Descargar_Fichero(TempFolderName, tcFiltro, lcSucursal, datos._IdConf, deleteSource: true);
 			}
 			return true;
 		}
@@ -564,7 +544,7 @@ namespace gardenix.offline.Negocio.Clases
 			{
 				// Returning false here means the connection was lost, and the caller should stop
 				// processing this table.
-				if (!UploadManager.Descargar_Fichero(TempFolderName, tcFiltro, lcSucursal, datos._IdConf))
+				if (!UploadManager.Descargar_Fichero(TempFolderName, tcFiltro, lcSucursal, datos._IdConf, false))
 				{
 					//Si se ha peridido la conexion para la tabla lo indicamos con el aviso tlBreak=True
 					return (false);
@@ -593,7 +573,7 @@ namespace gardenix.offline.Negocio.Clases
 			{
 				// A zip is downloaded, but the existence check is on the unzipped file. Unless
 				// Descargar_Fichero extracts it, a first call returns null.
-				if (!UploadManager.Descargar_Fichero(TempFolderName, nombreTabla + "." + formatoExportacion.ToString() + ".zip", lcSucursal, datos._IdConf, sobreescribir: true))
+				if (!UploadManager.Descargar_Fichero(TempFolderName, nombreTabla + "." + formatoExportacion.ToString() + ".zip", lcSucursal, datos._IdConf, deleteSource: true))
 				{
 					//Si se ha peridido la conexion para la tabla lo indicamos con el aviso tlBreak=True
 					return (null);
@@ -783,7 +763,7 @@ namespace gardenix.offline.Negocio.Clases
 								// For the LOTES.MULTICAM temporary table, the temporary field is
 								// cut to the configured lot length before it is compared with the
 								// main field.
-								lcResultado = lcResultado + lcPrimerCampoStandard + "A." + ((DataRow)lFila).Field<string>("campo").Trim() + " = LEFT(B." + ((DataRow)brFilaRelacionTabla[0]).Field<string>("campo").Trim() + "," + EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos._LOTE) + ")";
+								lcResultado = lcResultado + lcPrimerCampoStandard + "A." + ((DataRow)lFila).Field<string>("campo").Trim() + " = LEFT(B." + ((DataRow)brFilaRelacionTabla[0]).Field<string>("campo").Trim() + "," + ((brinoria.@global.LotesConfig)EW_GLOBAL._GetVariable("wo_lotesconfig"))._wn_Lote + ")";
 							}
 							//En caso contrario sería un comportamiento a seguir estándar
 							else

@@ -9,23 +9,14 @@ using System;
 using System.Data;
 using System.IO;
 
-using brinoria.localizacion;
 
 using gardenix.offline;
 using gardenix.offline.DataAccess.Dto;
-using gardenix.offline.DataAccess.Entities;
 using gardenix.offline.DataAccess.Repository;
-using brinoria.coll;
 using brinoria.db;
-using brinoria.exceptions;
 using brinoria.files;
 using brinoria.@global;
-using brinoria.globalized;
 using brinoria.images;
-using brinoria.sql;
-using brinoria.strings;
-using brinoria.util;
-using brinoria.var;
 namespace gardenix.offline.Negocio.Clases
 {
     /// <summary>
@@ -50,21 +41,21 @@ namespace gardenix.offline.Negocio.Clases
                 // Configuration deletions are selected from the configuration date, not from the
                 // start of the send window, so the window start is swapped for these calls.
                 datos._FechaInicial = datos._FechaConf;
-                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!MULTCONF", dicDt, null);
-                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!TABNETCONF", dicDt, null);
+                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!MULTCONF", dicDt, default(RegistroTabRel));
+                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!TABNETCONF", dicDt, default(RegistroTabRel));
 
                 // The users table is only included for send type 1 when user priority is
                 // requested.
                 if (datos._TipoCom == 1 && prioridadUsuarios)
                 {
-                    Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "COMUNES!USUARIOS", dicDt, null);
+                    Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "COMUNES!USUARIOS", dicDt, default(RegistroTabRel));
                 }
 
-                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURCONF", dicDt, null);
-                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURLET", dicDt, null);
-                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURALM", dicDt, null);
-                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURCAJA", dicDt, null);
-                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURART", dicDt, null);
+                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURCONF", dicDt, default(RegistroTabRel));
+                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURLET", dicDt, default(RegistroTabRel));
+                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURALM", dicDt, default(RegistroTabRel));
+                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURCAJA", dicDt, default(RegistroTabRel));
+                Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, "OFFLINE!SUCURART", dicDt, default(RegistroTabRel));
                 // Puts back the original window start, because the same datos object is used for
                 // the rest of the send and later steps filter on _FechaInicial.
                 datos._FechaInicial = ldFechaInicialOriginal;
@@ -155,7 +146,7 @@ namespace gardenix.offline.Negocio.Clases
                 {
                     var logDto = logRepository.GetDto(datosResultado);
                     logDto.TipoDato = "01";
-                    logDto.Resultado = (int)EnumResultado.Error;
+                    logDto.Resultado = (int)LogCarga.Fatal;
                     logDto.Detalle = "Error al leer la configuración de la variable " + EnumVariables.BACKUP_RECEP;
                     logRepository.Insert(logDto);
                 }
@@ -465,7 +456,7 @@ namespace gardenix.offline.Negocio.Clases
             {
                 Log_comoffDto logDtoError = logRepository.GetDto(datos);
                 logDtoError.TipoDato = cTipoLog;
-                logDtoError.Resultado = (int)EnumResultado.Debug;
+                logDtoError.Resultado = (int)LogCarga.Trazabilidad;
                 logDtoError.Detalle = "No existe la base de datos " + registro._DBSecundaria + ".";
                 logRepository.Insert(logDtoError);
                 return;
@@ -583,8 +574,8 @@ namespace gardenix.offline.Negocio.Clases
             // inverted, so each side only sends deletions for the tables it has priority over.
             bool tlPrioridadxGrupo = datos._IsCentral ? Convert.ToBoolean(registro._Prioridad) : !Convert.ToBoolean(registro._Prioridad);
             // With send type 2 every table with priority gets its deletions managed; with send
-            // type 1 only the groups DeleteHijos and DeleteMaestros do.
-            if (tlPrioridadxGrupo && (datos._TipoCom == 2 || (datos._TipoCom == 1 && (registro._IdGrupo == (int)EnumGruposEnvio.DeleteHijos || registro._IdGrupo == (int)EnumGruposEnvio.DeleteMaestros))))
+            // type 1 only the groups 3 and 4 (deletions of child and master tables) do.
+            if (tlPrioridadxGrupo && (datos._TipoCom == 2 || (datos._TipoCom == 1 && (registro._IdGrupo == 3 || registro._IdGrupo == 4))))
             {
                 Gestionar_Tabla_DeleteNet(ldtDeleteNet, datos, registro._Nombre, dicDt, registro);
             }

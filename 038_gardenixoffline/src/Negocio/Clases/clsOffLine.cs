@@ -9,14 +9,12 @@ using System.Windows.Forms;
 using Microsoft.Win32.TaskScheduler;
 using Newtonsoft.Json;
 using brinoria.db;
-using brinoria.Diccionario;
 using brinoria.interficies;
-using brinoria.json;
-using brinoria.Classes;
 using Sage.Zip;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using gardenix.offline.Visual.Forms;
+using ew = brinoria;
 
 namespace gardenix.offline.Negocio.Clases
 {
@@ -220,7 +218,7 @@ namespace gardenix.offline.Negocio.Clases
                 
                 SageZip ZIP = new SageZip();
                 ZIP.Password = "<zip-password>";
-                ZIP.CompressionFolderInfo = CompressionFolderInfo.IncludeDirectory;
+                ZIP.CompressionFolderInfo = CompressionFolderInfo.SaveRelativePath;
 
                 if (!esFichero)
                 {
@@ -305,7 +303,7 @@ namespace gardenix.offline.Negocio.Clases
                     zip.Password = "<zip-password>";
                     zip.RestoreDateTimeOnExtract = true;
 
-                    zip.Extract(tcNombreCarpetaOut, ExtractSaveSettings.OverwriteAll, "", ""); // Extraer archivos descomprimidos en la carpeta destino
+                    zip.Extract(tcNombreCarpetaOut, (byte)ICSharpCode.SharpZipLib.Zip.FastZip.Overwrite.Always, "", ""); // Extraer archivos descomprimidos en la carpeta destino
                 }
                 catch (Exception ex)
                 {

@@ -83,7 +83,7 @@ namespace gardenix.offline.Negocio.Documentos
             {
                 // The before pass does nothing here. Read-only state and snapshots are set up only
                 // after the base load has filled _Documento.
-                if (this._eBeforeAfter == TipoExecute.eBefore)
+                if (this._eBeforeAfter == TipoExecute.Before)
                 {
                     return true;
                 }
@@ -148,7 +148,7 @@ namespace gardenix.offline.Negocio.Documentos
             // The read-only flag is cleared on both passes, so the next loaded document starts
             // editable unless its own load sets it again.
             this.bSoloLectura = false;
-            if (base._eBeforeAfter == TipoExecute.eAfter)
+            if (base._eBeforeAfter == TipoExecute.After)
             {
                 this._offlineConfig._RecalcularRiesgoClienteOffline((_Documento as obveVanTPV)._Empresa, (_Documento as obveVanTPV)._Cabecera._Cliente);
             }
@@ -161,7 +161,7 @@ namespace gardenix.offline.Negocio.Documentos
             this._TipoBorrado = 2;
             bool RETURN = base._Delete();
 
-            if (this._eBeforeAfter == TipoExecute.eBefore)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 return true;
             }
@@ -181,8 +181,8 @@ namespace gardenix.offline.Negocio.Documentos
                 // how the columns are stored. For example, number "123" becomes "       123" if
                 // the padding is on the left.
                 string txtIn = " Where empresa = " + this._extensionDocAlbVentaDA.SQLString((_Documento as obveVanTPV)._Empresa)
-                       + " and numero = " + this._extensionDocAlbVentaDA.SQLString(num, size: 10, filler: ' ', noFillCase: true)
-                       + " and letra = " + this._extensionDocAlbVentaDA.SQLString((_Documento as obveVanTPV)._Letra, size: 2);
+                       + " and numero = " + this._extensionDocAlbVentaDA.SQLString(num, tnLongitud: 10, tcRelleno: ' ', tlIzquierda: true)
+                       + " and letra = " + this._extensionDocAlbVentaDA.SQLString((_Documento as obveVanTPV)._Letra, tnLongitud: 2);
 
                 // A direct invoice is replicated under the invoice and both TPV tables. The TPV
                 // tables are used only when the TPV module is active. A plain note uses C_ALBVEN
@@ -248,7 +248,7 @@ namespace gardenix.offline.Negocio.Documentos
                 }
             }
 
-            if (_eBeforeAfter == TipoExecute.eBefore)
+            if (_eBeforeAfter == TipoExecute.Before)
             {
                 return true;
             }
@@ -262,8 +262,8 @@ namespace gardenix.offline.Negocio.Documentos
                 }
 
                 string txtIn = " Where empresa = " + this._extensionDocAlbVentaDA.SQLString(toLineaDocumento._Empresa)
-                       + " and numero = " + this._extensionDocAlbVentaDA.SQLString(num, size: 10, filler: ' ', noFillCase: true)
-                       + " and letra = " + this._extensionDocAlbVentaDA.SQLString(toLineaDocumento._Letra, size: 2)
+                       + " and numero = " + this._extensionDocAlbVentaDA.SQLString(num, tnLongitud: 10, tcRelleno: ' ', tlIzquierda: true)
+                       + " and letra = " + this._extensionDocAlbVentaDA.SQLString(toLineaDocumento._Letra, tnLongitud: 2)
                        + " and linia = " + this._extensionDocAlbVentaDA.SQLString(toLineaDocumento._Linea);
 
                 if (OFFLINE._VieneDeFacturaDirecta)
@@ -288,7 +288,7 @@ namespace gardenix.offline.Negocio.Documentos
         {
             bool result = base._Save(tbForzarGuardarLineas);
 
-            if (this._eBeforeAfter == TipoExecute.eBefore)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 return true;
             }
@@ -308,7 +308,7 @@ namespace gardenix.offline.Negocio.Documentos
         {
             // The note is read-only only in the after pass and only when the load found a
             // higher-priority site.
-            return (_eBeforeAfter == TipoExecute.eAfter && _bSoloLectura);
+            return (_eBeforeAfter == TipoExecute.After && _bSoloLectura);
         }
 
         #region Gestión Series y Lotes
@@ -318,7 +318,7 @@ namespace gardenix.offline.Negocio.Documentos
         /// </summary>
         private void GestionarLotes()
         {
-            if (this._eBeforeAfter == TipoExecute.eBefore)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 this.lisPropiedades.Clear();
                 // The line is read by _LineaReal here, but the filter below uses _Linea.
@@ -369,7 +369,7 @@ namespace gardenix.offline.Negocio.Documentos
         /// </summary>
         private void GestionarSeries()
         {
-            if (this._eBeforeAfter == TipoExecute.eBefore)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 this.lisPropiedades.Clear();
                 foreach (DataRow dr in this._extensionDocVentaLineaDA.GetSeries(this.cEjercicio, this._LineaDocumento._Empresa, this._LineaDocumento._Numero, this._LineaDocumento._Letra, this._LineaDocumento._LineaReal, gardenix.offline.DataAccess.Documento.AlbaranVenta).Rows)
@@ -459,7 +459,7 @@ namespace gardenix.offline.Negocio.Documentos
                         foreach (string tabla in tablas)
                         {
                             txtIn = " Where empresa = " + this._extensionDocAlbVentaDA.SQLString(txtEmpresa)
-                                          + " and factura = " + this._extensionDocAlbVentaDA.SQLString(num, size: 10, filler: ' ', noFillCase: true)
+                                          + " and factura = " + this._extensionDocAlbVentaDA.SQLString(num, tnLongitud: 10, tcRelleno: ' ', tlIzquierda: true)
                                           + " and ejercicio = " + this._extensionDocAlbVentaDA.SQLString(this.cEjercicio)
                                           + " and linea = " + this._extensionDocAlbVentaDA.SQLString(linea);
 
@@ -515,8 +515,8 @@ namespace gardenix.offline.Negocio.Documentos
                         foreach (string tabla in tablas)
                         {
                             txtIn = " Where empresa = " + this._extensionDocAlbVentaDA.SQLString(txtEmpresa)
-                                          + " and numero = " + this._extensionDocAlbVentaDA.SQLString(num, size: 10, filler: ' ', noFillCase: true)
-                                          + " and letra = " + this._extensionDocAlbVentaDA.SQLString(txtLetra, size: 2)
+                                          + " and numero = " + this._extensionDocAlbVentaDA.SQLString(num, tnLongitud: 10, tcRelleno: ' ', tlIzquierda: true)
+                                          + " and letra = " + this._extensionDocAlbVentaDA.SQLString(txtLetra, tnLongitud: 2)
                                           + " and ejercicio = " + this._extensionDocAlbVentaDA.SQLString(this.cEjercicio)
                                           + " and linea = " + this._extensionDocAlbVentaDA.SQLString(linea);
 
@@ -591,8 +591,8 @@ namespace gardenix.offline.Negocio.Documentos
                 if (!_GirosActuales.Contains(_Giro))
                 {
                     txtIn = " Where empresa = " + _extensionDocAlbVentaDA.SQLString((_Documento as obveVanTPV)._Empresa)
-                          + " and numero = " + _extensionDocAlbVentaDA.SQLString(num, size: 10, filler: ' ', noFillCase: true)
-                          + " and letra = " + _extensionDocAlbVentaDA.SQLString((_Documento as obveVanTPV)._Letra, size: 2)
+                          + " and numero = " + _extensionDocAlbVentaDA.SQLString(num, tnLongitud: 10, tcRelleno: ' ', tlIzquierda: true)
+                          + " and letra = " + _extensionDocAlbVentaDA.SQLString((_Documento as obveVanTPV)._Letra, tnLongitud: 2)
                           + " and giro = " + _extensionDocAlbVentaDA.SQLString(_Giro._Giro);
 
                     _offlineConfig.InsertDeleteNet(this._DeleteNetID, txtTabla, "GESTION", "ALB_FPAG", this._TipoBorrado, liOrden, this.cEjercicio, txtIn);
@@ -635,8 +635,8 @@ namespace gardenix.offline.Negocio.Documentos
                 if (!lisRefalbcliActuales.Contains(_IdRefAlbCli))
                 {
                     txtIn = " Where empresa = " + _extensionDocAlbVentaDA.SQLString((_Documento as obveVanTPV)._Empresa)
-                          + " and numero = " + _extensionDocAlbVentaDA.SQLString(num, size: 10, filler: ' ', noFillCase: true)
-                          + " and letra = " + _extensionDocAlbVentaDA.SQLString((_Documento as obveVanTPV)._Letra, size: 2)
+                          + " and numero = " + _extensionDocAlbVentaDA.SQLString(num, tnLongitud: 10, tcRelleno: ' ', tlIzquierda: true)
+                          + " and letra = " + _extensionDocAlbVentaDA.SQLString((_Documento as obveVanTPV)._Letra, tnLongitud: 2)
                           + " and linia = " + _extensionDocAlbVentaDA.SQLString(_IdRefAlbCli);
 
                     _offlineConfig.InsertDeleteNet(this._DeleteNetID, txtTabla, "GESTION", "REFALBCLI", this._TipoBorrado, liOrden, this.cEjercicio, txtIn);

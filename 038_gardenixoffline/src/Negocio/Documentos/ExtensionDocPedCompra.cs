@@ -1,10 +1,11 @@
 using brinoria.interficies;
 using brinoria.ewbase;
-using brinoria.docscompra.DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 using brinoria.docscompra;
 using System.Collections.Generic;
 using gardenix.offline.Negocio.Clases;
 using brinoria.@global;
+using DependencyInjection = brinoria.global.DependencyInjection;
 
 namespace gardenix.offline.Negocio.Documentos
 {

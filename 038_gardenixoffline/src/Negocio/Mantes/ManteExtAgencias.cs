@@ -4,12 +4,10 @@ using gardenix.offline.Negocio.Clases;
 using gardenix.offline.DataAccess;
 using brinoria.interficies;
 using brinoria.cliente;
-using brinoria.agente;
 using brinoria.@global;
 using brinoria.empresa;
 using brinoria.db;
 using brinoria.ewbase;
-using brinoria.obra.SortidesObra;
 
 namespace gardenix.offline.Negocio.Mantes
 {
@@ -38,7 +36,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // Only after the main load has succeeded, so the agency code is available for the
             // filter.
-            if (result && this._eBeforeAfter == TipoExecute.teAFTER)
+            if (result && this._eBeforeAfter == TipoExecute.After)
             {
                 Dictionary<string, string> filtros = new Dictionary<string, string>
                 {
@@ -57,7 +55,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // New or view-only agencies were never stored, so the delete hooks are skipped and
             // true is returned.
-            if (((Agencia)this._Mante)._Estado != ewMante._EstadosMantenimiento.teNuevo && ((Agencia)this._Mante)._Estado != ewMante._EstadosMantenimiento.teVista)
+            if (((Agencia)this._Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((Agencia)this._Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oAgencia == null) { oAgencia = (Agencia)this._Mante; }
                 result = base._Delete();
@@ -65,7 +63,7 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     // Replication work runs only in the before phase, while the control row can
                     // still be checked.
-                    if (this._eBeforeAfter == TipoExecute.teBEFORE)
+                    if (this._eBeforeAfter == TipoExecute.Before)
                     {
                         if (_offlineConfig.CondicionControlMantenimiento(idTabrel))
                         {

@@ -2,15 +2,12 @@ using gardenix.offline.DataAccess;
 using gardenix.offline.Negocio.Clases;
 using gardenix.offline.Visual.UserControls;
 using brinoria.articulo;
-using brinoria.@base;
 using brinoria.empresa;
-using brinoria.errores;
 using brinoria.ewbase;
 using brinoria.formul;
 using brinoria.formul.Forms;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.utilidades;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -164,7 +161,7 @@ namespace gardenix.offline.Negocio.Mantes
             var lResultDeleteData = ControlBorradosArticulosSucursal();
             var lResult = lResultDeleteData;
 
-            if(_Mante._Estado != ewMante._EstadosMantenimiento.eAltaDesdeConsulta && _Mante._Estado != ewMante._EstadosMantenimiento.eAltaDesdeBorrado) 
+            if(((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo) 
             {
                 if (oArticulo is null)
                 {

@@ -1,9 +1,7 @@
 using brinoria.contabilidad;
 using brinoria.ewbase;
 using brinoria.functions;
-using brinoria.ewforms;
 using brinoria.interficies;
-using gardenix.offline.Negocio.Tablas;
 using System.Collections.Generic;
 using gardenix.offline.DataAccess;
 
@@ -56,7 +54,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
             bool ret = true;
 
-            if (((CuentaSituacion)_Mante)._Estado != ewMante._EstadosMantenimiento.Nuevo && ((CuentaSituacion)_Mante)._Estado != ewMante._EstadosMantenimiento.Ver)
+            if (((CuentaSituacion)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((CuentaSituacion)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oCuentaSituacion == null)
                 {

@@ -1,9 +1,6 @@
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.module;
 using brinoria.tpv;
-using sage.usr;
-using sage.zip;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Data.SqlClient;
@@ -67,8 +64,8 @@ namespace gardenix.offline.Negocio.Mantes
             var result = true;
             // New records and records opened for viewing only have nothing stored to delete, so
             // they return true without calling the base delete.
-            if (_Mante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.NuevoReg
-                && _Mante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Consulta)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo
+                && ((brinoria.ewbase.ewMante)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oFormaCobro == null)
                 {
@@ -85,7 +82,7 @@ namespace gardenix.offline.Negocio.Mantes
                         {
                             // The deletion is queued only while the record still exists, in the
                             // Before phase.
-                            _offlineConfig.InsertDeleteNet("MANTENIMIENTOS", oFormaCobro._DataBase, oFormaCobro._Tabla, (int)DeleteNet.Registros, cEjercicio, " where codigo = " +
+                            _offlineConfig.InsertDeleteNet("MANTENIMIENTOS", oFormaCobro._DataBase, oFormaCobro._Tabla, 1, cEjercicio, " where codigo = " +
                                     _manteExtGenericoDA.SQLString(oFormaCobro._Codigo));
                         }
                         // The control row is removed even when no deletion was queued, so the code

@@ -1,17 +1,7 @@
 using CallaBex.S50.Addons;
-using CallaBex.S50.Controls.DButils;
-using CallaBex.S50.Data.Queries;
 using CallaBex.S50.DataAccess;
-using brinoria.Controls.Design;
-using brinoria.controls.Framework.Core.Settings;
-using brinoria.data;
-using brinoria.Debug;
 using brinoria.ewbase;
 using brinoria.interficies;
-using brinoria.module;
-using brinoria.mpchar;
-using brinoria.Renderer;
-using sage.x50;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -74,7 +64,7 @@ namespace gardenix.offline.Negocio.Mantes
 
                 // Line tracking only applies when an existing formula is being edited and can be
                 // written to.
-                if (((brinoria.interficies.IFormula)_Mante)._Estado == ewMante._EstadosMantenimiento.Modificacion && !bSoloLectura)
+                if (((brinoria.interficies.IFormula)_Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro && !bSoloLectura)
                 {
                     if (_offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
@@ -84,7 +74,7 @@ namespace gardenix.offline.Negocio.Mantes
                             // Keeps the line numbers present at load time. On save they are
                             // compared with the final lines to find the removed ones.
                             listaLineasFormula.Clear();
-                            foreach (var linea in ((brinoria.interficies.IFormula)_Mante).Lineas._Items)
+                            foreach (var linea in ((dynamic)((brinoria.interficies.IFormula)_Mante).Lineas)._Items)
                             {
                                 listaLineasFormula.Add(linea._Linia);
                             }
@@ -116,8 +106,8 @@ namespace gardenix.offline.Negocio.Mantes
             var result = true;
             // New records and records opened for viewing only have nothing stored to delete, so
             // they return true without calling the base delete.
-            if (_Mante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.NuevoReg
-                && _Mante._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.Consulta)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo
+                && ((brinoria.ewbase.ewMante)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {                
                 result = base._Delete();
                 if (!string.IsNullOrEmpty(((brinoria.interficies.IFormula)_Mante)._Articulo))
@@ -133,7 +123,7 @@ namespace gardenix.offline.Negocio.Mantes
                         {
                             // The formula code is the article code, so the condition filters on
                             // formula = article within the company.
-                            _offlineConfig.InsertDeleteNet("ARTICULO", ((brinoria.interficies.IFormula)_Mante)._DataBase, ((brinoria.interficies.IFormula)_Mante)._Tabla, (int)DeleteNet.Registros, cEjercicio, " where empresa = " +
+                            _offlineConfig.InsertDeleteNet("ARTICULO", ((brinoria.interficies.IFormula)_Mante)._DataBase, ((brinoria.interficies.IFormula)_Mante)._Tabla, 1, cEjercicio, " where empresa = " +
                                 _manteExtGenericoDA.SQLString(((brinoria.interficies.IFormula)_Mante)._Empresa) +
                                 " AND formula = " + _manteExtGenericoDA.SQLString(((brinoria.interficies.IFormula)_Mante)._Articulo));
                         }
@@ -187,7 +177,7 @@ namespace gardenix.offline.Negocio.Mantes
         private List<int> GetLineasFinales()
         {
             var lista = new List<int>();
-            foreach (var linea in ((brinoria.interficies.IFormula)_Mante).Lineas._Items)
+            foreach (var linea in ((dynamic)((brinoria.interficies.IFormula)_Mante).Lineas)._Items)
             {
                 lista.Add(linea._Linia);
             }

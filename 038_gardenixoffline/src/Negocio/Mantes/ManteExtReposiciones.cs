@@ -1,5 +1,4 @@
 using gardenix.offline.Negocio.Clases;
-using brinoria.am.admin;
 using brinoria.global.DependencyInjection;
 using System;
 using System.Collections.Generic;
@@ -66,8 +65,8 @@ namespace gardenix.offline.Negocio.Mantes
                 // check returns true for this record.
                 if (_offlineConfig.RevisarTablaControl(tablaExtendida, filtros))
                 {
-                    _offlineConfig.InsertDeleteNet(acTrabajo: "TPVCONARQUEO", gCanal: "TPV", gNumCaja: "REPOSI", lAccion: (int)AdmDocuments.TypeOffline.DELETE, AnyEje: cEjercicio, condicion: querySelectN);
-                    _offlineConfig.InsertDeleteNet(acTrabajo: "TPVSINNARQUEO", gCanal: "TPV", gNumCaja: "REPOSI", lAccion: (int)AdmDocuments.TypeOffline.DELETE, AnyEje: cEjercicio, condicion: querySelectN);
+                    _offlineConfig.InsertDeleteNet(claveTab: "TPVCONARQUEO", baseDatos: "TPV", tabla: "REPOSI", tipo: 2, ejercicio: cEjercicio, where: querySelectN);
+                    _offlineConfig.InsertDeleteNet(claveTab: "TPVSINARQUEO", baseDatos: "TPV", tabla: "REPOSI", tipo: 2, ejercicio: cEjercicio, where: querySelectN);
                 }
 
                 // Control entries are cleared for every record, whether or not a delete was
@@ -89,7 +88,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // Shift-based counts pass "9" and every other type passes "98"; _ControlBorrados uses
             // the same mapping.
-            if (tipoArqueo == TipoArqueo.POR_TURNOS)
+            if (tipoArqueo == TipoArqueo.Arqueados)
             {
                 minRptId = "9";
             }
@@ -105,7 +104,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
             var minRptId = string.Empty;
 
-            if (tipoArqueo == TipoArqueo.POR_TURNOS)
+            if (tipoArqueo == TipoArqueo.Arqueados)
             {
                 minRptId = "9";
             }

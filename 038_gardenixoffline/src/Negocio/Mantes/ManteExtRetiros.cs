@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using brinoria.@global;
-using brinoria.@lib;
-using sage.general.@logic;
 
 namespace gardenix.offline.Negocio.Mantes
 {
@@ -12,7 +10,7 @@ namespace gardenix.offline.Negocio.Mantes
 
         private readonly string cEjercicio = EW_GLOBAL._GetVariable("wc_any").ToString();
 
-        private Clases.OfflineConfig _offlineConfig = Brinoria.@global.DependencyInjection.DependencyInjector
+        private Clases.OfflineConfig _offlineConfig = brinoria.@global.DependencyInjection.DependencyInjector
             .Instance.Retrieve<Clases.OfflineConfig>();
         
         public bool _Delete(List<Dictionary<string, object>> listaBorrados)
@@ -95,7 +93,7 @@ namespace gardenix.offline.Negocio.Mantes
         public bool _ControlPrioridad(TipoArqueo tipoArqueo)
         {
             string cod_control = String.Empty;
-            if (tipoArqueo == TipoArqueo.QDDiario)
+            if (tipoArqueo == TipoArqueo.Arqueados)
             {
                 cod_control = "77";
             }
@@ -115,7 +113,7 @@ namespace gardenix.offline.Negocio.Mantes
         {
 
             string cod_control = String.Empty;
-            if (tipoArqueo == TipoArqueo.QDDiario)
+            if (tipoArqueo == TipoArqueo.Arqueados)
             {
                 cod_control = "74";
             }

@@ -1,6 +1,5 @@
 using gardenix.offline.DataAccess;
 using gardenix.offline.Negocio.Mantes;
-using brinoria.@base;
 using brinoria.docsven;
 using brinoria.empresa;
 using brinoria.ewbase;
@@ -70,7 +69,7 @@ namespace gardenix.offline.Negocio.Mantes
             var deleteData = _manteExtGenericoDA.DeleteFromSucurLet(_Mante._Codigo);
 
             var lResult = deleteData;
-            if (_Mante._Estado != ewMante._EstadosMantenimiento.eAltaDesdeConsulta && _Mante._Estado != ewMante._EstadosMantenimiento.eAltaDesdeBorrado)
+            if (((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && ((brinoria.ewbase.ewMante)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oLetra is null)
                 {

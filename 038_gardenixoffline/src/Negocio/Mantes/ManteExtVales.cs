@@ -1,10 +1,8 @@
 using gardenix.offline.DataAccess;
-using gardenix.offline.Generics;
-using brinoria.base_;
 using brinoria.interficies;
-using brinoria.stock;
 using brinoria.tpv;
 using System.Collections.Generic;
+using brinoria.ewbase;
 
 namespace gardenix.offline.Negocio.Mantes
 {
@@ -47,8 +45,8 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Delete()
         {
             bool bResultado = true;
-            if (((ewMante)(Vales)_Mante)._Estado != ewMante._EstadosMantenimiento.ESTADO_CONSULTA 
-                && ((ewMante)(Vales)_Mante)._Estado != ewMante._EstadosMantenimiento.ESTADO_INICIAL)
+            if (((ewMante)(Vales)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo 
+                && ((ewMante)(Vales)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
 
                 bResultado = base._Delete();
@@ -88,8 +86,8 @@ namespace gardenix.offline.Negocio.Mantes
                             // point-of-sale table.
                             if (_offlineConfig.RevisarTablaControl(tablaExtendida, dicValores))
                             {
-                                _offlineConfig.InsertDeleteNet(SageTablas.TPVCONARQUEO.ToString(), ((Vales)_Mante)._DataBase, ((Vales)_Mante)._Tabla, 2, cEjercicio, where);
-                                _offlineConfig.InsertDeleteNet(SageTablas.TPVSINARQUEO.ToString(), ((Vales)_Mante)._DataBase, ((Vales)_Mante)._Tabla, 2, cEjercicio, where);
+                                _offlineConfig.InsertDeleteNet("TPVCONARQUEO", ((Vales)_Mante)._DataBase, ((Vales)_Mante)._Tabla, 2, cEjercicio, where);
+                                _offlineConfig.InsertDeleteNet("TPVSINARQUEO", ((Vales)_Mante)._DataBase, ((Vales)_Mante)._Tabla, 2, cEjercicio, where);
                             }
                             revisarEliminado = true;
                         }

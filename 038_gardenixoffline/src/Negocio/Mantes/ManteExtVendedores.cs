@@ -1,5 +1,4 @@
 using gardenix.offline.DataAccess;
-using brinoria.base_;
 using brinoria.cliente;
 using brinoria.db;
 using brinoria.ewbase;
@@ -48,7 +47,7 @@ namespace gardenix.offline.Negocio.Mantes
 
                 SoloLecturaOffline(new List<string>() { DB.SQLString(idTabrel) }, tablaExtendida, dicValores);
 
-                if (((ewMante)(Vendedor)_Mante)._Estado == ewMante._EstadosMantenimiento.ESTADO_MODIFICACION)
+                if (((ewMante)(Vendedor)_Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
                 {
                     // Clears the list that was bound before the reference is swapped for the
                     // salesperson's own commission collection.
@@ -101,8 +100,8 @@ namespace gardenix.offline.Negocio.Mantes
             bool bResultado = true;
             // Browsing or initial states hold no loaded record to delete, so the method returns
             // true without acting.
-            if (((ewMante)(Vendedor)_Mante)._Estado != ewMante._EstadosMantenimiento.ESTADO_CONSULTA 
-                && ((ewMante)(Vendedor)_Mante)._Estado != ewMante._EstadosMantenimiento.ESTADO_INICIAL)
+            if (((ewMante)(Vendedor)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo 
+                && ((ewMante)(Vendedor)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oVendedor == null)
                     oVendedor = (Vendedor)_Mante;
@@ -118,7 +117,7 @@ namespace gardenix.offline.Negocio.Mantes
                         // the control row is removed either way.
                         if (_offlineConfig.RevisarTablaControlManten(tablaExtendida, oVendedor._Codigo, cEjercicio, "", ""))
                         {
-                            _offlineConfig.InsertDeleteNet(SageTablas.CLIENTES.ToString(), oVendedor._DataBase, oVendedor._Tabla, 1, cEjercicio, " where codigo = " + DB.SQLString(oVendedor._Codigo));
+                            _offlineConfig.InsertDeleteNet("CLIENTES", oVendedor._DataBase, oVendedor._Tabla, 1, cEjercicio, " where codigo = " + DB.SQLString(oVendedor._Codigo));
                         }
                         _offlineConfig.DeleteTablaControlManten(tablaExtendida, oVendedor._Codigo, "", cEjercicio, "", "");
                     }
@@ -136,7 +135,7 @@ namespace gardenix.offline.Negocio.Mantes
             // gives two entries with orders n and n+1.
             if (bControlBorrados)
             {
-                string tipoTabla = SageTablas.CLIENTES.ToString();
+                string tipoTabla = "CLIENTES";
                 string rndId = _offlineConfig.GenerarRandomId();
                 int nOrden = _offlineConfig.GetNewOrdenDeleteNet(tipoTabla);
                 foreach (int linea in listaComisiones)
@@ -144,7 +143,7 @@ namespace gardenix.offline.Negocio.Mantes
                     if (!idsComisiones.Contains(linea))
                     {
                         string where = $" WHERE linea = {linea} AND vendedor = {DB.SQLString(oVendedor._Codigo)}";
-                        _offlineConfig.InsertDeleteNet(rndId, tipoTabla, SageTablas.COMUNES.ToString(), "ART_COMI", 0, nOrden, cEjercicio, where);
+                        _offlineConfig.InsertDeleteNet(rndId, tipoTabla, "COMUNES", "ART_COMI", 0, nOrden, cEjercicio, where);
                         nOrden++;
                     }
                 }

@@ -3,8 +3,7 @@ using brinoria.botones;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.ewbase.Attributes;
-using brinoria.ewbase.DocumentoBase;
-using brinoria.fiscal;
+using static brinoria.ewbase.DocumentoBase;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.@global.DependencyInjection;
@@ -356,7 +355,7 @@ namespace gardenix.offline.Negocio.Mantes
 
             // In Consulta state a missing series or warehouse does not block the save; the message
             // is neither shown nor returned as a failure.
-            if (!string.IsNullOrEmpty(tcMensajeError) && _Estado != _EstadosMantenimiento.Consulta)
+            if (!string.IsNullOrEmpty(tcMensajeError) && _Estado != _EstadosMantenimiento.MostrandoRegistro)
             {
                 FUNCTIONS._MessageBox(tcMensajeError, "Atención", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
@@ -372,7 +371,7 @@ namespace gardenix.offline.Negocio.Mantes
                 if (arts != null && arts.Rows.Count > 0 && Convert.ToInt64(arts.Rows[0]["num"]) == 0)
                 {
                     tcMensajeError = "No ha definido que artículos va a enviar a la sucursal, seleccione los artículos a enviar para poder guardar datos.";
-                    if (!string.IsNullOrEmpty(tcMensajeError) && _Estado != _EstadosMantenimiento.Consulta)
+                    if (!string.IsNullOrEmpty(tcMensajeError) && _Estado != _EstadosMantenimiento.MostrandoRegistro)
                     {
                         FUNCTIONS._MessageBox(tcMensajeError, "Atención", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return false;
@@ -386,7 +385,7 @@ namespace gardenix.offline.Negocio.Mantes
             
             // The setup registration runs even when base._Save returned false, as long as the
             // state is not Consulta.
-            if (this._Estado != _EstadosMantenimiento.Consulta) 
+            if (this._Estado != _EstadosMantenimiento.MostrandoRegistro) 
             {
                 revisarSucurConf();
             }
@@ -518,7 +517,7 @@ namespace gardenix.offline.Negocio.Mantes
                 this._Titulo_Browser = "Buscar serie";
 
                 //Campo que hace referencia a la base:
-                ewCampoTRel ocTmp = this._AddCampoTRel("_Linia", "Linia", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ewCampoTRel ocTmp = this._AddCampoTRel("_Linia", "Linia", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 7;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -528,7 +527,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = false;
-                    ocTmp._TipoColumna = gridColumnsTypes.Numeric;
+                    ocTmp._TipoColumna = gridColumnsTypes.Número;
                     ocTmp._Titulo = "Linia";
                     ocTmp._Updatable = true;
                     ocTmp._Validar_Asignar_Cargando = false;
@@ -540,7 +539,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._Visible = false;
                 }
 
-                ocTmp = this._AddCampoTRel("_Sucursal", "Sucursal", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ocTmp = this._AddCampoTRel("_Sucursal", "Sucursal", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 7;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -550,7 +549,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = true;
-                    ocTmp._TipoColumna = gridColumnsTypes.Text;
+                    ocTmp._TipoColumna = gridColumnsTypes.Texto;
                     ocTmp._Titulo = "Sucursal";
                     ocTmp._Updatable = true;
                     ocTmp._Validar_Asignar_Cargando = false; ;
@@ -562,7 +561,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._Visible = false;
                 }
 
-                ocTmp = this._AddCampoTRel("_Letra", "Letra", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ocTmp = this._AddCampoTRel("_Letra", "Letra", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 7;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -572,7 +571,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = false;
-                    ocTmp._TipoColumna = gridColumnsTypes.Text;
+                    ocTmp._TipoColumna = gridColumnsTypes.Texto;
                     ocTmp._Titulo = "Código";
                     ocTmp._Updatable = true;
                     ocTmp._Validar_Dato_BaseDatos = "COMUNES";
@@ -598,7 +597,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._Mante._NombreManteNet = "LETRAS";
                 }
 
-                ocTmp = this._AddCampoTRel("_Nombre", "", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ocTmp = this._AddCampoTRel("_Nombre", "", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 50;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -608,7 +607,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = true;
-                    ocTmp._TipoColumna = gridColumnsTypes.Text;
+                    ocTmp._TipoColumna = gridColumnsTypes.Texto;
                     ocTmp._Titulo = "Nombre";
                     ocTmp._Updatable = false;
                     ocTmp._Validar_Asignar_Cargando = false;
@@ -642,7 +641,7 @@ namespace gardenix.offline.Negocio.Mantes
                 String tcComand = EW_GLOBAL._GetVariable("wc_any").ToString();
                 // The row is identified by branch and line number.
                 String tcWhere = " Where sucursal = " + DB.SQLString(toItem._Sucursal) + " and linia = " + DB.SQLString(toItem._Linia);
-                _offlineConfig.InsertDeleteNet("OFFLINE", "OFFLINE", "SUCURLET", (int)_MarcaNet.Delete, tcComand, tcWhere);
+                _offlineConfig.InsertDeleteNet("OFFLINE", "OFFLINE", "SUCURLET", 1, tcComand, tcWhere);
                 return base._DeleteItem(toItem);
             }
 
@@ -873,7 +872,7 @@ namespace gardenix.offline.Negocio.Mantes
                 this._Titulo_Browser = "Buscar almacén";
 
                 //Campo que hace referencia a la base:
-                ewCampoTRel ocTmp = this._AddCampoTRel("_Sucursal", "Sucursal", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ewCampoTRel ocTmp = this._AddCampoTRel("_Sucursal", "Sucursal", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 7;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -883,7 +882,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = false;
-                    ocTmp._TipoColumna = gridColumnsTypes.Text;
+                    ocTmp._TipoColumna = gridColumnsTypes.Texto;
                     ocTmp._Titulo = "Sucursal";
                     ocTmp._Updatable = true;
                     ocTmp._Validar_Asignar_Cargando = false; ;
@@ -895,7 +894,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._Visible = false;
                 }
 
-                ocTmp = this._AddCampoTRel("_Linia", "Linia", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ocTmp = this._AddCampoTRel("_Linia", "Linia", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 7;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -905,7 +904,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = true;
-                    ocTmp._TipoColumna = gridColumnsTypes.Numeric;
+                    ocTmp._TipoColumna = gridColumnsTypes.Número;
                     ocTmp._Titulo = "Linia";
                     ocTmp._Updatable = true;
                     ocTmp._Validar_Asignar_Cargando = false; ;
@@ -916,7 +915,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._Validar_Dato_Tabla = "";
                     ocTmp._Visible = false;
                 }
-                ocTmp = this._AddCampoTRel("_Almacen", "Almacen", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ocTmp = this._AddCampoTRel("_Almacen", "Almacen", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 7;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -926,7 +925,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = true;
-                    ocTmp._TipoColumna = gridColumnsTypes.Text;
+                    ocTmp._TipoColumna = gridColumnsTypes.Texto;
                     ocTmp._Titulo = "Código";
                     ocTmp._Updatable = true;
                     ocTmp._Visible = true;
@@ -950,7 +949,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._Mante._NombreManteNet = "ALMACEN";
                 }
 
-                ocTmp = this._AddCampoTRel("_Nombre", "", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ocTmp = this._AddCampoTRel("_Nombre", "", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 50;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.Fill;
@@ -960,7 +959,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = true;
-                    ocTmp._TipoColumna = gridColumnsTypes.Text;
+                    ocTmp._TipoColumna = gridColumnsTypes.Texto;
                     ocTmp._Titulo = "Nombre";
                     ocTmp._Updatable = false;
                     ocTmp._Validar_Asignar_Cargando = false;
@@ -990,7 +989,7 @@ namespace gardenix.offline.Negocio.Mantes
             {
                 String tcComand = EW_GLOBAL._GetVariable("wc_any").ToString();
                 String tcWhere = " Where sucursal = " + DB.SQLString(toItem._Sucursal) + " and linia = " + DB.SQLString(toItem._Linia);
-                _offlineConfig.InsertDeleteNet("OFFLINE", "OFFLINE", "SUCURALM", (int)_MarcaNet.Delete, tcComand, tcWhere);
+                _offlineConfig.InsertDeleteNet("OFFLINE", "OFFLINE", "SUCURALM", 1, tcComand, tcWhere);
                 return base._DeleteItem(toItem);
             }
 
@@ -1193,7 +1192,7 @@ namespace gardenix.offline.Negocio.Mantes
                 this._Titulo_Browser = "Buscar caja";
 
                 //Campo que hace referencia a la base:
-                ewCampoTRel ocTmp = this._AddCampoTRel("_Sucursal", "Sucursal", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ewCampoTRel ocTmp = this._AddCampoTRel("_Sucursal", "Sucursal", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 7;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -1203,7 +1202,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = false;
-                    ocTmp._TipoColumna = gridColumnsTypes.Text;
+                    ocTmp._TipoColumna = gridColumnsTypes.Texto;
                     ocTmp._Titulo = "Sucursal";
                     ocTmp._Updatable = true;
                     ocTmp._Validar_Asignar_Cargando = false; ;
@@ -1215,7 +1214,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._Visible = false;
                 }
 
-                ocTmp = this._AddCampoTRel("_Linia", "Linia", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ocTmp = this._AddCampoTRel("_Linia", "Linia", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 7;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -1225,7 +1224,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = true;
-                    ocTmp._TipoColumna = gridColumnsTypes.Numeric;
+                    ocTmp._TipoColumna = gridColumnsTypes.Número;
                     ocTmp._Titulo = "Linia";
                     ocTmp._Updatable = true;
                     ocTmp._Validar_Asignar_Cargando = false; ;
@@ -1236,7 +1235,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._Validar_Dato_Tabla = "";
                     ocTmp._Visible = false;
                 }
-                ocTmp = this._AddCampoTRel("_Caja", "Caja", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ocTmp = this._AddCampoTRel("_Caja", "Caja", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 7;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
@@ -1246,7 +1245,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = true;
-                    ocTmp._TipoColumna = gridColumnsTypes.Text;
+                    ocTmp._TipoColumna = gridColumnsTypes.Texto;
                     ocTmp._Titulo = "Código";
                     ocTmp._Updatable = true;
                     ocTmp._Visible = true;
@@ -1270,7 +1269,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._Mante._NombreManteNet = "CAJAS_TPV";
                 }
 
-                ocTmp = this._AddCampoTRel("_Nombre", "", true, true, true, "", gridColumnsTypes.Text, null, 0, null);
+                ocTmp = this._AddCampoTRel("_Nombre", "", true, true, true, "", gridColumnsTypes.Texto, null, 0, null);
                 {
                     ocTmp._AnchoColumna = 50;
                     ocTmp._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.Fill;
@@ -1280,7 +1279,7 @@ namespace gardenix.offline.Negocio.Mantes
                     ocTmp._ExpandirPunto = false;
                     ocTmp._FormatString = "";
                     ocTmp._PermiteDuplicados = true;
-                    ocTmp._TipoColumna = gridColumnsTypes.Text;
+                    ocTmp._TipoColumna = gridColumnsTypes.Texto;
                     ocTmp._Titulo = "Nombre";
                     ocTmp._Updatable = false;
                     ocTmp._Validar_Asignar_Cargando = false;
@@ -1310,7 +1309,7 @@ namespace gardenix.offline.Negocio.Mantes
             {
                 String tcComand = EW_GLOBAL._GetVariable("wc_any").ToString();
                 String tcWhere = " Where sucursal = " + DB.SQLString(toItem._Sucursal) + " and linia = " + DB.SQLString(toItem._Linia);
-                _offlineConfig.InsertDeleteNet("OFFLINE", "OFFLINE", "SUCURCAJA", (int)_MarcaNet.Delete, tcComand, tcWhere);
+                _offlineConfig.InsertDeleteNet("OFFLINE", "OFFLINE", "SUCURCAJA", 1, tcComand, tcWhere);
                 return base._DeleteItem(toItem);
             }
 

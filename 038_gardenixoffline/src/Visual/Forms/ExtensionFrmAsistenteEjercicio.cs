@@ -1,6 +1,5 @@
 using CallaBex.S50.NuevoEjercicio;
 using CallaBex.S50.NuevoEjercicio.Clases;
-using CallaBex.S50.NuevoEjercicio.Datos;
 using gardenix.offline.Negocio.Clases;
 using brinoria.@global;
 using brinoria.db;
@@ -13,6 +12,7 @@ using System;
 using System.Windows.Forms;
 
 using static CallaBex.S50.NuevoEjercicio.Clases.Functions;
+using DependencyInjection = brinoria.global.DependencyInjection;
 
 namespace gardenix.offline.Visual.Forms
 {

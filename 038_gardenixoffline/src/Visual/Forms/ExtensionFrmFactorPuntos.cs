@@ -1,18 +1,13 @@
 using System;
 using System.Windows;
 using System.Collections.Generic;
-using System.Windows.Controls;
 using System.Windows.Forms;
-using brinoria.objetos.Mensa;
 using brinoria.@global;
-using gardenix.offline.Visual.Resumen;
 using gardenix.offline.Negocio.Mantes;
 using gardenix.offline.Negocio.Clases;
 using brinoria.objetos.UserControls;
-using brinoria.motor.Busquedasyotros;
-using gardenix.offline.Negocio.STCSWeb;
-using brinoria.objetos.Botonera;
 using System.Data.Common;
+using DependencyInjection = brinoria.global.DependencyInjection;
 
 namespace gardenix.offline.Visual.Forms
 {
@@ -22,7 +17,7 @@ namespace gardenix.offline.Visual.Forms
         #region Atributos
 
         private brinoria.formul.Forms.FormDialog _oFormFactorPuntos = null;
-        private object _oFormFactorPuntosAuxiliar = null;
+        private dynamic _oFormFactorPuntosAuxiliar = null;
         private ManteExtFactorPuntos factorPuntos;
         /// <summary>
         /// Resolved once from the dependency injector when the extension is created, not on each

@@ -1,5 +1,4 @@
 using brinoria.contabilidad;
-using brinoria.db.Entities;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.global;
@@ -10,6 +9,7 @@ using System.ComponentModel;
 using brinoria.formul;
 using Unity;
 using gardenix.offline.DataAccess;
+using DependencyInjection = brinoria.global.DependencyInjection;
 
 namespace gardenix.offline.Visual.Forms
 {

@@ -8,11 +8,10 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
 using brinoria.objetos.UserControls;
-using brinoria.tpv.Mantes;
 using gardenix.offline.Negocio.Mantes;
 using Unity;
-using brinoria.tpv.Helpers;
 using brinoria.functions;
+using DependencyInjection = brinoria.global.DependencyInjection;
 
 namespace gardenix.offline.Visual.Forms
 {
@@ -85,12 +84,12 @@ namespace gardenix.offline.Visual.Forms
                 ["empresa"] = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")),
                 ["caja"] = _oFormReposicionDesglose._Reposicion._Caja,
                 ["moneda"] = Convert.ToString(currentRow.
-                        Cells[frmReposiDesglose.NomColsReposicion.Moneda.ToString()].Value),
+                        Cells[frmReposiDesglose.NomColsReposicion._Moneda.ToString()].Value),
                 ["operario"] = Convert.ToString(currentRow.
-                        Cells[frmReposiDesglose.NomColsReposicion.Operario.ToString()].Value),
+                        Cells[frmReposiDesglose.NomColsReposicion._Operario.ToString()].Value),
                 ["fecha"] = _oFormReposicionDesglose._Reposicion._Fecha,
                 ["linea"] = Convert.ToInt32(currentRow.
-                        Cells[frmReposiDesglose.NomColsReposicion.Linea.ToString()].Value)
+                        Cells[frmReposiDesglose.NomColsReposicion._Linea.ToString()].Value)
             };
 
             if (reposiciones._ControlPrioridad(tAplicarValidacion))
@@ -134,17 +133,17 @@ namespace gardenix.offline.Visual.Forms
                 ["empresa"] = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")),
                 ["caja"] = _oFormReposicionDesglose._Reposicion._Caja,
                 ["moneda"] = Convert.ToString(tdgvRowDelete.
-                    Cells[frmReposiDesglose.NomColsReposicion.Moneda.ToString()].Value),
+                    Cells[frmReposiDesglose.NomColsReposicion._Moneda.ToString()].Value),
                 ["operario"] = Convert.ToString(tdgvRowDelete.
-                    Cells[frmReposiDesglose.NomColsReposicion.Operario.ToString()].Value),
+                    Cells[frmReposiDesglose.NomColsReposicion._Operario.ToString()].Value),
                 ["fecha"] = _oFormReposicionDesglose._Reposicion._Fecha,
                 ["linea"] = Convert.ToInt32(tdgvRowDelete.
-                    Cells[frmReposiDesglose.NomColsReposicion.Linea.ToString()].Value)
+                    Cells[frmReposiDesglose.NomColsReposicion._Linea.ToString()].Value)
             };
 
-            // Lines not yet sent are never blocked or recorded, whatever the priority and deletion
-            // settings.
-            var lfEnviado = Convert.ToBoolean(tdgvRowDelete.Cells[frmReposiDesglose.NomColsReposicion.Enviado.ToString()].Value);
+            // Lines not yet stored (still new, _Nova) cannot have been sent: they are never blocked or
+            // recorded, whatever the priority and deletion settings.
+            var lfEnviado = !((brinoria.tpv.ReposicionLinea)tdgvRowDelete.DataBoundItem)._Nova;
             if (lfEnviado)
             {
                 if (reposiciones._ControlPrioridad(tAplicarValidacion))

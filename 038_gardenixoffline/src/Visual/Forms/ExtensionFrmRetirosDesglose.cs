@@ -11,8 +11,7 @@ using System.Collections.Generic;
 using brinoria.objetos.UserControls;
 using System.Drawing;
 using Unity;
-using brinoria.tpv.Mantes;
-using brinoria.tpv.Helpers;
+using DependencyInjection = brinoria.global.DependencyInjection;
 
 
 namespace gardenix.offline.Visual.Forms
@@ -83,10 +82,10 @@ namespace gardenix.offline.Visual.Forms
                 ["empresa"] = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")),
                 ["caja"] = _oFormRetirosDesglose._Retiro._Caja,
                 ["operario"] = Convert.ToString(currentRow.
-                    Cells[frmRetirosDesglose.NomColsRetiro.Operario.ToString()].Value),
+                    Cells[frmRetirosDesglose.NomColsRetiro._Operario.ToString()].Value),
                 ["fecha"] = _oFormRetirosDesglose._Retiro._Fecha,
                 ["linea"] = Convert.ToInt32(currentRow.
-                    Cells[frmRetirosDesglose.NomColsRetiro.Linea.ToString()].Value),
+                    Cells[frmRetirosDesglose.NomColsRetiro._Linea.ToString()].Value),
             };
 
             if (retiros._ControlPrioridad(tAplicarValidacion))
@@ -123,9 +122,9 @@ namespace gardenix.offline.Visual.Forms
                 tAplicarValidacion = TipoArqueo.Arqueados;
             }
             
-            // Lines not yet sent are never blocked or recorded, so the key is built only for sent
-            // lines.
-            var lfEnviado = Convert.ToBoolean(tdgvRowDelete.Cells[frmRetirosDesglose.NomColsRetiro.Enviado.ToString()].Value);
+            // Lines not yet stored (still new, _Nova) cannot have been sent: they are never blocked or
+            // recorded, so the key is built only for stored lines.
+            var lfEnviado = !((brinoria.tpv.RetirosLinea)tdgvRowDelete.DataBoundItem)._Nova;
             if (lfEnviado)
             {
                 var lineaRetiro = new Dictionary<string, object>()
@@ -133,10 +132,10 @@ namespace gardenix.offline.Visual.Forms
                     ["empresa"] = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")),
                     ["caja"] = _oFormRetirosDesglose._Retiro._Caja,
                     ["operario"] = Convert.ToString(tdgvRowDelete.
-                        Cells[frmRetirosDesglose.NomColsRetiro.Operario.ToString()].Value),
+                        Cells[frmRetirosDesglose.NomColsRetiro._Operario.ToString()].Value),
                     ["fecha"] = _oFormRetirosDesglose._Retiro._Fecha,
                     ["linea"] = Convert.ToInt32(tdgvRowDelete.
-                        Cells[frmRetirosDesglose.NomColsRetiro.Linea.ToString()].Value)
+                        Cells[frmRetirosDesglose.NomColsRetiro._Linea.ToString()].Value)
                 };
                 if (retiros._ControlPrioridad(tAplicarValidacion))
                 {

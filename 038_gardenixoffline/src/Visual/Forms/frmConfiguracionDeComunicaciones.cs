@@ -1,29 +1,24 @@
 using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using gardenix.offline.Lib;
 using gardenix.offline.Negocio.Clases;
 using gardenix.offline.Negocio.Mantes;
-using gardenix.offline.Visual.Clases;
 using gardenix.offline.Visual.UserControls;
-using brinoria.@base;
 using brinoria.enumerations;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.global;
-using brinoria.ini;
-using brinoria.ini.IniClasses;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using System.Collections.Generic;
-using gardenix.offline.Visual.Clases.Addons;
 using gardenix.offline.DataAccess.Repository;
 using brinoria.db;
 using brinoria.images.Properties;
 
 using brinoria.@global;
 using brinoria.ewbase;
+using Resources = gardenix.offline.Properties.Resources;
 
 namespace gardenix.offline.Visual.Forms
 {
@@ -161,7 +156,7 @@ namespace gardenix.offline.Visual.Forms
             }
             else
             {
-                if (_Negocio._Estado == ewMante._EstadosMantenimiento.EDITAR || _Negocio._Estado == ewMante._EstadosMantenimiento.NUEVO && _Negocio._IdConf == 0)
+                if (_Negocio._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || _Negocio._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo && _Negocio._IdConf == 0)
                 {
                     ftpConfigUC._Binding();
                 }
@@ -257,11 +252,11 @@ namespace gardenix.offline.Visual.Forms
             if (EW_GLOBAL._ModuloActivo("tpv"))
             {
                 bool incompatibleEnvios = false;
-                Dictionary<int, string> claves = configComunicaEnvioAddons.GetClaves();
+                Dictionary<int, string> claves = configComunicaEnvioAddons.GetClaves(true);
                 if (claves.ContainsKey(6) && claves.ContainsKey(95)) incompatibleEnvios = true;
 
                 bool incompatibleRecepciones = false;
-                Dictionary<int, string> claves2 = configComunicaRecepcionAddons.GetClaves();
+                Dictionary<int, string> claves2 = configComunicaRecepcionAddons.GetClaves(true);
                 if (claves2.ContainsKey(6) && claves2.ContainsKey(95)) incompatibleRecepciones = true;
 
                 if (incompatibleEnvios || incompatibleRecepciones)
@@ -317,18 +312,18 @@ namespace gardenix.offline.Visual.Forms
             // state keeps the false set just above.
             switch (_Negocio._Estado)
             {
-                case ewMante._EstadosMantenimiento.CONSULTAR:
+                case ewMante._EstadosMantenimiento.MostrandoRegistro:
                     {
                         _lReadOnly = true;
                         break;
                     }
-                case ewMante._EstadosMantenimiento.ELIMINAR:
+                case ewMante._EstadosMantenimiento.EsperandoCodigo:
                     {
                         _lReadOnly = true;
                         break;
                     }
-                case ewMante._EstadosMantenimiento.NUEVO:
-                case ewMante._EstadosMantenimiento.EDITAR:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
 
                     _lReadOnly = false;
                     break;
@@ -506,8 +501,8 @@ namespace gardenix.offline.Visual.Forms
 
             // This catches NUEVO or EDITAR states reached without going through _Nuevo or _Editar,
             // and cancels them for non-administrators.
-            if (teEstado == ewMante._EstadosMantenimiento.NUEVO ||
-                teEstado == ewMante._EstadosMantenimiento.EDITAR)
+            if (teEstado == ewMante._EstadosMantenimiento.EntrandoNuevo ||
+                teEstado == ewMante._EstadosMantenimiento.EditandoRegistro)
             {
                 if (!FUNCTIONS.IsAdministrator())
                 {

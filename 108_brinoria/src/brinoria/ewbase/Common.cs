@@ -9,7 +9,10 @@ namespace brinoria.ewbase
     /// </summary>
     public enum ProcesosEnEjecucion { NoDeclarado, FacturacionVentas, FacturacionCompras, PuntoDeVenta, Supervision,
         // Written from their callers in 067 (gestdoc.2.cs): an import and any other background process.
-        PROCESO_IMPORT, PROCESO_OTRO };
+        PROCESO_IMPORT, PROCESO_OTRO,
+        // Written from their callers in 038 (RegisterTypesAddon, ExtensionDocFactory): the journal
+        // entry processes the offline add-on extends (posting, renumbering, already posted).
+        Contabilizar, Renumerar, Contabilizado };
     public enum ColumManteTRel { Articulo, Cliente, Moneda, CPostal, Pais, Actividad }
 
     /// <summary>
