@@ -46,8 +46,8 @@ public class AutorizacionesTratamiento : RGPDListadoBase
             label = oEntidad.InstanciarFiltro();
             
 
-            where += _Filtro_String(_Filtros, "entidad_c", "e");
-            where += _Filtro_String(_Filtros, "entidadvalor", "ent");
+            where += _Filtro_String(_Filtros, "entidad_c", "e", "codigo");
+            where += _Filtro_String(_Filtros, "entidadvalor", "ent", "codigo");
 
 
             // When codenteuro is filled in, the code comes from it and the name is left blank.
@@ -70,7 +70,7 @@ public class AutorizacionesTratamiento : RGPDListadoBase
                // columns, so the name lookup matches the code that is shown.
                lcsql += " FROM " + DB.SQLDatabase("rgpd", "entidad_c") + " e " + 
                         " Inner Join " + DB.SQLDatabase("rgpd", "trataent") + " tra On e.codigo = tra.CODENT " + DB.SQLSetNull() + 
-                            " AND tra.CODENT = " + DB.SQLString(_Codigo) +
+                            " AND tra.CODENT = " + DB.SQLString(oEntidad._Codigo) +
                         " Left Join " + DB.SQLDatabase(label._Database, label._Tabla) + " ent On " +
                             DB.SQLIif("(tra.codenteuro is NULL or tra.codenteuro = '')", "ent.codigo = RTRIM(tra.codigo) ", "ent.codenteuro = RTRIM(tra.codenteuro)") + DB.SQLSetNull() +
                         " Where tra.empresa = " + DB.SQLString(EW_GLOBAL._GetVariable("wc_empresa").ToString()) +
@@ -362,23 +362,23 @@ public class AutorizacionesTratamiento : RGPDListadoBase
 
         // The first grouping adds header rows per action. Its bold and code-title columns are
         // renamed because the second grouping creates columns with the same names.
-        ldtResult = ldtResult.__Agrupar(titulo: new List<string> { "_accion" },
-            columnas_agrupadas: new List<string> { "_accion" },
-            columnas_para_calcular: new List<string>(),
-            poner_en_mayus: true,
-            new_column_titulo: "titulo",
-            hide_header: false);
+        ldtResult = ldtResult.__Agrupar(tcCodigoAgrupa: new List<string> { "_accion" },
+            tcNombreAgrupa: new List<string> { "_accion" },
+            tcCampoTotaliza: new List<string>(),
+            tbTotalizar: true,
+            tcColumnaTitulo: "titulo",
+            tbSepararColumnasTitulo: false);
 
         ldtResult.Columns["titulo"].ColumnName = "accion";
         ldtResult.Columns["bold"].ColumnName = "bold1";
         ldtResult.Columns["codtitulo"].ColumnName = "codtitulo1";
 
-         ldtResult = ldtResult.__Agrupar(titulo: new List<string> { "_estado" },
-            columnas_agrupadas: new List<string> { "_estado" },
-            columnas_para_calcular: new List<string>(),
-            poner_en_mayus: true,
-            new_column_titulo: "titulo",
-            hide_header: false);
+         ldtResult = ldtResult.__Agrupar(tcCodigoAgrupa: new List<string> { "_estado" },
+            tcNombreAgrupa: new List<string> { "_estado" },
+            tcCampoTotaliza: new List<string>(),
+            tbTotalizar: true,
+            tcColumnaTitulo: "titulo",
+            tbSepararColumnasTitulo: false);
 
         // Merges the flags from the first grouping back into the columns created by the second, so
         // action headers stay bold.

@@ -1,4 +1,3 @@
-using Sage.CA.SBS.ERP.Sage50.General.Interfaces;
 using brinoria.docscompra;
 using brinoria.docscompra.UserControls;
 using brinoria.ewbase;
