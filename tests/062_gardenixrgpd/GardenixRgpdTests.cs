@@ -254,4 +254,32 @@ namespace Tests.GardenixRgpd
             Assert.Equal(_oGestdoc.Carpetas[_oGestdoc.Carpetas["0/RGPD"] + "/Derecho de acceso"], loMostrado._IdCarpeta);
         }
     }
+
+    /// <summary>
+    /// The portability file handed to the data subject: one "field;value" line a filled field, from
+    /// rows made here (RgpdFileExportManager reads them from SQL Server).
+    /// </summary>
+    public class GardenixRgpdPortabilidadTests
+    {
+        [Fact]
+        public void LosDatosPortablesSeExportanEnCsv_SinLosCamposVacios()
+        {
+            Assembly loModulo = typeof(rgpd).Assembly;
+            Type ltOperaciones = loModulo.GetType("gardenix.rgpd.IRgpdFileExportOperations", true);
+            object loCsv = Activator.CreateInstance(loModulo.GetType("gardenix.rgpd.RgpdFileExportToCSV", true), true);
+            var ldt = new DataTable();
+            ldt.Columns.Add("DESCRIPCIONCAMPO", typeof(string));
+            ldt.Columns.Add("VALORCAMPO", typeof(string));
+            ldt.Rows.Add("Nombre   ", "Ana López   ");
+            ldt.Rows.Add("Teléfono", "   ");
+            ldt.Rows.Add("Email", "ana@example.com");
+
+            bool llExportado = (bool)ltOperaciones.GetMethod("_Exportar").Invoke(loCsv, new object[] { ldt, false });
+
+            string lcRuta = (string)ltOperaciones.GetProperty("_RutaFicheroGenerado").GetValue(loCsv);
+            Assert.True(llExportado);
+            Assert.Equal(new[] { "Nombre;Ana López", "Email;ana@example.com" }, File.ReadAllLines(lcRuta));
+            File.Delete(lcRuta);
+        }
+    }
 }
