@@ -33,7 +33,9 @@ namespace Tests.GardenixGestDoc
         {
             lock (_oLock)
             {
-                if (_oModulo == null)
+                // Other tests put a new add-on manager in place, so the module is loaded again
+                // when the current one does not hold it.
+                if (_oModulo == null || AddonsController.Instance.AddonsManager.GetAddon("GESTDOC") != _oModulo)
                 {
                     new sage._50.Clases.RegisterTypesSage50().RegisterTypes();
                     Directory.CreateDirectory(_Librerias);
