@@ -1,5 +1,3 @@
-using gardenix.idatos.Negocio.Helpers;
-using gardenix.idatos.Negocio.Interfaz;
 using System;
 using System.Collections.Generic;
 using System.Linq;

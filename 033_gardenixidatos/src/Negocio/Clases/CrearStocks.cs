@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using brinoria.ewbase;
 using brinoria.db;
-using brinoria.sistema;
 using brinoria.listados;
 using brinoria.listados.Clases;
 using brinoria.articulo;

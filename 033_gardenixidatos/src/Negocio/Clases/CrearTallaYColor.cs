@@ -1,7 +1,5 @@
 using brinoria.articulo;
-using brinoria.data;
 using brinoria.db;
-using brinoria.dgm;
 using brinoria.empresa;
 using brinoria.@global;
 using System;
@@ -472,16 +470,16 @@ namespace gardenix.idatos.Negocio.Clases
             {
                 talla._Codigo = lcTalla;
                 talla._Load();
-                if (talla._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.NoExistente)
+                if (talla._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo)
                 {
                     talla._Codigo = "";
                 }
                 talla._Codigo = lcTalla;
-                if (talla._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.NoExistente)
+                if (talla._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo)
                 {
                     talla._Nombre = lcNomTalla;
                 }
-                else if (talla._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.ExisteModificado && !lbNomTalla_valdef)
+                else if (talla._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro && !lbNomTalla_valdef)
                 {
                     talla._Nombre = lcNomTalla;
                     lbNewTalla = false;
@@ -518,16 +516,16 @@ namespace gardenix.idatos.Negocio.Clases
             {
                 colores._Codigo = lcColor;
                 colores._Load();
-                if (colores._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.NoExistente)
+                if (colores._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo)
                 {
                     colores._Codigo = "";
                 }
                 colores._Codigo = lcColor;
-                if (colores._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.NoExistente)
+                if (colores._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo)
                 {
                     colores._Nombre = lcNomColor;
                 }
-                else if (colores._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.ExisteModificado && !lbNomColor_valdef)
+                else if (colores._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro && !lbNomColor_valdef)
                 {
                     colores._Nombre = lcNomColor;
                     lbNewColor = false;
@@ -562,7 +560,7 @@ namespace gardenix.idatos.Negocio.Clases
             articulo._Load();
             articulo._Codigo = lcCodigo;
             articulo._Con_TallasyColores = !string.IsNullOrWhiteSpace(lcTalla) || !string.IsNullOrWhiteSpace(lcColor);
-            articulo._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.NoExistente;
+            articulo._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo;
             articulo._Save();
             ((Empresa)EW_GLOBAL._Empresa)._SetOpcEmp("9004", true, "");
             EW_GLOBAL._SetVariable("wl_color", true);

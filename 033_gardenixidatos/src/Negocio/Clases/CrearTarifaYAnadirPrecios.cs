@@ -5,12 +5,10 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Linq;
 using brinoria.articulo;
-using brinoria.datatypes;
 using System.Data;
 using brinoria.listados.Clases;
 
 using brinoria.db;
-using brinoria.exp.interfases;
 using gardenix.amortiza;
 namespace gardenix.idatos.Negocio.Clases
 {

@@ -1,6 +1,4 @@
 using brinoria.db;
-using brinoria.lib.info;
-using brinoria.lib.utils;
 using System;
 using System.Collections.Generic;
 using System.Data;

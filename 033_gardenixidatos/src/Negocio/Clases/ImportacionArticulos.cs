@@ -1,12 +1,7 @@
 using gardenix.idatos.Visual.UserControls;
-using brinoria.actualizacion;
 using brinoria.articulo;
-using brinoria.datostab;
-using brinoria.datostab.Clases;
 using brinoria.db;
 using brinoria.ewbase.Clases;
-using brinoria.facturasventa.Clases;
-using brinoria.financial;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.listados.Clases;
@@ -18,7 +13,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using static brinoria.datostab.Clases.ExportaPlinter;
 
 namespace gardenix.idatos.Negocio.Clases
 {
@@ -786,7 +780,7 @@ namespace gardenix.idatos.Negocio.Clases
                     // convention is used for colours and articles below.
                     talla._Load();
 
-                    if (talla._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.MODIFICAR)
+                    if (talla._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro)
                     {
                         // Clearing and then setting the code again, while the state is new, makes
                         // the record be treated as an insert under that code.
@@ -795,11 +789,11 @@ namespace gardenix.idatos.Negocio.Clases
                     talla._Codigo = codigotalla;
                     // A new size always takes the name. An existing one is renamed only when the
                     // name is not just the default placeholder.
-                    if (talla._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.MODIFICAR)
+                    if (talla._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro)
                     {
                         talla._Nombre = nombretalla;
                     }
-                    else if (talla._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EDITAR && !lbnombretallavacio)
+                    else if (talla._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro && !lbnombretallavacio)
                     {
                         talla._Nombre = nombretalla;
                     }
@@ -843,16 +837,16 @@ namespace gardenix.idatos.Negocio.Clases
 
                     color._Load();
 
-                    if (color._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.MODIFICAR)
+                    if (color._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro)
                     {
                         color._Codigo = "";
                     }
                     color._Codigo = codigocolor;
-                    if (color._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.MODIFICAR)
+                    if (color._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro)
                     {
                         color._Nombre = nombrecolor;
                     }
-                    else if (color._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EDITAR && !lbnombrecolorvacio)
+                    else if (color._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro && !lbnombrecolorvacio)
                     {
                         color._Nombre = nombrecolor;
                     }
@@ -896,7 +890,7 @@ namespace gardenix.idatos.Negocio.Clases
                     artic._Load();
                     artic._Codigo = articulo;
                     artic._Con_TallasyColores = (!string.IsNullOrWhiteSpace(codigotalla) || !string.IsNullOrWhiteSpace(codigocolor))? true : false;
-                    artic._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.MODIFICAR;
+                    artic._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro;
                     artic._PreciosDistintos = (int)PrecioArticulo.DistintoPrecio;
                     artic._Save();
 
@@ -1140,18 +1134,18 @@ namespace gardenix.idatos.Negocio.Clases
                         // MODIFICAR after _Load means the article was not found. It is counted as
                         // imported and saved as an insert. Any other state is counted as an
                         // update.
-                        if (lsEstado == brinoria.ewbase.ewMante._EstadosMantenimiento.MODIFICAR)
+                        if (lsEstado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro)
                         {
                             loArticulo._Codigo = "";
                             //insert (Estado A de altas)
-                            loArticulo._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.INSERTAR;
+                            loArticulo._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo;
                             ++historicoGuia._Importados;
                         }
                         else
                         {
                             loArticulo._Codigo = lcCodigo;
                             //update (Estado M de altas)
-                            loArticulo._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.EDITAR;
+                            loArticulo._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro;
                             ++historicoGuia._Actualizados;
                         }
 
@@ -1417,7 +1411,7 @@ namespace gardenix.idatos.Negocio.Clases
 
                         // The article existed before. The price helper uses lbinserts, which stays
                         // true for every later row once any such article is seen.
-                        if (lsEstado == brinoria.ewbase.ewMante._EstadosMantenimiento.EDITAR)
+                        if (lsEstado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro)
                         {
                             hayquerecalcular = true;
                             lbinserts = true;

@@ -1,24 +1,14 @@
 namespace gardenix.idatos.Negocio.Clases
 {
-    using addons.norrivia.negocio.Commons;
-    using gardenix.idatos.Negocio.Comun;
     using brinoria.cliente;
-    using brinoria.cliente.BeneficiariosSepa;
-    using brinoria.cliente.DireccionesEnvio;
     using brinoria.contabilidad;
-    using brinoria.data;
     using brinoria.db;
     using brinoria.docscompra;
     using brinoria.ewbase;
     using brinoria.functions;
     using brinoria.@global;
-    using brinoria.gui.winform;
     using brinoria.images;
-    using brinoria.impexp;
-    using brinoria.listing;
-    using brinoria.scripting;
     using brinoria.tpv;
-    using sage.markamiga;
     using System;
     using System.Data;
     using System.Linq;
@@ -84,7 +74,7 @@ namespace gardenix.idatos.Negocio.Clases
                     fpag._Load();
                     // On a new record the code is blanked and then set again before saving. The
                     // same pattern is repeated for the sales agent and the cadastral reference.
-                    if (fpag._Estado == ewMante._EstadosMantenimiento.Nuevo)
+                    if (fpag._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
                     {
                         fpag._Codigo = "";
                     }
@@ -93,7 +83,7 @@ namespace gardenix.idatos.Negocio.Clases
                     // A row with no name but other columns filled saves nothing.
                     if (!string.IsNullOrEmpty(nombre))
                     {
-                        if (fpag._Estado == ewMante._EstadosMantenimiento.Cargado)
+                        if (fpag._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
                         {
                             // A loaded payment method keeps its name only when that name is the
                             // placeholder "FORMA DE PAGO IMPORTADA"; otherwise the file's name
@@ -210,7 +200,7 @@ namespace gardenix.idatos.Negocio.Clases
                         Vendedor vend = new Vendedor();
                         vend._Codigo = codigo;
                         vend._Load();
-                        if (vend._Estado == ewMante._EstadosMantenimiento.Nuevo)
+                        if (vend._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
                         {
                             vend._Codigo = "";
                         }
@@ -218,7 +208,7 @@ namespace gardenix.idatos.Negocio.Clases
                         // A loaded agent keeps its name only when that name is the placeholder
                         // "VENDEDOR IMPORTADO". A new agent takes the file's name even when it is
                         // empty.
-                        if (vend._Estado == ewMante._EstadosMantenimiento.Cargado)
+                        if (vend._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
                         {
                             if (vend._Nombre.ToString().Trim() != "VENDEDOR IMPORTADO" && !string.IsNullOrEmpty(nombre))
                             {
@@ -305,12 +295,12 @@ namespace gardenix.idatos.Negocio.Clases
                     RefCatastral refCatastral = new RefCatastral();
                     refCatastral._Codigo = codigo;
                     refCatastral._Load();
-                    if (refCatastral._Estado == ewMante._EstadosMantenimiento.Nuevo)
+                    if (refCatastral._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
                     {
                         refCatastral._Codigo = "";
                     }
                     refCatastral._Codigo = codigo;
-                    if (refCatastral._Estado == ewMante._EstadosMantenimiento.Cargado)
+                    if (refCatastral._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
                     {
                         // Unlike the other imports, a non-placeholder name is replaced even by an
                         // empty one.

@@ -6,19 +6,12 @@ using System.Windows.Forms;
 using brinoria.db;
 using brinoria.cliente;
 using brinoria.@global;
-using brinoria.notificaciones;
 using brinoria.contabilidad;
 using gardenix.idatos;
 using brinoria.docscompra;
-using brinoria.productos;
-using brinoria.remesas;
 using Sage;
-using brinoria.sections;
 using IDatos = gardenix.idatos;
 using brinoria.listados.Clases;
-using brinoria.scripting;
-using brinoria.tv;
-using brinoria.reglasneg;
 
 namespace gardenix.idatos.Negocio.Clases
 {
@@ -376,10 +369,10 @@ namespace gardenix.idatos.Negocio.Clases
                 // coming from a customer or supplier; every other listed field is flagged as
                 // coming from one.
                 c._VeDeClientProveidor = (new[] { 8290, 8311, 8312, 8313 }.Contains(idcampo) == false);
-                if (c._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.NoEncontrado)
+                if (c._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo)
                     c._Codigo = "";
                 c._Codigo = codigo;
-                if (c._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.NoEncontrado)
+                if (c._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo)
                 {
                     c._Codigo = "";
                     c._Codigo = codigo;
@@ -390,7 +383,7 @@ namespace gardenix.idatos.Negocio.Clases
                     c._Save();
                     c._Refresh();
                 }
-                else if (c._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.Editar &&
+                else if (c._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro &&
                         c._Nombre.Trim() != nombre.Trim() && idcampo != 8290 &&
                         idcampo != 8311 &&
                         idcampo != 8312 &&

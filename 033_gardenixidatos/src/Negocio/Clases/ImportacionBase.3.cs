@@ -7,12 +7,9 @@ using brinoria.contabilidad;
 using brinoria.ewbase;
 using brinoria.db;
 using brinoria.cliente;
-using brinoria.funciones.General;
 using brinoria.docsven;
-using brinoria.varios;
 using gardenix.idatos.Negocio.Mantes;
 using System.Windows.Forms;
-using brinoria.articulo.Mercoren;
 
 namespace gardenix.idatos.Negocio.Clases
 {
@@ -49,13 +46,13 @@ namespace gardenix.idatos.Negocio.Clases
      fami._Load();
      // The state left by _Load decides every later branch: Modificar means the code already exists
      // and is updated; Nuevo means a record is created on _Save.
-     lbexiste = (fami._Estado == ewMante._EstadosMantenimiento.Modificar);
+     lbexiste = (fami._Estado == ewMante._EstadosMantenimiento.EditandoRegistro);
      // For a new record the code is cleared and then assigned again after _Load. Keep the
      // reassignment after this check so the record is always saved with the imported code.
-     if (fami._Estado == ewMante._EstadosMantenimiento.Nuevo)
+     if (fami._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
       fami._Codigo = "";
      fami._Codigo = codigo;
-     if (fami._Estado == ewMante._EstadosMantenimiento.Nuevo)
+     if (fami._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
      {
       // A new family reads both accounts straight from the dictionary, so the caller must supply
       // CTA_COMPRA and CTA_VENTA or the indexer throws KeyNotFoundException. Existing families
@@ -66,7 +63,7 @@ namespace gardenix.idatos.Negocio.Clases
 
      // The name of an existing record is overwritten only when it comes from the CSV rather than a
      // default value and the import is in update mode. A new record always takes the given name.
-     if (fami._Estado == ewMante._EstadosMantenimiento.Modificar)
+     if (fami._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
      {
       if (!lbnom_valdef && ImportacionBase.lbActualizar)
        fami._Nombre = nombre;
@@ -81,11 +78,11 @@ namespace gardenix.idatos.Negocio.Clases
      Marca marca = new Marca();
      marca._Codigo = codigo;
      marca._Load();
-     lbexiste = (marca._Estado == ewMante._EstadosMantenimiento.Modificar);
-     if (marca._Estado == ewMante._EstadosMantenimiento.Nuevo)
+     lbexiste = (marca._Estado == ewMante._EstadosMantenimiento.EditandoRegistro);
+     if (marca._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
       marca._Codigo = "";
      marca._Codigo = codigo;
-     if (marca._Estado == ewMante._EstadosMantenimiento.Modificar)
+     if (marca._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
      {
       if (!lbnom_valdef && ImportacionBase.lbActualizar)
        marca._Nombre = nombre;
@@ -100,11 +97,11 @@ namespace gardenix.idatos.Negocio.Clases
      Subfamilia subfami = new Subfamilia();
      subfami._Codigo = codigo;
      subfami._Load();
-     lbexiste = (subfami._Estado == ewMante._EstadosMantenimiento.Modificar);
-     if (subfami._Estado == ewMante._EstadosMantenimiento.Nuevo)
+     lbexiste = (subfami._Estado == ewMante._EstadosMantenimiento.EditandoRegistro);
+     if (subfami._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
       subfami._Codigo = "";
      subfami._Codigo = codigo;
-     if (subfami._Estado == ewMante._EstadosMantenimiento.Modificar)
+     if (subfami._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
      {
       if (!lbnom_valdef && ImportacionBase.lbActualizar)
        subfami._Nombre = nombre;
@@ -119,11 +116,11 @@ namespace gardenix.idatos.Negocio.Clases
      formaPago._Codigo = codigo;
 
      formaPago._Load();
-     lbexiste = (formaPago._Estado == ewMante._EstadosMantenimiento.Modificar);
-     if (formaPago._Estado == ewMante._EstadosMantenimiento.Nuevo)
+     lbexiste = (formaPago._Estado == ewMante._EstadosMantenimiento.EditandoRegistro);
+     if (formaPago._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
       formaPago._Codigo = "";
      formaPago._Codigo = codigo;
-     if (formaPago._Estado == ewMante._EstadosMantenimiento.Modificar)
+     if (formaPago._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
      {
       if (!lbnom_valdef && ImportacionBase.lbActualizar)
        formaPago._Nombre = nombre;
@@ -149,11 +146,11 @@ namespace gardenix.idatos.Negocio.Clases
      Vendedor vend = new Vendedor();
      vend._Codigo = codigo;
      vend._Load();
-     lbexiste = (vend._Estado == ewMante._EstadosMantenimiento.Modificar);
-     if (vend._Estado == ewMante._EstadosMantenimiento.Nuevo)
+     lbexiste = (vend._Estado == ewMante._EstadosMantenimiento.EditandoRegistro);
+     if (vend._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
       vend._Codigo = "";
      vend._Codigo = codigo;
-     if (vend._Estado == ewMante._EstadosMantenimiento.Modificar)
+     if (vend._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
      {
       if (!lbnom_valdef && ImportacionBase.lbActualizar)
        vend._Nombre = nombre;
@@ -167,11 +164,11 @@ namespace gardenix.idatos.Negocio.Clases
      TipoFacturacion tipoFact = new TipoFacturacion();
      tipoFact._Codigo = codigo;
      tipoFact._Load();
-     lbexiste = (tipoFact._Estado == ewMante._EstadosMantenimiento.Modificar);
-     if (tipoFact._Estado == ewMante._EstadosMantenimiento.Nuevo)
+     lbexiste = (tipoFact._Estado == ewMante._EstadosMantenimiento.EditandoRegistro);
+     if (tipoFact._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
       tipoFact._Codigo = "";
      tipoFact._Codigo = codigo;
-     if (tipoFact._Estado == ewMante._EstadosMantenimiento.Modificar)
+     if (tipoFact._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
      {
       if (!lbnom_valdef && ImportacionBase.lbActualizar)
        tipoFact._Nombre = nombre;
@@ -197,11 +194,11 @@ namespace gardenix.idatos.Negocio.Clases
      ruta._Codigo = codigo;
 
      ruta._Load();
-     lbexiste = (ruta._Estado == ewMante._EstadosMantenimiento.Modificar);
-     if (ruta._Estado == ewMante._EstadosMantenimiento.Nuevo)
+     lbexiste = (ruta._Estado == ewMante._EstadosMantenimiento.EditandoRegistro);
+     if (ruta._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
       ruta._Codigo = "";
      ruta._Codigo = codigo;
-     if (ruta._Estado == ewMante._EstadosMantenimiento.Modificar)
+     if (ruta._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
      {
       if (!lbnom_valdef && ImportacionBase.lbActualizar)
        ruta._Nombre = nombre;
@@ -219,11 +216,11 @@ namespace gardenix.idatos.Negocio.Clases
      Agencia ag = new Agencia();
      ag._Codigo = codigo;
      ag._Load();
-     lbexiste = (ag._Estado == ewMante._EstadosMantenimiento.Modificar);
-     if (ag._Estado == ewMante._EstadosMantenimiento.Nuevo)
+     lbexiste = (ag._Estado == ewMante._EstadosMantenimiento.EditandoRegistro);
+     if (ag._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
       ag._Codigo = "";
      ag._Codigo = codigo;
-     if (ag._Estado == ewMante._EstadosMantenimiento.Modificar)
+     if (ag._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
      {
       if (!lbnom_valdef && ImportacionBase.lbActualizar)
        ag._Nombre = nombre;
@@ -248,11 +245,11 @@ namespace gardenix.idatos.Negocio.Clases
      zona._Codigo = codigo;
 
      zona._Load();
-     lbexiste = (zona._Estado == ewMante._EstadosMantenimiento.Modificar);
-     if (zona._Estado == ewMante._EstadosMantenimiento.Nuevo)
+     lbexiste = (zona._Estado == ewMante._EstadosMantenimiento.EditandoRegistro);
+     if (zona._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
       zona._Codigo = "";
      zona._Codigo = codigo;
-     if (zona._Estado == ewMante._EstadosMantenimiento.Modificar)
+     if (zona._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
      {
       if (!lbnom_valdef && ImportacionBase.lbActualizar)
        zona._Nombre = nombre;
@@ -268,11 +265,11 @@ namespace gardenix.idatos.Negocio.Clases
      ca._Codigo = codigo;
 
      ca._Load();
-     lbexiste = (ca._Estado == ewMante._EstadosMantenimiento.Modificar);
-     if (ca._Estado == ewMante._EstadosMantenimiento.Nuevo)
+     lbexiste = (ca._Estado == ewMante._EstadosMantenimiento.EditandoRegistro);
+     if (ca._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
       ca._Codigo = "";
      ca._Codigo = codigo;
-     if (ca._Estado == ewMante._EstadosMantenimiento.Modificar)
+     if (ca._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
      {
       if (!lbnom_valdef && ImportacionBase.lbActualizar)
        ca._Nombre = nombre;
@@ -286,11 +283,11 @@ namespace gardenix.idatos.Negocio.Clases
      ConceptoConciliacion cc = new ConceptoConciliacion();
      cc._Codigo = codigo;
      cc._Load();
-     lbexiste = (cc._Estado == ewMante._EstadosMantenimiento.Modificar);
-     if (cc._Estado == ewMante._EstadosMantenimiento.Nuevo)
+     lbexiste = (cc._Estado == ewMante._EstadosMantenimiento.EditandoRegistro);
+     if (cc._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
       cc._Codigo = "";
      cc._Codigo = codigo;
-     if (cc._Estado == ewMante._EstadosMantenimiento.Modificar)
+     if (cc._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
      {
       if (!lbnom_valdef && ImportacionBase.lbActualizar)
        cc._Nombre = nombre;
@@ -309,15 +306,15 @@ namespace gardenix.idatos.Negocio.Clases
      codigo = codigo.PadLeft(25, '0');
      rc._Codigo = codigo;
      rc._Load();
-     lbexiste = (rc._Estado == ewMante._EstadosMantenimiento.Modificar);
-     if (rc._Estado == ewMante._EstadosMantenimiento.Nuevo)
+     lbexiste = (rc._Estado == ewMante._EstadosMantenimiento.EditandoRegistro);
+     if (rc._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
       rc._Codigo = "";
      rc._Codigo = codigo;
      // The reference is set only when creating, and only if the caller passed it. Existing records
      // keep theirs.
-     if (rc._Estado == ewMante._EstadosMantenimiento.Nuevo && valores.ContainsKey("REFERENCIA"))
+     if (rc._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo && valores.ContainsKey("REFERENCIA"))
       rc._Referencia = valores["REFERENCIA"];
-     if (rc._Estado == ewMante._EstadosMantenimiento.Modificar)
+     if (rc._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
      {
       if (!lbnom_valdef && ImportacionBase.lbActualizar)
        rc._Nombre = nombre;
@@ -332,11 +329,11 @@ namespace gardenix.idatos.Negocio.Clases
      brinoria.docsven.Letras letras = new Letras();
      letras._Codigo = codigo;
      letras._Load();
-     lbexiste = (letras._Estado == ewMante._EstadosMantenimiento.Modificar);
-     if (letras._Estado == ewMante._EstadosMantenimiento.Nuevo)
+     lbexiste = (letras._Estado == ewMante._EstadosMantenimiento.EditandoRegistro);
+     if (letras._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
       letras._Codigo = "";
      letras._Codigo = codigo;
-     if (letras._Estado == ewMante._EstadosMantenimiento.Modificar)
+     if (letras._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
      {
       if (!lbnom_valdef && ImportacionBase.lbActualizar)
        letras._Nombre = nombre;

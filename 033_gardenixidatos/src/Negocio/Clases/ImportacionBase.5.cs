@@ -7,11 +7,9 @@ using brinoria.ewbase;
 using brinoria.db;
 using System.Windows.Forms;
 using brinoria.@global;
-using brinoria.Idatos;
 using static brinoria.@global.EW_GLOBAL;
 using static brinoria.@global.Diccionarios;
 using System.Data.SqlClient;
-using GardeNix.IAmortiza.Data;
 
 namespace gardenix.idatos.Negocio.Clases
 {
@@ -434,7 +432,7 @@ namespace gardenix.idatos.Negocio.Clases
             bool lbImportar = true;
             // Fields are only skipped when an existing record is being modified in update mode and
             // the field is automatic; new records always import every field.
-            if (loEstado == ewMante._EstadosMantenimiento.LEER_MODIFICAR && lbActualizar)
+            if (loEstado == ewMante._EstadosMantenimiento.EditandoRegistro && lbActualizar)
             {
 
                 if (lstRegistrosAuto.Contains(nombre))

@@ -629,7 +629,7 @@ namespace gardenix.idatos.Negocio.Clases
 			curFam._Load();
 			// If the family does not exist yet, the code is cleared and then set again before
 			// saving, so the save runs as a creation.
-			if(curFam._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.Nuevo) {
+			if(curFam._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo) {
 				curFam._Codigo = "";
 			}
 

@@ -4,11 +4,10 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using brinoria.cliente;
-using brinoria.cliente.FormaDePago;
+using static brinoria.cliente.FormaDePago;
 using brinoria.ewbase;
 using brinoria.listados.Clases;
 using brinoria.db;
-using brinoria.reflection;
 using brinoria.@global;
 
 namespace gardenix.idatos.Negocio.Clases
@@ -197,13 +196,13 @@ namespace gardenix.idatos.Negocio.Clases
 				TipoRetencion tipoRetencion = new TipoRetencion();
 				tipoRetencion._Codigo = codRetencion;
 				tipoRetencion._Load();
-				if (tipoRetencion._Estado == ewMante._EstadosMantenimiento.Nueva)
+				if (tipoRetencion._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
 				{
 					tipoRetencion._Codigo = "";
 				}
 
 				tipoRetencion._Codigo = codRetencion;
-				if (tipoRetencion._Estado == ewMante._EstadosMantenimiento.Cargada)
+				if (tipoRetencion._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
 				{
 					if (tipoRetencion._Nombre.ToString().Trim() != "TIPO DE RETENCIÓN IMPORTADA")
 					{

@@ -5,24 +5,12 @@ using System.Linq;
 using brinoria.db;
 using brinoria.cliente;
 using brinoria.docscompra;
-using static gardenix.idatos.Utilidades.Efectivos.GlobalesA60;
 using brinoria.articulo;
-using brinoria.SAGE50;
-using brinoria.SAGEAdmin;
-using static brinoria.SAGEAdmin.UG_UsuariosTrab;
-using brinoria.AGrupoUsuTrab;
-using gardenix.idatos.Utilidades.Contable;
-using gardenix.idatos.Utilidades.Efectivos;
 using brinoria.ewbase;
-using static gardenix.idatos.Utilidades.Efectivos.Estructuras;
 using brinoria.functions;
 using System.Diagnostics.CodeAnalysis;
-using brinoria.docscommerce;
-using static brinoria.db.ewConex;
 using static brinoria.docscompra.Proveedor.Proveedores;
 using static brinoria.cliente.CPostal;
-using brinoria.SAGEPersonal.Selec;
-using gardenix.idatos.DataAccess.Datos;
 using gardenix.idatos.DataAccess.Interfaz;
 
 namespace gardenix.idatos.Negocio.Clases

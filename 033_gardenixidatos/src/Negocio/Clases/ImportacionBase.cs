@@ -1,17 +1,9 @@
-using gardenix.idatos.Clases;
 using gardenix.idatos.DataAccess;
 using gardenix.idatos.DataAccess.Interfaz;
-using gardenix.idatos.Helpers;
-using gardenix.idatos.Negocio.Clases.Referencias;
-using brinoria.eva;
 using brinoria.@global;
-using brinoria.help;
-using brinoria.i18n;
 using brinoria.images;
-using brinoria.libld;
 using brinoria.objetos;
 using brinoria.usuario;
-using sage.win.@internal;
 using System;
 using System.Collections.Generic;
 using System.Data;

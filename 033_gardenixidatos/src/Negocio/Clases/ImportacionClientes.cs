@@ -1,4 +1,3 @@
-using brinoria.bbdd;
 using brinoria.cliente;
 using brinoria.db;
 using brinoria.ewbase;
@@ -6,7 +5,6 @@ using brinoria.functions;
 using brinoria.global;
 using brinoria.objetos;
 using gardenix.idatos.Negocio;
-using gardenix.idatos.Negocio.Forms;
 using gardenix.idatos.Visual.UserControls;
 using System.Data;
 using System.Collections;
@@ -1414,14 +1412,14 @@ namespace gardenix.idatos.Negocio.Clases
                         if (nueva._Estado == ewMante._EstadosMantenimiento.Borrado)
                         {
                             nueva._Codigo = "";
-                            nueva._Estado = ewMante._EstadosMantenimiento.Nuevo;
+                            nueva._Estado = ewMante._EstadosMantenimiento.EntrandoNuevo;
                             historicoGuia._Importados++;
                             lbBorrado = true;
                         }
                         else
                         {
                             nueva._Codigo = codigo;
-                            nueva._Estado = ewMante._EstadosMantenimiento.Actualizar;
+                            nueva._Estado = ewMante._EstadosMantenimiento.EditandoRegistro;
                             historicoGuia._Actualizados++;
                         }
                         ewMante._EstadosMantenimiento estado = nueva._Estado;

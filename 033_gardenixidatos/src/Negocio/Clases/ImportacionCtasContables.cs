@@ -1,11 +1,9 @@
-using iDatos;
 using brinoria.cliente;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.docscompra;
 using brinoria.ewbase;
 using brinoria.functions;
-using brinoria.general;
 using brinoria.@global;
 using brinoria.interficies;
 using brinoria.listados.Clases;

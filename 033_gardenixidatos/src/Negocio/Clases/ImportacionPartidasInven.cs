@@ -1,8 +1,6 @@
 namespace gardenix.idatos.Negocio.Clases
 {
     #region using
-    using gardenix.idatos.Negocio.Clases.Auxiliar;
-    using gardenix.idatos.DataAccess.Implementacion;
     using gardenix.idatos.DataAccess.Interfaz;
     using brinoria.objetos;
     using System;
@@ -991,10 +989,10 @@ namespace gardenix.idatos.Negocio.Clases
                                     CtaPartinve._Load();
                                     // A missing account is left with an empty code and no state,
                                     // so the later _Save does not create it here.
-                                    if (CtaPartinve._Estado == ew.ewbase.ewMante._EstadosMantenimiento.Nuevo)
+                                    if (CtaPartinve._Estado == ew.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo)
                                     {
                                         CtaPartinve._Codigo = "";
-                                        CtaPartinve._Estado = ew.ewbase.ewMante._EstadosMantenimiento.Sin_Estado;
+                                        CtaPartinve._Estado = ew.ewbase.ewMante._EstadosMantenimiento.SinRegistro;
                                     }
                                     else
                                     {
@@ -1992,11 +1990,11 @@ namespace gardenix.idatos.Negocio.Clases
                         nuevaPartida._Load();
                         // Resets the key fields of a not-found partida so the mapped columns below
                         // can set them, and counts the row as imported rather than updated.
-                        if (nuevaPartida._Estado == ew.ewbase.ewMante._EstadosMantenimiento.Nuevo)
+                        if (nuevaPartida._Estado == ew.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo)
                         {
                             nuevaPartida._Cuenta = "";
                             nuevaPartida._Referencia = "";
-                            nuevaPartida._Estado = ew.ewbase.ewMante._EstadosMantenimiento.Sin_Estado;
+                            nuevaPartida._Estado = ew.ewbase.ewMante._EstadosMantenimiento.SinRegistro;
                             historicoGuia._Importados++;
                         }
                         else
@@ -2235,7 +2233,7 @@ namespace gardenix.idatos.Negocio.Clases
                             }
                             // Forced to Nuevo so _Save inserts even when the partida was loaded
                             // above.
-                            nuevaPartida._Estado = ew.ewbase.ewMante._EstadosMantenimiento.Nuevo;
+                            nuevaPartida._Estado = ew.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo;
                             if (nuevaPartida._Save())
                             {
                                 this.bImportar = true;
@@ -2262,7 +2260,7 @@ namespace gardenix.idatos.Negocio.Clases
                                 if (lbAmortizado && lbAmortiadoPartida &&
                                     !this.ImporteAmortizadoPeriodoAmortizacion(nFicheroOrigen, nuevaPartida, pos))
                                 {
-                                    nuevaPartida._Estado = ew.ewbase.ewMante._EstadosMantenimiento.Modificar;
+                                    nuevaPartida._Estado = ew.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro;
                                     this.ImporteAmortizado(posicion, nuevaPartida);
                                     if (nuevaPartida._Save())
                                     {
@@ -2293,7 +2291,7 @@ namespace gardenix.idatos.Negocio.Clases
                                         {
                                             nuevaPartida._Fecha_Entrega_Bien = Convert.ToDateTime(rwimp["ENTREGA"].ToString());
                                         }
-                                        nuevaPartida._Estado = ew.ewbase.ewMante._EstadosMantenimiento.Modificar;
+                                        nuevaPartida._Estado = ew.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro;
                                         // Withdrawals recorded by the import always use reason 99.
                                         nuevaPartida._MotivoBaja = "99";
                                         nuevaPartida._Fecha_Baja_Amortizacion = dtFechaBaja;
@@ -2431,10 +2429,10 @@ namespace gardenix.idatos.Negocio.Clases
                 rnReferCatast._Load();
                 // A missing reference is reset so that the fields below create it; an existing one
                 // is overwritten with the file values.
-                if (rnReferCatast._Estado == ew.ewbase.ewMante._EstadosMantenimiento.Nuevo)
+                if (rnReferCatast._Estado == ew.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo)
                 {
                     rnReferCatast._Codigo = "";
-                    rnReferCatast._Estado = ew.ewbase.ewMante._EstadosMantenimiento.Sin_Estado;
+                    rnReferCatast._Estado = ew.ewbase.ewMante._EstadosMantenimiento.SinRegistro;
                 }
                 rnReferCatast._Codigo = codigo;
                 rnReferCatast._Nombre = "REF. CATASTRAL IMPORTADA";

@@ -6,12 +6,9 @@ using brinoria.@global;
 using brinoria.functions;
 using brinoria.db;
 using brinoria.docscompra;
-using brinoria.docsventa;
 using brinoria.objetos;
 using brinoria.ewbase;
-using brinoria.functions.Interconexion;
 using System.Windows.Forms;
-using gardenix.amortiza.Negocio.clases.datos;
 using System.Diagnostics.CodeAnalysis;
 
 namespace gardenix.idatos.Negocio.Clases
@@ -274,14 +271,14 @@ namespace gardenix.idatos.Negocio.Clases
                             if (proveedor._Estado == ewMante._EstadosMantenimiento.Borrado)
                             {
                                 proveedor._Codigo = "";
-                                proveedor._Estado = ewMante._EstadosMantenimiento.Alta;
+                                proveedor._Estado = ewMante._EstadosMantenimiento.EntrandoNuevo;
                                 historicoGuia._Importados++;
                                 lbRecuperar = true;
                             }
                             else
                             {
                                 proveedor._Codigo = cCodigo;
-                                proveedor._Estado = ewMante._EstadosMantenimiento.Modificacion;
+                                proveedor._Estado = ewMante._EstadosMantenimiento.EditandoRegistro;
                                 historicoGuia._Actualizados++;
                             }
 

@@ -1,12 +1,10 @@
 using brinoria.articulo;
-using brinoria.cs;
 using brinoria.listados.Clases;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.objetos;
-using brinoria.pedproveedores;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -6,10 +6,8 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using gardenix.idatos.Negocio.Formularios;
 using brinoria.articulo;
 using brinoria.db;
-using brinoria.exception;
 using brinoria.@global;
 using brinoria.listados.Clases;
 

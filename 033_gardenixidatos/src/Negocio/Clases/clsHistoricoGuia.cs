@@ -5,10 +5,7 @@ using System.Data.SqlClient;
 using System.IO;
 
 using brinoria.db;
-using brinoria.dll;
-using brinoria.win.forms;
 using brinoria.ewbase;
-using brinoria.ewselect.selectquery;
 
 namespace gardenix.idatos.Negocio.Clases
 {

@@ -5,12 +5,11 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using gardenix.idatos.Negocio.Clases;
+using static gardenix.idatos.Negocio.Clases.CargarDatos;
 using brinoria.db;
 using brinoria.images;
 using brinoria.global;
 using System.Media;
-using gardenix.idatos.UI.Importar.Tabs;
-using static gardenix.idatos.UI.Importar.Tabs.CargarDatos;
 
 namespace gardenix.idatos.Negocio.Clases
 {

@@ -1,4 +1,3 @@
-using gardenix.idatos.Negocio.Formularios;
 using brinoria.db;
 using brinoria.ewbase;
 using brinoria.formul;

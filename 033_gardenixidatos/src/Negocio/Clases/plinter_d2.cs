@@ -3,8 +3,6 @@ using System.Linq;
 using System.Data;
 using brinoria.db;
 using brinoria.functions;
-using brinoria.defs;
-using brinoria.win;
 using gardenix.idatos.Negocio.Interficies;
 
 namespace gardenix.idatos.Negocio.Clases

@@ -1,19 +1,15 @@
 namespace gardenix.idatos.Negocio.Mantes
 {
     using gardenix.idatos.DataAccess.Interfaz;
-    using gardenix.idatos.Datos;
     using gardenix.idatos.Negocio.Clases;
     using gardenix.idatos.Negocio.Interficies;
     using gardenix.idatos.Visual.Forms;
-    using brinoria.@base;
     using brinoria.@global;
     using brinoria.@global.DependencyInjection;
     using brinoria.db;
     using brinoria.ewbase;
-    using brinoria.filer;
     using brinoria.formul;
     using brinoria.functions;
-    using brinoria.logging;
     using brinoria.txtbox.UserControls;
     using Sage.Zip;
     using System;
@@ -632,7 +628,7 @@ namespace gardenix.idatos.Negocio.Mantes
             // reach the base class.
             if (_Codigo.Contains("BASE") || _Codigo.Contains("base"))
             {
-                if (_Estado != _EstadosMantenimiento._Adicion)
+                if (_Estado != _EstadosMantenimiento.EntrandoNuevo)
                 {
                     FUNCTIONS._MessageBox("El código no es válido, está utilizando la cadena reservada 'BASE'.",
                                         MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1,
@@ -875,7 +871,7 @@ namespace gardenix.idatos.Negocio.Mantes
 
             // When the guide is being deleted, every line of this code is removed from PLINTER_D
             // and PLINTER_D2, whether or not it is loaded.
-            if (this._Estado == _EstadosMantenimiento._Borrado)
+            if (this._Estado == _EstadosMantenimiento.Borrado)
             {
                 // Cargamos las lineas de la base de datos
                 DB.SQLExec($"SELECT * FROM {DB.SQLDatabase("IDATOS", "PLINTER_D")} WHERE codigo = {DB.SQLString(_Codigo)}",

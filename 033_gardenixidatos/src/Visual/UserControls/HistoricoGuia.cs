@@ -4,7 +4,7 @@ using brinoria.ewbase;
 using brinoria.images.Properties;
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.@global;
 using System;
 using System.ComponentModel;

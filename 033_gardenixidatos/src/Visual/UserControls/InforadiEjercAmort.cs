@@ -1,6 +1,4 @@
-using gardenix.idatos.Negocio.Entidades;
 using gardenix.idatos.Negocio.Interficies;
-using gardenix.idatos.Util;
 using brinoria.@global;
 using brinoria.objetos;
 using System;

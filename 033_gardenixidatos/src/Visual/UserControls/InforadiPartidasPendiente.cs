@@ -1,4 +1,3 @@
-using gardenix.idatos.Negocio.Entidades;
 using gardenix.idatos.Negocio.Interficies;
 using brinoria.objetos;
 using System;

@@ -172,8 +172,8 @@ namespace gardenix.idatos.Visual.UserControls
                     MessageBoxIcon.Error);
                 return;
             }
-            if (_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.MODIFICACION ||
-                _PlantillaDatos._Estado == ewMante._EstadosMantenimiento.ALTA)
+            if (_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.EditandoRegistro ||
+                _PlantillaDatos._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
             {
                 FUNCTIONS._MessageBox("Para poder validar el fichero de muestra acepte previamente el alta de la guía.",
                     "Aviso configuración CSV-EXCEL", MessageBoxButtons.OK,
@@ -344,7 +344,7 @@ namespace gardenix.idatos.Visual.UserControls
             // Outside add mode the sample lives in a per-group, per-guide folder under the server
             // path. In add mode the guide has no stored folder yet, so the file is read straight
             // from where the user picked it.
-            if (_PlantillaDatos._Estado != ewMante._EstadosMantenimiento.ALTA)
+            if (_PlantillaDatos._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo)
             {
                 string tcPath = Path.Combine(Convert.ToString(EW_GLOBAL._GetVariable("wc_iniservidor")), @"MODULOS\IDATOS\GUIAS\" +GrupoEmpresa._CodigoGrupoActual()+@"\" + _PlantillaDatos._Codigo.Trim() + @"\Ficheromuestra\");
                 // Si no existe el directorio se crea
@@ -376,7 +376,7 @@ namespace gardenix.idatos.Visual.UserControls
 
             // A stored guide first loads its field definitions into InfoFields, _lisLineasGrid and
             // dtGrid. leerFichero uses them to map file columns to fields.
-            if (_PlantillaDatos._Estado != ewMante._EstadosMantenimiento.ALTA)
+            if (_PlantillaDatos._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo)
             {
                 CargarDatos tcgCargaDatos = new CargarDatos();
                 tcgCargaDatos.revisarCamposAmpliablesGuia(_PlantillaDatos._Codigo.Trim());
@@ -388,7 +388,7 @@ namespace gardenix.idatos.Visual.UserControls
             CargarDatos tccCargaDatos = new CargarDatos();
             // The stored-guide overload works from the guide code and InfoFields. The add-mode
             // overload works from the in-memory template, because nothing is stored yet.
-            if (_PlantillaDatos._Estado != ewMante._EstadosMantenimiento.ALTA)
+            if (_PlantillaDatos._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo)
             {
                 dtCSV = tccCargaDatos.leerFichero(tcarFichero, dtGrid, _PlantillaDatos._Codigo, InfoFields, ref dtCSVLines);
             }
@@ -400,7 +400,7 @@ namespace gardenix.idatos.Visual.UserControls
             if (dtCSV.Rows.Count > 0)
             {
                 ewgridMuestra.DataSource = dtCSV;
-                if (_PlantillaDatos._Estado != ewMante._EstadosMantenimiento.ALTA)
+                if (_PlantillaDatos._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo)
                 {
                     // Each preview column is coloured by its matching InfoFields entry: green when
                     // it maps to a field, red when idCampo is 0 (no field).
@@ -427,7 +427,7 @@ namespace gardenix.idatos.Visual.UserControls
                     ewgridMuestra.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                 }
                 // In add mode no column is mapped yet, so every preview column is shown red.
-                if (_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.ALTA)
+                if (_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
                 {
                     for (int i = 0; i < ewgridMuestra.Columns.Count; i++)
                     {
@@ -448,12 +448,12 @@ namespace gardenix.idatos.Visual.UserControls
             bool lbBloquearControles = false;
             switch (_PlantillaDatos._Estado)
             {
-                case ewMante._EstadosMantenimiento.LINEAS:
-                case ewMante._EstadosMantenimiento.LECTURA:
+                case ewMante._EstadosMantenimiento.MostrandoRegistro:
+                case ewMante._EstadosMantenimiento.MostrandoRegistroSoloLectura:
                     lbBloquearControles = true;
                     break;
-                case ewMante._EstadosMantenimiento.ALTA:
-                case ewMante._EstadosMantenimiento.MODIFICACION:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
                     lbBloquearControles = false;
                     break;
                 default:

@@ -173,7 +173,7 @@ namespace gardenix.idatos.Visual.UserControls
             this.ewcomboTipoPlantilla.Enabled = true;
             this.txtSelFichero._ReadOnly = false;
             this.txtSelFichero.Enabled = true;
-            if (_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.eUpdating && !string.IsNullOrEmpty(this.txtSelFichero._Text))
+            if (_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.EditandoRegistro && !string.IsNullOrEmpty(this.txtSelFichero._Text))
             {
                 this.txtSelFichero._ReadOnly = true;
                 this.txtSelFichero.Enabled = false;
@@ -261,7 +261,7 @@ namespace gardenix.idatos.Visual.UserControls
             this.txtSelFichero.DataBindings.Add("_SafeFileName", _PlantillaDatos, "_Muestra", true);
             // For templates not being inserted or copied, this re-enables the mode and ticks the
             // header-row box, overriding the stored _PrimeraFilaDatos loaded above.
-            if (_PlantillaDatos._TIPO != (int)Negocio.Clases.TipoPlantilla.EtiquetasCabecera && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.eInserting && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.eCopy)
+            if (_PlantillaDatos._TIPO != (int)Negocio.Clases.TipoPlantilla.EtiquetasCabecera && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro)
             {
                 this.ewcomboModo.Enabled = true;
                 this.ewchkPrimeraFila.Checked = true;
@@ -390,7 +390,7 @@ namespace gardenix.idatos.Visual.UserControls
                 }
                 else
                 {
-                    if (_PlantillaDatos._Estado != ewMante._EstadosMantenimiento.eInserting && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.eCopy)
+                    if (_PlantillaDatos._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro)
                     {
                         this.ewcomboModo.Enabled = true;
                         this.ewchkPrimeraFila.Checked = true;
@@ -398,7 +398,7 @@ namespace gardenix.idatos.Visual.UserControls
 
                     // Once a template exists (updating or copy), its type can no longer be
                     // changed.
-                    if(_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.eUpdating || _PlantillaDatos._Estado == ewMante._EstadosMantenimiento.eCopy)
+                    if(_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || _PlantillaDatos._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
                     {
                         this.ewcomboTipoPlantilla.Enabled = false;
                     }
@@ -418,7 +418,7 @@ namespace gardenix.idatos.Visual.UserControls
 
                 // Removing the sample file while editing drops all mapping lines and the file
                 // references, and the grid is refreshed to show the empty list.
-                if (_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.eEditing &&
+                if (_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.EditandoRegistro &&
                     string.IsNullOrWhiteSpace(strExcel) && _PlantillaDatos._Lineas != null && _PlantillaDatos._Lineas.Count > 0)
                 {
                     _PlantillaDatos._Lineas.Clear();
@@ -609,7 +609,7 @@ namespace gardenix.idatos.Visual.UserControls
         private void BloquearControlesConfiguracion(bool lbBloqueo)
         {
             this.ewcomboTipoPlantilla.Enabled = lbBloqueo;
-            if(_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.eUpdating || _PlantillaDatos._Estado == ewMante._EstadosMantenimiento.eCopy)
+            if(_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || _PlantillaDatos._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
             {
                 this.ewcomboTipoPlantilla.Enabled = false;
             }

@@ -1,5 +1,4 @@
 using gardenix.idatos.Negocio.Interficies;
-using gardenix.idatos.Visual.Formularios;
 using brinoria.db;
 using brinoria.functions;
 using brinoria.@global;
@@ -8,9 +7,7 @@ using brinoria.objetos;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using sage.ep;
 using System.Linq;
-using brinoria.recursos;
 
 namespace gardenix.idatos.Visual.UserControls
 {

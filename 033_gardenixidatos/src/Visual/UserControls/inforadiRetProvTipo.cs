@@ -1,6 +1,5 @@
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.utilidades;
 using System;
 using System.Data;
 using System.Drawing;

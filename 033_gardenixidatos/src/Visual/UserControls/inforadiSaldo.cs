@@ -1,6 +1,5 @@
 using brinoria.db;
 using brinoria.objetos;
-using brinoria.txtbox.Interficies;
 using brinoria.txtbox.UserControls;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using brinoria.db;
 using brinoria.objetos;
-using brinoria.txtbox.Interficies;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -6,8 +6,8 @@ using System.Text.RegularExpressions;
 using brinoria.objetos;
 using brinoria.functions;
 using brinoria.formul.Forms;
-using gardenix.elvotec.Negocio.Mantes;
 using brinoria.ewbase;
+using gardenix.idatos.Negocio.Mantes;
 
 namespace gardenix.elvotec.Visual.Forms
 {
