@@ -10,6 +10,7 @@ using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.@global.Diccionarios;
 using brinoria.interficies;
+using brinoria.nortatro;
 using brinoria.@global.DependencyInjection;
 
 using gardenix.idatos.DataAccess.Interfaz;
@@ -54,7 +55,7 @@ namespace gardenix.idatos
 		public idatos()
 		{
 			//Asignamos el tipo al control de usuario de la config
-			this.UserControlConfigType = typeof(Visual.UserControls.idatosConfig);
+			this.UserControlConfigType = typeof(UserControlConfig); // the other version's own page is not in the tree: 108's plain page
 			this.ModuloConfigType = typeof(Negocio.Clases.idatosConfig);
 
 			this._UrlAyudaAddon = "https://ayuda.example/help50c/Content/ADDONS/Intercambio-de-datos/guia-uso-addon-intercambio-de-datos.htm";

@@ -774,7 +774,7 @@ namespace gardenix.idatos.Negocio.Clases
         public void revisarCampo(string cCodPlan, int idTabla, int idCampo, string cTabla)
         {
             int iLenCampo = EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.UDN_IDATOS);
-            int wnIDCampo = Convert.ToInt32(EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.CODCLI));
+            int wnIDCampo = Convert.ToInt32(EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.wn_digitos));
             int iLenCampoNeeded = idCampo == 1357 ? iLenCampo : wnIDCampo;
 
             DataTable loTemp = new DataTable();

@@ -51,15 +51,15 @@ namespace gardenix.idatos.Negocio.Clases
         /// Field lengths are read once, when the object is built, so a change to the company's
         /// length settings during an import is not seen until a new instance is created.
         /// </summary>
-        int lnLenFamilia = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Familias));
-        int lnLenSubFamilia = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.SubFamilias));
-        int lnLenMarca = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Marcas));
-        int lnLenArticulo = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Articulo));
-        int lnLenTalla = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Tallas));
-        int lnLenColor = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Colores));
-        int lnLenAlmacen = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Almacen));
-        int lnLenTarifas = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Tarifas));
-        int lnLenDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.DigitosArticulo));
+        int lnLenFamilia = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_familia));
+        int lnLenSubFamilia = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_subfamilia));
+        int lnLenMarca = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_marcas));
+        int lnLenArticulo = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_articulo));
+        int lnLenTalla = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_talla));
+        int lnLenColor = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_color));
+        int lnLenAlmacen = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_almacen));
+        int lnLenTarifas = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_tarifas));
+        int lnLenDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_articulo));
 
         private ToolStripStatusLabel oStatusLabel;
         /// <summary>
@@ -104,10 +104,10 @@ namespace gardenix.idatos.Negocio.Clases
         {
 
             string infoFilterRow = "CodigoArticulo%";
-            int idcampoCodigo = (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_CODIGO;
-            int idcampoNombre = (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_NOMBRE;
+            int idcampoCodigo = (int)KeyDiccionarioCampos.ARTICULO_CODIGO;
+            int idcampoNombre = (int)KeyDiccionarioCampos.ARTICULO_NOMBRE;
             List<int> campoNombreIdAdic = new List<int>()
-                { (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_CODIGOFAMILIA };
+                { (int)KeyDiccionarioCampos.ARTICULO_CODIGOFAMILIA };
             dtFamilia = new DataTable();
             dtStock = new DataTable();
             dtTallaYColor = new DataTable();
@@ -219,10 +219,10 @@ namespace gardenix.idatos.Negocio.Clases
         {
             switch (idTablaCampo)
             {
-                case (int)Diccionarios.KeysDiccionarioTablas.ARTICULO:
-                    if (linfadi && idCampo == (int)Diccionarios.KeyDiccionarioCampos.ADIC_UNISTOCK)
+                case (int)KeysDiccionarioTablas.ARTICULO:
+                    if (linfadi && idCampo == (int)KeyDiccionarioCampos.ADIC_UNISTOCK)
                         nombre = "UNISTOCK";
-                    if (idCampo == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_TALLA || idCampo == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_COLOR || idCampo == (int)Diccionarios.KeyDiccionarioCampos.ADIC_LOTE)
+                    if (idCampo == (int)KeyDiccionarioCampos.ARTICULO_TALLA || idCampo == (int)KeyDiccionarioCampos.ARTICULO_COLOR || idCampo == (int)KeyDiccionarioCampos.ADIC_LOTE)
                     {
                         nombre = "LCOLOR";
                         lbTyC = true;
@@ -232,7 +232,7 @@ namespace gardenix.idatos.Negocio.Clases
                     break;
                 // Supplier reference fields only raise the flag. Their rows are collected by the
                 // base class and written per article after its save.
-                case (int)Diccionarios.KeysDiccionarioTablas.ARTICULO_REFPRO:
+                case (int)KeysDiccionarioTablas.ARTICULO_REFPRO:
                     lbReferPro = true;
                     break;
             }
@@ -256,14 +256,14 @@ namespace gardenix.idatos.Negocio.Clases
             {
                 // First() throws when the guide has no size field. The empty catch leaves strColum
                 // null, which means the column is absent.
-                strColum = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_TALLA).First()["COLUMNA"].ToString().Trim();
+                strColum = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_TALLA).First()["COLUMNA"].ToString().Trim();
             }
             catch { }
 
             string strColum2 = default(string);
             try
             {
-                strColum2 = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_COLOR).First()["COLUMNA"].ToString().Trim();
+                strColum2 = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_COLOR).First()["COLUMNA"].ToString().Trim();
             }
             catch { }
 
@@ -276,7 +276,7 @@ namespace gardenix.idatos.Negocio.Clases
             string strColumURLAdic = default(string);
             try
             {
-                strColumURLAdic = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_ADIC_URL).First()["COLUMNA"].ToString().Trim();
+                strColumURLAdic = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_ADIC_URL).First()["COLUMNA"].ToString().Trim();
             }
             catch { }
 
@@ -309,7 +309,7 @@ namespace gardenix.idatos.Negocio.Clases
         protected override bool ConsultarCampoRegistroD(RegistroPlinter_D registroD)
         {
             bool tlcontinuar = false;
-            if (registroD.datosCampo._Reglas == "ActivarTallasYColoresCrearTallaOColor" || (registroD._Idcampo == (int)Diccionarios.KeyDiccionarioCampos.ADIC_LOTE && !string.IsNullOrEmpty(registroD.datosCampo._Juntar)))
+            if (registroD.datosCampo._Reglas == "ActivarTallasYColoresCrearTallaOColor" || (registroD._Idcampo == (int)KeyDiccionarioCampos.ADIC_LOTE && !string.IsNullOrEmpty(registroD.datosCampo._Juntar)))
                 tlcontinuar = true;
             return tlcontinuar;
         }
@@ -378,14 +378,14 @@ namespace gardenix.idatos.Negocio.Clases
                     {
                         incidenc = MensajeIncidencia(filaFormat.ToString(), col.ToString(),
                          codigoTipoImport, "El artículo no ha sido traspasado porque ya existe en " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")));
-                        RegistrarIncidencia(filaFormat, incidenc, (int)Diccionarios.TiposIncidencia.Info);
+                        RegistrarIncidencia(filaFormat, incidenc, (int)TipoIncidencia.Info);
                     }
                 }
                 else if (!lbURLAdic)
                 {
                     incidenc = MensajeIncidencia(filaFormat.ToString(), col.ToString(),
                         codigoTipoImport, "El artículo no ha sido traspasado porque está duplicado en el fichero CSV-EXCEL.");
-                    RegistrarIncidencia(filaFormat, incidenc, (int)Diccionarios.TiposIncidencia.Info);
+                    RegistrarIncidencia(filaFormat, incidenc, (int)TipoIncidencia.Info);
                 }
                 if (!lbURLAdic)
                 {
@@ -401,7 +401,7 @@ namespace gardenix.idatos.Negocio.Clases
                     incidenc = MensajeIncidencia(filaenproceso.ToString(), col.ToString(),
                      codigoTipoImport, "El artículo no ha sido traspasado porque ya existe en " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")));
                     lbincid = true;
-                    RegistrarIncidencia(filaenproceso, incidenc, (int)Diccionarios.TiposIncidencia.Info);
+                    RegistrarIncidencia(filaenproceso, incidenc, (int)TipoIncidencia.Info);
                     IncidWriteCSVOut(ref fila, ref filaexite, ref registroCSV);
                     lsContinue = true;
                 }
@@ -447,10 +447,10 @@ namespace gardenix.idatos.Negocio.Clases
         {
             switch (registroD._Idtabla)
             {
-                case (int)Diccionarios.KeysDiccionarioTablas.BARRAS:
+                case (int)KeysDiccionarioTablas.BARRAS:
                     lbBarras = true;
                     break;
-                case (int)Diccionarios.KeysDiccionarioTablas.ARTICULO_URLIMAGEN:
+                case (int)KeysDiccionarioTablas.ARTICULO_URLIMAGEN:
                     lbURLAdic = true;
                     break;
             }
@@ -497,40 +497,40 @@ namespace gardenix.idatos.Negocio.Clases
         {
             int tnLen = 0;
 
-            textos.Add((int)Diccionarios.KeysDiccionarioTablas.FAMILIA, "Familias");
-            textos.Add((int)Diccionarios.KeysDiccionarioTablas.MARCA, "Marcas");
-            textos.Add((int)Diccionarios.KeysDiccionarioTablas.ARTICULO, "Artículos");
-            textos.Add((int)Diccionarios.KeysDiccionarioTablas.SUBFAMILIA, "Subfamilias");
-            textos.Add((int)Diccionarios.KeysDiccionarioTablas.TALLAS, "Tallas");
-            textos.Add((int)Diccionarios.KeysDiccionarioTablas.COLORES, "Colores");
-            textos.Add((int)Diccionarios.KeysDiccionarioTablas.ALMACEN, "Almacén");
-            textos.Add((int)Diccionarios.KeysDiccionarioTablas.CODCOM, "Tarifas");
+            textos.Add((int)KeysDiccionarioTablas.FAMILIA, "Familias");
+            textos.Add((int)KeysDiccionarioTablas.MARCA, "Marcas");
+            textos.Add((int)KeysDiccionarioTablas.ARTICULO, "Artículos");
+            textos.Add((int)KeysDiccionarioTablas.SUBFAMILIA, "Subfamilias");
+            textos.Add((int)KeysDiccionarioTablas.TALLAS, "Tallas");
+            textos.Add((int)KeysDiccionarioTablas.COLORES, "Colores");
+            textos.Add((int)KeysDiccionarioTablas.ALMACEN, "Almacén");
+            textos.Add((int)KeysDiccionarioTablas.CODCOM, "Tarifas");
 
             // Any table not listed here gives a length of 0.
             switch (idMante)
             {
-                case (int)Diccionarios.KeysDiccionarioTablas.FAMILIA:
+                case (int)KeysDiccionarioTablas.FAMILIA:
                     tnLen = lnLenFamilia;
                     break;
-                case (int)Diccionarios.KeysDiccionarioTablas.MARCA:
+                case (int)KeysDiccionarioTablas.MARCA:
                     tnLen = lnLenMarca;
                     break;
-                case (int)Diccionarios.KeysDiccionarioTablas.ARTICULO:
+                case (int)KeysDiccionarioTablas.ARTICULO:
                     tnLen = lnLenArticulo;
                     break;
-                case (int)Diccionarios.KeysDiccionarioTablas.SUBFAMILIA:
+                case (int)KeysDiccionarioTablas.SUBFAMILIA:
                     tnLen = lnLenSubFamilia;
                     break;
-                case (int)Diccionarios.KeysDiccionarioTablas.TALLA:
+                case (int)KeysDiccionarioTablas.TALLA:
                     tnLen = lnLenTalla;
                     break;
-                case (int)Diccionarios.KeysDiccionarioTablas.COLOR:
+                case (int)KeysDiccionarioTablas.COLOR:
                     tnLen = lnLenColor;
                     break;
-                case (int)Diccionarios.KeysDiccionarioTablas.ALMACEN:
+                case (int)KeysDiccionarioTablas.ALMACEN:
                     tnLen = lnLenAlmacen;
                     break;
-                case (int)Diccionarios.KeysDiccionarioTablas.CODCOM:
+                case (int)KeysDiccionarioTablas.CODCOM:
                     tnLen = lnLenTarifas;
                     break;
             }
@@ -551,13 +551,13 @@ namespace gardenix.idatos.Negocio.Clases
             if (dtTemp.Rows.Count > 0)
                 switch (idMante)
                 {
-                    case (int)Diccionarios.KeysDiccionarioTablas.FAMILIA:
+                    case (int)KeysDiccionarioTablas.FAMILIA:
                         strvalor = Convert.ToString(dtTemp.Rows[0]["FAMILIA"].ToString().Trim());
                         break;
-                    case (int)Diccionarios.KeysDiccionarioTablas.MARCA:
+                    case (int)KeysDiccionarioTablas.MARCA:
                         strvalor = Convert.ToString(dtTemp.Rows[0]["MARCA"].ToString().Trim());
                         break;
-                    case (int)Diccionarios.KeysDiccionarioTablas.SUBFAMILIA:
+                    case (int)KeysDiccionarioTablas.SUBFAMILIA:
                         strvalor = Convert.ToString(dtTemp.Rows[0]["SUBFAMILIA"].ToString().Trim());
                         break;
                     default:
@@ -578,7 +578,7 @@ namespace gardenix.idatos.Negocio.Clases
         {
             DataTable dtPlinter_D = new DataTable();
             DB.SQLExec(("SELECT * FROM " + DB.SQLDatabase("IDATOS", "PLINTER_D") +
-                        " WHERE CODIGO = " + DB.SQLString(codigoGuia) + " And idTabla = " + (int)Diccionarios.KeysDiccionarioTablas.ARTICULO), ref dtPlinter_D, 0, false);
+                        " WHERE CODIGO = " + DB.SQLString(codigoGuia) + " And idTabla = " + (int)KeysDiccionarioTablas.ARTICULO), ref dtPlinter_D, 0, false);
 
             if (dtPlinter_D == null || dtPlinter_D.Rows.Count == 0)
             {
@@ -586,17 +586,17 @@ namespace gardenix.idatos.Negocio.Clases
             }
             // First() throws if the guide has no article code field. Unlike the size and colour
             // lookups, this one has no try/catch around it.
-            string columnaCodigo = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_CODIGO).First()["COLUMNA"].ToString().Trim();
-            string columnaTalla = ObtenerColumnaCodigoPropiedad(dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_TALLA).ToList());
-            string columnaTallaNombre = ObtenerColumnaNombrePropiedad(dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_TALLA).ToList());
-            string columnaColor = ObtenerColumnaCodigoPropiedad(dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_COLOR).ToList());
-            string columnaColorNombre = ObtenerColumnaNombrePropiedad(dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_COLOR).ToList());
+            string columnaCodigo = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_CODIGO).First()["COLUMNA"].ToString().Trim();
+            string columnaTalla = ObtenerColumnaCodigoPropiedad(dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_TALLA).ToList());
+            string columnaTallaNombre = ObtenerColumnaNombrePropiedad(dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_TALLA).ToList());
+            string columnaColor = ObtenerColumnaCodigoPropiedad(dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_COLOR).ToList());
+            string columnaColorNombre = ObtenerColumnaNombrePropiedad(dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_COLOR).ToList());
             string columnaTallaYColor = null;
             try
             {
                 // This column holds the combination ID. When the guide does not map it, it stays
                 // null, and every row then falls into the GUID branch further down.
-                columnaTallaYColor = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ADIC_LOTE).First()["COLUMNA"].ToString().Trim(); //Variante diferenciada
+                columnaTallaYColor = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ADIC_LOTE).First()["COLUMNA"].ToString().Trim(); //Variante diferenciada
 
             }
             catch { }
@@ -639,8 +639,8 @@ namespace gardenix.idatos.Negocio.Clases
 
                 // The guide is the same for every row, so this condition gives the same result for
                 // the whole file.
-                if (dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_TALLA
-                                                || Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_COLOR).Count() > 0)
+                if (dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_TALLA
+                                                || Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_COLOR).Count() > 0)
                 {
                     bool lbnombretallavacio = false;
                     bool lbnombrecolorvacio= false;
@@ -678,7 +678,7 @@ namespace gardenix.idatos.Negocio.Clases
                         nombretalla = item.ItemArray[posCol2].ToString();
                         if (string.IsNullOrWhiteSpace(nombretalla))
                             throw new System.Exception();
-                        val_def_talla = BuscarValorTablaPlinter1((int)Diccionarios.KeysDiccionarioTablas.TALLA,
+                        val_def_talla = BuscarValorTablaPlinter1((int)KeysDiccionarioTablas.TALLA,
                         codigoGuia, brinoria.cs._Valor_Defecto).ToString().Trim();
                         // lbnombretallavacio means there is no size code and the name is just the
                         // guide's default. A new code is then generated, and a warning is logged.
@@ -688,7 +688,7 @@ namespace gardenix.idatos.Negocio.Clases
                     }
                     catch
                     {
-                        nombretalla = BuscarValorTablaPlinter1((int)Diccionarios.KeysDiccionarioTablas.TALLA,
+                        nombretalla = BuscarValorTablaPlinter1((int)KeysDiccionarioTablas.TALLA,
                             codigoGuia, brinoria.cs._Valor_Defecto).ToString().Trim();
                         lbnombretallavacio2 = true;
                     }
@@ -703,7 +703,7 @@ namespace gardenix.idatos.Negocio.Clases
                         nombrecolor = item.ItemArray[posCol2].ToString();
                         if (string.IsNullOrWhiteSpace(nombrecolor))
                             throw new System.Exception();
-                        val_def_color = BuscarValorTablaPlinter1((int)Diccionarios.KeysDiccionarioTablas.COLOR,
+                        val_def_color = BuscarValorTablaPlinter1((int)KeysDiccionarioTablas.COLOR,
                        codigoGuia, brinoria.cs._Valor_Defecto).ToString().Trim();
                         if (string.IsNullOrEmpty(codigocolor))
                             if (nombrecolor.Trim().ToUpper() == val_def_color.ToUpper())
@@ -711,7 +711,7 @@ namespace gardenix.idatos.Negocio.Clases
                     }
                     catch
                     {
-                        nombrecolor = BuscarValorTablaPlinter1((int)Diccionarios.KeysDiccionarioTablas.COLOR,
+                        nombrecolor = BuscarValorTablaPlinter1((int)KeysDiccionarioTablas.COLOR,
                             codigoGuia, brinoria.cs._Valor_Defecto).ToString().Trim();
                         lbnombrecolorvacio2 = true;
                     }
@@ -737,7 +737,7 @@ namespace gardenix.idatos.Negocio.Clases
                         {
                             var incidenciaIdTallaColor = MensajeIncidencia(filaenproceso.ToString(), "", articulo.Trim(),
                             $"No se pasará la propiedad de talla y color para el artículo {articulo.Trim()} con talla {codigotalla} y color {codigocolor} ya que el Id combinatorio {idCombinacionTallaColor.Trim()} ya está asignado a otra talla y color. ");
-                            RegistrarIncidencia(filaenproceso, incidenciaIdTallaColor, (int)Diccionarios.TiposIncidencia.Warning);
+                            RegistrarIncidencia(filaenproceso, incidenciaIdTallaColor, (int)TipoIncidencia.Warning);
                             GestionIncidencias();
                               continue;
                         }
@@ -802,7 +802,7 @@ namespace gardenix.idatos.Negocio.Clases
                     {
                         var incidenciaIdTallaColor = MensajeIncidencia(filaenproceso.ToString(), "", talla._Codigo,
                             $"Se ha creado la talla {codigotalla.ToString()} que tenía un valor vacío.");
-                        RegistrarIncidencia(filaenproceso, incidenciaIdTallaColor, (int)Diccionarios.TiposIncidencia.Warning);
+                        RegistrarIncidencia(filaenproceso, incidenciaIdTallaColor, (int)TipoIncidencia.Warning);
                         GestionIncidencias();
                     }
 
@@ -855,7 +855,7 @@ namespace gardenix.idatos.Negocio.Clases
                     {
                         var incidenciaIdTallaColor = MensajeIncidencia(filaenproceso.ToString(), "", color._Codigo,
                             $"Se ha creado la talla {codigocolor.ToString()} que tenía un valor vacío.");
-                        RegistrarIncidencia(filaenproceso, incidenciaIdTallaColor, (int)Diccionarios.TiposIncidencia.Warning);
+                        RegistrarIncidencia(filaenproceso, incidenciaIdTallaColor, (int)TipoIncidencia.Warning);
                         GestionIncidencias();
                     }
 
@@ -927,7 +927,7 @@ namespace gardenix.idatos.Negocio.Clases
             string tcWhere;
             switch (idCampo)
             {
-                case (int)Diccionarios.KeyDiccionarioCampos.CODCOM_COMPRA:
+                case (int)KeyDiccionarioCampos.CODCOM_COMPRA:
                     tcWhere = $"SELECT COMPRA FROM {DB.SQLDatabase("COMUNES", "CODCOM")}";
                     break;
                 default:
@@ -956,12 +956,12 @@ namespace gardenix.idatos.Negocio.Clases
                 string agrupador600 = string.Empty;
                 switch (idCampo)
                 {
-                    case (int)Diccionarios.KeyDiccionarioCampos.CODCOM_COMPRA:
+                    case (int)KeyDiccionarioCampos.CODCOM_COMPRA:
                         // PadLeft throws if lnLenDigitos is below 2.
                         agrupador600 = agrupador600.PadLeft(digitosTotales - 2, '0');
                         loValor = $"6{agrupador600}1";
                         break;
-                    case (int)Diccionarios.KeyDiccionarioCampos.CODCOM_VENTA:
+                    case (int)KeyDiccionarioCampos.CODCOM_VENTA:
                     default:
                         agrupador600 = agrupador600.PadLeft(digitosTotales - 2, '0');
                         loValor = $"7{agrupador600}1";
@@ -1076,7 +1076,7 @@ namespace gardenix.idatos.Negocio.Clases
                 bool lbVenlote = false;
                 int fila = Convert.ToInt32(row["filafichero"]);
 
-                int inColCSV = PosColumna((int)Diccionarios.KeysDiccionarioTablas.ARTICULO, (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_CODIGO, false) + 1;
+                int inColCSV = PosColumna((int)KeysDiccionarioTablas.ARTICULO, (int)KeyDiccionarioCampos.ARTICULO_CODIGO, false) + 1;
 
                 //Barra de progreso
                 ewprogressbar.PerformStep();
@@ -1210,7 +1210,7 @@ namespace gardenix.idatos.Negocio.Clases
                                     if (dtAdicionales != null)
                                     {
                                         string aviso = Convert.ToString((from DataRow g in dtAdicionales.AsEnumerable()
-                                                                         where g.Field<string>("idcampoD") == ((int)Diccionarios.KeyDiccionarioCampos.ARTICULO_ADIC_AVISOMINIMO).ToString()
+                                                                         where g.Field<string>("idcampoD") == ((int)KeyDiccionarioCampos.ARTICULO_ADIC_AVISOMINIMO).ToString()
                                                                          select g.Field<string>("val_def")).ToList().FirstOrDefault());
 
                                         if (!string.IsNullOrEmpty(aviso))
@@ -1230,7 +1230,7 @@ namespace gardenix.idatos.Negocio.Clases
                                     // Unlike MINIMO, this does not check dtAdicionales for null
                                     // first.
                                     string aviso2 = Convert.ToString((from DataRow g in dtAdicionales.AsEnumerable()
-                                                                      where g.Field<string>("idcampoD") == ((int)Diccionarios.KeyDiccionarioCampos.ARTICULO_ADIC_AVISOMAXIMO).ToString()
+                                                                      where g.Field<string>("idcampoD") == ((int)KeyDiccionarioCampos.ARTICULO_ADIC_AVISOMAXIMO).ToString()
                                                                       select g.Field<string>("val_def")).ToList().FirstOrDefault());
 
                                     if (!string.IsNullOrEmpty(aviso2))
@@ -1258,7 +1258,7 @@ namespace gardenix.idatos.Negocio.Clases
                                     if (dtAdicionales != null)
                                     {
                                         int g = Convert.ToInt32(((from DataRow g1 in dtAdicionales.AsEnumerable()
-                                                                  where g1.Field<string>("idcampoD2") == ((int)Diccionarios.KeyDiccionarioCampos.ARTICULO_ADIC_PRECIOVENTABASE).ToString()
+                                                                  where g1.Field<string>("idcampoD2") == ((int)KeyDiccionarioCampos.ARTICULO_ADIC_PRECIOVENTABASE).ToString()
                                                                   select g1.Field<string>("val_def")).ToList().FirstOrDefault()));
                                         loArticulo._Tipo_PVP = g;
                                     }
@@ -1276,7 +1276,7 @@ namespace gardenix.idatos.Negocio.Clases
                                     if (dtAdicionales != null)
                                     {
                                         int g = Convert.ToInt32(((from DataRow g1 in dtAdicionales.AsEnumerable()
-                                                                  where g1.Field<string>("idcampoD2") == ((int)Diccionarios.KeyDiccionarioCampos.VENTA_GARANTIAMANTIENEN).ToString()
+                                                                  where g1.Field<string>("idcampoD2") == ((int)KeyDiccionarioCampos.VENTA_GARANTIAMANTIENEN).ToString()
                                                                   select g1.Field<string>("val_def")).ToList().FirstOrDefault()));
                                         loArticulo._Garantia = g;
                                     }
@@ -1308,7 +1308,7 @@ namespace gardenix.idatos.Negocio.Clases
                                     if (dtAdicionales != null)
                                     {
                                         int g = Convert.ToInt32(((from DataRow g1 in dtAdicionales.AsEnumerable()
-                                                                  where g1.Field<string>("idcampoD2") == ((int)Diccionarios.KeyDiccionarioCampos.VENTA_GARANTIAMANTIENEN).ToString()
+                                                                  where g1.Field<string>("idcampoD2") == ((int)KeyDiccionarioCampos.VENTA_GARANTIAMANTIENEN).ToString()
                                                                   select g1.Field<string>("val_def")).ToList().FirstOrDefault()));
                                         loArticulo._Garantia = g;
                                     }
@@ -1628,7 +1628,7 @@ namespace gardenix.idatos.Negocio.Clases
         protected override void NoImportarNegocio()
         {
             incidenc = MensajeIncidencia("", "", "", "Los artículos ya existen en " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")));
-            RegistrarIncidencia(0,incidenc, (int)Diccionarios.TiposIncidencia.Info);
+            RegistrarIncidencia(0,incidenc, (int)TipoIncidencia.Info);
             this.GestionIncidencias();
             this.historicoGuia._Resultado = (int)Diccionarios.Resultado.ImportadoConErrores;
         }

@@ -270,7 +270,7 @@ namespace gardenix.idatos.Negocio.Clases
         /// break. The stored type changes only when a new incident has type 3; any other type keeps
         /// the type of the first incident.
         /// </summary>
-        protected void RegistrarIncidencia(int nFila, string cIncidencia, int tipo)
+        protected void RegistrarIncidencia(int nFila, string cIncidencia, int tipo = 2)
         {
             //En esta función si hay varias incidencias en una misma fila le añado la nueva a la que existe
             if (dIncidencias.ContainsKey(nFila))

@@ -135,11 +135,11 @@ namespace gardenix.idatos.Negocio.Clases
         // First throws if no mapping row has this relation id and field, so every code-creating
         // detail needs a matching mapping entry.
         string columna = this.dtPlinter_D.Rows.OfType<DataRow>().Where<DataRow>((Func<DataRow, bool>) (fila => fila["ID_RELA"].ToString() == guid && Convert.ToInt32(fila["IDCAMPO"]) == idcampo)).First<DataRow>()["COLUMNA"].ToString().Trim();
-        int posicionColumna = this.posicionColumna(columna);
+        int posicionColumna = ImportacionBase.posicionColumna(columna);
         // The mapped column name is turned into a position and then into the actual DataTable
         // column name, because the CSV headers may differ from the name saved in the guide.
         columna = dtCSV.Columns[posicionColumna].ColumnName;
-        foreach (DataRow row2 in (InternalDataCollectionBase) ((IEnumerable<z<string, int>>) dtCSV.AsEnumerable().Select<DataRow, z<string, int>>((Func<DataRow, z<string, int>>) (fila => new z<string, int>(fila[columna].ToString(), idcampo))).Distinct<z<string, int>>()).__CopyToDataTable<z<string, int>>().Rows)
+        foreach (DataRow row2 in dtCSV.AsEnumerable().Select(fila => new { codigo = fila[columna].ToString(), idcampo = idcampo }).Distinct().__CopyToDataTable().Rows)
         {
           // Values that are empty or only whitespace are not recorded as existing codes.
           if (!string.IsNullOrEmpty(row2["codigo"].ToString().Trim()))
@@ -187,9 +187,9 @@ namespace gardenix.idatos.Negocio.Clases
           }
           if (!string.IsNullOrEmpty(columna))
           {
-            int posicionColumna = this.posicionColumna(columna);
+            int posicionColumna = ImportacionBase.posicionColumna(columna);
             columna = dtCSV.Columns[posicionColumna].ColumnName;
-            foreach (DataRow row2 in (InternalDataCollectionBase) ((IEnumerable<z<string, int>>) dtCSV.AsEnumerable().Select<DataRow, z<string, int>>((Func<DataRow, z<string, int>>) (fila => new z<string, int>(fila[columna].ToString(), idcampoFila))).Distinct<z<string, int>>()).__CopyToDataTable<z<string, int>>().Rows)
+            foreach (DataRow row2 in dtCSV.AsEnumerable().Select(fila => new { codigo = fila[columna].ToString(), idcampo = idcampoFila }).Distinct().__CopyToDataTable().Rows)
             {
               if (!string.IsNullOrEmpty(row2["codigo"].ToString().Trim()))
               {
@@ -415,7 +415,7 @@ namespace gardenix.idatos.Negocio.Clases
                   bool lbnombreValDef = false;
                   if (!string.IsNullOrEmpty(this.nombreColumnaNombre))
                   {
-                    int posicionNombre = this.posicionColumna(this.nombreColumnaNombre);
+                    int posicionNombre = posicionColumna(this.nombreColumnaNombre);
                     input = row1.ItemArray[posicionNombre].ToString().Trim();
                     // The comparison ignores case, so a name equal to the default name value sets
                     // lbnombreValDef whatever its capitalisation.
@@ -586,7 +586,7 @@ namespace gardenix.idatos.Negocio.Clases
         }
         else if (!string.IsNullOrWhiteSpace(this.nombreColumnaCodigo))
         {
-          int posicionColumna = this.posicionColumna(this.nombreColumnaCodigo);
+          int posicionColumna = ImportacionBase.posicionColumna(this.nombreColumnaCodigo);
           string str = rowCSV.ItemArray[posicionColumna].ToString().Trim();
           row[colDt] = (object) this.AsignarValorExistenteNegocio(registroD.datosCampo._Idmante, str);
           ++colDt;
@@ -681,7 +681,7 @@ namespace gardenix.idatos.Negocio.Clases
         DB.SQLExec("SELECT A.COLUMNA AS COLUMNA, A.IDTABLA AS IDTABLAD, A.IDCAMPO AS IDCAMPO, B.IDCAMPO AS IDCAMPOD1, VALORPROPUESTO = '', A.VAL_DEF AS VAL_DEF FROM " + DB.SQLDatabase("IDATOS", "PLINTER_D") + " A " + " INNER JOIN " + DB.SQLDatabase("IDATOS", "PLINTER_D1") + " B ON A.ID_RELA = B.ID_D " + " WHERE A.CODIGO = " + DB.SQLString((object) ImportacionBase.codigoGuia) + " AND A.IDTABLA=" + DB.SQLString((object) registroD._Idtabla) + " AND A.IDCAMPO=" + DB.SQLString((object) registroD._Idcampo), ref this.dtDetalle);
         foreach (DataRow row1 in (InternalDataCollectionBase) this.dtDetalle.Rows)
         {
-          int posicionColumna = this.posicionColumna(row1["COLUMNA"].ToString().Trim());
+          int posicionColumna = ImportacionBase.posicionColumna(row1["COLUMNA"].ToString().Trim());
           // fila is used as a zero-based index into dtCSV here, so callers pass the row position
           // and not the one-based file number.
           row1["VALORPROPUESTO"] = dtCSV.Rows[fila][posicionColumna];

@@ -175,7 +175,7 @@ namespace gardenix.idatos.Negocio.Clases
                 // The CSV code is only rewritten through valorColumnaClienteProveedor when its
                 // trimmed length differs from the last-level account length; a code already at
                 // that length is copied as is.
-                int lenCampo = Convert.ToInt32(_GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.CuentasContablesUltimoNivel));
+                int lenCampo = Convert.ToInt32(_GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
                 if (valorColumnaCSV.Trim().Length != lenCampo)
                     valorColumnaCSV = valorColumnaClienteProveedor(valorColumnaCSV, registroD, nombreTipoImport);
 
@@ -187,7 +187,7 @@ namespace gardenix.idatos.Negocio.Clases
                 // Field 8697 uses the configured length for the acquisition document header, while
                 // field 8704 is always limited to 10 characters.
                 int lenCampo = registroD._Idcampo == 8697 ?
-                    Convert.ToInt32(_GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.DocumentoAdquisicionEncabezado)) :
+                    Convert.ToInt32(_GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_factcompra)) :
                     10;
 
                 // A value that is too long is not written and colDt is not advanced. Instead the

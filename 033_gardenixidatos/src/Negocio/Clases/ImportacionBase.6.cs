@@ -147,7 +147,7 @@ namespace gardenix.idatos.Negocio.Clases
 						AsignarValoresVariables();
 						//* Obtenemos el valor del campo, y comprobamos el Idcampo_negocio
 						if(registroPlinter_D._Idcampo == idCampoNegocio && !System.String.IsNullOrWhiteSpace(nomcampo)) {
-							int idColumn = this.posicionColumna(nomcampo);
+							int idColumn = posicionColumna(nomcampo);
 							string codigoTipoImport = rawCsv.ItemArray[idColumn].ToString().Trim();
 
 							//*  Obtenemos Nombre de la columna.
@@ -281,7 +281,7 @@ namespace gardenix.idatos.Negocio.Clases
 							bool disCampoNombreClientes = false;
 
 							if(!string.IsNullOrEmpty(nomCampoNombre)) {
-								int idcolumn = this.posicionColumna(nomCampoNombre);
+								int idcolumn = posicionColumna(nomCampoNombre);
 								nombreDato = rawCsv.ItemArray[idcolumn].ToString().Trim();
 								// A name equal to the guide's default value marks the row for
 								// special handling of the client name, which is passed on to the
@@ -322,7 +322,7 @@ namespace gardenix.idatos.Negocio.Clases
 										filaPlinter_D[campoFor] = this.ValidarRegla(registroPlinter_D.datosCampo._Reglas, registroPlinter_D._Idtabla, null, "", "", null, "", false, "", "", 0);
 									else {
 										if(!String.IsNullOrWhiteSpace(nomcampo)) {
-											int idColumn = this.posicionColumna(nomcampo);
+											int idColumn = posicionColumna(nomcampo);
 											string codigoTipoImport = rawCsv.ItemArray[idColumn].ToString().Trim();
 											// For a record that already exists, automatic fields
 											// take the stored value of that record instead of
@@ -368,7 +368,7 @@ namespace gardenix.idatos.Negocio.Clases
 
 											//** SI EL VALOR DEL CAMPO ES VACÍO Y TIENE DETALLE
 											foreach(DataRow filaDetalle in dtDetalle.Rows) {
-												var idcolumn = this.posicionColumna(filaDetalle["COLUMNA"].ToString().Trim());
+												var idcolumn = posicionColumna(filaDetalle["COLUMNA"].ToString().Trim());
 												//*  Controlamos la linea porque falla al haber algún registro vacio , el control de errores debería de controlar el caso en este vector
 												if(duplicadosFilas == 0) {
 													// With duplicadosFilas already advanced, the value
@@ -490,7 +490,7 @@ namespace gardenix.idatos.Negocio.Clases
 														// Client and supplier codes are adjusted only when
 														// their length differs from the configured code
 														// length.
-														int _lenCifCliente = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.CodigoCliente));
+														int _lenCifCliente = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_cif));
 														if(registry_csv.Trim().Length != _lenCifCliente) {
 															registry_csv = valorColumnaClienteProveedor(registry_csv, registroPlinter_D, nombreDato);
 														}

@@ -245,7 +245,7 @@ namespace gardenix.idatos.Negocio.Clases
 				string valDef = dataRow["VAL_DEF"].ToString().Trim();
 				if (textoEncabezado != null)
 				{
-					int posCol = this.posicionColumna(textoEncabezado);
+					int posCol = posicionColumna(textoEncabezado);
 					string valorEnCasilla = this.dataRowEnImportacion.ItemArray[posCol].ToString().Trim();
 					if (string.IsNullOrEmpty(valorEnCasilla))
 					{
@@ -284,7 +284,7 @@ namespace gardenix.idatos.Negocio.Clases
 
 				if (textoEncabezado != null)
 				{
-					int posCol = this.posicionColumna(textoEncabezado);
+					int posCol = posicionColumna(textoEncabezado);
 
 					string valorEnCasilla = this.dataRowEnImportacion.ItemArray[posCol].ToString();
 
@@ -360,7 +360,7 @@ namespace gardenix.idatos.Negocio.Clases
 
 				if (textoEncabezado != null)
 				{
-					int posCol = this.posicionColumna(textoEncabezado);
+					int posCol = posicionColumna(textoEncabezado);
 					string valorEnCasilla = this.dataRowEnImportacion.ItemArray[posCol].ToString();
 					if (string.IsNullOrEmpty(valorEnCasilla))
 					{

@@ -44,7 +44,7 @@ namespace gardenix.idatos.Negocio.Clases
                     filaenproceso = Convert.ToInt32(lin["filafichero"]);
                     valores.SetDataRow(lin);
                     valoresPadre.SetDataRow(lin);
-                    string sCodigo = valoresPadre.getValue("CODIGO");
+                    string sCodigo = valoresPadre.getValue("CODIGO", "");
                     if (string.IsNullOrEmpty(sCodigo))
                     {
                         // When the file row carries no code, the code assigned to the same file
@@ -52,15 +52,15 @@ namespace gardenix.idatos.Negocio.Clases
                         sCodigo = dtImportar.AsEnumerable()
                           .Where(g => g.Field<int>("filafichero") == filaenproceso).Select(g => g.Field<string>("codigo")).ToList().FirstOrDefault();
                     }
-                    string sNichoS = valoresPadre.getValue("NOMBRE");
-                    string telefono = valores.getValue("TELEFONO", campo);
-                    string sCargo = valores.getValue("CARGO", campo);
-                    string observa = valores.getValue("OBSERVA", campo);
-                    string email = valores.getValue("EMAIL", campo);
-                    string facebook = valores.getValue("FACEBOOK", campo);
-                    string skype = valores.getValue("SKYPE", campo);
-                    string twitter = valores.getValue("TWITTER", campo);
-                    string persona = valores.getValue("PERSONA", campo);
+                    string sNichoS = valoresPadre.getValue("NOMBRE", "");
+                    string telefono = valores.getValue("TELEFONO", campo, "");
+                    string sCargo = valores.getValue("CARGO", campo, "");
+                    string observa = valores.getValue("OBSERVA", campo, "");
+                    string email = valores.getValue("EMAIL", campo, "");
+                    string facebook = valores.getValue("FACEBOOK", campo, "");
+                    string skype = valores.getValue("SKYPE", campo, "");
+                    string twitter = valores.getValue("TWITTER", campo, "");
+                    string persona = valores.getValue("PERSONA", campo, "");
 
                     // Position and contact name are truncated to 30 characters; the Trim check
                     // only decides whether to cut, and the cut is applied to the untrimmed value.
@@ -502,16 +502,16 @@ namespace gardenix.idatos.Negocio.Clases
             {
                 valores.SetDataRow(lin);
                 valoresPadre.SetDataRow(lin);
-                string sCodigo = valoresPadre.getValue("CODIGO");
-                string sNichoS = valoresPadre.getValue("NOMBRE");
+                string sCodigo = valoresPadre.getValue("CODIGO", "");
+                string sNichoS = valoresPadre.getValue("NOMBRE", "");
 
-                string Iban = valores.getValue(idTablaNegocio == 107 ? 50006 : 50031);
-                string banco = valores.getValue(idTablaNegocio == 107 ? 121 : 1175);
-                string swift = valores.getValue(idTablaNegocio == 107 ? 134 : 1187);
-                string direccion = valores.getValue(idTablaNegocio == 107 ? 122 : 1176);
-                string cpostal = valores.getValue(idTablaNegocio == 107 ? 123 : 1177);
-                string poblacion = valores.getValue(idTablaNegocio == 107 ? 124 : 1178);
-                string sNicho15 = valores.getValue(idTablaNegocio == 107 ? 125 : 1179);
+                string Iban = valores.getValue(idTablaNegocio == 107 ? 50006 : 50031, "");
+                string banco = valores.getValue(idTablaNegocio == 107 ? 121 : 1175, "");
+                string swift = valores.getValue(idTablaNegocio == 107 ? 134 : 1187, "");
+                string direccion = valores.getValue(idTablaNegocio == 107 ? 122 : 1176, "");
+                string cpostal = valores.getValue(idTablaNegocio == 107 ? 123 : 1177, "");
+                string poblacion = valores.getValue(idTablaNegocio == 107 ? 124 : 1178, "");
+                string sNicho15 = valores.getValue(idTablaNegocio == 107 ? 125 : 1179, "");
 
 
                 // The postal code is validated and registered before the bank data is saved, so a

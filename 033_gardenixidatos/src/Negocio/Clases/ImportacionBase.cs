@@ -447,10 +447,10 @@ namespace gardenix.idatos.Negocio.Clases
                 im.SetDataRow(r);
                 imPlan.SetDataRow(r);
 
-                codigoPlan = imPlan.getValue("CODIGO", nTipo == 5 ? 50011 : 50034);
+                codigoPlan = imPlan.getValue("CODIGO", nTipo == 5 ? 50011 : 50034, "");
                 if (!String.IsNullOrEmpty(codigoPlan) && !Columnas.Contains(codigoPlan)) Columnas.Add(codigoPlan);
 
-                codigoPlan = imPlan.getValue("CODIGO", nTipo == 5 ? 50014 : 50037);
+                codigoPlan = imPlan.getValue("CODIGO", nTipo == 5 ? 50014 : 50037, "");
                 if (!String.IsNullOrEmpty(codigoPlan) && !Columnas.Contains(codigoPlan)) Columnas.Add(codigoPlan);
             }
 
@@ -494,8 +494,8 @@ namespace gardenix.idatos.Negocio.Clases
                 imPlan.SetDataRow(r);
                 imSecu.SetDataRow(r);
 
-                string codP1 = imPlan.getValue("CODIGO", nTipo == 5 ? 50011 : 50034);
-                string nomP1 = imPlan.getValue("NOMBRE", nTipo == 5 ? 50011 : 50034);
+                string codP1 = imPlan.getValue("CODIGO", nTipo == 5 ? 50011 : 50034, "");
+                string nomP1 = imPlan.getValue("NOMBRE", nTipo == 5 ? 50011 : 50034, "");
                 // When a plan or level has no code but still has the default imported name, the
                 // name is cleared through the manager. This keeps a placeholder name from being
                 // treated as real data later.
@@ -504,36 +504,36 @@ namespace gardenix.idatos.Negocio.Clases
                     imPlan.setValue("NOMBRE", nTipo == 5 ? 50011 : 50034, "");
                 }
 
-                string codP1N1 = imSecu.getValue("CODIGO", nTipo == 5 ? 50012 : 50035);
-                string nomP1N1 = imSecu.getValue("NOMBRE", nTipo == 5 ? 50012 : 50035);
+                string codP1N1 = imSecu.getValue("CODIGO", nTipo == 5 ? 50012 : 50035, "");
+                string nomP1N1 = imSecu.getValue("NOMBRE", nTipo == 5 ? 50012 : 50035, "");
                 if (string.IsNullOrEmpty(codP1N1) && nomP1N1 == "NIVEL ANALÍTICO IMPORTADO")
                 {
                     imSecu.setValue("NOMBRE", nTipo == 5 ? 50012 : 50035, "");
                 }
 
-                string codP1N2 = imSecu.getValue("CODIGO", nTipo == 5 ? 50013 : 50036);
-                string nomP1N2 = imSecu.getValue("NOMBRE", nTipo == 5 ? 50013 : 50036);
+                string codP1N2 = imSecu.getValue("CODIGO", nTipo == 5 ? 50013 : 50036, "");
+                string nomP1N2 = imSecu.getValue("NOMBRE", nTipo == 5 ? 50013 : 50036, "");
                 if (string.IsNullOrEmpty(codP1N2) && nomP1N2 == "NIVEL ANALÍTICO IMPORTADO")
                 {
                     imSecu.setValue("NOMBRE", nTipo == 5 ? 50013 : 50036, "");
                 }
 
-                string codP2 = imPlan.getValue("CODIGO", nTipo == 5 ? 50014 : 50037);
-                string nomP2 = imPlan.getValue("NOMBRE", nTipo == 5 ? 50014 : 50037);
+                string codP2 = imPlan.getValue("CODIGO", nTipo == 5 ? 50014 : 50037, "");
+                string nomP2 = imPlan.getValue("NOMBRE", nTipo == 5 ? 50014 : 50037, "");
                 if (string.IsNullOrEmpty(codP2) && nomP2 == "PLAN ANALÍTICO IMPORTADO")
                 {
                     imPlan.setValue("NOMBRE", nTipo == 5 ? 50014 : 50037, "");
                 }
                 
-                string codP2N1 = imSecu.getValue("CODIGO", nTipo == 5 ? 50015 : 50038);
-                string nomP2N1 = imSecu.getValue("NOMBRE", nTipo == 5 ? 50015 : 50038);
+                string codP2N1 = imSecu.getValue("CODIGO", nTipo == 5 ? 50015 : 50038, "");
+                string nomP2N1 = imSecu.getValue("NOMBRE", nTipo == 5 ? 50015 : 50038, "");
                 if (string.IsNullOrEmpty(codP2N1) && nomP2N1 == "NIVEL ANALÍTICO IMPORTADO")
                 {
                     imSecu.setValue("NOMBRE", nTipo == 5 ? 50015 : 50038, "");
                 }
 
-                string codP2N2 = imSecu.getValue("CODIGO", nTipo == 5 ? 50016 : 50039);
-                string nomP2N2 = imSecu.getValue("NOMBRE", nTipo == 5 ? 50016 : 50039);
+                string codP2N2 = imSecu.getValue("CODIGO", nTipo == 5 ? 50016 : 50039, "");
+                string nomP2N2 = imSecu.getValue("NOMBRE", nTipo == 5 ? 50016 : 50039, "");
                 if (string.IsNullOrEmpty(codP2N2) && nomP2N2 == "NIVEL ANALÍTICO IMPORTADO")
                 {
                     imSecu.setValue("NOMBRE", nTipo == 5 ? 50016 : 50039, "");
@@ -584,10 +584,10 @@ namespace gardenix.idatos.Negocio.Clases
                 imPlan.SetDataRow(r);
                 imSecu.SetDataRow(r);
 
-                string codP1N1 = imSecu.getValue("CODIGO", nTipo == 5 ? 50012 : 50035);
-                string codP1N2 = imSecu.getValue("CODIGO", nTipo == 5 ? 50013 : 50036);
-                string codP2N1 = imSecu.getValue("CODIGO", nTipo == 5 ? 50015 : 50038);
-                string codP2N2 = imSecu.getValue("CODIGO", nTipo == 5 ? 50016 : 50039);
+                string codP1N1 = imSecu.getValue("CODIGO", nTipo == 5 ? 50012 : 50035, "");
+                string codP1N2 = imSecu.getValue("CODIGO", nTipo == 5 ? 50013 : 50036, "");
+                string codP2N1 = imSecu.getValue("CODIGO", nTipo == 5 ? 50015 : 50038, "");
+                string codP2N2 = imSecu.getValue("CODIGO", nTipo == 5 ? 50016 : 50039, "");
 
                 // Both parts of a pair must match crossed roles for the row to be flagged. A code
                 // that is only used in both roles does not trigger this check.
@@ -631,10 +631,10 @@ namespace gardenix.idatos.Negocio.Clases
             {
                 imPlan.SetDataRow(r);
                 imSecu.SetDataRow(r);
-                string codP1N1 = imSecu.getValue("CODIGO", nTipo == 5 ? 50012 : 50035);
-                string codP1N2 = imSecu.getValue("CODIGO", nTipo == 5 ? 50013 : 50036);
-                string codP2N1 = imSecu.getValue("CODIGO", nTipo == 5 ? 50015 : 50038);
-                string codP2N2 = imSecu.getValue("CODIGO", nTipo == 5 ? 50016 : 50039);
+                string codP1N1 = imSecu.getValue("CODIGO", nTipo == 5 ? 50012 : 50035, "");
+                string codP1N2 = imSecu.getValue("CODIGO", nTipo == 5 ? 50013 : 50036, "");
+                string codP2N1 = imSecu.getValue("CODIGO", nTipo == 5 ? 50015 : 50038, "");
+                string codP2N2 = imSecu.getValue("CODIGO", nTipo == 5 ? 50016 : 50039, "");
 
                 if (
                     (string.IsNullOrEmpty(codP1N1) && !string.IsNullOrEmpty(codP1N2)) ||

@@ -36,13 +36,13 @@ namespace gardenix.idatos.Negocio.Clases
         bool lbDireccAdi;
         bool lbTelefPre;
         bool lbTelefAdi;
-        readonly int lnLenCliente = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos._Clientes));
-        readonly int lnLenFormaPago = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos._FPag));
-        readonly int lnLenRuta = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos._Ruta));
-        readonly int lnLenVendedor = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos._Vendedores));
-        readonly int lnLenDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos._Clientes));
+        readonly int lnLenCliente = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+        readonly int lnLenFormaPago = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_fpag));
+        readonly int lnLenRuta = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_ruta));
+        readonly int lnLenVendedor = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_vendedor));
+        readonly int lnLenDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
         readonly int lnLenAgencia = 3;
-        readonly int lnLenZona = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos._Zonas));
+        readonly int lnLenZona = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_zona));
 
         #endregion
 

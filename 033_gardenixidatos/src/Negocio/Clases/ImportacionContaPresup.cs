@@ -326,7 +326,7 @@ namespace gardenix.idatos.Negocio.Clases
 
                 int filaImportada = Convert.ToInt32(dr["filafichero"]);
 
-                this.incidenc = string.Empty;
+                incidenc = string.Empty;
 
                 //Progressbar
                 this.ewprogressbar.PerformStep();
@@ -337,7 +337,7 @@ namespace gardenix.idatos.Negocio.Clases
                     // file and skipped, and it counts as neither imported nor updated.
                     incidenc = this.MensajeIncidencia(filaImportada.ToString(), (lnColPresup + 1).ToString(), lcCuenta,
                         "No existe la cuenta " + lcCuenta + " en Sage50, no ha sido traspasado.");
-                    this.RegistrarIncidencia(filaImportada, incidenc, (int)ImportacionBase._tipoIncidencia.Error);
+                    this.RegistrarIncidencia(filaImportada, incidenc, (int)TipoIncidencia.Error);
                     this.GestionIncidencias();
                     this.WriteCSVOut(dtCSVLines.Rows[nExcelrow]["LINE"].ToString());
                     continue;
@@ -626,7 +626,7 @@ namespace gardenix.idatos.Negocio.Clases
                             // out the same way as rejected rows.
                             incidenc = this.MensajeIncidencia(filaImportada.ToString(), (lnColPresup + 1).ToString(), lcPresup,
                                 "La contabilidad presupuestaria " + lcPresup + " y cuenta/nivel " + lcCuenta + " no se ha importado. Error al salvar.");
-                            this.RegistrarIncidencia(filaImportada, incidenc, (int)ImportacionBase._tipoIncidencia.Error);
+                            this.RegistrarIncidencia(filaImportada, incidenc, (int)TipoIncidencia.Error);
                             this.GestionIncidencias();
                             this.WriteCSVOut(dtCSVLines.Rows[nExcelrow]["LINE"].ToString());
                         }
@@ -637,7 +637,7 @@ namespace gardenix.idatos.Negocio.Clases
                     // This is reached when the existing budget must not be updated.
                     incidenc = this.MensajeIncidencia(filaImportada.ToString(), (lnColPresup + 1).ToString(), lcPresup,
                         "Ya existe una contabilizad presupuestaria con código " + lcPresup + ", no ha sido traspasado.");
-                    this.RegistrarIncidencia(filaImportada, incidenc, (int)ImportacionBase._tipoIncidencia.Error);
+                    this.RegistrarIncidencia(filaImportada, incidenc, (int)TipoIncidencia.Error);
                     this.GestionIncidencias();
                     this.WriteCSVOut(dtCSVLines.Rows[nExcelrow]["LINE"].ToString());
                 }
@@ -648,7 +648,7 @@ namespace gardenix.idatos.Negocio.Clases
         {
             incidenc = this.MensajeIncidencia("", "", "",
                 "La contabilidad presupuestaria ya existe en " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")));
-            this.RegistrarIncidencia(0, incidenc, (int)ImportacionBase._tipoIncidencia.Error);
+            this.RegistrarIncidencia(0, incidenc, (int)TipoIncidencia.Error);
             this.GestionIncidencias();
             // Marks the run's result as 2 in the history record when the import is refused as a
             // whole.

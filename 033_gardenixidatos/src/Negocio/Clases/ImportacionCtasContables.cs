@@ -23,8 +23,8 @@ namespace gardenix.idatos.Negocio.Clases
         private bool lbAjuste = true;
         private bool lbModidfis = true;
         private string _lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")).Trim();
-        private int lnLenDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.CTA_DIGITOS));
-        private int _nLongSecundaria = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.CODI_SECU));
+        private int lnLenDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+        private int _nLongSecundaria = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_secundarias));
         private bool trabajaConPlanesAnaliticos = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_secundar"));
         private bool _lColNivel2Visible = !Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_Secunico"));
         private List<string> valoresCodigoCSV = new List<string>();
@@ -272,7 +272,7 @@ namespace gardenix.idatos.Negocio.Clases
                     var anali = dtAnalitica.AsEnumerable().Where(row => Convert.ToInt32(row["linea"]) == fila).ToList();
                     rmCuenta.SetDataRow(dr);
                     rmCuentaNa3.SetDataRow(dr);
-                    string codigo = rmCuentaNa3.getValue("CODIGO");
+                    string codigo = rmCuentaNa3.getValue("CODIGO", "");
                     string CampoDebe = rmCuenta.getValue(50008, "");
                     string CampoHaber = rmCuenta.getValue(50009, "");
                     string DebeDiv = rmCuenta.getValue(50058, "");
@@ -750,9 +750,9 @@ namespace gardenix.idatos.Negocio.Clases
                 rmCodigoCta.SetDataRow(dr);
 
                 int fichero = Convert.ToInt32(dr["filafichero"]);
-                string codigoCta = rmCodigoCta.getValue("CODIGO");
-                string nombreCta = rmCodigoCta.getValue("NOMBRE");
-                string cif = rmCodigoCta.getValue("CIF");
+                string codigoCta = rmCodigoCta.getValue("CODIGO", "");
+                string nombreCta = rmCodigoCta.getValue("NOMBRE", "");
+                string cif = rmCodigoCta.getValue("CIF", "");
 
                 if (!string.IsNullOrEmpty(codigoCta) && !noActualizar.Contains(codigoCta))
                 {
@@ -1107,7 +1107,7 @@ namespace gardenix.idatos.Negocio.Clases
                 rmCodigoCta.SetDataRow(dr);
                 rmCtaIBAN.SetDataRow(dr);
 
-                string codigoCta = rmCodigoCta.getValue("CODIGO");
+                string codigoCta = rmCodigoCta.getValue("CODIGO", "");
                 int fichero = Convert.ToInt32(dr["filafichero"]);
                 string IBAN = string.Empty;
                 if (!string.IsNullOrEmpty(codigoCta))
@@ -1326,9 +1326,9 @@ namespace gardenix.idatos.Negocio.Clases
             {
                 rmCuentaNa3.SetDataRow(dr);
                 rmCuena.SetDataRow(dr);
-                string codigoCta = rmCuentaNa3.getValue("CODIGO");
-                string AjUEuroGasto1 = rmCuena.getValue("AJUSTE");
-                string AjusUEuroIngr1 = rmCuena.getValue("SINAJUSTE");
+                string codigoCta = rmCuentaNa3.getValue("CODIGO", "");
+                string AjUEuroGasto1 = rmCuena.getValue("AJUSTE", "");
+                string AjusUEuroIngr1 = rmCuena.getValue("SINAJUSTE", "");
                 if (!string.IsNullOrEmpty(codigoCta) && !string.IsNullOrEmpty(AjUEuroGasto1))
                 {
                     DataTable dt = new DataTable();
@@ -1366,13 +1366,13 @@ namespace gardenix.idatos.Negocio.Clases
             {
                 rmCuentaNa3.SetDataRow(dr);
                 rmModidfis.SetDataRow(dr);
-                string codigoCta = rmCuentaNa3.getValue("CODIGO");
+                string codigoCta = rmCuentaNa3.getValue("CODIGO", "");
                 {
-                    string A_NACIM = rmModidfis.getValue("A_NACIM");
-                    string CONTRATO = rmModidfis.getValue("CONTRATO");
-                    string ID_FISCAL = rmModidfis.getValue("ID_FISCAL");
-                    string NIF_CON = rmModidfis.getValue("NIF_CON");
-                    string SITU_FAM = rmModidfis.getValue("SITU_FAM");
+                    string A_NACIM = rmModidfis.getValue("A_NACIM", "");
+                    string CONTRATO = rmModidfis.getValue("CONTRATO", "");
+                    string ID_FISCAL = rmModidfis.getValue("ID_FISCAL", "");
+                    string NIF_CON = rmModidfis.getValue("NIF_CON", "");
+                    string SITU_FAM = rmModidfis.getValue("SITU_FAM", "");
                     if (!string.IsNullOrEmpty(codigoCta))
                     {
                         rmModidfis.SetDataRow(dr);
@@ -1665,22 +1665,22 @@ namespace gardenix.idatos.Negocio.Clases
                 rmPlan.SetDataRow(dr);
                 rmSecundar.SetDataRow(dr);
                 rmOten1993.SetDataRow(dr);
-                String codigoCuenta = rmCuenta.getValue("CODIGO");
-                String nombreCuenta = rmCuenta.getValue("NOMBRE");
-                string codigoCif = rmCuenta.getValue("CIF");
+                String codigoCuenta = rmCuenta.getValue("CODIGO", "");
+                String nombreCuenta = rmCuenta.getValue("NOMBRE", "");
+                string codigoCif = rmCuenta.getValue("CIF", "");
                 decimal saldoCuenta = rmCuenta.getValue(50009, decimal.Zero);
-                string codigoPlan1 = rmPlan.getValue("CODIGO", 50011);
+                string codigoPlan1 = rmPlan.getValue("CODIGO", 50011, "");
                 string nombrePlan1 = rmPlan.getValue("NOMBRE", 50011, "PLAN ANALÍTICO IMPORTADO");
-                string codigoPlan1Nivel1 = rmSecundar.getValue("CODIGO", 50012);
+                string codigoPlan1Nivel1 = rmSecundar.getValue("CODIGO", 50012, "");
                 string nombrePlan1Nivel1 = rmSecundar.getValue("NOMBRE", 50012, "NIVEL ANALÍTICO IMPORTADO");
-                string codigoPlan1Nivel2 = rmSecundar.getValue("CODIGO", 50013);
+                string codigoPlan1Nivel2 = rmSecundar.getValue("CODIGO", 50013, "");
                 string nombrePlan1Nivel2 = rmSecundar.getValue("NOMBRE", 50013, "NIVEL ANALÍTICO IMPORTADO");
 
-                string codigoPlan2 = rmPlan.getValue("CODIGO", 50014);
+                string codigoPlan2 = rmPlan.getValue("CODIGO", 50014, "");
                 string nombrePlan2 = rmPlan.getValue("NOMBRE", 50014, "PLAN ANALÍTICO IMPORTADO");
-                string codigoPlan2Nivel1 = rmSecundar.getValue("CODIGO", 50015);
+                string codigoPlan2Nivel1 = rmSecundar.getValue("CODIGO", 50015, "");
                 string nombrePlan2Nivel1 = rmSecundar.getValue("NOMBRE", 50015, "NIVEL ANALÍTICO IMPORTADO");
-                string codigoPlan2Nivel2 = rmSecundar.getValue("CODIGO", 50016);
+                string codigoPlan2Nivel2 = rmSecundar.getValue("CODIGO", 50016, "");
                 string nombrePlan2Nivel2 = rmSecundar.getValue("NOMBRE", 50016, "NIVEL ANALÍTICO IMPORTADO");
 
                 if (!ComprobarPlanesExistentes(codigoPlan1, codigoCuenta, fichero))

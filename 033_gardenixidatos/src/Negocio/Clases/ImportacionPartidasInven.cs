@@ -28,9 +28,9 @@ namespace gardenix.idatos.Negocio.Clases
     {
         #region Global variables
         private string _lcEmpresa = Convert.ToString(ew.global.EW_GLOBAL._GetVariable("wc_empresa")).Trim();
-        private int lnLenDigitos = Convert.ToInt32(ew.global.EW_GLOBAL._GetLenCampo(ew.global.Diccionarios.KeyDiccionarioLenCampos.LongCtaCont));
-        private int _nLongSecundaria = Convert.ToInt32(ew.global.EW_GLOBAL._GetLenCampo(ew.global.Diccionarios.KeyDiccionarioLenCampos.LongCodigoSecundaria));
-        private int lnLenProveedor = Convert.ToInt32(ew.global.EW_GLOBAL._GetLenCampo(ew.global.Diccionarios.KeyDiccionarioLenCampos.LongCtaCont));
+        private int lnLenDigitos = Convert.ToInt32(ew.global.EW_GLOBAL._GetLenCampo(ew.global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+        private int _nLongSecundaria = Convert.ToInt32(ew.global.EW_GLOBAL._GetLenCampo(ew.global.Diccionarios.KeyDiccionarioLenCampos.wn_secundarias));
+        private int lnLenProveedor = Convert.ToInt32(ew.global.EW_GLOBAL._GetLenCampo(ew.global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
         private const int CUENTA_DE_INMOVILIZADO = 8290;
         private const int CUENTA_DE_AMORTIZACION_ACUMULADA = 8311;
         #endregion
@@ -112,7 +112,7 @@ namespace gardenix.idatos.Negocio.Clases
         private bool LongitudesIgualesCampos(int campo = CUENTA_DE_INMOVILIZADO)
         {
             bool lbvalidate = true;
-            int lnLenDigitos = Convert.ToInt32(ew.global.EW_GLOBAL._GetLenCampo(ew.global.Diccionarios.KeyDiccionarioLenCampos.LongCtaCont));
+            int lnLenDigitos = Convert.ToInt32(ew.global.EW_GLOBAL._GetLenCampo(ew.global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
             ImportManager oImportMan_csv = new ImportManager(this, codigoGuia, "CUENTAS", "", "");
             foreach (DataRow rcsv in dtCSV.Rows)
             {
@@ -2103,7 +2103,7 @@ namespace gardenix.idatos.Negocio.Clases
                                         nuevaPartida._Fecha_Inicio_Amortizacion = Convert.ToDateTime(rwimp["INICI_AMOR"].ToString());
                                         break;
                                     case "FACTURACOM":
-                                        int lncampoFacturaCompra = Convert.ToInt32(ew.global.EW_GLOBAL._GetLenCampo(ew.global.Diccionarios.KeyDiccionarioLenCampos.LongCodigoReferencia));
+                                        int lncampoFacturaCompra = Convert.ToInt32(ew.global.EW_GLOBAL._GetLenCampo(ew.global.Diccionarios.KeyDiccionarioLenCampos.wn_factcompra));
                                         if (String.IsNullOrEmpty(rwimp["FACTURACOM"].ToString()))
                                         {
                                             break;

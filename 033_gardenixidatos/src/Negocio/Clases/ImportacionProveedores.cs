@@ -18,11 +18,11 @@ namespace gardenix.idatos.Negocio.Clases
         DataTable dtAuxProveedores;
         DataTable dtAuxCatastral;
 
-        int lnLenProveedor = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.CGESTION_PROVEED_CODIGO));
-        int lnLenFormaPago = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.CGESTION_FPAGO_CODIGO));
-        int lnLenRuta = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.CGESTION_RUTA_CODIGO));
-        int lnLenVendedor = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.CGESTION_VENDEDOR_CODIGO));
-        int lnLenDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.CGESTION_PROVEED_CODIGO));
+        int lnLenProveedor = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+        int lnLenFormaPago = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_fpag));
+        int lnLenRuta = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_ruta));
+        int lnLenVendedor = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_vendedor));
+        int lnLenDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
         bool cuentaIBAN = false;
         bool lbMandatos = false;
         bool lbDireccFac = false;
@@ -834,7 +834,7 @@ namespace gardenix.idatos.Negocio.Clases
                                 if (fil > lnLenProveedor)
                                 {
                                     valori = MensajeIncidencia(fila.ToString(), columna.ToString(), linea, "La longitud del campo es mayor del tamaño que la del campo destino. Campo ampliable mediante configuración de " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")));
-                                    RegistrarIncidencia(fila, valori, (int)Diccionarios.TipoIncidencia.Error);
+                                    RegistrarIncidencia(fila, valori, (int)TipoIncidencia.Error);
                                     GestionIncidencias();
                                 }
                             }
@@ -854,7 +854,7 @@ namespace gardenix.idatos.Negocio.Clases
                                 if (fil < lnLenProveedor)
                                 {
                                     valori = MensajeIncidencia(fila.ToString(), columna.ToString(), linea, "La longitud del campo es mayor del tamaño que la del campo destino. Campo ampliable mediante configuración de " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")));
-                                    RegistrarIncidencia(fila, valori, (int)Diccionarios.TipoIncidencia.Error);
+                                    RegistrarIncidencia(fila, valori, (int)TipoIncidencia.Error);
                                     GestionIncidencias();
                                 }
                             }

@@ -277,29 +277,29 @@ namespace gardenix.idatos.Negocio.Clases
                 var objImportManager = new ImportManager(null, codigoGuia, "REFERPRO");
                 objImportManager.SetDataRow(dataRowEnImportacion);
                 //Values
-                articulo = objImportManager.getValue("ARTICULO");
-                proveedor = objImportManager.getValue("PROVEEDOR");
+                articulo = objImportManager.getValue("ARTICULO", "");
+                proveedor = objImportManager.getValue("PROVEEDOR", "");
                 if(proveedor == null || string.IsNullOrEmpty(proveedor))
                 {
                     proveedor = proveedor_valdef;
                 }
                 try
                 {
-                    predeterminado = objImportManager.getValue("PREDET");
+                    predeterminado = objImportManager.getValue("PREDET", "");
                 }
                 catch
                 {
                 }
                 try
                 {
-                    talla = objImportManager.getValue("TALLA");
+                    talla = objImportManager.getValue("TALLA", "");
                 }
                 catch
                 {
                 }
                 try
                 {
-                    color = objImportManager.getValue("COLOR");
+                    color = objImportManager.getValue("COLOR", "");
                 }
                 catch
                 {
@@ -307,7 +307,7 @@ namespace gardenix.idatos.Negocio.Clases
 
                 try
                 {
-                    moneda = objImportManager.getValue("MONEDA");
+                    moneda = objImportManager.getValue("MONEDA", "");
                 }
                 catch
                 {

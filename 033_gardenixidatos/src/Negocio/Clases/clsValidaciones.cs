@@ -147,7 +147,7 @@ namespace gardenix.idatos.Negocio.Clases
         /// The account length configured for accounting, which
         /// HayCamposCuentaQueExcedenLaLongitudDelCampo compares against.
         /// </summary>
-        private readonly int _nLongCuenta = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.DicDatosContabilidad));
+        private readonly int _nLongCuenta = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
         /// <summary>
         /// Leading zeros are stripped, and Normalizar later uses the first three characters as the
         /// prefix for field 18 (and 1079 on the next line). A value shorter than three characters

@@ -1,0 +1,54 @@
+// Written from its callers: the ids of the data dictionary's tables (COMUNES TABLAS.ID) and fields
+// (CAMPOS.IDCAMPO, the module's virtual fields from 50000 on) that the imports name. Each value is
+// the one the module's own files use as a literal for the same table or field: articles 68 with
+// code 809 and name 810 (CrearTallaYColor), families 1, brands 2 and subfamilies 135
+// (ImportacionBase.3), sizes 292 and colours 290 (CrearStocks, CrearCodigosBarras), size and
+// colour columns 50000 and 50001 and the combination column 50005 (CrearTallaYColor).
+namespace gardenix.idatos.Negocio.Clases
+{
+    public enum KeysDiccionarioTablas
+    {
+        FAMILIA = 1,
+        MARCA = 2,
+        ARTICULO = 68,
+        SUBFAMILIA = 135,
+        COLOR = 290,
+        COLORES = 290,
+        TALLA = 292,
+        TALLAS = 292,
+    }
+
+    public enum KeyDiccionarioCampos
+    {
+        ARTICULO_CODIGO = 809,
+        ARTICULO_NOMBRE = 810,
+        ARTICULO_TALLA = 50000,
+        ARTICULO_COLOR = 50001,
+        ADIC_LOTE = 50005,
+    }
+
+    public enum TablaNegocio
+    {
+        Articulo = 68,
+        Color = 290,
+        Talla = 292,
+    }
+
+    public enum TablasIDatos
+    {
+        TABLA_COLORES = 290,
+        TABLA_TALLAS = 292,
+    }
+
+    /// <summary>
+    /// Kinds of import incidence (RegistrarIncidencia): 3 is the most serious, the one that
+    /// replaces a row's earlier kind; 2 the warnings most checks register.
+    /// </summary>
+    public enum TipoIncidencia
+    {
+        Info = 1,
+        Warning = 2,
+        Error = 3,
+        Critico = 3,
+    }
+}
