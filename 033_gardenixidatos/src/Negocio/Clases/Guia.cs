@@ -99,9 +99,9 @@ namespace gardenix.idatos.Negocio.Clases
             {
                 var laBotones = new Dictionary<eBotonesMessagebox, string>
                 {
-                    { eBotonesMessagebox.Boton1, "Actualizar" },
-                    { eBotonesMessagebox.Boton2, "Crear" },
-                    { eBotonesMessagebox.Boton3, "Cancelar" }
+                    { eBotonesMessagebox.Yes, "Actualizar" },
+                    { eBotonesMessagebox.No, "Crear" },
+                    { eBotonesMessagebox.Cancel, "Cancelar" }
                 };
                 DialogResult loThreeState = FUNCTIONS._MessageBox("El código de guía ya existe. ¿Desea actualizar la guía ya existente, crear una nueva o cancelar el proceso de importación?", "Importar guías", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, laBotones, null);
                 switch (loThreeState)

@@ -679,7 +679,7 @@ namespace gardenix.idatos.Negocio.Clases
                         if (string.IsNullOrWhiteSpace(nombretalla))
                             throw new System.Exception();
                         val_def_talla = BuscarValorTablaPlinter1((int)KeysDiccionarioTablas.TALLA,
-                        codigoGuia, brinoria.cs._Valor_Defecto).ToString().Trim();
+                        codigoGuia, "VAL_DEF").ToString().Trim();
                         // lbnombretallavacio means there is no size code and the name is just the
                         // guide's default. A new code is then generated, and a warning is logged.
                         if (string.IsNullOrEmpty(codigotalla))
@@ -689,7 +689,7 @@ namespace gardenix.idatos.Negocio.Clases
                     catch
                     {
                         nombretalla = BuscarValorTablaPlinter1((int)KeysDiccionarioTablas.TALLA,
-                            codigoGuia, brinoria.cs._Valor_Defecto).ToString().Trim();
+                            codigoGuia, "VAL_DEF").ToString().Trim();
                         lbnombretallavacio2 = true;
                     }
 
@@ -704,7 +704,7 @@ namespace gardenix.idatos.Negocio.Clases
                         if (string.IsNullOrWhiteSpace(nombrecolor))
                             throw new System.Exception();
                         val_def_color = BuscarValorTablaPlinter1((int)KeysDiccionarioTablas.COLOR,
-                       codigoGuia, brinoria.cs._Valor_Defecto).ToString().Trim();
+                       codigoGuia, "VAL_DEF").ToString().Trim();
                         if (string.IsNullOrEmpty(codigocolor))
                             if (nombrecolor.Trim().ToUpper() == val_def_color.ToUpper())
                                 lbnombrecolorvacio = true;
@@ -712,7 +712,7 @@ namespace gardenix.idatos.Negocio.Clases
                     catch
                     {
                         nombrecolor = BuscarValorTablaPlinter1((int)KeysDiccionarioTablas.COLOR,
-                            codigoGuia, brinoria.cs._Valor_Defecto).ToString().Trim();
+                            codigoGuia, "VAL_DEF").ToString().Trim();
                         lbnombrecolorvacio2 = true;
                     }
 
@@ -1381,7 +1381,7 @@ namespace gardenix.idatos.Negocio.Clases
                                     // The weight is rounded away from zero to the number of
                                     // decimals of the amount mask. With 2 decimals, 1.235 becomes
                                     // 1.24.
-                                    loArticulo._Peso = Convert.ToDecimal(Math.Round(Convert.ToDecimal(lcpeso), new brinoria.ewbase.ewMascara(Convert.ToString(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.Importes)))._Num_Decimales, MidpointRounding.AwayFromZero));
+                                    loArticulo._Peso = Convert.ToDecimal(Math.Round(Convert.ToDecimal(lcpeso), new brinoria.ewbase.ewMascara(Convert.ToString(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_total)))._Num_Decimales, MidpointRounding.AwayFromZero));
                                     continue;
                             }
                         }

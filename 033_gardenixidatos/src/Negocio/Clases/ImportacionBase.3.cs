@@ -10,6 +10,7 @@ using brinoria.cliente;
 using brinoria.docsven;
 using gardenix.idatos.Negocio.Mantes;
 using System.Windows.Forms;
+using Zona = brinoria.cliente.ZonaTorbetro;
 
 namespace gardenix.idatos.Negocio.Clases
 {
@@ -479,7 +480,7 @@ namespace gardenix.idatos.Negocio.Clases
      break;
 
     case "CrearGiros":
-     CrearGiros(valorespreexistentes);
+     GirosTercero();
      break;
 
     case "CodigoPostal":
@@ -526,19 +527,19 @@ namespace gardenix.idatos.Negocio.Clases
    string imp = "";
    // The template type is read from PLINTER_C by code. Types not listed leave imp empty in the
    // failure messages.
-   TipoMigrador tipo = (TipoMigrador)tipoPlantilla(codigoGuia);
+   TipoPlantilla tipo = (TipoPlantilla)tipoPlantilla(codigoGuia);
    switch (tipo)
    {
-    case TipoMigrador.IMPORTARARTICULOS:
+    case TipoPlantilla.Articulos:
      imp = bImportar ? "al existir los artículos" : "de artículos";
      break;
-    case TipoMigrador.IMPORTARCLIENTES:
+    case TipoPlantilla.Clientes:
      imp = bImportar ? "al existir los clientes" : "de clientes";
      break;
-    case TipoMigrador.IMPORTARPROVEEDOR:
+    case TipoPlantilla.Proveedores:
      imp = bImportar ? "al existir los proveedores" : "de proveedores";
      break;
-    case TipoMigrador.IMPORTARCOD_CONTABLES:
+    case TipoPlantilla.CuentasContablesSaldos:
      imp = bImportar ? "al existirlos cuentas contables" : "de cuentas contables";
      break;
 

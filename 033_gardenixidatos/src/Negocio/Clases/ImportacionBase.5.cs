@@ -8,7 +8,7 @@ using brinoria.db;
 using System.Windows.Forms;
 using brinoria.@global;
 using static brinoria.@global.EW_GLOBAL;
-using static brinoria.@global.Diccionarios;
+using brinoria.@global.Diccionarios;
 using System.Data.SqlClient;
 
 namespace gardenix.idatos.Negocio.Clases

@@ -490,7 +490,7 @@ namespace gardenix.idatos.Negocio.Clases
 														// Client and supplier codes are adjusted only when
 														// their length differs from the configured code
 														// length.
-														int _lenCifCliente = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_cif));
+														int _lenCifCliente = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
 														if(registry_csv.Trim().Length != _lenCifCliente) {
 															registry_csv = valorColumnaClienteProveedor(registry_csv, registroPlinter_D, nombreDato);
 														}

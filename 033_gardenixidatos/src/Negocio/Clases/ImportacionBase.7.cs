@@ -9,6 +9,7 @@ using brinoria.ewbase;
 using brinoria.listados.Clases;
 using brinoria.db;
 using brinoria.@global;
+using TipoRetencion = brinoria.contabilidad.TipoRetencion;
 
 namespace gardenix.idatos.Negocio.Clases
 {

@@ -1650,8 +1650,8 @@ namespace gardenix.idatos.Negocio.Clases
                                         continue;
                                     if (dtPlinter.Rows[0]["VAL_DEF"].ToString().Trim() == @".T." ||
                                        dtPlinter.Rows[0]["VAL_DEF"].ToString().Trim().ToUpper() == cs._BooleanoTrue.ToUpper())
-                                        nueva._RetencionBaseFactura = TipoRetencion.fra;
-                                    else nueva._RetencionBaseFactura = TipoRetencion.Cobros;
+                                        nueva._RetencionBaseFactura = TipoRetencion.SobreFactura;
+                                    else nueva._RetencionBaseFactura = TipoRetencion.SobreBase;
                                     break;
                                 case "OBSERVACIO":
                                     nueva._Observaciones = dr["OBSERVACIO"].ToString();
@@ -1680,8 +1680,8 @@ namespace gardenix.idatos.Negocio.Clases
                                         continue;
                                     if (dtPlinter2.Rows[0]["VAL_DEF"].ToString().Trim() == @".T." ||
                                         dtPlinter2.Rows[0]["VAL_DEF"].ToString().Trim().ToUpper() == cs._BooleanoTrue.ToUpper())
-                                        nueva._RetencionBaseFactura = TipoRetencion.fra;
-                                    else nueva._RetencionBaseFactura = TipoRetencion.Cobros;
+                                        nueva._RetencionBaseFactura = TipoRetencion.SobreFactura;
+                                    else nueva._RetencionBaseFactura = TipoRetencion.SobreBase;
                                     break;
                                 case "CONTRAPAR":
                                     nueva._Contrapartida = dr["CONTRAPAR"].ToString();

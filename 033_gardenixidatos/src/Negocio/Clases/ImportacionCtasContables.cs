@@ -347,7 +347,7 @@ namespace gardenix.idatos.Negocio.Clases
                                 // inserted. It takes today's date and the next free entry number.
                                 if (soloTermino)
                                 {
-                                    asientos._New(eTipoOrigenAsiento.ASCONTAB);
+                                    asientos._New(eTipoOrigenAsiento.EntradaAsientos);
                                     asientos._Fecha = DateTime.Today;
                                     asientos._Referencia = "iDATOS CUENTAS";
                                     asientos._Numero = _ObtenerNumeroAsiento();

@@ -450,11 +450,11 @@ namespace gardenix.idatos.Negocio.Clases
                                             {
                                                 if (dtDplinterD.Rows[0]["VAL_DEF"].ToString().Trim() == ".T." || dtDplinterD.Rows[0]["VAL_DEF"].ToString().Trim().ToUpper() == cs._BooleanoTrue.ToUpper())
                                                 {
-                                                    proveedor._RetencionBaseFactura = Proveedor.TipoRetencion.TotalFactura;
+                                                    proveedor._RetencionBaseFactura = Proveedor.TipoRetencion.SobreFactura;
                                                 }
                                                 else
                                                 {
-                                                    proveedor._RetencionBaseFactura = Proveedor.TipoRetencion.PartidasFactura;
+                                                    proveedor._RetencionBaseFactura = Proveedor.TipoRetencion.SobreBase;
                                                 }
                                             }
                                         }
@@ -473,11 +473,11 @@ namespace gardenix.idatos.Negocio.Clases
                                             {
                                                 if (loData.Rows[0]["VAL_DEF"].ToString().Trim() == ".T." || loData.Rows[0]["VAL_DEF"].ToString().Trim().ToUpper() == cs._BooleanoTrue.ToUpper())
                                                 {
-                                                    proveedor._RetencionBaseFactura = Proveedor.TipoRetencion.TotalFactura;
+                                                    proveedor._RetencionBaseFactura = Proveedor.TipoRetencion.SobreFactura;
                                                 }
                                                 else
                                                 {
-                                                    proveedor._RetencionBaseFactura = Proveedor.TipoRetencion.PartidasFactura;
+                                                    proveedor._RetencionBaseFactura = Proveedor.TipoRetencion.SobreBase;
                                                 }
                                             }
                                         }

@@ -319,8 +319,8 @@ namespace gardenix.idatos.Negocio.Listados
             _cFiltros = "";
             // Compares on the date part only, so the "to" date includes imports made at any time
             // that day.
-            _cFiltros += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Desde_Hasta, "", "CAST(l.fecha AS date)");
-            _cFiltros += _Filtro_String(_Filtros, _Tipo_Filtro_String.Combo, "l", "codigo");
+            _cFiltros += _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "", "CAST(l.fecha AS date)");
+            _cFiltros += _Filtro_String(_Filtros, _Tipo_Filtro_String.Letra, "l", "codigo");
 
         }
         private void ObtenerOpciones()

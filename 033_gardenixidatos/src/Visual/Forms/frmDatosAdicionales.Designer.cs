@@ -349,7 +349,7 @@ namespace gardenix.idatos.Visual.Forms
             // 
             // _BotonAyuda
             // 
-            this._BotonAyuda = brinoria.@global.eAyudaContextual._NoIncluir;
+            this._BotonAyuda = brinoria.@global.eAyudaContextual.No;
             // 
             // frmDatosAdicionales
             // 

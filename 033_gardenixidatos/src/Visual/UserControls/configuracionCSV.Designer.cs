@@ -134,8 +134,8 @@ namespace gardenix.idatos.Visual.UserControls
             // 
             this.txtSelFichero._EsconderBotonBorrar = false;
             this.txtSelFichero._FromDialog = false;
-            this.txtSelFichero._Tipo_Archivos = brinoria.txtbox.UserControls.txtSelFichero.eTipo_Archivos.CSV_Excel;
-            this.txtSelFichero._TipoDialog = brinoria.txtbox.UserControls.txtSelFichero.eTiposDialog.Abrir;
+            this.txtSelFichero._Tipo_Archivos = brinoria.txtbox.UserControls.txtSelFichero.eTipo_Archivos.csvoexcel;
+            this.txtSelFichero._TipoDialog = brinoria.txtbox.UserControls.txtSelFichero.eTiposDialog.Open;
             this.txtSelFichero.Font = new System.Drawing.Font("Arial", 9.5F);
             this.txtSelFichero.Location = new System.Drawing.Point(246, 246);
             this.txtSelFichero.Name = "txtSelFichero";

@@ -118,7 +118,7 @@ namespace gardenix.idatos.Visual.UserControls
             this.txtCuentaContable._MostrarCif = false;
             this.txtCuentaContable._PermitirConfigUser = true;
             this.txtCuentaContable._PermitirFiltradoAutomaticoTextoParcial = true;
-            this.txtCuentaContable._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Normal;
+            this.txtCuentaContable._Tipo_Visual = brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtCuentaContable._UsuarioPermiteConfigUser = false;
             this.txtCuentaContable.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtCuentaContable.Location = new System.Drawing.Point(95, 14);

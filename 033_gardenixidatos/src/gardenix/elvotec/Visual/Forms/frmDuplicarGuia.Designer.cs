@@ -107,7 +107,7 @@ namespace gardenix.elvotec.Visual.Forms
             this.txtGuiaOrigen._Nombre = "NOMBRE";
             this.txtGuiaOrigen._Relleno = '0';
             this.txtGuiaOrigen._Tabla = "PLINTER_C";
-            this.txtGuiaOrigen._Tipo_Visual = global::brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.TipoA;
+            this.txtGuiaOrigen._Tipo_Visual = global::brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtGuiaOrigen._Valor_Vacio = true;
             this.txtGuiaOrigen.Font = new global::System.Drawing.Font("Segoe UI", 9.5F);
             this.txtGuiaOrigen.Location = new global::System.Drawing.Point(93, 32);
