@@ -773,7 +773,7 @@ namespace gardenix.idatos.Negocio.Clases
         /// </summary>
         public void revisarCampo(string cCodPlan, int idTabla, int idCampo, string cTabla)
         {
-            int iLenCampo = EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.UDN_IDATOS);
+            int iLenCampo = EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.wn_almacen);
             int wnIDCampo = Convert.ToInt32(EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.wn_digitos));
             int iLenCampoNeeded = idCampo == 1357 ? iLenCampo : wnIDCampo;
 

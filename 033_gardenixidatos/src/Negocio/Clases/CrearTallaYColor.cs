@@ -112,7 +112,7 @@ namespace gardenix.idatos.Negocio.Clases
                         {
                             if (Convert.ToInt32(loPrecio) == 2 && !lbArticuloTallaColor)
                             {
-                                int num2 = PosColumna(68, 809, lbNombreColumna: false) + 1;
+                                int num2 = PosColumna(68, 809, lbVirtual: false) + 1;
                                 incidenc = MensajeIncidencia(dataRow4["filafichero"].ToString().Trim(), (num2).ToString(), lcCodigo, "El artículo no ha sido traspasado porque ya existe en " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")));
                                 RegistrarIncidencia(Convert.ToInt32(dataRow4["filafichero"].ToString().Trim()), incidenc, 3);
                                 GestionIncidencias();
@@ -139,7 +139,7 @@ namespace gardenix.idatos.Negocio.Clases
         {
             DataTable filas = new DataTable();
             new DataTable();
-            DB.SQLExec("SELECT * FROM " + DB.SQLDatabase("IDATOS", "PLINTER_D") + " WHERE CODIGO = " + DB.SQLString(codigoGuia, 0, ' ', lAddComillas: false) + " And idTabla = 68", ref filas);
+            DB.SQLExec("SELECT * FROM " + DB.SQLDatabase("IDATOS", "PLINTER_D") + " WHERE CODIGO = " + DB.SQLString(codigoGuia) + " And idTabla = 68", ref filas);
             if (filas == null || filas.Rows.Count <= 0)
             {
                 return;
@@ -204,7 +204,7 @@ namespace gardenix.idatos.Negocio.Clases
             lbIdCombinatorio = false;
             lbNewTalla = false;
             lbNewColor = false;
-            int num = PosColumna(68, 809, lbNombreColumna: false) + 1;
+            int num = PosColumna(68, 809, lbVirtual: false) + 1;
             Articulo articulo = new Articulo();
             articulo._Codigo = lcCodigo;
             articulo._Load();

@@ -593,7 +593,7 @@ namespace gardenix.idatos.Negocio.Clases
         public string CheckCode(string codigoPropuesto, string nombrePropuesto)
         {
             return
-            Importando.dtCodigos.AsEnumerable()
+            ImportacionBase.dtCodigos.AsEnumerable()
             .Where(
                 g => g.Field<int>("idtabla") == Importando.idTablaNegocio
                 && g.Field<string>("idpropuesto") == codigoPropuesto.Trim()

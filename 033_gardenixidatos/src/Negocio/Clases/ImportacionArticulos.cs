@@ -161,7 +161,7 @@ namespace gardenix.idatos.Negocio.Clases
             var tcWhere = $"SELECT COUNT(*) AS TOTAL FROM {SQLEnt} WHERE CODIGO = {codBarras}";
             string strExisteArticulo = tcWhere;
             System.Data.DataTable dtExisteArticulo = new System.Data.DataTable();
-            DB.SQLExec((object)strExisteArticulo, ref dtExisteArticulo, 0, false);
+            DB.SQLExec(strExisteArticulo, ref dtExisteArticulo, 0, false);
             return dtExisteArticulo.Rows.Count > 0 ? Convert.ToInt32(dtExisteArticulo.Rows[0]["total"]) > 0 : false;
         }
         /// <summary>
@@ -177,7 +177,7 @@ namespace gardenix.idatos.Negocio.Clases
             string strExisteArticulo = tcWhere;
 
             System.Data.DataTable dtExisteArticulo = new System.Data.DataTable();
-            DB.SQLExec((object)strExisteArticulo, ref dtExisteArticulo, 0, false);
+            DB.SQLExec(strExisteArticulo, ref dtExisteArticulo, 0, false);
             if (dtExisteArticulo.Rows.Count > 0 && Convert.ToInt32(dtExisteArticulo.Rows[0]["total"]) > 0)
             {
                 lbExiste = true;
@@ -186,7 +186,7 @@ namespace gardenix.idatos.Negocio.Clases
                 tcWhere = $"SELECT BARRAS FROM {SQLEnt} WHERE ARTICULO = {codBarras}";
                 strExisteArticulo = tcWhere;
 
-                DB.SQLExec((object)strExisteArticulo, ref dtExisteArticulo, 0, false);
+                DB.SQLExec(strExisteArticulo, ref dtExisteArticulo, 0, false);
 
                 foreach (var rw in dtExisteArticulo.AsEnumerable().Select(row => new { id = Convert.ToString(row["barras"]) }))
                     codigosDeBarras.Add(rw.id.ToString());
@@ -206,7 +206,7 @@ namespace gardenix.idatos.Negocio.Clases
             var codBarras = DB.SQLString(codigo);
             var tcWhere = $"SELECT COUNT(*) AS TOTAL FROM {SQLEnt} WHERE ARTICULO = {codBarras}" + tcStrComplem;
             System.Data.DataTable dtAux = new System.Data.DataTable();
-            DB.SQLExec((object)tcWhere, ref dtAux, 0, false);
+            DB.SQLExec(tcWhere, ref dtAux, 0, false);
             return dtAux.Rows.Count > 0 ? Convert.ToInt32(dtAux.Rows[0]["total"]) > 0 : false;
         }
 
@@ -547,7 +547,7 @@ namespace gardenix.idatos.Negocio.Clases
 
             DataTable dtTemp = new System.Data.DataTable();
             string tcWhere = $"SELECT * FROM {DB.SQLDatabase("GESTION", "ARTICULO")} WHERE CODIGO = {DB.SQLString(codigoTipoImport)}";
-            DB.SQLExec((object)tcWhere, ref dtTemp, 0, false);
+            DB.SQLExec(tcWhere, ref dtTemp, 0, false);
             if (dtTemp.Rows.Count > 0)
                 switch (idMante)
                 {
@@ -748,7 +748,7 @@ namespace gardenix.idatos.Negocio.Clases
                         idCombinacionTallaColor = Guid.NewGuid().ToString().ToUpper();
                     }
 
-                    Int32 id = (int)Diccionarios.KeyDiccionarioTipArt.Talla;
+                    Int32 id = (int)TablaNegocio.Talla;
                     string codigoTalla = string.Empty;
                     string tallaNom_SinActualizar = string.Empty;
                     valorPropuesto = string.Empty;
@@ -807,7 +807,7 @@ namespace gardenix.idatos.Negocio.Clases
                     }
 
                     //Color
-                    id = (int)Diccionarios.KeyDiccionarioTipArt.Color;
+                    id = (int)TablaNegocio.Color;
                     string codigoColor = string.Empty;
                     string colorNom_SinActualizar = string.Empty;
                     valorPropuesto = string.Empty;
@@ -935,7 +935,7 @@ namespace gardenix.idatos.Negocio.Clases
                     break;
             }
 
-            DB.SQLExec((object)tcWhere, ref dt, 0, false);
+            DB.SQLExec(tcWhere, ref dt, 0, false);
             string loValor = string.Empty;
             bool lbError = false;
             if (dt == null || dt.Rows.Count == 0)
@@ -1630,7 +1630,7 @@ namespace gardenix.idatos.Negocio.Clases
             incidenc = MensajeIncidencia("", "", "", "Los artículos ya existen en " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")));
             RegistrarIncidencia(0,incidenc, (int)TipoIncidencia.Info);
             this.GestionIncidencias();
-            this.historicoGuia._Resultado = (int)Diccionarios.Resultado.ImportadoConErrores;
+            this.historicoGuia._Resultado = (int)ResultadoImportacion.Incidencia;
         }
 
         /// <summary>
@@ -1677,7 +1677,7 @@ namespace gardenix.idatos.Negocio.Clases
                             // value is the number used for this code, so the next call starts one
                             // above it.
                             EW_GLOBAL._Empresa._ContadorArticulo = ultarticulo;
-                            DB.SQLExec((object)("UPDATE " + DB.SQLDatabase("GESTION", "CONTADOR") + " SET CONT_ARTI = " + DB.SQLString((object)ultarticulo) + " WHERE EMPRESA = " + DB.SQLString((object)_cEmpresa)));
+                            DB.SQLExec(("UPDATE " + DB.SQLDatabase("GESTION", "CONTADOR") + " SET CONT_ARTI = " + DB.SQLString((object)ultarticulo) + " WHERE EMPRESA = " + DB.SQLString((object)_cEmpresa)));
                             NewCodigo = strCodigoArt;
                         }
                     }

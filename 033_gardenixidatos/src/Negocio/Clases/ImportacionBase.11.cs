@@ -22,7 +22,7 @@ namespace gardenix.idatos.Negocio.Clases
         protected static DataTable dtCSVLines = null;
         protected static DataTable dtAdicionales = null;
 
-        protected static DataTable dtCodigos = null;
+        protected internal static DataTable dtCodigos = null;
         protected static DataTable dtCuentaRef = null;
         protected static DataTable dtValoresExistentes = null;
         protected static DataTable dtReferCatastral = null;

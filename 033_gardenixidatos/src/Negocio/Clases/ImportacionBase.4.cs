@@ -532,7 +532,7 @@ namespace gardenix.idatos.Negocio.Clases
             string guidZona = keyValuePair.Value[1];
             // Each entry holds a route GUID at index 0 and a zone GUID at index 1. The route code
             // is read and written into the zone.
-            string codigoRuta = DB.SQLValor("RUTAS", "GUID_ID", (object) guidid, "CODIGO", "GESTION").ToString();
+            string codigoRuta = DB.SQLValor("RUTAS", "GUID_ID", guidid, "CODIGO", "GESTION").ToString();
             DB.SQLExec("UPDATE " + DB.SQLDatabase("COMUNES", "ZONAS") + " SET RUTA=" + DB.SQLString((object) codigoRuta) + " WHERE GUID_ID = " + DB.SQLString((object) guidZona));
           }
         }
@@ -576,12 +576,12 @@ namespace gardenix.idatos.Negocio.Clases
           ImportacionBase.valorPropuesto = valorColumnaCSV;
         if (registroD.datosCampo._Reglas == "CodigoArticulo")
         {
-          row[colDt] = (object) this.ValidarRegla(registroD.datosCampo._Reglas, registroD._Idtabla, (DataRow) null, "", "",  null, nombreTipoImport, lbnombreValDef, "", "");
+          row[colDt] = (object) this.ValidarRegla(registroD.datosCampo._Reglas, registroD._Idtabla, null, "", "",  null, nombreTipoImport, lbnombreValDef, "", "");
           ++colDt;
         }
         else if (!this.lbActExistente)
         {
-          row[colDt] = (object) this.ValidarRegla(registroD.datosCampo._Reglas, registroD._Idtabla, (DataRow) null, "", "", null);
+          row[colDt] = (object) this.ValidarRegla(registroD.datosCampo._Reglas, registroD._Idtabla, null, "", "", null);
           ++colDt;
         }
         else if (!string.IsNullOrWhiteSpace(this.nombreColumnaCodigo))
@@ -712,7 +712,7 @@ namespace gardenix.idatos.Negocio.Clases
             // first 885 value to ModificarNegocioIdMante.
             if (registroD.datosD1._Idcampo != 885)
             {
-              row[colDt] = (object) this.ValidarRegla(registroD.datosCampo._Reglas, registroD._Idtabla, (DataRow) null, "", "", null);
+              row[colDt] = (object) this.ValidarRegla(registroD.datosCampo._Reglas, registroD._Idtabla, null, "", "", null);
               string val = row[colDt].ToString().Trim();
               ++colDt;
               if (registroD._Idcampo == 812)

@@ -9,7 +9,6 @@ using brinoria.articulo;
 using brinoria.ewbase;
 using brinoria.functions;
 using System.Diagnostics.CodeAnalysis;
-using static brinoria.docscompra.Proveedor.Proveedores;
 using static brinoria.cliente.CPostal;
 using gardenix.idatos.DataAccess.Interfaz;
 

@@ -52,7 +52,7 @@ namespace gardenix.idatos.Negocio.Clases
 
 
         protected int idCampoNegocio, idCampoNombreNegocio;
-        protected int idTablaNegocio;
+        protected internal int idTablaNegocio;
         protected int _idCampo;
         protected int tipoImport;
 

@@ -87,7 +87,7 @@ namespace gardenix.idatos.Negocio.Clases
         {
             string codmon = Convert.ToString(EW_GLOBAL._GetVariable("wc_moneda"));
             DataTable dttablaMoneda = new DataTable();
-            DB.SQLExec("SELECT * FROM " + DB.SQLDatabase(Diccionarios.Nombre_Bbdd.GESTION.ToString(), Diccionarios.Nombre_Tablas.MONEDA.ToString()) + " WHERE UPPER(nombre) = " + DB.SQLString(valor.ToUpper()), ref dttablaMoneda);
+            DB.SQLExec("SELECT * FROM " + DB.SQLDatabase("GESTION", "MONEDA") + " WHERE UPPER(nombre) = " + DB.SQLString(valor.ToUpper()), ref dttablaMoneda);
             if (dttablaMoneda != null && dttablaMoneda.Rows.Count > 0)
             {
                 codmon = dttablaMoneda.Rows[0]["CODIGO"].ToString().Trim();

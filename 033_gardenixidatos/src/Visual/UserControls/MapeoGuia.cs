@@ -975,7 +975,7 @@ namespace gardenix.idatos.Visual.UserControls
             {
                 if (Convert.ToBoolean(dgvRow.Cells[ColumnasGuia._InfAdi.ToString()].Value))
                 {
-                    dgvRow.Cells[ColumnasGuia._InfAdi_Imagen.ToString()].Value = Resources.Text_Font_Info;
+                    dgvRow.Cells[ColumnasGuia._InfAdi_Imagen.ToString()].Value = Resources.info_16;
                 }
                 else
                 {
@@ -1121,7 +1121,7 @@ namespace gardenix.idatos.Visual.UserControls
             }
             if (Convert.ToBoolean(row.Cells[ColumnasGuia._InfAdi.ToString()].Value))
             {
-                System.Drawing.Image img = Resources.Text_Font_Info;
+                System.Drawing.Image img = Resources.info_16;
                 row.Cells[ColumnasGuia._InfAdi_Imagen.ToString()].Value = img;
             }
             else

@@ -18,6 +18,9 @@ namespace gardenix.idatos.Visual.UserControls
     public partial class configuracionCSV : UserControl
     {
         #region Variables
+        // The other version's header-label template kind: this version's TipoPlantilla has none, so no
+        // template takes it.
+        private const int TipoPlantillaEtiquetasCabecera = -1;
         public string _Error_Message = string.Empty;
 
         private bool _bIsBinding = false;
@@ -242,9 +245,9 @@ namespace gardenix.idatos.Visual.UserControls
                     this.ewcomboTipoPlantilla.SelectedItem = ob;
                     // Header-label templates always use Agregar mode, and the user cannot change
                     // it.
-                    if (_PlantillaDatos._TIPO == (int)Negocio.Clases.TipoPlantilla.EtiquetasCabecera)
+                    if (_PlantillaDatos._TIPO == TipoPlantillaEtiquetasCabecera)
                     {
-                        this._PlantillaDatos._MODO = (int)ModoPlantilla.Agregar;
+                        this._PlantillaDatos._MODO = (int)ModoPlantilla.Importacion;
                         this.ewcomboModo.Enabled = false;
                     }
                 }
@@ -261,7 +264,7 @@ namespace gardenix.idatos.Visual.UserControls
             this.txtSelFichero.DataBindings.Add("_SafeFileName", _PlantillaDatos, "_Muestra", true);
             // For templates not being inserted or copied, this re-enables the mode and ticks the
             // header-row box, overriding the stored _PrimeraFilaDatos loaded above.
-            if (_PlantillaDatos._TIPO != (int)Negocio.Clases.TipoPlantilla.EtiquetasCabecera && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro)
+            if (_PlantillaDatos._TIPO != TipoPlantillaEtiquetasCabecera && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro)
             {
                 this.ewcomboModo.Enabled = true;
                 this.ewchkPrimeraFila.Checked = true;
@@ -383,9 +386,9 @@ namespace gardenix.idatos.Visual.UserControls
                 // Listeners are told of the new type after _TIPO is updated, so they read the new
                 // value.
                 TipoGuia?.Invoke(this, null);
-                if (_PlantillaDatos._TIPO == (int)Negocio.Clases.TipoPlantilla.EtiquetasCabecera)
+                if (_PlantillaDatos._TIPO == TipoPlantillaEtiquetasCabecera)
                 {
-                    this._PlantillaDatos._MODO = (int)ModoPlantilla.Agregar;
+                    this._PlantillaDatos._MODO = (int)ModoPlantilla.Importacion;
                     this.ewcomboModo.Enabled = false;
                 }
                 else
