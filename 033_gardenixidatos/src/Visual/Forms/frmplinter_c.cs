@@ -1,0 +1,85 @@
+// Written from its callers: plinter_c (the data guide maintenance) names it as its
+// _FormManteBaseType, and the guide's pages (configuracionCSV, MapeoGuia, HistoricoGuia) wait for
+// the form that holds them to hand them the guide (_PlantillaDatos), to join their events (the file
+// settings refresh the mapping grid and set its template kind, the mapping tells the settings when
+// its columns change) and to lock them with the form.
+using System.Windows.Forms;
+using brinoria.formul.Forms;
+using gardenix.idatos.Negocio.Mantes;
+using gardenix.idatos.Visual.UserControls;
+
+namespace gardenix.idatos.Visual.Forms
+{
+    public partial class frmplinter_c : FormMante
+    {
+        private readonly configuracionCSV configuracionCSV;
+        private readonly MapeoGuia mapeoGuia;
+        private readonly HistoricoGuia historicoGuia;
+
+        public frmplinter_c()
+        {
+            this.Text = "Mantenimiento de guías de datos";
+
+            this.configuracionCSV = new configuracionCSV { Dock = DockStyle.Fill };
+            this.mapeoGuia = new MapeoGuia { Dock = DockStyle.Fill };
+            this.historicoGuia = new HistoricoGuia { Dock = DockStyle.Fill };
+
+            this.tpGeneral.Text = "Configuración";
+            this.tpGeneral.Controls.Add(this.configuracionCSV);
+            TabPage tpMapeo = new TabPage("Mapeo de campos");
+            tpMapeo.Controls.Add(this.mapeoGuia);
+            TabPage tpHistorico = new TabPage("Histórico");
+            tpHistorico.Controls.Add(this.historicoGuia);
+            this.ewtcPaginas.TabPages.Add(tpMapeo);
+            this.ewtcPaginas.TabPages.Add(tpHistorico);
+
+            this.configuracionCSV.RefrescoGridGuia += (sender, e) => this.mapeoGuia.RefrescoGrid();
+            this.configuracionCSV.TipoGuia += (sender, e) => this.mapeoGuia.TipoGuia();
+            // The file settings stay open while the guide maps no column, and close once it does.
+            this.mapeoGuia.TipoPlantilla += (sender, e) => this.configuracionCSV.TipoPlantilla(
+                this.mapeoGuia._PlantillaDatos._Lineas == null || this.mapeoGuia._PlantillaDatos._Lineas.Count == 0);
+        }
+
+        /// <summary>
+        /// Hands the guide being shown to its three pages, which bind themselves to it.
+        /// </summary>
+        protected override void _Binding()
+        {
+            base._Binding();
+
+            plinter_c loGuia = (plinter_c)_ewMante;
+            this.configuracionCSV._PlantillaDatos = loGuia;
+            this.mapeoGuia._PlantillaDatos = loGuia;
+            this.historicoGuia._PlantillaDatos = loGuia;
+        }
+
+        protected override void _BloquearControles()
+        {
+            base._BloquearControles();
+
+            this.configuracionCSV._BloquearControles();
+            this.mapeoGuia._BloquearControles();
+            this.historicoGuia._BloquearControles();
+        }
+
+        /// <summary>
+        /// The file settings are checked before the guide is saved; the mapping grid is told the
+        /// guide was saved.
+        /// </summary>
+        protected override bool _Guardar()
+        {
+            if (!this.configuracionCSV._Validar())
+            {
+                _MessageBox(this.configuracionCSV._Error_Message, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return false;
+            }
+
+            bool llOk = base._Guardar();
+            if (llOk)
+            {
+                this.mapeoGuia._GuardarRegistro();
+            }
+            return llOk;
+        }
+    }
+}
