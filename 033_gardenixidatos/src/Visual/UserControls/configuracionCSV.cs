@@ -264,7 +264,7 @@ namespace gardenix.idatos.Visual.UserControls
             this.txtSelFichero.DataBindings.Add("_SafeFileName", _PlantillaDatos, "_Muestra", true);
             // For templates not being inserted or copied, this re-enables the mode and ticks the
             // header-row box, overriding the stored _PrimeraFilaDatos loaded above.
-            if (_PlantillaDatos._TIPO != TipoPlantillaEtiquetasCabecera && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro)
+            if (_PlantillaDatos._TIPO != TipoPlantillaEtiquetasCabecera && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 this.ewcomboModo.Enabled = true;
                 this.ewchkPrimeraFila.Checked = true;
@@ -393,7 +393,7 @@ namespace gardenix.idatos.Visual.UserControls
                 }
                 else
                 {
-                    if (_PlantillaDatos._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro)
+                    if (_PlantillaDatos._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
                     {
                         this.ewcomboModo.Enabled = true;
                         this.ewchkPrimeraFila.Checked = true;
@@ -401,7 +401,7 @@ namespace gardenix.idatos.Visual.UserControls
 
                     // Once a template exists (updating or copy), its type can no longer be
                     // changed.
-                    if(_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || _PlantillaDatos._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
+                    if(_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || _PlantillaDatos._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
                     {
                         this.ewcomboTipoPlantilla.Enabled = false;
                     }
@@ -612,7 +612,7 @@ namespace gardenix.idatos.Visual.UserControls
         private void BloquearControlesConfiguracion(bool lbBloqueo)
         {
             this.ewcomboTipoPlantilla.Enabled = lbBloqueo;
-            if(_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || _PlantillaDatos._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
+            if(_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || _PlantillaDatos._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 this.ewcomboTipoPlantilla.Enabled = false;
             }
