@@ -9,6 +9,11 @@
 // fields 814 and 815, the box pricing key 857 and the guarantee days key 863 (the inforadi pages
 // that edit them), and the code fields the article (809) and supplier reference (1265, name 1229)
 // imports pass as their own (ImportacionArticulos, ImportacionReferenciasProv).
+// The callers name more ids that no file of the tree gives, so they are not written here: tables
+// ARTICULO_REFPRO and RelacionNegocio_Referencias; fields ARTICULO_CODIGOFAMILIA, ARTICULO_ADIC_URL,
+// CODCOM_COMPRA, CODCOM_VENTA; the supplier-reference fields of ImportacionCampos (Proveedor,
+// Predeterminado, MonedaArticulo) and of ImportCampos (size, colour, supplier, reference, currency,
+// price, date, exchange, six discounts, expense).
 namespace gardenix.idatos.Negocio.Clases
 {
     public enum KeysDiccionarioTablas
