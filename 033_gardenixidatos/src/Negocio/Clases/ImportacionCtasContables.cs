@@ -1855,7 +1855,7 @@ namespace gardenix.idatos.Negocio.Clases
                     Secundar(codigoPlan1Nivel2, nombrePlan1Nivel2, 2);
                 }
                 Plan_D(codigoCuenta, codigoPlan1, codigoPlan1Nivel1, codigoPlan1Nivel2);
-                cuenta._Secundarias._InsertarPlan(codigoCuenta, codigoPlan1, codigoPlan1Nivel1, codigoPlan1Nivel2);
+                Otras(codigoCuenta, codigoPlan1, codigoPlan1Nivel1, codigoPlan1Nivel2);
                 var rowPlan = dtAnalitica.NewRow();
                 rowPlan["codigoplan"] = codigoPlan1;
                 rowPlan["nombreplan"] = nombrePlan1;
@@ -2022,7 +2022,7 @@ namespace gardenix.idatos.Negocio.Clases
                     Secundar(codigoPlan2Nivel2, nombrePlan2Nivel2, 2);
                 }
                 Plan_D(codigoCuenta, codigoPlan2, codigoPlan2Nivel1, codigoPlan2Nivel2);
-                cuenta._Secundarias._InsertarPlan(codigoCuenta, codigoPlan2, codigoPlan2Nivel1, codigoPlan2Nivel2);
+                Otras(codigoCuenta, codigoPlan2, codigoPlan2Nivel1, codigoPlan2Nivel2);
                 cuenta._Save();
                 var rowPlan1 = dtAnalitica.NewRow();
                 rowPlan1["codigoplan"] = codigoPlan2;
@@ -2399,7 +2399,7 @@ namespace gardenix.idatos.Negocio.Clases
                                         cuenta._RetencionFiscal = true;
                                         break;
                                     case "CONCEPTO":
-                                        cuenta._ConceptoConciliacion = dr["CONCEPTO"].ToString();
+                                        cuenta._Campo("CONCEPTO", dr["CONCEPTO"].ToString());
                                         break;
                                     case "TIPO_RET":
                                         cuenta._RetencionFiscal = false;
@@ -2414,7 +2414,7 @@ namespace gardenix.idatos.Negocio.Clases
                                         cuenta._CIF = dr["CIF"].ToString();
                                         break;
                                     case "VARIA":
-                                        cuenta._Varia = dr["VARIA"].ToString();
+                                        cuenta._Campo("VARIA", dr["VARIA"].ToString());
                                         break;
                                 }
                             }
