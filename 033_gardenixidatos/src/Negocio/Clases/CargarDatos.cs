@@ -1,5 +1,3 @@
-using gardenix.idatos.Negocio.Helpers;
-using gardenix.idatos.Negocio.Interfaz;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -775,8 +773,8 @@ namespace gardenix.idatos.Negocio.Clases
         /// </summary>
         public void revisarCampo(string cCodPlan, int idTabla, int idCampo, string cTabla)
         {
-            int iLenCampo = EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.UDN_IDATOS);
-            int wnIDCampo = Convert.ToInt32(EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.CODCLI));
+            int iLenCampo = EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.wn_almacen);
+            int wnIDCampo = Convert.ToInt32(EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.wn_digitos));
             int iLenCampoNeeded = idCampo == 1357 ? iLenCampo : wnIDCampo;
 
             DataTable loTemp = new DataTable();

@@ -1,6 +1,4 @@
 using brinoria.db;
-using brinoria.lib.info;
-using brinoria.lib.utils;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -595,7 +593,7 @@ namespace gardenix.idatos.Negocio.Clases
         public string CheckCode(string codigoPropuesto, string nombrePropuesto)
         {
             return
-            Importando.dtCodigos.AsEnumerable()
+            ImportacionBase.dtCodigos.AsEnumerable()
             .Where(
                 g => g.Field<int>("idtabla") == Importando.idTablaNegocio
                 && g.Field<string>("idpropuesto") == codigoPropuesto.Trim()

@@ -1,12 +1,7 @@
 using gardenix.idatos.Visual.UserControls;
-using brinoria.actualizacion;
 using brinoria.articulo;
-using brinoria.datostab;
-using brinoria.datostab.Clases;
 using brinoria.db;
 using brinoria.ewbase.Clases;
-using brinoria.facturasventa.Clases;
-using brinoria.financial;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.listados.Clases;
@@ -18,7 +13,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using static brinoria.datostab.Clases.ExportaPlinter;
 
 namespace gardenix.idatos.Negocio.Clases
 {
@@ -57,15 +51,15 @@ namespace gardenix.idatos.Negocio.Clases
         /// Field lengths are read once, when the object is built, so a change to the company's
         /// length settings during an import is not seen until a new instance is created.
         /// </summary>
-        int lnLenFamilia = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Familias));
-        int lnLenSubFamilia = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.SubFamilias));
-        int lnLenMarca = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Marcas));
-        int lnLenArticulo = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Articulo));
-        int lnLenTalla = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Tallas));
-        int lnLenColor = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Colores));
-        int lnLenAlmacen = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Almacen));
-        int lnLenTarifas = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Tarifas));
-        int lnLenDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.DigitosArticulo));
+        int lnLenFamilia = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_familia));
+        int lnLenSubFamilia = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_subfamilia));
+        int lnLenMarca = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_marcas));
+        int lnLenArticulo = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_articulo));
+        int lnLenTalla = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_talla));
+        int lnLenColor = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_color));
+        int lnLenAlmacen = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_almacen));
+        int lnLenTarifas = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_tarifas));
+        int lnLenDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_articulo));
 
         private ToolStripStatusLabel oStatusLabel;
         /// <summary>
@@ -110,10 +104,10 @@ namespace gardenix.idatos.Negocio.Clases
         {
 
             string infoFilterRow = "CodigoArticulo%";
-            int idcampoCodigo = (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_CODIGO;
-            int idcampoNombre = (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_NOMBRE;
+            int idcampoCodigo = (int)KeyDiccionarioCampos.ARTICULO_CODIGO;
+            int idcampoNombre = (int)KeyDiccionarioCampos.ARTICULO_NOMBRE;
             List<int> campoNombreIdAdic = new List<int>()
-                { (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_CODIGOFAMILIA };
+                { (int)KeyDiccionarioCampos.ARTICULO_CODIGOFAMILIA };
             dtFamilia = new DataTable();
             dtStock = new DataTable();
             dtTallaYColor = new DataTable();
@@ -167,7 +161,7 @@ namespace gardenix.idatos.Negocio.Clases
             var tcWhere = $"SELECT COUNT(*) AS TOTAL FROM {SQLEnt} WHERE CODIGO = {codBarras}";
             string strExisteArticulo = tcWhere;
             System.Data.DataTable dtExisteArticulo = new System.Data.DataTable();
-            DB.SQLExec((object)strExisteArticulo, ref dtExisteArticulo, 0, false);
+            DB.SQLExec(strExisteArticulo, ref dtExisteArticulo, 0, false);
             return dtExisteArticulo.Rows.Count > 0 ? Convert.ToInt32(dtExisteArticulo.Rows[0]["total"]) > 0 : false;
         }
         /// <summary>
@@ -183,7 +177,7 @@ namespace gardenix.idatos.Negocio.Clases
             string strExisteArticulo = tcWhere;
 
             System.Data.DataTable dtExisteArticulo = new System.Data.DataTable();
-            DB.SQLExec((object)strExisteArticulo, ref dtExisteArticulo, 0, false);
+            DB.SQLExec(strExisteArticulo, ref dtExisteArticulo, 0, false);
             if (dtExisteArticulo.Rows.Count > 0 && Convert.ToInt32(dtExisteArticulo.Rows[0]["total"]) > 0)
             {
                 lbExiste = true;
@@ -192,7 +186,7 @@ namespace gardenix.idatos.Negocio.Clases
                 tcWhere = $"SELECT BARRAS FROM {SQLEnt} WHERE ARTICULO = {codBarras}";
                 strExisteArticulo = tcWhere;
 
-                DB.SQLExec((object)strExisteArticulo, ref dtExisteArticulo, 0, false);
+                DB.SQLExec(strExisteArticulo, ref dtExisteArticulo, 0, false);
 
                 foreach (var rw in dtExisteArticulo.AsEnumerable().Select(row => new { id = Convert.ToString(row["barras"]) }))
                     codigosDeBarras.Add(rw.id.ToString());
@@ -212,7 +206,7 @@ namespace gardenix.idatos.Negocio.Clases
             var codBarras = DB.SQLString(codigo);
             var tcWhere = $"SELECT COUNT(*) AS TOTAL FROM {SQLEnt} WHERE ARTICULO = {codBarras}" + tcStrComplem;
             System.Data.DataTable dtAux = new System.Data.DataTable();
-            DB.SQLExec((object)tcWhere, ref dtAux, 0, false);
+            DB.SQLExec(tcWhere, ref dtAux, 0, false);
             return dtAux.Rows.Count > 0 ? Convert.ToInt32(dtAux.Rows[0]["total"]) > 0 : false;
         }
 
@@ -225,10 +219,10 @@ namespace gardenix.idatos.Negocio.Clases
         {
             switch (idTablaCampo)
             {
-                case (int)Diccionarios.KeysDiccionarioTablas.ARTICULO:
-                    if (linfadi && idCampo == (int)Diccionarios.KeyDiccionarioCampos.ADIC_UNISTOCK)
+                case (int)KeysDiccionarioTablas.ARTICULO:
+                    if (linfadi && idCampo == (int)KeyDiccionarioCampos.ADIC_UNISTOCK)
                         nombre = "UNISTOCK";
-                    if (idCampo == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_TALLA || idCampo == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_COLOR || idCampo == (int)Diccionarios.KeyDiccionarioCampos.ADIC_LOTE)
+                    if (idCampo == (int)KeyDiccionarioCampos.ARTICULO_TALLA || idCampo == (int)KeyDiccionarioCampos.ARTICULO_COLOR || idCampo == (int)KeyDiccionarioCampos.ADIC_LOTE)
                     {
                         nombre = "LCOLOR";
                         lbTyC = true;
@@ -238,7 +232,7 @@ namespace gardenix.idatos.Negocio.Clases
                     break;
                 // Supplier reference fields only raise the flag. Their rows are collected by the
                 // base class and written per article after its save.
-                case (int)Diccionarios.KeysDiccionarioTablas.ARTICULO_REFPRO:
+                case (int)KeysDiccionarioTablas.ARTICULO_REFPRO:
                     lbReferPro = true;
                     break;
             }
@@ -262,14 +256,14 @@ namespace gardenix.idatos.Negocio.Clases
             {
                 // First() throws when the guide has no size field. The empty catch leaves strColum
                 // null, which means the column is absent.
-                strColum = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_TALLA).First()["COLUMNA"].ToString().Trim();
+                strColum = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_TALLA).First()["COLUMNA"].ToString().Trim();
             }
             catch { }
 
             string strColum2 = default(string);
             try
             {
-                strColum2 = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_COLOR).First()["COLUMNA"].ToString().Trim();
+                strColum2 = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_COLOR).First()["COLUMNA"].ToString().Trim();
             }
             catch { }
 
@@ -282,7 +276,7 @@ namespace gardenix.idatos.Negocio.Clases
             string strColumURLAdic = default(string);
             try
             {
-                strColumURLAdic = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_ADIC_URL).First()["COLUMNA"].ToString().Trim();
+                strColumURLAdic = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_ADIC_URL).First()["COLUMNA"].ToString().Trim();
             }
             catch { }
 
@@ -315,7 +309,7 @@ namespace gardenix.idatos.Negocio.Clases
         protected override bool ConsultarCampoRegistroD(RegistroPlinter_D registroD)
         {
             bool tlcontinuar = false;
-            if (registroD.datosCampo._Reglas == "ActivarTallasYColoresCrearTallaOColor" || (registroD._Idcampo == (int)Diccionarios.KeyDiccionarioCampos.ADIC_LOTE && !string.IsNullOrEmpty(registroD.datosCampo._Juntar)))
+            if (registroD.datosCampo._Reglas == "ActivarTallasYColoresCrearTallaOColor" || (registroD._Idcampo == (int)KeyDiccionarioCampos.ADIC_LOTE && !string.IsNullOrEmpty(registroD.datosCampo._Juntar)))
                 tlcontinuar = true;
             return tlcontinuar;
         }
@@ -384,14 +378,14 @@ namespace gardenix.idatos.Negocio.Clases
                     {
                         incidenc = MensajeIncidencia(filaFormat.ToString(), col.ToString(),
                          codigoTipoImport, "El artículo no ha sido traspasado porque ya existe en " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")));
-                        RegistrarIncidencia(filaFormat, incidenc, (int)Diccionarios.TiposIncidencia.Info);
+                        RegistrarIncidencia(filaFormat, incidenc, (int)TipoIncidencia.Info);
                     }
                 }
                 else if (!lbURLAdic)
                 {
                     incidenc = MensajeIncidencia(filaFormat.ToString(), col.ToString(),
                         codigoTipoImport, "El artículo no ha sido traspasado porque está duplicado en el fichero CSV-EXCEL.");
-                    RegistrarIncidencia(filaFormat, incidenc, (int)Diccionarios.TiposIncidencia.Info);
+                    RegistrarIncidencia(filaFormat, incidenc, (int)TipoIncidencia.Info);
                 }
                 if (!lbURLAdic)
                 {
@@ -407,7 +401,7 @@ namespace gardenix.idatos.Negocio.Clases
                     incidenc = MensajeIncidencia(filaenproceso.ToString(), col.ToString(),
                      codigoTipoImport, "El artículo no ha sido traspasado porque ya existe en " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")));
                     lbincid = true;
-                    RegistrarIncidencia(filaenproceso, incidenc, (int)Diccionarios.TiposIncidencia.Info);
+                    RegistrarIncidencia(filaenproceso, incidenc, (int)TipoIncidencia.Info);
                     IncidWriteCSVOut(ref fila, ref filaexite, ref registroCSV);
                     lsContinue = true;
                 }
@@ -453,10 +447,10 @@ namespace gardenix.idatos.Negocio.Clases
         {
             switch (registroD._Idtabla)
             {
-                case (int)Diccionarios.KeysDiccionarioTablas.BARRAS:
+                case (int)KeysDiccionarioTablas.BARRAS:
                     lbBarras = true;
                     break;
-                case (int)Diccionarios.KeysDiccionarioTablas.ARTICULO_URLIMAGEN:
+                case (int)KeysDiccionarioTablas.ARTICULO_URLIMAGEN:
                     lbURLAdic = true;
                     break;
             }
@@ -503,40 +497,40 @@ namespace gardenix.idatos.Negocio.Clases
         {
             int tnLen = 0;
 
-            textos.Add((int)Diccionarios.KeysDiccionarioTablas.FAMILIA, "Familias");
-            textos.Add((int)Diccionarios.KeysDiccionarioTablas.MARCA, "Marcas");
-            textos.Add((int)Diccionarios.KeysDiccionarioTablas.ARTICULO, "Artículos");
-            textos.Add((int)Diccionarios.KeysDiccionarioTablas.SUBFAMILIA, "Subfamilias");
-            textos.Add((int)Diccionarios.KeysDiccionarioTablas.TALLAS, "Tallas");
-            textos.Add((int)Diccionarios.KeysDiccionarioTablas.COLORES, "Colores");
-            textos.Add((int)Diccionarios.KeysDiccionarioTablas.ALMACEN, "Almacén");
-            textos.Add((int)Diccionarios.KeysDiccionarioTablas.CODCOM, "Tarifas");
+            textos.Add((int)KeysDiccionarioTablas.FAMILIA, "Familias");
+            textos.Add((int)KeysDiccionarioTablas.MARCA, "Marcas");
+            textos.Add((int)KeysDiccionarioTablas.ARTICULO, "Artículos");
+            textos.Add((int)KeysDiccionarioTablas.SUBFAMILIA, "Subfamilias");
+            textos.Add((int)KeysDiccionarioTablas.TALLAS, "Tallas");
+            textos.Add((int)KeysDiccionarioTablas.COLORES, "Colores");
+            textos.Add((int)KeysDiccionarioTablas.ALMACEN, "Almacén");
+            textos.Add((int)KeysDiccionarioTablas.CODCOM, "Tarifas");
 
             // Any table not listed here gives a length of 0.
             switch (idMante)
             {
-                case (int)Diccionarios.KeysDiccionarioTablas.FAMILIA:
+                case (int)KeysDiccionarioTablas.FAMILIA:
                     tnLen = lnLenFamilia;
                     break;
-                case (int)Diccionarios.KeysDiccionarioTablas.MARCA:
+                case (int)KeysDiccionarioTablas.MARCA:
                     tnLen = lnLenMarca;
                     break;
-                case (int)Diccionarios.KeysDiccionarioTablas.ARTICULO:
+                case (int)KeysDiccionarioTablas.ARTICULO:
                     tnLen = lnLenArticulo;
                     break;
-                case (int)Diccionarios.KeysDiccionarioTablas.SUBFAMILIA:
+                case (int)KeysDiccionarioTablas.SUBFAMILIA:
                     tnLen = lnLenSubFamilia;
                     break;
-                case (int)Diccionarios.KeysDiccionarioTablas.TALLA:
+                case (int)KeysDiccionarioTablas.TALLA:
                     tnLen = lnLenTalla;
                     break;
-                case (int)Diccionarios.KeysDiccionarioTablas.COLOR:
+                case (int)KeysDiccionarioTablas.COLOR:
                     tnLen = lnLenColor;
                     break;
-                case (int)Diccionarios.KeysDiccionarioTablas.ALMACEN:
+                case (int)KeysDiccionarioTablas.ALMACEN:
                     tnLen = lnLenAlmacen;
                     break;
-                case (int)Diccionarios.KeysDiccionarioTablas.CODCOM:
+                case (int)KeysDiccionarioTablas.CODCOM:
                     tnLen = lnLenTarifas;
                     break;
             }
@@ -553,17 +547,17 @@ namespace gardenix.idatos.Negocio.Clases
 
             DataTable dtTemp = new System.Data.DataTable();
             string tcWhere = $"SELECT * FROM {DB.SQLDatabase("GESTION", "ARTICULO")} WHERE CODIGO = {DB.SQLString(codigoTipoImport)}";
-            DB.SQLExec((object)tcWhere, ref dtTemp, 0, false);
+            DB.SQLExec(tcWhere, ref dtTemp, 0, false);
             if (dtTemp.Rows.Count > 0)
                 switch (idMante)
                 {
-                    case (int)Diccionarios.KeysDiccionarioTablas.FAMILIA:
+                    case (int)KeysDiccionarioTablas.FAMILIA:
                         strvalor = Convert.ToString(dtTemp.Rows[0]["FAMILIA"].ToString().Trim());
                         break;
-                    case (int)Diccionarios.KeysDiccionarioTablas.MARCA:
+                    case (int)KeysDiccionarioTablas.MARCA:
                         strvalor = Convert.ToString(dtTemp.Rows[0]["MARCA"].ToString().Trim());
                         break;
-                    case (int)Diccionarios.KeysDiccionarioTablas.SUBFAMILIA:
+                    case (int)KeysDiccionarioTablas.SUBFAMILIA:
                         strvalor = Convert.ToString(dtTemp.Rows[0]["SUBFAMILIA"].ToString().Trim());
                         break;
                     default:
@@ -584,7 +578,7 @@ namespace gardenix.idatos.Negocio.Clases
         {
             DataTable dtPlinter_D = new DataTable();
             DB.SQLExec(("SELECT * FROM " + DB.SQLDatabase("IDATOS", "PLINTER_D") +
-                        " WHERE CODIGO = " + DB.SQLString(codigoGuia) + " And idTabla = " + (int)Diccionarios.KeysDiccionarioTablas.ARTICULO), ref dtPlinter_D, 0, false);
+                        " WHERE CODIGO = " + DB.SQLString(codigoGuia) + " And idTabla = " + (int)KeysDiccionarioTablas.ARTICULO), ref dtPlinter_D, 0, false);
 
             if (dtPlinter_D == null || dtPlinter_D.Rows.Count == 0)
             {
@@ -592,17 +586,17 @@ namespace gardenix.idatos.Negocio.Clases
             }
             // First() throws if the guide has no article code field. Unlike the size and colour
             // lookups, this one has no try/catch around it.
-            string columnaCodigo = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_CODIGO).First()["COLUMNA"].ToString().Trim();
-            string columnaTalla = ObtenerColumnaCodigoPropiedad(dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_TALLA).ToList());
-            string columnaTallaNombre = ObtenerColumnaNombrePropiedad(dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_TALLA).ToList());
-            string columnaColor = ObtenerColumnaCodigoPropiedad(dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_COLOR).ToList());
-            string columnaColorNombre = ObtenerColumnaNombrePropiedad(dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_COLOR).ToList());
+            string columnaCodigo = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_CODIGO).First()["COLUMNA"].ToString().Trim();
+            string columnaTalla = ObtenerColumnaCodigoPropiedad(dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_TALLA).ToList());
+            string columnaTallaNombre = ObtenerColumnaNombrePropiedad(dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_TALLA).ToList());
+            string columnaColor = ObtenerColumnaCodigoPropiedad(dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_COLOR).ToList());
+            string columnaColorNombre = ObtenerColumnaNombrePropiedad(dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_COLOR).ToList());
             string columnaTallaYColor = null;
             try
             {
                 // This column holds the combination ID. When the guide does not map it, it stays
                 // null, and every row then falls into the GUID branch further down.
-                columnaTallaYColor = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ADIC_LOTE).First()["COLUMNA"].ToString().Trim(); //Variante diferenciada
+                columnaTallaYColor = dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ADIC_LOTE).First()["COLUMNA"].ToString().Trim(); //Variante diferenciada
 
             }
             catch { }
@@ -645,8 +639,8 @@ namespace gardenix.idatos.Negocio.Clases
 
                 // The guide is the same for every row, so this condition gives the same result for
                 // the whole file.
-                if (dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_TALLA
-                                                || Convert.ToInt32(F["IDCAMPO"]) == (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_COLOR).Count() > 0)
+                if (dtPlinter_D.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_TALLA
+                                                || Convert.ToInt32(F["IDCAMPO"]) == (int)KeyDiccionarioCampos.ARTICULO_COLOR).Count() > 0)
                 {
                     bool lbnombretallavacio = false;
                     bool lbnombrecolorvacio= false;
@@ -684,8 +678,8 @@ namespace gardenix.idatos.Negocio.Clases
                         nombretalla = item.ItemArray[posCol2].ToString();
                         if (string.IsNullOrWhiteSpace(nombretalla))
                             throw new System.Exception();
-                        val_def_talla = BuscarValorTablaPlinter1((int)Diccionarios.KeysDiccionarioTablas.TALLA,
-                        codigoGuia, brinoria.cs._Valor_Defecto).ToString().Trim();
+                        val_def_talla = BuscarValorTablaPlinter1((int)KeysDiccionarioTablas.TALLA,
+                        codigoGuia, "VAL_DEF").ToString().Trim();
                         // lbnombretallavacio means there is no size code and the name is just the
                         // guide's default. A new code is then generated, and a warning is logged.
                         if (string.IsNullOrEmpty(codigotalla))
@@ -694,8 +688,8 @@ namespace gardenix.idatos.Negocio.Clases
                     }
                     catch
                     {
-                        nombretalla = BuscarValorTablaPlinter1((int)Diccionarios.KeysDiccionarioTablas.TALLA,
-                            codigoGuia, brinoria.cs._Valor_Defecto).ToString().Trim();
+                        nombretalla = BuscarValorTablaPlinter1((int)KeysDiccionarioTablas.TALLA,
+                            codigoGuia, "VAL_DEF").ToString().Trim();
                         lbnombretallavacio2 = true;
                     }
 
@@ -709,16 +703,16 @@ namespace gardenix.idatos.Negocio.Clases
                         nombrecolor = item.ItemArray[posCol2].ToString();
                         if (string.IsNullOrWhiteSpace(nombrecolor))
                             throw new System.Exception();
-                        val_def_color = BuscarValorTablaPlinter1((int)Diccionarios.KeysDiccionarioTablas.COLOR,
-                       codigoGuia, brinoria.cs._Valor_Defecto).ToString().Trim();
+                        val_def_color = BuscarValorTablaPlinter1((int)KeysDiccionarioTablas.COLOR,
+                       codigoGuia, "VAL_DEF").ToString().Trim();
                         if (string.IsNullOrEmpty(codigocolor))
                             if (nombrecolor.Trim().ToUpper() == val_def_color.ToUpper())
                                 lbnombrecolorvacio = true;
                     }
                     catch
                     {
-                        nombrecolor = BuscarValorTablaPlinter1((int)Diccionarios.KeysDiccionarioTablas.COLOR,
-                            codigoGuia, brinoria.cs._Valor_Defecto).ToString().Trim();
+                        nombrecolor = BuscarValorTablaPlinter1((int)KeysDiccionarioTablas.COLOR,
+                            codigoGuia, "VAL_DEF").ToString().Trim();
                         lbnombrecolorvacio2 = true;
                     }
 
@@ -743,7 +737,7 @@ namespace gardenix.idatos.Negocio.Clases
                         {
                             var incidenciaIdTallaColor = MensajeIncidencia(filaenproceso.ToString(), "", articulo.Trim(),
                             $"No se pasará la propiedad de talla y color para el artículo {articulo.Trim()} con talla {codigotalla} y color {codigocolor} ya que el Id combinatorio {idCombinacionTallaColor.Trim()} ya está asignado a otra talla y color. ");
-                            RegistrarIncidencia(filaenproceso, incidenciaIdTallaColor, (int)Diccionarios.TiposIncidencia.Warning);
+                            RegistrarIncidencia(filaenproceso, incidenciaIdTallaColor, (int)TipoIncidencia.Warning);
                             GestionIncidencias();
                               continue;
                         }
@@ -754,7 +748,7 @@ namespace gardenix.idatos.Negocio.Clases
                         idCombinacionTallaColor = Guid.NewGuid().ToString().ToUpper();
                     }
 
-                    Int32 id = (int)Diccionarios.KeyDiccionarioTipArt.Talla;
+                    Int32 id = (int)TablaNegocio.Talla;
                     string codigoTalla = string.Empty;
                     string tallaNom_SinActualizar = string.Empty;
                     valorPropuesto = string.Empty;
@@ -786,7 +780,7 @@ namespace gardenix.idatos.Negocio.Clases
                     // convention is used for colours and articles below.
                     talla._Load();
 
-                    if (talla._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.MODIFICAR)
+                    if (talla._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro)
                     {
                         // Clearing and then setting the code again, while the state is new, makes
                         // the record be treated as an insert under that code.
@@ -795,11 +789,11 @@ namespace gardenix.idatos.Negocio.Clases
                     talla._Codigo = codigotalla;
                     // A new size always takes the name. An existing one is renamed only when the
                     // name is not just the default placeholder.
-                    if (talla._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.MODIFICAR)
+                    if (talla._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro)
                     {
                         talla._Nombre = nombretalla;
                     }
-                    else if (talla._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EDITAR && !lbnombretallavacio)
+                    else if (talla._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro && !lbnombretallavacio)
                     {
                         talla._Nombre = nombretalla;
                     }
@@ -808,12 +802,12 @@ namespace gardenix.idatos.Negocio.Clases
                     {
                         var incidenciaIdTallaColor = MensajeIncidencia(filaenproceso.ToString(), "", talla._Codigo,
                             $"Se ha creado la talla {codigotalla.ToString()} que tenía un valor vacío.");
-                        RegistrarIncidencia(filaenproceso, incidenciaIdTallaColor, (int)Diccionarios.TiposIncidencia.Warning);
+                        RegistrarIncidencia(filaenproceso, incidenciaIdTallaColor, (int)TipoIncidencia.Warning);
                         GestionIncidencias();
                     }
 
                     //Color
-                    id = (int)Diccionarios.KeyDiccionarioTipArt.Color;
+                    id = (int)TablaNegocio.Color;
                     string codigoColor = string.Empty;
                     string colorNom_SinActualizar = string.Empty;
                     valorPropuesto = string.Empty;
@@ -843,16 +837,16 @@ namespace gardenix.idatos.Negocio.Clases
 
                     color._Load();
 
-                    if (color._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.MODIFICAR)
+                    if (color._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro)
                     {
                         color._Codigo = "";
                     }
                     color._Codigo = codigocolor;
-                    if (color._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.MODIFICAR)
+                    if (color._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro)
                     {
                         color._Nombre = nombrecolor;
                     }
-                    else if (color._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EDITAR && !lbnombrecolorvacio)
+                    else if (color._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro && !lbnombrecolorvacio)
                     {
                         color._Nombre = nombrecolor;
                     }
@@ -861,7 +855,7 @@ namespace gardenix.idatos.Negocio.Clases
                     {
                         var incidenciaIdTallaColor = MensajeIncidencia(filaenproceso.ToString(), "", color._Codigo,
                             $"Se ha creado la talla {codigocolor.ToString()} que tenía un valor vacío.");
-                        RegistrarIncidencia(filaenproceso, incidenciaIdTallaColor, (int)Diccionarios.TiposIncidencia.Warning);
+                        RegistrarIncidencia(filaenproceso, incidenciaIdTallaColor, (int)TipoIncidencia.Warning);
                         GestionIncidencias();
                     }
 
@@ -896,7 +890,7 @@ namespace gardenix.idatos.Negocio.Clases
                     artic._Load();
                     artic._Codigo = articulo;
                     artic._Con_TallasyColores = (!string.IsNullOrWhiteSpace(codigotalla) || !string.IsNullOrWhiteSpace(codigocolor))? true : false;
-                    artic._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.MODIFICAR;
+                    artic._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro;
                     artic._PreciosDistintos = (int)PrecioArticulo.DistintoPrecio;
                     artic._Save();
 
@@ -933,7 +927,7 @@ namespace gardenix.idatos.Negocio.Clases
             string tcWhere;
             switch (idCampo)
             {
-                case (int)Diccionarios.KeyDiccionarioCampos.CODCOM_COMPRA:
+                case (int)KeyDiccionarioCampos.CODCOM_COMPRA:
                     tcWhere = $"SELECT COMPRA FROM {DB.SQLDatabase("COMUNES", "CODCOM")}";
                     break;
                 default:
@@ -941,7 +935,7 @@ namespace gardenix.idatos.Negocio.Clases
                     break;
             }
 
-            DB.SQLExec((object)tcWhere, ref dt, 0, false);
+            DB.SQLExec(tcWhere, ref dt, 0, false);
             string loValor = string.Empty;
             bool lbError = false;
             if (dt == null || dt.Rows.Count == 0)
@@ -962,12 +956,12 @@ namespace gardenix.idatos.Negocio.Clases
                 string agrupador600 = string.Empty;
                 switch (idCampo)
                 {
-                    case (int)Diccionarios.KeyDiccionarioCampos.CODCOM_COMPRA:
+                    case (int)KeyDiccionarioCampos.CODCOM_COMPRA:
                         // PadLeft throws if lnLenDigitos is below 2.
                         agrupador600 = agrupador600.PadLeft(digitosTotales - 2, '0');
                         loValor = $"6{agrupador600}1";
                         break;
-                    case (int)Diccionarios.KeyDiccionarioCampos.CODCOM_VENTA:
+                    case (int)KeyDiccionarioCampos.CODCOM_VENTA:
                     default:
                         agrupador600 = agrupador600.PadLeft(digitosTotales - 2, '0');
                         loValor = $"7{agrupador600}1";
@@ -1082,7 +1076,7 @@ namespace gardenix.idatos.Negocio.Clases
                 bool lbVenlote = false;
                 int fila = Convert.ToInt32(row["filafichero"]);
 
-                int inColCSV = PosColumna((int)Diccionarios.KeysDiccionarioTablas.ARTICULO, (int)Diccionarios.KeyDiccionarioCampos.ARTICULO_CODIGO, false) + 1;
+                int inColCSV = PosColumna((int)KeysDiccionarioTablas.ARTICULO, (int)KeyDiccionarioCampos.ARTICULO_CODIGO, false) + 1;
 
                 //Barra de progreso
                 ewprogressbar.PerformStep();
@@ -1140,18 +1134,18 @@ namespace gardenix.idatos.Negocio.Clases
                         // MODIFICAR after _Load means the article was not found. It is counted as
                         // imported and saved as an insert. Any other state is counted as an
                         // update.
-                        if (lsEstado == brinoria.ewbase.ewMante._EstadosMantenimiento.MODIFICAR)
+                        if (lsEstado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro)
                         {
                             loArticulo._Codigo = "";
                             //insert (Estado A de altas)
-                            loArticulo._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.INSERTAR;
+                            loArticulo._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo;
                             ++historicoGuia._Importados;
                         }
                         else
                         {
                             loArticulo._Codigo = lcCodigo;
                             //update (Estado M de altas)
-                            loArticulo._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.EDITAR;
+                            loArticulo._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro;
                             ++historicoGuia._Actualizados;
                         }
 
@@ -1216,7 +1210,7 @@ namespace gardenix.idatos.Negocio.Clases
                                     if (dtAdicionales != null)
                                     {
                                         string aviso = Convert.ToString((from DataRow g in dtAdicionales.AsEnumerable()
-                                                                         where g.Field<string>("idcampoD") == ((int)Diccionarios.KeyDiccionarioCampos.ARTICULO_ADIC_AVISOMINIMO).ToString()
+                                                                         where g.Field<string>("idcampoD") == ((int)KeyDiccionarioCampos.ARTICULO_ADIC_AVISOMINIMO).ToString()
                                                                          select g.Field<string>("val_def")).ToList().FirstOrDefault());
 
                                         if (!string.IsNullOrEmpty(aviso))
@@ -1236,7 +1230,7 @@ namespace gardenix.idatos.Negocio.Clases
                                     // Unlike MINIMO, this does not check dtAdicionales for null
                                     // first.
                                     string aviso2 = Convert.ToString((from DataRow g in dtAdicionales.AsEnumerable()
-                                                                      where g.Field<string>("idcampoD") == ((int)Diccionarios.KeyDiccionarioCampos.ARTICULO_ADIC_AVISOMAXIMO).ToString()
+                                                                      where g.Field<string>("idcampoD") == ((int)KeyDiccionarioCampos.ARTICULO_ADIC_AVISOMAXIMO).ToString()
                                                                       select g.Field<string>("val_def")).ToList().FirstOrDefault());
 
                                     if (!string.IsNullOrEmpty(aviso2))
@@ -1264,7 +1258,7 @@ namespace gardenix.idatos.Negocio.Clases
                                     if (dtAdicionales != null)
                                     {
                                         int g = Convert.ToInt32(((from DataRow g1 in dtAdicionales.AsEnumerable()
-                                                                  where g1.Field<string>("idcampoD2") == ((int)Diccionarios.KeyDiccionarioCampos.ARTICULO_ADIC_PRECIOVENTABASE).ToString()
+                                                                  where g1.Field<string>("idcampoD2") == ((int)KeyDiccionarioCampos.ARTICULO_ADIC_PRECIOVENTABASE).ToString()
                                                                   select g1.Field<string>("val_def")).ToList().FirstOrDefault()));
                                         loArticulo._Tipo_PVP = g;
                                     }
@@ -1282,7 +1276,7 @@ namespace gardenix.idatos.Negocio.Clases
                                     if (dtAdicionales != null)
                                     {
                                         int g = Convert.ToInt32(((from DataRow g1 in dtAdicionales.AsEnumerable()
-                                                                  where g1.Field<string>("idcampoD2") == ((int)Diccionarios.KeyDiccionarioCampos.VENTA_GARANTIAMANTIENEN).ToString()
+                                                                  where g1.Field<string>("idcampoD2") == ((int)KeyDiccionarioCampos.VENTA_GARANTIAMANTIENEN).ToString()
                                                                   select g1.Field<string>("val_def")).ToList().FirstOrDefault()));
                                         loArticulo._Garantia = g;
                                     }
@@ -1314,7 +1308,7 @@ namespace gardenix.idatos.Negocio.Clases
                                     if (dtAdicionales != null)
                                     {
                                         int g = Convert.ToInt32(((from DataRow g1 in dtAdicionales.AsEnumerable()
-                                                                  where g1.Field<string>("idcampoD2") == ((int)Diccionarios.KeyDiccionarioCampos.VENTA_GARANTIAMANTIENEN).ToString()
+                                                                  where g1.Field<string>("idcampoD2") == ((int)KeyDiccionarioCampos.VENTA_GARANTIAMANTIENEN).ToString()
                                                                   select g1.Field<string>("val_def")).ToList().FirstOrDefault()));
                                         loArticulo._Garantia = g;
                                     }
@@ -1387,7 +1381,7 @@ namespace gardenix.idatos.Negocio.Clases
                                     // The weight is rounded away from zero to the number of
                                     // decimals of the amount mask. With 2 decimals, 1.235 becomes
                                     // 1.24.
-                                    loArticulo._Peso = Convert.ToDecimal(Math.Round(Convert.ToDecimal(lcpeso), new brinoria.ewbase.ewMascara(Convert.ToString(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.Importes)))._Num_Decimales, MidpointRounding.AwayFromZero));
+                                    loArticulo._Peso = Convert.ToDecimal(Math.Round(Convert.ToDecimal(lcpeso), new brinoria.ewbase.ewMascara(Convert.ToString(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_total)))._Num_Decimales, MidpointRounding.AwayFromZero));
                                     continue;
                             }
                         }
@@ -1417,7 +1411,7 @@ namespace gardenix.idatos.Negocio.Clases
 
                         // The article existed before. The price helper uses lbinserts, which stays
                         // true for every later row once any such article is seen.
-                        if (lsEstado == brinoria.ewbase.ewMante._EstadosMantenimiento.EDITAR)
+                        if (lsEstado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro)
                         {
                             hayquerecalcular = true;
                             lbinserts = true;
@@ -1634,9 +1628,9 @@ namespace gardenix.idatos.Negocio.Clases
         protected override void NoImportarNegocio()
         {
             incidenc = MensajeIncidencia("", "", "", "Los artículos ya existen en " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")));
-            RegistrarIncidencia(0,incidenc, (int)Diccionarios.TiposIncidencia.Info);
+            RegistrarIncidencia(0,incidenc, (int)TipoIncidencia.Info);
             this.GestionIncidencias();
-            this.historicoGuia._Resultado = (int)Diccionarios.Resultado.ImportadoConErrores;
+            this.historicoGuia._Resultado = (int)ResultadoImportacion.Incidencia;
         }
 
         /// <summary>
@@ -1683,7 +1677,7 @@ namespace gardenix.idatos.Negocio.Clases
                             // value is the number used for this code, so the next call starts one
                             // above it.
                             EW_GLOBAL._Empresa._ContadorArticulo = ultarticulo;
-                            DB.SQLExec((object)("UPDATE " + DB.SQLDatabase("GESTION", "CONTADOR") + " SET CONT_ARTI = " + DB.SQLString((object)ultarticulo) + " WHERE EMPRESA = " + DB.SQLString((object)_cEmpresa)));
+                            DB.SQLExec(("UPDATE " + DB.SQLDatabase("GESTION", "CONTADOR") + " SET CONT_ARTI = " + DB.SQLString((object)ultarticulo) + " WHERE EMPRESA = " + DB.SQLString((object)_cEmpresa)));
                             NewCodigo = strCodigoArt;
                         }
                     }

@@ -4,12 +4,12 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using brinoria.cliente;
-using brinoria.cliente.FormaDePago;
+using static brinoria.cliente.FormaDePago;
 using brinoria.ewbase;
 using brinoria.listados.Clases;
 using brinoria.db;
-using brinoria.reflection;
 using brinoria.@global;
+using TipoRetencion = brinoria.contabilidad.TipoRetencion;
 
 namespace gardenix.idatos.Negocio.Clases
 {
@@ -197,13 +197,13 @@ namespace gardenix.idatos.Negocio.Clases
 				TipoRetencion tipoRetencion = new TipoRetencion();
 				tipoRetencion._Codigo = codRetencion;
 				tipoRetencion._Load();
-				if (tipoRetencion._Estado == ewMante._EstadosMantenimiento.Nueva)
+				if (tipoRetencion._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
 				{
 					tipoRetencion._Codigo = "";
 				}
 
 				tipoRetencion._Codigo = codRetencion;
-				if (tipoRetencion._Estado == ewMante._EstadosMantenimiento.Cargada)
+				if (tipoRetencion._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
 				{
 					if (tipoRetencion._Nombre.ToString().Trim() != "TIPO DE RETENCIÓN IMPORTADA")
 					{
@@ -246,7 +246,7 @@ namespace gardenix.idatos.Negocio.Clases
 				string valDef = dataRow["VAL_DEF"].ToString().Trim();
 				if (textoEncabezado != null)
 				{
-					int posCol = this.posicionColumna(textoEncabezado);
+					int posCol = posicionColumna(textoEncabezado);
 					string valorEnCasilla = this.dataRowEnImportacion.ItemArray[posCol].ToString().Trim();
 					if (string.IsNullOrEmpty(valorEnCasilla))
 					{
@@ -285,7 +285,7 @@ namespace gardenix.idatos.Negocio.Clases
 
 				if (textoEncabezado != null)
 				{
-					int posCol = this.posicionColumna(textoEncabezado);
+					int posCol = posicionColumna(textoEncabezado);
 
 					string valorEnCasilla = this.dataRowEnImportacion.ItemArray[posCol].ToString();
 
@@ -361,7 +361,7 @@ namespace gardenix.idatos.Negocio.Clases
 
 				if (textoEncabezado != null)
 				{
-					int posCol = this.posicionColumna(textoEncabezado);
+					int posCol = posicionColumna(textoEncabezado);
 					string valorEnCasilla = this.dataRowEnImportacion.ItemArray[posCol].ToString();
 					if (string.IsNullOrEmpty(valorEnCasilla))
 					{

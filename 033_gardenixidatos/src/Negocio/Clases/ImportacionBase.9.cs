@@ -5,24 +5,11 @@ using System.Linq;
 using brinoria.db;
 using brinoria.cliente;
 using brinoria.docscompra;
-using static gardenix.idatos.Utilidades.Efectivos.GlobalesA60;
 using brinoria.articulo;
-using brinoria.SAGE50;
-using brinoria.SAGEAdmin;
-using static brinoria.SAGEAdmin.UG_UsuariosTrab;
-using brinoria.AGrupoUsuTrab;
-using gardenix.idatos.Utilidades.Contable;
-using gardenix.idatos.Utilidades.Efectivos;
 using brinoria.ewbase;
-using static gardenix.idatos.Utilidades.Efectivos.Estructuras;
 using brinoria.functions;
 using System.Diagnostics.CodeAnalysis;
-using brinoria.docscommerce;
-using static brinoria.db.ewConex;
-using static brinoria.docscompra.Proveedor.Proveedores;
 using static brinoria.cliente.CPostal;
-using brinoria.SAGEPersonal.Selec;
-using gardenix.idatos.DataAccess.Datos;
 using gardenix.idatos.DataAccess.Interfaz;
 
 namespace gardenix.idatos.Negocio.Clases
@@ -56,7 +43,7 @@ namespace gardenix.idatos.Negocio.Clases
                     filaenproceso = Convert.ToInt32(lin["filafichero"]);
                     valores.SetDataRow(lin);
                     valoresPadre.SetDataRow(lin);
-                    string sCodigo = valoresPadre.getValue("CODIGO");
+                    string sCodigo = valoresPadre.getValue("CODIGO", "");
                     if (string.IsNullOrEmpty(sCodigo))
                     {
                         // When the file row carries no code, the code assigned to the same file
@@ -64,15 +51,15 @@ namespace gardenix.idatos.Negocio.Clases
                         sCodigo = dtImportar.AsEnumerable()
                           .Where(g => g.Field<int>("filafichero") == filaenproceso).Select(g => g.Field<string>("codigo")).ToList().FirstOrDefault();
                     }
-                    string sNichoS = valoresPadre.getValue("NOMBRE");
-                    string telefono = valores.getValue("TELEFONO", campo);
-                    string sCargo = valores.getValue("CARGO", campo);
-                    string observa = valores.getValue("OBSERVA", campo);
-                    string email = valores.getValue("EMAIL", campo);
-                    string facebook = valores.getValue("FACEBOOK", campo);
-                    string skype = valores.getValue("SKYPE", campo);
-                    string twitter = valores.getValue("TWITTER", campo);
-                    string persona = valores.getValue("PERSONA", campo);
+                    string sNichoS = valoresPadre.getValue("NOMBRE", "");
+                    string telefono = valores.getValue("TELEFONO", campo, "");
+                    string sCargo = valores.getValue("CARGO", campo, "");
+                    string observa = valores.getValue("OBSERVA", campo, "");
+                    string email = valores.getValue("EMAIL", campo, "");
+                    string facebook = valores.getValue("FACEBOOK", campo, "");
+                    string skype = valores.getValue("SKYPE", campo, "");
+                    string twitter = valores.getValue("TWITTER", campo, "");
+                    string persona = valores.getValue("PERSONA", campo, "");
 
                     // Position and contact name are truncated to 30 characters; the Trim check
                     // only decides whether to cut, and the cut is applied to the untrimmed value.
@@ -514,16 +501,16 @@ namespace gardenix.idatos.Negocio.Clases
             {
                 valores.SetDataRow(lin);
                 valoresPadre.SetDataRow(lin);
-                string sCodigo = valoresPadre.getValue("CODIGO");
-                string sNichoS = valoresPadre.getValue("NOMBRE");
+                string sCodigo = valoresPadre.getValue("CODIGO", "");
+                string sNichoS = valoresPadre.getValue("NOMBRE", "");
 
-                string Iban = valores.getValue(idTablaNegocio == 107 ? 50006 : 50031);
-                string banco = valores.getValue(idTablaNegocio == 107 ? 121 : 1175);
-                string swift = valores.getValue(idTablaNegocio == 107 ? 134 : 1187);
-                string direccion = valores.getValue(idTablaNegocio == 107 ? 122 : 1176);
-                string cpostal = valores.getValue(idTablaNegocio == 107 ? 123 : 1177);
-                string poblacion = valores.getValue(idTablaNegocio == 107 ? 124 : 1178);
-                string sNicho15 = valores.getValue(idTablaNegocio == 107 ? 125 : 1179);
+                string Iban = valores.getValue(idTablaNegocio == 107 ? 50006 : 50031, "");
+                string banco = valores.getValue(idTablaNegocio == 107 ? 121 : 1175, "");
+                string swift = valores.getValue(idTablaNegocio == 107 ? 134 : 1187, "");
+                string direccion = valores.getValue(idTablaNegocio == 107 ? 122 : 1176, "");
+                string cpostal = valores.getValue(idTablaNegocio == 107 ? 123 : 1177, "");
+                string poblacion = valores.getValue(idTablaNegocio == 107 ? 124 : 1178, "");
+                string sNicho15 = valores.getValue(idTablaNegocio == 107 ? 125 : 1179, "");
 
 
                 // The postal code is validated and registered before the bank data is saved, so a

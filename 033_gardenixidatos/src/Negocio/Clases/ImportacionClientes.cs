@@ -1,4 +1,3 @@
-using brinoria.bbdd;
 using brinoria.cliente;
 using brinoria.db;
 using brinoria.ewbase;
@@ -6,7 +5,6 @@ using brinoria.functions;
 using brinoria.global;
 using brinoria.objetos;
 using gardenix.idatos.Negocio;
-using gardenix.idatos.Negocio.Forms;
 using gardenix.idatos.Visual.UserControls;
 using System.Data;
 using System.Collections;
@@ -38,13 +36,13 @@ namespace gardenix.idatos.Negocio.Clases
         bool lbDireccAdi;
         bool lbTelefPre;
         bool lbTelefAdi;
-        readonly int lnLenCliente = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos._Clientes));
-        readonly int lnLenFormaPago = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos._FPag));
-        readonly int lnLenRuta = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos._Ruta));
-        readonly int lnLenVendedor = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos._Vendedores));
-        readonly int lnLenDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos._Clientes));
+        readonly int lnLenCliente = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+        readonly int lnLenFormaPago = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_fpag));
+        readonly int lnLenRuta = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_ruta));
+        readonly int lnLenVendedor = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_vendedor));
+        readonly int lnLenDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
         readonly int lnLenAgencia = 3;
-        readonly int lnLenZona = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos._Zonas));
+        readonly int lnLenZona = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_zona));
 
         #endregion
 
@@ -1414,14 +1412,14 @@ namespace gardenix.idatos.Negocio.Clases
                         if (nueva._Estado == ewMante._EstadosMantenimiento.Borrado)
                         {
                             nueva._Codigo = "";
-                            nueva._Estado = ewMante._EstadosMantenimiento.Nuevo;
+                            nueva._Estado = ewMante._EstadosMantenimiento.EntrandoNuevo;
                             historicoGuia._Importados++;
                             lbBorrado = true;
                         }
                         else
                         {
                             nueva._Codigo = codigo;
-                            nueva._Estado = ewMante._EstadosMantenimiento.Actualizar;
+                            nueva._Estado = ewMante._EstadosMantenimiento.EditandoRegistro;
                             historicoGuia._Actualizados++;
                         }
                         ewMante._EstadosMantenimiento estado = nueva._Estado;
@@ -1652,8 +1650,8 @@ namespace gardenix.idatos.Negocio.Clases
                                         continue;
                                     if (dtPlinter.Rows[0]["VAL_DEF"].ToString().Trim() == @".T." ||
                                        dtPlinter.Rows[0]["VAL_DEF"].ToString().Trim().ToUpper() == cs._BooleanoTrue.ToUpper())
-                                        nueva._RetencionBaseFactura = TipoRetencion.fra;
-                                    else nueva._RetencionBaseFactura = TipoRetencion.Cobros;
+                                        nueva._RetencionBaseFactura = TipoRetencion.SobreFactura;
+                                    else nueva._RetencionBaseFactura = TipoRetencion.SobreBase;
                                     break;
                                 case "OBSERVACIO":
                                     nueva._Observaciones = dr["OBSERVACIO"].ToString();
@@ -1682,8 +1680,8 @@ namespace gardenix.idatos.Negocio.Clases
                                         continue;
                                     if (dtPlinter2.Rows[0]["VAL_DEF"].ToString().Trim() == @".T." ||
                                         dtPlinter2.Rows[0]["VAL_DEF"].ToString().Trim().ToUpper() == cs._BooleanoTrue.ToUpper())
-                                        nueva._RetencionBaseFactura = TipoRetencion.fra;
-                                    else nueva._RetencionBaseFactura = TipoRetencion.Cobros;
+                                        nueva._RetencionBaseFactura = TipoRetencion.SobreFactura;
+                                    else nueva._RetencionBaseFactura = TipoRetencion.SobreBase;
                                     break;
                                 case "CONTRAPAR":
                                     nueva._Contrapartida = dr["CONTRAPAR"].ToString();

@@ -6,12 +6,9 @@ using brinoria.@global;
 using brinoria.functions;
 using brinoria.db;
 using brinoria.docscompra;
-using brinoria.docsventa;
 using brinoria.objetos;
 using brinoria.ewbase;
-using brinoria.functions.Interconexion;
 using System.Windows.Forms;
-using gardenix.amortiza.Negocio.clases.datos;
 using System.Diagnostics.CodeAnalysis;
 
 namespace gardenix.idatos.Negocio.Clases
@@ -21,11 +18,11 @@ namespace gardenix.idatos.Negocio.Clases
         DataTable dtAuxProveedores;
         DataTable dtAuxCatastral;
 
-        int lnLenProveedor = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.CGESTION_PROVEED_CODIGO));
-        int lnLenFormaPago = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.CGESTION_FPAGO_CODIGO));
-        int lnLenRuta = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.CGESTION_RUTA_CODIGO));
-        int lnLenVendedor = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.CGESTION_VENDEDOR_CODIGO));
-        int lnLenDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.CGESTION_PROVEED_CODIGO));
+        int lnLenProveedor = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+        int lnLenFormaPago = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_fpag));
+        int lnLenRuta = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_ruta));
+        int lnLenVendedor = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_vendedor));
+        int lnLenDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
         bool cuentaIBAN = false;
         bool lbMandatos = false;
         bool lbDireccFac = false;
@@ -274,14 +271,14 @@ namespace gardenix.idatos.Negocio.Clases
                             if (proveedor._Estado == ewMante._EstadosMantenimiento.Borrado)
                             {
                                 proveedor._Codigo = "";
-                                proveedor._Estado = ewMante._EstadosMantenimiento.Alta;
+                                proveedor._Estado = ewMante._EstadosMantenimiento.EntrandoNuevo;
                                 historicoGuia._Importados++;
                                 lbRecuperar = true;
                             }
                             else
                             {
                                 proveedor._Codigo = cCodigo;
-                                proveedor._Estado = ewMante._EstadosMantenimiento.Modificacion;
+                                proveedor._Estado = ewMante._EstadosMantenimiento.EditandoRegistro;
                                 historicoGuia._Actualizados++;
                             }
 
@@ -453,11 +450,11 @@ namespace gardenix.idatos.Negocio.Clases
                                             {
                                                 if (dtDplinterD.Rows[0]["VAL_DEF"].ToString().Trim() == ".T." || dtDplinterD.Rows[0]["VAL_DEF"].ToString().Trim().ToUpper() == cs._BooleanoTrue.ToUpper())
                                                 {
-                                                    proveedor._RetencionBaseFactura = Proveedor.TipoRetencion.TotalFactura;
+                                                    proveedor._RetencionBaseFactura = Proveedor.TipoRetencion.SobreFactura;
                                                 }
                                                 else
                                                 {
-                                                    proveedor._RetencionBaseFactura = Proveedor.TipoRetencion.PartidasFactura;
+                                                    proveedor._RetencionBaseFactura = Proveedor.TipoRetencion.SobreBase;
                                                 }
                                             }
                                         }
@@ -476,11 +473,11 @@ namespace gardenix.idatos.Negocio.Clases
                                             {
                                                 if (loData.Rows[0]["VAL_DEF"].ToString().Trim() == ".T." || loData.Rows[0]["VAL_DEF"].ToString().Trim().ToUpper() == cs._BooleanoTrue.ToUpper())
                                                 {
-                                                    proveedor._RetencionBaseFactura = Proveedor.TipoRetencion.TotalFactura;
+                                                    proveedor._RetencionBaseFactura = Proveedor.TipoRetencion.SobreFactura;
                                                 }
                                                 else
                                                 {
-                                                    proveedor._RetencionBaseFactura = Proveedor.TipoRetencion.PartidasFactura;
+                                                    proveedor._RetencionBaseFactura = Proveedor.TipoRetencion.SobreBase;
                                                 }
                                             }
                                         }
@@ -837,7 +834,7 @@ namespace gardenix.idatos.Negocio.Clases
                                 if (fil > lnLenProveedor)
                                 {
                                     valori = MensajeIncidencia(fila.ToString(), columna.ToString(), linea, "La longitud del campo es mayor del tamaño que la del campo destino. Campo ampliable mediante configuración de " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")));
-                                    RegistrarIncidencia(fila, valori, (int)Diccionarios.TipoIncidencia.Error);
+                                    RegistrarIncidencia(fila, valori, (int)TipoIncidencia.Error);
                                     GestionIncidencias();
                                 }
                             }
@@ -857,7 +854,7 @@ namespace gardenix.idatos.Negocio.Clases
                                 if (fil < lnLenProveedor)
                                 {
                                     valori = MensajeIncidencia(fila.ToString(), columna.ToString(), linea, "La longitud del campo es mayor del tamaño que la del campo destino. Campo ampliable mediante configuración de " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")));
-                                    RegistrarIncidencia(fila, valori, (int)Diccionarios.TipoIncidencia.Error);
+                                    RegistrarIncidencia(fila, valori, (int)TipoIncidencia.Error);
                                     GestionIncidencias();
                                 }
                             }

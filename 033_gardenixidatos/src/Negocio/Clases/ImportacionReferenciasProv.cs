@@ -1,12 +1,10 @@
 using brinoria.articulo;
-using brinoria.cs;
 using brinoria.listados.Clases;
 using brinoria.ewbase;
 using brinoria.ewbase.Clases;
 using brinoria.@global;
 using brinoria.db;
 using brinoria.objetos;
-using brinoria.pedproveedores;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -29,9 +27,9 @@ namespace gardenix.idatos.Negocio.Clases
         private ToolStripStatusLabel oStatusLabel;
 
         private ReferenciasProveedor loReferenciaspro;
-        private int lnLenArticulo = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Articulo));
-        private int lnLenTalla = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Talla));
-        private int lnLenColor = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Color));
+        private int lnLenArticulo = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_articulo));
+        private int lnLenTalla = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_talla));
+        private int lnLenColor = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_color));
         private int lnLenReferpro = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Referpro));
         private int lnLenDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.Referpro));
         private int lnNumDtos = Convert.ToInt32(EW_GLOBAL._GetVariable("wn_cAlbDtos"));
@@ -89,7 +87,7 @@ namespace gardenix.idatos.Negocio.Clases
         {
             string codmon = Convert.ToString(EW_GLOBAL._GetVariable("wc_moneda"));
             DataTable dttablaMoneda = new DataTable();
-            DB.SQLExec("SELECT * FROM " + DB.SQLDatabase(Diccionarios.Nombre_Bbdd.GESTION.ToString(), Diccionarios.Nombre_Tablas.MONEDA.ToString()) + " WHERE UPPER(nombre) = " + DB.SQLString(valor.ToUpper()), ref dttablaMoneda);
+            DB.SQLExec("SELECT * FROM " + DB.SQLDatabase("GESTION", "MONEDA") + " WHERE UPPER(nombre) = " + DB.SQLString(valor.ToUpper()), ref dttablaMoneda);
             if (dttablaMoneda != null && dttablaMoneda.Rows.Count > 0)
             {
                 codmon = dttablaMoneda.Rows[0]["CODIGO"].ToString().Trim();

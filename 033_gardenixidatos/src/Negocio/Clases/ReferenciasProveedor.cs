@@ -6,10 +6,8 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using gardenix.idatos.Negocio.Formularios;
 using brinoria.articulo;
 using brinoria.db;
-using brinoria.exception;
 using brinoria.@global;
 using brinoria.listados.Clases;
 
@@ -279,29 +277,29 @@ namespace gardenix.idatos.Negocio.Clases
                 var objImportManager = new ImportManager(null, codigoGuia, "REFERPRO");
                 objImportManager.SetDataRow(dataRowEnImportacion);
                 //Values
-                articulo = objImportManager.getValue("ARTICULO");
-                proveedor = objImportManager.getValue("PROVEEDOR");
+                articulo = objImportManager.getValue("ARTICULO", "");
+                proveedor = objImportManager.getValue("PROVEEDOR", "");
                 if(proveedor == null || string.IsNullOrEmpty(proveedor))
                 {
                     proveedor = proveedor_valdef;
                 }
                 try
                 {
-                    predeterminado = objImportManager.getValue("PREDET");
+                    predeterminado = objImportManager.getValue("PREDET", "");
                 }
                 catch
                 {
                 }
                 try
                 {
-                    talla = objImportManager.getValue("TALLA");
+                    talla = objImportManager.getValue("TALLA", "");
                 }
                 catch
                 {
                 }
                 try
                 {
-                    color = objImportManager.getValue("COLOR");
+                    color = objImportManager.getValue("COLOR", "");
                 }
                 catch
                 {
@@ -309,7 +307,7 @@ namespace gardenix.idatos.Negocio.Clases
 
                 try
                 {
-                    moneda = objImportManager.getValue("MONEDA");
+                    moneda = objImportManager.getValue("MONEDA", "");
                 }
                 catch
                 {

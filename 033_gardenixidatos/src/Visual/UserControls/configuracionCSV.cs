@@ -18,6 +18,9 @@ namespace gardenix.idatos.Visual.UserControls
     public partial class configuracionCSV : UserControl
     {
         #region Variables
+        // The other version's header-label template kind: this version's TipoPlantilla has none, so no
+        // template takes it.
+        private const int TipoPlantillaEtiquetasCabecera = -1;
         public string _Error_Message = string.Empty;
 
         private bool _bIsBinding = false;
@@ -173,7 +176,7 @@ namespace gardenix.idatos.Visual.UserControls
             this.ewcomboTipoPlantilla.Enabled = true;
             this.txtSelFichero._ReadOnly = false;
             this.txtSelFichero.Enabled = true;
-            if (_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.eUpdating && !string.IsNullOrEmpty(this.txtSelFichero._Text))
+            if (_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.EditandoRegistro && !string.IsNullOrEmpty(this.txtSelFichero._Text))
             {
                 this.txtSelFichero._ReadOnly = true;
                 this.txtSelFichero.Enabled = false;
@@ -242,9 +245,9 @@ namespace gardenix.idatos.Visual.UserControls
                     this.ewcomboTipoPlantilla.SelectedItem = ob;
                     // Header-label templates always use Agregar mode, and the user cannot change
                     // it.
-                    if (_PlantillaDatos._TIPO == (int)Negocio.Clases.TipoPlantilla.EtiquetasCabecera)
+                    if (_PlantillaDatos._TIPO == TipoPlantillaEtiquetasCabecera)
                     {
-                        this._PlantillaDatos._MODO = (int)ModoPlantilla.Agregar;
+                        this._PlantillaDatos._MODO = (int)ModoPlantilla.Importacion;
                         this.ewcomboModo.Enabled = false;
                     }
                 }
@@ -261,7 +264,7 @@ namespace gardenix.idatos.Visual.UserControls
             this.txtSelFichero.DataBindings.Add("_SafeFileName", _PlantillaDatos, "_Muestra", true);
             // For templates not being inserted or copied, this re-enables the mode and ticks the
             // header-row box, overriding the stored _PrimeraFilaDatos loaded above.
-            if (_PlantillaDatos._TIPO != (int)Negocio.Clases.TipoPlantilla.EtiquetasCabecera && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.eInserting && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.eCopy)
+            if (_PlantillaDatos._TIPO != TipoPlantillaEtiquetasCabecera && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 this.ewcomboModo.Enabled = true;
                 this.ewchkPrimeraFila.Checked = true;
@@ -383,14 +386,14 @@ namespace gardenix.idatos.Visual.UserControls
                 // Listeners are told of the new type after _TIPO is updated, so they read the new
                 // value.
                 TipoGuia?.Invoke(this, null);
-                if (_PlantillaDatos._TIPO == (int)Negocio.Clases.TipoPlantilla.EtiquetasCabecera)
+                if (_PlantillaDatos._TIPO == TipoPlantillaEtiquetasCabecera)
                 {
-                    this._PlantillaDatos._MODO = (int)ModoPlantilla.Agregar;
+                    this._PlantillaDatos._MODO = (int)ModoPlantilla.Importacion;
                     this.ewcomboModo.Enabled = false;
                 }
                 else
                 {
-                    if (_PlantillaDatos._Estado != ewMante._EstadosMantenimiento.eInserting && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.eCopy)
+                    if (_PlantillaDatos._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo && _PlantillaDatos._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
                     {
                         this.ewcomboModo.Enabled = true;
                         this.ewchkPrimeraFila.Checked = true;
@@ -398,7 +401,7 @@ namespace gardenix.idatos.Visual.UserControls
 
                     // Once a template exists (updating or copy), its type can no longer be
                     // changed.
-                    if(_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.eUpdating || _PlantillaDatos._Estado == ewMante._EstadosMantenimiento.eCopy)
+                    if(_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || _PlantillaDatos._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
                     {
                         this.ewcomboTipoPlantilla.Enabled = false;
                     }
@@ -418,7 +421,7 @@ namespace gardenix.idatos.Visual.UserControls
 
                 // Removing the sample file while editing drops all mapping lines and the file
                 // references, and the grid is refreshed to show the empty list.
-                if (_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.eEditing &&
+                if (_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.EditandoRegistro &&
                     string.IsNullOrWhiteSpace(strExcel) && _PlantillaDatos._Lineas != null && _PlantillaDatos._Lineas.Count > 0)
                 {
                     _PlantillaDatos._Lineas.Clear();
@@ -609,7 +612,7 @@ namespace gardenix.idatos.Visual.UserControls
         private void BloquearControlesConfiguracion(bool lbBloqueo)
         {
             this.ewcomboTipoPlantilla.Enabled = lbBloqueo;
-            if(_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.eUpdating || _PlantillaDatos._Estado == ewMante._EstadosMantenimiento.eCopy)
+            if(_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || _PlantillaDatos._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 this.ewcomboTipoPlantilla.Enabled = false;
             }
