@@ -43,6 +43,11 @@ namespace brinoria.interficies
         TraducePropertyName,
         desplegar_izquierda,
         izda,
-        sage
+        sage,
+        // Written from their callers in 033 (the data-exchange add-on's information pages and
+        // guide mapping page), which assign these in designer code.
+        Todas,
+        WebMap,
+        Sistema
     }
 }
