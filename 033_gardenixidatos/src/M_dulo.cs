@@ -111,7 +111,9 @@ namespace gardenix.idatos
 		public override bool _Load()
 		{
 			//Len de nuestra clave
-			int _len = EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.PERIODO);
+			// The key is an account code (the balancing account of the balance import, shown in an
+			// account box by inforadiSaldo), so its length is the account code's, wn_digitos.
+			int _len = EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.wn_digitos);
 
 			string _codEmpresa = "0";
 			// The key is "555", the company code zero-padded to _len - 7 digits, then "9999". For
