@@ -86,6 +86,7 @@ namespace Tests.GardenixIdatos
     {
         private readonly string _cRaiz = Path.Combine(Path.GetTempPath(), "t033_" + Guid.NewGuid().ToString("N"));
         private readonly string _cComunesAnterior = DB.DbComunes;
+        private readonly object _oServidorAnterior = EW_GLOBAL._GetVariable("wc_iniServidor");
 
         public GardenixIdatosModuloTests()
         {
@@ -99,6 +100,7 @@ namespace Tests.GardenixIdatos
         {
             DB._SQLEXEC_Before -= Cancelar;
             DB.DbComunes = _cComunesAnterior;
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_iniServidor", _oServidorAnterior);
             try { Directory.Delete(_cRaiz, true); } catch (IOException) { }
         }
 
