@@ -149,7 +149,7 @@ namespace gardenix.factucert.Visual.Forms
                             bool bIsSerieContable = !FACTUCERT.SerieNoCertificada(cSerieViejo);
                             bool bSerieCertificadaFacturaAnteriorAlta = FACTUCERT.SerieCertificadaFacturaAnteriorAlta(cSerieViejo, _dtFechaFactura.Value);
 
-                            ExtensionFacturaVenta oExtensionFDV = FunctionsFactuCert._ExtensionBaseDocumento(loDocumento);
+                            ExtensionFacturaVenta oExtensionFDV = FunctionsFactuCert._ExtensionBaseDocumento(loDocumento) as ExtensionFacturaVenta;
                             // A document created before certified invoicing was activated cannot
                             // be moved to a date on or after the activation date. In that case the
                             // dialog and the document go back to the invoice's initial date and

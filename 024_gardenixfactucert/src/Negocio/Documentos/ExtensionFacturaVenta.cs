@@ -1,0 +1,353 @@
+// Written from its callers (factucert.2.cs creates it for "facturaventa"; the invoice screens,
+// FunctionsFactuCert, EnviosBajaTerminalesVerifactu, frmModifDocuCertifVerifactu, TabDocAddonVenta,
+// UserControlAnadirXml and btOpcionesFacturaTicket use it), modelled on its delivery-note sibling
+// ExtensionAlbaranVenta, ExtensionFacturaCompra (AEAT state) and ModificacionTicketsCertificados
+// (certified-document change); only the members callers use.
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using brinoria.contabilidad;
+using brinoria.db;
+using brinoria.docsven;
+using brinoria.functions;
+using brinoria.@global;
+using brinoria.interficies;
+using gardenix.factucert.Negocio.Clases;
+using gardenix.factucert.Negocio.Enums;
+using gardenix.fendezo.Negocio.Clases;
+
+namespace gardenix.factucert.Negocio.Documentos
+{
+    /// <summary>
+    /// Clase para las facturas de ventas
+    /// </summary>
+    public class ExtensionFacturaVenta : ExtensionBaseFactura
+    {
+        private string _cKey = string.Empty;
+
+        private DateTime _dtFechaFacturaInicial;
+
+        // Set by the sales screen around cancelling a certified invoice.
+        public bool _lAnularFacturaCertificada;
+
+        public bool _lAnularFacturaCertificadaDejarBorrador;
+
+        public bool _lNoValidarSoloLectura;
+
+        /// <summary>
+        /// Parameters of the last cancellation XML, null until GenerarXmlAnulacion runs.
+        /// </summary>
+        public ParamGenerarXmlAnulacionFirmar _oParametrosGenerarXmlAnulacionFirmar { get; set; }
+
+        /// <summary>
+        /// AEAT state of the invoice, read from its accounting entry's extension.
+        /// </summary>
+        public CallaBex.S50.Modelos.Clases.EstadoAEATModelos _ModEstado { get; set; }
+
+        public override DatosAdicionalesBase _DatosAdicionales
+        {
+            get
+            {
+                // Reload when nothing is cached or the document's letter and number differ from
+                // the cached data, as the delivery note's invoice data does.
+                bool lRecargar = this._oDatosAdicionales == null || (_Documento._Letra + _Documento._Numero) != this._oDatosAdicionales._Numero;
+                if (this._oDatosAdicionales == null)
+                {
+                    this._oDatosAdicionales = new DatosAdicionalesFacturarAlbaran();
+                }
+                if (lRecargar)
+                {
+                    ((DatosAdicionalesFacturarAlbaran)this._oDatosAdicionales)._Load(_Documento._Empresa, _Documento._Letra + _Documento._Numero);
+                }
+                return this._oDatosAdicionales;
+            }
+        }
+
+        /// <summary>
+        /// Draft number the invoice was certified from.
+        /// </summary>
+        public string _Borrador
+        {
+            get { return _DatosAdicionales._Borrador ?? string.Empty; }
+        }
+
+        /// <summary>
+        /// Invoice date when the document was loaded.
+        /// </summary>
+        public DateTime _FechaFacturaInicial
+        {
+            get { return _dtFechaFacturaInicial; }
+        }
+
+        protected override int _LongMaxNumeroSerieCertificada
+        {
+            get { return 8; }
+        }
+
+        protected override bool _IsDocumentTBAI()
+        {
+            return _Documento?._TipoDocumento == eTipoDocumento.FacturaVenta;
+        }
+
+        public override bool _IsFacturaCERTIFICADA()
+        {
+            return _Documento != null && _DatosAdicionales._TipoCert == TipoDocCrearFactura.Certificada;
+        }
+
+        public override bool _IsFacturaCERTIFICADAEnviada()
+        {
+            return _IsFacturaCERTIFICADA() && _DatosAdicionales._Estado >= 2;
+        }
+
+        public override bool _Load(string tcEmpresa, string tcNumero, string tcLetra = "")
+        {
+            bool lb = base._Load(tcEmpresa, tcNumero, tcLetra);
+            if (lb && _eBeforeAfter == TipoExecute.After)
+            {
+                // The AEAT state is only re-read from the entry addon when the key changes.
+                if (_cKey != (tcEmpresa + tcNumero + tcLetra + _Documento._Asi))
+                {
+                    if (!String.IsNullOrEmpty(_Documento._Asi.Trim()) && _Documento._oAsiento is IAsientos)
+                        _ModEstado = _Documento._oAsiento._Addons[FACTUCERT._NombreAddOn]._ModEstado;
+                    else
+                        _ModEstado = CallaBex.S50.Modelos.Clases.EstadoAEATModelos.Nada;
+                    _cKey = tcEmpresa + tcNumero + tcLetra + _Documento._Asi;
+                }
+            }
+            _dtFechaFacturaInicial = _Documento._Cabecera._FechaFac;
+            return lb;
+        }
+
+        public override bool _Validar_Solo_Lectura()
+        {
+            // Read-only once loaded, unless the bypass flag is on, while the invoice is certified.
+            return _eBeforeAfter == TipoExecute.After && _Documento != null && !_lNoValidarSoloLectura && _IsFacturaCERTIFICADA();
+        }
+
+        /// <summary>
+        /// True when the invoice was dated before certified invoicing was activated and the new
+        /// date is on or after the activation date.
+        /// </summary>
+        public bool _ValidaCambioFechaDocumentoAnteriorActivacion(DateTime tdFechaNueva)
+        {
+            DateTime ldAlta = FACTUCERT._FactuCertConfig._Fec_Alta;
+            return _dtFechaFacturaInicial.Date < ldAlta.Date && tdFechaNueva.Date >= ldAlta.Date;
+        }
+
+        public void _ModificarFechaFacturaInicial(DateTime tdFecha)
+        {
+            _dtFechaFacturaInicial = tdFecha;
+        }
+
+        /// <summary>
+        /// Writes the date back to the invoice header without asking.
+        /// </summary>
+        public void _ActualizarFechaSinMensaje(DateTime tdFecha)
+        {
+            _Documento._Cabecera._FechaFac = tdFecha;
+        }
+
+        public override bool _ReCertificar(out string tcMensajeError)
+        {
+            string lcMensaje = "";
+            tcMensajeError = "";
+
+            bool lbOk = FunctionsFactuCert._MessageboxIncidenciasErrores(FunctionsFactuCert._ValidarConfiguracionCertificacion(), ref lcMensaje);
+            AsientosFacturasVentaGenerador loGenerador = lbOk ? ((obveVanFRA)_Documento)._ObtenerObjetoGeneradorAsientosFactura() : null;
+            if (lbOk)
+                lbOk = loGenerador != null && FunctionsFactuCert._MessageboxIncidenciasErrores(FunctionsFactuCert._ValidarReCertificacionFactura(loGenerador), ref lcMensaje);
+            if (!lbOk)
+                return false;
+
+            DatosAdicionalesBase loDatos = _DatosAdicionales;
+            DateTime ldHoraServidor = DB.SQLGetDateTime();
+            ParamGenerarXmlFirmar loParam = new ParamGenerarXmlFirmar()
+            {
+                _FechaHoraServidor = ldHoraServidor,
+                _TipoDocumentoCertificar = TipoDocumentoCertificar.Factura,
+                _Ejercicio = _Ejercicio,
+                _Empresa = _Documento._Empresa,
+                _NumDocumentoBorrador = _Documento._Letra + _Documento._Numero,
+                _NumDocumentoCertificado = _Documento._Letra + _Documento._Numero,
+                _AsientosFacturasVentaGenerador = loGenerador,
+                _Recertificacion = true,
+                // The stored certification time is kept, so the chain does not change.
+                _HoraCertificacion = loDatos._Hora ?? ldHoraServidor,
+                _Guid_Id = loDatos._Guid_id
+            };
+
+            lbOk = FunctionsFactuCert._GenerarXmlFirmar(loParam);
+            if (lbOk)
+            {
+                loDatos._TipoCert = TipoDocCrearFactura.Certificada;
+                loDatos._Estado = 1;
+                loDatos._TBAI = loParam._TBAI;
+                loDatos._QRTBAI = loParam._QRTBAI;
+                loDatos._Firma = loParam._Firma;
+                loDatos._Huella = loParam._Huella;
+                loDatos._TipoEnvio = loParam._TipoEnvio;
+                lbOk = ((DatosAdicionalesFacturarAlbaran)loDatos)._Save(_Documento._Empresa, _Documento._Letra + _Documento._Numero);
+                if (!lbOk)
+                    lcMensaje = loDatos._MensajeError;
+            }
+            else
+            {
+                lcMensaje = loParam._MensajeError;
+            }
+
+            if (!lbOk && !String.IsNullOrWhiteSpace(lcMensaje))
+                tcMensajeError = "Documento no certificado." + Environment.NewLine + Environment.NewLine + lcMensaje;
+            return lbOk;
+        }
+
+        /// <summary>
+        /// Builds and signs the cancellation XML of the certified invoice; on failure the reason
+        /// is left in _Mensaje_Error.
+        /// </summary>
+        public bool GenerarXmlAnulacion()
+        {
+            DatosAdicionalesBase loDatos = _DatosAdicionales;
+            _oParametrosGenerarXmlAnulacionFirmar = new ParamGenerarXmlAnulacionFirmar()
+            {
+                _Ejercicio = _Ejercicio,
+                _Empresa = _Documento._Empresa,
+                _NumDocumentoBorrador = loDatos._Borrador,
+                _NumDocumentoCertificado = _Documento._Letra + _Documento._Numero,
+                _oFactura = (obveVanFRA)_Documento,
+                _HoraCertificacion = DB.SQLGetDateTime(),
+                _DocuOrigenHoraCertificacion = loDatos._Hora,
+                _DocuOrigenTipoEnvio = loDatos._TipoEnvio,
+                _DocuOrigenHuella = loDatos._Huella,
+                _DocuOrigenFirma = loDatos._Firma,
+                _DocuOrigenTerminal = loDatos._Terminal,
+                _HuellaDocumentoAAnular = loDatos._HuellaDetalle,
+                _CuotaTotal = loDatos._CuotaTotal,
+                _ImporteTotal = loDatos._ImporteTotal,
+                _Guid_Id = loDatos._Guid_id
+            };
+
+            bool lbOk = FunctionsFactuCert._GenerarXmlAnulacionFirmar(_oParametrosGenerarXmlAnulacionFirmar);
+            if (!lbOk)
+                _Mensaje_Error = _oParametrosGenerarXmlAnulacionFirmar._MensajeError;
+            return lbOk;
+        }
+
+        /// <summary>
+        /// Registers a change to the company or customer details of the certified invoice: writes
+        /// the new data, generates and signs the XML and updates FCFACTUVEN; if a step fails, the
+        /// invoice gets its initial data back. tlMostrarMensajes shows the failure to the user.
+        /// </summary>
+        public bool _CertificarModificacionFactura(RegistroModFactura toRegistro, bool tlMostrarMensajes, string terminalBajaVerifactu = "")
+        {
+            _Mensaje_Error = String.Empty;
+            bool llResultado = toRegistro._ActualizarCambiosFacturaTicket(TipoDocumentoCertificar.Factura,
+                toRegistro._ModifDocuCertifVerifactuDatosIniciales, toRegistro._ModifDocuCertifVerifactu);
+
+            DatosModificablesFraCertifVerifactu oDatos = new DatosModificablesFraCertifVerifactu();
+            oDatos._RazonSocialEmpresa = toRegistro._ModifDocuCertifVerifactu.Razon_Social_Empresa;
+            oDatos._NombreEmpresa = toRegistro._ModifDocuCertifVerifactu.Nombre_Empresa;
+            oDatos._CifEmpresa = toRegistro._ModifDocuCertifVerifactu.NIF_Empresa;
+            oDatos._NombreCliente = toRegistro._ModifDocuCertifVerifactu.Nombre_Cliente;
+            oDatos._TipoIdentificacionFiscalCliente = (TipoIdentificacionFiscal)toRegistro._ModifDocuCertifVerifactu.Tipo_Identificacion_Fiscal;
+            oDatos._CifCliente = toRegistro._ModifDocuCertifVerifactu.NIF_Cliente;
+            oDatos._PaisCliente = toRegistro._ModifDocuCertifVerifactu.Pais_Cliente;
+
+            DateTime dtHoraServidor = DB.SQLGetDateTime();
+            ParamGenerarXmlFirmar loParam = new ParamGenerarXmlFirmar()
+            {
+                _FechaHoraServidor = dtHoraServidor,
+                _TipoDocumentoCertificar = TipoDocumentoCertificar.Factura,
+                _Ejercicio = _Ejercicio,
+                _Empresa = _Documento._Empresa,
+                _NumDocumentoBorrador = _Borrador,
+                _NumDocumentoCertificado = _Documento._Letra + _Documento._Numero,
+                _HoraCertificacion = dtHoraServidor,
+                _AsientosFacturasVentaGenerador = ((obveVanFRA)_Documento)._ObtenerObjetoGeneradorAsientosFactura(),
+                _RecertificacionVerifactu = true,
+                _DatosModificablesVerifactu = oDatos,
+                _TerminalParaEnvioBajaVerifactu = terminalBajaVerifactu
+            };
+
+            if (llResultado)
+                llResultado = FunctionsFactuCert._GenerarXmlFirmar(loParam);
+
+            string lcMensajeError = loParam._MensajeError;
+            if (llResultado)
+                llResultado = toRegistro._ActualizarRegistroFcFactuven(_Ejercicio, _Documento._Empresa, _Documento._Letra + _Documento._Numero, out lcMensajeError);
+
+            if (!llResultado)
+            {
+                _Mensaje_Error = lcMensajeError;
+                if (File.Exists(loParam._RutaFicheroXmlGenerado))
+                    File.Delete(loParam._RutaFicheroXmlGenerado);
+                toRegistro._RevertirCambiosFactura(toRegistro._ModifDocuCertifVerifactu, toRegistro._ModifDocuCertifVerifactuDatosIniciales);
+                if (tlMostrarMensajes)
+                    FUNCTIONS._MessageBox("No se ha podido crear el fichero XML de certificación de modificación de factura." + Environment.NewLine + Environment.NewLine +
+                        (string.IsNullOrWhiteSpace(lcMensajeError) ? "Error indeterminado." : lcMensajeError),
+                        "Modificación de documento certificado", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            return llResultado;
+        }
+
+        #region Métodos Evento
+
+        public void _CambiarEstadoRechazada()
+        {
+            ModificarDocumento("estado", 5);
+        }
+
+        public void _CambiarEstadoPendiente()
+        {
+            ModificarDocumento("estado", 1);
+        }
+
+        public void _CambiarToNoCertificado()
+        {
+            ModificarDocumento("tipo_cert", 0);
+        }
+
+        /// <summary>
+        /// Marca el estevericer correspondiente a este documento a listo para envio.
+        /// </summary>
+        public void MarcarEstvericerParaEnvio()
+        {
+            ModificarEstevericer("estado", 0, CondicionSql());
+        }
+
+        /// <summary>
+        /// Marca el estvericer correspondiente al idgt_fc pasado por parametro a listo para envio
+        /// </summary>
+        public void MarcarEstvericerParaEnvioPorIdFc(string idFc)
+        {
+            if (string.IsNullOrWhiteSpace(idFc))
+                return;
+            ModificarEstevericer("estado", 0, " WHERE ID_FC = " + DB.SQLString(idFc));
+        }
+
+        #endregion Métodos Evento
+
+        private string CondicionSql()
+        {
+            // Invoices are keyed in FACTUCERT by the letter joined in front of the number.
+            return String.Format(" WHERE EMPRESA = {0} AND EJERCICIO = {1} AND NUMERO = {2}",
+                DB.SQLString(_Documento._Empresa), DB.SQLString(_Ejercicio), DB.SQLString(_Documento._Letra + _Documento._Numero));
+        }
+
+        private void ModificarDocumento(string tcCampo, int tnValor)
+        {
+            if (_Documento == null)
+                return;
+            DB.SQLExec("UPDATE " + DB.SQLDatabase(FACTUCERT._NombreAddOn, "FCFACTUVEN") + " SET " + tcCampo + " = " + DB.SQLString(tnValor) + CondicionSql());
+            // The cached data is read again on next use.
+            _oDatosAdicionales = null;
+        }
+
+        private void ModificarEstevericer(string tcCampo, int tnValor, string tcCondicion)
+        {
+            if (_Documento == null)
+                return;
+            DB.SQLExec("UPDATE " + DB.SQLDatabase(FACTUCERT._NombreAddOn, "ESTVERICER") + " SET " + tcCampo + " = " + DB.SQLString(tnValor) + tcCondicion);
+        }
+    }
+}
