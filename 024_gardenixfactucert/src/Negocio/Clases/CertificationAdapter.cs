@@ -716,11 +716,11 @@ namespace gardenix.factucert.Negocio.Clases
             if (lnComuni_c == 3 && !lbNifExtranjero)
             {
                 // si es IGIC = Canarias, verificamos si es factura rectificativa o ventas normales a no establecidos
-                if (TipoOperacionFactura == eTipoOperacionEmitidasSII._Canarias_IGIC)
+                if (TipoOperacionFactura == eTipoOperacionEmitidasSII.NacionalNoSujeta)
                 {
                     ClaveRegimenEspecialOTrascendencia = "01"; return;
                 }
-                else if (operacion.Equals(2) && TipoOperacionFactura == eTipoOperacionEmitidasSII._RectificativaCanarias_PI)
+                else if (operacion.Equals(2) && TipoOperacionFactura == eTipoOperacionEmitidasSII.NacionalSujetaNoExenta)
                 {
                     // Operation 2 takes key 11 when there is an income tax retention or the
                     // territory is 5, and 12 otherwise; the same rule is repeated further down.
@@ -854,7 +854,7 @@ namespace gardenix.factucert.Negocio.Clases
                         ClaveRegimenEspecialOTrascendencia = "10";
                         break;
                     case 7:
-                        if (TipoOperacionFactura == eTipoOperacionEmitidasSII._Rectificativa_S1)
+                        if (TipoOperacionFactura == eTipoOperacionEmitidasSII.NacionalSujetaNoExenta)
                         {
                             ClaveRegimenEspecialOTrascendencia = "02";
                         }
@@ -1273,19 +1273,19 @@ namespace gardenix.factucert.Negocio.Clases
         {
             // Ordinary subject operations and the three rectifying types count as subject; IGIC
             // Canary operations count as not subject in EsNoSujeta.
-            bool lbEsSujeta = tipoOpIva == eTipoOperacionEmitidasSII._Sujeta ||
-                tipoOpIva == eTipoOperacionEmitidasSII._Rectificativa_S1 ||
-                tipoOpIva == eTipoOperacionEmitidasSII._Rectificativa_I0
-                || tipoOpIva == eTipoOperacionEmitidasSII._RectificativaCanarias_PI;
+            bool lbEsSujeta = tipoOpIva == eTipoOperacionEmitidasSII.NacionalSujetaNoExenta ||
+                tipoOpIva == eTipoOperacionEmitidasSII.NacionalSujetaNoExenta ||
+                tipoOpIva == eTipoOperacionEmitidasSII.NacionalSujetaNoExenta
+                || tipoOpIva == eTipoOperacionEmitidasSII.NacionalSujetaNoExenta;
 
             return lbEsSujeta;
         }
 
         protected bool EsNoSujeta(eTipoOperacionEmitidasSII tipoOpIva)
         {
-            bool lbEsNoSujeta = tipoOpIva == eTipoOperacionEmitidasSII._NoSujeta
-                || tipoOpIva == eTipoOperacionEmitidasSII._NoSujeta_ART7
-                || tipoOpIva == eTipoOperacionEmitidasSII._Canarias_IGIC;
+            bool lbEsNoSujeta = tipoOpIva == eTipoOperacionEmitidasSII.NacionalNoSujeta
+                || tipoOpIva == eTipoOperacionEmitidasSII.NacionalNoSujeta
+                || tipoOpIva == eTipoOperacionEmitidasSII.NacionalNoSujeta;
 
             return lbEsNoSujeta;
         }

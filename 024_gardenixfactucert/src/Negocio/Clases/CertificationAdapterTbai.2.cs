@@ -754,10 +754,10 @@ namespace gardenix.factucert.Negocio.Clases
                     var TipoOperacionSII = ObtenerTipoOperacionFactura(XML_generator_parameters.NumDocumentoBorrador, ivaFactura._Codigo);
 
                     // For a European customer, a delivery on an exempt services VAT type is
-                    // treated as SujetasOpEx.
-                    if (TipoOperacionSII == eTipoOperacionEmitidasSII.Entrega &&
+                    // treated as ComunitariaNoSujeta.
+                    if (TipoOperacionSII == eTipoOperacionEmitidasSII.NacionalSujetaNoExenta &&
                         tipoNacionalidad == 2 && ivaFactura._IvaServicios && ivaFactura._IvaExento)
-                        TipoOperacionSII = eTipoOperacionEmitidasSII.SujetasOpEx;
+                        TipoOperacionSII = eTipoOperacionEmitidasSII.ComunitariaNoSujeta;
 
 
                     this.GenerateTrace($"ExportadorFactuCertXML.GenerateTicketBaiDataInternal: TipoOperacionSII obtenido para IVA {ivaFactura._Codigo} -> {TipoOperacionSII.ToString()}", "");
@@ -821,16 +821,16 @@ namespace gardenix.factucert.Negocio.Clases
                     bool isSujetaBienesPredeterminado = (opSII == 32 || opSII == 34) && isTipoFacturaPredeterminado && isTipoIVASujetaBienes;
                     muestraDetalleC = isNoSujetaBienesF1NOID || isSujetaServiciosPredeterminado || isSujetaBienesPredeterminado;
 
-                    // Service provision, or SujetasOpEx with SIICANOSU equal to 4, is reported as
+                    // Service provision, or ComunitariaNoSujeta with SIICANOSU equal to 4, is reported as
                     // non-subject even where the operation kind says otherwise.
-                    bool isOperacionNoSujeta = TipoOperacionSII == eTipoOperacionEmitidasSII.PrestacionServicios ||
-                        (TipoOperacionSII == eTipoOperacionEmitidasSII.SujetasOpEx && Convert.ToInt16(rowFacturVen["SIICANOSU"]) == 4);
+                    bool isOperacionNoSujeta = TipoOperacionSII == eTipoOperacionEmitidasSII.ExtracomunitariaNoSujeta ||
+                        (TipoOperacionSII == eTipoOperacionEmitidasSII.ComunitariaNoSujeta && Convert.ToInt16(rowFacturVen["SIICANOSU"]) == 4);
 
                     // SEGÚN https://sede.agenciatributaria.gob.es/Sede/iva/sistema-suministro-inmediato-informacion/formato-facturacion/determinacion-tipo-desglose-factura-informacion/tipo-desglose.html
                     // Deberá distinguirse el tipo de operación realizada según el tipo de cliente
                     bool isDesgloseFactura =
                         ((String.IsNullOrEmpty(coddestinatario) || !coddestinatario.StartsWith("N")) &&
-                         (TipoOperacionSII == eTipoOperacionEmitidasSII.NoSujeta || TipoOperacionSII == eTipoOperacionEmitidasSII.Excenta || TipoOperacionSII == eTipoOperacionEmitidasSII.Entrega) &&
+                         (TipoOperacionSII == eTipoOperacionEmitidasSII.NacionalNoSujeta || TipoOperacionSII == eTipoOperacionEmitidasSII.NacionalSujetaExenta || TipoOperacionSII == eTipoOperacionEmitidasSII.NacionalSujetaNoExenta) &&
                          !isTipoIVASujetaOPNoNI && !muestraDetalleB)
                         || muestraDetalleC
                         || ((codTipoIDFiscal == 1 || codTipoIDFiscal == 0 || codTipoIDFiscal == 7) && isExtranjero)
@@ -859,7 +859,7 @@ namespace gardenix.factucert.Negocio.Clases
                             ticketBaiCom.Factura.TipoDesglose.Item_DesgloseFacturaType = new DesgloseFacturaTypeCom();
                         }
 
-                        if (TipoOperacionSII != eTipoOperacionEmitidasSII.NoSujeta && !isNoSujetaBienesF1NOID && !isOperacionNoSujeta
+                        if (TipoOperacionSII != eTipoOperacionEmitidasSII.NacionalNoSujeta && !isNoSujetaBienesF1NOID && !isOperacionNoSujeta
                             || isSujetaServiciosPredeterminado
                             || isSujetaBienesPredeterminado)
                         {
@@ -870,7 +870,7 @@ namespace gardenix.factucert.Negocio.Clases
                                 ticketBaiCom.Factura.TipoDesglose.Item_DesgloseFacturaType.Sujeta = new SujetaTypeCom();
                             }
 
-                            if (TipoOperacionSII == eTipoOperacionEmitidasSII.Excenta || TipoOperacionSII == eTipoOperacionEmitidasSII.PrestacionServOpEx)
+                            if (TipoOperacionSII == eTipoOperacionEmitidasSII.NacionalSujetaExenta || TipoOperacionSII == eTipoOperacionEmitidasSII.ComunitariaSujetaExenta)
                             {
                                 if (!isSujetaServiciosPredeterminado && !isSujetaBienesPredeterminado)
                                 {
@@ -1034,7 +1034,7 @@ namespace gardenix.factucert.Negocio.Clases
                             ticketBaiCom.Factura.TipoDesglose.Item_DesgloseTipoOperacionType = new DesgloseTipoOperacionTypeCom();
                         }
 
-                        if ((TipoOperacionSII == eTipoOperacionEmitidasSII.PrestacionServicios && !NifClienteEsEspecialOperaciones(coddestinatario)
+                        if ((TipoOperacionSII == eTipoOperacionEmitidasSII.ExtracomunitariaNoSujeta && !NifClienteEsEspecialOperaciones(coddestinatario)
                             || ivaFactura._IvaServicios
                             || isIVASujetaOPNo || isNoSujetaServiciosRazonSocial || isExportacionNoJorfTipoOperacion02) && !isNoSujetaBienesRazonSocial)
                         {
@@ -1043,7 +1043,7 @@ namespace gardenix.factucert.Negocio.Clases
                                 ticketBaiCom.Factura.TipoDesglose.Item_DesgloseTipoOperacionType.PrestacionServicios = new PrestacionServiciosCom();
                             }
 
-                            if ((TipoOperacionSII != eTipoOperacionEmitidasSII.NoSujeta && TipoOperacionSII != eTipoOperacionEmitidasSII.SujetasOpEx) && isTipoIVASujetaOPNoNI && !isNoSujetaServiciosRazonSocial && !isOperacionNoSujeta
+                            if ((TipoOperacionSII != eTipoOperacionEmitidasSII.NacionalNoSujeta && TipoOperacionSII != eTipoOperacionEmitidasSII.ComunitariaNoSujeta) && isTipoIVASujetaOPNoNI && !isNoSujetaServiciosRazonSocial && !isOperacionNoSujeta
                                 || isExportacionNoJorfTipoOperacion02)
                             {
                                 // SUJETAS
@@ -1051,8 +1051,8 @@ namespace gardenix.factucert.Negocio.Clases
                                 {
                                     ticketBaiCom.Factura.TipoDesglose.Item_DesgloseTipoOperacionType.PrestacionServicios.Sujeta = new SujetaTypeCom();
                                 }
-                                if (TipoOperacionSII == eTipoOperacionEmitidasSII.Excenta || TipoOperacionSII == eTipoOperacionEmitidasSII.EntregaOpEx ||
-                                    TipoOperacionSII == eTipoOperacionEmitidasSII.PrestacionServOpEx)
+                                if (TipoOperacionSII == eTipoOperacionEmitidasSII.NacionalSujetaExenta || TipoOperacionSII == eTipoOperacionEmitidasSII.ExtracomunitariaSujetaExenta ||
+                                    TipoOperacionSII == eTipoOperacionEmitidasSII.ComunitariaSujetaExenta)
                                 {
                                     if (rowFacturVen["SIIEXENTA"] == null || String.IsNullOrWhiteSpace(rowFacturVen["SIIEXENTA"].ToString()))
                                     {
@@ -1192,8 +1192,8 @@ namespace gardenix.factucert.Negocio.Clases
                                 ticketBaiCom.Factura.TipoDesglose.Item_DesgloseTipoOperacionType.Entrega = new EntregaCom();
                             }
 
-                            if ((TipoOperacionSII == eTipoOperacionEmitidasSII.Entrega || TipoOperacionSII == eTipoOperacionEmitidasSII.Excenta ||
-                                 TipoOperacionSII == eTipoOperacionEmitidasSII.EntregaOpEx || TipoOperacionSII == eTipoOperacionEmitidasSII.PrestacionServOpEx)
+                            if ((TipoOperacionSII == eTipoOperacionEmitidasSII.NacionalSujetaNoExenta || TipoOperacionSII == eTipoOperacionEmitidasSII.NacionalSujetaExenta ||
+                                 TipoOperacionSII == eTipoOperacionEmitidasSII.ExtracomunitariaSujetaExenta || TipoOperacionSII == eTipoOperacionEmitidasSII.ComunitariaSujetaExenta)
                                 && !isNoSujetaBienesRazonSocial)
                             {
                                 // SUJETAS 01
@@ -1201,8 +1201,8 @@ namespace gardenix.factucert.Negocio.Clases
                                 {
                                     ticketBaiCom.Factura.TipoDesglose.Item_DesgloseTipoOperacionType.Entrega.Sujeta = new SujetaTypeCom();
                                 }
-                                if ((TipoOperacionSII != eTipoOperacionEmitidasSII.Entrega && (isEuropa || isExtranjero || NifClienteEsEspecialOperaciones(coddestinatario))) ||
-                                    (!isEuropa && !isExtranjero && !NifClienteEsEspecialOperaciones(coddestinatario) && TipoOperacionSII == eTipoOperacionEmitidasSII.PrestacionServOpEx))
+                                if ((TipoOperacionSII != eTipoOperacionEmitidasSII.NacionalSujetaNoExenta && (isEuropa || isExtranjero || NifClienteEsEspecialOperaciones(coddestinatario))) ||
+                                    (!isEuropa && !isExtranjero && !NifClienteEsEspecialOperaciones(coddestinatario) && TipoOperacionSII == eTipoOperacionEmitidasSII.ComunitariaSujetaExenta))
                                 {
                                     if (rowFacturVen["SIIEXENTA"] == null || String.IsNullOrWhiteSpace(rowFacturVen["SIIEXENTA"].ToString()))
                                     {

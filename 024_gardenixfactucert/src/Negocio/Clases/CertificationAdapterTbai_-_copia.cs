@@ -424,7 +424,7 @@ namespace gardenix.factucert.Negocio.Clases
                         // further down. esOddsr390 is always false here, so it never changes this
                         // test.
                         if ((string.IsNullOrWhiteSpace(nifCliente) || !nifCliente.StartsWith("N")) &&
-                           ((tipoOp == eTipoOperacionEmitidasSII.oOperacionInterioresNoSujetoCausas || tipoOp == eTipoOperacionEmitidasSII.OE || tipoOp == eTipoOperacionEmitidasSII.OI) && !esOddsr390) ||
+                           ((tipoOp == eTipoOperacionEmitidasSII.NacionalNoSujeta || tipoOp == eTipoOperacionEmitidasSII.ExtracomunitariaSujetaExenta || tipoOp == eTipoOperacionEmitidasSII.ComunitariaSujetaExenta) && !esOddsr390) ||
                            string.IsNullOrEmpty(nifCliente))
                         {
                             //Si necesita desglose dual, no soportado: Marcar error y return
@@ -434,12 +434,12 @@ namespace gardenix.factucert.Negocio.Clases
                             if (ticket.Factura.TipoDesglose.Item_DesgloseFacturaType == null)
                             ticket.Factura.TipoDesglose.Item_DesgloseFacturaType = new DesgloseFacturaTypeCom();
 
-                            if (tipoOp != eTipoOperacionEmitidasSII.oOperacionInterioresNoSujetoCausas)
+                            if (tipoOp != eTipoOperacionEmitidasSII.NacionalNoSujeta)
                             {
                                 var ticketSujeta = ticket.Factura.TipoDesglose.Item_DesgloseFacturaType;
                                 if (ticketSujeta.Sujeta == null) ticketSujeta.Sujeta = new SujetaTypeCom();
 
-                                if (tipoOp == eTipoOperacionEmitidasSII.OE)
+                                if (tipoOp == eTipoOperacionEmitidasSII.ExtracomunitariaSujetaExenta)
                                 {
                                     // With no TBEXENTA data, an exempt row uses cause "E6" and the
                                     // base from the IVA JSON. Otherwise causes and bases are taken
@@ -571,9 +571,9 @@ namespace gardenix.factucert.Negocio.Clases
                             if (ticket.Factura.TipoDesglose.Item_DesgloseTipoOperacionType == null)
                             ticket.Factura.TipoDesglose.Item_DesgloseTipoOperacionType = new DesgloseTipoOperacionTypeCom();
 
-                            // Services are used when the operation is OddSR390 or the ticket is
+                            // Services are used when the operation is ComunitariaNoSujeta (reverse charge) or the ticket is
                             // flagged DEV_IS. Every other row goes to delivery of goods.
-                            if (tipoOp == eTipoOperacionEmitidasSII.OddSR390 || this.ObtenerSiiIva303Ticket(datosTicket, "DEV_IS"))
+                            if (tipoOp == eTipoOperacionEmitidasSII.ComunitariaNoSujeta || this.ObtenerSiiIva303Ticket(datosTicket, "DEV_IS"))
                             {
                                 //PrestacionServicio
                                 if (ticket.Factura.TipoDesglose.Item_DesgloseTipoOperacionType.PrestacionServicios == null)
@@ -583,13 +583,13 @@ namespace gardenix.factucert.Negocio.Clases
                                 // NifClienteEsEspecialOperaciones and the operation is neither
                                 // non-subject nor INCV. Everything else is reported as non-subject
                                 // services taken from TBNOSUJE.
-                                if (tipoOp != eTipoOperacionEmitidasSII.oOperacionInterioresNoSujetoCausas && tipoOp != eTipoOperacionEmitidasSII.INCV && this.NifClienteEsEspecialOperaciones(nifCliente))
+                                if (tipoOp != eTipoOperacionEmitidasSII.NacionalNoSujeta && tipoOp != eTipoOperacionEmitidasSII.NacionalNoSujeta && this.NifClienteEsEspecialOperaciones(nifCliente))
                                 {
 
                                     if (ticket.Factura.TipoDesglose.Item_DesgloseTipoOperacionType.PrestacionServicios.Sujeta == null)
                                     ticket.Factura.TipoDesglose.Item_DesgloseTipoOperacionType.PrestacionServicios.Sujeta = new SujetaTypeCom();
 
-                                    if (tipoOp == eTipoOperacionEmitidasSII.OE)
+                                    if (tipoOp == eTipoOperacionEmitidasSII.ExtracomunitariaSujetaExenta)
                                     {
                                         if (rowTiquet["TBEXENTA"] == null || string.IsNullOrWhiteSpace(rowTiquet["TBEXENTA"].ToString()))
                                         {
@@ -703,7 +703,7 @@ namespace gardenix.factucert.Negocio.Clases
                                 // Only these four operation types go into the subject part of the
                                 // goods breakdown. All others are reported as non-subject goods
                                 // taken from TBNOSUJE.
-                                if (tipoOp == eTipoOperacionEmitidasSII.OE || tipoOp == eTipoOperacionEmitidasSII.oOperacionInterioresCondicionesVC || tipoOp == eTipoOperacionEmitidasSII.oOperacionInterioresSujetoExento || tipoOp == eTipoOperacionEmitidasSII.OI)
+                                if (tipoOp == eTipoOperacionEmitidasSII.ExtracomunitariaSujetaExenta || tipoOp == eTipoOperacionEmitidasSII.NacionalSujetaExenta || tipoOp == eTipoOperacionEmitidasSII.NacionalSujetaExenta || tipoOp == eTipoOperacionEmitidasSII.ComunitariaSujetaExenta)
                                 {
                                     if (ticket.Factura.TipoDesglose.Item_DesgloseTipoOperacionType.Entrega.Sujeta == null)
                                     ticket.Factura.TipoDesglose.Item_DesgloseTipoOperacionType.Entrega.Sujeta = new SujetaTypeCom();
@@ -713,7 +713,7 @@ namespace gardenix.factucert.Negocio.Clases
                                     // not "OI", or the ID does not pass and the operation is
                                     // subject-exempt. All other rows in this branch go to the
                                     // taxed part.
-                                    if ((tipoOp != eTipoOperacionEmitidasSII.OI && this.NifClienteEsEspecialOperaciones(nifCliente)) || (!this.NifClienteEsEspecialOperaciones(nifCliente) && tipoOp == eTipoOperacionEmitidasSII.oOperacionInterioresSujetoExento))
+                                    if ((tipoOp != eTipoOperacionEmitidasSII.ComunitariaSujetaExenta && this.NifClienteEsEspecialOperaciones(nifCliente)) || (!this.NifClienteEsEspecialOperaciones(nifCliente) && tipoOp == eTipoOperacionEmitidasSII.NacionalSujetaExenta))
                                     {
                                         if (rowTiquet["TBEXENTA"] == null || string.IsNullOrWhiteSpace(rowTiquet["TBEXENTA"].ToString()))
                                         {

@@ -878,7 +878,7 @@ namespace gardenix.factucert.Negocio.Clases
                     // A regime key that does not parse leaves the enum at its default value.
                     Enum.TryParse("Item" + claveRegimen, out IdOperacionesTrascendenciaTributariaEnum outIdOperacionesTrascenTributaria);
 
-                    eTipoOperacionEmitidasSII tipoOperacionSii = eTipoOperacionEmitidasSII.NoExisteTipoOperacion;
+                    eTipoOperacionEmitidasSII tipoOperacionSii = eTipoOperacionEmitidasSII.Ninguna;
 
                     if (XML_generator_parameters.TratamientoAutofactura)
                     {
@@ -890,10 +890,10 @@ namespace gardenix.factucert.Negocio.Clases
                         tipoOperacionSii = ObtenerTipoOperacionFactura(ObtenerNumBorradorOrNumCertificada(XML_generator_parameters), iva._Codigo);
 
                     #region ZI-ZE-ZS-ZU-ED-EX antes UE o NE
-                    if (tipoOperacionSii == eTipoOperacionEmitidasSII.EntregasIntracomunitarias
+                    if (tipoOperacionSii == eTipoOperacionEmitidasSII.ComunitariaSujetaExenta
                         && clienteProveedor.TipoNacionalidad == 2 && iva._IvaServicios && iva._IvaExento)
                     {
-                        tipoOperacionSii = eTipoOperacionEmitidasSII.IvaServicios_UE;
+                        tipoOperacionSii = eTipoOperacionEmitidasSII.ComunitariaNoSujeta;
                     }
                     #endregion ZI-ZE-ZS-ZU-ED-EX
 
@@ -952,16 +952,16 @@ namespace gardenix.factucert.Negocio.Clases
 
                     bool apto_IVANOSUJETO = false;
 
-                    if (tipoOperacionSii == eTipoOperacionEmitidasSII.NoSujetaCertificacionesObraAAPP
-                        || (tipoOperacionSii == eTipoOperacionEmitidasSII.IvaServicios_UE && datosFacturaRow.Siicanosu.Equals(4)))
+                    if (tipoOperacionSii == eTipoOperacionEmitidasSII.ExtracomunitariaNoSujeta
+                        || (tipoOperacionSii == eTipoOperacionEmitidasSII.ComunitariaNoSujeta && datosFacturaRow.Siicanosu.Equals(4)))
                     {
                         apto_IVANOSUJETO = true;
                     }
 
                     bool esTipoSinNifValido = (string.IsNullOrEmpty(nifCliente_NORMAL) || !nifCliente_NORMAL.StartsWith("N"))
-                        && (tipoOperacionSii == eTipoOperacionEmitidasSII.OperacionesNoSujetasIVA
-                            || tipoOperacionSii == eTipoOperacionEmitidasSII.IvaServicios_NoUE
-                            || tipoOperacionSii == eTipoOperacionEmitidasSII.EntregasIntracomunitarias)
+                        && (tipoOperacionSii == eTipoOperacionEmitidasSII.NacionalNoSujeta
+                            || tipoOperacionSii == eTipoOperacionEmitidasSII.ExtracomunitariaSujetaExenta
+                            || tipoOperacionSii == eTipoOperacionEmitidasSII.ComunitariaSujetaExenta)
                         && !clienteEsExtraUEoValidoNIF && !isCertPartSujeta;
 
                     bool esDestinatarioSinNifValido = ((tipoIdentificador == 1 || tipoIdentificador == 0 || tipoIdentificador == 7) && esClienteIntracomunitario)
@@ -975,9 +975,9 @@ namespace gardenix.factucert.Negocio.Clases
                     {
                         if (!clienteEsPAT || (!(esClienteExtracomunitario || esClienteIntracomunitario) && (!esClienteNacional || !nifCliente_NORMAL.StartsWith("N"))))
                         {
-                            if ((tipoOperacionSii != eTipoOperacionEmitidasSII.OperacionesNoSujetasIVA && !isCertPartSinDestinatario && !apto_IVANOSUJETO) || isCertPartSujOpEntBie || isCertPartNoSujOpEntBie)
+                            if ((tipoOperacionSii != eTipoOperacionEmitidasSII.NacionalNoSujeta && !isCertPartSinDestinatario && !apto_IVANOSUJETO) || isCertPartSujOpEntBie || isCertPartNoSujOpEntBie)
                             {
-                                if (tipoOperacionSii == eTipoOperacionEmitidasSII.IvaServicios_NoUE || tipoOperacionSii == eTipoOperacionEmitidasSII.Exentas)
+                                if (tipoOperacionSii == eTipoOperacionEmitidasSII.ExtracomunitariaSujetaExenta || tipoOperacionSii == eTipoOperacionEmitidasSII.NacionalSujetaExenta)
                                 {
                                     if (!isCertPartSujOpEntBie && !isCertPartNoSujOpEntBie)
                                     {
@@ -1128,15 +1128,15 @@ namespace gardenix.factucert.Negocio.Clases
                         }
                     }
 
-                    if (((tipoOperacionSii == eTipoOperacionEmitidasSII.NoSujetaCertificacionesObraAAPP && !NifClienteEsEspecialOperaciones(nifCliente_NORMAL)) || iva._IvaServicios
+                    if (((tipoOperacionSii == eTipoOperacionEmitidasSII.ExtracomunitariaNoSujeta && !NifClienteEsEspecialOperaciones(nifCliente_NORMAL)) || iva._IvaServicios
                         || tieneReglaEspecialObra || isCertPartSujOpEntBienes || isServiciosObra) && !isCertPartSujOpEntServ)
                     {
                         //Servicios
-                        if ((tipoOperacionSii != eTipoOperacionEmitidasSII.OperacionesNoSujetasIVA && clienteEsExtraUEoValidoNIF && !isCertPartSujOpEntBienes && !apto_IVANOSUJETO) || isServiciosObra)
+                        if ((tipoOperacionSii != eTipoOperacionEmitidasSII.NacionalNoSujeta && clienteEsExtraUEoValidoNIF && !isCertPartSujOpEntBienes && !apto_IVANOSUJETO) || isServiciosObra)
                         {
-                            if (tipoOperacionSii == eTipoOperacionEmitidasSII.IvaServicios_NoUE
-                                || tipoOperacionSii == eTipoOperacionEmitidasSII.NoEsExentaUE
-                                || tipoOperacionSii == eTipoOperacionEmitidasSII.Exentas)
+                            if (tipoOperacionSii == eTipoOperacionEmitidasSII.ExtracomunitariaSujetaExenta
+                                || tipoOperacionSii == eTipoOperacionEmitidasSII.ComunitariaSujetaExenta
+                                || tipoOperacionSii == eTipoOperacionEmitidasSII.NacionalSujetaExenta)
                             {
                                 if (string.IsNullOrWhiteSpace(datosFacturaRow.Siiexenta))
                                 {
@@ -1281,17 +1281,17 @@ namespace gardenix.factucert.Negocio.Clases
                     }
                     else
                     {
-                        bool esTipoEntregaBienes = tipoOperacionSii == eTipoOperacionEmitidasSII.IvaServicios_NoUE
-                            || tipoOperacionSii == eTipoOperacionEmitidasSII.NoEsExentaUE
-                            || tipoOperacionSii == eTipoOperacionEmitidasSII.Exentas
-                            || tipoOperacionSii == eTipoOperacionEmitidasSII.EntregasIntracomunitarias;
+                        bool esTipoEntregaBienes = tipoOperacionSii == eTipoOperacionEmitidasSII.ExtracomunitariaSujetaExenta
+                            || tipoOperacionSii == eTipoOperacionEmitidasSII.ComunitariaSujetaExenta
+                            || tipoOperacionSii == eTipoOperacionEmitidasSII.NacionalSujetaExenta
+                            || tipoOperacionSii == eTipoOperacionEmitidasSII.ComunitariaSujetaExenta;
 
                         if (esTipoEntregaBienes && !isCertPartSujOpEntServ)
                         {
                             bool esNifEspecial = NifClienteEsEspecialOperaciones(nifCliente_NORMAL);
 
-                            if ((tipoOperacionSii != eTipoOperacionEmitidasSII.EntregasIntracomunitarias && (esClienteExtracomunitario || esClienteIntracomunitario || esNifEspecial))
-                                || (!esClienteExtracomunitario && !esClienteIntracomunitario && !esNifEspecial && tipoOperacionSii == eTipoOperacionEmitidasSII.Exentas))
+                            if ((tipoOperacionSii != eTipoOperacionEmitidasSII.ComunitariaSujetaExenta && (esClienteExtracomunitario || esClienteIntracomunitario || esNifEspecial))
+                                || (!esClienteExtracomunitario && !esClienteIntracomunitario && !esNifEspecial && tipoOperacionSii == eTipoOperacionEmitidasSII.NacionalSujetaExenta))
                             {
                                 //CASO CLIENTES IVA exento en factura
                                 if (string.IsNullOrWhiteSpace(datosFacturaRow.Siiexenta))

@@ -485,11 +485,11 @@ namespace gardenix.factucert.Negocio.Clases
                     // not start with "N" and the operation is self-billing income, not subject or
                     // exempt. esFecAutoFrIngreso is always false here, so that part of the test
                     // never excludes anything.
-                    if ((String.IsNullOrWhiteSpace(checkNIFForeign) || !checkNIFForeign.StartsWith("N")) && ((tipoOperacionIva == brinoria.contabilidad.eTipoOperacionEmitidasSII.AFIngreso || tipoOperacionIva == brinoria.contabilidad.eTipoOperacionEmitidasSII.NoSujeta || tipoOperacionIva == brinoria.contabilidad.eTipoOperacionEmitidasSII.Exenta) && !esFecAutoFrIngreso) || String.IsNullOrEmpty(checkNIFForeign))
+                    if ((String.IsNullOrWhiteSpace(checkNIFForeign) || !checkNIFForeign.StartsWith("N")) && ((tipoOperacionIva == brinoria.contabilidad.eTipoOperacionEmitidasSII.ComunitariaSujetaExenta || tipoOperacionIva == brinoria.contabilidad.eTipoOperacionEmitidasSII.NacionalNoSujeta || tipoOperacionIva == brinoria.contabilidad.eTipoOperacionEmitidasSII.NacionalSujetaExenta) && !esFecAutoFrIngreso) || String.IsNullOrEmpty(checkNIFForeign))
                     {
                         switch (tipoOperacionIva)
                         {
-                            case brinoria.contabilidad.eTipoOperacionEmitidasSII.NoSujeta:
+                            case brinoria.contabilidad.eTipoOperacionEmitidasSII.NacionalNoSujeta:
                                 {
                                     foreach (DetalleCom detalle in Tickets_GenerarDetalleIvaNoSujeto(row_cert))
                                     {
@@ -501,7 +501,7 @@ namespace gardenix.factucert.Negocio.Clases
                                     }
                                     break;
                                 }
-                            case brinoria.contabilidad.eTipoOperacionEmitidasSII.Exenta:
+                            case brinoria.contabilidad.eTipoOperacionEmitidasSII.NacionalSujetaExenta:
                                 {
                                     foreach (DetalleCom detalle in Tickets_GenerarDetalleParaIvaSujetoExento(row_cert, baseIVaList, i, ivArt._Tipo.Equals(brinoria.articulo.eTipoIVA.Exento)))
                                     {
@@ -527,13 +527,13 @@ namespace gardenix.factucert.Negocio.Clases
                                 }
                         }
                     }
-                    else if (tipoOperacionIva == brinoria.contabilidad.eTipoOperacionEmitidasSII.InversionSujetoPasivo || ObtenerSiiIva303Ticket(datosTicket, "DEV_IS"))
+                    else if (tipoOperacionIva == brinoria.contabilidad.eTipoOperacionEmitidasSII.ComunitariaNoSujeta || ObtenerSiiIva303Ticket(datosTicket, "DEV_IS"))
                     {
                         // Only a NIF that counts as special operations gets an exempt or subject
                         // breakdown here. Every other case is reported as not subject.
-                        if (tipoOperacionIva != brinoria.contabilidad.eTipoOperacionEmitidasSII.NoSujeta && NifClienteEsEspecialOperaciones(checkNIFForeign)) //Si el NIF es OP
+                        if (tipoOperacionIva != brinoria.contabilidad.eTipoOperacionEmitidasSII.NacionalNoSujeta && NifClienteEsEspecialOperaciones(checkNIFForeign)) //Si el NIF es OP
                         {
-                            if (tipoOperacionIva == brinoria.contabilidad.eTipoOperacionEmitidasSII.Exenta)
+                            if (tipoOperacionIva == brinoria.contabilidad.eTipoOperacionEmitidasSII.NacionalSujetaExenta)
                             {
                                 foreach (DetalleCom detalle in Tickets_GenerarDetalleParaIvaSujetoExento(row_cert, baseIVaList, i, ivArt._Tipo.Equals(brinoria.articulo.eTipoIVA.Exento)))
                                 {
@@ -572,16 +572,16 @@ namespace gardenix.factucert.Negocio.Clases
                     {
                         switch (tipoOperacionIva)
                         {
-                            case brinoria.contabilidad.eTipoOperacionEmitidasSII.AFIngreso:
-                            case brinoria.contabilidad.eTipoOperacionEmitidasSII.Exenta:
-                            case brinoria.contabilidad.eTipoOperacionEmitidasSII.DU:
-                            case brinoria.contabilidad.eTipoOperacionEmitidasSII.Normal:
+                            case brinoria.contabilidad.eTipoOperacionEmitidasSII.ComunitariaSujetaExenta:
+                            case brinoria.contabilidad.eTipoOperacionEmitidasSII.NacionalSujetaExenta:
+                            case brinoria.contabilidad.eTipoOperacionEmitidasSII.ExtracomunitariaSujetaExenta:
+                            case brinoria.contabilidad.eTipoOperacionEmitidasSII.NacionalSujetaNoExenta:
                                 {
                                     // In this branch, self-billing income with a
                                     // special-operations NIF goes to the subject, not exempt
                                     // breakdown. A non-Normal type with an ordinary NIF goes to
                                     // the exempt breakdown.
-                                    if (NifClienteEsEspecialOperaciones(checkNIFForeign) && !(tipoOperacionIva.Equals(brinoria.contabilidad.eTipoOperacionEmitidasSII.AFIngreso)) || (!tipoOperacionIva.Equals(brinoria.contabilidad.eTipoOperacionEmitidasSII.Normal) && !NifClienteEsEspecialOperaciones(checkNIFForeign)))
+                                    if (NifClienteEsEspecialOperaciones(checkNIFForeign) && !(tipoOperacionIva.Equals(brinoria.contabilidad.eTipoOperacionEmitidasSII.ComunitariaSujetaExenta)) || (!tipoOperacionIva.Equals(brinoria.contabilidad.eTipoOperacionEmitidasSII.NacionalSujetaNoExenta) && !NifClienteEsEspecialOperaciones(checkNIFForeign)))
                                     {
                                         foreach (DetalleCom detalle in Tickets_GenerarDetalleParaIvaSujetoExento(row_cert, baseIVaList, i, ivArt._Tipo.Equals(brinoria.articulo.eTipoIVA.Exento)))
                                         {

@@ -71,7 +71,7 @@ namespace gardenix.factucert.Visual.Forms
                 {
                     switch (tipoOper)
                     {
-                        case brinoria.contabilidad.eTipoOperacionEmitidasSII.SujetoAFacturacion: // Sujeto a Facturación
+                        case brinoria.contabilidad.eTipoOperacionEmitidasSII.NacionalSujetaExenta: // Sujeto a Facturación
                             {
                                 tmp.Add(1, "E1-Art.20. Exenciones en operaciones interiores");
                                 tmp.Add(2, "E2-Art.21. Exenciones en las exportaciones de bienes");
@@ -80,13 +80,13 @@ namespace gardenix.factucert.Visual.Forms
                                 tmp.Add(7, "E6-Exenciones por otros");
                                 break;
                             }
-                        case brinoria.contabilidad.eTipoOperacionEmitidasSII.ExentaDirectiva: // Exenta por Directiva
+                        case brinoria.contabilidad.eTipoOperacionEmitidasSII.ComunitariaSujetaExenta: // Exenta por Directiva
                             {
                                 tmp.Add(6, "E5-Art.25. Exenciones en las entregas de bienes a otro estado miembro");
                                 tmp.Add(7, "E6-Exenciones por otros");
                                 break;
                             }
-                        case brinoria.contabilidad.eTipoOperacionEmitidasSII.PorInversionDelSujetoPasivo: // Por Inversión del Sujeto Pasivo
+                        case brinoria.contabilidad.eTipoOperacionEmitidasSII.ExtracomunitariaSujetaExenta: // Por Inversión del Sujeto Pasivo
                             {
                                 tmp.Add(2, "E2-Art.21. Exenciones en las exportaciones de bienes");
                                 tmp.Add(3, "E3-Art.22. Exenciones en las operaciones asimiladas a las exportaciones");
@@ -110,7 +110,7 @@ namespace gardenix.factucert.Visual.Forms
                 {
                     switch (tipoOper)
                     {
-                        case brinoria.contabilidad.eTipoOperacionEmitidasSII.SujetoAFacturacion: // Sujeto a Facturación
+                        case brinoria.contabilidad.eTipoOperacionEmitidasSII.NacionalSujetaExenta: // Sujeto a Facturación
                             {
                                 tmp.Add(1, "E1-Art.50. Exenciones en operaciones interiores");
                                 tmp.Add(4, "E4-Art.13. Exenciones relativas a las zonas francas, depósitos francos y regímenes arancelarios no sujetos");
@@ -119,7 +119,7 @@ namespace gardenix.factucert.Visual.Forms
                                 tmp.Add(7, "E8-Exenciones por otros");
                                 break;
                             }
-                        case brinoria.contabilidad.eTipoOperacionEmitidasSII.PorInversionDelSujetoPasivo: // Por Inversión del Sujeto Pasivo
+                        case brinoria.contabilidad.eTipoOperacionEmitidasSII.ExtracomunitariaSujetaExenta: // Por Inversión del Sujeto Pasivo
                             {
                                 tmp.Add(2, "E2-Art.11. Exenciones en las exportaciones de bienes");
                                 tmp.Add(3, "E3-Art.12. Exenciones en las operaciones asimiladas a las exportaciones");

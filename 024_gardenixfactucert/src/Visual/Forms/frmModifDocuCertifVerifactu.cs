@@ -232,9 +232,9 @@ namespace gardenix.factucert.Visual.Forms {
         private bool PaginaOperativaOperacionNoSujeta(brinoria.contabilidad.eTipoOperacionEmitidasSII toTipoOper) {
             bool lPaginaOperativa = false;
             switch (toTipoOper) {
-                case eTipoOperacionEmitidasSII.OPERACION_NO_SUJETA_ART_7_14_Y_OTROS: lPaginaOperativa = true; break;
-                case eTipoOperacionEmitidasSII.OPERACION_NO_SUJETA_POR_REGLAS_DE_LOCALIZACION: lPaginaOperativa = true; break;
-                case eTipoOperacionEmitidasSII.OPERACION_NO_SUJETA_POR_RENUNCIA: lPaginaOperativa = true; break;
+                case eTipoOperacionEmitidasSII.NacionalNoSujeta: lPaginaOperativa = true; break;
+                case eTipoOperacionEmitidasSII.ComunitariaNoSujeta: lPaginaOperativa = true; break;
+                case eTipoOperacionEmitidasSII.ExtracomunitariaNoSujeta: lPaginaOperativa = true; break;
             }
             if (lPaginaOperativa) {
                 MostrarOcultarPagina(tabCausaOpNoSujeta, lPaginaOperativa, false);
@@ -248,9 +248,9 @@ namespace gardenix.factucert.Visual.Forms {
         private bool PaginaOperativaOperacionExenta(eTipoOperacionEmitidasSII toTipoOper) {
             bool lPaginaOperativa = false;
             switch (toTipoOper) {
-                case eTipoOperacionEmitidasSII.OPERACION_EXENTA_A_TODOS_EFECTOS_ART_20: lPaginaOperativa = true; break;
-                case eTipoOperacionEmitidasSII.OPERACION_EXENTA_A_EFECTOS_DE_PLAZOS_ART_21: lPaginaOperativa = true; break;
-                case eTipoOperacionEmitidasSII.OPERACION_EXENTA_A_TODOS_LOS_EFECTOS_ART_22: lPaginaOperativa = true; break;
+                case eTipoOperacionEmitidasSII.NacionalSujetaExenta: lPaginaOperativa = true; break;
+                case eTipoOperacionEmitidasSII.ExtracomunitariaSujetaExenta: lPaginaOperativa = true; break;
+                case eTipoOperacionEmitidasSII.ComunitariaSujetaExenta: lPaginaOperativa = true; break;
             }
             if (lPaginaOperativa) {
                 MostrarOcultarPagina(tabCausaOperacionExenta, lPaginaOperativa, false);
@@ -266,9 +266,9 @@ namespace gardenix.factucert.Visual.Forms {
             // A zero type falls back to the operation type computed for the whole document.
             if (toTipoOper == 0) { toTipoOper = _Negocio._TipoOperacionEmitidasSII._TipoOperacionEmitidasSII(); }
             switch (toTipoOper) {
-                case eTipoOperacionEmitidasSII.OPERACION_EXENTA_A_TODOS_EFECTOS_ART_20:
-                case eTipoOperacionEmitidasSII.OPERACION_EXENTA_A_EFECTOS_DE_PLAZOS_ART_21:
-                case eTipoOperacionEmitidasSII.OPERACION_EXENTA_A_TODOS_LOS_EFECTOS_ART_22:
+                case eTipoOperacionEmitidasSII.NacionalSujetaExenta:
+                case eTipoOperacionEmitidasSII.ExtracomunitariaSujetaExenta:
+                case eTipoOperacionEmitidasSII.ComunitariaSujetaExenta:
                     mtgDesgloseExenciones._CausasExenciones = _ObtenerCausasExencionSII(toTipoOper);
                     break;
             }
