@@ -221,7 +221,7 @@ namespace gardenix.factucert.Negocio.Documentos
                     _oStamps.Add(new Stamp{
                             _Control = new SelloFactCertifNoEnv(),
                             _States = new List<int>{
-                                (int)ESTADO_RESPUESTA.NO_ENVIADO},
+                                (int)EstadoFactuCert.PendienteEnvio},
                                 _TipoDocCrearFactura = TipoDocCrearFactura.Certificada
                         });
                     // For system 2 the "accepted with warnings" state gets its own stamp instead
@@ -231,9 +231,9 @@ namespace gardenix.factucert.Negocio.Documentos
                         _oStamps.Add(new Stamp{
                                 _Control = new SelloFactCertifEnv(),
                                 _States = new List<int>{
-                                    (int)ESTADO_RESPUESTA.APORTADO_CORRECTAMENTE,
-                                    (int)ESTADO_RESPUESTA.ACEPTADO_EN_REGISTRO_X_AEAT,
-                                    (int)ESTADO_RESPUESTA.ACEPTADO_CON_AVISOS_EN_REGISTRO_X_AEAT},
+                                    (int)EstadoFactuCert.Enviada,
+                                    (int)EstadoFactuCert.Aceptada,
+                                    (int)EstadoFactuCert.AceptadaAvisos},
                                     _TipoDocCrearFactura = TipoDocCrearFactura.Certificada
                             });
                     }
@@ -242,64 +242,64 @@ namespace gardenix.factucert.Negocio.Documentos
                         _oStamps.Add(new Stamp{
                                 _Control = new SelloFactCertifEnv(),
                                 _States = new List<int>{
-                                    (int)ESTADO_RESPUESTA.APORTADO_CORRECTAMENTE,
-                                    (int)ESTADO_RESPUESTA.ACEPTADO_EN_REGISTRO_X_AEAT},
+                                    (int)EstadoFactuCert.Enviada,
+                                    (int)EstadoFactuCert.Aceptada},
                                     _TipoDocCrearFactura = TipoDocCrearFactura.Certificada
                             });
                         _oStamps.Add(new Stamp{
                                 _Control = new SelloCertificadaEnviadaConAvisos(),
                                 _States = new List<int>{
-                                    (int)ESTADO_RESPUESTA.ACEPTADO_CON_AVISOS_EN_REGISTRO_X_AEAT},
+                                    (int)EstadoFactuCert.AceptadaAvisos},
                                     _TipoDocCrearFactura = TipoDocCrearFactura.Certificada
                             });
                     }
                     _oStamps.Add(new Stamp{
                             _Control = new SelloFactCertifRechaz(),
-                            _States = new List<int>{(int)ESTADO_RESPUESTA.RECHAZADO},
+                            _States = new List<int>{(int)EstadoFactuCert.Rechazada},
                             _TipoDocCrearFactura = TipoDocCrearFactura.Certificada
                         });
                     _oStamps.Add(new Stamp{
                             _Control = new SelloFactCertifIncidEnv(),
                             _States = new List<int>{
-                                (int)ESTADO_RESPUESTA.INCIDENCIA_ENVIO},
+                                (int)EstadoFactuCert.FicheroNoEncontrado},
                                 _TipoDocCrearFactura = TipoDocCrearFactura.Certificada
                         });
                     _oStamps.Add(new Stamp{
                             _Control = new SelloCertificadaTercerosEnviada(),
                             _States = new List<int>{
-                                (int)ESTADO_RESPUESTA.APORTADO_CORRECTAMENTE,
-                                (int)ESTADO_RESPUESTA.ACEPTADO_EN_REGISTRO_X_AEAT,
-                                (int)ESTADO_RESPUESTA.ACEPTADO_CON_AVISOS_EN_REGISTRO_X_AEAT},
+                                (int)EstadoFactuCert.Enviada,
+                                (int)EstadoFactuCert.Aceptada,
+                                (int)EstadoFactuCert.AceptadaAvisos},
                                 _TipoDocCrearFactura = TipoDocCrearFactura.CertificadaTerceros,
                                 _CertificadaTercerosNoEnviada = true
                         });
                     _oStamps.Add(new Stamp{
                             _Control = new SelloCertificadaTercerosNoEnviada(),
                             _States = new List<int>{
-                                (int)ESTADO_RESPUESTA.NO_ENVIADO},
+                                (int)EstadoFactuCert.PendienteEnvio},
                                 _TipoDocCrearFactura = TipoDocCrearFactura.CertificadaTerceros,
                                 _CertificadaTercerosNoEnviada = true
                         });
                     _oStamps.Add(new Stamp{
                             _Control = new SelloCertificadaTercerosRechazada(),
                             _States = new List<int>{
-                                (int)ESTADO_RESPUESTA.RECHAZADO},
+                                (int)EstadoFactuCert.Rechazada},
                                 _TipoDocCrearFactura = TipoDocCrearFactura.CertificadaTerceros,
                                 _CertificadaTercerosNoEnviada = true
                         });
                     _oStamps.Add(new Stamp{
                             _Control = new SelloCertificadaTercerosIncidenciaEnvio(),
                             _States = new List<int>{
-                                (int)ESTADO_RESPUESTA.INCIDENCIA_ENVIO},
+                                (int)EstadoFactuCert.FicheroNoEncontrado},
                                 _TipoDocCrearFactura = TipoDocCrearFactura.CertificadaTerceros,
                                 _CertificadaTercerosNoEnviada = true
                         });
                     _oStamps.Add(new Stamp{
                             _Control = new SelloTickCertificadoTercerosEnviado(),
                             _States = new List<int>{
-                                (int)ESTADO_RESPUESTA.APORTADO_CORRECTAMENTE,
-                                (int)ESTADO_RESPUESTA.ACEPTADO_EN_REGISTRO_X_AEAT,
-                                (int)ESTADO_RESPUESTA.ACEPTADO_CON_AVISOS_EN_REGISTRO_X_AEAT},
+                                (int)EstadoFactuCert.Enviada,
+                                (int)EstadoFactuCert.Aceptada,
+                                (int)EstadoFactuCert.AceptadaAvisos},
                                 _TipoDocCrearFactura = TipoDocCrearFactura.CertificadaTerceros,
                                 _CertificadaTercerosNoEnviada = true,
                                 _TipoDocumentoCertificar = TipoDocumentoCertificar.Ticket
@@ -307,7 +307,7 @@ namespace gardenix.factucert.Negocio.Documentos
                     _oStamps.Add(new Stamp{
                             _Control = new SelloTickCertificadoTercerosNoEnviado(),
                             _States = new List<int>{
-                                (int)ESTADO_RESPUESTA.NO_ENVIADO},
+                                (int)EstadoFactuCert.PendienteEnvio},
                                 _TipoDocCrearFactura = TipoDocCrearFactura.CertificadaTerceros,
                                 _CertificadaTercerosNoEnviada = true,
                                 _TipoDocumentoCertificar = TipoDocumentoCertificar.Ticket
@@ -315,7 +315,7 @@ namespace gardenix.factucert.Negocio.Documentos
                     _oStamps.Add(new Stamp{
                             _Control = new SelloTickCertificadoTercerosRechazado(),
                             _States = new List<int>{
-                                (int)ESTADO_RESPUESTA.RECHAZADO},
+                                (int)EstadoFactuCert.Rechazada},
                                 _TipoDocCrearFactura = TipoDocCrearFactura.CertificadaTerceros,
                                 _CertificadaTercerosNoEnviada = true,
                                 _TipoDocumentoCertificar = TipoDocumentoCertificar.Ticket
@@ -323,7 +323,7 @@ namespace gardenix.factucert.Negocio.Documentos
                     _oStamps.Add(new Stamp{
                             _Control = new SelloTickCertificadoTercerosIncidenciaEnvio(),
                             _States = new List<int>{
-                                (int)ESTADO_RESPUESTA.INCIDENCIA_ENVIO},
+                                (int)EstadoFactuCert.FicheroNoEncontrado},
                                 _TipoDocCrearFactura = TipoDocCrearFactura.CertificadaTerceros,
                                 _CertificadaTercerosNoEnviada = true,
                                 _TipoDocumentoCertificar = TipoDocumentoCertificar.Ticket
@@ -333,7 +333,7 @@ namespace gardenix.factucert.Negocio.Documentos
                     _oStamps.Add(new Stamp{
                             _Control = new SelloFactCertificada(),
                             _States = new List<int>{
-                                (int)ESTADO_RESPUESTA.NADA},
+                                (int)EstadoFactuCert.NoCertificada},
                                 _TipoDocCrearFactura = TipoDocCrearFactura.Certificada
                         });
                 }
@@ -849,7 +849,7 @@ namespace gardenix.factucert.Negocio.Documentos
             if (_Documento._oForm != null && _Documento._oForm is frmAsientos)
             {
                 TipoDocumentoCertificar oTipoDoc;
-                int tnEstado = toDatosAdicionales == null ? (int)ESTADO_RESPUESTA.NADA : toDatosAdicionales._Estado;
+                int tnEstado = toDatosAdicionales == null ? (int)EstadoFactuCert.NoCertificada : toDatosAdicionales._Estado;
                 Control loPanel = _Documento._oForm._FindControl("ewpanelLineas");
                 List<Stamp> loSellos = _Stamps.Select(f => (Stamp)f).ToList();
                 loSellos.ForEach(f => { f._Mostrar = f._Visible = false; });
@@ -860,7 +860,7 @@ namespace gardenix.factucert.Negocio.Documentos
                     {
                         // Third-party certified invoices always show the "sent" stamp, whatever
                         // their stored state.
-                        tnEstado = tlCertificadaTerceros ? (int)ESTADO_RESPUESTA.APORTADO_CORRECTAMENTE : tnEstado;
+                        tnEstado = tlCertificadaTerceros ? (int)EstadoFactuCert.Enviada : tnEstado;
 
 
                         // An invoice number ending in "T" is treated as type 2, a ticket; any

@@ -789,9 +789,9 @@ namespace CallaBex.S50.Modelos._240
 				}
 
 				//validar si están informados los campos Identificación..Por defecto el nif español en parametros generales.
-				List<int> llNifPasaporte = new List<int> { (int)TipoIdentificacionTributaria.Nif, (int)TipoIdentificacionTributaria.Pasaporte, (int)TipoIdentificacionTributaria.NifDocumentoIActivo };
+				List<int> llNifPasaporte = new List<int> { (int)TipoIdentificacionFiscal.NIF, (int)TipoIdentificacionFiscal.Pasaporte, (int)TipoIdentificacionFiscal.NIF };
 				int lnTipoIdentificacion = Convert.ToInt32(liva._TipoIdentificacion);
-				// Only the NIF, passport and NifDocumentoIActivo types fill Item_NIF here. The
+				// Only the NIF and passport types fill Item_NIF here. The
 				// other types leave it empty until _IdentificadorFiscal may set IDOtro.
 				var tipoNif = llNifPasaporte.Contains(lnTipoIdentificacion);
 				
@@ -841,19 +841,19 @@ namespace CallaBex.S50.Modelos._240
 
                 switch (lnTipoIdentificacion)
                 {
-                    case (int)TipoIdentificacionTributaria.SocioUE:
+                    case (int)TipoIdentificacionFiscal.NIFIVA:
                         lIDOtro.IDType = CallaBex.Batuz.Interfaces.Entities.TipoDocumentoIdentificativoEnum.NifConPrefijoPais;
                         break;
-                    case (int)TipoIdentificacionTributaria.NoSocioUeConCertificadoResidencia:
+                    case (int)TipoIdentificacionFiscal.CertificadoResidencia:
                         lIDOtro.IDType = (CallaBex.Batuz.Interfaces.Entities.TipoDocumentoIdentificativoEnum)1;
                         break;
-                    case (int)TipoIdentificacionTributaria.NoSocioConCertificadoDeResidenciaUE:
+                    case (int)TipoIdentificacionFiscal.DocumentoOficial:
                         lIDOtro.IDType = (CallaBex.Batuz.Interfaces.Entities.TipoDocumentoIdentificativoEnum)2;
                         break;
-                    case (int)TipoIdentificacionTributaria.OtroDocumento://otro documento
+                    case (int)TipoIdentificacionFiscal.OtroDocumento://otro documento
                         lIDOtro.IDType = (CallaBex.Batuz.Interfaces.Entities.TipoDocumentoIdentificativoEnum)3;
                         break;
-                    case (int)TipoIdentificacionTributaria.NoResidente:
+                    case (int)TipoIdentificacionFiscal.NoCensado:
                         lIDOtro.IDType = (CallaBex.Batuz.Interfaces.Entities.TipoDocumentoIdentificativoEnum)4;
                         break;
                 }
@@ -943,7 +943,7 @@ namespace CallaBex.S50.Modelos._240
 				}
 
 				//validar si están informados los campos Identificación..Por defecto el nif español en parametros generales.
-				List<int> llNifPasaporte = new List<int> { (int)TipoIdentificacionTributaria.Nif, (int)TipoIdentificacionTributaria.Pasaporte, (int)TipoIdentificacionTributaria.NifDocumentoIActivo };
+				List<int> llNifPasaporte = new List<int> { (int)TipoIdentificacionFiscal.NIF, (int)TipoIdentificacionFiscal.Pasaporte, (int)TipoIdentificacionFiscal.NIF };
 				var tipoNif = llNifPasaporte.Contains(Convert.ToInt32(liva._TipoIdentificacion));
 
 				IAnulacionOperacionSeguroCom lOperacionesSeguro = new AnulacionOperacionSeguroCom();
