@@ -1748,12 +1748,12 @@ namespace gardenix.factucert
             if (tlFiltrarTipoCert)
             {
                 lcCondEmpFCFACTUVEN += (!string.IsNullOrWhiteSpace(lcCondEmpFCFACTUVEN) ? " and "
-                                        : "") + $" FCFACTUVEN.TIPO_CERT = {DB.SQLString((int)TipoRegistroFactura.Borrador)} ";
+                                        : "") + $" FCFACTUVEN.TIPO_CERT = {DB.SQLString((int)TipoDocCrearFactura.Borrador)} ";
                 // The separator test here checks lcCondEmpFCFACTUVEN, not lcCondEmpFCTICKETS. The
                 // tickets condition therefore gets " and " whenever the invoice condition is
                 // non-empty.
                 lcCondEmpFCTICKETS += (!string.IsNullOrWhiteSpace(lcCondEmpFCFACTUVEN) ? " and "
-                                       : "") + $" FCTICKETS.TIPO_CERT = {DB.SQLString((int)TipoRegistroFactura.Borrador)} ";
+                                       : "") + $" FCTICKETS.TIPO_CERT = {DB.SQLString((int)TipoDocCrearFactura.Borrador)} ";
             }
 
             if (!string.IsNullOrWhiteSpace(tcSerie))
@@ -1871,7 +1871,7 @@ namespace gardenix.factucert
                         confiltros = dtbRegistros.AsEnumerable().All(fila =>
                         {
                             int lnEstado = Convert.ToInt32(fila["estado"]);
-                            return lnEstado != (int)EstadosFactuCert.Validado && lnEstado != (int)EstadosFactuCert.ErrorEnvio;
+                            return lnEstado != (int)EstadoFactuCert.Aceptada && lnEstado != (int)EstadoFactuCert.FicheroNoEncontrado;
                         });
 
                         if (!confiltros)
@@ -2576,7 +2576,7 @@ namespace gardenix.factucert
             // accepts only VerifactuV1V2. Other systems are not checked.
             if (_FactuCertConfig._Sistema.Equals((int)SistemasFacturacionCertificada.TicketBai))
             {
-                if (!territorio50.Equals((int)SistemasTerritoriales.Otros) &&
+                if (!territorio50.Equals((int)TerritoriosFactuCert.Alava) &&
                     !territorio50.Equals((int)TerritoriosFactuCert.Vizcaya) &&
                     !territorio50.Equals((int)TerritoriosFactuCert.Guipuzcoa))
                 {
@@ -2585,7 +2585,7 @@ namespace gardenix.factucert
             }
             else if (_FactuCertConfig._Sistema.Equals((int)SistemasFacturacionCertificada.VeriFactu))
             {
-                if (!territorio50.Equals((int)SistemasTerritoriales.VerifactuV1V2))
+                if (!territorio50.Equals((int)TerritoriosFactuCert.Comun))
                 {
                     throw new NotSupportedException(string.Format("Territorio no soportado {0} con sistema {1}", territorio50, _FactuCertConfig._Sistema));
                 }

@@ -471,7 +471,7 @@ namespace gardenix.factucert.DataAccess.Clases
 				// When the new state is below ENCOLADO, a ticket that has already moved past
 				// PENDIENTE is left alone. This keeps a late lower state from overwriting
 				// progress, and the method returns without logging.
-				if (estadoEnvio.CompareTo(UnificadorFacturaTicket.ENCOLADO).Equals(-1))
+				if (estadoEnvio.CompareTo((int)EstadoFactuCert.Enviada).Equals(-1))
 				{
 					var estado = new DataTable();
 					var sqlCheckTicket = "SELECT ESTADO FROM " + this.SQLDatabase(FACTUCERT._NombreAddOn, "FCTICKETS") + "  " +
@@ -480,7 +480,7 @@ namespace gardenix.factucert.DataAccess.Clases
 										 "AND LETRA = " + this.SQLString(docPendiente.Letra) + "  " +
 										 "AND NUMERO = " + this.SQLString(docPendiente.Numero) + " " +
 										 "AND GUID_ID = " + this.SQLString(idReferencia) + " ";
-					if (this.SQLExec(sqlCheckTicket, ref estado) && estado.Rows.Count > 0 && Convert.ToInt32(estado.Rows[0]["ESTADO"]) > UnificadorFacturaTicket.PENDIENTE)
+					if (this.SQLExec(sqlCheckTicket, ref estado) && estado.Rows.Count > 0 && Convert.ToInt32(estado.Rows[0]["ESTADO"]) > (int)EstadoFactuCert.PendienteEnvio)
 					{
 						return;
 					}

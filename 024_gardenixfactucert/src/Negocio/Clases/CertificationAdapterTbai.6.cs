@@ -127,7 +127,7 @@ namespace gardenix.factucert.Negocio.Clases
                         }
                         else
                         {
-                            Trace.WriteLineIf(Debugger.IsAttached, "Mensaje de formato inesperado " + mensaje, TIPO_OPERACION.TBAI.ToString());
+                            Trace.WriteLineIf(Debugger.IsAttached, "Mensaje de formato inesperado " + mensaje, gardenix.factucert.Negocio.Enums.SistemasFacturacionCertificada.TicketBai.ToString());
                         }
 
                     }
@@ -193,7 +193,7 @@ namespace gardenix.factucert.Negocio.Clases
                         // is only traced, never corrected; the stored error code is left as is.
                         if (!tercerDigito.Equals(CODIGORECHAZO) && codigoCandidato.Substring(3, 1) == "1")
                         {
-                            Trace.WriteLineIf(Debugger.IsAttached, "El estado del envio es RECHAZADO pero el 3r digito es " + tercerDigito, TIPO_OPERACION.TBAI.ToString());
+                            Trace.WriteLineIf(Debugger.IsAttached, "El estado del envio es RECHAZADO pero el 3r digito es " + tercerDigito, gardenix.factucert.Negocio.Enums.SistemasFacturacionCertificada.TicketBai.ToString());
                         }
                     }
                 }

@@ -652,9 +652,9 @@ namespace gardenix.factucert.Negocio.Clases
                         ResponseManagementBU.ActualizarIncidenciaEstvericert(row, ErrorMessage);
                     }
 
-                    // Under VerifactuSII the non-Verifactu detail row also receives the validity
+                    // Under the NO VERI*FACTU system the non-Verifactu detail row also receives the validity
                     // and the error text.
-                    if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemaElegido.VerifactuSII)
+                    if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido)
                     {
                         ResponseManagementBU.ActualizarEstadoD_Envnver(row, validity);
                         ResponseManagementBU.ActualizarIncidenciaD_Envnver(row, ErrorMessage);

@@ -31,7 +31,7 @@ namespace gardenix.factucert.Negocio.Clases
         /// <returns>True si está configurado, False en caso contrario.</returns>
         private bool EsSistemaRequerido()
         {
-            return _FactuCertConfig._Sistema == 3;
+            return FACTUCERT._FactuCertConfig._Sistema == 3;
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace gardenix.factucert.Negocio.Clases
                     // configuration is Verifactu (2).
                     if (lista.First().Sistema.Equals(3))                      // Sistema = AEAT (3)
                     {
-                        if (_FactuCertConfig._Sistema.Equals(2))              // Sistema = Verifactu (2)
+                        if (FACTUCERT._FactuCertConfig._Sistema.Equals(2))              // Sistema = Verifactu (2)
                         {
                             rechazoPrevio = RechazoPrevioEnum.Path;
                             return true;

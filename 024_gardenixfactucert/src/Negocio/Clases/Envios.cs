@@ -433,16 +433,16 @@ namespace gardenix.factucert.Negocio.Clases
     {
       get
       {
-        if (_oDocPrint == null)
+        if (xok == null)
         {
-          _oDocPrint = (DocPrintEnvio)Activator.CreateInstance(typeof(DocPrintEnvio), this);
+          xok = (DocPrintEnvio)Activator.CreateInstance(typeof(DocPrintEnvio), this);
         }
 
-        return (DocPrintEnvio)_oDocPrint;
+        return (DocPrintEnvio)xok;
       }
       set
       {
-        _oDocPrint = value;
+        xok = value;
       }
     }
 

@@ -70,7 +70,7 @@ namespace gardenix.factucert.Negocio.Clases
          {
             DataRow drFactura = ldt.Rows[0];
             //Los datos de la factura original son obligatorios para las operaciones tipo Factura Rectificativa por Sustitución de Facturas sin identificación y ticket
-            if( Convert.ToInt16( drFactura[ "operacion" ] ) == ( Int16 ) TipoOperacionMvto.facsus )
+            if( Convert.ToInt16( drFactura[ "operacion" ] ) == ( Int16 ) brinoria.contabilidad.eOperacionesAsientos.FacturaSustitucionSimplificada )
             {
                // All three original-invoice fields are required: the number must be non-blank, and
                // both dates must be non-null.

@@ -51,8 +51,8 @@ namespace gardenix.factucert.Negocio.Clases
 
             // This label is used only in messages and log lines. For any system value other than
             // the two listed, it is an empty string.
-            string lcSistemaCert = (FACTUCERT._FactuCertConfig._Sistema == Utilidades._eSISTEMA_CERTIFICACION.VeriFactu ? "VERI*FACTU-Fac. Verificables" :
-                (FACTUCERT._FactuCertConfig._Sistema == Utilidades._eSISTEMA_CERTIFICACION.NoVeriFactu ? "NO VERI*FACTU-Fac. No Verificables." : ""));
+            string lcSistemaCert = (FACTUCERT._FactuCertConfig._Sistema == (int)gardenix.factucert.Negocio.Enums.SistemasFacturacionCertificada.VeriFactu ? "VERI*FACTU-Fac. Verificables" :
+                (FACTUCERT._FactuCertConfig._Sistema == (int)gardenix.factucert.Negocio.Enums.SistemasFacturacionCertificada.Requerido ? "NO VERI*FACTU-Fac. No Verificables." : ""));
 
             // Every failing check shows a dialog, writes a log line and returns false, and it does
             // so before any config flag changes. A failed check therefore leaves the scheduled
@@ -170,7 +170,7 @@ namespace gardenix.factucert.Negocio.Clases
 
                 string lcEquipo = EW_GLOBAL._GetVariable("wc_terminal").ToString();
                 bool lbEmpresaNoObligadaCertificacion = false;
-                bool lbSistemaNoVeriFactuSeleccionado = (FACTUCERT._FactuCertConfig._Sistema == Utilidades._eSISTEMA_CERTIFICACION.NoVeriFactu);
+                bool lbSistemaNoVeriFactuSeleccionado = (FACTUCERT._FactuCertConfig._Sistema == (int)gardenix.factucert.Negocio.Enums.SistemasFacturacionCertificada.Requerido);
 
                 lbEmpresaNoObligadaCertificacion = certificadoVerifactuNoDeclaradoTerminal(lcEquipo);
 

@@ -82,7 +82,7 @@ namespace gardenix.factucert.Negocio.Clases
             {
                 // A null row gives false, while a null or non-numeric OPERACION value makes the
                 // conversion throw.
-                sustituyeFraSimplificada = Convert.ToInt32(facRow["OPERACION"]).Equals((int)ClaveEspecialOperacion.SustitucionCompletaFraSimplificada);
+                sustituyeFraSimplificada = Convert.ToInt32(facRow["OPERACION"]).Equals((int)brinoria.contabilidad.eOperacionesAsientos.FacturaSustitucionSimplificada);
             }
             return sustituyeFraSimplificada;
         }

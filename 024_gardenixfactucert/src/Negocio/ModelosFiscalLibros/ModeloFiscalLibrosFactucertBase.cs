@@ -1715,8 +1715,8 @@ $"                        AND ah.periodo = {DB.SQLString(_cAny)}");
 
             // When the configured presentation does not match this model, the list is shown and
             // returned at once and the other checks are skipped.
-            if ((_Modelo == "140" && FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._ModeloPresentar != PresentacionPath.Bizkaia140) ||
-                (_Modelo == "240" && FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._ModeloPresentar != PresentacionPath.Bizkaia240))
+            if ((_Modelo == "140" && FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._ModeloPresentar != (int)ModeloPresentar.Modelo140) ||
+                (_Modelo == "240" && FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._ModeloPresentar != (int)ModeloPresentar.Modelo240))
             {
                 lcMesageErrores.Add($"- Presentación del modelo {_Modelo} en la configuración de empresa Add-ons/Facturación certificada/Modelos 140/240/Opciones generales");
 

@@ -42,7 +42,7 @@ namespace gardenix.factucert.Visual.Forms
             if (_oFormIva == null) return false;
 
             // Throws if the entry has no add-on entry under _NombreAddOn.
-            ExtensionAsientos loExtension = (ExtensionAsientos)((Asientos)_oFormIva._Asiento)._Addons[_NombreAddOn];
+            ExtensionAsientos loExtension = (ExtensionAsientos)((Asientos)_oFormIva._Asiento)._Addons[FACTUCERT._NombreAddOn];
             return loExtension._PermitirModificarLinea;
         }
 

@@ -255,7 +255,7 @@ namespace gardenix.factucert.Visual.Forms
 
                     // The two record-verification reports are offered only for TBAI and
                     // ANTICIPADO.
-                    if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.TicketBai || FACTUCERT._FactuCertConfig._Sistema == SistemaCertificacion.ANTICIPADO)
+                    if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.TicketBai || FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido)
                     {
                         liIndiceMenu++;
                         _oMenu.Items.Add("Verificación de registros de facturación NO VERI*FACTU");

@@ -103,7 +103,7 @@ namespace gardenix.factucert.Visual.Forms
                             lcFactura = _oFrmDocVentaTpv._Documento?._Numero;
                         }
                         FunctionsFactuCert._MostrarSellos = true;
-                        _RefrescarSellos(this._oFrmDocVentaTpv._Documento._Addons[FACTUCERT._NombreAddOn], lcEmpresa, lcFactura, lcSerie);
+                        ((dynamic)this._oFrmDocVentaTpv._Documento._Addons[FACTUCERT._NombreAddOn])._RefrescarSellos(lcEmpresa, lcFactura, lcSerie);
                     }
 
                     // The collected list is replaced only after a match, so completions from

@@ -29,7 +29,7 @@ namespace gardenix.factucert.Visual.Forms
 
             // With SII active the posting already points to the SII screen, so the text only adds
             // the 240 model to it.
-            if (FACTUCERT._FactuCertConfig._Territorio == (int)eTerritorio.IVA && EW_GLOBAL._Empresa._SII)
+            if (FACTUCERT._FactuCertConfig._Territorio == (int)gardenix.factucert.Negocio.Enums.TerritoriosFactuCert.Vizcaya && EW_GLOBAL._Empresa._SII)
             {
                 if (Regex.IsMatch(toParam._Mensaje, "Este asiento está enviado a la AEAT, si lo elimina recuerde informar de la baja pertinente desde la pantalla del SII.*"))
                 {
@@ -40,7 +40,7 @@ namespace gardenix.factucert.Visual.Forms
 
             // Without SII the removal is reported through _Modelo, so a reminder naming it is
             // placed before the original message.
-            if (FACTUCERT._FactuCertConfig._Territorio == (int)eTerritorio.IVA && !EW_GLOBAL._Empresa._SII)
+            if (FACTUCERT._FactuCertConfig._Territorio == (int)gardenix.factucert.Negocio.Enums.TerritoriosFactuCert.Vizcaya && !EW_GLOBAL._Empresa._SII)
             {
                 if (Regex.IsMatch(toParam._Mensaje, "RECUERDE: Se borrará el asiento de venta y.*") || Regex.IsMatch(toParam._Mensaje, "Se eliminará el asiento, el*"))
                 {

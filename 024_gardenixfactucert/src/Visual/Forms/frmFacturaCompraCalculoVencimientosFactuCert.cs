@@ -146,7 +146,7 @@ namespace gardenix.factucert.Visual.Forms
                 // Under the Spanish system the series must match the supplier: a certified
                 // supplier needs a certifiable series, any other supplier needs a non-certifiable
                 // one. The two checks are mutually exclusive, so at most one message is shown.
-                if (FACTUCERT._FactuCertConfig._Sistema == SistemaCertFactuCert.SistemaESPANOL)
+                if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu)
                 {
                     if (oSistCertProveedor == SistemaCertificacionProveedor.CertificadaVeriFactuNoVerifactu && FACTUCERT.SerieNoCertificada(_txtSerieAutoFactura._Codigo))
                     {

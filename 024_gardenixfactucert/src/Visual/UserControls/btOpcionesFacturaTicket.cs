@@ -107,7 +107,7 @@ namespace gardenix.factucert.Visual.UserControls
             }
 
             // Verification reports are offered only under VERIFACTU or SII.
-            if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu || FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.SII)
+            if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu || FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido)
             {
                 ToolStripItem oEwtoolstripDocVerificacionRegistrosFacturacion = _OpcionesMenu.Items.Add("Verificación de registros de facturación NO VERI*FACTU");
                 oEwtoolstripDocVerificacionRegistrosFacturacion.Name = "ewtoolstripDocVerificacionRegistrosFacturacion";
@@ -168,7 +168,7 @@ namespace gardenix.factucert.Visual.UserControls
 
             // Modify and the record-modification entries share the VERIFACTU/SII condition with
             // the verification reports.
-            if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu || FACTUCERT._FactuCertConfig._Sistema == Em_SistemaCertificado.SII)
+            if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu || FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido)
             {
                 ToolStripItem oEwtoolstripModifFacturaCertif = _OpcionesMenu.Items.Add("Modificar factura certificada");
                 oEwtoolstripModifFacturaCertif.Name = "ewtoolstripModificarFacturaFactucert";

@@ -207,9 +207,9 @@ namespace CallaBex.S50.Modelos._140
             var loDetalleRentaIngresosCom = new DetalleRentaIngresosCom
             {
                 Epigrafe = loDatosIVA._Epigrafe,
-                IngresoAComputarIRPFDiferenteBaseImpoIVA = lbIngresoAComputarIRPFDiferenteBaseImpoIVA ? SiNoEnum.Si : SiNoEnum.No,
+                IngresoAComputarIRPFDiferenteBaseImpoIVA = lbIngresoAComputarIRPFDiferenteBaseImpoIVA ? CallaBex.Batuz.Interfaces.Entities.SiNoEnum.Si : CallaBex.Batuz.Interfaces.Entities.SiNoEnum.No,
                 IngresoAComputarIRPFDiferenteBaseImpoIVASpecified = lbIngresoAComputarIRPFDiferenteBaseImpoIVA,
-                CriterioCobrosYPagos = SiNoEnum.No,
+                CriterioCobrosYPagos = CallaBex.Batuz.Interfaces.Entities.SiNoEnum.No,
                 CriterioCobrosYPagosSpecified = true
             };
 
