@@ -1278,7 +1278,7 @@ namespace gardenix.factucert
             // Only a new invoice (Alta) that is being posted to accounting and without the
             // Enc_Disp setting goes through the Enfactu wait; every other case returns true at
             // once.
-            if (tlContabilizarfactura && teOperacion == eTipoOperacion.Alta && !FACTUCERT._FactuCertConfig._Enc_Disp)
+            if (tlContabilizarfactura && teOperacion == eTipoOperacion.Suma && !FACTUCERT._FactuCertConfig._Enc_Disp)
             {
                 // The block flag is cleared first and set to true only after this session has
                 // written its own Enfactu stamp, so it stays false whenever the wait ran out or

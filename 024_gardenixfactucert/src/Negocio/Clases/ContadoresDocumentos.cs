@@ -28,12 +28,12 @@ namespace gardenix.factucert.Negocio.Clases
         {
             bool lbok = true;
             //Suma el número de factura en contador de backup
-            if (teOperacion == eTipoOperacion.Alta)
+            if (teOperacion == eTipoOperacion.Suma)
             {
                 lbok = SumaNumeroFacturaBorrador(teTipoContador, tcEmpresa, tcSerie, ref tcContador);
             }
             //Resta el número de factura del contador de backup
-            else if (teOperacion == eTipoOperacion.Borrar && !string.IsNullOrWhiteSpace(tcContador))
+            else if (teOperacion == eTipoOperacion.Resta && !string.IsNullOrWhiteSpace(tcContador))
             {
                 lbok = RestaNumeroFacturaBorrador(teTipoContador, tcEmpresa, tcSerie, tcContador);
             }

@@ -14,7 +14,7 @@ namespace gardenix.factucert.Negocio.Documentos
         private string CondicionSql()
         {
             string Condicion = String.Empty;
-            if (_Documento._TipoDocumento == brinoria.docsven.eTipoDocumento.VENTA)
+            if (_Documento._TipoDocumento == brinoria.docsven.eTipoDocumento.Ticket)
             {
                 // Sales documents compare the series letter and the number as separate columns.
                 Condicion = String.Format(@"

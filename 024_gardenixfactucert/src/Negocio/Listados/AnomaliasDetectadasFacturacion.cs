@@ -85,7 +85,7 @@ namespace gardenix.factucert.Negocio.Listados
                                     // the database name, here "GESTION".
                                     if (((Docsven.obveVan<obveVanCabTPV, obveVanLinTPV, obveVanPieTPV>)_oTpv)._Load(empresa, codigo, serie, "GESTION"))
                                     {
-                                        _Navegar(Pantalla._MANTE_F, new List<string> { empresa, codigo, serie });
+                                        _Navegar(Pantalla.Factuven, new List<string> { empresa, codigo, serie });
                                         return;
                                     }
                                     FUNCTIONS._MessageBox("Este registro no pertenece a una factura.", "Ver factura", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
@@ -98,7 +98,7 @@ namespace gardenix.factucert.Negocio.Listados
                             obveVanFRA _objFactura = new obveVanFRA();
                             if (_objFactura._Load(empresa, serie + codigo))
                             {
-                                _Navegar(Pantalla._MANTE_F, new List<string> { empresa, codigo, serie });
+                                _Navegar(Pantalla.Factuven, new List<string> { empresa, codigo, serie });
                                 return;
                             }
                             FUNCTIONS._MessageBox("Este registro no pertenece a una factura.", "Ver factura", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);

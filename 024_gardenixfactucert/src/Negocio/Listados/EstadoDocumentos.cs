@@ -223,7 +223,7 @@ namespace gardenix.factucert.Negocio.Listados
                // instead of the invoice screen.
                if( Convert.ToString( trRow[ "tipo" ] ) != "Factura anulada" )
                {
-                  this._Navegar( Pantalla.Factura_activa, new List<string> {
+                  this._Navegar( Pantalla.Factuven, new List<string> {
                                                                                lcEmpresa,
                                                                                lcNumFactura,
                                                                                lcSerie }, null );

@@ -103,7 +103,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
         public ModeloEnum _ModeloLibroXML
         {
             // Any model other than "140", or a missing model, is treated as 240.
-            get { return _oModeloFiscalLibros != null && _oModeloFiscalLibros._Modelo == "140" ? ModeloEnum.Model140 : ModeloEnum.Model240; }
+            get { return _oModeloFiscalLibros != null && _oModeloFiscalLibros._Modelo == "140" ? ModeloEnum._140 : ModeloEnum._240; }
         }
 
         /// <summary>

@@ -204,7 +204,7 @@ namespace gardenix.factucert.Visual.Forms
                 ((Asientos)toExtensionAsientos._Documento)._SaltarComprobacionSII = true;
                 toExtensionAsientos._NoValidarSoloLectura = true;
                 toExtensionAsientos._PermitirModificarLinea = true;
-                ((brinoria.contabilidad.frmAsientos)_oForm)._EstadoDocumento = EstadosDocumento.Mod;
+                ((brinoria.contabilidad.frmAsientos)_oForm)._EstadoDocumento = EstadosDocumento.HayDocumento;
                 ((Asientos)toExtensionAsientos._Documento)._EventCamposLinChange -= FrmAsientosFatuCert__EventCamposLinChange;
                 ((Asientos)toExtensionAsientos._Documento)._EventCamposLinChange += FrmAsientosFatuCert__EventCamposLinChange;
                 HabilitarEventos();
@@ -449,7 +449,7 @@ namespace gardenix.factucert.Visual.Forms
                         _AddonsAsiento._NoValidarSoloLectura = true;
                     }
 
-                    frmAsientos._EstadoDocumento = EstadosDocumento.Mod;
+                    frmAsientos._EstadoDocumento = EstadosDocumento.HayDocumento;
                 }
             }
 

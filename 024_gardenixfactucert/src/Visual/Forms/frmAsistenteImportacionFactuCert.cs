@@ -246,7 +246,7 @@ namespace gardenix.factucert.Visual.Forms {
                     // With neither invoices nor tickets selected there is nothing to validate, so
                     // the step is disabled rather than removed.
                     bool _bDisable = !_oMultiPageFicheros._DocCertif._ConfigFicherosCerti._ImportarFacturas && !_oMultiPageFicheros._DocCertif._ConfigFicherosCerti._ImportarTickets;
-                    _oFormMiClase._ListaPaginas[i]._Paso._Estado = _bDisable ? PasoWizard.Estado.Deshabilitado : PasoWizard.Estado.Normal;
+                    _oFormMiClase._ListaPaginas[i]._Paso._Estado = _bDisable ? PasoWizard.Estado.NoDisponible : PasoWizard.Estado.Pendiente;
                 }
                 // Actualizamos el objeto de importación de la página de validación
                 if (_oPageValidCerti != null) {

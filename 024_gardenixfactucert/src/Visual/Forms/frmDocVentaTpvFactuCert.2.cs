@@ -161,7 +161,7 @@ namespace gardenix.factucert.Visual.Forms
                     // flow, so the standard undo-posting never runs directly from this prompt.
                     switch (eAccionDescontabilizar)
                     {
-                        case AccionesDescontabilizar.Anular:
+                        case AccionesDescontabilizar.AnularSinGenerarBorrador:
                         case AccionesDescontabilizar.AnularGenerandoBorrador:
 
                             factucert objModulo = FACTUCERT._Get_Objeto_Modulo();

@@ -312,7 +312,7 @@ namespace gardenix.factucert.Visual.Forms
             // Controls are locked in every state except consulting and modifying; in those two
             // states they are locked only when the document is read-only or access is less than
             // full.
-            tlOk = (_EstadoDocumento != EstadosDocumento.Consulta) && _EstadoDocumento != EstadosDocumento.Modificacio;
+            tlOk = (_EstadoDocumento != EstadosDocumento.HayDocumento) && _EstadoDocumento != EstadosDocumento.EntrandoNuevo;
             if (!tlOk)
             {
                 tlOk = (_oDocumento._Solo_Lectura || (_NivelAcceso != _TiposAccesosPantalla.Completo));
@@ -343,12 +343,11 @@ namespace gardenix.factucert.Visual.Forms
             base._Borrar_Documento(llPreguntar);
             switch (_EstadoDocumento)
             {
-                case EstadosDocumento.Esborrat:
+                case EstadosDocumento.NoHayDocumento:
                     txtNumero.Focus();
                     break;
-                case EstadosDocumento.Consulta:         // Si he entrado con un documento.
-                case EstadosDocumento.Modificacio:      // Si he cancelado una alta.
-                case EstadosDocumento.Cap:
+                case EstadosDocumento.HayDocumento:         // Si he entrado con un documento.
+                case EstadosDocumento.EntrandoNuevo:      // Si he cancelado una alta.
                     break;
             }
         }
@@ -358,7 +357,7 @@ namespace gardenix.factucert.Visual.Forms
         public void _CargarDocumento()
         {
             _CargandoDocumento = true;
-            _EstadoDocumento = EstadosDocumento.Consulta;
+            _EstadoDocumento = EstadosDocumento.HayDocumento;
             _Binding();
             _Bloquear_Controles();
             _Refrescar_Observaciones();

@@ -128,7 +128,7 @@ namespace gardenix.factucert.Visual.Forms
                 // The customer is loaded from the company setting checked above, so that check
                 // must stay first. A tax ID is required and its type must be NIF_NIE.
                 if (string.IsNullOrWhiteSpace(oClienteAutoFactura._NIF) ||
-                    oClienteAutoFactura._TipoIdentificacionFiscal != TipoIdentificacionFiscal.NIF_NIE)
+                    oClienteAutoFactura._TipoIdentificacionFiscal != TipoIdentificacionFiscal.NIF)
                 {
                     FUNCTIONS._MessageBox("Imposible contabilizar la factura creando una autofactura." + Environment.NewLine + Environment.NewLine +
                         "El cliente informado en Empresa/Documentos/Compras, agrupación: Emisión autofactura, no tiene CIF declarado o el tipo de identificación fiscal no es NIF.",

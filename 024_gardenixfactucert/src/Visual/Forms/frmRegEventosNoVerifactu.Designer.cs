@@ -140,7 +140,7 @@ namespace gardenix.factucert.Visual.Forms
             this.btImprimir._SetFieldRandomBackColor = false;
             this.btImprimir._TipoAccion = null;
             this.btImprimir._TipoEtiqueta = null;
-            this.btImprimir._TipoReport = brinoria.reports.Report.TipoReport.NORMAL;
+            this.btImprimir._TipoReport = brinoria.reports.Report.TipoReport.Normal;
             this.btImprimir._Title = "INFORME";
             this.btImprimir._TitlePreview = "";
             this.btImprimir._Tooltip = "Imprimir registro de eventos";

@@ -393,7 +393,7 @@ namespace gardenix.factucert.Visual.Forms
             this.btImprimir._Filtros.Add("wc_fechas", this.dtFechaDesde.Value.ToShortDateString() + " - " + this.dtFechaHasta.Value.ToShortDateString());
             this.btImprimir._Report = "registroseventos.report";
             this.btImprimir._DataTable = tdtRegistros;
-            this.btImprimir._TipoReport = Report.TipoReport.LISTADO;
+            this.btImprimir._TipoReport = Report.TipoReport.Lista;
             this.btImprimir._Modulo = "FACTUCERT";
         }
 

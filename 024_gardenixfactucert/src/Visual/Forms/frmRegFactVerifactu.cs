@@ -1465,7 +1465,7 @@ namespace gardenix.factucert.Visual.Forms
             // filter. Clearing the printed table later in OnClosing does not touch the grid's
             // source.
             btImprimir._DataTable = tdtRegistros.DefaultView.ToTable();
-            btImprimir._TipoReport = brinoria.reports.Report.TipoReport.Sage;
+            btImprimir._TipoReport = brinoria.reports.Report.TipoReport.SageReports;
             btImprimir._Modulo = "FACTUCERT";
         }
 

@@ -282,7 +282,7 @@ namespace gardenix.factucert.Visual.UserControls
 						{
 							// The key order is company, number, series, year. Tickets use the same
 							// order but leave out the year.
-							loLista._Navegar(Listados.Pantalla.obveVan, new List<string>() { _oDatos._Empresa, lcNumero, lcSerie, tcEjerDoc }, null);
+							loLista._Navegar(Listados.Pantalla.Factuven, new List<string>() { _oDatos._Empresa, lcNumero, lcSerie, tcEjerDoc }, null);
 						}
 					}
 					else
@@ -335,7 +335,7 @@ namespace gardenix.factucert.Visual.UserControls
 
 				using (Listados loLista = new Listados())
 				{
-					loLista._Navegar(Listados.Pantalla.ewTickets, new List<string>() { _oDatos._Empresa, lcNumero, lcSerie }, null);
+					loLista._Navegar(Listados.Pantalla.Ticket, new List<string>() { _oDatos._Empresa, lcNumero, lcSerie }, null);
 				}
 			}
 		}

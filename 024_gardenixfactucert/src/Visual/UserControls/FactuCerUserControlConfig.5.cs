@@ -38,7 +38,7 @@ namespace gardenix.factucert.Visual.UserControls
         if(ewcomboboxSistema != null && ewcomboboxSistema.SelectedValue != null)
           ewcomboboxSistema.SelectedValue = (int)(FACTUCERT._SistemasCertificacionInstalados == Negocio.Enums.SistemasCertificacionInstalados.TicketBai ? SistemasCertificacionInstalados.TicketBai
                                                   : (FACTUCERT._SistemasCertificacionInstalados == Negocio.Enums.SistemasCertificacionInstalados.VeriFactu ||
-                                                     FACTUCERT._SistemasCertificacionInstalados == Negocio.Enums.SistemasCertificacionInstalados.VeriFactuPlusTicketBai) ? SistemasCertificacionInstalados.VeriFactu
+                                                     FACTUCERT._SistemasCertificacionInstalados == Negocio.Enums.SistemasCertificacionInstalados.TicketBaiYVerifactu) ? SistemasCertificacionInstalados.VeriFactu
                                                                                            : FACTUCERT._SistemasCertificacionInstalados);
 
         if(ewcomboboxTerritorio != null)

@@ -251,7 +251,7 @@ namespace gardenix.factucert.Visual.UserControls
                 // skips the SII check on saving, the other lifts the read-only guard on the
                 // extension.
                 _oExtAsientos._NoValidarSoloLectura = true;
-                ((FormBaseDocumento)_oForm)._EstadoDocumento = EstadosDocumento.Editando;
+                ((FormBaseDocumento)_oForm)._EstadoDocumento = EstadosDocumento.HayDocumento;
             }
             return lbSiActualizado;
         }

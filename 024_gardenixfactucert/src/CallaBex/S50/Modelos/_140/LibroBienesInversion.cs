@@ -147,7 +147,7 @@ namespace CallaBex.S50.Modelos._140
                     // history table, gets a cloned new-asset row sent as a first submission.
                     // Otherwise the clone goes as a correction, so the asset record always travels
                     // with its adjustment.
-                    if (loFila._Estado == EstadoModelos.NoEnviadoAEAT || !ExisteAltaSubcapitulo(loFila, SubcapituloBien.Alta))
+                    if (loFila._Estado == EstadoModelos.Pendiente || !ExisteAltaSubcapitulo(loFila, SubcapituloBien.Alta))
                     {
                         DuplicarFila(loFila, TipoEnvioModelos.Alta, SubcapituloBien.Alta, ref llstFilasAlta);
                     }
@@ -633,7 +633,7 @@ namespace CallaBex.S50.Modelos._140
             // subchapter.
             if (toFila._ProximoEnvio != TipoEnvioModelos.Baja)
             {
-                if (toFila._Estado == EstadoModelos.NoEnviadoAEAT)
+                if (toFila._Estado == EstadoModelos.Pendiente)
                 {
                     toFila._ProximoEnvio = TipoEnvioModelos.Alta;
                 }

@@ -711,8 +711,6 @@ namespace CallaBex.S50.Modelos._140
 					switch (toFila._TipoIdentificacion)
 					{
 						case TipoIdentificacionFiscal.NIF:
-						case TipoIdentificacionFiscal.CIF:
-						case TipoIdentificacionFiscal.NIFProvisional:
 							loDocumentoPersonaCom.Item_NIF = FUNCTIONS.NormalizarCaracteresNif(toFila._NIF);
 							break;
 

@@ -691,7 +691,7 @@ namespace CallaBex.S50.Modelos._140
       // and extra-community customers and national ones whose tax id starts with "N" never take
       // the invoice-level path.
       return ((lcTipoOperacion.ToLower().Contains("nacional") && !OperacionTratamientoNacionalDesgloseTipoOperacion(toLibroFila)) ||
-              (loDatosIVA._TipoIdentificacion == TipoIdentificacionFiscal.Comunitario && loDatosIVA._ComunitarioCliente == 3) ||
+              (loDatosIVA._TipoIdentificacion == TipoIdentificacionFiscal.NIFIVA && loDatosIVA._ComunitarioCliente == 3) ||
               (llIVARetenido && llNacional && !toLibroFila._NIF.StartsWith("N"))) &&
           (!llIVARetenido || (!(llIntraCom || llExtraCom) && (!llNacional || !toLibroFila._NIF.StartsWith("N"))));
     }

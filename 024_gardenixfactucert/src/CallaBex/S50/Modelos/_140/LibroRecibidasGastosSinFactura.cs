@@ -797,8 +797,7 @@ namespace CallaBex.S50.Modelos._140
                     switch (toFila._TipoIdentificacion)
                     {
                         case TipoIdentificacionFiscal.NIF:
-                        case TipoIdentificacionFiscal.NIF_IVA:
-                        case TipoIdentificacionFiscal.IDFISCAL_VERIFACTU:
+                        case TipoIdentificacionFiscal.NIFIVA:
                             lContrapartes.Item_NIF = FUNCTIONS.NormalizarCaracteresNif(toFila._NIF);
                             break;
 

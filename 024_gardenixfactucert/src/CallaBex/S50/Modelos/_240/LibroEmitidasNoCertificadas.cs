@@ -1190,7 +1190,7 @@ namespace CallaBex.S50.Modelos._240
             // "N".
             return ((lcTipoOper.ToLower().Contains("nacional")
                     && !OperacionTratamientoNacionalDesgloseTipoOperacion(toLibroFila))
-                    || (toLibroFila._TipoIdentificacion == TipoIdentificacionFiscal.OTRO
+                    || (toLibroFila._TipoIdentificacion == TipoIdentificacionFiscal.OtroDocumento
                                 && loDatosIva._ComunitarioCliente == 3)
                     || (llIVAExento && llComunitarioCliente && !toLibroFila._NIF.StartsWith("N")))
                     && (!llIVAExento || (!(llCliComunitarioNoAduana || llCliComunitarioMercancia)

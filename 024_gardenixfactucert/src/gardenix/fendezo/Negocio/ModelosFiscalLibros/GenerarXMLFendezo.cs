@@ -57,10 +57,10 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
             switch (_ModeloFiscal._Modelo)
             {
                 case "140":
-                    model = ModeloEnum.Fendezo140;
+                    model = ModeloEnum._140;
                     break;
                 case "240":
-                    model = ModeloEnum.Fendezo240;
+                    model = ModeloEnum._240;
                     break;
                 default:
                     break;
