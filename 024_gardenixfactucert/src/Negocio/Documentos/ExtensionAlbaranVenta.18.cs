@@ -60,11 +60,11 @@ namespace gardenix.factucert.Negocio.Documentos
                     // Inicia Transacción
                     if (_Documento._TipoDocumento == brinoria.docsven.eTipoDocumento.Ticket)
                     {                        
-                        // A new 20-character id per attempt ties the BEGIN, COMMIT and ROLLBACK
-                        // log entries of that attempt together. Only tickets run inside an
+                        // A new 20-character id per attempt (DB's transaction calls take no trace
+                        // text, so it is not logged). Only tickets run inside an
                         // explicit transaction; delivery notes execute the batch without one.
                         lcTransaccion = brinoria.functions.FUNCTIONS._Random_Asi(20, '0');
-                        brinoria.db.DB.SQLBegin("Transacción Id.: " + lcTransaccion + " (BEGIN). Inicio de transacción para consolidación de nº de ticket borrador (" + _Documento._Letra + tcOldNumero + ") " + "a nº de ticket certificado (" + _Documento._Letra + tcNewNumero);
+                        brinoria.db.DB.SQLBegin();
                     }
 
                     // Cleared before each attempt so the message read after a failure belongs to
@@ -77,7 +77,7 @@ namespace gardenix.factucert.Negocio.Documentos
                     {
                         if (_Documento._TipoDocumento == brinoria.docsven.eTipoDocumento.Ticket)
                         {
-                            brinoria.db.DB.SQLCommit("Transacción Id.: " + lcTransaccion + " (COMMIT). Fin de transacción para consolidación de nº de ticket borrador (" + _Documento._Letra + tcOldNumero + ") " + "a nº de ticket certificado (" + _Documento._Letra + tcNewNumero);
+                            brinoria.db.DB.SQLCommit();
                         }
 
                         // Hemos ido y hemos acabado correctamente
@@ -86,7 +86,7 @@ namespace gardenix.factucert.Negocio.Documentos
 
                     if (_Documento._TipoDocumento == brinoria.docsven.eTipoDocumento.Ticket)
                     {
-                        brinoria.db.DB.SQLRollback("Transacción Id.: " + lcTransaccion + " (ROLLBACK). Cancelación de transacción para consolidación de nº de ticket borrador (" + _Documento._Letra + tcOldNumero + ") " + "a nº de ticket certificado (" + _Documento._Letra + tcNewNumero);
+                        brinoria.db.DB.SQLRollback();
                     }
 
                     lcError = brinoria.db.DB.Error_Message;

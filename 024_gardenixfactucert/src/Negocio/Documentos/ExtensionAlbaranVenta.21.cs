@@ -87,7 +87,7 @@ namespace gardenix.factucert.Negocio.Documentos
                                                                     _oSelloFactCertRechaz,
                                                                         _oSelloFactCertificada,
                                                                             _oSelloCertificadaEnviadaConAvisos,
-                                                                                false);
+                                                                                false, 0);
                 }
 
                 //Revisamos que sello de TicketCertificado tenemos pintado

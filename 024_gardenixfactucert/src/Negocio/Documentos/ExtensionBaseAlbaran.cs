@@ -232,10 +232,10 @@ namespace gardenix.factucert.Negocio.Documentos
                 //Sellos facturas
                 FunctionsFactuCert._RevisarSello(_Mantegrid, _oSelloFactCertEnv, _oSelloFactCertNoEnv,
                     _oSelloFactCertIncidEnv, _oSelloFactCertRechaz, _oSelloFactCertificada,
-                    _oSelloCertificadaEnviadaConAvisos, false);
+                    _oSelloCertificadaEnviadaConAvisos, false, 0);
                 //Sellos tickets
                 FunctionsFactuCert._RevisarSello(_Mantegrid, _oSelloTickCertEnv, _oSelloTickCertNoEnv,
-                    _oSelloTickCertIncidEnv, _oSelloTickCertRechaz, _oSelloTickCertificado);
+                    _oSelloTickCertIncidEnv, _oSelloTickCertRechaz, _oSelloTickCertificado, false, 0);
             }
 
             return llResult;

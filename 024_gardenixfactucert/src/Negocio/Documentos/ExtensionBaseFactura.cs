@@ -89,7 +89,7 @@ namespace gardenix.factucert.Negocio.Documentos
             if (lbReturn == true)
             {
                 if (this._eBeforeAfter == TipoExecute.After)
-                    FunctionsFactuCert._RevisarSello(_Mantegrid, _oSelloFactCertEnv, _oSelloFactCertNoEnv, _oSelloFactCertIncidEnv, _oSelloFactCertRechaz, _oSelloFactCertificada, _oSelloCertificadaEnviadaConAvisos);
+                    FunctionsFactuCert._RevisarSello(_Mantegrid, _oSelloFactCertEnv, _oSelloFactCertNoEnv, _oSelloFactCertIncidEnv, _oSelloFactCertRechaz, _oSelloFactCertificada, _oSelloCertificadaEnviadaConAvisos, false, 0);
             } 
 
             return lbReturn;

@@ -196,7 +196,7 @@ namespace gardenix.factucert.Visual.Forms
                                 if (strTipoEnvioFactura != strEntornoEnvioConfigurado)
                                 {
                                     string strTipoEnvio = FUNCTIONS._GetEnumDescription((TipoEnvio)(strTipoEnvioFactura == "PRE" ? TipoEnvio.PRE : TipoEnvio.PRO));
-                                    _oForm._MessageBox($"La factura que desea anular se ha enviado a '{strTipoEnvio}'.{Environment.NewLine}{Environment.NewLine}" +
+                                    ((brinoria.formul.FormBase)_oForm)._MessageBox($"La factura que desea anular se ha enviado a '{strTipoEnvio}'.{Environment.NewLine}{Environment.NewLine}" +
                                         $"Para poder anular la factura tendrá que cambiar el entorno de envío configurado en Empresa/Add-ons/Facturación certificada a '{strTipoEnvio}'.",
                                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     toParam._DialogResult = DialogResult.No;
