@@ -1551,7 +1551,7 @@ namespace gardenix.factucert
             if (FactucertActivo())
             {
                 string lcManualAuto = FunctionsFactuCert._GetEntorno();
-                DataTable dtDocs = FunctionsFactuCert._DocumentosCertificadosPendientesEnvio(tnEntornoEnvio: lcManualAuto == "PRE" ? ((int)TipoEnvio.PRE) : ((int)TipoEnvio.PRO), tbEsColaHttps: null);
+                DataTable dtDocs = FunctionsFactuCert._DocumentosCertificadosPendientesEnvio(tnEntornoEnvio: lcManualAuto == "PRE" ? ((int)TipoEnvio.PRE) : ((int)TipoEnvio.PRO));
                 if (dtDocs != null && dtDocs.Rows.Count > 0)
                 {
 
@@ -1616,7 +1616,7 @@ namespace gardenix.factucert
 
                     if (lswOk)
                     {
-                        FunctionsFactuCert._MostrarDocumentosCertificadosPendientesEnvio(dtDocs, sinDialog: !lswMuestraMensajeOk);
+                        FunctionsFactuCert._MostrarDocumentosCertificadosPendientesEnvio(dtDocs);
                         // Waits on the UI thread, keeping messages flowing, until the bulk send is
                         // over.
                         while (CertificationControler.Instance.Methods.IsMassiveSendAsyncProcessRunning())

@@ -260,7 +260,7 @@ namespace gardenix.factucert.Negocio.Clases
         {
             // Convert.ToInt32 throws FormatException on a non-numeric territory code and returns 0
             // for null, and 0 is then rejected as unsupported.
-            int territorioEnvio = Convert.ToInt32(GetTerritorioEnvio());
+            int territorioEnvio = Convert.ToInt32(GetTerritorioEnvio(false));
             return GetMascaraEspecificaPorTerritorio(territorioEnvio, campo, defaultMask);
         }
         private string GetMascaraEspecificaPorTerritorio(int territorio50, string campo, string defaultMask)

@@ -885,7 +885,7 @@ namespace gardenix.factucert.Negocio.Clases
                 this.GenerateTrace("ExportadorFactuCertXML.GenerateTicketBaiDataTicketsInternal: Creando la instancia del process del componente", "");
                 // The component is created without QR generation and without signing. The
                 // territory and the issue date it receives come from the ticket built above.
-                CreateTicketBaiProcess(outputFilename, ticket.Sujetos.Emisor.Territorio, generarQR: false, firmarXML: false, ref this._process, Convert.ToDateTime(ticket.Factura.CabeceraFactura.FechaExpedicionFactura));
+                CreateTicketBaiProcess(outputFilename, ticket.Sujetos.Emisor.Territorio, false, false, ref this._process, Convert.ToDateTime(ticket.Factura.CabeceraFactura.FechaExpedicionFactura));
 
 
                 if (this._process != null)

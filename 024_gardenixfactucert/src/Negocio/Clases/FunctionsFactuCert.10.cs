@@ -240,7 +240,7 @@ namespace gardenix.factucert.Negocio.Clases
                 new ValidacionFacturaCertificadaTerminal(),
                 new ValidacionFacturaCertificadaEmpresaEmisora(),
                 new ValidacionFacturaCertificadaCertificado(),
-                new ValidacionDispositivoTerminal()
+                new ValidacionDispositivoTerminal(false)
             };
 
             return ExecuteValidaciones(validaciones);
@@ -335,7 +335,7 @@ namespace gardenix.factucert.Negocio.Clases
 
             validaciones.Add(new ValidacionFechaSistema(toAsientosFacturasGenerador, tcBorrador));
             validaciones.Add(new ValidarConfiguracionFechaAltaCertificacion(toAsientosFacturasGenerador._Fecha));
-            validaciones.Add(new ValidacionDispositivoTerminal());
+            validaciones.Add(new ValidacionDispositivoTerminal(false));
 
             string lcAlbaranes = _AlbaranesFactura(toAsientosFacturasGenerador);
             validaciones.Add(new ValidacionFechaDocumentos(false, toAsientosFacturasGenerador._Factura, toAsientosFacturasGenerador._Fecha, tcBorrador, lcAlbaranes));
@@ -415,7 +415,7 @@ namespace gardenix.factucert.Negocio.Clases
             List<IValidacionFacturaCertificada> validaciones = new List<IValidacionFacturaCertificada>
             {
                 new ValidacionFechaSistema(toAsientosFacturasGenerador, toAsientosFacturasGenerador._Factura),
-                new ValidacionDispositivoTerminal()
+                new ValidacionDispositivoTerminal(false)
             };
 
             // The result is discarded, so only the call's own effects count here. Unlike the first
@@ -490,7 +490,7 @@ namespace gardenix.factucert.Negocio.Clases
             }
 
             validaciones.Add(new ValidacionFechaSistemaTicket(toDocumento));
-            validaciones.Add(new ValidacionDispositivoTerminal());
+            validaciones.Add(new ValidacionDispositivoTerminal(true));
             validaciones.Add(new ValidarConfiguracionFechaAltaCertificacion(toDocumento._Fecha));
             
             // Correction checks run only when correction rows are supplied. A null or empty table

@@ -181,7 +181,7 @@ namespace gardenix.factucert.Negocio.Clases
                 || teCodigoEvento == TipoEventoEnum.Item09
                 )
             {
-                FACTUCERT._Get_Objeto_Modulo().IniciarTimerSoloSiNoActivo(booNoCambiarEtiquetaACPausado: false);
+                FACTUCERT._Get_Objeto_Modulo().IniciarTimerSoloSiNoActivo();
             }
         }
 

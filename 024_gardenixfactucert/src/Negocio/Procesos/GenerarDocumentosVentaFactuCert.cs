@@ -175,7 +175,7 @@ namespace gardenix.factucert.Negocio.Procesos
 					if (_UtilizarSerieClienteEmpresa)
 					{
 						DataTable dataTable = new DataTable();
-						if (DB.SQLExec("SELECT letdefvenc FROM " + DB.SQLDatabase("FACTUCERT", "FCCLIENTES") + " WHERE cliente = " + DB.SQLString(tcCliente), ref dataTable, 0, lbShowMessage: false) && dataTable != null && dataTable.Rows.Count > 0)
+						if (DB.SQLExec("SELECT letdefvenc FROM " + DB.SQLDatabase("FACTUCERT", "FCCLIENTES") + " WHERE cliente = " + DB.SQLString(tcCliente), ref dataTable, 0) && dataTable != null && dataTable.Rows.Count > 0)
 						{
 							text = Convert.ToString(dataTable.Rows[0]["letdefvenc"]);
 						}
@@ -481,12 +481,12 @@ namespace gardenix.factucert.Negocio.Procesos
 					item2 = false;
 				}
 				string item3 = string.Empty;
-				if (FACTUCERT._SerieCertificadaConBajaCaducada(tcSerie, out item3, lbShowMessage: false))
+				if (FACTUCERT._SerieCertificadaConBajaCaducada(tcSerie, out item3, tlPresentarMensaje: false))
 				{
 					item = item + item3;
 					item2 = false;
 				}
-				if (FACTUCERT._SerieCertificadaTryBuyFinalizado(tcSerie, "", lbShowMessage: false))
+				if (FACTUCERT._SerieCertificadaTryBuyFinalizado(tcSerie, "", tlPresentarMensaje: false))
 				{
 					FACTUCERT._MensajeAddonTryBuyFinalizado(out string laMensaje);
 					item += laMensaje;
@@ -681,7 +681,7 @@ namespace gardenix.factucert.Negocio.Procesos
 			txtSerie._Mostrar_Mensaje = tlShowError;
 			if (!string.IsNullOrWhiteSpace(tcValorCandidato))
 			{
-				if (txtSerie._Existe_Codigo(ref tcValorCandidato, lbMarcarError: false))
+				if (txtSerie._Existe_Codigo(ref tcValorCandidato, tlValidar: false))
 				{
 					switch (_TipoFacturaSeleccionada)
 					{

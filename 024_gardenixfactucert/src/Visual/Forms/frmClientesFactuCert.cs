@@ -48,7 +48,7 @@ namespace gardenix.factucert.Visual.Forms
             // With either one different, the click goes ahead.
             if (!_lbCrearFacturaGestionEntregaCuenta && _AddonActivado())
             {
-                FUNCTIONS._MessageBox("Tiene activo Sistema de certificación en la configuración del Add-on Facturación certificada. Para facturar entregas a cuenta es necesario que active la opción de configuración de empresa ‘Crear facturas de gestión para entregas a cuenta desde la ficha de cliente’ ", _oForm._ObtenerText(), MessageBoxButtons.OK,MessageBoxIcon.Hand);
+                FUNCTIONS._MessageBox("Tiene activo Sistema de certificación en la configuración del Add-on Facturación certificada. Para facturar entregas a cuenta es necesario que active la opción de configuración de empresa ‘Crear facturas de gestión para entregas a cuenta desde la ficha de cliente’ ", _oForm._ObtenerText(false), MessageBoxButtons.OK,MessageBoxIcon.Hand);
                 tlCancel = true;
             }
         }

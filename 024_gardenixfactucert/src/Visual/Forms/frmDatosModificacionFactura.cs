@@ -69,7 +69,7 @@ namespace gardenix.factucert.Visual.Forms
 
             // Validation runs only if the user has not cancelled, and it checks the correction
             // data only when the invoice is a corrective one.
-            tlOk = (tlOk && Valid(bValidarDocuBonos: true, _bEsRectificativa));
+            tlOk = (tlOk && Valid(true, _bEsRectificativa));
         }
 
         private void ConfigurarFormulario()
@@ -143,7 +143,7 @@ namespace gardenix.factucert.Visual.Forms
                     if (((DatosRectificativa)_oDatosAdiFra._DatosRectificativa)._EsRectificativa(_oDocumento))
                     {
                         _bEsRectificativa = true;
-                        ConfigurarTabRectificativa(bValidarNumeroFacturaRectificada: true);
+                        ConfigurarTabRectificativa(tlForzar: true);
                     }
                     else
                     {

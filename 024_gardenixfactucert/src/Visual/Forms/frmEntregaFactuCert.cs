@@ -603,7 +603,7 @@ namespace gardenix.factucert.Visual.Forms
             // why.
             if (obj != null && ((_oCobrosCaja._Tipo == MovCaja.TipoCobro.Transformar || _oCobrosCaja._Tipo == MovCaja.TipoCobro.Total)))
             {
-                FUNCTIONS._MessageBox("Opción no disponible cuando se tiene activo el sistema de certificación TicketBAI, solamente se podrán realizar cobros de facturas o tickets, en el caso de tickets solamente se podrá cobrar el importe total del ticket.", _oForm._ObtenerText(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+                FUNCTIONS._MessageBox("Opción no disponible cuando se tiene activo el sistema de certificación TicketBAI, solamente se podrán realizar cobros de facturas o tickets, en el caso de tickets solamente se podrá cobrar el importe total del ticket.", _oForm._ObtenerText(false), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
                
                 Form obj2 = (Form)_oForm;
 

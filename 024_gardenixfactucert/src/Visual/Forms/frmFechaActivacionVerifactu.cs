@@ -94,7 +94,7 @@ namespace gardenix.factucert.Visual.Forms
             var oewdatetime = sender as ewdatetime;
             // The first value change replaces the blank format with the date format, and Aceptar
             // treats that as a chosen date.
-            oewdatetime.SetCustomFormat();
+            oewdatetime.SetCustomFormat(brinoria.objetos.ewdatetimebase.TypeFormat.DATE);
             oewdatetime.Width = 115;
             // The restart reminder appears only for dates after today.
             this.ewLblReiniciarSage50.Visible = oewdatetime.Value.Date > DateTime.Today.Date;

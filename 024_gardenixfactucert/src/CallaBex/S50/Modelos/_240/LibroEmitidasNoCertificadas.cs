@@ -393,7 +393,7 @@ namespace CallaBex.S50.Modelos._240
                 DataTable tdtHistorial = UnirDatos(_oModeloFiscalCert._DatosIVARepercutido);
 
                 //Añadimos las líneas a la lista para mostrar en el libro
-                base._AddLista(teTipoLista: InformacionModelos.IVARepercutido, dtDatos: tdtHistorial);
+                base._AddLista(teTipoLista: InformacionModelos.IVARepercutido, tdtIVA: tdtHistorial);
             }
         }
         /// <summary>
@@ -407,7 +407,7 @@ namespace CallaBex.S50.Modelos._240
                 DataTable tdtHistorial = UnirDatos(_oModeloFiscalCert._DatosIVAExento);
 
                 //Añadimos las líneas a la lista para mostrar en el libro
-                base._AddLista(teTipoLista: InformacionModelos.IvaExento, dtDatos: tdtHistorial);
+                base._AddLista(teTipoLista: InformacionModelos.IvaExento, tdtIVA: tdtHistorial);
             }
         }
         /// <summary>
@@ -419,7 +419,7 @@ namespace CallaBex.S50.Modelos._240
             {
                 //Añadimos las líneas a la lista para mostrar en el libro
                 base._AddLista(teTipoLista: InformacionModelos.BajasIvaRepercutido, 
-                    dtDatos: _oModeloFiscalCert._DatosBajasIVAReper
+                    tdtIVA: _oModeloFiscalCert._DatosBajasIVAReper
                         .AsEnumerable().Where(row => row.Field<int>("comunitario") == 0).__CopyToDataTable());
             }
         }
@@ -432,7 +432,7 @@ namespace CallaBex.S50.Modelos._240
             {
                 //Añadimos las líneas a la lista para mostrar en el libro
                 base._AddLista(teTipoLista: InformacionModelos.BajasIvaExento,
-                    dtDatos: _oModeloFiscalCert._DatosBajasIVAExen
+                    tdtIVA: _oModeloFiscalCert._DatosBajasIVAExen
                         .AsEnumerable().Where(row => row.Field<int>("comunitario") == 0).__CopyToDataTable());
             }
         }
