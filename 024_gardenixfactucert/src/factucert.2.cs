@@ -905,7 +905,7 @@ namespace gardenix.factucert
                     if (DB.SQLExisteTabla(item, tcAliasAddOn) && DB.SQLExisteCampo(tcAliasAddOn, item, "TIPO_CERT"))
                     {
                         DB.SQLExecParams("SELECT * FROM " + DB.SQLDatabase(FACTUCERT._NombreAddOn, item) + @"
-                                        WHERE " + whereEmpresa + " AND " + whereSistema + " AND " + whereTipoCert, out dtConsulta, parametros);
+                                        WHERE " + whereEmpresa + " AND " + whereSistema + " AND " + whereTipoCert, out dtConsulta, parametros, 0);
 
                         if (dtConsulta != null && dtConsulta.Rows.Count > 0)
                         {
@@ -2149,7 +2149,7 @@ namespace gardenix.factucert
             DataTable oDtEmpresaNoSII = new DataTable();
             DB.SQLExecParams(@"select codigo from " + DB.SQLDatabase("GESTION", "empresa") + @" e 
                               left join " + DB.SQLDatabase("GESTION", "modconfi") + @" m on e.codigo = m.empresa
-                              where m.empresa is null or m.sii = " + DB.SQLFalse() + @" or ( m.sii = " + DB.SQLTrue() + @" and m.sii_baja <= @fecha)", out oDtEmpresaNoSII, parametros);
+                              where m.empresa is null or m.sii = " + DB.SQLFalse() + @" or ( m.sii = " + DB.SQLTrue() + @" and m.sii_baja <= @fecha)", out oDtEmpresaNoSII, parametros, 0);
 
             int n = oDtEmpresaNoSII != null ? oDtEmpresaNoSII.Rows.Count : 0;
             FUNCTIONS._DisposeDatatable(oDtEmpresaNoSII);

@@ -69,7 +69,7 @@ namespace gardenix.factucert.Procesos
             var valorCampo = Convert.ToString(row["pais"]);
             var idFiscalCliente = Convert.ToInt32(row["id_fiscal"]);
 
-            var paises = new brinoria.cliente.Paises(_paisesDA);
+            var paises = new brinoria.cliente.Paises(null, _paisesDA);
 
             var esPaisEs = false;
             var tipoUe = 1; // El país no pertenece a la unión europea = 3, sí que pertenece = 2, país vacío o España = 1

@@ -19,7 +19,7 @@ namespace gardenix.factucert.DataAccess.Clases
             string lsSQL = "";
             try
             {
-                List<QueryParams> loSqlParameters = new List<QueryParams>();
+                List<brinoria.interficies.IQueryParams> loSqlParameters = new List<brinoria.interficies.IQueryParams>();
                 loSqlParameters.Add(new QueryParams("@empresa", EW_GLOBAL._Empresa._Codigo, SqlDbType.Char));
                 loSqlParameters.Add(new QueryParams("@factura", tcFactura, SqlDbType.Char));
                 lsSQL = "SELECT EMPRESA, NUMERO, LETRA FROM " + SQLDatabase("GESTION", "C_ALBVEN") + "  WHERE EMPRESA=@empresa AND FACTURA=@factura";

@@ -504,7 +504,7 @@ namespace gardenix.factucert.DataAccess.Clases
 			int rowsResul = 0;
 			// Zero affected rows counts as a failure and is only logged, not thrown, so processing
 			// of the rest of the queue goes on.
-			if (!this.SQLExec(sql, ref rowsResul) || rowsResul.Equals(0))
+			if (!this.SQLExec(sql, out rowsResul) || rowsResul.Equals(0))
 			{
 				Registrar_Error(new NotSupportedException($"Actualización elemento procesado fallida: {Environment.NewLine} {sql}"));
 			}
@@ -516,7 +516,7 @@ namespace gardenix.factucert.DataAccess.Clases
 				sql = $"UPDATE {this.SQLDatabase(FACTUCERT._NombreAddOn, "ANFACTUVEN")} SET ESTADO = {estadoEnvio} " +
 						" WHERE GUID_ID = " + this.SQLString(idReferencia);
 				int rowsResul2 = 0;
-				if (!this.SQLExec(sql, ref rowsResul2) || rowsResul2.Equals(0))
+				if (!this.SQLExec(sql, out rowsResul2) || rowsResul2.Equals(0))
 				{
 					Registrar_Error(new NotSupportedException($"Actualización elemento procesado fallida ANAFACTUVEN: {Environment.NewLine} {sql}"));
 				}

@@ -103,7 +103,7 @@ namespace gardenix.factucert.Negocio.Clases
 
             List<int> codigosAEvaluar = new List<int>() { 4102, 4103, 4104, 4105, 4106, 4107, 4109, 4113, 4114, 4115, 4116, 4117, 4119, 4123, 4124 };
 
-            return codigosAEvaluar.Contains(errorRecibido.CodigoError);
+            return codigosAEvaluar.Contains(Convert.ToInt32(errorRecibido.CodigoError));
         }
 
         private bool EsUnCodigoRespuestaDeTipoIncidencia(IErrorInfo errorRecibido)
@@ -113,7 +113,7 @@ namespace gardenix.factucert.Negocio.Clases
             // Codes not in this list or in the rejection list are classified as neither.
             List<int> codigosAEvaluar = new List<int>() { 4108, 4110, 4111, 4112, 4118, 4120, 4121, 4122, 4125, 4126, 4127, 4128, 3500, 3501, 3502, 3503 };
 
-            return codigosAEvaluar.Contains(errorRecibido.CodigoError);
+            return codigosAEvaluar.Contains(Convert.ToInt32(errorRecibido.CodigoError));
         }
 
         private void ValidarFechaBajaEnviada()

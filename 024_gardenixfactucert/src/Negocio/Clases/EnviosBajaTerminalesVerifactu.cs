@@ -37,13 +37,13 @@ namespace gardenix.factucert.Negocio.Clases
 		private bool generarModificacionFacturaCertificar(string terminal, string tcEjercicio, string factura)
         {
 			string ejercicioVariable = System.Convert.ToString(EW_GLOBAL._GetVariable("wc_any")).Trim();
-			CambioEjercicio cambioDeEjercicio = null;
+			brinoria.functions.Clases.CambioEjercicio cambioDeEjercicio = null;
 			// Loading and certifying the invoice runs against the document's own fiscal year. The
 			// active year is switched only when it differs from the "wc_any" variable, and is
 			// switched back after certifying, so later terminals start from the session year.
 			if (tcEjercicio != ejercicioVariable)
 			{
-				cambioDeEjercicio = new CambioEjercicio();
+				cambioDeEjercicio = new brinoria.functions.Clases.CambioEjercicio();
 				cambioDeEjercicio._Cambiar(tcEjercicio.Trim());
 			}
 			brinoria.docsven.obveVanFRA docventa = new brinoria.docsven.obveVanFRA();
@@ -70,12 +70,12 @@ namespace gardenix.factucert.Negocio.Clases
 		private bool generarModificacionTicketCertificar(string terminal,string tcEjercicio,string numero,string letra)
         {
 			string ejercicioVariable = System.Convert.ToString(EW_GLOBAL._GetVariable("wc_any")).Trim();
-			CambioEjercicio cambioDeEjercicio = null;
+			brinoria.functions.Clases.CambioEjercicio cambioDeEjercicio = null;
 			// Same fiscal-year switch and restore as for invoices. Tickets are keyed by number
 			// plus letter instead of an invoice code.
 			if (tcEjercicio != ejercicioVariable)
 			{
-				cambioDeEjercicio = new CambioEjercicio();
+				cambioDeEjercicio = new brinoria.functions.Clases.CambioEjercicio();
 				cambioDeEjercicio._Cambiar(tcEjercicio.Trim());
 			}
 			brinoria.docventatpv.obveVanTPV docventa = new brinoria.docventatpv.obveVanTPV();

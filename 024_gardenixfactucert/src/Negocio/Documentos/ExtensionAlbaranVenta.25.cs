@@ -43,7 +43,7 @@ namespace gardenix.factucert.Negocio.Documentos
                         if (_oDatosAdicionales._TipoCert != TipoDocCrearFactura.Certificada)
                             _oDatosAdicionales._TipoCert = eCertificada;
 
-                        _oDatosAdicionales._Save();
+                        ((DatosTicket)_oDatosAdicionales)._Save();
                     }
                 }
             }

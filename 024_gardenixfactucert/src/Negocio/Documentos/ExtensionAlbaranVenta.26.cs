@@ -29,7 +29,7 @@ namespace gardenix.factucert.Negocio.Documentos
                 _oDatosAdicionales._TipoCert = TipoDocCrearFactura.Borrador;
                 _oDatosAdicionales._Estado = 0;
                 // Saved only when the data is reset.
-                _oDatosAdicionales._Save();
+                ((DatosTicket)_oDatosAdicionales)._Save();
             }
         }
     }

@@ -47,7 +47,7 @@ namespace gardenix.factucert.Negocio.Documentos
             // Status goes back to 0, so _IsTicketCERTIFICADOEnviado (which needs status 2 or
             // higher) is false afterwards.
             _oDatosAdicionales._Estado = 0;
-            _oDatosAdicionales._Save();
+            ((DatosTicket)_oDatosAdicionales)._Save();
 
             return resultado;
         }

@@ -131,7 +131,7 @@ namespace gardenix.factucert.Visual.Forms
                         {
                             // Tickets keep their certification state in the add-on's own data
                             // attached to the document.
-                            DatosTicket datosTicket = doc._Addons["FACTUCERT"]._DatosAdicionales;
+                            DatosTicket datosTicket = (DatosTicket)((gardenix.factucert.Negocio.Documentos.ExtensionAlbaranVenta)doc._Addons["FACTUCERT"])._DatosAdicionales;
                             certificada = datosTicket._IsFacturaCERTIFICADA();
                             tcMensaje = "Ticket Certificado. Imposible modificar los datos del ticket.";
                         }

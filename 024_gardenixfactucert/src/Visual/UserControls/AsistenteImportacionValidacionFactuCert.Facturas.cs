@@ -363,7 +363,7 @@ namespace gardenix.factucert.Visual.UserControls
             {
                 // Opens the entry details as a modal dialog.
                 _oNavigate._ShowDialog = true;
-                _oNavigate._Navigate("IMEXASI_DATOSASIENTO", false, loRegis._Asiento);
+                _oNavigate._Navigate("IMEXASI_DATOSASIENTO", false, new object[] { loRegis._Asiento });
             }
             else
             {

@@ -90,7 +90,7 @@ namespace gardenix.factucert.Visual.UserControls
             DataTable dataTable = _DatosRectificaciones();
             if (dataTable != null && dataTable.Rows.Count > 0)
             {
-                List<IValidacionFacturaCertificada> listaObjetos = FunctionsFactuCert._ValidarBeforeCertificacionTicket(_oDocumento, dataTable);
+                List<IValidacionFacturaCertificada> listaObjetos = FunctionsFactuCert._ValidarBeforeCertificacionTicket((obveVanTPV)_oDocumento, dataTable);
                 string cErrorMessage = "";
                 lValido = FunctionsFactuCert._MessageboxIncidenciasErrores(listaObjetos, ref cErrorMessage);
             }

@@ -183,7 +183,7 @@ namespace CallaBex.S50.Modelos._140
                                             (Batuz.Interfaces.Entities.CountryMiembroEnum)System.Enum.Parse(typeof(Batuz.Interfaces.Entities.CountryMiembroEnum),
                                                 "ES", true) :
                                                     (Batuz.Interfaces.Entities.CountryMiembroEnum)System.Enum.Parse(typeof(Batuz.Interfaces.Entities.CountryMiembroEnum),
-                                                                                     oFila._LetraPais, true),
+                                                                                     ((IDatosIVA)oFila)._LetraPais, true),
                                     PlazoOperacion = oFila._PlazoOperacion,
                                     PlazoOperacionSpecified = true,
                                     DescripcionBienes = oFila._DescripcionBien,
@@ -253,7 +253,7 @@ namespace CallaBex.S50.Modelos._140
             {
                 IDOtro.CodigoPais =
                     (CallaBex.Batuz.Interfaces.Entities.CountryMiembroEnum)
-                    System.Enum.Parse(typeof(CallaBex.Batuz.Interfaces.Entities.CountryMiembroEnum), loLibroFila._LetraPais, true);
+                    System.Enum.Parse(typeof(CallaBex.Batuz.Interfaces.Entities.CountryMiembroEnum), ((IDatosIVA)loLibroFila)._LetraPais, true);
                 IDOtro.CodigoPaisSpecified = true;
                 IDOtro.IDType = CallaBex.Batuz.Interfaces.Entities.NIF_IVAEnum.Item02_NIFIVAOtro;
                 IDOtro.ID = FUNCTIONS.NormalizarCaracteresNif(loLibroFila._NIF);
@@ -386,7 +386,7 @@ namespace CallaBex.S50.Modelos._140
             {
                 IDOtro.CodigoPais =
                     (CallaBex.Batuz.Interfaces.Entities.CountryMiembroEnum)
-                    System.Enum.Parse(typeof(CallaBex.Batuz.Interfaces.Entities.CountryMiembroEnum), loLibroFila._LetraPais, true);
+                    System.Enum.Parse(typeof(CallaBex.Batuz.Interfaces.Entities.CountryMiembroEnum), ((IDatosIVA)loLibroFila)._LetraPais, true);
                 IDOtro.CodigoPaisSpecified = true;
                 IDOtro.IDType = CallaBex.Batuz.Interfaces.Entities.NIF_IVAEnum.Item02_NIFIVAOtro;
                 IDOtro.ID = FUNCTIONS.NormalizarCaracteresNif(loLibroFila._NIF);
