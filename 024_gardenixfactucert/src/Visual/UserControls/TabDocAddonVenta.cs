@@ -71,7 +71,7 @@ namespace gardenix.factucert.Visual.UserControls
                 if (tipoDoc == eTipoDocumento.Factura)
                     _oExtensionDocumentoVenta = (ExtensionFacturaVenta)((obveVanFRA)_Documento)._Addons[FACTUCERT._NombreAddOn];
 
-                else if (tipoDoc == eTipoDocumento.AlbaranVenta || tipoDoc == eTipoDocumento.FacturaSimplificadaAlbaran || tipoDoc == eTipoDocumento.AlbaranVenta)
+                else if (tipoDoc == eTipoDocumento.AlbaranVenta || tipoDoc == eTipoDocumento.Ticket || tipoDoc == eTipoDocumento.AlbaranVenta)
                     _oExtensionDocumentoVenta = (ExtensionAlbaranVenta)((obveVanTPV)_Documento)._Addons[FACTUCERT._NombreAddOn];
 
                 // The lookup button is refreshed before Bindings gives it the current document.
@@ -122,7 +122,7 @@ namespace gardenix.factucert.Visual.UserControls
         {
             if (FACTUCERT._FactuCertConfig._Activar &&
                (FACTUCERT._FactuCertConfig._Territorio == (int)eTerritorio.Nacional || FACTUCERT._FactuCertConfig._Territorio == (int)eTerritorio.Extranjero)
-               && (_Documento._TipoDocumento == eTipoDocumento.FacturaSimplificadaAlbaran ||
+               && (_Documento._TipoDocumento == eTipoDocumento.Ticket ||
                _Documento._TipoDocumento == eTipoDocumento.Factura || _Documento._TipoDocumento == eTipoDocumento.AlbaranVenta))
             {
 
@@ -130,7 +130,7 @@ namespace gardenix.factucert.Visual.UserControls
                 // A simplified invoice coming from the point of sale keeps its data in the
                 // invoice-specific extra data, while every other document uses the general extra
                 // data.
-                if (_Documento._TipoDocumento == eTipoDocumento.FacturaSimplificadaAlbaran && _Documento is obveVanTPV)
+                if (_Documento._TipoDocumento == eTipoDocumento.Ticket && _Documento is obveVanTPV)
                     _DatosAdicionales = _Documento._Addons["FACTUCERT"]._DatosAdicionalesFactura;
 
                 else
@@ -197,7 +197,7 @@ namespace gardenix.factucert.Visual.UserControls
                                     FUNCTIONS._MessageBox("No se puede modificar el documento. Para realizar cualquier cambio deberá crear documento de abono y/o rectificativo.", "Modificar y certificar", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 }
                                 break;
-                            case eTipoDocumento.FacturaSimplificadaAlbaran:
+                            case eTipoDocumento.Ticket:
                             case eTipoDocumento.Factura:
                                 frmDatosModificacionFactura ModificarFactura = new frmDatosModificacionFactura(_Documento);
                                 ModificarFactura._ShowDialog();

@@ -348,7 +348,7 @@ namespace CallaBex.S50.Modelos._240
                     _oModeloFiscalCert._DatosIVARepercutido.Columns.Add("orden", typeof(decimal), "0");
                 }
                 var dtFacts = UnirDatos(_oModeloFiscalCert._DatosIVARepercutido);
-                _AddLista(InformacionModelos.FACTURASEMITIDAS, dtFacts);
+                _AddLista(InformacionModelos.IVARepercutido, dtFacts);
             }
         }
 
@@ -357,7 +357,7 @@ namespace CallaBex.S50.Modelos._240
             if (_oModeloFiscalCert._DatosIVASopor != null && _oModeloFiscalCert._DatosIVASopor.Rows.Count > 0)
             {
                 var dtFacts = UnirDatos(_oModeloFiscalCert._DatosIVASopor);
-                _AddLista(InformacionModelos.FACTURASRECIBIDAS, dtFacts);
+                _AddLista(InformacionModelos.IVASoportado, dtFacts);
             }
         }
 
@@ -370,7 +370,7 @@ namespace CallaBex.S50.Modelos._240
                     _oModeloFiscalCert._DatosIVAExento.Columns.Add("orden", typeof(decimal), "0");
                 }
                 var dtFacts = UnirDatos(_oModeloFiscalCert._DatosIVAExento);
-                _AddLista(InformacionModelos.OPERACIONESNOSUJETAS, dtFacts);
+                _AddLista(InformacionModelos.IvaExento, dtFacts);
             }
         }
 
@@ -381,7 +381,7 @@ namespace CallaBex.S50.Modelos._240
                 // Only cancellations flagged community (1) are kept. Field<int> throws if
                 // "comunitario" is null or not an int.
                 var dtBajasIVA = _oModeloFiscalCert._DatosBajasIVASopor.AsEnumerable().Where(row => row.Field<int>("comunitario") == 1).__CopyToDataTable();
-                _AddLista(InformacionModelos.BAJASFACTURASRECIBIDAS, dtBajasIVA);
+                _AddLista(InformacionModelos.BajasIvaSoportado, dtBajasIVA);
             }
         }
 
@@ -390,7 +390,7 @@ namespace CallaBex.S50.Modelos._240
             if (_oModeloFiscalCert._DatosBajasIVAReper != null && _oModeloFiscalCert._DatosBajasIVAReper.Rows.Count > 0)
             {
                 var dtBajasIVA = _oModeloFiscalCert._DatosBajasIVAReper.AsEnumerable().Where(row => row.Field<int>("comunitario") == 1).__CopyToDataTable();
-                _AddLista(InformacionModelos.BAJASFACTURASEMITIDAS, dtBajasIVA);
+                _AddLista(InformacionModelos.BajasIvaRepercutido, dtBajasIVA);
             }
         }
 
@@ -399,7 +399,7 @@ namespace CallaBex.S50.Modelos._240
             if (_oModeloFiscalCert._DatosBajasIVAExen != null && _oModeloFiscalCert._DatosBajasIVAExen.Rows.Count > 0)
             {
                 var dtBajasIVA = _oModeloFiscalCert._DatosBajasIVAExen.AsEnumerable().Where(row => row.Field<int>("comunitario") == 1).__CopyToDataTable();
-                _AddLista(InformacionModelos.BAJASOPERACIONESNOSUJETAS, dtBajasIVA);
+                _AddLista(InformacionModelos.BajasIvaExento, dtBajasIVA);
             }
         }
 

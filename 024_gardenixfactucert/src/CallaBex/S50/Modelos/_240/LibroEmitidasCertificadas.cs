@@ -145,29 +145,29 @@ namespace CallaBex.S50.Modelos._240
             string lcMensaje = string.Empty;
             switch (teNavegacion)
             {
-                case NavegacionModelos.ConsultarCertificacion:
+                case NavegacionModelos.DatosCertificacion:
                     if (lbFraAnulada) OnClickNavegarDatosCertificacionAnulada(toLibroFila);
                     else OnClickNavegarDatosCertificacion(toLibroFila);
                     break;
                 // Annulled documents have no accounting entry, fixed assets or editable send data,
                 // so these actions show a message instead.
-                case NavegacionModelos.CRM:
+                case NavegacionModelos.Asiento:
                     if (lbFraAnulada) lcMensaje = "No existe asiento registrado.";
                     else base._OnClick(teNavegacion, toLibroFila, tcKey);
                     break;
-                case NavegacionModelos.DocVenta:
+                case NavegacionModelos.FacturaVenta:
                     if (lbFraAnulada) OnClickNavegarFacturaAnulada(toLibroFila);
                     else base._OnClick(teNavegacion, toLibroFila, tcKey);
                     break;
-                case NavegacionModelos.NavegarInmovilizados:
+                case NavegacionModelos.CamposAdicionales:
                     if (lbFraAnulada) lcMensaje = "No se puede acceder a los campos adicionales de un documento anulado.";
                     else base._OnClick(teNavegacion, toLibroFila, tcKey);
                     break;
-                case NavegacionModelos.ConsultarDatosAdicionalesFra:
+                case NavegacionModelos.DatosAdicionalesFra:
                     if (lbFraAnulada) OnClickNavegarDatosAdicionalesFraAnulada();
                     else OnClickNavegarDatosAdicionalesFra(toLibroFila);
                     break;
-                case NavegacionModelos.ModificarFechaEnvio:
+                case NavegacionModelos.Personalizado:
                     if (lbFraAnulada) lcMensaje = "No se puede modificar un documento anulado.";
                     else base._OnClick(teNavegacion, toLibroFila, tcKey);
                     break;
@@ -305,14 +305,14 @@ namespace CallaBex.S50.Modelos._240
         }
         protected void _BotonDatosCertificacion()
         {
-            ILibroBoton oBoton = new LibroBotonBase { _Texto = "Datos certificación", _Key = NavegacionModelos.ConsultarCertificacion, _PonerEnBotonMas = true };
+            ILibroBoton oBoton = new LibroBotonBase { _Texto = "Datos certificación", _Key = NavegacionModelos.DatosCertificacion, _PonerEnBotonMas = true };
             _AddBoton(oBoton);
         }
         protected void _BotonModificarDocumento()
         {
             // The "modificar" key is what routes this button to OnClick, and the grid is refreshed
             // after it runs.
-            ILibroBoton oBoton = new LibroBotonBase { _Texto = "Modificar documento enviado", _Key = NavegacionModelos.ModificarFechaEnvio, _KeyPersonalizados = "modificar", _PonerEnBotonMas = true, _RefrescarAfter = true };
+            ILibroBoton oBoton = new LibroBotonBase { _Texto = "Modificar documento enviado", _Key = NavegacionModelos.Personalizado, _KeyPersonalizados = "modificar", _PonerEnBotonMas = true, _RefrescarAfter = true };
             _AddBoton(oBoton);
         }
         /// <summary>
@@ -1200,7 +1200,7 @@ namespace CallaBex.S50.Modelos._240
             Color lcColorBotonDefecto = Color.FromArgb(224, 224, 224);
             if (toColumn == null || toColumn._Propiedad == CamposModelos.Seleccion)
             {
-                ILibroBoton btnCertificacion = _Botones.AsEnumerable().Where(l => l._Key == NavegacionModelos.ConsultarCertificacion).FirstOrDefault();
+                ILibroBoton btnCertificacion = _Botones.AsEnumerable().Where(l => l._Key == NavegacionModelos.DatosCertificacion).FirstOrDefault();
                 if (btnCertificacion != null && btnCertificacion._ewButton != null)
                 {
                     bool lbFacturaAnulada = _Filas.AsEnumerable().Where(f => f._Seleccion && ((DatosIVAFactucert)f)._EstadoDoc == 6).ToList().Count > 0;
