@@ -31,6 +31,35 @@ namespace gardenix.factucert
     {
         public static string _NombreAddOn = "FACTUCERT";
 
+        // Written from their callers (ConfigFactuCert, DatosAdicionalesBase): the add-on's tables of
+        // certified invoices and tickets and its certification log, as the rest of the module names them.
+        public static string _NombreRegistrosVeriFactu = "FCFACTUVEN";
+        public static string _NombreRegistrosTickets = "FCTICKETS";
+        public static string _Registro_Certificacion = "FCREGCERT";
+
+        /// <summary>
+        /// Written from its callers (ConfigFactuCert): the change kinds written to HISCAMBIO, under the
+        /// codes the history screen (frmHistoricoCambios) labels.
+        /// </summary>
+        public enum _eTipoCambioAddon
+        {
+            Alta_Sistema_Veri_Factu = 1,
+            Baja_Voluntaria_Veri_Factu = 2,
+            Cambio_Baja_Permanencia_Veri_Factu = 3,
+            Cambio_Sistema_Veri_Factu_A_TBAI_VeriFactu = 5,
+            Cambio_Sistema_TicketBai_VeriFactu = 6,
+            Cambio_Sistema_TicketBai_A_Veri_Factu = 7
+        }
+
+        /// <summary>
+        /// Written from its callers (ConfigFactuCert): TIPO_DOC of the add-on's document rows; sales
+        /// documents are 1, as the certification log's invoice rows are (ExtensionAsientosFacturasVenta).
+        /// </summary>
+        public enum _eTipoDocumento
+        {
+            Venta = 1
+        }
+
         public const string ADDONSINSTALADOS = "CERTIFICACION";
         public const string ADDONSBAJA = "BAJAFECHA";
         public const string ARTICULOTBAI = "ASF50TBAI";

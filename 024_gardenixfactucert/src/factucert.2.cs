@@ -166,7 +166,7 @@ namespace gardenix.factucert
         private void crearEvento10()
         {
             Dictionary<string, object> lstCamposIniciales = new Dictionary<string, object>();
-            bool tlOk = GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.ReanudarFuncionamiento, lstCamposIniciales);
+            bool tlOk = GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item10, lstCamposIniciales);
             if (!tlOk)
             {
                 FUNCTIONS._MessageBox("No se pudo generar correctamente el evento NO VERIFACTU 10." + Environment.NewLine + Environment.NewLine + "Mensaje de error: " + Environment.NewLine + Environment.NewLine + GeneradorEventosNoVerifactu._MensajeError);

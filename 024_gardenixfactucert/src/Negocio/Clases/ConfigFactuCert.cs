@@ -162,7 +162,7 @@ namespace gardenix.factucert.Negocio.Clases
                         // An undefined period resolves to immediate when the company is in SII and
                         // not deregistered from it, otherwise quarterly; model 140 always reports
                         // quarterly.
-                        _oPlazo = _Empresa._SII && !_Empresa._SIIBaja ? PlazoEnvio.Inmediato : PlazoEnvio.Trimestral;
+                        _oPlazo = _Empresa._SII && !_Empresa._SIIBaja ? PlazoEnvio.SII : PlazoEnvio.Trimestral;
                     }
                     if (_ModeloPresentar == (int)ModeloPresentar.Modelo140)
                     {
@@ -1873,7 +1873,7 @@ namespace gardenix.factucert.Negocio.Clases
                                 else
                                 {
                                     // Creamos el evento 10 Esto quiere decir que el sistema está operativo.
-                                    bool lbCreado2 = GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Operativo, new Dictionary<string, object>(), this._Empresa);
+                                    bool lbCreado2 = GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item10, new Dictionary<string, object>(), this._Empresa);
                                     if (!lbCreado2)
                                     {
                                         FUNCTIONS._MessageBox("No se pudo generar correctamente el evento NO VERIFACTU 10."
@@ -1986,7 +1986,7 @@ namespace gardenix.factucert.Negocio.Clases
                 }
 
                 // Creamos el evento 10 Esto quiere decir que el sistema está operativo.
-                GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Operativo, new Dictionary<string, object>(), this._Empresa, otherData);
+                GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item10, new Dictionary<string, object>(), this._Empresa, otherData);
             }
         }
 

@@ -992,10 +992,10 @@ namespace gardenix.factucert.Negocio.Clases
 
       // The amount mask is attached only when the column exists in the data.
       if (ldtDatos.Columns.Contains("IMPORTE"))
-        ldtDatos.Columns["IMPORTE"].ExtendedProperties.Add("Mascara", _DocPrint._Mascara_Importes._Mascara_Net);
+        ldtDatos.Columns["IMPORTE"].ExtendedProperties.Add("Mascara", ((DocPrintEnvio)_DocPrint)._Mascara_Importes._Mascara_Net);
 
       if (ldtDatos.Columns.Contains("IMPORTE DIVISA"))
-        ldtDatos.Columns["IMPORTE DIVISA"].ExtendedProperties.Add("Mascara", _DocPrint._Mascara_Importes._Mascara_Net);
+        ldtDatos.Columns["IMPORTE DIVISA"].ExtendedProperties.Add("Mascara", ((DocPrintEnvio)_DocPrint)._Mascara_Importes._Mascara_Net);
 
 
       // The total row and the "bold" column are added only when there is at least one row. An

@@ -242,7 +242,7 @@ namespace gardenix.factucert.Negocio.Clases
 
 			// On success the entry uses the registration type with a fixed description. On failure
 			// it uses the Error type with the message received.
-			TipoRegistroCertif loTipoRegistro = tlXmlGeneradoOk ? TipoRegistroCertif.CertifAltaFraVerifactu : TipoRegistroCertif.Error;
+			TipoRegistroCertif loTipoRegistro = tlXmlGeneradoOk ? TipoRegistroCertif.DocumentoCertificadoModificado : TipoRegistroCertif.ErrorCertificacion;
 			string lcMensaje = tlXmlGeneradoOk
 				? "Modificación automática de ticket certificado " +
 				  "para notificar la baja en VERI*FACTU a la AEAT"
@@ -303,7 +303,7 @@ namespace gardenix.factucert.Negocio.Clases
 
 				// The additional invoice data is stored serialized, as it stands on the ticket
 				// after the change.
-				lcDatosAdic = (((obveVan<obveVanCabTPV, obveVanLinTPV, obveVanPieTPV>) TPVdocumento)._DatosAdicionalesFactura)._Serialize();
+				lcDatosAdic = ((brinoria.contabilidad.DatosAdicionalesFactura)((obveVan<obveVanCabTPV, obveVanLinTPV, obveVanPieTPV>) TPVdocumento)._DatosAdicionalesFactura)._Serialize();
 				string lcDatosModif = obtenerDatosModificables(_DatosModifTicket._ModifDocuCertifVerifactuDatosIniciales,
 					_DatosModifTicket._ModifDocuCertifVerifactu);
 

@@ -14,7 +14,12 @@ namespace gardenix.factucert.Negocio.Enums
         Trimestral = 1,
 
         [Description("SII")]
-        SinDefinir = 2
+        SinDefinir = 2,
+
+        // Written from its callers (LibroFactucertBase, FormModeloContainerButtonFactucert): books sent
+        // by month.
+        [Description("Mensual")]
+        Mensual = 3
     }
 
 

@@ -18,7 +18,7 @@ namespace gardenix.factucert.Visual.Forms
                     List<gardenix.factucert.Negocio.Interficies.IValidacionFacturaCertificada> listIncidencias = gardenix.factucert.Negocio.Clases.FunctionsFactuCert._ValidarCertificacionTicket(_oButtonBorrar._Documento);
                     // The charge is cancelled only when incidences exist and the user rejects
                     // them; with no incidences the message box is skipped and the charge proceeds.
-                    if (listIncidencias.Count > 0 && !FACTUCERT._MessageboxIncidenciasErrores(listIncidencias, ref strMensaje))
+                    if (listIncidencias.Count > 0 && !gardenix.factucert.Negocio.Clases.FunctionsFactuCert._MessageboxIncidenciasErrores(listIncidencias, ref strMensaje))
                         tlCancel = true;
                 }
             }

@@ -41,7 +41,7 @@ namespace gardenix.factucert.Visual.Forms
         protected ewbutton ewbtBuscar;
         private ewbutton btVerIncidencia;
         protected ewlabel lblEnviosCap;
-        protected brinoria.objetos.UserControls.ewSelloEnviado ewSelloEnviado;
+        protected brinoria.objetos.UserControls.ewSello ewSelloEnviado;
         private ewlabel ewLabelCabEstado;
         private ewlabel lblRegistros;
         private ewcombobox cmbTerminal;
@@ -1118,7 +1118,7 @@ namespace gardenix.factucert.Visual.Forms
             this.lblRegistrosNum = new brinoria.objetos.ewlabel();
             this.btVerIncidencia = new brinoria.objetos.ewbutton();
             this.lblEnviosCap = new brinoria.objetos.ewlabel();
-            this.ewSelloEnviado = new brinoria.objetos.UserControls.ewSelloEnviado();
+            this.ewSelloEnviado = new brinoria.objetos.UserControls.ewSello();
             this.lblRegistros = new brinoria.objetos.ewlabel();
             this.ewLabelCabEstado = new brinoria.objetos.ewlabel();
             this.BtEnvio = new brinoria.objetos.ewbutton();

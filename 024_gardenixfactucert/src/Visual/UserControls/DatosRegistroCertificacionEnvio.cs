@@ -463,7 +463,7 @@ namespace gardenix.factucert.Visual.UserControls
                 if (string.IsNullOrWhiteSpace(loRegistro._XMLResp))
                     return;
 
-                CallaBex.SII.Interfaces.Entities.Respuesta.IRespuestaFactura loRespuestaFactura = new CallaBex.S50.Modelos.ModelosFiscalLibros.RespuestaFacturaBase()
+                CallaBex.S50.Modelos.Interficies.IRespuestaFactura loRespuestaFactura = new CallaBex.S50.Modelos.ModelosFiscalLibros.RespuestaFacturaBase()
                 {
                     _RutaFichero = RutaXMLRespuesta(loRegistro),
                     _Fichero = loRegistro._XMLResp,

@@ -22,7 +22,7 @@ namespace gardenix.factucert.Negocio.Clases.ReportVariables
         {
             this._GeneratorElement._Bold = true;
             this._GeneratorElement._FontSize = 12;
-            this._GeneratorElement._SectionLocation = BaseGeneratorElement.SectionTypeLocation.ReportFooter;
+            this._GeneratorElement._SectionLocation = BaseGeneratorElement.SectionTypeLocation.ReportFooterSection;
 
             // The condition is set only when the configured system is 1; otherwise the footer
             // element has no section condition.

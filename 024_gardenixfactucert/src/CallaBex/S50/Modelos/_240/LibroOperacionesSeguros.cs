@@ -159,7 +159,7 @@ namespace CallaBex.S50.Modelos._240
                         and modelo = " + DB.SQLString(_ModeloFiscalLibros._Modelo) + @"
                         and tipo = 'SEG'                            
                         and cuenta = " + DB.SQLString(toFila._Codigo) + @"                         
-                        and claveop = " + DB.SQLString(toFila._Operacion == (int)clave_operacion.OP_SEGURO_CANCELACION ? "A" : "B") + @"
+                        and claveop = " + DB.SQLString(toFila._Operacion == (int)eOperacionesAsientos.OP_SEGURO_CANCELACION ? "A" : "B") + @"
                     ORDER BY fecha DESC
                     ");
 
@@ -255,11 +255,11 @@ namespace CallaBex.S50.Modelos._240
 
 			if (_IVASoportado != null && _IVASoportado.Count() > 0)
 			{
-				loFacturasRecibidas = _IVASoportado.Where(iva => (iva._Operacion == (int)clave_operacion.OP_SEGURO_DEPOSITO || iva._Operacion == (int)clave_operacion.OP_SEGURO_CANCELACION) && _FiltrarRegistros(iva)).ToList();
+				loFacturasRecibidas = _IVASoportado.Where(iva => (iva._Operacion == (int)eOperacionesAsientos.OP_SEGURO_DEPOSITO || iva._Operacion == (int)eOperacionesAsientos.OP_SEGURO_CANCELACION) && _FiltrarRegistros(iva)).ToList();
 			}
 			if (_IVARepercutido != null && _IVARepercutido.Count() > 0)
 			{
-				loFacturasEmitidas = _IVARepercutido.Where(iva => (iva._Operacion == (int)clave_operacion.OP_SEGURO_DEPOSITO || iva._Operacion == (int)clave_operacion.OP_SEGURO_CANCELACION) && _FiltrarRegistros(iva)).ToList();
+				loFacturasEmitidas = _IVARepercutido.Where(iva => (iva._Operacion == (int)eOperacionesAsientos.OP_SEGURO_DEPOSITO || iva._Operacion == (int)eOperacionesAsientos.OP_SEGURO_CANCELACION) && _FiltrarRegistros(iva)).ToList();
 			}
 			
 			if (loFacturasRecibidas != null && loFacturasRecibidas.Count() > 0)
@@ -806,8 +806,8 @@ namespace CallaBex.S50.Modelos._240
 				
 				// Deposit maps to DepositoMinimal and cancellation maps to CancelacionOperacion.
 				// Any other operation is cast from -1, which is not one of those two keys.
-				lOperacionesSeguro.ClaveOperacion = ((IDatosIVA)liva)._Operacion == (int)clave_operacion.OP_SEGURO_CANCELACION ? ClaveOperacionSeguroEnum.CancelacionOperacion 
-					: ((IDatosIVA)liva)._Operacion == (int)clave_operacion.OP_SEGURO_DEPOSITO ? ClaveOperacionSeguroEnum.DepositoMinimal
+				lOperacionesSeguro.ClaveOperacion = ((IDatosIVA)liva)._Operacion == (int)eOperacionesAsientos.OP_SEGURO_CANCELACION ? ClaveOperacionSeguroEnum.CancelacionOperacion 
+					: ((IDatosIVA)liva)._Operacion == (int)eOperacionesAsientos.OP_SEGURO_DEPOSITO ? ClaveOperacionSeguroEnum.DepositoMinimal
 					: (ClaveOperacionSeguroEnum)(-1);
 				
 				// The amount is passed with 2 decimals.
@@ -956,8 +956,8 @@ namespace CallaBex.S50.Modelos._240
 						Item_NIF = tipoNif ? FUNCTIONS.NormalizarCaracteresNif(liva._NIF)
 						: ""
 					},
-					ClaveOperacion = ((IDatosIVA)liva)._Operacion == (int)clave_operacion.OP_SEGURO_CANCELACION ? ClaveOperacionSeguroEnum.CancelacionOperacion
-					: ((IDatosIVA)liva)._Operacion == (int)clave_operacion.OP_SEGURO_DEPOSITO ? ClaveOperacionSeguroEnum.DepositoMinimal
+					ClaveOperacion = ((IDatosIVA)liva)._Operacion == (int)eOperacionesAsientos.OP_SEGURO_CANCELACION ? ClaveOperacionSeguroEnum.CancelacionOperacion
+					: ((IDatosIVA)liva)._Operacion == (int)eOperacionesAsientos.OP_SEGURO_DEPOSITO ? ClaveOperacionSeguroEnum.DepositoMinimal
 					: (ClaveOperacionSeguroEnum)(-1),
 
 				};
@@ -1088,7 +1088,7 @@ namespace CallaBex.S50.Modelos._240
 			{
 				// The operation key written here must use the same "A"/"B" mapping as the history
 				// reads and joins.
-				string lcClaveOP = loFactura._Operacion == (int)clave_operacion.OP_SEGURO_CANCELACION ? "A" : loFactura._Operacion == (int)clave_operacion.OP_SEGURO_DEPOSITO ? "B" : "";
+				string lcClaveOP = loFactura._Operacion == (int)eOperacionesAsientos.OP_SEGURO_CANCELACION ? "A" : loFactura._Operacion == (int)eOperacionesAsientos.OP_SEGURO_DEPOSITO ? "B" : "";
 
 				// The next history line number is computed inside the INSERT as the maximum for
 				// the same company, period, model, account and operation key, plus 1. The first
