@@ -148,6 +148,14 @@ namespace brinoria.reports
 
             [TypeSection(Sage.Reporting.Model.SectionType.Footer)]
             LastReportFooterSectionEmpty,
+            // Written from their callers in 024 (Negocio/Documentos/ExtensionBaseFactura.cs, ExtensionBaseAlbaran.cs, Negocio/Listados filters)
+            FooterSectionLocation,
+            PageBottom,
+            BeforeHeader,
+            AfterTotal,
+            PGH,
+            PGF,
+            PGD
         }
 
       

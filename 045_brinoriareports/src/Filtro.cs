@@ -35,7 +35,14 @@ namespace brinoria.reports
             Normal,
             CreateOnEdit,
             ShowAlways = 3,
-            Equal // written from the callers
+            Equal, // written from the callers
+            // Written from their callers in 024 (Negocio/Documentos/ExtensionBaseFactura.cs, ExtensionBaseAlbaran.cs, Negocio/Listados filters)
+            InsideSection,
+            Kill,
+            OnlyRemove,
+            OnlyValue,
+            SHOW,
+            HIDE
         }
 
         public enum TypeValueFilter

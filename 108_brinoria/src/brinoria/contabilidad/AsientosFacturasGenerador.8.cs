@@ -45,7 +45,18 @@ namespace brinoria.contabilidad
         public enum TipoRetencionFiscNoFisc
         {
             Fiscal,
-            NoFiscal
+            NoFiscal,
+            // Written from their callers in 024 (Negocio/Clases/CertificationAdapter.cs)
+            _Ninguno
+        }
+
+        // Written from their callers in 024 (Negocio/Clases/CertificationAdapter.cs): the tax of a
+        // VAT line's _Tipo, as the module maps it to the tax codes (0 VAT, 1 IGIC, 2 IPSI).
+        public static class TipoIva
+        {
+            public const int _Normal = 0;
+            public const int _Igic = 1;
+            public const int _Ipsi = 2;
         }
 
         public partial class TipoIvaLinea : INotifyPropertyChanged

@@ -19,5 +19,10 @@ public enum CamposAsientosLinea
 	Referencia,
 	IVACuenta,
 	IVANOSujetoCuenta,
-	RetencionCuenta
+	RetencionCuenta,
+	// Written from their callers in 024 (Visual/Forms/frmAsientosFatuCert.cs)
+	Base,
+	CC,
+	Descripcion,
+	NotaAnalitica
 }

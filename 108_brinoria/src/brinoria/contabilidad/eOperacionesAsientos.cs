@@ -113,6 +113,16 @@ namespace brinoria.contabilidad
         /// book gives it no operation label. Next free number, 44.
         /// </summary>
         [Description("Registro IRPF profesionales")]
-        RegIRPFProf = 44
+        RegIRPFProf = 44,
+        // Written from their callers in 024 (CallaBex/S50/Modelos/_240/LibroOperacionesSeguros.cs, frmModifDocuCertifVerifactu, frmAsientosIvaRepercutidoFactuCert.cs, ValidacionDireccionCliente.cs)
+        OP_SEGURO_CANCELACION,
+        OP_SEGURO_DEPOSITO,
+        Interiores,
+        Intracomunitarias,
+        Rectificativas,
+        FacturaEmitida,
+        CobroTarjeta,
+        ConfirmingRiesgo,
+        LeasingRiesgo
     }
 }

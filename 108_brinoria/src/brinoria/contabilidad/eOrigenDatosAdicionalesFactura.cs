@@ -12,6 +12,8 @@ namespace brinoria.contabilidad
         Iva_Exen,
         C_FactuVen,
         C_FactuCom,
-        Entregas
+        Entregas,
+        // Written from their callers in 024 (Negocio/Clases/DatosAdicionalesFacturaAnulada.cs)
+        BaseDatos
     }
 }

@@ -11,5 +11,7 @@ namespace brinoria.contabilidad
         AsientoDefecto = 0,  // Como el modelo es el mismo por defecto voy directo.
         AsientoFacturaVenta = 1,
         AsientoFacturaCompra = 2,
+        // Written from their callers in 024 (Visual/Forms/frmAsientosIvaRepercutidoFactuCert.cs)
+        Cobros
     }
 }

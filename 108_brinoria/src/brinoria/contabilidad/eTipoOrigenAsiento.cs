@@ -13,6 +13,8 @@ namespace brinoria.contabilidad
         GeneradorPagos = 5,     // Generador de Asientos de Pagos
         GeneradorPredefinidos = 6,  // Generador de Asientos Predefinidos
         RepeticionFactura = 7,      // Repeticiones de Factura
-        Negocio = 8                 // Asientos predifinidos de negocio
+        Negocio = 8,                 // Asientos predifinidos de negocio
+        // Written from their callers in 024 (Visual/UserControls/DatosTicketRectificado.3.cs)
+        TPV
     }
 }

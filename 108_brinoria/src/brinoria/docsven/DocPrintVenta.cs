@@ -22,7 +22,9 @@ namespace brinoria.docsven
     {      
         private ReportTemplates _oTemplates;
 
-        public enum TipoImpresionReport: int { SinConfigurar = 0, Ticket = 1, Albaran = 2, Factura = 3, Proforma = 4 }
+        public enum TipoImpresionReport: int { SinConfigurar = 0, Ticket = 1, Albaran = 2, Factura = 3, Proforma = 4,
+            // Written from their callers in 024 (Negocio/Documentos/ExtensionBaseAlbaran.cs)
+            COMPLETE }
         private int _nTipo_Report = Convert.ToInt32(TipoImpresionReport.Albaran);
         private Boolean _lProforma = false;
         private Boolean _lImprimir_Series = false;

@@ -6,6 +6,8 @@ namespace brinoria.docsven
     public enum TipoRetencionVentas
     {
         Fiscal,
-        NoFiscal
+        NoFiscal,
+        // Written from their callers in 024 (Visual/UserControls/DatosTicketRectificado.2.cs)
+        ESP_RETENCION_VEN_INDETERMINADO
     }
 }

@@ -635,6 +635,14 @@ namespace brinoria.enumerations
         [Description("Contador para borradores de facturas cuotas")]
         FacturasCuotas,
         [Description("Contador para borradores de facturación de tickets")]
-        FacturasTickets
+        FacturasTickets,
+        // Written from their callers in 024 (Negocio/Clases/ContadoresDocumentos.cs, factucert.2.cs: the draft counters)
+        DocumentoBorrador,
+        FacturaBorradorSimplificada,
+        FacturaBorradorCompleta,
+        FacturaBorradorSimplificadaFacturae,
+        FacturaBorradorCompletaFacturae,
+        BorradorFacturaVenta,
+        BorradorTicket
     }
 }

@@ -6,7 +6,9 @@ namespace brinoria.formul
 {
     #region Variables Enumerabless
 
-    public enum _TiposFormulario { Normal, Tactil };
+    public enum _TiposFormulario { Normal, Tactil,
+        // Written from their callers in 024 (Visual/Forms/frmDocVentaTpvFactuCert.cs)
+        Nuevo };
     public enum _TiposAccesosMenu { Denegado, Completo };
     /// <summary>
     /// BajaSuscripcion is a fourth access level next to read-only and full access.

@@ -37,6 +37,19 @@ namespace brinoria.docsven.Forms
         /// <summary>What the invoicing needs, filled when the dialog is accepted.</summary>
         public EntregasFacturaImpresion _EntregaFacturaImpresion { get; } = new EntregasFacturaImpresion();
 
+        /// <summary>
+        /// Written from its callers in 024 (frmFechaFacturaVentaFactuCert): true while the form is
+        /// loading, so values set on the boxes then are taken without messages.
+        /// </summary>
+        public bool _IsLoading { get; private set; }
+
+        protected override void OnLoad(System.EventArgs e)
+        {
+            _IsLoading = true;
+            try { base.OnLoad(e); }
+            finally { _IsLoading = false; }
+        }
+
         public override void _AceptarDatos()
         {
             _EntregaFacturaImpresion._FechaFactura = _FechaFactura;

@@ -502,7 +502,12 @@ namespace brinoria.listados.Clases
             Contrapar,
             Guia,
             PlantillasDocumentos,
-            Terminal
+            Terminal,
+            // Written from their callers in 024 (Negocio/Listados (EstadoDocumentos, VerificacionRegistros*))
+            ContPago,
+            Desde_Hasta,
+            Etiqueta,
+            Ltrim
         }
 
         public enum _Tipo_Filtro_Decimal { Unidades, Peso, Cajas, Coste, Precio, Importe, Dto1, Dto2, Arqueo, Asiento, Periodo, PeriodoRetencion, Unidad }

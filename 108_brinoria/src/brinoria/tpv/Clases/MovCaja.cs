@@ -34,7 +34,11 @@ namespace brinoria.tpv.Clases
             , CobrosPrevision = 4
             , PagosVarios = 5
             , PagosPrevision = 6
-            , EntregasPedidos = 10
+            , EntregasPedidos = 10,
+            // Written from their callers in 024 (Visual/Forms/frmEntregaFactuCert.cs)
+            Entrega,
+            Total,
+            Transformar
         }
 
         #endregion

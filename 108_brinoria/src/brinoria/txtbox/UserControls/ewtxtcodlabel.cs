@@ -1585,7 +1585,10 @@ namespace brinoria.txtbox.UserControls
             Estandar = 0,
             Combo = 1,
             Grid = 2,
-            Hibrido = 3 //Estandar, però amb base field del DataTable
+            Hibrido = 3, //Estandar, però amb base field del DataTable
+            // Written from their callers in 024 (Visual/Forms/frmEmpresaFactuCert.cs)
+            Comprobar,
+            SeleccionarCodigo
         }
 
         private bool _lValor_Vacio = false;

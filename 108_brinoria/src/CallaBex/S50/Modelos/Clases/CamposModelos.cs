@@ -228,6 +228,8 @@ namespace CallaBex.S50.Modelos.Clases
         TipoFacturaRectificativaDatos,
         [Description("Registro previo")]
         [Propiedad("_SIIPrevio")]
-        RegistroPrevio
+        RegistroPrevio,
+        // Written from their callers in 024 (Negocio/ModelosFiscalLibros/LibroFactucertBase.cs)
+        LibTipoCompraClave
     }
 }

@@ -27,6 +27,13 @@ namespace CallaBex.S50.Modelos.Clases
         [Description("")]
         Nada,
         [Description("Generado")]
-        Generada
+        Generada,
+        // Written from their callers in 024 (CallaBex/S50/Modelos/_240/LibroEmitidasCertificadas.cs, Visual/Forms/frmAsientosFatuCert.cs)
+        Anulada,
+        Enviando,
+        EnviarModificacion,
+        Modificadas,
+        Modificando,
+        NoProcesado
     }
 }

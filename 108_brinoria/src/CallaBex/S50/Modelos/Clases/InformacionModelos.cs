@@ -44,6 +44,10 @@ namespace CallaBex.S50.Modelos.Clases
         [Description("Operaciones de Seguros")]
         OperacionesSeguros,
         [Description("Determinadas Operaciones Intracomunitarias")]
-        DetOperIntracomunitarias
+        DetOperIntracomunitarias,
+        // Written from their callers in 024 (CallaBex/S50/Modelos/_240/LibroEmitidasCertificadas.cs, LibroArrendamientosLocalNegocio.cs)
+        LibroFacturasAnuladas,
+        LibroBienesInversionExentas,
+        IVARegularizacionArrendamiento
     }
 }

@@ -56,6 +56,9 @@ namespace CallaBex.S50.Modelos.Clases
         /// value.
         /// </summary>
         [Description("Botón Más")]
-        BotonMas
+        BotonMas,
+        // Written from their callers in 024 (Negocio/ModelosFiscalLibros/LibroFactucertBase.cs: buttons the book leaves out)
+        Imprimir,
+        Salida
     }
 }

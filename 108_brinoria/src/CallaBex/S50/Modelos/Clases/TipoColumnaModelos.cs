@@ -24,6 +24,9 @@ namespace CallaBex.S50.Modelos.Clases
         [Description("Numérica")]
         Numerica,
         [Description("Entero")]
-        Entero
+        Entero,
+        // Written from their callers in 024 (Negocio/ModelosFiscalLibros/LibroFactucertBase.cs, LibroEmitidasIngresosSinFactura.cs)
+        SubTabla,
+        ModeloAgenciaTributaria
     }
 }

@@ -16,6 +16,8 @@ namespace CallaBex.S50.Modelos.Clases
         AdquisicionBienesInversion,
         // written from its callers: the key of a row that has none (LibroFilaBase)
         [Description("")]
-        Nada
+        Nada,
+        // Written from their callers in 024 (gardenix/fendezo ToXML.cs)
+        InversiondelSujetoPasivo
     }
 }

@@ -24,5 +24,18 @@ namespace CallaBex.S50.Modelos.Clases
         /// </summary>
         [Description("")]
         Nada = 4,
+        // Written from their callers in 024 (CallaBex/S50/Modelos, gardenix/fendezo, Negocio, Visual)
+        CertificadaTerceros,
+        COMPLETAR,
+        Excluido,
+        Manual,
+        EnvioCorrecto,
+        CONSULTA,
+        SiiFactuCert,
+        FicheroVerifactu,
+        DesdeWeb,
+        _ReemplazarPendiente,
+        _ReemplazarEnviado,
+        _AnularPendiente
     }
 }

@@ -16,5 +16,9 @@ namespace CallaBex.S50.Modelos.Clases
         Trimestral = 1,
         [Description("Anual")]
         Anual = 2,
+        // Written from their callers in 024 (Negocio/ModelosFiscalLibros/LibroFactucertBase.cs)
+        Dinamico,
+        DatosDeclaracion,
+        Mensual
     }
 }
