@@ -672,7 +672,7 @@ namespace gardenix.factucert.Negocio.Clases
 
                 int tipoOperacion = Convert.ToInt32(rowFacturVen["OPERACION"]);
                 decimal porcentajeRet = Convert.ToDecimal(rowFacturVen["RETPORCEN"]);
-                byte tipoNacionalidad = datosFacturaCliente.TipoNacionalidad;
+                byte tipoNacionalidad = (byte)datosFacturaCliente.TipoNacionalidad;
                 // Only the first VAT type decides the flag passed for the special regime key, so
                 // the invoice needs at least one VAT type.
                 bool isTipoIVANoSujetaNI = (datosFactura._TipoIvaLineas[0]._PrcIva > 0) ? true : false;

@@ -414,8 +414,8 @@ namespace gardenix.factucert.Negocio.Clases
 
 
                         bool baseImponibleEsPositiva = cuotaIva > 0;
-                        string siiDevIs = this.ObtenerSiiIva303(XML_generator_parameters.NumDocumentoBorrador, "DEV_IS");
-                        string siiOdd390 = this.ObtenerSiiIva303(XML_generator_parameters.NumDocumentoBorrador, "ODD390");
+                        bool siiDevIs = this.ObtenerSiiIva303(XML_generator_parameters.NumDocumentoBorrador, "DEV_IS");
+                        bool siiOdd390 = this.ObtenerSiiIva303(XML_generator_parameters.NumDocumentoBorrador, "ODD390");
                         bool esOddsr390 = false;
 
                         // Per-invoice breakdown is used when the customer ID is empty, or when it

@@ -328,7 +328,7 @@ namespace gardenix.factucert.Negocio.Clases
                                                 hayErrores = true;
                                             }
                                         }
-                                        else if (_process.InfoError.CodigoError == 0)
+                                        else if (Convert.ToInt32(_process.InfoError.CodigoError) == 0)
                                         {
                                             // Error del servidor
                                             DataAccess.SetIncidencia(true, Incidencia.Envio);

@@ -497,7 +497,7 @@ namespace gardenix.factucert.Negocio.Clases
             if (_listDivisas != null && _listDivisas.Any())
                 return;
 
-            DataTable ldMonedas = Divisa._Monedas();
+            DataTable ldMonedas = brinoria.ewbase.Divisa._Monedas();
             if (ldMonedas != null && ldMonedas.Rows.Count > 0)
             {
                 foreach (DataRow drow in ldMonedas.Rows)

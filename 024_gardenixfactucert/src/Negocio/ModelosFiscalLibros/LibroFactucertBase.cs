@@ -274,7 +274,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ldicSituacionInmueble = Enum.GetValues(typeof(RefCatastral.TipoSituacion)).Cast<RefCatastral.TipoSituacion>().ToDictionary(t => (int)t, t => FUNCTIONS._GetEnumDescription(t));
 
             ILibroColumnaComboValor oLibCol3 = new LibroColumnaComboValor();
-            oLibCol3._Load<int, string>(ldicSituacionInmueble);
+            oLibCol3._Load(ldicSituacionInmueble.ToDictionary(k => k.Key.ToString(), v => v.Value));
 
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {

@@ -439,7 +439,7 @@ namespace gardenix.factucert.Visual.Forms
             string lcVal_INI = FUNCTIONS.LeerConfigIni("[ENVIO_FICHEROS_TICKETBAI]", "", "").TrimEnd();
 
             ewbtBuscar.Image = global::brinoria.images.Properties.Resources.zoom;
-            ewbtBuscar._TeclaRapida = TeclasRapidas.FilsNavegacio;
+            ewbtBuscar._TeclaRapida = brinoria.formul.TeclasRapidas.Control_U;
             ewbtBuscar._Tooltip = "Buscar envío (Ctrl+U)";
             mantegridLinies._Grid._FiltrarPorColumna = true;
             mantegridLinies._Grid.AllowUserToOrderColumns = false;
@@ -1078,7 +1078,7 @@ namespace gardenix.factucert.Visual.Forms
                 lEnPe.Id_reg = lLinea._IdReg.Trim();
                 lEnPe.Id_env = lLinea._IdEnv;
                 lEnPe.Xml_ce = loVericer.Xml_ce;
-                lEnPe.TipoRegistro = (TipoRegistroFactuCert )loVericer.TipoReg;
+                lEnPe.TipoRegistro = (int)(TipoRegistroFactuCert )loVericer.TipoReg;
                 listaEnviarPendientes.Add(lEnPe);
             }
             return listaEnviarPendientes;

@@ -274,7 +274,7 @@ namespace gardenix.factucert.Visual.UserControls
                     {
                         String strMensajeCancelar = "No se puede desactivar la facturación certificada porque existen documentos certificados " +
                                                  "o documentos creados con contador tipo borrador que se han generado con el Add-ons de Facturación certificada. ";
-                        ((FormMante)_FormMante)._MessageBox(strMensajeCancelar, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        ((brinoria.formul.Forms.FormMante)_FormMante)._MessageBox(strMensajeCancelar, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         ewcheckboxActivarticketbai.Checked = true;
                         return;
                     }
@@ -291,7 +291,7 @@ namespace gardenix.factucert.Visual.UserControls
                                             "Sólo es necesario activar la facturación certificada si la empresa emite facturas y/o tickets." + Environment.NewLine + Environment.NewLine +
                                             "Si necesitara en un futuro emitir sin certificación, cree otra empresa dentro de este mismo Grupo." +
                                             Environment.NewLine + Environment.NewLine + "¿Desea activar la Facturación Certificada?";
-                        if (DialogResult.No == ((FormMante)_FormMante)._MessageBox(strMensaje, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+                        if (DialogResult.No == ((brinoria.formul.Forms.FormMante)_FormMante)._MessageBox(strMensaje, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                         {
                             ewcheckboxActivarticketbai.Checked = false;
                             return;
@@ -590,7 +590,7 @@ namespace gardenix.factucert.Visual.UserControls
                 {
                     lstrMsj += "No podrá desactivar la baja mientras esté acogida al SII.";
                 }
-                ((FormMante)_FormMante)._MessageBox(lstrMsj, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                ((brinoria.formul.Forms.FormMante)_FormMante)._MessageBox(lstrMsj, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 // The activation checkbox is cleared only in the activation case. Clearing the
                 // withdrawal leaves it as it is.
                 if (!tlDesactivarBaja)
@@ -608,7 +608,7 @@ namespace gardenix.factucert.Visual.UserControls
             if (((Empresa)_FactuCerConfig._Mante)._Tipo == "Consolidada")
             {
                 String lstrMsj = "No es posible activar la Facturación Certificada en una empresa Consolidada.";
-                ((FormMante)_FormMante)._MessageBox(lstrMsj, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                ((brinoria.formul.Forms.FormMante)_FormMante)._MessageBox(lstrMsj, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 ewcheckboxActivarticketbai.Checked = false;
                 return false;
             }

@@ -58,7 +58,7 @@ namespace gardenix.factucert.Visual.UserControls
             // With no current document both checks pass silently and no message is shown.
             if (_Documento != null)
             {
-                ExtensionAsientos loExtension = FunctionsFactuCert._ExtensionAsiento(_Documento);
+                ExtensionAsientos loExtension = (ExtensionAsientos)FunctionsFactuCert._ExtensionAsiento(_Documento);
                 if (!loExtension._EsAsientoFacturaVentaCertificada())
                 {
                     FUNCTIONS._MessageBox("Debe situarse en un asiento de una factura de venta certificada.", "Facturación certificada", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);

@@ -283,7 +283,7 @@ namespace CallaBex.S50.Modelos._140
             // When the abbreviation does not parse, the value stays 0, because TryParse sets its
             // out value to default on failure.
             Enum.TryParse((string)toDatosIVAFactucert._SiglaVia.Trim(), out laSiglasVia);
-            CallaBex.Batuz.Interfaces.Entities.SiglasEnum teSiglasVia = laSiglasVia;
+            CallaBex.Batuz.Interfaces.Entities.SiglasEnum teSiglasVia = (CallaBex.Batuz.Interfaces.Entities.SiglasEnum)laSiglasVia;
             loInmuebleTipoBien.ReferenciaCatastral = ((LibroFilaBase)toDatosIVAFactucert)._ReferenciaCatastral;
             loInmuebleTipoBien.Direccion = new DireccionCom
             {

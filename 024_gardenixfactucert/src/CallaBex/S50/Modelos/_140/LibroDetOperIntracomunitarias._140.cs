@@ -142,8 +142,8 @@ namespace CallaBex.S50.Modelos._140
                         lnTipoIdentificacion = Convert.ToInt32(oFila._TipoIdentificacion);
 
                     bool
-                        lHayNumIdentificacionDeclarado = TipoDocIdentificativo.Contains(lnTipoIdentificacion),
-                        Codigo07 = _oLibroFactuCert._TipoDocumentoIdentificativo(lnTipoIdentificacion);
+                        lHayNumIdentificacionDeclarado = TipoDocIdentificativo.Contains(lnTipoIdentificacion);
+                        CallaBex.Batuz.Interfaces.Entities.TipoDocumentoIdentificativoEnum Codigo07 = _oLibroFactuCert._TipoDocumentoIdentificativo(lnTipoIdentificacion);
 
                     TransferenciaPericialOtro =
                         new Batuz.Entities.ComModel._140.Invoice.TransferenciaPericialOtroPFCom()

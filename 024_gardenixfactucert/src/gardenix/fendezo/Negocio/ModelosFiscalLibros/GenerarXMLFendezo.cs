@@ -315,7 +315,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
             String mensaje = String.Format("\r\nModelo --> {0} \r\nNombre del libro --> {1}_{3} \r\nRuta XML --> {5} \r\nFacturas --> {2} \r\nRespuesta --> {4}",
                     _ModeloFiscal._Modelo, _Libro._Libro.Trim(), cFacturaRegistro, key, processMsgError, rutaFichero);
 
-            ((global::fendezo)CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon("FENDEZO")).Log(TipoMensaje.Info,
+            ((brinoria.nortatro.Modulo)CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon(FACTUCERT._NombreAddOn)).Log(TipoMensaje.Info,
                                                                                                         mensaje,
                                                                                                         "_Envio Modelo_" + _ModeloFiscal._Modelo + "_" + key + "_" + cIdentificador);
 
@@ -419,7 +419,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                     var mensaje = String.Format("\r\nModelo --> {0} \r\nNombre del libro --> {1}_{3} \r\nRuta XML --> {5} \r\nFacturas --> {2} \r\nRespuesta --> {4}",
                             _ModeloFiscal._Modelo, _Libro._Libro.Trim(), cFacturaRegistro, key, processMsgError, rutaFichero);
 
-                    ((global::fendezo)CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon("FENDEZO")).Log(TipoMensaje.Info,
+                    ((brinoria.nortatro.Modulo)CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon(FACTUCERT._NombreAddOn)).Log(TipoMensaje.Info,
                                                                                         mensaje,
                                                                                         "_Envio Modelo_" + _ModeloFiscal._Modelo + "_" + key + "_" + cIdentificador);
                 }
