@@ -171,5 +171,22 @@ namespace gardenix.factucert.Properties
         {
             get { return (System.Drawing.Bitmap)ResourceManager.GetObject("stamp_certified", resourceCulture); }
         }
+
+        // Written from their callers (EnviosBaja, frmEnviosFactuCert, FactuCerUserControlConfig): the
+        // warning icon, the sent stamp and the large warning image.
+        internal static System.Drawing.Bitmap icon_aviso
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("icon_aviso", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap sello_Enviado
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("sello_Enviado", resourceCulture); }
+        }
+
+        internal static System.Drawing.Bitmap warning32x32
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("warning32x32", resourceCulture); }
+        }
     }
 }

@@ -95,7 +95,7 @@ namespace gardenix.factucert.Negocio.Clases
                         toImagenIcono = Resources.icon_correcto;
                         break;
                     case EstadoEnviosBaja.Aviso:
-                        toImagenIcono = Resources.icon_aviso;
+                        toImagenIcono = gardenix.factucert.Properties.Resources.icon_aviso;
                         break;
                     case EstadoEnviosBaja.Error:
                         toImagenIcono = Resources.icon_error;

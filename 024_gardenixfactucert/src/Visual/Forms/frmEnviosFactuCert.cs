@@ -449,7 +449,7 @@ namespace gardenix.factucert.Visual.Forms
             lblEnviosDetalle.BringToFront();
             ewlabelFecha.Visible = false;
             txtFecha.Visible = false;
-            ewSelloEnviado._Imagen = Resources.sello_Enviado;
+            ewSelloEnviado._Imagen = gardenix.factucert.Properties.Resources.sello_Enviado;
             ajustarTamanyoFormulario();
 
             // The "ENVÍO PRE" label is shown only when the configuration value is exactly "PRE"

@@ -212,7 +212,7 @@ namespace gardenix.factucert.Visual.UserControls
         {
             if (FunctionsFactuCert._ExistenAddonsPersonalizadosEnConflicto())
             {
-                ewImagenWarning.Image = Resources.warning32x32;
+                ewImagenWarning.Image = gardenix.factucert.Properties.Resources.warning32x32;
                 ewpanelWarning.Visible = true;
                 // The config panel is moved down by the warning's height so both show. Each call
                 // that finds a conflict shifts it again.

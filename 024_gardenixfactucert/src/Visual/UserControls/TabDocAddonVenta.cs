@@ -121,7 +121,7 @@ namespace gardenix.factucert.Visual.UserControls
         private void Visibilidad_Controles()
         {
             if (FACTUCERT._FactuCertConfig._Activar &&
-               (FACTUCERT._FactuCertConfig._Territorio == (int)eTerritorio.Nacional || FACTUCERT._FactuCertConfig._Territorio == (int)eTerritorio.Extranjero)
+               (FACTUCERT._FactuCertConfig._Territorio == (int)TerritoriosFactuCert.Comun || FACTUCERT._FactuCertConfig._Territorio == (int)TerritoriosFactuCert.Comun)
                && (_Documento._TipoDocumento == eTipoDocumento.Ticket ||
                _Documento._TipoDocumento == eTipoDocumento.Factura || _Documento._TipoDocumento == eTipoDocumento.AlbaranVenta))
             {
@@ -142,7 +142,7 @@ namespace gardenix.factucert.Visual.UserControls
                 // whatever the territory, document type, certification type or status.
                 if (!(_Documento is obveVanFraAnulada) && _DatosAdicionales._TipoCert == TipoDocCrearFactura.Certificada)
                 {
-                    if (_DatosAdicionales._Estado == (int)Estados_Factucert.FACTU_reenviarcancelado || _DatosAdicionales._Estado == (int)Estados_Factucert.FACTU_reenviar)
+                    if (_DatosAdicionales._Estado == (int)EstadoFactuCert.Rechazada || _DatosAdicionales._Estado == (int)EstadoFactuCert.FicheroNoEncontrado)
                     {
                         ewbuttonModificarCertificar.Visible = false;
 

@@ -96,9 +96,9 @@ namespace gardenix.factucert.Visual.UserControls
                 // An unmodified invoice is checked against its issued-invoice record; a modified
                 // one against its most recent modification record, ordered by FECHAREG.
                 if (!bFacturaModificada)
-                    sql = "SELECT XML_CE FROM " + DB.SQLDatabase("FACTUCERT", "ESTVERICER") + " WHERE EMPRESA=@empresa AND EJERCICIO=@ejercicio AND NUMERO=@factura AND TIPOREG=" + Convert.ToString((int)_TipoRegistroEstadoVerifactu.factura_emitida);
+                    sql = "SELECT XML_CE FROM " + DB.SQLDatabase("FACTUCERT", "ESTVERICER") + " WHERE EMPRESA=@empresa AND EJERCICIO=@ejercicio AND NUMERO=@factura AND TIPOREG=" + Convert.ToString((int)gardenix.factucert.Negocio.Enums.TipoRegistroFactuCert.Factura);
                 else
-                    sql = "SELECT TOP 1 XML_CE FROM " + DB.SQLDatabase("FACTUCERT", "ESTVERICER") + " WHERE EMPRESA=@empresa AND EJERCICIO=@ejercicio AND NUMERO=@factura AND TIPOREG=" + Convert.ToString((int)_TipoRegistroEstadoVerifactu.modificacion_emitida) + " ORDER BY FECHAREG DESC"; // *** 23/08/2022 - Cogemos la última firma registrada
+                    sql = "SELECT TOP 1 XML_CE FROM " + DB.SQLDatabase("FACTUCERT", "ESTVERICER") + " WHERE EMPRESA=@empresa AND EJERCICIO=@ejercicio AND NUMERO=@factura AND TIPOREG=" + Convert.ToString((int)gardenix.factucert.Negocio.Enums.TipoRegistroFactuCert.FacturaModificada) + " ORDER BY FECHAREG DESC"; // *** 23/08/2022 - Cogemos la última firma registrada
 
                 System.Data.DataTable dtFirma = new System.Data.DataTable();
                 continuarEmpresa = DB.SQLExecParams(sql, ref dtFirma, parametros);
