@@ -50,7 +50,7 @@ namespace gardenix.factucert.Visual.Forms
                 // The separator is added only for forms that are not new.
                 if (_oFrmDocVentaTpv._TipoFormulario != _TiposFormulario.Nuevo)
                 {
-                    _oFrmDocVentaTpv._InsertarObjetoAddon(new LineaSeparacion());
+                    _oFrmDocVentaTpv._InsertarObjetoAddon(new gardenix.services.Visual.UserControls.LineaSeparacion());
                 }
 
                 _oFrmDocVentaTpv._InsertarObjetoAddon(new btOpcionesFacturaTicket(text, toFormBase));
