@@ -309,7 +309,7 @@ namespace gardenix.factucert.Negocio.Clases
 
                                                 if (delegadoEnvio == null)
                                                 {
-                                                    delegadoEnvio = new delegadeParaExecuteMassiveSend_Internal(ExecuteMassiveSend_Internal);
+                                                    delegadoEnvio = new delegadeParaExecuteMassiveSend_Internal(() => ExecuteMassiveSend_Internal(terminal));
                                                 }
 
                                                 // The agency's response sets the wait time before

@@ -232,7 +232,7 @@ namespace gardenix.factucert.Visual.Forms
             }
 
         }
-        private void _oFormImpAlb__Before_DoConfigurarFRA()
+        private void _oFormImpAlb__Before_DoConfigurarFRA(obveVanFRA toFactura)
         {
 
 
