@@ -537,7 +537,7 @@ namespace gardenix.factucert.Negocio.Clases
         {
             // Any territory other than the one that must certify fails with NotSupportedException
             // instead of returning false, so callers must be ready to catch it.
-            if (!territorio50.Equals((int)Territorios._Territorio_TendraQueCertificar))
+            if (!territorio50.Equals((int)TerritoriosFactuCert.Comun))
             {
                 //Si el territorio de la empresa no coincide, lanzar excepción avisando al modelo
                 throw new NotSupportedException($"Territorio no soportado {territorio50} para Verifactu");

@@ -831,7 +831,7 @@ namespace gardenix.factucert.Negocio.Clases
                             " AND letra=" + DB.SQLString(_Letra) + Environment.NewLine +
                             " AND borrador=" + DB.SQLString(_Borrador) + Environment.NewLine +
                             " AND numero=" + DB.SQLString(_Numero) + Environment.NewLine +
-                            " ORDER BY linea", cdtDatos);
+                            " ORDER BY linea", out cdtDatos);
             foreach (DataRow cdtRegistro in cdtDatos.Rows)
             {
                 lstRegistrosCertificacion.Add(new RegistroCertificacion(cdtRegistro));

@@ -265,7 +265,7 @@ namespace gardenix.factucert.Negocio.Mantes
 
             // The invoice-number length check only warns and never blocks the save, so only the
             // 140/240 model check decides the result here.
-            if (ConfigFactuCert._Activar && ConfigFactuCert._Sistema == (int)SistemasFacturacionCertificada.TicketBai && ConfigFactuCert._Territorio == (int)Territorio.BIZKAIA)
+            if (ConfigFactuCert._Activar && ConfigFactuCert._Sistema == (int)SistemasFacturacionCertificada.TicketBai && ConfigFactuCert._Territorio == (int)TerritoriosFactuCert.Vizcaya)
             {
 
                 Revisar_Longitud_Campo_FacturaCompra();
@@ -1404,7 +1404,7 @@ namespace gardenix.factucert.Negocio.Mantes
         /// </summary>
         private bool Revisar_Modelo140240()
         {
-            if (ConfigFactuCert._Territorio == (int)Territorio.BIZKAIA && string.IsNullOrWhiteSpace(ConfigFactuCert._ConfigFactuCertModelo._Modelo))
+            if (ConfigFactuCert._Territorio == (int)TerritoriosFactuCert.Vizcaya && string.IsNullOrWhiteSpace(ConfigFactuCert._ConfigFactuCertModelo._Modelo))
             {
                 this.frmempresa._MessageBox("Tiene activa la facturación certificada en territorio Bizkaia y en la pestaña Modelo 140/240 no ha indicado qué modelo presenta (140 o 240).",
                     MessageBoxButtons.OK, MessageBoxIcon.Error,
@@ -1412,7 +1412,7 @@ namespace gardenix.factucert.Negocio.Mantes
                 return false;
             }
 
-            if (ConfigFactuCert._Territorio == (int)Territorio.BIZKAIA && ConfigFactuCert._ConfigFactuCertModelo._Modelo == "140")
+            if (ConfigFactuCert._Territorio == (int)TerritoriosFactuCert.Vizcaya && ConfigFactuCert._ConfigFactuCertModelo._Modelo == "140")
             {
                 if (string.IsNullOrWhiteSpace(ConfigFactuCert._ConfigFactuCertModelo._IAE))
                 {

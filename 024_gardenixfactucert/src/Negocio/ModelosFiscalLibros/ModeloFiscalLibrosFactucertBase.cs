@@ -1510,9 +1510,9 @@ $"                        AND ah.periodo = {DB.SQLString(_cAny)}");
         {
             switch (FACTUCERT._FactuCertConfig._Territorio)
             {
-                case Territorio.TBAlava: _ClaveEstadoServicio = "TICKETBAIARABA"; break;
-                case Territorio.TBGipuzkoa: _ClaveEstadoServicio = "TICKETBAIGIPUZKOA"; break;
-                case Territorio.TBBizkaia: _ClaveEstadoServicio = "TICKETBAIBIZKAIA"; break;
+                case (int)TerritoriosFactuCert.Alava: _ClaveEstadoServicio = "TICKETBAIARABA"; break;
+                case (int)TerritoriosFactuCert.Guipuzcoa: _ClaveEstadoServicio = "TICKETBAIGIPUZKOA"; break;
+                case (int)TerritoriosFactuCert.Vizcaya: _ClaveEstadoServicio = "TICKETBAIBIZKAIA"; break;
             }
         }
 

@@ -239,8 +239,8 @@ namespace gardenix.factucert.Visual.Forms
                     // ESP_SII or ESP_ANTICIPADO territories.
                     if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.TicketBai
                         || (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu
-                            && (FACTUCERT._FactuCertConfig._Territorio == Territorio.ESP_SII
-                                || FACTUCERT._FactuCertConfig._Territorio == Territorio.ESP_ANTICIPADO)))
+                            && (FACTUCERT._FactuCertConfig._Territorio == (int)TerritoriosFactuCert.Comun
+                                || FACTUCERT._FactuCertConfig._Territorio == (int)TerritoriosFactuCert.Comun)))
                     {
                         liIndiceMenu++;
                         _oMenu.Items.Add("Documentos certificados pendientes de envío");

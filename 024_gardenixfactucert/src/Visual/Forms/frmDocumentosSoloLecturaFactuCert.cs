@@ -47,13 +47,13 @@ namespace gardenix.factucert.Visual.Forms
 
             try
             {
-                if (_oForm._Documento != null && _oForm._Documento._Solo_Lectura)
+                if (((dynamic)_oForm)._Documento != null && ((dynamic)_oForm)._Documento._Solo_Lectura)
                 {
                     _oForm._ReadOnly = true;
 
                     // Only type 1 documents that already carry a non-blank invoice reference can
                     // be unlocked again. Every other read-only document stays locked.
-                    if (_oForm._Documento._Cabecera._Tipo_Doc == 1 && !string.IsNullOrWhiteSpace(_oForm._Documento._Cabecera._Factura))
+                    if (((dynamic)_oForm)._Documento._Cabecera._Tipo_Doc == 1 && !string.IsNullOrWhiteSpace(((dynamic)_oForm)._Documento._Cabecera._Factura))
                     {
                         // The caller is found by walking the current call stack. A frame named
                         // PresentarFichaClienteContado anywhere above this point counts, so

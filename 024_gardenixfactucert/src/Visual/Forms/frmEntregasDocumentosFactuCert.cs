@@ -28,7 +28,7 @@ namespace gardenix.factucert.Visual.Forms
             try
             {
                 // The check is skipped when there is no form or document.
-                if (_oForm != null && _oForm._Documento != null)
+                if (_oForm != null && ((dynamic)_oForm)._Documento != null)
                 {
                     // wl_fac_ent_cli chooses the message text. If it is true, the user is told to
                     // use the customer-record section. If false, the user is told to turn that

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using brinoria.comboitem; using brinoria.contabilidad;
+using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.functions;

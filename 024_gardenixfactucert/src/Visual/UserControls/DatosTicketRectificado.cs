@@ -17,7 +17,6 @@ using brinoria.objetos;
 using brinoria.objetos.UserControls;
 using brinoria.tpv;
 using brinoria.txtbox;
-using static brinoria.@global.Diccionarios;
 using brinoria.@global.Diccionarios;
 
 namespace gardenix.factucert.Visual.UserControls

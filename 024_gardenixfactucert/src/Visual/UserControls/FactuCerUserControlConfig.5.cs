@@ -227,7 +227,7 @@ namespace gardenix.factucert.Visual.UserControls
       {
         // For the SII territory under TicketBai, the SII exclusion controls and the
         // send-environment panel are disabled or hidden, and the model tab is locked.
-        if ((int)ewcomboboxTerritorio.SelectedValue == (int)TerritoriosFactuCert.SII
+        if ((int)ewcomboboxTerritorio.SelectedValue == (int)TerritoriosFactuCert.Comun
             && _FactuCerConfig._Sistema == (int)SistemasCertificacionInstalados.TicketBai)
         {
           VisibilidadControlesSII();
