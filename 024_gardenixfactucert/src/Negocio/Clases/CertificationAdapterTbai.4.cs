@@ -521,7 +521,7 @@ namespace gardenix.factucert.Negocio.Clases
                     // "4" passed here matches the Territorio given for the issuer above, so
                     // changing one without the other gives a process for a different territory
                     // than the record declares.
-                    base.CreateTicketBaiProcess(outputFilename, "4", false, false, ref _process, Convert.ToDateTime(ticketBaiCom.Factura.CabeceraFactura.FechaExpedicionFactura));
+                    CreateTicketBaiProcess(outputFilename, "4", false, false, ref _process, Convert.ToDateTime(ticketBaiCom.Factura.CabeceraFactura.FechaExpedicionFactura));
                     // CreateTicketBaiProcess fills _process by reference; when it leaves it null
                     // the method returns false without setting ErrorMessage, so a caller can see
                     // false with an empty or stale message.

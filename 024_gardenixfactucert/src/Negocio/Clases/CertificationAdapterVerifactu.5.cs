@@ -999,7 +999,7 @@ namespace gardenix.factucert.Negocio.Clases
                                                 }
                                                 else
                                                 {
-                                                    causa = OperacionExentaEnum.NO;
+                                                    causa = OperacionExentaEnum.E1;
                                                 }
                                             }
                                             else
@@ -1156,7 +1156,7 @@ namespace gardenix.factucert.Negocio.Clases
                                         }
                                         else
                                         {
-                                            causa = OperacionExentaEnum.NO;
+                                            causa = OperacionExentaEnum.E1;
                                         }
                                     }
                                     else
@@ -1312,7 +1312,7 @@ namespace gardenix.factucert.Negocio.Clases
                                         }
                                         else
                                         {
-                                            causa = OperacionExentaEnum.NO;
+                                            causa = OperacionExentaEnum.E1;
                                         }
                                     }
                                     else

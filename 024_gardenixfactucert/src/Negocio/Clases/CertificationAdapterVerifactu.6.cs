@@ -64,11 +64,11 @@ namespace gardenix.factucert.Negocio.Clases
         /// <returns>True si debe rechazarse, False en caso contrario.</returns>
         private bool DeterminarRechazoPrevioModificaciones(List<EstvericerDTO> lista, out RechazoPrevioEnum rechazoPrevio)
         {
-            // When the configured system is 3, every call returns Path before the list is
+            // When the configured system is 3, every call returns S (previous rejection) before the list is
             // inspected, even if it is null or empty.
             if (EsSistemaRequerido())
             {
-                rechazoPrevio = RechazoPrevioEnum.Path;
+                rechazoPrevio = RechazoPrevioEnum.S;
                 return true;
             }
 
@@ -77,12 +77,12 @@ namespace gardenix.factucert.Negocio.Clases
             {
                 // Ordering by Fechareg makes "first" the oldest registration; Sistema 3 is AEAT
                 // and 2 is Verifactu, so a history that began in AEAT and later reached Verifactu
-                // is always flagged as Path.
+                // is always flagged as S.
                 if (lista.OrderBy(r => r.Fechareg).First().Sistema.Equals(3))
                 {
                     if (lista.Any(r => r.Sistema.Equals(2)))
                     {
-                        rechazoPrevio = RechazoPrevioEnum.Path;
+                        rechazoPrevio = RechazoPrevioEnum.S;
                         return true;
                     }
                 }
@@ -94,13 +94,13 @@ namespace gardenix.factucert.Negocio.Clases
 
                 if (lista.Count.Equals(1))
                 {
-                    // A single earlier registration in AEAT (3) only forces Path when the current
+                    // A single earlier registration in AEAT (3) only forces S when the current
                     // configuration is Verifactu (2).
                     if (lista.First().Sistema.Equals(3))                      // Sistema = AEAT (3)
                     {
                         if (FACTUCERT._FactuCertConfig._Sistema.Equals(2))              // Sistema = Verifactu (2)
                         {
-                            rechazoPrevio = RechazoPrevioEnum.Path;
+                            rechazoPrevio = RechazoPrevioEnum.S;
                             return true;
                         }
                     }
@@ -118,12 +118,12 @@ namespace gardenix.factucert.Negocio.Clases
                 EstvericerDTO rowDTOUltimo = lista.OrderByDescending(r => r.Fechareg).First();
                 if (rowDTOUltimo.Sistema.Equals(2))
                 {
-                    // When every registration has EstadoAdm 3 the result is Path, whatever the
+                    // When every registration has EstadoAdm 3 the result is S, whatever the
                     // latest TipoReg is.
                     if (lista.All(r => r.EstadoAdm.Equals(3)))
                     {
                         // si cuadramos con: si TODOS los estados de adm son [3]
-                        rechazoPrevio = RechazoPrevioEnum.Path;
+                        rechazoPrevio = RechazoPrevioEnum.S;
                         return true;
                     }
                     else if (lista.Any(r => r.EstadoAdm.Equals(1) || r.EstadoAdm.Equals(2)))
@@ -133,7 +133,7 @@ namespace gardenix.factucert.Negocio.Clases
                         {
                             if (rowDTOUltimo.TipoReg.Equals(1))
                             {
-                                rechazoPrevio = RechazoPrevioEnum.SinEfecto;
+                                rechazoPrevio = RechazoPrevioEnum.X;
                                 return true;
                             }
                         }
@@ -151,7 +151,7 @@ namespace gardenix.factucert.Negocio.Clases
         }
 
         /// <summary>
-        /// Maps a stored state to the rejection kind: 5 gives Path, 2 gives SinEfecto, 3 and 4
+        /// Maps a stored state to the rejection kind: 5 gives S, 2 gives X, 3 and 4
         /// return true with Ninguno, and any other value returns false. Callers must read the bool,
         /// because Ninguno alone does not mean no rejection.
         /// </summary>
@@ -159,7 +159,7 @@ namespace gardenix.factucert.Negocio.Clases
         {
             if (EsSistemaRequerido())
             {
-                rechazoPrevio = RechazoPrevioEnum.Path;
+                rechazoPrevio = RechazoPrevioEnum.S;
                 return true;
             }
 
@@ -169,7 +169,7 @@ namespace gardenix.factucert.Negocio.Clases
             {
                 case 5:
                     {
-                        rechazoPrevio = RechazoPrevioEnum.Path;
+                        rechazoPrevio = RechazoPrevioEnum.S;
                         rechazoPrevioRequerido = true;
                         break;
                     }
@@ -182,7 +182,7 @@ namespace gardenix.factucert.Negocio.Clases
                     }
                 case 2:
                     {
-                        rechazoPrevio = RechazoPrevioEnum.SinEfecto;
+                        rechazoPrevio = RechazoPrevioEnum.X;
                         rechazoPrevioRequerido = true;
                         break;
                     }
@@ -609,10 +609,10 @@ namespace gardenix.factucert.Negocio.Clases
         private bool TipoFacturaAptoParaS2(string tipoIva, ClaveTipoFacturaEnum tipoFactura)
         {
             var esValido = tipoFactura == ClaveTipoFacturaEnum.F1
-                || tipoFactura == ClaveTipoFacturaEnum.FacturaResumen
+                || tipoFactura == ClaveTipoFacturaEnum.F3
                 || tipoFactura == ClaveTipoFacturaEnum.R1
                 || tipoFactura == ClaveTipoFacturaEnum.R5
-                || tipoFactura == ClaveTipoFacturaEnum.RectificativaSustitutiva;
+                || tipoFactura == ClaveTipoFacturaEnum.R4;
 
             // Besides an allowed invoice type, the VAT type must also qualify for form 303.
             if (esValido) esValido = CertificationAdapter.DataAccess.EsTipoIvaDevIsPara303(tipoIva);

@@ -290,7 +290,7 @@ namespace gardenix.factucert.Negocio.Clases
                     // (Art. 72/73) and forces type F2, even when it was a corrective R type.
                     if (!string.IsNullOrWhiteSpace(clieCif))
                     {
-                        pr_factura.FacturaSimplificadaArt7273 = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SimplificadaCualificadaEnum.C;
+                        pr_factura.FacturaSimplificadaArt7273 = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.SimplificadaCualificadaEnum.S;
                         pr_factura.FacturaSimplificadaArt7273Specified = true;
                         pr_factura.TipoFactura = CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0.ClaveTipoFacturaEnum.F2;
                         simpOCompletaFactura = true;
@@ -503,7 +503,7 @@ namespace gardenix.factucert.Negocio.Clases
                                 }
                             case brinoria.contabilidad.eTipoOperacionEmitidasSII.NacionalSujetaExenta:
                                 {
-                                    foreach (DetalleCom detalle in Tickets_GenerarDetalleParaIvaSujetoExento(row_cert, baseIVaList, i, ivArt._Tipo.Equals(brinoria.articulo.eTipoIVA.Exento)))
+                                    foreach (DetalleCom detalle in Tickets_GenerarDetalleParaIvaSujetoExento(row_cert, baseIVaList, i, ivArt._IVA_Exento))
                                     {
                                         detalle.Impuesto = MapIVAtoImpuesto((int)ivArt._Tipo);
                                         detalle.ImpuestoSpecified = true;
@@ -535,7 +535,7 @@ namespace gardenix.factucert.Negocio.Clases
                         {
                             if (tipoOperacionIva == brinoria.contabilidad.eTipoOperacionEmitidasSII.NacionalSujetaExenta)
                             {
-                                foreach (DetalleCom detalle in Tickets_GenerarDetalleParaIvaSujetoExento(row_cert, baseIVaList, i, ivArt._Tipo.Equals(brinoria.articulo.eTipoIVA.Exento)))
+                                foreach (DetalleCom detalle in Tickets_GenerarDetalleParaIvaSujetoExento(row_cert, baseIVaList, i, ivArt._IVA_Exento))
                                 {
                                     detalle.Impuesto = MapIVAtoImpuesto((int)ivArt._Tipo);
                                     detalle.ImpuestoSpecified = true;
@@ -583,7 +583,7 @@ namespace gardenix.factucert.Negocio.Clases
                                     // the exempt breakdown.
                                     if (NifClienteEsEspecialOperaciones(checkNIFForeign) && !(tipoOperacionIva.Equals(brinoria.contabilidad.eTipoOperacionEmitidasSII.ComunitariaSujetaExenta)) || (!tipoOperacionIva.Equals(brinoria.contabilidad.eTipoOperacionEmitidasSII.NacionalSujetaNoExenta) && !NifClienteEsEspecialOperaciones(checkNIFForeign)))
                                     {
-                                        foreach (DetalleCom detalle in Tickets_GenerarDetalleParaIvaSujetoExento(row_cert, baseIVaList, i, ivArt._Tipo.Equals(brinoria.articulo.eTipoIVA.Exento)))
+                                        foreach (DetalleCom detalle in Tickets_GenerarDetalleParaIvaSujetoExento(row_cert, baseIVaList, i, ivArt._IVA_Exento))
                                         {
                                             detalle.Impuesto = MapIVAtoImpuesto((int)ivArt._Tipo);
                                             detalle.ImpuestoSpecified = true;

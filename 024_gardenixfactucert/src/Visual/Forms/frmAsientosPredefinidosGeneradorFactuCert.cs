@@ -110,7 +110,7 @@ namespace gardenix.factucert.Visual.Forms
                 if (!string.IsNullOrWhiteSpace(sSerie) && !FACTUCERT.SerieNoCertificada(sSerie))
                 {
                     // si es terceros, dejar meter pq podria ser de un ticket normal
-                    if (!FACTUCERT.SerieCertificadaTerceros(sSerie) || FACTUCERT._FactuCertConfig._Territorio != Business.AccountingHeaderRepository.TaxpayerType.B)
+                    if (!FACTUCERT.SerieCertificadaTerceros(sSerie) || FACTUCERT._FactuCertConfig._Territorio != (int)gardenix.factucert.Negocio.Enums.TerritoriosFactuCert.Vizcaya)
                     {
                         FUNCTIONS._MessageBox("Tiene activado la Facturación Certificada. Las facturas introducidas directamente desde Contabilidad no se Certifican y envían, la serie debe ser No certificable/certificable por otro software. Utilice el módulo de ventas si necesita que sean certificadas.", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK, true, "");
                         lbValido &= false;

@@ -303,7 +303,7 @@ namespace gardenix.factucert.Visual.Forms
             }
 
             // Only sales documents are checked; other types never count as expenses-only.
-            if (toDocumento._TipoDocumento == eTipoDocumento.Venta)
+            if (toDocumento._TipoDocumento == eTipoDocumento.Ticket)
             {
                 // Lines with a blank VAT type are ignored. A ticket is rejected only when it has
                 // at least one expense line and no ordinary line, e.g. 0 ordinary and 2 expense

@@ -454,7 +454,7 @@ namespace CallaBex.S50.Modelos._140
             CallaBex.Batuz.Interfaces.Entities.OperacionEnum _OperacionEnum = _oLibroFactuCert._TipoOperacion(toTipoOperacionLibro);
 
             loArrend.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML,
-                CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.ARRENDAMIENTO_LOCALES_NEGOCIO,
+                CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item7,
                 CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.ARRENDAMIENTO_LOCALES_NEGOCIO,
                 _OperacionEnum, tnEjercicio);
 
@@ -526,7 +526,7 @@ namespace CallaBex.S50.Modelos._140
             CallaBex.Batuz.Interfaces.Entities.OperacionEnum _OperacionEnum = _oLibroFactuCert._TipoOperacion(toTipoOperacionLibro);
 
             loArrend.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML,
-                CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.ARRENDAMIENTO_LOCALES_NEGOCIO,
+                CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item7,
                 CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.ARRENDAMIENTO_LOCALES_NEGOCIO,
                 _OperacionEnum, tnEjercicio);
 

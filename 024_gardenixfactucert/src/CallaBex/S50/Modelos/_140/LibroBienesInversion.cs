@@ -192,7 +192,7 @@ namespace CallaBex.S50.Modelos._140
             CallaBex.Batuz.Interfaces.Entities.OperacionEnum loOperacion = _oLibroFactuCert._TipoOperacion(toTipoOperacionLibro);
             // Chapter 10 uses subchapter 20 for new assets, 30 for adjustments and 40 for
             // disposals.
-            loDatosBienesInversion.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Cap10, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.Sc20, loOperacion, tnEjercicio);
+            loDatosBienesInversion.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item3, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.Sc20, loOperacion, tnEjercicio);
             return loDatosBienesInversion;
         }
 
@@ -368,7 +368,7 @@ namespace CallaBex.S50.Modelos._140
         {
             Bienes_RegularizacionCom loDatosBienesInversion = new Bienes_RegularizacionCom();
             CallaBex.Batuz.Interfaces.Entities.OperacionEnum loOperacion = _oLibroFactuCert._TipoOperacion(toTipoOperacionLibro);
-            loDatosBienesInversion.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Cap10, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.Sc30, loOperacion, tnEjercicio);
+            loDatosBienesInversion.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item3, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.Sc30, loOperacion, tnEjercicio);
             return loDatosBienesInversion;
         }
 
@@ -421,7 +421,7 @@ namespace CallaBex.S50.Modelos._140
             Bienes_BajaCom loDatosBienesInversion = new Bienes_BajaCom();
 
             CallaBex.Batuz.Interfaces.Entities.OperacionEnum loOperacion = _oLibroFactuCert._TipoOperacion(toTipoOperacionLibro);
-            loDatosBienesInversion.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Cap10, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.Sc40, loOperacion, tnEjercicio);
+            loDatosBienesInversion.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item3, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.Sc40, loOperacion, tnEjercicio);
             return loDatosBienesInversion;
         }
 

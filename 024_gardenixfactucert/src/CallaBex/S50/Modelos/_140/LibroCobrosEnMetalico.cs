@@ -46,7 +46,7 @@ namespace CallaBex.S50.Modelos._140
             var lOperacion = _oLibroFactuCert._TipoOperacion(toTipoOperacionLibro);
 
             loResultado.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML
-                                                                            , CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.OtraInfoTrascripcionTributaria
+                                                                            , CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item7
                                                                             , CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.NROperacionesSuperiores6000Euros
                                                                             , lOperacion
                                                                             , tnEjercicio);
@@ -153,7 +153,7 @@ namespace CallaBex.S50.Modelos._140
             var lOperacion = _oLibroFactuCert._TipoOperacion(toTipoOperacionLibro);
 
             loResultado.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML
-                                                                            , CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.OtraInfoTrascripcionTributaria
+                                                                            , CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item7
                                                                             , CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.NROperacionesSuperiores6000Euros
                                                                             , lOperacion
                                                                             , tnEjercicio);

@@ -34,7 +34,7 @@ namespace CallaBex.S50.Modelos._140
             CriterioCajaCriterioCobrosYPagos_CobrosCom toDatos = new CriterioCajaCriterioCobrosYPagos_CobrosCom();
             OperacionEnum tnOperacion = _oLibroFactuCert._TipoOperacion(toTipoOperacionLibro);
 
-            toDatos.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CapituloModelo140Enum.CRITERIO_CAJA, SubcapituloModelo140Enum.CRITERIO_CAJA_COBROS_PAGOS_COBROS, tnOperacion, tnEjercicio);
+            toDatos.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CapituloModelo140Enum.Item5, SubcapituloModelo140Enum.CRITERIO_CAJA_COBROS_PAGOS_COBROS, tnOperacion, tnEjercicio);
 
             return toDatos;
         }
@@ -101,7 +101,7 @@ namespace CallaBex.S50.Modelos._140
 
             // The header uses the same chapter and subchapter as registrations; only the operation
             // derived from the ledger operation type differs.
-            toDatos.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CapituloModelo140Enum.CRITERIO_CAJA, SubcapituloModelo140Enum.CRITERIO_CAJA_COBROS_PAGOS_COBROS, tnOperacion, tnEjercicio);
+            toDatos.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CapituloModelo140Enum.Item5, SubcapituloModelo140Enum.CRITERIO_CAJA_COBROS_PAGOS_COBROS, tnOperacion, tnEjercicio);
 
             return toDatos;
         }

@@ -84,7 +84,7 @@ namespace CallaBex.S50.Modelos._140
 
             ((CallaBex.Batuz.Interfaces140.Entities.ComModel.Invoice.IDeterminadasOpIntracomunitarias_TransfPericialesOtrosCom)DetOpInt_TransfPericialesOtros).Cabecera =
                 _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML,
-                    CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Intracomunitarias,
+                    CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item6,
                     CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.Cap1tem3,
                     TipoOperacion, tnEjercicio);
 
@@ -276,7 +276,7 @@ namespace CallaBex.S50.Modelos._140
 
             ((CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation.IDeterminadasOpIntracomunitarias_TransfPericialesOtros_AnulCom)DetOpInt_TransfPericialesOtros).Cabecera =
                 _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML,
-                CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Intracomunitarias,
+                CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item6,
                 CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.Cap1tem3,
                 TipoOperacion, tnEjercicio);
 

@@ -660,7 +660,7 @@ namespace CallaBex.S50.Modelos._140
 			Ingresos_SinfacturaCom loRespuesta = new Ingresos_SinfacturaCom();
 			OperacionEnum loTipOperacion = _oLibroFactuCert._TipoOperacion(toTipoOperacionLibro);
 
-			loRespuesta.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Capitulo3, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.IngresosSinFactura, loTipOperacion, tnEjercicio);
+			loRespuesta.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item1, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.IngresosSinFactura, loTipOperacion, tnEjercicio);
 			return loRespuesta;
 		}
 
@@ -739,7 +739,7 @@ namespace CallaBex.S50.Modelos._140
 			Ingresos_Sinfactura_AnulCom loRespuesta = new Ingresos_Sinfactura_AnulCom();
 			OperacionEnum loTipOperacion = _TipoOperacion(toTipoOperacionLibro);
 
-			loRespuesta.Cabecera = _ToXML._DatosCabecera140(_ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Capitulo3, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.IngresosSinFactura, loTipOperacion, tnEjercicio);
+			loRespuesta.Cabecera = _ToXML._DatosCabecera140(_ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item1, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.IngresosSinFactura, loTipOperacion, tnEjercicio);
 			return loRespuesta;
 		}
 

@@ -81,7 +81,7 @@ namespace CallaBex.S50.Modelos._140
 
       Interfaces.Entities.OperacionEnum loTipoOperacion = _oLibroFactuCert._TipoOperacion(toTipoOperacionLibro);
 
-      loDatosFacturasEmitidas.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.EntregasRealizadasBienesELF, Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.BienesConRegistro, loTipoOperacion, tnEjercicio);
+      loDatosFacturasEmitidas.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item1, Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.BienesConRegistro, loTipoOperacion, tnEjercicio);
       return loDatosFacturasEmitidas;
 
     }
@@ -167,7 +167,7 @@ namespace CallaBex.S50.Modelos._140
 
       Interfaces.Entities.OperacionEnum loTipoOperacion = _oLibroFactuCert._TipoOperacion(toTipoOperacionLibro);
 
-      loDatosFacturasEmitidas.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.EntregasRealizadasBienesELF, Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.BienesConRegistro, loTipoOperacion, tnEjercicio);
+      loDatosFacturasEmitidas.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item1, Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.BienesConRegistro, loTipoOperacion, tnEjercicio);
       return loDatosFacturasEmitidas;
 
     }

@@ -264,7 +264,7 @@ namespace CallaBex.S50.Modelos._140
 
 			// Registrations and cancellations both use chapter 03, subchapter 12; only the
 			// operation type differs.
-			toDatosCriterioCaja_Pagos.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CapituloModelo140Enum.Item03, SubcapituloModelo140Enum.Item12, oOperacion, tnEjercicio);
+			toDatosCriterioCaja_Pagos.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CapituloModelo140Enum.Item5, SubcapituloModelo140Enum.Item12, oOperacion, tnEjercicio);
 
 			return toDatosCriterioCaja_Pagos;
 		}
@@ -353,7 +353,7 @@ namespace CallaBex.S50.Modelos._140
 			OperacionEnum oOperacion = _oLibroFactuCert._TipoOperacion(toTipoOperacionLibro);
 
 			//Cabecera
-			toDatosCriterioCaja_Pagos.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CapituloModelo140Enum.Item03, SubcapituloModelo140Enum.Item12, oOperacion, tnEjercicio);
+			toDatosCriterioCaja_Pagos.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CapituloModelo140Enum.Item5, SubcapituloModelo140Enum.Item12, oOperacion, tnEjercicio);
 
 			return toDatosCriterioCaja_Pagos;
 		}

@@ -118,7 +118,7 @@ namespace CallaBex.S50.Modelos._140
         {
             IGastos_ConfacturaCom oXMLGastosConFacturasCom = new CallaBex.Batuz.Entities.ComModel._140.Invoice.Gastos_ConfacturaCom();
             var oTipoOperacion = _oLibroFactuCert._TipoOperacion(toTipoOperacionLibro);
-            oXMLGastosConFacturasCom.Cabecera = this._oLibroFactuCert._ToXML._DatosCabecera140(this._oLibroFactuCert._ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Gastos, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.RecibidasConFactura, oTipoOperacion, tnEjercicio);
+            oXMLGastosConFacturasCom.Cabecera = this._oLibroFactuCert._ToXML._DatosCabecera140(this._oLibroFactuCert._ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item2, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.RecibidasConFactura, oTipoOperacion, tnEjercicio);
             return oXMLGastosConFacturasCom;
         }
 
@@ -192,7 +192,7 @@ namespace CallaBex.S50.Modelos._140
             // creo registro bajas gastos con facturas
             IGastos_Confactura_AnulCom oXMLGastosConFacturasAnuladasCom = new CallaBex.Batuz.Entities.ComModel._140.Annulation.Gastos_Confactura_AnulCom();
             var oTipoOperacion = _oLibroFactuCert._TipoOperacion(toTipoOperacionLibro);
-            oXMLGastosConFacturasAnuladasCom.Cabecera = this._oLibroFactuCert._ToXML._DatosCabecera140(this._oLibroFactuCert._ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Gastos, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.RecibidasConFactura, oTipoOperacion, tnEjercicio);
+            oXMLGastosConFacturasAnuladasCom.Cabecera = this._oLibroFactuCert._ToXML._DatosCabecera140(this._oLibroFactuCert._ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item2, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.RecibidasConFactura, oTipoOperacion, tnEjercicio);
             return oXMLGastosConFacturasAnuladasCom;
         }
 

@@ -366,7 +366,7 @@ namespace CallaBex.S50.Modelos._140
         {
             Gastos_SinfacturaCom loGastosSinFactura = new Gastos_SinfacturaCom();
             OperacionEnum leOperacion = _TipoOperacion(toTipoOperacionLibro);
-            loGastosSinFactura.Cabecera = _ToXML._DatosCabecera140(_ModeloLibroXML, CapituloModelo140Enum.CapituloBienesInmuebles, SubcapituloModelo140Enum.GastosSinFactura, leOperacion, tnEjercicio);
+            loGastosSinFactura.Cabecera = _ToXML._DatosCabecera140(_ModeloLibroXML, CapituloModelo140Enum.Item2, SubcapituloModelo140Enum.GastosSinFactura, leOperacion, tnEjercicio);
             return loGastosSinFactura;
         }
 
@@ -387,7 +387,7 @@ namespace CallaBex.S50.Modelos._140
         {
             Gastos_Sinfactura_AnulCom loGastosSinFactura = new Gastos_Sinfactura_AnulCom();
             OperacionEnum leOperacion = _TipoOperacion(toTipoOperacionLibro);
-            loGastosSinFactura.Cabecera = _ToXML._DatosCabecera140(_ModeloLibroXML, CapituloModelo140Enum.CapituloBienesInmuebles, SubcapituloModelo140Enum.GastosSinFactura, leOperacion, tnEjercicio);
+            loGastosSinFactura.Cabecera = _ToXML._DatosCabecera140(_ModeloLibroXML, CapituloModelo140Enum.Item2, SubcapituloModelo140Enum.GastosSinFactura, leOperacion, tnEjercicio);
             return loGastosSinFactura;
         }
 

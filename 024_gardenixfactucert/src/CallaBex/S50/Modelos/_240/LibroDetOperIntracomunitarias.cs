@@ -545,7 +545,7 @@ namespace CallaBex.S50.Modelos._240
                 {
                     // The series is overwritten by the out parameter of the invoice formatter.
                     // Customer accounts use the sales format and others use the purchase format.
-                    string serieFact = ((DatosIVAFactucert)loFilas)._Serie;
+                    string serieFact = ((DatosIVAFactucert)loFilas)._EnvioSerieFactura;
                     string numFact = ((CONTABILIDAD._EsCliente(((ILibroFila)loFilas)._Codigo)) ?
                                 $"{_oLibroFactuCert._ToXML._FacturaVentaSII(loFilas, out serieFact)}" :
                                 $"{_oLibroFactuCert._ToXML._FacturaCompraSII(loFilas, out serieFact)}");
