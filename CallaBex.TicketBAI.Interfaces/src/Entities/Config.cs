@@ -26,7 +26,10 @@ namespace CallaBex.TicketBAI.Interfaces.Entities
     public enum SignatureAlgorithm
     {
         [Description("SHA512")]
-        ECDSAwithSHA512
+        ECDSAwithSHA512,
+        // Written from its caller in 024 (CertificationAdapterTbai): RSA signing with SHA-256, as the signer names it.
+        [Description("SHA256")]
+        Sha256
     }
 
     [ComVisible(true)]

@@ -28,7 +28,10 @@ namespace CallaBex.Verifactu.Interfaces.Entities
     public enum SignatureAlgorithm
     {
         [Description("SHA512")]
-        ECDSAwithSHA512
+        ECDSAwithSHA512,
+        // Written from its caller in 024 (CertificationAdapterVerifactu): RSA signing with SHA-256, as the signer names it.
+        [Description("SHA256")]
+        RSA
     }
 
     [ComVisible(true)]

@@ -38,6 +38,9 @@ namespace brinoria.docsven
         /// Autofactura is last. Much of the code handling purchase invoices applies to it too.
         /// </summary>
         Autofactura, // Tiene el mismo comportamiento (en muchos aspectos) que las facturas de compra
-        FacturaSimplificadaCompra // Written from its caller (btBrowDocsCompra): a simplified purchase invoice, listed like FacturaCompra
+        FacturaSimplificadaCompra, // Written from its caller (btBrowDocsCompra): a simplified purchase invoice, listed like FacturaCompra
+        // Written from their callers in 024 (Negocio/Mantes/ManteExtMovCaja.cs (return tickets), Negocio/Clases/obveVanFraAnulada.cs (cancelled invoices))
+        Devolucion,
+        eFacturasAnuladas
     }
 }

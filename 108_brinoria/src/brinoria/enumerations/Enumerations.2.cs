@@ -66,6 +66,8 @@ namespace brinoria.enumerations
         Warning,
         [Description("Error")]
         Error,
+        // Written from their callers in 024 (Negocio/Clases/FunctionsFactuCert.10.cs: results the certification checks leave out)
+        DebugginBBDD
     }
 
     /// <summary>

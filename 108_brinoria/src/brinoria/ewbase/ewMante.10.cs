@@ -56,6 +56,9 @@ namespace brinoria.ewbase
             sinInicializar,
             PendienteDeCancelar,
             Todo,
+            // Written from their callers in 024 (Negocio/Mantes/ManteExtEmpresaDesarrolladora.cs, Visual/Forms/frmModifDocuCertifVerifactu.5.cs)
+            Load,
+            opValorVacio
         }
 
         /// <summary>

@@ -140,6 +140,8 @@ namespace brinoria.@global.Diccionarios
         /// <summary>
         /// Longitud del campo analiticocompleto de la tabla WNETWWW
         /// </summary>
-        wn_analiticocompleto
+        wn_analiticocompleto,
+        // Written from their callers in 024 (Negocio/Mantes/frmEmpresaFactuCert.cs)
+        CampoNumAlbaran
     }
 }

@@ -20,7 +20,12 @@ namespace brinoria.@global.Diccionarios
         wc_granunidades,
         wc_tpc,
         wc_tpcdto,
-        wc_tpcrec
+        wc_tpcrec,
+        // Written from their callers in 024 (DatosRectificativa.cs, btBrowMultiTickets.cs, VerificacionRegistrosFacturacion.cs, VerificacionRegistrosEventos.cs)
+        DIAGLOB,
+        Articulos,
+        Decimal_NETsistema,
+        Factura
     }
 }
 

@@ -116,7 +116,8 @@ namespace brinoria.perfiles.Forms
         protected internal float _flScaleFont = 1;
         protected internal string _Modulo = string.Empty;
         protected internal string _LetraDefecto = string.Empty;
-        protected internal string _Caption = string.Empty;
+        // Public since 024 (frmDocVentaFraAnulada) reads and sets the caption of another profile form.
+        public string _Caption = string.Empty;
         protected internal string _cCodigo_Estilo_Perfil_Anterior = string.Empty;
         protected internal Size _sizeOld;
         protected internal Size _sizeGridArtDesign;

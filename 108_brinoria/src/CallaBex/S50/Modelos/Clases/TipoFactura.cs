@@ -14,5 +14,7 @@ namespace CallaBex.S50.Modelos.Clases
         FacturaVenta = 1,
         [Description("Factura de compra")]
         FacturaCompra = 2,
+        // Written from their callers in 024 (CallaBex/S50/Modelos/_140/LibroDetOperIntracomunitarias._140.cs)
+        Rectificativa
     }
 }
