@@ -885,7 +885,7 @@ namespace CallaBex.S50.Modelos._140
             var ldtTablaDatos = new DataTable();
             decimal lnAmoAcumulada = 0;
 
-            DB.SQLExecEjer($" SELECT a.ejercicio, b.numero as asiento, b.fecha, b.DEBE+b.HABER as importe " +
+            DB.SQLExec($" SELECT a.ejercicio, b.numero as asiento, b.fecha, b.DEBE+b.HABER as importe " +
                 $" FROM {DB.SQLDatabase("AMORTIZA", "ASICIERRE")} a " +
                 $" INNER JOIN {DB.SQLDatabase("", "ASIENTOS")} b on a.EMPRESA = b.EMPRESA AND a.ASI = b.ASI " +
                 $" WHERE a.empresa = {DB.SQLString(_cEmpresa)}" +
