@@ -13,6 +13,23 @@ namespace CallaBex.S50.Modelos
     /// </summary>
     public class DatosIVABase : LibroFilaBase, IDatosIVA
     {
+        /// <summary>
+        /// Written from its callers in 024 (CallaBex/S50/Modelos/_240/LibroRecibidas.cs): the operation
+        /// codes of a received-invoice row (_Operacion, the eOperacionesAsientos code of its VAT line)
+        /// the book tells apart: an interior operation has none, an import is a DUA record and both
+        /// REAGYP operations carry the agricultural compensation code.
+        /// </summary>
+        public static class Operacion
+        {
+            public static class OperacionIVA
+            {
+                public const int OperacionInterior = 0;
+                public const int Importacion = (int)eOperacionesAsientos.DUA;
+                public const int CompensacionREAGYP = (int)eOperacionesAsientos.CompensacionesAgricola;
+                public const int BienesInversionREAGYP = (int)eOperacionesAsientos.CompensacionesAgricola;
+            }
+        }
+
         #region Campos globales
         /// <summary>
         /// Read once per instance from the global variables when the object is created. Neither
