@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using brinoria.interficies;
 using CallaBex.S50.Addons;
@@ -163,6 +164,32 @@ namespace Tests.GardenixFactucert
 
             ToolStripItem loEntrada = Assert.Single(loLista._Insertados);
             Assert.Equal("Documentos certificados pendientes de envío", loEntrada.Text);
+        }
+    }
+
+    /// <summary>The stamp a sent certified invoice shows on its screen, with its image, under Xvfb.</summary>
+    public class GardenixFactucertSellosTests
+    {
+        [Fact]
+        public void ElSelloDeFacturaCertificadaEnviadaSeCreaConSuImagen()
+        {
+            Exception loError = null;
+            var loHilo = new Thread(() =>
+            {
+                try
+                {
+                    using (var loSello = new gardenix.factucert.Visual.UserControls.SelloFactCertifEnv())
+                    {
+                        Assert.NotNull(loSello._Imagen);
+                        Assert.False(loSello.Visible);
+                    }
+                }
+                catch (Exception ex) { loError = ex; }
+            });
+            loHilo.SetApartmentState(ApartmentState.STA);
+            loHilo.Start();
+            loHilo.Join();
+            Assert.Null(loError);
         }
     }
 }
