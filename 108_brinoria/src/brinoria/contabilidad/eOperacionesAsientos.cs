@@ -115,14 +115,23 @@ namespace brinoria.contabilidad
         [Description("Registro IRPF profesionales")]
         RegIRPFProf = 44,
         // Written from their callers in 024 (CallaBex/S50/Modelos/_240/LibroOperacionesSeguros.cs, frmModifDocuCertifVerifactu, frmAsientosIvaRepercutidoFactuCert.cs, ValidacionDireccionCliente.cs)
+        [Description("Entidades aseguradoras - Cancelación de operación")]
         OP_SEGURO_CANCELACION,
+        [Description("Entidades aseguradoras - Depósito")]
         OP_SEGURO_DEPOSITO,
+        [Description("Operaciones interiores")]
         Interiores,
+        [Description("Operaciones intracomunitarias")]
         Intracomunitarias,
+        [Description("Facturas rectificativas")]
         Rectificativas,
+        [Description("Factura emitida")]
         FacturaEmitida,
+        [Description("Cobro con tarjeta")]
         CobroTarjeta,
+        [Description("Confirming con riesgo")]
         ConfirmingRiesgo,
+        [Description("Leasing con riesgo")]
         LeasingRiesgo
     }
 }

@@ -29,11 +29,17 @@ namespace CallaBex.S50.Modelos.Clases
         [Description("Generado")]
         Generada,
         // Written from their callers in 024 (CallaBex/S50/Modelos/_240/LibroEmitidasCertificadas.cs, Visual/Forms/frmAsientosFatuCert.cs)
+        [Description("Anulada")]
         Anulada,
+        [Description("Enviando")]
         Enviando,
+        [Description("Enviar modificación")]
         EnviarModificacion,
+        [Description("Modificada")]
         Modificadas,
+        [Description("Modificando")]
         Modificando,
+        [Description("No procesado")]
         NoProcesado
     }
 }
