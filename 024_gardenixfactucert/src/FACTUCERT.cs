@@ -31,6 +31,35 @@ namespace gardenix.factucert
     {
         public static string _NombreAddOn = "FACTUCERT";
 
+        // Written from their callers (ConfigFactuCert, DatosAdicionalesBase): the add-on's tables of
+        // certified invoices and tickets and its certification log, as the rest of the module names them.
+        public static string _NombreRegistrosVeriFactu = "FCFACTUVEN";
+        public static string _NombreRegistrosTickets = "FCTICKETS";
+        public static string _Registro_Certificacion = "FCREGCERT";
+
+        /// <summary>
+        /// Written from its callers (ConfigFactuCert): the change kinds written to HISCAMBIO, under the
+        /// codes the history screen (frmHistoricoCambios) labels.
+        /// </summary>
+        public enum _eTipoCambioAddon
+        {
+            Alta_Sistema_Veri_Factu = 1,
+            Baja_Voluntaria_Veri_Factu = 2,
+            Cambio_Baja_Permanencia_Veri_Factu = 3,
+            Cambio_Sistema_Veri_Factu_A_TBAI_VeriFactu = 5,
+            Cambio_Sistema_TicketBai_VeriFactu = 6,
+            Cambio_Sistema_TicketBai_A_Veri_Factu = 7
+        }
+
+        /// <summary>
+        /// Written from its callers (ConfigFactuCert): TIPO_DOC of the add-on's document rows; sales
+        /// documents are 1, as the certification log's invoice rows are (ExtensionAsientosFacturasVenta).
+        /// </summary>
+        public enum _eTipoDocumento
+        {
+            Venta = 1
+        }
+
         public const string ADDONSINSTALADOS = "CERTIFICACION";
         public const string ADDONSBAJA = "BAJAFECHA";
         public const string ARTICULOTBAI = "ASF50TBAI";
@@ -1748,12 +1777,12 @@ namespace gardenix.factucert
             if (tlFiltrarTipoCert)
             {
                 lcCondEmpFCFACTUVEN += (!string.IsNullOrWhiteSpace(lcCondEmpFCFACTUVEN) ? " and "
-                                        : "") + $" FCFACTUVEN.TIPO_CERT = {DB.SQLString((int)TipoRegistroFactura.Borrador)} ";
+                                        : "") + $" FCFACTUVEN.TIPO_CERT = {DB.SQLString((int)TipoDocCrearFactura.Borrador)} ";
                 // The separator test here checks lcCondEmpFCFACTUVEN, not lcCondEmpFCTICKETS. The
                 // tickets condition therefore gets " and " whenever the invoice condition is
                 // non-empty.
                 lcCondEmpFCTICKETS += (!string.IsNullOrWhiteSpace(lcCondEmpFCFACTUVEN) ? " and "
-                                       : "") + $" FCTICKETS.TIPO_CERT = {DB.SQLString((int)TipoRegistroFactura.Borrador)} ";
+                                       : "") + $" FCTICKETS.TIPO_CERT = {DB.SQLString((int)TipoDocCrearFactura.Borrador)} ";
             }
 
             if (!string.IsNullOrWhiteSpace(tcSerie))
@@ -1871,7 +1900,7 @@ namespace gardenix.factucert
                         confiltros = dtbRegistros.AsEnumerable().All(fila =>
                         {
                             int lnEstado = Convert.ToInt32(fila["estado"]);
-                            return lnEstado != (int)EstadosFactuCert.Validado && lnEstado != (int)EstadosFactuCert.ErrorEnvio;
+                            return lnEstado != (int)EstadoFactuCert.Aceptada && lnEstado != (int)EstadoFactuCert.FicheroNoEncontrado;
                         });
 
                         if (!confiltros)
@@ -2576,7 +2605,7 @@ namespace gardenix.factucert
             // accepts only VerifactuV1V2. Other systems are not checked.
             if (_FactuCertConfig._Sistema.Equals((int)SistemasFacturacionCertificada.TicketBai))
             {
-                if (!territorio50.Equals((int)SistemasTerritoriales.Otros) &&
+                if (!territorio50.Equals((int)TerritoriosFactuCert.Alava) &&
                     !territorio50.Equals((int)TerritoriosFactuCert.Vizcaya) &&
                     !territorio50.Equals((int)TerritoriosFactuCert.Guipuzcoa))
                 {
@@ -2585,7 +2614,7 @@ namespace gardenix.factucert
             }
             else if (_FactuCertConfig._Sistema.Equals((int)SistemasFacturacionCertificada.VeriFactu))
             {
-                if (!territorio50.Equals((int)SistemasTerritoriales.VerifactuV1V2))
+                if (!territorio50.Equals((int)TerritoriosFactuCert.Comun))
                 {
                     throw new NotSupportedException(string.Format("Territorio no soportado {0} con sistema {1}", territorio50, _FactuCertConfig._Sistema));
                 }

@@ -166,7 +166,7 @@ namespace gardenix.factucert
         private void crearEvento10()
         {
             Dictionary<string, object> lstCamposIniciales = new Dictionary<string, object>();
-            bool tlOk = GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.ReanudarFuncionamiento, lstCamposIniciales);
+            bool tlOk = GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item10, lstCamposIniciales);
             if (!tlOk)
             {
                 FUNCTIONS._MessageBox("No se pudo generar correctamente el evento NO VERIFACTU 10." + Environment.NewLine + Environment.NewLine + "Mensaje de error: " + Environment.NewLine + Environment.NewLine + GeneradorEventosNoVerifactu._MensajeError);
@@ -905,7 +905,7 @@ namespace gardenix.factucert
                     if (DB.SQLExisteTabla(item, tcAliasAddOn) && DB.SQLExisteCampo(tcAliasAddOn, item, "TIPO_CERT"))
                     {
                         DB.SQLExecParams("SELECT * FROM " + DB.SQLDatabase(FACTUCERT._NombreAddOn, item) + @"
-                                        WHERE " + whereEmpresa + " AND " + whereSistema + " AND " + whereTipoCert, out dtConsulta, parametros);
+                                        WHERE " + whereEmpresa + " AND " + whereSistema + " AND " + whereTipoCert, out dtConsulta, parametros, 0);
 
                         if (dtConsulta != null && dtConsulta.Rows.Count > 0)
                         {
@@ -1278,7 +1278,7 @@ namespace gardenix.factucert
             // Only a new invoice (Alta) that is being posted to accounting and without the
             // Enc_Disp setting goes through the Enfactu wait; every other case returns true at
             // once.
-            if (tlContabilizarfactura && teOperacion == eTipoOperacion.Alta && !FACTUCERT._FactuCertConfig._Enc_Disp)
+            if (tlContabilizarfactura && teOperacion == eTipoOperacion.Suma && !FACTUCERT._FactuCertConfig._Enc_Disp)
             {
                 // The block flag is cleared first and set to true only after this session has
                 // written its own Enfactu stamp, so it stays false whenever the wait ran out or
@@ -1551,7 +1551,7 @@ namespace gardenix.factucert
             if (FactucertActivo())
             {
                 string lcManualAuto = FunctionsFactuCert._GetEntorno();
-                DataTable dtDocs = FunctionsFactuCert._DocumentosCertificadosPendientesEnvio(tnEntornoEnvio: lcManualAuto == "PRE" ? ((int)TipoEnvio.PRE) : ((int)TipoEnvio.PRO), tbEsColaHttps: null);
+                DataTable dtDocs = FunctionsFactuCert._DocumentosCertificadosPendientesEnvio(tnEntornoEnvio: lcManualAuto == "PRE" ? ((int)TipoEnvio.PRE) : ((int)TipoEnvio.PRO));
                 if (dtDocs != null && dtDocs.Rows.Count > 0)
                 {
 
@@ -1616,7 +1616,7 @@ namespace gardenix.factucert
 
                     if (lswOk)
                     {
-                        FunctionsFactuCert._MostrarDocumentosCertificadosPendientesEnvio(dtDocs, sinDialog: !lswMuestraMensajeOk);
+                        FunctionsFactuCert._MostrarDocumentosCertificadosPendientesEnvio(dtDocs);
                         // Waits on the UI thread, keeping messages flowing, until the bulk send is
                         // over.
                         while (CertificationControler.Instance.Methods.IsMassiveSendAsyncProcessRunning())
@@ -2149,7 +2149,7 @@ namespace gardenix.factucert
             DataTable oDtEmpresaNoSII = new DataTable();
             DB.SQLExecParams(@"select codigo from " + DB.SQLDatabase("GESTION", "empresa") + @" e 
                               left join " + DB.SQLDatabase("GESTION", "modconfi") + @" m on e.codigo = m.empresa
-                              where m.empresa is null or m.sii = " + DB.SQLFalse() + @" or ( m.sii = " + DB.SQLTrue() + @" and m.sii_baja <= @fecha)", out oDtEmpresaNoSII, parametros);
+                              where m.empresa is null or m.sii = " + DB.SQLFalse() + @" or ( m.sii = " + DB.SQLTrue() + @" and m.sii_baja <= @fecha)", out oDtEmpresaNoSII, parametros, 0);
 
             int n = oDtEmpresaNoSII != null ? oDtEmpresaNoSII.Rows.Count : 0;
             FUNCTIONS._DisposeDatatable(oDtEmpresaNoSII);

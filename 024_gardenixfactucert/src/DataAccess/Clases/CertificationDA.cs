@@ -471,7 +471,7 @@ namespace gardenix.factucert.DataAccess.Clases
 				// When the new state is below ENCOLADO, a ticket that has already moved past
 				// PENDIENTE is left alone. This keeps a late lower state from overwriting
 				// progress, and the method returns without logging.
-				if (estadoEnvio.CompareTo(UnificadorFacturaTicket.ENCOLADO).Equals(-1))
+				if (estadoEnvio.CompareTo((int)EstadoFactuCert.Enviada).Equals(-1))
 				{
 					var estado = new DataTable();
 					var sqlCheckTicket = "SELECT ESTADO FROM " + this.SQLDatabase(FACTUCERT._NombreAddOn, "FCTICKETS") + "  " +
@@ -480,7 +480,7 @@ namespace gardenix.factucert.DataAccess.Clases
 										 "AND LETRA = " + this.SQLString(docPendiente.Letra) + "  " +
 										 "AND NUMERO = " + this.SQLString(docPendiente.Numero) + " " +
 										 "AND GUID_ID = " + this.SQLString(idReferencia) + " ";
-					if (this.SQLExec(sqlCheckTicket, ref estado) && estado.Rows.Count > 0 && Convert.ToInt32(estado.Rows[0]["ESTADO"]) > UnificadorFacturaTicket.PENDIENTE)
+					if (this.SQLExec(sqlCheckTicket, ref estado) && estado.Rows.Count > 0 && Convert.ToInt32(estado.Rows[0]["ESTADO"]) > (int)EstadoFactuCert.PendienteEnvio)
 					{
 						return;
 					}
@@ -504,7 +504,7 @@ namespace gardenix.factucert.DataAccess.Clases
 			int rowsResul = 0;
 			// Zero affected rows counts as a failure and is only logged, not thrown, so processing
 			// of the rest of the queue goes on.
-			if (!this.SQLExec(sql, ref rowsResul) || rowsResul.Equals(0))
+			if (!this.SQLExec(sql, out rowsResul) || rowsResul.Equals(0))
 			{
 				Registrar_Error(new NotSupportedException($"Actualización elemento procesado fallida: {Environment.NewLine} {sql}"));
 			}
@@ -516,7 +516,7 @@ namespace gardenix.factucert.DataAccess.Clases
 				sql = $"UPDATE {this.SQLDatabase(FACTUCERT._NombreAddOn, "ANFACTUVEN")} SET ESTADO = {estadoEnvio} " +
 						" WHERE GUID_ID = " + this.SQLString(idReferencia);
 				int rowsResul2 = 0;
-				if (!this.SQLExec(sql, ref rowsResul2) || rowsResul2.Equals(0))
+				if (!this.SQLExec(sql, out rowsResul2) || rowsResul2.Equals(0))
 				{
 					Registrar_Error(new NotSupportedException($"Actualización elemento procesado fallida ANAFACTUVEN: {Environment.NewLine} {sql}"));
 				}

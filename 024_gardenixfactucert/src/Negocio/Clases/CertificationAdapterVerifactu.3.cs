@@ -309,7 +309,7 @@ namespace gardenix.factucert.Negocio.Clases
 
                                                 if (delegadoEnvio == null)
                                                 {
-                                                    delegadoEnvio = new delegadeParaExecuteMassiveSend_Internal(ExecuteMassiveSend_Internal);
+                                                    delegadoEnvio = new delegadeParaExecuteMassiveSend_Internal(() => ExecuteMassiveSend_Internal(terminal));
                                                 }
 
                                                 // The agency's response sets the wait time before
@@ -328,7 +328,7 @@ namespace gardenix.factucert.Negocio.Clases
                                                 hayErrores = true;
                                             }
                                         }
-                                        else if (_process.InfoError.CodigoError == 0)
+                                        else if (Convert.ToInt32(_process.InfoError.CodigoError) == 0)
                                         {
                                             // Error del servidor
                                             DataAccess.SetIncidencia(true, Incidencia.Envio);
@@ -652,9 +652,9 @@ namespace gardenix.factucert.Negocio.Clases
                         ResponseManagementBU.ActualizarIncidenciaEstvericert(row, ErrorMessage);
                     }
 
-                    // Under VerifactuSII the non-Verifactu detail row also receives the validity
+                    // Under the NO VERI*FACTU system the non-Verifactu detail row also receives the validity
                     // and the error text.
-                    if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemaElegido.VerifactuSII)
+                    if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido)
                     {
                         ResponseManagementBU.ActualizarEstadoD_Envnver(row, validity);
                         ResponseManagementBU.ActualizarIncidenciaD_Envnver(row, ErrorMessage);

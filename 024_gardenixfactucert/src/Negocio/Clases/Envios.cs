@@ -433,16 +433,16 @@ namespace gardenix.factucert.Negocio.Clases
     {
       get
       {
-        if (_oDocPrint == null)
+        if (xok == null)
         {
-          _oDocPrint = (DocPrintEnvio)Activator.CreateInstance(typeof(DocPrintEnvio), this);
+          xok = (DocPrintEnvio)Activator.CreateInstance(typeof(DocPrintEnvio), this);
         }
 
-        return (DocPrintEnvio)_oDocPrint;
+        return (DocPrintEnvio)xok;
       }
       set
       {
-        _oDocPrint = value;
+        xok = value;
       }
     }
 
@@ -992,10 +992,10 @@ namespace gardenix.factucert.Negocio.Clases
 
       // The amount mask is attached only when the column exists in the data.
       if (ldtDatos.Columns.Contains("IMPORTE"))
-        ldtDatos.Columns["IMPORTE"].ExtendedProperties.Add("Mascara", _DocPrint._Mascara_Importes._Mascara_Net);
+        ldtDatos.Columns["IMPORTE"].ExtendedProperties.Add("Mascara", ((DocPrintEnvio)_DocPrint)._Mascara_Importes._Mascara_Net);
 
       if (ldtDatos.Columns.Contains("IMPORTE DIVISA"))
-        ldtDatos.Columns["IMPORTE DIVISA"].ExtendedProperties.Add("Mascara", _DocPrint._Mascara_Importes._Mascara_Net);
+        ldtDatos.Columns["IMPORTE DIVISA"].ExtendedProperties.Add("Mascara", ((DocPrintEnvio)_DocPrint)._Mascara_Importes._Mascara_Net);
 
 
       // The total row and the "bold" column are added only when there is at least one row. An

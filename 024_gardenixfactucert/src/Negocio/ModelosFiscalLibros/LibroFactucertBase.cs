@@ -103,7 +103,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
         public ModeloEnum _ModeloLibroXML
         {
             // Any model other than "140", or a missing model, is treated as 240.
-            get { return _oModeloFiscalLibros != null && _oModeloFiscalLibros._Modelo == "140" ? ModeloEnum.Model140 : ModeloEnum.Model240; }
+            get { return _oModeloFiscalLibros != null && _oModeloFiscalLibros._Modelo == "140" ? ModeloEnum._140 : ModeloEnum._240; }
         }
 
         /// <summary>
@@ -274,7 +274,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             ldicSituacionInmueble = Enum.GetValues(typeof(RefCatastral.TipoSituacion)).Cast<RefCatastral.TipoSituacion>().ToDictionary(t => (int)t, t => FUNCTIONS._GetEnumDescription(t));
 
             ILibroColumnaComboValor oLibCol3 = new LibroColumnaComboValor();
-            oLibCol3._Load<int, string>(ldicSituacionInmueble);
+            oLibCol3._Load(ldicSituacionInmueble.ToDictionary(k => k.Key.ToString(), v => v.Value));
 
             ILibroColumnaDef loCol = new LibroColumnaDefBase()
             {

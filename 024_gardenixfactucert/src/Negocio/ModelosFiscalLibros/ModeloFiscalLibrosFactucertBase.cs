@@ -1510,9 +1510,9 @@ $"                        AND ah.periodo = {DB.SQLString(_cAny)}");
         {
             switch (FACTUCERT._FactuCertConfig._Territorio)
             {
-                case Territorio.TBAlava: _ClaveEstadoServicio = "TICKETBAIARABA"; break;
-                case Territorio.TBGipuzkoa: _ClaveEstadoServicio = "TICKETBAIGIPUZKOA"; break;
-                case Territorio.TBBizkaia: _ClaveEstadoServicio = "TICKETBAIBIZKAIA"; break;
+                case (int)TerritoriosFactuCert.Alava: _ClaveEstadoServicio = "TICKETBAIARABA"; break;
+                case (int)TerritoriosFactuCert.Guipuzcoa: _ClaveEstadoServicio = "TICKETBAIGIPUZKOA"; break;
+                case (int)TerritoriosFactuCert.Vizcaya: _ClaveEstadoServicio = "TICKETBAIBIZKAIA"; break;
             }
         }
 
@@ -1715,8 +1715,8 @@ $"                        AND ah.periodo = {DB.SQLString(_cAny)}");
 
             // When the configured presentation does not match this model, the list is shown and
             // returned at once and the other checks are skipped.
-            if ((_Modelo == "140" && FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._ModeloPresentar != PresentacionPath.Bizkaia140) ||
-                (_Modelo == "240" && FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._ModeloPresentar != PresentacionPath.Bizkaia240))
+            if ((_Modelo == "140" && FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._ModeloPresentar != (int)ModeloPresentar.Modelo140) ||
+                (_Modelo == "240" && FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._ModeloPresentar != (int)ModeloPresentar.Modelo240))
             {
                 lcMesageErrores.Add($"- Presentación del modelo {_Modelo} en la configuración de empresa Add-ons/Facturación certificada/Modelos 140/240/Opciones generales");
 

@@ -239,8 +239,8 @@ namespace gardenix.factucert.Visual.Forms
                     // ESP_SII or ESP_ANTICIPADO territories.
                     if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.TicketBai
                         || (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu
-                            && (FACTUCERT._FactuCertConfig._Territorio == Territorio.ESP_SII
-                                || FACTUCERT._FactuCertConfig._Territorio == Territorio.ESP_ANTICIPADO)))
+                            && (FACTUCERT._FactuCertConfig._Territorio == (int)TerritoriosFactuCert.Comun
+                                || FACTUCERT._FactuCertConfig._Territorio == (int)TerritoriosFactuCert.Comun)))
                     {
                         liIndiceMenu++;
                         _oMenu.Items.Add("Documentos certificados pendientes de envío");
@@ -255,7 +255,7 @@ namespace gardenix.factucert.Visual.Forms
 
                     // The two record-verification reports are offered only for TBAI and
                     // ANTICIPADO.
-                    if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.TicketBai || FACTUCERT._FactuCertConfig._Sistema == SistemaCertificacion.ANTICIPADO)
+                    if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.TicketBai || FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido)
                     {
                         liIndiceMenu++;
                         _oMenu.Items.Add("Verificación de registros de facturación NO VERI*FACTU");

@@ -41,7 +41,7 @@ namespace gardenix.factucert.Visual.Forms
         protected ewbutton ewbtBuscar;
         private ewbutton btVerIncidencia;
         protected ewlabel lblEnviosCap;
-        protected brinoria.objetos.UserControls.ewSelloEnviado ewSelloEnviado;
+        protected brinoria.objetos.UserControls.ewSello ewSelloEnviado;
         private ewlabel ewLabelCabEstado;
         private ewlabel lblRegistros;
         private ewcombobox cmbTerminal;
@@ -312,7 +312,7 @@ namespace gardenix.factucert.Visual.Forms
             // Controls are locked in every state except consulting and modifying; in those two
             // states they are locked only when the document is read-only or access is less than
             // full.
-            tlOk = (_EstadoDocumento != EstadosDocumento.Consulta) && _EstadoDocumento != EstadosDocumento.Modificacio;
+            tlOk = (_EstadoDocumento != EstadosDocumento.HayDocumento) && _EstadoDocumento != EstadosDocumento.EntrandoNuevo;
             if (!tlOk)
             {
                 tlOk = (_oDocumento._Solo_Lectura || (_NivelAcceso != _TiposAccesosPantalla.Completo));
@@ -343,12 +343,11 @@ namespace gardenix.factucert.Visual.Forms
             base._Borrar_Documento(llPreguntar);
             switch (_EstadoDocumento)
             {
-                case EstadosDocumento.Esborrat:
+                case EstadosDocumento.NoHayDocumento:
                     txtNumero.Focus();
                     break;
-                case EstadosDocumento.Consulta:         // Si he entrado con un documento.
-                case EstadosDocumento.Modificacio:      // Si he cancelado una alta.
-                case EstadosDocumento.Cap:
+                case EstadosDocumento.HayDocumento:         // Si he entrado con un documento.
+                case EstadosDocumento.EntrandoNuevo:      // Si he cancelado una alta.
                     break;
             }
         }
@@ -358,7 +357,7 @@ namespace gardenix.factucert.Visual.Forms
         public void _CargarDocumento()
         {
             _CargandoDocumento = true;
-            _EstadoDocumento = EstadosDocumento.Consulta;
+            _EstadoDocumento = EstadosDocumento.HayDocumento;
             _Binding();
             _Bloquear_Controles();
             _Refrescar_Observaciones();
@@ -440,7 +439,7 @@ namespace gardenix.factucert.Visual.Forms
             string lcVal_INI = FUNCTIONS.LeerConfigIni("[ENVIO_FICHEROS_TICKETBAI]", "", "").TrimEnd();
 
             ewbtBuscar.Image = global::brinoria.images.Properties.Resources.zoom;
-            ewbtBuscar._TeclaRapida = TeclasRapidas.FilsNavegacio;
+            ewbtBuscar._TeclaRapida = brinoria.formul.TeclasRapidas.Control_U;
             ewbtBuscar._Tooltip = "Buscar envío (Ctrl+U)";
             mantegridLinies._Grid._FiltrarPorColumna = true;
             mantegridLinies._Grid.AllowUserToOrderColumns = false;
@@ -450,7 +449,7 @@ namespace gardenix.factucert.Visual.Forms
             lblEnviosDetalle.BringToFront();
             ewlabelFecha.Visible = false;
             txtFecha.Visible = false;
-            ewSelloEnviado._Imagen = Resources.sello_Enviado;
+            ewSelloEnviado._Imagen = gardenix.factucert.Properties.Resources.sello_Enviado;
             ajustarTamanyoFormulario();
 
             // The "ENVÍO PRE" label is shown only when the configuration value is exactly "PRE"
@@ -1079,7 +1078,7 @@ namespace gardenix.factucert.Visual.Forms
                 lEnPe.Id_reg = lLinea._IdReg.Trim();
                 lEnPe.Id_env = lLinea._IdEnv;
                 lEnPe.Xml_ce = loVericer.Xml_ce;
-                lEnPe.TipoRegistro = (TipoRegistroFactuCert )loVericer.TipoReg;
+                lEnPe.TipoRegistro = (int)(TipoRegistroFactuCert )loVericer.TipoReg;
                 listaEnviarPendientes.Add(lEnPe);
             }
             return listaEnviarPendientes;
@@ -1119,7 +1118,7 @@ namespace gardenix.factucert.Visual.Forms
             this.lblRegistrosNum = new brinoria.objetos.ewlabel();
             this.btVerIncidencia = new brinoria.objetos.ewbutton();
             this.lblEnviosCap = new brinoria.objetos.ewlabel();
-            this.ewSelloEnviado = new brinoria.objetos.UserControls.ewSelloEnviado();
+            this.ewSelloEnviado = new brinoria.objetos.UserControls.ewSello();
             this.lblRegistros = new brinoria.objetos.ewlabel();
             this.ewLabelCabEstado = new brinoria.objetos.ewlabel();
             this.BtEnvio = new brinoria.objetos.ewbutton();

@@ -128,7 +128,7 @@ namespace gardenix.factucert.Visual.Forms
                 // The customer is loaded from the company setting checked above, so that check
                 // must stay first. A tax ID is required and its type must be NIF_NIE.
                 if (string.IsNullOrWhiteSpace(oClienteAutoFactura._NIF) ||
-                    oClienteAutoFactura._TipoIdentificacionFiscal != TipoIdentificacionFiscal.NIF_NIE)
+                    oClienteAutoFactura._TipoIdentificacionFiscal != TipoIdentificacionFiscal.NIF)
                 {
                     FUNCTIONS._MessageBox("Imposible contabilizar la factura creando una autofactura." + Environment.NewLine + Environment.NewLine +
                         "El cliente informado en Empresa/Documentos/Compras, agrupación: Emisión autofactura, no tiene CIF declarado o el tipo de identificación fiscal no es NIF.",
@@ -146,7 +146,7 @@ namespace gardenix.factucert.Visual.Forms
                 // Under the Spanish system the series must match the supplier: a certified
                 // supplier needs a certifiable series, any other supplier needs a non-certifiable
                 // one. The two checks are mutually exclusive, so at most one message is shown.
-                if (FACTUCERT._FactuCertConfig._Sistema == SistemaCertFactuCert.SistemaESPANOL)
+                if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu)
                 {
                     if (oSistCertProveedor == SistemaCertificacionProveedor.CertificadaVeriFactuNoVerifactu && FACTUCERT.SerieNoCertificada(_txtSerieAutoFactura._Codigo))
                     {

@@ -66,6 +66,8 @@ namespace brinoria.enumerations
         Warning,
         [Description("Error")]
         Error,
+        // Written from their callers in 024 (Negocio/Clases/FunctionsFactuCert.10.cs: results the certification checks leave out)
+        DebugginBBDD
     }
 
     /// <summary>
@@ -635,6 +637,14 @@ namespace brinoria.enumerations
         [Description("Contador para borradores de facturas cuotas")]
         FacturasCuotas,
         [Description("Contador para borradores de facturación de tickets")]
-        FacturasTickets
+        FacturasTickets,
+        // Written from their callers in 024 (Negocio/Clases/ContadoresDocumentos.cs, factucert.2.cs: the draft counters)
+        DocumentoBorrador,
+        FacturaBorradorSimplificada,
+        FacturaBorradorCompleta,
+        FacturaBorradorSimplificadaFacturae,
+        FacturaBorradorCompletaFacturae,
+        BorradorFacturaVenta,
+        BorradorTicket
     }
 }

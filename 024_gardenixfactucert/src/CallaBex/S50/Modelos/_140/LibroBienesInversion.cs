@@ -147,7 +147,7 @@ namespace CallaBex.S50.Modelos._140
                     // history table, gets a cloned new-asset row sent as a first submission.
                     // Otherwise the clone goes as a correction, so the asset record always travels
                     // with its adjustment.
-                    if (loFila._Estado == EstadoModelos.NoEnviadoAEAT || !ExisteAltaSubcapitulo(loFila, SubcapituloBien.Alta))
+                    if (loFila._Estado == EstadoModelos.Pendiente || !ExisteAltaSubcapitulo(loFila, SubcapituloBien.Alta))
                     {
                         DuplicarFila(loFila, TipoEnvioModelos.Alta, SubcapituloBien.Alta, ref llstFilasAlta);
                     }
@@ -192,7 +192,7 @@ namespace CallaBex.S50.Modelos._140
             CallaBex.Batuz.Interfaces.Entities.OperacionEnum loOperacion = _oLibroFactuCert._TipoOperacion(toTipoOperacionLibro);
             // Chapter 10 uses subchapter 20 for new assets, 30 for adjustments and 40 for
             // disposals.
-            loDatosBienesInversion.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Cap10, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.Sc20, loOperacion, tnEjercicio);
+            loDatosBienesInversion.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item3, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.Sc20, loOperacion, tnEjercicio);
             return loDatosBienesInversion;
         }
 
@@ -283,7 +283,7 @@ namespace CallaBex.S50.Modelos._140
             // When the abbreviation does not parse, the value stays 0, because TryParse sets its
             // out value to default on failure.
             Enum.TryParse((string)toDatosIVAFactucert._SiglaVia.Trim(), out laSiglasVia);
-            CallaBex.Batuz.Interfaces.Entities.SiglasEnum teSiglasVia = laSiglasVia;
+            CallaBex.Batuz.Interfaces.Entities.SiglasEnum teSiglasVia = (CallaBex.Batuz.Interfaces.Entities.SiglasEnum)laSiglasVia;
             loInmuebleTipoBien.ReferenciaCatastral = ((LibroFilaBase)toDatosIVAFactucert)._ReferenciaCatastral;
             loInmuebleTipoBien.Direccion = new DireccionCom
             {
@@ -368,7 +368,7 @@ namespace CallaBex.S50.Modelos._140
         {
             Bienes_RegularizacionCom loDatosBienesInversion = new Bienes_RegularizacionCom();
             CallaBex.Batuz.Interfaces.Entities.OperacionEnum loOperacion = _oLibroFactuCert._TipoOperacion(toTipoOperacionLibro);
-            loDatosBienesInversion.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Cap10, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.Sc30, loOperacion, tnEjercicio);
+            loDatosBienesInversion.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item3, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.Sc30, loOperacion, tnEjercicio);
             return loDatosBienesInversion;
         }
 
@@ -421,7 +421,7 @@ namespace CallaBex.S50.Modelos._140
             Bienes_BajaCom loDatosBienesInversion = new Bienes_BajaCom();
 
             CallaBex.Batuz.Interfaces.Entities.OperacionEnum loOperacion = _oLibroFactuCert._TipoOperacion(toTipoOperacionLibro);
-            loDatosBienesInversion.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Cap10, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.Sc40, loOperacion, tnEjercicio);
+            loDatosBienesInversion.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item3, CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.Sc40, loOperacion, tnEjercicio);
             return loDatosBienesInversion;
         }
 
@@ -633,7 +633,7 @@ namespace CallaBex.S50.Modelos._140
             // subchapter.
             if (toFila._ProximoEnvio != TipoEnvioModelos.Baja)
             {
-                if (toFila._Estado == EstadoModelos.NoEnviadoAEAT)
+                if (toFila._Estado == EstadoModelos.Pendiente)
                 {
                     toFila._ProximoEnvio = TipoEnvioModelos.Alta;
                 }
@@ -885,7 +885,7 @@ namespace CallaBex.S50.Modelos._140
             var ldtTablaDatos = new DataTable();
             decimal lnAmoAcumulada = 0;
 
-            DB.SQLExecEjer($" SELECT a.ejercicio, b.numero as asiento, b.fecha, b.DEBE+b.HABER as importe " +
+            DB.SQLExec($" SELECT a.ejercicio, b.numero as asiento, b.fecha, b.DEBE+b.HABER as importe " +
                 $" FROM {DB.SQLDatabase("AMORTIZA", "ASICIERRE")} a " +
                 $" INNER JOIN {DB.SQLDatabase("", "ASIENTOS")} b on a.EMPRESA = b.EMPRESA AND a.ASI = b.ASI " +
                 $" WHERE a.empresa = {DB.SQLString(_cEmpresa)}" +

@@ -84,7 +84,7 @@ namespace CallaBex.S50.Modelos._140
 
             ((CallaBex.Batuz.Interfaces140.Entities.ComModel.Invoice.IDeterminadasOpIntracomunitarias_TransfPericialesOtrosCom)DetOpInt_TransfPericialesOtros).Cabecera =
                 _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML,
-                    CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Intracomunitarias,
+                    CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item6,
                     CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.Cap1tem3,
                     TipoOperacion, tnEjercicio);
 
@@ -142,8 +142,8 @@ namespace CallaBex.S50.Modelos._140
                         lnTipoIdentificacion = Convert.ToInt32(oFila._TipoIdentificacion);
 
                     bool
-                        lHayNumIdentificacionDeclarado = TipoDocIdentificativo.Contains(lnTipoIdentificacion),
-                        Codigo07 = _oLibroFactuCert._TipoDocumentoIdentificativo(lnTipoIdentificacion);
+                        lHayNumIdentificacionDeclarado = TipoDocIdentificativo.Contains(lnTipoIdentificacion);
+                        CallaBex.Batuz.Interfaces.Entities.TipoDocumentoIdentificativoEnum Codigo07 = _oLibroFactuCert._TipoDocumentoIdentificativo(lnTipoIdentificacion);
 
                     TransferenciaPericialOtro =
                         new Batuz.Entities.ComModel._140.Invoice.TransferenciaPericialOtroPFCom()
@@ -183,7 +183,7 @@ namespace CallaBex.S50.Modelos._140
                                             (Batuz.Interfaces.Entities.CountryMiembroEnum)System.Enum.Parse(typeof(Batuz.Interfaces.Entities.CountryMiembroEnum),
                                                 "ES", true) :
                                                     (Batuz.Interfaces.Entities.CountryMiembroEnum)System.Enum.Parse(typeof(Batuz.Interfaces.Entities.CountryMiembroEnum),
-                                                                                     oFila._LetraPais, true),
+                                                                                     ((IDatosIVA)oFila)._LetraPais, true),
                                     PlazoOperacion = oFila._PlazoOperacion,
                                     PlazoOperacionSpecified = true,
                                     DescripcionBienes = oFila._DescripcionBien,
@@ -253,7 +253,7 @@ namespace CallaBex.S50.Modelos._140
             {
                 IDOtro.CodigoPais =
                     (CallaBex.Batuz.Interfaces.Entities.CountryMiembroEnum)
-                    System.Enum.Parse(typeof(CallaBex.Batuz.Interfaces.Entities.CountryMiembroEnum), loLibroFila._LetraPais, true);
+                    System.Enum.Parse(typeof(CallaBex.Batuz.Interfaces.Entities.CountryMiembroEnum), ((IDatosIVA)loLibroFila)._LetraPais, true);
                 IDOtro.CodigoPaisSpecified = true;
                 IDOtro.IDType = CallaBex.Batuz.Interfaces.Entities.NIF_IVAEnum.Item02_NIFIVAOtro;
                 IDOtro.ID = FUNCTIONS.NormalizarCaracteresNif(loLibroFila._NIF);
@@ -276,7 +276,7 @@ namespace CallaBex.S50.Modelos._140
 
             ((CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation.IDeterminadasOpIntracomunitarias_TransfPericialesOtros_AnulCom)DetOpInt_TransfPericialesOtros).Cabecera =
                 _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML,
-                CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Intracomunitarias,
+                CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item6,
                 CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.Cap1tem3,
                 TipoOperacion, tnEjercicio);
 
@@ -386,7 +386,7 @@ namespace CallaBex.S50.Modelos._140
             {
                 IDOtro.CodigoPais =
                     (CallaBex.Batuz.Interfaces.Entities.CountryMiembroEnum)
-                    System.Enum.Parse(typeof(CallaBex.Batuz.Interfaces.Entities.CountryMiembroEnum), loLibroFila._LetraPais, true);
+                    System.Enum.Parse(typeof(CallaBex.Batuz.Interfaces.Entities.CountryMiembroEnum), ((IDatosIVA)loLibroFila)._LetraPais, true);
                 IDOtro.CodigoPaisSpecified = true;
                 IDOtro.IDType = CallaBex.Batuz.Interfaces.Entities.NIF_IVAEnum.Item02_NIFIVAOtro;
                 IDOtro.ID = FUNCTIONS.NormalizarCaracteresNif(loLibroFila._NIF);

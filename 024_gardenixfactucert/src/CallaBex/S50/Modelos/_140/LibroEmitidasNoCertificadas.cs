@@ -81,7 +81,7 @@ namespace CallaBex.S50.Modelos._140
 
       Interfaces.Entities.OperacionEnum loTipoOperacion = _oLibroFactuCert._TipoOperacion(toTipoOperacionLibro);
 
-      loDatosFacturasEmitidas.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.EntregasRealizadasBienesELF, Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.BienesConRegistro, loTipoOperacion, tnEjercicio);
+      loDatosFacturasEmitidas.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item1, Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.BienesConRegistro, loTipoOperacion, tnEjercicio);
       return loDatosFacturasEmitidas;
 
     }
@@ -167,7 +167,7 @@ namespace CallaBex.S50.Modelos._140
 
       Interfaces.Entities.OperacionEnum loTipoOperacion = _oLibroFactuCert._TipoOperacion(toTipoOperacionLibro);
 
-      loDatosFacturasEmitidas.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.EntregasRealizadasBienesELF, Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.BienesConRegistro, loTipoOperacion, tnEjercicio);
+      loDatosFacturasEmitidas.Cabecera = _oLibroFactuCert._ToXML._DatosCabecera140(_oLibroFactuCert._ModeloLibroXML, Interfaces140.Entities.ComModel.Common.CapituloModelo140Enum.Item1, Interfaces140.Entities.ComModel.Common.SubcapituloModelo140Enum.BienesConRegistro, loTipoOperacion, tnEjercicio);
       return loDatosFacturasEmitidas;
 
     }
@@ -691,7 +691,7 @@ namespace CallaBex.S50.Modelos._140
       // and extra-community customers and national ones whose tax id starts with "N" never take
       // the invoice-level path.
       return ((lcTipoOperacion.ToLower().Contains("nacional") && !OperacionTratamientoNacionalDesgloseTipoOperacion(toLibroFila)) ||
-              (loDatosIVA._TipoIdentificacion == TipoIdentificacionFiscal.Comunitario && loDatosIVA._ComunitarioCliente == 3) ||
+              (loDatosIVA._TipoIdentificacion == TipoIdentificacionFiscal.NIFIVA && loDatosIVA._ComunitarioCliente == 3) ||
               (llIVARetenido && llNacional && !toLibroFila._NIF.StartsWith("N"))) &&
           (!llIVARetenido || (!(llIntraCom || llExtraCom) && (!llNacional || !toLibroFila._NIF.StartsWith("N"))));
     }
