@@ -42,6 +42,8 @@ namespace Tests.GardenixGestDoc
                     AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { Directory.Delete(_cRaiz, true); } catch (IOException) { } };
                     File.Copy(typeof(gardenix.gestdoc.gestdoc).Assembly.Location, Path.Combine(_Librerias, "gardenix.gestdoc.dll"), true);
                     _oModulo = CargarNuevoAddon((AddonsManager)AddonsController.Instance.AddonsManager, _Librerias, out _cError);
+                    // The add-on keeps the instance it found last; it is asked to look again.
+                    if (_oModulo != null) gardenix.gestdoc.GESTDOC._Get_Objeto_GestDoc(true);
                 }
                 tcError = _cError;
                 return _oModulo;
