@@ -11,7 +11,7 @@ namespace gardenix.portalcli
     /// <summary>
     /// Clase para la generación de la variable PortalCli.
     /// </summary>
-    public static class PORTALCLI
+    public static partial class PORTALCLI
     {
         /// <summary>
         /// Nos dice si el usuario ha cambiado, para refrescar los valores

@@ -21,7 +21,7 @@ namespace gardenix.portalcli
         private string _cEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
         private string _cEjercicio = Convert.ToString(EW_GLOBAL._GetVariable("wc_any"));
         private string _cTerminal = Convert.ToString(EW_GLOBAL._GetVariable("wc_terminal"));
-        private string _cVersionSage50 = _50.VersionNumber._Sage50VersionCompilacion;
+        private string _cVersionSage50 = sage._50.VersionNumber._Sage50VersionCompilacion;
         /// <summary>
         /// Starts empty. _New assigns a fresh id, and _RegistrosProcesoPendientes loads one from
         /// the row. _AddAsientosProceso writes this value to asi_proceso, so it must come after

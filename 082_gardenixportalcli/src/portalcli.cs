@@ -8,6 +8,7 @@ using brinoria.db;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.interficies;
+using brinoria.nortatro;
 
 namespace gardenix.portalcli
 {

@@ -8,14 +8,12 @@ using brinoria.enumerations;
 using brinoria.functions;
 using brinoria.formul;
 using brinoria.images;
-using brinoria.http;
 using gardenix.portalcli.Negocio.Clases.API;
 using gardenix.portalcli.Negocio.Enums;
 using Newtonsoft.Json;
 using RestSharp;
 using System.Net;
 using System.IO;
-using gardenix.portalcli.Negocio.Controles;
 using brinoria.@global;
 
 namespace gardenix.portalcli.Negocio.Clases

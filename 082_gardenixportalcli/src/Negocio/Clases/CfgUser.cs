@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using brinoria.db;
 using brinoria.formul;
 using System;
-using brinoria.classes;
 using brinoria.functions;
 using gardenix.portalcli.Negocio.Clases;
 using System.Linq;

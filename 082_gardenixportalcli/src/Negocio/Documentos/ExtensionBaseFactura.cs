@@ -4,7 +4,7 @@ using gardenix.portalcli.Negocio.Mantes;
 using gardenix.portalcli.Visual.UserControls;
 using gardenix.portalcli.Negocio.Interficies;
 using System;
-using gardenix.portalcli.Negocio.Mantes.ExtensionAsientos;
+using static gardenix.portalcli.Negocio.Mantes.ExtensionAsientos;
 
 namespace gardenix.portalcli.Negocio.Documentos
 {

@@ -7,7 +7,6 @@ using brinoria.docscompra;
 using brinoria.formul;
 using brinoria.functions;
 using brinoria.interficies;
-using brinoria.notificationstampcontrol;
 using gardenix.portalcli.Negocio.Clases;
 using gardenix.portalcli.Negocio.Interficies;
 using gardenix.portalcli.Negocio.Mantes;

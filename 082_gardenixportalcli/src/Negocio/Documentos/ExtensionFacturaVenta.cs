@@ -1,20 +1,9 @@
-using sage.accounting;
-using gardenix.portalcli.Licencias;
-using gardenix.portalcli.Mantes;
 using gardenix.portalcli.Negocio.Mantes;
-using gardenix.portalcli.Negocio.Menus;
-using gardenix.portalcli.Negocio.Parametros;
-using gardenix.portalcli.Negocio.Update;
 using gardenix.portalcli.Visual.UserControls;
-using brinoria.@base;
-using brinoria.components;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.formul;
 using brinoria.interficies;
-using sage.s50.api.Pedidos;
-using sage.s50.documents.Pedidos;
-using brinoria.customformul;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,14 +11,10 @@ using System.Linq;
 
 
 using brinoria.functions;
-using sage.s50.api.Competencias;
-using brinoria.contabilidad.Accounting;
 using System.Windows.Forms;
 using gardenix.portalcli.Negocio.Clases;
-using gardenix.portalcli.Licencias.Clases;
 using gardenix.portalcli.Negocio.Interficies;
 
-using gardenix.portalcli.Negocio.Scan;
 using System.Linq.Expressions;
 using RestSharp;
 using Newtonsoft.Json;
@@ -87,7 +72,7 @@ namespace gardenix.portalcli.Negocio.Documentos
         {
             bool lRetorno = base._Load(tcEmpresa, tcNumero, tcLetra);
 
-            if (lRetorno && this._eBeforeAfter == TipoExecute._After)
+            if (lRetorno && this._eBeforeAfter == TipoExecute.After)
             {
                 // The key joins company, number and entry id. When it changes, the read-only
                 // override is cleared so it does not carry over to another invoice; reloading the
@@ -128,7 +113,7 @@ namespace gardenix.portalcli.Negocio.Documentos
             RevisarAsiento();
             this.PermitirModificarAsiento(false);
 
-            if (lRetorno && this._eBeforeAfter == TipoExecute._After)
+            if (lRetorno && this._eBeforeAfter == TipoExecute.After)
             {
                 this._cKey = string.Empty;
                 this._Estado = Estado.SinRegistro;
@@ -140,7 +125,7 @@ namespace gardenix.portalcli.Negocio.Documentos
 
         public override bool _Facturar(List<string> tlisAlbaranes, string tcNumeroFra = "", string tcSerieFra = "", bool tlFechaOperacion = false, decimal? tnCambio = null)
         {
-            if (this._Documento != null && this._eBeforeAfter == TipoExecute._Before)
+            if (this._Documento != null && this._eBeforeAfter == TipoExecute.Before)
             {
                 // Passing false keeps the export state while the entry is rebuilt, so
                 // RevisarAsiento can restore it afterwards.
@@ -160,7 +145,7 @@ namespace gardenix.portalcli.Negocio.Documentos
                 }
             }
 
-            if (this._eBeforeAfter == TipoExecute._After)
+            if (this._eBeforeAfter == TipoExecute.After)
             {
                 this.RevisarAsiento();
                 // Shows the stamp for the state saved before invoicing, not the current field,
@@ -181,12 +166,12 @@ namespace gardenix.portalcli.Negocio.Documentos
 
             // Only informs the user and does not cancel; the entry must still be non-empty at this
             // point of the Before phase.
-            if (!this._Documento._oAsiento._Documento_Vacio() && this._eBeforeAfter == TipoExecute._Before && this._Estado != Estado.SinRegistro)
+            if (!this._Documento._oAsiento._Documento_Vacio() && this._eBeforeAfter == TipoExecute.Before && this._Estado != Estado.SinRegistro)
             {
                 FUNCTIONS._MessageBox("Vas a eliminar una factura que has exportado a Sage Despachos. Recuerda informar a tu despacho que has eliminado la factura en el caso que ya le hayas enviado los datos exportados.", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
-            if (this._eBeforeAfter == TipoExecute._After && this._Estado != Estado.SinRegistro)
+            if (this._eBeforeAfter == TipoExecute.After && this._Estado != Estado.SinRegistro)
             {
                 ((Mantes.ExtensionAsientos)this._Documento._oAsiento._Addons[gardenix.portalcli.PORTALCLI._NombreAddOn])._RemoveEstado();
                 ((Mantes.ExtensionAsientos)this._Documento._oAsiento._Addons[gardenix.portalcli.PORTALCLI._NombreAddOn])._RemoveAsi();
@@ -203,13 +188,13 @@ namespace gardenix.portalcli.Negocio.Documentos
         public override bool _Descontabilizar()
         {
             // Blocks unposting an exported invoice unless the read-only override is set.
-            if (!this._Documento._oAsiento._Documento_Vacio() && this._eBeforeAfter == TipoExecute._Before && this._Estado != Estado.SinRegistro && !this._lNoValidarSoloLectura)
+            if (!this._Documento._oAsiento._Documento_Vacio() && this._eBeforeAfter == TipoExecute.Before && this._Estado != Estado.SinRegistro && !this._lNoValidarSoloLectura)
             {
                 FUNCTIONS._MessageBox("La factura ha sido exportada a Sage Despachos. Para descontabilizarla, debes utilizar las opciones disponibles dentro del botón 'Opciones' para el add-on Mi Asesoría.", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return false;
             }
 
-            if (this._eBeforeAfter == TipoExecute._After && this._Estado != Estado.SinRegistro)
+            if (this._eBeforeAfter == TipoExecute.After && this._Estado != Estado.SinRegistro)
             {
                 ((Mantes.ExtensionAsientos)this._Documento._oAsiento._Addons[gardenix.portalcli.PORTALCLI._NombreAddOn])._RemoveEstado();
                 ((Mantes.ExtensionAsientos)this._Documento._oAsiento._Addons[gardenix.portalcli.PORTALCLI._NombreAddOn])._RemoveAsi();
@@ -224,7 +209,7 @@ namespace gardenix.portalcli.Negocio.Documentos
         public override bool _Validar_Solo_Lectura()
         {
             // The invoice is read-only only after load, for a registered state, with no override.
-            if (this._eBeforeAfter == TipoExecute._After && this._Documento != null && !_lNoValidarSoloLectura && this._Estado != Estado.SinRegistro)
+            if (this._eBeforeAfter == TipoExecute.After && this._Documento != null && !_lNoValidarSoloLectura && this._Estado != Estado.SinRegistro)
             {
                 return true;
             }
@@ -239,7 +224,7 @@ namespace gardenix.portalcli.Negocio.Documentos
             // Runs only in the After phase and only when PermitirModificarAsiento captured a
             // previous GUID and a registered state, which happens only if the read-only check was
             // lifted on a non-empty entry.
-            if (this._eBeforeAfter == TipoExecute._After && !string.IsNullOrWhiteSpace(this._cGuidAnt) && this._oEstadoAnt != Estado.SinRegistro)
+            if (this._eBeforeAfter == TipoExecute.After && !string.IsNullOrWhiteSpace(this._cGuidAnt) && this._oEstadoAnt != Estado.SinRegistro)
             {
                 string cAsiAux = ((brinoria.contabilidad.Asientos)this._Documento._oAsiento)._Guid;
 
@@ -271,7 +256,7 @@ namespace gardenix.portalcli.Negocio.Documentos
         /// </summary>
         private void PermitirModificarAsiento(bool tlEliminarEstado = true)
         {
-            if (this._eBeforeAfter == TipoExecute._Before)
+            if (this._eBeforeAfter == TipoExecute.Before)
             {
                 this._cGuidAnt = string.Empty;
                 this._oEstadoAnt = Estado.SinRegistro;
@@ -291,7 +276,7 @@ namespace gardenix.portalcli.Negocio.Documentos
                     Mantes.ExtensionAsientos._PermitirEliminarEstado = tlEliminarEstado;
                 }
             }
-            else if (this._eBeforeAfter == TipoExecute._After)
+            else if (this._eBeforeAfter == TipoExecute.After)
             {
                 Mantes.ExtensionAsientos._PermitirEliminarAsiento = false;
                 Mantes.ExtensionAsientos._PermitirEliminarEstado = true;

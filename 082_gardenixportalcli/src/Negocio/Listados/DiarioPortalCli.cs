@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
-using brinoria.GestionAddons;
-using brinoria.Connection;
 using brinoria.functions;
 using brinoria.interficies;
 using brinoria.@global;

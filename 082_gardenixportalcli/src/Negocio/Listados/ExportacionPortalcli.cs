@@ -10,8 +10,6 @@ using brinoria.functions;
 using brinoria.global;
 using brinoria.listados.Clases;
 using brinoria.listados.Procesos;
-using brinoria.user;
-using brinoria.user.Visual.Frm;
 using CallaBex.S50.Modelos;
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.Interficies;

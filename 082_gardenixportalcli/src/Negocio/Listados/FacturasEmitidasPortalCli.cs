@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using brinoria.classes.Extensions;
 using brinoria.contabilidad;
 using brinoria.db;
 using brinoria.interficies;

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 using brinoria.contabilidad;
 using brinoria.interficies;
-using brinoria.jos;
 using brinoria.listados.Clases;
 using brinoria.@global;
 using System.Diagnostics.CodeAnalysis;

@@ -5,12 +5,10 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.classes.Extensions;
 using brinoria.db;
 using brinoria.formul.Forms;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.linq;
 using brinoria.listados.Clases;
 using brinoria.objetos;
 

@@ -1,4 +1,3 @@
-using brinoria.interficies.Visuales;
 using brinoria.functions;
 using System;
 using System.ComponentModel;

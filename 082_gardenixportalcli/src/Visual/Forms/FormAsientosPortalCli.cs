@@ -1,7 +1,5 @@
 using gardenix.portalcli.Negocio.Mantes;
-using gardenix.portalcli.Visual.Interficies;
 using brinoria.contabilidad;
-using brinoria.formul.Buscadores;
 using brinoria.formul.Forms;
 using brinoria.interficies;
 using brinoria.objetos;

@@ -5,13 +5,8 @@ using brinoria.interficies;
 using brinoria.docscompra.Forms;
 using brinoria.objetos;
 using brinoria.docsven;
-using brinoria.consultas;
 using brinoria.botones;
 using brinoria.perfiles.Forms;
-using brinoria.codigos;
-using brinoria.librerias;
-using brinoria.dbobjetos.Info;
-using brinoria.estilos;
 using brinoria;
 using System.Text.RegularExpressions;
 using brinoria.docsven.Forms;
@@ -19,7 +14,7 @@ using gardenix.portalcli.Negocio.Mantes;
 using brinoria.formul;
 using gardenix.portalcli.Negocio.Documentos;
 using brinoria.docscompra;
-using brinoria.docscompra.DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 
 namespace gardenix.portalcli.Visual.Forms
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using gardenix.portalcli.Negocio.Documentos;
 using gardenix.portalcli.Negocio.Listados;
 using gardenix.portalcli.Negocio.Mantes;
-using brinoria.documento;
 using brinoria.docsven;
 using brinoria.formul;
 using brinoria.formul.Forms;

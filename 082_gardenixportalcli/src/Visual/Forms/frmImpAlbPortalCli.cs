@@ -1,10 +1,9 @@
 using Newtonsoft.Json;
-using gardenix.portalcli.Integracion.Api;
 using gardenix.portalcli.Negocio.Documentos;
 using brinoria.botones;
 using brinoria.db;
 using brinoria.docsven;
-using brinoria.docsven.Docsven;
+using static brinoria.docsven.Docsven;
 using brinoria.docventatpv;
 using brinoria.@global;
 using brinoria.interficies;

@@ -1,6 +1,5 @@
 using brinoria.interficies;
 
-using gardenix.portalcli.Negocio.Controller;
 
 namespace gardenix.portalcli.Visual.UserControls
 {

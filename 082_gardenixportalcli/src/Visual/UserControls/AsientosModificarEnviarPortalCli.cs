@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using brinoria.interficies;
-using brinoria.db.RecordSet;
 using brinoria.functions;
 using brinoria.formul;
 using brinoria.contabilidad;
@@ -9,7 +8,6 @@ using brinoria.objetos;
 
 using CallaBex.S50.Addons;
 
-using gardenix.portalcli.Negocio.Controller;
 using gardenix.portalcli.Negocio.Mantes;
 
 namespace gardenix.portalcli.Visual.UserControls

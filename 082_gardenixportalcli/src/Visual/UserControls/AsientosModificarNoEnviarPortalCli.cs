@@ -1,6 +1,5 @@
 using brinoria.interficies;
 
-using gardenix.portalcli.Negocio.Controller;
 using gardenix.portalcli.Negocio.Mantes;
 
 namespace gardenix.portalcli.Visual.UserControls

@@ -10,7 +10,6 @@ using brinoria.contabilidad;
 using CallaBex.S50.Addons;
 
 using gardenix.portalcli.Negocio.Mantes;
-using gardenix.portalcli.Negocio.Controller;
 
 namespace gardenix.portalcli.Visual.UserControls
 {

@@ -3,9 +3,7 @@ using System.Windows.Forms;
 
 using brinoria.interficies;
 using brinoria.objetos;
-using brinoria.db.RecordSet;
 
-using gardenix.portalcli.Negocio.Controller;
 
 namespace gardenix.portalcli.Visual.UserControls
 {

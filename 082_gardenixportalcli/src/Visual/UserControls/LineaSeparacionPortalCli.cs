@@ -1,6 +1,5 @@
 using brinoria.interficies;
 using brinoria.contabilidad;
-using brinoria.db.RecordSet;
 using brinoria.objetos;
 
 using CallaBex.S50.Addons;

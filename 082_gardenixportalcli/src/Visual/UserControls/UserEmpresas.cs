@@ -7,7 +7,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using gardenix.portalcli.Comun;
 using gardenix.portalcli.Negocio.Clases;
 using gardenix.portalcli.Negocio.Enums;
 using gardenix.portalcli.Visual.Forms;
@@ -18,9 +17,8 @@ using brinoria.formul;
 using brinoria.interficies;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
-using brinoria.objetos.UserControls.Mantegrid;
+using static brinoria.objetos.UserControls.Mantegrid;
 using brinoria.functions;
-using brinoria.tables;
 using brinoria.images.Properties;
 
 #endregion

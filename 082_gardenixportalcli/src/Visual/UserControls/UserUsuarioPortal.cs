@@ -4,13 +4,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using gardenix.portalcli.Visual.Forms;
 using brinoria.interficies;
-using brinoria.interficies.Visuales;
-using brinoria.objetos.Miembros.EventosNuestros;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.objetos;
 using gardenix.portalcli.Negocio.Clases;
-using brinoria.cfg;
 
 
 namespace gardenix.portalcli.Visual.UserControls

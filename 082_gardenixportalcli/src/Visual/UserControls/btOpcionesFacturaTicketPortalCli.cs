@@ -9,7 +9,6 @@ using brinoria.docscompra.Forms;
 
 using brinoria.formul;
 
-using gardenix.portalcli.Negocio.Controller;
 using gardenix.portalcli.Negocio.Mantes;
 using gardenix.portalcli.Negocio.Documentos;
 
