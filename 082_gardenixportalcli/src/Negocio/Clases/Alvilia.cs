@@ -309,7 +309,7 @@ namespace gardenix.portalcli.Negocio.Clases
         {
             string _cEndPoint = string.Empty;
             //Evaluar si el entorno es de Pruebas:
-            if (_Entorno() == eEntornos.STAGING)
+            if (_Entorno() == eEntornos.Staying)
             {
                 _cEndPoint = _cEndpointPreProduccionEncoded;
             }
@@ -911,8 +911,8 @@ namespace gardenix.portalcli.Negocio.Clases
             bool llEjecucionTareaProgramada = EsEjecucionTareaProgramada(tdicFiltrosOpcionesProceso);
             Dictionary<eBotonesMessagebox, string> Botones = new Dictionary<eBotonesMessagebox, string>
             {
-                { eBotonesMessagebox.BotonReintentar, "Reintentar" },
-                { eBotonesMessagebox.BotonCancelar, "Cancelar" }
+                { eBotonesMessagebox.Retry, "Reintentar" },
+                { eBotonesMessagebox.Cancel, "Cancelar" }
             };
             string lcPregunta = "Ha ocurrido un error en la subida del fichero al portal del cliente." + Environment.NewLine + Environment.NewLine +
                 "Pulsa Reintentar para subir el fichero de nuevo o pulsa Cancelar si quieres finalizar el proceso de exportación e intentarlo más tarde.";
@@ -951,14 +951,14 @@ namespace gardenix.portalcli.Negocio.Clases
                 {
                     if (!llEjecucionTareaProgramada)
                     {
-                        // eBotonesMessagebox.BotonReintentar is mapped to OK, so choosing Retry
+                        // eBotonesMessagebox.Retry is mapped to OK, so choosing Retry
                         // continues the loop.
                         llContinuar = FUNCTIONS._MessageBox(lcPregunta, "Exportación a Sage Despachos",
                             MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button3, Botones) == DialogResult.OK;
                     }
                     else
                     {
-                        PORTALCLI._Log(TipoMensaje.información, lcPregunta);
+                        PORTALCLI._Log(TipoMensaje.Info, lcPregunta);
                         llContinuar = true;
                     }
                 }
@@ -1098,7 +1098,7 @@ namespace gardenix.portalcli.Negocio.Clases
                 _cMensajeError = "Se ha producido un error al realizar la petición.";
             }
             string lcMensajePortal = _cMensajeError + (string.IsNullOrWhiteSpace(tcProceso) ? "" : Environment.NewLine + " (" + tcProceso + ")");
-            PORTALCLI._Log(TipoMensaje.error, lcMensajePortal);
+            PORTALCLI._Log(TipoMensaje.Error, lcMensajePortal);
             return false;
         }
 
@@ -1156,12 +1156,12 @@ namespace gardenix.portalcli.Negocio.Clases
         /// </summary>
         protected internal eEntornos _Entorno()
         {
-            eEntornos lnEntorno = eEntornos.PRODUCCION;
+            eEntornos lnEntorno = eEntornos.Production;
             object db_loVariableDb = string.Empty;
             EW_GLOBAL._GetDbVariable("wc_entornokabiku", ref db_loVariableDb, "");
             if (Convert.ToString(db_loVariableDb).ToUpper() == "STAYING")
             {
-                lnEntorno = eEntornos.STAGING;
+                lnEntorno = eEntornos.Staying;
             }
             return lnEntorno;
         }

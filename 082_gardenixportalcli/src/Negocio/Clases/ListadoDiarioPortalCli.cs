@@ -23,9 +23,9 @@ namespace gardenix.portalcli.Negocio.Clases
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public DataGridViewAutoSizeColumnsMode _DataGridViewAutoSizeColumnsMode { get => _oDataGridViewAutoSizeColumnsMode; set => _oDataGridViewAutoSizeColumnsMode = value; }
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public Listados _Listado { get => _oListado; set => _oListado = value; }
+		public brinoria.listados.Clases.Listados _Listado { get => _oListado; set => _oListado = value; }
 
-		private Listados _oListado;
+		private brinoria.listados.Clases.Listados _oListado;
 
 		public ListadoDiarioPortalCli()
 		{
@@ -38,7 +38,7 @@ namespace gardenix.portalcli.Negocio.Clases
 		public ListadoDiarioPortalCli( 
 			string tcPantalla, 
 			string tcTitulo, 
-			Listados toListado, 
+			brinoria.listados.Clases.Listados toListado, 
 			DataGridViewAutoSizeColumnsMode toDataGridViewAutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None)
 		{
 			_cPantalla = tcPantalla;

@@ -46,6 +46,12 @@ namespace gardenix.portalcli.Negocio.Enums
 		///  Empresa conectada y no disponibe en Alvilia
 		/// </summary>
 		[Description("EmpresaConectadaPreviamente")]
-		EmpresaConectadaPreviamente = 7
+		EmpresaConectadaPreviamente = 7,
+		// Written from their callers (EmpConnectRelacion): a blank CIF on the program's side or
+		// on the portal's side.
+		[Description("SinCIFEmpresaContPlus")]
+		SinCIFEmpresaContPlus = 8,
+		[Description("SinCIFEmpresaAlvilia")]
+		SinCIFEmpresaAlvilia = 9
 	}
 }

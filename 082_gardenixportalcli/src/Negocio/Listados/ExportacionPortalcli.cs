@@ -449,7 +449,7 @@ namespace gardenix.portalcli.Negocio.Listados
             // value, including absent, runs it.
             if (FUNCTIONS.LeerConfigIni("[GENEXCELPORTALCLI]", "", "").Trim().ToUpper() != "SI")
             {
-                lStateForm = FUNCTIONS._StateServiceForm("GENEXCELPORTALCLI", ref lcMsg);
+                lStateForm = FUNCTIONS._StateServiceForm("GENEXCELPORTALCLI", out lcMsg);
             }
 
             return lStateForm;
@@ -847,8 +847,8 @@ namespace gardenix.portalcli.Negocio.Listados
             if (_lstAsientosModificados.Count > 0 && !_EjecucionTareaProgramada)
             {
                 Dictionary<eBotonesMessagebox, string> infoBotons = new Dictionary<eBotonesMessagebox, string>();
-                infoBotons.Add(eBotonesMessagebox.Primero, "Ver datos");
-                infoBotons.Add(eBotonesMessagebox.Cuarto, "Cancelar");
+                infoBotons.Add(eBotonesMessagebox.Ok, "Ver datos");
+                infoBotons.Add(eBotonesMessagebox.Cancel, "Cancelar");
 
                 if (FUNCTIONS._MessageBox("Se han incluido datos modificados en el fichero de exportación. Pulsa Ver datos para visualizar los datos modificados que se han incluido en el fichero.", "Asientos modificados exportados", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, infoBotons) == DialogResult.OK)
                 {

@@ -85,7 +85,7 @@ namespace gardenix.portalcli.Negocio.Listados
                 _ExportacionPortalcli._PerformStep("Consultando listado de Facturas Emitidas (Anteriores)");
                 // This call changes the listing's filters, so the base query below runs again with
                 // those filters and not with the first ones.
-                if (_ExportacionPortalcli._AplicarFiltrosListadoAsientosModificados(this))
+                if (_ExportacionPortalcli._AplicarFiltrosListadoAsientosModificados(this, false))
                 {
                     _ExportacionPortalcli._PerformStep("Consultando listado de Facturas Emitidas (Anteriores..)");
                     /// obtener asientos anteriores a las fechas indicadas en el addon

@@ -18,7 +18,7 @@ namespace gardenix.portalcli.Negocio.Listados
     /// Export log listing: one row per JSON export process, with a readable status text built from
     /// the stored code and flags.
     /// </summary>
-    public class ListadoRegistroExpPortalcli : Listados
+    public class ListadoRegistroExpPortalcli : brinoria.listados.Clases.Listados
     {
         private string _cRutaExportacion = string.Empty;
 

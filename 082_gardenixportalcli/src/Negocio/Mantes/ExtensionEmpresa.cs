@@ -37,7 +37,7 @@ namespace gardenix.portalcli.Negocio.Mantes
         public override bool _Save()
         {
             // Only for a newly created company, and only when a firm id is configured.
-            if (_eBeforeAfter == TipoExecute.After && _Empresa._Estado == ewMante._EstadosMantenimiento.Nuevo)
+            if (_eBeforeAfter == TipoExecute.After && _Empresa._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
             {
                 if (!string.IsNullOrWhiteSpace(PORTALCLI._CfgPortalCli._CfgConnect._IdDespacho) && !IsShowed)
                 {

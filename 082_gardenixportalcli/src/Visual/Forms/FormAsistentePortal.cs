@@ -487,39 +487,39 @@ namespace gardenix.portalcli.Visual.Forms
             {
                 // Next stays disabled while a page is being built and is re-enabled once it
                 // exists, which prevents saving a page whose control is not ready yet.
-                _RevisarEstadoControl(eControlesRevisar.btnSiguiente, eControlesRevisarPropiedades.Enabled, false);
+                _RevisarEstadoControl(eControlesRevisar.BotonSiguiente, eControlesRevisarPropiedades.Enabled, false);
 
             }
 
             //Cargar pagina
             if (teOrigen == eOrigenRevisarControles.Cargar_Pagina_Despues_Creada)
             {
-                _RevisarEstadoControl(eControlesRevisar.btnSiguiente, eControlesRevisarPropiedades.Enabled, true);
+                _RevisarEstadoControl(eControlesRevisar.BotonSiguiente, eControlesRevisarPropiedades.Enabled, true);
             }
 
             // On the process page, Finish is relabelled "Empezar" until the process succeeds.
             // After that it becomes "Finalizar" and Previous and Next are disabled.
             if (toPagina._NombrePagina == "pgProceso" && teOrigen == eOrigenRevisarControles.Cargar_PaginaResultado_Ok)
             {
-                _RevisarEstadoControl(eControlesRevisar.btnFinalizar, eControlesRevisarPropiedades.Text, "Empezar");
-                _RevisarEstadoControl(eControlesRevisar.btnFinalizar, eControlesRevisarPropiedades.ToolTipText, "Empezar proceso");
+                _RevisarEstadoControl(eControlesRevisar.BotonFinalizar, eControlesRevisarPropiedades.Text, "Empezar");
+                _RevisarEstadoControl(eControlesRevisar.BotonFinalizar, eControlesRevisarPropiedades._Tooltip, "Empezar proceso");
             }
 
             if (toPagina._NombrePagina == "pgProceso" && teOrigen == eOrigenRevisarControles.Cargar_Pagina_Wizard)
             {
                 if (_lImportacionFinalizadaOk)
                 {
-                    _RevisarEstadoControl(eControlesRevisar.btnFinalizar, eControlesRevisarPropiedades.Text, "Finalizar");
-                    _RevisarEstadoControl(eControlesRevisar.btnFinalizar, eControlesRevisarPropiedades.ToolTipText, "Finalizar");
-                    _RevisarEstadoControl(eControlesRevisar.btnAnterior, eControlesRevisarPropiedades.Enabled, false);
-                    _RevisarEstadoControl(eControlesRevisar.btnSiguiente, eControlesRevisarPropiedades.Enabled, false);
+                    _RevisarEstadoControl(eControlesRevisar.BotonFinalizar, eControlesRevisarPropiedades.Text, "Finalizar");
+                    _RevisarEstadoControl(eControlesRevisar.BotonFinalizar, eControlesRevisarPropiedades._Tooltip, "Finalizar");
+                    _RevisarEstadoControl(eControlesRevisar.BotonAnterior, eControlesRevisarPropiedades.Enabled, false);
+                    _RevisarEstadoControl(eControlesRevisar.BotonSiguiente, eControlesRevisarPropiedades.Enabled, false);
                 }
                 else
                 {
-                    _RevisarEstadoControl(eControlesRevisar.btnFinalizar, eControlesRevisarPropiedades.Text, "Empezar");
-                    _RevisarEstadoControl(eControlesRevisar.btnFinalizar, eControlesRevisarPropiedades.ToolTipText, "Empezar proceso");
-                    _RevisarEstadoControl(eControlesRevisar.btnAnterior, eControlesRevisarPropiedades.Enabled, true);
-                    _RevisarEstadoControl(eControlesRevisar.btnSiguiente, eControlesRevisarPropiedades.Enabled, true);
+                    _RevisarEstadoControl(eControlesRevisar.BotonFinalizar, eControlesRevisarPropiedades.Text, "Empezar");
+                    _RevisarEstadoControl(eControlesRevisar.BotonFinalizar, eControlesRevisarPropiedades._Tooltip, "Empezar proceso");
+                    _RevisarEstadoControl(eControlesRevisar.BotonAnterior, eControlesRevisarPropiedades.Enabled, true);
+                    _RevisarEstadoControl(eControlesRevisar.BotonSiguiente, eControlesRevisarPropiedades.Enabled, true);
                 }
             }
         }

@@ -132,8 +132,8 @@ namespace gardenix.portalcli.Visual.Forms
 		private void PreguntaUsuario(string lcMsg, string lcTitulo)
 		{
 			var loDicBotones = new Dictionary<eBotonesMessagebox, string>();
-			loDicBotones.Add(eBotonesMessagebox.Button1, "Continuar");
-			loDicBotones.Add(eBotonesMessagebox.Button4, "Cancelar");
+			loDicBotones.Add(eBotonesMessagebox.Ok, "Continuar");
+			loDicBotones.Add(eBotonesMessagebox.Cancel, "Cancelar");
 			
 			_oForm._MessageBox(lcMsg, lcTitulo, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, loDicBotones);
 		}

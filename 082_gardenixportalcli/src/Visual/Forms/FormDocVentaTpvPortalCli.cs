@@ -146,7 +146,7 @@ namespace gardenix.portalcli.Visual.Forms
         private void PreguntaUsuario(string lcMsg, string lcTitulo)
         {
             var desCaption = new Dictionary<eBotonesMessagebox, string>();
-            desCaption.Add(eBotonesMessagebox.OK, "Continuar");
+            desCaption.Add(eBotonesMessagebox.Ok, "Continuar");
             desCaption.Add(eBotonesMessagebox.Cancel, "Cancelar");
             _oForm._MessageBox(lcMsg, lcTitulo, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, desCaption);
         }

@@ -132,7 +132,7 @@ namespace gardenix.portalcli.Visual.UserControls
             // The button is enabled only outside read-only mode, while the form is in Edicion
             // state, and only for the current group. The Add and Delete buttons then follow from
             // this button's state.
-            var enabled = !tlReadOnly && _ewMante._Estado == ewMante._EstadosMantenimiento.Edicion && _lActual;
+            var enabled = !tlReadOnly && _ewMante._Estado == ewMante._EstadosMantenimiento.EditandoRegistro && _lActual;
             btConectar.Enabled = enabled;
             BloquearControles();
         }
@@ -263,7 +263,7 @@ namespace gardenix.portalcli.Visual.UserControls
         private void EwgridEmpresas_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
             // Outside edit mode the buttons keep the state set by _BloquearControles.
-            if (this._lAsistente || this._ewMante._Estado != ewMante._EstadosMantenimiento.Edicion)
+            if (this._lAsistente || this._ewMante._Estado != ewMante._EstadosMantenimiento.EditandoRegistro)
                 return;
             //Refrescar si están disponibles los botones.
             this.BloquearControles();
@@ -405,7 +405,7 @@ namespace gardenix.portalcli.Visual.UserControls
         {
             // Leaves edit mode and removes the "GRUPOSEMP|" lock on the group before rebinding.
             // Otherwise the record would stay locked for other users.
-            this._ewMante._Estado = ewMante._EstadosMantenimiento.Normal;
+            this._ewMante._Estado = ewMante._EstadosMantenimiento.MostrandoRegistro;
             new EnUso { _Clave = "GRUPOSEMP|" + _ewMante._Codigo, _Tipo = "MANTES" }._Desbloquear();
             this._Binding();
         }

@@ -426,7 +426,7 @@ namespace gardenix.portalcli.Visual.UserControls
 
             // The red "ENVÍO PRE" label appears only when the environment is not production. This
             // check runs once, when the handle is created.
-            if (PORTALCLI._CfgPortalCli._Alvilia._Entorno() != eEntornos.Produccion)
+            if (PORTALCLI._CfgPortalCli._Alvilia._Entorno() != eEntornos.Production)
             {
                 this.ewlabelEntorno.Visible = true;
             }
