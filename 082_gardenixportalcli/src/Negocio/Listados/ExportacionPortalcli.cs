@@ -1908,7 +1908,7 @@ namespace gardenix.portalcli.Negocio.Listados
                 // A transaction code is computed for each entry line using the first book of the
                 // fiscal model. Issued lines use the issued-invoice data and received lines the
                 // received-invoice data.
-                using (CodigoTransaccionBase oTransaccion = new CodigoTransaccionBase(new DatosIVABase((LibroBase)oMfPortalcli._Libros.First(), tlDevengado ? InformacionModelos.facturas_expedidas : InformacionModelos.facturas_recibidas, tdrAsiento), tlDevengado))
+                using (CodigoTransaccionBase oTransaccion = new CodigoTransaccionBase(new DatosIVABase((LibroBase)oMfPortalcli._Libros.First(), tlDevengado ? InformacionModelos.IVARepercutido : InformacionModelos.IVASoportado, tdrAsiento), tlDevengado))
                 {
 
                     eCodigosTransacciones lCodigosTransacciones = oTransaccion._CodigoTransaccion;
@@ -2020,7 +2020,7 @@ namespace gardenix.portalcli.Negocio.Listados
             string lcAsiento = Convert.ToString(tnAsiento);
             if (!string.IsNullOrWhiteSpace(lcAsiento))
             {
-                _Navegar(brinoria.listados.Clases.Listados.Pantalla.AsientoNumero, new List<string>() { lcEmpresa, lcAsiento });
+                _Navegar(brinoria.listados.Clases.Listados.Pantalla.Asientos, new List<string>() { lcEmpresa, lcAsiento });
             }
         }
 

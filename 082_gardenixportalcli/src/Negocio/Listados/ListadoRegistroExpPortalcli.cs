@@ -174,7 +174,7 @@ namespace gardenix.portalcli.Negocio.Listados
                        FROM {DB.SQLDatabase(PORTALCLI._NombreAddOn, "REG_PROCESO")} as reg 
                        INNER JOIN {DB.SQLDatabase("GESTION", "EMPRESA")} as emp on reg.empresa = emp.codigo
                        WHERE {EW_GLOBAL._Consolida("empresa", false)} and reg.tipo = {(int)PORTALCLI._Tipo.Exportacion} and reg.formato = {(int)PORTALCLI._Formato.Json} 
-                       {_Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Rango, "reg", "fecha")}";
+                       {_Filtro_Fecha(_Filtros, "Rango", "reg", "fecha")}";
 
             // Casting to date makes the date-range filter ignore the time part, so an export late
             // on the last day still matches.

@@ -33,7 +33,7 @@ namespace gardenix.portalcli.Visual.Forms
         {
             // Only context menu strips get the submenu, and nothing is added while the entries are
             // in the noPortal state.
-            if (toEnventArgOpciones.Sender is ewcontextmenustrip _boton && _Extension._Estado != ExtensionAsientos.enumEstado.noPortal)
+            if (toEnventArgOpciones.Sender is ewcontextmenustrip _boton && _Extension._Estado != ExtensionAsientos.Estado.SinRegistro)
             {
                 // The separator keeps the advisory-firm options apart from the existing items.
                 _boton.Items.Add("-");

@@ -597,7 +597,7 @@ namespace gardenix.portalcli.Visual.Forms
             {
                 // Marks the process step as finished; a failure leaves its state unchanged so the
                 // user can retry.
-                _ListaPaginas[_PaginaActiva]._Paso._Estado = PasoWizard.Estado.Ok;
+                _ListaPaginas[_PaginaActiva]._Paso._Estado = PasoWizard.Estado.Terminado;
             }
 
 

@@ -133,7 +133,7 @@ namespace gardenix.portalcli.Visual.Forms
         /// </summary>
         private void InitializeComponent()
         {
-            this.webView = new ew.objetos.WebView();
+            this.webView = new brinoria.objetos.WebView();
             this.SuspendLayout();
             // 
             // webView

@@ -38,8 +38,8 @@ namespace gardenix.portalcli.Visual.Forms
 			}
 
 			
-			toFormBase.onMessageBoxBefore += FormDocCompraPortalCli_onMessageBoxBefore;
-			toFormBase.onMessageBoxAfter += FormDocCompraPortalCli_onMessageBoxAfter;
+			((FormBase)toFormBase).onMessageBoxBefore += FormDocCompraPortalCli_onMessageBoxBefore;
+			((FormBase)toFormBase).onMessageBoxAfter += FormDocCompraPortalCli_onMessageBoxAfter;
 		}
 
 		public override void _Init()
@@ -213,7 +213,7 @@ namespace gardenix.portalcli.Visual.Forms
 				
 			// The state is read from the entry's add-on data, not from the invoice's own
 			// extension, whose previous guid and state are saved from it below.
-			var loEstadoDocumento = (ExtensionAsientos)loAddFacturaVenta._oAsiento._Addons[PORTALCLI._NombreAddOn];
+			var loEstadoDocumento = (ExtensionAsientos)((IAddons)loAddFacturaVenta._oAsiento)._Addons[PORTALCLI._NombreAddOn];
 			
 			// Modificar factura
 			if (toParam._Mensaje.IndexOf("proceso se marcará la factura como modificada") >= 0 && 
@@ -286,7 +286,7 @@ namespace gardenix.portalcli.Visual.Forms
 		
 		private void FindControls()
 		{
-			_oButtonDescontabilizarFactura = this._FindControl<btContabilizarFactura>();
+			_oButtonDescontabilizarFactura = this._FindControl<brinoria.docscompra.btContabilizarFactura>();
 			_oButtonBorrar = this._FindControl<btDocBorrar>();
 			_obtFacturarAlbaranVenta = this._FindControl<btFacturarAlbaranVenta>();
 		}

@@ -48,8 +48,8 @@ namespace gardenix.portalcli.Visual.Forms
             }
             // These hooks are added for any host form, but both handlers return early unless the
             // host is a frmDocVentaTpv showing an invoice.
-            toFormBase.onMessageBoxBefore += FormDocVentaTpvPortalCli_onMessageBoxBefore;
-            toFormBase.onMessageBoxAfter += FormDocVentaTpvPortalCli_onMessageBoxAfter;
+            ((FormBase)toFormBase).onMessageBoxBefore += FormDocVentaTpvPortalCli_onMessageBoxBefore;
+            ((FormBase)toFormBase).onMessageBoxAfter += FormDocVentaTpvPortalCli_onMessageBoxAfter;
         }
         #endregion
 
@@ -218,7 +218,7 @@ namespace gardenix.portalcli.Visual.Forms
                 return;
             // The state is kept on the accounting entry's extension, not on the invoice's. With ?.
             // below, a missing entry extension skips only the state change.
-            var loExtension = (ExtensionAsientos)lDocVenta._oAsiento._Addons[PORTALCLI._NombreAddOn];
+            var loExtension = (ExtensionAsientos)((IAddons)lDocVenta._oAsiento)._Addons[PORTALCLI._NombreAddOn];
             const string lcMensajeModInd = "proceso se marcará la factura como modificada";
             const string lcMensajeMod = "proceso podrá modificar la factura";
             const string lcMensajeDesmarcar = "proceso se desmarcará el documento como exportado";
@@ -274,7 +274,7 @@ namespace gardenix.portalcli.Visual.Forms
         
         private void FindControls()
         {
-            _oButtonDescontabilizarFactura = _FindControl<btContabilizarFactura>();
+            _oButtonDescontabilizarFactura = _FindControl<brinoria.docsven.btContabilizarFactura>();
             _oButtonBorrar = _FindControl<btDocBorrar>();
             _obtFacturarAlbaranVenta = _FindControl<btFacturarAlbaranVenta>();
         }

@@ -100,7 +100,7 @@ namespace gardenix.portalcli.Visual.UserControls
                     // The return value of OnClick is ignored. The form is then put into
                     // modification mode.
                     OnClick();
-                    ((frmAsientos)_oForm)._EstadoDocumento = EstadosDocumento.Modificacion;
+                    ((frmAsientos)_oForm)._EstadoDocumento = EstadosDocumento.HayDocumento;
                 };
             }
             else

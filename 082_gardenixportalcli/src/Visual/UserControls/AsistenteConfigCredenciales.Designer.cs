@@ -129,7 +129,7 @@ namespace gardenix.portalcli.Visual.UserControls
             this.txtUsuarioSage50._PermitirConfigUser = true;
             this.txtUsuarioSage50._PermitirFiltradoAutomaticoTextoParcial = true;
             this.txtUsuarioSage50._SoloSupervisor = false;
-            this.txtUsuarioSage50._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Mante;
+            this.txtUsuarioSage50._Tipo_Visual = ewtxtcodlabel._Tipos_Visuales.Estandar;
             this.txtUsuarioSage50._UsuarioPermiteConfigUser = false;
             this.txtUsuarioSage50.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             this.txtUsuarioSage50.Location = new System.Drawing.Point(184, 297);

@@ -145,6 +145,6 @@ namespace gardenix.portalcli.Visual.UserControls
         private brinoria.objetos.ewlabel ewlabel6;
         private brinoria.objetos.ewlabel ewLabelTitulo;
         private System.Windows.Forms.LinkLabel linkLabelSageConecta;
-        private ewtextbox txtIdentificador;        
+        private brinoria.objetos.ewtextbox txtIdentificador;        
     }
 }

@@ -43,7 +43,7 @@ namespace gardenix.portalcli.Visual.UserControls
             // The stamp for exported journal entries that were then modified.
             Name = "SelloAsientoExportadoModificado";
             Size = new System.Drawing.Size(200, 200);
-            _TipoSello = ewSello.enumTipoSellos.ImagenPersonalizada;
+            _TipoSello = ewSello.enumTipoSellos.Imagen;
             _Imagen = Resources.sello_exportado_modificado;
             Visible = false;
         }

@@ -39,7 +39,7 @@ namespace gardenix.portalcli.Visual.UserControls
             // The Name is fixed for every instance, and the size is 200x200.
             Name = "SelloContabilizadaModificada";
             Size = new System.Drawing.Size(200, 200);
-            _TipoSello = ewSello.enumTipoSellos.ImagenPersonalizada;
+            _TipoSello = ewSello.enumTipoSellos.Imagen;
             _Imagen = Resources.sello_ContabilizadaModificada;
             Visible = false;
         }
