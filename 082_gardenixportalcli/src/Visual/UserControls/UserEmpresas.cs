@@ -576,7 +576,7 @@ namespace gardenix.portalcli.Visual.UserControls
                         image = Resources.icon_correcto;
                         break;
                     case "Aviso":
-                        image = Resources.icon_aviso;
+                        image = Resources.aviso_icon;
                         break;
                     case "Error":
                         image = Resources.icon_error;

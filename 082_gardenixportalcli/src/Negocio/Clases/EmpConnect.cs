@@ -1,0 +1,223 @@
+// Written from its callers (CfgPortalCli, EmpConnectRelacion, UserEmpresas, AsistenteConfigEmpresas,
+// AsistenteConfigCredenciales, ExtensionEmpresa, ExtensionUsuario, Alvilia, ExportacionPortalcli,
+// portalcli): the links between the program's companies and the firm's companies on the customer
+// portal, kept in PORTALCLI!EMPCONNECT (the columns EmpConnectRelacion reads from each row).
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using brinoria.db;
+using brinoria.ewbase;
+using brinoria.formul;
+using brinoria.functions;
+using brinoria.@global;
+using gardenix.portalcli.Negocio.Clases.API;
+
+namespace gardenix.portalcli.Negocio.Clases
+{
+    public class EmpConnect
+    {
+        private CfgPortalCli _oCfgPortalCli;
+        private List<AlviliaEmpresa> _lstEmpresasAlvilia;
+        private List<EmpConnectRelacion> _lstEmpresasRelacion = new List<EmpConnectRelacion>();
+        private string _cGrupo = string.Empty;
+
+        /// <summary>Set while the configuration wizard runs.</summary>
+        public bool _Asistente { get; set; }
+
+        /// <summary>Group of companies the relations are loaded for; blank is the working group.</summary>
+        public string _Grupo
+        {
+            get { return string.IsNullOrWhiteSpace(_cGrupo) ? DB.DbComunes.Substring(4, 4) : _cGrupo; }
+            set { _cGrupo = value; }
+        }
+
+        public string _Error_Message { get; private set; } = string.Empty;
+
+        /// <summary>Firm identifier of the connection settings.</summary>
+        public string _IdDespacho { get { return _oCfgPortalCli._CfgConnect._IdDespacho; } }
+
+        /// <summary>The firm's companies on the portal, downloaded on first use or by _DescargarDatos.</summary>
+        public List<AlviliaEmpresa> _EmpresasAlvilia
+        {
+            get
+            {
+                if (_lstEmpresasAlvilia == null)
+                    _DescargarDatos();
+                return _lstEmpresasAlvilia;
+            }
+        }
+
+        public List<EmpConnectRelacion> _EmpresasRelacion { get { return _lstEmpresasRelacion; } }
+
+        /// <summary>True when some company of the user's relations has export permission on the portal.</summary>
+        public bool _UsuarioPermisosExportacion
+        {
+            get
+            {
+                EmpConnectRelacion loRelacion = _GetRelacion();
+                return loRelacion != null && loRelacion._PermisosExportacion;
+            }
+        }
+
+        public EmpConnect(CfgPortalCli toCfgPortalCli)
+        {
+            _oCfgPortalCli = toCfgPortalCli;
+        }
+
+        /// <summary>Downloads the firm's companies from the portal again.</summary>
+        public void _DescargarDatos()
+        {
+            _lstEmpresasAlvilia = _oCfgPortalCli._Alvilia._GetEmpresas() ?? new List<AlviliaEmpresa>();
+        }
+
+        /// <summary>
+        /// Loads the companies of the group with their link, for the given user (blank is the
+        /// current one); each row's link to the portal is then checked against the portal's list.
+        /// </summary>
+        public bool _Load(string tcUsuario = "")
+        {
+            _Error_Message = string.Empty;
+            string lcUsuario = string.IsNullOrWhiteSpace(tcUsuario) ? PORTALCLI._Usuario : tcUsuario;
+            DataTable ldtEmpresas = new DataTable();
+            string lcSql = $@"SELECT e.codigo, e.nombre, e.cif, {DB.SQLString(lcUsuario)} as usuario, ISNULL(u.nombre, '') as nombre_user,
+                                     ISNULL(ec.emp_desp, '') as emp_desp, ISNULL(ec.emp_nom, '') as emp_nom, ISNULL(ec.idempresa, 0) as idempresa,
+                                     ISNULL(ec.conexion, 0) as conexion, ISNULL(ec.cif_desp, '') as cif_desp, ISNULL(ec.guid_id, '') as guid_id,
+                                     CAST(CASE WHEN ec.empresa IS NULL THEN 0 ELSE 1 END AS BIT) as sel
+                              FROM {DB.SQLDatabase("GESTION", "EMPRESA")} e
+                              LEFT JOIN {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")} ec ON ec.empresa = e.codigo AND ec.usuario = {DB.SQLString(lcUsuario)}
+                              LEFT JOIN {DB.SQLDatabase("COMUNES", "USUARIOS")} u ON u.codigo = {DB.SQLString(lcUsuario)}
+                              ORDER BY e.codigo";
+
+            if (!DB.SQLExec(lcSql, ref ldtEmpresas))
+            {
+                _Error_Message = "No se han podido cargar las empresas del grupo " + _Grupo + ".";
+                return false;
+            }
+
+            _lstEmpresasRelacion = ldtEmpresas.AsEnumerable().Select(dr => new EmpConnectRelacion(this, dr)).ToList();
+            _lstEmpresasRelacion.ForEach(rel => rel._RevisarTipoRelacion());
+            return true;
+        }
+
+        /// <summary>The link of the working company, or null when it has none.</summary>
+        public EmpConnectRelacion _GetRelacion()
+        {
+            string lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")).Trim();
+            return _GetRelacionByEmpresa(lcEmpresa).FirstOrDefault();
+        }
+
+        /// <summary>The saved links of one company, whichever user made them.</summary>
+        public List<EmpConnectRelacion> _GetRelacionByEmpresa(string tcEmpresa)
+        {
+            DataTable ldtRelaciones = new DataTable();
+            string lcSql = $@"SELECT ec.empresa as codigo, e.nombre, e.cif, ec.usuario, '' as nombre_user, ec.emp_desp, ec.emp_nom,
+                                     ec.idempresa, ec.conexion, ec.cif_desp, ec.guid_id, CAST(1 AS BIT) as sel
+                              FROM {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")} ec
+                              INNER JOIN {DB.SQLDatabase("GESTION", "EMPRESA")} e ON e.codigo = ec.empresa
+                              WHERE ec.empresa = {DB.SQLString(tcEmpresa.Trim())}";
+
+            if (!DB.SQLExec(lcSql, ref ldtRelaciones) || ldtRelaciones == null)
+                return new List<EmpConnectRelacion>();
+
+            return ldtRelaciones.AsEnumerable().Select(dr => new EmpConnectRelacion(this, dr)).ToList();
+        }
+
+        /// <summary>
+        /// The user's links in every group, as CfgUser._GetRelacionByUsuario finds its settings, so
+        /// that deleting a user removes both.
+        /// </summary>
+        public List<DB.ResultadoSQLExec> _GetRelacionByUsuario(string tcCodigoUsuario, string tcUsuarioId)
+        {
+            string lcJoin = string.Empty;
+            List<string> loGruposEmpresa = new List<string>();
+
+            if (!string.IsNullOrEmpty(tcUsuarioId.Trim()))
+            {
+                lcJoin = $"INNER JOIN COMUNES!USUARIOS u ON u.CODIGO = ec.USUARIO AND u.IDUSUARIO = {DB.SQLString(tcUsuarioId)} ";
+                loGruposEmpresa = GrupoempTools.ObtenerTodosLosGrupos(new GrupoEmpresa(GrupoEmpresa._CodigoGrupoActual())._CodPripal.Trim()).AsEnumerable().Select(loGrupo => Convert.ToString(loGrupo["CODIGO"])).ToList();
+            }
+            else
+            {
+                loGruposEmpresa.Add(DB.DbComunes.Trim().Substring(4, 4));
+            }
+
+            string lcSql = $"SELECT ec.USUARIO, ec.GUID_ID FROM PORTALCLI!EMPCONNECT ec {lcJoin} WHERE ec.USUARIO = {DB.SQLString(tcCodigoUsuario)} ";
+            return DB.SQLExec(lcSql, loGruposEmpresa, false);
+        }
+
+        /// <summary>Saves the selected links of the loaded companies, replacing the user's previous ones.</summary>
+        public bool _Save()
+        {
+            _Error_Message = string.Empty;
+            string lcUsuario = _lstEmpresasRelacion.Select(rel => rel._Usuario).FirstOrDefault(u => !string.IsNullOrWhiteSpace(u)) ?? PORTALCLI._Usuario;
+
+            if (!DB.SQLExec($"DELETE FROM {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")} WHERE usuario = {DB.SQLString(lcUsuario)}"))
+            {
+                _Error_Message = "No se ha podido guardar la relación de empresas.";
+                return false;
+            }
+
+            foreach (EmpConnectRelacion loRelacion in _lstEmpresasRelacion.Where(rel => rel._Sel))
+            {
+                string lcInsert = $@"INSERT INTO {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")}
+                                         (empresa, usuario, emp_desp, emp_nom, idempresa, conexion, cif_desp, guid_id)
+                                     VALUES ({DB.SQLString(loRelacion._Empresa)}, {DB.SQLString(lcUsuario)}, {DB.SQLString(loRelacion._Emp_Desp)},
+                                             {DB.SQLString(loRelacion._Emp_Nom)}, {DB.SQLString(loRelacion._IdEmpresa)}, {DB.SQLString(loRelacion._Conexion)},
+                                             {DB.SQLString(loRelacion._CIF_Desp)}, {DB.SQLString(loRelacion._Guid_Id)})";
+                if (!DB.SQLExec(lcInsert))
+                {
+                    _Error_Message = "No se ha podido guardar la relación de la empresa " + loRelacion._Empresa + ".";
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>Deletes every link (the full removal of the connection, CfgPortalCli._Delete).</summary>
+        public bool _Delete()
+        {
+            _Error_Message = string.Empty;
+            bool llOk = DB.SQLExec($"DELETE FROM {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")}");
+            if (llOk)
+                _lstEmpresasRelacion = new List<EmpConnectRelacion>();
+            else
+                _Error_Message = "No se ha podido borrar la relación de empresas.";
+            return llOk;
+        }
+
+        /// <summary>Deletes the link of one company.</summary>
+        public bool _Delete(EmpConnectRelacion toRelacion)
+        {
+            return toRelacion == null || _Delete(new List<EmpConnectRelacion> { toRelacion });
+        }
+
+        /// <summary>Deletes the links of the given companies.</summary>
+        public bool _Delete(List<EmpConnectRelacion> toRelaciones)
+        {
+            _Error_Message = string.Empty;
+            foreach (EmpConnectRelacion loRelacion in toRelaciones)
+            {
+                if (!DB.SQLExec($"DELETE FROM {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")} WHERE empresa = {DB.SQLString(loRelacion._Empresa)}"))
+                {
+                    _Error_Message = "No se ha podido borrar la relación de la empresa " + loRelacion._Empresa + ".";
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>The firm's companies for the grid's combo: code on the portal, and "CIF - code - name".</summary>
+        public Dictionary<string, string> _GetEmpresasCombo()
+        {
+            Dictionary<string, string> ldicEmpresas = new Dictionary<string, string>();
+            foreach (AlviliaEmpresa loEmpresa in _EmpresasAlvilia.Where(emp => !string.IsNullOrWhiteSpace(emp._CodigoEmpresaERP)))
+            {
+                string lcCodigo = loEmpresa._CodigoEmpresaERP.Trim();
+                if (!ldicEmpresas.ContainsKey(lcCodigo))
+                    ldicEmpresas.Add(lcCodigo, loEmpresa._CIF.Trim() + " - " + lcCodigo + " - " + loEmpresa._Name);
+            }
+            return ldicEmpresas;
+        }
+    }
+}
