@@ -48,6 +48,13 @@ namespace brinoria.interficies
         // guide mapping page), which assign these in designer code.
         Todas,
         WebMap,
-        Sistema
+        Sistema,
+        // Written from their callers in 082 (the customer portal add-on's screens and wizard
+        // pages), which assign these in designer code.
+        resX,
+        Directa,
+        ArribaIzquierda,
+        SinLocalizacion,
+        ninguno
     }
 }

@@ -801,7 +801,13 @@ namespace brinoria.ewbase.Forms
             FinalizarFinFail,
             FinalizarFinOk,
             BloquearControlesBloqueado,
-            BloquearControlesDesbloqueado
+            BloquearControlesDesbloqueado,
+            // Written from their callers in 082 (FormAsistentePortal._RevisarControles): the page
+            // loading origins its wizard reacts to; this wizard raises none of them.
+            Cargar_Pagina,
+            Cargar_Pagina_Despues_Creada,
+            Cargar_PaginaResultado_Ok,
+            Cargar_Pagina_Wizard
         }
         public enum eControlesRevisar
         {
