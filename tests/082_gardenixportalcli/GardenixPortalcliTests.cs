@@ -1,0 +1,125 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using brinoria.interficies;
+using CallaBex.S50.Addons;
+using Xunit;
+
+namespace Tests.GardenixPortalcli
+{
+    /// <summary>
+    /// The customer portal add-on as the program loads it: 108's add-on manager looks for
+    /// &lt;librerias&gt;\gardenix.portalcli.dll and creates gardenix.portalcli.portalcli.
+    /// </summary>
+    public class GardenixPortalcliLoaderTests : IDisposable
+    {
+        private readonly string _cLibrerias = Path.Combine(Path.GetTempPath(), "t082_" + Guid.NewGuid().ToString("N"), "librerias");
+
+        public GardenixPortalcliLoaderTests()
+        {
+            // What the program registers at start (main_s50), the add-on manager's type registrar among it.
+            new sage._50.Clases.RegisterTypesSage50().RegisterTypes();
+            brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_empresa", "01");
+            brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_any", "2024");
+            Directory.CreateDirectory(_cLibrerias);
+            File.Copy(typeof(gardenix.portalcli.portalcli).Assembly.Location, Path.Combine(_cLibrerias, "gardenix.portalcli.dll"));
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(Path.GetDirectoryName(_cLibrerias), true); } catch (IOException) { }
+        }
+
+        private static IModulo CargarNuevoAddon(AddonsManager toManager, string tcPathLibrerias, out string tcError)
+        {
+            Assembly loCore = typeof(AddonsManager).Assembly;
+            Type ltData = loCore.GetType("CallaBex.S50.Addons.AddonData", true);
+            object loData = Activator.CreateInstance(ltData, true);
+            ltData.GetProperty("PathServerLib").SetValue(loData, tcPathLibrerias);
+            ltData.GetProperty("Libreria").SetValue(loData, "gardenix.portalcli");
+            ltData.GetProperty("LibreriaModulo").SetValue(loData, "gardenix.portalcli");
+            ltData.GetProperty("Clase").SetValue(loData, "portalcli");
+            ltData.GetProperty("Nombre").SetValue(loData, "PORTALCLI");
+            ltData.GetProperty("Nombre2").SetValue(loData, "Mi Asesoría");
+            ltData.GetProperty("NombreConex").SetValue(loData, "PORTALCLI");
+            ltData.GetProperty("Tipo").SetValue(loData, 1);
+            ltData.GetProperty("Checksum").SetValue(loData, "");
+
+            MethodInfo loCargar = typeof(AddonsManager).GetMethod("_CargarNuevoAddon", BindingFlags.Instance | BindingFlags.NonPublic);
+            object[] laArgs = { loData, "", false, true, false };
+            try
+            {
+                object loModulo = loCargar.Invoke(toManager, laArgs);
+                tcError = (string)laArgs[1];
+                return (IModulo)loModulo;
+            }
+            catch (TargetInvocationException ex)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                throw;
+            }
+        }
+
+        [Fact]
+        public void ElGestorDeAddons_CreaLaClasePortalcliDesdeLaCarpetaDeLibrerias()
+        {
+            var loManager = new AddonsManager();
+            IModulo loModulo = CargarNuevoAddon(loManager, _cLibrerias, out string lcError);
+
+            Assert.Equal("", lcError);
+            Assert.NotNull(loModulo);
+            Assert.Equal("gardenix.portalcli.portalcli", loModulo.GetType().FullName);
+            Assert.Same(loModulo, loManager.GetAddons()["PORTALCLI"]);
+            // The desktop's portal page reaches the add-on's settings through IAddonConfig.
+            Assert.IsAssignableFrom<IAddonConfig>(loModulo);
+        }
+    }
+
+    /// <summary>The text clean-up the export files' names and descriptions go through.</summary>
+    public class GardenixPortalcliFormatoTests
+    {
+        [Fact]
+        public void ElFormatoQuitaAcentosYSignosYRellenaSinCortar()
+        {
+            Assert.Equal("CAMION ACME SL  ", gardenix.portalcli.PORTALCLI._FormatoString("Camión (Acme), S.L.", 16));
+            Assert.Equal("OFICINA ", gardenix.portalcli.PORTALCLI._FormatoString("Oficina 12", 0, true));
+            // Longer than the length: padded only, never cut.
+            Assert.Equal("LARGO", gardenix.portalcli.PORTALCLI._FormatoString("largo", 3));
+        }
+    }
+
+    /// <summary>
+    /// A company's link to the firm's company on the portal, as its row is read: the portal grants
+    /// the export when the connection value is 2.
+    /// </summary>
+    public class GardenixPortalcliRelacionTests
+    {
+        private static DataRow Fila(int tnConexion, string tcGuid)
+        {
+            var loTabla = new DataTable();
+            foreach (string lcColumna in new[] { "codigo", "nombre", "cif", "usuario", "nombre_user", "emp_desp", "emp_nom", "cif_desp", "guid_id" })
+                loTabla.Columns.Add(lcColumna, typeof(string));
+            loTabla.Columns.Add("idempresa", typeof(int));
+            loTabla.Columns.Add("conexion", typeof(int));
+            loTabla.Columns.Add("sel", typeof(bool));
+            return loTabla.Rows.Add("01", "Acme", "B12345678", "SUPERVISOR", "Supervisor", "D01", "Acme despacho", "B12345678", tcGuid, 7, tnConexion, true);
+        }
+
+        [Fact]
+        public void LaExportacionSePermiteSoloConLaConexion2YLaRelacionPideEmpresaYGuid()
+        {
+            var loEmpConnect = new gardenix.portalcli.Negocio.Clases.EmpConnect(new gardenix.portalcli.Negocio.Clases.CfgPortalCli());
+
+            var loConPermiso = new gardenix.portalcli.Negocio.Clases.EmpConnectRelacion(loEmpConnect, Fila(2, "g-1"));
+            var loSinPermiso = new gardenix.portalcli.Negocio.Clases.EmpConnectRelacion(loEmpConnect, Fila(1, ""));
+
+            Assert.True(loConPermiso._PermisosExportacion);
+            Assert.True(loConPermiso._Relacionada);
+            Assert.Equal("B12345678 - D01 - Acme despacho", loConPermiso._Emp_Nom_Desp);
+            Assert.False(loSinPermiso._PermisosExportacion);
+            Assert.False(loSinPermiso._Relacionada);
+            Assert.True(loSinPermiso._Sel);
+        }
+    }
+}
