@@ -122,4 +122,87 @@ namespace Tests.GardenixPortalcli
             Assert.True(loSinPermiso._Sel);
         }
     }
+
+    /// <summary>The stamp an exported entry shows on its screen, with its image, under Xvfb.</summary>
+    public class GardenixPortalcliSellosTests
+    {
+        [Fact]
+        public void ElSelloDeAsientoExportadoSeCreaConSuImagen()
+        {
+            Exception loError = null;
+            var loHilo = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    using (var loSello = new gardenix.portalcli.Visual.UserControls.SelloAsientoExportado())
+                    {
+                        Assert.NotNull(loSello._Imagen);
+                        Assert.False(loSello.Visible);
+                    }
+                }
+                catch (Exception ex) { loError = ex; }
+            });
+            loHilo.SetApartmentState(System.Threading.ApartmentState.STA);
+            loHilo.Start();
+            loHilo.Join();
+            Assert.Null(loError);
+        }
+    }
+
+    /// <summary>
+    /// The window of exported entries modified afterwards (on 108's FormSalir), built under Xvfb
+    /// with the list the export hands it: one grid row per entry.
+    /// </summary>
+    public class GardenixPortalcliAsientosModificadosTests
+    {
+        [Fact]
+        public void LaVentanaMuestraUnaFilaPorAsientoModificado()
+        {
+            var loTabla = new DataTable();
+            loTabla.Columns.Add("asiento", typeof(int));
+            loTabla.Columns.Add("referencia", typeof(string));
+            loTabla.Columns.Add("concepto", typeof(string));
+            loTabla.Columns.Add("fecha", typeof(DateTime));
+            var loAsientos = new System.Collections.Generic.List<gardenix.portalcli.Negocio.Clases.AsientoModificado>
+            {
+                new gardenix.portalcli.Negocio.Clases.AsientoModificado(loTabla.Rows.Add(12, "F-1", "Factura 1", new DateTime(2024, 3, 1))),
+                new gardenix.portalcli.Negocio.Clases.AsientoModificado(loTabla.Rows.Add(15, "F-2", "Factura 2", new DateTime(2024, 3, 2)))
+            };
+
+            Exception loError = null;
+            int lnFilas = -1;
+            var loHilo = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    using (var loForm = new gardenix.portalcli.Visual.Forms.FormAsientosModificados(loAsientos, "Asientos modificados"))
+                    {
+                        loForm.CreateControl();
+                        var loGrid = FindGrid(loForm);
+                        lnFilas = loGrid.Rows.Count;
+                        Assert.Equal("Asientos modificados", loForm.Text);
+                    }
+                }
+                catch (Exception ex) { loError = ex; }
+            });
+            loHilo.SetApartmentState(System.Threading.ApartmentState.STA);
+            loHilo.Start();
+            loHilo.Join();
+            Assert.Null(loError);
+            Assert.Equal(2, lnFilas);
+        }
+
+        private static System.Windows.Forms.DataGridView FindGrid(System.Windows.Forms.Control toControl)
+        {
+            foreach (System.Windows.Forms.Control loHijo in toControl.Controls)
+            {
+                if (loHijo is System.Windows.Forms.DataGridView loGrid)
+                    return loGrid;
+                var loEncontrado = FindGrid(loHijo);
+                if (loEncontrado != null)
+                    return loEncontrado;
+            }
+            return null;
+        }
+    }
 }
