@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using static brinoria.db.DB;
 using System.Linq;
 using brinoria.db;
 using brinoria.ewbase;
@@ -80,16 +81,16 @@ namespace gardenix.portalcli.Negocio.Clases
             _Error_Message = string.Empty;
             string lcUsuario = string.IsNullOrWhiteSpace(tcUsuario) ? PORTALCLI._Usuario : tcUsuario;
             DataTable ldtEmpresas = new DataTable();
-            string lcSql = $@"SELECT e.codigo, e.nombre, e.cif, {DB.SQLString(lcUsuario)} as usuario, ISNULL(u.nombre, '') as nombre_user,
+            string lcSql = $@"SELECT e.codigo, e.nombre, e.cif, @Usuario as usuario, ISNULL(u.nombre, '') as nombre_user,
                                      ISNULL(ec.emp_desp, '') as emp_desp, ISNULL(ec.emp_nom, '') as emp_nom, ISNULL(ec.idempresa, 0) as idempresa,
                                      ISNULL(ec.conexion, 0) as conexion, ISNULL(ec.cif_desp, '') as cif_desp, ISNULL(ec.guid_id, '') as guid_id,
                                      CAST(CASE WHEN ec.empresa IS NULL THEN 0 ELSE 1 END AS BIT) as sel
                               FROM {DB.SQLDatabase("GESTION", "EMPRESA")} e
-                              LEFT JOIN {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")} ec ON ec.empresa = e.codigo AND ec.usuario = {DB.SQLString(lcUsuario)}
-                              LEFT JOIN {DB.SQLDatabase("COMUNES", "USUARIOS")} u ON u.codigo = {DB.SQLString(lcUsuario)}
+                              LEFT JOIN {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")} ec ON ec.empresa = e.codigo AND ec.usuario = @Usuario
+                              LEFT JOIN {DB.SQLDatabase("COMUNES", "USUARIOS")} u ON u.codigo = @Usuario
                               ORDER BY e.codigo";
 
-            if (!DB.SQLExec(lcSql, ref ldtEmpresas))
+            if (!DB.SQLExecParams(lcSql, ref ldtEmpresas, new List<QueryParams> { new QueryParams("@Usuario", lcUsuario, SqlDbType.NVarChar) }))
             {
                 _Error_Message = "No se han podido cargar las empresas del grupo " + _Grupo + ".";
                 return false;
@@ -115,9 +116,9 @@ namespace gardenix.portalcli.Negocio.Clases
                                      ec.idempresa, ec.conexion, ec.cif_desp, ec.guid_id, CAST(1 AS BIT) as sel
                               FROM {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")} ec
                               INNER JOIN {DB.SQLDatabase("GESTION", "EMPRESA")} e ON e.codigo = ec.empresa
-                              WHERE ec.empresa = {DB.SQLString(tcEmpresa.Trim())}";
+                              WHERE ec.empresa = @Empresa";
 
-            if (!DB.SQLExec(lcSql, ref ldtRelaciones) || ldtRelaciones == null)
+            if (!DB.SQLExecParams(lcSql, ref ldtRelaciones, new List<QueryParams> { new QueryParams("@Empresa", tcEmpresa.Trim(), SqlDbType.NVarChar) }) || ldtRelaciones == null)
                 return new List<EmpConnectRelacion>();
 
             return ldtRelaciones.AsEnumerable().Select(dr => new EmpConnectRelacion(this, dr)).ToList();
@@ -125,7 +126,8 @@ namespace gardenix.portalcli.Negocio.Clases
 
         /// <summary>
         /// The user's links in every group, as CfgUser._GetRelacionByUsuario finds its settings, so
-        /// that deleting a user removes both.
+        /// that deleting a user removes both. DB's per-group run takes no parameters, so the values
+        /// are quoted by DB.SQLString as in CfgUser.
         /// </summary>
         public List<DB.ResultadoSQLExec> _GetRelacionByUsuario(string tcCodigoUsuario, string tcUsuarioId)
         {
@@ -152,7 +154,8 @@ namespace gardenix.portalcli.Negocio.Clases
             _Error_Message = string.Empty;
             string lcUsuario = _lstEmpresasRelacion.Select(rel => rel._Usuario).FirstOrDefault(u => !string.IsNullOrWhiteSpace(u)) ?? PORTALCLI._Usuario;
 
-            if (!DB.SQLExec($"DELETE FROM {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")} WHERE usuario = {DB.SQLString(lcUsuario)}"))
+            if (!DB.SQLExecParams($"DELETE FROM {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")} WHERE usuario = @Usuario",
+                                  new List<QueryParams> { new QueryParams("@Usuario", lcUsuario, SqlDbType.NVarChar) }))
             {
                 _Error_Message = "No se ha podido guardar la relación de empresas.";
                 return false;
@@ -162,10 +165,19 @@ namespace gardenix.portalcli.Negocio.Clases
             {
                 string lcInsert = $@"INSERT INTO {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")}
                                          (empresa, usuario, emp_desp, emp_nom, idempresa, conexion, cif_desp, guid_id)
-                                     VALUES ({DB.SQLString(loRelacion._Empresa)}, {DB.SQLString(lcUsuario)}, {DB.SQLString(loRelacion._Emp_Desp)},
-                                             {DB.SQLString(loRelacion._Emp_Nom)}, {DB.SQLString(loRelacion._IdEmpresa)}, {DB.SQLString(loRelacion._Conexion)},
-                                             {DB.SQLString(loRelacion._CIF_Desp)}, {DB.SQLString(loRelacion._Guid_Id)})";
-                if (!DB.SQLExec(lcInsert))
+                                     VALUES (@Empresa, @Usuario, @Emp_Desp, @Emp_Nom, @IdEmpresa, @Conexion, @Cif_Desp, @Guid_Id)";
+                List<QueryParams> loParams = new List<QueryParams>
+                {
+                    new QueryParams("@Empresa", loRelacion._Empresa, SqlDbType.NVarChar),
+                    new QueryParams("@Usuario", lcUsuario, SqlDbType.NVarChar),
+                    new QueryParams("@Emp_Desp", loRelacion._Emp_Desp, SqlDbType.NVarChar),
+                    new QueryParams("@Emp_Nom", loRelacion._Emp_Nom, SqlDbType.NVarChar),
+                    new QueryParams("@IdEmpresa", Convert.ToString(loRelacion._IdEmpresa), SqlDbType.Int),
+                    new QueryParams("@Conexion", Convert.ToString(loRelacion._Conexion), SqlDbType.Int),
+                    new QueryParams("@Cif_Desp", loRelacion._CIF_Desp, SqlDbType.NVarChar),
+                    new QueryParams("@Guid_Id", loRelacion._Guid_Id, SqlDbType.NVarChar)
+                };
+                if (!DB.SQLExecParams(lcInsert, loParams))
                 {
                     _Error_Message = "No se ha podido guardar la relación de la empresa " + loRelacion._Empresa + ".";
                     return false;
@@ -198,7 +210,8 @@ namespace gardenix.portalcli.Negocio.Clases
             _Error_Message = string.Empty;
             foreach (EmpConnectRelacion loRelacion in toRelaciones)
             {
-                if (!DB.SQLExec($"DELETE FROM {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")} WHERE empresa = {DB.SQLString(loRelacion._Empresa)}"))
+                if (!DB.SQLExecParams($"DELETE FROM {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")} WHERE empresa = @Empresa",
+                                      new List<QueryParams> { new QueryParams("@Empresa", loRelacion._Empresa, SqlDbType.NVarChar) }))
                 {
                     _Error_Message = "No se ha podido borrar la relación de la empresa " + loRelacion._Empresa + ".";
                     return false;
