@@ -10,8 +10,6 @@ using brinoria.functions;
 using brinoria.global;
 using brinoria.listados.Clases;
 using brinoria.listados.Procesos;
-using brinoria.user;
-using brinoria.user.Visual.Frm;
 using CallaBex.S50.Modelos;
 using CallaBex.S50.Modelos.Clases;
 using CallaBex.S50.Modelos.Interficies;
@@ -451,7 +449,7 @@ namespace gardenix.portalcli.Negocio.Listados
             // value, including absent, runs it.
             if (FUNCTIONS.LeerConfigIni("[GENEXCELPORTALCLI]", "", "").Trim().ToUpper() != "SI")
             {
-                lStateForm = FUNCTIONS._StateServiceForm("GENEXCELPORTALCLI", ref lcMsg);
+                lStateForm = FUNCTIONS._StateServiceForm("GENEXCELPORTALCLI", out lcMsg);
             }
 
             return lStateForm;
@@ -849,8 +847,8 @@ namespace gardenix.portalcli.Negocio.Listados
             if (_lstAsientosModificados.Count > 0 && !_EjecucionTareaProgramada)
             {
                 Dictionary<eBotonesMessagebox, string> infoBotons = new Dictionary<eBotonesMessagebox, string>();
-                infoBotons.Add(eBotonesMessagebox.Primero, "Ver datos");
-                infoBotons.Add(eBotonesMessagebox.Cuarto, "Cancelar");
+                infoBotons.Add(eBotonesMessagebox.Ok, "Ver datos");
+                infoBotons.Add(eBotonesMessagebox.Cancel, "Cancelar");
 
                 if (FUNCTIONS._MessageBox("Se han incluido datos modificados en el fichero de exportación. Pulsa Ver datos para visualizar los datos modificados que se han incluido en el fichero.", "Asientos modificados exportados", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, infoBotons) == DialogResult.OK)
                 {
@@ -1910,7 +1908,7 @@ namespace gardenix.portalcli.Negocio.Listados
                 // A transaction code is computed for each entry line using the first book of the
                 // fiscal model. Issued lines use the issued-invoice data and received lines the
                 // received-invoice data.
-                using (CodigoTransaccionBase oTransaccion = new CodigoTransaccionBase(new DatosIVABase((LibroBase)oMfPortalcli._Libros.First(), tlDevengado ? InformacionModelos.facturas_expedidas : InformacionModelos.facturas_recibidas, tdrAsiento), tlDevengado))
+                using (CodigoTransaccionBase oTransaccion = new CodigoTransaccionBase(new DatosIVABase((LibroBase)oMfPortalcli._Libros.First(), tlDevengado ? InformacionModelos.IVARepercutido : InformacionModelos.IVASoportado, tdrAsiento), tlDevengado))
                 {
 
                     eCodigosTransacciones lCodigosTransacciones = oTransaccion._CodigoTransaccion;
@@ -2022,7 +2020,7 @@ namespace gardenix.portalcli.Negocio.Listados
             string lcAsiento = Convert.ToString(tnAsiento);
             if (!string.IsNullOrWhiteSpace(lcAsiento))
             {
-                _Navegar(brinoria.listados.Clases.Listados.Pantalla.AsientoNumero, new List<string>() { lcEmpresa, lcAsiento });
+                _Navegar(brinoria.listados.Clases.Listados.Pantalla.Asientos, new List<string>() { lcEmpresa, lcAsiento });
             }
         }
 

@@ -5,12 +5,10 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using brinoria.classes.Extensions;
 using brinoria.db;
 using brinoria.formul.Forms;
 using brinoria.@global;
 using brinoria.interficies;
-using brinoria.linq;
 using brinoria.listados.Clases;
 using brinoria.objetos;
 
@@ -20,7 +18,7 @@ namespace gardenix.portalcli.Negocio.Listados
     /// Export log listing: one row per JSON export process, with a readable status text built from
     /// the stored code and flags.
     /// </summary>
-    public class ListadoRegistroExpPortalcli : Listados
+    public class ListadoRegistroExpPortalcli : brinoria.listados.Clases.Listados
     {
         private string _cRutaExportacion = string.Empty;
 
@@ -176,7 +174,7 @@ namespace gardenix.portalcli.Negocio.Listados
                        FROM {DB.SQLDatabase(PORTALCLI._NombreAddOn, "REG_PROCESO")} as reg 
                        INNER JOIN {DB.SQLDatabase("GESTION", "EMPRESA")} as emp on reg.empresa = emp.codigo
                        WHERE {EW_GLOBAL._Consolida("empresa", false)} and reg.tipo = {(int)PORTALCLI._Tipo.Exportacion} and reg.formato = {(int)PORTALCLI._Formato.Json} 
-                       {_Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Rango, "reg", "fecha")}";
+                       {_Filtro_Fecha(_Filtros, "Rango", "reg", "fecha")}";
 
             // Casting to date makes the date-range filter ignore the time part, so an export late
             // on the last day still matches.

@@ -5,13 +5,8 @@ using brinoria.interficies;
 using brinoria.docscompra.Forms;
 using brinoria.objetos;
 using brinoria.docsven;
-using brinoria.consultas;
 using brinoria.botones;
 using brinoria.perfiles.Forms;
-using brinoria.codigos;
-using brinoria.librerias;
-using brinoria.dbobjetos.Info;
-using brinoria.estilos;
 using brinoria;
 using System.Text.RegularExpressions;
 using brinoria.docsven.Forms;
@@ -19,7 +14,7 @@ using gardenix.portalcli.Negocio.Mantes;
 using brinoria.formul;
 using gardenix.portalcli.Negocio.Documentos;
 using brinoria.docscompra;
-using brinoria.docscompra.DocsCompra;
+using static brinoria.docscompra.DocsCompra;
 
 namespace gardenix.portalcli.Visual.Forms
 {
@@ -43,8 +38,8 @@ namespace gardenix.portalcli.Visual.Forms
 			}
 
 			
-			toFormBase.onMessageBoxBefore += FormDocCompraPortalCli_onMessageBoxBefore;
-			toFormBase.onMessageBoxAfter += FormDocCompraPortalCli_onMessageBoxAfter;
+			((FormBase)toFormBase).onMessageBoxBefore += FormDocCompraPortalCli_onMessageBoxBefore;
+			((FormBase)toFormBase).onMessageBoxAfter += FormDocCompraPortalCli_onMessageBoxAfter;
 		}
 
 		public override void _Init()
@@ -137,8 +132,8 @@ namespace gardenix.portalcli.Visual.Forms
 		private void PreguntaUsuario(string lcMsg, string lcTitulo)
 		{
 			var loDicBotones = new Dictionary<eBotonesMessagebox, string>();
-			loDicBotones.Add(eBotonesMessagebox.Button1, "Continuar");
-			loDicBotones.Add(eBotonesMessagebox.Button4, "Cancelar");
+			loDicBotones.Add(eBotonesMessagebox.Ok, "Continuar");
+			loDicBotones.Add(eBotonesMessagebox.Cancel, "Cancelar");
 			
 			_oForm._MessageBox(lcMsg, lcTitulo, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, loDicBotones);
 		}
@@ -218,7 +213,7 @@ namespace gardenix.portalcli.Visual.Forms
 				
 			// The state is read from the entry's add-on data, not from the invoice's own
 			// extension, whose previous guid and state are saved from it below.
-			var loEstadoDocumento = (ExtensionAsientos)loAddFacturaVenta._oAsiento._Addons[PORTALCLI._NombreAddOn];
+			var loEstadoDocumento = (ExtensionAsientos)((IAddons)loAddFacturaVenta._oAsiento)._Addons[PORTALCLI._NombreAddOn];
 			
 			// Modificar factura
 			if (toParam._Mensaje.IndexOf("proceso se marcará la factura como modificada") >= 0 && 
@@ -291,7 +286,7 @@ namespace gardenix.portalcli.Visual.Forms
 		
 		private void FindControls()
 		{
-			_oButtonDescontabilizarFactura = this._FindControl<btContabilizarFactura>();
+			_oButtonDescontabilizarFactura = this._FindControl<brinoria.docscompra.btContabilizarFactura>();
 			_oButtonBorrar = this._FindControl<btDocBorrar>();
 			_obtFacturarAlbaranVenta = this._FindControl<btFacturarAlbaranVenta>();
 		}

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using gardenix.portalcli.Negocio.Documentos;
 using gardenix.portalcli.Negocio.Listados;
 using gardenix.portalcli.Negocio.Mantes;
-using brinoria.documento;
 using brinoria.docsven;
 using brinoria.formul;
 using brinoria.formul.Forms;
@@ -49,8 +48,8 @@ namespace gardenix.portalcli.Visual.Forms
             }
             // These hooks are added for any host form, but both handlers return early unless the
             // host is a frmDocVentaTpv showing an invoice.
-            toFormBase.onMessageBoxBefore += FormDocVentaTpvPortalCli_onMessageBoxBefore;
-            toFormBase.onMessageBoxAfter += FormDocVentaTpvPortalCli_onMessageBoxAfter;
+            ((FormBase)toFormBase).onMessageBoxBefore += FormDocVentaTpvPortalCli_onMessageBoxBefore;
+            ((FormBase)toFormBase).onMessageBoxAfter += FormDocVentaTpvPortalCli_onMessageBoxAfter;
         }
         #endregion
 
@@ -147,7 +146,7 @@ namespace gardenix.portalcli.Visual.Forms
         private void PreguntaUsuario(string lcMsg, string lcTitulo)
         {
             var desCaption = new Dictionary<eBotonesMessagebox, string>();
-            desCaption.Add(eBotonesMessagebox.OK, "Continuar");
+            desCaption.Add(eBotonesMessagebox.Ok, "Continuar");
             desCaption.Add(eBotonesMessagebox.Cancel, "Cancelar");
             _oForm._MessageBox(lcMsg, lcTitulo, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, desCaption);
         }
@@ -219,7 +218,7 @@ namespace gardenix.portalcli.Visual.Forms
                 return;
             // The state is kept on the accounting entry's extension, not on the invoice's. With ?.
             // below, a missing entry extension skips only the state change.
-            var loExtension = (ExtensionAsientos)lDocVenta._oAsiento._Addons[PORTALCLI._NombreAddOn];
+            var loExtension = (ExtensionAsientos)((IAddons)lDocVenta._oAsiento)._Addons[PORTALCLI._NombreAddOn];
             const string lcMensajeModInd = "proceso se marcará la factura como modificada";
             const string lcMensajeMod = "proceso podrá modificar la factura";
             const string lcMensajeDesmarcar = "proceso se desmarcará el documento como exportado";
@@ -275,7 +274,7 @@ namespace gardenix.portalcli.Visual.Forms
         
         private void FindControls()
         {
-            _oButtonDescontabilizarFactura = _FindControl<btContabilizarFactura>();
+            _oButtonDescontabilizarFactura = _FindControl<brinoria.docsven.btContabilizarFactura>();
             _oButtonBorrar = _FindControl<btDocBorrar>();
             _obtFacturarAlbaranVenta = _FindControl<btFacturarAlbaranVenta>();
         }
