@@ -732,9 +732,10 @@ namespace Sage.O365Forms.UI
             dateTimePickerStartDate.Value = _startDateTime.Date;
             dateTimePickerStartTime.Value = enabled ? RoundUpDateTime(now, TimeSpan.FromMinutes(30)) : _startDateTime.Date;
             // Adding one minute before rounding forces the end past the start even when the start
-            // already sits on a half hour, so 10:30 gives an end of 11:00 rather than 10:30.
+            // already sits on a half hour, so 10:30 gives an end of 11:00 rather than 10:30. An end
+            // that rounds past midnight (23:30 gives 00:00) falls on the next day.
             now = RoundUpDateTime(dateTimePickerStartTime.Value.AddMinutes(1), TimeSpan.FromMinutes(30));
-            dateTimePickerEndDate.Value = _endDateTime.Date;
+            dateTimePickerEndDate.Value = enabled ? _endDateTime.Date.AddDays((now.Date - dateTimePickerStartTime.Value.Date).Days) : _endDateTime.Date;
             dateTimePickerEndTime.Value = enabled ? now : _endDateTime.Date;
             _startDateTime = GetDateTime(dateTimePickerStartDate.Value, dateTimePickerStartTime.Value);
             _endDateTime = GetDateTime(dateTimePickerEndDate.Value, dateTimePickerEndTime.Value);
