@@ -205,4 +205,41 @@ namespace Tests.GardenixPortalcli
             return null;
         }
     }
+
+    /// <summary>
+    /// The screens that read their own designer resources, built under Xvfb: the credentials and
+    /// export windows (their buttons' images) and the set-up wizard's pages (their texts and the
+    /// user box's code list). Loading them reads the portal settings, the logged-in user and SQL Server.
+    /// </summary>
+    public class GardenixPortalcliPantallasTests
+    {
+        [Fact]
+        public void LasVentanasYPaginasDelAsistenteSeConstruyenConSusRecursos()
+        {
+            Exception loError = null;
+            var loHilo = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    using (var loCredenciales = new gardenix.portalcli.Visual.Forms.FormCredencialesS50(null, false))
+                    using (var loExportacion = new gardenix.portalcli.Visual.Forms.FormExportacion(null))
+                    using (var loPagCredenciales = new gardenix.portalcli.Visual.UserControls.AsistenteConfigCredenciales())
+                    using (new gardenix.portalcli.Visual.UserControls.AsistenteConfigIdDespacho())
+                    using (new gardenix.portalcli.Visual.UserControls.AsistenteConfigInicio())
+                    {
+                        Assert.NotNull(loCredenciales._Aceptar.Image);
+                        Assert.NotNull(loExportacion._Cancelar.Image);
+                        var loUsuario = (brinoria.txtbox.UserControls.ewtxtcodlabel)typeof(gardenix.portalcli.Visual.UserControls.AsistenteConfigCredenciales)
+                            .GetField("txtUsuarioSage50", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(loPagCredenciales);
+                        Assert.Empty(loUsuario._ListaTodosCodigos);
+                    }
+                }
+                catch (Exception ex) { loError = ex; }
+            });
+            loHilo.SetApartmentState(System.Threading.ApartmentState.STA);
+            loHilo.Start();
+            loHilo.Join();
+            Assert.Null(loError);
+        }
+    }
 }
