@@ -40,7 +40,7 @@ namespace Sage.Data.Exchange.TordeTix
                 // exists; otherwise it is cleared so the tax-number and e-mail steps run.
                 string sqlSelect = "SELECT CODIGO FROM " + GetDBGetQualifiedTableName(S50AppPath, "GESTION", "clientes") + " WHERE GUID_ID = '{0}'";
                 TordeTixDebugWritter.WriteDebugLine("Procesando Matching de cliente por GUID " + guid);
-                if (string.IsNullOrWhiteSpace(GetDBQueryValue(S50AppPath, string.Format(sqlSelect, EscaparValorSql(guid)), throwExceptionIfNotExists: false))) guid = ""; // ¡Mal! El cliente no existe
+                if (string.IsNullOrWhiteSpace(GetDBQueryValue(S50AppPath, string.Format(sqlSelect, EscaparValorSql(guid)), false))) guid = ""; // ¡Mal! El cliente no existe
             }
 
             // Si no se ha encontrado vía GUID, probar por CIF
@@ -48,7 +48,7 @@ namespace Sage.Data.Exchange.TordeTix
             {
                 string sqlSelect = "SELECT GUID_ID FROM " + GetDBGetQualifiedTableName(S50AppPath, "GESTION", "clientes") + " WHERE CIF = '{0}'";
                 TordeTixDebugWritter.WriteDebugLine("Procesando Matching de cliente por CIF " + dataCliente["idNumber"].Value<string>());
-                guid = GetDBQueryValue(S50AppPath, string.Format(sqlSelect, EscaparValorSql(dataCliente["idNumber"].Value<string>())), throwExceptionIfNotExists: false);
+                guid = GetDBQueryValue(S50AppPath, string.Format(sqlSelect, EscaparValorSql(dataCliente["idNumber"].Value<string>())), false);
             }
 
             // Si tampoco, por email
@@ -58,7 +58,7 @@ namespace Sage.Data.Exchange.TordeTix
                 // Unlike id and idNumber, email is read without a null check, so an order that
                 // reaches this step with no email key throws here.
                 TordeTixDebugWritter.WriteDebugLine("Procesando Matching de cliente por EMAIL " + dataCliente["email"].Value<string>());
-                guid = GetDBQueryValue(S50AppPath, string.Format(sqlSelect, EscaparValorSql(dataCliente["email"].Value<string>())), throwExceptionIfNotExists: false);
+                guid = GetDBQueryValue(S50AppPath, string.Format(sqlSelect, EscaparValorSql(dataCliente["email"].Value<string>())), false);
             }
 
             // If all three lookups come back empty and GetDBQueryValue returns null, Trim throws
@@ -75,7 +75,7 @@ namespace Sage.Data.Exchange.TordeTix
             // without the customer code.
             string sqlSelect = "SELECT LINEA FROM " + GetDBGetQualifiedTableName(S50AppPath, "GESTION", "ENV_CLI") + " WHERE GUID_ID = '{0}'";
             TordeTixDebugWritter.WriteDebugLine("Intentando localizar dirección de cliente a partir de GUID: " + idDireccion);
-            return (!string.IsNullOrWhiteSpace(GetDBQueryValue(S50AppPath, string.Format(sqlSelect, EscaparValorSql(idDireccion)), throwExceptionIfNotExists: false)));
+            return (!string.IsNullOrWhiteSpace(GetDBQueryValue(S50AppPath, string.Format(sqlSelect, EscaparValorSql(idDireccion)), false)));
         }
 
         protected bool ExisteDireccionFacturacionCliente(string S50AppPath, string codigoCliente, string idDireccionAComprobar)
@@ -89,7 +89,7 @@ namespace Sage.Data.Exchange.TordeTix
             if (!string.IsNullOrWhiteSpace(idDireccionAComprobar)) sqlSelect += " AND GUID_ID != '" + EscaparValorSql(idDireccionAComprobar) + "'";
 
             TordeTixDebugWritter.WriteDebugLine("Comprobando si existe otra dirección fiscal de cliente " + codigoCliente);
-            return (!string.IsNullOrWhiteSpace(GetDBQueryValue(S50AppPath, string.Format(sqlSelect, EscaparValorSql(codigoCliente)), throwExceptionIfNotExists: false)));
+            return (!string.IsNullOrWhiteSpace(GetDBQueryValue(S50AppPath, string.Format(sqlSelect, EscaparValorSql(codigoCliente)), false)));
         }
 
         protected void InsertarDatosClienteEcommerce(string S50AppPath, string codigoCliente)
