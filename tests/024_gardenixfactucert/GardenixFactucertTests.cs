@@ -192,4 +192,19 @@ namespace Tests.GardenixFactucert
             Assert.Null(loError);
         }
     }
+
+    /// <summary>The module's windows and pages read their designer resources (blank images, empty code lists) as they are built.</summary>
+    public class GardenixFactucertPantallasTests
+    {
+        [Fact]
+        public void SeConstruyenSusVentanasYPaginas()
+        {
+            Assert.Equal("", Tests.Brinoria.Pantallas.Construir(
+                () => new gardenix.factucert.Visual.Forms.frmCertificadoSage(),
+                () => new gardenix.factucert.Visual.Forms.frmFicherosEnviados(),
+                () => new gardenix.factucert.Visual.Forms.frmOpcionesEmpresaFacturacion(),
+                () => new gardenix.factucert.Visual.UserControls.AsistenteImportacionFicherosFactuCertCertificados(),
+                () => new gardenix.factucert.Visual.UserControls.TabDocAddonVenta()));
+        }
+    }
 }

@@ -197,5 +197,15 @@ namespace Tests.GardenixIdatos
             Assert.Null(loError);
             Assert.Equal(".T.", loLinea._ValDef);
         }
+
+        // The guides' pages and the guide copy dialog read their designer resources as they are built.
+        [Fact]
+        public void SeConstruyenSusPaginasYElDuplicadoDeGuias()
+        {
+            Assert.Equal("", Tests.Brinoria.Pantallas.Construir(
+                () => (IDisposable)Activator.CreateInstance(typeof(gardenix.idatos.idatos).Assembly.GetType("gardenix.idatos.Visual.UserControls.inforadiPrecio"), true),
+                () => new gardenix.idatos.Visual.UserControls.inforadiSaldo(),
+                () => new gardenix.elvotec.Visual.Forms.frmDuplicarGuia()));
+        }
     }
 }

@@ -252,5 +252,16 @@ namespace Tests.GardenixAmortiza
             });
             Assert.Null(loError);
         }
+
+        // Its other screens read their designer resources (blank images, empty code lists) as they are built.
+        [Fact]
+        public void SeConstruyenSusPantallas()
+        {
+            Assert.Equal("", Tests.Brinoria.Pantallas.Construir(
+                () => new gardenix.amortiza.Visual.Forms.frmCambioCuenta(),
+                () => new gardenix.amortiza.Visual.UserControls.PartidasPaginaCuentas(),
+                () => new gardenix.amortiza.Visual.UserControls.PartidasPaginaGeneral(),
+                () => new gardenix.amortiza.Visual.UserControls.amortizaCUENTASCONTABLES()));
+        }
     }
 }

@@ -57,5 +57,22 @@ namespace Tests.GardenixRgpd
             });
             Assert.Null(loError);
         }
+
+        // The configuration page reads its designer resources and the company group from the common
+        // database's name, which the login sets.
+        [Fact]
+        public void LaPaginaDeConfiguracionSeConstruye()
+        {
+            string lcDbComunes = brinoria.db.DB.DbComunes;
+            brinoria.db.DB.DbComunes = "COMU0001";
+            try
+            {
+                Assert.Equal("", Tests.Brinoria.Pantallas.Construir(() => new gardenix.rgpd.Visual.UserControls.rgpdConfig()));
+            }
+            finally
+            {
+                brinoria.db.DB.DbComunes = lcDbComunes;
+            }
+        }
     }
 }

@@ -121,5 +121,14 @@ namespace Tests.brinoriadb
 
             Assert.Equal("SELECT ult_fecha FROM [COMU0001].dbo.USUARIOS", Assert.Single(_lstSql));
         }
+
+        // The touch message box (its blank icon list) and the query-timeout notice read their designer resources.
+        [Fact]
+        public void SeConstruyenElMensajeTactilYElAvisoDeConsultaLenta()
+        {
+            Assert.Equal("", Tests.Brinoria.Pantallas.Construir(
+                () => new MessageBoxTactilDb(),
+                () => new PanelAvisoQueryTimeout(5)));
+        }
     }
 }
