@@ -662,7 +662,9 @@ namespace brinoria.db
         /// <summary>
         /// Valor del campo expression de la primera fila de table (en la base de datos del alias)
         /// donde columns = operators. columns puede ser el final de una condición ya empezada
-        /// ("EMPRESA = '01' AND CUENTA"). Sin filas devuelve "".
+        /// ("EMPRESA = '01' AND CUENTA"). Sin filas devuelve el valor vacío del tipo del campo
+        /// ("" en un texto, false, 0, DateTime.MinValue), que sus llamadores convierten con
+        /// Convert.ToBoolean/ToDecimal/ToDateTime o comparan con ""; si la consulta falla, "".
         /// </summary>
         public static object SQLValor(string table, string columns, string operators, string expression, string database = "GESTION")
         {
@@ -676,7 +678,8 @@ namespace brinoria.db
 
         /// <summary>
         /// Los campos fields de la primera fila de table donde columns = operators, como
-        /// diccionario campo-valor (vacío si no hay fila).
+        /// diccionario campo-valor; sin fila, cada campo con el valor vacío de su tipo, pues los
+        /// llamadores leen sus claves sin comprobarlas (vacío si la consulta falla).
         /// </summary>
         public static Dictionary<string, object> SQLValor(string table, string[] columns, object[] operators, string[] fields, string database = "GESTION")
         {
@@ -691,10 +694,10 @@ namespace brinoria.db
                 loParams.Add(new QueryParams("@p" + i, lcValor ?? "", SqlDbType.NVarChar));
             }
             DataTable ldt = new DataTable();
-            if (SQLExecParams("SELECT TOP 1 " + string.Join(", ", fields) + " FROM " + SQLDatabase(database, table) + " WHERE " + string.Join(" AND ", laCond), ref ldt, loParams) && ldt.Rows.Count > 0)
+            if (SQLExecParams("SELECT TOP 1 " + string.Join(", ", fields) + " FROM " + SQLDatabase(database, table) + " WHERE " + string.Join(" AND ", laCond), ref ldt, loParams))
             {
                 foreach (DataColumn loCol in ldt.Columns)
-                    ldicRegistro[loCol.ColumnName] = ldt.Rows[0][loCol];
+                    ldicRegistro[loCol.ColumnName] = ldt.Rows.Count > 0 ? ldt.Rows[0][loCol] : _ValorVacio(loCol.DataType);
             }
             return ldicRegistro;
         }
@@ -712,9 +715,15 @@ namespace brinoria.db
             DataTable ldt = new DataTable();
             string lcSql = "SELECT TOP 1 " + tcCampo + " FROM " + SQLDatabase(tcDatabase, tcTabla) +
                            (string.IsNullOrWhiteSpace(tcWhere) ? "" : " WHERE " + tcWhere);
-            if (SQLExec(lcSql, ref ldt) && ldt.Rows.Count > 0 && ldt.Columns.Count > 0)
-                return ldt.Rows[0][0];
+            if (SQLExec(lcSql, ref ldt) && ldt.Columns.Count > 0)
+                return ldt.Rows.Count > 0 ? ldt.Rows[0][0] : _ValorVacio(ldt.Columns[0].DataType);
             return "";
+        }
+
+        /// <summary>El valor de un campo sin fila: "" en un texto, el valor por defecto en los demás tipos.</summary>
+        private static object _ValorVacio(Type ttTipo)
+        {
+            return ttTipo.IsValueType ? Activator.CreateInstance(ttTipo) : "";
         }
 
         /// <summary>La primera fila de la consulta como diccionario columna-valor (vacío si no hay).</summary>

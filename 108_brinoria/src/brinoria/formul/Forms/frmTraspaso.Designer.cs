@@ -660,6 +660,8 @@ namespace brinoria.formul.Forms
             // 
             this.btDocAceptar1.Location = new System.Drawing.Point(642, 520);
             this.btDocCancelar1.Location = new System.Drawing.Point(768, 520);
+            this.btDocAceptar1.Click += new System.EventHandler(this.btDocAceptar1_Click);
+            this.btDocCancelar1.Click += new System.EventHandler(this.btDocCancelar1_Click);
             this.btSalir1.Location = new System.Drawing.Point(789, 520);
             // 
             // frmTraspaso
