@@ -26,14 +26,12 @@ namespace brinoria.docsven
         /// <returns></returns>
         private bool AddListaAlbaran(obveVanLinTPV toLin)
         {
-            // Starts true, so a line with no list of differing fields is counted unless the
-            // insert-without-tariff check below clears it.
+            // Starts true, so a line with no list of differing fields is counted.
             bool lbOk = true;
 
             // Fields changed in the background; changes to only these must not count the line.
             List<string> lstCampos = new List<string>() { "_Comision", "_ImpCom", "_Definicion" };
-            // A null list skips the removal and the empty check entirely; only then is the
-            // zero-amount insert without tariff excluded.
+            // A null list skips the removal and the empty check entirely.
             if (toLin._lstCamposLineaDistintos != null)
             {
                 foreach (string camp in lstCampos)
@@ -47,10 +45,9 @@ namespace brinoria.docsven
                 // Por lo tanto, no añadir la linea a la lista de albaranes
                 lbOk = (toLin._lstCamposLineaDistintos.Count() != 0);
             }
-            else if (toLin._eInsertUpdate == enumerations.eTipoActualizacionDocumento.Insert && toLin._Importe == 0)
-                lbOk = false;
-            // Returns false when only background fields changed, or for a zero-amount insert
-            // without tariff.
+            // Returns false when only background fields changed. The other version also left out
+            // a zero-amount line inserted ignoring the tariff, a save mode this version's lines
+            // never take (eTipoActualizacionDocumento is Insert, Update or Nothing).
             return lbOk;
         }
     }

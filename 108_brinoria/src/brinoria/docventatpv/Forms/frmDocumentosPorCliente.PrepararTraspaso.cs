@@ -32,6 +32,10 @@ namespace brinoria.docventatpv.Forms
                     continue;
                 }
 
+                // The whole line is transferred, as in the purchase sibling.
+                loLinea._Traspasar_Unidades = loLinea._Unidades;
+                loLinea._Traspasar_Cajas = loLinea._Cajas;
+                loLinea._Traspasar_Peso = loLinea._Peso;
                 loLinea._TraspasarLinea = true;
                 llAlgunaLinea = true;
             }
