@@ -14,8 +14,9 @@ namespace brinoria.db
         #region Literales
         /// <summary>
         /// Literal SQL de un valor: texto entre comillas con las comillas dobladas, números en
-        /// formato invariante sin comillas, lógicos como 1/0, fechas como 'yyyy-MM-ddTHH:mm:ss' (no
-        /// depende de SET DATEFORMAT) y null/DBNull como NULL. Con tnlong &gt; 0 el valor se trata como
+        /// formato invariante sin comillas (un enumerado, por su número: sus columnas son numéricas),
+        /// lógicos como 1/0, fechas como 'yyyy-MM-ddTHH:mm:ss' (no depende de SET DATEFORMAT) y
+        /// null/DBNull como NULL. Con tnlong &gt; 0 el valor se trata como
         /// texto y se rellena con tcRelleno hasta tnlong caracteres, por la derecha o, con
         /// tlIzquierda, por la izquierda (números de documento alineados a la derecha).
         /// </summary>
@@ -23,6 +24,9 @@ namespace brinoria.db
         {
             if (txValor == null || txValor is DBNull)
                 return "NULL";
+
+            if (txValor is Enum)
+                txValor = Convert.ChangeType(txValor, Enum.GetUnderlyingType(txValor.GetType()), CultureInfo.InvariantCulture);
 
             if (txValor is bool)
                 return (bool)txValor ? SQLTrue() : SQLFalse();

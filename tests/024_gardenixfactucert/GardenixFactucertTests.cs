@@ -192,4 +192,83 @@ namespace Tests.GardenixFactucert
             Assert.Null(loError);
         }
     }
+
+    /// <summary>
+    /// Statements of the add-on's configuration, captured and cancelled at DB._SQLEXEC_Before, and
+    /// the operation kinds of 108 (eTipoOperacionEmitidasSII) as the Verifactu adapter groups them.
+    /// </summary>
+    public class GardenixFactucertConfigTests : IDisposable
+    {
+        private readonly List<string> _lstSql = new List<string>();
+        private readonly Dictionary<string, string> _oAliasAnterior = brinoria.db.DB._oAliasDB;
+
+        public GardenixFactucertConfigTests()
+        {
+            brinoria.db.DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024AB].dbo." }, { "FACTUCERT", "[FACT01].dbo." } };
+            brinoria.db.DB._SQLEXEC_Before += Capturar;
+        }
+
+        public void Dispose()
+        {
+            brinoria.db.DB._SQLEXEC_Before -= Capturar;
+            brinoria.db.DB._oAliasDB = _oAliasAnterior;
+        }
+
+        private void Capturar(ref string tcSql, ref bool tlOk)
+        {
+            _lstSql.Add(tcSql);
+            tlOk = false;
+        }
+
+        [Fact]
+        public void LosRegistrosVerifactuSeBuscanPorElNumeroDelSistema()
+        {
+            new ConfigFactuCert { _Empresa = "01" }._RegistrosVerifactuEnviados();
+
+            string lcSql = Assert.Single(_lstSql, s => s.Contains("FCFACTUVEN"));
+            Assert.Contains("sistema = 2 ", lcSql);
+            Assert.DoesNotContain("'VeriFactu'", lcSql);
+        }
+
+        /// <summary>The invoice's keys the extension reads (108's obveVanFRA is built only in a session).</summary>
+        public sealed class Factura
+        {
+            public string _Empresa = "01", _Letra = "A ", _Numero = "         1";
+            public Cabecera _Cabecera = new Cabecera();
+        }
+
+        public sealed class Cabecera
+        {
+            public string _Ejercicio = "2024";
+        }
+
+        [Fact]
+        public void ElEstadoDeUnaFacturaCertificadaSeGrabaConSusValoresComoParametros()
+        {
+            // What the add-XML control (UserControlAnadirXml) does to an invoice the agency rejected.
+            var loExtension = new gardenix.factucert.Negocio.Documentos.ExtensionFacturaVenta { _Documento = new Factura() };
+
+            loExtension._CambiarEstadoRechazada();
+
+            Assert.Equal("UPDATE [FACT01].dbo.FCFACTUVEN SET estado = @Valor WHERE EMPRESA = @Empresa AND EJERCICIO = @Ejercicio AND NUMERO = @Numero",
+                Assert.Single(_lstSql, s => s.StartsWith("UPDATE")));
+        }
+
+        private sealed class Adaptador : CertificationAdapterVerifactu
+        {
+            public bool Sujeta(brinoria.contabilidad.eTipoOperacionEmitidasSII teTipo) => EsSujeta(teTipo);
+            public bool NoSujeta(brinoria.contabilidad.eTipoOperacionEmitidasSII teTipo) => EsNoSujeta(teTipo);
+        }
+
+        [Fact]
+        public void LasOperacionesSujetasYNoSujetasSeCuentanEnCasaEnLaUEYFuera()
+        {
+            var loAdaptador = new Adaptador();
+
+            Assert.True(loAdaptador.NoSujeta(brinoria.contabilidad.eTipoOperacionEmitidasSII.ComunitariaNoSujeta));
+            Assert.True(loAdaptador.NoSujeta(brinoria.contabilidad.eTipoOperacionEmitidasSII.ExtracomunitariaNoSujeta));
+            Assert.True(loAdaptador.Sujeta(brinoria.contabilidad.eTipoOperacionEmitidasSII.ComunitariaSujetaExenta));
+            Assert.False(loAdaptador.Sujeta(brinoria.contabilidad.eTipoOperacionEmitidasSII.NacionalNoSujeta));
+        }
+    }
 }

@@ -1271,21 +1271,23 @@ namespace gardenix.factucert.Negocio.Clases
 
         protected bool EsSujeta(eTipoOperacionEmitidasSII tipoOpIva)
         {
-            // Ordinary subject operations and the three rectifying types count as subject; IGIC
-            // Canary operations count as not subject in EsNoSujeta.
+            // Subject operations, exempt or not, as 108 counts them (IVARepercutido.EsUnaFacturaSujeta):
+            // it has no kinds of its own for rectifying invoices; IGIC Canary operations count as
+            // not subject in EsNoSujeta.
             bool lbEsSujeta = tipoOpIva == eTipoOperacionEmitidasSII.NacionalSujetaNoExenta ||
-                tipoOpIva == eTipoOperacionEmitidasSII.NacionalSujetaNoExenta ||
-                tipoOpIva == eTipoOperacionEmitidasSII.NacionalSujetaNoExenta
-                || tipoOpIva == eTipoOperacionEmitidasSII.NacionalSujetaNoExenta;
+                tipoOpIva == eTipoOperacionEmitidasSII.NacionalSujetaExenta ||
+                tipoOpIva == eTipoOperacionEmitidasSII.ComunitariaSujetaExenta
+                || tipoOpIva == eTipoOperacionEmitidasSII.ExtracomunitariaSujetaExenta;
 
             return lbEsSujeta;
         }
 
         protected bool EsNoSujeta(eTipoOperacionEmitidasSII tipoOpIva)
         {
+            // Not subject at home (article 7, IGIC), in the EU or outside it.
             bool lbEsNoSujeta = tipoOpIva == eTipoOperacionEmitidasSII.NacionalNoSujeta
-                || tipoOpIva == eTipoOperacionEmitidasSII.NacionalNoSujeta
-                || tipoOpIva == eTipoOperacionEmitidasSII.NacionalNoSujeta;
+                || tipoOpIva == eTipoOperacionEmitidasSII.ComunitariaNoSujeta
+                || tipoOpIva == eTipoOperacionEmitidasSII.ExtracomunitariaNoSujeta;
 
             return lbEsNoSujeta;
         }

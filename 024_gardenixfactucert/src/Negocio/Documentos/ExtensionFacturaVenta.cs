@@ -4,6 +4,7 @@
 // ExtensionAlbaranVenta, ExtensionFacturaCompra (AEAT state) and ModificacionTicketsCertificados
 // (certified-document change); only the members callers use.
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
@@ -168,7 +169,7 @@ namespace gardenix.factucert.Negocio.Documentos
                 _TipoDocumentoCertificar = TipoDocumentoCertificar.Factura,
                 _Ejercicio = _Ejercicio,
                 _Empresa = _Documento._Empresa,
-                _NumDocumentoBorrador = _Documento._Letra + _Documento._Numero,
+                _NumDocumentoBorrador = loDatos._Borrador,
                 _NumDocumentoCertificado = _Documento._Letra + _Documento._Numero,
                 _AsientosFacturasVentaGenerador = loGenerador,
                 _Recertificacion = true,
@@ -187,6 +188,27 @@ namespace gardenix.factucert.Negocio.Documentos
                 loDatos._Firma = loParam._Firma;
                 loDatos._Huella = loParam._Huella;
                 loDatos._TipoEnvio = loParam._TipoEnvio;
+                // The chain fields, as the save of a new certified invoice fills them
+                // (ExtensionAsientosFacturasVenta).
+                loDatos._Huella_Ant = loParam._HuellaDocumentoAnterior;
+                if (FunctionsFactuCert._HayVeriFactu())
+                {
+                    loDatos._TBAI = "";
+                    loDatos._QRTBAI = "";
+                    loDatos._QRVERIFAC = loParam._QRTBAI;
+                }
+                if (FACTUCERT._FactuCertConfig != null && (FACTUCERT._FactuCertConfig._Sistema == Convert.ToInt32(SistemasFacturacionCertificada.VeriFactu) ||
+                    FACTUCERT._FactuCertConfig._Sistema == Convert.ToInt32(SistemasFacturacionCertificada.Requerido)))
+                {
+                    loDatos._NumSerieFactura = loParam._NumSerieFactura;
+                    loDatos._FechaOperacion = loParam._FechaOperacion != null ? loParam._FechaOperacion : loParam._FechaExpedFactura;
+                    loDatos._FechaExpedFactura = loParam._FechaExpedFactura;
+                    loDatos._CuotaTotal = loParam._CuotaTotal;
+                    loDatos._ImporteTotal = loParam._ImporteTotal;
+                    loDatos._TipoFactura = loParam._TipoFactura;
+                    loDatos._Encadena = loParam._Encadena;
+                    loDatos._HuellaEsvericer = loParam._HuellaEsvericer;
+                }
                 lbOk = ((DatosAdicionalesFacturarAlbaran)loDatos)._Save(_Documento._Empresa, _Documento._Letra + _Documento._Numero);
                 if (!lbOk)
                     lcMensaje = loDatos._MensajeError;
@@ -312,7 +334,8 @@ namespace gardenix.factucert.Negocio.Documentos
         /// </summary>
         public void MarcarEstvericerParaEnvio()
         {
-            ModificarEstevericer("estado", 0, CondicionSql());
+            List<DB.QueryParams> loParams = new List<DB.QueryParams>();
+            ModificarEstevericer("estado", 0, CondicionSql(loParams), loParams);
         }
 
         /// <summary>
@@ -322,32 +345,37 @@ namespace gardenix.factucert.Negocio.Documentos
         {
             if (string.IsNullOrWhiteSpace(idFc))
                 return;
-            ModificarEstevericer("estado", 0, " WHERE ID_FC = " + DB.SQLString(idFc));
+            ModificarEstevericer("estado", 0, " WHERE ID_FC = @IdFc", new List<DB.QueryParams> { new DB.QueryParams("@IdFc", idFc, SqlDbType.NVarChar) });
         }
 
         #endregion Métodos Evento
 
-        private string CondicionSql()
+        /// <summary>The WHERE of this invoice; its values are added to toParams.</summary>
+        private string CondicionSql(List<DB.QueryParams> toParams)
         {
             // Invoices are keyed in FACTUCERT by the letter joined in front of the number.
-            return String.Format(" WHERE EMPRESA = {0} AND EJERCICIO = {1} AND NUMERO = {2}",
-                DB.SQLString(_Documento._Empresa), DB.SQLString(_Ejercicio), DB.SQLString(_Documento._Letra + _Documento._Numero));
+            toParams.Add(new DB.QueryParams("@Empresa", _Documento._Empresa, SqlDbType.NVarChar));
+            toParams.Add(new DB.QueryParams("@Ejercicio", _Ejercicio, SqlDbType.NVarChar));
+            toParams.Add(new DB.QueryParams("@Numero", _Documento._Letra + _Documento._Numero, SqlDbType.NVarChar));
+            return " WHERE EMPRESA = @Empresa AND EJERCICIO = @Ejercicio AND NUMERO = @Numero";
         }
 
         private void ModificarDocumento(string tcCampo, int tnValor)
         {
             if (_Documento == null)
                 return;
-            DB.SQLExec("UPDATE " + DB.SQLDatabase(FACTUCERT._NombreAddOn, "FCFACTUVEN") + " SET " + tcCampo + " = " + DB.SQLString(tnValor) + CondicionSql());
+            List<DB.QueryParams> loParams = new List<DB.QueryParams> { new DB.QueryParams("@Valor", tnValor.ToString(), SqlDbType.Int) };
+            DB.SQLExecParams("UPDATE " + DB.SQLDatabase(FACTUCERT._NombreAddOn, "FCFACTUVEN") + " SET " + tcCampo + " = @Valor" + CondicionSql(loParams), loParams);
             // The cached data is read again on next use.
             _oDatosAdicionales = null;
         }
 
-        private void ModificarEstevericer(string tcCampo, int tnValor, string tcCondicion)
+        private void ModificarEstevericer(string tcCampo, int tnValor, string tcCondicion, List<DB.QueryParams> toParams)
         {
             if (_Documento == null)
                 return;
-            DB.SQLExec("UPDATE " + DB.SQLDatabase(FACTUCERT._NombreAddOn, "ESTVERICER") + " SET " + tcCampo + " = " + DB.SQLString(tnValor) + tcCondicion);
+            toParams.Add(new DB.QueryParams("@Valor", tnValor.ToString(), SqlDbType.Int));
+            DB.SQLExecParams("UPDATE " + DB.SQLDatabase(FACTUCERT._NombreAddOn, "ESTVERICER") + " SET " + tcCampo + " = @Valor" + tcCondicion, toParams);
         }
     }
 }
