@@ -198,9 +198,31 @@ namespace Tests.GardenixAmortiza
             // the items, which the missing server returns empty.
             Assert.True(gardenix.amortiza.amortiza.RecalculoAmortizaciones("2160000001", "0000000001", 2));
 
+            // The account and reference go as parameters, not in the statement's text.
             string lcSelect = Assert.Single(_lstSql, s => s.Contains("[AMOR01].dbo.partinve"));
-            Assert.Contains("p.cuenta = '2160000001'", lcSelect);
-            Assert.Contains("p.referencia = '0000000001'", lcSelect);
+            Assert.Contains("p.cuenta = @Cuenta", lcSelect);
+            Assert.Contains("p.referencia = @Referencia", lcSelect);
+            Assert.DoesNotContain("2160000001", lcSelect);
+        }
+
+        [Fact]
+        public void LaPantallaDePartidasSeConstruye_HastaElUsuarioDeLaSesion()
+        {
+            // Under Xvfb, with what the program sets at start: the number separators and currency.
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_point", ",");
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_separator", ".");
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_moneda", "000");
+            Exception loError = null;
+            var loHilo = new System.Threading.Thread(() =>
+            {
+                try { new gardenix.amortiza.Visual.Forms.frmPartidas(new Partidas()).Dispose(); }
+                catch (Exception ex) { loError = ex; }
+            });
+            loHilo.SetApartmentState(System.Threading.ApartmentState.STA);
+            loHilo.Start();
+            loHilo.Join();
+            // The screen's access is read from the session's user, whom the login loads from SQL Server.
+            Assert.Equal("determinarNivelAccesoDelUsuario", loError?.TargetSite.Name);
         }
     }
 }

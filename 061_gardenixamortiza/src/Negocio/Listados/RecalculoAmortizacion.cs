@@ -1,6 +1,7 @@
 namespace gardenix.amortiza.Negocio.Listados
 {
     using System;
+    using System.Collections.Generic;
     using System.Data;
     using brinoria.db;
     using brinoria.@global;
@@ -10,8 +11,8 @@ namespace gardenix.amortiza.Negocio.Listados
 
     /// <summary>
     /// Written from its callers (AMORTIZA.RecalculoAmortizaciones, and 033's import of inventory
-    /// items): rebuilds the depreciation plans of the company's items, all of them or those the
-    /// "Cuenta" and "Referencia" filters select. The option "nComprobaciondeinc" is the way the
+    /// items): rebuilds the depreciation plans of the company's items, all of them or the one the
+    /// "CuentaUnico" and "ReferenciaUnico" filters select. The option "nComprobaciondeinc" is the way the
     /// pending instalment is worked out (TipoCalculoCuota: 1 net value, 2 depreciation amount).
     /// The book plan is built by the item's own method and the tax plan straight-line, as
     /// Partidas._Save does. Returns one row per item with the result of each plan.
@@ -24,13 +25,25 @@ namespace gardenix.amortiza.Negocio.Listados
                 ? (TipoCalculoCuota)Convert.ToInt32(_Opciones["nComprobaciondeinc"])
                 : TipoCalculoCuota.NoEstablecido;
 
-            string lcWhere = _Filtro_String(_Filtros, "Cuenta", "p", "cuenta")
-                           + _Filtro_String(_Filtros, "Referencia", "p", "referencia");
+            // The callers filter one item (CuentaUnico, ReferenciaUnico); its values go as parameters.
+            string lcWhere = "";
+            List<DB.QueryParams> loParams = new List<DB.QueryParams>();
+            object loValor;
+            if (_Filtros.TryGetValue("CuentaUnico", out loValor))
+            {
+                lcWhere += " AND p.cuenta = @Cuenta";
+                loParams.Add(new DB.QueryParams("@Cuenta", Convert.ToString(loValor), SqlDbType.NVarChar));
+            }
+            if (_Filtros.TryGetValue("ReferenciaUnico", out loValor))
+            {
+                lcWhere += " AND p.referencia = @Referencia";
+                loParams.Add(new DB.QueryParams("@Referencia", Convert.ToString(loValor), SqlDbType.NVarChar));
+            }
 
             DataTable ldtPartidas = new DataTable();
-            DB.SQLExec("SELECT p.cuenta, p.referencia FROM " + DB.SQLDatabase("AMORTIZA", "partinve") + " p "
+            DB.SQLExecParams("SELECT p.cuenta, p.referencia FROM " + DB.SQLDatabase("AMORTIZA", "partinve") + " p "
                 + " WHERE " + EW_GLOBAL._Consolida("p.Empresa") + lcWhere
-                + " ORDER BY p.cuenta, p.referencia ", ref ldtPartidas);
+                + " ORDER BY p.cuenta, p.referencia ", ref ldtPartidas, loParams);
 
             DataTable ldtResultado = new DataTable();
             ldtResultado.Columns.Add("cuenta", typeof(string));

@@ -176,12 +176,13 @@ namespace gardenix.amortiza.Visual.Forms
             bool lbBloquearCabeceraMante = false;
             bool lbBloquearCuerpoMante = false;
 
-            // New and read-only lookup lock only the key fields. Waiting for a code locks the body, and
-            // an existing record (shown or being edited) locks both. Any other state leaves everything unlocked.
+            // A new record and an existing one being edited lock only the key fields. Waiting for a
+            // code locks the body, and a record only shown locks both. Any other state leaves
+            // everything unlocked.
             switch (_ewMante._Estado)
             {
                 case ewMante._EstadosMantenimiento.EntrandoNuevo:
-                case ewMante._EstadosMantenimiento.MostrandoRegistroSoloLectura:
+                case ewMante._EstadosMantenimiento.EditandoRegistro:
                     lbBloquearCabeceraMante = true;
                     lbBloquearCuerpoMante = false;
                     break;
@@ -190,7 +191,6 @@ namespace gardenix.amortiza.Visual.Forms
                     lbBloquearCuerpoMante = true;
                     break;
                 case ewMante._EstadosMantenimiento.MostrandoRegistro:
-                case ewMante._EstadosMantenimiento.EditandoRegistro:
                     lbBloquearCabeceraMante = true;
                     lbBloquearCuerpoMante = true;
                     break;
@@ -822,7 +822,7 @@ namespace gardenix.amortiza.Visual.Forms
             // in _PrepararMenu.
             if (loItemContabilizer != null && loItemFiscal != null && loItemRevisarTablas != null && loItemCambioCuenta != null && loItemDeshacerBaja != null)
             {
-                if (_ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistroSoloLectura)
+                if (_ewMante._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
                 {
                     loItemContabilizer.Enabled = loItemFiscal.Enabled = loItemRevisarTablas.Enabled = false;
                     loItemCambioCuenta.Enabled = loItemDeshacerBaja.Enabled = false;
