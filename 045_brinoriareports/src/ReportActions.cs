@@ -765,8 +765,8 @@ namespace brinoria.reports
 
             if (String.IsNullOrEmpty(lcDllLocation))
             {
-                //Busca la librería en el actual directorio
-                lcDllLocation = IO.Path.Combine(IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "brinoria.reports.dll");
+                // The library that holds the provider: brinoria.reports is compiled into sage.50.exe.
+                lcDllLocation = Assembly.GetExecutingAssembly().Location;
 
 
                 FileVersionInfo lofvir = System.Diagnostics.FileVersionInfo.GetVersionInfo(lcDllLocation);

@@ -158,7 +158,8 @@ namespace brinoria.functions
         /// <summary>
         /// Nombre de la variable de opción de un listado a partir del nombre del control: el prefijo
         /// de tipo ("l" lógico, "n" numérico, "c" carácter, "d" fecha) más el nombre sin sus
-        /// primeros caracteres de tipo de control, en minúsculas y como máximo de la longitud dada.
+        /// primeros caracteres de tipo de control, como máximo de la longitud dada; conserva las
+        /// mayúsculas, pues los listados leen sus opciones por ese nombre ("lMostrardatosbancar").
         /// </summary>
         public static string _Nombre_control_listados(string tcPrefijo, string tcNombreControl, int tnQuitar, int tnLongitudMaxima)
         {
@@ -166,7 +167,7 @@ namespace brinoria.functions
             if (tnQuitar > 0)
                 lcNombre = lcNombre.Length > tnQuitar ? lcNombre.Substring(tnQuitar) : "";
 
-            string lcRetorno = ((tcPrefijo ?? "") + lcNombre).ToLower();
+            string lcRetorno = (tcPrefijo ?? "") + lcNombre;
             if (tnLongitudMaxima > 0 && lcRetorno.Length > tnLongitudMaxima)
                 lcRetorno = lcRetorno.Substring(0, tnLongitudMaxima);
             return lcRetorno;

@@ -234,7 +234,7 @@ namespace brinoria.formul.Forms
 		{
 			_Listado._SelectedConfig = null;
 			_LoadPresentacion("");
-			_ImprimirExportar._TipoReport = brinoria.reports.Report.TipoReport.Dinamico;
+			_ImprimirExportar._TipoReport = brinoria.reports.Report.TipoReport.Informe;
 		}
 
 		private bool _PanelGuardarExpresiones__Click_Guardar(DataRowView toDataRowView, string tcNombre, bool tlPublico)

@@ -1389,7 +1389,7 @@ namespace brinoria.formul.Forms
 			this._ImprimirExportar._ReportFilters = ((System.Collections.Generic.Dictionary<string, object>)(resources.GetObject("_ImprimirExportar._ReportFilters")));
 			this._ImprimirExportar._ReportLink = "";
 			this._ImprimirExportar._Tipo = 15;
-			this._ImprimirExportar._TipoReport = brinoria.reports.Report.TipoReport.Dinamico;
+			this._ImprimirExportar._TipoReport = brinoria.reports.Report.TipoReport.Informe;
 			this._ImprimirExportar._WorksWithDivisa = false;
 			this._ImprimirExportar.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._ImprimirExportar.Font = new System.Drawing.Font("Segoe UI", (float)(9.5F));

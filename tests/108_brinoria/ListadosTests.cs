@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using brinoria.db;
+using Xunit;
+
+namespace Tests.Brinoria
+{
+    /// <summary>
+    /// A listing from its screen's controls to its query and report. Statements that would reach
+    /// SQL Server are captured and cancelled through DB._SQLEXEC_Before.
+    /// </summary>
+    [Collection("Sesion108")]
+    public class ListadosTests : IDisposable
+    {
+        private readonly List<string> _lstSql = new List<string>();
+
+        public ListadosTests()
+        {
+            DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024AB].dbo." }, { "COMUNES", "[COMU0001].dbo." } };
+            DB._SQLEXEC_Before += Capturar;
+            // The number separators the program reads from the system on start; the numeric boxes take them.
+            brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_point", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+            brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_separator", System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator);
+        }
+
+        public void Dispose()
+        {
+            DB._SQLEXEC_Before -= Capturar;
+        }
+
+        private void Capturar(ref string tcSql, ref bool tlOk)
+        {
+            _lstSql.Add(tcSql);
+            tlOk = false;
+        }
+
+        // The screen hands the listing its option controls; the listing reads each option by the
+        // name it keeps it under ("chMostrardatosbancar" is read as "lMostrardatosbancar").
+        [Fact]
+        public void LasOpcionesDeLaPantalla_LleganAlaConsultaDelListado()
+        {
+            var loListado = new brinoria.listados.Listados.Clientes();
+            loListado._ConvertVisualFiltersOptionsToObjects(new Dictionary<string, object>(), new Dictionary<string, object>
+            {
+                { "chMostrardatosbancar", new brinoria.objetos.ewcheckbox { Name = "chMostrardatosbancar", Checked = true } },
+            });
+
+            loListado._DataTable();
+
+            // With the bank details the query takes the bank accounts, each client's main one first.
+            Assert.Contains(_lstSql, s => s.Contains("coalesce(b.iban,'') as iban") && s.EndsWith("ORDER BY cl.codigo , b_orden DESC"));
+        }
+
+        // The results screen prints and exports through its panel with the listing's own report
+        // file (FormListadoResultados sets it from the listing, e.g. list_LibroMayor.report). The
+        // screen reads its designer resources (issue 73) and is built for the session's user; the
+        // program's own SAGESYSTEM user needs no row.
+        [Fact]
+        public void ElPanelDeImprimir_CargaElFicheroDeReportDelListado()
+        {
+            object loUsuario = brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario");
+            brinoria.usuario.Usuario loSesion = brinoria.usuario.Usuario._This;
+            VentanaPrograma.Resultado loResultado;
+            try
+            {
+                sage._50.main_s50.RegisterTypesDependencyInjector();
+                brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_usuario", "SAGESYSTEM");
+                brinoria.usuario.Usuario._This = new brinoria.usuario.Usuario("SAGESYSTEM");
+                loResultado = VentanaPrograma.Abrir(() =>
+                {
+                    using (var loForm = new brinoria.formul.Forms.FormListadoResultados())
+                    {
+                        var loPanel = loForm._ImprimirExportar;
+                        loPanel._ReportTitle = "Libro mayor";
+                        loPanel._ReportFile = "list_LibroMayor.report";
+                        object[] laArgs = { null };
+                        typeof(brinoria.formul.UserControls.ImprimirExportar).GetMethod("_LoadReport", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loPanel, laArgs);
+                        return laArgs[0];
+                    }
+                });
+            }
+            finally
+            {
+                brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_usuario", loUsuario);
+                brinoria.usuario.Usuario._This = loSesion;
+            }
+
+            var loReport = Assert.IsType<brinoria.ewbase.Clases.ReportTPV>(loResultado.Estado);
+            Assert.IsType<brinoria.reports.ReportPath>(loReport._Path);
+            Assert.Equal("list_LibroMayor.report", loReport._ReportFile);
+        }
+
+        // At start the program registers the report engine's data provider (main_s50 runs
+        // _RegistrerSageReport on a background task); preview and export create the provider
+        // from that registration.
+        [Fact]
+        public void ElInicioRegistraElProveedorDeDatosDeLosReports()
+        {
+            brinoria.reports.Report._UnRegisterReportsDataSource();
+            typeof(sage._50.main_s50).GetMethod("_RegistrerSageReport", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+
+            Sage.Reporting.Services.RegisteredDataSource loRegistro = null;
+            for (int i = 0; i < 100 && (loRegistro = Sage.Reporting.Services.DataSourceRegistry.Current["Sage Zallavia Provider"]) == null; i++)
+                System.Threading.Thread.Sleep(100);
+
+            Assert.NotNull(loRegistro);
+            Assert.IsType<brinoria.reports.ReportDataProvider>(Assembly.LoadFrom(loRegistro.Filename).CreateInstance(loRegistro.TypeName));
+        }
+    }
+}
