@@ -78,6 +78,8 @@ namespace Tests.Brinoria
         }
     }
 
+    // Run one at a time with the other tests that set the session's statics (user, common database).
+    [Collection("Sesion108")]
     public class DesktopTests
     {
         private readonly ITestOutputHelper _oSalida;
@@ -128,6 +130,108 @@ namespace Tests.Brinoria
             // the program says so ("Se ha producido un error al consultar los diferentes controles del
             // escritorio") and loads no element.
             Assert.Contains(loResultado.Mensajes, m => m.StartsWith("Consulta de objetos del escritorio"));
+        }
+
+        // A user is loaded by the session's user code (wc_usuario), whose row only the database
+        // holds; the program's own SAGESYSTEM user needs none. The group is the common database's.
+        private static List<string> SqlDe(Action toAccion)
+        {
+            object loUsuario = brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario");
+            string lcComunes = brinoria.db.DB.DbComunes;
+            brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_usuario", "SAGESYSTEM");
+            brinoria.db.DB.DbComunes = "COMU0001";
+            var laSql = new List<string>();
+            brinoria.db.DB._SQLEXEC_Before_Delegate loCapturar = (ref string tcSql, ref bool tlOk) => { lock (laSql) laSql.Add(tcSql); tlOk = false; };
+            brinoria.db.DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024AB].dbo." }, { "COMUNES", "[COMU0001].dbo." } };
+            brinoria.db.DB._SQLEXEC_Before += loCapturar;
+            try { toAccion(); }
+            finally
+            {
+                brinoria.db.DB._SQLEXEC_Before -= loCapturar;
+                brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_usuario", loUsuario);
+                brinoria.db.DB.DbComunes = lcComunes;
+            }
+            return laSql;
+        }
+
+        // The desktop the user chooses (frmPrincipal's LoadDesktop, once the design is read from
+        // the database) is kept as the user's last one in USRDESKACC (ultimo), which the desktop
+        // opens at the next login (Desktop._GetDesktop).
+        [Fact]
+        public void ElEscritorioElegido_QuedaComoElUltimoDelUsuario()
+        {
+            brinoria.usuario.Usuario loSesion = brinoria.usuario.Usuario._This;
+            List<string> laSql;
+            try
+            {
+                sage._50.main_s50.RegisterTypesDependencyInjector();
+                laSql = SqlDe(() =>
+                {
+                    brinoria.usuario.Usuario._This = new brinoria.usuario.Usuario("SAGESYSTEM");
+                    brinoria.functions.FUNCTIONS._SaveUsrDeskAcc("JUAN", 1001);
+                });
+            }
+            finally
+            {
+                brinoria.usuario.Usuario._This = loSesion;
+            }
+
+            Assert.Contains(laSql, s => s.StartsWith("insert into [COMU0001].dbo.usrdeskacc") && s.Contains("values ( 1001,'JUAN', 1, 2)"));
+        }
+
+        // Whether a desktop still holds a widget (asked before switching off the previous lists or
+        // uninstalling an add-on) is read in the desktops' widgets, kept as JSON in USRDESKTOP.desktop.
+        [Fact]
+        public void LosEscritoriosConUnWidget_SeBuscanEnSusDisenos()
+        {
+            List<string> laSql = SqlDe(() => brinoria.functions.FUNCTIONS.EscritoriosConWidget("WidgetFormTabs", out string lcEscritorios));
+
+            Assert.Contains("SELECT nombre FROM [COMU0001].dbo.USRDESKTOP WHERE desktop LIKE @widget ORDER BY id", laSql);
+        }
+
+        // A user with no desktop of their own gets the first base desktop that the desktop menu
+        // offers: only with access to the base desktops (5003) and never desktop 5 (Menu50).
+        [Fact]
+        public void SinEscritorioPropio_SeAbreElPrimerEscritorioBaseQueOfreceElMenu()
+        {
+            sage._50.main_s50.RegisterTypesDependencyInjector();
+            string lcDesktop = "", lcDeskProp = "";
+            int lnId = 0;
+            List<string> laSql = SqlDe(() => new sage._50.Desktop()._GetDesktop(ref lcDesktop, ref lcDeskProp, "SAGESYSTEM", ref lnId));
+
+            Assert.Contains(laSql, s => s.Contains("OPCESP") && s.Contains("5003"));
+            Assert.Contains(laSql, s => s.StartsWith("SELECT id FROM [COMU0001].dbo.USRDESKTOP WHERE usuario = '' AND id <> 5"));
+        }
+
+        // In edit mode the desktop shows its palette, which lists the object catalogue as widget
+        // cards (WidgetPanel), the item the desktop takes when one is dropped on it
+        // (frmPrincipal_DragDrop); the catalogue's rows come from the database, so the list is empty here.
+        [Fact]
+        public void EnEdicion_LaPaletaOfreceLosWidgetsComoFichas()
+        {
+            var loResultado = VentanaPrograma.Abrir(() =>
+            {
+                sage._50.main_s50.RegisterTypesDependencyInjector();
+                var loVentana = new sage._50.Forms.frmPrincipal(true);
+                typeof(sage._50.Forms.frmPrincipal).GetMethod("PrepareDesktop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loVentana, null);
+                SqlDe(() => typeof(sage._50.Forms.frmPrincipal).GetMethod("ChangeStateEdition", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loVentana, new object[] { true }));
+                return VentanaPrograma.Campo(loVentana, "_oPanelWidgets");
+            });
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+
+            var loPaleta = Assert.IsType<brinoria.objetos.Widgets.PanelWidgets>(loResultado.Estado);
+            Assert.Empty(Controles(loPaleta).OfType<ComboBox>());
+            Assert.Contains(Controles(loPaleta), c => c is FlowLayoutPanel);
+        }
+
+        private static IEnumerable<Control> Controles(Control toControl)
+        {
+            foreach (Control loHijo in toControl.Controls)
+            {
+                yield return loHijo;
+                foreach (Control loNieto in Controles(loHijo))
+                    yield return loNieto;
+            }
         }
     }
 }

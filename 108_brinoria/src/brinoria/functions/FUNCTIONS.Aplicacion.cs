@@ -549,19 +549,21 @@ namespace brinoria.functions
             tcMensajes = lcMensaje;
         }
 
-        /// <summary>True si hay escritorios del grupo que usan el widget dado (sus nombres en tcEscritorios).</summary>
+        /// <summary>
+        /// True si hay escritorios del grupo que usan el widget dado (sus nombres en tcEscritorios):
+        /// los widgets de cada diseño están en el JSON de USRDESKTOP.desktop, por su clase ("_Clase").
+        /// </summary>
         public static bool EscritoriosConWidget(string tcWidget, out string tcEscritorios)
         {
-            DataTable ldt = _Consulta("SELECT DISTINCT escritorio FROM " + DB.SQLDatabase("COMUNES", "DESK_WID") + " WHERE widget = @widget", "@widget", tcWidget ?? "");
+            DataTable ldt = _Consulta("SELECT nombre FROM " + DB.SQLDatabase("COMUNES", "USRDESKTOP") + " WHERE desktop LIKE @widget ORDER BY id", "@widget", "%\"_Clase\":\"" + (tcWidget ?? "").Trim() + "\"%");
             tcEscritorios = string.Join(", ", ldt.AsEnumerable().Select(r => Convert.ToString(r[0]).Trim()));
             return ldt.Rows.Count > 0;
         }
 
-        /// <summary>Guarda el escritorio de acceso del usuario para el grupo.</summary>
+        /// <summary>Guarda el escritorio como el último del usuario (USRDESKACC.ultimo), el que se le abre al entrar.</summary>
         public static void _SaveUsrDeskAcc(string tcUsuario, int tnEscritorio)
         {
-            if (_Ejecuta("UPDATE " + DB.SQLDatabase("COMUNES", "USR_DESK") + " SET escritorio = @escritorio WHERE usuario = @usuario", "@escritorio", tnEscritorio, "@usuario", tcUsuario ?? "") == 0)
-                _Ejecuta("INSERT INTO " + DB.SQLDatabase("COMUNES", "USR_DESK") + " (usuario, escritorio) VALUES (@usuario, @escritorio)", "@usuario", tcUsuario ?? "", "@escritorio", tnEscritorio);
+            new sage._50.BussinessUsrDeskAcc()._Save(tcUsuario, tnEscritorio);
         }
 
         /// <summary>Módulos visibles para el usuario: lista de códigos, tabla de módulos y de visibles.</summary>

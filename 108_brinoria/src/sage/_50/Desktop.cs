@@ -122,7 +122,7 @@ namespace sage._50
 
         /// <summary>
         /// Lee un diseño: sus widgets y propiedades en JSON. Con tnId 0 se toma el último que usó
-        /// el usuario, o el primero al que tiene acceso, o el primer diseño base; tnId vuelve con
+        /// el usuario, o el primero al que tiene acceso, o el primer diseño base que se le ofrece; tnId vuelve con
         /// el diseño leído. Un diseño que no existe o al que el usuario no tiene acceso da false
         /// con _Error_Message.
         /// </summary>
@@ -174,7 +174,17 @@ namespace sage._50
             if (ldt.Rows.Count > 0)
                 return Convert.ToInt32(ldt.Rows[0]["desktop"]);
 
-            DB.SQLExec("SELECT id FROM " + _Tabla("USRDESKTOP") + " WHERE usuario = '' ORDER BY id", ref ldt);
+            // El primer diseño base de los que el menú le ofrece (Menu50): sólo con acceso a los
+            // diseños base (opción especial 5003), sin el 2 en la solución 1 o con asesor contable,
+            // sin el 1 con sólo facturación y nunca el 5.
+            if (!new brinoria.usuario.Usuario(tcUsuario)._AccesoAlEscritorioBase)
+                return 0;
+            string lcExcluidos = " AND id <> 5";
+            if (EW_GLOBAL._Solucion == 1 || Convert.ToInt32(EW_GLOBAL._GetVariable("wn_AsesorContable")) > 0)
+                lcExcluidos += " AND id <> 2";
+            if (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_solofactu")))
+                lcExcluidos += " AND id <> 1";
+            DB.SQLExec("SELECT id FROM " + _Tabla("USRDESKTOP") + " WHERE usuario = ''" + lcExcluidos + " ORDER BY id", ref ldt);
             return ldt.Rows.Count > 0 ? Convert.ToInt32(ldt.Rows[0]["id"]) : 0;
         }
 
