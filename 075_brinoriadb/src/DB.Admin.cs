@@ -147,23 +147,31 @@ namespace brinoria.db
             return true;
         }
 
-        /// <summary>True si las dos bases de datos tienen las mismas tablas y columnas con los mismos tipos.</summary>
+        /// <summary>
+        /// Pone la estructura de tcBd2 al día con la de tcBd1 (la copia nueva de un add-on sobre su
+        /// base de datos): crea las tablas que le faltan, añade las columnas que le faltan, cambia
+        /// el tipo de las que lo tienen distinto y añade los índices y valores por defecto que le
+        /// faltan. False con Error_Message si algún cambio no se pudo hacer.
+        /// </summary>
         public static bool CompararBds(string tcBd1, string tcBd2)
         {
-            DataTable ldt1 = _Estructura(tcBd1), ldt2 = _Estructura(tcBd2);
-            if (ldt1 == null || ldt2 == null)
-                return false;
-            return DBfunctions.SQLCompareRowsDatatable(ldt1, ldt2);
-        }
-
-        private static DataTable _Estructura(string tcBd)
-        {
-            DataTable ldt = new DataTable();
-            if (!SQLExec("SELECT UPPER(TABLE_NAME) AS tabla, UPPER(COLUMN_NAME) AS columna, DATA_TYPE AS tipo, " +
-                         "ISNULL(CHARACTER_MAXIMUM_LENGTH, 0) AS longitud, ISNULL(NUMERIC_PRECISION, 0) AS precision, ISNULL(NUMERIC_SCALE, 0) AS escala " +
-                         "FROM [" + _Ident(tcBd) + "].INFORMATION_SCHEMA.COLUMNS ORDER BY UPPER(TABLE_NAME), UPPER(COLUMN_NAME)", ref ldt))
-                return null;
-            return ldt;
+            string lcOrigen = "[" + _Ident(tcBd1) + "]", lcDestino = "[" + _Ident(tcBd2) + "]";
+            return SQLExec("DECLARE @sql nvarchar(max) = N''; " +
+                           "SELECT @sql = @sql + N'SELECT * INTO " + lcDestino + ".[dbo].' + QUOTENAME(o.TABLE_NAME) + N' FROM " + lcOrigen + ".[dbo].' + QUOTENAME(o.TABLE_NAME) + N' WHERE 1 = 0; ' " +
+                           "FROM " + lcOrigen + ".INFORMATION_SCHEMA.TABLES o WHERE o.TABLE_TYPE = 'BASE TABLE' " +
+                           "AND NOT EXISTS (SELECT 1 FROM " + lcDestino + ".INFORMATION_SCHEMA.TABLES d WHERE d.TABLE_NAME = o.TABLE_NAME COLLATE DATABASE_DEFAULT); " +
+                           "SELECT @sql = @sql + N'ALTER TABLE " + lcDestino + ".[dbo].' + QUOTENAME(o.TABLE_NAME) + CASE WHEN d.COLUMN_NAME IS NULL THEN N' ADD ' ELSE N' ALTER COLUMN ' END + QUOTENAME(o.COLUMN_NAME) + N' ' + o.DATA_TYPE " +
+                           "+ CASE WHEN o.DATA_TYPE IN ('char', 'varchar', 'nchar', 'nvarchar', 'binary', 'varbinary') THEN N'(' + CASE WHEN o.CHARACTER_MAXIMUM_LENGTH = -1 THEN N'max' ELSE CAST(o.CHARACTER_MAXIMUM_LENGTH AS nvarchar(10)) END + N')' " +
+                           "WHEN o.DATA_TYPE IN ('decimal', 'numeric') THEN N'(' + CAST(o.NUMERIC_PRECISION AS nvarchar(10)) + N', ' + CAST(o.NUMERIC_SCALE AS nvarchar(10)) + N')' ELSE N'' END " +
+                           "+ CASE WHEN d.IS_NULLABLE = 'NO' THEN N' NOT NULL; ' ELSE N' NULL; ' END " +
+                           "FROM " + lcOrigen + ".INFORMATION_SCHEMA.COLUMNS o " +
+                           "INNER JOIN " + lcDestino + ".INFORMATION_SCHEMA.TABLES t ON t.TABLE_NAME = o.TABLE_NAME COLLATE DATABASE_DEFAULT AND t.TABLE_TYPE = 'BASE TABLE' " +
+                           "LEFT JOIN " + lcDestino + ".INFORMATION_SCHEMA.COLUMNS d ON d.TABLE_NAME = o.TABLE_NAME COLLATE DATABASE_DEFAULT AND d.COLUMN_NAME = o.COLUMN_NAME COLLATE DATABASE_DEFAULT " +
+                           "WHERE d.COLUMN_NAME IS NULL OR d.DATA_TYPE <> o.DATA_TYPE COLLATE DATABASE_DEFAULT " +
+                           "OR ISNULL(d.CHARACTER_MAXIMUM_LENGTH, 0) <> ISNULL(o.CHARACTER_MAXIMUM_LENGTH, 0) " +
+                           "OR ISNULL(d.NUMERIC_PRECISION, 0) <> ISNULL(o.NUMERIC_PRECISION, 0) OR ISNULL(d.NUMERIC_SCALE, 0) <> ISNULL(o.NUMERIC_SCALE, 0); " +
+                           "EXEC (@sql);")
+                && Restore_Indices_ValoresDefecto(tcBd1, tcBd2);
         }
 
         private static string _Ident(string tcNombre)

@@ -312,20 +312,36 @@ namespace brinoria.functions
 
         #region Actualizaciones y versiones
 
-        /// <summary>Estado de la última actualización de la aplicación.</summary>
+        /// <summary>
+        /// Estado de la última actualización de la aplicación, por la marca "_Actualizando" de la
+        /// variable ACTUA_S50: la pone quien lanza la actualización y el instalador la deja en false
+        /// al acabar. Sin marca, sin estado.
+        /// </summary>
         public static EW_GLOBAL.EstadoActualizacion _Sage50Actualizado()
         {
-            object loEstado = null;
-            EW_GLOBAL._GetDbVariable("wn_estadoactualizacion", ref loEstado);
-            int lnEstado;
-            return int.TryParse(Convert.ToString(loEstado), out lnEstado) && Enum.IsDefined(typeof(EW_GLOBAL.EstadoActualizacion), lnEstado)
-                ? (EW_GLOBAL.EstadoActualizacion)lnEstado : EW_GLOBAL.EstadoActualizacion.SinEstado;
+            object loActualizando;
+            if (!_DatosActualizacion(new brinoria.objetos.BusinessNuevaActualizacion()).TryGetValue("_Actualizando", out loActualizando))
+                return EW_GLOBAL.EstadoActualizacion.SinEstado;
+            return Convert.ToBoolean(loActualizando) ? EW_GLOBAL.EstadoActualizacion.EnProceso : EW_GLOBAL.EstadoActualizacion.Finalizada;
         }
 
-        /// <summary>Deja el estado de actualización sin estado.</summary>
+        /// <summary>Deja el estado de actualización sin estado una vez finalizada: quita la marca de ACTUA_S50.</summary>
         public static void _Reiniciar_Sage50Actualizado()
         {
-            EW_GLOBAL._SaveDbVariable("wn_estadoactualizacion", ((int)EW_GLOBAL.EstadoActualizacion.SinEstado).ToString(), "N");
+            brinoria.objetos.BusinessNuevaActualizacion loVariable = new brinoria.objetos.BusinessNuevaActualizacion();
+            Dictionary<string, object> loDatos = _DatosActualizacion(loVariable);
+            object loActualizando;
+            if (loDatos.TryGetValue("_Actualizando", out loActualizando) && !Convert.ToBoolean(loActualizando) && loDatos.Remove("_Actualizando"))
+                loVariable._UpdateVariable(new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(loDatos));
+        }
+
+        private static Dictionary<string, object> _DatosActualizacion(brinoria.objetos.BusinessNuevaActualizacion toVariable)
+        {
+            DataTable ldtVariable = new DataTable();
+            string lcError;
+            Dictionary<string, object> loDatos = toVariable._DatatableVersionVariable(ref ldtVariable) && ldtVariable.Rows.Count > 0
+                ? _DeserialiceJSON<Dictionary<string, object>>(Convert.ToString(ldtVariable.Rows[0]["VALOR"]), out lcError) : null;
+            return loDatos ?? new Dictionary<string, object>();
         }
 
         /// <summary>True si hay una actualización en curso del tipo dado.</summary>
@@ -376,17 +392,33 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Comprueba que el motor de base de datos tenga al menos la versión dada; si no, avisa (y
-        /// cierra la aplicación si se pide).
+        /// Comprueba que el motor de base de datos tenga al menos la versión dada; si no, anota en
+        /// COMUNES (AVISO_MOTORSQL) el día del primer aviso y avisa de los días que quedan de los
+        /// tnDiasAviso; pasados, avisa y cierra la aplicación si se pide.
         /// </summary>
         public static void EvaluarRequisitosMotorBaseDeDatos(string tcVersionMinima, int tnDiasAviso, bool tlCerrar)
         {
-            string lcVersion = Convert.ToString(_Valor("SELECT SERVERPROPERTY('ProductVersion')"));
+            string lcVersion = DB.VersionSQLServer;
             if (string.IsNullOrWhiteSpace(lcVersion) || _ConvertVersionToNumber(lcVersion) >= _ConvertVersionToNumber(tcVersionMinima))
                 return;
-            _MessageBox("La versión del motor de base de datos (" + lcVersion + ") es inferior a la mínima requerida (" + tcVersionMinima + ").", "Requisitos", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            if (tlCerrar)
-                _CerrarAplicacion();
+
+            string lcPrimerAviso = "";
+            DateTime ldPrimerAviso;
+            if (!EW_GLOBAL._GetDbVariableString("AVISO_MOTORSQL", ref lcPrimerAviso) ||
+                !DateTime.TryParseExact(lcPrimerAviso, "yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out ldPrimerAviso))
+            {
+                ldPrimerAviso = DateTime.Today;
+                EW_GLOBAL._SaveDbVariable("AVISO_MOTORSQL", ldPrimerAviso.ToString("yyyyMMdd"));
+            }
+            int lnDias = tnDiasAviso - (DateTime.Today - ldPrimerAviso).Days;
+            string lcMensaje = "La versión del motor de base de datos (" + lcVersion + ") es inferior a la mínima requerida (" + tcVersionMinima + ").";
+            if (lnDias > 0 || !tlCerrar)
+            {
+                _MessageBox(lcMensaje + (lnDias > 0 ? " Dispone de " + lnDias + " días para actualizarlo." : ""), "Requisitos", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            _MessageBox(lcMensaje + " Es necesario actualizarlo para seguir trabajando.", "Requisitos", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            _CerrarAplicacion();
         }
 
         /// <summary>Ejecuta el diagnóstico de la normativa antifraude (pantalla del diagnosticador).</summary>

@@ -751,7 +751,7 @@ namespace sage._50
         private List<_GruposEmpAddon> ObtenerGrupos(ref string tcGrupoAct, ref string tcNombreAct)
         {
             List<_GruposEmpAddon> listaGrupos = new();
-            string tcCodigoGrupo = Convert.ToString(EW_GLOBAL._GetVariable("wc_grupo"));
+            string tcCodigoGrupo = DB.DbComunes.Substring(4, 4);
             DataTable dtGrupos = GrupoempTools.ObtenerTodosLosGrupos(GrupoempTools._Obtener_CodGrupoPripal(tcCodigoGrupo));
             if (dtGrupos == null)
             {

@@ -7,7 +7,7 @@ namespace sage._50.Clases
 {
     public class CambioServidor
     {
-        public DateTime Fecha { get; set; }
+        public DateTime? Fecha { get; set; }
         public string Server { get; set; }
         public string Sage50serv { get; set; }
     }
