@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Windows.Forms;
 using CallaBex.S50.WizardBase.Clases;
 using CallaBex.S50.WizardBase.Forms;
 using CallaBex.S50.WizardBase.UserControls;
@@ -40,6 +41,25 @@ namespace Tests.CallaBexS50WizardBase
                 Assert.Equal(new[] { "uno", "dos" }, asistente.Cargadas);
                 Assert.IsType<PaginaPrueba>(asistente._ListaPaginas[1]._ControlPagina);
                 Assert.Equal(PasoWizard.Estado.Terminado, asistente._ListaPaginas[0]._Paso._Estado);
+            }
+        }
+
+        [Fact]
+        public void FinalizarOnTheLastPageEndsTheWizardWithItsResult()
+        {
+            using (var asistente = new Asistente())
+            using (var espera = new Timer { Interval = 10000 })
+            {
+                asistente._ListaPaginas.Add(Pagina("uno"));
+                asistente._ListaPaginas.Add(Pagina("dos"));
+                bool terminado = true;
+                espera.Tick += (s, e) => { terminado = false; espera.Stop(); Application.Exit(); };
+                // Siguiente and Finalizar clicked as the wizard shows, run as the programs run it.
+                asistente.Shown += (s, e) => { espera.Start(); asistente._ClickBotones("siguiente"); asistente._ClickBotones("siguiente"); };
+                Application.Run(asistente);
+
+                Assert.True(terminado, "Finalizar did not end the wizard");
+                Assert.Equal(DialogResult.OK, asistente.DialogResult);
             }
         }
 

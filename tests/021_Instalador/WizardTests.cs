@@ -1,3 +1,6 @@
+using System;
+using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using Instalador;
 using Instalador.Clases;
@@ -7,7 +10,7 @@ using Xunit;
 
 namespace Tests.Instalador
 {
-    /// <summary>The two wizards as the executable's name picks them: their pages and first page.</summary>
+    /// <summary>The two wizards as the executable's name picks them: their pages, first page and the install's end.</summary>
     public class WizardTests
     {
         class Actualizacion : frmActuaAsistente
@@ -20,7 +23,16 @@ namespace Tests.Instalador
         {
             public Instalacion() : base(new string[0]) { }
             public bool Cargar() => _Load();
+            public bool Guardar(string pagina, object control)
+            {
+                var paso = _ListaPaginas.First(x => x._NombrePagina == pagina);
+                paso._ControlPagina = control;
+                return _SaveWizardPage(paso, new BackgroundWorker { WorkerReportsProgress = true });
+            }
+            public bool CargarPagina(string pagina, object control) => _LoadWizardPage(_ListaPaginas.First(x => x._NombrePagina == pagina), control);
         }
+
+        class Fin : InstaladorTerminar { public string Texto => lblResultado.Text; }
 
         [Fact]
         public void TheUpdateWizardOpensOnItsWelcomePageWithTheContractNotYetAccepted()
@@ -48,6 +60,33 @@ namespace Tests.Instalador
                 Assert.Equal(new[] { "pgInstalar", "pgFinalizar" }, asistente._ListaPaginas.Skip(asistente._ListaPaginas.Count - 2).Select(x => x._NombrePagina));
                 Assert.IsType<InstaladorWelcome>(asistente._ListaPaginas[0]._ControlPagina);
             }
+        }
+
+        [Fact]
+        public void TheInstallsEndPageSaysWhenTheInstallEndedWithIncidences()
+        {
+            using (var asistente = new Instalacion())
+            {
+                Assert.True(asistente.Cargar());
+                // Here the install stops at its minimum requirements (Windows version, Internet).
+                Assert.True(asistente.Guardar("pgInstalar", new InstaladorProgress()));
+                var fin = new Fin();
+                Assert.True(asistente.CargarPagina("pgFinalizar", fin));
+
+                Assert.True(asistente._ProcesoFinalizadoConIncidencias);
+                Assert.StartsWith("El proceso ha finalizado con incidencias: No ", fin.Texto);
+            }
+        }
+
+        [Fact]
+        public void TheInstallWorksInItsTemporaryFolderAndLeavesItsResultInTheCommonDataFolder()
+        {
+            var instalar = new Instalar();
+            Assert.False(instalar.Start(new BackgroundWorker { WorkerReportsProgress = true }));
+
+            Assert.Equal(Path.Combine(Path.GetTempPath(), "Sage50Install"), Path.GetDirectoryName(instalar._logFile));
+            string resultado = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Sage", "Callevan", "instalar.xml");
+            Assert.Contains("resultado=1", File.ReadAllText(resultado));
         }
 
         [Theory]

@@ -445,6 +445,7 @@ namespace CallaBex.S50.WizardBase.Forms
 				{
 					this.DialogResult = DialogResult.OK;
 					this.Close();
+					return;
 				}
 
 				//Cambiar si estamos en la ultima pagina por Finalizar
@@ -482,7 +483,7 @@ namespace CallaBex.S50.WizardBase.Forms
 			}
 			finally
 			{
-				_BloquearControlesDesdeBaseForm(false, _ActivePage);
+				if (!IsDisposed) _BloquearControlesDesdeBaseForm(false, _ActivePage);
 				if (lFinWizard)
 				    ewBtSiguiente.Enabled = true;
 

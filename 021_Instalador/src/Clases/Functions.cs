@@ -412,12 +412,16 @@ namespace Instalador.Clases
 
         public static bool _DirectorioExiste(string tcRuta) => !string.IsNullOrWhiteSpace(tcRuta) && Directory.Exists(tcRuta);
 
-        /// <summary>Carpeta temporal nueva dentro de tcRuta (o de la carpeta temporal del sistema).</summary>
+        /// <summary>Crea la carpeta tcRuta (sin ruta, una carpeta temporal nueva) y devuelve su ruta; "" si no se ha podido (motivo en _MsgError).</summary>
         public static string _CreateFolderTemp(string tcRuta)
         {
-            string lcRuta = Path.Combine(string.IsNullOrWhiteSpace(tcRuta) ? Path.GetTempPath() : tcRuta, "tmp" + Guid.NewGuid().ToString("N").Substring(0, 8));
-            Directory.CreateDirectory(lcRuta);
-            return lcRuta;
+            try
+            {
+                string lcRuta = string.IsNullOrWhiteSpace(tcRuta) ? Path.Combine(Path.GetTempPath(), "tmp" + Guid.NewGuid().ToString("N").Substring(0, 8)) : tcRuta;
+                Directory.CreateDirectory(lcRuta);
+                return lcRuta;
+            }
+            catch (Exception ex) { _MsgError = ex.Message; return ""; }
         }
 
         /// <summary>La carpeta, creada si falta y vaciada.</summary>

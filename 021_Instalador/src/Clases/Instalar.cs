@@ -26,7 +26,7 @@ namespace Instalador.Clases
         string _FolderTmp = "";
         string _FolderInstall = "";
         readonly string _FileConfig = "config.xml";
-        readonly string _resultFile = @"c:\ProgramData\Sage\Callevan\instalar.xml";
+        readonly string _resultFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Sage", "Callevan", "instalar.xml");
         string _TipoSabor = Params._Sabor;
         bool _DownLoad = true;
         readonly int _TotalFolders = 170; // Total de subcarpetas en la carpeta Callevan
@@ -458,7 +458,7 @@ namespace Instalador.Clases
             {
                 _SaveLog(_logFile, "ID empresa alianza: " + lcEmpresaAlianza, false, true);
             }
-            _CreateFolderTemp("C:\\ProgramData\\Sage\\Callevan\\");
+            _CreateFolderTemp(Path.GetDirectoryName(_resultFile));
             _EliminarFichero(_resultFile);  // Limpiamos el fichero ya que si se ha ejecutado previamente async locked podría devolver error
             return true;
         }

@@ -40,7 +40,11 @@ namespace Instalador.UserControls
             loCuerpo.BringToFront();
         }
 
-        protected virtual string Resultado() => "El proceso ha finalizado.";
+        protected virtual string Resultado()
+        {
+            if (_oInstalar != null && _oInstalar._ExisteError) return "El proceso ha finalizado con incidencias: " + _oInstalar._MsgError;
+            return "El proceso ha finalizado.";
+        }
 
         /// <summary>Abre el programa desde esta página (el asistente lo hace por _Click_OpenApplication).</summary>
         protected void AbrirAplicacion(bool llClose) => _Click_OpenApplication?.Invoke(llClose);
