@@ -13,6 +13,11 @@ namespace CallaBex.S50.Addons
 		/// Evita que se aplique el prefijo "T" a los nombres de los addons.
 		/// </summary>
 		private bool _NotApplyTPrefix;
+
+		/// <summary>
+		/// Comando pasado a Execute(Command, ...): va solo al addon de su nombre.
+		/// </summary>
+		private bool _PorNombre;
 		
 		protected Command(IAddonsManager addons)
 		{
@@ -71,6 +76,7 @@ namespace CallaBex.S50.Addons
 			// prefixes.
 			if (!_NotApplyTPrefix && !command.Name.StartsWith("T"))
 				command.Name = "T" + command.Name;
+			command._PorNombre = true;
 			// The start and end events of the passed command are forwarded to this instance, since
 			// the two are separate instances.
 			if (Condition(parameters)) {

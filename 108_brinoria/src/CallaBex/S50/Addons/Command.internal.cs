@@ -30,9 +30,10 @@ namespace CallaBex.S50.Addons
 		/// </summary>
 		protected virtual bool Condition(KeyValuePair<string, object> addon)
 		{
-			// Keeps only the addon whose key equals the command name, after any "T" prefix has
-			// been applied by Execute.
-			if (Name != addon.Key) return false;
+			// A general command (Execute(params), run by CommandManager and MethodManager) goes to
+			// every module; only a command handed to Execute(Command, ...) keeps the add-on whose
+			// key equals its name, after any "T" prefix has been applied there.
+			if (_PorNombre && Name != addon.Key) return false;
 			return true;
 		}
 		
