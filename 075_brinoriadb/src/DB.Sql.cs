@@ -181,15 +181,17 @@ namespace brinoria.db
 
         /// <summary>
         /// Traduce la sintaxis "ALIAS!TABLA" (p. ej. "COMUNES!USUARIOS") al nombre calificado real
-        /// con los alias dados (por defecto los de la sesión).
+        /// con los alias dados (por defecto los de la sesión), fuera de los textos entre comillas.
         /// </summary>
         internal static string _TraducirAlias(string tcSql, Func<string, string> toPrefijo = null)
         {
             if (string.IsNullOrEmpty(tcSql) || tcSql.IndexOf('!') < 0)
                 return tcSql;
             Func<string, string> loPrefijo = toPrefijo ?? _PrefijoAlias;
-            return Regex.Replace(tcSql, @"\b([A-Za-z_][A-Za-z0-9_\-]*)!([A-Za-z_][A-Za-z0-9_]*)", m =>
+            return Regex.Replace(tcSql, @"'(?:[^']|'')*'|\b([A-Za-z_][A-Za-z0-9_\-]*)!([A-Za-z_][A-Za-z0-9_]*)", m =>
             {
+                if (!m.Groups[1].Success)
+                    return m.Value;
                 string lcPrefijo = loPrefijo(m.Groups[1].Value);
                 return string.IsNullOrEmpty(lcPrefijo) ? m.Value : lcPrefijo + m.Groups[2].Value;
             });

@@ -121,5 +121,13 @@ namespace Tests.brinoriadb
 
             Assert.Equal("SELECT ult_fecha FROM [COMU0001].dbo.USUARIOS", Assert.Single(_lstSql));
         }
+
+        [Fact]
+        public void SQLExec_LeavesAliasBangTextInsideQuotedValues()
+        {
+            DB.SQLExec("UPDATE GESTION!ASIENTOS SET definicion = " + DB.SQLString("ver gestion!nota") + " WHERE asi = 'A1'");
+
+            Assert.Equal("UPDATE [2024AB].dbo.ASIENTOS SET definicion = 'ver gestion!nota' WHERE asi = 'A1'", Assert.Single(_lstSql));
+        }
     }
 }
