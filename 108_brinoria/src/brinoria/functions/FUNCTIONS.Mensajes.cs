@@ -297,14 +297,14 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// True si el usuario tiene listas previas activas (filtros) en mantenimientos y/o
-        /// listados, según lo que se pregunte.
+        /// True si la empresa trabaja con listas previas en mantenimientos (opción WL_LISTASPREVM)
+        /// y/o en documentos (WL_LISTASPREVD), según lo que se pregunte, y el usuario no tiene la
+        /// opción especial 0089 "No trabajar con listas previas".
         /// </summary>
-        public static bool _CheckListasPrevias(bool tlListados = true, bool tlMantenimientos = true)
+        public static bool _CheckListasPrevias(bool tlMantenimientos = true, bool tlDocumentos = true)
         {
-            string lcWhere = tlListados && tlMantenimientos ? "" : tlListados ? " AND tipo = 'L'" : " AND tipo = 'M'";
-            return Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + brinoria.db.DB.SQLDatabase("COMUNES", "LISTPREV") + " WHERE usuario = @usuario AND activa = 1" + lcWhere,
-                                          "@usuario", _Var("wc_usuario")) ?? 0) > 0;
+            return (tlMantenimientos && Convert.ToBoolean(EW_GLOBAL._GetVariable("WL_LISTASPREVM", false)) || tlDocumentos && Convert.ToBoolean(EW_GLOBAL._GetVariable("WL_LISTASPREVD", false)))
+                   && !brinoria.usuario.Usuario._This._Opcesp("0089");
         }
 
         /// <summary>Libera la memoria que ya no se usa.</summary>
