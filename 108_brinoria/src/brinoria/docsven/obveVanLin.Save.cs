@@ -69,6 +69,8 @@ namespace brinoria.docsven
                     _SaveParam("doc_num", _cDoc_Num, SqlDbType.NVarChar),
                     _SaveParam("doc_unid", _nDoc_Unid, SqlDbType.Decimal),
                     _SaveParam("doc_caja", _nDoc_Caja, SqlDbType.Decimal),
+                    _SaveParam("codagrup", Convert.ToString(_cAgrupacion._NewVal), SqlDbType.NVarChar),
+                    _SaveParam("uniagrup", _nUnidAgrup, SqlDbType.Decimal),
                     _SaveParam("lote", _lLoteNavidad, SqlDbType.Bit),
                     _SaveParam("tipo_ivav", _cTipoIvaPV, SqlDbType.NVarChar),
                     _SaveParam("suplido", _lSuplido, SqlDbType.Bit),
