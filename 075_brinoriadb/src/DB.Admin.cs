@@ -120,14 +120,18 @@ namespace brinoria.db
             return lcRuta;
         }
 
-        /// <summary>Lee en _RutaBaseDatos el fichero de datos de la base de datos de COMUNES.</summary>
+        /// <summary>
+        /// Lee en _RutaBaseDatos la carpeta del fichero de datos de la base de datos de COMUNES, con
+        /// su separador final: _DbRestore la recibe tal cual y Path.GetDirectoryName la da sin él.
+        /// </summary>
         public static bool DbRutaBaseDatos()
         {
             List<QueryParams> laParams = new List<QueryParams> { new QueryParams("@bd", (DbComunes ?? "").Trim(), SqlDbType.NVarChar) };
             DataTable ldt = new DataTable();
             if (!SQLExecParams("SELECT TOP 1 physical_name FROM master.sys.master_files WHERE database_id = DB_ID(@bd) AND type = 0", ref ldt, laParams) || ldt.Rows.Count == 0)
                 return false;
-            _RutaBaseDatos = Convert.ToString(ldt.Rows[0][0]).Trim();
+            string lcFichero = Convert.ToString(ldt.Rows[0][0]).Trim();
+            _RutaBaseDatos = lcFichero.Substring(0, lcFichero.LastIndexOfAny(new[] { '\\', '/' }) + 1);
             return true;
         }
 
