@@ -15,7 +15,9 @@ using Sage.Reporting.Engine.Model;
 
 namespace Sage.Reporting.Engine.Integration
 {
-    public enum ExportType { Print, Pdf, Delimited, Html, Xml, Text, Xls, Xlsx }
+    // Numbered as 045's Report.ReportAction numbers the same outputs (xml, pdf, html, xls, txt,
+    // delimited, prn, xlsx): 045 casts each to the other by number.
+    public enum ExportType { Xml = 0, Pdf = 1, Html = 2, Xls = 4, Text = 5, Delimited = 8, Print = 11, Xlsx = 14 }
 
     public interface IReportingEngineSite
     {
