@@ -13,6 +13,7 @@ namespace Tests.Brinoria
     public class LineaVentaTests : IDisposable
     {
         private readonly List<string> _lstSql = new List<string>();
+        private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
 
         public LineaVentaTests()
         {
@@ -20,11 +21,14 @@ namespace Tests.Brinoria
             DB._SQLEXEC_Before += Capturar;
             new sage._50.Clases.RegisterTypesSage50().RegisterTypes();
             EW_GLOBAL.ValorEnClave_VarGlob("wo_lotesconfig", new LotesConfig());
+            // No company object is loaded here (its till settings come from the database).
+            EW_GLOBAL._Empresa = null;
         }
 
         public void Dispose()
         {
             DB._SQLEXEC_Before -= Capturar;
+            EW_GLOBAL._Empresa = _oEmpresa;
         }
 
         private void Capturar(ref string tcSql, ref bool tlOk)
