@@ -130,5 +130,13 @@ namespace Tests.brinoriadb
                 () => new MessageBoxTactilDb(),
                 () => new PanelAvisoQueryTimeout(5)));
         }
+
+        [Fact]
+        public void SQLExec_LeavesAliasBangTextInsideQuotedValues()
+        {
+            DB.SQLExec("UPDATE GESTION!ASIENTOS SET definicion = " + DB.SQLString("ver gestion!nota") + " WHERE asi = 'A1'");
+
+            Assert.Equal("UPDATE [2024AB].dbo.ASIENTOS SET definicion = 'ver gestion!nota' WHERE asi = 'A1'", Assert.Single(_lstSql));
+        }
     }
 }
