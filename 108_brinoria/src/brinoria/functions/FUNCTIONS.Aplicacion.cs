@@ -437,26 +437,31 @@ namespace brinoria.functions
 
         #region Listados, pantallas y permisos
 
-        private static DataRow _FilaListados(string tcTabla, string tcCodigo)
+        /// <summary>
+        /// Fila de la tabla de COMUNES cuya columna de pantalla es el código (null si no existe):
+        /// FORMSNET se busca por su pantalla de FoxPro (FORMVFP), LISTADOS y MANTES por PANTALLA;
+        /// los procesos y gráficas son filas de LISTADOS de su tipo (Listados._TipoListadoTabla).
+        /// </summary>
+        private static DataRow _FilaListados(string tcTabla, string tcCampo, string tcCodigo, string tcFiltro = "")
         {
-            DataTable ldt = _Consulta("SELECT * FROM " + DB.SQLDatabase("COMUNES", tcTabla) + " WHERE codigo = @codigo", "@codigo", (tcCodigo ?? "").Trim());
+            DataTable ldt = _Consulta("SELECT * FROM " + DB.SQLDatabase("COMUNES", tcTabla) + " WHERE " + tcCampo + " = @codigo" + tcFiltro, "@codigo", (tcCodigo ?? "").Trim());
             return ldt.Rows.Count > 0 ? ldt.Rows[0] : null;
         }
 
-        /// <summary>Fila del listado con ese código (null si no existe).</summary>
-        public static DataRow _GetListado(string tcCodigo) { return _FilaListados("LISTADOS", tcCodigo); }
+        /// <summary>Fila del listado con ese código de pantalla (null si no existe).</summary>
+        public static DataRow _GetListado(string tcCodigo) { return _FilaListados("LISTADOS", "PANTALLA", tcCodigo); }
 
-        /// <summary>Fila del proceso con ese código (null si no existe).</summary>
-        public static DataRow _GetProceso(string tcCodigo) { return _FilaListados("PROCESOS", tcCodigo); }
+        /// <summary>Fila del proceso (listado de tipo 2) con ese código de pantalla (null si no existe).</summary>
+        public static DataRow _GetProceso(string tcCodigo) { return _FilaListados("LISTADOS", "PANTALLA", tcCodigo, " AND tipo = " + (int)brinoria.listados.Clases.Listados._TipoListadoTabla.Proceso); }
 
-        /// <summary>Fila de la pantalla con ese código (null si no existe).</summary>
-        public static DataRow _GetFormsnet(string tcCodigo) { return _FilaListados("FORMSNET", tcCodigo); }
+        /// <summary>Fila de la pantalla .NET de esa pantalla de FoxPro (null si no existe).</summary>
+        public static DataRow _GetFormsnet(string tcCodigo) { return _FilaListados("FORMSNET", "FORMVFP", tcCodigo); }
 
-        /// <summary>Fila de la gráfica con ese código (null si no existe).</summary>
-        public static DataRow _GetGrafica(string tcCodigo) { return _FilaListados("GRAFICAS", tcCodigo); }
+        /// <summary>Fila de la gráfica (listado de tipo 3) con ese código de pantalla (null si no existe).</summary>
+        public static DataRow _GetGrafica(string tcCodigo) { return _FilaListados("LISTADOS", "PANTALLA", tcCodigo, " AND tipo = " + (int)brinoria.listados.Clases.Listados._TipoListadoTabla.Grafica); }
 
-        /// <summary>Fila del mantenimiento con ese código (null si no existe).</summary>
-        public static DataRow _GetMante(string tcCodigo) { return _FilaListados("MANTES", tcCodigo); }
+        /// <summary>Fila del mantenimiento con ese código de pantalla (null si no existe).</summary>
+        public static DataRow _GetMante(string tcCodigo) { return _FilaListados("MANTES", "PANTALLA", tcCodigo); }
 
         /// <summary>Listados del menú (del módulo dado) en la tabla. True si hay alguno.</summary>
         public static bool _GetListados(ref DataTable tdtListados, string tcModulo)
@@ -482,8 +487,7 @@ namespace brinoria.functions
         /// <summary>Nombre de una pantalla u objeto del menú por su tipo y código.</summary>
         public static string _GetNombreObjeto(string tcTipo, string tcCodigo)
         {
-            string lcTabla = (tcTipo ?? "").Trim().ToUpper() == "L" ? "LISTADOS" : (tcTipo ?? "").Trim().ToUpper() == "P" ? "PROCESOS" : "MANTES";
-            DataRow loFila = _FilaListados(lcTabla, tcCodigo);
+            DataRow loFila = (tcTipo ?? "").Trim().ToUpper() == "L" ? _GetListado(tcCodigo) : (tcTipo ?? "").Trim().ToUpper() == "P" ? _GetProceso(tcCodigo) : _GetMante(tcCodigo);
             return loFila != null && loFila.Table.Columns.Contains("nombre") ? Convert.ToString(loFila["nombre"]).Trim() : "";
         }
 
@@ -606,11 +610,16 @@ namespace brinoria.functions
             return Enum.TryParse(lcEntorno, true, out loEntorno) ? loEntorno : Enum.GetValues(typeof(eEntornos)).Cast<eEntornos>().Max();
         }
 
-        /// <summary>Entorno de los servicios web ("PRO" si no se ha configurado otro).</summary>
+        /// <summary>
+        /// Dirección de los servicios web, con la barra final, de la que cuelgan sus servicios
+        /// ("WS/"...): la etiqueta [SERVICES] del config.ini; sin ella, este equipo.
+        /// </summary>
         public static string _GetEntornoServices()
         {
-            string lcEntorno = LeerConfigIni("[ENTORNO_SERVICES]").Trim().ToUpper();
-            return lcEntorno.Length > 0 ? lcEntorno : "PRO";
+            string lcUrl = LeerConfigIni("[SERVICES]").Trim();
+            if (lcUrl.Length == 0)
+                lcUrl = "http://127.0.0.1/";
+            return lcUrl.EndsWith("/") ? lcUrl : lcUrl + "/";
         }
 
         #endregion Opciones de empresa

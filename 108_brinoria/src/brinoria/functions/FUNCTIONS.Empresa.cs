@@ -286,13 +286,12 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// True si el mes de la fecha está cerrado en la empresa activa (tabla MESES).
+        /// True si el mes de la fecha está cerrado en la empresa activa (lo comprueba
+        /// MesesCerrados, que guarda los meses por su número de mes, NUMMES).
         /// </summary>
         public static bool _Comprovar_Mes_Cerrado(DateTime tdFecha)
         {
-            return Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + DB.SQLDatabase("GESTION", "MESES") +
-                                          " WHERE empresa = @empresa AND codigo = @mes AND cerrado = 1",
-                                          "@empresa", _Var("wc_empresa"), "@mes", tdFecha.Month) ?? 0) > 0;
+            return brinoria.contabilidad.MesesCerrados._ComprobarMesCerrado(tdFecha);
         }
 
         /// <summary>
@@ -332,13 +331,17 @@ namespace brinoria.functions
 
         /// <summary>
         /// True si el IVA del periodo de la fecha ya está liquidado en la empresa (la activa si no
-        /// se indica ninguna).
+        /// se indica ninguna): en ejercicio partido la marca está en COMUNES.DATA_IV2; si no, en
+        /// GESTION.LLIS_PER, con las fechas del periodo en DATA_IVA (como LiquidacionIva).
         /// </summary>
         public static bool _Liquidado(DateTime tdFecha, string tcEmpresa = "")
         {
             string lcEmpresa = string.IsNullOrWhiteSpace(tcEmpresa) ? _Var("wc_empresa") : tcEmpresa.Trim();
-            return Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + DB.SQLDatabase("COMUNES", "DATA_IV2") +
-                                          " WHERE empresa = @empresa AND liquidado = 1 AND reper >= @fecha AND YEAR(reper) = @any",
+            bool llParti = _VarBool("wl_Parti");
+            string lcPeriodos = llParti ? DB.SQLDatabase("COMUNES", "DATA_IV2") + " d"
+                : DB.SQLDatabase("GESTION", "DATA_IVA") + " d INNER JOIN " + DB.SQLDatabase("GESTION", "LLIS_PER") + " p ON p.empresa = d.empresa AND p.periodo = d.periodo";
+            return Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + lcPeriodos +
+                                          " WHERE d.empresa = @empresa AND " + (llParti ? "d" : "p") + ".liquidado = 1 AND d.reper >= @fecha AND YEAR(d.reper) = @any",
                                           "@empresa", lcEmpresa, "@fecha", tdFecha.Date, "@any", tdFecha.Year) ?? 0) > 0;
         }
 

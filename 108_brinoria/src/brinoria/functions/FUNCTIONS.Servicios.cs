@@ -148,24 +148,32 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Crea (o reemplaza) una tarea programada de Windows que ejecuta el programa con sus
-        /// argumentos: semanal en los días marcados (lunes a domingo) a la hora y minuto dados, o
-        /// diaria si no se marca ninguno. True si se ha creado.
+        /// Crea (o reemplaza) una tarea programada de Windows, como la pide
+        /// Usuario._CrearTareaAutomaticaCustomService: tcComando es el ejecutable seguido de sus
+        /// argumentos ("...\\sage50.exe/USUARIO|CLAVE|PANTALLA|..."); mensual en los meses y días del
+        /// mes dados, semanal en los días marcados (lunes a domingo) o diaria, a la hora "HH:MM";
+        /// como servicio de red, como SYSTEM o como el usuario dado; tnIntervalo (segundos) la
+        /// repite. Windows no guarda aquí la descripción. True si se ha creado.
         /// </summary>
-        public static bool _CrearTarea(string tcTarea, string tcPrograma, string tcArgumentos, List<int> toHoras, List<int> toMinutos, List<bool> toDias, string tcUsuario, string tcPassword, bool tlMaximosPrivilegios, bool tlReemplazar, int tnMinutosRepeticion)
+        public static bool _CrearTarea(string tcTarea, string tcDescripcion, string tcComando, List<int> toMeses, List<int> toDiasMes, List<bool> toDiasSemana, string tcHorasMinutos, string tcUsuario, bool tlNetworkService, bool tlSystemUser, int tnIntervalo)
         {
-            if (tlReemplazar)
-                _BorrarTarea(tcTarea);
+            int lnFinExe = (tcComando ?? "").IndexOf(".exe", StringComparison.OrdinalIgnoreCase) + 4;
+            string lcPrograma = lnFinExe > 3 ? tcComando.Substring(0, lnFinExe) : tcComando ?? "";
+            string lcArgumentos = lnFinExe > 3 ? tcComando.Substring(lnFinExe).Trim() : "";
+            string[] laMeses = { "JAN", "FEB", "MAR", "APR", "MAY", "JUN", "JUL", "AUG", "SEP", "OCT", "NOV", "DEC" };
             string[] laDias = { "MON", "TUE", "WED", "THU", "FRI", "SAT", "SUN" };
-            List<string> loDias = (toDias ?? new List<bool>()).Select((d, i) => d && i < 7 ? laDias[i] : null).Where(d => d != null).ToList();
-            int lnHora = toHoras != null && toHoras.Count > 0 ? toHoras[0] : 0;
-            int lnMinuto = toMinutos != null && toMinutos.Count > 0 ? toMinutos[0] : 0;
-            string lcArgs = "/Create /TN \"" + tcTarea + "\" /TR \"\\\"" + tcPrograma + "\\\" " + (tcArgumentos ?? "").Replace("\"", "\\\"") + "\"" +
-                            (loDias.Count > 0 ? " /SC WEEKLY /D " + string.Join(",", loDias) : " /SC DAILY") +
+            List<string> loDias = (toDiasSemana ?? new List<bool>()).Select((d, i) => d && i < 7 ? laDias[i] : null).Where(d => d != null).ToList();
+            string lcFrecuencia = toMeses != null && toMeses.Count > 0 ? " /SC MONTHLY /M " + string.Join(",", toMeses.Select(m => laMeses[m - 1])) + (toDiasMes != null && toDiasMes.Count > 0 ? " /D " + string.Join(",", toDiasMes) : "")
+                                : loDias.Count > 0 ? " /SC WEEKLY /D " + string.Join(",", loDias) : " /SC DAILY";
+            string[] laHora = (tcHorasMinutos ?? "").Split(':');
+            int lnHora, lnMinuto;
+            int.TryParse(laHora[0], out lnHora);
+            int.TryParse(laHora.Length > 1 ? laHora[1] : "", out lnMinuto);
+            string lcUsuario = tlNetworkService ? "NT AUTHORITY\\NETWORKSERVICE" : tlSystemUser ? "SYSTEM" : tcUsuario;
+            string lcArgs = "/Create /TN \"" + tcTarea + "\" /TR \"\\\"" + lcPrograma + "\\\" " + lcArgumentos.Replace("\"", "\\\"") + "\"" + lcFrecuencia +
                             " /ST " + lnHora.ToString("00") + ":" + lnMinuto.ToString("00") +
-                            (tnMinutosRepeticion > 0 ? " /RI " + tnMinutosRepeticion : "") +
-                            (tlMaximosPrivilegios ? " /RL HIGHEST" : "") +
-                            (string.IsNullOrWhiteSpace(tcUsuario) ? "" : " /RU \"" + tcUsuario + "\"" + (string.IsNullOrEmpty(tcPassword) ? "" : " /RP \"" + tcPassword + "\"")) + " /F";
+                            (tnIntervalo > 0 ? " /RI " + Math.Max(1, tnIntervalo / 60) : "") +
+                            (string.IsNullOrWhiteSpace(lcUsuario) ? "" : " /RU \"" + lcUsuario + "\"") + " /F";
             int lnSalida;
             _Schtasks(lcArgs, out lnSalida);
             return lnSalida == 0;
@@ -456,10 +464,14 @@ namespace brinoria.functions
                 _MessageBox(lcMensaje, "Equipos no compatibles", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
-        /// <summary>Añade una notificación si la copia de seguridad programada no está activada.</summary>
+        /// <summary>
+        /// Añade una notificación si no hay copia de seguridad programada del grupo, ni la suya ni
+        /// la de todos los grupos de su grupo principal (con los nombres que les da GrupoEmpresa).
+        /// </summary>
         public static void _ComprobarNotificacionCopiaProgramada()
         {
-            if (!_ExisteTarea("Sage50_CopiaSeguridad_" + _Grupo_Actual()))
+            if (!_ExisteTarea("Copia de seguridad programada para el Grupo de Empresas " + _Grupo_Actual()) &&
+                !_ExisteTarea("Copia de seguridad programada para Todos los Grupos de Empresas del grupo principal " + GrupoempTools._Obtener_CodGrupoPripal(_Grupo_Actual()).Trim()))
                 _NotificacionOnBoarding("Cfg. Copias programadas", "Copias de seguridad no activadas", "No tiene programada ninguna copia de seguridad automática del grupo " + _Grupo_Actual() + ".", "", "brinoria.objetos", "Notificador", "warning", false);
         }
 
@@ -526,32 +538,74 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Envía un correo directamente por SMTP con la configuración dada y guarda el registro del
-        /// envío. El error queda en tcError.
+        /// Envía un correo directamente con la cuenta de la configuración dada (las claves de
+        /// SendMail: email, nombremail, smtp, puertosmtp, usuariosmtp, passwordsmtp, ssl, firma,
+        /// rutafirma, tipoconexion, almacentokens) o, sin ella, con la del usuario tcUsuario (el
+        /// activo si no se indica): por SMTP o, según el tipo de conexión de la cuenta, por
+        /// Microsoft (1) o Google (2) con SendMailOAuth2, con las credenciales que guardó su
+        /// configuración (EmailConfig). Guarda el registro del envío; el error queda en tcError.
         /// </summary>
         public static bool _Send_Direct_Email(List<string> toDestinos, string tcAsunto, string tcCuerpo, ref string tcError, brinoria.usuario.DataAccess.IUsuarioDA toUsuarioDA, brinoria.functions.DataAccess.Interfaces.IFunctionsDA toFunctionsDA,
                                               List<string> toAdjuntos, string tcCliente, string tcProveedor, string tcResumen, List<string> toCopias, Dictionary<string, object> toConfig, string tcUsuario, List<string> toCopiasOcultas)
         {
             try
             {
-                Func<string, string> loCfg = k => toConfig != null && toConfig.ContainsKey(k) ? Convert.ToString(toConfig[k]) : "";
-                using (System.Net.Mail.MailMessage loMensaje = new System.Net.Mail.MailMessage())
-                using (System.Net.Mail.SmtpClient loSmtp = new System.Net.Mail.SmtpClient(loCfg("servidor")))
+                Dictionary<string, object> loConfig = toConfig;
+                if (loConfig == null)
                 {
-                    loMensaje.From = new System.Net.Mail.MailAddress(loCfg("email"));
-                    foreach (string lcDestino in toDestinos ?? new List<string>()) loMensaje.To.Add(lcDestino);
-                    foreach (string lcCopia in toCopias ?? new List<string>()) loMensaje.CC.Add(lcCopia);
-                    foreach (string lcOculta in toCopiasOcultas ?? new List<string>()) loMensaje.Bcc.Add(lcOculta);
-                    foreach (string lcAdjunto in (toAdjuntos ?? new List<string>()).Where(File.Exists)) loMensaje.Attachments.Add(new System.Net.Mail.Attachment(lcAdjunto));
-                    loMensaje.Subject = tcAsunto ?? "";
-                    loMensaje.Body = tcCuerpo ?? "";
-                    loMensaje.IsBodyHtml = true;
-                    int lnPuerto;
-                    if (int.TryParse(loCfg("puerto"), out lnPuerto)) loSmtp.Port = lnPuerto;
-                    loSmtp.EnableSsl = loCfg("ssl").Trim().ToLower() == "true";
-                    if (loCfg("usuario").Length > 0)
-                        loSmtp.Credentials = new System.Net.NetworkCredential(loCfg("usuario"), loCfg("password"));
-                    loSmtp.Send(loMensaje);
+                    brinoria.usuario.Usuario loUsuario = string.IsNullOrWhiteSpace(tcUsuario) ? brinoria.usuario.Usuario._This : new brinoria.usuario.Usuario(tcUsuario.Trim(), toUsuarioDA ?? new brinoria.usuario.DataAccess.UsuarioDA());
+                    loConfig = new Dictionary<string, object>
+                    {
+                        { "email", loUsuario._Mail }, { "nombremail", loUsuario._NombreMail }, { "smtp", loUsuario._Smtp }, { "usuariosmtp", loUsuario._UserMail },
+                        { "passwordsmtp", loUsuario._ClaveMail }, { "puertosmtp", loUsuario._SmtpPort }, { "ssl", loUsuario._CifradoSSL }, { "firma", loUsuario._Firma },
+                        { "rutafirma", Path.Combine(_Var("wc_iniservidor"), "email", loUsuario._Codigo.Trim()) }, { "tipoconexion", loUsuario._TipoConexion }, { "almacentokens", "Usuario_" + loUsuario._Codigo.Trim() }
+                    };
+                }
+                Func<string, string> loCfg = k => loConfig.ContainsKey(k) ? Convert.ToString(loConfig[k]).Trim() : "";
+                string lcCuerpo = tcCuerpo ?? "";
+                if (loCfg("firma").Length > 0 && File.Exists(Path.Combine(loCfg("rutafirma"), loCfg("firma"))))
+                    lcCuerpo += "<BR><BR>" + File.ReadAllText(Path.Combine(loCfg("rutafirma"), loCfg("firma")), System.Text.Encoding.GetEncoding("iso-8859-1"));
+                int lnTipoConexion;
+                int.TryParse(loCfg("tipoconexion"), out lnTipoConexion);
+                if (lnTipoConexion == 1 || lnTipoConexion == 2)
+                {
+                    brinoria.ewbase.Clases.SendMailOAuth2 loOAuth2 = lnTipoConexion == 1 ? (brinoria.ewbase.Clases.SendMailOAuth2)new brinoria.ewbase.Clases.SendMailOAuth2Microsoft() : new brinoria.ewbase.Clases.SendMailOAuth2Google();
+                    loOAuth2.Opcion = loCfg("almacentokens");
+                    loOAuth2._PersistenciaCredenciales = loOAuth2.Opcion == "CopiaSeg" ? brinoria.ewbase.Clases.SendMailOAuth2.PersistanceCredentials.FicheroIni : brinoria.ewbase.Clases.SendMailOAuth2.PersistanceCredentials.BBDD;
+                    loOAuth2.From = Tuple.Create(loCfg("email"), loCfg("nombremail"), System.Text.Encoding.UTF8);
+                    loOAuth2.To = toDestinos;
+                    loOAuth2.Cc = toCopias;
+                    loOAuth2.Bcc = toCopiasOcultas;
+                    loOAuth2.Attachments = (toAdjuntos ?? new List<string>()).Where(File.Exists).ToList();
+                    loOAuth2.Subject = tcAsunto ?? "";
+                    loOAuth2.Body = lcCuerpo;
+                    loOAuth2.IsBodyHtml = true;
+                    if (!loOAuth2.Enviar())
+                    {
+                        tcError = loOAuth2._ErrorMessage;
+                        return false;
+                    }
+                }
+                else
+                {
+                    using (System.Net.Mail.MailMessage loMensaje = new System.Net.Mail.MailMessage())
+                    using (System.Net.Mail.SmtpClient loSmtp = new System.Net.Mail.SmtpClient(loCfg("smtp")))
+                    {
+                        loMensaje.From = new System.Net.Mail.MailAddress(loCfg("email"), loCfg("nombremail"));
+                        foreach (string lcDestino in toDestinos ?? new List<string>()) loMensaje.To.Add(lcDestino);
+                        foreach (string lcCopia in toCopias ?? new List<string>()) loMensaje.CC.Add(lcCopia);
+                        foreach (string lcOculta in toCopiasOcultas ?? new List<string>()) loMensaje.Bcc.Add(lcOculta);
+                        foreach (string lcAdjunto in (toAdjuntos ?? new List<string>()).Where(File.Exists)) loMensaje.Attachments.Add(new System.Net.Mail.Attachment(lcAdjunto));
+                        loMensaje.Subject = tcAsunto ?? "";
+                        loMensaje.Body = lcCuerpo;
+                        loMensaje.IsBodyHtml = true;
+                        int lnPuerto;
+                        if (int.TryParse(loCfg("puertosmtp"), out lnPuerto)) loSmtp.Port = lnPuerto;
+                        loSmtp.EnableSsl = loCfg("ssl").ToLower() == "true";
+                        if (loCfg("usuariosmtp").Length > 0)
+                            loSmtp.Credentials = new System.Net.NetworkCredential(loCfg("usuariosmtp"), loCfg("passwordsmtp"));
+                        loSmtp.Send(loMensaje);
+                    }
                 }
                 (toFunctionsDA ?? new brinoria.functions.DataAccess.Clases.FunctionsDA()).GuardarLogEnvioEmail(tcUsuario, loCfg("email"), string.Join(";", toDestinos ?? new List<string>()), tcAsunto, _Var("wc_empresa"), tcCliente, tcProveedor, tcResumen, toAdjuntos);
                 return true;
@@ -582,18 +636,22 @@ namespace brinoria.functions
 
         #region Datos generales
 
-        /// <summary>Territorios del suministro inmediato de información (código y nombre).</summary>
+        /// <summary>
+        /// Territorios del suministro inmediato de información, numerados como el territorio de la
+        /// empresa (_SIITerri) y TipoTerritorio: 0 territorio común a 5 Canarias, con la sigla de su
+        /// hacienda (las de ewComboTerritoriosSII) y su estado (1, en uso); ningún fichero lee el
+        /// artículo, que queda vacío.
+        /// </summary>
         public static DataTable _GetTerritoriosSII()
         {
             DataTable ldt = new DataTable();
             ldt.Columns.Add("codigo", typeof(int));
             ldt.Columns.Add("nombre", typeof(string));
-            ldt.Rows.Add(1, "AEAT");
-            ldt.Rows.Add(2, "Álava");
-            ldt.Rows.Add(3, "Guipúzcoa");
-            ldt.Rows.Add(4, "Vizcaya");
-            ldt.Rows.Add(5, "Navarra");
-            ldt.Rows.Add(6, "Canarias");
+            ldt.Columns.Add("articulo", typeof(string));
+            ldt.Columns.Add("estado", typeof(int));
+            ldt.Columns.Add("sigla", typeof(string));
+            for (int i = (int)brinoria.contabilidad.TipoTerritorio.TerritorioComun; i <= (int)brinoria.contabilidad.TipoTerritorio.Canarias; i++)
+                ldt.Rows.Add(i, _GetEnumDescription((brinoria.contabilidad.TipoTerritorio)i), "", 1, brinoria.objetos.ewComboTerritoriosSII._aSiglas[i]);
             return ldt;
         }
 
@@ -643,10 +701,10 @@ namespace brinoria.functions
 
         #region Cambios de empresa, ejercicio y grupo
 
-        /// <summary>Asistente de configuración de una empresa nueva.</summary>
+        /// <summary>Asistente de configuración de la empresa (frmEmpresaAsistente).</summary>
         public static void _AsistenteEmpresa(brinoria.empresa.Empresa toEmpresa)
         {
-            _Ejecutar_Formulario("brinoria.ewbase.Forms.frmAsistenteEmpresa", toEmpresa == null ? null : new[] { Convert.ToString(toEmpresa._Codigo) }, true, false);
+            new brinoria.ewbase.Forms.frmEmpresaAsistente(toEmpresa)._ShowDialog();
         }
 
         /// <summary>
@@ -666,18 +724,16 @@ namespace brinoria.functions
             return llOk;
         }
 
-        /// <summary>Elige otra empresa de trabajo.</summary>
+        /// <summary>
+        /// Elige otra empresa de trabajo en la pantalla de selección de empresa (SEL_EMP), que
+        /// comprueba el acceso del usuario y cambia con Usuario._Cambiar_Empresa (EW_GLOBAL._Empresa,
+        /// diccionarios, config.ini, complementos). Sin otra empresa, la pantalla avisa y se cierra.
+        /// </summary>
         public static void CambioEmpresa()
         {
-            DataTable ldt = _Consulta("SELECT codigo, nombre FROM " + DB.SQLDatabase("GESTION", "EMPRESA") + " ORDER BY codigo");
-            string lcEmpresa = _Elegir("Cambiar de empresa", ldt, _Var("wc_empresa"));
-            if (!string.IsNullOrEmpty(lcEmpresa) && lcEmpresa != _Var("wc_empresa"))
-            {
-                EW_GLOBAL._SetVariable("wc_empresa", lcEmpresa);
-                _GuardarConfigIni("[EMPRESA]", lcEmpresa);
-                brinoria.functions.Clases.DiccionariosLoader.DiccionariosLoader.CargarDiccionarios(lcEmpresa);
-                PostProcesosCambioGrupoEmpresaEjercicio();
-            }
+            brinoria.usuario.Forms.frmAccesoEmpresa loForm = new brinoria.usuario.Forms.frmAccesoEmpresa(brinoria.usuario.Usuario._This);
+            if (!loForm.IsDisposed)
+                loForm._ShowDialog();
         }
 
         /// <summary>Elige otro ejercicio de trabajo.</summary>
@@ -693,22 +749,15 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Elige otro grupo de empresas. Con tlInicio (al iniciar sesión) sólo se pregunta si hay
-        /// más de un grupo.
+        /// Elige otro grupo de empresas en su pantalla de selección (SEL_GRUPOSEMP, la de
+        /// GrupoEmpresaSel), que comprueba el usuario y su acceso y cambia con
+        /// GrupoEmpresaSel._CambiarGrupo (reconexión, globales, complementos, empresa activa). Desde
+        /// la pantalla de inicio de sesión (tlInicio) se llama igual: ésta pone antes el usuario
+        /// SUPERVISOR para que se listen todos los grupos.
         /// </summary>
         public static void CambioGrupoEmpresa(bool tlInicio = false)
         {
-            DataTable ldt = _Consulta("SELECT codigo, nombre FROM " + DB.SQLDatabase("ZALLAVIASYS", "GRUPOSEMP") + " ORDER BY codigo");
-            if (tlInicio && ldt.Rows.Count <= 1)
-                return;
-            string lcGrupo = _Elegir("Cambiar de grupo de empresas", ldt, _Grupo_Actual());
-            if (!string.IsNullOrEmpty(lcGrupo) && lcGrupo != _Grupo_Actual())
-            {
-                _GuardarConfigIni("[GRUPO_ACTUAL]", lcGrupo);
-                _GuardarConfigIni("[COMUNES]", "COMU" + lcGrupo);
-                EW_GLOBAL._SetVariable("wc_grupo", lcGrupo);
-                PostProcesosCambioGrupoEmpresaEjercicio();
-            }
+            new brinoria.usuario.GrupoEmpresaSel()._MostrarFormulario();
         }
 
         /// <summary>Tras cambiar de grupo, empresa o ejercicio: recarga diccionarios y avisa a los complementos.</summary>

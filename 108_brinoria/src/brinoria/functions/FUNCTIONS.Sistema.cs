@@ -935,33 +935,45 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Abre un formulario por el nombre de su clase con los argumentos de texto dados (si tiene
-        /// un constructor así). Modal si se pide. Devuelve 1 si se ha abierto, 0 si no.
+        /// Abre la pantalla .NET que FORMSNET da al código de pantalla (columna FORMVFP), como la
+        /// piden al iniciar un acceso directo o una tarea programada (frmPrincipal.After_Login), y
+        /// como EjecutarFormularioCommand lo hace con la FORMSNET de cada módulo, que es donde se
+        /// busca si el grupo no la tiene: _Init con los parámetros salvo que el primero sea
+        /// AUTOMATICO o ACCESODIRECTO, los del acceso directo (_InitAccesoDirecto), y modal sólo un
+        /// acceso directo que no es tarea programada. Los miembros de FUNCTIONS que nombran la
+        /// clase (sin fila en FORMSNET) la abren igual. Devuelve 1 si se ha abierto, 0 si no.
         /// </summary>
-        public static int _Ejecutar_Formulario(string tcClase, string[] taArgumentos, bool tlModal, bool tlMostrarMensaje)
+        public static int _Ejecutar_Formulario(string tcPantalla, object[] taParametros, bool tlAccesoDirecto, bool tlTareaProgramada)
         {
-            Type loTipo = _GetType(tcClase, tlMostrarMensaje);
-            if (loTipo == null || !typeof(System.Windows.Forms.Form).IsAssignableFrom(loTipo))
-                return 0;
-            object[] laArgumentos = taArgumentos == null || taArgumentos.Length == 0 ? null : taArgumentos.Cast<object>().ToArray();
-            System.Windows.Forms.Form loForm;
-            try
+            System.Data.DataRow loFila = _GetFormsnet(tcPantalla);
+            Type loTipo = _GetType(loFila == null ? tcPantalla : Convert.ToString(loFila["FORMNET"]).Trim(), false);
+            if (loTipo == null)
+                return CallaBex.S50.Addons.AddonsController.Instance.Commands.EjecutarFormulario(tcPantalla, r => !string.IsNullOrWhiteSpace(Convert.ToString(r["formnet"])),
+                                                                                                (f, p) => f._InitAccesoDirecto(p), taParametros, tlAccesoDirecto, tlTareaProgramada);
+            dynamic loForm = Activator.CreateInstance(loTipo);
+            bool llMostrar = true;
+            if (taParametros != null && taParametros.Length > 0)
             {
-                loForm = (System.Windows.Forms.Form)(laArgumentos == null ? Activator.CreateInstance(loTipo) : Activator.CreateInstance(loTipo, laArgumentos));
+                string lcPrimero = Convert.ToString(taParametros[0]).Trim().ToUpper();
+                if (loTipo.GetMethod("_Init") != null && lcPrimero != "AUTOMATICO" && lcPrimero != "ACCESODIRECTO")
+                    llMostrar = loForm._Init(taParametros);
+                (loForm as brinoria.interficies.IFormBase)?._InitAccesoDirecto(taParametros);
             }
-            catch (MissingMethodException)
-            {
-                loForm = (System.Windows.Forms.Form)Activator.CreateInstance(loTipo);
-            }
-            if (tlModal)
-                loForm.ShowDialog();
+            if (!llMostrar)
+                ((System.Windows.Forms.Form)loForm).Close();
+            else if (!(loForm is brinoria.interficies.IFormBase))
+                loForm._ShowDialog();
+            else if (tlAccesoDirecto && !tlTareaProgramada)
+                ((System.Windows.Forms.Form)loForm).ShowDialog();
             else
-                loForm.Show();
+                ((System.Windows.Forms.Form)loForm).Show();
             return 1;
         }
 
         /// <summary>
-        /// Crea un objeto de la clase indicada (un formulario se muestra). True si se ha podido.
+        /// Crea un objeto de la clase indicada y hace con él lo que el programa: un botón se pulsa
+        /// (p.ej. btTPV_Arqueo abre el arqueo), una clase con _Show se muestra así (p.ej.
+        /// AsientoApertura) y un formulario se muestra. True si se ha podido.
         /// </summary>
         public static bool _Ejecutar_Clase(string tcClase, bool tlMostrarMensaje = true)
         {
@@ -969,7 +981,13 @@ namespace brinoria.functions
             if (loTipo == null)
                 return false;
             object loObjeto = Activator.CreateInstance(loTipo);
-            (loObjeto as System.Windows.Forms.Form)?.Show();
+            MethodInfo loShow = loTipo.GetMethod("_Show", Type.EmptyTypes);
+            if (loObjeto is System.Windows.Forms.Button)
+                ((System.Windows.Forms.Button)loObjeto).PerformClick();
+            else if (loShow != null)
+                loShow.Invoke(loObjeto, null);
+            else
+                (loObjeto as System.Windows.Forms.Form)?.Show();
             return true;
         }
 

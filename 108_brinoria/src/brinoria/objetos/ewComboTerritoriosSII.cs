@@ -16,7 +16,7 @@ namespace brinoria.objetos
         /// <summary>
         /// Acronym of each territory's tax agency, by territory number.
         /// </summary>
-        private static readonly string[] _aSiglas = { "AEAT", "DFA", "DFG", "DFB", "HTN", "ATC" };
+        internal static readonly string[] _aSiglas = { "AEAT", "DFA", "DFG", "DFB", "HTN", "ATC" };
 
         /// <summary>
         /// Fills the combo with the territories (codigo, nombre).
