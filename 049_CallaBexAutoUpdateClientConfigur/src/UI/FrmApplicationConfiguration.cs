@@ -229,14 +229,6 @@ namespace CallaBex.AutoUpdateClient.Configuration.UI
                 btnInstall.Enabled = false;
             }
 
-            cboUpdateModeForCheckUpdates.SelectedItem = updateModeForCheckUpdates;
-            cboUpdateModeForDownloadUpdates.SelectedItem = updateModeForDownloadUpdates;
-            cboUpdateModeForInstallUpdates.SelectedItem = updateModeForInstallUpdates;
-
-            cboAtTimeOfDayForCheckUpdates.SelectedItem = atTimeOfDayForCheckUpdates;
-            cboAtTimeOfDayForDownloadUpdates.SelectedItem = atTimeOfDayForDownloadUpdates;
-            cboAtTimeOfDayForInstallUpdates.SelectedItem = atTimeOfDayForInstallUpdates;
-
             chkUserWarning.Checked = chkUserWarning.Checked;
 
             // Focus goes to a read-only field with no selection, so no editable control starts
