@@ -47,20 +47,35 @@ namespace Tests.CallaBexS50WizardBase
         [Fact]
         public void FinalizarOnTheLastPageEndsTheWizardWithItsResult()
         {
-            using (var asistente = new Asistente())
-            using (var espera = new Timer { Interval = 10000 })
+            // Run as the programs run it, with its own message loop, on a thread that must end. Mono keeps one
+            // WindowsFormsSynchronizationContext for the whole process, bound to the first thread that made a
+            // control (another test's), so the wizard's worker reports back through a context of this thread's own.
+            DialogResult resultado = DialogResult.None;
+            System.Exception error = null;
+            var hilo = new System.Threading.Thread(() =>
             {
-                asistente._ListaPaginas.Add(Pagina("uno"));
-                asistente._ListaPaginas.Add(Pagina("dos"));
-                bool terminado = true;
-                espera.Tick += (s, e) => { terminado = false; espera.Stop(); Application.Exit(); };
-                // Siguiente and Finalizar clicked as the wizard shows, run as the programs run it.
-                asistente.Shown += (s, e) => { espera.Start(); asistente._ClickBotones("siguiente"); asistente._ClickBotones("siguiente"); };
-                Application.Run(asistente);
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Threading.SynchronizationContext());
+                try
+                {
+                    using (var asistente = new Asistente())
+                    {
+                        asistente._ListaPaginas.Add(Pagina("uno"));
+                        asistente._ListaPaginas.Add(Pagina("dos"));
+                        // Siguiente and Finalizar clicked as the wizard shows.
+                        asistente.Shown += (s, e) => { asistente._ClickBotones("siguiente"); asistente._ClickBotones("siguiente"); };
+                        Application.Run(asistente);
+                        resultado = asistente.DialogResult;
+                    }
+                }
+                catch (System.Exception ex) { error = ex; }
+                finally { WindowsFormsSynchronizationContext.AutoInstall = true; }
+            }) { IsBackground = true };
+            hilo.Start();
 
-                Assert.True(terminado, "Finalizar did not end the wizard");
-                Assert.Equal(DialogResult.OK, asistente.DialogResult);
-            }
+            Assert.True(hilo.Join(30000), "Finalizar did not end the wizard");
+            Assert.Null(error);
+            Assert.Equal(DialogResult.OK, resultado);
         }
 
         [Fact]
