@@ -98,13 +98,14 @@ namespace velnetor.Forms
 
         #region Inicializacion y Cierre
         // CONSTRUCTORES
-        // The controls come from FormBaseDocumento, whose constructor builds them.
         public FormDocumentStock()
         {
+            InitializeComponent();
             _SetNombreColumnas();
         }
         public FormDocumentStock(object toDocumento)
         {
+            InitializeComponent();
             _SetNombreColumnas();
         }
         protected override void OnShown(EventArgs e)
