@@ -27,7 +27,7 @@ namespace brinoria.cliente
         {
             switch (_TipoFormBusqueda)
             {
-                case brinoria.docscompra.TipoBusquedaPrevisiones.Busqueda:
+                case brinoria.docscompra.TipoBusquedaPrevisiones.BusquedaNormal:
                 case brinoria.docscompra.TipoBusquedaPrevisiones.Remesas:
                 case brinoria.docscompra.TipoBusquedaPrevisiones.Pagares:
                 case brinoria.docscompra.TipoBusquedaPrevisiones.Asientos:

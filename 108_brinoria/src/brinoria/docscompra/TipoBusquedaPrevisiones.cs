@@ -20,5 +20,8 @@ namespace brinoria.docscompra
         VisualizarRecibo,
         AplazarPrevision,
         ConsolidacionManualEfectosRecibidos,
+        // Added from the caller (frmPrevisionCobro.BtDocAceptar1_Click): the plain search that only
+        // records the checked forecasts, apart from the default mode, which collects them.
+        BusquedaNormal,
     }
 }
