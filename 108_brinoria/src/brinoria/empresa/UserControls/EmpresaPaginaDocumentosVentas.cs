@@ -716,14 +716,14 @@ namespace brinoria.empresa.UserControls
             txtSerieFacturaDirecta.DataBindings.Add("_Codigo", _oEmpresa, "_LetraFacturaDirecta", true);
             txtSerieRectificativa.DataBindings.Add("_Codigo", _oEmpresa, "_LetraRect", true);
             spDiasEntrega.DataBindings.Add("Value", _oEmpresa, "_DiasEntrega", true);
-            spImpMaxLin.DataBindings.Add("Value", _oEmpresa, "_ImporteMaximoLinea", true);
+            spImpMaxLin.DataBindings.Add("Value", _oEmpresa._ConfigTPV, "_ImporteMaximoLinea", true);
             spRecargo.DataBindings.Add("Value", _oEmpresa, "_RecargoCaja", true);
             configuracionTarifasAutomaticas._TarifaAutomatica.DataBindings.Add("_Codigo", _oEmpresa, "_TCP", true);
             configuracionTarifasAutomaticas._Margen.DataBindings.Add("Text", _oEmpresa, "_MargenTCP", true);
 
-            chParaCant.DataBindings.Add("Checked", _oEmpresa, "_PararEnCantidad", true);
-            chParaPrecio.DataBindings.Add("Checked", _oEmpresa, "_PararEnPrecio", true);
-            chParaDescuen.DataBindings.Add("Checked", _oEmpresa, "_PararEnDescuento", true);
+            chParaCant.DataBindings.Add("Checked", _oEmpresa._ConfigTPV, "_PararEnCantidad", true);
+            chParaPrecio.DataBindings.Add("Checked", _oEmpresa._ConfigTPV, "_PararEnPrecio", true);
+            chParaDescuen.DataBindings.Add("Checked", _oEmpresa._ConfigTPV, "_PararEnDescuento", true);
             chPrecios.DataBindings.Add("Checked", _oEmpresa, "_FlagsPrecios", true);
             chAlbaranesCerradosVentas.DataBindings.Add("Checked", _oEmpresa, "_AlbaranesCerradosVentas", true);
             chTraspasarPortes.DataBindings.Add("Checked", _oEmpresa, "_TraspasarPortes", true);
