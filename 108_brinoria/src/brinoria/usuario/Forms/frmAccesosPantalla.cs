@@ -5,6 +5,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using brinoria.formul;
 using brinoria.formul.Forms;
@@ -27,8 +28,10 @@ namespace brinoria.usuario.Forms
             _cPantalla = (tcPantalla ?? string.Empty).Trim();
             ewlblPantalla.Text = tcDescripcion;
 
-            colAcceso.DataSource = Enum.GetValues(typeof(_TiposAccesosPantalla)).Cast<_TiposAccesosPantalla>()
-                .Select(t => new { Valor = (int)t, Nombre = t.ToString() }).ToList();
+            // Each level once, under the name the enum declares it by first (the names of another
+            // version that follow it share those values).
+            colAcceso.DataSource = typeof(_TiposAccesosPantalla).GetFields(BindingFlags.Public | BindingFlags.Static)
+                .GroupBy(f => (int)f.GetValue(null)).Select(g => new { Valor = g.Key, Nombre = g.First().Name }).ToList();
             colAcceso.ValueMember = "Valor";
             colAcceso.DisplayMember = "Nombre";
 
