@@ -370,20 +370,53 @@ namespace brinoria.db
             return _ExecEjer(tcSql, ref dtTabla, tcEjercicios, toParams);
         }
 
+        /// <summary>
+        /// Cada fila lleva el ejercicio del que viene en la columna EJERCICIO, que los llamadores
+        /// leen, juntan y ordenan (también en el ORDER BY de la propia sentencia).
+        /// </summary>
         private static bool _ExecEjer(string tcSql, ref DataTable dtTabla, string[] tcEjercicios, List<QueryParams> toParams)
         {
             bool llOk = true;
             dtTabla = dtTabla ?? new DataTable();
             dtTabla.Reset();
-            foreach (string lcSql in _SqlPorEjercicio(tcSql, tcEjercicios))
-            {
-                DataTable ldt = new DataTable();
-                bool llParte = toParams == null ? SQLExec(lcSql, ref ldt) : SQLExecParams(lcSql, ref ldt, toParams);
-                if (llParte)
-                    dtTabla.Merge(ldt, false, MissingSchemaAction.Add);
-                llOk = llOk && llParte;
-            }
+            string lcSqlEjercicio = _SqlConEjercicio(tcSql);
+            foreach (string lcEjercicio in tcEjercicios ?? new string[0])
+                foreach (string lcSql in _SqlPorEjercicio(lcSqlEjercicio, new[] { lcEjercicio }))
+                {
+                    DataTable ldt = new DataTable();
+                    List<QueryParams> laParams = new List<QueryParams>(toParams ?? new List<QueryParams>());
+                    laParams.Add(new QueryParams(_cParamEjercicio, lcEjercicio.Trim(), SqlDbType.VarChar));
+                    bool llParte = SQLExecParams(lcSql, ref ldt, laParams);
+                    if (llParte)
+                        dtTabla.Merge(ldt, false, MissingSchemaAction.Add);
+                    llOk = llOk && llParte;
+                }
             return llOk;
+        }
+
+        private const string _cParamEjercicio = "@multiples_ejercicios_ejercicio";
+
+        /// <summary>
+        /// Una consulta (SELECT) con la columna EJERCICIO delante de las de cada SELECT de primer
+        /// nivel (también los de sus UNION); las subconsultas entre paréntesis quedan igual.
+        /// </summary>
+        private static string _SqlConEjercicio(string tcSql)
+        {
+            if (tcSql == null || !Regex.IsMatch(tcSql, @"^\s*SELECT\b", RegexOptions.IgnoreCase))
+                return tcSql;
+            return Regex.Replace(tcSql, @"\bSELECT\s+(DISTINCT\s+|ALL\s+)?(TOP\s*(\(\s*\d+\s*\)|\d+)\s+(PERCENT\s+)?)?", loMatch =>
+            {
+                int lnNivel = 0;
+                bool llTexto = false;
+                for (int i = 0; i < loMatch.Index; i++)
+                {
+                    if (tcSql[i] == '\'')
+                        llTexto = !llTexto;
+                    else if (!llTexto)
+                        lnNivel += tcSql[i] == '(' ? 1 : tcSql[i] == ')' ? -1 : 0;
+                }
+                return llTexto || lnNivel != 0 ? loMatch.Value : loMatch.Value + _cParamEjercicio + " AS EJERCICIO, ";
+            }, RegexOptions.IgnoreCase);
         }
 
         /// <summary>El texto de la sentencia para cada ejercicio que la sesión conoce.</summary>

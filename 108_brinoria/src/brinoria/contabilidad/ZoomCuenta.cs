@@ -274,9 +274,9 @@ namespace brinoria.contabilidad
 
             if (!string.IsNullOrWhiteSpace(_oAsientoLinea._Cuenta))
             {
-                // For normal or withheld-retention lines, the counter-accounts are the customer
+                // For output-VAT or withheld-retention lines, the counter-accounts are the customer
                 // and debtor accounts of the entry.
-                if (_oAsientoLinea._TipoLinea == eTipoCuenta.Defecto ||
+                if (_oAsientoLinea._TipoLinea == eTipoCuenta.IVARepercutido ||
                     _oAsientoLinea._TipoLinea == eTipoCuenta.RetencionSoportada)
                 {
                     foreach (AsientosLinea oLinea in ((AsientosLinea)_AsientoLinea)._oAsiento._Lineas)
@@ -380,7 +380,7 @@ namespace brinoria.contabilidad
         {
             if (_oAsientoLinea._EsIva)
             {
-                if (_oAsientoLinea._TipoLinea == eTipoCuenta.Defecto || _oAsientoLinea._TipoLinea == eTipoCuenta.IVASoportado)
+                if (_oAsientoLinea._TipoLinea == eTipoCuenta.IVARepercutido || _oAsientoLinea._TipoLinea == eTipoCuenta.IVASoportado)
                 {
                     _fechaExpedicion = _oAsientoLinea._DatosIva._Fecha;
                     _fechaOperacion = _oAsientoLinea._DatosIva._FechaOper;
@@ -388,7 +388,7 @@ namespace brinoria.contabilidad
                     _tpcIVA = _oAsientoLinea._DatosIva._PorcenIVA;
                     _tpcRecargo = _oAsientoLinea._DatosIva._PorcenRec;
 
-                    if (_oAsientoLinea._TipoLinea == eTipoCuenta.Defecto)
+                    if (_oAsientoLinea._TipoLinea == eTipoCuenta.IVARepercutido)
                     {
                         _tipoLibro = 1;
                     }
@@ -400,10 +400,10 @@ namespace brinoria.contabilidad
 
             }
 
-            // With invoice series enabled, a normal line's invoice holds a 2-character series
+            // With invoice series enabled, an output-VAT line's invoice holds a 2-character series
             // followed by 8 digits, for example "A100000123" gives series "A1" and number
             // "00000123"; shorter values throw.
-            if (Convert.ToBoolean(EW_GLOBAL._GetVariable("WL_SERFACT")) && _oAsientoLinea._TipoLinea == eTipoCuenta.Defecto)
+            if (Convert.ToBoolean(EW_GLOBAL._GetVariable("WL_SERFACT")) && _oAsientoLinea._TipoLinea == eTipoCuenta.IVARepercutido)
             {
                 _facturaNumero = _oAsientoLinea._Factura.Substring(2, 8);
                 _facturaSerie = _oAsientoLinea._Factura.Substring(0, 2);
@@ -414,14 +414,14 @@ namespace brinoria.contabilidad
                 _facturaSerie = string.Empty;
             }
 
-            // Input-VAT lines always go to model 340, while normal lines go only when they are not
+            // Input-VAT lines always go to model 340, while output-VAT lines go only when they are not
             // intra-community.
             if (_oAsientoLinea._TipoLinea == eTipoCuenta.IVASoportado)
             {
                 _incluir_340 = true;
             }
 
-            if (_oAsientoLinea._TipoLinea == eTipoCuenta.Defecto)
+            if (_oAsientoLinea._TipoLinea == eTipoCuenta.IVARepercutido)
             {
                 _incluir_340 = !_oAsientoLinea._DatosIva._Comunitari;
             }

@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using brinoria.contabilidad;
+using brinoria.db;
+using brinoria.@global;
+using Xunit;
+
+namespace Tests.Brinoria
+{
+    /// <summary>
+    /// Accounting enquiries and the entry line's zoom. No SQL Server here: each statement a job
+    /// reaches the database with is captured and cancelled at DB._SQLEXEC_Before.
+    /// </summary>
+    public class ContabilidadConsultasTests : IDisposable
+    {
+        private readonly List<string> _lstSql = new List<string>();
+
+        public ContabilidadConsultasTests()
+        {
+            DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024AB].dbo." }, { "COMUNES", "[COMU0001].dbo." } };
+            DB._oAliasDBEjer = new Dictionary<string, string> { { "2023", "[2023AB].dbo." }, { "2024", "[2024AB].dbo." } };
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_empresa", "01");
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_any", "2024");
+            EW_GLOBAL.ValorEnClave_VarGlob("wa_consolid", new[] { "01" });
+            EW_GLOBAL.ValorEnClave_VarGlob("wa_empstock", new string[0]);
+            DB._SQLEXEC_Before += Capturar;
+        }
+
+        public void Dispose()
+        {
+            DB._SQLEXEC_Before -= Capturar;
+        }
+
+        private void Capturar(ref string tcSql, ref bool tlOk)
+        {
+            _lstSql.Add(tcSql);
+            tlOk = false;
+        }
+
+        // The analytic-plan balance sorts each year's rows by EJERCICIO in its own SQL: every
+        // year's statement selects that year as EJERCICIO.
+        [Fact]
+        public void BalancePlanAnalitico_CadaEjercicioSeleccionaSuEjercicio()
+        {
+            var loBalance = new BalancePlanAnalitico();
+            loBalance._Ejercicios = new[] { "2023", "2024" };
+            loBalance._DataTable();
+
+            var laBalance = _lstSql.Where(s => s.Contains("OTRASIEN") && s.Contains("ORDER BY ejercicio")).ToList();
+            Assert.Equal(4, laBalance.Count);
+            Assert.All(laBalance, s => Assert.Matches(@"^\s*SELECT\s+(DISTINCT\s+)?@\w+ AS EJERCICIO, ", s));
+        }
+
+        /// <summary>An output-VAT line of the entry screen once its VAT dialog was accepted.</summary>
+        private class LineaIvaRepercutido : AsientosLinea
+        {
+            public LineaIvaRepercutido(Asientos toAsiento) : base(toAsiento)
+            {
+                _eTipoLinea = eTipoCuenta.IVARepercutido;
+                _llEsIva = true;
+            }
+        }
+
+        // The entry line's account zoom shows an output-VAT line's invoice in the issued book.
+        [Fact]
+        public void ZoomCuenta_LineaDeIvaRepercutidoMuestraSuFacturaDelLibroDeEmitidas()
+        {
+            EW_GLOBAL._Empresa = new brinoria.empresa.Empresa("01");
+            var loAsiento = new Asientos(eTipoOrigenAsiento.EntradaAsientos) { _oForm = new brinoria.formul.FormBase() };
+            var loLinea = new LineaIvaRepercutido(loAsiento);
+            loLinea._DatosIva = new AsientosDatosIva(loLinea, null, false) { _Bimpo = 100 };
+
+            var loZoom = new ZoomCuenta { _AsientoLinea = loLinea };
+            loZoom.CargarDatosFactura();
+
+            Assert.Equal(1, loZoom.TipoLibro);
+            Assert.Equal(100, loZoom.BaseImponible);
+        }
+    }
+}
