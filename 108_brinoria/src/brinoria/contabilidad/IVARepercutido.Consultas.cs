@@ -51,7 +51,7 @@ namespace brinoria.contabilidad
                 "space(2) as medio, space(50) as descripmed, cast(0 as bit) as ivacj, " +
                 "CAST(COALESCE(p.comunitari, 0) as numeric(2,0)) AS tipo, COALESCE(p.recargo, CAST(0 as bit)) AS tercero_recargo, COALESCE(p.contado, CAST(0 as bit)) AS clicontado, " +
                 "t.nombre As nombre_iva, t.cero AS cero_sujeto, (CASE WHEN t.deduce = 0 THEN CAST(1 AS BIT) ELSE CAST(0 AS BIT) END) As no_deducible, CAST(0 as bit) AS servicio, " +
-                "a.operacion as asieoper, year(i.fecha) as ejercicio_liq, i.fechaoper as fechaoficial, 0 as periodo_liq, i.siiorimot AS tipo_factura, " +
+                "a.operacion as asieoper, year(i.fecha) as ejercicio_liq, i.fechaoper as fechaoficial, 0 as periodo_liq, i.siiorimot AS tipo_factura, '' AS tiporeg, " +
                 "i.siioritip, i.siiorifra, i.siiorieje, CAST(NULL as datetime) AS siiorifec, i.siinumini, i.siinumfin, i.siiframod, " +
                 "Coalesce(i.siif2, CAST(0 AS BIT)) AS siif2, Coalesce(a.operacion, 0) as operacion, Coalesce(t.tipo,0) as iva_igic, " +
                 "COALESCE(CAST(i.siiexenta as varchar(max)), '') as siiexenta, COALESCE(i.siicasuex, 0) as siicasuex, COALESCE(i.siicanosu, CAST(0 as int)) as siicanosu, " +
@@ -115,7 +115,7 @@ namespace brinoria.contabilidad
                 "space(2) as medio, space(50) as descripmed, cast(0 as bit) as ivacj, " +
                 "CAST(COALESCE(p.comunitari, 0) as numeric(2,0)) AS tipo, COALESCE(p.recargo, CAST(0 as bit)) AS tercero_recargo, COALESCE(p.contado, CAST(0 as bit)) AS clicontado, " +
                 "t.nombre As nombre_iva, t.cero AS cero_sujeto, CAST(0 as bit) As no_deducible, CAST(0 as bit) AS servicio, " +
-                "a.operacion as asieoper, year(i.fecha) as ejercicio_liq, i.fechaoper as fechaoficial, 0 as periodo_liq, i.siiorimot AS tipo_factura, " +
+                "a.operacion as asieoper, year(i.fecha) as ejercicio_liq, i.fechaoper as fechaoficial, 0 as periodo_liq, i.siiorimot AS tipo_factura, '' AS tiporeg, " +
                 "i.siioritip, i.siiorifra, i.siiorieje, CAST(NULL as datetime) AS siiorifec, i.siinumini, i.siinumfin, '' AS siiframod, " +
                 "Coalesce(i.siif2, CAST(0 AS BIT)) AS siif2, Coalesce(a.operacion, 0) as operacion, Coalesce(t.tipo,0) as iva_igic, " +
                 "COALESCE(CAST(i.siiexenta as varchar(max)), '') as siiexenta, COALESCE(i.siicasuex, 0) as siicasuex, COALESCE(i.siicanosu, CAST(0 as int)) as siicanosu, " +
@@ -184,7 +184,7 @@ namespace brinoria.contabilidad
                 + "CAST(0 as bit) As no_deducible, "
                 + "MAX(icj.fechacobro) AS fecharecc, MAX(icj.fechacobro) AS fecha, MAX(icj.fechacobro) AS fechaasi, MAX(icj.fechacobro) AS fechaoper, MAX(icj.fechacobro) AS fechafact, "
                 + "MAX(icj.fechacobro) AS siifregis, "
-                + "(" + DB.SQLSel + "MAX(a4.operacion) FROM [multiples_ejercicios].dbo.asientos a4 WHERE a4.asi = icj.asi) AS asieoper "
+                + "(" + DB.SQLSel + "MAX(a4.operacion) FROM [multiples_ejercicios].dbo.asientos a4 WHERE a4.asi = icj.asi) AS asieoper, '' AS tiporeg "
                 + "FROM " + DB.SQLDatabase("comunes", "ivacjreper") + " icj "
                 + "LEFT JOIN [multiples_ejercicios].dbo.ivareper i ON i.empresa=icj.empresa AND i.numfra=icj.factura AND i.asi=icj.asi_iva "
                 + "INNER JOIN [multiples_ejercicios].dbo.asientos a ON a.empresa = icj.empresa AND a.asi = icj.asirecc "
