@@ -30,15 +30,19 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
         }
 
         /// <summary>
-        /// Enter in the number box loads the note with that number.
+        /// Enter in the number box loads the note with that number; a blank number takes the next
+        /// one (as frmPartesCostes and frmAlbaranTraspasos do).
         /// </summary>
         private void ewtextboxNumero_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13 && !ewtextboxNumero.ReadOnly)
+            if (e.KeyChar == (char)13)
             {
-                e.Handled = true;
-                Documento._Numero = ewtextboxNumero.Text;
-                _Cargar_Documento();
+                if (string.IsNullOrWhiteSpace(ewtextboxNumero.Text))
+                    Documento._Suma_Numero();
+                else
+                    Documento._Numero = ewtextboxNumero.Text;
+
+                Documento._Load();
             }
         }
 
