@@ -88,10 +88,15 @@ namespace brinoria.docscompra
                     // _Condicion_Consulta) also get the supplier column.
                     if (_oDocumentoRef._cCondicionConsulta.Contains("proveedor"))
                         loClave.Add(_SaveParam("proveedor", _oDocumentoRef._Cabecera._Proveedor, SqlDbType.NVarChar));
+                    // As the header insert: the line's id and creation date, and its check column.
+                    loClave.Add(_SaveParam("guid_id", _Guid_Id, SqlDbType.NVarChar));
+                    loClave.Add(_SaveParam("created", _Created, SqlDbType.DateTime));
+                    string lcCampoValidCheck = "", lcValorValidCheck = "";
+                    _CalcularValidCheckLinea(ref lcCampoValidCheck, ref lcValorValidCheck);
                     var loTodos = loClave.Concat(loCampos).ToList();
                     llOk = DB.SQLExecParams("INSERT INTO " + DB.SQLDatabase("GESTION", _oDocumentoRef._cTablaDatos) +
-                                            " (" + string.Join(", ", loTodos.Select(p => p.Key)) + ") VALUES (" +
-                                            string.Join(", ", loTodos.Select(p => p.Value.NameParam)) + ")",
+                                            " (" + string.Join(", ", loTodos.Select(p => p.Key)) + lcCampoValidCheck + ") VALUES (" +
+                                            string.Join(", ", loTodos.Select(p => p.Value.NameParam)) + lcValorValidCheck + ")",
                                             loTodos.Select(p => p.Value).ToList());
                 }
                 else

@@ -90,9 +90,14 @@ namespace brinoria.docsven
                 string lcSql;
                 if (_eInsertUpdate == eTipoActualizacionDocumento.Insert)
                 {
+                    // As the header insert: the line's id and creation date, and its check column.
+                    loCampos.Add(_SaveParam("guid_id", _Guid_Id, SqlDbType.NVarChar));
+                    loCampos.Add(_SaveParam("created", _Created, SqlDbType.DateTime));
+                    string lcCampoValidCheck = "", lcValorValidCheck = "";
+                    _CalcularValidCheckLinea(ref lcCampoValidCheck, ref lcValorValidCheck);
                     var loTodos = loClave.Concat(loCampos).ToList();
-                    lcSql = "INSERT INTO " + lcTabla + " (" + string.Join(", ", loTodos.Select(p => p.Key)) + ") VALUES (" +
-                            string.Join(", ", loTodos.Select(p => p.Value.NameParam)) + ")";
+                    lcSql = "INSERT INTO " + lcTabla + " (" + string.Join(", ", loTodos.Select(p => p.Key)) + lcCampoValidCheck + ") VALUES (" +
+                            string.Join(", ", loTodos.Select(p => p.Value.NameParam)) + lcValorValidCheck + ")";
                 }
                 else
                 {
