@@ -63,7 +63,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
         {
             // Loads unless _abandonar is 1, the form is not editing and abandoning is refused.
             // _Abandonar_Documento runs only in that case.
-            if (!(_abandonar == 1 && this._EstadoDocumento != brinoria.formul.EstadosDocumento.EntrandoNuevo && !this._oDocumento._Abandonar_Documento()))
+            if (!(_abandonar == 1 && this._EstadoDocumento != brinoria.formul.EstadosDocumento.HayDocumento && !this._oDocumento._Abandonar_Documento()))
             {
                 this._EstadoDocumento = brinoria.formul.EstadosDocumento.HayDocumento;
 
