@@ -2,7 +2,7 @@
 // gardenix.amortiza's gridPartidasPlanesAnaliticos, which overrides the Crear* hooks): the grid
 // of analytic plan lines (plan, level 1, level 2, percentage) of an account, a warehouse, a
 // budget line or a sales/purchase invoice. The lines belong to the record's plans list
-// (Almacen._AlmacenPlanes, ContabilidadPresupuestaria._ContabilidadPresupuestariaPlanes, the
+// (Cuenta._CuentaPlanes, Almacen._AlmacenPlanes, ContabilidadPresupuestaria._ContabilidadPresupuestariaPlanes, the
 // invoices' _FacturaPlanes); giving that list the grid lets it set up its own columns. The
 // buttons spread the percentage, insert every plan, delete every line and show the plan tree;
 // the labels total the percentages of the current line's plan and level 1.
@@ -163,8 +163,6 @@ namespace brinoria.contabilidad.UserControls
 
         /// <summary>
         /// Takes the maintenance whose plan lines are shown and gives its plans list the grid.
-        /// An account keeps its plans in the table OTRAS, for which no plans list exists here, so
-        /// for it only the tree is offered.
         /// </summary>
         protected virtual void CrearControl(ewMante toMante)
         {
@@ -185,6 +183,7 @@ namespace brinoria.contabilidad.UserControls
             {
                 _Cuenta = loCuenta;
                 _oTipoMante = TipoMante.Cuenta;
+                loCuenta._CuentaPlanes._Grid = mantegridSecundarias;
             }
         }
 
@@ -195,6 +194,7 @@ namespace brinoria.contabilidad.UserControls
         {
             switch (_oTipoMante)
             {
+                case TipoMante.Cuenta: return _Cuenta?._CuentaPlanes;
                 case TipoMante.Almacen: return _Almacen?._AlmacenPlanes;
                 case TipoMante.Presupuestaria: return _ContabilidadPresupuestaria?._ContabilidadPresupuestariaPlanes;
                 case TipoMante.FacturaVenta: return _DocuFraVenta?._FacturaPlanes;
