@@ -78,7 +78,6 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
         public bool _keepSessionOpenedWebView2 = true;
 
         public WizardIntendedUsage _IntendedUsage { get; set; }
-        public IntendedUsageMode _IntendedUsageMode { get; set; }
 
 
         public AccountInfoDTO _accountInfoDTO;
@@ -663,17 +662,19 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
         }
 
         /// <summary>
+        /// Written from its caller (ConnectionStep compares _IntendedUsage with it): the first
+        /// configuration is the wizard forced to connect only with SXP, the one usage that has no
+        /// service web to open (GetSXPEndServiceWebAppUrl).
+        /// </summary>
+        public static class IntendedUsageMode
+        {
+            public const WizardIntendedUsage FIRST_TIME_CONFIGURATION = WizardIntendedUsage.ConnectedBridge_SXPOnly;
+        }
+
+        /// <summary>
         /// Each value picks one logic class in every switch below. SageConnect and Combined always
         /// take the same branch. Any other value throws ArgumentException.
         /// </summary>
-        /// <summary>
-        /// Whether the wizard runs for the first configuration of the service.
-        /// </summary>
-        public enum IntendedUsageMode
-        {
-            FIRST_TIME_CONFIGURATION
-        }
-
         public enum WizardIntendedUsage
         {
             ConnectedBridge_SXPOnly,

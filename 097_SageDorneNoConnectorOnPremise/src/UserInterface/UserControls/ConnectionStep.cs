@@ -72,7 +72,7 @@ namespace Sage.DorneNo.Connector.OnPremise.UserInterface.UserControls
                         clientApplicationFinalized = lParentForm.ConnectionStepFinalizedButtonClickEventDefined();
 
                     // If we are not in the first configuration or the finalized button is defined on the client app, show the button
-                    if (_wizardBizRule._IntendedUsageMode != ConnectedBridgeWizardBizRule.IntendedUsageMode.FIRST_TIME_CONFIGURATION || clientApplicationFinalized)
+                    if (_wizardBizRule._IntendedUsage != ConnectedBridgeWizardBizRule.IntendedUsageMode.FIRST_TIME_CONFIGURATION || clientApplicationFinalized)
                     {
                         btnOpenEndServiceWeb.Visible = true;
                     }

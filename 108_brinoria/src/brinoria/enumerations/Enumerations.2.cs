@@ -85,8 +85,10 @@ namespace brinoria.enumerations
         // Written from their callers (the service names and the network onboarding).
         [Description("Servicios Cloud")]
         SageCustomerRecharge,
+        // The network onboarding logs its connections with this value as TIPOSINC of SN_SINCLOG:
+        // 5 is a type that no other communication of the log's list uses.
         [Description("Sage Network")]
-        ConnectSageNetwork
+        ConnectSageNetwork = 5
     }
 
     /// <summary>

@@ -213,8 +213,11 @@ namespace brinoria.ewbase
                 if (_TipoCopia == (int)BackupConfig.TipoCloud.LocalCloud)
                 {
                     _Progreso("Grupo " + _Grupo + ". Enviando la copia a Cloud Backup ...", 90);
-                    if (string.IsNullOrWhiteSpace(new Overdrive(_Grupo, _Automatico).EnviarCopiaCloud(_Grupo, _FicheroCopia)))
-                        _ErrorMessage = "No se ha podido enviar la copia de seguridad del grupo " + _Grupo + " a Cloud Backup.";
+                    // The upload answers "OK, complete" when it ends well (as the data sync, which
+                    // GrupoEmpresa checks so); any other answer is the refusal or the engine's error.
+                    string lcRespuesta = new Overdrive(_Grupo, _Automatico).EnviarCopiaCloud(_Grupo, _FicheroCopia) ?? "";
+                    if (!lcRespuesta.Contains("OK, complete"))
+                        _ErrorMessage = "No se ha podido enviar la copia de seguridad del grupo " + _Grupo + " a Cloud Backup. " + lcRespuesta;
                 }
 
                 _Progreso("Grupo " + _Grupo + ". Copia de seguridad finalizada.", 100);

@@ -263,18 +263,20 @@ namespace brinoria.functions
             return llActiva;
         }
 
-        /// <summary>True si la instalación está conectada con los servicios en la nube.</summary>
+        /// <summary>
+        /// True si la instalación está conectada con los servicios en la nube: la conexión guarda
+        /// la organización en gruposemp.sn_orgid del grupo principal (SXPEmpresaDA.UpdateGruposEmp).
+        /// </summary>
         public static bool InstalacionConectadaSXP()
         {
-            object loValor = null;
-            EW_GLOBAL._GetDbVariable("wl_conectadosxp", ref loValor);
-            return loValor is bool && (bool)loValor;
+            return !string.IsNullOrWhiteSpace(Convert.ToString(_Valor("SELECT sn_orgid FROM [ZALLAVIASYS].[dbo].[gruposemp] WHERE codigo = @grupo",
+                                                                      "@grupo", GrupoempTools._Obtener_CodGrupoPripal(_Grupo_Actual()))));
         }
 
-        /// <summary>Activa el registro de la conexión con los servicios en la nube.</summary>
+        /// <summary>Activa el registro (log) del conector de los servicios en la nube.</summary>
         public static void ActivarLogSXP()
         {
-            EW_GLOBAL.ValorEnClave_VarGlob("wl_logsxp", LeerConfigIni("[LOG_SXP]").Trim().ToUpper() == "SI");
+            Sage.DorneNo.Connector.OnPremise.BizRules.Helpers.LoggerHelper.ForceEnableLogging();
         }
 
         /// <summary>Cambia el gestor de los servicios en la nube de la empresa (lo hace SXPUsuarioBU).</summary>

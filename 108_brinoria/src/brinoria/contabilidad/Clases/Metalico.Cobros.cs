@@ -124,6 +124,7 @@ namespace brinoria.contabilidad.Clases
                     g.Key._NIF,
                     Cuenta = g.Max(c => c._Cuenta),
                     Nombre = g.Max(c => c._Nombre),
+                    Pagador = g.First(),
                     Importe = g.Sum(c => c._Importe),
                     Trimestres = Enumerable.Range(1, 4).Select(t => g.Where(c => Trimestre(c._FechaAsiento) == t).Sum(c => c._Importe)).ToArray()
                 })
@@ -138,6 +139,17 @@ namespace brinoria.contabilidad.Clases
             else
             {
                 _Metalico = TablaTotales();
+                // The SII and BATUZ books (LibroCobrosEnMetalico) also write the payer's
+                // identification into these rows, as their earlier send states hold it.
+                bool llLibro = _eTipoConsulta == TipoConsultaMetalico.SII || _eTipoConsulta == TipoConsultaMetalico.BATUZ;
+                if (llLibro)
+                {
+                    _Metalico.Columns.Add("nombre2", typeof(string));
+                    _Metalico.Columns.Add("idfiscal", typeof(int));
+                    _Metalico.Columns.Add("cod_pais", typeof(string));
+                    _Metalico.Columns.Add("letra_pais", typeof(string));
+                    _Metalico.Columns.Add("fecha_envio", typeof(DateTime));
+                }
                 foreach (var loTotal in loTotales)
                 {
                     DataRow ldr = _Metalico.NewRow();
@@ -148,6 +160,14 @@ namespace brinoria.contabilidad.Clases
                     ldr["importe"] = loTotal.Importe;
                     for (int i = 0; i < 4; i++)
                         ldr["trimestre" + (i + 1)] = loTotal.Trimestres[i];
+                    if (llLibro)
+                    {
+                        // The name already follows the company's choice of trade names.
+                        ldr["nombre2"] = loTotal.Nombre;
+                        ldr["idfiscal"] = (int)loTotal.Pagador._TipoIdentificacion;
+                        ldr["cod_pais"] = loTotal.Pagador._CodigoPais;
+                        ldr["letra_pais"] = loTotal.Pagador._LetraPais;
+                    }
                     _Metalico.Rows.Add(ldr);
                 }
             }
@@ -188,11 +208,13 @@ namespace brinoria.contabilidad.Clases
             }
 
             string lcSql = "SELECT a.empresa, a.numero AS asiento, a.asi, a.guid, a.fecha, a.cuenta, a.definicion, a.debe, a.haber, a.factura, a.operacion, " +
-                           "COALESCE(cl.cif, c.cif, '') AS nif, COALESCE(cl.nombre, c.nombre, '') AS nombre, COALESCE(m.id_fiscal, 0) AS idfiscal " +
+                           "COALESCE(cl.cif, c.cif, '') AS nif, COALESCE(cl.nombre, c.nombre, '') AS nombre, COALESCE(m.id_fiscal, 0) AS idfiscal, " +
+                           "COALESCE(cl.nombre2, '') AS nombre2, COALESCE(cl.pais, '') AS cod_pais, COALESCE(p.letra, '') AS letra_pais " +
                            "FROM [multiples_ejercicios].dbo.asientos a " +
                            "LEFT JOIN [multiples_ejercicios].dbo.cuentas c ON c.codigo = a.cuenta " +
                            "LEFT JOIN [multiples_ejercicios].dbo.clientes cl ON cl.codigo = a.cuenta " +
                            "LEFT JOIN [multiples_ejercicios].dbo.modidfis m ON m.cuenta = a.cuenta " +
+                           "LEFT JOIN " + DB.SQLDatabase("COMUNES", "paises") + " p ON p.codigo = cl.pais " +
                            "WHERE a.empresa = @empresa AND a.asi IN (SELECT x.asi FROM [multiples_ejercicios].dbo.asientos x " +
                            "WHERE x.empresa = @empresa AND (x.cuenta LIKE @caja1 OR x.cuenta LIKE @caja2) AND x.debe > 0" + lcWhere + ") " +
                            "ORDER BY a.fecha, a.numero, a.linea";

@@ -738,8 +738,8 @@ namespace CallaBex.S50.SageNetwork.Visual.UserControls
         /// <summary>
         /// Written from its caller (the "Automatizar cobros" button of the connected panel; the
         /// menu's "Sage Connect" entry names the same action): opens the service's web in the
-        /// browser, at the start page that SageNetworkDesktopBrowser shows a company linked to the
-        /// service, once an internet connection is there, as the other pages of the service do.
+        /// browser, at the app address the connector gives for the environment the program works
+        /// in (SageNetworkEnvironment), once an internet connection is there.
         /// </summary>
         private void _AbrirSageConnectWeb()
         {
@@ -749,7 +749,8 @@ namespace CallaBex.S50.SageNetwork.Visual.UserControls
                 return;
             }
 
-            System.Diagnostics.Process.Start( SageNetworkDesktopBrowser.URLCONECTADA );
+            System.Diagnostics.Process.Start( new Sage.DorneNo.Connector.OnPremise.BizRules.SageConnectLogic( SageNetworkEnvironment.Instance.ComponentCurrentEnv , "" ,
+                new SageNetworkOnboardingBU.SageNetworkConnectorTextPersonalizationSage50() , "" , "" , true ).GetDorneNoAppBaseURL() );
         }
 
         private void btAccesosUsuario_Click( object sender , EventArgs e )

@@ -16,7 +16,7 @@ namespace CallaBex.S50.SageNetwork.Visual.UserControls
         /// <summary>
         /// Start page used when the current company is linked to the network.
         /// </summary>
-        internal const string URLCONECTADA = "https://www.product.example/en-gb/network/";
+        private const string URLCONECTADA = "https://www.product.example/en-gb/network/";
         /// <summary>
         /// Start page used when the company has no link row.
         /// </summary>
