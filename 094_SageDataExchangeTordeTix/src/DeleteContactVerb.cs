@@ -16,7 +16,7 @@ namespace Sage.Data.Exchange.TordeTix
 
             // Loading and type lookup sit outside the try, so a missing library file or load
             // failure bypasses the logging and the generic wrapper below.
-            Assembly ensamblado = Assembly.LoadFrom(LibPath);
+            Assembly ensamblado = TordeTixBizRuleConnector.CargarLibreriaS50(LibPath);
             Type tipoLibreriaContacto = ensamblado.GetType(TypeLibreriaContacto);
             try
             {

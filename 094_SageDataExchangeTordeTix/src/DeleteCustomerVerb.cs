@@ -12,7 +12,7 @@ namespace Sage.Data.Exchange.TordeTix
         {
             // The library is loaded outside the try, so a missing assembly or bad path escapes
             // without being logged or wrapped as a VerbExecutionException.
-            Type classs = Assembly.LoadFrom(Path.Combine(S50AppPath, fileNameLibreriaClientes)).GetType(
+            Type classs = TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, fileNameLibreriaClientes)).GetType(
                 "brinoria.cliente.Cliente");
             try
             {

@@ -14,7 +14,7 @@ namespace Sage.Data.Exchange.TordeTix
         {
             // Loaded outside the try, so a missing library or type fails here without the logging
             // and generic Spanish wrapping applied below.
-            Type classType = Assembly.LoadFrom(Path.Combine(S50AppPath, fileNameLibreriaProveedor)).GetType("brinoria.docscompra.Proveedor"); // Type search and load
+            Type classType = TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, fileNameLibreriaProveedor)).GetType("brinoria.docscompra.Proveedor"); // Type search and load
 
             try
             {

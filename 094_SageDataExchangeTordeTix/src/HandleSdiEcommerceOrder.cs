@@ -41,7 +41,7 @@ namespace Sage.Data.Exchange.TordeTix
         {
             TordeTixDebugWritter.WriteDebugLine("Entrando en Verbo de Importación de Pedidos Ecommerce SDI");
 
-            Assembly sage50LibASM = Assembly.LoadFrom(Path.Combine(S50AppPath, fileNameLibreriaClientes));
+            Assembly sage50LibASM = TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, fileNameLibreriaClientes));
             Type clienteClassType = sage50LibASM.GetType("brinoria.cliente.Cliente");
 
             try

@@ -32,7 +32,7 @@ namespace Sage.Data.Exchange.TordeTix
             TordeTixDebugWritter.WriteDebugLine("Entrando en Verbo de Importación de Clientes Preventa SDI");
             TordeTixPerformanceTracker.BeginTrace("--> Total proceso importar cliente preventa");
 
-            Assembly sage50LibASM = Assembly.LoadFrom(Path.Combine(S50AppPath, fileNameLibreriaClientes));
+            Assembly sage50LibASM = TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, fileNameLibreriaClientes));
             Type clienteClassType = sage50LibASM.GetType("brinoria.cliente.Cliente");
 
             AsignarUsuarioSage50Global(S50AppPath, "PREVENTA");

@@ -78,7 +78,7 @@ namespace Sage.Data.Exchange.TordeTix
             // The accounting classes are loaded by reflection from the application folder and used
             // through dynamic, so member names must match that library exactly or fail at run
             // time.
-            Assembly assem = Assembly.LoadFrom(Path.Combine(S50AppPath, fileNameLibreriaContabilidad));
+            Assembly assem = TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, fileNameLibreriaContabilidad));
 
             dynamic o_asi = Activator.CreateInstance(assem.GetType("brinoria.contabilidad.Asientos"));
             if (o_asi == null)

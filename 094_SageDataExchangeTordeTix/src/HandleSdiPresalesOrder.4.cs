@@ -32,7 +32,7 @@ namespace Sage.Data.Exchange.TordeTix
             // Localizar existe el Cliente. Para ello invocaremos .load pasando el codigo SdiId de Cliente.
 
 
-            Assembly Sage50AssemblyClientes = Assembly.LoadFrom(Path.Combine(S50AppPath, fileNameLibreriaClientes));
+            Assembly Sage50AssemblyClientes = TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, fileNameLibreriaClientes));
             var taskType = Sage50AssemblyClientes.GetType("brinoria.cliente.Cliente");
 
             // Create the instance of the object defined in taskType

@@ -54,7 +54,7 @@ namespace Sage.Data.Exchange.TordeTix
             // The sales-documents library is loaded from the application folder at run time, so
             // the order type is bound only by name. If GetType returns null, CreateInstance throws
             // inside the try and the generic error path reports it.
-            Assembly assemblyDocVentas = Assembly.LoadFrom(fullPathDLLPedidos);
+            Assembly assemblyDocVentas = TordeTixBizRuleConnector.CargarLibreriaS50(fullPathDLLPedidos);
             Type typePedido = assemblyDocVentas.GetType("brinoria.docsven.obveVanPED");
             TordeTixPerformanceTracker.EndTrace("Carga Assembly Pedidos");
 

@@ -19,7 +19,7 @@ namespace Sage.Data.Exchange.TordeTix
 			string nombreClase = isCliente ? "brinoria.cliente.Cliente" : "brinoria.docscompra.Proveedor";
 
 			//Intentar cargar los ensablados de cliente. 
-			Assembly asClientes = Assembly.LoadFrom(dllPath);
+			Assembly asClientes = TordeTixBizRuleConnector.CargarLibreriaS50(dllPath);
 			Type tCliente = asClientes.GetType(nombreClase);
 
 
@@ -123,7 +123,7 @@ namespace Sage.Data.Exchange.TordeTix
 						{
 							// Paises lives in the customer library, so suppliers load that library
 							// separately just for the country lookup.
-							Assembly asPaises = Assembly.LoadFrom(Path.Combine(S50AppPath, fileNameLibreriaClientes));
+							Assembly asPaises = TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, fileNameLibreriaClientes));
 							tPaises = asPaises.GetType("brinoria.cliente.Paises");
 						}
 
@@ -182,7 +182,7 @@ namespace Sage.Data.Exchange.TordeTix
 							tPaises = asClientes.GetType("brinoria.cliente.Paises");
 						else
 						{
-							Assembly asPaises = Assembly.LoadFrom(Path.Combine(S50AppPath, fileNameLibreriaClientes));
+							Assembly asPaises = TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, fileNameLibreriaClientes));
 							tPaises = asPaises.GetType("brinoria.cliente.Paises");
 						}
 

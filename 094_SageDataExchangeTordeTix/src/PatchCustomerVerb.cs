@@ -18,7 +18,7 @@ namespace Sage.Data.Exchange.TordeTix
         {
             // The customer type is loaded by reflection from the install path, so members are
             // bound at run time.
-            var LibreriaClientes = Assembly.LoadFrom(Path.Combine(S50AppPath, fileNameLibreriaClientes));
+            var LibreriaClientes = TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, fileNameLibreriaClientes));
             Type s50ConfigType = LibreriaClientes.GetType("brinoria.cliente.Cliente");
 
             try

@@ -15,7 +15,7 @@ namespace Sage.Data.Exchange.TordeTix
         {
             // The assembly is loaded from the install folder before the try, so a load failure is
             // neither logged nor wrapped.
-            Type s50ProveedorClass = Assembly.LoadFrom(Path.Combine(S50AppPath, fileNameLibreriaProveedor)).GetType("brinoria.docscompra.Proveedor");
+            Type s50ProveedorClass = TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, fileNameLibreriaProveedor)).GetType("brinoria.docscompra.Proveedor");
             try 
             {
                 //Ojo que el ID hace referencia al ID de la clase del proveedor

@@ -24,7 +24,7 @@ namespace Sage.Data.Exchange.TordeTix
 
             string resource = isCustomer ? "brinoria.cliente.Cliente" : "brinoria.docscompra.Proveedor";
 
-            Assembly assembly = Assembly.LoadFrom(fileName);
+            Assembly assembly = TordeTixBizRuleConnector.CargarLibreriaS50(fileName);
             Type type = assembly.GetType(resource);
             dynamic Entity;
             string linkId;
@@ -90,7 +90,7 @@ namespace Sage.Data.Exchange.TordeTix
                     {
                         // Paises lives in the customer library, so for suppliers that library is
                         // loaded separately.
-                        var cPaises = isCustomer ? assembly.GetType("brinoria.cliente.Paises") : Assembly.LoadFrom(Path.Combine(S50AppPath, fileNameLibreriaClientes)).GetType("brinoria.cliente.Paises");
+                        var cPaises = isCustomer ? assembly.GetType("brinoria.cliente.Paises") : TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, fileNameLibreriaClientes)).GetType("brinoria.cliente.Paises");
                         dynamic paises = Activator.CreateInstance(cPaises);
                         if (paises == null)
                             throw new VerbExecutionException(new NotificationMessage("No se pudo instanciar la clase de Paises en Privolia"), false);
@@ -118,7 +118,7 @@ namespace Sage.Data.Exchange.TordeTix
                     }
                     else
                     {
-                        var cPaises = isCustomer ? assembly.GetType("brinoria.cliente.Paises") : Assembly.LoadFrom(Path.Combine(S50AppPath, fileNameLibreriaClientes)).GetType("brinoria.cliente.Paises");
+                        var cPaises = isCustomer ? assembly.GetType("brinoria.cliente.Paises") : TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, fileNameLibreriaClientes)).GetType("brinoria.cliente.Paises");
                         dynamic paises = Activator.CreateInstance(cPaises);
                         if (paises == null)
                             throw new VerbExecutionException(new NotificationMessage("No se pudo instanciar la clase de Paises en Privolia"), false);

@@ -23,7 +23,7 @@ namespace Sage.Data.Exchange.TordeTix
         {
             /* Construimos la ruta hasta la carpeta de app del S50, que es donde
              está la DLL que estamos cargando. */
-            Assembly sage50LibASM = Assembly.LoadFrom(Path.Combine(S50AppPath, fileNameLibreriaClientes));
+            Assembly sage50LibASM = TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, fileNameLibreriaClientes));
 
             //tipo de la clase Cliente de Sage
             Type clienteClassType = sage50LibASM.GetType("brinoria.cliente.Cliente");

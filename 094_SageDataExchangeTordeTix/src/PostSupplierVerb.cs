@@ -14,7 +14,7 @@ namespace Sage.Data.Exchange.TordeTix
             // The supplier library is resolved from the given application path at run time, so a
             // missing file there surfaces as an exception outside the try block, not as a verb
             // error.
-            var assembly = Assembly.LoadFrom(Path.Combine(S50AppPath, fileNameLibreriaProveedor));
+            var assembly = TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, fileNameLibreriaProveedor));
             var assemblyType = assembly.GetType("brinoria.docscompra.Proveedor");
 
             try

@@ -793,7 +793,7 @@ namespace Sage.Data.Exchange.TordeTix
             // The library is loaded from the product's install folder given by S50AppPath. If the
             // file or the SageCapture type is missing, the resulting error is raised outside the
             // try below, so it is not wrapped in this method's message.
-            Assembly captureAssembly = Assembly.LoadFrom(Path.Combine(S50AppPath, fileNameLibreriaCapture));
+            Assembly captureAssembly = TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, fileNameLibreriaCapture));
             Type sageClassType = captureAssembly.GetType(@"brinoria.contabilidad.SageCapture");
             // Creates an instance of SageCapture
             try

@@ -17,6 +17,19 @@ namespace Sage.Data.Exchange.TordeTix
         const string classNameLibreriaDB = @"brinoria.db.DB";
 
         /// <summary>
+        /// Loads a library of the program's folder. The program's own classes (brinoria.global,
+        /// functions, ewbase, cliente, docscompra, docsven, contabilidad) are built into sage.50.exe
+        /// beside them, which is loaded where the library's file does not stand.
+        /// </summary>
+        internal static Assembly CargarLibreriaS50(string tcFichero)
+        {
+            tcFichero = tcFichero.Replace('\\', System.IO.Path.DirectorySeparatorChar);
+            if (!System.IO.File.Exists(tcFichero))
+                tcFichero = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(tcFichero), "sage.50.exe");
+            return Assembly.LoadFrom(tcFichero);
+        }
+
+        /// <summary>
         /// Signs in to the product in a fixed order: global flags, SQL connect to master, company
         /// lookup, Connect, session variables, dictionaries, then the external entry point. Returns
         /// true or throws; it never returns false.
@@ -39,7 +52,7 @@ namespace Sage.Data.Exchange.TordeTix
                 var fileNameLibreriaEwBaseAux = System.IO.Path.Combine(S50AppPath, fileNameLibreriaEwBase);
                 var fileName_EW_Functions = System.IO.Path.Combine(S50AppPath, @"librerias\brinoria.functions.dll");
 
-                var type_EW_GLOBAL = Assembly.LoadFrom(fileNameLibreriaGlobal).GetType("brinoria.global.EW_GLOBAL");
+                var type_EW_GLOBAL = TordeTixBizRuleConnector.CargarLibreriaS50(fileNameLibreriaGlobal).GetType("brinoria.global.EW_GLOBAL");
 
                 var method_ValorEnClave_VarGlob = type_EW_GLOBAL.GetMethod("ValorEnClave_VarGlob");
                 // Sets the wl_sage50 global flag before any database call; it is set again after
@@ -64,7 +77,7 @@ namespace Sage.Data.Exchange.TordeTix
 
                 TordeTixDebugWritter.WriteDebugLine("Conectando con S50. Comunes: " + S50CommonDatabase + " Dataset: " + DatasetIdentifier + " Empresa: " + dbIdentifier);
 
-                var type_main_s50 = Assembly.LoadFrom(fileNameLibreriaInitial).GetType("sage._50.main_s50");
+                var type_main_s50 = TordeTixBizRuleConnector.CargarLibreriaS50(fileNameLibreriaInitial).GetType("sage._50.main_s50");
 
                 result = type_main_s50.GetMethod("Connect",
                                                  new Type[] { typeof(string), typeof(string), typeof(string), typeof(string), typeof(string), typeof(bool) })
@@ -94,7 +107,7 @@ namespace Sage.Data.Exchange.TordeTix
                 //Initialise user to OVERDRIVE in the library
                 AsignarUsuarioSage50Global(S50AppPath, "OVERDRIVE");
 
-                var assemblyLibBase_EW_Functions = Assembly.LoadFrom(fileName_EW_Functions);
+                var assemblyLibBase_EW_Functions = TordeTixBizRuleConnector.CargarLibreriaS50(fileName_EW_Functions);
                 // Uses the global reload method unless it is missing or marked Obsolete, then
                 // falls back to the DiccionariosLoader class in the functions library.
                 var method_RecargarDiccionarios = type_EW_GLOBAL.GetMethod("_ReCargarDiccionarios");
@@ -106,7 +119,7 @@ namespace Sage.Data.Exchange.TordeTix
                 }
                 method_RecargarDiccionarios.Invoke(null, new object[] { });
 
-                Assembly.LoadFrom(fileNameLibreriaEwBaseAux).GetType(@"brinoria.ewbase.LICENCIAS").GetMethod("_CargarDiccionarioModulos").Invoke(null, new Object[] { false });
+                TordeTixBizRuleConnector.CargarLibreriaS50(fileNameLibreriaEwBaseAux).GetType(@"brinoria.ewbase.LICENCIAS").GetMethod("_CargarDiccionarioModulos").Invoke(null, new Object[] { false });
                 var method_main_Sage_50_External_Entry = type_main_s50.GetMethod("_main_Sage_50_External_Entry", new[] { typeof(string), typeof(string), typeof(string) });
 
                 TordeTixDebugWritter.WriteDebugLine("Conectando con S50 mediante _main_Sage_50_External_Entry. terminalPath: " + GetS50cTerminalPath(S50AppPath) + " S50CommonDatabase: " + S50CommonDatabase + " codEmpresaS50: " + codEmpresaS50);
@@ -142,7 +155,7 @@ namespace Sage.Data.Exchange.TordeTix
         {
             if (assemblyDB == null)
             {
-                assemblyDB = Assembly.LoadFrom(System.IO.Path.Combine(S50AppPath, fileNameLibreriaDB));
+                assemblyDB = TordeTixBizRuleConnector.CargarLibreriaS50(System.IO.Path.Combine(S50AppPath, fileNameLibreriaDB));
             }
 
             return assemblyDB.GetType(classNameLibreriaDB);
@@ -288,7 +301,7 @@ namespace Sage.Data.Exchange.TordeTix
         /// <param name="usuario">The user to set.</param>
         private static void AsignarUsuarioSage50Global(string S50AppPath, string usuario)
         {
-            var type_EW_GLOBAL = Assembly.LoadFrom(System.IO.Path.Combine(S50AppPath, @"librerias\brinoria.global.dll")).GetType("brinoria.global.EW_GLOBAL");
+            var type_EW_GLOBAL = TordeTixBizRuleConnector.CargarLibreriaS50(System.IO.Path.Combine(S50AppPath, @"librerias\brinoria.global.dll")).GetType("brinoria.global.EW_GLOBAL");
             type_EW_GLOBAL.GetMethod("ValorEnClave_VarGlob").Invoke(null, new object[] { "wc_usuario", usuario });
         }
 

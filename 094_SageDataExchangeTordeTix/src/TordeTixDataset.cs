@@ -84,7 +84,7 @@ namespace Sage.Data.Exchange.TordeTix
                 // The stored Pwd is passed through the product's own _Encripta routine, loaded
                 // from its libraries folder under S50AppPath; a wrong path or missing library
                 // throws here.
-                var myPassword = Assembly.LoadFrom(System.IO.Path.Combine(S50AppPath, @"librerias\brinoria.functions.dll")).GetType("brinoria.functions.FUNCTIONS").GetMethod("_Encripta").Invoke(null, new[] { Pwd, null });
+                var myPassword = TordeTixBizRuleConnector.CargarLibreriaS50(System.IO.Path.Combine(S50AppPath, @"librerias\brinoria.functions.dll")).GetType("brinoria.functions.FUNCTIONS").GetMethod("_Encripta").Invoke(null, new[] { Pwd, null });
                 // The result is lower-cased before use, so the connection string always carries
                 // the lower-case form.
                 return myPassword.ToString().ToLower();

@@ -19,7 +19,7 @@ namespace Sage.Data.Exchange.TordeTix
             TordeTixDebugWritter.WriteDebugLine("Cargando librerias divisas S50");
             // The library is loaded from the Sage50 install folder at run time, so Divisa is bound
             // through dynamic and member names are checked only when called.
-            Assembly Asm = Assembly.LoadFrom(Path.Combine(S50AppPath, fileNameLibreriaEwBase));
+            Assembly Asm = TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, fileNameLibreriaEwBase));
             dynamic objDivisa = Activator.CreateInstance(Asm.GetType("brinoria.ewbase.Divisa"));
 
             if (objDivisa == null)

@@ -17,7 +17,7 @@ namespace Sage.Data.Exchange.TordeTix
             //Antes de nada hay que cargar las librerias de divisas
             TordeTixDebugWritter.WriteDebugLine("Cargando librerias divisas S50");
             //convertimos el tipo de la libreria en un tipo de .net y creamos un objeto del tipo generado
-            dynamic instanceDivisa = Activator.CreateInstance(Assembly.LoadFrom(Path.Combine(S50AppPath, fileNameLibreriaEwBase)).GetType("brinoria.ewbase.Divisa"));
+            dynamic instanceDivisa = Activator.CreateInstance(TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, fileNameLibreriaEwBase)).GetType("brinoria.ewbase.Divisa"));
             if (instanceDivisa == null)
             {
                 throw new VerbExecutionException(new NotificationMessage("No se pudo instanciar la clase Divisas en Sage50", ""));
@@ -97,7 +97,7 @@ namespace Sage.Data.Exchange.TordeTix
         protected bool InsertaNotificaciónSage50(string S50AppPath, string categoria, string mensaje,
             string mensajeDetallado, string icono, string parametrosApertura, string nombreAddon)
         {
-            Type instanceFunctions = Assembly.LoadFrom(Path.Combine(S50AppPath, "librerias\\brinoria.functions.dll")).GetType("brinoria.functions.FUNCTIONS");
+            Type instanceFunctions = TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, "librerias\\brinoria.functions.dll")).GetType("brinoria.functions.FUNCTIONS");
 
             // El addon Presales se registra en Sage50 como Preventa
             if (nombreAddon == "Presales")

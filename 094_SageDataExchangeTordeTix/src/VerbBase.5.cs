@@ -94,7 +94,7 @@ namespace Sage.Data.Exchange.TordeTix
         {
             // The assembly is loaded from the ERP install folder on every call, and no handle is
             // cached here.
-            Assembly objEnsamblado = Assembly.LoadFrom(Path.Combine(S50AppPath, "librerias", "brinoria.global.dll"));
+            Assembly objEnsamblado = TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, "librerias", "brinoria.global.dll"));
             var cls = objEnsamblado.GetType("brinoria.global.EW_GLOBAL");
             var miMetodo = cls.GetMethod("ValorEnClave_VarGlob");
             miMetodo.Invoke(null, new object[] { "wc_usuario", usuario });
@@ -102,7 +102,7 @@ namespace Sage.Data.Exchange.TordeTix
 
         protected object GetValorEWGlobal(string S50AppPath, string nombreVariable)
         {
-            Assembly objEnsamblado = Assembly.LoadFrom(Path.Combine(S50AppPath, "librerias", "brinoria.global.dll"));
+            Assembly objEnsamblado = TordeTixBizRuleConnector.CargarLibreriaS50(Path.Combine(S50AppPath, "librerias", "brinoria.global.dll"));
             var cls = objEnsamblado.GetType("brinoria.global.EW_GLOBAL");
             var miMetodo = cls.GetMethod("_GetVariable", new Type[] { typeof(string) });
             return miMetodo.Invoke(null, new object[] { nombreVariable });
@@ -115,7 +115,7 @@ namespace Sage.Data.Exchange.TordeTix
             if (assemblyDB == null)
             {
                 string filePath = Path.Combine(S50AppPath, fileNameLibreriaDB);
-                assemblyDB = Assembly.LoadFrom(filePath);
+                assemblyDB = TordeTixBizRuleConnector.CargarLibreriaS50(filePath);
             }
             return assemblyDB.GetType(classNameLibreriaDB);
         }
