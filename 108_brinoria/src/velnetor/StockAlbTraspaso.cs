@@ -1532,8 +1532,8 @@ namespace velnetor
 
                 // This is one upsert batch. It updates the row keyed by company, padded number and
                 // line if it exists, and inserts it otherwise. The update writes the article code
-                // into SERIE and NOMBRE, while the insert writes "C-" plus the code and the
-                // article name.
+                // into SERIE and the name into NOMBRE, while the insert writes "C-" plus the code
+                // into SERIE.
                 if (DB.SQLExec(" IF EXISTS " + Environment.NewLine +
                 " ( SELECT empresa FROM " + DB.SQLDatabase("GESTION", this._oStockAlbTr._TablaDatos) + where
                 + " ) " + Environment.NewLine +
@@ -1541,7 +1541,7 @@ namespace velnetor
                 " Update " + DB.SQLDatabase("GESTION", this._StockAlbTr._cTablaDatos)
                 + " Set ARTICULO = " + DB.SQLString(_Articulo)
                 + ", " + " SERIE = " + DB.SQLString(_Articulo)
-                + ", " + " NOMBRE = " + DB.SQLString(_Articulo)
+                + ", " + " NOMBRE = " + DB.SQLString(_NombreArticulo)
                 + ", " + " UNIDADES = " + DB.SQLString(_Unidades)
                 + ", " + " PMCOM = " + DB.SQLString(_Coste)
                 + ", " + " CAJAS = " + DB.SQLString(_Cajas)
