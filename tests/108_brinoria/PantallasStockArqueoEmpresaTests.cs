@@ -122,6 +122,19 @@ namespace Tests.Brinoria
             Assert.Contains(loGrid.Columns.Cast<DataGridViewColumn>(), c => c.Name == "cNav");
         }
 
+        // Printing the count shows its DocPrint's print dialog (frmReportAction), which, as every
+        // screen, is shown up to the session's user. (The count's constructor reads the till's
+        // settings from SQL Server, so it is not run.)
+        [Fact]
+        public void ImprimirElArqueo_MuestraElDialogoDeImpresion_HastaElUsuarioDeLaSesion()
+        {
+            var loArqueo = (brinoria.interficies.IDocumentoImprimible)FormatterServices.GetUninitializedObject(typeof(brinoria.tpv.ArqueoTpv));
+
+            Exception loError = EnHiloUI(() => loArqueo._Show_Print());
+
+            Assert.Contains("frmReportAction._ShowDialog", loError?.StackTrace);
+        }
+
         // "Cobrar" in the plain search mode (the enum's default, which the form starts in) goes to
         // the collecting branch of a normal company. The form is not built here (naming it reads
         // the session's user), so collecting stops at the currency box its designer makes.

@@ -516,7 +516,8 @@ namespace brinoria.tpv
 
         public bool _Show_Print(int tnAbrirEn = 1)
         {
-            return true;
+            // The print dialog of the count's DocPrint, as the other documents show it.
+            return _DocPrint._Show_Print(tnAbrirEn);
         }
 
         private tpv.Clases.DocPrintArqueo _oDocPrintTPV;
