@@ -375,8 +375,9 @@ namespace gardenix.offline
             bool ok = base._Instalar(tcExecute);
 
             // Non-short-circuit &, so both sides are evaluated. Adjustments run only when the base
-            // install succeeded and the install is run from the configurator.
-            if (ok & tcExecute == TipoExecute.After)
+            // install succeeded and the install is the program's own pass (its configurator), not
+            // an add-on's Before/After pass.
+            if (ok & tcExecute == TipoExecute.Sage50)
             {
                 _offlineDA.AjustesProcesoInstalacionNet();
                 _offlineDA.UpdateOrdenCargaTo100();

@@ -573,7 +573,7 @@ namespace gardenix.offline.Negocio.Clases
 			{
 				// A zip is downloaded, but the existence check is on the unzipped file. Unless
 				// Descargar_Fichero extracts it, a first call returns null.
-				if (!UploadManager.Descargar_Fichero(TempFolderName, nombreTabla + "." + formatoExportacion.ToString() + ".zip", lcSucursal, datos._IdConf, deleteSource: true))
+				if (!UploadManager.Descargar_Fichero(TempFolderName, nombreTabla + "." + formatoExportacion.ToString() + ".zip", lcSucursal, datos._IdConf, deleteSource: false))
 				{
 					//Si se ha peridido la conexion para la tabla lo indicamos con el aviso tlBreak=True
 					return (null);

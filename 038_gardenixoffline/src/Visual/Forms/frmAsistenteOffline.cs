@@ -351,13 +351,17 @@ namespace gardenix.offline.Visual.Forms
                 }
             }
 
-            // Closing the form exits the whole application, not just this wizard.
-            if (teOrigen.Equals(eOrigenRevisarControles.FinalizarFinOk))
-            {
-                FUNCTIONS._CerrarAplicacion();
-            }
-
             base._RevisarControles(teOrigen, toPagina);
+        }
+
+        /// <summary>
+        /// Closing the form exits the whole application, not just this wizard (a failed finish
+        /// leaves the form open).
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            FUNCTIONS._CerrarAplicacion();
         }
 
         /// <summary>
