@@ -22,8 +22,8 @@ namespace gardenix.idatos.Negocio.Clases
         protected void GetCodigoNombre(int idMante, List<DataRow> codigoNombre)
         {
             DataTable dtCampos = new DataTable();
-            DB.SQLExec("SELECT idtabla, campo, nombre, idcampo, clave FROM " + DB.SQLDatabase("COMUNES", "CAMPOS") +
-                " WHERE idtabla = " + DB.SQLString(idMante), ref dtCampos);
+            DB.SQLExecParams("SELECT idtabla, campo, nombre, idcampo, clave FROM " + DB.SQLDatabase("COMUNES", "CAMPOS") +
+                " WHERE idtabla = @idtabla", ref dtCampos, new List<DB.QueryParams> { new DB.QueryParams("@idtabla", idMante.ToString(), SqlDbType.Int) });
             GetCodigoNombre(dtCampos, codigoNombre);
         }
 

@@ -2,7 +2,8 @@
 // _FormManteBaseType, and the guide's pages (configuracionCSV, MapeoGuia, HistoricoGuia) wait for
 // the form that holds them to hand them the guide (_PlantillaDatos), to join their events (the file
 // settings refresh the mapping grid and set its template kind, the mapping tells the settings when
-// its columns change) and to lock them with the form.
+// its columns change) and to lock them with the form; plinter_c's export and import of a guide and
+// the guide copy dialog (frmDuplicarGuia) are its options.
 using System.Windows.Forms;
 using brinoria.formul.Forms;
 using gardenix.idatos.Negocio.Mantes;
@@ -38,6 +39,32 @@ namespace gardenix.idatos.Visual.Forms
             // The file settings stay open while the guide maps no column, and close once it does.
             this.mapeoGuia.TipoPlantilla += (sender, e) => this.configuracionCSV.TipoPlantilla(
                 this.mapeoGuia._PlantillaDatos._Lineas == null || this.mapeoGuia._PlantillaDatos._Lineas.Count == 0);
+        }
+
+        /// <summary>
+        /// The guide's options: export it to a .guide file (plinter_c._ExportarGuia), import one
+        /// (plinter_c._ImportarGuia, which asks for the file) and duplicate it under a new code
+        /// (frmDuplicarGuia, which shows the copy when asked to).
+        /// </summary>
+        protected override void _PrepararMenu(brinoria.objetos.ewcontextmenustrip toMenuStrip)
+        {
+            base._PrepararMenu(toMenuStrip);
+
+            toMenuStrip.Items.Add("Exportar guía").Name = "exportar";
+            toMenuStrip.Items[toMenuStrip.Items.Count - 1].Click += (sender, e) => ((plinter_c)_ewMante)._ExportarGuia();
+            toMenuStrip.Items.Add("Importar guía").Name = "importar";
+            toMenuStrip.Items[toMenuStrip.Items.Count - 1].Click += (sender, e) => ((plinter_c)_ewMante)._ImportarGuia(sender, e);
+            toMenuStrip.Items.Add("Duplicar guía").Name = "duplicar";
+            toMenuStrip.Items[toMenuStrip.Items.Count - 1].Click += (sender, e) =>
+            {
+                var loDuplicar = new gardenix.elvotec.Visual.Forms.frmDuplicarGuia { _Codigo = _ewMante._Codigo };
+                loDuplicar._ShowDialog();
+                if (loDuplicar.DialogResult == DialogResult.OK)
+                {
+                    _ewMante._Codigo = loDuplicar._Codigo;
+                    _Refresh();
+                }
+            };
         }
 
         /// <summary>
