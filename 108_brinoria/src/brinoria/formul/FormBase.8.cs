@@ -313,9 +313,9 @@ namespace brinoria.formul
             {
                 return false;
             }
-            // Unless the presentation mode is "latest unread news", any available help is enough
-            // to present it.
-            if (_oResultadoAyuda._AyudaContextual._PresentacionAyuda != Presentacion.PrimeraVez)
+            // Unless the help is postponed until there are new unread news, any available help is
+            // enough to present it.
+            if (_oResultadoAyuda._AyudaContextual._PresentacionAyuda != Presentacion.PosponerPresentacionAyuda)
             {
                 return true;
             }

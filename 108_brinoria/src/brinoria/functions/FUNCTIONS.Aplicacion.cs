@@ -35,10 +35,18 @@ namespace brinoria.functions
             return _oNewsController ?? (_oNewsController = new brinoria.ewbase.NewsController());
         }
 
-        /// <summary>Controlador del proceso de bienvenida (único para la aplicación).</summary>
+        /// <summary>
+        /// Controlador del proceso de bienvenida (único para la aplicación), con sus propiedades
+        /// inicializadas antes de cargar nada, como pide IOnBoardingController.
+        /// </summary>
         public static CallaBex.Onboarding.Interfaces.IOnBoardingController _OnBoardingController()
         {
-            return _oOnBoardingController ?? (_oOnBoardingController = new CallaBex.Onboarding.Clases.OnBoardingControllerSage50());
+            if (_oOnBoardingController == null)
+            {
+                _oOnBoardingController = new CallaBex.Onboarding.Clases.OnBoardingControllerSage50();
+                _oOnBoardingController._InicializarPropiedades();
+            }
+            return _oOnBoardingController;
         }
 
         /// <summary>Controlador de servicios conectados (único para la aplicación).</summary>

@@ -70,10 +70,13 @@ namespace brinoria.functions
             return llLimite;
         }
 
-        /// <summary>True si el usuario activo entra con su cuenta en la nube (Cloud Id).</summary>
+        /// <summary>
+        /// True si está instalada la característica de Cloud Id (la variable global wl_cloudid que
+        /// pone y quita CloudIdFeature).
+        /// </summary>
         public static bool CloudIdActivo()
         {
-            return brinoria.usuario.Usuario._This != null && brinoria.usuario.Usuario._This.CloudIdActivo();
+            return Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_cloudid"));
         }
 
         /// <summary>Fecha de la última actualización de la aplicación registrada para Cloud Id (fecha mínima si no hay).</summary>
@@ -484,7 +487,8 @@ namespace brinoria.functions
         /// <summary>Muestra la encuesta de satisfacción si el proceso de bienvenida la tiene pendiente.</summary>
         public static void _ShowNPSOnboarding()
         {
-            if (LeerConfigIni("[ENCUESTAS]").Trim().ToUpper() == "SI")
+            CallaBex.Onboarding.Interfaces.INPS loNPS = LeerConfigIni("[ENCUESTAS]").Trim().ToUpper() == "SI" ? _OnBoardingController()._NPS : null;
+            if (loNPS != null && loNPS._MustSHowNPSPoll())
                 _Ejecutar_Formulario("brinoria.formul.Forms.frmNPS", null, true, false);
         }
 

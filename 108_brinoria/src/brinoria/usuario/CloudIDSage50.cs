@@ -27,6 +27,10 @@ namespace brinoria.usuario
                 Auth0CalleVanlientOptions.SageIDEnvironment leEntorno = UseProductionServer()
                     ? Auth0CalleVanlientOptions.SageIDEnvironment.Production
                     : Auth0CalleVanlientOptions.SageIDEnvironment.Pre_Prod;
+                // The tokens go to the program's own folder (SageExpensesSincroMethodManager's), and
+                // the error of an earlier sign-in is not reported for this one.
+                AuthorizeSage50.Instance._baseTokenStoragePath = System.IO.Path.Combine(Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_pathinicio")), "cid_credentials");
+                AuthorizeSage50.Instance._errorMessage = string.Empty;
                 _oResultado = await AuthorizeSage50.Instance.LoginS50Async(prefilledEmail, given_name, family_name, leEntorno);
                 if (_oResultado == null || !_oResultado.Success)
                     _cLastError = AuthorizeSage50.Instance._errorMessage;
@@ -58,7 +62,16 @@ namespace brinoria.usuario
 
         public string GetLastError() => _cLastError;
 
-        /// <summary>The program signs in against the production identity server.</summary>
-        public bool UseProductionServer() => true;
+        /// <summary>
+        /// Production unless config.ini's [SAGENETWORK_ENV] chooses the internal sandbox, as the
+        /// Network and Expenses environments (SageNetworkEnvironment, SageExpensesEnvironment)
+        /// read it to choose the services these client ids go with.
+        /// </summary>
+        public bool UseProductionServer()
+        {
+            string lcPathInicio = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_pathinicio"));
+            return string.IsNullOrWhiteSpace(lcPathInicio)
+                || brinoria.functions.FUNCTIONS.LeerConfigIni("[SAGENETWORK_ENV]", lcPathInicio, "config.ini").ToUpper() != "SANDBOX_INTERNAL";
+        }
     }
 }
