@@ -102,9 +102,9 @@ namespace Tests.Brinoria
         [Fact]
         public void LaAyudaDeUnaPantalla_UsaElControladorInicializado()
         {
-            var loForm = new brinoria.formul.Forms.FormDialog();
-            typeof(brinoria.formul.FormBase).GetMethod("_ExecuteRunWorkerAyuda", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(loForm, new object[] { null, new System.ComponentModel.DoWorkEventArgs(null) });
+            using (var loForm = new brinoria.formul.Forms.FormDialog())
+                typeof(brinoria.formul.FormBase).GetMethod("_ExecuteRunWorkerAyuda", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(loForm, new object[] { null, new System.ComponentModel.DoWorkEventArgs(null) });
 
             Assert.Contains(_lstSql, s => s.ToUpper().Contains("ONBORDCAT"));
         }
@@ -129,7 +129,7 @@ namespace Tests.Brinoria
         [Fact]
         public void LaAyudaSePresenta_SalvoSiEstaPospuestaHastaQueHayaNovedades()
         {
-            var loForm = new brinoria.formul.Forms.FormDialog();
+            using var loForm = new brinoria.formul.Forms.FormDialog();
             var loAyuda = new AyudaContextual(new OnBoardingController());
             FieldInfo loCampo = typeof(brinoria.formul.FormBase).GetField("_oResultadoAyuda", BindingFlags.Instance | BindingFlags.NonPublic);
             var loResultado = new brinoria.formul.FormBase.oResultadoAyuda { _Ayuda = true, _AyudaContextual = loAyuda };
@@ -205,8 +205,9 @@ namespace Tests.Brinoria
                 catch (Exception ex) { loError = ex; }
             });
             loHilo.SetApartmentState(System.Threading.ApartmentState.STA);
+            loHilo.IsBackground = true;
             loHilo.Start();
-            loHilo.Join();
+            Assert.True(loHilo.Join(120000), "the panel did not close");
 
             Assert.Null(loError);
             Assert.NotNull(loNoticia._FechaLeida);
