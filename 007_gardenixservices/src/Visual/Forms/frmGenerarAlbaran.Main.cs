@@ -35,6 +35,15 @@ namespace gardenix.services.Visual.Forms
             cargarVendedor();
             browserObra_Change(true);
             ewcomboboxRelacionarPor.SelectedIndex = 0;
+            // An already generated document is updated (Servicesitems' case 0), as frmServices' other calls pass.
+            ewcomboboxAccion.SelectedIndex = 0;
+            // The handlers the designer code leaves unconnected.
+            ewcomboboxRelacionarPor.SelectedValueChanged += ewcomboboxRelacionarPor_SelectedValueChanged;
+            btBrowDocsVentaVinculado.Click += btBrowDocsVentaVinculado_Click;
+            txtClienteDefecto.Validating += txtClienteDefecto_Validating;
+            txtClienteDefecto.Validated += txtClienteDefecto_Validated;
+            foreach (Control loControl in ewFlowLayoutPanel1.Controls)
+                loControl.Enter += Control_Enter;
             _Visualizar();
         }
     }

@@ -10,16 +10,16 @@ namespace gardenix.services.Visual.Forms
     {
         private void txtFecha_Validated(object sender, EventArgs e)
         {
-            // lbEstado is true for every state except Origen, so each time field can be enabled
-            // only while the document is in Origen.
-            bool lbEstado = _EstadoDocumento != EstadosDocumento.NoHayDocumento;
+            // lbEstado is true for every state except HayDocumento (as _Bloquear_Controles locks),
+            // so each time field can be enabled only while a service is shown or edited.
+            bool lbEstado = _EstadoDocumento != EstadosDocumento.HayDocumento;
             txtHora.Enabled = !lbEstado && !services._Acabado && services._Fecha != null;
             if (txtHora.Enabled) txtHora.Focus();
         }
 
         private void ewdatetimeFech_Garan_Validated(object sender, EventArgs e)
         {
-            bool lbEstado = _EstadoDocumento != EstadosDocumento.NoHayDocumento;
+            bool lbEstado = _EstadoDocumento != EstadosDocumento.HayDocumento;
             // The guarantee time ignores the finished state and depends only on edit state and a
             // guarantee date being present.
             ewdatetimeHora_Garan.Enabled = !lbEstado && services._FechaGarantia.HasValue;
@@ -28,14 +28,14 @@ namespace gardenix.services.Visual.Forms
 
         private void ewdatetimeFech_Out_Validated(object sender, EventArgs e)
         {
-            bool lbEstado = _EstadoDocumento != EstadosDocumento.NoHayDocumento;
+            bool lbEstado = _EstadoDocumento != EstadosDocumento.HayDocumento;
             ewdatetimeHora_Out.Enabled = !lbEstado && !services._Acabado && services._FechaSalida.HasValue;
             if (ewdatetimeHora_Out.Enabled) ewdatetimeHora_Out.Focus();
         }
 
         private void ewdatetimeFech_End_Validated(object sender, EventArgs e)
         {
-            bool lbEstado = _EstadoDocumento != EstadosDocumento.NoHayDocumento;
+            bool lbEstado = _EstadoDocumento != EstadosDocumento.HayDocumento;
             // Unlike the other date fields, the end time is enabled only once the order is
             // finished, so it stays locked while work is still open.
             ewdatetimeHora_End.Enabled = !lbEstado && services._Acabado && services._FechaTerminado.HasValue;
@@ -44,7 +44,7 @@ namespace gardenix.services.Visual.Forms
 
         private void ewFechaPrevista_Validated(object sender, EventArgs e)
         {
-            bool lbEstado = _EstadoDocumento != EstadosDocumento.NoHayDocumento;
+            bool lbEstado = _EstadoDocumento != EstadosDocumento.HayDocumento;
             ewHoraPrevista.Enabled = !lbEstado && !services._Acabado && services._FechaPrevista.HasValue;
             if (ewHoraPrevista.Enabled) ewHoraPrevista.Focus();
         }
