@@ -243,16 +243,17 @@ namespace gardenix.rgpd.Negocio.Mantes
             _Tabla = "trataent";
             _DataBase = "RGPD";
             _Clave = "CODIGO";
-            // The data logic in _Load, _New, _Save and _Delete only runs when the execution type
-            // is eTarget.
-            _eBeforeAfter = TipoExecute.eTarget;
+            // The data logic in _Load, _New, _Save and _Delete only runs in the After pass of the
+            // host's maintenance (ewMante), once its own record is loaded, new, saved or deleted;
+            // set here so that calls made on this instance alone run it too.
+            _eBeforeAfter = TipoExecute.After;
         }
 
         public ManteExtEntidades(FormMante toForm) : this()
         {
             formMante = toForm;
             mantePrincipal = toForm._ewMante;
-            this._eBeforeAfter = TipoExecute.eTarget;
+            this._eBeforeAfter = TipoExecute.After;
         }
 
 
@@ -271,7 +272,7 @@ namespace gardenix.rgpd.Negocio.Mantes
             // Those side effects are loading the tracking configuration and notifying observers.
             _privateCODENT = tcCodigoEntidad;
             _privateCODIGO = tcCodigoInstancia;
-            this._eBeforeAfter = TipoExecute.eTarget;
+            this._eBeforeAfter = TipoExecute.After;
 
             gardenix.rgpd.Negocio.Mantes.entidad_c o = new Mantes.entidad_c(_privateCODENT);
             this._Mante = o._ObtenerInstanciaNegocio();
@@ -291,7 +292,7 @@ namespace gardenix.rgpd.Negocio.Mantes
         public override bool _Load()
         {
             bool tlOk = base._Load();
-            if (tlOk && this._eBeforeAfter == TipoExecute.eTarget)
+            if (tlOk && this._eBeforeAfter == TipoExecute.After)
             {
                 // Resetting first means a missing row leaves default values rather than data from
                 // the previous record. It also sets the entity code that the where clause needs.
@@ -422,7 +423,7 @@ namespace gardenix.rgpd.Negocio.Mantes
         public override bool _New(string tcCodigo = "")
         {
             bool tlOk = base._New(tcCodigo);
-            if (tlOk && this._eBeforeAfter == TipoExecute.eTarget)
+            if (tlOk && this._eBeforeAfter == TipoExecute.After)
             {    
                 InicializarValores();
                 // The customer transfer runs after the defaults are set, so it uses the entity
@@ -504,7 +505,7 @@ namespace gardenix.rgpd.Negocio.Mantes
         public override bool _Save()
         {
             bool tlOk = base._Save();
-            if (tlOk && this._eBeforeAfter == TipoExecute.eTarget)
+            if (tlOk && this._eBeforeAfter == TipoExecute.After)
             {
                 //si se ha producido un new con dos save seguidos de elemento sin informar codigo provocarían dos 
                 //insert, lo cual ocurre si el codigo de autonum es 0. Por ello sloo en estes caso realizamos un load previo al save
@@ -783,7 +784,7 @@ namespace gardenix.rgpd.Negocio.Mantes
         public override bool _Delete()
         {
             bool tlOk = base._Delete();
-            if (tlOk && this._eBeforeAfter == TipoExecute.eTarget)
+            if (tlOk && this._eBeforeAfter == TipoExecute.After)
             {
                 // The tracking row and its change history are deleted only after the base delete
                 // succeeds.

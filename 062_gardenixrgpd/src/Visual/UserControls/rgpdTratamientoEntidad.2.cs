@@ -231,9 +231,9 @@ namespace gardenix.rgpd.Visual.UserControls
                 (this.FindForm() as FormBase)._LockScreen(true);
             }
 
-            // Data is reloaded and rebound only in the Normal state. In Modificar or Nuevo this
-            // step is skipped, so values being edited are not replaced by the stored ones.
-            if (_RgpdEntidad != null && _RgpdEntidad._Mante != null && ((ewMante)_RgpdEntidad._Mante)._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
+            // The values are cleared and rebound only while the screen waits for a code (no record
+            // shown); a record shown, edited or new keeps the values its load gave.
+            if (_RgpdEntidad != null && _RgpdEntidad._Mante != null && ((ewMante)_RgpdEntidad._Mante)._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 _RgpdEntidad._DescargarDatos();
                 this._Binding();

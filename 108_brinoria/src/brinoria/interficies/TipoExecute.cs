@@ -10,9 +10,7 @@ namespace brinoria.interficies
 		/// </summary>
 		Before = 1,
 		After = 2,
-		// Written from their callers in 062: an extension that is itself the target record, and
-		// the program's own install pass.
-		eTarget = 3,
+		// Written from its caller in 062: the program's own install pass.
 		Sage50 = 4,
 	}
 }
