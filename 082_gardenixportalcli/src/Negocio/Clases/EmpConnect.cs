@@ -101,24 +101,25 @@ namespace gardenix.portalcli.Negocio.Clases
             return true;
         }
 
-        /// <summary>The link of the working company, or null when it has none.</summary>
+        /// <summary>The working user's link of the working company (rows are kept per user, as _Load and _Save read them), or null when it has none.</summary>
         public EmpConnectRelacion _GetRelacion()
         {
             string lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")).Trim();
-            return _GetRelacionByEmpresa(lcEmpresa).FirstOrDefault();
+            return _GetRelacionByEmpresa(lcEmpresa, PORTALCLI._Usuario).FirstOrDefault();
         }
 
-        /// <summary>The saved links of one company, whichever user made them.</summary>
-        public List<EmpConnectRelacion> _GetRelacionByEmpresa(string tcEmpresa)
+        /// <summary>The saved links of one company: the given user's, or without one whichever user made them.</summary>
+        public List<EmpConnectRelacion> _GetRelacionByEmpresa(string tcEmpresa, string tcUsuario = null)
         {
             DataTable ldtRelaciones = new DataTable();
             string lcSql = $@"SELECT ec.empresa as codigo, e.nombre, e.cif, ec.usuario, '' as nombre_user, ec.emp_desp, ec.emp_nom,
                                      ec.idempresa, ec.conexion, ec.cif_desp, ec.guid_id, CAST(1 AS BIT) as sel
                               FROM {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")} ec
                               INNER JOIN {DB.SQLDatabase("GESTION", "EMPRESA")} e ON e.codigo = ec.empresa
-                              WHERE ec.empresa = @Empresa";
+                              WHERE ec.empresa = @Empresa" + (tcUsuario == null ? "" : " AND ec.usuario = @Usuario");
+            List<QueryParams> loParams = new List<QueryParams> { new QueryParams("@Empresa", tcEmpresa.Trim(), SqlDbType.NVarChar), new QueryParams("@Usuario", tcUsuario ?? "", SqlDbType.NVarChar) };
 
-            if (!DB.SQLExecParams(lcSql, ref ldtRelaciones, new List<QueryParams> { new QueryParams("@Empresa", tcEmpresa.Trim(), SqlDbType.NVarChar) }) || ldtRelaciones == null)
+            if (!DB.SQLExecParams(lcSql, ref ldtRelaciones, loParams) || ldtRelaciones == null)
                 return new List<EmpConnectRelacion>();
 
             return ldtRelaciones.AsEnumerable().Select(dr => new EmpConnectRelacion(this, dr)).ToList();
@@ -126,17 +127,15 @@ namespace gardenix.portalcli.Negocio.Clases
 
         /// <summary>
         /// The user's links in every group, as CfgUser._GetRelacionByUsuario finds its settings, so
-        /// that deleting a user removes both. DB's per-group run takes no parameters, so the values
-        /// are quoted by DB.SQLString as in CfgUser.
+        /// that deleting a user removes both: one result a group, from the group's own databases as
+        /// DB.SQLExec runs a statement in each group, with the values as parameters.
         /// </summary>
         public List<DB.ResultadoSQLExec> _GetRelacionByUsuario(string tcCodigoUsuario, string tcUsuarioId)
         {
-            string lcJoin = string.Empty;
             List<string> loGruposEmpresa = new List<string>();
 
             if (!string.IsNullOrEmpty(tcUsuarioId.Trim()))
             {
-                lcJoin = $"INNER JOIN COMUNES!USUARIOS u ON u.CODIGO = ec.USUARIO AND u.IDUSUARIO = {DB.SQLString(tcUsuarioId)} ";
                 loGruposEmpresa = GrupoempTools.ObtenerTodosLosGrupos(new GrupoEmpresa(GrupoEmpresa._CodigoGrupoActual())._CodPripal.Trim()).AsEnumerable().Select(loGrupo => Convert.ToString(loGrupo["CODIGO"])).ToList();
             }
             else
@@ -144,8 +143,21 @@ namespace gardenix.portalcli.Negocio.Clases
                 loGruposEmpresa.Add(DB.DbComunes.Trim().Substring(4, 4));
             }
 
-            string lcSql = $"SELECT ec.USUARIO, ec.GUID_ID FROM PORTALCLI!EMPCONNECT ec {lcJoin} WHERE ec.USUARIO = {DB.SQLString(tcCodigoUsuario)} ";
-            return DB.SQLExec(lcSql, loGruposEmpresa, false);
+            List<QueryParams> loParams = new List<QueryParams> { new QueryParams("@Usuario", tcCodigoUsuario, SqlDbType.NVarChar), new QueryParams("@IdUsuario", tcUsuarioId.Trim(), SqlDbType.NVarChar) };
+            List<DB.ResultadoSQLExec> loResultados = new List<DB.ResultadoSQLExec>();
+            foreach (DB.InfoGrupo loGrupo in DB._ObtenerInfoGrupos(loGruposEmpresa))
+            {
+                string lcJoin = string.IsNullOrEmpty(tcUsuarioId.Trim()) ? "" : $"INNER JOIN [{loGrupo.Comunes}].dbo.USUARIOS u ON u.CODIGO = ec.USUARIO AND u.IDUSUARIO = @IdUsuario ";
+                string lcSql = $"SELECT ec.USUARIO, ec.GUID_ID FROM [{loGrupo.DataBase(PORTALCLI._NombreAddOn, loGrupo.EjercicioPredet)}].dbo.EMPCONNECT ec {lcJoin}WHERE ec.USUARIO = @Usuario";
+                DataTable ldtRelaciones = new DataTable();
+                DB.Error_Message = "";
+                DB.ResultadoSQLExec loResultado = new DB.ResultadoSQLExec { Grupo = loGrupo.Comunes, Ejercicio = loGrupo.EjercicioPredet };
+                loResultado.Resultado = DB.SQLExecParams(lcSql, ref ldtRelaciones, loParams);
+                loResultado.Resultados = ldtRelaciones;
+                loResultado.Error = loResultado.Resultado ? "" : DB.Error_Message;
+                loResultados.Add(loResultado);
+            }
+            return loResultados;
         }
 
         /// <summary>Saves the selected links of the loaded companies, replacing the user's previous ones.</summary>

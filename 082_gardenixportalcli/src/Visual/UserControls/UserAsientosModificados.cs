@@ -54,7 +54,8 @@ namespace gardenix.portalcli.Visual.UserControls
 
             string lcEjercicio = string.IsNullOrWhiteSpace(loAsiento._Ejercicio) ? Convert.ToString(EW_GLOBAL._GetVariable("wc_any")) : loAsiento._Ejercicio;
             Asientos loAsientos = new Asientos();
-            loAsientos._Load(lcEjercicio, loAsiento._Asiento, "GESTION");
+            // The year names the database, as RemesaBancaria loads an entry of another year.
+            loAsientos._Load(Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")), loAsiento._Asiento, lcEjercicio);
             loAsientos._Show();
         }
 
