@@ -132,9 +132,9 @@ namespace gardenix.fideliza.Negocio.Clases
                             return false;
                         }
 
-                        // Only the Cobros process keeps the link to the original invoice; any
-                        // other process writes empty link fields.
-                        if (_TipoProceso == _TiposProceso.Cobros)
+                        // Accumulation keeps the link to the original invoice; a cancellation
+                        // writes empty link fields.
+                        if (_TipoProceso == _TiposProceso.Acumulacion)
                         {
                             strAct_CabAV = "EJER_AB = " + DB.SQLString(_Ejer_Abono) + ", NUM_AB = " + DB.SQLString(_Num_Abono) + ", LETRA_AB = " + DB.SQLString(_Letr_Abono);
                         }

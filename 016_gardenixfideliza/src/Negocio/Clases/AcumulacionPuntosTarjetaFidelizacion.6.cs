@@ -21,8 +21,6 @@ namespace gardenix.fideliza.Negocio.Clases
             /// </summary>
             Acumulacion = 0,
             Cancelacion = 1,
-            // Written from its caller (the credit-note link in _Procesar_Documento); no process sets it.
-            Cobros = 2,
         }
 
         #endregion
