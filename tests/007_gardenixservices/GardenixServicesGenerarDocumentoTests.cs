@@ -99,13 +99,15 @@ namespace Tests.GardenixServices
             {
                 var loServicio = new Services();
                 loServicio._Show();
-                var loForm = (Form)loServicio._FormMante;
-                loServicio._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro;
-                loServicio._FechaGarantia = new DateTime(2024, 5, 2);
-                // Leaving the date box (its Validated event).
-                typeof(Control).GetMethod("OnValidated", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(Control<Control>(loForm, "ewdatetimeFech_Garan"), new object[] { EventArgs.Empty });
-                return Control<Control>(loForm, "ewdatetimeHora_Garan").Enabled;
+                using (var loForm = (Form)loServicio._FormMante)
+                {
+                    loServicio._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro;
+                    loServicio._FechaGarantia = new DateTime(2024, 5, 2);
+                    // Leaving the date box (its Validated event).
+                    typeof(Control).GetMethod("OnValidated", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(Control<Control>(loForm, "ewdatetimeFech_Garan"), new object[] { EventArgs.Empty });
+                    return Control<Control>(loForm, "ewdatetimeHora_Garan").Enabled;
+                }
             });
 
             Assert.Equal(true, loResultado.Estado);
