@@ -1498,6 +1498,7 @@ namespace brinoria.docscompra
 			this.Controls.Add(this.ewSelloAgrupacion);
 			this.Controls.Add(this.ewSelloPagada);
 			this.Name = "frmPrevisionPagoMante";
+			this.Load += new System.EventHandler(this.frmPrevisionPagoMante_Load);
 			this.Text = "frmPrevisionMante";
 			this.Controls.SetChildIndex(this.ewSelloPagada, 0);
 			this.Controls.SetChildIndex(this.ewSelloAgrupacion, 0);

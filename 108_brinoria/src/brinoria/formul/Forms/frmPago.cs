@@ -32,7 +32,7 @@ namespace brinoria.formul.Forms
         string _lcCajaTPV = Convert.ToString(EW_GLOBAL._GetVariable("wc_cajatpv")).Trim();
         string _lcOperarioTPV = Convert.ToString(EW_GLOBAL._GetVariable("wc_operariotpv")).Trim();
         string _lcMonedaEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_moneda")).Trim();
-        DateTime? fechaemision;
+        DateTime? fechapago;
 
         public frmPago()
         {
@@ -57,7 +57,7 @@ namespace brinoria.formul.Forms
             this.txtBanco._Codigo = "";
             this.txtBanco._Codigo = tcBanco;
 
-            fechaemision = prv._Fecha_Emision;
+            fechapago = prv._Fecha_Pago;
 
             if (prv != null)
             {
@@ -329,13 +329,13 @@ namespace brinoria.formul.Forms
         private void btDocCancelar1_Click(object sender, EventArgs e)
         {
             // Cancelling clears every output, so a caller can tell a cancel apart by _Fecha
-            // being null. It also restores the issue date captured when the dialog was built.
+            // being null. It also restores the forecast's payment date, which the dialog changed.
             this._Fecha = null;
             this._Banco = "";
             this._Operario = "";
             this._Fpago = "";
             this._Cambio = 0;
-            prvPago._Fecha_Emision = fechaemision;
+            prvPago._Fecha_Pago = fechapago;
         }
 
         private void btDocAceptar1_Click(object sender, EventArgs e)
