@@ -19,6 +19,9 @@ namespace brinoria.formul.Forms
         private void InitializeComponent()
         {
             this.ewWebBrowser = EW_GLOBAL.O365Factory._GetCalendarBrowser();
+            // Without the Microsoft 365 sign-in (AppLauncher.Login has said why) there is no calendar:
+            // the window is disposed, and a disposed form is not shown (_Show).
+            if (this.ewWebBrowser == null) { this.Dispose(); return; }
             this.SuspendLayout();
             // 
             // ewWebBrowser
