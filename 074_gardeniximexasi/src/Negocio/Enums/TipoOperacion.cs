@@ -1,8 +1,9 @@
 // Written from its caller (ImportacionXDiario.TipoOperacionLinea): no file held it. The caller
 // assigns its members to the entry's operation (IAsientos._Operacion, an int), so they are int
 // constants. Ninguna is 0, the entry with no special operation; the others are operations that
-// brinoria.contabilidad.eOperacionesAsientos does not list (its codes run from 2 to 44), so they
-// take the codes after its last one, in the order the caller lists them.
+// brinoria.contabilidad.eOperacionesAsientos does not list, so they take the codes after its last
+// one (an entry keeps one code, which the VAT books read by that enum), in the order the caller
+// lists them.
 namespace gardenix.imexasi.Negocio.Enums
 {
     /// <summary>
@@ -11,13 +12,13 @@ namespace gardenix.imexasi.Negocio.Enums
     public static class TipoOperacion
     {
         public const int Ninguna = 0;
-        public const int FacturaRectVenta = 45;
-        public const int FacturaRectManualVentas = 46;
-        public const int FacturaRectCompra = 47;
-        public const int FacturaRectManualCompra = 48;
-        public const int FacturaRectReversion = 49;
-        public const int FacturaRectManualReversion = 50;
-        public const int TramitacionEfecto = 51;
-        public const int Individual = 52;
+        public const int FacturaRectVenta = (int)brinoria.contabilidad.eOperacionesAsientos.LeasingRiesgo + 1;
+        public const int FacturaRectManualVentas = (int)brinoria.contabilidad.eOperacionesAsientos.LeasingRiesgo + 2;
+        public const int FacturaRectCompra = (int)brinoria.contabilidad.eOperacionesAsientos.LeasingRiesgo + 3;
+        public const int FacturaRectManualCompra = (int)brinoria.contabilidad.eOperacionesAsientos.LeasingRiesgo + 4;
+        public const int FacturaRectReversion = (int)brinoria.contabilidad.eOperacionesAsientos.LeasingRiesgo + 5;
+        public const int FacturaRectManualReversion = (int)brinoria.contabilidad.eOperacionesAsientos.LeasingRiesgo + 6;
+        public const int TramitacionEfecto = (int)brinoria.contabilidad.eOperacionesAsientos.LeasingRiesgo + 7;
+        public const int Individual = (int)brinoria.contabilidad.eOperacionesAsientos.LeasingRiesgo + 8;
     }
 }

@@ -1,0 +1,49 @@
+using System;
+using System.Reflection;
+using brinoria.contabilidad;
+using brinoria.@global;
+using gardenix.imexasi.Negocio.Clases;
+using Xunit;
+
+namespace Tests.GardenixImexasi
+{
+    /// <summary>The operation an imported journal line gives its entry (the file's operation type).</summary>
+    [Collection("Sesion108")]
+    public class ImportacionOperacionTests : IDisposable
+    {
+        private readonly object _oAny = EW_GLOBAL._GetVariable("wc_any");
+        private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
+
+        public ImportacionOperacionTests()
+        {
+            // The session's year and company, which an entry takes when it is made (the company's
+            // row is in the database).
+            sage._50.main_s50.RegisterTypesDependencyInjector();
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_any", "2024");
+            EW_GLOBAL._Empresa = new brinoria.empresa.Empresa();
+        }
+
+        public void Dispose()
+        {
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_any", _oAny);
+            EW_GLOBAL._Empresa = _oEmpresa;
+        }
+
+        // A rectifying invoice (R ... W) and the other operations of the file keep codes of their
+        // own, not those of the VAT books' operations (45 is the insurance cancellation that the
+        // LROE 240 book reads).
+        [Fact]
+        public void LaFacturaRectificativaImportada_NoTomaUnaOperacionDeLosLibrosDeIva()
+        {
+            // The import as it stands when it reaches the lines (its settings play no part here).
+            var loImportacion = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ImportacionXDiario));
+            var loAsiento = new Asientos();
+            foreach (string lcTipo in new[] { "R", "S", "T", "U", "V", "W", "Q", "51" })
+            {
+                typeof(ImportacionXDiario).GetMethod("TipoOperacionLinea", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(loImportacion, new object[] { loAsiento, new LineaAsiento { _TipoOperacion = lcTipo } });
+                Assert.False(Enum.IsDefined(typeof(eOperacionesAsientos), loAsiento._Operacion), lcTipo + ": " + (eOperacionesAsientos)loAsiento._Operacion);
+            }
+        }
+    }
+}
