@@ -165,6 +165,9 @@ namespace brinoria.docsven
             decimal lnDisponible = Convert.ToDecimal(loDocDestino._Pie._TotalDocumento) - lnImporteInicial;
             IEnumerable<IEntregasDoc> loEntregasDestino = loDocDestino._Entregas;
             int lnLinea = (loEntregasDestino == null || !loEntregasDestino.Any()) ? 1 : loEntregasDestino.Max(e => e._Linea) + 1;
+            // The destination reads its deposits again, with those carried here, on the next use
+            // of _Entregas (its total of deposits decides whether a ticket is charged).
+            loDocDestino._Entregas = null;
 
             IEnumerable<IEntregasDoc> loEntregas = _Documento._Entregas;
             foreach (EntregaBase loEntrega in loEntregas.OfType<EntregaBase>().OrderBy(e => e._Fecha).ThenBy(e => e._Linea).ToList())

@@ -231,10 +231,14 @@ namespace brinoria.formul.Forms
                 new DB.QueryParams("@cuenta", lcCuenta, SqlDbType.Char),
                 new DB.QueryParams("@fecha", ldFecha.ToString(), SqlDbType.DateTime),
                 new DB.QueryParams("@concepto", lcConcepto, SqlDbType.VarChar),
+                // The amount is in the company currency, at rate 1, taken by the session's user, as
+                // the till (MovCajaLinea) and the carried deposits (EntregaPedido) write them.
+                new DB.QueryParams("@divisa", Convert.ToString(EW_GLOBAL._GetVariable("wc_moneda")), SqlDbType.Char),
+                new DB.QueryParams("@usuario", Convert.ToString(EW_GLOBAL._GetVariable("wc_usuario")), SqlDbType.Char),
             };
             if (!DB.SQLExecParams("INSERT INTO " + DB.SQLDatabase("GESTION", toEntrega._Tabla) +
-                                  " (EMPRESA, " + toEntrega._CampoNumero + ", LETRA, LINEA, IMPORTE, IMPORTEDIV, ASI, CUENTA, FECHA, CONCEPTO)" +
-                                  " VALUES (@empresa, @numero, @letra, @linea, @importe, @importe, @asi, @cuenta, @fecha, @concepto)", loValores))
+                                  " (EMPRESA, " + toEntrega._CampoNumero + ", LETRA, LINEA, IMPORTE, IMPORTEDIV, DIVISA, CAMBIO, ASI, CUENTA, FECHA, CONCEPTO, USUARIO)" +
+                                  " VALUES (@empresa, @numero, @letra, @linea, @importe, @importe, @divisa, 1, @asi, @cuenta, @fecha, @concepto, @usuario)", loValores))
             {
                 _MessageBox("No se ha podido guardar la entrega a cuenta.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, DialogResult.OK);
                 return;
