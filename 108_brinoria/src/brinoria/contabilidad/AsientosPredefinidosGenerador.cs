@@ -100,12 +100,23 @@ namespace brinoria.contabilidad
         #endregion
 
         // Constructors written from their callers: an empty generator, or one loaded with the
-        // predefined entry of the given code (setting _Codigo loads it).
+        // predefined entry of the given code (setting _Codigo loads it). The company settings are
+        // read as the generator's screen reads them (frmAsientosPredefinidosGenerador).
         public AsientosPredefinidosGenerador()
         {
+            _oMascaraImport = new ewMascara(global.Diccionarios.KeyDiccionarioMascara.wc_total);
+            trabajaConPlanesAnaliticos = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_secundar"));
+            _nLongCuenta = Convert.ToInt32(EW_GLOBAL._GetLenCampo(global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+            _cNombreImpuesto = Convert.ToString(EW_GLOBAL._GetVariable("wc_iva"));
+            _cSerieFacturaDefecto = Convert.ToString(EW_GLOBAL._GetVariable("wc_letra"));
+            _wl_Recc = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_recc"));
+            _trabajaConProrrata = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_prorrata_aplicar"));
+            _lisLineasAsientoPredefinido = new BindingList<AsientoPredefinido.LineaAsientoPredefinido>();
+            _oAsientoGenerados = new Stack<IAsientos>();
+            cuentasRelacionadas = new Dictionary<string, HashSet<AsientoPredefinido.LineaAsientoPredefinido>>();
         }
 
-        public AsientosPredefinidosGenerador(string tcCodigo)
+        public AsientosPredefinidosGenerador(string tcCodigo) : this()
         {
             _Codigo = tcCodigo;
         }
