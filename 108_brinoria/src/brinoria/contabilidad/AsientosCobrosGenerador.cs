@@ -2,10 +2,16 @@
 // process): the collections twin of AsientosPagosGenerador. The customer line is credited with the
 // amount collected and the bank line debited with the total less the bank charges.
 using brinoria.cliente;
+using brinoria.db;
 using brinoria.ewbase;
 using brinoria.functions;
+using brinoria.@global;
 using brinoria.interficies;
+using brinoria.tpv.Clases;
 using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace brinoria.contabilidad
@@ -74,7 +80,7 @@ namespace brinoria.contabilidad
                         if (llPrimera)
                         {
                             ((AsientosCobrosGeneradorLinea)toLinea)._Automatico = true;
-                            CargarLinea(toLinea, lcpItem);
+                            CargarLinea((AsientosCobrosGeneradorLinea)toLinea, lcpItem);
                         }
                         else
                         {
@@ -134,7 +140,7 @@ namespace brinoria.contabilidad
         /// <summary> Contabiliza la previsión de la línea contra la línea del banco. </summary>
         protected override bool _Contabilizar_Prevision(IAsientosLinea loLineaBanco, AsientosPrevisionesGeneradorLinea loLinea)
         {
-            PrevisionCobro lpcPrevision = new PrevisionCobro(_cEmpresa, loLinea._Periodo, loLinea._Factura, loLinea._Orden_Numereb, 0, loLinea._Pendiente);
+            PrevisionCobro lpcPrevision = new PrevisionCobro(_cEmpresa, loLinea._Periodo, loLinea._Factura, loLinea._Orden_Numereb, ((AsientosCobrosGeneradorLinea)loLinea)._Impagado, loLinea._Pendiente);
             return lpcPrevision._Contabilizar(loLinea._CuentaBancaria, _Fecha, loLinea._Entrega, loLineaBanco._Asi);
         }
 
@@ -190,6 +196,64 @@ namespace brinoria.contabilidad
             lnTotalAsientoDiv = (!_AsientoPorLinea ? lnTotalAsientoDiv : 0) + loLineaCliente._HaberDiv;
         }
 
+        /// <summary>
+        /// As its payments twin: with the user's consent, each collected invoice paid into a bank
+        /// account that has a till payment method goes into the active till, as a forecast
+        /// collection (TIKETS of type CobrosPrevision) for the amount received.
+        /// </summary>
+        protected override void _Insertar_Prevision_Tpv_Tikets(string tcCajaActiva)
+        {
+            string lcEjercicio = Convert.ToString(EW_GLOBAL._GetVariable("wc_any"));
+            string lcUsuario = Convert.ToString(EW_GLOBAL._GetVariable("wc_usuario")).Trim().ToUpper() + "#" +
+                               Environment.MachineName.Trim().ToUpper() + "#" + Environment.UserName.Trim();
+            string lcOperario = Convert.ToString(DB.SQLValor("CAJAS", "CODIGO", tcCajaActiva, "OPERARIO", "TPV"));
+            string lcTipo = ((int)MovCaja.TipoCobro.CobrosPrevision).ToString();
+            string lcTikets = DB.SQLDatabase("TPV", "TIKETS");
+
+            // Till lines go on from the highest LINEA of the year's collections with no document.
+            DataTable ldtLinea = new DataTable();
+            DB.SQLExecParams("SELECT MAX(LINEA) AS LINEA FROM " + lcTikets +
+                             " WHERE EJERCICIO = @ejercicio AND EMPRESA = @empresa AND NUMERO = '' AND LETRA = '' AND TIPO = @tipo", ref ldtLinea,
+                             new List<DB.QueryParams> { new DB.QueryParams("@ejercicio", lcEjercicio, SqlDbType.NVarChar), new DB.QueryParams("@empresa", _cEmpresa, SqlDbType.NVarChar), new DB.QueryParams("@tipo", lcTipo, SqlDbType.Int) });
+            int lnLinea = ldtLinea.Rows.Count == 1 && ldtLinea.Rows[0]["LINEA"] != DBNull.Value ? Convert.ToInt32(ldtLinea.Rows[0]["LINEA"]) : 0;
+
+            foreach (AsientosCobrosGeneradorLinea loLinea in _Detalle)
+            {
+                string lcFormaCobro = Convert.ToString(DB.SQLValor("F_COBROS", "CUENTA", loLinea._CuentaBancaria, "CODIGO", "TPV"));
+                if (string.IsNullOrWhiteSpace(lcFormaCobro) || !_LinkForm ||
+                    FUNCTIONS._MessageBox(" ¿ Desea aplicar el " + loLinea._DefinicionAsiento + " a la caja activa ? ", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.Yes ||
+                    string.IsNullOrWhiteSpace(loLinea._Factura))
+                {
+                    continue;
+                }
+                lnLinea++;
+                string lcImporte = loLinea._Entrega.ToString(CultureInfo.InvariantCulture);
+                DB.SQLExecParams("INSERT INTO " + lcTikets +
+                                 " (EMPRESA, NUMERO, EJERCICIO, CAJA, CUENTA, FORMA_COB, IMPORTE, COTIZACION, ENTREGA, CAMBIO, CAMBIO_E, MONEDA, TIPO, LINEA, OPERARIO, FECHA, ASI, " +
+                                 "CONCEPTO, ARQUEO, LETRA, USUARIO, NUMCOBRO, DEVOLUCION, HORA, CUENTAERP)" +
+                                 " VALUES (@empresa, '', @ejercicio, @caja, @cuenta, @formacobro, @importe, @cotizacion, @importe, 0, 0, @moneda, @tipo, @linea, @operario, @fecha, @asi, " +
+                                 "'', 0, '', @usuario, 0, 0, @hora, '')",
+                                 new List<DB.QueryParams>
+                                 {
+                                     new DB.QueryParams("@empresa", _cEmpresa, SqlDbType.NVarChar),
+                                     new DB.QueryParams("@ejercicio", lcEjercicio, SqlDbType.NVarChar),
+                                     new DB.QueryParams("@caja", tcCajaActiva, SqlDbType.NVarChar),
+                                     new DB.QueryParams("@cuenta", loLinea._CuentaBancaria, SqlDbType.NVarChar),
+                                     new DB.QueryParams("@formacobro", lcFormaCobro, SqlDbType.NVarChar),
+                                     new DB.QueryParams("@importe", lcImporte, SqlDbType.Decimal),
+                                     new DB.QueryParams("@cotizacion", _Cambio.ToString(CultureInfo.InvariantCulture), SqlDbType.Decimal),
+                                     new DB.QueryParams("@moneda", _Divisa, SqlDbType.NVarChar),
+                                     new DB.QueryParams("@tipo", lcTipo, SqlDbType.Int),
+                                     new DB.QueryParams("@linea", lnLinea.ToString(), SqlDbType.Int),
+                                     new DB.QueryParams("@operario", lcOperario, SqlDbType.NVarChar),
+                                     new DB.QueryParams("@fecha", _Fecha.ToString(), SqlDbType.DateTime),
+                                     new DB.QueryParams("@asi", loLinea._Asi, SqlDbType.NVarChar),
+                                     new DB.QueryParams("@usuario", lcUsuario, SqlDbType.NVarChar),
+                                     new DB.QueryParams("@hora", DateTime.Now.ToString(), SqlDbType.DateTime)
+                                 });
+            }
+        }
+
         private bool ComprobarCuentaBancaria()
         {
             if (!string.IsNullOrWhiteSpace(_Cuenta))
@@ -205,12 +269,13 @@ namespace brinoria.contabilidad
             return false;
         }
 
-        private static void CargarLinea(IAsientosPrevisionesGeneradorLinea toLinea, PrevisionCobro toPrevision)
+        private static void CargarLinea(AsientosCobrosGeneradorLinea toLinea, PrevisionCobro toPrevision)
         {
             toLinea._Cuenta = toPrevision._Cliente;
             toLinea._DefinicionAsiento = "COBRO FRA. " + toPrevision._Factura.Trim() + "/" + toPrevision._Orden.ToString();
             toLinea._Factura = toPrevision._Factura;
             toLinea._Orden_Numereb = toPrevision._Orden;
+            toLinea._Impagado = toPrevision._Impagado;
             toLinea._Entrega = toPrevision._EntregaDiv;
             toLinea._Importe = toPrevision._Importe;
             toLinea._Emision = toPrevision._Fecha_Emision;

@@ -1,6 +1,7 @@
 // Written from its callers (AsientosCobrosGenerador, frmAsientosCobros, PrevisionCobro, the
 // exchange-difference process): the collections twin of AsientosPagosGeneradorLinea.
 using System;
+using System.Collections.Generic;
 using System.Data;
 using brinoria.cliente;
 using brinoria.db;
@@ -24,6 +25,9 @@ namespace brinoria.contabilidad
         {
             get { return _oCliente; }
         }
+
+        /// <summary>The unpaid-receipt counter of the forecast, part of its key (PREVI_CL.IMPAGADO).</summary>
+        public int _Impagado { get; set; }
 
         /// <summary>
         /// The customer's fixed rate replaces the header's when its currency is the line's, the rate
@@ -56,20 +60,22 @@ namespace brinoria.contabilidad
         public override string _Validar_Cuenta(string tcCuenta)
         {
             DataTable tDatos = new DataTable();
-            string cSql = " SELECT nombre FROM " +
-                   DB.SQLDatabase("GESTION", "CUENTAS") +
-                   "  WHERE codigo = " + DB.SQLString(tcCuenta) +
-                   " AND (codigo like " + DB.SQLString(Prefijo("wc_GtosBanc") + "%") +
-                   " OR  codigo like " + DB.SQLString(Prefijo("wc_cliente") + "%") +
-                   " OR  codigo like " + DB.SQLString(Prefijo("wc_deudor") + "%") + " ";
-
+            List<DB.QueryParams> loParams = new List<DB.QueryParams> { new DB.QueryParams("@cuenta", tcCuenta, SqlDbType.NVarChar) };
+            List<string> laPrefijos = new List<string> { Prefijo("wc_GtosBanc"), Prefijo("wc_cliente"), Prefijo("wc_deudor") };
             foreach (DataRow oRow in CONTABILIDAD._PrefijosClientes().Rows)
             {
-                cSql += " OR codigo LIKE " + DB.SQLString(Convert.ToString(oRow["codigo"]).TrimEnd() + "%") + " ";
+                laPrefijos.Add(Convert.ToString(oRow["codigo"]).TrimEnd());
             }
-            cSql += ")";
+            List<string> laCondiciones = new List<string>();
+            for (int i = 0; i < laPrefijos.Count; i++)
+            {
+                laCondiciones.Add("codigo LIKE @prefijo" + i);
+                loParams.Add(new DB.QueryParams("@prefijo" + i, laPrefijos[i] + "%", SqlDbType.NVarChar));
+            }
+            string cSql = " SELECT nombre FROM " + DB.SQLDatabase("GESTION", "CUENTAS") +
+                          " WHERE codigo = @cuenta AND (" + string.Join(" OR ", laCondiciones) + ")";
 
-            DB.SQLExec(cSql, ref tDatos);
+            DB.SQLExecParams(cSql, ref tDatos, loParams);
             if (tDatos != null && tDatos.Rows.Count > 0)
                 return tDatos.Rows[0]["nombre"].ToString();
             return String.Empty;
