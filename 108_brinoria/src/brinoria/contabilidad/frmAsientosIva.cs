@@ -252,7 +252,25 @@ namespace brinoria.contabilidad
             base._AceptarBindings();
             _oAsientoLinea._DatosIva._Clonar(_oAsientoLineaBind._DatosIva);
             if (_oAsientoLinea._Factura.Trim() != _oAsientoLineaBind._Factura.Trim())
+            {
+                // As frmAsientosIvaExento: the invoice's other VAT records take the new number if
+                // the user agrees, and then the old number goes back to its counter.
+                bool lbRet = true;
+                if (!((Asientos)_oAsiento)._ConsultarPrevisionesAlbaranes(_oAsientoLinea._Factura, _oAsientoLinea._DatosIva._Cuenta, false, false))
+                {
+                    lbRet = false;
+                    _oAsiento._Mensaje_Error = "";
+                }
+                else if (!string.IsNullOrWhiteSpace(_oAsientoLinea._Factura) &&
+                         _MessageBox("¿Desea actualizar todos los registros de " + _cIva + " de la factura " + _oAsientoLinea._Factura.Trim() + " con el número de factura " +
+                                     _oAsientoLineaBind._Factura.Trim() + "?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                {
+                    lbRet = ((Asientos)_oAsiento)._ActualizarFacturaIVA(_oAsientoLinea._Factura, _oAsientoLineaBind._Factura, _oAsientoLineaBind._DatosIva._Cuenta, 0, _oAsientoLinea._Linea);
+                }
+                if (lbRet)
+                    _ActualizarContadorFactura(_eTipoAsiento);
                 _oAsientoLinea._Factura = _oAsientoLineaBind._Factura;
+            }
         }
 
         protected override bool _Save()
