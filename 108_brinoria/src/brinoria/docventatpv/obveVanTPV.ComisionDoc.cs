@@ -20,12 +20,14 @@ namespace brinoria.docventatpv
                 _dComisionTPC = toLinea._Comision;
                 _dCoste = toLinea._Coste;
                 _cCuenta = toLinea._Cuenta;
-                _dBeneficioTPC = brinoria.functions.FUNCTIONS._TPCBeneficioVenta(toLinea._Importe, toLinea._Unidades * toLinea._Coste);
+                _dBeneficioTPC = brinoria.functions.FUNCTIONS._TPCBeneficioVenta(toLinea._Importe, toLinea._Importe - toLinea._Unidades * toLinea._Coste);
             }
 
             public decimal _Precio { get { return _dPrecio; } set { _dPrecio = value; _oLinea._Precio = value; } }
-            public decimal _Comision { get { return _dComision; } set { _dComision = value; _oLinea._ImpCom = value; } }
-            public decimal _ComisionTPC { get { return _dComisionTPC; } set { _dComisionTPC = value; _oLinea._Comision = value; } }
+            // A typed amount gives the line its percentage and a typed percentage its amount,
+            // through the line's own calculations; the entry then shows both as the line has them.
+            public decimal _Comision { get { return _dComision; } set { _oLinea._Calcular_Porcentaje_Comision(value); _dComision = _oLinea._ImpCom; _dComisionTPC = _oLinea._Comision; } }
+            public decimal _ComisionTPC { get { return _dComisionTPC; } set { _oLinea._Calcular_Comision("", true, value); _dComision = _oLinea._ImpCom; _dComisionTPC = _oLinea._Comision; } }
             public decimal _BeneficioTPC { get { return _dBeneficioTPC; } }
             public decimal _Coste { get { return _dCoste; } set { _dCoste = value; _oLinea._Coste = value; } }
             public string _Cuenta { get { return _cCuenta; } set { _cCuenta = value; _oLinea._Cuenta = value; } }

@@ -68,14 +68,14 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Porcentaje de beneficio sobre la venta: (venta - coste) / venta * 100, con 2 decimales.
-        /// Sin venta devuelve 0.
+        /// Porcentaje de beneficio sobre la venta: beneficio / venta * 100, con 2 decimales (sus
+        /// llamadores pasan la venta y el beneficio). Sin venta devuelve 0.
         /// </summary>
-        public static decimal _TPCBeneficioVenta(decimal tnVenta, decimal tnCoste)
+        public static decimal _TPCBeneficioVenta(decimal tnVenta, decimal tnBeneficio)
         {
             if (tnVenta == 0)
                 return 0;
-            return _Round((tnVenta - tnCoste) / tnVenta * 100, 2);
+            return _Round(tnBeneficio / tnVenta * 100, 2);
         }
 
         /// <summary>
@@ -199,8 +199,9 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Calcula una expresión aritmética (+ - * / y paréntesis). Devuelve el resultado con punto
-        /// decimal en tcSalida, o el error en tcError.
+        /// Calcula una expresión aritmética (+ - * / y paréntesis). Devuelve el resultado en tcSalida
+        /// con el formato de números de la cultura del programa, como lo leen sus llamadores, o el
+        /// error en tcError.
         /// </summary>
         public static bool ComputeMathString(string tcExpresion, out string tcSalida, out string tcError)
         {
@@ -215,7 +216,7 @@ namespace brinoria.functions
                     return false;
                 }
                 object loResultado = new DataTable().Compute(lcExpresion, "");
-                tcSalida = Convert.ToDecimal(loResultado).ToString(CultureInfo.InvariantCulture);
+                tcSalida = Convert.ToDecimal(loResultado).ToString(CultureInfo.CurrentCulture);
                 return true;
             }
             catch (Exception ex)
