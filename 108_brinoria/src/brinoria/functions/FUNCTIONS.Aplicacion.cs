@@ -294,13 +294,15 @@ namespace brinoria.functions
             }
         }
 
-        /// <summary>Vuelve a calcular el riesgo de los clientes de las cuentas dadas.</summary>
+        /// <summary>
+        /// Vuelve a calcular el riesgo de los clientes de las cuentas dadas, como lo recalcula el
+        /// programa (clsLimiteCredito, en GESTION.RIESGO).
+        /// </summary>
         public static void _RecalcularRiesgoDesdeFox(List<string> toCuentas)
         {
             foreach (string lcCuenta in (toCuentas ?? new List<string>()).Where(c => !string.IsNullOrWhiteSpace(c)).Distinct())
             {
-                _Ejecuta("UPDATE " + DB.SQLDatabase("GESTION", "CLIENTES") + " SET riesgo = (SELECT ISNULL(SUM(importe), 0) FROM " + DB.SQLDatabase("GESTION", "PREVI_CL") +
-                         " WHERE cliente = @cliente AND cobrado = 0) WHERE codigo = @cliente", "@cliente", lcCuenta.Trim());
+                new brinoria.cliente.Clases.clsLimiteCredito { _CodigoCliente = lcCuenta }._RecalcularYGuardar();
             }
         }
 
