@@ -12,9 +12,9 @@ namespace brinoria.docsven
             if (!ValidRecalcularPortes())
                 return;
 
-            string tsTipoPortes = Convert.ToString(_oDocVentaRef._oCliente._Cabecera._Campo("portes"));
-            decimal tnPortesComp = Convert.ToDecimal(_oDocVentaRef._oCliente._Cabecera._Campo("portcomp"));
-            decimal tnImporting = Convert.ToDecimal(_oDocVentaRef._oCliente._Cabecera._Campo("valportes"));
+            string tsTipoPortes = Convert.ToString(_oDocVentaRef._Cabecera._oCliente._Campo("portes"));
+            decimal tnPortesComp = Convert.ToDecimal(_oDocVentaRef._Cabecera._oCliente._Campo("portcomp"));
+            decimal tnImporting = Convert.ToDecimal(_oDocVentaRef._Cabecera._oCliente._Campo("valportes"));
             // Only a first letter of "P", in either case, marks prepaid shipping. An empty setting
             // falls through to the charge rules.
             if (tsTipoPortes.Length > 0 && tsTipoPortes.ToUpper().Substring(0, 1) == "P")

@@ -223,9 +223,10 @@ namespace brinoria.formul.Forms
             if (lMostrarMsgPortes == false)
                 return;
 
-            // The warning only applies to delivery notes carrying a non-zero shipping amount when
-            // shipping-cost control is off in the transfer configuration.
-            if ((_TipoDocDestino == eTipoDocumento.AlbaranVenta || _TipoDocDestino == eTipoDocumento.AlbaranCompra) && !_ConfTraspaso._Control_Traspaso_Portes && _oPortes != null && _oPortes._Importe != 0)
+            // The warning applies to sales documents carrying a non-zero shipping amount when the
+            // transfer configuration gives the destination no shipping-cost control (the sales
+            // configurators set it for the destinations that manage shipping costs).
+            if (_TipoDocumentoGeneral == eTipoDocumentoGeneral.Ventas && !_ConfTraspaso._Control_Traspaso_Portes && _oPortes != null && _oPortes._Importe != 0)
             {
                 if (chTraspasarPortes.Visible == false || chTraspasarPortes.Checked == true || _ConfTraspaso._Control_Traspaso_Portes_Auto == true)
                 {
