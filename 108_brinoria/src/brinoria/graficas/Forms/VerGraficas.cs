@@ -523,6 +523,7 @@ namespace brinoria.graficas.Forms
             // and the cast used to reach DropDownItems relies on that.
             MenuGraficas.Items[idx].Name = "Galeria";
             MenuGraficas.Items[idx].Image = Properties.Resources.graph_type_16;
+            this.MenuGraficas.Items["Galeria"].Click += new System.EventHandler(this.GaleriaGrafica_Click);
             (MenuGraficas.Items["Galeria"] as System.Windows.Forms.ToolStripMenuItem).DropDownItems.AddRange(new ToolStripItem[] { submenu_Puntos, submenu_Lineas, submenu_Barras, submenu_Columnas, submenu_Areas });
             idx = idx + 1;
             MenuGraficas.Items.Add("Ver valores");
