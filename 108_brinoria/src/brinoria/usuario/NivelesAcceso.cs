@@ -1,6 +1,6 @@
 // Written from its callers (Usuario.6.cs, NuevoUsuarioBU): the access levels stored in NIVEL of
-// ACCESOS, MENUS, OPCINDUSER and ACCESOGRUP, the values of formul._TiposAccesosPantalla (0 denied,
-// 2 full access, as CentroUsuarios writes them).
+// ACCESOS, OPCINDUSER and ACCESOGRUP, the values of formul._TiposAccesosPantalla (0 denied,
+// 2 full access, as CentroUsuarios writes them). MENUS.ACCESO takes formul._TiposAccesosMenu.
 namespace brinoria.usuario
 {
     public enum NivelAccesoUsuario

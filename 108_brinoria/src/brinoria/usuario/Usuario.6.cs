@@ -74,7 +74,8 @@ namespace brinoria.usuario
 
                     // When the source user is the supervisor, nothing is copied from their own
                     // rows. Instead the destination user gets Leer_Escribir on every row of
-                    // MODULOS and PROGRAMS for that company and fiscal year.
+                    // MODULOS and full menu access on every row of PROGRAMS for that company and
+                    // fiscal year.
                     if (daOrigen.CodigoUsuario.Equals(Usuario._CodigoUsuarioSupervisor))
                     {
                         mcQuery += "INSERT INTO " + SQLDatabaseReal(lEjerInfo.Conexion, "ACCESOS") + " (EMPRESA, MODULO, USUARIO, NIVEL) " +
@@ -85,7 +86,7 @@ namespace brinoria.usuario
                         // values stored in MENUS. DISTINCT keeps a name from being written twice
                         // when it differs only in case.
                         mcQuery += "INSERT INTO " + SQLDatabaseReal(lEjerInfo.Conexion, "MENUS") + " ( MODULO , EMPRESA, USUARIO,  ACCESO) " + System.Environment.NewLine +
-                                                          String.Format("   SELECT DISTINCT UPPER(NOMBRE), {0}, {1}, {2}  ", SQLString(lEmpInfo.Codigo), SQLString(daDestino.CodigoUsuario), (Int16)NivelAccesoUsuario.Leer_Escribir) + System.Environment.NewLine +
+                                                          String.Format("   SELECT DISTINCT UPPER(NOMBRE), {0}, {1}, {2}  ", SQLString(lEmpInfo.Codigo), SQLString(daDestino.CodigoUsuario), (Int16)formul._TiposAccesosMenu.Completo) + System.Environment.NewLine +
                                                                 "   FROM " + SQLDatabaseReal(lEjerInfo.Conexion, "PROGRAMS") + " ;" + System.Environment.NewLine;
                     }
                     else
@@ -199,13 +200,13 @@ namespace brinoria.usuario
         }
 
         /// <summary>
-        /// Gives the current user (_Codigo) Leer_Escribir on every program in PROGRAMS for company
+        /// Gives the current user (_Codigo) full menu access on every program in PROGRAMS for company
         /// tcEmpresa. Old rows are not deleted first, so the caller must clear MENUS beforehand.
         /// </summary>
         private bool crearAccesoMenus(string tcEmpresa)
         {
             return SQLExec("INSERT INTO " + SQLDatabase("GESTION", "MENUS") + " ( MODULO , EMPRESA, USUARIO,  ACCESO) " + System.Environment.NewLine +
-                                 String.Format("   SELECT DISTINCT UPPER(NOMBRE), {0}, {1}, {2}  ", SQLString(tcEmpresa), SQLString(_Codigo), (Int16)NivelAccesoUsuario.Leer_Escribir) + System.Environment.NewLine +
+                                 String.Format("   SELECT DISTINCT UPPER(NOMBRE), {0}, {1}, {2}  ", SQLString(tcEmpresa), SQLString(_Codigo), (Int16)formul._TiposAccesosMenu.Completo) + System.Environment.NewLine +
                                        "   FROM " + SQLDatabase("GESTION", "PROGRAMS") + " ");
         }
 
