@@ -49,13 +49,14 @@ namespace Tests.SageCoreEmail
         [Fact]
         public void Send_without_a_sender_stops_with_the_FROM_EMPTY_text()
         {
+            // The program sets its mail provider to Spanish (SendMailOAuth2).
             var client = new MailClient();
-            client.SetupLanguage("pt-PT");
+            client.SetupLanguage("es-ES");
             client.EmailType = EmailType.SMTP;
             client.To.Add("one@example.com");
 
             var ex = Assert.Throws<Exception>(() => client.Send());
-            Assert.Equal("O endereço do remetente não está preenchido.", ex.Message);
+            Assert.Equal("No se ha indicado la dirección del remitente.", ex.Message);
         }
 
         [Fact]
@@ -64,7 +65,7 @@ namespace Tests.SageCoreEmail
             using (var tokens = new SageCoreEmailHttpServer((req, body) => Tuple.Create(400, "{\"error\":\"unauthorized_client\"}")))
             {
                 var client = new MailClient();
-                client.SetupLanguage("pt-PT");
+                client.SetupLanguage("es-ES");
                 client.EmailType = EmailType.Outlook;
                 client.From = "sender@example.com";
                 client.To.Add("one@example.com");
@@ -75,7 +76,7 @@ namespace Tests.SageCoreEmail
 
                 var ex = Assert.Throws<Exception>(() => client.Send());
 
-                Assert.Equal("O fornecedor de email não reconhece esta aplicação. Atualize a configuração do fornecedor de email.", ex.Message);
+                Assert.Equal("El proveedor de correo electrónico no reconoce esta aplicación. Actualice la configuración del proveedor de correo electrónico.", ex.Message);
                 string request = Assert.Single(tokens.Requests);
                 Assert.Contains("grant_type=refresh_token", request);
                 Assert.Contains("refresh_token=refresh-1", request);

@@ -89,7 +89,10 @@ namespace brinoria.docsven
             }
             else
             {
-                this.ewComboActionAfter.SelectedValue = this._lImprimirFactura ? TipoAccion.Imprimir : TipoAccion.Nada;
+                // The first commit's line (ImprimirYCobrar when invoices are printed, else Imprimir)
+                // comes from a version with a print-and-collect action; in this one printing is
+                // Imprimir either way, and collecting is the chContabilizarCobro box below.
+                this.ewComboActionAfter.SelectedValue = TipoAccion.Imprimir;
                 this.chContabilizarFactura.Checked = this._llContabilizarFactura;
                 // Outside invoices, e-invoice is offered only when the company uses it, the
                 // customer prints e-invoices and invoices are being posted; all three must hold.

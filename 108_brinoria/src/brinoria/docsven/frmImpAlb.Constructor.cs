@@ -13,6 +13,9 @@ namespace brinoria.docsven
             : this()
         {
             _Documento = toDocumento;
+            // _AfterConstructor ran in this() before the document was known: the accounting data
+            // control gets it now.
+            datosFacturaContabilizacionImp._Documento = _Documento;
             _oCargaTipo = toCargaTipo;
             _oCargaTipoDocumento = toCargaTipo == CargaTipoFormulario.SegunDocumento
                 ? _EstableceTipoCarga()

@@ -157,7 +157,7 @@ namespace brinoria.functions
         /// </summary>
         public static bool _Validar_Giros_Contabilizar_Cobro(string tcEmpresa, string tcNumero, string tcLetra, bool tlMostrarMensaje)
         {
-            int lnRemesados = Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + DB.SQLDatabase("GESTION", "PREVI_CL") + " WHERE empresa = @empresa AND factura = @factura AND ISNULL(remesa, 0) <> 0",
+            int lnRemesados = Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + DB.SQLDatabase("COMUNES", "PREVI_CL") + " WHERE empresa = @empresa AND factura = @factura AND ISNULL(remesa, 0) <> 0",
                                                      "@empresa", tcEmpresa ?? "", "@factura", (tcLetra ?? "").Trim() + (tcNumero ?? "").Trim()) ?? 0);
             if (lnRemesados > 0 && tlMostrarMensaje)
                 _MessageBox("La factura tiene giros remesados y no se puede contabilizar el cobro.", "Giros", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -203,10 +203,10 @@ namespace brinoria.functions
             return lcSerie.Length > 0 ? lcSerie : _Var(tlRectificativa ? "wc_serierect" : "wc_serie");
         }
 
-        /// <summary>Serie rectificativa de la caja TPV activa.</summary>
+        /// <summary>Serie rectificativa de la caja TPV activa (TPV!CAJAS.LETRARECT, <see cref="brinoria.tpv.CajaVenta._LetraRect"/>).</summary>
         public static string _SerieRectificativaCaja()
         {
-            return Convert.ToString(_Valor("SELECT serie_rect FROM " + DB.SQLDatabase("GESTION", "CAJAS") + " WHERE codigo = @caja", "@caja", _Var("wc_cajatpv"))).Trim();
+            return Convert.ToString(_Valor("SELECT letrarect FROM " + DB.SQLDatabase("TPV", "CAJAS") + " WHERE codigo = @caja", "@caja", _Var("wc_cajatpv"))).Trim();
         }
 
         /// <summary>Nombre de la caja TPV activa (con su código delante si se pide).</summary>
@@ -251,14 +251,17 @@ namespace brinoria.functions
             return Convert.ToString(_Valor("SELECT regmercan FROM " + DB.SQLDatabase("GESTION", "EMPRESA") + " WHERE codigo = @empresa", "@empresa", tcEmpresa ?? "")).Trim();
         }
 
-        /// <summary>Datos del banco del cliente para imprimir en un documento.</summary>
+        /// <summary>
+        /// Datos del banco del cliente para imprimir en un documento: la cuenta indicada o, sin
+        /// ella, la predeterminada del cliente (ORDEN = 1, como la marcan las cuentas del cliente).
+        /// </summary>
         public static DataTable _ImprBanco(string tcEmpresa, string tcCliente, int tnTipo, string tcNumero, string tcBanco, string tcLetra)
         {
             string lcSql = "SELECT * FROM " + DB.SQLDatabase("GESTION", "BANC_CLI") + " WHERE cliente = @cliente";
             if (!string.IsNullOrWhiteSpace(tcBanco))
                 lcSql += " AND codigo = @banco";
             else
-                lcSql += " AND ISNULL(orden, 0) = (SELECT MIN(ISNULL(orden, 0)) FROM " + DB.SQLDatabase("GESTION", "BANC_CLI") + " WHERE cliente = @cliente)";
+                lcSql += " AND orden = 1";
             return _Consulta(lcSql, "@cliente", tcCliente ?? "", "@banco", tcBanco ?? "");
         }
 
@@ -321,10 +324,13 @@ namespace brinoria.functions
 
         #region Precios y tarifas
 
-        /// <summary>Código del conjunto de cambios de precios pendiente de la tarifa ("" si no hay).</summary>
+        /// <summary>
+        /// Código del conjunto de cambios de PVP pendientes de la tarifa ("" si no hay): una tarifa
+        /// tiene un solo conjunto en COMUNES!C_ACT_PVP (<see cref="brinoria.articulo.CambiosPvpPendientes"/>).
+        /// </summary>
         public static string _GetCodConjuntoCambiosPvp(string tcTarifa)
         {
-            return Convert.ToString(_Valor("SELECT TOP 1 codigo FROM " + DB.SQLDatabase("GESTION", "CAMBPVPC") + " WHERE tarifa = @tarifa AND aplicado = 0 ORDER BY fecha DESC", "@tarifa", tcTarifa ?? "")).Trim();
+            return Convert.ToString(_Valor("SELECT TOP 1 codigo FROM " + DB.SQLDatabase("COMUNES", "C_ACT_PVP") + " WHERE tarifa = @tarifa ORDER BY fecha DESC", "@tarifa", tcTarifa ?? ""));
         }
 
         /// <summary>
@@ -336,17 +342,22 @@ namespace brinoria.functions
             return existenModifPvpPendientes(tdtPendientes, new List<string>(), tcArticulo);
         }
 
-        /// <summary>True si hay cambios de precio pendientes de las tarifas (y del artículo, si se da).</summary>
+        /// <summary>
+        /// True si hay conjuntos de cambios de PVP pendientes (COMUNES!C_ACT_PVP con sus líneas en
+        /// D_ACT_PVP) de las tarifas (y del artículo, si se da); sus códigos y tarifas se dejan en la
+        /// tabla dada.
+        /// </summary>
         public static bool existenModifPvpPendientes(DataTable tdtPendientes, List<string> toTarifas, string tcArticulo = "")
         {
-            string lcSql = "SELECT * FROM " + DB.SQLDatabase("GESTION", "CAMBPVPD") + " WHERE aplicado = 0";
+            string lcSql = "SELECT DISTINCT c.codigo, c.tarifa FROM " + DB.SQLDatabase("COMUNES", "C_ACT_PVP") + " c INNER JOIN " + DB.SQLDatabase("COMUNES", "D_ACT_PVP") +
+                           " d ON c.codigo = d.codigo WHERE d.articulo <> ''";
             if (!string.IsNullOrWhiteSpace(tcArticulo))
-                lcSql += " AND articulo = @articulo";
+                lcSql += " AND d.articulo = @articulo";
             List<string> loTarifas = (toTarifas ?? new List<string>()).Where(t => !string.IsNullOrWhiteSpace(t)).ToList();
             List<object> loParametros = new List<object> { "@articulo", tcArticulo ?? "" };
             if (loTarifas.Count > 0)
             {
-                lcSql += " AND tarifa IN (" + string.Join(", ", loTarifas.Select((t, i) => "@t" + i)) + ")";
+                lcSql += " AND c.tarifa IN (" + string.Join(", ", loTarifas.Select((t, i) => "@t" + i)) + ")";
                 for (int i = 0; i < loTarifas.Count; i++) { loParametros.Add("@t" + i); loParametros.Add(loTarifas[i]); }
             }
             DataTable ldt = _Consulta(lcSql, loParametros.ToArray());
@@ -356,49 +367,52 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Aplica a la base de datos los cambios de precios del conjunto dado (también a las
-        /// tarifas relacionadas si se pide) y los marca como aplicados. tlBorrar indica si se han
-        /// borrado; el error queda en tcError.
+        /// Aplica a la base de datos los precios del conjunto de cambios de PVP (también a las
+        /// tarifas relacionadas si se pide), como <see cref="brinoria.articulo.CambiosPvpPendientes._ActualizarPreciosABd"/>,
+        /// y después borra el conjunto. tlBorrar indica si se ha borrado; el error queda en tcError.
         /// </summary>
-        public static bool _ActualizarConjuntoCambiosPvpABd(string tcConjunto, bool tlTarifasRelacionadas, ref bool tlBorrar, ref string tcError, bool tlNotificar)
+        public static bool _ActualizarConjuntoCambiosPvpABd(string tcConjunto, bool tlTarifasRelacionadas, ref bool tlBorrar, ref string tcError, bool tlMostrarProgreso)
         {
-            int lnFilas = _Ejecuta("UPDATE p SET p.pvp = c.pvpnuevo FROM " + DB.SQLDatabase("GESTION", "PVP") + " p INNER JOIN " + DB.SQLDatabase("GESTION", "CAMBPVPD") +
-                                   " c ON c.articulo = p.articulo AND c.tarifa = p.tarifa WHERE c.conjunto = @conjunto AND c.aplicado = 0", "@conjunto", tcConjunto ?? "");
-            if (lnFilas < 0)
+            brinoria.articulo.CambiosPvpPendientes loConjunto = new brinoria.articulo.CambiosPvpPendientes(tcConjunto);
+            if (!loConjunto._ActualizarPreciosABd(tlTarifasRelacionadas, tlMostrarProgreso))
             {
-                tcError = "No se han podido actualizar los precios del conjunto " + tcConjunto + ".";
+                tcError = loConjunto._Error_Message;
                 return false;
             }
-            _Ejecuta("UPDATE " + DB.SQLDatabase("GESTION", "CAMBPVPD") + " SET aplicado = 1 WHERE conjunto = @conjunto", "@conjunto", tcConjunto ?? "");
-            tlBorrar = true;
-            if (tlNotificar)
-                _Notificacion("Precios", "Actualización de precios", "Se han actualizado " + lnFilas + " precios del conjunto de cambios " + tcConjunto + ".");
+            tlBorrar = loConjunto._Delete();
+            if (!tlBorrar)
+                tcError = loConjunto._Error_Message;
             return true;
         }
 
-        /// <summary>Recalcula los precios de los artículos dados según el tipo de cálculo.</summary>
+        /// <summary>Recalcula los precios de los artículos dados en las tarifas del tipo de cálculo.</summary>
         public static void _RecalcularPreciosTarifas(List<brinoria.interficies.IArticuloPrecio> toArticulos, brinoria.enumerations.TipoCalculoPreciosTarifa teTipo, bool tlRelacionadas)
         {
-            _RecalcularPreciosTarifas(toArticulos, teTipo.ToString(), tlRelacionadas);
+            foreach (string lcTarifa in brinoria.articulo.Tarifa._ObtenerTarifas(teTipo))
+                _RecalcularPreciosTarifas(toArticulos, lcTarifa, tlRelacionadas);
         }
 
-        /// <summary>Recalcula los precios de los artículos dados según el tipo y el modo de cálculo.</summary>
+        /// <summary>Recalcula los precios de los artículos dados en las tarifas del tipo y el modo de cálculo.</summary>
         public static void _RecalcularPreciosTarifas(List<brinoria.interficies.IArticuloPrecio> toArticulos, brinoria.enumerations.TipoCalculoPreciosTarifa teTipo, brinoria.enumerations.ModoCalculoPreciosTarifa teModo, bool tlRelacionadas)
         {
-            _RecalcularPreciosTarifas(toArticulos, teTipo.ToString(), tlRelacionadas);
+            foreach (string lcTarifa in brinoria.articulo.Tarifa._ObtenerTarifas(teTipo, teModo))
+                _RecalcularPreciosTarifas(toArticulos, lcTarifa, tlRelacionadas);
         }
 
         /// <summary>
-        /// Recalcula y guarda los precios de las tarifas calculadas a partir de los artículos dados
-        /// (los de la tarifa indicada o todas).
+        /// Recalcula y guarda los precios de los artículos dados en la tarifa (y en sus tarifas
+        /// relacionadas si se pide) con el recálculo de la propia tarifa (<see cref="brinoria.articulo.Tarifa.Recalcular"/>).
+        /// Sin artículos no recalcula nada (una lista vacía sería la tarifa entera).
         /// </summary>
         public static void _RecalcularPreciosTarifas(List<brinoria.interficies.IArticuloPrecio> toArticulos, string tcTarifa, bool tlRelacionadas)
         {
-            foreach (brinoria.interficies.IArticuloPrecio loArticulo in toArticulos ?? new List<brinoria.interficies.IArticuloPrecio>())
+            if (toArticulos == null || toArticulos.Count == 0)
+                return;
+            using (brinoria.articulo.Tarifa loTarifa = new brinoria.articulo.Tarifa(tcTarifa))
             {
-                _Ejecuta("UPDATE p SET p.pvp = ROUND(b.pvp * (1 + t.margen / 100), 2) FROM " + DB.SQLDatabase("GESTION", "PVP") + " p INNER JOIN " + DB.SQLDatabase("GESTION", "TARIFAS") +
-                         " t ON t.codigo = p.tarifa INNER JOIN " + DB.SQLDatabase("GESTION", "PVP") + " b ON b.articulo = p.articulo AND b.tarifa = t.tarifabase WHERE p.articulo = @articulo AND t.calculada = 1",
-                         "@articulo", Convert.ToString(loArticulo._Articulo));
+                loTarifa._PVPs._Articulos = new List<brinoria.interficies.IArticuloPrecio>(toArticulos);
+                loTarifa._PVPs._RecalcularTarifasRelacionadas = tlRelacionadas;
+                loTarifa._PVPs._Save();
             }
         }
 

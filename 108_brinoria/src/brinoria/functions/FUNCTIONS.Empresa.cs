@@ -188,10 +188,14 @@ namespace brinoria.functions
                    lcHost == "127.0.0.1" || string.Equals(lcHost, "localhost", StringComparison.OrdinalIgnoreCase);
         }
 
-        /// <summary>True si el módulo de facturación certificada está activo.</summary>
+        /// <summary>
+        /// True si la facturación certificada está activada: el módulo está activo, su add-on
+        /// cargado y este la tiene activada (su FactucertActivo).
+        /// </summary>
         public static bool _FactucertActivo()
         {
-            return EW_GLOBAL._ModuloActivo("FACTUCERT");
+            return EW_GLOBAL._ModuloActivo("FACTUCERT") && CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.IsLoaded(CallaBex.S50.Addons.AppConstants.EnumParaApps.FACTUCERT.ToString()) &&
+                   ((dynamic)CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon("FACTUCERT")).FactucertActivo();
         }
 
         /// <summary>True si la empresa activa utiliza el criterio de caja en el IVA.</summary>
@@ -387,10 +391,14 @@ namespace brinoria.functions
 
         /// <summary>
         /// Devuelve el contador a su valor anterior cuando el número que se borra es el último que
-        /// dio. True si el contador se ha cambiado.
+        /// dio. True si el contador se ha cambiado. Sin campo clave, la tabla EMPRESA se busca por
+        /// su CODIGO y las demás tablas de contadores por su campo empresa, como las suma
+        /// <see cref="_SumaNumero"/>.
         /// </summary>
-        public static bool _RestaNumero(string tcEmpresa, int tnNumero, string tcCampo, string tcTabla = "EMPRESA", string tcBaseDatos = "GESTION", string tcCampoClave = "CODIGO")
+        public static bool _RestaNumero(string tcEmpresa, int tnNumero, string tcCampo, string tcTabla = "EMPRESA", string tcBaseDatos = "GESTION", string tcCampoClave = "")
         {
+            if (string.IsNullOrWhiteSpace(tcCampoClave))
+                tcCampoClave = tcTabla.Trim().ToUpper() == "EMPRESA" ? "CODIGO" : "empresa";
             string lcTabla = DB.SQLDatabase(tcBaseDatos, tcTabla);
             object loActual = _Valor("SELECT " + tcCampo + " FROM " + lcTabla + " WHERE " + tcCampoClave + " = @empresa", "@empresa", tcEmpresa);
             long lnActual;
@@ -585,7 +593,7 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// IBAN completo (país + dígitos de control + cuenta) de una cuenta española.
+        /// Los dos dígitos de control del IBAN (los que siguen al código de país) de la cuenta.
         /// </summary>
         public static string _Digito_Control_Iban(string tcPais, string tcEntidad, string tcSucursal, string tcDigitoControl, string tcCuenta)
         {
@@ -598,7 +606,7 @@ namespace brinoria.functions
                 if (!char.IsDigit(lcChar)) return "";
                 lnResto = (lnResto * 10 + (lcChar - '0')) % 97;
             }
-            return lcPais + (98 - lnResto).ToString("00") + lcBban;
+            return (98 - lnResto).ToString("00");
         }
 
         /// <summary>

@@ -307,10 +307,15 @@ namespace brinoria.functions
             return Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
         }
 
-        /// <summary>Carpeta donde se guardan las facturas electrónicas de la empresa activa.</summary>
+        /// <summary>
+        /// Carpeta donde se guardan las facturas electrónicas de venta de la empresa activa (la de
+        /// su configuración, CFGFACT.EF_PATHVEN, que se carga en wc_rutafactventa); "" si no existe.
+        /// </summary>
         public static string _Consultar_Ruta_Factura_Electronica(bool tlCrear)
         {
-            string lcRuta = Path.Combine(_AddBS(_Var("wc_iniservidor")), "FacturaE", _Grupo_Actual(), _Var("wc_empresa"));
+            string lcRuta = _Var("wc_rutafactventa");
+            if (string.IsNullOrWhiteSpace(lcRuta))
+                return "";
             if (tlCrear && !Directory.Exists(lcRuta))
                 Directory.CreateDirectory(lcRuta);
             return Directory.Exists(lcRuta) ? lcRuta : "";
@@ -669,17 +674,20 @@ namespace brinoria.functions
 
         #region Impresoras
 
-        /// <summary>Controlador de la impresora indicada ("" si no existe).</summary>
+        /// <summary>
+        /// Nombre de la impresora indicada tal como la tiene instalada el sistema, con el que se
+        /// imprime en ella ("" si no está instalada).
+        /// </summary>
         public static string _GetPrinterDriver(string tcImpresora)
         {
             try
             {
-                using (System.Management.ManagementObjectSearcher loBuscador = new System.Management.ManagementObjectSearcher("SELECT Name, DriverName FROM Win32_Printer"))
+                using (System.Management.ManagementObjectSearcher loBuscador = new System.Management.ManagementObjectSearcher("SELECT Name FROM Win32_Printer"))
                 {
                     foreach (System.Management.ManagementObject loImpresora in loBuscador.Get())
                     {
                         if (string.Equals(Convert.ToString(loImpresora["Name"]), tcImpresora, StringComparison.OrdinalIgnoreCase))
-                            return Convert.ToString(loImpresora["DriverName"]);
+                            return Convert.ToString(loImpresora["Name"]);
                     }
                 }
             }

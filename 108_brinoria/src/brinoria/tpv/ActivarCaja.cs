@@ -326,7 +326,7 @@ namespace brinoria.tpv
                             _Codigo = lcCodigoImpresora
                         };
                         // If the printer has no local name, the shared name is used. The result is
-                        // then mapped to the installed driver name, or left empty.
+                        // then mapped to the name the printer is installed under, or left empty.
                         lcValor = lo_pNombreLocal._Nombre_Local;
                         if (string.IsNullOrEmpty(lcValor))
                         {

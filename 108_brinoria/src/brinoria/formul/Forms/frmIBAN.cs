@@ -49,6 +49,35 @@ namespace brinoria.formul.Forms
                 return "";
             return Convert.ToString(_dicBanco[tcClave]).Trim();
         }
+
+        /// <summary>
+        /// The program's checks of an account, as the import of bank accounts makes them: its
+        /// length for the country, the Spanish account's check digits (entity, branch, DC and
+        /// account in the first 4, 4, 2 and 10 characters) and, for an IBAN, the two check digits
+        /// after the country. An empty account is not checked.
+        /// </summary>
+        private bool _ValidarCuenta(string tcTipoCta, string tcIban, string tcCuentaIban, ref string tcMensaje)
+        {
+            if (string.IsNullOrWhiteSpace(tcCuentaIban))
+                return true;
+            string lcPais = tcIban.PadRight(4).Substring(0, 2).Trim(), lcDigitoIban = tcIban.PadRight(4).Substring(2, 2).Trim();
+            string lcCuenta = tcCuentaIban.PadRight(20);
+            string lcEntidad = lcCuenta.Substring(0, 4), lcSucursal = lcCuenta.Substring(4, 4), lcDigCon = lcCuenta.Substring(8, 2), lcCtaCuenta = lcCuenta.Substring(10).Trim();
+            if (brinoria.functions.FUNCTIONS._CtaSuperaLongitudMaxima(lcPais, lcDigitoIban, lcEntidad, lcSucursal, lcDigCon, lcCtaCuenta))
+            {
+                tcMensaje = "La longitud de la cuenta introducida supera la longitud establecida en el país.";
+                return false;
+            }
+            if (!brinoria.functions.FUNCTIONS._Digito_Control_Cta(lcPais, lcEntidad, lcSucursal, lcDigCon, lcCtaCuenta, ref tcMensaje))
+                return false;
+            string lcDigitoCalculado = brinoria.functions.FUNCTIONS._Digito_Control_Iban(lcPais, lcEntidad, lcSucursal, lcDigCon, lcCtaCuenta);
+            if (tcTipoCta == "IBAN" && lcDigitoCalculado != lcDigitoIban)
+            {
+                tcMensaje = "El dígito de control IBAN que sigue al código de país es incorrecto. El dígito control IBAN correcto es " + lcDigitoCalculado + ".";
+                return false;
+            }
+            return true;
+        }
         #endregion
 
         #region Evento on load
@@ -75,6 +104,14 @@ namespace brinoria.formul.Forms
             string lcIban = ewtxtIban.Text.Trim().ToUpper();
             string lcCuentaIban = ewtxtCuentaIban.Text.Replace(" ", "").Trim().ToUpper();
             string lcSwift = ewtxtSwift.Text.Trim().ToUpper();
+
+            string lcMensaje = "";
+            if (!_ValidarCuenta(lcTipoCta, lcIban, lcCuentaIban, ref lcMensaje))
+            {
+                this._MessageBox(lcMensaje, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                DialogResult = DialogResult.None;
+                return;
+            }
 
             bool llCambiada = lcIban != _Valor("iban").ToUpper() || lcCuentaIban != _Valor("cuentaiban").ToUpper();
             if (_IbanMandato && llCambiada &&

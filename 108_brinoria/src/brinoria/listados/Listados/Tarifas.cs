@@ -18,15 +18,18 @@ namespace brinoria.listados.Listados
     public class Tarifas : Clases.Listados
     {
         /// <summary>
-        /// Written from its caller (PreciosArticulo.cs): how a rate works out its prices, the value
-        /// of column COSTE of GESTION.TARIFAS (Tarifa._ModoCalculo), in that order from 0.
+        /// Written from its caller (PreciosArticulo.cs): how a rate uses the prices of its quantity
+        /// bands, the value of column COSTE of GESTION.TARIFAS. A manual rate keeps 0 there
+        /// (Tarifa._TipoCalculo); 7 adds the band's value as a percentage of the standard rate's
+        /// price and 8 adds it as an amount (PreciosMurano). Precio keeps 1, which no rate of this
+        /// version holds: the rates it calculates (2 to 5, ModoCalculoPreciosTarifa) get no label.
         /// </summary>
         public enum classCoste
         {
-            Manual,
-            Precio,
-            Incremento_porcentaje,
-            Incremento_valor
+            Manual = 0,
+            Precio = 1,
+            Incremento_porcentaje = 7,
+            Incremento_valor = 8
         }
 
         public Tarifas()

@@ -186,7 +186,7 @@ namespace brinoria.tpv.Clases
                     lsImpresora = oImpresora._Nombre;
             }
 
-            // The chosen name is turned into the driver name the report engine expects.
+            // The chosen name is turned into the name the printer is installed under.
             lsImpresora = FUNCTIONS._GetPrinterDriver(lsImpresora);
             return lsImpresora;
         }

@@ -179,8 +179,8 @@ namespace brinoria.tpv.Clases
 
             if (!String.IsNullOrWhiteSpace(lsImpresora))
             {
-                // The configured local printer name is mapped to its driver name; a blank name is
-                // passed through without lookup.
+                // The configured local printer name is mapped to the name the system has it
+                // installed under; a blank name is passed through without lookup.
                 lsImpresora = FUNCTIONS._GetPrinterDriver(lsImpresora);
             }
             
@@ -201,7 +201,7 @@ namespace brinoria.tpv.Clases
             List<FilterReportBase> llisFiltros = new List<FilterReportBase>();
 
             lsReportName = _GetReportName();
-            nReport = new Report(String.Format("{0}.report", lsReportName.ToLower()), loDtResult, null, Report.TipoReport.Informe, false);
+            nReport = new Report(String.Format("{0}.report", lsReportName.ToLower()), loDtResult, null, Report.TipoReport.Impresora, false);
             nReport._TableName = nReport._ReportTitle = lsReportName;
             CobrosCaja lsCajaCobro = (CobrosCaja)this._Documento;
             string lsNombre = ((IDocumentoImprimible)lsCajaCobro._Documento)._Nombre;
