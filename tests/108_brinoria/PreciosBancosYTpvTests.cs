@@ -158,6 +158,7 @@ namespace Tests.Brinoria
                 loPendientes.Show();
                 _lstSql.Clear();
                 Llamar(loPendientes, "actualizarConjuntoCambiosProceso", "         7", "01");
+                loPendientes.Close();
             }, "No");
             Assert.Equal(" Delete  From [COMU0001].dbo.C_ACT_PVP WHERE CODIGO = '         7'", _lstSql.Last());
             Assert.DoesNotContain(_lstSql, s => s.Contains("CAMBPVP"));
@@ -174,6 +175,28 @@ namespace Tests.Brinoria
             });
             Assert.Contains("SELECT codigo FROM [2024AB].dbo.TARIFAS WHERE tipocalc = 2 ", _lstSql);
             Assert.Contains("SELECT codigo FROM [2024AB].dbo.TARIFAS WHERE tipocalc = 1 ", _lstSql);
+        }
+
+        [Fact]
+        public void Subfamilias_SuPantallaGuardaTarifaAutomaticaYAspectoTpv()
+        {
+            // The subfamily screen binds, as the family screen does for a family, the automatic
+            // rate and margin and the look in the point of sale.
+            var loCampos = new List<string>();
+            EnPantalla(() =>
+            {
+                using (var loPantalla = new brinoria.articulo.Forms.frmSubfamilias { _ewMante = new brinoria.articulo.Subfamilia() })
+                {
+                    Llamar(loPantalla, "_Binding");
+                    var loPendientes = new List<Control> { loPantalla };
+                    for (int i = 0; i < loPendientes.Count; i++)
+                    {
+                        loPendientes.AddRange(loPendientes[i].Controls.Cast<Control>());
+                        loCampos.AddRange(loPendientes[i].DataBindings.Cast<Binding>().Select(b => b.BindingMemberInfo.BindingField));
+                    }
+                }
+            });
+            Assert.Superset(new HashSet<string> { "_Familia", "_TCP", "_Margen", "_BackColor", "_ForeColor", "_FontTpv" }, new HashSet<string>(loCampos));
         }
 
         [Fact]
@@ -194,6 +217,7 @@ namespace Tests.Brinoria
                     ((Button)Campo(loDialogo, "btDocAceptar1")).PerformClick();
                     loResultados.Add(loDialogo.DialogResult + " " + loBanco["iban"]);
                 }
+                loDialogo.Close();
             });
             Assert.Equal(new[] { "None ES  ", "OK ES91" }, loResultados);
             string lcError = "";
@@ -220,18 +244,45 @@ namespace Tests.Brinoria
             Global("wc_empresa", "01");
             Global("wc_cajatpv", "01");
             Global("wl_Serfact", true);
+            Global("wc_any", "2024");
             EnPantalla(() =>
             {
                 // A card payment closed without approval gives its operation number back
                 // (TPV!CONFTPV, kept by company as the counter is stepped up).
                 var loDatafono = new brinoria.tpv.Forms.frmCobroDatafonoPayTef(new brinoria.tpv.Clases.DatafonoPayTef.DatafonoPayTefFormaCob { _NumeroOperacionS50 = "5" });
                 Llamar(loDatafono, "OnFormClosing", new FormClosingEventArgs(CloseReason.UserClosing, false));
+                loDatafono.Dispose();
+            });
+            EnPantalla(() =>
+            {
                 // A credit note's series: the till's own (TPV!CAJAS.LETRARECT).
                 EW_GLOBAL._Empresa = new brinoria.empresa.Empresa();
                 typeof(brinoria.contabilidad.CONTABILIDAD).GetMethod("ObtenerDatosAbono", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { null, null, null, false, false });
             });
             Assert.Contains("SELECT CONT_OPER FROM [TPV2024AB].dbo.CONFTPV WHERE empresa = @empresa", _lstSql);
             Assert.Contains("SELECT letrarect FROM [TPV2024AB].dbo.CAJAS WHERE codigo = @caja", _lstSql);
+
+            // With the certified invoicing module and its add-on, but certification not switched
+            // on (no company settings of the add-on), the VAT browser keeps to the SII's states.
+            var loAddons = (Dictionary<string, object>)typeof(CallaBex.S50.Addons.AddonsManager).GetField("_addons", BindingFlags.Instance | BindingFlags.NonPublic)
+                                                           .GetValue(CallaBex.S50.Addons.AddonsController.Instance.AddonsManager);
+            DB._dicCacheModulos["factucert"] = new DB._ModuloSchema { _Nombre = "FACTUCERT", _Visible = true };
+            loAddons["FACTUCERT"] = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(gardenix.factucert.factucert));
+            string lcConsulta = null;
+            try
+            {
+                EnPantalla(() =>
+                {
+                    var loBoton = new brinoria.botones.btBrowDevengoSII { _Asiento = new brinoria.contabilidad.Asientos() };
+                    lcConsulta = (string)Llamar(loBoton, "Consulta", "", "");
+                });
+            }
+            finally
+            {
+                loAddons.Remove("FACTUCERT");
+                DB._dicCacheModulos.Remove("factucert");
+            }
+            Assert.Contains("(ivareper.siiestado = 1 OR ivareper.siiestado=2) AND", lcConsulta);
         }
 
         [Fact]
@@ -258,15 +309,16 @@ namespace Tests.Brinoria
             EnPantalla(() =>
             {
                 EW_GLOBAL._Empresa = null;
-                loAlbaran = new brinoria.docsven.obveVanFRA { _Empresa = "01", _Numero = "1" };
+                loAlbaran = new brinoria.docventatpv.obveVanTPV { _Empresa = "01", _Numero = "1" };
                 EW_GLOBAL._Empresa = new brinoria.empresa.Empresa();
                 EW_GLOBAL._diccionarioCfgFact = brinoria.global.Diccionarios.DiccionarioTablaFactory.CreateDiccionarioTabla(brinoria.global.Diccionarios.DiccionarioTablaFactory.KeyDiccionarioTabla.CfgFact, "01");
-                var loDialogo = new brinoria.docsven.frmImpAlb(loAlbaran, brinoria.docsven.frmImpAlb.CargaTipoFormulario.SegunDocumento);
+                var loDialogo = new brinoria.docsven.frmImpAlb(loAlbaran, brinoria.docsven.frmImpAlb.CargaTipoFormulario.AlbaranVentaTPV);
                 loDocumentoDatos = ((brinoria.contabilidad.UserControls.DatosFacturaContabilizacion)Campo(loDialogo, "datosFacturaContabilizacionImp"))._Documento;
                 // Its combos and defaults, as its load sets them (the company prints no invoices).
                 Llamar(loDialogo, "_Cargar_Combos");
                 Llamar(loDialogo, "_Opciones_Defecto");
                 loAccion = ((ComboBox)Campo(loDialogo, "ewComboActionAfter")).SelectedValue;
+                loDialogo.Dispose();
             });
             // The accounting data control works on the dialog's document.
             Assert.NotNull(loAlbaran);

@@ -280,13 +280,16 @@ namespace brinoria.functions
         public static bool _Es_Imagen(string tcFichero)
         {
             string lcExtension = Path.GetExtension(tcFichero ?? "").ToLower();
-            return _ObtenerTiposImagenes().Split(';').Any(t => t.TrimStart('*') == lcExtension && lcExtension.Length > 0);
+            return _ObtenerTiposImagenes().Split('|').Last().Split(';').Any(t => t.TrimStart('*') == lcExtension && lcExtension.Length > 0);
         }
 
-        /// <summary>Filtro de extensiones de imagen admitidas ("*.bmp;*.jpg;...").</summary>
+        /// <summary>
+        /// Filtro del diálogo de ficheros para las imágenes admitidas ("Todo tipo de imagenes|*.bmp;*.jpg;..."),
+        /// como lo pone el selector de ficheros (txtSelFichero) en su diálogo.
+        /// </summary>
         public static string _ObtenerTiposImagenes()
         {
-            return "*.bmp;*.jpg;*.jpeg;*.gif;*.png;*.tif;*.tiff;*.ico";
+            return "Todo tipo de imagenes|*.bmp;*.jpg;*.jpeg;*.gif;*.png;*.tif;*.tiff;*.ico";
         }
 
         /// <summary>
