@@ -215,11 +215,26 @@ namespace Sage.XBRL
 		}
 
 		/// <summary>
-		/// Termina el envío: genera el ZIP definitivo, con el certificado del acuerdo y la huella.
+		/// Termina el envío: genera el ZIP definitivo, con el certificado del acuerdo y la huella, y
+		/// deja sus ficheros en la carpeta NombreDeposito de DestinationPath, que es lo que queda del
+		/// depósito cuando el programa borra después el ZIP (DepositoCuentas.GenerateXBRL).
 		/// </summary>
 		public void TerminarEnvioD2()
 		{
-			GenerarDepositoD2();
+			Validar();
+			if (!HayErroresBloqueantes())
+			{
+				EscribirDeposito();
+				Huella = CalcularHuella();
+				GenerarZIP();
+				string carpeta = Path.Combine(DestinationPath, NombreDeposito);
+				if (Directory.Exists(carpeta))
+				{
+					Directory.Delete(carpeta, true);
+				}
+				ZipFile.ExtractToDirectory(DameNombreFicheroZIP(), carpeta);
+			}
+			LanzarSiHayErrores();
 		}
 
 		/// <summary>

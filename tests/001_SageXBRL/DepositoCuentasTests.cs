@@ -107,5 +107,21 @@ namespace Tests.SageXBRL
 			Assert.Equal("", deposito.Huella);
 			Assert.False(File.Exists(Path.Combine(_dir, "B12345678_2023.zip")));
 		}
+
+		[Fact]
+		public void FinishingTheFiling_LeavesItsFilesInTheChosenFolder_OnceTheProgramDeletesTheZip()
+		{
+			CCXBRL deposito = NewDeposit(TiposBalance.Abreviado);
+			deposito.AdjuntarHuella = "SI";
+
+			// As DepositoCuentas.GenerateXBRL does (its data come from SQL Server): the filing is
+			// finished, then its compressed output deleted, and the user told it is in the folder.
+			deposito.TerminarEnvioD2();
+			File.Delete(deposito.GetNameZIP);
+
+			string carpeta = Path.Combine(_dir, "B12345678_2023");
+			Assert.Equal(new[] { "B12345678_2023.xbrl", "Memoria.pdf", "huella.txt" }, Directory.GetFiles(carpeta).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
+			Assert.Equal(deposito.Huella, File.ReadAllText(Path.Combine(carpeta, "huella.txt")));
+		}
 	}
 }

@@ -173,7 +173,7 @@ namespace velnetor
             // warehouse means the sum covers all warehouses, but the result still takes only the
             // first grouped row, which holds a single warehouse. It returns 0 when the query fails
             // or finds no rows.
-            string lcCondicion = EW_GLOBAL._Consolida("EMPRESA");
+            string lcCondicion = EW_GLOBAL._Consolida("EMPRESA", true, false);
             // Every value put into the SQL goes through DB.SQLString, so text from the fields is
             // never concatenated raw into the statement.
             string lcSQL = "SELECT articulo,almacen,talla,color, sum(unidades) as unidades " +

@@ -2,7 +2,8 @@
 // numeric boxes, texts and micro-company check bound to the properties below) and DepositoCuentas,
 // which loads it per company, saves it with the filing and writes it on the cover sheet of the
 // XBRL file (codes 01040 to 01903 and the workforce codes 04001 to 04213 of this year and the
-// previous one). The row is kept in DC_DB, one per company, as DC_INSP is.
+// previous one). The row is kept in DC_DBI, one per company, as DC_INSP is (the deposit tables
+// the company deletion clears, Empresa._Delete, name DC_DBI beside DC_DBII).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -23,7 +24,7 @@ namespace brinoria.contabilidad
         {
             _Clave = "CODIGO";
             _DataBase = "GESTION";
-            _Tabla = "DC_DB";
+            _Tabla = "DC_DBI";
             _Pantalla = "DEPOCUEN";
             _FormManteBaseType = typeof(frmDepositoCuentas);
             _Codigo = tcCodigo;
@@ -202,9 +203,9 @@ namespace brinoria.contabilidad
                 new DB.QueryParams("@codigo", _Codigo, SqlDbType.VarChar)
             };
             DataTable ldtDatos = new DataTable();
-            DB.SQLExecParams("SELECT codigo FROM " + DB.SQLDatabase("GESTION", "DC_DB") + " WHERE codigo = @codigo", ref ldtDatos, llParametros);
+            DB.SQLExecParams("SELECT codigo FROM " + DB.SQLDatabase("GESTION", "DC_DBI") + " WHERE codigo = @codigo", ref ldtDatos, llParametros);
             if (ldtDatos != null && ldtDatos.Rows.Count == 0)
-                DB.SQLExecParams("INSERT INTO " + DB.SQLDatabase("GESTION", "DC_DB") + " (codigo) VALUES (@codigo)", llParametros);
+                DB.SQLExecParams("INSERT INTO " + DB.SQLDatabase("GESTION", "DC_DBI") + " (codigo) VALUES (@codigo)", llParametros);
             base._Load();
         }
 

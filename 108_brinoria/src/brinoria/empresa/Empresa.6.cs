@@ -342,7 +342,7 @@ namespace brinoria.empresa
                     List<string> tablesLicensing = new List<string>()
                         { "DC_A1", "DC_A1D", "DC_A2", "DC_A3", "DC_A4", "DC_A5", "DC_A6", "DC_A7",
                           "DC_ADM", "DC_BS", "DC_DBI", "DC_DBII", "DC_EMPRE", "DC_FOR", "DC_INSP", "DC_INSTD", "DC_PF25", "DC_PFAS",
-                          "DC_PFIND", "DC_PYG"};
+                          "DC_PFIND", "DC_PYG", "DC_COVID", "DC_SERVT"};
 
                     Dictionary<string, List<string>> listTablesAlias = new Dictionary<string, List<string>>
                     { {

@@ -585,11 +585,17 @@ namespace brinoria.functions
 
         #region Opciones de empresa
 
-        /// <summary>Cambia una opción de empresa (OPCEMP) de la empresa dada o de todas.</summary>
-        public static void _ModificarOpcemp(int tnOpcion, string tcValor, string tcEmpresa, bool tlTodas)
+        /// <summary>
+        /// Da a la opción de empresa tnOpcion (la de la variable tcVariable) el estado tlValor en la
+        /// empresa dada (sin empresa, la activa): COMUNES.OPCEMP, una fila por empresa y opción, que
+        /// se crea si aún no existe, como Empresa._SetOpcEmp.
+        /// </summary>
+        public static void _ModificarOpcemp(int tnOpcion, string tcVariable, string tcEmpresa, bool tlValor)
         {
-            string lcSql = "UPDATE " + DB.SQLDatabase("GESTION", "OPCEMP") + " SET valor = @valor WHERE tipo_opc = @opcion" + (tlTodas ? "" : " AND empresa = @empresa");
-            _Ejecuta(lcSql, "@valor", tcValor ?? "", "@opcion", tnOpcion, "@empresa", tcEmpresa ?? "");
+            string lcTabla = DB.SQLDatabase("COMUNES", "OPCEMP");
+            _Ejecuta("IF EXISTS (SELECT 1 FROM " + lcTabla + " WHERE empresa = @empresa AND tipo_opc = @opcion) UPDATE " + lcTabla + " SET estado = @estado WHERE empresa = @empresa AND tipo_opc = @opcion" +
+                     " ELSE INSERT INTO " + lcTabla + " (empresa, tipo_opc, estado) VALUES (@empresa, @opcion, @estado)",
+                     "@empresa", string.IsNullOrWhiteSpace(tcEmpresa) ? _Var("wc_empresa") : tcEmpresa.Trim(), "@opcion", tnOpcion, "@estado", tlValor);
         }
 
         /// <summary>Cambia una opción lógica de la liquidación (OPCLAG) de la empresa activa.</summary>
@@ -598,10 +604,14 @@ namespace brinoria.functions
             _Ejecuta("UPDATE " + DB.SQLDatabase("GESTION", "OPCLAG") + " SET valor = @valor WHERE tipo_opc = @opcion AND empresa = @empresa", "@valor", tlValor, "@opcion", tnOpcion, "@empresa", _Var("wc_empresa"));
         }
 
-        /// <summary>Revisa la opción de régimen especial de criterio de caja (RECC) de la empresa.</summary>
+        /// <summary>
+        /// Pone la opción de régimen especial de criterio de caja (RECC, 30041) de la empresa como
+        /// su criterio de caja (EMPRESA.CRITCAJA). Sin empresa no hay nada que revisar.
+        /// </summary>
         public static void _RevisarOpcempRECC(string tcEmpresa, bool tlCriterioCaja)
         {
-            _ModificarOpcemp(30041, tlCriterioCaja ? ".T." : ".F.", tcEmpresa, false);
+            if (!string.IsNullOrWhiteSpace(tcEmpresa))
+                _ModificarOpcemp(30041, "WL_RECC", tcEmpresa, tlCriterioCaja);
         }
 
         /// <summary>Entorno de la conexión con FACeB2B (producción si no se ha configurado otro).</summary>

@@ -226,10 +226,13 @@ namespace brinoria.functions
             return loGrupos;
         }
 
-        /// <summary>Grupos de empresa con más de una empresa. True si hay alguno.</summary>
+        /// <summary>
+        /// Grupos de empresa de la instalación (ZALLAVIASYS.GRUPOSEMP), con su grupo principal
+        /// (codpripal) y la marca de grupo principal (pripal). True si hay alguno.
+        /// </summary>
         public static bool _Obtener_Grupos_Multiempresa(out DataTable tdtGrupos)
         {
-            tdtGrupos = _Consulta("SELECT codigo, nombre FROM " + DB.SQLDatabase("ZALLAVIASYS", "GRUPOSEMP") + " WHERE ISNULL(multiempresa, 0) = 1 ORDER BY codigo");
+            tdtGrupos = _Consulta("SELECT codigo, nombre, codpripal, pripal FROM " + DB.SQLDatabase("ZALLAVIASYS", "GRUPOSEMP") + " ORDER BY codigo");
             return tdtGrupos.Rows.Count > 0;
         }
 

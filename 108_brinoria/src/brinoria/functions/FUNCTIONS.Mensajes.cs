@@ -281,19 +281,17 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// True si hay formularios de la aplicación abiertos aparte del indicado (y del principal).
-        /// Con formularios abiertos avisa al usuario para que los cierre.
+        /// True si no hay formularios de la aplicación abiertos aparte del indicado y de la
+        /// ventana principal; sus llamadores avisan al usuario cuando los hay.
         /// </summary>
         public static bool _ComprobarFormulariosAbiertos(Form toExcepto = null)
         {
             List<Form> loAbiertos = Application.OpenForms.Cast<Form>()
-                .Where(f => f != toExcepto && f.Visible && !f.IsMdiContainer && f is FormBase && f.Owner == null && f != Form.ActiveForm?.MdiParent)
+                .Where(f => f != toExcepto && f.Visible && !f.IsMdiContainer && f is FormBase && !(f is sage._50.Forms.frmPrincipal) && f.Owner == null && f != Form.ActiveForm?.MdiParent)
                 .ToList();
             if (toExcepto != null)
                 loAbiertos.Remove(toExcepto.MdiParent);
-            if (loAbiertos.Count > 0)
-                _MessageBox("Debe cerrar las pantallas abiertas antes de continuar:" + Environment.NewLine + string.Join(Environment.NewLine, loAbiertos.Select(f => f.Text)), "Pantallas abiertas", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-            return loAbiertos.Count > 0;
+            return loAbiertos.Count == 0;
         }
 
         /// <summary>

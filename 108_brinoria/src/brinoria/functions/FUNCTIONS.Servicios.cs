@@ -435,17 +435,19 @@ namespace brinoria.functions
             _Ejecutar_Formulario("brinoria.ewbase.Forms.frmLeyAntifraude", null, true, true);
         }
 
-        /// <summary>Abre una pantalla de la empresa dada por su clase o código de menú.</summary>
-        public static void _Ejecutar_Empresa(string tcEmpresa, string tcPantalla)
+        /// <summary>
+        /// Abre la ficha de la empresa dada en la página indicada: "página,subpágina" del
+        /// formulario de empresa (p.ej. "tpModulos,FACTUCERT" o "tpContabilidad,tabContabilidadSII").
+        /// </summary>
+        public static void _Ejecutar_Empresa(string tcEmpresa, string tcPagina)
         {
-            if (!string.IsNullOrWhiteSpace(tcEmpresa) && tcEmpresa.Trim() != _Var("wc_empresa"))
-                EW_GLOBAL._SetVariable("wc_empresa", tcEmpresa.Trim());
-            if (_Ejecutar_Formulario(tcPantalla, null, false, false) == 0)
-            {
-                DataRow loMante = _GetMante(tcPantalla) ?? _GetListado(tcPantalla);
-                if (loMante != null && loMante.Table.Columns.Contains("clase"))
-                    _Ejecutar_Formulario(Convert.ToString(loMante["clase"]).Trim(), null, false, true);
-            }
+            string[] laPagina = (tcPagina ?? "").Split(',');
+            brinoria.empresa.Empresa loEmpresa = new brinoria.empresa.Empresa();
+            loEmpresa._Codigo = (tcEmpresa ?? "").Trim();
+            loEmpresa._TabSeleccionado = laPagina[0].Trim();
+            loEmpresa._SubPaginaSeleccion = laPagina.Length > 1 ? laPagina[1].Trim() : "";
+            loEmpresa._Load();
+            loEmpresa._Show();
         }
 
         /// <summary>True si se puede usar el control web moderno; si no y se pide, avisa.</summary>
@@ -468,11 +470,17 @@ namespace brinoria.functions
 
         #region Uso, encuestas y avisos
 
-        /// <summary>Registra el uso de una pantalla (para estadísticas de uso).</summary>
+        /// <summary>
+        /// Envía el uso de una pantalla (código, tipo y ejercicio) al servicio de datos de uso
+        /// (datosUsoModelos/ de los servicios web), cifrado como lo envía el depósito de cuentas
+        /// (DepositoCuentas.EnviarDatosUsoDepositoCuentas); la respuesta no se comprueba.
+        /// </summary>
         public static void _EnviarDatosUsoPantalla(string tcPantalla, string tcTipo, string tcDatos)
         {
-            _Ejecuta("INSERT INTO " + DB.SQLDatabase("COMUNES", "USO_PANT") + " (pantalla, tipo, datos, usuario, fecha) VALUES (@pantalla, @tipo, @datos, @usuario, @fecha)",
-                     "@pantalla", tcPantalla ?? "", "@tipo", tcTipo ?? "", "@datos", tcDatos ?? "", "@usuario", _Var("wc_usuario"), "@fecha", DateTime.Now);
+            DatosUsoModelos loDatos = new DatosUsoModelos { Licencia = LICENCIAS._Licencia, Modelo = tcPantalla, Tipo = tcTipo, Ejercicio = tcDatos };
+            string lcDatos = new brinoria.functions.Clases.Criptografia().EncriptaSimetricaAES(new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(loDatos), "<AES_KEY>");
+            string lcError;
+            _WebServicePost(_Var("wc_ServicesSage50_WS") + "datosUsoModelos/", lcDatos, out lcError);
         }
 
         /// <summary>Identificador del usuario para las encuestas del proceso de bienvenida.</summary>
@@ -768,16 +776,15 @@ namespace brinoria.functions
                 loForm._ShowDialog();
         }
 
-        /// <summary>Elige otro ejercicio de trabajo.</summary>
+        /// <summary>
+        /// Elige otro ejercicio de trabajo en la selección de ejercicios del usuario
+        /// (Usuario._Show_Ejercicios), que comprueba que la empresa exista en él (si no, pide otra),
+        /// y avisa al puente y a los complementos del cambio.
+        /// </summary>
         public static void CambioEjercicio()
         {
-            DataTable ldt = _Consulta("SELECT [any] AS codigo, [any] AS nombre FROM " + DB.SQLDatabase("COMUNES", "EJERCICI") + " ORDER BY [any] DESC");
-            string lcEjercicio = _Elegir("Cambiar de ejercicio", ldt, _Var("wc_any"));
-            if (!string.IsNullOrEmpty(lcEjercicio) && lcEjercicio != _Var("wc_any"))
-            {
-                CambiarEjercicio(_Var("wc_any"), lcEjercicio);
+            if (brinoria.usuario.Usuario._This._Show_Ejercicios())
                 PostProcesosCambioGrupoEmpresaEjercicio();
-            }
         }
 
         /// <summary>

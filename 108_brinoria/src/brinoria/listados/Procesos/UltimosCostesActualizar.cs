@@ -58,8 +58,8 @@ namespace brinoria.listados.Procesos
                         _Divisa = lcMoneda,
                         _Fecha = DateTime.Today,
                         _Con_TallasyColores = !string.IsNullOrWhiteSpace(lcTalla) && !string.IsNullOrWhiteSpace(lcColor),
-                        _Actua_Colo = 0,
-                        _Cost_Ult1 = 0m,
+                        _Actua_Colo = Convert.ToInt32(loArticulo._Campo("ACTUA_COLO")),
+                        _Cost_Ult1 = Convert.ToDecimal(loArticulo._Campo("COST_ULT1")),
                         _Empresa = lcEmpresa
                     };
                     decimal lnGastos;

@@ -3,9 +3,12 @@
 // substitutive and the number of the declaration it completes or replaces, to name an existing
 // declaration before a new one is generated. The choice is kept on the model too
 // (ModeloFiscal._TipoDeclaracion, _NumeroJustificante, _NumeroDeclaracionAnterior), where the
-// generation reads it.
+// generation reads it, with the period to file (ModeloFiscal._NumeroPeriodo), chosen among the
+// periods the model loaded (_PeriodosVisual, else _Periodos).
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using brinoria.contabilidad;
@@ -28,6 +31,9 @@ namespace CallaBex.S50.Modelos.UserControls
         private ewtextbox ewtxtNumeroJustificante;
         private ewlabel ewlblNumeroDeclaracionAnterior;
         private ewtextbox ewtxtNumeroDeclaracionAnterior;
+        private ewlabel ewlblPeriodo;
+        private ewcombobox ewcmbPeriodo;
+        private readonly List<string> _lstPeriodos = new List<string>();
 
         public UserDeclaracion()
         {
@@ -69,6 +75,7 @@ namespace CallaBex.S50.Modelos.UserControls
             rbNormal.Checked = !rbComplementaria.Checked && !rbSustitutiva.Checked;
             ewtxtNumeroJustificante.Text = loModelo._NumeroJustificante;
             ewtxtNumeroDeclaracionAnterior.Text = loModelo._NumeroDeclaracionAnterior;
+            CargarPeriodos(loModelo);
             _lCargando = false;
             RefrescarNumeros();
         }
@@ -155,6 +162,40 @@ namespace CallaBex.S50.Modelos.UserControls
             loModelo._NumeroDeclaracionAnterior = rbSustitutiva.Checked ? ewtxtNumeroDeclaracionAnterior.Text.Trim() : string.Empty;
         }
 
+        /// <summary>
+        /// The periods the model can file: the settled ones, or all of them where the model files
+        /// unsettled periods too (withholdings). A split year names each by its "periodoejer",
+        /// a calendar year by its number and shows its fiscal period ("1T", "01"); the model's
+        /// period is the one selected. An annual model files the whole year.
+        /// </summary>
+        private void CargarPeriodos(ModeloFiscal toModelo)
+        {
+            _lstPeriodos.Clear();
+            ewcmbPeriodo.Items.Clear();
+            DataTable loPeriodos = toModelo._PeriodosVisual() ?? toModelo._Periodos ?? new DataTable();
+            foreach (DataRow loRow in loPeriodos.Rows)
+            {
+                if (!toModelo._PeriodosRetenciones && !Convert.ToBoolean(loRow["liquidado"]))
+                {
+                    continue;
+                }
+                string lcPeriodo = Convert.ToString(loRow[toModelo._lEjercicio_Partido ? "periodoejer" : "periodo"]).Trim();
+                _lstPeriodos.Add(lcPeriodo);
+                ewcmbPeriodo.Items.Add(toModelo._lEjercicio_Partido ? lcPeriodo : Convert.ToString(loRow["periodofiscal"]).Trim());
+            }
+            ewcmbPeriodo.SelectedIndex = _lstPeriodos.IndexOf(toModelo._NumeroPeriodo ?? "");
+            ewcmbPeriodo.Enabled = !toModelo._Anual;
+        }
+
+        private void Periodo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ModeloFiscal loModelo = _oModelo as ModeloFiscal;
+            if (!_lCargando && loModelo != null && ewcmbPeriodo.SelectedIndex >= 0)
+            {
+                loModelo._NumeroPeriodo = _lstPeriodos[ewcmbPeriodo.SelectedIndex];
+            }
+        }
+
         private void TipoDeclaracion_CheckedChanged(object sender, EventArgs e)
         {
             RefrescarNumeros();
@@ -175,6 +216,8 @@ namespace CallaBex.S50.Modelos.UserControls
             this.ewtxtNumeroJustificante = new ewtextbox();
             this.ewlblNumeroDeclaracionAnterior = new ewlabel();
             this.ewtxtNumeroDeclaracionAnterior = new ewtextbox();
+            this.ewlblPeriodo = new ewlabel();
+            this.ewcmbPeriodo = new ewcombobox();
             this.SuspendLayout();
             // 
             // ewPanelTituloDeclaracion
@@ -248,6 +291,22 @@ namespace CallaBex.S50.Modelos.UserControls
             this.ewtxtNumeroDeclaracionAnterior.TabIndex = 4;
             this.ewtxtNumeroDeclaracionAnterior.TextChanged += new EventHandler(this.Numero_TextChanged);
             // 
+            // ewlblPeriodo
+            // 
+            this.ewlblPeriodo.AutoSize = true;
+            this.ewlblPeriodo.Location = new Point(25, 139);
+            this.ewlblPeriodo.Name = "ewlblPeriodo";
+            this.ewlblPeriodo.Text = "Periodo:";
+            // 
+            // ewcmbPeriodo
+            // 
+            this.ewcmbPeriodo.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.ewcmbPeriodo.Location = new Point(200, 135);
+            this.ewcmbPeriodo.Name = "ewcmbPeriodo";
+            this.ewcmbPeriodo.Size = new Size(150, 23);
+            this.ewcmbPeriodo.TabIndex = 5;
+            this.ewcmbPeriodo.SelectedIndexChanged += new EventHandler(this.Periodo_SelectedIndexChanged);
+            // 
             // UserDeclaracion
             // 
             this.Controls.Add(this.ewPanelTituloDeclaracion);
@@ -258,6 +317,8 @@ namespace CallaBex.S50.Modelos.UserControls
             this.Controls.Add(this.rbSustitutiva);
             this.Controls.Add(this.ewlblNumeroDeclaracionAnterior);
             this.Controls.Add(this.ewtxtNumeroDeclaracionAnterior);
+            this.Controls.Add(this.ewlblPeriodo);
+            this.Controls.Add(this.ewcmbPeriodo);
             this.Name = "UserDeclaracion";
             this.Size = new Size(772, 272);
             this.ResumeLayout(false);
