@@ -14,13 +14,13 @@ namespace Tests.SageDataExchangeTordeTix
 		// The SDI handlers, created by the name the verb's configuration gives, as the engine does. A
 		// message without its id is refused by their validation; the whole message passes it, the
 		// connector takes 108's classes from the dataset's program folder (librerias\sage.50.exe
-		// for brinoria.functions, brinoria.global..., and brinoria.db.dll) and signs in up to its
-		// first statement, the company lookup, which the test stops there (SQL Server is absent).
+		// for brinoria.functions, brinoria.global..., and brinoria.db.dll) and signs in up to the
+		// company lookup, where the test stops it (SQL Server is absent; other statements are cancelled).
 		[Theory]
 		[InlineData("HandleSdiEcommerceOrder", "\"customer\": \"{ \\\"id\\\": \\\"C1\\\", \\\"idNumber\\\": \\\"B12345678\\\", \\\"email\\\": \\\"ana@example.com\\\" }\", \"lines\": \"[ { \\\"id\\\": \\\"L1\\\", \\\"tax\\\": 21 } ]\"")]
 		[InlineData("HandleSdiPresalesOrder", "\"originatorId\": null, \"lines\": \"[ { \\\"id\\\": \\\"L1\\\" } ]\"")]
 		[InlineData("HandleSdiPresalesCustomer", "\"description\": \"Ana\", \"addresses\": \"[ { \\\"id\\\": \\\"D1\\\", \\\"addressType\\\": \\\"delivery\\\" } ]\"")]
-		public void SdiHandler_RefusesAMessageWithoutItsId_AndSignsInThrough108UpToItsFirstStatement(string handler, string fields)
+		public void SdiHandler_RefusesAMessageWithoutItsId_AndSignsInThrough108UpToTheCompanyLookup(string handler, string fields)
 		{
 			var engine = new TordeTixTestEngine();
 			var source = TordeTixAdapterTests.Source("EMP01");
@@ -40,7 +40,7 @@ namespace Tests.SageDataExchangeTordeTix
 
 			var alias = new System.Collections.Generic.Dictionary<string, string>(brinoria.db.DB._oAliasDB);
 			object sage50 = brinoria.@global.EW_GLOBAL._GetVariable("wl_sage50");
-			brinoria.db.DB._SQLEXEC_Before_Delegate stop = (ref string sql, ref bool ok) => { throw new OperationCanceledException(sql); };
+			brinoria.db.DB._SQLEXEC_Before_Delegate stop = (ref string sql, ref bool ok) => { if (sql.Contains("INT_AUT")) throw new OperationCanceledException(sql); ok = false; };
 			brinoria.db.DB._SQLEXEC_Before += stop;
 			try
 			{

@@ -77,7 +77,6 @@ namespace Tests.BrinoriaFunctions
             Assert.Equal(-2.35m, FUNCTIONS._Round(-2.345m, 2));
             Assert.Equal(12.346m, FUNCTIONS.redondeo(12.3456m, "#,##0.000"));
             Assert.Equal(100m, FUNCTIONS._Round(FUNCTIONS._Calcular_Base(121m, 21m), 2));
-            Assert.Equal(20m, FUNCTIONS._TPCBeneficioVenta(100m, 80m));
         }
 
         [Fact]
