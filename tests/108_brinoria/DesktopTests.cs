@@ -44,6 +44,9 @@ namespace Tests.Brinoria
                 catch (TargetInvocationException ex) { loResultado.Errores.Add(ex.InnerException); }
                 catch (Exception ex) { loResultado.Errores.Add(ex); }
                 loTimer.Stop();
+                // The windows the step left open on this thread are closed, so no later test finds one open.
+                foreach (Form loVentana in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToList())
+                    loVentana.Dispose();
                 Application.ThreadException -= loManejador;
             }) { IsBackground = true };
             loHilo.SetApartmentState(ApartmentState.STA);
@@ -111,17 +114,38 @@ namespace Tests.Brinoria
             Assert.All(loResultado.Errores.Take(loResultado.Errores.Count - 1), e => Assert.Contains("LogoGif", e.StackTrace));
         }
 
+        // After the login the window prepares its desktop (After_Login -> PrepareDesktop) while a
+        // window of the program is open: Mono reports no interactive user, so with none open a
+        // message only goes to the log. The login is not marked finished, so the messages come in
+        // the standard box, which the step closes.
+        private static VentanaPrograma.Resultado PrepararEscritorio(Func<sage._50.Forms.frmPrincipal, object> toDespues)
+        {
+            bool llLogin = brinoria.@global.EW_GLOBAL._lLoginFinalizado;
+            brinoria.@global.EW_GLOBAL._lLoginFinalizado = false;
+            try
+            {
+                return VentanaPrograma.Abrir(() =>
+                {
+                    sage._50.main_s50.RegisterTypesDependencyInjector();
+                    var loVentana = new sage._50.Forms.frmPrincipal(true);
+                    using (var loAbierta = new Form { Text = "Principal" })
+                    {
+                        loAbierta.Show();
+                        typeof(sage._50.Forms.frmPrincipal).GetMethod("PrepareDesktop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loVentana, null);
+                        return toDespues(loVentana);
+                    }
+                });
+            }
+            finally
+            {
+                brinoria.@global.EW_GLOBAL._lLoginFinalizado = llLogin;
+            }
+        }
+
         [Fact]
         public void Escritorio_SePreparaHastaElCatalogoDeObjetosDeLaBaseDeDatos()
         {
-            var loResultado = VentanaPrograma.Abrir(() =>
-            {
-                sage._50.main_s50.RegisterTypesDependencyInjector();
-                var loVentana = new sage._50.Forms.frmPrincipal(true);
-                // After the login the window prepares its desktop (After_Login -> PrepareDesktop).
-                typeof(sage._50.Forms.frmPrincipal).GetMethod("PrepareDesktop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loVentana, null);
-                return VentanaPrograma.Campo(loVentana, "_oDesktop");
-            });
+            var loResultado = PrepararEscritorio(v => VentanaPrograma.Campo(v, "_oDesktop"));
             VentanaPrograma.Escribir(_oSalida, loResultado);
 
             Assert.Empty(loResultado.Errores);
@@ -209,13 +233,10 @@ namespace Tests.Brinoria
         [Fact]
         public void EnEdicion_LaPaletaOfreceLosWidgetsComoFichas()
         {
-            var loResultado = VentanaPrograma.Abrir(() =>
+            var loResultado = PrepararEscritorio(v =>
             {
-                sage._50.main_s50.RegisterTypesDependencyInjector();
-                var loVentana = new sage._50.Forms.frmPrincipal(true);
-                typeof(sage._50.Forms.frmPrincipal).GetMethod("PrepareDesktop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loVentana, null);
-                SqlDe(() => typeof(sage._50.Forms.frmPrincipal).GetMethod("ChangeStateEdition", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loVentana, new object[] { true }));
-                return VentanaPrograma.Campo(loVentana, "_oPanelWidgets");
+                SqlDe(() => typeof(sage._50.Forms.frmPrincipal).GetMethod("ChangeStateEdition", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, new object[] { true }));
+                return VentanaPrograma.Campo(v, "_oPanelWidgets");
             });
             VentanaPrograma.Escribir(_oSalida, loResultado);
 

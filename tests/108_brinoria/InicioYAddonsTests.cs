@@ -8,6 +8,7 @@ using System.Runtime.Serialization;
 using System.Text;
 using brinoria.db;
 using brinoria.functions;
+using brinoria.@global;
 using Xunit;
 
 namespace Tests.Brinoria
@@ -97,7 +98,10 @@ namespace Tests.Brinoria
         {
             string lcMinima = (string)typeof(sage._50.main_s50).GetField("SQL_MINIMUM_VERSION", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             string lcVersion = DB._VersionMotor;
+            bool llLogin = EW_GLOBAL._lLoginFinalizado;
             DB._VersionMotor = "11.00.7001";
+            // The start comes before the login: its messages are the standard message box.
+            EW_GLOBAL._lLoginFinalizado = false;
             VentanaPrograma.Resultado loResultado;
             try
             {
@@ -115,6 +119,7 @@ namespace Tests.Brinoria
             finally
             {
                 DB._VersionMotor = lcVersion;
+                EW_GLOBAL._lLoginFinalizado = llLogin;
             }
 
             Assert.Contains(_lstSql, s => s.StartsWith("insert into [COMU0001].dbo.variable") && s.Contains("'AVISO_MOTORSQL'"));

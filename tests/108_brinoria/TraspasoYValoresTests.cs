@@ -45,10 +45,11 @@ namespace Tests.Brinoria
                             .Invoke(loForm.Controls.Find("btDocAceptar1", true)[0], new object[] { EventArgs.Empty });
                 }
                 catch (TargetInvocationException ex) { loError = ex.InnerException; }
-            });
+            }) { IsBackground = true };
             loHilo.SetApartmentState(ApartmentState.STA);
             loHilo.Start();
-            loHilo.Join();
+            // With a form left open the message box is shown and waits for an answer.
+            Assert.True(loHilo.Join(30000), "the message box was shown: a form is open");
 
             Assert.Contains("Debe seleccionar un tipo de documento destino", loError?.Message);
         }

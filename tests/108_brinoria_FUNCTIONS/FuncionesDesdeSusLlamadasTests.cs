@@ -130,6 +130,8 @@ namespace Tests.BrinoriaFunctions
             loPrograma.GetField("_cFormZallavia").SetValue(null, "BACKUP");
             loPrograma.GetField("_cParamsFormZallavia").SetValue(null, "0001");
             Global("ConfigINI", null);
+            // After_Login marks the login finished: the mark is put back, so later messages are not touch ones.
+            bool llLogin = EW_GLOBAL._lLoginFinalizado;
             try
             {
                 Abrir(() =>
@@ -142,6 +144,7 @@ namespace Tests.BrinoriaFunctions
             }
             finally
             {
+                EW_GLOBAL._lLoginFinalizado = llLogin;
                 loPrograma.GetField("_cFormZallavia").SetValue(null, "");
                 loPrograma.GetField("_cParamsFormZallavia").SetValue(null, "");
             }
