@@ -208,7 +208,9 @@ namespace Tests.GardenixAmortiza
         [Fact]
         public void LaPantallaDePartidasSeConstruye_HastaElUsuarioDeLaSesion()
         {
-            // Under Xvfb, with what the program sets at start: the number separators and currency.
+            // Under Xvfb, with what the program sets at start: the number separators and currency
+            // (put back after).
+            var laGlobales = new[] { "wc_point", "wc_separator", "wc_moneda" }.ToDictionary(c => c, c => EW_GLOBAL._GetVariable(c));
             EW_GLOBAL.ValorEnClave_VarGlob("wc_point", ",");
             EW_GLOBAL.ValorEnClave_VarGlob("wc_separator", ".");
             EW_GLOBAL.ValorEnClave_VarGlob("wc_moneda", "000");
@@ -217,10 +219,13 @@ namespace Tests.GardenixAmortiza
             {
                 try { new gardenix.amortiza.Visual.Forms.frmPartidas(new Partidas()).Dispose(); }
                 catch (Exception ex) { loError = ex; }
-            });
+            }) { IsBackground = true };
             loHilo.SetApartmentState(System.Threading.ApartmentState.STA);
             loHilo.Start();
-            loHilo.Join();
+            bool llTermina = loHilo.Join(60000);
+            foreach (var loGlobal in laGlobales)
+                EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
+            Assert.True(llTermina, "the screen did not finish");
             // The screen's access is read from the session's user, whom the login loads from SQL Server.
             Assert.Equal("determinarNivelAccesoDelUsuario", loError?.TargetSite.Name);
         }

@@ -15,6 +15,11 @@ namespace Tests.Brinoria
     public class ContabilidadConsultasTests : IDisposable
     {
         private readonly List<string> _lstSql = new List<string>();
+        private readonly Dictionary<string, string> _oAliasDB = DB._oAliasDB;
+        private readonly Dictionary<string, string> _oAliasDBEjer = DB._oAliasDBEjer;
+        private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
+        private readonly brinoria.ewbase.Divisa _oMoneda = EW_GLOBAL._Moneda;
+        private readonly Dictionary<string, object> _dicGlobales = new[] { "wc_empresa", "wc_any", "wa_consolid", "wa_empstock", "wc_moneda" }.ToDictionary(c => c, c => EW_GLOBAL._GetVariable(c));
 
         public ContabilidadConsultasTests()
         {
@@ -24,12 +29,22 @@ namespace Tests.Brinoria
             EW_GLOBAL.ValorEnClave_VarGlob("wc_any", "2024");
             EW_GLOBAL.ValorEnClave_VarGlob("wa_consolid", new[] { "01" });
             EW_GLOBAL.ValorEnClave_VarGlob("wa_empstock", new string[0]);
+            // No currency of the company is read yet: an entry in it reads none of its fields
+            // (a currency's field would be read from SQL Server).
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_moneda", "");
+            EW_GLOBAL._Moneda = null;
             DB._SQLEXEC_Before += Capturar;
         }
 
         public void Dispose()
         {
             DB._SQLEXEC_Before -= Capturar;
+            DB._oAliasDB = _oAliasDB;
+            DB._oAliasDBEjer = _oAliasDBEjer;
+            EW_GLOBAL._Empresa = _oEmpresa;
+            EW_GLOBAL._Moneda = _oMoneda;
+            foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
+                EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
         }
 
         private void Capturar(ref string tcSql, ref bool tlOk)

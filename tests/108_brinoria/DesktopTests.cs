@@ -95,13 +95,25 @@ namespace Tests.Brinoria
         [Fact]
         public void VentanaPrincipal_SeCreaYSeDetieneAlLeerElUsuarioDeLaBaseDeDatos()
         {
-            // After the licence, main_s50 registers the program's types and shows the main window.
-            var loResultado = VentanaPrograma.Abrir(() =>
+            // After the licence, main_s50 registers the program's types and shows the main window,
+            // which loads the company and its currency (put back after).
+            var loEmpresa = brinoria.@global.EW_GLOBAL._Empresa;
+            var loMoneda = brinoria.@global.EW_GLOBAL._Moneda;
+            VentanaPrograma.Resultado loResultado;
+            try
             {
-                sage._50.main_s50.RegisterTypesDependencyInjector();
-                sage._50.main_s50._Show();
-                return null;
-            });
+                loResultado = VentanaPrograma.Abrir(() =>
+                {
+                    sage._50.main_s50.RegisterTypesDependencyInjector();
+                    sage._50.main_s50._Show();
+                    return null;
+                });
+            }
+            finally
+            {
+                brinoria.@global.EW_GLOBAL._Empresa = loEmpresa;
+                brinoria.@global.EW_GLOBAL._Moneda = loMoneda;
+            }
             VentanaPrograma.Escribir(_oSalida, loResultado);
 
             // The window is built; showing it reads the user's saved options for the session's user,
