@@ -206,7 +206,7 @@ namespace Tests.GardenixTrazabilidad
 
         private void Capturar(ref string tcSql, ref bool tlOk)
         {
-            _lstSql.Add(tcSql);
+            lock (_lstSql) _lstSql.Add(tcSql);
             tlOk = false;
         }
 
@@ -254,6 +254,7 @@ namespace Tests.GardenixTrazabilidad
     public class GardenixTrazabilidadListadosTests : IDisposable
     {
         private readonly List<string> _lstSql = new List<string>();
+        private readonly Dictionary<string, object> _dicGlobales = new[] { "wc_any", "wc_empresa", "wl_normal", "wa_consolid", "wa_empstock", "wo_lotesconfig", "wd_periodoini", "wd_periodofin" }.ToDictionary(c => c, c => EW_GLOBAL._GetVariable(c));
 
         public GardenixTrazabilidadListadosTests()
         {
@@ -271,11 +272,14 @@ namespace Tests.GardenixTrazabilidad
         public void Dispose()
         {
             DB._SQLEXEC_Before -= Capturar;
+            foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
+                EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
         }
 
+        // The lot stock runs its queries in parallel (Lote._Stocklote), so the capture is locked.
         private void Capturar(ref string tcSql, ref bool tlOk)
         {
-            _lstSql.Add(tcSql);
+            lock (_lstSql) _lstSql.Add(tcSql);
             tlOk = false;
         }
 
