@@ -22,9 +22,9 @@ namespace brinoria.functions
         #region Condiciones y evaluación
 
         /// <summary>
-        /// Evalúa una parte de una condición del menú: un número es una condición con ese
-        /// identificador; otro texto es una variable global lógica (con "!" delante, negada). Si no
-        /// se puede evaluar se devuelve el resultado anterior.
+        /// Evalúa una parte de una condición del menú: "EvaluarCondicion" es la condición propia
+        /// de la opción tcId (FunctionsDA.EvaluarCondicion); otro texto es una variable global
+        /// lógica (con "!" delante, negada). Si no se puede evaluar se devuelve el resultado anterior.
         /// </summary>
         public static bool _EvaluarCondicionFinal(string tcCondicion, bool tlAnterior, string tcId = "")
         {
@@ -36,8 +36,8 @@ namespace brinoria.functions
                 return tlAnterior;
 
             bool llValor;
-            if (lcCondicion.All(char.IsDigit))
-                llValor = new brinoria.functions.DataAccess.Clases.FunctionsDA().EvaluarCondicion(lcCondicion);
+            if (lcCondicion.Equals("EvaluarCondicion", StringComparison.OrdinalIgnoreCase))
+                llValor = new brinoria.functions.DataAccess.Clases.FunctionsDA().EvaluarCondicion(tcId);
             else
             {
                 object loValor = EW_GLOBAL._GetVariable(lcCondicion);
@@ -250,19 +250,19 @@ namespace brinoria.functions
             return new sage._50.SetupInstalAddons()._ActualizarAddons();
         }
 
-        /// <summary>True si la funcionalidad de la red de empresas está activa.</summary>
+        /// <summary>True si la funcionalidad de la red de empresas está activa (wl_einvoice, la de EInvoiceFeature y SageNetworkAddon).</summary>
         public static bool FeatureSageNetworkActiva()
         {
-            bool llActiva = _VarBool("wl_featuresagenetwork");
-            EW_GLOBAL.ValorEnClave_VarGlob("wl_featuresagenetwork", llActiva);
+            bool llActiva = _VarBool("wl_einvoice");
+            EW_GLOBAL.ValorEnClave_VarGlob("wl_einvoice", llActiva);
             return llActiva;
         }
 
-        /// <summary>True si la funcionalidad de gastos está activa.</summary>
+        /// <summary>True si la funcionalidad de gastos está activa (wl_expenses, la de SageExpensesAddon).</summary>
         public static bool FeatureSageExpensesActiva()
         {
-            bool llActiva = _VarBool("wl_featuresageexpenses");
-            EW_GLOBAL.ValorEnClave_VarGlob("wl_featuresageexpenses", llActiva);
+            bool llActiva = _VarBool("wl_expenses");
+            EW_GLOBAL.ValorEnClave_VarGlob("wl_expenses", llActiva);
             return llActiva;
         }
 
@@ -521,16 +521,19 @@ namespace brinoria.functions
                 _NotificacionOnBoarding("Cfg. Copias programadas", "Copias de seguridad no activadas", "No tiene programada ninguna copia de seguridad automática del grupo " + _Grupo_Actual() + ".", "", "brinoria.objetos", "Notificador", "warning", false);
         }
 
-        /// <summary>Vacía la tabla de registros en uso del puesto (al salir o reiniciar).</summary>
+        /// <summary>
+        /// Vacía la tabla de registros en uso del puesto (al salir o reiniciar): EnUsoDA guarda en
+        /// TERMINAL el puesto (wc_terminal_server) seguido de un espacio y la hora del bloqueo.
+        /// </summary>
         public static void _Vaciar_Tabla_En_Uso()
         {
-            _Ejecuta("DELETE FROM " + DB.SQLDatabase("COMUNES", "EN_USO") + " WHERE terminal = @terminal", "@terminal", Convert.ToString(EW_GLOBAL._Terminal));
+            _Ejecuta("DELETE FROM " + DB.SQLDatabase("COMUNES", "EN_USO") + " WHERE terminal LIKE @terminal", "@terminal", _Var("wc_terminal_server") + " %");
         }
 
-        /// <summary>Vacía la caché de facturas del usuario activo.</summary>
+        /// <summary>Vacía la caché de facturas de 9 dígitos por empresa y ejercicio (EmpresaSeriesFacturacion).</summary>
         public static void ClearCacheFacturas9()
         {
-            EW_GLOBAL._DeleteVariable("wo_cachefacturas9");
+            brinoria.empresa.FacturasNueveDigitosCache.Instance.Clear();
         }
 
         /// <summary>Conecta la instalación a los servicios en la nube tras crear la empresa.</summary>
@@ -549,10 +552,10 @@ namespace brinoria.functions
             return _ReadFile(Path.Combine(GetSage50Path(), "CKEditor", "contents.css"));
         }
 
-        /// <summary>Plantillas de comunicados (código y nombre).</summary>
+        /// <summary>Plantillas de comunicados (código, nombre, tipo de envío y asunto, los campos de su buscador).</summary>
         public static DataTable _ObtenerDtPlantillasComunicados()
         {
-            return _Consulta("SELECT codigo, nombre FROM " + DB.SQLDatabase("GESTION", "PLTCOMU") + " ORDER BY codigo");
+            return _Consulta("SELECT codigo, nombre, tipo_envio, asunto FROM " + DB.SQLDatabase("GESTION", "PLTCOMU") + " ORDER BY codigo");
         }
 
         /// <summary>Fila de la plantilla de comunicados (null si no existe).</summary>
@@ -562,19 +565,31 @@ namespace brinoria.functions
             return ldt.Rows.Count > 0 ? ldt.Rows[0] : null;
         }
 
-        /// <summary>Cargos de contacto no estándar de clientes (0), futuros clientes (1) o proveedores (2).</summary>
+        /// <summary>
+        /// Cargos de contacto no estándar (los que no son del enumerado TiposCargos, como los
+        /// excluye la lista de cargos del contacto) de clientes (0), proveedores (1) o cuentas
+        /// contables (2, clientes y proveedores).
+        /// </summary>
         public static List<string> _GetCargosNoStandar(int tnTipo)
         {
-            string lcTabla = tnTipo == 2 ? "CONT_PRO" : tnTipo == 1 ? "CONT_FCL" : "CONT_CLI";
-            DataTable ldt = _Consulta("SELECT DISTINCT cargo FROM " + DB.SQLDatabase("GESTION", lcTabla) + " WHERE ISNULL(cargo, '') <> ''");
-            return ldt.AsEnumerable().Select(r => Convert.ToString(r[0]).Trim()).ToList();
+            string lcSql = "SELECT DISTINCT cargo FROM " + DB.SQLDatabase("GESTION", tnTipo == 1 ? "CONT_PRO" : "CONT_CLI") + " WHERE ISNULL(cargo, '') <> ''";
+            DataTable ldt = _Consulta(tnTipo == 2 ? lcSql + " UNION " + lcSql.Replace("CONT_CLI", "CONT_PRO") : lcSql);
+            List<string> loEstandar = Enum.GetValues(typeof(brinoria.cliente.Cliente.ContacTelefs.TiposCargos)).Cast<Enum>().Select(e => e._GetEnumDescription()).ToList();
+            return ldt.AsEnumerable().Select(r => Convert.ToString(r[0]).Trim()).Where(c => !loEstandar.Contains(c)).ToList();
         }
 
-        /// <summary>Clientes o proveedores con los comunicados bloqueados (por email 0 o por correo 1).</summary>
+        /// <summary>
+        /// Destinatarios (TipoDestinatarios: clientes 2, proveedores 3, clientes potenciales 4,
+        /// vendedores 6, cuentas contables 7, usuarios 8) con los comunicados bloqueados por email
+        /// (0) o por correo (1): codigo, bloqueado y fechabloqueo, de los campos nocomuema/fbloqnoema
+        /// o nocomucar/fbloqnocar que lee DestinatariosBase.
+        /// </summary>
         public static DataTable _GetCliProBloqComu(int tnTipoDestinatarios, int tnTipoEnvio)
         {
-            string lcTabla = tnTipoDestinatarios == 2 ? "PROVEED" : "CLIENTES";
-            return _Consulta("SELECT codigo FROM " + DB.SQLDatabase("GESTION", lcTabla) + " WHERE " + (tnTipoEnvio == 0 ? "bloqemail" : "bloqcorreo") + " = 1");
+            string lcTipo = tnTipoEnvio == 0 ? "ema" : "car";
+            Func<string, string, string> loSelect = (b, t) => "SELECT codigo, nocomu" + lcTipo + " AS bloqueado, fbloqno" + lcTipo + " AS fechabloqueo FROM " + DB.SQLDatabase(b, t) + " WHERE nocomu" + lcTipo + " = 1";
+            return _Consulta(tnTipoDestinatarios == 3 ? loSelect("GESTION", "PROVEED") : tnTipoDestinatarios == 4 ? loSelect("GESTION", "PRCLIENT") : tnTipoDestinatarios == 6 ? loSelect("GESTION", "VENDEDOR")
+                           : tnTipoDestinatarios == 8 ? loSelect("COMUNES", "USUARIOS") : tnTipoDestinatarios == 7 ? loSelect("GESTION", "CLIENTES") + " UNION ALL " + loSelect("GESTION", "PROVEED") : loSelect("GESTION", "CLIENTES"));
         }
 
         /// <summary>Guarda el registro de un envío de correo (lo hace FunctionsDA).</summary>
@@ -704,7 +719,7 @@ namespace brinoria.functions
         /// <summary>Nombre de la provincia por su código (dos dígitos).</summary>
         public static string _GetProvinciaFromCodigoProvincia(string tcCodigo)
         {
-            return Convert.ToString(_Valor("SELECT nombre FROM " + DB.SQLDatabase("COMUNES", "PROVINCI") + " WHERE codigo = @codigo", "@codigo", (tcCodigo ?? "").Trim().PadLeft(2, '0'))).Trim();
+            return Convert.ToString(_Valor("SELECT nombre FROM " + DB.SQLDatabase("COMUNES", "PROVINCIAS") + " WHERE codigo = @codigo", "@codigo", (tcCodigo ?? "").Trim().PadLeft(2, '0'))).Trim();
         }
 
         /// <summary>Código del país (tabla de países) por su código ISO de dos letras.</summary>
@@ -754,20 +769,14 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Cambia la contraseña del usuario de la base de datos por la dada (tlGuardar la guarda
-        /// también en la configuración). True si se ha cambiado.
+        /// Tras un cambio de licencia, cambia la contraseña del usuario de la base de datos por la
+        /// de la licencia nueva (PasswordSql._ChangePasswordLicencia); tcLicenciaAnt es la licencia
+        /// anterior, con la que se entra como administrador. Ningún llamador muestra qué pide
+        /// tlGuardar. True si se ha cambiado.
         /// </summary>
-        public static bool _CambiarPasswordSql(string tcPassword, bool tlGuardar = true)
+        public static bool _CambiarPasswordSql(string tcLicenciaAnt, bool tlGuardar = true)
         {
-            if (string.IsNullOrWhiteSpace(tcPassword))
-                return false;
-            string lcLogin = Convert.ToString(_Valor("SELECT SUSER_SNAME()"));
-            if (string.IsNullOrWhiteSpace(lcLogin))
-                return false;
-            bool llOk = _Ejecuta("ALTER LOGIN [" + lcLogin.Replace("]", "]]") + "] WITH PASSWORD = '" + tcPassword.Replace("'", "''") + "'") >= 0;
-            if (llOk && tlGuardar)
-                _GuardarConfigIni("[PASSWORD_SQL]", _Encripta(tcPassword.PadRight(15), "<ENCRYPTION_KEY>"));
-            return llOk;
+            return new brinoria.formul.Clases.PasswordSql()._ChangePasswordLicencia(tcLicenciaAnt);
         }
 
         /// <summary>
