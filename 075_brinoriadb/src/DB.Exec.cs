@@ -532,7 +532,8 @@ namespace brinoria.db
                 case SqlDbType.DateTime:
                 case SqlDbType.DateTime2:
                 case SqlDbType.SmallDateTime:
-                    return lcValor.Trim().Length == 0 ? (object)DBNull.Value : Convert.ToDateTime(lcValor, CultureInfo.CurrentCulture);
+                    // A date may come as SQLString gives it ('yyyy-MM-ddTHH:mm:ss', quoted), as 061's callers pass it.
+                    return lcValor.Trim().Length == 0 ? (object)DBNull.Value : Convert.ToDateTime(lcValor.Trim().Trim('\''), CultureInfo.CurrentCulture);
                 case SqlDbType.UniqueIdentifier:
                     return new Guid(lcValor);
                 default:
@@ -695,13 +696,14 @@ namespace brinoria.db
         /// <summary>
         /// Valor del campo expression de la primera fila de table (en la base de datos del alias)
         /// donde columns = operators. columns puede ser el final de una condición ya empezada
-        /// ("EMPRESA = '01' AND CUENTA"). Sin filas devuelve el valor vacío del tipo del campo
+        /// ("EMPRESA = '01' AND CUENTA"); sin columns, la primera fila de la tabla (contadores de
+        /// una sola fila). Sin filas devuelve el valor vacío del tipo del campo
         /// ("" en un texto, false, 0, DateTime.MinValue), que sus llamadores convierten con
         /// Convert.ToBoolean/ToDecimal/ToDateTime o comparan con ""; si la consulta falla, "".
         /// </summary>
         public static object SQLValor(string table, string columns, string operators, string expression, string database = "GESTION")
         {
-            return _Valor(table, columns + " = " + SQLString(operators), expression, database);
+            return _Valor(table, string.IsNullOrWhiteSpace(columns) ? "" : columns + " = " + SQLString(operators), expression, database);
         }
 
         public static object SQLValor(string table, string[] columns, object[] operators, string expression, string database = "GESTION")
@@ -759,7 +761,11 @@ namespace brinoria.db
             return ttTipo.IsValueType ? Activator.CreateInstance(ttTipo) : "";
         }
 
-        /// <summary>La primera fila de la consulta como diccionario columna-valor (vacío si no hay).</summary>
+        /// <summary>
+        /// La primera fila de la consulta como diccionario columna-valor; sin fila, cada columna con
+        /// el valor vacío de su tipo, pues los llamadores leen sus claves sin comprobarlas (vacío si
+        /// la consulta falla).
+        /// </summary>
         public static Dictionary<string, object> SQLREGValor(string tcTabla, string tcWhere, string tcClave, string tcDatabase = "GESTION")
         {
             return _Registro(tcTabla, tcWhere + " = " + SQLString(tcClave), tcDatabase);
@@ -774,10 +780,10 @@ namespace brinoria.db
         {
             Dictionary<string, object> ldicRegistro = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             DataTable ldt = new DataTable();
-            if (SQLExec("SELECT TOP 1 * FROM " + SQLDatabase(tcDatabase, tcTabla) + " WHERE " + tcWhere, ref ldt) && ldt.Rows.Count > 0)
+            if (SQLExec("SELECT TOP 1 * FROM " + SQLDatabase(tcDatabase, tcTabla) + " WHERE " + tcWhere, ref ldt))
             {
                 foreach (DataColumn loCol in ldt.Columns)
-                    ldicRegistro[loCol.ColumnName] = ldt.Rows[0][loCol];
+                    ldicRegistro[loCol.ColumnName] = ldt.Rows.Count > 0 ? ldt.Rows[0][loCol] : _ValorVacio(loCol.DataType);
             }
             return ldicRegistro;
         }

@@ -37,8 +37,6 @@ namespace brinoria.db
         /// <summary>Escribe una línea de error con el mensaje y, si la hay, la excepción y su pila.</summary>
         public static void Escribir_En_Log_Error(Modo_Registro teModo, Exception toEx, string tcMensaje = "", int tnNivel = 0)
         {
-            if (teModo == Modo_Registro.none)
-                return;
             StringBuilder lcLinea = new StringBuilder();
             lcLinea.Append(teModo).Append(" | ").Append(tcMensaje);
             if (toEx != null)
