@@ -162,7 +162,6 @@ namespace Tests.BrinoriaFunctions
             Assert.Equal("Importe Total", FUNCTIONS._Proper("IMPORTE total"));
             Assert.Equal("B12345678", FUNCTIONS.NormalizarCaracteresNif(" B-1234.5678 "));
             Assert.Equal("ESB12345678", FUNCTIONS.IncorporarPaisAlNif("es", "B12345678"));
-            Assert.Equal("CIENTO VEINTITRÉS EUROS CON CUARENTA Y CINCO CÉNTIMOS", FUNCTIONS._Importe_To_Letras(123.45m.ToString(), "EUR"));
         }
     }
 }

@@ -407,11 +407,12 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Convierte un código de cliente del ERP (número corto) al código contable completo.
+        /// Código del cliente cuyo código en el ERP (CLIENTES.CLIENTEERP, 15 caracteres) es el dado,
+        /// como lo busca Cliente._Codigo_Equivalente_EW; "" si no hay ninguno.
         /// </summary>
         public static string _Cliente_ERP_To_EW(string tcCliente)
         {
-            return _Punto_Por_Ceros(_Numero_A_Codigo_Cliente(tcCliente), 0);
+            return Convert.ToString(_Valor("SELECT codigo FROM " + brinoria.db.DB.SQLDatabase("GESTION", "CLIENTES") + " WHERE clienteerp = @cliente", "@cliente", (tcCliente ?? "").PadRight(15, ' ')));
         }
 
         /// <summary>
@@ -603,7 +604,8 @@ namespace brinoria.functions
 
         /// <summary>
         /// Importe en letras ("123,45" da "CIENTO VEINTITRÉS EUROS CON CUARENTA Y CINCO CÉNTIMOS").
-        /// La moneda EUR se escribe "EUROS"; otra moneda se escribe con su código.
+        /// tcMoneda es el código de la moneda (tabla MONEDA, "000" la de la empresa), cuyos nombres
+        /// de moneda y fracción (NOM_MON, NOM_FRAC) se escriben tras cada parte.
         /// </summary>
         public static string _Importe_To_Letras(string tcImporte, string tcMoneda)
         {
@@ -616,12 +618,14 @@ namespace brinoria.functions
             lnImporte = Math.Round(Math.Abs(lnImporte), 2);
             long lnEntero = (long)Math.Truncate(lnImporte);
             int lnDecimales = (int)((lnImporte - lnEntero) * 100);
-            string lcMoneda = string.IsNullOrWhiteSpace(tcMoneda) || tcMoneda.Trim().ToUpper() == "EUR" || tcMoneda.Trim() == "€" ? "EUROS" : tcMoneda.Trim().ToUpper();
+            System.Data.DataTable ldtMoneda = _Consulta("SELECT nom_mon, nom_frac FROM " + brinoria.db.DB.SQLDatabase("GESTION", "MONEDA") + " WHERE codigo = @moneda", "@moneda", tcMoneda ?? "");
+            string lcMoneda = ldtMoneda.Rows.Count > 0 ? Convert.ToString(ldtMoneda.Rows[0]["nom_mon"]).Trim().ToUpper() : "";
+            string lcFraccion = ldtMoneda.Rows.Count > 0 ? Convert.ToString(ldtMoneda.Rows[0]["nom_frac"]).Trim().ToUpper() : "";
 
             string lcRetorno = _NumeroALetras(lnEntero) + " " + lcMoneda;
             if (lnDecimales > 0)
-                lcRetorno += " CON " + _NumeroALetras(lnDecimales) + (lcMoneda == "EUROS" ? " CÉNTIMOS" : "");
-            return lcRetorno;
+                lcRetorno += " CON " + _NumeroALetras(lnDecimales) + " " + lcFraccion;
+            return lcRetorno.Trim();
         }
 
         private static string _NumeroALetras(long tnNumero)
