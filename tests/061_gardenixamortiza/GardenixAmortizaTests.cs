@@ -211,6 +211,7 @@ namespace Tests.GardenixAmortiza
             // Under Xvfb, with what the program sets at start: the number separators and currency
             // (put back after).
             var laGlobales = new[] { "wc_point", "wc_separator", "wc_moneda" }.ToDictionary(c => c, c => EW_GLOBAL._GetVariable(c));
+            var loMoneda = EW_GLOBAL._Moneda;
             EW_GLOBAL.ValorEnClave_VarGlob("wc_point", ",");
             EW_GLOBAL.ValorEnClave_VarGlob("wc_separator", ".");
             EW_GLOBAL.ValorEnClave_VarGlob("wc_moneda", "000");
@@ -225,6 +226,7 @@ namespace Tests.GardenixAmortiza
             bool llTermina = loHilo.Join(60000);
             foreach (var loGlobal in laGlobales)
                 EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
+            EW_GLOBAL._Moneda = loMoneda;
             Assert.True(llTermina, "the screen did not finish");
             // The screen's access is read from the session's user, whom the login loads from SQL Server.
             Assert.Equal("determinarNivelAccesoDelUsuario", loError?.TargetSite.Name);

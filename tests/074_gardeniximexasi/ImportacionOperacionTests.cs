@@ -13,6 +13,8 @@ namespace Tests.GardenixImexasi
     {
         private readonly object _oAny = EW_GLOBAL._GetVariable("wc_any");
         private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
+        private readonly object _oCodMoneda = EW_GLOBAL._GetVariable("wc_moneda");
+        private readonly brinoria.ewbase.Divisa _oMoneda = EW_GLOBAL._Moneda;
 
         public ImportacionOperacionTests()
         {
@@ -21,12 +23,18 @@ namespace Tests.GardenixImexasi
             sage._50.main_s50.RegisterTypesDependencyInjector();
             EW_GLOBAL.ValorEnClave_VarGlob("wc_any", "2024");
             EW_GLOBAL._Empresa = new brinoria.empresa.Empresa();
+            // No currency of the company is read yet: the entry reads none of its fields (they
+            // are in SQL Server).
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_moneda", "");
+            EW_GLOBAL._Moneda = null;
         }
 
         public void Dispose()
         {
             EW_GLOBAL.ValorEnClave_VarGlob("wc_any", _oAny);
             EW_GLOBAL._Empresa = _oEmpresa;
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_moneda", _oCodMoneda);
+            EW_GLOBAL._Moneda = _oMoneda;
         }
 
         // A rectifying invoice (R ... W) and the other operations of the file keep codes of their

@@ -25,6 +25,8 @@ namespace Tests.GardenixPortalcli
         private readonly string _cComunesAnterior = DB.DbComunes;
         private readonly object _oUsuarioAnterior = EW_GLOBAL._GetVariable("wc_usuario");
         private readonly brinoria.usuario.Usuario _oSesionAnterior = brinoria.usuario.Usuario._This;
+        private readonly object _oCodMonedaAnterior = EW_GLOBAL._GetVariable("wc_moneda");
+        private readonly brinoria.ewbase.Divisa _oMonedaAnterior = EW_GLOBAL._Moneda;
 
         public GardenixPortalcliConsultasTests()
         {
@@ -37,6 +39,9 @@ namespace Tests.GardenixPortalcli
             EW_GLOBAL.ValorEnClave_VarGlob("wc_usuario", "SAGESYSTEM");
             brinoria.usuario.Usuario._This = new brinoria.usuario.Usuario("SAGESYSTEM");
             EW_GLOBAL.ValorEnClave_VarGlob("wc_usuario", "ANA");
+            // No currency of the company is read yet: the entry reads none of its fields.
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_moneda", "");
+            EW_GLOBAL._Moneda = null;
             var ldtEjercicios = new DataTable();
             ldtEjercicios.Columns.Add("any", typeof(string));
             ldtEjercicios.Columns.Add("conexion", typeof(string));
@@ -55,6 +60,8 @@ namespace Tests.GardenixPortalcli
             DB.DbComunes = _cComunesAnterior;
             EW_GLOBAL.ValorEnClave_VarGlob("wc_usuario", _oUsuarioAnterior);
             brinoria.usuario.Usuario._This = _oSesionAnterior;
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_moneda", _oCodMonedaAnterior);
+            EW_GLOBAL._Moneda = _oMonedaAnterior;
         }
 
         /// <summary>What the cache holds is answered from it; the rest is cancelled.</summary>

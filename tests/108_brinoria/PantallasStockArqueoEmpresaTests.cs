@@ -22,6 +22,7 @@ namespace Tests.Brinoria
     {
         private readonly Dictionary<string, string> _oAliasAnterior = DB._oAliasDB;
         private readonly string _cComunesAnterior = DB.DbComunes;
+        private readonly brinoria.ewbase.Divisa _oMonedaAnterior = EW_GLOBAL._Moneda;
         private readonly Dictionary<string, object> _dicGlobalesAnteriores = new[] { "wc_point", "wc_separator", "wl_normal", "wc_moneda", "wc_empresa", "wc_any", "wc_pathinicio" }.ToDictionary(c => c, c => EW_GLOBAL._GetVariable(c));
 
         public PantallasStockArqueoEmpresaTests()
@@ -45,6 +46,7 @@ namespace Tests.Brinoria
             DB._SQLEXEC_Before -= Cancelar;
             DB._oAliasDB = _oAliasAnterior;
             DB.DbComunes = _cComunesAnterior;
+            EW_GLOBAL._Moneda = _oMonedaAnterior;
             foreach (KeyValuePair<string, object> loGlobal in _dicGlobalesAnteriores)
                 EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
         }

@@ -26,6 +26,7 @@ namespace Tests.Brinoria
         private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
         private readonly brinoria.usuario.Usuario _oUsuario = brinoria.usuario.Usuario._This;
         private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
+        private readonly brinoria.ewbase.Divisa _oMoneda = EW_GLOBAL._Moneda;
         private readonly brinoria.interficies.Diccionario.IDiccionarioTabla _dicCfgFact = EW_GLOBAL._diccionarioCfgFact;
 
         public PreciosBancosYTpvTests(ITestOutputHelper toSalida)
@@ -42,6 +43,9 @@ namespace Tests.Brinoria
             Global("wc_usuario", "SAGESYSTEM");
             Global("wd_periodoini", new DateTime(2024, 1, 1));
             brinoria.usuario.Usuario._This = new brinoria.usuario.Usuario();
+            // No currency of the company is read yet: an entry reads none of its fields.
+            Global("wc_moneda", "");
+            EW_GLOBAL._Moneda = null;
         }
 
         public void Dispose()
@@ -51,6 +55,7 @@ namespace Tests.Brinoria
             DB.DbComunes = _cDbComunes;
             brinoria.usuario.Usuario._This = _oUsuario;
             EW_GLOBAL._Empresa = _oEmpresa;
+            EW_GLOBAL._Moneda = _oMoneda;
             EW_GLOBAL._diccionarioCfgFact = _dicCfgFact;
             foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
                 EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
@@ -92,7 +97,11 @@ namespace Tests.Brinoria
                 try { toPaso(); }
                 catch (Exception ex) { loMensajes.Add("error: " + (ex is TargetInvocationException ? ex.InnerException : ex)); }
                 loTimer.Stop();
+                // The windows the step left open on this thread are closed, so no later test finds one open.
+                foreach (Form loVentana in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToList())
+                    loVentana.Dispose();
             });
+            loHilo.IsBackground = true;
             loHilo.SetApartmentState(ApartmentState.STA);
             loHilo.Start();
             Assert.True(loHilo.Join(120000));
