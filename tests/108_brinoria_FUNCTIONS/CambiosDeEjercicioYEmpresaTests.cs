@@ -110,7 +110,9 @@ namespace Tests.BrinoriaFunctions
         [Fact]
         public void EnlaceAUnaPaginaDeLaEmpresa_AbreLaFichaDeLaEmpresaEnEsaPagina()
         {
-            // A desktop link EMPRESA("tpModulos,FACTUCERT"), as the anti-fraud screen's buttons.
+            // A desktop link EMPRESA("tpModulos,FACTUCERT"), as the anti-fraud screen's buttons,
+            // outside the program's main window (wl_sage50 off: the screen opens as a dialog).
+            Global("wl_sage50", false);
             Type loNavegacion = typeof(brinoria.objetos.Widgets.WidgetsNavigateClass).Assembly.GetType("brinoria.objetos.Widgets.WidgetsNavigateClassImpl");
             object loImpl = Activator.CreateInstance(loNavegacion, true);
             string lcPagina = null;
@@ -140,6 +142,8 @@ namespace Tests.BrinoriaFunctions
                     _oSalida.WriteLine(ex.ToString());
                 }
                 loMirar.Stop();
+                foreach (Form loVentana in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToList())
+                    loVentana.Dispose();
             }) { IsBackground = true };
             loHilo.SetApartmentState(System.Threading.ApartmentState.STA);
             loHilo.Start();
