@@ -101,6 +101,7 @@ namespace Tests.GardenixAmortiza
         private readonly List<string> _lstSql = new List<string>();
         private readonly Dictionary<string, string> _oAliasAnterior = DB._oAliasDB;
         private readonly brinoria.empresa.Empresa _oEmpresaAnterior = EW_GLOBAL._Empresa;
+        private readonly Dictionary<string, object> _dicGlobalesAnteriores = new[] { "wc_empresa", "wc_any", "wd_periodoini", "wd_periodofin", "wl_secundar", "wl_normal", "wa_consolid" }.ToDictionary(c => c, c => EW_GLOBAL._GetVariable(c));
 
         public GardenixAmortizaPlanTests()
         {
@@ -122,6 +123,8 @@ namespace Tests.GardenixAmortiza
             DB._SQLEXEC_Before -= Capturar;
             DB._oAliasDB = _oAliasAnterior;
             EW_GLOBAL._Empresa = _oEmpresaAnterior;
+            foreach (KeyValuePair<string, object> loGlobal in _dicGlobalesAnteriores)
+                EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
         }
 
         private void Capturar(ref string tcSql, ref bool tlOk)

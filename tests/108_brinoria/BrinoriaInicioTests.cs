@@ -20,10 +20,14 @@ namespace Tests.Brinoria
     public class BrinoriaInicioTests : IDisposable
     {
         private readonly string _cInicio = Path.Combine(Path.GetTempPath(), "t108ini_" + Guid.NewGuid().ToString("N"));
+        private readonly object _oSage50 = brinoria.@global.EW_GLOBAL._GetVariable("wl_sage50");
 
         public void Dispose()
         {
             Directory.Delete(_cInicio, true);
+            // The start marks the program's shell and turns on the query cache (no test leaves it on).
+            brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wl_sage50", _oSage50);
+            brinoria.db.DB._SetTimeCacheTo(0);
         }
 
         [Fact]

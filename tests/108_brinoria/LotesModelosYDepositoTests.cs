@@ -172,6 +172,9 @@ namespace Tests.Brinoria
             });
             Global("wc_ServicesSage50_WS", "http://127.0.0.1:" + ((System.Net.IPEndPoint)loServidor.LocalEndpoint).Port + "/WS/");
             Global("wl_Parti", false);
+            // A consolidated company's model (wl_normal off) stops at its first check, after the
+            // usage data is sent (the checks past it read the company, loaded from SQL Server).
+            Global("wl_normal", false);
             try
             {
                 // Generated from its screen (_Show marks the model as opened from it).
