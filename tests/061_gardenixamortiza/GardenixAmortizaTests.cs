@@ -101,6 +101,7 @@ namespace Tests.GardenixAmortiza
         private readonly List<string> _lstSql = new List<string>();
         private readonly Dictionary<string, string> _oAliasAnterior = DB._oAliasDB;
         private readonly brinoria.empresa.Empresa _oEmpresaAnterior = EW_GLOBAL._Empresa;
+        private readonly Dictionary<string, object> _dicGlobalesAnteriores = new[] { "wc_empresa", "wc_any", "wd_periodoini", "wd_periodofin", "wl_secundar", "wl_normal", "wa_consolid" }.ToDictionary(c => c, c => EW_GLOBAL._GetVariable(c));
 
         public GardenixAmortizaPlanTests()
         {
@@ -122,6 +123,8 @@ namespace Tests.GardenixAmortiza
             DB._SQLEXEC_Before -= Capturar;
             DB._oAliasDB = _oAliasAnterior;
             EW_GLOBAL._Empresa = _oEmpresaAnterior;
+            foreach (KeyValuePair<string, object> loGlobal in _dicGlobalesAnteriores)
+                EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
         }
 
         private void Capturar(ref string tcSql, ref bool tlOk)
@@ -211,6 +214,7 @@ namespace Tests.GardenixAmortiza
             // Under Xvfb, with what the program sets at start: the number separators and currency
             // (put back after).
             var laGlobales = new[] { "wc_point", "wc_separator", "wc_moneda" }.ToDictionary(c => c, c => EW_GLOBAL._GetVariable(c));
+            var loMoneda = EW_GLOBAL._Moneda;
             EW_GLOBAL.ValorEnClave_VarGlob("wc_point", ",");
             EW_GLOBAL.ValorEnClave_VarGlob("wc_separator", ".");
             EW_GLOBAL.ValorEnClave_VarGlob("wc_moneda", "000");
@@ -225,6 +229,7 @@ namespace Tests.GardenixAmortiza
             bool llTermina = loHilo.Join(60000);
             foreach (var loGlobal in laGlobales)
                 EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
+            EW_GLOBAL._Moneda = loMoneda;
             Assert.True(llTermina, "the screen did not finish");
             // The screen's access is read from the session's user, whom the login loads from SQL Server.
             Assert.Equal("determinarNivelAccesoDelUsuario", loError?.TargetSite.Name);
