@@ -185,10 +185,10 @@ namespace brinoria.functions
             return llSeries;
         }
 
-        /// <summary>Series (código y nombre); con tlTodas también las rectificativas.</summary>
+        /// <summary>Series (código y nombre); con tlTodas también las rectificativas (FACT_RECT).</summary>
         public static DataTable _ObtenerSeriesCodigoNombre(bool tlTodas)
         {
-            return _Consulta("SELECT codigo, nombre FROM " + DB.SQLDatabase("COMUNES", "LETRAS") + (tlTodas ? "" : " WHERE ISNULL(rectifica, 0) = 0") + " ORDER BY codigo");
+            return _Consulta("SELECT codigo, nombre FROM " + DB.SQLDatabase("COMUNES", "LETRAS") + (tlTodas ? "" : " WHERE ISNULL(fact_rect, 0) = 0") + " ORDER BY codigo");
         }
 
         /// <summary>Series normales (no rectificativas).</summary>
@@ -203,12 +203,11 @@ namespace brinoria.functions
             return _ObtenerSeriesCodigoNombre(true);
         }
 
-        /// <summary>Serie del cliente (la rectificativa si se pide); si no tiene, la de la empresa.</summary>
+        /// <summary>Serie por defecto del cliente (LETDEFVEN, o LETDEFRECT la rectificativa); "" si no tiene.</summary>
         public static string _GetSerieCliente(string tcCliente, bool tlRectificativa)
         {
-            object loSerie = _Valor("SELECT " + (tlRectificativa ? "serie_rect" : "serie") + " FROM " + DB.SQLDatabase("GESTION", "CLIENTES") + " WHERE codigo = @cliente", "@cliente", tcCliente ?? "");
-            string lcSerie = Convert.ToString(loSerie).Trim();
-            return lcSerie.Length > 0 ? lcSerie : _Var(tlRectificativa ? "wc_serierect" : "wc_serie");
+            object loSerie = _Valor("SELECT " + (tlRectificativa ? "letdefrect" : "letdefven") + " FROM " + DB.SQLDatabase("GESTION", "CLIENTES") + " WHERE codigo = @cliente", "@cliente", tcCliente ?? "");
+            return Convert.ToString(loSerie).Trim();
         }
 
         /// <summary>Serie rectificativa de la caja TPV activa (TPV!CAJAS.LETRARECT, <see cref="brinoria.tpv.CajaVenta._LetraRect"/>).</summary>
@@ -217,18 +216,18 @@ namespace brinoria.functions
             return Convert.ToString(_Valor("SELECT letrarect FROM " + DB.SQLDatabase("TPV", "CAJAS") + " WHERE codigo = @caja", "@caja", _Var("wc_cajatpv"))).Trim();
         }
 
-        /// <summary>Nombre de la caja TPV activa (con su código delante si se pide).</summary>
+        /// <summary>Nombre de la caja TPV activa, de TPV!CAJAS (con su código delante si se pide).</summary>
         public static string _NombreCajaActiva(bool tlConCodigo)
         {
             string lcCaja = _Var("wc_cajatpv");
-            string lcNombre = Convert.ToString(_Valor("SELECT nombre FROM " + DB.SQLDatabase("GESTION", "CAJAS") + " WHERE codigo = @caja", "@caja", lcCaja)).Trim();
+            string lcNombre = Convert.ToString(_Valor("SELECT nombre FROM " + DB.SQLDatabase("TPV", "CAJAS") + " WHERE codigo = @caja", "@caja", lcCaja)).Trim();
             return tlConCodigo && lcCaja.Length > 0 ? lcCaja + " - " + lcNombre : lcNombre;
         }
 
-        /// <summary>Delegación de la caja TPV activa.</summary>
+        /// <summary>Delegación (ERP) de la caja TPV activa, como la da la caja (<see cref="brinoria.tpv.CajaVenta._DelegacionERP"/>).</summary>
         public static string _GetDelegacionFromCaja()
         {
-            return Convert.ToString(_Valor("SELECT delegacion FROM " + DB.SQLDatabase("GESTION", "CAJAS") + " WHERE codigo = @caja", "@caja", _Var("wc_cajatpv"))).Trim();
+            return Convert.ToString(new brinoria.tpv.CajaVenta(_Var("wc_cajatpv"))._DelegacionERP).Trim();
         }
 
         /// <summary>True si se pueden generar albaranes y facturas desde el TPV.</summary>
@@ -246,17 +245,22 @@ namespace brinoria.functions
             return Convert.ToString(_Valor("SELECT TOP 1 referencia FROM " + DB.SQLDatabase("GESTION", "C_PEDIVE") + " WHERE empresa = @empresa AND numero = @numero", "@empresa", tcEmpresa ?? "", "@numero", tcNumero ?? "")).Trim();
         }
 
-        /// <summary>True si el cliente está de baja, con la fecha de baja.</summary>
+        /// <summary>True si el cliente está de baja (tiene fecha de baja, FECHA_BAJ, como Cliente._Es_Baja), con la fecha.</summary>
         public static bool _BajaCliente(string tcCliente, out DateTime? tdFechaBaja)
         {
-            tdFechaBaja = _ObtenerFechaNula(_Valor("SELECT fechabaja FROM " + DB.SQLDatabase("GESTION", "CLIENTES") + " WHERE codigo = @cliente", "@cliente", tcCliente ?? ""));
-            return tdFechaBaja.HasValue && tdFechaBaja.Value.Date <= DateTime.Today;
+            tdFechaBaja = _ObtenerFechaNula(_Valor("SELECT fecha_baj FROM " + DB.SQLDatabase("GESTION", "CLIENTES") + " WHERE codigo = @cliente", "@cliente", tcCliente ?? ""));
+            return tdFechaBaja.HasValue;
         }
 
-        /// <summary>Datos del registro mercantil de la empresa para imprimir en los documentos.</summary>
+        /// <summary>
+        /// Datos del registro mercantil de la empresa para imprimir en los documentos: los de
+        /// GESTION!MODCONFI, en el texto que arma SageExpensesOnboardingBU.ObtenerRegistroMercantil.
+        /// </summary>
         public static string _ObtenerRegistroMercantil(string tcEmpresa)
         {
-            return Convert.ToString(_Valor("SELECT regmercan FROM " + DB.SQLDatabase("GESTION", "EMPRESA") + " WHERE codigo = @empresa", "@empresa", tcEmpresa ?? "")).Trim();
+            DataTable ldt = _Consulta("SELECT codadmin, tomo, libro, seccion, folio, hoja FROM " + DB.SQLDatabase("GESTION", "MODCONFI") + " WHERE empresa = @empresa", "@empresa", tcEmpresa ?? "");
+            return ldt.Rows.Count == 0 ? "" : Convert.ToString(ldt.Rows[0]["codadmin"]).Trim() + ", Tomo " + Convert.ToString(ldt.Rows[0]["tomo"]).Trim() + ", Libro " + Convert.ToString(ldt.Rows[0]["libro"]).Trim() +
+                   ", Sección " + Convert.ToString(ldt.Rows[0]["seccion"]).Trim() + ", Folio " + Convert.ToString(ldt.Rows[0]["folio"]).Trim() + ", Hoja " + Convert.ToString(ldt.Rows[0]["hoja"]).Trim();
         }
 
         /// <summary>
@@ -273,14 +277,17 @@ namespace brinoria.functions
             return _Consulta(lcSql, "@cliente", tcCliente ?? "", "@banco", tcBanco ?? "");
         }
 
-        /// <summary>Media de días de cobro (1) o de pago (2) de un cliente o proveedor en un periodo.</summary>
+        /// <summary>
+        /// Media de días de las previsiones de cobro (COMUNES!PREVI_CL) emitidas en un periodo en la empresa activa, de
+        /// un cliente o (sin él) de todos: tnTipo 1 de emisión a vencimiento, 2 de emisión a cobro,
+        /// 3 de vencimiento a cobro (EtiquetaDiasCobro). Con tlSoloCobrados sólo las cobradas.
+        /// </summary>
         public static int _MediaDiasCobro(int tnTipo, DateTime tdDesde, DateTime tdHasta, string tcCodigo, bool tlSoloCobrados)
         {
-            string lcTabla = tnTipo == 2 ? "PREVI_PA" : "PREVI_CL";
-            string lcCampo = tnTipo == 2 ? "proveedor" : "cliente";
-            object loMedia = _Valor("SELECT AVG(CAST(DATEDIFF(day, emitido, " + (tlSoloCobrados ? "cobro" : "vencim") + ") AS decimal(18,2))) FROM " + DB.SQLDatabase("GESTION", lcTabla) +
-                                    " WHERE " + lcCampo + " = @codigo AND emitido BETWEEN @desde AND @hasta" + (tlSoloCobrados ? " AND cobro IS NOT NULL" : ""),
-                                    "@codigo", tcCodigo ?? "", "@desde", tdDesde.Date, "@hasta", tdHasta.Date);
+            string lcHasta = tnTipo == 1 ? "vencim" : "cobro";
+            object loMedia = _Valor("SELECT AVG(CAST(DATEDIFF(day, " + (tnTipo == 3 ? "vencim" : "emision") + ", " + lcHasta + ") AS decimal(18,2))) FROM " + DB.SQLDatabase("COMUNES", "PREVI_CL") +
+                                    " WHERE empresa = @empresa AND emision BETWEEN @desde AND @hasta" + (string.IsNullOrWhiteSpace(tcCodigo) ? "" : " AND cliente = @codigo") + (tlSoloCobrados || lcHasta == "cobro" ? " AND cobro IS NOT NULL" : ""),
+                                    "@empresa", _Var("wc_empresa"), "@codigo", tcCodigo ?? "", "@desde", tdDesde.Date, "@hasta", tdHasta.Date);
             return loMedia == null ? 0 : (int)Math.Round(Convert.ToDecimal(loMedia), MidpointRounding.AwayFromZero);
         }
 
@@ -487,10 +494,10 @@ namespace brinoria.functions
         /// <summary>Fila del mantenimiento con ese código de pantalla (null si no existe).</summary>
         public static DataRow _GetMante(string tcCodigo) { return _FilaListados("MANTES", "PANTALLA", tcCodigo); }
 
-        /// <summary>Listados del menú (del módulo dado) en la tabla. True si hay alguno.</summary>
-        public static bool _GetListados(ref DataTable tdtListados, string tcModulo)
+        /// <summary>Filas de LISTADOS del tipo dado ("1" listados, "2" procesos, "3" gráficas) en la tabla. True si hay alguna.</summary>
+        public static bool _GetListados(ref DataTable tdtListados, string tcTipo)
         {
-            tdtListados = _Consulta("SELECT * FROM " + DB.SQLDatabase("COMUNES", "LISTADOS") + (string.IsNullOrWhiteSpace(tcModulo) ? "" : " WHERE modulo = @modulo") + " ORDER BY codigo", "@modulo", tcModulo ?? "");
+            tdtListados = _Consulta("SELECT * FROM " + DB.SQLDatabase("COMUNES", "LISTADOS") + (string.IsNullOrWhiteSpace(tcTipo) ? "" : " WHERE tipo = @tipo") + " ORDER BY codigo", "@tipo", tcTipo ?? "");
             return tdtListados.Rows.Count > 0;
         }
 

@@ -198,16 +198,16 @@ namespace brinoria.functions
                    ((dynamic)CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon("FACTUCERT")).FactucertActivo();
         }
 
-        /// <summary>True si la empresa activa utiliza el criterio de caja en el IVA.</summary>
+        /// <summary>True si la empresa activa utiliza el criterio de caja en el IVA (RECC, wl_recc).</summary>
         public static bool _UtilizaCriterioCaja()
         {
-            return _VarBool("wl_critcaja");
+            return _VarBool("wl_recc");
         }
 
-        /// <summary>True si algún proveedor de la empresa activa está acogido al criterio de caja.</summary>
+        /// <summary>True si algún proveedor de la empresa activa está acogido al criterio de caja (PROVEED.RECC o RECC2, Proveedor._RECC).</summary>
         public static bool _ProveedoresCriterioCaja()
         {
-            return Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + DB.SQLDatabase("GESTION", "PROVEED") + " WHERE crit_caja = 1") ?? 0) > 0;
+            return Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + DB.SQLDatabase("GESTION", "PROVEED") + " WHERE recc = 1 OR recc2 = 1") ?? 0) > 0;
         }
 
         /// <summary>
