@@ -90,6 +90,12 @@ namespace Tests.BrinoriaFunctions
                 loSerie._MostrarCodigoNombreEnDescripcion();
             Assert.Contains(_lstSql, s => s.StartsWith("SELECT codigo, nombre FROM [COMU0001].dbo.LETRAS WHERE ISNULL(fact_rect, 0) = 0"));
 
+            // A listing's customer link opens the potential customer's screen (AGENDA) for a code of
+            // FuturoCliente's table, PRCLIENT.
+            using (var loBoton = new brinoria.botones.btNavigateMante(null, null, "CLIENTES", "codigo"))
+                typeof(brinoria.botones.btNavigateMante).GetMethod("NombreMante", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loBoton, new object[] { loBoton, "0001" });
+            Assert.Contains("SELECT COUNT(*) FROM [2024AB].dbo.PRCLIENT WHERE codigo = @codigo", _lstSql);
+
             // The members' callers need a whole document or communication: the customer's default
             // series (LETDEFVEN/LETDEFRECT, "" without one: callers fall back themselves), the
             // drop date (FECHA_BAJ) and the company's register data (MODCONFI).

@@ -471,11 +471,11 @@ namespace brinoria.functions
             return (lcProveedor.Length > 0 && lcCuenta.StartsWith(lcProveedor)) || (lcAcreedor.Length > 0 && lcCuenta.StartsWith(lcAcreedor));
         }
 
-        /// <summary>True si el código es de un cliente potencial (tabla de clientes potenciales).</summary>
+        /// <summary>True si el código es de un cliente potencial (GESTION!PRCLIENT, la tabla de FuturoCliente).</summary>
         public static bool Es_ClientePotencial(string tcCodigo)
         {
             return !string.IsNullOrWhiteSpace(tcCodigo) &&
-                   Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + DB.SQLDatabase("GESTION", "CLI_POTEN") + " WHERE codigo = @codigo", "@codigo", tcCodigo.Trim()) ?? 0) > 0;
+                   Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + DB.SQLDatabase("GESTION", "PRCLIENT") + " WHERE codigo = @codigo", "@codigo", tcCodigo.Trim()) ?? 0) > 0;
         }
 
         /// <summary>
