@@ -294,20 +294,23 @@ namespace brinoria.functions
 
         /// <summary>
         /// Ruta completa de una imagen de la empresa: una ruta absoluta se deja; un nombre suelto va
-        /// a la carpeta de imágenes del servidor (o de la instalación si tlServidor es false).
+        /// a la carpeta de imágenes (_GetDefaultDestinationPath), donde ewpicturebox la carga.
         /// </summary>
         public static string _GetDefaultFullPathFilenameImage(string tcImagen, bool tlServidor)
         {
             if (string.IsNullOrWhiteSpace(tcImagen) || Path.IsPathRooted(tcImagen))
                 return tcImagen ?? "";
-            string lcBase = tlServidor ? _Var("wc_iniservidor") : GetSage50Path();
-            return Path.Combine(_AddBS(lcBase), "Imagenes", tcImagen.Trim());
+            return Path.Combine(_GetDefaultDestinationPath(), Path.GetFileName(tcImagen.Trim()));
         }
 
-        /// <summary>Carpeta por defecto para guardar documentos exportados (Mis documentos).</summary>
+        /// <summary>
+        /// Carpeta donde se guardan las imágenes que se eligen (COMUNES\FOTOS del servidor, o de la
+        /// carpeta temporal si no hay servidor), como la ponen las pantallas de artículos y familias.
+        /// </summary>
         public static string _GetDefaultDestinationPath()
         {
-            return Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            string lcRuta = _Var("wc_iniservidor");
+            return Path.Combine(string.IsNullOrWhiteSpace(lcRuta) ? Path.GetTempPath().TrimEnd() : lcRuta, @"COMUNES\FOTOS\");
         }
 
         /// <summary>
@@ -353,15 +356,12 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Dirección de los servicios web de la aplicación: la etiqueta [SERVICES] del config.ini
-        /// o, si no está, la de por defecto.
+        /// Dirección de los servicios web de la aplicación (wc_ServicesSage50_WS): la de los
+        /// servicios (_GetEntornoServices) con "WS/", como la monta el cargador de globales.
         /// </summary>
         private static string _UrlServicios()
         {
-            string lcUrl = LeerConfigIni("[SERVICES]");
-            if (string.IsNullOrWhiteSpace(lcUrl))
-                lcUrl = "https://services.example/WS/";
-            return lcUrl.EndsWith("/") ? lcUrl : lcUrl + "/";
+            return _GetEntornoServices() + "WS/";
         }
 
         /// <summary>Valor de configuración publicado por los servicios web de la aplicación.</summary>
@@ -406,10 +406,10 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Envía un POST (JSON por defecto) y deja la respuesta en tcRespuesta y el error en
-        /// tcError. True si el servidor respondió bien.
+        /// Envía un POST (JSON por defecto) y deja el error en tcError y la respuesta en
+        /// tcRespuesta. True si el servidor respondió bien.
         /// </summary>
-        public static bool _WebServicePost(string tcUrl, string tcDatos, out string tcRespuesta, out string tcError, bool tlJson = true)
+        public static bool _WebServicePost(string tcUrl, string tcDatos, out string tcError, out string tcRespuesta, bool tlJson = true)
         {
             tcRespuesta = "";
             tcError = "";
@@ -435,18 +435,18 @@ namespace brinoria.functions
             }
         }
 
-        /// <summary>POST que deja la respuesta en tcRespuesta (el error se descarta).</summary>
-        public static bool _WebServicePost(string tcUrl, string tcDatos, out string tcRespuesta, bool tlJson)
+        /// <summary>POST que deja el error en tcError (la respuesta se descarta).</summary>
+        public static bool _WebServicePost(string tcUrl, string tcDatos, out string tcError, bool tlJson)
         {
-            string lcError;
-            return _WebServicePost(tcUrl, tcDatos, out tcRespuesta, out lcError, tlJson);
+            string lcRespuesta;
+            return _WebServicePost(tcUrl, tcDatos, out tcError, out lcRespuesta, tlJson);
         }
 
         /// <summary>POST en JSON que devuelve la respuesta ("" si falla, con el error en tcError).</summary>
         public static string _WebServicePost(string tcUrl, string tcDatos, out string tcError)
         {
             string lcRespuesta;
-            _WebServicePost(tcUrl, tcDatos, out lcRespuesta, out tcError, true);
+            _WebServicePost(tcUrl, tcDatos, out tcError, out lcRespuesta, true);
             return lcRespuesta;
         }
 
