@@ -822,26 +822,6 @@ namespace brinoria.functions
             ClearCacheFacturas9();
         }
 
-        /// <summary>Lista para elegir un código (devuelve "" si se cancela).</summary>
-        private static string _Elegir(string tcTitulo, DataTable tdtOpciones, string tcActual)
-        {
-            using (Form loForm = new Form { Text = tcTitulo, StartPosition = FormStartPosition.CenterParent, Width = 420, Height = 360, FormBorderStyle = FormBorderStyle.FixedDialog, MinimizeBox = false, MaximizeBox = false })
-            using (ListBox loLista = new ListBox { Dock = DockStyle.Fill })
-            using (Button loAceptar = new Button { Text = "Aceptar", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK })
-            {
-                foreach (DataRow loRow in tdtOpciones.Rows)
-                    loLista.Items.Add(Convert.ToString(loRow["codigo"]).Trim() + " - " + Convert.ToString(loRow["nombre"]).Trim());
-                loLista.SelectedIndex = tdtOpciones.AsEnumerable().ToList().FindIndex(r => Convert.ToString(r["codigo"]).Trim() == tcActual);
-                loLista.DoubleClick += (s, e) => loForm.DialogResult = DialogResult.OK;
-                loForm.Controls.Add(loLista);
-                loForm.Controls.Add(loAceptar);
-                loForm.AcceptButton = loAceptar;
-                if (loForm.ShowDialog() != DialogResult.OK || loLista.SelectedIndex < 0)
-                    return "";
-                return Convert.ToString(tdtOpciones.Rows[loLista.SelectedIndex]["codigo"]).Trim();
-            }
-        }
-
         #endregion Cambios de empresa, ejercicio y grupo
     }
 }
