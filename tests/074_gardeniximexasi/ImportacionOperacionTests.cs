@@ -53,5 +53,27 @@ namespace Tests.GardenixImexasi
                 Assert.False(Enum.IsDefined(typeof(eOperacionesAsientos), loAsiento._Operacion), lcTipo + ": " + (eOperacionesAsientos)loAsiento._Operacion);
             }
         }
+
+        // A Canary Islands sale (told by its IGIC tax) of services at 0.1 is not subject: its
+        // cause is article 7 or not, by the file's TAI mark, whatever the customer's type.
+        [Fact]
+        public void LaVentaDeServiciosConIgic_TomaLaCausaDeNoSujecion()
+        {
+            var loImportacion = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ImportacionXDiario));
+            var loAsiento = new Asientos();
+            var loLinea = new AsientosLinea { _DatosIva = new AsientosDatosIva() };
+            // The IGIC services type, as its row loads it (TIPO 1).
+            var loTipoIva = new brinoria.articulo.TipoIVA();
+            var loCampos = (System.Collections.Generic.Dictionary<string, brinoria.ewbase.ewCampo>)typeof(brinoria.ewbase.ewEntidad)
+                .GetField("_lisCampos", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(loTipoIva);
+            loCampos["TIPO"] = new brinoria.ewbase.ewCampo { _NewVal = 1 };
+            loCampos["INMOVIL"] = new brinoria.ewbase.ewCampo { _NewVal = true };
+            loCampos["IVA"] = new brinoria.ewbase.ewCampo { _NewVal = 0.1m };
+            ((AsientosDatosIva)loLinea._DatosIva)._oTipoIva = loTipoIva;
+            typeof(ImportacionXDiario).GetMethod("AsignarTAISII", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(loImportacion, new object[] { new LineaAsiento { _SIITAI = false }, loLinea, loAsiento });
+
+            Assert.Equal(1, loAsiento._DatosSII._SIICausaNoSujeta);
+        }
     }
 }

@@ -142,6 +142,31 @@ namespace Tests.Brinoria
             Assert.Equal("N", loPrevision._Pagada);
         }
 
+        // With a till open, choosing the bank in the payment dialog brings the till's payment
+        // method that pays into that account.
+        [Fact]
+        public void ConCajaAbierta_ElBancoElegidoTraeSuFormaDeCobro()
+        {
+            Global("wc_cajatpv", "01");
+            Global("wc_ctacajatpv", "5700001");
+            var loResultado = Abrir(() =>
+            {
+                using (var loForm = new brinoria.formul.Forms.frmPago("4000001", false, new PrevisionPago { _Proveedor = "4000001", _Pagada = "N" }))
+                {
+                    loForm.Show();
+                    Application.DoEvents();
+                    var loBanco = (brinoria.txtbox.UserControls.ewtxtcodlabel)VentanaPrograma.Campo(loForm, "txtBanco");
+                    // The account exists (its row is in the database).
+                    loBanco._Validar_Codigo = false;
+                    loBanco._Codigo = "5720001";
+                    loForm.Close();
+                }
+                return null;
+            });
+
+            Assert.Contains(_lstSql, s => s.Contains("f_cobros where cuenta='5720001'"));
+        }
+
         // A purchase credit note's corrective data takes the base, VAT and surcharge of the
         // invoice it corrects from that invoice's input VAT records, those of its supplier.
         [Fact]

@@ -175,9 +175,10 @@ namespace gardenix.imexasi.Negocio.Clases
 
         private void AsignarTAISII(LineaAsiento toLinea, IAsientosLinea toAsientosLinea, Asientos toAsiento)
         {
-            // Applies to exempt VAT, or to a Canary Islands customer on a services tax type whose
-            // rate is 0.1.
-            if (((AsientosDatosIva)toAsientosLinea._DatosIva)._oTipoIva._IVA_Exento || (toAsientosLinea._DatosIva._oCliente._TipoCliente == Cliente.TipoCliente.Extracomunitario && ((AsientosDatosIva)toAsientosLinea._DatosIva)._oTipoIva._IVA_Servicios && ((AsientosDatosIva)toAsientosLinea._DatosIva)._oTipoIva._IVA == 0.1m))
+            // Applies to exempt VAT, or to a Canary Islands operation (this version has no Canary
+            // customer type: it is told by the IGIC tax, as the exemption cause above) on a
+            // services tax type whose rate is 0.1.
+            if (((AsientosDatosIva)toAsientosLinea._DatosIva)._oTipoIva._IVA_Exento || (((AsientosDatosIva)toAsientosLinea._DatosIva)._oTipoIva._Tipo == TipoIVA.TipoImpuesto.IGIC && ((AsientosDatosIva)toAsientosLinea._DatosIva)._oTipoIva._IVA_Servicios && ((AsientosDatosIva)toAsientosLinea._DatosIva)._oTipoIva._IVA == 0.1m))
             {
                 if (!toLinea._SIITAI) //No artículo 7 del RD1619/2012
                     toAsiento._DatosSII._SIICausaNoSujeta = 1;

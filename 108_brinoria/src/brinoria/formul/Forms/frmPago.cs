@@ -4,6 +4,7 @@
 // date, bank or cash account, and rate of a supplier payment.
 using brinoria.docscompra;
 using brinoria.contabilidad;
+using brinoria.db;
 using brinoria.ewbase;
 using brinoria.@global;
 using brinoria.objetos.UserControls;
@@ -91,7 +92,7 @@ namespace brinoria.formul.Forms
             // Widens the bank lookup to accounts that share the first three characters of the
             // wc_CtaEnt account. This is the same three-character prefix that
             // _Comprobaciones_Previas accepts without a warning.
-            txtBanco._Browser_Condicion += "OR codigo like '" + lcCtaEnt.Trim().Substring(0, 3) + "%' ";
+            txtBanco._Browser_Condicion += "OR codigo like " + DB.SQLString(lcCtaEnt.Trim().Substring(0, 3) + "%") + " ";
 
             base.OnShown(e);
 
@@ -128,7 +129,7 @@ namespace brinoria.formul.Forms
                     if (string.IsNullOrEmpty(lcMonedaCaja))
                         lcMonedaCaja = _lcMonedaEmpresa;
 
-                    txtFormaCobro1._Browser_Condicion = string.Format("moneda = '{0}'", lcMonedaCaja);
+                    txtFormaCobro1._Browser_Condicion = "moneda = " + DB.SQLString(lcMonedaCaja);
 
                     txtFormaCobro1._PrimeraVez = true;
                     txtFormaCobro1._Refresh();
@@ -183,9 +184,12 @@ namespace brinoria.formul.Forms
             }
 
             // Handlers are attached only after the initial values are in place. This way the
-            // defaults set above do not trigger a rate refresh or a change of the due-date check.
+            // defaults set above do not trigger a rate refresh, a change of the due-date check or
+            // the bank and payment method matching each other.
             divisaDocumentos1._CambioCotizacion += divisaDocumentos1__CambioCotizacion;
             txtFecha.ValueChanged += txtFecha_ValueChanged;
+            txtBanco._Codigo_Cambiado += txtBanco__Codigo_Cambiado;
+            txtFormaCobro1._Codigo_Cambiado += txtFormaCobro1__Codigo_Cambiado;
         }
 
         private void divisaDocumentos1__CambioCotizacion(object sender, DivisaEventArgs e)
