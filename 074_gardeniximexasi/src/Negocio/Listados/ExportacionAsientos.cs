@@ -57,12 +57,20 @@ namespace gardenix.imexasi.Negocio.Listados
         return false;
       }
 
-      // Each line as the import reads it: entry (1-6), date yyyyMMdd (7-14), account (15-26),
-      // concept (55-79), debit (239-254) and credit (255-270).
+      // Each line as the import reads it (1914 characters): entry (1-6), date yyyyMMdd (7-14), account
+      // (15-26), concept (55-79), debit (239-254) and credit (255-270), and the whole numbers the reader
+      // requires on every line: third-party id type and SII codes 0, invoice and rectification types 1
+      // (it takes them only non-zero).
       File.WriteAllLines(Path.Combine(lcRuta, "XDiario.txt"), ldtAsientos.AsEnumerable().Select(r =>
-        (Convert.ToString(r["NUMERO"]).Trim().PadLeft(6) + Convert.ToDateTime(r["FECHA"]).ToString("yyyyMMdd") + Convert.ToString(r["CUENTA"]).Trim().PadRight(12).Substring(0, 12)
-        + new string(' ', 28) + Convert.ToString(r["DEFINICION"]).Trim().PadRight(25).Substring(0, 25)).PadRight(238)
-        + Convert.ToDecimal(r["DEBE"]).ToString("0.00", CultureInfo.InvariantCulture).PadLeft(16) + Convert.ToDecimal(r["HABER"]).ToString("0.00", CultureInfo.InvariantCulture).PadLeft(16)));
+      {
+        char[] laLinea = ((Convert.ToString(r["NUMERO"]).Trim().PadLeft(6) + Convert.ToDateTime(r["FECHA"]).ToString("yyyyMMdd") + Convert.ToString(r["CUENTA"]).Trim().PadRight(12).Substring(0, 12)
+          + new string(' ', 28) + Convert.ToString(r["DEFINICION"]).Trim().PadRight(25).Substring(0, 25)).PadRight(238)
+          + Convert.ToDecimal(r["DEBE"]).ToString("0.00", CultureInfo.InvariantCulture).PadLeft(16) + Convert.ToDecimal(r["HABER"]).ToString("0.00", CultureInfo.InvariantCulture).PadLeft(16)).PadRight(1914).ToCharArray();
+        foreach (int lnPos in new[] { 721, 1403, 1405, 1407, 1409, 1511, 1561, 1563 })
+          laLinea[lnPos] = '0';
+        laLinea[1411] = laLinea[1493] = '1';
+        return new string(laLinea);
+      }));
 
       if (llBloquear)
         DB.SQLExecParams("UPDATE " + DB.SQLDatabase("GESTION", "ASIENTOS") + " SET ISV = 1, EXPORTAR = @EXPORTAR" + lcWhere,
