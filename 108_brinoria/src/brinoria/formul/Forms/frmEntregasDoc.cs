@@ -6,7 +6,8 @@
 // sale posts the deposits of a ticket moved to a delivery note (obveVanTPV: the bank or cash
 // account to the debit, the customer to the credit) and written to the deposit type's own table;
 // its receipt is printed as the customer's deposits are (CLIENTE: a ReciboEspecial in
-// frmReciboEspecial).
+// frmReciboEspecial). A deposit is deleted (button Borrar) and its date and concept edited in the
+// grid through its own _Delete and _Save, the members IEntregasDoc gives for them.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -35,6 +36,7 @@ namespace brinoria.formul.Forms
         private brinoria.txtbox.UserControls.txtBanco txtCuenta;
         private ewbutton btAnadir;
         private ewbutton btImprimir;
+        private ewbutton btBorrar;
 
         public frmEntregasDoc()
         {
@@ -47,6 +49,8 @@ namespace brinoria.formul.Forms
                 _MostrarGestionAccesos = false;
                 btAnadir.Click += btAnadir_Click;
                 btImprimir.Click += btImprimir_Click;
+                btBorrar.Click += btBorrar_Click;
+                ewgridEntregas.CellValueChanged += ewgridEntregas_CellValueChanged;
             }
         }
 
@@ -113,6 +117,8 @@ namespace brinoria.formul.Forms
             txtImporte.Enabled = !llReadOnly;
             txtCuenta._ReadOnly = llReadOnly;
             btAnadir.Enabled = !llReadOnly;
+            btBorrar.Enabled = !llReadOnly;
+            ewgridEntregas.ReadOnly = llReadOnly;
         }
 
         private void Refrescar()
@@ -136,6 +142,8 @@ namespace brinoria.formul.Forms
             DataGridViewColumn loColumna = ewgridEntregas.Columns[tcColumna];
             loColumna.Visible = true;
             loColumna.HeaderText = tcTitulo;
+            // The date and concept are edited in the grid and written by the deposit's _Save.
+            loColumna.ReadOnly = tcColumna != "_Fecha" && tcColumna != "_Concepto";
             if (tnAncho > 0)
                 loColumna.Width = tnAncho;
             else
@@ -150,6 +158,39 @@ namespace brinoria.formul.Forms
         private void btImprimir_Click(object sender, EventArgs e)
         {
             _ImprimirEntrega(new object[] { _EntregaSeleccionada });
+        }
+
+        /// <summary>
+        /// Deletes the selected deposit as the deposits list does (frmEntregasCuenta): not when it
+        /// is in a till count, after asking, through the deposit's own _Delete.
+        /// </summary>
+        private void btBorrar_Click(object sender, EventArgs e)
+        {
+            IEntregasDoc loEntrega = _EntregaSeleccionada;
+            if (_ReadOnly || loEntrega == null) return;
+            if (loEntrega._Arqueo > 0)
+            {
+                _MessageBox("La entrega actual está arqueada. Para poder eliminar la entrega " + Environment.NewLine + "será necesario que elimine el arqueo de caja previamente.", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                return;
+            }
+            if (_MessageBox("¿Desea borrar la entrega a cuenta seleccionada?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.OK) != DialogResult.Yes)
+                return;
+
+            loEntrega._Documento = _Documento;
+            if (loEntrega._Delete())
+            {
+                _Documento._Entregas.Remove(loEntrega);
+                Refrescar();
+            }
+            else if (!string.IsNullOrWhiteSpace(loEntrega._Mensaje_Error))
+                _MessageBox(loEntrega._Mensaje_Error, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, DialogResult.OK);
+        }
+
+        private void ewgridEntregas_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            IEntregasDoc loEntrega = e.RowIndex < 0 ? null : ewgridEntregas.Rows[e.RowIndex].DataBoundItem as IEntregasDoc;
+            if (loEntrega != null && !loEntrega._Save())
+                _MessageBox("No se ha podido guardar la entrega a cuenta.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, DialogResult.OK);
         }
 
         private void ewgridEntregas_SelectionChanged(object sender, EventArgs e)
@@ -300,6 +341,7 @@ namespace brinoria.formul.Forms
             this.txtCuenta = new brinoria.txtbox.UserControls.txtBanco();
             this.btAnadir = new brinoria.objetos.ewbutton();
             this.btImprimir = new brinoria.objetos.ewbutton();
+            this.btBorrar = new brinoria.objetos.ewbutton();
             ((System.ComponentModel.ISupportInitialize)(this._oErrorProvider)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ewgridEntregas)).BeginInit();
             this.SuspendLayout();
@@ -314,7 +356,6 @@ namespace brinoria.formul.Forms
             this.ewgridEntregas.Location = new System.Drawing.Point(12, 12);
             this.ewgridEntregas.MultiSelect = false;
             this.ewgridEntregas.Name = "ewgridEntregas";
-            this.ewgridEntregas.ReadOnly = true;
             this.ewgridEntregas.RowHeadersVisible = false;
             this.ewgridEntregas.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.ewgridEntregas.Size = new System.Drawing.Size(596, 180);
@@ -404,6 +445,15 @@ namespace brinoria.formul.Forms
             this.btImprimir.TabIndex = 6;
             this.btImprimir.Text = "&Imprimir recibo";
             // 
+            // btBorrar
+            // 
+            this.btBorrar.Font = new System.Drawing.Font("Segoe UI", 9.5F);
+            this.btBorrar.Location = new System.Drawing.Point(498, 276);
+            this.btBorrar.Name = "btBorrar";
+            this.btBorrar.Size = new System.Drawing.Size(110, 30);
+            this.btBorrar.TabIndex = 7;
+            this.btBorrar.Text = "&Borrar";
+            // 
             // frmEntregasDoc
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -420,6 +470,7 @@ namespace brinoria.formul.Forms
             this.Controls.Add(this.txtCuenta);
             this.Controls.Add(this.btAnadir);
             this.Controls.Add(this.btImprimir);
+            this.Controls.Add(this.btBorrar);
             this.Name = "frmEntregasDoc";
             this.Text = "Entregas a cuenta";
             ((System.ComponentModel.ISupportInitialize)(this._oErrorProvider)).EndInit();
