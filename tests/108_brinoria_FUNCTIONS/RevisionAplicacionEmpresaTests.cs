@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using brinoria.db;
 using brinoria.@global;
+using Tests.Brinoria;
 using Xunit;
 using Xunit.Abstractions;
 
@@ -47,6 +48,15 @@ namespace Tests.BrinoriaFunctions
             EW_GLOBAL.ValorEnClave_VarGlob(tcNombre, toValor);
         }
 
+        // The controls are made on the program's UI thread, as its screens make them (a control
+        // made on a test's thread would bind the process's Windows Forms context to that thread).
+        private static object EnVentana(Func<object> toPaso)
+        {
+            VentanaPrograma.Resultado loResultado = VentanaPrograma.Abrir(toPaso);
+            Assert.Empty(loResultado.Errores);
+            return loResultado.Estado;
+        }
+
         private void Capturar(ref string tcSql, ref bool tlOk)
         {
             _lstSql.Add(tcSql);
@@ -58,7 +68,7 @@ namespace Tests.BrinoriaFunctions
         public void CajaActiva_SuNombreYSuDelegacionSeLeenEnLaBaseDelTPV()
         {
             // The desktop's configurable text shows the active till's name (TPV!CAJAS).
-            new brinoria.objetos.TextoConfigurable { _Tipo = "Variable", _Variable = "Nombre de la caja activa" }.Dispose();
+            EnVentana(() => { new brinoria.objetos.TextoConfigurable { _Tipo = "Variable", _Variable = "Nombre de la caja activa" }.Dispose(); return null; });
             Assert.Contains("SELECT nombre FROM [TPV0001].dbo.CAJAS WHERE codigo = @caja", _lstSql);
 
             // A customer created from the till gets the till's ERP branch (CajaVenta._DelegacionERP: DELEG_CAJA).
@@ -73,8 +83,11 @@ namespace Tests.BrinoriaFunctions
         {
             // The VAT type's cash-basis panel follows the company's RECC (wl_recc).
             Global("wl_recc", true);
-            using (var loPagina = new brinoria.formul.UserControls.TipoIvaPaginaProrrata())
-                Assert.True((bool)typeof(brinoria.formul.UserControls.TipoIvaPaginaProrrata).GetField("_bCriterioCaja", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(loPagina));
+            Assert.True((bool)EnVentana(() =>
+            {
+                using (var loPagina = new brinoria.formul.UserControls.TipoIvaPaginaProrrata())
+                    return typeof(brinoria.formul.UserControls.TipoIvaPaginaProrrata).GetField("_bCriterioCaja", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(loPagina);
+            }));
 
             // Suppliers under the cash criterion are flagged in PROVEED.RECC/RECC2 (Proveedor._RECC);
             // its caller, TiposModelo._Obtener_Datos_SageReports, needs a whole tax model.
@@ -86,14 +99,21 @@ namespace Tests.BrinoriaFunctions
         public void SeriesYDatosDelCliente_SeLeenEnSusColumnas()
         {
             // The series box lists the series that are not corrective (LETRAS.FACT_RECT).
-            using (var loSerie = new brinoria.txtbox.UserControls.txtSerie())
-                loSerie._MostrarCodigoNombreEnDescripcion();
+            EnVentana(() =>
+            {
+                using (var loSerie = new brinoria.txtbox.UserControls.txtSerie())
+                    loSerie._MostrarCodigoNombreEnDescripcion();
+                return null;
+            });
             Assert.Contains(_lstSql, s => s.StartsWith("SELECT codigo, nombre FROM [COMU0001].dbo.LETRAS WHERE ISNULL(fact_rect, 0) = 0"));
 
             // A listing's customer link opens the potential customer's screen (AGENDA) for a code of
             // FuturoCliente's table, PRCLIENT.
-            using (var loBoton = new brinoria.botones.btNavigateMante(null, null, "CLIENTES", "codigo"))
-                typeof(brinoria.botones.btNavigateMante).GetMethod("NombreMante", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loBoton, new object[] { loBoton, "0001" });
+            EnVentana(() =>
+            {
+                using (var loBoton = new brinoria.botones.btNavigateMante(null, null, "CLIENTES", "codigo"))
+                    return typeof(brinoria.botones.btNavigateMante).GetMethod("NombreMante", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loBoton, new object[] { loBoton, "0001" });
+            });
             Assert.Contains("SELECT COUNT(*) FROM [2024AB].dbo.PRCLIENT WHERE codigo = @codigo", _lstSql);
 
             // The members' callers need a whole document or communication: the customer's default
@@ -115,10 +135,11 @@ namespace Tests.BrinoriaFunctions
         public void EtiquetaDeDiasDeCobro_MideLasPrevisionesDeCobroEntreSusFechas()
         {
             // Mode 3 is due date to collection, over every customer's forecasts (COMUNES!PREVI_CL).
-            var loEtiqueta = new brinoria.objetos.EtiquetaDiasCobro { _TipoCobro = "Diferencia Vencimiento - Cobro" };
-            System.Drawing.Color loColor;
-            string lcComentario;
-            Assert.Equal("0 días", loEtiqueta._Obtener_Resultado(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31), out loColor, out lcComentario));
+            Assert.Equal("0 días", EnVentana(() =>
+            {
+                using (var loEtiqueta = new brinoria.objetos.EtiquetaDiasCobro { _TipoCobro = "Diferencia Vencimiento - Cobro" })
+                    return loEtiqueta._Obtener_Resultado(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31), out System.Drawing.Color loColor, out string lcComentario);
+            }));
             Assert.Equal("SELECT AVG(CAST(DATEDIFF(day, vencim, cobro) AS decimal(18,2))) FROM [COMU0001].dbo.PREVI_CL WHERE empresa = @empresa AND emision BETWEEN @desde AND @hasta AND cobro IS NOT NULL", _lstSql.Last());
         }
 
@@ -126,8 +147,11 @@ namespace Tests.BrinoriaFunctions
         public void BotonDeProcesos_CargaLasFilasDeListadosDeSuTipo()
         {
             // The desktop button's "1"/"2"/"3" pick listings, processes and charts (LISTADOS.TIPO).
-            using (var loBoton = new brinoria.objetos.ButtonMenu { _TipoNavegacion = "Procesos" })
-                typeof(brinoria.objetos.ButtonMenu).GetMethod("_CargarDatos", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(loBoton, null);
+            EnVentana(() =>
+            {
+                using (var loBoton = new brinoria.objetos.ButtonMenu { _TipoNavegacion = "Procesos" })
+                    return typeof(brinoria.objetos.ButtonMenu).GetMethod("_CargarDatos", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(loBoton, null);
+            });
             Assert.Contains("SELECT * FROM [COMU0001].dbo.LISTADOS WHERE tipo = @tipo ORDER BY codigo", _lstSql);
         }
     }

@@ -18,6 +18,9 @@ namespace Tests.BrinoriaFunctions
         private readonly string _cDbComunes = DB.DbComunes;
         private readonly Dictionary<string, string> _oAliasDB = DB._oAliasDB;
         private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
+        // Read before a test sets wc_usuario and registers the types: the first read of Usuario
+        // makes the session's user (Usuario._This) from them, and Dispose puts back this one.
+        private readonly brinoria.usuario.Usuario _oUsuario = brinoria.usuario.Usuario._This;
 
         public RevisionServiciosMensajesTests()
         {
@@ -31,6 +34,7 @@ namespace Tests.BrinoriaFunctions
             DB._SQLEXEC_Before -= Capturar;
             DB.DbComunes = _cDbComunes;
             DB._oAliasDB = _oAliasDB;
+            brinoria.usuario.Usuario._This = _oUsuario;
             foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
                 EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
         }
