@@ -28,6 +28,9 @@ namespace Tests.Brinoria
         private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
         private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
         private readonly string _cDbComunes = DB.DbComunes;
+        // Read before a test sets wc_usuario: the first read of Usuario makes the session's user
+        // (Usuario._This) from it and the registered types; Dispose puts back this one.
+        private readonly brinoria.usuario.Usuario _oUsuario = brinoria.usuario.Usuario._This;
 
         public ContabilidadGeneradoresTests()
         {
@@ -42,6 +45,7 @@ namespace Tests.Brinoria
             DB._oAliasDB = _oAliasDB;
             EW_GLOBAL._Empresa = _oEmpresa;
             DB.DbComunes = _cDbComunes;
+            brinoria.usuario.Usuario._This = _oUsuario;
             foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
                 EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
         }

@@ -173,6 +173,9 @@ namespace Tests.Brinoria
         private static List<string> SqlDe(Action toAccion)
         {
             object loUsuario = brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario");
+            // Read before wc_usuario is set: the first read of Usuario makes the session's user
+            // from it (SAGESYSTEM with the types registered would give one to the rest of the run).
+            brinoria.usuario.Usuario loSesion = brinoria.usuario.Usuario._This;
             string lcComunes = brinoria.db.DB.DbComunes;
             brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_usuario", "SAGESYSTEM");
             brinoria.db.DB.DbComunes = "COMU0001";
@@ -185,6 +188,7 @@ namespace Tests.Brinoria
             {
                 brinoria.db.DB._SQLEXEC_Before -= loCapturar;
                 brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_usuario", loUsuario);
+                brinoria.usuario.Usuario._This = loSesion;
                 brinoria.db.DB.DbComunes = lcComunes;
             }
             return laSql;
