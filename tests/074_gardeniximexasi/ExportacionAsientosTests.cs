@@ -67,15 +67,11 @@ namespace Tests.GardenixImexasi
 
             var loResultado = Tests.Brinoria.VentanaPrograma.Abrir(() =>
             {
-                // The program's window, over which the dialog opens.
-                var loPrincipal = new Form();
-                loPrincipal.Show();
                 var loTimer = new Timer { Interval = 100 };
                 loTimer.Tick += (s, e) =>
                 {
                     foreach (Form loVentana in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
                     {
-                        if (loVentana == loPrincipal) continue;
                         laVentanas.Add(loVentana.Name);
                         if (loVentana is gardenix.imexasi.Visual.Forms.frmISVExportacion loExportacion)
                         {
@@ -88,12 +84,10 @@ namespace Tests.GardenixImexasi
                 };
                 loTimer.Start();
                 try { return loProceso._Process(); }
-                finally { loTimer.Stop(); loPrincipal.Close(); }
-            });
+                finally { loTimer.Stop(); }
+            }, false);
 
-            // Closing the dialog over the program's window re-enables the host window through user32
-            // (FormBase), which Mono lacks: that error is not the export's.
-            Assert.DoesNotContain(loResultado.Errores, e => !(e is EntryPointNotFoundException || e is DllNotFoundException));
+            Assert.Empty(loResultado.Errores);
             Assert.Equal(false, loResultado.Estado);
             Assert.Contains("frmISVExportacion", laVentanas);
             Assert.Contains("SELECT NUMERO, FECHA, CUENTA, DEFINICION, DEBE, HABER FROM [2024AB].dbo.ASIENTOS WHERE EMPRESA = @EMPRESA AND FECHA >= @DESDE AND FECHA <= @HASTA AND ISV = 0 ORDER BY NUMERO, LINEA", _lstSql);

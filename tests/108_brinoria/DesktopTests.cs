@@ -22,7 +22,7 @@ namespace Tests.Brinoria
             public object Estado;
         }
 
-        public static Resultado Abrir(Func<object> abrir)
+        public static Resultado Abrir(Func<object> abrir, bool tlCerrarVentanas = true)
         {
             var loResultado = new Resultado();
             var loHilo = new Thread(() =>
@@ -39,7 +39,9 @@ namespace Tests.Brinoria
                         loVentana.Close();
                     }
                 };
-                loTimer.Start();
+                // A step that answers its own dialogs asks that they be left open for it.
+                if (tlCerrarVentanas)
+                    loTimer.Start();
                 try { loResultado.Estado = abrir(); }
                 catch (TargetInvocationException ex) { loResultado.Errores.Add(ex.InnerException); }
                 catch (Exception ex) { loResultado.Errores.Add(ex); }
