@@ -130,12 +130,10 @@ namespace brinoria.functions
             return Convert.ToInt32(_Valor(lcSql, "@valor", tcValor ?? "", "@valor2", tcValor2 ?? "") ?? 0) > 0;
         }
 
-        /// <summary>True si la empresa tiene activa la conexión con el servicio de contactos.</summary>
+        /// <summary>True si la empresa tiene activa la conexión con el servicio de contactos (EMPRESA.CONTACT).</summary>
         public static bool _EmpresaContact(string tcEmpresa)
         {
-            object loValor = null;
-            EW_GLOBAL._GetDbVariable("wl_contact_" + (tcEmpresa ?? "").Trim(), ref loValor);
-            return loValor is bool && (bool)loValor;
+            return Convert.ToBoolean(_Valor("SELECT contact FROM " + DB.SQLDatabase("GESTION", "EMPRESA") + " WHERE codigo = @empresa", "@empresa", (tcEmpresa ?? "").Trim()) ?? false);
         }
 
         /// <summary>
@@ -146,30 +144,30 @@ namespace brinoria.functions
         {
             if (toEmpresa == null)
                 return false;
-            return EmpresaUbicadaNavarra(toEmpresa._CodigoPostalTC, toEmpresa._ProvinciaTC, "", "");
+            return EmpresaUbicadaNavarra(toEmpresa._CodigoPostalTC, toEmpresa._Codpos, toEmpresa._ProvinciaTC, toEmpresa._Provincia);
         }
 
         /// <summary>
-        /// True si el código postal o la provincia son de Navarra.
+        /// True si alguno de los códigos postales o de las provincias (los de MODCONFI, TC, y los de
+        /// EMPRESA) es de Navarra.
         /// </summary>
-        public static bool EmpresaUbicadaNavarra(string tcCodigoPostal, string tcProvincia, string tcPoblacion, string tcPais)
+        public static bool EmpresaUbicadaNavarra(string tcCodigoPostalTC, string tcCodigoPostal, string tcProvinciaTC, string tcProvincia)
         {
-            string lcCp = (tcCodigoPostal ?? "").Trim();
-            string lcProvincia = (tcProvincia ?? "").Trim().ToUpper();
-            return lcCp.StartsWith("31") || lcProvincia == "31" || lcProvincia == "NAVARRA" || lcProvincia.Contains("NAFARROA");
+            return new[] { tcCodigoPostalTC, tcCodigoPostal }.Any(c => (c ?? "").Trim().StartsWith("31")) ||
+                   new[] { tcProvinciaTC, tcProvincia }.Select(p => (p ?? "").Trim().ToUpper()).Any(p => p == "31" || p == "NAVARRA" || p.Contains("NAFARROA"));
         }
 
-        /// <summary>Usuarios activos (true) o todos en una tabla con código y nombre.</summary>
+        /// <summary>Usuarios visibles (true: USUARIOS.VISIBLE, los que se pueden elegir) o todos en una tabla con código y nombre.</summary>
         public static DataTable _Usuarios(bool tlSoloActivos)
         {
             return _Consulta("SELECT codigo, nombre FROM " + DB.SQLDatabase("COMUNES", "USUARIOS") +
-                             (tlSoloActivos ? " WHERE ISNULL(baja, 0) = 0" : "") + " ORDER BY codigo");
+                             (tlSoloActivos ? " WHERE visible = 1" : "") + " ORDER BY codigo");
         }
 
-        /// <summary>True si hay otros usuarios conectados a la aplicación.</summary>
+        /// <summary>True si hay otros usuarios conectados a la aplicación (los del grupo, contando esta sesión, son más de uno).</summary>
         public static bool _UsuariosConectados()
         {
-            return new brinoria.formul.DataAccess.PasswordSqlDA()._UsuariosConectados();
+            return brinoria.usuario.Usuario._This._UsuariosConectados(DB.DbComunes.Trim()) > 1;
         }
 
         /// <summary>
@@ -302,16 +300,16 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// True si la fecha está dentro del ejercicio activo (wd_periodoini a wd_periodofin). Con
-        /// tlOtrosEjercicios también vale una fecha de otro ejercicio dado de alta. Con
-        /// tlMostrarMensaje avisa al usuario cuando no lo está.
+        /// True si la fecha está dentro del ejercicio activo (wd_periodoini a wd_periodofin), lo que
+        /// piden sus llamadores con tlEjercicioActivo; sin él también vale una fecha de otro
+        /// ejercicio dado de alta. Con tlMostrarMensaje avisa al usuario cuando no lo está.
         /// </summary>
-        public static bool _Fecha_Ejercicio(DateTime tdFecha, bool tlMostrarMensaje = false, bool tlOtrosEjercicios = false)
+        public static bool _Fecha_Ejercicio(DateTime tdFecha, bool tlEjercicioActivo = true, bool tlMostrarMensaje = false)
         {
             DateTime ldIni = Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodoini"));
             DateTime ldFin = Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodofin"));
             bool llOk = tdFecha.Date >= ldIni.Date && tdFecha.Date <= ldFin.Date;
-            if (!llOk && tlOtrosEjercicios)
+            if (!llOk && !tlEjercicioActivo)
                 llOk = _Valor("SELECT TOP 1 [any] FROM " + DB.SQLDatabase("COMUNES", "EJERCICI") + " WHERE periodoini <= @fecha AND periodofin >= @fecha", "@fecha", tdFecha.Date) != null;
             if (!llOk && tlMostrarMensaje)
                 _MessageBox("La fecha " + tdFecha.ToShortDateString() + " no está dentro del ejercicio (" + ldIni.ToShortDateString() + " - " + ldFin.ToShortDateString() + ").", "Fecha fuera de ejercicio", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
@@ -326,7 +324,7 @@ namespace brinoria.functions
         public static bool _Fecha_FueraEjercicio(DateTime tdFecha, bool tlMostrarMensaje, bool tlOtrosEjercicios, int tnTipo, out string tcMensaje)
         {
             tcMensaje = "";
-            if (!_Fecha_Ejercicio(tdFecha, false, tlOtrosEjercicios))
+            if (!_Fecha_Ejercicio(tdFecha, !tlOtrosEjercicios))
                 tcMensaje = "La fecha " + tdFecha.ToShortDateString() + " está fuera del ejercicio.";
             else if (tnTipo == 1 && _Comprovar_Mes_Cerrado(tdFecha))
                 tcMensaje = "La fecha " + tdFecha.ToShortDateString() + " pertenece a un mes cerrado.";
@@ -337,13 +335,14 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// True si el IVA del periodo de la fecha ya está liquidado en la empresa (la activa si no
-        /// se indica ninguna): en ejercicio partido la marca está en COMUNES.DATA_IV2; si no, en
-        /// GESTION.LLIS_PER, con las fechas del periodo en DATA_IVA (como LiquidacionIva).
+        /// True si el IVA del periodo de la fecha ya está liquidado en la empresa activa: en
+        /// ejercicio partido la marca está en COMUNES.DATA_IV2; si no, en GESTION.LLIS_PER, con las
+        /// fechas del periodo en DATA_IVA (como LiquidacionIva). tcFactura es la factura que se
+        /// repite (la pasa la facturación de albaranes de venta).
         /// </summary>
-        public static bool _Liquidado(DateTime tdFecha, string tcEmpresa = "")
+        public static bool _Liquidado(DateTime tdFecha, string tcFactura = "")
         {
-            string lcEmpresa = string.IsNullOrWhiteSpace(tcEmpresa) ? _Var("wc_empresa") : tcEmpresa.Trim();
+            string lcEmpresa = _Var("wc_empresa");
             bool llParti = _VarBool("wl_Parti");
             string lcPeriodos = llParti ? DB.SQLDatabase("COMUNES", "DATA_IV2") + " d"
                 : DB.SQLDatabase("GESTION", "DATA_IVA") + " d INNER JOIN " + DB.SQLDatabase("GESTION", "LLIS_PER") + " p ON p.empresa = d.empresa AND p.periodo = d.periodo";
@@ -411,16 +410,15 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Valores mínimo y máximo de un campo de una tabla, con un filtro y una empresa opcionales.
+        /// Valores mínimo y máximo de un campo de una tabla, con un filtro y una unión (alias de la
+        /// tabla y JOIN, que van tras ella) opcionales.
         /// </summary>
-        public static void _MaxMin(string tcCampo, string tcTabla, ref string tcMin, ref string tcMax, string tcBaseDatos = "GESTION", string tcFiltro = "", string tcEmpresa = "")
+        public static void _MaxMin(string tcCampo, string tcTabla, ref string tcMin, ref string tcMax, string tcBaseDatos = "GESTION", string tcFiltro = "", string tcJoin = "")
         {
-            string lcSql = "SELECT MIN(" + tcCampo + "), MAX(" + tcCampo + ") FROM " + DB.SQLDatabase(tcBaseDatos, tcTabla) + " WHERE 1 = 1";
+            string lcSql = "SELECT MIN(" + tcCampo + "), MAX(" + tcCampo + ") FROM " + DB.SQLDatabase(tcBaseDatos, tcTabla) + (tcJoin ?? "") + " WHERE 1 = 1";
             if (!string.IsNullOrWhiteSpace(tcFiltro))
                 lcSql += " AND (" + tcFiltro + ")";
-            if (!string.IsNullOrWhiteSpace(tcEmpresa))
-                lcSql += " AND empresa = @empresa";
-            DataTable ldt = _Consulta(lcSql, "@empresa", tcEmpresa ?? "");
+            DataTable ldt = _Consulta(lcSql);
             if (ldt.Rows.Count > 0)
             {
                 tcMin = Convert.ToString(ldt.Rows[0][0]).Trim();
@@ -432,10 +430,10 @@ namespace brinoria.functions
         /// <summary>Suma uno a una variable numérica guardada en la base de datos.</summary>
         public static void _IncrementVariable(string tcVariable)
         {
-            object loValor = null;
-            EW_GLOBAL._GetDbVariable(tcVariable, ref loValor);
+            string lcValor = "";
+            EW_GLOBAL._GetDbVariableString(tcVariable, ref lcValor);
             long lnValor;
-            long.TryParse(Convert.ToString(loValor), out lnValor);
+            long.TryParse(lcValor, out lnValor);
             EW_GLOBAL._SaveDbVariable(tcVariable, (lnValor + 1).ToString(), "N");
         }
 
@@ -500,10 +498,15 @@ namespace brinoria.functions
             return Convert.ToString(loNombre).Trim();
         }
 
-        /// <summary>Detalle de los niveles del plan analítico indicado (consulta SQL).</summary>
+        /// <summary>
+        /// Detalle de los niveles del plan analítico indicado (consulta SQL): sus líneas de PLAN_D
+        /// con el código analítico "nivel1" o "nivel1.nivel2" y el nombre de su último nivel.
+        /// </summary>
         public static string _ConsultaDetalleNivelesPlanAnaliticoCompleto(string tcPlan)
         {
-            return "SELECT codigo, nombre FROM " + DB.SQLDatabase("GESTION", "SECUNDAR") + " WHERE plan_anal = " + DB.SQLString((tcPlan ?? "").Trim());
+            return "SELECT RTRIM(d.secnivel1) + CASE WHEN COALESCE(RTRIM(d.secnivel2), '') != '' THEN '.' + RTRIM(d.secnivel2) ELSE '' END AS codigo, COALESCE(s2.nombre, s1.nombre) AS nombre" +
+                   " FROM " + DB.SQLDatabase("GESTION", "PLAN_D") + " d LEFT JOIN " + DB.SQLDatabase("GESTION", "SECUNDAR") + " s1 ON s1.codigo = d.secnivel1" +
+                   " LEFT JOIN " + DB.SQLDatabase("GESTION", "SECUNDAR") + " s2 ON s2.codigo = d.secnivel2 WHERE d.plancont = " + DB.SQLString((tcPlan ?? "").Trim());
         }
 
         /// <summary>Número de asiento de un identificador de asiento (0 si no existe).</summary>
@@ -521,28 +524,28 @@ namespace brinoria.functions
             return loFecha == null || !_Comprovar_Mes_Cerrado(Convert.ToDateTime(loFecha));
         }
 
-        /// <summary>Forma de imputación analítica de la empresa (0 sin imputación).</summary>
+        /// <summary>Forma de imputación analítica de la empresa (CONTACNF.IMPUTAR_AN; 0 plan analítico completo).</summary>
         public static int _ValorImputarpor(string tcEmpresa)
         {
-            return Convert.ToInt32(_Valor("SELECT imputarpor FROM " + DB.SQLDatabase("GESTION", "EMPRESA") + " WHERE codigo = @empresa", "@empresa", tcEmpresa) ?? 0);
+            return Convert.ToInt32(_Valor("SELECT imputar_an FROM " + DB.SQLDatabase("GESTION", "CONTACNF") + " WHERE empresa = @empresa", "@empresa", tcEmpresa) ?? 0);
         }
 
-        /// <summary>Cuenta contable y divisa del banco dado.</summary>
+        /// <summary>Cuenta contable del banco dado (BANCOS.CUENTA) y su divisa (la de esa cuenta en CUENTAS).</summary>
         public static void _ObtenerCtaContableDivisaBanco(string tcBanco, out string tcCuenta, out string tcDivisa)
         {
-            DataTable ldt = _Consulta("SELECT cuenta, divisa FROM " + DB.SQLDatabase("GESTION", "BANCOS") + " WHERE codigo = @banco", "@banco", tcBanco ?? "");
+            DataTable ldt = _Consulta("SELECT b.cuenta, c.divisa FROM " + DB.SQLDatabase("GESTION", "BANCOS") + " b LEFT JOIN " + DB.SQLDatabase("GESTION", "CUENTAS") + " c ON c.codigo = b.cuenta WHERE b.codigo = @banco", "@banco", tcBanco ?? "");
             tcCuenta = ldt.Rows.Count > 0 ? Convert.ToString(ldt.Rows[0]["cuenta"]).Trim() : "";
             tcDivisa = ldt.Rows.Count > 0 ? Convert.ToString(ldt.Rows[0]["divisa"]).Trim() : "";
             _DisposeDatatable(ldt);
         }
 
-        /// <summary>Tipos de IVA e IGIC: código del tipo y su porcentaje.</summary>
+        /// <summary>Tipos de IVA e IGIC: código del tipo y su impuesto (TIPO: 0 IVA, 1 IGIC, 2 IPSI).</summary>
         public static Dictionary<string, int> _TiposIVA_IGIC()
         {
             Dictionary<string, int> loTipos = new Dictionary<string, int>();
-            DataTable ldt = _Consulta("SELECT codigo, iva FROM " + DB.SQLDatabase("GESTION", new _TipoIVA()._Table));
+            DataTable ldt = _Consulta("SELECT codigo, tipo FROM " + DB.SQLDatabase("GESTION", new _TipoIVA()._Table));
             foreach (DataRow loRow in ldt.Rows)
-                loTipos[Convert.ToString(loRow["codigo"]).Trim()] = Convert.ToInt32(loRow["iva"]);
+                loTipos[Convert.ToString(loRow["codigo"]).Trim()] = Convert.ToInt32(loRow["tipo"]);
             _DisposeDatatable(ldt);
             return loTipos;
         }
@@ -666,17 +669,15 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Valida un NIF español (DNI, NIE o CIF) y lo deja normalizado en tcNif. Con otro país que
-        /// no sea España sólo se normaliza. Con tlMostrarMensaje avisa si no es válido; con
+        /// Valida un NIF español (DNI, NIE o CIF) y lo deja normalizado en tcNif. tcNifAnterior es el
+        /// NIF que tenía el registro. Con tlMostrarMensaje avisa si no es válido; con
         /// tlPermitirVacio un NIF vacío es válido.
         /// </summary>
-        public static bool _ValidarNIF(ref string tcNif, string tcPais = "", bool tlMostrarMensaje = false, bool tlPermitirVacio = false)
+        public static bool _ValidarNIF(ref string tcNif, string tcNifAnterior = "", bool tlMostrarMensaje = false, bool tlPermitirVacio = false)
         {
             tcNif = NormalizarCaracteresNif(tcNif).ToUpper();
             if (tcNif.Length == 0)
                 return tlPermitirVacio;
-            if (!string.IsNullOrWhiteSpace(tcPais) && tcPais.Trim().ToUpper() != "ES" && tcPais.Trim() != "034")
-                return true;
 
             string lcNif = tcNif.StartsWith("ES") ? tcNif.Substring(2) : tcNif;
             bool llOk = _NifValido(lcNif);
