@@ -68,6 +68,7 @@ namespace brinoria.db
                 {
                     DbComunes = tcComunes.Trim();
                     _Cargar_Alias_DB(DbComunes);
+                    _CargarModulos();
                 }
                 return true;
             }
@@ -93,6 +94,7 @@ namespace brinoria.db
             {
                 DbComunes = loConexion.Value;
                 _Cargar_Alias_DB(DbComunes);
+                _CargarModulos();
             }
             return true;
         }
@@ -124,8 +126,9 @@ namespace brinoria.db
 
         /// <summary>
         /// Carga los alias del grupo cuya base de datos de COMUNES es tcComunes: COMUNES, ZALLAVIASYS,
-        /// un alias por ejercicio ("2024") con su base de datos de gestión, GESTION para el ejercicio
-        /// predeterminado y GESTION-n para los anteriores a él. Los módulos los carga _CargarModulos.
+        /// "COMU" + código de cada grupo de ZALLAVIASYS!GRUPOSEMP, un alias por ejercicio ("2024") con
+        /// su base de datos de gestión, GESTION para el ejercicio predeterminado y GESTION-n para los
+        /// anteriores a él. Los módulos no: los añaden _CargarModulos o GrupoempTools.CargarBDs_modulos.
         /// </summary>
         public static bool _Cargar_Alias_DB(string tcComunes)
         {
@@ -136,6 +139,10 @@ namespace brinoria.db
             _dicCacheDbSchema.Clear();
             _oAliasDB["COMUNES"] = "[" + lcComunes + "].dbo.";
             _oAliasDB["ZALLAVIASYS"] = "[ZALLAVIASYS].dbo.";
+            DataTable ldtGrupos = new DataTable();
+            if (SQLExec("SELECT codigo FROM " + SQLDatabase("ZALLAVIASYS", "gruposemp"), ref ldtGrupos))
+                foreach (DataRow loFila in ldtGrupos.Rows)
+                    _oAliasDB["COMU" + Convert.ToString(loFila["codigo"]).Trim()] = "[comu" + Convert.ToString(loFila["codigo"]).Trim() + "].dbo.";
 
             DataTable ldtEjercicios = new DataTable();
             if (!SQLExec("SELECT [any], conexion, predet FROM " + SQLDatabaseReal(lcComunes, "ejercici") + " ORDER BY [any]", ref ldtEjercicios))
@@ -205,7 +212,7 @@ namespace brinoria.db
 
         /// <summary>
         /// Hace predeterminado el ejercicio tcEjercicio: GESTION apunta a su base de datos y
-        /// GESTION-1, GESTION-2... a las de los ejercicios anteriores. Recarga los módulos.
+        /// GESTION-1, GESTION-2... a las de los ejercicios anteriores.
         /// </summary>
         public static bool SQLPredeterminarGestion(string tcEjercicio)
         {
@@ -225,7 +232,6 @@ namespace brinoria.db
             foreach (string lcClave in _dicCacheSchema.Keys.Where(k => k.StartsWith("GESTION")).ToList())
                 _dicCacheSchema.Remove(lcClave);
             _dicCacheDbSchema.Remove("GESTION");
-            _CargarModulos();
             return true;
         }
 
@@ -397,14 +403,16 @@ namespace brinoria.db
         private const string _cParamEjercicio = "@multiples_ejercicios_ejercicio";
 
         /// <summary>
-        /// Una consulta (SELECT) con la columna EJERCICIO delante de las de cada SELECT de primer
-        /// nivel (también los de sus UNION); las subconsultas entre paréntesis quedan igual.
+        /// Una consulta (SELECT) con la columna EJERCICIO detrás de las de cada SELECT de primer
+        /// nivel (también los de sus UNION), pues los llamadores leen sus columnas por posición
+        /// (Rows[0][0], ORDER BY 1); las subconsultas entre paréntesis quedan igual.
         /// </summary>
         private static string _SqlConEjercicio(string tcSql)
         {
             if (tcSql == null || !Regex.IsMatch(tcSql, @"^\s*SELECT\b", RegexOptions.IgnoreCase))
                 return tcSql;
-            return Regex.Replace(tcSql, @"\bSELECT\s+(DISTINCT\s+|ALL\s+)?(TOP\s*(\(\s*\d+\s*\)|\d+)\s+(PERCENT\s+)?)?", loMatch =>
+            bool llEnSelect = false;
+            return Regex.Replace(tcSql, @"\s*\b(SELECT|INTO|FROM)\b", loMatch =>
             {
                 int lnNivel = 0;
                 bool llTexto = false;
@@ -415,11 +423,18 @@ namespace brinoria.db
                     else if (!llTexto)
                         lnNivel += tcSql[i] == '(' ? 1 : tcSql[i] == ')' ? -1 : 0;
                 }
-                return llTexto || lnNivel != 0 ? loMatch.Value : loMatch.Value + _cParamEjercicio + " AS EJERCICIO, ";
+                bool llSelect = loMatch.Groups[1].Value.ToUpper() == "SELECT";
+                if (llTexto || lnNivel != 0 || !(llSelect || llEnSelect))
+                    return loMatch.Value;
+                llEnSelect = llSelect;
+                return llSelect ? loMatch.Value : ", " + _cParamEjercicio + " AS EJERCICIO" + loMatch.Value;
             }, RegexOptions.IgnoreCase);
         }
 
-        /// <summary>El texto de la sentencia para cada ejercicio que la sesión conoce.</summary>
+        /// <summary>
+        /// El texto de la sentencia para cada ejercicio que la sesión conoce, con la marca @EJERCICIO
+        /// (o '@EJERCICIO') cambiada por el año entre comillas.
+        /// </summary>
         private static IEnumerable<string> _SqlPorEjercicio(string tcSql, string[] tcEjercicios)
         {
             foreach (string lcEjercicio in tcEjercicios ?? new string[0])
@@ -427,7 +442,7 @@ namespace brinoria.db
                 string lcPrefijo;
                 if (lcEjercicio == null || !_oAliasDBEjer.TryGetValue(lcEjercicio.Trim(), out lcPrefijo))
                     continue;
-                yield return _SqlEjercicio(tcSql, _NombreReal(lcPrefijo));
+                yield return Regex.Replace(_SqlEjercicio(tcSql, _NombreReal(lcPrefijo)), @"'@EJERCICIO'|@EJERCICIO\b", SQLString(lcEjercicio.Trim()));
             }
         }
 
@@ -532,8 +547,8 @@ namespace brinoria.db
                 case SqlDbType.DateTime:
                 case SqlDbType.DateTime2:
                 case SqlDbType.SmallDateTime:
-                    // A date may come as SQLString gives it ('yyyy-MM-ddTHH:mm:ss', quoted), as 061's callers pass it.
-                    return lcValor.Trim().Length == 0 ? (object)DBNull.Value : Convert.ToDateTime(lcValor.Trim().Trim('\''), CultureInfo.CurrentCulture);
+                    // A date may come as SQLString gives it ('yyyy-MM-ddTHH:mm:ss', quoted) or as NULL, as 061's callers pass it.
+                    return lcValor.Trim().Length == 0 || lcValor.Trim() == "NULL" ? (object)DBNull.Value : Convert.ToDateTime(lcValor.Trim().Trim('\''), CultureInfo.CurrentCulture);
                 case SqlDbType.UniqueIdentifier:
                     return new Guid(lcValor);
                 default:
@@ -541,10 +556,11 @@ namespace brinoria.db
             }
         }
 
+        /// <summary>El punto de SQLString o la coma de la cultura del programa ("12,500000"), nunca como separador de miles.</summary>
         private static decimal _ADecimal(string tcValor)
         {
             decimal lnValor;
-            if (decimal.TryParse(tcValor, NumberStyles.Number, CultureInfo.InvariantCulture, out lnValor))
+            if (decimal.TryParse(tcValor, NumberStyles.Number & ~NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out lnValor))
                 return lnValor;
             return Convert.ToDecimal(tcValor, CultureInfo.CurrentCulture);
         }
@@ -920,11 +936,17 @@ namespace brinoria.db
             return toCol.MaxLength > 0 && toCol.MaxLength <= 8000 ? "varchar(" + toCol.MaxLength + ")" : "varchar(max)";
         }
 
-        /// <summary>Copia masiva de las filas de la tabla a la tabla del servidor tcTablaDestino.</summary>
+        /// <summary>
+        /// Copia masiva de las filas de la tabla a la tabla del servidor tcTablaDestino: cada columna va
+        /// a la de su nombre si el destino la tiene, si no a la de su posición (074 pasa columnas con
+        /// nombres de propiedades).
+        /// </summary>
         public static bool _SQLVolcadoMasivo(DataTable tdtDatos, string tcTablaDestino, int tnTimeOut = 0)
         {
             try
             {
+                DataTable ldtDestino = new DataTable();
+                SQLExec("SELECT TOP 0 * FROM " + tcTablaDestino, ref ldtDestino);
                 Transac loTrans = _TransaccionHilo();
                 SqlConnection loConn = loTrans != null ? loTrans._oConexionTransaccion : new SqlConnection(Conexion);
                 try
@@ -936,7 +958,7 @@ namespace brinoria.db
                         loBulk.DestinationTableName = tcTablaDestino;
                         loBulk.BulkCopyTimeout = tnTimeOut;
                         foreach (DataColumn loCol in tdtDatos.Columns)
-                            loBulk.ColumnMappings.Add(loCol.ColumnName, loCol.ColumnName);
+                            loBulk.ColumnMappings.Add(loCol.ColumnName, (ldtDestino.Columns[loCol.ColumnName] ?? ldtDestino.Columns[loCol.Ordinal]).ColumnName);
                         loBulk.WriteToServer(tdtDatos);
                     }
                 }

@@ -234,10 +234,12 @@ namespace brinoria.db
         public static object _GetVariable(string tcVariable)
         {
             object loValor;
-            if (tcVariable != null && _VarGlob.TryGetValue(tcVariable, out loValor))
+            string lcVariable = (tcVariable ?? "").ToLower();
+            if (_VarGlob.TryGetValue(lcVariable, out loValor))
                 return loValor;
-            // Variables not yet set read as an empty string, so Convert/ToString on them work.
-            return "";
+            // The global dictionary keeps its keys in lower case; like it, a variable not yet set
+            // reads by its prefix: false (wl_), 0 (wn_), else an empty string.
+            return lcVariable.Trim().StartsWith("wl_") ? false : lcVariable.Trim().StartsWith("wn_") ? (object)0 : "";
         }
 
         public static void _SetVariable(string tcVariable, object toValor)

@@ -110,8 +110,8 @@ namespace Tests.brinoriadb
             DataTable ldt = new DataTable();
             DB.SQLExecEjer("SELECT * FROM [multiples_ejercicios].dbo.asientos", ref ldt, "2023", "2024", "1999");
 
-            Assert.Equal(new[] { "SELECT @multiples_ejercicios_ejercicio AS EJERCICIO, * FROM [2023AB].dbo.asientos",
-                                 "SELECT @multiples_ejercicios_ejercicio AS EJERCICIO, * FROM [2024AB].dbo.asientos" }, _lstSql);
+            Assert.Equal(new[] { "SELECT *, @multiples_ejercicios_ejercicio AS EJERCICIO FROM [2023AB].dbo.asientos",
+                                 "SELECT *, @multiples_ejercicios_ejercicio AS EJERCICIO FROM [2024AB].dbo.asientos" }, _lstSql);
         }
 
         [Fact]

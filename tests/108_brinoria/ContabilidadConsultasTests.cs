@@ -54,7 +54,7 @@ namespace Tests.Brinoria
         }
 
         // The analytic-plan balance sorts each year's rows by EJERCICIO in its own SQL: every
-        // year's statement selects that year as EJERCICIO.
+        // year's statement selects that year as EJERCICIO (after its own columns).
         [Fact]
         public void BalancePlanAnalitico_CadaEjercicioSeleccionaSuEjercicio()
         {
@@ -64,7 +64,7 @@ namespace Tests.Brinoria
 
             var laBalance = _lstSql.Where(s => s.Contains("OTRASIEN") && s.Contains("ORDER BY ejercicio")).ToList();
             Assert.Equal(4, laBalance.Count);
-            Assert.All(laBalance, s => Assert.Matches(@"^\s*SELECT\s+(DISTINCT\s+)?@\w+ AS EJERCICIO, ", s));
+            Assert.All(laBalance, s => Assert.Matches(@"^\s*SELECT\s+[^@]+, @\w+ AS EJERCICIO\s+FROM\b", s));
         }
 
         /// <summary>An output-VAT line of the entry screen once its VAT dialog was accepted.</summary>
