@@ -227,21 +227,32 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Evalúa una expresión (aritmética, lógica o de texto) con la sintaxis de expresiones de
-        /// DataTable. Las listas de nombres y valores sustituyen variables en la expresión antes de
-        /// evaluarla. Con tlMostrarError un error se muestra al usuario; si no, devuelve null.
+        /// Evalúa una expresión: aritmética, lógica o de texto con la sintaxis de expresiones de
+        /// DataTable o, si no la admite, como expresión de C# (p.ej. EW_GLOBAL._Bool("wl_x") de las
+        /// condiciones del menú), compilada con las librerías de toReferencias y la aplicación, y
+        /// los espacios de nombres de toUsings (brinoria.global y brinoria.functions si no se dan).
+        /// Con tlMostrarError un error se muestra al usuario; si no, devuelve null.
         /// </summary>
-        public static object _Eval(string tcExpresion, List<string> toNombres = null, List<string> toValores = null, bool tlMostrarError = false)
+        public static object _Eval(string tcExpresion, List<string> toReferencias = null, List<string> toUsings = null, bool tlMostrarError = false)
         {
             string lcExpresion = tcExpresion ?? "";
-            if (toNombres != null && toValores != null)
-            {
-                for (int i = 0; i < toNombres.Count && i < toValores.Count; i++)
-                    lcExpresion = Regex.Replace(lcExpresion, @"\b" + Regex.Escape(toNombres[i]) + @"\b", toValores[i] ?? "");
-            }
             try
             {
                 return new DataTable().Compute(lcExpresion, "");
+            }
+            catch (Exception)
+            {
+            }
+            try
+            {
+                System.CodeDom.Compiler.CompilerParameters loParametros = new System.CodeDom.Compiler.CompilerParameters { GenerateInMemory = true };
+                loParametros.ReferencedAssemblies.AddRange(new[] { "System.dll", typeof(FUNCTIONS).Assembly.Location }.Concat((toReferencias ?? new List<string>()).Select(r => _RutaLibreria(r).Length > 0 ? _RutaLibreria(r) : r)).Distinct().ToArray());
+                string lcCodigo = string.Concat((toUsings ?? new List<string> { "brinoria.global", "brinoria.functions" }).Select(u => "using " + u + ";\n")) +
+                                  "public static class EvalExpresion { public static object Eval() { return " + lcExpresion + "; } }";
+                System.CodeDom.Compiler.CompilerResults loCompilado = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(loParametros, lcCodigo);
+                if (loCompilado.Errors.HasErrors)
+                    throw new Exception(loCompilado.Errors.Cast<System.CodeDom.Compiler.CompilerError>().First(e => !e.IsWarning).ErrorText);
+                return loCompilado.CompiledAssembly.GetType("EvalExpresion").GetMethod("Eval").Invoke(null, null);
             }
             catch (Exception ex)
             {

@@ -395,7 +395,7 @@ namespace brinoria.functions
         public static string _VersionModelosFiscalsVFP()
         {
             string lcError;
-            return _GetFileVersion(ResolveAssembly("CallaBex.S50.Modelos"), out lcError);
+            return _GetFileVersion(_RutaLibreria("CallaBex.S50.Modelos"), out lcError);
         }
 
         /// <summary>Sabor (edición) de la aplicación instalada.</summary>
@@ -458,7 +458,7 @@ namespace brinoria.functions
         /// <summary>True si se puede usar el control web moderno; si no y se pide, avisa.</summary>
         public static bool _CanUseWebView(bool tlMostrarMensaje)
         {
-            bool llOk = Type.GetType("Microsoft.Web.WebView2.WinForms.WebView2, Microsoft.Web.WebView2.WinForms", false) != null || !string.IsNullOrEmpty(ResolveAssembly("Microsoft.Web.WebView2.WinForms"));
+            bool llOk = Type.GetType("Microsoft.Web.WebView2.WinForms.WebView2, Microsoft.Web.WebView2.WinForms", false) != null || !string.IsNullOrEmpty(_RutaLibreria("Microsoft.Web.WebView2.WinForms"));
             if (!llOk && tlMostrarMensaje)
                 _MessageBox("No está disponible el componente de navegación web (WebView2).", "Navegador", MessageBoxButtons.OK, MessageBoxIcon.Information);
             return llOk;

@@ -66,12 +66,21 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Crea la carpeta indicada, o una carpeta temporal nueva si no se indica, y devuelve su ruta.
+        /// Crea la carpeta indicada, o una carpeta temporal nueva si no se indica, y devuelve su ruta
+        /// ("" si no se ha podido crear).
         /// </summary>
         public static string _CrearCarpetaTemp(string tcRuta = "")
         {
             string lcRuta = string.IsNullOrWhiteSpace(tcRuta) ? Path.Combine(Path.GetTempPath(), "S50_" + Guid.NewGuid().ToString("N")) : tcRuta;
-            Directory.CreateDirectory(lcRuta);
+            try
+            {
+                Directory.CreateDirectory(lcRuta);
+            }
+            catch (Exception ex)
+            {
+                brinoria.db.DB.Registrar_Error(ex);
+                return "";
+            }
             return lcRuta;
         }
 
@@ -580,7 +589,7 @@ namespace brinoria.functions
             });
         }
 
-        /// <summary>Número de serie del equipo (placa base o, si no se puede leer, nombre de equipo).</summary>
+        /// <summary>Número de serie del equipo (placa base; "" si no se puede leer).</summary>
         public static string _GetTerminalSerialNumber()
         {
             try
@@ -598,7 +607,7 @@ namespace brinoria.functions
             catch (Exception)
             {
             }
-            return Environment.MachineName;
+            return "";
         }
 
         /// <summary>
@@ -761,18 +770,17 @@ namespace brinoria.functions
 
         /// <summary>
         /// Tipo por su nombre completo, buscándolo en la librería dada (carpeta de librerías) o en
-        /// las cargadas. Con tbImprimirMensages avisa si no se encuentra.
+        /// las cargadas; un nombre corto ("ewbutton") se busca por el nombre de la clase en la
+        /// librería dada o, sin ella, en las cargadas. Con tbImprimirMensages avisa si no se encuentra.
         /// </summary>
         public static Type _GetType(string tcNombre, bool tbImprimirMensages = true, string tcLibreria = "")
         {
             if (string.IsNullOrWhiteSpace(tcNombre))
                 return null;
             Type loTipo = null;
-            if (!string.IsNullOrWhiteSpace(tcLibreria))
-            {
-                Assembly loLibreria = _LoadAssembly(tcLibreria);
-                loTipo = loLibreria?.GetType(tcNombre, false, true);
-            }
+            Assembly loLibreria = string.IsNullOrWhiteSpace(tcLibreria) ? null : _LoadAssembly(tcLibreria);
+            if (loLibreria != null)
+                loTipo = loLibreria.GetType(tcNombre, false, true);
             if (loTipo == null)
                 loTipo = Type.GetType(tcNombre, false, true);
             if (loTipo == null)
@@ -784,32 +792,67 @@ namespace brinoria.functions
                         break;
                 }
             }
+            if (loTipo == null && tcNombre.IndexOf('.') < 0)
+                loTipo = (loLibreria != null ? new[] { loLibreria } : AppDomain.CurrentDomain.GetAssemblies()).SelectMany(_TiposLibreria).FirstOrDefault(t => string.Equals(t.Name, tcNombre.Trim(), StringComparison.OrdinalIgnoreCase));
             if (loTipo == null && tbImprimirMensages)
                 _MessageBox("No se ha encontrado la clase " + tcNombre + ".", "Clase no encontrada", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             return loTipo;
         }
 
+        private static IEnumerable<Type> _TiposLibreria(Assembly toLibreria)
+        {
+            try
+            {
+                return toLibreria.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                return ex.Types.Where(t => t != null);
+            }
+            catch (Exception)
+            {
+                return new Type[0];
+            }
+        }
+
         /// <summary>
-        /// Carga una librería por su nombre (con o sin .dll) o ruta: primero las ya cargadas, luego
-        /// la carpeta de librerías y la del ejecutable.
+        /// Carga una librería por su nombre (con o sin .dll) o ruta: primero las ya cargadas (por su
+        /// ruta, la de ese nombre y versión), luego la carpeta de librerías y la del ejecutable. Un
+        /// fichero se carga desde sus bytes: la versión nueva de un add-on que se actualiza, aunque
+        /// la anterior esté cargada.
         /// </summary>
         public static Assembly _LoadAssembly(string tcLibreria)
         {
             if (string.IsNullOrWhiteSpace(tcLibreria))
                 return null;
-            string lcNombre = Path.GetFileNameWithoutExtension(tcLibreria.Trim());
-            Assembly loCargada = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => string.Equals(a.GetName().Name, lcNombre, StringComparison.OrdinalIgnoreCase));
+            string lcRuta = _RutaLibreria(tcLibreria);
+            bool llFichero = File.Exists(tcLibreria.Trim());
+            string lcNombre = llFichero ? AssemblyName.GetAssemblyName(lcRuta).FullName : Path.GetFileNameWithoutExtension(tcLibreria.Trim());
+            Assembly loCargada = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => string.Equals(llFichero ? a.FullName : a.GetName().Name, lcNombre, StringComparison.OrdinalIgnoreCase));
             if (loCargada != null)
                 return loCargada;
-            string lcRuta = ResolveAssembly(tcLibreria);
-            return string.IsNullOrEmpty(lcRuta) ? null : Assembly.LoadFrom(lcRuta);
+            return string.IsNullOrEmpty(lcRuta) ? null : llFichero ? Assembly.Load(File.ReadAllBytes(lcRuta)) : Assembly.LoadFrom(lcRuta);
+        }
+
+        /// <summary>
+        /// Nombre del ensamblado de una librería, para el nombre de un tipo ("Clase,ensamblado") que
+        /// busca Type.GetType: el de la librería si está cargada o en la carpeta de librerías; si no,
+        /// el de la aplicación (sage.50), que reúne las librerías brinoria.* ("" sin librería).
+        /// </summary>
+        public static string ResolveAssembly(string tcLibreria)
+        {
+            if (string.IsNullOrWhiteSpace(tcLibreria))
+                return "";
+            Assembly loCargada = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => string.Equals(a.GetName().Name, tcLibreria.Trim(), StringComparison.OrdinalIgnoreCase));
+            string lcNombre = Path.GetFileNameWithoutExtension(_RutaLibreria(tcLibreria));
+            return loCargada != null ? loCargada.GetName().Name : lcNombre.Length > 0 ? lcNombre : typeof(FUNCTIONS).Assembly.GetName().Name;
         }
 
         /// <summary>
         /// Ruta del fichero de una librería: la dada si existe, si no en la carpeta de librerías o
         /// en la del ejecutable ("" si no se encuentra).
         /// </summary>
-        public static string ResolveAssembly(string tcLibreria)
+        private static string _RutaLibreria(string tcLibreria)
         {
             if (string.IsNullOrWhiteSpace(tcLibreria))
                 return "";
@@ -836,41 +879,33 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Carga la librería de un complemento para ejecutarla (las de tipo Addon se cargan desde
-        /// bytes, para no dejar el fichero bloqueado y poder actualizarlo).
+        /// Carga la librería de un complemento para ejecutarla (las de otro dominio, AnotherDomain,
+        /// como _LoadAssembly: desde bytes, para no dejar el fichero bloqueado y poder actualizarlo).
         /// </summary>
         public static Assembly _CreateAssemblyDomain(string tcLibreria, brinoria.enumerations.AssemblyType teTipo)
         {
-            string lcRuta = ResolveAssembly(tcLibreria);
+            string lcRuta = _RutaLibreria(tcLibreria);
             if (string.IsNullOrEmpty(lcRuta))
                 return null;
-            return teTipo.ToString().IndexOf("addon", StringComparison.OrdinalIgnoreCase) >= 0 ? Assembly.Load(File.ReadAllBytes(lcRuta)) : Assembly.LoadFrom(lcRuta);
+            return teTipo == brinoria.enumerations.AssemblyType.AnotherDomain ? _LoadAssembly(lcRuta) : Assembly.LoadFrom(lcRuta);
         }
 
-        /// <summary>Librerías a las que hace referencia una librería, y si están disponibles.</summary>
+        /// <summary>Librerías a las que hace referencia una librería (nombre completo), y si están firmadas.</summary>
         public static List<Tuple<string, bool>> _LibreriaReferencias(string tcLibreria)
         {
             List<Tuple<string, bool>> loLista = new List<Tuple<string, bool>>();
-            string lcRuta = ResolveAssembly(tcLibreria);
+            string lcRuta = _RutaLibreria(tcLibreria);
             if (string.IsNullOrEmpty(lcRuta))
                 return loLista;
             foreach (AssemblyName loReferencia in Assembly.ReflectionOnlyLoadFrom(lcRuta).GetReferencedAssemblies())
-            {
-                bool llDisponible = !string.IsNullOrEmpty(ResolveAssembly(loReferencia.Name));
-                if (!llDisponible)
-                {
-                    try { Assembly.ReflectionOnlyLoad(loReferencia.FullName); llDisponible = true; }
-                    catch (Exception) { llDisponible = false; }
-                }
-                loLista.Add(Tuple.Create(loReferencia.Name, llDisponible));
-            }
+                loLista.Add(Tuple.Create(loReferencia.FullName, (loReferencia.GetPublicKeyToken() ?? new byte[0]).Length > 0));
             return loLista;
         }
 
         /// <summary>True si la librería está firmada con la clave pública dada (en hexadecimal).</summary>
         public static bool _LibreriaFirmada(string tcLibreria, string tcClavePublica)
         {
-            string lcRuta = ResolveAssembly(tcLibreria);
+            string lcRuta = _RutaLibreria(tcLibreria);
             if (string.IsNullOrEmpty(lcRuta))
                 return false;
             byte[] laToken = AssemblyName.GetAssemblyName(lcRuta).GetPublicKeyToken();
@@ -895,22 +930,20 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Crea un objeto de una clase de una librería y llama a uno de sus métodos con parámetros
-        /// separados por ";"; devuelve su resultado en texto. Con tcPropiedad devuelve esa propiedad
-        /// del resultado.
+        /// Crea un objeto de una clase (nombre completo) y llama a uno de sus métodos; devuelve su
+        /// resultado en texto. Así lo piden los campos EJECUTARMETODO('formulario','trans','clase',
+        /// 'metodo') de las plantillas de factura electrónica (FirmaElectronica).
         /// </summary>
-        public static string _EjecutarMetodoNoEstatico(string tcLibreria, string tcClase, string tcMetodo, string tcParametros, string tcPropiedad = "")
+        public static string _EjecutarMetodoNoEstatico(string tcFormulario, string tcTrans, string tcClase, string tcMetodo)
         {
-            Type loTipo = _GetType(tcClase, false, tcLibreria);
+            Type loTipo = _GetType(tcClase, false);
             if (loTipo == null)
                 return "";
             object loObjeto = Activator.CreateInstance(loTipo);
             MethodInfo loMetodo = loTipo.GetMethod(tcMetodo, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
             if (loMetodo == null)
                 return "";
-            object loResultado = loMetodo.Invoke(loObjeto, _ArgumentosMetodo(loMetodo, tcParametros));
-            if (!string.IsNullOrWhiteSpace(tcPropiedad) && loResultado != null)
-                loResultado = loResultado.GetType().GetProperty(tcPropiedad)?.GetValue(loResultado, null);
+            object loResultado = loMetodo.Invoke(loObjeto, _ArgumentosMetodo(loMetodo, ""));
             return Convert.ToString(loResultado);
         }
 
@@ -930,16 +963,14 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Ejecuta un método público (sin parámetros) de la clase "libreria.Clase.Metodo" indicada:
-        /// estático si lo es, o de un objeto nuevo.
+        /// Ejecuta un método público (sin parámetros) de la clase indicada por su nombre completo
+        /// ("ns.Clase", "Metodo"), como las acciones S50.FUNC de las notificaciones: estático si lo
+        /// es, o de un objeto nuevo.
         /// </summary>
-        public static void _Ejecutar_Metodo(string tcLibreria, string tcClaseMetodo)
+        public static void _Ejecutar_Metodo(string tcClase, string tcMetodo)
         {
-            int lnPunto = (tcClaseMetodo ?? "").LastIndexOf('.');
-            if (lnPunto <= 0)
-                return;
-            Type loTipo = _GetType(tcClaseMetodo.Substring(0, lnPunto), false, tcLibreria);
-            MethodInfo loMetodo = loTipo?.GetMethod(tcClaseMetodo.Substring(lnPunto + 1), BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance | BindingFlags.IgnoreCase, null, Type.EmptyTypes, null);
+            Type loTipo = _GetType(tcClase, false);
+            MethodInfo loMetodo = loTipo?.GetMethod(tcMetodo, BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance | BindingFlags.IgnoreCase, null, Type.EmptyTypes, null);
             if (loMetodo == null)
                 return;
             loMetodo.Invoke(loMetodo.IsStatic ? null : Activator.CreateInstance(loTipo), null);
