@@ -101,7 +101,7 @@ namespace Tests.BrinoriaFunctions
             // The series box lists the series that are not corrective (LETRAS.FACT_RECT).
             EnVentana(() =>
             {
-                using (var loSerie = new brinoria.txtbox.UserControls.txtSerie())
+                using (var loSerie = new brinoria.txtbox.UserControls.txtSerieNormal())
                     loSerie._MostrarCodigoNombreEnDescripcion();
                 return null;
             });
@@ -152,7 +152,7 @@ namespace Tests.BrinoriaFunctions
                 using (var loBoton = new brinoria.objetos.ButtonMenu { _TipoNavegacion = "Procesos" })
                     return typeof(brinoria.objetos.ButtonMenu).GetMethod("_CargarDatos", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(loBoton, null);
             });
-            Assert.Contains("SELECT * FROM [COMU0001].dbo.LISTADOS WHERE tipo = @tipo ORDER BY codigo", _lstSql);
+            Assert.Contains("SELECT * FROM [COMU0001].dbo.LISTADOS WHERE tipo = @tipo ORDER BY nombre", _lstSql);
         }
     }
 }

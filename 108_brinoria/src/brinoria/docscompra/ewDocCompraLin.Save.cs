@@ -96,7 +96,7 @@ namespace brinoria.docscompra
                     var loTodos = loClave.Concat(loCampos).ToList();
                     llOk = DB.SQLExecParams("INSERT INTO " + DB.SQLDatabase("GESTION", _oDocumentoRef._cTablaDatos) +
                                             " (" + string.Join(", ", loTodos.Select(p => p.Key)) + lcCampoValidCheck + ") VALUES (" +
-                                            string.Join(", ", loTodos.Select(p => p.Value.NameParam)) + lcValorValidCheck + ")",
+                                            string.Join(", ", loTodos.Select(p => p.Value.NameParam)) + (!string.IsNullOrWhiteSpace(lcValorValidCheck) ? ", " + lcValorValidCheck : "") + ")",
                                             loTodos.Select(p => p.Value).ToList());
                 }
                 else

@@ -99,7 +99,7 @@ namespace brinoria.docsven
                     _CalcularValidCheckLinea(ref lcCampoValidCheck, ref lcValorValidCheck);
                     var loTodos = loClave.Concat(loCampos).ToList();
                     lcSql = "INSERT INTO " + lcTabla + " (" + string.Join(", ", loTodos.Select(p => p.Key)) + lcCampoValidCheck + ") VALUES (" +
-                            string.Join(", ", loTodos.Select(p => p.Value.NameParam)) + lcValorValidCheck + ")";
+                            string.Join(", ", loTodos.Select(p => p.Value.NameParam)) + (!string.IsNullOrWhiteSpace(lcValorValidCheck) ? ", " + lcValorValidCheck : "") + ")";
                 }
                 else
                 {

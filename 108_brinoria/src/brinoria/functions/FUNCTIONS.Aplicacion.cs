@@ -90,15 +90,16 @@ namespace brinoria.functions
 
         /// <summary>
         /// Campo y valor de control (VALIDCHECK) para insertar un registro: si la tabla tiene el
-        /// campo, añade ", VALIDCHECK" a tcCampos y el valor de control de la clave a tcValores.
+        /// campo, da ", VALIDCHECK" en tcCampos y el valor de control de la clave en tcValores, sin
+        /// separador (cada llamador pone el suyo).
         /// </summary>
         public static void _GetCampoValorInsertValidCheck(string tcBaseDatos, string tcTabla, List<Tuple<string, object>> toClave, ref string tcCampos, ref string tcValores)
         {
             if (!DB.SQLExisteCampo(tcBaseDatos, tcTabla, "VALIDCHECK"))
                 return;
             Dictionary<string, object> loClave = (toClave ?? new List<Tuple<string, object>>()).ToDictionary(t => t.Item1, t => t.Item2);
-            tcCampos += ", VALIDCHECK";
-            tcValores += ", " + DB.SQLString(_GetValidCheck(loClave));
+            tcCampos = ", VALIDCHECK";
+            tcValores = DB.SQLString(_GetValidCheck(loClave));
         }
 
         #endregion Propiedades y registro de cambios
@@ -112,20 +113,30 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Comprueba si un documento de venta guardado tiene cabecera pero ninguna línea (quedó a
-        /// medias); en ese caso lo indica en tlTratadoConError.
+        /// Tablas (sin C_/D_) de un tipo de documento de venta: albaranes y tickets en ALBVEN,
+        /// pedidos en PEDIVE, presupuestos en PRESUV y depósitos en ALBDEP.
+        /// </summary>
+        private static string _TablaDocumentoVenta(string tcTipoDocumento)
+        {
+            string lcTipo = (tcTipoDocumento ?? "").Trim().ToUpper();
+            return lcTipo == "ALBAVEN" || lcTipo == "TICKET" ? "ALBVEN" : lcTipo == "PEDIVEN" ? "PEDIVE" : lcTipo == "PRESUVEN" ? "PRESUV" : lcTipo == "DEPOVEN" ? "ALBDEP" : lcTipo;
+        }
+
+        /// <summary>
+        /// Comprueba si un documento de venta guardado (tcDocumento: letra + número, con sus
+        /// espacios) tiene cabecera pero ninguna línea (quedó a medias); en ese caso lo indica en
+        /// tlTratadoConError.
         /// </summary>
         public static void _ControlesCargaDocumentoVentaConCabeceraSinLineas(string tcTipoDocumento, string tcDocumento, out bool tlTratadoConError)
         {
             tlTratadoConError = false;
-            string lcTipo = (tcTipoDocumento ?? "").Trim().ToUpper();
-            string lcCabecera = lcTipo == "TICKET" ? "C_ALBVEN" : "C_" + lcTipo;
-            string lcLineas = lcTipo == "TICKET" ? "D_ALBVEN" : "D_" + lcTipo;
-            if (!DB.SQLExisteTabla("GESTION", lcCabecera) || !DB.SQLExisteTabla("GESTION", lcLineas))
+            string lcCabecera = "C_" + _TablaDocumentoVenta(tcTipoDocumento);
+            string lcLineas = "D_" + _TablaDocumentoVenta(tcTipoDocumento);
+            if (!DB.SQLExisteTabla(lcCabecera, "GESTION") || !DB.SQLExisteTabla(lcLineas, "GESTION"))
                 return;
-            string lcClave = (tcDocumento ?? "").Trim();
-            int lnCabecera = Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + DB.SQLDatabase("GESTION", lcCabecera) + " WHERE RTRIM(letra) + numero = @doc OR numero = @doc", "@doc", lcClave) ?? 0);
-            int lnLineas = Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + DB.SQLDatabase("GESTION", lcLineas) + " WHERE RTRIM(letra) + numero = @doc OR numero = @doc", "@doc", lcClave) ?? 0);
+            string lcClave = tcDocumento ?? "";
+            int lnCabecera = Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + DB.SQLDatabase("GESTION", lcCabecera) + " WHERE letra + numero = @doc OR numero = @doc", "@doc", lcClave) ?? 0);
+            int lnLineas = Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + DB.SQLDatabase("GESTION", lcLineas) + " WHERE letra + numero = @doc OR numero = @doc", "@doc", lcClave) ?? 0);
             tlTratadoConError = lnCabecera > 0 && lnLineas == 0;
         }
 
@@ -135,14 +146,15 @@ namespace brinoria.functions
         /// </summary>
         public static void _ControlesCreacionDocumentoConLineasYaEnBaseDatos(string tcTipoDocumento, string tcDocumento, out bool tlExistenLineas)
         {
-            string lcLineas = "D_" + (tcTipoDocumento ?? "").Trim().ToUpper();
-            tlExistenLineas = DB.SQLExisteTabla("GESTION", lcLineas) &&
-                              Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + DB.SQLDatabase("GESTION", lcLineas) + " WHERE RTRIM(letra) + numero = @doc OR numero = @doc", "@doc", (tcDocumento ?? "").Trim()) ?? 0) > 0;
+            string lcLineas = "D_" + _TablaDocumentoVenta(tcTipoDocumento);
+            tlExistenLineas = DB.SQLExisteTabla(lcLineas, "GESTION") &&
+                              Convert.ToInt32(_Valor("SELECT COUNT(*) FROM " + DB.SQLDatabase("GESTION", lcLineas) + " WHERE letra + numero = @doc OR numero = @doc", "@doc", tcDocumento ?? "") ?? 0) > 0;
         }
 
         /// <summary>
-        /// True si se puede facturar en la fecha: no hay facturas de la serie con fecha posterior.
-        /// Si las hay avisa (con tlMostrarMensaje) o pregunta si se continúa.
+        /// True si se puede facturar en la fecha: no hay facturas de la serie (o de las series de
+        /// sLetraLista, la condición de los llamadores sobre numfra, el número de factura) con fecha
+        /// posterior. Si las hay avisa (con tlMostrarMensaje) o pregunta si se continúa.
         /// </summary>
         public static bool _Validar_Facturas_Posteriores(DateTime tdFecha, string tcSerie, bool bAlbaranes = false, string sLetraLista = "", bool tlMostrarMensaje = true)
         {
@@ -150,6 +162,8 @@ namespace brinoria.functions
             string lcSql = "SELECT COUNT(*) FROM " + DB.SQLDatabase("GESTION", "C_ALBVEN") + " WHERE empresa = @empresa AND factura <> '' AND fecha_fac > @fecha";
             if (lcSerie.Length > 0)
                 lcSql += " AND LEFT(factura, 2) = @serie";
+            if (!string.IsNullOrWhiteSpace(sLetraLista))
+                lcSql += " AND " + sLetraLista.Replace("numfra", "factura");
             int lnPosteriores = Convert.ToInt32(_Valor(lcSql, "@empresa", _Var("wc_empresa"), "@fecha", tdFecha.Date, "@serie", lcSerie) ?? 0);
             if (lnPosteriores == 0)
                 return true;
@@ -179,28 +193,28 @@ namespace brinoria.functions
         public static bool _ValidarTrabajarSeriesFacturas(out string tcMensaje)
         {
             tcMensaje = "";
-            bool llSeries = _VarBool("wl_series");
+            bool llSeries = _VarBool("wl_serfact");
             if (!llSeries)
                 tcMensaje = "La empresa no está configurada para trabajar con series de facturas.";
             return llSeries;
         }
 
-        /// <summary>Series (código y nombre); con tlTodas también las rectificativas (FACT_RECT).</summary>
-        public static DataTable _ObtenerSeriesCodigoNombre(bool tlTodas)
+        /// <summary>Series (código y nombre); con tlRectificativas sólo las rectificativas (FACT_RECT), sin él todas.</summary>
+        public static DataTable _ObtenerSeriesCodigoNombre(bool tlRectificativas)
         {
-            return _Consulta("SELECT codigo, nombre FROM " + DB.SQLDatabase("COMUNES", "LETRAS") + (tlTodas ? "" : " WHERE ISNULL(fact_rect, 0) = 0") + " ORDER BY codigo");
+            return _Consulta("SELECT codigo, nombre FROM " + DB.SQLDatabase("COMUNES", "LETRAS") + (tlRectificativas ? " WHERE fact_rect = 1" : "") + " ORDER BY codigo");
         }
 
         /// <summary>Series normales (no rectificativas).</summary>
         public static DataTable _ObtenerSeriesNormalesCodigoNombre()
         {
-            return _ObtenerSeriesCodigoNombre(false);
+            return _Consulta("SELECT codigo, nombre FROM " + DB.SQLDatabase("COMUNES", "LETRAS") + " WHERE ISNULL(fact_rect, 0) = 0 ORDER BY codigo");
         }
 
         /// <summary>Series de los documentos de venta.</summary>
         public static DataTable _SeriesDocumentoVenta()
         {
-            return _ObtenerSeriesCodigoNombre(true);
+            return _ObtenerSeriesCodigoNombre(false);
         }
 
         /// <summary>Serie por defecto del cliente (LETDEFVEN, o LETDEFRECT la rectificativa); "" si no tiene.</summary>
@@ -230,10 +244,10 @@ namespace brinoria.functions
             return Convert.ToString(new brinoria.tpv.CajaVenta(_Var("wc_cajatpv"))._DelegacionERP).Trim();
         }
 
-        /// <summary>True si se pueden generar albaranes y facturas desde el TPV.</summary>
+        /// <summary>True si se pueden generar albaranes y facturas desde el TPV: la opción CREDITO de la configuración del TPV de la empresa (TPV!CONFTPV).</summary>
         public static bool _PermitirGenerarAlbaranesFacturas(bool tlMostrarMensaje)
         {
-            bool llPermitir = !_VarBool("wl_tpvsolotickets");
+            bool llPermitir = Convert.ToBoolean(_Valor("SELECT credito FROM " + DB.SQLDatabase("TPV", "CONFTPV") + " WHERE empresa = @empresa", "@empresa", _Var("wc_empresa")));
             if (!llPermitir && tlMostrarMensaje)
                 _MessageBox("La configuración del TPV no permite generar albaranes ni facturas.", "TPV", MessageBoxButtons.OK, MessageBoxIcon.Information);
             return llPermitir;
@@ -265,16 +279,16 @@ namespace brinoria.functions
 
         /// <summary>
         /// Datos del banco del cliente para imprimir en un documento: la cuenta indicada o, sin
-        /// ella, la predeterminada del cliente (ORDEN = 1, como la marcan las cuentas del cliente).
+        /// ella, la del documento (C_ALBVEN.BANC_CLI, como obveVanFRA la lee de su albarán).
         /// </summary>
         public static DataTable _ImprBanco(string tcEmpresa, string tcCliente, int tnTipo, string tcNumero, string tcBanco, string tcLetra)
         {
-            string lcSql = "SELECT * FROM " + DB.SQLDatabase("GESTION", "BANC_CLI") + " WHERE cliente = @cliente";
+            string lcSql = "SELECT a.* FROM " + DB.SQLDatabase("GESTION", "BANC_CLI") + " a";
             if (!string.IsNullOrWhiteSpace(tcBanco))
-                lcSql += " AND codigo = @banco";
+                lcSql += " WHERE a.cliente = @cliente AND a.codigo = @banco";
             else
-                lcSql += " AND orden = 1";
-            return _Consulta(lcSql, "@cliente", tcCliente ?? "", "@banco", tcBanco ?? "");
+                lcSql += " INNER JOIN " + DB.SQLDatabase("GESTION", "C_ALBVEN") + " c ON c.banc_cli = a.codigo WHERE c.empresa = @empresa AND c.numero = @numero AND c.letra = @letra AND a.cliente = @cliente";
+            return _Consulta(lcSql, "@cliente", tcCliente ?? "", "@banco", tcBanco ?? "", "@empresa", tcEmpresa ?? "", "@numero", tcNumero ?? "", "@letra", tcLetra ?? "");
         }
 
         /// <summary>
@@ -292,17 +306,17 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Añade a las ventas el importe del descuento por pronto pago (prontopago sobre el
+        /// Añade a las ventas el importe del descuento por pronto pago (pronto sobre el
         /// importe), redondeado a la máscara; las columnas de divisa indicadas se recalculan igual.
         /// </summary>
         public static void _CalcularVentasProntoPago(ref DataTable tdtVentas, string tcMascara, List<string> toColumnasDivisa)
         {
             DataTable ldtVentas = tdtVentas;
-            if (ldtVentas == null || !ldtVentas.Columns.Contains("prontopago") || !ldtVentas.Columns.Contains("importe"))
+            if (ldtVentas == null || !ldtVentas.Columns.Contains("pronto") || !ldtVentas.Columns.Contains("importe"))
                 return;
             foreach (DataRow loRow in ldtVentas.Rows)
             {
-                decimal lnPp = loRow["prontopago"] == DBNull.Value ? 0 : Convert.ToDecimal(loRow["prontopago"]);
+                decimal lnPp = loRow["pronto"] == DBNull.Value ? 0 : Convert.ToDecimal(loRow["pronto"]);
                 if (lnPp == 0)
                     continue;
                 loRow["importe"] = redondeo(Convert.ToDecimal(loRow["importe"]) * (100 - lnPp) / 100, tcMascara);
@@ -497,14 +511,14 @@ namespace brinoria.functions
         /// <summary>Filas de LISTADOS del tipo dado ("1" listados, "2" procesos, "3" gráficas) en la tabla. True si hay alguna.</summary>
         public static bool _GetListados(ref DataTable tdtListados, string tcTipo)
         {
-            tdtListados = _Consulta("SELECT * FROM " + DB.SQLDatabase("COMUNES", "LISTADOS") + (string.IsNullOrWhiteSpace(tcTipo) ? "" : " WHERE tipo = @tipo") + " ORDER BY codigo", "@tipo", tcTipo ?? "");
+            tdtListados = _Consulta("SELECT * FROM " + DB.SQLDatabase("COMUNES", "LISTADOS") + (string.IsNullOrWhiteSpace(tcTipo) ? "" : " WHERE tipo = @tipo") + " ORDER BY nombre", "@tipo", tcTipo ?? "");
             return tdtListados.Rows.Count > 0;
         }
 
         /// <summary>Mantenimientos del menú en la tabla. True si hay alguno.</summary>
         public static bool _GetMantes(ref DataTable tdtMantes)
         {
-            tdtMantes = _Consulta("SELECT * FROM " + DB.SQLDatabase("COMUNES", "MANTES") + " ORDER BY codigo");
+            tdtMantes = _Consulta("SELECT * FROM " + DB.SQLDatabase("COMUNES", "MANTES") + " ORDER BY nombre");
             return tdtMantes.Rows.Count > 0;
         }
 
@@ -515,18 +529,17 @@ namespace brinoria.functions
             return loListado != null && loListado.Table.Columns.Contains("tipo") && Convert.ToString(loListado["tipo"]).Trim() == ((int)(object)teTipo).ToString();
         }
 
-        /// <summary>Nombre de una pantalla u objeto del menú por su tipo y código.</summary>
-        public static string _GetNombreObjeto(string tcTipo, string tcCodigo)
+        /// <summary>Nombre de un objeto del escritorio (widget) por su espacio de nombres y clase: el de COMUNES!OBJETOS de esa CLASE.</summary>
+        public static string _GetNombreObjeto(string tcNamespace, string tcClase)
         {
-            DataRow loFila = (tcTipo ?? "").Trim().ToUpper() == "L" ? _GetListado(tcCodigo) : (tcTipo ?? "").Trim().ToUpper() == "P" ? _GetProceso(tcCodigo) : _GetMante(tcCodigo);
-            return loFila != null && loFila.Table.Columns.Contains("nombre") ? Convert.ToString(loFila["nombre"]).Trim() : "";
+            return Convert.ToString(_Valor("SELECT TOP 1 nombre FROM " + DB.SQLDatabase("COMUNES", "OBJETOS") + " WHERE clase = @clase", "@clase", (tcClase ?? "").Trim())).Trim();
         }
 
-        /// <summary>Texto de ayuda (tooltip) de un botón del explorador con su atajo de teclado.</summary>
+        /// <summary>Texto de ayuda (tooltip) de un botón del explorador; si se abre con F4, con el aviso de F4 o "+".</summary>
         public static string _MontaToolTipBrownser(string tcTexto, bool tlConAtajo)
         {
             string lcTexto = (tcTexto ?? "").Trim();
-            return tlConAtajo && lcTexto.Length > 0 ? lcTexto + " (Ctrl+" + char.ToUpper(lcTexto[0]) + ")" : lcTexto;
+            return tlConAtajo && lcTexto.Length > 0 ? lcTexto + " (Pulse F4 o tecla \"+\" para mostrar el cuadro de dialogo para buscar entre los registros)" : lcTexto;
         }
 
         /// <summary>
@@ -601,15 +614,16 @@ namespace brinoria.functions
             new sage._50.BussinessUsrDeskAcc()._Save(tcUsuario, tnEscritorio);
         }
 
-        /// <summary>Módulos visibles para el usuario: lista de códigos, tabla de módulos y de visibles.</summary>
+        /// <summary>
+        /// Módulos del usuario: la tabla de sus menús ("Nombre Menú", Acceso, Comando; Usuario._Menus
+        /// con acceso completo), la de los visibles (Usuario._FiltrarModulosVisibles) y la lista de
+        /// los nombres de menú visibles.
+        /// </summary>
         public static void _Modulos(brinoria.usuario.Usuario toUsuario, ref List<string> toModulos, ref DataTable tdtModulos, ref DataTable tdtVisibles)
         {
-            tdtModulos = _Consulta("SELECT * FROM " + DB.SQLDatabase("COMUNES", "MODULOS") + " ORDER BY orden");
-            toModulos = tdtModulos.AsEnumerable().Select(r => Convert.ToString(r["codigo"]).Trim()).Where(m => EW_GLOBAL._ModuloActivo(m)).ToList();
-            tdtVisibles = tdtModulos.Clone();
-            foreach (DataRow loRow in tdtModulos.Rows)
-                if (toModulos.Contains(Convert.ToString(loRow["codigo"]).Trim()))
-                    tdtVisibles.ImportRow(loRow);
+            tdtModulos = toUsuario._Menus(brinoria.formul._TiposAccesosMenu.Completo, "");
+            tdtVisibles = toUsuario._FiltrarModulosVisibles(tdtModulos);
+            toModulos = tdtVisibles.AsEnumerable().Select(r => Convert.ToString(r["Nombre Menú"]).Trim()).ToList();
         }
 
         #endregion Listados, pantallas y permisos
@@ -629,10 +643,10 @@ namespace brinoria.functions
                      "@empresa", string.IsNullOrWhiteSpace(tcEmpresa) ? _Var("wc_empresa") : tcEmpresa.Trim(), "@opcion", tnOpcion, "@estado", tlValor);
         }
 
-        /// <summary>Cambia una opción lógica de la liquidación (OPCLAG) de la empresa activa.</summary>
+        /// <summary>Cambia una opción general (COMUNES!OPCFLAG por su código, el valor S50, común a todas las empresas).</summary>
         public static void _ModificarOpclag(int tnOpcion, bool tlValor)
         {
-            _Ejecuta("UPDATE " + DB.SQLDatabase("GESTION", "OPCLAG") + " SET valor = @valor WHERE tipo_opc = @opcion AND empresa = @empresa", "@valor", tlValor, "@opcion", tnOpcion, "@empresa", _Var("wc_empresa"));
+            _Ejecuta("UPDATE " + DB.SQLDatabase("COMUNES", "OPCFLAG") + " SET s50 = @valor WHERE codigo = @opcion", "@valor", tlValor, "@opcion", tnOpcion);
         }
 
         /// <summary>
