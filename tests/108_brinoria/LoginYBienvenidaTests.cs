@@ -68,20 +68,6 @@ namespace Tests.Brinoria
             tlOk = false;
         }
 
-        // The login (Usuario._Show_Login) and the users' screens ask the user whether cloud identity
-        // is on; it is the feature's flag (CloudIdFeature sets and clears wl_cloudid).
-        [Fact]
-        public void CloudIdActivo_EsLaCaracteristicaInstalada()
-        {
-            Global("wc_usuario", "SAGESYSTEM");
-            brinoria.usuario.Usuario._This = new brinoria.usuario.Usuario("SAGESYSTEM");
-
-            Global("wl_cloudid", true);
-            Assert.True(brinoria.usuario.Usuario._This.CloudIdActivo());
-            Global("wl_cloudid", false);
-            Assert.False(brinoria.usuario.Usuario._This.CloudIdActivo());
-        }
-
         // The sign-in keeps the tokens in the program's cid_credentials folder and takes the
         // identity server of the environment config.ini chooses; here the interactive sign-in
         // stops at its browser window (no WebView2), as CloudIdSignInTests shows.

@@ -240,14 +240,14 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Quita de una cadena de variables las barras y los saltos de línea que la acompañan,
-        /// dejando una sola línea sin espacios sobrantes.
+        /// Quita de una cadena de variables los saltos de línea y tabuladores que la acompañan,
+        /// dejando una sola línea sin espacios sobrantes (las barras de las rutas se conservan).
         /// </summary>
         public static string __Formatear_Variables(string tcCadena)
         {
             if (string.IsNullOrEmpty(tcCadena))
                 return "";
-            string lcRetorno = tcCadena.Replace("\r", " ").Replace("\n", " ").Replace("\t", " ").Replace("\\", "");
+            string lcRetorno = tcCadena.Replace("\r", " ").Replace("\n", " ").Replace("\t", " ");
             return Regex.Replace(lcRetorno, " {2,}", " ").Trim();
         }
 
@@ -335,7 +335,7 @@ namespace brinoria.functions
 
         /// <summary>
         /// Nombre de la frecuencia de sincronización (<see cref="FrecSincroDatos"/>) que corresponde
-        /// a unos minutos; si no hay ninguna exacta, la de 15 minutos.
+        /// a unos minutos; si no hay ninguna exacta, "".
         /// </summary>
         public static string ObtenerNombreEnumDesdeMinutos(int tnMinutos)
         {
@@ -344,7 +344,7 @@ namespace brinoria.functions
                 if (ConvertirATotalMinutos(ReordenarCadena(loFrecuencia.ToString())) == tnMinutos)
                     return loFrecuencia.ToString();
             }
-            return FrecSincroDatos.minutos15.ToString();
+            return "";
         }
 
         /// <summary>
@@ -373,7 +373,8 @@ namespace brinoria.functions
 
         /// <summary>
         /// Código de cliente a partir de un número: un código sólo de dígitos y más corto que las
-        /// cuentas se completa con el prefijo de clientes (wc_cliente) y ceros.
+        /// cuentas se completa con el prefijo de clientes (los tres primeros caracteres de
+        /// wc_cliente) y ceros.
         /// </summary>
         public static string _Numero_A_Codigo_Cliente(string tcNumero)
         {
@@ -399,7 +400,7 @@ namespace brinoria.functions
             if (!lcNumero.All(char.IsDigit) || lcNumero.Length >= lnDigitos)
                 return tcNumero;
 
-            string lcPrefijo = Convert.ToString(EW_GLOBAL._GetVariable(tcVariablePrefijo)).Trim();
+            string lcPrefijo = new string(Convert.ToString(EW_GLOBAL._GetVariable(tcVariablePrefijo)).Trim().Take(3).ToArray());
             if (lcPrefijo.Length == 0 || lcPrefijo.Length + lcNumero.Length > lnDigitos)
                 return tcNumero;
 
@@ -408,11 +409,13 @@ namespace brinoria.functions
 
         /// <summary>
         /// Código del cliente cuyo código en el ERP (CLIENTES.CLIENTEERP, 15 caracteres) es el dado,
-        /// como lo busca Cliente._Codigo_Equivalente_EW; "" si no hay ninguno.
+        /// como lo busca Cliente._Codigo_Equivalente_EW; "" si no hay ninguno. Un código dado como
+        /// literal SQL (entre comillas, como lo pasan los filtros de los listados) se devuelve igual.
         /// </summary>
         public static string _Cliente_ERP_To_EW(string tcCliente)
         {
-            return Convert.ToString(_Valor("SELECT codigo FROM " + brinoria.db.DB.SQLDatabase("GESTION", "CLIENTES") + " WHERE clienteerp = @cliente", "@cliente", (tcCliente ?? "").PadRight(15, ' ')));
+            string lcCodigo = Convert.ToString(_Valor("SELECT codigo FROM " + brinoria.db.DB.SQLDatabase("GESTION", "CLIENTES") + " WHERE clienteerp = @cliente", "@cliente", (tcCliente ?? "").Trim('\'').PadRight(15, ' ')));
+            return (tcCliente ?? "").StartsWith("'") ? brinoria.db.DB.SQLString(lcCodigo) : lcCodigo;
         }
 
         /// <summary>
@@ -535,7 +538,7 @@ namespace brinoria.functions
         /// </summary>
         public static bool _ValidarFechaString(string tcFecha, out DateTime tdFecha)
         {
-            string[] laFormatos = { "dd/MM/yyyy", "d/M/yyyy", "dd-MM-yyyy", "d-M-yyyy", "yyyy-MM-dd", "yyyyMMdd", "dd/MM/yyyy HH:mm:ss", "yyyy-MM-ddTHH:mm:ss" };
+            string[] laFormatos = { "dd/MM/yyyy", "d/M/yyyy", "dd-MM-yyyy", "d-M-yyyy", "yyyy-MM-dd", "yyyyMMdd", "dd/MM/yyyy HH:mm:ss", "dd/MM/yyyy H:mm:ss", "yyyy-MM-ddTHH:mm:ss" };
             return DateTime.TryParseExact((tcFecha ?? "").Trim(), laFormatos, new CultureInfo("es-ES"), DateTimeStyles.None, out tdFecha);
         }
 
@@ -580,18 +583,20 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Prefijo telefónico internacional del país (código de país de dos letras o su código
-        /// numérico); sin país, el de España.
+        /// Prefijo telefónico internacional del país (su código de la tabla de países, PAISES.CODIGO,
+        /// cuyas letras, LETRA, dan el prefijo; o sus letras); sin país, el de España.
         /// </summary>
         public static string _GetPrefix(string tcPais)
         {
             string lcPais = (tcPais ?? "").Trim().ToUpper();
             if (lcPais.Length == 0)
                 return "+34";
+            if (lcPais.All(char.IsDigit))
+                lcPais = Convert.ToString(_Valor("SELECT letra FROM " + brinoria.db.DB.SQLDatabase("COMUNES", "PAISES") + " WHERE codigo = @codigo", "@codigo", lcPais)).Trim().ToUpper();
 
             Dictionary<string, string> loPrefijos = new Dictionary<string, string>
             {
-                { "ES", "+34" }, { "034", "+34" }, { "PT", "+351" }, { "FR", "+33" }, { "AD", "+376" },
+                { "ES", "+34" }, { "PT", "+351" }, { "FR", "+33" }, { "AD", "+376" },
                 { "DE", "+49" }, { "IT", "+39" }, { "GB", "+44" }, { "UK", "+44" }, { "IE", "+353" },
                 { "NL", "+31" }, { "BE", "+32" }, { "LU", "+352" }, { "CH", "+41" }, { "AT", "+43" },
                 { "US", "+1" }, { "MX", "+52" }, { "AR", "+54" }, { "CO", "+57" }, { "CL", "+56" },

@@ -290,7 +290,11 @@ namespace brinoria.functions
             return loDic;
         }
 
-        /// <summary>Lee un fichero CSV (separado por ";" o ",", primera línea con cabeceras).</summary>
+        /// <summary>
+        /// Lee un fichero CSV sin cabeceras (separado por ";" o ","): una columna por campo de la
+        /// primera línea, con los nombres por defecto (Column1...); los llamadores las nombran por
+        /// su posición.
+        /// </summary>
         public static DataTable ConvertCSVtoDataTable(string tcFichero)
         {
             DataTable ldtDatos = new DataTable();
@@ -298,15 +302,9 @@ namespace brinoria.functions
             if (laLineas.Length == 0)
                 return ldtDatos;
             char lcSeparador = laLineas[0].Count(c => c == ';') >= laLineas[0].Count(c => c == ',') ? ';' : ',';
-            foreach (string lcCabecera in _PartirLineaCsv(laLineas[0], lcSeparador))
-            {
-                string lcNombre = lcCabecera.Trim();
-                int i = 1;
-                while (ldtDatos.Columns.Contains(lcNombre))
-                    lcNombre = lcCabecera.Trim() + (i++);
-                ldtDatos.Columns.Add(lcNombre);
-            }
-            foreach (string lcLinea in laLineas.Skip(1).Where(l => l.Trim().Length > 0))
+            foreach (string lcCampo in _PartirLineaCsv(laLineas[0], lcSeparador))
+                ldtDatos.Columns.Add();
+            foreach (string lcLinea in laLineas.Where(l => l.Trim().Length > 0))
             {
                 List<string> loValores = _PartirLineaCsv(lcLinea, lcSeparador);
                 DataRow loRow = ldtDatos.NewRow();
@@ -354,7 +352,10 @@ namespace brinoria.functions
             return new JavaScriptSerializer { MaxJsonLength = int.MaxValue }.Serialize(loFilas);
         }
 
-        /// <summary>Tabla a partir de un JSON con una lista de objetos (las columnas son texto).</summary>
+        /// <summary>
+        /// Tabla a partir de un JSON con una lista de objetos; cada columna toma el tipo de su valor
+        /// en la primera fila que la trae (número, lógico, texto...).
+        /// </summary>
         public static DataTable _JsonToDataTable(string tcJson)
         {
             DataTable ldtDatos = new DataTable();
@@ -366,10 +367,10 @@ namespace brinoria.functions
             foreach (Dictionary<string, object> loFila in laFilas.OfType<Dictionary<string, object>>())
             {
                 foreach (string lcColumna in loFila.Keys.Where(k => !ldtDatos.Columns.Contains(k)))
-                    ldtDatos.Columns.Add(lcColumna);
+                    ldtDatos.Columns.Add(lcColumna, loFila[lcColumna]?.GetType() ?? typeof(string));
                 DataRow loRow = ldtDatos.NewRow();
                 foreach (KeyValuePair<string, object> loCampo in loFila)
-                    loRow[loCampo.Key] = loCampo.Value == null ? (object)DBNull.Value : Convert.ToString(loCampo.Value, CultureInfo.InvariantCulture);
+                    loRow[loCampo.Key] = loCampo.Value ?? DBNull.Value;
                 ldtDatos.Rows.Add(loRow);
             }
             return ldtDatos;
@@ -391,8 +392,11 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Desglose de IVA de un documento en JSON: por cada fila, las columnas de la tabla más la
-        /// divisa y el cambio del documento.
+        /// Desglose de IVA de un documento en JSON, como lo leen las facturas y la certificación: por
+        /// cada fila del desglose (codigo, baseiva, iva_tan, impiva, rec_tan, imprec, en la divisa del
+        /// documento) su código, porcentajes e importes en la moneda de la empresa (_Base, _ImpIva,
+        /// _ImpRec: los de la divisa por el cambio, redondeados con su máscara) y en la divisa
+        /// (_BaseDivisa, _ImpIvaDivisa, _ImpRecDivisa).
         /// </summary>
         public static string _DataTableIvaDocToJson(DataTable tdtIva, string tcDivisa, decimal tnCambio)
         {
@@ -401,55 +405,47 @@ namespace brinoria.functions
             {
                 foreach (DataRow loRow in tdtIva.Rows)
                 {
-                    Dictionary<string, object> loFila = tdtIva.Columns.Cast<DataColumn>().ToDictionary(c => c.ColumnName, c => loRow[c] == DBNull.Value ? null : loRow[c]);
-                    loFila["divisa"] = tcDivisa;
-                    loFila["cambio"] = tnCambio;
-                    loFilas.Add(loFila);
+                    Func<string, decimal> loMoneda = c => tcDivisa == brinoria.@global.EW_GLOBAL._Moneda._Codigo ? Convert.ToDecimal(loRow[c])
+                        : tnCambio != 0 ? brinoria.@global.EW_GLOBAL._Moneda._MascaraImporte.Redondeo(Convert.ToDecimal(loRow[c]) * tnCambio) : 0;
+                    loFilas.Add(new Dictionary<string, object>
+                    {
+                        { "_Codigo", Convert.ToString(loRow["codigo"]) }, { "_Base", loMoneda("baseiva") }, { "_PrcIva", loRow["iva_tan"] }, { "_ImpIva", loMoneda("impiva") },
+                        { "_PrcRec", loRow["rec_tan"] }, { "_ImpRec", loMoneda("imprec") },
+                        { "_BaseDivisa", loRow["baseiva"] }, { "_ImpIvaDivisa", loRow["impiva"] }, { "_ImpRecDivisa", loRow["imprec"] }
+                    });
                 }
             }
             return new JavaScriptSerializer().Serialize(loFilas);
         }
 
         /// <summary>
-        /// Diccionario en XML (&lt;items&gt;&lt;item key="" type=""&gt;valor&lt;/item&gt;), que se recupera
-        /// con <see cref="_DeserializeXML2Dictionary"/> con los mismos tipos.
+        /// Diccionario en XML como guardan los listados sus filtros y opciones (lista de DataItem con
+        /// la clave y el valor en texto, las listas con sus elementos separados por comas), que se
+        /// recupera con <see cref="_DeserializeXML2Dictionary"/>.
         /// </summary>
         public static string _SerializeDictionary2XML(Dictionary<string, object> tdicDatos)
         {
-            XElement loRaiz = new XElement("items");
-            if (tdicDatos != null)
+            List<brinoria.listados.Clases.DataItem> loItems = (tdicDatos ?? new Dictionary<string, object>()).Select(i => new brinoria.listados.Clases.DataItem(i.Key,
+                i.Value is System.Collections.IEnumerable && !(i.Value is string) ? string.Join(",", ((System.Collections.IEnumerable)i.Value).Cast<object>()) : Convert.ToString(i.Value))).ToList();
+            System.Xml.Serialization.XmlSerializerNamespaces loNamespaces = new System.Xml.Serialization.XmlSerializerNamespaces();
+            loNamespaces.Add("", "");
+            using (StringWriter loTexto = new StringWriter())
             {
-                foreach (KeyValuePair<string, object> loItem in tdicDatos)
-                {
-                    object loValor = loItem.Value;
-                    string lcTipo = loValor == null ? "" : loValor.GetType().FullName;
-                    string lcValor = loValor == null ? "" : loValor is DateTime ? ((DateTime)loValor).ToString("o", CultureInfo.InvariantCulture) : Convert.ToString(loValor, CultureInfo.InvariantCulture);
-                    loRaiz.Add(new XElement("item", new XAttribute("key", loItem.Key), new XAttribute("type", lcTipo), lcValor));
-                }
+                new System.Xml.Serialization.XmlSerializer(typeof(List<brinoria.listados.Clases.DataItem>)).Serialize(loTexto, loItems, loNamespaces);
+                return loTexto.ToString();
             }
-            return loRaiz.ToString(SaveOptions.DisableFormatting);
         }
 
-        /// <summary>Diccionario guardado con <see cref="_SerializeDictionary2XML"/>.</summary>
+        /// <summary>Diccionario guardado con <see cref="_SerializeDictionary2XML"/>: cada clave con su valor en texto.</summary>
         public static Dictionary<string, object> _DeserializeXML2Dictionary(string tcXml)
         {
             Dictionary<string, object> loDic = new Dictionary<string, object>();
             if (string.IsNullOrWhiteSpace(tcXml))
                 return loDic;
-            foreach (XElement loItem in XElement.Parse(tcXml).Elements("item"))
+            using (StringReader loTexto = new StringReader(tcXml))
             {
-                string lcTipo = (string)loItem.Attribute("type") ?? "";
-                Type loTipo = lcTipo.Length == 0 ? null : Type.GetType(lcTipo);
-                object loValor = null;
-                if (loTipo == typeof(DateTime))
-                    loValor = DateTime.Parse(loItem.Value, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
-                else if (loTipo != null && loTipo.IsEnum)
-                    loValor = Enum.Parse(loTipo, loItem.Value);
-                else if (loTipo != null && typeof(IConvertible).IsAssignableFrom(loTipo))
-                    loValor = Convert.ChangeType(loItem.Value, loTipo, CultureInfo.InvariantCulture);
-                else if (lcTipo.Length > 0)
-                    loValor = loItem.Value;
-                loDic[(string)loItem.Attribute("key")] = loValor;
+                foreach (brinoria.listados.Clases.DataItem loItem in (List<brinoria.listados.Clases.DataItem>)new System.Xml.Serialization.XmlSerializer(typeof(List<brinoria.listados.Clases.DataItem>)).Deserialize(loTexto))
+                    loDic[loItem.Key] = loItem.Value;
             }
             return loDic;
         }
@@ -523,7 +519,7 @@ namespace brinoria.functions
         /// <summary>
         /// Nombre con el que guardar una imagen en la carpeta de destino sin pisar otra distinta:
         /// si ya hay una igual se reutiliza su nombre; si hay otra con el mismo nombre se numera
-        /// (tnContador lleva la cuenta).
+        /// (tnContador lleva la cuenta). Devuelve el nombre del fichero, sin la carpeta.
         /// </summary>
         public static string ComprobarImagenRepetida(string tcFichero, string tcCarpetaDestino, ref int tnContador, object toImagen = null, bool tlCopiar = true)
         {
@@ -537,7 +533,7 @@ namespace brinoria.functions
             }
             if (tlCopiar && !File.Exists(lcDestino) && File.Exists(tcFichero))
                 File.Copy(tcFichero, lcDestino);
-            return lcDestino;
+            return Path.GetFileName(lcDestino);
         }
 
         #endregion Imágenes

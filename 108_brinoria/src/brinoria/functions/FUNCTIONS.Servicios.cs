@@ -71,12 +71,20 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// True si está instalada la característica de Cloud Id (la variable global wl_cloudid que
-        /// pone y quita CloudIdFeature).
+        /// True si está instalada la característica de Cloud Id (CLOUDID en las características
+        /// guardadas de FeaturesController); con ello pone la variable global wl_cloudid, que
+        /// también ponen y quitan la instalación y la desinstalación de CloudIdFeature.
         /// </summary>
         public static bool CloudIdActivo()
         {
-            return Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_cloudid"));
+            bool llActivo = _CaracteristicaInstalada("CLOUDID");
+            EW_GLOBAL.ValorEnClave_VarGlob("wl_cloudid", llActivo);
+            return llActivo;
+        }
+
+        private static bool _CaracteristicaInstalada(string tcId)
+        {
+            return CallaBex.S50.Features.FeaturesController.Instance.GetFeaturesData().Any(f => f._Id == tcId && f._Enabled);
         }
 
         /// <summary>Fecha de la última actualización de la aplicación registrada para Cloud Id (fecha mínima si no hay).</summary>
@@ -192,10 +200,11 @@ namespace brinoria.functions
             return EW_GLOBAL._ModuloActivo("PLUGIN");
         }
 
-        /// <summary>True si el complemento virtual está instalado y visible.</summary>
+        /// <summary>True si el complemento virtual está cargado y visible (como lo miran los listados en AddonsManager).</summary>
         public static bool _AddonVirtualVisible(string tcAddon)
         {
-            return !string.IsNullOrWhiteSpace(tcAddon) && EW_GLOBAL._ModuloActivo(tcAddon.Trim().ToUpper());
+            CallaBex.S50.Addons.Virtual.IAddonVirtual loAddon = CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon(tcAddon) as CallaBex.S50.Addons.Virtual.IAddonVirtual;
+            return loAddon != null && loAddon.Visible;
         }
 
         /// <summary>True si el módulo de integración está activo (con aviso si no y se pide).</summary>
@@ -208,25 +217,39 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Estado de activación de un complemento con varias bases de datos: true en tlActivado si
-        /// el artículo de la licencia del complemento está contratado.
+        /// Estado de activación de un complemento de varios artículos: LICENCIAS._Modulos guarda el
+        /// módulo por el nombre del complemento; vale la vigencia de su complemento relacionado si
+        /// el artículo es el de éste, si no la del módulo (como SetupAddons._AddonVigente). Sólo
+        /// puede quitar la activación; un complemento sin módulo en la licencia queda como está.
         /// </summary>
         public static void _EstadoActivacionAddonMultiple(string tcAddon, string tcArticulo, ref bool tlActivado)
         {
-            tlActivado = LICENCIAS._Modulos != null && !string.IsNullOrWhiteSpace(tcArticulo) && LICENCIAS._Modulos.ContainsKey(tcArticulo.Trim());
+            brinoria.nortatro.Modulo loModulo;
+            if (LICENCIAS._Modulos == null || !LICENCIAS._Modulos.TryGetValue(tcAddon ?? "", out loModulo))
+                return;
+            bool llRelacionado = loModulo._AddonsRelacionados != null && loModulo._AddonsRelacionados.Count > 0 && !string.IsNullOrWhiteSpace(tcArticulo) && loModulo._AddonsRelacionados[0]._ProductoSagelic == tcArticulo;
+            tlActivado = tlActivado && (llRelacionado ? loModulo._AddonsRelacionados[0]._Vigente : loModulo._Vigente);
         }
 
-        /// <summary>Marca el complemento como activado para el artículo de licencia dado.</summary>
+        /// <summary>
+        /// Activa un complemento como SelectorModuloMenu50.ActivarAddon: con su progreso, la
+        /// pantalla de complementos en la página de destacados para el complemento y artículo
+        /// dados y, tras ella, el aviso de reinicio y el cierre de la aplicación.
+        /// </summary>
         public static void _ActivarAddon(string tcNombre, string tcAddon, string tcArticulo)
         {
-            bool llActivado = false;
-            _EstadoActivacionAddonMultiple(tcAddon, tcArticulo, ref llActivado);
-            if (!llActivado)
+            using (brinoria.formul.Forms.frmProgreso loProgreso = new brinoria.formul.Forms.frmProgreso { _MenuOpcionesBoton = false, _ValorMaximo = 2, _CaptionProgreso = "Activar Add-on " + tcNombre })
             {
-                _MessageBox("El complemento " + tcNombre + " no está incluido en su licencia.", "Complementos", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return;
+                loProgreso._Show();
+                loProgreso._PerformStep();
+                using (sage._50.Forms.frmSetupAddons loSetup = new sage._50.Forms.frmSetupAddons(brinoria.enumerations.PaginaSeleccionAddons.Destacados, tcAddon, tcArticulo, false))
+                    loSetup._ShowDialog();
+                loProgreso._PerformStep();
+                _MessageBox("Se han realizado cambios en los Add-ons y es necesario reiniciar la aplicación." + Environment.NewLine
+                            + Environment.NewLine + "Para el correcto funcionamiento es necesario reiniciar la aplicación de todos los terminales."
+                            , "Activación de Add-ons", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                _CerrarAplicacion();
             }
-            EW_GLOBAL._SaveDbVariable("wl_addon_" + (tcAddon ?? "").Trim().ToLower(), true, "L");
         }
 
         /// <summary>Dirección de contratación de un complemento (artículo como parámetro).</summary>
@@ -250,10 +273,13 @@ namespace brinoria.functions
             return new sage._50.SetupInstalAddons()._ActualizarAddons();
         }
 
-        /// <summary>True si la funcionalidad de la red de empresas está activa (wl_einvoice, la de EInvoiceFeature y SageNetworkAddon).</summary>
+        /// <summary>
+        /// True si la funcionalidad de la red de empresas está activa (la característica EINVOICE
+        /// guardada); con ello pone wl_einvoice, la variable de EInvoiceFeature y SageNetworkAddon.
+        /// </summary>
         public static bool FeatureSageNetworkActiva()
         {
-            bool llActiva = _VarBool("wl_einvoice");
+            bool llActiva = _CaracteristicaInstalada("EINVOICE");
             EW_GLOBAL.ValorEnClave_VarGlob("wl_einvoice", llActiva);
             return llActiva;
         }
@@ -464,11 +490,14 @@ namespace brinoria.functions
             return llOk;
         }
 
-        /// <summary>Mensaje publicado para mostrar en el panel de avisos. True si se ha obtenido.</summary>
+        /// <summary>
+        /// Mensaje publicado para mostrar en el panel de avisos. False si lo hay: el panel lo pone
+        /// entonces en lugar de su texto.
+        /// </summary>
         public static bool _MensajeWebView(ref string tcMensaje)
         {
             tcMensaje = _GetConfig("mensaje");
-            return !string.IsNullOrWhiteSpace(tcMensaje);
+            return string.IsNullOrWhiteSpace(tcMensaje);
         }
 
         #endregion Actualizaciones y versiones
@@ -502,12 +531,18 @@ namespace brinoria.functions
                 _Ejecutar_Formulario("brinoria.formul.Forms.frmNPS", null, true, false);
         }
 
-        /// <summary>Avisa de los equipos conectados que no cumplen los requisitos de la aplicación.</summary>
+        /// <summary>
+        /// Muestra los equipos de la instalación que no cumplen los requisitos de la aplicación
+        /// (ValidaFramework48._GetTerminalesNoCompatibles).
+        /// </summary>
         public static void _ShowOrdenadoresNoCompatibles()
         {
-            string lcMensaje;
-            if (!_RequisitosVersionSO(out lcMensaje, PlatformID.Win32NT, 6, 1))
-                _MessageBox(lcMensaje, "Equipos no compatibles", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            using (brinoria.reports.Form.FormInfo loLista = new brinoria.reports.Form.FormInfo())
+            {
+                loLista.Text = "Ordenadores no compatibles";
+                loLista._DataSource = sage._50.ValidaFramework48._GetTerminalesNoCompatibles();
+                loLista.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -683,14 +718,23 @@ namespace brinoria.functions
             }
         }
 
-        /// <summary>Envía por correo el informe exportado (con el cliente de correo del equipo).</summary>
-        public static void _SendEmail(brinoria.ewbase.Clases.ReportTPV toReport, string tcFichero, string tcEmail = "", string tcAsunto = "", string tcCuerpo = "", bool tlEnviar = true)
+        /// <summary>
+        /// Envía por correo el informe exportado, como los documentos (DocPrint._SendEmail): con
+        /// tlEnviar lo envía sin mostrar el correo; sin él abre el correo con el fichero adjunto
+        /// para completarlo (el formulario de correo o el cliente de correo del equipo).
+        /// </summary>
+        public static void _SendEmail(brinoria.ewbase.Clases.ReportTPV toReport, string tcFichero, string tcEmail = "", string tcAsunto = "", string tcCuerpo = "", bool tlEnviar = false)
         {
-            if (!tlEnviar || string.IsNullOrWhiteSpace(tcFichero))
-                return;
-            string lcMailTo = "mailto:" + Uri.EscapeDataString(tcEmail ?? "") + "?subject=" + Uri.EscapeDataString(string.IsNullOrWhiteSpace(tcAsunto) ? Path.GetFileName(tcFichero) : tcAsunto) +
-                              "&body=" + Uri.EscapeDataString((tcCuerpo ?? "") + Environment.NewLine + tcFichero);
-            _OpenUrl(lcMailTo);
+            brinoria.ewbase.Clases.SendMail loSendMail = new brinoria.ewbase.Clases.SendMail
+            {
+                _Subject = tcAsunto ?? "",
+                _Body = tcCuerpo ?? "",
+                _Attachments = new List<string> { tcFichero },
+                _ShowEmailForm = !tlEnviar
+            };
+            loSendMail._StringToEmails(tcEmail ?? "");
+            if (!loSendMail._Send() && !string.IsNullOrWhiteSpace(loSendMail._Error_Message))
+                _MessageBox(loSendMail._Error_Message, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK, true, "");
         }
 
         #endregion Comunicados y correo
@@ -744,16 +788,17 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Firma (huella) del certificado de la AEAT instalado cuyo titular es el NIF dado, buscando
-        /// en el almacén del usuario ("" si no hay).
+        /// Firma (huella) del certificado instalado en el almacén del usuario cuyo titular y emisor
+        /// tienen los nombres dados (los nombres simples con que los guarda la configuración de
+        /// certificados, CRTF_NOM y CRTF_FAC); "" si no hay.
         /// </summary>
-        public static string _ObtenerFirmaCertificadosAEAT(string tcNif, string tcNombre)
+        public static string _ObtenerFirmaCertificadosAEAT(string tcNombre, string tcEmisor)
         {
             using (System.Security.Cryptography.X509Certificates.X509Store loAlmacen = new System.Security.Cryptography.X509Certificates.X509Store(System.Security.Cryptography.X509Certificates.StoreName.My, System.Security.Cryptography.X509Certificates.StoreLocation.CurrentUser))
             {
-                string lcNif = NormalizarCaracteresNif(tcNif).ToUpper();
                 System.Security.Cryptography.X509Certificates.X509Certificate2 loCertificado = _GetCertificatesList(loAlmacen)
-                    .FirstOrDefault(c => (lcNif.Length > 0 && c.Subject.ToUpper().Contains(lcNif)) || (!string.IsNullOrWhiteSpace(tcNombre) && c.Subject.ToUpper().Contains(tcNombre.Trim().ToUpper())));
+                    .FirstOrDefault(c => c.GetNameInfo(System.Security.Cryptography.X509Certificates.X509NameType.SimpleName, false).Trim() == (tcNombre ?? "").Trim() &&
+                                         c.GetNameInfo(System.Security.Cryptography.X509Certificates.X509NameType.SimpleName, true).Trim() == (tcEmisor ?? "").Trim());
                 return loCertificado == null ? "" : loCertificado.Thumbprint;
             }
         }

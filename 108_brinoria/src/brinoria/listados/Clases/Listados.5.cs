@@ -667,9 +667,9 @@ namespace brinoria.listados.Clases
 
             if (tlConvertirCliente)
             {
-                if (!string.IsNullOrWhiteSpace(lcUnico)) { lcUnico = DB.SQLString(FUNCTIONS._Cliente_ERP_To_EW(lcUnico.Trim('\''))); }
-                if (!string.IsNullOrWhiteSpace(lcDesde)) { lcDesde = DB.SQLString(FUNCTIONS._Cliente_ERP_To_EW(lcDesde.Trim('\''))); }
-                if (!string.IsNullOrWhiteSpace(lcHasta)) { lcHasta = DB.SQLString(FUNCTIONS._Cliente_ERP_To_EW(lcHasta.Trim('\''))); }
+                if (!string.IsNullOrWhiteSpace(lcUnico)) { lcUnico = FUNCTIONS._Cliente_ERP_To_EW(lcUnico); }
+                if (!string.IsNullOrWhiteSpace(lcDesde)) { lcDesde = FUNCTIONS._Cliente_ERP_To_EW(lcDesde); }
+                if (!string.IsNullOrWhiteSpace(lcHasta)) { lcHasta = FUNCTIONS._Cliente_ERP_To_EW(lcHasta); }
             }
 
             if (tlUnico)
