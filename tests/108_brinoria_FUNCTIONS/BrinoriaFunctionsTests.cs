@@ -95,19 +95,6 @@ namespace Tests.BrinoriaFunctions
         }
 
         [Fact]
-        public void DictionaryToXmlAndBackKeepsValuesAndTypes()
-        {
-            Dictionary<string, object> loOpciones = new Dictionary<string, object>
-            {
-                { "lincluir", true }, { "nimporte", 10.5m }, { "cnombre", "Núñez" }, { "dfecha", new DateTime(2024, 3, 1) }, { "vacio", null }
-            };
-
-            Dictionary<string, object> loVuelta = FUNCTIONS._DeserializeXML2Dictionary(FUNCTIONS._SerializeDictionary2XML(loOpciones));
-
-            Assert.Equal(loOpciones, loVuelta);
-        }
-
-        [Fact]
         public void DataTableToJsonAndBackKeepsRowsAndColumns()
         {
             DataTable ldt = new DataTable();

@@ -45,7 +45,12 @@ namespace Tests.BrinoriaFunctions
             DB._oAliasDB = _oAliasDB;
             DB.DbComunes = _cDbComunes;
             foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
-                EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
+            {
+                if (loGlobal.Value == _oAusente)
+                    EW_GLOBAL._DeleteVariable(loGlobal.Key);
+                else
+                    EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
+            }
             _lstDeshacer.ForEach(a => a());
             Directory.Delete(_cCarpeta, true);
         }
@@ -56,10 +61,13 @@ namespace Tests.BrinoriaFunctions
             tlOk = false;
         }
 
+        // A global the session did not have is taken away again (some are read with a default).
+        private static readonly object _oAusente = new object();
+
         private void Global(string tcNombre, object toValor)
         {
             if (!_dicGlobales.ContainsKey(tcNombre))
-                _dicGlobales[tcNombre] = EW_GLOBAL._GetVariable(tcNombre);
+                _dicGlobales[tcNombre] = EW_GLOBAL._ContainsKey(tcNombre) ? EW_GLOBAL._GetVariable(tcNombre) : _oAusente;
             EW_GLOBAL.ValorEnClave_VarGlob(tcNombre, toValor);
         }
 
@@ -167,8 +175,13 @@ namespace Tests.BrinoriaFunctions
         public void CodigoDeClienteTecleadoComoNumero_LlevaElPrefijoDeClientes()
         {
             Global("wc_cliente", "43000000");
-            brinoria.@global.Diccionarios.DiccionarioFactory.GetDiccionarioLenCampos().SetValue(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos, 8);
-            _lstDeshacer.Add(() => brinoria.@global.Diccionarios.DiccionarioFactory.GetDiccionarioLenCampos().Remove(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+            var loLongitudes = brinoria.@global.Diccionarios.DiccionarioFactory.GetDiccionarioLenCampos();
+            int lnDigitos;
+            if (loLongitudes.TryGetValue(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos, out lnDigitos))
+                _lstDeshacer.Add(() => loLongitudes.SetValue(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos, lnDigitos));
+            else
+                _lstDeshacer.Add(() => loLongitudes.Remove(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos));
+            loLongitudes.SetValue(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos, 8);
 
             var loCliente = new brinoria.cliente.Cliente { _Codigo = "5" };
 
