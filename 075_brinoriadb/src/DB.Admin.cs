@@ -69,10 +69,10 @@ namespace brinoria.db
             return _Restaurar(Path.Combine(tcCarpeta ?? "", _Ident(tcNombreBak) + ".bak"), tcNombreNuevo, tcPropietario, tcRutaDatos);
         }
 
-        /// <summary>Restaura el fichero de copia tcFichero como tcNombreBd y se la da a tcPropietario.</summary>
-        public static bool _DbRestore(string tcNombreBd, string tcFichero, string tcPropietario)
+        /// <summary>Restaura la copia tcCarpeta\tcNombreBd.bak (la que deja _DbBackup) como tcNombreBd y se la da a tcPropietario.</summary>
+        public static bool _DbRestore(string tcNombreBd, string tcCarpeta, string tcPropietario)
         {
-            return _Restaurar(tcFichero, tcNombreBd, tcPropietario, "");
+            return _DbRestore(tcNombreBd, tcNombreBd, tcCarpeta, tcPropietario);
         }
 
         private static bool _Restaurar(string tcFichero, string tcNombreNuevo, string tcPropietario, string tcRutaDatos)
@@ -175,7 +175,7 @@ namespace brinoria.db
                            "OR ISNULL(d.CHARACTER_MAXIMUM_LENGTH, 0) <> ISNULL(o.CHARACTER_MAXIMUM_LENGTH, 0) " +
                            "OR ISNULL(d.NUMERIC_PRECISION, 0) <> ISNULL(o.NUMERIC_PRECISION, 0) OR ISNULL(d.NUMERIC_SCALE, 0) <> ISNULL(o.NUMERIC_SCALE, 0); " +
                            "EXEC (@sql);")
-                && Restore_Indices_ValoresDefecto(tcBd1, tcBd2);
+                && _CopiarIndices_ValoresDefecto(tcBd1, tcBd2);
         }
 
         private static string _Ident(string tcNombre)
@@ -213,10 +213,22 @@ namespace brinoria.db
         }
 
         /// <summary>
+        /// Tras restaurar la copia de tcBdOrigen como tcBdDestino, renombra (sp_rename) las claves
+        /// primarias y valores por defecto de tcBdDestino con el nombre de la base de datos nueva en
+        /// lugar del de la de origen, como hace GrupoempTools al crear un grupo o un ejercicio.
+        /// </summary>
+        public static bool Restore_Indices_ValoresDefecto(string tcBdOrigen, string tcBdDestino)
+        {
+            DataTable ldtIndices = new DataTable(), ldtValores = new DataTable();
+            return (!_DbIndicesCampos(tcBdDestino, ref ldtIndices) || GrupoempTools.CrearGrupoEjer_Actualizar_Indices(tcBdOrigen, tcBdDestino, "", ldtIndices))
+                && (!_DbValoresDefectoCampos(tcBdDestino, ref ldtValores) || GrupoempTools.CrearGrupoEjer_Actualizar_ValoresDefecto(tcBdOrigen, tcBdDestino, "", ldtValores));
+        }
+
+        /// <summary>
         /// Crea en tcBdDestino los índices (clave primaria incluida) y valores por defecto que tiene
         /// tcBdOrigen en las tablas que existen en las dos y aún no los tienen en destino.
         /// </summary>
-        public static bool Restore_Indices_ValoresDefecto(string tcBdOrigen, string tcBdDestino)
+        private static bool _CopiarIndices_ValoresDefecto(string tcBdOrigen, string tcBdDestino)
         {
             DataTable ldtIndices = new DataTable(), ldtValores = new DataTable(), ldtIndDest = new DataTable(), ldtValDest = new DataTable();
             if (!_DbIndicesCampos(tcBdOrigen, ref ldtIndices) || !_DbValoresDefectoCampos(tcBdOrigen, ref ldtValores)
@@ -376,8 +388,11 @@ namespace brinoria.db
             return ldt;
         }
 
-        /// <summary>Claves cuyo campo principal es más largo que su longitud mínima, con su longitud actual.</summary>
-        public static bool _ObtenerCamposAmpliados(ref Dictionary<string, int> tdicCampos)
+        /// <summary>
+        /// Claves cuyo campo principal es más largo que su longitud mínima, con esa longitud mínima (la
+        /// estándar a la que vuelve un grupo nuevo) o, con tlActual, con su longitud actual.
+        /// </summary>
+        public static bool _ObtenerCamposAmpliados(ref Dictionary<string, int> tdicCampos, bool tlActual = false)
         {
             tdicCampos = tdicCampos ?? new Dictionary<string, int>();
             DataTable ldt = _CamposConfig(null);
@@ -386,7 +401,7 @@ namespace brinoria.db
                 string lcClave = Convert.ToString(loFila["CLAVE"]).Trim();
                 int lnActual = SQLAnchuraCampo(Convert.ToString(loFila["DB"]).Trim(), Convert.ToString(loFila["FICHERO"]).Trim(), Convert.ToString(loFila["NOMBRE"]).Trim());
                 if (lnActual > Convert.ToInt32(loFila["MINLONG"]) && !tdicCampos.ContainsKey(lcClave))
-                    tdicCampos.Add(lcClave, lnActual);
+                    tdicCampos.Add(lcClave, tlActual ? lnActual : Convert.ToInt32(loFila["MINLONG"]));
             }
             return true;
         }
@@ -423,7 +438,7 @@ namespace brinoria.db
         {
             string lcTabla = SQLDatabase(tcAlias, tcTabla);
             string lcCampo = "[" + _Ident(tcCampo) + "]";
-            string lcTipo = SQLTipoCampoExtended(tcAlias, tcTabla, tcCampo).StartsWith("varchar") ? "varchar" : "char";
+            string lcTipo = _TablesInformationSchema(tcAlias, tcTabla)._TipoCampo(tcCampo) == "varchar" ? "varchar" : "char";
             bool llNulos = Convert.ToString(_TablesInformationSchema(tcAlias, tcTabla)._Campo(tcCampo)["IS_NULLABLE"]).Trim() == "YES";
             DataTable ldtInd = new DataTable();
             string lcBd = _NombreReal(_PrefijoAlias(tcAlias));
@@ -468,7 +483,7 @@ namespace brinoria.db
         public static bool EstructuraLongitudCampos(string tcAlias)
         {
             Dictionary<string, int> ldicAmpliados = new Dictionary<string, int>();
-            if (!_ObtenerCamposAmpliados(ref ldicAmpliados))
+            if (!_ObtenerCamposAmpliados(ref ldicAmpliados, true))
                 return false;
             bool llOk = true;
             foreach (KeyValuePair<string, int> loClave in ldicAmpliados)
@@ -483,7 +498,7 @@ namespace brinoria.db
                     int lnActual = SQLAnchuraCampo(tcAlias, lcTabla, lcCampo);
                     if (lnActual < loClave.Value)
                         llOk = _CambiarLongitud(tcAlias, lcTabla, lcCampo, lnActual, loClave.Value, Convert.ToString(loFila["DEFECTO"]).Trim(), 0,
-                                                Convert.ToString(loFila["IZQDER"]).Trim().ToUpper() == "D" ? 2 : 1) && llOk;
+                                                Convert.ToInt32(loFila["IZQDER"])) && llOk;
                 }
             }
             return llOk;

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
@@ -34,7 +36,10 @@ namespace brinoria.db
                 Escribir_En_Log_Error(Modo_Registro.Registro_Error, toEx, Error_Message);
         }
 
-        /// <summary>Escribe una línea de error con el mensaje y, si la hay, la excepción y su pila.</summary>
+        /// <summary>
+        /// Escribe una línea de error con el mensaje y, si la hay, la excepción y su pila, en el fichero
+        /// y en ZALLAVIASYS!LOG_ERROR (el registro de incidencias de la consola de administración).
+        /// </summary>
         public static void Escribir_En_Log_Error(Modo_Registro teModo, Exception toEx, string tcMensaje = "", int tnNivel = 0)
         {
             StringBuilder lcLinea = new StringBuilder();
@@ -42,7 +47,39 @@ namespace brinoria.db
             if (toEx != null)
                 lcLinea.Append(" | ").Append(toEx.GetType().FullName).Append(": ").Append(toEx.Message).Append(Environment.NewLine).Append(toEx.StackTrace);
             _EscribirLog("log_error", lcLinea.ToString());
+
+            // The row that the admin console's incident log reads (ZALLAVIASYS!LOG_ERROR, by the
+            // installation's application code). A failure to write it goes to the file only, and
+            // leaves the error being logged as the last error.
+            if (_lEscribiendoLogError)
+                return;
+            string lcError = Error_Message;
+            Exception loError = Error_Message_Exception;
+            _lEscribiendoLogError = true;
+            try
+            {
+                SQLExecParams("INSERT INTO " + SQLDatabase("zallaviasys", "[log_error]") + " (aplica, tempshora, terminal, usuari, proces, missatge, pila) " +
+                              "SELECT (SELECT TOP 1 codigo FROM " + SQLDatabase("zallaviasys", "ewaplica") + " WHERE UPPER(comunes) = @comunes), GETDATE(), @terminal, @usuari, @proces, @missatge, @pila",
+                              new List<QueryParams>
+                              {
+                                  new QueryParams("@comunes", (DbComunes ?? "").Trim().ToUpper(), SqlDbType.VarChar),
+                                  new QueryParams("@terminal", Environment.MachineName, SqlDbType.VarChar),
+                                  new QueryParams("@usuari", Convert.ToString(_GetVariable("wc_usuario")).Trim(), SqlDbType.VarChar),
+                                  new QueryParams("@proces", teModo.ToString(), SqlDbType.VarChar),
+                                  new QueryParams("@missatge", tcMensaje, SqlDbType.VarChar),
+                                  new QueryParams("@pila", toEx == null ? "" : toEx.GetType().FullName + ": " + toEx.Message + Environment.NewLine + toEx.StackTrace, SqlDbType.VarChar)
+                              });
+            }
+            finally
+            {
+                _lEscribiendoLogError = false;
+                Error_Message = lcError;
+                Error_Message_Exception = loError;
+            }
         }
+
+        [ThreadStatic]
+        private static bool _lEscribiendoLogError;
 
         /// <summary>Escribe una línea de análisis (tiempos, consumo, sucesos) con su modo.</summary>
         public static void Escribir_En_Log_Analisis(string tcMensaje, Modo_Analisis teModo = Modo_Analisis.Manual, decimal tnTiempoLocal = 0m, decimal tnTiempoGlobal = 0m, string tcMetodo = "")

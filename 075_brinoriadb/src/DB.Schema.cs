@@ -94,11 +94,11 @@ namespace brinoria.db
                 return _Campo(tcCampo) != null;
             }
 
-            /// <summary>Tipo del campo: "caracter", "numerico", "logico", "fecha" u otro tipo de SQL; "" si no existe.</summary>
+            /// <summary>Tipo SQL del campo tal como lo da DATA_TYPE ("char", "numeric", "datetime", "text"...); "" si no existe.</summary>
             public string _TipoCampo(string tcCampo)
             {
                 DataRow loCampo = _Campo(tcCampo);
-                return loCampo == null ? "" : _TipoGeneral(Convert.ToString(loCampo["DATA_TYPE"]));
+                return loCampo == null ? "" : Convert.ToString(loCampo["DATA_TYPE"]).Trim().ToLower();
             }
 
             /// <summary>Longitud en caracteres (o precisión numérica) del campo; 0 si no existe.</summary>
@@ -264,12 +264,13 @@ namespace brinoria.db
             return _TablesInformationSchema(tcDatabaseLogica, tcTabla)._Anchura(tcCampo);
         }
 
+        /// <summary>Tipo general del campo: "caracter", "numerico", "logico", "fecha" u otro tipo de SQL; "" si no existe.</summary>
         public static string SQLTipoCampo(string tcDatabase, string tcTabla, string tcCampo)
         {
-            return _TablesInformationSchema(tcDatabase, tcTabla)._TipoCampo(tcCampo);
+            return _TipoGeneral(_TablesInformationSchema(tcDatabase, tcTabla)._TipoCampo(tcCampo));
         }
 
-        /// <summary>Tipo SQL completo del campo: "char(10)", "decimal(16,2)", "int"...</summary>
+        /// <summary>Tipo del campo como se muestra: "Carácter (10)", "Numérico (16,2)"; otros tipos por su nombre SQL.</summary>
         public static string SQLTipoCampoExtended(string tcDatabase, string tcTabla, string tcCampo)
         {
             DataRow loCampo = _TablesInformationSchema(tcDatabase, tcTabla)._Campo(tcCampo);
@@ -279,10 +280,10 @@ namespace brinoria.db
             if (!(loCampo["CHARACTER_MAXIMUM_LENGTH"] is DBNull))
             {
                 int lnLong = Convert.ToInt32(loCampo["CHARACTER_MAXIMUM_LENGTH"]);
-                return lcTipo + "(" + (lnLong < 0 ? "max" : lnLong.ToString()) + ")";
+                return "Carácter (" + (lnLong < 0 ? "max" : lnLong.ToString()) + ")";
             }
             if (lcTipo == "decimal" || lcTipo == "numeric")
-                return lcTipo + "(" + loCampo["NUMERIC_PRECISION"] + "," + loCampo["NUMERIC_SCALE"] + ")";
+                return "Numérico (" + loCampo["NUMERIC_PRECISION"] + "," + loCampo["NUMERIC_SCALE"] + ")";
             return lcTipo;
         }
 

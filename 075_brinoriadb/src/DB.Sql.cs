@@ -15,8 +15,9 @@ namespace brinoria.db
         /// <summary>
         /// Literal SQL de un valor: texto entre comillas con las comillas dobladas, números en
         /// formato invariante sin comillas (un enumerado, por su número: sus columnas son numéricas),
-        /// lógicos como 1/0, fechas como 'yyyy-MM-ddTHH:mm:ss' (no depende de SET DATEFORMAT) y
-        /// null/DBNull como NULL. Con tnlong &gt; 0 el valor se trata como
+        /// lógicos como 1/0, fechas como 'yyyy-MM-ddTHH:mm:ss' (no depende de SET DATEFORMAT; la fecha
+        /// vacía, DateTime.MinValue, como la del programa, 1900-01-01) y null/DBNull como NULL. Con
+        /// tnlong &gt; 0 el valor se trata como
         /// texto y se rellena con tcRelleno hasta tnlong caracteres, por la derecha o, con
         /// tlIzquierda, por la izquierda (números de documento alineados a la derecha).
         /// </summary>
@@ -32,7 +33,7 @@ namespace brinoria.db
                 return (bool)txValor ? SQLTrue() : SQLFalse();
 
             if (txValor is DateTime)
-                return "'" + ((DateTime)txValor).ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture) + "'";
+                return "'" + ((DateTime)txValor == DateTime.MinValue ? new DateTime(1900, 1, 1) : (DateTime)txValor).ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture) + "'";
 
             string lcTexto;
             if (EsNumero(txValor))
@@ -99,7 +100,7 @@ namespace brinoria.db
         /// Nombre calificado de una tabla a partir del alias lógico de su base de datos ("GESTION",
         /// "COMUNES", "ZALLAVIASYS", un módulo o un ejercicio "2024"): "[bd].dbo.tabla". Un nombre que
         /// no es alias se toma como nombre real de base de datos. Un alias de ejercicio relativo
-        /// ("GESTION-1") que la sesión no tiene da "" (no existe ese ejercicio).
+        /// ("GESTION-1", o "GESTION--1" el siguiente) que la sesión no tiene da "" (no existe ese ejercicio).
         /// </summary>
         public static string SQLDatabase(string tcDatabase, string tcTabla)
         {
@@ -164,7 +165,13 @@ namespace brinoria.db
             if (_oAliasDB.TryGetValue(lcDb.ToUpper(), out lcPrefijo) || _oAliasDB.TryGetValue(lcDb.ToLower(), out lcPrefijo)
                 || _oAliasDBEjer.TryGetValue(lcDb, out lcPrefijo))
                 return lcPrefijo;
-            if (Regex.IsMatch(lcDb, @"^GESTION\s*[-+]\s*\d+$", RegexOptions.IgnoreCase))
+            // "GESTION--n": the year n after the default one.
+            Match loSiguiente = Regex.Match(lcDb, @"^GESTION--(\d+)$", RegexOptions.IgnoreCase);
+            int lnEjercicio;
+            if (loSiguiente.Success && int.TryParse(Ejercicio_EW, out lnEjercicio)
+                && _oAliasDBEjer.TryGetValue((lnEjercicio + int.Parse(loSiguiente.Groups[1].Value)).ToString(CultureInfo.InvariantCulture), out lcPrefijo))
+                return lcPrefijo;
+            if (Regex.IsMatch(lcDb, @"^GESTION\s*[-+]\s*-?\d+$", RegexOptions.IgnoreCase))
                 return "";
             if (lcDb.StartsWith("[") && lcDb.EndsWith("."))
                 return lcDb;
@@ -289,10 +296,11 @@ namespace brinoria.db
             return "";
         }
 
-        /// <summary>Código tal como se guarda (sin espacios a la derecha).</summary>
+        /// <summary>Código tal como se guarda (sin espacios a la derecha); de un objeto (la empresa), su _Codigo.</summary>
         public static string _Codigo(object txCodigo)
         {
-            return Convert.ToString(txCodigo).TrimEnd();
+            System.Reflection.PropertyInfo loCodigo = txCodigo?.GetType().GetProperty("_Codigo");
+            return Convert.ToString(loCodigo != null ? loCodigo.GetValue(txCodigo, null) : txCodigo).TrimEnd();
         }
 
         private static readonly string[] _aPalabrasReservadas =

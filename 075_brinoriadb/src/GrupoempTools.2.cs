@@ -791,7 +791,7 @@ namespace brinoria.db
         }
 
         //Actualizar los nombres de los indices primarios
-        private static Boolean CrearGrupoEjer_Actualizar_Indices(string tcBdOrigen, string tcBdNueva, string tcTabla, DataTable tdtIndices)
+        internal static Boolean CrearGrupoEjer_Actualizar_Indices(string tcBdOrigen, string tcBdNueva, string tcTabla, DataTable tdtIndices)
         {
             string lcCode = "";
             string lcIndice = "";
@@ -847,7 +847,7 @@ namespace brinoria.db
         }
 
         //Actualizar los nombres de los valores por defecto
-        private static Boolean CrearGrupoEjer_Actualizar_ValoresDefecto(string tcBdOrigen, string tcBdNueva, string tcTabla, DataTable tdtValsDefecto)
+        internal static Boolean CrearGrupoEjer_Actualizar_ValoresDefecto(string tcBdOrigen, string tcBdNueva, string tcTabla, DataTable tdtValsDefecto)
         {
             string lcCode = "";
             string lcValDefectoContenido = "";
