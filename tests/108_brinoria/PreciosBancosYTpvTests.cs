@@ -169,7 +169,8 @@ namespace Tests.Brinoria
                 Llamar(loPendientes, "actualizarConjuntoCambiosProceso", "         7", "01");
                 loPendientes.Close();
             }, "No");
-            Assert.Equal(" Delete  From [COMU0001].dbo.C_ACT_PVP WHERE CODIGO = '         7'", _lstSql.Last());
+            // (Errors met on the way also go to the incident log, ZALLAVIASYS!LOG_ERROR.)
+            Assert.Equal(" Delete  From [COMU0001].dbo.C_ACT_PVP WHERE CODIGO = '         7'", _lstSql.Last(s => !s.Contains("[log_error]")));
             Assert.DoesNotContain(_lstSql, s => s.Contains("CAMBPVP"));
 
             // Updating suppliers' prices recalculates the automatic and semi-automatic rates
