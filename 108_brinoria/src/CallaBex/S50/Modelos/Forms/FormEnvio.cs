@@ -1,7 +1,7 @@
 // Written from its callers: FormModeloLibros.ResumenEnvio opens it on the books model after a
-// sending (when any result belongs to a book) as a summary of the sending: one row for each
-// invoice result of the XML generator (_GeneradorXML._Resultado), with its book, state and
-// incidence.
+// sending (when any result belongs to a book) as a summary of the sending: the first commit's
+// UserEnvio lists each invoice result of the XML generator (_GeneradorXML._Resultado) with its
+// book, state, incidence and answer.
 using System;
 using System.Data;
 using System.Drawing;
@@ -15,7 +15,7 @@ namespace CallaBex.S50.Modelos.Forms
     public class FormEnvio : FormDialog
     {
         private readonly IModeloFiscalLibros _oModeloFiscalLibros;
-        private DataGridView ewgridResultado;
+        private CallaBex.S50.Modelos.UserControls.UserEnvio userEnvio;
 
         public FormEnvio(IModeloFiscalLibros toModeloFiscalLibros)
         {
@@ -36,20 +36,8 @@ namespace CallaBex.S50.Modelos.Forms
                 return;
             }
 
-            DataTable ldtResumen = new DataTable();
-            ldtResumen.Columns.Add("Libro");
-            ldtResumen.Columns.Add("Factura");
-            ldtResumen.Columns.Add("Cuenta");
-            ldtResumen.Columns.Add("Estado");
-            ldtResumen.Columns.Add("Incidencia");
-
-            // Only the results that belong to a book, as the caller counts them.
-            foreach (IRespuestaFactura loRespuesta in _oModeloFiscalLibros._GeneradorXML._Resultado.Where(res => res._Libro != null))
-            {
-                ldtResumen.Rows.Add(loRespuesta._Libro._Titulo, loRespuesta._Factura, loRespuesta._Cuenta, loRespuesta._DescripcionEstado, loRespuesta._DescripcionIncidencia);
-            }
-
-            ewgridResultado.DataSource = ldtResumen;
+            // It lists only the results that belong to a book, as the caller counts them.
+            userEnvio._ModeloFiscalLibros = _oModeloFiscalLibros;
         }
 
         private void btDocAceptar1_Click(object sender, EventArgs e)
@@ -59,9 +47,8 @@ namespace CallaBex.S50.Modelos.Forms
 
         private void InitializeComponent()
         {
-            this.ewgridResultado = new DataGridView();
+            this.userEnvio = new CallaBex.S50.Modelos.UserControls.UserEnvio();
             ((System.ComponentModel.ISupportInitialize)(this._oErrorProvider)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ewgridResultado)).BeginInit();
             this.SuspendLayout();
             // 
             // btDocAceptar1
@@ -75,26 +62,21 @@ namespace CallaBex.S50.Modelos.Forms
             // 
             this.btDocCancelar1.Visible = false;
             // 
-            // ewgridResultado
+            // userEnvio
             // 
-            this.ewgridResultado.AllowUserToAddRows = false;
-            this.ewgridResultado.AllowUserToDeleteRows = false;
-            this.ewgridResultado.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.ewgridResultado.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
-            this.ewgridResultado.Location = new Point(12, 12);
-            this.ewgridResultado.Name = "ewgridResultado";
-            this.ewgridResultado.ReadOnly = true;
-            this.ewgridResultado.Size = new Size(800, 375);
-            this.ewgridResultado.TabIndex = 0;
+            this.userEnvio.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.userEnvio.Location = new Point(12, 12);
+            this.userEnvio.Name = "userEnvio";
+            this.userEnvio.Size = new Size(800, 375);
+            this.userEnvio.TabIndex = 0;
             // 
             // FormEnvio
             // 
             this.ClientSize = new Size(824, 452);
-            this.Controls.Add(this.ewgridResultado);
+            this.Controls.Add(this.userEnvio);
             this.Name = "FormEnvio";
             this.Text = "Resumen del envío";
             ((System.ComponentModel.ISupportInitialize)(this._oErrorProvider)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ewgridResultado)).EndInit();
             this.ResumeLayout(false);
         }
     }

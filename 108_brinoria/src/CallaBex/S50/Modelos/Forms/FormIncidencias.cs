@@ -1,6 +1,7 @@
 // Written from its callers: ModeloFiscal._ShowIncidencias opens it on the model when the run
-// found errors (_Errores) and goes on only when it closes with OK. It lists the errors as
-// ModeloFiscal._DatatablePrintErrores groups them.
+// found errors (_Errores) and goes on only when it closes with OK. The first commit's
+// UserIncidencias lists them by entry (_ErroresAgrupados) with each entry's detail
+// (_DetalleError); "Ver asiento" opens the chosen entry (_NavegarAsiento).
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -11,7 +12,8 @@ namespace CallaBex.S50.Modelos.Forms
     public class FormIncidencias : FormDialog
     {
         private readonly ModeloFiscal _oModelo;
-        private DataGridView ewgridIncidencias;
+        private CallaBex.S50.Modelos.UserControls.UserIncidencias userIncidencias;
+        private brinoria.objetos.ewbutton ewbuttonVerAsiento;
 
         public FormIncidencias(ModeloFiscal toModelo)
         {
@@ -29,8 +31,13 @@ namespace CallaBex.S50.Modelos.Forms
 
             if (!this.DesignMode && _oModelo != null)
             {
-                ewgridIncidencias.DataSource = _oModelo._DatatablePrintErrores();
+                userIncidencias._Modelo = _oModelo;
             }
+        }
+
+        private void ewbuttonVerAsiento_Click(object sender, EventArgs e)
+        {
+            userIncidencias._NavegarAsiento();
         }
 
         private void btDocAceptar1_Click(object sender, EventArgs e)
@@ -45,9 +52,9 @@ namespace CallaBex.S50.Modelos.Forms
 
         private void InitializeComponent()
         {
-            this.ewgridIncidencias = new DataGridView();
+            this.userIncidencias = new CallaBex.S50.Modelos.UserControls.UserIncidencias();
+            this.ewbuttonVerAsiento = new brinoria.objetos.ewbutton();
             ((System.ComponentModel.ISupportInitialize)(this._oErrorProvider)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ewgridIncidencias)).BeginInit();
             this.SuspendLayout();
             // 
             // btDocAceptar1
@@ -64,26 +71,32 @@ namespace CallaBex.S50.Modelos.Forms
             this.btDocCancelar1.TabIndex = 2;
             this.btDocCancelar1.Click += new EventHandler(this.btDocCancelar1_Click);
             // 
-            // ewgridIncidencias
+            // userIncidencias
             // 
-            this.ewgridIncidencias.AllowUserToAddRows = false;
-            this.ewgridIncidencias.AllowUserToDeleteRows = false;
-            this.ewgridIncidencias.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.ewgridIncidencias.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
-            this.ewgridIncidencias.Location = new Point(12, 12);
-            this.ewgridIncidencias.Name = "ewgridIncidencias";
-            this.ewgridIncidencias.ReadOnly = true;
-            this.ewgridIncidencias.Size = new Size(800, 375);
-            this.ewgridIncidencias.TabIndex = 0;
+            this.userIncidencias.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.userIncidencias.Location = new Point(12, 12);
+            this.userIncidencias.Name = "userIncidencias";
+            this.userIncidencias.Size = new Size(800, 375);
+            this.userIncidencias.TabIndex = 0;
+            // 
+            // ewbuttonVerAsiento
+            // 
+            this.ewbuttonVerAsiento.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.ewbuttonVerAsiento.Location = new Point(12, 400);
+            this.ewbuttonVerAsiento.Name = "ewbuttonVerAsiento";
+            this.ewbuttonVerAsiento.Size = new Size(90, 44);
+            this.ewbuttonVerAsiento.TabIndex = 3;
+            this.ewbuttonVerAsiento.Text = "Ver asiento";
+            this.ewbuttonVerAsiento.Click += new EventHandler(this.ewbuttonVerAsiento_Click);
             // 
             // FormIncidencias
             // 
             this.ClientSize = new Size(824, 452);
-            this.Controls.Add(this.ewgridIncidencias);
+            this.Controls.Add(this.userIncidencias);
+            this.Controls.Add(this.ewbuttonVerAsiento);
             this.Name = "FormIncidencias";
             this.Text = "Incidencias";
             ((System.ComponentModel.ISupportInitialize)(this._oErrorProvider)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ewgridIncidencias)).EndInit();
             this.ResumeLayout(false);
         }
     }

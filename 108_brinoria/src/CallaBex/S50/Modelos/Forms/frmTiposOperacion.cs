@@ -1,8 +1,9 @@
 // Written from its callers: ConfiguracionModelos opens it on an active operation key of the
-// model's tax configuration (_TipoOperacionSeleccionada) to show, and in edit mode
-// (_ModoEdicion) change, the VAT/IGIC types assigned to that key. The changes go to the
-// configuration in memory (_TiposModelo._AddTipo/_RemoveTipo, each new type checked by
-// _ValidarTipoImpuesto); the caller rebuilds its tree when the dialog closes with OK.
+// model's tax configuration (_TipoOperacionSeleccionada), to add ("Añadir") or edit ("Editar",
+// _ModoEdicion) the VAT/IGIC types assigned to that key. Each new type is checked by
+// _ValidarTipoImpuesto when ticked; the ticks go to the configuration in memory
+// (_TiposModelo._AddTipo/_RemoveTipo) when the dialog closes with OK, and the caller then
+// rebuilds its tree.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -22,6 +23,7 @@ namespace CallaBex.S50.Modelos.Forms
         private ewlabel ewlblOperacion;
         private CheckedListBox chlImpuestos;
         private DataTable _dtImpuestos;
+        private List<string> _lstAsignados;
         private bool _lCargando = false;
 
         public Empresa _Empresa { get; set; }
@@ -55,7 +57,7 @@ namespace CallaBex.S50.Modelos.Forms
 
             ewlblOperacion.Text = _TipoOperacionSeleccionada._Clave + " - " + _TipoOperacionSeleccionada._Definicion;
 
-            List<string> loAsignados = _TiposModelo._Tipos(_TipoOperacionSeleccionada).Select(tipo => tipo._Tipo_Iva.Trim()).ToList();
+            _lstAsignados = _TiposModelo._Tipos(_TipoOperacionSeleccionada).Select(tipo => tipo._Tipo_Iva.Trim()).ToList();
 
             _lCargando = true;
             _dtImpuestos = _TiposModelo._GetImpuestos();
@@ -64,11 +66,9 @@ namespace CallaBex.S50.Modelos.Forms
             {
                 string lcCodigo = Convert.ToString(loRow["CODIGO"]).Trim();
                 int lnIndex = chlImpuestos.Items.Add(lcCodigo + " - " + Convert.ToString(loRow["NOMBRE"]).Trim());
-                chlImpuestos.SetItemChecked(lnIndex, loAsignados.Contains(lcCodigo));
+                chlImpuestos.SetItemChecked(lnIndex, _lstAsignados.Contains(lcCodigo));
             }
             _lCargando = false;
-
-            chlImpuestos.Enabled = _ModoEdicion;
         }
 
         private void chlImpuestos_ItemCheck(object sender, ItemCheckEventArgs e)
@@ -83,24 +83,28 @@ namespace CallaBex.S50.Modelos.Forms
 
             if (e.NewValue == CheckState.Checked)
             {
-                // A type the key does not admit stays unchecked, with the reason.
-                if (!_TiposModelo._ValidarTipoImpuesto(lcCodigo, _TipoOperacionSeleccionada))
+                // A type the key does not admit stays unchecked, with the reason (one it already
+                // holds is admitted).
+                if (!_lstAsignados.Contains(lcCodigo) && !_TiposModelo._ValidarTipoImpuesto(lcCodigo, _TipoOperacionSeleccionada))
                 {
                     FUNCTIONS._MessageBox(_TiposModelo._ErrorMessage, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     e.NewValue = CheckState.Unchecked;
-                    return;
                 }
-
-                _TiposModelo._AddTipo(_TipoOperacionSeleccionada, lcCodigo, Convert.ToString(loRow["NOMBRE"]).Trim());
-            }
-            else
-            {
-                _TiposModelo._RemoveTipo(_TipoOperacionSeleccionada, lcCodigo);
             }
         }
 
         private void btDocAceptar1_Click(object sender, EventArgs e)
         {
+            // The ticks reach the configuration only when the dialog is accepted.
+            for (int lnIndex = 0; lnIndex < chlImpuestos.Items.Count; lnIndex++)
+            {
+                DataRow loRow = _dtImpuestos.Rows[lnIndex];
+                string lcCodigo = Convert.ToString(loRow["CODIGO"]).Trim();
+                if (chlImpuestos.GetItemChecked(lnIndex))
+                    _TiposModelo._AddTipo(_TipoOperacionSeleccionada, lcCodigo, Convert.ToString(loRow["NOMBRE"]).Trim());
+                else
+                    _TiposModelo._RemoveTipo(_TipoOperacionSeleccionada, lcCodigo);
+            }
             DialogResult = DialogResult.OK;
         }
 

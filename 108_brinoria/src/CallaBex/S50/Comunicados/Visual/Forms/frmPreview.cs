@@ -6,8 +6,8 @@
 //   keep the history and counters; or one body printed straight away (_ImprimirComunicado) after
 //   waiting _ImprimirTiempoEspera milliseconds for the page to render, with _ImprimirTitulo as the
 //   document's title, on the communication's printer (_Printer) and copies (_Copias).
-// The tree holds no HTML-to-PDF engine, so _GenerarPDF and _RutaPDF are kept but no PDF copy is
-// written (see the report of this change).
+//   With _GenerarPDF the program's browser control (brinoria.objetos.WebView) also writes that
+//   body as a PDF to _RutaPDF, the path frmComunicados asked for.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -103,9 +103,34 @@ namespace CallaBex.S50.Comunicados.Visual.Forms
                 {
                     Text = _ImprimirTitulo;
                 }
+                if (_GenerarPDF && !string.IsNullOrWhiteSpace(_RutaPDF))
+                {
+                    GenerarPDF();
+                }
                 Imprimir(webBrowserPreview);
                 DialogResult = DialogResult.OK;
                 Close();
+            }
+        }
+
+        /// <summary>
+        /// The browser control prints the page to the PDF file once it has loaded it, and the window
+        /// waits for it to end (at most 30 seconds); without its engine it does nothing.
+        /// </summary>
+        private void GenerarPDF()
+        {
+            using (brinoria.objetos.WebView loWebView = new brinoria.objetos.WebView())
+            {
+                bool llTerminado = !loWebView._WebViewOk;
+                loWebView._NavigationCompleted += (tcUrl, tlIsSuccess) => loWebView.GenerarPDF(_RutaPDF);
+                loWebView._Log += tcLog => llTerminado = llTerminado || tcLog == "End: _GenerarPdf";
+                Controls.Add(loWebView);
+                loWebView.NavigateToString(_cHtml);
+                DateTime ldLimite = DateTime.Now.AddSeconds(30);
+                while (!llTerminado && DateTime.Now < ldLimite)
+                {
+                    Application.DoEvents();
+                }
             }
         }
 

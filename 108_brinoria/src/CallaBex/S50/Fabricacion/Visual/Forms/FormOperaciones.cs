@@ -1,7 +1,7 @@
 // Written from its callers: Operaciones._CargaPropiedades sets it as the record's
 // _FormManteBaseType, so the maintenance framework opens it for the operations (table
 // OPERACION). Besides the code and name FormMante binds, it edits the operation type (_Tipo, a
-// TipoOpera code).
+// TipoOpera code, looked up by the first commit's txtTipoOperacionFab in tipooperac).
 using System.Drawing;
 using brinoria.formul.Forms;
 using brinoria.objetos;
@@ -11,7 +11,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
     public class FormOperaciones : FormMante
     {
         private ewlabel ewlabelTipo;
-        private ewtextbox ewtextboxTipo;
+        private brinoria.txtbox.UserControls.txtTipoOperacionFab txtTipoOperacion;
 
         public FormOperaciones()
         {
@@ -23,16 +23,16 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
         {
             base._Binding();
 
-            if (ewtextboxTipo.DataBindings["Text"] != null)
-                ewtextboxTipo.DataBindings[0].ReadValue();
+            if (txtTipoOperacion.DataBindings["_Codigo"] != null)
+                txtTipoOperacion.DataBindings[0].ReadValue();
             else
-                ewtextboxTipo.DataBindings.Add("Text", _ewMante, "_Tipo", true);
+                txtTipoOperacion.DataBindings.Add("_Codigo", _ewMante, "_Tipo", true);
         }
 
         private void InitializeComponent()
         {
             this.ewlabelTipo = new ewlabel();
-            this.ewtextboxTipo = new ewtextbox();
+            this.txtTipoOperacion = new brinoria.txtbox.UserControls.txtTipoOperacionFab();
             this.tpGeneral.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -45,18 +45,18 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
             this.ewlabelTipo.Size = new Size(120, 17);
             this.ewlabelTipo.Text = "Tipo de operación:";
             // 
-            // ewtextboxTipo
+            // txtTipoOperacion
             // 
-            this.ewtextboxTipo.Font = new Font("Segoe UI", 9.5F);
-            this.ewtextboxTipo.Location = new Point(173, 27);
-            this.ewtextboxTipo.Name = "ewtextboxTipo";
-            this.ewtextboxTipo.Size = new Size(120, 25);
-            this.ewtextboxTipo.TabIndex = 1;
+            this.txtTipoOperacion.Font = new Font("Segoe UI", 9.5F);
+            this.txtTipoOperacion.Location = new Point(173, 27);
+            this.txtTipoOperacion.Name = "txtTipoOperacion";
+            this.txtTipoOperacion.Size = new Size(360, 25);
+            this.txtTipoOperacion.TabIndex = 1;
             // 
             // tpGeneral
             // 
             this.tpGeneral.Controls.Add(this.ewlabelTipo);
-            this.tpGeneral.Controls.Add(this.ewtextboxTipo);
+            this.tpGeneral.Controls.Add(this.txtTipoOperacion);
             this.Name = "FormOperaciones";
             this.tpGeneral.ResumeLayout(false);
             this.tpGeneral.PerformLayout();

@@ -1,8 +1,8 @@
 // Written from its callers: TipoCost._CargaPropiedades sets it as the record's
 // _FormManteBaseType, so the maintenance framework opens it for the cost types (table
 // TIPO_COST). Besides the code and name FormMante binds, it edits the cost's section
-// (_Seccion), its calculation (_TipoCalculo: TipoCost.TipoCalculo, per hour or per unit) and its
-// value (_Valor).
+// (_Seccion, looked up by the first commit's txtSeccionFab in SECCIONES), its calculation
+// (_TipoCalculo: TipoCost.TipoCalculo, per hour or per unit) and its value (_Valor).
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -15,7 +15,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
     public class FormTipoCost : FormMante
     {
         private ewlabel ewlabelSeccion;
-        private ewtextbox ewtextboxSeccion;
+        private brinoria.txtbox.UserControls.txtSeccionFab txtSeccion;
         private ewlabel ewlabelCalculo;
         private ewcombobox ewcomboboxCalculo;
         private ewlabel ewlabelValor;
@@ -48,10 +48,10 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
         {
             base._Binding();
 
-            if (ewtextboxSeccion.DataBindings["Text"] != null)
-                ewtextboxSeccion.DataBindings[0].ReadValue();
+            if (txtSeccion.DataBindings["_Codigo"] != null)
+                txtSeccion.DataBindings[0].ReadValue();
             else
-                ewtextboxSeccion.DataBindings.Add("Text", _ewMante, "_Seccion", true);
+                txtSeccion.DataBindings.Add("_Codigo", _ewMante, "_Seccion", true);
 
             if (ewcomboboxCalculo.DataBindings["SelectedValue"] != null)
                 ewcomboboxCalculo.DataBindings[0].ReadValue();
@@ -67,7 +67,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
         private void InitializeComponent()
         {
             this.ewlabelSeccion = new ewlabel();
-            this.ewtextboxSeccion = new ewtextbox();
+            this.txtSeccion = new brinoria.txtbox.UserControls.txtSeccionFab();
             this.ewlabelCalculo = new ewlabel();
             this.ewcomboboxCalculo = new ewcombobox();
             this.ewlabelValor = new ewlabel();
@@ -84,13 +84,13 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
             this.ewlabelSeccion.Size = new Size(120, 17);
             this.ewlabelSeccion.Text = "Sección:";
             // 
-            // ewtextboxSeccion
+            // txtSeccion
             // 
-            this.ewtextboxSeccion.Font = new Font("Segoe UI", 9.5F);
-            this.ewtextboxSeccion.Location = new Point(173, 27);
-            this.ewtextboxSeccion.Name = "ewtextboxSeccion";
-            this.ewtextboxSeccion.Size = new Size(120, 25);
-            this.ewtextboxSeccion.TabIndex = 1;
+            this.txtSeccion.Font = new Font("Segoe UI", 9.5F);
+            this.txtSeccion.Location = new Point(173, 27);
+            this.txtSeccion.Name = "txtSeccion";
+            this.txtSeccion.Size = new Size(360, 25);
+            this.txtSeccion.TabIndex = 1;
             // 
             // ewlabelCalculo
             // 
@@ -130,7 +130,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
             // tpGeneral
             // 
             this.tpGeneral.Controls.Add(this.ewlabelSeccion);
-            this.tpGeneral.Controls.Add(this.ewtextboxSeccion);
+            this.tpGeneral.Controls.Add(this.txtSeccion);
             this.tpGeneral.Controls.Add(this.ewlabelCalculo);
             this.tpGeneral.Controls.Add(this.ewcomboboxCalculo);
             this.tpGeneral.Controls.Add(this.ewlabelValor);
