@@ -190,7 +190,7 @@ namespace brinoria.articulo
                     aux = _AddCampoTRel("_Moneda", "Moneda",
                         DataGridViewAutoSizeColumnMode.DisplayedCells,
                         tbVisible: true,
-                        tbUpdatable: false,
+                        tbUpdatable: true,
                         tbEditable: true,
                         tcTitulo: Translate._This._Get("divisa"),
                         gridColumnsTypes.Combo,

@@ -35,9 +35,9 @@ namespace brinoria.contabilidad
                 _DatosSII._SIIExenta = ExencionesSIIToXml(_DatosSII._SIIDesgloseExenciones);
             }
 
-            // Output VAT goes to Ivareper; any other account type, not only input VAT, goes to
-            // Ivasopor.
-            if (_eTipoIVA == eTipoCuenta.IVARepercutido)
+            // Input VAT goes to Ivasopor; any other type (a sales line's is Defecto) goes to
+            // Ivareper.
+            if (_eTipoIVA != eTipoCuenta.IVASoportado)
             {
                 lcDatabase = "Ivareper";
                 // This text starts with a comma because it continues the fixed column list, and it
@@ -131,7 +131,7 @@ namespace brinoria.contabilidad
                             {DB.SQLString(_GuidFactura)}, 
                          ");
 
-            if (_eTipoIVA == eTipoCuenta.IVARepercutido)
+            if (_eTipoIVA != eTipoCuenta.IVASoportado)
             {
                 // These 11 values must follow the order of the 11 output-VAT columns in
                 // lcCamposAdicionales, from siitercero through siiencadep. The closing parenthesis

@@ -36,10 +36,10 @@ namespace brinoria.contabilidad
                 _DatosSII._SIIExenta = ExencionesSIIToXml(_DatosSII._SIIDesgloseExenciones);
             }
 
-            // Sales entries (RepercutidoVentas) go to Ivareper and every other type goes to
-            // Ivasopor; the branch below must use the same test so the extra columns match the
+            // Input VAT goes to Ivasopor and every other type (a sales line's is Defecto) to
+            // Ivareper; the branch below must use the same test so the extra columns match the
             // chosen table.
-            string SIVAIVALocal = _eTipoIVA == eTipoCuenta.IVARepercutido ? "Ivareper" : "Ivasopor";
+            string SIVAIVALocal = _eTipoIVA != eTipoCuenta.IVASoportado ? "Ivareper" : "Ivasopor";
 
             // MODIFIED takes the local clock time at the moment the statement is built, not when
             // it is executed.
@@ -95,7 +95,7 @@ namespace brinoria.contabilidad
             // The common column list ends with a comma after invoiceid, so exactly one of these
             // branches must always be appended; without it the statement would be left with a
             // dangling comma before WHERE.
-            if (_eTipoIVA == eTipoCuenta.IVARepercutido)
+            if (_eTipoIVA != eTipoCuenta.IVASoportado)
             {
                 oSB.Append(@"
                              bimpodiv = " + DB.SQLString(_BimpoDiv) + ", finan = " + DB.SQLString(_Finan) + " , finandi = " + DB.SQLString(_Finandi) + @" ,

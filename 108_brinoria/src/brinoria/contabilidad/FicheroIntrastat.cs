@@ -118,7 +118,7 @@ namespace brinoria.contabilidad
                             lcTextoFichero += (dtGenerar.Columns[i].ColumnName != "val_es" ? ";" : (Convert.ToDecimal(lcEjerDB) >= 2022 && tipoFormulario == 1) ? ";" : "");
                             break;
                         case "transporte":
-                        case "articulo":
+                        case "cn8":
                         case "transac":
                         case "cod_intra":
                         case "provincia":

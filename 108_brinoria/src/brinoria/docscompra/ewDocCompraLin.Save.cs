@@ -2,9 +2,11 @@
 // ALBARAN, DEPOSITO, PEDIDO and PROPUESTA lines override it, call base._SaveLineas and then write
 // their own columns when _eInsertUpdate is not Nothing): saving the common columns of one purchase
 // document line to the document's line table (_cTablaDatos). The columns are the ones _Load_Linea
-// (DocsCompra_linea.cs) reads, the key the one the line delete (DocsCompra.13.cs) uses; the checks
-// are those of the invoice line's _SaveLineas (ewDocCompraLinFactura.3.cs). _InsertUpdateLinea
-// (ewDocCompraLin.5.cs) decides between insert, update or nothing.
+// (DocsCompra_linea.cs) reads, less nombrecliente (read from CLIENTES) and doc* (written by the
+// orders', deposits' and delivery notes' own _Save_Linea), the key the one the line delete
+// (DocsCompra.13.cs) uses; the checks are those of the invoice line's _SaveLineas
+// (ewDocCompraLinFactura.3.cs). _InsertUpdateLinea (ewDocCompraLin.5.cs) decides between insert,
+// update or nothing.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -63,13 +65,7 @@ namespace brinoria.docscompra
                     _SaveParam("asi", _cAsi, SqlDbType.NVarChar),
                     _SaveParam("escandal", _cEscandal, SqlDbType.NVarChar),
                     _SaveParam("cliente", _cCliente, SqlDbType.NVarChar),
-                    _SaveParam("nombrecliente", _cNombreCliente, SqlDbType.NVarChar),
                     _SaveParam("tipoprec", _nTipoPrec, SqlDbType.Int),
-                    _SaveParam("doc", _nDoc, SqlDbType.Int),
-                    _SaveParam("doc_lin", _nDoc_Lin, SqlDbType.Int),
-                    _SaveParam("doc_num", _cDoc_Num, SqlDbType.NVarChar),
-                    _SaveParam("doc_unid", _nDoc_Unid, SqlDbType.Decimal),
-                    _SaveParam("doc_caja", _nDoc_Caja, SqlDbType.Decimal),
                     _SaveParam("importe", _Importe, SqlDbType.Decimal),
                     _SaveParam("importediv", _ImporteDivisa, SqlDbType.Decimal),
                     _SaveParam("modified", DateTime.Now, SqlDbType.DateTime)

@@ -95,6 +95,10 @@ namespace brinoria.docsven
                     // As the header insert: the line's id and creation date, and its check column.
                     loCampos.Add(_SaveParam("guid_id", _Guid_Id, SqlDbType.NVarChar));
                     loCampos.Add(_SaveParam("created", _Created, SqlDbType.DateTime));
+                    // A delivery note's line carries the note's date, which obveVanLinTPV writes
+                    // only for a line that exists and its readers (obveVanLinPED, lots) look up.
+                    if (_oDocVentaRef._cTablaDatos == "D_ALBVEN")
+                        loCampos.Add(_SaveParam("fecha", _oDocVentaRef._Cabecera._Fecha, SqlDbType.DateTime));
                     string lcCampoValidCheck = "", lcValorValidCheck = "";
                     _CalcularValidCheckLinea(ref lcCampoValidCheck, ref lcValorValidCheck);
                     var loTodos = loClave.Concat(loCampos).ToList();

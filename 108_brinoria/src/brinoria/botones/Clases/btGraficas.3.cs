@@ -65,7 +65,7 @@ namespace brinoria.botones.Clases
 
         /// <summary>
         /// Método de control para obtener del documento el dato del campo indicado: los de la
-        /// cabecera (cliente, proveedor, vendedor, almacén, obra, serie, ruta del cliente) o los
+        /// cabecera (cliente, proveedor, vendedor, almacén, obra, serie, ruta) o los
         /// del artículo de la línea seleccionada (artículo, marca, familia, subfamilia). Devuelve si
         /// hay dato.
         /// </summary>
@@ -82,11 +82,7 @@ namespace brinoria.botones.Clases
                 case eCampos.Almacen: loValor = ValorPropiedad(loCabecera, "_Almacen"); break;
                 case eCampos.Obra: loValor = ValorPropiedad(loCabecera, "_Obra"); break;
                 case eCampos.Letra: loValor = ValorPropiedad(_oDocumento, "_Letra"); break;
-                case eCampos.Ruta:
-                    string lcCliente = Convert.ToString(ValorPropiedad(loCabecera, "_Cliente"));
-                    if (!string.IsNullOrWhiteSpace(lcCliente))
-                        loValor = new brinoria.cliente.Cliente(lcCliente)._Campo("ruta");
-                    break;
+                case eCampos.Ruta: loValor = ValorPropiedad(loCabecera, "_Ruta"); break;
                 default:
                     // Article fields come from the line selected in the articles grid.
                     string lcArticulo = "";

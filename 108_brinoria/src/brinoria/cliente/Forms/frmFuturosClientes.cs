@@ -201,8 +201,9 @@ namespace brinoria.cliente.Forms
         protected override void _PrepararImagenesOpciones()
         {
             this._ImagenesOpciones.Add("tpGeneral", Resources.general);
-            this._ImagenesOpciones.Add(tpObservaciones.Name, Resources.observa_24x24);
-            this._ImagenesOpciones.Add(tpModulos.Name, Resources.add_ons);
+            // By name: FormMante's constructor calls this before the pages are created.
+            this._ImagenesOpciones.Add("tpObservaciones", Resources.observa_24x24);
+            this._ImagenesOpciones.Add("tpModulos", Resources.add_ons);
 
             base._PrepararImagenesOpciones();
         }
@@ -311,7 +312,7 @@ namespace brinoria.cliente.Forms
                 // converted, and also when there is no record or the record is read-only.
                 if (this._ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.EditandoRegistro ||
                    this._ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.SinRegistro ||
-                   this._ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro)
+                   this._ewMante._ReadOnly)
                 {
                     this._MenuContext_OpcProc.Items[liIndex].Enabled = false;
                 }
@@ -518,10 +519,12 @@ namespace brinoria.cliente.Forms
                 return;
             }
 
-            // A null result means no customer was created, and the form is then left unchanged.
+            // Conversion also sets the prospect to the waiting-for-code state. A null result means
+            // no customer was created, and the form is then left unchanged.
             Cliente liCliente = (Cliente)((FuturoCliente)this._ewMante)._Convertir_a_Cliente();
             if (liCliente != null)
             {
+                this._ewMante._Estado = ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo;
                 // The prospect screen is cleared before the customer screen opens, so the
                 // converted prospect is no longer shown here.
                 _Nuevo();

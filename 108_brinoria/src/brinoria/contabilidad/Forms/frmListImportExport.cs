@@ -239,10 +239,12 @@ namespace brinoria.contabilidad.Forms
 
                 string lcNumero = "";
                 switch (lcFila.Cells["tipo"].Value.ToString().Trim()){
-                    // Sales delivery notes are loaded by number and series.
+                    // Sales delivery notes are loaded by number and series, which sales rows carry
+                    // as albaran and letra (their numero is company + number + series).
                     case FicheroIntrastat.TipoVenta:
-                        lcNumero = lcFila.Cells["numero"].Value.ToString();
-                        string lcSerie = lcFila.Cells["serie"].Value.ToString();
+                        DataRowView lcDatos = (DataRowView)lcFila.DataBoundItem;
+                        lcNumero = lcDatos["albaran"].ToString();
+                        string lcSerie = lcDatos["letra"].ToString();
                         frmDocVentaAlbaran lcForm1 = new frmDocVentaAlbaran();
                         lcForm1._Documento._Load(lcEmpresa, lcNumero, lcSerie);
                         lcForm1._ShowDialog();
@@ -418,7 +420,7 @@ namespace brinoria.contabilidad.Forms
             dtResult.Columns[3].ColumnName = "transac";
             dtResult.Columns[4].ColumnName = "transporte";
             dtResult.Columns[5].ColumnName = "puerto";
-            dtResult.Columns[6].ColumnName = "articulo";
+            dtResult.Columns[6].ColumnName = "cn8";
             dtResult.Columns[7].ColumnName = "paisorigen";
             dtResult.Columns[8].ColumnName = "proc_es";
             dtResult.Columns[9].ColumnName = "peso_art";
@@ -632,7 +634,7 @@ namespace brinoria.contabilidad.Forms
             lcColumn17.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             lcColumn17.HeaderCell.Style.Alignment = DataGridViewContentAlignment.TopLeft;
             lcColumn17.SortMode = DataGridViewColumnSortMode.Automatic;
-            lcColumn17.DataPropertyName = "articulo";
+            lcColumn17.DataPropertyName = "cn8";
             lcColumn17.MaxInputLength = 12;
             grdFichero.Columns.Add(lcColumn17);
 
