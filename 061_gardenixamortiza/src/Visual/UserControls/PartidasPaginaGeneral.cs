@@ -123,7 +123,7 @@ namespace gardenix.amortiza.Visual.UserControls
                 ((Partidas)_ewMante)._Total_Contable == 0 && ((Partidas)_ewMante)._Metodo_Amortizacion == (short)gardenix.amortiza.Negocio.Clases.MetodoAmortizacion.Lineal);
 
             txtFechaBaja.Enabled = (llReadOnlyPaginas == false && 
-                (_ewMante._Estado != ewMante._EstadosMantenimiento.EditandoRegistro));
+                (_ewMante._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo));
 
             // End date, depreciated and pending amounts are display-only.
             txtFechaFinal.Enabled = false;  //--> no es introducible!!
