@@ -14,7 +14,21 @@ namespace gardenix.imexasi.Visual.UserControls
     {
         #region Miembros y Propiedades
 
-        public ImportacionXDiario _ImportaXDiario { get; set; }
+        /// <summary>
+        /// As the services add-on's step (007 ServicesWizardProceso), each line the import writes
+        /// while it runs is added to the log.
+        /// </summary>
+        public ImportacionXDiario _ImportaXDiario
+        {
+            get { return _oImportaXDiario; }
+            set
+            {
+                _oImportaXDiario = value;
+                _oImportaXDiario._Mostrar_Progreso_Async -= _ImportaXDiario__Mostrar_Progreso_Async;
+                _oImportaXDiario._Mostrar_Progreso_Async += _ImportaXDiario__Mostrar_Progreso_Async;
+            }
+        }
+        private ImportacionXDiario _oImportaXDiario;
 
         /// <summary>
         /// Null, empty or repeated values are ignored; a new value is added as a line of the log.
@@ -74,6 +88,14 @@ namespace gardenix.imexasi.Visual.UserControls
         }
 
         #endregion Constructor
+
+        #region Eventos
+        // Raised from the import's worker thread, so the log is written through Invoke.
+        private void _ImportaXDiario__Mostrar_Progreso_Async(string message)
+        {
+            txtDetalle.Invoke((MethodInvoker)(() => { _TextoDetalle = message; }));
+        }
+        #endregion Eventos
 
         #region Métodos
         /// <summary>
