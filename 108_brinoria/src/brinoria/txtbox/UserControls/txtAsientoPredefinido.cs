@@ -20,9 +20,10 @@ namespace brinoria.txtbox.UserControls
             _Valor_Vacio = true;
             _Tactil = false;
             _Codigo = "";
-            _Relleno = ' ';
+            // ASINOM codes are 10 characters padded with '0' (AsientoPredefinido._Codigo, the installer's new codes).
+            _Relleno = '0';
             _Clave = "CODIGO";
-            _Len = 4;
+            _Len = 10;
             _Expandir = false;
             _Database = "GESTION";
             _Tabla = "ASINOM";

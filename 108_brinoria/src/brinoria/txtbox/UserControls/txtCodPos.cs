@@ -28,6 +28,7 @@ namespace brinoria.txtbox.UserControls
             _Database = "GESTION";
             _Tabla = "CODPOS";
             _Nombre = "POBLACION";
+            _Concepto = "POBLACION";
             _Mante = "CODPOS";
             _Mensaje_No_Existe = "El código postal no existe";
 

@@ -31,10 +31,12 @@ namespace brinoria.txtbox.UserControls
             _Codigo = "";
             _Relleno = ' ';
             _Clave = _CampoCodigo;
+            _Len = DB.SQLAnchuraCampo("GESTION", "ANUALES", _CampoCodigo);
             _Expandir = false;
             _Database = "GESTION";
             _Tabla = "ANUALES";
             _Nombre = "DEFINICIO";
+            _Concepto = "DEFINICIO";
             _Mostrar_Mante = false;
 
             _Mensaje_No_Existe = "El código no existe";

@@ -1,11 +1,12 @@
 // Written from its callers: no file of the first commit held this control.
 using brinoria.@global;
+using brinoria.db;
 using System;
 
 namespace brinoria.txtbox.UserControls
 {
     /// <summary>
-    /// Balance sheet (assets/liabilities) account group lookup on GESTION.NIVEL4, used as the situation account of a level 4 group.
+    /// Situation account (asset or liability) lookup on GESTION.INVENTAR, used as the situation account of a level 4 group.
     /// </summary>
     public class txtCuentaSituacion : ewtxtcodlabel
     {
@@ -20,14 +21,15 @@ namespace brinoria.txtbox.UserControls
             _Valor_Vacio = true;
             _Tactil = false;
             _Codigo = "";
-            _Relleno = ' ';
+            // As the maintenance INVENTAR: the code padded with '0' to the column's width.
+            _Relleno = '0';
             _Clave = "CODIGO";
-            _Len = 4;
+            _Len = DB.SQLAnchuraCampo("GESTION", "INVENTAR", "CODIGO");
             _Expandir = false;
             _Database = "GESTION";
-            _Tabla = "NIVEL4";
+            _Tabla = "INVENTAR";
             _Nombre = "NOMBRE";
-            _Mante = "NIVEL4";
+            _Mante = "INVENTAR";
             _Mensaje_No_Existe = "El código de la cuenta de situación no existe";
 
             _Browser_Clave = "CODIGO";
@@ -35,12 +37,12 @@ namespace brinoria.txtbox.UserControls
             _Browser_Campo_Predet = "NOMBRE";
             _Browser_Campos = "CODIGO,NOMBRE";
             _Browser_Condicion = "ACPAS = 'A'";
-            _Browser_Tabla = "NIVEL4";
+            _Browser_Tabla = "INVENTAR";
             _Browser_Titulos_Campos = "Código,Nombre";
             _Browser_Titulo = "Listado de cuentas de situación";
 
             _TooltipBrowser = "Consultar cuentas de situación";
-            _TooltipMante = "Mantenimiento de niveles 4";
+            _TooltipMante = "Mantenimiento de cuentas de situación";
         }
     }
 }

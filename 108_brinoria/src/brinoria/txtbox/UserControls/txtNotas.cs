@@ -1,5 +1,6 @@
 // Written from its caller frmNotas (picks a predefined note and loads it with new DefNota(code))
 // and its sibling txtAsientoPredefinido: no file of the first commit held this control.
+using brinoria.@global;
 using System;
 
 namespace brinoria.txtbox.UserControls
@@ -23,10 +24,12 @@ namespace brinoria.txtbox.UserControls
             _Codigo = "";
             _Relleno = ' ';
             _Clave = "CODIGO";
+            _Len = EW_GLOBAL._GetLenCampo(@global.Diccionarios.KeyDiccionarioLenCampos.wn_notas);
             _Expandir = false;
             _Database = "GESTION";
             _Tabla = "DEFPRES";
             _Nombre = "TEXTO";
+            _Concepto = "TEXTO";
             _Mante = "DEFPRES";
 
             _Mensaje_No_Existe = "El código de la nota no existe";

@@ -1,6 +1,7 @@
 // Written from its caller frmMantenimientoNotas (binds its code to NotasAsiMem._Tipo, the NOTA
 // column of ASIMEM) and its sibling txtAsientoPredefinido: no file of the first commit held this
 // control.
+using brinoria.db;
 using System;
 
 namespace brinoria.txtbox.UserControls
@@ -25,6 +26,7 @@ namespace brinoria.txtbox.UserControls
             _Codigo = "";
             _Relleno = ' ';
             _Clave = "CODIGO";
+            _Len = DB.SQLAnchuraCampo("GESTION", "NOTASMEM", "CODIGO");
             _Expandir = false;
             _Database = "GESTION";
             _Tabla = "NOTASMEM";

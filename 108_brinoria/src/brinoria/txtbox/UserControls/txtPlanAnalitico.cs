@@ -20,9 +20,10 @@ namespace brinoria.txtbox.UserControls
             _Valor_Vacio = true;
             _Tactil = false;
             _Codigo = "";
-            _Relleno = ' ';
+            // Plan codes are 2 characters padded with '0', as PlanContable keeps them.
+            _Relleno = '0';
             _Clave = "CODIGO";
-            _Len = 4;
+            _Len = 2;
             _Expandir = false;
             _Database = "GESTION";
             _Tabla = "PLANS";
