@@ -44,6 +44,8 @@ namespace Tests.BrinoriaFunctions
             // The program's own user, whose row the database need not hold.
             Global("wc_usuario", "SAGESYSTEM");
             Global("wo_lotesconfig", new LotesConfig());
+            // No company loaded: one another test leaves may lack its POS settings.
+            EW_GLOBAL._Empresa = null;
         }
 
         public void Dispose()
