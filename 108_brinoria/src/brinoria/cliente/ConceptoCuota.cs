@@ -34,24 +34,28 @@ namespace brinoria.cliente
         public string _Articulo
         {
             get { return Convert.ToString(_Campo("ARTICULO")); }
+            set { _Campo("ARTICULO", value); }
         }
 
         /// <summary>Sales account of the concept.</summary>
         public string _Cuenta
         {
             get { return Convert.ToString(_Campo("CUENTA")); }
+            set { _Campo("CUENTA", value); }
         }
 
         /// <summary>VAT type of the concept.</summary>
         public string _TipoIva
         {
             get { return Convert.ToString(_Campo("TIPO_IVA")); }
+            set { _Campo("TIPO_IVA", value); }
         }
 
         /// <summary>Whether the fee is a successive-tract operation (TSUCESIVO).</summary>
         public bool _OperacionTractoSucesivo
         {
             get { return Convert.ToBoolean(_Campo("TSUCESIVO")); }
+            set { _Campo("TSUCESIVO", value); }
         }
     }
 }

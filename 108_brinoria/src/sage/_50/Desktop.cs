@@ -95,7 +95,9 @@ namespace sage._50
         /// <summary>
         /// Diseños del usuario (id, nombre, usuario, acceso, ultimo). Normalmente sólo aquellos a
         /// los que tiene acceso; con tlGestionAccesos, todos los que puede tener (los base y los
-        /// suyos) con su acceso, para gestionarlo.
+        /// suyos) con su acceso, para gestionarlo. Con las columnas imagen, imagenbase y fecha de
+        /// la miniatura de cada diseño, que el selector de escritorios guarda (la captura del
+        /// escritorio) y lee.
         /// </summary>
         public DataTable _GetDesktops(string tcUsuario, bool tlGestionAccesos)
         {
@@ -117,6 +119,9 @@ namespace sage._50
             DataTable ldtDesktops = new DataTable();
             if (!DB.SQLExecParams(lcSql, ref ldtDesktops, _Params("@usuario", tcUsuario)))
                 _Error_Message = DB.Error_Message;
+            ldtDesktops.Columns.Add("imagen", typeof(string));
+            ldtDesktops.Columns.Add("imagenbase", typeof(string));
+            ldtDesktops.Columns.Add("fecha", typeof(DateTime));
             return ldtDesktops;
         }
 

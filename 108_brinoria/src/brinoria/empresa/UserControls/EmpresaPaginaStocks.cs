@@ -1,8 +1,10 @@
 // Written from its callers: frmEmpresa creates this page on the tpStocks tab through
 // crearPagina(tpStocks, typeof(EmpresaPaginaStocks)), subscribes it to its own page actions and to
 // the purchase documents page, and before saving asks it to focus "txtAlmacen" when the company
-// has no default warehouse (Empresa._AlmacenPorDefecto).
+// has no default warehouse (Empresa._AlmacenPorDefecto). The company's other stock settings that the
+// program reads (wl_stock, wl_escan_produc, wn_tipo_max, wc_almfabri, wn_valoracion) are bound here.
 using System;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using brinoria.empresa.Forms;
@@ -17,7 +19,9 @@ using brinoria.txtbox.UserControls;
 namespace brinoria.empresa.UserControls
 {
     /// <summary>
-    /// Stock settings page of the company screen: the default warehouse.
+    /// Stock settings page of the company screen: the default and manufacturing warehouses, the
+    /// default stock valuation (1 P.M. Stock, 2 Último coste, 3 P.M. Compra, as the regularization
+    /// notes' lines), the maximum type, selling without stock and the productive escandallo.
     /// </summary>
     public class EmpresaPaginaStocks : PaginaManteBase, ITabMante, IObserver<RealizarAccionEnPagina>, IObserver<CambiosPgDocumentosCompras>
     {
@@ -25,6 +29,14 @@ namespace brinoria.empresa.UserControls
         private ewPanelTitulo ewPanelTituloStocks;
         private ewlabel ewlabelAlmacen;
         private txtAlmacen txtAlmacen;
+        private ewlabel ewlabelAlmacenFabricacion;
+        private txtAlmacen txtAlmacenFabricacion;
+        private ewlabel ewlabelValoracion;
+        private ewcombobox cmbValoracion;
+        private ewlabel ewlabelTipoMax;
+        private ewnumericupdown spTipoMax;
+        private ewcheckbox ewcheckboxNoVenderNoStock;
+        private ewcheckbox ewcheckboxCalculoStockEscandall;
 
         public Empresa _oEmpresa
         {
@@ -49,7 +61,24 @@ namespace brinoria.empresa.UserControls
                 eventosControles();
                 _ewMante = toEmpresa;
                 _oForm = loForm;
+                loadValoracion();
             }
+        }
+
+        private void loadValoracion()
+        {
+            DataTable loDt = new DataTable();
+            loDt.Columns.Add("id", typeof(int));
+            loDt.Columns.Add("nombre");
+
+            loDt.Rows.Add(1, "P.M. Stock");
+            loDt.Rows.Add(2, "Último coste");
+            loDt.Rows.Add(3, "P.M. Compra");
+
+            cmbValoracion.ValueMember = "id";
+            cmbValoracion.DisplayMember = "nombre";
+            cmbValoracion.DataSource = loDt;
+            cmbValoracion.DropDownStyle = ComboBoxStyle.DropDownList;
         }
 
         #region Observadores
@@ -83,18 +112,38 @@ namespace brinoria.empresa.UserControls
         public override void _BloquearControles(bool llReadOnlyPaginas)
         {
             txtAlmacen._ReadOnly = llReadOnlyPaginas;
+            txtAlmacenFabricacion._ReadOnly = llReadOnlyPaginas;
+            cmbValoracion.Enabled = !llReadOnlyPaginas;
+            spTipoMax.Enabled = !llReadOnlyPaginas;
+            ewcheckboxNoVenderNoStock.Enabled = !llReadOnlyPaginas;
+            ewcheckboxCalculoStockEscandall.Enabled = !llReadOnlyPaginas;
         }
 
         public override void _Binding()
         {
             txtAlmacen.DataBindings.Clear();
+            txtAlmacenFabricacion.DataBindings.Clear();
+            cmbValoracion.DataBindings.Clear();
+            spTipoMax.DataBindings.Clear();
+            ewcheckboxNoVenderNoStock.DataBindings.Clear();
+            ewcheckboxCalculoStockEscandall.DataBindings.Clear();
             if (!string.IsNullOrWhiteSpace(_oEmpresa._Codigo))
             {
                 txtAlmacen.DataBindings.Add("_Codigo", _oEmpresa, "_AlmacenPorDefecto", true);
+                txtAlmacenFabricacion.DataBindings.Add("_Codigo", _oEmpresa, "_AlmacenFabricacion", true);
+                cmbValoracion.DataBindings.Add("SelectedValue", _oEmpresa, "_StValoracion", true);
+                spTipoMax.DataBindings.Add("Value", _oEmpresa, "_Tipo_Max", true);
+                ewcheckboxNoVenderNoStock.DataBindings.Add("Checked", _oEmpresa, "_NoVenderNoStock", true);
+                ewcheckboxCalculoStockEscandall.DataBindings.Add("Checked", _oEmpresa, "_CalculoStockEscandall", true);
             }
             else
             {
                 txtAlmacen._Codigo = "";
+                txtAlmacenFabricacion._Codigo = "";
+                cmbValoracion.SelectedValue = 1;
+                spTipoMax.Value = 0;
+                ewcheckboxNoVenderNoStock.Checked = false;
+                ewcheckboxCalculoStockEscandall.Checked = false;
             }
         }
 
@@ -109,6 +158,14 @@ namespace brinoria.empresa.UserControls
             this.ewPanelTituloStocks = new ewPanelTitulo();
             this.ewlabelAlmacen = new ewlabel();
             this.txtAlmacen = new txtAlmacen();
+            this.ewlabelAlmacenFabricacion = new ewlabel();
+            this.txtAlmacenFabricacion = new txtAlmacen();
+            this.ewlabelValoracion = new ewlabel();
+            this.cmbValoracion = new ewcombobox();
+            this.ewlabelTipoMax = new ewlabel();
+            this.spTipoMax = new ewnumericupdown();
+            this.ewcheckboxNoVenderNoStock = new ewcheckbox();
+            this.ewcheckboxCalculoStockEscandall = new ewcheckbox();
             this.ewpanelStocks.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -117,6 +174,14 @@ namespace brinoria.empresa.UserControls
             this.ewpanelStocks.Controls.Add(this.ewPanelTituloStocks);
             this.ewpanelStocks.Controls.Add(this.ewlabelAlmacen);
             this.ewpanelStocks.Controls.Add(this.txtAlmacen);
+            this.ewpanelStocks.Controls.Add(this.ewlabelAlmacenFabricacion);
+            this.ewpanelStocks.Controls.Add(this.txtAlmacenFabricacion);
+            this.ewpanelStocks.Controls.Add(this.ewlabelValoracion);
+            this.ewpanelStocks.Controls.Add(this.cmbValoracion);
+            this.ewpanelStocks.Controls.Add(this.ewlabelTipoMax);
+            this.ewpanelStocks.Controls.Add(this.spTipoMax);
+            this.ewpanelStocks.Controls.Add(this.ewcheckboxNoVenderNoStock);
+            this.ewpanelStocks.Controls.Add(this.ewcheckboxCalculoStockEscandall);
             this.ewpanelStocks.Dock = DockStyle.Fill;
             this.ewpanelStocks.Font = new Font("Segoe UI", 9.5F);
             this.ewpanelStocks.Name = "ewpanelStocks";
@@ -148,13 +213,83 @@ namespace brinoria.empresa.UserControls
             this.txtAlmacen.Size = new Size(320, 24);
             this.txtAlmacen.TabIndex = 2;
             // 
+            // ewlabelAlmacenFabricacion
+            // 
+            this.ewlabelAlmacenFabricacion.AutoSize = true;
+            this.ewlabelAlmacenFabricacion.Location = new Point(27, 70);
+            this.ewlabelAlmacenFabricacion.Name = "ewlabelAlmacenFabricacion";
+            this.ewlabelAlmacenFabricacion.Size = new Size(150, 17);
+            this.ewlabelAlmacenFabricacion.TabIndex = 3;
+            this.ewlabelAlmacenFabricacion.Text = "Almacén de fabricación:";
+            // 
+            // txtAlmacenFabricacion
+            // 
+            this.txtAlmacenFabricacion.Location = new Point(180, 66);
+            this.txtAlmacenFabricacion.Name = "txtAlmacenFabricacion";
+            this.txtAlmacenFabricacion.Size = new Size(320, 24);
+            this.txtAlmacenFabricacion.TabIndex = 4;
+            // 
+            // ewlabelValoracion
+            // 
+            this.ewlabelValoracion.AutoSize = true;
+            this.ewlabelValoracion.Location = new Point(27, 102);
+            this.ewlabelValoracion.Name = "ewlabelValoracion";
+            this.ewlabelValoracion.Size = new Size(140, 17);
+            this.ewlabelValoracion.TabIndex = 5;
+            this.ewlabelValoracion.Text = "Valoración por defecto:";
+            // 
+            // cmbValoracion
+            // 
+            this.cmbValoracion.Font = new Font("Segoe UI", 9.5F);
+            this.cmbValoracion.Location = new Point(180, 98);
+            this.cmbValoracion.Name = "cmbValoracion";
+            this.cmbValoracion.Size = new Size(160, 24);
+            this.cmbValoracion.TabIndex = 6;
+            // 
+            // ewlabelTipoMax
+            // 
+            this.ewlabelTipoMax.AutoSize = true;
+            this.ewlabelTipoMax.Location = new Point(27, 134);
+            this.ewlabelTipoMax.Name = "ewlabelTipoMax";
+            this.ewlabelTipoMax.Size = new Size(100, 17);
+            this.ewlabelTipoMax.TabIndex = 7;
+            this.ewlabelTipoMax.Text = "Tipo de máximo:";
+            // 
+            // spTipoMax
+            // 
+            this.spTipoMax.Font = new Font("Segoe UI", 9.5F);
+            this.spTipoMax.Location = new Point(180, 130);
+            this.spTipoMax.Name = "spTipoMax";
+            this.spTipoMax.Size = new Size(80, 24);
+            this.spTipoMax.TabIndex = 8;
+            // 
+            // ewcheckboxNoVenderNoStock
+            // 
+            this.ewcheckboxNoVenderNoStock.AutoSize = true;
+            this.ewcheckboxNoVenderNoStock.Location = new Point(30, 164);
+            this.ewcheckboxNoVenderNoStock.Name = "ewcheckboxNoVenderNoStock";
+            this.ewcheckboxNoVenderNoStock.Size = new Size(200, 21);
+            this.ewcheckboxNoVenderNoStock.TabIndex = 9;
+            this.ewcheckboxNoVenderNoStock.Text = "No permitir vender sin stock";
+            this.ewcheckboxNoVenderNoStock.UseVisualStyleBackColor = true;
+            // 
+            // ewcheckboxCalculoStockEscandall
+            // 
+            this.ewcheckboxCalculoStockEscandall.AutoSize = true;
+            this.ewcheckboxCalculoStockEscandall.Location = new Point(30, 192);
+            this.ewcheckboxCalculoStockEscandall.Name = "ewcheckboxCalculoStockEscandall";
+            this.ewcheckboxCalculoStockEscandall.Size = new Size(220, 21);
+            this.ewcheckboxCalculoStockEscandall.TabIndex = 10;
+            this.ewcheckboxCalculoStockEscandall.Text = "Utilizar escandallo productivo";
+            this.ewcheckboxCalculoStockEscandall.UseVisualStyleBackColor = true;
+            // 
             // EmpresaPaginaStocks
             // 
             this.AutoScaleMode = AutoScaleMode.None;
             this.Controls.Add(this.ewpanelStocks);
             this.Name = "EmpresaPaginaStocks";
             this.Padding = new Padding(3);
-            this.Size = new Size(546, 80);
+            this.Size = new Size(546, 224);
             this.ewpanelStocks.ResumeLayout(false);
             this.ewpanelStocks.PerformLayout();
             this.ResumeLayout(false);

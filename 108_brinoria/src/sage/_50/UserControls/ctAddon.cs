@@ -1,7 +1,8 @@
 // Written from its caller (oSetupAddons, the add-ons setup page, which places one card per add-on
 // of its table and keeps the add-ons acted on): the card of one add-on with its name, description
-// and type, and its install and activate badges. Acting on a badge raises _Click_Accion_Addon with
-// the add-on as it should be left (installed and active or not).
+// and type, and its install and activate badges. Acting on a badge chooses the add-on in the page's
+// SetupAddons (selection mode: the new-company wizard) or installs / activates or deactivates it
+// through it, and then raises _Click_Accion_Addon with the add-on as it is left.
 using System;
 using System.Data;
 using System.Drawing;
@@ -15,6 +16,7 @@ namespace sage._50.UserControls
         public event _Click_Accion_Addon_Handler _Click_Accion_Addon;
 
         private readonly DataRow _oRow;
+        private readonly oSetupAddons _oSetup;
         private readonly Label _lblNombre = new Label();
         private readonly Label _lblDescripcion = new Label();
         private readonly lblTipoAddon _lblTipo = new lblTipoAddon();
@@ -24,6 +26,7 @@ namespace sage._50.UserControls
         public ctAddon(DataRow toRow, oSetupAddons toSetup)
         {
             _oRow = toRow;
+            _oSetup = toSetup;
 
             _lblNombre.Font = new Font("Segoe UI", 12f, FontStyle.Bold);
             _lblNombre.SetBounds(10, 10, 440, 26);
@@ -38,10 +41,10 @@ namespace sage._50.UserControls
 
             _lblInstalar.Location = new Point(240, 200);
             _lblInstalar._accionAddon = lblInstalarAddon.enumAccionAddon.Instalar;
-            _lblInstalar._Click_Accion += (ref bool tlOk) => Accion(true, true);
+            _lblInstalar._Click_Accion += (ref bool tlOk) => tlOk = Accion(true, true);
             _lblActivar.Location = new Point(240, 200);
             _lblActivar._ActivarAddon = Logico("activo") ? lblActivarAddon.enumEstadoActivarAddon.Activado : lblActivarAddon.enumEstadoActivarAddon.Desactivado;
-            _lblActivar._Click_Accion += (ref bool tlOk) => Accion(true, _lblActivar._ActivarAddon == lblActivarAddon.enumEstadoActivarAddon.Activado);
+            _lblActivar._Click_Accion += (ref bool tlOk) => tlOk = Accion(true, _lblActivar._ActivarAddon == lblActivarAddon.enumEstadoActivarAddon.Activado);
             _lblInstalar.Visible = !Logico("instalado");
             _lblActivar.Visible = Logico("instalado");
 
@@ -60,8 +63,14 @@ namespace sage._50.UserControls
             _lblInstalar._OnClick(this, EventArgs.Empty);
         }
 
-        private void Accion(bool tlInstalado, bool tlActivo)
+        private bool Accion(bool tlInstalado, bool tlActivo)
         {
+            int lnId;
+            int.TryParse(Campo("id"), out lnId);
+            if (_oSetup._ModoSeleccion)
+                _oSetup._oControlAddons._SeleccionarAddon(lnId, Campo("nombre"));
+            else if (!(tlActivo ? _oSetup._oControlAddons._InstalarAddon(lnId, _Addon) : _oSetup._oControlAddons._DesInstalarAddon(lnId, _Addon)))
+                return false;
             _lblInstalar.Visible = !tlInstalado;
             _lblActivar.Visible = tlInstalado;
             if (tlInstalado && _lblActivar._ActivarAddon != (tlActivo ? lblActivarAddon.enumEstadoActivarAddon.Activado : lblActivarAddon.enumEstadoActivarAddon.Desactivado))
@@ -83,6 +92,7 @@ namespace sage._50.UserControls
             int lnValor;
             if (int.TryParse(Campo("tipo"), out lnValor)) loAddon.tipo = lnValor;
             _Click_Accion_Addon?.Invoke(loAddon);
+            return true;
         }
 
         private string Campo(string tcColumna)
