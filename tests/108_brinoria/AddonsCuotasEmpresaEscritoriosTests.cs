@@ -24,6 +24,8 @@ namespace Tests.Brinoria
         private readonly Dictionary<string, string> _oAliasAnterior = DB._oAliasDB;
         private readonly string _cComunesAnterior = DB.DbComunes;
         private readonly brinoria.usuario.Usuario _oUsuario = brinoria.usuario.Usuario._This;
+        private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
+        private readonly brinoria.ewbase.Divisa _oMoneda = EW_GLOBAL._Moneda;
         private readonly Dictionary<string, object> _dicGlobales = new[] { "wc_point", "wc_separator", "wc_usuario", "wc_venta", "wc_envventas" }.ToDictionary(c => c, c => EW_GLOBAL._GetVariable(c));
 
         public AddonsCuotasEmpresaEscritoriosTests(ITestOutputHelper toSalida)
@@ -47,6 +49,8 @@ namespace Tests.Brinoria
             DB._oAliasDB = _oAliasAnterior;
             DB.DbComunes = _cComunesAnterior;
             brinoria.usuario.Usuario._This = _oUsuario;
+            EW_GLOBAL._Empresa = _oEmpresa;
+            EW_GLOBAL._Moneda = _oMoneda;
             foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
                 EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
         }
