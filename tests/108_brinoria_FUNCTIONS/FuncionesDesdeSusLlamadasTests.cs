@@ -21,6 +21,7 @@ namespace Tests.BrinoriaFunctions
         private readonly ITestOutputHelper _oSalida;
         private readonly string _cDbComunes = DB.DbComunes;
         private readonly Dictionary<string, string> _oAliasDB = DB._oAliasDB;
+        private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
         private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
 
         public FuncionesDesdeSusLlamadasTests(ITestOutputHelper toSalida)
@@ -38,6 +39,7 @@ namespace Tests.BrinoriaFunctions
             DB._SQLEXEC_Before -= Capturar;
             DB.DbComunes = _cDbComunes;
             DB._oAliasDB = _oAliasDB;
+            EW_GLOBAL._Empresa = _oEmpresa;
             foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
                 EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
         }
