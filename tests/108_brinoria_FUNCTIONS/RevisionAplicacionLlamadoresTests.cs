@@ -44,6 +44,8 @@ namespace Tests.BrinoriaFunctions
             // The program's own user, whose row the database need not hold.
             Global("wc_usuario", "SAGESYSTEM");
             Global("wo_lotesconfig", new LotesConfig());
+            // No company loaded: a screen built by an earlier test may leave a blank one (FormBase).
+            EW_GLOBAL._Empresa = null;
         }
 
         public void Dispose()
