@@ -44,7 +44,7 @@ namespace Tests.BrinoriaFunctions
             // The program's own user, whose row the database need not hold.
             Global("wc_usuario", "SAGESYSTEM");
             Global("wo_lotesconfig", new LotesConfig());
-            // No company loaded: one another test leaves may lack its POS settings.
+            // No company loaded: a screen built by an earlier test may leave a blank one (FormBase).
             EW_GLOBAL._Empresa = null;
         }
 
