@@ -14,9 +14,6 @@ namespace brinoria.perfiles
         private static readonly string[] _aPantallas = { "albatpv", "pediven", "verfact", "presuven", "depoven",
             "albacom", "pedicom", "factucom", "precom", "depocom" };
 
-        /// <summary>Module of the profile objects and nodes (the designer is the till's).</summary>
-        private const string MODULO = "TPV";
-
         /// <summary>While false, the designer ignores the change of document (it is choosing it itself).</summary>
         public bool _ControlarCambios { get; set; } = true;
 
@@ -46,9 +43,10 @@ namespace brinoria.perfiles
             return (SelectedIndex < 0 ? 0 : SelectedIndex) + (int)_Tipipo_Documento_Perfil.Caja;
         }
 
+        /// <summary>Module (OBJETOS.MODULO) of the document chosen: 1 sales, 2 purchases.</summary>
         public string _Devolver_Modulo()
         {
-            return MODULO;
+            return _Devolver_Tipodoc() >= (int)_Tipipo_Documento_Perfil.AlbaranComp ? "2" : "1";
         }
     }
 }

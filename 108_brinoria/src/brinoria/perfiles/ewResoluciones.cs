@@ -1,6 +1,7 @@
 // Written from its callers (frmGestionPerfil, EWPropiedades_Perfil_Formulario_Base): the screen
 // resolutions a profile can be designed for, written "width x height" ("1280x1024") as the profile
-// stores them, in rows of Ancho, Alto and Resolucion.
+// stores them, in rows of Ancho, Alto and Resolucion, the largest first (SetMaxResolution,
+// Nuevo_Perfil and Preparar_Resolucion take row 0 as the largest).
 using System;
 using System.Data;
 using System.Windows.Forms;
@@ -15,13 +16,15 @@ namespace brinoria.perfiles
             { 1366, 768 }, { 1440, 900 }, { 1600, 900 }, { 1680, 1050 }, { 1920, 1080 }
         };
 
-        /// <summary>Fills the table with the usual resolutions and those of the screens present.</summary>
+        /// <summary>Fills the table with the usual resolutions and those of the screens present, the largest first.</summary>
         public void _Devolver_Resoluciones(ref DataTable tdtResoluciones)
         {
             for (int i = 0; i < _aResoluciones.GetLength(0); i++)
                 _Add_Resolucion(_aResoluciones[i, 0], _aResoluciones[i, 1], ref tdtResoluciones);
             foreach (Screen loPantalla in Screen.AllScreens)
                 _Add_Resolucion(loPantalla.Bounds.Width, loPantalla.Bounds.Height, ref tdtResoluciones);
+            tdtResoluciones.DefaultView.Sort = "Ancho DESC, Alto DESC";
+            tdtResoluciones = tdtResoluciones.DefaultView.ToTable();
         }
 
         /// <summary>Adds a resolution to the table unless it is there already.</summary>

@@ -69,7 +69,8 @@ namespace brinoria.perfiles.Forms
         protected internal DataTable _dtCargar_ControlesBackGroundWorker = new DataTable();
 
         protected internal bool _lSage50;
-        protected internal bool _lCompras;
+        /// <summary>True on the purchase documents (document types from AlbaranComp on).</summary>
+        protected internal bool _lCompras => _Tipodoc >= (int)_Tipipo_Documento_Perfil.AlbaranComp;
         protected internal bool _lEventResize = true;
         protected internal bool _lPerfilS50;
         protected internal bool _lCargando_Perfil;
@@ -114,7 +115,8 @@ namespace brinoria.perfiles.Forms
         protected internal bool lModuloActivoTPV;
         protected internal bool llOperacion_Redimensionado_Control_Iniciada;
         protected internal float _flScaleFont = 1;
-        protected internal string _Modulo = string.Empty;
+        /// <summary>Module of the profile objects and nodes (OBJETOS.MODULO): 1 sales; the purchase screens set 2.</summary>
+        protected internal string _Modulo = "1";
         protected internal string _LetraDefecto = string.Empty;
         // Public since 024 (frmDocVentaFraAnulada) reads and sets the caption of another profile form.
         public string _Caption = string.Empty;

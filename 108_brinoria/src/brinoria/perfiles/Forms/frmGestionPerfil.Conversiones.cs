@@ -34,7 +34,10 @@ namespace brinoria.perfiles.Forms
             return ColorTranslator.ToHtml(toColor);
         }
 
-        /// <summary>Font from the text the profile stores; with tlCache the same text gives the same Font.</summary>
+        /// <summary>
+        /// Font from the text the profile stores ("Segoe UI; 9.5pt", ";" between the parts); with
+        /// tlCache the same text gives the same Font.
+        /// </summary>
         protected Font Str_To_Fuente(string tcFuente, bool tlCache = false)
         {
             if (string.IsNullOrWhiteSpace(tcFuente))
@@ -44,7 +47,7 @@ namespace brinoria.perfiles.Forms
             if (tlCache && _dictFonts != null && _dictFonts.TryGetValue(tcFuente, out loFuente))
                 return loFuente;
 
-            loFuente = (Font)(_oFntConverter ?? new FontConverter()).ConvertFromString(null, _oCulture ?? CultureInfo.InvariantCulture, tcFuente);
+            loFuente = (Font)(_oFntConverter ?? new FontConverter()).ConvertFromString(null, _oCulture ?? CultureInfo.InvariantCulture, tcFuente.Replace(";", ","));
             if (tlCache && _dictFonts != null)
                 _dictFonts[tcFuente] = loFuente;
             return loFuente;

@@ -44,6 +44,8 @@ namespace brinoria.perfiles.Forms
         {
             InitializeComponent();
             _clsElemento = new clsElementos();
+            _dtPerfil = new DataTable();
+            _dtPerfil_C = new DataTable();
             _ClsPerfiles = new ewGestion_Perfiles();
             _lSage50 = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_sage50"));
         }
@@ -709,8 +711,9 @@ namespace brinoria.perfiles.Forms
 
         /// <summary>
         /// Registers a new control in the lists the form works through: controls with _Refresh are
-        /// refreshed with the document, those with _Suscripcion_Eventos follow its events. A
-        /// document form adds its own (see frmDocCompra).
+        /// refreshed with the document, those with _Suscripcion_Eventos follow its events and the
+        /// article, size, colour or line panels follow the current line. A document form adds its
+        /// own (see frmDocCompra).
         /// </summary>
         protected virtual void _Nuevo_Control_Anadir_Control_Listas_Internas_Enlazar(Control toControl_Panelado, string tcClase, Type toType)
         {
@@ -721,6 +724,10 @@ namespace brinoria.perfiles.Forms
             if (loType.GetMember("_Suscripcion_Eventos").Length > 0)
                 lock (_controlesSuscripcionEventos)
                     _controlesSuscripcionEventos.Add(toControl_Panelado);
+            if (toControl_Panelado is brinoria.interficies.IObjetoArticulo || toControl_Panelado is brinoria.interficies.IObjetoTalla
+                || toControl_Panelado is brinoria.interficies.IObjetoColor || toControl_Panelado is brinoria.interficies.IObjetoLinea)
+                lock (_Lista_Controles_Cambio_Linea)
+                    _Lista_Controles_Cambio_Linea.Add(toControl_Panelado);
         }
 
         #endregion

@@ -26,13 +26,15 @@ namespace brinoria.perfiles.Forms
 
         /// <summary>
         /// Sets the state of the profile being designed; a profile can be deleted once there is one
-        /// (any state after the new, empty one). The callers' second argument (true only when the
-        /// profile goes back to new) changes nothing here.
+        /// (any state after the new, empty one), and its options are offered in every state (with
+        /// no profile stored, Definir_Menu_Boton_Opciones offers only the import). The callers'
+        /// second argument (true only when the profile goes back to new) changes nothing here.
         /// </summary>
         private void Cambiar_Estado_Perfil(int tnEstado, bool tlNuevo)
         {
             _nEstado = tnEstado;
             cmdBorrar.Enabled = _nEstado > 1;
+            cmdOpciones.Enabled = true;
         }
 
         /// <summary>True when the last value is one of the values before it.</summary>
