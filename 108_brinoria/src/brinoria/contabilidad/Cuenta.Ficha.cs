@@ -286,13 +286,22 @@ namespace brinoria.contabilidad
 
         public partial class DatosRelacionadosCuenta
         {
+            private EnviarOfficeCuenta _oEnviarOffice;
+
             /// <summary>
             /// Entidad (cliente o proveedor) cuyo _Sync_ctc dice si sus contactos se envían a Office.
             /// </summary>
-            public dynamic _EnviarOffice
+            public EnviarOfficeCuenta _EnviarOffice
             {
-                get { return _Entidad; }
+                get { return _oEnviarOffice ?? (_oEnviarOffice = new EnviarOfficeCuenta(this)); }
             }
+        }
+
+        public class EnviarOfficeCuenta : DatosEntidadCuenta
+        {
+            public EnviarOfficeCuenta(DatosRelacionadosCuenta toDatos) : base(toDatos) { }
+
+            public bool _Sync_ctc { get { return _Leer<bool>("_Sync_ctc"); } set { _Escribir("_Sync_ctc", value); } }
         }
     }
 }

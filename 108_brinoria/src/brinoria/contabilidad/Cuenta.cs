@@ -6,6 +6,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
+using System.Reflection;
 using brinoria.cliente;
 using brinoria.db;
 using brinoria.@global;
@@ -141,6 +143,26 @@ namespace brinoria.contabilidad
             set { _Campo("OBSERVACIO", value); }
         }
 
+        public string _Fax
+        {
+            get { return Convert.ToString(_Campo("FAX")); }
+            set { _Campo("FAX", value); }
+        }
+
+        /// <summary>Cuenta de variación de existencias de la cuenta.</summary>
+        public string _Varia
+        {
+            get { return Convert.ToString(_Campo("VARIA")); }
+            set { _Campo("VARIA", value); }
+        }
+
+        /// <summary>Cuenta de anticipos de remuneraciones del trabajador.</summary>
+        public string _AnticipRem
+        {
+            get { return Convert.ToString(_Campo("ANTICIPREM")); }
+            set { _Campo("ANTICIPREM", value); }
+        }
+
         // Written from their callers in 074 (the import add-on's account tab imexasiCUENTAS and its
         // account import): the VAT type, surcharge and IRPF key of a VAT or withholding account.
         public string _TipoIVA
@@ -250,6 +272,22 @@ namespace brinoria.contabilidad
             return llSinMovimientos;
         }
 
+        /// <summary>
+        /// Banco tcCodigo de la cuenta (BANC_CUE), como el proveedor lee los suyos; vacío sin código.
+        /// </summary>
+        public Dictionary<string, object> _Banco(string tcCodigo)
+        {
+            if (string.IsNullOrEmpty(tcCodigo)) { return new Dictionary<string, object>(); }
+            return DB.SQLREGValor("banc_cue", new string[] { "cuenta", "codigo" }, new object[] { _Codigo, tcCodigo });
+        }
+
+        /// <summary>Banco predeterminado (ORDEN) de la cuenta en BANC_CUE; null sin código de cuenta.</summary>
+        public Dictionary<string, object> _Banco_Predeterminado()
+        {
+            if (string.IsNullOrWhiteSpace(_Codigo)) { return null; }
+            return DB.SQLREGValor("banc_cue", new string[] { "cuenta", "orden" }, new object[] { _Codigo, DB.SQLString(true) });
+        }
+
         /// <summary>Saldo de una cuenta dada por su código.</summary>
         public static decimal GetSaldoCuenta(string tcCuenta)
         {
@@ -356,28 +394,49 @@ namespace brinoria.contabilidad
             return lcCodigo.Length >= tnDigitos ? lcCodigo.Substring(0, tnDigitos) : lcCodigo;
         }
 
+        private readonly ewMante[] _aNiveles = new ewMante[5];
+        private readonly string[] _aPrefijosNiveles = new string[5];
+
+        /// <summary>
+        /// Un único objeto por nivel, que se vuelve a leer cuando cambia el prefijo del código de
+        /// la cuenta: la pantalla lo liga una vez y crea en él el nivel que falta.
+        /// </summary>
+        private T _Nivel<T>(int tnDigitos) where T : ewMante, new()
+        {
+            string lcPrefijo = _Prefijo(tnDigitos);
+            if (_aNiveles[tnDigitos] == null)
+                _aNiveles[tnDigitos] = new T();
+            if (_aPrefijosNiveles[tnDigitos] != lcPrefijo)
+            {
+                _aPrefijosNiveles[tnDigitos] = lcPrefijo;
+                _aNiveles[tnDigitos]._Codigo = lcPrefijo;
+                _aNiveles[tnDigitos]._Load();
+            }
+            return (T)_aNiveles[tnDigitos];
+        }
+
         /// <summary>Nivel 1 de la cuenta: su primer dígito.</summary>
         public Nivel1 _Nivel1
         {
-            get { Nivel1 loNivel = new Nivel1(_Prefijo(1)); loNivel._Load(); return loNivel; }
+            get { return _Nivel<Nivel1>(1); }
         }
 
         /// <summary>Nivel 2 de la cuenta: sus dos primeros dígitos.</summary>
         public Nivel2 _Nivel2
         {
-            get { Nivel2 loNivel = new Nivel2(_Prefijo(2)); loNivel._Load(); return loNivel; }
+            get { return _Nivel<Nivel2>(2); }
         }
 
         /// <summary>Nivel 3 de la cuenta: sus tres primeros dígitos, que dicen si es de cliente o de proveedor.</summary>
         public Nivel3 _Nivel3
         {
-            get { Nivel3 loNivel = new Nivel3(_Prefijo(3)); loNivel._Load(); return loNivel; }
+            get { return _Nivel<Nivel3>(3); }
         }
 
         /// <summary>Nivel 4 de la cuenta: sus cuatro primeros dígitos.</summary>
         public Nivel4 _Nivel4
         {
-            get { Nivel4 loNivel = new Nivel4(_Prefijo(4)); loNivel._Load(); return loNivel; }
+            get { return _Nivel<Nivel4>(4); }
         }
 
         /// <summary>La cuenta es de un cliente o de un proveedor.</summary>
@@ -530,28 +589,33 @@ namespace brinoria.contabilidad
                 }
             }
 
+            private DatosFacturacionCuenta _oDatosFacturacion;
+            private DatosBancariosCuenta _oDatosBancarios;
+            private GirosCuenta _oGiros;
+            private DatosOrdenanteCuenta _oDatosOrdenante;
+
             /// <summary>Datos de facturación (forma de pago, moneda, banco...) de la entidad relacionada.</summary>
-            public dynamic _DatosFacturacion
+            public DatosFacturacionCuenta _DatosFacturacion
             {
-                get { return _Entidad; }
+                get { return _oDatosFacturacion ?? (_oDatosFacturacion = new DatosFacturacionCuenta(this)); }
             }
 
             /// <summary>Datos bancarios de la entidad relacionada.</summary>
-            public dynamic _DatosBancarios
+            public DatosBancariosCuenta _DatosBancarios
             {
-                get { return _Entidad; }
+                get { return _oDatosBancarios ?? (_oDatosBancarios = new DatosBancariosCuenta(this)); }
             }
 
             /// <summary>Datos de giros de la entidad relacionada.</summary>
-            public dynamic _Giros
+            public GirosCuenta _Giros
             {
-                get { return _Entidad; }
+                get { return _oGiros ?? (_oGiros = new GirosCuenta(this)); }
             }
 
             /// <summary>Datos del ordenante (la entidad relacionada).</summary>
-            public dynamic _DatosOrdenante
+            public DatosOrdenanteCuenta _DatosOrdenante
             {
-                get { return _Entidad; }
+                get { return _oDatosOrdenante ?? (_oDatosOrdenante = new DatosOrdenanteCuenta(this)); }
             }
 
             /// <summary>
@@ -621,6 +685,155 @@ namespace brinoria.contabilidad
                 get { return _Entidad == null ? string.Empty : (string)_Entidad._Pais; }
                 set { if (_Entidad != null) _Entidad._Pais = value; }
             }
+
+            public string _Telefono
+            {
+                get { return _Entidad == null ? string.Empty : (string)_Entidad._Telefono; }
+                set { if (_Entidad != null) _Entidad._Telefono = value; }
+            }
+
+            public string _Fax
+            {
+                get { return _Entidad == null ? string.Empty : (string)_Entidad._Fax; }
+                set { if (_Entidad != null) _Entidad._Fax = value; }
+            }
+
+            public string _EMail
+            {
+                get { return _Entidad == null ? string.Empty : (string)_Entidad._Email; }
+                set { if (_Entidad != null) _Entidad._Email = value; }
+            }
+        }
+
+        /// <summary>
+        /// Datos de la entidad relacionada con una cuenta que leen el mantenimiento de cuentas y las
+        /// previsiones: cada miembro es el de la entidad (con su nombre o con el que ésta le da)
+        /// cuando la entidad lo tiene; si no (cuentas sin datos relacionados, entidades sin ese
+        /// dato), su valor se guarda aquí, vacío al empezar.
+        /// </summary>
+        public class DatosEntidadCuenta
+        {
+            private readonly Dictionary<string, object> _dicValores = new Dictionary<string, object>();
+
+            public DatosEntidadCuenta(DatosRelacionadosCuenta toDatos)
+            {
+                _DatosRelacionados = toDatos;
+            }
+
+            public DatosRelacionadosCuenta _DatosRelacionados { get; }
+
+            public dynamic _Entidad
+            {
+                get { return _DatosRelacionados._Entidad; }
+            }
+
+            private PropertyInfo _Propiedad(string tcNombre, string[] taNombresEntidad)
+            {
+                object loEntidad = _Entidad;
+                return loEntidad == null ? null : (taNombresEntidad.Length > 0 ? taNombresEntidad : new[] { tcNombre })
+                    .Select(n => loEntidad.GetType().GetProperty(n)).FirstOrDefault(p => p != null);
+            }
+
+            protected T _Leer<T>(string tcNombre, params string[] taNombresEntidad)
+            {
+                PropertyInfo loPropiedad = _Propiedad(tcNombre, taNombresEntidad);
+                object loValor;
+                if (loPropiedad != null)
+                    loValor = loPropiedad.GetValue((object)_Entidad);
+                else if (!_dicValores.TryGetValue(tcNombre, out loValor))
+                    loValor = typeof(T) == typeof(string) ? string.Empty : (object)default(T);
+                return (T)loValor;
+            }
+
+            protected void _Escribir(string tcNombre, object toValor, params string[] taNombresEntidad)
+            {
+                PropertyInfo loPropiedad = _Propiedad(tcNombre, taNombresEntidad);
+                if (loPropiedad != null)
+                    loPropiedad.SetValue((object)_Entidad, toValor);
+                else
+                    _dicValores[tcNombre] = toValor;
+            }
+
+            /// <summary>El método de la entidad con esos argumentos; null cuando la entidad no lo tiene.</summary>
+            protected object _Llamar(string tcMetodo, params object[] taArgumentos)
+            {
+                object loEntidad = _Entidad;
+                MethodInfo loMetodo = loEntidad?.GetType().GetMethod(tcMetodo, taArgumentos.Select(a => a.GetType()).ToArray());
+                return loMetodo?.Invoke(loEntidad, taArgumentos);
+            }
+        }
+
+        /// <summary>
+        /// Condiciones de facturación de la entidad relacionada; el banco previsto es el _BancoPrevisto
+        /// del cliente y el _FactBanco del proveedor.
+        /// </summary>
+        public class DatosFacturacionCuenta : DatosEntidadCuenta
+        {
+            public DatosFacturacionCuenta(DatosRelacionadosCuenta toDatos) : base(toDatos) { }
+
+            public string _FormaPago { get { return _Leer<string>("_FormaPago"); } set { _Escribir("_FormaPago", value); } }
+            public string _Contrapartida { get { return _Leer<string>("_Contrapartida"); } set { _Escribir("_Contrapartida", value); } }
+            public string _EmailFacturacion { get { return _Leer<string>("_EmailFacturacion"); } set { _Escribir("_EmailFacturacion", value); } }
+            public int _DiaPago1 { get { return _Leer<int>("_DiaPago1"); } set { _Escribir("_DiaPago1", value); } }
+            public int _DiaPago2 { get { return _Leer<int>("_DiaPago2"); } set { _Escribir("_DiaPago2", value); } }
+            public string _Banco { get { return _Leer<string>("_Banco", "_BancoPrevisto", "_FactBanco"); } set { _Escribir("_Banco", value, "_BancoPrevisto", "_FactBanco"); } }
+            public decimal _Cambio { get { return _Leer<decimal>("_Cambio"); } set { _Escribir("_Cambio", value); } }
+            public DateTime? _FechaLimiteCambio { get { return _Leer<DateTime?>("_FechaLimiteCambio"); } set { _Escribir("_FechaLimiteCambio", value); } }
+            public string _Moneda { get { return _Leer<string>("_Moneda"); } set { _Escribir("_Moneda", value); } }
+            public string _LimiteCreditoMoneda { get { return _Leer<string>("_LimiteCreditoMoneda"); } set { _Escribir("_LimiteCreditoMoneda", value); } }
+            public bool _Excluir349 { get { return _Leer<bool>("_Excluir349"); } set { _Escribir("_Excluir349", value); } }
+            public string _TipoIVA { get { return _Leer<string>("_TipoIVA"); } set { _Escribir("_TipoIVA", value); } }
+            public bool _Recargo { get { return _Leer<bool>("_Recargo"); } set { _Escribir("_Recargo", value); } }
+            public bool _RECC { get { return _Leer<bool>("_RECC"); } set { _Escribir("_RECC", value); } }
+            public decimal _RecargoFinanciero { get { return _Leer<decimal>("_RecargoFinanciero"); } set { _Escribir("_RecargoFinanciero", value); } }
+            public string _ReferCatastral { get { return _Leer<string>("_ReferCatastral"); } set { _Escribir("_ReferCatastral", value); } }
+            public bool _RetencionFiscal { get { return _Leer<bool>("_RetencionFiscal"); } set { _Escribir("_RetencionFiscal", value); } }
+            public string _RetencionTipo { get { return _Leer<string>("_RetencionTipo"); } set { _Escribir("_RetencionTipo", value); } }
+            /// <summary>Cliente.TipoRetencion o Proveedor.TipoRetencion, según la entidad.</summary>
+            public object _RetencionBaseFactura { get { return _Leer<object>("_RetencionBaseFactura"); } set { _Escribir("_RetencionBaseFactura", value); } }
+            public object _RetencionNoFiscalBaseFactura { get { return _Leer<object>("_RetencionNoFiscalBaseFactura"); } set { _Escribir("_RetencionNoFiscalBaseFactura", value); } }
+            public bool _RetencionNoFiscal { get { return _Leer<bool>("_RetencionNoFiscal"); } set { _Escribir("_RetencionNoFiscal", value); } }
+            public decimal _RetencionNoFiscalTPC { get { return _Leer<decimal>("_RetencionNoFiscalTPC"); } set { _Escribir("_RetencionNoFiscalTPC", value); } }
+            public bool _CSB_Sepa { get { return _Leer<bool>("_CSB_Sepa"); } set { _Escribir("_CSB_Sepa", value); } }
+            public bool _Refundir { get { return _Leer<bool>("_Refundir"); } set { _Escribir("_Refundir", value); } }
+        }
+
+        /// <summary>Cuentas bancarias de la entidad relacionada (la cuenta 465 o de deudas lee BANC_CUE).</summary>
+        public class DatosBancariosCuenta : DatosEntidadCuenta
+        {
+            public DatosBancariosCuenta(DatosRelacionadosCuenta toDatos) : base(toDatos) { }
+
+            public Dictionary<string, object> _Banco(string tcCodigo) { return (Dictionary<string, object>)_Llamar("_Banco", tcCodigo); }
+            public Dictionary<string, object> _Banco_Predeterminado() { return (Dictionary<string, object>)_Llamar("_Banco_Predeterminado"); }
+            public DataTable _Bancos() { return (DataTable)_Llamar("_Bancos"); }
+
+            public string _TipoCta { get { return _Leer<string>("_TipoCta"); } set { _Escribir("_TipoCta", value); } }
+            public string _Iban { get { return _Leer<string>("_Iban"); } set { _Escribir("_Iban", value); } }
+            public string _CodBan { get { return _Leer<string>("_CodBan"); } set { _Escribir("_CodBan", value); } }
+            public string _Succur { get { return _Leer<string>("_Succur"); } set { _Escribir("_Succur", value); } }
+            public string _Digcon { get { return _Leer<string>("_Digcon"); } set { _Escribir("_Digcon", value); } }
+            public string CtaCuenta { get { return _Leer<string>("CtaCuenta"); } set { _Escribir("CtaCuenta", value); } }
+            public string _CuentaIban { get { return _Leer<string>("_CuentaIban"); } set { _Escribir("_CuentaIban", value); } }
+            public string _Swift { get { return _Leer<string>("_Swift"); } set { _Escribir("_Swift", value); } }
+        }
+
+        /// <summary>Vencimientos de la entidad relacionada; null cuando ésta no los tiene.</summary>
+        public class GirosCuenta : DatosEntidadCuenta
+        {
+            public GirosCuenta(DatosRelacionadosCuenta toDatos) : base(toDatos) { }
+
+            public bool _GirosMesesCompletos { get { return _Leer<bool>("_GirosMesesCompletos"); } set { _Escribir("_GirosMesesCompletos", value); } }
+            public List<int> _Giros() { return (List<int>)_Llamar("_Giros"); }
+            public List<ewbase.Clases.LineaGiro> _GirosPrc() { return (List<ewbase.Clases.LineaGiro>)_Llamar("_GirosPrc"); }
+        }
+
+        /// <summary>Ordenante de las remesas (el del banco).</summary>
+        public class DatosOrdenanteCuenta : DatosEntidadCuenta
+        {
+            public DatosOrdenanteCuenta(DatosRelacionadosCuenta toDatos) : base(toDatos) { }
+
+            public string _CifOrdenante { get { return _Leer<string>("_CifOrdenante"); } set { _Escribir("_CifOrdenante", value); } }
+            public string _NombreOrdenante { get { return _Leer<string>("_NombreOrdenante"); } set { _Escribir("_NombreOrdenante", value); } }
         }
     }
 }

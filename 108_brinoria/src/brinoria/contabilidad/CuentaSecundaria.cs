@@ -84,14 +84,15 @@ namespace brinoria.contabilidad
         }
 
         /// <summary>
-        /// Planes contables (CODIGO, NOMBRE) en cuyas líneas figura la cuenta, en el nivel 1 o en el 2.
+        /// Planes contables (Plan, la columna que lee la pantalla, y nombre) en cuyas líneas figura
+        /// la cuenta, en el nivel 1 o en el 2.
         /// </summary>
         public DataTable _PlanesAsociados()
         {
             DataTable ldtPlanes = new DataTable();
-            string lcSql = "SELECT DISTINCT p.codigo, p.nombre FROM " + DB.SQLDatabase("GESTION", "PLANS") + " p " +
+            string lcSql = "SELECT DISTINCT p.codigo AS [Plan], p.nombre FROM " + DB.SQLDatabase("GESTION", "PLANS") + " p " +
                            " INNER JOIN " + DB.SQLDatabase("GESTION", "PLAN_D") + " d ON p.codigo = d.plancont " +
-                           " WHERE d.secnivel1 = @codigo OR d.secnivel2 = @codigo ORDER BY p.codigo";
+                           " WHERE d.secnivel1 = @codigo OR d.secnivel2 = @codigo ORDER BY [Plan]";
             List<DB.QueryParams> llParametros = new List<DB.QueryParams>
             {
                 new DB.QueryParams("@codigo", _Codigo, SqlDbType.VarChar)

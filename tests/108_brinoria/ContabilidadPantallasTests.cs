@@ -1,0 +1,195 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Caching;
+using System.Windows.Forms;
+using brinoria.contabilidad;
+using brinoria.contabilidad.Forms;
+using brinoria.db;
+using brinoria.@global;
+using brinoria.@global.Diccionarios;
+using Xunit;
+
+namespace Tests.Brinoria
+{
+    /// <summary>
+    /// Accounting screens and processes written from their callers (issue 93), run from those
+    /// callers under Xvfb. No SQL Server here: each statement is captured and cancelled at
+    /// DB._SQLEXEC_Before, except those answered in the program's query cache (DB._SetTimeCacheTo).
+    /// </summary>
+    [Collection("Sesion108")]
+    public class ContabilidadPantallasTests : IDisposable
+    {
+        private readonly List<string> _lstSql = new List<string>();
+        private readonly Dictionary<string, string> _oAliasDB = DB._oAliasDB;
+        private readonly string _cDbComunes = DB.DbComunes;
+        // Read before wc_usuario is set: the first read of Usuario makes the session's user.
+        private readonly brinoria.usuario.Usuario _oUsuario = brinoria.usuario.Usuario._This;
+        private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
+        private readonly List<string> _lstTablas = new List<string>();
+
+        public ContabilidadPantallasTests()
+        {
+            DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024AB].dbo." }, { "COMUNES", "[COMU0001].dbo." } };
+            DB.DbComunes = "COMU0001";
+            DB._SetTimeCacheTo(1);
+            DB._SQLEXEC_Before += Capturar;
+            new sage._50.Clases.RegisterTypesSage50().RegisterTypes();
+            Global("wc_usuario", "SAGESYSTEM");
+            brinoria.usuario.Usuario._This = new brinoria.usuario.Usuario(true);
+            Global("wc_point", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+            Global("wc_separator", System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator);
+            // The accounts of the company's settings the accounts screen reads.
+            Global("wc_varia", "61000001");
+            Global("wc_anticiprem", "46000000");
+            Global("wc_banco", "57200000");
+            // Level-3 customer and supplier groups are read from NIVEL3, answered below.
+            Global("wo_Nivel3Clientes", null);
+            Global("wo_Nivel3Proveedores", null);
+        }
+
+        public void Dispose()
+        {
+            DB._SQLEXEC_Before -= Capturar;
+            DB._SetTimeCacheTo(0);
+            // The columns answered below stay in DB's schema cache: they are forgotten.
+            _lstTablas.ForEach(t => DB._DeleteSchema("GESTION", t));
+            DiccionarioFactory.GetDiccionarioLenCampos().Remove(KeyDiccionarioLenCampos.wn_digitos);
+            DB._oAliasDB = _oAliasDB;
+            DB.DbComunes = _cDbComunes;
+            brinoria.usuario.Usuario._This = _oUsuario;
+            foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
+                EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
+        }
+
+        private void Global(string tcNombre, object toValor)
+        {
+            if (!_dicGlobales.ContainsKey(tcNombre))
+                _dicGlobales[tcNombre] = EW_GLOBAL._GetVariable(tcNombre);
+            EW_GLOBAL.ValorEnClave_VarGlob(tcNombre, toValor);
+        }
+
+        private void Capturar(ref string tcSql, ref bool tlOk)
+        {
+            lock (_lstSql) _lstSql.Add(tcSql);
+            tlOk = MemoryCache.Default.Contains(tcSql);
+        }
+
+        /// <summary>The answer of a statement, held in the program's query cache; no rows to start.</summary>
+        private static DataTable Respuesta(string tcSql, Type ttTipo, params string[] taColumnas)
+        {
+            var ldt = new DataTable();
+            foreach (string lcColumna in taColumnas)
+                ldt.Columns.Add(lcColumna, ttTipo);
+            MemoryCache.Default.Set(tcSql, ldt, DateTimeOffset.Now.AddMinutes(1));
+            return ldt;
+        }
+
+        /// <summary>
+        /// The columns of a table of GESTION ("NAME type length"), as INFORMATION_SCHEMA gives them,
+        /// with SQL Server's defaults of the program's tables ('' and 0).
+        /// </summary>
+        private void Columnas(string tcTabla, params string[] taColumnas)
+        {
+            _lstTablas.Add(tcTabla);
+            DataTable ldt = Respuesta("SELECT * FROM [2024AB].INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = '" + tcTabla + "' ORDER BY ORDINAL_POSITION", typeof(string),
+                "COLUMN_NAME", "DATA_TYPE", "CHARACTER_MAXIMUM_LENGTH", "NUMERIC_PRECISION", "COLUMN_DEFAULT");
+            foreach (string[] laColumna in taColumnas.Select(c => c.Split(' ')))
+                ldt.Rows.Add(laColumna[0], laColumna[1], laColumna[2], laColumna[2], laColumna[1] == "char" ? "('')" : "((0))");
+        }
+
+        /// <summary>An account with no level yet: its levels and its level 3's groups read as absent.</summary>
+        private static Cuenta CuentaSinNiveles(string tcCodigo)
+        {
+            Respuesta(string.Format("select '1' as nivel, nombre from [2024AB].dbo.nivel1 where codigo='{0}' union select '2' as nivel, nombre from [2024AB].dbo.nivel2 where codigo='{1}' union select '3' as nivel, nombre from [2024AB].dbo.nivel3 where codigo='{2}' union select '4' as nivel, nombre from [2024AB].dbo.nivel4 where codigo='{3}'",
+                tcCodigo.Substring(0, 1), tcCodigo.Substring(0, 2), tcCodigo.Substring(0, 3), tcCodigo.Substring(0, 4)), typeof(string), "nivel", "nombre");
+            foreach (string lcCampo in new[] { "CLIENTE", "PROVEEDOR" })
+                Respuesta("SELECT TOP 1 " + lcCampo + " FROM [2024AB].dbo.NIVEL3 WHERE CODIGO = '" + tcCodigo.Substring(0, 3) + "'", typeof(bool), lcCampo);
+            return new Cuenta(tcCodigo);
+        }
+
+        /// <summary>The record as FormMante's _ewMante setter gives it, without the navigation bar.</summary>
+        private static T Mante<T>(T toForm, brinoria.ewbase.ewMante toMante) where T : brinoria.formul.Forms.FormMante
+        {
+            typeof(brinoria.formul.Forms.FormMante).GetField("_oewMante", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(toForm, toMante);
+            toMante._FormMante = toForm;
+            return toForm;
+        }
+
+        /// <summary>
+        /// Shows the screen on the program's UI thread and runs the step on it; the messages it
+        /// opens are answered with their first button and their texts kept in Estado.
+        /// </summary>
+        private static VentanaPrograma.Resultado EnPantalla<T>(Func<T> toCrear, Action<T> toPaso = null) where T : Form
+        {
+            return VentanaPrograma.Abrir(() =>
+            {
+                var llMensajes = new List<string>();
+                using (T loForm = toCrear())
+                using (var loTimer = new Timer { Interval = 100 })
+                {
+                    loTimer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != loForm && f.Visible).ToList().ForEach(f =>
+                    {
+                        llMensajes.Add(Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f)));
+                        f.Controls.OfType<Button>().FirstOrDefault()?.PerformClick();
+                    });
+                    loTimer.Start();
+                    loForm.Show();
+                    toPaso?.Invoke(loForm);
+                }
+                return llMensajes;
+            }, false);
+        }
+
+        // 1: the accounts screen shows an ordinary account and a bank's: it binds the account's
+        // variation, advance and fax fields, the address's phone, fax and e-mail, and the billing,
+        // payer, due-date and Office data of whatever the account relates to (nothing, a bank).
+        [Fact]
+        public void Cuentas_LaPantallaMuestraUnaCuentaCorrienteYLaDeUnBanco()
+        {
+            foreach (string lcCodigo in new[] { "62900001", "57200001" })
+            {
+                VentanaPrograma.Resultado loResultado = EnPantalla(() => Mante(new frmCuentasContables(), CuentaSinNiveles(lcCodigo)));
+
+                Assert.Empty(loResultado.Errores);
+            }
+        }
+
+        // 2: a new account's missing levels are created on the level objects the screen fills in,
+        // and the level boxes, bound once, follow the account shown.
+        [Fact]
+        public void Cuentas_LosNivelesQueFaltanSeCreanYLasCajasSiguenALaCuenta()
+        {
+            DiccionarioFactory.GetDiccionarioLenCampos().SetValue(KeyDiccionarioLenCampos.wn_digitos, 8);
+            Columnas("NIVEL1", "CODIGO char 1", "NOMBRE char 40");
+            Cuenta loCuenta = CuentaSinNiveles("62900001");
+            CuentaSinNiveles("57200001");
+            string lcNivel1 = null;
+
+            VentanaPrograma.Resultado loResultado = EnPantalla(() => Mante(new frmCuentasContables(), loCuenta), loForm =>
+            {
+                loCuenta._Codigo = "57200001";
+                loForm._Refresh();
+                lcNivel1 = ((brinoria.txtbox.UserControls.txtNivel1)loForm.Controls.Find("txtNivel1", true).Single())._Codigo;
+            });
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Contains(_lstSql, s => s.Contains("INSERT INTO [multiples_ejercicios].dbo.NIVEL1 (CODIGO, NOMBRE) VALUES ('6', 'Nivel 6')"));
+            Assert.Equal("5", lcNivel1);
+        }
+
+        // 3: the analytic account's screen asks for the account's plans under the column its grid
+        // reads ("Plan").
+        [Fact]
+        public void CuentaSecundaria_LaPantallaPideLosPlanesConLaColumnaQueLee()
+        {
+            Columnas("SECUNDAR", "CODIGO char 10", "NOMBRE char 40", "NIVEL int 10");
+            VentanaPrograma.Resultado loResultado = EnPantalla(() => Mante(new brinoria.contabilidad.Form.frmCuentaSecundaria(), new CuentaSecundaria("1000")));
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Contains(_lstSql, s => s.Contains("PLANS") && s.Contains("p.codigo AS [Plan]"));
+        }
+    }
+}
