@@ -191,5 +191,24 @@ namespace Tests.Brinoria
             Assert.Empty(loResultado.Errores);
             Assert.Contains(_lstSql, s => s.Contains("PLANS") && s.Contains("p.codigo AS [Plan]"));
         }
+
+        // 8: a family status chosen on the fiscal-data tab is saved in the account's row of
+        // MODIDFIS, updated in place (its other data, as the import wrote them, stay).
+        [Fact]
+        public void Cuentas_LaSituacionFamiliarDeSuPestanaSeGuardaEnSuFilaSinBorrarla()
+        {
+            Cuenta loCuenta = CuentaSinNiveles("62900001");
+
+            VentanaPrograma.Resultado loResultado = EnPantalla(() => Mante(new frmCuentasContables(), loCuenta), loForm =>
+            {
+                ((ComboBox)loForm.Controls.Find("ewComboTipoSituFamiliar", true).Single()).SelectedValue = TipoSituacionFamiliar.CasadoNoSeparadoLegalmente;
+                loForm.ValidateChildren();
+            });
+            // What the account's _Save runs once its own statement is done (SQL Server, absent here).
+            loCuenta._Save_After(true);
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Contains(_lstSql, s => s.Contains("MODIDFIS") && s.Contains("UPDATE") && s.Contains("SITU_FAM = @situfam") && !s.Contains("DELETE"));
+        }
     }
 }

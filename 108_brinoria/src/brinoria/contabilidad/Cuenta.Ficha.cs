@@ -213,8 +213,9 @@ namespace brinoria.contabilidad
         private DatosFiscalesCuenta _oDatosFiscales;
 
         /// <summary>
-        /// Tipo de identificación fiscal de la cuenta (MODIDFIS), que el cliente y el proveedor
-        /// pasan a su cuenta al guardarse. Se lee al usarlo y se guarda con la cuenta.
+        /// Datos fiscales de la cuenta (MODIDFIS): los de su pestaña y el tipo de identificación
+        /// fiscal, que el cliente y el proveedor pasan a su cuenta al guardarse. Se leen al usarlos
+        /// y se guardan con la cuenta.
         /// </summary>
         public DatosFiscalesCuenta _DatosFiscales
         {
@@ -233,10 +234,17 @@ namespace brinoria.contabilidad
                 _oDatosFiscales._Save((_Codigo ?? string.Empty).Trim());
         }
 
-        /// <summary>Datos fiscales de una cuenta: su fila de MODIDFIS (CUENTA, ID_FISCAL).</summary>
+        /// <summary>
+        /// Datos fiscales de una cuenta: su fila de MODIDFIS (CUENTA, ID_FISCAL, A_NACIM, CONTRATO,
+        /// NIF_CON, SITU_FAM), que la pestaña de datos fiscales muestra.
+        /// </summary>
         public class DatosFiscalesCuenta
         {
             private TipoIdentificacionFiscal _eTipoIdentificacionFiscal = TipoIdentificacionFiscal.Vacio;
+            private int _nAnyoNacimiento;
+            private TipoContrato _eTipoContrato = TipoContrato.Vacio;
+            private string _cNifConyuge = string.Empty;
+            private TipoSituacionFamiliar _eTipoSituacionFamiliar = TipoSituacionFamiliar.Vacio;
 
             internal string _Cuenta { get; }
 
@@ -249,9 +257,20 @@ namespace brinoria.contabilidad
                     return;
                 DataTable ldtDatos = new DataTable();
                 List<DB.QueryParams> llParametros = new List<DB.QueryParams> { new DB.QueryParams("@cuenta", tcCuenta, SqlDbType.VarChar) };
-                if (DB.SQLExecParams("SELECT ID_FISCAL FROM " + DB.SQLDatabase("GESTION", "MODIDFIS") + " WHERE CUENTA = @cuenta", ref ldtDatos, llParametros)
-                    && ldtDatos.Rows.Count > 0 && ldtDatos.Rows[0]["ID_FISCAL"] != DBNull.Value)
-                    _eTipoIdentificacionFiscal = (TipoIdentificacionFiscal)Convert.ToInt32(ldtDatos.Rows[0]["ID_FISCAL"]);
+                if (DB.SQLExecParams("SELECT ID_FISCAL, A_NACIM, CONTRATO, NIF_CON, SITU_FAM FROM " + DB.SQLDatabase("GESTION", "MODIDFIS") + " WHERE CUENTA = @cuenta", ref ldtDatos, llParametros)
+                    && ldtDatos.Rows.Count > 0)
+                {
+                    DataRow ldrDatos = ldtDatos.Rows[0];
+                    if (ldrDatos["ID_FISCAL"] != DBNull.Value)
+                        _eTipoIdentificacionFiscal = (TipoIdentificacionFiscal)Convert.ToInt32(ldrDatos["ID_FISCAL"]);
+                    if (ldrDatos["A_NACIM"] != DBNull.Value)
+                        _nAnyoNacimiento = Convert.ToInt32(ldrDatos["A_NACIM"]);
+                    if (ldrDatos["CONTRATO"] != DBNull.Value)
+                        _eTipoContrato = (TipoContrato)Convert.ToInt32(ldrDatos["CONTRATO"]);
+                    _cNifConyuge = Convert.ToString(ldrDatos["NIF_CON"]).Trim();
+                    if (ldrDatos["SITU_FAM"] != DBNull.Value)
+                        _eTipoSituacionFamiliar = (TipoSituacionFamiliar)Convert.ToInt32(ldrDatos["SITU_FAM"]);
+                }
             }
 
             public TipoIdentificacionFiscal _TipoIdentificacionFiscal
@@ -265,18 +284,49 @@ namespace brinoria.contabilidad
                 }
             }
 
-            /// <summary>Replaces the account's row; an empty type leaves it without one.</summary>
+            public int _AnyoNacimiento
+            {
+                get { return _nAnyoNacimiento; }
+                set { _Modificado |= value != _nAnyoNacimiento; _nAnyoNacimiento = value; }
+            }
+
+            public TipoContrato _TipoContrato
+            {
+                get { return _eTipoContrato; }
+                set { _Modificado |= value != _eTipoContrato; _eTipoContrato = value; }
+            }
+
+            public string _NifConyuge
+            {
+                get { return _cNifConyuge; }
+                set { _Modificado |= value != _cNifConyuge; _cNifConyuge = value; }
+            }
+
+            public TipoSituacionFamiliar _TipoSituacionFamiliar
+            {
+                get { return _eTipoSituacionFamiliar; }
+                set { _Modificado |= value != _eTipoSituacionFamiliar; _eTipoSituacionFamiliar = value; }
+            }
+
+            /// <summary>
+            /// Updates the account's row in place, as the first commit's writers do, or inserts it
+            /// when there is none.
+            /// </summary>
             internal bool _Save(string tcCuenta)
             {
                 List<DB.QueryParams> llParametros = new List<DB.QueryParams>
                 {
                     new DB.QueryParams("@cuenta", tcCuenta, SqlDbType.VarChar),
-                    new DB.QueryParams("@idfiscal", Convert.ToString((int)_eTipoIdentificacionFiscal), SqlDbType.Int)
+                    new DB.QueryParams("@idfiscal", Convert.ToString((int)_eTipoIdentificacionFiscal), SqlDbType.Int),
+                    new DB.QueryParams("@anacim", Convert.ToString(_nAnyoNacimiento), SqlDbType.Int),
+                    new DB.QueryParams("@contrato", Convert.ToString((int)_eTipoContrato), SqlDbType.Int),
+                    new DB.QueryParams("@nifcon", _cNifConyuge ?? string.Empty, SqlDbType.VarChar),
+                    new DB.QueryParams("@situfam", Convert.ToString((int)_eTipoSituacionFamiliar), SqlDbType.Int)
                 };
                 string lcTabla = DB.SQLDatabase("GESTION", "MODIDFIS");
-                string lcSql = "DELETE FROM " + lcTabla + " WHERE CUENTA = @cuenta; ";
-                if (_eTipoIdentificacionFiscal != TipoIdentificacionFiscal.Vacio)
-                    lcSql += "INSERT INTO " + lcTabla + " (CUENTA, ID_FISCAL) VALUES (@cuenta, @idfiscal)";
+                string lcSql = "IF EXISTS (SELECT CUENTA FROM " + lcTabla + " WHERE CUENTA = @cuenta) " +
+                               "UPDATE " + lcTabla + " SET ID_FISCAL = @idfiscal, A_NACIM = @anacim, CONTRATO = @contrato, NIF_CON = @nifcon, SITU_FAM = @situfam WHERE CUENTA = @cuenta " +
+                               "ELSE INSERT INTO " + lcTabla + " (CUENTA, ID_FISCAL, A_NACIM, CONTRATO, NIF_CON, SITU_FAM) VALUES (@cuenta, @idfiscal, @anacim, @contrato, @nifcon, @situfam)";
                 bool llOk = DB.SQLExecParams(lcSql, llParametros);
                 if (llOk)
                     _Modificado = false;

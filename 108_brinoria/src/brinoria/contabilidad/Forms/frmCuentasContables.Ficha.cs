@@ -21,8 +21,8 @@ namespace brinoria.contabilidad.Forms
     {
         /// <summary>
         /// The tax id is the customer's or supplier's NIF when the account has one, else the
-        /// account's own CIF. It is bound again on every record, since the related entity changes
-        /// with the code.
+        /// account's own CIF. It is bound again on every record, since the related entity and the
+        /// fiscal data change with the code.
         /// </summary>
         private void _BindingDatosFiscales()
         {
@@ -32,6 +32,18 @@ namespace brinoria.contabilidad.Forms
                 txtCIF.DataBindings.Add("Text", (object)_Cuenta._DatosRelacionados._Entidad, "_NIF", true);
             else
                 txtCIF.DataBindings.Add("Text", _Cuenta, "_CIF", true);
+
+            // The rest of the tab is the account's row of MODIDFIS.
+            ewComboTipoIdenFiscal.DataBindings.Clear();
+            ewComboTipoIdenFiscal.DataBindings.Add("SelectedValue", _Cuenta._DatosFiscales, "_TipoIdentificacionFiscal", true);
+            txtAnyoNacimiento.DataBindings.Clear();
+            txtAnyoNacimiento.DataBindings.Add("Value", _Cuenta._DatosFiscales, "_AnyoNacimiento", true);
+            ewComboTipoContrato.DataBindings.Clear();
+            ewComboTipoContrato.DataBindings.Add("SelectedValue", _Cuenta._DatosFiscales, "_TipoContrato", true);
+            ewTxtCIFConyuge.DataBindings.Clear();
+            ewTxtCIFConyuge.DataBindings.Add("Text", _Cuenta._DatosFiscales, "_NifConyuge", true);
+            ewComboTipoSituFamiliar.DataBindings.Clear();
+            ewComboTipoSituFamiliar.DataBindings.Add("SelectedValue", _Cuenta._DatosFiscales, "_TipoSituacionFamiliar", true);
         }
 
         /// <summary>Concepts of the income and expense books (CONGASING, CONIRPF) of the account.</summary>
