@@ -29,6 +29,8 @@ namespace Tests.Brinoria
         private readonly brinoria.usuario.Usuario _oUsuario = brinoria.usuario.Usuario._This;
         private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
         private readonly List<string> _lstTablas = new List<string>();
+        private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
+        private readonly brinoria.ewbase.Divisa _oMoneda = EW_GLOBAL._Moneda;
 
         public ContabilidadPantallasTests()
         {
@@ -60,6 +62,8 @@ namespace Tests.Brinoria
             DB._oAliasDB = _oAliasDB;
             DB.DbComunes = _cDbComunes;
             brinoria.usuario.Usuario._This = _oUsuario;
+            EW_GLOBAL._Empresa = _oEmpresa;
+            EW_GLOBAL._Moneda = _oMoneda;
             foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
                 EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
         }
@@ -209,6 +213,38 @@ namespace Tests.Brinoria
 
             Assert.Empty(loResultado.Errores);
             Assert.Contains(_lstSql, s => s.Contains("MODIDFIS") && s.Contains("UPDATE") && s.Contains("SITU_FAM = @situfam") && !s.Contains("DELETE"));
+        }
+
+        // 10: Borrar of the EOS data dialog, which 061's amortisation add-on hooks as its "get
+        // data", loads the grids again and leaves the dialog open (it no longer aborts it).
+        [Fact]
+        public void AsientosEOS_BorrarVuelveACargarLasLineasSinCerrarElDialogo()
+        {
+            object loAntes = null, loDespues = null;
+            DialogResult leResultado = DialogResult.None;
+            // The session's year and company that a new entry takes (no field of theirs is read).
+            Global("wc_any", "2024");
+            Global("wc_moneda", "");
+            EW_GLOBAL._Empresa = new brinoria.empresa.Empresa();
+            EW_GLOBAL._Moneda = null;
+
+            VentanaPrograma.Resultado loResultado = EnPantalla(() =>
+            {
+                var loForm = new frmAsientosEOS { _AsientoLinea = new Asientos()._AddLinea() };
+                new gardenix.amortiza.Visual.Forms.frmAsientosEOSAmortiza(loForm);
+                return loForm;
+            }, loForm =>
+            {
+                DataGridView loGrid = ((brinoria.objetos.UserControls.Mantegrid)loForm.Controls["mtgGastos"])._Grid;
+                loAntes = loGrid.DataSource;
+                ((Button)loForm.Controls["btBorrar"]).PerformClick();
+                loDespues = loGrid.DataSource;
+                leResultado = loForm.DialogResult;
+            });
+
+            Assert.Empty(loResultado.Errores);
+            Assert.NotSame(loAntes, loDespues);
+            Assert.Equal(DialogResult.None, leResultado);
         }
     }
 }

@@ -37,6 +37,16 @@ namespace brinoria.contabilidad
             ConfigurarGrid(mtgIngresos, _oAsientoBind._LineasEOS(eTipoCuenta.IngresosEOS));
         }
 
+        /// <summary>
+        /// Borrar is the dialog's "get data": the grids are loaded again with the entry's EOS lines
+        /// and the dialog stays open (061's amortisation add-on hooks the button so and reads the
+        /// grids after it).
+        /// </summary>
+        protected override void _Delete()
+        {
+            _Inicializar();
+        }
+
         protected override void _VisibleChanged()
         {
             mtgGastos._ReadOnly = _ReadOnly;
