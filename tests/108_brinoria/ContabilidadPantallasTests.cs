@@ -246,5 +246,32 @@ namespace Tests.Brinoria
             Assert.NotSame(loAntes, loDespues);
             Assert.Equal(DialogResult.None, leResultado);
         }
+
+        // 9: the concept screens show an expense or income concept's group, IRPF deduction and book
+        // mark, and a VAT/IRPF book concept's expense or income concept (the other part of its key).
+        [Fact]
+        public void Conceptos_LasPantallasMuestranLosDatosDeSusConceptos()
+        {
+            Columnas("CONGASING", "CODIGO char 2", "NOMBRE char 40", "TIPOGRUPO int 10", "DEDUCIBLE bit 1", "LIBRO bit 1");
+            Columnas("CONIRPF", "CONIRPF char 3", "CONGASING char 2", "NOMBRE char 40");
+            var loGastoIngreso = new ConceptoGastosIngresos("05") { _TipoGrupo = (int)TipoGastoIngreso.Bienes, _Libro = true };
+            var loIrpf = new ConceptoIRPF { _Codigo = "  7|05" };
+            object loGrupo = null;
+            bool llLibro = false;
+            string lcConGasIng = null;
+
+            VentanaPrograma.Resultado loGastos = EnPantalla(() => Mante(new frmConceptosGastosIngresos(), loGastoIngreso), loForm =>
+            {
+                loGrupo = ((ComboBox)loForm.Controls.Find("ewcomboTipoGrupo", true).Single()).SelectedValue;
+                llLibro = ((CheckBox)loForm.Controls.Find("ewchkLibro", true).Single()).Checked;
+            });
+            VentanaPrograma.Resultado loIrpfs = EnPantalla(() => Mante(new frmConceptosIRPF(), loIrpf), loForm =>
+                lcConGasIng = ((brinoria.txtbox.UserControls.txtConceptoGastoIngreso)loForm.Controls.Find("txtConGasIng", true).Single())._Codigo);
+
+            Assert.Empty(loGastos.Errores.Concat(loIrpfs.Errores));
+            Assert.Equal((int)TipoGastoIngreso.Bienes, loGrupo);
+            Assert.True(llLibro);
+            Assert.Equal("05", lcConGasIng);
+        }
     }
 }

@@ -1,19 +1,30 @@
 // Written from its caller, ConceptoGastosIngresos, which names this type as its maintenance form
 // (_FormManteBaseType). Built like frmConceptosComunes: the code and name of the base
-// maintenance form.
+// maintenance form, and on its general page the concept's group (TipoGastoIngreso, as the concept
+// boxes filter them), whether it is deductible for IRPF and whether it goes to the VAT/IRPF books.
+using System;
+using System.Linq;
 using brinoria.formul.Forms;
+using brinoria.objetos;
 
 namespace brinoria.contabilidad.Forms
 {
     public class frmConceptosGastosIngresos : FormMante
     {
         private System.ComponentModel.IContainer components = null;
+        private ewlabel ewlabelTipoGrupo;
+        private ewcombobox ewcomboTipoGrupo;
+        private ewcheckbox ewchkDeducible;
+        private ewcheckbox ewchkLibro;
 
         #region Constructores
 
         public frmConceptosGastosIngresos()
         {
             InitializeComponent();
+            ewcomboTipoGrupo.DisplayMember = "Key";
+            ewcomboTipoGrupo.ValueMember = "Value";
+            ewcomboTipoGrupo.DataSource = Enum.GetValues(typeof(TipoGastoIngreso)).Cast<TipoGastoIngreso>().ToDictionary(t => ExtensionesControles.__GetDescription(t), t => (int)t).ToList();
         }
 
         #endregion
@@ -21,11 +32,17 @@ namespace brinoria.contabilidad.Forms
         #region _Binding
 
         /// <summary>
-        /// Adds no bindings of its own. All fields come from the base maintenance form.
+        /// Existing bindings are only reread; adding them again would throw.
         /// </summary>
         protected override void _Binding()
         {
             base._Binding();
+            if (ewcomboTipoGrupo.DataBindings["SelectedValue"] != null) ewcomboTipoGrupo.DataBindings[0].ReadValue();
+            else ewcomboTipoGrupo.DataBindings.Add("SelectedValue", _ewMante, "_TipoGrupo", true);
+            if (ewchkDeducible.DataBindings["Checked"] != null) ewchkDeducible.DataBindings[0].ReadValue();
+            else ewchkDeducible.DataBindings.Add("Checked", _ewMante, "_Deducible", true);
+            if (ewchkLibro.DataBindings["Checked"] != null) ewchkLibro.DataBindings[0].ReadValue();
+            else ewchkLibro.DataBindings.Add("Checked", _ewMante, "_Libro", true);
         }
         #endregion
 
@@ -35,6 +52,8 @@ namespace brinoria.contabilidad.Forms
         protected override void _BloquearControles()
         {
             base._BloquearControles();
+            bool llSoloConsulta = ewtextboxNombre.ReadOnly;
+            ewcomboTipoGrupo.Enabled = ewchkDeducible.Enabled = ewchkLibro.Enabled = !llSoloConsulta;
         }
 
         #region Diseñador
@@ -50,6 +69,10 @@ namespace brinoria.contabilidad.Forms
 
         private void InitializeComponent()
         {
+            this.ewlabelTipoGrupo = new ewlabel();
+            this.ewcomboTipoGrupo = new ewcombobox();
+            this.ewchkDeducible = new ewcheckbox();
+            this.ewchkLibro = new ewcheckbox();
             this.ewtcCodigoNombre.SuspendLayout();
             this.tabPageCodigoNombre.SuspendLayout();
             this.ewtcPaginas.SuspendLayout();
@@ -89,6 +112,41 @@ namespace brinoria.contabilidad.Forms
             // tpGeneral
             // 
             this.tpGeneral.Size = new System.Drawing.Size(629, 197);
+            this.tpGeneral.Controls.Add(this.ewlabelTipoGrupo);
+            this.tpGeneral.Controls.Add(this.ewcomboTipoGrupo);
+            this.tpGeneral.Controls.Add(this.ewchkDeducible);
+            this.tpGeneral.Controls.Add(this.ewchkLibro);
+            // 
+            // ewlabelTipoGrupo
+            // 
+            this.ewlabelTipoGrupo.AutoSize = true;
+            this.ewlabelTipoGrupo.Location = new System.Drawing.Point(18, 22);
+            this.ewlabelTipoGrupo.Name = "ewlabelTipoGrupo";
+            this.ewlabelTipoGrupo.Text = "Tipo de grupo:";
+            // 
+            // ewcomboTipoGrupo
+            // 
+            this.ewcomboTipoGrupo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.ewcomboTipoGrupo.Location = new System.Drawing.Point(140, 18);
+            this.ewcomboTipoGrupo.Name = "ewcomboTipoGrupo";
+            this.ewcomboTipoGrupo.Size = new System.Drawing.Size(300, 25);
+            this.ewcomboTipoGrupo.TabIndex = 1;
+            // 
+            // ewchkDeducible
+            // 
+            this.ewchkDeducible.AutoSize = true;
+            this.ewchkDeducible.Location = new System.Drawing.Point(18, 55);
+            this.ewchkDeducible.Name = "ewchkDeducible";
+            this.ewchkDeducible.TabIndex = 2;
+            this.ewchkDeducible.Text = "Deducible IRPF";
+            // 
+            // ewchkLibro
+            // 
+            this.ewchkLibro.AutoSize = true;
+            this.ewchkLibro.Location = new System.Drawing.Point(18, 85);
+            this.ewchkLibro.Name = "ewchkLibro";
+            this.ewchkLibro.TabIndex = 3;
+            this.ewchkLibro.Text = "Libro de IVA/IRPF";
             // 
             // _oToolStripContainer
             // 

@@ -1,13 +1,18 @@
 // Written from its caller, ConceptoIRPF, which names this type as its maintenance form
 // (_FormManteBaseType). Built like frmConceptosComunes: the code and name of the base
-// maintenance form.
+// maintenance form, with the expense/income concept (CONGASING) that is the other part of its key
+// beside them, as the subfamily screen shows its family.
 using brinoria.formul.Forms;
+using brinoria.objetos;
+using brinoria.txtbox.UserControls;
 
 namespace brinoria.contabilidad.Forms
 {
     public class frmConceptosIRPF : FormMante
     {
         private System.ComponentModel.IContainer components = null;
+        private ewlabel ewlabelConGasIng;
+        private txtConceptoGastoIngreso txtConGasIng;
 
         #region Constructores
 
@@ -21,11 +26,13 @@ namespace brinoria.contabilidad.Forms
         #region _Binding
 
         /// <summary>
-        /// Adds no bindings of its own. All fields come from the base maintenance form.
+        /// Existing bindings are only reread; adding them again would throw.
         /// </summary>
         protected override void _Binding()
         {
             base._Binding();
+            if (txtConGasIng.DataBindings["_Codigo"] != null) txtConGasIng.DataBindings[0].ReadValue();
+            else txtConGasIng.DataBindings.Add("_Codigo", _ewMante, "_ConGasIng", true);
         }
         #endregion
 
@@ -35,6 +42,7 @@ namespace brinoria.contabilidad.Forms
         protected override void _BloquearControles()
         {
             base._BloquearControles();
+            txtConGasIng._ReadOnly = ewtextboxNombre.ReadOnly;
         }
 
         #region Diseñador
@@ -50,6 +58,8 @@ namespace brinoria.contabilidad.Forms
 
         private void InitializeComponent()
         {
+            this.ewlabelConGasIng = new ewlabel();
+            this.txtConGasIng = new txtConceptoGastoIngreso();
             this.ewtcCodigoNombre.SuspendLayout();
             this.tabPageCodigoNombre.SuspendLayout();
             this.ewtcPaginas.SuspendLayout();
@@ -74,6 +84,22 @@ namespace brinoria.contabilidad.Forms
             // 
             this.ewtextboxCodigo._PropiedadesDeEstilos._ColorBorderError = System.Drawing.Color.FromArgb(199, 56, 79);
             this.ewtextboxCodigo._PropiedadesDeEstilos._ColorBorderFocus = System.Drawing.Color.FromArgb(255, 181, 0);
+            // 
+            // ewlabelConGasIng
+            // 
+            this.ewlabelConGasIng.AutoSize = true;
+            this.ewlabelConGasIng.Location = new System.Drawing.Point(18, 70);
+            this.ewlabelConGasIng.Name = "ewlabelConGasIng";
+            this.ewlabelConGasIng.Text = "Concepto:";
+            // 
+            // txtConGasIng
+            // 
+            this.txtConGasIng.Location = new System.Drawing.Point(99, 66);
+            this.txtConGasIng.Name = "txtConGasIng";
+            this.txtConGasIng.Size = new System.Drawing.Size(400, 24);
+            this.txtConGasIng.TabIndex = 3;
+            this.tabPageCodigoNombre.Controls.Add(this.ewlabelConGasIng);
+            this.tabPageCodigoNombre.Controls.Add(this.txtConGasIng);
             // 
             // ewtcCodigoNombre
             // 
