@@ -29,6 +29,7 @@ namespace Tests.Brinoria
         private readonly brinoria.usuario.Usuario _oUsuario = brinoria.usuario.Usuario._This;
         private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
         private readonly List<string> _lstTablas = new List<string>();
+        private readonly List<string> _lstRespuestas = new List<string>();
         private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
         private readonly brinoria.ewbase.Divisa _oMoneda = EW_GLOBAL._Moneda;
 
@@ -58,6 +59,7 @@ namespace Tests.Brinoria
             DB._SetTimeCacheTo(0);
             // The columns answered below stay in DB's schema cache: they are forgotten.
             _lstTablas.ForEach(t => DB._DeleteSchema("GESTION", t));
+            _lstRespuestas.ForEach(q => MemoryCache.Default.Remove(q));
             DiccionarioFactory.GetDiccionarioLenCampos().Remove(KeyDiccionarioLenCampos.wn_digitos);
             DB._oAliasDB = _oAliasDB;
             DB.DbComunes = _cDbComunes;
@@ -75,20 +77,32 @@ namespace Tests.Brinoria
             EW_GLOBAL.ValorEnClave_VarGlob(tcNombre, toValor);
         }
 
+        /// <summary>Answers the statements it knows with the table they give (null for the others).</summary>
+        private Func<string, DataTable> _fnResponder = tcSql => null;
+
         private void Capturar(ref string tcSql, ref bool tlOk)
         {
             lock (_lstSql) _lstSql.Add(tcSql);
+            DataTable ldtRespuesta = _fnResponder(tcSql);
+            if (ldtRespuesta != null)
+                Respuesta(tcSql, ldtRespuesta);
             tlOk = MemoryCache.Default.Contains(tcSql);
         }
 
         /// <summary>The answer of a statement, held in the program's query cache; no rows to start.</summary>
-        private static DataTable Respuesta(string tcSql, Type ttTipo, params string[] taColumnas)
+        private DataTable Respuesta(string tcSql, Type ttTipo, params string[] taColumnas)
         {
             var ldt = new DataTable();
             foreach (string lcColumna in taColumnas)
                 ldt.Columns.Add(lcColumna, ttTipo);
-            MemoryCache.Default.Set(tcSql, ldt, DateTimeOffset.Now.AddMinutes(1));
-            return ldt;
+            return Respuesta(tcSql, ldt);
+        }
+
+        private DataTable Respuesta(string tcSql, DataTable tdtRespuesta)
+        {
+            lock (_lstRespuestas) _lstRespuestas.Add(tcSql);
+            MemoryCache.Default.Set(tcSql, tdtRespuesta, DateTimeOffset.Now.AddMinutes(1));
+            return tdtRespuesta;
         }
 
         /// <summary>
@@ -105,7 +119,7 @@ namespace Tests.Brinoria
         }
 
         /// <summary>An account with no level yet: its levels and its level 3's groups read as absent.</summary>
-        private static Cuenta CuentaSinNiveles(string tcCodigo)
+        private Cuenta CuentaSinNiveles(string tcCodigo)
         {
             Respuesta(string.Format("select '1' as nivel, nombre from [2024AB].dbo.nivel1 where codigo='{0}' union select '2' as nivel, nombre from [2024AB].dbo.nivel2 where codigo='{1}' union select '3' as nivel, nombre from [2024AB].dbo.nivel3 where codigo='{2}' union select '4' as nivel, nombre from [2024AB].dbo.nivel4 where codigo='{3}'",
                 tcCodigo.Substring(0, 1), tcCodigo.Substring(0, 2), tcCodigo.Substring(0, 3), tcCodigo.Substring(0, 4)), typeof(string), "nivel", "nombre");
@@ -123,8 +137,8 @@ namespace Tests.Brinoria
         }
 
         /// <summary>
-        /// Shows the screen on the program's UI thread and runs the step on it; the messages it
-        /// opens are answered with their first button and their texts kept in Estado.
+        /// Shows the screen on the program's UI thread and runs the step on it; the message boxes
+        /// it opens are answered with their first button and their texts kept in Estado.
         /// </summary>
         private static VentanaPrograma.Resultado EnPantalla<T>(Func<T> toCrear, Action<T> toPaso = null) where T : Form
         {
@@ -134,9 +148,9 @@ namespace Tests.Brinoria
                 using (T loForm = toCrear())
                 using (var loTimer = new Timer { Interval = 100 })
                 {
-                    loTimer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != loForm && f.Visible).ToList().ForEach(f =>
+                    loTimer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList().ForEach(f =>
                     {
-                        llMensajes.Add(Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f)));
+                        llMensajes.Add(Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)));
                         f.Controls.OfType<Button>().FirstOrDefault()?.PerformClick();
                     });
                     loTimer.Start();
@@ -272,6 +286,36 @@ namespace Tests.Brinoria
             Assert.Equal((int)TipoGastoIngreso.Bienes, loGrupo);
             Assert.True(llLibro);
             Assert.Equal("05", lcConGasIng);
+        }
+
+        // 7: the opening entry's dialog tells when the generation failed (here, a provisional
+        // opening with no balances in the previous year) and stays open.
+        [Fact]
+        public void AsientoApertura_ElDialogoAvisaDeQueNoSeHaGenerado()
+        {
+            string lcEjercicio = DB.Ejercicio_EW;
+            DB.Ejercicio_EW = "2024";
+            EW_GLOBAL._Empresa = new brinoria.empresa.Empresa();
+            EW_GLOBAL._Moneda = new brinoria.ewbase.Divisa();
+            Global("wc_any", "2024");
+            Global("wc_compra", "60000000");
+            Global("wc_venta", "70000000");
+            Global("wl_asicierrediv", true);
+            Respuesta("SELECT * FROM [COMU0001].dbo.EJERCICI WHERE [ANY] = 2023 ", typeof(string), "ANY", "CONEXION", "PERIODOINI", "PERIODOFIN").Rows.Add("2023", "2023AB", "2023-01-01", "2023-12-31");
+            // The previous year's debit and credit balances by account: none.
+            _fnResponder = tcSql => tcSql.StartsWith("SELECT asi.cuenta, cue.nombre, SUM(") ? new DataTable { Columns = { "cuenta", "nombre", "debe", "debediv", "haber", "haberDiv", "divisa" } } : null;
+            List<string> llMensajes = null;
+            try
+            {
+                var loApertura = new brinoria.contabilidad.Clases.AsientoApertura { _GenerarAsientoAplicacionPerdidasGanancias = false };
+                VentanaPrograma.Resultado loResultado = EnPantalla(() => new brinoria.contabilidad.Form.frmAsientoApertura(loApertura), loForm =>
+                    ((Button)loForm.Controls.Find("btDocAceptar1", true).Single()).PerformClick());
+                llMensajes = (List<string>)loResultado.Estado;
+                Assert.Empty(loResultado.Errores);
+            }
+            finally { DB.Ejercicio_EW = lcEjercicio; }
+
+            Assert.Equal(new[] { "No hay datos para generar el asiento de apertura" }, llMensajes);
         }
     }
 }

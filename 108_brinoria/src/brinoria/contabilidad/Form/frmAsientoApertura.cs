@@ -59,6 +59,13 @@ namespace brinoria.contabilidad.Form
                 _oAsientoApertura._Generar(loProcess);
             }
 
+            // _Generar returns nothing: a failed generation leaves its _ErrorMessage.
+            if (!string.IsNullOrWhiteSpace(_oAsientoApertura._ErrorMessage))
+            {
+                _MessageBox(_oAsientoApertura._ErrorMessage, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                return;
+            }
+
             _MessageBox(string.IsNullOrWhiteSpace(_oAsientoApertura._InfoMessage) ? "Proceso finalizado." : _oAsientoApertura._InfoMessage,
                 MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK);
             DialogResult = DialogResult.OK;
