@@ -317,5 +317,29 @@ namespace Tests.Brinoria
 
             Assert.Equal(new[] { "No hay datos para generar el asiento de apertura" }, llMensajes);
         }
+
+        // 6: the cash collection of an entry with a customer line comes from the breakdown by NIF
+        // saved for it (MOD347M, its only writer takes the entry's customers' NIFs), with the
+        // operation year the breakdown gives. Metalico reads both with parameters, which SQL Server
+        // alone answers: its step after the two statements is run with the rows they give.
+        [Fact]
+        public void Metalico_ElDesgloseGuardadoDeUnAsientoConClienteDaSusCobros()
+        {
+            Global("wc_cliente", "43000000");
+            EW_GLOBAL._Empresa = new brinoria.empresa.Empresa();
+            Respuesta("SELECT TOP 1 CLIENTE FROM [2024AB].dbo.NIVEL3 WHERE CODIGO = '570'", typeof(bool), "CLIENTE");
+            var ldtLineas = new DataTable { Columns = { "empresa", "asi", "fecha", "cuenta", "debe", "haber" } };
+            ldtLineas.Rows.Add("01", "A1", "2024-03-01", "57000001", "8000", "0");
+            ldtLineas.Rows.Add("01", "A1", "2024-03-01", "43000001", "0", "8000");
+            var ldtDesglose = new DataTable { Columns = { "empresa", "asi", "guid", "ejercicio", "nif", "importe", "lineam" } };
+            ldtDesglose.Rows.Add("01", "A1", "G1", "2023", "12345678Z", "8000", "1");
+
+            var llCobros = (System.Collections.IEnumerable)typeof(brinoria.contabilidad.Clases.Metalico).GetMethod("Cobros", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(new brinoria.contabilidad.Clases.Metalico(TipoConsultaMetalico.Modelo347), new object[] { ldtLineas, ldtDesglose });
+
+            DatosCobroEnMetalico loCobro = llCobros.Cast<DatosCobroEnMetalico>().Single();
+            Assert.Equal(TipoEstadoMetalico.ConDesglose, loCobro._TipoEstado);
+            Assert.Equal("2023", loCobro._EjercicioOperacion);
+        }
     }
 }

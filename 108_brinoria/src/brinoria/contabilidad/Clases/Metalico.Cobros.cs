@@ -7,8 +7,9 @@
 // breakdown classes beside it (DesgloseCobrosEnMetalico reads _ImporteCobrosAsiento,
 // _CobrosMetalicoAsientosPrevisiones and _Form; its rows are MOD347M's). A cash collection is an
 // entry that debits a cash account (570 cash in euros, 571 cash in foreign currency): each of its
-// customer lines (CONTABILIDAD._EsCliente) credited is a collection from that customer; an entry
-// with no customer line is a collection still to be broken down by NIF, which MOD347M holds.
+// customer lines (CONTABILIDAD._EsCliente) credited is a collection from that customer, unless the
+// entry's breakdown by NIF of those customers (MOD347M) gives its collections; an entry with no
+// customer line is a collection not identified.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -243,9 +244,9 @@ namespace brinoria.contabilidad.Clases
 
         #region Cobros
         /// <summary>
-        /// One collection per customer line credited in an entry with cash, or, for an entry
-        /// without customer lines, one per line of its breakdown, or a single unidentified one
-        /// for its cash amount.
+        /// One collection per customer line credited in an entry with cash, or one per line of
+        /// its breakdown when it has one (the entry's own query keeps the customer lines), or a
+        /// single unidentified one for its cash amount.
         /// </summary>
         private List<DatosCobroEnMetalico> Cobros(DataTable tdtLineas, DataTable tdtDesglose)
         {
@@ -259,7 +260,8 @@ namespace brinoria.contabilidad.Clases
                     continue;
 
                 List<DataRow> llClientes = llLineas.Where(r => CONTABILIDAD._EsCliente(Convert.ToString(r["cuenta"]).Trim()) && Importe(r["haber"]) > 0).ToList();
-                if (llClientes.Count > 0)
+                List<DataRow> llDesglose = tdtDesglose.AsEnumerable().Where(d => Convert.ToString(d["asi"]) == loAsiento.Key && !string.IsNullOrWhiteSpace(Convert.ToString(d["nif"]))).ToList();
+                if (llClientes.Count > 0 && (llDesglose.Count == 0 || _eTipoConsulta == TipoConsultaMetalico.Asientos))
                 {
                     foreach (DataRow ldr in llClientes)
                     {
@@ -271,7 +273,6 @@ namespace brinoria.contabilidad.Clases
                 }
 
                 DataRow ldrCaja = llLineas.First(r => EsCaja(Convert.ToString(r["cuenta"])));
-                List<DataRow> llDesglose = tdtDesglose.AsEnumerable().Where(d => Convert.ToString(d["asi"]) == loAsiento.Key && !string.IsNullOrWhiteSpace(Convert.ToString(d["nif"]))).ToList();
                 if (llDesglose.Count > 0 && _eTipoConsulta != TipoConsultaMetalico.Asientos)
                 {
                     foreach (DataRow ldrDesglose in llDesglose)
