@@ -32,6 +32,7 @@ namespace Tests.Brinoria
         private readonly List<string> _lstRespuestas = new List<string>();
         private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
         private readonly brinoria.ewbase.Divisa _oMoneda = EW_GLOBAL._Moneda;
+        private readonly brinoria.interficies.Diccionario.IDiccionarioTabla _dicCfgFact = EW_GLOBAL._diccionarioCfgFact;
 
         public ContabilidadPantallasTests()
         {
@@ -66,6 +67,7 @@ namespace Tests.Brinoria
             brinoria.usuario.Usuario._This = _oUsuario;
             EW_GLOBAL._Empresa = _oEmpresa;
             EW_GLOBAL._Moneda = _oMoneda;
+            EW_GLOBAL._diccionarioCfgFact = _dicCfgFact;
             foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
                 EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
         }
@@ -316,6 +318,37 @@ namespace Tests.Brinoria
             finally { DB.Ejercicio_EW = lcEjercicio; }
 
             Assert.Equal(new[] { "No hay datos para generar el asiento de apertura" }, llMensajes);
+        }
+
+        // 5: the invoicing dialog's non-subject cause combo is the one the TicketBai add-on's
+        // European VAT check (024's IVAEuropeoFactucert, made by frmImpAlbFactuCert) finds by name
+        // and type and follows.
+        [Fact]
+        public void NoSujeta_ElComplementoTicketBaiEncuentraElComboDeLaCausa()
+        {
+            Global("wo_lotesconfig", new LotesConfig());
+            EW_GLOBAL._Empresa = null;
+            var loAlbaran = new brinoria.docventatpv.obveVanTPV { _Empresa = "01", _Numero = "1" };
+            EW_GLOBAL._Empresa = new brinoria.empresa.Empresa();
+            EW_GLOBAL._diccionarioCfgFact = DiccionarioTablaFactory.CreateDiccionarioTabla(DiccionarioTablaFactory.KeyDiccionarioTabla.CfgFact, "01");
+            EW_GLOBAL._Empresa._Addons["FACTUCERT"] = new gardenix.factucert.Negocio.Clases.ConfigFactuCert { _Sistema = 1 };
+            object loCombo = null, loEncontrado = null;
+
+            VentanaPrograma.Resultado loResultado = VentanaPrograma.Abrir(() =>
+            {
+                using (var loDialogo = new brinoria.docsven.frmImpAlb(loAlbaran, brinoria.docsven.frmImpAlb.CargaTipoFormulario.AlbaranVentaTPV))
+                using (var loComplemento = new gardenix.factucert.Visual.Forms.frmImpAlbFactuCert(loDialogo))
+                {
+                    loCombo = loDialogo.Controls.Find("ewComboCausaOperacionNoSujeta", true).SingleOrDefault();
+                    object loIVAEuropeo = VentanaPrograma.Campo(loComplemento, "_oIVAEuropeoFactucert");
+                    loEncontrado = VentanaPrograma.Campo(loIVAEuropeo, "_oewComboBoxCausaOperacionNoSujeta");
+                }
+                return null;
+            }, false);
+
+            Assert.Empty(loResultado.Errores);
+            Assert.NotNull(loCombo);
+            Assert.Same(loCombo, loEncontrado);
         }
 
         // 6: the cash collection of an entry with a customer line comes from the breakdown by NIF

@@ -1,5 +1,6 @@
 // Written from its caller (DatosFacturaContabilizacion, tab "Causa op. no sujeta"): picks the cause
-// of a non-subject operation (eCausaNoSujecion); the caller binds _Causa to _SIICausaNoSujeta.
+// of a non-subject operation (eCausaNoSujecion); the caller binds _Causa to _SIICausaNoSujeta. Its
+// combo is the program's ewComboBoxCausaOperacionNoSujeta, named as 024's IVAEuropeoFactucert finds it.
 using System;
 using System.Data;
 using System.Windows.Forms;
@@ -12,7 +13,7 @@ namespace brinoria.contabilidad.UserControls
     {
         private ewPanelTitulo ewPanelTitulo;
         private ewlabel ewlabelCausa;
-        private ewcombobox ewComboCausa;
+        private ewComboBoxCausaOperacionNoSujeta ewComboCausa;
         private bool _lReadOnly;
 
         /// <summary>
@@ -24,16 +25,6 @@ namespace brinoria.contabilidad.UserControls
         {
             InitializeComponent();
 
-            DataTable oTabla = new DataTable();
-            oTabla.Columns.Add("codigo", typeof(int));
-            oTabla.Columns.Add("nombre", typeof(string));
-            oTabla.Rows.Add((int)eCausaNoSujecion.SinDato, "");
-            oTabla.Rows.Add((int)eCausaNoSujecion.Art7Sin14, "No sujeta por el art. 7, 14 y otros");
-            oTabla.Rows.Add((int)eCausaNoSujecion.ExportacionBienes, "No sujeta por reglas de localización");
-            ewComboCausa.ValueMember = "codigo";
-            ewComboCausa.DisplayMember = "nombre";
-            ewComboCausa.DataSource = oTabla;
-            ewComboCausa.DropDownStyle = ComboBoxStyle.DropDownList;
             ewComboCausa.SelectedIndexChanged += (sender, e) => _CausaChanged?.Invoke(this, EventArgs.Empty);
         }
 
@@ -57,7 +48,7 @@ namespace brinoria.contabilidad.UserControls
         {
             this.ewPanelTitulo = new ewPanelTitulo();
             this.ewlabelCausa = new ewlabel();
-            this.ewComboCausa = new ewcombobox();
+            this.ewComboCausa = new ewComboBoxCausaOperacionNoSujeta();
             this.SuspendLayout();
             // 
             // ewPanelTitulo
@@ -82,7 +73,7 @@ namespace brinoria.contabilidad.UserControls
             // 
             this.ewComboCausa.Font = new System.Drawing.Font("Segoe UI", 9.75F);
             this.ewComboCausa.Location = new System.Drawing.Point(90, 36);
-            this.ewComboCausa.Name = "ewComboCausa";
+            this.ewComboCausa.Name = "ewComboCausaOperacionNoSujeta";
             this.ewComboCausa.Size = new System.Drawing.Size(400, 25);
             this.ewComboCausa.TabIndex = 2;
             // 
