@@ -320,6 +320,37 @@ namespace Tests.Brinoria
             Assert.Equal(new[] { "No hay datos para generar el asiento de apertura" }, llMensajes);
         }
 
+        // 4: an exempt invoice's breakdown that the accounting data control puts in its exempt tab
+        // (a new copy, then _Clonar from the invoice's) is the one the tab's grid shows.
+        [Fact]
+        public void Exenta_LaPestanaMuestraElDesgloseClonadoDeLaFactura()
+        {
+            EW_GLOBAL._Empresa = new brinoria.empresa.Empresa();
+            var loDatos = new DatosAdicionalesFactura();
+            loDatos._DatosGenerales._Operacion = (int)eOperacionRegistroIVA.RectificativaSimplificada;
+            loDatos._DatosExenta._SIICausaExencion = (int)eCausaExencion.OperacionDeExportacion;
+            loDatos._DatosExenta._SIIDesgloseExenciones.Add(new ExencionesSII { _Causa = (int)eCausaExencion.OperacionDeExportacion, _Base = 100 });
+            object loMostrado = null;
+
+            VentanaPrograma.Resultado loResultado = VentanaPrograma.Abrir(() =>
+            {
+                using (var loForm = new Form())
+                {
+                    var loControl = new brinoria.contabilidad.UserControls.DatosFacturaContabilizacion { _DatosAdicionalesFactura = loDatos, Dock = DockStyle.Fill };
+                    typeof(brinoria.contabilidad.UserControls.DatosFacturaContabilizacion).GetMethod("EstablecerExencionDefecto", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(loControl, new object[] { eTipoOperacionEmitidasSII.NacionalSujetaExenta });
+                    loForm.Controls.Add(loControl);
+                    loForm.Show();
+                    loControl.ewtcAsiento.SelectedTab = loControl.ewtcAsiento.TabPages["tpExenta"];
+                    loMostrado = ((brinoria.contabilidad.UserControls.DatosFacturaContabilizacionExenta)loControl.Controls.Find("datosFacturaContabilizacionExenta", true).Single()).mtgDesgloseExenciones.mtgExenciones._Grid.DataSource;
+                }
+                return null;
+            }, false);
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Same(loDatos._DatosExenta._SIIDesgloseExenciones, loMostrado);
+        }
+
         // 5: the invoicing dialog's non-subject cause combo is the one the TicketBai add-on's
         // European VAT check (024's IVAEuropeoFactucert, made by frmImpAlbFactuCert) finds by name
         // and type and follows.

@@ -1,7 +1,7 @@
 // Written from its caller (DatosFacturaContabilizacion, tab "Causa op. exenta"): the breakdown of
 // an exempt operation by cause. It holds the invoice's exempt data (IDatosAdicionalesFacturaExenta)
-// and shows its _SIIDesgloseExenciones in mtgDesgloseExenciones, which does the editing and the
-// checks; the other members are handed to that grid.
+// and shows its _SIIDesgloseExenciones in mtgDesgloseExenciones (handed at assignment and again
+// when shown), which does the editing and the checks; the other members are handed to that grid.
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -34,6 +34,15 @@ namespace brinoria.contabilidad.UserControls
                 _oDatosExenta = value;
                 mtgDesgloseExenciones._DatosExenta = _oDatosExenta?._SIIDesgloseExenciones;
             }
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            // The caller may fill the data after assigning it (a new copy, then _Clonar, which
+            // replaces its list): the grid takes the list the data holds when it is shown.
+            if (Visible && _oDatosExenta != null && mtgDesgloseExenciones._DatosExenta != _oDatosExenta._SIIDesgloseExenciones)
+                mtgDesgloseExenciones._DatosExenta = _oDatosExenta._SIIDesgloseExenciones;
+            base.OnVisibleChanged(e);
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
