@@ -1668,8 +1668,8 @@ namespace gardenix.factucert
 
             if (tlFiltrarTipoCert)
             {
-                condemp += ((!string.IsNullOrWhiteSpace(condemp)) ? " and " : "") + $" TIPO_CERT = {DB.SQLString((int)TipoRegistroFactuCert.Factura)} ";
-                condfac += ((!string.IsNullOrWhiteSpace(condfac)) ? " and " : "") + $" TIPO_CERT = {DB.SQLString((int)TipoRegistroFactuCert.Factura)} ";
+                condemp += ((!string.IsNullOrWhiteSpace(condemp)) ? " and " : "") + $" TIPO_CERT = {DB.SQLString((int)TipoDocCrearFactura.Certificada)} ";
+                condfac += ((!string.IsNullOrWhiteSpace(condfac)) ? " and " : "") + $" TIPO_CERT = {DB.SQLString((int)TipoDocCrearFactura.Certificada)} ";
             }
 
             if (!string.IsNullOrWhiteSpace(tcSerie))
@@ -1900,7 +1900,7 @@ namespace gardenix.factucert
                         confiltros = dtbRegistros.AsEnumerable().All(fila =>
                         {
                             int lnEstado = Convert.ToInt32(fila["estado"]);
-                            return lnEstado != (int)EstadoFactuCert.Aceptada && lnEstado != (int)EstadoFactuCert.FicheroNoEncontrado;
+                            return lnEstado != (int)EstadoFactuCert.PendienteEnvio && lnEstado != (int)EstadoFactuCert.Enviada;
                         });
 
                         if (!confiltros)

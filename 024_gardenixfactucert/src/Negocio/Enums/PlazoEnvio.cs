@@ -14,12 +14,7 @@ namespace gardenix.factucert.Negocio.Enums
         Trimestral = 1,
 
         [Description("SII")]
-        SinDefinir = 2,
-
-        // Written from its callers (LibroFactucertBase, FormModeloContainerButtonFactucert): books sent
-        // by month.
-        [Description("Mensual")]
-        Mensual = 3
+        SinDefinir = 2
     }
 
 

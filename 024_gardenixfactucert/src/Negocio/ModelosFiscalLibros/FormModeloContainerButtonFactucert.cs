@@ -16,7 +16,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
         /// Yearly models always read "Libros anuales"; otherwise a monthly filing period in the
         /// add-on config gives "periódicos" and any other period gives "trimestrales".
         /// </summary>
-        public override string _Text => !_Anual ? "Libros " + (FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._Plazo == gardenix.factucert.Negocio.Enums.PlazoEnvio.Mensual ? "periódicos" : "trimestrales") : "Libros anuales";
+        public override string _Text => !_Anual ? "Libros " + (FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._Plazo == gardenix.factucert.Negocio.Enums.PlazoEnvio.SII ? "periódicos" : "trimestrales") : "Libros anuales";
         
         public FormModeloContainerButtonFactucert(IModeloFiscalLibros toModelo) : base(toModelo)
         {

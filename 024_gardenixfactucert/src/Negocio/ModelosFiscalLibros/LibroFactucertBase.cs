@@ -154,7 +154,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             // A dynamic presentation is never overridden by the configured submission frequency.
             if (_PresentacionLibro != TipoPresentacionLibro.Dinamico)
             {
-                if (FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._Plazo == PlazoEnvio.Mensual)
+                if (FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._Plazo == PlazoEnvio.SII)
                     _PresentacionLibro = TipoPresentacionLibro.Mensual;
                 else if (FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._Plazo == PlazoEnvio.Trimestral)
                     _PresentacionLibro = TipoPresentacionLibro.Trimestral;
@@ -791,7 +791,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
         {
             // The monthly case for model 240 must be tested first, because the next condition also
             // matches model 140 under a monthly frequency.
-            if (FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._Plazo == PlazoEnvio.Mensual && this._ModeloFiscalLibros._Modelo == "240")
+            if (FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._Plazo == PlazoEnvio.SII && this._ModeloFiscalLibros._Modelo == "240")
             {
                 base._AsignarPeriodo(toFila);
                 return;
@@ -1048,7 +1048,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                 ((ILibroFila)toFila)._Color = System.Drawing.Color.Red;
                 llRet = true;
             }
-            else if (FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._Plazo == PlazoEnvio.Mensual)
+            else if (FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._Plazo == PlazoEnvio.SII)
                 llRet = base._EsRojo(toFila);
             else if (FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._Plazo == PlazoEnvio.Trimestral)
             {

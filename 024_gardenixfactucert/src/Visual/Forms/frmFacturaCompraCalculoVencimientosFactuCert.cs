@@ -168,9 +168,9 @@ namespace gardenix.factucert.Visual.Forms
                         return;
                     }
                 }
-                else if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu)
+                else if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido)
                 {
-                    // Under VERI*FACTU only a non-certifiable series is accepted, whatever the
+                    // Under NO VERI*FACTU only a non-certifiable series is accepted, whatever the
                     // supplier's certification setting.
                     if (!FACTUCERT.SerieNoCertificada(_txtSerieAutoFactura._Codigo))
                     {

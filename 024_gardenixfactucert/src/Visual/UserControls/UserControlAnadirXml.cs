@@ -231,7 +231,7 @@ namespace gardenix.factucert.Visual.UserControls
             bool lbComparaPendiente = false;
             // Assumes the add-on configuration is loaded; unlike _TerritorioVizcaya there is no
             // null check here.
-            if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.Requerido)
+            if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.TicketBai)
             {
                 byte[] lbEncodedDataAsBytes;
 

@@ -629,7 +629,7 @@ namespace brinoria.contabilidad
       // no se renumeran los valores dentro de la base de datos.
       ldDiccionarioTipos.Add(0, "");
       ldDiccionarioTipos.Add(1, "");
-      foreach (eOperacionesAsientos value in Enum.GetValues(typeof(eOperacionesAsientos)))
+      foreach (eOperacionesAsientos value in Enum.GetValues(typeof(eOperacionesAsientos)).Cast<eOperacionesAsientos>().Distinct())
       {
         ldDiccionarioTipos.Add(Convert.ToInt16(value), value.__GetDescription());
       }

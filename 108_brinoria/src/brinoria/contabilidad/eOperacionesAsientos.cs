@@ -114,11 +114,7 @@ namespace brinoria.contabilidad
         /// </summary>
         [Description("Registro IRPF profesionales")]
         RegIRPFProf = 44,
-        // Written from their callers in 024 (CallaBex/S50/Modelos/_240/LibroOperacionesSeguros.cs, frmModifDocuCertifVerifactu, frmAsientosIvaRepercutidoFactuCert.cs, ValidacionDireccionCliente.cs)
-        [Description("Entidades aseguradoras - Cancelación de operación")]
-        OP_SEGURO_CANCELACION,
-        [Description("Entidades aseguradoras - Depósito")]
-        OP_SEGURO_DEPOSITO,
+        // Written from their callers in 024 (frmModifDocuCertifVerifactu, frmAsientosIvaRepercutidoFactuCert.cs, ValidacionDireccionCliente.cs)
         [Description("Operaciones interiores")]
         Interiores,
         [Description("Operaciones intracomunitarias")]
@@ -132,6 +128,12 @@ namespace brinoria.contabilidad
         [Description("Confirming con riesgo")]
         ConfirmingRiesgo,
         [Description("Leasing con riesgo")]
-        LeasingRiesgo
+        LeasingRiesgo,
+        // The names 024's CallaBex/S50/Modelos/_240/LibroOperacionesSeguros.cs gives 14 and 5 (an
+        // alias's name may stand for its value, so it carries the same description).
+        [Description("Entidades aseguradoras - Indemnizaciones")]
+        OP_SEGURO_CANCELACION = SegurosContraprestaciones,
+        [Description("Entidades aseguradoras - Primas de seguros")]
+        OP_SEGURO_DEPOSITO = SegurosPrimas
     }
 }

@@ -441,7 +441,7 @@ namespace gardenix.factucert.Negocio.Clases.ModelosFiscalLibros
                 case TipoCompraClave.Gastos:
                     oReturn = TipoCompraGastoBienEnum.CorrienteBienesYServicios;
                     break;
-                case TipoCompraClave.CompraBienesCorrientes:
+                case TipoCompraClave.AdquisicionBienesInversion:
                     oReturn = TipoCompraGastoBienEnum.BienesDeInversion;
                     break;
                 case TipoCompraClave.InversiondelSujetoPasivo:

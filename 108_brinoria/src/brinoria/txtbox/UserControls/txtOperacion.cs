@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
+using System.Linq;
 using System.ComponentModel;
 
 using brinoria.interficies;
@@ -41,7 +42,7 @@ namespace brinoria.txtbox.UserControls
             // text, so it stays first after sorting.
             ldtTemp.Rows.Add(new object[] { 0, "" });
 
-            foreach (eOperacionesAsientos loEnumValue in Enum.GetValues(typeof(eOperacionesAsientos)))
+            foreach (eOperacionesAsientos loEnumValue in Enum.GetValues(typeof(eOperacionesAsientos)).Cast<eOperacionesAsientos>().Distinct())
             {
                 if (this._Operacion(ref ldtTemp, loEnumValue))
                 {

@@ -885,12 +885,12 @@ namespace CallaBex.S50.Modelos._140
             var ldtTablaDatos = new DataTable();
             decimal lnAmoAcumulada = 0;
 
-            DB.SQLExec($" SELECT a.ejercicio, b.numero as asiento, b.fecha, b.DEBE+b.HABER as importe " +
+            DB.SQLExecEjer($" SELECT a.ejercicio, b.numero as asiento, b.fecha, b.DEBE+b.HABER as importe " +
                 $" FROM {DB.SQLDatabase("AMORTIZA", "ASICIERRE")} a " +
                 $" INNER JOIN {DB.SQLDatabase("", "ASIENTOS")} b on a.EMPRESA = b.EMPRESA AND a.ASI = b.ASI " +
                 $" WHERE a.empresa = {DB.SQLString(_cEmpresa)}" +
                 $" AND a.cuenta = {DB.SQLString(toDatosIVA._CuentaPartinve)}" +
-                $" AND a.referencia = {DB.SQLString(toDatosIVA._ReferenciaPartinve)}", ref ldtTablaDatos, 10);
+                $" AND a.referencia = {DB.SQLString(toDatosIVA._ReferenciaPartinve)}", ref ldtTablaDatos, FUNCTIONS._ObtenerUltimosEjercicios(10));
             if (ldtTablaDatos != null && ldtTablaDatos.Rows.Count > 1)
             {
                 lnAmoAcumulada = ldtTablaDatos.

@@ -532,7 +532,7 @@ namespace CallaBex.S50.Modelos._240
                 // PENDIENTE_ENVIO_AEAT nor CORRECTO_CON_DATOS_INFORMATIVOS.
                 foreach (var item in _Filas.Where(f => f._Seleccion)
                                         .GroupJoin(datos.AsEnumerable(), loFila => new { FACTURA = loFila._Factura.TrimEnd(), EJERCICIO = Convert.ToString(loFila._Ejercicio), CUENTA = loFila._Codigo }, fact => new { FACTURA = Convert.ToString(fact["FACTURA"]).TrimEnd(), EJERCICIO = Convert.ToString(fact["EJERCICIO"]), CUENTA = Convert.ToString(fact["CUENTA"]) }, (loFila, g) => new { loFila, g }).SelectMany(a => a.g.DefaultIfEmpty(), (a, fact) => new { a, fact })
-                                        .Where(a => a.fact == null || Convert.ToInt32(a.fact["ESTADO"]) != Convert.ToInt32(EstadoAEATModelos.Pendiente) && !(Convert.ToInt32(a.fact["ESTADO"]) == Convert.ToInt32(EstadoAEATModelos.AceptadaConErrores))).Select(a => a.a.loFila))
+                                        .Where(a => a.fact == null || Convert.ToInt32(a.fact["ESTADO"]) != Convert.ToInt32(EstadoAEATModelos.Aceptada) && !(Convert.ToInt32(a.fact["ESTADO"]) == Convert.ToInt32(EstadoAEATModelos.AceptadaConErrores))).Select(a => a.a.loFila))
                 {
                     var lstDocumentosNoEnviado = new CallaBex.S50.Modelos.ModelosFiscalLibros.RespuestaFacturaBase();
 
