@@ -37,6 +37,10 @@ namespace Tests.GardenixFactucert
         private readonly ConfigFactuCert _oConfig = (ConfigFactuCert)FormatterServices.GetUninitializedObject(typeof(ConfigFactuCert));
         private readonly ConfigFactuCert.ConfigFactuCertModelo _oModelos = (ConfigFactuCert.ConfigFactuCertModelo)FormatterServices.GetUninitializedObject(typeof(ConfigFactuCert.ConfigFactuCertModelo));
 
+        // The add-on's installed systems, which it keeps once read for the company group.
+        private static readonly FieldInfo[] _aCacheSistemas = new[] { "_eSistemasCertiticacionInstalados", "_cGrupo" }
+            .Select(c => typeof(gardenix.factucert.FACTUCERT).GetField(c, BindingFlags.Static | BindingFlags.NonPublic)).ToArray();
+        private readonly object[] _aSistemas = _aCacheSistemas.Select(f => f.GetValue(null)).ToArray();
         private readonly System.Globalization.CultureInfo _oCultura = System.Threading.Thread.CurrentThread.CurrentCulture;
         private readonly object _oAddon;
         private readonly Dictionary<string, object> _dicAddons = (Dictionary<string, object>)typeof(CallaBex.S50.Addons.AddonsManager)
@@ -87,6 +91,7 @@ namespace Tests.GardenixFactucert
             foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
                 EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
             EW_GLOBAL._ConsolidaEmp.Clear();
+            for (int i = 0; i < _aCacheSistemas.Length; i++) _aCacheSistemas[i].SetValue(null, _aSistemas[i]);
             _lstSql.ForEach(s => _oSalida.WriteLine("SQL: " + s));
         }
 
