@@ -349,8 +349,8 @@ namespace Instalador.Clases
         public static bool _GetDbVariable(string tcVariable, ref object toValor, string tcBdComunes)
         {
             DataTable ldt = null;
-            if (!SQLExecParams("SELECT valor FROM " + SQLDatabaseReal(tcBdComunes, "VARIABLE") + " WHERE nombre = @nombre", ref ldt,
-                new List<QueryParams> { new QueryParams("@nombre", tcVariable, SqlDbType.VarChar) }) || ldt == null || ldt.Rows.Count == 0) return false;
+            if (!SQLExecParams("SELECT valor FROM " + SQLDatabaseReal(tcBdComunes, "VARIABLE") + " WHERE variable = @variable", ref ldt,
+                new List<QueryParams> { new QueryParams("@variable", tcVariable, SqlDbType.VarChar) }) || ldt == null || ldt.Rows.Count == 0) return false;
             toValor = ldt.Rows[0]["valor"];
             return true;
         }
@@ -372,15 +372,15 @@ namespace Instalador.Clases
         public static bool _SaveDbVariable(string tcVariable, object toValor, string tcTipo, string tcBdComunes)
         {
             string lcValor = toValor is bool ? ((bool)toValor ? ".T." : ".F.") : Convert.ToString(toValor);
-            List<QueryParams> loParams = new List<QueryParams> { new QueryParams("@nombre", tcVariable, SqlDbType.VarChar), new QueryParams("@valor", lcValor, SqlDbType.VarChar), new QueryParams("@tipo", tcTipo, SqlDbType.VarChar) };
+            List<QueryParams> loParams = new List<QueryParams> { new QueryParams("@variable", tcVariable, SqlDbType.VarChar), new QueryParams("@valor", lcValor, SqlDbType.VarChar), new QueryParams("@tipo", tcTipo, SqlDbType.VarChar) };
             string lcTabla = SQLDatabaseReal(tcBdComunes, "VARIABLE");
-            return SQLExecParams("IF EXISTS (SELECT 1 FROM " + lcTabla + " WHERE nombre = @nombre) UPDATE " + lcTabla + " SET valor = @valor, tipo = @tipo WHERE nombre = @nombre " +
-                "ELSE INSERT INTO " + lcTabla + " (nombre, valor, tipo) VALUES (@nombre, @valor, @tipo)", loParams);
+            return SQLExecParams("IF EXISTS (SELECT 1 FROM " + lcTabla + " WHERE variable = @variable) UPDATE " + lcTabla + " SET valor = @valor, tipo = @tipo WHERE variable = @variable " +
+                "ELSE INSERT INTO " + lcTabla + " (variable, valor, tipo) VALUES (@variable, @valor, @tipo)", loParams);
         }
 
         public static bool _DeleteDbVariable(string tcVariable, string tcBdComunes)
         {
-            return SQLExecParams("DELETE FROM " + SQLDatabaseReal(tcBdComunes, "VARIABLE") + " WHERE nombre = @nombre", new List<QueryParams> { new QueryParams("@nombre", tcVariable, SqlDbType.VarChar) });
+            return SQLExecParams("DELETE FROM " + SQLDatabaseReal(tcBdComunes, "VARIABLE") + " WHERE variable = @variable", new List<QueryParams> { new QueryParams("@variable", tcVariable, SqlDbType.VarChar) });
         }
 
         /// <summary>Si el contrato de licencia ya se aceptó en el grupo (variable EULA).</summary>
