@@ -24,6 +24,10 @@ namespace gardenix.services.Visual.Forms
         private ewtextbox ewtextboxTelefono;
         private ewlabel ewlabelEmail;
         private ewtextbox ewtextboxEmail;
+        private ewlabel ewlabelTelefono2;
+        private ewtextbox ewtextboxTelefono2;
+        private ewlabel ewlabelTelefono3;
+        private ewtextbox ewtextboxTelefono3;
 
         public frmSerAtTec()
         {
@@ -81,6 +85,22 @@ namespace gardenix.services.Visual.Forms
             {
                 ewtextboxEmail.DataBindings.Add("Text", _ewMante, "_Email", true);
             }
+            if (ewtextboxTelefono2.DataBindings["Text"] != null)
+            {
+                ewtextboxTelefono2.DataBindings[0].ReadValue();
+            }
+            else
+            {
+                ewtextboxTelefono2.DataBindings.Add("Text", _ewMante, "_Telefono2", true);
+            }
+            if (ewtextboxTelefono3.DataBindings["Text"] != null)
+            {
+                ewtextboxTelefono3.DataBindings[0].ReadValue();
+            }
+            else
+            {
+                ewtextboxTelefono3.DataBindings.Add("Text", _ewMante, "_Telefono3", true);
+            }
         }
 
         protected override void _BloquearControles()
@@ -95,6 +115,8 @@ namespace gardenix.services.Visual.Forms
             ewtextboxProvincia.ReadOnly = llSoloLectura;
             ewtextboxTelefono.ReadOnly = llSoloLectura;
             ewtextboxEmail.ReadOnly = llSoloLectura;
+            ewtextboxTelefono2.ReadOnly = llSoloLectura;
+            ewtextboxTelefono3.ReadOnly = llSoloLectura;
         }
 
         protected override void Dispose(bool disposing)
@@ -120,6 +142,10 @@ namespace gardenix.services.Visual.Forms
             this.ewtextboxTelefono = new brinoria.objetos.ewtextbox();
             this.ewlabelEmail = new brinoria.objetos.ewlabel();
             this.ewtextboxEmail = new brinoria.objetos.ewtextbox();
+            this.ewlabelTelefono2 = new brinoria.objetos.ewlabel();
+            this.ewtextboxTelefono2 = new brinoria.objetos.ewtextbox();
+            this.ewlabelTelefono3 = new brinoria.objetos.ewlabel();
+            this.ewtextboxTelefono3 = new brinoria.objetos.ewtextbox();
             this.tpGeneral.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -224,6 +250,40 @@ namespace gardenix.services.Visual.Forms
             this.ewtextboxEmail.TabIndex = 5;
             this.tpGeneral.Controls.Add(this.ewlabelEmail);
             this.tpGeneral.Controls.Add(this.ewtextboxEmail);
+            // 
+            // ewlabelTelefono2
+            // 
+            this.ewlabelTelefono2.Font = new System.Drawing.Font("Segoe UI", 9.5F);
+            this.ewlabelTelefono2.Location = new System.Drawing.Point(0, 193);
+            this.ewlabelTelefono2.Name = "ewlabelTelefono2";
+            this.ewlabelTelefono2.Size = new System.Drawing.Size(120, 21);
+            this.ewlabelTelefono2.Text = "Teléfono 2";
+            // 
+            // ewtextboxTelefono2
+            // 
+            this.ewtextboxTelefono2.Location = new System.Drawing.Point(126, 193);
+            this.ewtextboxTelefono2.Name = "ewtextboxTelefono2";
+            this.ewtextboxTelefono2.Size = new System.Drawing.Size(420, 22);
+            this.ewtextboxTelefono2.TabIndex = 6;
+            this.tpGeneral.Controls.Add(this.ewlabelTelefono2);
+            this.tpGeneral.Controls.Add(this.ewtextboxTelefono2);
+            // 
+            // ewlabelTelefono3
+            // 
+            this.ewlabelTelefono3.Font = new System.Drawing.Font("Segoe UI", 9.5F);
+            this.ewlabelTelefono3.Location = new System.Drawing.Point(0, 223);
+            this.ewlabelTelefono3.Name = "ewlabelTelefono3";
+            this.ewlabelTelefono3.Size = new System.Drawing.Size(120, 21);
+            this.ewlabelTelefono3.Text = "Teléfono 3";
+            // 
+            // ewtextboxTelefono3
+            // 
+            this.ewtextboxTelefono3.Location = new System.Drawing.Point(126, 223);
+            this.ewtextboxTelefono3.Name = "ewtextboxTelefono3";
+            this.ewtextboxTelefono3.Size = new System.Drawing.Size(420, 22);
+            this.ewtextboxTelefono3.TabIndex = 7;
+            this.tpGeneral.Controls.Add(this.ewlabelTelefono3);
+            this.tpGeneral.Controls.Add(this.ewtextboxTelefono3);
             // 
             // frmSerAtTec
             // 

@@ -6,7 +6,8 @@ using brinoria.formul.Forms;
 using brinoria.objetos;
 
 // Written from its caller: the maintenance Tecnicos opens this form (_FormManteBaseType), which the
-// first commit lacks; one field a Tecnicos property, as frmSolucion does for Solucion.
+// first commit lacks; one field a Tecnicos property, as frmSolucion does for Solucion, and a grid for
+// its cost breakdown (_DetalleCoste), as frmTipoServicio binds its states.
 namespace gardenix.services.Visual.Forms
 {
     public class frmTecnicos : FormMante
@@ -28,6 +29,7 @@ namespace gardenix.services.Visual.Forms
         private ewtextbox ewtextboxArticulokm;
         private ewlabel ewlabelCostekm;
         private ewtextbox ewtextboxCostekm;
+        private brinoria.objetos.UserControls.Mantegrid mantegridDetalleCoste;
 
         public frmTecnicos()
         {
@@ -101,6 +103,11 @@ namespace gardenix.services.Visual.Forms
             {
                 ewtextboxCostekm.DataBindings.Add("Text", _ewMante, "_Costekm", true);
             }
+            // The cost breakdown (TEC_ART) is attached to its grid once.
+            if (((gardenix.services.Negocio.Mantes.Tecnicos)_ewMante)._DetalleCoste._Grid == null)
+            {
+                ((gardenix.services.Negocio.Mantes.Tecnicos)_ewMante)._DetalleCoste._Grid = mantegridDetalleCoste;
+            }
         }
 
         protected override void _BloquearControles()
@@ -146,6 +153,7 @@ namespace gardenix.services.Visual.Forms
             this.ewtextboxArticulokm = new brinoria.objetos.ewtextbox();
             this.ewlabelCostekm = new brinoria.objetos.ewlabel();
             this.ewtextboxCostekm = new brinoria.objetos.ewtextbox();
+            this.mantegridDetalleCoste = new brinoria.objetos.UserControls.Mantegrid();
             this.tpGeneral.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -284,6 +292,22 @@ namespace gardenix.services.Visual.Forms
             this.ewtextboxCostekm.TabIndex = 7;
             this.tpGeneral.Controls.Add(this.ewlabelCostekm);
             this.tpGeneral.Controls.Add(this.ewtextboxCostekm);
+            // 
+            // mantegridDetalleCoste
+            // 
+            this.mantegridDetalleCoste._Anadir_Text = "Añadir";
+            this.mantegridDetalleCoste._Borrar_Text = "Borrar";
+            this.mantegridDetalleCoste._Insertar_Text = "Insertar";
+            this.mantegridDetalleCoste._InsertarConIntro = true;
+            this.mantegridDetalleCoste._ManteTRel = null;
+            this.mantegridDetalleCoste._MostrarBrowMante = false;
+            this.mantegridDetalleCoste._ReadOnly = false;
+            this.mantegridDetalleCoste.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.mantegridDetalleCoste.Location = new System.Drawing.Point(0, 253);
+            this.mantegridDetalleCoste.Name = "mantegridDetalleCoste";
+            this.mantegridDetalleCoste.Size = new System.Drawing.Size(546, 191);
+            this.mantegridDetalleCoste.TabIndex = 8;
+            this.tpGeneral.Controls.Add(this.mantegridDetalleCoste);
             // 
             // frmTecnicos
             // 
