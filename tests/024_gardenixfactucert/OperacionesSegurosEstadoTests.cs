@@ -14,6 +14,7 @@ namespace Tests.GardenixFactucert
     /// table when the invoice is a received exempt one, _Tipo 1 as 108's invoice generator writes it
     /// (issue 101, 5). SQL is cancelled at DB._SQLEXEC_Before.
     /// </summary>
+    [Collection("Sesion108")]
     public class OperacionesSegurosEstadoTests : IDisposable
     {
         private readonly brinoria.empresa.Empresa _oEmpresa = brinoria.@global.EW_GLOBAL._Empresa;

@@ -21,7 +21,7 @@ namespace gardenix.factucert.Negocio.Clases
             {
                 if (loForm is brinoria.contabilidad.frmAsientos loFormAsientos && ReferenceEquals(loFormAsientos._Asiento, (object)_Documento))
                 {
-                    return loForm.Controls.OfType<lblEstadoSII>().FirstOrDefault();
+                    return loForm.Controls.Find("lblEstadoSII", true).OfType<lblEstadoSII>().FirstOrDefault();
                 }
             }
 
