@@ -383,11 +383,11 @@ namespace Instalador.Clases
             return SQLExecParams("DELETE FROM " + SQLDatabaseReal(tcBdComunes, "VARIABLE") + " WHERE variable = @variable", new List<QueryParams> { new QueryParams("@variable", tcVariable, SqlDbType.VarChar) });
         }
 
-        /// <summary>Si el contrato de licencia ya se aceptó en el grupo (variable EULA).</summary>
+        /// <summary>Si el contrato de licencia ya se aceptó en el grupo (EULAS.aceptado del último, como lo muestra el programa).</summary>
         public static bool _GetEulaAceptada(string tcBdComunes)
         {
-            string lcValor = "";
-            return _GetDbVariable("EULA", ref lcValor, tcBdComunes) && lcValor.Trim().ToUpper() == ".T.";
+            DataTable ldt = null;
+            return SQLExec("SELECT TOP 1 aceptado FROM " + SQLDatabaseReal(tcBdComunes, "EULAS") + " ORDER BY fecha DESC", ref ldt) && ldt != null && ldt.Rows.Count > 0 && Convert.ToBoolean(ldt.Rows[0]["aceptado"]);
         }
 
         #endregion
