@@ -32,7 +32,7 @@ namespace Instalador.Clases
         public enum TipoInstal { Normal, Trial, TrialPartner }
 
         /// <summary>Sabor de la prueba, la letra final del nombre del ejecutable (e, p, s, a).</summary>
-        public enum OpcionSabor { No, Esencial, Premium, Standard, Asesor }
+        public enum OpcionSabor { No, Premium, Standard, Esencial, Asesor }
 
         #endregion
 
