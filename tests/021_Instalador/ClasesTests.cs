@@ -98,5 +98,25 @@ namespace Tests.Instalador
             }
             finally { servidorSql.Stop(); }
         }
+    
+
+        [Fact]
+        public void TheUpdateReadsTheInstalledVersionAndTheSourcesVersionFromTheirPrograms()
+        {
+            // Programs with a version stand for sage50.exe: xunit's in the terminal, the installer's own in the source (CD).
+            string instalado = typeof(Assert).Assembly.Location, nuevo = typeof(Params).Assembly.Location;
+            string terminal = Carpeta("terminal"), origen = Carpeta("cd");
+            File.Copy(instalado, Path.Combine(terminal, Params._NombreSage50Exe));
+            File.Copy(nuevo, Path.Combine(Carpeta(Path.Combine("cd", "terminal")), Params._NombreSage50Exe));
+            string terminalAnterior = Params._Rutaterminal, origenAnterior = Params._Rutainstall, cdAnterior = Params._versionCd, instalacionAnterior = Params._versionInstalacion;
+            Params._Rutaterminal = terminal; Params._Rutainstall = origen;
+            try
+            {
+                Assert.False(new Actualizar()._CargarInformacion()); // no config.ini: it stops at the connection
+                Assert.Equal(System.Diagnostics.FileVersionInfo.GetVersionInfo(instalado).FileVersion, Params._versionInstalacion);
+                Assert.Equal(System.Diagnostics.FileVersionInfo.GetVersionInfo(nuevo).FileVersion, Params._versionCd);
+            }
+            finally { Params._Rutaterminal = terminalAnterior; Params._Rutainstall = origenAnterior; Params._versionCd = cdAnterior; Params._versionInstalacion = instalacionAnterior; }
+        }
     }
 }

@@ -40,6 +40,8 @@ namespace Instalador.Clases
         public bool _CargarInformacion()
         {
             main_s50._ErrorString = "";
+            Params._versionInstalacion = Functions._GetFileVersion(Path.Combine(Params._Rutaterminal, Params._NombreSage50Exe));
+            Params._versionCd = Functions._GetFileVersion(Path.Combine(Params._Rutainstall, "terminal", Params._NombreSage50Exe));
             bool llOk = Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Zallavia
                 ? main_s50._Connect_Zallavia(Params._Rutaterminal, Params._Rutaservidor)
                 : main_s50._Connect_Sage50(Params._Rutaterminal);
@@ -62,7 +64,8 @@ namespace Instalador.Clases
             bool llOk = false;
             try
             {
-                llOk = Paso(5, "Realizando copia de seguridad ...", CopiaSeguridad)
+                llOk = (Params._Origen != TipoOrigen.Internet || Paso(2, "Descargando ficheros ...", DescargarCd))
+                    && Paso(5, "Realizando copia de seguridad ...", CopiaSeguridad)
                     && Paso(20, "Actualizando ficheros ...", CopiarFicheros)
                     && Paso(50, "Actualizando bases de datos ...", ActualizarGrupos)
                     && Paso(90, "Actualizando componentes ...", ActualizarInstalables);
@@ -82,6 +85,7 @@ namespace Instalador.Clases
         public bool _Actualizar7800(BackgroundWorker toWorker, string tcRutaBase)
         {
             Params._Rutainstall = tcRutaBase;
+            Params._Origen = TipoOrigen.Local;
             return _Actualizar(toWorker);
         }
 
@@ -95,6 +99,18 @@ namespace Instalador.Clases
         {
             NotificarProgreso(tcTexto, false, tnPorcentaje, true, 100, true);
             return toPaso();
+        }
+
+        /// <summary>Descarga y descomprime el CD como Instalar (DownloadCd, DecompressCd, GetRutaCd), que pasa a ser la ruta origen.</summary>
+        private bool DescargarCd()
+        {
+            string lcFolderTmp = Functions._CreateFolderTemp(Path.Combine(Path.GetTempPath(), "Sage50Install")), lcFileCd = "", lcFolderCd = Path.Combine(lcFolderTmp, "Callevan");
+            DownloadFiles loDownload = new DownloadFiles();
+            _Eventos(loDownload);
+            if (!loDownload._DownloadCd(Params._NombreSage50Zip, lcFolderTmp, ref lcFileCd) || !loDownload._DecompressCd(lcFolderCd, lcFileCd, lcFolderTmp)) return false;
+            Params._Rutainstall = Directory.GetDirectories(lcFolderCd).Prepend(lcFolderCd).FirstOrDefault(lcDir => File.Exists(Path.Combine(lcDir, Params._FicheroInstalarExe))) ?? lcFolderCd;
+            Params._versionCd = Functions._GetFileVersion(Path.Combine(Params._Rutainstall, "terminal", Params._NombreSage50Exe));
+            return true;
         }
 
         private bool CopiaSeguridad()
