@@ -1,8 +1,8 @@
 // Written from its callers (TabDocAddonVenta, LibroEmitidasCertificadas, frmEntregaFactuCert): the
 // ticket counterpart of frmDatosModificacionFactura. It is 108's cash-collection form on the ticket
 // (callers set _CobrosCaja), which frmEntregaFactuCert extends with the ticket's data controls but
-// does not hook for certification; accepting saves the ticket's invoice data and certifies the
-// ticket again, as frmDatosModificacionFactura does for invoices.
+// does not hook for certification; accepting saves the data edited in those controls and certifies
+// the ticket again, as frmDatosModificacionFactura does for invoices.
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -43,7 +43,7 @@ namespace gardenix.factucert.Visual.Forms
                 return;
             }
 
-            _oDocumento._DatosAdicionalesFactura._Save();
+            if (!_SaveCustomUserControls()) return;
             string lcError = "";
             ExtensionAlbaranVenta loExtension = _oDocumento._Addons[FACTUCERT._NombreAddOn] as ExtensionAlbaranVenta;
             if (loExtension != null && !loExtension._ReCertificarTicket(out lcError) && !string.IsNullOrWhiteSpace(lcError))
