@@ -371,6 +371,21 @@ namespace brinoria.db
             return _ExecEjer(tcSql, ref dtTabla, tcEjercicios, null);
         }
 
+        /// <summary>
+        /// Con tlNoResetDataTable (como SQLExec) las filas se añaden a las que dtTabla ya tiene (ProveedoresRanking consulta un
+        /// ejercicio cada vez sobre la misma tabla); el primer commit no dice qué pide el segundo indicador.
+        /// </summary>
+        public static bool SQLExecEjer(string tcSql, ref DataTable dtTabla, string[] tcEjercicios, bool tlNoResetDataTable, bool tlIndicador)
+        {
+            DataTable ldt = tlNoResetDataTable ? null : dtTabla;
+            bool llOk = _ExecEjer(tcSql, ref ldt, tcEjercicios, null);
+            if (tlNoResetDataTable && dtTabla != null)
+                dtTabla.Merge(ldt, false, MissingSchemaAction.Add);
+            else
+                dtTabla = ldt;
+            return llOk;
+        }
+
         public static bool SQLExecEjerParams(string tcSql, ref DataTable dtTabla, string[] tcEjercicios, List<QueryParams> toParams)
         {
             return _ExecEjer(tcSql, ref dtTabla, tcEjercicios, toParams);

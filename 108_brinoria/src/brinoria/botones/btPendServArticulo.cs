@@ -52,7 +52,7 @@ namespace brinoria.botones
 				// Comprobamos que tenemos el código del artículo.
 				if (_Articulo == null || _Articulo.Trim() == "")
 				{
-					_Documento._MessageBox(_Documento, "No se ha especificado el artículo.", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
+					_Documento._MessageBox("No se ha especificado el artículo.", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
 					return;
 				}
 

@@ -196,7 +196,7 @@ namespace brinoria.contabilidad
                     // the invoice date is wanted.
                     if (!llEncontrado && !tlFechaOperacion)
                     {
-                        leTipo = _eTipoAsiento == eTipoAsiento.AsientoFacturaVenta ? eTipoCuenta.RetencionRepercutida : eTipoCuenta.RetencionSoportada;
+                        leTipo = _eTipoAsiento == eTipoAsiento.AsientoFacturaVenta ? eTipoCuenta.RetencionSoportada : eTipoCuenta.RetencionRepercutida;
                         var lo1 = _Lineas.Where(lin => lin._Linea != tnLinea && lin._EsRetencion && lin._DatosRetencion != null
                             && !string.IsNullOrWhiteSpace(lin._DatosRetencion._Factura)
                             && lin._DatosRetencion._eTipoRet == leTipo && lin._DatosRetencion._Factura == tcFactura);

@@ -45,7 +45,7 @@ namespace brinoria.contabilidad
 				&& lin._DatosIva._Fecha != tdFecha).ToList().ForEach(lin => lin._DatosIva._Fecha = tdFecha);
 
 				// Lo mismo para las de retenciones si es una factura.
-				leTipo = _eTipoAsiento == eTipoAsiento.AsientoFacturaVenta ? eTipoCuenta.RetencionRepercutida : eTipoCuenta.RetencionSoportada;
+				leTipo = _eTipoAsiento == eTipoAsiento.AsientoFacturaVenta ? eTipoCuenta.RetencionSoportada : eTipoCuenta.RetencionRepercutida;
 				// leTipo is reassigned here to the retention type, so the VAT pass above must run
 				// first. EOS data is compared after Trim, but VAT, retention and exempt lines
 				// compare the invoice number exactly.

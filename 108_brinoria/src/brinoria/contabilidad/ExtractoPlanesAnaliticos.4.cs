@@ -668,7 +668,7 @@ namespace brinoria.contabilidad
             }
             else
             {
-                if (_tipoOrden == eTipoOrden.PlanAnalitico)
+                if (_tipoOrden == eTipoOrden.CuentaContable)
                 {
                     if (_tipoAgrupacion == eTipoAgrupacion.Plan)
                     {

@@ -640,13 +640,13 @@ namespace brinoria.enumerations
         FacturasCuotas,
         [Description("Contador para borradores de facturación de tickets")]
         FacturasTickets,
-        // Written from their callers in 024 (Negocio/Clases/ContadoresDocumentos.cs, factucert.2.cs: the draft counters)
-        DocumentoBorrador,
-        FacturaBorradorSimplificada,
-        FacturaBorradorCompleta,
-        FacturaBorradorSimplificadaFacturae,
-        FacturaBorradorCompletaFacturae,
-        BorradorFacturaVenta,
-        BorradorTicket
+        // 024's names for the same draft counters (Negocio/Clases/ContadoresDocumentos.cs, factucert.2.cs)
+        DocumentoBorrador = Tickets,
+        FacturaBorradorSimplificada = Facturas,
+        FacturaBorradorCompleta = FacturasRectificativas,
+        FacturaBorradorSimplificadaFacturae = FacturasCuotas,
+        FacturaBorradorCompletaFacturae = FacturasTickets,
+        BorradorFacturaVenta = Facturas,
+        BorradorTicket = Tickets
     }
 }

@@ -172,6 +172,7 @@ namespace brinoria.serie
         public Montaje()
             : base("", null)
         {
+            _Init();
         }
     }
 }

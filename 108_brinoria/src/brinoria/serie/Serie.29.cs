@@ -16,7 +16,7 @@ namespace brinoria.serie
         #endregion
 
         #region Propiedades Operaciones Extendidas
-        public string _Articulo => (string)_oDocLin._Articulo;
+        public string _Articulo => _cArticulo;
         #endregion
 
         #region Funciones privadas

@@ -78,7 +78,7 @@ public class SerieDocProduccion : Serie, brinoria.interficies.IFabricacionExtend
                         var llcSeries = loSeriesLinVenDet._lisCodigos.Where(loSerie => !string.IsNullOrEmpty(loSerie._Codigo)).Select(s => s._Codigo).ToList<string>();
                         // Costs are recalculated from the non-blank serials only after units are
                         // synced, so the cost uses the final serial list.
-                        AplicarCostesEspecificosLinea(toLinea, llcSeries, "_nCoste", true);
+                        AplicarCostesEspecificosLinea(toLinea, llcSeries, "_privateCoste", true);
                     }                   
                     
                     break;
@@ -92,7 +92,7 @@ public class SerieDocProduccion : Serie, brinoria.interficies.IFabricacionExtend
                             var loSeriesLinVenDetCoste = this.CargarDatosLinea(toLinea);
 
                             var llcSeriesCoste = loSeriesLinVenDetCoste._lisCodigos.Where(loSerie => !string.IsNullOrEmpty(loSerie._Codigo)).Select(s => s._Codigo).ToList<string>();
-                            AplicarCostesEspecificosLinea(toLinea, llcSeriesCoste, "_nCoste", true);
+                            AplicarCostesEspecificosLinea(toLinea, llcSeriesCoste, "_privateCoste", true);
                         }
 
                         

@@ -23,7 +23,7 @@ namespace brinoria.serie
             if (!toSerie._Suscripcion_Valida(ref lcMesajeSuscripcion))
             {
                 functions.FUNCTIONS._MessageBox(lcMesajeSuscripcion, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error, System.Windows.Forms.MessageBoxDefaultButton.Button1, System.Windows.Forms.DialogResult.OK);
-                Serie._UpdateSilentLinea(toLinea, "_nUnidades", 0m, false); 
+                Serie._UpdateSilentLinea(toLinea, "_privateUnidades", 0m, false); 
                 this._Unidades = 0;
                 return false;
             }
@@ -71,7 +71,7 @@ namespace brinoria.serie
             }
             else
             {
-                Serie._UpdateSilentLinea(toLinea, "_nUnidades", 0, false);
+                Serie._UpdateSilentLinea(toLinea, "_privateUnidades", 0, false);
                 this._Unidades = 0;
             }
 

@@ -75,7 +75,7 @@ namespace CallaBex.S50.Modelos
         {
             Decimal lnValorCasillaTotalPagos;
             Int32 lnVersionHistoricoGeneracion;
-            string lcResultado;
+            object lcResultado;
             lnValorCasillaTotalPagos = 0;
             if (_Business != null)
             {
@@ -90,7 +90,7 @@ namespace CallaBex.S50.Modelos
                         // When several earlier generations match, only the first one in _Items
                         // order is used.
                         HistoricoModelo.Generacion lgCalculo = ltGeneracionesHistorico.First();
-                        lcResultado = Convert.ToString(_ValorResultadosDeclaracion(lgCalculo._Calculations, _BoxResultado()));
+                        lcResultado = _ValorResultadosDeclaracion(lgCalculo._Calculations, _BoxResultado());
                         lnValorCasillaTotalPagos = _ConvertToDecimalNVL(lcResultado);
                     }
                 }

@@ -462,7 +462,7 @@ namespace brinoria.contabilidad.Form
 			// In an empty screen with no supplier, focus is sent back one field. For a new
 			// grouping with a supplier and no lines, it goes back two fields, and Tag records that
 			// this jump was already made so it only happens once.
-			if (_oAgrupacion._EstadoAgrupacion == AgrupacionPrevisiones.EstadoAgrupacion.EntrandoNuevo && _oAgrupacion._NumeroLinias == 0 && string.IsNullOrWhiteSpace(txtProveedor._Codigo))
+			if (_oAgrupacion._EstadoAgrupacion == AgrupacionPrevisiones.EstadoAgrupacion.EsperandoCodigo && _oAgrupacion._NumeroLinias == 0 && string.IsNullOrWhiteSpace(txtProveedor._Codigo))
 			{
 				SendKeys.Send("+{TAB}");
 			}
@@ -505,7 +505,7 @@ namespace brinoria.contabilidad.Form
 
 		private void txtProveedor__Codigo_Cambiado()
 		{
-			if (_oAgrupacion._EstadoAgrupacion == AgrupacionPrevisiones.EstadoAgrupacion.EntrandoNuevo)
+			if (_oAgrupacion._EstadoAgrupacion == AgrupacionPrevisiones.EstadoAgrupacion.EsperandoCodigo)
 			{
 				if (!_lNumeroAutomatico && !_lNavegando && !_lBuscando && !string.IsNullOrWhiteSpace(ewtextboxNumero.Text) && !string.IsNullOrWhiteSpace(txtProveedor._Codigo))
 				{

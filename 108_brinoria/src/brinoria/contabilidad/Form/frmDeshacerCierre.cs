@@ -382,7 +382,7 @@ namespace brinoria.contabilidad.Form
             if (toDef is DefinicionTipoMovAsientoDeshacer)
             {
                 AsientoTipoMov tipo = ((DefinicionTipoMovAsientoDeshacer)toDef)._Tipo;
-                if (tipo == AsientoTipoMov.DiferenciasCambioBancoCaja || tipo == AsientoTipoMov.DiferenciasCambioBancoCajaCierre)
+                if (tipo == AsientoTipoMov.DiferenciasCambioCierreCobro || tipo == AsientoTipoMov.DiferenciasCambioCierrePago || tipo == AsientoTipoMov.DiferenciasCambioBancoCajaCierre)
                 {
                     return true;
                 }

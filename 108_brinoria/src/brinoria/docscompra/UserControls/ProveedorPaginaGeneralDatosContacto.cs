@@ -580,7 +580,7 @@ namespace brinoria.docscompra.UserControls
         {
             // Only in query mode does Enter start a search. In the other states the key passes
             // through to normal editing.
-            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
+            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (e.KeyChar == (char)Keys.Enter)
                 {
@@ -605,7 +605,7 @@ namespace brinoria.docscompra.UserControls
         /// </summary>
         private void ewtxtTelefono_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
+            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (e.KeyChar == (char)Keys.Enter)
                 {
@@ -626,7 +626,7 @@ namespace brinoria.docscompra.UserControls
 
         private void txtCodPos_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
+            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (e.KeyChar == (char)Keys.Enter)
                 {
@@ -646,7 +646,7 @@ namespace brinoria.docscompra.UserControls
         /// </summary>
         private void ewtxtContacto_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
+            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (e.KeyChar == (char)Keys.Enter)
                 {
@@ -668,7 +668,7 @@ namespace brinoria.docscompra.UserControls
         /// </summary>
         private void ewtxtPoblacion_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
+            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (e.KeyChar == (char)Keys.Enter)
                 {
@@ -689,7 +689,7 @@ namespace brinoria.docscompra.UserControls
         /// </summary>
         private void ewtxtProvincia_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
+            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (e.KeyChar == (char)Keys.Enter)
                 {
@@ -710,7 +710,7 @@ namespace brinoria.docscompra.UserControls
         /// </summary>
         private void txtPais_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
+            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (e.KeyChar == (char)Keys.Enter)
                 {
@@ -728,7 +728,7 @@ namespace brinoria.docscompra.UserControls
         /// </summary>
         private void ewtxtEmail_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
+            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (e.KeyChar == (char)Keys.Enter)
                 {
@@ -749,7 +749,7 @@ namespace brinoria.docscompra.UserControls
         /// </summary>
         private void ewtxtWeb_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
+            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (e.KeyChar == (char)Keys.Enter)
                 {
@@ -769,7 +769,7 @@ namespace brinoria.docscompra.UserControls
         {
             // In query mode, leaving a search field empties it, so the text typed as a filter
             // never reaches the bound record.
-            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
+            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 ((ewtextbox)sender).Text = "";
             }
@@ -797,12 +797,12 @@ namespace brinoria.docscompra.UserControls
             // querying a record. In those states the dictionary is filled from loaded data and
             // writing would mark the record changed.
             if (this.txtCodPos._CodigosDiccionario.ContainsKey("CODIGO"))
-                if (this._oProveedor._CodPost.Trim() != this.txtCodPos._CodigosDiccionario["CODIGO"].ToString().Trim() && this._ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro)
+                if (this._oProveedor._CodPost.Trim() != this.txtCodPos._CodigosDiccionario["CODIGO"].ToString().Trim() && this._ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro && this._ewMante._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
                     this._oProveedor._CodPost = this.txtCodPos._CodigosDiccionario["CODIGO"].ToString();
 
             if (this.txtCodPos._CodigosDiccionario.ContainsKey("POBLACION"))
             {
-                if (this._ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro)
+                if (this._ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro && this._ewMante._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
                     this._oProveedor._Poblacion = this.txtCodPos._CodigosDiccionario["POBLACION"].ToString();
                 // The controls re-read from the entity in every state, so the fields show the
                 // current values even when nothing was written.
@@ -811,7 +811,7 @@ namespace brinoria.docscompra.UserControls
             }
             if (this.txtCodPos._CodigosDiccionario.ContainsKey("PROVINCIA"))
             {
-                if (this._ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro)
+                if (this._ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro && this._ewMante._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
                     this._oProveedor._Provincia = this.txtCodPos._CodigosDiccionario["PROVINCIA"].ToString();
                 if (this.ewtxtProvincia.DataBindings.Count > 0)
                     this.ewtxtProvincia.DataBindings[0].ReadValue();
@@ -849,7 +849,7 @@ namespace brinoria.docscompra.UserControls
         {
             if (this.txtCodPosBanco._CodigosDiccionario.ContainsKey("POBLACION"))
             {
-                if (this._ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro)
+                if (this._ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro && this._ewMante._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
                     this._oProveedor._BancoPredet_Poblacion = this.txtCodPosBanco._CodigosDiccionario["POBLACION"].ToString();
                 if (this.ewtxtBancoPoblacion.DataBindings.Count > 0)
                     this.ewtxtBancoPoblacion.DataBindings[0].ReadValue();
@@ -970,7 +970,7 @@ namespace brinoria.docscompra.UserControls
             this.txtIdioma._ReadOnly = llReadOnlyPaginas;
 
             // si estamos insertando o consultando, el botón del mapa siempre debe de estar inactivo
-            if (this._oProveedor._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo || this._oProveedor._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
+            if (this._oProveedor._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo || this._oProveedor._Estado == ewMante._EstadosMantenimiento.EsperandoCodigo)
                 this.ewbtGoogleMaps.Enabled = false;
             else
                 allEwTxtDireccion_Leave(null, null);

@@ -120,7 +120,7 @@ namespace brinoria.listados.Listados
 
                 // La clausula WHERE sirve para el filtrado en función del período elegido
                 DB.SQLExecEjer(lcSQLGroupPeriodo, ref ldtResultados,
-                        new string[] { Convert.ToString(_Ejercicios[i]) });
+                        new string[] { Convert.ToString(_Ejercicios[i]) }, true, true);
             }
             if (ldtResultados != null && ldtResultados.Rows.Count > 0)
             {

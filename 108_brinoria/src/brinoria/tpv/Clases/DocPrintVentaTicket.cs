@@ -251,11 +251,11 @@ namespace brinoria.tpv.Clases
             decimal tdTotalUnidades = TotalUnidades(loDt);
             // The unit total is rounded to a whole number with banker's rounding: 2.5 prints as 2
             // and 3.5 as 4.
-            llisFiltros.Add(new FilterReport("wn_TotalUnidades", Convert.ToInt32(tdTotalUnidades).ToString(), FilterReportBase.TypeFilter.Normal));
+            llisFiltros.Add(new FilterReport("wn_TotalUnidades", Convert.ToInt32(tdTotalUnidades).ToString(), FilterReportBase.TypeFilter.Especial));
             // The report receives these flags as the strings "true" and "false", not as booleans.
-            llisFiltros.Add(new FilterReport("wl_ImprimirDireccionEnvio", (_ImprimirDireccionEnvio ? "true" : "false"), FilterReportBase.TypeFilter.Normal));
-            llisFiltros.Add(new FilterReport("wl_ImprimirFormasCobro", (_ImprimirFormaCobro ? "true" : "false"), FilterReportBase.TypeFilter.Normal));
-            llisFiltros.Add(new FilterReport("wl_ImprimirIva", (_ImprimirIVA ? "true" : "false"), FilterReportBase.TypeFilter.Normal));
+            llisFiltros.Add(new FilterReport("wl_ImprimirDireccionEnvio", (_ImprimirDireccionEnvio ? "true" : "false"), FilterReportBase.TypeFilter.Especial));
+            llisFiltros.Add(new FilterReport("wl_ImprimirFormasCobro", (_ImprimirFormaCobro ? "true" : "false"), FilterReportBase.TypeFilter.Especial));
+            llisFiltros.Add(new FilterReport("wl_ImprimirIva", (_ImprimirIVA ? "true" : "false"), FilterReportBase.TypeFilter.Especial));
         }
 
         private decimal TotalUnidades(DataTable loDt)

@@ -106,7 +106,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                         case Report.ReportAction.xls:
                             leFormatoExportacion = DocPrint.eFormato_exportacion.Excel;
                             break;
-                        case Report.ReportAction.Excel:
+                        case Report.ReportAction.xlsx:
                             leFormatoExportacion = DocPrint.eFormato_exportacion.Excel_xlsx;
                             break;
                         case Report.ReportAction.html:
