@@ -220,6 +220,19 @@ namespace Tests.Brinoria
             Assert.Contains(_lstSql, s => s.Contains("AND ARTICULO   = 'ART1'"));
         }
 
+        // 11. A serial on a production line whose subscription has ended (no licence here) clears the line's units.
+        [Fact]
+        public void SerieEnLineaDeProduccion_SinSuscripcion_DejaLaLineaSinUnidades()
+        {
+            var loLinea = new CallaBex.S50.Fabricacion.Negocio.Documentos.AlbaranProduccion.AlbaranProduccionDetalle.Linia();
+            typeof(CallaBex.S50.Fabricacion.Negocio.Documentos.AlbaranProduccion.AlbaranProduccionDetalle.Linia).GetField("_privateUnidades", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loLinea, 5m);
+            Respuesta("SELECT ARTICULO FROM[COMU0001].dbo.COMPRAS WHERE SERIE = 'S1'", "ARTICULO", new object[] { "ART1" });
+            Respuesta("SELECT TOP 1 BAJA FROM [2024AB].dbo.ARTICULO WHERE CODIGO = 'ART1'", "BAJA", new object[] { "False" });
+            var loResultado = VentanaPrograma.Abrir(() => new brinoria.serie.Serie()._Validar_Candidato_Extension(loLinea, "S1"));
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+            Assert.Equal(0m, loLinea._Unidades);
+        }
+
         // 12. The button without an article warns through its document's message box.
         [Fact]
         public void PendientesDeServirSinArticulo_AvisaPorElDocumento()
