@@ -239,6 +239,7 @@ namespace Tests.Brinoria
         {
             var loResultado = VentanaPrograma.Abrir(() =>
             {
+                EW_GLOBAL._Empresa = null;
                 var loBoton = new brinoria.botones.btPendServArticulo { _Documento = new brinoria.docsven.obveVanPED() };
                 loBoton.btPendServArticulo_Click(loBoton, EventArgs.Empty);
                 return null;
