@@ -39,7 +39,7 @@ namespace gardenix.services.Negocio.Clases
         /// </summary>
         public override bool _Print()
         {
-            if (base._Print() && Obtener_accion() == Report.ReportAction.Printer)
+            if (base._Print() && Obtener_accion() == Report.ReportAction.prn)
             {
                 ((Services)_Documento)._Printed();
             }

@@ -396,7 +396,7 @@ namespace gardenix.services.Negocio.Clases
 
             // Montaje de modelos
             tcSqlQuery += ObtenerQueryCompras(eOperacionesCompras.SERVICE_cabecera_Alta, fromDocum._Modelo, toEmpresa, toNumero, fromDocum._Letra);
-            tcSqlQuery += ObtenerQueryHisserie(eOperacionesHisserie.SERVICE_cabecera_Alta, toEmpresa, toNumero + fromDocum._Letra, Convert.ToDecimal(0), "", "*CABECERA*");
+            tcSqlQuery += ObtenerQueryHisserie(eOperacionesHisserie.Traspaso_Empresa, toEmpresa, toNumero + fromDocum._Letra, Convert.ToDecimal(0), "", "*CABECERA*");
 
             if (lbResult)
             {

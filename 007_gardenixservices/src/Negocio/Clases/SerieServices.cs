@@ -249,7 +249,7 @@ namespace gardenix.services.Negocio.Clases
 
             // Builds a purchase entry for the current serial in the target company and document
             // number; a line passed in replaces the current one first.
-            lcQuery += ObtenerQueryCompras(eOperacionesCompras.SERVICE_cabecera_Alta, _Serie, toEmpresa, toNumero);
+            lcQuery += ObtenerQueryCompras(eOperacionesCompras.Cambiar_Documento, _Serie, toEmpresa, toNumero);
 
             return DB.SQLExec(lcQuery);
         }

@@ -23,12 +23,12 @@ namespace gardenix.services.Negocio.Clases
             // positive branch.
             if (toLinea._Unidades >= 0)
             {
-                script += serieDoc.ObtenerQueryCompras_public(brinoria.serie.eOperacionesCompras.REGULARISER_Alta);
+                script += serieDoc.ObtenerQueryCompras_public(brinoria.serie.eOperacionesCompras.Baja);
                 script += ObtenerQueryHisserie(brinoria.serie.eOperacionesHisserie.Stock_Crear_Regularizacion, 0, "", "", false);
             }
             else
             {
-                script += serieDoc.ObtenerQueryCompras_public(brinoria.serie.eOperacionesCompras.REGULARISER_Baja);
+                script += serieDoc.ObtenerQueryCompras_public(brinoria.serie.eOperacionesCompras.Alta);
                 script += ObtenerQueryHisserie(brinoria.serie.eOperacionesHisserie.Stock_Crear_Regularizacion_Negativa, 0, "", "", false);
             }
 

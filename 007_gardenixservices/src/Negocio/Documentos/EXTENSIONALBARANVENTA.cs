@@ -80,7 +80,7 @@ namespace gardenix.services.Negocio.Documentos
             // This is read before the null check on _Documento in the next condition.
             bool bSoloLecturaDisabled = this._Documento._Solo_Lectura_disabled;
 
-            if (retorno && this._Documento != null && base._eBeforeAfter == brinoria.interficies.TipoExecute.After)
+            if (retorno && this._Documento != null && base._eBeforeAfter == brinoria.interficies.TipoExecute.Before)
             {
                 string sNumeroFact = this._Documento._Empresa + this._Documento._Letra + this._Documento._Numero;
                 string sEjercicio = this._Documento._Cabecera._Ejercicio;
@@ -104,7 +104,7 @@ namespace gardenix.services.Negocio.Documentos
                 }
             }
 
-            // The clean-up runs in the REDO_AFTER pass, once the lock check in the AFTER pass has
+            // The clean-up runs in the After pass, once the lock check in the Before pass has
             // let the delete go ahead.
             if (retorno && this._Documento != null && base._eBeforeAfter == brinoria.interficies.TipoExecute.After)
             {

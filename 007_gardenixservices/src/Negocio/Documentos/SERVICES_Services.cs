@@ -342,7 +342,7 @@ namespace gardenix.services.Negocio.Documentos
                 campo._Editable = true;
                 campo._ExpandirPunto = false;
                 campo._PermiteDuplicados = true;
-                campo._TipoColumna = gridColumnsTypes.Texto;
+                campo._TipoColumna = gridColumnsTypes.TextoFormateado;
                 campo._Updatable = true;
                 campo._Validar_Asignar_Cargando = false;
                 campo._Validar_Dato_BaseDatos = "";
@@ -363,7 +363,7 @@ namespace gardenix.services.Negocio.Documentos
                 campo._Editable = true;
                 campo._ExpandirPunto = false;
                 campo._PermiteDuplicados = true;
-                campo._TipoColumna = gridColumnsTypes.Texto;
+                campo._TipoColumna = gridColumnsTypes.TextoFormateado;
                 campo._Updatable = true;
                 campo._Validar_Asignar_Cargando = false;
                 campo._Validar_Dato_BaseDatos = "";

@@ -76,13 +76,13 @@ namespace gardenix.services.Negocio.Documentos
                 {
                     if (_Report._ReportData.Rows.Count > 0)
                     {
-                        _CT_DocPrintServices._Vista_Preliminar = (_Frm._Action == Report.ReportAction.Preview);
+                        _CT_DocPrintServices._Vista_Preliminar = (_Frm._Action == Report.ReportAction.preview);
                         lcDocumentName = _CT_DocPrintServices._Ruta_Fichero = _Frm._FilePath;
                         _CT_DocPrintServices._Numero_Copias = Convert.ToInt32(_Frm._PrinterCopies);
                         // This comes out true only when the dialog is not in edit mode and the
                         // action is none of PrintPreview, Excel, Pdf, Printer or Export. In
                         // practice that leaves Word, Mail and any other action.
-                        _CT_DocPrintServices._Exportar = !_Frm._EditMode & (_Frm._Action != Report.ReportAction.Preview & _Frm._Action != Report.ReportAction.Excel & _Frm._Action != Report.ReportAction.Pdf & _Frm._Action != Report.ReportAction.Printer) & _Frm._Action != Report.ReportAction.Export;
+                        _CT_DocPrintServices._Exportar = !_Frm._EditMode & (_Frm._Action != Report.ReportAction.preview & _Frm._Action != Report.ReportAction.Excel & _Frm._Action != Report.ReportAction.Pdf & _Frm._Action != Report.ReportAction.Printer) & _Frm._Action != Report.ReportAction.Export;
                         _CT_DocPrintServices._EditMode = _Frm._EditMode;
                         _CT_DocPrintServices._FieldRandomBackColor = _Frm._FieldRandomBackColor;
                         DocPrint.eFormato_exportacion _Formato_Exportación = DocPrint.eFormato_exportacion.Ninguno;
@@ -101,7 +101,7 @@ namespace gardenix.services.Negocio.Documentos
                                 break;
                             case Report.ReportAction.Printer: // Si es directa a impresora la mantengo en Papel
                                  break;
-                            case Report.ReportAction.Preview:
+                            case Report.ReportAction.preview:
                                 // The preview is sent through the Txt format rather than through
                                 // Papel.
                                 _Formato_Exportación = DocPrint.eFormato_exportacion.txt;

@@ -148,7 +148,7 @@ namespace gardenix.services.Negocio.Listados
             // service number otherwise.
             loTituloColum = (_Opcion_Entero("nTecnicoNdeservici") == 0) ? "Técnico" : "Nº de servicio";
             loDt.Add("titulo", loTituloColum);
-            _AddFilterReport("NombreAgrup", loTituloColum, FilterReportBase.TypeFilter.Normal);
+            _AddFilterReport("NombreAgrup", loTituloColum, FilterReportBase.TypeFilter.Especial);
             loDt.Add("servicio", "Nº de servicio");
             loDt.Add("fecent", "Fecha");
             loDt.Add("fecfin", "Fecha de fin");

@@ -125,7 +125,7 @@ namespace gardenix.services.Negocio.Listados
             //******** FILTROS STRING ********
             string cFiltroCliente = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Cliente, "Serv", "cliente");
             string cFiltroRutaCliente = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Ruta, "Serv", "ruta");
-            string cFiltroSerie = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.SerieDocumento, "Serv", "serie");
+            string cFiltroSerie = _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.SerieArticulo, "Serv", "serie");
             // These filters use literal keys that must match the filter control names on the form.
             string cFiltroModelo = _Filtro_String(_Filtros, "montajes", "Serv", "modelo");
             string cFiltroTipoServ = _Filtro_String(_Filtros, "tiposerv", "Serv", "tiposerv");
