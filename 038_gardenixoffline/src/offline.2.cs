@@ -375,9 +375,8 @@ namespace gardenix.offline
             bool ok = base._Instalar(tcExecute);
 
             // Non-short-circuit &, so both sides are evaluated. Adjustments run only when the base
-            // install succeeded and the install is the program's own pass (its configurator), not
-            // an add-on's Before/After pass.
-            if (ok & tcExecute == TipoExecute.Sage50)
+            // install succeeded, in the After pass the add-on manager runs the install with.
+            if (ok & tcExecute == TipoExecute.After)
             {
                 _offlineDA.AjustesProcesoInstalacionNet();
                 _offlineDA.UpdateOrdenCargaTo100();

@@ -17,8 +17,8 @@ using Xunit;
 namespace Tests.GardenixOffline
 {
     /// <summary>
-    /// Four steps of the offline add-on as the first commit meant them (issue 79, 5): statements
-    /// are captured and cancelled at DB._SQLEXEC_Before.
+    /// Four steps of the offline add-on as the first commit meant them (issue 79, 5; issue 100,
+    /// 14): statements are captured and cancelled at DB._SQLEXEC_Before.
     /// </summary>
     [Collection("Sesion108")]
     public class GardenixOfflineSentidoTests : IDisposable
@@ -159,10 +159,10 @@ namespace Tests.GardenixOffline
             public void Delete(Expression<Func<gardenix.offline.DataAccess.Model.log_comoff, bool>> predicate) => throw new NotSupportedException();
         }
 
-        // Sending a table whose secondary database the site lacks skips it with a warning (2), so
-        // the checks of a send's incidents (results 2 and 3) see it.
+        // Sending a table whose secondary database the site lacks skips it with a trace entry (1,
+        // the first commit's debug entry), not a warning (2, "Con avisos").
         [Fact]
-        public void UnaTablaSinSuBaseDeDatosSecundaria_SeRegistraComoAviso()
+        public void UnaTablaSinSuBaseDeDatosSecundaria_SeRegistraComoTraza()
         {
             var loFila = new DataTable();
             loFila.Columns.Add("empresa");
@@ -181,13 +181,13 @@ namespace Tests.GardenixOffline
 
             var loEntrada = Assert.Single(loRegistro.Entradas);
             Assert.Equal("No existe la base de datos NOEXISTE.", loEntrada.Detalle);
-            Assert.Equal(2, loEntrada.Resultado);
+            Assert.Equal(1, loEntrada.Resultado);
         }
 
-        // The add-on manager runs each add-on's install (After) as it loads one newly installed;
-        // the offline adjustments of the program's own install pass do not run then.
+        // The add-on manager runs each add-on's install (After) as it loads one newly installed,
+        // the only pass it is called with: the offline install's settings step runs then.
         [Fact]
-        public void LaInstalacionDeUnAddon_NoHaceLosAjustesDeLaInstalacionDelPrograma()
+        public void LaInstalacionDelAddon_HaceSusAjustes()
         {
             Directory.CreateDirectory(_cLibrerias);
             File.Copy(_oOffline.Location, Path.Combine(_cLibrerias, "gardenix.offline.dll"));
@@ -207,7 +207,7 @@ namespace Tests.GardenixOffline
 
             loManager._CargarAddonInstalado(loModulos.Rows[0], ref lcError);
 
-            Assert.DoesNotContain(_lstSql, s => s.Contains("variables"));
+            Assert.Contains(_lstSql, s => s.Contains("variables"));
         }
     }
 }

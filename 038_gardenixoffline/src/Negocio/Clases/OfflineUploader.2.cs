@@ -450,13 +450,13 @@ namespace gardenix.offline.Negocio.Clases
             string camporEmpresa = item.Field<string>("empresa").TrimEnd();
             string camporEmpreseCun = item.Field<string>("empresecun").TrimEnd();
             string lcDBSecundaria = clsOfflineUtils.ObtenerNombreBdReal(registro._DBSecundaria);
-            // When the secondary database cannot be resolved, the table is skipped with a log
-            // entry of its own kind (a warning, not an error), and the rest of the send goes on.
+            // When the secondary database cannot be resolved, the table is skipped with a trace
+            // log entry instead of an error, and the rest of the send goes on.
             if (string.IsNullOrEmpty(lcDBSecundaria))
             {
                 Log_comoffDto logDtoError = logRepository.GetDto(datos);
                 logDtoError.TipoDato = cTipoLog;
-                logDtoError.Resultado = (int)LogCarga.Advertencia;
+                logDtoError.Resultado = (int)LogCarga.Trazabilidad;
                 logDtoError.Detalle = "No existe la base de datos " + registro._DBSecundaria + ".";
                 logRepository.Insert(logDtoError);
                 return;
