@@ -65,7 +65,7 @@ namespace gardenix.idatos.Visual.Forms
 
             // Read-only is set after the refresh, so seeding still runs when the template is only
             // being viewed.
-            if (_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.MostrandoRegistroSoloLectura)
+            if (_PlantillaDatos._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
             {
                 this._ReadOnly = true;
             }

@@ -592,7 +592,7 @@ public class frmFormula : FormMante
 
     private bool MantenimientoEnEdicion()
     {
-        return (_ewMante != null) && ( (_ewMante._Estado == ewMante._EstadosMantenimiento.MANTE_NUEVO) ||
+        return (_ewMante != null) && ( (_ewMante._Estado == ewMante._EstadosMantenimiento.EditandoRegistro) ||
                                        (_ewMante._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo) );
     }
 
