@@ -47,9 +47,9 @@ namespace Instalador.Clases
 
         private void Preparar()
         {
-            // Network installs and other application types keep the variable; for the rest it is
-            // removed from every group's common database.
-            if (Params._AssemblyTipo == TipoProceso.Actualizar && Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Sage50)
+            // Updates and other application types keep the variable; an install removes it from
+            // every group's common database.
+            if (Params._AssemblyTipo == TipoProceso.Instalar && Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Sage50)
             {
                 foreach (GrupoDetalle grupo in Params._GruposDetalle)
                 {
