@@ -1,0 +1,49 @@
+using System;
+using System.Data;
+using System.IO;
+using Xunit;
+
+namespace Tests.Brinoria
+{
+    /// <summary>
+    /// Editing a standard report (045's Report, the edit action), issue 100, 19, under Xvfb. The
+    /// designer is looked up under the common program files, which Mono gives as "": a file of
+    /// that name stands for it in the current folder (made by touch, as Mono's path mapping would
+    /// put it in a folder). Mono has no file ACLs, so the step stops before starting it.
+    /// </summary>
+    public class EdicionesPrimerCommitReportsTests
+    {
+        // The report of the server's base folder is copied, writable, to its customised folder.
+        [Fact]
+        public void AlEditarUnReportEstandar_SeCopiaEditableASusPersonalizados()
+        {
+            string lcServidor = Path.Combine(Path.GetTempPath(), "t100r_" + Guid.NewGuid().ToString("N"));
+            string lcReports = Path.Combine(lcServidor, "reports", "brinoria.reports");
+            Directory.CreateDirectory(Path.Combine(lcReports, "base"));
+            File.WriteAllText(Path.Combine(lcReports, "base", "factura.srptpl"), "<report/>");
+            string lcDisenador = @"Sage Report Designer 2007\SageReportDesigner.exe";
+            using (var loTouch = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("touch", "\"" + lcDisenador + "\"") { UseShellExecute = false }))
+                loTouch.WaitForExit();
+            try
+            {
+                VentanaPrograma.Abrir(() =>
+                {
+                    new brinoria.reports.Report("factura.srptpl", new DataTable()) { _PathServer = lcServidor }._OpenEditor();
+                    return null;
+                });
+
+                string lcPersonal = Path.Combine(lcReports, "personalizados", "factura.srptpl");
+                Assert.True(File.Exists(lcPersonal));
+                Assert.False(new FileInfo(lcPersonal).IsReadOnly);
+                Assert.False(File.Exists(Path.Combine(lcReports, "personalizados", "factura(BASE).srptpl")));
+            }
+            finally
+            {
+                File.Delete(lcDisenador);
+                foreach (string lcFichero in Directory.GetFiles(lcServidor, "*", SearchOption.AllDirectories))
+                    File.SetAttributes(lcFichero, FileAttributes.Normal);
+                Directory.Delete(lcServidor, true);
+            }
+        }
+    }
+}
