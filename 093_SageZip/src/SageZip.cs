@@ -208,6 +208,7 @@ namespace Sage.Zip
                 // Errors only reflects the last operation.
                 Errors.Clear();
 
+                ZipFile.KeysRequiredEventHandler keysRequired = KeysRequired;
                 FastZip.ConfirmOverwriteDelegate confirmOverwrite = ConfirmOverwrite;
                 FastZipEvents events = new FastZipEvents();
 
@@ -237,8 +238,14 @@ namespace Sage.Zip
                 // Zip64 is off, so entries must fit the classic 32-bit size and offset fields.
                 fastZip.UseZip64 = UseZip64.Off;
                 fastZip.CreateEmptyDirectories = _createEmptyDirectories;
-                // FastZip takes no KeysRequired handler: extraction shows no password dialog and
-                // uses Password alone.
+                // Without a handler no password dialog is shown, and only Password is used.
+                if (!_promptPassword) 
+                {
+                    keysRequired = null;
+                }
+                // FastZip takes no KeysRequired handler: it is given to the ZipFile FastZip reads,
+                // before each entry is extracted.
+                events.ProcessFile += (sender, e) => ((ZipFile)typeof(FastZip).GetField("zipFile_", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fastZip)).KeysRequired = keysRequired;
 
                 try
                 {
