@@ -35,7 +35,8 @@ namespace Sage.Data.Exchange.TordeTix
         /// (InsertarDatosClienteEcommerce). No piece shows which fields carry the order's date
         /// and line data, so the sales order itself, its addresses and its web-shop rows
         /// (InsertarDatosPedidoEcommerce, InsertarDatosLineaPedidoEcommerce,
-        /// BorrarDatosPedidoEcommerce) are not made here.
+        /// BorrarDatosPedidoEcommerce) are not made here: the order is refused, so that the engine
+        /// does not count it as made.
         /// </summary>
         protected override void ApplyVerbWithS50cESBizRule(string S50AppPath, JObject data)
         {
@@ -78,6 +79,7 @@ namespace Sage.Data.Exchange.TordeTix
                     string codigoCliente = client._Codigo;
                     InsertarDatosClienteEcommerce(S50AppPath, codigoCliente);
                 }
+                throw new VerbExecutionException(new NotificationMessage("El pedido de ecommerce " + data["id"] + " no se ha creado en Sage 50.", ""), false, null);
             }
             catch (Exception ex)
             {

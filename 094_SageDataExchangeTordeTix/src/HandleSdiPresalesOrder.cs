@@ -34,7 +34,8 @@ namespace Sage.Data.Exchange.TordeTix
         /// fields carry the order's customer, date and line data, so the sales order itself, its
         /// addresses (ProcesarDireccionesPedidoPreventaS50), its presales rows
         /// (InsertarDatosPedidoPreventa, InsertarDatosLineaPedidoPreventa, BorrarDatosPedidoPreventa)
-        /// and its payment on account (InsertarDatosEntregaCuentaPreventa) are not made here.
+        /// and its payment on account (InsertarDatosEntregaCuentaPreventa) are not made here: the
+        /// order is refused, so that the engine does not count it as made.
         /// </summary>
         protected override void ApplyVerbWithS50cESBizRule(string S50AppPath, JObject data)
         {
@@ -59,6 +60,7 @@ namespace Sage.Data.Exchange.TordeTix
                     _excepcionYaNotificada = true;
                     throw new VerbExecutionException(new NotificationMessage(mensajeError));
                 }
+                throw new VerbExecutionException(new NotificationMessage("El pedido de preventa " + idPedido + " no se ha creado en Sage 50."));
             }
             catch (Exception e)
             {
