@@ -365,7 +365,7 @@ namespace gardenix.gaped.Negocio.Listados
                     " left join " + DB.SQLDatabase("gestion", "clientes") + " cli " +
                     " on cli.codigo = d.pdv_cli " +
                     $" where ejercici = {DB.SQLString(lcEjercici)} " +
-                    base._Filtro_String(this._Filtros, "_Texto", "d", "pdv_cli") +
+                    base._Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cliente, "d", "pdv_cli") +
                     " order by ejercici,empresa,numero";
 
             DataTable dtPedidosVendaDetalle = new DataTable();
@@ -456,7 +456,7 @@ namespace gardenix.gaped.Negocio.Listados
                     // estados_cliente. This drops purchase lines whose linked sales order belongs
                     // to a client outside the filter. The SQL filter only narrows the sales-order
                     // side of a left join.
-                    string lcWhere = this._Filtro_String(this._Filtros, "_Texto", "", "estados_cliente");
+                    string lcWhere = this._Filtro_String(this._Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Cliente, "", "estados_cliente");
                     if (string.IsNullOrWhiteSpace(lcWhere) == false)
                     {
                         // "1=1 " is prefixed because the generated filter text is appended as
