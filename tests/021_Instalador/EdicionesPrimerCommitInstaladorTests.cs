@@ -7,10 +7,11 @@ using Xunit;
 
 namespace Tests.Instalador
 {
-    /// <summary>The install's update step (Instalar.UpdateRelease), issue 100, 18; statements are captured and cancelled.</summary>
+    /// <summary>The install's update step (Instalar.UpdateRelease), issue 100, 18 and 101, 1; statements are captured and cancelled.</summary>
     public class EdicionesPrimerCommitInstaladorTests
     {
-        // An install (the only process that runs the step) removes the MIDP variable from each group's common database.
+        // An install (the only process that runs the step) removes the MIDP variable from each group's common database,
+        // whose VARIABLE table is keyed by its column VARIABLE (issue 101, 1: InstalarServerDemo, ProcesoTablas).
         [Fact]
         public void LaInstalacion_QuitaLaVariableMIDPDeCadaGrupo()
         {
@@ -38,7 +39,7 @@ namespace Tests.Instalador
                 Directory.Delete(lcCarpeta, true);
             }
 
-            Assert.Contains(laSql, s => s.StartsWith("DELETE FROM [COMU0001].dbo.VARIABLE") && s.Contains("@nombre"));
+            Assert.Contains(laSql, s => s.StartsWith("DELETE FROM [COMU0001].dbo.VARIABLE WHERE variable = @"));
         }
     }
 }

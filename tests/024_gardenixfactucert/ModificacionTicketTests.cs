@@ -23,6 +23,7 @@ namespace Tests.GardenixFactucert
         private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
         private readonly brinoria.usuario.Usuario _oUsuario = brinoria.usuario.Usuario._This;
         private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
+        private readonly brinoria.ewbase.Divisa _oMoneda = EW_GLOBAL._Moneda;
         private readonly brinoria.docventatpv.obveVanTPV _oTicket;
 
         private class Formulario : gardenix.factucert.Visual.Forms.frmDatosModificacionTicket
@@ -45,6 +46,8 @@ namespace Tests.GardenixFactucert
             Global("wc_point", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
             Global("wc_separator", System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator);
             Global("wc_moneda", "EUR");
+            // The session's currency is loaded by the chain (a blank one another test leaves would be the ticket's).
+            EW_GLOBAL._Moneda = null;
             brinoria.usuario.Usuario._This = new brinoria.usuario.Usuario();
             // The ticket (made before the company: its documents' constructor reads the company's data from SQL Server).
             _oTicket = new brinoria.docventatpv.obveVanTPV { _Empresa = "01", _Numero = "         1", _Letra = "AB" };
@@ -69,6 +72,7 @@ namespace Tests.GardenixFactucert
             DB._oAliasDB = _oAliasDB;
             brinoria.usuario.Usuario._This = _oUsuario;
             EW_GLOBAL._Empresa = _oEmpresa;
+            EW_GLOBAL._Moneda = _oMoneda;
             foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
                 EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
         }

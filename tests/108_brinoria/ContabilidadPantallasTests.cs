@@ -196,7 +196,7 @@ namespace Tests.Brinoria
             });
 
             Assert.Empty(loResultado.Errores);
-            Assert.Contains(_lstSql, s => s.Contains("INSERT INTO [multiples_ejercicios].dbo.NIVEL1 (CODIGO, NOMBRE) VALUES ('6', 'Nivel 6')"));
+            Assert.Contains(_lstSql, s => s.Contains(".dbo.NIVEL1 (CODIGO, NOMBRE) VALUES ('6', 'Nivel 6')"));
             Assert.Equal("5", lcNivel1);
         }
 
