@@ -63,8 +63,9 @@ namespace brinoria.docsven
             _cPedLetra = Convert.ToString(Valor(tdrEntregas, "ped_letra", ""));
             _cPrNum = Convert.ToString(Valor(tdrEntregas, "pr_num", ""));
             _cPrLetra = Convert.ToString(Valor(tdrEntregas, "pr_letra", ""));
-            // A delivery carried here from an order or a quote keeps where it came from.
-            _Origen = !string.IsNullOrWhiteSpace(_cPedNum) || !string.IsNullOrWhiteSpace(_cPrNum);
+            // A delivery taken on this document is its own origin; one carried here from an order
+            // or a quote is not (the deliveries screen marks those with _Origen false).
+            _Origen = string.IsNullOrWhiteSpace(_cPedNum) && string.IsNullOrWhiteSpace(_cPrNum);
         }
 
         private static object Valor(DataRow tdrFila, string tcColumna, object toDefecto)

@@ -53,6 +53,14 @@ namespace brinoria.docsven
         }
         #endregion 
 
+        /// <summary>
+        /// Serie por defecto de la empresa indicada para el presupuesto, como la pide su formulario al crearse.
+        /// </summary>
+        public new string _Letra_Defecto(brinoria.empresa.Empresa toEmpresa)
+        {
+            return toEmpresa._Letra_Defecto(_TipoDoc);
+        }
+
         #region Properties
         /// <summary>
         /// Guarda las propiedades de las que depende la cabecera de presupuestos de venta.

@@ -3,9 +3,9 @@
 // _Generar_Serie (Serie.12.cs) and the stock documents' Baja/Alta (MontajeDocStockInicial.cs,
 // MontajeDocStockRegulari.cs) write them: the statement on a serial's purchase record for each
 // operation of a document line. Montaje keeps the same operations on COMUNES.MODELO.
-// Operations with no case here (purchase credit notes, purchase deposits, quotes, production and
-// transformation, services, supplier change) yield an empty statement, as in Montaje; the stock
-// documents override the operations they use.
+// Operations with no case here (the other purchase deposit operations, quotes, production and
+// transformation, services) yield an empty statement, as in Montaje; the stock documents override
+// the operations they use.
 using brinoria.articulo;
 using brinoria.db;
 using brinoria.@global;
@@ -34,16 +34,18 @@ namespace brinoria.serie
 
             switch (teOperacion)
             {
+                case eOperacionesCompras.DEPCOM_Traspaso_ToAlbaran:
                 case eOperacionesCompras.Insertar:
                     {
-                        // Like _Generar_Serie: only a serial not yet in COMPRAS is inserted.
+                        // Like _Generar_Serie: only a serial not yet in COMPRAS is inserted; a
+                        // deposit's serials transferred to the delivery note are bought in it.
                         if (!string.IsNullOrWhiteSpace(DB.SQLValor("COMPRAS", "SERIE", _Serie, "SERIE", "COMUNES").ToString()))
                             break;
                         string lcArticulo = Convert.ToString(_oDocLin._Articulo);
                         Articulo loArticulo = new Articulo(lcArticulo, "", "");
                         DateTime ldFecha = _oDocLin._Fecha;
                         string lcEmpresa = Convert.ToString(_oDocLin._Empresa).Trim();
-                        lcSql = "INSERT INTO " + lcTabla + " (USUARIO,SERIE,ARTICULO,NOMBRE,COSTE,FAMILIA,GARANTIA,FECHA,ALBARAN,EMPRESA,LINEA,ALMACEN,CODEMP,ALMAINI) Values("
+                        lcSql = "INSERT INTO " + lcTabla + " (USUARIO,SERIE,ARTICULO,NOMBRE,COSTE,FAMILIA,GARANTIA,FECHA,ALBARAN,EMPRESA,LINEA,ALMACEN,CODEMP,ALMAINI,PROVEEDOR) Values("
                               + DB.SQLString(_NombreUsuarioToLog()) + ", "
                               + DB.SQLString(_Serie) + ", "
                               + DB.SQLString(lcArticulo) + ", "
@@ -57,7 +59,8 @@ namespace brinoria.serie
                               + DB.SQLString(Convert.ToInt32(_oDocLin._Linea)) + ", "
                               + DB.SQLString(Convert.ToString(_oDocLin._Almacen)) + ", "
                               + DB.SQLString(lcEmpresa) + ", "
-                              + DB.SQLString(Convert.ToString(_oDocLin._Almacen)) + ") ";
+                              + DB.SQLString(Convert.ToString(_oDocLin._Almacen)) + ", "
+                              + DB.SQLString(Convert.ToString(_oDocLin._Proveedor).Trim()) + ") ";
                         break;
                     }
 
@@ -89,6 +92,17 @@ namespace brinoria.serie
                           + lcWhere;
                     break;
 
+                case eOperacionesCompras.AbonoCompra:
+                    // Returned to the supplier, as the purchase return's serial substitution marks
+                    // it (Serie.39.cs); Alta undoes it.
+                    lcSql = "UPDATE " + lcTabla + " SET BAJA = " + DB.SQLString("S")
+                          + ", VENTA = " + DB.SQLString(lnVenta)
+                          + ", FBAJA = " + DB.SQLString(_oDocLin._Fecha)
+                          + ", CODEMP = " + DB.SQLString(Convert.ToString(_oDocLin._Empresa).Trim())
+                          + ", USUARIO = " + DB.SQLString(_NombreUsuarioToLog())
+                          + lcWhere;
+                    break;
+
                 case eOperacionesCompras.Cambiar_Documento:
                     lcSql = "UPDATE " + lcTabla + " SET ALB_VENTA = " + DB.SQLString(tcNumero.TrimEnd().PadLeft(10) + tcLetra.Trim())
                           + ", CODEMP = " + DB.SQLString(tcEmpresa.Trim())
@@ -97,6 +111,10 @@ namespace brinoria.serie
 
                 case eOperacionesCompras.Modificacion_Cliente:
                     lcSql = "UPDATE " + lcTabla + " SET CLIENTE = " + DB.SQLString(lcCliente) + lcWhere;
+                    break;
+
+                case eOperacionesCompras.Modificacion_Proveedor:
+                    lcSql = "UPDATE " + lcTabla + " SET PROVEEDOR = " + DB.SQLString(Convert.ToString(_oDocLin._Proveedor).Trim()) + lcWhere;
                     break;
 
                 case eOperacionesCompras.Modificacion_Coste:

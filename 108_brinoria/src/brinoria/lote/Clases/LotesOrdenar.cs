@@ -1,7 +1,8 @@
 // Written from its callers: no file held these enums. Lote._Iniciar_Ordenar_Lista compares
 // LotesConfig._Ord_Campo and _Ord_Tipo (ord_campo / ord_tipo of the lots configuration, 0 when
 // unset) with them; the numbers follow the order in which that method lists the fields, and 0
-// (unset) takes its "no recognised sort field" branch and ascending numbering.
+// (unset) takes its "no recognised sort field" branch. The direction is stored as the lots
+// configuration's combo saves it (078 Configtrazabilidad): 0 no order, 1 ascending, 2 descending.
 namespace brinoria.lote.Clases
 {
     /// <summary>Campo por el que se ordenan los lotes al asignarlos.</summary>
@@ -17,6 +18,6 @@ namespace brinoria.lote.Clases
     /// <summary>Sentido de la ordenación de los lotes.</summary>
     public enum LotesOrdenarTipo : short
     {
-        _Ascendente = 0,
+        _Ascendente = 1,
     }
 }

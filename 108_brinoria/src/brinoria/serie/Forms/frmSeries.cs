@@ -1,5 +1,6 @@
 // Written from its callers (Serie._Show, Serie._Show_Info, btInformacionSerie and the serial
-// screens): the read-only information of one serial as COMUNES.COMPRAS holds it.
+// screens): the read-only information of one serial as COMUNES.COMPRAS holds it; the serial is
+// typed in its box when the form is opened without one.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -27,7 +28,7 @@ namespace brinoria.serie.Forms
 
         private Serie _oSerie;
         /// <summary>
-        /// The serial shown; without one the form opens empty.
+        /// The serial shown; without one the form opens empty, for the serial to be typed in.
         /// </summary>
         public Serie _Serie
         {
@@ -54,6 +55,15 @@ namespace brinoria.serie.Forms
 
         private void frmSeries_Load(object sender, EventArgs e)
         {
+            // The serial's box stays open for a serial to be typed (the form's read-only state
+            // locks its boxes before it loads).
+            _dicValores["SERIE"].ReadOnly = false;
+            _CargarDatos();
+        }
+
+        private void ewtbSERIE_Validated(object sender, EventArgs e)
+        {
+            _oSerie = new Serie(_dicValores["SERIE"].Text.Trim());
             _CargarDatos();
         }
 
@@ -117,6 +127,7 @@ namespace brinoria.serie.Forms
                 this.ewRecuadroDatos.Controls.Add(loValor);
                 _dicValores.Add(_aCampos[i, 0], loValor);
             }
+            _dicValores["SERIE"].Validated += new EventHandler(ewtbSERIE_Validated);
             // 
             // frmSeries
             // 

@@ -1,6 +1,7 @@
 // Written from its callers (Bascula._configIncompleto and tabTerminal_TPV): the serial settings of
-// a terminal's scale. It edits the Bascula it is given, or the one saved for the terminal; on OK
-// the settings are saved to TERMINAL.bascula and _Bascula._Xml holds the saved XML.
+// a terminal's scale and where its frame holds the weight. It edits the Bascula it is given, or the
+// one saved for the terminal; on OK the settings are saved to TERMINAL.bascula and _Bascula._Xml
+// holds the saved XML.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -16,6 +17,13 @@ namespace brinoria.tpv.Forms
         private ComboBox cmbParidad;
         private NumericUpDown numBits;
         private NumericUpDown numBitsParada;
+        private NumericUpDown numPesoDesde;
+        private NumericUpDown numPesoHasta;
+        private TextBox txtPeticion;
+        private TextBox txtInicioTrama;
+        private CheckBox chkIdInicio;
+        private NumericUpDown numDecimales;
+        private CheckBox chkPuntoDecimal;
 
         /// <summary>The scale being configured.</summary>
         public Bascula _Bascula { get; private set; }
@@ -49,6 +57,14 @@ namespace brinoria.tpv.Forms
             cmbParidad.Text = _Bascula._Paridad;
             numBits.Value = Math.Max(numBits.Minimum, Math.Min(numBits.Maximum, _Bascula._Bits));
             numBitsParada.Value = Math.Max(numBitsParada.Minimum, Math.Min(numBitsParada.Maximum, _Bascula._BitsParada));
+            // The frame's settings, as Bascula reads them from _Todas_Variables.
+            numPesoDesde.Value = Convert.ToInt32(_Bascula._Todas_Variables["pesoposdesde"]);
+            numPesoHasta.Value = Convert.ToInt32(_Bascula._Todas_Variables["pesoposhasta"]);
+            txtPeticion.Text = _Bascula._Todas_Variables["bpet"];
+            txtInicioTrama.Text = _Bascula._Todas_Variables["iniciotrama"];
+            chkIdInicio.Checked = Convert.ToBoolean(_Bascula._Todas_Variables["idinicio"]);
+            numDecimales.Value = Convert.ToInt32(_Bascula._Todas_Variables["cantdecimal"]);
+            chkPuntoDecimal.Checked = Convert.ToBoolean(_Bascula._Todas_Variables["insptodecimal"]);
 
             btDocAceptar1.Click += btDocAceptar1_Click;
         }
@@ -61,6 +77,13 @@ namespace brinoria.tpv.Forms
             _Bascula._Paridad = cmbParidad.Text;
             _Bascula._Bits = (int)numBits.Value;
             _Bascula._BitsParada = (int)numBitsParada.Value;
+            _Bascula._Todas_Variables["pesoposdesde"] = numPesoDesde.Value.ToString();
+            _Bascula._Todas_Variables["pesoposhasta"] = numPesoHasta.Value.ToString();
+            _Bascula._Todas_Variables["bpet"] = txtPeticion.Text;
+            _Bascula._Todas_Variables["iniciotrama"] = txtInicioTrama.Text;
+            _Bascula._Todas_Variables["idinicio"] = Convert.ToString(chkIdInicio.Checked);
+            _Bascula._Todas_Variables["cantdecimal"] = numDecimales.Value.ToString();
+            _Bascula._Todas_Variables["insptodecimal"] = Convert.ToString(chkPuntoDecimal.Checked);
             _Bascula._Save();
         }
 
@@ -72,6 +95,13 @@ namespace brinoria.tpv.Forms
             this.cmbParidad = new ComboBox();
             this.numBits = new NumericUpDown();
             this.numBitsParada = new NumericUpDown();
+            this.numPesoDesde = new NumericUpDown();
+            this.numPesoHasta = new NumericUpDown();
+            this.txtPeticion = new TextBox();
+            this.txtInicioTrama = new TextBox();
+            this.chkIdInicio = new CheckBox();
+            this.numDecimales = new NumericUpDown();
+            this.chkPuntoDecimal = new CheckBox();
             this.SuspendLayout();
 
             this.chkActiva.Text = "Báscula activa";
@@ -99,7 +129,25 @@ namespace brinoria.tpv.Forms
             this.numBitsParada.Maximum = 3;
             this.numBitsParada.Location = new Point(120, 160);
 
-            string[] laEtiquetas = { "Puerto COM", "Velocidad", "Paridad", "Bits de datos", "Bits de parada" };
+            // Zero-based start and end (exclusive) of the weight inside the frame.
+            this.numPesoDesde.Maximum = 999;
+            this.numPesoDesde.Location = new Point(120, 190);
+            this.numPesoHasta.Maximum = 999;
+            this.numPesoHasta.Location = new Point(120, 220);
+
+            this.txtPeticion.Location = new Point(120, 250);
+
+            this.txtInicioTrama.Location = new Point(120, 280);
+            this.chkIdInicio.Text = "Identificar";
+            this.chkIdInicio.Location = new Point(230, 280);
+
+            this.numDecimales.Maximum = 9;
+            this.numDecimales.Size = new Size(100, 20);
+            this.numDecimales.Location = new Point(120, 310);
+            this.chkPuntoDecimal.Text = "Insertar punto";
+            this.chkPuntoDecimal.Location = new Point(230, 310);
+
+            string[] laEtiquetas = { "Puerto COM", "Velocidad", "Paridad", "Bits de datos", "Bits de parada", "Peso desde", "Peso hasta", "Petición de peso", "Inicio de trama", "Decimales" };
             for (int i = 0; i < laEtiquetas.Length; i++)
             {
                 this.Controls.Add(new Label { Text = laEtiquetas[i], Location = new Point(10, 42 + i * 30), Size = new Size(105, 20) });
@@ -110,7 +158,14 @@ namespace brinoria.tpv.Forms
             this.Controls.Add(this.cmbParidad);
             this.Controls.Add(this.numBits);
             this.Controls.Add(this.numBitsParada);
-            this.ClientSize = new Size(400, 430);
+            this.Controls.Add(this.numPesoDesde);
+            this.Controls.Add(this.numPesoHasta);
+            this.Controls.Add(this.txtPeticion);
+            this.Controls.Add(this.txtInicioTrama);
+            this.Controls.Add(this.chkIdInicio);
+            this.Controls.Add(this.numDecimales);
+            this.Controls.Add(this.chkPuntoDecimal);
+            this.ClientSize = new Size(400, 500);
             this.Name = "frmBasculaConfig";
             this.Text = "Configuración de la báscula";
             this.ResumeLayout(false);
