@@ -39,6 +39,8 @@ namespace Tests.Brinoria
             Global("wc_empresa", "01");
             Global("wc_any", "2024");
             Global("wo_lotesconfig", new LotesConfig());
+            // No company loaded: one another test leaves may lack its POS settings (obveVan's constructor reads them).
+            EW_GLOBAL._Empresa = null;
             // The session's user as the start builds it (SAGESYSTEM is taken without reading its row).
             Global("wc_usuario", "SAGESYSTEM");
             brinoria.usuario.Usuario._This = new brinoria.usuario.Usuario(true);
@@ -328,7 +330,7 @@ namespace Tests.Brinoria
                 return loDatos._Finalizar();
             });
 
-            Assert.Contains(" INSERT INTO [multiples_ejercicios].dbo.TIPO_IVA (CODIGO, NOMBRE, CERO, CTA_IV_SOP, CTA_IV_REP) VALUES ('T9', 'EXPORT', 1, '472000099', '477000099');", _lstSql.Select(s => s.TrimEnd()));
+            Assert.Contains(" INSERT INTO [multiples_ejercicios].dbo.TIPO_IVA (CODIGO, NOMBRE, CERO, CTA_IV_SOP, CTA_IV_REP) VALUES ('T9', 'EXPORT', 1, '472000099', '477000099');", _lstSql.Where(s => s.Contains(".TIPO_IVA (")).Select(s => s.TrimEnd()));
         }
     }
 }
