@@ -330,7 +330,8 @@ namespace Tests.Brinoria
                 return loDatos._Finalizar();
             });
 
-            Assert.Contains(" INSERT INTO [multiples_ejercicios].dbo.TIPO_IVA (CODIGO, NOMBRE, CERO, CTA_IV_SOP, CTA_IV_REP) VALUES ('T9', 'EXPORT', 1, '472000099', '477000099');", _lstSql.Where(s => s.Contains(".TIPO_IVA (")).Select(s => s.TrimEnd()));
+            // The database is the default year's, which DB.Ejercicio_EW names ([multiples_ejercicios] with none).
+            Assert.Contains(".dbo.TIPO_IVA (CODIGO, NOMBRE, CERO, CTA_IV_SOP, CTA_IV_REP) VALUES ('T9', 'EXPORT', 1, '472000099', '477000099');", _lstSql.Where(s => s.StartsWith(" INSERT INTO [") && s.Contains(".TIPO_IVA (")).Select(s => s.Substring(s.IndexOf(".dbo.")).TrimEnd()));
         }
     }
 }
