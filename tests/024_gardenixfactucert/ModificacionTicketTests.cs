@@ -50,6 +50,7 @@ namespace Tests.GardenixFactucert
             EW_GLOBAL._Moneda = null;
             brinoria.usuario.Usuario._This = new brinoria.usuario.Usuario();
             // The ticket (made before the company: its documents' constructor reads the company's data from SQL Server).
+            EW_GLOBAL._Empresa = null;
             _oTicket = new brinoria.docventatpv.obveVanTPV { _Empresa = "01", _Numero = "         1", _Letra = "AB" };
             // What the add-on registers on loading, and the session's company with its configuration.
             new gardenix.factucert.RegisterTypesAddon().RegisterTypes();

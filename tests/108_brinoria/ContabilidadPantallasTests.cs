@@ -52,6 +52,8 @@ namespace Tests.Brinoria
             // Level-3 customer and supplier groups are read from NIVEL3, answered below.
             Global("wo_Nivel3Clientes", null);
             Global("wo_Nivel3Proveedores", null);
+            // No company loaded: a screen built by an earlier test may leave a blank one (FormBase).
+            EW_GLOBAL._Empresa = null;
         }
 
         public void Dispose()

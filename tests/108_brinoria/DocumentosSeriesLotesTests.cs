@@ -24,6 +24,7 @@ namespace Tests.Brinoria
         private readonly Dictionary<string, string> _oAliasDB = DB._oAliasDB;
         private readonly string _cDbComunes = DB.DbComunes;
         private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
+        private readonly List<string> _lstRespuestas = new List<string>();
         private readonly brinoria.usuario.Usuario _oUsuario = brinoria.usuario.Usuario._This;
         private readonly bool _lMostrarMensajes = EW_GLOBAL._lMostrarMensajes;
         private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
@@ -53,6 +54,9 @@ namespace Tests.Brinoria
         {
             DB._SQLEXEC_Before -= Capturar;
             DB._SetTimeCacheTo(0);
+            // The answers and the TIPO_IVA columns given here are forgotten.
+            _lstRespuestas.ForEach(q => MemoryCache.Default.Remove(q));
+            DB._DeleteSchema("GESTION", "TIPO_IVA");
             DB._oAliasDB = _oAliasDB;
             DB.DbComunes = _cDbComunes;
             EW_GLOBAL._Empresa = _oEmpresa;
@@ -96,9 +100,10 @@ namespace Tests.Brinoria
         }
 
         // What SQL Server would answer to the statement.
-        private static DataTable Respuesta(string tcSql, string tcColumnas, params object[] taFila)
+        private DataTable Respuesta(string tcSql, string tcColumnas, params object[] taFila)
         {
             DataTable ldt = Tabla(tcColumnas, taFila);
+            _lstRespuestas.Add(tcSql);
             MemoryCache.Default.Set(tcSql, ldt, DateTimeOffset.Now.AddMinutes(1));
             return ldt;
         }
