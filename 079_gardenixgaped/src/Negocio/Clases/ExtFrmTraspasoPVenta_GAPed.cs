@@ -94,7 +94,7 @@ namespace gardenix.gaped.Negocio.Clases
                             // only for kit components.
                             if (!row.ReadOnly)
                             {
-                                row.Cells[NomColsLinea._Unidades.ToString()].ReadOnly = ewDocExt_Linea._EsComponenteEscandallo();//2022-02-16 No se podrá modificar las unidades de artículos de componentes de escandallo
+                                row.Cells[NomColsLinea._Traspasar_Unidades.ToString()].ReadOnly = ewDocExt_Linea._EsComponenteEscandallo();//2022-02-16 No se podrá modificar las unidades de artículos de componentes de escandallo
                             }
                         }
                     }
@@ -168,7 +168,7 @@ namespace gardenix.gaped.Negocio.Clases
                 {
                     if (ewDocExt_Linea._EsComponenteEscandallo())
                     {
-                        ewgridDetalle.CurrentRow.Cells[NomColsLinea._Unidades.ToString()].ReadOnly = true;
+                        ewgridDetalle.CurrentRow.Cells[NomColsLinea._Traspasar_Unidades.ToString()].ReadOnly = true;
                     }
                 }
             }
