@@ -150,11 +150,11 @@ namespace gardenix.fideliza.Negocio.Clases
             // The gift check uses the article from before the edit and the tariff from the
             // document header.
             if ((_ocell.OwningColumn.Name == NomColsArtDocVenta.Precio.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Precio.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.PrecioIVA.ToString()
                 || _ocell.OwningColumn.Name == NomColsArtDocVenta.Unidades.ToString()
                 || _ocell.OwningColumn.Name == NomColsArtDocVenta.Unidades.ToString()
                 || _ocell.OwningColumn.Name == NomColsArtDocVenta.Dto1.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Dto1.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.ImporteIVA.ToString()
                 || _ocell.OwningColumn.Name == NomColsArtDocVenta.Importe.ToString()
                 || _ocell.OwningColumn.Name == NomColsArtDocVenta.Unidades.ToString()
                 || _ocell.OwningColumn.Name == NomColsArtDocVenta.Puntos.ToString()
@@ -176,11 +176,11 @@ namespace gardenix.fideliza.Negocio.Clases
             DataGridViewCell _ocell = ((ewgrid)sender).CurrentCell;
 
             if (_ocell.OwningColumn.Name == NomColsArtDocVenta.Precio.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Precio.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.PrecioIVA.ToString()
                 || _ocell.OwningColumn.Name == NomColsArtDocVenta.Unidades.ToString()
                 || _ocell.OwningColumn.Name == NomColsArtDocVenta.Unidades.ToString()
                 || _ocell.OwningColumn.Name == NomColsArtDocVenta.Dto1.ToString()
-                || _ocell.OwningColumn.Name == NomColsArtDocVenta.Dto1.ToString()
+                || _ocell.OwningColumn.Name == NomColsArtDocVenta.ImporteIVA.ToString()
                 || _ocell.OwningColumn.Name == NomColsArtDocVenta.Importe.ToString()
                 || _ocell.OwningColumn.Name == NomColsArtDocVenta.Unidades.ToString()
                 || _ocell.OwningColumn.Name == NomColsArtDocVenta.Puntos.ToString()
