@@ -242,6 +242,9 @@ namespace Tests.GardenixFactucert
                     {
                         loForm.Controls.Add(loControl);
                         loForm.Show();
+                        // The dialog opens in the file's folder, as the control keeps the folder last chosen
+                        // (its first one, "c:\\", doesn't exist here: Mono would open the last folder it saved).
+                        typeof(gardenix.factucert.Visual.UserControls.UserControlAnadirXml).GetField("_DirInicial", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loControl, lcCarpeta);
                         // The user picks the file in the open dialog; the messages that follow are closed.
                         var loDialogo = (FileDialog)Tests.Brinoria.VentanaPrograma.Campo(loControl, "_openFileDialog");
                         Func<string, object> loDeDialogo = c => typeof(FileDialog).GetField(c, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(loDialogo);

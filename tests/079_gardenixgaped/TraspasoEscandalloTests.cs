@@ -21,6 +21,7 @@ namespace Tests.GardenixGaped
         private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
         private readonly string _cDbComunes = DB.DbComunes;
         private readonly brinoria.ewbase.Divisa _oMoneda = EW_GLOBAL._Moneda;
+        private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
         private readonly brinoria.usuario.Usuario _oUsuario = brinoria.usuario.Usuario._This;
         private readonly gardenix.gaped.Negocio.Clases.GAPedConfig _oConfig = gardenix.gaped.GAPED._GAPedConfig;
 
@@ -33,6 +34,8 @@ namespace Tests.GardenixGaped
             EW_GLOBAL.ValorEnClave_VarGlob("wc_separator", System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator);
             EW_GLOBAL.ValorEnClave_VarGlob("wc_any", "2024");
             EW_GLOBAL._Moneda = new brinoria.ewbase.Divisa();
+            // No company object is loaded here (its till settings come from the database).
+            EW_GLOBAL._Empresa = null;
             EW_GLOBAL.ValorEnClave_VarGlob("wc_empresa", "01");
             EW_GLOBAL.ValorEnClave_VarGlob("wd_periodoini", new DateTime(2024, 1, 1));
             EW_GLOBAL.ValorEnClave_VarGlob("wd_periodofin", new DateTime(2024, 12, 31));
@@ -54,6 +57,7 @@ namespace Tests.GardenixGaped
             brinoria.usuario.Usuario._This = _oUsuario;
             gardenix.gaped.GAPED._GAPedConfig = _oConfig;
             EW_GLOBAL._Moneda = _oMoneda;
+            EW_GLOBAL._Empresa = _oEmpresa;
             foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
                 EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
         }
