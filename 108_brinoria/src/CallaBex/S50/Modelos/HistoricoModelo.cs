@@ -102,7 +102,8 @@ namespace CallaBex.S50.Modelos
             {
                 _Empresa = new ClaveTRel(); _Empresa._EsFiltro = true; _Empresa._EsCampoLinea = false;
                 _Modelo = new ClaveTRel(); _Modelo._EsFiltro = true; _Modelo._EsCampoLinea = false;
-                _EjercicioNatural = new ClaveTRel(); _EjercicioNatural._EsFiltro = false; _EjercicioNatural._EsCampoLinea = false;
+                // The natural year only filters the history: lines are numbered per company and model.
+                _EjercicioNatural = new ClaveTRel(); _EjercicioNatural._EsFiltro = false; _EjercicioNatural._EsCampoLinea = false; _EjercicioNatural._EsClave = false;
                 _Linea = new ClaveTRel(); _Linea._EsFiltro = false; _Linea._EsCampoLinea = true;
             }
         }

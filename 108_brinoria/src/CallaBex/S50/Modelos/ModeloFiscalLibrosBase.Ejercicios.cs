@@ -1,18 +1,19 @@
 // Written from its callers: the books' queries (ModeloFiscalLibrosBase.5/.6/.7) run on every
 // fiscal year these name, through DB.SQLExecEjer, which skips the years the session lacks.
 using System;
-using System.Collections.Generic;
+using System.Linq;
 
 namespace CallaBex.S50.Modelos
 {
     public partial class ModeloFiscalLibrosBase
     {
         /// <summary>
-        /// The fiscal years the filter dates span, from the first date's year to the last one's.
+        /// The fiscal years whose periods overlap the filter dates; a split year is named by its
+        /// start year (Periodos), so July 2024 to June 2025 is "2024".
         /// </summary>
         protected string[] _EjerciciosConsulta()
         {
-            return EjerciciosEntre(_ConfiguracionFiltros._FechaMin.Year, _ConfiguracionFiltros._FechaMax.Year);
+            return EjerciciosEntre(_ConfiguracionFiltros._FechaMin, _ConfiguracionFiltros._FechaMax);
         }
 
         /// <summary>
@@ -21,17 +22,13 @@ namespace CallaBex.S50.Modelos
         /// </summary>
         protected string[] EjerciciosConsultaRECC()
         {
-            return EjerciciosEntre(_ConfiguracionFiltros._FechaMin.Year - 1, _ConfiguracionFiltros._FechaMax.Year);
+            return EjerciciosEntre(_ConfiguracionFiltros._FechaMin.AddYears(-1), _ConfiguracionFiltros._FechaMax);
         }
 
-        private static string[] EjerciciosEntre(int tnDesde, int tnHasta)
+        private static string[] EjerciciosEntre(DateTime tdDesde, DateTime tdHasta)
         {
-            List<string> loEjercicios = new List<string>();
-            for (int lnAny = tnDesde; lnAny <= tnHasta; lnAny++)
-            {
-                loEjercicios.Add(Convert.ToString(lnAny));
-            }
-            return loEjercicios.ToArray();
+            return brinoria.ewbase.Periodos.Instancia.GetPeriodos().Where(p => p.PeriodoIni <= tdHasta && p.PeriodoFin >= tdDesde)
+                                                  .OrderBy(p => p.PeriodoIni).Select(p => p.Ejercicio).ToArray();
         }
     }
 }

@@ -12,7 +12,7 @@ namespace brinoria.articulo.Clases
     public class DatosIva
     {
         /// <summary>
-        /// Kind of tax the wizard steps work with; IVA and IGIC hold the TIPO values of TIPOSIMP.
+        /// Kind of tax the wizard steps work with; IVA, IGIC and IPSI hold the TIPO values of TIPOSIMP.
         /// </summary>
         public enum TipoImpuesto
         {
@@ -79,7 +79,7 @@ namespace brinoria.articulo.Clases
         public static DataTable _ObtenerTipos(TipoImpuesto toTipoImpuesto)
         {
             DataTable ldtTipos = new DataTable();
-            int lnTipo = toTipoImpuesto == TipoImpuesto.IGIC ? 1 : 0;
+            int lnTipo = toTipoImpuesto == TipoImpuesto.NO_SELECCIONADO ? 0 : (int)toTipoImpuesto;
             DB.SQLExecParams("SELECT CODIGO, DESCRIP AS TITULO, PORC_IMP, PORC_REC, CERO, NOSUJETO, IGIC_IMPLI FROM " + DB.SQLDatabase("COMUNES", "TIPOSIMP") +
                              " WHERE TIPO = @tipo AND ACTIVO = 1 ORDER BY CODIGO", ref ldtTipos,
                              new System.Collections.Generic.List<DB.QueryParams> { new DB.QueryParams("@tipo", lnTipo.ToString(), SqlDbType.Int) });
@@ -289,7 +289,9 @@ namespace brinoria.articulo.Clases
                 return false;
             }
 
-            if (toTipoCuenta == TipoCuenta.SOPORTADO && !loTipoIva._Comprobar_Cta_Expenses(tcCuenta, out string lcMensaje))
+            // The supported-side accounts are the ones the maintenance checks for Expenses.
+            bool llSoportado = toTipoCuenta == TipoCuenta.SOPORTADO || toTipoCuenta == TipoCuenta.RECARGO_SOPORTADO || toTipoCuenta == TipoCuenta.PTE_SOPORTADO || toTipoCuenta == TipoCuenta.PTE_RECARGO_SOPORTADO;
+            if (llSoportado && !loTipoIva._Comprobar_Cta_Expenses(tcCuenta, out string lcMensaje))
             {
                 _ErroMessage = lcMensaje;
                 return false;
@@ -315,10 +317,14 @@ namespace brinoria.articulo.Clases
             }
         }
 
-        private void _Progreso(int tnPorcentaje)
+        /// <summary>
+        /// The finish page shows the step's message in its label and box, and each general message
+        /// on a line of its own above it.
+        /// </summary>
+        private void _Progreso(int tnPorcentaje, string tcMensaje, string tcMensajeGeneral = "")
         {
             if (_BackgroundWorker != null && _BackgroundWorker.WorkerReportsProgress)
-                _BackgroundWorker.ReportProgress(tnPorcentaje);
+                _BackgroundWorker.ReportProgress(tnPorcentaje, new brinoria.formul.Classes.InfoProgresBar(tnPorcentaje, 100, tcMensaje, tcMensajeGeneral));
         }
 
         /// <summary>
@@ -328,7 +334,7 @@ namespace brinoria.articulo.Clases
         public bool _Finalizar()
         {
             _ErroMessage = "";
-            _Progreso(10);
+            _Progreso(10, string.Format("Creando el tipo de {0} {1}.", _Tipo, _Codigo));
 
             TipoIVA loTipoIva = new TipoIVA();
             loTipoIva._New(_Codigo);
@@ -346,7 +352,7 @@ namespace brinoria.articulo.Clases
             loTipoIva._IGICImplicito = _IGICImplicito;
             if (!_IsPersonalizado && !string.IsNullOrWhiteSpace(_CodigoTipoImp))
                 loTipoIva._Tipo_Imp = Convert.ToInt32(_CodigoTipoImp);
-            _Progreso(40);
+            _Progreso(40, "Asignando las cuentas.");
 
             _AsignarCuenta(loTipoIva, _CuentaSoportado, TipoCuenta.SOPORTADO);
             _AsignarCuenta(loTipoIva, _CuentaRepercutido, TipoCuenta.REPERCUTIDO);
@@ -367,15 +373,20 @@ namespace brinoria.articulo.Clases
                 _AsignarCuenta(loTipoIva, _CuentaSoportadoProrrata, TipoCuenta.PRORRATA_SOPORTADO);
                 _AsignarCuenta(loTipoIva, _CuentaSoportadoProrrataPte, TipoCuenta.PTE_PRORRATA_SOPORTADO);
             }
-            _Progreso(70);
+            _Progreso(70, string.Format("Guardando el tipo de {0}.", _Tipo));
 
             bool llGrabado = loTipoIva._Save();
             if (!llGrabado)
+            {
                 _ErroMessage = loTipoIva._Error_Message;
+                _Progreso(100, _ErroMessage, string.Format("No se ha podido crear el tipo de {0} {1}.", _Tipo, _Codigo));
+            }
             else
+            {
                 _TipoIva = loTipoIva;
+                _Progreso(100, string.Format("Tipo de {0} {1} creado.", _Tipo, _Codigo));
+            }
 
-            _Progreso(100);
             return llGrabado;
         }
     }

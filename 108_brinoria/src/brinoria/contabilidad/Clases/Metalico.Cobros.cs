@@ -74,7 +74,8 @@ namespace brinoria.contabilidad.Clases
         public List<IDatosCobroEnMetalico> _CobrosMetalicoAsientosPrevisiones { get; private set; } = new List<IDatosCobroEnMetalico>();
 
         /// <summary>
-        /// Loads the collections of the given years (the current one when none is given).
+        /// Loads the collections of the given years (the current one when none is given; "TODO",
+        /// as the 347 listing asks, is every year).
         /// </summary>
         public bool _Load(string[] tcEjerciciosConsulta = null)
         {
@@ -88,6 +89,8 @@ namespace brinoria.contabilidad.Clases
             string[] laEjercicios = tcEjerciciosConsulta != null && tcEjerciciosConsulta.Length > 0
                 ? tcEjerciciosConsulta
                 : new[] { Convert.ToString(EW_GLOBAL._GetVariable("wc_any")) };
+            if (laEjercicios.Length == 1 && laEjercicios[0] == "TODO")
+                laEjercicios = functions.FUNCTIONS._GetEjercicios().ToArray();
 
             DataTable ldtLineas = new DataTable();
             DataTable ldtDesglose = new DataTable();
@@ -140,6 +143,8 @@ namespace brinoria.contabilidad.Clases
             else
             {
                 _Metalico = TablaTotales();
+                // The 347 listing reads recc (its cash-criterion rows); these are cash collections.
+                _Metalico.Columns.Add("recc", typeof(bool)).DefaultValue = false;
                 // The SII and BATUZ books (LibroCobrosEnMetalico) also write the payer's
                 // identification into these rows, as their earlier send states hold it.
                 bool llLibro = _eTipoConsulta == TipoConsultaMetalico.SII || _eTipoConsulta == TipoConsultaMetalico.BATUZ;
@@ -202,7 +207,9 @@ namespace brinoria.contabilidad.Clases
                 lcWhere += " AND x.fecha >= @desde";
                 llParametros.Add(new DB.QueryParams("@desde", ldDesde.Date.ToString("yyyy-MM-dd"), SqlDbType.DateTime));
             }
-            if (_dicFiltros.ContainsKey("FechaHasta") && DateTime.TryParse(Convert.ToString(_dicFiltros["FechaHasta"]), out DateTime ldHasta))
+            // The cash-collections listing gives a single date (FechaUnico): its collections up to that date.
+            string lcHasta = _eTipoConsulta == TipoConsultaMetalico.ListadoClientes ? "FechaUnico" : "FechaHasta";
+            if (_dicFiltros.ContainsKey(lcHasta) && DateTime.TryParse(Convert.ToString(_dicFiltros[lcHasta]), out DateTime ldHasta))
             {
                 lcWhere += " AND x.fecha <= @hasta";
                 llParametros.Add(new DB.QueryParams("@hasta", ldHasta.Date.ToString("yyyy-MM-dd"), SqlDbType.DateTime));
@@ -335,10 +342,12 @@ namespace brinoria.contabilidad.Clases
             return (tdFecha.Month - 1) / 3 + 1;
         }
 
-        /// <summary>Filtro de clientes del listado (ClienteDesde / ClienteHasta).</summary>
+        /// <summary>Filtro de clientes del listado (ClienteUnico, o ClienteDesde / ClienteHasta).</summary>
         private bool FiltroCliente(string tcCuenta)
         {
             string lcCuenta = (tcCuenta ?? string.Empty).Trim();
+            if (_dicFiltros.ContainsKey("ClienteUnico") && lcCuenta != Convert.ToString(_dicFiltros["ClienteUnico"]).Trim())
+                return false;
             if (_dicFiltros.ContainsKey("ClienteDesde") && !string.IsNullOrWhiteSpace(Convert.ToString(_dicFiltros["ClienteDesde"]))
                 && string.CompareOrdinal(lcCuenta, Convert.ToString(_dicFiltros["ClienteDesde"]).Trim()) < 0)
                 return false;

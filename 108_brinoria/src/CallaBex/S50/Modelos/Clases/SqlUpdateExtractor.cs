@@ -20,9 +20,9 @@ namespace CallaBex.S50.Modelos
             RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
         /// <summary>
-        /// The statements are split at ';'. The table matches by its last dotted part with the
-        /// brackets removed, whatever database qualifies it; statements on other tables, and
-        /// UPDATEs with no WHERE, are left out.
+        /// The statements are split at each ';' outside quoted text (a description may hold one).
+        /// The table matches by its last dotted part with the brackets removed, whatever database
+        /// qualifies it; statements on other tables, and UPDATEs with no WHERE, are left out.
         /// </summary>
         public static List<UpdateStatementResult> ExtractUpdateStatements(string tcSql, string tcTabla)
         {
@@ -32,7 +32,7 @@ namespace CallaBex.S50.Modelos
                 return loResult;
             }
 
-            foreach (string lcSentencia in tcSql.Split(';'))
+            foreach (string lcSentencia in Regex.Split(tcSql, ";(?=(?:[^']*'[^']*')*[^']*$)"))
             {
                 Match loMatch = _oUpdate.Match(lcSentencia);
                 if (!loMatch.Success)
