@@ -277,7 +277,11 @@ namespace Tests.GardenixFactucert
         {
             var loLibro = new CallaBex.S50.Modelos._240.LibroOperacionesSeguros(Modelo240());
 
-            loLibro._OnClick(NavegacionModelos.Historial, (ILibroFila)Fila(loLibro, "operacion", (int)brinoria.contabilidad.eOperacionesAsientos.SegurosContraprestaciones), "");
+            var loFila = (ILibroFila)Fila(loLibro, "operacion", (int)brinoria.contabilidad.eOperacionesAsientos.SegurosContraprestaciones);
+            // With no history the book says so in a box, which is closed on its own UI thread.
+            var loResultado = Tests.Brinoria.VentanaPrograma.Abrir(() => { loLibro._OnClick(NavegacionModelos.Historial, loFila, ""); return null; });
+
+            Assert.Empty(loResultado.Errores);
 
             Assert.Contains("claveop = 'A'", _lstSql.Single(s => s.Contains("HISANUAL")));
         }

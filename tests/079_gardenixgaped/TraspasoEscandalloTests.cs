@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using brinoria.db;
 using brinoria.@global;
@@ -68,48 +67,42 @@ namespace Tests.GardenixGaped
         [Fact]
         public void LasUnidadesATraspasarDeUnComponenteDeEscandallo_NoSePuedenCambiar()
         {
-            Exception loError = null;
             bool? llSoloLectura = null;
-            var loHilo = new Thread(() =>
+            // On a UI thread of its own that closes any box the form shows and disposes the form whatever happens.
+            var loResultado = Tests.Brinoria.VentanaPrograma.Abrir(() =>
             {
-                try
+                var loPedido = new brinoria.docsven.obveVanPED { _Empresa = "01", _Numero = "1" };
+                var loLinea = new brinoria.docsven.obveVanLinPED(loPedido);
+                loLinea._Escandal = "K1LIN";
+                // The component's article and units as loaded (typing them validates them against the database).
+                foreach (var loCampo in new[] { Tuple.Create("_ewCampoArticulo", (object)"K1C"), Tuple.Create("_nUnidades", (object)2m) })
+                    ((brinoria.ewbase.ewCampo)typeof(brinoria.docsven.Docsven.obveVanLin).GetField(loCampo.Item1, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(loLinea))._NewVal = loCampo.Item2;
+                loPedido._Lineas.Add(loLinea);
+                var loGaped = new gardenix.gaped.gaped();
+                // The configuration the company's maintenance hands the documents, then the order's extension.
+                loGaped._Extension("empresa", null);
+                var loExtension = (gardenix.gaped.Negocio.Clases.ExtPediven_GAPed)loGaped._Extension("PedidoVenta");
+                loExtension._Documento = loPedido;
+                loExtension._AddLinea(loLinea);
+                loPedido._Addons["GAPED"] = loExtension;
+                using (var loForm = new brinoria.formul.Forms.frmTraspaso())
                 {
-                    var loPedido = new brinoria.docsven.obveVanPED { _Empresa = "01", _Numero = "1" };
-                    var loLinea = new brinoria.docsven.obveVanLinPED(loPedido);
-                    loLinea._Escandal = "K1LIN";
-                    // The component's article and units as loaded (typing them validates them against the database).
-                    foreach (var loCampo in new[] { Tuple.Create("_ewCampoArticulo", (object)"K1C"), Tuple.Create("_nUnidades", (object)2m) })
-                        ((brinoria.ewbase.ewCampo)typeof(brinoria.docsven.Docsven.obveVanLin).GetField(loCampo.Item1, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(loLinea))._NewVal = loCampo.Item2;
-                    loPedido._Lineas.Add(loLinea);
-                    var loGaped = new gardenix.gaped.gaped();
-                    // The configuration the company's maintenance hands the documents, then the order's extension.
-                    loGaped._Extension("empresa", null);
-                    var loExtension = (gardenix.gaped.Negocio.Clases.ExtPediven_GAPed)loGaped._Extension("PedidoVenta");
-                    loExtension._Documento = loPedido;
-                    loExtension._AddLinea(loLinea);
-                    loPedido._Addons["GAPED"] = loExtension;
-                    using (var loForm = new brinoria.formul.Forms.frmTraspaso())
-                    {
-                        loForm._Documento = loPedido;
-                        loGaped._BindForm("frmTraspaso", (brinoria.interficies.IFormBase)loForm);
-                        // Loaded and shown as Show does (Show closes it here: with no licence the screen's access is BajaSuscripcion).
-                        typeof(Form).GetMethod("OnLoad", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loForm, new object[] { EventArgs.Empty });
-                        var loGrid = (DataGridView)loForm._FindControl("ewgridDetalle");
-                        // Mono's grid reads the lines' values only when the list resets (the columns are bound after the list), so
-                        // until then the line looks fully served and its row locked.
-                        ((dynamic)loGrid.DataSource).ResetBindings();
-                        typeof(Form).GetMethod("OnShown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loForm, new object[] { EventArgs.Empty });
-                        llSoloLectura = loGrid.Rows[0].Cells["_Traspasar_Unidades"].ReadOnly;
-                        loForm.Close();
-                    }
+                    loForm._Documento = loPedido;
+                    loGaped._BindForm("frmTraspaso", (brinoria.interficies.IFormBase)loForm);
+                    // Loaded and shown as Show does (Show closes it here: with no licence the screen's access is BajaSuscripcion).
+                    typeof(Form).GetMethod("OnLoad", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loForm, new object[] { EventArgs.Empty });
+                    var loGrid = (DataGridView)loForm._FindControl("ewgridDetalle");
+                    // Mono's grid reads the lines' values only when the list resets (the columns are bound after the list), so
+                    // until then the line looks fully served and its row locked.
+                    ((dynamic)loGrid.DataSource).ResetBindings();
+                    typeof(Form).GetMethod("OnShown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loForm, new object[] { EventArgs.Empty });
+                    llSoloLectura = loGrid.Rows[0].Cells["_Traspasar_Unidades"].ReadOnly;
+                    loForm.Close();
                 }
-                catch (Exception ex) { loError = ex; }
+                return null;
             });
-            loHilo.SetApartmentState(ApartmentState.STA);
-            loHilo.Start();
-            Assert.True(loHilo.Join(60000));
 
-            Assert.Null(loError);
+            Assert.Empty(loResultado.Errores);
             Assert.True(llSoloLectura);
         }
     }

@@ -261,6 +261,8 @@ namespace Tests.Brinoria
             string lcEstado = null, lcError = null;
             Pagina<brinoria.articulo.UserControls.TipoIvaAsistenteFinalizar>(loDatos, p =>
             {
+                // The worker reports to this thread's page (Mono's forms context posts to the first UI thread of the run, which an earlier test may have ended).
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new ContextoPagina(p));
                 loDatos._BackgroundWorker.RunWorkerAsync();
                 var ldLimite = DateTime.Now.AddSeconds(30);
                 while (loDatos._BackgroundWorker.IsBusy && DateTime.Now < ldLimite)
@@ -277,6 +279,13 @@ namespace Tests.Brinoria
             Assert.Null(loDatos._TipoIva);
             Assert.Equal(loDatos._ErroMessage, lcEstado);
             Assert.StartsWith("No se ha podido crear el tipo de IVA 05.", lcError);
+        }
+
+        private class ContextoPagina : System.Threading.SynchronizationContext
+        {
+            private readonly Control _oControl;
+            public ContextoPagina(Control toControl) { _oControl = toControl; }
+            public override void Post(System.Threading.SendOrPostCallback d, object state) { _oControl.BeginInvoke(d, state); }
         }
 
         // 6. The cash-basis accounts step of the wizard: the pending supported VAT account typed is
