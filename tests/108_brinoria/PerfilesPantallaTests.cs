@@ -174,7 +174,7 @@ namespace Tests.Brinoria
                 ldtObjetos.Rows.Add(lcNombre, lcNombre, laPartes[0] + "." + laPartes[1], laPartes.Length > 3 ? laPartes[2] : "", "", "", "", "", 0, false);
             }
             string lcPantalla = "<CABECERA>" + Xml(Tabla("Resolucion Control Backcolor")) + "</CABECERA>" + Xml(ldtDet);
-            DataTable ldtUsuarios = Tabla("perfil:int nombre usuario nombre_user cuenta_sage predet:bool tipodoc:int resolucion pantalla", 1, "Perfil", "SAGESYSTEM", "", "", false, 6, "1024x768", lcPantalla);
+            DataTable ldtUsuarios = Tabla("perfil:int nombre usuario nombre_user cuenta_sage predet:bool tipodoc:int resolucion pantalla", 1, "Perfil", "SAGESYSTEM", "", "", false, 11, "1024x768", lcPantalla);
             Responder("select p.codigo as perfil, p.nombre,", ldtUsuarios);
             Responder("select pantalla as perfil,nombre from", Tabla("perfil nombre", lcPantalla, "Perfil"));
             AlbaranCompra._dtObjetos_Perfil = ldtObjetos;

@@ -51,7 +51,7 @@ namespace brinoria.botones
 		if (_Click_Before != null) _Click_Before(ref olOk);
 		if (_Documento._EnUso)
 		{
-			_Documento._MessageBox(_Documento, "El documento está siendo utilizado desde otro terminal." + Environment.NewLine + Environment.NewLine + "No se puede abonar ningúna linea.",
+			_Documento._MessageBox("El documento está siendo utilizado desde otro terminal." + Environment.NewLine + Environment.NewLine + "No se puede abonar ningúna linea.",
 									  MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
 			return;
 		}
@@ -68,7 +68,7 @@ namespace brinoria.botones
 
 		if (readOnly)
 		{
-			_Documento._MessageBox(_Documento, "El usuario tiene acceso de sólo lectura en esta pantalla." + "\n\n" + "No se permite realizar abonos.",
+			_Documento._MessageBox("El usuario tiene acceso de sólo lectura en esta pantalla." + "\n\n" + "No se permite realizar abonos.",
 									  MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1, DialogResult.OK);
 			return;
 		}
@@ -76,7 +76,7 @@ namespace brinoria.botones
 		if ((_Documento._TipoDocumento == eTipoDocumento.Ticket || _Documento._TipoDocumento == eTipoDocumento.AlbaranVenta || _Documento._TipoDocumento == eTipoDocumento.Factura)
 			&& _Documento._Documento_CobradoOPagado())
 		{
-			_Documento._MessageBox(_Documento, "El documento está cobrado." + Environment.NewLine + Environment.NewLine + "No se puede realizar abono.",
+			_Documento._MessageBox("El documento está cobrado." + Environment.NewLine + Environment.NewLine + "No se puede realizar abono.",
 									  MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK);
 			return;
 		}
@@ -84,7 +84,7 @@ namespace brinoria.botones
 		if ((_Documento._TipoDocumento == eTipoDocumento.PedidoVenta || _Documento._TipoDocumento == eTipoDocumento.PresupuestoVenta)
 			&& _Documento._Cabecera._Traspasado)
 		{
-			_Documento._MessageBox(_Documento, "El documento ya fue traspasado en su totalidad." + Environment.NewLine + Environment.NewLine + "No se puede realizar abono.",
+			_Documento._MessageBox("El documento ya fue traspasado en su totalidad." + Environment.NewLine + Environment.NewLine + "No se puede realizar abono.",
 									  MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK);
 			return;
 		}
@@ -150,7 +150,7 @@ namespace brinoria.botones
 				}
 				catch 
 				{
-					_Documento._MessageBox(_Documento, "No se puedo realizar el abono correctamente.",
+					_Documento._MessageBox("No se puedo realizar el abono correctamente.",
 									  MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1, DialogResult.OK);
 					olOk = false;
 				}

@@ -39,7 +39,7 @@ namespace brinoria.docsven
                     // Marks the document modified only when the text differs ignoring surrounding
                     // spaces, yet the event below fires on every assignment. A null current or new
                     // value throws here.
-                    _oDocVentaRef._Control_Modificado = _cObservacio.Trim() != value.Trim();
+                    _oDocVentaRef._Control_Modificado(_cObservacio.Trim() != value.Trim());
                     _cObservacio = value;
                     _oDocVentaRef._Dispara_Event_Cab(CampsDocVentaCab.Observacio, null);
                 }
@@ -51,7 +51,7 @@ namespace brinoria.docsven
                 {
                     // Same rule as the notes: trimmed comparison sets the modified flag, the event
                     // always fires.
-                    _oDocVentaRef._Control_Modificado = _cRuta.Trim() != value.Trim();
+                    _oDocVentaRef._Control_Modificado(_cRuta.Trim() != value.Trim());
                     _cRuta = value;
                     _oDocVentaRef._Dispara_Event_Cab(CampsDocVentaCab.Ruta, null);
                 }

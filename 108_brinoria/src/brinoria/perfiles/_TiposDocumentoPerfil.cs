@@ -2,7 +2,8 @@
 // the document types a profile is designed for. The values are the profile's tipodoc: the till
 // document (ticket/delivery note) is 1, the order 2 and the invoice 3, as frmPerfilGrid reads them
 // (1 and 3 leave out the order-only columns); the rest follow in the order Buscar_Tipodoc_Pantalla
-// lists the screens.
+// lists the screens, the purchase documents from 11 on (frmPerfil: "codes above 10 are purchase
+// documents").
 namespace brinoria.perfiles
 {
     public enum _Tipipo_Documento_Perfil
@@ -12,11 +13,11 @@ namespace brinoria.perfiles
         Factura = 3,
         Presupuesto = 4,
         Deposito = 5,
-        AlbaranComp = 6,
-        PedidoComp = 7,
-        FacturaComp = 8,
-        PresupuestoComp = 9,
-        DepositoComp = 10
+        AlbaranComp = 11,
+        PedidoComp = 12,
+        FacturaComp = 13,
+        PresupuestoComp = 14,
+        DepositoComp = 15
     }
 
     /// <summary>Till documents a profile can serve (frmPerfilCargar, frmPerfilDefecto).</summary>

@@ -1,15 +1,15 @@
 // Written from its callers (frmGestionPerfil, frmPerfil, ewGestion_Perfiles): the drop-down of the
 // documents a profile can be designed for, in the order of _Tipipo_Documento_Perfil (index 0 is the
 // till document, 1 the order, 2 the invoice, as frmGestionPerfil chooses them), each with its
-// screen as Buscar_Pantalla_Tipodoc names it.
+// screen as Buscar_Pantalla_Tipodoc names it. The texts are those frmPerfil selects and reads.
 using System;
 
 namespace brinoria.perfiles
 {
     public class ewComboboxDocumentosPerfil : brinoria.objetos.ewcombobox
     {
-        private static readonly string[] _aNombres = { "Albarán / Ticket", "Pedido", "Factura", "Presupuesto", "Depósito",
-            "Albarán de compra", "Pedido de compra", "Factura de compra", "Presupuesto de compra", "Depósito de compra" };
+        private static readonly string[] _aNombres = { "Ticket / Albarán", "Pedido", "Factura", "Presupuesto", "Depósito",
+            "Albarán compra", "Pedido compra", "Factura compra", "Presupuesto compra", "Depósito compra" };
 
         private static readonly string[] _aPantallas = { "albatpv", "pediven", "verfact", "presuven", "depoven",
             "albacom", "pedicom", "factucom", "precom", "depocom" };
@@ -37,10 +37,11 @@ namespace brinoria.perfiles
             _ControlarCambios = llControlar;
         }
 
-        /// <summary>tipodoc (_Tipipo_Documento_Perfil) of the document chosen.</summary>
+        /// <summary>tipodoc (_Tipipo_Documento_Perfil) of the document chosen: 1-5 sales, 11-15 purchases.</summary>
         public int _Devolver_Tipodoc()
         {
-            return (SelectedIndex < 0 ? 0 : SelectedIndex) + (int)_Tipipo_Documento_Perfil.Caja;
+            int lnIndice = SelectedIndex < 0 ? 0 : SelectedIndex;
+            return lnIndice < 5 ? lnIndice + (int)_Tipipo_Documento_Perfil.Caja : lnIndice - 5 + (int)_Tipipo_Documento_Perfil.AlbaranComp;
         }
 
         /// <summary>Module (OBJETOS.MODULO) of the document chosen: 1 sales, 2 purchases.</summary>

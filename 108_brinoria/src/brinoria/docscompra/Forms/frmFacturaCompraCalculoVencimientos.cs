@@ -23,6 +23,12 @@ namespace brinoria.docscompra.Forms
         private ewDocCompraALBARAN _oDocumentoVirtual;               // Variable que contiene todo lo necesario para la contabilización en el asiento.
         private bool _lProrrataRegEspAplicar = false; 
         private bool _lProrrataRegEspOperNoDeducible = false;
+
+        public frmFacturaCompraCalculoVencimientos()
+        {
+            InitializeComponent();
+        }
+
         public dynamic _Documento
         {
             get { return _oDocumento; }

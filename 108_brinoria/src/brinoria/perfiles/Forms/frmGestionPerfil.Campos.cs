@@ -54,7 +54,8 @@ namespace brinoria.perfiles.Forms
         private System.ComponentModel.BackgroundWorker _oBackgroundWorker;
         private bool disposed;
 
-        protected internal dynamic _oDocumento;
+        // The screen's document (_Documento), under the name the profile's own pieces use.
+        protected internal dynamic _oDocumento { get { return _Documento; } set { _Documento = value; } }
         protected internal dynamic _oGridArt;
         protected internal ewLineaGridPerfiles _oLineaGridPerfilesF2;
         protected internal Control _oControl_Cortar;

@@ -725,7 +725,8 @@ namespace brinoria.perfiles.Forms
                 lock (_controlesSuscripcionEventos)
                     _controlesSuscripcionEventos.Add(toControl_Panelado);
             if (toControl_Panelado is brinoria.interficies.IObjetoArticulo || toControl_Panelado is brinoria.interficies.IObjetoTalla
-                || toControl_Panelado is brinoria.interficies.IObjetoColor || toControl_Panelado is brinoria.interficies.IObjetoLinea)
+                || toControl_Panelado is brinoria.interficies.IObjetoColor || toControl_Panelado is brinoria.interficies.IObjetoLinea
+                || new[] { "_Articulo", "_Talla", "_Color", "_Linea" }.Any(m => loType.GetMember(m).Length > 0))
                 lock (_Lista_Controles_Cambio_Linea)
                     _Lista_Controles_Cambio_Linea.Add(toControl_Panelado);
         }

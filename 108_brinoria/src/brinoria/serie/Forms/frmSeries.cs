@@ -55,9 +55,13 @@ namespace brinoria.serie.Forms
 
         private void frmSeries_Load(object sender, EventArgs e)
         {
-            // The serial's box stays open for a serial to be typed (the form's read-only state
-            // locks its boxes before it loads).
-            _dicValores["SERIE"].ReadOnly = false;
+            // Opened without a serial, the serial's box stays open for one to be typed (the form's
+            // read-only state locks its boxes before it loads) and is looked up once typed.
+            if (_oSerie == null || string.IsNullOrWhiteSpace(_oSerie._Codigo))
+            {
+                _dicValores["SERIE"].ReadOnly = false;
+                _dicValores["SERIE"].Validated += new EventHandler(ewtbSERIE_Validated);
+            }
             _CargarDatos();
         }
 
@@ -127,7 +131,6 @@ namespace brinoria.serie.Forms
                 this.ewRecuadroDatos.Controls.Add(loValor);
                 _dicValores.Add(_aCampos[i, 0], loValor);
             }
-            _dicValores["SERIE"].Validated += new EventHandler(ewtbSERIE_Validated);
             // 
             // frmSeries
             // 
