@@ -37,6 +37,8 @@ namespace Tests.Brinoria
             Global("wc_remupenpag", "4650000");
             Global("wc_caja", "5700000");
             Global("wc_CtaEnt", "5550000");
+            // The suppliers' advances account, which the payment dialog's bank lookup widens to.
+            Global("wc_CtaEntP", "4070000");
             Global("wc_moneda", "000");
             // The session's user as the start builds it (SAGESYSTEM, the program's own user, is
             // taken without reading its row).

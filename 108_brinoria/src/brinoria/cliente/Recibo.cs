@@ -11,6 +11,7 @@ using brinoria.ewbase;
 using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.@global;
+using brinoria.@global.Diccionarios;
 using brinoria.interficies;
 
 namespace brinoria.cliente
@@ -160,12 +161,18 @@ namespace brinoria.cliente
             return true;
         }
 
-        /// <summary>The company's values, then the receipt's under "wc_" keys.</summary>
+        /// <summary>
+        /// The company's values, then the receipt's under "wc_" keys; the amount and the dates as
+        /// text, as the promissory note gives them (the print takes filters, text, numbers and
+        /// flags only).
+        /// </summary>
         public Dictionary<string, object> _Obtener_Filtros_SageReports(Dictionary<string, object> tdicParametros = null)
         {
             Dictionary<string, object> loDic = new Empresa(this._Empresa)._Obtener_Filtros_SageReports(tdicParametros);
+            ewMascara loMascTotal = new ewMascara(KeyDiccionarioMascara.wc_grantotal);
             foreach (KeyValuePair<string, object> loValor in this._Valores())
-                loDic["wc_" + loValor.Key] = loValor.Value;
+                loDic["wc_" + loValor.Key] = loValor.Value is decimal ? loMascTotal.StringFormatNet((decimal)loValor.Value) :
+                                             loValor.Value is DateTime ? ((DateTime)loValor.Value).ToShortDateString() : loValor.Value;
             return loDic;
         }
 

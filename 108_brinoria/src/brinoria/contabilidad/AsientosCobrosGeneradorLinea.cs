@@ -84,7 +84,7 @@ namespace brinoria.contabilidad
         private static string Prefijo(string tcVariable)
         {
             string lcCuenta = Convert.ToString(EW_GLOBAL._GetVariable(tcVariable)).Trim();
-            return lcCuenta.Length > 3 ? lcCuenta.Substring(0, 3) : lcCuenta;
+            return lcCuenta.Length > 2 ? lcCuenta.Substring(0, 2) : lcCuenta;
         }
     }
 }

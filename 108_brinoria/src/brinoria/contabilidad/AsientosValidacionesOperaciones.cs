@@ -2,8 +2,9 @@
 // _Operacion, calls _Valid() and joins _Incidencias into the error) and the invoice posting pages
 // of DatosFacturaContabilizacion (same, with _Valid(datos) passing the series and the issue and
 // operation dates shown on screen), which dispose it with the entry or the page. The rules tied to
-// an operation type are the entry's own (Asientos._ValidacionTipoOperacion); each rejection is an
-// incidence.
+// an operation type are the entry's own (Asientos._ValidacionTipoOperacion), or the invoice's
+// additional data's (DatosAdicionalesFactura._ValidacionTipoOperacion) when the page's document is
+// an invoice; each rejection is an incidence.
 using System;
 using System.Collections.Generic;
 using brinoria.interficies;
@@ -49,6 +50,14 @@ namespace brinoria.contabilidad
             if (loAsiento != null && !loAsiento._ValidacionTipoOperacion((int)_Operacion, out lcMensaje))
             {
                 _lstIncidencias.Add(string.IsNullOrWhiteSpace(lcMensaje) ? "El tipo de operación no es válido para el asiento." : lcMensaje);
+            }
+            // On the invoice pages the document is the invoice: its additional data check the
+            // operation, as the invoice's own check does (_ValidacionTipoOperacionFactura).
+            else if (loAsiento == null && (_Documento is brinoria.docsven.obveVanFRA || _Documento is brinoria.docventatpv.obveVanTPV))
+            {
+                DatosAdicionalesFactura loDatos = (DatosAdicionalesFactura)((dynamic)_Documento)._DatosAdicionalesFactura;
+                if (!loDatos._ValidacionTipoOperacion((int)_Operacion, loDatos._DatosReferenciasCatastrales, out lcMensaje))
+                    _lstIncidencias.Add(string.IsNullOrWhiteSpace(lcMensaje) ? "El tipo de operación no es válido para la factura." : lcMensaje);
             }
         }
 

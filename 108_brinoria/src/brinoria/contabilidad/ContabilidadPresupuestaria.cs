@@ -245,9 +245,10 @@ namespace brinoria.contabilidad
                 }
             }
 
-            // _dtPlanesAnaliticos keeps a snapshot of this budget's CONTAPRE3 rows. It is refilled
-            // only when empty, which means after construction or after _Save clears it.
-            if (_dtPlanesAnaliticos.Rows.Count == 0)
+            // _dtPlanesAnaliticos keeps a snapshot of this budget's CONTAPRE3 rows (cancelling the
+            // screen puts them back). It is refilled when empty, which means after construction or
+            // after _Save clears it, or when it holds another budget's rows.
+            if (_dtPlanesAnaliticos.Rows.Count == 0 || Convert.ToString(_dtPlanesAnaliticos.Rows[0]["PRESUP"]).Trim() != Convert.ToString(_Codigo).Trim())
             {
                 DB.SQLExec(" Select * From " + DB.SQLDatabase("GESTION", "CONTAPRE3") + " Where Empresa = " + DB.SQLString(_Empresa, 0, ' ', false) +
                            " And Presup = " + DB.SQLString(_Codigo, 0, ' ', false), ref _dtPlanesAnaliticos);

@@ -31,6 +31,16 @@ namespace brinoria.contabilidad
                    ") as rc on " + tcCampoFactura + " = rc.NUMFRA and i.EMPRESA = rc.EMPRESA and i.CUENTA = rc.CUENTA ";
         }
 
+        /// <summary>
+        /// The VAT type's row of model 303 in MODTIPO (its TIPO, e.g. DEV_IS, which the official book
+        /// reads as tipoivamod303), one per company and VAT type.
+        /// </summary>
+        private string JoinModTipo303(string tcAlias)
+        {
+            return "LEFT JOIN (" + DB.SQLSel + "mt.empresa, mt.tipo_iva, MAX(mt.tipo) AS tipo FROM [multiples_ejercicios].dbo.modtipo mt WHERE mt.modelo = '303' GROUP BY mt.empresa, mt.tipo_iva) " +
+                   "as mt303 on mt303.empresa = " + tcAlias + ".empresa and mt303.tipo_iva = " + tcAlias + ".tipo_iva ";
+        }
+
         protected internal bool ConsultarIVA(ref DataTable tdtResult)
         {
             return ConsultarIVA_Impl(ref tdtResult, () => this._cEjercicios, () => _WhereFiltros("i", false, false));
@@ -50,14 +60,14 @@ namespace brinoria.contabilidad
                 "i.critcaja AS recc, i.comunitari, i.bimpo + i.iva + i.recargo as imptotal, a.numero, a.fecha as fechaasi, a.referencia, a.asi, " +
                 "space(2) as medio, space(50) as descripmed, cast(0 as bit) as ivacj, " +
                 "CAST(COALESCE(p.comunitari, 0) as numeric(2,0)) AS tipo, COALESCE(p.recargo, CAST(0 as bit)) AS tercero_recargo, COALESCE(p.contado, CAST(0 as bit)) AS clicontado, " +
-                "t.nombre As nombre_iva, t.cero AS cero_sujeto, (CASE WHEN t.deduce = 0 THEN CAST(1 AS BIT) ELSE CAST(0 AS BIT) END) As no_deducible, CAST(0 as bit) AS servicio, " +
+                "t.nombre As nombre_iva, t.cero AS cero_sujeto, (CASE WHEN t.deduce = 0 THEN CAST(1 AS BIT) ELSE CAST(0 AS BIT) END) As no_deducible, COALESCE(t.inmovil, CAST(0 as bit)) AS servicio, " +
                 "a.operacion as asieoper, year(i.fecha) as ejercicio_liq, i.fechaoper as fechaoficial, 0 as periodo_liq, i.siiorimot AS tipo_factura, '' AS tiporeg, " +
-                "i.siioritip, i.siiorifra, i.siiorieje, CAST(NULL as datetime) AS siiorifec, i.siinumini, i.siinumfin, i.siiframod, " +
+                "i.siioritip, i.siiorifra, i.siiorieje, i.siiorifec, i.siinumini, i.siinumfin, i.siiframod, " +
                 "Coalesce(i.siif2, CAST(0 AS BIT)) AS siif2, Coalesce(a.operacion, 0) as operacion, Coalesce(t.tipo,0) as iva_igic, " +
                 "COALESCE(CAST(i.siiexenta as varchar(max)), '') as siiexenta, COALESCE(i.siicasuex, 0) as siicasuex, COALESCE(i.siicanosu, CAST(0 as int)) as siicanosu, " +
                 "COALESCE(retsopor.numfra, '') as retsopornumfra, " +
                 "COALESCE(rc.SITUACION,'') as situacion, COALESCE(rc.REFERENCIA,'') as referenciacatastral, COALESCE(rc.CPOSTAL,'') as cpostal, COALESCE(rc.ASIRET,'') as asiret, " +
-                "modfis.id_fiscal, '' AS tipoivamod303, CAST(YEAR(a.fecha) as varchar(4)) AS ejercicioasiento " +
+                "modfis.id_fiscal, COALESCE(mt303.tipo, '') AS tipoivamod303, CAST(YEAR(a.fecha) as varchar(4)) AS ejercicioasiento " +
                 _CamposExtra() +
                 "FROM [multiples_ejercicios].dbo.ivareper i " +
                 "left join [multiples_ejercicios].dbo.asientos a on a.asi = i.asi AND a.empresa = i.empresa " +
@@ -69,6 +79,7 @@ namespace brinoria.contabilidad
                 "left join [multiples_ejercicios].dbo.modidfis modfis on modfis.cuenta = i.cuenta " +
                 "left join [multiples_ejercicios].dbo.retsopor retsopor on retsopor.empresa = i.empresa and retsopor.numfra = i.numfra " +
                 JoinCatastral("i.NUMFRA") +
+                JoinModTipo303("i") +
                 _JoinsExtra() +
                 whereClause,
                 ref tdtResult, ejercicios);
@@ -114,14 +125,14 @@ namespace brinoria.contabilidad
                 "CAST(0 as bit) AS recc, CAST(0 as bit) AS comunitari, i.IMPORTE as imptotal, a.numero, a.fecha as fechaasi, a.referencia, a.asi, " +
                 "space(2) as medio, space(50) as descripmed, cast(0 as bit) as ivacj, " +
                 "CAST(COALESCE(p.comunitari, 0) as numeric(2,0)) AS tipo, COALESCE(p.recargo, CAST(0 as bit)) AS tercero_recargo, COALESCE(p.contado, CAST(0 as bit)) AS clicontado, " +
-                "t.nombre As nombre_iva, t.cero AS cero_sujeto, CAST(0 as bit) As no_deducible, CAST(0 as bit) AS servicio, " +
+                "t.nombre As nombre_iva, t.cero AS cero_sujeto, CAST(0 as bit) As no_deducible, COALESCE(t.inmovil, CAST(0 as bit)) AS servicio, " +
                 "a.operacion as asieoper, year(i.fecha) as ejercicio_liq, i.fechaoper as fechaoficial, 0 as periodo_liq, i.siiorimot AS tipo_factura, '' AS tiporeg, " +
-                "i.siioritip, i.siiorifra, i.siiorieje, CAST(NULL as datetime) AS siiorifec, i.siinumini, i.siinumfin, '' AS siiframod, " +
+                "i.siioritip, i.siiorifra, i.siiorieje, i.siiorifec, i.siinumini, i.siinumfin, i.siiframod, " +
                 "Coalesce(i.siif2, CAST(0 AS BIT)) AS siif2, Coalesce(a.operacion, 0) as operacion, Coalesce(t.tipo,0) as iva_igic, " +
                 "COALESCE(CAST(i.siiexenta as varchar(max)), '') as siiexenta, COALESCE(i.siicasuex, 0) as siicasuex, COALESCE(i.siicanosu, CAST(0 as int)) as siicanosu, " +
                 "'' as retsopornumfra, " +
                 "COALESCE(rc.SITUACION,'') as situacion, COALESCE(rc.REFERENCIA,'') as referenciacatastral, COALESCE(rc.CPOSTAL,'') as cpostal, COALESCE(rc.ASIRET,'') as asiret, " +
-                "modfis.id_fiscal, '' AS tipoivamod303, CAST(YEAR(a.fecha) as varchar(4)) AS ejercicioasiento " +
+                "modfis.id_fiscal, COALESCE(mt303.tipo, '') AS tipoivamod303, CAST(YEAR(a.fecha) as varchar(4)) AS ejercicioasiento " +
                 _CamposExtra() +
                 "FROM [multiples_ejercicios].dbo.iva_exen i " +
                 "left join [multiples_ejercicios].dbo.asientos a on a.asi = i.asi AND a.empresa = i.empresa " +
@@ -132,6 +143,7 @@ namespace brinoria.contabilidad
                 "left join [multiples_ejercicios].dbo.tipo_iva t on t.codigo = i.tipo_iva " +
                 "left join [multiples_ejercicios].dbo.modidfis modfis on modfis.cuenta = i.cuenta " +
                 JoinCatastral("i.FACTURA") +
+                JoinModTipo303("i") +
                 _JoinsExtra() +
                 whereClause,
                 ref tdtResultMerge, ejercicios);
@@ -235,7 +247,7 @@ namespace brinoria.contabilidad
                    "COALESCE(MAX(CAST(i.siiexenta as varchar(max))), '') as siiexenta, COALESCE(MAX(i.siicasuex), 0) as siicasuex, COALESCE(MAX(i.siicanosu), 0) as siicanosu, " +
                    "'' as retsopornumfra, " +
                    "MAX(COALESCE(rc.SITUACION,'')) as situacion, MAX(COALESCE(rc.REFERENCIA,'')) as referenciacatastral, MAX(COALESCE(rc.CPOSTAL,'')) as cpostal, " +
-                   "'' AS tipoivamod303, CAST(YEAR(MAX(a.fecha)) as varchar(4)) AS ejercicioasiento " +
+                   "COALESCE(MAX(mt303.tipo), '') AS tipoivamod303, CAST(YEAR(MAX(a.fecha)) as varchar(4)) AS ejercicioasiento " +
                    "FROM (" +
                    "   " + DB.SQLSel + "datosicj.EJERCICIO as ejerfra, " +
                    "                   datosicj.empresa, datosicj.cuenta, datosicj.factura, datosicj.tipo_iva, " +
@@ -263,6 +275,7 @@ namespace brinoria.contabilidad
                    "INNER JOIN [multiples_ejercicios].dbo.cuentas c ON c.codigo=icj.cuenta " +
                    "LEFT JOIN " + TERCEROS + "on p.codigo = icj.cuenta " +
                    "left join [multiples_ejercicios].dbo.modidfis modfis on modfis.cuenta = icj.cuenta " +
+                   JoinModTipo303("icj") +
                    "LEFT JOIN " + DB.SQLDatabase("COMUNES", "PREVI_CL") + " pcl ON pcl.empresa = icj.empresa AND pcl.cliente = icj.cuenta AND pcl.factura = icj.factura " +
                    "AND pcl.pendiente = icj.pendiente AND pcl.emision = icj.emision " +
                    "LEFT JOIN (" +

@@ -16,7 +16,9 @@ namespace brinoria.contabilidad
     public partial class LibroDiario : brinoria.listados.Clases.Listados
     {
         /// <summary>
-        /// Sums the prior-period rows that carry a plan by plan, level-1 and level-2 code.
+        /// Sums the prior-period rows that carry a plan by plan, level-1 and level-2 code; grouped
+        /// by analytic code, that code (codigoanalitico) stands as the level-1 code, as the grouped
+        /// listing keys its own rows.
         /// </summary>
         private void AgruparAnaliticaAcumulado(ref DataTable analitica, ref DataTable ldtAcumuladoAnterior)
         {
@@ -28,8 +30,9 @@ namespace brinoria.contabilidad
             if (llFilas.Count == 0)
                 return;
 
+            string lcCodigoNA1 = agrupacionAnalitica == TipoAgrupacion.Codigo_analitico ? "codigoanalitico" : "codigona1";
             analitica = llFilas
-                        .GroupBy(c => new { codplan = Convert.ToString(c["codplan"]), codigona1 = Convert.ToString(c["codigona1"]), codigona2 = Convert.ToString(c["codigona2"]) })
+                        .GroupBy(c => new { codplan = Convert.ToString(c["codplan"]), codigona1 = Convert.ToString(c[lcCodigoNA1]), codigona2 = Convert.ToString(c["codigona2"]) })
                         .Select(gcs => new
                         {
                             codplan = gcs.Key.codplan,

@@ -100,8 +100,8 @@ namespace brinoria.contabilidad
 
         public DateTime? _Fecha_Remesa
         {
-            get { return _Fecha("F_REMESA"); }
-            set { _Campo("F_REMESA", value.HasValue ? (object)value.Value.Date : null); }
+            get { return _Fecha("FECREME"); }
+            set { _Campo("FECREME", value.HasValue ? (object)value.Value.Date : null); }
         }
 
         /// <summary>Remesa que lleva el pagaré; 0 cuando no está remesado.</summary>

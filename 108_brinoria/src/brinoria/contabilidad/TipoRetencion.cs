@@ -2,7 +2,7 @@
 // AsientosDatosRetencion), the purchase invoice entry generator and the predefined entry
 // generator, which read a withholding type of TIPO_RET (CODIGO, RETENCION, APLIPORCEN and the
 // accounts CTA_RE_REP and CTA_RE_SOP of withholdings charged and borne) by its code or by its
-// account.
+// account; its maintenance screen, formul's frmTiposRetencion, binds its members.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -26,6 +26,7 @@ namespace brinoria.contabilidad
             _TituloCabecera = "Tipos de retención";
             _TituloMenu = "Tipos de retención";
             _Pantalla = "TIPO_RET";
+            _FormManteBaseType = typeof(brinoria.formul.Forms.frmTiposRetencion);
         }
 
         public TipoRetencion(string tcCodigo) : this()

@@ -27,14 +27,7 @@ namespace brinoria.contabilidad
         {
             InitializeComponent();
             if (!DesignMode)
-            {
                 _ConfigurarFormulario();
-                txtCuenta._Codigo_Cambiado_Before += txtCuenta__Codigo_Cambiado_Before;
-                txtCuenta._Codigo_Cambiado += txtCuenta__Codigo_Cambiado;
-                txtTipoIva._Codigo_Cambiado_Before += txtTipoIva__Codigo_Cambiado_Before;
-                txtTipoIva._Codigo_Cambiado += txtTipoIva__Codigo_Cambiado;
-                txtTipoIva.Leave += txtTipoIva_Leave;
-            }
         }
 
         #region Funciones virtuales protegidas
@@ -45,6 +38,8 @@ namespace brinoria.contabilidad
             _cIva = Convert.ToString(EW_GLOBAL._GetVariable("wc_iva"));
             ewlblTipo_Iva.Text = "Tipo de " + _cIva + ":";
             tabIVA.Text = "Detalle de " + _cIva;
+            // As frmAsientosIvaExento: the breakdown is entered here, base and amounts editable.
+            gridDesgloseIva._EntradaIva = true;
             gridDesgloseIva.BorderStyle = BorderStyle.None;
         }
 
@@ -144,6 +139,18 @@ namespace brinoria.contabilidad
             return true;
         }
 
+        /// <summary>
+        /// As frmAsientosIvaExento: the VAT and surcharge amounts can be changed when their rate is
+        /// above zero and the dialog is editable.
+        /// </summary>
+        private void ModificarIVARecargo()
+        {
+            if (_oAsientoLineaBind == null || _oAsientoLineaBind._DatosIva == null)
+                return;
+            gridDesgloseIva._ModificarRecargo = _oAsientoLineaBind._DatosIva._PorcenRec > 0 && !_ReadOnly;
+            gridDesgloseIva._ModificarIVA = _oAsientoLineaBind._DatosIva._PorcenIVA > 0 && !_ReadOnly;
+        }
+
         /// <summary>Pasa el foco a la primera celda del desglose de IVA.</summary>
         protected void _PasarFocoGrid()
         {
@@ -167,6 +174,7 @@ namespace brinoria.contabilidad
         private void txtCuenta__Codigo_Cambiado()
         {
             _CambioCuenta(txtCuenta._Codigo);
+            ModificarIVARecargo();
         }
 
         private void txtTipoIva__Codigo_Cambiado_Before(ref bool tlOk)
@@ -184,6 +192,7 @@ namespace brinoria.contabilidad
             {
                 _oAsientoLineaBind._DatosIva._TipoIva = lcTipoIva;
                 _CambioTipoIva();
+                ModificarIVARecargo();
                 gridDesgloseIva.Refresh();
             }
         }
@@ -191,6 +200,32 @@ namespace brinoria.contabilidad
         #endregion
 
         #region Métodos base
+
+        /// <summary>
+        /// Once the dialog shows its line, as every sibling dialog does: the account and VAT type
+        /// handlers are attached (binding the line must not run them) and the breakdown's amounts
+        /// follow the rates and the dialog's read-only state.
+        /// </summary>
+        protected override void _VisibleChanged()
+        {
+            base._VisibleChanged();
+            if (IsDisposed || Disposing || !Visible)
+                return;
+            if (_ReadOnly)
+                gridDesgloseIva._ReadOnly = true;
+            ModificarIVARecargo();
+            // Detached first: the dialog may be shown more than once.
+            txtCuenta._Codigo_Cambiado_Before -= txtCuenta__Codigo_Cambiado_Before;
+            txtCuenta._Codigo_Cambiado -= txtCuenta__Codigo_Cambiado;
+            txtTipoIva._Codigo_Cambiado_Before -= txtTipoIva__Codigo_Cambiado_Before;
+            txtTipoIva._Codigo_Cambiado -= txtTipoIva__Codigo_Cambiado;
+            txtTipoIva.Leave -= txtTipoIva_Leave;
+            txtCuenta._Codigo_Cambiado_Before += txtCuenta__Codigo_Cambiado_Before;
+            txtCuenta._Codigo_Cambiado += txtCuenta__Codigo_Cambiado;
+            txtTipoIva._Codigo_Cambiado_Before += txtTipoIva__Codigo_Cambiado_Before;
+            txtTipoIva._Codigo_Cambiado += txtTipoIva__Codigo_Cambiado;
+            txtTipoIva.Leave += txtTipoIva_Leave;
+        }
 
         protected override void _Binding()
         {
@@ -249,6 +284,8 @@ namespace brinoria.contabilidad
             if (_oAsientoLinea._EsIva)
                 _cCuentaOld = _oAsientoLinea._DatosIva._Cuenta;
 
+            // Compared before the data is cloned, as frmAsientosRetencion does.
+            bool llIvaCambiado = _oAsientoLineaBind._DatosIva._IVA != _oAsientoLinea._DatosIva._IVA || _oAsientoLineaBind._DatosIva._Recargo != _oAsientoLinea._DatosIva._Recargo;
             base._AceptarBindings();
             _oAsientoLinea._DatosIva._Clonar(_oAsientoLineaBind._DatosIva);
             if (_oAsientoLinea._Factura.Trim() != _oAsientoLineaBind._Factura.Trim())
@@ -271,6 +308,10 @@ namespace brinoria.contabilidad
                     _ActualizarContadorFactura(_eTipoAsiento);
                 _oAsientoLinea._Factura = _oAsientoLineaBind._Factura;
             }
+            // As the sibling dialogs: an automatic proposal's VAT and RE lines take the amounts
+            // changed here.
+            if (((AsientosLinea)_oAsientoLinea)._oAsiento._PropuestaAutomatica && (llIvaCambiado || !_oAsientoLinea._EsIva))
+                ((AsientosLinea)_oAsientoLinea)._oAsiento._oPatrones._EjecutarPatron(eTipoPatron.PatronModificacionIvaRetencion, ((AsientosLinea)_oAsientoLinea)._oAsiento, _oAsientoLinea, eAccionAsientos.Nada);
         }
 
         protected override bool _Save()

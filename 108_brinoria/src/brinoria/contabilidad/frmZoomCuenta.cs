@@ -38,7 +38,7 @@ namespace brinoria.contabilidad
 
             interficies.IAsientosLinea loLinea = ZoomCuenta._AsientoLinea;
             StringBuilder loTexto = new StringBuilder();
-            loTexto.AppendLine("Cuenta: " + loLinea._Cuenta.Trim() + " - " + Convert.ToString(loLinea._Nombre).Trim());
+            loTexto.AppendLine("Cuenta: " + loLinea._Cuenta.Trim() + " - " + Convert.ToString(loLinea._oCuenta._Nombre).Trim());
             loTexto.AppendLine("Saldo de la cuenta: " + ZoomCuenta.SaldoCuentaContable.ToString("N2"));
             loTexto.AppendLine("Concepto: " + Convert.ToString(loLinea._Definicion).Trim());
             loTexto.AppendLine("Debe: " + ZoomCuenta.Debe.ToString("N2") + "    Haber: " + ZoomCuenta.Haber.ToString("N2"));

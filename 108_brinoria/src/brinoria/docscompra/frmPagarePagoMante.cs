@@ -1,8 +1,8 @@
 // Written from its callers (PagarePago names it as its maintenance form; frmPrevisionPagoMante and
 // the note browser show a PagarePago through _Show): the maintenance screen of an issued
 // promissory note, in the FormMante frame as frmCPostal is, showing the note's fields
-// (PagarePago._Banco, _Pagare, _Proveedor, _Fecha, _Importe, _Cheque, _Asiento) and the payment
-// forecasts it pays (_Previsiones).
+// (PagarePago._Banco, _Pagare, _Proveedor, _Fecha_Emision, _Fecha_Vencim, _Importe, _Cheque,
+// _Asiento) and the payment forecasts it pays (_Previsiones).
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -14,8 +14,8 @@ namespace brinoria.docscompra
     public class frmPagarePagoMante : FormMante
     {
         private ewpanel ewpanelPagare;
-        private ewlabel lblBanco, lblPagare, lblProveedor, lblFecha, lblImporte, lblAsiento;
-        private ewtextbox txtBanco, txtPagare, txtProveedor, txtFecha, txtImporte, txtAsiento;
+        private ewlabel lblBanco, lblPagare, lblProveedor, lblFecha, lblVencim, lblImporte, lblAsiento;
+        private ewtextbox txtBanco, txtPagare, txtProveedor, txtFecha, txtVencim, txtImporte, txtAsiento;
         private ewcheckbox chkCheque;
         private ewgrid ewgridPrevisiones;
 
@@ -30,7 +30,8 @@ namespace brinoria.docscompra
             Enlazar(txtBanco, "_Banco");
             Enlazar(txtPagare, "_Pagare");
             Enlazar(txtProveedor, "_Proveedor");
-            Enlazar(txtFecha, "_Fecha");
+            Enlazar(txtFecha, "_Fecha_Emision");
+            Enlazar(txtVencim, "_Fecha_Vencim");
             Enlazar(txtImporte, "_Importe");
             Enlazar(txtAsiento, "_Asiento");
             Enlazar(chkCheque, "_Cheque", "Checked");
@@ -52,9 +53,9 @@ namespace brinoria.docscompra
         {
             ewpanelPagare = new ewpanel();
             lblBanco = new ewlabel(); lblPagare = new ewlabel(); lblProveedor = new ewlabel();
-            lblFecha = new ewlabel(); lblImporte = new ewlabel(); lblAsiento = new ewlabel();
+            lblFecha = new ewlabel(); lblVencim = new ewlabel(); lblImporte = new ewlabel(); lblAsiento = new ewlabel();
             txtBanco = new ewtextbox(); txtPagare = new ewtextbox(); txtProveedor = new ewtextbox();
-            txtFecha = new ewtextbox(); txtImporte = new ewtextbox(); txtAsiento = new ewtextbox();
+            txtFecha = new ewtextbox(); txtVencim = new ewtextbox(); txtImporte = new ewtextbox(); txtAsiento = new ewtextbox();
             chkCheque = new ewcheckbox();
             ewgridPrevisiones = new ewgrid();
             ((System.ComponentModel.ISupportInitialize)ewgridPrevisiones).BeginInit();
@@ -63,7 +64,8 @@ namespace brinoria.docscompra
 
             int lnFila = 0;
             foreach (var loPar in new[] { Tuple.Create(lblBanco, txtBanco, "Banco:"), Tuple.Create(lblPagare, txtPagare, "Pagaré:"),
-                                          Tuple.Create(lblProveedor, txtProveedor, "Proveedor:"), Tuple.Create(lblFecha, txtFecha, "Fecha:"),
+                                          Tuple.Create(lblProveedor, txtProveedor, "Proveedor:"), Tuple.Create(lblFecha, txtFecha, "Emisión:"),
+                                          Tuple.Create(lblVencim, txtVencim, "Vencimiento:"),
                                           Tuple.Create(lblImporte, txtImporte, "Importe:"), Tuple.Create(lblAsiento, txtAsiento, "Asiento:") })
             {
                 loPar.Item1.AutoSize = true;

@@ -37,6 +37,9 @@ namespace brinoria.contabilidad.Forms
                 return;
             gridPlanesAnaliticos1.Visible = _lSecundarias;
             mntGridCuentas._Grid.CurrentCellChanged += mntGridCuentas_CurrentCellChanged;
+            // Before the lines' list removes the row (it subscribes when bound), so the row still
+            // holds its account.
+            mntGridCuentas._DataSource_Row_Delete_Event += mntGridCuentas__DataSource_Row_Delete_Event;
         }
 
         #endregion
@@ -62,8 +65,10 @@ namespace brinoria.contabilidad.Forms
         #endregion
 
         /// <summary>
-        /// The plan lines follow the account and month of the current amount cell: the budget keeps
-        /// them and the plans list is keyed to them and reloaded, with that month's amount.
+        /// The plan lines follow the account and month of the current amount cell: the lines typed
+        /// for the cell left are saved under its key (the budget's _Save saves only the current
+        /// key's), then the budget keeps the new cell's and the plans list is keyed to them and
+        /// reloaded, with that month's amount.
         /// </summary>
         private void mntGridCuentas_CurrentCellChanged(object sender, EventArgs e)
         {
@@ -76,10 +81,13 @@ namespace brinoria.contabilidad.Forms
             if (loLinea == null || lnMes == 0)
                 return;
 
+            ContabilidadPresupuestaria.ContabilidadPresupuestariaPlanes loPlanes = loPresupuesto._ContabilidadPresupuestariaPlanes;
+            if ((loPresupuesto._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro || loPresupuesto._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo) &&
+                !string.IsNullOrWhiteSpace(Convert.ToString(loPlanes._Claves._Cuenta._Valor)) && Convert.ToInt32(loPlanes._Claves._Mes._Valor) > 0)
+                loPlanes._Save();
             loPresupuesto._Cuenta = loLinea._Cuenta;
             loPresupuesto._Mes = lnMes;
             loPresupuesto._Importe = Convert.ToDecimal(loCelda.Value);
-            ContabilidadPresupuestaria.ContabilidadPresupuestariaPlanes loPlanes = loPresupuesto._ContabilidadPresupuestariaPlanes;
             loPlanes._Claves._Empresa._Valor = loPresupuesto._Empresa;
             loPlanes._Claves._Presupuestaria._Valor = loPresupuesto._Codigo;
             loPlanes._Claves._Cuenta._Valor = loPresupuesto._Cuenta;
@@ -87,6 +95,28 @@ namespace brinoria.contabilidad.Forms
             loPlanes._Importe = loPresupuesto._Importe;
             loPlanes._Load();
             gridPlanesAnaliticos1.TotalizarPorcentajesLinea();
+        }
+
+        /// <summary>
+        /// A deleted account's plan lines leave CONTAPRE3 with it.
+        /// </summary>
+        private void mntGridCuentas__DataSource_Row_Delete_Event(DataGridViewRow trRowDelete)
+        {
+            ContabilidadPresupuestaria loPresupuesto = _ewMante as ContabilidadPresupuestaria;
+            if (_lSecundarias && loPresupuesto != null && trRowDelete.DataBoundItem != null)
+                loPresupuesto._Eliminar_Contapre3(trRowDelete);
+        }
+
+        /// <summary>
+        /// Cancelling puts back the plan lines read at load, as the cells left saved theirs.
+        /// </summary>
+        protected override void _Cancelar()
+        {
+            ContabilidadPresupuestaria loPresupuesto = _ewMante as ContabilidadPresupuestaria;
+            if (_lSecundarias && loPresupuesto != null &&
+                (loPresupuesto._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro || loPresupuesto._Estado == brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo))
+                loPresupuesto._Reemplazar_Contapre3();
+            base._Cancelar();
         }
 
         /// <summary>

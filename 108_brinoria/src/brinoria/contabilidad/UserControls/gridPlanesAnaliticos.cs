@@ -14,6 +14,8 @@ using brinoria.docscompra;
 using brinoria.docsven;
 using brinoria.ewbase;
 using brinoria.functions;
+using brinoria.@global;
+using brinoria.@global.Diccionarios;
 using brinoria.objetos;
 using brinoria.objetos.UserControls;
 
@@ -274,6 +276,15 @@ namespace brinoria.contabilidad.UserControls
                     break;
                 case TipoMante.Presupuestaria:
                     loArbol._Presupuestaria = _ContabilidadPresupuestaria._Empresa + _ContabilidadPresupuestaria._Cuenta + _ContabilidadPresupuestaria._Mes.ToString().PadLeft(2, '0');
+                    break;
+                // Keyed as the tree reads C_FACTVANA (company and invoice, 2 + 10) and C_FACTCANA
+                // (company, supplier and invoice, 2 + wn_digitos + wn_factcompra).
+                case TipoMante.FacturaVenta:
+                    loArbol._FacturaVenta = _DocuFraVenta._Empresa + _DocuFraVenta._Cabecera._Factura.PadRight(10);
+                    break;
+                case TipoMante.FacturaCompra:
+                    loArbol._FacturaCompra = _DocuFraCompra._Empresa + _DocuFraCompra._Cabecera._Proveedor.PadRight(Convert.ToInt32(EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.wn_digitos))) +
+                                             _DocuFraCompra._Cabecera._Factura.PadRight(Convert.ToInt32(EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.wn_factcompra)));
                     break;
                 default:
                     loArbol._PlanContable = _PlanContable;

@@ -86,12 +86,14 @@ namespace brinoria.formul.Forms
 
         protected override void OnShown(EventArgs e)
         {
-            string lcCuentaCaja = Convert.ToString(EW_GLOBAL._GetVariable("wc_caja"));
-            string lcCtaEnt = Convert.ToString(EW_GLOBAL._GetVariable("wc_CtaEnt").ToString());
+            string lcCuentaCobroEfectivo = Convert.ToString(EW_GLOBAL._GetVariable("wc_ctacobroefec"));
+            string lcCtaEnt = Convert.ToString(EW_GLOBAL._GetVariable("wc_CtaEntP").ToString());
+
+            Proveedor loProveedor = new Proveedor(_Proveedor);
 
             // Widens the bank lookup to accounts that share the first three characters of the
-            // wc_CtaEnt account. This is the same three-character prefix that
-            // _Comprobaciones_Previas accepts without a warning.
+            // suppliers' advances account (wc_CtaEntP). This is the same three-character prefix
+            // that _Comprobaciones_Previas accepts without a warning.
             txtBanco._Browser_Condicion += "OR codigo like " + DB.SQLString(lcCtaEnt.Trim().Substring(0, 3) + "%") + " ";
 
             base.OnShown(e);
@@ -109,12 +111,17 @@ namespace brinoria.formul.Forms
                 txtBanco.Top = divisaDocumentos1.Top + 5;
             }
 
-            // Bank precedence: the code passed in, then the cash account. When a till is active, that result is overwritten by the till
-            // account and then by the cash account of the till's payment method.
+            // Bank precedence, as the purchase side's forecasts take it: the code passed in, then the
+            // supplier's bank, then the cash payment account. When a till is active, that result is
+            // overwritten by the till account and then by the cash account of the till's payment
+            // method.
             if (!_SoloBanco) // No es SoloBanco
             {
                 if (string.IsNullOrWhiteSpace(txtBanco._Codigo))
-                    txtBanco._Codigo = lcCuentaCaja;
+                    txtBanco._Codigo = Convert.ToString(loProveedor._Campo("banco"));
+
+                if (string.IsNullOrWhiteSpace(txtBanco._Codigo))
+                    txtBanco._Codigo = lcCuentaCobroEfectivo;
 
                 if (!string.IsNullOrWhiteSpace(_lcCajaTPV))
                 {
@@ -170,7 +177,9 @@ namespace brinoria.formul.Forms
             {
                 txtBanco._Codigo = _Banco;
                 if (string.IsNullOrWhiteSpace(txtBanco._Codigo))
-                    txtBanco._Codigo = lcCuentaCaja;
+                    txtBanco._Codigo = Convert.ToString(loProveedor._Campo("banco"));
+                if (string.IsNullOrWhiteSpace(txtBanco._Codigo))
+                    txtBanco._Codigo = lcCuentaCobroEfectivo;
 
                 ewlabel4.Visible = false;
                 divisaDocumentos1.Visible = false;
@@ -392,12 +401,12 @@ namespace brinoria.formul.Forms
                 {
                     // An account counts as bank or cash when its first two characters match the
                     // configured bank, cash, discount or bridge account, or its first three match
-                    // wc_CtaEnt.
+                    // the suppliers' advances account (wc_CtaEntP).
                     string lcCuentaBanco = Convert.ToString(EW_GLOBAL._GetVariable("wc_banco"));
                     string lcCuentaCaja = Convert.ToString(EW_GLOBAL._GetVariable("wc_caja"));
                     string lcCuentaDescuento = EW_GLOBAL._GetVariable("wc_efec_dto").ToString();
                     string lcCuentaPuente = EW_GLOBAL._GetVariable("wc_ctapuente").ToString();
-                    string lcCtaEnt = Convert.ToString(EW_GLOBAL._GetVariable("wc_CtaEnt").ToString());
+                    string lcCtaEnt = Convert.ToString(EW_GLOBAL._GetVariable("wc_CtaEntP").ToString());
 
                     // Si la cuenta de banco no empieza por 57 o 52 avisar de que se utilizará bajo su responsabilidad
                     if (!(
