@@ -68,6 +68,16 @@ namespace brinoria.cliente
                 _lisCampos[tcCampo]._NewVal = tcValor;
         }
 
+        /// <summary>
+        /// The key "CODIGO|LINEA". A bare code ("28001", as the field buttons and the imports give
+        /// it) takes its lowest line, as the constructor does.
+        /// </summary>
+        public new string _Codigo
+        {
+            get { return base._Codigo; }
+            set { base._Codigo = string.IsNullOrEmpty(value) || value.Contains("|") ? value : value + "|" + _cpostalDA.ObtenerLineaMin(value); }
+        }
+
         public string _Linea
         {
             get { return _GetCampo("LINEA"); }

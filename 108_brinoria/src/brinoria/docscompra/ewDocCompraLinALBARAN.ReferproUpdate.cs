@@ -113,6 +113,9 @@ namespace brinoria.docscompra
                 }
             }
 
+            // As the insert does, a size and colour line also works out the item's own last cost.
+            if (!string.IsNullOrWhiteSpace(lcTalla) && !string.IsNullOrWhiteSpace(lcColor))
+                Actualizar_Ultimo_Coste(tlActual && teBorradoDocumento == eBorrarDocumento.Nada, lcArticulo, "", "");
             Actualizar_Ultimo_Coste(tlActual && teBorradoDocumento == eBorrarDocumento.Nada, lcArticulo, lcTalla, lcColor);
         }
     }

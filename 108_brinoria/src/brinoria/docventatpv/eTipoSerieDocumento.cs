@@ -1,10 +1,10 @@
 // Written from its callers (obveVanTPV.3.cs): the document kind of a counter row of the SERIES
 // table (column tipodoc). The codes are the ones brinoria.empresa.ContadoresSeries writes:
-// 1 for sales delivery notes, whose counter a delivery note or ticket outside CONFTICK takes.
+// 6 for tickets, whose counter a ticket numbered by series (outside CONFTICK) takes.
 namespace brinoria.docventatpv
 {
     public enum eTipoSerieDocumento
     {
-        Venta = 1
+        Venta = 6
     }
 }

@@ -1,8 +1,9 @@
 // Written from its callers (obveVanTPV.cs, docsven/obveVanFRA.cs, formul/Forms/frmDocVentaComisiones.cs):
 // the constructor that builds a line's commission entry and the values the commissions screen
 // shows and edits. The entry takes the line's article, description, price, commission amount
-// (_ImpCom) and percentage (_Comision), cost and account; the profit percentage is the line
-// amount against its cost. An edit in the screen's grid goes back to the line.
+// (_ImpCom) and percentage (_Comision), cost and account; the profit percentage is the line's own
+// (_BeneficioPorcentajeLinea, by weight where the document works by weight). An edit in the
+// screen's grid goes back to the line.
 namespace brinoria.docventatpv
 {
     public partial class obveVanTPV
@@ -20,7 +21,7 @@ namespace brinoria.docventatpv
                 _dComisionTPC = toLinea._Comision;
                 _dCoste = toLinea._Coste;
                 _cCuenta = toLinea._Cuenta;
-                _dBeneficioTPC = brinoria.functions.FUNCTIONS._TPCBeneficioVenta(toLinea._Importe, toLinea._Importe - toLinea._Unidades * toLinea._Coste);
+                _dBeneficioTPC = toLinea._BeneficioPorcentajeLinea();
             }
 
             public decimal _Precio { get { return _dPrecio; } set { _dPrecio = value; _oLinea._Precio = value; } }

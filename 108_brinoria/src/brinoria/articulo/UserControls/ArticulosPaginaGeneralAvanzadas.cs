@@ -56,6 +56,7 @@ namespace brinoria.articulo.UserControls
             ewTxtPeso.ValueChanged += (s, e) =>
             {
                 if (_bIsBinding) return;
+                _oArticulo._Peso = ewTxtPeso.Value;
                 _lisObservadoresCambioArtPeso.ForEach(loEle => loEle.OnNext(new CambioArtPeso(this, ewTxtPeso.Value)));
             };
         }

@@ -39,8 +39,9 @@ namespace brinoria.lote.Forms
             ewgridPesadas.DataSource = _lisPesadas;
 
             // Only the weighing figures are edited; the key columns stay hidden and the net weight
-            // is worked out by LotePesadas.
-            foreach (string lcColumna in new[] { "_Linia", "_Asi", _lCajas ? "_Unidades" : "_Cajas" })
+            // is worked out by LotePesadas. Units are always shown (a weighing is saved with units
+            // and gross weight); boxes only where the line has them.
+            foreach (string lcColumna in _lCajas ? new[] { "_Linia", "_Asi" } : new[] { "_Linia", "_Asi", "_Cajas" })
                 if (ewgridPesadas.Columns.Contains(lcColumna)) ewgridPesadas.Columns[lcColumna].Visible = false;
             if (ewgridPesadas.Columns.Contains("_PesoNeto")) ewgridPesadas.Columns["_PesoNeto"].ReadOnly = true;
         }
