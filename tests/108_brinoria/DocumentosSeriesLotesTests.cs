@@ -261,7 +261,7 @@ namespace Tests.Brinoria
 
         // 6. An order's deposits screen (frmEntregasCuenta, as btVerEntregasACuenta opens it) marks
         // only deposits carried from another document: one taken on the order needs no legend.
-        // The screen stops later on the document's _TotalDocumento, which no sales document holds.
+        // The screen stops later on the deposit's breakdown, whose till rows only SQL Server gives.
         [Fact]
         public void EntregaTomadaEnElPedido_NoSeMarcaDeOtroDocumento()
         {
@@ -271,7 +271,7 @@ namespace Tests.Brinoria
                 var loPedido = new brinoria.docsven.obveVanPED { _Empresa = "01", _Numero = "1" };
                 loPedido._Entregas = new System.ComponentModel.BindingList<brinoria.interficies.IEntregasDoc> { new brinoria.docsven.EntregaPedido(ldtEntregas.Rows[0]) };
                 var loForm = new brinoria.formul.Forms.frmEntregasCuenta { _Documento = loPedido };
-                try { loForm.Show(); } catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException) { }
+                try { loForm.Show(); } catch (NullReferenceException) { }
                 return ((Control)VentanaPrograma.Campo(loForm, "lblleyenda")).Visible;
             });
 

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Runtime.Caching;
 using brinoria.db;
 using brinoria.docsven;
 using brinoria.@global;
@@ -14,6 +16,8 @@ namespace Tests.Brinoria
     {
         private readonly List<string> _lstSql = new List<string>();
         private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
+        // The quotation lines' columns (D_PRESUV), which the line writes only where its table has them.
+        private const string _cEsquema = "SELECT * FROM [2024AB].INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'D_PRESUV' ORDER BY ORDINAL_POSITION";
 
         public LineaVentaTests()
         {
@@ -23,18 +27,29 @@ namespace Tests.Brinoria
             EW_GLOBAL.ValorEnClave_VarGlob("wo_lotesconfig", new LotesConfig());
             // No company object is loaded here (its till settings come from the database).
             EW_GLOBAL._Empresa = null;
+            var ldtColumnas = new DataTable();
+            foreach (string lcColumna in new[] { "COLUMN_NAME", "DATA_TYPE", "CHARACTER_MAXIMUM_LENGTH", "NUMERIC_PRECISION", "COLUMN_DEFAULT" })
+                ldtColumnas.Columns.Add(lcColumna);
+            foreach (string lcColumna in new[] { "EMPRESA", "NUMERO", "LETRA", "LINIA", "ARTICULO", "UNIDADES", "CODAGRUP", "UNIAGRUP", "GUID_ID", "CREATED", "MODIFIED" })
+                ldtColumnas.Rows.Add(lcColumna, "char", "10", null, null);
+            DB._DeleteSchema("GESTION", "D_PRESUV");
+            DB._SetTimeCacheTo(1);
+            MemoryCache.Default.Set(_cEsquema, ldtColumnas, DateTimeOffset.Now.AddMinutes(1));
         }
 
         public void Dispose()
         {
             DB._SQLEXEC_Before -= Capturar;
+            DB._SetTimeCacheTo(0);
+            MemoryCache.Default.Remove(_cEsquema);
+            DB._DeleteSchema("GESTION", "D_PRESUV");
             EW_GLOBAL._Empresa = _oEmpresa;
         }
 
         private void Capturar(ref string tcSql, ref bool tlOk)
         {
             _lstSql.Add(tcSql);
-            tlOk = false;
+            tlOk = tcSql == _cEsquema;
         }
 
         [Fact]

@@ -314,6 +314,13 @@ namespace brinoria.docsven
 					this._oPie = value;
 				}
 			}
+
+			/// <summary>
+			/// The document's total as the deposits screen (frmEntregasCuenta) and the till's
+			/// collections (CobrosTickets) read it, _TotalDocumento._Pie: the total of its foot.
+			/// </summary>
+			public TotalDocumentoPie _TotalDocumento => new TotalDocumentoPie { _Pie = _Pie._TotalDocumento };
+			public class TotalDocumentoPie { public decimal _Pie { get; set; } }
 			#endregion
 			#region METODOS_DE_CLASE
 

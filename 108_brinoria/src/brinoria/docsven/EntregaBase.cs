@@ -135,12 +135,28 @@ namespace brinoria.docsven
             return _DeleteEntregas();
         }
 
-        /// <summary>The parts of this delivery already carried to other documents.</summary>
+        /// <summary>
+        /// The till rows that took this delivery (TPV.TIKETS of its document, type and entry), as
+        /// the deliveries screen's breakdown shows them: payment method, its name, currency, amount
+        /// handed and change.
+        /// </summary>
         public virtual DataTable _Desglose()
         {
-            DataTable ldtEntregas;
-            _EntregasTraspasadas(out ldtEntregas);
-            return ldtEntregas ?? new DataTable();
+            DataTable ldtDesglose = new DataTable();
+            List<DB.QueryParams> lsParams = new List<DB.QueryParams>()
+            {
+                new DB.QueryParams("@empresa", _cEmpresa, SqlDbType.Char),
+                new DB.QueryParams("@numero", _Numero, SqlDbType.Char),
+                new DB.QueryParams("@letra", _Letra, SqlDbType.Char),
+                new DB.QueryParams("@tipo", _nTipo.ToString(), SqlDbType.Int),
+                new DB.QueryParams("@asi", _cAsi, SqlDbType.Char)
+            };
+            DB.SQLExecParams("SELECT t.forma_cob, f.nombre AS descripcion, " + Divisa._ObtenerSqlDivisa("m", "divisaabrev") + ", t.entrega, t.cambio_e" +
+                             " FROM " + DB.SQLDatabase("TPV", "TIKETS") + " t" +
+                             " LEFT JOIN " + DB.SQLDatabase("TPV", "F_COBROS") + " f ON f.codigo = t.forma_cob AND f.moneda = t.moneda" +
+                             " LEFT JOIN " + DB.SQLDatabase("GESTION", "MONEDA") + " m ON m.codigo = t.moneda" +
+                             " WHERE t.empresa = @empresa AND t.numero = @numero AND t.letra = @letra AND t.tipo = @tipo AND t.asi = @asi", ref ldtDesglose, lsParams);
+            return ldtDesglose;
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 // Written from its callers (obveVanLinPED._Save and obveVanLinTPV._Save call base._Save();
 // Docsven.59, Docsven.68, docsven.37 and obveVanLin.24 call _Save()): saving one sales document
 // line to the document's line table (_cTablaDatos). The columns are the ones _Load_Linea
-// (Docsven.58.cs) reads, the key the one the line delete (Docsven.73.cs) uses; the checks are
+// (Docsven.58.cs) reads that the table has, the key the one the line delete (Docsven.73.cs) uses; the checks are
 // those of the invoice line's _Save (obveVanLinFRA.2.cs). _InsertUpdateLinea (docsven.64.cs)
 // decides between insert, update or nothing, which the PED/TPV overrides read afterwards.
 using System;
@@ -80,6 +80,9 @@ namespace brinoria.docsven
                     _SaveParam("importeiva", _nImporteIva._NewVal, SqlDbType.Decimal),
                     _SaveParam("modified", DateTime.Now, SqlDbType.DateTime)
                 };
+                // Quotes' and deposits' line tables lack some of these (comision, imp_com, lote,
+                // doc...): only the table's own columns are written, as Docsven.11 checks COM_ESTADO.
+                loCampos.RemoveAll(p => !DB.SQLExisteCampo("GESTION", _oDocVentaRef._cTablaDatos, p.Key));
                 var loClave = new List<KeyValuePair<string, QueryParams>>
                 {
                     _SaveParam("empresa", _oDocVentaRef._Empresa, SqlDbType.NVarChar),

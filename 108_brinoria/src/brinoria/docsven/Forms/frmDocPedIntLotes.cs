@@ -2,6 +2,7 @@
 // an internal order line, edited in place in the reception's list.
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using brinoria.formul.Forms;
 
@@ -22,7 +23,13 @@ namespace brinoria.docsven.Forms
                 _MostrarCrearAccesoDirecto = false;
                 _MostrarAccesoFavoritos = false;
             }
-            this.Shown += (s, e) => { if (_DocPedLinReg != null) gridLotes.DataSource = _DocPedLinReg._DocPedIntLinLotes; };
+            this.Shown += (s, e) =>
+            {
+                if (_DocPedLinReg == null) return;
+                // A row added in the grid is a new entry of this reception, numbered after its last one.
+                _DocPedLinReg._DocPedIntLinLotes.AddingNew += (o, a) => a.NewObject = new Clases.DocPedIntLineaLotes(_DocPedLinReg) { _Linea = _DocPedLinReg._DocPedIntLinLotes.Select(l => l._Linea).DefaultIfEmpty().Max() + 1 };
+                gridLotes.DataSource = _DocPedLinReg._DocPedIntLinLotes;
+            };
         }
 
         private void InitializeComponent()
@@ -30,7 +37,7 @@ namespace brinoria.docsven.Forms
             this.gridLotes = new DataGridView();
             this.SuspendLayout();
             this.gridLotes.AutoGenerateColumns = false;
-            this.gridLotes.AllowUserToAddRows = false;
+            this.gridLotes.AllowUserToAddRows = true;
             this.gridLotes.AllowUserToDeleteRows = false;
             this.gridLotes.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "_Linea", HeaderText = "Línea", ReadOnly = true });
             this.gridLotes.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "_Lote", HeaderText = "Lote" });

@@ -2,6 +2,7 @@
 // reception of an internal order line, edited in place in the reception's list.
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using brinoria.formul.Forms;
 
@@ -22,7 +23,13 @@ namespace brinoria.docsven.Forms
                 _MostrarCrearAccesoDirecto = false;
                 _MostrarAccesoFavoritos = false;
             }
-            this.Shown += (s, e) => { if (_DocPedLinReg != null) gridSeries.DataSource = _DocPedLinReg._DocPedIntLinSeries; };
+            this.Shown += (s, e) =>
+            {
+                if (_DocPedLinReg == null) return;
+                // A row added in the grid is a new entry of this reception, numbered after its last one.
+                _DocPedLinReg._DocPedIntLinSeries.AddingNew += (o, a) => a.NewObject = new Clases.DocPedIntLineaSeries(_DocPedLinReg) { _Linea = _DocPedLinReg._DocPedIntLinSeries.Select(l => l._Linea).DefaultIfEmpty().Max() + 1 };
+                gridSeries.DataSource = _DocPedLinReg._DocPedIntLinSeries;
+            };
         }
 
         private void InitializeComponent()
@@ -30,7 +37,7 @@ namespace brinoria.docsven.Forms
             this.gridSeries = new DataGridView();
             this.SuspendLayout();
             this.gridSeries.AutoGenerateColumns = false;
-            this.gridSeries.AllowUserToAddRows = false;
+            this.gridSeries.AllowUserToAddRows = true;
             this.gridSeries.AllowUserToDeleteRows = false;
             this.gridSeries.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "_Linea", HeaderText = "Línea", ReadOnly = true });
             this.gridSeries.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "_Serie", HeaderText = "Nº de serie", Width = 200 });
