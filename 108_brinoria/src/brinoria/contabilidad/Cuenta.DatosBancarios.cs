@@ -1,7 +1,8 @@
 // Written from its callers in 038 (ManteExtCuentas, the offline extension of the accounts screen,
 // which lists the account's banks and queues the removed ones as deletions of GESTION!BANC_CUE
-// "WHERE banco = ... AND cuenta = ..."): the banks of an account, kept in BANC_CUE (CUENTA, BANCO);
-// the same kind of relation as the account's Giros over GIRO_CUE.
+// "WHERE banco = ... AND cuenta = ..."): the banks of an account, kept in BANC_CUE (CUENTA, CODIGO and
+// the columns Nivel3 copies to the customer's or supplier's banks); the same kind of relation as the
+// account's Giros over GIRO_CUE and the supplier's DatosBancarios over BANC_PRO.
 using System;
 using brinoria.ewbase;
 using brinoria.interficies;
@@ -56,20 +57,48 @@ namespace brinoria.contabilidad
                 _Condicion = "";
 
                 _AddCampoTRel("_Cuenta", "Cuenta", false, true, false, "", gridColumnsTypes.Texto);
+                _AddCampoTRel("_Orden", "Orden", true, true, true, "Predet.", gridColumnsTypes.Lógico);
                 _AddCampoTRel("_Banco", "Banco", true, true, true, "Banco", gridColumnsTypes.Texto);
+                _AddCampoTRel("_TipoCta", "TipoCta", false, true, false, "");
+                _AddCampoTRel("_Iban", "Iban", false, true, false, "");
+                _AddCampoTRel("_CuentaIban", "CuentaIban", false, true, false, "");
+                _AddCampoTRel("_CtaBanco", "CtaBanco", false, true, false, "");
+                _AddCampoTRel("_CtaSucur", "CtaSucur", false, true, false, "");
+                _AddCampoTRel("_DigCon", "DigCon", false, true, false, "");
+                _AddCampoTRel("_CtaCuenta", "CtaCuenta", false, true, false, "");
+                _AddCampoTRel("_Swift", "Swift", false, true, false, "");
+                _AddCampoTRel("_Direccion", "Direccion", false, true, false, "");
+                _AddCampoTRel("_CodPos", "Codpos", false, true, false, "");
+                _AddCampoTRel("_Poblacion", "Poblacion", false, true, false, "");
+                _AddCampoTRel("_Provincia", "Provincia", false, true, false, "");
+                _AddCampoTRel("_Linia", "Codigo", false, true, false, "");
             }
 
             public class DatoBancario : ILinTRel
             {
                 public string _Cuenta { get; set; } = "";
+                public bool _Orden { get; set; }
                 public string _Banco { get; set; } = "";
+                public string _TipoCta { get; set; } = "";
+                public string _Iban { get; set; } = "";
+                public string _CuentaIban { get; set; } = "";
+                public string _CtaBanco { get; set; } = "";
+                public string _CtaSucur { get; set; } = "";
+                public string _DigCon { get; set; } = "";
+                public string _CtaCuenta { get; set; } = "";
+                public string _Swift { get; set; } = "";
+                public string _Direccion { get; set; } = "";
+                public string _CodPos { get; set; } = "";
+                public string _Poblacion { get; set; } = "";
+                public string _Provincia { get; set; } = "";
+                public int _Linia { get; set; }
 
                 public DatoBancario() { }
 
-                /// <summary>A line with a bank counts as filled.</summary>
+                /// <summary>A line with a bank, a bank code or the default mark counts as filled, as the supplier's.</summary>
                 public bool Fila_Plena()
                 {
-                    return !string.IsNullOrWhiteSpace(_Banco);
+                    return !string.IsNullOrWhiteSpace(_Banco) || !string.IsNullOrWhiteSpace(_CtaBanco) || _Orden;
                 }
 
                 private DatosBancarios loParent;
@@ -83,13 +112,14 @@ namespace brinoria.contabilidad
             public class Clave : IClaves
             {
                 public ClaveTRel _Cuenta { get; set; }
-                public ClaveTRel _Banco { get; set; }
+                public ClaveTRel _Linia { get; set; }
 
                 public Clave()
                 {
                     _Cuenta = new ClaveTRel();
                     _Cuenta._EsFiltro = true;
-                    _Banco = new ClaveTRel();
+                    _Linia = new ClaveTRel();
+                    _Linia._EsCampoLinea = true;
                 }
             }
         }

@@ -1,6 +1,7 @@
 // Written from its callers: the account maintenance frmCuentasContables (code search and
 // creation, the level check message, the fiscal and contact data switches, the employee
-// withholding and the payment method of accounts 465 and debt accounts, the Office sync box),
+// withholding and the payment method, pay days, planned bank, remittance and full-months marks of
+// accounts 465 and debt accounts, kept in CUENTAS as Nivel3 copies them, the Office sync box),
 // frmCopiarPlanDesde (copy of an analytic plan from another account), the account tree
 // tvCuentasContables (accounts of a level 4) and both forms' PropertyChanged subscriptions, which
 // show the account's _Error_Message, and the customer and supplier saves, which hand their tax
@@ -48,6 +49,40 @@ namespace brinoria.contabilidad
         {
             get { return Convert.ToString(_Campo("FPAG")); }
             set { _Campo("FPAG", value); }
+        }
+
+        /// <summary>Días de pago 1 y 2 de la cuenta (DIAPAG, DIAPAG2), que las previsiones de pago usan.</summary>
+        public int _DiaPago1
+        {
+            get { return Convert.ToInt32(_Campo("DIAPAG")); }
+            set { _Campo("DIAPAG", value); }
+        }
+
+        public int _DiaPago2
+        {
+            get { return Convert.ToInt32(_Campo("DIAPAG2")); }
+            set { _Campo("DIAPAG2", value); }
+        }
+
+        /// <summary>Banco previsto (BANCO_PREV) de los pagos de la cuenta.</summary>
+        public string _BancoPrevisto
+        {
+            get { return Convert.ToString(_Campo("BANCO_PREV")); }
+            set { _Campo("BANCO_PREV", value); }
+        }
+
+        /// <summary>La cuenta se paga por remesa (CSB).</summary>
+        public bool _CSB_Sepa
+        {
+            get { return Convert.ToBoolean(_Campo("CSB")); }
+            set { _Campo("CSB", value); }
+        }
+
+        /// <summary>Giros por meses completos (GIRMESCOMP).</summary>
+        public bool _GirosMesesCompletos
+        {
+            get { return Convert.ToBoolean(_Campo("GIRMESCOMP")); }
+            set { _Campo("GIRMESCOMP", value); }
         }
 
         /// <summary>El trabajador lleva retención fiscal.</summary>
@@ -207,6 +242,7 @@ namespace brinoria.contabilidad
                 return false;
             }
             _oSecundarias = null;
+            _oCuentaPlanes?._Load();
             return true;
         }
 

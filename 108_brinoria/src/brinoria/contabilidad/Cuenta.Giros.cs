@@ -1,7 +1,9 @@
 // Written from its callers (frmCuentasContables): the due days (giros) of an account that is its
 // own related entity (465 and short/long-term debt accounts), kept in GIRO_CUE (CUENTA, GIRO, LINEA,
-// PRCREPARTO) as Nivel3 reads them; the same relation as the supplier's Giros over GIRO_PRO.
+// PRCREPARTO) as Nivel3 reads them; the same relation as the supplier's Giros over GIRO_PRO. The
+// payment forecasts read them through _Giros() and _GirosPrc(), as they read the supplier's.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using brinoria.db;
@@ -35,6 +37,27 @@ namespace brinoria.contabilidad
                 _AddManteTRel(_oGiros);
                 return _oGiros;
             }
+        }
+
+        /// <summary>
+        /// Días de vencimiento de la cuenta, de menor a mayor, como Proveedor._Giros(); null sin código.
+        /// </summary>
+        public List<int> _Giros()
+        {
+            if (string.IsNullOrWhiteSpace(_Codigo)) return null;
+            return _TRelGiros._Items.Where(g => g.Fila_Plena()).OrderBy(g => g._Giro).Select(g => g._Giro).ToList();
+        }
+
+        /// <summary>
+        /// Días de vencimiento y porcentaje de reparto de la cuenta, numerados 1, 2, 3... por día,
+        /// como Proveedor._GirosPrc(); null sin código.
+        /// </summary>
+        public List<ewbase.Clases.LineaGiro> _GirosPrc()
+        {
+            if (string.IsNullOrWhiteSpace(_Codigo)) return null;
+            int lnNumGiro = 0;
+            return _TRelGiros._Items.Where(g => g.Fila_Plena()).OrderBy(g => g._Giro)
+                .Select(g => new ewbase.Clases.LineaGiro { _NumGiro = ++lnNumGiro, _Giro = g._Giro, _Porcentaje = g._Porcentaje }).ToList();
         }
 
         /// <summary>

@@ -288,6 +288,16 @@ namespace brinoria.contabilidad
             return DB.SQLREGValor("banc_cue", new string[] { "cuenta", "orden" }, new object[] { _Codigo, DB.SQLString(true) });
         }
 
+        /// <summary>Bancos de la cuenta (BANC_CUE), como el proveedor lee los suyos en BANC_PRO.</summary>
+        public DataTable _Bancos()
+        {
+            DataTable ldtBancos = new DataTable();
+            List<DB.QueryParams> llParametros = new List<DB.QueryParams> { new DB.QueryParams("@cuenta", _Codigo, SqlDbType.VarChar) };
+            DB.SQLExecParams("SELECT CODIGO, BANCO, DIRECCION, CODPOS, POBLACION, PROVINCIA, CTABANCO, CTASUCUR, DIGCON, CTACUENTA FROM " + DB.SQLDatabase("GESTION", "BANC_CUE") +
+                             " WHERE CUENTA = @cuenta ORDER BY ORDEN ASC", ref ldtBancos, llParametros);
+            return ldtBancos;
+        }
+
         /// <summary>Saldo de una cuenta dada por su código.</summary>
         public static decimal GetSaldoCuenta(string tcCuenta)
         {
@@ -333,14 +343,18 @@ namespace brinoria.contabilidad
         private Secundarias _oSecundarias;
 
         /// <summary>
-        /// Written from its caller, the budget import: the analytic distribution of the account
-        /// (OTRAS), read on first use.
+        /// Written from its callers, the budget import and 038's account extension (which compares
+        /// it at load and at save): the analytic distribution of the account, the lines of
+        /// _CuentaPlanes once the account edits them, otherwise read from OTRAS for the account's
+        /// code.
         /// </summary>
         public Secundarias _Secundarias
         {
             get
             {
-                if (_oSecundarias == null)
+                if (_oCuentaPlanes != null)
+                    return new Secundarias(_CuentaPlanes._Items);
+                if (_oSecundarias == null || _oSecundarias._Cuenta != _Codigo)
                     _oSecundarias = new Secundarias(_Codigo);
                 return _oSecundarias;
             }
@@ -354,8 +368,17 @@ namespace brinoria.contabilidad
         {
             public List<Secundaria> _Items { get; } = new List<Secundaria>();
 
+            internal string _Cuenta { get; }
+
+            /// <summary>Las líneas llenas del reparto analítico que edita la cuenta (_CuentaPlanes).</summary>
+            internal Secundarias(IEnumerable<CuentaPlanes.CuentaPlan> toLineas)
+            {
+                _Items.AddRange(toLineas.Where(l => l.Fila_Plena()).Select(l => new Secundaria { _Plancont = l._Plancont, _Secundaria = l._Secundaria, _Secnivel2 = l._Secnivel2, _Porcentaje = l._Porcentaje }));
+            }
+
             public Secundarias(string tcCuenta)
             {
+                _Cuenta = tcCuenta;
                 DataTable ldtOtras = new DataTable();
                 List<DB.QueryParams> llParametros = new List<DB.QueryParams>
                 {
@@ -727,7 +750,7 @@ namespace brinoria.contabilidad
                 get { return _DatosRelacionados._Entidad; }
             }
 
-            private PropertyInfo _Propiedad(string tcNombre, string[] taNombresEntidad)
+            protected PropertyInfo _Propiedad(string tcNombre, string[] taNombresEntidad)
             {
                 object loEntidad = _Entidad;
                 return loEntidad == null ? null : (taNombresEntidad.Length > 0 ? taNombresEntidad : new[] { tcNombre })
@@ -765,7 +788,7 @@ namespace brinoria.contabilidad
 
         /// <summary>
         /// Condiciones de facturación de la entidad relacionada; el banco previsto es el _BancoPrevisto
-        /// del cliente y el _FactBanco del proveedor.
+        /// del cliente y de la cuenta y el _FactBanco del proveedor.
         /// </summary>
         public class DatosFacturacionCuenta : DatosEntidadCuenta
         {
@@ -798,7 +821,13 @@ namespace brinoria.contabilidad
             public bool _Refundir { get { return _Leer<bool>("_Refundir"); } set { _Escribir("_Refundir", value); } }
         }
 
-        /// <summary>Cuentas bancarias de la entidad relacionada (la cuenta 465 o de deudas lee BANC_CUE).</summary>
+        /// <summary>
+        /// Cuentas bancarias de la entidad relacionada (la cuenta 465 o de deudas lee BANC_CUE). Los
+        /// datos que la entidad no tiene con su nombre (el cliente, el proveedor y la cuenta) son
+        /// los de su banco predeterminado: la fila con _Orden de sus _TRelDatosBancarios, que se
+        /// guarda con ella y se crea al escribirlos si no la hay; sin ella, los de
+        /// _Banco_Predeterminado().
+        /// </summary>
         public class DatosBancariosCuenta : DatosEntidadCuenta
         {
             public DatosBancariosCuenta(DatosRelacionadosCuenta toDatos) : base(toDatos) { }
@@ -807,14 +836,51 @@ namespace brinoria.contabilidad
             public Dictionary<string, object> _Banco_Predeterminado() { return (Dictionary<string, object>)_Llamar("_Banco_Predeterminado"); }
             public DataTable _Bancos() { return (DataTable)_Llamar("_Bancos"); }
 
-            public string _TipoCta { get { return _Leer<string>("_TipoCta"); } set { _Escribir("_TipoCta", value); } }
-            public string _Iban { get { return _Leer<string>("_Iban"); } set { _Escribir("_Iban", value); } }
-            public string _CodBan { get { return _Leer<string>("_CodBan"); } set { _Escribir("_CodBan", value); } }
-            public string _Succur { get { return _Leer<string>("_Succur"); } set { _Escribir("_Succur", value); } }
-            public string _Digcon { get { return _Leer<string>("_Digcon"); } set { _Escribir("_Digcon", value); } }
-            public string CtaCuenta { get { return _Leer<string>("CtaCuenta"); } set { _Escribir("CtaCuenta", value); } }
-            public string _CuentaIban { get { return _Leer<string>("_CuentaIban"); } set { _Escribir("_CuentaIban", value); } }
-            public string _Swift { get { return _Leer<string>("_Swift"); } set { _Escribir("_Swift", value); } }
+            public string _TipoCta { get { return _LeerBanco("_TipoCta", "_TipoCta", "tipocta"); } set { _EscribirBanco("_TipoCta", "_TipoCta", value); } }
+            public string _Iban { get { return _LeerBanco("_Iban", "_Iban", "iban"); } set { _EscribirBanco("_Iban", "_Iban", value); } }
+            public string _CodBan { get { return _LeerBanco("_CodBan", "_CtaBanco", "ctabanco"); } set { _EscribirBanco("_CodBan", "_CtaBanco", value); } }
+            public string _Succur { get { return _LeerBanco("_Succur", "_CtaSucur", "ctasucur"); } set { _EscribirBanco("_Succur", "_CtaSucur", value); } }
+            public string _Digcon { get { return _LeerBanco("_Digcon", "_DigCon", "digcon"); } set { _EscribirBanco("_Digcon", "_DigCon", value); } }
+            public string CtaCuenta { get { return _LeerBanco("CtaCuenta", "_CtaCuenta", "ctacuenta"); } set { _EscribirBanco("CtaCuenta", "_CtaCuenta", value); } }
+            public string _CuentaIban { get { return _LeerBanco("_CuentaIban", "_CuentaIban", "cuentaiban"); } set { _EscribirBanco("_CuentaIban", "_CuentaIban", value); } }
+            public string _Swift { get { return _LeerBanco("_Swift", "_Swift", "swift"); } set { _EscribirBanco("_Swift", "_Swift", value); } }
+
+            /// <summary>La fila del banco predeterminado de la entidad; null cuando no tiene bancos o, sin tlCrear, fila predeterminada.</summary>
+            private object _FilaBancoPredeterminado(bool tlCrear)
+            {
+                object loEntidad = _Entidad;
+                dynamic loBancos = loEntidad?.GetType().GetProperty("_TRelDatosBancarios")?.GetValue(loEntidad);
+                if (loBancos == null)
+                    return null;
+                object loFila = ((System.Collections.IEnumerable)loBancos._Items).Cast<object>().FirstOrDefault(f => (bool)f.GetType().GetProperty("_Orden").GetValue(f));
+                if (loFila == null && tlCrear)
+                {
+                    loFila = loBancos._NewItem();
+                    loFila.GetType().GetProperty("_Orden").SetValue(loFila, true);
+                }
+                return loFila;
+            }
+
+            private string _LeerBanco(string tcNombre, string tcCampoFila, string tcColumna)
+            {
+                bool llDelBanco = _Propiedad(tcNombre, new string[0]) == null;
+                object loFila = llDelBanco ? _FilaBancoPredeterminado(false) : null;
+                if (loFila != null)
+                    return Convert.ToString(loFila.GetType().GetProperty(tcCampoFila).GetValue(loFila));
+                Dictionary<string, object> ldicBanco = llDelBanco ? _Banco_Predeterminado() : null;
+                if (ldicBanco != null && ldicBanco.ContainsKey(tcColumna))
+                    return Convert.ToString(ldicBanco[tcColumna]);
+                return _Leer<string>(tcNombre);
+            }
+
+            private void _EscribirBanco(string tcNombre, string tcCampoFila, string tcValor)
+            {
+                object loFila = _Propiedad(tcNombre, new string[0]) == null ? _FilaBancoPredeterminado(true) : null;
+                if (loFila != null)
+                    loFila.GetType().GetProperty(tcCampoFila).SetValue(loFila, tcValor);
+                else
+                    _Escribir(tcNombre, tcValor);
+            }
         }
 
         /// <summary>Vencimientos de la entidad relacionada; null cuando ésta no los tiene.</summary>

@@ -36,7 +36,6 @@ namespace brinoria.txtbox.UserControls
             _Browser_Database = "GESTION";
             _Browser_Campo_Predet = "NOMBRE";
             _Browser_Campos = "CODIGO,NOMBRE";
-            _Browser_Condicion = "ACPAS = 'A'";
             _Browser_Tabla = "INVENTAR";
             _Browser_Titulos_Campos = "Código,Nombre";
             _Browser_Titulo = "Listado de cuentas de situación";
