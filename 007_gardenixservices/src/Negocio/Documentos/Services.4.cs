@@ -80,26 +80,26 @@ namespace gardenix.services.Negocio.Documentos
                         lcDocumentName = _CT_DocPrintServices._Ruta_Fichero = _Frm._FilePath;
                         _CT_DocPrintServices._Numero_Copias = Convert.ToInt32(_Frm._PrinterCopies);
                         // This comes out true only when the dialog is not in edit mode and the
-                        // action is none of PrintPreview, Excel, Pdf, Printer or Export. In
-                        // practice that leaves Word, Mail and any other action.
-                        _CT_DocPrintServices._Exportar = !_Frm._EditMode & (_Frm._Action != Report.ReportAction.preview & _Frm._Action != Report.ReportAction.Excel & _Frm._Action != Report.ReportAction.Pdf & _Frm._Action != Report.ReportAction.Printer) & _Frm._Action != Report.ReportAction.Export;
+                        // action is none of preview, xlsx, pdf, prn or Export. In practice that
+                        // leaves the dialog's other export formats (html, txt, xml, csv).
+                        _CT_DocPrintServices._Exportar = !_Frm._EditMode & (_Frm._Action != Report.ReportAction.preview & _Frm._Action != Report.ReportAction.xlsx & _Frm._Action != Report.ReportAction.pdf & _Frm._Action != Report.ReportAction.prn) & _Frm._Action != Report.ReportAction.Export;
                         _CT_DocPrintServices._EditMode = _Frm._EditMode;
                         _CT_DocPrintServices._FieldRandomBackColor = _Frm._FieldRandomBackColor;
                         DocPrint.eFormato_exportacion _Formato_Exportación = DocPrint.eFormato_exportacion.Ninguno;
                         
                         switch (_Frm._Action)
                         {
-                            case Report.ReportAction.Excel:
-                                _Formato_Exportación = DocPrint.eFormato_exportacion.Excel;
+                            case Report.ReportAction.xlsx:
+                                _Formato_Exportación = DocPrint.eFormato_exportacion.Excel_xlsx;
                                 break;
                             case Report.ReportAction.Export:
                                 // The core has no export or Word format: the export goes by _Exportar and the dialog, like paper.
                                 _Formato_Exportación = DocPrint.eFormato_exportacion.Ninguno;
                                 break;
-                            case Report.ReportAction.Pdf:
+                            case Report.ReportAction.pdf:
                                 _Formato_Exportación = DocPrint.eFormato_exportacion.Pdf;
                                 break;
-                            case Report.ReportAction.Printer: // Si es directa a impresora la mantengo en Papel
+                            case Report.ReportAction.prn: // Si es directa a impresora la mantengo en Papel
                                  break;
                             case Report.ReportAction.preview:
                                 // The preview is sent through the Txt format rather than through

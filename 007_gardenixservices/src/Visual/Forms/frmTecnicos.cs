@@ -124,6 +124,7 @@ namespace gardenix.services.Visual.Forms
             ewtextboxCosteh.ReadOnly = llSoloLectura;
             ewtextboxArticulokm.ReadOnly = llSoloLectura;
             ewtextboxCostekm.ReadOnly = llSoloLectura;
+            mantegridDetalleCoste._ReadOnly = llSoloLectura;
         }
 
         protected override void Dispose(bool disposing)
