@@ -197,10 +197,11 @@ namespace brinoria.docsven
                 {
                     if (lnDisponible <= 0m)
                         break;
-                    if (lnDisponible < lnPendiente)
+                    // The destination's total is in the document's currency, as _ImporteDiv.
+                    if (lnDisponible < lnPendienteDiv)
                     {
-                        lnImporte = lnDisponible;
-                        lnImporteDiv = Math.Round(lnPendienteDiv * lnImporte / lnPendiente, 2);
+                        lnImporteDiv = lnDisponible;
+                        lnImporte = Math.Round(lnPendiente * lnImporteDiv / lnPendienteDiv, 2);
                     }
                 }
 
@@ -209,7 +210,7 @@ namespace brinoria.docsven
                     _Mensaje_Error = "No se ha podido traspasar la entrega a cuenta " + loEntrega._Linea + ".";
                     return false;
                 }
-                lnDisponible -= lnImporte;
+                lnDisponible -= lnImporteDiv;
             }
             return true;
         }

@@ -28,13 +28,22 @@ namespace brinoria.formul
         }
 
         /// <summary>
-        /// Loads the document of company, number and series (the supplier for purchases; blank when
-        /// not given) into the screen's document object, as the screens that open a document by
-        /// its keys do before _ShowDialog.
+        /// Loads the document of company, number and series (the supplier for purchases) into the
+        /// screen's document object, as the screens that open a document by its keys do before
+        /// _ShowDialog.
         /// </summary>
         public virtual bool _Load(dynamic toDocumento, string tcEmpresa, string tcNumero, string tcLetra = "")
         {
             return toDocumento._Load(tcEmpresa, tcNumero, tcLetra);
+        }
+
+        /// <summary>
+        /// Loads the document keyed by company and number alone (an invoice, whose number holds its
+        /// series; a purchase deposit or order) through its own two-key load.
+        /// </summary>
+        public virtual bool _Load(dynamic toDocumento, string tcEmpresa, string tcNumero)
+        {
+            return toDocumento._Load(tcEmpresa, tcNumero);
         }
 
         /// <summary>

@@ -3,9 +3,11 @@
 // _Generar_Serie (Serie.12.cs) and the stock documents' Baja/Alta (MontajeDocStockInicial.cs,
 // MontajeDocStockRegulari.cs) write them: the statement on a serial's purchase record for each
 // operation of a document line. Montaje keeps the same operations on COMUNES.MODELO.
-// Operations with no case here (the other purchase deposit operations, quotes, production and
-// transformation, services) yield an empty statement, as in Montaje; the stock documents override
-// the operations they use.
+// The initial stock, inventory, production and transformation documents bring a serial into stock
+// (bought there when it has no purchase record yet, as the purchase insert does) or take it out
+// (BAJA, as the purchase return's AbonoCompra). Operations with no case here (the other purchase
+// deposit operations, quotes, services) yield an empty statement, as in Montaje; the stock
+// documents override the operations they use.
 using brinoria.articulo;
 using brinoria.db;
 using brinoria.@global;
@@ -31,9 +33,20 @@ namespace brinoria.serie
             // Sales lines carry the customer and the sale price; other lines write them empty.
             string lcCliente = (_oDocLin != null && _oDocLin.GetType().GetProperty("_Cliente") != null) ? Convert.ToString(_oDocLin._Cliente).Trim() : "";
             decimal lnVenta = (_oDocLin != null && _oDocLin.GetType().GetProperty("_Precio") != null) ? Convert.ToDecimal(_oDocLin._Precio) : 0m;
+            // Purchase lines carry the supplier; stock and manufacturing lines write it empty.
+            string lcProveedor = (_oDocLin != null && _oDocLin.GetType().GetProperty("_Proveedor") != null) ? Convert.ToString(_oDocLin._Proveedor).Trim() : "";
 
             switch (teOperacion)
             {
+                case eOperacionesCompras.INICIALSER_Alta:
+                case eOperacionesCompras.REGULARISER_Alta:
+                case eOperacionesCompras.Produccion_ProducirSerie:
+                case eOperacionesCompras.Transformacion_TransformarSerie:
+                    // Into stock: bought here without a purchase record, else back in stock.
+                    if (!string.IsNullOrWhiteSpace(DB.SQLValor("COMPRAS", "SERIE", _Serie, "SERIE", "COMUNES").ToString()))
+                        goto case eOperacionesCompras.Alta;
+                    goto case eOperacionesCompras.Insertar;
+
                 case eOperacionesCompras.DEPCOM_Traspaso_ToAlbaran:
                 case eOperacionesCompras.Insertar:
                     {
@@ -60,7 +73,7 @@ namespace brinoria.serie
                               + DB.SQLString(Convert.ToString(_oDocLin._Almacen)) + ", "
                               + DB.SQLString(lcEmpresa) + ", "
                               + DB.SQLString(Convert.ToString(_oDocLin._Almacen)) + ", "
-                              + DB.SQLString(Convert.ToString(_oDocLin._Proveedor).Trim()) + ") ";
+                              + DB.SQLString(lcProveedor) + ") ";
                         break;
                     }
 
@@ -83,12 +96,28 @@ namespace brinoria.serie
                           + lcWhere;
                     break;
 
+                case eOperacionesCompras.Produccion_CancelarConsumo:
+                case eOperacionesCompras.Transformacion_CancelarConsumo:
                 case eOperacionesCompras.Alta:
                     // Back in stock: every sale, deposit and retirement field is cleared.
                     lcSql = "UPDATE " + lcTabla + " SET TECNICO = '', ALB_DEPO = '', FEC_DEPO = " + DB.SQLString(null)
                           + ", ALB_VENTA = '', FEC_VENTA = " + DB.SQLString(null)
                           + ", CLIENTE = '', MODELO = '', BAJA = '', FBAJA = " + DB.SQLString(null)
                           + ", CODEMP = '', DEVOLUCION = '', VENTA = " + DB.SQLString(0)
+                          + lcWhere;
+                    break;
+
+                case eOperacionesCompras.INICIALSER_Baja:
+                case eOperacionesCompras.REGULARISER_Baja:
+                case eOperacionesCompras.Produccion_Consumo:
+                case eOperacionesCompras.Produccion_CancelarProducionSerie:
+                case eOperacionesCompras.Transformacion_Consumo:
+                case eOperacionesCompras.Transformacion_CancelarTransformacionSerie:
+                    // Out of stock without a sale (taken out, consumed, or its entry cancelled).
+                    lcSql = "UPDATE " + lcTabla + " SET BAJA = " + DB.SQLString("S")
+                          + ", FBAJA = " + DB.SQLString(_oDocLin._Fecha)
+                          + ", CODEMP = " + DB.SQLString(Convert.ToString(_oDocLin._Empresa).Trim())
+                          + ", USUARIO = " + DB.SQLString(_NombreUsuarioToLog())
                           + lcWhere;
                     break;
 

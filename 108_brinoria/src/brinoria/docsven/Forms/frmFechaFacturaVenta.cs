@@ -2,9 +2,11 @@
 // asks with it for the date and number of the invoice of a delivery, passing the delivery, its date
 // and the customer's default series, and invoices with _EntregaFacturaImpresion once it closes with
 // OK; the e-invoice extension (024, frmFechaFacturaVentaFactuCert) finds its invoice-number box
-// "txtFactura" and info picture "ewpictureinfoTxtFactura" by name. The date, print type and
-// posting options come from the base form frmFechaFactura, whose ewpanelFacturaDocumento holds the
-// invoice-number box.
+// "txtFactura", info picture "ewpictureinfoTxtFactura" and posting data panel
+// "datosFacturaContabilizacionEnt" by name. The date, print type and posting options come from the
+// base form frmFechaFactura, whose ewpanelFacturaDocumento holds the invoice-number box. The
+// delivery's additional invoice data, shown in that panel, go in _EntregaFacturaImpresion, which
+// the invoicing copies to the invoice.
 using brinoria.contabilidad;
 using brinoria.ewbase;
 using brinoria.objetos;
@@ -18,6 +20,8 @@ namespace brinoria.docsven.Forms
     {
         private txtNumfactVentaAsiento txtFactura;
         private ewpictureinfo ewpictureinfoTxtFactura;
+        private ewTabPage ewTabDatosContabilizacion;
+        private brinoria.contabilidad.UserControls.DatosFacturaContabilizacion datosFacturaContabilizacionEnt;
 
         public frmFechaFacturaVenta()
         {
@@ -46,7 +50,17 @@ namespace brinoria.docsven.Forms
         protected override void OnLoad(System.EventArgs e)
         {
             _IsLoading = true;
-            try { base.OnLoad(e); }
+            try
+            {
+                // Before the add-ons bind (024 reads the data on loading).
+                DatosAdicionalesFactura loDatos = new DatosAdicionalesFactura();
+                loDatos._Load(_Entrega);
+                _EntregaFacturaImpresion._DatosAdicionalesFactura = loDatos;
+                datosFacturaContabilizacionEnt._DatosAdicionalesFactura = loDatos;
+                base.OnLoad(e);
+                datosFacturaContabilizacionEnt._FormCreado = true;
+                datosFacturaContabilizacionEnt._Binding();
+            }
             finally { _IsLoading = false; }
         }
 
@@ -62,7 +76,10 @@ namespace brinoria.docsven.Forms
         {
             this.txtFactura = new brinoria.contabilidad.txtNumfactVentaAsiento();
             this.ewpictureinfoTxtFactura = new brinoria.objetos.ewpictureinfo();
+            this.ewTabDatosContabilizacion = new brinoria.objetos.ewTabPage();
+            this.datosFacturaContabilizacionEnt = new brinoria.contabilidad.UserControls.DatosFacturaContabilizacion();
             this.ewpanelFacturaDocumento.SuspendLayout();
+            this.ewTabDatosContabilizacion.SuspendLayout();
             this.SuspendLayout();
             //
             // txtFactura
@@ -89,11 +106,30 @@ namespace brinoria.docsven.Forms
             this.ewpanelFacturaDocumento.Controls.Add(this.txtFactura);
             this.ewpanelFacturaDocumento.Controls.Add(this.ewpictureinfoTxtFactura);
             //
+            // ewTabDatosContabilizacion
+            //
+            this.ewTabDatosContabilizacion.BackColor = System.Drawing.SystemColors.Control;
+            this.ewTabDatosContabilizacion.Controls.Add(this.datosFacturaContabilizacionEnt);
+            this.ewTabDatosContabilizacion.Name = "ewTabDatosContabilizacion";
+            this.ewTabDatosContabilizacion.Padding = new System.Windows.Forms.Padding(3);
+            this.ewTabDatosContabilizacion.Text = "Datos contabilización";
+            //
+            // datosFacturaContabilizacionEnt
+            //
+            this.datosFacturaContabilizacionEnt._ModoEntregas = true;
+            this.datosFacturaContabilizacionEnt.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.datosFacturaContabilizacionEnt.Name = "datosFacturaContabilizacionEnt";
+            //
+            // ewTabManager
+            //
+            this.ewTabManager.Controls.Add(this.ewTabDatosContabilizacion);
+            //
             // frmFechaFacturaVenta
             //
             this.Name = "frmFechaFacturaVenta";
             this.Text = "Facturar entrega a cuenta";
             this.ewpanelFacturaDocumento.ResumeLayout(false);
+            this.ewTabDatosContabilizacion.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -1,6 +1,6 @@
 // Written from its caller (frmArqueo.btInformacion_Click, shown when querying saved counts): the
-// saved header of the till count, read with _Obtener_DatosGen_Arqueo_Cerrado and listed field by
-// field.
+// saved header of each till count queried (_Numeros), read with _Obtener_DatosGen_Arqueo_Cerrado
+// and listed field by field.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -34,10 +34,14 @@ namespace brinoria.tpv.Forms
                 return;
             }
             ArqueoTpv loArqueo = (ArqueoTpv)_Arqueo;
-            Dictionary<string, object> ldicDatos = loArqueo._Obtener_DatosGen_Arqueo_Cerrado(loArqueo._lcEjercicioActivo, loArqueo._lcEmpresaActiva, loArqueo._Numero);
-            foreach (KeyValuePair<string, object> loCampo in ldicDatos)
+            // The saved counts queried, as the count's print reads them.
+            foreach (KeyValuePair<string, string> ldr in loArqueo._Numeros)
             {
-                gridDetalle.Rows.Add(loCampo.Key, Convert.ToString(loCampo.Value));
+                Dictionary<string, object> ldicDatos = loArqueo._Obtener_DatosGen_Arqueo_Cerrado(loArqueo._lcEjercicioActivo, loArqueo._lcEmpresaActiva, Convert.ToInt32(ldr.Value));
+                foreach (KeyValuePair<string, object> loCampo in ldicDatos)
+                {
+                    gridDetalle.Rows.Add(loCampo.Key, Convert.ToString(loCampo.Value));
+                }
             }
         }
 

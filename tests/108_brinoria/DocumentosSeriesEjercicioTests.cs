@@ -1,0 +1,389 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Caching;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using brinoria.db;
+using brinoria.@global;
+using Xunit;
+using Xunit.Abstractions;
+
+namespace Tests.Brinoria
+{
+    /// <summary>
+    /// Sales documents, till, serials, prices and the new year (issue 110, 11-19), run from their
+    /// first-commit callers. Statements are captured at DB._SQLEXEC_Before; those SQL Server would
+    /// answer are answered from the program's query cache (DB._SetTimeCacheTo), the rest cancelled.
+    /// </summary>
+    [Collection("Sesion108")]
+    public class DocumentosSeriesEjercicioTests : IDisposable
+    {
+        private readonly ITestOutputHelper _oSalida;
+        private readonly List<string> _lstSql = new List<string>();
+        private readonly Dictionary<string, string> _oAliasDB = DB._oAliasDB;
+        private readonly string _cDbComunes = DB.DbComunes;
+        private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
+        private readonly List<string> _lstRespuestas = new List<string>();
+        private readonly brinoria.usuario.Usuario _oUsuario = brinoria.usuario.Usuario._This;
+        private readonly bool _lMostrarMensajes = EW_GLOBAL._lMostrarMensajes;
+        private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
+
+        public DocumentosSeriesEjercicioTests(ITestOutputHelper toSalida)
+        {
+            _oSalida = toSalida;
+            DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024AB].dbo." }, { "COMUNES", "[COMU0001].dbo." }, { "TPV", "[TPV2024].dbo." } };
+            DB.DbComunes = "COMU0001";
+            DB._SQLEXEC_Before += Capturar;
+            DB._SetTimeCacheTo(1);
+            new sage._50.Clases.RegisterTypesSage50().RegisterTypes();
+            Global("wc_empresa", "01");
+            Global("wc_any", "2024");
+            Global("wo_lotesconfig", new LotesConfig());
+            // No company loaded: one another test leaves may lack its POS settings (obveVan's constructor reads them).
+            EW_GLOBAL._Empresa = null;
+            // The session's user as the start builds it (SAGESYSTEM is taken without reading its row).
+            Global("wc_usuario", "SAGESYSTEM");
+            brinoria.usuario.Usuario._This = new brinoria.usuario.Usuario(true);
+            // The number separators the program reads from the system on start; the numeric boxes take them.
+            Global("wc_point", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+            Global("wc_separator", System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator);
+        }
+
+        public void Dispose()
+        {
+            DB._SQLEXEC_Before -= Capturar;
+            DB._SetTimeCacheTo(0);
+            // The answers given here are forgotten.
+            _lstRespuestas.ForEach(q => MemoryCache.Default.Remove(q));
+            DB._oAliasDB = _oAliasDB;
+            DB.DbComunes = _cDbComunes;
+            EW_GLOBAL._Empresa = _oEmpresa;
+            brinoria.usuario.Usuario._This = _oUsuario;
+            EW_GLOBAL._lMostrarMensajes = _lMostrarMensajes;
+            foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
+                EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
+        }
+
+        private void Global(string tcNombre, object toValor)
+        {
+            if (!_dicGlobales.ContainsKey(tcNombre))
+                _dicGlobales[tcNombre] = EW_GLOBAL._GetVariable(tcNombre);
+            EW_GLOBAL.ValorEnClave_VarGlob(tcNombre, toValor);
+        }
+
+        private static DataTable Tabla(string tcColumnas, params object[] taFila)
+        {
+            var ldt = new DataTable();
+            foreach (string lcColumna in tcColumnas.Split(','))
+                ldt.Columns.Add(lcColumna);
+            if (taFila.Length > 0)
+                ldt.Rows.Add(taFila);
+            return ldt;
+        }
+
+        // What SQL Server would answer to the statement.
+        private DataTable Respuesta(string tcSql, string tcColumnas, params object[] taFila)
+        {
+            DataTable ldt = Tabla(tcColumnas, taFila);
+            _lstRespuestas.Add(tcSql);
+            MemoryCache.Default.Set(tcSql, ldt, DateTimeOffset.Now.AddMinutes(1));
+            return ldt;
+        }
+
+        private void Capturar(ref string tcSql, ref bool tlOk)
+        {
+            lock (_lstSql) _lstSql.Add(tcSql);
+            tlOk = MemoryCache.Default.Contains(tcSql);
+        }
+
+        private void Escribir()
+        {
+            lock (_lstSql) _lstSql.ForEach(s => _oSalida.WriteLine("SQL: " + s));
+        }
+
+        // 11. A customer's delivery on account invoiced from its invoice-date dialog, as the
+        // deliveries page opens it (ClientesPaginaEntregas._MenuEntregas_FacturarEntrega): the
+        // dialog's posting data page (the one 024 finds by name) shows the delivery's additional
+        // invoice data, which OK hands to the invoicing in _EntregaFacturaImpresion.
+        [Fact]
+        public void FacturarEntrega_LosDatosAdicionalesDeLaEntregaVanALaFactura()
+        {
+            EW_GLOBAL._Empresa = new brinoria.empresa.Empresa();
+            var loEntrega = new brinoria.ewbase.EntregasFactura.Entrega();
+            object loPanel = null;
+            brinoria.interficies.IDatosAdicionalesFactura loDatosPanel = null, loDatos = null;
+
+            var loResultado = VentanaPrograma.Abrir(() =>
+            {
+                using (var loForm = new brinoria.docsven.Forms.frmFechaFacturaVenta())
+                {
+                    loForm._Entrega = loEntrega;
+                    loForm._FechaFactura = new DateTime(2024, 5, 10);
+                    loForm._SerieDefecto = "";
+                    loForm.Show();
+                    Application.DoEvents();
+                    loPanel = loForm.Controls.Find("datosFacturaContabilizacionEnt", true).SingleOrDefault();
+                    loDatosPanel = (loPanel as brinoria.contabilidad.UserControls.DatosFacturaContabilizacion)?._DatosAdicionalesFactura;
+                    ((Button)loForm.Controls.Find("btDocAceptar1", true).Single()).PerformClick();
+                    loDatos = loForm._EntregaFacturaImpresion._DatosAdicionalesFactura;
+                }
+                return null;
+            }, false);
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+
+            Assert.Empty(loResultado.Errores);
+            Assert.NotNull(loPanel);
+            Assert.True(((brinoria.contabilidad.UserControls.DatosFacturaContabilizacion)loPanel)._ModoEntregas);
+            Assert.NotNull(loDatos);
+            Assert.Same(loDatos, loDatosPanel);
+            Assert.Same(loEntrega, loDatos._Entrega);
+            Assert.Equal(brinoria.contabilidad.eOrigenDatosAdicionalesFactura.Entregas, loDatos._OrigenDatos);
+        }
+
+        // 12. An order's deposit taken in dollars (100 EUR, 120 USD) carried to a delivery note of
+        // 60 USD (obveVanPED.Traspasar_Entregas, as the order's transfer calls it): the note
+        // receives 60 USD of it, 50 EUR.
+        [Fact]
+        public void EntregaEnDivisa_SeTraspasaHastaElTotalDelAlbaranEnSuDivisa()
+        {
+            Respuesta("SELECT e.empresa, SUM(ISNULL(E.IMPORTE, 0)) as importe,  SUM(ISNULL(E.IMPORTEDIV, 0)) as importediv, e.ped_num, e.ped_letra, e.linea, e.asi, MAX(e.cambio) AS cambio, MAX(e.divisa) AS divisa  FROM [2024AB].dbo.ENTREGAS e  INNER JOIN [2024AB].dbo.C_ALBVEN c  ON e.empresa=c.empresa AND e.albaran=c.numero AND e.letra=c.letra WHERE E.EMPRESA   = '01'  AND  E.PED_NUM   = '         1'  AND  E.PED_LETRA = 'A '  AND  C.CLIENTE   = ''  GROUP BY E.EMPRESA , E.PED_NUM, E.PED_LETRA, E.LINEA, E.ASI ",
+                      "empresa,importe,importediv,ped_num,ped_letra,linea,asi,cambio,divisa");
+            DataTable ldtEntregas = Tabla("empresa,numero,letra,linea,concepto,importe,importediv,cambio,divisa,asi", "01", "         1", "A ", 1, "ENTREGA", 100m, 120m, 1.2m, "USD", "ASI1");
+            var loPedido = new brinoria.docsven.obveVanPED { _Empresa = "01", _Numero = "1" };
+            var loEntrega = new brinoria.docsven.EntregaPedido(ldtEntregas.Rows[0]) { _Documento = loPedido };
+            loPedido._Entregas = new System.ComponentModel.BindingList<brinoria.interficies.IEntregasDoc> { loEntrega };
+            var loAlbaran = new brinoria.docventatpv.obveVanTPV { _Empresa = "01", _Numero = "7" };
+            object loPie = loAlbaran._Pie;
+            loPie.GetType().GetField("_nTotalDocumento", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(loPie, 60m);
+
+            typeof(brinoria.docsven.obveVanPED).GetMethod("Traspasar_Entregas", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(loPedido, new object[] { loAlbaran, 0m });
+            Escribir();
+
+            string lcInsert = _lstSql.Single(s => s.StartsWith("INSERT INTO [2024AB].dbo.ENTREGAS"));
+            Assert.Contains(" VALUES ('01','7',1,50,60,'USD',1.2,'ASI1',", lcInsert);
+        }
+
+        // 13. "Información" on a saved count of the counts query (ConsultaArqueos fills the counts'
+        // _Numeros; frmArqueo.btInformacion_Click shows frmArqueoDetalle): the count's saved header
+        // is listed.
+        [Fact]
+        public void InformacionDeUnArqueoConsultado_ListaSuCabeceraGuardada()
+        {
+            Respuesta("SELECT TOP 1 * FROM [TPV2024].dbo.arqueos WHERE empresa = '01' AND ejercicio = '2024' AND numero = '4'", "numero,caja,fecha", "4", "C1", "2024-05-10");
+            foreach (string lcVariable in new[] { "wl_divisa", "wl_factser", "wl_netoffline", "wl_Torbetro", "wl_ejercicioautomatico" })
+                Global(lcVariable, false);
+            Respuesta("SELECT TOP 1 DESGFAM FROM [TPV2024].dbo.CONFTPV WHERE EMPRESA = '01'", "DESGFAM", false);
+            var loArqueo = new brinoria.tpv.ArqueoTpvConsulta();
+            loArqueo._Numeros = new Dictionary<string, string> { { "4", "4" } };
+            var loPantalla = (brinoria.tpv.Forms.frmArqueo)FormatterServices.GetUninitializedObject(typeof(brinoria.tpv.Forms.frmArqueo));
+            loPantalla._Arqueo = loArqueo;
+            var llstFilas = new List<string>();
+
+            var loResultado = VentanaPrograma.Abrir(() =>
+            {
+                using (var loTimer = new Timer { Interval = 200 })
+                {
+                    loTimer.Tick += (s, e) =>
+                    {
+                        var loDetalle = Application.OpenForms.OfType<brinoria.tpv.Forms.frmArqueoDetalle>().FirstOrDefault(f => f.Visible);
+                        if (loDetalle == null)
+                            return;
+                        var loGrid = (DataGridView)loDetalle.Controls.Find("gridDetalle", true).Single();
+                        llstFilas.AddRange(loGrid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value));
+                        loDetalle.Close();
+                    };
+                    loTimer.Start();
+                    typeof(brinoria.tpv.Forms.frmArqueo).GetMethod("btInformacion_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loPantalla, new object[] { null, EventArgs.Empty });
+                }
+                return null;
+            }, false);
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+            Escribir();
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Equal(new[] { "numero=4", "caja=C1", "fecha=2024-05-10" }, llstFilas);
+        }
+
+        // 14. A serial entered in the initial stock (SerieDocStockInicial, as the initial stock's
+        // serials screen saves it) gets its purchase record; one counted out in an inventory
+        // (SerieDocStockInventario) leaves stock there.
+        [Fact]
+        public void SeriesDeStockInicialEInventario_EscribenSuRegistroDeCompras()
+        {
+            var loLineaInicial = new velnetor.StockINI.ArticuloStockINI(new velnetor.StockINI()) { _Linea = 1 };
+            var loLineaInventario = new velnetor.StockInventario.ArticuloStockInventario(new velnetor.StockInventario()) { _Linea = 1 };
+            var loBaja = new brinoria.serie.LinVenDetSeries { _Baja = true };
+            Respuesta("SELECT TOP 1 COSTE FROM [COMU0001].dbo.COMPRAS WHERE SERIE = 'S1'", "COSTE", 0m);
+            Respuesta("SELECT TOP 1 COSTE FROM [COMU0001].dbo.COMPRAS WHERE SERIE = 'S2'", "COSTE", 0m);
+
+            var loResultado = VentanaPrograma.Abrir(() =>
+            {
+                new brinoria.serie.SerieDocStockInicial()._Save_NullToValue("S1", loLineaInicial);
+                _lstSql.Add("--");
+                new brinoria.serie.SerieDocStockInventario()._Save_NullToValue("S2", loLineaInventario, loBaja);
+                return null;
+            });
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+            Escribir();
+
+            List<string> llstInicial = _lstSql.TakeWhile(s => s != "--").ToList();
+            List<string> llstInventario = _lstSql.SkipWhile(s => s != "--").ToList();
+            Assert.Contains(llstInicial, s => s.Contains("INSERT INTO [COMU0001].dbo.COMPRAS (USUARIO,SERIE,ARTICULO,NOMBRE,COSTE,FAMILIA,GARANTIA,FECHA,ALBARAN,EMPRESA,LINEA,ALMACEN,CODEMP,ALMAINI,PROVEEDOR) Values('', 'S1', "));
+            Assert.Contains(llstInventario, s => s.Contains("UPDATE [COMU0001].dbo.COMPRAS SET BAJA = 'S', FBAJA = ") && s.Contains(" WHERE SERIE = 'S2'"));
+        }
+
+        // 16. The automatic price list of a brand, a family or the company (their screens bind
+        // _TarifaAutomatica._Codigo to _TCP) is a code of COMUNES.TCP: the box looks it up there.
+        [Fact]
+        public void TarifaAutomatica_EsUnaConfiguracionDeCOMUNES_TCP()
+        {
+            EW_GLOBAL._Empresa = new brinoria.empresa.Empresa();
+            // The program's boxes load their look-up once the start has set wl_designmode off.
+            Global("wl_designmode", false);
+            var loResultado = VentanaPrograma.Abrir(() =>
+            {
+                using (var loForm = new Form())
+                using (var loPanel = new brinoria.objetos.UserControls.ConfiguracionTarifasAutomaticas())
+                {
+                    loForm.Controls.Add(loPanel);
+                    loForm.Show();
+                    var loEmpresa = new brinoria.empresa.Empresa();
+                    loPanel._TarifaAutomatica.DataBindings.Add("_Codigo", loEmpresa, "_TCP", true);
+                    loPanel._TarifaAutomatica._Codigo = "01";
+                    Application.DoEvents();
+                }
+                return null;
+            });
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+            Escribir();
+
+            Assert.Contains(_lstSql, s => s.Contains("[COMU0001].dbo.TCP") && s.Contains("'01'"));
+            Assert.DoesNotContain(_lstSql, s => s.Contains(".TARIFAS"));
+        }
+
+        // 17. The new year's temporary folder that can't be created (NuevoEjercicio.CreateFolder,
+        // first step of _Execute: here a file stands where the folder goes) stops with a message.
+        [Fact]
+        public void NuevoEjercicioSinCarpetaTemporal_DiceElMotivo()
+        {
+            string lcFichero = System.IO.Path.GetTempFileName();
+            string lcCarpeta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Sage50NuevoEjercicio");
+            string lcApartada = lcCarpeta + "_" + Guid.NewGuid().ToString("N");
+            bool llApartada = System.IO.Directory.Exists(lcCarpeta);
+            Global("wc_iniservidor", lcFichero);
+            var loNuevo = new CallaBex.S50.NuevoEjercicio.Clases.NuevoEjercicio((CallaBex.S50.NuevoEjercicio.Interficies.IEjercicioDA)null);
+            string lcMensajeAnterior = CallaBex.S50.NuevoEjercicio.Clases.Functions._Error_Message;
+            object llOk;
+            try
+            {
+                if (llApartada)
+                    System.IO.Directory.Move(lcCarpeta, lcApartada);
+                System.IO.File.WriteAllText(lcCarpeta, "");
+                llOk = typeof(CallaBex.S50.NuevoEjercicio.Clases.NuevoEjercicio).GetMethod("CreateFolder", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loNuevo, null);
+            }
+            finally
+            {
+                System.IO.File.Delete(lcCarpeta);
+                if (llApartada)
+                    System.IO.Directory.Move(lcApartada, lcCarpeta);
+                System.IO.File.Delete(lcFichero);
+                CallaBex.S50.NuevoEjercicio.Clases.Functions._Error_Message = lcMensajeAnterior;
+            }
+            _oSalida.WriteLine("message: " + loNuevo._Error_Message);
+
+            Assert.Equal(false, llOk);
+            Assert.Contains(lcCarpeta, loNuevo._Error_Message);
+        }
+        // 18. The new-year wizard's documents list filtered by a company, loaded again (its
+        // CargarDetalle, as choosing the kind or refreshing does): it still lists only that
+        // company's documents.
+        [Fact]
+        public void DocumentosDelNuevoEjercicio_FiltradosPorEmpresa_SiguenFiltradosAlRecargar()
+        {
+            var ldicDocumentos = new Dictionary<CallaBex.S50.NuevoEjercicio.Config.eTipoDato, List<CallaBex.S50.NuevoEjercicio.Interficies.IDocDetalle>>(CallaBex.S50.NuevoEjercicio.Config._dicDocumentos);
+            CallaBex.S50.NuevoEjercicio.GrupoEmpConfig loConfigAnterior = CallaBex.S50.NuevoEjercicio.Config._GrupoEmpConfig;
+            var leTipo = CallaBex.S50.NuevoEjercicio.Config.eTipoDato.AlbaranVenta;
+            var llstEmpresas = new List<string>();
+            try
+            {
+                // The group's transfer settings list the sales delivery notes, with their documents of two companies.
+                var loConfig = (CallaBex.S50.NuevoEjercicio.GrupoEmpConfig)FormatterServices.GetUninitializedObject(typeof(CallaBex.S50.NuevoEjercicio.GrupoEmpConfig));
+                loConfig._TraspasoDatos = new CallaBex.S50.NuevoEjercicio.GrupoEmpConfig.TraspasoDatos();
+                loConfig._TraspasoDatos._Items.Add(new CallaBex.S50.NuevoEjercicio.GrupoEmpConfig.TraspasoDatos.Dato { _Clave = leTipo.ToString(), _PresentarDetalle = 1, _Traspasar = 1, _Nombre = "Albaranes de venta" });
+                CallaBex.S50.NuevoEjercicio.Config._GrupoEmpConfig = loConfig;
+                CallaBex.S50.NuevoEjercicio.Config._dicDocumentos[leTipo] = new List<CallaBex.S50.NuevoEjercicio.Interficies.IDocDetalle>
+                {
+                    new CallaBex.S50.NuevoEjercicio.Clases.DocDetalle { _clave = leTipo, _empresa = "01", _documento = "1", _fecha = new DateTime(2024, 3, 1) },
+                    new CallaBex.S50.NuevoEjercicio.Clases.DocDetalle { _clave = leTipo, _empresa = "02", _documento = "2", _fecha = new DateTime(2024, 3, 1) },
+                };
+                var loResultado = VentanaPrograma.Abrir(() =>
+                {
+                    using (var loForm = new Form())
+                    using (var loDetalle = new CallaBex.S50.NuevoEjercicio.UserControls.AsistenteDatosDetalle())
+                    try
+                    {
+                        loForm.Controls.Add(loDetalle);
+                        loForm.Show();
+                        Application.DoEvents();
+                        MethodInfo loCargar = typeof(CallaBex.S50.NuevoEjercicio.UserControls.AsistenteDatosDetalle).GetMethod("CargarDetalle", BindingFlags.Instance | BindingFlags.NonPublic);
+                        // .NET's grid widens a column to the minimum width set on it; Mono's doesn't,
+                        // so the detail columns' default widths the control keeps are raised so.
+                        var loG = (DataGridView)VentanaPrograma.Campo(loDetalle, "ewGridDetalle");
+                        foreach (var loColumna in (List<CallaBex.S50.NuevoEjercicio.Interficies.ColumnDetalle>)VentanaPrograma.Campo(loDetalle, "_listColumnDetalleBase"))
+                            if (loG.Columns.Contains(loColumna._nombre))
+                                loColumna._width = Math.Max(loColumna._width, loG.Columns[loColumna._nombre].MinimumWidth);
+                        // The kind chosen in the list loads its documents; company 02 is chosen; the kind is loaded again.
+                        var loTipos = (DataGridView)VentanaPrograma.Campo(loDetalle, "ewgridTipoDato");
+                        loTipos.CurrentCell = loTipos.Rows[0].Cells["nombre"];
+                        ((ComboBox)loDetalle.Controls.Find("ewcomboEmpresa", true).Single()).SelectedItem = "02";
+                        loCargar.Invoke(loDetalle, null);
+                        llstEmpresas.AddRange(((IEnumerable<CallaBex.S50.NuevoEjercicio.Interficies.IDocDetalle>)loG.DataSource).Select(d => d._empresa));
+                    }
+                    finally
+                    {
+                        // The kinds' reselection is held while the control goes, as the control does it (Mono's grid clears its selection on disposing).
+                        typeof(CallaBex.S50.NuevoEjercicio.UserControls.AsistenteDatosDetalle).GetField("_Updatesel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loDetalle, true);
+                    }
+                    return null;
+                }, false);
+                VentanaPrograma.Escribir(_oSalida, loResultado);
+                Assert.Empty(loResultado.Errores);
+            }
+            finally
+            {
+                CallaBex.S50.NuevoEjercicio.Config._GrupoEmpConfig = loConfigAnterior;
+                CallaBex.S50.NuevoEjercicio.Config._dicDocumentos.Clear();
+                foreach (var loPar in ldicDocumentos)
+                    CallaBex.S50.NuevoEjercicio.Config._dicDocumentos[loPar.Key] = loPar.Value;
+            }
+
+            Assert.Equal(new[] { "02" }, llstEmpresas);
+        }
+
+        // 19. Choosing a year in the last purchases form (frmUltimasComprasProveedor; the program
+        // leaves wc_grupo blank): the year's dates are read from the common database's EJERCICI.
+        [Fact]
+        public void UltimasCompras_ElegirUnEjercicio_LeeSusFechasDeLosComunes()
+        {
+            Global("wc_grupo", "");
+            Respuesta("SELECT * FROM [COMU0001].dbo.EJERCICI", "any,periodoini,periodofin", "2024", "2024-01-01", "2024-12-31");
+            var loResultado = VentanaPrograma.Abrir(() =>
+            {
+                using (var loForm = new brinoria.docscompra.Forms.frmUltimasComprasProveedor())
+                {
+                    typeof(brinoria.docscompra.Forms.frmUltimasComprasProveedor).GetMethod("configurarComboEjercicios", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loForm, null);
+                    ((ComboBox)VentanaPrograma.Campo(loForm, "cmbEjercicios")).SelectedItem = "TODOS";
+                }
+                return null;
+            });
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+            Escribir();
+
+            Assert.Contains("SELECT * FROM [COMU0001].dbo.EJERCICI WHERE [ANY] = @any", _lstSql);
+        }
+    }
+}
