@@ -2,7 +2,7 @@
 // last-delivery-note forms do new Ejercici(year + "|" + group) and read _Campo("PERIODOINI") and
 // _Campo("PERIODOFIN")): one
 // row of the group's EJERCICI table (the COMU<group> database, as the other readers of that table
-// name it), keyed by "year|group".
+// name it; without a group, the session's COMUNES), keyed by "year|group".
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -23,8 +23,10 @@ namespace brinoria.ewbase.Clases
             string lcAny = laClave[0].Trim();
             string lcGrupo = laClave.Length > 1 ? laClave[1].Trim() : "";
 
+            // Without a group (the program leaves wc_grupo blank), the session's common database.
+            string lcTabla = string.IsNullOrWhiteSpace(lcGrupo) ? DB.SQLDatabase("COMUNES", "EJERCICI") : DB.SQLDatabaseReal("COMU" + lcGrupo, "EJERCICI");
             DataTable ldtEjercicio = new DataTable();
-            if (DB.SQLExecParams("SELECT * FROM " + DB.SQLDatabaseReal("COMU" + lcGrupo, "EJERCICI") + " WHERE [ANY] = @any", ref ldtEjercicio,
+            if (DB.SQLExecParams("SELECT * FROM " + lcTabla + " WHERE [ANY] = @any", ref ldtEjercicio,
                                  new List<DB.QueryParams> { new DB.QueryParams("@any", lcAny, SqlDbType.NVarChar) }) && ldtEjercicio.Rows.Count > 0)
             {
                 _drEjercicio = ldtEjercicio.Rows[0];

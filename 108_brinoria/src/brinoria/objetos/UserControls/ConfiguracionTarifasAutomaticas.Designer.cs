@@ -6,7 +6,7 @@ namespace brinoria.objetos.UserControls
         private brinoria.objetos.ewRecuadro ewRecuadro;
         private brinoria.objetos.ewlabel lblTarifa;
         private brinoria.objetos.ewlabel lblMargen;
-        public brinoria.txtbox.UserControls.txtTarifa _TarifaAutomatica;
+        public brinoria.txtbox.UserControls.txtTcp _TarifaAutomatica;
         public brinoria.objetos.ewTpc _Margen;
 
         protected override void Dispose(bool disposing)
@@ -23,7 +23,7 @@ namespace brinoria.objetos.UserControls
             this.ewRecuadro = new brinoria.objetos.ewRecuadro();
             this.lblTarifa = new brinoria.objetos.ewlabel();
             this.lblMargen = new brinoria.objetos.ewlabel();
-            this._TarifaAutomatica = new brinoria.txtbox.UserControls.txtTarifa();
+            this._TarifaAutomatica = new brinoria.txtbox.UserControls.txtTcp();
             this._Margen = new brinoria.objetos.ewTpc();
             this.ewRecuadro.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._Margen)).BeginInit();

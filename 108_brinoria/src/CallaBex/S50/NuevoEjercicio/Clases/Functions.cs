@@ -258,7 +258,11 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
         {
             try
             {
-                return FUNCTIONS._CrearCarpetaTemp(tcRuta);
+                // The program's own folder creation answers "" without throwing when it fails.
+                string lcRuta = FUNCTIONS._CrearCarpetaTemp(tcRuta);
+                if (string.IsNullOrEmpty(lcRuta))
+                    _Error_Message = "No se ha podido crear la carpeta " + tcRuta + ".";
+                return lcRuta;
             }
             catch (Exception ex)
             {

@@ -44,7 +44,8 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
 
         /// <summary>
         /// Fills the choices with the companies of the given documents, keeping the chosen one when
-        /// it is still among them and going back to all companies otherwise.
+        /// it is still among them and going back to all companies otherwise, and raises
+        /// _Codigo_Empresa_Cambiado with the company kept.
         /// </summary>
         public void _CargarEmpresas(List<IDocDetalle> tlstDetalle)
         {
@@ -64,11 +65,10 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
             this.ewcomboEmpresa.SelectedItem = lcEmpresa;
             this.ewcomboEmpresa.SelectedIndexChanged += EwcomboEmpresa_SelectedIndexChanged;
 
-            if (lcEmpresa != _cEmpresa)
-            {
-                _cEmpresa = lcEmpresa;
-                _Codigo_Empresa_Cambiado?.Invoke(_cEmpresa);
-            }
+            // Raised even when the chosen company stays: its caller has just listed every
+            // company's documents and filters them again on it.
+            _cEmpresa = lcEmpresa;
+            _Codigo_Empresa_Cambiado?.Invoke(_cEmpresa);
         }
 
         private void EwcomboEmpresa_SelectedIndexChanged(object sender, EventArgs e)
