@@ -42,6 +42,8 @@ namespace Tests.Brinoria
             Global("wc_empresa", "01");
             Global("wc_any", "2024");
             Global("wo_lotesconfig", new LotesConfig());
+            // The boxes don't load their look-ups, as before the start sets it off (one test sets it).
+            Global("wl_designmode", true, true);
             // No company loaded: one another test leaves may lack its POS settings (obveVan's constructor reads them).
             EW_GLOBAL._Empresa = null;
             // The session's user as the start builds it (SAGESYSTEM is taken without reading its row).
@@ -67,10 +69,11 @@ namespace Tests.Brinoria
                 EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
         }
 
-        private void Global(string tcNombre, object toValor)
+        // toSinValor: what the program reads when the variable is not set.
+        private void Global(string tcNombre, object toValor, object toSinValor = null)
         {
             if (!_dicGlobales.ContainsKey(tcNombre))
-                _dicGlobales[tcNombre] = EW_GLOBAL._GetVariable(tcNombre);
+                _dicGlobales[tcNombre] = EW_GLOBAL._GetVariable(tcNombre, toSinValor);
             EW_GLOBAL.ValorEnClave_VarGlob(tcNombre, toValor);
         }
 
