@@ -48,7 +48,7 @@ namespace Instalador.Clases
         }
 
         /// <summary>Añade una línea al log, con la fecha y la hora si tlTime y el tipo de aviso delante.</summary>
-        public static void _SaveLog(string tcFile, string tcMsg, bool tlError = false, bool tlTime = true, eTiposAviso teAviso = eTiposAviso.SinAviso)
+        public static void _SaveLog(string tcFile, string tcMsg, bool tlError = false, bool tlTime = false, eTiposAviso teAviso = eTiposAviso.SinAviso)
         {
             if (string.IsNullOrWhiteSpace(tcFile)) return;
             try
@@ -486,7 +486,8 @@ namespace Instalador.Clases
             catch (Exception ex) { _MsgError = ex.Message; return false; }
         }
 
-        public static double _GetFileSize(string tcFile) => File.Exists(tcFile) ? new FileInfo(tcFile).Length : 0;
+        /// <summary>Tamaño del fichero en megabytes, redondeado a 2 decimales (como Download._FileFtpSize).</summary>
+        public static double _GetFileSize(string tcFile) => File.Exists(tcFile) ? Math.Round(new FileInfo(tcFile).Length / 1024d / 1024d, 2) : 0;
 
         public static DateTime _GetFileModified(string tcFile) => File.Exists(tcFile) ? File.GetLastWriteTime(tcFile) : DateTime.MinValue;
 
@@ -536,11 +537,10 @@ namespace Instalador.Clases
             return loDir == null ? tcRuta : loDir.FullName;
         }
 
-        /// <summary>Ruta de instalación válida: no vacía, con unidad que existe y sin caracteres no válidos.</summary>
+        /// <summary>Ruta de instalación válida (la carpeta en la que se instala): no vacía y sin caracteres no válidos.</summary>
         public static bool _CheckRutaInstall(string tcRuta)
         {
             if (string.IsNullOrWhiteSpace(tcRuta) || tcRuta.IndexOfAny(Path.GetInvalidPathChars()) >= 0) { _MsgError = "La ruta de instalación no es válida."; return false; }
-            if (!_EsRutaCd(tcRuta)) { _MsgError = "La ruta de instalación no contiene el programa de instalación."; return false; }
             return true;
         }
 

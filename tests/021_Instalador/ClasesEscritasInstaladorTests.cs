@@ -1,0 +1,221 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Caching;
+using System.Threading;
+using System.Windows.Forms;
+using Instalador;
+using Instalador.Clases;
+using Instalador.ClasesInstalar;
+using Instalador.Forms;
+using Instalador.UserControls;
+using Xunit;
+
+namespace Tests.Instalador
+{
+    /// <summary>
+    /// Issue 108: the installer's and updater's classes written since the first commit (Functions, ClassLongitud,
+    /// Actualizar.ActualizarGrupos, DB's table and value helpers, AddonsMigrar), driven from their first-commit callers.
+    /// SQL Server is absent: statements are captured and cancelled, and the queries a chain needs are answered.
+    /// </summary>
+    public class ClasesEscritasInstaladorTests : IDisposable
+    {
+        readonly string _carpeta = Path.Combine(Path.GetTempPath(), "h108-" + Guid.NewGuid().ToString("N"));
+        readonly List<string> _sql = new List<string>();
+        readonly Dictionary<string, DataTable> _respuestas = new Dictionary<string, DataTable>();
+        readonly Dictionary<string, string> _aliasDB = brinoria.db.DB._oAliasDB;
+        readonly string _rutaInstall = Params._Rutainstall, _rutaServidor = Params._Rutaservidor, _rutaTerminal = Params._Rutaterminal, _msgError = Functions._MsgError;
+        readonly Functions.OpcionInstal _modo = Params._Modo;
+        readonly Params.InstalarParams _instalar = Params._Instalar;
+
+        public ClasesEscritasInstaladorTests()
+        {
+            Directory.CreateDirectory(_carpeta);
+            brinoria.db.DB._oAliasDB = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase) { { "COMUNES", "[COMU0001].dbo." }, { "ZALLAVIASYS", "[ZALLAVIASYS].dbo." } };
+            brinoria.db.DB._SetTimeCacheTo(1);
+            brinoria.db.DB._SQLEXEC_Before += Capturar;
+        }
+
+        public void Dispose()
+        {
+            brinoria.db.DB._SQLEXEC_Before -= Capturar;
+            brinoria.db.DB._SetTimeCacheTo(0);
+            brinoria.db.DB._oAliasDB = _aliasDB;
+            Params._Rutainstall = _rutaInstall; Params._Rutaservidor = _rutaServidor; Params._Rutaterminal = _rutaTerminal;
+            Params._Modo = _modo; Params._Instalar = _instalar; Functions._MsgError = _msgError;
+            try { Directory.Delete(_carpeta, true); } catch (IOException) { }
+        }
+
+        /// <summary>A query whose text holds a registered key is answered with its table (through the query cache); the rest is cancelled.</summary>
+        void Capturar(ref string tcSql, ref bool tlOk)
+        {
+            _sql.Add(tcSql);
+            string lcSql = tcSql;
+            var loRespuesta = _respuestas.FirstOrDefault(r => lcSql.Contains(r.Key));
+            tlOk = loRespuesta.Value != null;
+            if (tlOk) MemoryCache.Default.Set(tcSql, loRespuesta.Value.Copy(), DateTimeOffset.Now.AddMinutes(1));
+        }
+
+        void Responder(string tcClave, string tcColumnas, params object[][] taFilas)
+        {
+            var ldt = new DataTable();
+            foreach (string lcColumna in tcColumnas.Split(',')) ldt.Columns.Add(lcColumna);
+            foreach (object[] laFila in taFilas) ldt.Rows.Add(laFila);
+            _respuestas[tcClave] = ldt;
+        }
+
+        string Carpeta(string nombre) { string ruta = Path.Combine(_carpeta, nombre); Directory.CreateDirectory(ruta); return ruta; }
+
+        static object Privado(object toObjeto, string tcMetodo, params object[] taArgs)
+            => toObjeto.GetType().GetMethod(tcMetodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(toObjeto, taArgs);
+
+        /// <summary>Runs the action on an STA thread while a timer answers the message boxes it opens; gives their texts.</summary>
+        static List<string> ConAvisos(Action toAccion)
+        {
+            var laAvisos = new List<string>();
+            Exception loError = null;
+            var loHilo = new Thread(() =>
+            {
+                var loTimer = new System.Windows.Forms.Timer { Interval = 200 };
+                loTimer.Tick += (s, e) =>
+                {
+                    foreach (Form loAviso in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        laAvisos.Add(Convert.ToString(loAviso.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(loAviso) ?? loAviso.Text));
+                        loAviso.Close();
+                    }
+                };
+                loTimer.Start();
+                try { toAccion(); } catch (Exception ex) { loError = ex; } finally { loTimer.Dispose(); }
+            });
+            loHilo.SetApartmentState(ApartmentState.STA);
+            loHilo.Start();
+            Assert.True(loHilo.Join(60000));
+            if (loError != null) throw new Exception("La acción ha fallado", loError);
+            return laAvisos;
+        }
+
+        class Instalacion : frmInstaladorAsistente
+        {
+            public Instalacion() : base(new string[0]) { }
+            public bool Cargar() => _Load();
+            public bool Guardar(string pagina, object control)
+            {
+                var paso = _ListaPaginas.First(x => x._NombrePagina == pagina);
+                paso._ControlPagina = control;
+                return _SaveWizardPage(paso, new BackgroundWorker { WorkerReportsProgress = true });
+            }
+        }
+
+        /// <summary>The install wizard's type page saved with the control's mode and folders (SavePaginaTipoInstalar).</summary>
+        static bool GuardarTipoInstalacion(Functions.OpcionInstal teModo, string tcInstall, string tcServidor, string tcTerminal, out List<string> tlsAvisos)
+        {
+            bool llOk = false;
+            tlsAvisos = ConAvisos(() =>
+            {
+                using (var loAsistente = new Instalacion())
+                using (var loTipo = new InstaladorTipo { _Modo = teModo, _Rutainstall = tcInstall, _Rutaservidor = tcServidor, _Rutaterminal = tcTerminal })
+                {
+                    Assert.True(loAsistente.Cargar());
+                    llOk = loAsistente.Guardar("pgTipoInstalar", loTipo);
+                }
+            });
+            return llOk;
+        }
+
+        // Item 1: a new terminal's config.ini (InstalarTerminal.CrearConfigIni, two-argument _SaveLog lines) holds a bare
+        // [SERVIDOR] line with the server folder after it, as the program's connection reads it.
+        [Fact]
+        public void Item1_ElConfigIniDeUnTerminalNuevo_LlevaSuServidor()
+        {
+            string lcTerminal = Carpeta("terminal"), lcServidor = Carpeta("servidor");
+            Params._Rutaterminal = lcTerminal; Params._Rutaservidor = lcServidor;
+            Params._Instalar = new Params.InstalarParams { _BdComunes = "comu0001", _Empresa = "01" };
+
+            Privado(new InstalarTerminal(), "CrearConfigIni");
+
+            Assert.False(main_s50._Connect_Sage50(lcTerminal));
+            Assert.Equal("No se ha encontrado el fichero de configuración del servidor.", main_s50._ErrorString);
+            Assert.Equal("COMU0001", Functions.LeerConfigIni("[COMUNES]", lcTerminal, "config.ini"));
+        }
+
+        // Item 2: the server install's folder is the new folder to install into, not an installation CD.
+        [Fact]
+        public void Item2_LaInstalacionDelServidor_AceptaUnaCarpetaNueva()
+        {
+            string lcNueva = Path.Combine(_carpeta, "Sage50");
+            List<string> llsAvisos;
+
+            bool llOk = GuardarTipoInstalacion(Functions.OpcionInstal.Servidor, lcNueva, "", "", out llsAvisos);
+
+            Assert.Empty(llsAvisos);
+            Assert.True(llOk);
+            Assert.Equal(lcNueva, Params._Rutainstall);
+        }
+
+        // Item 3: the downloaded installation CD is the size the server gives (both in MB, to 2 places).
+        [Fact]
+        public void Item3_LaDescargaDelCd_TieneElTamañoDelServidor()
+        {
+            byte[] laDatos = new byte[1572864];
+            int lnPuerto;
+            var loPuerto = new TcpListener(IPAddress.Loopback, 0);
+            loPuerto.Start(); lnPuerto = ((IPEndPoint)loPuerto.LocalEndpoint).Port; loPuerto.Stop();
+            var loServidor = new HttpListener();
+            loServidor.Prefixes.Add("http://127.0.0.1:" + lnPuerto + "/");
+            loServidor.Start();
+            var loHilo = new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext loPeticion = loServidor.GetContext();
+                        loPeticion.Response.ContentLength64 = laDatos.Length;
+                        if (loPeticion.Request.HttpMethod != "HEAD") loPeticion.Response.OutputStream.Write(laDatos, 0, laDatos.Length);
+                        loPeticion.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true };
+            loHilo.Start();
+            try
+            {
+                var loDescarga = new DownloadFiles();
+                var loDownload = (Download)typeof(DownloadFiles).GetField("_oDownload", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(loDescarga);
+                loDownload._FtpServer = "127.0.0.1:" + lnPuerto;
+                // Not the cloud storage (no web services are asked for its settings).
+                typeof(Download).GetField("loConfigAzure", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loDownload, new ConfigCDDTO { _Url = "" });
+                string lcFicheroCd = "";
+
+                bool llOk = loDescarga._DownloadCd(Params._NombreSage50Zip, Carpeta("descarga"), ref lcFicheroCd);
+
+                Assert.Empty(loDescarga._Incidencias.Select(x => x._Error));
+                Assert.True(llOk);
+                Assert.Equal(laDatos.Length, new FileInfo(lcFicheroCd).Length);
+            }
+            finally { loServidor.Close(); }
+        }
+
+        // Item 4: the install creates a group's tables with the standard widths of its keys (CONFIG's DEFECTO is the
+        // padding value, "0" for accounts).
+        [Fact]
+        public void Item4_LaInstalacionCreaLasTablasConLasAnchurasEstandar()
+        {
+            Params._Rutainstall = _carpeta;
+            File.WriteAllText(Path.Combine(Carpeta(Path.Combine("version", "sql", "comunes")), "codcom.sql"), "CREATE TABLE [{dbalias}].dbo.codcom ([CUENTA] CHAR({LEN_CUENTAS}) NOT NULL)");
+            Responder(".CONFIG WHERE PRINCIPAL", "CLAVE,DEFECTO", new object[] { "CUENTAS", "0" });
+            var llsTablas = new List<Tabla> { new Tabla("", "codcom", true, false, false, true) };
+
+            new CreateBd("comunes", "COMU0009", llsTablas, new InstalarServer()._GrupoVerif, true)._CrearBaseDatos();
+
+            Assert.Contains(_sql, s => s.StartsWith("CREATE TABLE [comu0009].dbo.codcom ([CUENTA] CHAR(8) NOT NULL)"));
+        }
+    }
+}
