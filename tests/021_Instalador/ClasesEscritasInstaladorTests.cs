@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -72,8 +73,10 @@ namespace Tests.Instalador
 
         string Carpeta(string nombre) { string ruta = Path.Combine(_carpeta, nombre); Directory.CreateDirectory(ruta); return ruta; }
 
-        static object Privado(object toObjeto, string tcMetodo, params object[] taArgs)
-            => toObjeto.GetType().GetMethod(tcMetodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(toObjeto, taArgs);
+        static object Privado(object toObjeto, string tcMetodo, params object[] taArgs) => PrivadoDe(toObjeto.GetType(), toObjeto, tcMetodo, taArgs);
+
+        static object PrivadoDe(Type ttTipo, object toObjeto, string tcMetodo, params object[] taArgs)
+            => ttTipo.GetMethod(tcMetodo, BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic).Invoke(toObjeto, taArgs);
 
         /// <summary>Runs the action on an STA thread while a timer answers the message boxes it opens; gives their texts.</summary>
         static List<string> ConAvisos(Action toAccion)
@@ -216,6 +219,115 @@ namespace Tests.Instalador
             new CreateBd("comunes", "COMU0009", llsTablas, new InstalarServer()._GrupoVerif, true)._CrearBaseDatos();
 
             Assert.Contains(_sql, s => s.StartsWith("CREATE TABLE [comu0009].dbo.codcom ([CUENTA] CHAR(8) NOT NULL)"));
+        }
+        // Item 5 (_CuentaRellenarConCeros): the standard surcharge accounts of an update (Version7690, year step) keep
+        // their first 4 digits and are padded with zeros on the left up to the accounts' width.
+        [Fact]
+        public void Item5_LasCuentasDeRecargoSeAmplianPorLaIzquierda()
+        {
+            var loGrupo = new VerificarGrupos.Grupo("COMU0001");
+            loGrupo._Campos.Add(new VerificarGrupos.Campo("LEN_CUENTAS", 10));
+            var loInfo = new InfoGrupo { _ComunesInfo = new InfoBd("comunes", "COMU0001", TipoBd.Comunes) };
+            loInfo._dicEjer["2024"] = new InfoBd("gestion", "2024AB", TipoBd.Ejercicio) { _actual = true };
+            Responder("SELECT c.recsop, c.recrep", "recsop,recrep,cuentarecsop,cuentarecrep", new object[] { "", "", "", "" });
+
+            new global::Instalador.ProcesosAdicionales.Version7690 { _Grupos = new List<VerificarGrupos.Grupo> { loGrupo } }._Execute(loInfo, AccionProcesoAdicional.Gestion);
+
+            Assert.Contains(_sql, s => s.StartsWith("UPDATE [COMU0001].dbo.CODCOM") && s.Contains("recrep = '4770000002', recsop = '4720000002'"));
+        }
+
+        // Item 5 (_GetEjecutablePath): an update whose install.ini names a terminal folder that doesn't hold the
+        // program takes the executable's folder when it does.
+        [Fact]
+        public void Item5_LaActualizacionTomaLaCarpetaDelEjecutableComoTerminal()
+        {
+            string lcCarpetaExe = Functions._GetFolderName();
+            string[] laFicheros = { Path.Combine(lcCarpetaExe, Params._FileInterno), Path.Combine(lcCarpetaExe, Params._NombreSage50Exe), Path.Combine(lcCarpetaExe, "config.ini") };
+            Assert.DoesNotContain(laFicheros, File.Exists);
+            string lcNombre = Params._AssemblyName;
+            TipoOrigen leOrigen = Params._Origen;
+            bool llCopia = Params._CopiaSeguridad;
+            try
+            {
+                File.WriteAllLines(laFicheros[0], new[] { "[rutaterminal]", Path.Combine(_carpeta, "otro") });
+                File.WriteAllText(laFicheros[1], "");
+                File.WriteAllLines(laFicheros[2], new[] { "[SERVIDOR]", Carpeta("servidor") });
+                Params._AssemblyName = "ActualizarPrivolia";
+
+                PrivadoDe(typeof(Params), null, "CargarDatosActualizar");
+
+                Assert.Equal(lcCarpetaExe, Params._Rutaterminal);
+            }
+            finally
+            {
+                foreach (string lcFichero in laFicheros) File.Delete(lcFichero);
+                Params._AssemblyName = lcNombre; Params._Origen = leOrigen; Params._CopiaSeguridad = llCopia;
+            }
+        }
+
+        // Item 5 (_Execute): the update service's helper is given 10 seconds (LiveUpdate.ExecuteHelper passes 10000 ms).
+        [Fact]
+        public void Item5_ElAyudanteDeLiveUpdate_SeEsperaDiezSegundos()
+        {
+            string lcAyuda = Carpeta(Path.Combine("servidor", "escritorio", "liveupdate")), lcPid = Path.Combine(_carpeta, "pid");
+            File.WriteAllText(Path.Combine(lcAyuda, "callabex.liveupdate.helper.exe"), "#!/bin/sh\necho $$ > " + lcPid + "\nexec sleep 60\n");
+            Process.Start("chmod", "+x " + Path.Combine(lcAyuda, "callabex.liveupdate.helper.exe")).WaitForExit();
+            Params._Rutaservidor = Path.Combine(_carpeta, "servidor");
+            var loReloj = Stopwatch.StartNew();
+            try
+            {
+                Privado(new global::Instalador.Servicios.LiveUpdate(), "EliminarEntidad", "sage50.exe");
+                loReloj.Stop();
+            }
+            finally { if (File.Exists(lcPid)) try { Process.GetProcessById(int.Parse(File.ReadAllText(lcPid).Trim())).Kill(); } catch (ArgumentException) { } }
+
+            Assert.True(File.Exists(lcPid));
+            Assert.InRange(loReloj.Elapsed.TotalSeconds, 9, 40);
+        }
+
+        // Item 5 (_GetEmptyFolder): the install into a folder that already holds files keeps them.
+        [Fact]
+        public void Item5_LaInstalacionNoVaciaLaCarpetaElegida()
+        {
+            string lcInstall = Carpeta("Sage50"), lcPrevio = Path.Combine(lcInstall, "previo.txt");
+            File.WriteAllText(lcPrevio, "");
+            Params._Modo = Functions.OpcionInstal.Servidor;
+            Params._Rutainstall = lcInstall;
+
+            Assert.True((bool)Privado(new global::Instalador.Clases.Instalar(), "GetRutaInstall"));
+
+            Assert.True(File.Exists(lcPrevio));
+            Assert.Equal(Path.Combine(lcInstall + "\\", Params._Carpetaservidor), Params._Rutaservidor);
+        }
+
+        // Item 5 (_CheckRutaServidor): an additional terminal needs an existing server folder.
+        [Fact]
+        public void Item5_UnTerminalAdicional_PideUnaCarpetaDelServidorQueExista()
+        {
+            string lcServidor = Path.Combine(_carpeta, "noexiste");
+            List<string> llsAvisos;
+
+            bool llOk = GuardarTipoInstalacion(Functions.OpcionInstal.Terminal, "", lcServidor, Path.Combine(_carpeta, "terminal"), out llsAvisos);
+
+            Assert.False(llOk);
+            Assert.Equal(new[] { "No existe la carpeta del servidor " + lcServidor + "." }, llsAvisos);
+            Assert.False(Directory.Exists(lcServidor));
+        }
+
+        // Item 5 (_GetLabelConfig): the update's terminal page says why a terminal without [SERVIDOR] is refused.
+        [Fact]
+        public void Item5_LaActualizacionDiceQueAlTerminalLeFaltaElServidor()
+        {
+            string lcTerminal = Carpeta("terminal");
+            File.WriteAllText(Path.Combine(lcTerminal, Params._NombreSage50Exe), "");
+            File.WriteAllLines(Path.Combine(lcTerminal, "config.ini"), new[] { "[COMUNES]", "COMU0001" });
+            Functions._MsgError = "";
+            bool? llOk = null;
+
+            List<string> llsAvisos = ConAvisos(() => { using (var loPagina = new ActuaConfigura()) llOk = (bool)Privado(loPagina, "ComprobarRutaTerminal", lcTerminal); });
+
+            Assert.False(llOk);
+            Assert.Equal(new[] { "El fichero de configuración no tiene la estructura esperada. No contiene el tag [SERVIDOR]." }, llsAvisos);
         }
     }
 }

@@ -209,8 +209,9 @@ namespace Instalador.Clases
         public static bool _GetLabelConfig(string tcRuta, string tcEtiqueta, bool tlRuta, ref string tcValor)
         {
             tcValor = LeerConfigIni(tcEtiqueta, tcRuta, "config.ini");
-            if (tlRuta && !string.IsNullOrWhiteSpace(tcValor)) tcValor = _AddBS(tcValor);
-            return !string.IsNullOrWhiteSpace(tcValor);
+            if (string.IsNullOrWhiteSpace(tcValor)) { _MsgError = "El fichero de configuración no tiene la estructura esperada. No contiene el tag " + tcEtiqueta + "."; return false; }
+            if (tlRuta) tcValor = _AddBS(tcValor);
+            return true;
         }
 
         /// <summary>Si la etiqueta de install.ini vale tcValor.</summary>
@@ -275,14 +276,17 @@ namespace Instalador.Clases
 
         #region Ejecutable, tipo de instalación y alianza
 
-        public static string _GetFolderName() => Path.GetDirectoryName(Assembly.GetEntryAssembly()?.Location ?? Assembly.GetExecutingAssembly().Location);
+        public static string _GetFolderName() => Path.GetDirectoryName(_GetEjecutableFile());
 
-        public static string _GetEjecutablePath() => Assembly.GetEntryAssembly()?.Location ?? Assembly.GetExecutingAssembly().Location;
+        /// <summary>La carpeta del ejecutable.</summary>
+        public static string _GetEjecutablePath() => _GetFolderName();
+
+        private static string _GetEjecutableFile() => Assembly.GetEntryAssembly()?.Location ?? Assembly.GetExecutingAssembly().Location;
 
         /// <summary>Nombre del ejecutable, con o sin la extensión.</summary>
         public static string _GetEjecutableName(bool tlExtension)
         {
-            string lcFile = _GetEjecutablePath();
+            string lcFile = _GetEjecutableFile();
             return tlExtension ? Path.GetFileName(lcFile) : Path.GetFileNameWithoutExtension(lcFile);
         }
 
@@ -324,7 +328,7 @@ namespace Instalador.Clases
         public static string ObtenerEmpresaAlianza()
         {
             string lcId = "";
-            return _GetIdAlliance(_GetEjecutablePath(), ref lcId) ? lcId : "";
+            return _GetIdAlliance(_GetEjecutableFile(), ref lcId) ? lcId : "";
         }
 
         public static bool _EsEmpresaAlianza(Params.eAlianzas teAlianza) => ObtenerEmpresaAlianza() == ((int)teAlianza).ToString();
@@ -424,13 +428,8 @@ namespace Instalador.Clases
             catch (Exception ex) { _MsgError = ex.Message; return ""; }
         }
 
-        /// <summary>La carpeta, creada si falta y vaciada.</summary>
-        public static string _GetEmptyFolder(string tcRuta)
-        {
-            if (Directory.Exists(tcRuta)) _EliminarCarpeta(tcRuta);
-            Directory.CreateDirectory(tcRuta);
-            return tcRuta;
-        }
+        /// <summary>La carpeta, creada si falta; "" si no se ha podido (motivo en _MsgError).</summary>
+        public static string _GetEmptyFolder(string tcRuta) => string.IsNullOrWhiteSpace(tcRuta) ? "" : _CreateFolderTemp(tcRuta);
 
         public static bool _CopyFile(string tcOrigen, string tcDestino, bool overwrite = true, bool tlCrearCarpeta = false)
         {
@@ -491,14 +490,14 @@ namespace Instalador.Clases
 
         public static DateTime _GetFileModified(string tcFile) => File.Exists(tcFile) ? File.GetLastWriteTime(tcFile) : DateTime.MinValue;
 
-        /// <summary>Espacio libre de la unidad, en megabytes.</summary>
+        /// <summary>Espacio libre de la unidad, en gigabytes.</summary>
         public static double _DiskSpace(string tcUnidad)
         {
             try
             {
                 DriveInfo loUnidad = DriveInfo.GetDrives().FirstOrDefault(x => x.Name.StartsWith(tcUnidad, StringComparison.OrdinalIgnoreCase))
                     ?? new DriveInfo(Path.GetPathRoot(Path.GetTempPath()));
-                return loUnidad.AvailableFreeSpace / 1024d / 1024d;
+                return loUnidad.AvailableFreeSpace / 1024d / 1024d / 1024d;
             }
             catch (Exception) { return 0; }
         }
@@ -544,13 +543,13 @@ namespace Instalador.Clases
             return true;
         }
 
-        /// <summary>Carpeta del servidor válida: se puede crear y escribir en ella.</summary>
+        /// <summary>Carpeta del servidor válida: existe y se puede escribir en ella.</summary>
         public static bool _CheckRutaServidor(string tcRuta)
         {
             if (string.IsNullOrWhiteSpace(tcRuta)) { _MsgError = "No se ha indicado la carpeta del servidor."; return false; }
+            if (!Directory.Exists(tcRuta)) { _MsgError = "No existe la carpeta del servidor " + tcRuta + "."; return false; }
             try
             {
-                Directory.CreateDirectory(tcRuta);
                 string lcPrueba = Path.Combine(tcRuta, "~" + Guid.NewGuid().ToString("N") + ".tmp");
                 File.WriteAllText(lcPrueba, "");
                 File.Delete(lcPrueba);
@@ -566,7 +565,7 @@ namespace Instalador.Clases
             if (!Directory.Exists(tcRuta))
             {
                 if (!tlCrear) { _MsgError = "No existe la carpeta del terminal " + tcRuta + "."; return false; }
-                return _CheckRutaServidor(tcRuta);
+                return _CreateFolderTemp(tcRuta) != "" && _CheckRutaServidor(tcRuta);
             }
             return true;
         }
@@ -640,22 +639,21 @@ namespace Instalador.Clases
 
         #region Procesos
 
-        /// <summary>Número de procesos en marcha con ese nombre (sin extensión), aparte de este.</summary>
+        /// <summary>Número de procesos en marcha con ese nombre (sin extensión), este incluido.</summary>
         public static int _CheckPrevInstance(string tcProceso)
         {
             string lcNombre = Path.GetFileNameWithoutExtension(tcProceso);
-            int lnId = Process.GetCurrentProcess().Id;
-            return Process.GetProcesses().Count(x => { try { return x.Id != lnId && string.Equals(x.ProcessName, lcNombre, StringComparison.OrdinalIgnoreCase); } catch (Exception) { return false; } });
+            return Process.GetProcesses().Count(x => { try { return string.Equals(x.ProcessName, lcNombre, StringComparison.OrdinalIgnoreCase); } catch (Exception) { return false; } });
         }
 
-        /// <summary>Ejecuta el programa y espera a que acabe; true si acaba con código 0 (tnEsperar 0 espera sin límite, en otro caso segundos).</summary>
+        /// <summary>Ejecuta el programa y espera a que acabe; true si acaba con código 0 (tnEsperar 0 espera sin límite, en otro caso milisegundos).</summary>
         public static bool _Execute(string tcCarpeta, string tcFile, string tcParametros = "", int tnEsperar = 0)
         {
             try
             {
                 using (Process loProceso = Process.Start(new ProcessStartInfo(Path.Combine(tcCarpeta, tcFile), tcParametros) { WorkingDirectory = tcCarpeta, UseShellExecute = false }))
                 {
-                    if (tnEsperar > 0) { if (!loProceso.WaitForExit(tnEsperar * 1000)) return false; }
+                    if (tnEsperar > 0) { if (!loProceso.WaitForExit(tnEsperar)) return false; }
                     else loProceso.WaitForExit();
                     return loProceso.ExitCode == 0;
                 }
@@ -807,7 +805,7 @@ namespace Instalador.Clases
         /// <summary>La versión de SQL Server que se instala según el sistema (la de sqlServer._TipoSqlserver).</summary>
         public static void _VersionSqlserverSO(ref Sqlserver toSqlServer)
         {
-            toSqlServer._TipoSqlserver = _RequisitosVersionSO(PlatformID.Win32NT, 10, 1, 17763) ? Sqlserver.VersionSql.Sql2022 : Sqlserver.VersionSql.Sql2019;
+            toSqlServer._TipoSqlserver = _RequisitosVersionSO(PlatformID.Win32NT, 10, 1, 17763) ? Sqlserver.VersionSql.Sql2025 : Sqlserver.VersionSql.Sql2019;
         }
 
         public static string _VersionSqlserverNombre(Sqlserver.VersionSql teTipo) => "Microsoft SQL Server " + teTipo.ToString().Replace("Sql", "") + " Express";
@@ -909,12 +907,12 @@ namespace Instalador.Clases
             catch (Exception ex) { tcError = ex.Message; return false; }
         }
 
-        /// <summary>La cuenta con ceros entre el prefijo y el resto hasta la longitud dada ("43." a "430000000").</summary>
+        /// <summary>La cuenta con ceros entre el prefijo y el resto hasta la longitud dada ("43." a "430000000"; sin punto, el prefijo son sus 4 primeras cifras).</summary>
         public static string _CuentaRellenarConCeros(string tcCuenta, int tnLongitud)
         {
             tcCuenta = (tcCuenta ?? "").Trim();
             int lnPunto = tcCuenta.IndexOf('.');
-            if (lnPunto < 0) return tcCuenta.PadRight(tnLongitud, '0');
+            if (lnPunto < 0) return tcCuenta.Length < 4 ? tcCuenta : tcCuenta.Substring(0, 4) + tcCuenta.Substring(4).PadLeft(Math.Max(0, tnLongitud - 4), '0');
             string lcPrefijo = tcCuenta.Substring(0, lnPunto), lcResto = tcCuenta.Substring(lnPunto + 1);
             return lcPrefijo + lcResto.PadLeft(Math.Max(0, tnLongitud - lcPrefijo.Length), '0');
         }

@@ -24,7 +24,7 @@ namespace Instalador.ClasesInstalar
             NumberOfCores = Environment.ProcessorCount;
             Architecture = Environment.Is64BitOperatingSystem ? 64 : 32;
             LanguageISOCode = System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
-            DiscSpace = (long)(Functions._DiskSpace("C") * 1024 * 1024);
+            DiscSpace = (long)(Functions._DiskSpace("C") * 1024 * 1024 * 1024);
             UseMode = Functions._GetEnumDescription(teModoUso);
             License = "sage50";
         }
