@@ -329,5 +329,81 @@ namespace Tests.Instalador
             Assert.False(llOk);
             Assert.Equal(new[] { "El fichero de configuración no tiene la estructura esperada. No contiene el tag [SERVIDOR]." }, llsAvisos);
         }
+        // Item 7a, 7f: the update wizard's check of terminals without .NET Framework 4.8 (NoCompatible) creates FWORK
+        // with the columns it reads and writes, and joins each group's USUARIOS (the server's databases are read
+        // when first asked for).
+        [Fact]
+        public void Item7_LosTerminalesNoCompatibles_UsanFworkYLosUsuariosDeCadaGrupo()
+        {
+            FieldInfo loDias = typeof(NoCompatible).GetField("_nDiasMax", BindingFlags.Static | BindingFlags.NonPublic);
+            object loDiasAnterior = loDias.GetValue(null);
+            string lcCd = Params._versionCd, lcInstalada = Params._versionInstalacion;
+            try
+            {
+                loDias.SetValue(null, 90);
+                Params._versionCd = "2026.7810.0.0"; Params._versionInstalacion = "2020.7800.0.0";
+                Responder("FROM sys.databases", "name,collation_name", new object[] { "COMU0001", "Modern_Spanish_CI_AS" });
+                Responder("SELECT codigo FROM [ZALLAVIASYS].dbo.GRUPOSEMP", "codigo", new object[] { "0001" });
+
+                Assert.False(new NoCompatible()._ShowTerminalesCompatibles());
+            }
+            finally { loDias.SetValue(null, loDiasAnterior); Params._versionCd = lcCd; Params._versionInstalacion = lcInstalada; }
+
+            string lcCrear = Assert.Single(_sql, s => s.Contains("CREATE TABLE [ZALLAVIASYS].dbo.FWORK"));
+            foreach (string lcColumna in new[] { "TERMINAL", "VALOR", "MESSAGE", "MANUAL", "GUID_ID", "CREATED", "MODIFIED", "SOVERSION", "TERMVERSION", "SONUMVERSION" })
+                Assert.Matches("[(,] *" + lcColumna + " ", lcCrear.ToUpper());
+            Assert.Contains(_sql, s => s.Contains("FROM [COMU0001].dbo.USUARIOS USUARIOS"));
+        }
+
+        // Item 7b: the update's result table (GestionResultados) holds the columns its insert and update name, the
+        // attempts with a default.
+        [Fact]
+        public void Item7_ElResultadoDeLaActualizacion_TieneSusColumnas()
+        {
+            List<GrupoDetalle> llsGrupos = Params._GruposDetalle;
+            try
+            {
+                Params._GruposDetalle = new List<GrupoDetalle> { new GrupoDetalle { _codigo = "0001", _comunes = "COMU0001", _pripal = "Si" } };
+                Privado(new GestionResultados(), "ActualizarResultado");
+            }
+            finally { Params._GruposDetalle = llsGrupos; }
+
+            string lcCrear = Assert.Single(_sql, s => s.Contains("CREATE TABLE [ZALLAVIASYS].dbo.ACTRESULT")).ToUpper();
+            string lcInsert = Assert.Single(_sql, s => s.Contains("insert into [ZALLAVIASYS].dbo.actresult"));
+            string lcColumnas = lcInsert.Substring(lcInsert.IndexOf('(') + 1, lcInsert.IndexOf(')') - lcInsert.IndexOf('(') - 1);
+            foreach (string lcColumna in lcColumnas.Split(',').Select(x => x.Trim().ToUpper()).Concat(new[] { "MODIFIED" }))
+                Assert.Matches("[(,] *" + lcColumna + " ", lcCrear);
+            Assert.Contains("INTENTOS INT NOT NULL DEFAULT 0", lcCrear);
+        }
+
+        // Item 7c: the users' checksums of a group (InstalarBase._ActualizarValidCheckUsuarios) go into the VALIDCHECK
+        // column it first adds to USUARIOS.
+        [Fact]
+        public void Item7_ElValidcheckDeLosUsuarios_SeGuardaEnSuColumna()
+        {
+            Responder("SELECT * FROM [COMU0001].dbo.USUARIOS", "codigo,created", new object[] { "SUPERVISOR", "2024-01-01" });
+
+            Assert.True(new InstalarServer()._ActualizarValidCheckUsuarios("0001"));
+
+            int lnColumna = _sql.FindIndex(s => s.Contains("ALTER TABLE [COMU0001].dbo.USUARIOS ADD VALIDCHECK"));
+            Assert.InRange(lnColumna, 0, _sql.FindIndex(s => s.Contains("UPDATE [COMU0001].dbo.USUARIOS  SET  VALIDCHECK")) - 1);
+        }
+
+        // Item 7d: the company groups' table (ProcesoDTSMultiEmpresa) has the columns the install and the updates read.
+        [Fact]
+        public void Item7_LaTablaDeGruposDeEmpresa_TieneLasColumnasQueSeLeen()
+        {
+            List<GrupoDetalle> llsGrupos = Params._GruposDetalle;
+            try
+            {
+                Params._GruposDetalle = new List<GrupoDetalle> { new GrupoDetalle { _codigo = "0001", _comunes = "COMU0001", _nombre = "GRUPO", _pripal = "Si" } };
+                new ProcesoDTSMultiEmpresa()._Execute(new InfoGrupo { _ComunesInfo = new InfoBd("comunes", "COMU0001", TipoBd.Comunes) }, AccionProcesoAdicional.Comunes);
+            }
+            finally { Params._GruposDetalle = llsGrupos; }
+
+            string lcCrear = Assert.Single(_sql, s => s.Contains("CREATE TABLE [ZALLAVIASYS].dbo.GRUPOSEMP")).ToUpper();
+            foreach (string lcColumna in new[] { "CREATED", "VALIDCHECK", "COPIA", "COPIATODOS", "SXPLOGIN" })
+                Assert.Matches("[(,] *" + lcColumna + " ", lcCrear);
+        }
     }
 }

@@ -77,28 +77,34 @@ namespace Instalador.Clases
         public static string _CollationSqlBd = "Modern_Spanish_CI_AS";
         public static string _CollationSqlCampos = "COLLATE Modern_Spanish_CI_AS";
 
-        /// <summary>Bases de datos del servidor, leídas al pedir la collation del servidor.</summary>
-        public static List<string> _listaBaseDatos = new List<string>();
+        /// <summary>Bases de datos del servidor, leídas la primera vez que se piden o al pedir la collation del servidor.</summary>
+        public static List<string> _listaBaseDatos { get { if (_lstBaseDatos.Count == 0) CargarBasesDatos(); return _lstBaseDatos; } }
+        private static List<string> _lstBaseDatos = new List<string>();
         public static Dictionary<string, InfoBaseDatos> _listaBaseDatosInfo = new Dictionary<string, InfoBaseDatos>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>Collation del servidor; también carga la lista de bases de datos y su collation.</summary>
         public static string _GetCollation()
         {
+            CargarBasesDatos();
             DataTable ldt = null;
-            _listaBaseDatos = new List<string>();
+            if (!SQLExec("SELECT CONVERT(varchar(128), SERVERPROPERTY('Collation')) AS collation", ref ldt) || ldt == null || ldt.Rows.Count == 0) return "";
+            return Convert.ToString(ldt.Rows[0]["collation"]).Trim();
+        }
+
+        private static void CargarBasesDatos()
+        {
+            DataTable ldt = null;
+            _lstBaseDatos = new List<string>();
             _listaBaseDatosInfo = new Dictionary<string, InfoBaseDatos>(StringComparer.OrdinalIgnoreCase);
             if (SQLExec("SELECT name, " + SQLNvl("collation_name", "''") + " AS collation_name FROM sys.databases", ref ldt) && ldt != null)
             {
                 foreach (DataRow ldr in ldt.Rows)
                 {
                     string lcNombre = Convert.ToString(ldr["name"]).Trim();
-                    _listaBaseDatos.Add(lcNombre);
+                    _lstBaseDatos.Add(lcNombre);
                     _listaBaseDatosInfo[lcNombre] = new InfoBaseDatos { _Nombre = lcNombre, _Collation = Convert.ToString(ldr["collation_name"]).Trim() };
                 }
             }
-            ldt = null;
-            if (!SQLExec("SELECT CONVERT(varchar(128), SERVERPROPERTY('Collation')) AS collation", ref ldt) || ldt == null || ldt.Rows.Count == 0) return "";
-            return Convert.ToString(ldt.Rows[0]["collation"]).Trim();
         }
 
         /// <summary>Columnas de texto de las bases de datos dadas cuya collation no es _CollationSqlBd (Bd, Tabla, Campo).</summary>
@@ -279,7 +285,7 @@ namespace Instalador.Clases
             string lcCollation = string.IsNullOrWhiteSpace(toCampo.collation) ? "" : " " + _CollationSqlCampos;
             tcDefecto = toCampo.defecto;
             tcSqlCampo = "ALTER TABLE " + lcTabla + (tnModo == 1 ? " ADD " : " ALTER COLUMN ") + "[" + toCampo.nombre + "] " + lcTipo + lcCollation
-                + (tnModo == 1 && !string.IsNullOrWhiteSpace(tcDefecto) && lcNulo == " NOT NULL" ? " DEFAULT " + tcDefecto : "") + lcNulo;
+                + (tnModo == 1 && !string.IsNullOrWhiteSpace(tcDefecto) ? " DEFAULT " + tcDefecto : "") + lcNulo;
             tcConstraint = (tnModo == 2 && !string.IsNullOrWhiteSpace(tcDefecto)) ? "ALTER TABLE " + lcTabla + " ADD DEFAULT " + tcDefecto + " FOR [" + toCampo.nombre + "]" : "";
             return true;
         }
@@ -288,28 +294,39 @@ namespace Instalador.Clases
 
         #region Tablas del instalador
 
+        /// <summary>ACTRESULT, el resultado de cada actualización por grupo y versión, con las columnas que escribe y lee GestionResultados.</summary>
         public static bool _Crear_Tabla_ActResult()
         {
             return SQLExec("IF OBJECT_ID('" + SQLDatabase("ZALLAVIASYS", "ACTRESULT") + "') IS NULL CREATE TABLE " + SQLDatabase("ZALLAVIASYS", "ACTRESULT") +
-                " (id int IDENTITY(1,1) NOT NULL, fecha datetime NULL, version varchar(20) NULL, proceso varchar(100) NULL, resultado varchar(max) NULL)");
+                " (COMUNES varchar(8) NOT NULL DEFAULT '', VERSION varchar(20) NOT NULL DEFAULT '', INTENTOS int NOT NULL DEFAULT 0, MENSAJE varchar(max) NOT NULL DEFAULT ''," +
+                " VERDESTINO varchar(20) NOT NULL DEFAULT '', TIPOACT varchar(50) NOT NULL DEFAULT '', USERWIN varchar(100) NOT NULL DEFAULT '', TERMINAL varchar(100) NOT NULL DEFAULT ''," +
+                " MASREAL varchar(100) NOT NULL DEFAULT '', CORRECTA bit NOT NULL DEFAULT 0, CREATED datetime NOT NULL DEFAULT (getdate()), MODIFIED datetime NOT NULL DEFAULT (getdate()))");
         }
 
+        /// <summary>FWORK, el estado de .NET Framework de cada terminal, como la define el programa (108 ValidaFramework48._CreateTable).</summary>
         public static bool _Crear_Tabla_FWork()
         {
             return SQLExec("IF OBJECT_ID('" + SQLDatabase("ZALLAVIASYS", "FWORK") + "') IS NULL CREATE TABLE " + SQLDatabase("ZALLAVIASYS", "FWORK") +
-                " (terminal varchar(100) NULL, version varchar(50) NULL, fecha datetime NULL)");
+                " (TERMINAL varchar(20) NOT NULL CONSTRAINT df__zallaviasys__fwork__terminal DEFAULT '' CONSTRAINT pk__zallaviasys__fwork__terminal PRIMARY KEY CLUSTERED," +
+                " VALOR int NOT NULL CONSTRAINT df__zallaviasys__fwork__valor DEFAULT 0, MESSAGE CHAR(255) NOT NULL CONSTRAINT df__zallaviasys__fwork__message DEFAULT ''," +
+                " SOVERSION CHAR(100) NOT NULL CONSTRAINT df__zallaviasys__fwork__soversion DEFAULT '', SONUMVERSION INT NOT NULL CONSTRAINT df__zallaviasys__fwork__sonumversion DEFAULT 0," +
+                " TERMVERSION CHAR(20) NOT NULL CONSTRAINT df__zallaviasys__fwork__termversion DEFAULT '', GUID_ID CHAR(50) NOT NULL CONSTRAINT df__zallaviasys__fwork__guid_id DEFAULT (newid())," +
+                " CREATED DATETIME NOT NULL CONSTRAINT df__zallaviasys__fwork__created DEFAULT (getdate()), MODIFIED DATETIME NOT NULL CONSTRAINT df__zallaviasys__fwork__modified DEFAULT (getdate())," +
+                " MANUAL BIT NOT NULL CONSTRAINT df__zallaviasys__fwork__manual DEFAULT 0)");
         }
 
         public static bool _Crear_Tabla_GruposEmp()
         {
             return SQLExec("IF OBJECT_ID('" + SQLDatabase("ZALLAVIASYS", "GRUPOSEMP") + "') IS NULL CREATE TABLE " + SQLDatabase("ZALLAVIASYS", "GRUPOSEMP") +
-                " (CODIGO varchar(4) NOT NULL DEFAULT '', NOMBRE varchar(100) NOT NULL DEFAULT '', PRIPAL bit NOT NULL DEFAULT 0, CODPRIPAL varchar(4) NOT NULL DEFAULT '', BCK_CFG varchar(max) NULL)");
+                " (CODIGO varchar(4) NOT NULL DEFAULT '', NOMBRE varchar(100) NOT NULL DEFAULT '', PRIPAL bit NOT NULL DEFAULT 0, CODPRIPAL varchar(4) NOT NULL DEFAULT '', BCK_CFG varchar(max) NULL," +
+                " CREATED datetime NOT NULL DEFAULT (getdate()), VALIDCHECK varchar(100) NOT NULL DEFAULT '', COPIA bit NOT NULL DEFAULT 0, COPIATODOS bit NOT NULL DEFAULT 0, SXPLOGIN int NOT NULL DEFAULT 0)");
         }
 
+        /// <summary>La columna VALIDCHECK de USUARIOS, que InstalarBase._ActualizarValidCheckUsuarios rellena después.</summary>
         public static bool _Crear_ValidCheckUsuarios(string tcBdComunes)
         {
-            return SQLExec("IF OBJECT_ID('" + SQLDatabaseReal(tcBdComunes, "VALIDCHECK") + "') IS NULL CREATE TABLE " + SQLDatabaseReal(tcBdComunes, "VALIDCHECK") +
-                " (usuario varchar(25) NOT NULL DEFAULT '', checksum varchar(100) NOT NULL DEFAULT '')");
+            return SQLExec("IF COL_LENGTH('" + SQLDatabaseReal(tcBdComunes, "USUARIOS") + "', 'VALIDCHECK') IS NULL ALTER TABLE " + SQLDatabaseReal(tcBdComunes, "USUARIOS") +
+                " ADD VALIDCHECK varchar(100) NOT NULL DEFAULT ''");
         }
 
         /// <summary>Número de grupos de empresa de ZALLAVIASYS!GRUPOSEMP, con el código del principal.</summary>
@@ -349,9 +366,11 @@ namespace Instalador.Clases
         public static bool _GetDbVariable(string tcVariable, ref object toValor, string tcBdComunes)
         {
             DataTable ldt = null;
-            if (!SQLExecParams("SELECT valor FROM " + SQLDatabaseReal(tcBdComunes, "VARIABLE") + " WHERE variable = @variable", ref ldt,
+            if (!SQLExecParams("SELECT valor, tipo FROM " + SQLDatabaseReal(tcBdComunes, "VARIABLE") + " WHERE variable = @variable", ref ldt,
                 new List<QueryParams> { new QueryParams("@variable", tcVariable, SqlDbType.VarChar) }) || ldt == null || ldt.Rows.Count == 0) return false;
-            toValor = ldt.Rows[0]["valor"];
+            // Las lógicas (TIPO L) como las lee el programa: .T., 1, TRUE o SI son true; el resto, el texto.
+            string lcValor = Convert.ToString(ldt.Rows[0]["valor"]).Trim();
+            toValor = Convert.ToString(ldt.Rows[0]["tipo"]).Trim().ToUpper() == "L" ? (object)new[] { ".T.", "1", "TRUE", "SI" }.Contains(lcValor.ToUpper()) : lcValor;
             return true;
         }
 
