@@ -405,5 +405,29 @@ namespace Tests.Instalador
             foreach (string lcColumna in new[] { "CREATED", "VALIDCHECK", "COPIA", "COPIATODOS", "SXPLOGIN" })
                 Assert.Matches("[(,] *" + lcColumna + " ", lcCrear);
         }
+        // Item 6: the update's database step runs each group's processes with the group's InfoGrupo, for its common
+        // database and for each year (here Version7870: the special options in COMUNES, the postal codes in each year).
+        [Fact]
+        public void Item6_LaActualizacionEjecutaLosProcesosDeCadaBaseDeDatosDelGrupo()
+        {
+            File.WriteAllText(Path.Combine(Carpeta("version"), "actprocesos.json"), "[{\"Nombre\":\"Version7870\",\"CheckSum\":\"1\"}]");
+            Params._Rutainstall = _carpeta;
+            var ldtEjercicios = new DataTable();
+            ldtEjercicios.Columns.Add("any"); ldtEjercicios.Columns.Add("conexion"); ldtEjercicios.Columns.Add("predet", typeof(bool));
+            ldtEjercicios.Rows.Add("2024", "2024AB", true);
+            ldtEjercicios.Rows.Add("2023", "2023AB", false);
+            var loDetalle = new GrupoDetalle { _codigo = "0001", _comunes = "COMU0001", _ejercicios = ldtEjercicios };
+            var loGrupo = new VerificarGrupos.Grupo("COMU0001");
+            // VerificarGrupos finds the group's databases with parameterised queries, which SQL Server alone answers:
+            // the step for one group is driven with the group it finds.
+            MethodInfo loPaso = typeof(Actualizar).GetMethod("ActualizarGrupo", BindingFlags.Instance | BindingFlags.NonPublic);
+            Assert.NotNull(loPaso);
+
+            loPaso.Invoke(new Actualizar(), new object[] { new ProcesosAdicionales(new List<VerificarGrupos.Grupo> { loGrupo }), loGrupo, loDetalle });
+
+            Assert.Contains(_sql, s => s.StartsWith("INSERT INTO [COMU0001].dbo.opcespus"));
+            Assert.Contains(_sql, s => s.StartsWith("select codigo from [2024AB].dbo.CODPOS"));
+            Assert.Contains(_sql, s => s.StartsWith("select codigo from [2023AB].dbo.CODPOS"));
+        }
     }
 }

@@ -7,6 +7,8 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using Instalador.ClasesInstalar;
@@ -136,7 +138,7 @@ namespace Instalador.Clases
             return loUpdate._Copiar();
         }
 
-        /// <summary>Las tablas de cada base de datos de cada grupo, entre los procesos adicionales previos y posteriores.</summary>
+        /// <summary>Las bases de datos de cada grupo de empresa, con las anchuras de su grupo de VerificarGrupos.</summary>
         private bool ActualizarGrupos()
         {
             VerificarGrupos loVerifGrupos = new VerificarGrupos { _ComunesPripal = Params._ComunesPripal };
@@ -149,19 +151,71 @@ namespace Instalador.Clases
 
             ProcesosAdicionales loProcesos = new ProcesosAdicionales(llsGrupos);
             _Eventos(loProcesos);
-            if (!loProcesos._Execute(TipoProcesoAdicional.PreProceso)) return false;
-
-            foreach (VerificarGrupos.Grupo loGrupo in llsGrupos)
+            bool llOk = true;
+            foreach (GrupoDetalle loDetalle in Params._GruposDetalle)
             {
-                foreach (VerificarGrupos.GrupoTabla loBd in loGrupo._BdsTablas)
-                {
-                    VerificarTablas loVerificar = new VerificarTablas { _TipoActualizacion = Params._TipoActualizacion };
-                    _Eventos(loVerificar);
-                    if (!loVerificar._UpdateSageSYSTabla(loBd._bd, loBd._lstTablas)) _ExisteError = true;
-                }
+                VerificarGrupos.Grupo loGrupo = llsGrupos.FirstOrDefault(x => x._Comunes.Contains(loDetalle._comunes));
+                if (loGrupo != null) llOk &= ActualizarGrupo(loProcesos, loGrupo, loDetalle);
             }
+            return llOk;
+        }
 
-            return loProcesos._Execute(TipoProcesoAdicional.PostProceso);
+        /// <summary>
+        /// Las bases de datos del grupo (comunes, cada ejercicio con él como actual, los add-ons), cada una entre sus procesos
+        /// adicionales previos y posteriores, que se ejecutan con el InfoGrupo del grupo; al final se borran las bases de datos de origen.
+        /// </summary>
+        private bool ActualizarGrupo(ProcesosAdicionales toProcesos, VerificarGrupos.Grupo toGrupo, GrupoDetalle toDetalle)
+        {
+            InfoGrupo loInfo = new InfoGrupo { _codigoGrupo = toDetalle._codigo, _ComunesInfo = new InfoBd("comunes", toDetalle._comunes, TipoBd.Comunes) };
+            foreach (DataRow ldr in toDetalle._ejercicios.Rows)
+                loInfo._dicEjer[Convert.ToString(ldr["any"]).Trim()] = new InfoBd("gestion", Convert.ToString(ldr["conexion"]).Trim(), TipoBd.Ejercicio, Convert.ToBoolean(ldr["predet"]), toDetalle._comunes) { _actual = Convert.ToBoolean(ldr["predet"]) };
+            foreach (KeyValuePair<string, DB._ModuloSchema> loAddon in toDetalle._dicAddonsInicial) loInfo._AddAddon(loAddon.Key, loAddon.Value, toDetalle._comunes);
+            toProcesos._InfoGrupo = loInfo;
+
+            bool llOk = ActualizarBasesDatos(toProcesos, toGrupo, loInfo, AccionProcesoAdicional.Comunes, loInfo._ComunesInfo);
+            foreach (InfoBd loEjer in loInfo._dicEjer.Values)
+            {
+                loInfo._DesMarcarEjercicioActual();
+                loEjer._actual = true;
+                llOk &= ActualizarBasesDatos(toProcesos, toGrupo, loInfo, AccionProcesoAdicional.Gestion, loEjer);
+            }
+            foreach (InfoBd loEjer in loInfo._dicEjer.Values) loEjer._actual = loEjer._ejerpredet;
+            llOk &= ActualizarBasesDatos(toProcesos, toGrupo, loInfo, AccionProcesoAdicional.Addon, loInfo._dicAddons.Values.ToArray());
+
+            foreach (InfoBd loBd in loInfo._dicEjer.Values.Concat(loInfo._dicAddons.Values).Prepend(loInfo._ComunesInfo).Where(x => !string.IsNullOrEmpty(x._bdOrigen)))
+                DB._DBRemove(new SqlConnection(DB.Conexion), loBd._bdOrigen);
+            return llOk;
+        }
+
+        private bool ActualizarBasesDatos(ProcesosAdicionales toProcesos, VerificarGrupos.Grupo toGrupo, InfoGrupo toInfo, AccionProcesoAdicional teAccion, params InfoBd[] taBds)
+        {
+            toProcesos._Execute(TipoProcesoAdicional.PreProceso, teAccion);
+            bool llOk = true;
+            foreach (InfoBd loBd in taBds) llOk &= ActualizarBaseDatos(toGrupo, toInfo, loBd);
+            return toProcesos._Execute(TipoProcesoAdicional.PostProceso, teAccion) && llOk;
+        }
+
+        /// <summary>
+        /// La base de datos como la crea la instalación (InstalarBase._CrearBaseDatos): sus tablas que cambian (VerificarTablas._UpdateTables)
+        /// se crean con las anchuras del grupo en una base de datos de origen (CreateBd), con la que se compara (ComparaBd._CompareBds, que
+        /// crea también las tablas nuevas) y de la que se copia su contenido (GestionCopiadoTablas); después se registran (_UpdateSageSYS).
+        /// </summary>
+        private bool ActualizarBaseDatos(VerificarGrupos.Grupo toGrupo, InfoGrupo toInfo, InfoBd toBd)
+        {
+            VerificarTablas loVerificar = new VerificarTablas { _TipoActualizacion = Params._TipoActualizacion };
+            _Eventos(loVerificar);
+            List<Tabla> llsTablas = loVerificar._UpdateTables(toBd._alias, toBd._bd);
+            if (llsTablas == null) return false;
+            if (!llsTablas.Any()) return true;
+
+            toBd._listTablasCambios = llsTablas;
+            toBd._bdOrigen = toBd._bd + "_origen";
+            CreateBd loOrigen = new CreateBd(toBd._alias, toBd._bdOrigen, llsTablas, toGrupo, false);
+            ComparaBd loCompara = new ComparaBd();
+            GestionCopiadoTablas loContenido = new GestionCopiadoTablas(toBd, toBd._bdOrigen, llsTablas, toInfo);
+            _Eventos(loOrigen); _Eventos(loCompara); _Eventos(loContenido);
+            return loOrigen._CrearBaseDatos() && loCompara._CompareBds(toBd, loOrigen, llsTablas) && loContenido._CopiarContenidoTablas()
+                && loVerificar._UpdateSageSYS(toBd._alias, toBd._bd, llsTablas);
         }
 
         private bool ActualizarInstalables()
