@@ -336,7 +336,8 @@ namespace Tests.Instalador
         public void Item7_LosTerminalesNoCompatibles_UsanFworkYLosUsuariosDeCadaGrupo()
         {
             FieldInfo loDias = typeof(NoCompatible).GetField("_nDiasMax", BindingFlags.Static | BindingFlags.NonPublic);
-            object loDiasAnterior = loDias.GetValue(null);
+            FieldInfo loBasesDatos = typeof(DB).GetField("_lstBaseDatos", BindingFlags.Static | BindingFlags.NonPublic);
+            object loDiasAnterior = loDias.GetValue(null), loBasesDatosAnterior = loBasesDatos?.GetValue(null), loInfoAnterior = DB._listaBaseDatosInfo;
             string lcCd = Params._versionCd, lcInstalada = Params._versionInstalacion;
             try
             {
@@ -347,7 +348,11 @@ namespace Tests.Instalador
 
                 Assert.False(new NoCompatible()._ShowTerminalesCompatibles());
             }
-            finally { loDias.SetValue(null, loDiasAnterior); Params._versionCd = lcCd; Params._versionInstalacion = lcInstalada; }
+            finally
+            {
+                loDias.SetValue(null, loDiasAnterior); Params._versionCd = lcCd; Params._versionInstalacion = lcInstalada;
+                loBasesDatos?.SetValue(null, loBasesDatosAnterior); DB._listaBaseDatosInfo = (Dictionary<string, DB.InfoBaseDatos>)loInfoAnterior;
+            }
 
             string lcCrear = Assert.Single(_sql, s => s.Contains("CREATE TABLE [ZALLAVIASYS].dbo.FWORK"));
             foreach (string lcColumna in new[] { "TERMINAL", "VALOR", "MESSAGE", "MANUAL", "GUID_ID", "CREATED", "MODIFIED", "SOVERSION", "TERMVERSION", "SONUMVERSION" })
