@@ -448,7 +448,7 @@ namespace brinoria.db
 
         /// <summary>
         /// El texto de la sentencia para cada ejercicio que la sesión conoce, con la marca @EJERCICIO
-        /// (o '@EJERCICIO') cambiada por el año entre comillas.
+        /// (o '@EJERCICIO') cambiada por el año entre comillas y la marca @SEL por SELECT.
         /// </summary>
         private static IEnumerable<string> _SqlPorEjercicio(string tcSql, string[] tcEjercicios)
         {
@@ -464,6 +464,9 @@ namespace brinoria.db
         internal static string _SqlEjercicio(string tcSql, string tcBd)
         {
             string lcSql = Regex.Replace(tcSql, @"\[" + _cMultiplesEjercicios + @"\]", "[" + tcBd + "]", RegexOptions.IgnoreCase);
+            // "@SEL" marks the callers' sub-selects of each year (IN, OUTER APPLY, CASE operands): a
+            // plain SELECT, without the EJERCICIO column of the top-level select lists.
+            lcSql = Regex.Replace(lcSql, @"@SEL\b", "SELECT");
             return Regex.Replace(lcSql, @"\b" + _cMultiplesEjercicios + @"\.", "[" + tcBd + "].", RegexOptions.IgnoreCase);
         }
 

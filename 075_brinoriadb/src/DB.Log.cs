@@ -39,8 +39,9 @@ namespace brinoria.db
         /// <summary>
         /// Escribe una línea de error con el mensaje y, si la hay, la excepción y su pila, en el fichero
         /// y en ZALLAVIASYS!LOG_ERROR (el registro de incidencias de la consola de administración).
+        /// Devuelve si se escribió la fila de LOG_ERROR.
         /// </summary>
-        public static void Escribir_En_Log_Error(Modo_Registro teModo, Exception toEx, string tcMensaje = "", int tnNivel = 0)
+        public static bool Escribir_En_Log_Error(Modo_Registro teModo, Exception toEx, string tcMensaje = "", int tnNivel = 0)
         {
             StringBuilder lcLinea = new StringBuilder();
             lcLinea.Append(teModo).Append(" | ").Append(tcMensaje);
@@ -52,13 +53,13 @@ namespace brinoria.db
             // installation's application code). A failure to write it goes to the file only, and
             // leaves the error being logged as the last error.
             if (_lEscribiendoLogError)
-                return;
+                return false;
             string lcError = Error_Message;
             Exception loError = Error_Message_Exception;
             _lEscribiendoLogError = true;
             try
             {
-                SQLExecParams("INSERT INTO " + SQLDatabase("zallaviasys", "[log_error]") + " (aplica, tempshora, terminal, usuari, proces, missatge, pila) " +
+                return SQLExecParams("INSERT INTO " + SQLDatabase("zallaviasys", "[log_error]") + " (aplica, tempshora, terminal, usuari, proces, missatge, pila) " +
                               "SELECT (SELECT TOP 1 codigo FROM " + SQLDatabase("zallaviasys", "ewaplica") + " WHERE UPPER(comunes) = @comunes), GETDATE(), @terminal, @usuari, @proces, @missatge, @pila",
                               new List<QueryParams>
                               {

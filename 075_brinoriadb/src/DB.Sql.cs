@@ -118,7 +118,10 @@ namespace brinoria.db
             return lcPrefijo + (tcTabla ?? "").Trim();
         }
 
-        /// <summary>Nombre calificado de una tabla buscando su base de datos entre GESTION y COMUNES.</summary>
+        /// <summary>
+        /// Nombre calificado de una tabla buscando su base de datos entre GESTION y COMUNES; la que no
+        /// está en ellas (una tabla de trabajo que aún no existe) se toma de GESTION.
+        /// </summary>
         public static string SQLDatabase(string tcTabla)
         {
             foreach (string lcAlias in new[] { "GESTION", "COMUNES", "ZALLAVIASYS" })
@@ -126,7 +129,7 @@ namespace brinoria.db
                 if (_oAliasDB.ContainsKey(lcAlias) && _DBsInformationSchema(lcAlias)._ExisteTabla(tcTabla))
                     return SQLDatabase(lcAlias, tcTabla);
             }
-            return "";
+            return SQLDatabase("GESTION", tcTabla);
         }
 
         /// <summary>Nombre calificado con un nombre real de base de datos: "[bd].dbo.tabla".</summary>

@@ -100,9 +100,7 @@ namespace brinoria.ewbase.Clases
 
         public bool _LogDB()
         {
-            // DB.Escribir_En_Log_Error returns nothing: the entry is written and true returned.
-            brinoria.db.DB.Escribir_En_Log_Error(brinoria.db.DB.Modo_Registro.mrEW, GetBaseException(), _MessageEW, 0);
-            return true;
+            return brinoria.db.DB.Escribir_En_Log_Error(brinoria.db.DB.Modo_Registro.mrEW, GetBaseException(), _MessageEW, 0);
         }
 
         public bool _LogWindowsRegistry()
