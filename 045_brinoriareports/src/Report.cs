@@ -232,6 +232,7 @@ namespace brinoria.reports
                             _oBaseReportPath = new ReportImpresoraPath();
                             break;
                         case TipoReport.Modulo:
+                        case TipoReport.Tabular:
                             _oBaseReportPath = new ReportModuloPath();
                             break;
                         case TipoReport.InformePersonalizado:

@@ -238,8 +238,9 @@ namespace Sage.Zip
                 // Zip64 is off, so entries must fit the classic 32-bit size and offset fields.
                 fastZip.UseZip64 = UseZip64.Off;
                 fastZip.CreateEmptyDirectories = _createEmptyDirectories;
-                // Without a handler no password dialog is shown, and only Password is used.
-                if (!_promptPassword) 
+                // An explicit Password wins. The dialog is offered only when no password is set
+                // and PromptPassword is true; without a handler only Password is used.
+                if (!_promptPassword || !string.IsNullOrEmpty(_password))
                 {
                     keysRequired = null;
                 }

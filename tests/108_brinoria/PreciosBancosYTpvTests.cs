@@ -233,7 +233,7 @@ namespace Tests.Brinoria
             string lcError = "";
             Assert.True(new gardenix.idatos.Negocio.Clases.ImportacionBase().ValidarIBAN("ES9121000418450200051332", ref lcError), lcError);
 
-            // A document prints its own bank (C_ALBVEN.BANC_CLI of the customer); an invoice's
+            // A document prints the customer's default account (BANC_CLI.ORDEN = 1); an invoice's
             // collections are looked for among the forecasts (COMUNES PREVI_CL).
             EW_GLOBAL._Empresa = null;
             EnPantalla(() =>
@@ -244,7 +244,7 @@ namespace Tests.Brinoria
                 loPresupuesto._Obtener_Filtros_SageReports_Banco(ref ldicFiltros);
                 Llamar(new brinoria.docsven.obveVanFRA { _Empresa = "01", _Numero = "1" }, "Validar_Contabilizar_Cobro", "01", "         1", "A ");
             });
-            Assert.Contains(_lstSql, s => s.StartsWith("SELECT a.* FROM [2024AB].dbo.BANC_CLI a INNER JOIN [2024AB].dbo.C_ALBVEN c ON c.banc_cli = a.codigo"));
+            Assert.Contains("SELECT * FROM [2024AB].dbo.BANC_CLI WHERE cliente = @cliente AND orden = 1", _lstSql);
             Assert.Contains("SELECT COUNT(*) FROM [COMU0001].dbo.PREVI_CL WHERE empresa = @empresa AND factura = @factura AND ISNULL(remesa, 0) <> 0", _lstSql);
         }
 

@@ -279,16 +279,17 @@ namespace brinoria.functions
 
         /// <summary>
         /// Datos del banco del cliente para imprimir en un documento: la cuenta indicada o, sin
-        /// ella, la del documento (C_ALBVEN.BANC_CLI, como obveVanFRA la lee de su albarán).
+        /// ella, la predeterminada del cliente (ORDEN = 1, como la marcan las cuentas del cliente);
+        /// pedidos, presupuestos y depósitos no están en C_ALBVEN (obveVanFRA lee la de su albarán).
         /// </summary>
         public static DataTable _ImprBanco(string tcEmpresa, string tcCliente, int tnTipo, string tcNumero, string tcBanco, string tcLetra)
         {
-            string lcSql = "SELECT a.* FROM " + DB.SQLDatabase("GESTION", "BANC_CLI") + " a";
+            string lcSql = "SELECT * FROM " + DB.SQLDatabase("GESTION", "BANC_CLI") + " WHERE cliente = @cliente";
             if (!string.IsNullOrWhiteSpace(tcBanco))
-                lcSql += " WHERE a.cliente = @cliente AND a.codigo = @banco";
+                lcSql += " AND codigo = @banco";
             else
-                lcSql += " INNER JOIN " + DB.SQLDatabase("GESTION", "C_ALBVEN") + " c ON c.banc_cli = a.codigo WHERE c.empresa = @empresa AND c.numero = @numero AND c.letra = @letra AND a.cliente = @cliente";
-            return _Consulta(lcSql, "@cliente", tcCliente ?? "", "@banco", tcBanco ?? "", "@empresa", tcEmpresa ?? "", "@numero", tcNumero ?? "", "@letra", tcLetra ?? "");
+                lcSql += " AND orden = 1";
+            return _Consulta(lcSql, "@cliente", tcCliente ?? "", "@banco", tcBanco ?? "");
         }
 
         /// <summary>

@@ -353,8 +353,8 @@ namespace brinoria.functions
         }
 
         /// <summary>
-        /// Tabla a partir de un JSON con una lista de objetos; cada columna toma el tipo de su valor
-        /// en la primera fila que la trae (número, lógico, texto...).
+        /// Tabla a partir de un JSON con una lista de objetos; cada valor queda como lo da el JSON
+        /// (columnas object: un número, un texto o un lógico en cada fila).
         /// </summary>
         public static DataTable _JsonToDataTable(string tcJson)
         {
@@ -367,7 +367,7 @@ namespace brinoria.functions
             foreach (Dictionary<string, object> loFila in laFilas.OfType<Dictionary<string, object>>())
             {
                 foreach (string lcColumna in loFila.Keys.Where(k => !ldtDatos.Columns.Contains(k)))
-                    ldtDatos.Columns.Add(lcColumna, loFila[lcColumna]?.GetType() ?? typeof(string));
+                    ldtDatos.Columns.Add(lcColumna, typeof(object));
                 DataRow loRow = ldtDatos.NewRow();
                 foreach (KeyValuePair<string, object> loCampo in loFila)
                     loRow[loCampo.Key] = loCampo.Value ?? DBNull.Value;

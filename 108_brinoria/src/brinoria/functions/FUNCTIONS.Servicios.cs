@@ -533,14 +533,17 @@ namespace brinoria.functions
 
         /// <summary>
         /// Muestra los equipos de la instalación que no cumplen los requisitos de la aplicación
-        /// (ValidaFramework48._GetTerminalesNoCompatibles).
+        /// (ValidaFramework48._GetTerminalesNoCompatibles) en la rejilla de terminales que muestra
+        /// la consola de administración, en una pantalla de rejilla con su mensaje.
         /// </summary>
         public static void _ShowOrdenadoresNoCompatibles()
         {
-            using (brinoria.reports.Form.FormInfo loLista = new brinoria.reports.Form.FormInfo())
+            brinoria.objetos.UserControls.gridTerminalNoCompatible loTerminales = new brinoria.objetos.UserControls.gridTerminalNoCompatible();
+            using (brinoria.formul.Forms.frmGridSimpleGenerico loLista = new brinoria.formul.Forms.frmGridSimpleGenerico(loTerminales._Mantegrid))
             {
-                loLista.Text = "Ordenadores no compatibles";
-                loLista._DataSource = sage._50.ValidaFramework48._GetTerminalesNoCompatibles();
+                loLista._Titulo = "Ordenadores no compatibles";
+                loLista._MensajeOrdenadoresNoCompatibles = $"Ordenadores no compatibles que han accedido a la aplicación en los últimos { sage._50.ValidaFramework48._DiasMaximoSinAcceder }  Días.";
+                loLista._DataTable = loTerminales._tablaTerminales;
                 loLista.ShowDialog();
             }
         }
