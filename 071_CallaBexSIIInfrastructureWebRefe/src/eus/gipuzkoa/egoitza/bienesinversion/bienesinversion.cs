@@ -31,21 +31,21 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class BienDeInversionType
     {
-        public string FechaInicioUtilizacion { get; set; }
-
         public string IdentificacionBien { get; set; }
 
-        public string IdentificacionEntrega { get; set; }
+        public string FechaInicioUtilizacion { get; set; }
 
         public string ProrrataAnualDefinitiva { get; set; }
 
         public string RegularizacionAnualDeduccion { get; set; }
 
+        public string IdentificacionEntrega { get; set; }
+
         public string RegularizacionDeduccionEfectuada { get; set; }
 
-        public string NumRegistroAcuerdoFacturacion { get; set; }
-
         public string RefExterna { get; set; }
+
+        public string NumRegistroAcuerdoFacturacion { get; set; }
 
         public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
     }
@@ -69,11 +69,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class CabeceraSii
     {
-        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
-
         public VersionSiiType IDVersionSii { get; set; }
 
         public PersonaFisicaJuridicaESType Titular { get; set; }
+
+        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
     }
 
     [Serializable]
@@ -95,11 +95,13 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class ClavePaginacionBienType
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
+        public ClavePaginacionBienTypeIDEmisorFactura IDEmisorFactura { get; set; }
 
         public string NumSerieFacturaEmisor { get; set; }
 
-        public ClavePaginacionBienTypeIDEmisorFactura IDEmisorFactura { get; set; }
+        public string FechaExpedicionFacturaEmisor { get; set; }
+
+        public string IdentificacionBien { get; set; }
     }
 
     [Serializable]
@@ -165,11 +167,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaComunitariaType
     {
+        public IDFacturaComunitariaTypeIDEmisorFactura IDEmisorFactura { get; set; }
+
         public string NumSerieFacturaEmisor { get; set; }
 
         public string FechaExpedicionFacturaEmisor { get; set; }
-
-        public IDFacturaComunitariaTypeIDEmisorFactura IDEmisorFactura { get; set; }
     }
 
     [Serializable]
@@ -193,11 +195,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaConsulta1Type
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
+        public IDFacturaConsulta1TypeIDEmisorFactura IDEmisorFactura { get; set; }
 
         public string NumSerieFacturaEmisor { get; set; }
 
-        public IDFacturaConsulta1TypeIDEmisorFactura IDEmisorFactura { get; set; }
+        public string FechaExpedicionFacturaEmisor { get; set; }
     }
 
     [Serializable]
@@ -223,9 +225,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     {
         public CountryType2 CodigoPais { get; set; }
 
-        public string ID { get; set; }
-
         public PersonaFisicaJuridicaIDTypeType IDType { get; set; }
+
+        public string ID { get; set; }
 
         [XmlIgnore]
         public bool CodigoPaisSpecified { get; set; }
@@ -236,15 +238,13 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
-    public partial class LRBajaBienesInversionType
+    public partial class LRBajaBienesInversionType : RegistroSii
     {
+        public IDFacturaComunitariaType IDFactura { get; set; }
+
         public string IdentificacionBien { get; set; }
 
         public string RefExterna { get; set; }
-
-        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
-
-        public IDFacturaComunitariaType IDFactura { get; set; }
     }
 
     [Serializable]
@@ -252,10 +252,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
-    public partial class LRBienesInversionType
+    public partial class LRBienesInversionType : RegistroSii
     {
-        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
-
         public IDFacturaComunitariaType IDFactura { get; set; }
 
         public BienDeInversionType BienesInversion { get; set; }
@@ -277,17 +275,15 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
-    public partial class LRFiltroBienInversionType
+    public partial class LRFiltroBienInversionType : RegistroSii
     {
-        public string IdentificacionBien { get; set; }
-
-        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
-
         public IDFacturaConsulta1Type IDFactura { get; set; }
 
         public RangoFechaPresentacionType FechaPresentacion { get; set; }
 
         public FacturaModificadaType FacturaModificada { get; set; }
+
+        public string IdentificacionBien { get; set; }
 
         public ClavePaginacionBienType ClavePaginacion { get; set; }
 
@@ -302,11 +298,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaESType
     {
-        public string NIF { get; set; }
+        public string NombreRazon { get; set; }
 
         public string NIFRepresentante { get; set; }
 
-        public string NombreRazon { get; set; }
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -316,9 +312,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaUnicaESType
     {
-        public string NIF { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -584,5 +580,15 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     public partial class SuministroInformacionBaja
     {
         public CabeceraSiiBaja Cabecera { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class RegistroSii
+    {
+        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
     }
 }

@@ -43,11 +43,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class CabeceraSii
     {
-        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
-
         public VersionSiiType IDVersionSii { get; set; }
 
         public PersonaFisicaJuridicaESType Titular { get; set; }
+
+        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
     }
 
     [Serializable]
@@ -101,9 +101,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class DatosInmuebleType
     {
-        public string ReferenciaCatastral { get; set; }
-
         public SituacionInmuebleType SituacionInmueble { get; set; }
+
+        public string ReferenciaCatastral { get; set; }
     }
 
     [Serializable]
@@ -141,9 +141,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     {
         public string BaseRectificada { get; set; }
 
-        public string CuotaRecargoRectificado { get; set; }
-
         public string CuotaRectificada { get; set; }
+
+        public string CuotaRecargoRectificado { get; set; }
     }
 
     [Serializable]
@@ -153,9 +153,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class DetalleExentaType
     {
-        public string BaseImponible { get; set; }
-
         public CausaExencionType CausaExencion { get; set; }
+
+        public string BaseImponible { get; set; }
 
         [XmlIgnore]
         public bool CausaExencionSpecified { get; set; }
@@ -168,9 +168,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class DetalleIVAEmitidaPrestacionType
     {
-        public string BaseImponible { get; set; }
-
         public string TipoImpositivo { get; set; }
+
+        public string BaseImponible { get; set; }
 
         public string CuotaRepercutida { get; set; }
     }
@@ -182,15 +182,15 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class DetalleIVAEmitidaType
     {
-        public string BaseImponible { get; set; }
+        public string TipoImpositivo { get; set; }
 
-        public string CuotaRecargoEquivalencia { get; set; }
+        public string BaseImponible { get; set; }
 
         public string CuotaRepercutida { get; set; }
 
-        public string TipoImpositivo { get; set; }
-
         public string TipoRecargoEquivalencia { get; set; }
+
+        public string CuotaRecargoEquivalencia { get; set; }
     }
 
     [Serializable]
@@ -223,64 +223,66 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class FacturaExpedidaType
     {
-        public string ImporteTransmisionInmueblesSujetoAIVA { get; set; }
-
-        public string BaseImponibleACoste { get; set; }
-
-        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendencia { get; set; }
-
-        public string DescripcionOperacion { get; set; }
-
-        public string FechaOperacion { get; set; }
-
-        public string ImporteTotal { get; set; }
-
         public ClaveTipoFacturaType TipoFactura { get; set; }
 
-        public string NumRegistroAcuerdoFacturacion { get; set; }
+        public ClaveTipoRectificativaType TipoRectificativa { get; set; }
 
-        public string RefExterna { get; set; }
-
-        public RegPrevioGGEEoREDEMEoCompetenciaType RegPrevioGGEEoREDEMEoCompetencia { get; set; }
-
-        public EmitidaPorTercerosType FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGas { get; set; }
-
-        public MacrodatoType Macrodato { get; set; }
-
-        public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
-
-        public CompletaSinDestinatarioType FacturaSinIdentifDestinatarioAritculo61d { get; set; }
-
-        public HidrocarburosExtraidosDepositoType HidrocarburosExtraidosDeposito { get; set; }
-
-        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
-
-        public PersonaFisicaJuridicaType Contraparte { get; set; }
-
-        public CuponType Cupon { get; set; }
-
-        [XmlElement("DatosInmueble")]
-        public DatosInmuebleType[] DatosInmueble { get; set; }
-
-        public EmitidaPorTercerosType EmitidaPorTercerosODestinatario { get; set; }
-
-        public FacturaExpedidaTypeTipoDesglose TipoDesglose { get; set; }
-
-        public VariosDestinatariosType VariosDestinatarios { get; set; }
-
-        [XmlElement("FacturasAgrupadas")]
+        [XmlArrayItem("IDFacturaAgrupada", IsNullable = false)]
         public IDFacturaARType[] FacturasAgrupadas { get; set; }
 
-        [XmlElement("FacturasRectificadas")]
+        [XmlArrayItem("IDFacturaRectificada", IsNullable = false)]
         public IDFacturaARType[] FacturasRectificadas { get; set; }
 
         public DesgloseRectificacionType ImporteRectificacion { get; set; }
 
-        public ClaveTipoRectificativaType TipoRectificativa { get; set; }
+        public string FechaOperacion { get; set; }
+
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendencia { get; set; }
 
         public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional1 { get; set; }
 
         public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional2 { get; set; }
+
+        public string NumRegistroAcuerdoFacturacion { get; set; }
+
+        public string ImporteTotal { get; set; }
+
+        public string BaseImponibleACoste { get; set; }
+
+        public string DescripcionOperacion { get; set; }
+
+        public string RefExterna { get; set; }
+
+        [XmlElement("FacturaSimplificadaArticulos7.2_7.3")]
+        public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
+
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+
+        public RegPrevioGGEEoREDEMEoCompetenciaType RegPrevioGGEEoREDEMEoCompetencia { get; set; }
+
+        public MacrodatoType Macrodato { get; set; }
+
+        public HidrocarburosExtraidosDepositoType HidrocarburosExtraidosDeposito { get; set; }
+
+        [XmlArrayItem("DetalleInmueble", IsNullable = false)]
+        public DatosInmuebleType[] DatosInmueble { get; set; }
+
+        public string ImporteTransmisionInmueblesSujetoAIVA { get; set; }
+
+        public EmitidaPorTercerosType EmitidaPorTercerosODestinatario { get; set; }
+
+        public EmitidaPorTercerosType FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGas { get; set; }
+
+        public VariosDestinatariosType VariosDestinatarios { get; set; }
+
+        public CuponType Cupon { get; set; }
+
+        [XmlElement("FacturaSinIdentifDestinatarioAritculo6.1.d")]
+        public CompletaSinDestinatarioType FacturaSinIdentifDestinatarioAritculo61d { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public FacturaExpedidaTypeTipoDesglose TipoDesglose { get; set; }
 
         [XmlIgnore]
         public bool FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGasSpecified { get; set; }
@@ -335,7 +337,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
     public partial class FacturaRespuestaExpedidaType
     {
         public string ImporteTransmisionInmueblesSujetoAIVA { get; set; }
@@ -364,13 +366,15 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         public MacrodatoType Macrodato { get; set; }
 
+        [XmlElement("FacturaSimplificadaArticulos7.2_7.3")]
         public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
 
+        [XmlElement("FacturaSinIdentifDestinatarioAritculo6.1.d")]
         public CompletaSinDestinatarioType FacturaSinIdentifDestinatarioAritculo61d { get; set; }
 
         public HidrocarburosExtraidosDepositoType HidrocarburosExtraidosDeposito { get; set; }
 
-        [XmlElement("DatosInmueble")]
+        [XmlArrayItem("DetalleInmueble", IsNullable = false)]
         public DatosInmuebleType[] DatosInmueble { get; set; }
 
         public EmitidaPorTercerosType EmitidaPorTercerosODestinatario { get; set; }
@@ -387,10 +391,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         public ClaveTipoRectificativaType TipoRectificativa { get; set; }
 
-        [XmlElement("FacturasAgrupadas")]
+        [XmlArrayItem("IDFacturaAgrupada", IsNullable = false)]
         public IDFacturaARType[] FacturasAgrupadas { get; set; }
 
-        [XmlElement("FacturasRectificadas")]
+        [XmlArrayItem("IDFacturaRectificada", IsNullable = false)]
         public IDFacturaARType[] FacturasRectificadas { get; set; }
 
         public DesgloseRectificacionType ImporteRectificacion { get; set; }
@@ -440,7 +444,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(AnonymousType = true, Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    [XmlType(AnonymousType = true, Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
     public partial class FacturaRespuestaExpedidaTypeTipoDesglose
     {
         [XmlElement("DesgloseTipoOperacion", typeof(TipoConDesgloseType))]
@@ -455,9 +459,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaARType
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
-
         public string NumSerieFacturaEmisor { get; set; }
+
+        public string FechaExpedicionFacturaEmisor { get; set; }
     }
 
     [Serializable]
@@ -467,9 +471,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaConsulta2Type
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
-
         public string NumSerieFacturaEmisor { get; set; }
+
+        public string FechaExpedicionFacturaEmisor { get; set; }
     }
 
     [Serializable]
@@ -479,11 +483,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaExpedidaBCType
     {
+        public IDFacturaExpedidaBCTypeIDEmisorFactura IDEmisorFactura { get; set; }
+
         public string NumSerieFacturaEmisor { get; set; }
 
         public string FechaExpedicionFacturaEmisor { get; set; }
-
-        public IDFacturaExpedidaBCTypeIDEmisorFactura IDEmisorFactura { get; set; }
     }
 
     [Serializable]
@@ -503,13 +507,13 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaExpedidaType
     {
+        public IDFacturaExpedidaTypeIDEmisorFactura IDEmisorFactura { get; set; }
+
         public string NumSerieFacturaEmisor { get; set; }
 
         public string NumSerieFacturaEmisorResumenFin { get; set; }
 
         public string FechaExpedicionFacturaEmisor { get; set; }
-
-        public IDFacturaExpedidaTypeIDEmisorFactura IDEmisorFactura { get; set; }
     }
 
     [Serializable]
@@ -531,9 +535,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     {
         public CountryType2 CodigoPais { get; set; }
 
-        public string ID { get; set; }
-
         public PersonaFisicaJuridicaIDTypeType IDType { get; set; }
+
+        public string ID { get; set; }
 
         [XmlIgnore]
         public bool CodigoPaisSpecified { get; set; }
@@ -544,13 +548,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
-    public partial class LRBajaExpedidasType
+    public partial class LRBajaExpedidasType : RegistroSii
     {
-        public string RefExterna { get; set; }
-
-        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
-
         public IDFacturaExpedidaBCType IDFactura { get; set; }
+
+        public string RefExterna { get; set; }
     }
 
     [Serializable]
@@ -558,7 +560,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
-    [XmlRoot("ConsultaLREmitidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd", IsNullable = false)]
+    [XmlRoot("ConsultaLRFacturasEmitidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd", IsNullable = false)]
     public partial class LRConsultaEmitidasType : ConsultaInformacion
     {
         public LRFiltroEmitidasType FiltroConsulta { get; set; }
@@ -569,10 +571,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
-    public partial class LRfacturasEmitidasType
+    public partial class LRfacturasEmitidasType : RegistroSii
     {
-        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
-
         public IDFacturaExpedidaType IDFactura { get; set; }
 
         public FacturaExpedidaType FacturaExpedida { get; set; }
@@ -583,17 +583,15 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
-    public partial class LRFiltroEmitidasType
+    public partial class LRFiltroEmitidasType : RegistroSii
     {
-        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
-
-        public RangoFechaPresentacionType FechaCuadre { get; set; }
-
         public IDFacturaConsulta2Type IDFactura { get; set; }
 
         public ContraparteConsultaType Contraparte { get; set; }
 
         public RangoFechaPresentacionType FechaPresentacion { get; set; }
+
+        public RangoFechaPresentacionType FechaCuadre { get; set; }
 
         public FacturaModificadaType FacturaModificada { get; set; }
 
@@ -627,11 +625,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaESType
     {
-        public string NIF { get; set; }
+        public string NombreRazon { get; set; }
 
         public string NIFRepresentante { get; set; }
 
-        public string NombreRazon { get; set; }
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -641,9 +639,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaType
     {
-        public string NIFRepresentante { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIFRepresentante { get; set; }
 
         [XmlElement("IDOtro", typeof(IDOtroType))]
         [XmlElement("NIF", typeof(string))]
@@ -657,9 +655,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaUnicaESType
     {
-        public string NIF { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -848,7 +846,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     {
         public TipoOperacionSujetaNoExentaType TipoNoExenta { get; set; }
 
-        [XmlElement("DesgloseIVA")]
+        [XmlArrayItem("DetalleIVA", IsNullable = false)]
         public DetalleIVAEmitidaPrestacionType[] DesgloseIVA { get; set; }
     }
 
@@ -874,7 +872,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     {
         public TipoOperacionSujetaNoExentaType TipoNoExenta { get; set; }
 
-        [XmlElement("DesgloseIVA")]
+        [XmlArrayItem("DetalleIVA", IsNullable = false)]
         public DetalleIVAEmitidaType[] DesgloseIVA { get; set; }
     }
 
@@ -897,9 +895,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class TipoConDesgloseType
     {
-        public TipoSinDesgloseType Entrega { get; set; }
-
         public TipoSinDesglosePrestacionType PrestacionServicios { get; set; }
+
+        public TipoSinDesgloseType Entrega { get; set; }
     }
 
     [Serializable]
@@ -909,9 +907,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class TipoSinDesglosePrestacionType
     {
-        public NoSujetaType NoSujeta { get; set; }
-
         public SujetaPrestacionType Sujeta { get; set; }
+
+        public NoSujetaType NoSujeta { get; set; }
     }
 
     [Serializable]
@@ -921,9 +919,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class TipoSinDesgloseType
     {
-        public NoSujetaType NoSujeta { get; set; }
-
         public SujetaType Sujeta { get; set; }
+
+        public NoSujetaType NoSujeta { get; set; }
     }
 
     [Serializable]
@@ -973,5 +971,15 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     public partial class SuministroInformacionBaja
     {
         public CabeceraSiiBaja Cabecera { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class RegistroSii
+    {
+        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
     }
 }

@@ -42,7 +42,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaConsultaLRFacturasEmitidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
-        public RespuestaConsultaLRFacturasEmitidasType ConsultaLRFacturasEmitidas([XmlElement("ConsultaLREmitidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaEmitidasType lRConsultaEmitidasType)
+        public RespuestaConsultaLRFacturasEmitidasType ConsultaLRFacturasEmitidas([XmlElement("ConsultaLRFacturasEmitidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaEmitidasType lRConsultaEmitidasType)
         {
             object[] results = this.Invoke("ConsultaLRFacturasEmitidas", new object[] { lRConsultaEmitidasType });
             return ((RespuestaConsultaLRFacturasEmitidasType)(results[0]));

@@ -43,11 +43,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class CabeceraSii
     {
-        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
-
         public VersionSiiType IDVersionSii { get; set; }
 
         public PersonaFisicaJuridicaESType Titular { get; set; }
+
+        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
     }
 
     [Serializable]
@@ -113,10 +113,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class DesgloseFacturaRecibidasType
     {
-        [XmlElement("InversionSujetoPasivo")]
+        [XmlArrayItem("DetalleIVA", IsNullable = false)]
         public DetalleIVARecibida2Type[] InversionSujetoPasivo { get; set; }
 
-        [XmlElement("DesgloseIVA")]
+        [XmlArrayItem("DetalleIVA", IsNullable = false)]
         public DetalleIVARecibidaType[] DesgloseIVA { get; set; }
     }
 
@@ -129,9 +129,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     {
         public string BaseRectificada { get; set; }
 
-        public string CuotaRecargoRectificado { get; set; }
-
         public string CuotaRectificada { get; set; }
+
+        public string CuotaRecargoRectificado { get; set; }
     }
 
     [Serializable]
@@ -141,15 +141,15 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class DetalleIVARecibida2Type
     {
-        public string BaseImponible { get; set; }
+        public string TipoImpositivo { get; set; }
 
-        public string CuotaRecargoEquivalencia { get; set; }
+        public string BaseImponible { get; set; }
 
         public string CuotaSoportada { get; set; }
 
-        public string TipoImpositivo { get; set; }
-
         public string TipoRecargoEquivalencia { get; set; }
+
+        public string CuotaRecargoEquivalencia { get; set; }
     }
 
     [Serializable]
@@ -159,19 +159,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class DetalleIVARecibidaType
     {
-        public string BaseImponible { get; set; }
+        public string TipoImpositivo { get; set; }
 
-        public string CuotaRecargoEquivalencia { get; set; }
+        public string BaseImponible { get; set; }
 
         public string CuotaSoportada { get; set; }
 
-        public string ImporteCompensacionREAGYP { get; set; }
+        public string TipoRecargoEquivalencia { get; set; }
+
+        public string CuotaRecargoEquivalencia { get; set; }
 
         public string PorcentCompensacionREAGYP { get; set; }
 
-        public string TipoImpositivo { get; set; }
-
-        public string TipoRecargoEquivalencia { get; set; }
+        public string ImporteCompensacionREAGYP { get; set; }
 
         public string BienInversion { get; set; }
     }
@@ -206,51 +206,52 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class FacturaRecibidaType
     {
-        public string FechaRegContable { get; set; }
+        public ClaveTipoFacturaType TipoFactura { get; set; }
 
-        public string CuotaDeducible { get; set; }
+        public ClaveTipoRectificativaType TipoRectificativa { get; set; }
 
-        public string BaseImponibleACoste { get; set; }
+        [XmlArrayItem("IDFacturaAgrupada", IsNullable = false)]
+        public IDFacturaARType[] FacturasAgrupadas { get; set; }
 
-        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendencia { get; set; }
+        [XmlArrayItem("IDFacturaRectificada", IsNullable = false)]
+        public IDFacturaARType[] FacturasRectificadas { get; set; }
 
-        public string DescripcionOperacion { get; set; }
+        public DesgloseRectificacionType ImporteRectificacion { get; set; }
 
         public string FechaOperacion { get; set; }
 
-        public string ImporteTotal { get; set; }
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendencia { get; set; }
 
-        public ClaveTipoFacturaType TipoFactura { get; set; }
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional1 { get; set; }
+
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional2 { get; set; }
 
         public string NumRegistroAcuerdoFacturacion { get; set; }
 
+        public string ImporteTotal { get; set; }
+
+        public string BaseImponibleACoste { get; set; }
+
+        public string DescripcionOperacion { get; set; }
+
         public string RefExterna { get; set; }
+
+        [XmlElement("FacturaSimplificadaArticulos7.2_7.3")]
+        public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
+
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
 
         public RegPrevioGGEEoREDEMEoCompetenciaType RegPrevioGGEEoREDEMEoCompetencia { get; set; }
 
         public MacrodatoType Macrodato { get; set; }
 
-        public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
-
         public DesgloseFacturaRecibidasType DesgloseFactura { get; set; }
-
-        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
 
         public PersonaFisicaJuridicaType Contraparte { get; set; }
 
-        [XmlElement("FacturasAgrupadas")]
-        public IDFacturaARType[] FacturasAgrupadas { get; set; }
+        public string FechaRegContable { get; set; }
 
-        [XmlElement("FacturasRectificadas")]
-        public IDFacturaARType[] FacturasRectificadas { get; set; }
-
-        public DesgloseRectificacionType ImporteRectificacion { get; set; }
-
-        public ClaveTipoRectificativaType TipoRectificativa { get; set; }
-
-        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional1 { get; set; }
-
-        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional2 { get; set; }
+        public string CuotaDeducible { get; set; }
 
         [XmlIgnore]
         public bool TipoRectificativaSpecified { get; set; }
@@ -275,7 +276,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
     public partial class FacturaRespuestaRecibidaType
     {
         public string FechaRegContable { get; set; }
@@ -304,6 +305,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         public MacrodatoType Macrodato { get; set; }
 
+        [XmlElement("FacturaSimplificadaArticulos7.2_7.3")]
         public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
 
         public DesgloseFacturaRecibidasType DesgloseFactura { get; set; }
@@ -314,10 +316,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         public ClaveTipoRectificativaType TipoRectificativa { get; set; }
 
-        [XmlElement("FacturasAgrupadas")]
+        [XmlArrayItem("IDFacturaAgrupada", IsNullable = false)]
         public IDFacturaARType[] FacturasAgrupadas { get; set; }
 
-        [XmlElement("FacturasRectificadas")]
+        [XmlArrayItem("IDFacturaRectificada", IsNullable = false)]
         public IDFacturaARType[] FacturasRectificadas { get; set; }
 
         public DesgloseRectificacionType ImporteRectificacion { get; set; }
@@ -352,9 +354,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaARType
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
-
         public string NumSerieFacturaEmisor { get; set; }
+
+        public string FechaExpedicionFacturaEmisor { get; set; }
     }
 
     [Serializable]
@@ -364,11 +366,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaConsulta1Type
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
+        public IDFacturaConsulta1TypeIDEmisorFactura IDEmisorFactura { get; set; }
 
         public string NumSerieFacturaEmisor { get; set; }
 
-        public IDFacturaConsulta1TypeIDEmisorFactura IDEmisorFactura { get; set; }
+        public string FechaExpedicionFacturaEmisor { get; set; }
     }
 
     [Serializable]
@@ -392,11 +394,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaRecibidaNombreBCType
     {
+        public IDFacturaRecibidaNombreBCTypeIDEmisorFactura IDEmisorFactura { get; set; }
+
         public string NumSerieFacturaEmisor { get; set; }
 
         public string FechaExpedicionFacturaEmisor { get; set; }
-
-        public IDFacturaRecibidaNombreBCTypeIDEmisorFactura IDEmisorFactura { get; set; }
     }
 
     [Serializable]
@@ -420,13 +422,13 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaRecibidaType
     {
+        public IDFacturaRecibidaTypeIDEmisorFactura IDEmisorFactura { get; set; }
+
         public string NumSerieFacturaEmisor { get; set; }
 
         public string NumSerieFacturaEmisorResumenFin { get; set; }
 
         public string FechaExpedicionFacturaEmisor { get; set; }
-
-        public IDFacturaRecibidaTypeIDEmisorFactura IDEmisorFactura { get; set; }
     }
 
     [Serializable]
@@ -450,9 +452,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     {
         public CountryType2 CodigoPais { get; set; }
 
-        public string ID { get; set; }
-
         public PersonaFisicaJuridicaIDTypeType IDType { get; set; }
+
+        public string ID { get; set; }
 
         [XmlIgnore]
         public bool CodigoPaisSpecified { get; set; }
@@ -463,13 +465,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
-    public partial class LRBajaRecibidasType
+    public partial class LRBajaRecibidasType : RegistroSii
     {
-        public string RefExterna { get; set; }
-
-        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
-
         public IDFacturaRecibidaNombreBCType IDFactura { get; set; }
+
+        public string RefExterna { get; set; }
     }
 
     [Serializable]
@@ -477,7 +477,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
-    [XmlRoot("ConsultaLRRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd", IsNullable = false)]
+    [XmlRoot("ConsultaLRFacturasRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd", IsNullable = false)]
     public partial class LRConsultaRecibidasType : ConsultaInformacion
     {
         public LRFiltroRecibidasType FiltroConsulta { get; set; }
@@ -488,10 +488,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
-    public partial class LRFacturasRecibidasType
+    public partial class LRFacturasRecibidasType : RegistroSii
     {
-        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
-
         public IDFacturaRecibidaType IDFactura { get; set; }
 
         public FacturaRecibidaType FacturaRecibida { get; set; }
@@ -502,15 +500,13 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
-    public partial class LRFiltroRecibidasType
+    public partial class LRFiltroRecibidasType : RegistroSii
     {
-        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
-
-        public RangoFechaPresentacionType FechaCuadre { get; set; }
-
         public IDFacturaConsulta1Type IDFactura { get; set; }
 
         public RangoFechaPresentacionType FechaPresentacion { get; set; }
+
+        public RangoFechaPresentacionType FechaCuadre { get; set; }
 
         public FacturaModificadaType FacturaModificada { get; set; }
 
@@ -532,11 +528,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaESType
     {
-        public string NIF { get; set; }
+        public string NombreRazon { get; set; }
 
         public string NIFRepresentante { get; set; }
 
-        public string NombreRazon { get; set; }
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -546,9 +542,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaType
     {
-        public string NIFRepresentante { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIFRepresentante { get; set; }
 
         [XmlElement("IDOtro", typeof(IDOtroType))]
         [XmlElement("NIF", typeof(string))]
@@ -562,9 +558,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaUnicaESType
     {
-        public string NIF { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -790,5 +786,15 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     public partial class SuministroInformacionBaja
     {
         public CabeceraSiiBaja Cabecera { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class RegistroSii
+    {
+        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
     }
 }

@@ -42,7 +42,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaConsultaLRFacturasRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
-        public RespuestaConsultaLRFacturasRecibidasType ConsultaLRFacturasRecibidas([XmlElement("ConsultaLRRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaRecibidasType lRConsultaRecibidasType)
+        public RespuestaConsultaLRFacturasRecibidasType ConsultaLRFacturasRecibidas([XmlElement("ConsultaLRFacturasRecibidas", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaRecibidasType lRConsultaRecibidasType)
         {
             object[] results = this.Invoke("ConsultaLRFacturasRecibidas", new object[] { lRConsultaRecibidasType });
             return ((RespuestaConsultaLRFacturasRecibidasType)(results[0]));

@@ -1,6 +1,7 @@
 using System;
 using System.CodeDom.Compiler;
 using System.Xml.Serialization;
+using CallaBex.SII.Interfaces.Enum;
 
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.inmueblesadicionales
 {

@@ -1,5 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
+using CallaBex.SII.Interfaces.Enum;
 
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.inmueblesadicionales
 {

@@ -40,34 +40,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-    public partial class ClaveTipoFacturaType
-    {
-    }
-
-    [Serializable]
-    [GeneratedCode("System.Xml", "4.7.2102.0")]
-    [DebuggerStepThrough]
-    [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-    public partial class ClaveTipoRectificativaType
-    {
-    }
-
-    [Serializable]
-    [GeneratedCode("System.Xml", "4.7.2102.0")]
-    [DebuggerStepThrough]
-    [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-    public partial class CompletaSinDestinatarioType
-    {
-    }
-
-    [Serializable]
-    [GeneratedCode("System.Xml", "4.7.2102.0")]
-    [DebuggerStepThrough]
-    [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
+    [XmlRoot("ConsultaInmueblesAdicionales", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd", IsNullable = false)]
     public partial class ConsultaInmueblesAdicionalesType : ConsultaInformacion
     {
         public LRFiltroInmueblesAdicionalesType FiltroConsultaInmueblesAdicionales { get; set; }
@@ -78,20 +52,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-    public partial class CuponType
-    {
-    }
-
-    [Serializable]
-    [GeneratedCode("System.Xml", "4.7.2102.0")]
-    [DebuggerStepThrough]
-    [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class DatosInmuebleType
     {
-        public string ReferenciaCatastral { get; set; }
-
         public SituacionInmuebleType SituacionInmueble { get; set; }
+
+        public string ReferenciaCatastral { get; set; }
     }
 
     [Serializable]
@@ -143,15 +108,6 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-    public partial class EmitidaPorTercerosType
-    {
-    }
-
-    [Serializable]
-    [GeneratedCode("System.Xml", "4.7.2102.0")]
-    [DebuggerStepThrough]
-    [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaARType
     {
     }
@@ -163,11 +119,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaExpedidaBCType
     {
+        public IDFacturaExpedidaBCTypeIDEmisorFactura IDEmisorFactura { get; set; }
+
         public string NumSerieFacturaEmisor { get; set; }
 
         public string FechaExpedicionFacturaEmisor { get; set; }
-
-        public IDFacturaExpedidaBCTypeIDEmisorFactura IDEmisorFactura { get; set; }
     }
 
     [Serializable]
@@ -185,17 +141,16 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-    public partial class IdOperacionesTrascendenciaTributariaType
-    {
-    }
-
-    [Serializable]
-    [GeneratedCode("System.Xml", "4.7.2102.0")]
-    [DebuggerStepThrough]
-    [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDOtroType
     {
+        public CountryType2 CodigoPais { get; set; }
+
+        public PersonaFisicaJuridicaIDTypeType IDType { get; set; }
+
+        public string ID { get; set; }
+
+        [XmlIgnore]
+        public bool CodigoPaisSpecified { get; set; }
     }
 
     [Serializable]
@@ -378,7 +333,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     {
         public IDFacturaExpedidaBCType IDFactura { get; set; }
 
-        [XmlElement("DatosInmueble")]
+        [XmlArrayItem("DetalleInmueble", IsNullable = false)]
         public DatosInmuebleType[] DatosInmueble { get; set; }
     }
 
@@ -405,22 +360,13 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-    public partial class MacrodatoType
-    {
-    }
-
-    [Serializable]
-    [GeneratedCode("System.Xml", "4.7.2102.0")]
-    [DebuggerStepThrough]
-    [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaESType
     {
-        public string NIF { get; set; }
+        public string NombreRazon { get; set; }
 
         public string NIFRepresentante { get; set; }
 
-        public string NombreRazon { get; set; }
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -430,6 +376,13 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaType
     {
+        public string NombreRazon { get; set; }
+
+        public string NIFRepresentante { get; set; }
+
+        [XmlElement("IDOtro", typeof(IDOtroType))]
+        [XmlElement("NIF", typeof(string))]
+        public object Item { get; set; }
     }
 
     [Serializable]
@@ -439,9 +392,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaUnicaESType
     {
-        public string NIF { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -454,15 +407,6 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
         public DatosInmuebleType DatosInmueblesAdicionales { get; set; }
 
         public DatosPresentacion2Type DatosPresentacion { get; set; }
-    }
-
-    [Serializable]
-    [GeneratedCode("System.Xml", "4.7.2102.0")]
-    [DebuggerStepThrough]
-    [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-    public partial class RegPrevioGGEEoREDEMEoCompetenciaType
-    {
     }
 
     [Serializable]
@@ -519,15 +463,6 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-    public partial class SimplificadaCualificadaType
-    {
-    }
-
-    [Serializable]
-    [GeneratedCode("System.Xml", "4.7.2102.0")]
-    [DebuggerStepThrough]
-    [DesignerCategory("code")]
     [XmlType(AnonymousType = true, Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     [XmlRoot("SuministroLRInmueblesAdicionales", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd", IsNullable = false)]
     public partial class SuministroLRInmueblesAdicionales : SuministroInformacionCobrosPagos
@@ -550,25 +485,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-    public partial class TipoPeriodoType
-    {
-    }
-
-    [Serializable]
-    [GeneratedCode("System.Xml", "4.7.2102.0")]
-    [DebuggerStepThrough]
-    [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class TipoSinDesgloseType
-    {
-    }
-
-    [Serializable]
-    [GeneratedCode("System.Xml", "4.7.2102.0")]
-    [DebuggerStepThrough]
-    [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
-    public partial class VariosDestinatariosType
     {
     }
 

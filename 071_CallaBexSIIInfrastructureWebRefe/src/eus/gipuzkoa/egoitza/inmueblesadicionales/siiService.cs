@@ -34,7 +34,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaConsultaInmueblesAdicionales", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
-        public RespuestaConsultaInmueblesAdicionalesType ConsultaLRInmueblesAdicionales([XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] ConsultaInmueblesAdicionalesType consultaInmueblesAdicionalesType)
+        public RespuestaConsultaInmueblesAdicionalesType ConsultaLRInmueblesAdicionales([XmlElement("ConsultaInmueblesAdicionales", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] ConsultaInmueblesAdicionalesType consultaInmueblesAdicionalesType)
         {
             object[] results = this.Invoke("ConsultaLRInmueblesAdicionales", new object[] { consultaInmueblesAdicionalesType });
             return ((RespuestaConsultaInmueblesAdicionalesType)(results[0]));

@@ -55,11 +55,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class CabeceraSii
     {
-        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
-
         public VersionSiiType IDVersionSii { get; set; }
 
         public PersonaFisicaJuridicaESType Titular { get; set; }
+
+        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
     }
 
     [Serializable]
@@ -257,9 +257,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     {
         public CountryType2 CodigoPais { get; set; }
 
-        public string ID { get; set; }
-
         public PersonaFisicaJuridicaIDTypeType IDType { get; set; }
+
+        public string ID { get; set; }
 
         [XmlIgnore]
         public bool CodigoPaisSpecified { get; set; }
@@ -279,15 +279,13 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
-    public partial class LRAgenciasViajesType
+    public partial class LRAgenciasViajesType : RegistroSii
     {
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
         public string ImporteTotal { get; set; }
 
-        public PersonaFisicaJuridicaType Contraparte { get; set; }
-
         public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
-
-        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
     }
 
     [Serializable]
@@ -295,37 +293,31 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
-    public partial class LRBajaAgenciasViajesType
+    public partial class LRBajaAgenciasViajesType : RegistroSii
+    {
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
+    public partial class LRBajaCobrosMetalicoType : RegistroSii
+    {
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
+    public partial class LRBajaRegistroLROperacionesSegurosType : RegistroSii
     {
         public PersonaFisicaJuridicaType Contraparte { get; set; }
 
-        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
-    }
-
-    [Serializable]
-    [GeneratedCode("System.Xml", "4.7.2102.0")]
-    [DebuggerStepThrough]
-    [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
-    public partial class LRBajaCobrosMetalicoType
-    {
-        public PersonaFisicaJuridicaType Contraparte { get; set; }
-
-        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
-    }
-
-    [Serializable]
-    [GeneratedCode("System.Xml", "4.7.2102.0")]
-    [DebuggerStepThrough]
-    [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
-    public partial class LRBajaRegistroLROperacionesSegurosType
-    {
         public ClaveOperacionType ClaveOperacion { get; set; }
-
-        public PersonaFisicaJuridicaType Contraparte { get; set; }
-
-        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
     }
 
     [Serializable]
@@ -333,15 +325,13 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
-    public partial class LRCobrosMetalicoType
+    public partial class LRCobrosMetalicoType : RegistroSii
     {
-        public string ImporteTotal { get; set; }
-
         public PersonaFisicaJuridicaType Contraparte { get; set; }
 
-        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+        public string ImporteTotal { get; set; }
 
-        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
     }
 
     [Serializable]
@@ -401,7 +391,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
-    [XmlRoot("ConsultaLRLROperacionesSeguros", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd", IsNullable = false)]
+    [XmlRoot("ConsultaLROperacionesSeguros", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd", IsNullable = false)]
     public partial class LRConsultaLROperacionesSegurosType : ConsultaInformacion
     {
         public LRFiltroOperacionesSegurosType FiltroConsulta { get; set; }
@@ -422,17 +412,15 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
-    public partial class LRFiltroAgenciasViajesType
+    public partial class LRFiltroAgenciasViajesType : RegistroSii
     {
         public ContraparteConsultaType Contraparte { get; set; }
 
-        public LRFiltroAgenciasViajesTypeClavePaginacion ClavePaginacion { get; set; }
+        public RangoFechaPresentacionType FechaPresentacion { get; set; }
 
         public FacturaModificadaType RegistroModificado { get; set; }
 
-        public RangoFechaPresentacionType FechaPresentacion { get; set; }
-
-        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+        public LRFiltroAgenciasViajesTypeClavePaginacion ClavePaginacion { get; set; }
 
         [XmlIgnore]
         public bool RegistroModificadoSpecified { get; set; }
@@ -453,17 +441,15 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
-    public partial class LRFiltroCobrosMetalicoType
+    public partial class LRFiltroCobrosMetalicoType : RegistroSii
     {
         public ContraparteConsultaType Contraparte { get; set; }
 
-        public LRFiltroCobrosMetalicoTypeClavePaginacion ClavePaginacion { get; set; }
+        public RangoFechaPresentacionType FechaPresentacion { get; set; }
 
         public FacturaModificadaType CobroModificado { get; set; }
 
-        public RangoFechaPresentacionType FechaPresentacion { get; set; }
-
-        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+        public LRFiltroCobrosMetalicoTypeClavePaginacion ClavePaginacion { get; set; }
 
         [XmlIgnore]
         public bool CobroModificadoSpecified { get; set; }
@@ -484,19 +470,17 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
-    public partial class LRFiltroOperacionesSegurosType
+    public partial class LRFiltroOperacionesSegurosType : RegistroSii
     {
-        public ClaveOperacionType ClaveOperacion { get; set; }
-
         public ContraparteConsultaType Contraparte { get; set; }
 
-        public LRFiltroOperacionesSegurosTypeClavePaginacion ClavePaginacion { get; set; }
-
-        public FacturaModificadaType OperacionModificada { get; set; }
+        public ClaveOperacionType ClaveOperacion { get; set; }
 
         public RangoFechaPresentacionType FechaPresentacion { get; set; }
 
-        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+        public FacturaModificadaType OperacionModificada { get; set; }
+
+        public LRFiltroOperacionesSegurosTypeClavePaginacion ClavePaginacion { get; set; }
 
         [XmlIgnore]
         public bool ClaveOperacionSpecified { get; set; }
@@ -513,6 +497,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     public partial class LRFiltroOperacionesSegurosTypeClavePaginacion
     {
         public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public ClaveOperacionType ClaveOperacion { get; set; }
     }
 
     [Serializable]
@@ -520,15 +506,13 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
-    public partial class LROperacionesSegurosType
+    public partial class LROperacionesSegurosType : RegistroSii
     {
-        public string ImporteTotal { get; set; }
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
 
         public ClaveOperacionType ClaveOperacion { get; set; }
 
-        public PersonaFisicaJuridicaType Contraparte { get; set; }
-
-        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
+        public string ImporteTotal { get; set; }
 
         public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
     }
@@ -540,11 +524,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaESType
     {
-        public string NIF { get; set; }
+        public string NombreRazon { get; set; }
 
         public string NIFRepresentante { get; set; }
 
-        public string NombreRazon { get; set; }
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -554,9 +538,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaType
     {
-        public string NIFRepresentante { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIFRepresentante { get; set; }
 
         [XmlElement("IDOtro", typeof(IDOtroType))]
         [XmlElement("NIF", typeof(string))]
@@ -570,9 +554,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaUnicaESType
     {
-        public string NIF { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -743,7 +727,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
     public partial class RespuestaCobrosMetalicoType
     {
         public string ImporteTotal { get; set; }
@@ -1115,7 +1099,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
+    [XmlType(TypeName = "RespuestaOperacionesSegurosType", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
     public partial class RespuestaOperacionesSegurosType1
     {
         public string ImporteTotal { get; set; }
@@ -1248,5 +1232,15 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     public partial class SuministroInformacionBaja
     {
         public CabeceraSiiBaja Cabecera { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class RegistroSii
+    {
+        public RegistroSiiPeriodoLiquidacion PeriodoLiquidacion { get; set; }
     }
 }

@@ -90,7 +90,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [SoapDocumentMethod("", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("RespuestaConsultaLROperacionesSeguros", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
-        public RespuestaConsultaLROperacionesSegurosType ConsultaLROperacionesSeguros([XmlElement("ConsultaLRLROperacionesSeguros", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaLROperacionesSegurosType lRConsultaLROperacionesSegurosType)
+        public RespuestaConsultaLROperacionesSegurosType ConsultaLROperacionesSeguros([XmlElement("ConsultaLROperacionesSeguros", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")] LRConsultaLROperacionesSegurosType lRConsultaLROperacionesSegurosType)
         {
             object[] results = this.Invoke("ConsultaLROperacionesSeguros", new object[] { lRConsultaLROperacionesSegurosType });
             return ((RespuestaConsultaLROperacionesSegurosType)(results[0]));
