@@ -71,15 +71,6 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.Facturas.Fa
                     };
                 }
 
-                if (consultaFacturas.FiltroFacturas.FechaCuadreInstantiated)
-                {
-                    facturaInfra.FiltroConsulta.FechaCuadre = new RangoFechaPresentacionType
-                    {
-                        Desde = consultaFacturas.FiltroFacturas.FechaCuadre.Desde,
-                        Hasta = consultaFacturas.FiltroFacturas.FechaCuadre.Hasta
-                    };
-                }
-
                 if (consultaFacturas.FiltroFacturas.IDFacturaInstantiated)
                 {
                     facturaInfra.FiltroConsulta.IDFactura = new IDFacturaConsulta1Type
@@ -250,17 +241,6 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.Facturas.Fa
                     {
                         Ejercicio = consultaFacturas.FiltroConsulta.PeriodoImpositivo.Ejercicio,
                         Periodo = consultaFacturas.FiltroConsulta.PeriodoImpositivo.Periodo
-                    };
-                }
-
-                //// ------------------- FECHA CUADRE ------------------- ////
-                consultasFacturasDomain.FiltroFacturas.FechaCuadreInstantiated = consultaFacturas.FiltroConsulta.FechaCuadre != null;
-                if (consultasFacturasDomain.FiltroFacturas.FechaCuadreInstantiated)
-                {
-                    consultasFacturasDomain.FiltroFacturas.FechaCuadre = new CallaBex.SII.Domain.Entities.RangoFechaPresentacionType
-                    {
-                        Desde = consultaFacturas.FiltroConsulta.FechaCuadre.Desde,
-                        Hasta = consultaFacturas.FiltroConsulta.FechaCuadre.Hasta
                     };
                 }
 

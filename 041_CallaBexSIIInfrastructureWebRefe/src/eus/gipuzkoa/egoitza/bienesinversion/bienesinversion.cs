@@ -33,21 +33,21 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class BienDeInversionType
     {
-        public string FechaInicioUtilizacion { get; set; }
-
         public string IdentificacionBien { get; set; }
 
-        public string IdentificacionEntrega { get; set; }
+        public string FechaInicioUtilizacion { get; set; }
 
         public string ProrrataAnualDefinitiva { get; set; }
 
         public string RegularizacionAnualDeduccion { get; set; }
 
+        public string IdentificacionEntrega { get; set; }
+
         public string RegularizacionDeduccionEfectuada { get; set; }
 
-        public string NumRegistroAcuerdoFacturacion { get; set; }
-
         public string RefExterna { get; set; }
+
+        public string NumRegistroAcuerdoFacturacion { get; set; }
 
         public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
     }
@@ -71,11 +71,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class CabeceraSii
     {
-        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
-
         public VersionSiiType IDVersionSii { get; set; }
 
         public PersonaFisicaJuridicaESType Titular { get; set; }
+
+        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
     }
 
     [Serializable]
@@ -97,11 +97,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class ClavePaginacionBienType
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
+        public ClavePaginacionBienTypeIDEmisorFactura IDEmisorFactura { get; set; }
 
         public string NumSerieFacturaEmisor { get; set; }
 
-        public ClavePaginacionBienTypeIDEmisorFactura IDEmisorFactura { get; set; }
+        public string FechaExpedicionFacturaEmisor { get; set; }
     }
 
     [Serializable]
@@ -167,11 +167,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaComunitariaType
     {
+        public IDFacturaComunitariaTypeIDEmisorFactura IDEmisorFactura { get; set; }
+
         public string NumSerieFacturaEmisor { get; set; }
 
         public string FechaExpedicionFacturaEmisor { get; set; }
-
-        public IDFacturaComunitariaTypeIDEmisorFactura IDEmisorFactura { get; set; }
     }
 
     [Serializable]
@@ -195,11 +195,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaConsulta1Type
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
+        public IDFacturaConsulta1TypeIDEmisorFactura IDEmisorFactura { get; set; }
 
         public string NumSerieFacturaEmisor { get; set; }
 
-        public IDFacturaConsulta1TypeIDEmisorFactura IDEmisorFactura { get; set; }
+        public string FechaExpedicionFacturaEmisor { get; set; }
     }
 
     [Serializable]
@@ -225,9 +225,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     {
         public CountryType2 CodigoPais { get; set; }
 
-        public string ID { get; set; }
-
         public PersonaFisicaJuridicaIDTypeType IDType { get; set; }
+
+        public string ID { get; set; }
 
         [XmlIgnore]
         public bool CodigoPaisSpecified { get; set; }
@@ -240,13 +240,14 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     public partial class LRBajaBienesInversionType
     {
-        public string IdentificacionBien { get; set; }
-
-        public string RefExterna { get; set; }
-
+        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
         public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
 
         public IDFacturaComunitariaType IDFactura { get; set; }
+
+        public string IdentificacionBien { get; set; }
+
+        public string RefExterna { get; set; }
     }
 
     [Serializable]
@@ -256,6 +257,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     public partial class LRBienesInversionType
     {
+        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
         public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
 
         public IDFacturaComunitariaType IDFactura { get; set; }
@@ -284,8 +286,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
     public partial class LRFiltroBienInversionType
     {
-        public string IdentificacionBien { get; set; }
-
+        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
         public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
 
         public IDFacturaConsulta1Type IDFactura { get; set; }
@@ -293,6 +294,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
         public RangoFechaPresentacionType FechaPresentacion { get; set; }
 
         public FacturaModificadaType FacturaModificada { get; set; }
+
+        public string IdentificacionBien { get; set; }
 
         public ClavePaginacionBienType ClavePaginacion { get; set; }
 
@@ -307,11 +310,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaESType
     {
-        public string NIF { get; set; }
+        public string NombreRazon { get; set; }
 
         public string NIFRepresentante { get; set; }
 
-        public string NombreRazon { get; set; }
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -321,9 +324,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaUnicaESType
     {
-        public string NIF { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIF { get; set; }
     }
 
     [Serializable]

@@ -45,11 +45,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class CabeceraSii
     {
-        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
-
         public VersionSiiType IDVersionSii { get; set; }
 
         public PersonaFisicaJuridicaESType Titular { get; set; }
+
+        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
     }
 
     [Serializable]
@@ -103,9 +103,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class DatosInmuebleType
     {
-        public string ReferenciaCatastral { get; set; }
-
         public SituacionInmuebleType SituacionInmueble { get; set; }
+
+        public string ReferenciaCatastral { get; set; }
     }
 
     [Serializable]
@@ -143,9 +143,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     {
         public string BaseRectificada { get; set; }
 
-        public string CuotaRecargoRectificado { get; set; }
-
         public string CuotaRectificada { get; set; }
+
+        public string CuotaRecargoRectificado { get; set; }
     }
 
     [Serializable]
@@ -155,9 +155,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class DetalleExentaType
     {
-        public string BaseImponible { get; set; }
-
         public CausaExencionType CausaExencion { get; set; }
+
+        public string BaseImponible { get; set; }
 
         [XmlIgnore]
         public bool CausaExencionSpecified { get; set; }
@@ -170,9 +170,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class DetalleIVAEmitidaPrestacionType
     {
-        public string BaseImponible { get; set; }
-
         public string TipoImpositivo { get; set; }
+
+        public string BaseImponible { get; set; }
 
         public string CuotaRepercutida { get; set; }
     }
@@ -184,15 +184,15 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class DetalleIVAEmitidaType
     {
-        public string BaseImponible { get; set; }
+        public string TipoImpositivo { get; set; }
 
-        public string CuotaRecargoEquivalencia { get; set; }
+        public string BaseImponible { get; set; }
 
         public string CuotaRepercutida { get; set; }
 
-        public string TipoImpositivo { get; set; }
-
         public string TipoRecargoEquivalencia { get; set; }
+
+        public string CuotaRecargoEquivalencia { get; set; }
     }
 
     [Serializable]
@@ -225,64 +225,66 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class FacturaExpedidaType
     {
-        public string ImporteTransmisionInmueblesSujetoAIVA { get; set; }
-
-        public string BaseImponibleACoste { get; set; }
-
-        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendencia { get; set; }
-
-        public string DescripcionOperacion { get; set; }
-
-        public string FechaOperacion { get; set; }
-
-        public string ImporteTotal { get; set; }
-
         public ClaveTipoFacturaType TipoFactura { get; set; }
 
-        public string NumRegistroAcuerdoFacturacion { get; set; }
+        public ClaveTipoRectificativaType TipoRectificativa { get; set; }
 
-        public string RefExterna { get; set; }
-
-        public RegPrevioGGEEoREDEMEoCompetenciaType RegPrevioGGEEoREDEMEoCompetencia { get; set; }
-
-        public EmitidaPorTercerosType FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGas { get; set; }
-
-        public MacrodatoType Macrodato { get; set; }
-
-        public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
-
-        public CompletaSinDestinatarioType FacturaSinIdentifDestinatarioAritculo61d { get; set; }
-
-        public HidrocarburosExtraidosDepositoType HidrocarburosExtraidosDeposito { get; set; }
-
-        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
-
-        public PersonaFisicaJuridicaType Contraparte { get; set; }
-
-        public CuponType Cupon { get; set; }
-
-        [XmlElement("DatosInmueble")]
-        public DatosInmuebleType[] DatosInmueble { get; set; }
-
-        public EmitidaPorTercerosType EmitidaPorTercerosODestinatario { get; set; }
-
-        public FacturaExpedidaTypeTipoDesglose TipoDesglose { get; set; }
-
-        public VariosDestinatariosType VariosDestinatarios { get; set; }
-
-        [XmlElement("FacturasAgrupadas")]
+        [XmlArrayItem("IDFacturaAgrupada", IsNullable = false)]
         public IDFacturaARType[] FacturasAgrupadas { get; set; }
 
-        [XmlElement("FacturasRectificadas")]
+        [XmlArrayItem("IDFacturaRectificada", IsNullable = false)]
         public IDFacturaARType[] FacturasRectificadas { get; set; }
 
         public DesgloseRectificacionType ImporteRectificacion { get; set; }
 
-        public ClaveTipoRectificativaType TipoRectificativa { get; set; }
+        public string FechaOperacion { get; set; }
+
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendencia { get; set; }
 
         public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional1 { get; set; }
 
         public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional2 { get; set; }
+
+        public string NumRegistroAcuerdoFacturacion { get; set; }
+
+        public string ImporteTotal { get; set; }
+
+        public string BaseImponibleACoste { get; set; }
+
+        public string DescripcionOperacion { get; set; }
+
+        public string RefExterna { get; set; }
+
+        [XmlElement("FacturaSimplificadaArticulos7.2_7.3")]
+        public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
+
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+
+        public RegPrevioGGEEoREDEMEoCompetenciaType RegPrevioGGEEoREDEMEoCompetencia { get; set; }
+
+        public MacrodatoType Macrodato { get; set; }
+
+        public HidrocarburosExtraidosDepositoType HidrocarburosExtraidosDeposito { get; set; }
+
+        [XmlArrayItem("DetalleInmueble", IsNullable = false)]
+        public DatosInmuebleType[] DatosInmueble { get; set; }
+
+        public string ImporteTransmisionInmueblesSujetoAIVA { get; set; }
+
+        public EmitidaPorTercerosType EmitidaPorTercerosODestinatario { get; set; }
+
+        public EmitidaPorTercerosType FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGas { get; set; }
+
+        public VariosDestinatariosType VariosDestinatarios { get; set; }
+
+        public CuponType Cupon { get; set; }
+
+        [XmlElement("FacturaSinIdentifDestinatarioAritculo6.1.d")]
+        public CompletaSinDestinatarioType FacturaSinIdentifDestinatarioAritculo61d { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public FacturaExpedidaTypeTipoDesglose TipoDesglose { get; set; }
 
         [XmlIgnore]
         public bool FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGasSpecified { get; set; }
@@ -337,7 +339,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
     public partial class FacturaRespuestaExpedidaType
     {
         public string ImporteTransmisionInmueblesSujetoAIVA { get; set; }
@@ -366,13 +368,15 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
 
         public MacrodatoType Macrodato { get; set; }
 
+        [XmlElement("FacturaSimplificadaArticulos7.2_7.3")]
         public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
 
+        [XmlElement("FacturaSinIdentifDestinatarioAritculo6.1.d")]
         public CompletaSinDestinatarioType FacturaSinIdentifDestinatarioAritculo61d { get; set; }
 
         public HidrocarburosExtraidosDepositoType HidrocarburosExtraidosDeposito { get; set; }
 
-        [XmlElement("DatosInmueble")]
+        [XmlArrayItem("DetalleInmueble", IsNullable = false)]
         public DatosInmuebleType[] DatosInmueble { get; set; }
 
         public EmitidaPorTercerosType EmitidaPorTercerosODestinatario { get; set; }
@@ -389,10 +393,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
 
         public ClaveTipoRectificativaType TipoRectificativa { get; set; }
 
-        [XmlElement("FacturasAgrupadas")]
+        [XmlArrayItem("IDFacturaAgrupada", IsNullable = false)]
         public IDFacturaARType[] FacturasAgrupadas { get; set; }
 
-        [XmlElement("FacturasRectificadas")]
+        [XmlArrayItem("IDFacturaRectificada", IsNullable = false)]
         public IDFacturaARType[] FacturasRectificadas { get; set; }
 
         public DesgloseRectificacionType ImporteRectificacion { get; set; }
@@ -442,7 +446,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(AnonymousType = true, Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    [XmlType(AnonymousType = true, Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
     public partial class FacturaRespuestaExpedidaTypeTipoDesglose
     {
         [XmlElement("DesgloseTipoOperacion", typeof(TipoConDesgloseType))]
@@ -457,9 +461,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaARType
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
-
         public string NumSerieFacturaEmisor { get; set; }
+
+        public string FechaExpedicionFacturaEmisor { get; set; }
     }
 
     [Serializable]
@@ -469,9 +473,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaConsulta2Type
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
-
         public string NumSerieFacturaEmisor { get; set; }
+
+        public string FechaExpedicionFacturaEmisor { get; set; }
     }
 
     [Serializable]
@@ -481,11 +485,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaExpedidaBCType
     {
+        public IDFacturaExpedidaBCTypeIDEmisorFactura IDEmisorFactura { get; set; }
+
         public string NumSerieFacturaEmisor { get; set; }
 
         public string FechaExpedicionFacturaEmisor { get; set; }
-
-        public IDFacturaExpedidaBCTypeIDEmisorFactura IDEmisorFactura { get; set; }
     }
 
     [Serializable]
@@ -505,13 +509,13 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaExpedidaType
     {
+        public IDFacturaExpedidaTypeIDEmisorFactura IDEmisorFactura { get; set; }
+
         public string NumSerieFacturaEmisor { get; set; }
 
         public string NumSerieFacturaEmisorResumenFin { get; set; }
 
         public string FechaExpedicionFacturaEmisor { get; set; }
-
-        public IDFacturaExpedidaTypeIDEmisorFactura IDEmisorFactura { get; set; }
     }
 
     [Serializable]
@@ -533,9 +537,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     {
         public CountryType2 CodigoPais { get; set; }
 
-        public string ID { get; set; }
-
         public PersonaFisicaJuridicaIDTypeType IDType { get; set; }
+
+        public string ID { get; set; }
 
         [XmlIgnore]
         public bool CodigoPaisSpecified { get; set; }
@@ -548,11 +552,12 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     public partial class LRBajaExpedidasType
     {
-        public string RefExterna { get; set; }
-
+        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
         public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
 
         public IDFacturaExpedidaBCType IDFactura { get; set; }
+
+        public string RefExterna { get; set; }
     }
 
     [Serializable]
@@ -576,6 +581,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     public partial class LRfacturasEmitidasType
     {
+        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
         public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
 
         public IDFacturaExpedidaType IDFactura { get; set; }
@@ -590,15 +596,16 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
     public partial class LRFiltroEmitidasType
     {
+        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
         public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
-
-        public RangoFechaPresentacionType FechaCuadre { get; set; }
 
         public IDFacturaConsulta2Type IDFactura { get; set; }
 
         public ContraparteConsultaType Contraparte { get; set; }
 
         public RangoFechaPresentacionType FechaPresentacion { get; set; }
+
+        public RangoFechaPresentacionType FechaCuadre { get; set; }
 
         public FacturaModificadaType FacturaModificada { get; set; }
 
@@ -632,11 +639,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaESType
     {
-        public string NIF { get; set; }
+        public string NombreRazon { get; set; }
 
         public string NIFRepresentante { get; set; }
 
-        public string NombreRazon { get; set; }
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -646,9 +653,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaType
     {
-        public string NIFRepresentante { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIFRepresentante { get; set; }
 
         [XmlElement("IDOtro", typeof(IDOtroType))]
         [XmlElement("NIF", typeof(string))]
@@ -662,9 +669,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaUnicaESType
     {
-        public string NIF { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -862,7 +869,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     {
         public TipoOperacionSujetaNoExentaType TipoNoExenta { get; set; }
 
-        [XmlElement("DesgloseIVA")]
+        [XmlArrayItem("DetalleIVA", IsNullable = false)]
         public DetalleIVAEmitidaPrestacionType[] DesgloseIVA { get; set; }
     }
 
@@ -888,7 +895,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     {
         public TipoOperacionSujetaNoExentaType TipoNoExenta { get; set; }
 
-        [XmlElement("DesgloseIVA")]
+        [XmlArrayItem("DetalleIVA", IsNullable = false)]
         public DetalleIVAEmitidaType[] DesgloseIVA { get; set; }
     }
 
@@ -914,9 +921,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class TipoConDesgloseType
     {
-        public TipoSinDesgloseType Entrega { get; set; }
-
         public TipoSinDesglosePrestacionType PrestacionServicios { get; set; }
+
+        public TipoSinDesgloseType Entrega { get; set; }
     }
 
     [Serializable]
@@ -926,9 +933,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class TipoSinDesglosePrestacionType
     {
-        public NoSujetaType NoSujeta { get; set; }
-
         public SujetaPrestacionType Sujeta { get; set; }
+
+        public NoSujetaType NoSujeta { get; set; }
     }
 
     [Serializable]
@@ -938,9 +945,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class TipoSinDesgloseType
     {
-        public NoSujetaType NoSujeta { get; set; }
-
         public SujetaType Sujeta { get; set; }
+
+        public NoSujetaType NoSujeta { get; set; }
     }
 
     [Serializable]

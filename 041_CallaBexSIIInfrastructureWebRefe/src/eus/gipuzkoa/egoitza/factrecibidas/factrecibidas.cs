@@ -45,11 +45,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class CabeceraSii
     {
-        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
-
         public VersionSiiType IDVersionSii { get; set; }
 
         public PersonaFisicaJuridicaESType Titular { get; set; }
+
+        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
     }
 
     [Serializable]
@@ -115,10 +115,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class DesgloseFacturaRecibidasType
     {
-        [XmlElement("InversionSujetoPasivo")]
+        [XmlArrayItem("DetalleIVA", IsNullable = false)]
         public DetalleIVARecibida2Type[] InversionSujetoPasivo { get; set; }
 
-        [XmlElement("DesgloseIVA")]
+        [XmlArrayItem("DetalleIVA", IsNullable = false)]
         public DetalleIVARecibidaType[] DesgloseIVA { get; set; }
     }
 
@@ -131,9 +131,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     {
         public string BaseRectificada { get; set; }
 
-        public string CuotaRecargoRectificado { get; set; }
-
         public string CuotaRectificada { get; set; }
+
+        public string CuotaRecargoRectificado { get; set; }
     }
 
     [Serializable]
@@ -143,15 +143,15 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class DetalleIVARecibida2Type
     {
-        public string BaseImponible { get; set; }
+        public string TipoImpositivo { get; set; }
 
-        public string CuotaRecargoEquivalencia { get; set; }
+        public string BaseImponible { get; set; }
 
         public string CuotaSoportada { get; set; }
 
-        public string TipoImpositivo { get; set; }
-
         public string TipoRecargoEquivalencia { get; set; }
+
+        public string CuotaRecargoEquivalencia { get; set; }
     }
 
     [Serializable]
@@ -161,19 +161,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class DetalleIVARecibidaType
     {
-        public string BaseImponible { get; set; }
+        public string TipoImpositivo { get; set; }
 
-        public string CuotaRecargoEquivalencia { get; set; }
+        public string BaseImponible { get; set; }
 
         public string CuotaSoportada { get; set; }
 
-        public string ImporteCompensacionREAGYP { get; set; }
+        public string TipoRecargoEquivalencia { get; set; }
+
+        public string CuotaRecargoEquivalencia { get; set; }
 
         public string PorcentCompensacionREAGYP { get; set; }
 
-        public string TipoImpositivo { get; set; }
-
-        public string TipoRecargoEquivalencia { get; set; }
+        public string ImporteCompensacionREAGYP { get; set; }
 
         public string BienInversion { get; set; }
     }
@@ -208,51 +208,52 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class FacturaRecibidaType
     {
-        public string FechaRegContable { get; set; }
+        public ClaveTipoFacturaType TipoFactura { get; set; }
 
-        public string CuotaDeducible { get; set; }
+        public ClaveTipoRectificativaType TipoRectificativa { get; set; }
 
-        public string BaseImponibleACoste { get; set; }
+        [XmlArrayItem("IDFacturaAgrupada", IsNullable = false)]
+        public IDFacturaARType[] FacturasAgrupadas { get; set; }
 
-        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendencia { get; set; }
+        [XmlArrayItem("IDFacturaRectificada", IsNullable = false)]
+        public IDFacturaARType[] FacturasRectificadas { get; set; }
 
-        public string DescripcionOperacion { get; set; }
+        public DesgloseRectificacionType ImporteRectificacion { get; set; }
 
         public string FechaOperacion { get; set; }
 
-        public string ImporteTotal { get; set; }
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendencia { get; set; }
 
-        public ClaveTipoFacturaType TipoFactura { get; set; }
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional1 { get; set; }
+
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional2 { get; set; }
 
         public string NumRegistroAcuerdoFacturacion { get; set; }
 
+        public string ImporteTotal { get; set; }
+
+        public string BaseImponibleACoste { get; set; }
+
+        public string DescripcionOperacion { get; set; }
+
         public string RefExterna { get; set; }
+
+        [XmlElement("FacturaSimplificadaArticulos7.2_7.3")]
+        public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
+
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
 
         public RegPrevioGGEEoREDEMEoCompetenciaType RegPrevioGGEEoREDEMEoCompetencia { get; set; }
 
         public MacrodatoType Macrodato { get; set; }
 
-        public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
-
         public DesgloseFacturaRecibidasType DesgloseFactura { get; set; }
-
-        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
 
         public PersonaFisicaJuridicaType Contraparte { get; set; }
 
-        [XmlElement("FacturasAgrupadas")]
-        public IDFacturaARType[] FacturasAgrupadas { get; set; }
+        public string FechaRegContable { get; set; }
 
-        [XmlElement("FacturasRectificadas")]
-        public IDFacturaARType[] FacturasRectificadas { get; set; }
-
-        public DesgloseRectificacionType ImporteRectificacion { get; set; }
-
-        public ClaveTipoRectificativaType TipoRectificativa { get; set; }
-
-        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional1 { get; set; }
-
-        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional2 { get; set; }
+        public string CuotaDeducible { get; set; }
 
         [XmlIgnore]
         public bool TipoRectificativaSpecified { get; set; }
@@ -277,7 +278,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
     public partial class FacturaRespuestaRecibidaType
     {
         public string FechaRegContable { get; set; }
@@ -306,6 +307,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
 
         public MacrodatoType Macrodato { get; set; }
 
+        [XmlElement("FacturaSimplificadaArticulos7.2_7.3")]
         public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
 
         public DesgloseFacturaRecibidasType DesgloseFactura { get; set; }
@@ -316,10 +318,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
 
         public ClaveTipoRectificativaType TipoRectificativa { get; set; }
 
-        [XmlElement("FacturasAgrupadas")]
+        [XmlArrayItem("IDFacturaAgrupada", IsNullable = false)]
         public IDFacturaARType[] FacturasAgrupadas { get; set; }
 
-        [XmlElement("FacturasRectificadas")]
+        [XmlArrayItem("IDFacturaRectificada", IsNullable = false)]
         public IDFacturaARType[] FacturasRectificadas { get; set; }
 
         public DesgloseRectificacionType ImporteRectificacion { get; set; }
@@ -354,9 +356,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaARType
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
-
         public string NumSerieFacturaEmisor { get; set; }
+
+        public string FechaExpedicionFacturaEmisor { get; set; }
     }
 
     [Serializable]
@@ -366,11 +368,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaConsulta1Type
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
+        public IDFacturaConsulta1TypeIDEmisorFactura IDEmisorFactura { get; set; }
 
         public string NumSerieFacturaEmisor { get; set; }
 
-        public IDFacturaConsulta1TypeIDEmisorFactura IDEmisorFactura { get; set; }
+        public string FechaExpedicionFacturaEmisor { get; set; }
     }
 
     [Serializable]
@@ -394,11 +396,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaRecibidaNombreBCType
     {
+        public IDFacturaRecibidaNombreBCTypeIDEmisorFactura IDEmisorFactura { get; set; }
+
         public string NumSerieFacturaEmisor { get; set; }
 
         public string FechaExpedicionFacturaEmisor { get; set; }
-
-        public IDFacturaRecibidaNombreBCTypeIDEmisorFactura IDEmisorFactura { get; set; }
     }
 
     [Serializable]
@@ -422,13 +424,13 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaRecibidaType
     {
+        public IDFacturaRecibidaTypeIDEmisorFactura IDEmisorFactura { get; set; }
+
         public string NumSerieFacturaEmisor { get; set; }
 
         public string NumSerieFacturaEmisorResumenFin { get; set; }
 
         public string FechaExpedicionFacturaEmisor { get; set; }
-
-        public IDFacturaRecibidaTypeIDEmisorFactura IDEmisorFactura { get; set; }
     }
 
     [Serializable]
@@ -452,9 +454,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     {
         public CountryType2 CodigoPais { get; set; }
 
-        public string ID { get; set; }
-
         public PersonaFisicaJuridicaIDTypeType IDType { get; set; }
+
+        public string ID { get; set; }
 
         [XmlIgnore]
         public bool CodigoPaisSpecified { get; set; }
@@ -467,11 +469,12 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     public partial class LRBajaRecibidasType
     {
-        public string RefExterna { get; set; }
-
+        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
         public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
 
         public IDFacturaRecibidaNombreBCType IDFactura { get; set; }
+
+        public string RefExterna { get; set; }
     }
 
     [Serializable]
@@ -495,6 +498,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     public partial class LRFacturasRecibidasType
     {
+        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
         public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
 
         public IDFacturaRecibidaType IDFactura { get; set; }
@@ -509,9 +513,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
     public partial class LRFiltroRecibidasType
     {
+        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
         public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
-
-        public RangoFechaPresentacionType FechaCuadre { get; set; }
 
         public IDFacturaConsulta1Type IDFactura { get; set; }
 
@@ -537,11 +540,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaESType
     {
-        public string NIF { get; set; }
+        public string NombreRazon { get; set; }
 
         public string NIFRepresentante { get; set; }
 
-        public string NombreRazon { get; set; }
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -551,9 +554,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaType
     {
-        public string NIFRepresentante { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIFRepresentante { get; set; }
 
         [XmlElement("IDOtro", typeof(IDOtroType))]
         [XmlElement("NIF", typeof(string))]
@@ -567,9 +570,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaUnicaESType
     {
-        public string NIF { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIF { get; set; }
     }
 
     [Serializable]

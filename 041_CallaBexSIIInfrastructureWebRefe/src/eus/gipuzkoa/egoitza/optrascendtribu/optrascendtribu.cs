@@ -75,11 +75,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class CabeceraSii
     {
-        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
-
         public VersionSiiType IDVersionSii { get; set; }
 
         public PersonaFisicaJuridicaESType Titular { get; set; }
+
+        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
     }
 
     [Serializable]
@@ -159,9 +159,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     {
         public CountryType2 CodigoPais { get; set; }
 
-        public string ID { get; set; }
-
         public PersonaFisicaJuridicaIDTypeType IDType { get; set; }
+
+        public string ID { get; set; }
 
         [XmlIgnore]
         public bool CodigoPaisSpecified { get; set; }
@@ -174,13 +174,14 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     public partial class LRAgenciasViajesType
     {
-        public string ImporteTotal { get; set; }
+        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
 
         public PersonaFisicaJuridicaType Contraparte { get; set; }
 
-        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+        public string ImporteTotal { get; set; }
 
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
     }
 
     [Serializable]
@@ -190,9 +191,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     public partial class LRBajaAgenciasViajesType
     {
-        public PersonaFisicaJuridicaType Contraparte { get; set; }
-
+        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
         public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
     }
 
     [Serializable]
@@ -202,9 +204,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     public partial class LRBajaCobrosMetalicoType
     {
-        public PersonaFisicaJuridicaType Contraparte { get; set; }
-
+        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
         public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
     }
 
     [Serializable]
@@ -214,11 +217,12 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     public partial class LRBajaRegistroLROperacionesSegurosType
     {
-        public ClaveOperacionType ClaveOperacion { get; set; }
+        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
 
         public PersonaFisicaJuridicaType Contraparte { get; set; }
 
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
+        public ClaveOperacionType ClaveOperacion { get; set; }
     }
 
     [Serializable]
@@ -228,13 +232,14 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     public partial class LRCobrosMetalicoType
     {
-        public string ImporteTotal { get; set; }
+        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
 
         public PersonaFisicaJuridicaType Contraparte { get; set; }
 
-        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+        public string ImporteTotal { get; set; }
 
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
     }
 
     [Serializable]
@@ -270,7 +275,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
-    [XmlRoot("ConsultaLRLROperacionesSeguros", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd", IsNullable = false)]
+    [XmlRoot("ConsultaLROperacionesSeguros", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd", IsNullable = false)]
     public partial class LRConsultaLROperacionesSegurosType
     {
         [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
@@ -286,15 +291,16 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
     public partial class LRFiltroAgenciasViajesType
     {
+        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
+
         public ContraparteConsultaType Contraparte { get; set; }
-
-        public LRFiltroAgenciasViajesTypeClavePaginacion ClavePaginacion { get; set; }
-
-        public FacturaModificadaType RegistroModificado { get; set; }
 
         public RangoFechaPresentacionType FechaPresentacion { get; set; }
 
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
+        public FacturaModificadaType RegistroModificado { get; set; }
+
+        public LRFiltroAgenciasViajesTypeClavePaginacion ClavePaginacion { get; set; }
 
         [XmlIgnore]
         public bool RegistroModificadoSpecified { get; set; }
@@ -317,15 +323,16 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
     public partial class LRFiltroCobrosMetalicoType
     {
+        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
+
         public ContraparteConsultaType Contraparte { get; set; }
-
-        public LRFiltroCobrosMetalicoTypeClavePaginacion ClavePaginacion { get; set; }
-
-        public FacturaModificadaType CobroModificado { get; set; }
 
         public RangoFechaPresentacionType FechaPresentacion { get; set; }
 
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
+        public FacturaModificadaType CobroModificado { get; set; }
+
+        public LRFiltroCobrosMetalicoTypeClavePaginacion ClavePaginacion { get; set; }
 
         [XmlIgnore]
         public bool CobroModificadoSpecified { get; set; }
@@ -348,17 +355,18 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
     public partial class LRFiltroOperacionesSegurosType
     {
-        public ClaveOperacionType ClaveOperacion { get; set; }
+        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
 
         public ContraparteConsultaType Contraparte { get; set; }
 
-        public LRFiltroOperacionesSegurosTypeClavePaginacion ClavePaginacion { get; set; }
-
-        public FacturaModificadaType OperacionModificada { get; set; }
+        public ClaveOperacionType ClaveOperacion { get; set; }
 
         public RangoFechaPresentacionType FechaPresentacion { get; set; }
 
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
+        public FacturaModificadaType OperacionModificada { get; set; }
+
+        public LRFiltroOperacionesSegurosTypeClavePaginacion ClavePaginacion { get; set; }
 
         [XmlIgnore]
         public bool ClaveOperacionSpecified { get; set; }
@@ -375,6 +383,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     public partial class LRFiltroOperacionesSegurosTypeClavePaginacion
     {
         public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public ClaveOperacionType ClaveOperacion { get; set; }
     }
 
     [Serializable]
@@ -384,13 +394,14 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
     public partial class LROperacionesSegurosType
     {
-        public string ImporteTotal { get; set; }
-
-        public ClaveOperacionType ClaveOperacion { get; set; }
+        [XmlElement(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
 
         public PersonaFisicaJuridicaType Contraparte { get; set; }
 
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
+        public ClaveOperacionType ClaveOperacion { get; set; }
+
+        public string ImporteTotal { get; set; }
 
         public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
     }
@@ -402,11 +413,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaESType
     {
-        public string NIF { get; set; }
+        public string NombreRazon { get; set; }
 
         public string NIFRepresentante { get; set; }
 
-        public string NombreRazon { get; set; }
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -416,9 +427,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaType
     {
-        public string NIFRepresentante { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIFRepresentante { get; set; }
 
         [XmlElement("IDOtro", typeof(IDOtroType))]
         [XmlElement("NIF", typeof(string))]
@@ -432,9 +443,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaUnicaESType
     {
-        public string NIF { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -573,7 +584,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
     public partial class RespuestaCobrosMetalicoType
     {
         public string ImporteTotal { get; set; }
@@ -891,7 +902,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
+    [XmlType(TypeName = "RespuestaOperacionesSegurosType", Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
     public partial class RespuestaOperacionesSegurosType1
     {
         public string ImporteTotal { get; set; }
