@@ -33,21 +33,21 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class BienDeInversionType
     {
-        public string FechaInicioUtilizacion { get; set; }
-
         public string IdentificacionBien { get; set; }
 
-        public string IdentificacionEntrega { get; set; }
+        public string FechaInicioUtilizacion { get; set; }
 
         public string ProrrataAnualDefinitiva { get; set; }
 
         public string RegularizacionAnualDeduccion { get; set; }
 
+        public string IdentificacionEntrega { get; set; }
+
         public string RegularizacionDeduccionEfectuada { get; set; }
 
-        public string NumRegistroAcuerdoFacturacion { get; set; }
-
         public string RefExterna { get; set; }
+
+        public string NumRegistroAcuerdoFacturacion { get; set; }
 
         public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
     }
@@ -71,11 +71,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class CabeceraSii
     {
-        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
-
         public VersionSiiType IDVersionSii { get; set; }
 
         public PersonaFisicaJuridicaESType Titular { get; set; }
+
+        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
     }
 
     [Serializable]
@@ -97,11 +97,13 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class ClavePaginacionBienType
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
+        public ClavePaginacionBienTypeIDEmisorFactura IDEmisorFactura { get; set; }
 
         public string NumSerieFacturaEmisor { get; set; }
 
-        public ClavePaginacionBienTypeIDEmisorFactura IDEmisorFactura { get; set; }
+        public string FechaExpedicionFacturaEmisor { get; set; }
+
+        public string IdentificacionBien { get; set; }
     }
 
     [Serializable]
@@ -167,11 +169,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class IDFacturaComunitariaType
     {
+        public IDFacturaComunitariaTypeIDEmisorFactura IDEmisorFactura { get; set; }
+
         public string NumSerieFacturaEmisor { get; set; }
 
         public string FechaExpedicionFacturaEmisor { get; set; }
-
-        public IDFacturaComunitariaTypeIDEmisorFactura IDEmisorFactura { get; set; }
     }
 
     [Serializable]
@@ -195,11 +197,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class IDFacturaConsulta1Type
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
+        public IDFacturaConsulta1TypeIDEmisorFactura IDEmisorFactura { get; set; }
 
         public string NumSerieFacturaEmisor { get; set; }
 
-        public IDFacturaConsulta1TypeIDEmisorFactura IDEmisorFactura { get; set; }
+        public string FechaExpedicionFacturaEmisor { get; set; }
     }
 
     [Serializable]
@@ -225,12 +227,12 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     {
         public CountryType2 CodigoPais { get; set; }
 
-        public string ID { get; set; }
+        [XmlIgnore]
+        public bool CodigoPaisSpecified { get; set; }
 
         public PersonaFisicaJuridicaIDTypeType IDType { get; set; }
 
-        [XmlIgnore]
-        public bool CodigoPaisSpecified { get; set; }
+        public string ID { get; set; }
     }
 
     [Serializable]
@@ -238,15 +240,13 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroLR.xsd")]
-    public partial class LRBajaBienesInversionType
+    public partial class LRBajaBienesInversionType : RegistroSii
     {
+        public IDFacturaComunitariaType IDFactura { get; set; }
+
         public string IdentificacionBien { get; set; }
 
         public string RefExterna { get; set; }
-
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
-
-        public IDFacturaComunitariaType IDFactura { get; set; }
     }
 
     [Serializable]
@@ -254,10 +254,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroLR.xsd")]
-    public partial class LRBienesInversionType
+    public partial class LRBienesInversionType : RegistroSii
     {
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
-
         public IDFacturaComunitariaType IDFactura { get; set; }
 
         public BienDeInversionType BienesInversion { get; set; }
@@ -282,22 +280,20 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/ConsultaLR.xsd")]
-    public partial class LRFiltroBienInversionType
+    public partial class LRFiltroBienInversionType : RegistroSii
     {
-        public string IdentificacionBien { get; set; }
-
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
-
         public IDFacturaConsulta1Type IDFactura { get; set; }
 
         public RangoFechaPresentacionType FechaPresentacion { get; set; }
 
         public FacturaModificadaType FacturaModificada { get; set; }
 
-        public ClavePaginacionBienType ClavePaginacion { get; set; }
-
         [XmlIgnore]
         public bool FacturaModificadaSpecified { get; set; }
+
+        public string IdentificacionBien { get; set; }
+
+        public ClavePaginacionBienType ClavePaginacion { get; set; }
     }
 
     [Serializable]
@@ -307,11 +303,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaESType
     {
-        public string NIF { get; set; }
+        public string NombreRazon { get; set; }
 
         public string NIFRepresentante { get; set; }
 
-        public string NombreRazon { get; set; }
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -321,9 +317,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaUnicaESType
     {
-        public string NIF { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -366,6 +362,16 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
         public DatosPresentacion2Type DatosPresentacion { get; set; }
 
         public EstadoFactura2Type EstadoFactura { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
+    public partial class RegistroSii
+    {
+        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
     }
 
     [Serializable]

@@ -45,11 +45,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class CabeceraSii
     {
-        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
-
         public VersionSiiType IDVersionSii { get; set; }
 
         public PersonaFisicaJuridicaESType Titular { get; set; }
+
+        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
     }
 
     [Serializable]
@@ -103,9 +103,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class DatosInmuebleType
     {
-        public string ReferenciaCatastral { get; set; }
-
         public SituacionInmuebleType SituacionInmueble { get; set; }
+
+        public string ReferenciaCatastral { get; set; }
     }
 
     [Serializable]
@@ -143,9 +143,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     {
         public string BaseRectificada { get; set; }
 
-        public string CuotaRecargoRectificado { get; set; }
-
         public string CuotaRectificada { get; set; }
+
+        public string CuotaRecargoRectificado { get; set; }
     }
 
     [Serializable]
@@ -155,12 +155,12 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class DetalleExentaType
     {
-        public string BaseImponible { get; set; }
-
         public CausaExencionType CausaExencion { get; set; }
 
         [XmlIgnore]
         public bool CausaExencionSpecified { get; set; }
+
+        public string BaseImponible { get; set; }
     }
 
     [Serializable]
@@ -170,9 +170,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class DetalleIVAEmitidaPrestacionType
     {
-        public string BaseImponible { get; set; }
-
         public string TipoImpositivo { get; set; }
+
+        public string BaseImponible { get; set; }
 
         public string CuotaRepercutida { get; set; }
     }
@@ -184,15 +184,15 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class DetalleIVAEmitidaType
     {
-        public string BaseImponible { get; set; }
+        public string TipoImpositivo { get; set; }
 
-        public string CuotaRecargoEquivalencia { get; set; }
+        public string BaseImponible { get; set; }
 
         public string CuotaRepercutida { get; set; }
 
-        public string TipoImpositivo { get; set; }
-
         public string TipoRecargoEquivalencia { get; set; }
+
+        public string CuotaRecargoEquivalencia { get; set; }
     }
 
     [Serializable]
@@ -225,100 +225,102 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class FacturaExpedidaType
     {
-        public string ImporteTransmisionInmueblesSujetoAIVA { get; set; }
-
-        public string BaseImponibleACoste { get; set; }
-
-        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendencia { get; set; }
-
-        public string DescripcionOperacion { get; set; }
-
-        public string FechaOperacion { get; set; }
-
-        public string ImporteTotal { get; set; }
-
         public ClaveTipoFacturaType TipoFactura { get; set; }
 
-        public string NumRegistroAcuerdoFacturacion { get; set; }
-
-        public string RefExterna { get; set; }
-
-        public RegPrevioGGEEoREDEMEoCompetenciaType RegPrevioGGEEoREDEMEoCompetencia { get; set; }
-
-        public EmitidaPorTercerosType FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGas { get; set; }
-
-        public MacrodatoType Macrodato { get; set; }
-
-        public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
-
-        public CompletaSinDestinatarioType FacturaSinIdentifDestinatarioAritculo61d { get; set; }
-
-        public HidrocarburosExtraidosDepositoType HidrocarburosExtraidosDeposito { get; set; }
-
-        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
-
-        public PersonaFisicaJuridicaType Contraparte { get; set; }
-
-        public CuponType Cupon { get; set; }
-
-        [XmlElement("DatosInmueble")]
-        public DatosInmuebleType[] DatosInmueble { get; set; }
-
-        public EmitidaPorTercerosType EmitidaPorTercerosODestinatario { get; set; }
-
-        public FacturaExpedidaTypeTipoDesglose TipoDesglose { get; set; }
-
-        public VariosDestinatariosType VariosDestinatarios { get; set; }
-
-        [XmlElement("FacturasAgrupadas")]
-        public IDFacturaARType[] FacturasAgrupadas { get; set; }
-
-        [XmlElement("FacturasRectificadas")]
-        public IDFacturaARType[] FacturasRectificadas { get; set; }
-
-        public DesgloseRectificacionType ImporteRectificacion { get; set; }
-
         public ClaveTipoRectificativaType TipoRectificativa { get; set; }
-
-        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional1 { get; set; }
-
-        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional2 { get; set; }
-
-        [XmlIgnore]
-        public bool FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGasSpecified { get; set; }
-
-        [XmlIgnore]
-        public bool MacrodatoSpecified { get; set; }
-
-        [XmlIgnore]
-        public bool FacturaSimplificadaArticulos72_73Specified { get; set; }
-
-        [XmlIgnore]
-        public bool FacturaSinIdentifDestinatarioAritculo61dSpecified { get; set; }
-
-        [XmlIgnore]
-        public bool HidrocarburosExtraidosDepositoSpecified { get; set; }
-
-        [XmlIgnore]
-        public bool RegPrevioGGEEoREDEMEoCompetenciaSpecified { get; set; }
-
-        [XmlIgnore]
-        public bool CuponSpecified { get; set; }
-
-        [XmlIgnore]
-        public bool EmitidaPorTercerosODestinatarioSpecified { get; set; }
-
-        [XmlIgnore]
-        public bool VariosDestinatariosSpecified { get; set; }
 
         [XmlIgnore]
         public bool TipoRectificativaSpecified { get; set; }
 
+        [XmlArrayItem("IDFacturaAgrupada", IsNullable = false)]
+        public IDFacturaARType[] FacturasAgrupadas { get; set; }
+
+        [XmlArrayItem("IDFacturaRectificada", IsNullable = false)]
+        public IDFacturaARType[] FacturasRectificadas { get; set; }
+
+        public DesgloseRectificacionType ImporteRectificacion { get; set; }
+
+        public string FechaOperacion { get; set; }
+
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendencia { get; set; }
+
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional1 { get; set; }
+
         [XmlIgnore]
         public bool ClaveRegimenEspecialOTrascendenciaAdicional1Specified { get; set; }
 
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional2 { get; set; }
+
         [XmlIgnore]
         public bool ClaveRegimenEspecialOTrascendenciaAdicional2Specified { get; set; }
+
+        public string NumRegistroAcuerdoFacturacion { get; set; }
+
+        public string ImporteTotal { get; set; }
+
+        public string BaseImponibleACoste { get; set; }
+
+        public string DescripcionOperacion { get; set; }
+
+        public string RefExterna { get; set; }
+
+        [XmlElement("FacturaSimplificadaArticulos7.2_7.3")]
+        public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
+
+        [XmlIgnore]
+        public bool FacturaSimplificadaArticulos72_73Specified { get; set; }
+
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+
+        public RegPrevioGGEEoREDEMEoCompetenciaType RegPrevioGGEEoREDEMEoCompetencia { get; set; }
+
+        [XmlIgnore]
+        public bool RegPrevioGGEEoREDEMEoCompetenciaSpecified { get; set; }
+
+        public MacrodatoType Macrodato { get; set; }
+
+        [XmlIgnore]
+        public bool MacrodatoSpecified { get; set; }
+
+        [XmlArrayItem("DetalleInmueble", IsNullable = false)]
+        public DatosInmuebleType[] DatosInmueble { get; set; }
+
+        public string ImporteTransmisionInmueblesSujetoAIVA { get; set; }
+
+        public EmitidaPorTercerosType EmitidaPorTercerosODestinatario { get; set; }
+
+        [XmlIgnore]
+        public bool EmitidaPorTercerosODestinatarioSpecified { get; set; }
+
+        public EmitidaPorTercerosType FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGas { get; set; }
+
+        [XmlIgnore]
+        public bool FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGasSpecified { get; set; }
+
+        public VariosDestinatariosType VariosDestinatarios { get; set; }
+
+        [XmlIgnore]
+        public bool VariosDestinatariosSpecified { get; set; }
+
+        public CuponType Cupon { get; set; }
+
+        [XmlIgnore]
+        public bool CuponSpecified { get; set; }
+
+        [XmlElement("FacturaSinIdentifDestinatarioAritculo6.1.d")]
+        public CompletaSinDestinatarioType FacturaSinIdentifDestinatarioAritculo61d { get; set; }
+
+        [XmlIgnore]
+        public bool FacturaSinIdentifDestinatarioAritculo61dSpecified { get; set; }
+
+        public HidrocarburosExtraidosDepositoType HidrocarburosExtraidosDeposito { get; set; }
+
+        [XmlIgnore]
+        public bool HidrocarburosExtraidosDepositoSpecified { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public FacturaExpedidaTypeTipoDesglose TipoDesglose { get; set; }
     }
 
     [Serializable]
@@ -337,18 +339,37 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/RespuestaConsultaLR.xsd")]
     public partial class FacturaRespuestaExpedidaType
     {
-        public string ImporteTransmisionInmueblesSujetoAIVA { get; set; }
-
-        public FacturaARType Cobros { get; set; }
-
         public ClaveTipoFacturaType TipoFactura { get; set; }
+
+        public ClaveTipoRectificativaType TipoRectificativa { get; set; }
+
+        [XmlIgnore]
+        public bool TipoRectificativaSpecified { get; set; }
+
+        [XmlArrayItem("IDFacturaAgrupada", IsNullable = false)]
+        public IDFacturaARType[] FacturasAgrupadas { get; set; }
+
+        [XmlArrayItem("IDFacturaRectificada", IsNullable = false)]
+        public IDFacturaARType[] FacturasRectificadas { get; set; }
+
+        public DesgloseRectificacionType ImporteRectificacion { get; set; }
 
         public string FechaOperacion { get; set; }
 
         public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendencia { get; set; }
+
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional1 { get; set; }
+
+        [XmlIgnore]
+        public bool ClaveRegimenEspecialOTrascendenciaAdicional1Specified { get; set; }
+
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional2 { get; set; }
+
+        [XmlIgnore]
+        public bool ClaveRegimenEspecialOTrascendenciaAdicional2Specified { get; set; }
 
         public string NumRegistroAcuerdoFacturacion { get; set; }
 
@@ -360,89 +381,72 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
 
         public string RefExterna { get; set; }
 
+        [XmlElement("FacturaSimplificadaArticulos7.2_7.3")]
+        public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
+
+        [XmlIgnore]
+        public bool FacturaSimplificadaArticulos72_73Specified { get; set; }
+
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+
         public RegPrevioGGEEoREDEMEoCompetenciaType RegPrevioGGEEoREDEMEoCompetencia { get; set; }
 
-        public EmitidaPorTercerosType FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGas { get; set; }
+        [XmlIgnore]
+        public bool RegPrevioGGEEoREDEMEoCompetenciaSpecified { get; set; }
 
         public MacrodatoType Macrodato { get; set; }
 
-        public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
+        [XmlIgnore]
+        public bool MacrodatoSpecified { get; set; }
 
-        public CompletaSinDestinatarioType FacturaSinIdentifDestinatarioAritculo61d { get; set; }
-
-        public HidrocarburosExtraidosDepositoType HidrocarburosExtraidosDeposito { get; set; }
-
-        [XmlElement("DatosInmueble")]
+        [XmlArrayItem("DetalleInmueble", IsNullable = false)]
         public DatosInmuebleType[] DatosInmueble { get; set; }
+
+        public string ImporteTransmisionInmueblesSujetoAIVA { get; set; }
 
         public EmitidaPorTercerosType EmitidaPorTercerosODestinatario { get; set; }
 
+        [XmlIgnore]
+        public bool EmitidaPorTercerosODestinatarioSpecified { get; set; }
+
+        public EmitidaPorTercerosType FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGas { get; set; }
+
+        [XmlIgnore]
+        public bool FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGasSpecified { get; set; }
+
         public VariosDestinatariosType VariosDestinatarios { get; set; }
+
+        [XmlIgnore]
+        public bool VariosDestinatariosSpecified { get; set; }
 
         public CuponType Cupon { get; set; }
 
-        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+        [XmlIgnore]
+        public bool CuponSpecified { get; set; }
+
+        [XmlElement("FacturaSinIdentifDestinatarioAritculo6.1.d")]
+        public CompletaSinDestinatarioType FacturaSinIdentifDestinatarioAritculo61d { get; set; }
+
+        [XmlIgnore]
+        public bool FacturaSinIdentifDestinatarioAritculo61dSpecified { get; set; }
+
+        public HidrocarburosExtraidosDepositoType HidrocarburosExtraidosDeposito { get; set; }
+
+        [XmlIgnore]
+        public bool HidrocarburosExtraidosDepositoSpecified { get; set; }
 
         public PersonaFisicaJuridicaType Contraparte { get; set; }
 
         public FacturaRespuestaExpedidaTypeTipoDesglose TipoDesglose { get; set; }
 
-        public ClaveTipoRectificativaType TipoRectificativa { get; set; }
-
-        [XmlElement("FacturasAgrupadas")]
-        public IDFacturaARType[] FacturasAgrupadas { get; set; }
-
-        [XmlElement("FacturasRectificadas")]
-        public IDFacturaARType[] FacturasRectificadas { get; set; }
-
-        public DesgloseRectificacionType ImporteRectificacion { get; set; }
-
-        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional1 { get; set; }
-
-        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional2 { get; set; }
-
-        [XmlIgnore]
-        public bool EmitidaPorTercerosODestinatarioSpecified { get; set; }
-
-        [XmlIgnore]
-        public bool VariosDestinatariosSpecified { get; set; }
-
-        [XmlIgnore]
-        public bool CuponSpecified { get; set; }
-
-        [XmlIgnore]
-        public bool TipoRectificativaSpecified { get; set; }
-
-        [XmlIgnore]
-        public bool ClaveRegimenEspecialOTrascendenciaAdicional1Specified { get; set; }
-
-        [XmlIgnore]
-        public bool ClaveRegimenEspecialOTrascendenciaAdicional2Specified { get; set; }
-
-        [XmlIgnore]
-        public bool FacturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGasSpecified { get; set; }
-
-        [XmlIgnore]
-        public bool MacrodatoSpecified { get; set; }
-
-        [XmlIgnore]
-        public bool FacturaSimplificadaArticulos72_73Specified { get; set; }
-
-        [XmlIgnore]
-        public bool FacturaSinIdentifDestinatarioAritculo61dSpecified { get; set; }
-
-        [XmlIgnore]
-        public bool HidrocarburosExtraidosDepositoSpecified { get; set; }
-
-        [XmlIgnore]
-        public bool RegPrevioGGEEoREDEMEoCompetenciaSpecified { get; set; }
+        public FacturaARType Cobros { get; set; }
     }
 
     [Serializable]
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
+    [XmlType(AnonymousType = true, Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/RespuestaConsultaLR.xsd")]
     public partial class FacturaRespuestaExpedidaTypeTipoDesglose
     {
         [XmlElement("DesgloseTipoOperacion", typeof(TipoConDesgloseType))]
@@ -457,9 +461,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class IDFacturaARType
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
-
         public string NumSerieFacturaEmisor { get; set; }
+
+        public string FechaExpedicionFacturaEmisor { get; set; }
     }
 
     [Serializable]
@@ -469,9 +473,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class IDFacturaConsulta2Type
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
-
         public string NumSerieFacturaEmisor { get; set; }
+
+        public string FechaExpedicionFacturaEmisor { get; set; }
     }
 
     [Serializable]
@@ -481,11 +485,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class IDFacturaExpedidaBCType
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
+        public IDFacturaExpedidaBCTypeIDEmisorFactura IDEmisorFactura { get; set; }
 
         public string NumSerieFacturaEmisor { get; set; }
 
-        public IDFacturaExpedidaBCTypeIDEmisorFactura IDEmisorFactura { get; set; }
+        public string FechaExpedicionFacturaEmisor { get; set; }
     }
 
     [Serializable]
@@ -505,13 +509,13 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class IDFacturaExpedidaType
     {
+        public IDFacturaExpedidaTypeIDEmisorFactura IDEmisorFactura { get; set; }
+
         public string NumSerieFacturaEmisor { get; set; }
 
         public string NumSerieFacturaEmisorResumenFin { get; set; }
 
         public string FechaExpedicionFacturaEmisor { get; set; }
-
-        public IDFacturaExpedidaTypeIDEmisorFactura IDEmisorFactura { get; set; }
     }
 
     [Serializable]
@@ -533,12 +537,12 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     {
         public CountryType2 CodigoPais { get; set; }
 
-        public string ID { get; set; }
+        [XmlIgnore]
+        public bool CodigoPaisSpecified { get; set; }
 
         public PersonaFisicaJuridicaIDTypeType IDType { get; set; }
 
-        [XmlIgnore]
-        public bool CodigoPaisSpecified { get; set; }
+        public string ID { get; set; }
     }
 
     [Serializable]
@@ -546,13 +550,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroLR.xsd")]
-    public partial class LRBajaExpedidasType
+    public partial class LRBajaExpedidasType : RegistroSii
     {
-        public string RefExterna { get; set; }
-
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
-
         public IDFacturaExpedidaBCType IDFactura { get; set; }
+
+        public string RefExterna { get; set; }
     }
 
     [Serializable]
@@ -560,7 +562,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/ConsultaLR.xsd")]
-    [XmlRoot("ConsultaLREmitidas", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/ConsultaLR.xsd", IsNullable = false)]
+    [XmlRoot("ConsultaLRFacturasEmitidas", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/ConsultaLR.xsd", IsNullable = false)]
     public partial class LRConsultaEmitidasType
     {
         [XmlElement(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
@@ -574,10 +576,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroLR.xsd")]
-    public partial class LRfacturasEmitidasType
+    public partial class LRfacturasEmitidasType : RegistroSii
     {
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
-
         public IDFacturaExpedidaType IDFactura { get; set; }
 
         public FacturaExpedidaType FacturaExpedida { get; set; }
@@ -588,29 +588,27 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/ConsultaLR.xsd")]
-    public partial class LRFiltroEmitidasType
+    public partial class LRFiltroEmitidasType : RegistroSii
     {
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
-
-        public RangoFechaPresentacionType FechaCuadre { get; set; }
-
         public IDFacturaConsulta2Type IDFactura { get; set; }
 
         public ContraparteConsultaType Contraparte { get; set; }
 
         public RangoFechaPresentacionType FechaPresentacion { get; set; }
 
+        public RangoFechaPresentacionType FechaCuadre { get; set; }
+
         public FacturaModificadaType FacturaModificada { get; set; }
-
-        public EstadoCuadreType EstadoCuadre { get; set; }
-
-        public IDFacturaExpedidaBCType ClavePaginacion { get; set; }
 
         [XmlIgnore]
         public bool FacturaModificadaSpecified { get; set; }
 
+        public EstadoCuadreType EstadoCuadre { get; set; }
+
         [XmlIgnore]
         public bool EstadoCuadreSpecified { get; set; }
+
+        public IDFacturaExpedidaBCType ClavePaginacion { get; set; }
     }
 
     [Serializable]
@@ -632,11 +630,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaESType
     {
-        public string NIF { get; set; }
+        public string NombreRazon { get; set; }
 
         public string NIFRepresentante { get; set; }
 
-        public string NombreRazon { get; set; }
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -646,9 +644,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaType
     {
-        public string NIFRepresentante { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIFRepresentante { get; set; }
 
         [XmlElement("IDOtro", typeof(IDOtroType))]
         [XmlElement("NIF", typeof(string))]
@@ -662,9 +660,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaUnicaESType
     {
-        public string NIF { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -709,6 +707,16 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
         public EstadoFacturaType EstadoFactura { get; set; }
 
         public DatosDescuadreContraparteType DatosDescuadreContraparte { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
+    public partial class RegistroSii
+    {
+        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
     }
 
     [Serializable]
@@ -862,7 +870,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     {
         public TipoOperacionSujetaNoExentaType TipoNoExenta { get; set; }
 
-        [XmlElement("DesgloseIVA")]
+        [XmlArrayItem("DetalleIVA", IsNullable = false)]
         public DetalleIVAEmitidaPrestacionType[] DesgloseIVA { get; set; }
     }
 
@@ -888,7 +896,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     {
         public TipoOperacionSujetaNoExentaType TipoNoExenta { get; set; }
 
-        [XmlElement("DesgloseIVA")]
+        [XmlArrayItem("DetalleIVA", IsNullable = false)]
         public DetalleIVAEmitidaType[] DesgloseIVA { get; set; }
     }
 
@@ -914,9 +922,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class TipoConDesgloseType
     {
-        public TipoSinDesgloseType Entrega { get; set; }
-
         public TipoSinDesglosePrestacionType PrestacionServicios { get; set; }
+
+        public TipoSinDesgloseType Entrega { get; set; }
     }
 
     [Serializable]
@@ -926,9 +934,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class TipoSinDesglosePrestacionType
     {
-        public NoSujetaType NoSujeta { get; set; }
-
         public SujetaPrestacionType Sujeta { get; set; }
+
+        public NoSujetaType NoSujeta { get; set; }
     }
 
     [Serializable]
@@ -938,9 +946,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class TipoSinDesgloseType
     {
-        public NoSujetaType NoSujeta { get; set; }
-
         public SujetaType Sujeta { get; set; }
+
+        public NoSujetaType NoSujeta { get; set; }
     }
 
     [Serializable]

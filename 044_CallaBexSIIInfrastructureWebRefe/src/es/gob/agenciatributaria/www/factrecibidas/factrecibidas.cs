@@ -45,11 +45,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class CabeceraSii
     {
-        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
-
         public VersionSiiType IDVersionSii { get; set; }
 
         public PersonaFisicaJuridicaESType Titular { get; set; }
+
+        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
     }
 
     [Serializable]
@@ -115,10 +115,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class DesgloseFacturaRecibidasType
     {
-        [XmlElement("InversionSujetoPasivo")]
+        [XmlArrayItem("DetalleIVA", IsNullable = false)]
         public DetalleIVARecibida2Type[] InversionSujetoPasivo { get; set; }
 
-        [XmlElement("DesgloseIVA")]
+        [XmlArrayItem("DetalleIVA", IsNullable = false)]
         public DetalleIVARecibidaType[] DesgloseIVA { get; set; }
     }
 
@@ -131,9 +131,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     {
         public string BaseRectificada { get; set; }
 
-        public string CuotaRecargoRectificado { get; set; }
-
         public string CuotaRectificada { get; set; }
+
+        public string CuotaRecargoRectificado { get; set; }
     }
 
     [Serializable]
@@ -143,15 +143,15 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class DetalleIVARecibida2Type
     {
-        public string BaseImponible { get; set; }
+        public string TipoImpositivo { get; set; }
 
-        public string CuotaRecargoEquivalencia { get; set; }
+        public string BaseImponible { get; set; }
 
         public string CuotaSoportada { get; set; }
 
-        public string TipoImpositivo { get; set; }
-
         public string TipoRecargoEquivalencia { get; set; }
+
+        public string CuotaRecargoEquivalencia { get; set; }
     }
 
     [Serializable]
@@ -161,19 +161,19 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class DetalleIVARecibidaType
     {
-        public string BaseImponible { get; set; }
+        public string TipoImpositivo { get; set; }
 
-        public string CuotaRecargoEquivalencia { get; set; }
+        public string BaseImponible { get; set; }
 
         public string CuotaSoportada { get; set; }
 
-        public string ImporteCompensacionREAGYP { get; set; }
+        public string TipoRecargoEquivalencia { get; set; }
+
+        public string CuotaRecargoEquivalencia { get; set; }
 
         public string PorcentCompensacionREAGYP { get; set; }
 
-        public string TipoImpositivo { get; set; }
-
-        public string TipoRecargoEquivalencia { get; set; }
+        public string ImporteCompensacionREAGYP { get; set; }
 
         public string BienInversion { get; set; }
     }
@@ -208,89 +208,107 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class FacturaRecibidaType
     {
-        public string FechaRegContable { get; set; }
-
-        public string CuotaDeducible { get; set; }
-
-        public string BaseImponibleACoste { get; set; }
-
-        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendencia { get; set; }
-
-        public string DescripcionOperacion { get; set; }
-
-        public string FechaOperacion { get; set; }
-
-        public string ImporteTotal { get; set; }
-
         public ClaveTipoFacturaType TipoFactura { get; set; }
 
-        public string NumRegistroAcuerdoFacturacion { get; set; }
-
-        public string RefExterna { get; set; }
-
-        public RegPrevioGGEEoREDEMEoCompetenciaType RegPrevioGGEEoREDEMEoCompetencia { get; set; }
-
-        public MacrodatoType Macrodato { get; set; }
-
-        public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
-
-        public DesgloseFacturaRecibidasType DesgloseFactura { get; set; }
-
-        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
-
-        public PersonaFisicaJuridicaType Contraparte { get; set; }
-
-        [XmlElement("FacturasAgrupadas")]
-        public IDFacturaARType[] FacturasAgrupadas { get; set; }
-
-        [XmlElement("FacturasRectificadas")]
-        public IDFacturaARType[] FacturasRectificadas { get; set; }
-
-        public DesgloseRectificacionType ImporteRectificacion { get; set; }
-
         public ClaveTipoRectificativaType TipoRectificativa { get; set; }
-
-        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional1 { get; set; }
-
-        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional2 { get; set; }
 
         [XmlIgnore]
         public bool TipoRectificativaSpecified { get; set; }
 
+        [XmlArrayItem("IDFacturaAgrupada", IsNullable = false)]
+        public IDFacturaARType[] FacturasAgrupadas { get; set; }
+
+        [XmlArrayItem("IDFacturaRectificada", IsNullable = false)]
+        public IDFacturaARType[] FacturasRectificadas { get; set; }
+
+        public DesgloseRectificacionType ImporteRectificacion { get; set; }
+
+        public string FechaOperacion { get; set; }
+
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendencia { get; set; }
+
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional1 { get; set; }
+
         [XmlIgnore]
         public bool ClaveRegimenEspecialOTrascendenciaAdicional1Specified { get; set; }
+
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional2 { get; set; }
 
         [XmlIgnore]
         public bool ClaveRegimenEspecialOTrascendenciaAdicional2Specified { get; set; }
 
-        [XmlIgnore]
-        public bool MacrodatoSpecified { get; set; }
+        public string NumRegistroAcuerdoFacturacion { get; set; }
+
+        public string ImporteTotal { get; set; }
+
+        public string BaseImponibleACoste { get; set; }
+
+        public string DescripcionOperacion { get; set; }
+
+        public string RefExterna { get; set; }
+
+        [XmlElement("FacturaSimplificadaArticulos7.2_7.3")]
+        public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
 
         [XmlIgnore]
         public bool FacturaSimplificadaArticulos72_73Specified { get; set; }
 
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+
+        public RegPrevioGGEEoREDEMEoCompetenciaType RegPrevioGGEEoREDEMEoCompetencia { get; set; }
+
         [XmlIgnore]
         public bool RegPrevioGGEEoREDEMEoCompetenciaSpecified { get; set; }
+
+        public MacrodatoType Macrodato { get; set; }
+
+        [XmlIgnore]
+        public bool MacrodatoSpecified { get; set; }
+
+        public DesgloseFacturaRecibidasType DesgloseFactura { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public string FechaRegContable { get; set; }
+
+        public string CuotaDeducible { get; set; }
     }
 
     [Serializable]
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/RespuestaConsultaLR.xsd")]
     public partial class FacturaRespuestaRecibidaType
     {
-        public string FechaRegContable { get; set; }
-
-        public string CuotaDeducible { get; set; }
-
-        public FacturaARType Pagos { get; set; }
-
         public ClaveTipoFacturaType TipoFactura { get; set; }
+
+        public ClaveTipoRectificativaType TipoRectificativa { get; set; }
+
+        [XmlIgnore]
+        public bool TipoRectificativaSpecified { get; set; }
+
+        [XmlArrayItem("IDFacturaAgrupada", IsNullable = false)]
+        public IDFacturaARType[] FacturasAgrupadas { get; set; }
+
+        [XmlArrayItem("IDFacturaRectificada", IsNullable = false)]
+        public IDFacturaARType[] FacturasRectificadas { get; set; }
+
+        public DesgloseRectificacionType ImporteRectificacion { get; set; }
 
         public string FechaOperacion { get; set; }
 
         public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendencia { get; set; }
+
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional1 { get; set; }
+
+        [XmlIgnore]
+        public bool ClaveRegimenEspecialOTrascendenciaAdicional1Specified { get; set; }
+
+        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional2 { get; set; }
+
+        [XmlIgnore]
+        public bool ClaveRegimenEspecialOTrascendenciaAdicional2Specified { get; set; }
 
         public string NumRegistroAcuerdoFacturacion { get; set; }
 
@@ -302,49 +320,33 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
 
         public string RefExterna { get; set; }
 
-        public RegPrevioGGEEoREDEMEoCompetenciaType RegPrevioGGEEoREDEMEoCompetencia { get; set; }
-
-        public MacrodatoType Macrodato { get; set; }
-
+        [XmlElement("FacturaSimplificadaArticulos7.2_7.3")]
         public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
-
-        public DesgloseFacturaRecibidasType DesgloseFactura { get; set; }
-
-        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
-
-        public PersonaFisicaJuridicaType Contraparte { get; set; }
-
-        public ClaveTipoRectificativaType TipoRectificativa { get; set; }
-
-        [XmlElement("FacturasAgrupadas")]
-        public IDFacturaARType[] FacturasAgrupadas { get; set; }
-
-        [XmlElement("FacturasRectificadas")]
-        public IDFacturaARType[] FacturasRectificadas { get; set; }
-
-        public DesgloseRectificacionType ImporteRectificacion { get; set; }
-
-        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional1 { get; set; }
-
-        public IdOperacionesTrascendenciaTributariaType ClaveRegimenEspecialOTrascendenciaAdicional2 { get; set; }
-
-        [XmlIgnore]
-        public bool TipoRectificativaSpecified { get; set; }
-
-        [XmlIgnore]
-        public bool ClaveRegimenEspecialOTrascendenciaAdicional1Specified { get; set; }
-
-        [XmlIgnore]
-        public bool ClaveRegimenEspecialOTrascendenciaAdicional2Specified { get; set; }
-
-        [XmlIgnore]
-        public bool MacrodatoSpecified { get; set; }
 
         [XmlIgnore]
         public bool FacturaSimplificadaArticulos72_73Specified { get; set; }
 
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+
+        public RegPrevioGGEEoREDEMEoCompetenciaType RegPrevioGGEEoREDEMEoCompetencia { get; set; }
+
         [XmlIgnore]
         public bool RegPrevioGGEEoREDEMEoCompetenciaSpecified { get; set; }
+
+        public MacrodatoType Macrodato { get; set; }
+
+        [XmlIgnore]
+        public bool MacrodatoSpecified { get; set; }
+
+        public DesgloseFacturaRecibidasType DesgloseFactura { get; set; }
+
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public string FechaRegContable { get; set; }
+
+        public string CuotaDeducible { get; set; }
+
+        public FacturaARType Pagos { get; set; }
     }
 
     [Serializable]
@@ -354,9 +356,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class IDFacturaARType
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
-
         public string NumSerieFacturaEmisor { get; set; }
+
+        public string FechaExpedicionFacturaEmisor { get; set; }
     }
 
     [Serializable]
@@ -366,11 +368,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class IDFacturaConsulta1Type
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
+        public IDFacturaConsulta1TypeIDEmisorFactura IDEmisorFactura { get; set; }
 
         public string NumSerieFacturaEmisor { get; set; }
 
-        public IDFacturaConsulta1TypeIDEmisorFactura IDEmisorFactura { get; set; }
+        public string FechaExpedicionFacturaEmisor { get; set; }
     }
 
     [Serializable]
@@ -394,11 +396,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class IDFacturaRecibidaNombreBCType
     {
+        public IDFacturaRecibidaNombreBCTypeIDEmisorFactura IDEmisorFactura { get; set; }
+
         public string NumSerieFacturaEmisor { get; set; }
 
         public string FechaExpedicionFacturaEmisor { get; set; }
-
-        public IDFacturaRecibidaNombreBCTypeIDEmisorFactura IDEmisorFactura { get; set; }
     }
 
     [Serializable]
@@ -422,13 +424,13 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class IDFacturaRecibidaType
     {
+        public IDFacturaRecibidaTypeIDEmisorFactura IDEmisorFactura { get; set; }
+
         public string NumSerieFacturaEmisor { get; set; }
 
         public string NumSerieFacturaEmisorResumenFin { get; set; }
 
         public string FechaExpedicionFacturaEmisor { get; set; }
-
-        public IDFacturaRecibidaTypeIDEmisorFactura IDEmisorFactura { get; set; }
     }
 
     [Serializable]
@@ -452,12 +454,12 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     {
         public CountryType2 CodigoPais { get; set; }
 
-        public string ID { get; set; }
+        [XmlIgnore]
+        public bool CodigoPaisSpecified { get; set; }
 
         public PersonaFisicaJuridicaIDTypeType IDType { get; set; }
 
-        [XmlIgnore]
-        public bool CodigoPaisSpecified { get; set; }
+        public string ID { get; set; }
     }
 
     [Serializable]
@@ -465,13 +467,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroLR.xsd")]
-    public partial class LRBajaRecibidasType
+    public partial class LRBajaRecibidasType : RegistroSii
     {
-        public string RefExterna { get; set; }
-
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
-
         public IDFacturaRecibidaNombreBCType IDFactura { get; set; }
+
+        public string RefExterna { get; set; }
     }
 
     [Serializable]
@@ -479,7 +479,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/ConsultaLR.xsd")]
-    [XmlRoot("ConsultaLRRecibidas", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/ConsultaLR.xsd", IsNullable = false)]
+    [XmlRoot("ConsultaLRFacturasRecibidas", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/ConsultaLR.xsd", IsNullable = false)]
     public partial class LRConsultaRecibidasType
     {
         [XmlElement(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
@@ -493,10 +493,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroLR.xsd")]
-    public partial class LRFacturasRecibidasType
+    public partial class LRFacturasRecibidasType : RegistroSii
     {
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
-
         public IDFacturaRecibidaType IDFactura { get; set; }
 
         public FacturaRecibidaType FacturaRecibida { get; set; }
@@ -507,27 +505,25 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/ConsultaLR.xsd")]
-    public partial class LRFiltroRecibidasType
+    public partial class LRFiltroRecibidasType : RegistroSii
     {
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
-
-        public RangoFechaPresentacionType FechaCuadre { get; set; }
-
         public IDFacturaConsulta1Type IDFactura { get; set; }
 
         public RangoFechaPresentacionType FechaPresentacion { get; set; }
 
+        public RangoFechaPresentacionType FechaCuadre { get; set; }
+
         public FacturaModificadaType FacturaModificada { get; set; }
-
-        public EstadoCuadreType EstadoCuadre { get; set; }
-
-        public IDFacturaRecibidaNombreBCType ClavePaginacion { get; set; }
 
         [XmlIgnore]
         public bool FacturaModificadaSpecified { get; set; }
 
+        public EstadoCuadreType EstadoCuadre { get; set; }
+
         [XmlIgnore]
         public bool EstadoCuadreSpecified { get; set; }
+
+        public IDFacturaRecibidaNombreBCType ClavePaginacion { get; set; }
     }
 
     [Serializable]
@@ -537,11 +533,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaESType
     {
-        public string NIF { get; set; }
+        public string NombreRazon { get; set; }
 
         public string NIFRepresentante { get; set; }
 
-        public string NombreRazon { get; set; }
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -551,9 +547,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaType
     {
-        public string NIFRepresentante { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIFRepresentante { get; set; }
 
         [XmlElement("IDOtro", typeof(IDOtroType))]
         [XmlElement("NIF", typeof(string))]
@@ -567,9 +563,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaUnicaESType
     {
-        public string NIF { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -614,6 +610,16 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
         public EstadoFacturaType EstadoFactura { get; set; }
 
         public DatosDescuadreContraparteType DatosDescuadreContraparte { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
+    public partial class RegistroSii
+    {
+        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
     }
 
     [Serializable]

@@ -60,11 +60,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class CabeceraSii
     {
-        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
-
         public VersionSiiType IDVersionSii { get; set; }
 
         public PersonaFisicaJuridicaESType Titular { get; set; }
+
+        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
     }
 
     [Serializable]
@@ -144,12 +144,12 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     {
         public CountryType2 CodigoPais { get; set; }
 
-        public string ID { get; set; }
+        [XmlIgnore]
+        public bool CodigoPaisSpecified { get; set; }
 
         public PersonaFisicaJuridicaIDTypeType IDType { get; set; }
 
-        [XmlIgnore]
-        public bool CodigoPaisSpecified { get; set; }
+        public string ID { get; set; }
     }
 
     [Serializable]
@@ -157,25 +157,21 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroLR.xsd")]
-    public partial class LRBajaCobrosMetalicoType
+    public partial class LRBajaCobrosMetalicoType : RegistroSii
+    {
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroLR.xsd")]
+    public partial class LRBajaRegistroLROperacionesSegurosType : RegistroSii
     {
         public PersonaFisicaJuridicaType Contraparte { get; set; }
 
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
-    }
-
-    [Serializable]
-    [GeneratedCode("System.Xml", "4.7.2102.0")]
-    [DebuggerStepThrough]
-    [DesignerCategory("code")]
-    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroLR.xsd")]
-    public partial class LRBajaRegistroLROperacionesSegurosType
-    {
         public ClaveOperacionType ClaveOperacion { get; set; }
-
-        public PersonaFisicaJuridicaType Contraparte { get; set; }
-
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
     }
 
     [Serializable]
@@ -183,15 +179,13 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroLR.xsd")]
-    public partial class LRCobrosMetalicoType
+    public partial class LRCobrosMetalicoType : RegistroSii
     {
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
         public string ImporteTotal { get; set; }
 
-        public PersonaFisicaJuridicaType Contraparte { get; set; }
-
         public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
-
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
     }
 
     [Serializable]
@@ -213,7 +207,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/ConsultaLR.xsd")]
-    [XmlRoot("ConsultaLRLROperacionesSeguros", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/ConsultaLR.xsd", IsNullable = false)]
+    [XmlRoot("ConsultaLROperacionesSeguros", Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/ConsultaLR.xsd", IsNullable = false)]
     public partial class LRConsultaLROperacionesSegurosType
     {
         [XmlElement(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
@@ -227,20 +221,18 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/ConsultaLR.xsd")]
-    public partial class LRFiltroCobrosMetalicoType
+    public partial class LRFiltroCobrosMetalicoType : RegistroSii
     {
         public ContraparteConsultaType Contraparte { get; set; }
 
-        public LRFiltroCobrosMetalicoTypeClavePaginacion ClavePaginacion { get; set; }
+        public RangoFechaPresentacionType FechaPresentacion { get; set; }
 
         public FacturaModificadaType CobroModificado { get; set; }
 
-        public RangoFechaPresentacionType FechaPresentacion { get; set; }
-
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
-
         [XmlIgnore]
         public bool CobroModificadoSpecified { get; set; }
+
+        public LRFiltroCobrosMetalicoTypeClavePaginacion ClavePaginacion { get; set; }
     }
 
     [Serializable]
@@ -258,25 +250,23 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/ConsultaLR.xsd")]
-    public partial class LRFiltroOperacionesSegurosType
+    public partial class LRFiltroOperacionesSegurosType : RegistroSii
     {
-        public ClaveOperacionType ClaveOperacion { get; set; }
-
         public ContraparteConsultaType Contraparte { get; set; }
 
-        public LRFiltroOperacionesSegurosTypeClavePaginacion ClavePaginacion { get; set; }
-
-        public FacturaModificadaType OperacionModificada { get; set; }
-
-        public RangoFechaPresentacionType FechaPresentacion { get; set; }
-
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
+        public ClaveOperacionType ClaveOperacion { get; set; }
 
         [XmlIgnore]
         public bool ClaveOperacionSpecified { get; set; }
 
+        public RangoFechaPresentacionType FechaPresentacion { get; set; }
+
+        public FacturaModificadaType OperacionModificada { get; set; }
+
         [XmlIgnore]
         public bool OperacionModificadaSpecified { get; set; }
+
+        public LRFiltroOperacionesSegurosTypeClavePaginacion ClavePaginacion { get; set; }
     }
 
     [Serializable]
@@ -294,15 +284,13 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroLR.xsd")]
-    public partial class LROperacionesSegurosType
+    public partial class LROperacionesSegurosType : RegistroSii
     {
-        public string ImporteTotal { get; set; }
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
 
         public ClaveOperacionType ClaveOperacion { get; set; }
 
-        public PersonaFisicaJuridicaType Contraparte { get; set; }
-
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
+        public string ImporteTotal { get; set; }
 
         public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
     }
@@ -314,11 +302,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaESType
     {
-        public string NIF { get; set; }
+        public string NombreRazon { get; set; }
 
         public string NIFRepresentante { get; set; }
 
-        public string NombreRazon { get; set; }
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -328,9 +316,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaType
     {
-        public string NIFRepresentante { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIFRepresentante { get; set; }
 
         [XmlElement("IDOtro", typeof(IDOtroType))]
         [XmlElement("NIF", typeof(string))]
@@ -344,9 +332,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaUnicaESType
     {
-        public string NIF { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -408,6 +396,16 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
+    public partial class RegistroSii
+    {
+        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/SuministroInformacion.xsd")]
     public partial class RegistroSiiPeriodoImpositivo
     {
         public string Ejercicio { get; set; }
@@ -419,14 +417,14 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/RespuestaSuministro.xsd")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/RespuestaConsultaLR.xsd")]
     public partial class RespuestaCobrosMetalicoType
     {
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
+
         public string ImporteTotal { get; set; }
 
         public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
-
-        public PersonaFisicaJuridicaType Contraparte { get; set; }
     }
 
     [Serializable]
@@ -695,16 +693,16 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/RespuestaSuministro.xsd")]
+    [XmlType(Namespace = "https://www2.agenciatributaria.gob.es/static_files/common/internet/dep/aplicaciones/es/aeat/ssii/fact/ws/RespuestaConsultaLR.xsd")]
     public partial class RespuestaOperacionesSegurosType1
     {
-        public string ImporteTotal { get; set; }
+        public PersonaFisicaJuridicaType Contraparte { get; set; }
 
         public ClaveOperacionType ClaveOperacion { get; set; }
 
-        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
+        public string ImporteTotal { get; set; }
 
-        public PersonaFisicaJuridicaType Contraparte { get; set; }
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
     }
 
     [Serializable]
