@@ -125,7 +125,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Bizkaia.eus.bizkaia.www.pago
     {
         public IDFacturaRecibidaNombreBCType IDFactura { get; set; }
 
-        [XmlArrayItem("Pago", IsNullable = false)]
+        [XmlArrayItem("Pago", Namespace = "http://www.bizkaia.eus/ogasuna/sii/documentos/SuministroInformacion.xsd", IsNullable = false)]
         public DatosPagoCobroType[] Pagos { get; set; }
     }
 

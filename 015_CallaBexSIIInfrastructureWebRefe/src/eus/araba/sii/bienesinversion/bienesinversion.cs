@@ -304,7 +304,6 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Araba.eus.araba.sii.bienesin
     [XmlType(Namespace = "https://sii.araba.eus/documentos/SuministroLR.xsd")]
     public partial class LRBienesInversionType : RegistroSii
     {
-        [XmlElement(Namespace = "https://sii.araba.eus/documentos/SuministroInformacion.xsd")]
         public IDFacturaComunitariaType IDFactura { get; set; }
 
         public BienDeInversionType BienesInversion { get; set; }
@@ -317,7 +316,6 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Araba.eus.araba.sii.bienesin
     [XmlType(Namespace = "https://sii.araba.eus/documentos/SuministroLR.xsd")]
     public partial class LRBajaBienesInversionType : RegistroSii
     {
-        [XmlElement(Namespace = "https://sii.araba.eus/documentos/SuministroInformacion.xsd")]
         public IDFacturaComunitariaType IDFactura { get; set; }
 
         public string IdentificacionBien { get; set; }
@@ -359,7 +357,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Araba.eus.araba.sii.bienesin
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(Namespace = "https://sii.araba.eus/documentos/ConsultaLR.xsd")]
+    [XmlType(Namespace = "https://sii.araba.eus/documentos/SuministroInformacion.xsd")]
     public partial class ClavePaginacionBienType
     {
         public ClavePaginacionBienTypeIDEmisorFactura IDEmisorFactura { get; set; }
@@ -367,13 +365,15 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Araba.eus.araba.sii.bienesin
         public string NumSerieFacturaEmisor { get; set; }
 
         public string FechaExpedicionFacturaEmisor { get; set; }
+
+        public string IdentificacionBien { get; set; }
     }
 
     [Serializable]
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(AnonymousType = true, Namespace = "https://sii.araba.eus/documentos/ConsultaLR.xsd")]
+    [XmlType(AnonymousType = true, Namespace = "https://sii.araba.eus/documentos/SuministroInformacion.xsd")]
     public partial class ClavePaginacionBienTypeIDEmisorFactura
     {
         public string NombreRazon { get; set; }
