@@ -3,15 +3,17 @@
 // each agency's services.
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml;
 using CallaBex.SII.Interfaces.Services;
 
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1
 {
     /// <summary>
-    /// What a tax agency changes in the SII 1.1 messages: the base of their XML namespaces and the
-    /// host of its services. The messages are written once, in part 071 under Gipuzkoa's names; a
-    /// proxy writes them under its agency's names and reads the answer back under Gipuzkoa's.
+    /// What a tax agency changes in the SII 1.1 messages: the base of their XML namespaces, the
+    /// elements it names otherwise and the host of its services. The messages are written once, in
+    /// part 071 under Gipuzkoa's names; a proxy writes them under its agency's names and reads the
+    /// answer back under Gipuzkoa's.
     /// </summary>
     public class Territory
     {
@@ -31,6 +33,25 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1
             _host = host;
         }
 
+        /// <summary>The elements the agency names otherwise than Gipuzkoa's messages: { Gipuzkoa's name, the agency's }.</summary>
+        protected virtual string[][] Names => new string[0][];
+
+        private string AgencyName(string localName)
+        {
+            foreach (string[] name in Names)
+                if (name[0] == localName)
+                    return name[1];
+            return localName;
+        }
+
+        /// <summary>A message's elements under the agency's names, or back under Gipuzkoa's.</summary>
+        private string Rename(string xml, bool toAgency)
+        {
+            foreach (string[] name in Names)
+                xml = Regex.Replace(xml, "(</?(?:[^\\s:/>]+:)?)" + Regex.Escape(name[toAgency ? 0 : 1]) + "(?=[\\s/>])", "$1" + name[toAgency ? 1 : 0]);
+            return xml;
+        }
+
         /// <summary>The agency's address of a service, from Gipuzkoa's.</summary>
         public virtual string Url(string gipuzkoaUrl)
         {
@@ -39,10 +60,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1
 
         public XmlWriter Writer(XmlWriter writer)
         {
-            return new NamespaceWriter(writer, GipuzkoaNamespaces, _namespaces);
+            return new NamespaceWriter(writer, GipuzkoaNamespaces, _namespaces, AgencyName);
         }
 
-        /// <summary>The answer, read whole, with the agency's namespaces given back as Gipuzkoa's.</summary>
+        /// <summary>The answer, read whole, with the agency's namespaces and names given back as Gipuzkoa's.</summary>
         public XmlReader Reader(XmlReader reader)
         {
             string xml;
@@ -51,7 +72,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1
                 reader.MoveToContent();
                 xml = reader.ReadOuterXml();
             }
-            return new XmlTextReader(new StringReader(xml.Replace(_namespaces, GipuzkoaNamespaces)))
+            return new XmlTextReader(new StringReader(Rename(xml.Replace(_namespaces, GipuzkoaNamespaces), false)))
             {
                 DtdProcessing = DtdProcessing.Prohibit,
                 Normalization = true,
@@ -59,7 +80,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1
             };
         }
 
-        /// <summary>The SOAP files of a serializer written under the agency's namespaces and read back as Gipuzkoa's.</summary>
+        /// <summary>The SOAP files of a serializer written under the agency's namespaces and names and read back as Gipuzkoa's.</summary>
         public ISerializeToXmlService Serializer(ISerializeToXmlService service)
         {
             return new NamespaceService(service, this);
@@ -76,7 +97,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1
                 _territory = territory;
             }
 
-            private string Write(string xml) { return xml?.Replace(GipuzkoaNamespaces, _territory._namespaces); }
+            private string Write(string xml) { return xml == null ? null : _territory.Rename(xml.Replace(GipuzkoaNamespaces, _territory._namespaces), true); }
 
             public string SerializeToXml(object entity) { return Write(_service.SerializeToXml(entity)); }
 
@@ -91,25 +112,27 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1
             public object DeserializeFromXml(object entity, string xmlOrPathfile)
             {
                 string xml = IsPathFile(xmlOrPathfile) ? File.ReadAllText(xmlOrPathfile) : xmlOrPathfile;
-                return _service.DeserializeFromXml(entity, xml.Replace(_territory._namespaces, GipuzkoaNamespaces));
+                return _service.DeserializeFromXml(entity, _territory.Rename(xml.Replace(_territory._namespaces, GipuzkoaNamespaces), false));
             }
 
             public bool IsPathFile(string xmlOrPathfile) { return _service.IsPathFile(xmlOrPathfile); }
         }
 
-        /// <summary>Writes through another writer, with one base of namespaces put for another.</summary>
+        /// <summary>Writes through another writer, with one base of namespaces put for another and the elements under their names there.</summary>
         private sealed class NamespaceWriter : XmlWriter
         {
             private readonly XmlWriter _writer;
             private readonly string _from;
             private readonly string _to;
+            private readonly System.Func<string, string> _name;
             private bool _inDeclaration;
 
-            public NamespaceWriter(XmlWriter writer, string from, string to)
+            public NamespaceWriter(XmlWriter writer, string from, string to, System.Func<string, string> name)
             {
                 _writer = writer;
                 _from = from;
                 _to = to;
+                _name = name;
             }
 
             private string Map(string ns)
@@ -117,7 +140,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1
                 return ns != null && ns.StartsWith(_from) ? _to + ns.Substring(_from.Length) : ns;
             }
 
-            public override void WriteStartElement(string prefix, string localName, string ns) { _writer.WriteStartElement(prefix, localName, Map(ns)); }
+            public override void WriteStartElement(string prefix, string localName, string ns) { _writer.WriteStartElement(prefix, _name(localName), Map(ns)); }
             public override void WriteStartAttribute(string prefix, string localName, string ns)
             {
                 _inDeclaration = prefix == "xmlns" || (string.IsNullOrEmpty(prefix) && localName == "xmlns");

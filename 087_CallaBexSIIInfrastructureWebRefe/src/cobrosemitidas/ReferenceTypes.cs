@@ -1,20 +1,9 @@
 // Types of this web reference that its generated classes name and the first commit lacks;
-// written from those classes, with only what they use (they are field types there).
+// written from those classes, with only what they use (they are field types there). Their value
+// lists are the domain's, 004's enums (CallaBex.SII.Interfaces.Enum), which those classes import.
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatributaria.www.cobrosemitidas {
 
     public partial class ClavePaginacionBienTypeIDEmisorFactura {
-    }
-
-    public partial class ClaveTipoFacturaType {
-    }
-
-    public enum ClaveTipoRectificativaType {
-    }
-
-    public enum CompletaSinDestinatarioType {
-    }
-
-    public enum CuponType {
     }
 
     public partial class DatosDescuadreContraparteType {
@@ -32,13 +21,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatri
     public partial class DetalleArticulo25Type {
     }
 
-    public enum EmitidaPorTercerosType {
-    }
-
     public partial class EstadoFacturaType {
-    }
-
-    public partial class FacturaARType {
     }
 
     public partial class FacturaRecibidaType {
@@ -56,24 +39,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatri
     public partial class IDFacturaExpedidaTypeIDEmisorFactura {
     }
 
-    public enum IdOperacionesTrascendenciaTributariaType {
-    }
-
-    public enum MacrodatoType {
-    }
-
     public partial class PersonaFisicaJuridicaType {
     }
 
     public partial class PersonaFisicaJuridicaUnicaESType {
-    }
-
-    public enum RegPrevioGGEEoREDEMEType {
-    }
-
-    public enum SimplificadaCualificadaType {
-    }
-
-    public enum VariosDestinatariosType {
     }
 }

@@ -1,3 +1,5 @@
+using CallaBex.SII.Interfaces.Enum;
+using RegPrevioGGEEoREDEMEType = CallaBex.SII.Interfaces.Enum.RegPrevioGGEEoREDEMEoCompetenciaType;
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatributaria.www.cobrosemitidas {
     using System.Xml.Serialization;
 

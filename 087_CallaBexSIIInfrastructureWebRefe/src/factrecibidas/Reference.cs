@@ -1,3 +1,5 @@
+using CallaBex.SII.Interfaces.Enum;
+using EstadoRegistroSIIType1 = CallaBex.SII.Interfaces.Enum.EstadoRegistroSIIType;
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatributaria.www.factrecibidas {
     using System.Xml.Serialization;
 

@@ -1,5 +1,6 @@
 // Types of this web reference that its generated classes name and the first commit lacks;
-// written from those classes, with only what they use (they are field types there).
+// written from those classes, with only what they use (they are field types there). Their value
+// lists are the domain's, 004's enums (CallaBex.SII.Interfaces.Enum), which those classes import.
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatributaria.www.factrecibidas {
 
     public partial class CabeceraConsultaSiiProveedor {
@@ -11,22 +12,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatri
     public partial class ClavePaginacionProveedorType {
     }
 
-    public partial class ClaveTipoFacturaType {
-    }
-
-    public enum ClaveTipoRectificativaType {
-    }
-
-    public enum CompletaSinDestinatarioType {
-    }
-
     public partial class ConsultaLRFactInformadasAgrupadasProveedorType {
     }
 
     public partial class ConsultaLRFactInformadasProveedorType {
-    }
-
-    public enum CuponType {
     }
 
     public partial class DatosInmuebleType {
@@ -41,19 +30,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatri
     public partial class DetalleArticulo25Type {
     }
 
-    public enum EmitidaPorTercerosType {
-    }
-
     public enum EstadoCuadreImputacionType {
     }
 
     public partial class EstadoFacturaImputacionType {
-    }
-
-    public partial class EstadoRegistroSIIType1 {
-    }
-
-    public partial class FacturaARType {
     }
 
     public partial class FacturaRespuestaExpedidaTypeTipoDesglose {
@@ -77,22 +57,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatri
     public partial class IDOtroType {
     }
 
-    public enum IdOperacionesTrascendenciaTributariaType {
-    }
-
-    public enum MacrodatoType {
-    }
-
-    public partial class MedioPagoType {
-    }
-
     public partial class PersonaFisicaJuridicaUnicaESType {
     }
 
     public partial class RangoFechaType {
-    }
-
-    public enum RegPrevioGGEEoREDEMEType {
     }
 
     public partial class RegistroRespuestaConsultaFactInformadasProveedorTypePeriodoLiquidacion {
@@ -111,14 +79,5 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatri
     }
 
     public partial class RespuestaConsultaLRFacturasProveedorType {
-    }
-
-    public enum SimplificadaCualificadaType {
-    }
-
-    public enum TipoDocumArt25Type {
-    }
-
-    public enum VariosDestinatariosType {
     }
 }

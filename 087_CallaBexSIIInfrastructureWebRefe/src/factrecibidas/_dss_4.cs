@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Xml.Serialization;
+using CallaBex.SII.Interfaces.Enum;
 
 // 
 // Auto-generated code.

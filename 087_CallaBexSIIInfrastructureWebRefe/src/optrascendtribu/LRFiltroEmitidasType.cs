@@ -1,3 +1,4 @@
+using CallaBex.SII.Interfaces.Enum;
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatributaria.www.optrascendtribu {
     using System.Xml.Serialization;
     

@@ -1,20 +1,9 @@
 // Types of this web reference that its generated classes name and the first commit lacks;
-// written from those classes, with only what they use (they are field types there).
+// written from those classes, with only what they use (they are field types there). Their value
+// lists are the domain's, 004's enums (CallaBex.SII.Interfaces.Enum), which those classes import.
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatributaria.www.optrascendtribu {
 
-    public partial class ClaveTipoFacturaType {
-    }
-
-    public enum ClaveTipoRectificativaType {
-    }
-
-    public enum CompletaSinDestinatarioType {
-    }
-
     public partial class ContraparteConsultaType {
-    }
-
-    public enum CuponType {
     }
 
     public partial class DatosInmuebleType {
@@ -29,19 +18,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatri
     public partial class DetalleArticulo25Type {
     }
 
-    public enum EmitidaPorTercerosType {
-    }
-
-    public enum EstadoCuadreType {
-    }
-
     public partial class FacturaEType {
     }
 
     public partial class FacturaExpedidaTypeTipoDesglose {
-    }
-
-    public enum FacturaModificadaType {
     }
 
     public partial class IDFacturaARType {
@@ -53,12 +33,6 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatri
     public partial class IDFacturaExpedidaBCType {
     }
 
-    public enum IdOperacionesTrascendenciaTributariaType {
-    }
-
-    public enum MacrodatoType {
-    }
-
     public partial class PersonaFisicaJuridicaType {
     }
 
@@ -68,15 +42,6 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatri
     public partial class RangoFechaPresentacionType {
     }
 
-    public enum RegPrevioGGEEoREDEMEType {
-    }
-
     public partial class RegistroSii {
-    }
-
-    public enum SimplificadaCualificadaType {
-    }
-
-    public enum VariosDestinatariosType {
     }
 }

@@ -1,14 +1,9 @@
 // Types of this web reference that its generated classes name and the first commit lacks;
-// written from those classes, with only what they use (they are field types there).
+// written from those classes, with only what they use (they are field types there). Their value
+// lists are the domain's, 004's enums (CallaBex.SII.Interfaces.Enum), which those classes import.
 namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatributaria.www.pagosrecibidas {
 
     public partial class ClavePaginacionBienTypeIDEmisorFactura {
-    }
-
-    public enum CompletaSinDestinatarioType {
-    }
-
-    public enum CuponType {
     }
 
     public partial class DatosDescuadreContraparteType {
@@ -23,13 +18,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatri
     public partial class DetalleArticulo25Type {
     }
 
-    public enum EmitidaPorTercerosType {
-    }
-
     public partial class EstadoFacturaType {
-    }
-
-    public partial class FacturaARType {
     }
 
     public partial class FacturaRespuestaEType {
@@ -42,8 +31,5 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Canarias.es.agenciatri
     }
 
     public partial class PersonaFisicaJuridicaType {
-    }
-
-    public enum VariosDestinatariosType {
     }
 }

@@ -1,6 +1,7 @@
 // Written from the plug-in machinery that looks these serializers up by class name (086's
-// SiiServicesSerializerLocator): the messages of SII 1.1 are the same for every tax agency, so each one is
-// the one of the state agency's 1.1 plug-in, under Canarias's names (see its proxies).
+// SiiServicesSerializerLocator): each one is the one of the state agency's 1.1 plug-in (071's messages),
+// written under Canarias's namespaces and its own names of three elements (see Foral). Those messages have no
+// member for Canarias's DatosArticulo25 (article 25 data of its invoices), so it is not written.
 // Canarias has no intra-community or insurance services: the locator asks for them up to plain 1.1 only.
 using CallaBex.SII.Interfaces;
 using CallaBex.SII.Interfaces.Services;
