@@ -1,5 +1,5 @@
 // Written from its callers (ExtensionAsientos.Ampliacion) and its sibling GestionLabelEnvioFacturaVenta:
-// the submission-status label on the open journal-entry form of the entry in _Documento, in place of
+// the submission-status label on the journal-entry form of the entry in _Documento, in place of
 // that form's SII status label.
 using System.Linq;
 using System.Windows.Forms;
@@ -11,21 +11,13 @@ namespace gardenix.factucert.Negocio.Clases
     {
         protected override Control _GetControlOriginal()
         {
-            if (_Documento == null)
+            if (_Documento == null || _Documento._FormDocumento == null)
             {
                 return null;
             }
 
-            // The entry does not know its form, so the open entry form showing it is looked up.
-            foreach (Form loForm in Application.OpenForms)
-            {
-                if (loForm is brinoria.contabilidad.frmAsientos loFormAsientos && ReferenceEquals(loFormAsientos._Asiento, (object)_Documento))
-                {
-                    return loForm.Controls.Find("lblEstadoSII", true).OfType<lblEstadoSII>().FirstOrDefault();
-                }
-            }
-
-            return null;
+            // The entry's own form (set by frmAsientos, also before it is shown).
+            return ((Control)_Documento._FormDocumento).Controls.Find("lblEstadoSII", true).OfType<lblEstadoSII>().FirstOrDefault();
         }
     }
 }

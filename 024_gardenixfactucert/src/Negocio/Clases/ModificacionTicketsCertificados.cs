@@ -396,7 +396,7 @@ namespace gardenix.factucert.Negocio.Clases
 		/// entries in fixed order. For example, a change to the customer's name alone still yields
 		/// all 13, and only the Cliente_Nombre pair differs.
 		/// </summary>
-		private string obtenerDatosModificables(ModifDocuCertifVerifactu toDatosIniciales, ModifDocuCertifVerifactu toDatosActuales) {
+		internal static string obtenerDatosModificables(ModifDocuCertifVerifactu toDatosIniciales, ModifDocuCertifVerifactu toDatosActuales) {
 			string lcRetorno = string.Empty;
 
 			List<DatosModificadosCertificacionVerifactu> loDatosModificables = new List<DatosModificadosCertificacionVerifactu>();

@@ -116,7 +116,9 @@ namespace gardenix.factucert.Negocio.Documentos
                     _cKey = tcEmpresa + tcNumero + tcLetra + _Documento._Asi;
                 }
             }
-            _dtFechaFacturaInicial = _Documento._Cabecera._FechaFac;
+            // Before the header is read (the before-load) a new invoice has no date yet.
+            if (_Documento._Cabecera._FechaFac != null)
+                _dtFechaFacturaInicial = _Documento._Cabecera._FechaFac;
             return lb;
         }
 
@@ -256,9 +258,11 @@ namespace gardenix.factucert.Negocio.Documentos
         }
 
         /// <summary>
-        /// Registers a change to the company or customer details of the certified invoice: writes
-        /// the new data, generates and signs the XML and updates FCFACTUVEN; if a step fails, the
-        /// invoice gets its initial data back. tlMostrarMensajes shows the failure to the user.
+        /// Registers a change to the company or customer details of the certified invoice, as a
+        /// modified ticket is (ModificacionTicketsCertificados): writes the new data, generates and
+        /// signs the XML, writes the modification (MODOCERT), its submission line (ESTVERICER) and
+        /// updates FCFACTUVEN; if a step fails, what was written is removed and the invoice gets its
+        /// initial data back. tlMostrarMensajes shows the failure to the user.
         /// </summary>
         public bool _CertificarModificacionFactura(RegistroModFactura toRegistro, bool tlMostrarMensajes, string terminalBajaVerifactu = "")
         {
@@ -295,12 +299,66 @@ namespace gardenix.factucert.Negocio.Documentos
                 llResultado = FunctionsFactuCert._GenerarXmlFirmar(loParam);
 
             string lcMensajeError = loParam._MensajeError;
+            obveVanFRA loFactura = (obveVanFRA)_Documento;
+            string lcNumero = loFactura._Letra + loFactura._Numero;
+            ModoCertDTO loModoCert = new ModoCertDTO((int)TipoDocumentoCertificar.Factura, _Ejercicio, loFactura._Empresa, lcNumero, "", 0);
+            DatosDevueltosCertificacionVerifactu loDevueltos = new DatosDevueltosCertificacionVerifactu
+            {
+                _RutaFicheroXml = loParam._RutaFicheroXmlGenerado, _Encadena = loParam._Encadena, _Huella = loParam._Huella,
+                _Huella_Ant = loParam._HuellaDocumentoAnterior, _HuellaEstVericer = loParam._HuellaEsvericer, _Firma = loParam._Firma,
+                _CuotaTotal = loParam._CuotaTotal, _ImporteTotal = loParam._ImporteTotal, _TipoFactura = loParam._TipoFactura,
+                _NumSerieFactura = loParam._NumSerieFactura, _QrVerifac = loParam._QRTBAI, _HoraCertificacion = dtHoraServidor, _RefExterna = loParam._RefExterna
+            };
+            int lnLineaEstVericer = 0;
+            bool llEstVericer = false;
             if (llResultado)
-                llResultado = toRegistro._ActualizarRegistroFcFactuven(_Ejercicio, _Documento._Empresa, _Documento._Letra + _Documento._Numero, out lcMensajeError);
+            {
+                loModoCert._Usuario = Convert.ToString(EW_GLOBAL._GetVariable("wc_usuario"));
+                loModoCert._Fecha = toRegistro._ModifDocuCertifVerifactu.Hora;
+                loModoCert._Cliente = loFactura._Cabecera._Cliente;
+                loModoCert._NombreCli = toRegistro._ModifDocuCertifVerifactu.Nombre_Cliente;
+                loModoCert._Divisa = loFactura._Cabecera._Divisa;
+                loModoCert._TotalDoc = loFactura._Pie._TotalImporte;
+                loModoCert._TotalDiv = loFactura._Pie._TotalImporteDivisa;
+                loModoCert._Sistema = FACTUCERT._FactuCertConfig._Sistema;
+                loModoCert._Territorio = 4;
+                loModoCert._TipoCert = 2;
+                loModoCert._Huella = loDevueltos._Huella;
+                loModoCert._Estado = 1;
+                loModoCert._HuellaAnt = loDevueltos._Huella_Ant;
+                loModoCert._Hora = dtHoraServidor;
+                loModoCert._HusoHora = FunctionsFactuCert._GetHusoHora();
+                loModoCert._IDFcFactu = toRegistro._ModifDocuCertifVerifactu.GuidFcFactuven;
+                loModoCert._SiifraMod = loFactura._DatosAdicionalesFactura._DatosGenerales._SIIFraMod;
+                loModoCert._SiiNumDer = loFactura._DatosAdicionalesFactura._SIINumDER;
+                loModoCert._Operacion = loFactura._DatosAdicionalesFactura._DatosGenerales._Operacion;
+                loModoCert._DatosAdici = ((DatosAdicionalesFactura)loFactura._DatosAdicionalesFactura)._Serialize();
+                loModoCert._QrVerifac = loDevueltos._QrVerifac;
+                loModoCert._Terminal = string.IsNullOrWhiteSpace(terminalBajaVerifactu) ? Convert.ToString(EW_GLOBAL._GetVariable("wc_terminal")) : terminalBajaVerifactu;
+                loModoCert._DatosMod = ModificacionTicketsCertificados.obtenerDatosModificables(toRegistro._ModifDocuCertifVerifactuDatosIniciales, toRegistro._ModifDocuCertifVerifactu);
+                loModoCert._TipoEnvio = FunctionsFactuCert._GetEntorno().Equals("PRE") ? 1 : 2;
+                if (!string.IsNullOrWhiteSpace(loDevueltos._RefExterna))
+                    loModoCert._Guid_Id = loDevueltos._RefExterna;
+                llResultado = loModoCert._Save();
+                lcMensajeError = loModoCert._MensajeError;
+                if (llResultado)
+                    loModoCert._Load();
+                else
+                    loModoCert._Modificado = 0;
+            }
+            if (llResultado)
+                llResultado = llEstVericer = toRegistro._CrearRegistroEstVericer(loFactura, loModoCert, toRegistro._ModifDocuCertifVerifactu.Registro_Acuerdo_Facturacion,
+                    toRegistro._ModifDocuCertifVerifactu.Acuerdo_Sistema_Informatico, toRegistro._ModifDocuCertifVerifactu.NIF_Empresa, loDevueltos, out lnLineaEstVericer, out lcMensajeError);
+            if (llResultado)
+                llResultado = toRegistro._ActualizarRegistroFcFactuven(_Ejercicio, loFactura._Empresa, lcNumero, out lcMensajeError);
 
             if (!llResultado)
             {
                 _Mensaje_Error = lcMensajeError;
+                if (llEstVericer)
+                    toRegistro._EliminarRegistroEstVericer(_Ejercicio, loFactura._Empresa, lcNumero, "", loModoCert._Guid_Id, lnLineaEstVericer);
+                if (loModoCert._Modificado > 0)
+                    toRegistro._EliminarRegistroModoCert((int)TipoDocumentoCertificar.Factura, _Ejercicio, loFactura._Empresa, lcNumero, "", loModoCert._Modificado);
                 if (File.Exists(loParam._RutaFicheroXmlGenerado))
                     File.Delete(loParam._RutaFicheroXmlGenerado);
                 toRegistro._RevertirCambiosFactura(toRegistro._ModifDocuCertifVerifactu, toRegistro._ModifDocuCertifVerifactuDatosIniciales);

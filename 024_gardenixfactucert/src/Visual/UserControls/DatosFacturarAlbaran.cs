@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using brinoria.interficies;
 using brinoria.objetos;
 using gardenix.factucert.Negocio.Clases;
+using gardenix.factucert.Negocio.Documentos;
 using gardenix.factucert.Negocio.Enums;
 
 namespace gardenix.factucert.Visual.UserControls
@@ -28,7 +29,9 @@ namespace gardenix.factucert.Visual.UserControls
         }
 
         /// <summary>
-        /// Document being invoiced; setting it reads its certification data.
+        /// Document being invoiced; setting it takes the certification data the invoicing dialog
+        /// saves and clears (an invoice's _DatosAdicionales, a ticket's _DatosAdicionalesFactura),
+        /// and reads them for any other document.
         /// </summary>
         public object _Documento
         {
@@ -36,10 +39,21 @@ namespace gardenix.factucert.Visual.UserControls
             set
             {
                 _oDocumento = value;
-                _oDatosAdicionalesFacturarAlbaran = new DatosAdicionalesFacturarAlbaran();
-                if (value != null)
+                if (value is brinoria.docsven.obveVanFRA loFactura)
                 {
-                    _oDatosAdicionalesFacturarAlbaran._Load(value);
+                    _oDatosAdicionalesFacturarAlbaran = (DatosAdicionalesFacturarAlbaran)((ExtensionFacturaVenta)loFactura._Addons[FACTUCERT._NombreAddOn])._DatosAdicionales;
+                }
+                else if (value is brinoria.docventatpv.obveVanTPV loTicket)
+                {
+                    _oDatosAdicionalesFacturarAlbaran = (DatosAdicionalesFacturarAlbaran)((ExtensionAlbaranVenta)loTicket._Addons[FACTUCERT._NombreAddOn])._DatosAdicionalesFactura;
+                }
+                else
+                {
+                    _oDatosAdicionalesFacturarAlbaran = new DatosAdicionalesFacturarAlbaran();
+                    if (value != null)
+                    {
+                        _oDatosAdicionalesFacturarAlbaran._Load(value);
+                    }
                 }
             }
         }

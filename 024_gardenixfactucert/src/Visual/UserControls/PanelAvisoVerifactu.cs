@@ -20,6 +20,12 @@ namespace gardenix.factucert
             Control loPanelMenu = loPrincipal?.Controls.Find("ewpanelMenu", true).FirstOrDefault();
             if (loPanelMenu != null && !loPanelMenu.Controls.Contains(this))
             {
+                // One banner at a time: the one the add-on forgot on clearing its warning goes.
+                foreach (PanelAviso loAnterior in loPanelMenu.Controls.OfType<PanelAviso>().ToList())
+                {
+                    loPanelMenu.Controls.Remove(loAnterior);
+                    loAnterior.Dispose();
+                }
                 loPanelMenu.Controls.Add(this);
                 Anchor = AnchorStyles.Top | AnchorStyles.Right;
                 Left = loPanelMenu.Width - Width - 20;
@@ -29,11 +35,12 @@ namespace gardenix.factucert
         }
 
         /// <summary>
-        /// Shown while it sits in the main window.
+        /// Shown while it sits in the main window and the terminal has an error or incidence
+        /// (factucert.eBanner, set by FunctionsFactuCert.EvaluarBanner).
         /// </summary>
         public void VisibilidadBanner()
         {
-            Visible = Parent != null;
+            Visible = Parent != null && factucert.eBanner != Negocio.Enums.BannerInformativo.Vacio;
         }
     }
 }
