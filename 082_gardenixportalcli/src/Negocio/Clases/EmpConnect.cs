@@ -96,6 +96,20 @@ namespace gardenix.portalcli.Negocio.Clases
                 return false;
             }
 
+            // A company with no link yet is offered the portal company with its CIF.
+            foreach (DataRow ldrEmpresa in ldtEmpresas.Rows)
+            {
+                AlviliaEmpresa loEmpresa = Convert.ToBoolean(ldrEmpresa["sel"]) || string.IsNullOrWhiteSpace(Convert.ToString(ldrEmpresa["cif"])) ? null
+                    : _EmpresasAlvilia.FirstOrDefault(emp => (emp._CIF ?? "").Trim() == Convert.ToString(ldrEmpresa["cif"]).Trim());
+                if (loEmpresa != null)
+                {
+                    ldrEmpresa["emp_desp"] = loEmpresa._CodigoEmpresaERP;
+                    ldrEmpresa["emp_nom"] = loEmpresa._Name;
+                    ldrEmpresa["cif_desp"] = loEmpresa._CIF;
+                    ldrEmpresa["idempresa"] = loEmpresa._Id;
+                    ldrEmpresa["conexion"] = loEmpresa._PermisosExportacion ? 2 : 0;
+                }
+            }
             _lstEmpresasRelacion = ldtEmpresas.AsEnumerable().Select(dr => new EmpConnectRelacion(this, dr)).ToList();
             _lstEmpresasRelacion.ForEach(rel => rel._RevisarTipoRelacion());
             return true;
@@ -175,9 +189,10 @@ namespace gardenix.portalcli.Negocio.Clases
 
             foreach (EmpConnectRelacion loRelacion in _lstEmpresasRelacion.Where(rel => rel._Sel))
             {
+                // A new link (no guid_id yet) gets its own id; an existing one keeps its id.
                 string lcInsert = $@"INSERT INTO {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")}
                                          (empresa, usuario, emp_desp, emp_nom, idempresa, conexion, cif_desp, guid_id)
-                                     VALUES (@Empresa, @Usuario, @Emp_Desp, @Emp_Nom, @IdEmpresa, @Conexion, @Cif_Desp, @Guid_Id)";
+                                     VALUES (@Empresa, @Usuario, @Emp_Desp, @Emp_Nom, @IdEmpresa, @Conexion, @Cif_Desp, COALESCE(NULLIF(@Guid_Id, ''), NEWID()))";
                 List<QueryParams> loParams = new List<QueryParams>
                 {
                     new QueryParams("@Empresa", loRelacion._Empresa, SqlDbType.NVarChar),
@@ -210,7 +225,7 @@ namespace gardenix.portalcli.Negocio.Clases
             return llOk;
         }
 
-        /// <summary>Deletes the link of one company.</summary>
+        /// <summary>Deletes the link of one company (the relation's user's, when it has one).</summary>
         public bool _Delete(EmpConnectRelacion toRelacion)
         {
             return toRelacion == null || _Delete(new List<EmpConnectRelacion> { toRelacion });
@@ -222,8 +237,8 @@ namespace gardenix.portalcli.Negocio.Clases
             _Error_Message = string.Empty;
             foreach (EmpConnectRelacion loRelacion in toRelaciones)
             {
-                if (!DB.SQLExecParams($"DELETE FROM {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")} WHERE empresa = @Empresa",
-                                      new List<QueryParams> { new QueryParams("@Empresa", loRelacion._Empresa, SqlDbType.NVarChar) }))
+                if (!DB.SQLExecParams($"DELETE FROM {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")} WHERE empresa = @Empresa" + (string.IsNullOrWhiteSpace(loRelacion._Usuario) ? "" : " AND usuario = @Usuario"),
+                                      new List<QueryParams> { new QueryParams("@Empresa", loRelacion._Empresa, SqlDbType.NVarChar), new QueryParams("@Usuario", loRelacion._Usuario, SqlDbType.NVarChar) }))
                 {
                     _Error_Message = "No se ha podido borrar la relación de la empresa " + loRelacion._Empresa + ".";
                     return false;
