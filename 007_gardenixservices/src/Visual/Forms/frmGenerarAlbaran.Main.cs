@@ -32,6 +32,8 @@ namespace gardenix.services.Visual.Forms
 
             cliente = new Cliente(servicio._Cliente);
             txtClienteDefecto._Codigo = servicio._Cliente;
+            // The service's work site, which browserObra_Change keeps while loading.
+            txtObra._Codigo = servicio._Obra;
             cargarVendedor();
             browserObra_Change(true);
             ewcomboboxRelacionarPor.SelectedIndex = 0;
