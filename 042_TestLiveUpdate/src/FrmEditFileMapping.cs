@@ -15,6 +15,8 @@ namespace TestLiveUpdate
         {
             txtText = new TextBox();
             txtText.Multiline = true;
+            // Enter starts a new line, as in the caller's text box, instead of pressing Accept.
+            txtText.AcceptsReturn = true;
             txtText.ScrollBars = ScrollBars.Both;
             txtText.WordWrap = false;
             txtText.Dock = DockStyle.Fill;

@@ -5,9 +5,10 @@ using Sage.DriveManagement.Interfaces;
 namespace Sage.FileDialog.UI.Controls
 {
     /// <summary>
-    /// Asks for a folder name, to create a folder in ParentPath (New) or to rename the folder
-    /// ParentPath (Rename, FolderName holds the old name). OK closes only with a name that is
-    /// new; on a local folder an existing name is refused.
+    /// Asks for a folder name, to create a folder in ParentPath (New) or to rename a folder
+    /// (Rename, FolderName holds the old name; ParentPath is the folder itself from the tree, the
+    /// folder holding it from the list). OK closes only with a name that is new; on a local
+    /// folder an existing name is refused.
     /// </summary>
     public class FolderManagementForm : Form
     {
@@ -95,7 +96,9 @@ namespace Sage.FileDialog.UI.Controls
             }
             if (Drive == null && !string.IsNullOrWhiteSpace(ParentPath))
             {
-                string parent = rename ? Path.GetDirectoryName(ParentPath.TrimEnd('\\')) : ParentPath;
+                // A rename happens in the folder that holds the folder renamed: ParentPath itself for
+                // the list's rename, the folder above it for the tree's (ParentPath is the folder).
+                string parent = rename && !Directory.Exists(Path.Combine(ParentPath, _originalName ?? "")) ? Path.GetDirectoryName(ParentPath.TrimEnd('\\')) : ParentPath;
                 if (parent != null && Directory.Exists(Path.Combine(parent, name)))
                 {
                     MessageBox.Show(this, StaticResources.Folder_Management_FolderExists, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
