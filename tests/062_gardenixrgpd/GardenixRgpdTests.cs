@@ -232,7 +232,7 @@ namespace Tests.GardenixRgpd
             Boton("btUploadFile").PerformClick();
 
             IRgpdFileInfo loSubido = _oGestdoc.Subidos.Last();
-            int lnRaiz = _oGestdoc.Carpetas["0/RGPD"];
+            int lnRaiz = _oGestdoc.Carpetas["1/RGPD"];
             Assert.Equal(_oGestdoc.Carpetas[lnRaiz + "/Solicitudes"], loSubido._IdCarpeta);
             Assert.Equal(555, _oFichero._IdFichero);
             Assert.True(Boton("btShowFile").Enabled);
@@ -251,7 +251,7 @@ namespace Tests.GardenixRgpd
 
             IRgpdFileInfo loMostrado = _oGestdoc.Mostrados.Last();
             Assert.Equal(12, loMostrado._IdFichero);
-            Assert.Equal(_oGestdoc.Carpetas[_oGestdoc.Carpetas["0/RGPD"] + "/Derecho de acceso"], loMostrado._IdCarpeta);
+            Assert.Equal(_oGestdoc.Carpetas[_oGestdoc.Carpetas["1/RGPD"] + "/Derecho de acceso"], loMostrado._IdCarpeta);
         }
     }
 

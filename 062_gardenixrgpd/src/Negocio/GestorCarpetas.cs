@@ -47,8 +47,9 @@ namespace gardenix.rgpd.Negocio
         internal List<CarpetaRgpd> _Carpetas { get { return _lisCarpetas; } }
 
         /// <summary>
-        /// Asks the document manager for each folder, the root first, each one under its parent's
-        /// id; the manager creates the folders that do not exist and returns their ids.
+        /// Asks the document manager for each folder, the root first (under folder 1, "Documentos",
+        /// where the manager creates and looks for it), each one under its parent's id; the manager
+        /// creates the folders that do not exist and returns their ids.
         /// </summary>
         internal void _GarantizarCarpetasRgpd()
         {
@@ -57,7 +58,7 @@ namespace gardenix.rgpd.Negocio
                 CarpetaRgpd loPadre = _lisCarpetas.FirstOrDefault(loEle => loEle._IdRgpd == loCarpeta._IdRgpdPadre);
                 string lcNombre = loCarpeta._Nombre;
                 int lnId = loCarpeta._Id;
-                _oModulo.RgpdGarantizarDirectorio(ref lcNombre, ref lnId, loPadre == null ? 0 : loPadre._Id);
+                _oModulo.RgpdGarantizarDirectorio(ref lcNombre, ref lnId, loPadre == null ? 1 : loPadre._Id);
                 loCarpeta._Nombre = lcNombre;
                 loCarpeta._Id = lnId;
             }

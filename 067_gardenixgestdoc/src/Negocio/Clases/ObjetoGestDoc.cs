@@ -353,13 +353,16 @@ namespace gardenix.gestdoc.Negocio.Clases
             return false;
         }
 
-        /// <summary>El nombre sirve como nombre de carpeta o archivo.</summary>
+        /// <summary>
+        /// El nombre sirve como nombre de carpeta o archivo: sólo se revisan sus caracteres (un
+        /// documento nuevo aún no tiene nombre; quien guarda comprueba el nombre vacío).
+        /// </summary>
         protected internal bool _ValidNombre()
         {
-            if (string.IsNullOrWhiteSpace(_cNombre) || _cNombre.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || _cNombre.IndexOfAny(new[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|' }) >= 0)
+            if (_cNombre != null && (_cNombre.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || _cNombre.IndexOfAny(new[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|' }) >= 0))
             {
                 _MensajeError("El nombre " + _cNombre + " no es válido." + Environment.NewLine +
-                              "No puede estar vacío ni contener los caracteres \\ / : * ? \" < > |");
+                              "No puede contener los caracteres \\ / : * ? \" < > |");
                 return false;
             }
             return true;
