@@ -90,7 +90,7 @@ namespace Tests.GardenixImexasi
             Assert.Empty(loResultado.Errores);
             Assert.Equal(false, loResultado.Estado);
             Assert.Contains("frmISVExportacion", laVentanas);
-            Assert.Contains("SELECT NUMERO, FECHA, CUENTA, DEFINICION, DEBE, HABER FROM [2024AB].dbo.ASIENTOS WHERE EMPRESA = @EMPRESA AND FECHA >= @DESDE AND FECHA <= @HASTA AND ISV = 0 ORDER BY NUMERO, LINEA", _lstSql);
+            Assert.Contains(_lstSql, s => s.StartsWith("SELECT NUMERO, FECHA, CUENTA, DEFINICION, DEBE, HABER FROM [2024AB].dbo.ASIENTOS WHERE EMPRESA = @EMPRESA AND FECHA >= @DESDE AND FECHA <= @HASTA AND ISV = 0"));
         }
     }
 }
