@@ -38,7 +38,14 @@ namespace CallaBex.Onboarding.Clases
 
         public int _NoticiasNuevasPendientesLeer
         {
-            get { return _lstNoticias.Count(n => n._Nueva && !n._FechaLeida.HasValue); }
+            get
+            {
+                // The controller reads it while _Load runs, before the list is filled: the list is
+                // then filled through the controller, which holds the screen's news by then.
+                if (_lstNoticias.Count == 0)
+                    CargarNoticias();
+                return _lstNoticias.Count(n => n._Nueva && !n._FechaLeida.HasValue);
+            }
         }
 
         public int _NumeroTotalNoticias
@@ -68,9 +75,16 @@ namespace CallaBex.Onboarding.Clases
             if (ldicInf.ContainsKey(TipoInformacion.Categoria))
                 _lstCategorias.AddRange((List<ICategoria>)ldicInf[TipoInformacion.Categoria]);
 
+            CargarNoticias();
+        }
+
+        /// <summary>The screen's news and the user's and screen's news settings, from the controller.</summary>
+        private void CargarNoticias()
+        {
             _NoticiaCategoriasUsuario = _oOnBoardingController._NoticiasCategoriasUsuario(this) ?? _NoticiaCategoriasUsuario;
             _NoticiaCategoriasPorPantalla = _oOnBoardingController._NoticiasCategoriasPantalla(this) ?? _NoticiaCategoriasPorPantalla;
 
+            _lstNoticias.Clear();
             List<INoticia> llstNoticias = _oOnBoardingController._Noticias(this);
             if (llstNoticias != null)
                 _lstNoticias.AddRange(llstNoticias);
