@@ -472,7 +472,8 @@ namespace brinoria.objetos
         /// The CellPainting handlers run first (ewgrid and gridViewList put the check image of a
         /// selection column in the column's _ColumnHeaderImage and mark the cell handled). Then the
         /// grid paints the headers itself: the gradient of the style, the text, the column's header
-        /// image, and the marks of the _PaintHeaders subscribers.
+        /// image, the sort arrow of the column the lookups mark "_ShowGlifoOrder" (Browser,
+        /// BrowserUserControl), and the marks of the _PaintHeaders subscribers.
         /// </summary>
         protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
         {
@@ -483,12 +484,14 @@ namespace brinoria.objetos
 
             IDataGridViewColumn loColumna = e.ColumnIndex > -1 ? Columns[e.ColumnIndex] as IDataGridViewColumn : null;
             bool lbImagen = e.RowIndex == -1 && loColumna != null && loColumna._ColumnHeaderImage != null;
+            object loGlifo = e.RowIndex == -1 && e.ColumnIndex > -1 ? Columns[e.ColumnIndex].__GetValue("_ShowGlifoOrder", null) : null;
+            SortOrder leGlifo = loGlifo is SortOrder ? (SortOrder)loGlifo : SortOrder.None;
 
-            // A header a handler painted itself stays as it is, unless it left an image to draw.
-            if (e.Handled && !lbImagen)
+            // A header a handler painted itself stays as it is, unless it left an image or an arrow to draw.
+            if (e.Handled && !lbImagen && leGlifo == SortOrder.None)
                 return;
-            // Without style, image or subscribers the grid paints the header in its own way.
-            if (!lbImagen && _PaintHeaders == null && !(_bAplicarEstilos && e.RowIndex == -1))
+            // Without style, image, arrow or subscribers the grid paints the header in its own way.
+            if (!lbImagen && leGlifo == SortOrder.None && _PaintHeaders == null && !(_bAplicarEstilos && e.RowIndex == -1))
                 return;
 
             if (e.RowIndex == -1 && e.ColumnIndex > -1)
@@ -503,11 +506,15 @@ namespace brinoria.objetos
                         loTexto.X += loColumna._ColumnHeaderImage.Width + 4;
                         loTexto.Width -= loColumna._ColumnHeaderImage.Width + 4;
                     }
+                    if (leGlifo != SortOrder.None)
+                        loTexto.Width -= 12;
                     PintarTextoCabecera(e, loTexto);
                 }
 
                 if (lbImagen)
                     PintarImagenCabecera(e, loColumna);
+                if (leGlifo != SortOrder.None)
+                    PintarGlifoOrden(e, leGlifo);
 
                 e.Handled = true;
                 _PaintHeaders?.Invoke(e, 90f);
@@ -606,6 +613,19 @@ namespace brinoria.objetos
             }
             int lnY = loRect.Y + (loRect.Height - loImagen.Height) / 2;
             e.Graphics.DrawImage(loImagen, lnX, lnY, loImagen.Width, loImagen.Height);
+        }
+
+        /// <summary>The sort arrow at the header's right: up ascending, down descending.</summary>
+        private void PintarGlifoOrden(DataGridViewCellPaintingEventArgs e, SortOrder teOrden)
+        {
+            int lnX = e.CellBounds.Right - 12;
+            int lnY = e.CellBounds.Y + e.CellBounds.Height / 2;
+            Point[] laPuntos = teOrden == SortOrder.Ascending
+                ? new[] { new Point(lnX, lnY + 2), new Point(lnX + 8, lnY + 2), new Point(lnX + 4, lnY - 2) }
+                : new[] { new Point(lnX, lnY - 2), new Point(lnX + 8, lnY - 2), new Point(lnX + 4, lnY + 2) };
+            Color loColor = _bAplicarEstilos ? (Enabled ? _oColorFuente : _oColorFuenteDisabled) : e.CellStyle.ForeColor;
+            using (Brush loBrush = new SolidBrush(loColor))
+                e.Graphics.FillPolygon(loBrush, laPuntos);
         }
 
         #endregion

@@ -1,11 +1,10 @@
 // Written from its callers (frmGestionPerfil, EW_Perfiles_Propiedades_Perfiles, txtDatosEmpresa):
-// finds the image file a profile control names and loads it. The images of the profiles live with
-// the other pictures of the common data, wc_iniservidor + wc_comunesfotos, as ewtxtcodlabel reads
-// them.
+// finds the image file a profile control names and loads it. The images of the profiles live in
+// the server's UserGraf folder (wc_iniservidor + "UserGraf\"), where the property sheets copy them
+// and the designer reads them.
 using System;
 using System.Drawing;
 using System.IO;
-using brinoria.global;
 
 namespace brinoria.perfiles
 {
@@ -17,8 +16,7 @@ namespace brinoria.perfiles
             string lcImagen = (tcImagen ?? string.Empty).Trim();
             if (Path.IsPathRooted(lcImagen))
                 return lcImagen;
-            string lcCarpeta = Convert.ToString(EW_GLOBAL._GetVariable("wc_iniservidor")) + Convert.ToString(EW_GLOBAL._GetVariable("wc_comunesfotos"));
-            return Path.Combine(lcCarpeta, Path.GetFileName(lcImagen));
+            return Path.Combine(brinoria.objetos.Widgets.WidgetsFunctions._GetPathUserGraf(), Path.GetFileName(lcImagen));
         }
 
         /// <summary>

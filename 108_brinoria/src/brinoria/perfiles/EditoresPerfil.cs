@@ -54,7 +54,10 @@ namespace brinoria.perfiles
             return value;
         }
     }
-    /// <summary>Classifications of the till's articles (frmClasificacionArticulos).</summary>
+    /// <summary>
+    /// Classifications of the till's articles: their maintenance (ClasificacionArticulos), which
+    /// opens its screen frmClasificacionArticulos as a dialog.
+    /// </summary>
     public class tipoClasificaciones : UITypeEditor
     {
         public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
@@ -64,8 +67,9 @@ namespace brinoria.perfiles
 
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            using (brinoria.tpv.Forms.frmClasificacionArticulos loForm = new brinoria.tpv.Forms.frmClasificacionArticulos())
-                loForm.ShowDialog();
+            brinoria.tpv.ClasificacionArticulos loClasificaciones = new brinoria.tpv.ClasificacionArticulos();
+            loClasificaciones._ForzarShowDialog = true;
+            loClasificaciones._Show();
             return value;
         }
     }

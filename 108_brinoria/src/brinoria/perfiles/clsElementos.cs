@@ -73,9 +73,20 @@ namespace brinoria.perfiles
                 loCampo.SetValue(this, loCampo.GetValue(loNuevo));
         }
 
-        /// <summary>Library and class of the element, written "library|class".</summary>
+        /// <summary>
+        /// Library and class of the element, written "library|class". A class handed as the tree
+        /// and the required controls name it, "library|class[|folder]", is split into its parts.
+        /// </summary>
         public void _Actualizar_Libreria()
         {
+            string[] laPartes = _Clase.Split('|');
+            if (laPartes.Length > 1)
+            {
+                _Libreria = laPartes[0];
+                _Clase = laPartes[1];
+                if (laPartes.Length > 2)
+                    _Carpeta = laPartes[2];
+            }
             _Libreria_y_Nombre_Clase = _Libreria + "|" + _Clase;
         }
     }

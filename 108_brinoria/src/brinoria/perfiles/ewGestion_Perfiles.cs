@@ -104,13 +104,13 @@ namespace brinoria.perfiles
             return loTipo.Success && loTipo.Groups[1].Value == "Tactil" ? "Tactil" : "Normal";
         }
 
-        /// <summary>Next free code of a user profile of the document type; -1 when it could not be read.</summary>
+        /// <summary>Next free code of a user profile of the document type; 0 when it could not be read.</summary>
         public int _Buscar_Numero_Siguiente_Perfil(int tnTipodoc)
         {
             DataTable ldtCodigo = new DataTable();
             if (!DB.SQLExecParams("SELECT MAX(codigo) AS codigo FROM " + DB.SQLDatabase("comunes", "perfiles") + " WHERE tipodoc = @tipodoc AND codigo >= " + PRIMER_PERFIL_USUARIO,
                 ref ldtCodigo, new List<DB.QueryParams> { new DB.QueryParams("@tipodoc", tnTipodoc.ToString(), SqlDbType.Int) }) || ldtCodigo == null)
-                return -1;
+                return 0;
             if (ldtCodigo.Rows.Count == 0 || ldtCodigo.Rows[0]["codigo"] == DBNull.Value)
                 return PRIMER_PERFIL_USUARIO;
             return Convert.ToInt32(ldtCodigo.Rows[0]["codigo"]) + 1;
@@ -147,10 +147,14 @@ namespace brinoria.perfiles
             return ewComboboxDocumentosPerfil._Indice_Pantalla(tcPantalla);
         }
 
-        /// <summary>True for the grid layouts (they take columns and row height).</summary>
+        /// <summary>
+        /// True for the grid layout (it takes columns and row height), named "Cuadrícula" on the
+        /// property sheets and "Grid" on the controls (ewtxtcodlabel._Tipos_Visuales) a profile
+        /// loads; "Híbrido" is a standard box.
+        /// </summary>
         public bool _Estilo_Cuadricula(string tcTipoVisual)
         {
-            return tcTipoVisual == _Tipos_Visuales.Cuadrícula.ToString() || tcTipoVisual == _Tipos_Visuales.Híbrido.ToString();
+            return tcTipoVisual == _Tipos_Visuales.Cuadrícula.ToString() || tcTipoVisual == brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales.Grid.ToString();
         }
 
         /// <summary>Nodes of the designer's tree of objects (all modules when tcModulo is empty).</summary>

@@ -305,8 +305,8 @@ namespace sage._50
         #region Add-ons
 
         /// <summary>
-        /// Diseño guardado para el add-on y el usuario. Sin él, con tlDefecto se da el diseño por
-        /// defecto del usuario.
+        /// Diseño guardado para el add-on y el usuario. Sin él no hay ninguno: el menú cambia de
+        /// módulo sin cambiar de escritorio.
         /// </summary>
         public bool _GetDesktopAddon(string tcAddon, string tcUsuario, ref int tnIdDesktop, ref bool tlDesktopBase, bool tlDefecto)
         {
@@ -321,17 +321,7 @@ namespace sage._50
                 tlDesktopBase = Convert.ToString(ldt.Rows[0]["usuario"]).Trim() == "";
                 return true;
             }
-
-            if (!tlDefecto)
-                return false;
-
-            int lnId = _IdDesktopPorDefecto(tcUsuario);
-            if (lnId <= 0)
-                return false;
-            DB.SQLExecParams("SELECT usuario FROM " + _Tabla("USRDESKTOP") + " WHERE id = @id", ref ldt, _Params("@id", lnId));
-            tnIdDesktop = lnId;
-            tlDesktopBase = ldt.Rows.Count > 0 && Convert.ToString(ldt.Rows[0]["usuario"]).Trim() == "";
-            return true;
+            return false;
         }
 
         /// <summary>

@@ -34,6 +34,7 @@ namespace brinoria.objetos.UserControls
         {
             public ewDataGridViewMaskedTextColumn()
             {
+                CellTemplate = new ewDataGridViewMaskedTextCell();
             }
 
             /// <summary>
@@ -50,6 +51,120 @@ namespace brinoria.objetos.UserControls
             {
                 get { return DefaultCellStyle.Format; }
                 set { DefaultCellStyle.Format = value; }
+            }
+        }
+
+        /// <summary>
+        /// Cell of a masked column: a text cell edits in a masked box with the column's mask
+        /// ("99/99", "##:##"), whose value keeps the mask's literals; a cell of another type (an
+        /// amount shown with a format) edits as a text cell.
+        /// </summary>
+        public class ewDataGridViewMaskedTextCell : DataGridViewTextBoxCell
+        {
+            private string Mascara
+            {
+                get { return OwningColumn is ewDataGridViewMaskedTextColumn loColumna && loColumna.ValueType == typeof(string) ? loColumna.Mask : null; }
+            }
+
+            public override Type EditType
+            {
+                get { return string.IsNullOrEmpty(Mascara) ? base.EditType : typeof(ewDataGridViewMaskedTextBoxEditingControl); }
+            }
+
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                ewDataGridViewMaskedTextBoxEditingControl ctl = DataGridView.EditingControl as ewDataGridViewMaskedTextBoxEditingControl;
+                if (ctl == null)
+                {
+                    base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                    return;
+                }
+                ctl.Mask = Mascara;
+                ctl.Text = Convert.ToString(initialFormattedValue);
+            }
+        }
+
+        public class ewDataGridViewMaskedTextBoxEditingControl : MaskedTextBox, IDataGridViewEditingControl
+        {
+            private DataGridView dataGridView;
+            private bool valueChanged = false;
+            private int rowIndex;
+
+            public ewDataGridViewMaskedTextBoxEditingControl()
+            {
+                TabStop = false;
+            }
+
+            protected override void OnTextChanged(EventArgs e)
+            {
+                base.OnTextChanged(e);
+                if (!valueChanged && dataGridView != null)
+                {
+                    valueChanged = true;
+                    dataGridView.NotifyCurrentCellDirty(true);
+                }
+            }
+
+            // The text with the mask's literals (TextMaskFormat IncludeLiterals): "15/08", "09:30".
+            public object EditingControlFormattedValue
+            {
+                get { return Text; }
+                set { Text = Convert.ToString(value); }
+            }
+
+            public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context)
+            {
+                return Text;
+            }
+
+            public void ApplyCellStyleToEditingControl(DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                Font = dataGridViewCellStyle.Font;
+                ForeColor = dataGridViewCellStyle.ForeColor;
+                BackColor = dataGridViewCellStyle.BackColor;
+            }
+
+            public int EditingControlRowIndex
+            {
+                get { return rowIndex; }
+                set { rowIndex = value; }
+            }
+
+            public bool EditingControlWantsInputKey(Keys key, bool dataGridViewWantsInputKey)
+            {
+                // Moving inside the text stays with the box; the other keys are left to the grid.
+                Keys k = key & Keys.KeyCode;
+                if (k == Keys.Left || k == Keys.Right || k == Keys.Home || k == Keys.End)
+                    return true;
+                return !dataGridViewWantsInputKey;
+            }
+
+            public void PrepareEditingControlForEdit(bool selectAll)
+            {
+                if (selectAll)
+                    SelectAll();
+            }
+
+            public bool RepositionEditingControlOnValueChange
+            {
+                get { return false; }
+            }
+
+            public DataGridView EditingControlDataGridView
+            {
+                get { return dataGridView; }
+                set { dataGridView = value; }
+            }
+
+            public bool EditingControlValueChanged
+            {
+                get { return valueChanged; }
+                set { valueChanged = value; }
+            }
+
+            public Cursor EditingPanelCursor
+            {
+                get { return Cursors.IBeam; }
             }
         }
 
@@ -316,17 +431,12 @@ namespace brinoria.objetos.UserControls
 
             public DataGridViewNumericUpDownCell()
             {
-                Style.Format = "F" + _nDecimalPlaces;
             }
 
             public int DecimalPlaces
             {
                 get { return _nDecimalPlaces; }
-                set
-                {
-                    _nDecimalPlaces = value;
-                    Style.Format = (_lThousandsSeparator ? "N" : "F") + _nDecimalPlaces;
-                }
+                set { _nDecimalPlaces = value; }
             }
 
             public decimal Increment
@@ -360,11 +470,7 @@ namespace brinoria.objetos.UserControls
             public bool ThousandsSeparator
             {
                 get { return _lThousandsSeparator; }
-                set
-                {
-                    _lThousandsSeparator = value;
-                    Style.Format = (_lThousandsSeparator ? "N" : "F") + _nDecimalPlaces;
-                }
+                set { _lThousandsSeparator = value; }
             }
 
             public override Type EditType
@@ -375,6 +481,15 @@ namespace brinoria.objetos.UserControls
             public override Type ValueType
             {
                 get { return typeof(decimal); }
+            }
+
+            // The format the cell's column or row gives (the caller's mask) stands; only without
+            // one the value shows with the cell's decimals and thousands separator.
+            protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+            {
+                if (string.IsNullOrEmpty(cellStyle.Format))
+                    cellStyle = new DataGridViewCellStyle(cellStyle) { Format = (_lThousandsSeparator ? "N" : "F") + _nDecimalPlaces };
+                return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
             }
 
             public override object Clone()

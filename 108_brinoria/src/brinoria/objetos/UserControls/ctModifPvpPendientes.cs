@@ -50,10 +50,12 @@ namespace brinoria.objetos.UserControls
         }
 
         /// <summary>
-        /// An empty first item, then one item per rate list with pending price changes.
+        /// An empty first item, then one item per rate list with pending price changes. Filling
+        /// raises no _SelectedIndexChanged_After, so the filters the listing restored stay.
         /// </summary>
         public void _Cargar()
         {
+            ewcbModifPvpPendienteAplicar.SelectedIndexChanged -= ewcbModifPvpPendienteAplicar_SelectedIndexChanged;
             ewcbModifPvpPendienteAplicar.Items.Clear();
             ewcbModifPvpPendienteAplicar.Items.Add("");
 
@@ -75,6 +77,7 @@ namespace brinoria.objetos.UserControls
             FUNCTIONS._DisposeDatatable(ldtPendientes);
 
             ewcbModifPvpPendienteAplicar.SelectedIndex = 0;
+            ewcbModifPvpPendienteAplicar.SelectedIndexChanged += ewcbModifPvpPendienteAplicar_SelectedIndexChanged;
         }
 
         private void ewcbModifPvpPendienteAplicar_SelectedIndexChanged(object sender, EventArgs e)

@@ -122,13 +122,11 @@ namespace brinoria.objetos.Widgets
         }
 
         /// <summary>
-        /// Refresco periódico: sólo los widgets con refresco automático recargan sus datos; el
-        /// elemento se repinta siempre.
+        /// Repinta el elemento y su widget (al redimensionar o cambiar los colores del escritorio);
+        /// los datos del widget se recargan con _RefreshWidget.
         /// </summary>
         public void _Refresh()
         {
-            if (_oWidget is IElemento && ((IElemento)_oWidget)._Refrescar)
-                _RefreshWidget(false);
             Refresh();
         }
 

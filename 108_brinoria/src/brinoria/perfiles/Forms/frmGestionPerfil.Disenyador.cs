@@ -146,18 +146,22 @@ namespace brinoria.perfiles.Forms
         }
 
         /// <summary>
-        /// Shows the tab-order mark of every tabbable control that has an order, while "Mostrar
-        /// orden de introducción" is checked on a normal (not touch) form; tab controls refresh
-        /// their pages.
+        /// Shows the tab-order mark of every tabbable control that has an order, on the form and
+        /// on the pages of its tab controls, while "Mostrar orden de introducción" is checked on a
+        /// normal (not touch) form; tab controls refresh their pages.
         /// </summary>
         private void Presentar_Tabulaciones(string tcTipo)
         {
             bool llMostrar = chkPresentar_Orden.Checked && _TipoFormulario == brinoria.formul._TiposFormulario.Normal;
-            foreach (Control loControl in Controls)
+            List<Control> loControles = Controls.Cast<Control>().ToList();
+            for (int i = 0; i < loControles.Count; i++)
             {
+                Control loControl = loControles[i];
                 if (Devolver_Nombre_Clase(loControl) == "ewtabcontrol")
                 {
                     Refrescar_Controles_ewtabcontrol(loControl);
+                    foreach (TabPage loPagina in ((TabControl)loControl).TabPages)
+                        loControles.AddRange(loPagina.Controls.Cast<Control>().Where(c => c.Name != "ewImagen_Tabulacion"));
                     continue;
                 }
                 Control loImagen = loControl.Controls["ewImagen_Tabulacion"];
@@ -497,11 +501,13 @@ namespace brinoria.perfiles.Forms
             Marcar_Cambios_Pendientes();
         }
 
-        /// <summary>The profile has changes that are not saved.</summary>
+        /// <summary>
+        /// The profile has changes that are not saved. Its state stays: Modificado is a new profile
+        /// not stored, which discarding its changes deletes.
+        /// </summary>
         private void Marcar_Cambios_Pendientes()
         {
             _lCambios_Pendientes = true;
-            Cambiar_Estado_Perfil((int)_Estados.Modificado, false);
         }
 
         /// <summary>Aligns the bottoms of the controls with the bottom of the first one.</summary>
@@ -922,11 +928,11 @@ namespace brinoria.perfiles.Forms
             ControlAdded += frmGestionPerfil_ControlAdded;
         }
 
-        /// <summary>A control added to the form later (by an add-on or a screen) gets the form's hotkeys too.</summary>
+        /// <summary>A control added to the form later (by an add-on or a screen): the form's hotkeys are read again with its own.</summary>
         private void frmGestionPerfil_ControlAdded(object sender, ControlEventArgs e)
         {
             if (!_lGestion && e.Control != null)
-                Capturar_TeclesRapides(e.Control, true);
+                Capturar_TeclesRapides(this, true);
         }
 
         #endregion
@@ -1030,9 +1036,13 @@ namespace brinoria.perfiles.Forms
                     tCtrlBase_Propiedades._Tabulacion = Convert.ToBoolean(tdrObjeto_Actual[0]["Tabulacion"]) ? _Tipos_Si_No.Si : _Tipos_Si_No.No;
                 if (Control_Tiene_Propiedad(tCtrlBase_Propiedades, "_AplicarEstilos") && Control_Tiene_Propiedad(loControl, "_AplicarEstilos"))
                     tCtrlBase_Propiedades._AplicarEstilos = ((dynamic)loControl)._AplicarEstilos == true ? _Tipos_Si_No.Si : _Tipos_Si_No.No;
+                // Buttons and labels keep it in their style properties (as Guardar_Perfil reads it).
+                if (Control_Tiene_Propiedad(tCtrlBase_Propiedades, "_AplicarEstilos") && Control_Tiene_Propiedad(loControl, "_PropiedadesDeEstilos"))
+                    tCtrlBase_Propiedades._AplicarEstilos = ((dynamic)loControl)._PropiedadesDeEstilos._AplicarEstilos == true ? _Tipos_Si_No.Si : _Tipos_Si_No.No;
             }
+            // Code-label fields keep the profile's font in _Font, as Crear_Objeto_Panelado gives it.
             if (tlFuente && Control_Tiene_Propiedad(tCtrlBase_Propiedades, "_Fuente"))
-                tCtrlBase_Propiedades._Fuente = Es_Clase_Font_Color(tcTipo) ? ((dynamic)loControl)._Font : loControl.Font;
+                tCtrlBase_Propiedades._Fuente = Es_Clase_Font_Color(tcTipo) || tcTipo == "ewtxtcodlabel" ? ((dynamic)loControl)._Font : loControl.Font;
         }
 
         /// <summary>Writes back the colours, title and border a label-like sheet edits (the reverse of Ver_Propiedades_Preparar_Label).</summary>
@@ -1062,8 +1072,13 @@ namespace brinoria.perfiles.Forms
                     loControl._Visible_Provincia = tCtrlEWLabel_Propiedades._Visible_Provincia == _Tipos_Si_No.Si;
                     loControl._Visible_Telefono = tCtrlEWLabel_Propiedades._Visible_Telefono == _Tipos_Si_No.Si;
                     loControl._Visible_Email = tCtrlEWLabel_Propiedades._Visible_Email == _Tipos_Si_No.Si;
+                    // The colours joined as Crear_Objeto_Panelado reads them: back, offer and title
+                    // backgrounds; offer, labels and title fore colours.
                     if (loFila != null)
-                        loFila["BackColor"] = Color_To_Html(tCtrlEWLabel_Propiedades._BackColor);
+                    {
+                        loFila["BackColor"] = Color_To_Html(tCtrlEWLabel_Propiedades._BackColor) + "|" + Color_To_Html(tCtrlEWLabel_Propiedades._ColorFondoOferta) + "|" + Color_To_Html(tCtrlEWLabel_Propiedades._ColorFondoTitulo);
+                        loFila["ForeColor"] = Color_To_Html(tCtrlEWLabel_Propiedades._ColorFuenteOferta) + "|" + Color_To_Html(tCtrlEWLabel_Propiedades._ColorFuenteEtiquetas) + "|" + Color_To_Html(tCtrlEWLabel_Propiedades._ColorFuenteTitulo);
+                    }
                     break;
                 case "ctDocBeneficio":
                     loControl._BackColorPositivo = tCtrlEWLabel_Propiedades._BackColor;
@@ -1113,7 +1128,8 @@ namespace brinoria.perfiles.Forms
             }
             if (loFila != null && tcTipo != "txtClienteDocVen" && tcTipo != "txtProveedorDocCompra" && tcTipo != "ctDocBeneficio" && tcTipo != "lblEstadoSII")
             {
-                loFila["BackColor"] = Color_To_Html(tCtrlEWLabel_Propiedades._BackColor);
+                // The navigation buttons keep the control's and the buttons' background joined.
+                loFila["BackColor"] = Color_To_Html(tCtrlEWLabel_Propiedades._BackColor) + (tcTipo == "btNavegacionOrden" ? "|" + Color_To_Html(tCtrlEWLabel_Propiedades._BackColorBotones) : "");
                 loFila["ForeColor"] = Color_To_Html(tCtrlEWLabel_Propiedades._ForeColor);
             }
             if (Control_Tiene_Propiedad(_ctrObjeto_Propiedades, "BorderStyle") && Control_Tiene_Propiedad(tCtrlEWLabel_Propiedades, "_Borde"))
@@ -1217,7 +1233,7 @@ namespace brinoria.perfiles.Forms
                     TabPage loPagina = string.IsNullOrWhiteSpace(lcNombre) ? null : toTabControl.TabPages[lcNombre];
                     if (loPagina == null)
                         continue;
-                    if (ldtTitulos.Columns.Contains("Borrar") && Convert.ToBoolean(loFila["Borrar"]))
+                    if (ldtTitulos.Columns.Contains("Borrar") && loFila["Borrar"] != DBNull.Value && Convert.ToBoolean(loFila["Borrar"]))
                     {
                         Borrar_Control(lcNombre, "Borrar_Hijos", false);
                         continue;
@@ -1242,7 +1258,7 @@ namespace brinoria.perfiles.Forms
                 Borrar_Control(toTabControl.TabPages[lnUltima].Name, "Borrar_Hijos", false);
             if (lnPaginas > toTabControl.TabCount)
                 Nueva_Pagina_TabControl("Ver_Propiedades_Actualizar_TabControl", toTabControl.Name, toTabControl.TabCount + 1, lnPaginas);
-            Asignar_Estilo_Paginas_TabControl(toTabControl, Convert.ToString(tCtrlPropiedades._Estilo_Paginas), 0, toTabControl.TabCount);
+            Asignar_Estilo_Paginas_TabControl(toTabControl, Convert.ToString(tCtrlPropiedades._Estilo_Paginas), toTabControl.Width, toTabControl.TabCount);
             TabPage loSeleccionada = toTabControl.TabPages[tcPagina];
             if (loSeleccionada != null)
                 toTabControl.SelectedTab = loSeleccionada;

@@ -14,14 +14,14 @@ namespace brinoria.perfiles.Forms
     {
         /// <summary>
         /// States of the profile being designed (_nEstado) that the pieces name: saved (4, "estado
-        /// guardado") and, above it, saved with changes pending. Elements are added only from
-        /// Guardado on, so a changed profile stays above it; 1 is a new, empty profile and 3 one not
-        /// stored yet.
+        /// guardado") and a new profile left with changes not stored (3), which is deleted when
+        /// they are discarded (Guardar_Perfil, the form's closing); 1 is a new, empty profile.
+        /// Elements are added only from Guardado on.
         /// </summary>
         protected internal enum _Estados
         {
-            Guardado = 4,
-            Modificado = 5
+            Modificado = 3,
+            Guardado = 4
         }
 
         /// <summary>
@@ -50,6 +50,15 @@ namespace brinoria.perfiles.Forms
                 return string.Empty;
             if (string.IsNullOrEmpty(tdtTabla.TableName))
                 tdtTabla.TableName = "Perfil";
+            // WriteXml can't write images: the image columns (Imagen_Defecto, the button's own
+            // image) are left out.
+            DataColumn[] laImagenes = tdtTabla.Columns.Cast<DataColumn>().Where(c => typeof(System.Drawing.Image).IsAssignableFrom(c.DataType)).ToArray();
+            if (laImagenes.Length > 0)
+            {
+                tdtTabla = tdtTabla.Copy();
+                foreach (DataColumn loColumna in laImagenes)
+                    tdtTabla.Columns.Remove(loColumna.ColumnName);
+            }
             using (StringWriter loWriter = new StringWriter())
             {
                 tdtTabla.WriteXml(loWriter, tlEsquema ? XmlWriteMode.WriteSchema : XmlWriteMode.IgnoreSchema);
@@ -316,10 +325,10 @@ namespace brinoria.perfiles.Forms
             }
         }
 
-        /// <summary>"Mostrar rejilla de diseño": shows or hides the design grid.</summary>
+        /// <summary>"Mostrar rejilla de diseño": the design area shows its grid of dots or a plain fill.</summary>
         private void chkRejilla_CheckedChanged(object sender, EventArgs e)
         {
-            rsRejilla.Visible = chkRejilla.Checked;
+            Refrescar_Rejilla("chkRejilla_CheckedChanged", false);
         }
     }
 }

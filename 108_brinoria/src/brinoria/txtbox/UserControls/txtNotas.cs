@@ -22,7 +22,7 @@ namespace brinoria.txtbox.UserControls
             _Tactil = false;
 
             _Codigo = "";
-            _Relleno = ' ';
+            _Relleno = '0';
             _Clave = "CODIGO";
             _Len = EW_GLOBAL._GetLenCampo(@global.Diccionarios.KeyDiccionarioLenCampos.wn_notas);
             _Expandir = false;

@@ -24,7 +24,7 @@ namespace brinoria.txtbox.UserControls
             _Tactil = false;
 
             _Codigo = "";
-            _Relleno = ' ';
+            _Relleno = '0';
             _Clave = "CODIGO";
             _Len = DB.SQLAnchuraCampo("GESTION", "NOTASMEM", "CODIGO");
             _Expandir = false;

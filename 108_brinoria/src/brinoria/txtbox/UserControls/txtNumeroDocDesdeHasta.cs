@@ -11,8 +11,9 @@ namespace brinoria.txtbox.UserControls
     /// <summary>
     /// From/to document number filter whose ends look the number up in the header table of the
     /// document type the report picks (_TipoDocumento), the tables the mass printing reports read:
-    /// invoices by their FACTURA number in the delivery note headers, tickets in the point of sale
-    /// database. Only the current company's documents are offered.
+    /// invoices by their FACTURA number in the delivery note headers, tickets among the delivery
+    /// notes (GESTION.C_ALBVEN keeps their date and customer). Only the current company's documents
+    /// are offered.
     /// </summary>
     public class txtNumeroDocDesdeHasta : txtFiltroBase
     {
@@ -70,7 +71,7 @@ namespace brinoria.txtbox.UserControls
                 case eTipoDocumento.PedidoVenta: lcTabla = "C_PEDIVE"; break;
                 case eTipoDocumento.DepositoVenta: lcTabla = "C_ALBDEP"; break;
                 case eTipoDocumento.FacturaVenta: lcTabla = "C_ALBVEN"; lcClave = "FACTURA"; break;
-                case eTipoDocumento.Ticket: lcTabla = "C_ALBVEN"; lcDatabase = "TPV"; break;
+                case eTipoDocumento.Ticket: lcTabla = "C_ALBVEN"; break;
                 case eTipoDocumento.PropuestaCompra: lcTabla = "C_PRECOM"; llCompra = true; break;
                 case eTipoDocumento.PedidoCompra: lcTabla = "C_PEDICO"; llCompra = true; break;
                 case eTipoDocumento.DepositoCompra: lcTabla = "C_DEPCOM"; llCompra = true; break;
