@@ -247,6 +247,28 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Factu
                                 facturaEmitidaInfra.FacturaExpedida.DatosInmueble[contadorDatosInmueble++] = datosInmueble1;
                             }
                         }
+                        // Article 25 data (Canarias's), sized and filled as the property data,
+                        // each detail with its documents when it has them.
+                        if (facturaEmitida.FacturaEmitidaDetalle.DatosArticulo25Instantiated)
+                        {
+                            facturaEmitidaInfra.FacturaExpedida.DatosArticulo25 = new DetalleArticulo25Type[facturaEmitida.FacturaEmitidaDetalle.DatosArticulo25.Count];
+                            int contadorDatosArticulo25 = 0;
+                            foreach (var detalleArticulo25 in facturaEmitida.FacturaEmitidaDetalle.DatosArticulo25.ToList())
+                            {
+                                facturaEmitidaInfra.FacturaExpedida.DatosArticulo25[contadorDatosArticulo25++] = new DetalleArticulo25Type()
+                                {
+                                    IDDocumentoArt25 = !detalleArticulo25.IDDocumentoArt25Instantiated ? null : detalleArticulo25.IDDocumentoArt25.ToList().Select(documento => new IDDocumentoArt25Type()
+                                    {
+                                        TipoDocumArt25 = documento.TipoDocumArt25,
+                                        TipoDocumArt25Specified = documento.TipoDocumArt25Specified,
+                                        NumeroProtocolo = documento.NumeroProtocolo,
+                                        ApellidosNombreNotario = documento.ApellidosNombreNotario
+                                    }).ToArray(),
+                                    PagoAnticipadoArt25 = detalleArticulo25.PagoAnticipadoArt25,
+                                    TipoBienArt25 = detalleArticulo25.TipoBienArt25
+                                };
+                            }
+                        }
                         // The domain property EmitidaPorTerceros maps onto the service field
                         // EmitidaPorTercerosODestinatario. The names differ, so a search by name
                         // will not link the two sides.

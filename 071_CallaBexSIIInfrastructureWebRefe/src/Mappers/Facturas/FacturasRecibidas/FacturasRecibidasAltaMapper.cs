@@ -201,6 +201,31 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Factu
                             fra.FacturaRecibida.FacturaSimplificadaArticulos72_73 = reg.FacturaRecibidaDetalle.FacturaSimplificadaArticulos72_73;
                         }
 
+                        if (reg.FacturaRecibidaDetalle.DatosArticulo25Instantiated)
+                        {
+
+                            // Article 25 data (Canarias's), sized and filled as the invoice lists
+                            // below, each detail with its documents when it has them.
+                            fra.FacturaRecibida.DatosArticulo25 = new Plataforma.eus.gipuzkoa.egoitza.factrecibidas.DetalleArticulo25Type[reg.FacturaRecibidaDetalle.DatosArticulo25.Count];
+                            Int32 j = 0;
+
+                            foreach (Interfaces.Factura.IDetalleArticulo25 art25 in reg.FacturaRecibidaDetalle.DatosArticulo25.ToList())
+                            {
+                                fra.FacturaRecibida.DatosArticulo25[j++] = new Plataforma.eus.gipuzkoa.egoitza.factrecibidas.DetalleArticulo25Type()
+                                {
+                                    IDDocumentoArt25 = !art25.IDDocumentoArt25Instantiated ? null : art25.IDDocumentoArt25.ToList().Select(doc => new Plataforma.eus.gipuzkoa.egoitza.factrecibidas.IDDocumentoArt25Type()
+                                    {
+                                        TipoDocumArt25 = doc.TipoDocumArt25,
+                                        TipoDocumArt25Specified = doc.TipoDocumArt25Specified,
+                                        NumeroProtocolo = doc.NumeroProtocolo,
+                                        ApellidosNombreNotario = doc.ApellidosNombreNotario
+                                    }).ToArray(),
+                                    PagoAnticipadoArt25 = art25.PagoAnticipadoArt25,
+                                    TipoBienArt25 = art25.TipoBienArt25
+                                };
+                            }
+                        }
+
                         // The two breakdown branches are independent, so either, both or neither
                         // array may be sent.
                         if (reg.FacturaRecibidaDetalle.DesgloseFacturaInstantiated)

@@ -723,6 +723,33 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Factu
                             }
                         }
 
+                        // Article 25 data (Canarias's) the same way, each detail with its documents.
+                        item.DatosFacturaEmitida.DatosArticulo25Instantiated = (r.DatosFacturaEmitida.DatosArticulo25 != null);
+                        if (item.DatosFacturaEmitida.DatosArticulo25Instantiated)
+                        {
+                            item.DatosFacturaEmitida.DatosArticulo25 = new Domain.Entities.Factura.DetalleArticulo25List();
+                            foreach (var w in r.DatosFacturaEmitida.DatosArticulo25)
+                            {
+                                var obj3 = new Domain.Entities.Factura.DetalleArticulo25()
+                                {
+                                    IDDocumentoArt25Instantiated = (w.IDDocumentoArt25 != null),
+                                    PagoAnticipadoArt25 = w.PagoAnticipadoArt25,
+                                    TipoBienArt25 = w.TipoBienArt25
+                                };
+                                foreach (var d in w.IDDocumentoArt25 ?? new IDDocumentoArt25Type[0])
+                                {
+                                    obj3.IDDocumentoArt25.Add(new Domain.Entities.Factura.IDDocumentoArt25()
+                                    {
+                                        TipoDocumArt25 = d.TipoDocumArt25,
+                                        TipoDocumArt25Specified = d.TipoDocumArt25Specified,
+                                        NumeroProtocolo = d.NumeroProtocolo,
+                                        ApellidosNombreNotario = d.ApellidosNombreNotario
+                                    });
+                                }
+                                item.DatosFacturaEmitida.DatosArticulo25.Add(obj3);
+                            }
+                        }
+
                         // The service's EmitidaPorTercerosODestinatario is stored as the domain's
                         // EmitidaPorTerceros.
                         item.DatosFacturaEmitida.EmitidaPorTercerosSpecified = r.DatosFacturaEmitida.EmitidaPorTercerosODestinatarioSpecified;

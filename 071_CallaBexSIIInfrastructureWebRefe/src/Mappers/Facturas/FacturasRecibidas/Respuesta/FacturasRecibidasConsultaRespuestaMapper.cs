@@ -589,6 +589,36 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Factu
                                 reg.DatosFacturaRecibida.FacturaSimplificadaArticulos72_73;
                         }
 
+                        // Article 25 data (Canarias's), as the invoice lists below, each detail
+                        // with its documents.
+                        regDom.DatosFacturaRecibida.DatosArticulo25Instantiated = reg.DatosFacturaRecibida.DatosArticulo25 != null;
+
+                        if (regDom.DatosFacturaRecibida.DatosArticulo25Instantiated)
+                        {
+                            regDom.DatosFacturaRecibida.DatosArticulo25 = new DetalleArticulo25List();
+
+                            foreach (var art25 in reg.DatosFacturaRecibida.DatosArticulo25)
+                            {
+                                var art25Dom = new DetalleArticulo25
+                                {
+                                    IDDocumentoArt25Instantiated = art25.IDDocumentoArt25 != null,
+                                    PagoAnticipadoArt25 = art25.PagoAnticipadoArt25,
+                                    TipoBienArt25 = art25.TipoBienArt25
+                                };
+                                foreach (var doc in art25.IDDocumentoArt25 ?? new IDDocumentoArt25Type[0])
+                                {
+                                    art25Dom.IDDocumentoArt25.Add(new IDDocumentoArt25
+                                    {
+                                        TipoDocumArt25 = doc.TipoDocumArt25,
+                                        TipoDocumArt25Specified = doc.TipoDocumArt25Specified,
+                                        NumeroProtocolo = doc.NumeroProtocolo,
+                                        ApellidosNombreNotario = doc.ApellidosNombreNotario
+                                    });
+                                }
+                                regDom.DatosFacturaRecibida.DatosArticulo25.Add(art25Dom);
+                            }
+                        }
+
                         // The breakdown flag and each list flag are set independently, so a
                         // breakdown may exist with either list absent.
                         regDom.DatosFacturaRecibida.DesgloseFacturaInstantiated = reg.DatosFacturaRecibida.DesgloseFactura != null;

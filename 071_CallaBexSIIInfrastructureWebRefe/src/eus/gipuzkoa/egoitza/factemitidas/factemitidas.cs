@@ -151,6 +151,21 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class DetalleArticulo25Type
+    {
+        [XmlElement("IDDocumentoArt25")]
+        public IDDocumentoArt25Type[] IDDocumentoArt25 { get; set; }
+
+        public PagoAnticipadoArt25Type PagoAnticipadoArt25 { get; set; }
+
+        public TipoBienArt25Type TipoBienArt25 { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class DetalleExentaType
     {
         public CausaExencionType CausaExencion { get; set; }
@@ -267,6 +282,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
         [XmlArrayItem("DetalleInmueble", IsNullable = false)]
         public DatosInmuebleType[] DatosInmueble { get; set; }
 
+        [XmlArrayItem("DetalleArticulo25", IsNullable = false)]
+        public DetalleArticulo25Type[] DatosArticulo25 { get; set; }
+
         public string ImporteTransmisionInmueblesSujetoAIVA { get; set; }
 
         public EmitidaPorTercerosType EmitidaPorTercerosODestinatario { get; set; }
@@ -377,6 +395,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
         [XmlArrayItem("DetalleInmueble", IsNullable = false)]
         public DatosInmuebleType[] DatosInmueble { get; set; }
 
+        [XmlArrayItem("DetalleArticulo25", IsNullable = false)]
+        public DetalleArticulo25Type[] DatosArticulo25 { get; set; }
+
         public EmitidaPorTercerosType EmitidaPorTercerosODestinatario { get; set; }
 
         public VariosDestinatariosType VariosDestinatarios { get; set; }
@@ -450,6 +471,23 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
         [XmlElement("DesgloseTipoOperacion", typeof(TipoConDesgloseType))]
         [XmlElement("DesgloseFactura", typeof(TipoSinDesgloseType))]
         public object Item { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class IDDocumentoArt25Type
+    {
+        public TipoDocumArt25Type TipoDocumArt25 { get; set; }
+
+        public string NumeroProtocolo { get; set; }
+
+        public string ApellidosNombreNotario { get; set; }
+
+        [XmlIgnore]
+        public bool TipoDocumArt25Specified { get; set; }
     }
 
     [Serializable]

@@ -139,6 +139,21 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class DetalleArticulo25Type
+    {
+        [XmlElement("IDDocumentoArt25")]
+        public IDDocumentoArt25Type[] IDDocumentoArt25 { get; set; }
+
+        public PagoAnticipadoArt25Type PagoAnticipadoArt25 { get; set; }
+
+        public TipoBienArt25Type TipoBienArt25 { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class DetalleIVARecibida2Type
     {
         public string TipoImpositivo { get; set; }
@@ -245,6 +260,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         public MacrodatoType Macrodato { get; set; }
 
+        [XmlArrayItem("DetalleArticulo25", IsNullable = false)]
+        public DetalleArticulo25Type[] DatosArticulo25 { get; set; }
+
         public DesgloseFacturaRecibidasType DesgloseFactura { get; set; }
 
         public PersonaFisicaJuridicaType Contraparte { get; set; }
@@ -305,6 +323,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         public MacrodatoType Macrodato { get; set; }
 
+        [XmlArrayItem("DetalleArticulo25", IsNullable = false)]
+        public DetalleArticulo25Type[] DatosArticulo25 { get; set; }
+
         [XmlElement("FacturaSimplificadaArticulos7.2_7.3")]
         public SimplificadaCualificadaType FacturaSimplificadaArticulos72_73 { get; set; }
 
@@ -345,6 +366,23 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.eus.gipuzkoa.
 
         [XmlIgnore]
         public bool RegPrevioGGEEoREDEMEoCompetenciaSpecified { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class IDDocumentoArt25Type
+    {
+        public TipoDocumArt25Type TipoDocumArt25 { get; set; }
+
+        public string NumeroProtocolo { get; set; }
+
+        public string ApellidosNombreNotario { get; set; }
+
+        [XmlIgnore]
+        public bool TipoDocumArt25Specified { get; set; }
     }
 
     [Serializable]

@@ -1,7 +1,7 @@
 // Written from the plug-in machinery that looks these serializers up by class name (086's
 // SiiServicesSerializerLocator): each one is the one of the state agency's 1.1 plug-in (071's messages),
-// written under Canarias's namespaces and its own names of three elements (see Foral). Those messages have no
-// member for Canarias's DatosArticulo25 (article 25 data of its invoices), so it is not written.
+// written under Canarias's namespaces and its own names of three elements (see Foral). Its invoices' article 25
+// data (DatosArticulo25), which the domain fills in for Canarias only, is written where its own classes place it.
 // Canarias has no intra-community or insurance services: the locator asks for them up to plain 1.1 only.
 using CallaBex.SII.Interfaces;
 using CallaBex.SII.Interfaces.Services;
