@@ -148,6 +148,9 @@ namespace Tests.GardenixFactucert
         public void BannerVerifactu_UnoSoloYOcultoSinIncidencias()
         {
             gardenix.factucert.factucert.eBanner = gardenix.factucert.Negocio.Enums.BannerInformativo.Vacio;
+            // Showing the main window finishes the login (After_Login), which the tests after this
+            // one must not inherit: with it, the program's messages come in the touch box.
+            bool llLogin = brinoria.@global.EW_GLOBAL._lLoginFinalizado;
             var loResultado = Tests.Brinoria.VentanaPrograma.Abrir(() =>
             {
                 // The window is left to the step, which disposes the windows it leaves open.
@@ -177,6 +180,7 @@ namespace Tests.GardenixFactucert
                     return new object[] { laBanners.Count, laBanners.Any(b => b.Visible) };
                 }
             }, false);
+            brinoria.@global.EW_GLOBAL._lLoginFinalizado = llLogin;
             Tests.Brinoria.VentanaPrograma.Escribir(_oSalida, loResultado);
 
             Assert.Equal(new object[] { 1, false }, (object[])loResultado.Estado);
