@@ -122,7 +122,7 @@ namespace Tests.Brinoria
         [InlineData(typeof(txtCodPos), "08001", false, "08001", "SELECT CODIGO,LINEA,POBLACION,PROVINCIA, POBLACION FROM [2024AB].dbo.CODPOS WHERE CODIGO = '08001'")]
         [InlineData(typeof(txtNotas), "N01", true, "N01", "SELECT CODIGO, TEXTO FROM [2024AB].dbo.DEFPRES WHERE CODIGO = 'N01'")]
         [InlineData(typeof(txtNotasMen), "01", true, "01", "SELECT CODIGO, nombre FROM [2024AB].dbo.NOTASMEM WHERE CODIGO = '01'")]
-        [InlineData(typeof(txtCodigoDC), "11000", true, "11000", "SELECT CODIGODC, DEFINICIO FROM [2024AB].dbo.ANUALES WHERE CODIGODC = '11000'")]
+        [InlineData(typeof(txtCodigoDC), "11000", true, "11000", "SELECT CODIGODC,DEFINICIO,CODIGOIS, DEFINICIO FROM [2024AB].dbo.ANUALES WHERE CODIGODC = '11000'")]
         [InlineData(typeof(txtReferenciaDesdeHasta), "7", false, "0000000007", "SELECT CONCEPTO FROM [AMOR01].dbo.PARTINVE WHERE REFERENCIA = '0000000007'")]
         [InlineData(typeof(txtPlanAnalitico), "1", false, "01", "SELECT CODIGO, nombre FROM [2024AB].dbo.PLANS WHERE CODIGO = '01'")]
         public void UnCodigoTecleadoOElegido_SeBuscaEnSuTablaYSeAcepta(Type ttCaja, string tcTexto, bool tlElegir, string tcCodigo, string tcBusqueda)

@@ -297,13 +297,14 @@ namespace Tests.Brinoria
             Assert.True(llOpciones);
         }
 
-        // 5. A new profile is designed at the largest resolution.
+        // 5. A new profile is designed at the largest resolution: the largest screen's own size.
         [Fact]
         public void Disenyador_PerfilNuevoEnLaMayorResolucion()
         {
             string lcResolucion = Disenyador(f => (string)Campo(f, "_cResolucion"));
 
-            Assert.Equal("1920x1080", lcResolucion);
+            System.Drawing.Size loPantalla = Screen.AllScreens.Select(s => s.Bounds.Size).OrderByDescending(s => s.Width * s.Height).First();
+            Assert.Equal(loPantalla.Width + "x" + loPantalla.Height, lcResolucion);
         }
     }
 }

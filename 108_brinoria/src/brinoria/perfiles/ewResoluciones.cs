@@ -4,6 +4,8 @@
 // Nuevo_Perfil and Preparar_Resolucion take row 0 as the largest).
 using System;
 using System.Data;
+using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace brinoria.perfiles
@@ -16,13 +18,16 @@ namespace brinoria.perfiles
             { 1366, 768 }, { 1440, 900 }, { 1600, 900 }, { 1680, 1050 }, { 1920, 1080 }
         };
 
-        /// <summary>Fills the table with the usual resolutions and those of the screens present, the largest first.</summary>
+        /// <summary>Fills the table with the usual resolutions and those of the screens present that the largest screen can show, the largest first.</summary>
         public void _Devolver_Resoluciones(ref DataTable tdtResoluciones)
         {
+            Rectangle loMayor = Screen.AllScreens.Select(s => s.Bounds).OrderByDescending(b => b.Width * b.Height).First();
             for (int i = 0; i < _aResoluciones.GetLength(0); i++)
-                _Add_Resolucion(_aResoluciones[i, 0], _aResoluciones[i, 1], ref tdtResoluciones);
+                if (_aResoluciones[i, 0] <= loMayor.Width && _aResoluciones[i, 1] <= loMayor.Height)
+                    _Add_Resolucion(_aResoluciones[i, 0], _aResoluciones[i, 1], ref tdtResoluciones);
             foreach (Screen loPantalla in Screen.AllScreens)
-                _Add_Resolucion(loPantalla.Bounds.Width, loPantalla.Bounds.Height, ref tdtResoluciones);
+                if (loPantalla.Bounds.Width <= loMayor.Width && loPantalla.Bounds.Height <= loMayor.Height)
+                    _Add_Resolucion(loPantalla.Bounds.Width, loPantalla.Bounds.Height, ref tdtResoluciones);
             tdtResoluciones.DefaultView.Sort = "Ancho DESC, Alto DESC";
             tdtResoluciones = tdtResoluciones.DefaultView.ToTable();
         }
@@ -54,14 +59,20 @@ namespace brinoria.perfiles
 
         /// <summary>
         /// A resolution typed by the user: when it reads as "width x height" its text is written in
-        /// the stored form, its size returned, tlOk set and true returned.
+        /// the stored form, its size returned and tlOk set; true only when it is not one of the
+        /// listed resolutions (a custom size).
         /// </summary>
         public bool _Resolucion_Personalizada(ref string tcResolucion, ref int tnAncho, ref int tnAlto, ref bool tlOk)
         {
             tlOk = _Devolver_Resolucion(tcResolucion, ref tnAncho, ref tnAlto);
             if (tlOk)
                 tcResolucion = tnAncho + "x" + tnAlto;
-            return tlOk;
+            DataTable ldtResoluciones = new DataTable();
+            ldtResoluciones.Columns.Add("Ancho", typeof(int));
+            ldtResoluciones.Columns.Add("Alto", typeof(int));
+            ldtResoluciones.Columns.Add("Resolucion", typeof(string));
+            _Devolver_Resoluciones(ref ldtResoluciones);
+            return tlOk && ldtResoluciones.Select("Resolucion = '" + tcResolucion + "'").Length == 0;
         }
     }
 }

@@ -59,6 +59,14 @@ namespace brinoria.txtbox.UserControls
             base.OnCreateControl();
         }
 
+        // A condition on the plan lines (d), their plan (p = PLANS) or levels (s1, s2), such as the
+        // chosen plan's, lists and accepts only the codes of the lines it keeps.
+        internal override void OnBrowserCondicionChanged()
+        {
+            if (_Browser_Datatable_Personalizado != null)
+                _Browser_Datatable_Personalizado = CodigosAnaliticos();
+        }
+
         /// <summary>
         /// The code must be one of the plan lines' codes.
         /// </summary>
@@ -81,7 +89,9 @@ namespace brinoria.txtbox.UserControls
                        " RTRIM(COALESCE(s1.nombre, '')) + CASE WHEN RTRIM(d.secnivel2) = '' THEN '' ELSE ' - ' + RTRIM(COALESCE(s2.nombre, '')) END AS nombre " +
                        " FROM " + DB.SQLDatabase("GESTION", "PLAN_D") + " d " +
                        " LEFT JOIN " + DB.SQLDatabase("GESTION", "SECUNDAR") + " s1 ON s1.codigo = d.secnivel1 AND s1.nivel = 1 " +
-                       " LEFT JOIN " + DB.SQLDatabase("GESTION", "SECUNDAR") + " s2 ON s2.codigo = d.secnivel2 AND s2.nivel = 2 ", ref ldtCodigos);
+                       " LEFT JOIN " + DB.SQLDatabase("GESTION", "SECUNDAR") + " s2 ON s2.codigo = d.secnivel2 AND s2.nivel = 2 " +
+                       " LEFT JOIN " + DB.SQLDatabase("GESTION", "PLANS") + " p ON p.codigo = d.plancont " +
+                       (string.IsNullOrWhiteSpace(_Browser_Condicion) ? "" : " WHERE " + _Browser_Condicion), ref ldtCodigos);
             return ldtCodigos;
         }
     }

@@ -1,6 +1,6 @@
 // Written from its callers (frmDisenoBalances, frmDisenoBalancesColumnas: _CargarDatos(pb, report
-// type), _Codigo, _CodigosDiccionario["CODIGODC"]) and DisenoBalances.GetCodigoIS, which reads the
-// same codes: no file of the first commit held this control.
+// type), _Codigo, _CodigosDiccionario["CODIGODC"] and ["CODIGOIS"]) and DisenoBalances.GetCodigoIS,
+// which reads the same codes: no file of the first commit held this control.
 using brinoria.db;
 
 namespace brinoria.txtbox.UserControls
@@ -41,14 +41,16 @@ namespace brinoria.txtbox.UserControls
 
             _Mensaje_No_Existe = "El código no existe";
 
-            _Browser_Clave = _CampoCodigo;
+            // The deposit code is keyed with its corporate tax code, which the balance designs
+            // read from _CodigosDiccionario["CODIGOIS"] after a pick.
+            _Browser_Clave = _CampoCodigo == "CODIGODC" ? "CODIGODC,DEFINICIO,CODIGOIS" : _CampoCodigo;
             _Browser_Database = "GESTION";
             _Browser_Campo_Predet = _CampoCodigo;
             _Browser_Distinct = "DISTINCT ";
-            _Browser_Campos = _CampoCodigo + ",DEFINICIO";
+            _Browser_Campos = _CampoCodigo == "CODIGODC" ? _Browser_Clave : _CampoCodigo + ",DEFINICIO";
             _Browser_Condicion = "";
             _Browser_Tabla = "ANUALES";
-            _Browser_Titulos_Campos = "Código,Definición";
+            _Browser_Titulos_Campos = _CampoCodigo == "CODIGODC" ? "Código,Definición,Código IS" : "Código,Definición";
             _Browser_Titulo = "Listado de códigos";
 
             _TooltipBrowser = "Consultar códigos";

@@ -22,7 +22,7 @@ namespace brinoria.txtbox.UserControls
             _Codigo = "";
             _Relleno = '0';
             _Clave = "CODIGO";
-            _Len = 2;
+            _Len = brinoria.db.DB.SQLAnchuraCampo("GESTION", "PLTCOMU", "CODIGO");
             _Expandir = false;
             _Database = "GESTION";
             _Tabla = "PLTCOMU";

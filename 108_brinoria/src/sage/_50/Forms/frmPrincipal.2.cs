@@ -88,7 +88,7 @@ namespace sage._50.Forms
 						loAviso._Text = "Periodo obligatorio de certificación de documentos, active " + System.Environment.NewLine + "certificación VERI*FACTU o NO VERI*FACTU en:";
 						loAviso._linkLabel1_Text = "Empresa/Add-ons/Facturación certificada/General";
 						loAviso._Font = new Font("Segoe UI", 8.75f);
-						((UserControls.VerifactuPeriodoObligatorio)loAviso)._TipoEnlace = (int)UserControls.TipoEnlace.GestorConexionVerifactu_EmpresaAddons;
+						((UserControls.VerifactuPeriodoObligatorio)loAviso)._TipoEnlace = UserControls.TipoEnlace.GestorConexionVerifactu_EmpresaAddons;
 						lbAvisoVerifactuPeriodoObl = true;
 					}
 				}
@@ -101,7 +101,7 @@ namespace sage._50.Forms
 				loAviso._Text = "Periodo obligatorio de certificación de documentos, active " + System.Environment.NewLine + "el add-on “Fact. certificada. VERI*FACTU” en:";
 				loAviso._linkLabel1_Text = "Supervisor/Add-ons y servicios conectados";
 				loAviso._Font = new Font("Segoe UI", 8.75f);
-				((UserControls.VerifactuPeriodoObligatorio)loAviso)._TipoEnlace = (int)UserControls.TipoEnlace.SupervisorAddOnsConectados;
+				((UserControls.VerifactuPeriodoObligatorio)loAviso)._TipoEnlace = UserControls.TipoEnlace.SupervisorAddOnsConectados;
 				lbAvisoVerifactuPeriodoObl = true;
 			}
 

@@ -3,9 +3,9 @@
 // settings, 2 the add-ons and connected services setup.
 namespace sage._50.UserControls
 {
-    public enum TipoEnlace
+    public static class TipoEnlace
     {
-        GestorConexionVerifactu_EmpresaAddons = 1,
-        SupervisorAddOnsConectados = 2
+        public const int GestorConexionVerifactu_EmpresaAddons = 1;
+        public const int SupervisorAddOnsConectados = 2;
     }
 }
