@@ -136,7 +136,7 @@ namespace brinoria.formul
                 _oFormAyuda.Location = CalculateLocationAyuda(loRectangle);
                 _oFormAyuda.Show(this);
             }
-            else
+            else if (!_oFormAyuda.Visible)
             {
                 _oFormAyuda._RelocatePoint();
             }

@@ -5,11 +5,12 @@
 // the item's web page and a close button.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using CallaBex.Onboarding.Clases;
+using CallaBex.Onboarding.Interfaces;
 using brinoria.ewbase.Clases;
+using brinoria.functions;
 using brinoria.objetos;
 
 namespace brinoria.ewbase.UserControls
@@ -88,15 +89,16 @@ namespace brinoria.ewbase.UserControls
         private void linkVerMas_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             string lcUrl = _lisNews.Count > 0 ? _lisNews[_nActual]._Noticia?._Url : null;
+            // The controller opens it and records the opening.
             if (!string.IsNullOrWhiteSpace(lcUrl))
-            {
-                _lisNews[_nActual]._Leida = true;
-                Process.Start(lcUrl);
-            }
+                FUNCTIONS._OnBoardingController()._OnClickNoticiasURL(_lisNews[_nActual]._Noticia);
         }
 
         private void btCerrar_Click(object sender, EventArgs e)
         {
+            // Closing postpones the item: the controller offers when to be reminded of it.
+            if (_lisNews.Count > 0)
+                FUNCTIONS._OnBoardingController()._OnClickRememberLater(new NoticiaParam(_lisNews[_nActual]._Noticia, eRememberPantalla.Popup));
             // Inside frmNewsPopUp the window closes; on the main window the control goes away.
             if (FindForm() is brinoria.ewbase.Forms.frmNewsPopUp loForm)
             {

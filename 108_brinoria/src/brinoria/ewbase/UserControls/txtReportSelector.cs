@@ -126,7 +126,10 @@ namespace brinoria.ewbase.UserControls
         public void _Refresh(bool tlMantenerSeleccion)
         {
             if (_oReportTemplates == null)
+            {
+                ewcombobox.DataSource = null;
                 return;
+            }
 
             string lcCodigo = _Codigo;
             DataTable ldtTemplates = _oReportTemplates._Templates(_nTipoReport);

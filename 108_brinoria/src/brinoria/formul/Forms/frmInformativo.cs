@@ -107,6 +107,9 @@ namespace brinoria.formul.Forms
 
         private void ewWebBrowser_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
+            // The help page itself stays in the window; only the addresses it leads to are passed on.
+            if (Uri.TryCreate(_cWeb, UriKind.Absolute, out Uri loWeb) && e.Url == loWeb)
+                return;
             NavigatingWebBrowser?.Invoke(this, e);
         }
 

@@ -99,13 +99,14 @@ namespace CallaBex.S50.Comunicados.Visual.Forms
                     if (DateTime.Now > ldLimite.AddSeconds(30))
                         break;
                 }
-                if (!string.IsNullOrWhiteSpace(_ImprimirTitulo))
-                {
-                    Text = _ImprimirTitulo;
-                }
                 if (_GenerarPDF && !string.IsNullOrWhiteSpace(_RutaPDF))
                 {
                     GenerarPDF();
+                }
+                // The print takes its title from the document's.
+                if (!string.IsNullOrWhiteSpace(_ImprimirTitulo))
+                {
+                    webBrowserPreview.Document.Title = _ImprimirTitulo;
                 }
                 Imprimir(webBrowserPreview);
                 DialogResult = DialogResult.OK;

@@ -16,8 +16,8 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
 
         /// <summary>
         /// On entering the cost-parts tab its lock follows the note again, with the rule its
-        /// extension applies on load: locked while entering a new note or once the note is
-        /// finished or transferred.
+        /// extension applies on load: locked while the form is read-only, while entering a new note
+        /// or once the note is finished or transferred.
         /// </summary>
         private void tabPagePartes_Enter(object sender, EventArgs e)
         {
@@ -26,7 +26,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
                 return;
             }
 
-            manteTransformacionPartes._BloquearControles(_EstadoDocumento == EstadosDocumento.EntrandoNuevo || albaranTransformacion._Acabado || albaranTransformacion._Traspasado);
+            manteTransformacionPartes._BloquearControles(_ReadOnly || _EstadoDocumento == EstadosDocumento.EntrandoNuevo || albaranTransformacion._Acabado || albaranTransformacion._Traspasado);
         }
 
         /// <summary>
