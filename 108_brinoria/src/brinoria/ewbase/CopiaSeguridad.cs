@@ -258,9 +258,9 @@ namespace brinoria.ewbase
                 _ShowEmailForm = false,
                 _ConfigDirectEmail = new Dictionary<string, object>
                 {
-                    { "servidor", loGrupo._Smtp }, { "email", loGrupo._EmailFrom }, { "puerto", loGrupo._Port },
-                    { "ssl", loGrupo._CifradoSSL }, { "usuario", loGrupo._RequiereAutenticacion ? loGrupo._UserMail : "" },
-                    { "password", loGrupo._RequiereAutenticacion ? loGrupo._ClaveMail : "" }
+                    { "smtp", loGrupo._Smtp }, { "email", loGrupo._EmailFrom }, { "puertosmtp", loGrupo._Port },
+                    { "ssl", loGrupo._CifradoSSL }, { "usuariosmtp", loGrupo._RequiereAutenticacion ? loGrupo._UserMail : "" },
+                    { "passwordsmtp", loGrupo._RequiereAutenticacion ? loGrupo._ClaveMail : "" }
                 },
                 _Subject = "Copia de seguridad del grupo de empresas " + _Grupo + (string.IsNullOrWhiteSpace(_ErrorMessage) ? "" : " con errores"),
                 _Body = string.IsNullOrWhiteSpace(_ErrorMessage)

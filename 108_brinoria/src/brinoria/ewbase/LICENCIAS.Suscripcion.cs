@@ -20,7 +20,8 @@ namespace brinoria.ewbase
 
         /// <summary>
         /// The subscription to the add-on (module or product of the licence) has ended: its end date
-        /// has passed. Without a valid licence every subscription counts as ended.
+        /// has passed, or the licence doesn't hold it. Without a valid licence every subscription
+        /// counts as ended.
         /// </summary>
         public static bool _BajaSuscripcion(string tcAddon)
         {
@@ -28,7 +29,7 @@ namespace brinoria.ewbase
                 return true;
             System.Xml.XmlNode loNodo = _Obtener_Nodo_Addon(tcAddon);
             if (loNodo == null)
-                return false;
+                return true;
             DateTime? ldFin = _Fecha(loNodo, "fechafin");
             return ldFin.HasValue && ldFin.Value.Date < DateTime.Today;
         }
@@ -159,12 +160,10 @@ namespace brinoria.ewbase
         /// <summary>Days left until the licence expires (0 without a valid licence).</summary>
         public static int _DiasRestantes => _oSagelic == null ? 0 : Math.Max(0, (_FechaExpiracion.Date - DateTime.Today).Days);
 
-        /// <summary>Removes the installation's licence file; with tlMensajes, asks first.</summary>
+        /// <summary>Removes the installation's licence file (its caller has asked first).</summary>
         public static bool _DesinstalarLicencia(bool tlMensajes)
         {
             string lcFichero = _RutaSagelic();
-            if (tlMensajes && MessageBox.Show("¿Desea desinstalar la licencia?", "Licencia", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
-                return false;
             try
             {
                 if (!string.IsNullOrWhiteSpace(lcFichero) && File.Exists(lcFichero))

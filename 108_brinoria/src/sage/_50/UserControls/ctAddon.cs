@@ -35,8 +35,11 @@ namespace sage._50.UserControls
             _lblDescripcion.Text = Campo("descrip");
             _lblTipo.Location = new Point(10, 170);
             int lnTipo;
-            if (int.TryParse(Campo("tipo"), out lnTipo) && Enum.IsDefined(typeof(lblTipoAddon.enumtipoAddon), lnTipo))
-                _lblTipo._tipoAddon = (lblTipoAddon.enumtipoAddon)lnTipo;
+            // The add-on table's codes: 1 included, 2 contractable, 3 customisable, 6 complementary;
+            // 4 and 5 count as included.
+            if (int.TryParse(Campo("tipo"), out lnTipo) && lnTipo >= 1 && lnTipo <= 6)
+                _lblTipo._tipoAddon = new[] { lblTipoAddon.enumtipoAddon.Incluido, lblTipoAddon.enumtipoAddon.Contratable, lblTipoAddon.enumtipoAddon.Personalizable,
+                    lblTipoAddon.enumtipoAddon.Incluido, lblTipoAddon.enumtipoAddon.Incluido, lblTipoAddon.enumtipoAddon.AddonTercero }[lnTipo - 1];
             _lblTipo._Refresh();
 
             _lblInstalar.Location = new Point(240, 200);
