@@ -30,39 +30,21 @@ namespace Tests.SageFileDialog
             Directory.Delete(_dir, true);
         }
 
-        // 6. The new dialog, as the launcher opens it (LaunchFileDialog3): once loaded, its drive list
-        // (a OneDrive or Microsoft 365 folder's contents) has the columns its items' sub-items are
-        // named after and drawn by (AddFileViewDriveItem, FileViewDrive_DrawSubItem).
+        // 6. The new dialog, as its load prepares it (SetInitializeData, which LoadData runs on the
+        // UI thread): its drive list (a OneDrive or Microsoft 365 folder's contents) has the columns
+        // its items' sub-items are named after and drawn by (AddFileViewDriveItem,
+        // FileViewDrive_DrawSubItem). The dialog is not shown: under Mono its load on a worker
+        // thread can leave a toast owned by that thread, and the window then waits for ever.
         [Fact]
         public void DialogoNuevo_LaListaDeUnaUnidadEnLaNubeTieneSusColumnas()
         {
-            string[] laColumnas = null;
-            var loResultado = Tests.Brinoria.VentanaPrograma.Abrir(() =>
+            using (var loDialogo = new FileDialogForm3(DialogTypes.OpenDialog) { Path = _dir })
             {
-                using (var loDialogo = new FileDialogForm3(DialogTypes.OpenDialog) { Path = _dir })
-                {
-                    PropertyInfo loLista = typeof(FileDialogForm3).GetProperty("FileViewDrive", BindingFlags.Instance | BindingFlags.NonPublic);
-                    PropertyInfo loTarea = typeof(FileDialogForm3).GetProperty("CurrentTask", BindingFlags.Instance | BindingFlags.NonPublic);
-                    var loTimer = new Timer { Interval = 200 };
-                    DateTime ldLimite = DateTime.Now.AddSeconds(30);
-                    loTimer.Tick += (s, e) =>
-                    {
-                        var loVista = (ListView)loLista.GetValue(loDialogo);
-                        if ((loVista == null || !loDialogo.IsHandleCreated || !(((System.Threading.Tasks.Task)loTarea.GetValue(loDialogo))?.IsCompleted ?? false)) && DateTime.Now < ldLimite) return;
-                        loTimer.Stop();
-                        laColumnas = loVista?.Columns.Cast<ColumnHeader>().Select(c => c.Name).ToArray();
-                        loDialogo.DialogResult = DialogResult.Cancel;
-                        loDialogo.Close();
-                    };
-                    loTimer.Start();
-                    loDialogo.ShowDialog();
-                    loTimer.Dispose();
-                }
-                return null;
-            }, false);
+                typeof(FileDialogForm3).GetMethod("SetInitializeData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loDialogo, null);
+                var loVista = (ListView)typeof(FileDialogForm3).GetProperty("FileViewDrive", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(loDialogo);
 
-            Assert.Empty(loResultado.Errores);
-            Assert.Equal(new[] { "Column_Name", "Column_Type" }, laColumnas);
+                Assert.Equal(new[] { "Column_Name", "Column_Type" }, loVista.Columns.Cast<ColumnHeader>().Select(c => c.Name).ToArray());
+            }
         }
 
         // 7. Renaming a folder of the list (ShowFolderManagement_Rename: ParentPath is the folder the

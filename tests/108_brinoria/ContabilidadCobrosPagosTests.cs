@@ -289,11 +289,11 @@ namespace Tests.Brinoria
             {
                 using (var loForm = new brinoria.formul.Forms.frmPago("4000001", false, new brinoria.docscompra.PrevisionPago { _Proveedor = "4000001", _Pagada = "N" }))
                 {
+                    var loBanco = (brinoria.txtbox.UserControls.ewtxtcodlabel)VentanaPrograma.Campo(loForm, "txtBanco");
+                    // Read as the window closes: the step closes it itself if it stays up past its tick.
+                    loForm.FormClosing += (s, e) => { lcBanco = loBanco._Codigo; lcCondicion = loBanco._Browser_Condicion; };
                     loForm.Show();
                     Application.DoEvents();
-                    var loBanco = (brinoria.txtbox.UserControls.ewtxtcodlabel)VentanaPrograma.Campo(loForm, "txtBanco");
-                    lcBanco = loBanco._Codigo;
-                    lcCondicion = loBanco._Browser_Condicion;
                     loForm.Close();
                 }
                 return null;

@@ -36,6 +36,10 @@ namespace Tests.Brinoria
                     foreach (Form loVentana in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
                     {
                         loResultado.Mensajes.Add(loVentana.Text + ": " + string.Join(" ", Textos(loVentana)));
+                        // Closing a modal window answers Cancel, as on Windows (Mono leaves None, which
+                        // some dialogs' FormClosing refuse).
+                        if (loVentana.Modal && loVentana.DialogResult == DialogResult.None)
+                            loVentana.DialogResult = DialogResult.Cancel;
                         loVentana.Close();
                     }
                 };

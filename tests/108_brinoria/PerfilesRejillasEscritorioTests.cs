@@ -596,8 +596,8 @@ namespace Tests.Brinoria
         // whose boxes toResponder answers (false: the box is closed, as a cancel); the classes
         // given go to its objects catalogue. With tlPrincipal it is opened from a window of the
         // program, which its messages need (FormBase._MessageBox), beside another one: a dialog
-        // closing over one window alone re-enables the host window through user32's EnableWindow,
-        // which Mono lacks (FormBase_FormClosing).
+        // closing over one window alone re-enables the host window through user32's EnableWindow
+        // (FormBase_FormClosing; the stand-in in stubs/user32 here).
         private VentanaPrograma.Resultado Disenyador(string tcPantalla, Func<brinoria.perfiles.Forms.frmGestionPerfil, object> toPaso, Func<Form, bool> toResponder = null, bool tlPrincipal = false, params string[] taObjetos)
         {
             Responder("select p_u.perfil, p.nombre,", Tabla("perfil:int nombre usuario nombre_user cuenta_sage predet:bool tipodoc:int resolucion pantalla"));
