@@ -189,7 +189,7 @@ namespace Instalador.Clases
 
         private bool ActualizarBasesDatos(ProcesosAdicionales toProcesos, VerificarGrupos.Grupo toGrupo, InfoGrupo toInfo, AccionProcesoAdicional teAccion, params InfoBd[] taBds)
         {
-            toProcesos._Execute(TipoProcesoAdicional.PreProceso, teAccion);
+            if (!toProcesos._Execute(TipoProcesoAdicional.PreProceso, teAccion)) return false;
             bool llOk = true;
             foreach (InfoBd loBd in taBds) llOk &= ActualizarBaseDatos(toGrupo, toInfo, loBd);
             return toProcesos._Execute(TipoProcesoAdicional.PostProceso, teAccion) && llOk;

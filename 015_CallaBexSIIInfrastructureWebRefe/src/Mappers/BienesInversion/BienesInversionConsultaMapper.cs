@@ -134,7 +134,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Araba.Mappers.BienesInversio
                     peticion.FiltroConsulta.ClavePaginacion = new ClavePaginacionBienType
                                                                   {
                                                                       FechaExpedicionFacturaEmisor = consulta.FiltroConsulta.ClavePaginacion.FechaExpedicionFacturaEmisor,
-                                                                      NumSerieFacturaEmisor = consulta.FiltroConsulta.ClavePaginacion.NumSerieFacturaEmisor
+                                                                      NumSerieFacturaEmisor = consulta.FiltroConsulta.ClavePaginacion.NumSerieFacturaEmisor,
+                                                                      IdentificacionBien = consulta.FiltroConsulta.ClavePaginacion.IdentificacionBien
                                                                   };
 
                     if (consulta.FiltroConsulta.ClavePaginacion.IDEmisorFacturaInstantiated)
@@ -284,7 +285,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Araba.Mappers.BienesInversio
                     peticion.FiltroConsulta.ClavePaginacion = new IDFacturaBienInversion
                                                                   {
                                                                       FechaExpedicionFacturaEmisor = consulta.FiltroConsulta.ClavePaginacion.FechaExpedicionFacturaEmisor,
-                                                                      NumSerieFacturaEmisor = consulta.FiltroConsulta.ClavePaginacion.NumSerieFacturaEmisor
+                                                                      NumSerieFacturaEmisor = consulta.FiltroConsulta.ClavePaginacion.NumSerieFacturaEmisor,
+                                                                      IdentificacionBien = consulta.FiltroConsulta.ClavePaginacion.IdentificacionBien
                                                                   };
                     peticion.FiltroConsulta.ClavePaginacion.IDEmisorFacturaInstantiated = consulta.FiltroConsulta.ClavePaginacion.IDEmisorFactura != null;
                     if (peticion.FiltroConsulta.ClavePaginacion.IDEmisorFacturaInstantiated)

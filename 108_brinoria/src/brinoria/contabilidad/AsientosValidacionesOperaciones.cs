@@ -56,7 +56,7 @@ namespace brinoria.contabilidad
             else if (loAsiento == null && (_Documento is brinoria.docsven.obveVanFRA || _Documento is brinoria.docventatpv.obveVanTPV))
             {
                 DatosAdicionalesFactura loDatos = (DatosAdicionalesFactura)((dynamic)_Documento)._DatosAdicionalesFactura;
-                if (!loDatos._ValidacionTipoOperacion((int)_Operacion, loDatos._DatosReferenciasCatastrales, out lcMensaje))
+                if (loDatos != null && !loDatos._ValidacionTipoOperacion((int)_Operacion, loDatos._DatosReferenciasCatastrales, out lcMensaje))
                     _lstIncidencias.Add(string.IsNullOrWhiteSpace(lcMensaje) ? "El tipo de operación no es válido para la factura." : lcMensaje);
             }
         }

@@ -346,7 +346,8 @@ namespace brinoria.contabilidad.Clases
         private bool FiltroCliente(string tcCuenta)
         {
             string lcCuenta = (tcCuenta ?? string.Empty).Trim();
-            if (_dicFiltros.ContainsKey("ClienteUnico") && lcCuenta != Convert.ToString(_dicFiltros["ClienteUnico"]).Trim())
+            if (_dicFiltros.ContainsKey("ClienteUnico") && !string.IsNullOrWhiteSpace(Convert.ToString(_dicFiltros["ClienteUnico"]))
+                && lcCuenta != Convert.ToString(_dicFiltros["ClienteUnico"]).Trim())
                 return false;
             if (_dicFiltros.ContainsKey("ClienteDesde") && !string.IsNullOrWhiteSpace(Convert.ToString(_dicFiltros["ClienteDesde"]))
                 && string.CompareOrdinal(lcCuenta, Convert.ToString(_dicFiltros["ClienteDesde"]).Trim()) < 0)

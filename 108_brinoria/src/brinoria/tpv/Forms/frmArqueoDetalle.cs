@@ -3,6 +3,7 @@
 // and listed field by field.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using brinoria.formul.Forms;
@@ -35,9 +36,11 @@ namespace brinoria.tpv.Forms
             }
             ArqueoTpv loArqueo = (ArqueoTpv)_Arqueo;
             // The saved counts queried, as the count's print reads them.
-            foreach (KeyValuePair<string, string> ldr in loArqueo._Numeros)
+            // A count loaded by its number alone (no list queried) is that number's.
+            IEnumerable<int> laNumeros = loArqueo._Numeros.Count == 0 && loArqueo._Numero > 0 ? new[] { loArqueo._Numero } : loArqueo._Numeros.Select(n => Convert.ToInt32(n.Value));
+            foreach (int lnNumero in laNumeros)
             {
-                Dictionary<string, object> ldicDatos = loArqueo._Obtener_DatosGen_Arqueo_Cerrado(loArqueo._lcEjercicioActivo, loArqueo._lcEmpresaActiva, Convert.ToInt32(ldr.Value));
+                Dictionary<string, object> ldicDatos = loArqueo._Obtener_DatosGen_Arqueo_Cerrado(loArqueo._lcEjercicioActivo, loArqueo._lcEmpresaActiva, lnNumero);
                 foreach (KeyValuePair<string, object> loCampo in ldicDatos)
                 {
                     gridDetalle.Rows.Add(loCampo.Key, Convert.ToString(loCampo.Value));

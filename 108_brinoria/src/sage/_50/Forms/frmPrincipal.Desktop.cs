@@ -601,6 +601,10 @@ namespace sage._50.Forms
                 {
                     if (!_lEdicion && !_lClosingForm)
                     {
+                        // The widgets with automatic refresh reload their data (_Refresh only repaints).
+                        foreach (UserElementoDesktop ued in ewpanelContenedorWidgets.Controls.OfType<UserElementoDesktop>().ToArray())
+                            if (ued._GetWidget() is IElemento ele && ele._Refrescar)
+                                ued._RefreshWidget(false);
                         RefreshWidgetsFox(false);
                     }
                 };

@@ -104,7 +104,7 @@ namespace CallaBex.S50.Comunicados.Visual.Forms
                     GenerarPDF();
                 }
                 // The print takes its title from the document's.
-                if (!string.IsNullOrWhiteSpace(_ImprimirTitulo))
+                if (!string.IsNullOrWhiteSpace(_ImprimirTitulo) && webBrowserPreview.Document != null)
                 {
                     webBrowserPreview.Document.Title = _ImprimirTitulo;
                 }
