@@ -108,7 +108,6 @@ namespace Tests.CallaBexSIIInfrastructureWebReferencesGipuzkoa
                 GipuzkoaV11Forma.Shape(enviado));
             Assert.Equal(
                 "siiLRC:FiltroConsulta(sii:PeriodoImpositivo(sii:Ejercicio sii:Periodo) siiLRC:FechaPresentacion(sii:Desde sii:Hasta) " +
-                "siiLRC:FechaCuadre(sii:Desde sii:Hasta) " +
                 "siiLRC:ClavePaginacion(sii:IDEmisorFactura(sii:NIF) sii:NumSerieFacturaEmisor sii:FechaExpedicionFacturaEmisor))",
                 GipuzkoaV11Forma.Shape(pedido.Elements().Last()));
             var leida = Assert.Single(respuesta.RespuestaConsultaLrFacturasEmitidas.ToList()).DatosFacturaEmitida;

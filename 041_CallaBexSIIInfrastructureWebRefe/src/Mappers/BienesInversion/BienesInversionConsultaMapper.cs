@@ -137,7 +137,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.BienesInver
                     peticion.FiltroConsulta.ClavePaginacion = new ClavePaginacionBienType
                                                                   {
                                                                       FechaExpedicionFacturaEmisor = consulta.FiltroConsulta.ClavePaginacion.FechaExpedicionFacturaEmisor,
-                                                                      NumSerieFacturaEmisor = consulta.FiltroConsulta.ClavePaginacion.NumSerieFacturaEmisor
+                                                                      NumSerieFacturaEmisor = consulta.FiltroConsulta.ClavePaginacion.NumSerieFacturaEmisor,
+                                                                      IdentificacionBien = consulta.FiltroConsulta.ClavePaginacion.IdentificacionBien
                                                                   };
 
                     if (consulta.FiltroConsulta.ClavePaginacion.IDEmisorFacturaInstantiated)
@@ -287,7 +288,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.BienesInver
                     peticion.FiltroConsulta.ClavePaginacion = new IDFacturaBienInversion
                                                                   {
                                                                       FechaExpedicionFacturaEmisor = consulta.FiltroConsulta.ClavePaginacion.FechaExpedicionFacturaEmisor,
-                                                                      NumSerieFacturaEmisor = consulta.FiltroConsulta.ClavePaginacion.NumSerieFacturaEmisor
+                                                                      NumSerieFacturaEmisor = consulta.FiltroConsulta.ClavePaginacion.NumSerieFacturaEmisor,
+                                                                      IdentificacionBien = consulta.FiltroConsulta.ClavePaginacion.IdentificacionBien
                                                                   };
                     peticion.FiltroConsulta.ClavePaginacion.IDEmisorFacturaInstantiated = consulta.FiltroConsulta.ClavePaginacion.IDEmisorFactura != null;
                     if (peticion.FiltroConsulta.ClavePaginacion.IDEmisorFacturaInstantiated)

@@ -58,16 +58,6 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.Facturas.Fa
                         Periodo = consultaFacturas.FiltroFacturas.PeriodoImpositivo.Periodo
                     };
                 }
-                // FechaCuadre reuses the same range type as FechaPresentacion, and both copy Desde
-                // and Hasta as given without checking their order.
-                if (consultaFacturas.FiltroFacturas.FechaCuadreInstantiated)
-                {
-                    retVal.FiltroConsulta.FechaCuadre = new Fac.RangoFechaPresentacionType
-                    {
-                        Desde = consultaFacturas.FiltroFacturas.FechaCuadre.Desde,
-                        Hasta = consultaFacturas.FiltroFacturas.FechaCuadre.Hasta
-                    };
-                }
                 if (consultaFacturas.FiltroFacturas.IDFacturaInstantiated)
                 {
                     retVal.FiltroConsulta.IDFactura = new Fac.IDFacturaConsulta2Type
@@ -189,15 +179,6 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.Facturas.Fa
                     {
                         Ejercicio = consultaFacturas.FiltroConsulta.PeriodoImpositivo.Ejercicio,
                         Periodo = consultaFacturas.FiltroConsulta.PeriodoImpositivo.Periodo
-                    };
-                }
-                retVal.FiltroFacturas.FechaCuadreInstantiated = consultaFacturas.FiltroConsulta.FechaCuadre != null;
-                if (retVal.FiltroFacturas.FechaCuadreInstantiated)
-                {
-                    retVal.FiltroFacturas.FechaCuadre = new Domain.Entities.RangoFechaPresentacionType
-                    {
-                        Desde = consultaFacturas.FiltroConsulta.FechaCuadre.Desde,
-                        Hasta = consultaFacturas.FiltroConsulta.FechaCuadre.Hasta
                     };
                 }
                 retVal.FiltroFacturas.IDFacturaInstantiated = consultaFacturas.FiltroConsulta.IDFactura != null;

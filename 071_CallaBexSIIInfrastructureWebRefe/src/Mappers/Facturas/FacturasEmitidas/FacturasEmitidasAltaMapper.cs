@@ -782,6 +782,31 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Factu
                                 facturaEmitida.FacturaEmitidaDetalle.DatosInmueble.Add(datosInmueble);
                             }
                         }
+                        facturaEmitida.FacturaEmitidaDetalle.DatosArticulo25Instantiated = facturaEmitidaInfra.FacturaExpedida.DatosArticulo25 != null;
+                        if (facturaEmitida.FacturaEmitidaDetalle.DatosArticulo25Instantiated)
+                        {
+                            facturaEmitida.FacturaEmitidaDetalle.DatosArticulo25 = new DetalleArticulo25List();
+                            foreach (var detalleArticulo25Type in facturaEmitidaInfra.FacturaExpedida.DatosArticulo25)
+                            {
+                                var detalleArticulo25 = new DetalleArticulo25()
+                                {
+                                    IDDocumentoArt25Instantiated = detalleArticulo25Type.IDDocumentoArt25 != null,
+                                    PagoAnticipadoArt25 = detalleArticulo25Type.PagoAnticipadoArt25,
+                                    TipoBienArt25 = detalleArticulo25Type.TipoBienArt25
+                                };
+                                foreach (var documento in detalleArticulo25Type.IDDocumentoArt25 ?? new IDDocumentoArt25Type[0])
+                                {
+                                    detalleArticulo25.IDDocumentoArt25.Add(new IDDocumentoArt25()
+                                    {
+                                        TipoDocumArt25 = documento.TipoDocumArt25,
+                                        TipoDocumArt25Specified = documento.TipoDocumArt25Specified,
+                                        NumeroProtocolo = documento.NumeroProtocolo,
+                                        ApellidosNombreNotario = documento.ApellidosNombreNotario
+                                    });
+                                }
+                                facturaEmitida.FacturaEmitidaDetalle.DatosArticulo25.Add(detalleArticulo25);
+                            }
+                        }
                         facturaEmitida.FacturaEmitidaDetalle.EmitidaPorTercerosSpecified = facturaEmitidaInfra.FacturaExpedida.EmitidaPorTercerosODestinatarioSpecified;
                         if (facturaEmitida.FacturaEmitidaDetalle.EmitidaPorTercerosSpecified)
                         {

@@ -594,6 +594,34 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Factu
                             fra.FacturaRecibidaDetalle.FacturaSimplificadaArticulos72_73 = reg.FacturaRecibida.FacturaSimplificadaArticulos72_73;
                         }
 
+                        fra.FacturaRecibidaDetalle.DatosArticulo25Instantiated = reg.FacturaRecibida.DatosArticulo25 != null;
+
+                        if (fra.FacturaRecibidaDetalle.DatosArticulo25Instantiated)
+                        {
+                            fra.FacturaRecibidaDetalle.DatosArticulo25 = new Domain.Factura.DetalleArticulo25List();
+
+                            foreach (var art25 in reg.FacturaRecibida.DatosArticulo25)
+                            {
+                                var art25Dom = new Domain.Factura.DetalleArticulo25
+                                {
+                                    IDDocumentoArt25Instantiated = art25.IDDocumentoArt25 != null,
+                                    PagoAnticipadoArt25 = art25.PagoAnticipadoArt25,
+                                    TipoBienArt25 = art25.TipoBienArt25
+                                };
+                                foreach (var doc in art25.IDDocumentoArt25 ?? new Plataforma.eus.gipuzkoa.egoitza.factrecibidas.IDDocumentoArt25Type[0])
+                                {
+                                    art25Dom.IDDocumentoArt25.Add(new Domain.Factura.IDDocumentoArt25
+                                    {
+                                        TipoDocumArt25 = doc.TipoDocumArt25,
+                                        TipoDocumArt25Specified = doc.TipoDocumArt25Specified,
+                                        NumeroProtocolo = doc.NumeroProtocolo,
+                                        ApellidosNombreNotario = doc.ApellidosNombreNotario
+                                    });
+                                }
+                                fra.FacturaRecibidaDetalle.DatosArticulo25.Add(art25Dom);
+                            }
+                        }
+
                         // Each breakdown list exists only when its array was present. A
                         // zero-length array gives an empty list with the flag true.
                         fra.FacturaRecibidaDetalle.DesgloseFacturaInstantiated = reg.FacturaRecibida.DesgloseFactura != null;

@@ -292,9 +292,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Araba.eus.araba.sii.bienesin
 
         public string RefExterna { get; set; }
 
-        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
-
         public string NumRegistroAcuerdoFacturacion { get; set; }
+
+        public PersonaFisicaJuridicaUnicaESType EntidadSucedida { get; set; }
     }
 
     [Serializable]

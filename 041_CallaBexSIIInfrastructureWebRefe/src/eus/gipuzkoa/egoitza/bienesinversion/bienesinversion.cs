@@ -102,6 +102,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
         public string NumSerieFacturaEmisor { get; set; }
 
         public string FechaExpedicionFacturaEmisor { get; set; }
+
+        public string IdentificacionBien { get; set; }
     }
 
     [Serializable]

@@ -605,8 +605,6 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
 
         public RangoFechaPresentacionType FechaPresentacion { get; set; }
 
-        public RangoFechaPresentacionType FechaCuadre { get; set; }
-
         public FacturaModificadaType FacturaModificada { get; set; }
 
         public EstadoCuadreType EstadoCuadre { get; set; }

@@ -45,11 +45,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class CabeceraSii
     {
-        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
-
         public VersionSiiType IDVersionSii { get; set; }
 
         public PersonaFisicaJuridicaESType Titular { get; set; }
+
+        public ClaveTipoComunicacionType TipoComunicacion { get; set; }
     }
 
     [Serializable]
@@ -113,11 +113,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaComunitariaType
     {
+        public IDFacturaComunitariaTypeIDEmisorFactura IDEmisorFactura { get; set; }
+
         public string NumSerieFacturaEmisor { get; set; }
 
         public string FechaExpedicionFacturaEmisor { get; set; }
-
-        public IDFacturaComunitariaTypeIDEmisorFactura IDEmisorFactura { get; set; }
     }
 
     [Serializable]
@@ -141,11 +141,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class IDFacturaConsulta1Type
     {
-        public string FechaExpedicionFacturaEmisor { get; set; }
+        public IDFacturaConsulta1TypeIDEmisorFactura IDEmisorFactura { get; set; }
 
         public string NumSerieFacturaEmisor { get; set; }
 
-        public IDFacturaConsulta1TypeIDEmisorFactura IDEmisorFactura { get; set; }
+        public string FechaExpedicionFacturaEmisor { get; set; }
     }
 
     [Serializable]
@@ -171,12 +171,12 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     {
         public CountryType2 CodigoPais { get; set; }
 
-        public string ID { get; set; }
+        [XmlIgnore]
+        public bool CodigoPaisSpecified { get; set; }
 
         public PersonaFisicaJuridicaIDTypeType IDType { get; set; }
 
-        [XmlIgnore]
-        public bool CodigoPaisSpecified { get; set; }
+        public string ID { get; set; }
     }
 
     [Serializable]
@@ -184,13 +184,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
-    public partial class LRBajaOperacionIntracomunitariaType
+    public partial class LRBajaOperacionIntracomunitariaType : RegistroSii
     {
-        public string RefExterna { get; set; }
-
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
-
         public IDFacturaComunitariaType IDFactura { get; set; }
+
+        public string RefExterna { get; set; }
     }
 
     [Serializable]
@@ -212,20 +210,18 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/ConsultaLR.xsd")]
-    public partial class LRFiltroDetOperIntracomunitariasType
+    public partial class LRFiltroDetOperIntracomunitariasType : RegistroSii
     {
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
-
         public IDFacturaConsulta1Type IDFactura { get; set; }
 
         public RangoFechaPresentacionType FechaPresentacion { get; set; }
 
         public FacturaModificadaType FacturaModificada { get; set; }
 
-        public IDFacturaComunitariaType ClavePaginacion { get; set; }
-
         [XmlIgnore]
         public bool FacturaModificadaSpecified { get; set; }
+
+        public IDFacturaComunitariaType ClavePaginacion { get; set; }
     }
 
     [Serializable]
@@ -233,10 +229,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [DebuggerStepThrough]
     [DesignerCategory("code")]
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroLR.xsd")]
-    public partial class LROperacionIntracomunitariaType
+    public partial class LROperacionIntracomunitariaType : RegistroSii
     {
-        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
-
         public IDFacturaComunitariaType IDFactura { get; set; }
 
         public PersonaFisicaJuridicaType Contraparte { get; set; }
@@ -284,11 +278,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaESType
     {
-        public string NIF { get; set; }
+        public string NombreRazon { get; set; }
 
         public string NIFRepresentante { get; set; }
 
-        public string NombreRazon { get; set; }
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -298,9 +292,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaType
     {
-        public string NIFRepresentante { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIFRepresentante { get; set; }
 
         [XmlElement("IDOtro", typeof(IDOtroType))]
         [XmlElement("NIF", typeof(string))]
@@ -314,9 +308,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
     public partial class PersonaFisicaJuridicaUnicaESType
     {
-        public string NIF { get; set; }
-
         public string NombreRazon { get; set; }
+
+        public string NIF { get; set; }
     }
 
     [Serializable]
@@ -359,6 +353,16 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
         public DatosPresentacion2Type DatosPresentacion { get; set; }
 
         public EstadoFactura2Type EstadoFactura { get; set; }
+    }
+
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.7.2102.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/SuministroInformacion.xsd")]
+    public partial class RegistroSii
+    {
+        public RegistroSiiPeriodoImpositivo PeriodoImpositivo { get; set; }
     }
 
     [Serializable]
@@ -452,7 +456,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.eus.gipuzkoa.egoitz
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaSuministro.xsd")]
+    [XmlType(Namespace = "https://egoitza.gipuzkoa.eus/ogasuna/sii/ficheros/RespuestaConsultaLR.xsd")]
     public partial class RespuestaDetOperIntracomunitariaType
     {
         public PersonaFisicaJuridicaType Contraparte { get; set; }

@@ -277,6 +277,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.es.gob.agenciatributaria.www
     public partial class LRFiltroOperacionesSegurosTypeClavePaginacion
     {
         public PersonaFisicaJuridicaType Contraparte { get; set; }
+
+        public ClaveOperacionType ClaveOperacion { get; set; }
     }
 
     [Serializable]
