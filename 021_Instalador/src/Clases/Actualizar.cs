@@ -19,11 +19,15 @@ namespace Instalador.Clases
     {
         private BackgroundWorker _oWorker;
         private string _cTextStep = "";
+        private ProcesoDTSController _oProcesosDts;
 
         public string _MsgError = "";
         public bool _ExisteError;
         public bool _EnProceso;
-        /// <summary>Avisos del proceso que GestionResultados deja al programa.</summary>
+        /// <summary>
+        /// Avisos del proceso que GestionResultados deja al programa: el primero es el modelo que clona (cada diez intentos
+        /// fallidos) y los que añade se guardan en NOTIFICA al acabar.
+        /// </summary>
         public List<Notificacion> _listaNotifica = new List<Notificacion>();
 
         public string _TextStep
@@ -64,6 +68,11 @@ namespace Instalador.Clases
             _EnProceso = true;
             _ExisteError = false;
             bool llOk = false;
+            string lcCarpetaLogs = Functions._CreateFolderTemp(!string.IsNullOrWhiteSpace(Params._RutaLogs) ? Params._RutaLogs : Path.Combine(Params._Rutaservidor, "LOGS"));
+            Params._LogFile = Functions._GetFileLog(lcCarpetaLogs, "update");
+            Params._LogFileError = Functions._GetFileLog(lcCarpetaLogs, "update_error");
+            Params._LogFileSql = Functions._GetFileLog(lcCarpetaLogs, "update_sql");
+            _listaNotifica.Add(new Notificacion { _Categoria = "Actualización " + Params._NombreProducto, _Nombre = "Se ha producido un error al actualizar la versión de " + Params._NombreProducto, _Icono = "warning" });
             try
             {
                 llOk = (Params._Origen != TipoOrigen.Internet || Paso(2, "Descargando ficheros ...", DescargarCd))
@@ -79,6 +88,7 @@ namespace Instalador.Clases
             }
             Paso(100, llOk && !_ExisteError ? "Actualización finalizada." : "Actualización finalizada con incidencias.", () => true);
             Params._GestionResultados._Enviar(llOk && !_ExisteError, this);
+            foreach (Notificacion loNotifica in _listaNotifica.Skip(1)) main_s50._AddNotificacion(loNotifica, "");
             _EnProceso = false;
             return llOk;
         }
@@ -152,25 +162,43 @@ namespace Instalador.Clases
             ProcesosAdicionales loProcesos = new ProcesosAdicionales(llsGrupos);
             _Eventos(loProcesos);
             bool llOk = true;
+            List<InfoGrupo> llsInfos = new List<InfoGrupo>();
             foreach (GrupoDetalle loDetalle in Params._GruposDetalle)
             {
                 VerificarGrupos.Grupo loGrupo = llsGrupos.FirstOrDefault(x => x._Comunes.Contains(loDetalle._comunes));
-                if (loGrupo != null) llOk &= ActualizarGrupo(loProcesos, loGrupo, loDetalle);
+                if (loGrupo != null) { llOk &= ActualizarGrupo(loProcesos, loGrupo, loDetalle); llsInfos.Add(loProcesos._InfoGrupo); }
+            }
+            return ProcesosFinales(loProcesos, llsInfos) && llOk;
+        }
+
+        /// <summary>Los pasos finales de los procesos adicionales, una vez actualizadas las bases de datos de todos los grupos: los de la base de datos común y de los ejercicios de cada grupo.</summary>
+        private bool ProcesosFinales(ProcesosAdicionales toProcesos, List<InfoGrupo> tlsInfos)
+        {
+            bool llOk = true;
+            foreach (InfoGrupo loInfo in tlsInfos)
+            {
+                toProcesos._InfoGrupo = loInfo;
+                foreach (TipoProcesoAdicional leTipo in new[] { TipoProcesoAdicional.PreProceso, TipoProcesoAdicional.PostProceso })
+                    foreach (AccionProcesoAdicional leAccion in new[] { AccionProcesoAdicional.Comunes, AccionProcesoAdicional.Gestion })
+                        if (toProcesos._ExistProcesFinal(leTipo, leAccion)) llOk &= toProcesos._ExecuteProcesFinal(leTipo, leAccion);
             }
             return llOk;
         }
 
         /// <summary>
-        /// Las bases de datos del grupo (comunes, cada ejercicio con él como actual, los add-ons), cada una entre sus procesos
-        /// adicionales previos y posteriores, que se ejecutan con el InfoGrupo del grupo; al final se borran las bases de datos de origen.
+        /// Las bases de datos del grupo (comunes, cada ejercicio con él como actual, los add-ons instalados), cada una entre sus procesos
+        /// adicionales previos y posteriores (y en la migración, los postprocesos DTS), que se ejecutan con el InfoGrupo del grupo; al final
+        /// se borran las bases de datos de origen.
         /// </summary>
         private bool ActualizarGrupo(ProcesosAdicionales toProcesos, VerificarGrupos.Grupo toGrupo, GrupoDetalle toDetalle)
         {
             InfoGrupo loInfo = new InfoGrupo { _codigoGrupo = toDetalle._codigo, _ComunesInfo = new InfoBd("comunes", toDetalle._comunes, TipoBd.Comunes) };
             foreach (DataRow ldr in toDetalle._ejercicios.Rows)
                 loInfo._dicEjer[Convert.ToString(ldr["any"]).Trim()] = new InfoBd("gestion", Convert.ToString(ldr["conexion"]).Trim(), TipoBd.Ejercicio, Convert.ToBoolean(ldr["predet"]), toDetalle._comunes) { _actual = Convert.ToBoolean(ldr["predet"]) };
-            foreach (KeyValuePair<string, DB._ModuloSchema> loAddon in toDetalle._dicAddonsInicial) loInfo._AddAddon(loAddon.Key, loAddon.Value, toDetalle._comunes);
+            foreach (KeyValuePair<string, DB._ModuloSchema> loAddon in toDetalle._dicAddonsInicial.Where(x => x.Value._Instalado && !string.IsNullOrWhiteSpace(x.Value._Nom_Conex))) loInfo._AddAddon(loAddon.Key, loAddon.Value, toDetalle._comunes);
             toProcesos._InfoGrupo = loInfo;
+            _oProcesosDts = Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Zallavia ? new ProcesoDTSController { _InfoGrupo = loInfo } : null;
+            if (_oProcesosDts != null) _Eventos(_oProcesosDts);
 
             bool llOk = ActualizarBasesDatos(toProcesos, toGrupo, loInfo, AccionProcesoAdicional.Comunes, loInfo._ComunesInfo);
             foreach (InfoBd loEjer in loInfo._dicEjer.Values)
@@ -189,10 +217,10 @@ namespace Instalador.Clases
 
         private bool ActualizarBasesDatos(ProcesosAdicionales toProcesos, VerificarGrupos.Grupo toGrupo, InfoGrupo toInfo, AccionProcesoAdicional teAccion, params InfoBd[] taBds)
         {
-            if (!toProcesos._Execute(TipoProcesoAdicional.PreProceso, teAccion)) return false;
+            if (!toProcesos._Execute(TipoProcesoAdicional.PreProceso, teAccion) || !(_oProcesosDts?._Execute(TipoProcesoAdicional.PreProceso, teAccion) ?? true)) return false;
             bool llOk = true;
             foreach (InfoBd loBd in taBds) llOk &= ActualizarBaseDatos(toGrupo, toInfo, loBd);
-            return toProcesos._Execute(TipoProcesoAdicional.PostProceso, teAccion) && llOk;
+            return toProcesos._Execute(TipoProcesoAdicional.PostProceso, teAccion) && (_oProcesosDts?._Execute(TipoProcesoAdicional.PostProceso, teAccion) ?? true) && llOk;
         }
 
         /// <summary>

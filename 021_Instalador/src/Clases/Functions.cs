@@ -47,7 +47,7 @@ namespace Instalador.Clases
             return MessageBox.Show(tcTexto, string.IsNullOrEmpty(tcTitulo) ? Params._NombreProducto : tcTitulo, teBotones, teIcono, teDefecto);
         }
 
-        /// <summary>Añade una línea al log, con la fecha y la hora si tlTime y el tipo de aviso delante.</summary>
+        /// <summary>Añade una línea al log, con la fecha y la hora si tlTime y el tipo de aviso delante; las de ERROR y AVISO del log del proceso, también al log de errores.</summary>
         public static void _SaveLog(string tcFile, string tcMsg, bool tlError = false, bool tlTime = false, eTiposAviso teAviso = eTiposAviso.SinAviso)
         {
             if (string.IsNullOrWhiteSpace(tcFile)) return;
@@ -56,6 +56,8 @@ namespace Instalador.Clases
                 string lcAviso = tlError ? _GetEnumDescription(eTiposAviso.Error) : _GetEnumDescription(teAviso);
                 string lcLinea = (tlTime ? DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " " : "") + (string.IsNullOrEmpty(lcAviso) ? "" : "(" + lcAviso + ") ") + tcMsg;
                 File.AppendAllText(tcFile, lcLinea + Environment.NewLine, Encoding.UTF8);
+                if ((!string.IsNullOrEmpty(lcAviso) || tcMsg.StartsWith("(ERROR)")) && tcFile == Params._LogFile && !string.IsNullOrWhiteSpace(Params._LogFileError))
+                    File.AppendAllText(Params._LogFileError, lcLinea + Environment.NewLine, Encoding.UTF8);
             }
             catch (Exception) { }
         }
@@ -639,19 +641,33 @@ namespace Instalador.Clases
 
         #region Procesos
 
-        /// <summary>Número de procesos en marcha con ese nombre (sin extensión), este incluido.</summary>
+        /// <summary>Número de procesos en marcha con ese nombre (sin ".exe"), este incluido.</summary>
         public static int _CheckPrevInstance(string tcProceso)
         {
-            string lcNombre = Path.GetFileNameWithoutExtension(tcProceso);
+            string lcNombre = tcProceso.EndsWith(".exe", StringComparison.OrdinalIgnoreCase) ? tcProceso.Substring(0, tcProceso.Length - 4) : tcProceso;
             return Process.GetProcesses().Count(x => { try { return string.Equals(x.ProcessName, lcNombre, StringComparison.OrdinalIgnoreCase); } catch (Exception) { return false; } });
         }
 
-        /// <summary>Ejecuta el programa y espera a que acabe; true si acaba con código 0 (tnEsperar 0 espera sin límite, en otro caso milisegundos).</summary>
+        /// <summary>
+        /// Ejecuta el programa y espera a que acabe; true si acaba con código 0 (tnEsperar 0 espera sin límite, en otro caso milisegundos).
+        /// Un .msi se instala con msiexec y sus parámetros; una línea de órdenes dada como fichero se parte en programa y argumentos.
+        /// </summary>
         public static bool _Execute(string tcCarpeta, string tcFile, string tcParametros = "", int tnEsperar = 0)
         {
             try
             {
-                using (Process loProceso = Process.Start(new ProcessStartInfo(Path.Combine(tcCarpeta, tcFile), tcParametros) { WorkingDirectory = tcCarpeta, UseShellExecute = false }))
+                ProcessStartInfo loInfo = new ProcessStartInfo(Path.Combine(tcCarpeta, tcFile), tcParametros) { WorkingDirectory = tcCarpeta, UseShellExecute = false };
+                if (tcFile.EndsWith(".msi", StringComparison.OrdinalIgnoreCase))
+                {
+                    loInfo.Arguments = "/i \"" + loInfo.FileName + "\" " + tcParametros;
+                    loInfo.FileName = "msiexec.exe";
+                }
+                else if (tcFile.Contains(" ") && !File.Exists(loInfo.FileName))
+                {
+                    loInfo.FileName = tcFile.Substring(0, tcFile.IndexOf(' '));
+                    loInfo.Arguments = tcFile.Substring(tcFile.IndexOf(' ') + 1) + tcParametros;
+                }
+                using (Process loProceso = Process.Start(loInfo))
                 {
                     if (tnEsperar > 0) { if (!loProceso.WaitForExit(tnEsperar)) return false; }
                     else loProceso.WaitForExit();
