@@ -202,12 +202,16 @@ namespace CallaBex.Onboarding.UserControls
         }
 
         /// <summary>
-        /// Opens the news item; the first time, it is saved as read and the hosts are told that
-        /// the pending news changed.
+        /// Opens the news item (a local notification or a guided tour through the controller's
+        /// walkthrough, a web link through its URL); the first time, it is saved as read and the
+        /// hosts are told that the pending news changed.
         /// </summary>
         private void Noticia_Click(INoticia toNoticia)
         {
-            if (!_oOnBoardingController._OnClickNoticiasURL(toNoticia))
+            bool llAbierta = toNoticia._TipoNoticia == FormatoNoticia.Walkthrough || (!toNoticia._EsUrlHttp() && toNoticia._Url.Contains("IDNOTIFICA="))
+                ? _oOnBoardingController._OnClickNoticiasWalkthrough(toNoticia, _oAyudaContextual)
+                : _oOnBoardingController._OnClickNoticiasURL(toNoticia);
+            if (!llAbierta)
             {
                 Messagebox(_oOnBoardingController._Mensaje_Error);
                 return;

@@ -73,12 +73,30 @@ namespace gardenix.portalcli.Negocio.Clases
         }
 
         /// <summary>
-        /// Loads the companies of the group with their link, for the given user (blank is the
-        /// current one); each row's link to the portal is then checked against the portal's list.
+        /// In the wizard, loads the companies of the group with their link, for the given user (blank
+        /// is the current one); each row's link to the portal is then checked against the portal's
+        /// list. Outside it, loads the saved links of the group _Grupo, of every user.
         /// </summary>
         public bool _Load(string tcUsuario = "")
         {
             _Error_Message = string.Empty;
+            if (!_Asistente)
+            {
+                DB.InfoGrupo loGrupo = DB._ObtenerInfoGrupos(new List<string> { _Grupo }).FirstOrDefault();
+                DataTable ldtRelaciones = new DataTable();
+                if (loGrupo == null || !DB.SQLExecParams($@"SELECT ec.empresa as codigo, e.nombre, e.cif, ec.usuario, ISNULL(u.nombre, '') as nombre_user, ec.emp_desp, ec.emp_nom,
+                                                               ec.idempresa, ec.conexion, ec.cif_desp, ec.guid_id, CAST(1 AS BIT) as sel
+                                                        FROM [{loGrupo.DataBase(PORTALCLI._NombreAddOn, loGrupo.EjercicioPredet)}].dbo.EMPCONNECT ec
+                                                        INNER JOIN [{loGrupo.DataBase("GESTION", loGrupo.EjercicioPredet)}].dbo.EMPRESA e ON e.codigo = ec.empresa
+                                                        LEFT JOIN [{loGrupo.Comunes}].dbo.USUARIOS u ON u.codigo = ec.usuario
+                                                        ORDER BY ec.empresa, ec.usuario", ref ldtRelaciones, new List<QueryParams>()))
+                {
+                    _Error_Message = "No se han podido cargar las empresas del grupo " + _Grupo + ".";
+                    return false;
+                }
+                _lstEmpresasRelacion = ldtRelaciones.AsEnumerable().Select(dr => new EmpConnectRelacion(this, dr)).ToList();
+                return true;
+            }
             string lcUsuario = string.IsNullOrWhiteSpace(tcUsuario) ? PORTALCLI._Usuario : tcUsuario;
             DataTable ldtEmpresas = new DataTable();
             string lcSql = $@"SELECT e.codigo, e.nombre, e.cif, @Usuario as usuario, ISNULL(u.nombre, '') as nombre_user,
@@ -174,18 +192,19 @@ namespace gardenix.portalcli.Negocio.Clases
             return loResultados;
         }
 
-        /// <summary>Saves the selected links of the loaded companies, replacing the user's previous ones.</summary>
+        /// <summary>Saves the selected links of the loaded companies, each under its user, replacing those users' previous ones.</summary>
         public bool _Save()
         {
             _Error_Message = string.Empty;
-            string lcUsuario = _lstEmpresasRelacion.Select(rel => rel._Usuario).FirstOrDefault(u => !string.IsNullOrWhiteSpace(u)) ?? PORTALCLI._Usuario;
+            List<string> loUsuarios = _lstEmpresasRelacion.Select(rel => rel._Usuario).Where(u => !string.IsNullOrWhiteSpace(u)).Distinct().DefaultIfEmpty(PORTALCLI._Usuario).ToList();
 
-            if (!DB.SQLExecParams($"DELETE FROM {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")} WHERE usuario = @Usuario",
-                                  new List<QueryParams> { new QueryParams("@Usuario", lcUsuario, SqlDbType.NVarChar) }))
-            {
-                _Error_Message = "No se ha podido guardar la relación de empresas.";
-                return false;
-            }
+            foreach (string lcUsuario in loUsuarios)
+                if (!DB.SQLExecParams($"DELETE FROM {DB.SQLDatabase(PORTALCLI._NombreAddOn, "EMPCONNECT")} WHERE usuario = @Usuario",
+                                      new List<QueryParams> { new QueryParams("@Usuario", lcUsuario, SqlDbType.NVarChar) }))
+                {
+                    _Error_Message = "No se ha podido guardar la relación de empresas.";
+                    return false;
+                }
 
             foreach (EmpConnectRelacion loRelacion in _lstEmpresasRelacion.Where(rel => rel._Sel))
             {
@@ -196,7 +215,7 @@ namespace gardenix.portalcli.Negocio.Clases
                 List<QueryParams> loParams = new List<QueryParams>
                 {
                     new QueryParams("@Empresa", loRelacion._Empresa, SqlDbType.NVarChar),
-                    new QueryParams("@Usuario", lcUsuario, SqlDbType.NVarChar),
+                    new QueryParams("@Usuario", string.IsNullOrWhiteSpace(loRelacion._Usuario) ? loUsuarios[0] : loRelacion._Usuario, SqlDbType.NVarChar),
                     new QueryParams("@Emp_Desp", loRelacion._Emp_Desp, SqlDbType.NVarChar),
                     new QueryParams("@Emp_Nom", loRelacion._Emp_Nom, SqlDbType.NVarChar),
                     new QueryParams("@IdEmpresa", Convert.ToString(loRelacion._IdEmpresa), SqlDbType.Int),

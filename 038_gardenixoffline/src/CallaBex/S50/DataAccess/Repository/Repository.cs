@@ -62,8 +62,11 @@ namespace CallaBex.S50.DataAccess.Repository
             _dbSet.AddRange(entities);
         }
 
+        /// <summary>An entity added in this unit of work stays added: it is inserted with its values.</summary>
         public virtual void Update(TEntity entity)
         {
+            if (_context.Entry(entity).State == EntityState.Added)
+                return;
             _dbSet.Attach(entity);
             _context.Entry(entity).State = EntityState.Modified;
         }
