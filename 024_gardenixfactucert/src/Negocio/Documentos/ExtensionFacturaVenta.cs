@@ -14,6 +14,7 @@ using brinoria.docsven;
 using brinoria.functions;
 using brinoria.@global;
 using brinoria.interficies;
+using brinoria.objetos;
 using gardenix.factucert.Negocio.Clases;
 using gardenix.factucert.Negocio.Enums;
 using gardenix.fendezo.Negocio.Clases;
@@ -29,7 +30,8 @@ namespace gardenix.factucert.Negocio.Documentos
 
         private DateTime _dtFechaFacturaInicial;
 
-        // Set by the sales screen around cancelling a certified invoice.
+        // Set by the sales screen's void ("Anular", "Anular y borrador") of a certified invoice once its
+        // void XML is signed; _Delete acts on them when the invoice is then removed.
         public bool _lAnularFacturaCertificada;
 
         public bool _lAnularFacturaCertificadaDejarBorrador;
@@ -88,7 +90,7 @@ namespace gardenix.factucert.Negocio.Documentos
 
         protected override bool _IsDocumentTBAI()
         {
-            return _Documento?._TipoDocumento == eTipoDocumento.FacturaVenta;
+            return _Documento?._TipoDocumento == eTipoDocumento.FacturaVenta || _Documento?._TipoDocumento == eTipoDocumento.eFacturasAnuladas;
         }
 
         public override bool _IsFacturaCERTIFICADA()
@@ -114,12 +116,30 @@ namespace gardenix.factucert.Negocio.Documentos
                     else
                         _ModEstado = CallaBex.S50.Modelos.Clases.EstadoAEATModelos.Nada;
                     _cKey = tcEmpresa + tcNumero + tcLetra + _Documento._Asi;
+                    // The invoice's stamps, as the delivery note's load shows its own.
+                    bool lbPaso = FunctionsFactuCert._MostrarSellos;
+                    FunctionsFactuCert._MostrarSellos = true;
+                    _RefrescarSellos(tcEmpresa, tcNumero, tcLetra);
+                    FunctionsFactuCert._MostrarSellos = lbPaso;
                 }
             }
             // Before the header is read (the before-load) a new invoice has no date yet.
             if (_Documento._Cabecera._FechaFac != null)
                 _dtFechaFacturaInicial = _Documento._Cabecera._FechaFac;
             return lb;
+        }
+
+        /// <summary>
+        /// Shows the sales invoice's certification stamps (a cancelled invoice's cancellation ones),
+        /// reading its data again when refresh is set (a batch send has just ended).
+        /// </summary>
+        public void _RefrescarSellos(string tcEmpresa, string tcNumero, string tcLetra, bool refresh = true)
+        {
+            if (refresh)
+                _oDatosAdicionales = null;
+            FunctionsFactuCert._RevisarSello(_Documento, _Mantegrid, _oSelloFactCertEnv, _oSelloFactCertNoEnv, _oSelloFactCertIncidEnv, _oSelloFactCertRechaz,
+                _oSelloFactCertificada, _oSelloCertificadaEnviadaConAvisos, _oSelloAnuladaEnv, _oSelloAnuladaNoEnv, _oSelloAnuladaIncidEnv, _oSelloAnuladaRechaz,
+                _IsFacturaCERTIFICADA(), _DatosAdicionales._Estado, null, 0, _DatosAdicionales._Sistema);
         }
 
         public override bool _Validar_Solo_Lectura()
@@ -161,7 +181,10 @@ namespace gardenix.factucert.Negocio.Documentos
             if (lbOk)
                 lbOk = loGenerador != null && FunctionsFactuCert._MessageboxIncidenciasErrores(FunctionsFactuCert._ValidarReCertificacionFactura(loGenerador), ref lcMensaje);
             if (!lbOk)
+            {
+                CrearRegistroCertificacion(TipoRegistroCertif.ErrorValidacion, lcMensaje);
                 return false;
+            }
 
             DatosAdicionalesBase loDatos = _DatosAdicionales;
             DateTime ldHoraServidor = DB.SQLGetDateTime();
@@ -219,6 +242,7 @@ namespace gardenix.factucert.Negocio.Documentos
             {
                 lcMensaje = loParam._MensajeError;
             }
+            CrearRegistroCertificacion(lbOk ? TipoRegistroCertif.CertificacionOk : TipoRegistroCertif.ErrorCertificacion, lbOk ? "Certificación realizada correctamente." : lcMensaje);
 
             if (!lbOk && !String.IsNullOrWhiteSpace(lcMensaje))
                 tcMensajeError = "Documento no certificado." + Environment.NewLine + Environment.NewLine + lcMensaje;
@@ -299,6 +323,9 @@ namespace gardenix.factucert.Negocio.Documentos
                 llResultado = FunctionsFactuCert._GenerarXmlFirmar(loParam);
 
             string lcMensajeError = loParam._MensajeError;
+            // The failure is logged as the ticket's twin logs it (ModificacionTicketsCertificados).
+            if (!llResultado)
+                CrearRegistroCertificacion(TipoRegistroCertif.ErrorCertificacion, lcMensajeError);
             obveVanFRA loFactura = (obveVanFRA)_Documento;
             string lcNumero = loFactura._Letra + loFactura._Numero;
             ModoCertDTO loModoCert = new ModoCertDTO((int)TipoDocumentoCertificar.Factura, _Ejercicio, loFactura._Empresa, lcNumero, "", 0);
@@ -351,6 +378,9 @@ namespace gardenix.factucert.Negocio.Documentos
                     toRegistro._ModifDocuCertifVerifactu.Acuerdo_Sistema_Informatico, toRegistro._ModifDocuCertifVerifactu.NIF_Empresa, loDevueltos, out lnLineaEstVericer, out lcMensajeError);
             if (llResultado)
                 llResultado = toRegistro._ActualizarRegistroFcFactuven(_Ejercicio, loFactura._Empresa, lcNumero, out lcMensajeError);
+            if (llResultado)
+                CrearRegistroCertificacion(TipoRegistroCertif.DocumentoCertificadoModificado, string.IsNullOrWhiteSpace(terminalBajaVerifactu)
+                    ? "Modificación de factura certificada" : "Modificación automática de factura certificada para notificar la baja en VERI*FACTU a la AEAT");
 
             if (!llResultado)
             {
@@ -368,6 +398,50 @@ namespace gardenix.factucert.Negocio.Documentos
                         "Modificación de documento certificado", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             return llResultado;
+        }
+
+        /// <summary>
+        /// The removal of a certified invoice voided through the sales screen: before it, the cancelled
+        /// invoice's record (ANFACTUVEN) is written from the invoice and its signed void; after it,
+        /// FCFACTUVEN is marked cancelled pending to be sent (ANULADO = 1), the void is logged and the
+        /// void's flags are cleared.
+        /// </summary>
+        public override bool _Delete()
+        {
+            bool lbOk = base._Delete();
+            if (!lbOk || _Documento == null || !_lAnularFacturaCertificada || _oParametrosGenerarXmlAnulacionFirmar == null)
+                return lbOk;
+
+            if (_eBeforeAfter == TipoExecute.Before)
+            {
+                using (obveVanFraAnulada loAnulada = new obveVanFraAnulada())
+                {
+                    lbOk = loAnulada._New((obveVanFRA)_Documento, _Documento._oAsiento);
+                    if (lbOk)
+                    {
+                        loAnulada._Huella = _oParametrosGenerarXmlAnulacionFirmar._Huella;
+                        loAnulada._Huella_Ant = _oParametrosGenerarXmlAnulacionFirmar._HuellaDocumentoAnterior;
+                        loAnulada._Firma = _oParametrosGenerarXmlAnulacionFirmar._Firma;
+                        loAnulada._Hora = _oParametrosGenerarXmlAnulacionFirmar._HoraCertificacion;
+                        lbOk = loAnulada._Save();
+                    }
+                    if (!lbOk)
+                    {
+                        _Mensaje_Error = loAnulada._Mensaje_Error;
+                        CrearRegistroCertificacion(TipoRegistroCertif.ErroProcesoAnulacionDocumento, _Mensaje_Error);
+                    }
+                }
+                return lbOk;
+            }
+
+            ModificarDocumento("anulado", 1);
+            CrearRegistroCertificacion(TipoRegistroCertif.DocumentoAnulado, (_lAnularFacturaCertificadaDejarBorrador
+                ? AccionesDescontabilizar.AnularGenerandoBorrador : AccionesDescontabilizar.AnularSinGenerarBorrador).__GetDescription());
+            _lAnularFacturaCertificada = false;
+            _lAnularFacturaCertificadaDejarBorrador = false;
+            _lNoValidarSoloLectura = false;
+            _oParametrosGenerarXmlAnulacionFirmar = null;
+            return true;
         }
 
         #region Métodos Evento
@@ -407,6 +481,16 @@ namespace gardenix.factucert.Negocio.Documentos
         }
 
         #endregion Métodos Evento
+
+        /// <summary>
+        /// Writes the invoice's entry in the certification log (FCREGCERT), keyed as the invoice's
+        /// other entries are (no letter, the letter joined to the number, its draft).
+        /// </summary>
+        private void CrearRegistroCertificacion(TipoRegistroCertif teTipoRegistro, string tcMensaje)
+        {
+            FACTUCERT._CrearRegistroCertificacion(_Documento._Empresa, _Ejercicio, "", _Documento._Letra + _Documento._Numero, _Borrador,
+                TipoDocumentoCertificar.Factura, teTipoRegistro, tcMensaje);
+        }
 
         /// <summary>The WHERE of this invoice; its values are added to toParams.</summary>
         private string CondicionSql(List<DB.QueryParams> toParams)

@@ -3,7 +3,8 @@
 // dialogs through _AddonsAddCustomObject. It holds the kind of invoice to create (the module's
 // txtTipoCrearFactura, which the dialogs find by its name "txtTipoCrearFactura") and the
 // certification data of the document (DatosAdicionalesFacturarAlbaran, where the agreements tab
-// keeps its authorisations).
+// keeps its authorisations). The dialogs host it as an add-on tab (IUserControlFacturarAlbaranVenta);
+// they save the data themselves, so its load, validation and save have nothing more to do.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -15,7 +16,7 @@ using gardenix.factucert.Negocio.Enums;
 
 namespace gardenix.factucert.Visual.UserControls
 {
-    public class DatosFacturarAlbaran : UserControl
+    public class DatosFacturarAlbaran : UserControl, IUserControlFacturarAlbaranVenta
     {
         private object _oDocumento;
         private IDatosAdicionalesFactura _oDatosAdicionales;
@@ -91,6 +92,61 @@ namespace gardenix.factucert.Visual.UserControls
         public bool _IsCertificada
         {
             get { return _oDatosAdicionalesFacturarAlbaran._TipoCert == TipoDocCrearFactura.Certificada; }
+        }
+
+        public string TabText
+        {
+            get { return "Facturación certificada"; }
+        }
+
+        public string TabName
+        {
+            get { return "tpDatosFacturarAlbaran"; }
+        }
+
+        public string ErrorMessage
+        {
+            get { return string.Empty; }
+        }
+
+        /// <summary>
+        /// After the dialog's first tab (the invoicing dialog removes that one for an invoice).
+        /// </summary>
+        public int Position
+        {
+            get { return 1; }
+        }
+
+        public bool StopOnError
+        {
+            get { return true; }
+        }
+
+        /// <summary>
+        /// The document's data are read when it is given (_Documento).
+        /// </summary>
+        bool IAddOnsUserControl.Load()
+        {
+            return true;
+        }
+
+        bool IAddOnsUserControl.Validate()
+        {
+            return true;
+        }
+
+        public bool Save()
+        {
+            return true;
+        }
+
+        public void Binding()
+        {
+        }
+
+        public void LockControls(bool toEnabled)
+        {
+            txtTipoCrearFactura.Enabled = toEnabled;
         }
 
         private void InitializeComponent()

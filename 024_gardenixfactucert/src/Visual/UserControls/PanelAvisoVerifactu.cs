@@ -27,8 +27,12 @@ namespace gardenix.factucert
                     loAnterior.Dispose();
                 }
                 loPanelMenu.Controls.Add(this);
+                // As the main window places its own warnings: 40 high, clear of the visible title-menu items.
+                MenuStrip loMenuTitulo = loPanelMenu.Controls.Find("ewmenuTitulo", true).OfType<MenuStrip>().FirstOrDefault();
+                int lnMenuTitulo = loMenuTitulo == null ? 0 : loMenuTitulo.Items.Cast<ToolStripItem>().Where(f => f.Visible).Sum(f => f.Size.Width);
+                Height = 40;
                 Anchor = AnchorStyles.Top | AnchorStyles.Right;
-                Left = loPanelMenu.Width - Width - 20;
+                Left = loPanelMenu.Width - lnMenuTitulo - Width - 20;
                 Top = 4;
                 BringToFront();
             }
