@@ -4,6 +4,7 @@
 // the columns Nivel3 copies to the customer's or supplier's banks); the same kind of relation as the
 // account's Giros over GIRO_CUE and the supplier's DatosBancarios over BANC_PRO.
 using System;
+using System.Linq;
 using brinoria.ewbase;
 using brinoria.interficies;
 
@@ -30,6 +31,42 @@ namespace brinoria.contabilidad
                 _AddManteTRel(_oDatosBancarios);
                 return _oDatosBancarios;
             }
+        }
+
+        /// <summary>
+        /// Banco predeterminado: Nombre banco predet.
+        /// </summary>
+        public string _BancoPredet_Nombre { get { return Convert.ToString(_BancoPredet(false)?._Banco); } set { _BancoPredet(true)._Banco = value; } }
+
+        /// <summary>
+        /// Banco predeterminado: Dirección banco predet.
+        /// </summary>
+        public string _BancoPredet_Direccion { get { return Convert.ToString(_BancoPredet(false)?._Direccion); } set { _BancoPredet(true)._Direccion = value; } }
+
+        /// <summary>
+        /// Banco predeterminado: Código postal banco predet.
+        /// </summary>
+        public string _BancoPredet_Codpos { get { return Convert.ToString(_BancoPredet(false)?._CodPos); } set { _BancoPredet(true)._CodPos = value; } }
+
+        /// <summary>
+        /// Banco predeterminado: Población banco predet.
+        /// </summary>
+        public string _BancoPredet_Poblacion { get { return Convert.ToString(_BancoPredet(false)?._Poblacion).Trim(); } set { _BancoPredet(true)._Poblacion = value.Trim(); } }
+
+        /// <summary>
+        /// The default bank row (the first marked _Orden), as the supplier's; with tlCrear, a new
+        /// row marked default when there is none, so repeated writes go to the same row (a new row
+        /// that an add-on refuses takes the value and drops it, as the supplier's).
+        /// </summary>
+        private DatosBancarios.DatoBancario _BancoPredet(bool tlCrear)
+        {
+            DatosBancarios.DatoBancario loDato = _TRelDatosBancarios._Items.ToList().Find(p => p._Orden);
+            if (loDato == null && tlCrear)
+            {
+                loDato = _TRelDatosBancarios._NewItem(-1) ?? new DatosBancarios.DatoBancario();
+                loDato._Orden = true;
+            }
+            return loDato;
         }
 
         /// <summary>

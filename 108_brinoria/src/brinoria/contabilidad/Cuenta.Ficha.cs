@@ -268,6 +268,8 @@ namespace brinoria.contabilidad
             base._Save_After(tlOk);
             if (tlOk && _oDatosFiscales != null && _oDatosFiscales._Modificado && !string.IsNullOrWhiteSpace(_Codigo))
                 _oDatosFiscales._Save((_Codigo ?? string.Empty).Trim());
+            if (tlOk && _oDatosRelacionados != null && _oDatosRelacionados._Codigo == _Codigo)
+                _oDatosRelacionados._Save();
         }
 
         /// <summary>

@@ -595,6 +595,19 @@ namespace brinoria.contabilidad
                 }
             }
 
+            /// <summary>
+            /// Saves the related record that the accounts screen edits (customer, supplier or bank)
+            /// when it was read and is not the account itself, which saves with the account; marked
+            /// as saved from its account (_VeDeCuentas), so it does not save the account back.
+            /// </summary>
+            internal void _Save()
+            {
+                if (_oEntidad == null || _oEntidad == (object)_oCuenta)
+                    return;
+                ((dynamic)_oEntidad)._VeDeCuentas = true;
+                ((dynamic)_oEntidad)._Save();
+            }
+
             /// <summary>Cuenta de las de remuneraciones y deudas (la propia cuenta).</summary>
             public Cuenta _Cuenta
             {
