@@ -231,8 +231,9 @@ namespace Tests.Brinoria
             Assert.Equal(1234.5m.ToString(loLeido.Item1), loLeido.Item2);
         }
 
-        // 18. A customer's holiday period is typed into its masked cell ("99/99"): the digits
-        // typed take the mask's separator, which the period's check requires.
+        // 18. A customer's holiday period is typed into its masked cell ("99/99"): the box is in
+        // the grid (issue 116, 4) and the digits typed take the mask's separator, which the
+        // period's check requires.
         [Fact]
         public void VacacionesDelCliente_ElPeriodoTecleadoTomaElSeparadorDeLaMascara()
         {
@@ -253,12 +254,15 @@ namespace Tests.Brinoria
                     loGrid.CurrentCell = loGrid.Rows[0].Cells["_Inicio"];
                     loGrid.BeginEdit(true);
                     loGrid.EditingControl.Text = "1508";
+                    bool llEnRejilla = false;
+                    for (Control loPadre = loGrid.EditingControl.Parent; loPadre != null; loPadre = loPadre.Parent)
+                        llEnRejilla |= loPadre == loGrid;
                     loGrid.EndEdit();
-                    return loVacacion._Inicio;
+                    return Tuple.Create(loVacacion._Inicio, llEnRejilla);
                 }
             });
 
-            Assert.Equal("15/08", loResultado.Estado);
+            Assert.Equal(Tuple.Create("15/08", true), loResultado.Estado);
         }
 
         // The main window (not shown), disposed after the step: Mono lacks the Windows call its

@@ -1,6 +1,7 @@
 // Written from its callers (frmCPostal and the address screens that look up a postal code):
 // the postal code maintenance of GESTION.CODPOS. One postal code may hold several towns, one per
-// line, so the key is "CODIGO|LINEA"; a code given without its line takes its lowest line.
+// line, so the key is "CODIGO|LINEA"; a code given without its line takes its lowest line, and
+// a town then set for it (a new pair) goes to the code's next free line.
 using System;
 using System.Data;
 using brinoria.cliente.DataAccess.Clases;
@@ -68,6 +69,8 @@ namespace brinoria.cliente
                 _lisCampos[tcCampo]._NewVal = tcValor;
         }
 
+        private bool _lCodigoSinLinea;
+
         /// <summary>
         /// The key "CODIGO|LINEA". A bare code ("28001", as the field buttons and the imports give
         /// it) takes its lowest line, as the constructor does.
@@ -75,7 +78,11 @@ namespace brinoria.cliente
         public new string _Codigo
         {
             get { return base._Codigo; }
-            set { base._Codigo = string.IsNullOrEmpty(value) || value.Contains("|") ? value : value + "|" + _cpostalDA.ObtenerLineaMin(value); }
+            set
+            {
+                _lCodigoSinLinea = !string.IsNullOrEmpty(value) && !value.Contains("|");
+                base._Codigo = _lCodigoSinLinea ? value + "|" + _cpostalDA.ObtenerLineaMin(value) : value;
+            }
         }
 
         public string _Linea
@@ -87,7 +94,19 @@ namespace brinoria.cliente
         public string _Poblacion
         {
             get { return _GetCampo("POBLACION"); }
-            set { _SetCampo("POBLACION", value); }
+            set
+            {
+                // A town set for a bare code that is stored (033's imports creating a code and town
+                // pair not stored yet) is a new pair: it goes to the code's next free line, as
+                // _DuplicarCodPos does, and the code's lowest line is left as it is.
+                if (_lCodigoSinLinea && _Estado != _EstadosMantenimiento.EntrandoNuevo)
+                {
+                    string lcCodigo = _GetCampo("CODIGO").TrimEnd();
+                    _lisCampos.Clear();
+                    base._Codigo = lcCodigo + "|" + _cpostalDA.ObtenerSiguienteLinea(lcCodigo);
+                }
+                _SetCampo("POBLACION", value);
+            }
         }
 
         public string _Provincia

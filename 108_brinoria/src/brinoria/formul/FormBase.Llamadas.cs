@@ -38,15 +38,6 @@ namespace brinoria.formul
         }
 
         /// <summary>
-        /// Loads the document keyed by company and number alone (an invoice, whose number holds its
-        /// series; a purchase deposit or order) through its own two-key load.
-        /// </summary>
-        public virtual bool _Load(dynamic toDocumento, string tcEmpresa, string tcNumero)
-        {
-            return toDocumento._Load(tcEmpresa, tcNumero);
-        }
-
-        /// <summary>
         /// Start of the parameter that carries the screen's values in a desktop shortcut.
         /// </summary>
         protected const string _AccesoDirectoParametro = "VALORES=";

@@ -59,14 +59,17 @@ namespace brinoria.perfiles
 
         /// <summary>
         /// A resolution typed by the user: when it reads as "width x height" its text is written in
-        /// the stored form, its size returned and tlOk set; true only when it is not one of the
-        /// listed resolutions (a custom size).
+        /// the stored form and its size returned; tlOk is set when that size also fits the largest
+        /// screen present (as _Devolver_Resoluciones lists them); true only when tlOk is set and it
+        /// is not one of the listed resolutions (a custom size).
         /// </summary>
         public bool _Resolucion_Personalizada(ref string tcResolucion, ref int tnAncho, ref int tnAlto, ref bool tlOk)
         {
+            Rectangle loMayor = Screen.AllScreens.Select(s => s.Bounds).OrderByDescending(b => b.Width * b.Height).First();
             tlOk = _Devolver_Resolucion(tcResolucion, ref tnAncho, ref tnAlto);
             if (tlOk)
                 tcResolucion = tnAncho + "x" + tnAlto;
+            tlOk = tlOk && tnAncho <= loMayor.Width && tnAlto <= loMayor.Height;
             DataTable ldtResoluciones = new DataTable();
             ldtResoluciones.Columns.Add("Ancho", typeof(int));
             ldtResoluciones.Columns.Add("Alto", typeof(int));

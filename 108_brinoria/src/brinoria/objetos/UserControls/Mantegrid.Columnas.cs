@@ -79,6 +79,16 @@ namespace brinoria.objetos.UserControls
                     base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
                     return;
                 }
+                // The box goes into the grid's editing panel, and the panel into the grid, when they
+                // have no parent, as DataGridViewCell.InitializeEditingControl does on .NET (the text
+                // cell's base adds nothing else for a box that is no TextBox; under Mono it would put
+                // its own text box in place of this one, and BeginEdit has put this one in the grid).
+                if (ctl.Parent == null)
+                {
+                    DataGridView.EditingPanel.Controls.Add(ctl);
+                    if (DataGridView.EditingPanel.Parent == null)
+                        DataGridView.Controls.Add(DataGridView.EditingPanel);
+                }
                 ctl.Mask = Mascara;
                 ctl.Text = Convert.ToString(initialFormattedValue);
             }
