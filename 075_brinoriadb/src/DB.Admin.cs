@@ -154,8 +154,9 @@ namespace brinoria.db
         /// <summary>
         /// Pone la estructura de tcBd2 al día con la de tcBd1 (la copia nueva de un add-on sobre su
         /// base de datos): crea las tablas que le faltan, añade las columnas que le faltan, cambia
-        /// el tipo de las que lo tienen distinto y añade los índices y valores por defecto que le
-        /// faltan. False con Error_Message si algún cambio no se pudo hacer.
+        /// las que tienen otro tipo o son más cortas (una ampliada se queda como está) y añade los
+        /// índices y valores por defecto que le faltan. False con Error_Message si algún cambio no
+        /// se pudo hacer.
         /// </summary>
         public static bool CompararBds(string tcBd1, string tcBd2)
         {
@@ -172,8 +173,8 @@ namespace brinoria.db
                            "INNER JOIN " + lcDestino + ".INFORMATION_SCHEMA.TABLES t ON t.TABLE_NAME = o.TABLE_NAME COLLATE DATABASE_DEFAULT AND t.TABLE_TYPE = 'BASE TABLE' " +
                            "LEFT JOIN " + lcDestino + ".INFORMATION_SCHEMA.COLUMNS d ON d.TABLE_NAME = o.TABLE_NAME COLLATE DATABASE_DEFAULT AND d.COLUMN_NAME = o.COLUMN_NAME COLLATE DATABASE_DEFAULT " +
                            "WHERE d.COLUMN_NAME IS NULL OR d.DATA_TYPE <> o.DATA_TYPE COLLATE DATABASE_DEFAULT " +
-                           "OR ISNULL(d.CHARACTER_MAXIMUM_LENGTH, 0) <> ISNULL(o.CHARACTER_MAXIMUM_LENGTH, 0) " +
-                           "OR ISNULL(d.NUMERIC_PRECISION, 0) <> ISNULL(o.NUMERIC_PRECISION, 0) OR ISNULL(d.NUMERIC_SCALE, 0) <> ISNULL(o.NUMERIC_SCALE, 0); " +
+                           "OR ISNULL(d.CHARACTER_MAXIMUM_LENGTH, 0) < ISNULL(o.CHARACTER_MAXIMUM_LENGTH, 0) " +
+                           "OR ISNULL(d.NUMERIC_PRECISION, 0) < ISNULL(o.NUMERIC_PRECISION, 0) OR ISNULL(d.NUMERIC_SCALE, 0) < ISNULL(o.NUMERIC_SCALE, 0); " +
                            "EXEC (@sql);")
                 && _CopiarIndices_ValoresDefecto(tcBd1, tcBd2);
         }
@@ -187,13 +188,14 @@ namespace brinoria.db
         #region Índices y valores por defecto
         /// <summary>
         /// Índices de todas las tablas de la base de datos (nombre real): tabla, indice,
-        /// indice_primario, indice_tipo_id (1 agrupado, 2 no agrupado), indice_orden, columna.
+        /// indice_primario, indice_tipo_id (1 agrupado, 2 no agrupado), indice_orden, columna,
+        /// indice_id (el id del índice en su tabla) e indice_unico.
         /// </summary>
         public static bool _DbIndicesCampos(string tcNombreBd, ref DataTable tdtIndices)
         {
             string lcBd = "[" + _Ident(tcNombreBd) + "]";
             return SQLExec("SELECT t.name AS tabla, i.name AS indice, i.is_primary_key AS indice_primario, i.type AS indice_tipo_id, " +
-                           "ic.key_ordinal AS indice_orden, c.name AS columna " +
+                           "ic.key_ordinal AS indice_orden, c.name AS columna, i.index_id AS indice_id, i.is_unique AS indice_unico " +
                            "FROM " + lcBd + ".sys.indexes i " +
                            "INNER JOIN " + lcBd + ".sys.tables t ON t.object_id = i.object_id " +
                            "INNER JOIN " + lcBd + ".sys.index_columns ic ON ic.object_id = i.object_id AND ic.index_id = i.index_id " +
@@ -226,7 +228,9 @@ namespace brinoria.db
 
         /// <summary>
         /// Crea en tcBdDestino los índices (clave primaria incluida) y valores por defecto que tiene
-        /// tcBdOrigen en las tablas que existen en las dos y aún no los tienen en destino.
+        /// tcBdOrigen en las tablas que existen en las dos y aún no los tienen en destino. Los índices
+        /// se buscan y crean con el nombre de tcBdOrigen cambiado por el de tcBdDestino (sus nombres
+        /// llevan el de la base de datos), y no se añade clave primaria a una tabla que ya la tiene.
         /// </summary>
         private static bool _CopiarIndices_ValoresDefecto(string tcBdOrigen, string tcBdDestino)
         {
@@ -236,21 +240,24 @@ namespace brinoria.db
                 return false;
             HashSet<string> laTablasDestino = new HashSet<string>(SQLDatabaseTablesReal(tcBdDestino), StringComparer.OrdinalIgnoreCase);
             HashSet<string> laIndDest = new HashSet<string>(ldtIndDest.AsEnumerable().Select(r => Convert.ToString(r["tabla"]) + "|" + Convert.ToString(r["indice"])), StringComparer.OrdinalIgnoreCase);
+            HashSet<string> laPkDest = new HashSet<string>(ldtIndDest.AsEnumerable().Where(r => Convert.ToBoolean(r["indice_primario"])).Select(r => Convert.ToString(r["tabla"])), StringComparer.OrdinalIgnoreCase);
             HashSet<string> laValDest = new HashSet<string>(ldtValDest.AsEnumerable().Select(r => Convert.ToString(r["tabla"]) + "|" + Convert.ToString(r["campo"])), StringComparer.OrdinalIgnoreCase);
             string lcDestino = "[" + _Ident(tcBdDestino) + "].[dbo].";
             bool llOk = true;
 
             foreach (var loIndice in ldtIndices.AsEnumerable().GroupBy(r => new { Tabla = Convert.ToString(r["tabla"]), Indice = Convert.ToString(r["indice"]) }))
             {
-                if (!laTablasDestino.Contains(loIndice.Key.Tabla) || laIndDest.Contains(loIndice.Key.Tabla + "|" + loIndice.Key.Indice))
-                    continue;
                 DataRow loPrimera = loIndice.First();
+                string lcIndice = Regex.Replace(loIndice.Key.Indice, Regex.Escape(tcBdOrigen.Trim()), tcBdDestino.Trim().ToLower(), RegexOptions.IgnoreCase);
+                if (!laTablasDestino.Contains(loIndice.Key.Tabla) || laIndDest.Contains(loIndice.Key.Tabla + "|" + lcIndice)
+                    || (Convert.ToBoolean(loPrimera["indice_primario"]) && laPkDest.Contains(loIndice.Key.Tabla)))
+                    continue;
                 string lcColumnas = string.Join(", ", loIndice.OrderBy(r => Convert.ToInt32(r["indice_orden"])).Select(r => "[" + _Ident(Convert.ToString(r["columna"])) + "] ASC"));
                 string lcTipo = Convert.ToInt32(loPrimera["indice_tipo_id"]) == 1 ? "CLUSTERED" : "NONCLUSTERED";
                 string lcTabla = lcDestino + "[" + _Ident(loIndice.Key.Tabla) + "]";
                 string lcSql = Convert.ToBoolean(loPrimera["indice_primario"])
-                    ? "ALTER TABLE " + lcTabla + " ADD CONSTRAINT [" + _Ident(loIndice.Key.Indice) + "] PRIMARY KEY " + lcTipo + " (" + lcColumnas + ")"
-                    : "CREATE " + lcTipo + " INDEX [" + _Ident(loIndice.Key.Indice) + "] ON " + lcTabla + " (" + lcColumnas + ")";
+                    ? "ALTER TABLE " + lcTabla + " ADD CONSTRAINT [" + _Ident(lcIndice) + "] PRIMARY KEY " + lcTipo + " (" + lcColumnas + ")"
+                    : "CREATE " + lcTipo + " INDEX [" + _Ident(lcIndice) + "] ON " + lcTabla + " (" + lcColumnas + ")";
                 llOk = SQLExec(lcSql) && llOk;
             }
 
@@ -374,11 +381,14 @@ namespace brinoria.db
         #endregion
 
         #region Longitud de campos clave
-        /// <summary>Campos principales de COMUNES!CONFIG (los que forman cada clave ampliable).</summary>
-        private static DataTable _CamposConfig(string tcClave)
+        /// <summary>
+        /// Campos principales de COMUNES!CONFIG (los que forman cada clave ampliable) o, con
+        /// tcConfig, de esa tabla CONFIG (la de la base de datos de un add-on).
+        /// </summary>
+        private static DataTable _CamposConfig(string tcClave, string tcConfig = null)
         {
             DataTable ldt = new DataTable();
-            string lcSql = "SELECT CLAVE, DB, FICHERO, NOMBRE, MINLONG, MAXLONG, DEFECTO, IZQDER FROM " + SQLDatabase("COMUNES", "CONFIG") +
+            string lcSql = "SELECT CLAVE, DB, FICHERO, NOMBRE, MINLONG, MAXLONG, DEFECTO, IZQDER FROM " + (tcConfig ?? SQLDatabase("COMUNES", "CONFIG")) +
                            " WHERE UPPER(DB) != 'VISTAS' AND RIGHT(LTRIM(RTRIM(DB)), 2) != '_V' AND LEFT(LTRIM(RTRIM(FICHERO)), 2) != 'V_'";
             if (tcClave != null)
                 lcSql += " AND UPPER(CLAVE) = " + SQLString(tcClave.Trim().ToUpper());
@@ -407,20 +417,26 @@ namespace brinoria.db
         }
 
         /// <summary>
-        /// Cambia a tnLongitud la longitud de todos los campos de la clave (según COMUNES!CONFIG).
+        /// Cambia a tnLongitud la longitud de todos los campos de la clave (según COMUNES!CONFIG y la
+        /// CONFIG de la base de datos de cada módulo de COMUNES!MODULOS que la tiene).
         /// Con relleno, los valores se alargan insertando el carácter de relleno en la posición
         /// tnRellenoPos (desde la izquierda si tnRellenoLado es 1, desde la derecha si no). Un campo
         /// que ya tiene la longitud se deja salvo con tlForzar.
         /// </summary>
         public static bool _CambiarLongitudCampo(string tcClave, int tnLongitud, string tcRelleno, int tnRellenoPos, int tnRellenoLado, bool tlForzar = false)
         {
-            DataTable ldt = _CamposConfig(tcClave);
-            if (ldt.Rows.Count == 0)
+            List<DataRow> laFilas = _CamposConfig(tcClave).AsEnumerable().ToList();
+            DataTable ldtModulos = new DataTable();
+            SQLExec("SELECT NOMBRE, NOM_CONEX FROM " + SQLDatabase("COMUNES", "MODULOS") + " WHERE NOMBRE != '' AND NOM_CONEX != ''", ref ldtModulos);
+            foreach (string lcBd in ldtModulos.AsEnumerable().Select(r => Convert.ToString(r["NOM_CONEX"]).Trim()))
+                if (SQLExisteTabla("CONFIG", lcBd))
+                    laFilas.AddRange(_CamposConfig(tcClave, SQLDatabaseReal(lcBd, "CONFIG")).AsEnumerable());
+            if (laFilas.Count == 0)
             {
                 Error_Message = "No se ha encontrado la clave " + tcClave + " en la configuración de campos.";
                 return false;
             }
-            foreach (DataRow loFila in ldt.Rows)
+            foreach (DataRow loFila in laFilas)
             {
                 string lcAlias = Convert.ToString(loFila["DB"]).Trim(), lcTabla = Convert.ToString(loFila["FICHERO"]).Trim(), lcCampo = Convert.ToString(loFila["NOMBRE"]).Trim();
                 if (!SQLExisteTabla(lcTabla, lcAlias) || !SQLExisteCampo(lcAlias, lcTabla, lcCampo))
@@ -479,7 +495,10 @@ namespace brinoria.db
             return llOk;
         }
 
-        /// <summary>Deja en la base de datos del módulo tcAlias las longitudes ampliadas que tiene el grupo.</summary>
+        /// <summary>
+        /// Deja en la base de datos del módulo tcAlias (su nombre real) las longitudes ampliadas que
+        /// tiene el grupo, en los campos de esas claves que lista su propia CONFIG.
+        /// </summary>
         public static bool EstructuraLongitudCampos(string tcAlias)
         {
             Dictionary<string, int> ldicAmpliados = new Dictionary<string, int>();
@@ -488,10 +507,8 @@ namespace brinoria.db
             bool llOk = true;
             foreach (KeyValuePair<string, int> loClave in ldicAmpliados)
             {
-                foreach (DataRow loFila in _CamposConfig(loClave.Key).Rows)
+                foreach (DataRow loFila in _CamposConfig(loClave.Key, SQLDatabaseReal(tcAlias, "CONFIG")).Rows)
                 {
-                    if (!string.Equals(Convert.ToString(loFila["DB"]).Trim(), tcAlias.Trim(), StringComparison.OrdinalIgnoreCase))
-                        continue;
                     string lcTabla = Convert.ToString(loFila["FICHERO"]).Trim(), lcCampo = Convert.ToString(loFila["NOMBRE"]).Trim();
                     if (!SQLExisteTabla(lcTabla, tcAlias) || !SQLExisteCampo(tcAlias, lcTabla, lcCampo))
                         continue;

@@ -482,7 +482,7 @@ namespace brinoria.db
             _SQLEXEC_After?.Invoke(ref tdt);
         }
 
-        /// <summary>Ejecuta sin filas devueltas, en la transacción del hilo si la hay.</summary>
+        /// <summary>Ejecuta sin filas devueltas, en la transacción del hilo si la hay o, en modo persistente, en la conexión persistente.</summary>
         private static bool _EjecutarNonQuery(string tcSql, List<QueryParams> toParams, out int tnFilas)
         {
             tnFilas = 0;
@@ -496,6 +496,11 @@ namespace brinoria.db
                 if (loTrans != null)
                 {
                     using (SqlCommand loCmd = new SqlCommand(lcSql, loTrans._oConexionTransaccion, loTrans._oTransaccion))
+                        tnFilas = _Ejecutar(loCmd, toParams);
+                }
+                else if (_Persist)
+                {
+                    using (SqlCommand loCmd = new SqlCommand(lcSql, _ConexionPersistente()))
                         tnFilas = _Ejecutar(loCmd, toParams);
                 }
                 else
@@ -519,6 +524,17 @@ namespace brinoria.db
                 _RegistrarConsulta(lcSql, ldInicio);
             }
             return true;
+        }
+
+        /// <summary>La conexión del modo persistente, abierta la primera vez como la abre ConsultaPersistente; no se cierra aquí.</summary>
+        internal static SqlConnection _ConexionPersistente()
+        {
+            if (_oPersistConnection == null)
+            {
+                _oPersistConnection = new SqlConnection(Conexion);
+                _SQLOpen(_oPersistConnection, 0);
+            }
+            return _oPersistConnection;
         }
 
         private static int _Ejecutar(SqlCommand toCmd, List<QueryParams> toParams)
@@ -596,7 +612,7 @@ namespace brinoria.db
             return _EjecutarNonQuery(tcSql, toParams, out tnFilasAfectadas);
         }
 
-        /// <summary>Consulta con parámetros; en la transacción del hilo si la hay.</summary>
+        /// <summary>Consulta con parámetros; en la transacción del hilo si la hay o, en modo persistente, en la conexión persistente.</summary>
         public static bool SQLExecParams(string tcSql, ref DataTable dtTabla, List<QueryParams> toParams, int tnNumeroRegistros = 0, bool tlNoResetDataTable = false)
         {
             string lcSql = _TraducirAlias(tcSql);
@@ -610,10 +626,11 @@ namespace brinoria.db
             try
             {
                 Transac loTrans = _TransaccionHilo();
-                SqlConnection loConn = loTrans != null ? loTrans._oConexionTransaccion : new SqlConnection(Conexion);
+                bool llPropia = loTrans == null && !_Persist;
+                SqlConnection loConn = loTrans != null ? loTrans._oConexionTransaccion : llPropia ? new SqlConnection(Conexion) : _ConexionPersistente();
                 try
                 {
-                    if (loTrans == null)
+                    if (llPropia)
                         _SQLOpen(loConn, 0);
                     using (SqlCommand loCmd = new SqlCommand(lcSql, loConn, loTrans?._oTransaccion))
                     using (SqlDataAdapter loDa = new SqlDataAdapter(loCmd))
@@ -625,7 +642,7 @@ namespace brinoria.db
                 }
                 finally
                 {
-                    if (loTrans == null)
+                    if (llPropia)
                         loConn.Dispose();
                 }
                 _oQueryManager.ComprobarSiHayModificacionDeDatos(lcSql);
@@ -966,10 +983,11 @@ namespace brinoria.db
                 DataTable ldtDestino = new DataTable();
                 SQLExec("SELECT TOP 0 * FROM " + tcTablaDestino, ref ldtDestino);
                 Transac loTrans = _TransaccionHilo();
-                SqlConnection loConn = loTrans != null ? loTrans._oConexionTransaccion : new SqlConnection(Conexion);
+                bool llPropia = loTrans == null && !_Persist;
+                SqlConnection loConn = loTrans != null ? loTrans._oConexionTransaccion : llPropia ? new SqlConnection(Conexion) : _ConexionPersistente();
                 try
                 {
-                    if (loTrans == null)
+                    if (llPropia)
                         _SQLOpen(loConn, 0);
                     using (SqlBulkCopy loBulk = new SqlBulkCopy(loConn, SqlBulkCopyOptions.Default, loTrans?._oTransaccion))
                     {
@@ -982,7 +1000,7 @@ namespace brinoria.db
                 }
                 finally
                 {
-                    if (loTrans == null)
+                    if (llPropia)
                         loConn.Dispose();
                 }
                 QueryCache.ComprobarSiHayModificacionDeDatos("INSERT " + tcTablaDestino);

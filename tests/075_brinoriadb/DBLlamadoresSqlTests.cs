@@ -128,8 +128,8 @@ namespace Tests.brinoriadb
         [Fact]
         public void GrupoNuevo_DevuelveLasClavesAmpliadasASuLongitudEstandar_YUnAddonNuevoTomaLaDelGrupo()
         {
-            Responder("FROM [COMU0001].dbo.CONFIG", "CLAVE,DB,FICHERO,NOMBRE,MINLONG,MAXLONG,DEFECTO,IZQDER",
-                      new object[] { "CLIENTES", "GESTION", "CLIENTES", "CODIGO", 8, 15, "0", 1 }, new object[] { "CLIENTES", "ADDON1", "CLI_EXT", "CLIENTE", 8, 15, "0", 2 });
+            Responder("FROM [COMU0001].dbo.CONFIG", "CLAVE,DB,FICHERO,NOMBRE,MINLONG,MAXLONG,DEFECTO,IZQDER", new object[] { "CLIENTES", "GESTION", "CLIENTES", "CODIGO", 8, 15, "0", 1 });
+            Responder("FROM [ADDON1].dbo.CONFIG", "CLAVE,DB,FICHERO,NOMBRE,MINLONG,MAXLONG,DEFECTO,IZQDER", new object[] { "CLIENTES", "ADDON1", "CLI_EXT", "CLIENTE", 8, 15, "0", 2 });
             Columnas("CLIENTES", new object[] { "CODIGO", "char", 10, DBNull.Value, DBNull.Value, DBNull.Value, "NO" });
             Columnas("CLI_EXT", new object[] { "CLIENTE", "char", 8, DBNull.Value, DBNull.Value, DBNull.Value, "NO" });
             Responder("[2024AB].INFORMATION_SCHEMA.TABLES", "TABLE_NAME,TABLE_TYPE", new object[] { "CLIENTES", "BASE TABLE" });
