@@ -147,7 +147,10 @@ namespace Tests.Instalador
             Process.Start("chmod", "+x '" + lcPrograma + "'").WaitForExit();
             using (Process loProceso = Process.Start(new ProcessStartInfo(lcPrograma, "30") { UseShellExecute = false }))
             {
-                try { Assert.Equal(1, Functions._CheckPrevInstance("a.b.c")); }
+                // The new process takes its name once it has started its program.
+                int lnProcesos = 0;
+                for (int i = 0; i < 50 && (lnProcesos = Functions._CheckPrevInstance("a.b.c")) == 0; i++) System.Threading.Thread.Sleep(100);
+                try { Assert.Equal(1, lnProcesos); }
                 finally { loProceso.Kill(); loProceso.WaitForExit(); }
             }
         }

@@ -36,6 +36,10 @@ namespace Tests.GardenixFactucert
         private readonly bool _lMostrarMensajes = EW_GLOBAL._lMostrarMensajes;
         private readonly gardenix.factucert.Negocio.Enums.BannerInformativo _eBanner = gardenix.factucert.factucert.eBanner;
         private readonly List<KeyDiccionarioLenCampos> _lstLongitudes = new List<KeyDiccionarioLenCampos>();
+        // The add-on's installed systems, which it keeps once read for the company group.
+        private static readonly FieldInfo[] _aCacheSistemas = new[] { "_eSistemasCertiticacionInstalados", "_cGrupo" }
+            .Select(c => typeof(gardenix.factucert.FACTUCERT).GetField(c, BindingFlags.Static | BindingFlags.NonPublic)).ToArray();
+        private readonly object[] _aSistemas = _aCacheSistemas.Select(f => f.GetValue(null)).ToArray();
 
         public ExtensionFacturaVentaSellosAnulacionTests(ITestOutputHelper toSalida)
         {
@@ -81,6 +85,7 @@ namespace Tests.GardenixFactucert
             foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
                 EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
             gardenix.factucert.factucert.eBanner = _eBanner;
+            for (int i = 0; i < _aCacheSistemas.Length; i++) _aCacheSistemas[i].SetValue(null, _aSistemas[i]);
             lock (_lstSql) _lstSql.ForEach(s => _oSalida.WriteLine("SQL: " + s));
         }
 

@@ -1,8 +1,8 @@
 // Written from its callers: the account maintenance frmCuentasContables and every file that loads
 // an account of the chart (CUENTAS, keyed by CODIGO) by its code. Its levels are the NIVEL1 to
 // NIVEL4 records named by the first one to four digits of the code; its related data is the
-// customer, supplier or bank record that shares its code (CONTABILIDAD's _EsCliente, _EsProveedor
-// and _EsBanco tell which), whose address, billing and bank data the account screens edit.
+// customer or supplier record that shares its code, or the bank account (BANCOS) that carries it
+// (CONTABILIDAD's _EsCliente, _EsProveedor and _EsBanco tell which), whose address, billing and bank data the account screens edit.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -562,7 +562,7 @@ namespace brinoria.contabilidad
             public TipoDatosRelacionadosCuenta _TipoDatosRelacionadosCuenta { get; private set; }
 
             /// <summary>
-            /// Cliente, Proveedor o CuentaBancaria con el código de la cuenta; la propia cuenta en
+            /// Cliente o Proveedor con el código de la cuenta, o la primera CuentaBancaria que la lleva; la propia cuenta en
             /// las de remuneraciones y deudas; null cuando no tiene datos relacionados.
             /// </summary>
             public dynamic _Entidad
@@ -583,7 +583,8 @@ namespace brinoria.contabilidad
                                 _oEntidad = new Proveedor(_Codigo);
                                 break;
                             case TipoDatosRelacionadosCuenta.Banco:
-                                _oEntidad = new CuentaBancaria(_Codigo);
+                                DataTable ldtBancos = _Bancos;
+                                _oEntidad = new CuentaBancaria(ldtBancos.Rows.Count > 0 ? Convert.ToString(ldtBancos.Rows[0]["CODIGO"]) : _Codigo);
                                 break;
                             case TipoDatosRelacionadosCuenta.Cuenta465:
                             case TipoDatosRelacionadosCuenta.DeudaCortoLargoPlazo:
