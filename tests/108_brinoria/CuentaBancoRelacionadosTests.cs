@@ -124,6 +124,8 @@ namespace Tests.Brinoria
         private void Columnas(string tcTabla, params string[] taColumnas)
         {
             _lstTablas.Add(tcTabla);
+            // A structure another test left read would stand in place of this one.
+            DB._DeleteSchema("GESTION", tcTabla);
             Respuesta("SELECT * FROM [2024AB].INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = '" + tcTabla + "' ORDER BY ORDINAL_POSITION",
                 "COLUMN_NAME, DATA_TYPE, CHARACTER_MAXIMUM_LENGTH, NUMERIC_PRECISION, COLUMN_DEFAULT",
                 taColumnas.Select(c => c.Split(' ')).Select(c => new object[] { c[0], c[1], c[2], c[2], c[1] == "char" ? "('')" : "((0))" }).ToArray());
