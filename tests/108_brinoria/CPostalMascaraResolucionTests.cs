@@ -18,8 +18,8 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Postal codes added by the imports and profiles made for a larger screen (issue 116, 3 and 5;
-    /// the masked cell of item 4 is checked in PerfilesRejillasEscritorioTests). Statements are
+    /// Postal codes added by the imports and profiles made for a larger screen (issue 116, 3 and 5,
+    /// and issue 124; the masked cell of item 4 is checked in PerfilesRejillasEscritorioTests). Statements are
     /// captured at DB._SQLEXEC_Before; those a test answers are served from the program's query
     /// cache, the rest cancelled (no SQL Server here).
     /// </summary>
@@ -207,6 +207,29 @@ namespace Tests.Brinoria
                 brinoria.perfiles.PROFILES.dtTitulos = loTitulos;
                 brinoria.perfiles.PROFILES.dtTeclasRapidasUsadas = loTeclas;
                 brinoria.perfiles.PROFILES._Tipodoc = lnTipodoc;
+            }
+        }
+
+        // Issue 124: the designer's properties sheet, loading a profile made for a larger screen
+        // (Pasar_Datos while _Cargando, as Ver_Propiedades_Preparar_Formulario does), keeps its
+        // resolution; the fit is the designer lookup's concern alone.
+        [Fact]
+        public void PropiedadesDelPerfil_ConservanUnaResolucionMayorQueLaPantalla()
+        {
+            Size loPantalla = Screen.AllScreens.Select(s => s.Bounds.Size).OrderByDescending(s => s.Width * s.Height).First();
+            string lcResolucion = (loPantalla.Width + 640) + "x" + (loPantalla.Height + 360);
+            List<string> loLista = brinoria.perfiles.PROFILES.listResoluciones;
+            DataTable loUsuarios = brinoria.perfiles.PROFILES.dtUsuarios;
+            try
+            {
+                var loPropiedades = new brinoria.perfiles.EWPropiedades_Perfil_Formulario_Base { _Cargando = true };
+                loPropiedades.Pasar_Datos("Ver_Propiedades_Preparar_Formulario", new List<string>(), new DataTable(), lcResolucion);
+                Assert.Equal(lcResolucion, loPropiedades._Resolucion);
+            }
+            finally
+            {
+                brinoria.perfiles.PROFILES.listResoluciones = loLista;
+                brinoria.perfiles.PROFILES.dtUsuarios = loUsuarios;
             }
         }
     }

@@ -21,22 +21,20 @@ namespace brinoria.perfiles
         /// <summary>Fills the table with the usual resolutions and those of the screens present that the largest screen can show, the largest first.</summary>
         public void _Devolver_Resoluciones(ref DataTable tdtResoluciones)
         {
-            Rectangle loMayor = Screen.AllScreens.Select(s => s.Bounds).OrderByDescending(b => b.Width * b.Height).First();
             for (int i = 0; i < _aResoluciones.GetLength(0); i++)
-                if (_aResoluciones[i, 0] <= loMayor.Width && _aResoluciones[i, 1] <= loMayor.Height)
-                    _Add_Resolucion(_aResoluciones[i, 0], _aResoluciones[i, 1], ref tdtResoluciones);
+                _Add_Resolucion(_aResoluciones[i, 0], _aResoluciones[i, 1], ref tdtResoluciones);
             foreach (Screen loPantalla in Screen.AllScreens)
-                if (loPantalla.Bounds.Width <= loMayor.Width && loPantalla.Bounds.Height <= loMayor.Height)
-                    _Add_Resolucion(loPantalla.Bounds.Width, loPantalla.Bounds.Height, ref tdtResoluciones);
+                _Add_Resolucion(loPantalla.Bounds.Width, loPantalla.Bounds.Height, ref tdtResoluciones);
             tdtResoluciones.DefaultView.Sort = "Ancho DESC, Alto DESC";
             tdtResoluciones = tdtResoluciones.DefaultView.ToTable();
         }
 
-        /// <summary>Adds a resolution to the table unless it is there already.</summary>
+        /// <summary>Adds a resolution to the table unless it is there already or the largest screen present can't show it.</summary>
         public void _Add_Resolucion(int tnAncho, int tnAlto, ref DataTable tdtResoluciones)
         {
+            Rectangle loMayor = Screen.AllScreens.Select(s => s.Bounds).OrderByDescending(b => b.Width * b.Height).First();
             string lcResolucion = tnAncho + "x" + tnAlto;
-            if (tdtResoluciones.Select("Resolucion = '" + lcResolucion + "'").Length > 0)
+            if (tnAncho > loMayor.Width || tnAlto > loMayor.Height || tdtResoluciones.Select("Resolucion = '" + lcResolucion + "'").Length > 0)
                 return;
             DataRow loRow = tdtResoluciones.NewRow();
             loRow["Ancho"] = tnAncho;
@@ -58,18 +56,15 @@ namespace brinoria.perfiles
         }
 
         /// <summary>
-        /// A resolution typed by the user: when it reads as "width x height" its text is written in
-        /// the stored form and its size returned; tlOk is set when that size also fits the largest
-        /// screen present (as _Devolver_Resoluciones lists them); true only when tlOk is set and it
-        /// is not one of the listed resolutions (a custom size).
+        /// A resolution typed by the user: tlOk is set when it reads as "width x height", and then
+        /// its text is written in the stored form and its size returned; true only when tlOk is set
+        /// and it is not one of the listed resolutions (a custom size).
         /// </summary>
         public bool _Resolucion_Personalizada(ref string tcResolucion, ref int tnAncho, ref int tnAlto, ref bool tlOk)
         {
-            Rectangle loMayor = Screen.AllScreens.Select(s => s.Bounds).OrderByDescending(b => b.Width * b.Height).First();
             tlOk = _Devolver_Resolucion(tcResolucion, ref tnAncho, ref tnAlto);
             if (tlOk)
                 tcResolucion = tnAncho + "x" + tnAlto;
-            tlOk = tlOk && tnAncho <= loMayor.Width && tnAlto <= loMayor.Height;
             DataTable ldtResoluciones = new DataTable();
             ldtResoluciones.Columns.Add("Ancho", typeof(int));
             ldtResoluciones.Columns.Add("Alto", typeof(int));
