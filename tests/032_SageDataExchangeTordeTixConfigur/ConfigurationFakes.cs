@@ -5,7 +5,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 
 namespace Tests.SageDataExchangeTordeTixConfigur
@@ -28,7 +27,9 @@ namespace Tests.SageDataExchangeTordeTixConfigur
 			Url = "http://127.0.0.1:" + port + "/engine/";
 			_listener.Prefixes.Add(Url);
 			_listener.Start();
-			Task.Run(() =>
+			// Its own thread, not the pool's: Mono adds pool threads slowly on a busy machine, and the
+			// test's call would time out waiting for the answer.
+			new Thread(() =>
 			{
 				while (_listener.IsListening)
 				{
@@ -50,7 +51,7 @@ namespace Tests.SageDataExchangeTordeTixConfigur
 					context.Response.OutputStream.Write(bytes, 0, bytes.Length);
 					context.Response.Close();
 				}
-			});
+			}) { IsBackground = true }.Start();
 		}
 
 		public List<JObject> RequestsOf(string operation)

@@ -211,8 +211,11 @@ namespace Tests.Brinoria
             // What the account's _Save runs once its own statement is done (SQL Server, absent here).
             loCuenta._Save_After(true);
 
-            string lcCambio = _lstSql.LastOrDefault(s => s.StartsWith("UPDATE [multiples_ejercicios].dbo.PROVEED SET"));
-            _oSalida.WriteLine(lcCambio ?? "(no update of PROVEED)");
+            string[] laSql;
+            lock (_lstSql) laSql = _lstSql.ToArray();
+            // Whichever database the session's year names (DB.Ejercicio_EW): the supplier's row.
+            string lcCambio = laSql.LastOrDefault(s => s.StartsWith("UPDATE [") && s.Contains(".dbo.PROVEED SET"));
+            Array.ForEach(laSql, s => _oSalida.WriteLine("SQL: " + s));
             Assert.NotNull(lcCambio);
             Assert.Contains("BANCO = '57200001'", lcCambio);
             Assert.EndsWith("WHERE CODIGO = '40000001';", lcCambio.Trim());

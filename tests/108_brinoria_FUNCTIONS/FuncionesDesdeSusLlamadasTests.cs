@@ -54,7 +54,7 @@ namespace Tests.BrinoriaFunctions
 
         private void Capturar(ref string tcSql, ref bool tlOk)
         {
-            _lstSql.Add(tcSql);
+            lock (_lstSql) _lstSql.Add(tcSql);
             tlOk = false;
         }
 
@@ -62,7 +62,7 @@ namespace Tests.BrinoriaFunctions
         {
             var loResultado = VentanaPrograma.Abrir(toAbrir);
             VentanaPrograma.Escribir(_oSalida, loResultado);
-            _lstSql.ForEach(s => _oSalida.WriteLine("SQL: " + s));
+            lock (_lstSql) _lstSql.ForEach(s => _oSalida.WriteLine("SQL: " + s));
             return loResultado;
         }
 
@@ -166,19 +166,19 @@ namespace Tests.BrinoriaFunctions
                 // The status bar's company and group labels (its desktop set-up is not needed).
                 object loBarra = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(brinoria.objetos.BarraInferior));
                 GC.SuppressFinalize(loBarra);
-                Action<string> loPulsar = tcClick =>
+                // The statements of the click; a window's help loads on its own thread and may add more.
+                Func<string, string[]> loPulsar = tcClick =>
                 {
-                    _lstSql.Clear();
+                    lock (_lstSql) _lstSql.Clear();
                     Abrir(() => typeof(brinoria.objetos.BarraInferior).GetMethod(tcClick, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loBarra, new object[] { null, EventArgs.Empty }));
+                    lock (_lstSql) return _lstSql.ToArray();
                 };
 
                 // SEL_EMP lists the user's other companies (Usuario._GetEmpresasUsuario) and changes
                 // by Usuario._Cambiar_Empresa; SEL_GRUPOSEMP (GrupoEmpresaSel) first finds the main
                 // group, then lists its groups and changes by GrupoEmpresaSel._CambiarGrupo.
-                loPulsar("ewlblEmpresa_Click");
-                Assert.Contains(_lstSql, s => s.StartsWith("SELECT e.CODIGO,e.NOMBRE, e.ACRONIMO"));
-                loPulsar("ewlblGrupo_Click");
-                Assert.Equal("SELECT TOP 1 codpripal FROM [zallaviasys].dbo.gruposemp WHERE codigo = '0001'", _lstSql.First());
+                Assert.Contains(loPulsar("ewlblEmpresa_Click"), s => s.StartsWith("SELECT e.CODIGO,e.NOMBRE, e.ACRONIMO"));
+                Assert.Equal("SELECT TOP 1 codpripal FROM [zallaviasys].dbo.gruposemp WHERE codigo = '0001'", loPulsar("ewlblGrupo_Click").First());
             }
             finally
             {
