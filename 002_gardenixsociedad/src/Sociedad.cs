@@ -1818,9 +1818,9 @@ namespace gardenix.sociedad
                 _Imp_00280 = Val_DC_PYG("Ejercicio", "CODIGOIS='00280'");
                 // In this branch the setter of 00253 does not recompute 00280, because that
                 // recalculation only runs for abbreviated or small-business filings. 00253
-                // therefore takes the full parent, and 00254 is read from the table afterwards.
-                _Imp_00253 = _Imp_00280;
+                // therefore takes what remains of the parent once 00254 is read from the table.
                 _Imp_00254 = Val_DC_PYG("Ejercicio", "CODIGOIS='00254'");
+                _Imp_00253 = _Imp_00280 - _Imp_00254;
                 // 00271 absorbs the remainder of 00270 after 00271, 00274 and 00278. The other
                 // children of 00270 were set to zero above, so the seven children in Items add up
                 // to 00270.
@@ -2352,13 +2352,15 @@ namespace gardenix.sociedad
 
 
         /// <summary>
-        /// Reads T_INFORME from the first row returned, with no company filter. An empty DC_EMPRE
+        /// Reads T_INFORME from the first row returned for the current company. No matching row
         /// throws on Rows[0].
         /// </summary>
         protected string GetTipoDepositoEx()
         {
             DataTable aTipo = new DataTable();
-            DB.SQLExec("SELECT T_INFORME FROM " + DB.SQLDatabase("GESTION", "DC_EMPRE"), ref aTipo, 0);
+            List<DB.QueryParams> parametros = new List<DB.QueryParams>();
+            parametros.Add(new DB.QueryParams("@empresa", _lcEmpresa, SqlDbType.VarChar));
+            DB.SQLExecParams("SELECT T_INFORME FROM " + DB.SQLDatabase("GESTION", "DC_EMPRE") + " WHERE CODIGO = @empresa", ref aTipo, parametros);
             return Convert.ToString(aTipo.Rows[0]["T_INFORME"]);
         }
 
