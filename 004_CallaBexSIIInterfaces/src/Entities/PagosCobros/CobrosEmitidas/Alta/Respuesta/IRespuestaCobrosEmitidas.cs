@@ -26,7 +26,7 @@ namespace CallaBex.SII.Interfaces.Entities.PagosCobros.CobrosEmitidas.Alta.Respu
         /// The XML element name is fixed here. Renaming the property does not change what is read
         /// or written.
         /// </summary>
-        [XmlElement("RespuestaBajaFacturaLinea")]
+        [XmlElement("RespuestaLinea")]
         IRespuestaFacturaList RespuestaLinea { get; set; }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace CallaBex.SII.Interfaces.Entities.PagosCobros.PagosRecibidas.Alta.Respu
         /// <summary>
         /// The XML element name is fixed here, independent of the property name.
         /// </summary>
-        [XmlElement("RespuestaBajaFacturaLinea")]
+        [XmlElement("RespuestaLinea")]
         IRespuestaFacturaList RespuestaLinea { get; set; }
 
         string CSV { get; set; }
