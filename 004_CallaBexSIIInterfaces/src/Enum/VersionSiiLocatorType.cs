@@ -33,7 +33,7 @@ namespace CallaBex.SII.Interfaces.Enum
         Item11 = 0x4,
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlEnumAttribute("1.1")]
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         Item11Canarias = 0x8,
     }
 }
