@@ -353,9 +353,9 @@ namespace Sage.ConnectedServicesHub.Control.WinForm
             if (this.InvokeRequired == true)
             {
                 // Browser events may fire on a worker thread, so the handler is replayed on the UI
-                // thread before touching controls or raising events. The caller's thread still
-                // runs on to BrowserNavigationComplete and returns with handled left at false.
-                this.Invoke(new Func<Uri, bool>(Browser_NavigationStarted), url);
+                // thread before touching controls or raising events. The result of the UI-thread
+                // call is returned to the caller.
+                return (bool)this.Invoke(new Func<Uri, bool>(Browser_NavigationStarted), url);
             }
             else if (IsUriCustomScheme(url))
             {

@@ -103,5 +103,26 @@ namespace Tests.SageConnectedServicesHubControlW
             Assert.Equal(new[] { new Uri("clienturl:office365_edit") }, links);
             Assert.Single(browser.Posts);
         }
+
+        [Fact]
+        public void ACustomSchemeLinkStartedOnAWorkerThreadIsReportedAsHandled()
+        {
+            var browser = new RecordingBrowser();
+            using (var hub = new ConnectedServicesHubControl(browser) { Delegate = new Provider() })
+            {
+                var links = new List<Uri>();
+                hub.CustomUriSchemeEvent += (s, e) => links.Add(e.Url);
+                IntPtr handle = hub.Handle;
+                bool handled = false;
+
+                var worker = new System.Threading.Thread(() => handled = browser.Start("clienturl:office365_edit"));
+                worker.Start();
+                while (worker.IsAlive)
+                    Application.DoEvents();
+
+                Assert.True(handled);
+                Assert.Equal(new[] { new Uri("clienturl:office365_edit") }, links);
+            }
+        }
     }
 }
