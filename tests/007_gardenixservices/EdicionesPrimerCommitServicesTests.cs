@@ -95,6 +95,50 @@ namespace Tests.GardenixServices
             Assert.Contains(_lstSql, s => s.Contains("SET IMPRESO"));
         }
 
+        // A stored service label (E1, add-on's ETIQUETAS) that the labels screen loads and saves as the
+        // default one (frmEtiquetasPropiedadesBase's OK: ManagerLabels._Save) stays the default when it
+        // is saved again.
+        [Fact]
+        public void UnaEtiquetaGuardadaComoPredeterminada_LoSigueAlGuardarlaDeNuevo()
+        {
+            object loServidor = EW_GLOBAL._GetVariable("wc_iniservidor");
+            string lcServidor = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+            var ldtEtiquetas = new System.Data.DataTable();
+            ldtEtiquetas.Columns.Add("nombre");
+            ldtEtiquetas.Columns.Add("config");
+            ldtEtiquetas.Rows.Add("E1", "<etiqueta><nombre>E1</nombre><tipo>SERVICIO</tipo><impresora></impresora><impresoraEtiqueta>False</impresoraEtiqueta><predeterminada>False</predeterminada></etiqueta>");
+            DB._SQLEXEC_Before_Delegate loEtiquetas = (ref string tcSql, ref bool tlOk) =>
+            {
+                if (!tcSql.StartsWith("SELECT nombre, config FROM")) return;
+                System.Runtime.Caching.MemoryCache.Default.Set(tcSql, ldtEtiquetas, DateTimeOffset.Now.AddMinutes(1));
+                tlOk = true;
+            };
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_iniservidor", lcServidor);
+            DB._SQLEXEC_Before += loEtiquetas;
+            try
+            {
+                var loGestor = new gardenix.services.Negocio.Clases.ManagerLabels { _TypeLabel = "SERVICIO" };
+                DB._SetTimeCacheTo(1);
+                loGestor._Load();
+                DB._SetTimeCacheTo(0);
+                var loEtiqueta = loGestor._Labels.Single();
+                loEtiqueta._Predeterminada = true;
+                loGestor._Save(loEtiqueta);
+                // Later its printer is changed and it is saved again.
+                loEtiqueta._Impresora = "P2";
+                loGestor._Save(loEtiqueta);
+            }
+            finally
+            {
+                DB._SetTimeCacheTo(0);
+                DB._SQLEXEC_Before -= loEtiquetas;
+                EW_GLOBAL.ValorEnClave_VarGlob("wc_iniservidor", loServidor);
+                if (System.IO.Directory.Exists(lcServidor)) System.IO.Directory.Delete(lcServidor, true);
+            }
+
+            Assert.Contains("<predeterminada>True</predeterminada>", _lstSql.Last(s => s.Contains("ETIQUETAS") && s.Contains("'E1'")));
+        }
+
         // Item 11: moving a service to another company (Services._ActualizarTraspaso, whose steps after
         // its header and lines, the models' and the serials', are run here as it runs them) notes the
         // model's move in the history (Traspaso_Empresa) and moves each serial's purchase record to the

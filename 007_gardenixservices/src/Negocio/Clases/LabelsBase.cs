@@ -331,13 +331,13 @@ namespace gardenix.services.Negocio.Clases
                 DB.SQLExec(lcSQL, ref loDt);
                 lcXML = toLabel.ToXML();
 
-                // Marking a label as default first clears and saves every loaded label, so at most
-                // one stays default. This label is saved again afterwards, so its own true flag is
-                // kept as long as it is the same object held in the list.
+                // Marking a label as default first clears and saves every other loaded label, so at
+                // most one stays default. This label is skipped there and saved afterwards, so its
+                // own true flag is kept.
                 if (toLabel._Predeterminada)
                 {
-                    _oListLabels.ForEach(a => a._Predeterminada = false);
-                    _oListLabels.ForEach(a => _Save(a));
+                    _oListLabels.Where(a => a != toLabel).ToList().ForEach(a => a._Predeterminada = false);
+                    _oListLabels.Where(a => a != toLabel).ToList().ForEach(a => _Save(a));
                 }
 
                 // Rows are matched by type and name only; terminal and user are written on insert
