@@ -204,7 +204,7 @@ namespace gardenix.services.Negocio.Clases
             // branch tries to read the sales document date.
             if (tcDocumento == "SERVICEMODELO")
             {
-                lcNumero = (!string.IsNullOrWhiteSpace(lcNumero) ? lcNumero : (_oDocLin != null ? _oDocLin._Numero.ToString() : "")).TrimEnd().PadLeft(10) + lcLetra.ToString().Trim();
+                lcNumero = !string.IsNullOrWhiteSpace(lcNumero) ? lcNumero.TrimEnd().PadLeft(10) : (_oDocLin != null ? _oDocLin._Numero.ToString() : "").TrimEnd().PadLeft(10) + lcLetra.ToString().Trim();
                 lcCliente = cliente.ToString().Trim();
                 lcEmpresa = !string.IsNullOrWhiteSpace(tcEmpresa) ? tcEmpresa : (_oDocLin != null ? _oDocLin._Empresa : "");
             }
