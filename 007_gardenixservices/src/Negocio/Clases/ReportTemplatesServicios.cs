@@ -153,7 +153,7 @@ namespace gardenix.services.Negocio.Clases
         {
             // The group code is characters 5–8 of DbComunes. For example, "COMU0001" gives "0001".
             // A shorter or null name gives an empty group.
-            _cGrupoEmpresa = DB.DbComunes != null && DB.DbComunes.Length > 4 ? DB.DbComunes.Substring(4, 4) : "";
+            _cGrupoEmpresa = DB.DbComunes != null && DB.DbComunes.Length >= 8 ? DB.DbComunes.Substring(4, 4) : "";
         }
 
         /// <summary>
@@ -162,7 +162,7 @@ namespace gardenix.services.Negocio.Clases
         /// </summary>
         public ReportTemplatesServicios(string tcCodigoEmpresa, Boolean tlValidate = false) : base(tcCodigoEmpresa, false)
         {
-            _cGrupoEmpresa = DB.DbComunes != null && DB.DbComunes.Length > 4 ? DB.DbComunes.Substring(4, 4) : "";
+            _cGrupoEmpresa = DB.DbComunes != null && DB.DbComunes.Length >= 8 ? DB.DbComunes.Substring(4, 4) : "";
             // The non-short-circuit & evaluates both operands, so validation runs only when a
             // company code is given and tlValidate is true.
             if (!string.IsNullOrEmpty(tcCodigoEmpresa) & tlValidate) ReportTemplate._ValidaTodasTemplates(this._ConfigReportTemplates, tcCodigoEmpresa);
