@@ -19,7 +19,7 @@ namespace gardenix.services.Negocio.Clases
                 case eOperacionesVenser.Actualizar:
                     lcResultado = "UPDATE " + DB.SQLDatabase("SERVICES", "SERSER") +
                                   "  SET EMPRESA = " + DB.SQLString(toEmpresa._NewVal.ToString()) +
-                                  ", ALBARAN = " + DB.SQLString(toNumero._NewVal.ToString()) +
+                                  ", ALBARAN = " + DB.SQLString(toNumero._NewVal.ToString().TrimEnd().PadLeft(10)) +
                                   ", LETRA = " + DB.SQLString(toLetra._NewVal.ToString()) +
                                   " WHERE EMPRESA = " + DB.SQLString(toEmpresa._OldVal.ToString()) +
                                   " AND ALBARAN = " + DB.SQLString(toNumero._OldVal.ToString().TrimEnd().PadLeft(10)) +
