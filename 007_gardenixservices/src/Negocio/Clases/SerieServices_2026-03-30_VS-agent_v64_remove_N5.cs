@@ -19,9 +19,9 @@ namespace gardenix.services.Negocio.Clases
             var serieDoc = new brinoria.serie.SerieDocStockRegulari(_Serie, toLinea);
             if (toLinea != null) _oDocLin = toLinea;
 
-            // toLinea is dereferenced here even though it defaults to null. Zero units takes the
-            // positive branch.
-            if (toLinea._Unidades >= 0)
+            // The current document line is used here, so a null toLinea falls back to it. Zero units
+            // takes the positive branch.
+            if (_oDocLin._Unidades >= 0)
             {
                 script += serieDoc.ObtenerQueryCompras_public(brinoria.serie.eOperacionesCompras.Baja);
                 script += ObtenerQueryHisserie(brinoria.serie.eOperacionesHisserie.Stock_Crear_Regularizacion, 0, "", "", false);
