@@ -197,12 +197,13 @@ namespace gardenix.services.Negocio.Clases
                 if (!string.IsNullOrEmpty(tcXml.Trim()))
                 {
                     xml.LoadXml(tcXml);
-                    // Every descendant node is scanned by name; nombre and tipo are written by
+                    // Every descendant node is scanned by name; nombre is written by
                     // ToXML but ignored here, since the name comes from the constructor.
                     foreach (System.Xml.XmlNode node in xml.DocumentElement.SelectNodes("//*"))
                     {
                         switch (node.Name)
                         {
+                            case "tipo": _TipoEtiqueta = node.InnerText; break;
                             case "impresora": _Impresora = node.InnerText; break;
                             // A non-boolean value throws and stops reading the nodes that follow,
                             // which keep their current values.
