@@ -307,7 +307,7 @@ namespace gardenix.services.Negocio.Clases
                     var_column.DataPropertyName = "Numero";
                     var_column.HeaderText = "Servicio";
                     var_column.Name = "Contador";
-                    var_column.ValueType = typeof(Int16);
+                    var_column.ValueType = typeof(Int64);
                     var_column.Width = 80;
                     var_column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 

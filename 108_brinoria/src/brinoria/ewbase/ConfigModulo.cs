@@ -84,9 +84,8 @@ namespace brinoria.ewbase
                         lcColumnNumeric.DataPropertyName = "Numero";
                         lcColumnNumeric.HeaderText = "Contador";
                         lcColumnNumeric.Name = "Contador";
-                        // The value type is short while Maximum allows up to 9999999999; each cell
-                        // is limited by whichever of the two is smaller.
-                        lcColumnNumeric.ValueType = typeof(short);
+                        // The value type is long, so it holds every value up to Maximum (9999999999).
+                        lcColumnNumeric.ValueType = typeof(long);
                         lcColumnNumeric.Width = 80;
                         lcColumnNumeric.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
                         lcColumnNumeric.DecimalPlaces = 0;
