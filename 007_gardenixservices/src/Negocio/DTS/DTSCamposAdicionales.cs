@@ -169,9 +169,9 @@ namespace gardenix.services.Negocio.DTS
                 string lcDBOri = DB.SQLDatabase("SERVEIS", "SERVEIS");
                 // Services with exercise 0 fall back to the year of their start date.
                 lcEjerOrdres = DB.SQLIif("EJERCICIO = 0 ", "YEAR(CAST(FECHA_INI AS DATETIME))", "EJERCICIO");
-                // The fallback here is the bare LETRA column, while the company comes from
+                // The fallback here is the b.LETRA column, while the company comes from
                 // b.EMPRESA.
-                lcLetras = _GetCaseLetras(toParams, "LETRA_SERV", "b.EMPRESA", "LETRA");
+                lcLetras = _GetCaseLetras(toParams, "LETRA_SERV", "b.EMPRESA", "b.LETRA");
                 // Servei facturable
                 laSQL.Add(string.Format("UPDATE a SET a.VALOR = {3} " +
                                     "FROM {0} a INNER JOIN {1} b ON a.NUMERO = b.CODIGO AND a.FICHERO = {4} AND a.LETRA = {2} AND a.EMPRESA = b.EMPRESA " +
