@@ -226,17 +226,17 @@ namespace gardenix.services.Negocio.DTS
             {
                 case "C_SERVICIOS":
 
-                    lcCase = _GetCaseLetras(toParams, "LETRA_ORDRES", "b.EMPRESA", "b.LETRA");
+                    lcCase = _GetCaseLetras(toParams, "LETRA_ORDRES", "b.CODEMP", "b.LETRA");
                     lcServeisDB = DB.SQLDatabase("SERVEIS", "ORDRES");
                     lcServicesDB = DB.SQLDatabase("SERVICES", "C_SERVICIOS");
                      // ALBARA holds the number in characters 1 to 10 and the letter from character
                      // 11 on, cut or padded to 2 characters. Orders with a blank delivery note are
                      // left unchanged.
                      loQuerys.Add(string.Format("UPDATE a SET a.ALBARAN = SUBSTRING(b.ALBARA, 1,  10), a.ALB_EJER = b.EJERCICIO, a.ALB_LET = LEFT(SUBSTRING(b.ALBARA, 11, LEN(b.ALBARA)) + space(1), 2) " +
-                        "FROM {0} a INNER JOIN {1} b ON a.NUMERO = b.CODIGO AND a.LETRA = {2} AND RTRIM(b.ALBARA) <> '';", lcServicesDB, lcServeisDB, lcCase));
+                        "FROM {0} a INNER JOIN {1} b ON a.EMPRESA = b.CODEMP AND a.NUMERO = b.CODIGO AND a.LETRA = {2} AND RTRIM(b.ALBARA) <> '';", lcServicesDB, lcServeisDB, lcCase));
                     // Quote references are split the same way from PRESUVEN.
                     loQuerys.Add(string.Format("UPDATE a SET a.PTO = SUBSTRING(b.PRESUVEN, 1,  10), a.PTO_EJER = b.EJERCICIO, a.PTOLETRA = LEFT(SUBSTRING(b.PRESUVEN, 11, LEN(b.PRESUVEN)) + space(1), 2) " +
-                        "FROM {0} a INNER JOIN {1} b ON a.NUMERO = b.CODIGO AND a.LETRA = {2} AND RTRIM(b.PRESUVEN) <> '';", lcServicesDB, lcServeisDB, lcCase));
+                        "FROM {0} a INNER JOIN {1} b ON a.EMPRESA = b.CODEMP AND a.NUMERO = b.CODIGO AND a.LETRA = {2} AND RTRIM(b.PRESUVEN) <> '';", lcServicesDB, lcServeisDB, lcCase));
 
                     // Only headers with a serial but no article are filled in, taking the article
                     // from the purchase whose serial matches.
@@ -259,7 +259,7 @@ namespace gardenix.services.Negocio.DTS
                     // For a 'C-' serial whose article is not in GESTION, the article becomes the
                     // serial text without its 'C-' prefix.
                     loQuerys.Add(string.Format("UPDATE se SET se.ARTICULO = SUBSTRING(a.SERIE, 3, LEN(a.SERIE)) " +
-                        "FROM {0} se INNER JOIN {1} a ON se.EMPRESA = a.EMPRESA AND se.NUMERO = a.ORDRE AND se.LETRA = {2}  " +
+                        "FROM {0} se INNER JOIN {1} a ON se.EMPRESA = a.EMPRESA AND se.NUMERO = a.ORDRE AND se.LETRA = {2} AND se.LINEA = a.LINIA " +
                         "LEFT JOIN {3} b ON a.ARTICULO = b.CODIGO " +
                         "WHERE b.CODIGO is NULL AND SUBSTRING(a.SERIE, 1, 2) = 'C-' AND 'C-' + a.ARTICULO <> SERIE; ",
                         DB.SQLDatabase("SERVICES", "SERV_MAT"), DB.SQLDatabase("SERVEIS", "MATERIAL"), lcCase, DB.SQLDatabase("GESTION", "ARTICULO")));
@@ -285,7 +285,7 @@ namespace gardenix.services.Negocio.DTS
                      // Replaces a serial's article with the purchased article when the source
                      // article is not in GESTION.
                      loQuerys.Add(string.Format("UPDATE se SET se.ARTICULO = co.ARTICULO " +
-                        "FROM {0} se INNER JOIN {1} a ON se.EMPRESA = a.EMPRESA AND se.NUMERO = a.ORDRE AND se.LETRA = {2} AND se.LINEA = a.LINIA " +
+                        "FROM {0} se INNER JOIN {1} a ON se.EMPRESA = a.EMPRESA AND se.ALBARAN = a.ORDRE AND se.LETRA = {2} AND se.LINEA = a.LINIA " +
                         "INNER JOIN {3} co ON co.SERIE = a.SERIE AND a.EMPRESA = co.CODEMP " +
                         "LEFT JOIN {4} b ON a.ARTICULO = b.CODIGO WHERE b.CODIGO is NULL; ",
                         DB.SQLDatabase("SERVICES", "SERSER"), DB.SQLDatabase("SERVEIS", "MATERIAL"), lcCase, DB.SQLDatabase("COMUNES", "COMPRAS"), DB.SQLDatabase("GESTION", "ARTICULO")));
