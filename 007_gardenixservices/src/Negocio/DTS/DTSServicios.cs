@@ -83,10 +83,9 @@ namespace gardenix.services.Negocio.DTS
                         laColumnsComunes.Add(new TraspasColumn(string.Format("{0} as HORA_INI", _TrataFecha("b.HORA_ENT")), "HORA_INI"));
                         laColumnsComunes.Add(new TraspasColumn(string.Format("{0} as HORA_FIN", _TrataFecha("b.HORA_SAL")), "HORA_FIN"));
                         // TIEMPO is the whole hours of the exit-minus-entry difference, plus
-                        // minutes/60 when minutes are above zero. If the minute part is an
-                        // integer, the division truncates to 0. Entry 08:00 and exit 10:30 give 2
-                        // + 30/60, which is 2 and not 2.5.
-                        laColumnsComunes.Add(new TraspasColumn(string.Format("{0} as TIEMPO", string.Format("DATEPART(hour, (CAST({0} AS DATETIME) - CAST({1} AS DATETIME))) + ",_TrataFecha("b.HORA_SAL"), _TrataFecha("b.HORA_ENT") ) + DB.SQLIif(string.Format("DATEPART(MINUTE, (CAST({0} AS DATETIME) - CAST({1} AS DATETIME))) > 0 ", _TrataFecha("b.HORA_SAL"), _TrataFecha("b.HORA_ENT")), string.Format("(DATEPART(MINUTE, (CAST({0} AS DATETIME) - CAST({1} AS DATETIME))))/60", _TrataFecha("b.HORA_SAL"), _TrataFecha("b.HORA_ENT")), "0")), "TIEMPO"));
+                        // minutes/60.0 when minutes are above zero. Entry 08:00 and exit 10:30
+                        // give 2 + 30/60.0, which is 2.5.
+                        laColumnsComunes.Add(new TraspasColumn(string.Format("{0} as TIEMPO", string.Format("DATEPART(hour, (CAST({0} AS DATETIME) - CAST({1} AS DATETIME))) + ",_TrataFecha("b.HORA_SAL"), _TrataFecha("b.HORA_ENT") ) + DB.SQLIif(string.Format("DATEPART(MINUTE, (CAST({0} AS DATETIME) - CAST({1} AS DATETIME))) > 0 ", _TrataFecha("b.HORA_SAL"), _TrataFecha("b.HORA_ENT")), string.Format("(DATEPART(MINUTE, (CAST({0} AS DATETIME) - CAST({1} AS DATETIME))))/60.0", _TrataFecha("b.HORA_SAL"), _TrataFecha("b.HORA_ENT")), "0")), "TIEMPO"));
                         laColumnsComunes.Add(new TraspasColumn("ISNULL(t.CODIGO, '') as TIPOGASTO", "TIPOGASTO"));
                         laColumnsComunes.Add(new TraspasColumn("1 as FACTURABLE", "FACTURABLE"));
                         // Hours that fail ISDATE or contain spaces are still imported through
@@ -217,7 +216,7 @@ namespace gardenix.services.Negocio.DTS
                             "a.ALB_EJER = b.EJERCICIO, " +
                             "a.ALB_LET = LEFT(SUBSTRING(b.ALBARAN, 11, LEN(b.ALBARAN)) + space(1), 2) " +
                             "FROM {0} a " +
-                            "INNER JOIN {1} b ON a.NUMERO = b.CODIGO AND a.LETRA = {2} AND RTRIM(b.ALBARAN) <> '';", lcTableCSE, lcTableSE, DB.SQLString(lcLetra)));
+                            "INNER JOIN {1} b ON a.EMPRESA = b.EMPRESA AND a.NUMERO = b.CODIGO AND a.LETRA = {2} AND RTRIM(b.ALBARAN) <> '';", lcTableCSE, lcTableSE, DB.SQLString(lcLetra)));
 
                         if (_UsaSeries)
                         {
@@ -235,7 +234,7 @@ namespace gardenix.services.Negocio.DTS
                     // current article. For example, 'C-ABC' gives 'ABC'.
                     laSql.Add(string.Format("UPDATE se" +
                                 " SET se.ARTICULO = SUBSTRING(a.SERIE, 3, LEN(a.SERIE)) FROM {0} se" +
-                                " INNER JOIN {1} a ON se.EMPRESA = a.EMPRESA AND se.NUMERO = a.SERVEI AND se.LETRA = {2} " +
+                                " INNER JOIN {1} a ON se.EMPRESA = a.EMPRESA AND se.NUMERO = a.SERVEI AND se.LETRA = {2} AND se.LINEA = a.LINIA " +
                                 " LEFT JOIN {3} b ON a.ARTICULO = b.CODIGO WHERE b.CODIGO is NULL AND SUBSTRING(a.SERIE, 1, 2) = 'C-' AND 'C-' + a.ARTICULO <> SERIE; ",
                                  DB.SQLDatabase("SERVICES", "SERV_MAT"), DB.SQLDatabase("SERVEIS", "MATERSER"), lcLetrasCase , DB.SQLDatabase("GESTION", "ARTICULO")));
                     // Articles still unknown are then taken from the purchase record of the line's
@@ -254,7 +253,7 @@ namespace gardenix.services.Negocio.DTS
                 case "SERSER":
                     lcLetrasCase = _GetCaseLetras(toParams, "LETRA_SERV", "a.EMPRESA", "LETRA");
                     laSql.Add(string.Format("UPDATE se" +
-                        " SET se.ARTICULO = co.ARTICULO FROM {0} se INNER JOIN {1} a ON se.EMPRESA = a.EMPRESA AND se.NUMERO = a.SERVEI AND se.LETRA = {2} AND se.LINEA = a.LINIA" +
+                        " SET se.ARTICULO = co.ARTICULO FROM {0} se INNER JOIN {1} a ON se.EMPRESA = a.EMPRESA AND se.ALBARAN = a.SERVEI AND se.LETRA = {2} AND se.LINEA = a.LINIA" +
                         " INNER JOIN {3} co ON co.SERIE = a.SERIE AND a.EMPRESA = co.CODEMP LEFT JOIN {4} b ON a.ARTICULO = b.CODIGO WHERE b.CODIGO is NULL; ",
                          DB.SQLDatabase("SERVICES", "SERSER"), DB.SQLDatabase("SERVEIS", "MATERSER"), lcLetrasCase, DB.SQLDatabase("COMUNES", "COMPRAS"), DB.SQLDatabase("GESTION", "ARTICULO")));
                     break;
