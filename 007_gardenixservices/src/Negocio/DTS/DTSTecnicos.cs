@@ -31,9 +31,9 @@ namespace gardenix.services.Negocio.DTS
                     laColumns.Add(new TraspasColumn("ISNULL(RUTA, '')", "RUTA"));
                     laColumns.Add(new TraspasColumn("ISNULL(ZONA, '')", "ZONA"));
                     laColumns.Add(new TraspasColumn("ISNULL(EMAIL, '')", "EMAIL"));
-                    // The LEFT JOIN to ARTICASO adds no selected column, but a technician with
-                    // several ARTICASO rows is inserted once per row.
-                    lcSqlInsert = string.Format("INSERT INTO {0} ({3}) SELECT {4} FROM {1} t " +
+                    // The LEFT JOIN to ARTICASO adds no selected column; DISTINCT keeps a technician
+                    // with several ARTICASO rows to a single insert.
+                    lcSqlInsert = string.Format("INSERT INTO {0} ({3}) SELECT DISTINCT {4} FROM {1} t " +
                         "LEFT JOIN {2} a ON t.CODIGO = a.TECNICO ;", DB.SQLDatabase("SERVICES", tcTable), 
                         DB.SQLDatabase("COMUNES", "TECNICOS"),
                         DB.SQLDatabase("SERVEIS", "ARTICASO"),
