@@ -77,8 +77,8 @@ namespace gardenix.services.Negocio.Documentos
         public override bool _Delete()
         {
             bool retorno = base._Delete();
-            // This is read before the null check on _Documento in the next condition.
-            bool bSoloLecturaDisabled = this._Documento._Solo_Lectura_disabled;
+            // This is read before the next condition, so it checks _Documento for null itself.
+            bool bSoloLecturaDisabled = this._Documento != null && this._Documento._Solo_Lectura_disabled;
 
             if (retorno && this._Documento != null && base._eBeforeAfter == brinoria.interficies.TipoExecute.Before)
             {
