@@ -715,6 +715,11 @@ namespace gardenix.services.Negocio.Documentos
                                 this._privateTipogasto = value;
                             }
                         }
+                        else
+                        {
+                            // Without a parent grid the value is stored as given.
+                            this._privateTipogasto = value;
+                        }
                     }
                 }
 
@@ -749,7 +754,7 @@ namespace gardenix.services.Negocio.Documentos
                         // The document is recalculated only outside loading and only when the line
                         // has units, so loading many lines triggers no recalculation and lines
                         // with zero units add nothing.
-                        if (false == loParent._bIsLoading)
+                        if (loParent != null && false == loParent._bIsLoading)
                         {
                             if (_Unidades != 0)
                             {
