@@ -250,7 +250,7 @@ namespace gardenix.services.Negocio.Documentos
                             _oDocVentaLin._Dto2 = Convert.ToDecimal(_PreciosTemarios["dto2"]);
                             // The grouping-article price, VAT and discounts are read again from
                             // _PreciosTemarios. Only units and the weighted cost accumulate here.
-                            _oDocVentaLin._Coste = (_oDocVentaLin._Coste * (_oDocVentaLin._Unidades - det._Unidades) + det._Coste * det._Unidades) / _oDocVentaLin._Unidades;
+                            if (_oDocVentaLin._Unidades != 0) _oDocVentaLin._Coste = (_oDocVentaLin._Coste * (_oDocVentaLin._Unidades - det._Unidades) + det._Coste * det._Unidades) / _oDocVentaLin._Unidades;
                         }
                     }
 
@@ -258,10 +258,12 @@ namespace gardenix.services.Negocio.Documentos
                     // when deciding whether to create a line. Details that are skipped do not
                     // change it.
                     _LineaMaterial = det;
+                    _oDocVentaLin._Doc_Num = this._Numero + this.serie_AGenerar;
+                    _oDocVentaLin._Recalcular_Importe();
                 }
             }
 
-            // Only the last technician line is finalized here: it gets the document number, its
+            // The last technician line is finalized here again: it gets the document number, its
             // amount is recalculated and the transfer flag is cleared.
             if (_oDocVentaLin != null)
             {
