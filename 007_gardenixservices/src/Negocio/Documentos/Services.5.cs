@@ -291,10 +291,13 @@ namespace gardenix.services.Negocio.Documentos
                 {
                     string cNom = "Material";
 
-                    // The "Material" column is added without checking whether it already exists,
-                    // so it shares the table with the expense group columns built above.
-                    _dtResumenPorTipoCoste.Columns.Add(cNom, typeof(decimal)).DefaultValue = 0;
-                    lstColumnas.Add(cNom);
+                    // The "Material" column is added only when missing, so an expense group of the
+                    // same name shares its column with the materials.
+                    if (!_dtResumenPorTipoCoste.Columns.Contains(cNom))
+                    {
+                        _dtResumenPorTipoCoste.Columns.Add(cNom, typeof(decimal)).DefaultValue = 0;
+                        lstColumnas.Add(cNom);
+                    }
 
                     //Comprobamos que por lo menos exista una linea
                     if (_dtResumenPorTipoCoste.Rows.Count == 0)
@@ -302,7 +305,7 @@ namespace gardenix.services.Negocio.Documentos
                         DataRow dr = _dtResumenPorTipoCoste.NewRow();
                         _dtResumenPorTipoCoste.Rows.Add(dr);
                     }
-                    _dtResumenPorTipoCoste.Rows[0][cNom] = _oMascaraImport.Redondeo(Convert.ToDecimal(lTotalMat));
+                    _dtResumenPorTipoCoste.Rows[0][cNom] = _oMascaraImport.Redondeo((_dtResumenPorTipoCoste.Rows[0][cNom] == DBNull.Value ? decimal.Zero : Convert.ToDecimal(_dtResumenPorTipoCoste.Rows[0][cNom])) + Convert.ToDecimal(lTotalMat));
                 }
 
                 // Materials only add to the cost sum when the form is open, because this whole
