@@ -307,10 +307,13 @@ namespace gardenix.services.Negocio.Documentos
 
             }
             // An empty number means either a failed stock check or a failed generation. In both
-            // cases the stock recovered earlier is deducted again.
+            // cases any stock recovered earlier is deducted again.
             if (string.IsNullOrWhiteSpace(tcNumero))
             {
-                _Materiales._DescontarTodoStock();
+                if (tipoDocumento != TIPODOC_PRESUPUESTO && tipoDocumento != TIPODOC_PRESUPUESTO_DESGLOSADO)
+                {
+                    _Materiales._DescontarTodoStock();
+                }
             }
             else if (tipoDocumento != TIPODOC_PRESUPUESTO && tipoDocumento != TIPODOC_PRESUPUESTO_DESGLOSADO)
             {
@@ -342,7 +345,7 @@ namespace gardenix.services.Negocio.Documentos
             }
             loPresu._Cabecera._Cliente = cliente;
             loPresu._Cabecera._Obra = obra;
-            loPresu._Cabecera._Env_cli = _Env_cli;
+            loPresu._Cabecera._Env_cli = GetParameterValue<int>(toParam, "env_cli");
             loPresu._Cabecera._FormaPago = formapago;
             loPresu._Cabecera._Operario = operario;
 
@@ -478,10 +481,13 @@ namespace gardenix.services.Negocio.Documentos
                         lcEmpresa = loConfiguracionTraspaso._Letra;
 
                         loDocumentoDestino = new obveVanPRESUP();
-                        loDocumentoDestino._Load(_Empresa, lcrefaux2, lcEmpresa, _AlbaranEjercicio);
+                        if (!loDocumentoDestino._Load(_Empresa, lcrefaux2, lcEmpresa, _AlbaranEjercicio))
+                        {
+                            loDocumentoDestino = null;
+                        }
 
                         _Save();
-                        if (!_lBorraCabeceraAlActualizarDocumentoVinculado)
+                        if (loDocumentoDestino != null && !_lBorraCabeceraAlActualizarDocumentoVinculado)
                         {
                             // Lines are deleted from last to first so that removing one does not
                             // shift the indexes still to be visited. The first failure with a
