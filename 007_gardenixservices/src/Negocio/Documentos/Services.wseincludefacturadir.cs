@@ -36,7 +36,7 @@ var ContabilizarFactura = GetParameterValue<bool>(parameters, "ContabilizarFactu
 var tnEnv_cli = GetParameterValue<int>(parameters, "tnEnv_cli");
 var numeroFacturaAGenerar = GetParameterValue<String>(parameters, "numeroFacturaAGenerar");
 
-// Read-only mode stays disabled until the end; the early returns above leave it disabled.
+// Read-only mode stays disabled until the end; the early returns below restore it first.
 this._Solo_Lectura_disabled = true;
 decimal lnTotalDocumento = toDocumento._Pie._TotalDocumento;
 // The currency must be set on a new document before the header and lines are copied.
@@ -48,6 +48,7 @@ if (tlEsNuevo)
 if (!To_Documento_Cabecera_Destino(tnTipoDoc, tdFecha, tnDocumentoDestino, toDocumento, tlEsNuevo, tcCliente, tcVendedor, tcOperario, tcObra, tlActCoste, tcAlmacen, tcFormaPago, tnEnv_cli)) {
     // En caso de que no se traslade la cabecera, nos abandonamos:
     toDocumento._Abandonar_Documento();
+    this._Solo_Lectura_disabled = false;
     return "";
 }
 
@@ -55,6 +56,7 @@ if (!To_Documento_Cabecera_Destino(tnTipoDoc, tdFecha, tnDocumentoDestino, toDoc
 // case the header alone is kept.
 if ((!esAGeneradoPresupestoDesglosado() || _precioSegun != 1) && !To_Documento_Lineas_Destino(tnTipoDoc, tdFecha, tnDocumentoDestino, toDocumento, tlActCoste, tlInsertComen)) {
     toDocumento._Abandonar_Documento();
+    this._Solo_Lectura_disabled = false;
     return "";
 }
 
