@@ -188,5 +188,45 @@ namespace Tests.GardenixServices
             Assert.Equal(brinoria.reports.FilterReportBase.TypeFilter.Especial, ((brinoria.reports.FilterReport)loCostes._FiltrosReport["NombreAgrup"])._TypeFilter);
             Assert.IsType<brinoria.objetos.UserControls.Mantegrid.ewDataGridViewMaskedTextColumn>(loResultado.Estado);
         }
+
+        // The materials listing grouped by material (nMaterialNdeservic 0) gives one group per article, whatever
+        // the order of the services its lines belong to: article B1 used in services 1 and 3, A1 in service 2.
+        [Fact]
+        public void ListadoDeMaterialesPorMaterial_UnGrupoPorArticulo()
+        {
+            var ldtLineas = new System.Data.DataTable();
+            foreach (string lcColumna in new[] { "ejercicio", "empresa", "letra", "numero", "articulo", "nombre", "servicio" })
+                ldtLineas.Columns.Add(lcColumna);
+            ldtLineas.Columns.Add("importe", typeof(decimal));
+            ldtLineas.Columns.Add("fechamat", typeof(DateTime));
+            ldtLineas.Rows.Add("2024", "01", "A", "         1", "B1", "Tornillo", "A         1", 10m, new DateTime(2024, 1, 1));
+            ldtLineas.Rows.Add("2024", "01", "A", "         2", "A1", "Arandela", "A         2", 5m, new DateTime(2024, 1, 2));
+            ldtLineas.Rows.Add("2024", "01", "A", "         3", "B1", "Tornillo", "A         3", 20m, new DateTime(2024, 1, 3));
+            DB._SQLEXEC_Before_Delegate loResponder = (ref string tcSql, ref bool tlOk) =>
+            {
+                // The listing's query of the services' material lines (SERV_MAT), answered from the query cache.
+                if (DB._UsamosCache() && tcSql.Contains("serv_mat.articulo"))
+                {
+                    System.Runtime.Caching.MemoryCache.Default.Set(tcSql, ldtLineas, DateTimeOffset.Now.AddMinutes(1));
+                    tlOk = true;
+                }
+            };
+            var loListado = new gardenix.services.Negocio.Listados.ListadoMateriales();
+            loListado._Opciones["nMaterialNdeservic"] = 0;
+            DB._SQLEXEC_Before += loResponder;
+            DB._SetTimeCacheTo(1);
+            System.Data.DataTable ldtListado;
+            try
+            {
+                ldtListado = loListado._DataTable();
+            }
+            finally
+            {
+                DB._SetTimeCacheTo(0);
+                DB._SQLEXEC_Before -= loResponder;
+            }
+
+            Assert.Equal(1, ldtListado.Rows.Cast<System.Data.DataRow>().Count(r => r["titulo"].ToString().StartsWith("B1")));
+        }
     }
 }

@@ -396,9 +396,9 @@ namespace gardenix.services.Negocio.Listados
                     loListColumnasGroup = new List<string>() { "articulo" };
                     loListColumnasAdd1AdEmpty = new List<string>() { "nombre" };
 
-                    // Rows are put in service key order, newest material first, before grouping.
-                    // The grouping works on the row order of the table it receives.
-                    ldtDatatable.DefaultView.Sort = " ejercicio ASC, empresa ASC, letra ASC, numero ASC, fechamat desc ";
+                    // Rows are put in article order, then service key order, newest material first,
+                    // before grouping. The grouping works on the row order of the table it receives.
+                    ldtDatatable.DefaultView.Sort = " articulo ASC, ejercicio ASC, empresa ASC, letra ASC, numero ASC, fechamat desc ";
                 }
                 else if (_Opcion_Entero("nMaterialNdeservic") == 1)//Por servicio
                 {
