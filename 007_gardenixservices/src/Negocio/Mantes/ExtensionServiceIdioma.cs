@@ -15,17 +15,21 @@ namespace gardenix.services.Negocio.Mantes
 
         private Idiomas _oMante;
         private ReportTemplatesServicios _oReportTemplatesServicios;
+        private object _oEmpresaRT;
+        private object _oCodigoRT;
 
         /// <summary>
         /// Built on first use from the language's company and code as they stand then; later calls
-        /// reuse the same instance.
+        /// reuse the same instance while the company and code stay the same.
         /// </summary>
         private ReportTemplatesServicios _ReportTemplatesServicios
         {
             get
             {
-                if (_oReportTemplatesServicios == null)
+                if (_oReportTemplatesServicios == null || !object.Equals(_oEmpresaRT, _oMante._Empresa) || !object.Equals(_oCodigoRT, _oMante._Codigo))
                 {
+                    _oEmpresaRT = _oMante._Empresa;
+                    _oCodigoRT = _oMante._Codigo;
                     _oReportTemplatesServicios = new(_oMante._Empresa, _oMante._Codigo, true);
                 }
 
@@ -44,16 +48,23 @@ namespace gardenix.services.Negocio.Mantes
             // that already exists.
             if (_eBeforeAfter == brinoria.interficies.TipoExecute.After)
             {
-                // Starts a new background run only when none is pending, so repeated saves never
-                // run template creation twice at once.
+                // Starts a new background run only when none is pending, otherwise queues behind it,
+                // so repeated saves never run template creation twice at once.
+                ReportTemplatesServicios oRT = _ReportTemplatesServicios;
+                var oEmpresa = _oMante._Empresa;
+                var oCodigo = _oMante._Codigo;
                 if (_oTask == null || _oTask.IsCompleted)
                 {
                     _oTask = new(() =>
                     {
-                        _ReportTemplatesServicios._CreateRelTemplate(_oMante._Empresa, _oMante._Codigo);
+                        oRT._CreateRelTemplate(oEmpresa, oCodigo);
                     });
 
                     _oTask.Start();
+                }
+                else
+                {
+                    _oTask = _oTask.ContinueWith(t => { oRT._CreateRelTemplate(oEmpresa, oCodigo); });
                 }
             }
 
@@ -66,10 +77,13 @@ namespace gardenix.services.Negocio.Mantes
             {
                 // Runs in the background without waiting, so the delete returns before the
                 // templates are removed.
+                ReportTemplatesServicios oRT = _ReportTemplatesServicios;
+                var oEmpresa = _oMante._Empresa;
+                var oCodigo = _oMante._Codigo;
                 Task oThreadAux = new(() =>
                 {
-                    _ReportTemplatesServicios._Delete();
-                    _ReportTemplatesServicios._RemoveRelTemplate(_oMante._Empresa, _oMante._Codigo);
+                    oRT._Delete();
+                    oRT._RemoveRelTemplate(oEmpresa, oCodigo);
                 });
 
                 oThreadAux.Start();
