@@ -195,10 +195,9 @@ namespace gardenix.services.Negocio.Mantes
             
             liResultado = liResultado && base._Delete();
             //Recuperamos el stock de los materiales
-            if (liResultado)
+            if (liResultado && this._eBeforeAfter == TipoExecute.Before)
             {
-                // Stock is restored in every phase whose result is still true, so it runs both
-                // Before and After.
+                // Stock is restored once, in the Before phase, while the materials are still loaded.
                 ManteTRelserv_mat._RecuperarTodoStock();
             }
 
