@@ -196,17 +196,17 @@ namespace gardenix.services.Negocio.Mantes
 
             // All current members are detached first, so types removed from the grid lose the
             // group while the listed ones get it back.
-            if (QuitarGruposTipoGastos()){
+            relacion = QuitarGruposTipoGastos();
+            if (relacion){
                 foreach (var lin in _Items)
                 {
                     if (lin.Fila_Plena())
                     {
-                        // Only the result of the last update is returned; an earlier failure is
-                        // hidden if a later update succeeds.
+                        // Any failed update makes the whole save report failure.
                         relacion =DB.SQLExec("Update " + DB.SQLDatabase(SERVICES._NombreAddOn, "TIPOGASTOS") + @"
                          Set GRUPO = " + DB.SQLString(lin._Grupo, 0, ' ') + @"
                          Where CODIGO = " + DB.SQLString(lin._Codigo, 0, ' ') + @"
-                        ");
+                        ") && relacion;
                     }
                 }
             }
@@ -222,16 +222,12 @@ namespace gardenix.services.Negocio.Mantes
             bool relacion;
             relacion = true;
 
-            foreach (var lin in _Items)
-            {
-
-                // Every line has the same group, so the same update runs once per line. With no
-                // lines nothing is detached and the result is true.
-                relacion = DB.SQLExec("Update " + DB.SQLDatabase(SERVICES._NombreAddOn, "TIPOGASTOS") + @"
+            // The group is taken from the main maintenance, so its types are detached even when
+            // the grid has no lines.
+            relacion = DB.SQLExec("Update " + DB.SQLDatabase(SERVICES._NombreAddOn, "TIPOGASTOS") + @"
                          Set GRUPO = ''
-                         Where GRUPO = " + DB.SQLString(lin._Grupo, 0, ' ') + @"
+                         Where GRUPO = " + DB.SQLString(Convert.ToString(_ewMantePrincipal._Codigo), 0, ' ') + @"
                         ");
-            }
             return relacion;
         }
                 
