@@ -705,7 +705,7 @@ namespace gardenix.services.Visual.Forms
             var opcion = System.Windows.Forms.DialogResult.None;
 
             opcion = System.Windows.Forms.DialogResult.Yes;
-            if (_LinVenDetSeries._lisCodigos.Count(ele => !string.IsNullOrEmpty(ele._Codigo)) == 0)
+            if (_LinVenDetSeries._lisCodigos.Count(ele => !string.IsNullOrEmpty(ele._Codigo)) > 0)
             {
                 opcion = this._MessageBox("Se perderán todos los cambios.\n ¿Desea continuar de todos modos?", MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, System.Windows.Forms.DialogResult.Yes);
@@ -746,9 +746,10 @@ namespace gardenix.services.Visual.Forms
                 {
                     lnCosteLinea = lnCosteLinea + loSerie._Coste;
                 }
-                // Returns 0 when there is no detail or the list is empty, which avoids dividing by
+                // Returns 0 when there is no detail or no entry has a code, which avoids dividing by
                 // zero.
-                if(this._LinVenDetSeries._lisCodigos.Count > 0) lnCosteMedio = lnCosteLinea / this._LinVenDetSeries._lisCodigos.Count;
+                var lnSeriesConCodigo = this._LinVenDetSeries._lisCodigos.Count(loSerie => !String.IsNullOrEmpty(loSerie._Codigo));
+                if(lnSeriesConCodigo > 0) lnCosteMedio = lnCosteLinea / lnSeriesConCodigo;
             }
             return lnCosteMedio;
         }

@@ -914,9 +914,9 @@ namespace brinoria.serie.Forms
             DialogResult dialogResult = DialogResult.None;
             dialogResult = DialogResult.Yes;
 
-            // The confirmation is asked only when no serial is filled; with serials filled, cancel
-            // discards without asking.
-            if (_LinVenDetSeries._lisCodigos.Count(ele => !string.IsNullOrEmpty(ele._Codigo)) == 0)
+            // The confirmation is asked only when some serial is filled; with none filled, nothing
+            // is lost and cancel does not ask.
+            if (_LinVenDetSeries._lisCodigos.Count(ele => !string.IsNullOrEmpty(ele._Codigo)) > 0)
             {
                 dialogResult = _MessageBox("Se perderán todos los cambios.\n ¿Desea continuar de todos modos?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, DialogResult.Yes);
             }

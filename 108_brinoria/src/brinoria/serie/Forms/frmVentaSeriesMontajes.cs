@@ -197,11 +197,11 @@ namespace brinoria.serie.Forms
         private void btDocCancelar1_Click(object sender, EventArgs e)
         {            
             DialogResult msgboxRetVal = DialogResult.None;
-            // The default is Yes, so the prompt appears only when no code has been entered. In
-            // every other case the changes are discarded without asking.
+            // The default is Yes, so the prompt appears only when some code has been entered. With
+            // no code entered nothing is lost and the changes are discarded without asking.
             msgboxRetVal = DialogResult.Yes;
 
-            if ((from LinVenDetSeriesMontajes ele in _LinVenDetSeries._lisCodigos where !string.IsNullOrEmpty(ele._Codigo) select ele).Count() == 0)
+            if ((from LinVenDetSeriesMontajes ele in _LinVenDetSeries._lisCodigos where !string.IsNullOrEmpty(ele._Codigo) select ele).Count() > 0)
             {
                 msgboxRetVal = _MessageBox("Se perderán todos los cambios.\n ¿Desea continuar de todos modos?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, DialogResult.Yes);
             }
