@@ -120,7 +120,10 @@ namespace gardenix.services.Visual.Forms
             }
             // Saving happens only after the leave checks pass; a cancelled close keeps the form
             // open and skips the save.
-            _Documento._Save();
+            if (!_chkok)
+            {
+                _Documento._Save();
+            }
             base.OnFormClosing(e);
         }
 
