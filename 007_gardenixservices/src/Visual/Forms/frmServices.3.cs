@@ -412,7 +412,7 @@ namespace gardenix.services.Visual.Forms
         {
             // Clicking the technician cost column only shows a notice when cost changes are not
             // allowed in the add-on settings.
-            if (((brinoria.objetos.ewgrid)sender).Columns[e.ColumnIndex].Name == "_Coste" && !SERVICES._ServicesConfig._PermitirModificarCosteTecnico)
+            if (e.ColumnIndex >= 0 && ((brinoria.objetos.ewgrid)sender).Columns[e.ColumnIndex].Name == "_Coste" && !SERVICES._ServicesConfig._PermitirModificarCosteTecnico)
             {  ////CoSer190 Avisar al atecnico de miprmiso para modificar el coste
                 brinoria.functions.FUNCTIONS._MessageBox("No puedes modificar el coste del técnico.\nSi quieres modificar el coste debes establecer el permiso en la configuración del add-on en la empresa.", "¡Atención!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, null);
             }
