@@ -214,7 +214,7 @@ namespace gardenix.services.Visual.UserControls
         {
 			// The printer is only changed for a label that has its own printer; otherwise the
 			// dialog keeps the current one.
-			if (!string.IsNullOrEmpty(toLabel._Impresora) && _Parent != null)
+			if (toLabel != null && !string.IsNullOrEmpty(toLabel._Impresora) && _Parent != null)
 			{
 				_Parent._Printer = ewEtiquetas._EtiquetaSeleccionada._Impresora;
 				_Parent._SetValues();
