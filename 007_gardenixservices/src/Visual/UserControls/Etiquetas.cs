@@ -189,7 +189,7 @@ namespace gardenix.services.Visual.UserControls
             if (lotLabel != null)
                 cmbFormatos.SelectedValue = lotLabel;
             else
-                if (_AutoLoadFirst)
+                if (_AutoLoadFirst && cmbFormatos.Items.Count > 0)
                     cmbFormatos.SelectedIndex = 0;
 
             // This runs after the selection step so the printer text matches the format finally
