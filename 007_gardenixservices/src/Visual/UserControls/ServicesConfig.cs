@@ -282,7 +282,8 @@ namespace gardenix.services.Visual.UserControls
                 }
             }
             // Ajustar an ancho colum descirpción
-            ewgridContadores.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            if (ewgridContadores.Columns.Count > 1)
+                ewgridContadores.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
         }
 
         /// <summary>
