@@ -100,7 +100,7 @@ namespace gardenix.services.Visual.UserControls
         /// </summary>
         void mantegridserv_matGridClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (((ewgrid)sender).Columns[e.ColumnIndex].Name == "_Coste" && !SERVICES._ServicesConfig._PermitirModificarCosteMaterial)
+            if (e.ColumnIndex >= 0 && ((ewgrid)sender).Columns[e.ColumnIndex].Name == "_Coste" && !SERVICES._ServicesConfig._PermitirModificarCosteMaterial)
                 FUNCTIONS._MessageBox("No puedes modificar el coste del material.\n" +
                     "Si quieres modificar el coste debes establecer el permiso en la configuración del add-on en la empresa."
                     , "¡Atención!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
