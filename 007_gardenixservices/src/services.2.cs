@@ -190,10 +190,10 @@ namespace gardenix.services
 
                  if (ldtDatos == null || ldtDatos.Rows.Count == 0)
                  {
-                             // Copies one TPV header row into the new year; TOP 1 limits it to a
-                             // single row even when several match.
+                             // Copies the TPV header rows of every carried-over delivery note
+                             // into the new year.
                              DB.SQLExec("Insert Into " + DB.SQLDatabase("TPV", "C_ALBVEN") +"(EJERCICIO,USUARIO,EMPRESA,NUMERO,LETRA,CAJA,TARIFA,ARQUEO,TIPO_DOC,IMPAPARCAD,APARCADO,RESERVAR,IMPRESO,HORA) " +
-                                       " SELECT TOP 1 " + DB.SQLString(tcEjerActual) + ", USUARIO,EMPRESA,NUMERO,LETRA,CAJA,TARIFA,ARQUEO,TIPO_DOC,IMPAPARCAD,APARCADO,RESERVAR,IMPRESO,HORA " +
+                                       " SELECT " + DB.SQLString(tcEjerActual) + ", USUARIO,EMPRESA,NUMERO,LETRA,CAJA,TARIFA,ARQUEO,TIPO_DOC,IMPAPARCAD,APARCADO,RESERVAR,IMPRESO,HORA " +
                                        " FROM " + DB.SQLDatabase("TPV", "C_ALBVEN") + " Where EJERCICIO + EMPRESA + '|' + NUMERO + '|' + LETRA In (Select ORIGEN + CLAVE " +
                                                                                                                                                    " From " + DB.SQLDatabase("ZALLAVIASYS", "APERTURA") + " Where COMUNES = " + DB.SQLString(DB.DbComunes) + " And TABLA = 'C_ALBVEN' And DESTINO = " + DB.SQLString(tcEjerActual) + ")");
 
@@ -211,7 +211,7 @@ namespace gardenix.services
                              if (ldtDatos == null || ldtDatos.Rows.Count == 0)
                              {
                                    DB.SQLExec("Insert Into " + DB.SQLDatabase("TPV", "C_ALBVEN") + "(EJERCICIO,USUARIO,EMPRESA,NUMERO,LETRA,CAJA,TARIFA,ARQUEO,TIPO_DOC,IMPAPARCAD,APARCADO,RESERVAR,IMPRESO,HORA) " +
-                                            " SELECT TOP 1 " + DB.SQLString(tcEjerActual) + ", USUARIO,EMPRESA,NUMERO,LETRA,CAJA,TARIFA,ARQUEO,TIPO_DOC,IMPAPARCAD,APARCADO,RESERVAR,IMPRESO,HORA " +
+                                            " SELECT " + DB.SQLString(tcEjerActual) + ", USUARIO,EMPRESA,NUMERO,LETRA,CAJA,TARIFA,ARQUEO,TIPO_DOC,IMPAPARCAD,APARCADO,RESERVAR,IMPRESO,HORA " +
                                             " FROM " + DB.SQLDatabase("TPV", "C_ALBVEN") + " Where LTRIM(RTRIM(EJERCICIO)) + EMPRESA + LETRA + NUMERO In (Select ORIGEN + CA.EMPRESA + CA.LETRA + CA.NUMERO " +
 																																										 " From " + DB.SQLDatabase("ZALLAVIASYS", "APERTURA") + " A " +
 																																										 "   INNER JOIN " + DB.SQLDatabase("GESTION", "C_ALBVEN") + " CA ON CA.EMPRESA + CA.FACTURA  = SUBSTRING(A.CLAVE, 1, 2) + SUBSTRING(A.CLAVE, 13, 2) + SUBSTRING(A.CLAVE, 4, 8) " +

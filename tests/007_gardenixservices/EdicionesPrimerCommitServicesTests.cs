@@ -162,6 +162,17 @@ namespace Tests.GardenixServices
             Assert.Contains(_lstSql, s => s.Contains("CLIENTE = 'ALBAREGU'") && s.Contains("BAJA = 'S'") && s.Contains("WHERE SERIE = 'S1'"));
         }
 
+        // Opening exercise 2025 (the add-on's _Apertura) copies the point-of-sale header of every delivery note
+        // carried over from 2024 into the new exercise, not just the first one found.
+        [Fact]
+        public void AperturaDeEjercicio_CopiaLaCabeceraDeCadaAlbaranTraspasado()
+        {
+            Assert.True(new gardenix.services.services()._Apertura("2024", "2025"));
+
+            Assert.Contains(_lstSql, s => s.StartsWith("Insert Into") && s.Contains("SELECT '2025', USUARIO"));
+            Assert.DoesNotContain(_lstSql, s => s.StartsWith("Insert Into") && s.Contains("SELECT TOP 1"));
+        }
+
         // Item 13: the services listing filters by the article serial range its control fills
         // (SerieArticulo); the costs listing hands its grouping title to the report (Especial); the
         // service screen's technician hours take the "99:99" mask (TextoFormateado).
