@@ -343,9 +343,17 @@ namespace CallaBex.S50.WebView
                         Controls.Add(_oWebView2);
 
                         _oWebView2.Dock = DockStyle.Fill;
-                        // Settings stored before creation are pushed now: the user data folder and
-                        // every virtual host mapping added through AddVirtualHostNameMapping.
+                        // Settings stored before creation are pushed now: the user data folder,
+                        // the stored browser options and every virtual host mapping added through
+                        // AddVirtualHostNameMapping.
                         _oWebView2._UserDataFolder = _cUserDataFolder;
+                        _oWebView2._OpenLinkDefaultBrowser = _lOpenLinkDefaultBrowser;
+                        _oWebView2._OpenNewWindowDefaultBrowser = _lOpenNewWindowDefaultBrowser;
+                        _oWebView2._CancelNewWindowRequested = _lCancelNewWindowRequested;
+                        _oWebView2._ContextMenuEnabled = _lContextMenuEnabled;
+                        _oWebView2._AreBrowserAcceleratorKeysEnabled = _lAreBrowserAcceleratorKeysEnabled;
+                        _oWebView2._ResponseReceived = _lResponseReceived;
+                        _oWebView2._AutoRefreshDocument = _lAutoRefreshDocument;
                         foreach (var itemVirtual in _dicVirtualHostNameMappings)
                         {
                             _oWebView2.AddVirtualHostNameMapping(itemVirtual.Key, itemVirtual.Value);
