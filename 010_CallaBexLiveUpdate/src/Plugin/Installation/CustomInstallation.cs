@@ -106,7 +106,8 @@ namespace CallaBex.LiveUpdate.Plugin.Installation
                         // The updater is copied into the terminal and run from there. The
                         // extracted folder is passed to it so it can still reach the release
                         // files.
-                        _CopyUpdate(lcRutaTmp, lcTerminal);
+                        if (!_CopyUpdate(lcRutaTmp, lcTerminal))
+                            throw new IOException("No se ha podido copiar el fichero ActualizarSage50.exe en el terminal.");
                         _oFunctions.TractarMensaje("Ejecutar proceso de actualización (ActualizarSage50.exe)", false);
 
                         // The argument takes the form "<release folder>|AUTOMATICO", for example
@@ -115,8 +116,8 @@ namespace CallaBex.LiveUpdate.Plugin.Installation
                         _ExecuteUpdate(lcTerminal, "ActualizarSage50.exe", lcParam);
 
                         _oFunctions.TractarMensaje("Comprobar resultado actualización.", false);
-                        // Success comes only from the result file. The return values of the copy
-                        // and the launch are not checked.
+                        // Success comes only from the result file. A failed copy stops before the
+                        // launch, and the return value of the launch is not checked.
                         lOk = _ResultUpdate();
                         _oFunctions.TractarMensaje("Resultado: " + ((lOk) ? "Ok" : "Error"), false);
                     }
