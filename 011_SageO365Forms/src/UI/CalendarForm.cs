@@ -119,6 +119,8 @@ namespace Sage.O365Forms.UI
 
             // Calendars load on a background task so the form can show while the service call
             // runs; SetCalendars marshals the result back to the UI thread.
+            var handle = Handle;
+
             var task = new Task(RefreshCalendars);
 
             task.Start();
@@ -906,7 +908,7 @@ namespace Sage.O365Forms.UI
 
                     SetMessageToast(_messageToastInfo, "Sincronizando eventos...");
 
-                    events.ForEach(delegate (IEventData e) 
+                    events.ToList().ForEach(delegate (IEventData e) 
                     {
                         CheckCalendarEvent(e, false);
                         if (e.Status == EventDataStatus.Updated || e.Status == EventDataStatus.Deleted)
