@@ -565,9 +565,9 @@ namespace Sage.Core.BankFeeds
                     else
                     {
                         resultQuery.Result = false;
-                        string innerMessage = this._localizationManager.GetString("ErrorMessage1", "Erro: ") + response.StatusCode.ToString() + Environment.NewLine + response.RequestMessage.ToString();
+                        string innerMessage = this._localizationManager.GetString("ErrorMessage1", "Erro: ") + response.StatusCode.ToString() + Environment.NewLine + response.RequestMessage.Method + " " + response.RequestMessage.RequestUri;
                         resultQuery.ErrorMessages.Add(innerMessage);
-                        _log.Error("BankWizard -> GetBankBankAccountFieldOrObject - Response Status Code=" + Convert.ToString((int)response.StatusCode) + "-" + response.StatusCode.ToString() + " " + response.RequestMessage.ToString());
+                        _log.Error("BankWizard -> GetBankBankAccountFieldOrObject - Response Status Code=" + Convert.ToString((int)response.StatusCode) + "-" + response.StatusCode.ToString() + " " + response.RequestMessage.Method + " " + response.RequestMessage.RequestUri);
                     }
 
                 }
@@ -678,8 +678,8 @@ namespace Sage.Core.BankFeeds
                     else
                     {
                         resultQuery.Result = false;
-                        resultQuery.ErrorMessages.Add(this._localizationManager.GetString("ErrorMessage1", "Erro: ") + response.StatusCode.ToString() + Environment.NewLine + response.RequestMessage.ToString());
-                        _log.Error("BankWizard -> GetBankFieldOrObject - Response Status Code=" + Convert.ToString((int)response.StatusCode) + "-" + response.StatusCode.ToString() + " " + response.RequestMessage.ToString());
+                        resultQuery.ErrorMessages.Add(this._localizationManager.GetString("ErrorMessage1", "Erro: ") + response.StatusCode.ToString() + Environment.NewLine + response.RequestMessage.Method + " " + response.RequestMessage.RequestUri);
+                        _log.Error("BankWizard -> GetBankFieldOrObject - Response Status Code=" + Convert.ToString((int)response.StatusCode) + "-" + response.StatusCode.ToString() + " " + response.RequestMessage.Method + " " + response.RequestMessage.RequestUri);
                     }
 
                 }
@@ -789,8 +789,8 @@ namespace Sage.Core.BankFeeds
                     else
                     {
                         resultQuery.Result = false;
-                        resultQuery.ErrorMessages.Add(this._localizationManager.GetString("ErrorMessage1", "Erro: ") + response.StatusCode.ToString() + Environment.NewLine + response.RequestMessage.ToString());
-                        _log.Error("BankWizard -> GetCompanyFieldOrObject - Response Status Code=" + Convert.ToString((int)response.StatusCode) + "-" + response.StatusCode.ToString() + " " + response.RequestMessage.ToString());
+                        resultQuery.ErrorMessages.Add(this._localizationManager.GetString("ErrorMessage1", "Erro: ") + response.StatusCode.ToString() + Environment.NewLine + response.RequestMessage.Method + " " + response.RequestMessage.RequestUri);
+                        _log.Error("BankWizard -> GetCompanyFieldOrObject - Response Status Code=" + Convert.ToString((int)response.StatusCode) + "-" + response.StatusCode.ToString() + " " + response.RequestMessage.Method + " " + response.RequestMessage.RequestUri);
                     }
 
                 }
@@ -1024,8 +1024,8 @@ namespace Sage.Core.BankFeeds
                     else
                     {
                         resultQuery.Result = false;
-                        resultQuery.ErrorMessages.Add(this._localizationManager.GetString("ErrorMessage1", "Erro: ") + response.StatusCode.ToString() + Environment.NewLine + response.RequestMessage.ToString());
-                        _log.Error("BankWizard -> GetOrganizationFieldOrObject - Response Status Code=" + Convert.ToString((int)response.StatusCode) + "-" + response.StatusCode.ToString() + " " + response.RequestMessage.ToString());
+                        resultQuery.ErrorMessages.Add(this._localizationManager.GetString("ErrorMessage1", "Erro: ") + response.StatusCode.ToString() + Environment.NewLine + response.RequestMessage.Method + " " + response.RequestMessage.RequestUri);
+                        _log.Error("BankWizard -> GetOrganizationFieldOrObject - Response Status Code=" + Convert.ToString((int)response.StatusCode) + "-" + response.StatusCode.ToString() + " " + response.RequestMessage.Method + " " + response.RequestMessage.RequestUri);
                     }
                 }
                 catch (Exception ex)
@@ -1144,10 +1144,10 @@ namespace Sage.Core.BankFeeds
                     else
                     {
                         resultQuery.Result = false;
-                        resultQuery.ErrorMessages.Add(this._localizationManager.GetString("ErrorMessage1", "Erro: ") + response.StatusCode.ToString() + Environment.NewLine + response.RequestMessage.ToString());
+                        resultQuery.ErrorMessages.Add(this._localizationManager.GetString("ErrorMessage1", "Erro: ") + response.StatusCode.ToString() + Environment.NewLine + response.RequestMessage.Method + " " + response.RequestMessage.RequestUri);
                     }
                     // Logged for both success and failure status codes.
-                    _log.Info("DeleteBankAccount - ResponseStatusCode= " + response.StatusCode.ToString() + "  " + response.RequestMessage.ToString());
+                    _log.Info("DeleteBankAccount - ResponseStatusCode= " + response.StatusCode.ToString() + "  " + response.RequestMessage.Method + " " + response.RequestMessage.RequestUri);
                 }
                 catch (Exception ex)
                 {
