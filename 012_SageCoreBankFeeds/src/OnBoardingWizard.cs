@@ -192,9 +192,8 @@ namespace Sage.Core.BankFeeds
                     // polls are at least about 1 s apart.
                     if (repetitions > 0)
                     {
-                        // Thread.Sleep blocks the calling thread for the whole wait, unlike
-                        // Task.Delay.
-                        Thread.Sleep(1000); // 1 second
+                        // Task.Delay waits without blocking the calling thread.
+                        await Task.Delay(1000); // 1 second
                     }
 
                     migrateToAuthService = await PollMigrate(bankingServiceOrgId);
@@ -204,14 +203,14 @@ namespace Sage.Core.BankFeeds
                     // The loop stops on "completed", "partialmigration" or "failed", compared
                     // case-insensitively and ignoring surrounding spaces. Any other status, such
                     // as "inprogress", keeps the loop running until the time limit.
-                    if (migrateToAuthService != null && (migrateToAuthService.migrationStatus.ToLower().Trim() == "completed" || migrateToAuthService.migrationStatus.ToLower().Trim() == "partialmigration" || migrateToAuthService.migrationStatus.ToLower().Trim() == "failed"))
+                    if (migrateToAuthService != null && ((migrateToAuthService.migrationStatus ?? string.Empty).ToLower().Trim() == "completed" || (migrateToAuthService.migrationStatus ?? string.Empty).ToLower().Trim() == "partialmigration" || (migrateToAuthService.migrationStatus ?? string.Empty).ToLower().Trim() == "failed"))
                     {
                         break;
                     }
                 } while (elapsedSeconds <= maximumWaitingTime); stopwatch.Stop(); stopwatch = null;
 
                 // Statuses not listed here keep the error message that PollMigrate set.
-                switch (migrateToAuthService.migrationStatus.Trim().ToLower())
+                switch ((migrateToAuthService.migrationStatus ?? string.Empty).Trim().ToLower())
                 {
                     case "failed":
                         migrateToAuthService.errorMessage = "Migration failed at GET status stage. " + (string.IsNullOrWhiteSpace(migrateToAuthService.errorMessage) ? "" : (Environment.NewLine + Environment.NewLine + migrateToAuthService.errorMessage));
@@ -272,11 +271,10 @@ namespace Sage.Core.BankFeeds
 
         private void txtEmail_TextChanged(object sender, EventArgs e)
         {
-            // The warning tracks only format validity. The Next button is re-evaluated only when
-            // the address is valid, so a now-invalid address leaves the button as it was.
+            // The warning tracks only format validity. The Next button is re-evaluated on every
+            // change.
             onBoardingWarningEmail.Visible = !IsValidEmail(txtEmail.Text);
-            if (!onBoardingWarningEmail.Visible)
-                ActivateButton();
+            ActivateButton();
         }
 
         private void txtConfirmEmail_TextChanged(object sender, EventArgs e)
@@ -291,6 +289,7 @@ namespace Sage.Core.BankFeeds
                 else
                     onBoardingWarningConfirmEmail.Visible = true;
             }
+            ActivateButton();
         }
 
         private void checkTerms_CheckedChanged(object sender, EventArgs e)
