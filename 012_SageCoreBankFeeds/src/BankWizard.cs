@@ -138,12 +138,8 @@ namespace Sage.Core.BankFeeds
             private void SageBrowserControl_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
             {
                 // Backspace is only flagged here; BeforeNavigate cancels the next navigation and
-                // clears the flag. If Backspace is pressed with no navigation following, the flag
-                // stays set and cancels the next unrelated navigation.
-                if (e.KeyCode == Keys.Back)
-                {
-                    this.AllowNavigation = false;
-                }
+                // clears the flag. Any other key clears it too.
+                this.AllowNavigation = e.KeyCode != Keys.Back;
             }
 
             private void SageBrowserControl_BeforeNavigate(BrowserEventArgs eventArgs)

@@ -261,19 +261,16 @@ namespace Sage.Core.BankFeeds
             }
             private void WebBrowserControl_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
             {
-                // Backspace blocks only the next navigation, so it cannot act as a back key; the
-                // flag resets after one cancelled navigation.
-                if (e.KeyCode == Keys.Back)
-                {
-                    this.AllowNavigation = false;
-                }
+                // Backspace blocks only the next navigation if it was not started by the user, so it
+                // cannot act as a back key; the flag resets after that navigation or any other key.
+                this.AllowNavigation = e.KeyCode != Keys.Back;
             }
 
             private void WebBrowserControl_Navigating(object sender, CoreWebView2NavigationStartingEventArgs e)
             {
                 if (!this.AllowNavigation)
                 {
-                    e.Cancel = true;
+                    e.Cancel = !e.IsUserInitiated;
                     this.AllowNavigation = true;
                 }
             }
