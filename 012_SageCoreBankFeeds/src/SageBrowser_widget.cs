@@ -91,16 +91,12 @@ namespace Sage.Core.BankFeeds
         }
 
         /// <summary>
-        /// Each received message adds another handler, so the first message only arms the capture
-        /// and a later message supplies the token and closes the form.
+        /// A received message supplies the token and closes the form.
         /// </summary>
         private void userControl_WebMessageReceivedEvent(BrowserEventArgs eventArgs)
         {
-            userControl.WebMessageReceivedEvent += delegate (BrowserEventArgs msg)
-            {
-                _t2 = msg.Message;
-                Close();
-            };
+            _t2 = eventArgs.Message;
+            Close();
         }
 
         private void userControl_WebResourceResponseReceivedEvent(object sender, BrowserWebResourceResponseReceivedEventArgs msg)
