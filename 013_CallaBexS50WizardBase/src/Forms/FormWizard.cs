@@ -215,7 +215,12 @@ namespace CallaBex.S50.WizardBase.Forms
             set
             {
                 pictureLogo.Visible = true;
-                pictureLogo.Load(value);
+                try
+                {
+                    pictureLogo.Load(value);
+                }
+                catch
+                { pictureLogo.Visible = false; }
             }
         }
 
@@ -420,6 +425,7 @@ namespace CallaBex.S50.WizardBase.Forms
                 _BloquearControlesDesdeBaseForm(true, _ActivePage);
 
 				List<object> toArguments = new List<object>();
+				lEjecucionOk = false;
 				toArguments.Add( lFinWizard );
 				toArguments.Add( _ActivePage );
 				toArguments.Add( _BackgroundWorker );
@@ -771,7 +777,7 @@ namespace CallaBex.S50.WizardBase.Forms
         private void ObtenerPaginaSiguiente()
         {
             _nPaginaActiva++;
-            while (_nPaginaActiva < _ListaPaginas.Count)
+            while (_nPaginaActiva < _ListaPaginas.Count - 1)
             {
                 if (_ListaPaginas[_nPaginaActiva]._Visible)
                     break;
@@ -786,7 +792,7 @@ namespace CallaBex.S50.WizardBase.Forms
         private void ObtenerPaginaAnterior()
         {
             _nPaginaActiva--;
-            while (_nPaginaActiva >= 0)
+            while (_nPaginaActiva > 0)
             {
                 if (_ListaPaginas[_nPaginaActiva]._Visible)
                     break;
