@@ -93,6 +93,8 @@ namespace CallaBex.S50.WizardBase.UserControls
             if (indexEliminar != -1)
             {
                 this._oListaPaginas.RemoveAt(indexEliminar);
+                if (indexEliminar < this._nPaginaActiva || (this._nPaginaActiva >= this._oListaPaginas.Count && this._nPaginaActiva > 0))
+                    this._nPaginaActiva--;
                 this.ewPanelPasos.Invalidate();
             }
         }
