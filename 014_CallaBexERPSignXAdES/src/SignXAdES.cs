@@ -1254,7 +1254,7 @@ namespace CallaBex.ERP.SignXAdES
                     _infoDescription = string.Format("Charset is required. Assign default {0}", _charset);
                 }
                 
-                if(!this._multipleFiles && string.IsNullOrEmpty(this._outputFileName))
+                if(!this._multipleFiles && (string.IsNullOrEmpty(this._outputFileName) || string.Equals(Path.GetFullPath(this._outputFileName), Path.GetFullPath(_inputFileName), StringComparison.OrdinalIgnoreCase)))
                 {
                     this._outputFileName = Path.Combine(_inputFileName.Replace(Path.GetFileName(_inputFileName), ""), Path.GetFileNameWithoutExtension(_inputFileName) + "_validado.xsig");
                 }
@@ -1376,8 +1376,8 @@ namespace CallaBex.ERP.SignXAdES
                         {
                             if (_validateCA)
                             {
-                                CertificateValidator.CheckCRL = false;
-                                CertificateValidator.CheckOCSP = false;
+                                CertificateValidator.CheckCRL = true;
+                                CertificateValidator.CheckOCSP = true;
                                 CertificateValidator.Validate(xmlVerifier.SignerCertificate, (xmlVerifier.SignerKeyData as SBXMLSec.TElXMLKeyInfoX509Data).CertStorage, false, false, dateTime, ref validity, ref reason);
                                 if (validity == SBX509.TSBCertificateValidity.cvSelfSigned)
                                 {
@@ -1442,7 +1442,7 @@ namespace CallaBex.ERP.SignXAdES
                         {
                             fCertOut = new Firma();
                             fCertOut.Emisor = cert.Issuer; //Emisor
-                            fCertOut.Fecha_Firma = string.Format("{0:dd-MM-yyyy hh:mm:ss}", xadesVerifier.SigningTime); //Fecha de la firma
+                            fCertOut.Fecha_Firma = string.Format("{0:dd-MM-yyyy HH:mm:ss}", xadesVerifier.SigningTime); //Fecha de la firma
                             fCertOut.Fecha_Valido_Desde = cert.GetEffectiveDateString(); //Fecha de Validez desde
                             fCertOut.Fecha_Valido_Hasta = cert.GetExpirationDateString(); //Fecha de Validez hasta
                             fCertOut.Numero_Serie = cert.GetSerialNumberString(); //Nº de serie

@@ -34,11 +34,11 @@ namespace Tests.CallaBexERPSignXAdES
             Directory.Delete(_folder, true);
         }
 
-        private string Signed(bool verifactu = false)
+        private string Signed(bool verifactu = false, ISignXAdES signer = null)
         {
             string xml = Path.Combine(_folder, "factura.xml");
             File.WriteAllText(xml, Invoice);
-            ISignXAdES signer = new SignXAdES();
+            signer = signer ?? new SignXAdES();
             signer.InputFile = xml;
             signer.CertificateFileName = _pfx;
             signer.CertificatePassword = "1234";
@@ -91,6 +91,20 @@ namespace Tests.CallaBexERPSignXAdES
             Assert.Equal("1.3.2", result.version);
             Assert.Contains("CN=Firma Prueba", result.nombreDescriptivo);
             Assert.True(File.Exists(Path.Combine(_folder, "factura_validado.xsig")));
+        }
+
+        [Fact]
+        public void ValidatingTheSignedFileWithTheSignerKeepsTheSignedFile()
+        {
+            var signer = new SignXAdES();
+            string xsig = Signed(signer: signer);
+            signer.InputFile = xsig;
+            signer.ValidateCA = false;
+
+            Assert.True(signer.Validate(), signer.ErrorDescription);
+
+            Assert.Equal("fe:Facturae", Load(xsig).DocumentElement.Name);
+            Assert.Equal("Firma", Load(Path.Combine(_folder, "factura_validado.xsig")).DocumentElement.Name);
         }
 
         [Fact]
