@@ -19,7 +19,7 @@ namespace gardenix.fideliza.Negocio.Clases
             {
                 return false;
             }
-            else if (((dynamic)_Documento)._Cabecera._Cot_punt != 0)
+            else if (((dynamic)_Documento)._Cabecera._Cot_punt == 0)
             {
                 this._Error_Message = "No se permite la " + this._cTipoProceso + " de puntos ya que no se utiliza el sistema de fidelización para el cliente del documento de venta en el que se está situado.";
                 return false;
@@ -66,7 +66,7 @@ namespace gardenix.fideliza.Negocio.Clases
                         // On cancellation the sign is flipped so the points recorded on the sale's
                         // delivery lines are taken back instead of the freshly calculated ones; if
                         // the query returns no rows, the calculated total is kept.
-                        _Puntos = Convert.ToInt32(lDat.Rows[0]["PUNTOS"]) * -1;
+                        _Puntos = (lDat.Rows[0]["PUNTOS"] == DBNull.Value ? 0m : Convert.ToDecimal(lDat.Rows[0]["PUNTOS"])) * -1;
                     }
                 }
                 // The combined factor is the summed FACTOR plus the summed SUMAR, for example 1.5
