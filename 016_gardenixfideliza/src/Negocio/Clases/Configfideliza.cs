@@ -371,13 +371,13 @@ namespace gardenix.fideliza.Negocio.Clases
             llOk = llOk && DB.SQLExec(lcSql);
 
 
-            // The grids are saved after the header. Their results are not included in the returned
-            // value, so a failed grid save still returns true if the header updates succeeded.
-            this._oArticuloRegalos._Save();
+            // The grids are saved after the header. Their results are included in the returned
+            // value, so a failed grid save returns false even if the header updates succeeded.
+            llOk = this._oArticuloRegalos._Save() && llOk;
 
 
 
-            this._oMultitiendas._Save();
+            llOk = this._oMultitiendas._Save() && llOk;
 
             return llOk;
         }
