@@ -34,9 +34,10 @@ public partial class ExtDocVenta_Fideliza :
         DataTable _q = null;
         try
         {
-            // bool.Parse throws unless the LLEVA_FIDELIZA property text is "true" or "false", so a
-            // blank or other value stops the save with an exception.
-            if ((!bool.Parse(_EJB._Almacen._Prop("LLEVA_FIDELIZA"))) || 
+            // A LLEVA_FIDELIZA property text other than "true" or "false", blank included, is
+            // treated as false, so the check is skipped.
+            bool _lLlevaFideliza;
+            if ((!bool.TryParse(Convert.ToString((object)_EJB._Almacen._Prop("LLEVA_FIDELIZA")), out _lLlevaFideliza) || !_lLlevaFideliza) || 
             	((string)(_EJB._Articulo.Code))._EmptyAsNull() == null) 
             {
                 return true;
@@ -63,7 +64,7 @@ public partial class ExtDocVenta_Fideliza :
                 {
                     // The QUERY entry is dropped before it is added and again after use, so each
                     // line registers its own query and none carries over to the next line.
-                    if (_EJB._Ventana._aListaGrids._Contains("QUERY")) 
+                    if (_EJB._ListaGrids._Contains("QUERY")) 
                         _EJB._ListaGrids._Remove("QUERY");
 
                     // Quotes are doubled in the id and article code to keep them valid as SQL
@@ -87,18 +88,21 @@ public partial class ExtDocVenta_Fideliza :
                         _lRetValue = _EJB._Fideliza._FidelizaWS._Alta_PuntosEstado_WEBSERVICES(ref _q, _EJB._Id, _Linia._Linea._cFormatear(brinoria.fmtDB.fmtNumero), ref _wGenerica);
                     }
                     
-                    if (_EJB._Ventana._aListaGrids._Contains("QUERY")) 
+                    if (_EJB._ListaGrids._Contains("QUERY")) 
                         _EJB._ListaGrids._Remove("QUERY");
 
-                    // A failure from the service rolls back and returns whatever the rollback
-                    // returns, so the loop stops at the first failed line.
+                    // A failure from the service rolls back and returns false, so the loop
+                    // stops at the first failed line.
                     if (!_lRetValue) 
-                        return _EJB._mdtConex._RollBack(""); 
+                    {
+                        _EJB._mdtConex._RollBack(""); 
+                        return false;
+                    }
                 }
             }
 
             // The commit happens only after every line has passed.
-            _EJB._wWEBSTORE_CONTROL._mdtConex._CommitTransaction();
+            _EJB._mdtConex._CommitTransaction();
 
             return true;
         }
@@ -162,12 +166,13 @@ public partial class ExtDocVenta_Fideliza :
                 // window.
                 _EJB._Ventana._aListaGrids._Remove("VENTANA_FIDELIZA");
                 _EJB._Ventana._aListaGrids._Agregar("VENTANA_FIDELIZA", _Programa);
+                _Programa = null;
             }
         }
         finally
         {
-            // The window registered above is disposed here by the finally block on every path,
-            // including the normal one.
+            // The finally block disposes a window only when the method stops before it is
+            // registered; a registered window is kept.
             if (_Programa != null) 
                 _Programa.Dispose();
         }
