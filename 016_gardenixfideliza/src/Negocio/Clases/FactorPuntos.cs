@@ -333,11 +333,11 @@ namespace gardenix.fideliza.Negocio.Clases
                     cSQL += ");";
                 }
 
-                // The statement is only built here. The previous connection is restored before it
-                // runs, so the UPDATE or INSERT executes on the caller's connection, not on
-                // "zallavia". Only the existence SELECT above ran on "zallavia".
+                // The UPDATE or INSERT runs on "zallavia", like the existence SELECT above, and
+                // the previous connection is restored afterwards.
+                bool lRetorno = DB.SQLExec(cSQL);
                 DB.SQLChangeConnection(_cAliasFideliza, false);
-                return DB.SQLExec(cSQL);
+                return lRetorno;
             }
 
             public bool _Delete()
@@ -356,10 +356,10 @@ namespace gardenix.fideliza.Negocio.Clases
                 " AND CATALOGO = ", DB.SQLString( _Catalogo, 0, ' ', false ), " ",
                 " AND LINEA = ", DB.SQLString( _Linea, 0, ' ', false ), " " );
 
-                // The alias is restored before the DELETE runs, so the statement executes on the
-                // caller's connection.
+                // The DELETE runs on "zallavia" and the previous alias is restored afterwards.
+                bool lRetorno = DB.SQLExec(cSQL);
                 DB.SQLChangeConnection(_cAliasFideliza, false);
-                return DB.SQLExec(cSQL);
+                return lRetorno;
             }
 
             /// <summary>
@@ -437,7 +437,7 @@ namespace gardenix.fideliza.Negocio.Clases
         public bool _Save()
         {
             bool llRetorno = true;
-            // Every row in the table is deleted before any line is written. If a line's save then
+            // Every row in the loaded date range is deleted before any line is written. If a line's save then
             // fails, the rows saved before it stay and the rest are lost. The result is the AND of
             // every line's result, so a single failure returns false while the loop keeps saving
             // the remaining lines.
@@ -473,7 +473,20 @@ namespace gardenix.fideliza.Negocio.Clases
             // This runs on whatever connection is current and uses _ofideliza._AliasDB. Line loads
             // and saves use "TUEFID" instead. It throws if the constructor did not find the
             // add-on, because _ofideliza is then null.
-            if ( !DB.SQLExec( "Delete from " + DB.SQLDatabase( _ofideliza._AliasDB, "FACTORPTOS" ) ) )
+            string cWhereAux = string.Empty;
+            List<DB.QueryParams> loParams = new List<DB.QueryParams>();
+            if ( _FechaMin > DateTime.MinValue )
+            {
+                cWhereAux = "WHERE FECHAINI >= @fechamin ";
+                loParams.Add( new DB.QueryParams( "@fechamin", DB.SQLString( _FechaMin, 0, ' ', false ), SqlDbType.DateTime ) );
+            }
+            if ( _FechaMax < DateTime.MaxValue )
+            {
+                cWhereAux += string.IsNullOrEmpty(cWhereAux) ? " WHERE " : " AND ";
+                cWhereAux += " FECHAFIN <= @fechamax ";
+                loParams.Add( new DB.QueryParams( "@fechamax", DB.SQLString( _FechaMax, 0, ' ', false ), SqlDbType.DateTime ) );
+            }
+            if ( !DB.SQLExecParams( "Delete from " + DB.SQLDatabase( _ofideliza._AliasDB, "FACTORPTOS" ) + " " + cWhereAux, loParams ) )
             {
                 return false;
             }
