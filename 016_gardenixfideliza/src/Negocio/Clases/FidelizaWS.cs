@@ -1319,7 +1319,7 @@ namespace gardenix.fideliza.Negocio.Clases
 
                         if (lbOk && string.IsNullOrWhiteSpace(lcMensajeError))
                         {
-                            tdImporte = Convert.ToDecimal(ldtResult.Rows[0]["importe"]);
+                            tdImporte = Convert.ToDecimal(ldtResult.Rows[0]["importe"], CultureInfo.GetCultureInfo("en"));
                             tnPuntos = Convert.ToInt32(ldtResult.Rows[0]["puntos"]);
                             tcTarjeta = Convert.ToString(ldtResult.Rows[0]["tarjeta"]);
                             tdFecha = Convert.ToDateTime(ldtResult.Rows[0]["fechahora"]);
@@ -1628,6 +1628,8 @@ namespace gardenix.fideliza.Negocio.Clases
                 foreach (DataRow loRow in ldtXML.Rows)
                 {
                     lcXMLEnv = Convert.ToString(loRow["ENVXML"]);
+                    lbOk = false;
+                    lcMensajeError = string.Empty;
                     lcXMLRet = _EnviarXML(lcXMLEnv, Convert.ToInt32(loRow["tipo"]), true);
 
                     if (string.IsNullOrWhiteSpace(lcXMLRet))
