@@ -95,6 +95,8 @@ namespace gardenix.fideliza.Negocio.Clases
             if (lOk && _eBeforeAfter == TipoExecute.After)
             {
                 this._Cliente = _Mante._Codigo;
+                this._TarjetaPrincipal = "";
+                this._TarjetasPuntosLinea.Clear();
             }
             // This runs even when base._New failed or in the Before phase, so the tab is unlocked
             // and rebound on every call.
