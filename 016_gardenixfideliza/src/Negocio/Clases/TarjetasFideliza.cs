@@ -265,7 +265,7 @@ namespace gardenix.fideliza.Negocio.Clases
                             "telefono = " + DB.SQLString(_Telefono) + ", " +
                             "email = " + DB.SQLString(_Email) + " " +
                             "WHERE empresa = " + DB.SQLString(_oDocumento._Empresa) + " " +
-                            "AND numero = " + DB.SQLString(cDoc) + " " +
+                            "AND numero = " + DB.SQLString(cDoc, 10, ' ', true) + " " +
                             "AND letra = " + DB.SQLString(cSerie) + " " +
                             "AND tipo = " + DB.SQLString(nTipo);
 
@@ -275,7 +275,7 @@ namespace gardenix.fideliza.Negocio.Clases
                     cSQL = "INSERT INTO " + DB.SQLDatabase("CONTADO") + "(empresa," + "numero," + "letra," + "tipo," + "nombre," + "direccion," +
                              "codpost," + "poblacion," + "provincia," + "pais," + "cif," + "telefono," + "email" + ") " + "VALUES(" +
                              DB.SQLString(_oDocumento._Empresa) + ", " +
-                             DB.SQLString(cDoc) + ", " +
+                             DB.SQLString(cDoc, 10, ' ', true) + ", " +
                              DB.SQLString(cSerie) + ", " +
                              DB.SQLString(1) + ", " +
                              DB.SQLString(_Nombre) + ", " +
