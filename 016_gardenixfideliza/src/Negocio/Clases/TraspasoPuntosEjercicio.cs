@@ -155,8 +155,8 @@ namespace gardenix.fideliza.Negocio.Clases
                 }
 
                 // Field<T> throws on a null in a non-nullable column such as fecha or importe.
-                // Accessing a row that was marked deleted above also throws.
-                _Albaranes = (from a in lCabeceras.AsEnumerable()
+                // Rows marked deleted above are skipped, since accessing them throws.
+                _Albaranes = (from a in lCabeceras.AsEnumerable().Where(r => r.RowState != DataRowState.Deleted)
                               join b in lTiquets.AsEnumerable()
                               on new { empresa = a.Field<string>("empresa"), numero = a.Field<string>("numero"), letra = a.Field<string>("letra") }
                               equals new { empresa = b.Field<string>("empresa"), numero = b.Field<string>("numero"), letra = b.Field<string>("letra") }
