@@ -74,6 +74,19 @@ namespace Tests.GardenixFideliza
         }
 
         [Fact]
+        public void CobrarConPuntos_ConRedondeoHaciaArriba_UnImporteExactoNoGastaUnPuntoDeMas()
+        {
+            var loFideliza = (gardenix.fideliza.fideliza)_dicAddons["TUEFID"];
+            // The service's rounding mode 3 (round up), as loading the service configuration sets it.
+            var loServicio = (gardenix.fideliza.Negocio.Clases.FidelizaWS)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(gardenix.fideliza.Negocio.Clases.FidelizaWS));
+            loServicio._RedondeoPuntos = 3;
+            typeof(gardenix.fideliza.fideliza).GetField("_oFidelizaWS", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loFideliza, loServicio);
+
+            // What the payment screen charges for a pending 10 at a point value of 5.
+            Assert.Equal(2m, loFideliza._FidelizaFuncs._Redondeo_Puntos(10m, 5m, true));
+        }
+
+        [Fact]
         public void EditarElPrecioConIvaDeUnaLinea_PreguntaSiSuArticuloEsDeRegalo()
         {
             Exception loError = null;

@@ -877,14 +877,14 @@ namespace gardenix.fideliza.Negocio.Clases
 					else
 						_nPuntos = Math.Round(tnImporte * tnValorPunto);
 					break;
-				// Floor plus one always adds a point, even on whole results. 10 times 0.25 is 2.5,
-				// which gives 3, and 10 times 0.2 is 2, which also gives 3. The sign comes from
+				// The magnitude is rounded up, and whole results stay as they are. 10 times 0.25 is
+				// 2.5, which gives 3, and 10 times 0.2 is 2, which stays 2. The sign comes from
 				// tnImporte.
 				case 3:
 					if (tlLiquidar == true)
-						_nPuntos = Math.Floor(Math.Abs(tnImporte) / tnValorPunto) + 1;
+						_nPuntos = Math.Ceiling(Math.Abs(tnImporte) / tnValorPunto);
 					else
-						_nPuntos = Math.Floor(Math.Abs(tnImporte) * tnValorPunto) + 1;
+						_nPuntos = Math.Ceiling(Math.Abs(tnImporte) * tnValorPunto);
 
 					if (tnImporte < 0)
 						_nPuntos = _nPuntos * -1;
