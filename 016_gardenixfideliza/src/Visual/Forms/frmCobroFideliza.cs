@@ -104,12 +104,14 @@ namespace gardenix.fideliza.Visual.Forms
                     bool lbActiva = true;
                     bool lbValida = true;
                     // A value that is not numeric is blanked in the grid, which makes this handler
-                    // run again for the empty value. The rest of this pass still uses the original
-                    // text held in lcTarjeta.
+                    // run again for the empty value. The rest of this pass is then skipped, unless
+                    // the value was already blank.
                     if (!lcTarjeta.__IsNumber())
                     {
                         lcTarjetaActual = string.Empty; 
                         ewgridTarjetas._Grid.CurrentCell.Value = string.Empty;
+                        if (!string.IsNullOrWhiteSpace(lcTarjeta))
+                            return;
                     }
                     if (string.IsNullOrWhiteSpace(lcTarjeta))
                     {
@@ -281,8 +283,9 @@ namespace gardenix.fideliza.Visual.Forms
                     decimal lnTotalPntos = lnPuntos * _oCobroFideliza._Valor_Punto;
                     decimal lnTotalPntosAntiguos = lnPuntosAntiguos * this._oCobroFideliza._Valor_Punto;
                     decimal lnPendiente = txtPendiente.Value;
-                    // The money equivalent of the points may not exceed what is still pending.
-                    if (lnTotalPntos > lnPendiente)
+                    // The money equivalent of the points may not exceed what is still pending
+                    // plus the amount this row already held.
+                    if (lnTotalPntos > lnPendiente + lnTotalPntosAntiguos)
                     {
                         _MessageBox("El importe al que equivalen los puntos (" + lnTotalPntos.ToString(this._oMascaraImporte._Mascara_Net) + ") no puede ser superior al importe pendiente del cobro.",
                                     MessageBoxButtons.OK,
