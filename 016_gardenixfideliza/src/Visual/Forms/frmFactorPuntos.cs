@@ -515,9 +515,9 @@ namespace gardenix.fideliza.Visual.Forms
             _HayCambios = true;
             ((BindingSource)mantegrid1._Grid.DataSource).AddNew();
             // AddNew appends the new item at the end of the bound list, so the last element is the
-            // row just created. Its _Linea becomes the new count; with three existing rules the
-            // new one gets 4.
-            _FactorPuntos._FactorPuntosLinea[_FactorPuntos._FactorPuntosLinea.Count - 1]._Linea = _FactorPuntos._FactorPuntosLinea.Count;
+            // row just created. Its _Linea becomes one more than the highest existing line; with
+            // existing lines 1, 2 and 4 the new one gets 5.
+            _FactorPuntos._FactorPuntosLinea[_FactorPuntos._FactorPuntosLinea.Count - 1]._Linea = _FactorPuntos._FactorPuntosLinea.Take(_FactorPuntos._FactorPuntosLinea.Count - 1).Select(l => l._Linea).DefaultIfEmpty(0).Max() + 1;
             mantegrid1.Refresh();
         }
 
