@@ -29,6 +29,10 @@ namespace gardenix.fideliza.Visual.Forms
 
         #region  Metodos privados
 
+        private bool _bActivarInicial;
+        private bool _bImporteInicial;
+        private decimal _deImporteInicial;
+
         /// <summary>
         /// With the subscription cancelled the form is read-only and the amount cannot be edited.
         /// This is called again at the end of Shown because Shown re-enables controls.
@@ -80,6 +84,12 @@ namespace gardenix.fideliza.Visual.Forms
                     this.cmdActivar.Enabled = true;
                     this.txtImporte.Enabled = true;
                     this.txtImporte.Value = Decimal.Zero;
+                }
+                else
+                {
+                    this.cmdActivar.Enabled = _bActivarInicial;
+                    this.txtImporte.Enabled = _bImporteInicial;
+                    this.txtImporte.Value = _deImporteInicial;
                 }
                 // Stores the processed code so that leaving again without a change does nothing.
                 this.ewtxtTarjetaRegalo.Tag = this.ewtxtTarjetaRegalo.Text;
@@ -182,6 +192,9 @@ namespace gardenix.fideliza.Visual.Forms
                 this.Text = "Activación de tarjetas de regalo";
             }
             _BloquearPantalla();
+            _bActivarInicial = cmdActivar.Enabled;
+            _bImporteInicial = txtImporte.Enabled;
+            _deImporteInicial = txtImporte.Value;
         }
 
         private void cmdActivar_Click(object sender, EventArgs e)
