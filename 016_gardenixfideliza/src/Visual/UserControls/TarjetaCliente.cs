@@ -373,10 +373,13 @@ namespace gardenix.fideliza.Visual.UserControls
             {
                 _TarjetasCliente._ofideliza._FidelizaFuncs._ConsultaTarjetaFideliza(ewtxtTarjetaPrincipal.Text,"");
 
+                string lsPrincipalDeLaTarjeta = string.Empty;
+                _TarjetasCliente._ofideliza._FidelizaWS._PuntosAcumulados(ewtxtTarjetaPrincipal.Text, out lsPrincipalDeLaTarjeta);
+
                 // The grid and points are reloaded only when the card differs from the one already
                 // stored on the record. Re-entering the same existing card only refreshes it in
-                // the service.
-                if (ewtxtTarjetaPrincipal.Text != _TarjetasCliente._TarjetaPrincipal)
+                // the service. A card linked to another principal is not loaded.
+                if (ewtxtTarjetaPrincipal.Text != _TarjetasCliente._TarjetaPrincipal && ewtxtTarjetaPrincipal.Text == lsPrincipalDeLaTarjeta)
                 {
                     _CargarTarjetas();
                 }
