@@ -53,6 +53,7 @@ namespace CallaBex.SII.Domain.Services
 
             // Disposing the XmlWriter flushes it into the StringWriter, so ToString has to run
             // after this block.
+            _sw.GetStringBuilder().Length = 0;
             using (XmlWriter writer = XmlWriter.Create(_sw, sttings))
             {
                 WriteException(writer, "exception", exception);
