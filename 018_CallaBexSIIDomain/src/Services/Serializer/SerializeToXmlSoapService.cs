@@ -274,10 +274,9 @@ namespace CallaBex.SII.Domain.Services.Serializer
                 var definition = new XmlNamespaceManager(responseXmlDocument.NameTable);
                 definition.AddNamespace("SOAP", "http://schemas.xmlsoap.org/soap/envelope/");
 
-                // Takes the first child node of the Body, which is the response payload. With
-                // preserved whitespace that can be a whitespace text node.
+                // Takes the first child element of the Body, which is the response payload.
                 XmlNode node = responseXmlDocument.SelectSingleNode
-                    ("/SOAP:Envelope/SOAP:Body/node()", definition);
+                    ("/SOAP:Envelope/SOAP:Body/*", definition);
 
                 //Buscamos dentro del Body la cabecera correspondiente, y devolvemos el contenido.
                 if (node != null)
