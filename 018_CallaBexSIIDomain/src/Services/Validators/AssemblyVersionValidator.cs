@@ -80,8 +80,8 @@ namespace CallaBex.SII.Domain.Services.Validators
         /// </summary>
         public void Validate()
         {
-            // An already loaded assembly is matched when its full name contains the given text, so
-            // the first partial match wins. Assembly.Load is tried only when nothing matches, and
+            // An already loaded assembly is matched when its simple name or full name equals the
+            // given text. Assembly.Load is tried only when nothing matches, and
             // if it throws, the catch records the error.
             try
             {
@@ -98,7 +98,8 @@ namespace CallaBex.SII.Domain.Services.Validators
 
                     //From current domain assemblies
                     Assembly dllLoaded = AppDomain.CurrentDomain.GetAssemblies()
-                        .FirstOrDefault(x => x.FullName.Contains(_assemblyName));
+                        .FirstOrDefault(x => string.Equals(x.GetName().Name, _assemblyName, StringComparison.OrdinalIgnoreCase)
+                                             || string.Equals(x.FullName, _assemblyName, StringComparison.OrdinalIgnoreCase));
 
                     //From general Assembly class
                     if (dllLoaded == null)
