@@ -107,8 +107,9 @@ namespace CallaBex.LiveUpdate.General
             if (_writeLogFile)
             {
                 // _ficheroLog with no arguments returns at once, so _logFileName stays empty and
-                // File.Open throws. Callers must set a path first.
+                // the message is not written. Callers must set a path first.
                 if (string.IsNullOrEmpty(_logFileName)) _ficheroLog();
+                if (string.IsNullOrEmpty(_logFileName)) return;
 
                 using (_logFile = new System.IO.StreamWriter(System.IO.File.Open(_logFileName, FileMode.Append),
                                                              Encoding.GetEncoding("iso-8859-1")))
