@@ -574,9 +574,8 @@ namespace Instalador.Clases
             {
                 foreach (var g in Grupo)
                 {
-                    // indice_id goes through Convert.ToInt16, so ids above 32767 throw an overflow
-                    // exception.
-                    int indId = Convert.ToInt16(g.First()["indice_id"]);
+                    // indice_id goes through Convert.ToInt32, so every int index id is kept.
+                    int indId = Convert.ToInt32(g.First()["indice_id"]);
                     lcSql = lcSql + this.ObtenerDefinicionIndice(tdtIndice, indId) + Environment.NewLine;
                 }
             }
