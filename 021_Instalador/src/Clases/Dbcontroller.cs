@@ -227,7 +227,7 @@ namespace Instalador.Clases
             {
                 // The name comes as 'db.dbo.table' in the message; only a three-part dbo name is
                 // accepted, so any other schema returns false.
-                tcValor = tcValor.Replace("'", "");
+                tcValor = tcValor.Replace("'", "").Replace(";", "").Replace(",", "");
                 List<string> laValor = tcValor.Split(new[] { "." }, StringSplitOptions.RemoveEmptyEntries).ToList();
                 if ((laValor != null) && (laValor.Count > 2) && laValor[1] == "dbo" )
                 {
