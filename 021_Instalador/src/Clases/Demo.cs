@@ -153,10 +153,8 @@ namespace Instalador.Clases
                 Functions._DisposeDatatable(ldt);
                 if (!string.IsNullOrWhiteSpace(tcDbGestion))
                 {
-                    // The result of the backup is ignored, so a failed GESTION backup still lets
-                    // the process go on without its alias in copia.ini.
-                    CrearBackup("GESTION", tcDbGestion,  _RutaBackup);
-                    return true;
+                    // A failed GESTION backup stops the process before copia.ini is written.
+                    return CrearBackup("GESTION", tcDbGestion,  _RutaBackup);
                 }
             }
             return false;
@@ -170,9 +168,8 @@ namespace Instalador.Clases
             Functions._SaveLog(_logFile, "Crear copia de los ADD-ONS", false, true, eTiposAviso.SinAviso);
             DataTable ldt = new DataTable();
             resul = DB.SQLExec("select * from " + DB.SQLDatabase(DB.DbComunes, "modulos"), ref ldt);
-            // No module rows counts as a failure, so an install without add-ons stops before
-            // copia.ini and the zip are made.
-            if (!resul || ldt == null || ldt.Rows.Count == 0)
+            // No module rows is not a failure; an install without add-ons has nothing to back up.
+            if (!resul || ldt == null)
             {
                 return false;
             }
