@@ -250,7 +250,7 @@ namespace Instalador.Clases
                 lcSql = string.Format(@"
                            UPDATE [{0}].dbo.[{1}] 
                            SET [{2}] = [{3}] + {4}
-                           WHERE [{5}]<>''", SqlId(_BdActual), SqlId(toCampo.Value._tabla), SqlId(toCampo.Value._campo), SqlId(toCampo.Value._campo), _Tiempo, SqlId(toCampo.Value._campo));
+                           WHERE CAST([{5}] AS varchar(max))<>''", SqlId(_BdActual), SqlId(toCampo.Value._tabla), SqlId(toCampo.Value._campo), SqlId(toCampo.Value._campo), _Tiempo, SqlId(toCampo.Value._campo));
             }
             llOk = DB.SQLExec(lcSql);
             if (!llOk)
@@ -272,7 +272,7 @@ namespace Instalador.Clases
             string lcNuevoBd = ObtenerNuevoEjer(lcOldBd);
             if (string.IsNullOrWhiteSpace(lcNuevoBd)) return false;
             if (!CrearBackup(lcOldBd, _RutaBackup)) return false;
-            if (DB._DbRestore(lcOldBd, lcNuevoBd, _RutaBackup, "Sage50", "")) return false;
+            if (!DB._DbRestore(lcOldBd, lcNuevoBd, _RutaBackup, "Sage50", "")) return false;
             // Every year-register row that pointed at the old database is repointed to the new
             // name in ruta, rutaser and conexion.
             if (!DB.SQLExec(@"
