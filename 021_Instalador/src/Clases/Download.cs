@@ -20,6 +20,8 @@ namespace Instalador.Clases
         public string _FtpServer = "descargas.example//programa50";
         public string _MsgError = "";
         private bool ErrorDescarga;
+        private Exception ErrorCompletado;
+        private volatile bool Completado;
 
         private ConfigCDDTO loConfigAzure;
 
@@ -99,6 +101,9 @@ namespace Instalador.Clases
             else
             {
                 FileDownload = tcFileDownload;
+                this.ErrorDescarga = false;
+                this.ErrorCompletado = null;
+                this.Completado = false;
                 SetTimer();
                 try
                 {
@@ -108,6 +113,8 @@ namespace Instalador.Clases
                     webClient.DownloadFileAsync(new Uri(lcFileFtp), tcFileDownload);
                     do { }
                     while (webClient.IsBusy);
+                    // IsBusy turns false before the completed event is raised on another thread.
+                    System.Threading.SpinWait.SpinUntil(() => this.Completado, 5000);
                 }
                 catch (Exception ex)
                 {
@@ -120,6 +127,14 @@ namespace Instalador.Clases
                 if (this.ErrorDescarga)
                 {
                     _MsgError = "Se ha detectado un problema en el proceso de descarga, por favor, revisa la conexión.";
+                    tcFileDownload = "";
+                    CloseTimer();
+                    return false;
+                }
+
+                if (this.ErrorCompletado != null)
+                {
+                    _MsgError = "Error en la descarga del fichero " + lcFileFtp + " ( " + this.ErrorCompletado.Message + ")";
                     tcFileDownload = "";
                     CloseTimer();
                     return false;
@@ -139,6 +154,8 @@ namespace Instalador.Clases
 
         private void DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
+            this.ErrorCompletado = e.Error;
+            this.Completado = true;
             if (_Download_Complete_Even_Async != null)
                 _Download_Complete_Even_Async(e);
         }
