@@ -24,6 +24,7 @@ namespace Instalador.Clases
         public string NombreFichero { get; private set; }
 
         private string _cRutaFicheroTemporal = string.Empty;
+        private bool _bErrorAlGenerarFichero;
 
         public ExportadorCSV(DataTable datos, List<DefinicionCampoExportable> definiciones, string nombreFichero)
         {
@@ -53,6 +54,7 @@ namespace Instalador.Clases
             };
 
             _oCsv = new StringBuilder();
+            _bErrorAlGenerarFichero = false;
             ObtenerRutaTemporalParaGenerarElFichero();
 
             if (FilaDeEncabezados)
@@ -66,11 +68,15 @@ namespace Instalador.Clases
                 }
             );
 
-            // Write and move errors are only logged, so Exportar still returns true even when the
-            // target file was not produced.
+            // Write and move errors are logged, and Exportar returns false when the target file
+            // was not produced.
             GrabarFicheroConLasLineasDeDatosObtenidas(_oCsv.ToString());
+            if (_bErrorAlGenerarFichero)
+            {
+                return false;
+            }
             CopiarFicheroGenerado();
-            return true;
+            return !_bErrorAlGenerarFichero;
         }
 
         private void CopiarFicheroGenerado()
@@ -85,6 +91,7 @@ namespace Instalador.Clases
             } 
              catch(Exception loError)
             {
+                _bErrorAlGenerarFichero = true;
                 DB.Registrar_Error(loError);
             }
         }
@@ -110,6 +117,7 @@ namespace Instalador.Clases
             }
             catch (Exception loError)
             {
+                _bErrorAlGenerarFichero = true;
                 DB.Registrar_Error( loError );
             }
         }
