@@ -71,6 +71,8 @@ namespace Instalador.Clases
             _oParams._BdOrigen = tcBd;
             _oParams._CopiarGuidId = false;
             _oParams._Eliminar = true;
+            bool lbResultado = true;
+            string lcErrores = "";
 
             foreach (string item in lstEmpresas)
             {
@@ -86,19 +88,20 @@ namespace Instalador.Clases
                     { "basep", "0" },
                     { "regbase50", "0" },
                 };
-                // Results are ignored and the method always returns true, so a failed company does
-                // not stop the others.
-                CopiarRegistros();
+                // A failed company does not stop the others; the method returns false if any copy
+                // failed.
+                if (!CopiarRegistros()) { lbResultado = false; lcErrores += _Error_Message + " "; }
 
                 //Copiar PLSEPA_D
                 _oParams._Tabla = "PLSEPA_D";
                 // The detail copy reuses the header's delete condition and values, so existing
                 // details for the company are deleted again before inserting.
                 _oParams._Condicion = (DB._SQLExisteCampo(_oParams._Tabla, tcBd, "REGBASE50") ? "regbase50 = " + DB.SQLTrue() : "CODIGO IN (SELECT CODIGO FROM " + DB.SQLDatabaseReal(_oParams._BdOrigen, "PLSEPA_C") + " WHERE BASEP = " + DB.SQLTrue() + ") and empresa='' ");
-                CopiarRegistros();
+                if (!CopiarRegistros()) { lbResultado = false; lcErrores += _Error_Message + " "; }
 
             }
-            return true;
+            _Error_Message = lcErrores.Trim();
+            return lbResultado;
         }
         
         private string ObtenerCamposTabla(string tcBd, string tcTabla, List<string> tlsCamposInt, bool tlCopiarGuidId)
