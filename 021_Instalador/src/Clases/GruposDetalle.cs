@@ -290,9 +290,8 @@ namespace Instalador.Clases
                 return;
             }
 
-            // The target is the route of the first group, which is the server root whenever the
-            // root's own CFGCLISRV.XML supplied a group.
-            string lcRutaServidor = Params._GruposDetalle[0]._ruta;
+            // The target is the server root, which holds the shared CFGCLISRV.XML.
+            string lcRutaServidor = Params._Rutaservidor;
             List<string> lcComunes = Params._GruposDetalle.Where(y => !string.IsNullOrWhiteSpace(y._comunes)).Select(x => x._comunes).ToList();
             foreach (GrupoDetalle single in Params._GruposDetalle)
             {
