@@ -241,7 +241,8 @@ namespace Instalador.Clases
             {
                 _TextStep = "Instalando .NET Framework versión 3.5  ...";
                 _SaveLog(_logFile, _TextStep, false, true);
-                lInsFrameworkVersion = ActivarFramework("NetFx3");
+                if (!ActivarFramework("NetFx3"))
+                    return false;
             }
 
             // 4.8
@@ -271,6 +272,8 @@ namespace Instalador.Clases
                 return false;
             }
 
+            if (lRebootRequired)
+                _MsgError = "Se ha instalado .NET Framework versión 3.5. Es necesario reiniciar el ordenador y volver a ejecutar el proceso de instalación.";
             return !lRebootRequired;
         }
         #endregion
@@ -801,7 +804,7 @@ namespace Instalador.Clases
                 DataTable loTable = new DataTable();
                 bool lOk = DB.SQLExec(lcSql, ref loTable);
                 int lnTipo = 0;
-                if (lOk && loTable.Rows.Count > 0) {
+                if (lOk && loTable.Rows.Count > 0 && loTable.Rows[0]["tipo"] != DBNull.Value) {
                     lnTipo = Convert.ToInt32(loTable.Rows[0]["tipo"]);
                 }
                 int lnTipoAsignar = (lnTipo < 200 ? 200 : lnTipo); lnTipo = lnTipoAsignar;
