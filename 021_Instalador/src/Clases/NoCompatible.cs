@@ -189,7 +189,7 @@ namespace Instalador.Clases
             //3.- Actualizar la información si corresponde de los terminales
             foreach (String lcTerm in tlstTerminalesWeb.Where(x=> !string.IsNullOrWhiteSpace(x.terminal)).Select(o => o.terminal.ToUpper()).Distinct().ToList())
             {
-                TerminalJson loTerminal = tlstTerminalesWeb.AsEnumerable().Where(o=> o.terminal.ToUpper() == lcTerm ).OrderByDescending(x=> x.ult_fecha).FirstOrDefault();
+                TerminalJson loTerminal = tlstTerminalesWeb.AsEnumerable().Where(o=> !string.IsNullOrWhiteSpace(o.terminal) && o.terminal.ToUpper() == lcTerm ).OrderByDescending(x=> x.ult_fecha).FirstOrDefault();
                 if (loTerminal == null)
                 {
                     continue;
