@@ -208,7 +208,7 @@ namespace Instalador.Clases
             // INFORMATION_SCHEMA reports IS_NULLABLE as "YES" or "NO"; the column keeps its
             // current nullability when it is altered.
             string lcNullable = Convert.ToString(ldrColum["IS_NULLABLE"]); lcNullable = (lcNullable.ToLower() == "yes" ? " NULL " : " NOT NULL");
-            string lcColumnDefault = Convert.ToString(ldrColum["COLUMN_DEFAULT"]).Trim().ToLower(); //el default que tiene puesto
+            string lcColumnDefault = Convert.ToString(ldrColum["COLUMN_DEFAULT"]).Trim(); //el default que tiene puesto
 
             lcCommand = "";
             string lcConstraintSQl = this.ObtenerConstraint(ldtValoresDef, tcTabla, tcColumn);
@@ -222,8 +222,9 @@ namespace Instalador.Clases
             // COLLATE Modern_Spanish_CS_AI NOT NULL.
             lcCommand += "ALTER TABLE [" + tcBd + "].[dbo].[" + tcTabla + "] ALTER COLUMN " + tcColumn + " char(" + lcLen + ") COLLATE " + lcCollation + " " + lcNullable + ";" + Environment.NewLine;
             // The default is then re-added under the standard name from DefinicionConstraint,
-            // reusing the lower-cased text of the old COLUMN_DEFAULT.
-            lcCommand += "ALTER TABLE [" + tcBd + "].[dbo].[" + tcTabla + "]    ADD CONSTRAINT " + lcNombreConstraint + "  DEFAULT (" + lcColumnDefault + ") FOR [" + tcColumn + "]";
+            // reusing the text of the old COLUMN_DEFAULT when the column had one.
+            if (!string.IsNullOrWhiteSpace(lcColumnDefault))
+                lcCommand += "ALTER TABLE [" + tcBd + "].[dbo].[" + tcTabla + "]    ADD CONSTRAINT " + lcNombreConstraint + "  DEFAULT (" + lcColumnDefault + ") FOR [" + tcColumn + "]";
             var llOk = DB.SQLExec(lcCommand);
             if (!llOk)
             { NotificarProgreso("(ERROR)    Se ha producido un error en el subproceso 'ActualizarCollation'." + Environment.NewLine + DB.Error_Message); }
