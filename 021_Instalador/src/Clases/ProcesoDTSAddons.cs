@@ -163,6 +163,9 @@ namespace Instalador.Clases
             // columns the UPDATE may copy.
             lcSentencia = "SELECT * from  " + DB.SQLDatabaseReal(lcBd, "AGENDA") + " where 1=0";
 
+            string lcInsertCamposAdd = string.Empty;
+            string lcSelectCamposAdd = string.Empty;
+
             if (DB.SQLExec(lcSentencia, ref ldtAgendaOld))
             {
                 #region -- Actualizar con valores del addon en PRCLIENT
@@ -184,6 +187,19 @@ namespace Instalador.Clases
                 lcUpdateFieldsAdd += ldtAgendaOld.Columns.Contains("FBLOQNOCAR") ? ", FBLOQNOCAR = a.FBLOQNOCAR " : "";
                 lcUpdateFieldsAdd += ldtAgendaOld.Columns.Contains("NOCOMUOBS") ? ", NOCOMUOBS  = a.NOCOMUOBS " : "";
 
+                // The same optional columns are added to the INSERT only when the add-on table has them.
+                foreach (string[] laCampo in new[] { new[] { "E_MAIL", "EMAIL" }, new[] { "CARGO", "CARGO" }, new[] { "VENDEDOR", "VENDEDOR" },
+                    new[] { "RUTA", "RUTA" }, new[] { "ACTIVI", "ACTIVI" }, new[] { "PAIS", "PAIS" }, new[] { "NOCOMUSMS", "NOCOMUSMS" },
+                    new[] { "NOCOMUEMA", "NOCOMUEMA" }, new[] { "NOCOMUCAR", "NOCOMUCAR" }, new[] { "FBLOQNOSMS", "FBLOQNOSMS" },
+                    new[] { "FBLOQNOEMA", "FBLOQNOEMA" }, new[] { "FBLOQNOCAR", "FBLOQNOCAR" }, new[] { "NOCOMUOBS", "NOCOMUOBS" } })
+                {
+                    if (ldtAgendaOld.Columns.Contains(laCampo[0]))
+                    {
+                        lcInsertCamposAdd += ",[" + laCampo[1] + "]";
+                        lcSelectCamposAdd += ",[" + laCampo[0] + "]";
+                    }
+                }
+
                 lcSentencia = @"
                           UPDATE " + DB.SQLDatabaseReal(lcBdEjer, "PRCLIENT") + "  " + lcUpdateFieldsAdd + @"
                           FROM " + DB.SQLDatabaseReal(lcBdEjer, "PRCLIENT") + @" p 
@@ -199,20 +215,17 @@ namespace Instalador.Clases
             #region -- Insertar lo que no existe en PRCLIENT
 
 
-            // Contacts whose ficha is not yet a PRCLIENT code are inserted. Unlike the UPDATE
-            // above, this list names the optional columns directly. A NULL observa becomes an
-            // empty string.
+            // Contacts whose ficha is not yet a PRCLIENT code are inserted. Like the UPDATE
+            // above, the optional columns are named only when the add-on table has them. A NULL
+            // observa becomes an empty string.
             lcSentencia = @"
                 INSERT INTO " + DB.SQLDatabaseReal(lcBdEjer, "PRCLIENT") + @" 
-                    ([CODIGO],[MOBIL],[EMAIL],[NOMBRE],[DIRECCION],[POBLACION],[PROVINCIA],[CIF]
-                    ,[CARGO],[TELEFONO],[FAX],[HTTP],[OBSERVA],[VENDEDOR],[RUTA],[ACTIVI]
-	                ,[CONTACTO],[PAIS],[IDIOMA],[NOCOMUSMS],[NOCOMUEMA],[NOCOMUCAR]
-                    ,[FBLOQNOSMS],[FBLOQNOEMA],[FBLOQNOCAR],[NOCOMUOBS])
+                    ([CODIGO],[MOBIL],[NOMBRE],[DIRECCION],[POBLACION],[PROVINCIA],[CIF]
+                    ,[TELEFONO],[FAX],[HTTP],[OBSERVA],[CONTACTO],[IDIOMA]" + lcInsertCamposAdd + @")
                 
-                SELECT [ficha] as codigo, [TEL_MOBIL] as MOBIL, [E_MAIL] as email, [NOMBRE], [DIRECCION] ,[POBLACION] ,[PROVINCIA] ,[CIF] 
-		                ,[CARGO] ,[TEL_PARTI]  ,[FAX] , [HTTP] , (CASE WHEN [observa] IS NULL THEN '' ELSE [observa] END) AS [observa]  ,[VENDEDOR] ,[RUTA] ,[ACTIVI]
-                        ,[CONTACTO] ,[PAIS] ,[IDIOMA] ,[NOCOMUSMS] ,[NOCOMUEMA] ,[NOCOMUCAR]
-                        ,[FBLOQNOSMS] ,[FBLOQNOEMA],[FBLOQNOCAR],[NOCOMUOBS] 
+                SELECT [ficha] as codigo, [TEL_MOBIL] as MOBIL, [NOMBRE], [DIRECCION] ,[POBLACION] ,[PROVINCIA] ,[CIF] 
+		                ,[TEL_PARTI]  ,[FAX] , [HTTP] , (CASE WHEN [observa] IS NULL THEN '' ELSE [observa] END) AS [observa]
+                        ,[CONTACTO] ,[IDIOMA]" + lcSelectCamposAdd + @"
 	            from " + DB.SQLDatabaseReal(lcBd, "AGENDA") + @"
 	            WHERE ficha not in (SELECT CODIGO FROM " + DB.SQLDatabaseReal(lcBdEjer, "PRCLIENT") + ")";
 
