@@ -110,7 +110,7 @@ namespace Instalador.Clases
                         dFecha = dr.Field<DateTime>("FECHA").AddDays(-1);
                         cAlmacenNull = dr.Field<string>("Almacen");
 
-                        DB.SQLExec("INSERT INTO " + DB.SQLDatabaseReal(_cDataBaseGestion, "REGULARI") + Environment.NewLine +
+                        bool okFila = DB.SQLExec("INSERT INTO " + DB.SQLDatabaseReal(_cDataBaseGestion, "REGULARI") + Environment.NewLine +
                                       " (EMPRESA, ALMACEN, DOCUMENTO, FECHA, FECHASTOCK, OBSERVACIONES, ARTICULO, UNIDADES, LINIA, PMSTOCK, PMCOM, TALLA, COLOR, PESO, CAJAS, ASI, ESCANDAL) " + Environment.NewLine +
                                       " Values(" +
                                       DB.SQLString(dr.Field<string>("EMPRESA")) + ", " +
@@ -132,23 +132,23 @@ namespace Instalador.Clases
                                       DB.SQLString(dr.Field<string>("Escandal")) +
                                       ")");
 
-                        if (_oInfoGrupo._dicAddons.ContainsKey("lotes") && !string.IsNullOrWhiteSpace(_oInfoGrupo._dicAddons["lotes"]._bd))
+                        if (okFila && _oInfoGrupo._dicAddons.ContainsKey("lotes") && !string.IsNullOrWhiteSpace(_oInfoGrupo._dicAddons["lotes"]._bd))
                         {
                             //Mover lotes
-                            ok = DB.SQLExec("SELECT * FROM " + DB.SQLDatabaseReal(_oInfoGrupo._dicAddons["lotes"]._bd, "LTSTINI") + Environment.NewLine +
+                            okFila = DB.SQLExec("SELECT * FROM " + DB.SQLDatabaseReal(_oInfoGrupo._dicAddons["lotes"]._bd, "LTSTINI") + Environment.NewLine +
                                 " WHERE empresa = " + DB.SQLString(dr.Field<string>("EMPRESA")) + Environment.NewLine +
                                 " AND almacen = " + DB.SQLString(dr.Field<string>("Almacen")) + Environment.NewLine +
                                 " AND fecha = " + DB.SQLString(dr.Field<DateTime>("FECHA")) + Environment.NewLine +
                                 " AND linia = " + DB.SQLString(dr.Field<Int32>("Linia")), ref dtLotesAnt);
 
-                            if (ok && dtLotesAnt.Rows.Count > 0)
+                            if (okFila && dtLotesAnt.Rows.Count > 0)
                             {
                                 foreach (DataRow dL in dtLotesAnt.Rows)
                                 {
 
                                     dFecha = dL.Field<DateTime>("Fecha").AddDays(-1);
 
-                                    DB.SQLExec("INSERT INTO " + DB.SQLDatabaseReal(_oInfoGrupo._dicAddons["lotes"]._bd, "LTREGUL") +
+                                    okFila &= DB.SQLExec("INSERT INTO " + DB.SQLDatabaseReal(_oInfoGrupo._dicAddons["lotes"]._bd, "LTREGUL") +
                                        "  (EMPRESA,DOCUMENTO,FECHA,ARTICULO,LINIA,LOTE,UNIDADES,ALMACEN,CADUCIDAD,UBICA,FECHA2,PESO,TALLA,COLOR,ASI) VALUES(" +
                                        DB.SQLString(dL.Field<string>("EMPRESA")) + ", " +
                                        DB.SQLString("MIGRACION") + ", " +
@@ -167,6 +167,7 @@ namespace Instalador.Clases
                                        DB.SQLString(dL.Field<string>("Asi")) + ") ");
                                 }
 
+                                if (okFila)
                                 DB.SQLExec("DELETE FROM " + DB.SQLDatabaseReal(_oInfoGrupo._dicAddons["lotes"]._bd, "LTSTINI") + Environment.NewLine +
                                     " WHERE empresa = " + DB.SQLString(dr.Field<string>("EMPRESA")) + Environment.NewLine +
                                     " AND almacen = " + DB.SQLString(dr.Field<string>("Almacen")) + Environment.NewLine +
@@ -176,31 +177,33 @@ namespace Instalador.Clases
                             }
                         }
 
+                        if (okFila)
                         DB.SQLExec("DELETE FROM " + DB.SQLDatabaseReal(_cDataBaseGestion, "STOCKINI") + Environment.NewLine +
                                    " WHERE empresa = " + DB.SQLString(dr.Field<string>("EMPRESA")) + Environment.NewLine +
                                    " AND almacen = " + DB.SQLString(dr.Field<string>("Almacen")) + Environment.NewLine +
                                    " AND fecha = " + DB.SQLString(dr.Field<DateTime>("FECHA")));
 
 
-                        ok = DB.SQLExec("SELECT * " + Environment.NewLine +
+                        okFila = okFila && DB.SQLExec("SELECT * " + Environment.NewLine +
                                         " FROM " + DB.SQLDatabaseReal(_cDataBaseGestion, "STOCKINI") + Environment.NewLine +
                                         " WHERE empresa = " + DB.SQLString(dr.Field<string>("EMPRESA")) + Environment.NewLine +
                                         " AND almacen = " + DB.SQLString(dr.Field<string>("Almacen")) + Environment.NewLine +
                                         " AND fecha = " + DB.SQLString(dFechaEjercicio), ref dtEjerComu);
 
 
-                        if (ok && dtEjerComu.Rows.Count > 0) // si existe un STOCKINI q tiene la fecha igual a la fecha de inici de ejercicio llamar al procedimiento
+                        if (okFila && dtEjerComu.Rows.Count > 0) // si existe un STOCKINI q tiene la fecha igual a la fecha de inici de ejercicio llamar al procedimiento
                         {
-                            ok = main_s50._AjusteStockInicial(Params._RutaDllsUpdate);
+                            okFila = main_s50._AjusteStockInicial(Params._RutaDllsUpdate);
                         }
-                        else if(!string.IsNullOrWhiteSpace(cEjercicioAnt))
+                        else if(okFila && !string.IsNullOrWhiteSpace(cEjercicioAnt))
                         {
                             Functions._SaveLog(Params._LogFile, "Si desea tener stock inicial en el ejercicio deberá ejecutar un cálculo de stock inicial automático y después ejecutar manualmente el proceso de actualización de stock inicial desde el inventario que ha creado el proceso de migración para el almacén " + cAlmacenNull +".", false, true, eTiposAviso.Aviso);
                         }
 
 
-                        if (!ok)
+                        if (!okFila)
                         {
+                            ok = false;
                             NotificarError("ERROR Se ha producido un error al ajustar el stock inicial para el almacén " + cAlmacenNull + $". {Environment.NewLine + main_s50._ErrorString}.");
                         }
                     }
