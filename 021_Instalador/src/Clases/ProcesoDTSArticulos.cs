@@ -123,7 +123,8 @@ namespace Instalador.Clases
             List<string> lstArticulos = new List<string>();
 
             // Actualiza el campo imagen de ARTICULO a ART_FOTO
-            ActualizarArt_Imagen();
+            if (!ActualizarArt_Imagen())
+                return false;
             // Actualiza Fichero foto
             lnCorreco = ActualizarArt_Foto();
 
@@ -268,6 +269,13 @@ namespace Instalador.Clases
             {
                 string lcRutaDestinoFotos = RutaFotosImagen(lcFileName);
 
+                // A failed copy leaves the row with its full path so a later run can retry it. The
+                // return value is ignored by the caller, so a failed copy only shows through the
+                // copy function's own handling.
+                lnCorreco = CopyFoto(lcArticulo, lcImagen, lcRutaDestinoFotos, lcFileName);
+                if (!lnCorreco)
+                    return lnCorreco;
+
                 // The counter starts at 1 and is reset to 1, so the first flush comes after 99
                 // rows and each later one after another 99.
                 tnRegArticulo++;
@@ -279,10 +287,6 @@ namespace Instalador.Clases
                 if (!tlstArticulos.Contains(lcArticulo))
                     tlstArticulos.Add(lcArticulo);
 
-                // A copy failure is overwritten when a flush runs in the same call. Either way the
-                // return value is ignored by the caller, so a failed copy only shows through the
-                // copy function's own handling.
-                lnCorreco = CopyFoto(lcArticulo, lcImagen, lcRutaDestinoFotos, lcFileName);
                 if (tnRegArticulo % 100 == 0)
                 {
                     tnRegArticulo = 1;
