@@ -178,8 +178,8 @@ namespace Instalador.Clases
 
         private bool RevisarBasesDatosGrupo(GrupoDetalle toGrupo)
         {
-            // Within a group, "&&" short-circuits. After the first failure, the remaining year and
-            // add-on databases are not processed. "zallaviasys" is handled regardless, and its
+            // Within a group, each database is evaluated first, so the remaining year and
+            // add-on databases are still processed after a failure. "zallaviasys" is handled regardless, and its
             // result is ignored.
             bool lcReturn = PermisosBd(toGrupo._comunes);
 
@@ -188,7 +188,7 @@ namespace Instalador.Clases
             {
                 foreach (string lcBdEjercicio in laBdEjercicios)
                 {
-                    lcReturn = lcReturn && PermisosBd(lcBdEjercicio);
+                    lcReturn = PermisosBd(lcBdEjercicio) && lcReturn;
                 }
             }
 
@@ -197,7 +197,7 @@ namespace Instalador.Clases
             {
                 foreach (string lcBdAddon in laBdAddons)
                 {
-                    lcReturn = lcReturn && PermisosBd(lcBdAddon);
+                    lcReturn = PermisosBd(lcBdAddon) && lcReturn;
                 }
             }
             PermisosBd("zallaviasys");
