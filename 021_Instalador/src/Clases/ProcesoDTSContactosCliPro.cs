@@ -157,9 +157,9 @@ namespace Instalador.Clases
                                                     llExisteContac ? toRowCurCon[0] : null,
                                                     !llExisteContac ? 1 : 0, lnlinia, tcCampo, false, llPredetTel);
 
-                    // Because this flips on each match, the default mark goes to the first, third
-                    // and so on matched phone of a figure, not just the first.
-                    llPredentCon = llExisteContac && !llPredentCon;
+                    // Once a phone of this figure has matched, the flag stays set, so only the
+                    // first matched phone of a figure gets the default mark.
+                    llPredentCon = llPredentCon || llExisteContac;
 
                     lnlinia++;
                     
