@@ -155,7 +155,7 @@ namespace Instalador.Clases
                     try
                     {
                         // Transaction control is switched on before each step and off after it,
-                        // but the closing call is skipped when the step throws.
+                        // even when the step throws.
                         Functions._ControlTransacciones(true);
 
                         // Only VerificarBase steps expose progress and error events, so only they
@@ -179,11 +179,14 @@ namespace Instalador.Clases
                             }
                             ln++;
                         }
-                        Functions._ControlTransacciones(false);
                     }
                     catch (Exception ex)
                     {
                         NotificarError(String.Format("Se ha producido un error al ejecutar el proceso '{0}' : {1}", loProcess._Descripcion, ex.Message));
+                    }
+                    finally
+                    {
+                        Functions._ControlTransacciones(false);
                     }
                 }
                 // The summary is shown only when at least one step reported its outcome.
