@@ -235,9 +235,9 @@ namespace Instalador.Clases
             DataTable dtSeriesSysconfig = ObtenerTablasLetra();
 
             string cSql;
-            // Loaded only once per instance, so later calls reuse the companies found on the first
-            // call, even after option 9003 has been set to true.
-            if (_dtEmpresasSinSerie == null)
+            // Loaded on the first call of a group, so the second call of the same group reuses the
+            // companies found on the first, even after option 9003 has been set to true.
+            if (_dtEmpresasSinSerie == null || !_lComunesHecho)
             {
                 cSql = @"
                     SELECT empresa 
@@ -460,9 +460,8 @@ namespace Instalador.Clases
         {
             tcCond = tcCond.ToUpper().Trim();
             string cCondSql = tcCond;
-            // A position greater than zero is required, so a condition that starts with EMPTY is
-            // not rewritten.
-            if (tcCond.IndexOf("EMPTY", 0) > 0)
+            // Any position is accepted, so a condition that starts with EMPTY is also rewritten.
+            if (tcCond.IndexOf("EMPTY", 0) >= 0)
             {
                 // Checks for the leading "!" before it is removed from the text.
                 string cTrueFalse = " = " + ((cCondSql.Substring(0, 1) == "!") ? DB.SQLFalse() : DB.SQLTrue()) + " ";
