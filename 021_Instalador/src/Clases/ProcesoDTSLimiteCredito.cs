@@ -72,9 +72,9 @@ namespace Instalador.Clases
                 foreach (DataRow dr in dtEmpresas.Rows)
                 {
                     string cEmpresa = Convert.ToString(dr["codigo"]);
-                    ok = main_s50._ActualizarDatosLimiteCredito(Params._RutaDllsUpdate, cEmpresa);
-                    if (!ok)
+                    if (!main_s50._ActualizarDatosLimiteCredito(Params._RutaDllsUpdate, cEmpresa))
                     {
+                        ok = false;
                         NotificarError("ERROR Se ha producido un error al actualizar límite de crédito. " + Environment.NewLine + main_s50._ErrorString + ".");
                     }
                 }
