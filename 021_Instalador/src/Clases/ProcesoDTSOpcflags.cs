@@ -98,6 +98,10 @@ namespace Instalador.Clases
 
 		private void opcflagDepositos()
 		{
+			if (string.IsNullOrEmpty(_cDataBaseGestion))
+			{
+				return;
+			}
 			bool lbValor = false;
 			string lcSql = string.Empty;
 			DataTable loDatos = new DataTable();
