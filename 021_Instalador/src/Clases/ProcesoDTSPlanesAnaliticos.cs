@@ -31,7 +31,8 @@ namespace Instalador.Clases {
         }
 
         private bool RevisarPlanesAlmacen() {
-            string lcSql = "INSERT INTO " + DB.SQLDatabaseReal(_cDataBaseGestion, "ALMA_ANALI") + " (ALMACEN, PLANCONT, SECNIVEL1, PORCENTAJE) SELECT CODIGO, '01', SECUN, 100 FROM " + DB.SQLDatabaseReal(_cDataBaseGestion, "ALMACEN") + " WHERE SECUN!='' ";
+            string lcSql = "INSERT INTO " + DB.SQLDatabaseReal(_cDataBaseGestion, "ALMA_ANALI") + " (ALMACEN, PLANCONT, SECNIVEL1, PORCENTAJE) SELECT ALM.CODIGO, '01', ALM.SECUN, 100 FROM " + DB.SQLDatabaseReal(_cDataBaseGestion, "ALMACEN") + " AS ALM WHERE ALM.SECUN!='' " +
+                " AND NOT EXISTS (SELECT AA.ALMACEN FROM " + DB.SQLDatabaseReal(_cDataBaseGestion, "ALMA_ANALI") + " AS AA WHERE AA.ALMACEN = ALM.CODIGO AND AA.PLANCONT = '01') ";
             return DB.SQLExec(lcSql);
         }
 
@@ -81,7 +82,8 @@ namespace Instalador.Clases {
         private bool RevisarPlan_d() {
             //*** Insertar un registro en PLAN_D por cada registro de SECUNDAR para el plan '01'
             if (!DB.SQLExec("Insert Into " + DB.SQLDatabaseReal(_cDataBaseGestion, "PLAN_D") + " (PLANCONT, SECNIVEL1) \r\n" +
-                    "SELECT '01', CODIGO FROM " + DB.SQLDatabaseReal(_cDataBaseGestion, "SECUNDAR"))) {
+                    "SELECT '01', S.CODIGO FROM " + DB.SQLDatabaseReal(_cDataBaseGestion, "SECUNDAR") + " AS S \r\n" +
+                    "WHERE NOT EXISTS (SELECT P.PLANCONT FROM " + DB.SQLDatabaseReal(_cDataBaseGestion, "PLAN_D") + " AS P WHERE P.PLANCONT = '01' AND P.SECNIVEL1 = S.CODIGO)")) {
                 NotificarError("ERROR Se ha producido un error al insertar las cuenta secundarias al plan contable '01' (PLAN_D).");
             }
             return DB.SQLExec("UPDATE " + DB.SQLDatabaseReal(_cDataBaseGestion, "SECUNDAR") + " SET NIVEL = 1");
@@ -90,7 +92,7 @@ namespace Instalador.Clases {
         private bool RevisarOtrasien() {
 
             bool lbRet = DB.SQLExec("Update " + DB.SQLDatabaseReal(_cDataBaseGestion, "OTRASIEN") +
-                   "Set Plancont = '01', DEBEAGRUP = DEBE,  HABERAGRUP = HABER, DEBEAGRUPDIV = DEBEDIV, HABERAGRUPDIV = HABERDIV ");
+                   " Set Plancont = '01', DEBEAGRUP = DEBE,  HABERAGRUP = HABER, DEBEAGRUPDIV = DEBEDIV, HABERAGRUPDIV = HABERDIV ");
             if (!lbRet) {
                 NotificarError("ERROR Se ha producido un error al actualizar la tabla (OTRASIEN).");
             }
