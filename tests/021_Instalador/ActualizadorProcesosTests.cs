@@ -122,6 +122,19 @@ namespace Tests.Instalador
             Assert.Contains(_sql, s => s.StartsWith("UPDATE [COMU0001].dbo.MODREFEC SET TERRITORIO"));
         }
 
+        // 127: the migration's currency check empties the customers' and suppliers' unknown currencies, not their languages.
+        [Fact]
+        public void Item2_LaMigracion_VaciaLasDivisasDesconocidasNoLosIdiomas()
+        {
+            Params._TipoAplicacionActualizacion = TipoAplicacionActualizacion.Zallavia;
+
+            ActualizarGrupo(Procesos("[]"));
+
+            Assert.Contains(_sql, s => s.Contains("CLIENTES") && s.Contains(" Set divisa = '' Where (divisa) Not in"));
+            Assert.Contains(_sql, s => s.Contains("PROVEED") && s.Contains(" Set divisa = '' Where (divisa) Not in"));
+            Assert.DoesNotContain(_sql, s => s.Contains(" Set idioma = ''"));
+        }
+
         // 120, 3: after the groups' databases, the final steps of the version processes run (Version7810: the
         // installation's VALIDCHECK in GRUPOSEMP).
         [Fact]

@@ -93,7 +93,7 @@ namespace Instalador.Clases
         bool RevisarDivisaClientes()
         {
             bool lReturn = DB.SQLExec("Update " + DB.SQLDatabaseReal(_cDataBaseGestion, "CLIENTES") +
-                    " Set idioma = '' Where (idioma) Not in (Select codigo From " + DB.SQLDatabaseReal(_cDataBaseGestion, "MONEDA") + ")");
+                    " Set divisa = '' Where (divisa) Not in (Select codigo From " + DB.SQLDatabaseReal(_cDataBaseGestion, "MONEDA") + ")");
             if (!lReturn)
             {
                 NotificarError("ERROR Se ha producido un error al actualizar el campo divisa en los clientes (CLIENTES).");
@@ -106,7 +106,7 @@ namespace Instalador.Clases
         bool RevisarDivisaProveedores()
         {
             bool lReturn = DB.SQLExec("Update " + DB.SQLDatabaseReal(_cDataBaseGestion, "PROVEED") +
-                    " Set idioma = '' Where (idioma) Not in (Select codigo From " + DB.SQLDatabaseReal(_cDataBaseGestion, "MONEDA") + ")");
+                    " Set divisa = '' Where (divisa) Not in (Select codigo From " + DB.SQLDatabaseReal(_cDataBaseGestion, "MONEDA") + ")");
             if (!lReturn)
             {
                 NotificarError("ERROR Se ha producido un error al actualizar el campo divisa en los proveedores (PROVEED).");
