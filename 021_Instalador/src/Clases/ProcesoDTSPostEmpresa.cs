@@ -2,6 +2,7 @@ using Instalador;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Text.RegularExpressions;
 
 namespace Instalador.Clases
 {
@@ -75,6 +76,8 @@ namespace Instalador.Clases
             {
                 foreach (DataRow row in lotable.Rows)
                 {
+                    if (Regex.IsMatch(Convert.ToString(row["pasword"]).Trim(), "^[0-9A-F]{32}$"))
+                        continue;
                     string lcPassword = Functions._Md5(Convert.ToString(row["pasword"]).Trim().ToUpper()).ToUpper();
 
                     lcSql = lcSql + $@"
