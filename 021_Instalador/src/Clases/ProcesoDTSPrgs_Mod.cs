@@ -45,6 +45,7 @@ namespace Instalador.Clases
 
         private bool ValidatePrgs_ModModulos()
         {
+            bool lValida = true;
             var toAddons = _oProcesosActuaDTS._DeserializeAddons();
 
             if (toAddons != null)
@@ -52,11 +53,12 @@ namespace Instalador.Clases
                 toAddons.AsEnumerable().ToList().ForEach(add =>
                 {
                     ValidateFilesModulo(add);
+                    lValida = ValidateFiles(Path.Combine(_oProcesosActuaDTS._cRutaservidor, "MODULOS", add.Nombre)) && lValida;
                 });
             }
 
-            // Always true: errors for add-on folders are reported but do not change the result.
-            return true;
+            // Every add-on is checked and reported; any add-on with files makes the result false.
+            return lValida;
         }
 
 
