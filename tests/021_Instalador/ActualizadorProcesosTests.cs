@@ -135,6 +135,19 @@ namespace Tests.Instalador
             Assert.DoesNotContain(_sql, s => s.Contains(" Set idioma = ''"));
         }
 
+        // 127: the migration's system conversion runs on every update; once the 9001 options were moved to 10500, a
+        // new run deletes the 10500 options only while 9001 ones are left to take their place.
+        [Fact]
+        public void Item2_LaMigracionRepetida_ConservaLasOpcionesYaPasadasA10500()
+        {
+            Params._TipoAplicacionActualizacion = TipoAplicacionActualizacion.Zallavia;
+
+            ActualizarGrupo(Procesos("[]"));
+
+            string lcBorrado = _sql.Single(s => s.StartsWith("DELETE FROM [COMU0001].dbo.OPCEMP WHERE TIPO_OPC = 10500")).Split(';')[0];
+            Assert.Contains("TIPO_OPC = 9001", lcBorrado);
+        }
+
         // 120, 3: after the groups' databases, the final steps of the version processes run (Version7810: the
         // installation's VALIDCHECK in GRUPOSEMP).
         [Fact]

@@ -339,7 +339,7 @@ namespace Instalador.Clases
             string lcSql = string.Empty;
             // The existing 10500 rows are deleted before the 9001 rows are renumbered to 10500, so
             // no company ends up with both. The order of these two statements matters.
-            lcSql = "DELETE FROM " + DB.SQLDatabaseReal(_cDataBaseComunes, "OPCEMP") + " WHERE TIPO_OPC = 10500 ; " + Environment.NewLine;
+            lcSql = "DELETE FROM " + DB.SQLDatabaseReal(_cDataBaseComunes, "OPCEMP") + " WHERE TIPO_OPC = 10500 AND EXISTS (SELECT 1 FROM " + DB.SQLDatabaseReal(_cDataBaseComunes, "OPCEMP") + " WHERE TIPO_OPC = 9001) ; " + Environment.NewLine;
             lcSql += "UPDATE " + DB.SQLDatabaseReal(_cDataBaseComunes, "OPCEMP") + " SET TIPO_OPC = 10500 WHERE TIPO_OPC = 9001 ; " + Environment.NewLine;
             // The 9001 flag definition is removed once its company rows have been moved to 10500.
             lcSql += "DELETE FROM " + DB.SQLDatabaseReal(_cDataBaseComunes, "OPCFLAG") + " WHERE CODIGO = 9001 ; " + Environment.NewLine;
@@ -364,9 +364,9 @@ namespace Instalador.Clases
             loSql.Append(@"
                            INSERT INTO " + DB.SQLDatabaseReal(_cDataBaseComunes, "OPCEMP") + @" (EMPRESA, TIPO_OPC, ESTADO)
                            SELECT EMPRESA, 20015, 1  FROM " + DB.SQLDatabaseReal(_cDataBaseComunes, "OPCEMP") + @" WHERE ESTADO = 1 AND 
-                                 TIPO_OPC IN (SELECT CODIGO FROM " + DB.SQLDatabaseReal(_cDataBaseComunes, "OPCFLAG") + @" WHERE UPPER(VARIABLE) = 'WL_ENTFACP2') AND
+                                 TIPO_OPC IN (SELECT CODIGO FROM " + DB.SQLDatabaseReal(_cDataBaseComunes, "OPCFLAG") + @" WHERE UPPER(VARIABLE) = 'WL_ENTFACP') AND
                                  EMPRESA NOT IN (SELECT EMPRESA FROM " + DB.SQLDatabaseReal(_cDataBaseComunes, "OPCEMP") + @" WHERE ESTADO= 1 
-                                        AND TIPO_OPC IN (SELECT CODIGO FROM " + DB.SQLDatabaseReal(_cDataBaseComunes, "OPCFLAG") + @" WHERE UPPER(VARIABLE)= 'WL_ENTFACP'))");
+                                        AND TIPO_OPC IN (SELECT CODIGO FROM " + DB.SQLDatabaseReal(_cDataBaseComunes, "OPCFLAG") + @" WHERE UPPER(VARIABLE)= 'WL_ENTFACP2'))");
             if (!DB.SQLExec(loSql.ToString()))
             {
                 NotificarError("ERROR Se ha producido un error al actualizar la tabla 'OPCEMP'. " + Environment.NewLine + DB.Error_Message + ".");
