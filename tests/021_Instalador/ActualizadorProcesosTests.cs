@@ -164,6 +164,20 @@ namespace Tests.Instalador
             Assert.Contains(_sql, s => s.Contains("UPDATE [ZALLAVIASYS].dbo.GRUPOSEMP") && s.ToUpper().Contains("VALIDCHECK"));
         }
 
+        // 127: a process of actprocesos.json without a checksum runs as one with a blank checksum.
+        [Fact]
+        public void Item3_UnProcesoSinCheckSum_SeEjecutaComoUnoEnBlanco()
+        {
+            Params._TipoAplicacionActualizacion = TipoAplicacionActualizacion.Sage50;
+            ProcesosAdicionales loProcesos = Procesos("[{\"Nombre\":\"Version7810\"}]");
+            Actualizar loActualizar = ActualizarGrupo(loProcesos);
+
+            typeof(Actualizar).GetMethod("ProcesosFinales", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(loActualizar, new object[] { loProcesos, new List<InfoGrupo> { loProcesos._InfoGrupo } });
+
+            Assert.Contains(_sql, s => s.Contains("UPDATE [ZALLAVIASYS].dbo.GRUPOSEMP") && s.ToUpper().Contains("VALIDCHECK"));
+        }
+
         // 120, 4: a process whose name holds dots (as the migration wizard's) is counted.
         [Fact]
         public void Item4_UnProcesoConPuntosEnSuNombre_SeCuenta()

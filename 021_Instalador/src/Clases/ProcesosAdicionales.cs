@@ -80,8 +80,8 @@ namespace Instalador.Clases
 		public bool _Execute(TipoProcesoAdicional teTipo)
 		{
             // A step runs when it always runs, has a blank checksum, or its checksum differs from
-            // the stored one. A null checksum from the JSON throws here on Trim.
-            return _Execute(_Processes.Where(loProcess => loProcess._TipoProceso == teTipo && (loProcess._EjecutarSiempre || string.IsNullOrEmpty(loProcess._CheckSum.Trim()) || _IsModifiedCheckSum(loProcess))).ToList(), teTipo, AccionProcesoAdicional.Manual);
+            // the stored one. A null checksum from the JSON counts as blank.
+            return _Execute(_Processes.Where(loProcess => loProcess._TipoProceso == teTipo && (loProcess._EjecutarSiempre || string.IsNullOrEmpty(loProcess._CheckSum?.Trim()) || _IsModifiedCheckSum(loProcess))).ToList(), teTipo, AccionProcesoAdicional.Manual);
 		}
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace Instalador.Clases
         /// <returns></returns>
         public bool _Execute(TipoProcesoAdicional teTipo, AccionProcesoAdicional toAccion)
         {
-            return _Execute(_Processes.Where(loProcess => loProcess._TipoProceso == teTipo && loProcess._AccionProcesoAdicional.Contains(toAccion) && (loProcess._EjecutarSiempre || string.IsNullOrEmpty(loProcess._CheckSum.Trim()) || _IsModifiedCheckSum(loProcess))).ToList(), teTipo, toAccion);
+            return _Execute(_Processes.Where(loProcess => loProcess._TipoProceso == teTipo && loProcess._AccionProcesoAdicional.Contains(toAccion) && (loProcess._EjecutarSiempre || string.IsNullOrEmpty(loProcess._CheckSum?.Trim()) || _IsModifiedCheckSum(loProcess))).ToList(), teTipo, toAccion);
         }
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace Instalador.Clases
         {
             // Unlike the normal filter, _EjecutarSiempre does not force a final step to run; only
             // a blank or changed checksum does.
-            return _Processes.Where(loProcess => loProcess._TipoProceso == teTipo && loProcess._AccionProcesoAdicional.Contains(toAccion) && loProcess._ProcesoFinal && (string.IsNullOrEmpty(loProcess._CheckSum.Trim()) || _IsModifiedCheckSum(loProcess))).ToList();
+            return _Processes.Where(loProcess => loProcess._TipoProceso == teTipo && loProcess._AccionProcesoAdicional.Contains(toAccion) && loProcess._ProcesoFinal && (string.IsNullOrEmpty(loProcess._CheckSum?.Trim()) || _IsModifiedCheckSum(loProcess))).ToList();
         }
 
         /// <summary>
