@@ -88,6 +88,7 @@ namespace Instalador.Clases
             {
                 this._isShowing = false;
                 this._processBar.Close();                
+                this._processBar = new Instalador.Forms.frmProcessBar();
             }
         }
 
