@@ -657,7 +657,16 @@ namespace Instalador.Clases
                     }
                 }
 
-                _service.WaitForStatus(ServiceControllerStatus.Running);
+                _service.Refresh();
+                while (_service.Status == ServiceControllerStatus.StartPending)
+                {
+                    Thread.Sleep(1000);
+                    _service.Refresh();
+                }
+                if (_service.Status != ServiceControllerStatus.Running)
+                {
+                    throw new InvalidOperationException("Estado del servicio: " + _service.Status.ToString());
+                }
                 _service.Close();
                 llIniciado = true;
                 Functions._SaveLog(this._logFile, "El servicio se ha iniciado correctamente");
