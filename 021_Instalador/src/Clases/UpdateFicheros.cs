@@ -158,13 +158,13 @@ namespace Instalador.Clases
 
                 NotificarProgreso("Copiar fichero a terminal: " + lcOri + " en " + lcRutaDest);
 
-                loAction._Result = _CopyFile(lcOri, Path.Combine(Params._Rutaterminal, "librerias", lcRutaDest));
+                loAction._Result &= _CopyFile(lcOri, Path.Combine(Params._Rutaterminal, "librerias", lcRutaDest));
 
                 lcRutaDest = Path.Combine(Params._Rutaterminal, Params._CarpetaLibrerias, loAction._FileOri._Archivo);
 
                 NotificarProgreso("Copiar fichero a terminal: " + lcOri + " en " + lcRutaDest);
 
-                loAction._Result = _CopyFile(lcOri, lcRutaDest);
+                loAction._Result &= _CopyFile(lcOri, lcRutaDest);
             }
         }
 
