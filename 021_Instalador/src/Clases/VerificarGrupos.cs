@@ -531,7 +531,7 @@ namespace Instalador.Clases
                     //Si no existe el campo principal se toma la longitud del resto de campos con la misma clave
                     int lnLongitudMax = toGrupo._Campos.AsEnumerable()
                                                        .Where(x => string.Compare(x._KeyLen, lcClave, true) == 0)
-                                                       .OrderBy(y => y._Longitud)
+                                                       .OrderByDescending(y => y._Longitud)
                                                        .Select(z => z._Longitud)
                                                        .FirstOrDefault();
 
