@@ -254,12 +254,13 @@ namespace Instalador.Clases
                     NotificarProgreso("Instalando el programa/servicio " + lcExe + ".");
                     NotificarProgreso("Instalando el programa/servicio " + lcExe + ".", false, lnPorc);
 
-                    // If an exception is thrown before this line, llInstalado keeps its initial
-                    // true, so the program is still added to the installed list.
+                    // If an exception is thrown before this line, the catch sets llInstalado to
+                    // false, so the program is not added to the installed list.
                     llInstalado = Functions._Execute(lcPath, lcExe, lcSiles);
                 }
                 catch (Exception ex)
                 {
+                    llInstalado = false;
                     NotificarError("Se ha producido un error al instalar el programa/servicio " + lcExe + "." + Environment.NewLine + ex.Message);
                 }
             }
