@@ -220,6 +220,23 @@ namespace Tests.Instalador
             Assert.Equal("netsh firewall set portopening TCP 8845 ENABLE", laLineas[1]);
         }
 
+        // 127: after the comparison (_UpdateTables), whose connection closes and takes its ## table with it, the record of
+        // the updated tables loads that table again before it deletes their rows from ACTTABLES.
+        [Fact]
+        public void ElRegistroDeLasTablasActualizadas_VuelveACargarSuTablaTemporal()
+        {
+            File.WriteAllText(Path.Combine(Carpeta("version"), "acttables.json"), "[{\"DBAlias\":\"comunes\",\"Tabla\":\"codcom\",\"Estructura\":\"1\",\"Indices\":\"1\",\"Contenido\":\"1\"}]");
+            Params._Rutainstall = _carpeta;
+            var loVerificar = new VerificarTablas();
+            loVerificar._UpdateTables("comunes", "COMU0001");
+            _sql.Clear();
+
+            loVerificar._UpdateSageSYS("comunes", "COMU0001", new List<Tabla> { new Tabla("", "codcom", true, false, false, true) });
+
+            Assert.StartsWith("CREATE TABLE", _sql.First().Trim());
+            Assert.DoesNotContain(_sql, s => s.StartsWith("DELETE FROM"));
+        }
+
         // 117, 2: the update takes only the installed add-ons with a connection.
         [Fact]
         public void Item117_2_SoloSeActualizanLosAddonsInstalados()

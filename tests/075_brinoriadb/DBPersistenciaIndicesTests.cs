@@ -107,14 +107,27 @@ namespace Tests.brinoriadb
         {
             DB.Conexion = "";
             DB._oPersistConnection = null;
-            _cDejarPasar = "acttables";
+            _cDejarPasar = "##tempActTable_";
             SqlConnection loConexionAlFallar = null;
+            string lcRutaInstall = global::Instalador.Clases.Params._Rutainstall;
+            string lcCarpeta = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(lcCarpeta, "version"));
+            File.WriteAllText(Path.Combine(lcCarpeta, "version", "acttables.json"), "[{\"DBAlias\":\"gestion\",\"Tabla\":\"articulo\",\"Estructura\":\"1\",\"Indices\":\"1\",\"Contenido\":\"1\"}]");
+            global::Instalador.Clases.Params._Rutainstall = lcCarpeta;
             var loVerificar = new global::Instalador.Clases.VerificarTablas();
-            loVerificar._Error += ex => loConexionAlFallar = DB._oPersistConnection;
+            loVerificar._Error += ex => loConexionAlFallar = loConexionAlFallar ?? DB._oPersistConnection;
 
-            Assert.False(loVerificar._UpdateSageSYS("gestion", "2024ab", new List<global::Instalador.Clases.Tabla>()));
+            try
+            {
+                Assert.False(loVerificar._UpdateSageSYS("gestion", "2024ab", new List<global::Instalador.Clases.Tabla>()));
+            }
+            finally
+            {
+                global::Instalador.Clases.Params._Rutainstall = lcRutaInstall;
+                Directory.Delete(lcCarpeta, true);
+            }
 
-            Assert.Contains(_lstSql, s => s.StartsWith("DELETE FROM [ZALLAVIASYS].dbo.acttables"));
+            Assert.Contains(_lstSql, s => s.Contains("CREATE TABLE [ZALLAVIASYS].dbo.##tempActTable_"));
             Assert.NotNull(loConexionAlFallar);
             Assert.False(DB._Persist);
         }

@@ -147,11 +147,17 @@ namespace Instalador.Clases
             string tcWhereIn = string.Empty;
             _Incidencias.Clear();
 
-            // This recopies the rows straight from the temporary table, so it relies on
-            // _UpdateTables having loaded it on this same instance and connection.
+            // This recopies the rows straight from the temporary table, so it loads it again
+            // when the connection that held it has been closed.
             if (!ValidarUpdateSageSys()) return false;
 
             DBActivarPersistencia();
+
+            if (!UploadTempActTable())
+            {
+                DBRestaurarPersistencia();
+                return false;
+            }
 
             DBAlias = DBAlias.ToLower();
             DBReal = DBReal.ToLower();
@@ -388,8 +394,8 @@ namespace Instalador.Clases
 
             if (string.IsNullOrWhiteSpace(cTablas)) return false;
 
-            // The table is loaded once per instance. A second call reuses the rows already there
-            // instead of creating the table again.
+            // The table is loaded once while the connection stays open. A second call reuses the
+            // rows already there instead of creating the table again.
             if (_lUploadedJSON) return true;
 
             try
@@ -525,6 +531,9 @@ namespace Instalador.Clases
         private void DBRestaurarPersistencia()
         {
             DB._Persist = _lDBPersist;
+
+            if (!_lDBPersist)
+                _lUploadedJSON = false;
         }
         #endregion
 
