@@ -41,9 +41,14 @@ namespace Instalador.Clases
             set {
                 if (this.imageValue != value) {
                     this.imageValue = value;
-                    // A null value throws here because its Size is read.
-                    this.imageSize = value.Size;
                     Padding newPadding = this.InheritedStyle.Padding;
+                    // A null value clears the image size and the image's left padding.
+                    if (value == null) {
+                        this.imageSize = Size.Empty;
+                        this.Style.Padding = new Padding(0, newPadding.Top, newPadding.Right, newPadding.Bottom);
+                        return;
+                    }
+                    this.imageSize = value.Size;
                     // Left padding is the image width plus the vertical gap, so the text starts
                     // after the image with a matching margin. Example: a 16×16 image in a
                     // 22-pixel-high cell gives 16 + (22 − 16) / 2 = 19.

@@ -34,12 +34,13 @@ namespace brinoria.objetos.UserControls
 					if (!Image.ReferenceEquals(imageValue, value))
 					{
 						imageValue = value;
-						imageSize = value.Size;
+						imageSize = value?.Size ?? Size.Empty;
 						Padding currentPadding = InheritedStyle.Padding;
 						// The left padding reserves the image width plus the same margin Paint
 						// uses to centre the image. For example, a 16×16 image in a 22-pixel cell
-						// gives 16 + (22 − 16) / 2 = 19, so the text starts where the image ends.
-						Style.Padding = new Padding(imageSize.Width + (Size.Height - Image.Height) / 2, currentPadding.Top, currentPadding.Right, currentPadding.Bottom);
+						// gives 16 + (22 − 16) / 2 = 19, so the text starts where the image ends. A null
+						// image clears the size and the left padding.
+						Style.Padding = new Padding(value is null ? 0 : imageSize.Width + (Size.Height - Image.Height) / 2, currentPadding.Top, currentPadding.Right, currentPadding.Bottom);
 					}
 				}
 			}

@@ -68,12 +68,12 @@ namespace brinoria.txtbox.UserControls
         }
         set
         {
-            // Left padding becomes the image width, so the text starts after the image. Top, right
-            // and bottom padding are kept.
+            // Left padding becomes the image width (0 for a null image), so the text starts after
+            // the image. Top, right and bottom padding are kept.
             if (this._Imagen != value)
             {
                 this._imageValue = value;
-                this._imageSize = value.Size;
+                this._imageSize = value?.Size ?? Size.Empty;
                 Padding iNewPadding = this.Style.Padding;
                 this.Style.Padding = new Padding(_imageSize.Width, iNewPadding.Top, iNewPadding.Right, iNewPadding.Bottom);
             }
