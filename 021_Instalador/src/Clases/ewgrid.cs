@@ -349,10 +349,9 @@ namespace Instalador.Clases
                 // AutoSizeMode is Fill even when tlFill is false; tlFill only adds the 100-pixel
                 // minimum width.
                 oColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-                // Name, header text and bound property are fixed here. The column binds to a
-                // property named EstadoAccion.
-                oColumn.Name = "EstadoAccion";
-                oColumn.HeaderText = "Estado/Acción a realizar";
+                // Name, header text and bound property come from the caller.
+                oColumn.Name = tcName;
+                oColumn.HeaderText = tcHeaderText;
                 oColumn._ListImages = tnListImages;
                 oColumn.Width = tnWidth;
                 oColumn.Visible = tlVisible;
@@ -361,7 +360,7 @@ namespace Instalador.Clases
                 oColumn.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
                 // Not sortable, so clicking the header never reorders rows.
                 oColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
-                oColumn.DataPropertyName = "EstadoAccion";
+                oColumn.DataPropertyName = tcDataPropertyName;
                 if (tlFill == true) {
                     oColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                     oColumn.MinimumWidth = 100;
