@@ -196,6 +196,9 @@ namespace Instalador.Clases
             //Buscar el fichero de configuración del servidor
             //-----------------------------------------------
             _lAutWin = false;
+            _cUser = "";
+            _cPassword = "";
+            _cIp = "";
             string lcRutaFicheroCfgCliSrv = Path.Combine(_cRutaServ, "cfgclisrv.xml");
             if (!File.Exists(lcRutaFicheroCfgCliSrv))
             {
@@ -231,8 +234,8 @@ namespace Instalador.Clases
                 }
             }
 
-            // An empty user is accepted only with Windows authentication; _cUser keeps its value
-            // from an earlier successful call if no entry matched this time.
+            // An empty user is accepted only with Windows authentication; _cUser stays empty if
+            // no entry matched this time.
             if (llReturn && string.IsNullOrWhiteSpace(_cUser))
             {
                 if (!_lAutWin)
