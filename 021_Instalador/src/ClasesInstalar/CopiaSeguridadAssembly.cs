@@ -243,6 +243,7 @@ namespace Instalador.ClasesInstalar
         {
             Type type = null;
             string errorsql = String.Empty;
+            string tcMsgPrevio = _MsgError;
 
             string tcNombreDll = "brinoria.db.dll";
             String tcTipoClase = "brinoria.db.DB";
@@ -251,8 +252,13 @@ namespace Instalador.ClasesInstalar
 
             if (!LoadAssembly(tcNombreDll, tcTipoClase, ref _assemblyDB, ref type))
             {
+                if (!string.IsNullOrWhiteSpace(tcMsgPrevio))
+                {
+                    _MsgError = tcMsgPrevio;
+                }
                 return false;
             }
+            _MsgError = tcMsgPrevio;
 
             try
             {
@@ -278,8 +284,8 @@ namespace Instalador.ClasesInstalar
         private bool LoadAssembly(string tcNombreDll, string tcClase, ref Assembly toAssembly, ref Type toType)
         {
 
-            // Each load clears _MsgError, including the one made by ObtenerErrorDb after a failed
-            // entry call.
+            // Each load clears _MsgError; ObtenerErrorDb puts back the message of a failed entry
+            // call.
             this._MsgError = "";
 
             //Si es la clase Asociada a la del EXE, se busca desde en el assembly cargado previamente
