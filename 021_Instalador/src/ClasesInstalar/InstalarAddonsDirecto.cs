@@ -92,6 +92,7 @@ namespace Instalador.ClasesInstalar
             }
 
             //Se realizará la instalación del Add-on en los grupos de empresa que correspondan.
+            bool lbResultado = true;
             foreach (GrupoDetalle loGrupo in _GruposInstal)
             {
                 NotificarProgreso("Realizando la instalación en el grupo " + loGrupo._codigo + " ...", false, 0, true, 0, false);
@@ -114,12 +115,15 @@ namespace Instalador.ClasesInstalar
                 _ClassAddons._GrupoVerif = _Grupos.Where(row => row._Comunes.Contains(loGrupo._comunes)).AsEnumerable().FirstOrDefault();
 
                 //Realiza la instalación del add-on.
-                InstalarAddonsGrupo(loGrupo, lstBdEjer, ldtModulos);
+                if (!InstalarAddonsGrupo(loGrupo, lstBdEjer, ldtModulos))
+                {
+                    lbResultado = false;
+                }
             }
 
             NotificarProgreso("Finalizado el proceso de instalación de add-ons.", false, 0, true, 0, false);
 
-            return true;
+            return lbResultado;
         }
 
         /// <summary>
@@ -245,6 +249,7 @@ namespace Instalador.ClasesInstalar
             lnCont = lnCont == 0 ? 1 : lnCont;
 
             int lnCont2 = 1;
+            bool lbOk = true;
 
             foreach (ClassAddon loAddon in _AddonsInstal)
             {
@@ -279,16 +284,22 @@ namespace Instalador.ClasesInstalar
                         // Files are copied only after the table structure succeeds, and
                         // CopiarFicherosAddon copies each add-on once per run regardless of how
                         // many groups install it.
-                        CopiarFicherosAddon(loAddon);
-                        CopiarFicherosAddonAdicional(toGrupo, loAddon);
-                        toGrupo._AddAddon(loAddon.Nombre);
+                        if (CopiarFicherosAddon(loAddon))
+                        {
+                            CopiarFicherosAddonAdicional(toGrupo, loAddon);
+                            toGrupo._AddAddon(loAddon.Nombre);
+                        }
+                        else
+                        {
+                            lbOk = false;
+                        }
                     }
                 }
 
                 lnCont2 += 1;
             }
 
-            return true;
+            return lbOk;
         }
 
         /// <summary>
