@@ -160,8 +160,7 @@ namespace Instalador.ClasesInstalar
 
                 NotificarProgreso("Instalando empresa demo, creando add-on " + lcNomAddon + " ...", false, lnPorcentaje);
                 lnPorcentaje += 3;
-                // CrearBaseDatosDemo always returns true, so this break is never reached and
-                // restore errors are only reported.
+                // A failed restore of an add-on database stops the loop and fails the demo install.
                 if (!CrearBaseDatosDemo(loAddon.Nombre, lcNomBd))
                 {
                     llExito = false;
@@ -199,19 +198,19 @@ namespace Instalador.ClasesInstalar
         {
             //Obtener la base de datos del fichero a restaurar.
             string lcBdOri = Clases.Functions.LeerConfigIni("[CONFIG]", tcAlias, _BackupFolder, _BackupFile);
-            // A source database missing from copia.ini is reported, but true is still returned, so
-            // the install goes on without that database.
+            // A source database missing from copia.ini is reported, and false is returned, so
+            // the install stops without that database.
             if (string.IsNullOrWhiteSpace(lcBdOri))
             {
                 NotificarProgreso("(ERROR) No está definido la base de datos origen de '" + tcAlias + "'.");
-                return true;
+                return false;
             }
 
             //Restaurar base de datos origen, crear base de datos destino.
             if (!Clases.DB._DbRestore(lcBdOri, tcBd, _BackupFolder, "Sage50", ""))
             {
                 NotificarProgreso("(ERROR) Se ha producido un error al restaurar la base de datos '" + tcAlias + "' (" + Clases.DB.Error_Message + ")");
-                return true;
+                return false;
             }
 
             //Backupsql. Conseguir los indices and valores
