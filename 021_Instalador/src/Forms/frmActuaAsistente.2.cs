@@ -576,7 +576,7 @@ namespace Instalador.Forms
                 // For the migration type, the page after this one is marked unloaded and its
                 // control dropped, so it is rebuilt on next entry. The DTS validation page is kept
                 // as is.
-                if (_ListaPaginas[_PaginaActiva + 1]._ClasePagina != "Instalador.UserControls.ActuaDTSValidacion")
+                if (_PaginaActiva + 1 < _ListaPaginas.Count() && _ListaPaginas[_PaginaActiva + 1]._ClasePagina != "Instalador.UserControls.ActuaDTSValidacion")
                 {
                     _ListaPaginas[_PaginaActiva + 1]._Cargada = false;
                     _ListaPaginas[_PaginaActiva + 1]._ControlPagina = null;
