@@ -471,7 +471,7 @@ namespace Instalador.Forms {
             }
             // For Zallavia, when the next page is not the DTS validation page, its control is
             // dropped so that it is rebuilt on its next load.
-            if (Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Zallavia && this._ListaPaginas[this._PaginaActiva + 1]._ClasePagina != "Instalador.UserControls.ActuaDTSValidacion") {
+            if (Params._TipoAplicacionActualizacion == TipoAplicacionActualizacion.Zallavia && this._PaginaActiva + 1 < this._ListaPaginas.Count() && this._ListaPaginas[this._PaginaActiva + 1]._ClasePagina != "Instalador.UserControls.ActuaDTSValidacion") {
                 this._ListaPaginas[this._PaginaActiva + 1]._Cargada = false;
                 this._ListaPaginas[this._PaginaActiva + 1]._ControlPagina = null;
             }
