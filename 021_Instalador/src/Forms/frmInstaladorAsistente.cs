@@ -86,7 +86,7 @@ namespace Instalador.Forms
             this._VerTelefonoLlamar = true;
 
             // Must be loaded before GetAlliance, which adds the alliance EULA into this text.
-            this._Contrato = this.GetEula();
+            this._Contrato = this._Contrato ?? this.GetEula();
 
             this._UrlMarketing = "";
             // The guide link is shown only for the normal install type.
@@ -911,7 +911,7 @@ namespace Instalador.Forms
             {
                 // Inserts the alliance text before every "</body>". A contract without that tag is
                 // left unchanged.
-                this._Contrato = this._Contrato.Replace("</body>", lcEula + Environment.NewLine + "</body>");
+                this._Contrato = (this._Contrato ?? this.GetEula()).Replace("</body>", lcEula + Environment.NewLine + "</body>");
             }
         }
 
