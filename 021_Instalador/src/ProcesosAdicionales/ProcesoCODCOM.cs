@@ -49,7 +49,8 @@ namespace Instalador.ProcesosAdicionales
                 VerificadorCamposCodCom loVerificador = new VerificadorCamposCodCom(lcOrigen, lcDestino, "CODCOM");
                 lcComando = string.Format("SELECT {1} FROM {0}", DB.SQLDatabaseReal(lcOrigen, "CODCOM"), loVerificador._GetColumnas(""));
                 lcCamposDestino = string.Format("SELECT {1} FROM {0}", DB.SQLDatabaseReal(lcDestino, "CODCOM"), loVerificador._GetColumnas(""));
-                if (DB.SQLExec(lcComando, ref loOrigen, 0, false) && DB.SQLExec(lcCamposDestino, ref loDestino, 0, false) && loOrigen.Rows.Count > 0)
+                bool llConsultas = DB.SQLExec(lcComando, ref loOrigen, 0, false) && DB.SQLExec(lcCamposDestino, ref loDestino, 0, false);
+                if (llConsultas && loOrigen.Rows.Count > 0)
                 {
                     // Only the first origin row supplies values.
                     DataRow loFila = loOrigen.Rows[0];
@@ -89,9 +90,9 @@ namespace Instalador.ProcesosAdicionales
                         throw new Exception(DB.Error_Message);
                     }
                 }
-                else
+                else if (!llConsultas)
                 {
-                    // Reached when either query fails or the origin table has no rows.
+                    // Reached when either query fails.
                     throw new Exception(DB.Error_Message);
                 }
             }
