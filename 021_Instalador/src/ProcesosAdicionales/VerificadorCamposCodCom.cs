@@ -17,7 +17,7 @@ namespace Instalador.ProcesosAdicionales
                 DataTable loCuentas = new DataTable();
                 if (DB.SQLExec(string.Format("SELECT DISTINCT NOMBRE FROM {0} WHERE DB = 'COMUNES' AND FICHERO = 'CODCOM' AND CLAVE = 'CUENTAS' ", DB.SQLDatabaseReal(tcDBDest, "CONFIG")), ref loCuentas, 0, false))
                 {
-                    _oListCampos = loCuentas.AsEnumerable().Where(loRow => _oListCampos.Contains(Convert.ToString(loRow["NOMBRE"]).Trim().ToUpper())).Select(loRow => Convert.ToString(loRow["NOMBRE"]).ToUpper()).ToList();
+                    _oListCampos = loCuentas.AsEnumerable().Where(loRow => _oListCampos.Contains(Convert.ToString(loRow["NOMBRE"]).Trim().ToUpper())).Select(loRow => Convert.ToString(loRow["NOMBRE"]).Trim().ToUpper()).ToList();
                 }
             }
         }
