@@ -236,6 +236,23 @@ namespace Tests.Instalador
             Assert.Contains(_sql, s => s.StartsWith("UPDATE [COMU0001].dbo.CODCOM") && s.Contains("recrep = '4770000002', recsop = '4720000002'"));
         }
 
+        // Issue 127 (Version7690, RevisarFechasBisiesto): a leap-year February row whose reper is on the 28th gets reper
+        // moved to the 29th; its sopor, in January, keeps its own date.
+        [Fact]
+        public void Item5_LaFechaBisiestaDeReper_NoCambiaElSoporDeOtroMes()
+        {
+            var loInfo = new InfoGrupo { _ComunesInfo = new InfoBd("comunes", "COMU0001", TipoBd.Comunes) };
+            loInfo._dicEjer["2024"] = new InfoBd("gestion", "2024AB", TipoBd.Ejercicio) { _actual = true };
+            Responder("sopor, reper", "empresa,periodo,sopor,reper", new object[] { "01", "02", new DateTime(2024, 1, 31), new DateTime(2024, 2, 28) });
+
+            new global::Instalador.ProcesosAdicionales.Version7690 { _Grupos = new List<VerificarGrupos.Grupo> { new VerificarGrupos.Grupo("COMU0001") } }._Execute(loInfo, AccionProcesoAdicional.Gestion);
+
+            string lcUpdate = _sql.Single(s => s.StartsWith("UPDATE [2024AB].dbo.data_iva"));
+            Assert.Contains("reper = ", lcUpdate);
+            Assert.DoesNotContain("sopor = ", lcUpdate);
+        }
+
+
         // Item 5 (_GetEjecutablePath): an update whose install.ini names a terminal folder that doesn't hold the
         // program takes the executable's folder when it does.
         [Fact]
@@ -329,6 +346,7 @@ namespace Tests.Instalador
             Assert.False(llOk);
             Assert.Equal(new[] { "El fichero de configuración no tiene la estructura esperada. No contiene el tag [SERVIDOR]." }, llsAvisos);
         }
+
         // Item 7a, 7f: the update wizard's check of terminals without .NET Framework 4.8 (NoCompatible) creates FWORK
         // with the columns it reads and writes, and joins each group's USUARIOS (the server's databases are read
         // when first asked for).

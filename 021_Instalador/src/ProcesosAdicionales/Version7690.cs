@@ -176,11 +176,18 @@ namespace Instalador.ProcesosAdicionales
                     // matches no method makes GetMethod return null, so nothing runs and the step
                     // is still reported as executed. Exceptions thrown inside the target come out
                     // wrapped in TargetInvocationException, so loEx.Message is that wrapper's
-                    // text. The bool the target returns is discarded, so a step that returns false
-                    // without throwing is reported as successful.
-                    loType.GetMethod(item.Value, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.Invoke(this, null);
+                    // text. A step that returns false without throwing is reported as an error.
+                    object loResultado = loType.GetMethod(item.Value, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.Invoke(this, null);
 
-                    NotificarProgreso($"   El subproceso 'Proceso actualizacion {item.Key}' se ha ejecutado correctamente.");
+                    if (loResultado is bool && !(bool)loResultado)
+                    {
+                        llResult = false;
+                        NotificarProgreso($"(ERROR)    Se ha producido un error en el subproceso 'Proceso actualización {item.Key}'.");
+                    }
+                    else
+                    {
+                        NotificarProgreso($"   El subproceso 'Proceso actualizacion {item.Key}' se ha ejecutado correctamente.");
+                    }
                 }
                 catch (Exception loEx)
                 {
@@ -545,11 +552,11 @@ namespace Instalador.ProcesosAdicionales
 
             if (llOk && ldatatable != null && ldatatable.Rows.Count > 0)
             {
-                // Only reper decides which rows qualify: it must fall in a leap year and not on
-                // day 29. A row selected because sopor is in February while reper is not does not
+                // Only reper decides which rows qualify: it must fall in February of a leap year
+                // and not on day 29. A row selected because sopor is in February while reper is not does not
                 // pass this filter. Convert.ToDateTime throws on a DBNull reper, which aborts the
                 // whole step.
-                List<DataRow> liRowsBisiesto = ldatatable.AsEnumerable().Where(row => DateTime.IsLeapYear(Convert.ToDateTime(row["reper"]).Year)).ToList<DataRow>();
+                List<DataRow> liRowsBisiesto = ldatatable.AsEnumerable().Where(row => Convert.ToDateTime(row["reper"]).Month == 2 && DateTime.IsLeapYear(Convert.ToDateTime(row["reper"]).Year)).ToList<DataRow>();
 
                 liRowsBisiesto = liRowsBisiesto.Where(row => !(Convert.ToDateTime(row["reper"]).Day == 29)).ToList<DataRow>();
 
@@ -579,10 +586,10 @@ namespace Instalador.ProcesosAdicionales
             DateTime ldtReper = Convert.ToDateTime(tdrFecha["reper"]);
             DateTime ldtSopor = Convert.ToDateTime(tdrFecha["sopor"]);
 
-            // Both fields are computed from reper's date, so sopor is set to the same 29th as
-            // reper. The value read into ldtSopor is not used.
+            // Each field is computed from its own date; sopor is changed only when it falls in
+            // February.
             lcReper = RevisarFecha(ldtReper, "reper");
-            lcSopor = RevisarFecha(ldtReper, "sopor");
+            lcSopor = ldtSopor.Month == 2 ? RevisarFecha(ldtSopor, "sopor") : string.Empty;
 
             if (!string.IsNullOrWhiteSpace(lcSopor))
             {
