@@ -393,12 +393,12 @@ namespace Instalador.Clases
                 // This is a LEFT JOIN, so a stock line with no matching purchase row would still
                 // produce a row, with SERIE NULL.
                 zcQuery += "LEFT JOIN( " + Environment.NewLine;
-                // The partition includes EMPRESA, but the join below matches only on article and
-                // warehouse. The ORDER BY repeats the partition keys, so the order of NUMERO
-                // within a group is not fixed.
-                zcQuery += "             SELECT ARTICULO, ALMACEN, SERIE, DEPOSITO, ROW_NUMBER() OVER(PARTITION BY EMPRESA, ALMACEN, ARTICULO order by EMPRESA, ALMACEN, ARTICULO) as LINEA " + Environment.NewLine;
+                // The partition and the join below both use EMPRESA, article and warehouse. The
+                // ORDER BY repeats the partition keys, so the order of NUMERO within a group is not
+                // fixed.
+                zcQuery += "             SELECT EMPRESA, ARTICULO, ALMACEN, SERIE, DEPOSITO, ROW_NUMBER() OVER(PARTITION BY EMPRESA, ALMACEN, ARTICULO order by EMPRESA, ALMACEN, ARTICULO) as LINEA " + Environment.NewLine;
                 zcQuery += "             FROM #TMPCOMPRAS " + Environment.NewLine;
-                zcQuery += "         ) COMPRAS ON COMPRAS.ARTICULO = STOCKINI.ARTICULO AND COMPRAS.ALMACEN = STOCKINI.ALMACEN ; " + Environment.NewLine;
+                zcQuery += "         ) COMPRAS ON COMPRAS.ARTICULO = STOCKINI.ARTICULO AND COMPRAS.ALMACEN = STOCKINI.ALMACEN AND COMPRAS.EMPRESA = STOCKINI.EMPRESA ; " + Environment.NewLine;
 
                 zcQuery += "INSERT " + DB.SQLDatabase(_Actual.Ejercicio, "INICIALSER") + " (EMPRESA, ALMACEN, FECHA, LINEA, ARTICULO, SERIE, NUMERO, BAJA, MODELO, DEPOSITO) " + Environment.NewLine;
                 zcQuery += "       (SELECT EMPRESA, ALMACEN, FECHA, LINEA, ARTICULO, SERIE, NUMERO, BAJA, MODELO, DEPOSITO FROM #TMPINICIALSER) ;" + Environment.NewLine;

@@ -279,7 +279,7 @@ namespace Instalador.ProcesosAdicionales
             cIsNullable = cIsNullable.ToLower() == "yes" ? " NULL " : " NOT NULL";
             // COLUMN_DEFAULT holds the default expression text, usually with its own parentheses.
             // It is reused as it is when the constraint is recreated.
-            var coldefault = Convert.ToString(loTable["COLUMN_DEFAULT"]).Trim().ToLower();
+            var coldefault = Convert.ToString(loTable["COLUMN_DEFAULT"]).Trim();
 
 
             lcSql = "";
@@ -554,7 +554,15 @@ namespace Instalador.ProcesosAdicionales
                 var loProcessStockInicial = new StockInicialProcesoActualizacion(_oInfoGrupo._dicEjer.Max(e => e.Key));
                 loProcessStockInicial.Execute();
 
-                NotificarProgreso("   El subproceso 'Cálculo stock inicial de series' se ha ejecutado correctamente.");
+                if (loProcessStockInicial.Restultado)
+                {
+                    NotificarProgreso("   El subproceso 'Cálculo stock inicial de series' se ha ejecutado correctamente.");
+                }
+                else
+                {
+                    NotificarProgreso("(ERROR)    Se ha producido un error en el subproceso 'Cálculo stock inicial de series'." +
+                        $"{Environment.NewLine}{DB.Error_Message}");
+                }
 
             }
             catch (Exception ex)
@@ -786,9 +794,9 @@ namespace Instalador.ProcesosAdicionales
                             "         INNER JOIN(" + GetQuery_ArticulosDeSeries(_Anterior.Ejercicio) + ") ARTICULO ON STOCKINI.ARTICULO = ARTICULO.ARTICULO " + Environment.NewLine +
                             "     ) STOCKINI " + Environment.NewLine +
                             "LEFT JOIN( " + Environment.NewLine +
-                            "             SELECT ARTICULO, ALMACEN, SERIE, DEPOSITO, ROW_NUMBER() OVER(PARTITION BY EMPRESA, ALMACEN, ARTICULO order by EMPRESA, ALMACEN, ARTICULO) as LINEA " + Environment.NewLine +
+                            "             SELECT EMPRESA, ARTICULO, ALMACEN, SERIE, DEPOSITO, ROW_NUMBER() OVER(PARTITION BY EMPRESA, ALMACEN, ARTICULO order by EMPRESA, ALMACEN, ARTICULO) as LINEA " + Environment.NewLine +
                             "             FROM #TMPCOMPRAS " + Environment.NewLine +
-                            "         ) COMPRAS ON COMPRAS.ARTICULO = STOCKINI.ARTICULO AND COMPRAS.ALMACEN = STOCKINI.ALMACEN ; " + Environment.NewLine;
+                            "         ) COMPRAS ON COMPRAS.ARTICULO = STOCKINI.ARTICULO AND COMPRAS.ALMACEN = STOCKINI.ALMACEN AND COMPRAS.EMPRESA = STOCKINI.EMPRESA ; " + Environment.NewLine;
 
 
                 // This copies the temporary rows into INICIALSER, which the validation checks
@@ -871,7 +879,7 @@ namespace Instalador.ProcesosAdicionales
                           "FROM " + DB.SQLDatabase("COMUNES", "COMPRAS") + " COMPRAS " + Environment.NewLine +
                           "INNER JOIN (" + GetQuery_ArticulosDeSeries(_Anterior.Ejercicio) + ") AS ARTICULO ON ARTICULO.ARTICULO = COMPRAS.ARTICULO " + Environment.NewLine +
                           "LEFT JOIN (" + MovimientosSeriesEjercicioActual() + ") AS MOVIMIENTOS " +
-                          "    ON MOVIMIENTOS.SERIE = COMPRAS.SERIE AND MOVIMIENTOS.APERTURA = 'BAJA' AND MOVIMIENTOS.SERIE IS NULL " + Environment.NewLine +
+                          "    ON MOVIMIENTOS.SERIE = COMPRAS.SERIE AND MOVIMIENTOS.APERTURA = 'BAJA' " + Environment.NewLine +
                           "WHERE COMPRAS.BAJA = '' AND (MOVIMIENTOS.APERTURA IS NULL OR MOVIMIENTOS.APERTURA = 'ALTA') " + Environment.NewLine +
                           "      AND (COMPRAS.FECHA < " + DB.SQLString(_Actual.PeriodoIni) + " OR (COMPRAS.FECHA = " + DB.SQLString(_Actual.PeriodoIni) + " AND COMPRAS.EMPRESA = 'INICIAL'))" ;
 

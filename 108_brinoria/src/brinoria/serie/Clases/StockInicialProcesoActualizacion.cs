@@ -213,9 +213,9 @@ namespace brinoria.serie.Clases
                $"         INNER JOIN({GetQuery_ArticulosDeSeries(_Anterior.Ejercicio)}) ARTICULO ON STOCKINI.ARTICULO = ARTICULO.ARTICULO " + Environment.NewLine +
                "     ) STOCKINI " + Environment.NewLine +
                "LEFT JOIN( " + Environment.NewLine +
-               $"             SELECT ARTICULO, ALMACEN, SERIE, DEPOSITO, ROW_NUMBER() OVER(PARTITION BY EMPRESA, ALMACEN, ARTICULO order by EMPRESA, ALMACEN, ARTICULO) as LINEA " + Environment.NewLine +
+               $"             SELECT EMPRESA, ARTICULO, ALMACEN, SERIE, DEPOSITO, ROW_NUMBER() OVER(PARTITION BY EMPRESA, ALMACEN, ARTICULO order by EMPRESA, ALMACEN, ARTICULO) as LINEA " + Environment.NewLine +
                $"             FROM {TEMPCOMPRAS} " + Environment.NewLine +
-               "         ) COMPRAS ON COMPRAS.ARTICULO = STOCKINI.ARTICULO AND COMPRAS.ALMACEN = STOCKINI.ALMACEN ; " + Environment.NewLine;
+               "         ) COMPRAS ON COMPRAS.ARTICULO = STOCKINI.ARTICULO AND COMPRAS.ALMACEN = STOCKINI.ALMACEN AND COMPRAS.EMPRESA = STOCKINI.EMPRESA ; " + Environment.NewLine;
 
       query += "INSERT " + DB.SQLDatabase("GESTION", "INICIALSER") + " (EMPRESA, ALMACEN, FECHA, LINEA, ARTICULO, SERIE, NUMERO, BAJA, MODELO, DEPOSITO) " + Environment.NewLine +
                $"       (SELECT EMPRESA, ALMACEN, FECHA, LINEA, ARTICULO, SERIE, NUMERO, BAJA, MODELO, DEPOSITO FROM {TEMPINICIALSER}) ;" + Environment.NewLine;
@@ -290,7 +290,7 @@ namespace brinoria.serie.Clases
                            "       COMPRAS.GARANTIA, COMPRAS.BAJA, COMPRAS.FECHA, COMPRAS.CODEMPCOM, COMPRAS.EMPRESA as CAMPOEMPRESA " + Environment.NewLine +
                            $"FROM { DB.SQLDatabase("COMUNES", "COMPRAS")} COMPRAS " + Environment.NewLine +
                            $"INNER JOIN ({GetQuery_ArticulosDeSeries(_Anterior.Ejercicio)}) AS ARTICULO ON ARTICULO.ARTICULO = COMPRAS.ARTICULO " + Environment.NewLine +
-                           $"LEFT JOIN ({MovimientosSeriesEjercicioActual()}) AS MOVIMIENTOS     ON MOVIMIENTOS.SERIE = COMPRAS.SERIE AND MOVIMIENTOS.APERTURA = 'BAJA' AND MOVIMIENTOS.SERIE IS NULL " + Environment.NewLine +
+                           $"LEFT JOIN ({MovimientosSeriesEjercicioActual()}) AS MOVIMIENTOS     ON MOVIMIENTOS.SERIE = COMPRAS.SERIE AND MOVIMIENTOS.APERTURA = 'BAJA' " + Environment.NewLine +
                            $"WHERE COMPRAS.BAJA = '' AND (MOVIMIENTOS.APERTURA IS NULL OR MOVIMIENTOS.APERTURA = 'ALTA') " + Environment.NewLine +
                            $"      AND (COMPRAS.FECHA < {DB.SQLString(_Actual.PeriodoIni)} OR (COMPRAS.FECHA = {DB.SQLString(_Actual.PeriodoIni)} AND COMPRAS.EMPRESA = 'INICIAL'))";
 
