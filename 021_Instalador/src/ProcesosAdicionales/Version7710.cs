@@ -93,8 +93,8 @@ namespace Instalador.ProcesosAdicionales
         }
 
         /// <summary>
-        /// Runs each named step in turn. Only an exception marks a step as failed and adds an error
-        /// line; a false return value from the step is not inspected. A failure in one step does
+        /// Runs each named step in turn. An exception or a false return value from the step marks
+        /// it as failed and adds an error line. A failure in one step does
         /// not stop the steps after it.
         /// </summary>
         private bool Execute(Dictionary<string, string> toDictProcesos)
@@ -105,8 +105,16 @@ namespace Instalador.ProcesosAdicionales
             {
                 try
                 {
-                    oType.GetMethod(item.Value, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.Invoke(this, null);
-                    this.NotificarProgreso("   El subproceso '" + "Proceso actualizacion " + item.Key + "' se ha ejecutado correctamente.");
+                    object loRet = oType.GetMethod(item.Value, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.Invoke(this, null);
+                    if (loRet is bool && !(bool)loRet)
+                    {
+                        lbRet = false;
+                        this.NotificarProgreso("(ERROR)    Se ha producido un error en el subproceso '" + "Proceso actualización " + item.Key + "'." + Environment.NewLine + DB.Error_Message);
+                    }
+                    else
+                    {
+                        this.NotificarProgreso("   El subproceso '" + "Proceso actualizacion " + item.Key + "' se ha ejecutado correctamente.");
+                    }
                 }
                 catch (Exception ex)
                 {
