@@ -121,7 +121,7 @@ namespace Instalador.ProcesosAdicionales
             ldict.Add(@"de la información de smallprof (Comunes)", nameof(ActualizarCampoSmallprof));
             ldict.Add(@"de fechas de años bisiestos (Comunes)", nameof(RevisarFechasBisiesto));
 
-            Execute(ldict);
+            llResult = Execute(ldict);
 
             return llResult;
         }
@@ -151,7 +151,7 @@ namespace Instalador.ProcesosAdicionales
             ldict.Add(@"del modelo 349 de los proveedores", nameof(ActualizarProveedoresModelo349));
             ldict.Add(@"de cuentas de situación de nivel 4", nameof(ActualizarSituacion2Nivel4));
 
-            Execute(ldict);
+            llResult = Execute(ldict);
 
             return llResult;
         }
@@ -191,8 +191,7 @@ namespace Instalador.ProcesosAdicionales
                 }
                 catch (Exception loEx)
                 {
-                    // The caller ignores this result. ExecuteProcesosComunes and
-                    // ExecuteProcesosGestion always return true.
+                    // ExecuteProcesosComunes and ExecuteProcesosGestion return this result.
                     llResult = false;
                     NotificarProgreso($"(ERROR)    Se ha producido un error en el subproceso 'Proceso actualización {item.Key}'." + Environment.NewLine + loEx.Message);
                 }

@@ -90,7 +90,7 @@ namespace Instalador.ProcesosAdicionales
                 { " tablas gestión", "ActualizarCollation" }
             };
 
-            Execute(loProcesos);
+            lbSuccess = Execute(loProcesos);
 
             return (lbSuccess);
         }
@@ -104,7 +104,7 @@ namespace Instalador.ProcesosAdicionales
                 { " tablas add-ons", "ActualizarCollationAddons" }
             };
 
-            Execute(loProcesos);
+            lbSuccess = Execute(loProcesos);
 
             return (lbSuccess);
         }

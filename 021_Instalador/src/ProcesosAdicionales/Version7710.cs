@@ -66,7 +66,7 @@ namespace Instalador.ProcesosAdicionales
             Dictionary<string, string> loDictProcesos = new Dictionary<string, string>();
             loDictProcesos.Add(" tabla modulos", "ActualizarCampoSmallprof");
 
-            this.Execute(loDictProcesos);
+            lbRet = this.Execute(loDictProcesos);
             return lbRet;
         }
 
@@ -82,7 +82,7 @@ namespace Instalador.ProcesosAdicionales
             loDictProcesos.Add(" tabla programs", "ActualizarCampoSmallprof");
             loDictProcesos.Add(" campo logo", "ActualizarCampoLogo");
 
-            this.Execute(loDictProcesos);
+            lbRet = this.Execute(loDictProcesos);
 
             return lbRet;
         }

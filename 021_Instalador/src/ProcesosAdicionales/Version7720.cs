@@ -60,7 +60,7 @@ namespace Instalador.ProcesosAdicionales
             // through reflection, so the string must match RevisarAddonsBase exactly.
             loDictProcesos.Add(" tabla modulos", "RevisarAddonsBase");
 
-            this.Execute(loDictProcesos);
+            lbRet = this.Execute(loDictProcesos);
             return lbRet;
         }
 

@@ -94,7 +94,7 @@ namespace Instalador.ProcesosAdicionales
 
             dctProcesos.Add(" de comprobación de utilización de Sage Contacts y Sage Capture", "ComprobarUtilizacionContactsCapture");
 
-            Execute(dctProcesos);
+            lRes = Execute(dctProcesos);
 
             return lRes;
         }
@@ -107,7 +107,7 @@ namespace Instalador.ProcesosAdicionales
 
             dctProcesos.Add(" de proveedores", "ActualizarProveedoresModelo349");
 
-            Execute(dctProcesos);
+            lRes = Execute(dctProcesos);
 
             return lRes;
         }
@@ -120,7 +120,7 @@ namespace Instalador.ProcesosAdicionales
 
             dctProcesos.Add(" de actualizar la tabla TABRELNET", "ActualizarTablaTABRELNET");
 
-            Execute(dctProcesos);
+            lRes = Execute(dctProcesos);
 
             return lRes;
         }

@@ -114,7 +114,7 @@ namespace Instalador.ProcesosAdicionales
                     { " de actualización campo GUID_ID en tabla EMPRESA", "ActualizarEmpresaGuidId"},
                 };
 
-            this.Execute(dictProcesos);
+            retorno = this.Execute(dictProcesos);
 
             return retorno;
         }
@@ -131,7 +131,7 @@ namespace Instalador.ProcesosAdicionales
                     { " de actualización tabla NIVEL3. Modificación nombre de cuentas a nivel 3", "ActualizarNombresNivel3"},
                 };
 
-            this.Execute(dictProcesos);
+            retorno = this.Execute(dictProcesos);
 
             return retorno;
         }
@@ -154,7 +154,7 @@ namespace Instalador.ProcesosAdicionales
                 {
                 };
 
-            this.Execute(dictProcesos);
+            lbReturn = this.Execute(dictProcesos);
 
             return lbReturn;
         }

@@ -113,9 +113,8 @@ namespace Instalador.ProcesosAdicionales
                 {" de limpieza de tabla CONFIG", nameof(ActualizarConfig)},
             };
 
-            // The result of Execute is not used, so this step always reports success to the
-            // caller.
-            Execute(dicMetodos);
+            // The result of Execute is returned to the caller.
+            lbRetorno = Execute(dicMetodos);
 
             return lbRetorno;
         }
@@ -131,7 +130,7 @@ namespace Instalador.ProcesosAdicionales
             };
 
 
-            Execute(dicMetodos);
+            lbRetorno = Execute(dicMetodos);
 
             return lbRetorno;
         }
@@ -145,7 +144,7 @@ namespace Instalador.ProcesosAdicionales
                 {" de limpieza de tabla CONFIG de OFFLINE", nameof(ActualizarConfigOffline)},
             };
 
-            Execute(dicMetodos);
+            lbRetorno = Execute(dicMetodos);
 
             return lbRetorno;
         }

@@ -129,7 +129,7 @@ namespace Instalador.ProcesosAdicionales
 
             Dictionary<String, String> _dictProcesos = new Dictionary<String, String>();
 
-            Execute(_dictProcesos);
+            _lbRes = Execute(_dictProcesos);
             return _lbRes;
         }
 

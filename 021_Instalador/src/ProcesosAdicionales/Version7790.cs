@@ -133,7 +133,7 @@ namespace Instalador.ProcesosAdicionales
             };
             
 
-            Execute(ldicProcessNames);
+            lbResult = Execute(ldicProcessNames);
             return lbResult;
         }
 
@@ -167,7 +167,7 @@ namespace Instalador.ProcesosAdicionales
             ldicProcessNames.Add("de actualización de campo existente IMP_CDEST en GESTION!C_COMUNI",
                 "ActualizarImpCDestComunica");
 
-            Execute(ldicProcessNames);
+            lbResult = Execute(ldicProcessNames);
             return lbResult;
         }
 
@@ -185,7 +185,7 @@ namespace Instalador.ProcesosAdicionales
                 { " de importación de configuración SMTP de Usuario SUPERVISOR a OFFLINE", "ActualizarOfflineConfigSmtp" }
             };
 
-            Execute(ldicProcessNames);
+            lbResult = Execute(ldicProcessNames);
             return lbResult;
         }
 

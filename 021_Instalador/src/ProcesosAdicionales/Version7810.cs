@@ -104,7 +104,7 @@ namespace Instalador.ProcesosAdicionales
             return lbResultado;
         }
         /// <summary>
-        /// The shared-database pass always returns true, whatever Execute reports.
+        /// The shared-database pass returns what Execute reports.
         /// </summary>
         private bool ExecuteProcesosComunes()
         {
@@ -115,7 +115,7 @@ namespace Instalador.ProcesosAdicionales
 
             loDictProcesos.Add($" de actualización de campo XSIG de plantillas de factura electrónica", "ActualizarXSigPlEfact");
             //Procesos a ejecutar
-            Execute(loDictProcesos);
+            lbResultado = Execute(loDictProcesos);
 
             return lbResultado;
         }
@@ -133,7 +133,7 @@ namespace Instalador.ProcesosAdicionales
             return lbResultado;
         }
         /// <summary>
-        /// The management pass always returns true. The dictionary order below is the run order.
+        /// The management pass returns what Execute reports. The dictionary order below is the run order.
         /// </summary>
         private bool ExecuteProcesosGestion()
         {
@@ -146,7 +146,7 @@ namespace Instalador.ProcesosAdicionales
             loDictProcesos.Add($" de actualización de campos de la base imponible y la cuota de las referencias catastrales", "ActualizarBaseYCuotaRefCatastrales");
             loDictProcesos.Add($" de la información de smallprof (Gestión)", "ActualizarCampoSmallprof");
             //Procesos a ejecutar
-            Execute(loDictProcesos);
+            lbResultado = Execute(loDictProcesos);
 
             return lbResultado;
         }

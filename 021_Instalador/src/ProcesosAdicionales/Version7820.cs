@@ -148,8 +148,8 @@ namespace Instalador.ProcesosAdicionales
                 { " de revisión del campo MAYUS de las tablas IVACJRESII, IVACJSOSII", "RevisarCampoMayusComunesSII" },
             };
 
-            // The result of Execute is not used; this phase always reports success.
-            Execute(loDictPeticions);
+            // This phase returns the result of Execute.
+            lbExecute = Execute(loDictPeticions);
 
             return lbExecute;
         }
@@ -180,8 +180,8 @@ namespace Instalador.ProcesosAdicionales
                 { " de revisión del campo MAYUS de las tablas IVAREPSII, IVASOPSII, IVAEXESII", "RevisarCampoMayusGestionSII" },
             };
 
-            // The result of Execute is not used; this phase always reports success.
-            Execute(loDictPeticions);
+            // This phase returns the result of Execute.
+            lbExecute = Execute(loDictPeticions);
 
             return lbExecute;
         }

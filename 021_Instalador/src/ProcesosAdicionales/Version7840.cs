@@ -110,13 +110,12 @@ namespace Instalador.ProcesosAdicionales
 
         private bool ExecuteProcesosComunes()
         {
-            // Always returns true. The result of Execute is not passed on, so a failed subprocess
-            // does not stop the update.
+            // Returns the result of Execute. A failed subprocess does not stop the others.
             bool _lContinuar = true;
             Dictionary<string, string> _dicProcesos = new Dictionary<string, string>();
             _dicProcesos.Add(" de discontinuar Comunidad Sage", nameof(DiscontinuarComunidadSage));
             _dicProcesos.Add(" de eliminar ecommerce y preventa", nameof(EliminarModulosSDI));
-            Execute(_dicProcesos);
+            _lContinuar = Execute(_dicProcesos);
             return _lContinuar;
         }
 

@@ -131,7 +131,7 @@ namespace Instalador.ProcesosAdicionales
                     {  " de actualizar tabla CONFIG", nameof(UpdateTableConfig) },
                 };
 
-            Execute(lInfos);
+            lbReturn = Execute(lInfos);
 
             return lbReturn;
         }
@@ -152,7 +152,7 @@ namespace Instalador.ProcesosAdicionales
                     
                 };
 
-            Execute(lInfos);
+            lbReturn = Execute(lInfos);
 
             return lbReturn;
         }
@@ -173,7 +173,7 @@ namespace Instalador.ProcesosAdicionales
                     
                 };
 
-            Execute(lInfos);
+            lbReturn = Execute(lInfos);
 
             return lbReturn;
         }

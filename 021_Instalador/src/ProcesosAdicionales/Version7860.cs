@@ -95,9 +95,8 @@ namespace Instalador.ProcesosAdicionales
             laProcesos.Add(" de activar add-on Facturación certificada", "ActivarFactucert");
             laProcesos.Add(" de actualización tabla COMUNES!BROWSEREXTPOS campo PROPERTIES", "ActualizarPropertiesBrowserExtPos");
 
-            // The result of Execute is discarded, so this always reports success even when a step
-            // failed.
-            Execute(laProcesos);
+            // The result of Execute is returned, so a failed step is reported to the caller.
+            lbOk = Execute(laProcesos);
 
             return lbOk;
         }

@@ -77,7 +77,7 @@ namespace Instalador.ProcesosAdicionales
         #region privates
         
         /// <summary>
-        /// The result of Execute is discarded, so this always reports success.
+        /// Returns the result of Execute.
         /// </summary>
         private bool ExecuteProcesosComunes()
         {
@@ -88,7 +88,7 @@ namespace Instalador.ProcesosAdicionales
             // value of '0069'.
             laProcesos.Add(" de actualización de las opciones especiales", "ActualizaOpcionesEspeciales");
 
-            Execute(laProcesos);
+            lbOk = Execute(laProcesos);
 
             return lbOk;
         }
@@ -103,7 +103,7 @@ namespace Instalador.ProcesosAdicionales
             laProcesos.Add(" de revisión de códigos postales", "RevisarCodigosPostales");
             laProcesos.Add(" de revisión de conirpf de congasing 13", "RevisarConIRPF13");
             
-            Execute(laProcesos);
+            lbOk = Execute(laProcesos);
             return lbOk;
         }
 

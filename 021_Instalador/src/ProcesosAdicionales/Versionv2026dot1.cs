@@ -81,7 +81,7 @@ namespace Instalador.ProcesosAdicionales
             dictProcesos.Add(" de unificar GUID_ID de las empresas", "EmpresasUnificarGuidId");
             dictProcesos.Add(" de unificar marcar GRUPO_DEMO", "GrupoDemoIdentificar");
 
-            Execute(dictProcesos);
+            bResult = Execute(dictProcesos);
 
             return bResult;
         }
@@ -92,7 +92,7 @@ namespace Instalador.ProcesosAdicionales
 
             Dictionary<string, string> dictProcesos = new Dictionary<string, string>();
             dictProcesos.Add(" de Sage Connect", "ActualizarMenusSageConnect");
-            Execute(dictProcesos);
+            bResult = Execute(dictProcesos);
 
             return bResult;
         }
@@ -107,7 +107,7 @@ namespace Instalador.ProcesosAdicionales
             dictProcesos.Add(" de revisión del add-on Facturación certificada VERI*FACTU", "RevisarVERIFACTU");
             dictProcesos.Add(" de revisión de registros de tabla FC_CONT_BR del add-on Facturación certificada", "RevisarFactucertFcContBr");
 
-            Execute(dictProcesos);
+            bResult = Execute(dictProcesos);
             
             return bResult;
         }

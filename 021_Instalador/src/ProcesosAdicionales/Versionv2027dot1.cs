@@ -95,9 +95,9 @@ namespace Instalador.ProcesosAdicionales
                 dicProcesos.Add("de revisión de copias de seguridad en cloud", "RevisarBackupCloud");
             dicProcesos.Add(" de actualización de campo FEC_ALTA en CFG_ADDON en los registros en que ACTIVAR=False y ACTIVARFUT=True del add-on Facturación certificada.", "RevisarFactucertCfgAddon");
             
-            // The result of Execute is not used. Failures appear only in progress messages, and
-            // this method returns true.
-            Execute(dicProcesos);
+            // Failures appear in progress messages, and this method returns the result of
+            // Execute.
+            lbRes = Execute(dicProcesos);
             return lbRes;
         }
 
@@ -113,7 +113,7 @@ namespace Instalador.ProcesosAdicionales
             dicProcesos.Add("de revisión campo RECORDFC en Modconfi", "RevisarGestionModConfi");
             dicProcesos.Add("de revisión tabla PROGRAMS para Sage Network", "RevisarProgramsSageNetwork");
 
-            Execute(dicProcesos);
+            lbRes = Execute(dicProcesos);
             return lbRes;
         }
 
