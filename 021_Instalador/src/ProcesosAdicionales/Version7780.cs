@@ -87,8 +87,8 @@ namespace Instalador.ProcesosAdicionales
         }
 
         /// <summary>
-        /// Always returns true: the result of Execute is discarded, so a failing step is only
-        /// reported through NotificarProgreso.
+        /// Returns the result of Execute: a failing step is reported through NotificarProgreso
+        /// and makes the call return false.
         /// </summary>
         private bool ExecuteProcesosComunes()
         {
@@ -99,7 +99,7 @@ namespace Instalador.ProcesosAdicionales
             _dictProcesos.Add(" de actualización de tipo de iva", "ActualizarTiposImp");
             _dictProcesos.Add(" de revisión de tabla AccesoGrup", "RevisarAccesoGrup");
 
-            Execute(_dictProcesos);
+            _lbRes = Execute(_dictProcesos);
 
             return _lbRes;
         }
@@ -119,7 +119,7 @@ namespace Instalador.ProcesosAdicionales
 
             _dictProcesos.Add("de actualización de la tabla MOD347I", "ActualizarTablaMod347i");
 
-            Execute(_dictProcesos);
+            _lbRes = Execute(_dictProcesos);
             return _lbRes;
         }
 
