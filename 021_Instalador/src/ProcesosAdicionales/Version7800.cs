@@ -124,7 +124,7 @@ namespace Instalador.ProcesosAdicionales
             _dictProcesos.Add(" de actualización de estado de nuevos opcflags", "ActualizarEstadoNuevosOpcflags");
             _dictProcesos.Add(" de actualizacion de estado de nuevas variables para ultimos costes", "ActualizarVariableUltimosCostes");
 
-            Execute(_dictProcesos);
+            _lbRes = Execute(_dictProcesos);
 
             return _lbRes;
         }
@@ -149,7 +149,7 @@ namespace Instalador.ProcesosAdicionales
             _dictProcesos.Add(" de actualizacion de nuevos campos de depósito de cuentas", "ActualizarCamposDepositoCuentas");
             _dictProcesos.Add(" de actualizacion de plantillas de comunicados", "ActualizarPlantillasComunicados");
 
-            Execute(_dictProcesos);
+            _lbRes = Execute(_dictProcesos);
 
             return _lbRes;
         }
