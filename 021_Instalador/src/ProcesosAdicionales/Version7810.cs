@@ -248,12 +248,12 @@ namespace Instalador.ProcesosAdicionales
             // reprocessed. Exempt rows with tipo = 2 are the sales side.
             if (!DB.SQLExec($@"SELECT tmp.* FROM (
                                        SELECT i.empresa, i.cuenta, i.numfra as factura, MAX(i.siioritip) as siioritip, MAX(i.siiorimot) as siiorimot
-                                       FROM {DB.SQLDatabaseReal(_cDataBaseGestionDestino, "ivareper")} i                                        
+                                       FROM {DB.SQLDatabaseReal(tcDbEjer, "ivareper")} i                                        
                                        WHERE i.siirectdat = 0
                                        GROUP BY i.empresa, i.cuenta, i.numfra
 	                                     UNION
                                        SELECT e.empresa, e.cuenta, e.factura, MAX(e.siioritip) as siioritip, MAX(e.siiorimot) as siiorimot
-                                       FROM {DB.SQLDatabaseReal(_cDataBaseGestionDestino, "iva_exen")} e                                        
+                                       FROM {DB.SQLDatabaseReal(tcDbEjer, "iva_exen")} e                                        
                                        WHERE e.siirectdat = 0 AND e.tipo = 2
                                        GROUP BY e.empresa, e.cuenta, e.factura) tmp 
                                    ORDER BY empresa, cuenta, factura", ref ldtResultado))
@@ -318,12 +318,12 @@ namespace Instalador.ProcesosAdicionales
             if (!DB.SQLExec($@"SELECT tmp.empresa, tmp.cuenta, tmp.factura, MAX(tmp.siioritip) as siioritip, MAX(tmp.siiorimot) as siiorimot, SUM(tmp.importe) as importe
                         FROM (
                                 SELECT i.empresa, i.cuenta, i.numfra as factura, MAX(i.siioritip) as siioritip, MAX(i.siiorimot) as siiorimot, SUM(bimpo) as importe
-                                FROM {DB.SQLDatabaseReal(_cDataBaseGestionDestino, "ivasopor")} i                                        
+                                FROM {DB.SQLDatabaseReal(tcDbEjer, "ivasopor")} i                                        
                                 WHERE i.siirectdat = 0
                                 GROUP BY i.empresa, i.cuenta, i.numfra
 	                                UNION
                                 SELECT e.empresa, e.cuenta, e.factura, MAX(e.siioritip) as siioritip, MAX(e.siiorimot) as siiorimot, SUM(importe) as importe
-                                FROM {DB.SQLDatabaseReal(_cDataBaseGestionDestino, "iva_exen")} e                                        
+                                FROM {DB.SQLDatabaseReal(tcDbEjer, "iva_exen")} e                                        
                                 WHERE e.siirectdat = 0 AND e.tipo = 1
                                 GROUP BY e.empresa, e.cuenta, e.factura) tmp 
                         GROUP BY empresa, cuenta, factura
