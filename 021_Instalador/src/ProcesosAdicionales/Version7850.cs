@@ -249,9 +249,9 @@ namespace Instalador.ProcesosAdicionales
 
             if (!DB._SQLExisteCampo("GRUPOSEMP", "ZALLAVIASYS", "PRDSUSID"))
             {
-                // The existence check looks for PRDSUSID, while the ALTER adds a column named as
-                // written in this statement.
-                if (!DB.SQLExec($" ALTER TABLE [ZALLAVIASYS].[dbo].[gruposemp]   ADD PRDUSID TEXT NOT NULL CONSTRAINT  [df__zallaviasys__gruposemp__prdsusid]  DEFAULT ('')"))
+                // The existence check looks for PRDSUSID, and the ALTER adds a column of that
+                // same name.
+                if (!DB.SQLExec($" ALTER TABLE [ZALLAVIASYS].[dbo].[gruposemp]   ADD PRDSUSID TEXT NOT NULL CONSTRAINT  [df__zallaviasys__gruposemp__prdsusid]  DEFAULT ('')"))
                 {
                     this.NotificarProgreso("(ERROR)    Se ha producido un error al crear el campo PRDSUSID en GRUPOSEMP " + Environment.NewLine + DB.Error_Message);
                 }
