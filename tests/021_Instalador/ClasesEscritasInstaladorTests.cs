@@ -252,6 +252,20 @@ namespace Tests.Instalador
             Assert.DoesNotContain("sopor = ", lcUpdate);
         }
 
+        // Issue 127 (Versionv2026dot1, ActualizarMenusSageConnect): each user of each company gets its SAGE CONNECT menu
+        // row with the company in EMPRESA and the user in USUARIO.
+        [Fact]
+        public void Item5_ElMenuDeSageConnect_LlevaLaEmpresaYElUsuarioEnSusColumnas()
+        {
+            var loInfo = new InfoGrupo { _ComunesInfo = new InfoBd("comunes", "COMU0001", TipoBd.Comunes), _codigoGrupo = "0001" };
+            loInfo._dicEjer["2024"] = new InfoBd("gestion", "2024AB", TipoBd.Ejercicio) { _actual = true };
+            Responder("ORDER BY codigo", "codigo", new object[] { "01" });
+            Responder("u.codigo as usuario", "empresa,usuario", new object[] { "01", "ADMIN" });
+
+            new global::Instalador.ProcesosAdicionales.Versionv2026dot1()._Execute(loInfo, AccionProcesoAdicional.Gestion);
+
+            Assert.Contains(_sql, s => s.Contains("INSERT INTO [2024AB].dbo.MENUS") && s.Contains("VALUES('01', 'ADMIN', 'SAGE CONNECT', 1)"));
+        }
 
         // Item 5 (_GetEjecutablePath): an update whose install.ini names a terminal folder that doesn't hold the
         // program takes the executable's folder when it does.

@@ -339,7 +339,7 @@ namespace Instalador.ProcesosAdicionales
             // over.
             string cSql = "select ejercicio, empresa, serie, tipodoc " +
                 "FROM " + cDbFcContBrDestino + " f1 " +
-                "where f1.sistema!=0 and f1.territorio!=0 " +
+                "where (f1.sistema!=0 or f1.territorio!=0) " +
                 "and not exists " +
                 "(select * from " + cDbFcContBrDestino + " f2 where f2.ejercicio=f1.ejercicio and f2.empresa=f1.empresa and f2.serie=f1.serie and f2.tipodoc=f1.tipodoc and f2.sistema=0 and f2.territorio=0) " +
                 "group by f1.ejercicio, f1.empresa, f1.serie, f1.tipodoc " +
@@ -569,11 +569,11 @@ namespace Instalador.ProcesosAdicionales
                 cSql += $@"
                           IF NOT EXISTS(SELECT * FROM {DB.SQLDatabaseReal(_cDataBaseGestionDestino, "MENUS")} 
                                             WHERE MODULO = 'SAGE CONNECT' 
-                                            AND USUARIO = {DB.SQLString(item.Item1)} 
-                                            AND EMPRESA =  {DB.SQLString(item.Item2)}) 
+                                            AND USUARIO = {DB.SQLString(item.Item2)} 
+                                            AND EMPRESA =  {DB.SQLString(item.Item1)}) 
                              INSERT INTO {DB.SQLDatabaseReal(_cDataBaseGestionDestino, "MENUS")}
                                           (EMPRESA, USUARIO, MODULO, ACCESO) 
-                             VALUES({DB.SQLString(item.Item2)}, {DB.SQLString(item.Item1)}, 'SAGE CONNECT', {1}); ";
+                             VALUES({DB.SQLString(item.Item1)}, {DB.SQLString(item.Item2)}, 'SAGE CONNECT', {1}); ";
             }
 
             DB.SQLExec(cSql);
