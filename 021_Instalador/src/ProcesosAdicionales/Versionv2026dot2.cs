@@ -113,7 +113,7 @@ namespace Instalador.ProcesosAdicionales
                 { " de crear nuevos campos en GRUPOSEMP", "NuevosCamposTablaGRUPOSEMP" }
             };
 
-            Execute(ldProcesos);
+            llRet = Execute(ldProcesos);
 
             return llRet;
         }
@@ -131,7 +131,7 @@ namespace Instalador.ProcesosAdicionales
                 { " de actualización del módulo ASIS_IVA", "ActualizarModuloASIS_IVA" }
             };
 
-            Execute(ldProcesos);
+            llRet = Execute(ldProcesos);
 
             return llRet;
         }
@@ -160,8 +160,14 @@ namespace Instalador.ProcesosAdicionales
                     if (_EjecutarMetodo(new ProcesoParams(this, de.Value, this._nVersion, _oInfoGrupo)))
                     {
                         //Ejecución del método
-                        typeClassActual.GetMethod(de.Value, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(this, null);
-                        NotificarProgreso("   El subproceso 'Proceso actualizacion " + de.Key + "' se ha ejecutado correctamente.");
+                        object loResult = typeClassActual.GetMethod(de.Value, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(this, null);
+                        if (false.Equals(loResult))
+                        {
+                            llRet = false;
+                            NotificarProgreso("(ERROR)    Se ha producido un error en el subproceso 'Proceso actualización " + de.Key + "'.");
+                        }
+                        else
+                            NotificarProgreso("   El subproceso 'Proceso actualizacion " + de.Key + "' se ha ejecutado correctamente.");
                     }
                     else
                     {
