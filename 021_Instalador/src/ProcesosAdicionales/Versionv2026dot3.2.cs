@@ -81,7 +81,7 @@ namespace Instalador.ProcesosAdicionales
             // parameterless instance method of this class. Keys must be unique or Add throws.
             _dicSubprocesos.Add(" de actualizar plantillas SEPA", "ActualizarPlantillasSEPA");
 
-            Execute(_dicSubprocesos);
+            lbOk = Execute(_dicSubprocesos);
 
             return lbOk;
 
@@ -125,11 +125,19 @@ namespace Instalador.ProcesosAdicionales
                         // Only non-public instance methods are found, and Invoke passes no
                         // arguments, so the target must take none. If no method has that name, the
                         // null-conditional skips the call without throwing.
-                        type.GetMethod(_dicProceso.Value,
+                        object loResultado = type.GetMethod(_dicProceso.Value,
                                 System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.Invoke(this, null);
-                        // Example: the key " de actualizar plantillas SEPA" gives "'Proceso
-                        // actualizacion de actualizar plantillas SEPA'".
-                        NotificarProgreso("   El subproceso 'Proceso actualizacion " + _dicProceso.Key + "' se ha ejecutado correctamente.");
+                        if (loResultado is bool && !(bool)loResultado)
+                        {
+                            lbOk = false;
+                            NotificarProgreso("(ERROR)    Se ha producido un error en el subproceso 'Proceso actualización " + _dicProceso.Key + "'.");
+                        }
+                        else
+                        {
+                            // Example: the key " de actualizar plantillas SEPA" gives "'Proceso
+                            // actualizacion de actualizar plantillas SEPA'".
+                            NotificarProgreso("   El subproceso 'Proceso actualizacion " + _dicProceso.Key + "' se ha ejecutado correctamente.");
+                        }
                     }
                     else
                     {
