@@ -118,9 +118,9 @@ namespace Instalador.ProcesosAdicionales
                 { " de actualizar plantillas SEPA", "ActualizarPlantillasSEPA" }
             };
 
-            // Failures of the subprocesses are reported only through progress messages. This
-            // method returns true whatever Execute returns.
-            this.Execute(tdcProcesos);
+            // Failures of the subprocesses are reported through progress messages. This
+            // method returns what Execute returns.
+            lReturn = this.Execute(tdcProcesos);
 
             return lReturn;
         }
@@ -175,11 +175,18 @@ namespace Instalador.ProcesosAdicionales
                     if (this._EjecutarMetodo(new Clases.ProcesoParams(this, toPair.Value, this._nVersion, this._oInfoGrupo)))
                     {
                         // The method is found by name among private instance methods and invoked
-                        // with no arguments, so it must take no parameters. Its bool result is
-                        // discarded. If no method has that name, nothing runs, yet the success
-                        // message is still logged.
-                        toType.GetMethod(toPair.Value, BindingFlags.NonPublic | BindingFlags.Instance)?.Invoke(this, null);
-                        NotificarProgreso("   El subproceso '" + "Proceso actualizacion " + toPair.Key + "' se ha ejecutado correctamente.");
+                        // with no arguments, so it must take no parameters. A false bool result
+                        // marks the overall result false and logs an error line instead of the success
+                        // message. If no method has that name, nothing runs, yet the success message is
+                        // still logged.
+                        object loResultado = toType.GetMethod(toPair.Value, BindingFlags.NonPublic | BindingFlags.Instance)?.Invoke(this, null);
+                        if (loResultado is bool && !(bool)loResultado)
+                        {
+                            lReturn = false;
+                            NotificarProgreso("(ERROR)    Se ha producido un error en el subproceso '" + "Proceso actualización " + toPair.Key + "'.");
+                        }
+                        else
+                            NotificarProgreso("   El subproceso '" + "Proceso actualizacion " + toPair.Key + "' se ha ejecutado correctamente.");
                     }
                     else
                         NotificarProgreso("   El subproceso '" + "Proceso actualizacion " + toPair.Key + "' no es necesario ejecutarlo.");
