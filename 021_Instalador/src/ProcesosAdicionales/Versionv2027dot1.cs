@@ -246,10 +246,9 @@ namespace Instalador.ProcesosAdicionales
             Functions._SaveLog(Params._LogFile, "RevisarFactucertCfgAddon - Inicio proceso de revisión de tabla FACTUCERT!CFG_ADDON.");
 
             Version version;
-            // Skips only when the installed version parses as exactly 2026.3.30, with any revision
-            // part. Any other version runs the revision, including a string Version.TryParse
-            // rejects.
-            if (Version.TryParse(Params._versionInstalacion, out version) && version.Major == 2026 && version.Minor == 3 && version.Build == 30)
+            // Skips when the installed version parses as 2026.3.30 or later. Any earlier version
+            // runs the revision, including a string Version.TryParse rejects.
+            if (Version.TryParse(Params._versionInstalacion, out version) && version >= new Version(2026, 3, 30))
             {
                 Functions._SaveLog(Params._LogFile, "RevisarFactucertCfgAddon -No se ejecuta proceso, la versión a actualizar es superior o igual a la 2026.3.30");
                 return;
@@ -323,9 +322,9 @@ namespace Instalador.ProcesosAdicionales
             Functions._SaveLog(Params._LogFile, "RevisarGestionModConfi MODCONFI - Inicio bd " + _cDataBaseGestionDestino);
 
             Version version;
-            // Same exact match on 2026.3.30 as in RevisarFactucertCfgAddon; every other version
+            // Same check on 2026.3.30 as in RevisarFactucertCfgAddon; every earlier version
             // clears the field.
-            if (Version.TryParse(Params._versionInstalacion, out version) && version.Major == 2026 && version.Minor == 3 && version.Build == 30)
+            if (Version.TryParse(Params._versionInstalacion, out version) && version >= new Version(2026, 3, 30))
             {
                 Functions._SaveLog(Params._LogFile, "No se ejecuta proceso, la versión a actualizar es superior o igual a la 2026.3.30");
                 return;
