@@ -461,7 +461,7 @@ namespace Instalador.Servicios
                 // A missing or unreadable file version converts to 0. If the reference version
                 // parses, a missing local plug-in therefore always counts as older and triggers a
                 // full copy.
-                if (ConvertVersion(lcversionRoot) < ConvertVersion(lcversionRef))
+                if (ObtenerVersion(lcversionRoot) < ObtenerVersion(lcversionRef))
                 {
                     NotificarProgreso("Se ha detectado una nueva versión de los plug-ins del servicio Live Update (" + lcversionRef + ").");
                     // One outdated plug-in is enough; the caller recopies the whole service
@@ -662,7 +662,10 @@ namespace Instalador.Servicios
                 lo_Executing.BeginOutputReadLine();
                 // WaitForExit is also WaitForExit(Int32.MaxValue);
                 // Instead we use 10 seconds, we check if the process has really exited, and call Kill if necessary
-                lo_Executing.WaitForExit(10000);
+                if (lo_Executing.WaitForExit(10000))
+                {
+                    lo_Executing.WaitForExit();
+                }
                 if (!lo_Executing.HasExited)
                 {
                     // process hasn't exited, so now close it
@@ -710,8 +713,12 @@ namespace Instalador.Servicios
         private string ObtenerHoraInfo(string tcHora)
         {
             // This keeps characters 3 and 4 of the helper's value and appends ":00". The input
-            // must be at least five characters long, or Substring throws. Example:
+            // must be at least five characters long; shorter input yields an empty string. Example:
             // "xx:03:00"-style text yields "03:00"; a plain "03:00" yields "00:00".
+            if (string.IsNullOrEmpty(tcHora) || tcHora.Length < 5)
+            {
+                return string.Empty;
+            }
             return tcHora.Substring(3, 2) + ":00"; //Solo necesitamos las horas
         }
         #endregion
@@ -785,6 +792,15 @@ namespace Instalador.Servicios
             {
             }
             return 0;
+        }
+
+        /// <summary>
+        /// Funcion para convertir la version de string a Version y poder comparar
+        /// </summary>
+        private Version ObtenerVersion(string tcVersion)
+        {
+            Version loVersion;
+            return Version.TryParse(tcVersion, out loVersion) ? loVersion : new Version(0, 0);
         }
 
         /// <summary>
