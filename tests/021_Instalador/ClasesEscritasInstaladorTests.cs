@@ -361,6 +361,24 @@ namespace Tests.Instalador
             Assert.Equal(new[] { "El fichero de configuración no tiene la estructura esperada. No contiene el tag [SERVIDOR]." }, llsAvisos);
         }
 
+        // Issue 127 (ActuaConfigura): the update's configuration page opens with the update type already chosen
+        // (Params._TipoActualizacion) and keeps it.
+        [Fact]
+        public void Item5_LaPaginaDeConfiguracion_ConservaElTipoDeActualizacionElegido()
+        {
+            TipoActualizacion leTipo = Params._TipoActualizacion;
+            TipoAplicacionActualizacion leAplicacion = Params._TipoAplicacionActualizacion;
+            try
+            {
+                Params._TipoAplicacionActualizacion = TipoAplicacionActualizacion.Sage50;
+                Params._TipoActualizacion = TipoActualizacion.Total;
+
+                ConAvisos(() => { using (new ActuaConfigura()) { } });
+
+                Assert.Equal(TipoActualizacion.Total, Params._TipoActualizacion);
+            }
+            finally { Params._TipoActualizacion = leTipo; Params._TipoAplicacionActualizacion = leAplicacion; }
+        }
         // Item 7a, 7f: the update wizard's check of terminals without .NET Framework 4.8 (NoCompatible) creates FWORK
         // with the columns it reads and writes, and joins each group's USUARIOS (the server's databases are read
         // when first asked for).

@@ -166,6 +166,7 @@ namespace Instalador.UserControls {
 
             //comprobar el tipo seleccionado
             TipoOrigen eTipoOrigen = Params._Origen;
+            TipoActualizacion eTipoActua = Params._TipoActualizacion;
 
             //-------------------- OPCIONES DEL COMBOBOX ---------------------//
             cmbOrigen.DataSource = null;
@@ -197,13 +198,14 @@ namespace Instalador.UserControls {
             cmbTipoActua.DataSource = new BindingSource(diccionarioTipoActua, null);
             cmbTipoActua.DisplayMember = "Value";
             cmbTipoActua.ValueMember = "Key";
+            cmbTipoActua.SelectedValue = eTipoActua;
 
             //-------------------- ASIGNAR VALORES ---------------------//
 
             _cRutaTerminal = Params._Rutaterminal;
             _cRutaServidor = Params._Rutaservidor;
             _TipoOrigen = eTipoOrigen;
-            _TipoActualizacion = Params._TipoActualizacion;
+            _TipoActualizacion = eTipoActua;
             _RutaInstall = Params._Rutainstall;
             _Avanzado = Params._ActuaAvanzado;
 
