@@ -160,7 +160,7 @@ namespace Instalador.UserControls
             {
                 col.Name = tcName;
                 col.HeaderText = tcHeaderText;
-                col.ValueType = typeof(string);
+                col.ValueType = typeof(bool);
                 col.Width = tnWidth;
                 col.Visible = tlVisible;
                 col.ReadOnly = tlReadOnly;
