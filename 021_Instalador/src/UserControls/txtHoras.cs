@@ -25,9 +25,12 @@ namespace Instalador.UserControls
             {
                 if (!string.IsNullOrWhiteSpace(value))
                 {
-                    // Invoke runs the selection on the combo's UI thread. Blank or whitespace
-                    // values are ignored and keep the current selection.
-                    this.cmbHoras.Invoke((MethodInvoker)(() => this.cmbHoras.SelectedValue = value));
+                    // Invoke runs the selection on the combo's UI thread when called from another
+                    // thread. Blank or whitespace values are ignored and keep the current selection.
+                    if (this.cmbHoras.InvokeRequired)
+                        this.cmbHoras.Invoke((MethodInvoker)(() => this.cmbHoras.SelectedValue = value));
+                    else
+                        this.cmbHoras.SelectedValue = value;
                 }
             }
         }
