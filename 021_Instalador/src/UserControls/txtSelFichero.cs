@@ -120,7 +120,11 @@ namespace Instalador.UserControls
             // This hides Control.Enabled and maps onto the read-only flag. Code holding the
             // control as Control still reaches the base property.
             get { return !_lReadOnly; }
-            set { _lReadOnly = !value; }
+            set
+            {
+                _lReadOnly = !value;
+                _Set_ReadOnly();
+            }
         }
 
         /// <summary>
@@ -238,7 +242,7 @@ namespace Instalador.UserControls
                     // always read-only, because Validating only stores typed text when _ShowPath
                     // is true.
                     ewtxtFile.Text = _cFileName;
-                    ewtxtFile.ReadOnly = _lTextoReadOnly;
+                    ewtxtFile.ReadOnly = _lReadOnly || _lTextoReadOnly;
                 }
                 else
                 {
