@@ -23,10 +23,10 @@ namespace Sage.DriveManagement.JsonConverters
         {
             bool result = false;
 
-            // Matches the interface itself and any type implementing it.
+            // Matches the interface itself and any type implementing it, except the mapped class.
             if (objectType == _interfaceType)
                 result = true;
-            else if (objectType.GetInterfaces().Contains(_interfaceType))
+            else if (objectType != _classType && objectType.GetInterfaces().Contains(_interfaceType))
                 result = true;
 
             return result;

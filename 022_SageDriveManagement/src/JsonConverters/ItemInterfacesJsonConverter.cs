@@ -16,6 +16,15 @@ namespace Sage.DriveManagement.JsonConverters
         }
 
         /// <summary>
+        /// Item itself is read here too, so its Type is filled in from the facet keys. ReadJson
+        /// does not call back into this converter.
+        /// </summary>
+        public override bool CanConvert(Type objectType)
+        {
+            return objectType == _classType || base.CanConvert(objectType);
+        }
+
+        /// <summary>
         /// The token is buffered so it can be read twice: once to build the Item and once to
         /// inspect its facet keys.
         /// </summary>
