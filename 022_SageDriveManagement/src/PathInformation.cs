@@ -219,8 +219,8 @@ namespace Sage.DriveManagement
             {
                 // Initialize
                 _Drive = string.Empty;
-                // A one-element array, not an empty one. Its single null slot is filled by the
-                // Dirs.Length == 2 branch.
+                // A one-element array, not an empty one. The Dirs.Length == 2 branch replaces it
+                // with an empty array.
                 _Directories = new string[1];
                 _FileName = string.Empty;
 
@@ -306,7 +306,7 @@ namespace Sage.DriveManagement
                             else if (Dirs.Length == 2)
                             {
                                 // No directories but and embedded filename
-                                Array.Copy(Dirs, 1, _Directories, 0, 1);
+                                _Directories = new string[0];
                                 _FileName = Dirs[1];           // Filename embedded in the path
                             }
                             else
