@@ -786,7 +786,7 @@ namespace CallaBex.S50.Modelos
         /// <summary>
         /// The base state is copied first so that the derived getters read below, such as _Epigrafe
         /// and the send series and number, see consistent base data on the source. The _suplido
-        /// fields are not copied here.
+        /// fields are copied as well.
         /// </summary>
         public void _Clonar(DatosIVAFactucert toDatosIVAFactucert)
         {
@@ -840,6 +840,8 @@ namespace CallaBex.S50.Modelos
             this._cTituloBien = toDatosIVAFactucert._TituloPosesionBienTexto;
             this._nValorSueloBien = toDatosIVAFactucert._ValorSueloBien;
             this._nValorConstruccionBien = toDatosIVAFactucert._ValorConstruccionBien;
+            this._Suplido = toDatosIVAFactucert._Suplido;
+            this._ImporteSuplido = toDatosIVAFactucert._ImporteSuplido;
         }
         #endregion
     }
