@@ -305,7 +305,7 @@ namespace CallaBex.S50.Modelos._140
         /// </summary>
         private DataTable UnirDatos( DataTable tdtDataIva, bool sopor )
         {
-            DataTable _dtIVA = null;
+            DataTable _dtIVA = new DataTable();
             DataTable _dtRefCat = null;
 
             if (((ModeloFiscalLibrosFactucertBase)_oModeloFiscalLibros)._DatosFactucert != null)
