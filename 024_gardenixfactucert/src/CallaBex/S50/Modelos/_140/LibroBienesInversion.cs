@@ -577,11 +577,11 @@ namespace CallaBex.S50.Modelos._140
         protected override void _DatosActualizarHistorialAdicional(ILibroTabla toTabla, DatosIVABase toDatosIva, ref System.Text.StringBuilder tcEstado)
         {
             #region Tabla adicional
-            // The subchapter enum is written inline without quoting, so it must format as a value
-            // the column accepts.
+            // The subchapter enum is written as its numeric code, the same way the insert stores
+            // it.
             tcEstado.Append($@"                    
                             UPDATE {DB.SQLDatabase(toTabla._BD, toTabla._Tabla)}
-                            SET subcapbien =  {((DatosIVAFactucert)toDatosIva)._SubcapituloBien}                                                                                             
+                            SET subcapbien =  {DB.SQLString(Convert.ToInt16(((DatosIVAFactucert)toDatosIva)._SubcapituloBien))}                                                                                             
                             WHERE empresa = {DB.SQLString(EW_GLOBAL._GetVariable("wc_empresa"))} and guid_id = {DB.SQLString(toDatosIva._Guid_Hist)};           
                 ;");
             #endregion
@@ -876,8 +876,8 @@ namespace CallaBex.S50.Modelos._140
 
         /// <summary>
         /// The closing-entry amounts for this asset are summed only for years before the current
-        /// one. A single returned row is ignored, since more than one row is needed to add
-        /// anything. For example, rows for years 2021, 2022 and 2023 with a current year of 2023
+        /// one. Any returned row counts, a single one included. For example, rows for years
+        /// 2021, 2022 and 2023 with a current year of 2023
         /// sum only the first two.
         /// </summary>
         private decimal ObtenerAmortizacionAcumuladaAnterior(IDatosIVA toDatosIVA)
@@ -891,7 +891,7 @@ namespace CallaBex.S50.Modelos._140
                 $" WHERE a.empresa = {DB.SQLString(_cEmpresa)}" +
                 $" AND a.cuenta = {DB.SQLString(toDatosIVA._CuentaPartinve)}" +
                 $" AND a.referencia = {DB.SQLString(toDatosIVA._ReferenciaPartinve)}", ref ldtTablaDatos, FUNCTIONS._ObtenerUltimosEjercicios(10));
-            if (ldtTablaDatos != null && ldtTablaDatos.Rows.Count > 1)
+            if (ldtTablaDatos != null && ldtTablaDatos.Rows.Count > 0)
             {
                 lnAmoAcumulada = ldtTablaDatos.
                     AsEnumerable().
