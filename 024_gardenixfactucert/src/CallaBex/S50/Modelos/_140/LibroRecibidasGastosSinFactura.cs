@@ -530,6 +530,7 @@ namespace CallaBex.S50.Modelos._140
                 // Unselects the whole entry, not just the failing line. Lines of one entry are
                 // always sent or held together, as in _OnCellValueChangedCopiarValores.
                 _GetFilasByAsiento(lfRow).ForEach(f => f._Seleccion = false);
+                lfRow._Seleccion = false;
                 lRespuestas.Add(lRespuesta);
             }
             return lRespuestas;
