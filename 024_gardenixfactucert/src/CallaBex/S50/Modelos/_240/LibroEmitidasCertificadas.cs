@@ -256,8 +256,8 @@ namespace CallaBex.S50.Modelos._240
         }
         protected override void _AddIVAExento()
         {
-            if (_oModeloFiscalCert._DatosIVAExento != null && _oModeloFiscalCert._DatosIVAExento.Rows.Count > 0 ||
-                _oModeloFiscalCert._DatosFactucert != null && _oModeloFiscalCert._DatosFactucert.Rows.Count > 0)
+            if (_oModeloFiscalCert._DatosIVAExento != null && (_oModeloFiscalCert._DatosIVAExento.Rows.Count > 0 ||
+                _oModeloFiscalCert._DatosFactucert != null && _oModeloFiscalCert._DatosFactucert.Rows.Count > 0))
             {
                 // Only exempt rows of type 2 belong to this list.
                 DataTable oLista = UnirDatos(_oModeloFiscalCert._DatosIVAExento.AsEnumerable().Where(r => r.Field<int>("tipo") == 2).__CopyToDataTable());
@@ -267,7 +267,7 @@ namespace CallaBex.S50.Modelos._240
         protected override void _AsignarValores(DatosIVABase toFila, DataRow tdrFila)
         {
             base._AsignarValores(toFila, tdrFila);
-            toFila._FechaExpedicion = Convert.ToDateTime(tdrFila["hora"]).Date;
+            toFila._FechaExpedicion = Convert.ToDateTime(tdrFila["fecha"]).Date;
         }
         /// <summary>
         /// Merges issued, annulled and exempt rows. Non-community rows are kept only if they pass
