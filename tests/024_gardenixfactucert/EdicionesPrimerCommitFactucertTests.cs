@@ -177,6 +177,26 @@ namespace Tests.GardenixFactucert
         }
 
         [Fact]
+        public void FacturaEmitida_SinNifDelDestinatario_SeDeclaraSimplificadaYFueraDeRecargo()
+        {
+            var loModelo = Modelo240();
+            Generador loGenerador = ConGenerador(loModelo);
+            var loLibro = new CallaBex.S50.Modelos._240.LibroEmitidasNoCertificadas(loModelo);
+            // An ordinary 21% sale (no surcharge) to a customer without a tax ID.
+            ((ILibroFila)Fila(loLibro, "porcen_iva,bimpo,iva,cif", 21m, 100m, 21m, ""))._Codigo = "43000001";
+            loLibro._TerritorioGeneracion = "AEAT";
+
+            Assert.True(loLibro._CreateXML());
+
+            var loFactura = ((CallaBex.Batuz.Entities.ComModel._240.Invoice.FacturasEmitidas_SinSGCom)loGenerador._Datos["LibroAltas"]).FacturasEmitidas[0];
+            Assert.Equal(CallaBex.Batuz.Interfaces.Entities.SiNoEnum.Yes, loFactura.CabeceraFactura.FacturaSimplificada);
+            object loTipoDesglose = loFactura.TipoDesglose.Item;
+            var loDesglose = loTipoDesglose as CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice.IDesgloseFacturaCom
+                             ?? ((CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice.IDesgloseOperacionCom)loTipoDesglose).Entrega;
+            Assert.Equal(CallaBex.Batuz.Interfaces.Entities.SiNoEnum.No, loDesglose.Sujeta.NoExenta[0].DesgloseIVA[0].OperacionEnRecargoDeEquivalenciaORegimenSimplificado);
+        }
+
+        [Fact]
         public void BienDeInversion_LaAmortizacionAnteriorSeSumaEnCadaEjercicio()
         {
             var loModelo = Modelo240(true);

@@ -913,7 +913,7 @@ namespace CallaBex.S50.Modelos._240
             //FacturaSimplificada
             if(FacturaSinIdentificacionDelDestinatario(toLibroFila) && loDatosIva._Operacion != 30)
             {
-                loCabeceraFactura.FacturaSimplificada = SiNoEnum.No;
+                loCabeceraFactura.FacturaSimplificada = SiNoEnum.Yes;
                 loCabeceraFactura.FacturaSimplificadaSpecified = true;
             }
             else if(!string.IsNullOrWhiteSpace(loDatosIva._SIINumIni) && loDatosIva._SIINumIni != loDatosIva._SIINumFin)
@@ -1509,7 +1509,7 @@ namespace CallaBex.S50.Modelos._240
                 TipoImpositivo = _oLibroFactuCert._ToXML._Importe(loDatosIva._PorcenIVA, 2),
                 CuotaImpuesto = _oLibroFactuCert._ToXML._Importe(((IDatosIVA)toLibroFila)._IVA, 2)
                 ,
-                OperacionEnRecargoDeEquivalenciaORegimenSimplificado = SiNoEnum.Yes,
+                OperacionEnRecargoDeEquivalenciaORegimenSimplificado = SiNoEnum.No,
                 OperacionEnRecargoDeEquivalenciaORegimenSimplificadoSpecified = true
             };
             // The surcharge fields are sent only when a surcharge rate applies or in the zero-rate
