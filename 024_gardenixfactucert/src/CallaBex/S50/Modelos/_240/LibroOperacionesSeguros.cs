@@ -720,7 +720,10 @@ namespace CallaBex.S50.Modelos._240
 				}
 			}
 
-			ldt.AsEnumerable().ToList().ForEach(datarow => ActualizarEstadosModificaciones(ref datarow));
+			if (ldt != null)
+			{
+				ldt.AsEnumerable().ToList().ForEach(datarow => ActualizarEstadosModificaciones(ref datarow));
+			}
 			return ldt;
 		}
 
