@@ -33,8 +33,8 @@ namespace gardenix.factucert.DataAccess.Clases
 
                 //Actualizar la causa de operación no sujeta en IVAREPER
                 vlSql = "UPDATE " + SQLDatabase("GESTION", "IVAREPER") + " SET SIICANOSU=@causaoperacionnosujeta WHERE empresa=@empresa AND numfra=@factura";
-                // vlSalida is overwritten by each later update, so only the C_FACTUVEN result
-                // reaches the caller; an earlier failed update is not reported.
+                // vlSalida accumulates the result of each update, so a failure in any of them
+                // is reported to the caller.
                 vlSalida = SQLExecParams(vlSql, vlParams);
                 // The previous-year register check gets an inline SQL condition built with
                 // SQLString, not the parameter list, so the same values are quoted into the text
@@ -43,14 +43,14 @@ namespace gardenix.factucert.DataAccess.Clases
 
                 //Actualizar la causa de operación no sujeta en IVA_EXEN
                 vlSql = "UPDATE " + SQLDatabase("GESTION", "IVA_EXEN") + " SET SIICANOSU=@causaoperacionnosujeta WHERE empresa=@empresa AND factura=@factura AND tipo=2";
-                vlSalida = SQLExecParams(vlSql, vlParams);
+                vlSalida &= SQLExecParams(vlSql, vlParams);
                 // Keeps the same tipo=2 filter as the IVA_EXEN update above, so the previous-year
                 // check touches the same kind of rows.
                 CONTABILIDAD._RevisarActualizRegIvaEjerAnterior("GESTION", "IVA_EXEN", "SIICANOSU = " + this.SQLString(tcCausaOperacionNoSujeta), "empresa=" + SQLString(EW_GLOBAL._Empresa._Codigo) + " and " + "factura = " + this.SQLString(tcFactura) + " and tipo=2");
 
                 //Actualizar la causa de operación no sujeta en c_factuven
                 vlSql = "UPDATE " + SQLDatabase("GESTION", "C_FACTUVEN") + " SET SIICANOSU=@causaoperacionnosujeta WHERE empresa=@empresa AND numero=@factura";
-                vlSalida = SQLExecParams(vlSql, vlParams);
+                vlSalida &= SQLExecParams(vlSql, vlParams);
 
                 // All three statements share one parameter list, so it is cleared only after the
                 // last update.
