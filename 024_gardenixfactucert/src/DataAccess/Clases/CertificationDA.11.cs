@@ -52,9 +52,9 @@ namespace gardenix.factucert.DataAccess.Clases {
                     "WHERE empresa=@empresa " +
                     "AND factura=@factura " + "AND tipo=2";
 
-                // Each update overwrites llOk, so the returned value reflects only the invoice
-                // header update unless an exception occurs.
-                llOk = SQLExecParams(lcSql, lcParam);
+                // Each update is combined into llOk, so the returned value is false if any
+                // update fails.
+                llOk = SQLExecParams(lcSql, lcParam) && llOk;
 
                 // The prior-year WHERE text must repeat the tipo=2 filter so that it matches the
                 // current-year update.
@@ -69,7 +69,7 @@ namespace gardenix.factucert.DataAccess.Clases {
                         "WHERE empresa=@empresa " +
                         "AND numero=@factura";
 
-                llOk = SQLExecParams(lcSql, lcParam);
+                llOk = SQLExecParams(lcSql, lcParam) && llOk;
 
                 lcParam.Clear();
             } catch (Exception ex) {
