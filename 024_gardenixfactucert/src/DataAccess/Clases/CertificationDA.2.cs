@@ -127,8 +127,7 @@ namespace gardenix.factucert.DataAccess.Clases
         public bool ExistenRegistrosEnModoCert(string codigoEmpresa, int tipoCert, ref bool hayTbai)
         {
             var registroDatatable = new DataTable();
-            // In this method hayTbai is reset to false and is never set again, whatever the rows
-            // contain.
+            // hayTbai is reset to false and becomes true if at least one row has SISTEMA = 1.
             hayTbai = false;
             string sql = $"SELECT SISTEMA {Environment.NewLine}" +
                           $"FROM {SQLDatabase("FACTUCERT", "MODOCERT")} " +
@@ -138,6 +137,7 @@ namespace gardenix.factucert.DataAccess.Clases
             {
                 if (registroDatatable.Rows.Count > 0)
                 {
+                    hayTbai = registroDatatable.Select($"SISTEMA = 1").Count() > 0 ? true : false;
                     return true;
                 }
             }
