@@ -674,8 +674,8 @@ namespace gardenix.factucert.DataAccess.Clases
 
             // The >= comparison keeps events that share the same FECHAREG. The current event is
             // excluded by GUID, and LINEA orders any ties.
-            string lcQuery = "SELECT TOP 1 * FROM " + SQLDatabase(FACTUCERT._NombreAddOn, "EVENTOS") + "  WHERE TERMINAL=@terminal AND TIPOENVIO=@tipoenvio AND GUID_EMP=@guid_emp " +
-                " AND GUID_ID!=@guid_id AND FECHAREG>=@fechareg ORDER BY FECHAREG ASC, LINEA ASC";
+            string lcQuery = "SELECT TOP 1 * FROM " + SQLDatabase(FACTUCERT._NombreAddOn, "EVENTOS") + " E WHERE TERMINAL=@terminal AND TIPOENVIO=@tipoenvio AND GUID_EMP=@guid_emp " +
+                " AND GUID_ID!=@guid_id AND FECHAREG>=@fechareg AND NOT EXISTS (SELECT 1 FROM " + SQLDatabase(FACTUCERT._NombreAddOn, "EVENTOS") + " X WHERE X.GUID_ID=@guid_id AND (X.FECHAREG > E.FECHAREG OR (X.FECHAREG = E.FECHAREG AND X.LINEA > E.LINEA))) ORDER BY FECHAREG ASC, LINEA ASC";
 
             EventosDTO resultado = null;
 
@@ -714,8 +714,8 @@ namespace gardenix.factucert.DataAccess.Clases
 
             // This mirrors the next-event query with <= and descending order, so row 0 is the
             // nearest earlier event.
-            string lcQuery = "SELECT TOP 1 * FROM " + SQLDatabase(FACTUCERT._NombreAddOn, "EVENTOS") + "  WHERE TERMINAL=@terminal AND TIPOENVIO=@tipoenvio AND GUID_EMP=@guid_emp " +
-                " AND GUID_ID!=@guid_id AND FECHAREG<=@fechareg ORDER BY FECHAREG DESC, LINEA DESC ";
+            string lcQuery = "SELECT TOP 1 * FROM " + SQLDatabase(FACTUCERT._NombreAddOn, "EVENTOS") + " E WHERE TERMINAL=@terminal AND TIPOENVIO=@tipoenvio AND GUID_EMP=@guid_emp " +
+                " AND GUID_ID!=@guid_id AND FECHAREG<=@fechareg AND NOT EXISTS (SELECT 1 FROM " + SQLDatabase(FACTUCERT._NombreAddOn, "EVENTOS") + " X WHERE X.GUID_ID=@guid_id AND (X.FECHAREG < E.FECHAREG OR (X.FECHAREG = E.FECHAREG AND X.LINEA < E.LINEA))) ORDER BY FECHAREG DESC, LINEA DESC ";
 
             EventosDTO resultado = null;
             if (SQLExecParams(lcQuery, ref lodt, loParams) && lodt.Rows.Count > 0)

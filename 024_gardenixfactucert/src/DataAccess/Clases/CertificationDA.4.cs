@@ -39,7 +39,7 @@ namespace gardenix.factucert.DataAccess.Clases
             // type and company. The date filter is inclusive and the event's own GUID is excluded,
             // so an event saved in the same second still counts; LINEA breaks ties between equal
             // dates.
-            string sqlCommand = $@"SELECT TOP 1 * FROM {SQLDatabase(FACTUCERT._NombreAddOn, "EVENTOS")}  WHERE TERMINAL=@terminal AND TIPOENVIO=@tipoenvio AND GUID_EMP=@guid_emp  AND GUID_ID!=@guid_id AND FECHAREG>=@fechareg ORDER BY FECHAREG ASC, LINEA ASC";
+            string sqlCommand = $@"SELECT TOP 1 * FROM {SQLDatabase(FACTUCERT._NombreAddOn, "EVENTOS")} E WHERE TERMINAL=@terminal AND TIPOENVIO=@tipoenvio AND GUID_EMP=@guid_emp  AND GUID_ID!=@guid_id AND FECHAREG>=@fechareg AND NOT EXISTS (SELECT 1 FROM {SQLDatabase(FACTUCERT._NombreAddOn, "EVENTOS")} X WHERE X.GUID_ID=@guid_id AND (X.FECHAREG > E.FECHAREG OR (X.FECHAREG = E.FECHAREG AND X.LINEA > E.LINEA))) ORDER BY FECHAREG ASC, LINEA ASC";
 
             EventosDTO eventosDTO = null;
 
@@ -72,7 +72,7 @@ namespace gardenix.factucert.DataAccess.Clases
             // Mirror of the next-event query: same filters with FECHAREG <= and both orderings
             // descending, so the row returned is the closest earlier event, ties resolved by the
             // highest LINEA.
-            string sqlCommand = $@"SELECT TOP 1 * FROM {SQLDatabase(FACTUCERT._NombreAddOn, "EVENTOS")}  WHERE TERMINAL=@terminal AND TIPOENVIO=@tipoenvio AND GUID_EMP=@guid_emp  AND GUID_ID!=@guid_id AND FECHAREG<=@fechareg ORDER BY FECHAREG DESC, LINEA DESC ";
+            string sqlCommand = $@"SELECT TOP 1 * FROM {SQLDatabase(FACTUCERT._NombreAddOn, "EVENTOS")} E WHERE TERMINAL=@terminal AND TIPOENVIO=@tipoenvio AND GUID_EMP=@guid_emp  AND GUID_ID!=@guid_id AND FECHAREG<=@fechareg AND NOT EXISTS (SELECT 1 FROM {SQLDatabase(FACTUCERT._NombreAddOn, "EVENTOS")} X WHERE X.GUID_ID=@guid_id AND (X.FECHAREG < E.FECHAREG OR (X.FECHAREG = E.FECHAREG AND X.LINEA < E.LINEA))) ORDER BY FECHAREG DESC, LINEA DESC ";
 
             EventosDTO eventosDTO = null;
 
