@@ -40,7 +40,7 @@ namespace gardenix.factucert.DataAccess.Clases
                         loSqlParameters.Add(new QueryParams("@tipo", "1", SqlDbType.Int));
                         lsSQL = "SELECT empresa, numero, letra, tipo FROM " + SQLDatabase("GESTION", "CONTADO") + " WHERE empresa=@empresa AND numero=@numero AND letra=@letra AND TIPO=@tipo";
                         DataTable ldtFacCont = new DataTable();
-                        llOk = SQLExecParams(lsSQL, ref ldtFacCont, loSqlParameters, 0, false);
+                        llOk = SQLExecParams(lsSQL, ref ldtFacCont, loSqlParameters, 0, false) && llOk;
                         // The walk-in data lives in a type 1 row keyed by company, number and
                         // letter. An existing row is updated and a missing one is created.
                         if (ldtFacCont.Rows.Count > 0)
@@ -69,7 +69,7 @@ namespace gardenix.factucert.DataAccess.Clases
                             if (!(string.IsNullOrWhiteSpace(lsSQL)))
                             {
                                 lsSQL = "UPDATE " + SQLDatabase("GESTION", "CONTADO") + " SET " + lsSQL + " WHERE empresa=@empresa AND numero=@numero AND letra=@letra AND TIPO=@tipo";
-                                llOk = SQLExecParams(lsSQL, loSqlParameters);
+                                llOk = SQLExecParams(lsSQL, loSqlParameters) && llOk;
                             }
                         }
                         else
@@ -81,7 +81,7 @@ namespace gardenix.factucert.DataAccess.Clases
                             loSqlParameters.Add(new QueryParams("@nombre", tcNombre, SqlDbType.Char));
                             loSqlParameters.Add(new QueryParams("@pais", tcPais, SqlDbType.Char));
                             lsSQL = "INSERT INTO " + SQLDatabase("GESTION", "CONTADO") + " (empresa, numero, letra, tipo, nombre, cif, pais) VALUES (@empresa, @numero, @letra, @tipo, @nombre, @cif, @pais) ";
-                            llOk = SQLExecParams(lsSQL, loSqlParameters);
+                            llOk = SQLExecParams(lsSQL, loSqlParameters) && llOk;
                         }
                         FUNCTIONS._DisposeDatatable(ldtFacCont);
                     }
@@ -110,7 +110,7 @@ namespace gardenix.factucert.DataAccess.Clases
                     // Country is never written here. This SET only holds the tax ID and name, so
                     // tlActualizarPais alone leaves the ledger untouched.
                     lsSQL = "UPDATE " + SQLDatabase("GESTION", "IVAREPER") + " SET " + lsSQL + " WHERE empresa=@empresa AND numfra=@factura";
-                    llOk = SQLExecParams(lsSQL, loSqlParameters);
+                    llOk = SQLExecParams(lsSQL, loSqlParameters) && llOk;
                     // This second SET repeats the same fields as inline literals through
                     // SQLString, because the earlier-fiscal-year routine takes the SET and WHERE
                     // as plain text rather than parameters.
