@@ -461,7 +461,7 @@ namespace Instalador.Servicios
                 // A missing or unreadable file version converts to 0. If the reference version
                 // parses, a missing local plug-in therefore always counts as older and triggers a
                 // full copy.
-                if (ObtenerVersion(lcversionRoot) < ObtenerVersion(lcversionRef))
+                if (Functions.CompareVersion(lcversionRoot, lcversionRef))
                 {
                     NotificarProgreso("Se ha detectado una nueva versión de los plug-ins del servicio Live Update (" + lcversionRef + ").");
                     // One outdated plug-in is enough; the caller recopies the whole service
@@ -792,15 +792,6 @@ namespace Instalador.Servicios
             {
             }
             return 0;
-        }
-
-        /// <summary>
-        /// Funcion para convertir la version de string a Version y poder comparar
-        /// </summary>
-        private Version ObtenerVersion(string tcVersion)
-        {
-            Version loVersion;
-            return Version.TryParse(tcVersion, out loVersion) ? loVersion : new Version(0, 0);
         }
 
         /// <summary>
