@@ -211,8 +211,9 @@ namespace brinoria.docsven
                                             {
                                                 // If slot 0 is zero, this falls back to the raw,
                                                 // unrounded list price in dblTablaLDT. When the
-                                                // price type is not 2, that table may have no rows.
-                                                dtrTemp["precio1"] = dPreu[0] != 0 ? dPreu[0] : Convert.ToDecimal(dblTablaLDT.Rows[0]["precio"]);
+                                                // price type is not 2, that table may have no rows,
+                                                // and the price is then zero.
+                                                dtrTemp["precio1"] = dPreu[0] != 0 ? dPreu[0] : (dblTablaLDT.Rows.Count > 0 ? Convert.ToDecimal(dblTablaLDT.Rows[0]["precio"]) : 0m);
                                             }
                                             else
                                             {
