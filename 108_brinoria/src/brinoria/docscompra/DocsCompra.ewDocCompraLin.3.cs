@@ -143,10 +143,11 @@ namespace brinoria.docscompra
 						if (tcTablaDetalle.ToLower().Trim() == "d_depcom")
 							Actualizar_Deposito();
 
-						// Equivalent to setting _Doc_Unid to _Unidades, so a repeated save finds a
-						// zero difference and does not subtract the same units twice from the
-						// source line.
+						// Equivalent to setting _Doc_Unid to _Unidades, and _Doc_Caja to _Cajas, so
+						// a repeated save finds a zero difference and does not subtract the same
+						// units or boxes twice from the source line.
 						_Doc_Unid -= (_Doc_Unid - _Unidades);
+						_Doc_Caja -= (_Doc_Caja - _Cajas);
 
 						//Realizamos actualización de modificación en el documento
 						tcSQL = "Update " + brinoria.db.DB.SQLDatabase("gestion", tcTablaCabecera) +

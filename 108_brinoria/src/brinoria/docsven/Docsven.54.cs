@@ -147,6 +147,7 @@ namespace brinoria.docsven
 
                     lcCampoUpd = "servidas = servidas + " + DB.SQLString(diffUnidades) +
                         ", cajaserv = cajaserv - " + DB.SQLString(_Doc_Caja - _Cajas);
+                    ServidasUpd = _Cajas - _Doc_Caja;
                     // Reused below in the header update, so the header is filtered by letra or
                     // proveedor to match the detail table.
                     lcWhereAlmacen = "letra=" + DB.SQLString(_Doc_Num.Substring(10, 2));
@@ -170,7 +171,7 @@ namespace brinoria.docsven
                     if (tcTablaDetalle != "d_albcom")
                     {
                         // Keeps the stored link quantity in step with what was just applied to the
-                        // source line. ServidasUpd is always 0 here, so _Doc_Caja does not change.
+                        // source line. ServidasUpd holds the box change applied, so _Doc_Caja follows _Cajas.
                         _Doc_Unid = _Doc_Unid + diffUnidades;
                         _Doc_Caja = _Doc_Caja + ServidasUpd;
                     }
