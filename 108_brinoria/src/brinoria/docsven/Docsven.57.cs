@@ -49,7 +49,7 @@ namespace brinoria.docsven
                         lForm._ShowDialog();
                         if (DialogResult.OK == lForm.DialogResult && lForm._DataRowSelect != null)
                         {
-                            documento = new { numero = Convert.ToString(lForm._DataRowSelect["numero"]), letra = Convert.ToString(lForm._DataRowSelect["letra"]) };
+                            documento = new { numero = Convert.ToString(lForm._DataRowSelect["numero"]), letra = documento.letra };
                             // A blank number opens nothing, but the list is still shown again.
                             if (!string.IsNullOrWhiteSpace(documento.numero))
                             {
