@@ -30,8 +30,9 @@ namespace brinoria.docscompra
                 List<IDocCompraLin> result = new List<IDocCompraLin>();
                 List<string> tscandel = new List<string> { "REG", "AMP", "TYC", "LIN" };
                 // Takes the last three characters of the trimmed _Escandal, so "XXXREG" gives
-                // "REG". An empty or blank _Escandal gives "", and then nothing is looked up.
-                string cscandel = !String.IsNullOrWhiteSpace(_Escandal) ? _Escandal.Trim().Substring(_Escandal.Trim().Length - 3, 3) : "";
+                // "REG", or the whole code when it is shorter. An empty or blank _Escandal gives "",
+                // and then nothing is looked up.
+                string cscandel = !String.IsNullOrWhiteSpace(_Escandal) ? _Escandal.Trim().Substring(Math.Max(0, _Escandal.Trim().Length - 3)) : "";
                 // Lines whose suffix is REG, AMP, TYC or LIN are not queried for linked lines.
                 if (!String.IsNullOrWhiteSpace(cscandel) && !tscandel.Contains(cscandel))
                 {

@@ -227,8 +227,8 @@ namespace brinoria.docsven
                     // Only an escandal ending in the three characters "LIN" marks a component
                     // line; the parent is found by the same escandal with that suffix removed,
                     // e.g. "ABC123LIN" looks for a line whose escandal is "ABC123". An escandal
-                    // shorter than three characters after trimming makes Substring throw.
-                    if (lcEscandal.Substring(lcEscandal.Length - 3) == "LIN")
+                    // shorter than three characters after trimming is not a component line.
+                    if (lcEscandal.Length >= 3 && lcEscandal.Substring(lcEscandal.Length - 3) == "LIN")
                     {
                         lcEscandal = lcEscandal.Substring(0, lcEscandal.Length - 3);
 

@@ -16,9 +16,9 @@ namespace brinoria.docsven
             List<IDocVentaLin> lineas = new List<IDocVentaLin>();
 
             List<string> escandallosProveedor = new List<string>() { "REG", "AMP", "TYC", "LIN" };
-            // The bundle kind is the last three characters of the trimmed code; a code shorter
-            // than three characters makes Substring throw.
-            string escandal = !String.IsNullOrWhiteSpace(this._Escandal) ? this._Escandal.Trim().Substring(this._Escandal.Trim().Length - 3, 3) : "";
+            // The bundle kind is the last three characters of the trimmed code, or the whole code
+            // when it is shorter.
+            string escandal = !String.IsNullOrWhiteSpace(this._Escandal) ? this._Escandal.Trim().Substring(Math.Max(0, this._Escandal.Trim().Length - 3)) : "";
             // Supplier bundle kinds (REG, AMP, TYC, LIN) never pull related lines, so an empty
             // list is returned for them.
             if (!String.IsNullOrWhiteSpace(escandal) && !escandallosProveedor.Contains(escandal))

@@ -99,7 +99,7 @@ namespace brinoria.serie
             // same quote; the text before "LIN" is matched against each line's _Escandal to find
             // that parent. Example: "EXP12LIN" looks for the line whose _Escandal is "EXP12". Only
             // the first match is handled, then the loop stops.
-            if (!String.IsNullOrWhiteSpace(toLinea._Escandal) && ((toLinea._Escandal).Trim().Substring(((toLinea._Escandal).Trim()).Length - 3)) == "LIN")
+            if (!String.IsNullOrWhiteSpace(toLinea._Escandal) && (toLinea._Escandal).Trim().Length >= 3 && ((toLinea._Escandal).Trim().Substring(((toLinea._Escandal).Trim()).Length - 3)) == "LIN")
             {
                 String ldExpediente = (toLinea._Escandal).Trim().Substring(0, ((toLinea._Escandal).Trim()).Length - 3);
                 obveVanPRESUP loCabecera = (obveVanPRESUP)toLinea.DocVenta;
