@@ -44,8 +44,8 @@ namespace brinoria.docsven
 							if (_oDocVentaRef._FindLinea(_Linea) == null)
 							{
 								DialogResult respuesta = _oDocVentaRef._MessageBox("El límite de crédito del cliente está excedido en:  " + Convert.ToString(Math.Abs(num)) + " \n¿ Desea añadir la línea ?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.Yes);
-								// Result is false even when the user answers Yes.
-								result = false;
+								// Result stays true when the user answers Yes.
+								result = true;
 								if (respuesta == DialogResult.No)
 								{
 									// The delete result is inverted, so a successful delete also
