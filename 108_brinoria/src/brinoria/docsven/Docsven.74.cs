@@ -180,10 +180,11 @@ namespace brinoria.docsven
 						else if (ldt.Select("dto=0").Count() != 0)
 						{
 							Encuentra = true;
-							tdtComision.Rows[0]["comision"] = ldt.Rows[0]["comision"];
-							tdtComision.Rows[0]["com_dto"] = ldt.Rows[0]["prima"];
-							tdtComision.Rows[0]["unitat"] = ldt.Rows[0]["imp_uni"];
-							tdtComision.Rows[0]["dto"] = ldt.Rows[0]["dto"];
+							DataRow ldrCero = ldt.Select("dto=0")[0];
+							tdtComision.Rows[0]["comision"] = ldrCero["comision"];
+							tdtComision.Rows[0]["com_dto"] = ldrCero["prima"];
+							tdtComision.Rows[0]["unitat"] = ldrCero["imp_uni"];
+							tdtComision.Rows[0]["dto"] = ldrCero["dto"];
 							tdtComision.Rows[0]["IncComi"] = false;
 
 						}
