@@ -78,9 +78,9 @@ namespace brinoria.docsven
             public virtual void _Recalcular_Lineas(bool tlModifUnid = false)
             {
                 // Only checks the last three characters of _Escandal; a value shorter than three
-                // characters throws in Substring.
+                // characters is not treated as "REG".
                 var _blHasVar = !string.IsNullOrWhiteSpace(_Articulo) && !string.IsNullOrWhiteSpace(_Escandal)
-                                    && _Escandal.Substring(_Escandal.Length - 3, 3) == "REG";
+                                    && _Escandal.Length >= 3 && _Escandal.Substring(_Escandal.Length - 3, 3) == "REG";
                 var _blTraspasando = _Traspasando && _Doc != 4;
                 var _blRecalculaServidos = tlModifUnid && (!string.IsNullOrWhiteSpace(_Doc_Num) || _Servidas != decimal.Zero);
 

@@ -34,7 +34,7 @@ namespace brinoria.docsven
 			#region Control de líneas de regalo
 			int lnPosicion = 0;
 
-			if (this._Escandal.Trim().Length > 0) {
+			if (this._Escandal.Trim().Length >= 3) {
 				// A line whose escandallo key ends in "REG" is itself a gift line; returning here
 				// keeps a gift from triggering another gift.
 				if (this._Escandal.Substring(this._Escandal.Trim().Length - 3, 3) == "REG")
