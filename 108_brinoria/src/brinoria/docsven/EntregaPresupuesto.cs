@@ -256,7 +256,7 @@ namespace brinoria.docsven
         {
             decimal lnTotalEntregas = 0;
 
-            if (DB.SQLExec("Select *  From " + DB.SQLDatabase("GESTION", "ENTRE_PR") + " Where empresa = " + DB.SQLString(_cEmpresa) + " And albaran = " + DB.SQLString(_Numero) + " And letra = " + DB.SQLString(_Letra), ref tdtTotalEntregas) && tdtTotalEntregas.Rows.Count > 0)
+            if (DB.SQLExec("Select *  From " + DB.SQLDatabase("GESTION", "ENTRE_PR") + " Where empresa = " + DB.SQLString(_cEmpresa) + " And numero = " + DB.SQLString(_Numero) + " And letra = " + DB.SQLString(_Letra), ref tdtTotalEntregas) && tdtTotalEntregas.Rows.Count > 0)
             {
                 // This returns the sum of importediv, the currency amount, not importe. It stays 0
                 // when the query fails or returns no rows.
