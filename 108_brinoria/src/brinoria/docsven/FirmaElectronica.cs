@@ -1869,6 +1869,7 @@ namespace brinoria.docsven
         {
             // Sets _cPaisCliente and _cPaisIsoCliente, which Load_Buyer_Party uses without
             // recomputing them.
+            Configuracion_Pais_Empresa();
             Configuracion_Pais_Cliente();
             Dictionary<string, object> loCtaBcoCliente = _oFactura._Cabecera._oCliente._Banco(_oFactura._Cabecera._Banc_Cli.ToString());
             string lcCuentaCliente = loCtaBcoCliente["ctabanco"].ToString() + loCtaBcoCliente["ctasucur"].ToString() + loCtaBcoCliente["digcon"].ToString() + loCtaBcoCliente["ctacuenta"].ToString();
@@ -3749,15 +3750,15 @@ namespace brinoria.docsven
         }
 
         /// <summary>
-        /// Removes quotes and the euro sign, escapes &amp;, &lt; and &gt;, and turns an en dash
-        /// into "-". The length limit applies after escaping: "A&amp;B" counts 7 characters.
+        /// Removes quotes and the euro sign, and turns an en dash into "-". Markup characters are
+        /// left for the serializer to escape. The length limit applies to the resulting text.
         /// </summary>
         private string Quitar_Caracteres(string tcCadena, int tnLongitud = -1)
         {
             if (tcCadena == null) { return string.Empty; }
             if (!string.IsNullOrWhiteSpace(tcCadena))
             {
-                tcCadena = tcCadena.Replace("'", "").Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "").Replace("€", "").Replace("–", "-");
+                tcCadena = tcCadena.Replace("'", "").Replace("\"", "").Replace("€", "").Replace("–", "-");
             }
             if (tnLongitud != -1)
             {
