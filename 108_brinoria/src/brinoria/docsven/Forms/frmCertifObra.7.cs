@@ -26,7 +26,7 @@ namespace brinoria.docsven.Forms
             // Modal, so the reload below only runs once the delivery note form is closed.
             wnc._ShowDialog = true;
             IFormBase pantalla = null;
-            wnc._OpenPantallaDocument("brinoria.docsven.Forms.frmDocVentaAlbaran", typeof(frmDocVentaAlbaran), ref pantalla, new object[] { ((CertifObra)Documento)._Letra + ((CertifObra)Documento)._NumeroAlbaran }, "ALBAVEN");
+            wnc._OpenPantallaDocument("brinoria.docsven.Forms.frmDocVentaAlbaran", typeof(frmDocVentaAlbaran), ref pantalla, new object[] { ((CertifObra)Documento)._LetraAlbaran + ((CertifObra)Documento)._NumeroAlbaran }, "ALBAVEN");
             // Reload after the modal delivery note closes, since the note may have been changed
             // while it was open.
             Documento._Load();
