@@ -150,8 +150,10 @@ namespace brinoria.docsven.Forms
 
         public override void _ShowDialog()
         {
-            this._Init(null);
-            base._ShowDialog();
+            if (this._Init(null))
+            {
+                base._ShowDialog();
+            }
         }
 
         public dynamic Documento
