@@ -286,6 +286,14 @@ namespace brinoria.docsven.Forms
             InitializeComponent();
             _ReadOnly = false;
 
+            Control loContenedor = this.dataGridViewDades.Parent;
+            int lnIndice = loContenedor.Controls.GetChildIndex(this.dataGridViewDades);
+            grid.Bounds = this.dataGridViewDades.Bounds;
+            grid.Dock = this.dataGridViewDades.Dock;
+            grid.Anchor = this.dataGridViewDades.Anchor;
+            loContenedor.Controls.Remove(this.dataGridViewDades);
+            loContenedor.Controls.Add(grid);
+            loContenedor.Controls.SetChildIndex(grid, lnIndice);
             this.dataGridViewDades = grid;
             // This constructor does not call ConfigurarGrid; the passed grid keeps its own
             // columns. Its DataSource must be a List<DatosFraElectronica> or the cast throws; a
@@ -306,17 +314,25 @@ namespace brinoria.docsven.Forms
                 {
                     // Changes to _ReadOnly or _Solo_lectura reach _SetReadOnly only through this
                     // subscription, so before _Load runs they only store the flag.
+                    _Evento_Evaluar_ReadOnly -= new _Requerida_Evaluacion_ReadOnly(frmDatosFraElectronica__Evento_Evaluar_ReadOnly);
                     _Evento_Evaluar_ReadOnly += new _Requerida_Evaluacion_ReadOnly(frmDatosFraElectronica__Evento_Evaluar_ReadOnly);
 
+                    ewBtVerDatosFacturaElectronica.Click -= EwBtVerDatosFacturaElectronica_Click;
                     ewBtVerDatosFacturaElectronica.Click += EwBtVerDatosFacturaElectronica_Click;
 
+                    this.btDocAceptar1.Click -= new EventHandler(BtDocAceptar1_Click1);
                     this.btDocAceptar1.Click += new EventHandler(BtDocAceptar1_Click1); ;
 
+                    this.dataGridViewDades._Grid.CellClick -= DataGridViewDades_CellClick;
                     this.dataGridViewDades._Grid.CellClick += DataGridViewDades_CellClick;
+                    this.dataGridViewDades._Grid.CellDoubleClick -= DataGridViewDades_CellDoubleClick;
                     this.dataGridViewDades._Grid.CellDoubleClick += DataGridViewDades_CellDoubleClick;
+                    this.dataGridViewDades._Grid.CellMouseEnter -= dataGridViewDades_CellMouseEnter;
                     this.dataGridViewDades._Grid.CellMouseEnter += dataGridViewDades_CellMouseEnter;
                     this.dataGridViewDades._Grid._FiltrarPorColumna = true;
+                    this.Deactivate -= frmDatosFraElectronica_Deactivate;
                     this.Deactivate += frmDatosFraElectronica_Deactivate;
+                    this.FormClosed -= new FormClosedEventHandler(frmDatosFraElectronica_FormClosed);
                     this.FormClosed += new FormClosedEventHandler(frmDatosFraElectronica_FormClosed);
                 }
             }
