@@ -133,7 +133,10 @@ namespace brinoria.docsven.Forms
 
             base.OnLoad(e);
 
-            accionesLoad();
+            if (_DatosFraElectronicaDoc != null)
+            {
+                accionesLoad();
+            }
         }
 
         /// <summary>
@@ -143,6 +146,12 @@ namespace brinoria.docsven.Forms
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
+
+            if (_DatosFraElectronicaDoc == null)
+            {
+                this.Close();
+                return;
+            }
 
             // Without communications, or with automatic sending turned off, the template row is
             // hidden and 35 pixels are taken off both the panel and the form so no empty gap is
