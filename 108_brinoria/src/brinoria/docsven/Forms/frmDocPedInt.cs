@@ -1162,13 +1162,15 @@ namespace brinoria.docsven.Forms
                 bool _lHaPeso = string.IsNullOrWhiteSpace(Convert.ToString(this._oDocPedInt._DocPedIntLineas[profe]._oArti._Campo("peso")));
                 this.mantegridLinies._Grid.Columns[NomColumnes.Peso.ToString()].ReadOnly = _lHaPeso;
             }
-            // This runs last and overwrites the units setting made by the grouping block above:
-            // units are editable only when the line has an article code.
-            this.mantegridLinies._Grid.Columns[NomColumnes.Unidades.ToString()].ReadOnly = string.IsNullOrWhiteSpace(this._oDocPedInt._DocPedIntLineas[profe]._oArti._Codigo);
+            // This runs last and sets the units column for the current line: units are editable
+            // only when the line has an article code and, in Torbetro, no grouping set.
+            this.mantegridLinies._Grid.Columns[NomColumnes.Unidades.ToString()].ReadOnly = string.IsNullOrWhiteSpace(this._oDocPedInt._DocPedIntLineas[profe]._oArti._Codigo)
+                || (this._lCajas && _lTorbetro && !string.IsNullOrWhiteSpace(Convert.ToString(mantegridLinies._Grid.CurrentRow.Cells[NomColumnes.Agrupacion.ToString()].Value)));
 
 
             // Runs on every row or column change, so the shared grid formatting handler is
-            // attached each time this method is reached.
+            // detached before being attached to keep a single subscription.
+            this.mantegridLinies._Grid.CellFormatting -= new DataGridViewCellFormattingEventHandler(brinoria.objetos.ExtensionesGrids.__Grid_CellFormatting);
             this.mantegridLinies._Grid.CellFormatting += new DataGridViewCellFormattingEventHandler(brinoria.objetos.ExtensionesGrids.__Grid_CellFormatting);
         } //========================== fi ConfiguraColumnes
 
