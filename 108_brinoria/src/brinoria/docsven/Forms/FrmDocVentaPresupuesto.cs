@@ -239,9 +239,10 @@ namespace brinoria.docsven.Forms
                             // With serial invoicing on, the first two characters of the parameter
                             // are the series and the rest is the number, right-aligned to 10
                             // characters; "A1 25" gives series "A1" and number "        25". A
-                            // parameter shorter than two characters throws here.
-                            lcSerie = taParams[0].ToString().Substring(0, 2);
-                            lcPresupuesto = taParams[0].ToString().Substring(2).Trim().PadLeft(10);
+                            // parameter shorter than two characters gives a blank number, so
+                            // nothing is loaded.
+                            lcSerie = taParams[0].ToString().PadRight(2).Substring(0, 2);
+                            lcPresupuesto = taParams[0].ToString().PadRight(2).Substring(2).Trim().PadLeft(10);
                         }
                         else
                         {

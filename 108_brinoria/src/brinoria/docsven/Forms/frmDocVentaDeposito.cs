@@ -181,8 +181,8 @@ public class frmDocVentaDeposito : brinoria.perfiles.Forms.frmGestionPerfil
 					// With series per invoice enabled, the first two characters are the series and
 					// the rest is the number, right-aligned to 10; "A 123" gives series "A " and
 					// number "       123".
-					tcFactSerie = taParams[0].ToString().Substring(0,2);
-					tcDocu = taParams[0].ToString().Substring(2).Trim().PadLeft(10);
+					tcFactSerie = taParams[0].ToString().PadRight(2).Substring(0,2);
+					tcDocu = taParams[0].ToString().PadRight(2).Substring(2).Trim().PadLeft(10);
 				}
 				else
 				{

@@ -65,13 +65,13 @@ namespace brinoria.perfiles.Forms
                     if ((lsFormulario !=  "verfact" && Convert.ToBoolean(brinoria.@global.EW_GLOBAL._GetVariable("WL_FACTSER"))) ||
                         (lsFormulario ==  "verfact" && Convert.ToBoolean(brinoria.@global.EW_GLOBAL._GetVariable("WL_SERFACT")) && Convert.ToString(taParams[0]).Length == 10))
                     {
-                        lsSerie = Convert.ToString(taParams[0]).Substring(0, 2);
+                        lsSerie = Convert.ToString(taParams[0]).PadRight(2).Substring(0, 2);
                         // The first two characters are taken as the series and the rest is trimmed
                         // and right-aligned to 10 characters, e.g. "A 123" gives series "A " and
-                        // document "       123". Substring(0, 2) throws if the parameter is
-                        // shorter than two characters; in the "verfact" case the length check
-                        // guarantees 10.
-                        lsDocEmp = Convert.ToString(taParams[0]).Substring(2).Trim().PadLeft(10, ' ');
+                        // document "       123". A parameter shorter than two characters gives
+                        // a blank document, so nothing is loaded; in the "verfact" case the length
+                        // check guarantees 10.
+                        lsDocEmp = Convert.ToString(taParams[0]).PadRight(2).Substring(2).Trim().PadLeft(10, ' ');
                     }
                     else
                     {
