@@ -16,6 +16,7 @@ namespace brinoria.docsven.Forms
         #region Variables privadas
 
         private ewBonotera _oBotonera;
+        private Dictionary<Control, int> _dicBotonesReposicionados = new Dictionary<Control, int>();
         private System.ComponentModel.IContainer components;
 
         #endregion
@@ -274,8 +275,8 @@ namespace brinoria.docsven.Forms
                 if (!CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.IsLoaded("GESTDOC") || !tlCargaFormulario)
                 {
                     // When e-invoice sending is off, the send button is hidden and each of the
-                    // listed buttons is shifted left by its width to close the gap. Calling this
-                    // more than once shifts those buttons again each time.
+                    // listed buttons is shifted left by its width to close the gap. A button is
+                    // shifted again only after scaling has put it back at its profile position.
                     CallaBex.S50.SageNetwork.Visual.UserControls.btEnviarFacturaSNW btenviar = (CallaBex.S50.SageNetwork.Visual.UserControls.btEnviarFacturaSNW)(object)this._FindControl("btEnviarFacturaSNW");
                     if (btenviar != null)
                     {
@@ -286,35 +287,49 @@ namespace brinoria.docsven.Forms
                         ctrControl = this._FindControl("btVerAsiento");
                         if (ctrControl != null)
                         {
-                            ctrControl.Left -= TamanioBotonAEliminar;
+                            desplazarBoton(ctrControl, TamanioBotonAEliminar);
                         }
 
                         ctrControl = this._FindControl("btFacturasCliente");
                         if (ctrControl != null)
                         {
-                            ctrControl.Left -= TamanioBotonAEliminar;
+                            desplazarBoton(ctrControl, TamanioBotonAEliminar);
                         }
 
                         ctrControl = this._FindControl("ewBotonOpciones1");
                         if (ctrControl != null)
                         {
-                            ctrControl.Left -= TamanioBotonAEliminar;
+                            desplazarBoton(ctrControl, TamanioBotonAEliminar);
                         }
 
                         ctrControl = this._FindControl("BtSeriesLotes");
                         if (ctrControl != null)
                         {
-                            ctrControl.Left -= TamanioBotonAEliminar;
+                            desplazarBoton(ctrControl, TamanioBotonAEliminar);
                         }
 
                         ctrControl = this._FindControl("btCobrosFra");
                         if (ctrControl != null)
                         {
-                            ctrControl.Left -= TamanioBotonAEliminar;
+                            desplazarBoton(ctrControl, TamanioBotonAEliminar);
                         }
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Shifts the button left by tnAncho, unless it still stands where the last shift left it.
+        /// </summary>
+        private void desplazarBoton(Control toControl, int tnAncho)
+        {
+            int lnLeft;
+            if (_dicBotonesReposicionados.TryGetValue(toControl, out lnLeft) && toControl.Left == lnLeft)
+            {
+                return;
+            }
+            toControl.Left -= tnAncho;
+            _dicBotonesReposicionados[toControl] = toControl.Left;
         }
 
         private String Condicion_Navegacion()
