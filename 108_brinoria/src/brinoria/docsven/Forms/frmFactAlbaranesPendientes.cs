@@ -936,9 +936,15 @@ namespace brinoria.docsven.Forms
 
             //Marcar primera fila
             DataGridViewCell oReg = ewgridclientes.CurrentCell;
-            // With no current customer there is nothing to reposition, so the select-all step
-            // below is skipped as well.
-            if (oReg == null) return;
+            // With no current customer the grids are rebound to the reloaded tables and the totals
+            // and first row are set again; the select-all step below is skipped.
+            if (oReg == null)
+            {
+                Configurar_Grid();
+                _lSeleccion = true;
+                Importe_Total(true);
+                return;
+            }
 
             DataRowView ldrCurrentAgr = (DataRowView)oReg.OwningRow.DataBoundItem;
             string lcCliente = ldrCurrentAgr["cliente"].ToString();
