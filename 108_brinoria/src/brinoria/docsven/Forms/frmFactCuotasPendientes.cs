@@ -505,7 +505,7 @@ namespace brinoria.docsven.Forms
 
 		private void _Grid_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
 		{
-			if (e.RowIndex >= 0 && ewgridCuotas._Grid.Columns[e.ColumnIndex].Name.ToLower() == "mes" && Convert.ToInt32(ewgridCuotas._Grid.Rows[e.RowIndex].Cells["linea"].Value) != 0)
+			if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && ewgridCuotas._Grid.Columns[e.ColumnIndex].Name.ToLower() == "mes" && Convert.ToInt32(ewgridCuotas._Grid.Rows[e.RowIndex].Cells["linea"].Value) != 0)
 			{
 				_MessageBox("Únicamente se puede modificar el mes en una cuota entrada manualmente.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
 				return;
@@ -534,7 +534,7 @@ namespace brinoria.docsven.Forms
 		/// </summary>
 		private void _Grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
-			if (e.RowIndex >= 0)
+			if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
 			{
 				// A double click is routed to the content-click handler, so quick repeated toggles
 				// on the selection column still refresh the total and the header state.
