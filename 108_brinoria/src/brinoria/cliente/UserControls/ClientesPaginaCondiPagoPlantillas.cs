@@ -195,7 +195,7 @@ namespace brinoria.cliente.UserControls
                     colorFuente = Color.Blue;
                     colorFondo = SystemColors.Window;
                 }
-                if (fuente != ewgridPlantillasDetalle.Rows[e.RowIndex].Cells["_Definicion"].Style.Font)
+                if (!fuente.Equals(ewgridPlantillasDetalle.Rows[e.RowIndex].Cells["_Definicion"].Style.Font))
                 {
                     ewgridPlantillasDetalle.Rows[e.RowIndex].Cells["_Definicion"].Style.Font = fuente;
                 }

@@ -179,7 +179,7 @@ namespace brinoria.docsven.Forms
             // to reload.
             if (string.IsNullOrWhiteSpace(this.lcCodigoAnt) || tcCodigo != this.lcCodigoAnt)
             {
-                PlantillasDocumentos._PlantillaDocDatos oPlant = (PlantillasDocumentos._PlantillaDocDatos)ewgridDatos.CurrentRow.DataBoundItem;
+                PlantillasDocumentos._PlantillaDocDatos oPlant = (PlantillasDocumentos._PlantillaDocDatos)ewgridDatos.CurrentRow?.DataBoundItem;
 
                 PlantillasVenta oPlant2 = new PlantillasVenta(tcCodigo);
 
@@ -243,12 +243,11 @@ namespace brinoria.docsven.Forms
             // item, size and colour. With no match, or several, the template's own values stay.
             if (ldt.Rows.Count == 1)
             {
-                // Each value passes through Convert.ToInt32 before becoming decimal, so a stored
-                // 2.6 shows as 3 (banker's rounding; 2.5 would give 2). A null column makes the
-                // conversion throw.
-                lineaPlantilla._Cajas = (decimal)Convert.ToInt32(ldt.Rows[0]["CAJAS"]);
-                lineaPlantilla._Unidades = (decimal)Convert.ToInt32(ldt.Rows[0]["UNIDADES"]);
-                lineaPlantilla._Peso = (decimal)Convert.ToInt32(ldt.Rows[0]["PESO"]);
+                // Each value passes through Convert.ToDecimal, so fractional values are kept. A
+                // null column makes the conversion throw.
+                lineaPlantilla._Cajas = Convert.ToDecimal(ldt.Rows[0]["CAJAS"]);
+                lineaPlantilla._Unidades = Convert.ToDecimal(ldt.Rows[0]["UNIDADES"]);
+                lineaPlantilla._Peso = Convert.ToDecimal(ldt.Rows[0]["PESO"]);
             }
         }
 
@@ -265,7 +264,7 @@ namespace brinoria.docsven.Forms
             }
 
             // A new Font is built for every painted row, so the comparison below compares
-            // references. The description cell's font is therefore reassigned on each paint.
+            // font values. The description cell's font is reassigned only when it differs.
             Font fue = new Font(this.mantegridLineas._Grid.DefaultCellStyle.Font, FontStyle.Regular);
 
             // A line with a description but no VAT type is painted as a text-only line: italic
@@ -280,7 +279,7 @@ namespace brinoria.docsven.Forms
 
             // Style values are assigned only when they differ, because setting a row style inside
             // RowPrePaint can repaint the row and call this handler again.
-            if (fue != this.mantegridLineas._Grid.Rows[e.RowIndex].Cells["_Definicion"].Style.Font)
+            if (!fue.Equals(this.mantegridLineas._Grid.Rows[e.RowIndex].Cells["_Definicion"].Style.Font))
                 this.mantegridLineas._Grid.Rows[e.RowIndex].Cells["_Definicion"].Style.Font = fue;
             if (colorNew != this.mantegridLineas._Grid.Rows[e.RowIndex].DefaultCellStyle.ForeColor)
                 this.mantegridLineas._Grid.Rows[e.RowIndex].DefaultCellStyle.ForeColor = colorNew;

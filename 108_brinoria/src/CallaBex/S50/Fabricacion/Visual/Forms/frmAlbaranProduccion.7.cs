@@ -69,9 +69,9 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
 				llColorTexto = Color.Blue;
 				llColorFondo = SystemColors.Window;
 			}
-			// Comparison is by reference, and a new Font is created on every paint, so the name
-			// cell style is reassigned on each pass.
-			if (box != (Font)mantegridLinies._Grid.Rows[e.RowIndex].Cells["_Nombre"].Style.Font)
+			// A new Font is created on every paint and compared by value, so the name cell style
+			// is reassigned only when it differs.
+			if (!box.Equals(mantegridLinies._Grid.Rows[e.RowIndex].Cells["_Nombre"].Style.Font))
 			{
 				mantegridLinies._Grid.Rows[e.RowIndex].Cells["_Nombre"].Style.Font = box;
 			}

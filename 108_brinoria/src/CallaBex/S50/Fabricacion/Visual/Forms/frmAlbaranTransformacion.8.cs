@@ -115,7 +115,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
       }
       // Styles are assigned only when they differ, because setting a cell style during prepaint
       // causes another repaint.
-      if (font != mantegridLinies._Grid.Rows[e.RowIndex].Cells["_Nombre"].Style.Font)
+      if (!font.Equals(mantegridLinies._Grid.Rows[e.RowIndex].Cells["_Nombre"].Style.Font))
       {
         mantegridLinies._Grid.Rows[e.RowIndex].Cells["_Nombre"].Style.Font = font;
       }
