@@ -307,12 +307,12 @@ namespace brinoria.docsven.Forms
                     // EMPRESA and LETRA. A NUMERO of 8 characters therefore gets 2 leading spaces.
                     // This must keep matching the key layout of ALBV_ADI, or the lookup finds no
                     // row.
-                    lcReturn = "SQLVALOR('ALBV_ADI', 'EMPRESA+NUMERO+LETRA',{C_ALBARANES.EMPRESA}+LEFT(REPLICATE('          ', 10 - datalength({C_ALBARANES.NUMERO}))+{C_ALBARANES.NUMERO},10)+{C_ALBARANES.LETRA},'" + loDef._Campo + "','GESTION')";
+                    lcReturn = "SQLVALOR('ALBV_ADI', 'EMPRESA+NUMERO+LETRA',{C_ALBARANES.EMPRESA}+LEFT(REPLICATE(' ', 10 - datalength({C_ALBARANES.NUMERO}))+{C_ALBARANES.NUMERO},10)+{C_ALBARANES.LETRA},'" + loDef._Campo + "','GESTION')";
                     break;
                 case "MULTICA2":
                     // Same padded key as ALBV_ADI, plus the field code and a trailing "1". It
                     // always returns the VALOR column, whatever field was picked.
-                    lcReturn = "SQLVALOR('MULTICA2', 'EMPRESA+NUMERO+LETRA+CAMPO+STR(FICHERO,1)',{C_ALBARANES.EMPRESA}+LEFT(REPLICATE('          ', 10 - datalength({C_ALBARANES.NUMERO}))+{C_ALBARANES.NUMERO},10)+{C_ALBARANES.LETRA}+'" + loDef._Codigo + "1','VALOR','GESTION')";
+                    lcReturn = "SQLVALOR('MULTICA2', 'EMPRESA+NUMERO+LETRA+CAMPO+STR(FICHERO,1)',{C_ALBARANES.EMPRESA}+LEFT(REPLICATE(' ', 10 - datalength({C_ALBARANES.NUMERO}))+{C_ALBARANES.NUMERO},10)+{C_ALBARANES.LETRA}+'" + loDef._Codigo + "1','VALOR','GESTION')";
                     break;
 
                 default:
