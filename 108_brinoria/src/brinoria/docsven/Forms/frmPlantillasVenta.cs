@@ -630,8 +630,8 @@ namespace brinoria.docsven.Forms
                 cColorFuente = mtgLineas._Grid._ColorFuenteCelda;
                 cColorFondo = mtgLineas._Grid._ColorFondoCelda;
             }
-            // A new Font is created on every row paint; the != test compares references, so the
-            // definition font is reassigned on each pass.
+            // A new Font is created on every row paint and compared by value, so the definition
+            // font is reassigned only when it differs.
             Font cFuente = new Font(mtgLineas._Grid.DefaultCellStyle.Font, FontStyle.Regular);
             if (!string.IsNullOrWhiteSpace(item._Definicion) && string.IsNullOrWhiteSpace(item._TipoIVA))
             {
@@ -639,7 +639,7 @@ namespace brinoria.docsven.Forms
                 cColorFuente = Color.Blue;
                 cColorFondo = SystemColors.Window;
             }
-            if (cFuente != mtgLineas._Grid.Rows[e.RowIndex].Cells["_Definicion"].Style.Font)
+            if (!cFuente.Equals(mtgLineas._Grid.Rows[e.RowIndex].Cells["_Definicion"].Style.Font))
             {
                 mtgLineas._Grid.Rows[e.RowIndex].Cells["_Definicion"].Style.Font = cFuente;
             }
