@@ -219,6 +219,8 @@ namespace brinoria.docsven.Forms
                         }
                         i++;
                     }
+
+                    ewGrid.CellValueChanged += new DataGridViewCellEventHandler(this._Grid_CellValueChanged);
                 }
             }
             else
