@@ -302,5 +302,38 @@ namespace Tests.Brinoria
             Assert.Equal("5720009", lcBanco);
             Assert.Contains("'407%'", lcCondicion);
         }
+
+        // Issue 129. An invoice's instalments spread with the Repartir button are saved at once;
+        // Cancel then puts back the instalments read at opening (it deletes the current ones).
+        [Fact]
+        public void Vencimientos_CancelarTrasRepartirDevuelveLasPrevisionesLeidas()
+        {
+            Global("wl_divisaventa", false);
+            Global("wn_decimales", 2);
+            List<string> laCancelado = null;
+            var loResultado = Abrir(() =>
+            {
+                // Two instalments of invoice F1 that add up to 100, as PREVI_CL holds them.
+                var laPrevisiones = new List<brinoria.cliente.PrevisionCobro>();
+                foreach (var loDatos in new[] { Tuple.Create(1, 70m), Tuple.Create(2, 30m) })
+                {
+                    laPrevisiones.Add(new brinoria.cliente.PrevisionCobro { _Empresa = "01", _Ejercicio = 2024, _Factura = "F1", _Orden = loDatos.Item1,
+                        _Importe = loDatos.Item2, _Fecha_Vencim = new DateTime(2024, 3, loDatos.Item1) });
+                }
+                using (var loForm = new brinoria.docsven.Forms.frmVencimientos(null, false, laPrevisiones))
+                {
+                    Llamar(loForm, typeof(brinoria.docsven.Forms.frmVencimientos), "ewbRepartirImporte_Click", loForm, EventArgs.Empty);
+                    Assert.Equal(50m, laPrevisiones[0]._Importe);
+                    lock (_lstSql) _lstSql.Clear();
+                    try { Llamar(loForm, typeof(brinoria.docsven.Forms.frmVencimientos), "btDocCancelar1_Click", loForm, EventArgs.Empty); }
+                    finally { lock (_lstSql) laCancelado = _lstSql.ToList(); }
+                }
+                return null;
+            });
+
+            Assert.Empty(loResultado.Errores);
+            // Each spread instalment is deleted (its _Delete reads its returns first).
+            Assert.Contains(laCancelado, s => s.StartsWith("SELECT * FROM [COMU0001].dbo.PREVI_CL WHERE PERIODO = 2024 AND EMPRESA = '01' AND FACTURA = 'F1' AND ORDEN = 1 AND IMPAGADO > 0"));
+        }
     }
 }

@@ -66,6 +66,7 @@ namespace brinoria.docscompra.Forms
 						}
 
 						_LinPrevisionPago._Save();
+						_lPrevisionesModificadas = true;
 					}
 				}
 

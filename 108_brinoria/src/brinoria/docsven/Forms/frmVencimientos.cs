@@ -1112,6 +1112,7 @@ namespace brinoria.docsven.Forms
                             }
 
                             loPrev._Save();
+                            this._lPrevisionesModificadas = true;
                         }
                     }
                 }
@@ -1123,6 +1124,22 @@ namespace brinoria.docsven.Forms
 
                 decimal lnResto;
                 int lnUltimaPendiente = _Vencimientos.Count - 1;
+                // Buscamos la última prevision no cobrada
+                // si estan todas cobradas machacamos la última prevision
+                if ((teOrigenRecalculoImportes == OrigenRecalculoImportes.BotonRepartir || teOrigenRecalculoImportes == OrigenRecalculoImportes.BotonBorrar) && !this._ModoConsulta && lTodasCobradas)
+                {
+                    // When only uncollected rows were spread, the remainder must land on the
+                    // last uncollected row so a collected amount is never altered; if none is
+                    // found the last row is used.
+                    for (int i = _Vencimientos.Count - 1; i >= 0; i--)
+                    {
+                        if (!_Vencimientos[i]._ContabCob)
+                        {
+                            lnUltimaPendiente = i;
+                            break;
+                        }
+                    }
+                }
                 // Rounding each share leaves a remainder that goes onto a single instalment so the
                 // rows add up exactly. Example: 100 / 3 rounds to 33.33, the sum is 99.99, so the
                 // last row gets 0.01 more and becomes 33.34.
@@ -1130,23 +1147,6 @@ namespace brinoria.docsven.Forms
                 {
 
                     // Hay importe para arreglar.
-                    // Buscamos la última prevision no cobrada
-                    // si estan todas cobradas machacamos la última prevision
-                    if ((teOrigenRecalculoImportes == OrigenRecalculoImportes.BotonRepartir || teOrigenRecalculoImportes == OrigenRecalculoImportes.BotonBorrar) && !this._ModoConsulta && lTodasCobradas)
-                    {
-                        // When only uncollected rows were spread, the remainder must land on the
-                        // last uncollected row so a collected amount is never altered; if none is
-                        // found the last row is used.
-                        for (int i = _Vencimientos.Count - 1; i >= 0; i--)
-                        {
-                            if (!_Vencimientos[i]._ContabCob)
-                            {
-                                lnUltimaPendiente = i;
-                                break;
-                            }
-                        }
-                    }
-
                     lnResto = _nImporteTotalVencimEntrada - lnTotalRepartido;
                     // Previsión en función de la divisa
                     if (!_llDivisaVentas || !this._lMonedaPrevDifMonedaEmp)
