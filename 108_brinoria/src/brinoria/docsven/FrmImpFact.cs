@@ -142,6 +142,7 @@ namespace brinoria.docsven {
                     _Codigo = _oDocumento._Cabecera._Cliente
                 };
                 oCliente._Load();
+                _oDocumento._Cabecera._oCliente = oCliente;
             }
 
             _nCopiasFacturaCli = oCliente._ImprimirCopiasFRA;
@@ -537,9 +538,11 @@ namespace brinoria.docsven {
                         lcImpresora = txtImpresora1._Codigo;
                         if (!string.IsNullOrWhiteSpace(lcImpresora)) {
                             if (_lSage50) {
-                                // Convert.ToInt32 on an empty template code throws here, whereas
-                                // the load path treats an empty code as 0.
-                                loUsuario.SageReportSaveByTemplate(Convert.ToInt32(printTemplateSelector._TiposReport), lcNombreInforme, liOrientacion, lc_RutaConfigExp, lcImpresora, printTemplateSelector._CodigoIdioma, Convert.ToInt32(printTemplateSelector._Codigo));
+                                // The settings are keyed by template, so nothing is saved without a
+                                // selected template.
+                                if (!string.IsNullOrEmpty(printTemplateSelector._Codigo)) {
+                                    loUsuario.SageReportSaveByTemplate(Convert.ToInt32(printTemplateSelector._TiposReport), lcNombreInforme, liOrientacion, lc_RutaConfigExp, lcImpresora, printTemplateSelector._CodigoIdioma, Convert.ToInt32(printTemplateSelector._Codigo));
+                                }
                             } else {
                                 loUsuario.SageReportSave(lcNombreInforme, liOrientacion, lc_RutaConfigExp, lcImpresora);
                             }
