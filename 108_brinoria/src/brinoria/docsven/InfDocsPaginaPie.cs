@@ -203,19 +203,19 @@ namespace brinoria.docsven
         }
 
         /// <summary>
-        /// Sets one row's percent height. When the value really changes, it updates the visible-row
-        /// count and gives every other visible row an equal share. A height of 0 means the row is
-        /// hidden.
+        /// Sets one row's percent height. When the row really switches between hidden and shown, it
+        /// updates the visible-row count and gives every other visible row an equal share. A height
+        /// of 0 means the row is hidden.
         /// </summary>
         private void HeightRowStyle(int tnRow, int tnHeight)
         {
-            if (ewtablelayoutpanelInformacion.RowStyles[tnRow].Height != tnHeight && ewtablelayoutpanelInformacion.RowStyles[tnRow].Height != tnHeight)
+            if (ewtablelayoutpanelInformacion.RowStyles[tnRow].Height != tnHeight && (ewtablelayoutpanelInformacion.RowStyles[tnRow].Height == 0 || tnHeight == 0))
             {
                 ewtablelayoutpanelInformacion.RowStyles[tnRow].Height = tnHeight;
 
                 // Keeps the visible-row count in step with each change: hiding a row subtracts one
-                // and showing a row adds one. Only rows whose height is not already the requested
-                // value reach this point, so asking twice for the same change does not count
+                // and showing a row adds one. Only rows that switch between hidden and shown
+                // reach this point, so asking twice for the same change does not count
                 // twice.
                 _nRowsVisibles = tnHeight == 0 ? _nRowsVisibles - 1 : _nRowsVisibles + 1; //Porque se esconde o se hace visible
 
