@@ -310,8 +310,8 @@ namespace brinoria.docsven
 						}
 					}
 					text = "SELECT serie FROM [multiples_ejercicios].dbo.series WHERE serie = " + DB.SQLString(_Codigo) + " ";
-					// If no fiscal year exists, the array stays null and this loop throws.
-					string[] array2 = array;
+					// If no fiscal year exists, the array stays null and the loop runs over no years.
+					string[] array2 = array ?? Array.Empty<string>();
 					foreach (string text2 in array2)
 					{
 						flag = DB.SQLExecEjer(text, ref dataTable2, new List<string> { text2 }.ToArray());
