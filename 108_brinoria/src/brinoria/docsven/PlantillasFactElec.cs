@@ -233,7 +233,10 @@ namespace brinoria.docsven
                 // during this session.
                 if (_oLineasPlantilla != null)
                 {
-                    _oLineasPlantilla._Save();
+                    if (!_oLineasPlantilla._Save())
+                    {
+                        lbRet = false;
+                    }
                 }
             }
             else
@@ -258,6 +261,7 @@ namespace brinoria.docsven
             if (_oLineasPlantilla == null)
             {
                 _LoadLineas();
+                _oLineasPlantilla._Clear();
             }
             else
             {
