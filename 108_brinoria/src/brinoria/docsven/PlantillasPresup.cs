@@ -184,7 +184,7 @@ namespace brinoria.docsven
         /// </summary>
         public override bool _Suma_Numero()
         {
-            if (_Codigo != string.Empty)
+            if (!string.IsNullOrWhiteSpace(_Codigo))
                 return false;
 
             // The column width is read once and reused to pad every counter value, so that
