@@ -34,9 +34,8 @@ namespace brinoria.docsven
                 public void _Recalcular_Precios(string tcTarifa = "")
                 {
                     // Lines whose _Escandallo ends in "REG" keep their stored prices and are never
-                    // recalculated. Substring needs at least three characters, so a shorter
-                    // non-blank _Escandallo throws here.
-                    if (!string.IsNullOrWhiteSpace(this._Articulo) && !string.IsNullOrWhiteSpace(this._Escandallo) && this._Escandallo.Substring(this._Escandallo.Length - 3, 3) == "REG")
+                    // recalculated.
+                    if (!string.IsNullOrWhiteSpace(this._Articulo) && !string.IsNullOrWhiteSpace(this._Escandallo) && this._Escandallo.EndsWith("REG", StringComparison.Ordinal))
                     {
                         return;
                     }
@@ -76,7 +75,7 @@ namespace brinoria.docsven
                         {
                             foreach (brinoria.articulo.Articulo.PreciosTyC.PrecioTyC loPrecioTyC in _oArticulo._PreciosTyC)
                             {
-                                if (loPrecioTyC._Talla.Trim() == _oArticulo._Talla.Trim() && loPrecioTyC._Color.Trim() == _oArticulo._Color.Trim() && loPrecioTyC._Tarifa == lcTarifa)
+                                if (loPrecioTyC._Talla.Trim() == this._Talla.Trim() && loPrecioTyC._Color.Trim() == this._Color.Trim() && loPrecioTyC._Tarifa == lcTarifa)
                                 {
                                     lnPrecio = loPrecioTyC._Pvp;
                                     break;
