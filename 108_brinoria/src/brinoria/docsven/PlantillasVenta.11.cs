@@ -120,7 +120,7 @@ namespace brinoria.docsven
                                 loLinea._cArticulo._OldVal = string.Empty;
                                 loLinea._cArticulo._NewVal = _oArticulo._Codigo;
                                 loLinea._privateArticulo = _oArticulo._Codigo;
-                                loLinea._oArticulo = _oArticulo;
+                                loLinea._oArticulo._Codigo = _oArticulo._Codigo;
                                 // New lines start with VAT type "00" and the item name as
                                 // description.
                                 loLinea._TipoIVA = "00";
