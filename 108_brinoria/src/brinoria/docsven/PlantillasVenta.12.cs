@@ -341,11 +341,11 @@ namespace brinoria.docsven
 
             /// <summary>
             /// True when any row has this customer and article, comparing trimmed stored values
-            /// against the arguments as given.
+            /// against the trimmed arguments.
             /// </summary>
             bool _Validar_ArticuloPersonalizado(string tcArticulo, string tcCliente, BindingList<PersonalizacionArtCli> Items)
             {
-                return Items.Count(loItem => loItem._Cliente.Trim() == tcCliente && loItem._Articulo.Trim() == tcArticulo) >= 1;
+                return Items.Count(loItem => loItem._Cliente.Trim() == tcCliente.Trim() && loItem._Articulo.Trim() == tcArticulo.Trim()) >= 1;
             }
 
             #region Clases internas
