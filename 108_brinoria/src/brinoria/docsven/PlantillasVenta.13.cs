@@ -59,12 +59,13 @@ namespace brinoria.docsven
                     {
                         if (_privateUnidades != value)
                         {
+                            decimal lnPsoUnd = 0;
 
                             if (_oArticulo._Con_Peso)
                             {
                                 // This is zero written with scale 1 (0.0), so when no weight can
                                 // be found the new weight also comes out as zero.
-                                decimal lnPsoUnd = Convert.ToDecimal(new decimal(0, 0, 0, false, 1));
+                                lnPsoUnd = Convert.ToDecimal(new decimal(0, 0, 0, false, 1));
                                 if (_Peso == 0)
                                 {
                                     // With no article code loaded, the article's weight field is
@@ -126,6 +127,7 @@ namespace brinoria.docsven
                                     // so the cancelled change does not stick.
                                     value = Convert.ToDecimal(_nUnidades._NewVal);
                                     _privateUnidades = Convert.ToDecimal(_nUnidades._NewVal);
+                                    _Peso = value * lnPsoUnd;
                                 }
                             }
                         }
