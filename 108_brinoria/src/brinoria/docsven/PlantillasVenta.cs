@@ -460,9 +460,9 @@ namespace brinoria.docsven
         private void ActualizarGridLineas()
         {
 
-            // The method needs the lines grid to exist. If the lines were never loaded, it does
-            // nothing.
-            if (_oLineasPlantilla != null)
+            // The method needs the lines grid to exist. If the lines were never loaded, or have no
+            // bound grid, it does nothing.
+            if (_oLineasPlantilla != null && _oLineasPlantilla._Grid != null)
             {
                 (_oLineasPlantilla._Grid as Mantegrid)._Grid.Columns["_Precio"].Visible = false;
                 (_oLineasPlantilla._Grid as Mantegrid)._Grid.Columns["_PrecioIVA"].Visible = false;
