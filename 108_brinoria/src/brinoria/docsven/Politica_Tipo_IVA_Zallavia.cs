@@ -125,9 +125,9 @@ namespace brinoria.docsven
 				}
 			}
 			DateTime value = new DateTime(2010, 7, 1);
-			// The equivalence table is read only when the type is still blank, EWIVA exists, and
+			// The equivalence table is read only when a type was found, EWIVA exists, and
 			// the date is before 1 July 2010.
-			if (string.IsNullOrEmpty(text.Trim()) && db.DB.SQLDatabaseExist("EWIVA") && _Fecha.HasValue && _Fecha < value)
+			if (!string.IsNullOrEmpty(text.Trim()) && db.DB.SQLDatabaseExist("EWIVA") && _Fecha.HasValue && _Fecha < value)
 			{
 				string text2 = Convert.ToString(db.DB.SQLValor("EQUIV_IVA", new[] { "GRUPO", "CODIGO_N" }, new object[2]
 				{
