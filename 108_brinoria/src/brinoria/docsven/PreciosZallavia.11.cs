@@ -53,9 +53,9 @@ namespace brinoria.docsven
                 // The promotion discounts depend on "formadeab" and the document date. They are
                 // read once, before the row loop, and are the same for every row.
                 Debo.FechasPromocion(Convert.ToInt32(tdr_CurDoc["formadeab"]), Convert.ToDateTime(tdr_CurDoc["fecha"]), out tndto1, out tndto2, out tndescone);
-                // The article rate is only looked up when no document rate was taken. In this
-                // method it is only used for "P - Proforma" documents.
-                if (tncopyp0 == 0)
+                // The article rate is looked up when no document rate was taken or the document is
+                // a proforma. In this method it is only used for "P - Proforma" documents.
+                if (tncopyp0 == 0 || tdr_CurDoc["documento"].ToString() == "P - Proforma")
                     Debo.TarifaArticulo((vp_PreuCan ? vn_PreuCan : Convert.ToInt32(tdt_CurCli.Rows[0]["preu"])), tdr_CurDoc["extracto"].ToString(), out tntarifa);
                 //20130312
 
@@ -82,9 +82,7 @@ namespace brinoria.docsven
                             // The call sits inside the loop but depends only on values fixed
                             // before it, so every row gets the same discounts and base price.
                             CurosDescuentoIVA(tdt_CurCli, tndto1, tndto2, tndescone, out decimal tndto1p, out decimal tndto2p, out decimal tndescp, out decimal tncopyp2, tncopyp);  //canvi tarifa, s'ha de passar copyp pq si no cacula malament
-                            // On proformas the article rate replaces the VAT-adjusted base. If
-                            // tncopyp0 was non-zero, tntarifa is still 0 here and the base becomes
-                            // 0.
+                            // On proformas the article rate replaces the VAT-adjusted base.
                             if (tdr_CurDoc["documento"].ToString() == "P - Proforma") tncopyp2 = tntarifa;
 
                             decimal tndto1f = tndto1p;
@@ -94,7 +92,7 @@ namespace brinoria.docsven
                             // This reduces to base * (1 - descp/100) * (1 - dto1/100). For
                             // example, base 100, surcharge 0, descp 10 and dto1 20 give 100 * 0.9
                             // * 0.8 = 72.
-                            decimal tnPreuT = (tntarifaf + tnsupple) * (1 - (100 - (100 - (100 * (1 - tndescp / 100)) * (1 - tndto1f / 100))) / 100);
+                            decimal tnPreuT = (tntarifaf + tnsupple) * (1 - (100 - (100 * (1 - tndescp / 100)) * (1 - tndto1f / 100)) / 100);
                             // The second discount is applied on top of the first. With dto2 5, the
                             // 72 above becomes 68.4.
                             decimal tnPreus = (1 - tndto2f / 100) * tnPreuT;
@@ -284,6 +282,7 @@ namespace brinoria.docsven
                                     DB.SQLExec(q, ref dd);
                                     lock (ldt_CurDto)
                                     {
+                                        if (ldt_CurDto.Columns.Count == 0) ldt_CurDto.Merge(dd.Clone());
                                         foreach (DataRow f in dd.Rows)
                                         {
                                             ldt_CurDto.ImportRow(f);
@@ -324,6 +323,7 @@ namespace brinoria.docsven
 
                                         lock (ldt_CurDto)
                                         {
+                                            if (ldt_CurDto.Columns.Count == 0) ldt_CurDto.Merge(dd.Clone());
                                             foreach (DataRow f in dd.Rows)
                                             {
                                                 ldt_CurDto.ImportRow(f);
@@ -348,9 +348,9 @@ namespace brinoria.docsven
                             ln_unidades = Convert.ToInt32(uni_pedida);
                         }
                         // If the special-discount path ran, or no discount row matched, ldt_CurDto
-                        // has no rows and reading row 0 throws.
-                        decimal tnDto1DLC = Convert.ToDecimal(ldt_CurDto.Rows[0]["dto1"]),
-                        tnDto2DLC = Convert.ToDecimal(ldt_CurDto.Rows[0]["dto2"]);
+                        // has no rows and both discounts are taken as 0.
+                        decimal tnDto1DLC = ldt_CurDto.Rows.Count > 0 ? Convert.ToDecimal(ldt_CurDto.Rows[0]["dto1"]) : 0,
+                        tnDto2DLC = ldt_CurDto.Rows.Count > 0 ? Convert.ToDecimal(ldt_CurDto.Rows[0]["dto2"]) : 0;
                         tnTarifa = System.Convert.ToDecimal(tdt_CurDoc["tarifacopy"]);
                         string tcRowColor = System.Convert.ToString(lo_CurRow["color"]);
                         var tmpDtoSteps = new BaseDatos.DtoSteps_SQL();
