@@ -388,5 +388,57 @@ namespace Tests.Brinoria
 
             Assert.Contains("SELECT * FROM [COMU0001].dbo.EJERCICI WHERE [ANY] = @any", _lstSql);
         }
+
+        // A line of an article with sizes and colours whose price is the same for all of them
+        // (PreciosDistintos 1), priced for two sizes and colours with scaled discounts on and no
+        // discount rule found: each size and colour takes the rate's price (EW_PRECIOS._PrecioVenta).
+        [Fact]
+        public void PrecioPorTallasYColores_SinPreciosPorColor_CadaTallaYColorTomaElDeLaTarifa()
+        {
+            Global("wl_color", true);
+            Global("wl_escalado", true);
+            Global("wl_obra", false);
+            Global("wl_cajas", false);
+            Global("wn_valbdtos", 2);
+            Global("wc_tarifapret", "01");
+            var loLongitudes = brinoria.@global.Diccionarios.DiccionarioFactory.GetDiccionarioLenCampos();
+            var llstLongitudes = new List<brinoria.@global.Diccionarios.KeyDiccionarioLenCampos>();
+            foreach (var leCampo in new[] { brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_articulo, brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_talla, brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_color })
+                if (!loLongitudes.TryGetValue(leCampo, out int lnLongitud))
+                {
+                    loLongitudes.SetValue(leCampo, 10);
+                    llstLongitudes.Add(leCampo);
+                }
+            bool llMensajes = brinoria.docsven.EW_PRECIOS._lMostrarMensajes;
+            brinoria.docsven.EW_PRECIOS._lMostrarMensajes = false;
+            DataTable ldtResposta = null, ldtRegalo = null;
+            try
+            {
+                string lcArticulo = DB.SQLString("CAMISA".PadRight(EW_GLOBAL._GetLenCampo(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_articulo)));
+                Respuesta("select iva_inc,moneda from [2024AB].dbo.tarifas where codigo='01'", "iva_inc,moneda", false, "000");
+                Respuesta("select * from [2024AB].dbo.pvp  where articulo=" + lcArticulo + " and tarifa='01'", "pvp", 20m);
+                Respuesta("select pvp,talla,color from [2024AB].dbo.pvpcol  where articulo=" + lcArticulo + " and tarifa='01'", "pvp,talla,color");
+                var loArticulo = new brinoria.articulo.Articulo("CAMISA");
+                foreach (var loCampo in new Dictionary<string, object> { { "NOMBRE", "Camisa" }, { "TIPO_IVA", "03" }, { "BAJA", false }, { "TIPO", 1 }, { "LCOLOR", true }, { "ACTUA_COLO", 1 } })
+                    loArticulo._Campo(loCampo.Key, loCampo.Value);
+                var loCliente = new brinoria.cliente.Cliente("C1");
+                foreach (var loCampo in new Dictionary<string, object> { { "DESCU1", 0m }, { "DESCU2", 0m }, { "LIN_DES", "" }, { "OFERTA", false }, { "TARIFA", "" } })
+                    loCliente._Campo(loCampo.Key, loCampo.Value);
+                DataTable ldtTallasColores = Tabla("talla,color");
+                ldtTallasColores.Columns.Add("unidades", typeof(decimal));
+                ldtTallasColores.Rows.Add("S", "AZUL", 1m);
+                ldtTallasColores.Rows.Add("M", "ROJO", 2m);
+
+                Assert.Equal(2, brinoria.docsven.EW_PRECIOS._PrecioVenta(loCliente, loArticulo, new DateTime(2024, 5, 10), ref ldtResposta, ref ldtRegalo, "000", 3m, tdtCurTc: ldtTallasColores));
+            }
+            finally
+            {
+                brinoria.docsven.EW_PRECIOS._lMostrarMensajes = llMensajes;
+                llstLongitudes.ForEach(l => loLongitudes.Remove(l));
+                Escribir();
+            }
+
+            Assert.Equal(new[] { 20m, 20m }, ldtResposta.AsEnumerable().Select(r => r.Field<decimal>("precio")));
+        }
     }
 }

@@ -448,13 +448,10 @@ namespace brinoria.docsven
                          lock (ldt_CurPreu)
                          {
                              newRow = ldt_CurPreu.NewRow();
-                         }
-                         newRow["orden"] = r.orden;
-                         newRow["talla"] = r.talla;
-                         newRow["color"] = r.color;
-                         newRow["tarifa"] = r.pvp;
-                         lock (ldt_CurPreu)
-                         {
+                             newRow["orden"] = r.orden;
+                             newRow["talla"] = r.talla;
+                             newRow["color"] = r.color;
+                             newRow["tarifa"] = r.pvp;
                              ldt_CurPreu.Rows.Add(newRow);
                          }
                      });
@@ -602,7 +599,7 @@ namespace brinoria.docsven
 
                         case "L_D_FAMI":
                             {
-                                ll_CliArt = true;
+                                ll_CliArt = false;
                                 if (string.IsNullOrWhiteSpace(lc_LinDes))
                                 {
                                     break;
@@ -775,31 +772,32 @@ namespace brinoria.docsven
                                     lock (ldt_Auxi)
                                     {
                                         newRow = ldt_Auxi.NewRow();
-                                    }
-                                    newRow["dto1"] = r.dto1;
-                                    newRow["dto2"] = r.dto2;
-                                    newRow["tarifa"] = r.tarifa;
-                                    decimal tarifa = Convert.ToDecimal(r.tarifa);
-                                    decimal dto1 = Convert.ToDecimal(r.dto1);
-                                    decimal dto2 = Convert.ToDecimal(r.dto2);
-                                    newRow["preutotal"] = tarifa * (1 - (dto1 / 100)) * (1 - (dto2 / 100));
-                                    newRow["oferta"] = r.oferta;
-                                    newRow["descuen"] = r.descuen;
-                                    newRow["talla"] = r.talla;
-                                    newRow["color"] = r.color;
-                                    newRow["orden"] = r.orden;
-                                    newRow["dto3_imp"] = r.dto3_imp;
-                                    newRow["canreg"] = r.canreg;
-                                    newRow["artreg"] = r.artreg;
-                                    newRow["cajreg"] = r.cajreg;
-                                    lock (ldt_Auxi)
-                                    {
+                                        newRow["dto1"] = r.dto1;
+                                        newRow["dto2"] = r.dto2;
+                                        newRow["tarifa"] = r.tarifa;
+                                        decimal tarifa = Convert.ToDecimal(r.tarifa);
+                                        decimal dto1 = Convert.ToDecimal(r.dto1);
+                                        decimal dto2 = Convert.ToDecimal(r.dto2);
+                                        newRow["preutotal"] = tarifa * (1 - (dto1 / 100)) * (1 - (dto2 / 100));
+                                        newRow["oferta"] = r.oferta;
+                                        newRow["descuen"] = r.descuen;
+                                        newRow["talla"] = r.talla;
+                                        newRow["color"] = r.color;
+                                        newRow["orden"] = r.orden;
+                                        newRow["dto3_imp"] = r.dto3_imp;
+                                        newRow["canreg"] = r.canreg;
+                                        newRow["artreg"] = r.artreg;
+                                        newRow["cajreg"] = r.cajreg;
                                         ldt_Auxi.Rows.Add(newRow);
                                     }
                                 });
                         }
-                        // ldt_Auxi is filled only in the branch above. Otherwise it is still the
-                        // empty table created at the start.
+                        // ldt_Auxi is filled in the branch above. Otherwise it is a copy of
+                        // ldt_CurPreu.
+                        if (ln_Actua_colo != 2)
+                        {
+                            ldt_Auxi = ldt_CurPreu.Copy();
+                        }
                         DataRow[] ldr_TotalColor = ldt_Auxi.Select("orden=" + ln_Orden.ToString().Trim());
                         ldt_CurGrup = ldt_CurPreu.Clone();
                         foreach (DataRow row in ldr_TotalColor)
@@ -1009,8 +1007,8 @@ namespace brinoria.docsven
                         foreach (DataRow ldr_ColorMulti in tdtCurTc.Rows)
                         {
                             // Rebuilt for every size/colour, which redoes the join on each pass.
-                            // Without PreciosDistintos equal to 2, ldt_Auxi stays the empty table
-                            // from the start.
+                            // Without PreciosDistintos equal to 2, ldt_Auxi is a copy of
+                            // ldt_CurPreu.
                             if (ln_Actua_colo == 2)
                             {
                                 ldt_Auxi = ldt_CurPreu.Clone();
@@ -1048,28 +1046,29 @@ namespace brinoria.docsven
                                         lock (ldt_Auxi)
                                         {
                                             newRow = ldt_Auxi.NewRow();
-                                        }
-                                        newRow["dto1"] = r.dto1;
-                                        newRow["dto2"] = r.dto2;
-                                        newRow["tarifa"] = r.tarifa;
-                                        decimal tarifa = Convert.ToDecimal(r.tarifa);
-                                        decimal dto1 = Convert.ToDecimal(r.dto1);
-                                        decimal dto2 = Convert.ToDecimal(r.dto2);
-                                        newRow["preutotal"] = tarifa * (1 - (dto1 / 100)) * (1 - (dto2 / 100));
-                                        newRow["oferta"] = r.oferta;
-                                        newRow["descuen"] = r.descuen;
-                                        newRow["talla"] = r.talla;
-                                        newRow["color"] = r.color;
-                                        newRow["orden"] = r.orden;
-                                        newRow["dto3_imp"] = r.dto3_imp;
-                                        newRow["canreg"] = r.canreg;
-                                        newRow["artreg"] = r.artreg;
-                                        newRow["cajreg"] = r.cajreg;
-                                        lock (ldt_Auxi)
-                                        {
+                                            newRow["dto1"] = r.dto1;
+                                            newRow["dto2"] = r.dto2;
+                                            newRow["tarifa"] = r.tarifa;
+                                            decimal tarifa = Convert.ToDecimal(r.tarifa);
+                                            decimal dto1 = Convert.ToDecimal(r.dto1);
+                                            decimal dto2 = Convert.ToDecimal(r.dto2);
+                                            newRow["preutotal"] = tarifa * (1 - (dto1 / 100)) * (1 - (dto2 / 100));
+                                            newRow["oferta"] = r.oferta;
+                                            newRow["descuen"] = r.descuen;
+                                            newRow["talla"] = r.talla;
+                                            newRow["color"] = r.color;
+                                            newRow["orden"] = r.orden;
+                                            newRow["dto3_imp"] = r.dto3_imp;
+                                            newRow["canreg"] = r.canreg;
+                                            newRow["artreg"] = r.artreg;
+                                            newRow["cajreg"] = r.cajreg;
                                             ldt_Auxi.Rows.Add(newRow);
                                         }
                                     });
+                            }
+                            else
+                            {
+                                ldt_Auxi = ldt_CurPreu.Copy();
                             }
                             lo_Columna = new DataColumn("Preudto", typeof(decimal));
                             // Combined discount as a percentage of the price, used to break ties.
