@@ -437,13 +437,14 @@ namespace brinoria.docsven
                     foreach (DataRow drTc in tdtCurTc.Rows)
                     {
                         lc_Art_Fam_Regalo = "";
+                        lTienePromocionaTallesColores = false;
 
                         ldaRow = ldt_CurOfertaFilter.Select("talla=" + DB.SQLString(drTc["talla"]) + " and color=" + DB.SQLString(drTc["color"]));
 
                         if (ldaRow.Length > 0)
                         {
-                            // The flag is never reset inside the loop, so after one combination
-                            // matches, every later combination also gets the cheapest offer.
+                            // The flag is reset for each combination, so only matching
+                            // combinations get the cheapest offer.
                             lTienePromocionaTallesColores = true;
                         }
                         else
