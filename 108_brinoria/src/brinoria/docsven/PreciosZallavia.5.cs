@@ -225,13 +225,14 @@ if (tnMultiTc != 0)
 // With a project discount, only the price is reduced. For example, tariff 50 with a discount of 10
 // gives preutotal 45. dto1 records the rate and dto2 is forced to 0.
 ln_Auxi1 = tnTarifa * (1 - ln_Descuento / 100);
-// NewRow and Rows.Add are not thread-safe on a DataTable. Each of them is therefore locked on
-// tdtCurPreu. The order of the rows follows thread timing, not the order of tdtCurTc.
+// NewRow, the row's values and Rows.Add are not thread-safe on a DataTable, so they are locked
+// together on tdtCurPreu. The order of the rows follows thread timing, not the order of tdtCurTc.
 Parallel.ForEach(tdtCurTc.AsEnumerable(), r1 =>
 {
 // Copiamos el registro en el DataTable a retornar
 DataRow row;
 lock (tdtCurPreu)
+{
 row = tdtCurPreu.NewRow();
 
 row["orden"] = tnMultiTc;
@@ -248,6 +249,7 @@ row["descuen"] = 0;
 
 lock (tdtCurPreu)
 tdtCurPreu.Rows.Add(row);
+}
 });
 }
 else
