@@ -393,8 +393,8 @@ namespace brinoria.docsven
 
         /// <summary>
         /// Looks up discounts agreed with the customer for every family sharing the item's
-        /// two-character family root. Unlike the other lookups, tnUnidades is used as received,
-        /// with no change for zero or sign.
+        /// two-character family root. As in the other lookups, zero units becomes 1 and a
+        /// negative tnUnidades is taken as positive.
         /// </summary>
         private Boolean _Tarifa_Cliente_ArrFamilia(string tcCliente, string tcFamilia, string tcDivisa, decimal tnTarifa, decimal tnUnidades, DateTime tdFecha, int tnMultiTc, ref DataTable tdtCurPreu, DataTable tdtCurGrup, DataTable tdtCurTc)
         {
@@ -405,6 +405,7 @@ namespace brinoria.docsven
             int ln_ret = 0;
             DataTable ldt_CurDto = new DataTable();
             ln_ret = 0;
+            tnUnidades = Math.Abs(tnUnidades == 0 ? 1.0M : tnUnidades);
 
             if (tnMultiTc != 0)
             {
