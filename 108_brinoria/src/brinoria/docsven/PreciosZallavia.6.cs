@@ -327,7 +327,7 @@ namespace brinoria.docsven
                         // as 5.
                         Decimal ln_Unidades = Math.Abs(Convert.ToDecimal(r1["unidades"]));
                         DataTable ldt_CurDtoTemp = new DataTable();
-                        DB.SQLExec("SELECT " + DB.SQLString(ln_Unidades) + " as unidades, " +
+                        DB.SQLExec("SELECT " + DB.SQLString(Convert.ToDecimal(r1["unidades"])) + " as unidades, " +
                                         "space(" + ln_AmpladaTalla.ToString().Trim() + ")  as talla, " +
                                         "space(" + ln_AmpladaColor.ToString().Trim() + ")  as color, " +
                                     "dto1, dto2, pvp " +
@@ -416,7 +416,7 @@ namespace brinoria.docsven
                 {
                     Decimal ln_Unidades = Math.Abs(Convert.ToDecimal(r1["unidades"]));
                     DataTable ldt_CurDtoTemp = new DataTable();
-                    DB.SQLExec("SELECT " + DB.SQLString(ln_Unidades) + " as unidades, " +
+                    DB.SQLExec("SELECT " + DB.SQLString(Convert.ToDecimal(r1["unidades"])) + " as unidades, " +
                                     "space(" + ln_AmpladaTalla.ToString().Trim() + ")  as talla, " +
                                     "space(" + ln_AmpladaColor.ToString().Trim() + ")  as color, " +
                                 "dto1, dto2 " +

@@ -58,7 +58,7 @@ namespace brinoria.docsven
                     // Size and colour come back blank from the query, so later matching in
                     // _Carga_Descuento relies on the blank size and colour fallback for these
                     // rows.
-                    DB.SQLExec(@"SELECT " + DB.SQLString(tnUnid, 0, ' ', false) +
+                    if (!DB.SQLExec(@"SELECT " + DB.SQLString(r1["unidades"], 0, ' ', false) +
                         @" as unidades, space(" + lnAmpladaTalla.ToString().Trim() + ")  as talla, space(" + lnAmpladaColor.ToString().Trim() + @")  as color, dto1, dto2, pvp from " +
                         DB.SQLDatabase("gestion", "descuen") + " where cliente=" +
                         DB.SQLString(tcCliente, 0, ' ', false) + " and familia=" +
@@ -68,7 +68,10 @@ namespace brinoria.docsven
                         DB.SQLString(tdFecha, 0, ' ', false) + " and fecha_fin>=" +
                         DB.SQLString(tdFecha, 0, ' ', false) + " and marca='' and subfamilia=''" +
                         " and (moneda=" +
-                        DB.SQLString(tcDivisa, 0, ' ', false) + " or moneda='')", ref Cur_Dto, 0, false);
+                        DB.SQLString(tcDivisa, 0, ' ', false) + " or moneda='')", ref Cur_Dto, 0, false))
+                    {
+                        tnError = -1;
+                    }
 
                     // para cada una de las lineas obtenidas, añade la línea al DTT de descuentos
                     lock (ldt_CurDto)
@@ -96,8 +99,7 @@ namespace brinoria.docsven
                         " and (moneda=" +
                         DB.SQLString(tcDivisa, 0, ' ', false) + " or moneda='')", ref ldt_CurDto, 0, false))
                 {
-                    // Only the single-row branch sets an error; a failed query inside the parallel
-                    // loop just adds no rows for that size and colour.
+                    // Either branch sets an error when its query fails.
                     tnError = -1;
                 }
             }
@@ -459,8 +461,8 @@ namespace brinoria.docsven
                     ldc_curdesc.ImportRow(dr);
                 }
                 // The item level is always checked, even when the item code is blank. The result
-                // flag is overwritten by each later level, so the value returned reflects only the
-                // last level that ran.
+                // flag is kept by each later level, so the value returned is true when any level
+                // found a discount.
                 ll_Trobat = _Carga_Descuento(tnTarifa, 1, true, 0, tdtCurPreu, ldc_curdesc);
 
 
@@ -478,7 +480,7 @@ namespace brinoria.docsven
                 }
                 // Subfamily rows count only when family and brand are blank on the rule, so they
                 // do not overlap the brand and family levels below.
-                ll_Trobat = _Carga_Descuento(tnTarifa, 3, true, 0, tdtCurPreu, ldc_curdesc);
+                ll_Trobat |= _Carga_Descuento(tnTarifa, 3, true, 0, tdtCurPreu, ldc_curdesc);
             }
 
 
@@ -498,7 +500,7 @@ namespace brinoria.docsven
                     }
                     // The three brand cases all write type 4, whether the rule also names a
                     // subfamily, a family, or neither.
-                    ll_Trobat = _Carga_Descuento(tnTarifa, 4, true, 0, tdtCurPreu, ldc_curdesc);
+                    ll_Trobat |= _Carga_Descuento(tnTarifa, 4, true, 0, tdtCurPreu, ldc_curdesc);
                 }
 
                 //Cuando exista familia a la vez que marca
@@ -511,7 +513,7 @@ namespace brinoria.docsven
                     {
                         ldc_curdesc.ImportRow(dr);
                     }
-                    ll_Trobat = _Carga_Descuento(tnTarifa, 4, true, 0, tdtCurPreu, ldc_curdesc);
+                    ll_Trobat |= _Carga_Descuento(tnTarifa, 4, true, 0, tdtCurPreu, ldc_curdesc);
                 }
 
                 //Cuando en blanco marca-subfamilia-familia
@@ -524,7 +526,7 @@ namespace brinoria.docsven
                 }
                 // The plain brand rule, with blank family and subfamily, is checked whenever the
                 // item has a brand, whatever matched above.
-                ll_Trobat = _Carga_Descuento(tnTarifa, 4, true, 0, tdtCurPreu, ldc_curdesc);
+                ll_Trobat |= _Carga_Descuento(tnTarifa, 4, true, 0, tdtCurPreu, ldc_curdesc);
             }
 
             if (!String.IsNullOrWhiteSpace(lcFamilia))
@@ -539,7 +541,7 @@ namespace brinoria.docsven
                 }
                 // Type 2 here matches the type used for customer family discounts, so both kinds
                 // of family discount carry the same type.
-                ll_Trobat = _Carga_Descuento(tnTarifa, 2, true, 0, tdtCurPreu, ldc_curdesc);
+                ll_Trobat |= _Carga_Descuento(tnTarifa, 2, true, 0, tdtCurPreu, ldc_curdesc);
             }
 
             if (!tlExisteDT)
