@@ -147,7 +147,7 @@ namespace brinoria.docsven
                         DB.SQLExec("SELECT " + ls_FColActivas + " a.DTO1,a.DTO2,a.PVP FROM " + DB.SQLDatabase("GESTION", "LIN_DESC") + " a " +
                                    "INNER JOIN " + DB.SQLDatabase("GESTION", "CLIENTES") + " b " +
                                    "ON a.CODIGO=b.LIN_DES WHERE b.CODIGO=" + DB.SQLString(tcCliente) + " " +
-                                   "and a.UNI_INI<=ABS(" + DB.SQLString(ln_Unidades) + ") and a.UNI_FIN>=ABS(" + DB.SQLString(ln_Unidades) + ") " +
+                                   "and a.UNI_INI<=ABS(" + DB.SQLString(ln_Unidades) + ") and (a.UNI_FIN=0 or a.UNI_FIN>=ABS(" + DB.SQLString(ln_Unidades) + ")) " +
                                    "and a.fecha_in<=" + DB.SQLString(tdFecha) + " and a.fecha_fin>=" + DB.SQLString(tdFecha) + " " +
                                    "and (a.moneda=" + DB.SQLString(tcDivisa) + " or a.moneda='')" + " " + lc_Filtro, ref ldt_CurGridDto);
 
@@ -218,16 +218,16 @@ namespace brinoria.docsven
                         {
                             foreach (DataRow ldr_FilaAuxiliar in ldt_CurGrid.Rows)
                             {
-                                // fecha_ini and fecha_fin hold only day and month; the current
-                                // year is appended so they can be compared. The window is checked
-                                // against DateTime.Now, not the document date tdFecha.
-                                DateTime ini = Convert.ToDateTime((ldr_FilaAuxiliar["fecha_ini"]?.ToString()) + "/" + DateTime.Now.Year.ToString());
-                                DateTime fin = Convert.ToDateTime((ldr_FilaAuxiliar["fecha_fin"]?.ToString()) + "/" + DateTime.Now.Year.ToString());
+                                // fecha_ini and fecha_fin hold only day and month; the year of the
+                                // document date is appended so they can be compared. The window is
+                                // checked against the document date dFecha.
+                                DateTime ini = Convert.ToDateTime((ldr_FilaAuxiliar["fecha_ini"]?.ToString()) + "/" + dFecha.Year.ToString());
+                                DateTime fin = Convert.ToDateTime((ldr_FilaAuxiliar["fecha_fin"]?.ToString()) + "/" + dFecha.Year.ToString());
 
                                 // A window whose end falls before its start in the same year never
-                                // matches, because "now" cannot be both at or after ini and at or
-                                // before fin.
-                                if (DateTime.Now < ini || DateTime.Now > fin)
+                                // matches, because the document date cannot be both at or after ini
+                                // and at or before fin.
+                                if (dFecha < ini || dFecha > fin)
                                 {
                                     ldr_FilaAuxiliar.Delete();
                                 }
@@ -309,9 +309,9 @@ namespace brinoria.docsven
 
                         foreach (DataRow row in ldt_CurDto.Rows)
                         {
-                            DateTime ini = Convert.ToDateTime((row["fecha_ini"]?.ToString()) + "/" + DateTime.Now.Year.ToString());
-                            DateTime fin = Convert.ToDateTime((row["fecha_fin"]?.ToString()) + "/" + DateTime.Now.Year.ToString());
-                            if (DateTime.Now < ini || DateTime.Now > fin)
+                            DateTime ini = Convert.ToDateTime((row["fecha_ini"]?.ToString()) + "/" + dFecha.Year.ToString());
+                            DateTime fin = Convert.ToDateTime((row["fecha_fin"]?.ToString()) + "/" + dFecha.Year.ToString());
+                            if (dFecha < ini || dFecha > fin)
                             {
                                 dra_NoValidas.Add(row);
                             }

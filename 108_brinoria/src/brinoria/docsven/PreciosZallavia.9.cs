@@ -92,11 +92,10 @@ namespace brinoria.docsven
 							List<DataRow> lo_Borrar = new List<DataRow>();
 							foreach (DataRow loFilaDto in ldt_Grupo.Rows)
 							{
-								// The stored dates carry no year, so the current year is appended.
-								// The range is therefore checked against this calendar year,
-								// whatever year tdFecha falls in.
-								DateTime ld_Inicio = Convert.ToDateTime(loFilaDto["fecha_ini"]?.ToString() + "/" + DateTime.Now.Year);
-								DateTime ld_Fin = Convert.ToDateTime(loFilaDto["fecha_fin"]?.ToString() + "/" + DateTime.Now.Year);
+								// The stored dates carry no year, so the year of tdFecha is
+								// appended and the range is checked in the document's year.
+								DateTime ld_Inicio = Convert.ToDateTime(loFilaDto["fecha_ini"]?.ToString() + "/" + tdFecha.Year);
+								DateTime ld_Fin = Convert.ToDateTime(loFilaDto["fecha_fin"]?.ToString() + "/" + tdFecha.Year);
 								if (tdFecha.Date < ld_Inicio.Date || tdFecha.Date > ld_Fin.Date)
 								{
 									lo_Borrar.Add(loFilaDto);
@@ -146,8 +145,8 @@ namespace brinoria.docsven
 					List<DataRow> lo_Borrar = new List<DataRow>();
 					foreach (DataRow loFilaDto in ldt_CurDto.Rows)
 					{
-						DateTime ld_Inicio = Convert.ToDateTime(loFilaDto["fecha_ini"]?.ToString() + "/" + DateTime.Now.Year);
-						DateTime ld_Fin = Convert.ToDateTime(loFilaDto["fecha_fin"]?.ToString() + "/" + DateTime.Now.Year);
+						DateTime ld_Inicio = Convert.ToDateTime(loFilaDto["fecha_ini"]?.ToString() + "/" + tdFecha.Year);
+						DateTime ld_Fin = Convert.ToDateTime(loFilaDto["fecha_fin"]?.ToString() + "/" + tdFecha.Year);
 						if (tdFecha.Date < ld_Inicio.Date || tdFecha.Date > ld_Fin.Date)
 						{
 							lo_Borrar.Add(loFilaDto);
