@@ -180,43 +180,40 @@ namespace brinoria.docsven
                                 // once; any matched size and colour makes the whole call report
                                 // true.
                                 ll_Trobat = true;
-                                // NewRow and Rows.Add on the shared price table are kept under its
-                                // lock, but the column values are filled outside it, on a row no
-                                // other thread holds yet.
+                                // NewRow, the column values and Rows.Add on the shared price table
+                                // are all kept under its lock, since another thread's NewRow can
+                                // grow the table's column storage.
                                 r1 = tdtCurPreu.NewRow();
-                            }
-                            r1["talla"] = r3["talla"].ToString();
-                            r1["color"] = r3["color"].ToString();
-                            r1["orden"] = tnMultiTc;
-                            // wn_valbdtos sets how many discounts count: 0 drops both, 1 keeps
-                            // only dto1, 2 or more keeps both.
-                            r1["dto1"] = ln_valbdtos > 0 ? Convert.ToDecimal(rowDs[0]["dto1"]) : 0.0M;
-                            r1["dto2"] = ln_valbdtos > 1 ? Convert.ToDecimal(rowDs[0]["dto2"]) : 0.0M;
-                            if (tlCamPvp)
-                            {
-                                ln_pvp = Convert.ToDecimal(rowDs[0]["pvp"]);
-                                // A pvp of zero on the discount row means there is no fixed price
-                                // there, so the rate passed in is kept.
-                                ln_Tarifa = (ln_pvp == 0.0M ? tnTarifa : ln_pvp);
-                            }
-                            else
-                            {
-                                ln_Tarifa = tnTarifa;
-                            }
+                                r1["talla"] = r3["talla"].ToString();
+                                r1["color"] = r3["color"].ToString();
+                                r1["orden"] = tnMultiTc;
+                                // wn_valbdtos sets how many discounts count: 0 drops both, 1 keeps
+                                // only dto1, 2 or more keeps both.
+                                r1["dto1"] = ln_valbdtos > 0 ? Convert.ToDecimal(rowDs[0]["dto1"]) : 0.0M;
+                                r1["dto2"] = ln_valbdtos > 1 ? Convert.ToDecimal(rowDs[0]["dto2"]) : 0.0M;
+                                if (tlCamPvp)
+                                {
+                                    ln_pvp = Convert.ToDecimal(rowDs[0]["pvp"]);
+                                    // A pvp of zero on the discount row means there is no fixed price
+                                    // there, so the rate passed in is kept.
+                                    ln_Tarifa = (ln_pvp == 0.0M ? tnTarifa : ln_pvp);
+                                }
+                                else
+                                {
+                                    ln_Tarifa = tnTarifa;
+                                }
 
 
-                            r1["tarifa"] = ln_Tarifa;
-                            var ln_dto1 = Convert.ToDecimal(r1["dto1"]);
-                            var ln_dto2 = Convert.ToDecimal(r1["dto2"]);
-                            // Net price compounds the two discounts rather than adding them:
-                            // tarifa 100 with dto1 10 and dto2 5 gives 100 × 0.90 × 0.95 = 85.50,
-                            // not 85.
-                            var ln_PreuTotal = ln_Tarifa * (1 - ln_dto1 / 100) * (1 - ln_dto2 / 100);
-                            r1["preutotal"] = ln_PreuTotal;
-                            r1["oferta"] = false;
-                            r1["descuen"] = tnTipo;
-                            lock (tdtCurPreu)
-                            {
+                                r1["tarifa"] = ln_Tarifa;
+                                var ln_dto1 = Convert.ToDecimal(r1["dto1"]);
+                                var ln_dto2 = Convert.ToDecimal(r1["dto2"]);
+                                // Net price compounds the two discounts rather than adding them:
+                                // tarifa 100 with dto1 10 and dto2 5 gives 100 × 0.90 × 0.95 = 85.50,
+                                // not 85.
+                                var ln_PreuTotal = ln_Tarifa * (1 - ln_dto1 / 100) * (1 - ln_dto2 / 100);
+                                r1["preutotal"] = ln_PreuTotal;
+                                r1["oferta"] = false;
+                                r1["descuen"] = tnTipo;
                                 tdtCurPreu.Rows.Add(r1);
                             }
                         }
@@ -289,28 +286,25 @@ namespace brinoria.docsven
                         lock (tdt_CurPreu)
                         {
                             r1 = tdt_CurPreu.NewRow();
-                        }
-                        // Each size and colour gets the same brand discount; only the size, colour
-                        // and order differ between rows.
-                        r1["talla"] = r["talla"];   //Parámetro de entrada, no se necesita llamar a la BD
-                        r1["color"] = r["color"];   //Parámetro de entrada, no se necesita llamar a la BD
-                        r1["orden"] = Convert.ToInt32(tnMultiTC);   //Parámetro de entrada, no se necesita llamar a la BD
-                        r1["dto1"] = lnwn_valbdtos > 0 ? Convert.ToDecimal(ldt_CurDto.Rows[0]["dto"]) : 0.0M;
-                        r1["dto2"] = 0.0M;
+                            // Each size and colour gets the same brand discount; only the size, colour
+                            // and order differ between rows.
+                            r1["talla"] = r["talla"];   //Parámetro de entrada, no se necesita llamar a la BD
+                            r1["color"] = r["color"];   //Parámetro de entrada, no se necesita llamar a la BD
+                            r1["orden"] = Convert.ToInt32(tnMultiTC);   //Parámetro de entrada, no se necesita llamar a la BD
+                            r1["dto1"] = lnwn_valbdtos > 0 ? Convert.ToDecimal(ldt_CurDto.Rows[0]["dto"]) : 0.0M;
+                            r1["dto2"] = 0.0M;
 
-                        r1["tarifa"] = Convert.ToDecimal(tnTarifa);
+                            r1["tarifa"] = Convert.ToDecimal(tnTarifa);
 
-                        var ln_dto1 = Convert.ToDecimal(r1["dto1"]);
-                        // Only one discount applies for a brand, so tarifa 80 with a brand
-                        // discount of 25 gives 80 × 0.75 = 60.00.
-                        var ln_PreuTotal = tnTarifa * (1 - ln_dto1 / 100);
+                            var ln_dto1 = Convert.ToDecimal(r1["dto1"]);
+                            // Only one discount applies for a brand, so tarifa 80 with a brand
+                            // discount of 25 gives 80 × 0.75 = 60.00.
+                            var ln_PreuTotal = tnTarifa * (1 - ln_dto1 / 100);
 
-                        r1["preutotal"] = ln_PreuTotal;
-                        r1["oferta"] = false;
-                        // Type 1 marks a brand discount in the price table.
-                        r1["descuen"] = 1;
-                        lock (tdt_CurPreu)
-                        {
+                            r1["preutotal"] = ln_PreuTotal;
+                            r1["oferta"] = false;
+                            // Type 1 marks a brand discount in the price table.
+                            r1["descuen"] = 1;
                             tdt_CurPreu.Rows.Add(r1);
                         }
                     });

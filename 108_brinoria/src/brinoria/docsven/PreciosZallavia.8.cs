@@ -262,7 +262,7 @@ namespace brinoria.docsven
                             decimal ln_Preu = 0.0M;
                             // Rows are matched only on units, so every size and colour with the
                             // same units gets the first matching discount line.
-                            lock (ldt_CurDto) { ldra_Aux = ldt_CurDto.Select("unidades=" + DB.SQLString(r["unidades"])); }
+                            lock (ldt_CurDto) { ldra_Aux = ldt_CurDto.Select("unidades=" + DB.SQLString(Math.Abs(Convert.ToDecimal(r["unidades"])))); }
 
                             if (ldra_Aux.Length != 0) // Encaso haya datos para procesar
                             {

@@ -175,7 +175,7 @@ namespace brinoria.docsven
 						{
 							// A size and colour line only gets a row when its units equal a group
 							// that had a valid bracket. Lines with no match add nothing.
-							lo_Descuentos = ldt_CurDto.Select("unidades=" + DB.SQLString(r["unidades"]));
+							lo_Descuentos = ldt_CurDto.Select("unidades=" + DB.SQLString(Math.Abs(Convert.ToDecimal(r["unidades"]))));
 						}
 						if (lo_Descuentos.Length != 0)
 						{
@@ -183,22 +183,19 @@ namespace brinoria.docsven
 							lock (tdtCurPreu)
 							{
 								loFila = tdtCurPreu.NewRow();
-							}
-							loFila["talla"] = Convert.ToString(r["talla"]);
-							loFila["color"] = Convert.ToString(r["color"]);
-							loFila["orden"] = tnMultiTc;
-							// When wn_valbdtos is zero, the row is still added with a zero
-							// discount, and the method still returns true.
-							loFila["dto1"] = ((ln_valbdtos > 0) ? Convert.ToDecimal(lo_Descuentos[0]["dto1"]) : Convert.ToDecimal(0m));
-							loFila["dto2"] = Convert.ToDecimal(0m);
-							loFila["tarifa"] = tnTarifa;
-							// Example: tarifa 20 with dto1 15 gives 20 * (1 - 0.15) = 17.
-							ln_PrecioTc = tnTarifa * (1m - (Convert.ToDecimal(loFila["dto1"]) / 100m));
-							loFila["preutotal"] = ln_PrecioTc;
-							loFila["oferta"] = false;
-							loFila["descuen"] = 0;
-							lock (tdtCurPreu)
-							{
+								loFila["talla"] = Convert.ToString(r["talla"]);
+								loFila["color"] = Convert.ToString(r["color"]);
+								loFila["orden"] = tnMultiTc;
+								// When wn_valbdtos is zero, the row is still added with a zero
+								// discount, and the method still returns true.
+								loFila["dto1"] = ((ln_valbdtos > 0) ? Convert.ToDecimal(lo_Descuentos[0]["dto1"]) : Convert.ToDecimal(0m));
+								loFila["dto2"] = Convert.ToDecimal(0m);
+								loFila["tarifa"] = tnTarifa;
+								// Example: tarifa 20 with dto1 15 gives 20 * (1 - 0.15) = 17.
+								ln_PrecioTc = tnTarifa * (1m - (Convert.ToDecimal(loFila["dto1"]) / 100m));
+								loFila["preutotal"] = ln_PrecioTc;
+								loFila["oferta"] = false;
+								loFila["descuen"] = 0;
 								tdtCurPreu.Rows.Add(loFila);
 							}
 						}
