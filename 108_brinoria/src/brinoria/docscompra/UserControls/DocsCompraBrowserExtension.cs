@@ -91,6 +91,7 @@ namespace brinoria.docscompra.UserControls
                         // This table is kept as a field because ewbuttonVerDocumentoOrigen_Click
                         // reads the origin type and number from it.
                         datosdocumento = new DataTable();
+                        datarowDocDestino = null;
                         if (DB.SQLExec(sql, ref datosdocumento) && datosdocumento != null && datosdocumento.Rows.Count > 0)
                         {
                             // Status precedence is fixed: cancelled wins over everything else.

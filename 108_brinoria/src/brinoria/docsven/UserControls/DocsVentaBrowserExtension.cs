@@ -82,6 +82,7 @@ namespace brinoria.docsven.UserControls
                         // leaves them blank rather than showing the previous row's values.
                         VaciarControles();
                         datosdocumento = new DataTable();
+                        datarowDocDestino = null;
 
                         // When no data comes back, Estado stays empty and the amount shows 0
                         // formatted with the currency mask.
@@ -150,9 +151,10 @@ namespace brinoria.docsven.UserControls
                             if (iintTipoDocOrigen == 1) { NombreOrigen = "Pedido de venta"; }
                             if (iintTipoDocOrigen == 2) { NombreOrigen = "Depósito de venta"; }
                             if (iintTipoDocOrigen == 3) { NombreOrigen = "Presupuesto de venta"; }
-                            // The name is looked up in C_ALBVEN with the selected row's own number
-                            // and series. A TIPO_DOC outside 1 to 3 leaves the origin name blank.
-                            if (iintTipoDocOrigen == 4) { NombreOrigen = GetNombreTipoDocTPV(wsIdEmpresaSql, sNumero, sLetra); }
+                            // The name is looked up in C_ALBVEN with the origin's number and series
+                            // from doc_num. A TIPO_DOC outside 1 to 3 leaves the origin name blank.
+                            string sDocNumOrigen = datosdocumento.Rows[0]["doc_num"].ToString();
+                            if (iintTipoDocOrigen == 4 && sDocNumOrigen.Length >= 12) { NombreOrigen = GetNombreTipoDocTPV(wsIdEmpresaSql, sDocNumOrigen.Substring(0, 10), sDocNumOrigen.Substring(10, 2)); }
 
                             datarowDocDestino = _GetDocDestinoPorTipoDocumento(wsIdEmpresaSql, sNumero, sLetra);
 
