@@ -152,8 +152,8 @@ namespace brinoria.docsven.UserControls {
                             // instead of failing the conversion.
                             decimal lnPeso = string.IsNullOrWhiteSpace( lcPeso ) ? 0 : Convert.ToDecimal( lcPeso );
                             if ( lnPeso != 0 ) {
-                                // Redondear por debajo
-                                lnPesosServidas = Math.Floor( lnTotalUnidades / lnPeso );
+                                // Peso de las unidades reservadas
+                                lnPesosServidas = lnTotalUnidades * lnPeso;
 
                                 lnCalculPeso = lnCalculPeso - lnPesosServidas;
                                 _oLinia._Peso = lnPesosServidas;
@@ -264,6 +264,8 @@ namespace brinoria.docsven.UserControls {
                             if ( loLineaNew._Doc != 0 ) {
                                 loLineaNew._Doc_Unid = loLineaNew._Unidades;
                             }
+
+                            _oDocumento._AddLinea( loLineaNew, -1 );
 
                             if ( tbGeneraCompra ) {
                                 _oLinia = loLineaNew;
