@@ -19,7 +19,7 @@ namespace brinoria.docscompra.UserControls
                     // typed value.
                     _Grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 }
-                if (String.IsNullOrWhiteSpace(tdgvRowLastInsert.Cells[NomColsArtDocCompra.Definicion.ToString()].Value.ToString().Trim()))
+                if (String.IsNullOrWhiteSpace(Convert.ToString(tdgvRowLastInsert.Cells[NomColsArtDocCompra.Definicion.ToString()].Value).Trim()))
                 {
                     // The grid row index is used directly as the position in _Lineas, so grid rows
                     // and document lines must stay in the same order.

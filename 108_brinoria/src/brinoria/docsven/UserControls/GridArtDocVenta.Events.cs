@@ -22,7 +22,7 @@ namespace brinoria.docsven.UserControls
                 {
                     _Grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 }
-                if (string.IsNullOrWhiteSpace(tdgvRowLastInsert.Cells[NomColsArtDocVenta.Definicion.ToString()].Value.ToString().Trim()))
+                if (string.IsNullOrWhiteSpace(Convert.ToString(tdgvRowLastInsert.Cells[NomColsArtDocVenta.Definicion.ToString()].Value).Trim()))
                 {
                     // The grid row index is used to find the document line, so rows and _Lineas
                     // must stay in the same order.
