@@ -18,10 +18,10 @@ namespace brinoria.docscompra.UserControls
         protected internal override string _GetSqlPorTipoDocumento(string empresa, string numero, string letra)
         {
             // Pending amount prorates each line's amount by its unserved units, e.g. amount 100
-            // over 4 units with 1 served gives 75; a line with zero units makes this division
-            // fail.
+            // over 4 units with 1 served gives 75; a line with zero units adds nothing to the
+            // sum.
             return "Select sum(d.unidades) as unidades, sum(d.servidas) as servidas, " +
-                "coalesce(sum((d.importe / d.unidades) * (d.unidades - d.servidas)), 0) as imppendiente," +
+                "coalesce(sum((d.importe / nullif(d.unidades, 0)) * (d.unidades - d.servidas)), 0) as imppendiente," +
                 "max(d.doc) as doc, max(d.doc_num) as doc_num, c.cancelado, c.traspasado " +
                 "From " + DB.SQLDatabase("c_depcom") + " c " +
                 "Inner Join " + DB.SQLDatabase("d_depcom") + " d on c.empresa = d.empresa and c.numero = d.numero" +

@@ -37,7 +37,7 @@ namespace brinoria.docsven.UserControls
             //Proposición SQL para calcular en un depósito de venta
             //el número de líneas que se han servido en total y el número de líneas pendientes de servir.
             return " Select sum(d.unidades) as unidades, sum(d.servidas) as servidas" +
-                   ", coalesce(sum((d.importe / d.unidades) * (d.unidades - d.servidas)), 0) as imppendiente" +
+                   ", coalesce(sum((d.importe / nullif(d.unidades, 0)) * (d.unidades - d.servidas)), 0) as imppendiente" +
                    ",max(d.doc) as doc, max(d.doc_num) as doc_num, c.traspasado " +
                 " From " + DB.SQLDatabase("c_albdep") + " c Inner Join " + DB.SQLDatabase("d_albdep") + " d" +
                 " on c.empresa = d.empresa and c.numero = d.numero and c.letra = d.letra " +

@@ -19,7 +19,7 @@ namespace brinoria.docsven.UserControls
 			// served gives 25 * 3 = 75; coalesce turns a null sum into 0.
 			return "Select sum(d.unidades) as unidades,"
 				+" sum(d.servidas) as servidas,"
-				+" coalesce(sum((d.importe / d.unidades) * (d.unidades - d.servidas)),0) as imppendiente,"
+				+" coalesce(sum((d.importe / nullif(d.unidades,0)) * (d.unidades - d.servidas)),0) as imppendiente,"
 				+" max(d.doc) as doc, max(d.doc_num) as doc_num,"
 				+" c.cancelado, c.traspasado"
 				+" From "+DB.SQLDatabase("c_pedive")+" c"
