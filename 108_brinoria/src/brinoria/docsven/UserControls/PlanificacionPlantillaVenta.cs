@@ -276,7 +276,9 @@ namespace brinoria.docsven.UserControls
         private void CancelarSubscripcionEventosMantegrid()
         {
             mantePlanificacion._DataSource_Row_New_Event -= mantePlanificacionPlantillaVenta__DataSource_Row_New_Event;
+            mantePlanificacion._Row_New_Before -= MantePlanificacion__Row_New_Before;
             mantePlanificacion._DataSource_Row_Delete_Event -= mantePlanificacionPlantillaVenta__DataSource_Row_Delete_Event;
+            mantePlanificacion._Row_Delete_Before -= MantePlanificacion__Row_Delete_Before;
             mantePlanificacion._RowChange -= mantePlanificacionPlantillaVenta__RowChange;
             mantePlanificacion._ColChange -= mantePlanificacionPlantillaVenta__ColChange;
             mantePlanificacion._CellClick -= mantePlanificacionPlantillaVenta__CellClick;
