@@ -44,6 +44,7 @@ namespace brinoria.docsven.UserControls
         {
             set
             {
+                Cancelar_Eventos();
                 _oDocumento = value;
 
                 // Assigning null stores it and then stops. No grid configuration, event
