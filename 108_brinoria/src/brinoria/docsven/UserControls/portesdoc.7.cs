@@ -33,9 +33,10 @@ namespace brinoria.docsven.UserControls
             // Si se ha establecido la referencia nos traemos el valor.
             if (celda != null)
             {
-                // Assumes the grid is bound to a DataView; the cast throws if the row has no
-                // DataRowView, such as an unbound new row.
+                // Assumes the grid is bound to a DataView; rows without a bound item, such as
+                // the new row, are skipped.
                 DataRowView drv = (DataRowView)celda.OwningRow.DataBoundItem;
+                if (drv == null) return;
                 ewTxtCondEntrega.Text = Convert.ToString(drv["c_ent"]);
                 // Convert.ToDecimal throws on DBNull, so these columns must always hold a value.
                 ewTxtGastosNF.Value = Convert.ToDecimal(drv["gastosnf"]);
