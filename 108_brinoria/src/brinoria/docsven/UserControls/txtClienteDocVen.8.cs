@@ -14,6 +14,7 @@ public partial class txtClienteDocVen : UserControl, IObjetoDocumento, IObjetoRe
 		if (!string.IsNullOrWhiteSpace(txtFuturoCliente1._Codigo) && string.IsNullOrWhiteSpace(tcCliente))
 		{
 			_RefreshFutClient(tcCliente);
+			return;
 		}
 		if (string.IsNullOrWhiteSpace(tcCliente))
 		{
