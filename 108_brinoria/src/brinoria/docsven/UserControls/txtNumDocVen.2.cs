@@ -181,7 +181,7 @@ namespace brinoria.docsven.UserControls
 					{
 						tipoDocumento = ((!(txtNumero.Text.Substring(9, 1) == "T")) ? "ALBAVEN" : "TICKET");
 					}
-					claveDocumento = _Letra + txtNumero.Text;
+					claveDocumento = (_llFactSer ? _Letra : "  ") + txtNumero.Text;
 					bool lLineasEnBaseDatos;
 					// Creation is blocked if lines already exist for this key.
 					FUNCTIONS._ControlesCreacionDocumentoConLineasYaEnBaseDatos(tipoDocumento, claveDocumento, out lLineasEnBaseDatos);
