@@ -404,11 +404,9 @@ namespace brinoria.docscompra.UserControls
                             {
                                 foreach (System.Windows.Forms.Control _oControlHijo in toControl.Controls)
                                 {
-                                    // Every pass of this loop appends the parent's segment to the
-                                    // same accumulated string before recursing, so each child
-                                    // receives that prefix.
-                                    tcTabIndexHeredado += "," + (10000 + toControl.TabIndex).ToString();
-                                    FormFindTabulableControlsRecursive(_oControlHijo, ref tdicControles, tcTabIndexHeredado);
+                                    // Each child receives the parent's segment once, after the
+                                    // inherited prefix.
+                                    FormFindTabulableControlsRecursive(_oControlHijo, ref tdicControles, tcTabIndexHeredado + "," + (10000 + toControl.TabIndex).ToString());
                                 }
                             }
                         }

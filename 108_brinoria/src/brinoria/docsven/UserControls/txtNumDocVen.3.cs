@@ -158,8 +158,7 @@ namespace brinoria.docsven.UserControls
                             // Each segment is 10000 plus the TabIndex, so it is five digits and
                             // string order matches numeric order: TabIndex 5 gives "10005", which
                             // sorts before "10012" for TabIndex 12.
-                            tcTabIndexHeredado += "," + (10000 + toControl.TabIndex).ToString();
-                            Form_Find_Tabulable_Controls_Recursive(loControlHijo, ref tdicControles, tcTabIndexHeredado);
+                            Form_Find_Tabulable_Controls_Recursive(loControlHijo, ref tdicControles, tcTabIndexHeredado + "," + (10000 + toControl.TabIndex).ToString());
                         }
                     }
                 }
