@@ -71,6 +71,11 @@ namespace brinoria.docsven.UserControls
             // Runs after validation, so leading and trailing spaces are dropped once the user
             // leaves the box.
             this.Text = this.Text.Trim();
+            Binding oBinding = this.DataBindings["Text"];
+            if (oBinding != null)
+            {
+                oBinding.WriteValue();
+            }
         }
 
         public void _Refresh()
