@@ -23,8 +23,9 @@ namespace brinoria.docsven
             {
                 _cCodigo = value;
                 int _len_codigo = brinoria.global.EW_GLOBAL._GetLenCampo(brinoria.global.Diccionarios.KeyDiccionarioLenCampos.wn_articulo);
-                // The label is only filled while it is blank, so a caption set beforehand is kept.
-                if (!String.IsNullOrWhiteSpace(value) && String.IsNullOrWhiteSpace(this.Text))
+                // The label is only filled while it is blank or still shows the constructor's caption,
+                // so a caption set beforehand is kept.
+                if (!String.IsNullOrWhiteSpace(value) && (String.IsNullOrWhiteSpace(this.Text) || this.Text == "Venta rápida de artículos"))
                 {
                     // "$" has no article row to look up, so the label is the code itself.
                     if (_cCodigo.Trim() == "$") { this.Text = "$"; return; }
