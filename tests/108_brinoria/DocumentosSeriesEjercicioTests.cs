@@ -440,5 +440,23 @@ namespace Tests.Brinoria
 
             Assert.Equal(new[] { 20m, 20m }, ldtResposta.AsEnumerable().Select(r => r.Field<decimal>("precio")));
         }
+
+        // 20. Deleting the shipping charges of a delivery note of an earlier fiscal year (its pie's
+        // charges, as the note's deletion and its transfer to another company delete them): the
+        // delete goes to that year's database, where their save and load keep them.
+        [Fact]
+        public void PortesDeUnAlbaranDeOtroEjercicio_SeBorranDeLaBaseDeSuEjercicio()
+        {
+            DB._oAliasDB["2023"] = "[2023AB].dbo.";
+            var loAlbaran = new brinoria.docventatpv.obveVanTPV { _Empresa = "01", _Numero = "7", _Letra = "A " };
+            // As _Load(empresa, numero, letra, "2023") leaves a note of 2023.
+            typeof(brinoria.docventatpv.obveVanTPV).GetField("_llDocumentoEjercicioAnterior", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(loAlbaran, true);
+            typeof(brinoria.docventatpv.obveVanTPV).GetField("_cEjercicioDB", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(loAlbaran, "2023");
+
+            loAlbaran._Pie._Portes._Delete();
+            Escribir();
+
+            Assert.Contains(_lstSql, s => s.StartsWith("delete from [2023AB].dbo.portes where empresa='01'"));
+        }
     }
 }

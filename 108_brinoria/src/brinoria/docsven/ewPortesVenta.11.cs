@@ -111,7 +111,7 @@ namespace brinoria.docsven
                 return (true);
 
             // The delete matches company, number and letter, the same key the save uses.
-            bool tlRes = DB.SQLExec("delete from " + DB.SQLDatabase("gestion", _cTablaPortes) + " where empresa=" + DB.SQLString(_cEmpresa) + " and " + _cTablaCampoNumero + "=" + DB.SQLString(_cNumero) + " and letra=" + DB.SQLString(_cLetra));
+            bool tlRes = DB.SQLExec("delete from " + DB.SQLDatabase(this.EjercicioDB, _cTablaPortes) + " where empresa=" + DB.SQLString(_cEmpresa) + " and " + _cTablaCampoNumero + "=" + DB.SQLString(_cNumero) + " and letra=" + DB.SQLString(_cLetra));
 
             if (tlRes)
                 _DescargarDatos();
