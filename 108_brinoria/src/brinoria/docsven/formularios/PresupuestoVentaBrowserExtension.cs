@@ -35,7 +35,7 @@ namespace brinoria.docsven.formularios
             // null sum into 0.
             return
                 "Select sum(d.unidades) as unidades, sum(d.servidas) as servidas, " +
-                    "coalesce(sum((d.importe / d.unidades) * (d.unidades - d.servidas)), 0) as imppendiente, " +
+                    "coalesce(sum((d.importe / nullif(d.unidades, 0)) * (d.unidades - d.servidas)), 0) as imppendiente, " +
                     "0 as doc, '' as doc_num, c.cancelado, c.traspasado " +
                 "From " + DB.SQLDatabase("c_presuv") + " c " +
                     "Inner Join " + DB.SQLDatabase("d_presuv") + " d on c.empresa = d.empresa and c.numero = d.numero and c.letra = d.letra " +
