@@ -179,7 +179,7 @@ namespace brinoria.docsven
                             // offered only when repeating or posting is ticked, the company has it
                             // on and the customer wants electronic invoices.
                             ewCkRepetir.Checked = _bContabilizada && EW_GLOBAL._Empresa._RepetirFactura;
-                            this.chFacturaElectronicaDoc._Activado = (ewCkRepetir.Checked == true || chContabilizarFactura.Checked == true) && EW_GLOBAL._Empresa._EFactura && _Documento._Cabecera._oCliente._ImprimirFacturaElectronica;
+                            this.chFacturaElectronicaDoc._Activado = (ewCkRepetir.Checked == true || chContabilizarFactura.Checked == true) && EW_GLOBAL._Empresa._EFactura && oCliente._ImprimirFacturaElectronica;
 
                         } else if ((_Documento._TipoDocumento == eTipoDocumento.Factura) && !string.IsNullOrWhiteSpace(_cFactura) && _bContabilizada) {
                             this.lblRepeticion.Visible = true;
