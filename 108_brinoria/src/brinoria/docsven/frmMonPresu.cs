@@ -54,9 +54,11 @@ namespace brinoria.docsven {
         }
 
         private void frmMonPresu_Load(object sender, EventArgs e) {
-            // Only warns; the form still loads, and the query below still reads _Documento.
+            // Warns and closes the form without running the query below.
             if (_Documento == null || string.IsNullOrWhiteSpace(_Documento._Numero)) {
                 _MessageBox("Para acceder a la pantalla de consulta de montajes debe hacerse desde un presupuesto de venta.", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                this.Close();
+                return;
             }
 
             ldtMontajesPresup = Obtener_Montajes_Presupuesto();
