@@ -108,7 +108,7 @@ namespace brinoria.docsven
                 DialogResult = System.Windows.Forms.DialogResult.None;
                 return;
             }
-            if (String.IsNullOrWhiteSpace(txtVendedor._Codigo))
+            if (!EsAsesorContable() && String.IsNullOrWhiteSpace(txtVendedor._Codigo))
             {
                 sMensaje = "Debe especificar el vendedor.";
                 if (!_bAsesor)
