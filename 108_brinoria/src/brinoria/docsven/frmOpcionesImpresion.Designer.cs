@@ -1219,7 +1219,7 @@ namespace brinoria.docsven
             else
             {
                 cmbCopiasImprimir.Enabled = true;
-                cmbCopiasImprimir.SelectedIndex = _PrintFra._CopiasImprimir;
+                cmbCopiasImprimir.SelectedValue = _PrintFra._CopiasImprimir;
             }
 
             numdActual.Value = _PrintFra._NumeroCopiasActual;
@@ -1476,7 +1476,7 @@ namespace brinoria.docsven
                 _PrintFra._EmailAut = chAutomatico.Checked;
                 _PrintFra._EnviarFacturasEmail = chEnviarFacturaEmail.Checked;
                 _PrintFra._Imprimir_Series = chImprimirSeriesFac.Checked;
-                _PrintFra._CopiasImprimir = cmbCopiasImprimir.SelectedIndex;
+                _PrintFra._CopiasImprimir = _CopiasImprimirSeleccionadas();
                 _PrintFra._NumeroCopiasActual = Convert.ToInt32(numdActual.Value);
                 _PrintFra._NumeroCopiasEmpresa = Convert.ToInt32(numdEmpresa.Value);
                 _PrintFra._Ruta_Fichero = _cRuta_Fichero;
@@ -1542,10 +1542,17 @@ namespace brinoria.docsven
             _PrintFra._Template = llPrintFraTemplate;
         }
 
+        private int _CopiasImprimirSeleccionadas()
+        {
+            return cmbCopiasImprimir.SelectedIndex < 0
+                ? -1
+                : Convert.ToInt32(((DataRowView)cmbCopiasImprimir.Items[cmbCopiasImprimir.SelectedIndex])[0]);
+        }
+
         private void cmbCopiasImprimir_SelectedIndexChanged(object sender, EventArgs e)
         {
             ewpanel4.Height = 86;
-            switch (cmbCopiasImprimir.SelectedIndex)
+            switch (_CopiasImprimirSeleccionadas())
             {
                 case 0:
                     lblcopia.Visible = true;
@@ -1590,9 +1597,11 @@ namespace brinoria.docsven
             int nTemplateCodigo = 0;
             if (IsConfigUserOptionsLoadedValues() && !_ConfigUserOptionsEditing)
             {
+                string cImpresoraActual = _PrintFra._Printer;
                 _PrintFra._Printer = "";
                 _PrintFra._Idioma = txtIdioma._Codigo;
                 cReport = _PrintFra._GetReportFileName();
+                _PrintFra._Printer = cImpresoraActual;
                 if (!String.IsNullOrWhiteSpace(cReport)
                     && txtImpresora1._DataTable.Rows.Count > 0)
                 {
