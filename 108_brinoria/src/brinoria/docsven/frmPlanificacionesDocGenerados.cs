@@ -295,9 +295,9 @@ namespace brinoria.docsven
                 // Read only when _olbDoc is true, and that happens before Configurar_Grid builds
                 // the "totaldoc" header, which is why Configurar_Paneles runs first in the
                 // constructor. The symbol is taken from the first row only, so all rows are
-                // assumed to share one currency. An empty table throws here, because Rows[0] does
-                // not exist.
-                simboloDivisa = $"({_oData.Rows[0]["simbolo"].ToString().Trim()})";
+                // assumed to share one currency. With an empty table the symbol stays empty,
+                // because Rows[0] does not exist.
+                simboloDivisa = _oData.Rows.Count > 0 ? $"({_oData.Rows[0]["simbolo"].ToString().Trim()})" : String.Empty;
                 ewVerMensaje.Visible = false;
             }
             else
