@@ -165,7 +165,7 @@ namespace brinoria.docsven
             for (int i = 0; i < mtgPersonalizaciones._Grid.Rows.Count; i++)
             {
                 // A row with neither customer nor item is dropped instead of rejected. A row with
-                // an item but no customer is not caught by this check.
+                // only one of them is refused by the checks below.
                 if (string.IsNullOrEmpty(mtgPersonalizaciones._Grid.Rows[i].Cells["_Cliente"].Value.ToString().Trim()) && string.IsNullOrEmpty(mtgPersonalizaciones._Grid.Rows[i].Cells["_Articulo"].Value.ToString().Trim()))
                 {
                     // En el prezinsert de la gridope se genera una línea extra manualmente. Si el usuario no la ha rellenado, eliminamos dicha línea y damos por buenos los cambios 
@@ -180,6 +180,15 @@ namespace brinoria.docsven
                 if (string.IsNullOrEmpty(mtgPersonalizaciones._Grid.Rows[i].Cells["_Articulo"].Value.ToString().Trim()))
                 {
                     _MessageBox($"Existen líneas de clientes sin información del {(this._lcAsesor == false ? "artículo" : "concepto")}. Imposible su personalización.",
+                                 MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
+
+                    this.DialogResult = DialogResult.None;
+                    return;
+                }
+
+                if (string.IsNullOrEmpty(mtgPersonalizaciones._Grid.Rows[i].Cells["_Cliente"].Value.ToString().Trim()))
+                {
+                    _MessageBox($"Existen líneas de {(this._lcAsesor == false ? "artículos" : "conceptos")} sin información del cliente. Imposible su personalización.",
                                  MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
 
                     this.DialogResult = DialogResult.None;
