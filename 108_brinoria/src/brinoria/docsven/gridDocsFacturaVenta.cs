@@ -32,8 +32,8 @@ namespace brinoria.docsven {
             if (_Documento == null) { toGridDocumentos.DataSource = new System.ComponentModel.BindingList<AlbaranVentaFactura>(); }
             else { toGridDocumentos.DataSource = new System.ComponentModel.BindingList<AlbaranVentaFactura>(((obveVanFRA)_Documento)._AlbaranesVentaFactura.ToList()); }
 
-            // This runs after the data source is set, on every rebind. Repeated calls can
-            // therefore add another Serie column each time.
+            // This runs after the data source is set, on every rebind. The base class clears
+            // the columns before calling _DataSource, so the Serie column is added only once.
             AdditionalAddColumn(toGridDocumentos);
         }
 
