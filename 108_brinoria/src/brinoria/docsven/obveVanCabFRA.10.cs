@@ -90,9 +90,9 @@ namespace brinoria.docsven
                             _Cargar_Sellos(false);
                         _loSelloContabilizada.Visible = tlActivo;
                         break;
-                    // This label matches only the enum's default value; any other seal type not
-                    // listed above leaves the switch without effect.
-                    case default(@global._TipoSello):
+                    // Any other seal type not listed above is handled by the base
+                    // implementation.
+                    default:
                         base._Mostrar_Sellos(teSello, tlActivo);
                         break;
                 }
