@@ -403,5 +403,24 @@ namespace Tests.Brinoria
             Assert.DoesNotContain("comision", lcInsert);
             Assert.DoesNotContain("doc_num", lcInsert);
         }
+
+        // 11. Printing a numbered deposit that has no lines (btImprimirDocVenta calls _Show_Print):
+        // it is refused, so the empty deposit is neither saved, printed nor marked as printed.
+        [Fact]
+        public void DepositoVacio_NoSeGuardaNiSeImprime()
+        {
+            var loResultado = VentanaPrograma.Abrir(() =>
+            {
+                var loDeposito = new brinoria.docsven.obveVanDEPOSITO { _Empresa = "01", _Numero = "5" };
+                return loDeposito._Show_Print(1);
+            });
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+            _lstSql.ForEach(s => _oSalida.WriteLine("sql: " + s));
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Equal(false, loResultado.Estado);
+            // Its header (C_ALBDEP) is neither rewritten nor marked as printed.
+            Assert.DoesNotContain(_lstSql, s => s.Contains(".dbo.C_ALBDEP"));
+        }
     }
 }

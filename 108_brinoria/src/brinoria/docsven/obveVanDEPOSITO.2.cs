@@ -133,6 +133,7 @@ namespace brinoria.docsven
                             "El documento está vacío." + Environment.NewLine +
                             "No se puede imprimir este documento.",
                             MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK, true, "");
+                return false;
             }
 
             // Guardamos datos en el objeto
