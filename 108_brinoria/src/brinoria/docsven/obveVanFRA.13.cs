@@ -99,7 +99,7 @@ namespace brinoria.docsven
 
 			// OPERACION is added only to the INSERT, and only for non-normal operations. The
 			// UPDATE never touches it.
-			if (_DatosAdicionalesFactura._DatosGenerales._Operacion != ETipoOperacionFactura.Normal)
+			if (_DatosAdicionalesFactura != null && _DatosAdicionalesFactura._DatosGenerales != null && _DatosAdicionalesFactura._DatosGenerales._Operacion != ETipoOperacionFactura.Normal)
 			{
 				tcCadenaInsertFieldsFraDirecta += ", OPERACION ";
 				tcCadenaInsertValuesFraDirecta += ", " + DB.SQLString(_DatosAdicionalesFactura._DatosGenerales._Operacion, 0, ' ', false) + "  ";
