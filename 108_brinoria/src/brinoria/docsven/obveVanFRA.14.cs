@@ -387,7 +387,7 @@ namespace brinoria.docsven
             }
 
 
-            return true;
+            return blnOk;
         }
 
 
