@@ -107,10 +107,11 @@ namespace brinoria.docsven
                 string lcMensaje1 = string.Empty;
                 string lcMensaje2 = string.Empty;
                 DateTime? ldFechaFra = null;
-                // Both lookups write the same ldFechaFra, so once both find a row it holds the
-                // date of the following invoice, and the earlier invoice's date is lost.
+                DateTime? ldFechaFra2 = null;
+                // The previous invoice's date is kept in ldFechaFra and the following invoice's
+                // date in ldFechaFra2.
                 int dt = Consultar_Max_Facturas(ref ldFechaFra, ref lcMensaje1, tcLetra, tcNumero, $"{lcSerieFra}{lcSerieGest}");
-                int dt2 = Consultar_Min_Facturas(ref ldFechaFra, ref lcMensaje2, tcLetra, tcNumero, $"{lcSerieFra}{lcSerieGest}");
+                int dt2 = Consultar_Min_Facturas(ref ldFechaFra2, ref lcMensaje2, tcLetra, tcNumero, $"{lcSerieFra}{lcSerieGest}");
                 // With only a previous invoice, a date earlier than its date is raised to it. For
                 // example, previous invoice on 10-03 and a typed date of 05-03 gives 10-03.
                 if (dt > 0 && dt2 == 0 && _Cabecera._FechaFac < ldFechaFra)
@@ -119,21 +120,21 @@ namespace brinoria.docsven
                                 MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK);
                     this._Cabecera._FechaFac = ldFechaFra;
                 }
-                else if (dt == 0 && dt2 > 0 && _Cabecera._FechaFac > ldFechaFra)
+                else if (dt == 0 && dt2 > 0 && _Cabecera._FechaFac > ldFechaFra2)
                 {
                     _MessageBox(lcMensaje2,
                                 MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK);
-                    this._Cabecera._FechaFac = ldFechaFra;
+                    this._Cabecera._FechaFac = ldFechaFra2;
                 }
                 else if (dt > 0 && dt2 > 0)
                 {
-                    if (_Cabecera._FechaFac > ldFechaFra)
+                    if (_Cabecera._FechaFac > ldFechaFra2)
                     {
                         _MessageBox(lcMensaje2,
                                     MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK);
-                        this._Cabecera._FechaFac = ldFechaFra;
+                        this._Cabecera._FechaFac = ldFechaFra2;
                     }
-                    else
+                    else if (_Cabecera._FechaFac < ldFechaFra)
                     {
                         _MessageBox(lcMensaje1,
                                     MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK);
