@@ -373,7 +373,7 @@ namespace brinoria.docsven
                         .Select(g => new { g.Key.letra, g.Key.numero }).__CopyToDataTable();
 
             obveVanTPV ocAlbaran = new obveVanTPV();
-            ocAlbaran._Load(_Empresa, lcNumeroAnt, lcLetraAnt, "GESTION");
+            ocAlbaran._Load(_Empresa, lcNumeroAnt, lcLetraAnt, this._llDocumentoEjercicioAnterior ? this._cEjercicioDB : "GESTION");
             ocAlbaran._lActualizaStock = false;
 
             ocAlbaran._llSinControlStockClonar = true;
