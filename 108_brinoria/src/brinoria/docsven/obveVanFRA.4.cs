@@ -466,7 +466,7 @@ namespace brinoria.docsven
                 // When invoice series are on, the number passed in carries the two-character
                 // series in front, so only the eight characters after it are kept; a value shorter
                 // than ten characters throws here.
-                _Numero = _ll_SerFact ? tcNumeroFra.Substring(2, 8) : tcNumeroFra;
+                _Numero = _ll_FactSer && _ll_SerFact ? tcNumeroFra.Substring(2, 8) : tcNumeroFra;
                 // The delivery-note date follows the invoice date so both documents share it.
                 if (_Cabecera._Fecha != Convert.ToDateTime(_Cabecera._FechaFac))
                     _Cabecera._Fecha = Convert.ToDateTime(_Cabecera._FechaFac);

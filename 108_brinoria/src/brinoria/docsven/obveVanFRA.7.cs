@@ -238,8 +238,8 @@ namespace brinoria.docsven
 			// the series and the next 8 are the number. Example: "A 00000123" gives series "A "
 			// and number "00000123". Otherwise the whole key is the number and the series is
 			// empty.
-			string lcNFRA = _ll_SerFact ? _Cabecera._Factura.Substring(2, 8) : _Cabecera._Factura;
-			string lcSFRA = _ll_SerFact ? _Cabecera._Factura.Substring(0, 2) : "";
+			string lcNFRA = (_ll_FactSer && _ll_SerFact) ? _Cabecera._Factura.Substring(2, 8) : _Cabecera._Factura;
+			string lcSFRA = (_ll_FactSer && _ll_SerFact) ? _Cabecera._Factura.Substring(0, 2) : "";
 			_Mensaje_Error = string.Empty;
 			// An existing entry in _Asi means this call reverses the posting rather than posts,
 			// and the add-ons are told which action applies.
