@@ -198,6 +198,7 @@ namespace brinoria.docsven
 		public AsientosFacturasVentaGenerador _ObtenerObjetoGeneradorAsientosFactura()
 		{
 			AsientosFacturasVentaGenerador loGeneradorFacturaVenta = null;
+			bool llRepeticionFactura = this._llRepeticionFactura;
 			try
 			{
 				string lcFactura = this._Cabecera._Factura;
@@ -209,7 +210,6 @@ namespace brinoria.docsven
 				}
 				// The repetition flag is forced on while configuring the generator and restored
 				// afterwards, so the caller's state is unchanged.
-				bool llRepeticionFactura = this._llRepeticionFactura;
 				this._llRepeticionFactura = true;
 				loGeneradorFacturaVenta = new AsientosFacturasVentaGenerador();
 				// The generator is exposed through the field only for the configuration call,
@@ -230,6 +230,9 @@ namespace brinoria.docsven
 			catch (Exception ex)
 			{
 				DB.Registrar_Error(ex);
+				this._llRepeticionFactura = llRepeticionFactura;
+				this._oGeneradorFactura = null;
+				loGeneradorFacturaVenta = null;
 			}
 			return loGeneradorFacturaVenta;
 		}
