@@ -178,7 +178,7 @@ namespace brinoria.docsven
             Dictionary<string, object> loInfCliente = new Dictionary<string, object>();
 
             //Buscar el recargo en Liquidación de impuestos compras de la factura de compra origen.
-            DataTable ldtRecargo = _dataAccess._GetRecargoFacturaCompra(_lcEmpresa, _Proveedor, _Cabecera._Factura);
+            DataTable ldtRecargo = _dataAccess._GetRecargoFacturaCompra(_lcEmpresa, _Proveedor, _FacturaCom);
             if (ldtRecargo.Rows.Count > 0)
             {
                 loInfCliente.Add("_Recargo", Convert.ToDecimal(ldtRecargo.Rows[0]["recargo"]) != decimal.Zero);
@@ -190,7 +190,7 @@ namespace brinoria.docsven
             FUNCTIONS._DisposeDatatable(ldtRecargo);
 
             //Buscar retención fiscal en Liquidación de impuestos compras de la factura de compra origen.
-            DataTable ldtRetFiscal = _dataAccess._GetRetencionFacturaCompra(_lcEmpresa, _Proveedor, _Cabecera._Factura);
+            DataTable ldtRetFiscal = _dataAccess._GetRetencionFacturaCompra(_lcEmpresa, _Proveedor, _FacturaCom);
             if (ldtRetFiscal.Rows.Count > 0)
             {
                 loInfCliente.Add("_RetencionFiscal", Convert.ToDecimal(ldtRetFiscal.Rows[0]["retencion"]) != decimal.Zero);
