@@ -94,11 +94,11 @@ namespace brinoria.docsven
 
 
             // Units are kept aside only for an item sold in sizes and colours when no size or
-            // colour was given and the caller allows asking for them. Trim() throws on a null size
-            // or colour; the whitespace test alone would accept null.
+            // colour was given and the caller allows asking for them. The whitespace test also
+            // accepts a null size or colour.
             if (_oArticulo._Con_TallasyColores &&
-               string.IsNullOrWhiteSpace(tcTalla.Trim()) &&
-               string.IsNullOrWhiteSpace(tcColor.Trim()) &&
+               string.IsNullOrWhiteSpace(tcTalla) &&
+               string.IsNullOrWhiteSpace(tcColor) &&
                tlPreguntarTallaColor)
             {
                _Unidades = tnUnidades;
