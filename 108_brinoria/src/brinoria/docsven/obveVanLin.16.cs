@@ -73,7 +73,7 @@ namespace brinoria.docsven
 			// minimum: e.g. 25 units, desde 10, regalo 2 gives Truncate(2.5) * 2 = 4 gift units.
 			// Otherwise the fixed gift quantity applies.
 			if (lnMin > lnMax && lnMin != 0)
-				lnUnidRegalo1 = (System.Math.Truncate(tnUnidades / lnMin) * (lnUnidRegalo));
+				lnUnidRegalo1 = (System.Math.Truncate(Math.Abs(tnUnidades) / lnMin) * (lnUnidRegalo));
 			else
 				lnUnidRegalo1 = lnUnidRegalo;
 
