@@ -129,7 +129,7 @@ namespace brinoria.docsven
                     _Insertar_Articulos_Oferta(_Unidades, ltOfertas, tlModifUnid);
                     // A line whose _Escandal starts with "REG" is an offer record. If the lookup
                     // no longer returns offers, it is removed.
-                    if (ltOfertas.Rows.Count == 0 && !string.IsNullOrWhiteSpace(_Escandal) && _Escandal.Substring(0, 3) == "REG") //borramos registro de oferta si es un registro de oferta y no existe en base a lo calculado
+                    if (ltOfertas.Rows.Count == 0 && !string.IsNullOrWhiteSpace(_Escandal) && _Escandal.StartsWith("REG", StringComparison.Ordinal)) //borramos registro de oferta si es un registro de oferta y no existe en base a lo calculado
                         _Borrar_Articulos_Oferta(true);
 
                     _oDocVentaRef._lPreguntarPorMaximoImporte = true;
