@@ -23,8 +23,7 @@ public partial class Docsven
 
             protected internal bool _Addons_Save(TipoExecute teBeforeAfter)
             {
-                // Overwritten by each add-on's _Save, so the result reflects only the last add-on
-                // that has a line extension; earlier failures are lost.
+                // Set to false when any add-on's _Save returns false; every add-on is still run.
                 bool Value = true;
 
                 // A line without a document number is not processed by add-ons and counts as
@@ -43,7 +42,7 @@ public partial class Docsven
                         _ExtensionDocVentaDocumentoLinea _ext = (_ExtensionDocVentaDocumentoLinea)((_ExtensionDocVentaDocumento)_child.Value)._Get_Linea_Ext(this);
                         if (_ext == null) continue;
                         _ext._eBeforeAfter = teBeforeAfter;
-                        Value = _ext._Save();
+                        if (!_ext._Save()) Value = false;
                     }
                     catch (Exception e)
                     {
