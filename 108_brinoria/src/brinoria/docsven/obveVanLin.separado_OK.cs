@@ -86,6 +86,8 @@ namespace brinoria.docsven
                         {
                             oDocVentaRef._MessageBox("El artículo está dado de baja. No se puede añadir al documento.", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
                             this._oArticulo._Codigo = Conversions.ToString(this._ewCampoArticulo._NewVal);
+                            this._oArticulo._Talla = str1;
+                            this._oArticulo._Color = str2;
                             return;
                         }
                         // On touch screens a barcode with boxes and units for an item marked to
