@@ -368,7 +368,7 @@ namespace brinoria.docscompra
             // Lines linked to a consignment skip served management except when deleting, since
             // their served units are kept by the return logic.
             if (_Doc == 3 && tlDelete == false) return true;
-            return base._Gestion_Servidas();
+            return base._Gestion_Servidas(tlDelete);
         }
 
         protected override void _Cambio_Numero_Linea(int tnOldLinea, int tnNewLinea)

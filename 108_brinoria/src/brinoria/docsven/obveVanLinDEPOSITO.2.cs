@@ -92,9 +92,9 @@ namespace brinoria.docsven
         protected override bool _Gestion_Servidas(bool tlDelete = false)
         {
             // Returns true without calling the base when _Doc is 2, unless the call is for a
-            // delete; a delete or any other _Doc value goes to the base, which is called without
-            // passing tlDelete.
-            return _Doc == 2 && tlDelete != true ? true : base._Gestion_Servidas();
+            // delete; a delete or any other _Doc value goes to the base, which also
+            // receives tlDelete.
+            return _Doc == 2 && tlDelete != true ? true : base._Gestion_Servidas(tlDelete);
         }
 
         protected override void _Configura_Stock(velnetor.Update_Stocks._TipoDocumento toTipo)
