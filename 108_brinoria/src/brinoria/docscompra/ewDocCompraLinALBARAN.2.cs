@@ -29,7 +29,7 @@ namespace brinoria.docscompra
                     // Zero units, or units whose sign differs from the assigned serials, are
                     // rejected with a message and the old value is kept; the flag set above is not
                     // cleared on this path.
-                    if (liSigno != 0 && (value == 0 || liSigno > 0 && value < 0 || liSigno < 0 && value > 0))
+                    if (liSigno != 0 && ((this._oArticulo._UsaSeries ? Math.Truncate(value) : value) == 0 || liSigno > 0 && value < 0 || liSigno < 0 && value > 0))
                     {
                         this._oDocumentoRef._MessageBox("No se puede cambiar el signo ni poner las unidades a 0 en artículos con series asignadas." +
                                                         " Borre la línea o quite las series asignadas." , System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button1, System.Windows.Forms.DialogResult.None);

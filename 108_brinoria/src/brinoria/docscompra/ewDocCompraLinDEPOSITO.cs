@@ -97,7 +97,7 @@ namespace brinoria.docscompra
                     int nSigno = 1;
                     if (_Unidades < 0) nSigno = -1;
                     int nCant = nSigno * _UnidadesConSerie;
-                    if (nCant != 0 && value == 0 || (nCant > 0 && value < 0) || (nCant < 0 && value > 0))
+                    if (nCant != 0 && (_oArticulo._UsaSeries ? Math.Truncate(value) : value) == 0 || (nCant > 0 && value < 0) || (nCant < 0 && value > 0))
                     {
                         _oDocumentoRef._MessageBox("No se puede cambiar el signo ni poner las unidades a 0 en artículos con series asignadas. Borre la línea o quite las series asignadas.", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, DialogResult.None);
                         return;

@@ -90,7 +90,7 @@ namespace brinoria.docsven
                     // line is being cloned the check is skipped. The sign of _UnidadesConSerie
                     // follows the current units, so comparing it with the new value detects a sign
                     // change.
-                    if (!clonandoLinea && (value == 0 || unidadesConSerie > 0 && value < 0 || unidadesConSerie < 0 && value > 0))
+                    if (!clonandoLinea && ((this._UsaSeries ? Math.Truncate(value) : value) == 0 || unidadesConSerie > 0 && value < 0 || unidadesConSerie < 0 && value > 0))
                     {
                         string message = "No se puede cambiar el signo ni poner las unidades a 0 en artículos con ";
                         if (_oArti != null && _oArti._EsMontaje)

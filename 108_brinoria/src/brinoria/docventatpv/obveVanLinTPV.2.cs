@@ -50,7 +50,7 @@ namespace brinoria.docventatpv
                     // With serials or assemblies assigned, the new quantity must keep the same
                     // sign and stay non-zero. For example, with 3 serialised units, 2 is accepted,
                     // but 0 or -1 is refused.
-                    if (value == 0 || (UnidConSerie > 0 && value < 0) || (UnidConSerie < 0 && value > 0))
+                    if ((_UsaSeries ? System.Math.Truncate(value) : value) == 0 || (UnidConSerie > 0 && value < 0) || (UnidConSerie < 0 && value > 0))
                     {
                         cMensaje = "No se puede cambiar el signo ni poner las unidades a 0 en artículos con ";
                         if (_oArti != null && _oArti._EsMontaje)
