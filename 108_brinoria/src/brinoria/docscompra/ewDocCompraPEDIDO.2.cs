@@ -12,8 +12,8 @@ namespace brinoria.docscompra
 
         string To_Documento(int tnTipoDoc, DateTime tdFecha, dynamic toDocCompra, bool tlEsNuevo, string tcProveedor, string tcOperario = "", string tcObra = "", string tcAlmacen = "", string tcFormaPago = "", string tcEncargado = "", bool recalcularCambio = true, string codigoDivisa = "000", decimal cambioDivisa = 1)
         {
-            // The read-only override stays on for the whole transfer and is cleared only at the
-            // normal end; the two early returns leave it set.
+            // The read-only override stays on for the whole transfer; the normal end and the two
+            // early returns clear it.
             _Solo_Lectura_disabled = true;
 
             String lcNumeroDocumentoCompra = "";
@@ -21,7 +21,8 @@ namespace brinoria.docscompra
 
             if (!To_Documento_Cabecera_Destino(tnTipoDoc, tdFecha, toDocCompra, tlEsNuevo, tcProveedor, tcOperario, tcObra, tcAlmacen, tcFormaPago, tcEncargado))
             {
-                _Abandonar_Documento(toDocCompra);
+                _Solo_Lectura_disabled = false;
+                toDocCompra._Abandonar_Documento();
                 return "";
             }
 
@@ -34,7 +35,8 @@ namespace brinoria.docscompra
 
             if (!To_Documento_Lineas_Destino(tnTipoDoc, toDocCompra))
             {
-                _Abandonar_Documento(toDocCompra);
+                _Solo_Lectura_disabled = false;
+                toDocCompra._Abandonar_Documento();
                 return "";
             }
 

@@ -40,9 +40,9 @@ namespace brinoria.docsven
 
             if (To_Documento_Cabecera_Destino(tnTipoDoc, tdFecha, tnDocumentoOrigen, toDocumento, tlEsNuevo, tcCliente, tcVendedor, tcOperario, tcObra, tlActCoste, tcAlmacen, tcFormaPago) == false)
             {
-                // Las salidas tempranas abandonan el destino y vuelven sin restaurar
-                // _Solo_Lectura_disabled ni llamar a _Destroy.
-                _Abandonar_Documento(toDocumento);
+                // Esta salida temprana abandona el destino sin llamar a _Destroy;
+                // To_Documento_Cabecera_Destino ya deja _Solo_Lectura_disabled en false.
+                toDocumento._Abandonar_Documento();
                 return "";
             }
             else
@@ -56,7 +56,8 @@ namespace brinoria.docsven
             // recálculo posterior use ese cambio.
             if (To_Documento_Lineas_Destino(tnTipoDoc, tdFecha, tnDocumentoOrigen, toDocumento, tlEsNuevo, tlActCoste, tlInsertComen) == false)
             {
-                _Abandonar_Documento(toDocumento);
+                this._Solo_Lectura_disabled = false;
+                toDocumento._Abandonar_Documento();
                 return "";
             }
 
