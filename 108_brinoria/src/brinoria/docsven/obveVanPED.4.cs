@@ -110,6 +110,7 @@ namespace brinoria.docsven
                 toDocumento._Cabecera._Cliente = tcCliente;
                 if(string.IsNullOrWhiteSpace(toDocumento._Cabecera._Cliente))
                 {
+                    _Solo_Lectura_disabled = false;
                     return false;
                 }
 
