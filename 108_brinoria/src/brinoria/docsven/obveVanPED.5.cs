@@ -82,6 +82,7 @@ namespace brinoria.docsven
 
                 // Creo linea de documento 
                 if (tnDocumentoOrigen == 1) loDestino = new obveVanLinDEPOSITO(toDocumento);
+                else if (tnDocumentoOrigen == 2) loDestino = new obveVanLinTPV(toDocumento);
                 loDestino._Clonar(loOriginal);
 
                 // Si es una línea de montaje se deja sin tipo de IVA
