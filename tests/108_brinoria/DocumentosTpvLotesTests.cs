@@ -422,5 +422,27 @@ namespace Tests.Brinoria
             // Its header (C_ALBDEP) is neither rewritten nor marked as printed.
             Assert.DoesNotContain(_lstSql, s => s.Contains(".dbo.C_ALBDEP"));
         }
+
+        // 12. A transferred order converted to a delivery note (frmTraspaso) whose new note cannot
+        // be created (no number is given and the counter is not updated): nothing is transferred,
+        // and the order is read-only again after.
+        [Fact]
+        public void PedidoAAlbaranQueNoSeCrea_ElPedidoVuelveASerDeSoloLectura()
+        {
+            Global("wl_Factser", false);
+            AddonsCargados();
+            brinoria.docsven.obveVanPED loPedido = null;
+            var loResultado = VentanaPrograma.Abrir(() =>
+            {
+                loPedido = new brinoria.docsven.obveVanPED { _Empresa = "01", _Numero = "1" };
+                loPedido._Cabecera._Traspasado = true;
+                return loPedido._To_Albaran(new Dictionary<string, object> { { "fecha", new DateTime(2024, 5, 6) }, { "cliente", "430000001" }, { "letra", "A" } });
+            });
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Equal("", loResultado.Estado);
+            Assert.True(loPedido._Solo_Lectura);
+        }
     }
 }

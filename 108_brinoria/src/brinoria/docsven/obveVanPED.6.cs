@@ -87,6 +87,7 @@ namespace brinoria.docsven {
         if (!string.IsNullOrWhiteSpace(oDocAlb._Mensaje_Error))
           msg = oDocAlb._Mensaje_Error;
         _MessageBox(msg, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        _Solo_Lectura_disabled = false;
         return "";
       }
       if (!_Addons_To_Documento(TipoExecute.Before, toParam, oDocAlb, lbLineaservida))
