@@ -70,7 +70,7 @@ namespace brinoria.docsven
 
             bool result = base._Delete();
 
-            // The read-only override is lifted only for the base delete call, so a quote with
+            // The read-only override is lifted only for the base delete call, so a quote without
             // served lines or a cancelled quote can still be deleted, and it is restored right
             // after.
             if (!lbProductosNoTraspasados || _Cabecera._Cancelado)
@@ -142,7 +142,7 @@ namespace brinoria.docsven
                         if (toLinDestino._UnidadesConSerie >= _Lineas[tnIndiceLinea]._Traspasar_Unidades)
                             break;
                     }
-                    if (!(_Lineas[tnIndiceLinea]._UnidadesConSerie > 0 && _Lineas[tnIndiceLinea]._Traspasar_Unidades > 0 && _Lineas[tnIndiceLinea]._Traspasar_Unidades < toLinDestino._UnidadesConSerie))
+                    if (!(_Lineas[tnIndiceLinea]._UnidadesConSerie > 0 && _Lineas[tnIndiceLinea]._Traspasar_Unidades > 0 && _Lineas[tnIndiceLinea]._Traspasar_Unidades <= toLinDestino._UnidadesConSerie))
                     {
                         lbVendidas = false;
                     }
