@@ -271,7 +271,7 @@ namespace brinoria.docventatpv.Clases
                         else
                         {
                             vLine._PrecioDivisa = vnPrecio;
-                            vLine._PrecioIva = Divisa._Conversion_En_Divisa(vnPrecio, vcSimboloDivisa, vcDivisaEmpresa, vcMascaraDivisa, _Documento._Cambio);
+                            vLine._Precio = Divisa._Conversion_En_Divisa(vnPrecio, vcSimboloDivisa, vcDivisaEmpresa, vcMascaraDivisa, _Documento._Cambio);
                         }
                     }
                     vLine._Coste = vnTotalDescuento;
