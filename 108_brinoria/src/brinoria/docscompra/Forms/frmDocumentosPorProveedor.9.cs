@@ -34,6 +34,7 @@ namespace brinoria.docscompra.Forms
             // Conversion is needed only when the company variable for this document's side is on
             // and the document's currency differs from the company currency; sales uses
             // wl_divisaventa, purchases wl_divisacompra. The default passed is false.
+            if (this._DocumentoOrigen == null) return false;
             if (Convert.ToBoolean(brinoria.@global.EW_GLOBAL._GetVariable((this._DocumentoOrigen._TipoDocumentoGeneral != brinoria.@global.eTipoDocumentoGeneral.Compras ? "wl_divisaventa" : "wl_divisacompra"), (Convert.ToDouble(0) != 0))))
             return (DivisaDocumento() != ((brinoria.ewbase.Divisa)(brinoria.@global.EW_GLOBAL._Moneda))._Codigo);
             return false;

@@ -40,6 +40,10 @@ namespace brinoria.docventatpv.Forms
             // Purchase documents read the purchase currency setting; every other general type
             // reads the sales one. When the setting is off, the transfer never handles a foreign
             // currency.
+            if (_DocumentoOrigen == null)
+            {
+                return false;
+            }
             if (Convert.ToBoolean(
                     EW_GLOBAL._GetVariable(
                         _DocumentoOrigen._TipoDocumentoGeneral != eTipoDocumentoGeneral.Compras
