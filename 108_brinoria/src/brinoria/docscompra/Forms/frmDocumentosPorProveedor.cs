@@ -780,6 +780,8 @@ namespace brinoria.docscompra.Forms
 
       ldtDatos = _ListadoDetalle._DataTable();
 
+      if (ldtDatos == null) return;
+
       if (ModoCapturaParaTraspaso)
       {
         CrearColumnaDeSeleccion(ldtDatos);

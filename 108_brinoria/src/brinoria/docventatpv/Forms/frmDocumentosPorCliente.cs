@@ -500,8 +500,8 @@ namespace brinoria.docventatpv.Forms
             this._cargandoCabeceras = true;
 
             // _CargandoDatos blocks re-entrant loads, such as a selection change raised by binding
-            // the grid. It is only cleared at the end of this block, so the early return on a null
-            // table leaves it set and blocks later loads.
+            // the grid. It is cleared at the end of this block and on the early return for a null
+            // table.
             if (!_CargandoDatos)
             {
                 _CargandoDatos = true;
@@ -536,7 +536,12 @@ namespace brinoria.docventatpv.Forms
 
                 ldtDatos = _Listado._DataTable();
 
-                if (ldtDatos == null) return;
+                if (ldtDatos == null)
+                {
+                    _CargandoDatos = false;
+                    this._cargandoCabeceras = false;
+                    return;
+                }
 
                 SuprimirLineasBold(ref ldtDatos);
                 
@@ -646,8 +651,12 @@ namespace brinoria.docventatpv.Forms
         private void CalcularCasillaImporte(DataTable ldtDatos)
         {
             // When every currency is shown, amounts in different currencies cannot be summed, so
-            // the box is left untouched here and cleared in EstablecerValorCasillaImporte.
-            if (this._FiltrarDivisa && this._Listado._DivisaConfig._DivisaTodas) return;
+            // no sum is computed here and the box is cleared in EstablecerValorCasillaImporte.
+            if (this._FiltrarDivisa && this._Listado._DivisaConfig._DivisaTodas)
+            {
+                this.EstablecerValorCasillaImporte(0);
+                return;
+            }
 
             decimal ldTotalImporte = 0;
             // In transfer-capture mode the header sum is not used and the box starts at 0.
@@ -867,6 +876,9 @@ namespace brinoria.docventatpv.Forms
             this._ListadoDetalle._AplicarIVAIncluido = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_ListIVAInc"));
 
             ldtDatos = _ListadoDetalle._DataTable();
+
+            if (ldtDatos == null)
+                return;
 
             if (ModoCapturaParaTraspaso)
             {
