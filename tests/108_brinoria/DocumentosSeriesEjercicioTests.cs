@@ -458,5 +458,53 @@ namespace Tests.Brinoria
 
             Assert.Contains(_lstSql, s => s.StartsWith("delete from [2023AB].dbo.portes where empresa='01'"));
         }
+
+        // 21. The last sales form opened without a customer (frmUltimasVentasCliente loads no
+        // data then, so its grid has no selection column yet): the form shows.
+        [Fact]
+        public void UltimasVentasSinCliente_LaPantallaSeMuestra()
+        {
+            // The VAT box loads its two choices, as in the program.
+            Global("wl_designmode", false);
+            Global("wc_grupo", "");
+            Global("wd_periodoini", new DateTime(2024, 1, 1));
+            Global("wd_periodofin", new DateTime(2024, 12, 31));
+            // The code widths the company's load sets; the form's customer and article boxes take them.
+            var loAnchos = brinoria.@global.Diccionarios.DiccionarioFactory.GetDiccionarioLenCampos();
+            var ldicAnteriores = new Dictionary<brinoria.@global.Diccionarios.KeyDiccionarioLenCampos, int?>();
+            foreach (var loAncho in new[] { Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos, 9), Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_articulo, 15),
+                                            Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_nombrearticulo, 50), Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_barras, 13) })
+            {
+                ldicAnteriores[loAncho.Item1] = loAnchos.TryGetValue(loAncho.Item1, out int lnAncho) ? lnAncho : (int?)null;
+                loAnchos.SetValue(loAncho.Item1, loAncho.Item2);
+            }
+            VentanaPrograma.Resultado loResultado;
+            try
+            {
+                loResultado = VentanaPrograma.Abrir(() =>
+                {
+                    using (var loForm = new brinoria.docventatpv.Forms.frmUltimasVentasCliente())
+                    {
+                        loForm.Show();
+                        loForm.Close();
+                    }
+                    return null;
+                });
+            }
+            finally
+            {
+                foreach (var loAnterior in ldicAnteriores)
+                {
+                    if (loAnterior.Value.HasValue)
+                        loAnchos.SetValue(loAnterior.Key, loAnterior.Value.Value);
+                    else
+                        loAnchos.Remove(loAnterior.Key);
+                }
+            }
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+
+            Assert.Empty(loResultado.Errores);
+        }
+
     }
 }

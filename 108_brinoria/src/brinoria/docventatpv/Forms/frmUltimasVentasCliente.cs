@@ -190,9 +190,9 @@ namespace brinoria.docventatpv.Forms
                 ewgridViewListDatos.KeyDown += EventoGrid_KeyDown;
             }
 
-            // The selection column must exist by this point. The indexer returns null otherwise,
-            // and this line would throw.
-            ewgridViewListDatos.Columns[_cNomColSeleccionar].Visible = visibleColumnaSeleccionar;
+            // The selection column may not exist yet when no data has been loaded. The setter
+            // applies the value only when the column is present.
+            _VisibleColumnaSeleccionar = visibleColumnaSeleccionar;
         }
 
         /// <summary>
