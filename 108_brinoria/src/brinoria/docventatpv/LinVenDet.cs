@@ -136,7 +136,7 @@ namespace brinoria.docventatpv
             {
                 string lcClaveOperacion = ObtenerClaveProcesos();
                 // The save starts only if no save or delete is registered for this line's key. If
-                // one is running, nothing is saved and lDo stays true.
+                // one is running, nothing is saved and lDo becomes false.
                 if (ProcesosLinVen<T>._NoHayProcesosEnCurso(lcClaveOperacion))
                 {
                     // The async object copies the list, so entries added to or removed from
@@ -144,6 +144,8 @@ namespace brinoria.docventatpv
                     LinVenDet<T>.SaveLinVenDetAsync lSaveLinVenDetAsync = new LinVenDet<T>.SaveLinVenDetAsync(lcClaveOperacion, _lisCodigos);
                     ProcesosLinVen<T>._Iniciar_Proceso_Save(lcClaveOperacion, lSaveLinVenDetAsync);
                 }
+                else
+                    lDo = false;
             }
             else
             {
@@ -168,6 +170,9 @@ namespace brinoria.docventatpv
         public bool _Delete()
         {
             bool lDo = true;
+
+            if (ProcesosLinVen<T>._dicProcesosSave.ContainsKey(ObtenerClaveProcesos()))
+                return false;
 
             // _Delete() is evaluated first so that every entry is deleted whatever earlier results
             // were.
@@ -435,6 +440,7 @@ namespace brinoria.docventatpv
             // Escritura de líneas de detalle.
             private void _SaveLinVenDet(BindingList<T> tlistaElementos, AsyncOperation toOperacionAsincrona)
             {
+                bool lGrabado = true;
                 int nNumWrits = 0;
                 EwAsyncProgressChangedEventArgs e = null;
 
@@ -446,7 +452,7 @@ namespace brinoria.docventatpv
                     {                      
                         // Escritura de líneas.
                         string cOp = string.Format("Procesando {0} ", lelemento._Codigo);
-                        lelemento._Save();
+                        lGrabado = lelemento._Save() && lGrabado;
 
                         // The percentage is the running operation count over the list size. For
                         // example, the 3rd of 4 entries gives (3/4)*100 = 75.
@@ -456,6 +462,9 @@ namespace brinoria.docventatpv
                         toOperacionAsincrona.Post(onProgressReportDelegate, e);
                     }
                 }
+
+                if (!lGrabado)
+                    throw new InvalidOperationException("No se han podido guardar todas las líneas de detalle.");
             }
 
             public void _SaveAsync()
