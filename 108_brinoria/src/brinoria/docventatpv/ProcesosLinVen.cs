@@ -114,9 +114,11 @@ namespace brinoria.docventatpv
         {
             _oProcesoDeleteActual = toProcesoDelete;
             _cClaveProcesoDeleteActual = tcClaveProceso;
-            // TryAdd leaves an existing entry for the same key in place, but the new process still
-            // starts and is the one subscribed.
-            _dicProcesosDelete.TryAdd(tcClaveProceso, _oProcesoDeleteActual);
+            // An existing entry for the same key is detached and replaced, so the new process is
+            // the one started and subscribed.
+            Cancelar_Suscripcion_Progreso_Delete(tcClaveProceso);
+            Cancelar_Suscripcion_Delete_Completo(tcClaveProceso);
+            _dicProcesosDelete[tcClaveProceso] = _oProcesoDeleteActual;
             Suscripcion_Progreso_Delete(tcClaveProceso);
             // Subscriptions are attached before starting so no early progress or completion event
             // is missed.
@@ -126,7 +128,9 @@ namespace brinoria.docventatpv
         {
             _oProcesoSaveActual = toProcesoSave;
             _cClaveProcesoSaveActual = tcClaveProceso;
-            _dicProcesosSave.TryAdd(tcClaveProceso, _oProcesoSaveActual);
+            Cancelar_Suscripcion_Progreso_Save(tcClaveProceso);
+            Cancelar_Suscripcion_Save_Completo(tcClaveProceso);
+            _dicProcesosSave[tcClaveProceso] = _oProcesoSaveActual;
             Suscripcion_Progreso_Save(tcClaveProceso);
             _oProcesoSaveActual._SaveAsync();
         }
@@ -142,8 +146,8 @@ namespace brinoria.docventatpv
             if (_dicProcesosDelete.ContainsKey(tcCodigo))
             {
                 _Iniciar_Progreso_Delete("Preparando proceso ", true, false);
-                // Reads the entry back from the dictionary, so when TryAdd kept an older entry
-                // that one gets the handlers.
+                // Reads the entry back from the dictionary, which holds the process just
+                // registered for this key.
                 _oProcesoDeleteActual = _dicProcesosDelete[tcCodigo];
                 _oProcesoDeleteActual._ProgressChanged += _Evento_DeleteProgressChanged;
                 _oProcesoDeleteActual._Completed += _Evento_DeleteUpdateCompleted;
