@@ -506,5 +506,27 @@ namespace Tests.Brinoria
             Assert.Empty(loResultado.Errores);
         }
 
+        // 22. The first date given to a numbered ticket's header (its field holds no date yet)
+        // in a closed month: the header takes the first day of the next open month.
+        [Fact]
+        public void PrimeraFechaDeUnTicketEnMesCerrado_PasaAlMesAbierto()
+        {
+            Global("wd_periodoini", new DateTime(2024, 1, 1));
+            Global("wd_periodofin", new DateTime(2024, 12, 31));
+            Global("wl_albaven", false);
+            Global("wl_albtan", false);
+            Global("wo_Meses", new Dictionary<int, bool> { { 5, true } });
+            DateTime? ldFecha = null;
+            var loResultado = VentanaPrograma.Abrir(() =>
+            {
+                var loTicket = new brinoria.docventatpv.obveVanTPV { _Empresa = "01", _Numero = "1", _Letra = "A" };
+                loTicket._Cabecera._Fecha = new DateTime(2024, 5, 10);
+                ldFecha = loTicket._Cabecera._Fecha;
+                return null;
+            });
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+
+            Assert.Equal(new DateTime(2024, 6, 1), ldFecha);
+        }
     }
 }

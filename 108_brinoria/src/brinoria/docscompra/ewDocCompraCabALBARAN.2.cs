@@ -45,7 +45,7 @@ namespace brinoria.docscompra
                         DateTime dtm = newVal;
                         // The date falls in a closed month, so Asignar_Mes_No_Cerrado replaces it,
                         // using the previous value, before it is stored.
-                        this.Asignar_Mes_No_Cerrado(ref dtm,Convert.ToDateTime(this._ewCampoFecha._OldVal));
+                        this.Asignar_Mes_No_Cerrado(ref dtm,this._ewCampoFecha._OldVal == null ? (DateTime?)null : Convert.ToDateTime(this._ewCampoFecha._OldVal));
                         base._Fecha = dtm;
                         _oDocumentoRef._Refrescar_Form();
                     }

@@ -256,7 +256,7 @@ namespace brinoria.docventatpv
                         // Keeps _Hora on the same day as the document date while preserving its
                         // hour, minute and second. For example, a date of 2024-03-05 and _Hora of
                         // 2024-03-04 10:15:30 give _Hora 2024-03-05 10:15:30.
-                        if (ldFecha.Day != this._Hora.Day)
+                        if (ldFecha != this._Hora.Date)
                         {
                             this._Hora = new DateTime(ldFecha.Year, ldFecha.Month, ldFecha.Day, this._Hora.Hour, this._Hora.Minute, this._Hora.Second);
                         }
@@ -264,7 +264,7 @@ namespace brinoria.docventatpv
                     else
                     {
                         DateTime ldFechaAsignada = ldFecha;
-                        DateTime? ldFechaA = Convert.ToDateTime(_ewCampoFecha._OldVal);
+                        DateTime? ldFechaA = _ewCampoFecha._OldVal == null ? (DateTime?)null : Convert.ToDateTime(_ewCampoFecha._OldVal);
                         Asignar_Mes_No_Cerrado(ref ldFechaAsignada, ldFechaA);
                         base._Fecha = ldFechaAsignada;
                         // The stored date may differ from what was typed, so the form is refreshed
