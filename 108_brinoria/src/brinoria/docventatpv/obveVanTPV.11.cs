@@ -65,8 +65,8 @@ namespace brinoria.docventatpv
       //Trasvase de tienda (final de linea):
       lc_Cliente = EW_GLOBAL._GetVariable("wc_cajatpv").ToString();
 
-      // The copy is taken from the new ticket, not from the note, and the note's lines are then
-      // carried into it by the loop below.
+      // The copy is taken from the note, with the new ticket's keys and tables, and the link fields
+      // of its lines are then handled by the loop below.
       dynamic loDocCopia = new obveVanTPV();
       _Clonar(loDoc, ref loDocCopia);
 
@@ -205,7 +205,7 @@ namespace brinoria.docventatpv
                           ", MODIFIED = " + DB.SQLString(System.DateTime.Now, 0, ' ') +
                           " WHERE ejercicio = " + DB.SQLString(lc_lc_Any, 15, ' ') +
                           " AND empresa = " + DB.SQLString(lc_Empresa, 0, ' ') +
-                          " AND numero = " + DB.SQLString(lc_Numero, 0, ' ') + DB.SQLString("", 10, ' ') +
+                          " AND numero = " + DB.SQLString(lc_Numero, 0, ' ') +
                           " AND letra = " + DB.SQLString(lc_Letra, 0, ' ') +
                           " AND tipo = " + DB.SQLString(2, 0, ' ')))                   
       {
