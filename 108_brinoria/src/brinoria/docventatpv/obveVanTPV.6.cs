@@ -47,10 +47,6 @@ namespace brinoria.docventatpv
 					return false;
 				}
 
-				// The original stops being a reservation and is saved before any copies exist.
-				_Cabecera._Reservar = false;
-				_Save();
-
 				var loLocVentaDev = new obveVanTPV(_oForm);
 				loLocVentaDev._Cabecera._Tipo_Doc = 2;
 				if (!loLocVentaDev._New(_Empresa, _Letra, ""))
@@ -81,6 +77,10 @@ namespace brinoria.docventatpv
 				object loLocVentaAux1 = new obveVanTPV();
 				_Clonar(loLocVentaRes, ref loLocVentaAux1);
 
+				// The original stops being a reservation and is saved once both numbers are obtained.
+				_Cabecera._Reservar = false;
+				_Save();
+
 				// Read-only checks are relaxed while the original is changed, and restored after
 				// its final save.
 				_Solo_Lectura_disabled = true;
@@ -91,6 +91,7 @@ namespace brinoria.docventatpv
 				DB.SQLExec("SELECT * " + " FROM " + DB.SQLDatabase("ENTREGAS") + " " + " WHERE empresa = " + DB.SQLString(_Empresa) + " AND albaran = " + DB.SQLString(_Numero) + " AND letra = " + DB.SQLString(_Letra), ref ldtLocDatos);
 				foreach (DataRow ldrLocTemp in ldtLocDatos.Rows)
 				{
+					stLocNewAsiPos = "";
 					if (!string.IsNullOrWhiteSpace(Convert.ToString(ldrLocTemp["asi"])))
 					{
 						// Each delivery entry gets two new keys. The NEG key replaces the entry on
@@ -146,6 +147,7 @@ namespace brinoria.docventatpv
 				DB.SQLExec("SELECT * " + " FROM " + DB.SQLDatabase("TPV", "TIKETS") + " " + " WHERE empresa = " + DB.SQLString(_Empresa) + " AND numero = " + DB.SQLString(_Numero) + " AND letra = " + DB.SQLString(_Letra) + " AND tipo = 2 ", ref ldtTikets);
 				foreach (DataRow ldrLocTemp in ldtTikets.Rows)
 				{
+					stLocNewAsiPos = "";
 					if (!string.IsNullOrWhiteSpace(Convert.ToString(ldrLocTemp["asi"])))
 					{
 						// The map filled in the deliveries loop is the only source of the new
