@@ -349,8 +349,8 @@ namespace brinoria.docventatpv
             if (toMovCajaLineaOri._Entrega - toMovCajaLineaOri._Cambio == 0)
                 return;
             //
-            toMovCajaLineaOri._Forma_Cob = FormaCobroEfectivo();
-            string lcFormaCob = (toMovCajaLineaOri._oTipo == MovCaja.TipoCobro.CobrosCaja && !String.IsNullOrWhiteSpace(toMovCajaLineaOri._Forma_Cob)) ? toMovCajaLineaOri._Forma_Cob : FormaCobroEfectivo();
+            string lcFormaCobOri = toMovCajaLineaOri._Forma_Cob;
+            string lcFormaCob = (toMovCajaLineaOri._oTipo == MovCaja.TipoCobro.CobrosCaja && !String.IsNullOrWhiteSpace(lcFormaCobOri)) ? lcFormaCobOri : FormaCobroEfectivo();
             MovCajaLinea loMovCajaLineaDestino = toCobrosPrevision._lisDetalleMov.AsEnumerable().Where(c => c._Forma_Cob == lcFormaCob).FirstOrDefault();
             decimal lnImporte = toMovCajaLineaOri._Entrega - toMovCajaLineaOri._Cambio;
             // Amounts are added only when there is a matching cash line and at least one unposted
