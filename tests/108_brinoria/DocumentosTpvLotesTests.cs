@@ -444,5 +444,33 @@ namespace Tests.Brinoria
             Assert.Equal("", loResultado.Estado);
             Assert.True(loPedido._Solo_Lectura);
         }
+
+        // 13. A delivery note moved to another company (obveVanTPV._Albaran_to_albaran) that works
+        // without the colour option (WL_COLOR) this company works with: the transfer is refused.
+        [Fact]
+        public void AlbaranAOtraEmpresaSinLaOpcionDeColor_NoSeTraspasa()
+        {
+            // The option's row in each company, with the checksum its stored row carries.
+            string lcChecksum = brinoria.functions.Clases.Criptografia.GenerarChecksumOpciones("WL_COLOR", "");
+            Respuesta("E.TIPO_OPC  AND E.EMPRESA = '01'", "empresa,tipo_opc,estado,variable,condicion,checksum", new object[] { "01", "COLOR", true, "WL_COLOR", "", lcChecksum });
+            Respuesta("E.TIPO_OPC  AND E.EMPRESA = '02'", "empresa,tipo_opc,estado,variable,condicion,checksum", new object[] { "02", "COLOR", false, "WL_COLOR", "", lcChecksum });
+            AddonsCargados();
+            bool? llTraspasado = null;
+            string lcMensaje = null;
+            var loResultado = VentanaPrograma.Abrir(() =>
+            {
+                var loAlbaran = new brinoria.docventatpv.obveVanTPV { _Empresa = "01", _Numero = "7", _Letra = "A" };
+                // The note's company is the session's.
+                EW_GLOBAL._Empresa = new brinoria.empresa.Empresa("01");
+                llTraspasado = loAlbaran._Albaran_to_albaran("02");
+                // A note on no screen keeps its message.
+                lcMensaje = loAlbaran._Mensaje_Error;
+                return null;
+            });
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+
+            Assert.False(llTraspasado);
+            Assert.Contains("ambas empresas no trabajan con las mismas opciones", lcMensaje);
+        }
     }
 }

@@ -59,8 +59,8 @@ namespace brinoria.docventatpv
                 llUsaOptGenericaColorOrig = true;
             }
             Empresa loEmpresaDest = Empresa._NewEmpresa(tcEmpresaDestino);
-            DataTable dtOpcionesGenericasDest = loEmpresaOrig._GetOpcionesGenerales(Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_torbetro")));
-            DataRow[] leadrOptGenericasColorDest = dtOpcionesGenericasOrig.Select("VARIABLE='WL_COLOR'");
+            DataTable dtOpcionesGenericasDest = loEmpresaDest._GetOpcionesGenerales(Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_torbetro")));
+            DataRow[] leadrOptGenericasColorDest = dtOpcionesGenericasDest.Select("VARIABLE='WL_COLOR'");
             Boolean llUsaOptGenericaColorDest = false;
             if (leadrOptGenericasColorDest.Count() > 0)
             {
@@ -79,7 +79,7 @@ namespace brinoria.docventatpv
             if ((loEmpresaOrig._TrabajaPeso != loEmpresaDest._TrabajaPeso) ||
                 (loEmpresaOrig._TrabajaAgrupaciones != loEmpresaDest._TrabajaAgrupaciones) ||
                 (llUsaOptGenericaColorOrig != llUsaOptGenericaColorDest) ||
-                (llUsaOptGenericaColorOrig && llUsaOptGenericaColorDest && !leadrOptGenericasColorOrig[0].Equals(leadrOptGenericasColorDest[0]))
+                (llUsaOptGenericaColorOrig && llUsaOptGenericaColorDest && !leadrOptGenericasColorOrig[0]["estado"].Equals(leadrOptGenericasColorDest[0]["estado"]))
                 )
             {
                 _MessageBox("No se puede traspasar el albarán a esta empresa, ya que ambas empresas no trabajan con las mismas opciones de configuración (TALLA, CAJAS, PESO, SERIES, LOTES ).", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -182,7 +182,6 @@ namespace brinoria.docventatpv
                         }
 
                         // Modificamos el coste del articulo si viene por lote
-                        llCoste = false;
                         if (tdicLotes != null && tdicLotes.Count > 0 && tdicLotes.ContainsKey(lnIndex) && tdicLotes[lnIndex].Count > 0)
                         {
                             decimal lnCoste = 0;
@@ -201,6 +200,7 @@ namespace brinoria.docventatpv
                         }
 
                         Boolean llPrecioACero = false;
+                        Boolean llLineaBorrada = false;
                         // A line with an article whose _Escandal contains "LIN" past its first
                         // character, and whose price is zero, is reset to zero prices on both
                         // notes once taxes have been set.
@@ -224,6 +224,7 @@ namespace brinoria.docventatpv
                             // keeps all of its units.
                             Boolean lbBorraDifs = false, lbResetCobro = false, lbResetPago = false;
                             this._Lineas[lnIndex]._Delete(lbBorraDifs, lbResetCobro, lbResetPago);
+                            llLineaBorrada = true;
                         }
                         else
                         {
@@ -363,7 +364,8 @@ namespace brinoria.docventatpv
 
                         if (llPrecioACero)
                         {
-                            preciosACero(this._Lineas[lnIndex]);
+                            if (!llLineaBorrada)
+                                preciosACero(this._Lineas[lnIndex]);
                             preciosACero(lOLinDest);
                         }
 
