@@ -72,12 +72,12 @@ namespace brinoria.empresa
         //Utilizar serie por cliente en Cuotas de Factura
         public bool _UtilizarSerieClienteFacturacionCuotas
         {
-            // The presence check uses the FACTUCNF field set while the value is read from
-            // CFGFACT's USASERIECLI, so both dictionaries are involved in this property.
-            get { return (!_lisCamposFACTUCNF.ContainsKey("USASERIECLI") ? false : System.Convert.ToBoolean(_lisCamposCFGFACT["USASERIECLI"]._NewVal)); }
+            // The presence check and the value both use CFGFACT's USASERIECLI, the field that the
+            // installment invoicing process reads for its client series option.
+            get { return (!_lisCamposCFGFACT.ContainsKey("USASERIECLI") ? false : System.Convert.ToBoolean(_lisCamposCFGFACT["USASERIECLI"]._NewVal)); }
             // The write goes to CFGFACT, the same field that _UtilizarSerieClienteFacturacion
             // uses, so setting either property changes both.
-            set { if (_lisCamposFACTUCNF.ContainsKey("USASERIECLI")) _lisCamposCFGFACT["USASERIECLI"]._NewVal = value; }
+            set { if (_lisCamposCFGFACT.ContainsKey("USASERIECLI")) _lisCamposCFGFACT["USASERIECLI"]._NewVal = value; }
         }
         //SII fechas ALTAS/BAJAS
         public DateTime? _SIIFechaAlta
