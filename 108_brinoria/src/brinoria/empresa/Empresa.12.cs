@@ -252,11 +252,11 @@ namespace brinoria.empresa
             get
             {
                 // Convert.ToDateTime turns a null value into DateTime.MinValue.
-                if (_lisCamposSOCIAL365.ContainsKey("ULT_SINC"))
+                if (_lisCamposSOCIAL365.ContainsKey("ULT_SINC") && _lisCamposSOCIAL365["ULT_SINC"]._NewVal != System.DBNull.Value)
                     return Convert.ToDateTime(_lisCamposSOCIAL365["ULT_SINC"]._NewVal);
 
-                // A missing column gives DateTime.MinValue, not null. Callers must treat MinValue
-                // as "never synchronised".
+                // A missing column or a database null gives DateTime.MinValue, not null. Callers
+                // must treat MinValue as "never synchronised".
                 return DateTime.MinValue;
             }
             set
