@@ -362,5 +362,30 @@ namespace Tests.Brinoria
             }
             Assert.Equal(new[] { System.IO.Path.Combine(lcRuta, "F1.xml") }, loFicheros);
         }
+
+        // A till without config.ini in its start folder (wc_pathinicio): the card payment takes the
+        // PayTef server's port from the company's TPV settings (CONFTPV.PL_PORT); port 0 would
+        // refuse every card payment as unconfigured.
+        [Fact]
+        public void CobroConDatafonoPayTefSinConfigIni_UsaElPuertoDeLaConfiguracionTpv()
+        {
+            string lcCarpeta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "paytef_" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(lcCarpeta);
+            Global("wc_pathinicio", lcCarpeta);
+            brinoria.tpv.Clases.DatafonoPayTef loDatafono;
+            try
+            {
+                EW_GLOBAL._Empresa = new brinoria.empresa.Empresa();
+                EW_GLOBAL._Empresa._ConfigTPV = new brinoria.empresa.Empresa.ConfigTPV("01");
+                var ldicCampos = (Dictionary<string, brinoria.ewbase.ewCampo>)typeof(brinoria.empresa.Empresa.ConfigTPV).GetField("_lisCamposConfTpv", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(EW_GLOBAL._Empresa._ConfigTPV);
+                ldicCampos["PL_PORT"] = new brinoria.ewbase.ewCampo(8887);
+                loDatafono = new brinoria.tpv.Clases.DatafonoPayTef();
+            }
+            finally
+            {
+                System.IO.Directory.Delete(lcCarpeta, true);
+            }
+            Assert.Equal(8887, loDatafono._PayTefServPuerto);
+        }
     }
 }

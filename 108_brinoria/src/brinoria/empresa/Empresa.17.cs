@@ -720,8 +720,8 @@ namespace brinoria.empresa
 
             /// <summary>
             /// Reads the local terminal and server settings from config.ini. When the file is
-            /// missing the defaults are port 0, an empty reader and TCOD, no server override and
-            /// port "0".
+            /// missing the defaults are port 0, an empty reader and TCOD, and no server or port
+            /// override.
             /// </summary>
             private void _ObtenerDatosPaytef()
             {
@@ -730,7 +730,7 @@ namespace brinoria.empresa
                 string _lector = "";
                 string _tcod = "";
                 string _ipServidor = "";
-                string _portServidor = "0";
+                string _portServidor = "";
                 lcFicheroIni = Convert.ToString(EW_GLOBAL._GetVariable("wc_pathinicio"));
 
                 if (File.Exists(Path.Combine(lcFicheroIni, "config.ini")))
