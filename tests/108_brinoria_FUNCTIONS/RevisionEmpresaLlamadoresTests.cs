@@ -287,5 +287,20 @@ namespace Tests.BrinoriaFunctions
             Assert.Equal("12345678Z", loResultado.Estado);
             Assert.Contains(loResultado.Mensajes, m => m.StartsWith("NIF:"));
         }
+
+        // A split fiscal year (WL_PARTI) changed to end in its month but two years on: saving the
+        // company refuses it as a period of other than twelve months.
+        [Fact]
+        public void EjercicioPartidoDeVeinticuatroMeses_NoSeAcepta()
+        {
+            var loEmpresa = new brinoria.empresa.Empresa();
+            var ldicCampos = (Dictionary<string, brinoria.ewbase.ewCampo>)typeof(brinoria.ewbase.ewEntidad).GetField("_lisCampos", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(loEmpresa);
+            ldicCampos["PERIODOINI"] = new brinoria.ewbase.ewCampo(new DateTime(2024, 7, 1), new DateTime(2024, 7, 1));
+            ldicCampos["PERIODOFIN"] = new brinoria.ewbase.ewCampo(new DateTime(2025, 6, 30), new DateTime(2026, 6, 30));
+
+            object llOk = Llamar(loEmpresa, "_ValidaFechasEjercicioPartido");
+
+            Assert.Equal(new object[] { false, "El periodo debe tener 12 meses" }, new[] { llOk, loEmpresa._Error_Message });
+        }
     }
 }

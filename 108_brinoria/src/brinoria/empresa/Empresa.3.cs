@@ -208,7 +208,7 @@ namespace brinoria.empresa
 
 			// el ejercicio debe tener 12 meses
 			if (ok)
-				if (periodoIni.AddMonths(11).Month != periodoFin.Month)
+				if (periodoIni.AddMonths(11).Month != periodoFin.Month || periodoIni.AddMonths(11).Year != periodoFin.Year)
 				{
 					_Error_Message = "El periodo debe tener 12 meses";
 					if (_FormMante != null)

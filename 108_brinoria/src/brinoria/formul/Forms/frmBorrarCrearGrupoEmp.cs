@@ -214,10 +214,10 @@ namespace brinoria.formul.Forms
 
             if (string.IsNullOrWhiteSpace(psError))
             {
-                // Only the end month is compared, so a range like 1 April to 31 March of the next
-                // year passes; start day 1 is already enforced above, but the end day and end year
-                // are never checked here.
-                if (dtFIni.AddMonths(11).Month != dtFFin.Month)
+                // The end month and year are compared, so a range like 1 April to 31 March of the
+                // next year passes; start day 1 is already enforced above, but the end day is never
+                // checked here.
+                if (dtFIni.AddMonths(11).Month != dtFFin.Month || dtFIni.AddMonths(11).Year != dtFFin.Year)
                     psError = "El periodo debe tener 12 meses.";
             }
 
