@@ -176,7 +176,16 @@ namespace brinoria.empresa
             //Software as a service
             _Saving = true;
             if (_Estado == _EstadosMantenimiento.EditandoRegistro)
-                TalteTixUpdate();
+            {
+                try
+                {
+                    System.Threading.Tasks.Task.Run(() => TalteTixUpdate()).GetAwaiter().GetResult();
+                }
+                catch (Exception ex)
+                {
+                    DB.Registrar_Error(ex);
+                }
+            }
             // Captured before base._Save, because the prorrata history is written only after a
             // successful save and the change must be detected against the values as they were
             // loaded.
@@ -309,10 +318,9 @@ namespace brinoria.empresa
                 SXPEmpresaBU BusinessUnit = new SXPEmpresaBU(this);
                 if (BusinessUnit.EmpresaConectadaPlataformaSXS(this._Codigo))
                 {
-                    // Nothing here is awaited by the caller: _Save calls TalteTixUpdate without
-                    // awaiting it, so this check and the cloud update may still be running after
-                    // the local save has finished, and any exception it raises is not observed by
-                    // _Save.
+                    // _Save waits for TalteTixUpdate to finish before the local save, so this
+                    // check sees the field changes before they are reset, and any exception it
+                    // raises is logged by _Save.
                     await ComprobarCambiosSXP();
                 }
             }
