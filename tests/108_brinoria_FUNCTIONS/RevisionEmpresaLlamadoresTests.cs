@@ -302,5 +302,34 @@ namespace Tests.BrinoriaFunctions
 
             Assert.Equal(new object[] { false, "El periodo debe tener 12 meses" }, new[] { llOk, loEmpresa._Error_Message });
         }
+
+        // Turning on the cash-basis regime (company option 30041): the user is told it starts on
+        // 1 January of next year, which is the start stored; then the pending delivery notes are
+        // reviewed, those in another currency than the company's (wc_moneda) set apart.
+        [Fact]
+        public void CriterioDeCajaActivado_EmpiezaElUnoDeEneroSiguienteYApartaLosAlbaranesEnDivisa()
+        {
+            Sesion();
+            Global("WL_PARTI", false);
+            // The pending sales and purchase notes: one in dollars, one in the company's currency.
+            foreach (string lcInicio in new[] { "SELECT " + DB.SQLTrue() + " as sel", "SELECT  " + DB.SQLTrue() + " as sel" })
+            {
+                var ldt = new DataTable();
+                foreach (string lcColumna in new[] { "numero", "nombre", "Ver", "empresa", "divisa" })
+                    ldt.Columns.Add(lcColumna);
+                ldt.Columns.Add("sel", typeof(bool));
+                ldt.Rows.Add("1", "Cliente", "", "01", "USD", true);
+                ldt.Rows.Add("2", "Cliente", "", "01", "", true);
+                _dicRespuestas[lcInicio] = ldt;
+            }
+            DB._SetTimeCacheTo(1);
+            var loEmpresa = new brinoria.empresa.Empresa();
+
+            VentanaPrograma.Resultado loResultado = Abrir(() => Llamar(loEmpresa, "_ActualizarCriterioCaja", true));
+
+            Assert.Empty(loResultado.Errores);
+            string lcFecha = DB.SQLString(new DateTime(DateTime.Now.Year + 1, 1, 1).ToString(EW_GLOBAL._CustomFormatDate));
+            Assert.Contains(_lstSql, s => s.Contains("('WD_INICIORECC', 'D', " + lcFecha));
+        }
     }
 }

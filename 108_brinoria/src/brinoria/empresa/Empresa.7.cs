@@ -104,7 +104,8 @@ namespace brinoria.empresa
                     // The start date is stored as text in the format _CustomFormatDate, with type
                     // 'D'. An existing WD_INICIORECC row is updated so that no duplicate is
                     // inserted.
-                    lcSql = string.Format(lcSql, DB.SQLDatabase("COMUNES", "VARIABLE"), DB.SQLString(DateTime.Now.ToString(EW_GLOBAL._CustomFormatDate)));
+                    DateTime ldInicioRecc = DateTime.Now >= new DateTime(2014, 04, 01) ? new DateTime(DateTime.Now.Year + 1, 1, 1) : DateTime.Now;
+                    lcSql = string.Format(lcSql, DB.SQLDatabase("COMUNES", "VARIABLE"), DB.SQLString(ldInicioRecc.ToString(EW_GLOBAL._CustomFormatDate)));
                     DB.SQLExec(lcSql);
 
                     // On activation any previous end date is removed, so that only a start date
@@ -366,7 +367,7 @@ namespace brinoria.empresa
             tdtAlbDivisa = null;
             // A note is foreign-currency when its divisa is non-blank and differs from wc_moneda.
             // A blank divisa is treated as the company currency.
-            lcWheredivisa = string.Format("divisa <> '' AND divisa <> {0}", lcMoneda);
+            lcWheredivisa = string.Format("divisa <> '' AND divisa <> '{0}'", lcMoneda);
 
             var ldtAlbDivisa = ldtAlbaranes.Select(lcWheredivisa);
             if (ldtAlbDivisa != null && ldtAlbDivisa.Count() > 0)
