@@ -331,5 +331,17 @@ namespace Tests.BrinoriaFunctions
             string lcFecha = DB.SQLString(new DateTime(DateTime.Now.Year + 1, 1, 1).ToString(EW_GLOBAL._CustomFormatDate));
             Assert.Contains(_lstSql, s => s.Contains("('WD_INICIORECC', 'D', " + lcFecha));
         }
+
+        // The IRUS code of the company's registry data (its page and the books' legalization check
+        // it with calcularCodigoControlIRUS): a weighted sum of exactly 100 gives check digits "10".
+        [Fact]
+        public void CodigoIRUSDeSumaCien_EsValido()
+        {
+            object[] laParametros = { "5252525252510", null };
+
+            object llValido = Llamar(new brinoria.empresa.Empresa(), "calcularCodigoControlIRUS", laParametros);
+
+            Assert.Equal(new object[] { true, "5252525252510" }, new[] { llValido, laParametros[1] });
+        }
     }
 }

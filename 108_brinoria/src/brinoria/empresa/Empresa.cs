@@ -1053,7 +1053,7 @@ namespace brinoria.empresa
                 }
             }
             // ajustar iSumatorio para que tenga dos digitos
-            if (iSumatorio > 100)
+            if (iSumatorio >= 100)
             {
                 iSumatorio /= 10;   //pasarlo a dos digitos
             }
