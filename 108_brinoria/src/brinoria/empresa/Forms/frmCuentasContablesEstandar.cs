@@ -114,7 +114,7 @@ namespace brinoria.empresa.Forms
                   MessageBoxDefaultButton.Button1,
                   DialogResult.OK);
 
-                DialogResult = DialogResult.Cancel;
+                DialogResult = DialogResult.None;
                 return;
             }
 
