@@ -1143,7 +1143,7 @@ namespace brinoria.empresa.Forms
             btToolStripMantenimientos._Permitir_edicion = _oTipoAcceso == _TiposAccesosPantalla.Completo;
             btToolStripMantenimientos._Evitar_ReadOnly = _Torbetro;
             btToolStripMantenimientos._Permitir_borrado = _oTipoAcceso == _TiposAccesosPantalla.Completo;
-            btToolStripMantenimientos._Permitir_borrado = !_lTorbetro;
+            btToolStripMantenimientos._Permitir_borrado = btToolStripMantenimientos._Permitir_borrado && !_lTorbetro;
 
             base._BloquearControles();
 
