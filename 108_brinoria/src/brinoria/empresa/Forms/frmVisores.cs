@@ -50,14 +50,20 @@ namespace brinoria.empresa.Forms
             _Actualizando = true;
             SuscribirEventos(true);
             HabilitarBotones(false);
-            _Visores._ActualizarVisores("");
-            ewVisores.Refresh();
-            HabilitarBotones(true);
-            SuscribirEventos(false);
-            // Hides the progress panel, which the last progress report may have left visible.
-            BarraVisible(false);
+            try
+            {
+                _Visores._ActualizarVisores("");
+                ewVisores.Refresh();
+            }
+            finally
+            {
+                HabilitarBotones(true);
+                SuscribirEventos(false);
+                // Hides the progress panel, which the last progress report may have left visible.
+                BarraVisible(false);
 
-            _Actualizando = false;
+                _Actualizando = false;
+            }
 
             // Counts every viewer whose _actualizado flag is set once the run ends. For example,
             // three flagged items give "actualizando 3 visores".
