@@ -290,7 +290,10 @@ namespace brinoria.empresa.UserControls
         private void CodigoPostalPersona__Codigo_Cambiado()
         {
             if (!ModoEdicion())
+            {
+                DatosPersona._CodigoPostal._MostrarMenuContextual = true;
                 return;
+            }
 
             string lcCodigoPostal = DatosPersona._CodigoPostal._Codigo;
             if (!String.IsNullOrWhiteSpace(DatosPersona._CodigoPostal._Codigo))
@@ -320,6 +323,9 @@ namespace brinoria.empresa.UserControls
             if (DatosPersona._Provincia.DataBindings.Count > 0)
                 ((Binding)DatosPersona._Provincia.DataBindings[0]).ReadValue();
 
+            if (DatosPersona._CodigoMunicipio.DataBindings.Count > 0)
+                ((Binding)DatosPersona._CodigoMunicipio.DataBindings[0]).ReadValue();
+
             // Turned back on so that the next code typed by hand runs the lookup again. It is only
             // turned off for a load or a browser pick.
             DatosPersona._CodigoPostal._MostrarMenuContextual = true;
@@ -328,7 +334,10 @@ namespace brinoria.empresa.UserControls
         private void CodigoPostalDireccion__Codigo_Cambiado()
         {
             if (!ModoEdicion())
+            {
+                DatosDireccion._CodigoPostal._MostrarMenuContextual = true;
                 return;
+            }
 
             bool llCambiadoCodigoPostal = false;
             // The municipality code is only replaced when the postal code differs from the stored
@@ -357,11 +366,14 @@ namespace brinoria.empresa.UserControls
                 _oEmpresa._CodigoMunicipioCanarias = "";
             }
 
-            if (DatosPersona._Municipio.DataBindings.Count > 0)
+            if (DatosDireccion._Municipio.DataBindings.Count > 0)
                 ((Binding)DatosDireccion._Municipio.DataBindings[0]).ReadValue();
 
-            if (DatosPersona._Provincia.DataBindings.Count > 0)
+            if (DatosDireccion._Provincia.DataBindings.Count > 0)
                 ((Binding)DatosDireccion._Provincia.DataBindings[0]).ReadValue();
+
+            if (DatosDireccion._CodigoMunicipio.DataBindings.Count > 0)
+                ((Binding)DatosDireccion._CodigoMunicipio.DataBindings[0]).ReadValue();
 
             // Turned back on so that the next code typed by hand runs the lookup again.
             DatosDireccion._CodigoPostal._MostrarMenuContextual = true;
