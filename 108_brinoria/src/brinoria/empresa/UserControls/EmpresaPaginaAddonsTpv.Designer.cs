@@ -1168,7 +1168,7 @@ namespace brinoria.empresa.UserControls
             // horaFin
             // 
             horaFin._ErrorValidation = false;
-            horaFin.CustomFormat = "dd'/'MM'/'yyyy";
+            horaFin.CustomFormat = "HH:mm";
             horaFin.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             horaFin.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             horaFin.Location = new System.Drawing.Point(267, 37);
@@ -1192,7 +1192,7 @@ namespace brinoria.empresa.UserControls
             // horaIni
             // 
             horaIni._ErrorValidation = false;
-            horaIni.CustomFormat = "dd'/'MM'/'yyyy";
+            horaIni.CustomFormat = "HH:mm";
             horaIni.Font = new System.Drawing.Font("Segoe UI", 9.5F);
             horaIni.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             horaIni.Location = new System.Drawing.Point(96, 37);
