@@ -634,11 +634,8 @@ namespace brinoria.empresa.UserControls {
                 var lbCuentasAlm = _oEmpresa._GetOpcEmpMemory(30007);
                 var lbVentasAlm = _oEmpresa._GetOpcEmpMemory(30008);
 
-                // The flag is never cleared here; once true it keeps that value for later records
-                // on this page until something else resets it.
-                if (lbCuentasAlm | lbVentasAlm) {
-                    lbAnaliticaAlmacen = true;
-                }
+                // The flag is recomputed for every record from the two stored options.
+                lbAnaliticaAlmacen = lbCuentasAlm | lbVentasAlm;
 
                 chRepartoAuto.Checked = lbRepartoAuto;
                 chAsignacionManual.Checked = lbAsignacionManual;
