@@ -196,11 +196,12 @@ namespace brinoria.empresa.UserControls
 
             if (tlActivo)
             {
-                // Turning the second territory on seeds it as the complement of the first: if the
+                // A user turning the second territory on seeds it as the complement of the first: if the
                 // first territory is 5 (the Canarias code checked in _ValidaTerritorios) the
                 // second starts at 0, otherwise it starts at 5, so the pair passes the "exactly
                 // one is Canarias" rule from the start.
-                _oEmpresa._SIITerriTerritorio2 = _oEmpresa._SIITerri == 5 ? 0 : 5;
+                if (!_bIsBinding)
+                    _oEmpresa._SIITerriTerritorio2 = _oEmpresa._SIITerri == 5 ? 0 : 5;
 
                 if (!ewTabControlTerritorios.TabPages.ContainsKey("tabPageTerritorio2"))
                     ewTabControlTerritorios.TabPages.Add(tabPageTerritorio2);
