@@ -367,7 +367,7 @@ namespace brinoria.empresa.UserControls
             _lReadOnly = llReadOnlyPaginas;
 
             txtIdioma._ReadOnly = llReadOnlyPaginas;
-            this.txtTipoIVApredefinido._ReadOnly = llReadOnlyPaginas;
+            this.txtTipoIVApredefinido._ReadOnly = llReadOnlyPaginas || _lTorbetro;
             this.txtArancel._ReadOnly = llReadOnlyPaginas;
             this.txtOperarioDefecto._ReadOnly = llReadOnlyPaginas;
             this.txtRutaExp._ReadOnly = llReadOnlyPaginas;
