@@ -50,10 +50,9 @@ namespace brinoria.empresa.UserControls
 
         public void OnNext(CambiosPgDocumentosGeneral lstAEjecutar)
         {
-            // The cast to bool and the cast to string both apply to the same ValorNuevo; whichever
-            // type the value really has, one of the casts throws, so this condition depends on the
-            // order of the && tests and on NotificarCambio returning false first.
-            if (NotificarCambio("DocumentosVentasSimplificadas") && _DocumentosVentasSimplificadas != (bool)lstAEjecutar.ValorNuevo && Operators.CompareString((string)lstAEjecutar.ValorNuevo, AgenciaInterior.tcSimplificado, false) == 0)
+            // The bool cast and the string conversion both apply to the same ValorNuevo; the
+            // string conversion accepts a boolean value, so the comparison does not throw.
+            if (NotificarCambio("DocumentosVentasSimplificadas") && _DocumentosVentasSimplificadas != (bool)lstAEjecutar.ValorNuevo && Operators.CompareString(Conversions.ToString(lstAEjecutar.ValorNuevo), AgenciaInterior.tcSimplificado, false) == 0)
             {
                 // The form is closed with the reason as its message before the warnings checkbox
                 // is cleared, so the user is told why the option changes.
@@ -263,7 +262,7 @@ namespace brinoria.empresa.UserControls
 
             lbActionEnable4 = _FuncionesUsuario._lbActionEnable;
             _FuncionesUsuario.ProcessObjetosUsuariosSAFE(ewcheckboxAvisosSIIC, _oForm._IdSession, "EmpresaPaginaDocumentosVentas", "ewcheckboxAvisosSIIC", "_BloquearControles", this.Name, _oForm._Emp_cTipMod, ref lbActionEnable5);
-            ewcheckboxAvisosSIIC.Enabled = !lbActionEnable;
+            ewcheckboxAvisosSIIC.Enabled = ewcheckboxAvisosSIIC.Enabled && lbActionEnable5;
             if (!lbActionEnable6)
             {
                 _FuncionesUsuario.ProcessObjetosUsuariosSAFE(ewcheckboxAvisosSIIC, _oForm._IdSession, "EmpresaPaginaDocumentosVentas", "ewcheckboxAvisosSIIC", "", "", _oForm._Emp_cTipMod, ref lbActionEnable7);
