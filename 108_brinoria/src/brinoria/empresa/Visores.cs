@@ -251,7 +251,7 @@ namespace brinoria.empresa
                 //Si el production babel no quitamos esa función.
                 if (!Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_showbabel")))
                 {
-                    _oVisoresConfig.VisoresPre = _oVisoresConfig.VisoresPre.Where(x => x.Id != "Babel").ToList();
+                    _oVisoresConfig.VisoresPre = _oVisoresConfig.VisoresPre?.Where(x => x.Id != "Babel").ToList();
                     _oVisoresConfig.Visores = _oVisoresConfig.Visores.Where(x => x.Id != "Babel").ToList();
                 }
             }
