@@ -216,8 +216,8 @@ namespace brinoria.empresa
             }
             private void Actividades_ManteGrid__DataSource_Row_Delete_Event(DataGridViewRow trRowDelete)
             {
-                // The first grid row (index 0) is never marked as deleted by this handler.
-                if (trRowDelete.Index > 0)
+                // Every grid row with a valid index, the first included, is marked as deleted.
+                if (trRowDelete.Index >= 0)
                 {
                     var item = (ActividadModelo) trRowDelete.DataBoundItem;
 
