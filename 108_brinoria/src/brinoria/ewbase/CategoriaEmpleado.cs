@@ -64,10 +64,9 @@ namespace brinoria.ewbase {
             // Any employee using the category blocks it.
             if (ldtCsxError == null || ldtCsxError.Rows.Count == 0 || System.Convert.ToInt32(ldtCsxError.Rows[0][0]) == 0)
             {
-                lbOk = true;
-                // The base delete's result is not checked, so true means only that no employee
+                // The result is that of the base delete, which runs only when no employee
                 // uses the category.
-                base._Delete();
+                lbOk = base._Delete();
 
             }
             else
