@@ -76,11 +76,15 @@ namespace brinoria.ewbase.Clases
 
             RevisarUrlsAlianza(_Alliance);
 
-            // When the JSON has no add-ons, _addons is not reset and keeps the value from an
-            // earlier call.
+            // When the JSON has no add-ons, _addons is cleared so no value from an earlier call
+            // remains.
             if ( string.IsNullOrEmpty( _Alliance.addons ) == false )
             {
                 _addons = _Alliance.addons.Split(',');
+            }
+            else
+            {
+                _addons = null;
             }
 			
             return true;
