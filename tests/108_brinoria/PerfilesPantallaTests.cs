@@ -306,5 +306,19 @@ namespace Tests.Brinoria
             System.Drawing.Size loPantalla = Screen.AllScreens.Select(s => s.Bounds.Size).OrderByDescending(s => s.Width * s.Height).First();
             Assert.Equal(loPantalla.Width + "x" + loPantalla.Height, lcResolucion);
         }
+
+        // The values a screen keeps for the user as it closes (FormBase's last values) go the first
+        // time to a new setup of the screen named and typed as the last-used one.
+        [Fact]
+        public void UltimosValoresDeLaPantalla_LaPrimeraVezCreanLaUltimaConfiguracion()
+        {
+            var loConfig = new brinoria.ewbase.Clases.ConfigUserForm("SAGESYSTEM", "ALBACOM", brinoria.objetos.ExtensionesControles.__GetDescription(brinoria.ewbase.Clases.ConfigUserForm.ConfigUserType.LastValuesConfig));
+            loConfig._Save(new Dictionary<string, brinoria.ewbase.Clases.ConfigUserOption> { { "txtAlmacen", new brinoria.ewbase.Clases.ConfigUserOption("txtAlmacen", "01", true) } }, false, false);
+
+            _lstSql.ForEach(s => _oSalida.WriteLine("SQL: " + s));
+            string lcInsert = Assert.Single(_lstSql, s => s.Contains("Insert Into [COMU0001].dbo.USROPTIDEF"));
+            // Its name, not default, not public, of the last-used type (2).
+            Assert.Matches(@"'Última configuración',\s*0,\s*0,\s*2,", lcInsert);
+        }
     }
 }

@@ -353,8 +353,14 @@ namespace brinoria.ewbase.Clases
             else
             {
                 //No se ha guardado ninguna configuración para esta pantalla, ponemos el nombre de los valores por defecto en el config
-                _cConfig = ConfigUserType.PredetValuesConfig.__GetDescription();
-                _oConfigUserType = ConfigUserType.PredetValuesConfig;
+                if (string.IsNullOrWhiteSpace(_cConfig))
+                {
+                    _cConfig = ConfigUserType.PredetValuesConfig.__GetDescription();
+                }
+                // A name not stored yet is kept, and its type follows it: the base setups' names
+                // give their own type, any other name a user setup.
+                _oConfigUserType = _cConfig == ConfigUserType.PredetValuesConfig.__GetDescription() ? ConfigUserType.PredetValuesConfig
+                    : _cConfig == ConfigUserType.LastValuesConfig.__GetDescription() ? ConfigUserType.LastValuesConfig : ConfigUserType.UserValuesConfig;
                 lbRetVal = true;
             }
 
@@ -404,9 +410,9 @@ namespace brinoria.ewbase.Clases
             }
 
             // Nothing is written when the options, default flag and public flag all match what the
-            // last load produced; changing only the type or name does not change the hash and is
-            // skipped. The force flag is cleared here because the early return would otherwise
-            // leave it set for the next save.
+            // last load or save produced; changing only the type or name does not change the hash
+            // and is skipped. The force flag is cleared here because the early return would
+            // otherwise leave it set for the next save.
             if(_cHash == CreaHash())
             {
                 _lGuardarTodoPredet = false;
@@ -440,6 +446,11 @@ namespace brinoria.ewbase.Clases
             if (tbValidarDefecto)
             {
                 QuitarDefectoDemasConfiguraciones();
+            }
+
+            if (lbRetVal)
+            {
+                _cHash = CreaHash();
             }
 
             return lbRetVal;
