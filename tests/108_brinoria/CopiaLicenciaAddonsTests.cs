@@ -197,6 +197,33 @@ namespace Tests.Brinoria
             Assert.Contains(laComandos, c => c.StartsWith("RCPT TO:<admin@grupo.example>"));
         }
 
+        // Restoring, on a single group, a copy made without the CLOUDID folder (no linked users'
+        // files): after the snapshot of the linked users (CopiaSeguridad._RestaurarCopia), the
+        // restore of the links goes through a restored user that was linked and ends.
+        [Fact]
+        public void RestaurarUnaCopiaSinCarpetaCloudId_TerminaConSusUsuariosVinculados()
+        {
+            string lcCopia = Path.Combine(_cServidor, "restaurar");
+            Directory.CreateDirectory(lcCopia);
+            var ldtUsuarios = new DataTable();
+            foreach (string lcColumna in new[] { "codigo", "nombre", "idusuario" })
+                ldtUsuarios.Columns.Add(lcColumna);
+            ldtUsuarios.Columns.Add("cloudid", typeof(bool));
+            ldtUsuarios.Rows.Add("ANA", "Ana", "5D1A4F3C-0000-4000-8000-000000000001", true);
+            _dicRespuestas["SELECT codigo, nombre, idusuario, cloudid FROM [COMU0001].dbo.USUARIOS"] = ldtUsuarios;
+            const BindingFlags lnFlags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            var loCloudId = new brinoria.ewbase.Clases.CopiaSeguridadCloudId();
+            typeof(brinoria.ewbase.Clases.CopiaSeguridadCloudId).GetField("_RutaOrigenTempRestauracion", lnFlags).SetValue(loCloudId, lcCopia);
+
+            typeof(brinoria.ewbase.Clases.CopiaSeguridadCloudId).GetMethod("_ObtenerDatosUnificacionUsuariosActual", lnFlags).Invoke(loCloudId, new object[] { "0001" });
+            typeof(brinoria.ewbase.Clases.CopiaSeguridadCloudId).GetMethod("RestaurarProcesosUnificacionUsuarios", lnFlags).Invoke(loCloudId, new object[] { "0001" });
+
+            _lstSql.ForEach(s => _oSalida.WriteLine("SQL: " + s));
+            Assert.Contains(_lstSql, s => s.StartsWith("SELECT codigo, nombre, idusuario, cloudid FROM [COMU0001].dbo.USUARIOS"));
+            // No link of the copy to give the user again.
+            Assert.DoesNotContain(_lstSql, s => s.StartsWith("INSERT INTO") && s.Contains("UNIUSERS"));
+        }
+
         // 11. A licence without the STUDENT module is no student licence: the Sage account page of
         // the user's screen hides its "student" option.
         [Fact]

@@ -63,8 +63,9 @@ namespace brinoria.ewbase.Clases
         internal void RestaurarProcesosUnificacionUsuarios(string tcGrupoDestino)
         {
             this._GrupoDestino = tcGrupoDestino;            
-            // The JSON tables are read before any branch runs. If reading fails they stay null,
-            // and the paths that query _dtUniusers or _dtAccesoGrup with LINQ would then throw.
+            // The JSON tables are read before any branch runs. If reading fails they stay null: a
+            // null _dtUniusers counts as a backup without links, while the paths that query
+            // _dtAccesoGrup with LINQ would then throw.
             DeserializarJSONs();
 
             if (multiplesGrupos)
@@ -564,7 +565,7 @@ namespace brinoria.ewbase.Clases
             // A new upper-case GUID becomes the link id, so the backup's idusuario is never reused
             // in this installation.
             string lcNewIdUsuario = Guid.NewGuid().ToString().ToUpper();
-            List<DataRow> ldt_Uniusers = _dtUniusers.AsEnumerable().Where(r => r.Field<string>("idusuario").Trim() == lcIdUsuario).ToList();
+            List<DataRow> ldt_Uniusers = _dtUniusers == null ? new List<DataRow>() : _dtUniusers.AsEnumerable().Where(r => r.Field<string>("idusuario").Trim() == lcIdUsuario).ToList();
 
             if (ldt_Uniusers != null && ldt_Uniusers.Count() > 0)
             {
