@@ -132,16 +132,18 @@ namespace brinoria.ewbase.Clases
                 DirectoryInfo oDirectoryInfo = new DirectoryInfo(cPathLog);
 
                 //https://support.microsoft.com/en-us/help/2703043/unauthorizedaccessexception-in-visual-studio-2012-when-writing-to-a-te
-                FileSystemAccessRule accessRule = new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null), FileSystemRights.FullControl,
+                FileSystemAccessRule accessRule = new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null), FileSystemRights.Write | FileSystemRights.ReadAndExecute,
                                                                            InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit,
                                                                            PropagationFlags.NoPropagateInherit, AccessControlType.Allow);
                 DirectorySecurity security = null;
 
                 if (!oDirectoryInfo.Exists)
+                {
                     Directory.CreateDirectory(cPathLog);
-                security = oDirectoryInfo.GetAccessControl();
-                security.AddAccessRule(accessRule);
-                oDirectoryInfo.SetAccessControl(security);
+                    security = oDirectoryInfo.GetAccessControl();
+                    security.AddAccessRule(accessRule);
+                    oDirectoryInfo.SetAccessControl(security);
+                }
 
                 if (!File.Exists(cLogFile))
                     File.Create(cLogFile).Dispose();
