@@ -192,7 +192,8 @@ namespace brinoria.ewbase.Clases
                             // Text that parses as a number is stored as a number, using the
                             // current culture's parsing.
                             cell.DataType = _ResolveTypeByValue(Convert.ToString(loCell._Value));
-                            cell.CellValue = new CellValue(Convert.ToString(loCell._Value));
+                            Decimal ldNumber;
+                            cell.CellValue = new CellValue(cell.DataType.Value == CellValues.Number && Decimal.TryParse(Convert.ToString(loCell._Value), out ldNumber) ? ldNumber.ToString(CultureInfo.InvariantCulture) : Convert.ToString(loCell._Value));
                             cell.CellReference = string.Format("{0}{1}", loCell._Column, lnRow);
                             // Missing colours are written back into the caller's ExcelCell, so
                             // later sheets see them already filled in.
@@ -216,8 +217,8 @@ namespace brinoria.ewbase.Clases
             return tnInitialRow;
         }
         /// <summary>
-        /// Only the type is chosen here; the value text is stored unchanged, so a culture-formatted
-        /// decimal such as "1,5" is written as is.
+        /// Only the type is chosen here; the caller writes numeric values in invariant form, so a
+        /// culture-formatted decimal such as "1,5" is stored with a dot.
         /// </summary>
         private EnumValue<CellValues> _ResolveTypeByValue(string tcValue)
         {
@@ -389,8 +390,8 @@ namespace brinoria.ewbase.Clases
         private UInt32Value _GetStyle(ProcessedColumn toColumn, DataRow toRowData, Stylesheet toStyleSheet)
         {
             Boolean lbBold = toRowData.Table.Columns.Contains("bold") && !toRowData.IsNull("bold") && Convert.ToBoolean(toRowData["bold"]);
-            String lcForeColor = toRowData.Table.Columns.Contains(String.Format("{0}_forecolor", toColumn._ColumName)) ? Convert.ToString(toRowData[String.Format("{0}_forecolor", toColumn._ColumName)]) : _BlackColorDefault;
-            String lcBackColor = toRowData.Table.Columns.Contains(String.Format("{0}_backcolor", toColumn._ColumName)) ? Convert.ToString(toRowData[String.Format("{0}_backcolor", toColumn._ColumName)]) : _WhiteColorDefault;
+            String lcForeColor = toRowData.Table.Columns.Contains(String.Format("{0}_forecolor", toColumn._ColumName)) && !toRowData.IsNull(String.Format("{0}_forecolor", toColumn._ColumName)) ? Convert.ToString(toRowData[String.Format("{0}_forecolor", toColumn._ColumName)]) : _BlackColorDefault;
+            String lcBackColor = toRowData.Table.Columns.Contains(String.Format("{0}_backcolor", toColumn._ColumName)) && !toRowData.IsNull(String.Format("{0}_backcolor", toColumn._ColumName)) ? Convert.ToString(toRowData[String.Format("{0}_backcolor", toColumn._ColumName)]) : _WhiteColorDefault;
             return _GetStyle(toStyleSheet, lbBold, lcBackColor, lcForeColor, toColumn._Mascara, toColumn._TypeCode);
         }
         /*
