@@ -104,6 +104,37 @@ namespace Tests.BrinoriaFunctions
                          loImportar._ImportarDatos._dtInfo.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray.Select(v => Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture))));
         }
 
+        // Mailing recipients imported from Excel keep each value in its column when a cell in the
+        // middle is left empty (the file then has no cell for it).
+        [Fact]
+        public void DestinatariosDeExcel_ConUnaCeldaVaciaCadaValorQuedaEnSuColumna()
+        {
+            string lcFichero = Path.Combine(_cCarpeta, "destinatarios.xlsx");
+            using (var loLibro = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Create(lcFichero, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
+            {
+                var loParte = loLibro.AddWorkbookPart();
+                loParte.Workbook = new DocumentFormat.OpenXml.Spreadsheet.Workbook();
+                var loHoja = loParte.AddNewPart<DocumentFormat.OpenXml.Packaging.WorksheetPart>();
+                var loDatos = new DocumentFormat.OpenXml.Spreadsheet.SheetData();
+                loHoja.Worksheet = new DocumentFormat.OpenXml.Spreadsheet.Worksheet(loDatos);
+                loParte.Workbook.AppendChild(new DocumentFormat.OpenXml.Spreadsheet.Sheets(
+                    new DocumentFormat.OpenXml.Spreadsheet.Sheet { Id = loParte.GetIdOfPart(loHoja), SheetId = 1, Name = "Hoja1" }));
+                Func<string, string, DocumentFormat.OpenXml.Spreadsheet.Cell> loCelda = (r, v) => new DocumentFormat.OpenXml.Spreadsheet.Cell
+                    { CellReference = r, DataType = DocumentFormat.OpenXml.Spreadsheet.CellValues.String, CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(v) };
+                loDatos.Append(new DocumentFormat.OpenXml.Spreadsheet.Row(loCelda("A1", "codigo"), loCelda("B1", "nombre"), loCelda("C1", "email")) { RowIndex = 1 });
+                // The name (B2) is left empty.
+                loDatos.Append(new DocumentFormat.OpenXml.Spreadsheet.Row(loCelda("A2", "C1"), loCelda("C2", "ana@example.com")) { RowIndex = 2 });
+            }
+            var loImportar = new CallaBex.S50.Comunicados.Negocio.Clases.ImportarDestinatariosBase { _TipoFichero = brinoria.txtbox.UserControls.txtSelFichero.eTipo_Archivos.excel };
+
+            Assert.True(loImportar._ValidarFichero(lcFichero), loImportar._Mensaje_Error);
+
+            DataRow loFila = Assert.Single(loImportar._ImportarDatos._dtInfo.Rows.Cast<DataRow>());
+            Assert.Equal("C1", Convert.ToString(loFila["codigo"]));
+            Assert.Equal("", Convert.ToString(loFila["nombre"]));
+            Assert.Equal("ana@example.com", Convert.ToString(loFila["email"]));
+        }
+
         // 6. The "incompatible computers" notice opens the generic grid screen over the terminals'
         // grid (gridTerminalNoCompatible, as the admin console shows it) with its message. (With no
         // session user its first close stops where FormBase reads the user's options; the next

@@ -124,14 +124,17 @@ namespace brinoria.ewbase.Clases
 
                         //Filas exceptuando la primera
                         int i = 0;
-                        // Cells are placed by order, not by column letter, so an empty cell Excel
-                        // omits shifts the rest left, and a row with more cells than headers
-                        // throws.
+                        // Cells are placed by their column letter, so an empty cell Excel omits
+                        // leaves its column empty; cells beyond the header columns are skipped.
                         foreach (Cell cell in row.Descendants<Cell>())
                         {
                             //Rellenar los datos una vez creadas las columnas
-                            ldImport.Rows[ldImport.Rows.Count - 1][i] = GetValue(document, cell);
-                            i++;
+                            int col = GetColumnIndex(cell.CellReference?.Value, i);
+                            if (col < ldImport.Columns.Count)
+                            {
+                                ldImport.Rows[ldImport.Rows.Count - 1][col] = GetValue(document, cell);
+                            }
+                            i = col + 1;
                         }
                     }
                 }
@@ -207,6 +210,26 @@ namespace brinoria.ewbase.Clases
         private string GetDateTimeFormat(uint numberFormatId)
         {
             return !DateFormatDictionary.ContainsKey(numberFormatId) ? string.Empty : DateFormatDictionary[numberFormatId];
+        }
+
+        private static int GetColumnIndex(string cellReference, int fallback)
+        {
+            if (string.IsNullOrEmpty(cellReference))
+            {
+                return fallback;
+            }
+
+            int index = 0;
+            foreach (char c in cellReference)
+            {
+                if (!char.IsLetter(c))
+                {
+                    break;
+                }
+                index = index * 26 + (char.ToUpperInvariant(c) - 'A' + 1);
+            }
+
+            return index == 0 ? fallback : index - 1;
         }
 
         private bool ValidarFichero()
