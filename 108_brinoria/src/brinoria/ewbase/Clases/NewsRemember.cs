@@ -685,7 +685,11 @@ namespace brinoria.ewbase.Clases
                     ChangeLabelsNew(lbPasos ? "" : listaUrl[0], ref lcHtml);
                 }
                 
-                EnviarEmail(lcHtml);
+                if (!EnviarEmail(lcHtml))
+                {
+                    RefreshNoticiaRecordar(_MsgError, true);
+                    return false;
+                }
 
                 // A one-second pause comes before the result event is raised.
                 Thread.Sleep(1000);
