@@ -49,9 +49,9 @@ namespace brinoria.ewbase.Clases
         /// </summary>
         public void NotificacionValores(ValoresEstablecidos? toValores)
         {
-            // This loop walks the live list, so an observer that unsubscribes from inside OnNext
-            // or OnError makes the enumeration throw.
-            foreach (var observer in _ObserversValoresDefecto)
+            // This loop walks a copy of the list, so an observer may unsubscribe from inside OnNext
+            // or OnError.
+            foreach (var observer in _ObserversValoresDefecto.ToArray())
             {
                 if (!toValores.HasValue)
                 {
