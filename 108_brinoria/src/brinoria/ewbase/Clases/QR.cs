@@ -45,9 +45,9 @@ namespace brinoria.ewbase.Clases
                                  string tcDescripcion = "", string tcReferPRO = "", string tcTalla = "", string tcColor = "",
                                  decimal tnCajas = 0, decimal tnPeso = 0, string tcNumLote = "", DateTime? ttCaducidad = null, string tcSerie = "")
         {
-            // The expiry date is cut to its first ten characters of the current culture's text, so
+            // The expiry date is written as the current culture's short date, so
             // its format follows the machine's date settings.
-            string lcCaducidad = ttCaducidad.HasValue ? ttCaducidad.ToString().Substring(0,10) : "";
+            string lcCaducidad = ttCaducidad.HasValue ? ttCaducidad.Value.ToShortDateString() : "";
             ArticuloJson oArticulo = new ArticuloJson(tcArticulo, tcDescripcion, tcReferPRO, tcTalla,
                                                       tcColor, tnUnidades, tnCajas, tnPeso, tcNumLote, lcCaducidad, tcSerie);
 
@@ -58,14 +58,16 @@ namespace brinoria.ewbase.Clases
         public static string _QREmpresaTargetaVisita()
         {
             // Company data is re-read from the database on every call and kept in static fields,
-            // so concurrent calls share and overwrite the same values.
+            // so calls take a shared lock while they read and use those values.
+            lock (_oBloqueoQR)
+            {
             _ObtenerDatos();
             //https://es.wikipedia.org/wiki/VCard
             string lcQR="";
             lcQR=lcQR+"BEGIN:VCARD" + Environment.NewLine;
             lcQR=lcQR+"N:" + _cEmpnombre1 + Environment.NewLine;
             lcQR=lcQR+"TEL;CELL:" + _cEmptelefono + Environment.NewLine;
-            lcQR=lcQR+"TEL;WORK:VCARD" + _cEmptelefono + Environment.NewLine;
+            lcQR=lcQR+"TEL;WORK:" + _cEmptelefono + Environment.NewLine;
             lcQR=lcQR+"TEL;WORK;FAX:" + _cEmpFax + Environment.NewLine;
             lcQR=lcQR+"TEL;HOME:" + Environment.NewLine;
             lcQR=lcQR+"TEL;HOME;FAX:" + Environment.NewLine;
@@ -82,25 +84,35 @@ namespace brinoria.ewbase.Clases
             lcQR = lcQR + "END:VCARD";
 
             return lcQR;
+            }
         } 
 
         public static object _QREmpresaWeb()
         {
-            _ObtenerDatos();
+            lock (_oBloqueoQR)
+            {
+                _ObtenerDatos();
 
-            return _cEmpHttp;
+                return _cEmpHttp;
+            }
         }
 
         public static string _QREmpresaEmail()
         {
-            _ObtenerDatos();
-            return "mailto:" + _cEmpMail;
+            lock (_oBloqueoQR)
+            {
+                _ObtenerDatos();
+                return "mailto:" + _cEmpMail;
+            }
         }
 
         public static string _QREmpresaTelefono()
         {
-            _ObtenerDatos();
-            return "TEL:" + _cEmptelefono;
+            lock (_oBloqueoQR)
+            {
+                _ObtenerDatos();
+                return "TEL:" + _cEmptelefono;
+            }
         }
 
         public static bool _DeserializarJson(string tcCodigo, ref ArticuloJson loJSon)
@@ -127,6 +139,7 @@ namespace brinoria.ewbase.Clases
             return true;
         }
 
+        private static readonly object _oBloqueoQR = new object();
         private static Dictionary<string, object> _oDicEmpQR = new Dictionary<string, object>();
         private static Dictionary<string, object> _oDicCodQR = new Dictionary<string, object>();
 
