@@ -691,9 +691,9 @@ namespace brinoria.functions
                     using (System.Net.Mail.SmtpClient loSmtp = new System.Net.Mail.SmtpClient(loCfg("smtp")))
                     {
                         loMensaje.From = new System.Net.Mail.MailAddress(loCfg("email"), loCfg("nombremail"));
-                        foreach (string lcDestino in toDestinos ?? new List<string>()) loMensaje.To.Add(lcDestino);
-                        foreach (string lcCopia in toCopias ?? new List<string>()) loMensaje.CC.Add(lcCopia);
-                        foreach (string lcOculta in toCopiasOcultas ?? new List<string>()) loMensaje.Bcc.Add(lcOculta);
+                        foreach (string lcDestino in (toDestinos ?? new List<string>()).Where(d => !string.IsNullOrWhiteSpace(d))) loMensaje.To.Add(lcDestino);
+                        foreach (string lcCopia in (toCopias ?? new List<string>()).Where(d => !string.IsNullOrWhiteSpace(d))) loMensaje.CC.Add(lcCopia);
+                        foreach (string lcOculta in (toCopiasOcultas ?? new List<string>()).Where(d => !string.IsNullOrWhiteSpace(d))) loMensaje.Bcc.Add(lcOculta);
                         foreach (string lcAdjunto in (toAdjuntos ?? new List<string>()).Where(File.Exists)) loMensaje.Attachments.Add(new System.Net.Mail.Attachment(lcAdjunto));
                         loMensaje.Subject = tcAsunto ?? "";
                         loMensaje.Body = lcCuerpo;

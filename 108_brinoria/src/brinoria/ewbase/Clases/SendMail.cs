@@ -264,13 +264,14 @@ namespace brinoria.ewbase.Clases
                 {
                     foreach (string lcEmail in _Emails)
                     {
-                        mensaje.To.Add(lcEmail);
+                        if (!string.IsNullOrWhiteSpace(lcEmail))
+                            mensaje.To.Add(lcEmail);
                     }
                 }
                 mensaje.Subject = _Subject;
                 //Control de correo adicional del usuario
-                _GetCCOEmails.ForEach(f => mensaje.Bcc.Add(new MailAddress(f, f)));
-                _GetCopiaCCEmails.ForEach(f => mensaje.CC.Add(new MailAddress(f, f)));
+                _GetCCOEmails.Where(f => !string.IsNullOrWhiteSpace(f)).ToList().ForEach(f => mensaje.Bcc.Add(new MailAddress(f, f)));
+                _GetCopiaCCEmails.Where(f => !string.IsNullOrWhiteSpace(f)).ToList().ForEach(f => mensaje.CC.Add(new MailAddress(f, f)));
                 mensaje.IsBodyHtml = true;
                 //Se obtiene el contenido de la firma
                 string lcFirma = ObtenerFirma();
@@ -337,12 +338,13 @@ namespace brinoria.ewbase.Clases
                 }
                 catch (IO.IOException e)
                 {
-                    // Errors here set _Error_Message but lbEnvioOk stays true, so the caller must
-                    // check the message as well as the return value.
+                    // Errors here set _Error_Message and make the return value false.
+                    lbEnvioOk = false;
                     _Error_Message = "Se ha producido un error de lectura/escritura al cargar el fichero adjunto. Detalles: " + e.Message;
                 }
                 catch
                 {
+                    lbEnvioOk = false;
                     this._Error_Message = "No se puede abrir el fichero con extensión .eml." + Environment.NewLine + "Configure su gestor de correo para poder utilizar esta extensión. ";
                 }
                 #endregion
