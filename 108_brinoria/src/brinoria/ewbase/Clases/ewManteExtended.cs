@@ -275,7 +275,11 @@ namespace brinoria.ewbase.Clases
                         // This compares r.Key exactly, unlike the ToUpper comparisons elsewhere.
                         // Keys built by the schema loaders are already upper case.
                         if (r.Key == "EMPRESA" && string.IsNullOrWhiteSpace(campo._NewVal.ToString()))
-                            campo._NewVal = tcCampoValor;
+                        {
+                            int iEmpresa = Array.IndexOf(tcCampoWhere, "[" + r.Key + "]");
+                            if (iEmpresa < 0) iEmpresa = Array.IndexOf(tcCampoWhere, r.Key);
+                            if (iEmpresa >= 0) campo._NewVal = tcCampoValor[iEmpresa];
+                        }
 
                         if (campo._Key.ToUpper() == "COM_FECHA")
                             campo._NewVal = DateTime.Now;
