@@ -44,7 +44,7 @@ namespace brinoria.ewbase.DataAccess.Clases
                 {
                     // An existing lock gets tcKeyCopy as its new TS. When tcTs is given, the
                     // update applies only if the stored ts still matches; otherwise it matches 0
-                    // rows, and SQLExec can still report success.
+                    // rows, and the lock is not taken.
                     vcSQLString = "UPDATE " + DB.SQLDatabase("COMUNES", "EN_USO") + " SET TS= " + DB.SQLString(tcKeyCopy) + " Where tipo=" + DB.SQLString(tcTipo) + " and clave= " + DB.SQLString(tcClave);
                     if (!string.IsNullOrWhiteSpace(tcTs))
                         vcSQLString += " AND ts = " + DB.SQLString(tcTs);
@@ -58,7 +58,11 @@ namespace brinoria.ewbase.DataAccess.Clases
                                   "  VALUES(" + DB.SQLString(tcTipo) + ", " + DB.SQLString(tcClave) + ", " + DB.SQLString(tcKeyCopy) + ", " +
                                   DB.SQLString(tcUsuario) + ", " + DB.SQLString(tcTerminal + " " + vcFecha) + ")";
                 }
-                llResultado = DB.SQLExec(vcSQLString);
+                int lnFilas;
+                llResultado = DB.SQLExec(vcSQLString, out lnFilas);
+                // The lock counts as held only if the update wrote the row.
+                if (vdtResultado.Rows.Count > 0 && lnFilas == 0)
+                    llResultado = false;
             }
 
             // The method returns false if the initial SELECT fails.
