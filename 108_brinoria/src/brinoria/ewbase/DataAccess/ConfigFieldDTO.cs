@@ -28,8 +28,9 @@ namespace brinoria.ewbase.DataAccess
             Longitud = Convert.ToInt32(row["LONGITUD"]);
             Collation = Convert.ToString(row["COLLATION"]).TrimEnd();
             // This row comes from a LEFT JOIN, so a missing principal yields DBNull, and
-            // Convert.ToInt32 then throws.
-            LongitudEsperada = Convert.ToInt32(row["PPALLONG"]);
+            // LongitudEsperada then keeps its default value.
+            if (!row.IsNull("PPALLONG"))
+                LongitudEsperada = Convert.ToInt32(row["PPALLONG"]);
             CollationEsperado = Convert.ToString(row["PPALCOLLATION"]).TrimEnd();
         }
 
