@@ -35,13 +35,13 @@ namespace brinoria.ewbase.DataAccess
             if (tdtPrograms.Rows.Count == 0)
             {
                 // Reuses the same table for the max; after the reset its first row holds the
-                // value. On an empty table max is null and Convert gives 0, so the first number is
+                // value. On an empty table max is null and counts as 0, so the first number is
                 // 1. Two callers running at once can get the same number.
                 SQLExec("select max(numero) as max from " + SQLDatabase("GESTION", "PROGRAMS"), ref tdtPrograms);
 
                 // Sumamos +1 a la última fila que hay (no quitar el 0 por debajo de tdtCampos, ya que buscamos el campo 
                 // de la primera fila y de ahí su valor).
-                string lcValorMaxNumero = (Convert.ToInt32(tdtPrograms.Rows[0]["max"]) + 1).ToString().Trim();
+                string lcValorMaxNumero = ((tdtPrograms.Rows[0]["max"] == DBNull.Value ? 0 : Convert.ToInt32(tdtPrograms.Rows[0]["max"])) + 1).ToString().Trim();
 
                 // The key is inserted with quotes into a command string, e.g. number 42 and key
                 // "ABC" gives CANVIARMENUS(42,'ABC','ABC','ABC.hlp').
