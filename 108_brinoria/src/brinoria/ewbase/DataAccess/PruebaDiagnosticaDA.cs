@@ -63,8 +63,8 @@ namespace brinoria.ewbase.DataAccess
             // at least one branch exists.
             if (!string.IsNullOrWhiteSpace(vcSql))
             {
-                vcSql += Environment.NewLine + " ORDER BY 'Base de datos'," +
-                                                 "t.Name COLLATE Modern_Spanish_CS_AI, c.name COLLATE Modern_Spanish_CS_AI";
+                vcSql += Environment.NewLine + " ORDER BY [Base de datos]," +
+                                                 "[Tabla], [Campo]";
             }
 
             return vcSql;
