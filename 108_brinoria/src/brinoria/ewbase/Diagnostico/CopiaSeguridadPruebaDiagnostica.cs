@@ -137,7 +137,7 @@ namespace brinoria.ewbase.Diagnostico
                 return false;
             }
 
-            if (!(_oGrupoEmp._CopiaLunes || _oGrupoEmp._CopiaMartes || _oGrupoEmp._CopiaMiercoles || _oGrupoEmp._CopiaJueves || _oGrupoEmp._CopiaViernes || _oGrupoEmp._CopiaSabado || _oGrupoEmp._CopiaMartes))
+            if (!(_oGrupoEmp._CopiaLunes || _oGrupoEmp._CopiaMartes || _oGrupoEmp._CopiaMiercoles || _oGrupoEmp._CopiaJueves || _oGrupoEmp._CopiaViernes || _oGrupoEmp._CopiaSabado || _oGrupoEmp._CopiaDomingo))
             {
                 Resultado(false, "No está configurado el dia de la semana a realizar la copia de seguridad.");
                 return false;
