@@ -244,7 +244,7 @@ namespace brinoria.ewbase.Diagnostico
         private bool ComprobarEmpresaDemoEjercicio(InfoGrupos toInfoGrupo)
         {
             bool lbOk = false;
-            string lcBd = _PruebaBase._listaBds.Where(x => x._Grupo == toInfoGrupo._Grupo && x._Predeterminado == true).Select(y=> y._Bd).FirstOrDefault().ToString().Trim();
+            string lcBd = _PruebaBase._listaBds.Where(x => x._Grupo == toInfoGrupo._Grupo && x._Predeterminado == true).Select(y=> y._Bd).FirstOrDefault()?.ToString().Trim();
             if (string.IsNullOrWhiteSpace(lcBd))
             {
                 return false;
@@ -269,7 +269,7 @@ namespace brinoria.ewbase.Diagnostico
         //comprueba si los usuarios no han trabajado en esta base de datos en los últimos 3 meses
         private bool ComprobarEmpresaDemoUsuario(InfoGrupos toInfoGrupo)
         {
-            string lcBd = _PruebaBase._listaBds.Where(x => x._Grupo == toInfoGrupo._Grupo && x._Tipo == DataBasePruebaDiagnosticaBase.TipoBd.comunes).Select(y => y._Bd).FirstOrDefault().ToString().Trim();
+            string lcBd = _PruebaBase._listaBds.Where(x => x._Grupo == toInfoGrupo._Grupo && x._Tipo == DataBasePruebaDiagnosticaBase.TipoBd.comunes).Select(y => y._Bd).FirstOrDefault()?.ToString().Trim();
             if (string.IsNullOrWhiteSpace(lcBd))
             {
                 return false;
