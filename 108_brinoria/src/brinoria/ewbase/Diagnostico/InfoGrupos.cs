@@ -43,7 +43,7 @@ namespace brinoria.ewbase.Diagnostico
             // used later in SQL and in progress messages.
             this._Grupo = Convert.ToString(dtRow["grupo"]).Trim();
             this._NombreGrupo = Convert.ToString(dtRow["nombregrupo"]).Trim();
-            this._Tipo = this.GetTipoBd(Convert.ToString(dtRow["tipo"]));
+            this._Tipo = this.GetTipoBd(Convert.ToString(dtRow["tipo"]).Trim());
             this._Bd = Convert.ToString(dtRow["bd"]).Trim();
             this._Addon = Convert.ToString(dtRow["addon"]).Trim();
             // Convert.ToBoolean throws on a DBNull or on text it cannot parse, so the row must
@@ -55,8 +55,7 @@ namespace brinoria.ewbase.Diagnostico
         }
 
         /// <summary>
-        /// The match is exact and case-sensitive; any other text, including padding, maps to vacio,
-        /// because the value of "tipo" is not trimmed before the switch.
+        /// The match is exact and case-sensitive; any other text, including padding, maps to vacio.
         /// </summary>
         private DataBasePruebaDiagnosticaBase.TipoBd GetTipoBd(string tcTipo)
         {
