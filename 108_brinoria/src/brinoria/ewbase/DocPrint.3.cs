@@ -59,8 +59,8 @@ namespace brinoria.ewbase
 			System.Collections.Generic.List<FilterReportBase> filtros = new List<FilterReportBase>();
 			r = new Report(_GetReportFileName(), dt);
 			r._TableName = r._ReportTitle = _GetReportBase();
-			r._ReportTitlePreview = _Documento._ReportTitlePreview; //se necesita esta opción por si el titulo a maquillar quieres que se muestre distinto y no el nombre de la base de datos.
-			r._Name = _Documento._Nombre;
+			r._ReportTitlePreview = _Documento?._ReportTitlePreview; //se necesita esta opción por si el titulo a maquillar quieres que se muestre distinto y no el nombre de la base de datos.
+			r._Name = _Documento?._Nombre;
 			r._FieldNameOnAutosizeForze = "descripcion";
 			_ConfigurePath(r);
 			if (_Documento != null)
@@ -226,7 +226,7 @@ namespace brinoria.ewbase
 
 		protected virtual string _GetReportBase()
 		{
-			return _Documento._ReportBase;
+			return _Documento?._ReportBase;
 		}
 
 		public string _ReportBase
