@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Runtime.Caching;
 using brinoria.db;
 using brinoria.@global;
 using Xunit;
@@ -7,7 +10,8 @@ namespace Tests.Brinoria
 {
     /// <summary>
     /// Saving a line of a warehouse transfer: the upsert the line sends, captured and cancelled at
-    /// DB._SQLEXEC_Before (no SQL Server here), for the program's own user.
+    /// DB._SQLEXEC_Before (no SQL Server here), for the program's own user; those a test answers
+    /// come from the program's query cache.
     /// </summary>
     public class StockTraspasoLineaTests : System.IDisposable
     {
@@ -15,6 +19,8 @@ namespace Tests.Brinoria
         private readonly brinoria.usuario.Usuario _oUsuario = brinoria.usuario.Usuario._This;
         private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
         private readonly List<string> _aSql = new List<string>();
+        private readonly Dictionary<string, DB._TableInformationSchema> _dicCacheSchema = DB._dicCacheSchema;
+        private readonly Dictionary<string, DataTable> _dicRespuestas = new Dictionary<string, DataTable>();
 
         public StockTraspasoLineaTests()
         {
@@ -24,6 +30,8 @@ namespace Tests.Brinoria
                 EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
             }
             DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024AB].dbo." }, { "COMUNES", "[COMU0001].dbo." } };
+            DB._dicCacheSchema = new Dictionary<string, DB._TableInformationSchema>();
+            DB._SetTimeCacheTo(1);
             DB._SQLEXEC_Before += Capturar;
             sage._50.main_s50.RegisterTypesDependencyInjector();
             brinoria.usuario.Usuario._This = new brinoria.usuario.Usuario();
@@ -32,6 +40,8 @@ namespace Tests.Brinoria
         public void Dispose()
         {
             DB._SQLEXEC_Before -= Capturar;
+            DB._SetTimeCacheTo(0);
+            DB._dicCacheSchema = _dicCacheSchema;
             DB._oAliasDB = _oAliasAnterior;
             brinoria.usuario.Usuario._This = _oUsuario;
             foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
@@ -41,7 +51,11 @@ namespace Tests.Brinoria
         private void Capturar(ref string tcSql, ref bool tlOk)
         {
             _aSql.Add(tcSql);
-            tlOk = false;
+            string lcSql = tcSql;
+            KeyValuePair<string, DataTable> loRespuesta = _dicRespuestas.FirstOrDefault(r => lcSql.Contains(r.Key));
+            if (loRespuesta.Value != null)
+                MemoryCache.Default.Set(tcSql, loRespuesta.Value.Copy(), System.DateTimeOffset.Now.AddMinutes(1));
+            tlOk = loRespuesta.Value != null;
         }
 
         // A line already saved is updated with the item's name in NOMBRE, as its insert writes it.
@@ -56,6 +70,43 @@ namespace Tests.Brinoria
             loLinea._Save();
 
             Assert.Contains("NOMBRE = 'Tornillo'", _aSql.Find(s => s.Contains("IF EXISTS") && s.Contains("D_ALBATR")));
+        }
+
+        // Leaving a transfer note with no lines deletes it. When the database takes neither the
+        // delete nor the save, the note is not left: it keeps its number.
+        [Fact]
+        public void AlbaranSinLineas_AlAbandonarloSeBorraYSiNoSeGuardaNoSeDeja()
+        {
+            // The columns of the note's header (C_ALBATR) that the note reads.
+            var ldtEsquema = new DataTable();
+            foreach (string lcColumna in new[] { "COLUMN_NAME", "DATA_TYPE", "CHARACTER_MAXIMUM_LENGTH", "NUMERIC_PRECISION", "COLUMN_DEFAULT" })
+                ldtEsquema.Columns.Add(lcColumna);
+            ldtEsquema.Rows.Add("EMPRESA", "char", "2", null, null);
+            ldtEsquema.Rows.Add("NUMERO", "char", "10", null, null);
+            ldtEsquema.Rows.Add("FECHA", "smalldatetime", null, null, null);
+            ldtEsquema.Rows.Add("ALMORIG", "char", "2", null, null);
+            ldtEsquema.Rows.Add("ALMDEST", "char", "2", null, null);
+            ldtEsquema.Rows.Add("OBRA", "char", "5", null, null);
+            ldtEsquema.Rows.Add("OPERARIO", "char", "5", null, null);
+            _dicRespuestas["INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'C_ALBATR'"] = ldtEsquema;
+            // Its lines (D_ALBATR): none.
+            var ldtLineas = new DataTable();
+            foreach (string lcColumna in new[] { "Empresa", "Numero", "Articulo", "Nombre" })
+                ldtLineas.Columns.Add(lcColumna);
+            ldtLineas.Columns.Add("Linia", typeof(int));
+            ldtLineas.Columns.Add("Unidades", typeof(decimal));
+            _dicRespuestas["Select D_ALBATR.Empresa, D_ALBATR.Numero, D_ALBATR.Linia"] = ldtLineas;
+            // A new note, as its screen enters it.
+            var loAlbaran = new velnetor.AlbaranTraspaso();
+            loAlbaran._Codigo = "01|         7";
+            loAlbaran._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo;
+            _aSql.Clear();
+
+            bool llAbandonado = loAlbaran._Abandonar_Documento();
+
+            Assert.Contains(_aSql, s => s.TrimStart().StartsWith("DELETE", System.StringComparison.OrdinalIgnoreCase) && s.Contains("C_ALBATR"));
+            Assert.False(llAbandonado);
+            Assert.Equal("01|         7", loAlbaran._Codigo);
         }
     }
 }

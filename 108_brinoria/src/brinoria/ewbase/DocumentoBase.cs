@@ -397,7 +397,7 @@ namespace brinoria.ewbase
                             // Every ReportProperty on a property writes to its own column, so one
                             // property can feed several columns.
                             var Value = _FormatValue(loProperty.GetValue(oRel, null), attribute._FormatString);
-                            loDataRow[attribute._Nombre] = Value;
+                            loDataRow[attribute._Nombre] = (Value is string && string.IsNullOrEmpty((string)Value) && loDt.Columns[attribute._Nombre].DataType != typeof(string)) ? DBNull.Value : Value;
                         }
                     }
                     loDt.Rows.Add(loDataRow);
@@ -410,7 +410,8 @@ namespace brinoria.ewbase
 
         protected virtual object _FormatValue(object toValue, string tcFormat)
         {
-            // Null becomes an empty string, so null values are never written as null.
+            // Null becomes an empty string; the report table writes it as DBNull in a column that is
+            // not text.
             if (toValue == null)
             {
                 toValue = string.Empty;
@@ -809,7 +810,7 @@ namespace brinoria.ewbase
         public virtual Boolean _Abandonar_Documento()
         {
             Boolean llResult = true;
-            Boolean llRegistro = true;
+            Boolean llRegistro = false;
 
             // Checks apply only while editing, entering or showing a record. In any other state
             // the document is abandoned directly.
@@ -833,15 +834,19 @@ namespace brinoria.ewbase
                 }
             }
 
-            // Only a valid document is saved, unlocked and cleared. An invalid one keeps its code
-            // and state.
+            // Only a valid document is saved, unlocked and cleared. An invalid one, or one whose
+            // save fails, keeps its code and state.
             if (llResult)
             {
                 // It is saved and unlocked only when the lock is not in use elsewhere and a key
                 // exists.
                 if (!_EnUso && !string.IsNullOrWhiteSpace(_Obtener_Clave_Documento()))
                 {
-                    _Save();
+                    llResult = _Save();
+                    if (!llResult)
+                    {
+                        return llResult;
+                    }
                     _Bloquear_Documento(false);
                 }
 
