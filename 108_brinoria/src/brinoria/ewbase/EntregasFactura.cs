@@ -717,7 +717,7 @@ namespace brinoria.ewbase
 
         public virtual Dictionary<string, object> _Obtener_Filtros_SageReports(Dictionary<string, object> tdicParametros = null)
         {
-            Dictionary<string, object> ldicParametros = new Dictionary<string, object>();
+            Dictionary<string, object> ldicParametros = tdicParametros ?? new Dictionary<string, object>();
             var llCajas = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_cajas"));
             var llTorbetro = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_torbetro"));
             var llPeso = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_peso"));
