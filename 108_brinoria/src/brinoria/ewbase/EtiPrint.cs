@@ -25,9 +25,9 @@ namespace brinoria.ewbase
             iAccion = this.Obtener_accion();
             oReport._Name = this._Documento._Nombre;
             string sRutaFichero = this._Ruta_Fichero;
-            // The requested count is raised by one, or set to one when it is zero or negative; for
-            // example 2 becomes 3.
-            _Numero_Copias = _Numero_Copias > 0 ? _Numero_Copias + 1 : 1;
+            // The requested count is kept, or set to one when it is zero or negative; for
+            // example 2 stays 2.
+            _Numero_Copias = _Numero_Copias > 0 ? _Numero_Copias : 1;
             this._Lock(iAccion);
             oReport._ExecuteAction(ref sRutaFichero, iAccion, sPrinter, System.Convert.ToInt16(_Numero_Copias), (short)0, (short)0, true);
             this._UnLock(iAccion);
