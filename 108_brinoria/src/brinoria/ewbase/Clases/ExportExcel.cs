@@ -1029,7 +1029,7 @@ namespace brinoria.ewbase.Clases
                 else
                     return ExcelColumnFromNumber((tnColumn - 1) / 26) + (char)('A' + (tnColumn - 1) % 26);
             }
-            static int NumberFromExcelColumn(String tcColumn)
+            internal static int NumberFromExcelColumn(String tcColumn)
             {
                 /// https://stackoverflow.com/questions/849460/convert-excel-column-alphabet-e-g-aa-to-number-e-g-25
                 return tcColumn.Select(c => c - 'A' + 1).Aggregate((sum, next) => sum * 26 + next);

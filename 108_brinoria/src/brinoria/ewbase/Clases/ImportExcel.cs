@@ -129,7 +129,7 @@ namespace brinoria.ewbase.Clases
                         foreach (Cell cell in row.Descendants<Cell>())
                         {
                             //Rellenar los datos una vez creadas las columnas
-                            int col = GetColumnIndex(cell.CellReference?.Value, i);
+                            int col = cell.CellReference == null ? i : ExportExcel.ExcelCell.NumberFromExcelColumn(new string(cell.CellReference.Value.TakeWhile(char.IsLetter).ToArray())) - 1;
                             if (col < ldImport.Columns.Count)
                             {
                                 ldImport.Rows[ldImport.Rows.Count - 1][col] = GetValue(document, cell);
@@ -210,26 +210,6 @@ namespace brinoria.ewbase.Clases
         private string GetDateTimeFormat(uint numberFormatId)
         {
             return !DateFormatDictionary.ContainsKey(numberFormatId) ? string.Empty : DateFormatDictionary[numberFormatId];
-        }
-
-        private static int GetColumnIndex(string cellReference, int fallback)
-        {
-            if (string.IsNullOrEmpty(cellReference))
-            {
-                return fallback;
-            }
-
-            int index = 0;
-            foreach (char c in cellReference)
-            {
-                if (!char.IsLetter(c))
-                {
-                    break;
-                }
-                index = index * 26 + (char.ToUpperInvariant(c) - 'A' + 1);
-            }
-
-            return index == 0 ? fallback : index - 1;
         }
 
         private bool ValidarFichero()
