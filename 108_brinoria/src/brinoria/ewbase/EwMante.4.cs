@@ -268,7 +268,7 @@ namespace brinoria.ewbase
                     // keys serie and numero with values A and 15 give "A|15".
                     for (int liCont = 0; liCont < _aCamposClave.Length; liCont++)
                     {
-                        if (!string.IsNullOrWhiteSpace(lcCodigo))
+                        if (liCont > 0)
                         {
                             lcCodigo += "|";
                         }
