@@ -84,7 +84,7 @@ namespace brinoria.ewbase
         {
 
             // Validamos los 2:2
-            bool match = Regex.IsMatch(valor, "^(\\d{2}:?\\d{2})|([1-9]:?[0-5][0-9])$");
+            bool match = Regex.IsMatch(valor, "^((\\d{2}:?\\d{2})|([1-9]:?[0-5][0-9]))$");
             // Si hace match entonces hacemos la prueba de las horas.
             if (match)
             {
@@ -203,8 +203,8 @@ namespace brinoria.ewbase
 			this._TipoColumna = toTipoColumna;
 			this._ComboValues = toComboValues;
 			this._AnchoColumna = tnAncho;
-			// toMascara is not assigned here, so _Mascara keeps its null default unless it is set
-			// later.
+			// toMascara is kept as the column's input/output mask.
+			this._Mascara = toMascara;
 			this._TextButton = tcTextButton;
 		}
 	}
