@@ -448,7 +448,7 @@ namespace brinoria.ewbase
                     {
                         lSqlSets += lSeparador + lDefPropiedad._CampoTabla + " = " + DB.SQLString(lValue, 0, ' ', false);
                         lSeparador = ", ";
-                        existeix[lDefPropiedad._CampoTabla] = lValue;
+                        existeix[lDefPropiedad._CampoTabla] = lValue ?? DBNull.Value;
                     }
                 }
             }
