@@ -228,10 +228,12 @@ namespace brinoria.ewbase.Forms
             {
                 if (_ActivePage._Next()) { _ActivePage._Paso._Estado = UserControls.PasoWizard.Estado.Terminado; _nPaginaActiva++; }
                 // Pages marked NoDisponible, Saltar or Terminado are passed over on the way
-                // forward. The loop only ends when _Next() moves to a page whose state is none of
-                // these. If _Next() keeps returning false on such a page, the loop never ends.
+                // forward. The loop ends when _Next() moves to a page whose state is none of
+                // these, or when the last page is reached. If _Next() keeps returning false on
+                // such a page before the last one, the loop never ends.
                 while (_ActivePage._Paso._Estado == UserControls.PasoWizard.Estado.NoDisponible || _ActivePage._Paso._Estado == UserControls.PasoWizard.Estado.Saltar || _ActivePage._Paso._Estado == UserControls.PasoWizard.Estado.Terminado)
                 {
+                    if (_nPaginaActiva >= _ListaPaginas.Count - 1) break;
                     if (_ActivePage._Next()) _nPaginaActiva++;
                 }
             }
@@ -333,6 +335,7 @@ namespace brinoria.ewbase.Forms
             brinoria.ewbase.Clases.PaginaPasoWizard loPag = (brinoria.ewbase.Clases.PaginaPasoWizard)loArgumentos[0];
             BackgroundWorker loWorker = (BackgroundWorker)loArgumentos[1];
 
+            lEjecucionOk = false;
             lEjecucionOk = _SaveWizardPage(loPag, loWorker);
         }
 
