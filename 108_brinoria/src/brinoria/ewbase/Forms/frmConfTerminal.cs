@@ -192,14 +192,14 @@ namespace brinoria.ewbase.Forms
             ewtextboxImpresora.ReadOnly = true;
             ewtextboxPuerto.ReadOnly = true;
 
-            // En nuevo y mod, los manageros no se habilitan. 
-            ewcheckboxF_Epad.Enabled = !firmarAlb;
-            ewcheckboxFirmarAlbDespuesImprimir.Enabled = !firmarAlb;
-            ewbuttonSelPrinter.Enabled = !firmarAlb;
-            ewbuttonQuitarPrinter.Enabled = !firmarAlb;
+            // Solo en nuevo y mod se habilitan los controles. 
+            ewcheckboxF_Epad.Enabled = firmarAlb;
+            ewcheckboxFirmarAlbDespuesImprimir.Enabled = firmarAlb;
+            ewbuttonSelPrinter.Enabled = firmarAlb;
+            ewbuttonQuitarPrinter.Enabled = firmarAlb;
 
             if (this.tabTerminal_TPV != null)
-            { this.tabTerminal_TPV._BloquearControles(firmarAlb); }
+            { this.tabTerminal_TPV._BloquearControles(!firmarAlb); }
 
 
         }
