@@ -231,7 +231,8 @@ namespace brinoria.ewbase.Forms
                     // sharing files; if the user stays on the new-group path, a group already
                     // created is kept (see the early return further down).
                     loControlDatosGrupo._BorrarGrupoEmpresa(_cGrupoCreado, _oWorker);
-                    _cGrupoCreado = "";
+                    _cGrupoCreado = _cEmpresaCreada = "";
+                    _oEmpresa = null;
 
                     // Forzar a que se vuelva a cargar.
                     _ListaPaginas[_PaginaActiva + 1]._Cargada = false;
