@@ -24,6 +24,7 @@ namespace brinoria.ewbase.Forms
             // it.
             ewpanel.Controls.Add(_oNewsPopUP);
             _oNewsPopUP.Dock = DockStyle.Fill;
+            base.OnHandleCreated(e);
         }
         private void btDocAceptar1_Click(object sender, EventArgs e)
         {
