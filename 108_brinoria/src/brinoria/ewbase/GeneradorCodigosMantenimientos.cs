@@ -99,7 +99,7 @@ namespace brinoria.ewbase
             // A failed query or no rows both return false with an empty gap.
             if (brinoria.db.DB.SQLExec(cSql, ref dt, 0, false) && dt.Rows.Count > 0)
             {
-                primerHueco = System.Convert.ToString(dt.Rows[0]["CODIGO"]);
+                primerHueco = System.Convert.ToString(dt.Rows[0]["CODIGO"]).PadLeft(this._longitudCodigo, '0');
                 lExito = true;
             }
             return lExito;
@@ -117,8 +117,8 @@ namespace brinoria.ewbase
                 nuevoCodigo = cMaxCodigo;
                 return false;
             }
-            // Parsing as a number drops leading zeros, so "0041" becomes "42".
-            nuevoCodigo = (System.Convert.ToInt64(cMaxCodigo) + 1).ToString();
+            // Parsing as a number drops leading zeros, so the result is padded back to the code length: "0041" becomes "0042".
+            nuevoCodigo = (System.Convert.ToInt64(cMaxCodigo) + 1).ToString().PadLeft(this._longitudCodigo, '0');
             return true;
         }
     }
