@@ -987,7 +987,7 @@ namespace brinoria.ewbase
                 {
                     if (!string.IsNullOrWhiteSpace(lcMessage))
                         _Error_Message = lcMessage;
-                    tlOk = false;
+                    return false;
                 }
 
                 // Logging and the server path are static settings on GrupoempTools, so they must
@@ -2917,7 +2917,7 @@ namespace brinoria.ewbase
 
             foreach (string grupo in laGruposEmpresa)
             {
-                if (grupo.Trim() != lcGrupoEmpActual)
+                if (grupo.Trim() != this._Codigo.Trim())
                 {
                     GrupoEmpresa loGrupo = new GrupoEmpresa(grupo.Trim());
                     loGrupo._TipoCopia = this._TipoCopia;
