@@ -319,7 +319,7 @@ namespace brinoria.ewbase
             /// <param name="toCampoAdicional"></param>
             public override bool _AfterSaveCampoAdicional(Clases.CamposAdicionales toCampoAdicional, bool lbSave = true)
         {
-            string lcDB = "GESTION";
+            string lcDB = (toCampoAdicional._Modulo == "TRAZABILIDAD" || toCampoAdicional._Modulo == "LOTES") ? "LOTES" : "GESTION";
             DataTable ldtMulticamOld = new DataTable();
             DataTable ldtMulticamNew = new DataTable();
 
