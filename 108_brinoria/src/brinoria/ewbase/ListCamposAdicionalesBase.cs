@@ -286,7 +286,7 @@ namespace brinoria.ewbase
 
             DataTable lodt = this._GetDataMultiCamToUpdate(toCampoAdicional);
 
-            brinoria.db.DB.SQLExec($"SELECT FICHERO, CODIGO, CAMPO, VALOR FROM {DB.SQLDatabase(this._DB, "MULTICAM")} WHERE CAMPO = {DB.SQLString(_Codigo?.ToString())} ", ref dataToUpdate);
+            brinoria.db.DB.SQLExec($"SELECT FICHERO, CODIGO, CAMPO, VALOR FROM {DB.SQLDatabase(this._DB, "MULTICAM")} WHERE CAMPO = {DB.SQLString(toCampoAdicional?._Codigo)} ", ref dataToUpdate);
 
             // Rows already in MULTICAM for this field have their stored values carried over into
             // the new data. They are then deleted so that the bulk insert does not duplicate them.
@@ -617,7 +617,7 @@ namespace brinoria.ewbase
             if (this._bIsLoad)
             {
                 var query = from loCampoAdicional in this._ListaCampos
-                            where loCampoAdicional._Key == tcCodigoCampo
+                            where loCampoAdicional._Codigo == tcCodigoCampo
                             select loCampoAdicional;
 
                 
