@@ -297,7 +297,7 @@ namespace brinoria.ewbase
             _oEntidad._ModeDownload = ObtenerEtiqueta(lcInfo, "UpdateModeForDownloadUpdates");
             _oEntidad._ModeInstall = ObtenerEtiqueta(lcInfo, "UpdateModeForInstallUpdates");
             // Assumes values like "At_01_Oclock": the hour is taken from characters 3 and 4. A
-            // value shorter than five characters, including an absent tag, throws.
+            // value shorter than five characters, including an absent tag, gives "".
             _oEntidad._TimeCheck = ObtenerHoraInfo(ObtenerEtiqueta(lcInfo, "AtTimeOfDayForCheckUpdates"));
             _oEntidad._TimeDownload = ObtenerHoraInfo(ObtenerEtiqueta(lcInfo, "AtTimeOfDayForDownloadUpdates"));
             _oEntidad._TimeInstall = ObtenerHoraInfo(ObtenerEtiqueta(lcInfo, "AtTimeOfDayForInstallUpdates"));
@@ -371,6 +371,9 @@ namespace brinoria.ewbase
 
         private string ObtenerHoraInfo(string tcHora)
         {
+            if (tcHora.Length < 5)
+                return "";
+
             return (tcHora.Substring(3, 2) + ":00");
         }
 
@@ -444,7 +447,8 @@ namespace brinoria.ewbase
                 process.BeginErrorReadLine();
                 process.BeginOutputReadLine();
 
-                process.WaitForExit(10000); // milisegundos
+                if (process.WaitForExit(10000)) // milisegundos
+                    process.WaitForExit();
                 if (!process.HasExited)
                 {
                     db.DB.Registrar_Error(new Exception("La consulta de las entidades del Live Update no funciona correctamente, ruta terminal: " + tcRutaTerm +"."));
