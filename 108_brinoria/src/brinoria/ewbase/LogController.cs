@@ -70,7 +70,7 @@ namespace brinoria.ewbase
                         if (toValuesOld[item] != null && toValuesOld.ContainsKey(item) && toValuesNew.ContainsKey(item))
                         {
                             if (toValuesOld[item] is Dictionary<string, object>)
-                                laLogMovimiento = LogMovimientos((Dictionary<string, object>)toValuesOld[item], (Dictionary<string, object>)toValuesNew[item]);
+                                laLogMovimiento = LogMovimientos((Dictionary<string, object>)toValuesOld[item], (Dictionary<string, object>)toValuesNew[item]) == eLogTipoMovimiento.NingunCambio ? eLogTipoMovimiento.NingunCambio : eLogTipoMovimiento.Modificacion;
                             else if (toValuesOld[item] is List<Dictionary<string, object>>)
                             {
                                 // Lists are compared position by position, so reordering counts as
