@@ -48,8 +48,8 @@ namespace brinoria.ewbase
             {
                 return true;
             }
-            // Every add-on is called even after one returns false; only the last add-on's return
-            // value is kept, so an earlier veto is overwritten by a later true.
+            // Every add-on is called even after one returns false; any false return value is
+            // kept, so a later true does not overwrite an earlier veto.
             foreach (System.Collections.Generic.KeyValuePair<string, object> oAdd in _Addons)
             {
                 try
@@ -59,7 +59,7 @@ namespace brinoria.ewbase
                     // same add-on method serves both phases and reads the phase from this
                     // property.
                     oAddon._eBeforeAfter = teBeforeAfter;
-                    lDeleteItem = oAddon._DeleteItem(item);
+                    lDeleteItem &= (bool)oAddon._DeleteItem(item);
                 }
                 catch (Exception e)
                 {
@@ -84,15 +84,15 @@ namespace brinoria.ewbase
             {
                 return true;
             }
-            // As with deletion, every add-on runs and the result is the value from the last add-on
-            // that did not throw; if every add-on throws, the result stays true.
+            // As with deletion, every add-on runs and any false return is kept; if every add-on
+            // throws, the result stays true.
             foreach (System.Collections.Generic.KeyValuePair<string, object> oAdd in _Addons)
             {
                 try
                 {
                     oAddon = oAdd.Value;
                     oAddon._eBeforeAfter = teBeforeAfter;
-                    lNew = oAddon._New(tcCodigo);
+                    lNew &= (bool)oAddon._New(tcCodigo);
                 }
                 catch (Exception e)
                 {
@@ -121,7 +121,7 @@ namespace brinoria.ewbase
                 {
                     oAddon = oAdd.Value;
                     oAddon._eBeforeAfter = teBeforeAfter;
-                    lNew = oAddon._NewItem(tnInsertLinea);
+                    lNew &= (bool)oAddon._NewItem(tnInsertLinea);
                 }
                 catch (Exception e)
                 {
