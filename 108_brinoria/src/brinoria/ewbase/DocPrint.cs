@@ -598,12 +598,16 @@ namespace brinoria.ewbase
                 // Only edit takes the user connection lock. It must stay paired with the
                 // _UnLock call after _ExecuteAction.
                 _Lock(nAction);
-                
-                // _Numero_Copias is narrowed to Int16, so a value above 32767 throws
-                // OverflowException before anything is printed.
-                _Report._ExecuteAction(ref lcFichero, nAction, _Printer, Convert.ToInt16(_Numero_Copias), 0, 0, true);
-
-                _UnLock(nAction);
+                try
+                {
+                    // _Numero_Copias is narrowed to Int16, so a value above 32767 throws
+                    // OverflowException before anything is printed.
+                    _Report._ExecuteAction(ref lcFichero, nAction, _Printer, Convert.ToInt16(_Numero_Copias), 0, 0, true);
+                }
+                finally
+                {
+                    _UnLock(nAction);
+                }
             }
             // Email actions are excluded here, so they never upload, never raise the export
             // completed event and never reach _SendEmail from this method.

@@ -29,8 +29,14 @@ namespace brinoria.ewbase
             // example 2 stays 2.
             _Numero_Copias = _Numero_Copias > 0 ? _Numero_Copias : 1;
             this._Lock(iAccion);
-            oReport._ExecuteAction(ref sRutaFichero, iAccion, sPrinter, System.Convert.ToInt16(_Numero_Copias), (short)0, (short)0, true);
-            this._UnLock(iAccion);
+            try
+            {
+                oReport._ExecuteAction(ref sRutaFichero, iAccion, sPrinter, System.Convert.ToInt16(_Numero_Copias), (short)0, (short)0, true);
+            }
+            finally
+            {
+                this._UnLock(iAccion);
+            }
             // Clears the document's link back to this printer once the run is done.
             this._Documento._DocPrint = null;
             return lExito;

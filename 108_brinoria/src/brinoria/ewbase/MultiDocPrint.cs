@@ -272,10 +272,14 @@ namespace brinoria.ewbase
             // Lock and unlock bracket the action so whatever _Lock guards stays held only while
             // the report runs.
             this._Lock(action);
-
-            this._Report._ExecuteAction(ref rutaFichero, action, this._Printer);
-
-            this._UnLock(action);
+            try
+            {
+                this._Report._ExecuteAction(ref rutaFichero, action, this._Printer);
+            }
+            finally
+            {
+                this._UnLock(action);
+            }
 
             // Cuando se esta qobre report designer no hay que mostrar el error de que no se pudo exportar
             // por que en determinados directorios no se puede
