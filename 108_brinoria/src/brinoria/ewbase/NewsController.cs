@@ -356,10 +356,10 @@ namespace brinoria.ewbase
             {
                 if (_eAccionNewsController == eAccionNewsController.InstalarAddon)
                 {
-                    // The add-on install runs on the worker thread. The tax form update does not:
-                    // the worker only waits briefly, and the update runs in RunWorkerCompleted on
-                    // the UI thread because it opens a form.
-                    InstalarAddon();
+                    // Neither the add-on install nor the tax form update runs on the worker thread:
+                    // the worker only waits briefly, and the work runs in RunWorkerCompleted on
+                    // the UI thread because it shows messages and forms.
+                    System.Threading.Thread.Sleep(100);
                 }
                 else
                 {
@@ -373,8 +373,7 @@ namespace brinoria.ewbase
             }
             catch (Exception ex)
             {
-                // Errors are written to the log, so e.Error stays null even when the install
-                // fails.
+                // Errors are written to the log, so e.Error stays null even when the work fails.
                 DB.Escribir_En_Log_Error(DB.Modo_Registro.Ficheros_Log, ex);
             }
         }
@@ -385,6 +384,19 @@ namespace brinoria.ewbase
 
             if (e.Cancelled) { return; }
             if (e.Error != null) { return; }
+
+            if (_eAccionNewsController == eAccionNewsController.InstalarAddon)
+            {
+                try
+                {
+                    InstalarAddon();
+                }
+                catch (Exception ex)
+                {
+                    DB.Escribir_En_Log_Error(DB.Modo_Registro.Ficheros_Log, ex);
+                }
+                return;
+            }
 
             if (e.Result != null)
             {
