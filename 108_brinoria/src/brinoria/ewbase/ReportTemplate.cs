@@ -491,14 +491,16 @@ namespace brinoria.ewbase
 		{
 			if (!this._Save_Before()) return false;
 			// Only name, notes, file and TODASEMP are updated. The copy to other
-			// companies/languages runs only if the update succeeds, and _IsNew is cleared either
-			// way.
+			// companies/languages runs only if the update succeeds; a failed update returns
+			// false and leaves _IsNew as it was.
 			if (DB.SQLExec("UPDATE " + DB.SQLDatabase(_DataBase, _Tabla) + " SET NOMBRE = " + DB.SQLString(this._Nombre) + ", OBSERVA = " + DB.SQLString(this._Observaciones) + ", " +
 				string.Format("      FICHERO = {0}, TODASEMP = {1} ", DB.SQLString(_Fichero), Convert.ToInt16(this._TodasEmp)) +
 				"WHERE ID = " + _Codigo + " "))
 			{
 				_CopyTemplates();
 			}
+			else
+				return false;
 			_bIsNew = false;
 			return true;
 		}
@@ -643,7 +645,7 @@ namespace brinoria.ewbase
 		}
 
 
-		private int ultimoCodigoReport = -1;
+		private static int ultimoCodigoReport = -1;
 
 		/// <summary>
 		/// Configuración de los valores que tendrá por defecto un pre-control de reportes
@@ -1155,7 +1157,7 @@ namespace brinoria.ewbase
 			get
 			{
 				// The path is cached in a static field shared by every instance, so it is reloaded
-				// whenever this instance's report type differs from the last type resolved here;
+				// whenever this instance's report type differs from the last type resolved by any instance;
 				// ultimoCodigoReport starts at -1 so the first read always reloads.
 				if (_oReportPath == null || !this._TipoReport._Codigo.Equals(ultimoCodigoReport))
 				{
