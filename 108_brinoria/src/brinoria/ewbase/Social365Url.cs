@@ -201,7 +201,7 @@ namespace brinoria.ewbase
                   // without decrypting.
                   lcUsr = _Criptografia.DesencriptaSimetricaAES(lcUsr, lcKey);   
                 }
-                lcURL = lcURL.Replace("<usuario>", lcUsr);
+                lcURL = lcURL.Replace("<usuario>", Uri.EscapeDataString(lcUsr ?? ""));
                 // A URL carrying the user placeholder never gets the licence code appended.
                 llLicencia = false;
             }
@@ -213,7 +213,7 @@ namespace brinoria.ewbase
                 {
                     lcPwd = _Criptografia.DesencriptaSimetricaAES(lcPwd, lcKey);
                 }   
-                lcURL = lcURL.Replace("<password>", lcPwd);
+                lcURL = lcURL.Replace("<password>", Uri.EscapeDataString(lcPwd ?? ""));
             }
             if (llLicencia)
             {
