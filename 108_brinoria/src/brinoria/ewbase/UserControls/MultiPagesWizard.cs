@@ -73,7 +73,7 @@ namespace brinoria.ewbase.UserControls
 
         /// <summary>
         /// Matches by _NombrePagina, not by reference, so any page with the same name is removed.
-        /// The active index is left unchanged.
+        /// The active index is moved back onto the last page when it would fall past the end.
         /// </summary>
         public void _RemovePage(PaginaPasoWizard toPaginaPasoWizard)
         {
@@ -82,6 +82,10 @@ namespace brinoria.ewbase.UserControls
             if (lnIndex != - 1)
             {
                 _oListaPaginas.RemoveAt(lnIndex);
+                if (_nPaginaActiva >= _oListaPaginas.Count)
+                {
+                    _nPaginaActiva = Math.Max(0, _oListaPaginas.Count - 1);
+                }
                 this.ewPanelPasos.Invalidate();
             }
         }
