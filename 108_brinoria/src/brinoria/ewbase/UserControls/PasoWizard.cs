@@ -219,11 +219,11 @@ namespace brinoria.ewbase.UserControls
                     loImage = brinoria.images.Properties.Resources.WizardPendiente;
                     break;
             }
-            // Once the control sits on a form, every change is marshalled with Invoke to the
-            // thread that owns the controls, so _Estado may be set from a worker thread. Each
-            // Invoke blocks until the UI thread runs it. Before the control is on a form, the
-            // controls are set directly.
-            if (this.FindForm() != null)
+            // Once the control sits on a form with a window handle and the call comes from another
+            // thread, every change is marshalled with Invoke to the thread that owns the controls,
+            // so _Estado may be set from a worker thread. Each Invoke blocks until the UI thread
+            // runs it. Otherwise the controls are set directly.
+            if (this.FindForm() != null && this.InvokeRequired)
             {
 
                 // The bar is 18 px while pending and 15 px otherwise.
