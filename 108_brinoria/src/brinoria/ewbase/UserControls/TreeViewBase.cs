@@ -686,9 +686,9 @@ namespace brinoria.ewbase.UserControls
             if (string.IsNullOrWhiteSpace(lcSearchFor))
                 return;
 
-            // The recursive search starts at the children of the first root node only.
-            if (TreeViewArbol.Nodes.Count > 0)
-                SearchRecursive(TreeViewArbol.Nodes[0], lcSearchFor);
+            // The recursive search starts at the children of every root node.
+            foreach (TreeNode loRoot in TreeViewArbol.Nodes)
+                SearchRecursive(loRoot, lcSearchFor);
 
             // Navigation starts at the first match; the up and down buttons then move through
             // _oSearchedNodes by index.
