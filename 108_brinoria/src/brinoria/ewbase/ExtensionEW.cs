@@ -485,7 +485,7 @@ namespace brinoria.ewbase
             if (!String.IsNullOrWhiteSpace(_Parent._CampoLinea))
                 lcSqlAux = lcSqlAux + " And " + _Parent._CampoLinea + " = " + DB.SQLString(_LineaDocumento._LineaReal, 0, ' ', false);
             if (!String.IsNullOrWhiteSpace(_Parent._Condicion))
-                lcSqlAux = lcSqlAux + " And " + _Parent._Condicion;
+                lcSqlAux = lcSqlAux + " And (" + _Parent._Condicion + ")";
             return lcSqlAux;
         }
 

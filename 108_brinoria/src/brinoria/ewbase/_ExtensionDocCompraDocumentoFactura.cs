@@ -61,7 +61,7 @@ namespace brinoria.ewbase
                 // bare SQL predicate with no leading AND or WHERE.
                 if (!string.IsNullOrWhiteSpace(lcWhere))
                 {
-                    lcSqlSelect += " And " + lcWhere;
+                    lcSqlSelect += " And (" + lcWhere + ")";
                 }
             }
 
@@ -88,7 +88,7 @@ namespace brinoria.ewbase
 
             if (!string.IsNullOrWhiteSpace(_Condicion))
             {
-                lcSql += " And " + _Condicion;
+                lcSql += " And (" + _Condicion + ")";
             }
 
             DB.SQLExec(lcSql);
@@ -125,7 +125,7 @@ namespace brinoria.ewbase
 
             if (!string.IsNullOrWhiteSpace(_Condicion))
             {
-                lcWhere += " And " + _Condicion;
+                lcWhere += " And (" + _Condicion + ")";
             }
             // The line filter goes after the optional condition, so the condition sits between the
             // header keys and the line key.

@@ -89,7 +89,7 @@ namespace brinoria.ewbase
                     // filters outside the subquery, on the extension table.
                     if (!string.IsNullOrWhiteSpace(lcCondicion))
                     {
-                        lcSql += " And " + lcCondicion;
+                        lcSql += " And (" + lcCondicion + ")";
                     }
                 }
             }
@@ -173,7 +173,7 @@ namespace brinoria.ewbase
                        "                                   And " + _GetCampoBase("Linea") + "  = " + DB.SQLString(toRow[_GetCampoBase("Linea")]);
             if (!string.IsNullOrWhiteSpace(_Condicion))
             {
-                cSql += " And " + _Condicion;
+                cSql += " And (" + _Condicion + ")";
             }
 
             DB.SQLExec(cSql);
@@ -206,8 +206,8 @@ namespace brinoria.ewbase
         }
 
         /// <summary>
-        /// The base condition goes before the line filter, so any OR in it must be bracketed by
-        /// whoever sets it.
+        /// The base condition goes before the line filter, in brackets, so an OR in it stays
+        /// within the condition.
         /// </summary>
         protected internal override string _WhereLinea(IExtensionDocsDocumentoLinea linea)
         {
@@ -217,7 +217,7 @@ namespace brinoria.ewbase
 
             if (!string.IsNullOrWhiteSpace(_Condicion))
             {
-                lcCondicion += " And " + _Condicion;
+                lcCondicion += " And (" + _Condicion + ")";
             }
 
             lcCondicion += " And " + _GetCampoBase("Linea") + " = " + DB.SQLString(linea._LineaDocumento._LineaReal);

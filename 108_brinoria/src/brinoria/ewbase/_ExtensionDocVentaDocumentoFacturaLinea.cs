@@ -22,7 +22,7 @@ namespace brinoria.ewbase
             string lcCondicion = this._Parent._Condicion;
             if(!string.IsNullOrWhiteSpace(lcCondicion))
             {
-                lcSql += " And " + lcCondicion;
+                lcSql += " And (" + lcCondicion + ")";
             }
 
             return lcSql;

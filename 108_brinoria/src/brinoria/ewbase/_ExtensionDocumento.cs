@@ -804,7 +804,7 @@ namespace brinoria.ewbase
 
       if (!string.IsNullOrWhiteSpace(_Condicion))
       {
-        tcWhere += " And " + _Condicion;
+        tcWhere += " And (" + _Condicion + ")";
       }
 
       tcWhere += " And " + _CampoLinea + " = " + DB.SQLString(toLinia._LineaDocumento._LineaReal);
@@ -890,7 +890,7 @@ namespace brinoria.ewbase
       }
       if (!string.IsNullOrWhiteSpace(_Condicion))
       {
-        tcSql += " And " + _Condicion;
+        tcSql += " And (" + _Condicion + ")";
       }
       // Convert.ToInt32 throws if the line field of the row is DBNull.
       int lineaReal = Convert.ToInt32(toRow[_CampoLinea]);
@@ -1600,7 +1600,7 @@ namespace brinoria.ewbase
 
       if (!string.IsNullOrWhiteSpace(_Condicion))
       {
-        tcWhere += " And " + _Condicion;
+        tcWhere += " And (" + _Condicion + ")";
       }
 
       tcWhere = tcWhere + " And " + _CampoLinea + " = " + DB.SQLString(linea._LineaDocumento._LineaReal);
@@ -1842,7 +1842,7 @@ namespace brinoria.ewbase
         }
         if (!string.IsNullOrWhiteSpace(_Condicion))
         {
-          sql += " And " + _Condicion;
+          sql += " And (" + _Condicion + ")";
         }
       }
 
