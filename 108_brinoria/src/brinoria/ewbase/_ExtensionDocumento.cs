@@ -228,9 +228,9 @@ namespace brinoria.ewbase
         return false;
 
       DefPropiedad tdef = null;
-      // Cells are read from _Mantegrid even when the call comes from _CurrentCellValue on _Grid.
-      // The _Mantegrid setter makes both refer to the same grid.
-      DataGridViewCell tCell = _Mantegrid._Grid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+      // Cells are read from _Grid, whether the call comes from the Mantegrid event or from
+      // _CurrentCellValue. The _Mantegrid setter points _Grid at the Mantegrid's grid.
+      DataGridViewCell tCell = _Grid.Rows[e.RowIndex].Cells[e.ColumnIndex];
 
       // Grid rows past the last extension line, such as the new-row placeholder, have no extension
       // line and are ignored.
@@ -241,13 +241,13 @@ namespace brinoria.ewbase
       if (tlinea == null)
         return false;
 
-      _DefPropiedades.TryGetValue(_Mantegrid._Grid.Columns[e.ColumnIndex].Name, out tdef);
+      _DefPropiedades.TryGetValue(_Grid.Columns[e.ColumnIndex].Name, out tdef);
 
       if (tdef != null)
       {
         // A true result means the new value was rejected. The cell is reset from the line, so the
         // grid never shows a value the line does not hold.
-        if (Columna_Validar_Valor(tdef, _Mantegrid._Grid.Rows[e.RowIndex]))
+        if (Columna_Validar_Valor(tdef, _Grid.Rows[e.RowIndex]))
         {
           //El valor vuelve a ser el mismo de antes, no hay cambio no se realiza cambio de valor
           tCell.Value = tlinea._GetPropertyValue(tdef._DataPropertyName);
@@ -282,6 +282,9 @@ namespace brinoria.ewbase
     private void _ewGrid_CellEndEditTraspaso(object sender, DataGridViewCellEventArgs e)
     {
       if (_ExtensionDocsDocumentoLineaType == null)
+        return;
+
+      if (e.RowIndex + 1 > _Lineas.Count)
         return;
 
       IExtensionDocsDocumentoLinea tdoclin = _Lineas[e.RowIndex];
@@ -1111,11 +1114,11 @@ namespace brinoria.ewbase
             if (toColumna._ColumnaGrid._Width != 0)
               //Los anchos están en twips en el framework, se multiplica por 15 para dejarlo en un equivalente próximo.
               col.Width = (int)Convert.ToInt16(toColumna._ColumnaGrid._Width * 15);
-            if (toColumna._ColumnaGrid._Browser != null)
+            if (toColumna._ColumnaGrid._Browser != null && _Mantegrid != null)
             {
               _Mantegrid._TeclaF4(tcNombre, toColumna._ColumnaGrid._Browser);
             }
-            if (toColumna._ColumnaGrid._Mante != null)
+            if (toColumna._ColumnaGrid._Mante != null && _Mantegrid != null)
             {
               _Mantegrid._TeclaF5(tcNombre, toColumna._ColumnaGrid._Mante);
             }
@@ -1146,11 +1149,11 @@ namespace brinoria.ewbase
               col.Width = (int)Convert.ToInt16(toColumna._ColumnaGrid._Width * 15);
             else
               col.Width = Math.Min(Math.Max(10, col.MaxInputLength) * 15, 150);
-            if (toColumna._ColumnaGrid._Browser != null)
+            if (toColumna._ColumnaGrid._Browser != null && _Mantegrid != null)
             {
               _Mantegrid._TeclaF4(tcNombre, toColumna._ColumnaGrid._Browser);
             }
-            if (toColumna._ColumnaGrid._Mante != null)
+            if (toColumna._ColumnaGrid._Mante != null && _Mantegrid != null)
             {
               _Mantegrid._TeclaF5(tcNombre, toColumna._ColumnaGrid._Mante);
             }
