@@ -60,10 +60,7 @@ namespace brinoria.ewbase
                         _LinIt = manteTRelBase._NewItem(-1);
                         foreach (var _Pair in _Claves)
                         {
-                            ewCampoTRel _defCampo = ManteTRelPrincipal._ListDefCampos[_Pair.Key];
-                            ewCampoTRel _defCampoTabla = manteTRelBase.GetDefCampoFromFieldName(_defCampo._CampoTabla);
-
-                            manteTRelBase.SetPropertyValue(_LinIt, _defCampoTabla._Nombre, _Pair.Value);
+                            manteTRelBase.SetPropertyValue(_LinIt, _Pair.Key, _Pair.Value);
 
                         }
 
