@@ -25,7 +25,7 @@ namespace brinoria.ewbase
 			// the concrete line type at run time.
 			dynamic loAdded= manteTRelBase._NewItem(tnInsertLinea);
 			// A null result from the base grid makes this method return false.
-			if (loAdded==null) _eventCancelled=false;
+			if (loAdded==null) return false;
 			//Items del mantenimiento
 			int lnItemIndex = manteTRelBase._Items.IndexOf(loAdded);
 			//_ItemAdded se reciben pues las contraparidas todavia no existen del todo en en sus propios _Items.
