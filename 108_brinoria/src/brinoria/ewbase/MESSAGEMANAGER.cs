@@ -40,7 +40,7 @@ namespace brinoria.ewbase
 
 
         /// <summary>
-        /// Shared by every form; _oManager.Dispose clears the whole list, not just its own entry.
+        /// Shared by every form; _oManager.Dispose removes only its own entry and those of its target.
         /// </summary>
         public static List<_oManager> _ListManagers = new List<_oManager>();
 

@@ -114,13 +114,15 @@ namespace brinoria.ewbase
         }
 
         /// <summary>
-        /// Clears every registered manager in the application, not only this one.
+        /// Removes this manager and the others registered for the same target from the registered
+        /// managers; the handlers of other targets stay.
         /// </summary>
         public void Dispose()
         {
             if (MESSAGEMANAGER._ListManagers != null)
             {
-                MESSAGEMANAGER._ListManagers.Clear();
+                object loDesti = _ClasseDesti;
+                MESSAGEMANAGER._ListManagers.RemoveAll(m => m == this || (loDesti != null && ReferenceEquals((object)m._ClasseDesti, loDesti)));
             }
         }
         #endregion
