@@ -220,6 +220,7 @@ namespace brinoria.ewbase
              
             // Columns are matched to key entries by position, so the select list and _Clave must
             // keep the same order and count.
+            atClave = _ClavesColumnas(atClave, loDT, this._cClave);
             for (int i = 0; i < loDT.Columns.Count; i++)
             {
                 _ValorActual.Add(atClave[i].ToUpper(), loDT.Rows[0][i]);   
@@ -489,6 +490,7 @@ namespace brinoria.ewbase
             _ValorActual.Clear();
             // Stored keys are upper-cased and taken from the _Clave entries by column position,
             // not from the column names returned.
+            atClaveTemp = _ClavesColumnas(atClaveTemp, loDt, this._cClave);
             for (int i = 0; i < loDt.Columns.Count; i++)
             {
                 _ValorActual.Add(atClaveTemp[i].ToUpper(), loDt.Rows[0][i]);
@@ -496,6 +498,13 @@ namespace brinoria.ewbase
             if (_ValorActual_Change_After != null)
                 _ValorActual_Change_After(_ValorActual);
             return _ValorActual;
+        }
+        private static string[] _ClavesColumnas(string[] atClave, DataTable toDt, string tcClave)
+        {
+            if (atClave.Length == toDt.Columns.Count) return atClave;
+            string[] atColumnas = tcClave.Replace(';', ',').Split(',');
+            if (atColumnas.Length == toDt.Columns.Count) return atColumnas;
+            return toDt.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray();
         }
     }
 }
