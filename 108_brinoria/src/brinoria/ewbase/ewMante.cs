@@ -1106,7 +1106,7 @@ namespace brinoria.ewbase
 
 		[Bindable(false)]
 		[Category("Varios")]
-		[DefaultValue(true)]
+		[DefaultValue(false)]
 		[Description("Obtiene o establece si se debe realizar la carga automática del primer registro.")]
 		[Localizable(false)]
 		[DisplayName("Cargar automáticamente")]
