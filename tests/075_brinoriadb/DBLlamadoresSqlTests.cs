@@ -189,5 +189,19 @@ namespace Tests.brinoriadb
 
             Assert.Equal("Carácter (54)", gardenix.idatos.Negocio.Clases.idatosConfig._ObtenerTipoDatoCampo(5));
         }
+
+        [Fact]
+        public void PreciosRegrabadosSinInsertarse_ElGuardadoDevuelveError()
+        {
+            Responder("From [2024AB].dbo.Tarifas Where Codigo='01'", "Nombre,Tipocalc,Moneda,Numdec", new object[] { "PVP", 0, "", 2 });
+            Responder("From [2024AB].dbo.Pvp Pvp", "Articulo,Tarifa,Pvp,Pvpiva,Margen,Tcp,Fechaini,Fechafin,Guid,Importar");
+            var loPrecios = new brinoria.articulo.Articulo.Precios { _TipoUpdate = brinoria.interficies.TiposUpdate.DeleteInsert };
+            loPrecios._Load();
+            loPrecios._NewItem()._Tarifa = "01";
+
+            // Written again from scratch (delete, then insert): the insert fails, so the save fails.
+            Assert.False(loPrecios._Save());
+            Assert.Contains(_lstSql, s => s.StartsWith("Insert Into [2024AB].dbo.Pvp"));
+        }
     }
 }

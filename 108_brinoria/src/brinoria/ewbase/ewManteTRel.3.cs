@@ -604,7 +604,7 @@ namespace brinoria.ewbase
                     {
                         if (Fila_Plena(lin))
                         {
-                            _SaveItem(lin);
+                            if (!_SaveItem(lin)) { lbOk = false; }
                         }
                     }
                 }
@@ -742,9 +742,9 @@ namespace brinoria.ewbase
                 var loValue = GetPropertyValue(loItem, tcCompareProperty);
                 if (loValue != null)
                 {
-                    // This is a reference comparison on boxed objects, so equal value types held
-                    // in different boxes do not match.
-                    if (loValue == toValueCompare)
+                    // This is a value comparison, so equal value types held in different boxes
+                    // match.
+                    if (Object.Equals(loValue, toValueCompare))
                     {
                         return loItem;
                     }
@@ -1232,7 +1232,7 @@ namespace brinoria.ewbase
             // write into success.
             if (_onSaveItem != null)
             {
-                EventArgSaveItem e = new EventArgSaveItem(this, TipoExecute.After, true, toItem);
+                EventArgSaveItem e = new EventArgSaveItem(this, TipoExecute.After, lbOk, toItem);
                 _onSaveItem(ref e);
                 lbOk = e.Ok;
                 e = null;
