@@ -191,6 +191,20 @@ namespace Tests.brinoriadb
         }
 
         [Fact]
+        public void PrecioNuevoQueNoSeGraba_ElGuardadoDeLosPreciosDevuelveError()
+        {
+            Responder("From [2024AB].dbo.Tarifas Where Codigo='01'", "Nombre,Tipocalc,Moneda,Numdec", new object[] { "PVP", 0, "", 2 });
+            Responder("From [2024AB].dbo.Pvp Pvp", "Articulo,Tarifa,Pvp,Pvpiva,Margen,Tcp,Fechaini,Fechafin,Guid,Importar");
+            var loPrecios = new brinoria.articulo.Articulo.Precios();
+            loPrecios._Load();
+            loPrecios._NewItem()._Tarifa = "01";
+
+            // The insert is not answered, so it fails: the save of the prices (Update, its mode) says so.
+            Assert.False(loPrecios._Save());
+            Assert.Contains(_lstSql, s => s.StartsWith("Insert Into [2024AB].dbo.Pvp"));
+        }
+
+        [Fact]
         public void PreciosRegrabadosSinInsertarse_ElGuardadoDevuelveError()
         {
             Responder("From [2024AB].dbo.Tarifas Where Codigo='01'", "Nombre,Tipocalc,Moneda,Numdec", new object[] { "PVP", 0, "", 2 });

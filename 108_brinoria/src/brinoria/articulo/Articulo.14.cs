@@ -49,6 +49,7 @@ namespace brinoria.articulo
             protected override bool _Actualizar_Registros_Tabla()
             {
                 StringBuilder stringBuilder = new StringBuilder();
+                int lnQuitadas = 0;
                 foreach (PrecioTyC _Item in _Items)
                 {
                     if (_Item.Fila_Plena())
@@ -66,15 +67,16 @@ namespace brinoria.articulo
                     else
                     {
                         // Rows without a price list are not saved, and the matching row is removed
-                        // from each addon list at the same position so addon rows stay aligned
-                        // with the items.
+                        // from each addon list so addon rows stay aligned with the items.
                         foreach (KeyValuePair<string, object> _Addon in _Addons)
                         {
-                            // The index is taken from the items list, which is not changed inside
-                            // this loop, so each addon loses the entry at the same position.
-                            int index = _Items.IndexOf(_Item);
+                            // The items list is not changed inside this loop, but each addon list is
+                            // already short by the rows removed before, so its row sits that many
+                            // places before the item's index.
+                            int index = _Items.IndexOf(_Item) - lnQuitadas;
                             ((dynamic)_Addon.Value)._Items.RemoveAt(index);
                         }
+                        lnQuitadas++;
                     }
                 }
 

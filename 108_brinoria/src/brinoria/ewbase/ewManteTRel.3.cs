@@ -593,7 +593,7 @@ namespace brinoria.ewbase
             // fails, the method returns at once and leaves the grid detached.
             if (_TipoUpdate == TiposUpdate.Update)
             {
-                _Actualizar_Registros_Tabla();
+                lbOk = _Actualizar_Registros_Tabla();
             }
             else
             {

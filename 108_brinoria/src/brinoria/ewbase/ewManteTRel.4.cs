@@ -402,36 +402,40 @@ namespace brinoria.ewbase
         /// <summary>
         /// Writes every full line, updating rows already stored or already saved in this session
         /// and inserting the rest. Lines that are not full are not saved, and their add-on lines
-        /// are dropped at the same index.
+        /// are dropped; each add-on list is already short by the lines dropped before, so the
+        /// add-on line of a line is found that many places before the line's own index.
         /// </summary>
         protected virtual bool _Actualizar_Registros_Tabla()
         {
+            bool lbOk = true;
+            int lnQuitadas = 0;
             foreach (_LinTRel loItem in _Items)
             {
                 if (Fila_Plena(loItem))
                 {
                     string lcWhere = _ClaveRegistro(loItem, false);
 
-                    if (_dtConsultaInicial.Select(lcWhere).Count() > 0 || updatedItems.Contains(loItem))
+                    if ((_dtConsultaInicial != null && _dtConsultaInicial.Select(lcWhere).Count() > 0) || updatedItems.Contains(loItem))
                     {
-                          _Actualizar_Registro_Tabla(loItem);
+                          lbOk = _Actualizar_Registro_Tabla(loItem) && lbOk;
                     }
                     else
                     {
-                        _SaveItem(loItem);
+                        lbOk = _SaveItem(loItem) && lbOk;
                     }
                 }
                 else
                 {
                     foreach (var loaDdons in _Addons)
                     {
-                        int lnIndice = _Items.IndexOf(loItem);
+                        int lnIndice = _Items.IndexOf(loItem) - lnQuitadas;
                         dynamic loAddon = loaDdons.Value;
                         if (loAddon._Items.Count > lnIndice)
                         {
                             loAddon._Items.RemoveAt(lnIndice);
                         }
                     }
+                    lnQuitadas++;
                 }
             }
 
@@ -449,7 +453,7 @@ namespace brinoria.ewbase
                     string whereConfirm = _ClaveRegistro(lorow, true);
                     if (!localCatchlinias.Contains(whereConfirm))
                     {
-                        _BorrarRegistro(lorow);
+                        lbOk = _BorrarRegistro(lorow) && lbOk;
                     }
                 }
             }
@@ -461,7 +465,7 @@ namespace brinoria.ewbase
                 _lLog = _LogController()?._Log(this, _dicGetPropiedadesInicio, _GetPropiedades(_Items));
             }
 
-            return true;
+            return lbOk;
         }
         #endregion
 
@@ -490,7 +494,7 @@ namespace brinoria.ewbase
                 string lcWhere;
                 lcWhere = _ClaveRegistro(item, false);
 
-                if (_dtConsultaInicial.Select(lcWhere).Count() > 0 || updatedItems.Contains(item))
+                if ((_dtConsultaInicial != null && _dtConsultaInicial.Select(lcWhere).Count() > 0) || updatedItems.Contains(item))
                 {
                     lbOk = _Actualizar_Registro_Tabla(item);
                 }
