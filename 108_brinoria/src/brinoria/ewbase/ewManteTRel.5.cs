@@ -551,7 +551,7 @@ namespace brinoria.ewbase
             DataGridViewComboBoxColumn loCol = this._protectedGrid.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
             // Empty text is not added. A value already in the list is left for the combo to commit
             // normally.
-            if (loCol != null && this._cComboEditingValue != "" && !loCol.Items.Contains(this._cComboEditingValue))
+            if (loCol != null && loCol.DataSource == null && this._cComboEditingValue != "" && !loCol.Items.Contains(this._cComboEditingValue))
             {
                 loCol.Items.Add(this._cComboEditingValue);
                 // The value is set after adding the item, so the cell holds an entry that now
