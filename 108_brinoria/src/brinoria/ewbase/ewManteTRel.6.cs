@@ -186,9 +186,8 @@ namespace brinoria.ewbase
                 oAddon = keyValue.Value;
                 //----Before
                 oAddon._eBeforeAfter = teBeforeAfter;
-                // Each addon overwrites the result, so only the last addon's _Save value is
-                // returned; an earlier false is lost unless a later addon also returns false.
-                vbRetVal = oAddon._Save();
+                // Every addon's _Save runs; a false from any addon makes the result false.
+                vbRetVal = (bool)oAddon._Save() && vbRetVal;
             }
             return vbRetVal;
         }
@@ -248,9 +247,9 @@ namespace brinoria.ewbase
                 {
                     oAddon = keyValue.Value;
                     oAddon._eBeforeAfter = teBeforeAfter;
-                    // As in save, the last addon's _Delete result wins. An addon that throws shows
-                    // a message, keeps its earlier result and does not stop the loop.
-                    vbRetVal = oAddon._Delete();
+                    // As in save, a false from any addon's _Delete makes the result false. An addon
+                    // that throws shows a message, keeps the earlier result and does not stop the loop.
+                    vbRetVal = (bool)oAddon._Delete() && vbRetVal;
                 }
                 catch (Exception ex)
                 {
