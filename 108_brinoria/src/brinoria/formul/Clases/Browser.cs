@@ -200,7 +200,7 @@ namespace brinoria.formul.Clases
 
                 _BrowserUI = frmBrowser._BrowserUI;
                 // Custom queries are offered only when a table name is configured.
-                _BrowserUI.MostrarConsultasPersonalizadas = !string.IsNullOrWhiteSpace(_Tabla);
+                _BrowserUI.MostrarConsultasPersonalizadas = !string.IsNullOrWhiteSpace((string)ConfigObject._Tabla);
             }
 
             // Loads data settings before the UI is built, because SetBrowserUIProperties and the
@@ -268,6 +268,7 @@ namespace brinoria.formul.Clases
         }
         void _Grid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
+            if (e.ColumnIndex < 0) return;
             string colName = ((DataGridView)sender).Columns[e.ColumnIndex].Name;
             if (_ColumnasMultiLine != null && _ColumnasMultiLine.Count > 0 && _ColumnasMultiLine.ContainsKey(colName))
             {
@@ -573,6 +574,7 @@ namespace brinoria.formul.Clases
                 _BrowserUI._CondicionAutomatica = configobject._CondicionAutomatica;
                 _BrowserUI._Campos_No_Visibles = configobject._Campos_No_Visibles;
                 _BrowserUI._Seleccion_Multiple = configobject._Seleccion_Multiple;
+                _Seleccion_Multiple = configobject._Seleccion_Multiple;
                 _BrowserUI._Titulo = configobject._Titulo;
                 _BrowserUI._Titulos_Campos = configobject._Titulos_Campos;
                 _BrowserUI._Titulos_Campos_No_Visibles = configobject._Titulos_Campos_No_Visibles;
