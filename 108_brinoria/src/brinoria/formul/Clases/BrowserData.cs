@@ -645,6 +645,8 @@ namespace brinoria.formul.Clases
             inicioWHERE = consultapersonalizada.ToLower().IndexOf("where", inicioFROM, StringComparison.OrdinalIgnoreCase);
             inicioGROUPBY = consultapersonalizada.ToLower().LastIndexOf("group by", StringComparison.OrdinalIgnoreCase); //Con LastIndexOf() evitamos GROUP BY dentro de cláusulas where/exists etc
             inicioORDERBY = consultapersonalizada.ToLower().LastIndexOf("order by", StringComparison.OrdinalIgnoreCase); //Con LastIndexOf() evitamos ORDER BY dentro de cláusulas where/exists etc
+            if (inicioORDERBY != -1 && EstaDentroDeParentesis(consultapersonalizada, inicioORDERBY))
+                inicioORDERBY = -1;
             if (String.IsNullOrWhiteSpace(campsSelect))
             {
                 campsSelect = consultapersonalizada.Substring(inicioSELECT + 6, inicioFROM - (inicioSELECT + 6));
@@ -770,6 +772,19 @@ namespace brinoria.formul.Clases
             #endregion
 
             return consulta;
+        }
+
+		/// <summary> Indica si la posición está dentro de un paréntesis abierto </summary>
+        private static bool EstaDentroDeParentesis(string texto, int posicion)
+        {
+            int nivel = 0;
+            for (int i = posicion; i < texto.Length; i++)
+            {
+                if (texto[i] == '(') nivel++;
+                else if (texto[i] == ')') nivel--;
+                if (nivel < 0) return true;
+            }
+            return false;
         }
 
 		/// <summary> Obtienne la consulta construida a través de los datos del Browser </summary>
