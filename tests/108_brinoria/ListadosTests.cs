@@ -107,5 +107,22 @@ namespace Tests.Brinoria
             Assert.NotNull(loRegistro);
             Assert.IsType<brinoria.reports.ReportDataProvider>(Assembly.LoadFrom(loRegistro.Filename).CreateInstance(loRegistro.TypeName));
         }
+
+        // The screen that adds columns to a listing (FormListadoAddColumns through FormBaseColumns)
+        // asks for the fields of all the listing's entities in one query: every entity stays
+        // under the LISTADOS and named-field conditions.
+        [Fact]
+        public void LasColumnasDeVariasEntidades_CumplenTodasLasCondicionesDelListado()
+        {
+            var loEntidades = new List<brinoria.interficies.IDefEntidad>
+            {
+                new brinoria.listados.Clases.DefEntidad() { _DB = "GESTION", _Tabla = "CLIENTES", _Campo = "CODIGO", _Relacion = "", _Empresa = false },
+                new brinoria.listados.Clases.DefEntidad() { _DB = "GESTION", _Tabla = "ARTICULO", _Campo = "CODIGO", _Relacion = "", _Empresa = false },
+            };
+
+            brinoria.formul.Clases.ColumnDefinitionBase._GetColumns(loEntidades);
+
+            Assert.Contains(_lstSql, s => s.Contains("WHERE ca.LISTADOS = 1 AND ca.NOMBRE <> '' AND ((ta.TABLA = 'CLIENTES' AND ta.BASEDATOS = 'GESTION' AND ca.CAMPO = 'CODIGO') OR (ta.TABLA = 'ARTICULO' AND ta.BASEDATOS = 'GESTION' AND ca.CAMPO = 'CODIGO'))"));
+        }
     }
 }

@@ -223,7 +223,7 @@ namespace brinoria.formul.Clases
             // quotes doubled.
             if (string.IsNullOrEmpty(lcFiltro))
             {
-                lcFiltro = string.Join(" OR ", toEntidades.Select(loEntidad => $"(ta.TABLA = '{loEntidad._Tabla?.Replace("'", "''")}' AND ta.BASEDATOS = '{loEntidad._DB?.Replace("'", "''")}' AND ca.CAMPO = '{loEntidad._Campo?.Replace("'", "''")}')").ToList());
+                lcFiltro = "(" + string.Join(" OR ", toEntidades.Select(loEntidad => $"(ta.TABLA = '{loEntidad._Tabla?.Replace("'", "''")}' AND ta.BASEDATOS = '{loEntidad._DB?.Replace("'", "''")}' AND ca.CAMPO = '{loEntidad._Campo?.Replace("'", "''")}')").ToList()) + ")";
             }
 
             // Queries every add-on database the entities belong to plus the shared one.
