@@ -267,11 +267,15 @@ namespace brinoria.formul.Clases
 
          if (this._Indice >= 0)
          {
-            // A limit of 3 keeps hits on rows 0 to 3. When no hit falls in that range, the full
-            // unfiltered list is returned.
+            // A limit of 3 keeps hits on rows 0 to 3. When no hit falls in that range, an empty
+            // list is returned.
             if (loDTResultados.Select("NumfilaGrid <= " + this._Indice).Count() > 0)
             {
                loDTResultados = loDTResultados.Select("NumfilaGrid <= " + this._Indice).CopyToDataTable();
+            }
+            else
+            {
+               loDTResultados.Clear();
             }
          }
 
@@ -355,6 +359,7 @@ namespace brinoria.formul.Clases
       {
          DataRow[] toResultadosColumn = null;
          bool llPatron = false;
+         string lcPatron = "";
 
 
          string lcTextoBuscadoTemp = this._TextoBuscado.ToLower().Trim();
@@ -362,15 +367,15 @@ namespace brinoria.formul.Clases
          if (lcTextoBuscadoTemp == "si" || lcTextoBuscadoTemp == "true" || lcTextoBuscadoTemp == "1")
          {
             llPatron = true;
-            // This overwrites the shared search text, so every later column in the same run
-            // searches for "True" or "False" instead of what was typed.
-            this._TextoBuscado = "True";
+            // The pattern is kept locally, so later columns in the same run still search for
+            // what was typed.
+            lcPatron = "True";
 
          } 
          else if (lcTextoBuscadoTemp == "no" || lcTextoBuscadoTemp == "false" || lcTextoBuscadoTemp == "0")
          {
             llPatron = true;
-            this._TextoBuscado = "False";
+            lcPatron = "False";
          }
 
 
@@ -379,7 +384,7 @@ namespace brinoria.formul.Clases
             this._TablaDatos.CaseSensitive = _CaseSensitive;
             // Booleans convert to "True"/"False", so "si", "1" or "true" all match True cells. Any
             // other text leaves the result null and the column adds nothing.
-            toResultadosColumn = _TablaDatos.Select("Convert(" + tcCol + ", 'System.String') like '%" + this._TextoBuscado + "%'");
+            toResultadosColumn = _TablaDatos.Select("Convert(" + tcCol + ", 'System.String') like '%" + lcPatron + "%'");
          }
 
          return toResultadosColumn;

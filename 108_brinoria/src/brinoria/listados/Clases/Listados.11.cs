@@ -713,7 +713,7 @@ namespace brinoria.listados.Clases
                         lbResaltar = Convert.ToBoolean(loXeBuscar.Element("ewcbBuscarResaltar").Value);
                         loColor = FUNCTIONS.Name_To_Color(loXeBuscar.Element("btColorPicker").Value);
 
-                        OperacionBusqueda loBusquedaListado = OperacionBusqueda._NuevaOperacionBusqueda(System.Guid.NewGuid(), _oListado, null, loColor, lcCadenaBuscar, lbCoincidir, lcColumna, lnIdxColumna);
+                        OperacionBusqueda loBusquedaListado = OperacionBusqueda._NuevaOperacionBusqueda(System.Guid.NewGuid(), _oListado, null, loColor, lcCadenaBuscar, lbCoincidir, lcColumna, -1);
                         if (loBusquedaListado._TablaResultados != null)
                         {
                             lcColor = FUNCTIONS.Color_To_Rgb(loColor);
