@@ -407,6 +407,7 @@ namespace brinoria.formul.Clases
                            {
                                     // An empty password keeps the one already held by the passed
                                     // connection object.
+                                    _conexionSQL._cUser = tcUsuario;
                                     _conexionSQL._cPassword = string.IsNullOrWhiteSpace(tcPass) ? _conexionSQL._cPassword : tcPass;
                                     hayLogin = _conexionSQL.ConectarSQL();
                            }
@@ -520,9 +521,9 @@ namespace brinoria.formul.Clases
                                     if (!lRes)
                                     {
                                              _MsgError = "No se ha podido eliminar el fichero " + lcFicheroOrgDBF;
-                                             // If the DBF cannot be deleted the method returns
-                                             // without restoring the XML, which keeps the new
-                                             // password.
+                                             // If the DBF cannot be deleted the XML is restored
+                                             // from the copy before returning.
+                                             FUNCTIONS._CopyFile(lcFicheroCopy, lcFicheroOrg, true, out lMsg);
                                              return false;
                                     }
                            }
@@ -545,11 +546,14 @@ namespace brinoria.formul.Clases
                                     _PasswordSql = _conexionSQL._cPassword;
                            }
 
-                           // These values from DB.Conexion always replace those read from
-                           // _conexionSQL above.
-                           SqlConnectionStringBuilder csb = new SqlConnectionStringBuilder(DB.Conexion);
-                           _UsuarioSql = csb.UserID;
-                           _PasswordSql = csb.Password;
+                           // Without a passed connection object the values come from
+                           // DB.Conexion.
+                           else
+                           {
+                                    SqlConnectionStringBuilder csb = new SqlConnectionStringBuilder(DB.Conexion);
+                                    _UsuarioSql = csb.UserID;
+                                    _PasswordSql = csb.Password;
+                           }
                            _ConexionSql = DB.Conexion;
                   }
 
