@@ -594,7 +594,10 @@ namespace brinoria.formul
                 _lConnectFallido = true;
                 MessageBox.Show(Usuario._This._Error_Message, Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 if (this.Name != "frmPrincipal")
+                {
                     this.Close();
+                    return;
+                }
             }
 
             // The following window handling only applies when not running as the wl_sage50 host.
