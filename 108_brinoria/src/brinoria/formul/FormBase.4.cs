@@ -753,18 +753,19 @@ namespace brinoria.formul
                 }
                 else
                 {
-                    // A form with no screen name gets its read-only state from the form it sits in
-                    // when permissions are managed, and is editable otherwise.
+                    // A form with no screen name, when permissions are managed, turns read-only when
+                    // the form it sits in (its parent's form, else its owner) is read-only and
+                    // otherwise keeps its own state; unmanaged, it is editable.
                     if (!_Gestionar_permisos)
                     {
                         _ReadOnly = false;
                     }
                     else
                     {
-                        FormBase lo = (FormBase)this.FindForm();
+                        FormBase lo = (this.Parent != null ? this.Parent.FindForm() : this.Owner) as FormBase ?? this;
                         if (lo != null)
                         {
-                            _ReadOnly = lo._ReadOnly;
+                            _ReadOnly = lo._ReadOnly || _ReadOnly;
                         }
                         else
                         {
