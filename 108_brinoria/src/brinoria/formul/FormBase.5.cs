@@ -19,6 +19,8 @@ namespace brinoria.formul {
     /// </summary>
     public partial class FormBase : Form, brinoria.interficies.IFormBase {
 
+        private DialogResult _DialogResultDefectoPendiente = DialogResult.None;
+
         /// <summary>
         /// Ventana de mensajes estándar del Framework .NET, pero con autoadaptación si <see cref="EW_GLOBAL._lLoginFinalizado"/> es true.
         /// En este caso, se abrirá <see href="cref="MessageBoxTactil"/>, la cual es una alternativa del MessageBox estándar .NET diseñada para pantallas táctiles.
@@ -48,6 +50,7 @@ namespace brinoria.formul {
                 // the caption empty.
                 if (!ExtensionesFUNCTIONS.__IsNumeric(this.Text)) _Titulo = this.Text;
 
+                _DialogResultDefectoPendiente = toResultadoDefecte;
                 _result = _MessageBox(tcMensaje, _Titulo, toBotones, toIcono, toBotonDefecto, toPantalla);
             } else {
                 // Callers outside a UI context must be ready to catch this. The message text is
@@ -114,6 +117,7 @@ namespace brinoria.formul {
                 // A numeric form Text is not used as the caption, leaving it empty.
                 if (!ExtensionesFUNCTIONS.__IsNumeric(this.Text)) _Titulo = this.Text;
 
+                _DialogResultDefectoPendiente = toResultadoDefecte;
                 _result = _MessageBox(tcMensaje, _Titulo, toBotones, toIcono, toBotonDefecto, toLink, toPantalla);
             } else {
                 throw new Exception("Se ha lanzado este mensaje visual: '" + tcMensaje + "'");
@@ -175,6 +179,7 @@ namespace brinoria.formul {
                 // Only non-numeric form text is used as the caption.
                 if (!ExtensionesFUNCTIONS.__IsNumeric(this.Text)) _Titulo = this.Text;
 
+                _DialogResultDefectoPendiente = toResultadoDefecte;
                 _result = _MessageBox(tcMensaje, _Titulo, toBotones, toIcono, toBotonDefecto, tdicLiteralesBoton, toPantalla);
             } else {
                 throw new Exception("Se ha lanzado este mensaje visual: " + tcMensaje);
@@ -240,6 +245,7 @@ namespace brinoria.formul {
                 // A numeric form Text gives an empty caption.
                 if (!ExtensionesFUNCTIONS.__IsNumeric(this.Text)) _Titulo = this.Text;
 
+                _DialogResultDefectoPendiente = toResultadoDefecte;
                 _result = _MessageBox(tcMensaje, _Titulo, toBotones, toIcono, toBotonDefecto, tdicLiteralesBoton, tdicImagenesBoton, toPantalla);
             } else {
                 throw new Exception("Se ha lanzado este mensaje visual: " + tcMensaje);
@@ -304,9 +310,10 @@ namespace brinoria.formul {
         /// <param name="toPantalla">Si __EW_CONFIG_USUARIO_.lEw_MsgBox = 0, no se mostrará ningún mensaje en pantalla y se cogerá directamente la respuesta de lResultadoDefecto.</param>
         /// <returns></returns>
         public DialogResult _MessageBox(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton, MessageBoxAutomatico toPantalla) {
-            // The parameter object starts with DialogResult.None as its default answer. That value
-            // is what early exits return unless a handler changes it.
-            MessageBoxParam toMessageBoxParam = new MessageBoxParam(text, caption, buttons, icon, defaultButton, DialogResult.None);
+            // The parameter object starts with the pending default answer, DialogResult.None unless
+            // a caller set one. That value is what early exits return unless a handler changes it.
+            MessageBoxParam toMessageBoxParam = new MessageBoxParam(text, caption, buttons, icon, defaultButton, _DialogResultDefectoPendiente);
+            _DialogResultDefectoPendiente = DialogResult.None;
 
             if (System.Windows.Forms.Application.OpenForms.Count > 0 || Debugger.IsAttached) {
 
@@ -411,7 +418,8 @@ namespace brinoria.formul {
         public DialogResult _MessageBox(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton, Link toLink, MessageBoxAutomatico toPantalla) {
             // The link travels inside the parameter object, so a before handler can change or
             // clear it.
-            MessageBoxParam toMessageBoxParam = new MessageBoxParam(text, caption, buttons, icon, defaultButton, DialogResult.None, toLink);
+            MessageBoxParam toMessageBoxParam = new MessageBoxParam(text, caption, buttons, icon, defaultButton, _DialogResultDefectoPendiente, toLink);
+            _DialogResultDefectoPendiente = DialogResult.None;
 
             if (System.Windows.Forms.Application.OpenForms.Count > 0 || Debugger.IsAttached) {
 
@@ -506,7 +514,8 @@ namespace brinoria.formul {
         public DialogResult _MessageBox(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton, Dictionary<eBotonesMessagebox, string> tdicLiteralesBoton, MessageBoxAutomatico toPantalla) {
             // The button text dictionary is held by the parameter object, so handlers may replace
             // it before the dialog is built.
-            MessageBoxParam toMessageBoxParam = new MessageBoxParam(text, caption, buttons, icon, defaultButton, DialogResult.None, tdicLiteralesBoton);
+            MessageBoxParam toMessageBoxParam = new MessageBoxParam(text, caption, buttons, icon, defaultButton, _DialogResultDefectoPendiente, tdicLiteralesBoton);
+            _DialogResultDefectoPendiente = DialogResult.None;
 
             if (System.Windows.Forms.Application.OpenForms.Count > 0 || Debugger.IsAttached) {
 
@@ -698,7 +707,8 @@ namespace brinoria.formul {
         public DialogResult _MessageBox(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton, Dictionary<eBotonesMessagebox, string> tdicLiteralesBoton, Dictionary<eBotonesMessagebox, Image> tdicImagenesBoton, MessageBoxAutomatico toPantalla) {
             // The text and image dictionaries are carried by the parameter object, so handlers can
             // replace either one.
-            MessageBoxParam toMessageBoxParam = new MessageBoxParam(text, caption, buttons, icon, defaultButton, DialogResult.None, tdicLiteralesBoton, tdicImagenesBoton);
+            MessageBoxParam toMessageBoxParam = new MessageBoxParam(text, caption, buttons, icon, defaultButton, _DialogResultDefectoPendiente, tdicLiteralesBoton, tdicImagenesBoton);
+            _DialogResultDefectoPendiente = DialogResult.None;
 
             if (System.Windows.Forms.Application.OpenForms.Count > 0 || Debugger.IsAttached) {
                 onMessageBoxBefore?.Invoke(ref toMessageBoxParam);
