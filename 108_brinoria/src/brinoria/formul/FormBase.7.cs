@@ -434,8 +434,8 @@ namespace brinoria.formul
             {
                 try
                 {
-                    ((ewbutton)controls[0]).Enabled = true;
-                    ((ewbutton)controls[0]).PerformClick();
+                    ((Button)controls[0]).Enabled = true;
+                    ((Button)controls[0]).PerformClick();
                 }
                 catch (Exception exErrorRuntime)
                 {
