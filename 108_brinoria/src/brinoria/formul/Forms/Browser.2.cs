@@ -205,7 +205,7 @@ namespace brinoria.formul.Forms
 				string cNomColumna = cColumnaOrdenada.Trim().Replace("[", "").Replace("]", "");
 				// Drops the trailing "Desc" (4 characters) to leave the bare column name or index,
 				// e.g. "[Nombre] Desc" becomes "Nombre".
-				if (cNomColumna.Contains("Desc"))
+				if (cNomColumna.EndsWith(" Desc"))
 					cNomColumna = cNomColumna.Substring(0, cNomColumna.Length - 4).Trim();
 
 				if (ExtensionesFUNCTIONS.__IsNumeric(cNomColumna))
@@ -231,7 +231,7 @@ namespace brinoria.formul.Forms
 				// query that is rerun below.
 				if (_DatatablePersonalizado != null)
 				{
-					if (cColumnaOrdenada.Contains("Desc"))
+					if (cColumnaOrdenada.Trim().EndsWith(" Desc"))
 						ewdataGridViewDades.Sort(ewdataGridViewDades.Columns[nColumna], ListSortDirection.Descending);
 					else
 						ewdataGridViewDades.Sort(ewdataGridViewDades.Columns[nColumna], ListSortDirection.Ascending);
