@@ -21,8 +21,8 @@ namespace brinoria.formul.Forms
         private void _IniciarBrowser(bool force = false)
         {
             int nTop = 6;
-            // Taken before any filter panel is removed. Later it serves as the offset from a grid
-            // column index to the matching control in Panel1.
+            // Taken again once any old filter panels are removed. Later it serves as the offset
+            // from a grid column index to the matching control in Panel1.
             int nInitControlsPanel1 = splitContainer2.Panel1.Controls.Count;
             // The build runs only once unless forced, so a repeated call cannot stack a second set
             // of filter panels.
@@ -83,6 +83,7 @@ namespace brinoria.formul.Forms
                         splitContainer2.Panel1.Controls.RemoveAt(lnposicio);
                     }
                 }
+                nInitControlsPanel1 = splitContainer2.Panel1.Controls.Count;
 
                 foreach (DataColumn loCamp in ldtCamps_old.Columns)
                 {
@@ -484,7 +485,7 @@ namespace brinoria.formul.Forms
         private void ActivaFiltre(object sender, EventArgs e)
         {
             // Sends Alt+1, the mnemonic of the first filter's title.
-            SendKeys.Send("{ALT+1}");
+            SendKeys.Send("%1");
         }
 
         private string TituloColumnaTactil(DataColumn toCamp, string[] tcTitols, int tnTitols)
