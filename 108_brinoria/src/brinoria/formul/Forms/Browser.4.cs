@@ -289,7 +289,7 @@ namespace brinoria.formul.Forms
                                     {
                                         if (_Split[i].ToLower().Trim().Contains(lcgbtrim))
                                         {
-                                            j = i + 1;
+                                            j = i + (_Seleccion_Multiple ? 2 : 1);
                                             break;
                                         }
                                     }
@@ -369,7 +369,7 @@ namespace brinoria.formul.Forms
 
 	                        _ConsultaPersonalizada = "";
 	                        _cSelect = "";
-	                        ExecutaConsulta(tbSoloEstructura,tcFiltro,force,sortcolumn,false,true);
+	                        ExecutaConsulta(tbSoloEstructura,tcFiltro,true,sortcolumn,false,true);
 	                    }
 	
 	                }
@@ -459,6 +459,7 @@ namespace brinoria.formul.Forms
                 {
                     AsignarDataSourceGrid(_dtGrid);
                     Filtrar(-1);
+                    firstVisibleRowIndex = Math.Min(firstVisibleRowIndex, ewdataGridViewDades.Rows.Count - 1);
                     if (firstVisibleRowIndex > -1)
                     {
                         ewdataGridViewDades.FirstDisplayedScrollingRowIndex = firstVisibleRowIndex;
