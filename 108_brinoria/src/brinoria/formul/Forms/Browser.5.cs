@@ -473,8 +473,9 @@ namespace brinoria.formul.Forms
 
                 if (_TipoFormulario == _TiposFormulario.Tactil)
                 {
-                    // A handler is added every time the item is drawn, so a redrawn tile can end
-                    // up with the click handler attached more than once.
+                    // The item is drawn again on every redraw, so the handler is removed before it
+                    // is added and stays attached only once.
+                    loImagen.Click -= dataRepeater1_ItemTemplate_Click;
                     loImagen.Click += dataRepeater1_ItemTemplate_Click;
                 }
             }
@@ -672,9 +673,9 @@ namespace brinoria.formul.Forms
                     Image img = null;
                     if ((nombreCol != null) && (!(string.IsNullOrEmpty(nombreCol.ToString()))))
                     {
-                        // The indexer throws if the value has no entry in _ListImagesFields; only
-                        // the empty-value branch checks with ContainsKey before reading.
-                        img = _ListImagesFields[nombreCol.ToString()];
+                        // A value with no entry in _ListImagesFields shows no image.
+                        if (_ListImagesFields.ContainsKey(nombreCol.ToString()))
+                            img = _ListImagesFields[nombreCol.ToString()];
                     }
                     else
                     {
