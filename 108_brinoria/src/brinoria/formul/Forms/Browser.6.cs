@@ -297,7 +297,7 @@ namespace brinoria.formul.Forms
 				{
 					var esimagen = Path.GetExtension(image._Imagen).Trim().ToLower();
 					var isImg = FUNCTIONS._Es_Imagen(image._Imagen);
-					var esUrl = image._Imagen.Trim().ToUpper().Contains("HTTP://") && image._Imagen.Trim().ToUpper().Substring(0, 7) == "HTTP://" || image._Imagen.Trim().ToUpper().Contains("WWW.") && image._Imagen.Trim().ToUpper().Substring(0, 4) == "WWW.";
+					var esUrl = image._Imagen.Trim().ToUpper().Contains("HTTP://") && image._Imagen.Trim().ToUpper().Substring(0, 7) == "HTTP://" || image._Imagen.Trim().ToUpper().Contains("HTTPS://") && image._Imagen.Trim().ToUpper().Substring(0, 8) == "HTTPS://" || image._Imagen.Trim().ToUpper().Contains("WWW.") && image._Imagen.Trim().ToUpper().Substring(0, 4) == "WWW.";
 					var ruta = string.Empty;
 					// A bare file name is resolved against the image folder; a value with a
 					// backslash is taken as a full path.
