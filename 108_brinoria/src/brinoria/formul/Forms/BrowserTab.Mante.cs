@@ -640,7 +640,7 @@ namespace brinoria.formul.Forms
         {
             var _oWhere = new ewcontextmenustrip();
 
-            if (tnRowIndex >= 0)
+            if (tnRowIndex >= 0 && tnColIndex >= 0)
             {
                 //Selecciona el registro pulsado con el botón derecho y que se encontraba a la posición indicada.
                 DataGridViewCell oCel = this.ewdataGridViewDades[tnColIndex, tnRowIndex];
