@@ -625,12 +625,12 @@ namespace brinoria.formul.Forms
 
             if (tnRowIndex >= 0)
             {
-                var loCell = this.ewdataGridViewDades[tnColIndex, tnRowIndex];
+                var loCell = tnColIndex >= 0 ? this.ewdataGridViewDades[tnColIndex, tnRowIndex] : null;
 
                 // A right-click outside the current selection first moves the selection to the
                 // clicked cell, so menu actions apply to the row under the cursor. A click inside
                 // an existing multi-selection keeps it.
-                if (!loCell.Selected)
+                if (loCell != null && !loCell.Selected)
                 {
                     loCell.DataGridView.ClearSelection();
                     loCell.DataGridView.CurrentCell = loCell;
